@@ -1,0 +1,820 @@
+namespace ABM_6.Forms.Challan
+{
+    partial class frmChallanSupplierWiseItems
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        private void InitializeComponent()
+        {
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmChallanSupplierWiseItems));
+            this.cmbFilter = new System.Windows.Forms.ComboBox();
+            this.pnlFooter = new System.Windows.Forms.Panel();
+            this.btnUpdate = new System.Windows.Forms.Button();
+            this.cmbInvoiceType = new System.Windows.Forms.ComboBox();
+            this.cmbPrintList = new System.Windows.Forms.ComboBox();
+            this.OptWithAddress = new System.Windows.Forms.RadioButton();
+            this.btnPrint = new System.Windows.Forms.Button();
+            this.btnCancel = new System.Windows.Forms.Button();
+            this.optWithoutAdd = new System.Windows.Forms.RadioButton();
+            this.chkPrintPreview = new System.Windows.Forms.CheckBox();
+            this.chkwithRate = new System.Windows.Forms.CheckBox();
+            this.btnTransport = new System.Windows.Forms.Button();
+            this.btnPrintList = new System.Windows.Forms.Button();
+            this.btnPrint1 = new System.Windows.Forms.Button();
+            this.btnFilter = new System.Windows.Forms.Button();
+            this.gbWork = new System.Windows.Forms.GroupBox();
+            this.btnSave = new System.Windows.Forms.Button();
+            this.button1 = new System.Windows.Forms.Button();
+            this.button3 = new System.Windows.Forms.Button();
+            this.pictureBox1 = new System.Windows.Forms.PictureBox();
+            this.button2 = new System.Windows.Forms.Button();
+            this.imgVideo = new System.Windows.Forms.PictureBox();
+            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.cmbCategory = new System.Windows.Forms.ComboBox();
+            this.label6 = new System.Windows.Forms.Label();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
+            this.alstFilter = new ObbeNix.ObbeNixGrid();
+            this.txtLrNo = new System.Windows.Forms.TextBox();
+            this.label3 = new System.Windows.Forms.Label();
+            this.txtPurcInvNo = new System.Windows.Forms.TextBox();
+            this.txtInvoiceNo = new System.Windows.Forms.TextBox();
+            this.label5 = new System.Windows.Forms.Label();
+            this.txtCity = new System.Windows.Forms.TextBox();
+            this.label11 = new System.Windows.Forms.Label();
+            this.label12 = new System.Windows.Forms.Label();
+            this.label14 = new System.Windows.Forms.Label();
+            this.label4 = new System.Windows.Forms.Label();
+            this.cmbPaidType = new System.Windows.Forms.ComboBox();
+            this.txtTransport = new System.Windows.Forms.TextBox();
+            this.label2 = new System.Windows.Forms.Label();
+            this.gbWork1 = new System.Windows.Forms.GroupBox();
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.cmbStatus = new System.Windows.Forms.ComboBox();
+            this.label1 = new System.Windows.Forms.Label();
+            this.chkshowLastyer = new System.Windows.Forms.CheckBox();
+            this.chkSelectAll = new System.Windows.Forms.CheckBox();
+            this.dataGridView1 = new System.Windows.Forms.DataGridView();
+            this.imgSerch = new System.Windows.Forms.PictureBox();
+            this.txtSerch = new System.Windows.Forms.TextBox();
+            this.gbMain = new System.Windows.Forms.GroupBox();
+            this.pnlHeader = new System.Windows.Forms.Panel();
+            this.lblHeader = new System.Windows.Forms.Label();
+            this.pictureBox2 = new System.Windows.Forms.PictureBox();
+            this.pnlFooter.SuspendLayout();
+            this.gbWork.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.imgVideo)).BeginInit();
+            this.groupBox1.SuspendLayout();
+            this.gbWork1.SuspendLayout();
+            this.panel1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.imgSerch)).BeginInit();
+            this.gbMain.SuspendLayout();
+            this.pnlHeader.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // cmbFilter
+            // 
+            this.cmbFilter.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbFilter.FormattingEnabled = true;
+            this.cmbFilter.Location = new System.Drawing.Point(373, 11);
+            this.cmbFilter.Name = "cmbFilter";
+            this.cmbFilter.Size = new System.Drawing.Size(88, 23);
+            this.cmbFilter.TabIndex = 2;
+            // 
+            // pnlFooter
+            // 
+            this.pnlFooter.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.pnlFooter.Controls.Add(this.btnUpdate);
+            this.pnlFooter.Controls.Add(this.cmbInvoiceType);
+            this.pnlFooter.Controls.Add(this.cmbPrintList);
+            this.pnlFooter.Controls.Add(this.OptWithAddress);
+            this.pnlFooter.Controls.Add(this.btnPrint);
+            this.pnlFooter.Controls.Add(this.btnCancel);
+            this.pnlFooter.Controls.Add(this.optWithoutAdd);
+            this.pnlFooter.Controls.Add(this.chkPrintPreview);
+            this.pnlFooter.Controls.Add(this.chkwithRate);
+            this.pnlFooter.Location = new System.Drawing.Point(6, 624);
+            this.pnlFooter.Name = "pnlFooter";
+            this.pnlFooter.Size = new System.Drawing.Size(1030, 43);
+            this.pnlFooter.TabIndex = 1;
+            // 
+            // btnUpdate
+            // 
+            this.btnUpdate.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnUpdate.ForeColor = System.Drawing.Color.Purple;
+            this.btnUpdate.Location = new System.Drawing.Point(518, 7);
+            this.btnUpdate.Name = "btnUpdate";
+            this.btnUpdate.Size = new System.Drawing.Size(132, 25);
+            this.btnUpdate.TabIndex = 35;
+            this.btnUpdate.Text = "Update Item";
+            this.btnUpdate.UseVisualStyleBackColor = true;
+            this.btnUpdate.Click += new System.EventHandler(this.btnUpdate_Click);
+            // 
+            // cmbInvoiceType
+            // 
+            this.cmbInvoiceType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbInvoiceType.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.cmbInvoiceType.FormattingEnabled = true;
+            this.cmbInvoiceType.Location = new System.Drawing.Point(140, 72);
+            this.cmbInvoiceType.Name = "cmbInvoiceType";
+            this.cmbInvoiceType.Size = new System.Drawing.Size(109, 24);
+            this.cmbInvoiceType.TabIndex = 20;
+            // 
+            // cmbPrintList
+            // 
+            this.cmbPrintList.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbPrintList.FormattingEnabled = true;
+            this.cmbPrintList.Location = new System.Drawing.Point(272, 10);
+            this.cmbPrintList.Name = "cmbPrintList";
+            this.cmbPrintList.Size = new System.Drawing.Size(170, 21);
+            this.cmbPrintList.TabIndex = 4;
+            this.cmbPrintList.Visible = false;
+            // 
+            // OptWithAddress
+            // 
+            this.OptWithAddress.AutoSize = true;
+            this.OptWithAddress.Checked = true;
+            this.OptWithAddress.Font = new System.Drawing.Font("Microsoft Sans Serif", 8F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.OptWithAddress.Location = new System.Drawing.Point(7, 0);
+            this.OptWithAddress.Name = "OptWithAddress";
+            this.OptWithAddress.Size = new System.Drawing.Size(100, 17);
+            this.OptWithAddress.TabIndex = 0;
+            this.OptWithAddress.TabStop = true;
+            this.OptWithAddress.Text = "With &Address";
+            this.OptWithAddress.UseVisualStyleBackColor = true;
+            this.OptWithAddress.Visible = false;
+            // 
+            // btnPrint
+            // 
+            this.btnPrint.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold);
+            this.btnPrint.ForeColor = System.Drawing.Color.Purple;
+            this.btnPrint.Location = new System.Drawing.Point(448, 6);
+            this.btnPrint.Name = "btnPrint";
+            this.btnPrint.Size = new System.Drawing.Size(64, 28);
+            this.btnPrint.TabIndex = 5;
+            this.btnPrint.Text = "&Print";
+            this.btnPrint.UseVisualStyleBackColor = true;
+            this.btnPrint.Visible = false;
+            this.btnPrint.Click += new System.EventHandler(this.btnPrint_Click_1);
+            // 
+            // btnCancel
+            // 
+            this.btnCancel.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnCancel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnCancel.ForeColor = System.Drawing.Color.Purple;
+            this.btnCancel.Location = new System.Drawing.Point(706, 4);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new System.Drawing.Size(92, 29);
+            this.btnCancel.TabIndex = 11;
+            this.btnCancel.Text = "&Cancel";
+            this.btnCancel.UseVisualStyleBackColor = true;
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
+            // 
+            // optWithoutAdd
+            // 
+            this.optWithoutAdd.AutoSize = true;
+            this.optWithoutAdd.Font = new System.Drawing.Font("Microsoft Sans Serif", 8F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.optWithoutAdd.Location = new System.Drawing.Point(7, 15);
+            this.optWithoutAdd.Name = "optWithoutAdd";
+            this.optWithoutAdd.Size = new System.Drawing.Size(118, 17);
+            this.optWithoutAdd.TabIndex = 1;
+            this.optWithoutAdd.Text = "&Without Address";
+            this.optWithoutAdd.UseVisualStyleBackColor = true;
+            this.optWithoutAdd.Visible = false;
+            // 
+            // chkPrintPreview
+            // 
+            this.chkPrintPreview.AutoSize = true;
+            this.chkPrintPreview.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.chkPrintPreview.Location = new System.Drawing.Point(135, 0);
+            this.chkPrintPreview.Name = "chkPrintPreview";
+            this.chkPrintPreview.Size = new System.Drawing.Size(110, 19);
+            this.chkPrintPreview.TabIndex = 2;
+            this.chkPrintPreview.Text = "Prin&t Preview";
+            this.chkPrintPreview.UseVisualStyleBackColor = true;
+            this.chkPrintPreview.Visible = false;
+            // 
+            // chkwithRate
+            // 
+            this.chkwithRate.AutoSize = true;
+            this.chkwithRate.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.chkwithRate.Location = new System.Drawing.Point(135, 22);
+            this.chkwithRate.Name = "chkwithRate";
+            this.chkwithRate.Size = new System.Drawing.Size(92, 19);
+            this.chkwithRate.TabIndex = 3;
+            this.chkwithRate.Text = "With  &Rate";
+            this.chkwithRate.UseVisualStyleBackColor = true;
+            this.chkwithRate.Visible = false;
+            // 
+            // btnTransport
+            // 
+            this.btnTransport.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnTransport.ForeColor = System.Drawing.Color.Purple;
+            this.btnTransport.Location = new System.Drawing.Point(241, 373);
+            this.btnTransport.Name = "btnTransport";
+            this.btnTransport.Size = new System.Drawing.Size(87, 25);
+            this.btnTransport.TabIndex = 5;
+            this.btnTransport.Text = "&Transport";
+            this.btnTransport.UseVisualStyleBackColor = true;
+            this.btnTransport.Visible = false;
+            this.btnTransport.Click += new System.EventHandler(this.btnTransport_Click);
+            // 
+            // btnPrintList
+            // 
+            this.btnPrintList.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnPrintList.ForeColor = System.Drawing.Color.Purple;
+            this.btnPrintList.Location = new System.Drawing.Point(328, 373);
+            this.btnPrintList.Name = "btnPrintList";
+            this.btnPrintList.Size = new System.Drawing.Size(76, 25);
+            this.btnPrintList.TabIndex = 6;
+            this.btnPrintList.Text = "Print&List";
+            this.btnPrintList.UseVisualStyleBackColor = true;
+            this.btnPrintList.Visible = false;
+            this.btnPrintList.Click += new System.EventHandler(this.btnInvoiceList1_Click);
+            // 
+            // btnPrint1
+            // 
+            this.btnPrint1.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnPrint1.ForeColor = System.Drawing.Color.Purple;
+            this.btnPrint1.Location = new System.Drawing.Point(191, 373);
+            this.btnPrint1.Name = "btnPrint1";
+            this.btnPrint1.Size = new System.Drawing.Size(50, 25);
+            this.btnPrint1.TabIndex = 4;
+            this.btnPrint1.Text = "&Print";
+            this.btnPrint1.UseVisualStyleBackColor = true;
+            this.btnPrint1.Visible = false;
+            // 
+            // btnFilter
+            // 
+            this.btnFilter.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnFilter.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnFilter.ForeColor = System.Drawing.Color.Purple;
+            this.btnFilter.Location = new System.Drawing.Point(906, 20);
+            this.btnFilter.Name = "btnFilter";
+            this.btnFilter.Size = new System.Drawing.Size(82, 25);
+            this.btnFilter.TabIndex = 22;
+            this.btnFilter.Text = "&Filter";
+            this.btnFilter.UseVisualStyleBackColor = true;
+            this.btnFilter.Click += new System.EventHandler(this.btnFilter_Click);
+            // 
+            // gbWork
+            // 
+            this.gbWork.Controls.Add(this.btnSave);
+            this.gbWork.Controls.Add(this.button1);
+            this.gbWork.Controls.Add(this.button3);
+            this.gbWork.Controls.Add(this.pictureBox1);
+            this.gbWork.Controls.Add(this.button2);
+            this.gbWork.Controls.Add(this.imgVideo);
+            this.gbWork.Controls.Add(this.groupBox1);
+            this.gbWork.Controls.Add(this.gbWork1);
+            this.gbWork.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.gbWork.Location = new System.Drawing.Point(6, 44);
+            this.gbWork.Name = "gbWork";
+            this.gbWork.Size = new System.Drawing.Size(1010, 560);
+            this.gbWork.TabIndex = 0;
+            this.gbWork.TabStop = false;
+            // 
+            // btnSave
+            // 
+            this.btnSave.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnSave.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnSave.ForeColor = System.Drawing.Color.Purple;
+            this.btnSave.Location = new System.Drawing.Point(899, 488);
+            this.btnSave.Name = "btnSave";
+            this.btnSave.Size = new System.Drawing.Size(75, 29);
+            this.btnSave.TabIndex = 36;
+            this.btnSave.Text = "&Update";
+            this.btnSave.UseVisualStyleBackColor = true;
+            this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
+            // 
+            // button1
+            // 
+            this.button1.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.button1.Location = new System.Drawing.Point(894, 306);
+            this.button1.Name = "button1";
+            this.button1.Size = new System.Drawing.Size(80, 23);
+            this.button1.TabIndex = 162;
+            this.button1.Text = "::";
+            this.button1.UseVisualStyleBackColor = true;
+            this.button1.Click += new System.EventHandler(this.button1_Click);
+            // 
+            // button3
+            // 
+            this.button3.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.button3.Location = new System.Drawing.Point(862, 118);
+            this.button3.Name = "button3";
+            this.button3.Size = new System.Drawing.Size(140, 27);
+            this.button3.TabIndex = 160;
+            this.button3.Text = "Stop Camera";
+            this.button3.UseVisualStyleBackColor = true;
+            this.button3.Click += new System.EventHandler(this.button3_Click);
+            // 
+            // pictureBox1
+            // 
+            this.pictureBox1.Image = global::ABM_6.Properties.Resources.NoPreview;
+            this.pictureBox1.Location = new System.Drawing.Point(861, 346);
+            this.pictureBox1.Name = "pictureBox1";
+            this.pictureBox1.Size = new System.Drawing.Size(140, 125);
+            this.pictureBox1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
+            this.pictureBox1.TabIndex = 161;
+            this.pictureBox1.TabStop = false;
+            // 
+            // button2
+            // 
+            this.button2.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.button2.Location = new System.Drawing.Point(862, 86);
+            this.button2.Name = "button2";
+            this.button2.Size = new System.Drawing.Size(140, 26);
+            this.button2.TabIndex = 158;
+            this.button2.Text = "Start Camera";
+            this.button2.UseVisualStyleBackColor = true;
+            this.button2.Click += new System.EventHandler(this.button2_Click);
+            // 
+            // imgVideo
+            // 
+            this.imgVideo.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.imgVideo.Location = new System.Drawing.Point(861, 175);
+            this.imgVideo.Name = "imgVideo";
+            this.imgVideo.Size = new System.Drawing.Size(140, 125);
+            this.imgVideo.TabIndex = 159;
+            this.imgVideo.TabStop = false;
+            // 
+            // groupBox1
+            // 
+            this.groupBox1.Controls.Add(this.cmbCategory);
+            this.groupBox1.Controls.Add(this.label6);
+            this.groupBox1.Controls.Add(this.amPeriod);
+            this.groupBox1.Controls.Add(this.alstFilter);
+            this.groupBox1.Controls.Add(this.txtLrNo);
+            this.groupBox1.Controls.Add(this.label3);
+            this.groupBox1.Controls.Add(this.txtPurcInvNo);
+            this.groupBox1.Controls.Add(this.txtInvoiceNo);
+            this.groupBox1.Controls.Add(this.cmbFilter);
+            this.groupBox1.Controls.Add(this.label5);
+            this.groupBox1.Controls.Add(this.txtCity);
+            this.groupBox1.Controls.Add(this.label11);
+            this.groupBox1.Controls.Add(this.label12);
+            this.groupBox1.Controls.Add(this.label14);
+            this.groupBox1.Controls.Add(this.label4);
+            this.groupBox1.Controls.Add(this.btnFilter);
+            this.groupBox1.Controls.Add(this.cmbPaidType);
+            this.groupBox1.Controls.Add(this.txtTransport);
+            this.groupBox1.Controls.Add(this.label2);
+            this.groupBox1.Location = new System.Drawing.Point(4, 8);
+            this.groupBox1.Name = "groupBox1";
+            this.groupBox1.Size = new System.Drawing.Size(1003, 64);
+            this.groupBox1.TabIndex = 0;
+            this.groupBox1.TabStop = false;
+            // 
+            // cmbCategory
+            // 
+            this.cmbCategory.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbCategory.FormattingEnabled = true;
+            this.cmbCategory.Location = new System.Drawing.Point(748, 38);
+            this.cmbCategory.Name = "cmbCategory";
+            this.cmbCategory.Size = new System.Drawing.Size(152, 23);
+            this.cmbCategory.TabIndex = 116;
+            this.cmbCategory.SelectedIndexChanged += new System.EventHandler(this.cmbCategory_SelectedIndexChanged);
+            // 
+            // label6
+            // 
+            this.label6.AutoSize = true;
+            this.label6.Font = new System.Drawing.Font("Calibri", 10F, System.Drawing.FontStyle.Bold);
+            this.label6.ForeColor = System.Drawing.Color.Purple;
+            this.label6.Location = new System.Drawing.Point(638, 38);
+            this.label6.Name = "label6";
+            this.label6.Size = new System.Drawing.Size(101, 17);
+            this.label6.TabIndex = 117;
+            this.label6.Text = "Purchase  Type:";
+            // 
+            // amPeriod
+            // 
+            this.amPeriod.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
+            this.amPeriod.FromDate = new System.DateTime(2000, 4, 1, 0, 0, 0, 0);
+            this.amPeriod.Location = new System.Drawing.Point(19, 10);
+            this.amPeriod.Month = "0";
+            this.amPeriod.Name = "amPeriod";
+            this.amPeriod.Period = "MONTHWISE";
+            this.amPeriod.Size = new System.Drawing.Size(328, 26);
+            this.amPeriod.TabIndex = 0;
+            this.amPeriod.ToDate = new System.DateTime(2000, 3, 31, 0, 0, 0, 0);
+            // 
+            // alstFilter
+            // 
+            this.alstFilter.Location = new System.Drawing.Point(466, 12);
+            this.alstFilter.Name = "alstFilter";
+            this.alstFilter.SelId = 0;
+            this.alstFilter.SelText = "";
+            this.alstFilter.Size = new System.Drawing.Size(157, 22);
+            this.alstFilter.TabIndex = 3;
+            this.alstFilter.SelIndexChanged += new ObbeNix.ObbeNixGrid.SelItemListHandler(this.alstFilter_SelIndexChanged);
+            this.alstFilter.ShowList += new ObbeNix.ObbeNixGrid.ShowListHandler(this.alstFilter_ShowList);
+            // 
+            // txtLrNo
+            // 
+            this.txtLrNo.Location = new System.Drawing.Point(826, 14);
+            this.txtLrNo.Name = "txtLrNo";
+            this.txtLrNo.Size = new System.Drawing.Size(74, 21);
+            this.txtLrNo.TabIndex = 7;
+            // 
+            // label3
+            // 
+            this.label3.AutoSize = true;
+            this.label3.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label3.ForeColor = System.Drawing.Color.IndianRed;
+            this.label3.Location = new System.Drawing.Point(638, 15);
+            this.label3.Name = "label3";
+            this.label3.Size = new System.Drawing.Size(56, 13);
+            this.label3.TabIndex = 4;
+            this.label3.Text = "&EntryNo:";
+            // 
+            // txtPurcInvNo
+            // 
+            this.txtPurcInvNo.Location = new System.Drawing.Point(533, 38);
+            this.txtPurcInvNo.Name = "txtPurcInvNo";
+            this.txtPurcInvNo.Size = new System.Drawing.Size(90, 21);
+            this.txtPurcInvNo.TabIndex = 15;
+            // 
+            // txtInvoiceNo
+            // 
+            this.txtInvoiceNo.Location = new System.Drawing.Point(699, 12);
+            this.txtInvoiceNo.Name = "txtInvoiceNo";
+            this.txtInvoiceNo.Size = new System.Drawing.Size(66, 21);
+            this.txtInvoiceNo.TabIndex = 5;
+            this.txtInvoiceNo.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtInvoiceNo_KeyPress);
+            // 
+            // label5
+            // 
+            this.label5.AutoSize = true;
+            this.label5.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label5.ForeColor = System.Drawing.Color.IndianRed;
+            this.label5.Location = new System.Drawing.Point(464, 41);
+            this.label5.Name = "label5";
+            this.label5.Size = new System.Drawing.Size(65, 13);
+            this.label5.TabIndex = 14;
+            this.label5.Text = "ChallanNo";
+            // 
+            // txtCity
+            // 
+            this.txtCity.Location = new System.Drawing.Point(229, 38);
+            this.txtCity.Name = "txtCity";
+            this.txtCity.Size = new System.Drawing.Size(118, 21);
+            this.txtCity.TabIndex = 11;
+            this.txtCity.TextChanged += new System.EventHandler(this.txtCity_TextChanged);
+            this.txtCity.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtCity_KeyDown);
+            // 
+            // label11
+            // 
+            this.label11.AutoSize = true;
+            this.label11.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label11.ForeColor = System.Drawing.Color.Purple;
+            this.label11.Location = new System.Drawing.Point(6, 41);
+            this.label11.Name = "label11";
+            this.label11.Size = new System.Drawing.Size(72, 13);
+            this.label11.TabIndex = 8;
+            this.label11.Text = "&4 Transport";
+            // 
+            // label12
+            // 
+            this.label12.AutoSize = true;
+            this.label12.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label12.ForeColor = System.Drawing.Color.Black;
+            this.label12.Location = new System.Drawing.Point(350, 14);
+            this.label12.Name = "label12";
+            this.label12.Size = new System.Drawing.Size(14, 13);
+            this.label12.TabIndex = 1;
+            this.label12.Text = "&1";
+            // 
+            // label14
+            // 
+            this.label14.AutoSize = true;
+            this.label14.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label14.ForeColor = System.Drawing.Color.Black;
+            this.label14.Location = new System.Drawing.Point(176, 41);
+            this.label14.Name = "label14";
+            this.label14.Size = new System.Drawing.Size(47, 13);
+            this.label14.TabIndex = 10;
+            this.label14.Text = "&5 City :";
+            // 
+            // label4
+            // 
+            this.label4.AutoSize = true;
+            this.label4.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label4.ForeColor = System.Drawing.Color.IndianRed;
+            this.label4.Location = new System.Drawing.Point(768, 15);
+            this.label4.Name = "label4";
+            this.label4.Size = new System.Drawing.Size(58, 13);
+            this.label4.TabIndex = 6;
+            this.label4.Text = "&3 LR No:";
+            // 
+            // cmbPaidType
+            // 
+            this.cmbPaidType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbPaidType.FormattingEnabled = true;
+            this.cmbPaidType.Location = new System.Drawing.Point(389, 38);
+            this.cmbPaidType.Name = "cmbPaidType";
+            this.cmbPaidType.Size = new System.Drawing.Size(72, 23);
+            this.cmbPaidType.TabIndex = 13;
+            this.cmbPaidType.SelectedIndexChanged += new System.EventHandler(this.cmbPaidType_SelectedIndexChanged);
+            // 
+            // txtTransport
+            // 
+            this.txtTransport.Location = new System.Drawing.Point(76, 38);
+            this.txtTransport.Name = "txtTransport";
+            this.txtTransport.Size = new System.Drawing.Size(97, 21);
+            this.txtTransport.TabIndex = 9;
+            this.txtTransport.TextChanged += new System.EventHandler(this.txtTransport_TextChanged);
+            this.txtTransport.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtTransport_KeyDown);
+            // 
+            // label2
+            // 
+            this.label2.AutoSize = true;
+            this.label2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label2.ForeColor = System.Drawing.Color.Purple;
+            this.label2.Location = new System.Drawing.Point(350, 41);
+            this.label2.Name = "label2";
+            this.label2.Size = new System.Drawing.Size(39, 13);
+            this.label2.TabIndex = 12;
+            this.label2.Text = "&5  Bill";
+            // 
+            // gbWork1
+            // 
+            this.gbWork1.Controls.Add(this.panel1);
+            this.gbWork1.Controls.Add(this.cmbStatus);
+            this.gbWork1.Controls.Add(this.label1);
+            this.gbWork1.Controls.Add(this.chkshowLastyer);
+            this.gbWork1.Controls.Add(this.chkSelectAll);
+            this.gbWork1.Controls.Add(this.dataGridView1);
+            this.gbWork1.Controls.Add(this.imgSerch);
+            this.gbWork1.Controls.Add(this.txtSerch);
+            this.gbWork1.Controls.Add(this.btnPrintList);
+            this.gbWork1.Controls.Add(this.btnPrint1);
+            this.gbWork1.Controls.Add(this.btnTransport);
+            this.gbWork1.Location = new System.Drawing.Point(4, 73);
+            this.gbWork1.Name = "gbWork1";
+            this.gbWork1.Size = new System.Drawing.Size(849, 481);
+            this.gbWork1.TabIndex = 1;
+            this.gbWork1.TabStop = false;
+            // 
+            // panel1
+            // 
+            this.panel1.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.panel1.Controls.Add(this.pictureBox2);
+            this.panel1.Location = new System.Drawing.Point(560, 62);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(282, 392);
+            this.panel1.TabIndex = 163;
+            // 
+            // cmbStatus
+            // 
+            this.cmbStatus.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbStatus.FormattingEnabled = true;
+            this.cmbStatus.Location = new System.Drawing.Point(294, 12);
+            this.cmbStatus.Name = "cmbStatus";
+            this.cmbStatus.Size = new System.Drawing.Size(110, 23);
+            this.cmbStatus.TabIndex = 25;
+            this.cmbStatus.Visible = false;
+            this.cmbStatus.SelectedIndexChanged += new System.EventHandler(this.cmbStatus_SelectedIndexChanged);
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label1.ForeColor = System.Drawing.Color.Purple;
+            this.label1.Location = new System.Drawing.Point(248, 17);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(43, 13);
+            this.label1.TabIndex = 24;
+            this.label1.Text = "&Status";
+            this.label1.Visible = false;
+            // 
+            // chkshowLastyer
+            // 
+            this.chkshowLastyer.AutoSize = true;
+            this.chkshowLastyer.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F);
+            this.chkshowLastyer.Location = new System.Drawing.Point(103, 11);
+            this.chkshowLastyer.Name = "chkshowLastyer";
+            this.chkshowLastyer.Size = new System.Drawing.Size(117, 19);
+            this.chkshowLastyer.TabIndex = 35;
+            this.chkshowLastyer.Text = "LastYear Record";
+            this.chkshowLastyer.UseVisualStyleBackColor = true;
+            this.chkshowLastyer.Visible = false;
+            this.chkshowLastyer.CheckedChanged += new System.EventHandler(this.chkshowLastyer_CheckedChanged);
+            // 
+            // chkSelectAll
+            // 
+            this.chkSelectAll.AutoSize = true;
+            this.chkSelectAll.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.chkSelectAll.Location = new System.Drawing.Point(6, 11);
+            this.chkSelectAll.Name = "chkSelectAll";
+            this.chkSelectAll.Size = new System.Drawing.Size(86, 19);
+            this.chkSelectAll.TabIndex = 10;
+            this.chkSelectAll.Text = "Select &All";
+            this.chkSelectAll.UseVisualStyleBackColor = true;
+            this.chkSelectAll.Visible = false;
+            this.chkSelectAll.Click += new System.EventHandler(this.chkSelectAll_Click);
+            // 
+            // dataGridView1
+            // 
+            dataGridViewCellStyle1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(192)))), ((int)(((byte)(192)))));
+            dataGridViewCellStyle1.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle1.SelectionBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(192)))), ((int)(((byte)(255)))));
+            this.dataGridView1.AlternatingRowsDefaultCellStyle = dataGridViewCellStyle1;
+            this.dataGridView1.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.dataGridView1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+            dataGridViewCellStyle2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(128)))), ((int)(((byte)(128)))));
+            dataGridViewCellStyle2.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle2.ForeColor = System.Drawing.SystemColors.ControlText;
+            dataGridViewCellStyle2.SelectionBackColor = System.Drawing.SystemColors.Highlight;
+            dataGridViewCellStyle2.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
+            dataGridViewCellStyle2.WrapMode = System.Windows.Forms.DataGridViewTriState.False;
+            this.dataGridView1.DefaultCellStyle = dataGridViewCellStyle2;
+            this.dataGridView1.Location = new System.Drawing.Point(5, 38);
+            this.dataGridView1.Name = "dataGridView1";
+            this.dataGridView1.ReadOnly = true;
+            dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+            dataGridViewCellStyle3.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(128)))), ((int)(((byte)(128)))));
+            dataGridViewCellStyle3.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle3.ForeColor = System.Drawing.SystemColors.WindowText;
+            dataGridViewCellStyle3.SelectionBackColor = System.Drawing.SystemColors.Highlight;
+            dataGridViewCellStyle3.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
+            dataGridViewCellStyle3.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
+            this.dataGridView1.RowHeadersDefaultCellStyle = dataGridViewCellStyle3;
+            this.dataGridView1.RowTemplate.DefaultCellStyle.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(192)))), ((int)(((byte)(192)))));
+            this.dataGridView1.RowTemplate.DefaultCellStyle.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.dataGridView1.RowTemplate.DefaultCellStyle.SelectionBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(192)))), ((int)(((byte)(255)))));
+            this.dataGridView1.Size = new System.Drawing.Size(841, 437);
+            this.dataGridView1.TabIndex = 0;
+            this.dataGridView1.DoubleClick += new System.EventHandler(this.dataGridView1_DoubleClick);
+            this.dataGridView1.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellEnter);
+            // 
+            // imgSerch
+            // 
+            this.imgSerch.BackColor = System.Drawing.Color.Transparent;
+            this.imgSerch.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("imgSerch.BackgroundImage")));
+            this.imgSerch.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.imgSerch.Location = new System.Drawing.Point(673, 13);
+            this.imgSerch.Name = "imgSerch";
+            this.imgSerch.Size = new System.Drawing.Size(27, 18);
+            this.imgSerch.TabIndex = 19;
+            this.imgSerch.TabStop = false;
+            // 
+            // txtSerch
+            // 
+            this.txtSerch.Location = new System.Drawing.Point(453, 12);
+            this.txtSerch.Name = "txtSerch";
+            this.txtSerch.Size = new System.Drawing.Size(250, 21);
+            this.txtSerch.TabIndex = 11;
+            this.txtSerch.TextChanged += new System.EventHandler(this.txtSerch_TextChanged);
+            this.txtSerch.Leave += new System.EventHandler(this.txtSerch_Leave);
+            // 
+            // gbMain
+            // 
+            this.gbMain.Controls.Add(this.pnlHeader);
+            this.gbMain.Controls.Add(this.pnlFooter);
+            this.gbMain.Controls.Add(this.gbWork);
+            this.gbMain.Location = new System.Drawing.Point(0, 0);
+            this.gbMain.Name = "gbMain";
+            this.gbMain.Size = new System.Drawing.Size(1036, 669);
+            this.gbMain.TabIndex = 6;
+            this.gbMain.TabStop = false;
+            // 
+            // pnlHeader
+            // 
+            this.pnlHeader.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.pnlHeader.Controls.Add(this.lblHeader);
+            this.pnlHeader.Location = new System.Drawing.Point(6, 13);
+            this.pnlHeader.Name = "pnlHeader";
+            this.pnlHeader.Size = new System.Drawing.Size(1010, 25);
+            this.pnlHeader.TabIndex = 45;
+            // 
+            // lblHeader
+            // 
+            this.lblHeader.BackColor = System.Drawing.Color.PowderBlue;
+            this.lblHeader.Font = new System.Drawing.Font("Lucida Handwriting", 9.75F);
+            this.lblHeader.ForeColor = System.Drawing.SystemColors.ControlLightLight;
+            this.lblHeader.Location = new System.Drawing.Point(339, 3);
+            this.lblHeader.Name = "lblHeader";
+            this.lblHeader.Size = new System.Drawing.Size(335, 17);
+            this.lblHeader.TabIndex = 1;
+            this.lblHeader.Text = "SUPPLIER WISE ITEMS";
+            this.lblHeader.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            // 
+            // pictureBox2
+            // 
+            this.pictureBox2.Image = global::ABM_6.Properties.Resources.NoPreview;
+            this.pictureBox2.Location = new System.Drawing.Point(3, 3);
+            this.pictureBox2.Name = "pictureBox2";
+            this.pictureBox2.Size = new System.Drawing.Size(272, 382);
+            this.pictureBox2.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
+            this.pictureBox2.TabIndex = 163;
+            this.pictureBox2.TabStop = false;
+            // 
+            // frmChallanSupplierWiseItems
+            // 
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
+            this.ClientSize = new System.Drawing.Size(1041, 672);
+            this.Controls.Add(this.gbMain);
+            this.KeyPreview = true;
+            this.Name = "frmChallanSupplierWiseItems";
+            this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "frmChallanList";
+            this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+            this.Load += new System.EventHandler(this.frmChallanSupplierWiseItems_Load);
+            this.Activated += new System.EventHandler(this.frmChallanSupplierWiseItems_Activated);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmChallanSupplierWiseItems_FormClosed);
+            this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.frmChallanSupplierWiseItems_KeyPress);
+            this.pnlFooter.ResumeLayout(false);
+            this.pnlFooter.PerformLayout();
+            this.gbWork.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.imgVideo)).EndInit();
+            this.groupBox1.ResumeLayout(false);
+            this.groupBox1.PerformLayout();
+            this.gbWork1.ResumeLayout(false);
+            this.gbWork1.PerformLayout();
+            this.panel1.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.imgSerch)).EndInit();
+            this.gbMain.ResumeLayout(false);
+            this.pnlHeader.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.ComboBox cmbFilter;
+        private System.Windows.Forms.Panel pnlFooter;
+        private System.Windows.Forms.Button btnFilter;
+        private System.Windows.Forms.GroupBox gbWork;
+        private System.Windows.Forms.DataGridView dataGridView1;
+        private System.Windows.Forms.GroupBox gbMain;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.TextBox txtInvoiceNo;
+        private System.Windows.Forms.CheckBox chkSelectAll;
+        private System.Windows.Forms.TextBox txtTransport;
+        private System.Windows.Forms.Label label11;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.TextBox txtLrNo;
+        private System.Windows.Forms.CheckBox chkPrintPreview;
+        private System.Windows.Forms.ComboBox cmbInvoiceType;
+        private System.Windows.Forms.RadioButton optWithoutAdd;
+        private System.Windows.Forms.RadioButton OptWithAddress;
+        private System.Windows.Forms.Button btnCancel;
+        private System.Windows.Forms.ComboBox cmbPaidType;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.TextBox txtCity;
+        private System.Windows.Forms.Label label14;
+        private System.Windows.Forms.CheckBox chkwithRate;
+        private System.Windows.Forms.Button btnPrint1;
+        private System.Windows.Forms.Button btnPrintList;
+        private System.Windows.Forms.Button btnTransport;
+        private System.Windows.Forms.Label label12;
+        private System.Windows.Forms.TextBox txtPurcInvNo;
+        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.TextBox txtSerch;
+        private System.Windows.Forms.PictureBox imgSerch;
+        private System.Windows.Forms.GroupBox gbWork1;
+        private ObbeNix.ObbeNixGrid alstFilter;
+        private System.Windows.Forms.ComboBox cmbPrintList;
+        private System.Windows.Forms.Button btnPrint;
+        private System.Windows.Forms.CheckBox chkshowLastyer;
+        private System.Windows.Forms.Panel pnlHeader;
+        private System.Windows.Forms.Label lblHeader;
+        private System.Windows.Forms.GroupBox groupBox1;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
+        private System.Windows.Forms.ComboBox cmbStatus;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.ComboBox cmbCategory;
+        private System.Windows.Forms.Label label6;
+        private System.Windows.Forms.Button btnUpdate;
+        private System.Windows.Forms.Button button2;
+        private System.Windows.Forms.PictureBox imgVideo;
+        private System.Windows.Forms.Button button3;
+        private System.Windows.Forms.PictureBox pictureBox1;
+        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btnSave;
+        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.PictureBox pictureBox2;
+    }
+}

@@ -1,0 +1,208 @@
+using System;
+using System.Windows.Forms;
+using LorraTor.Defination;
+using ABM6_Challan;
+using ABM6_Challan.Defination;
+using ABM6_Challan.Repository;
+using ABM6_Item.Defination;
+using ABM6_Item.Repository;
+using ABM6_Reference.Repository;
+using LorraTor.Repository;
+using ABM6_Item.ServiceAccess;
+using ABM6_Reference.ServiceAccess;
+using ABM6_Reference.Defination;
+using ABM6_Challan.ServiceAccess;
+using LorraTor.ServiceAccess;
+using ObbeNix;
+using ABM6_Account.Defination;
+using ABM6_Account.Repository;
+using ABM6_Account.ServiceAccess;
+using Weldano;
+using SyncModels;
+namespace ABM_6.Forms.Challan
+{
+    public partial class frmPurchaseChallanGSTNew : Form
+    {
+
+        /// <summary>
+        /// Sums every non-zero charge and tax slot into ObjInvoice.AddAmt or ObjInvoice.LessAmt.
+        /// Both totals are added onto whatever they already hold, because nothing here clears them,
+        /// so they must start at zero for a fresh total.
+        /// </summary>
+        private void SetAddLess()
+        {
+            // Holds the first character of the current slot's rate text. Every block below sets it
+            // again before reading it.
+            string sa = "+";
+            if (ObjInvoice.Charges01Amt != 0)
+            {
+                // A slot is read only when its amount is non-zero, so its rate text must then hold
+                // at least one character. An empty string makes Substring(0, 1) throw, and a null
+                // one fails as well.
+                sa = ObjInvoice.Charges01Perc.Substring(0, 1);
+                // Only a leading "+" counts as an addition. Any other first character sends the
+                // amount to LessAmt unchanged, since the sign lives in the rate text and not in
+                // the amount.
+                if (sa == "+" && ObjInvoice.Charges01Amt != 0) ObjInvoice.AddAmt += ObjInvoice.Charges01Amt;
+                else ObjInvoice.LessAmt += ObjInvoice.Charges01Amt;
+            }
+            if (ObjInvoice.Charges02Amt != 0)
+            {
+                sa = ObjInvoice.Charges02Perc.Substring(0, 1);
+                if (sa == "+" && ObjInvoice.Charges02Amt != 0) ObjInvoice.AddAmt += ObjInvoice.Charges02Amt;
+                else ObjInvoice.LessAmt += ObjInvoice.Charges02Amt;
+            }
+            if (ObjInvoice.Charges03Amt != 0)
+            {
+                sa = ObjInvoice.Charges03Perc.Substring(0, 1);
+                if (sa == "+" && ObjInvoice.Charges03Amt != 0) ObjInvoice.AddAmt += ObjInvoice.Charges03Amt;
+                else ObjInvoice.LessAmt += ObjInvoice.Charges03Amt;
+            }
+            if (ObjInvoice.Charges04Amt != 0)
+            {
+                sa = ObjInvoice.Charges04Perc.Substring(0, 1);
+                if (sa == "+" && ObjInvoice.Charges04Amt != 0) ObjInvoice.AddAmt += ObjInvoice.Charges04Amt;
+                else ObjInvoice.LessAmt += ObjInvoice.Charges04Amt;
+            }
+            if (ObjInvoice.Charges05Amt != 0)
+            {
+                sa = ObjInvoice.Charges05Perc.Substring(0, 1);
+                if (sa == "+" && ObjInvoice.Charges05Amt != 0) ObjInvoice.AddAmt += ObjInvoice.Charges05Amt;
+                else ObjInvoice.LessAmt += ObjInvoice.Charges05Amt;
+            }
+            // The taxes follow the same rule as the charges. The slots run as charges 1–5, taxes
+            // 1–5, charges 6–10, taxes 6–10, then charges 11–15; each slot is summed on its own,
+            // so the order does not change which total it joins.
+            if (ObjInvoice.Tax01Amt != 0)
+            {
+                sa = ObjInvoice.Tax01Perc.Substring(0, 1);
+                if (sa == "+" && ObjInvoice.Tax01Amt != 0) ObjInvoice.AddAmt += ObjInvoice.Tax01Amt;
+                else ObjInvoice.LessAmt += ObjInvoice.Tax01Amt;
+            }
+            if (ObjInvoice.Tax02Amt != 0)
+            {
+                sa = ObjInvoice.Tax02Perc.Substring(0, 1);
+                if (sa == "+" && ObjInvoice.Tax02Amt != 0) ObjInvoice.AddAmt += ObjInvoice.Tax02Amt;
+                else ObjInvoice.LessAmt += ObjInvoice.Tax02Amt;
+            }
+            if (ObjInvoice.Tax03Amt != 0)
+            {
+                sa = ObjInvoice.Tax03Perc.Substring(0, 1);
+                if (sa == "+" && ObjInvoice.Tax03Amt != 0) ObjInvoice.AddAmt += ObjInvoice.Tax03Amt;
+                else ObjInvoice.LessAmt += ObjInvoice.Tax03Amt;
+            }
+            if (ObjInvoice.Tax04Amt != 0)
+            {
+                sa = ObjInvoice.Tax04Perc.Substring(0, 1);
+                if (sa == "+" && ObjInvoice.Tax04Amt != 0) ObjInvoice.AddAmt += ObjInvoice.Tax04Amt;
+                else ObjInvoice.LessAmt += ObjInvoice.Tax04Amt;
+            }
+            if (ObjInvoice.Tax05Amt != 0)
+            {
+                sa = ObjInvoice.Tax05Perc.Substring(0, 1);
+                if (sa == "+" && ObjInvoice.Tax05Amt != 0) ObjInvoice.AddAmt += ObjInvoice.Tax05Amt;
+                else ObjInvoice.LessAmt += ObjInvoice.Tax05Amt;
+            }
+            if (ObjInvoice.Charges06Amt != 0)
+            {
+                sa = ObjInvoice.Charges06Perc.Substring(0, 1);
+                if (sa == "+" && ObjInvoice.Charges06Amt != 0) ObjInvoice.AddAmt += ObjInvoice.Charges06Amt;
+                else ObjInvoice.LessAmt += ObjInvoice.Charges06Amt;
+            }
+            if (ObjInvoice.Charges07Amt != 0)
+            {
+                sa = ObjInvoice.Charges07Perc.Substring(0, 1);
+                if (sa == "+" && ObjInvoice.Charges07Amt != 0) ObjInvoice.AddAmt += ObjInvoice.Charges07Amt;
+                else ObjInvoice.LessAmt += ObjInvoice.Charges07Amt;
+            }
+            if (ObjInvoice.Charges08Amt != 0)
+            {
+                sa = ObjInvoice.Charges08Perc.Substring(0, 1);
+                if (sa == "+" && ObjInvoice.Charges08Amt != 0) ObjInvoice.AddAmt += ObjInvoice.Charges08Amt;
+                else ObjInvoice.LessAmt += ObjInvoice.Charges08Amt;
+            }
+            if (ObjInvoice.Charges09Amt != 0)
+            {
+                sa = ObjInvoice.Charges09Perc.Substring(0, 1);
+                if (sa == "+" && ObjInvoice.Charges09Amt != 0) ObjInvoice.AddAmt += ObjInvoice.Charges09Amt;
+                else ObjInvoice.LessAmt += ObjInvoice.Charges09Amt;
+            }
+            if (ObjInvoice.Charges10Amt != 0)
+            {
+                sa = ObjInvoice.Charges10Perc.Substring(0, 1);
+                if (sa == "+" && ObjInvoice.Charges10Amt != 0) ObjInvoice.AddAmt += ObjInvoice.Charges10Amt;
+                else ObjInvoice.LessAmt += ObjInvoice.Charges10Amt;
+            }
+            if (ObjInvoice.Tax06Amt != 0)
+            {
+                sa = ObjInvoice.Tax06Perc.Substring(0, 1);
+                if (sa == "+" && ObjInvoice.Tax06Amt != 0) ObjInvoice.AddAmt += ObjInvoice.Tax06Amt;
+                else ObjInvoice.LessAmt += ObjInvoice.Tax06Amt;
+            }
+            if (ObjInvoice.Tax07Amt != 0)
+            {
+                sa = ObjInvoice.Tax07Perc.Substring(0, 1);
+                if (sa == "+" && ObjInvoice.Tax07Amt != 0) ObjInvoice.AddAmt += ObjInvoice.Tax07Amt;
+                else ObjInvoice.LessAmt += ObjInvoice.Tax07Amt;
+            }
+            if (ObjInvoice.Tax08Amt != 0)
+            {
+                sa = ObjInvoice.Tax08Perc.Substring(0, 1);
+                if (sa == "+" && ObjInvoice.Tax08Amt != 0) ObjInvoice.AddAmt += ObjInvoice.Tax08Amt;
+                else ObjInvoice.LessAmt += ObjInvoice.Tax08Amt;
+            }
+            if (ObjInvoice.Tax09Amt != 0)
+            {
+                sa = ObjInvoice.Tax09Perc.Substring(0, 1);
+                if (sa == "+" && ObjInvoice.Tax09Amt != 0) ObjInvoice.AddAmt += ObjInvoice.Tax09Amt;
+                else ObjInvoice.LessAmt += ObjInvoice.Tax09Amt;
+            }
+            if (ObjInvoice.Tax10Amt != 0)
+            {
+                sa = ObjInvoice.Tax10Perc.Substring(0, 1);
+                if (sa == "+" && ObjInvoice.Tax10Amt != 0) ObjInvoice.AddAmt += ObjInvoice.Tax10Amt;
+                else ObjInvoice.LessAmt += ObjInvoice.Tax10Amt;
+            }
+            if (ObjInvoice.Charges11Amt != 0)
+            {
+                sa = ObjInvoice.Charges11Perc.Substring(0, 1);
+                if (sa == "+" && ObjInvoice.Charges11Amt != 0) ObjInvoice.AddAmt += ObjInvoice.Charges11Amt;
+                else ObjInvoice.LessAmt += -1 * ObjInvoice.Charges11Amt;
+            }
+            if (ObjInvoice.Charges12Amt != 0)
+            {
+                sa = ObjInvoice.Charges12Perc.Substring(0, 1);
+                if (sa == "+" && ObjInvoice.Charges12Amt != 0) ObjInvoice.AddAmt += ObjInvoice.Charges12Amt;
+                else ObjInvoice.LessAmt += ObjInvoice.Charges12Amt;
+            }
+            if (ObjInvoice.Charges13Amt != 0)
+            {
+                sa = ObjInvoice.Charges13Perc.Substring(0, 1);
+                if (sa == "+" && ObjInvoice.Charges13Amt != 0) ObjInvoice.AddAmt += ObjInvoice.Charges13Amt;
+                else ObjInvoice.LessAmt += ObjInvoice.Charges13Amt;
+            }
+            if (ObjInvoice.Charges14Amt != 0)
+            {
+                sa = ObjInvoice.Charges14Perc.Substring(0, 1);
+                if (sa == "+" && ObjInvoice.Charges14Amt != 0) ObjInvoice.AddAmt += ObjInvoice.Charges14Amt;
+                else ObjInvoice.LessAmt += ObjInvoice.Charges14Amt;
+            }
+            if (ObjInvoice.Charges15Amt != 0)
+            {
+                sa = ObjInvoice.Charges15Perc.Substring(0, 1);
+                if (sa == "+" && ObjInvoice.Charges15Amt != 0) ObjInvoice.AddAmt += ObjInvoice.Charges15Amt;
+                else ObjInvoice.LessAmt += ObjInvoice.Charges15Amt;
+            }
+            // A negative round-off goes to LessAmt as its size. For example, a RoundOff of -0.40
+            // raises LessAmt by 0.40. A zero or positive round-off goes to AddAmt.
+            if (ObjInvoice.RoundOff < 0) ObjInvoice.LessAmt -= ObjInvoice.RoundOff;
+            else ObjInvoice.AddAmt += ObjInvoice.RoundOff;
+            // Rounding happens once, after all the slots and the round-off are summed, so each
+            // slot keeps its full precision until here. Math.Round uses banker's rounding by
+            // default, so a midpoint such as 10.125 becomes 10.12, not 10.13.
+            ObjInvoice.AddAmt = Math.Round(ObjInvoice.AddAmt, 2);
+            ObjInvoice.LessAmt = Math.Round(ObjInvoice.LessAmt, 2);
+
+        }
+    }
+}

@@ -1,0 +1,371 @@
+using System;
+using System.Windows.Forms;
+
+namespace ABM_6.Forms.GInvoice
+{
+    public partial class frmGInvoiceGARRERELNew : Form
+    {
+        /// <summary>
+        /// Copies the summary rows at the bottom of dataGridView1 into ObjInvoice. Every row is
+        /// found by counting back from Rows.Count, so the summary block must stay the last 33 rows.
+        /// Rows.Count - 33 is the item-totals row and Rows.Count - 1 is the bill amount. Adding or
+        /// removing a row in that block moves every offset below.
+        /// </summary>
+        private void SetChargesAndTotal()
+        {
+            try
+            {
+                // Round-off defaults to "T". It switches to "F" only when the checkbox cell on the
+                // second-to-last row holds a false value.
+                ObjInvoice.RndFlag__IM_RndFlag = "T";
+                if (dataGridView1[0, dataGridView1.Rows.Count - 2].Value != null && dataGridView1[0, dataGridView1.Rows.Count - 2].Value.ToString() != "")
+                {
+                    // Convert.ToBoolean accepts only "True"/"False" text in any case. Any other
+                    // text throws, and the catch block ends the whole method.
+                    bool bool_RndOff = Convert.ToBoolean(dataGridView1[0, dataGridView1.Rows.Count - 2].Value.ToString());
+                    if (bool_RndOff)
+                    {
+                        ObjInvoice.RndFlag__IM_RndFlag = "T";
+                    }
+                    else
+                    {
+                        ObjInvoice.RndFlag__IM_RndFlag = "F";
+                    }
+                }
+                // All the item totals read below come from the single row at Rows.Count - 33, each
+                // from its own column. A null or empty cell leaves that ObjInvoice field with
+                // whatever value it already had.
+                if (dataGridView1[28, dataGridView1.Rows.Count - 33].Value != null && dataGridView1[28, dataGridView1.Rows.Count - 33].Value.ToString() != "")
+                {
+                    ObjInvoice.Pcs__IM_Pcs = Convert.ToDouble(dataGridView1[28, dataGridView1.Rows.Count - 33].Value.ToString());
+                }
+                if (dataGridView1[29, dataGridView1.Rows.Count - 33].Value != null && dataGridView1[29, dataGridView1.Rows.Count - 33].Value.ToString() != "")
+                {
+                    ObjInvoice.Mtrs__IM_Mtrs = Convert.ToDouble(dataGridView1[29, dataGridView1.Rows.Count - 33].Value.ToString());
+                }
+                if (dataGridView1[35, dataGridView1.Rows.Count - 33].Value != null && dataGridView1[35, dataGridView1.Rows.Count - 33].Value.ToString() != "")
+                {
+                    ObjInvoice.GTotalAmt01__IM_GTotalAmt01 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 33].Value.ToString());
+                }
+                if (dataGridView1[42, dataGridView1.Rows.Count - 33].Value != null && dataGridView1[42, dataGridView1.Rows.Count - 33].Value.ToString() != "")
+                {
+                    ObjInvoice.GDiscAmt__IM_GDiscAmt = Convert.ToDouble(dataGridView1[42, dataGridView1.Rows.Count - 33].Value.ToString());
+                }
+                if (dataGridView1[45, dataGridView1.Rows.Count - 33].Value != null && dataGridView1[45, dataGridView1.Rows.Count - 33].Value.ToString() != "")
+                {
+                    ObjInvoice.GTaxable__IM_GTaxable = Convert.ToDouble(dataGridView1[45, dataGridView1.Rows.Count - 33].Value.ToString());
+                }
+                if (dataGridView1[47, dataGridView1.Rows.Count - 33].Value != null && dataGridView1[47, dataGridView1.Rows.Count - 33].Value.ToString() != "")
+                {
+                    ObjInvoice.GCGST__IM_GCGST = Convert.ToDouble(dataGridView1[47, dataGridView1.Rows.Count - 33].Value.ToString());
+                }
+                if (dataGridView1[49, dataGridView1.Rows.Count - 33].Value != null && dataGridView1[49, dataGridView1.Rows.Count - 33].Value.ToString() != "")
+                {
+                    ObjInvoice.GSGST__IM_GSGST = Convert.ToDouble(dataGridView1[49, dataGridView1.Rows.Count - 33].Value.ToString());
+                }
+                if (dataGridView1[51, dataGridView1.Rows.Count - 33].Value != null && dataGridView1[51, dataGridView1.Rows.Count - 33].Value.ToString() != "")
+                {
+                    ObjInvoice.GIGST__IM_GIGST = Convert.ToDouble(dataGridView1[51, dataGridView1.Rows.Count - 33].Value.ToString());
+                }
+                if (dataGridView1[52, dataGridView1.Rows.Count - 33].Value != null && dataGridView1[52, dataGridView1.Rows.Count - 33].Value.ToString() != "")
+                {
+                    ObjInvoice.GST__IM_GST = Convert.ToDouble(dataGridView1[52, dataGridView1.Rows.Count - 33].Value.ToString());
+                }
+                if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value != null && dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString() != "")
+                {
+                    ObjInvoice.GNetAmt__IM_GNetAmt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString());
+                }
+                if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value == null)
+                {
+                    ObjInvoice.TotalAmt01__IM_TotalAmt01 = 0;
+                }
+                else
+                {
+                    ObjInvoice.TotalAmt01__IM_TotalAmt01 = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString());
+                }
+                // For each charge or tax row, column 3 gives the description and column 55 gives
+                // the amount. SetChargesPerc packs the rate and operator. A null Value in these
+                // reads throws NullReferenceException, and all later fields are then left unset.
+                ObjInvoice.Charges01Desc__IM_Charges01Desc = dataGridView1[3, dataGridView1.Rows.Count - 32].Value.ToString();
+                ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
+                ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
+
+                ObjInvoice.Charges02Desc__IM_Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();
+                ObjInvoice.Charges02Perc__IM_Charges02Perc = SetChargesPerc(dataGridView1.Rows.Count - 31);
+                // Charges 02–05 and Taxes 01–03 treat a null amount as 0. The other charge and tax
+                // amounts have no such guard.
+                if (dataGridView1[55, dataGridView1.Rows.Count - 31].Value == null)
+                {
+                    ObjInvoice.Charges02Amt__IM_Charges02Amt = 0;
+                }
+                else
+                {
+                    ObjInvoice.Charges02Amt__IM_Charges02Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 31].Value.ToString());
+                }
+
+                ObjInvoice.Charges03Desc__IM_Charges03Desc = dataGridView1[3, dataGridView1.Rows.Count - 30].Value.ToString();
+                ObjInvoice.Charges03Perc__IM_Charges03Perc = SetChargesPerc(dataGridView1.Rows.Count - 30);
+                if (dataGridView1[55, dataGridView1.Rows.Count - 30].Value == null)
+                {
+                    ObjInvoice.Charges03Amt__IM_Charges03Amt = 0;
+                }
+                else
+                {
+                    ObjInvoice.Charges03Amt__IM_Charges03Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 30].Value.ToString());
+                }
+
+                ObjInvoice.Charges04Desc__IM_Charges04Desc = dataGridView1[3, dataGridView1.Rows.Count - 29].Value.ToString();
+                ObjInvoice.Charges04Perc__IM_Charges04Perc = SetChargesPerc(dataGridView1.Rows.Count - 29);
+                if (dataGridView1[55, dataGridView1.Rows.Count - 29].Value == null)
+                {
+                    ObjInvoice.Charges04Amt__IM_Charges04Amt = 0;
+                }
+                else
+                {
+                    ObjInvoice.Charges04Amt__IM_Charges04Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 29].Value.ToString());
+                }
+
+                ObjInvoice.Charges05Desc__IM_Charges05Desc = dataGridView1[3, dataGridView1.Rows.Count - 28].Value.ToString();
+                ObjInvoice.Charges05Perc__IM_Charges05Perc = SetChargesPerc(dataGridView1.Rows.Count - 28);
+                if (dataGridView1[55, dataGridView1.Rows.Count - 28].Value == null)
+                {
+                    ObjInvoice.Charges05Amt__IM_Charges05Amt = 0;
+                }
+                else
+                {
+                    ObjInvoice.Charges05Amt__IM_Charges05Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 28].Value.ToString());
+                }
+
+                // The subtotal rows (Count-27, -21, -15, -9, -3) sit between groups of five charge
+                // or tax rows. Each group and its subtotal must stay in this order for the offsets
+                // to line up.
+                ObjInvoice.TotalAmt02__IM_TotalAmt02 = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 27].Value.ToString());
+
+                ObjInvoice.Tax01Desc__IM_Tax01Desc = dataGridView1[3, dataGridView1.Rows.Count - 26].Value.ToString();
+                ObjInvoice.Tax01Perc__IM_Tax01Perc = SetChargesPerc(dataGridView1.Rows.Count - 26);
+                if (dataGridView1[55, dataGridView1.Rows.Count - 26].Value == null)
+                {
+                    ObjInvoice.Tax01Amt__IM_Tax01Amt = 0;
+                }
+                else
+                {
+                    ObjInvoice.Tax01Amt__IM_Tax01Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 26].Value.ToString());
+                }
+
+                ObjInvoice.Tax02Desc__IM_Tax02Desc = dataGridView1[3, dataGridView1.Rows.Count - 25].Value.ToString();
+                ObjInvoice.Tax02Perc__IM_Tax02Perc = SetChargesPerc(dataGridView1.Rows.Count - 25);
+                if (dataGridView1[55, dataGridView1.Rows.Count - 25].Value == null)
+                {
+                    ObjInvoice.Tax02Amt__IM_Tax02Amt = 0;
+                }
+                else
+                {
+                    ObjInvoice.Tax02Amt__IM_Tax02Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 25].Value.ToString());
+                }
+
+                ObjInvoice.Tax03Des__IM_Tax03Desc = dataGridView1[3, dataGridView1.Rows.Count - 24].Value.ToString();
+                ObjInvoice.Tax03Perc__IM_Tax03Perc = SetChargesPerc(dataGridView1.Rows.Count - 24);
+                if (dataGridView1[55, dataGridView1.Rows.Count - 24].Value == null)
+                {
+                    ObjInvoice.Tax03Amt__IM_Tax03Amt = 0;
+                }
+                else
+                {
+                    ObjInvoice.Tax03Amt__IM_Tax03Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 24].Value.ToString());
+                }
+
+                ObjInvoice.Tax04Desc__IM_Tax04Desc = dataGridView1[3, dataGridView1.Rows.Count - 23].Value.ToString();
+                ObjInvoice.Tax04Perc__IM_Tax04Perc = SetChargesPerc(dataGridView1.Rows.Count - 23);
+                ObjInvoice.Tax04Amt__IM_Tax04Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 23].Value.ToString());
+
+
+                ObjInvoice.Tax05Desc__IM_Tax05Desc = dataGridView1[3, dataGridView1.Rows.Count - 22].Value.ToString();
+                ObjInvoice.Tax05Perc__IM_Tax05Perc = SetChargesPerc(dataGridView1.Rows.Count - 22);
+                ObjInvoice.Tax05Amt__IM_Tax05Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 22].Value.ToString());
+
+                ObjInvoice.TotalAmt03__IM_TotalAmt03 = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 21].Value.ToString());
+                ObjInvoice.Charges06Desc__IM_Charges06Desc = dataGridView1[3, dataGridView1.Rows.Count - 20].Value.ToString();
+                ObjInvoice.Charges06Perc__IM_Charges06Perc = SetChargesPerc(dataGridView1.Rows.Count - 20);
+                ObjInvoice.Charges06Amt__IM_Charges06Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 20].Value.ToString());
+
+                ObjInvoice.Charges07Desc__IM_Charges07Desc = dataGridView1[3, dataGridView1.Rows.Count - 19].Value.ToString();
+                ObjInvoice.Charges07Perc__IM_Charges07Perc = SetChargesPerc(dataGridView1.Rows.Count - 19);
+                ObjInvoice.Charges07Amt__IM_Charges07Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 19].Value.ToString());
+
+                ObjInvoice.Charges08Desc__IM_Charges08Desc = dataGridView1[3, dataGridView1.Rows.Count - 18].Value.ToString();
+                ObjInvoice.Charges08Perc__IM_Charges08Perc = SetChargesPerc(dataGridView1.Rows.Count - 18);
+                ObjInvoice.Charges08Amt__IM_Charges08Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 18].Value.ToString());
+
+                ObjInvoice.Charges09Desc__IM_Charges09Desc = dataGridView1[3, dataGridView1.Rows.Count - 17].Value.ToString();
+                ObjInvoice.Charges09Perc__IM_Charges09Perc = SetChargesPerc(dataGridView1.Rows.Count - 17);
+                ObjInvoice.Charges09Amt__IM_Charges09Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 17].Value.ToString());
+
+                ObjInvoice.Charges10Desc__IM_Charges10Desc = dataGridView1[3, dataGridView1.Rows.Count - 16].Value.ToString();
+                ObjInvoice.Charges10Perc__IM_Charges10Perc = SetChargesPerc(dataGridView1.Rows.Count - 16);
+                ObjInvoice.Charges10Amt__IM_Charges10Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 16].Value.ToString());
+
+                ObjInvoice.TotalAmt04__IM_TotalAmt04 = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 15].Value.ToString());
+
+                ObjInvoice.tax06Desc__IM_Tax06Desc = dataGridView1[3, dataGridView1.Rows.Count - 14].Value.ToString();
+                ObjInvoice.Tax06Perc__IM_Tax06Perc = SetChargesPerc(dataGridView1.Rows.Count - 14);
+                ObjInvoice.Tax06Amt__IM_Tax06Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 14].Value.ToString());
+
+                ObjInvoice.tax07Desc__IM_Tax07Desc = dataGridView1[3, dataGridView1.Rows.Count - 13].Value.ToString();
+                ObjInvoice.Tax07Perc__IM_Tax07Perc = SetChargesPerc(dataGridView1.Rows.Count - 13);
+                ObjInvoice.Tax07Amt__IM_Tax07Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 13].Value.ToString());
+
+                ObjInvoice.tax08Desc__IM_Tax08Desc = dataGridView1[3, dataGridView1.Rows.Count - 12].Value.ToString();
+                ObjInvoice.Tax08Perc__IM_Tax08Perc = SetChargesPerc(dataGridView1.Rows.Count - 12);
+                ObjInvoice.Tax08Amt__IM_Tax08Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 12].Value.ToString());
+
+                ObjInvoice.tax09Desc__IM_Tax09Desc = dataGridView1[3, dataGridView1.Rows.Count - 11].Value.ToString();
+                ObjInvoice.Tax09Perc__IM_Tax09Perc = SetChargesPerc(dataGridView1.Rows.Count - 11);
+                ObjInvoice.Tax09Amt__IM_Tax09Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 11].Value.ToString());
+
+                ObjInvoice.tax10Desc__IM_Tax10Desc = dataGridView1[3, dataGridView1.Rows.Count - 10].Value.ToString();
+                ObjInvoice.Tax10Perc__IM_Tax10Perc = SetChargesPerc(dataGridView1.Rows.Count - 10);
+                ObjInvoice.Tax10Amt__IM_Tax10Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 10].Value.ToString());
+
+                ObjInvoice.TotalAmt05__IM_TotalAmt05 = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 9].Value.ToString());
+
+                ObjInvoice.Charges11Desc__IM_Charges11Desc = dataGridView1[3, dataGridView1.Rows.Count - 8].Value.ToString();
+                ObjInvoice.Charges11Perc__IM_Charges11Perc = SetChargesPerc(dataGridView1.Rows.Count - 8);
+                ObjInvoice.Charges11Amt__IM_Charges11Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 8].Value.ToString());
+
+                ObjInvoice.Charges12Desc__IM_Charges12Desc = dataGridView1[3, dataGridView1.Rows.Count - 7].Value.ToString();
+                ObjInvoice.Charges12Perc__IM_Charges12Perc = SetChargesPerc(dataGridView1.Rows.Count - 7);
+                ObjInvoice.Charges12Amt__IM_Charges12Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 7].Value.ToString());
+
+                ObjInvoice.Charges13Desc__IM_Charges13Desc = dataGridView1[3, dataGridView1.Rows.Count - 6].Value.ToString();
+                ObjInvoice.Charges13Perc__IM_Charges13Perc = SetChargesPerc(dataGridView1.Rows.Count - 6);
+                ObjInvoice.Charges13Amt__IM_Charges13Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 6].Value.ToString());
+
+                ObjInvoice.Charges14Desc__IM_Charges14Desc = dataGridView1[3, dataGridView1.Rows.Count - 5].Value.ToString();
+                ObjInvoice.Charges14Perc__IM_Charges14Perc = SetChargesPerc(dataGridView1.Rows.Count - 5);
+                ObjInvoice.Charges14Amt__IM_Charges14Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 5].Value.ToString());
+
+                ObjInvoice.Charges15Desc__IM_Charges15Desc = dataGridView1[3, dataGridView1.Rows.Count - 4].Value.ToString();
+                ObjInvoice.Charges15Perc__IM_Charges15Perc = SetChargesPerc(dataGridView1.Rows.Count - 4);
+
+                // The round-off is the sum of two amounts: column 55 of the Charges15 row
+                // (Count-4) and of the row with the round-off checkbox (Count-2). For example,
+                // 0.40 + (-0.15) gives 0.25. The first read must come before line 235, which adds
+                // to it rather than overwriting it.
+                ObjInvoice.RoundOff__IM_RndOff = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 4].Value.ToString());
+                ObjInvoice.TotalAmt06__IM_TotalAmt06 = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 3].Value.ToString());
+                ObjInvoice.RoundOff__IM_RndOff = ObjInvoice.RoundOff__IM_RndOff + Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 2].Value.ToString());
+
+                ObjInvoice.BillAmt__IM_BillAmt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 1].Value.ToString());
+
+                // The ledger accounts are taken from Program.oGlobal, not from the grid. They are
+                // set only when every read above succeeded, because an earlier exception skips
+                // these lines.
+                ObjInvoice.Charges11AccId__IM_Charges11AccId = Program.oGlobal.TCSAcc;
+                ObjInvoice.Tax07AccId__IM_Tax07AccId = Program.oGlobal.CESSAcc;
+                ObjInvoice.Tax08AccId__IM_Tax08AccId = Program.oGlobal.CGSTAcc;
+                ObjInvoice.Tax09AccId__IM_Tax09AccId = Program.oGlobal.SGSTAcc;
+                ObjInvoice.Tax10AccId__IM_Tax10AccId = Program.oGlobal.IGSTAcc;
+                ObjInvoice.RndOffAccId__IM_RndOffAccId = Program.oGlobal.RoundOffSales;
+            }
+            catch (Exception Ex)
+            {
+                // The log line holds the form name, method name, message and source. It is shown
+                // to the user and written to the exception log. Nothing is rethrown, so the caller
+                // cannot tell that ObjInvoice was only partly filled.
+                LogMessage = "Err ~ " + Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+        }
+
+        /// <summary>
+        /// Builds the text "field,amount,value,description,operator" for one charge or tax row. For
+        /// example, column 31 "C1", column 5 "1000", column 34 "18%" and column 2 "Freight" give
+        /// "C1,1000,18,Freight,%". Returns null on any error, and the caller stores that null in
+        /// the Perc field.
+        /// </summary>
+        private string SetChargesPerc(int intRow)
+        {
+            try
+            {
+                // Column 31 must not be null, or the whole row yields null.
+                string strFieldName = dataGridView1[31, intRow].Value.ToString();
+                double dblAmt;
+                if (dataGridView1[5, intRow].Value == null)
+                {
+                    dblAmt = 0;
+                }
+                else
+                {
+                    // Column 5 is the base amount. A null cell counts as 0, but an empty string
+                    // throws.
+                    dblAmt = Convert.ToDouble(dataGridView1[5, intRow].Value.ToString());
+                }
+                double dblValue;
+                
+                string ArithmeticOP;
+                string strValue;
+                // The description goes in unescaped. A comma in it adds extra fields to the
+                // comma-separated result.
+                string strDesc = dataGridView1[2, intRow].Value.ToString();
+                if (dataGridView1[34, intRow].Value == null)
+                {
+                    strValue = "";
+                    dblValue = 0;
+                }
+                else
+                {
+                    strValue = dataGridView1[34, intRow].Value.ToString();
+                }
+                // These defaults replace whatever line 276 set. The " " operator never survives,
+                // because every branch below assigns "#" or a symbol.
+                ArithmeticOP = " ";
+                dblValue = 0;
+                // With two or more characters, a trailing *, x, X, % or = is taken as the operator
+                // and the rest is parsed as the number. For example, "12.5x" gives 12.5 and "x",
+                // and "5=" gives 5 and "=".
+                if (strValue.Length > 1)
+                {
+                    string strLastChr = strValue.Substring((strValue.Length) - 1, 1);
+                    if (strLastChr == "*" | strLastChr == "x" | strLastChr == "X" | strLastChr == "%" | strLastChr == "=")
+                    {
+                        ArithmeticOP = strLastChr;
+                        dblValue = double.Parse(strValue.Substring(0, (strValue.Length) - 1));
+                    }
+                    else
+                    {
+                        // With no operator suffix, the whole text must parse as a number and the
+                        // operator is "#". For example, "250" gives 250 and "#".
+                        ArithmeticOP = "#";
+                        dblValue = double.Parse(strValue.ToString());
+                    }
+                }
+                else if (strValue.Length == 1)
+                {
+                    // A single character must be a digit, because the operator check applies only
+                    // to longer text. A lone "%" makes double.Parse throw, and the method returns
+                    // null.
+                    dblValue = double.Parse(strValue);
+                    ArithmeticOP = "#";
+                }
+                else
+                {
+                    // A null or empty column 34 gives value 0 with operator "#".
+                    dblValue = 0;
+                    ArithmeticOP = "#";
+                }
+                // The doubles are turned into text using the current culture. With a comma decimal
+                // separator, 12.5 becomes "12,5" and adds an extra comma to the field list.
+                string ReturnString = strFieldName + "," + dblAmt + "," + dblValue + "," + strDesc + "," + ArithmeticOP;
+                return ReturnString;
+            }
+            catch (Exception Ex)
+            {
+                LogMessage = "Err ~ " + Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                return null;
+            }
+        }
+    }
+}

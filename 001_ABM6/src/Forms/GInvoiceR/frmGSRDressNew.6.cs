@@ -1,0 +1,360 @@
+using System;
+using System.Windows.Forms;
+using System.Reflection;
+using ABM6_Invoice;
+using LorraTor;
+using ABM6_Account;
+using ABM6_Item;
+using IxveRix;
+using ABM6_Reports.Forms.Report;
+using ABM6_Invoice.Defination;
+using ABM6_Invoice.Forms.GInvoice.GInvoiceS.Forms.ExcelImport;
+using ABM6_Invoice.InvoiceBLL;
+namespace ABM_6.Forms.GInvoiceR
+{
+    public partial class frmGSRDressNew : Form
+    {
+        /// <summary>
+        /// Copies the grid's footer block into ObjInvoice. The block sits at fixed offsets from the
+        /// end of the grid: Rows.Count - 33 holds the item totals, -32 to -28 charges 1-5, -27
+        /// total 2, -26 to -22 taxes 1-5, -21 total 3, -20 to -16 charges 6-10, -15 total 4, -14 to
+        /// -10 taxes 6-10, -9 total 5, -8 to -4 charges 11-15, -3 total 6, -2 round-off and -1 the
+        /// bill amount. Adding or removing a footer row shifts every one of these offsets.
+        /// </summary>
+        private void SetChargesAndTotal()
+        {
+            // Any failure shows and logs the error and leaves ObjInvoice partly filled. Fields
+            // already assigned keep their new values, and the rest keep whatever they held before.
+            try
+            {
+                // Defaults to "T" so that a blank flag cell in the round-off row still leaves
+                // rounding on.
+                ObjInvoice.RndFlag= "T";
+                if (dataGridView1[0, dataGridView1.Rows.Count - 2].Value != null && dataGridView1[0, dataGridView1.Rows.Count - 2].Value.ToString() != "")
+                {
+                    // Convert.ToBoolean accepts only "True" or "False" in any case. Any other text
+                    // throws and ends the whole method.
+                    Boolean Cond = Convert.ToBoolean(dataGridView1[0, dataGridView1.Rows.Count - 2].Value.ToString());
+                    if (Cond == true)
+                    {
+                        ObjInvoice.RndFlag = "T";
+                    }
+                    else
+                    {
+                        ObjInvoice.RndFlag = "F";
+                    }
+                }
+                // Each item total is copied only when its cell is non-null and non-empty.
+                // Otherwise the field keeps its previous value instead of being reset to zero.
+                if (dataGridView1[28, dataGridView1.Rows.Count - 33].Value != null && dataGridView1[28, dataGridView1.Rows.Count - 33].Value.ToString() != "")
+                {
+                    ObjInvoice.Pcs = Convert.ToDouble(dataGridView1[28, dataGridView1.Rows.Count - 33].Value.ToString());
+                }
+                if (dataGridView1[29, dataGridView1.Rows.Count - 33].Value != null && dataGridView1[29, dataGridView1.Rows.Count - 33].Value.ToString() != "")
+                {
+                    ObjInvoice.Mtrs= Convert.ToDouble(dataGridView1[29, dataGridView1.Rows.Count - 33].Value.ToString());
+                }
+                if (dataGridView1[35, dataGridView1.Rows.Count - 33].Value != null && dataGridView1[35, dataGridView1.Rows.Count - 33].Value.ToString() != "")
+                {
+                    ObjInvoice.GTotalAmt01 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 33].Value.ToString());
+                }
+                if (dataGridView1[42, dataGridView1.Rows.Count - 33].Value != null && dataGridView1[42, dataGridView1.Rows.Count - 33].Value.ToString() != "")
+                {
+                    ObjInvoice.GDiscAmt = Convert.ToDouble(dataGridView1[42, dataGridView1.Rows.Count - 33].Value.ToString());
+                }
+                if (dataGridView1[45, dataGridView1.Rows.Count - 33].Value != null && dataGridView1[45, dataGridView1.Rows.Count - 33].Value.ToString() != "")
+                {
+                    ObjInvoice.GTaxable = Convert.ToDouble(dataGridView1[45, dataGridView1.Rows.Count - 33].Value.ToString());
+                }
+                if (dataGridView1[47, dataGridView1.Rows.Count - 33].Value != null && dataGridView1[47, dataGridView1.Rows.Count - 33].Value.ToString() != "")
+                {
+                    ObjInvoice.GCGST = Convert.ToDouble(dataGridView1[47, dataGridView1.Rows.Count - 33].Value.ToString());
+                }
+                if (dataGridView1[49, dataGridView1.Rows.Count - 33].Value != null && dataGridView1[49, dataGridView1.Rows.Count - 33].Value.ToString() != "")
+                {
+                    ObjInvoice.GSGST = Convert.ToDouble(dataGridView1[49, dataGridView1.Rows.Count - 33].Value.ToString());
+                }
+                if (dataGridView1[51, dataGridView1.Rows.Count - 33].Value != null && dataGridView1[51, dataGridView1.Rows.Count - 33].Value.ToString() != "")
+                {
+                    ObjInvoice.GIGST = Convert.ToDouble(dataGridView1[51, dataGridView1.Rows.Count - 33].Value.ToString());
+                }
+                if (dataGridView1[52, dataGridView1.Rows.Count - 33].Value != null && dataGridView1[52, dataGridView1.Rows.Count - 33].Value.ToString() != "")
+                {
+                    ObjInvoice.GST = Convert.ToDouble(dataGridView1[52, dataGridView1.Rows.Count - 33].Value.ToString());
+                }
+                if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value != null && dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString() != "")
+                {
+                    ObjInvoice.GNetAmt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString());
+                }
+                if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value == null)
+                {
+                    ObjInvoice.TotalAmt01 = 0;
+                }
+                else
+                {
+                    ObjInvoice.TotalAmt01 = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString());
+                }
+                //////Charges01/////
+
+
+                ObjInvoice.Charges01Desc = (dataGridView1[3, dataGridView1.Rows.Count - 32].Value.ToString());
+                // Every Perc field stores the packed descriptor string built by SetChargesPerc,
+                // not a number. It comes back null if building it failed.
+                ObjInvoice.Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
+                // This row has no null guard, unlike charges 2-5. A null amount cell here throws
+                // and stops reading of every later row.
+                ObjInvoice.Charges01Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
+
+               
+                ObjInvoice.Charges02Desc = (dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString());
+                ObjInvoice.Charges02Perc = SetChargesPerc(dataGridView1.Rows.Count - 31);
+                if (dataGridView1[55, dataGridView1.Rows.Count - 31].Value == null)
+                {
+                    ObjInvoice.Charges02Amt = 0;
+                }
+                else
+                {
+                    ObjInvoice.Charges02Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 31].Value.ToString());
+                }
+
+                ObjInvoice.Charges03Desc = (dataGridView1[3, dataGridView1.Rows.Count - 30].Value.ToString());
+                ObjInvoice.Charges03Perc = SetChargesPerc(dataGridView1.Rows.Count - 30);
+                if (dataGridView1[55, dataGridView1.Rows.Count - 30].Value == null)
+                {
+                    ObjInvoice.Charges03Amt = 0;
+                }
+                else
+                {
+                    ObjInvoice.Charges03Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 30].Value.ToString());
+                }
+                ObjInvoice.Charges04Desc = (dataGridView1[3, dataGridView1.Rows.Count - 29].Value.ToString());
+                ObjInvoice.Charges04Perc = SetChargesPerc(dataGridView1.Rows.Count - 29);
+                if (dataGridView1[55, dataGridView1.Rows.Count - 29].Value == null)
+                {
+                    ObjInvoice.Charges04Amt = 0;
+                }
+                else
+                {
+                    ObjInvoice.Charges04Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 29].Value.ToString());
+                }
+                ObjInvoice.Charges05Desc = (dataGridView1[3, dataGridView1.Rows.Count - 28].Value.ToString());
+                ObjInvoice.Charges05Perc = SetChargesPerc(dataGridView1.Rows.Count - 28);
+                if (dataGridView1[55, dataGridView1.Rows.Count - 28].Value == null)
+                {
+                    ObjInvoice.Charges05Amt = 0;
+                }
+                else
+                {
+                    ObjInvoice.Charges05Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 28].Value.ToString());
+                }
+                // The subtotal rows and most charge and tax rows from here on have no null guard
+                // on column 55. All of these cells must hold a value before this method runs.
+                ObjInvoice.TotalAmt02 = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 27].Value.ToString());
+                //////Tax 01///////
+                ObjInvoice.Tax01Desc =(dataGridView1[3, dataGridView1.Rows.Count - 26].Value.ToString());
+                ObjInvoice.Tax01Perc = SetChargesPerc(dataGridView1.Rows.Count - 26);
+                   if (dataGridView1[55, dataGridView1.Rows.Count - 26].Value == null)
+                {
+                    ObjInvoice.Tax01Amt = 0;
+                }
+                else
+                {
+                    ObjInvoice.Tax01Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 26].Value.ToString());
+                }
+                ObjInvoice.Tax02Desc =(dataGridView1[3, dataGridView1.Rows.Count - 25].Value.ToString());
+                ObjInvoice.Tax02Perc = SetChargesPerc(dataGridView1.Rows.Count - 25);
+                    if (dataGridView1[55, dataGridView1.Rows.Count - 25].Value == null)
+                    {
+                    ObjInvoice.Tax02Amt = 0;
+                    }
+                    else
+                    {
+                    ObjInvoice.Tax02Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 25].Value.ToString());
+                }
+                ObjInvoice.Tax03Des =(dataGridView1[3, dataGridView1.Rows.Count - 24].Value.ToString());
+                ObjInvoice.Tax03Perc = SetChargesPerc(dataGridView1.Rows.Count - 24);
+                if (dataGridView1[55, dataGridView1.Rows.Count - 24].Value == null)
+                {
+                    ObjInvoice.Tax03Amt = 0;
+                }
+                else
+                {
+                    ObjInvoice.Tax03Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 24].Value.ToString());
+                }
+
+                ObjInvoice.Tax04Desc = (dataGridView1[3, dataGridView1.Rows.Count - 23].Value.ToString());
+                ObjInvoice.Tax04Perc = SetChargesPerc(dataGridView1.Rows.Count - 23);
+                // Taxes 4 and 5 have no null check, although taxes 1-3 do.
+                ObjInvoice.Tax04Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 23].Value.ToString());
+                ObjInvoice.Tax05Desc = (dataGridView1[3, dataGridView1.Rows.Count - 22].Value.ToString());
+                ObjInvoice.Tax05Perc = SetChargesPerc(dataGridView1.Rows.Count - 22);
+                ObjInvoice.Tax05Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 22].Value.ToString());
+
+                ///////Total Amt03////////
+                ObjInvoice.TotalAmt03 = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 21].Value.ToString());
+                ObjInvoice.Charges06Desc = (dataGridView1[3, dataGridView1.Rows.Count - 20].Value.ToString());
+                ObjInvoice.Charges06Perc = SetChargesPerc(dataGridView1.Rows.Count - 20);
+                ObjInvoice.Charges06Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 20].Value.ToString());
+                ObjInvoice.Charges07Desc = (dataGridView1[3, dataGridView1.Rows.Count - 19].Value.ToString());
+                ObjInvoice.Charges07Perc = SetChargesPerc(dataGridView1.Rows.Count - 19);
+                ObjInvoice.Charges07Amt= Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 19].Value.ToString());
+                ObjInvoice.Charges08Desc = (dataGridView1[3, dataGridView1.Rows.Count - 18].Value.ToString());
+                ObjInvoice.Charges08Perc = SetChargesPerc(dataGridView1.Rows.Count - 18);
+                ObjInvoice.Charges08Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 18].Value.ToString());
+                ObjInvoice.Charges09Desc = (dataGridView1[3, dataGridView1.Rows.Count - 17].Value.ToString());
+                ObjInvoice.Charges09Perc = SetChargesPerc(dataGridView1.Rows.Count - 17);
+                ObjInvoice.Charges09Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 17].Value.ToString());
+                ObjInvoice.Charges10Desc = (dataGridView1[3, dataGridView1.Rows.Count - 16].Value.ToString());
+                ObjInvoice.Charges10Perc = SetChargesPerc(dataGridView1.Rows.Count - 16);
+                ObjInvoice.Charges10Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 16].Value.ToString());
+                ObjInvoice.TotalAmt04 = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 15].Value.ToString());
+                ObjInvoice.tax06Desc = (dataGridView1[3, dataGridView1.Rows.Count - 14].Value.ToString());
+                ObjInvoice.Tax06Perc = SetChargesPerc(dataGridView1.Rows.Count - 14);
+                ObjInvoice.Tax06Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 14].Value.ToString());
+                ObjInvoice.tax07Desc = (dataGridView1[3, dataGridView1.Rows.Count - 13].Value.ToString());
+                ObjInvoice.Tax07Perc = SetChargesPerc(dataGridView1.Rows.Count - 13);
+                ObjInvoice.Tax07Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 13].Value.ToString());
+                ObjInvoice.tax08Desc = (dataGridView1[3, dataGridView1.Rows.Count - 12].Value.ToString());
+                ObjInvoice.Tax08Perc = SetChargesPerc(dataGridView1.Rows.Count - 12);
+                ObjInvoice.Tax08Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 12].Value.ToString());
+                ObjInvoice.tax09Desc = (dataGridView1[3, dataGridView1.Rows.Count - 11].Value.ToString());
+                ObjInvoice.Tax09Perc = SetChargesPerc(dataGridView1.Rows.Count - 11);
+                ObjInvoice.Tax09Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 11].Value.ToString());
+                ObjInvoice.tax10Desc = (dataGridView1[3, dataGridView1.Rows.Count - 10].Value.ToString());
+                ObjInvoice.Tax10Perc = SetChargesPerc(dataGridView1.Rows.Count - 10);
+                ObjInvoice.Tax10Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 10].Value.ToString());
+                ObjInvoice.TotalAmt05 = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count -9].Value.ToString());
+                ObjInvoice.Charges11Desc = (dataGridView1[3, dataGridView1.Rows.Count - 8].Value.ToString());
+                ObjInvoice.Charges11Perc = SetChargesPerc(dataGridView1.Rows.Count - 8);
+                ObjInvoice.Charges11Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 8].Value.ToString());
+                ObjInvoice.Charges12Desc = (dataGridView1[3, dataGridView1.Rows.Count - 7].Value.ToString());
+                ObjInvoice.Charges12Perc = SetChargesPerc(dataGridView1.Rows.Count - 7);
+                ObjInvoice.Charges12Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 7].Value.ToString());
+                ObjInvoice.Charges13Desc = (dataGridView1[3, dataGridView1.Rows.Count - 6].Value.ToString());
+                ObjInvoice.Charges13Perc = SetChargesPerc(dataGridView1.Rows.Count - 6);
+                ObjInvoice.Charges13Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 6].Value.ToString());
+                ObjInvoice.Charges14Desc = (dataGridView1[3, dataGridView1.Rows.Count - 5].Value.ToString());
+                ObjInvoice.Charges14Perc = SetChargesPerc(dataGridView1.Rows.Count - 5);
+                ObjInvoice.Charges14Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 5].Value.ToString());
+                ObjInvoice.Charges15Desc = (dataGridView1[3, dataGridView1.Rows.Count - 4].Value.ToString());
+                ObjInvoice.Charges15Perc = SetChargesPerc(dataGridView1.Rows.Count - 4);
+                ObjInvoice.Charges15Amt= Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 4].Value.ToString());
+
+                ObjInvoice.TotalAmt06 = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 3].Value.ToString());
+                ObjInvoice.RoundOff = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 2].Value.ToString());
+                
+                ObjInvoice.BillAmt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 1].Value.ToString());
+                // Ledger accounts come from the global settings rather than the grid. TCS is fixed
+                // to charge 11, cess to tax 7, and CGST, SGST and IGST to taxes 8, 9 and 10.
+                // Reordering the footer rows would post those amounts to the wrong accounts.
+                ObjInvoice.Charges11AccId = Program.oGlobal.TCSAcc;
+                ObjInvoice.Tax07AccId = Program.oGlobal.CESSAcc;
+                ObjInvoice.Tax08AccId = Program.oGlobal.CGSTAcc;
+                ObjInvoice.Tax09AccId = Program.oGlobal.SGSTAcc;
+                ObjInvoice.Tax10AccId = Program.oGlobal.IGSTAcc;
+                // The round-off account is taken from the RoundOffPurchase setting.
+                ObjInvoice.RndOffAccId = Program.oGlobal.RoundOffPurchase;
+            }
+            catch (Exception ex)
+            {
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+        }
+        /// <summary>
+        /// Builds "CType,Hsn,CPerc,CType_Desc,CCond_Symbol" for one footer row. Commas are not
+        /// escaped, so a comma in CType or the description changes the field count for any reader
+        /// that splits on commas. On any error it shows and logs the message, then returns null.
+        /// </summary>
+        private string SetChargesPerc(int intRow)
+        {
+            try
+            {
+                // Columns 31 and 2 are read without a null check. An empty cell there throws and
+                // the method returns null.
+                string CType = dataGridView1[31, intRow].Value.ToString();
+
+                double Hsn;
+
+                // A null column 5 counts as 0. Note that Hsn is concatenated with the current
+                // culture's number format.
+                if (dataGridView1[5, intRow].Value == null)
+                {
+                    Hsn = 0;
+                }
+                else
+                    Hsn = Convert.ToDouble(dataGridView1[5, intRow].Value.ToString());
+
+                double CPerc;
+                string CCond_CH;
+
+                // Column 34 holds the rate with an optional trailing condition symbol.
+                if (dataGridView1[34, intRow].Value == null)
+                {
+                    CCond_CH = "";
+                    CPerc = 0;
+                }
+                else
+                    CCond_CH = dataGridView1[34, intRow].Value.ToString();
+
+                string CCond_Symbol;
+                string CType_Desc = dataGridView1[2, intRow].Value.ToString();
+
+                CCond_Symbol = " ";
+                // These resets make the per-branch values below the only ones that count.
+                CPerc = 0;
+
+                // The symbol is only looked for when the text has at least two characters, so a
+                // lone "%" takes the Length == 1 branch and fails to parse.
+                if (CCond_CH.Length > 1)
+                {
+                    string CCond_Symbol_ch;
+
+                    CCond_Symbol_ch = CCond_CH.Substring(CCond_CH.Length - 1, 1);
+
+                    // The recognised symbols are *, x, X, % and =. For example, "18%" gives CPerc
+                    // 18 with symbol "%", and "2.5=" gives 2.5 with symbol "=".
+                    if (CCond_Symbol_ch == "*" | CCond_Symbol_ch == "x" | CCond_Symbol_ch == "X" | CCond_Symbol_ch == "%" | CCond_Symbol_ch == "=")
+                    {
+                        CCond_Symbol = CCond_Symbol_ch;
+                        // If the text before the symbol isn't numeric, double.Parse throws, for
+                        // example on "a%".
+                        CPerc = double.Parse(CCond_CH.Substring(0, CCond_CH.Length - 1));
+                    }
+                    else
+                    {
+                        // With no recognised symbol the whole text must be a number, and the
+                        // symbol is marked "#". For example, "12" gives 12 with symbol "#".
+                        CCond_Symbol = "#";
+                        CPerc = double.Parse(CCond_CH.ToString());
+                    }
+                }
+                else if (CCond_CH.Length == 1)
+                {
+                    // A single character must be a digit, because anything else throws here.
+                    CPerc = double.Parse(CCond_CH);
+                    CCond_Symbol = "#";
+                }
+                else
+                {
+                    CPerc = 0;
+                    // An empty or null condition gives a rate of 0 with symbol "#".
+                    CCond_Symbol = "#";
+                }
+
+                string strChPercDetail = CType + "," + Hsn + "," + CPerc + "," + CType_Desc + "," + CCond_Symbol;
+                return strChPercDetail;
+            }
+            catch (Exception ex)
+            {
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                return null;
+            }
+        }
+
+
+    }
+}

@@ -1,0 +1,513 @@
+using System;
+using System.Windows.Forms;
+
+namespace ABM_6.Forms.GPurchase
+{
+    public partial class frmGJobworkPurchaseNew : Form
+    {
+        /// <summary>
+        /// Recomputes GST for every grid row whose column 10 is "I". It reads the taxable amount
+        /// from column 45 and the IGST, CGST and SGST rates from columns 46, 48 and 50. It writes
+        /// those tax amounts to 47, 49 and 51, their sum to 52, and the amount plus tax to 55.
+        /// Other rows are left untouched.
+        /// </summary>
+        public void GST_Fuction_Grid()
+        {
+            // Any failure is shown and logged, and it stops the loop. Rows already processed keep
+            // their new values and later rows keep their old ones, so the grid can end up partly
+            // recalculated.
+            try
+            {
+                for (int r = 0; r < dataGridView1.Rows.Count; r++)
+                {
+                    // A null cell in column 10 or 45 throws here and ends the whole pass through
+                    // the catch below.
+                    if (dataGridView1[10, r].Value.ToString() == "I")
+                    {
+                        double amt = 0;
+                        double GstPerc = 0;
+                        double Igstamt = 0;
+                        double CGstPerc = 0;
+                        double Cgstamt = 0;
+                        double Sgstamt = 0;
+                        double SGstPerc = 0;
+                        double total = 0;
+
+
+                        amt = System.Convert.ToDouble(dataGridView1[45, r].Value.ToString());
+
+                        // An unregistered supplier without reverse charge pays no GST. All three
+                        // tax cells are written as 0 rather than left alone, so stale values from
+                        // an earlier rate do not survive, and the line total equals the amount.
+                        if (cmbRegisterd.Text == "UnRegistered" && chkReverseCharge.Checked == false)
+                        {
+                            dataGridView1[47, r].Value = Igstamt.ToString();
+                            dataGridView1[49, r].Value = Cgstamt.ToString();
+                            dataGridView1[51, r].Value = Sgstamt.ToString();
+
+                            total = Igstamt + Cgstamt + Sgstamt;
+
+                            dataGridView1[52, r].Value = total.ToString();
+                            total = amt + total;
+                            dataGridView1[55, r].Value = total.ToString();
+
+
+                        }
+                        else
+                        {
+                            // A blank or null rate cell counts as 0%, so a line with only CGST and
+                            // SGST filled gets zero IGST.
+                            if (dataGridView1[46, r].Value != null && dataGridView1[46, r].Value.ToString().Trim() != "")
+                            {
+                                GstPerc = double.Parse(dataGridView1[46, r].Value.ToString());
+                            }
+                            // Each tax is rounded on its own to 2 places, away from zero, before
+                            // summing. For example, an amount of 1000 at CGST 9 and SGST 9 gives
+                            // 90 + 90, a tax total of 180 and a line total of 1180.
+                            Igstamt = amt * GstPerc / 100;
+                            Igstamt = Math.Round(Igstamt, 2, MidpointRounding.AwayFromZero);
+                            dataGridView1[47, r].Value = Igstamt.ToString();
+
+
+                            if (dataGridView1[48, r].Value != null && dataGridView1[48, r].Value.ToString().Trim() != "")
+                            {
+                                CGstPerc = double.Parse(dataGridView1[48, r].Value.ToString());
+                            }
+                            Cgstamt = amt * CGstPerc / 100;
+                            Cgstamt = Math.Round(Cgstamt, 2, MidpointRounding.AwayFromZero);
+                            dataGridView1[49, r].Value = Cgstamt.ToString();
+
+                            if (dataGridView1[50, r].Value != null && dataGridView1[50, r].Value.ToString().Trim() != "")
+                            {
+                                SGstPerc = double.Parse(dataGridView1[50, r].Value.ToString());
+                            }
+                            Sgstamt = amt * SGstPerc / 100;
+                            Sgstamt = Math.Round(Sgstamt, 2, MidpointRounding.AwayFromZero);
+                            dataGridView1[51, r].Value = Sgstamt.ToString();
+
+                            // All three taxes are added whatever their rates, so filling IGST
+                            // together with CGST and SGST charges both.
+                            total = Igstamt + Cgstamt + Sgstamt;
+
+                            dataGridView1[52, r].Value = total.ToString();
+                            total = amt + total;
+                            dataGridView1[55, r].Value = total.ToString();
+                        }
+                    }
+                }
+
+
+            }
+            catch (Exception ex)
+            {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+            finally
+            {
+
+            }
+        }
+        /// <summary>
+        /// Sorts each non-zero invoice charge and tax into AddAmt or LessAmt, then adds the
+        /// round-off. It adds to the current AddAmt and LessAmt without clearing them, so the
+        /// caller must zero both first, or a second call counts everything twice.
+        /// </summary>
+        private void SetAddLess()
+        {
+            // The sign is the first character of the matching Perc text. "+" adds the amount and
+            // any other first character deducts it.
+            String ObjSymbol = "+";
+            // Zero amounts are skipped, so their Perc text is never read. For a non-zero amount,
+            // Substring throws if Perc is empty or null, and nothing here catches it.
+            if (ObjInvoice.Charges01Amt != 0)
+            {
+                ObjSymbol = ObjInvoice.Charges01Perc.Substring(0, 1);
+
+                // The amount check repeats the outer test and cannot be false here. Only the
+                // symbol decides the branch.
+                if (ObjSymbol == "+" && ObjInvoice.Charges01Amt != 0)
+                {
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges01Amt;
+                }
+                else
+                {
+
+                    // The amount is added to LessAmt as stored. A deduction is kept as a positive
+                    // LessAmt only if the amount itself is positive.
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges01Amt;
+                }
+            }
+
+
+
+            if (ObjInvoice.Charges02Amt != 0)
+            {
+                ObjSymbol = ObjInvoice.Charges02Perc.Substring(0, 1);
+                if (ObjSymbol == "+" && ObjInvoice.Charges02Amt != 0)
+                {
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges02Amt;
+                }
+                else
+                {
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges02Amt;
+                }
+            }
+
+
+
+            if (ObjInvoice.Charges03Amt != 0)
+            {
+                ObjSymbol = ObjInvoice.Charges03Perc.Substring(0, 1);
+                if (ObjSymbol == "+" && ObjInvoice.Charges03Amt != 0)
+                {
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges03Amt;
+                }
+                else
+                {
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges03Amt;
+                }
+            }
+
+
+            if (ObjInvoice.Charges04Amt != 0)
+            {
+                ObjSymbol = ObjInvoice.Charges04Perc.Substring(0, 1);
+                if (ObjSymbol == "+" && ObjInvoice.Charges04Amt != 0)
+                {
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges04Amt;
+                }
+                else
+                {
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges04Amt;
+                }
+            }
+
+            if (ObjInvoice.Charges05Amt != 0)
+            {
+                ObjSymbol = ObjInvoice.Charges05Perc.Substring(0, 1);
+
+                if (ObjSymbol == "+" && ObjInvoice.Charges05Amt != 0)
+                {
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges05Amt;
+                }
+                else
+                {
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges05Amt;
+
+                }
+            }
+
+            // Taxes use the same sign rule as charges and are interleaved with them: charges 1–5,
+            // taxes 1–5, charges 6–10, taxes 6–10, then charges 11–15. Addition makes the order
+            // irrelevant to the result.
+            if (ObjInvoice.Tax01Amt != 0)
+            {
+                ObjSymbol = ObjInvoice.Tax01Perc.Substring(0, 1);
+
+                if (ObjSymbol == "+" && ObjInvoice.Tax01Amt != 0)
+                {
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax01Amt;
+                }
+                else
+                {
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax01Amt;
+                }
+            }
+
+
+            if (ObjInvoice.Tax02Amt != 0)
+            {
+                ObjSymbol = ObjInvoice.Tax02Perc.Substring(0, 1);
+
+                if (ObjSymbol == "+" && ObjInvoice.Tax02Amt != 0)
+                {
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax02Amt;
+                }
+                else
+                {
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax02Amt;
+                }
+            }
+
+
+            if (ObjInvoice.Tax03Amt != 0)
+            {
+                ObjSymbol = ObjInvoice.Tax03Perc.Substring(0, 1);
+                if (ObjSymbol == "+" && ObjInvoice.Tax03Amt != 0)
+                {
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax03Amt;
+                }
+                else
+                {
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax03Amt;
+                }
+            }
+
+
+            if (ObjInvoice.Tax04Amt != 0)
+            {
+                ObjSymbol = ObjInvoice.Tax04Perc.Substring(0, 1);
+
+                if (ObjSymbol == "+" && ObjInvoice.Tax04Amt != 0)
+                {
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax04Amt;
+                }
+                else
+                {
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax04Amt;
+                }
+            }
+
+            if (ObjInvoice.Tax05Amt != 0)
+            {
+                ObjSymbol = ObjInvoice.Tax05Perc.Substring(0, 1);
+
+                if (ObjSymbol == "+" && ObjInvoice.Tax05Amt != 0)
+                {
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax05Amt;
+                }
+                else
+                {
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax05Amt;
+                }
+            }
+
+
+            if (ObjInvoice.Charges06Amt != 0)
+            {
+                ObjSymbol = ObjInvoice.Charges06Perc.Substring(0, 1);
+
+                if (ObjSymbol == "+" && ObjInvoice.Charges06Amt != 0)
+                {
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges06Amt;
+                }
+                else
+                {
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges06Amt;
+                }
+            }
+
+            if (ObjInvoice.Charges07Amt != 0)
+            {
+                ObjSymbol = ObjInvoice.Charges07Perc.Substring(0, 1);
+
+                if (ObjSymbol == "+" && ObjInvoice.Charges07Amt != 0)
+                {
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges07Amt;
+                }
+                else
+                {
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges07Amt;
+                }
+            }
+
+
+            if (ObjInvoice.Charges08Amt != 0)
+            {
+                ObjSymbol = ObjInvoice.Charges08Perc.Substring(0, 1);
+
+                if (ObjSymbol == "+" && ObjInvoice.Charges08Amt != 0)
+                {
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges08Amt;
+                }
+                else
+                {
+
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges08Amt;
+
+                }
+            }
+
+            if (ObjInvoice.Charges09Amt != 0)
+            {
+                ObjSymbol = ObjInvoice.Charges09Perc.Substring(0, 1);
+                if (ObjSymbol == "+" && ObjInvoice.Charges09Amt != 0)
+                {
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges09Amt;
+                }
+                else
+                {
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges09Amt;
+                }
+            }
+
+
+            if (ObjInvoice.Charges10Amt != 0)
+            {
+                ObjSymbol = ObjInvoice.Charges10Perc.Substring(0, 1);
+                if (ObjSymbol == "+" && ObjInvoice.Charges10Amt != 0)
+                {
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges10Amt;
+                }
+                else
+                {
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges10Amt;
+                }
+            }
+
+            if (ObjInvoice.Tax06Amt != 0)
+            {
+                ObjSymbol = ObjInvoice.Tax06Perc.Substring(0, 1);
+                if (ObjSymbol == "+" && ObjInvoice.Tax06Amt != 0)
+                {
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax06Amt;
+                }
+                else
+                {
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax06Amt;
+                }
+            }
+
+
+            if (ObjInvoice.Tax07Amt != 0)
+            {
+                ObjSymbol = ObjInvoice.Tax07Perc.Substring(0, 1);
+
+                if (ObjSymbol == "+" && ObjInvoice.Tax07Amt != 0)
+                {
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax07Amt;
+                }
+                else
+                {
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax07Amt;
+                }
+            }
+
+
+            if (ObjInvoice.Tax08Amt != 0)
+            {
+                ObjSymbol = ObjInvoice.Tax08Perc.Substring(0, 1);
+
+                if (ObjSymbol == "+" && ObjInvoice.Tax08Amt != 0)
+                {
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax08Amt;
+                }
+                else
+                {
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax08Amt;
+                }
+            }
+
+            if (ObjInvoice.Tax09Amt != 0)
+            {
+                ObjSymbol = ObjInvoice.Tax09Perc.Substring(0, 1);
+                if (ObjSymbol == "+" && ObjInvoice.Tax09Amt != 0)
+                {
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax09Amt;
+                }
+                else
+                {
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax09Amt;
+
+                }
+            }
+
+            if (ObjInvoice.Tax10Amt != 0)
+            {
+                ObjSymbol = ObjInvoice.Tax10Perc.Substring(0, 1);
+
+                if (ObjSymbol == "+" && ObjInvoice.Tax10Amt != 0)
+                {
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax10Amt;
+                }
+                else
+                {
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax10Amt;
+
+                }
+            }
+
+
+            if (ObjInvoice.Charges11Amt != 0)
+            {
+                ObjSymbol = ObjInvoice.Charges11Perc.Substring(0, 1);
+                if (ObjSymbol == "+" && ObjInvoice.Charges11Amt != 0)
+                {
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges11Amt;
+                }
+                else
+                {
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + (-1 * ObjInvoice.Charges11Amt);
+                }
+            }
+
+
+            if (ObjInvoice.Charges12Amt != 0)
+            {
+                ObjSymbol = ObjInvoice.Charges12Perc.Substring(0, 1);
+
+                if (ObjSymbol == "+" && ObjInvoice.Charges12Amt != 0)
+                {
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges12Amt;
+                }
+                else
+                {
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges12Amt;
+
+                }
+            }
+
+
+
+            if (ObjInvoice.Charges13Amt != 0)
+            {
+                ObjSymbol = ObjInvoice.Charges13Perc.Substring(0, 1);
+                if (ObjSymbol == "+" && ObjInvoice.Charges13Amt != 0)
+                {
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges13Amt;
+                }
+                else
+                {
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges13Amt;
+                }
+            }
+
+            if (ObjInvoice.Charges14Amt != 0)
+            {
+                ObjSymbol = ObjInvoice.Charges14Perc.Substring(0, 1);
+                if (ObjSymbol == "+" && ObjInvoice.Charges14Amt != 0)
+                {
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges14Amt;
+                }
+                else
+                {
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges14Amt;
+                }
+            }
+
+
+            if (ObjInvoice.Charges15Amt != 0)
+            {
+                ObjSymbol = ObjInvoice.Charges15Perc.Substring(0, 1);
+                if (ObjSymbol == "+" && ObjInvoice.Charges15Amt != 0)
+                {
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges15Amt;
+                }
+                else
+                {
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges15Amt;
+
+                }
+            }
+
+            // A negative round-off is subtracted from LessAmt, which raises it by its size. For
+            // example, -0.40 adds 0.40 to LessAmt. A zero or positive round-off goes to AddAmt.
+            if (ObjInvoice.RoundOff < 0)
+            {
+                ObjInvoice.LessAmt -= ObjInvoice.RoundOff;
+            }
+            else
+            {
+                ObjInvoice.AddAmt += ObjInvoice.RoundOff;
+
+            }
+
+            // Math.Round without a mode rounds a midpoint to even. This differs from the
+            // away-from-zero rounding used for the line taxes above.
+            ObjInvoice.AddAmt = Math.Round(ObjInvoice.AddAmt, 2);
+            ObjInvoice.LessAmt = Math.Round(ObjInvoice.LessAmt, 2);
+        }
+    }
+}

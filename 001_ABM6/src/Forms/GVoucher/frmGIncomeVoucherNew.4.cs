@@ -1,0 +1,319 @@
+using System;
+using System.Net.Mail;
+using System.Windows.Forms;
+using System.Web.Script.Serialization;
+using ABM_6.Forms.Invoice;
+using ABM_6.Forms.Voucher;
+using ABM_6.Forms.Quotation;
+using ABM_6.Forms.Order;
+using ABM_6.Forms.Stock;
+using ABM_6.Forms.Challan;
+using ABM_6.Forms.Service;
+using ABM_6.Forms.Attendance.Excel;
+using Weldano;
+using ObbeNix;
+using ABM6_Voucher.Utilties;
+using ABM6_Invoice;
+using ABM6_Invoice.Utilites;
+using LorraTor.Utilites;
+using Tax;
+using ABM6_Reference;
+using ABM6_Reference.Defination;
+using ExpandableGridView;
+using ABM6_Utilites;
+using ABM6_Invoice.Defination;
+using ABM6_Voucher.Defination;
+using ABM6_Voucher;
+using IxveRix;
+using ABM6_Account;
+using LorraTor;
+using ABM6_Quote;
+using ABM_6.Forms.Bank;
+using ABM6_Item.Defination;
+using ABM6_Challan;
+using ABM_6.Forms.Service.Job_Card;
+using ABM6_Complaint;
+using CMS_Complaint;
+using ABM6_Attendence.Utilites;
+using ABM6_Reports; 
+using ClassLibrary1;
+using ABM_6.Forms.SyncData;
+using ABM6_Item;
+using ABM6_Item.Utilites;
+using ABM6Login;
+using System.Windows.Forms.DataVisualization.Charting;
+using System.Drawing.Drawing2D;
+using Newtonsoft.Json;
+using System.App.Utilites;
+using KeepAutomation.Barcode.Bean;
+using KeepAutomation.Barcode;
+
+namespace ABM_6.Forms.GVoucher
+{
+    public partial class frmGIncomeVoucherNew : Form
+    {
+        /// <summary>
+        /// Sorts every nonzero charge and tax into AddAmt or LessAmt by the leading sign of its
+        /// Perc text. It then applies RoundOff and rounds both totals to two decimals. Amounts are
+        /// added onto whatever AddAmt and LessAmt already hold, so both must be cleared before each
+        /// call or the same amounts are counted again.
+        /// </summary>
+        private void SetAddLess()
+        {
+            String ChargeType = "+";
+            // A zero amount is skipped before its Perc text is read, so a blank or null sign field
+            // causes no error when the charge is empty.
+            if (ObjInvoice.Charges01Amt != 0)
+            {
+                // Only the first character of the Perc text decides the side. Substring(0, 1)
+                // throws on an empty string, and a null Perc fails before that, so every nonzero
+                // amount must come with a non-empty sign field.
+                ChargeType = ObjInvoice.Charges01Perc.Substring(0, 1);
+                // Only an exact "+" counts as an addition. A "-", a digit, a space or any other
+                // character sends the amount to LessAmt. Here the amount is added with its own
+                // sign, so only the Perc text picks the side.
+                if ((ChargeType == "+") && (ObjInvoice.Charges01Amt != 0))
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges01Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges01Amt;
+            }
+
+            if (ObjInvoice.Charges02Amt != 0)
+            {
+                ChargeType = ObjInvoice.Charges02Perc.Substring(0, 1);
+                if ((ChargeType == "+") && (ObjInvoice.Charges02Amt != 0))
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges02Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges02Amt;
+            }
+
+            if (ObjInvoice.Charges03Amt != 0)
+            {
+                ChargeType = ObjInvoice.Charges03Perc.Substring(0, 1);
+                if ((ChargeType == "+") && (ObjInvoice.Charges03Amt != 0))
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges03Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges03Amt;
+            }
+
+            if (ObjInvoice.Charges04Amt != 0)
+            {
+                ChargeType = ObjInvoice.Charges04Perc.Substring(0, 1);
+                if ((ChargeType == "+") && (ObjInvoice.Charges04Amt != 0))
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges04Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges04Amt;
+            }
+
+            if (ObjInvoice.Charges05Amt != 0)
+            {
+                ChargeType = ObjInvoice.Charges05Perc.Substring(0, 1);
+                if ((ChargeType == "+") && (ObjInvoice.Charges05Amt != 0))
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges05Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges05Amt;
+            }
+
+            // Taxes follow the same leading-sign rule as charges. Each amount joins exactly one of
+            // the two totals.
+            if (ObjInvoice.Tax01Amt != 0)
+            {
+                ChargeType = ObjInvoice.Tax01Perc.Substring(0, 1);
+                if ((ChargeType == "+") && (ObjInvoice.Tax01Amt != 0))
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax01Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax01Amt;
+            }
+
+            if (ObjInvoice.Tax02Amt != 0)
+            {
+                ChargeType = ObjInvoice.Tax02Perc.Substring(0, 1);
+                if ((ChargeType == "+") && (ObjInvoice.Tax02Amt != 0))
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax02Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax02Amt;
+            }
+
+            if (ObjInvoice.Tax03Amt != 0)
+            {
+                ChargeType = ObjInvoice.Tax03Perc.Substring(0, 1);
+                if ((ChargeType == "+") && (ObjInvoice.Tax03Amt != 0))
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax03Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax03Amt;
+            }
+
+            if (ObjInvoice.Tax04Amt != 0)
+            {
+                ChargeType = ObjInvoice.Tax04Perc.Substring(0, 1);
+                if ((ChargeType == "+") && (ObjInvoice.Tax04Amt != 0))
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax04Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax04Amt;
+            }
+
+            if (ObjInvoice.Tax05Amt != 0)
+            {
+                ChargeType = ObjInvoice.Tax05Perc.Substring(0, 1);
+                if ((ChargeType == "+") && (ObjInvoice.Tax05Amt != 0))
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax05Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax05Amt;
+            }
+
+            if (ObjInvoice.Charges06Amt != 0)
+            {
+                ChargeType = ObjInvoice.Charges06Perc.Substring(0, 1);
+                if ((ChargeType == "+") && (ObjInvoice.Charges06Amt != 0))
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges06Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges06Amt;
+            }
+
+            if (ObjInvoice.Charges07Amt != 0)
+            {
+                ChargeType = ObjInvoice.Charges07Perc.Substring(0, 1);
+                if ((ChargeType == "+") && (ObjInvoice.Charges07Amt != 0))
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges07Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges07Amt;
+            }
+
+            if (ObjInvoice.Charges08Amt != 0)
+            {
+                ChargeType = ObjInvoice.Charges08Perc.Substring(0, 1);
+                if ((ChargeType == "+") && (ObjInvoice.Charges08Amt != 0))
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges08Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges08Amt;
+            }
+
+            if (ObjInvoice.Charges09Amt != 0)
+            {
+                ChargeType = ObjInvoice.Charges09Perc.Substring(0, 1);
+                if ((ChargeType == "+") && (ObjInvoice.Charges09Amt != 0))
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges09Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges09Amt;
+            }
+
+            if (ObjInvoice.Charges10Amt != 0)
+            {
+                ChargeType = ObjInvoice.Charges10Perc.Substring(0, 1);
+                if ((ChargeType == "+") && (ObjInvoice.Charges10Amt != 0))
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges10Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges10Amt;
+            }
+
+            if (ObjInvoice.Tax06Amt != 0)
+            {
+                ChargeType = ObjInvoice.Tax06Perc.Substring(0, 1);
+                if ((ChargeType == "+") && (ObjInvoice.Tax06Amt != 0))
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax06Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax06Amt;
+            }
+
+            if (ObjInvoice.Tax07Amt != 0)
+            {
+                ChargeType = ObjInvoice.Tax07Perc.Substring(0, 1);
+                if ((ChargeType == "+") && (ObjInvoice.Tax07Amt != 0))
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax07Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax07Amt;
+            }
+
+            if (ObjInvoice.Tax08Amt != 0)
+            {
+                ChargeType = ObjInvoice.Tax08Perc.Substring(0, 1);
+                if ((ChargeType == "+") && (ObjInvoice.Tax08Amt != 0))
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax08Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax08Amt;
+            }
+
+            if (ObjInvoice.Tax09Amt != 0)
+            {
+                ChargeType = ObjInvoice.Tax09Perc.Substring(0, 1);
+                if ((ChargeType == "+") && (ObjInvoice.Tax09Amt != 0))
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax09Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax09Amt;
+            }
+
+            if (ObjInvoice.Tax10Amt != 0)
+            {
+                ChargeType = ObjInvoice.Tax10Perc.Substring(0, 1);
+                if ((ChargeType == "+") && (ObjInvoice.Tax10Amt != 0))
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax10Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax10Amt;
+            }
+
+            if (ObjInvoice.Charges11Amt != 0)
+            {
+                ChargeType = ObjInvoice.Charges11Perc.Substring(0, 1);
+                if ((ChargeType == "+") && (ObjInvoice.Charges11Amt != 0))
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges11Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + (-1 * ObjInvoice.Charges11Amt); ;
+            }
+
+            if (ObjInvoice.Charges12Amt != 0)
+            {
+                ChargeType = ObjInvoice.Charges12Perc.Substring(0, 1);
+                if ((ChargeType == "+") && (ObjInvoice.Charges12Amt != 0))
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges12Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges12Amt;
+            }
+
+            if (ObjInvoice.Charges13Amt != 0)
+            {
+                ChargeType = ObjInvoice.Charges13Perc.Substring(0, 1);
+                if ((ChargeType == "+") && (ObjInvoice.Charges13Amt != 0))
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges13Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges13Amt;
+            }
+
+            if (ObjInvoice.Charges14Amt != 0)
+            {
+                ChargeType = ObjInvoice.Charges14Perc.Substring(0, 1);
+                if ((ChargeType == "+") && (ObjInvoice.Charges14Amt != 0))
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges14Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges14Amt;
+            }
+
+            if (ObjInvoice.Charges15Amt != 0)
+            {
+                ChargeType = ObjInvoice.Charges15Perc.Substring(0, 1);
+                if ((ChargeType == "+") && (ObjInvoice.Charges15Amt != 0))
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges15Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges15Amt;
+            }
+
+            // A negative round-off goes to the deducted side as a positive amount, and any other
+            // value goes to the added side. For example, RoundOff -0.40 raises LessAmt by 0.40,
+            // RoundOff 0.35 raises AddAmt by 0.35, and 0 leaves both totals unchanged.
+            if (ObjInvoice.RoundOff < 0)
+            {
+                ObjInvoice.LessAmt = ObjInvoice.LessAmt - ObjInvoice.RoundOff;
+            }
+            else
+            {
+                ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.RoundOff;
+            }
+
+            // Rounding happens only once, after every charge, tax and the round-off have been
+            // summed, so each amount keeps full precision until here. Math.Round without a
+            // MidpointRounding argument sends an exact midpoint to the even digit, so 2.345
+            // becomes 2.34 and 2.355 becomes 2.36.
+            ObjInvoice.AddAmt = Math.Round(ObjInvoice.AddAmt, 2);
+            ObjInvoice.LessAmt = Math.Round(ObjInvoice.LessAmt, 2);
+        }
+    }
+}

@@ -1,0 +1,139 @@
+namespace ABM_6.Forms.Invoice
+{
+	public partial class frmInvoiceEVRARAList : System.Windows.Forms.Form
+	{
+		private System.Windows.Forms.Label label6;
+		private System.Windows.Forms.ComboBox cmbFilter;
+		private System.Windows.Forms.Panel pnlFooter;
+		private System.Windows.Forms.Button btnFilter;
+		private System.Windows.Forms.ComboBox cmbItemGrp;
+		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.Panel pnlHeader;
+		private System.Windows.Forms.Label lblHeader;
+		private System.Windows.Forms.GroupBox gbWork;
+		private System.Windows.Forms.DataGridView dataGridView1;
+		private System.Windows.Forms.GroupBox gbMain;
+		/// <summary>
+		/// Check is the checkbox column of the grid, distinct from chkSelectAll and the other
+		/// form-level CheckBox controls.
+		/// </summary>
+		private System.Windows.Forms.DataGridViewCheckBoxColumn Check;
+		private System.Windows.Forms.Label label3;
+		private System.Windows.Forms.TextBox txtInvoiceNo;
+		private System.Windows.Forms.TextBox txtTransport;
+		private System.Windows.Forms.Label label11;
+		private System.Windows.Forms.Label label9;
+		private System.Windows.Forms.TextBox txtAmountTo;
+		private System.Windows.Forms.Label label8;
+		private System.Windows.Forms.TextBox txtAmountFrom;
+		private System.Windows.Forms.Label label4;
+		private System.Windows.Forms.TextBox txtLrNo;
+		private System.Windows.Forms.Button btnInvoiceList1;
+		private System.Windows.Forms.Button btnInvoiceList;
+		private System.Windows.Forms.CheckBox chkPrintPreview;
+		private System.Windows.Forms.Button btnPackingSlip;
+		private System.Windows.Forms.Button btnTransport;
+		private System.Windows.Forms.Label lblInvoiceType;
+		private System.Windows.Forms.Button btnCancel;
+		private System.Windows.Forms.Button btnEdit;
+		private System.Windows.Forms.Button btnDelete;
+		private System.Windows.Forms.Button btnsalesRegister;
+		private System.Windows.Forms.ComboBox cmbCashCredit;
+		private System.Windows.Forms.Button btnDueList;
+		private System.Windows.Forms.ComboBox cmbPaidType;
+		private System.Windows.Forms.Button btnAgenDuelist;
+		private System.Windows.Forms.TextBox txtCity;
+		private System.Windows.Forms.Label label14;
+		private System.Windows.Forms.Button btnChalln;
+		private System.Windows.Forms.Button btnInvoiceNew;
+		private System.Windows.Forms.ComboBox cmbInvoiceType;
+		private System.Windows.Forms.ComboBox cmbPrintList;
+		private System.Windows.Forms.TextBox txtPaymentDays;
+		private System.Windows.Forms.Label label5;
+		private System.Windows.Forms.ComboBox cmbsales;
+		private System.Windows.Forms.Label label7;
+		private System.Windows.Forms.Button btnSMSSeviceNew;
+		private System.Windows.Forms.CheckBox chkSelectAll;
+		private System.Windows.Forms.ComboBox cmbsendSMS;
+		private System.Windows.Forms.Label label10;
+		private System.Windows.Forms.Label label12;
+		private System.Windows.Forms.Button btnRCVD;
+		private System.Windows.Forms.Button btnUpdateLRNo;
+		private System.Windows.Forms.ComboBox cmbyesno;
+		private System.Windows.Forms.DateTimePicker dtpDueDate;
+		private System.Windows.Forms.Button BtnUpAComm;
+		private System.Windows.Forms.TextBox txtAgnetCommPer;
+		private System.Windows.Forms.Button btnGenerateComm;
+		private System.Windows.Forms.TextBox txtSerch;
+		private System.Windows.Forms.GroupBox gbWork1;
+		private System.Windows.Forms.ComboBox CmbUser;
+		private ObbeNix.ObbeNixGrid alstFilter;
+		private ObbeNix.ObbeNixGrid alstagent;
+		private System.Windows.Forms.Label label2;
+		private System.Windows.Forms.Button btnPrintNew;
+		private System.Windows.Forms.CheckBox chkWithPymtDays;
+		private System.Windows.Forms.CheckBox ChkWithAddress;
+		private System.Windows.Forms.GroupBox groupBox1;
+		/// <summary>
+		/// weldanoPeriod1 and amPeriod are two separate instances of the same period control type,
+		/// so each holds its own state.
+		/// </summary>
+		private WeldanoPeriodL.WeldanoPeriodL weldanoPeriod1;
+		private System.Windows.Forms.CheckBox checkBox1;
+		private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+		private System.Windows.Forms.ComboBox cmbCommission;
+		private System.Windows.Forms.Label label13;
+		private System.Windows.Forms.ComboBox cmbOrderBy;
+		private System.Windows.Forms.CheckBox chkshowLastyer;
+		private System.Windows.Forms.CheckBox chkSelf;
+		private System.Windows.Forms.CheckBox chkcustAdd;
+		private System.Windows.Forms.CheckBox chkInsurance;
+		private System.Windows.Forms.Label label15;
+		private System.Windows.Forms.CheckBox chkWithOutrate;
+
+		/// <summary>
+		/// These fields are public and are not validated in this file, so any caller can set them
+		/// before or while the form is in use, and nothing here keeps them consistent with each
+		/// other.
+		/// </summary>
+		public long InvoiceId;
+		public long GvId;
+		public int UpdateId;
+		public int intRow;
+		public string DataField;
+		public string DataValue;
+		public string InvoiceType;
+		public string Originaldup;
+		public string UpdateFlag;
+		public string[] itemType;
+		public string[] ReportNameInvoice;
+		private string LogMessage;
+		/// <summary>
+		/// SDate and EDate sit beside separate string fields, strSDate and strEDate; nothing in
+		/// this file keeps the two forms in step, so a change to one leaves the other as it was.
+		/// </summary>
+		public System.DateTime SDate;
+		public System.DateTime EDate;
+		public string strSDate;
+		public string strEDate;
+
+		/// <summary>
+		/// Clean up any resources being used.
+		/// </summary>
+		/// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+		protected override void Dispose(bool disposing)
+		{
+			// The components container exists only once the designer has added a component that
+			// needs it, so it can be null here and must be checked before disposal.
+			if (disposing && (components != null))
+			{
+				components.Dispose();
+			}
+			// The base call runs whether or not disposing is true, so the Form's own cleanup
+			// happens on both the Dispose path and the finalizer path; it comes after the
+			// components so they are released while the form is still intact.
+			base.Dispose(disposing);
+		}
+
+	}
+}

@@ -1,0 +1,197 @@
+using System.Windows.Forms;
+using ABM6_Invoice.BLL;
+using ABM6_Invoice.Defination;
+using LorraTor.Defination;
+using ABM6_Reference.Activities;
+using ABM6_Reference.Defination;
+using ABM6_Utilites;
+using Weldano;
+using Weldano_BLL;
+using ObbeNix.Activities;
+using ObbeNix.Defination;
+using MySql.Data.MySqlClient;
+using System;
+using System.Linq.Expressions;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Transactions;
+using ABM_6.Forms.t__Target_Price;
+using ABM_6.Modules.Qr_Code;
+using ABM_6.Forms.Quote;
+using ABM6_UploadDocument.Defination;
+using ABM6_UploadDocument.BLL;
+using ABM_6.Modules.WhatsApp;
+using WhatsAppApi.Helper;
+using WhatsAppApi;
+
+namespace ABM_6.Forms.Invoice
+{
+    public partial class frmInvoiceEVRARANew : Form
+    {
+        /// <summary>
+        /// Copies the saved invoice's totals into the summary rows at the bottom of the grid. The
+        /// rows are found by counting back from the last row, so the method needs the 33 summary
+        /// rows to be the last rows of the grid, with nothing after them. A grid with fewer than 33
+        /// rows makes the first index negative; the exception is caught below and stops every later
+        /// row from being filled.
+        /// </summary>
+        private void FillSetChargesAndTotal()
+        {
+            try
+            {
+                // The layout from the bottom up is: bill amount in the last row, round-off one row
+                // above it, and six blocks of five lines, each block followed by its own total
+                // row. Row Count - 33 is the first subtotal, placed above all the blocks. Moving
+                // or adding any summary row means changing every offset in this method.
+                dataGridView1[35, dataGridView1.Rows.Count - 33].Value = ObjInvoice.TotalAmt01__IM_TotalAmt01.ToString();
+
+                // In each charge or tax line, column 3 holds the description and column 35 holds
+                // the amount. The rate is set through ReversSetChargesPerc using the same row
+                // index, so all three values must point to one row.
+                dataGridView1[3, dataGridView1.Rows.Count - 32].Value = ObjInvoice.Charges01Desc__IM_Charges01Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 32, ObjInvoice.Charges01Perc__IM_Charges01Perc);
+                dataGridView1[35, dataGridView1.Rows.Count - 32].Value = (ObjInvoice.Charges01Amt__IM_Charges01Amt).ToString();
+
+                dataGridView1[3, dataGridView1.Rows.Count - 31].Value = ObjInvoice.Charges02Desc__IM_Charges02Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 31, ObjInvoice.Charges02Perc__IM_Charges02Perc);
+                dataGridView1[35, dataGridView1.Rows.Count - 31].Value = (ObjInvoice.Charges02Amt__IM_Charges02Amt).ToString();
+
+                dataGridView1[3, dataGridView1.Rows.Count - 30].Value = ObjInvoice.Charges03Desc__IM_Charges03Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 30, ObjInvoice.Charges03Perc__IM_Charges03Perc);
+                dataGridView1[35, dataGridView1.Rows.Count - 30].Value = (ObjInvoice.Charges03Amt__IM_Charges03Amt).ToString();
+
+                dataGridView1[3, dataGridView1.Rows.Count - 29].Value = ObjInvoice.Charges04Desc__IM_Charges04Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 29, ObjInvoice.Charges04Perc__IM_Charges04Perc);
+                dataGridView1[35, dataGridView1.Rows.Count - 29].Value = (ObjInvoice.Charges04Amt__IM_Charges04Amt).ToString();
+
+                dataGridView1[3, dataGridView1.Rows.Count - 28].Value = ObjInvoice.Charges05Desc__IM_Charges05Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 28, ObjInvoice.Charges05Perc__IM_Charges05Perc);
+                dataGridView1[35, dataGridView1.Rows.Count - 28].Value = (ObjInvoice.Charges05Amt__IM_Charges05Amt).ToString();
+
+                // Count - 27 is the total that follows charges 01 to 05. The block of five rows
+                // after it, Count - 26 to Count - 22, holds taxes 01 to 05.
+                dataGridView1[35, dataGridView1.Rows.Count - 27].Value =ObjInvoice.TotalAmt02__IM_TotalAmt02.ToString();
+
+                dataGridView1[3, dataGridView1.Rows.Count - 26].Value = ObjInvoice.Tax01Desc__IM_Tax01Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 26, ObjInvoice.Tax01Perc__IM_Tax01Perc);
+                dataGridView1[35, dataGridView1.Rows.Count - 26].Value = (ObjInvoice.Tax01Amt__IM_Tax01Amt).ToString();
+
+                dataGridView1[3, dataGridView1.Rows.Count - 25].Value = ObjInvoice.Tax02Desc__IM_Tax02Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 25, ObjInvoice.Tax02Perc__IM_Tax02Perc);
+                dataGridView1[35, dataGridView1.Rows.Count - 25].Value = (ObjInvoice.Tax02Amt__IM_Tax02Amt).ToString();
+
+                // The member here is named Tax03Des, not Tax03Desc like the other tax lines. That
+                // name is used as it is.
+                dataGridView1[3, dataGridView1.Rows.Count - 24].Value = ObjInvoice.Tax03Des__IM_Tax03Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 24, ObjInvoice.Tax03Perc__IM_Tax03Perc);
+                dataGridView1[35, dataGridView1.Rows.Count - 24].Value = (ObjInvoice.Tax03Amt__IM_Tax03Amt).ToString();
+
+                dataGridView1[3, dataGridView1.Rows.Count - 23].Value = ObjInvoice.Tax04Desc__IM_Tax04Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 23, ObjInvoice.Tax04Perc__IM_Tax04Perc);
+                dataGridView1[35, dataGridView1.Rows.Count - 23].Value = (ObjInvoice.Tax04Amt__IM_Tax04Amt).ToString();
+
+                dataGridView1[3, dataGridView1.Rows.Count - 22].Value = ObjInvoice.Tax05Desc__IM_Tax05Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 22, ObjInvoice.Tax05Perc__IM_Tax05Perc);
+                dataGridView1[35, dataGridView1.Rows.Count - 22].Value = (ObjInvoice.Tax05Amt__IM_Tax05Amt).ToString();
+
+                // Count - 21 is the total that follows taxes 01 to 05. Charges 06 to 10 come next,
+                // in rows Count - 20 to Count - 16.
+                dataGridView1[35, dataGridView1.Rows.Count - 21].Value = ObjInvoice.TotalAmt03__IM_TotalAmt03.ToString();
+
+                dataGridView1[3, dataGridView1.Rows.Count - 20].Value = ObjInvoice.Charges06Desc__IM_Charges06Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 20, ObjInvoice.Charges06Perc__IM_Charges06Perc);
+                dataGridView1[35, dataGridView1.Rows.Count - 20].Value = (ObjInvoice.Charges06Amt__IM_Charges06Amt).ToString();
+
+                dataGridView1[3, dataGridView1.Rows.Count - 19].Value = ObjInvoice.Charges07Desc__IM_Charges07Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 19, ObjInvoice.Charges07Perc__IM_Charges07Perc);
+                dataGridView1[35, dataGridView1.Rows.Count - 19].Value = (ObjInvoice.Charges07Amt__IM_Charges07Amt).ToString();
+
+                dataGridView1[3, dataGridView1.Rows.Count - 18].Value = ObjInvoice.Charges08Desc__IM_Charges08Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 18, ObjInvoice.Charges08Perc__IM_Charges08Perc);
+                dataGridView1[35, dataGridView1.Rows.Count - 18].Value = (ObjInvoice.Charges08Amt__IM_Charges08Amt).ToString();
+
+                dataGridView1[3, dataGridView1.Rows.Count - 17].Value = ObjInvoice.Charges09Desc__IM_Charges09Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 17, ObjInvoice.Charges09Perc__IM_Charges09Perc);
+                dataGridView1[35, dataGridView1.Rows.Count - 17].Value = (ObjInvoice.Charges09Amt__IM_Charges09Amt).ToString();
+
+                dataGridView1[3, dataGridView1.Rows.Count - 16].Value = ObjInvoice.Charges10Desc__IM_Charges10Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 16, ObjInvoice.Charges10Perc__IM_Charges10Perc);
+                dataGridView1[35, dataGridView1.Rows.Count - 16].Value = (ObjInvoice.Charges10Amt__IM_Charges10Amt).ToString();
+
+                // Count - 15 is the total that follows charges 06 to 10. Taxes 06 to 10 come next,
+                // in rows Count - 14 to Count - 10. The members for their descriptions start with
+                // a lowercase "tax".
+                dataGridView1[35, dataGridView1.Rows.Count - 15].Value = ObjInvoice.TotalAmt04__IM_TotalAmt04.ToString();
+
+                dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ObjInvoice.tax06Desc__IM_Tax06Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 14, ObjInvoice.Tax06Perc__IM_Tax06Perc);
+                dataGridView1[35, dataGridView1.Rows.Count - 14].Value = (ObjInvoice.Tax06Amt__IM_Tax06Amt).ToString();
+
+                dataGridView1[3, dataGridView1.Rows.Count - 13].Value = ObjInvoice.tax07Desc__IM_Tax07Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 13, ObjInvoice.Tax07Perc__IM_Tax07Perc);
+                dataGridView1[35, dataGridView1.Rows.Count - 13].Value = (ObjInvoice.Tax07Amt__IM_Tax07Amt).ToString();
+
+                dataGridView1[3, dataGridView1.Rows.Count - 12].Value = ObjInvoice.tax08Desc__IM_Tax08Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 12, ObjInvoice.Tax08Perc__IM_Tax08Perc);
+                dataGridView1[35, dataGridView1.Rows.Count - 12].Value = (ObjInvoice.Tax08Amt__IM_Tax08Amt).ToString();
+
+                dataGridView1[3, dataGridView1.Rows.Count - 11].Value = ObjInvoice.tax09Desc__IM_Tax09Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 11, ObjInvoice.Tax09Perc__IM_Tax09Perc);
+                dataGridView1[35, dataGridView1.Rows.Count - 11].Value = (ObjInvoice.Tax09Amt__IM_Tax09Amt).ToString();
+
+                dataGridView1[3, dataGridView1.Rows.Count - 10].Value = ObjInvoice.tax10Desc__IM_Tax10Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 10, ObjInvoice.Tax10Perc__IM_Tax10Perc);
+                dataGridView1[35, dataGridView1.Rows.Count - 10].Value = (ObjInvoice.Tax10Amt__IM_Tax10Amt).ToString();
+
+                // Count - 9 is the total that follows taxes 06 to 10. Charges 11 to 15 come next,
+                // in rows Count - 8 to Count - 4.
+                dataGridView1[35, dataGridView1.Rows.Count - 9].Value = ObjInvoice.TotalAmt05__IM_TotalAmt05.ToString();
+
+                dataGridView1[3, dataGridView1.Rows.Count - 8].Value = ObjInvoice.Charges11Desc__IM_Charges11Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 8, ObjInvoice.Charges11Perc__IM_Charges11Perc);
+                dataGridView1[35, dataGridView1.Rows.Count - 8].Value = (ObjInvoice.Charges11Amt__IM_Charges11Amt).ToString();
+
+                dataGridView1[3, dataGridView1.Rows.Count - 7].Value = ObjInvoice.Charges12Desc__IM_Charges12Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 7, ObjInvoice.Charges12Perc__IM_Charges12Perc);
+                dataGridView1[35, dataGridView1.Rows.Count - 7].Value = (ObjInvoice.Charges12Amt__IM_Charges12Amt).ToString();
+
+                dataGridView1[3, dataGridView1.Rows.Count - 6].Value = ObjInvoice.Charges13Desc__IM_Charges13Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 6, ObjInvoice.Charges13Perc__IM_Charges13Perc);
+                dataGridView1[35, dataGridView1.Rows.Count - 6].Value = (ObjInvoice.Charges13Amt__IM_Charges13Amt).ToString();
+
+                dataGridView1[3, dataGridView1.Rows.Count - 5].Value = ObjInvoice.Charges14Desc__IM_Charges14Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 5, ObjInvoice.Charges14Perc__IM_Charges14Perc);
+                dataGridView1[35, dataGridView1.Rows.Count - 5].Value = (ObjInvoice.Charges14Amt__IM_Charges14Amt).ToString();
+
+                dataGridView1[3, dataGridView1.Rows.Count - 4].Value = ObjInvoice.Charges15Desc__IM_Charges15Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 4, ObjInvoice.Charges15Perc__IM_Charges15Perc);
+                dataGridView1[35, dataGridView1.Rows.Count - 4].Value = (ObjInvoice.Charges15Amt__IM_Charges15Amt).ToString();
+
+                // Count - 3 is the last subtotal. It sits above the round-off row and the final
+                // bill amount row.
+                dataGridView1[35, dataGridView1.Rows.Count - 3].Value = ObjInvoice.TotalAmt06__IM_TotalAmt06.ToString();
+
+                // The round-off and the bill amount are shown exactly as they were saved on the
+                // invoice; nothing is recalculated here. This keeps the displayed bill equal to
+                // the stored bill.
+                dataGridView1[35, dataGridView1.Rows.Count - 2].Value = (ObjInvoice.RoundOff__IM_RndOff).ToString();
+
+                // The bill amount always goes in the last row of the grid. An extra row added
+                // after the summary would shift every value written by this method.
+                dataGridView1[35, dataGridView1.Rows.Count - 1].Value = ObjInvoice.BillAmt__IM_BillAmt.ToString();
+            }
+            catch (Exception ex)
+            {
+                // Any failure in this method stops it at that point. Rows filled before the
+                // failure keep their new values, and rows after it keep whatever they held before.
+                // The message includes the form name and this method's name so the logged entry
+                // can be traced back here.
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                // The dialog is modal, so the exception log is written only after the user closes
+                // it.
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+        }
+    }
+}

@@ -1,0 +1,154 @@
+using System;
+using System.Windows.Forms;
+
+namespace ABM_6.Forms.Invoice
+{
+    public partial class frmInvoicePharmaNew : Form
+    {
+        #region methods
+        /// <summary>
+        /// fill current invoice charges along with Percentage and Total amount
+        /// </summary>
+        private void FillSetChargesAndTotal()
+        {
+            // Footer rows are addressed from the bottom, Rows.Count - 33 up to Rows.Count - 1, so
+            // the grid must always end with exactly 33 footer rows below the item rows. Adding or
+            // removing an item row moves every footer row with it, but inserting a row inside the
+            // footer block shifts every offset here.
+            try
+            {
+                // The first charges block fills rows Count-32 to Count-28 with description and
+                // percentage. TotalAmt01 sits just above at Count-33, so with 40 rows the charge
+                // rows are 8 to 12 and TotalAmt01 is row 7.
+                dataGridView1[(int)Cols.Narrat, dataGridView1.Rows.Count - 32].Value = ObjInvoice.Charges01Desc__IM_Charges01Desc.ToString();
+                // The percentage for each row is written through ReversSetChargesPerc with the
+                // same row index, so the description, percentage and amount of one charge always
+                // share a row.
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 32, ObjInvoice.Charges01Perc__IM_Charges01Perc);
+                dataGridView1[(int)Cols.Narrat, dataGridView1.Rows.Count - 31].Value = ObjInvoice.Charges02Desc__IM_Charges02Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 31, ObjInvoice.Charges02Perc__IM_Charges02Perc);
+                dataGridView1[(int)Cols.Narrat, dataGridView1.Rows.Count - 30].Value = ObjInvoice.Charges03Desc__IM_Charges03Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 30, ObjInvoice.Charges03Perc__IM_Charges03Perc);
+                dataGridView1[(int)Cols.Narrat, dataGridView1.Rows.Count - 29].Value = ObjInvoice.Charges04Desc__IM_Charges04Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 29, ObjInvoice.Charges04Perc__IM_Charges04Perc);
+                dataGridView1[(int)Cols.Narrat, dataGridView1.Rows.Count - 28].Value = ObjInvoice.Charges05Desc__IM_Charges05Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 28, ObjInvoice.Charges05Perc__IM_Charges05Perc);
+
+                // Amounts are written in a second pass after the descriptions of the block. Each
+                // amount row must use the same offset as its description row above, or the amount
+                // lands against the wrong label.
+                dataGridView1[(int)Cols.NetAmt, dataGridView1.Rows.Count - 33].Value = ObjInvoice.TotalAmt01__IM_TotalAmt01.ToString();
+                dataGridView1[(int)Cols.NetAmt, dataGridView1.Rows.Count - 32].Value = ObjInvoice.Charges01Amt__IM_Charges01Amt.ToString();
+                dataGridView1[(int)Cols.NetAmt, dataGridView1.Rows.Count - 31].Value = ObjInvoice.Charges02Amt__IM_Charges02Amt.ToString();
+                dataGridView1[(int)Cols.NetAmt, dataGridView1.Rows.Count - 30].Value = ObjInvoice.Charges03Amt__IM_Charges03Amt.ToString();
+                dataGridView1[(int)Cols.NetAmt, dataGridView1.Rows.Count - 29].Value = ObjInvoice.Charges04Amt__IM_Charges04Amt.ToString();
+                dataGridView1[(int)Cols.NetAmt, dataGridView1.Rows.Count - 28].Value = ObjInvoice.Charges05Amt__IM_Charges05Amt.ToString();
+                // TotalAmt02 takes the row just after the fifth charge, Count-27. Each subtotal
+                // closes the block above it and has no description or percentage written here.
+                dataGridView1[(int)Cols.NetAmt, dataGridView1.Rows.Count - 27].Value = ObjInvoice.TotalAmt02__IM_TotalAmt02.ToString();
+
+                // The blocks run in a fixed order of charges 1-5, taxes 1-5, charges 6-10, taxes
+                // 6-10 and charges 11-15. Each block has five rows plus one subtotal row, so each
+                // group is six rows lower than the one before.
+                dataGridView1[(int)Cols.Narrat, dataGridView1.Rows.Count - 26].Value = ObjInvoice.Tax01Desc__IM_Tax01Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 26, ObjInvoice.Tax01Perc__IM_Tax01Perc);
+                dataGridView1[(int)Cols.Narrat, dataGridView1.Rows.Count - 25].Value = ObjInvoice.Tax02Desc__IM_Tax02Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 25, ObjInvoice.Tax02Perc__IM_Tax02Perc);
+                // This property name ends in Des rather than Desc, unlike its neighbours, and must
+                // be kept exactly as it stands.
+                dataGridView1[(int)Cols.Narrat, dataGridView1.Rows.Count - 24].Value = ObjInvoice.Tax03Des__IM_Tax03Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 24, ObjInvoice.Tax03Perc__IM_Tax03Perc);
+                dataGridView1[(int)Cols.Narrat, dataGridView1.Rows.Count - 23].Value = ObjInvoice.Tax04Desc__IM_Tax04Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 23, ObjInvoice.Tax04Perc__IM_Tax04Perc);
+                dataGridView1[(int)Cols.Narrat, dataGridView1.Rows.Count - 22].Value = ObjInvoice.Tax05Desc__IM_Tax05Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 22, ObjInvoice.Tax05Perc__IM_Tax05Perc);
+
+                dataGridView1[(int)Cols.NetAmt, dataGridView1.Rows.Count - 26].Value = ObjInvoice.Tax01Amt__IM_Tax01Amt.ToString();
+                dataGridView1[(int)Cols.NetAmt, dataGridView1.Rows.Count - 25].Value = ObjInvoice.Tax02Amt__IM_Tax02Amt.ToString();
+                dataGridView1[(int)Cols.NetAmt, dataGridView1.Rows.Count - 24].Value = ObjInvoice.Tax03Amt__IM_Tax03Amt.ToString();
+                dataGridView1[(int)Cols.NetAmt, dataGridView1.Rows.Count - 23].Value = ObjInvoice.Tax04Amt__IM_Tax04Amt.ToString();
+                dataGridView1[(int)Cols.NetAmt, dataGridView1.Rows.Count - 22].Value = ObjInvoice.Tax05Amt__IM_Tax05Amt.ToString();
+                // TotalAmt03 follows the fifth tax at Count-21. The same 5 + 1 pattern repeats at
+                // Count-15 for TotalAmt04, Count-9 for TotalAmt05 and Count-3 for TotalAmt06.
+                dataGridView1[(int)Cols.NetAmt, dataGridView1.Rows.Count - 21].Value = ObjInvoice.TotalAmt03__IM_TotalAmt03.ToString();
+
+                dataGridView1[(int)Cols.Narrat, dataGridView1.Rows.Count - 20].Value = ObjInvoice.Charges06Desc__IM_Charges06Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 20, ObjInvoice.Charges06Perc__IM_Charges06Perc);
+                dataGridView1[(int)Cols.Narrat, dataGridView1.Rows.Count - 19].Value = ObjInvoice.Charges07Desc__IM_Charges07Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 19, ObjInvoice.Charges07Perc__IM_Charges07Perc);
+                dataGridView1[(int)Cols.Narrat, dataGridView1.Rows.Count - 18].Value = ObjInvoice.Charges08Desc__IM_Charges08Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 18, ObjInvoice.Charges08Perc__IM_Charges08Perc);
+                dataGridView1[(int)Cols.Narrat, dataGridView1.Rows.Count - 17].Value = ObjInvoice.Charges09Desc__IM_Charges09Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 17, ObjInvoice.Charges09Perc__IM_Charges09Perc);
+                dataGridView1[(int)Cols.Narrat, dataGridView1.Rows.Count - 16].Value = ObjInvoice.Charges10Desc__IM_Charges10Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 16, ObjInvoice.Charges10Perc__IM_Charges10Perc);
+
+                dataGridView1[(int)Cols.NetAmt, dataGridView1.Rows.Count - 20].Value = ObjInvoice.Charges06Amt__IM_Charges06Amt.ToString();
+                dataGridView1[(int)Cols.NetAmt, dataGridView1.Rows.Count - 19].Value = ObjInvoice.Charges07Amt__IM_Charges07Amt.ToString();
+                dataGridView1[(int)Cols.NetAmt, dataGridView1.Rows.Count - 18].Value = ObjInvoice.Charges08Amt__IM_Charges08Amt.ToString();
+                dataGridView1[(int)Cols.NetAmt, dataGridView1.Rows.Count - 17].Value = ObjInvoice.Charges09Amt__IM_Charges09Amt.ToString();
+                dataGridView1[(int)Cols.NetAmt, dataGridView1.Rows.Count - 16].Value = ObjInvoice.Charges10Amt__IM_Charges10Amt.ToString();
+                dataGridView1[(int)Cols.NetAmt, dataGridView1.Rows.Count - 15].Value = ObjInvoice.TotalAmt04__IM_TotalAmt04.ToString();
+
+                // The description properties for taxes 6 to 10 start with a lowercase "tax", while
+                // their percentage and amount properties start with "Tax".
+                dataGridView1[(int)Cols.Narrat, dataGridView1.Rows.Count - 14].Value = ObjInvoice.tax06Desc__IM_Tax06Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 14, ObjInvoice.Tax06Perc__IM_Tax06Perc);
+                dataGridView1[(int)Cols.Narrat, dataGridView1.Rows.Count - 13].Value = ObjInvoice.tax07Desc__IM_Tax07Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 13, ObjInvoice.Tax07Perc__IM_Tax07Perc);
+                dataGridView1[(int)Cols.Narrat, dataGridView1.Rows.Count - 12].Value = ObjInvoice.tax08Desc__IM_Tax08Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 12, ObjInvoice.Tax08Perc__IM_Tax08Perc);
+                dataGridView1[(int)Cols.Narrat, dataGridView1.Rows.Count - 11].Value = ObjInvoice.tax09Desc__IM_Tax09Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 11, ObjInvoice.Tax09Perc__IM_Tax09Perc);
+                dataGridView1[(int)Cols.Narrat, dataGridView1.Rows.Count - 10].Value = ObjInvoice.tax10Desc__IM_Tax10Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 10, ObjInvoice.Tax10Perc__IM_Tax10Perc);
+
+                dataGridView1[(int)Cols.NetAmt, dataGridView1.Rows.Count - 14].Value = ObjInvoice.Tax06Amt__IM_Tax06Amt.ToString();
+                dataGridView1[(int)Cols.NetAmt, dataGridView1.Rows.Count - 13].Value = ObjInvoice.Tax07Amt__IM_Tax07Amt.ToString();
+                dataGridView1[(int)Cols.NetAmt, dataGridView1.Rows.Count - 12].Value = ObjInvoice.Tax08Amt__IM_Tax08Amt.ToString();
+                dataGridView1[(int)Cols.NetAmt, dataGridView1.Rows.Count - 11].Value = ObjInvoice.Tax09Amt__IM_Tax09Amt.ToString();
+                dataGridView1[(int)Cols.NetAmt, dataGridView1.Rows.Count - 10].Value = ObjInvoice.Tax10Amt__IM_Tax10Amt.ToString();
+                dataGridView1[(int)Cols.NetAmt, dataGridView1.Rows.Count - 9].Value = ObjInvoice.TotalAmt05__IM_TotalAmt05.ToString();
+
+                dataGridView1[(int)Cols.Narrat, dataGridView1.Rows.Count - 8].Value = ObjInvoice.Charges11Desc__IM_Charges11Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 8, ObjInvoice.Charges11Perc__IM_Charges11Perc);
+                dataGridView1[(int)Cols.Narrat, dataGridView1.Rows.Count - 7].Value = ObjInvoice.Charges12Desc__IM_Charges12Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 7, ObjInvoice.Charges12Perc__IM_Charges12Perc);
+                dataGridView1[(int)Cols.Narrat, dataGridView1.Rows.Count - 6].Value = ObjInvoice.Charges13Desc__IM_Charges13Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 6, ObjInvoice.Charges13Perc__IM_Charges13Perc);
+                dataGridView1[(int)Cols.Narrat, dataGridView1.Rows.Count - 5].Value = ObjInvoice.Charges14Desc__IM_Charges14Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 5, ObjInvoice.Charges14Perc__IM_Charges14Perc);
+                dataGridView1[(int)Cols.Narrat, dataGridView1.Rows.Count - 4].Value = ObjInvoice.Charges15Desc__IM_Charges15Desc.ToString();
+                ReversSetChargesPerc(dataGridView1.Rows.Count - 4, ObjInvoice.Charges15Perc__IM_Charges15Perc);
+
+                dataGridView1[(int)Cols.NetAmt, dataGridView1.Rows.Count - 8].Value = ObjInvoice.Charges11Amt__IM_Charges11Amt.ToString();
+                dataGridView1[(int)Cols.NetAmt, dataGridView1.Rows.Count - 7].Value = ObjInvoice.Charges12Amt__IM_Charges12Amt.ToString();
+                dataGridView1[(int)Cols.NetAmt, dataGridView1.Rows.Count - 6].Value = ObjInvoice.Charges13Amt__IM_Charges13Amt.ToString();
+                dataGridView1[(int)Cols.NetAmt, dataGridView1.Rows.Count - 5].Value = ObjInvoice.Charges14Amt__IM_Charges14Amt.ToString();
+                dataGridView1[(int)Cols.NetAmt, dataGridView1.Rows.Count - 4].Value = ObjInvoice.Charges15Amt__IM_Charges15Amt.ToString();
+                dataGridView1[(int)Cols.NetAmt, dataGridView1.Rows.Count - 3].Value = ObjInvoice.TotalAmt06__IM_TotalAmt06.ToString();
+
+                // The last two rows hold the round-off at Count-2 and the bill amount at Count-1.
+                // Only the NetAmt column is filled for them here.
+                dataGridView1[(int)Cols.NetAmt, dataGridView1.Rows.Count - 2].Value = ObjInvoice.RoundOff__IM_RndOff.ToString();
+                dataGridView1[(int)Cols.NetAmt, dataGridView1.Rows.Count - 1].Value = ObjInvoice.BillAmt__IM_BillAmt.ToString();
+            }
+            catch (Exception ex)
+            {
+                // Any failure stops the fill at that point, for example an index out of range when
+                // the grid has fewer than 33 rows, or a null value hitting ToString. Rows already
+                // written keep their new values and later rows keep their old ones. The error
+                // message is built from the form name, the current method name, and the exception
+                // message and source.
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name +
+                    "()  :   " + ex.Message + " Source : " + ex.Source;
+                // The message is shown before it is logged, so the modal box blocks until it is
+                // dismissed, and only then is the log entry written.
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,154 @@
+using System.Windows.Forms;
+using System.Windows;
+using System.Data.SqlTypes;
+using System.Data.OleDb;
+using System.Data.Odbc;
+using MySql.Data;
+using MySql.Data.MySqlClient;
+using ABMInvoice6v2;
+using ABM_6.Structure;
+using ABMUtility;
+using ABMSyncModels;
+using System.ComponentModel.Design;
+using System.Drawing.Design;
+
+
+namespace ABM_6.Forms.Invoice
+{
+    public partial class frmInvoiceZENVATECNew : System.Windows.Forms.Form
+    {
+        private System.Windows.Forms.ComboBox cmbSales;
+        private System.Windows.Forms.Button btnCancel;
+        private System.Windows.Forms.Button btnSave;
+        private System.Windows.Forms.Panel pnlHeader;
+        private System.Windows.Forms.Label lblHeader;
+        private System.Windows.Forms.TextBox txtCity;
+        private System.Windows.Forms.GroupBox gbWork;
+        private System.Windows.Forms.TextBox txtRemarks;
+        private System.Windows.Forms.DateTimePicker dtpChallanDate;
+        private System.Windows.Forms.DateTimePicker dtpLrDate;
+        private System.Windows.Forms.DateTimePicker dtpDate;
+        private System.Windows.Forms.TextBox txtChallanNo;
+        private System.Windows.Forms.TextBox txtLrNo;
+        private System.Windows.Forms.TextBox txtInvNo;
+        private System.Windows.Forms.TextBox txtInvoiceNo;
+        private System.Windows.Forms.TextBox txtSuffix;
+        private System.Windows.Forms.TextBox txtPrefix;
+        private System.Windows.Forms.Label label10;
+        private System.Windows.Forms.Label label9;
+        private System.Windows.Forms.Label label8;
+        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Panel pnlFooter;
+        private System.Windows.Forms.GroupBox gbMain;
+        private System.Windows.Forms.Label label21;
+        private System.Windows.Forms.TextBox txtDeliveryAt;
+        private System.Windows.Forms.CheckBox chkPrintPreview;
+        private System.Windows.Forms.TextBox txtTotal;
+        private System.Windows.Forms.TextBox txtP;
+        private System.Windows.Forms.ComboBox cmbCashCredit;
+        private System.Windows.Forms.TextBox txtpymtdays;
+        private System.Windows.Forms.Label label13;
+        private System.Windows.Forms.TextBox txtCustClosing;
+        private System.Windows.Forms.Label label27;
+        private ObbeNix.ObbeNixGrid alstcustomerNew;
+        private ObbeNix.AmisysItemListGrid amisysItemListGrid1;
+        private System.Windows.Forms.Label lblRcvd;
+        private System.Windows.Forms.TextBox txtRcvdAmt;
+        private System.Windows.Forms.Label label43;
+        private System.Windows.Forms.TextBox txtAgentComPer;
+        private System.Windows.Forms.Label label11;
+        private System.Windows.Forms.TextBox txtBaleNo;
+        private System.Windows.Forms.Label label20;
+        private System.Windows.Forms.DateTimePicker dtpOrderDate;
+        private System.Windows.Forms.TextBox txtOrderNo;
+        private System.Windows.Forms.Label label17;
+        private System.Windows.Forms.Label label18;
+        private System.Windows.Forms.TextBox txtNoOfBales;
+        private System.Windows.Forms.Label label19;
+        private ObbeNix.ObbeNixGrid alstHaste;
+        private System.Windows.Forms.Label label23;
+        private ObbeNix.ObbeNixGrid alstAgent;
+        private System.Windows.Forms.Button btnOrde;
+        private System.Windows.Forms.GroupBox groupBox2;
+        private System.Windows.Forms.TextBox txtColorId;
+        private System.Windows.Forms.Label label12;
+        private System.Windows.Forms.DataGridView dataGridView1;
+        private System.Windows.Forms.TextBox txtBarCode;
+        private System.Windows.Forms.Button btnAdd;
+        private System.Windows.Forms.TextBox txtColor;
+        private System.Windows.Forms.Label label15;
+        private System.Windows.Forms.Label label14;
+        private System.Windows.Forms.Label label16;
+        private ObbeNix.AmisysItemListGrid alstItem;
+        private System.Windows.Forms.ComboBox cmbGroup;
+        private System.Windows.Forms.TextBox txtRate;
+        private System.Windows.Forms.Label label22;
+        private System.Windows.Forms.Label label25;
+        private System.Windows.Forms.TextBox txtPcs;
+        private System.Windows.Forms.ComboBox cmbInvType;
+        private System.Windows.Forms.ComboBox cmbtaxtype;
+        private System.Windows.Forms.Label label31;
+        private System.Windows.Forms.Label label32;
+        private System.Windows.Forms.ComboBox cmbTax2;
+        private System.Windows.Forms.ComboBox cmbTax1;
+        private System.Windows.Forms.RadioButton radioButton2;
+        private System.Windows.Forms.RadioButton radioButton1;
+        private ObbeNix.ObbeNixGrid alstSalesMan;
+        private System.Windows.Forms.Label label26;
+        private System.Windows.Forms.TextBox txtSalesManPer;
+        private System.Windows.Forms.ComboBox cmbSCommtype;
+        private System.Windows.Forms.Button btnTransaction;
+        private System.Windows.Forms.Label label30;
+        private System.Windows.Forms.TextBox txtmtrs;
+        private System.Windows.Forms.ComboBox cmbPCSMtrs;
+        private System.Windows.Forms.Label label28;
+        private ObbeNix.ObbeNixGrid alstTransport;
+        private System.Windows.Forms.CheckBox chkHideAddress;
+        private System.Windows.Forms.TextBox txtDiscDays;
+        private System.Windows.Forms.Label label33;
+        private System.Windows.Forms.Label label34;
+        private System.Windows.Forms.Label label29;
+        private System.Windows.Forms.Label label35;
+        private System.Windows.Forms.TextBox txtWholesaleDisc;
+        private System.Windows.Forms.TextBox txtSpecialDisc;
+        private System.Windows.Forms.Label label36;
+        private System.Windows.Forms.TextBox txtpymtterms;
+        private System.Windows.Forms.Label label37;
+        private System.Windows.Forms.TextBox txtAdvanceAmt;
+        private System.Windows.Forms.Label label38;
+        private System.Windows.Forms.TextBox txtReferenceAmt;
+        private System.Windows.Forms.CheckBox chkAdvance;
+        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.Label label40;
+        private System.Windows.Forms.Label label39;
+        private System.Windows.Forms.TextBox txtAdjustedAmt;
+        private System.Windows.Forms.TextBox txtAdvanceOrderAmt;
+        private System.Windows.Forms.Label label41;
+        private System.Windows.Forms.TextBox txtTransportDetail;
+        private System.Windows.Forms.CheckBox chkCurrentOrderItem;
+        private System.Windows.Forms.TextBox txtItemName;
+        private System.Windows.Forms.DateTimePicker dtpCourierDocDate;
+        private System.Windows.Forms.TextBox txtCourierDocNo;
+        private System.Windows.Forms.Label label7;
+        private ObbeNix.ObbeNixGrid alstMajor;
+        private System.Windows.Forms.Label label6;
+        private System.Windows.Forms.TextBox txtSuffix1;
+        private string LogMessage;
+        public long GvId;
+        public string[] itemType;
+        public string[] ReportNameInvoice;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

@@ -1,0 +1,147 @@
+using System;
+using System.Windows.Forms;
+
+namespace ABM_6.Forms.Invoice
+{
+    public partial class frmListInvoiceBELSAREX : Form
+    {
+        private System.Windows.Forms.Label label6;
+        private System.Windows.Forms.ComboBox cmbFilter;
+        private System.Windows.Forms.Panel pnlFooter;
+        private System.Windows.Forms.Button btnFilter;
+        private System.Windows.Forms.ComboBox cmbItemGrp;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Panel pnlHeader;
+        private System.Windows.Forms.Label lblHeader;
+        private System.Windows.Forms.GroupBox gbWork;
+        private System.Windows.Forms.DataGridView dataGridView1;
+        private System.Windows.Forms.GroupBox gbMain;
+        /// <summary>
+        /// This checkbox column in the grid is how users mark the invoices that later actions work
+        /// on.
+        /// </summary>
+        private System.Windows.Forms.DataGridViewCheckBoxColumn Check;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.TextBox txtInvoiceNo;
+        private System.Windows.Forms.TextBox txtTransport;
+        private System.Windows.Forms.Label label11;
+        private System.Windows.Forms.Label label9;
+        private System.Windows.Forms.TextBox txtAmountTo;
+        private System.Windows.Forms.Label label8;
+        private System.Windows.Forms.TextBox txtAmountFrom;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.TextBox txtLrNo;
+        private System.Windows.Forms.Button btnInvoiceList1;
+        private System.Windows.Forms.Button btnInvoiceList;
+        private System.Windows.Forms.CheckBox chkPrintPreview;
+        private System.Windows.Forms.Button btnPackingSlip;
+        private System.Windows.Forms.Button btnTransport;
+        private System.Windows.Forms.Label lblInvoiceType;
+        private System.Windows.Forms.RadioButton optWithoutAdd;
+        private System.Windows.Forms.RadioButton OptWithAddress;
+        private System.Windows.Forms.Button btnCancel;
+        private System.Windows.Forms.Button btnEdit;
+        private System.Windows.Forms.Button btnDelete;
+        private System.Windows.Forms.Button btnsalesRegister;
+        private System.Windows.Forms.ComboBox cmbCashCredit;
+        private System.Windows.Forms.Button btnDueList;
+        private System.Windows.Forms.ComboBox cmbPaidType;
+        private System.Windows.Forms.Button btnAgenDuelist;
+        private System.Windows.Forms.TextBox txtCity;
+        private System.Windows.Forms.Label label14;
+        private System.Windows.Forms.CheckBox chkwithRate;
+        private System.Windows.Forms.Button btnChalln;
+        private System.Windows.Forms.Button btnInvoiceNew;
+        private System.Windows.Forms.Button btnPrint;
+        private System.Windows.Forms.ComboBox cmbInvoiceType;
+        private System.Windows.Forms.ComboBox cmbPrintList;
+        private System.Windows.Forms.TextBox txtPaymentDays;
+        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.ComboBox cmbsales;
+        private System.Windows.Forms.Label label7;
+        private System.Windows.Forms.Button btnSMSSeviceNew;
+        private System.Windows.Forms.CheckBox chkSelectAll;
+        private System.Windows.Forms.ComboBox cmbsendSMS;
+        private System.Windows.Forms.Label label10;
+        private System.Windows.Forms.Label label12;
+        private System.Windows.Forms.Label label13;
+        private System.Windows.Forms.Button btnRCVD;
+        private System.Windows.Forms.Button btnUpdateLRNo;
+        private System.Windows.Forms.ComboBox cmbyesno;
+        private System.Windows.Forms.DateTimePicker dtpDueDate;
+        private System.Windows.Forms.Button BtnUpAComm;
+        private System.Windows.Forms.TextBox txtAgnetCommPer;
+        private System.Windows.Forms.Button btnGenerateComm;
+        private System.Windows.Forms.RadioButton rdgeneomm;
+        private System.Windows.Forms.RadioButton rdwogeneomm;
+        private System.Windows.Forms.RadioButton rdall;
+        private System.Windows.Forms.TextBox txtSerch;
+        private System.Windows.Forms.GroupBox gbWork1;
+        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private System.Windows.Forms.ComboBox CmbUser;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.CheckBox chkshowLastyer;
+        private ObbeNix.ObbeNixGrid alstFilter;
+        private System.Windows.Forms.CheckBox chkShowreference;
+        private System.Windows.Forms.Button btnPrintNew;
+        private ObbeNix.ObbeNixGrid alstagent;
+        private System.Windows.Forms.CheckBox chkWithPymtDays;
+        private System.Windows.Forms.GroupBox groupBox1;
+
+        /// <summary>
+        /// These public fields can be set by any caller without validation, so code that reads them
+        /// must not assume they hold valid ids.
+        /// </summary>
+        public long InvoiceId;
+        public long GvId;
+
+        public int UpdateId;
+        public int intRow;
+        public string DataField;
+        public string DataValue;
+        public string InvoiceType;
+        public string Originaldup;
+        public string UpdateFlag;
+        public String[] itemType;
+        public String[] ReportNameInvoice;
+
+        /// <summary>
+        /// This starts as an empty string, so reading it before anything is assigned never yields
+        /// null.
+        /// </summary>
+        string LogMessage = "";
+
+        /// <summary>
+        /// SDate and EDate are separate from strSDate and strEDate; nothing in this class keeps the
+        /// DateTime and string forms in step.
+        /// </summary>
+        public DateTime SDate;
+        public DateTime EDate;
+
+        public String strSDate;
+        public String strEDate;
+
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            // components stays null when no designer component needs disposing, so the null check
+            // prevents a NullReferenceException. Managed resources are released only when
+            // disposing is true, never on the finalizer path.
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            // The base Form cleanup runs last and runs whether disposing is true or false, so the
+            // window and its controls are released after the owned components.
+            base.Dispose(disposing);
+        }
+    }
+}

@@ -1,0 +1,306 @@
+using System;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+using System.Resources;
+
+using LorraTor;
+using LorraTor.Defination;
+
+using ABM6_Invoice.Defination;
+using ABM6_Invoice;
+
+using ABM6_Reference;
+using ABM6_Reference.Defination;
+
+using ABM6_Reports;
+using ABM6_Utilites;
+
+using Classes;
+using Classes.CustomEventArgs;
+
+using ABM6_Item.Defination;
+using Weldano;
+
+namespace ABM_6.Forms.InvoiceP
+{
+    public partial class frmPurchaseVNTNew : Form
+    {
+        #region Public Methods
+
+
+        /// <summary>
+        /// Sorts every nonzero charge and tax, plus the round-off, into AddAmt or LessAmt. It adds
+        /// onto whatever those two totals already hold and never clears them, so they must be
+        /// zeroed before the call or each amount is counted twice.
+        /// </summary>
+        private void SetAddLess()
+        {
+            // The "+" here is never read, because every block overwrites TaxPerc before testing
+            // it. It is only scratch space for the sign of the current charge or tax.
+            string TaxPerc = "+";
+
+            // A zero amount skips the block entirely, so its Perc text is never read. Substring(0,
+            // 1) throws on a null or empty Perc string, so a nonzero amount needs at least one
+            // character there.
+            if (ObjInvoice.Charges01Amt != 0.00)
+            {
+                // Only the first character decides the side. "+" sends the amount to AddAmt, and
+                // any other character goes to LessAmt. For example, Perc "+5" with amount 12.50
+                // adds 12.50 to AddAmt, while Perc "-5" with the same amount adds 12.50 to
+                // LessAmt.
+                TaxPerc = ObjInvoice.Charges01Perc.Substring(0, 1);
+                // The amount is added to whichever total is chosen exactly as stored, without
+                // changing its sign. LessAmt therefore holds the sum of the stored values, not a
+                // subtraction.
+                if (TaxPerc == "+" && ObjInvoice.Charges01Amt != 0.00)
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges01Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges01Amt;
+            }
+
+            if (ObjInvoice.Charges02Amt != 0.00)
+            {
+                TaxPerc = ObjInvoice.Charges02Perc.Substring(0, 1);
+                if (TaxPerc == "+" && ObjInvoice.Charges02Amt != 0.00)
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges02Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges02Amt;
+            }
+
+            if (ObjInvoice.Charges03Amt != 0.00)
+            {
+                TaxPerc = ObjInvoice.Charges03Perc.Substring(0, 1);
+                if (TaxPerc == "+" && ObjInvoice.Charges03Amt != 0.00)
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges03Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges03Amt;
+            }
+
+            if (ObjInvoice.Charges04Amt != 0.00)
+            {
+                TaxPerc = ObjInvoice.Charges04Perc.Substring(0, 1);
+                if (TaxPerc == "+" && ObjInvoice.Charges04Amt != 0.00)
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges04Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges04Amt;
+            }
+
+            if (ObjInvoice.Charges05Amt != 0.00)
+            {
+                TaxPerc = ObjInvoice.Charges05Perc.Substring(0, 1);
+                if (TaxPerc == "+" && ObjInvoice.Charges05Amt != 0.00)
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges05Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges05Amt;
+            }
+
+            // Taxes 01 to 05 follow charges 01 to 05, then charges 06 to 10, taxes 06 to 10 and
+            // charges 11 to 15. The order only affects floating-point error in the last digits,
+            // since rounding happens once at the end.
+            if (ObjInvoice.Tax01Amt != 0.00)
+            {
+                TaxPerc = ObjInvoice.Tax01Perc.Substring(0, 1);
+                if (TaxPerc == "+" && ObjInvoice.Tax01Amt != 0.00)
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax01Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax01Amt;
+            }
+
+            if (ObjInvoice.Tax02Amt != 0.00)
+            {
+                TaxPerc = ObjInvoice.Tax02Perc.Substring(0, 1);
+                if (TaxPerc == "+" && ObjInvoice.Tax02Amt != 0.00)
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax02Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax02Amt;
+            }
+
+            if (ObjInvoice.Tax03Amt != 0.00)
+            {
+                TaxPerc = ObjInvoice.Tax03Perc.Substring(0, 1);
+                if (TaxPerc == "+" && ObjInvoice.Tax03Amt != 0.00)
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax03Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax03Amt;
+            }
+
+            if (ObjInvoice.Tax04Amt != 0.00)
+            {
+                TaxPerc = ObjInvoice.Tax04Perc.Substring(0, 1);
+                if (TaxPerc == "+" && ObjInvoice.Tax04Amt != 0.00)
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax04Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax04Amt;
+            }
+
+            if (ObjInvoice.Tax05Amt != 0.00)
+            {
+                TaxPerc = ObjInvoice.Tax05Perc.Substring(0, 1);
+                if (TaxPerc == "+" && ObjInvoice.Tax05Amt != 0.00)
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax05Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax05Amt;
+            }
+
+            // The second group of charges goes through the same sign test as the first group. A
+            // new charge or tax field needs its own block like these, or it reaches neither total.
+            if (ObjInvoice.Charges06Amt != 0.00)
+            {
+                TaxPerc = ObjInvoice.Charges06Perc.Substring(0, 1);
+                if (TaxPerc == "+" && ObjInvoice.Charges06Amt != 0.00)
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges06Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges06Amt;
+            }
+
+            if (ObjInvoice.Charges07Amt != 0.00)
+            {
+                TaxPerc = ObjInvoice.Charges07Perc.Substring(0, 1);
+                if (TaxPerc == "+" && ObjInvoice.Charges07Amt != 0.00)
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges07Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges07Amt;
+            }
+
+            if (ObjInvoice.Charges08Amt != 0.00)
+            {
+                TaxPerc = ObjInvoice.Charges08Perc.Substring(0, 1);
+                if (TaxPerc == "+" && ObjInvoice.Charges08Amt != 0.00)
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges08Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges08Amt;
+            }
+
+            if (ObjInvoice.Charges09Amt != 0.00)
+            {
+                TaxPerc = ObjInvoice.Charges09Perc.Substring(0, 1);
+                if (TaxPerc == "+" && ObjInvoice.Charges09Amt != 0.00)
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges09Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges09Amt;
+            }
+
+            if (ObjInvoice.Charges10Amt != 0.00)
+            {
+                TaxPerc = ObjInvoice.Charges10Perc.Substring(0, 1);
+                if (TaxPerc == "+" && ObjInvoice.Charges10Amt != 0.00)
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges10Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges10Amt;
+            }
+
+            // Taxes 06 to 10 share the same rule: a leading "+" means add, anything else means
+            // less.
+            if (ObjInvoice.Tax06Amt != 0.00)
+            {
+                TaxPerc = ObjInvoice.Tax06Perc.Substring(0, 1);
+                if (TaxPerc == "+" && ObjInvoice.Tax06Amt != 0.00)
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax06Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax06Amt;
+            }
+
+            if (ObjInvoice.Tax07Amt != 0.00)
+            {
+                TaxPerc = ObjInvoice.Tax07Perc.Substring(0, 1);
+                if (TaxPerc == "+" && ObjInvoice.Tax07Amt != 0.00)
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax07Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax07Amt;
+            }
+
+            if (ObjInvoice.Tax08Amt != 0.00)
+            {
+                TaxPerc = ObjInvoice.Tax08Perc.Substring(0, 1);
+                if (TaxPerc == "+" && ObjInvoice.Tax08Amt != 0.00)
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax08Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax08Amt;
+            }
+
+            if (ObjInvoice.Tax09Amt != 0.00)
+            {
+                TaxPerc = ObjInvoice.Tax09Perc.Substring(0, 1);
+                if (TaxPerc == "+" && ObjInvoice.Tax09Amt != 0.00)
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax09Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax09Amt;
+            }
+
+            if (ObjInvoice.Tax10Amt != 0.00)
+            {
+                TaxPerc = ObjInvoice.Tax10Perc.Substring(0, 1);
+                if (TaxPerc == "+" && ObjInvoice.Tax10Amt != 0.00)
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax10Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax10Amt;
+            }
+
+            // Charges 11 to 15 close the list. No further charge or tax fields are read after
+            // charges 15.
+            if (ObjInvoice.Charges11Amt != 0.00)
+            {
+                TaxPerc = ObjInvoice.Charges11Perc.Substring(0, 1);
+                if (TaxPerc == "+" && ObjInvoice.Charges11Amt != 0.00)
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges11Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + -1 * ObjInvoice.Charges11Amt;
+            }
+
+            if (ObjInvoice.Charges12Amt != 0.00)
+            {
+                TaxPerc = ObjInvoice.Charges12Perc.Substring(0, 1);
+                if (TaxPerc == "+" && ObjInvoice.Charges12Amt != 0.00)
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges12Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges12Amt;
+            }
+
+            if (ObjInvoice.Charges13Amt != 0.00)
+            {
+                TaxPerc = ObjInvoice.Charges13Perc.Substring(0, 1);
+                if (TaxPerc == "+" && ObjInvoice.Charges13Amt != 0.00)
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges13Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges13Amt;
+            }
+
+            if (ObjInvoice.Charges14Amt != 0.00)
+            {
+                TaxPerc = ObjInvoice.Charges14Perc.Substring(0, 1);
+                if (TaxPerc == "+" && ObjInvoice.Charges14Amt != 0.00)
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges14Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges14Amt;
+            }
+
+            if (ObjInvoice.Charges15Amt != 0.00)
+            {
+                TaxPerc = ObjInvoice.Charges15Perc.Substring(0, 1);
+                if (TaxPerc == "+" && ObjInvoice.Charges15Amt != 0.00)
+                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges15Amt;
+                else
+                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges15Amt;
+            }
+
+            // A negative round-off is booked on the less side as a positive amount, and zero or
+            // positive goes to AddAmt. For example, a RoundOff of -0.40 raises LessAmt by 0.40,
+            // and a RoundOff of 0.30 raises AddAmt by 0.30. Running this after the charges and
+            // taxes keeps the round-off in the same totals.
+            if (ObjInvoice.RoundOff < 0)
+                ObjInvoice.LessAmt = ObjInvoice.LessAmt - ObjInvoice.RoundOff;
+            else
+                ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.RoundOff;
+
+            // Both totals are rounded only after every amount has been added, so the per-item
+            // double errors are not rounded separately. Math.Round with no mode sends exact
+            // midpoints to the even digit, so 0.125 becomes 0.12.
+            ObjInvoice.AddAmt = Math.Round(ObjInvoice.AddAmt, 2);
+            ObjInvoice.LessAmt = Math.Round(ObjInvoice.LessAmt, 2);
+
+        }
+
+        #endregion
+
+    }
+}

@@ -1,0 +1,505 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.Windows;
+using Weldano;
+using ABM6_Invoice;
+using ABM6_Invoice.Defination;
+using ABM6_Invoice.DataLayer;
+using ABM6_Voucher.Defination;
+
+namespace ABM_6.Forms.Process
+{
+    public partial class frmJobworkOutNewForBELSAREX : Form
+    {
+        public bool Set_DataObject6()
+        {
+            try
+            {
+                ObjInvoice6.SaveFlag = this.SaveFlag;
+
+
+                if (dataGridView6.Rows.Count > 1)
+                {
+                    if (alstWorker6.SelId == 0)
+                    {
+                        MessageBox.Show("Select worker in Manual Process", "Message", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        alstWorker6.Focus();
+                        return true;
+                    }
+                }
+
+                if (txtid6.Text != null && txtid6.Text.ToString() != "")
+                {
+                    ObjInvoice6.Id = long.Parse(txtid6.Text.ToString());
+                }
+                else
+                {
+                    ObjInvoice6.SaveFlag = "New";
+                }
+                
+
+                ObjInvoice6.UserId = Program.UserId;
+                ObjInvoice6.Year = Program.CurrentYear;
+                ObjInvoice6.CustomerId = alstWorker6.SelId;
+                ObjInvoice6.Prefix = txtPrefix.Text;
+                ObjInvoice6.InvNo = int.Parse(txtInvNo.Text);
+                ObjInvoice6.Suffix = txtSuffix6.Text.ToString();
+                ObjInvoice6.InvoiceNumber = txtInvoiceNo.Text;
+                ObjInvoice6.To = txtInvSuffix6.Text.ToString();
+                if (SaveFlag == "New")
+                {
+                    ObjInvoice6.EntryDate = DateTime.Now;
+                }
+
+                ObjInvoice6.ModifiedDate = DateTime.Now;
+                ObjInvoice6.Date = DateTime.Parse(dtpDate6.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice6.LRNo = txtLrNo6.Text.ToString();
+                ObjInvoice6.LRDate = DateTime.Parse(dtpLrDate6.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice6.HasteId = alstItem.SelId;
+                ObjInvoice6.SalesAccId = int.Parse(((Weldano.WeldanoItem)cmbsales6.SelectedItem).Value.ToString());
+                ObjInvoice6.Remarks1 = txtRemarks6.Text;
+
+                if (txtrequiredPcs6.Text != null && txtrequiredPcs6.Text.ToString() != "")
+                {
+                    ObjInvoice6.Chrg1Amt = (Convert.ToDouble(txtrequiredPcs6.Text.ToString()));
+                }
+                if (txtCutM6.Text != null && txtCutM6.Text.ToString() != "")
+                {
+                    ObjInvoice6.Chrg2Amt = (Convert.ToDouble(txtCutM6.Text.ToString()));
+                }
+                if (txtMtrsM6.Text != null && txtMtrsM6.Text.ToString() != "")
+                {
+                    ObjInvoice6.Chrg3Amt = (Convert.ToDouble(txtMtrsM6.Text.ToString()));
+                }
+                if (txtOPQty6.Text != null && txtOPQty6.Text.ToString() != "")
+                {
+                    ObjInvoice6.Chrg4Amt = (Convert.ToDouble(txtOPQty6.Text.ToString()));
+                }
+                if (txtRate6.Text != null && txtRate6.Text.ToString() != "")
+                {
+                    ObjInvoice6.Chrg5Amt = (Convert.ToDouble(txtRate6.Text.ToString()));
+                }
+                if (txtEXRate6.Text != null && txtEXRate6.Text.ToString() != "")
+                {
+                    ObjInvoice6.Chrg9Amt = (Convert.ToDouble(txtEXRate6.Text.ToString()));
+                }
+                ObjInvoice6.PaymentRemarks = txtJobRemarks6.Text.ToString();
+                ObjInvoice6.DeliverDate = DateTime.Parse(dtpJobIn6.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice6.BillAmt = (ObjInvoice6.Chrg1Amt * ObjInvoice6.Chrg5Amt);
+
+
+                int cnt = ObjInvoice6.InvoiceItemDetail.Count;
+                if (cnt > 0)
+                {
+                    for (int i = cnt - 1; i >= 0; i--)
+                    {
+                        ObjInvoice6.InvoiceItemDetail.Remove(ObjInvoice6.InvoiceItemDetail[i]);
+                    }
+                }
+
+                TransactionLogString = "frmJobworkOutNewForBELSAREX ~ Set_DataObject Set Transaction Data Start().";
+                Program.oGlobal.objLog.WriteLog(TransactionLogString);
+
+                for (int i = 0; i < dataGridView6.Rows.Count - 1; i++)
+                {
+                    if (this.dataGridView6[10, i].Value.ToString() == "I")
+                    {
+                        JobworkTransaction ObjTrans = new JobworkTransaction();
+
+                        ObjTrans.SrNo = i + 1;
+                        ObjTrans.ItemId = Convert.ToInt64(this.dataGridView6[6, i].Value.ToString());
+                        ObjTrans.Desc1 = this.dataGridView6[12, i].Value.ToString();
+                        ObjTrans.RMExtra1 = "M";
+                        if (this.dataGridView6[13, i].Value != null)
+                        {
+                            ObjTrans.Desc4 = this.dataGridView6[13, i].Value.ToString();
+                        }
+                        if (this.dataGridView6[20, i].Value.ToString() != "" && this.dataGridView6[20, i].Value.ToString() != "0")
+                        {
+                            ObjTrans.Pcs = Convert.ToDouble(this.dataGridView6[17, i].Value.ToString());
+                            ObjTrans.Cut = Convert.ToDouble(this.dataGridView6[19, i].Value.ToString());
+                            ObjTrans.Mtrs = Convert.ToDouble(this.dataGridView6[20, i].Value.ToString());
+                            ObjTrans.Rate = Convert.ToDouble(this.dataGridView6[18, i].Value.ToString());
+                            ObjTrans.StockQty = Convert.ToDouble(this.dataGridView6[20, i].Value.ToString());
+                            ObjTrans.InvQty = Convert.ToDouble(this.dataGridView6[20, i].Value.ToString());
+                        }
+                        ObjTrans.RMExtra3 = "Self";
+                        ObjTrans.RefSrNo = int.Parse(this.dataGridView6[16, i].Value.ToString());
+                        ObjTrans.RefId = long.Parse(this.dataGridView6[1, i].Value.ToString());
+                        ObjTrans.RefType = this.dataGridView6[11, i].Value.ToString();
+                        if (this.dataGridView6[21, i].Value != null)
+                        {
+                            ObjTrans.PTR = Convert.ToDouble(this.dataGridView6[21, i].Value.ToString());
+                        }
+                        if (this.dataGridView6[22, i].Value != null)
+                        {
+                            ObjTrans.Remark1 = this.dataGridView6[22, i].Value.ToString();
+                        }
+
+                        if (this.dataGridView6[23, i].Value != null && this.dataGridView6[23, i].Value.ToString() != "")
+                        {
+                            ObjTrans.Rate = Convert.ToDouble(this.dataGridView6[23, i].Value.ToString());
+                        }
+                        ObjTrans.SubTotal = ObjTrans.Cut * ObjTrans.Rate;
+
+                        ObjInvoice6.InvoiceItemDetail.Add(ObjTrans);
+                    }
+                }
+
+
+                cnt = ObjInvoice6.StockSummory.Count;
+                if (cnt > 0)
+                {
+                    ObjInvoice6.StockSummory.Clear();
+                }
+
+                for (int i = 0; i < dataGridView6.Rows.Count - 1; i++)
+                {
+                    if (this.dataGridView6[10, i].Value.ToString() == "I")
+                    {
+                        if (this.dataGridView6[20, i].Value != null)
+                        {
+                            if (this.dataGridView6[20, i].Value.ToString() != "" && this.dataGridView6[20, i].Value.ToString() != "0")
+                            { 
+                                Stockreference ObjStock = new Stockreference();
+
+                                ObjStock.UserId = Program.UserId;
+                                ObjStock.Year = Program.CurrentYear;
+                                ObjStock.Date = DateTime.Parse(this.dtpDate6.Value.ToString("dd/MM/yyyy"));
+                                
+                                ObjStock.InvNo = this.txtInvoiceNo.Text.ToString();
+                                ObjStock.AccId = (long)alstWorker6.SelId;
+                                ObjStock.Type = this.txtPrefix.Text.ToString();
+
+                                ObjStock.SrNo = int.Parse(this.dataGridView6[16, i].Value.ToString());
+                                ObjStock.BaleNo = this.dataGridView6[12, i].Value.ToString();
+                                ObjStock.StockFlag = "T";
+                                ObjStock.ItemId = Convert.ToInt64(this.dataGridView6[6, i].Value.ToString());
+                                if (this.dataGridView6[20, i].Value.ToString()!= "" && this.dataGridView6[20, i].Value.ToString() != "0")
+                                {
+                                    ObjStock.Mtrs = Convert.ToDouble(this.dataGridView6[20, i].Value.ToString());
+                                    ObjStock.Qty = Convert.ToDouble(this.dataGridView6[17, i].Value.ToString());
+                                    ObjStock.Rate = Convert.ToDouble(this.dataGridView6[18, i].Value.ToString());
+                                    ObjStock.RefNo = this.dataGridView6[19, i].Value.ToString();
+                                }
+                                if (this.dataGridView6[22, i].Value != null)
+                                {
+                                    ObjStock.Remarks = this.dataGridView6[22, i].Value.ToString();
+                                }
+                                ObjStock.RefId = long.Parse(this.dataGridView6[1, i].Value.ToString());
+                                ObjStock.RefType = this.dataGridView6[11, i].Value.ToString();
+
+                                double BalMtrs = 0;
+                                if (this.dataGridView6[15, i].Value != null)
+                                {
+                                    if (this.dataGridView6[15, i].Value.ToString() != "")
+                                    {
+                                        BalMtrs = Convert.ToDouble(this.dataGridView6[15, i].Value.ToString());
+                                    }
+                                }
+                                double CurMtrs = ObjStock.Mtrs;
+                                if ((BalMtrs - CurMtrs) == 0)
+                                {
+                                    ObjStock.Clear = "T";
+                                }
+                                else
+                                {
+                                    ObjStock.Clear = "F";
+                                }
+                                ObjInvoice6.StockSummory.Add(ObjStock);
+                            }
+                        }
+                    }
+                }
+
+                ObjInvoiceList.Add(ObjInvoice6);
+                return false;
+            }
+            catch (Exception ex)
+            {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                return true;
+            }
+        }
+
+        public void Fillgv(long Id)
+        {
+            try
+            {
+                List<Stockreference> lst = new List<Stockreference>();
+                lst = this.ObjJobworkDL.Read_Transaction_Item_BELSAREX(Id);
+                blnGridChanged = false;
+                dataGridView1.Rows.Clear();
+                for (int i = 0; i < lst.Count; i++)
+                {
+                    this.dataGridView1.Rows.Add();
+                    dataGridView1[0, i].Value = (i + 1);
+                    dataGridView1[1, i].Value = lst[i].RefId.ToString();
+                    dataGridView1[4, i].Value = lst[i].InvNo.ToString();
+                    dataGridView1[5, i].Value = lst[i].Date.ToString("dd/MM/yyyy");
+                    dataGridView1[6, i].Value = lst[i].ItemId.ToString();
+                    dataGridView1[7, i].Value = lst[i].ItemName.ToString();
+                    dataGridView1[8, i].Value = lst[i].AccId.ToString();
+                    dataGridView1[9, i].Value = lst[i].AccName.ToString();
+                    dataGridView1[10, i].Value = "I";
+                    dataGridView1[11, i].Value = lst[i].RefType.ToString();
+                    dataGridView1[12, i].Value = lst[i].BaleNo.ToString();
+                    if (lst[i].ItRemarks != null)
+                    {
+                        dataGridView1[13, i].Value = lst[i].ItRemarks.ToString();
+                    }
+                    dataGridView1[15, i].Value = lst[i].PendingMtrs;
+                    dataGridView1[16, i].Value = lst[i].SrNo;
+                    dataGridView1[17, i].Value = lst[i].Qty;
+                    dataGridView1[18, i].Value = lst[i].Rate;
+                    dataGridView1[19, i].Value = lst[i].Cut;
+                    if (dataGridView1[19, i].Value.ToString() == "0")
+                    {
+                        dataGridView1[19, i].Value = lst[i].RefNo;
+                    }
+                    dataGridView1[20, i].Value = lst[i].Mtrs;
+                    dataGridView1[22, i].Value = lst[i].Remarks;
+                    dataGridView1[23, i].Value = lst[i].TRate;
+                    dataGridView1[24, i].Value = lst[i].TotalAmt;
+                }
+
+                List<JobworkTransaction> lstIt = new List<JobworkTransaction>();
+                lstIt = this.ObjJobworkDL.Read_Transaction_For_JobOutUnstiched_Pcs_BELSAREX(Id);
+                blnGridChanged = false;
+                for (int i = 0; i < lstIt.Count; i++)
+                {
+                    int rowindex = dataGridView1.Rows.Count - 1;
+                    this.dataGridView1.Rows.Insert(rowindex, 1);
+                    dataGridView1[0, rowindex].Value = lstIt[i].SrNo.ToString();
+                    dataGridView1[1, rowindex].Value = "0";
+                    dataGridView1[4, rowindex].Value = "";
+                    dataGridView1[5, rowindex].Value = "";
+                    dataGridView1[6, rowindex].Value = lstIt[i].ItemId.ToString();
+                    dataGridView1[7, rowindex].Value = lstIt[i].ItemName.ToString();
+                    dataGridView1[8, rowindex].Value = "";
+                    dataGridView1[9, rowindex].Value = "";
+                    dataGridView1[10, rowindex].Value = "I";
+                    dataGridView1[11, rowindex].Value = "";
+                    dataGridView1[12, rowindex].Value = "";
+                    dataGridView1[13, rowindex].Value = "";
+                    dataGridView1[16, rowindex].Value = "0";
+                    dataGridView1[17, rowindex].Value = "0";
+                    dataGridView1[18, rowindex].Value = "1";
+                    dataGridView1[19, rowindex].Value = "0";
+                    dataGridView1[20, rowindex].Value = lstIt[i].Mtrs;
+                    dataGridView1[15, rowindex].Value = lstIt[i].Mtrs;
+                    dataGridView1[22, rowindex].Value = lstIt[i].Remark1;
+                    dataGridView1[21, rowindex].Value = "0";
+                }
+                blnGridChanged = true;
+                Grig_Calculat(ref this.dataGridView1);
+            }
+            catch (Exception ex)
+            {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+        }
+        public void Fillgv_Extra(long Id)
+        {
+            try
+            {
+                List<JobworkTransaction> lst = new List<JobworkTransaction>();
+                lst = this.ObjJobworkDL.Read_Transaction_Extra(Id, "");
+
+                double TotalMtrs = 0;
+                double Totalrate = 0;
+                double TotalSubTotal = 0;
+
+                dg2.Rows.Clear();
+                for (int i = 0; i < lst.Count; i++)
+                {
+                    dg2.Rows.Add();
+                    dg2[0, i].Value = (i + 1);
+                    dg2[1, i].Value = lst[i].Id;
+                    dg2[7, i].Value = lst[i].GrpName;
+                    dg2[8, i].Value = lst[i].ItemId;
+                    dg2[9, i].Value = lst[i].ItemName;
+                    dg2[14, i].Value = lst[i].RMExtra3;
+                    dg2[15, i].Value = lst[i].Remark1;
+                    dg2[16, i].Value = lst[i].Mtrs;
+                    TotalMtrs += lst[i].Mtrs;
+                    dg2[17, i].Value = lst[i].Rate;
+                    Totalrate += lst[i].Rate;
+                    dg2[18, i].Value = lst[i].SubTotal;
+                    TotalSubTotal += lst[i].SubTotal;
+                }
+
+                dg2[16, dg2.Rows.Count - 1].Value = TotalMtrs;
+                dg2[17, dg2.Rows.Count - 1].Value = Totalrate;
+                dg2[18, dg2.Rows.Count - 1].Value = TotalSubTotal;
+            }
+            catch (Exception ex)
+            {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+        }
+        public void Fillgv2(long Id)
+        {
+            try
+            {
+                List<Stockreference> lst = new List<Stockreference>();
+                lst = this.ObjJobworkDL.Read_Transaction_Item_BELSAREX(Id);
+                blnGridChanged2 = false;
+                dataGridView2.Rows.Clear();
+                for (int i = 0; i < lst.Count; i++)
+                {
+                    this.dataGridView2.Rows.Add();
+                    dataGridView2[0, i].Value = (i + 1);
+                    dataGridView2[1, i].Value = lst[i].RefId.ToString();
+                    dataGridView2[4, i].Value = lst[i].InvNo.ToString();
+                    dataGridView2[5, i].Value = lst[i].Date.ToString("dd/MM/yyyy");
+                    dataGridView2[6, i].Value = lst[i].ItemId.ToString();
+                    dataGridView2[7, i].Value = lst[i].ItemName.ToString();
+                    dataGridView2[8, i].Value = lst[i].AccId.ToString();
+                    dataGridView2[9, i].Value = lst[i].AccName.ToString();
+                    dataGridView2[10, i].Value = "I";
+                    dataGridView2[11, i].Value = lst[i].RefType.ToString();
+                    dataGridView2[12, i].Value = lst[i].BaleNo.ToString();
+                    if (lst[i].ItRemarks != null)
+                    {
+                        dataGridView2[13, i].Value = lst[i].ItRemarks.ToString();
+                    }
+                    dataGridView2[15, i].Value = lst[i].PendingMtrs;
+                    dataGridView2[16, i].Value = lst[i].SrNo;
+                    dataGridView2[17, i].Value = lst[i].Qty;
+                    dataGridView2[18, i].Value = lst[i].Rate;
+                    dataGridView2[19, i].Value = lst[i].Cut;
+                    if (dataGridView2[19, i].Value.ToString() == "0")
+                    {
+                        dataGridView2[19, i].Value = lst[i].RefNo;
+                    }
+                    dataGridView2[20, i].Value = lst[i].Mtrs;
+                    dataGridView2[22, i].Value = lst[i].Remarks;
+                    dataGridView2[23, i].Value = lst[i].TRate;
+                    dataGridView2[24, i].Value = lst[i].TotalAmt;
+                }
+
+                List<JobworkTransaction> lstIt = new List<JobworkTransaction>();
+                lstIt = this.ObjJobworkDL.Read_Transaction_For_JobOutUnstiched_Pcs_BELSAREX(Id);
+                for (int i = 0; i < lstIt.Count; i++)
+                {
+                    int rowindex = dataGridView2.Rows.Count - 1;
+                    this.dataGridView2.Rows.Insert(rowindex, 1);
+                    dataGridView2[0, rowindex].Value = lstIt[i].SrNo.ToString();
+                    dataGridView2[1, rowindex].Value = "0";
+                    dataGridView2[4, rowindex].Value = "";
+                    dataGridView2[5, rowindex].Value = "";
+                    dataGridView2[6, rowindex].Value = lstIt[i].ItemId.ToString();
+                    dataGridView2[7, rowindex].Value = lstIt[i].ItemName.ToString();
+                    dataGridView2[8, rowindex].Value = "";
+                    dataGridView2[9, rowindex].Value = "";
+                    dataGridView2[10, rowindex].Value = "I";
+                    dataGridView2[11, rowindex].Value = "";
+                    dataGridView2[12, rowindex].Value = "";
+                    dataGridView2[13, rowindex].Value = "";
+                    dataGridView2[16, rowindex].Value = "0";
+                    dataGridView2[17, rowindex].Value = "0";
+                    dataGridView2[18, rowindex].Value = "1";
+                    dataGridView2[19, rowindex].Value = "0";
+                    dataGridView2[20, rowindex].Value = lstIt[i].Mtrs;
+                    dataGridView2[15, rowindex].Value = lstIt[i].Mtrs;
+                    dataGridView2[22, rowindex].Value = lstIt[i].Remark1;
+                    dataGridView2[21, rowindex].Value = "0";
+                }
+                blnGridChanged2 = true;
+                Grig_Calculat(ref this.dataGridView2);
+            }
+            catch (Exception ex)
+            {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+        }
+        public void Fillgv3(long Id)
+        {
+            try
+            {
+                List<Stockreference> lst = new List<Stockreference>();
+                lst = this.ObjJobworkDL.Read_Transaction_Item_BELSAREX(Id);
+                blnGridChanged3 = false;
+                dataGridView3.Rows.Clear();
+                for (int i = 0; i < lst.Count; i++)
+                {
+                    this.dataGridView3.Rows.Add();
+                    dataGridView3[0, i].Value = (i + 1);
+                    dataGridView3[1, i].Value = lst[i].RefId.ToString();
+                    dataGridView3[4, i].Value = lst[i].InvNo.ToString();
+                    dataGridView3[5, i].Value = lst[i].Date.ToString("dd/MM/yyyy");
+                    dataGridView3[6, i].Value = lst[i].ItemId.ToString();
+                    dataGridView3[7, i].Value = lst[i].ItemName.ToString();
+                    dataGridView3[8, i].Value = lst[i].AccId.ToString();
+                    dataGridView3[9, i].Value = lst[i].AccName.ToString();
+                    dataGridView3[10, i].Value = "I";
+                    dataGridView3[11, i].Value = lst[i].RefType.ToString();
+                    dataGridView3[12, i].Value = lst[i].BaleNo.ToString();
+                    if (lst[i].ItRemarks != null)
+                    {
+                        dataGridView3[13, i].Value = lst[i].ItRemarks.ToString();
+                    }
+                    dataGridView3[15, i].Value = lst[i].PendingMtrs;
+                    dataGridView3[16, i].Value = lst[i].SrNo;
+                    dataGridView3[17, i].Value = lst[i].Qty;
+                    dataGridView3[18, i].Value = lst[i].Rate;
+                    dataGridView3[19, i].Value = lst[i].Cut;
+                    if (dataGridView3[19, i].Value.ToString() == "0")
+                    {
+                        dataGridView3[19, i].Value = lst[i].RefNo;
+                    }
+                    dataGridView3[20, i].Value = lst[i].Mtrs;
+                    dataGridView3[22, i].Value = lst[i].Remarks;
+                    dataGridView3[23, i].Value = lst[i].TRate;
+                    dataGridView3[24, i].Value = lst[i].TotalAmt;
+                }
+
+                List<JobworkTransaction> lstIt = new List<JobworkTransaction>();
+                lstIt = this.ObjJobworkDL.Read_Transaction_For_JobOutUnstiched_Pcs_BELSAREX(Id);
+                for (int i = 0; i < lstIt.Count; i++)
+                {
+                    int rowindex = dataGridView3.Rows.Count - 1;
+                    this.dataGridView3.Rows.Insert(rowindex, 1);
+                    dataGridView3[0, rowindex].Value = lstIt[i].SrNo.ToString();
+                    dataGridView3[1, rowindex].Value = "0";
+                    dataGridView3[4, rowindex].Value = "";
+                    dataGridView3[5, rowindex].Value = "";
+                    dataGridView3[6, rowindex].Value = lstIt[i].ItemId.ToString();
+                    dataGridView3[7, rowindex].Value = lstIt[i].ItemName.ToString();
+                    dataGridView3[8, rowindex].Value = "";
+                    dataGridView3[9, rowindex].Value = "";
+                    dataGridView3[10, rowindex].Value = "I";
+                    dataGridView3[11, rowindex].Value = "";
+                    dataGridView3[12, rowindex].Value = "";
+                    dataGridView3[13, rowindex].Value = "";
+                    dataGridView3[16, rowindex].Value = "0";
+                    dataGridView3[17, rowindex].Value = "0";
+                    dataGridView3[18, rowindex].Value = "1";
+                    dataGridView3[19, rowindex].Value = "0";
+                    dataGridView3[20, rowindex].Value = lstIt[i].Mtrs;
+                    dataGridView3[15, rowindex].Value = lstIt[i].Mtrs;
+                    dataGridView3[22, rowindex].Value = lstIt[i].Remark1;
+                    dataGridView3[21, rowindex].Value = "0";
+                }
+                blnGridChanged3 = true;
+                Grig_Calculat(ref this.dataGridView3);
+            }
+            catch (Exception ex)
+            {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+        }
+    }
+}

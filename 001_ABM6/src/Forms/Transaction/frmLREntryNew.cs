@@ -1,0 +1,565 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using ABM6_Account;
+using ABM6_Account.Defination;
+using ABM6_Account.UserControl;
+using ABM6_Challan.Defination;
+using ABM6_Challan.ExportToExcel;
+using ABM6_Challan.UserControls;
+using ABM6_Reports.FormView;
+using Weldano;
+using CrystalDecisions.CrystalReports.Engine;
+using ABM6_Item.DataLayer;
+using ABM6_Challan.Forms.Transaction.Challan;
+
+using ABM6_Challan.DataLayer;
+using ABM6_Account.DataLayer;
+using ABM6_Voucher.Defination;
+using ABM_6.Forms.Masters;
+using ABM6_Reports;
+using ABM6_Voucher.UserControls;
+using ABM6_Challan;
+using ABM6_Account.UserControls;
+
+namespace ABM_6.Forms.Transaction
+{
+    public partial class frmLREntryNew : Form
+    {
+        public frmLREntryNew()
+        {
+            InitializeComponent();
+        }
+
+        private System.ComponentModel.IContainer components = null;
+        /// <summary>
+        /// The data-layer objects are built in field initialisers, which run before
+        /// InitializeComponent, using the current Program.MyCmp2 and Program.oGlobal.
+        /// </summary>
+        ABM6_Account.DataLayer.BranchDL ObjBranchDL = new ABM6_Account.DataLayer.BranchDL(Program.MyCmp2, Program.oGlobal);
+        ABM6_Account.DataLayer.SRAllocationDL ObjSRAllocationDL = new ABM6_Account.DataLayer.SRAllocationDL(Program.MyCmp2, Program.oGlobal);
+        ABM6_Account.baseAccount ObjAccount = new ABM6_Account.baseAccount();
+        ABM6_Challan.Defination.Challan ObjInvoice = new ABM6_Challan.Defination.Challan();
+        IxveRix.Defination.Order ObjOrder = new IxveRix.Defination.Order();
+        IxveRix.DataLayer.OrderDL ObjOrderDL = new IxveRix.DataLayer.OrderDL(Program.MyCmp2, Program.oGlobal);
+        ABM6_Challan.DataLayer.ChallanDL ObjChallanDL = new ABM6_Challan.DataLayer.ChallanDL(Program.MyCmp2, Program.oGlobal);
+        public string Flag = "N";
+        public string Flag2 = "N";
+        public long SelectedOrderId = 0;
+        public string SFlag = "F";
+        public string SaveFlag = "New";
+        int currentrow = -1;
+        int currentcell = -1;
+        Boolean blnGridChanged = false;
+        public Boolean blnShowControl = false;
+        /// <summary>
+        /// The rate is copied once when the form is created. A later change to
+        /// Program.oGlobal.TcsPer does not reach an open form.
+        /// </summary>
+        double TcsPer = Program.oGlobal.TcsPer;
+        double Discount = 0;
+        public String MasterLogString = "";
+        public String TransactionLogString = "";
+
+        string TimeEnable = "T";
+        string TimeAutoUpdate = "F";
+        int TimeInterval = 60;
+        string TimeFormate = "24H";
+
+        Timer timer = new Timer();
+
+        /// <summary>
+        /// Returns true when the record is not ready (a required field is blank, or any step
+        /// throws) and false only when every field has been copied into ObjInvoice. The caller must
+        /// treat true as "stop", not as success.
+        /// </summary>
+        public bool Set_DataObject()
+        {
+            try
+            {
+                Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start."); 
+                // Checks run in this order and stop at the first blank field, focusing it. The
+                // bill party is checked before the consignee, and the consignee before the
+                // consignor.
+                if (txtFromStation.Text == "")
+                {
+                    MessageBox.Show("Please Select From Station", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    txtFromStation.Focus();
+                    return true;
+                }
+                else if (txtToStation.Text == "")
+                {
+                    MessageBox.Show("Please Select To Station", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    txtToStation.Focus();
+                    return true;
+                }
+                else if (alstcustomerNew.SelText == "")
+                {
+                    MessageBox.Show("Please Select BillParty", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    alstcustomerNew.Focus();
+                    return true;
+                }
+                else if (alstHaste.SelText == "")
+                {
+                    MessageBox.Show("Please Select Consignee", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    alstHaste.Focus();
+                    return true;
+                }
+                else if (alstconsignor.SelText == "")
+                {
+                    MessageBox.Show("Please Select Consignor", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    alstconsignor.Focus();
+                    return true;
+                }
+                // EntryDate is stamped only for a new record, so editing keeps the first save
+                // time, while ModifiedDate changes on every call.
+                if (SaveFlag == "New")
+                {
+                    ObjInvoice.EntryDate = DateTime.Now;
+                }
+                ObjInvoice.ModifiedDate = DateTime.Now;
+                ObjInvoice.Time = dtpTime.Value;
+                ObjInvoice.UserId = Program.UserId;
+                ObjInvoice.Year = Program.CurrentYear;
+                // int.Parse throws when no sales account is selected or the invoice number is not
+                // numeric. The catch turns that into a message and a true return.
+                ObjInvoice.SalesAccId = int.Parse(cmbSales.SelectedValue.ToString());
+                ObjInvoice.To = txtToStation.Text.ToString();
+                ObjInvoice.From = txtFromStation.Text.ToString();
+                ObjInvoice.CustomerId = alstcustomerNew.SelId;
+                ObjInvoice.Customer2Id = alstconsignor.SelId;
+                ObjInvoice.HasteId = alstHaste.SelId;
+                ObjInvoice.Suffix = txtSuffix.Text.ToString();
+                ObjInvoice.Prefix = txtPrefix.Text;
+                ObjInvoice.InvNo = int.Parse(txtInvNo.Text);
+                MasterLogString = MasterLogString + txtInvNo.Text.ToString() + " ,";
+                ObjInvoice.InvoiceNumber = txtInvoiceNo.Text;
+                MasterLogString = MasterLogString + txtInvoiceNo.Text.ToString() + " ,";
+                ObjInvoice.StrInvNo = txtStrInvNo.Text.ToString();
+                ObjInvoice.ChallanNo = txtChallanNo.Text;
+                MasterLogString = MasterLogString + txtChallanNo.Text.ToString() + " ,";
+                // Any text other than "Cash Sale", including an empty box, saves as Credit.
+                if (cmbCashCredit.Text == "Cash Sale")
+                {
+                    ObjInvoice.CashCredit = "Cash";
+                }
+                else
+                {
+                    ObjInvoice.CashCredit = "Credit";
+                }
+                // Address, GST number and distance are taken from the bill party's account, not
+                // from the consignor or consignee.
+                ABM6_Account.Account CustAdd = new ABM6_Account.Account();
+                CustAdd = Program.ObjAccountDL.Readaccount_detail(Convert.ToInt64(alstcustomerNew.SelId));
+                ObjInvoice.CustomerAdd = CustAdd.AccDetails.PrintingAddress;
+                ObjInvoice.GSTNo = CustAdd.AccDetails.CGSTNo;
+                ObjInvoice.Distance = CustAdd.AccDetails.Distance;
+                MasterLogString = MasterLogString + ObjInvoice.CustomerAdd + " ,";
+               
+                if (SaveFlag == "New")
+                {
+                    ObjInvoice.EntryDate = DateTime.Now;
+                }
+                ObjInvoice.ModifiedDate = DateTime.Now;
+                // Formatting to dd/MM/yyyy and parsing back keeps only the date part and drops the
+                // time of day. DateTime.Parse reads the text with the current culture, so the
+                // round trip depends on that culture taking day-first dates.
+                ObjInvoice.Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                MasterLogString = MasterLogString + ObjInvoice.Date.ToString() + " ,";
+                ObjInvoice.ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                // PymtDays and OrderNo are assigned only when their boxes are filled. A blank box
+                // leaves the value already held by ObjInvoice.
+                if (txtpymtdays.Text != null && txtpymtdays.Text.ToString() != "")
+                {
+                    ObjInvoice.PymtDays = int.Parse(txtpymtdays.Text.ToString());
+
+                }
+
+                ObjInvoice.OrderDate = DateTime.Parse(dtpOrderdate.Value.ToString("dd/MM/yyyy"));
+                if (txtOrderNo.Text != null && txtOrderNo.Text.ToString() != "")
+                {
+                    ObjInvoice.OrderNo = txtOrderNo.Text.ToString();
+                }
+                ObjInvoice.OrderId = SelectedOrderId;
+                ObjInvoice.Remarks1 = txtRemarks.Text;
+                ObjInvoice.Remarks3 = cmbRegisterd.Text.ToString();
+                ObjInvoice.IsExportIGST = chkIsIGST.Checked;
+                ObjInvoice.TransMode = "Road";
+                ObjInvoice.vehicleType = txtTruckType.Text.ToString();
+                ObjInvoice.Note1 = cmbLRType.Text.ToString();
+                ObjInvoice.Note2 = cmbServiceTaxBy.Text.ToString();
+                // NetAmt copies whatever ReceivedAmount already holds on ObjInvoice. This method
+                // never sets ReceivedAmount.
+                ObjInvoice.NetAmt = ObjInvoice.ReceivedAmount;
+                // Only the amounts are zeroed before the charge rows are read. Descriptions,
+                // PackedBy, OtherRef and the ChargesNNAccId values keep whatever ObjInvoice held
+                // before when their row is blank.
+                ObjInvoice.Chrg2Amt = 0;
+                Program.oGlobal.objLog.WriteLog(MasterLogString);
+                ObjInvoice.Chrg2Amt = 0;
+                ObjInvoice.Chrg3Amt = 0;
+                ObjInvoice.Chrg4Amt = 0;
+                ObjInvoice.Chrg5Amt = 0;
+                ObjInvoice.Chrg7Amt = 0;
+                ObjInvoice.Chrg8Amt = 0;
+                ObjInvoice.Chrg9Amt = 0;
+                ObjInvoice.Chrg10Amt = 0;
+                ObjInvoice.Chrg11Amt = 0;
+                ObjInvoice.Chrg12Amt = 0;
+                double charges01 = 0;
+                double charges02 = 0;
+                double charges03 = 0;
+                double charges04 = 0;
+                double charges05 = 0;
+                double charges06 = 0;
+                double chage11 = 0;
+                double chage12 = 0;
+                double chage13 = 0;
+                double chage14 = 0;
+                // DataGridView indexers take [column, row]. Here column 7 holds the amount and
+                // column 8 the description. Rows 0 to 9 are read by fixed index, so the grid must
+                // have at least ten rows or the call throws and returns true.
+                if (dataGridView3[7, 0].Value != null && dataGridView3[7, 0].Value.ToString() != "")
+                {
+                    // TryParse leaves charges01 at 0 on unreadable text, so a typo saves as a zero
+                    // charge rather than failing. The description is read only when an amount is
+                    // present.
+                    double.TryParse(dataGridView3[7, 0].Value.ToString(), out charges01);
+                    // The row-to-field mapping is not in order: row 0 goes to Chrg5Amt, row 1 to
+                    // Chrg2Amt, row 2 to Chrg3Amt, row 3 to Chrg4Amt, row 4 to Chrg7Amt and row 5
+                    // to Chrg8Amt. Keep it in step with whatever reads these fields back.
+                    ObjInvoice.Chrg5Amt = charges01;
+
+                    if (dataGridView3[8, 0].Value != null)
+                    {
+                        ObjInvoice.Charges01Desc = dataGridView3[8, 0].Value.ToString();
+                    }
+                }
+                if (dataGridView3[7, 1].Value != null && dataGridView3[7, 1].Value.ToString() != "")
+                {
+                    double.TryParse(dataGridView3[7, 1].Value.ToString(), out charges02);
+                    ObjInvoice.Chrg2Amt = charges02;
+                    if (dataGridView3[8, 1].Value != null)
+                    {
+                        ObjInvoice.Charges02Desc = dataGridView3[8, 1].Value.ToString();
+                    }
+                }
+                if (dataGridView3[7, 2].Value != null && dataGridView3[7, 2].Value.ToString() != "")
+                {
+                    double.TryParse(dataGridView3[7, 2].Value.ToString(), out charges03);
+                    ObjInvoice.Chrg3Amt = charges03;
+                    if (dataGridView3[8, 2].Value != null)
+                    {
+                        ObjInvoice.PackedBy = dataGridView3[8, 2].Value.ToString();
+                        ObjInvoice.Charges03Desc = dataGridView3[8, 2].Value.ToString();
+                    }
+                }
+                if (dataGridView3[7, 3].Value != null && dataGridView3[7, 3].Value.ToString() != "")
+                {
+                    double.TryParse(dataGridView3[7, 3].Value.ToString(), out charges04);
+                    ObjInvoice.Chrg4Amt = charges04;
+                    if (dataGridView3[8, 3].Value != null)
+                    {
+                        ObjInvoice.OtherRef = dataGridView3[8, 3].Value.ToString();
+                        ObjInvoice.Charges04Desc = dataGridView3[8, 3].Value.ToString();
+                    }
+                }
+                if (dataGridView3[7, 4].Value != null && dataGridView3[7, 4].Value.ToString() != "")
+                {
+                    double.TryParse(dataGridView3[7, 4].Value.ToString(), out charges05);
+                    ObjInvoice.Chrg7Amt = charges05;
+                    if (dataGridView3[8, 4].Value != null)
+                    {
+                        ObjInvoice.Charges05Desc = dataGridView3[8, 4].Value.ToString();
+                    }
+                }
+                if (dataGridView3[7, 5].Value != null && dataGridView3[7, 5].Value.ToString() != "")
+                {
+                    double.TryParse(dataGridView3[7, 5].Value.ToString(), out charges06);
+                    ObjInvoice.Chrg8Amt = charges06;
+                    if (dataGridView3[8, 5].Value != null)
+                    {
+                        ObjInvoice.Charges06Desc = dataGridView3[8, 5].Value.ToString();
+                    }
+                }
+                // Rows 6 to 9 count only when column 5 is filled. Column 4 supplies the account
+                // id, and the amounts land in Chrg9Amt to Chrg12Amt, paired with Charges11 to
+                // Charges14.
+                if (dataGridView3[5, 6].Value != null && dataGridView3[5, 6].Value.ToString() != "")
+                {
+                    if (dataGridView3[4, 6].Value != null && dataGridView3[4, 6].Value.ToString() != "")
+                    {
+                        ObjInvoice.Charges11AccId = Convert.ToInt32(dataGridView3[4, 6].Value.ToString());
+                    }
+
+                    if (dataGridView3[7, 6].Value != null && dataGridView3[7, 6].Value.ToString() != "")
+                    {
+                        double.TryParse(dataGridView3[7, 6].Value.ToString(), out chage11);
+                        ObjInvoice.Chrg9Amt = chage11;
+                    }
+                    if (dataGridView3[8, 6].Value != null)
+                    {
+                        ObjInvoice.Charges11Desc = dataGridView3[8, 6].Value.ToString();
+                    }
+                }
+
+                if (dataGridView3[5, 7].Value != null && dataGridView3[5, 7].Value.ToString() != "")
+                {
+                    if (dataGridView3[4, 7].Value != null && dataGridView3[4, 7].Value.ToString() != "")
+                    {
+                        ObjInvoice.Charges12AccId = Convert.ToInt32(dataGridView3[4, 7].Value.ToString());
+                    }
+
+                    if (dataGridView3[7, 7].Value != null && dataGridView3[7, 7].Value.ToString() != "")
+                    {
+                        double.TryParse(dataGridView3[7, 7].Value.ToString(), out chage12);
+                        ObjInvoice.Chrg10Amt = chage12;
+                    }
+                    if (dataGridView3[8, 7].Value != null)
+                    {
+                        ObjInvoice.Charges12Desc = dataGridView3[8, 7].Value.ToString();
+                    }
+                }
+                if (dataGridView3[5, 8].Value != null && dataGridView3[5, 8].Value.ToString() != "")
+                {
+                    if (dataGridView3[4, 8].Value != null && dataGridView3[4, 8].Value.ToString() != "")
+                    {
+                        ObjInvoice.Charges13AccId = Convert.ToInt32(dataGridView3[4, 8].Value.ToString());
+                    }
+
+                    if (dataGridView3[7, 8].Value != null && dataGridView3[7, 8].Value.ToString() != "")
+                    {
+                        double.TryParse(dataGridView3[7, 8].Value.ToString(), out chage13);
+                        ObjInvoice.Chrg11Amt = chage13;
+                    }
+                    if (dataGridView3[8, 8].Value != null)
+                    {
+                        ObjInvoice.Charges13Desc = dataGridView3[8, 8].Value.ToString();
+                    }
+                }
+                if (dataGridView3[5, 9].Value != null && dataGridView3[5, 9].Value.ToString() != "")
+                {
+                    if (dataGridView3[4, 9].Value != null && dataGridView3[4, 9].Value.ToString() != "")
+                    {
+                        ObjInvoice.Charges14AccId = Convert.ToInt32(dataGridView3[4, 9].Value.ToString());
+                    }
+
+                    if (dataGridView3[7, 9].Value != null && dataGridView3[7, 9].Value.ToString() != "")
+                    {
+                        double.TryParse(dataGridView3[7, 9].Value.ToString(), out chage14);
+                        ObjInvoice.Chrg12Amt = chage14;
+                    }
+                    if (dataGridView3[8, 9].Value != null)
+                    {
+                        ObjInvoice.Charges14Desc = dataGridView3[8, 9].Value.ToString();
+                    }
+                }
+                 
+                if (txtTotal.Text != null && txtTotal.Text.ToString() != "")
+                {
+                    ObjInvoice.BillAmt = System.Convert.ToDouble(txtTotal.Text.ToString());
+                }
+
+                if (txtCapacity.Text.Trim() != "")
+                {
+                    ObjInvoice.PackinCharges = double.Parse(txtCapacity.Text);
+                }
+                ObjInvoice.DeliveryPaidFlag = "F";
+                ObjInvoice.AONo = "F";
+                // Delivery and proof-of-delivery flags default to "F" and turn "T" only when the
+                // picker's check box is ticked. When unticked, DeliverDate and AODate keep their
+                // earlier values.
+                if (dtpDeliveredDate.Checked == true)
+                {
+                    ObjInvoice.DeliveryPaidFlag = "T";
+                    ObjInvoice.DeliverDate = DateTime.Parse(dtpDeliveredDate.Value.ToString("dd/MM/yyyy"));
+                }
+                if (dtpPodReceivedDate.Checked == true)
+                {
+                    ObjInvoice.AONo = "T";
+                    ObjInvoice.AODate = DateTime.Parse(dtpPodReceivedDate.Value.ToString("dd/MM/yyyy"));
+                }
+                // DiscPer is reset here, and then the last item line with a positive discount sets
+                // it. For example, lines with 5% and then 0% leave 5; lines with 5% and then 10%
+                // leave 10.
+                ObjInvoice.DiscPer = 0;
+                if (txtTotal.Text != null && txtTotal.Text.ToString() != "")
+                {
+                    ObjInvoice.BillAmt = System.Convert.ToDouble(txtTotal.Text.ToString());
+                }
+                // The item list is emptied from the end backwards and rebuilt from the grid, so
+                // saving twice does not duplicate lines and deleted grid rows drop out.
+                int counts = ObjInvoice.ItemDetail.Count;
+
+                int p;
+                if (counts > 0)
+                {
+                    for (p = counts - 1; p >= 0; p--)
+                    {
+                        ObjInvoice.ItemDetail.Remove(ObjInvoice.ItemDetail[p]);
+                    }
+                }
+                TransactionLogString = "frmLREntryNew ~ Set_DataObject Set Transaction Data   Start. ";
+             
+
+                Program.oGlobal.objLog.WriteLog(TransactionLogString);
+
+                for (int i = 0; i < dataGridView1.Rows.Count; i++)
+                {
+                    // Only rows whose column 10 is "I" become item lines. Columns 10, 0, 1, 4 to
+                    // 7, 31, 35 and 36 are read without a null check, so an empty cell there
+                    // throws and the whole call returns true.
+                    if (dataGridView1[10, i].Value.ToString() == "I")
+                    {
+                        ABM6_Challan.ChallanTransaction Invtrans = new ABM6_Challan.ChallanTransaction();
+                        Invtrans.OrderId = SelectedOrderId;
+                        Invtrans.SrNo = Convert.ToInt32(dataGridView1[0, i].Value.ToString());
+                        Invtrans.Id = Convert.ToInt64(dataGridView1[1, i].Value.ToString());
+                        Invtrans.ItemId = Convert.ToInt32(dataGridView1[4, i].Value.ToString());
+                        Invtrans.ItemName = dataGridView1[5, i].Value.ToString();
+                        Invtrans.UnitId = Convert.ToInt32(dataGridView1[6, i].Value.ToString());
+                        Invtrans.Unit = dataGridView1[7, i].Value.ToString();
+                        Invtrans.Desc3 = dataGridView1[36, i].Value.ToString();
+                        if (dataGridView1[30, i].Value != null && dataGridView1[30, i].Value.ToString() != "")
+                        {
+                            Invtrans.Extra1 = dataGridView1[30, i].Value.ToString();
+                        }
+                        if (dataGridView1[28, i].Value != null && dataGridView1[28, i].Value.ToString() != "")
+                        {
+                            Invtrans.Pcs = System.Convert.ToDouble(dataGridView1[28, i].Value.ToString());
+                        }
+                        if (dataGridView1[29, i].Value != null && dataGridView1[29, i].Value.ToString() != "")
+                        {
+                            Invtrans.Mtrs = System.Convert.ToDouble(dataGridView1[29, i].Value.ToString());
+                        }
+                        Invtrans.RateType = dataGridView1[31, i].Value.ToString();
+                        if (dataGridView1[34, i].Value != null && dataGridView1[34, i].Value.ToString() != "")
+                        {
+                            Invtrans.Rate = System.Convert.ToDouble(dataGridView1[34, i].Value.ToString());
+                        }
+                        // Total1 and SubTotal both come from column 35. Total1 is parsed without a
+                        // null check, so a blank cell there throws.
+                        Invtrans.Total1 = System.Convert.ToDouble(dataGridView1[35, i].Value.ToString());
+                        if (dataGridView1[12, i].Value != null && dataGridView1[12, i].Value.ToString() != "")
+                        {
+                            Invtrans.HSNId = long.Parse(dataGridView1[12, i].Value.ToString());
+                        }
+                        if (dataGridView1[40, i].Value != null && dataGridView1[40, i].Value.ToString() != "")
+                        {
+                            Invtrans.Remark4 = dataGridView1[40, i].Value.ToString();
+                        }
+                        if (dataGridView1[41, i].Value != null && dataGridView1[41, i].Value.ToString() != "")
+                        {
+                            Invtrans.DiscPer = System.Convert.ToDouble(dataGridView1[41, i].Value.ToString());
+                        }
+                        if (Invtrans.DiscPer > 0)
+                        {
+                            ObjInvoice.DiscPer = Invtrans.DiscPer;
+                        }
+                        if (dataGridView1[42, i].Value != null && dataGridView1[42, i].Value.ToString() != "")
+                        {
+                            Invtrans.DisAmt = System.Convert.ToDouble(dataGridView1[42, i].Value.ToString());
+                        }
+                        if (dataGridView1[45, i].Value != null && dataGridView1[45, i].Value.ToString() != "")
+                        {
+                            Invtrans.TaxablAmt = System.Convert.ToDouble(dataGridView1[45, i].Value.ToString());
+                        }
+                        if (dataGridView1[46, i].Value != null && dataGridView1[46, i].Value.ToString() != "")
+                        {
+                            Invtrans.CGSTPer = System.Convert.ToDouble(dataGridView1[46, i].Value.ToString());
+                        }
+                        if (dataGridView1[47, i].Value != null && dataGridView1[47, i].Value.ToString() != "")
+                        {
+                            Invtrans.CGSTAmt = System.Convert.ToDouble(dataGridView1[47, i].Value.ToString());
+                        }
+                        if (dataGridView1[48, i].Value != null && dataGridView1[48, i].Value.ToString() != "")
+                        {
+                            Invtrans.SGSTPer = System.Convert.ToDouble(dataGridView1[48, i].Value.ToString());
+                        }
+                        if (dataGridView1[49, i].Value != null && dataGridView1[49, i].Value.ToString() != "")
+                        {
+                            Invtrans.SGSTAmt = System.Convert.ToDouble(dataGridView1[49, i].Value.ToString());
+                        }
+                        if (dataGridView1[50, i].Value != null && dataGridView1[50, i].Value.ToString() != "")
+                        {
+                            Invtrans.IGSTPer = System.Convert.ToDouble(dataGridView1[50, i].Value.ToString());
+                        }
+                        if (dataGridView1[51, i].Value != null && dataGridView1[51, i].Value.ToString() != "")
+                        {
+                            Invtrans.IGSTAmt = System.Convert.ToDouble(dataGridView1[51, i].Value.ToString());
+                        }
+                        if (dataGridView1[52, i].Value != null && dataGridView1[52, i].Value.ToString() != "")
+                        {
+                            Invtrans.TotalGST = System.Convert.ToDouble(dataGridView1[52, i].Value.ToString());
+                        }
+                        // A line is inter-state when IGST is positive. Otherwise its rate is CGST
+                        // plus SGST, for example 9 + 9 = 18, while IGST 18 alone also gives 18.
+                        if (Invtrans.IGSTPer > 0)
+                        {
+                            Invtrans.GSTPer = Invtrans.IGSTPer;
+                        }
+                        else
+                        {
+                            Invtrans.GSTPer = Invtrans.SGSTPer + Invtrans.CGSTPer;
+                        }
+                        if (dataGridView1[35, i].Value != null && dataGridView1[35, i].Value.ToString() != "")
+                        {
+                            Invtrans.SubTotal = System.Convert.ToDouble(dataGridView1[35, i].Value.ToString());
+                        }
+
+                        ObjInvoice.ItemDetail.Add(Invtrans);
+                        TransactionLogString += " Set To the ObjInvoie.ItemDetail.Add Transaction   End. ";
+                        Program.oGlobal.objLog.WriteLog(TransactionLogString);
+                    }
+                }
+                counts = ObjInvoice.ItemDetail1.Count;
+                if (counts > 0)
+                {
+                    for (p = counts - 1; p >= 0; p--)
+                    {
+                        ObjInvoice.ItemDetail1.Remove(ObjInvoice.ItemDetail1[p]);
+                    }
+                }
+                // Rows.Count - 1 leaves out the last row. In a grid that lets users add rows, that
+                // row is the blank new-row line.
+                for (int i = 0; i < dataGridView2.Rows.Count - 1; i++)
+                {
+                    ABM6_Challan.ChallanTransaction1 Invtrans = new ABM6_Challan.ChallanTransaction1();
+                    Invtrans.SrNo = Convert.ToInt32(dataGridView2[0, i].Value.ToString());
+                    Invtrans.Id = Convert.ToInt64(dataGridView2[1, i].Value.ToString());
+                    Invtrans.BillNo = dataGridView2[5, i].Value.ToString();
+                    if (dataGridView2[6, i].Value != null && dataGridView2[6, i].Value.ToString() != "")
+                    {
+                        // Convert.ToDateTime parses with the current culture, like the header
+                        // dates.
+                        Invtrans.BillDate = Convert.ToDateTime(dataGridView2[6, i].Value.ToString());
+                    }
+                    if (dataGridView2[7, i].Value != null && dataGridView2[7, i].Value.ToString() != "")
+                    {
+                        Invtrans.Amount = Convert.ToDouble(dataGridView2[7, i].Value.ToString());
+                    }
+                    Invtrans.EwayBillNo = dataGridView2[11, i].Value.ToString();
+                    if (dataGridView2[12, i].Value != null && dataGridView2[12, i].Value.ToString() != "")
+                    {
+                        Invtrans.EwayBillDate = Convert.ToDateTime(dataGridView2[12, i].Value.ToString());
+                    }
+                    if (dataGridView2[13, i].Value != null && dataGridView2[13, i].Value.ToString() != "")
+                    {
+                        Invtrans.EwayBillValidateDate = Convert.ToDateTime(dataGridView2[13, i].Value.ToString());
+                    }
+
+                    ObjInvoice.ItemDetail1.Add(Invtrans);
+                }
+                return false;
+            }
+            catch (Exception ex)
+            {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                return true;
+            }
+        }
+    }
+}

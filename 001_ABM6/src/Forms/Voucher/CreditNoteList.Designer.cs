@@ -1,0 +1,529 @@
+namespace ABM_6.Forms.Voucher
+{
+    partial class CreditNoteList
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CreditNoteList));
+            this.gbMain = new System.Windows.Forms.GroupBox();
+            this.pnlFooter = new System.Windows.Forms.Panel();
+            this.btncancelbill = new System.Windows.Forms.Button();
+            this.chkWithAddress = new System.Windows.Forms.CheckBox();
+            this.cmbPrintList = new System.Windows.Forms.ComboBox();
+            this.btnEdit = new System.Windows.Forms.Button();
+            this.btnPrint = new System.Windows.Forms.Button();
+            this.btnDelete = new System.Windows.Forms.Button();
+            this.btnCancel = new System.Windows.Forms.Button();
+            this.pnlHeader = new System.Windows.Forms.Panel();
+            this.lblHeader = new System.Windows.Forms.Label();
+            this.gbWork = new System.Windows.Forms.GroupBox();
+            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.label11 = new System.Windows.Forms.Label();
+            this.txtBillNo = new System.Windows.Forms.TextBox();
+            this.label4 = new System.Windows.Forms.Label();
+            this.label10 = new System.Windows.Forms.Label();
+            this.amisysPeriod1 = new AmisysPeriodL.AmisysPeriodL();
+            this.label3 = new System.Windows.Forms.Label();
+            this.CmbUser = new System.Windows.Forms.ComboBox();
+            this.btnfilter = new System.Windows.Forms.Button();
+            this.label7 = new System.Windows.Forms.Label();
+            this.alstDebit = new ObbeNix.ObbeNix();
+            this.txtInvNo = new System.Windows.Forms.TextBox();
+            this.txtVchFlag = new System.Windows.Forms.TextBox();
+            this.label2 = new System.Windows.Forms.Label();
+            this.alstCredit = new ObbeNix.ObbeNix();
+            this.label1 = new System.Windows.Forms.Label();
+            this.gbWork1 = new System.Windows.Forms.GroupBox();
+            this.chkOnAccount = new System.Windows.Forms.CheckBox();
+            this.imgSerch = new System.Windows.Forms.PictureBox();
+            this.chkSelectAll = new System.Windows.Forms.CheckBox();
+            this.dataGridView1 = new System.Windows.Forms.DataGridView();
+            this.txtSerch = new System.Windows.Forms.TextBox();
+            this.gbMain.SuspendLayout();
+            this.pnlFooter.SuspendLayout();
+            this.pnlHeader.SuspendLayout();
+            this.gbWork.SuspendLayout();
+            this.groupBox1.SuspendLayout();
+            this.gbWork1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.imgSerch)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // gbMain
+            // 
+            this.gbMain.Controls.Add(this.pnlFooter);
+            this.gbMain.Controls.Add(this.pnlHeader);
+            this.gbMain.Controls.Add(this.gbWork);
+            this.gbMain.Location = new System.Drawing.Point(0, 0);
+            this.gbMain.Name = "gbMain";
+            this.gbMain.Size = new System.Drawing.Size(1036, 669);
+            this.gbMain.TabIndex = 4;
+            this.gbMain.TabStop = false;
+            // 
+            // pnlFooter
+            // 
+            this.pnlFooter.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.pnlFooter.Controls.Add(this.btncancelbill);
+            this.pnlFooter.Controls.Add(this.chkWithAddress);
+            this.pnlFooter.Controls.Add(this.cmbPrintList);
+            this.pnlFooter.Controls.Add(this.btnEdit);
+            this.pnlFooter.Controls.Add(this.btnPrint);
+            this.pnlFooter.Controls.Add(this.btnDelete);
+            this.pnlFooter.Controls.Add(this.btnCancel);
+            this.pnlFooter.Location = new System.Drawing.Point(6, 626);
+            this.pnlFooter.Name = "pnlFooter";
+            this.pnlFooter.Size = new System.Drawing.Size(1030, 43);
+            this.pnlFooter.TabIndex = 1;
+            // 
+            // btncancelbill
+            // 
+            this.btncancelbill.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btncancelbill.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold);
+            this.btncancelbill.ForeColor = System.Drawing.Color.Purple;
+            this.btncancelbill.Location = new System.Drawing.Point(468, 1);
+            this.btncancelbill.Name = "btncancelbill";
+            this.btncancelbill.Size = new System.Drawing.Size(116, 38);
+            this.btncancelbill.TabIndex = 187;
+            this.btncancelbill.Text = "Cancel Bill \r\n(Set amount as 0)";
+            this.btncancelbill.UseVisualStyleBackColor = true;
+            this.btncancelbill.Click += new System.EventHandler(this.btncancelbill_Click);
+            // 
+            // chkWithAddress
+            // 
+            this.chkWithAddress.AutoSize = true;
+            this.chkWithAddress.Checked = true;
+            this.chkWithAddress.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.chkWithAddress.Font = new System.Drawing.Font("Calibri", 10F, System.Drawing.FontStyle.Bold);
+            this.chkWithAddress.Location = new System.Drawing.Point(6, 3);
+            this.chkWithAddress.Name = "chkWithAddress";
+            this.chkWithAddress.Size = new System.Drawing.Size(107, 21);
+            this.chkWithAddress.TabIndex = 45;
+            this.chkWithAddress.Text = "With Address";
+            this.chkWithAddress.UseVisualStyleBackColor = true;
+            // 
+            // cmbPrintList
+            // 
+            this.cmbPrintList.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbPrintList.FormattingEnabled = true;
+            this.cmbPrintList.Location = new System.Drawing.Point(179, 3);
+            this.cmbPrintList.Name = "cmbPrintList";
+            this.cmbPrintList.Size = new System.Drawing.Size(138, 23);
+            this.cmbPrintList.TabIndex = 44;
+            // 
+            // btnEdit
+            // 
+            this.btnEdit.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnEdit.Font = new System.Drawing.Font("Calibri", 10F, System.Drawing.FontStyle.Bold);
+            this.btnEdit.ForeColor = System.Drawing.Color.Purple;
+            this.btnEdit.Location = new System.Drawing.Point(630, 10);
+            this.btnEdit.Name = "btnEdit";
+            this.btnEdit.Size = new System.Drawing.Size(95, 25);
+            this.btnEdit.TabIndex = 35;
+            this.btnEdit.Text = "&Edit";
+            this.btnEdit.UseVisualStyleBackColor = true;
+            this.btnEdit.Click += new System.EventHandler(this.btnEdit_Click);
+            // 
+            // btnPrint
+            // 
+            this.btnPrint.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnPrint.Font = new System.Drawing.Font("Calibri", 10F, System.Drawing.FontStyle.Bold);
+            this.btnPrint.ForeColor = System.Drawing.Color.Purple;
+            this.btnPrint.Location = new System.Drawing.Point(321, 10);
+            this.btnPrint.Name = "btnPrint";
+            this.btnPrint.Size = new System.Drawing.Size(95, 25);
+            this.btnPrint.TabIndex = 43;
+            this.btnPrint.Text = "&Print";
+            this.btnPrint.UseVisualStyleBackColor = true;
+            this.btnPrint.Click += new System.EventHandler(this.btnPrint_Click);
+            // 
+            // btnDelete
+            // 
+            this.btnDelete.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnDelete.Font = new System.Drawing.Font("Calibri", 10F, System.Drawing.FontStyle.Bold);
+            this.btnDelete.ForeColor = System.Drawing.Color.Purple;
+            this.btnDelete.Location = new System.Drawing.Point(738, 10);
+            this.btnDelete.Name = "btnDelete";
+            this.btnDelete.Size = new System.Drawing.Size(95, 25);
+            this.btnDelete.TabIndex = 36;
+            this.btnDelete.Text = "&Delete";
+            this.btnDelete.UseVisualStyleBackColor = true;
+            this.btnDelete.Click += new System.EventHandler(this.btnDelete_Click);
+            // 
+            // btnCancel
+            // 
+            this.btnCancel.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnCancel.Font = new System.Drawing.Font("Calibri", 10F, System.Drawing.FontStyle.Bold);
+            this.btnCancel.ForeColor = System.Drawing.Color.Purple;
+            this.btnCancel.Location = new System.Drawing.Point(846, 10);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new System.Drawing.Size(95, 25);
+            this.btnCancel.TabIndex = 37;
+            this.btnCancel.Text = "&Cancel";
+            this.btnCancel.UseVisualStyleBackColor = true;
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
+            // 
+            // pnlHeader
+            // 
+            this.pnlHeader.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.pnlHeader.Controls.Add(this.lblHeader);
+            this.pnlHeader.Location = new System.Drawing.Point(6, 12);
+            this.pnlHeader.Name = "pnlHeader";
+            this.pnlHeader.Size = new System.Drawing.Size(1010, 25);
+            this.pnlHeader.TabIndex = 39;
+            // 
+            // lblHeader
+            // 
+            this.lblHeader.BackColor = System.Drawing.Color.PowderBlue;
+            this.lblHeader.Font = new System.Drawing.Font("Microsoft Sans Serif", 17F, System.Drawing.FontStyle.Italic, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblHeader.ForeColor = System.Drawing.SystemColors.ControlLightLight;
+            this.lblHeader.Location = new System.Drawing.Point(192, 7);
+            this.lblHeader.Name = "lblHeader";
+            this.lblHeader.Size = new System.Drawing.Size(752, 40);
+            this.lblHeader.TabIndex = 1;
+            this.lblHeader.Text = "CREDIT NOTE LIST";
+            this.lblHeader.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            // 
+            // gbWork
+            // 
+            this.gbWork.Controls.Add(this.groupBox1);
+            this.gbWork.Controls.Add(this.gbWork1);
+            this.gbWork.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.gbWork.Location = new System.Drawing.Point(6, 44);
+            this.gbWork.Name = "gbWork";
+            this.gbWork.Size = new System.Drawing.Size(1010, 560);
+            this.gbWork.TabIndex = 13;
+            this.gbWork.TabStop = false;
+            // 
+            // groupBox1
+            // 
+            this.groupBox1.Controls.Add(this.label11);
+            this.groupBox1.Controls.Add(this.txtBillNo);
+            this.groupBox1.Controls.Add(this.label4);
+            this.groupBox1.Controls.Add(this.label10);
+            this.groupBox1.Controls.Add(this.amisysPeriod1);
+            this.groupBox1.Controls.Add(this.label3);
+            this.groupBox1.Controls.Add(this.CmbUser);
+            this.groupBox1.Controls.Add(this.btnfilter);
+            this.groupBox1.Controls.Add(this.label7);
+            this.groupBox1.Controls.Add(this.alstDebit);
+            this.groupBox1.Controls.Add(this.txtInvNo);
+            this.groupBox1.Controls.Add(this.txtVchFlag);
+            this.groupBox1.Controls.Add(this.label2);
+            this.groupBox1.Controls.Add(this.alstCredit);
+            this.groupBox1.Controls.Add(this.label1);
+            this.groupBox1.Location = new System.Drawing.Point(4, 9);
+            this.groupBox1.Name = "groupBox1";
+            this.groupBox1.Size = new System.Drawing.Size(984, 65);
+            this.groupBox1.TabIndex = 47;
+            this.groupBox1.TabStop = false;
+            // 
+            // label11
+            // 
+            this.label11.AutoSize = true;
+            this.label11.Font = new System.Drawing.Font("Calibri", 10F, System.Drawing.FontStyle.Bold);
+            this.label11.Location = new System.Drawing.Point(575, 42);
+            this.label11.Name = "label11";
+            this.label11.Size = new System.Drawing.Size(42, 17);
+            this.label11.TabIndex = 13;
+            this.label11.Text = "&BillNo";
+            // 
+            // txtBillNo
+            // 
+            this.txtBillNo.Location = new System.Drawing.Point(617, 38);
+            this.txtBillNo.Name = "txtBillNo";
+            this.txtBillNo.Size = new System.Drawing.Size(90, 23);
+            this.txtBillNo.TabIndex = 14;
+            // 
+            // label4
+            // 
+            this.label4.AutoSize = true;
+            this.label4.Font = new System.Drawing.Font("Calibri", 10F, System.Drawing.FontStyle.Bold);
+            this.label4.ForeColor = System.Drawing.Color.Black;
+            this.label4.Location = new System.Drawing.Point(710, 41);
+            this.label4.Name = "label4";
+            this.label4.Size = new System.Drawing.Size(15, 17);
+            this.label4.TabIndex = 10;
+            this.label4.Text = "&5";
+            // 
+            // label10
+            // 
+            this.label10.AutoSize = true;
+            this.label10.Font = new System.Drawing.Font("Calibri", 10F, System.Drawing.FontStyle.Bold);
+            this.label10.ForeColor = System.Drawing.Color.Black;
+            this.label10.Location = new System.Drawing.Point(6, 15);
+            this.label10.Name = "label10";
+            this.label10.Size = new System.Drawing.Size(15, 17);
+            this.label10.TabIndex = 0;
+            this.label10.Text = "&0";
+            // 
+            // amisysPeriod1
+            // 
+            this.amisysPeriod1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.amisysPeriod1.FromDate = new System.DateTime(2000, 4, 1, 0, 0, 0, 0);
+            this.amisysPeriod1.Location = new System.Drawing.Point(31, 10);
+            this.amisysPeriod1.Month = "0";
+            this.amisysPeriod1.Name = "amisysPeriod1";
+            this.amisysPeriod1.Period = "MONTHWISE";
+            this.amisysPeriod1.Size = new System.Drawing.Size(328, 26);
+            this.amisysPeriod1.TabIndex = 1;
+            this.amisysPeriod1.ToDate = new System.DateTime(2000, 3, 31, 0, 0, 0, 0);
+            // 
+            // label3
+            // 
+            this.label3.AutoSize = true;
+            this.label3.Font = new System.Drawing.Font("Calibri", 10F, System.Drawing.FontStyle.Bold);
+            this.label3.ForeColor = System.Drawing.Color.Purple;
+            this.label3.Location = new System.Drawing.Point(360, 15);
+            this.label3.Name = "label3";
+            this.label3.Size = new System.Drawing.Size(81, 17);
+            this.label3.TabIndex = 2;
+            this.label3.Text = "&1 Credit A/C:";
+            // 
+            // CmbUser
+            // 
+            this.CmbUser.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.CmbUser.FormattingEnabled = true;
+            this.CmbUser.Location = new System.Drawing.Point(727, 39);
+            this.CmbUser.Name = "CmbUser";
+            this.CmbUser.Size = new System.Drawing.Size(87, 24);
+            this.CmbUser.TabIndex = 11;
+            this.CmbUser.SelectedIndexChanged += new System.EventHandler(this.CmbUser_SelectedIndexChanged);
+            // 
+            // btnfilter
+            // 
+            this.btnfilter.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnfilter.Font = new System.Drawing.Font("Calibri", 10F, System.Drawing.FontStyle.Bold);
+            this.btnfilter.Location = new System.Drawing.Point(816, 39);
+            this.btnfilter.Name = "btnfilter";
+            this.btnfilter.Size = new System.Drawing.Size(81, 23);
+            this.btnfilter.TabIndex = 12;
+            this.btnfilter.Text = "&Filter";
+            this.btnfilter.UseVisualStyleBackColor = true;
+            this.btnfilter.Click += new System.EventHandler(this.btnfilter_Click);
+            // 
+            // label7
+            // 
+            this.label7.AutoSize = true;
+            this.label7.Font = new System.Drawing.Font("Calibri", 10F, System.Drawing.FontStyle.Bold);
+            this.label7.ForeColor = System.Drawing.Color.Purple;
+            this.label7.Location = new System.Drawing.Point(712, 14);
+            this.label7.Name = "label7";
+            this.label7.Size = new System.Drawing.Size(69, 17);
+            this.label7.TabIndex = 4;
+            this.label7.Text = "&2 Vch Flag:";
+            // 
+            // alstDebit
+            // 
+            this.alstDebit.Location = new System.Drawing.Point(85, 34);
+            this.alstDebit.Name = "alstDebit";
+            this.alstDebit.SelId = 0;
+            this.alstDebit.SelText = "";
+            this.alstDebit.SelText2 = "";
+            this.alstDebit.ShowDefault = false;
+            this.alstDebit.Size = new System.Drawing.Size(274, 27);
+            this.alstDebit.TabIndex = 7;
+            this.alstDebit.SelIndexChanged += new ObbeNix.ObbeNix.SelItemListHandler(this.alstDebit_SelIndexChanged);
+            this.alstDebit.ShowList += new ObbeNix.ObbeNix.ShowListHandler(this.alstDebit_ShowList);
+            // 
+            // txtInvNo
+            // 
+            this.txtInvNo.Location = new System.Drawing.Point(457, 39);
+            this.txtInvNo.Name = "txtInvNo";
+            this.txtInvNo.Size = new System.Drawing.Size(115, 23);
+            this.txtInvNo.TabIndex = 9;
+            this.txtInvNo.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtInvNo_KeyPress);
+            // 
+            // txtVchFlag
+            // 
+            this.txtVchFlag.Location = new System.Drawing.Point(786, 11);
+            this.txtVchFlag.Multiline = true;
+            this.txtVchFlag.Name = "txtVchFlag";
+            this.txtVchFlag.Size = new System.Drawing.Size(111, 20);
+            this.txtVchFlag.TabIndex = 5;
+            this.txtVchFlag.TextChanged += new System.EventHandler(this.txtVchFlag_TextChanged);
+            this.txtVchFlag.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtVchFlag_KeyDown);
+            // 
+            // label2
+            // 
+            this.label2.AutoSize = true;
+            this.label2.Font = new System.Drawing.Font("Calibri", 10F, System.Drawing.FontStyle.Bold);
+            this.label2.Location = new System.Drawing.Point(360, 42);
+            this.label2.Name = "label2";
+            this.label2.Size = new System.Drawing.Size(60, 17);
+            this.label2.TabIndex = 8;
+            this.label2.Text = "&4 VchNo:";
+            // 
+            // alstCredit
+            // 
+            this.alstCredit.Location = new System.Drawing.Point(456, 10);
+            this.alstCredit.Name = "alstCredit";
+            this.alstCredit.SelId = 0;
+            this.alstCredit.SelText = "";
+            this.alstCredit.SelText2 = "";
+            this.alstCredit.ShowDefault = false;
+            this.alstCredit.Size = new System.Drawing.Size(250, 27);
+            this.alstCredit.TabIndex = 3;
+            this.alstCredit.SelIndexChanged += new ObbeNix.ObbeNix.SelItemListHandler(this.alstCredit_SelIndexChanged);
+            this.alstCredit.ShowList += new ObbeNix.ObbeNix.ShowListHandler(this.alstCredit_ShowList);
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.Font = new System.Drawing.Font("Calibri", 10F, System.Drawing.FontStyle.Bold);
+            this.label1.ForeColor = System.Drawing.Color.Purple;
+            this.label1.Location = new System.Drawing.Point(7, 41);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(78, 17);
+            this.label1.TabIndex = 6;
+            this.label1.Text = "&3 Debit A/C:";
+            // 
+            // gbWork1
+            // 
+            this.gbWork1.Controls.Add(this.chkOnAccount);
+            this.gbWork1.Controls.Add(this.imgSerch);
+            this.gbWork1.Controls.Add(this.chkSelectAll);
+            this.gbWork1.Controls.Add(this.dataGridView1);
+            this.gbWork1.Controls.Add(this.txtSerch);
+            this.gbWork1.Location = new System.Drawing.Point(4, 80);
+            this.gbWork1.Name = "gbWork1";
+            this.gbWork1.Size = new System.Drawing.Size(984, 478);
+            this.gbWork1.TabIndex = 21;
+            this.gbWork1.TabStop = false;
+            // 
+            // chkOnAccount
+            // 
+            this.chkOnAccount.AutoSize = true;
+            this.chkOnAccount.Font = new System.Drawing.Font("Calibri", 10F, System.Drawing.FontStyle.Bold);
+            this.chkOnAccount.Location = new System.Drawing.Point(92, 13);
+            this.chkOnAccount.Name = "chkOnAccount";
+            this.chkOnAccount.Size = new System.Drawing.Size(93, 21);
+            this.chkOnAccount.TabIndex = 44;
+            this.chkOnAccount.Text = "OnAccount";
+            this.chkOnAccount.UseVisualStyleBackColor = true;
+            this.chkOnAccount.Click += new System.EventHandler(this.chkOnAccount_Click);
+            // 
+            // imgSerch
+            // 
+            this.imgSerch.BackColor = System.Drawing.Color.Transparent;
+            this.imgSerch.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("imgSerch.BackgroundImage")));
+            this.imgSerch.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.imgSerch.Location = new System.Drawing.Point(855, 14);
+            this.imgSerch.Name = "imgSerch";
+            this.imgSerch.Size = new System.Drawing.Size(27, 18);
+            this.imgSerch.TabIndex = 46;
+            this.imgSerch.TabStop = false;
+            // 
+            // chkSelectAll
+            // 
+            this.chkSelectAll.AutoSize = true;
+            this.chkSelectAll.Font = new System.Drawing.Font("Calibri", 10F, System.Drawing.FontStyle.Bold);
+            this.chkSelectAll.Location = new System.Drawing.Point(7, 13);
+            this.chkSelectAll.Name = "chkSelectAll";
+            this.chkSelectAll.Size = new System.Drawing.Size(79, 21);
+            this.chkSelectAll.TabIndex = 45;
+            this.chkSelectAll.Text = "Select &All";
+            this.chkSelectAll.UseVisualStyleBackColor = true;
+            this.chkSelectAll.Click += new System.EventHandler(this.chkSelectAll_Click);
+            // 
+            // dataGridView1
+            // 
+            this.dataGridView1.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.dataGridView1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dataGridView1.Location = new System.Drawing.Point(3, 37);
+            this.dataGridView1.Name = "dataGridView1";
+            this.dataGridView1.ReadOnly = true;
+            this.dataGridView1.RowHeadersVisible = false;
+            this.dataGridView1.Size = new System.Drawing.Size(939, 440);
+            this.dataGridView1.TabIndex = 0;
+            this.dataGridView1.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellClick);
+            this.dataGridView1.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellEnter);
+            // 
+            // txtSerch
+            // 
+            this.txtSerch.Location = new System.Drawing.Point(748, 11);
+            this.txtSerch.Name = "txtSerch";
+            this.txtSerch.Size = new System.Drawing.Size(250, 23);
+            this.txtSerch.TabIndex = 14;
+            this.txtSerch.TextChanged += new System.EventHandler(this.txtSerch_TextChanged);
+            this.txtSerch.Leave += new System.EventHandler(this.txtSerch_Leave);
+            // 
+            // CreditNoteList
+            // 
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
+            this.ClientSize = new System.Drawing.Size(1019, 672);
+            this.Controls.Add(this.gbMain);
+            this.Font = new System.Drawing.Font("Calibri", 10F, System.Drawing.FontStyle.Bold);
+            this.KeyPreview = true;
+            this.Name = "CreditNoteList";
+            this.Text = "CreditNoteList";
+            this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+            this.Load += new System.EventHandler(this.CreditNoteList_Load);
+            this.Activated += new System.EventHandler(this.CreditNoteList_Activated);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.CreditNoteList_FormClosed);
+            this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.CreditNoteList_KeyPress);
+            this.gbMain.ResumeLayout(false);
+            this.pnlFooter.ResumeLayout(false);
+            this.pnlFooter.PerformLayout();
+            this.pnlHeader.ResumeLayout(false);
+            this.gbWork.ResumeLayout(false);
+            this.groupBox1.ResumeLayout(false);
+            this.groupBox1.PerformLayout();
+            this.gbWork1.ResumeLayout(false);
+            this.gbWork1.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.imgSerch)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.GroupBox gbMain;
+        private System.Windows.Forms.GroupBox gbWork;
+        private System.Windows.Forms.DataGridView dataGridView1;
+        private System.Windows.Forms.Panel pnlHeader;
+        private System.Windows.Forms.Label lblHeader;
+        private System.Windows.Forms.Panel pnlFooter;
+        private System.Windows.Forms.Button btnCancel;
+        private System.Windows.Forms.Button btnDelete;
+        private System.Windows.Forms.Button btnEdit;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Button btnfilter;
+        private System.Windows.Forms.TextBox txtInvNo;
+        private ObbeNix.ObbeNix alstCredit;
+        private ObbeNix.ObbeNix alstDebit;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Button btnPrint;
+        private System.Windows.Forms.CheckBox chkSelectAll;
+        private System.Windows.Forms.Label label10;
+        private System.Windows.Forms.Label label7;
+        private System.Windows.Forms.TextBox txtVchFlag;
+        private System.Windows.Forms.TextBox txtSerch;
+        private System.Windows.Forms.PictureBox imgSerch;
+        private System.Windows.Forms.ComboBox CmbUser;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.GroupBox gbWork1;
+        private AmisysPeriodL.AmisysPeriodL amisysPeriod1;
+        private System.Windows.Forms.ComboBox cmbPrintList;
+        private System.Windows.Forms.CheckBox chkWithAddress;
+        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.CheckBox chkOnAccount;
+        private System.Windows.Forms.Label label11;
+        private System.Windows.Forms.TextBox txtBillNo;
+        private System.Windows.Forms.Button btncancelbill;
+    }
+}

@@ -1,0 +1,520 @@
+namespace ABM_6.Reports.FinalAccounts
+{
+    partial class frmStockSummrySize
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        private System.Windows.Forms.GroupBox gbMain;
+        private System.Windows.Forms.GroupBox gbWork;
+        private System.Windows.Forms.DataGridView dataGridView1;
+        private System.Windows.Forms.ComboBox cmbGroup;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.ComboBox cmbSubGroup;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
+        private System.Windows.Forms.Panel pnlHeader;
+        private System.Windows.Forms.Label lblHeader;
+        private System.Windows.Forms.Panel pnlFooter;
+        private System.Windows.Forms.Button btnCancel;
+        private System.Windows.Forms.Button btnPrint;
+        private System.Windows.Forms.Button btnFilter;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.GroupBox gbWork1;
+        private System.Windows.Forms.TextBox txtQty;
+        private System.Windows.Forms.ComboBox CmbQtySign;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Button btnShowLedger;
+
+        private System.Windows.Forms.Button btnPrintNew;
+        public string FilterFlag = "F";
+
+        string LogMessage = "";
+        double TotalCredit = 0;
+        double TotalDebit = 0;
+
+
+        private ObbeNix.AmisysItemListGrid alstItem;
+        private System.Windows.Forms.GroupBox groupBox1;
+
+
+        ABM6_Reports.DataLayer.LedgerDL ObjLedgerDL = new ABM6_Reports.DataLayer.LedgerDL(Program.MyCmp2, Program.oGlobal);
+        private System.Windows.Forms.PictureBox imgSerch;
+        private System.Windows.Forms.TextBox txtSerch;
+        private System.Windows.Forms.Label label31;
+        private System.Windows.Forms.TextBox txtsize;
+        private System.Windows.Forms.TextBox txtBranch;
+        private System.Windows.Forms.Label label51;
+        private System.Windows.Forms.Button btnBarcode;
+        private System.Windows.Forms.TextBox txtNo;
+        private System.Windows.Forms.ComboBox cmbPrintList;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmStockSummrySize));
+            this.gbMain = new System.Windows.Forms.GroupBox();
+            this.pnlFooter = new System.Windows.Forms.Panel();
+            this.cmbPrintList = new System.Windows.Forms.ComboBox();
+            this.txtNo = new System.Windows.Forms.TextBox();
+            this.btnBarcode = new System.Windows.Forms.Button();
+            this.btnPrintNew = new System.Windows.Forms.Button();
+            this.btnPrint = new System.Windows.Forms.Button();
+            this.btnShowLedger = new System.Windows.Forms.Button();
+            this.btnCancel = new System.Windows.Forms.Button();
+            this.gbWork = new System.Windows.Forms.GroupBox();
+            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.label31 = new System.Windows.Forms.Label();
+            this.txtsize = new System.Windows.Forms.TextBox();
+            this.txtBranch = new System.Windows.Forms.TextBox();
+            this.label51 = new System.Windows.Forms.Label();
+            this.alstItem = new ObbeNix.AmisysItemListGrid();
+            this.label4 = new System.Windows.Forms.Label();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
+            this.txtQty = new System.Windows.Forms.TextBox();
+            this.cmbGroup = new System.Windows.Forms.ComboBox();
+            this.CmbQtySign = new System.Windows.Forms.ComboBox();
+            this.btnFilter = new System.Windows.Forms.Button();
+            this.label2 = new System.Windows.Forms.Label();
+            this.label1 = new System.Windows.Forms.Label();
+            this.gbWork1 = new System.Windows.Forms.GroupBox();
+            this.imgSerch = new System.Windows.Forms.PictureBox();
+            this.txtSerch = new System.Windows.Forms.TextBox();
+            this.dataGridView1 = new System.Windows.Forms.DataGridView();
+            this.pnlHeader = new System.Windows.Forms.Panel();
+            this.lblHeader = new System.Windows.Forms.Label();
+            this.label3 = new System.Windows.Forms.Label();
+            this.cmbSubGroup = new System.Windows.Forms.ComboBox();
+            this.gbMain.SuspendLayout();
+            this.pnlFooter.SuspendLayout();
+            this.gbWork.SuspendLayout();
+            this.groupBox1.SuspendLayout();
+            this.gbWork1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.imgSerch)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
+            this.pnlHeader.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // gbMain
+            // 
+            this.gbMain.Controls.Add(this.pnlFooter);
+            this.gbMain.Controls.Add(this.gbWork);
+            this.gbMain.Controls.Add(this.pnlHeader);
+            this.gbMain.Location = new System.Drawing.Point(0, 0);
+            this.gbMain.Name = "gbMain";
+            this.gbMain.Size = new System.Drawing.Size(1018, 669);
+            this.gbMain.TabIndex = 1;
+            this.gbMain.TabStop = false;
+            // 
+            // pnlFooter
+            // 
+            this.pnlFooter.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.pnlFooter.Controls.Add(this.cmbPrintList);
+            this.pnlFooter.Controls.Add(this.txtNo);
+            this.pnlFooter.Controls.Add(this.btnBarcode);
+            this.pnlFooter.Controls.Add(this.btnPrintNew);
+            this.pnlFooter.Controls.Add(this.btnPrint);
+            this.pnlFooter.Controls.Add(this.btnShowLedger);
+            this.pnlFooter.Controls.Add(this.btnCancel);
+            this.pnlFooter.Location = new System.Drawing.Point(6, 626);
+            this.pnlFooter.Name = "pnlFooter";
+            this.pnlFooter.Size = new System.Drawing.Size(1030, 43);
+            this.pnlFooter.TabIndex = 44;
+            // 
+            // cmbPrintList
+            // 
+            this.cmbPrintList.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbPrintList.FormattingEnabled = true;
+            this.cmbPrintList.Location = new System.Drawing.Point(118, 14);
+            this.cmbPrintList.Name = "cmbPrintList";
+            this.cmbPrintList.Size = new System.Drawing.Size(125, 21);
+            this.cmbPrintList.TabIndex = 14;
+            this.cmbPrintList.SelectedIndexChanged += new System.EventHandler(this.cmbPrintList_SelectedIndexChanged);
+            // 
+            // txtNo
+            // 
+            this.txtNo.Location = new System.Drawing.Point(249, 14);
+            this.txtNo.Name = "txtNo";
+            this.txtNo.Size = new System.Drawing.Size(39, 20);
+            this.txtNo.TabIndex = 13;
+            this.txtNo.Text = "1";
+            this.txtNo.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtNo_KeyPress);
+            // 
+            // btnBarcode
+            // 
+            this.btnBarcode.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnBarcode.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnBarcode.ForeColor = System.Drawing.Color.Purple;
+            this.btnBarcode.Location = new System.Drawing.Point(294, 11);
+            this.btnBarcode.Name = "btnBarcode";
+            this.btnBarcode.Size = new System.Drawing.Size(104, 25);
+            this.btnBarcode.TabIndex = 8;
+            this.btnBarcode.Text = "&Barcode";
+            this.btnBarcode.UseVisualStyleBackColor = true;
+            this.btnBarcode.Click += new System.EventHandler(this.btnBarcode_Click);
+            // 
+            // btnPrintNew
+            // 
+            this.btnPrintNew.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnPrintNew.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnPrintNew.ForeColor = System.Drawing.Color.Purple;
+            this.btnPrintNew.Location = new System.Drawing.Point(668, 7);
+            this.btnPrintNew.Name = "btnPrintNew";
+            this.btnPrintNew.Size = new System.Drawing.Size(104, 25);
+            this.btnPrintNew.TabIndex = 7;
+            this.btnPrintNew.Text = "&Print New";
+            this.btnPrintNew.UseVisualStyleBackColor = true;
+            this.btnPrintNew.Click += new System.EventHandler(this.btnPrintNew_Click);
+            // 
+            // btnPrint
+            // 
+            this.btnPrint.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnPrint.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnPrint.ForeColor = System.Drawing.Color.Purple;
+            this.btnPrint.Location = new System.Drawing.Point(571, 7);
+            this.btnPrint.Name = "btnPrint";
+            this.btnPrint.Size = new System.Drawing.Size(95, 25);
+            this.btnPrint.TabIndex = 0;
+            this.btnPrint.Text = "&Print";
+            this.btnPrint.UseVisualStyleBackColor = true;
+            this.btnPrint.Click += new System.EventHandler(this.btnPrint_Click);
+            // 
+            // btnShowLedger
+            // 
+            this.btnShowLedger.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnShowLedger.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnShowLedger.ForeColor = System.Drawing.Color.Purple;
+            this.btnShowLedger.Location = new System.Drawing.Point(773, 7);
+            this.btnShowLedger.Name = "btnShowLedger";
+            this.btnShowLedger.Size = new System.Drawing.Size(133, 26);
+            this.btnShowLedger.TabIndex = 6;
+            this.btnShowLedger.Text = "Show Ledger";
+            this.btnShowLedger.UseVisualStyleBackColor = true;
+            this.btnShowLedger.Click += new System.EventHandler(this.btnShowLedger_Click);
+            // 
+            // btnCancel
+            // 
+            this.btnCancel.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnCancel.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnCancel.ForeColor = System.Drawing.Color.Purple;
+            this.btnCancel.Location = new System.Drawing.Point(911, 7);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new System.Drawing.Size(95, 25);
+            this.btnCancel.TabIndex = 1;
+            this.btnCancel.Text = "&Cancel";
+            this.btnCancel.UseVisualStyleBackColor = true;
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
+            // 
+            // gbWork
+            // 
+            this.gbWork.Controls.Add(this.groupBox1);
+            this.gbWork.Controls.Add(this.gbWork1);
+            this.gbWork.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.gbWork.Location = new System.Drawing.Point(5, 33);
+            this.gbWork.Name = "gbWork";
+            this.gbWork.Size = new System.Drawing.Size(1012, 568);
+            this.gbWork.TabIndex = 51;
+            this.gbWork.TabStop = false;
+            // 
+            // groupBox1
+            // 
+            this.groupBox1.Controls.Add(this.label31);
+            this.groupBox1.Controls.Add(this.txtsize);
+            this.groupBox1.Controls.Add(this.txtBranch);
+            this.groupBox1.Controls.Add(this.label51);
+            this.groupBox1.Controls.Add(this.alstItem);
+            this.groupBox1.Controls.Add(this.label4);
+            this.groupBox1.Controls.Add(this.amPeriod);
+            this.groupBox1.Controls.Add(this.txtQty);
+            this.groupBox1.Controls.Add(this.cmbGroup);
+            this.groupBox1.Controls.Add(this.CmbQtySign);
+            this.groupBox1.Controls.Add(this.btnFilter);
+            this.groupBox1.Controls.Add(this.label2);
+            this.groupBox1.Controls.Add(this.label1);
+            this.groupBox1.Location = new System.Drawing.Point(4, 9);
+            this.groupBox1.Name = "groupBox1";
+            this.groupBox1.Size = new System.Drawing.Size(1003, 70);
+            this.groupBox1.TabIndex = 21;
+            this.groupBox1.TabStop = false;
+            // 
+            // label31
+            // 
+            this.label31.AutoSize = true;
+            this.label31.Location = new System.Drawing.Point(239, 46);
+            this.label31.Name = "label31";
+            this.label31.Size = new System.Drawing.Size(31, 15);
+            this.label31.TabIndex = 23;
+            this.label31.Text = "Size";
+            // 
+            // txtsize
+            // 
+            this.txtsize.Location = new System.Drawing.Point(271, 44);
+            this.txtsize.Name = "txtsize";
+            this.txtsize.Size = new System.Drawing.Size(75, 21);
+            this.txtsize.TabIndex = 9;
+            this.txtsize.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            this.txtsize.TextChanged += new System.EventHandler(this.txtsize_TextChanged);
+            this.txtsize.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtsize_KeyDown);
+            // 
+            // txtBranch
+            // 
+            this.txtBranch.Font = new System.Drawing.Font("Calibri", 10F, System.Drawing.FontStyle.Bold);
+            this.txtBranch.Location = new System.Drawing.Point(413, 42);
+            this.txtBranch.Name = "txtBranch";
+            this.txtBranch.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            this.txtBranch.Size = new System.Drawing.Size(169, 24);
+            this.txtBranch.TabIndex = 10;
+            this.txtBranch.TextChanged += new System.EventHandler(this.txtBranch_TextChanged);
+            this.txtBranch.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtBranch_KeyDown);
+            // 
+            // label51
+            // 
+            this.label51.AutoSize = true;
+            this.label51.Font = new System.Drawing.Font("Calibri", 10F, System.Drawing.FontStyle.Bold);
+            this.label51.Location = new System.Drawing.Point(357, 46);
+            this.label51.Name = "label51";
+            this.label51.Size = new System.Drawing.Size(50, 17);
+            this.label51.TabIndex = 24;
+            this.label51.Text = "Branch";
+            // 
+            // alstItem
+            // 
+            this.alstItem.Location = new System.Drawing.Point(465, 14);
+            this.alstItem.Name = "alstItem";
+            this.alstItem.SelGroup = "";
+            this.alstItem.SelGroupId = ((long)(0));
+            this.alstItem.SelId = ((long)(0));
+            this.alstItem.SelStrIds = "";
+            this.alstItem.SelStrNames = "";
+            this.alstItem.SelText = "";
+            this.alstItem.Size = new System.Drawing.Size(134, 22);
+            this.alstItem.TabIndex = 2;
+            this.alstItem.SelIndexChanged += new ObbeNix.AmisysItemListGrid.SelItemListHandler(this.alstItem_SelIndexChanged);
+            this.alstItem.ShowList += new ObbeNix.AmisysItemListGrid.ShowListHandler(this.alstItem_ShowList);
+            // 
+            // label4
+            // 
+            this.label4.AutoSize = true;
+            this.label4.Font = new System.Drawing.Font("Calibri", 10F, System.Drawing.FontStyle.Bold);
+            this.label4.ForeColor = System.Drawing.Color.Black;
+            this.label4.Location = new System.Drawing.Point(6, 15);
+            this.label4.Name = "label4";
+            this.label4.Size = new System.Drawing.Size(15, 17);
+            this.label4.TabIndex = 0;
+            this.label4.Text = "&0";
+            // 
+            // amPeriod
+            // 
+            this.amPeriod.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.amPeriod.FromDate = new System.DateTime(2000, 4, 1, 0, 0, 0, 0);
+            this.amPeriod.Location = new System.Drawing.Point(22, 10);
+            this.amPeriod.Month = "0";
+            this.amPeriod.Name = "amPeriod";
+            this.amPeriod.Period = "MONTHWISE";
+            this.amPeriod.Size = new System.Drawing.Size(328, 26);
+            this.amPeriod.TabIndex = 1;
+            this.amPeriod.ToDate = new System.DateTime(2000, 3, 31, 0, 0, 0, 0);
+            // 
+            // txtQty
+            // 
+            this.txtQty.Location = new System.Drawing.Point(644, 16);
+            this.txtQty.Name = "txtQty";
+            this.txtQty.Size = new System.Drawing.Size(44, 21);
+            this.txtQty.TabIndex = 4;
+            // 
+            // cmbGroup
+            // 
+            this.cmbGroup.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbGroup.FormattingEnabled = true;
+            this.cmbGroup.Location = new System.Drawing.Point(368, 14);
+            this.cmbGroup.Name = "cmbGroup";
+            this.cmbGroup.Size = new System.Drawing.Size(93, 23);
+            this.cmbGroup.TabIndex = 1;
+            this.cmbGroup.SelectedIndexChanged += new System.EventHandler(this.cmbGroup_SelectedIndexChanged);
+            // 
+            // CmbQtySign
+            // 
+            this.CmbQtySign.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.CmbQtySign.Font = new System.Drawing.Font("Calibri", 10F, System.Drawing.FontStyle.Bold);
+            this.CmbQtySign.FormattingEnabled = true;
+            this.CmbQtySign.Location = new System.Drawing.Point(689, 14);
+            this.CmbQtySign.Name = "CmbQtySign";
+            this.CmbQtySign.Size = new System.Drawing.Size(57, 23);
+            this.CmbQtySign.TabIndex = 5;
+            // 
+            // btnFilter
+            // 
+            this.btnFilter.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnFilter.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold);
+            this.btnFilter.ForeColor = System.Drawing.Color.Purple;
+            this.btnFilter.Location = new System.Drawing.Point(944, 11);
+            this.btnFilter.Name = "btnFilter";
+            this.btnFilter.Size = new System.Drawing.Size(56, 26);
+            this.btnFilter.TabIndex = 11;
+            this.btnFilter.Text = "&Filter";
+            this.btnFilter.UseVisualStyleBackColor = true;
+            this.btnFilter.Click += new System.EventHandler(this.btnFilter_Click);
+            // 
+            // label2
+            // 
+            this.label2.AutoSize = true;
+            this.label2.Font = new System.Drawing.Font("Calibri", 10F, System.Drawing.FontStyle.Bold);
+            this.label2.ForeColor = System.Drawing.Color.Black;
+            this.label2.Location = new System.Drawing.Point(601, 18);
+            this.label2.Name = "label2";
+            this.label2.Size = new System.Drawing.Size(40, 17);
+            this.label2.TabIndex = 3;
+            this.label2.Text = "&2 Qty";
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.Font = new System.Drawing.Font("Calibri", 10F, System.Drawing.FontStyle.Bold);
+            this.label1.ForeColor = System.Drawing.Color.Black;
+            this.label1.Location = new System.Drawing.Point(350, 18);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(15, 17);
+            this.label1.TabIndex = 2;
+            this.label1.Text = "&1";
+            // 
+            // gbWork1
+            // 
+            this.gbWork1.Controls.Add(this.imgSerch);
+            this.gbWork1.Controls.Add(this.txtSerch);
+            this.gbWork1.Controls.Add(this.dataGridView1);
+            this.gbWork1.Location = new System.Drawing.Point(5, 78);
+            this.gbWork1.Name = "gbWork1";
+            this.gbWork1.Size = new System.Drawing.Size(1000, 458);
+            this.gbWork1.TabIndex = 0;
+            this.gbWork1.TabStop = false;
+            // 
+            // imgSerch
+            // 
+            this.imgSerch.BackColor = System.Drawing.Color.Transparent;
+            this.imgSerch.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("imgSerch.BackgroundImage")));
+            this.imgSerch.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.imgSerch.Location = new System.Drawing.Point(921, 10);
+            this.imgSerch.Name = "imgSerch";
+            this.imgSerch.Size = new System.Drawing.Size(27, 18);
+            this.imgSerch.TabIndex = 20;
+            this.imgSerch.TabStop = false;
+            // 
+            // txtSerch
+            // 
+            this.txtSerch.Location = new System.Drawing.Point(748, 11);
+            this.txtSerch.Name = "txtSerch";
+            this.txtSerch.Size = new System.Drawing.Size(250, 21);
+            this.txtSerch.TabIndex = 19;
+            this.txtSerch.Leave += new System.EventHandler(this.txtSerch_Leave);
+            // 
+            // dataGridView1
+            // 
+            this.dataGridView1.AllowUserToDeleteRows = false;
+            this.dataGridView1.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.dataGridView1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dataGridView1.Location = new System.Drawing.Point(3, 34);
+            this.dataGridView1.MultiSelect = false;
+            this.dataGridView1.Name = "dataGridView1";
+            this.dataGridView1.ReadOnly = true;
+            this.dataGridView1.Size = new System.Drawing.Size(969, 415);
+            this.dataGridView1.TabIndex = 0;
+            this.dataGridView1.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellEnter);
+            // 
+            // pnlHeader
+            // 
+            this.pnlHeader.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.pnlHeader.Controls.Add(this.lblHeader);
+            this.pnlHeader.Location = new System.Drawing.Point(6, 13);
+            this.pnlHeader.Name = "pnlHeader";
+            this.pnlHeader.Size = new System.Drawing.Size(1010, 25);
+            this.pnlHeader.TabIndex = 49;
+            // 
+            // lblHeader
+            // 
+            this.lblHeader.BackColor = System.Drawing.Color.Turquoise;
+            this.lblHeader.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.lblHeader.Font = new System.Drawing.Font("Microsoft Sans Serif", 17F, System.Drawing.FontStyle.Italic, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblHeader.ForeColor = System.Drawing.SystemColors.ControlLightLight;
+            this.lblHeader.Location = new System.Drawing.Point(7, 5);
+            this.lblHeader.Name = "lblHeader";
+            this.lblHeader.Size = new System.Drawing.Size(1004, 43);
+            this.lblHeader.TabIndex = 2;
+            this.lblHeader.Text = "Stock Summary\r\n";
+            this.lblHeader.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            // 
+            // label3
+            // 
+            this.label3.AutoSize = true;
+            this.label3.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label3.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.label3.Location = new System.Drawing.Point(207, 9);
+            this.label3.Name = "label3";
+            this.label3.Size = new System.Drawing.Size(85, 19);
+            this.label3.TabIndex = 49;
+            this.label3.Text = "Sub Group:";
+            this.label3.Visible = false;
+            // 
+            // cmbSubGroup
+            // 
+            this.cmbSubGroup.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbSubGroup.FormattingEnabled = true;
+            this.cmbSubGroup.Location = new System.Drawing.Point(297, 7);
+            this.cmbSubGroup.Name = "cmbSubGroup";
+            this.cmbSubGroup.Size = new System.Drawing.Size(155, 21);
+            this.cmbSubGroup.TabIndex = 1;
+            this.cmbSubGroup.Visible = false;
+            // 
+            // frmStockSummrySize
+            // 
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
+            this.ClientSize = new System.Drawing.Size(1019, 672);
+            this.Controls.Add(this.gbMain);
+            this.Controls.Add(this.label3);
+            this.Controls.Add(this.cmbSubGroup);
+            this.KeyPreview = true;
+            this.Name = "frmStockSummrySize";
+            this.Text = "frmStockSummrySize";
+            this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+            this.Load += new System.EventHandler(this.frmStockSummrySize_Load);
+            this.Activated += new System.EventHandler(this.frmStockSummrySize_Activated);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmStockSummrySize_FormClosed);
+            this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.frmStockSummrySize_KeyPress);
+            this.gbMain.ResumeLayout(false);
+            this.pnlFooter.ResumeLayout(false);
+            this.pnlFooter.PerformLayout();
+            this.gbWork.ResumeLayout(false);
+            this.groupBox1.ResumeLayout(false);
+            this.groupBox1.PerformLayout();
+            this.gbWork1.ResumeLayout(false);
+            this.gbWork1.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.imgSerch)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
+            this.pnlHeader.ResumeLayout(false);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
+    }
+}

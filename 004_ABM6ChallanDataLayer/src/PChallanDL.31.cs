@@ -1,0 +1,217 @@
+using System;
+using System.Collections.Generic;
+using MySql.Data.MySqlClient;
+using LorraTor;
+using System.Windows.Forms;
+using System.Reflection;
+
+namespace ABM6_Challan.DataLayer
+{
+    public class PChallanDL
+    {
+        Company objCmp;
+        MySqlConnection cn;
+        ABM6_Global oGlobal;
+        string LogMessage;
+
+        /// <summary>
+        /// Returns one entry per matching row, in the order the reader yields them. Returns null,
+        /// not an empty list, when anything throws, so callers must tell "no rows" (empty list)
+        /// apart from "failed" (null).
+        /// </summary>
+        public List<PChallanTransaction> Read_PurchaseChallanTransactionNew(Int64 Id)
+        {
+            try
+            {
+                cn = objCmp.ConnectForReader(0);
+                String whereclause;
+                List<PChallanTransaction> objRet = new List<PChallanTransaction>();
+
+                whereclause = "select P.*,I.IM_ItemName ItemName,I1.IM_Itemname ItemName1, I.IM_GrpNo GroupNo,G.IM_ItemName GroupName ,HM.HM_HSNCode HSNCode  ";
+                whereclause = whereclause + " from   ";
+                // Comma joins with conditions in the WHERE clause act as inner joins. A row is
+                // dropped when its item, its second item, its item's group or its HSN record has
+                // no match. So IT_HSNId must point to an existing g_hsn_master row for the line to
+                // appear at all.
+                whereclause = whereclause + " purchasechallan_transaction P,items I, items I1, items G,g_hsn_master HM  where   ";
+                // The filter is on the line's own IT_Id, not on IT_ChallanId, so the result holds
+                // the lines whose IT_Id equals the given Id.
+                whereclause = whereclause + " P.IT_ItemId = I.IM_ItemId and P.IT_ItemId1 = I1.IM_ItemId  and  I.IM_GrpNo = G.IM_ItemId and HM.HM_Id = P.IT_HSNId  and  P.IT_Id=" + Id + "  ";
+
+                MySqlCommand cmd = new MySqlCommand(whereclause, cn);
+                MySqlDataReader dt = cmd.ExecuteReader();
+                while (dt.Read())
+                {
+                    PChallanTransaction objinner = new PChallanTransaction();
+
+                    // A NULL column reads as DBNull, whose ToString() is "". Converting "" to a
+                    // number throws FormatException, which lands in the catch and makes the whole
+                    // call return null. Columns read without an empty check here must therefore
+                    // never be NULL.
+                    objinner.Id = Convert.ToInt64(dt["IT_Id"].ToString());
+                    objinner.SrNo = Convert.ToInt32(dt["IT_SrNo"].ToString());
+                    objinner.ItemId = Convert.ToInt32(dt["IT_ItemId"].ToString());
+                    objinner.ItemId1 = Convert.ToInt32(dt["IT_ItemId1"].ToString());
+                    objinner.Pcs = Convert.ToDouble(dt["IT_Pcs"].ToString());
+                    objinner.Cut = Convert.ToDouble(dt["IT_Cut"].ToString());
+                    objinner.Mtrs = Convert.ToDouble(dt["IT_Mtrs"].ToString());
+                    objinner.RateType = dt["IT_RateType"].ToString();
+                    objinner.InvQty = Convert.ToDouble(dt["IT_InvQty"].ToString());
+                    objinner.StockQty = Convert.ToDouble(dt["IT_StockQty"].ToString());
+                    objinner.FreeQty = Convert.ToDouble(dt["IT_FreeQty"].ToString());
+                    // The challan this line belongs to, as distinct from the line's own Id above.
+                    objinner.ChallanId = long.Parse(dt["IT_ChallanId"].ToString());
+                    objinner.Rate = Convert.ToDouble(dt["IT_Rate"].ToString());
+                    objinner.SubTotal = Convert.ToDouble(dt["IT_SubTotal"].ToString());
+                    objinner.Desc1 = dt["IT_Desc1"].ToString();
+                    objinner.Desc2 = dt["IT_Desc2"].ToString();
+                    objinner.Desc3 = dt["IT_Desc3"].ToString();
+                    objinner.Desc4 = dt["IT_Desc4"].ToString();
+                    objinner.Flag = int.Parse(dt["IT_Flag"].ToString());
+                    objinner.Remark1 = dt["IT_Remark1"].ToString();
+                    objinner.Remark4 = dt["IT_Remark4"].ToString();
+                    objinner.Remark3 = dt["IT_Remark3"].ToString();
+                    objinner.Extra1 = dt["IT_Extra1"].ToString();
+                    objinner.Extra2 = dt["IT_Extra2"].ToString();
+                    objinner.Extra3 = dt["IT_Extra3"].ToString();
+                    objinner.Extra4 = dt["IT_Extra4"].ToString();
+                    objinner.StockRemarks = dt["IT_StockRemarks"].ToString();
+
+                    objinner.RefId = Convert.ToInt64(dt["IT_RefId"].ToString());
+                    objinner.OrderId = Convert.ToInt64(dt["IT_OrderId"].ToString());
+                    objinner.RefType = dt["IT_RefType"].ToString();
+                    objinner.Cleared = dt["IT_CLeared"].ToString();
+                    objinner.ManualClear = dt["IT_ManualCLeared"].ToString();
+
+                    // The indexer returns DBNull rather than null for a NULL column, so the ""
+                    // test is what actually skips empty values. A skipped field keeps its default,
+                    // for example DateTime.MinValue for a date. The indexer throws if the column
+                    // name is absent from the select.
+                    if (dt["IT_ExpDate"] != null && dt["IT_ExpDate"].ToString() != "")
+                    {
+                        // Parsed from its string form with the current culture, so the text the
+                        // provider produces for the date must parse back under the same culture.
+                        objinner.ExpDate = Convert.ToDateTime(dt["IT_ExpDate"].ToString());
+                    }
+                    if (dt["IT_CustRefDate"] != null && dt["IT_CustRefDate"].ToString() != "")
+                    {
+                        objinner.CustRefDate = Convert.ToDateTime(dt["IT_CustRefDate"].ToString());
+
+                    }
+                    objinner.CustRefNo = dt["IT_CustRefNo"].ToString();
+                    if (dt["IT_MfgDate"] != null && dt["IT_MfgDate"].ToString() != "")
+                    {
+                        objinner.MfgDate = Convert.ToDateTime(dt["IT_MfgDate"].ToString());
+                    }
+                    if (dt["IT_PTS"] != null && dt["IT_PTS"].ToString() != "")
+                    {
+                        objinner.PTS = Convert.ToDouble(dt["IT_PTS"].ToString());
+                    }                    
+                    if (dt["IT_PTR"] != null && dt["IT_PTR"].ToString() != "")
+                    {
+                        objinner.PTR = Convert.ToDouble(dt["IT_PTR"].ToString());
+                    }
+                    if (dt["IT_Packing"] != null && dt["IT_Packing"].ToString() != "")
+                    {
+                        objinner.Packing = Convert.ToDouble(dt["IT_Packing"].ToString());
+                    }
+                    if (dt["ItemName"] != null && dt["ItemName"].ToString() != "")
+                    {
+                        objinner.ItemName =dt["ItemName"].ToString();
+                    }
+                    if (dt["ItemName1"] != null && dt["ItemName1"].ToString() != "")
+                    {
+                        objinner.ItemName1 = dt["ItemName1"].ToString();
+                    }
+                    // GroupNo comes from the items join (I.IM_GrpNo), not from the line table.
+                    if (dt["GroupNo"] != null && dt["GroupNo"].ToString() != "")
+                    {
+                        objinner.GroupNo =Convert.ToInt64(dt["GroupNo"].ToString());
+                    }
+                    if (dt["GroupName"] != null && dt["GroupName"].ToString() != "")
+                    {
+                        objinner.GrpName = dt["GroupName"].ToString();
+                    }
+                    if (dt["IT_Size"] != null && dt["IT_Size"].ToString() != "")
+                    {
+                        objinner.Size = dt["IT_Size"].ToString();
+                    }
+                    if (dt["IT_Color"] != null && dt["IT_Color"].ToString() != "")
+                    {
+                        objinner.Color = dt["IT_Color"].ToString();
+                    }
+                    if (dt["IT_ColorIds"] != null && dt["IT_ColorIds"].ToString() != "")
+                    {
+                        objinner.ColorIds = dt["IT_ColorIds"].ToString();
+                    }
+                    // Unlike the guarded fields above, these amounts and rates are read without an
+                    // empty check, so a NULL in any of them fails the whole read.
+                    objinner.Total1 = Convert.ToDouble(dt["IT_Total1"].ToString());
+                    objinner.DiscPer = Convert.ToDouble(dt["IT_DisPer"].ToString());
+                    objinner.DisAmt = Convert.ToDouble(dt["IT_DisAmt"].ToString());
+                    objinner.TaxablAmt = Convert.ToDouble(dt["IT_TaxablAmt"].ToString());
+                    objinner.CGSTPer =Convert.ToDouble(dt["IT_CGSTPer"].ToString());
+                    objinner.CGSTAmt = Convert.ToDouble(dt["IT_CGSTAmt"].ToString());
+                    objinner.SGSTPer = Convert.ToDouble(dt["IT_SGSTPer"].ToString());
+                    objinner.SGSTAmt = Convert.ToDouble(dt["IT_SGSTAmt"].ToString());
+                    objinner.IGSTPer =Convert.ToDouble(dt["IT_IGSTPer"].ToString());
+                    objinner.IGSTAmt = Convert.ToDouble(dt["IT_IGSTAmt"].ToString());
+                    objinner.TotalGST = Convert.ToDouble(dt["IT_TotalGST"].ToString());
+                    if (dt["IT_GSTPer"] != null && dt["IT_GSTPer"].ToString() != "")
+                    {
+                        objinner.GSTPer =Convert.ToDouble(dt["IT_GSTPer"].ToString());
+                    }
+                    if (dt["IT_CessPer"] != null && dt["IT_CessPer"].ToString() != "")
+                    {
+                        objinner.CessPer = Convert.ToDouble(dt["IT_CessPer"].ToString());
+                    }
+                    if (dt["IT_CessAmt"] != null && dt["IT_CessAmt"].ToString() != "")
+                    {
+                        objinner.CessAmt = Convert.ToDouble(dt["IT_CessAmt"].ToString());
+                    }
+
+                    // Stored as 0 when empty, so callers can test 0 for "no HSN". Because of the
+                    // inner join on HM_Id, such a row is not returned in the first place.
+                    if (dt["IT_HSNId"] != null && dt["IT_HSNId"].ToString() != "")
+                    {
+                        objinner.HSNId = long.Parse(dt["IT_HSNId"].ToString());
+                    }
+                    else
+                    {
+                        objinner.HSNId = 0;
+                    }
+                    // Set to "" explicitly, so HSNCode is never left null on a returned entry.
+                    if (dt["HSNCode"] != null && dt["HSNCode"].ToString() != "")
+                    { 
+                        objinner.HSNCode = dt["HSNCode"].ToString();
+                    }
+                    else
+                    {
+                        objinner.HSNCode = "";
+                    }
+                    if (dt["IT_UnitId"] != null && dt["IT_UnitId"].ToString() != "")
+                    {
+                        objinner.UnitId = Convert.ToInt32(dt["IT_UnitId"].ToString());
+                    }
+                    objRet.Add(objinner);
+                }
+                // Closed only on the success path.
+                dt.Close();
+
+                return objRet;
+
+            }
+            catch (Exception ex)
+            {
+                // Example message for a FormatException: "Err ~ PChallanDL ~
+                // Read_PurchaseChallanTransactionNew()  :   <message> Source : mscorlib".
+                LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                // Shows the message box first and writes the log after it, so logging waits until
+                // the user dismisses the box.
+                MessageBox.Show(LogMessage);
+                oGlobal.objLog.WriteExceptionLog(LogMessage);
+                return null;
+            }
+        }
+    }
+}
