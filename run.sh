@@ -1,0 +1,58 @@
+#!/usr/bin/env bash
+# bash run.sh test   installs what a clean Debian lacks, builds ABM6.sln, starts MariaDB and Xvfb,
+#                    makes the test database from 001_ABM6/Crete.txt and runs the tests under Mono.
+# bash run.sh start  builds, starts MariaDB and Xvfb, and starts the program under Mono.
+set -euo pipefail
+cd "$(dirname "$0")"
+mode="${1:-test}"
+need=""
+for c in mono:mono-complete Xvfb:xvfb mariadbd:mariadb-server xauth:xauth; do
+  command -v "${c%%:*}" >/dev/null || need="$need ${c#*:}"
+done
+if [ -n "$need" ]; then
+  apt-get update -qq
+  DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $need >/dev/null
+fi
+
+# MariaDB on this machine, with the user and password that Amisys.ini names, over TCP.
+if ! mysqladmin ping --silent >/dev/null 2>&1; then
+  mkdir -p /run/mysqld && chown mysql:mysql /run/mysqld
+  (setsid mysqld_safe --bind-address=127.0.0.1 >/dev/null 2>&1 &)
+  for _ in $(seq 60); do mysqladmin ping --silent >/dev/null 2>&1 && break; sleep 1; done
+fi
+mysql -e "CREATE USER IF NOT EXISTS 'amisys'@'%' IDENTIFIED BY 'YOUR_DB_PASSWORD';
+          GRANT ALL PRIVILEGES ON *.* TO 'amisys'@'%' WITH GRANT OPTION; FLUSH PRIVILEGES;"
+
+# A database made from Crete.txt the way frmNewCompany runs it: lines joined, USE in front.
+make_db() {
+  mysql -e "DROP DATABASE IF EXISTS \`$1\`; CREATE DATABASE \`$1\`;"
+  { echo "USE \`$1\`;"; tr '\r\n' '  ' < 001_ABM6/Crete.txt; } | mysql
+}
+
+# Xvfb for the forms.
+export DISPLAY="${DISPLAY:-:99}"
+if ! xdpyinfo >/dev/null 2>&1 && ! pgrep -f "Xvfb $DISPLAY" >/dev/null; then
+  (setsid Xvfb "$DISPLAY" -screen 0 1280x1024x24 >/dev/null 2>&1 &)
+  sleep 1
+fi
+export MONO_IOMAP=all
+
+dotnet build ABM6.sln -nologo -v:q -clp:ErrorsOnly
+
+if [ "$mode" = start ]; then
+  mysql -e "CREATE DATABASE IF NOT EXISTS abm6;"
+  [ -n "$(mysql -N -e "SHOW TABLES FROM abm6")" ] || make_db abm6
+  exec mono 001_ABM6/bin/ABM6.exe
+fi
+
+make_db abm6test
+runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+rc=0
+mono "$runner" tests/ABM6.Tests/bin/ABM6.Tests.dll -noshadow -xml /tmp/abm6-tests.xml ${XUNIT_ARGS:-} || rc=$?
+python3 - <<'PY'
+import xml.etree.ElementTree as E
+a = E.parse("/tmp/abm6-tests.xml").getroot().find("assembly")
+n = lambda k: a.get(k) or 0
+print(f"tests: {n('passed')} passed, {n('failed')} failed, {n('skipped')} skipped")
+PY
+exit $rc
