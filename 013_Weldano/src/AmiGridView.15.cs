@@ -12,12 +12,8 @@ namespace Weldano
     /// Recalculates an invoice grid whose last 33 rows are a fixed footer block. Item rows sit
     /// above it and charge rows sit inside it.
     /// </summary>
-    public class AmiGridView
+    public partial class AmiGridView
     {
-        public static string CmpIniPath;
-        public static int BaleNo;
-        public static  Color BackColor;
-
         #region --------Weldano - Vyapar Grid Changes-------------
 
         /// <summary>

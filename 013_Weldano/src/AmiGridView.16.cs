@@ -16,10 +16,8 @@ namespace Weldano
     /// subtotal row at offsets +6, +12, +18, +24 and +30. Offset +31 holds the bill round-off and
     /// offset +32 the grand total. Row 0 is never read as an item.
     /// </summary>
-    public class AmiGridView
+    public partial class AmiGridView
     {
-        public static string CmpIniPath;
-        public static int BaleNo;
         /// <summary>
         /// Settings come from the "Common" section of the ini file at CmpIniPath and default to
         /// "F". The grid must already have the footer rows and at least 38 columns. Any exception

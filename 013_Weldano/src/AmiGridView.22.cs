@@ -5,12 +5,8 @@ namespace Weldano
     /// <summary>
     /// AmiGridView class contains methods for specific DataGridView.
     /// </summary>
-    public class AmiGridView
+    public partial class AmiGridView
     {
-        #region Global variables
-
-        public static string CmpIniPath;
-        #endregion
 
         /// <summary>
         /// Recalculates a receipt grid in which columns 11 to 18 hold the eight amounts per row,

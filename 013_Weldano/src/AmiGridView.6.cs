@@ -13,11 +13,8 @@ namespace Weldano
     /// row (Count-33+6, +12, +18, +24, +30). Count-33+31 holds the rounding difference and
     /// Count-33+32 holds the column totals and the bill total.
     /// </summary>
-    public class AmiGridView
+    public partial class AmiGridView
     {
-        public static string CmpIniPath;
-
-        public static int BaleNo;
 
         public static void InvoiceGridCalculate(ref DataGridView dg, string InvoiceDirectFlag)
         {

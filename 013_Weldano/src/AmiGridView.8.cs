@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using ExpandableGridView;
 using ClassLibrary1;
-using AmiEnumUtils;
 using Microsoft.VisualBasic;
 
 namespace Weldano

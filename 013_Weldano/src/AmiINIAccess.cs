@@ -40,6 +40,11 @@ namespace ClassLibrary1
             return DefaultValue;
         }
 
+        public static string INIRead(string INIPath, string SectionName, string KeyName)
+        {
+            return INIRead(INIPath, SectionName, KeyName, "");
+        }
+
         public static void INIWrite(string INIPath, string SectionName, string KeyName, string TheValue)
         {
             Edit(INIPath, SectionName, KeyName, TheValue ?? "", false);

@@ -10,8 +10,15 @@ using System.Net;
 
 namespace Weldano
 {
-    public class SmsMessaging
+    public class sms
     {
+        /// <summary>
+        /// Host (with ":port" where it is not 80) of the SMS gateway that the web senders post to:
+        /// the SMSGateway entry of the [Common] section of Amisys.ini beside the program, this
+        /// machine when it is missing.
+        /// </summary>
+        public static string GatewayHost = ClassLibrary1.INIAccess.INIRead(AppDomain.CurrentDomain.BaseDirectory + "Amisys.ini", "Common", "SMSGateway", "127.0.0.1");
+
         public static string Create_Message_Invoice_Whatsapp(string SMSDes, string companyName, SmsVariable clsvariable)
         {
             string invno = clsvariable.InvNo.ToString();
@@ -64,7 +71,7 @@ namespace Weldano
                 msgtrim = msgtrim + temp;
                 SMSDes = SMSDes.Substring(n);
                 int m = 5;
-                temp = SMSDes.Substring(0, 5);
+                temp = SMSDes.Substring(0, Math.Min(5, SMSDes.Length));
                 if (temp.ToLower() == "@newl")
                 {
                     msgtrim = msgtrim + System.Environment.NewLine;
@@ -401,7 +408,7 @@ namespace Weldano
                 if (Msg.Contains('&')) Msg = Msg.Replace("&", "");
                 string msgs = Msg;
                 string postData = null;
-                string url = "http://mysms.example//api//sendsms.jsp?";
+                string url = "http://" + GatewayHost + "//api//sendsms.jsp?";
                 postData = "user=" + WebUtility.UrlEncode(User) + "&password=" + WebUtility.UrlEncode(password) + "&mobiles=" + WebUtility.UrlEncode(mob) + "&sms=" + WebUtility.UrlEncode(msgs);
                 HttpWebRequest request = null;
                 HttpWebResponse response = null;
@@ -464,7 +471,7 @@ namespace Weldano
             try
             {
                 string responseData = null;
-                request = (HttpWebRequest)WebRequest.Create("http://sms.example/WebServiceSMS.aspx?");
+                request = (HttpWebRequest)WebRequest.Create("http://" + GatewayHost + "/WebServiceSMS.aspx?");
                 request.Method = "POST";
                 request.ContentType = "application/x-www-form-urlencoded";
                 requestWriter = new StreamWriter(request.GetRequestStream());

@@ -17,7 +17,7 @@ namespace Weldano
             string str = null;
             string SmsLink = null;
             string Sch_time = scheduletime.ToString("yyyy-MM-dd HH:mm:ss");
-            SmsLink = "http://sms-gateway.example//api//sendsms.jsp?";
+            SmsLink = "http://" + Weldano.sms.GatewayHost + "//api//sendsms.jsp?";
             str = "user=" + WebUtility.UrlEncode(user) + "&password=" + WebUtility.UrlEncode(password) + "&mobiles=" + WebUtility.UrlEncode(mobiles) + "&sms=" + WebUtility.UrlEncode(replacedContect);
             if (senderid != "")
             {
@@ -83,7 +83,7 @@ namespace Weldano
             string replacedContect = sms;
             string str = null;
             string SmsLink = null;
-            SmsLink = "http://sms-gateway.example//api//sendsms.jsp?";
+            SmsLink = "http://" + Weldano.sms.GatewayHost + "//api//sendsms.jsp?";
             str = "user=" + WebUtility.UrlEncode(user) + "&password=" + WebUtility.UrlEncode(password) + "&mobiles=" + WebUtility.UrlEncode(mobiles) + "&sms=" + WebUtility.UrlEncode(replacedContect);
             if (senderid != "")
             {
@@ -146,7 +146,7 @@ namespace Weldano
             string str = null;
             string SmsLink = null;
             string Sch_time = scheduletime.ToString("yyyy-MM-dd HH:mm:ss");
-            SmsLink = "http://sms-gateway.example//api//sendsms.jsp?";
+            SmsLink = "http://" + Weldano.sms.GatewayHost + "//api//sendsms.jsp?";
             str = "user=" + WebUtility.UrlEncode(user) + "&password=" + WebUtility.UrlEncode(password) + "&mobiles=" + WebUtility.UrlEncode(mobiles) + "&sms=" + WebUtility.UrlEncode(replacedContect);
             if (Sch_time != null)
             {
@@ -209,7 +209,7 @@ namespace Weldano
             string replacedContect = sms;
             string str = null;
             string SmsLink = null;
-            SmsLink = "http://sms-gateway.example//api//sendsms.jsp?";
+            SmsLink = "http://" + Weldano.sms.GatewayHost + "//api//sendsms.jsp?";
             str = "user=" + WebUtility.UrlEncode(user) + "&password=" + WebUtility.UrlEncode(password) + "&mobiles=" + WebUtility.UrlEncode(mobiles) + "&sms=" + WebUtility.UrlEncode(replacedContect);
             HttpWebRequest objRequest = null;
             HttpWebResponse objResponse = null;
