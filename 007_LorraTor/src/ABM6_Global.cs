@@ -83,6 +83,8 @@ public class ABM6_Global
     public double TDSLimit = 0.0, CashLimit = 0.0;
 
     public string AmisysIni;
+    // Some forms name the Amisys.ini path WeldanoIni; both names are the one path.
+    public string WeldanoIni { get { return AmisysIni; } set { AmisysIni = value; } }
     public string CmpCode1;
     public string CmpCode;
     public string CmpName;

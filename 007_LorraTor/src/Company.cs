@@ -153,7 +153,7 @@ namespace LorraTor
             return conn;
         }
 
-        public MySqlConnection ConnectForReader(long No)
+        public MySqlConnection ConnectForReader(long No = 0)
         {
             try
             {

@@ -316,5 +316,82 @@ namespace LorraTor
             return dtstrLicense;
         }
 
+        // -----------------------------------------------------------------
+        // Licence check on a document date
+        // -----------------------------------------------------------------
+        /// <summary>
+        /// A document date passes only when the licence code kept in cmp_master (cm_license) of the
+        /// current company is found in one of the tables above and the date does not fall after the
+        /// date that code maps to. A missing or unknown code, or a date past that date, is refused
+        /// and strMsg gets the text to show; on success strMsg is left as passed.
+        /// </summary>
+        public static bool Validate_Date_License(DateTime dtDate, ref string strMsg)
+        {
+            try
+            {
+                string strLicense = Read_License();
+
+                // DateTime.MinValue is used by no table entry, so an unchanged value means that
+                // no table knows the code.
+                DateTime dtLicense = DateTime.MinValue;
+                validatedate_2425(strLicense, ref dtLicense);
+                validatedate_2526(strLicense, ref dtLicense);
+
+                if (dtLicense == DateTime.MinValue)
+                {
+                    strMsg = "Licence not found. Please contact Weldano to validate the licence.";
+                    return false;
+                }
+                if (dtDate.Date > dtLicense.Date)
+                {
+                    strMsg = "Licence is valid up to " + dtLicense.ToString("dd/MM/yyyy") + ". Date " + dtDate.ToString("dd/MM/yyyy") + " is beyond the licence period. Please contact Weldano to renew the licence.";
+                    return false;
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                strMsg = "Licence could not be checked : " + ex.Message;
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Reads the licence code of the current company (Company.CurrentCompany on the data source
+        /// named in Amisys.ini) from cmp_master, taking the row with the lowest cm_id as
+        /// CompanyMaster.Read does. Returns "" when there is no row.
+        /// </summary>
+        private static string Read_License()
+        {
+            string INIPath = System.AppDomain.CurrentDomain.BaseDirectory + "Amisys.ini";
+            string strDataSource = ClassLibrary1.INIAccess.INIRead(INIPath, "Local", "DataSource", "127.0.0.1");
+            Company objCmp = new Company("", strDataSource);
+            MySql.Data.MySqlClient.MySqlConnection cn = new MySql.Data.MySqlClient.MySqlConnection(objCmp.strConnString);
+            try
+            {
+                cn.Open();
+                MySql.Data.MySqlClient.MySqlCommand cmd = new MySql.Data.MySqlClient.MySqlCommand("select cm_license from cmp_master order by cm_id limit 1", cn);
+                object obj = cmd.ExecuteScalar();
+                if (obj == null || obj == DBNull.Value)
+                    return "";
+                return obj.ToString();
+            }
+            finally
+            {
+                cn.Close();
+            }
+        }
+
+        /// <summary>
+        /// Trims both ends of a typed name, so the duplicate checks compare it in the form the
+        /// forms save it (Text.Trim()). Null gives "".
+        /// </summary>
+        public static string txtTb(string strText)
+        {
+            if (strText == null)
+                return "";
+            return strText.Trim();
+        }
+
     }
 }

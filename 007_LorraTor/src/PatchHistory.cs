@@ -20,14 +20,14 @@ namespace LorraTor
        Company objCmp;
 
        MySqlConnection cn;
-       WELTEZA6_Global oGlobal = null;
+       ABM6_Global oGlobal = null;
 
        AmiDataDL ObjAmiDL = null;
        #endregion
 
 
        #region Constructor
-       public PatchHistory(Company ObjC, WELTEZA6_Global OG)
+       public PatchHistory(Company ObjC, ABM6_Global OG)
         {
             objCmp = ObjC;
             oGlobal = OG;
@@ -452,12 +452,13 @@ namespace LorraTor
                else
                {
                    string str1 = "," + Obj.Extra3__P_Extra3;
-                   str = "update z_patch_history set P_Extra3 = trim(concat(P_Extra3,@extra3))  where P_Id = " + Obj.Id__P_Id;
+                   str = "update z_patch_history_1617 set P_Extra3 = trim(concat(P_Extra3,@extra3))  where P_Id = " + Obj.Id__P_Id + " and P_MacId = @macId";
                    if (DBName == "")
                    {
                        cn = objCmp.ConnectForReader(0);
                        objsqlforSerialReader = new MySqlCommand(str, cn);
                        objsqlforSerialReader.Parameters.AddWithValue("@extra3", str1);
+                       objsqlforSerialReader.Parameters.AddWithValue("@macId", oGlobal.MacId);
                        objsqlforSerialReader.ExecuteNonQuery();
                    }
                    else
@@ -465,6 +466,7 @@ namespace LorraTor
                        cn = objCmp.ConnectForNewConnection(DBName);
                        objsqlforSerialReader = new MySqlCommand(str, cn);
                        objsqlforSerialReader.Parameters.AddWithValue("@extra3", str1);
+                       objsqlforSerialReader.Parameters.AddWithValue("@macId", oGlobal.MacId);
                        objsqlforSerialReader.ExecuteNonQuery();
                    }
                }
