@@ -48,7 +48,7 @@ fi
 make_db abm6test
 # The runner sits beside the tests and runs them in its own domain, so that BaseDirectory ends
 # with '/' as the program's does (the code reads BaseDirectory + "Amisys.ini").
-cp "$HOME"/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* tests/ABM6.Tests/bin/
+cp "$HOME"/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/*.{exe,dll,config} tests/ABM6.Tests/bin/
 rc=0
 mono tests/ABM6.Tests/bin/xunit.console.exe tests/ABM6.Tests/bin/ABM6.Tests.dll -appdomains denied -xml /tmp/abm6-tests.xml ${XUNIT_ARGS:-} || rc=$?
 python3 - <<'PY'
