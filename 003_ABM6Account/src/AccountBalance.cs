@@ -10,7 +10,7 @@ using ABM6_Account.DataLayer;
 
 namespace ABM6_Account
 {
-    public class AccountBalance : LorraTor.JalbevioData
+    public class AccountBalance : LorraTor.AmiData
     {
 
 

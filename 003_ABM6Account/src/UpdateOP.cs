@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using System.Web;
 using LorraTor;
-using ABMICA6;
 using System.Data.SqlClient;
 using System.Data.Sql;
 using System.Data.OleDb;

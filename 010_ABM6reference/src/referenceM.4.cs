@@ -1,6 +1,5 @@
 using LorraTor;
 using Weldano;
-using Weldano.DAO;
 using MySql.Data.MySqlClient;
 using System;
 using System.Collections.Generic;

@@ -15,7 +15,7 @@ namespace ABM6_reference
     /// other amount, name and address fields are carried for callers and never stored by this
     /// class.
     /// </summary>
-    public class referenceM : LorraTor.AmiData
+    public partial class referenceM : LorraTor.AmiData
     {
         private MySqlConnection cn;
         Company objCmp;

@@ -151,12 +151,12 @@ namespace ABM6_Account.DataLayer
         /// Returns active, not-deleted accounts in the given groups whose detail row is marked as
         /// main party ('Y'), sorted by name. Returns null if any step fails.
         /// </summary>
-        public List<LorraTor.Account> ReadMainPartyAccount(string strGroups)
+        public List<Account> ReadMainPartyAccount(string strGroups)
         {
             try
             {
                 cn = objCmp.ConnectForReader(0);
-                List<LorraTor.Account> lst = new List<LorraTor.Account>();
+                List<Account> lst = new List<Account>();
                 // strGroups has no empty check, so an empty string fails SqlLiteralList and the
                 // method returns null.
                 string strSql = "select AM.*, AD.AD_City from account_master AM ,  account_detail AD where AM.AM_Flag='A'    and AM.AM_DeleteFlag !='T'  and AM.AM_GrpNo in(" + SqlLiteralList(strGroups) + ") and AM.AM_AccId=AD.AD_AccId and AD.AD_MainParty = 'Y' order by AM.AM_AccName";
@@ -164,7 +164,7 @@ namespace ABM6_Account.DataLayer
                 MySqlDataReader oreader = cmd.ExecuteReader();
                 while (oreader.Read())
                 {
-                    LorraTor.Account ObjAc = new LorraTor.Account();
+                    Account ObjAc = new Account();
                     // Convert.ToInt32 throws for ids outside the int range. That ends the whole
                     // read in the catch, not just the one row.
                     ObjAc.Id__AM_AccId = Convert.ToInt32(oreader["AM_AccId"].ToString());
@@ -192,18 +192,18 @@ namespace ABM6_Account.DataLayer
         /// This takes the same filters as ReadMainPartyAccount. The account name is suffixed with
         /// its city when the city is non-empty.
         /// </summary>
-        public List<LorraTor.Account> ReadAccountByGroupNoAgency(string strGroups)
+        public List<Account> ReadAccountByGroupNoAgency(string strGroups)
         {
             try
             {
                 cn = objCmp.ConnectForReader(0);
-                List<LorraTor.Account> lst = new List<LorraTor.Account>();
+                List<Account> lst = new List<Account>();
                 string strSql = "select AM.*, AD.AD_City from account_master AM ,  account_detail AD where AM.AM_Flag='A'    and AM.AM_DeleteFlag !='T'    and AM.AM_GrpNo in(" + SqlLiteralList(strGroups) + ") and  AM.AM_AccId=AD.AD_AccId and AD.AD_MainParty = 'Y' order by AM.AM_AccName";
                 MySqlCommand cmd = new MySqlCommand(strSql, cn);
                 MySqlDataReader oreader = cmd.ExecuteReader();
                 while (oreader.Read())
                 {
-                    LorraTor.Account ObjAc = new LorraTor.Account();
+                    Account ObjAc = new Account();
                     ObjAc.Id__AM_AccId = Convert.ToInt32(oreader["AM_AccId"].ToString());
                     ObjAc.Name__AM_AccName = oreader["AM_AccName"].ToString();
                     ObjAc.AccDetails.City__AD_City = oreader["AD_City"].ToString();
@@ -233,12 +233,12 @@ namespace ABM6_Account.DataLayer
         /// Returns one entry per detail row whose party id or account id is in strGroups. Only
         /// AccDetails.AccID__AD_AccId is populated.
         /// </summary>
-        public List<LorraTor.Account> ReadAccountDetailByPartyId(string strGroups)
+        public List<Account> ReadAccountDetailByPartyId(string strGroups)
         {
             try
             {
                 cn = objCmp.ConnectForReader(1);
-                List<LorraTor.Account> lst = new List<LorraTor.Account>();
+                List<Account> lst = new List<Account>();
                 // The same list is tested against both columns. An account therefore matches as a
                 // party of the listed ids or as one of the listed ids itself.
                 string strSql = "select * from  account_detail where  AD_PartyId in(" + SqlLiteralList(strGroups) + ")  or AD_AccId in (" + SqlLiteralList(strGroups) + ")";
@@ -246,7 +246,7 @@ namespace ABM6_Account.DataLayer
                 MySqlDataReader oreader = cmd.ExecuteReader();
                 while (oreader.Read())
                 {
-                    LorraTor.Account ObjAc = new LorraTor.Account();
+                    Account ObjAc = new Account();
                     ObjAc.AccDetails.AccID__AD_AccId = Convert.ToInt32(oreader["AD_AccId"].ToString());
                     lst.Add(ObjAc);
                 }
@@ -301,18 +301,18 @@ namespace ABM6_Account.DataLayer
         /// Both tax type and invoice type are always applied here, even when zero. The DataTable
         /// variants skip these filters for values of 0 or less.
         /// </summary>
-        public List<LorraTor.Account> ReadAccountSales(string strGroups, Int64 SalesId1, Int64 SalesId2)
+        public List<Account> ReadAccountSales(string strGroups, Int64 SalesId1, Int64 SalesId2)
         {
             try
             {
                 cn = objCmp.ConnectForReader(1);
-                List<LorraTor.Account> lst = new List<LorraTor.Account>();
+                List<Account> lst = new List<Account>();
                 string strSql = "select AM.*,  AD.*, AD.AD_City from account_master AM ,  account_detail AD where AM.AM_Flag='A'     and AM.AM_DeleteFlag !='T'     and AM.AM_GrpNo in(" + SqlLiteralList(strGroups) + ") and AM.AM_AccId=AD.AD_AccId and AD.AD_TaxTypeId=" + SalesId1 + " and AD.AD_InvTypeId=" + SalesId2 + " order by AM.AM_AccName";
                 MySqlCommand cmd = new MySqlCommand(strSql, cn);
                 MySqlDataReader oreader = cmd.ExecuteReader();
                 while (oreader.Read())
                 {
-                    LorraTor.Account ObjAc = new LorraTor.Account();
+                    Account ObjAc = new Account();
                     ObjAc.Id__AM_AccId = Convert.ToInt32(oreader["AM_AccId"].ToString());
                     ObjAc.Name__AM_AccName = oreader["AM_AccName"].ToString();
                     ObjAc.Prefix__AM_Prefix = oreader["AM_Prefix"].ToString();
@@ -489,12 +489,12 @@ namespace ABM6_Account.DataLayer
         /// Looks up tax accounts in the duties-and-taxes groups from oGlobal.GrpDutiesTaxes by tax
         /// type and VAT type. The rate is matched only when Per is greater than 0.
         /// </summary>
-        public List<LorraTor.Account> ReadTax1Acc(Int64 TaxTypeId, double Per, string VatType)
+        public List<Account> ReadTax1Acc(Int64 TaxTypeId, double Per, string VatType)
         {
             try
             {
                 cn = objCmp.ConnectForReader(0);
-                List<LorraTor.Account> lst = new List<LorraTor.Account>();
+                List<Account> lst = new List<Account>();
                 string strsql;
                 // The group list comes from global settings and is concatenated directly, without
                 // SqlLiteralList.
@@ -515,7 +515,7 @@ namespace ABM6_Account.DataLayer
                 MySqlDataReader oreader = cmd.ExecuteReader();
                 while (oreader.Read())
                 {
-                    LorraTor.Account ObjAc = new LorraTor.Account();
+                    Account ObjAc = new Account();
                     ObjAc.Id__AM_AccId = Convert.ToInt32(oreader["AM_AccId"].ToString());
                     ObjAc.Name__AM_AccName = oreader["AM_AccName"].ToString();
                     ObjAc.AccDetails.TaxPer__AD_TaxPer = Convert.ToDouble(oreader["AD_TaxPer"].ToString());
@@ -575,12 +575,12 @@ namespace ABM6_Account.DataLayer
         /// This filters on AD_Tax1AccId using the TaxTypeId argument, and also on VAT type. It has
         /// no rate filter.
         /// </summary>
-        public List<LorraTor.Account> ReadTax2Acc(Int64 TaxTypeId, string VatType)
+        public List<Account> ReadTax2Acc(Int64 TaxTypeId, string VatType)
         {
             try
             {
                 cn = objCmp.ConnectForReader(0);
-                List<LorraTor.Account> lst = new List<LorraTor.Account>();
+                List<Account> lst = new List<Account>();
                 string StrGrps = oGlobal.GrpDutiesTaxes.ToString();
                 string strsql;
 
@@ -591,7 +591,7 @@ namespace ABM6_Account.DataLayer
                 MySqlDataReader oreader = cmd.ExecuteReader();
                 while (oreader.Read())
                 {
-                    LorraTor.Account ObjAc = new LorraTor.Account();
+                    Account ObjAc = new Account();
                     ObjAc.Id__AM_AccId = Convert.ToInt32(oreader["AM_AccId"].ToString());
                     ObjAc.Name__AM_AccName = oreader["AM_AccName"].ToString();
                     ObjAc.AccDetails.TaxPer__AD_TaxPer = Convert.ToDouble(oreader["AD_TaxPer"].ToString());

@@ -6,7 +6,6 @@ using Weldano;
 using MySql.Data.MySqlClient;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using Amisys.DB;
 using System.Reflection;
 using LorraTor;
 using ABM6_Reference;

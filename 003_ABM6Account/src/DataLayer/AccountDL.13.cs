@@ -7,14 +7,8 @@ using MySql.Data.MySqlClient;
 
 namespace ABM6_Account.DataLayer
 {
-    public class AccountDL
+    public partial class AccountDL
     {
-        #region Variable
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        string LogMessage;        
-        #endregion
 
         #region Read Account    
 

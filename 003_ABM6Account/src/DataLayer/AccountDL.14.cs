@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using LorraTor;
-using ABM6_ReferenceStruct;
 using MySql.Data.MySqlClient;
 using Weldano;
 using ClassLibrary1;
@@ -572,12 +571,12 @@ namespace ABM6_Account.DataLayer
 
                 if (AccIds != "")
                 {
-                    Sql = Sql + " And AM_AccId  in (" + AddIdListParameters(cmd, "AccId", AccIds) + ") ";
+                    Sql = Sql + " And AM_AccId  in (" + AddIdListParameters(cmd, "@AccId", AccIds) + ") ";
                 }
 
                 if (GrpIds != "")
                 {
-                    Sql = Sql + " And AM_GrpNo  in (" + AddIdListParameters(cmd, "GrpId", GrpIds) + ") ";
+                    Sql = Sql + " And AM_GrpNo  in (" + AddIdListParameters(cmd, "@GrpId", GrpIds) + ") ";
                 }
 
                 Sql = Sql + "  order by AM_AccName";
@@ -614,20 +613,6 @@ namespace ABM6_Account.DataLayer
                 return null;
 
             }
-        }
-        private static string AddIdListParameters(MySqlCommand cmd, string prefix, string ids)
-        {
-            List<string> names = new List<string>();
-            foreach (string part in ids.Split(','))
-            {
-                // The index comes from names.Count, so it is 0 on the first pass and grows by one
-                // each time. Two calls on the same command must use different prefixes, or the
-                // parameter names would clash.
-                string name = "@" + prefix + names.Count;
-                cmd.Parameters.AddWithValue(name, long.Parse(part.Trim().Trim('\'').Trim()));
-                names.Add(name);
-            }
-            return string.Join(",", names);
         }
 
         /// <summary>

@@ -218,7 +218,7 @@ namespace ABM6_Account.DataLayer
                 strQry = strQry + "  select * from account_master M,account_detail D where  M.AM_AccId=D.AD_AccId  " + Environment.NewLine;
                 strQry = strQry + "  and M.AM_Flag='A' and M.AM_DeleteFlag !='T' AND M.AM_DeleteFlag != 'T'  " + Environment.NewLine;
                 MySqlCommand cmd = new MySqlCommand();
-                strQry = strQry + " and M.AM_AccId in (" + AddIdListParameters(cmd, AccId, "AccId") + ")";
+                strQry = strQry + " and M.AM_AccId in (" + AddIdListParameters(cmd, "@AccId", AccId) + ")";
                 strQry = strQry + "   Order By M.AM_AccName    ) A " + Environment.NewLine;
                 strQry = strQry + "  left join (select Am_AccName AgentName,AM_AccID SubAId,AD_CtMob1 AgentMobileNo  from account_master am,account_detail ad " + Environment.NewLine;
                 strQry = strQry + "  where am.am_accid = ad.ad_Accid) B  " + Environment.NewLine;
@@ -240,23 +240,6 @@ namespace ABM6_Account.DataLayer
             }
         }
 
-        private static string AddIdListParameters(MySqlCommand cmd, string values, string prefix)
-        {
-            // Empty items are dropped, so "12,,15" yields two parameters. An empty or comma-only
-            // list yields no parameters and an empty string.
-            string[] items = values.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-            string[] names = new string[items.Length];
-            for (int i = 0; i < items.Length; i++)
-            {
-                // The prefix keeps names unique when one command calls this more than once with
-                // different prefixes.
-                names[i] = "@" + prefix + i;
-                // Each item loses surrounding spaces and single quotes, so both quoted and bare id
-                // lists are accepted.
-                cmd.Parameters.AddWithValue(names[i], items[i].Trim().Trim('\''));
-            }
-            return string.Join(",", names);
-        }
 
         /// <summary>
         /// Lists groups or accounts by AM_Flag, with the name of their parent as MainGroup.
@@ -313,7 +296,7 @@ namespace ABM6_Account.DataLayer
 
                 cn = objCmp.ConnectForReader(0);
                 MySqlCommand cmd = new MySqlCommand();
-                strQry = "select * from account_master AM  where AM.AM_GrpNo in (" + AddIdListParameters(cmd, GroupId, "GroupId") + ")";
+                strQry = "select * from account_master AM  where AM.AM_GrpNo in (" + AddIdListParameters(cmd, "@GroupId", GroupId) + ")";
                 cmd.CommandText = strQry;
                 cmd.Connection = cn;
                 MySqlDataAdapter da = new MySqlDataAdapter(cmd);

@@ -368,9 +368,9 @@ namespace ABM6_Account.DataLayer
                 objwa.instanceid__w_instanceid = oGlobal.instance_id_whatsapp;
                 objwa.date__w_date = System.DateTime.Now;
 
-                JalbevioData obj = new JalbevioData();
+                AmiData obj = new AmiData();
                 obj = objwa;
-                int status = ObjJalbevioDL.Save(obj);
+                int status = ObjAmiDL.Save(obj);
 
                 return status;
             }

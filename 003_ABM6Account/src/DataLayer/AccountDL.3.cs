@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Reflection;
 using ClassLibrary1;
 using Weldano;
-using ABM;
 
 namespace ABM6_Account.DataLayer
 {

@@ -689,10 +689,10 @@ namespace ABM6_Account.DataLayer
         }
 
         /// <summary>
-        /// Loads one group row by id. When no row matches, it returns an empty AccountSubGroup, not
+        /// Loads one group row by id. When no row matches, it returns an empty AccountGroup, not
         /// null. Null is returned only on error.
         /// </summary>
-        public AccountSubGroup ReadSubGrp(long grpId)
+        public AccountGroup ReadSubGrp(long grpId)
         {
             try
             {
@@ -701,7 +701,7 @@ namespace ABM6_Account.DataLayer
                 // grpId is a long, so concatenating it into the SQL adds only digits.
                 MySqlCommand cmd = new MySqlCommand("select * from account_master where AM_AccId=" + grpId + " and AM_Flag='G'", cn);
                 MySqlDataReader Rdr = cmd.ExecuteReader();
-                AccountSubGroup res = new AccountSubGroup();
+                AccountGroup res = new AccountGroup();
                 if (Rdr.HasRows)
                 {
                     Rdr.Read();

@@ -276,12 +276,12 @@ namespace ABM6_Account.DataLayer
         /// or unknown id yields an Account with default values, not null. The amount is accumulated
         /// as decimal and then stored as double.
         /// </summary>
-        public ABM6_Account.DataLayer.Account Opeing_Amount(long Accid, string FDate, string TDate)
+        public ABM6_Account.Account Opeing_Amount(long Accid, string FDate, string TDate)
         {
             try
             {
                 this.cn = this.objCmp.ConnectForReader(0L);
-                ABM6_Account.DataLayer.Account account = new ABM6_Account.DataLayer.Account();
+                ABM6_Account.Account account = new ABM6_Account.Account();
                 decimal num = 0M;
                 string str = "select * from account_master where AM_Flag='A'  and AM_DeleteFlag !='T' and AM_AccId=" + Accid;
                 MySqlCommand command = new MySqlCommand(str, this.cn);

@@ -35,49 +35,49 @@ namespace ABM6_Account.DataLayer
                 while (reader.Read())
                 {
 
-                    info.Id = Convert.ToInt32(reader["AM_AccId"].ToString());
-                    info.Id = Convert.ToInt32(reader["AM_AccId"].ToString());
-                    info.MacId = Convert.ToInt32(reader["AM_MacId"].ToString());
-                    info.recordId = Convert.ToInt32(reader["AM_RecId"].ToString());
-                    info.UserId = Convert.ToInt32(reader["AM_UserId"].ToString());
-                    info.Code = reader["AM_AccCode"].ToString();
-                    info.Name = reader["AM_AccName"].ToString();
-                    info.DisplayName = reader["AM_AccAlias"].ToString();
-                    info.AccType = reader["AM_AccType"].ToString();
-                    info.GroupNo = Convert.ToInt32(reader["AM_GrpNo"].ToString());
-                    info.AccDetails.ContactPerson1 = reader["AD_CtPerson1"].ToString();
-                    info.AccDetails.ContactPerson1 = reader["AD_CtPerson1"].ToString();
-                    info.AccDetails.ContactPerson2 = reader["AD_CtPerson2"].ToString();
-                    info.AccDetails.Address1 = reader["AD_Address1"].ToString();
-                    info.AccDetails.Address2 = reader["AD_Address2"].ToString();
-                    info.AccDetails.Address3 = reader["AD_Address3"].ToString();
-                    info.AccDetails.Area = reader["AD_Area"].ToString();
-                    info.AccDetails.City = reader["AD_City"].ToString();
-                    info.AccDetails.PinCode = reader["AD_Pin"].ToString();
-                    info.AccDetails.State = reader["AD_State"].ToString();
-                    info.AccDetails.Phone01 = reader["AD_Phone_O1"].ToString();
-                    info.AccDetails.Phone02 = reader["AD_Phone_O2"].ToString();
-                    info.AccDetails.Mobile1 = reader["AD_Mobile1"].ToString();
-                    info.AccDetails.Mobile2 = reader["AD_Mobile2"].ToString();
-                    info.AccDetails.PhoneR = reader["AD_Phone_R"].ToString();
-                    info.AccDetails.Fax = reader["AD_Fax"].ToString();
-                    info.AccDetails.Email = reader["AD_Email"].ToString();
-                    info.AccDetails.Website = reader["AD_Website"].ToString();
-                    info.AccDetails.Division = reader["AD_Division"].ToString();
-                    info.AccDetails.DlNo1 = reader["AD_DLNo1"].ToString();
-                    info.AccDetails.DlNo2 = reader["AD_DLNo2"].ToString();
-                    info.AccDetails.PrintingAddress = reader["AD_PrintingAddress"].ToString();
-                    info.AccDetails.CstNo = reader["AD_CSTNo"].ToString();
-                    info.AccDetails.TinNo = reader["AD_TinNo"].ToString();
-                    info.AccDetails.PanNo = reader["AD_PANNo"].ToString();
-                    info.AccDetails.AadharNo = reader["AD_AadharNo"].ToString();
-                    info.AccDetails.LicenceNo = reader["AD_LicenceNo"].ToString();
-                    info.AccDetails.EccNo = reader["AD_ECCNo"].ToString();
-                    info.AccDetails.EsicNo = reader["AD_ESICNo"].ToString();
-                    info.AccDetails.OaNo = reader["AD_OANo"].ToString();
-                    info.AccDetails.RegNo = reader["AD_RegistrationNo"].ToString();
-                    info.AccDetails.PfNo = reader["AD_PFNo"].ToString();
-                    info.AccDetails.PrintingAddress = reader["AD_PrintingAddress"].ToString();
+                    info.Id__AM_AccId = Convert.ToInt32(reader["AM_AccId"].ToString());
+                    info.Id__AM_AccId = Convert.ToInt32(reader["AM_AccId"].ToString());
+                    info.MacId__AM_MacId = Convert.ToInt32(reader["AM_MacId"].ToString());
+                    info.recordId__AM_RecId = Convert.ToInt32(reader["AM_RecId"].ToString());
+                    info.UserId__AM_UserId = Convert.ToInt32(reader["AM_UserId"].ToString());
+                    info.Code__AM_AccCode = reader["AM_AccCode"].ToString();
+                    info.Name__AM_AccName = reader["AM_AccName"].ToString();
+                    info.DisplayName__AM_AccAlias = reader["AM_AccAlias"].ToString();
+                    info.AccType__AM_AccType = reader["AM_AccType"].ToString();
+                    info.GroupNo__AM_GrpNo = Convert.ToInt32(reader["AM_GrpNo"].ToString());
+                    info.AccDetails.ContactPerson1__AD_CtPerson1 = reader["AD_CtPerson1"].ToString();
+                    info.AccDetails.ContactPerson1__AD_CtPerson1 = reader["AD_CtPerson1"].ToString();
+                    info.AccDetails.ContactPerson2__AD_CtPerson2 = reader["AD_CtPerson2"].ToString();
+                    info.AccDetails.Address1__AD_Address1 = reader["AD_Address1"].ToString();
+                    info.AccDetails.Address2__AD_Address2 = reader["AD_Address2"].ToString();
+                    info.AccDetails.Address3__AD_Address3 = reader["AD_Address3"].ToString();
+                    info.AccDetails.Area__AD_Area = reader["AD_Area"].ToString();
+                    info.AccDetails.City__AD_City = reader["AD_City"].ToString();
+                    info.AccDetails.PinCode__AD_Pin = reader["AD_Pin"].ToString();
+                    info.AccDetails.State__AD_State = reader["AD_State"].ToString();
+                    info.AccDetails.Phone01__AD_Phone_O1 = reader["AD_Phone_O1"].ToString();
+                    info.AccDetails.Phone02__AD_Phone_O2 = reader["AD_Phone_O2"].ToString();
+                    info.AccDetails.Mobile1__AD_Mobile1 = reader["AD_Mobile1"].ToString();
+                    info.AccDetails.Mobile2__AD_Mobile2 = reader["AD_Mobile2"].ToString();
+                    info.AccDetails.PhoneR__AD_Phone_R = reader["AD_Phone_R"].ToString();
+                    info.AccDetails.Fax__AD_Fax = reader["AD_Fax"].ToString();
+                    info.AccDetails.Email__AD_Email = reader["AD_Email"].ToString();
+                    info.AccDetails.Website__AD_Website = reader["AD_Website"].ToString();
+                    info.AccDetails.Division__AD_Division = reader["AD_Division"].ToString();
+                    info.AccDetails.DlNo1__AD_DLNo1 = reader["AD_DLNo1"].ToString();
+                    info.AccDetails.DlNo2__AD_DLNo2 = reader["AD_DLNo2"].ToString();
+                    info.AccDetails.PrintingAddress__AD_PrintingAddress = reader["AD_PrintingAddress"].ToString();
+                    info.AccDetails.CstNo__AD_CSTNo = reader["AD_CSTNo"].ToString();
+                    info.AccDetails.TinNo__AD_TinNo = reader["AD_TinNo"].ToString();
+                    info.AccDetails.PanNo__AD_PANNo = reader["AD_PANNo"].ToString();
+                    info.AccDetails.AadharNo__AD_AadharNo = reader["AD_AadharNo"].ToString();
+                    info.AccDetails.LicenceNo__AD_LicenceNo = reader["AD_LicenceNo"].ToString();
+                    info.AccDetails.EccNo__AD_ECCNo = reader["AD_ECCNo"].ToString();
+                    info.AccDetails.EsicNo__AD_ESICNo = reader["AD_ESICNo"].ToString();
+                    info.AccDetails.OaNo__AD_OANo = reader["AD_OANo"].ToString();
+                    info.AccDetails.RegNo__AD_RegistrationNo = reader["AD_RegistrationNo"].ToString();
+                    info.AccDetails.PfNo__AD_PFNo = reader["AD_PFNo"].ToString();
+                    info.AccDetails.PrintingAddress__AD_PrintingAddress = reader["AD_PrintingAddress"].ToString();
                 }
                 return info;
             }
@@ -112,8 +112,8 @@ namespace ABM6_Account.DataLayer
                 while (reader.Read())
                 {
                     Account ab = new Account();
-                    ab.Id = Convert.ToInt32(reader["AM_AccId"].ToString());
-                    ab.Name = reader["AM_AccName"].ToString();
+                    ab.Id__AM_AccId = Convert.ToInt32(reader["AM_AccId"].ToString());
+                    ab.Name__AM_AccName = reader["AM_AccName"].ToString();
                     info.Add(ab);
                 }
                 reader.Close();
@@ -247,13 +247,13 @@ namespace ABM6_Account.DataLayer
                     // GetName and GetAgentName each run a further query per customer, so the
                     // number of queries grows with the number of customers.
                     Customer ab = new Customer(oGlobal.GrpCustomer);
-                    ab.Id = Convert.ToInt32(reader["AM_AccId"].ToString());
-                    ab.Code = reader["AM_AccCode"].ToString();
-                    ab.Name = reader["AM_AccName"].ToString();
-                    ab.DisplayName = reader["AM_AccAlias"].ToString();
-                    ab.AccType = reader["AM_AccType"].ToString();
-                    ab.GroupNo = Convert.ToInt32(reader["AM_GrpNo"].ToString());
-                    ab.GroupName = GetName(ab.GroupNo);
+                    ab.Id__AM_AccId = Convert.ToInt32(reader["AM_AccId"].ToString());
+                    ab.Code__AM_AccCode = reader["AM_AccCode"].ToString();
+                    ab.Name__AM_AccName = reader["AM_AccName"].ToString();
+                    ab.DisplayName__AM_AccAlias = reader["AM_AccAlias"].ToString();
+                    ab.AccType__AM_AccType = reader["AM_AccType"].ToString();
+                    ab.GroupNo__AM_GrpNo = Convert.ToInt32(reader["AM_GrpNo"].ToString());
+                    ab.GroupName = GetName(ab.GroupNo__AM_GrpNo);
                     // For a customer with no balance row the AB_ columns come back as DBNull.
                     // DBNull is not null, so the test that does the work here is the one for an
                     // empty string. For example, a customer with no balance for CurrentYear gets
@@ -274,43 +274,43 @@ namespace ABM6_Account.DataLayer
                     {
                         ab.OpeningSign = "";
                     }
-                    ab.Remarks = reader["AM_Remarks"].ToString();
-                    ab.AccDetails.ContactPerson1 = reader["AD_CtPerson1"].ToString();
-                    ab.AccDetails.ContactPerson2 = reader["AD_CtPerson2"].ToString();
-                    ab.AccDetails.Address1 = reader["AD_Address1"].ToString();
-                    ab.AccDetails.Address2 = reader["AD_Address2"].ToString();
-                    ab.AccDetails.Address3 = reader["AD_Address3"].ToString();
-                    ab.AccDetails.Area = reader["AD_Area"].ToString();
-                    ab.AccDetails.City = reader["AD_City"].ToString();
-                    ab.AccDetails.PinCode = reader["AD_Pin"].ToString();
-                    ab.AccDetails.State = reader["AD_State"].ToString();
-                    ab.AccDetails.Phone01 = reader["AD_Phone_O1"].ToString();
-                    ab.AccDetails.Mobile1 = reader["AD_Mobile1"].ToString();
-                    ab.AccDetails.PhoneR = reader["AD_Phone_R"].ToString();
-                    ab.AccDetails.Fax = reader["AD_Fax"].ToString();
+                    ab.Remarks__AM_Remarks = reader["AM_Remarks"].ToString();
+                    ab.AccDetails.ContactPerson1__AD_CtPerson1 = reader["AD_CtPerson1"].ToString();
+                    ab.AccDetails.ContactPerson2__AD_CtPerson2 = reader["AD_CtPerson2"].ToString();
+                    ab.AccDetails.Address1__AD_Address1 = reader["AD_Address1"].ToString();
+                    ab.AccDetails.Address2__AD_Address2 = reader["AD_Address2"].ToString();
+                    ab.AccDetails.Address3__AD_Address3 = reader["AD_Address3"].ToString();
+                    ab.AccDetails.Area__AD_Area = reader["AD_Area"].ToString();
+                    ab.AccDetails.City__AD_City = reader["AD_City"].ToString();
+                    ab.AccDetails.PinCode__AD_Pin = reader["AD_Pin"].ToString();
+                    ab.AccDetails.State__AD_State = reader["AD_State"].ToString();
+                    ab.AccDetails.Phone01__AD_Phone_O1 = reader["AD_Phone_O1"].ToString();
+                    ab.AccDetails.Mobile1__AD_Mobile1 = reader["AD_Mobile1"].ToString();
+                    ab.AccDetails.PhoneR__AD_Phone_R = reader["AD_Phone_R"].ToString();
+                    ab.AccDetails.Fax__AD_Fax = reader["AD_Fax"].ToString();
                     // The int.Parse, float.Parse and double conversions throw on an empty or NULL
                     // column. That sends control to the catch block, and the whole list comes back
                     // as null, not just the one customer.
-                    ab.AccDetails.Discount = float.Parse(reader["AD_Discount"].ToString());
-                    ab.AccDetails.creditDays = int.Parse(reader["AD_CreditDays"].ToString());
-                    ab.AccDetails.Transport = reader["AD_Transport"].ToString();
-                    ab.AccDetails.CstNo = reader["AD_CSTNo"].ToString();
-                    ab.AccDetails.TinNo = reader["AD_TinNo"].ToString();
-                    ab.AccDetails.DlNo1 = reader["AD_DLNo1"].ToString();
-                    ab.AccDetails.DlNo2 = reader["AD_DLNo2"].ToString();
-                    ab.AccDetails.Division = reader["AD_Division"].ToString();
-                    ab.AccDetails.Comm = reader["AD_Comm"].ToString();
-                    ab.AccDetails.PanNo = reader["AD_PANNo"].ToString();
-                    ab.AccDetails.AadharNo = reader["AD_AadharNo"].ToString();
-                    ab.AccDetails.LicenceNo = reader["AD_LicenceNo"].ToString();
-                    ab.AccDetails.MainParty = reader["AD_MainParty"].ToString();
-                    ab.AccDetails.AgentId1 = int.Parse(reader["AD_AgentId1"].ToString());
-                    ab.AccDetails.AgentName1 = GetAgentName(ab.AccDetails.AgentId1);
+                    ab.AccDetails.Discount__AD_Discount = float.Parse(reader["AD_Discount"].ToString());
+                    ab.AccDetails.creditDays__AD_CreditDays = int.Parse(reader["AD_CreditDays"].ToString());
+                    ab.AccDetails.Transport__AD_Transport = reader["AD_Transport"].ToString();
+                    ab.AccDetails.CstNo__AD_CSTNo = reader["AD_CSTNo"].ToString();
+                    ab.AccDetails.TinNo__AD_TinNo = reader["AD_TinNo"].ToString();
+                    ab.AccDetails.DlNo1__AD_DLNo1 = reader["AD_DLNo1"].ToString();
+                    ab.AccDetails.DlNo2__AD_DLNo2 = reader["AD_DLNo2"].ToString();
+                    ab.AccDetails.Division__AD_Division = reader["AD_Division"].ToString();
+                    ab.AccDetails.Comm__AD_Comm = reader["AD_Comm"].ToString();
+                    ab.AccDetails.PanNo__AD_PANNo = reader["AD_PANNo"].ToString();
+                    ab.AccDetails.AadharNo__AD_AadharNo = reader["AD_AadharNo"].ToString();
+                    ab.AccDetails.LicenceNo__AD_LicenceNo = reader["AD_LicenceNo"].ToString();
+                    ab.AccDetails.MainParty__AD_MainParty = reader["AD_MainParty"].ToString();
+                    ab.AccDetails.AgentId1__AD_AgentId1 = int.Parse(reader["AD_AgentId1"].ToString());
+                    ab.AccDetails.AgentName1 = GetAgentName(ab.AccDetails.AgentId1__AD_AgentId1);
                     // AD_PartyId equals the PartyId argument for every row, because the query
                     // filters on it.
-                    ab.AccDetails.PartyId = int.Parse(reader["AD_PartyId"].ToString());
-                    ab.AccDetails.Limit = Convert.ToDouble(reader["AD_CreditLimit"].ToString());
-                    ab.AccDetails.ShowAll = reader["AD_ShowInAll"].ToString();
+                    ab.AccDetails.PartyId__AD_PartyId = int.Parse(reader["AD_PartyId"].ToString());
+                    ab.AccDetails.Limit__AD_CreditLimit = Convert.ToDouble(reader["AD_CreditLimit"].ToString());
+                    ab.AccDetails.ShowAll__AD_ShowInAll = reader["AD_ShowInAll"].ToString();
                     info.Add(ab);
                 }
                 reader.Close();

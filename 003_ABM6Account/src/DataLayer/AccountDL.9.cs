@@ -1,10 +1,8 @@
 using System;
 using System.Linq;
 using MySql.Data.MySqlClient;
-using ABMS;
 using LorraTor;
 using System.Windows.Forms;
-using Account;
 
 
 

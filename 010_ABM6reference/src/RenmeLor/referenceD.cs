@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
 
-namespace RenmeLor
+namespace ABM6_reference
 {
     /// <summary>
     /// One row of reference_details, the detail lines (cheque, date, amounts, remarks) tied to a
@@ -16,7 +16,7 @@ namespace RenmeLor
     {
         MySqlConnection cn = default(MySqlConnection);
         Company objCmp = null;
-        WELLADOR_Global oGlobal = null;
+        ABM6_Global oGlobal = null;
         AmiDataDL ObjAmiDL = null;
 
         private string LogMessage = "";
@@ -54,7 +54,7 @@ namespace RenmeLor
         /// TableName is set here so every instance, including ones built row by row in the read
         /// methods, points at reference_details.
         /// </summary>
-        public referenceD(Company ObjC, WELLADOR_Global OG)
+        public referenceD(Company ObjC, ABM6_Global OG)
         {
             objCmp = ObjC;
             this.TableName = "reference_details";

@@ -3,7 +3,7 @@ using System.Linq;
 using MySql.Data.MySqlClient;
 using LorraTor;
 
-namespace ZalsaZa.DataLayer
+namespace ABM6_Account.DataLayer
 {
     public partial class AccountDL
     {

@@ -3,10 +3,10 @@ using MySql.Data.MySqlClient;
 using System.Windows.Forms;
 using LorraTor;
 using System.Collections.Generic;
-using ZalsaZa.Defination;
-using Reference = WELTEZA6_reference.referenceM;
+using ABM6_Account.Defination;
+using Reference = ABM6_reference.referenceM;
 
-namespace ZalsaZa.DataLayer
+namespace ABM6_Account.DataLayer
 {
     public partial class AccountDL
     {
@@ -429,13 +429,13 @@ namespace ZalsaZa.DataLayer
         /// Lists the id and name of the accounts in a group, sorted by name. A non-empty Party
         /// restricts the list to accounts whose AD_MainParty equals it.
         /// </summary>
-        public List<ZalsaZa.Defination.Account> ReadAccountGroup_Agency(long GrpNo, string Party)
+        public List<Account> ReadAccountGroup_Agency(long GrpNo, string Party)
         {
             try
             {
                 cn = objCmp.ConnectForReader(0);
-                List<ZalsaZa.Defination.Account> DtList =
-                    new List<ZalsaZa.Defination.Account>();
+                List<Account> DtList =
+                    new List<Account>();
                 string sq = " ";
                 sq += "select AM_AccName,AM_AccId from account_master M,account_detail D ";
                 sq += " where M.AM_AccId=D.AD_AccId  and M.AM_GrpNo=" + GrpNo + " ";

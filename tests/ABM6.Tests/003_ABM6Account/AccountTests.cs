@@ -1,0 +1,161 @@
+using System;
+using System.IO;
+using ABM6_Account;
+using ABM6_Account.DataLayer;
+using Xunit;
+
+namespace ABM6.Tests
+{
+    /// <summary>
+    /// The company, globals and account data layer as the program builds them at start-up:
+    /// Amisys.ini beside the dll, DBStruct.ini written from the database, and a company ini
+    /// holding the two financial years 2023-2024 and 2024-2025.
+    /// </summary>
+    public class AccountFixture
+    {
+        public const long CustomerGroup = 100;
+        public readonly LorraTor.Company Cmp;
+        public readonly LorraTor.ABM6_Global Global;
+        public readonly AccountDL AccountDL;
+
+        public AccountFixture()
+        {
+            Cmp = new LorraTor.Company(TestDb.Name, TestDb.Host);
+            Cmp.CurrentYear = "2023-2024";
+            Cmp.Year1 = 2023;
+            Cmp.Year2 = 2024;
+            Cmp.MyYear = 2324;
+            new LorraTor.DatabaseField(Cmp).WriteDBStructIni();
+
+            Global = new LorraTor.ABM6_Global();
+            Global.CompanyIni = Path.Combine(Path.GetTempPath(), "abm6account_" + Guid.NewGuid().ToString("N") + ".ini");
+            File.WriteAllText(Global.CompanyIni, "[Common]\r\nYear=2\r\nYear1=2023-2024\r\nYear2=2024-2025\r\nMasterIdDigits=5\r\n");
+            Global.MacId = 0;
+            Global.GrpCustomer = CustomerGroup;
+
+            TestDb.Exec("delete from account_master where AM_AccId = @p0", CustomerGroup);
+            TestDb.Exec("insert into account_master (AM_AccId, AM_AccName, AM_Flag, AM_AccType, AM_GrpNo, AM_Level, AM_DeleteFlag) values (@p0, 'Sundry Debtors', 'G', 'A', 0, 1, 'F')", CustomerGroup);
+            AccountDL = new AccountDL(Cmp, Global);
+        }
+
+        /// <summary>An account row as the master form leaves it, with its vouchers of the first year.</summary>
+        public long NewAccount(long id, string accType, double opening, string sign, string upOpening)
+        {
+            TestDb.Exec("delete from account_master where AM_AccId = @p0", id);
+            TestDb.Exec("delete from vouchers where V_AccId = @p0", id);
+            TestDb.Exec("delete from account_balance where AB_AccId = @p0", id);
+            TestDb.Exec("insert into account_master (AM_AccId, AM_AccName, AM_Flag, AM_AccType, AM_GrpNo, AM_Year, AM_Opening, AM_OpeningSign, AM_UpOpening, AM_DeleteFlag) values (@p0, @p1, 'A', @p2, @p3, '2023-2024', @p4, @p5, @p6, 'F')",
+                id, "Acc" + id, accType, CustomerGroup, opening, sign, upOpening);
+            return id;
+        }
+
+        public static void Voucher(long accId, string sign, double amt, string date)
+        {
+            TestDb.Exec("insert into vouchers (V_AccId, V_Sign, V_Amt, V_Date, V_EntryType) values (@p0, @p1, @p2, @p3, 'JV')", accId, sign, amt, date);
+        }
+
+        public static string Balance(long accId, string year)
+        {
+            using (var cn = TestDb.Open())
+            using (var cmd = new MySql.Data.MySqlClient.MySqlCommand("select AB_Opening, AB_OpeningSign, AB_Closing, AB_ClosingSign from account_balance where AB_AccId = @a and AB_Year = @y", cn))
+            {
+                cmd.Parameters.AddWithValue("@a", accId);
+                cmd.Parameters.AddWithValue("@y", year);
+                using (var dr = cmd.ExecuteReader())
+                {
+                    if (!dr.Read()) return "none";
+                    return Convert.ToDouble(dr[0]) + " " + dr[1] + " / " + Convert.ToDouble(dr[2]) + " " + dr[3];
+                }
+            }
+        }
+    }
+
+    [CollectionDefinition("ABM6Account")]
+    public class AccountCollection : ICollectionFixture<AccountFixture> { }
+
+    [Collection("ABM6Account")]
+    public class AccountTests
+    {
+        private readonly AccountFixture F;
+        public AccountTests(AccountFixture f) { F = f; }
+
+        // Job: a customer saved through AccountDL comes back with its details and this year's balance.
+        [Fact]
+        public void SavedCustomer_ReadsBackWithDetailsAndOpeningBalance()
+        {
+            var c = new Customer(AccountFixture.CustomerGroup)
+            {
+                SaveFlag = "New",
+                Name__AM_AccName = "Ramesh Traders",
+                Year__AM_Year = "2023-2024",
+                Opening__AM_Opening = 500,
+                OpeningSign__AM_OpeningSign = "D",
+            };
+            c.AccDetails.City__AD_City = "Pune";
+            c.AccDetails.AgentId1__AD_AgentId1 = AccountFixture.CustomerGroup;
+            c.AccDetails.TransportId__AD_TransportId = AccountFixture.CustomerGroup;
+
+            long id = F.AccountDL.Save(c);
+
+            Assert.True(id > 0);
+            Account a = F.AccountDL.ReadAccountNew(id);
+            Assert.Equal("Ramesh Traders", a.Name__AM_AccName);
+            Assert.Equal("Pune", a.AccDetails.City__AD_City);
+            Assert.Equal("A", a.AccType__AM_AccType);
+            Assert.Equal(500, a.Opening__AM_Opening);
+            Assert.Equal("D", a.OpeningSign__AM_OpeningSign);
+            Assert.Equal(id, a.AccDetails.PartyId__AD_PartyId);
+        }
+
+        // Job: UpdateOP rebuilds the yearly balance rows from the opening and the vouchers.
+        [Fact]
+        public void UpdateOpeningClosing_TurnsVouchersIntoClosingAndCarriesItForward()
+        {
+            long id = F.NewAccount(900001, "A", 500, "D", "");
+            AccountFixture.Voucher(id, "D", 200, "2023-06-01");
+            AccountFixture.Voucher(id, "C", 900, "2023-07-01");
+            AccountFixture.Voucher(id, "C", 50, "2024-05-01");
+
+            int r = UpdateOP.UpdateopeningClosing(id, F.Cmp, F.Global, new LorraTor.AmiDataDL(F.Cmp, F.Global));
+
+            Assert.Equal(1, r);
+            Assert.Equal("500 D / 200 C", AccountFixture.Balance(id, "2023-2024"));
+            Assert.Equal("200 C / 250 C", AccountFixture.Balance(id, "2024-2025"));
+        }
+
+        [Fact]
+        public void UpdateOpeningClosing_IncomeAccountStartsEachYearAtNothing()
+        {
+            long id = F.NewAccount(900002, "I", 0, "", "");
+            AccountFixture.Voucher(id, "C", 300, "2023-06-01");
+
+            UpdateOP.UpdateopeningClosing(id, F.Cmp, F.Global, new LorraTor.AmiDataDL(F.Cmp, F.Global));
+
+            Assert.Equal("0  / 300 C", AccountFixture.Balance(id, "2023-2024"));
+            Assert.Equal("0  / 0 D", AccountFixture.Balance(id, "2024-2025"));
+        }
+
+        [Fact]
+        public void UpdateOpeningClosing_UpOpeningF_RebuildsOnlyTheCurrentYear()
+        {
+            long id = F.NewAccount(900003, "A", 100, "D", "F");
+            TestDb.Exec("insert into account_balance (AB_Id, AB_AccId, AB_Year, AB_Opening, AB_OpeningSign, AB_Closing, AB_ClosingSign) values (2425, @p0, '2024-2025', 7, 'D', 7, 'D')", id);
+            AccountFixture.Voucher(id, "D", 40, "2023-08-01");
+
+            UpdateOP.UpdateopeningClosing(id, F.Cmp, F.Global, new LorraTor.AmiDataDL(F.Cmp, F.Global));
+
+            Assert.Equal("100 D / 140 D", AccountFixture.Balance(id, "2023-2024"));
+            Assert.Equal("7 D / 7 D", AccountFixture.Balance(id, "2024-2025"));
+        }
+
+        // Account ids: a machine prefix by kind (group 1.., account 2..; copies saved to every
+        // company 6.. and 7..) times 10^MasterIdDigits, plus the record number.
+        [Fact]
+        public void GetId_PrefixesKindAndMachineBeforeTheRecordNumber()
+        {
+            Assert.Equal(20300007, F.AccountDL.GetId("A", 7, "", 3));
+            Assert.Equal(70300007, F.AccountDL.GetId("A", 7, "Y", 3));
+            Assert.Equal(11200007, F.AccountDL.GetId("G", 7, null, 12));
+        }
+    }
+}
