@@ -14,10 +14,11 @@ if [ -n "$need" ]; then
   DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $need >/dev/null
 fi
 
-# MariaDB on this machine, with the user and password that Amisys.ini names, over TCP.
+# MariaDB on this machine, with the user and password that Amisys.ini names, over TCP; table
+# names match without regard to case, as on the Windows servers the SQL was written for.
 if ! mysqladmin ping --silent >/dev/null 2>&1; then
   mkdir -p /run/mysqld && chown mysql:mysql /run/mysqld
-  (setsid mysqld_safe --bind-address=127.0.0.1 >/dev/null 2>&1 &)
+  (setsid mysqld_safe --bind-address=127.0.0.1 --lower-case-table-names=1 >/dev/null 2>&1 &)
   for _ in $(seq 60); do mysqladmin ping --silent >/dev/null 2>&1 && break; sleep 1; done
 fi
 mysql -e "CREATE USER IF NOT EXISTS 'amisys'@'%' IDENTIFIED BY 'YOUR_DB_PASSWORD';
