@@ -703,7 +703,7 @@ namespace ABM6_Complaint.DataLayer
                     // because the placeholder "0" is skipped.
                     string IDList = objVersion.ClientId__V_ClientId + ",";
                     int count = 0;
-                    for (int i = 0; i < IDList.Length; i++)
+                    for (int i = 0; IDList.Contains(','); i++)
                     {
                         if (IDList.Contains(','))
                         {
@@ -784,7 +784,7 @@ namespace ABM6_Complaint.DataLayer
                     ClientName = reader["ClientName"].ToString();
                 }
                 int count = 0;
-                for (int i = 0; i < ClentIds.Length; i++)
+                for (int i = 0; ClentIds.Contains(","); i++)
                 {
                     // The per-client queries run on connection index 2, while index 1 is used for
                     // the name lookups.
@@ -946,7 +946,7 @@ namespace ABM6_Complaint.DataLayer
                     // ID, which the loop does not cut off. "5,9" gives count = 2.
                     string IDList = objVersion.ClientId__V_ClientId;
                     int count = 1;
-                    for (int i = 0; i < IDList.Length; i++)
+                    for (int i = 0; IDList.Contains(','); i++)
                     {
                         if (IDList.Contains(','))
                         {

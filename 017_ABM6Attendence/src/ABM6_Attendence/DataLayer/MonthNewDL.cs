@@ -87,7 +87,7 @@ namespace ABM6_Attendence.DataLayer
                 {
                     am = objmonthdetail1;
                     am.SaveFlag = "Edit";
-                    am.TableName = "month_master ";
+                    am.TableName = "month_master";
                     am.WhereCondition = "mn_id = " + objmonthdetail1.id__mn_id;
                     ObjAmiDL.Save(am);
                 }

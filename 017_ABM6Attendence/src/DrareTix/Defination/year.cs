@@ -1,6 +1,6 @@
 using LorraTor;
 
-namespace DrareTix.Defination
+namespace ABM6_Attendence.Defination
 {
     /// <summary>
     /// Holds one year and stores it in the table named in the constructor.

@@ -1,7 +1,7 @@
 using LorraTor;
 using System;
 
-namespace VelvaLio.Defination
+namespace ABM6_Complaint.Defination
 {
 
     /// <summary>
