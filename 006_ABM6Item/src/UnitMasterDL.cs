@@ -6,8 +6,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using LorraTor;//Company,AmiData
-using ABM6_Weldano;//SysLib
-using ABM6_Account;//SR,OD
 
 namespace ABM6_Item
 {

@@ -522,6 +522,17 @@ namespace ABM6_Voucher
             set { V_Inv = value; }
         }
 
+        private double Ref_Amt;
+
+        /// <summary>
+        /// The part of the receipt settled against bills, as read back by ReceiptDL.
+        /// </summary>
+        public double RefAmt
+        {
+            get { return Ref_Amt; }
+            set { Ref_Amt = value; }
+        }
+
 
     }
 }

@@ -1,4 +1,4 @@
-using ABM6_Item.Definations;
+using ABM6_Item.Defination;
 using ClassLibrary1;
 using System;
 using MySql.Data.MySqlClient ;

@@ -6,12 +6,12 @@ using System.Windows.Forms;
 using System.Reflection;
 using Weldano;
 using LorraTor;
-using ABM6_Item.Definations;
+using ABM6_Item.Defination;
 
 
 namespace ABM6_Item.DataLayer
 {
-	public partial class ItemDL:ABM6_Item.DataLayer.baseItem
+	public partial class ItemDL:ABM6_Item.baseItem
     {
 
         /// <summary>

@@ -5,15 +5,12 @@ using Weldano;
 using System.Data; 
 using MySql.Data.MySqlClient;
 using System.Data.Common;
-using ABM6_Item.manager;
 using LorraTor;
-using ABM6_Account;
 
 using System.Windows.Forms;
 using System.Data.OleDb;
 
 using System.Data.SqlClient;
-using SyncModels.Models;
 using System.Web.Script.Serialization;
  
 
@@ -124,7 +121,7 @@ namespace ABM6_Item.DataLayer
               // company period. A range that reaches outside that period searches every year.
               if (Company.FromDate <= System.Convert.ToDateTime(FromDate) && System.Convert.ToDateTime(Todate) <= Company.ToDate)
               {
-                  sSql = sSql + " And PM.PM_Year = '" + objCmp.CurrentYear + "' ";
+                  sSql = sSql + " And PM.IM_Year = '" + objCmp.CurrentYear + "' ";
               }
 
               sSql = sSql + " And PM.IM_Date BETWEEN (@FromDate) and (@Todate)";
@@ -215,8 +212,8 @@ namespace ABM6_Item.DataLayer
                 // run, so each item's totals reflect its final rows. FromId is recalculated too,
                 // since its stock rows are now gone and its old balances would otherwise stay in
                 // place.
-                UpdateOP.UpdateopeningClosing(ToId, objCmp, oGlobal, ObjAmiDL);
-                UpdateOP.UpdateopeningClosing(FromId, objCmp, oGlobal, ObjAmiDL);
+                UpdateOPStock.UpdateopeningClosing_Stock(ToId, objCmp, oGlobal, ObjAmiDL);
+                UpdateOPStock.UpdateopeningClosing_Stock(FromId, objCmp, oGlobal, ObjAmiDL);
               
                 // With Flag "Y", the same update batch is run against every database listed in
                 // dtCmpName, and balances are recalculated there as well. The first merge has
@@ -229,8 +226,8 @@ namespace ABM6_Item.DataLayer
                         cn = objCmp.ConnectForNewConnection(_DBNAME);
                         cmdd = new MySqlCommand(StrSql, cn);
                         cmdd.ExecuteNonQuery();
-                        UpdateOP.UpdateopeningClosing(ToId, objCmp, oGlobal, _DBNAME, ObjAmiDL);
-                        UpdateOP.UpdateopeningClosing(FromId, objCmp, oGlobal, _DBNAME, ObjAmiDL);
+                        UpdateOPStock.UpdateopeningClosing_Stock(ToId, objCmp, oGlobal, _DBNAME, ObjAmiDL);
+                        UpdateOPStock.UpdateopeningClosing_Stock(FromId, objCmp, oGlobal, _DBNAME, ObjAmiDL);
                     }
                 }
 
@@ -247,11 +244,11 @@ namespace ABM6_Item.DataLayer
           }
       }
 
-      public List<WeldanoItem> Read_Color_ForFilter()
+      public List<AmisysItem> Read_Color_ForFilter()
       {
           try
           {
-              List<WeldanoItem> cColorMaster = new List<WeldanoItem>();
+              List<AmisysItem> cColorMaster = new List<AmisysItem>();
               cn = objCmp.ConnectForReader();
               // Rows with cm_id 0 or below are left out of the filter list.
               string StrSql = "  select * from color_master where cm_id > 0 order by cm_colorName";
@@ -261,7 +258,7 @@ namespace ABM6_Item.DataLayer
               
               while (dr41.Read())
               {
-                  WeldanoItem MyCollest = new WeldanoItem();
+                  AmisysItem MyCollest = new AmisysItem();
                   // CM_Id must be numeric. A value that is not numeric throws, and the method then
                   // returns null, not a partial list.
                   MyCollest.Value = long.Parse(dr41["CM_Id"].ToString());

@@ -378,7 +378,7 @@ namespace ABM6_Item.DataLayer
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
 
-                    ABM6_Item.Definations.Rptitems RptObj = new ABM6_Item.Definations.Rptitems(objCmp, oGlobal);
+                    ABM6_Item.Defination.Rptitems RptObj = new ABM6_Item.Defination.Rptitems(objCmp, oGlobal);
 
                     RptObj.MacId__IM_MacId = oGlobal.MacId;
                     RptObj.Name__IM_ItemName = dt.Rows[i]["ItemName"].ToString();

@@ -272,12 +272,12 @@ namespace ABM6_Item.DataLayer
         /// An item ID that does not exist, is not a product, or is soft-deleted returns an empty
         /// Product, not null. Null means an error was reported.
         /// </summary>
-        public Definations.Product Read_Product(long id)
+        public Defination.Product Read_Product(long id)
         {
             try
             {
                 cn = objCmp.ConnectForReader(0);
-                Definations.Product opd = new ABM6_Item.Definations.Product();
+                Defination.Product opd = new ABM6_Item.Defination.Product();
                 string sql = "   select I.*,G.IM_ItemName GroupName from items I, items G  ";
                 // The self-join pairs the product with the item row named by IM_GrpNo. A product
                 // whose group row is missing is not returned at all.

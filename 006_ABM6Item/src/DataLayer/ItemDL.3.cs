@@ -1,10 +1,8 @@
-using ABM6_Item.Master;
 using MySql.Data.MySqlClient;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using ABM6_Item.Master;
 using System.Data;
 
 namespace ABM6_Item.DataLayer
@@ -472,12 +470,12 @@ namespace ABM6_Item.DataLayer
         /// <summary>
         ///  items created in item masters
         /// </summary>
-        public List<ABM6_Item.Master.Item> comboItemNew(string GrpNo, string flag)
+        public List<ABM6_Item.Item> comboItemNew(string GrpNo, string flag)
         {
             try
             {
                 cn = objCmp.ConnectForReader(0);
-                List<ABM6_Item.Master.Item> lstItm = new List<ABM6_Item.Master.Item>();
+                List<ABM6_Item.Item> lstItm = new List<ABM6_Item.Item>();
                 string SQL = " select IM_ItemId,IM_ItemName,IM_ItemCode,IM_ItemAlias ";
                 SQL = SQL + "  from items where IM_Flag=@flag AND IM_DeleteFlag != 'T' ";
                 MySqlCommand com = new MySqlCommand("", cn);
@@ -495,7 +493,7 @@ namespace ABM6_Item.DataLayer
                 MySqlDataReader dr = com.ExecuteReader();
                 while (dr.Read())
                 {
-                    ABM6_Item.Master.Item itm = new ABM6_Item.Master.Item();
+                    ABM6_Item.Item itm = new ABM6_Item.Item();
                     itm.Id__IM_ItemId = Convert.ToInt32(dr["IM_ItemId"]);
                     itm.Name__IM_ItemName = dr["IM_ItemName"].ToString();
                     itm.Code__IM_ItemCode = dr["IM_ItemCode"].ToString();
@@ -583,12 +581,12 @@ namespace ABM6_Item.DataLayer
         /// A GrpNo of zero or less lists all active rows of the flag; only id and name are filled
         /// in.
         /// </summary>
-        public List<ABM6_Item.Master.Item> comboItem(long GrpNo, string flag)
+        public List<ABM6_Item.Item> comboItem(long GrpNo, string flag)
         {
             try
             {
                 cn = objCmp.ConnectForReader(0);
-                List<ABM6_Item.Master.Item> lstItm = new List<ABM6_Item.Master.Item>();
+                List<ABM6_Item.Item> lstItm = new List<ABM6_Item.Item>();
                 string SQL = "";
                 MySqlCommand com;
 
@@ -608,7 +606,7 @@ namespace ABM6_Item.DataLayer
                 MySqlDataReader dr = com.ExecuteReader();
                 while (dr.Read())
                 {
-                    ABM6_Item.Master.Item itm = new ABM6_Item.Master.Item();
+                    ABM6_Item.Item itm = new ABM6_Item.Item();
                     itm.Id__IM_ItemId = Convert.ToInt32(dr["IM_ItemId"]);
                     itm.Name__IM_ItemName = dr["IM_ItemName"].ToString();
                     lstItm.Add(itm);
@@ -633,19 +631,19 @@ namespace ABM6_Item.DataLayer
         /// Each unit comes back as an Item with only UnitId and UnitName set, for use as a
         /// selection list.
         /// </summary>
-        public List<ABM6_Item.Master.Item> comboUnit()
+        public List<ABM6_Item.Item> comboUnit()
         {
             try
             {
                 cn = objCmp.ConnectForReader(0);
-                List<ABM6_Item.Master.Item> lstItm = new List<ABM6_Item.Master.Item>();
+                List<ABM6_Item.Item> lstItm = new List<ABM6_Item.Item>();
                 MySqlCommand com = new MySqlCommand("select * from unit_master", cn);
 
                 MySqlDataReader dr = com.ExecuteReader();
                 while (dr.Read())
                 {
-                    ABM6_Item.Master.Item itm = new Item();
-                    itm.UnitId__IM_UnitId = Convert.ToInt32(dr["UM_UnitId"]);
+                    ABM6_Item.Item itm = new Item();
+                    itm.UnitId__IM_UnitId = Convert.ToInt32(dr["UM_Id"]);
                     itm.UnitName = dr["UM_UnitCode"].ToString();
                     lstItm.Add(itm);
                 }

@@ -1,4 +1,4 @@
-using ABM6_Item.Definations;
+using ABM6_Item.Defination;
 using MySql.Data.MySqlClient;
 using System;
 using System.Data;

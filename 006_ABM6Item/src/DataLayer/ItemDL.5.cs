@@ -329,12 +329,12 @@ namespace ABM6_Item.DataLayer
                 }
                 MySqlDataReader dr = cmd.ExecuteReader();
 
-                List<ABM6_Item.Definations.Rptitems> lst = new List<ABM6_Item.Definations.Rptitems>();
+                List<ABM6_Item.Defination.Rptitems> lst = new List<ABM6_Item.Defination.Rptitems>();
                 // Every item row is read into memory before anything is saved, so Save receives
                 // the whole set at once.
                 while (dr.Read())
                 {
-                    ABM6_Item.Definations.Rptitems rptitems = new ABM6_Item.Definations.Rptitems(objCmp, oGlobal);
+                    ABM6_Item.Defination.Rptitems rptitems = new ABM6_Item.Defination.Rptitems(objCmp, oGlobal);
                     //Header
                     rptitems.Id__IM_ItemId = Convert.ToInt32(dr["IM_ItemId"]);
                     // MacId is taken from the running machine, not from the item row, so the saved
@@ -410,7 +410,7 @@ namespace ABM6_Item.DataLayer
 
                 // A separate Rptitems instance is used only to save the list; its own fields are
                 // never filled.
-                ABM6_Item.Definations.Rptitems itm = new ABM6_Item.Definations.Rptitems(objCmp, oGlobal);
+                ABM6_Item.Defination.Rptitems itm = new ABM6_Item.Defination.Rptitems(objCmp, oGlobal);
                 itm.Save(lst, oGlobal.MacId);
 
             }

@@ -4,11 +4,8 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using LorraTor;
-using ABM6_Account.DataLayer;
 using System.Reflection;
-using ClassLibrary1.DatabaseLayer.BusinessLayer;
 using System.Data.SqlTypes;
-using static ABM6_Item.DataLayer.ItemGrpDL;
 using System.Diagnostics.Tracing;
 
 namespace ABM6_Item.DataLayer

@@ -1,4 +1,4 @@
-using System;using System.Collections.Generic;using System.Text;using System.Data;using System.Reflection;using MySql.Data.MySqlClient;using LorraTor;using ABM6_Item.Definations;
+using System;using System.Collections.Generic;using System.Text;using System.Data;using System.Reflection;using MySql.Data.MySqlClient;using LorraTor;using ABM6_Item.Defination;
 namespace ABM6_Item.DataLayer
 {public partial class ItemDL : baseItem
     {

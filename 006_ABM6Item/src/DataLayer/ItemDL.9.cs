@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using ABM6_Item.Definations;
+using ABM6_Item.Defination;
 
 using System.Collections.Generic;
 using MySql.Data.MySqlClient;

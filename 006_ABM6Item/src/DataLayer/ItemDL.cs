@@ -4,7 +4,7 @@ using System.Linq;
 using MySql.Data.MySqlClient;
 using System.Windows.Forms;
 using System.Reflection;
-using ABM6_Item.Definations;
+using ABM6_Item.Defination;
 namespace ABM6_Item.DataLayer
 {
     public partial class ItemDL : baseItem

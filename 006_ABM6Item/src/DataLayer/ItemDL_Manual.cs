@@ -1,7 +1,6 @@
 using System;
 using MySql.Data.MySqlClient;
 using LorraTor;
-using ABM6_Account;
 using System.Windows.Forms;
 using Weldano;
 using SyncModels;

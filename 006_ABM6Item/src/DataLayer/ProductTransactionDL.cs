@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using LorraTor;
 using MySql.Data.MySqlClient;
 using System.Reflection;
-using ABM6_Item.Definations;
+using ABM6_Item.Defination;
 using ABM6_Item;
 using Weldano;
 

@@ -1,6 +1,6 @@
 using System;
 
-namespace ABM6_Item.Definations
+namespace ABM6_Item.Defination
 {
     /// <summary>
     /// Filter criteria bag passed to report and search queries. Every member is a plain

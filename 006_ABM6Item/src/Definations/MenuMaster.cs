@@ -6,7 +6,7 @@ using MySql.Data.MySqlClient;
 using System.Windows.Forms;
 
 
-namespace ABM6_Item.Definations
+namespace ABM6_Item.Defination
 {
     /// <summary>
     /// Data class for rows of m_menumaster; each instance is one menu row and also carries the

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace ABM6_Item.Definations
+namespace ABM6_Item.Defination
 {
     /// <summary>
     /// Item of flag "P" holding its own list of transactions.

@@ -3,9 +3,8 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using MySql.Data.MySqlClient;
 using LorraTor;
-using ABM6_Account;
 
-namespace ABM6_Item.Definations
+namespace ABM6_Item.Defination
 {
     public class ProductMaster : AmiData
     {

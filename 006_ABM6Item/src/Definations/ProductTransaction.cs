@@ -1,6 +1,6 @@
 using LorraTor;
 
-namespace ABM6_Item.Definations
+namespace ABM6_Item.Defination
 {
     public class ProductTransaction : AmiData
     {

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 
 
-namespace ABM6_Item.Definations
+namespace ABM6_Item.Defination
 {
     /// <summary>
     /// Report work rows in rpt_items, tagged with a machine id so each workstation fills and clears

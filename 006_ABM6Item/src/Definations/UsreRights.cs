@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using MySql.Data.MySqlClient;
 using LorraTor;
 using System.Windows.Forms;
-namespace ABM6_Item.Definations
+namespace ABM6_Item.Defination
 {
     public class UsreRights : AmiData
     {

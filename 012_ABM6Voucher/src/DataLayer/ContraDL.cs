@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using LorraTor;
 using ABM6_Voucher.Defination;
-using ABM6_Voucher.BusinessLayer;
 using MySql.Data.MySqlClient;
 using System.Reflection;
 

@@ -902,7 +902,7 @@ namespace ABM6_Voucher.DataLayer
                 MySqlCommand cmd = new MySqlCommand(Qry, cn);
                 cmd.Parameters.AddWithValue("@Type", strType);
                 MySqlDataReader dr = cmd.ExecuteReader();
-                List<WeldanoItem> WeldanoItemlst = new List<WeldanoItem>();
+                List<AmisysItem> WeldanoItemlst = new List<AmisysItem>();
 
                 if (dr.HasRows)
                 {
@@ -910,7 +910,7 @@ namespace ABM6_Voucher.DataLayer
                     {
                         long Refid = Convert.ToInt64(dr["R_RefId"].ToString());
                         string RefType = dr["R_RefType"].ToString();
-                        WeldanoItem AI = new WeldanoItem(RefType, Refid);
+                        AmisysItem AI = new AmisysItem(RefType, Refid);
                         WeldanoItemlst.Add(AI);
                     }
                 }

@@ -1344,14 +1344,14 @@ namespace ABM6_Voucher.DataLayer
                MySqlCommand cmd = new MySqlCommand(str, cn);
 
                MySqlDataReader dr = cmd.ExecuteReader();
-               List<Weldano.WeldanoItem> lstReferenec = new List<Weldano.WeldanoItem>();
+               List<Weldano.AmisysItem> lstReferenec = new List<Weldano.AmisysItem>();
                if (dr.HasRows == true)
                {
                    while (dr.Read())
                    {
                        long Num = Convert.ToInt64(dr["R_RefId"].ToString());
                        string flag = dr["R_RefType"].ToString();
-                       Weldano.WeldanoItem obj = new Weldano.WeldanoItem(flag, Num);
+                       Weldano.AmisysItem obj = new Weldano.AmisysItem(flag, Num);
                        lstReferenec.Add(obj);
                    }
                }

@@ -55,9 +55,9 @@ namespace ABM6_Voucher.DataLayer
                 long NewId, RId;
                 int macno;
 
-                macno = oJournal.MacId;
-                RId = oJournal.RecordId;
-                NewId = oJournal.Id;
+                macno = oJournal.MacId__V_MacId;
+                RId = oJournal.RecordId__V_RecId;
+                NewId = oJournal.ID__V_Id;
 
                 // A new entry takes this machine's number and a fresh record number, and its Id is
                 // derived from that record. An edit keeps the MacId, RecordId and Id already on
@@ -72,55 +72,55 @@ namespace ABM6_Voucher.DataLayer
                 // Both lines start as clones of the journal, so the remaining fields, amount
                 // included, are identical on the two sides. Only the fields set below differ.
                 Voucher oDr = oJournal.Clone();
-                oDr.Id = NewId;
-                oDr.MacId = macno;
-                oDr.RecordId = RId;
-                oDr.Year = oJournal.Year;
-                oDr.UserId = oJournal.UserId;
-                oDr.SerialNumber = 1;
-                oDr.EntryType = "JN";
-                oDr.AccountId = oJournal.DebitAccountId;
+                oDr.ID__V_Id = NewId;
+                oDr.MacId__V_MacId = macno;
+                oDr.RecordId__V_RecId = RId;
+                oDr.Year__V_Year = oJournal.Year__V_Year;
+                oDr.UserId__V_UserId = oJournal.UserId__V_UserId;
+                oDr.SerialNumber__V_SrNo = 1;
+                oDr.EntryType__V_EntryType = "JN";
+                oDr.AccountId__V_AccId = oJournal.DebitAccountId;
                 // Account3Id stores the opposite account of the pair. The credit line below
                 // mirrors this, which lets either row name both accounts.
-                oDr.Account3Id = oJournal.CreditAccountId;
-                oDr.AmountSign = "D";
-                oDr.VoucherDate = oJournal.VoucherDate;
-                oDr.VchFlag = oJournal.VchFlag;
-                oDr.BankDate = oJournal.BankDate;
-                oDr.TaxableAmt = oJournal.TaxableAmt;
-                oDr.CGSTAmt = oJournal.CGSTAmt;
-                oDr.IGSTAmt = oJournal.IGSTAmt;
-                oDr.SGSTAmt = oJournal.SGSTAmt;
-                oDr.GSTAmt = oJournal.GSTAmt;
-                oDr.RndAmt = oJournal.RndAmt;
+                oDr.Account3Id__V_Acc3Id = oJournal.CreditAccountId;
+                oDr.AmountSign__V_Sign = "D";
+                oDr.VoucherDate__V_Date = oJournal.VoucherDate__V_Date;
+                oDr.VchFlag__V_VchFlag = oJournal.VchFlag__V_VchFlag;
+                oDr.BankDate__V_BankDate = oJournal.BankDate__V_BankDate;
+                oDr.TaxableAmt__V_TaxableAmt = oJournal.TaxableAmt__V_TaxableAmt;
+                oDr.CGSTAmt__V_CGSTAmt = oJournal.CGSTAmt__V_CGSTAmt;
+                oDr.IGSTAmt__V_IGSTAmt = oJournal.IGSTAmt__V_IGSTAmt;
+                oDr.SGSTAmt__V_SGSTAmt = oJournal.SGSTAmt__V_SGSTAmt;
+                oDr.GSTAmt__V_GSTAmt = oJournal.GSTAmt__V_GSTAmt;
+                oDr.RndAmt__V_RndAmt = oJournal.RndAmt__V_RndAmt;
 
                 Voucher oCr = oJournal.Clone();
-                oCr.Id = NewId;
-                oCr.MacId = macno;
-                oCr.RecordId = RId;
-                oCr.Year = oJournal.Year;
-                oCr.UserId = oJournal.UserId;
-                oCr.SerialNumber = 9;
-                oCr.EntryType = "JN";
-                oCr.AccountId = oJournal.CreditAccountId;
-                oCr.Account3Id = oJournal.DebitAccountId;
-                oCr.AmountSign = "C";
-                oCr.VoucherDate = oJournal.VoucherDate;
-                oCr.VchFlag = oJournal.VchFlag;
-                oCr.BankDate = oJournal.BankDate;
-                oCr.TaxableAmt = oJournal.TaxableAmt;
-                oCr.CGSTAmt = oJournal.CGSTAmt;
-                oCr.IGSTAmt = oJournal.IGSTAmt;
-                oCr.SGSTAmt = oJournal.SGSTAmt;
-                oCr.GSTAmt = oJournal.GSTAmt;
-                oCr.RndAmt = oJournal.RndAmt;
+                oCr.ID__V_Id = NewId;
+                oCr.MacId__V_MacId = macno;
+                oCr.RecordId__V_RecId = RId;
+                oCr.Year__V_Year = oJournal.Year__V_Year;
+                oCr.UserId__V_UserId = oJournal.UserId__V_UserId;
+                oCr.SerialNumber__V_SrNo = 9;
+                oCr.EntryType__V_EntryType = "JN";
+                oCr.AccountId__V_AccId = oJournal.CreditAccountId;
+                oCr.Account3Id__V_Acc3Id = oJournal.DebitAccountId;
+                oCr.AmountSign__V_Sign = "C";
+                oCr.VoucherDate__V_Date = oJournal.VoucherDate__V_Date;
+                oCr.VchFlag__V_VchFlag = oJournal.VchFlag__V_VchFlag;
+                oCr.BankDate__V_BankDate = oJournal.BankDate__V_BankDate;
+                oCr.TaxableAmt__V_TaxableAmt = oJournal.TaxableAmt__V_TaxableAmt;
+                oCr.CGSTAmt__V_CGSTAmt = oJournal.CGSTAmt__V_CGSTAmt;
+                oCr.IGSTAmt__V_IGSTAmt = oJournal.IGSTAmt__V_IGSTAmt;
+                oCr.SGSTAmt__V_SGSTAmt = oJournal.SGSTAmt__V_SGSTAmt;
+                oCr.GSTAmt__V_GSTAmt = oJournal.GSTAmt__V_GSTAmt;
+                oCr.RndAmt__V_RndAmt = oJournal.RndAmt__V_RndAmt;
 
                 // On edit, the old rows are removed first and both lines are then inserted again
                 // as "New" under the same Id. If the delete step were skipped, the old and new
                 // lines would both exist under that Id.
                 if (SaveFlag == "Edit")
                 {
-                    string strSql = "Delete from vouchers where V_Id=" + oJournal.Id + " and V_EntryType='JN'";
+                    string strSql = "Delete from vouchers where V_Id=" + oJournal.ID__V_Id + " and V_EntryType='JN'";
 
                     cn = objCmp.ConnectForReader();
                     MySqlCommand cmd = new MySqlCommand(strSql, cn);
@@ -164,9 +164,9 @@ namespace ABM6_Voucher.DataLayer
                     // On edit, the identity comes from the first detail line. An empty
                     // VoucherDetail therefore throws here, and the method returns 0 before
                     // anything is deleted.
-                    macno = oJournal.VoucherDetail[0].MacId;
-                    RId = oJournal.VoucherDetail[0].RecordId;
-                    NewId = oJournal.VoucherDetail[0].Id;
+                    macno = oJournal.VoucherDetail[0].MacId__V_MacId;
+                    RId = oJournal.VoucherDetail[0].RecordId__V_RecId;
+                    NewId = oJournal.VoucherDetail[0].ID__V_Id;
                     string strSql = "Delete from vouchers where V_Id=" + NewId + " and V_EntryType='JN'";
                     cn = objCmp.ConnectForReader();
                     MySqlCommand cmd = new MySqlCommand(strSql, cn);
@@ -178,9 +178,9 @@ namespace ABM6_Voucher.DataLayer
                 // above.
                 for (int i = 0; i < oJournal.VoucherDetail.Count; i++)
                 {
-                    oJournal.VoucherDetail[i].Id = NewId;
-                    oJournal.VoucherDetail[i].MacId = macno;
-                    oJournal.VoucherDetail[i].RecordId = RId;
+                    oJournal.VoucherDetail[i].ID__V_Id = NewId;
+                    oJournal.VoucherDetail[i].MacId__V_MacId = macno;
+                    oJournal.VoucherDetail[i].RecordId__V_RecId = RId;
                     oVDL.Save(oJournal.VoucherDetail[i], "New");
                 }
 
@@ -217,9 +217,9 @@ namespace ABM6_Voucher.DataLayer
                 }
                 else
                 {
-                    macno = oJournal.VoucherDetail[0].MacId;
-                    RId = oJournal.VoucherDetail[0].RecordId;
-                    NewId = oJournal.VoucherDetail[0].Id;
+                    macno = oJournal.VoucherDetail[0].MacId__V_MacId;
+                    RId = oJournal.VoucherDetail[0].RecordId__V_RecId;
+                    NewId = oJournal.VoucherDetail[0].ID__V_Id;
                     string strSql = "Delete from vouchers where V_Id=" + NewId + " and V_EntryType='JN'";
                     cn = objCmp.ConnectForReader();
                     MySqlCommand cmd = new MySqlCommand(strSql, cn);
@@ -229,9 +229,9 @@ namespace ABM6_Voucher.DataLayer
 
                 for (int i = 0; i < oJournal.VoucherDetail.Count; i++)
                 {
-                    oJournal.VoucherDetail[i].Id = NewId;
-                    oJournal.VoucherDetail[i].MacId = macno;
-                    oJournal.VoucherDetail[i].RecordId = RId;
+                    oJournal.VoucherDetail[i].ID__V_Id = NewId;
+                    oJournal.VoucherDetail[i].MacId__V_MacId = macno;
+                    oJournal.VoucherDetail[i].RecordId__V_RecId = RId;
                     oVDL.Save(oJournal.VoucherDetail[i], "New");
                 }
 
@@ -377,39 +377,39 @@ namespace ABM6_Voucher.DataLayer
                     // The clear flag is set for every item that points to a bill, even one whose
                     // Amount is 0 or less. Only items with a positive Amount get reference and
                     // item rows saved.
-                    if (ObjreferenceLst[i].RefId > 0)
+                    if (ObjreferenceLst[i].RefId__R_RefId > 0)
                         NewId = Update_InvoiceCleared_Flag(ObjreferenceLst[i]);
                     ObjreferenceLst[i].SaveFlag = "New";
-                    ObjreferenceLst[i].Id = Id;
-                    ObjreferenceLst[i].RecId = int.Parse(RecId.ToString());
-                    if (ObjreferenceLst[i].Amount > 0)
+                    ObjreferenceLst[i].Id__R_Id = Id;
+                    ObjreferenceLst[i].RecId__R_RecId = int.Parse(RecId.ToString());
+                    if (ObjreferenceLst[i].Amount__R_Amt > 0)
                     {
-                        ObjreferenceLst[i].AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjreferenceLst[i].Amount, "");
+                        ObjreferenceLst[i].AmtInWords__R_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjreferenceLst[i].Amount__R_Amt, "");
                         ObjAmi = ObjreferenceLst[i];
                         NewId = Convert.ToInt64(ObjAmiDL.Save(ObjAmi));
                         for (int j = 0; j < ObjreferenceLst[i].ItemDetail.Count; j++)
                         {
-                            double temp = ObjreferenceLst[i].ItemDetail[j].Amt;
+                            double temp = ObjreferenceLst[i].ItemDetail[j].Amt__R_Amt;
                             // Negative item amounts are stored as positive with the sign flipped.
                             // For example, Amt -250 with Sign "D" is saved as 250 with "C". A sign
                             // other than "D" or "C" is left as it is.
-                            if (ObjreferenceLst[i].ItemDetail[j].Amt < 0)
+                            if (ObjreferenceLst[i].ItemDetail[j].Amt__R_Amt < 0)
                             {
-                                ObjreferenceLst[i].ItemDetail[j].Amt = ObjreferenceLst[i].ItemDetail[j].Amt * (-1);
-                                if (ObjreferenceLst[i].ItemDetail[j].Sign == "D")
+                                ObjreferenceLst[i].ItemDetail[j].Amt__R_Amt = ObjreferenceLst[i].ItemDetail[j].Amt__R_Amt * (-1);
+                                if (ObjreferenceLst[i].ItemDetail[j].Sign__R_Sign == "D")
                                 {
-                                    ObjreferenceLst[i].ItemDetail[j].Sign = "C";
+                                    ObjreferenceLst[i].ItemDetail[j].Sign__R_Sign = "C";
                                 }
-                                else if (ObjreferenceLst[i].ItemDetail[j].Sign == "C")
+                                else if (ObjreferenceLst[i].ItemDetail[j].Sign__R_Sign == "C")
                                 {
-                                    ObjreferenceLst[i].ItemDetail[j].Sign = "D";
+                                    ObjreferenceLst[i].ItemDetail[j].Sign__R_Sign = "D";
                                 }
                             }
                             ObjreferenceLst[i].ItemDetail[j].SaveFlag = "New";
-                            ObjreferenceLst[i].ItemDetail[j].Id = Convert.ToInt64(Id);
+                            ObjreferenceLst[i].ItemDetail[j].Id__R_Id = Convert.ToInt64(Id);
                             // Item serial numbers are renumbered from 1 in list order. Any SrNo
                             // the caller set is overwritten.
-                            ObjreferenceLst[i].ItemDetail[j].SrNo = j + 1;
+                            ObjreferenceLst[i].ItemDetail[j].SrNo__R_SrNo = j + 1;
                             ObjAmi = ObjreferenceLst[i].ItemDetail[j];
                             NewId = Convert.ToInt64(ObjAmiDL.Save(ObjAmi));
                         }
@@ -440,13 +440,13 @@ namespace ABM6_Voucher.DataLayer
             {
                 string strsql = "";
 
-                strsql = "update reference Set R_Clear=@Clear where  R_Id="+ ObjreferenceM.RefId+" and R_Type=@RefType  and R_AccId="+ObjreferenceM.AccId+" AND R_ManualClear != 'T' ";
+                strsql = "update reference Set R_Clear=@Clear where  R_Id="+ ObjreferenceM.RefId__R_RefId+" and R_Type=@RefType  and R_AccId="+ObjreferenceM.AccId__R_AccId+" AND R_ManualClear != 'T' ";
 
 
                 cn = objCmp.ConnectForReader();
                 MySqlCommand cmd = new MySqlCommand(strsql, cn);
-                cmd.Parameters.AddWithValue("@Clear", ObjreferenceM.Clear);
-                cmd.Parameters.AddWithValue("@RefType", ObjreferenceM.RefType);
+                cmd.Parameters.AddWithValue("@Clear", ObjreferenceM.Clear__R_Clear);
+                cmd.Parameters.AddWithValue("@RefType", ObjreferenceM.RefType__R_RefType);
                 cmd.ExecuteNonQuery();
 
                 return 1;
@@ -479,8 +479,8 @@ namespace ABM6_Voucher.DataLayer
                 {
                     Account ObjAccount = new Account();
 
-                    ObjAccount.Id = Convert.ToInt32(dr["AM_AccId"].ToString());
-                    ObjAccount.Name = dr["AM_AccName"].ToString();
+                    ObjAccount.Id__AM_AccId = Convert.ToInt32(dr["AM_AccId"].ToString());
+                    ObjAccount.Name__AM_AccName = dr["AM_AccName"].ToString();
 
                     list.Add(ObjAccount);
                 }
@@ -620,50 +620,50 @@ namespace ABM6_Voucher.DataLayer
 
                     // Header fields come from the credit line. Only DebitAccountId,
                     // DebitAccountName and VoucherAmount are taken from the debit line.
-                    oJournal.Id = oVoucher1.Id;
-                    oJournal.MacId = oVoucher1.MacId;
-                    oJournal.RecordId = oVoucher1.RecordId;
-                    oJournal.SerialNumber = 0;
-                    oJournal.VoucherDate = oVoucher1.VoucherDate;
-                    oJournal.VchFlag = oVoucher1.VchFlag;
+                    oJournal.ID__V_Id = oVoucher1.ID__V_Id;
+                    oJournal.MacId__V_MacId = oVoucher1.MacId__V_MacId;
+                    oJournal.RecordId__V_RecId = oVoucher1.RecordId__V_RecId;
+                    oJournal.SerialNumber__V_SrNo = 0;
+                    oJournal.VoucherDate__V_Date = oVoucher1.VoucherDate__V_Date;
+                    oJournal.VchFlag__V_VchFlag = oVoucher1.VchFlag__V_VchFlag;
                     // AccountId 0 and sign "A" mark the object as the whole entry rather than one
                     // side of it.
-                    oJournal.AccountId = 0; ;
-                    oJournal.Amount = oVoucher1.Amount;
-                    oJournal.TaxableAmt = oVoucher1.TaxableAmt;
-                    oJournal.CGSTAmt = oVoucher1.CGSTAmt;
-                    oJournal.SGSTAmt = oVoucher1.SGSTAmt;
-                    oJournal.IGSTAmt = oVoucher1.IGSTAmt;
-                    oJournal.GSTAmt = oVoucher1.GSTAmt;
-                    oJournal.RndAmt = oVoucher1.RndAmt;
-                    oJournal.AmountSign = "A";
-                    oJournal.RefNo = oVoucher1.RefNo;
-                    oJournal.RefType = oVoucher1.RefType;
-                    oJournal.Remarks = oVoucher1.Remarks;
-                    oJournal.VoucherType = oVoucher1.VoucherType;
-                    oJournal.Prefix = oVoucher1.Prefix;
-                    oJournal.Suffix = oVoucher1.Suffix;
-                    oJournal.VchNo = oVoucher1.VchNo;
-                    oJournal.VoucherNo = oVoucher1.VoucherNo;
-                    oJournal.VoucherType2 = oVoucher1.VoucherType2;
-                    oJournal.Prefix2 = oVoucher1.Prefix2;
-                    oJournal.Suffix2 = oVoucher1.Suffix2;
-                    oJournal.VchNo2 = oVoucher1.VchNo2;
-                    oJournal.VoucherNo2 = oVoucher1.VoucherNo2;
-                    oJournal.Flag = oVoucher1.Flag;
-                    oJournal.Extra1 = oVoucher1.Extra1;
-                    oJournal.Extra2 = oVoucher1.Extra2;
-                    oJournal.Extra3 = oVoucher1.Extra3;
-                    oJournal.BankDate = oVoucher1.BankDate;
-                    oJournal.CreditAccountId = oVoucher1.AccountId;
+                    oJournal.AccountId__V_AccId = 0; ;
+                    oJournal.Amount__V_Amt = oVoucher1.Amount__V_Amt;
+                    oJournal.TaxableAmt__V_TaxableAmt = oVoucher1.TaxableAmt__V_TaxableAmt;
+                    oJournal.CGSTAmt__V_CGSTAmt = oVoucher1.CGSTAmt__V_CGSTAmt;
+                    oJournal.SGSTAmt__V_SGSTAmt = oVoucher1.SGSTAmt__V_SGSTAmt;
+                    oJournal.IGSTAmt__V_IGSTAmt = oVoucher1.IGSTAmt__V_IGSTAmt;
+                    oJournal.GSTAmt__V_GSTAmt = oVoucher1.GSTAmt__V_GSTAmt;
+                    oJournal.RndAmt__V_RndAmt = oVoucher1.RndAmt__V_RndAmt;
+                    oJournal.AmountSign__V_Sign = "A";
+                    oJournal.RefNo__V_RefNo = oVoucher1.RefNo__V_RefNo;
+                    oJournal.RefType__V_RefType = oVoucher1.RefType__V_RefType;
+                    oJournal.Remarks__V_Remarks = oVoucher1.Remarks__V_Remarks;
+                    oJournal.VoucherType__V_Type = oVoucher1.VoucherType__V_Type;
+                    oJournal.Prefix__V_Prefix = oVoucher1.Prefix__V_Prefix;
+                    oJournal.Suffix__V_Suffix = oVoucher1.Suffix__V_Suffix;
+                    oJournal.VchNo__V_VchNo = oVoucher1.VchNo__V_VchNo;
+                    oJournal.VoucherNo__V_VoucherNo = oVoucher1.VoucherNo__V_VoucherNo;
+                    oJournal.VoucherType2__V_Type2 = oVoucher1.VoucherType2__V_Type2;
+                    oJournal.Prefix2__V_Prefix2 = oVoucher1.Prefix2__V_Prefix2;
+                    oJournal.Suffix2__V_Suffix2 = oVoucher1.Suffix2__V_Suffix2;
+                    oJournal.VchNo2__V_VchNo2 = oVoucher1.VchNo2__V_VchNo2;
+                    oJournal.VoucherNo2__V_VoucherNo2 = oVoucher1.VoucherNo2__V_VoucherNo2;
+                    oJournal.Flag__V_Flag = oVoucher1.Flag__V_Flag;
+                    oJournal.Extra1__V_Extra1 = oVoucher1.Extra1__V_Extra1;
+                    oJournal.Extra2__V_Extra2 = oVoucher1.Extra2__V_Extra2;
+                    oJournal.Extra3__V_Extra3 = oVoucher1.Extra3__V_Extra3;
+                    oJournal.BankDate__V_BankDate = oVoucher1.BankDate__V_BankDate;
+                    oJournal.CreditAccountId = oVoucher1.AccountId__V_AccId;
                     oJournal.CreditAccountName = oVoucher1.AccountName;
-                    oJournal.DebitAccountId = oVoucher2.AccountId;
+                    oJournal.DebitAccountId = oVoucher2.AccountId__V_AccId;
                     oJournal.DebitAccountName = oVoucher2.AccountName;
-                    oJournal.DrawnOn = oVoucher1.DrawnOn;
-                    oJournal.Branch = oVoucher1.Branch;
-                    oJournal.ChqDate = oVoucher1.ChqDate;
-                    oJournal.ChqNo = oVoucher1.ChqNo;
-                    oJournal.VoucherAmount = oVoucher2.Amount;
+                    oJournal.DrawnOn__V_DrawnOn = oVoucher1.DrawnOn__V_DrawnOn;
+                    oJournal.Branch__V_Branch = oVoucher1.Branch__V_Branch;
+                    oJournal.ChqDate__V_ChqDate = oVoucher1.ChqDate__V_ChqDate;
+                    oJournal.ChqNo__V_ChqNo = oVoucher1.ChqNo__V_ChqNo;
+                    oJournal.VoucherAmount = oVoucher2.Amount__V_Amt;
 
                 }
                 dr.Close();
@@ -789,22 +789,22 @@ namespace ABM6_Voucher.DataLayer
                     while (dr.Read())
                     {
                         Journal ObjJour = new Journal();
-                        ObjJour.Id = Convert.ToInt64(dr["V_Id"].ToString());
-                        ObjJour.MacId = Convert.ToInt32(dr["V_MacId"].ToString());
-                        ObjJour.RecordId = Convert.ToInt32(dr["V_RecId"].ToString());
-                        ObjJour.UserId = Convert.ToInt32(dr["V_UserId"].ToString());
+                        ObjJour.ID__V_Id = Convert.ToInt64(dr["V_Id"].ToString());
+                        ObjJour.MacId__V_MacId = Convert.ToInt32(dr["V_MacId"].ToString());
+                        ObjJour.RecordId__V_RecId = Convert.ToInt32(dr["V_RecId"].ToString());
+                        ObjJour.UserId__V_UserId = Convert.ToInt32(dr["V_UserId"].ToString());
                         if (dr["V_Date"] != null && dr["V_Date"].ToString() != "")
-                            ObjJour.VoucherDate = Convert.ToDateTime(dr["V_Date"].ToString());
-                        ObjJour.Amount = Convert.ToDouble(dr["V_Amt"].ToString());
-                        ObjJour.RefNo = dr["V_RefNo"].ToString();
-                        ObjJour.RefType = dr["V_RefType"].ToString();
-                        ObjJour.Remarks = dr["V_Remarks"].ToString();
-                        ObjJour.VchFlag = dr["V_VchFlag"].ToString();
-                        ObjJour.VoucherType = dr["V_Type"].ToString();
-                        ObjJour.Prefix = dr["V_Prefix"].ToString();
-                        ObjJour.Suffix = dr["V_Suffix"].ToString();
-                        ObjJour.VchNo = Convert.ToInt32(dr["V_VchNo"].ToString());
-                        ObjJour.VoucherNo = dr["V_VoucherNo"].ToString();
+                            ObjJour.VoucherDate__V_Date = Convert.ToDateTime(dr["V_Date"].ToString());
+                        ObjJour.Amount__V_Amt = Convert.ToDouble(dr["V_Amt"].ToString());
+                        ObjJour.RefNo__V_RefNo = dr["V_RefNo"].ToString();
+                        ObjJour.RefType__V_RefType = dr["V_RefType"].ToString();
+                        ObjJour.Remarks__V_Remarks = dr["V_Remarks"].ToString();
+                        ObjJour.VchFlag__V_VchFlag = dr["V_VchFlag"].ToString();
+                        ObjJour.VoucherType__V_Type = dr["V_Type"].ToString();
+                        ObjJour.Prefix__V_Prefix = dr["V_Prefix"].ToString();
+                        ObjJour.Suffix__V_Suffix = dr["V_Suffix"].ToString();
+                        ObjJour.VchNo__V_VchNo = Convert.ToInt32(dr["V_VchNo"].ToString());
+                        ObjJour.VoucherNo__V_VoucherNo = dr["V_VoucherNo"].ToString();
                         ObjJour.DebitAccountId = Convert.ToInt64(dr["V_AccId"].ToString());
                         ObjJour.DebitAccountName = dr["DebitAccountName"].ToString();
                         ObjJour.CreditAccountId = Convert.ToInt64(dr["CreditAccountId"].ToString());
@@ -955,7 +955,7 @@ namespace ABM6_Voucher.DataLayer
                 MySqlCommand cmd = new MySqlCommand(strsql, cn);
                 cmd.Parameters.AddWithValue("@Type", strType);
                 MySqlDataReader Dr = cmd.ExecuteReader();
-                List<Weldano.WeldanoItem> ObjList = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> ObjList = new List<Weldano.AmisysItem>();
 
                 if (Dr.HasRows)
                 {
@@ -963,7 +963,7 @@ namespace ABM6_Voucher.DataLayer
                     {
                         long Id2 = Convert.ToInt64(Dr["R_RefId"].ToString());
                         string Type = Dr["R_RefType"].ToString();
-                        Weldano.WeldanoItem ai = new Weldano.WeldanoItem(Type, Id2);
+                        Weldano.AmisysItem ai = new Weldano.AmisysItem(Type, Id2);
                         ObjList.Add(ai);
                     }
                 }
@@ -1241,7 +1241,7 @@ namespace ABM6_Voucher.DataLayer
 
                 for (int i = 0; i < cnt; i++)
                 {
-                    if (ObjreferenceLst[i].Amount > 0 && (ObjreferenceLst[i].RefType == "I" || ObjreferenceLst[i].RefType == "P"))
+                    if (ObjreferenceLst[i].Amount__R_Amt > 0 && (ObjreferenceLst[i].RefType__R_RefType == "I" || ObjreferenceLst[i].RefType__R_RefType == "P"))
                     {
                         double CanceledAmt = 0;
                         double PrvYrAmt = 0;
@@ -1255,17 +1255,17 @@ namespace ABM6_Voucher.DataLayer
                         string VNo = "";
                         DateTime Date = System.DateTime.Now;
 
-                        long purchaseId = ObjreferenceLst[i].RefId;
+                        long purchaseId = ObjreferenceLst[i].RefId__R_RefId;
 
                         cn = objCmp.ConnectForReader(1);
                         strSql = "  select sum(RT.R_Amt) Amount,max(R.R_Date) R_Date,RT.R_Type,RT.R_AccId,Group_concat(R_No) VchNo from reference_transaction RT ,reference R ";
                         strSql = strSql + " where  RT.R_Id = R.R_Id and RT.R_RefId = R.R_RefId and RT.R_Type = R.R_Type and RT.R_RefType = @RefType";
-                        strSql = strSql + " and RT.R_RefId = " + ObjreferenceLst[i].RefId + "    and RT.R_Type not in ('PR','SR','CN','DN') ";
+                        strSql = strSql + " and RT.R_RefId = " + ObjreferenceLst[i].RefId__R_RefId + "    and RT.R_Type not in ('PR','SR','CN','DN') ";
                         // Grouping by type as well as by account keeps journal rows apart from
                         // other rows on the same account, so they land in the cancelled bucket.
                         strSql = strSql + " Group By RT.R_AccId,RT.R_Type ";
                         MySqlCommand cmd = new MySqlCommand(strSql, cn);
-                        cmd.Parameters.AddWithValue("@RefType", ObjreferenceLst[i].RefType);
+                        cmd.Parameters.AddWithValue("@RefType", ObjreferenceLst[i].RefType__R_RefType);
                         MySqlDataReader Dr = cmd.ExecuteReader();
                         while (Dr.Read())
                         {
@@ -1332,7 +1332,7 @@ namespace ABM6_Voucher.DataLayer
 
                         // Unlike the edit path, this always sets a received date. If the query
                         // returns no rows, Date is still the current date.
-                        if (ObjreferenceLst[i].RefType == "I")
+                        if (ObjreferenceLst[i].RefType__R_RefType == "I")
                         {
                             strSql = "update invoice_master  set IM_Chrg1Amt = " + fourpayment + ", IM_Chrg2Amt = " + PrvYrAmt + ",IM_Chrg3Amt = " + rdAmt + "," +
                                   "IM_Chrg4Amt = " + DiscountAmt + ",IM_Chrg5Amt = " + halfpayment + ",IM_Chrg6Amt = " + othercharge + "," +
@@ -1342,7 +1342,7 @@ namespace ABM6_Voucher.DataLayer
                                   "IM_NetAmt = " + TotalAmt + " where IM_Id = " + purchaseId;
 
                         }
-                        else if (ObjreferenceLst[i].RefType == "P")
+                        else if (ObjreferenceLst[i].RefType__R_RefType == "P")
                         {
                             strSql = "update purchase_master  set IM_Chrg1Amt = " + fourpayment + ", IM_Chrg2Amt = " + PrvYrAmt + ",IM_Chrg3Amt = " + rdAmt + "," +
                                   "IM_Chrg4Amt = " + DiscountAmt + ",IM_Chrg5Amt = " + halfpayment + ",IM_Chrg6Amt = " + othercharge + "," +

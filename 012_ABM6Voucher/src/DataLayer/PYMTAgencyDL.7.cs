@@ -264,7 +264,7 @@ namespace ABM6_Voucher.DataLayer
                         double dblRefAmt = 0.00;
                         // The linked invoices, their total and their id lists are fetched per
                         // voucher with a separate call after the main reader is open.
-                        objVchHdr.Invno = GetAgainstInv(objVchHdr.ID__V_Id, objVchHdr.VoucherNo__V_VoucherNo.ToString(), out dblRefAmt, out strINV, out strINVSupp);
+                        objVchHdr.Invno = GetAgainstInv(objVchHdr.ID__V_Id, objVchHdr.VoucherNo__V_VoucherNo.ToString(), ref dblRefAmt, ref strINV, ref strINVSupp);
                         
                         
                             double dAgntAmt = 0;
@@ -274,7 +274,7 @@ namespace ABM6_Voucher.DataLayer
                             double dblSuppAmount = 0;
                             // The return value becomes CashBankAmount and the amount filter input,
                             // while the out value in the seventh place goes to CashAmt.
-                            dblSuppAmount = GetDiscAmount(objVchHdr.ID__V_Id, out dInv2Amt, out dInv3Amt, out dInv4Amt, out dInv5Amt, out dInv6Amt, out dInv7Amt, out dAgntAmt, out dInv9Amt, out dInv10Amt);
+                            dblSuppAmount = GetDiscAmount(objVchHdr.ID__V_Id, ref dInv2Amt, ref dInv3Amt, ref dInv4Amt, ref dInv5Amt, ref dInv6Amt, ref dInv7Amt, ref dAgntAmt, ref dInv9Amt, ref dInv10Amt);
 
                             objVchHdr.CashBankAmount = dblSuppAmount;
                             objVchHdr.CashAmt = dAgntAmt ;
@@ -542,14 +542,14 @@ namespace ABM6_Voucher.DataLayer
                         string strINV = "";
                         string strINVSupp = "";
                         double dblRefAmt = 0.00;
-                        objVchHdr.Invno = GetAgainstInv(objVchHdr.ID__V_Id, objVchHdr.VoucherNo__V_VoucherNo.ToString(), out dblRefAmt, out strINV, out strINVSupp);
+                        objVchHdr.Invno = GetAgainstInv(objVchHdr.ID__V_Id, objVchHdr.VoucherNo__V_VoucherNo.ToString(), ref dblRefAmt, ref strINV, ref strINVSupp);
                         
                             double dAgntAmt = 0;
 
                             double dInv2Amt = 0, dInv3Amt = 0, dInv4Amt = 0, dInv5Amt = 0, dInv6Amt = 0, dInv7Amt = 0, dInv9Amt = 0;
                             double dInv10Amt = 0;
                             double dblSuppAmount = 0;
-                            dblSuppAmount = GetDiscAmount(objVchHdr.ID__V_Id, out dInv2Amt, out dInv3Amt, out dInv4Amt, out dInv5Amt, out dInv6Amt, out dInv7Amt, out dAgntAmt, out dInv9Amt, out dInv10Amt);
+                            dblSuppAmount = GetDiscAmount(objVchHdr.ID__V_Id, ref dInv2Amt, ref dInv3Amt, ref dInv4Amt, ref dInv5Amt, ref dInv6Amt, ref dInv7Amt, ref dAgntAmt, ref dInv9Amt, ref dInv10Amt);
 
                             objVchHdr.CashBankAmount = dblSuppAmount;
                             objVchHdr.CashAmt = dAgntAmt ;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Reflection;
 using System.Collections.Generic;
 using MySql.Data.MySqlClient;
-using ABM6_Voucher.Reference;
 using ClassLibrary1;
 
 #endregion

@@ -859,9 +859,9 @@ namespace ABM6_Voucher.DataLayer
             int Consize = ObjreferenceLst.Count;
             string strsqlstmt = "";
             AmiData ObjAmiData = new LorraTor.AmiData();
+            cn = objCmp.ConnectForReader(0);
             MySqlCommand cmd = new MySqlCommand("Select * from reference where R_Id=" + Id.ToString() + " and R_Type=@EntryType ", cn);
             cmd.Parameters.AddWithValue("@EntryType", EntryType);
-            cn = objCmp.ConnectForReader(0);
             MySqlDataReader dr = cmd.ExecuteReader();
             while (dr.Read())
             {
@@ -900,9 +900,9 @@ namespace ABM6_Voucher.DataLayer
 
             strsqlstmt = "Delete from reference_transaction where R_Id=" + Id.ToString() + " and R_Type=@EntryType";
             cn = objCmp.ConnectForReader(1);
-            MySqlCommand cmd1 = new MySqlCommand(strsqlstmt, cn);
-            cmd1.Parameters.AddWithValue("@EntryType", EntryType);
-            cmd1.ExecuteNonQuery();
+            MySqlCommand cmd3 = new MySqlCommand(strsqlstmt, cn);
+            cmd3.Parameters.AddWithValue("@EntryType", EntryType);
+            cmd3.ExecuteNonQuery();
 
             for (int i = 0; i < Consize; i++)
             {
@@ -1875,14 +1875,14 @@ namespace ABM6_Voucher.DataLayer
           MySqlCommand cmd = new MySqlCommand(strSqlStmnt, cn);
           cmd.Parameters.AddWithValue("@strType", strType);
           MySqlDataReader dr = cmd.ExecuteReader();
-          List<Weldano.WeldanoItem> WeldanoLst = new List<Weldano.WeldanoItem>();
+          List<Weldano.AmisysItem> WeldanoLst = new List<Weldano.AmisysItem>();
           if (dr.HasRows)
           {
               while (dr.Read())
               {
                   long  RefId = Convert.ToInt64(dr["R_RefId"].ToString());
                   string RefType = dr["R_RefType"].ToString();
-                  Weldano.WeldanoItem obj = new Weldano.WeldanoItem(RefType, RefId);
+                  Weldano.AmisysItem obj = new Weldano.AmisysItem(RefType, RefId);
                   WeldanoLst.Add(obj);
               }
           }

@@ -20,9 +20,9 @@ namespace ABM6_Voucher.DataLayer
         {
             try
             {
-                int macId = oReceipt.MacId;
-                long RecId = oReceipt.RecordId;
-                long Id = oReceipt.ID;
+                int macId = oReceipt.MacId__V_MacId;
+                long RecId = oReceipt.RecordId__V_RecId;
+                long Id = oReceipt.ID__V_Id;
 
 
                 // Only a new receipt takes a fresh machine id, record id and ID. On edit the
@@ -40,146 +40,146 @@ namespace ABM6_Voucher.DataLayer
                 // Each line starts as a clone of the receipt, so fields not set here carry the
                 // receipt's values. The fields set here override them per line.
                 Voucher oVoucher = oReceipt.Clone();
-                oVoucher.ID = Id;
-                oVoucher.UserId = oReceipt.UserId;
-                oVoucher.Year = oReceipt.Year;
-                oVoucher.EntryType = "RCPTD";
-                oVoucher.MacId = macId;
-                oVoucher.RecordId = RecId;
-                oVoucher.SerialNumber = 9;
-                oVoucher.AccountId = oReceipt.CustomerAccountId;
-                oVoucher.Amount = oReceipt.CustomerAmount;
+                oVoucher.ID__V_Id = Id;
+                oVoucher.UserId__V_UserId = oReceipt.UserId__V_UserId;
+                oVoucher.Year__V_Year = oReceipt.Year__V_Year;
+                oVoucher.EntryType__V_EntryType = "RCPTD";
+                oVoucher.MacId__V_MacId = macId;
+                oVoucher.RecordId__V_RecId = RecId;
+                oVoucher.SerialNumber__V_SrNo = 9;
+                oVoucher.AccountId__V_AccId = oReceipt.CustomerAccountId;
+                oVoucher.Amount__V_Amt = oReceipt.CustomerAmount;
                 // The amount in words is computed per line from that line's own amount, not from
                 // the receipt total.
-                oVoucher.AmtInWords = AmiGridView.CurrencyToWord(oVoucher.Amount, "");
-                oVoucher.AmountSign = "C";
-                oVoucher.VoucherDate = oReceipt.VoucherDate;
-                oVoucher.BankDate = oReceipt.BankDate;
+                oVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(oVoucher.Amount__V_Amt, "");
+                oVoucher.AmountSign__V_Sign = "C";
+                oVoucher.VoucherDate__V_Date = oReceipt.VoucherDate__V_Date;
+                oVoucher.BankDate__V_BankDate = oReceipt.BankDate__V_BankDate;
 
 
                 Voucher oVoucher2 = oReceipt.Clone();
-                oVoucher2.ID = Id;
-                oVoucher2.UserId = oReceipt.UserId;
-                oVoucher2.Year = oReceipt.Year;
-                oVoucher2.EntryType = "RCPTD";
-                oVoucher2.MacId = macId;
-                oVoucher2.RecordId = RecId;
-                oVoucher2.SerialNumber = 2;
-                oVoucher2.AccountId = oReceipt.Account2Id;
-                oVoucher2.Amount = oReceipt.Account2Amt;
-                oVoucher2.AmtInWords = AmiGridView.CurrencyToWord(oVoucher2.Amount, "");
-                oVoucher2.AmountSign = "D";
-                oVoucher2.VoucherDate = oReceipt.VoucherDate;
-                oVoucher2.BankDate = oReceipt.BankDate;
+                oVoucher2.ID__V_Id = Id;
+                oVoucher2.UserId__V_UserId = oReceipt.UserId__V_UserId;
+                oVoucher2.Year__V_Year = oReceipt.Year__V_Year;
+                oVoucher2.EntryType__V_EntryType = "RCPTD";
+                oVoucher2.MacId__V_MacId = macId;
+                oVoucher2.RecordId__V_RecId = RecId;
+                oVoucher2.SerialNumber__V_SrNo = 2;
+                oVoucher2.AccountId__V_AccId = oReceipt.Account2Id;
+                oVoucher2.Amount__V_Amt = oReceipt.Account2Amt;
+                oVoucher2.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(oVoucher2.Amount__V_Amt, "");
+                oVoucher2.AmountSign__V_Sign = "D";
+                oVoucher2.VoucherDate__V_Date = oReceipt.VoucherDate__V_Date;
+                oVoucher2.BankDate__V_BankDate = oReceipt.BankDate__V_BankDate;
 
 
                 Voucher oVoucher3 = oReceipt.Clone();
-                oVoucher3.ID = Id;
-                oVoucher3.UserId = oReceipt.UserId;
-                oVoucher3.Year = oReceipt.Year;
-                oVoucher3.EntryType = "RCPTD";
-                oVoucher3.MacId = macId;
-                oVoucher3.RecordId = RecId;
-                oVoucher3.SerialNumber = 3;
-                oVoucher3.AccountId = oReceipt.Account3Id;
-                oVoucher3.Amount = oReceipt.Account3Amt;
-                oVoucher3.AmtInWords = AmiGridView.CurrencyToWord(oVoucher3.Amount, "");
-                oVoucher3.AmountSign = "D";
-                oVoucher3.VoucherDate = oReceipt.VoucherDate;
-                oVoucher3.BankDate = oReceipt.BankDate;
+                oVoucher3.ID__V_Id = Id;
+                oVoucher3.UserId__V_UserId = oReceipt.UserId__V_UserId;
+                oVoucher3.Year__V_Year = oReceipt.Year__V_Year;
+                oVoucher3.EntryType__V_EntryType = "RCPTD";
+                oVoucher3.MacId__V_MacId = macId;
+                oVoucher3.RecordId__V_RecId = RecId;
+                oVoucher3.SerialNumber__V_SrNo = 3;
+                oVoucher3.AccountId__V_AccId = oReceipt.Account3Id;
+                oVoucher3.Amount__V_Amt = oReceipt.Account3Amt;
+                oVoucher3.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(oVoucher3.Amount__V_Amt, "");
+                oVoucher3.AmountSign__V_Sign = "D";
+                oVoucher3.VoucherDate__V_Date = oReceipt.VoucherDate__V_Date;
+                oVoucher3.BankDate__V_BankDate = oReceipt.BankDate__V_BankDate;
 
 
                 Voucher oVoucher4 = oReceipt.Clone();
-                oVoucher4.ID = Id;
-                oVoucher4.UserId = oReceipt.UserId;
-                oVoucher4.Year = oReceipt.Year;
-                oVoucher4.EntryType = "RCPTD";
-                oVoucher4.MacId = macId;
-                oVoucher4.RecordId = RecId;
-                oVoucher4.SerialNumber = 4;
-                oVoucher4.AccountId = oReceipt.Account4Id;
-                oVoucher4.Amount = oReceipt.Account4Amt;
-                oVoucher4.AmtInWords = AmiGridView.CurrencyToWord(oVoucher4.Amount, "");
-                oVoucher4.AmountSign = "D";
-                oVoucher4.VoucherDate = oReceipt.VoucherDate;
-                oVoucher4.BankDate = oReceipt.BankDate;
+                oVoucher4.ID__V_Id = Id;
+                oVoucher4.UserId__V_UserId = oReceipt.UserId__V_UserId;
+                oVoucher4.Year__V_Year = oReceipt.Year__V_Year;
+                oVoucher4.EntryType__V_EntryType = "RCPTD";
+                oVoucher4.MacId__V_MacId = macId;
+                oVoucher4.RecordId__V_RecId = RecId;
+                oVoucher4.SerialNumber__V_SrNo = 4;
+                oVoucher4.AccountId__V_AccId = oReceipt.Account4Id;
+                oVoucher4.Amount__V_Amt = oReceipt.Account4Amt;
+                oVoucher4.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(oVoucher4.Amount__V_Amt, "");
+                oVoucher4.AmountSign__V_Sign = "D";
+                oVoucher4.VoucherDate__V_Date = oReceipt.VoucherDate__V_Date;
+                oVoucher4.BankDate__V_BankDate = oReceipt.BankDate__V_BankDate;
 
                 Voucher oVoucher5 = oReceipt.Clone();
-                oVoucher5.ID = Id;
-                oVoucher5.UserId = oReceipt.UserId;
-                oVoucher5.Year = oReceipt.Year;
-                oVoucher5.EntryType = "RCPTD";
-                oVoucher5.MacId = macId;
-                oVoucher5.RecordId = RecId;
-                oVoucher5.SerialNumber = 5;
-                oVoucher5.AccountId = oReceipt.Account5Id;
-                oVoucher5.Amount = oReceipt.Account5Amt;
-                oVoucher5.AmtInWords = AmiGridView.CurrencyToWord(oVoucher5.Amount, "");
-                oVoucher5.AmountSign = "D";
-                oVoucher5.VoucherDate = oReceipt.VoucherDate;
-                oVoucher5.BankDate = oReceipt.BankDate;
+                oVoucher5.ID__V_Id = Id;
+                oVoucher5.UserId__V_UserId = oReceipt.UserId__V_UserId;
+                oVoucher5.Year__V_Year = oReceipt.Year__V_Year;
+                oVoucher5.EntryType__V_EntryType = "RCPTD";
+                oVoucher5.MacId__V_MacId = macId;
+                oVoucher5.RecordId__V_RecId = RecId;
+                oVoucher5.SerialNumber__V_SrNo = 5;
+                oVoucher5.AccountId__V_AccId = oReceipt.Account5Id;
+                oVoucher5.Amount__V_Amt = oReceipt.Account5Amt;
+                oVoucher5.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(oVoucher5.Amount__V_Amt, "");
+                oVoucher5.AmountSign__V_Sign = "D";
+                oVoucher5.VoucherDate__V_Date = oReceipt.VoucherDate__V_Date;
+                oVoucher5.BankDate__V_BankDate = oReceipt.BankDate__V_BankDate;
 
 
                 Voucher oVoucher6 = oReceipt.Clone();
-                oVoucher6.ID = Id;
-                oVoucher6.UserId = oReceipt.UserId;
-                oVoucher6.Year = oReceipt.Year;
-                oVoucher6.EntryType = "RCPTD";
-                oVoucher6.MacId = macId;
-                oVoucher6.RecordId = RecId;
-                oVoucher6.SerialNumber = 6;
-                oVoucher6.AccountId = oReceipt.Account6Id;
-                oVoucher6.Amount = oReceipt.Account6Amt;
-                oVoucher6.AmtInWords = AmiGridView.CurrencyToWord(oVoucher6.Amount, "");
-                oVoucher6.AmountSign = "D";
-                oVoucher6.VoucherDate = oReceipt.VoucherDate;
-                oVoucher6.BankDate = oReceipt.BankDate;
+                oVoucher6.ID__V_Id = Id;
+                oVoucher6.UserId__V_UserId = oReceipt.UserId__V_UserId;
+                oVoucher6.Year__V_Year = oReceipt.Year__V_Year;
+                oVoucher6.EntryType__V_EntryType = "RCPTD";
+                oVoucher6.MacId__V_MacId = macId;
+                oVoucher6.RecordId__V_RecId = RecId;
+                oVoucher6.SerialNumber__V_SrNo = 6;
+                oVoucher6.AccountId__V_AccId = oReceipt.Account6Id;
+                oVoucher6.Amount__V_Amt = oReceipt.Account6Amt;
+                oVoucher6.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(oVoucher6.Amount__V_Amt, "");
+                oVoucher6.AmountSign__V_Sign = "D";
+                oVoucher6.VoucherDate__V_Date = oReceipt.VoucherDate__V_Date;
+                oVoucher6.BankDate__V_BankDate = oReceipt.BankDate__V_BankDate;
 
 
                 Voucher oVoucher7 = oReceipt.Clone();
-                oVoucher7.ID = Id;
-                oVoucher7.UserId = oReceipt.UserId;
-                oVoucher7.Year = oReceipt.Year;
-                oVoucher7.EntryType = "RCPTD";
-                oVoucher7.MacId = macId;
-                oVoucher7.RecordId = RecId;
-                oVoucher7.SerialNumber = 7;
-                oVoucher7.AccountId = oReceipt.Account7Id;
-                oVoucher7.Amount = oReceipt.Account7Amt;
-                oVoucher7.AmtInWords = AmiGridView.CurrencyToWord(oVoucher7.Amount, "");
-                oVoucher7.AmountSign = "D";
-                oVoucher7.VoucherDate = oReceipt.VoucherDate;
-                oVoucher7.BankDate = oReceipt.BankDate;
+                oVoucher7.ID__V_Id = Id;
+                oVoucher7.UserId__V_UserId = oReceipt.UserId__V_UserId;
+                oVoucher7.Year__V_Year = oReceipt.Year__V_Year;
+                oVoucher7.EntryType__V_EntryType = "RCPTD";
+                oVoucher7.MacId__V_MacId = macId;
+                oVoucher7.RecordId__V_RecId = RecId;
+                oVoucher7.SerialNumber__V_SrNo = 7;
+                oVoucher7.AccountId__V_AccId = oReceipt.Account7Id;
+                oVoucher7.Amount__V_Amt = oReceipt.Account7Amt;
+                oVoucher7.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(oVoucher7.Amount__V_Amt, "");
+                oVoucher7.AmountSign__V_Sign = "D";
+                oVoucher7.VoucherDate__V_Date = oReceipt.VoucherDate__V_Date;
+                oVoucher7.BankDate__V_BankDate = oReceipt.BankDate__V_BankDate;
 
                 Voucher oVoucher8 = oReceipt.Clone();
-                oVoucher8.ID = Id;
-                oVoucher8.UserId = oReceipt.UserId;
-                oVoucher8.Year = oReceipt.Year;
-                oVoucher8.EntryType = "RCPTD";
-                oVoucher8.MacId = macId;
-                oVoucher8.RecordId = RecId;
-                oVoucher8.SerialNumber = 8;
-                oVoucher8.AccountId = oReceipt.CashAccId;
-                oVoucher8.Amount = oReceipt.CashAmt;
-                oVoucher8.AmtInWords = AmiGridView.CurrencyToWord(oVoucher8.Amount, "");
-                oVoucher8.AmountSign = "D";
-                oVoucher8.VoucherDate = oReceipt.VoucherDate;
-                oVoucher.BankDate = oReceipt.BankDate;
+                oVoucher8.ID__V_Id = Id;
+                oVoucher8.UserId__V_UserId = oReceipt.UserId__V_UserId;
+                oVoucher8.Year__V_Year = oReceipt.Year__V_Year;
+                oVoucher8.EntryType__V_EntryType = "RCPTD";
+                oVoucher8.MacId__V_MacId = macId;
+                oVoucher8.RecordId__V_RecId = RecId;
+                oVoucher8.SerialNumber__V_SrNo = 8;
+                oVoucher8.AccountId__V_AccId = oReceipt.CashAccId;
+                oVoucher8.Amount__V_Amt = oReceipt.CashAmt;
+                oVoucher8.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(oVoucher8.Amount__V_Amt, "");
+                oVoucher8.AmountSign__V_Sign = "D";
+                oVoucher8.VoucherDate__V_Date = oReceipt.VoucherDate__V_Date;
+                oVoucher.BankDate__V_BankDate = oReceipt.BankDate__V_BankDate;
 
                 Voucher oVoucher1 = oReceipt.Clone();
-                oVoucher1.ID = Id;
-                oVoucher1.UserId = oReceipt.UserId;
-                oVoucher1.Year = oReceipt.Year;
-                oVoucher1.EntryType = "RCPTD";
-                oVoucher1.MacId = macId;
-                oVoucher1.RecordId = RecId;
-                oVoucher1.SerialNumber = 1;
-                oVoucher1.AccountId = oReceipt.CashBankAccountId;
-                oVoucher1.Amount = oReceipt.CashBankAmount;
-                oVoucher1.AmtInWords = AmiGridView.CurrencyToWord(oVoucher1.Amount, "");
-                oVoucher1.AmountSign = "D";
-                oVoucher1.VoucherDate = oReceipt.VoucherDate;
-                oVoucher1.BankDate = oReceipt.BankDate;
+                oVoucher1.ID__V_Id = Id;
+                oVoucher1.UserId__V_UserId = oReceipt.UserId__V_UserId;
+                oVoucher1.Year__V_Year = oReceipt.Year__V_Year;
+                oVoucher1.EntryType__V_EntryType = "RCPTD";
+                oVoucher1.MacId__V_MacId = macId;
+                oVoucher1.RecordId__V_RecId = RecId;
+                oVoucher1.SerialNumber__V_SrNo = 1;
+                oVoucher1.AccountId__V_AccId = oReceipt.CashBankAccountId;
+                oVoucher1.Amount__V_Amt = oReceipt.CashBankAmount;
+                oVoucher1.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(oVoucher1.Amount__V_Amt, "");
+                oVoucher1.AmountSign__V_Sign = "D";
+                oVoucher1.VoucherDate__V_Date = oReceipt.VoucherDate__V_Date;
+                oVoucher1.BankDate__V_BankDate = oReceipt.BankDate__V_BankDate;
 
                 // Editing works as delete-then-insert. All earlier RCPTD rows for this ID are
                 // removed, and every line below is then saved with the "New" flag.
@@ -188,7 +188,7 @@ namespace ABM6_Voucher.DataLayer
                     cn = objCmp.ConnectForReader(0);
                     string sql = "Delete from vouchers where V_Id=@Id and V_EntryType='RCPTD'";
                     MySql.Data.MySqlClient.MySqlCommand cmd = new MySql.Data.MySqlClient.MySqlCommand(sql, cn);
-                    cmd.Parameters.AddWithValue("@Id", oReceipt.ID);
+                    cmd.Parameters.AddWithValue("@Id", oReceipt.ID__V_Id);
                     cmd.ExecuteNonQuery();
 
                     // Earlier bill references are removed only when the new list has entries. With
@@ -198,7 +198,7 @@ namespace ABM6_Voucher.DataLayer
                     {
                         sql = "delete from reference_details where RD_Id = @Id And RD_Type = 'RCPTD'";
                         MySql.Data.MySqlClient.MySqlCommand cmd1 = new MySql.Data.MySqlClient.MySqlCommand(sql, cn);
-                        cmd1.Parameters.AddWithValue("@Id", oReceipt.ID);
+                        cmd1.Parameters.AddWithValue("@Id", oReceipt.ID__V_Id);
                         cmd1.ExecuteNonQuery();
                     }
                 }
@@ -209,42 +209,42 @@ namespace ABM6_Voucher.DataLayer
 
                 // Rows are inserted in the order serial 9, 1, 8, then 2 to 7. Serial numbers, not
                 // insert order, identify each line.
-                if (oVoucher1.Amount != 0)
+                if (oVoucher1.Amount__V_Amt != 0)
                 {
                     oVDL.Save(oVoucher1, "New");
                 }
 
-                if (oVoucher8.Amount != 0)
+                if (oVoucher8.Amount__V_Amt != 0)
                 {
                     oVDL.Save(oVoucher8, "New");
                 }
 
-                if (oVoucher2.Amount != 0)
+                if (oVoucher2.Amount__V_Amt != 0)
                 {
                     oVDL.Save(oVoucher2, "New");
                 }
 
-                if (oVoucher3.Amount != 0)
+                if (oVoucher3.Amount__V_Amt != 0)
                 {
                     oVDL.Save(oVoucher3, "New");
                 }
 
-                if (oVoucher4.Amount != 0)
+                if (oVoucher4.Amount__V_Amt != 0)
                 {
                     oVDL.Save(oVoucher4, "New");
                 }
 
-                if (oVoucher5.Amount != 0)
+                if (oVoucher5.Amount__V_Amt != 0)
                 {
                     oVDL.Save(oVoucher5, "New");
                 }
 
-                if (oVoucher6.Amount != 0)
+                if (oVoucher6.Amount__V_Amt != 0)
                 {
                     oVDL.Save(oVoucher6, "New");
                 }
 
-                if (oVoucher7.Amount != 0)
+                if (oVoucher7.Amount__V_Amt != 0)
                 {
                     oVDL.Save(oVoucher7, "New");
                 }
@@ -259,8 +259,8 @@ namespace ABM6_Voucher.DataLayer
                     for (int i = 0; i < ObjRefDLst.Count; i++)
                     {
                         AmiData ObjAmiData = new AmiData();
-                        ObjRefDLst[i].AccId = oReceipt.CustomerAccountId;
-                        ObjRefDLst[i].Id = Id;
+                        ObjRefDLst[i].AccId__RD_AccId = oReceipt.CustomerAccountId;
+                        ObjRefDLst[i].Id__RD_Id = Id;
                         ((AmiData)ObjRefDLst[i]).SaveFlag = "New";
                         ObjAmiData = (AmiData)ObjRefDLst[i];
                         ObjAmiData.SaveFlag = "New";
@@ -296,9 +296,9 @@ namespace ABM6_Voucher.DataLayer
         {
             try
             {
-                int macId = oReceipt.MacId;
-                long RecId = oReceipt.RecordId;
-                long Id = oReceipt.ID;
+                int macId = oReceipt.MacId__V_MacId;
+                long RecId = oReceipt.RecordId__V_RecId;
+                long Id = oReceipt.ID__V_Id;
 
 
                 // As in SaveBRIBERIO, fresh ids are taken only for "New". Any other flag keeps the
@@ -311,147 +311,147 @@ namespace ABM6_Voucher.DataLayer
                 }
 
                 Voucher oVoucher = oReceipt.Clone();
-                oVoucher.ID = Id;
-                oVoucher.UserId = oReceipt.UserId;
-                oVoucher.Year = oReceipt.Year;
-                oVoucher.EntryType = "RCPTD";
-                oVoucher.MacId = macId;
-                oVoucher.RecordId = RecId;
-                oVoucher.SerialNumber = 9;
-                oVoucher.AccountId = oReceipt.CustomerAccountId;
+                oVoucher.ID__V_Id = Id;
+                oVoucher.UserId__V_UserId = oReceipt.UserId__V_UserId;
+                oVoucher.Year__V_Year = oReceipt.Year__V_Year;
+                oVoucher.EntryType__V_EntryType = "RCPTD";
+                oVoucher.MacId__V_MacId = macId;
+                oVoucher.RecordId__V_RecId = RecId;
+                oVoucher.SerialNumber__V_SrNo = 9;
+                oVoucher.AccountId__V_AccId = oReceipt.CustomerAccountId;
                 // Only the customer line stores the supplier account. The debit lines take
                 // Account2Id from the receipt itself through the clone and the assignments below.
-                oVoucher.Account2Id = oReceipt.SupplierAccountId;
-                oVoucher.Amount = oReceipt.CustomerAmount;
-                oVoucher.AmtInWords = AmiGridView.CurrencyToWord(oVoucher.Amount, "");
-                oVoucher.AmountSign = "C";
-                oVoucher.VoucherDate = oReceipt.VoucherDate;
-                oVoucher.BankDate = oReceipt.BankDate;
+                oVoucher.Account2Id__V_Acc2Id = oReceipt.SupplierAccountId;
+                oVoucher.Amount__V_Amt = oReceipt.CustomerAmount;
+                oVoucher.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(oVoucher.Amount__V_Amt, "");
+                oVoucher.AmountSign__V_Sign = "C";
+                oVoucher.VoucherDate__V_Date = oReceipt.VoucherDate__V_Date;
+                oVoucher.BankDate__V_BankDate = oReceipt.BankDate__V_BankDate;
 
 
                 Voucher oVoucher2 = oReceipt.Clone();
-                oVoucher2.ID = Id;
-                oVoucher2.UserId = oReceipt.UserId;
-                oVoucher2.Year = oReceipt.Year;
-                oVoucher2.EntryType = "RCPTD";
-                oVoucher2.MacId = macId;
-                oVoucher2.RecordId = RecId;
-                oVoucher2.SerialNumber = 2;
-                oVoucher2.AccountId = oReceipt.Account2Id;
-                oVoucher2.Amount = oReceipt.Account2Amt;
-                oVoucher2.AmtInWords = AmiGridView.CurrencyToWord(oVoucher2.Amount, "");
-                oVoucher2.AmountSign = "D";
-                oVoucher2.VoucherDate = oReceipt.VoucherDate;
-                oVoucher2.BankDate = oReceipt.BankDate;
+                oVoucher2.ID__V_Id = Id;
+                oVoucher2.UserId__V_UserId = oReceipt.UserId__V_UserId;
+                oVoucher2.Year__V_Year = oReceipt.Year__V_Year;
+                oVoucher2.EntryType__V_EntryType = "RCPTD";
+                oVoucher2.MacId__V_MacId = macId;
+                oVoucher2.RecordId__V_RecId = RecId;
+                oVoucher2.SerialNumber__V_SrNo = 2;
+                oVoucher2.AccountId__V_AccId = oReceipt.Account2Id;
+                oVoucher2.Amount__V_Amt = oReceipt.Account2Amt;
+                oVoucher2.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(oVoucher2.Amount__V_Amt, "");
+                oVoucher2.AmountSign__V_Sign = "D";
+                oVoucher2.VoucherDate__V_Date = oReceipt.VoucherDate__V_Date;
+                oVoucher2.BankDate__V_BankDate = oReceipt.BankDate__V_BankDate;
 
 
                 Voucher oVoucher3 = oReceipt.Clone();
-                oVoucher3.ID = Id;
-                oVoucher3.UserId = oReceipt.UserId;
-                oVoucher3.Year = oReceipt.Year;
-                oVoucher3.EntryType = "RCPTD";
-                oVoucher3.MacId = macId;
-                oVoucher3.RecordId = RecId;
-                oVoucher3.SerialNumber = 3;
-                oVoucher3.AccountId = oReceipt.Account3Id;
-                oVoucher3.Amount = oReceipt.Account3Amt;
-                oVoucher3.AmtInWords = AmiGridView.CurrencyToWord(oVoucher3.Amount, "");
-                oVoucher3.AmountSign = "D";
-                oVoucher3.VoucherDate = oReceipt.VoucherDate;
-                oVoucher3.BankDate = oReceipt.BankDate;
+                oVoucher3.ID__V_Id = Id;
+                oVoucher3.UserId__V_UserId = oReceipt.UserId__V_UserId;
+                oVoucher3.Year__V_Year = oReceipt.Year__V_Year;
+                oVoucher3.EntryType__V_EntryType = "RCPTD";
+                oVoucher3.MacId__V_MacId = macId;
+                oVoucher3.RecordId__V_RecId = RecId;
+                oVoucher3.SerialNumber__V_SrNo = 3;
+                oVoucher3.AccountId__V_AccId = oReceipt.Account3Id;
+                oVoucher3.Amount__V_Amt = oReceipt.Account3Amt;
+                oVoucher3.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(oVoucher3.Amount__V_Amt, "");
+                oVoucher3.AmountSign__V_Sign = "D";
+                oVoucher3.VoucherDate__V_Date = oReceipt.VoucherDate__V_Date;
+                oVoucher3.BankDate__V_BankDate = oReceipt.BankDate__V_BankDate;
 
 
                 Voucher oVoucher4 = oReceipt.Clone();
-                oVoucher4.ID = Id;
-                oVoucher4.UserId = oReceipt.UserId;
-                oVoucher4.Year = oReceipt.Year;
-                oVoucher4.EntryType = "RCPTD";
-                oVoucher4.MacId = macId;
-                oVoucher4.RecordId = RecId;
-                oVoucher4.SerialNumber = 4;
-                oVoucher4.AccountId = oReceipt.Account4Id;
-                oVoucher4.Amount = oReceipt.Account4Amt;
-                oVoucher4.AmtInWords = AmiGridView.CurrencyToWord(oVoucher4.Amount, "");
-                oVoucher4.AmountSign = "D";
-                oVoucher4.VoucherDate = oReceipt.VoucherDate;
-                oVoucher4.BankDate = oReceipt.BankDate;
+                oVoucher4.ID__V_Id = Id;
+                oVoucher4.UserId__V_UserId = oReceipt.UserId__V_UserId;
+                oVoucher4.Year__V_Year = oReceipt.Year__V_Year;
+                oVoucher4.EntryType__V_EntryType = "RCPTD";
+                oVoucher4.MacId__V_MacId = macId;
+                oVoucher4.RecordId__V_RecId = RecId;
+                oVoucher4.SerialNumber__V_SrNo = 4;
+                oVoucher4.AccountId__V_AccId = oReceipt.Account4Id;
+                oVoucher4.Amount__V_Amt = oReceipt.Account4Amt;
+                oVoucher4.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(oVoucher4.Amount__V_Amt, "");
+                oVoucher4.AmountSign__V_Sign = "D";
+                oVoucher4.VoucherDate__V_Date = oReceipt.VoucherDate__V_Date;
+                oVoucher4.BankDate__V_BankDate = oReceipt.BankDate__V_BankDate;
 
                 Voucher oVoucher5 = oReceipt.Clone();
-                oVoucher5.ID = Id;
-                oVoucher5.UserId = oReceipt.UserId;
-                oVoucher5.Year = oReceipt.Year;
-                oVoucher5.EntryType = "RCPTD";
-                oVoucher5.MacId = macId;
-                oVoucher5.RecordId = RecId;
-                oVoucher5.SerialNumber = 5;
-                oVoucher5.AccountId = oReceipt.Account5Id;
-                oVoucher5.Amount = oReceipt.Account5Amt;
-                oVoucher5.AmtInWords = AmiGridView.CurrencyToWord(oVoucher5.Amount, "");
-                oVoucher5.AmountSign = "D";
-                oVoucher5.VoucherDate = oReceipt.VoucherDate;
-                oVoucher5.BankDate = oReceipt.BankDate;
+                oVoucher5.ID__V_Id = Id;
+                oVoucher5.UserId__V_UserId = oReceipt.UserId__V_UserId;
+                oVoucher5.Year__V_Year = oReceipt.Year__V_Year;
+                oVoucher5.EntryType__V_EntryType = "RCPTD";
+                oVoucher5.MacId__V_MacId = macId;
+                oVoucher5.RecordId__V_RecId = RecId;
+                oVoucher5.SerialNumber__V_SrNo = 5;
+                oVoucher5.AccountId__V_AccId = oReceipt.Account5Id;
+                oVoucher5.Amount__V_Amt = oReceipt.Account5Amt;
+                oVoucher5.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(oVoucher5.Amount__V_Amt, "");
+                oVoucher5.AmountSign__V_Sign = "D";
+                oVoucher5.VoucherDate__V_Date = oReceipt.VoucherDate__V_Date;
+                oVoucher5.BankDate__V_BankDate = oReceipt.BankDate__V_BankDate;
 
 
                 Voucher oVoucher6 = oReceipt.Clone();
-                oVoucher6.ID = Id;
-                oVoucher6.UserId = oReceipt.UserId;
-                oVoucher6.Year = oReceipt.Year;
-                oVoucher6.EntryType = "RCPTD";
-                oVoucher6.MacId = macId;
-                oVoucher6.RecordId = RecId;
-                oVoucher6.SerialNumber = 6;
-                oVoucher6.AccountId = oReceipt.Account6Id;
-                oVoucher6.Amount = oReceipt.Account6Amt;
-                oVoucher6.AmtInWords = AmiGridView.CurrencyToWord(oVoucher6.Amount, "");
-                oVoucher6.AmountSign = "D";
-                oVoucher6.VoucherDate = oReceipt.VoucherDate;
-                oVoucher6.BankDate = oReceipt.BankDate;
+                oVoucher6.ID__V_Id = Id;
+                oVoucher6.UserId__V_UserId = oReceipt.UserId__V_UserId;
+                oVoucher6.Year__V_Year = oReceipt.Year__V_Year;
+                oVoucher6.EntryType__V_EntryType = "RCPTD";
+                oVoucher6.MacId__V_MacId = macId;
+                oVoucher6.RecordId__V_RecId = RecId;
+                oVoucher6.SerialNumber__V_SrNo = 6;
+                oVoucher6.AccountId__V_AccId = oReceipt.Account6Id;
+                oVoucher6.Amount__V_Amt = oReceipt.Account6Amt;
+                oVoucher6.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(oVoucher6.Amount__V_Amt, "");
+                oVoucher6.AmountSign__V_Sign = "D";
+                oVoucher6.VoucherDate__V_Date = oReceipt.VoucherDate__V_Date;
+                oVoucher6.BankDate__V_BankDate = oReceipt.BankDate__V_BankDate;
 
 
                 Voucher oVoucher7 = oReceipt.Clone();
-                oVoucher7.ID = Id;
-                oVoucher7.UserId = oReceipt.UserId;
-                oVoucher7.Year = oReceipt.Year;
-                oVoucher7.EntryType = "RCPTD";
-                oVoucher7.MacId = macId;
-                oVoucher7.RecordId = RecId;
-                oVoucher7.SerialNumber = 7;
-                oVoucher7.AccountId = oReceipt.Account7Id;
-                oVoucher7.Amount = oReceipt.Account7Amt;
-                oVoucher7.AmtInWords = AmiGridView.CurrencyToWord(oVoucher7.Amount, "");
-                oVoucher7.AmountSign = "D";
-                oVoucher7.VoucherDate = oReceipt.VoucherDate;
-                oVoucher7.BankDate = oReceipt.BankDate;
+                oVoucher7.ID__V_Id = Id;
+                oVoucher7.UserId__V_UserId = oReceipt.UserId__V_UserId;
+                oVoucher7.Year__V_Year = oReceipt.Year__V_Year;
+                oVoucher7.EntryType__V_EntryType = "RCPTD";
+                oVoucher7.MacId__V_MacId = macId;
+                oVoucher7.RecordId__V_RecId = RecId;
+                oVoucher7.SerialNumber__V_SrNo = 7;
+                oVoucher7.AccountId__V_AccId = oReceipt.Account7Id;
+                oVoucher7.Amount__V_Amt = oReceipt.Account7Amt;
+                oVoucher7.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(oVoucher7.Amount__V_Amt, "");
+                oVoucher7.AmountSign__V_Sign = "D";
+                oVoucher7.VoucherDate__V_Date = oReceipt.VoucherDate__V_Date;
+                oVoucher7.BankDate__V_BankDate = oReceipt.BankDate__V_BankDate;
 
                 Voucher oVoucher8 = oReceipt.Clone();
-                oVoucher8.ID = Id;
-                oVoucher8.UserId = oReceipt.UserId;
-                oVoucher8.Year = oReceipt.Year;
-                oVoucher8.EntryType = "RCPTD";
-                oVoucher8.MacId = macId;
-                oVoucher8.RecordId = RecId;
-                oVoucher8.SerialNumber = 8;
-                oVoucher8.AccountId = oReceipt.CashAccId;
-                oVoucher8.Amount = oReceipt.CashAmt;
-                oVoucher8.AmtInWords = AmiGridView.CurrencyToWord(oVoucher8.Amount, "");
-                oVoucher8.AmountSign = "D";
-                oVoucher8.VoucherDate = oReceipt.VoucherDate;
-                oVoucher.BankDate = oReceipt.BankDate;
+                oVoucher8.ID__V_Id = Id;
+                oVoucher8.UserId__V_UserId = oReceipt.UserId__V_UserId;
+                oVoucher8.Year__V_Year = oReceipt.Year__V_Year;
+                oVoucher8.EntryType__V_EntryType = "RCPTD";
+                oVoucher8.MacId__V_MacId = macId;
+                oVoucher8.RecordId__V_RecId = RecId;
+                oVoucher8.SerialNumber__V_SrNo = 8;
+                oVoucher8.AccountId__V_AccId = oReceipt.CashAccId;
+                oVoucher8.Amount__V_Amt = oReceipt.CashAmt;
+                oVoucher8.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(oVoucher8.Amount__V_Amt, "");
+                oVoucher8.AmountSign__V_Sign = "D";
+                oVoucher8.VoucherDate__V_Date = oReceipt.VoucherDate__V_Date;
+                oVoucher.BankDate__V_BankDate = oReceipt.BankDate__V_BankDate;
 
                 Voucher oVoucher1 = oReceipt.Clone();
-                oVoucher1.ID = Id;
-                oVoucher1.UserId = oReceipt.UserId;
-                oVoucher1.Year = oReceipt.Year;
-                oVoucher1.EntryType = "RCPTD";
-                oVoucher1.MacId = macId;
-                oVoucher1.RecordId = RecId;
-                oVoucher1.SerialNumber = 1;
-                oVoucher1.AccountId = oReceipt.CashBankAccountId;
-                oVoucher1.Amount = oReceipt.CashBankAmount;
-                oVoucher1.AmtInWords = AmiGridView.CurrencyToWord(oVoucher1.Amount, "");
-                oVoucher1.AmountSign = "D";
-                oVoucher1.VoucherDate = oReceipt.VoucherDate;
-                oVoucher1.BankDate = oReceipt.BankDate;
+                oVoucher1.ID__V_Id = Id;
+                oVoucher1.UserId__V_UserId = oReceipt.UserId__V_UserId;
+                oVoucher1.Year__V_Year = oReceipt.Year__V_Year;
+                oVoucher1.EntryType__V_EntryType = "RCPTD";
+                oVoucher1.MacId__V_MacId = macId;
+                oVoucher1.RecordId__V_RecId = RecId;
+                oVoucher1.SerialNumber__V_SrNo = 1;
+                oVoucher1.AccountId__V_AccId = oReceipt.CashBankAccountId;
+                oVoucher1.Amount__V_Amt = oReceipt.CashBankAmount;
+                oVoucher1.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(oVoucher1.Amount__V_Amt, "");
+                oVoucher1.AmountSign__V_Sign = "D";
+                oVoucher1.VoucherDate__V_Date = oReceipt.VoucherDate__V_Date;
+                oVoucher1.BankDate__V_BankDate = oReceipt.BankDate__V_BankDate;
 
                 // Delete-then-insert on edit, the same as in SaveBRIBERIO. The customer line below is
                 // always written again.
@@ -460,7 +460,7 @@ namespace ABM6_Voucher.DataLayer
                     cn = objCmp.ConnectForReader(0);
                     string sql = "Delete from vouchers where V_Id=@Id and V_EntryType='RCPTD'";
                     MySql.Data.MySqlClient.MySqlCommand cmd = new MySql.Data.MySqlClient.MySqlCommand(sql, cn);
-                    cmd.Parameters.AddWithValue("@Id", oReceipt.ID);
+                    cmd.Parameters.AddWithValue("@Id", oReceipt.ID__V_Id);
                     cmd.ExecuteNonQuery();
 
                     // Stored references are cleared only if new ones are supplied. With an empty
@@ -469,7 +469,7 @@ namespace ABM6_Voucher.DataLayer
                     {
                         sql = "delete from reference_details where RD_Id = @Id And RD_Type = 'RCPTD'";
                         MySql.Data.MySqlClient.MySqlCommand cmd1 = new MySql.Data.MySqlClient.MySqlCommand(sql, cn);
-                        cmd1.Parameters.AddWithValue("@Id", oReceipt.ID);
+                        cmd1.Parameters.AddWithValue("@Id", oReceipt.ID__V_Id);
                         cmd1.ExecuteNonQuery();
                     }
                 }
@@ -478,42 +478,42 @@ namespace ABM6_Voucher.DataLayer
                 // when their amount is non-zero.
                 oVDL.Save(oVoucher, "New");
 
-                if (oVoucher1.Amount != 0)
+                if (oVoucher1.Amount__V_Amt != 0)
                 {
                     oVDL.Save(oVoucher1, "New");
                 }
 
-                if (oVoucher8.Amount != 0)
+                if (oVoucher8.Amount__V_Amt != 0)
                 {
                     oVDL.Save(oVoucher8, "New");
                 }
 
-                if (oVoucher2.Amount != 0)
+                if (oVoucher2.Amount__V_Amt != 0)
                 {
                     oVDL.Save(oVoucher2, "New");
                 }
 
-                if (oVoucher3.Amount != 0)
+                if (oVoucher3.Amount__V_Amt != 0)
                 {
                     oVDL.Save(oVoucher3, "New");
                 }
 
-                if (oVoucher4.Amount != 0)
+                if (oVoucher4.Amount__V_Amt != 0)
                 {
                     oVDL.Save(oVoucher4, "New");
                 }
 
-                if (oVoucher5.Amount != 0)
+                if (oVoucher5.Amount__V_Amt != 0)
                 {
                     oVDL.Save(oVoucher5, "New");
                 }
 
-                if (oVoucher6.Amount != 0)
+                if (oVoucher6.Amount__V_Amt != 0)
                 {
                     oVDL.Save(oVoucher6, "New");
                 }
 
-                if (oVoucher7.Amount != 0)
+                if (oVoucher7.Amount__V_Amt != 0)
                 {
                     oVDL.Save(oVoucher7, "New");
                 }
@@ -527,8 +527,8 @@ namespace ABM6_Voucher.DataLayer
                     for (int i = 0; i < ObjRefDLst.Count; i++)
                     {
                         AmiData ObjAmiData = new AmiData();
-                        ObjRefDLst[i].AccId = oReceipt.CustomerAccountId;
-                        ObjRefDLst[i].Id = Id;
+                        ObjRefDLst[i].AccId__RD_AccId = oReceipt.CustomerAccountId;
+                        ObjRefDLst[i].Id__RD_Id = Id;
                         ((AmiData)ObjRefDLst[i]).SaveFlag = "New";
                         ObjAmiData = (AmiData)ObjRefDLst[i];
                         ObjAmiData.SaveFlag = "New";
@@ -587,16 +587,16 @@ namespace ABM6_Voucher.DataLayer
                 for (int i = 0; i < totelem; i++)
                 {
                     ((AmiData)ObjreferenceLst[i]).SaveFlag = "New";
-                    ObjreferenceLst[i].Id = Id;
+                    ObjreferenceLst[i].Id__R_Id = Id;
                     // Convert.ToInt32 throws OverflowException when RecId exceeds the int range.
                     // The catch below then turns that into a return value of 0.
-                    ObjreferenceLst[i].RecId = Convert.ToInt32(RecId);
+                    ObjreferenceLst[i].RecId__R_RecId = Convert.ToInt32(RecId);
 
                     // Entries with a zero or negative amount are skipped, but they still get the
                     // ID and RecId stamped on them in the caller's list.
-                    if (ObjreferenceLst[i].Amount > 0)
+                    if (ObjreferenceLst[i].Amount__R_Amt > 0)
                     {
-                        ObjreferenceLst[i].AmtInWords = AmiGridView.CurrencyToWord(ObjreferenceLst[i].Amount, "");
+                        ObjreferenceLst[i].AmtInWords__R_AmtInWords = AmiGridView.CurrencyToWord(ObjreferenceLst[i].Amount__R_Amt, "");
                         ObjAmiData = (AmiData)ObjreferenceLst[i];
                         // Each save overwrites refId. For example, three saved entries return the
                         // id of the third; if all amounts are 0, the result stays 0.

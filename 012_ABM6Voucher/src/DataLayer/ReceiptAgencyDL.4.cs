@@ -228,7 +228,7 @@ namespace ABM6_Voucher.DataLayer
                 cmd2.Parameters.AddWithValue("@Type", strType);
                 MySqlDataReader dr;
                 dr = cmd2.ExecuteReader();
-                List<WeldanoItem> LstWeldano = new List<WeldanoItem>();
+                List<AmisysItem> LstWeldano = new List<AmisysItem>();
                 if (dr.HasRows == true)
                 {
                     while (dr.Read())
@@ -238,7 +238,7 @@ namespace ABM6_Voucher.DataLayer
                         long tagvalue = Convert.ToInt64(dr["R_RefId"].ToString());
                         string Text = dr["R_RefType"].ToString();
 
-                        WeldanoItem item = new WeldanoItem(Text, tagvalue);
+                        AmisysItem item = new AmisysItem(Text, tagvalue);
                         LstWeldano.Add(item);
                     }
                 }

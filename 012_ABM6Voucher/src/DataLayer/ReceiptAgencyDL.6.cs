@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Reflection;
 using ABM6_Voucher.Defination;
 using System.Data.Sql;
-using ABM6_Account.DataLayer.Account;
 using LorraTor;
 using System.Data.SqlClient;
 using ClassLibrary1;

@@ -6,7 +6,6 @@ using MySql.Data.MySqlClient;
 using Weldano;
 using LorraTor;
 using ABM6_Voucher.Defination;
-using asparent = ABM6_Item.ASParentDA;
 using ABM6_reference;
 using ClassLibrary1;
 

@@ -17,7 +17,7 @@ namespace ABM6_Voucher.DataLayer
     /// public method catches its own exceptions, shows and logs the message, and returns a fallback
     /// value instead of throwing.
     /// </summary>
-    public class ReceiptAgencyDL
+    public partial class ReceiptAgencyDL
     {
         Company objCmp;
         MySqlConnection cn;

@@ -260,7 +260,7 @@ namespace ABM6_Voucher.DataLayer
 
                 MySqlDataReader rs1 = myCmd1.ExecuteReader();
 
-                List<WeldanoItem> arr = new List<WeldanoItem>();
+                List<AmisysItem> arr = new List<AmisysItem>();
                 if (rs1.HasRows)
                 {
                     while (rs1.Read())
@@ -269,7 +269,7 @@ namespace ABM6_Voucher.DataLayer
                         string RefType = rs1["R_RefType"].ToString();
                         // The item's Text holds the bill type and its Value holds the bill id. The
                         // loop below reads them back that way.
-                        WeldanoItem oitem = new WeldanoItem(RefType, Refid);
+                        AmisysItem oitem = new AmisysItem(RefType, Refid);
                         arr.Add(oitem);
                     }
                 }
@@ -327,14 +327,14 @@ namespace ABM6_Voucher.DataLayer
 
                 MySqlDataReader rs1 = myCmd1.ExecuteReader();
 
-                List<WeldanoItem> arr = new List<WeldanoItem>();
+                List<AmisysItem> arr = new List<AmisysItem>();
                 if (rs1.HasRows)
                 {
                     while (rs1.Read())
                     {
                         long Refid = Convert.ToInt64(rs1["R_RefId"].ToString());
                         string RefType = rs1["R_RefType"].ToString();
-                        WeldanoItem oitem = new WeldanoItem(RefType, Refid);
+                        AmisysItem oitem = new AmisysItem(RefType, Refid);
                         arr.Add(oitem);
                     }
                 }

@@ -429,7 +429,7 @@ namespace ABM6_Voucher.DataLayer
                     ojobwork.TDSAmount = Sitem.Amount__V_Amt;
                     ojobwork.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(ojobwork.Amount__V_Amt, "");
 
-                    ojobwork.Amount = Sset.Amount__V_Amt;
+                    ojobwork.Amount__V_Amt = Sset.Amount__V_Amt;
                     // Each of these calls overwrites the words for the same Amount__V_Amt, so only
                     // the last assignment is kept.
                     ojobwork.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(ojobwork.Amount__V_Amt, "");

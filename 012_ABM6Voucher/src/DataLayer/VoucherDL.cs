@@ -103,7 +103,7 @@ namespace ABM6_Voucher.DataLayer
         /// Extra1 as cleared. Delete_TypeComm sets them back to 'F'. Returns 1 even when SaveFlag
         /// is not "New" and nothing is written.
         /// </summary>
-        public int Save_Comm(ABM6_Voucher.DataLayer.Voucher oVoucher, string SaveFlag)
+        public int Save_Comm(ABM6_Voucher.Voucher oVoucher, string SaveFlag)
         {
             try
             {

@@ -1,4 +1,4 @@
-namespace ZenriMex
+namespace ABM6_Voucher
 {
     using LorraTor;
     using System;

@@ -7,7 +7,7 @@ using MySql.Data.MySqlClient;
 using LorraTor;
 
 
-namespace JaltaRa.DataLayer
+namespace ABM6_Item.DataLayer
 {
     public partial class ItemDL:baseItem
     {

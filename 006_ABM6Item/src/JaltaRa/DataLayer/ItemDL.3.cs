@@ -3,7 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using System.Reflection;
 
-namespace JaltaRa.DataLayer
+namespace ABM6_Item.DataLayer
 {
     public partial class ItemDL : baseItem
     {

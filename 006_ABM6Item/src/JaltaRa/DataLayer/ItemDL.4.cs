@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using System.Data;
 #endregion NameSpaces...
 
-namespace JaltaRa.DataLayer
+namespace ABM6_Item.DataLayer
 {
     public partial class ItemDL : baseItem
     {

@@ -1,12 +1,11 @@
 using System;
 using System.Windows.Forms;
 using System.Reflection;
-using WELLADOR_Account;
 using System.Web.Script.Serialization;
 using LorraTor;
 using MySql.Data.MySqlClient;
 
-namespace JaltaRa.DataLayer
+namespace ABM6_Item.DataLayer
 {
     public partial class ItemDL : baseItem
     {

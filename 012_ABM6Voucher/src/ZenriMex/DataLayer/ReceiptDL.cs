@@ -3,19 +3,18 @@ using System.Collections.Generic;
 using System.Linq;
 using MySql.Data.MySqlClient;
 using LorraTor;
-using WELLADOR_Account;
+using ABM6_Account;
 using System.Reflection;
 using System.Windows.Forms;
-using WELLADOR_Item;
-using WELLADOR_reference;
+using ABM6_Item;
+using ABM6_reference;
 using System.Linq;
 using Weldano;
 using ClassLibrary1;
-using DataAccessLayer;
 using Weldano;
 
 
-namespace ZenriMex.DataLayer
+namespace ABM6_Voucher.DataLayer
 {
     public partial class ReceiptDL
     {

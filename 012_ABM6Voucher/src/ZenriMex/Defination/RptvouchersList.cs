@@ -4,7 +4,7 @@ using LorraTor;
 using MySql.Data.MySqlClient;
 using System.Windows.Forms;
 
-namespace ZenriMex.Defination
+namespace ABM6_Voucher.Defination
 {
     /// <summary>
     /// Report row mapped onto the "rpt_voucherslist" table through AmiData; every property below is
