@@ -63,9 +63,9 @@ namespace ABM_6
                     ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = int.Parse(cmbInvType.SelectedValue.ToString());
                     ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(cmbSales.SelectedValue.ToString());
                     ObjInvoice.StrInvNo__IM_StrInvNo = txtStrInvNo.Text.ToString();
-                    // The cast fails when the selected item is not a WeldanoItem, and the
+                    // The cast fails when the selected item is not a AmisysItem, and the
                     // dereference fails when nothing is selected.
-                    ObjInvoice.RateListId__IM_RateListId = ((Weldano.WeldanoItem)cmbratelist.SelectedItem).Value;
+                    ObjInvoice.RateListId__IM_RateListId = ((Weldano.AmisysItem)cmbratelist.SelectedItem).Value;
                     ObjInvoice.CustomerId__IM_CustId = alstcustomerNew.SelId;
 
                     // MasterLogString is appended to and never reset here, so each call adds to

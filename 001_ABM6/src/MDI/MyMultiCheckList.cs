@@ -15,7 +15,7 @@ namespace ABM_6.MDI
         private CheckedListBox chkColorList;
         private System.ComponentModel.IContainer components = null;
 
-        public List<WeldanoItem> Myitems = new List<WeldanoItem>();
+        public List<AmisysItem> Myitems = new List<AmisysItem>();
         public string DisplayMember = "am_accname";
         public string ValueMember = "am_accid";
 
@@ -180,7 +180,7 @@ namespace ABM_6.MDI
             // The list is rebuilt from scratch, so it holds only the rows ticked now. long.Parse
             // throws here, uncaught, if a value is not numeric. dt must also have a CM_ColorCode
             // column.
-            Myitems = new List<WeldanoItem>();
+            Myitems = new List<AmisysItem>();
 
             for (int x = 0; x < chkColorList.Items.Count; x++)
             {
@@ -191,7 +191,7 @@ namespace ABM_6.MDI
                     DataRow dr;
                     dr = drv.Row;
 
-                    WeldanoItem item = new WeldanoItem();
+                    AmisysItem item = new AmisysItem();
                     item.Value = long.Parse(dr[ValueMember].ToString());
                     item.Text = dr[DisplayMember].ToString();
                     item.Text2 = dr["CM_ColorCode"].ToString();

@@ -138,7 +138,7 @@ namespace ABM_6.MDI
         /// The public fields below are set by the caller before ShowDialog and read back after the
         /// popup closes.
         /// </summary>
-        public System.Collections.Generic.List<Weldano.WeldanoItem> Myitems = new System.Collections.Generic.List<Weldano.WeldanoItem>();
+        public System.Collections.Generic.List<Weldano.AmisysItem> Myitems = new System.Collections.Generic.List<Weldano.AmisysItem>();
         public string DisplayMember = "am_accname";
         public string ValueMember = "am_accid";
         public DataTable dt = new DataTable();

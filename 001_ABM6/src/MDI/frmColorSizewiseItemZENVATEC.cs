@@ -25,7 +25,7 @@ namespace  ABM_6.MDI
         public int TextBoxHeight;
         public int TextBoxWidth;
 
-        public List<WeldanoItem> Myitems = new List<WeldanoItem>();
+        public List<AmisysItem> Myitems = new List<AmisysItem>();
         public string DisplayMember = "am_accname"; 
         public string ValueMember = "am_accid"; 
         public DataTable dt = new DataTable();

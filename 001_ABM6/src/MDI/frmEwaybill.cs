@@ -1312,7 +1312,7 @@ namespace ABM_6.MDI
                     rptViewer ofrmReportViewer = new rptViewer();
                     // The report is opened with no parameters, so it shows whatever rows
                     // rpt_qr_images holds.
-                    List<WeldanoItem> lstReportParameters = new List<WeldanoItem>();
+                    List<AmisysItem> lstReportParameters = new List<AmisysItem>();
 
 
                     ofrmReportViewer.ReportName = strReportName;

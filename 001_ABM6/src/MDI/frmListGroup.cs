@@ -192,8 +192,8 @@ namespace ABM_6.MDI
 		public string Flag = "";
 		public string InputChar = "";
 		public string InputText = "";
-		public List<WeldanoItem> Myitems = new List<WeldanoItem>();
-		public WeldanoItem SelItem = new WeldanoItem();
+		public List<AmisysItem> Myitems = new List<AmisysItem>();
+		public AmisysItem SelItem = new AmisysItem();
 		public bool blnvisibleadd = true;
 		private void frmListGroup_Load(object sender, EventArgs e)
 		{
@@ -444,7 +444,7 @@ namespace ABM_6.MDI
 				if (lstList.SelectedIndex >= 0)
 				{
 					txtName.Text = lstList.Text;
-					txtID.Text = ((WeldanoItem)lstList.SelectedItem).Value.ToString();
+					txtID.Text = ((AmisysItem)lstList.SelectedItem).Value.ToString();
 					btnOK_Click(sender, e);
 				}
 		  }
@@ -461,7 +461,7 @@ namespace ABM_6.MDI
 			}
 			else
 			{
-				txtID.Text = ((WeldanoItem)lstList.SelectedItem).Value.ToString();
+				txtID.Text = ((AmisysItem)lstList.SelectedItem).Value.ToString();
 			}
 		}
 
@@ -470,7 +470,7 @@ namespace ABM_6.MDI
 		{
 			if (lstList.SelectedItem != null)
 			{
-				txtID.Text = ((WeldanoItem)lstList.SelectedItem).Value.ToString();
+				txtID.Text = ((AmisysItem)lstList.SelectedItem).Value.ToString();
 			}
 		}
 
@@ -481,7 +481,7 @@ namespace ABM_6.MDI
 				return;
 			}
 			txtName.Text = lstList.SelectedItem.ToString();
-			txtID.Text = ((WeldanoItem)lstList.SelectedItem).Value.ToString();
+			txtID.Text = ((AmisysItem)lstList.SelectedItem).Value.ToString();
 			SelItem.Text = txtName.Text;
 			SelItem.Value = Convert.ToInt32(txtID.Text);
 			this.Close();
@@ -500,18 +500,18 @@ namespace ABM_6.MDI
 			{
 				// Delete uses Value2 as the keyword's record id, while selection returns Value.
 				// The list is then reloaded from the store for intKeyNo.
-				int IntId = int.Parse(((WeldanoItem)lstList.SelectedItem).Value2.ToString());
+				int IntId = int.Parse(((AmisysItem)lstList.SelectedItem).Value2.ToString());
 				int intResult = Program.ObjKeywordDL.Delete((long)IntId);
 				List<Keyword> lstKeyword = new List<Keyword>();
 				lstKeyword = Program.ObjKeywordDL.FillList(intKeyNo);
 				// This local list shadows the Myitems field and is never used, so Myitems keeps
 				// the entries it had before the delete.
-				List<WeldanoItem> Myitems = new List<WeldanoItem>();
+				List<AmisysItem> Myitems = new List<AmisysItem>();
 				lstList.Items.Clear();
 				// intResult is reused here as the loop counter, so the delete result is lost.
 				for (intResult = 0; intResult < lstKeyword.Count; intResult++)
 				{
-					lstList.Items.Add(new WeldanoItem(lstKeyword[intResult].KeyValue__Z_KeyValue, lstKeyword[intResult].GrpNo__Z_GrpNo, "", lstKeyword[intResult].Id__Z_Id ));
+					lstList.Items.Add(new AmisysItem(lstKeyword[intResult].KeyValue__Z_KeyValue, lstKeyword[intResult].GrpNo__Z_GrpNo, "", lstKeyword[intResult].Id__Z_Id ));
 				}
 			}
 		}
@@ -523,7 +523,7 @@ namespace ABM_6.MDI
 				if (lstList.SelectedIndex >= 0)
 				{
 					txtName.Text = lstList.Text;
-					txtID.Text = ((WeldanoItem)lstList.SelectedItem).Value.ToString();
+					txtID.Text = ((AmisysItem)lstList.SelectedItem).Value.ToString();
 					btnOK_Click(sender, e);
 				}
 			}

@@ -577,7 +577,7 @@ namespace ABM_6.Setting
             {
                 // Text2 of the selected item is used as the database name for the source
                 // connection.
-                string strCmpName = ((Weldano.WeldanoItem)cmbMaterCmp.SelectedItem).Text2;
+                string strCmpName = ((Weldano.AmisysItem)cmbMaterCmp.SelectedItem).Text2;
                 // The rows are ordered by V_Id, so the lines of one voucher arrive one after
                 // another. The RecId tracking below depends on that order.
                 string strQry = "  select AM_AccName AccName,V.* from vouchers V,account_master AM where V.V_AccId = AM.AM_AccId and V_Entrytype = 'RCPT' and date(V_Date) > '2021-04-25' order by V_Id; ";

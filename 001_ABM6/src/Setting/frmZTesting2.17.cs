@@ -39,7 +39,7 @@ namespace ABM_6.Setting
             for (int i = 0; i < Min; i++)
             {
                 FinalYear = ClassLibrary1.INIAccess.INIRead(INIPath, "Common", "Year" + (i + 1).ToString(), "");
-                cmbYear.Items.Add(new Weldano.WeldanoItem(FinalYear, 0));
+                cmbYear.Items.Add(new Weldano.AmisysItem(FinalYear, 0));
                 if (i == 0)
                 {
 

@@ -428,9 +428,9 @@ namespace ABM_6.Setting
               
                         int cnt = 0;
                         string strAbm5groupName = cmbAbm5grpNameKeyWord.Text.ToString();
-                        // SelectedItem must be a WeldanoItem; with nothing selected this throws
+                        // SelectedItem must be a AmisysItem; with nothing selected this throws
                         // before anything is deleted.
-                        int abm6groupName = int.Parse(((WeldanoItem)cmbAbm6grpNameKeyWord.SelectedItem).Value.ToString());
+                        int abm6groupName = int.Parse(((AmisysItem)cmbAbm6grpNameKeyWord.SelectedItem).Value.ToString());
                         cn = objCmp.ConnectForReader(0);
                         // Clears earlier imports ('I' flag) for the target group first, so running
                         // it again replaces them instead of adding duplicates.
@@ -533,10 +533,10 @@ namespace ABM_6.Setting
                     }
                     this.cmbAbm5grpNameKeyWord.Items.Clear();
 
-                    List<WeldanoItem> listItem = new List<WeldanoItem>();
+                    List<AmisysItem> listItem = new List<AmisysItem>();
                     for (int i = 0; i < ItemList.Count; i++)
                     {
-                        this.cmbAbm5grpNameKeyWord.Items.Add(new WeldanoItem(ItemList[i].Name__IM_ItemName.ToString(), ItemList[i].Id__IM_ItemId));
+                        this.cmbAbm5grpNameKeyWord.Items.Add(new AmisysItem(ItemList[i].Name__IM_ItemName.ToString(), ItemList[i].Id__IM_ItemId));
                     }
 
                     // Shows the first group so a name is in place when the transfer runs.
@@ -565,12 +565,12 @@ namespace ABM_6.Setting
                     List<Keyword> ItemList = new List<Keyword>();
 
                     ItemList = Program.ObjKeywordDL.comboKeyWrdGrp();
-                    List<WeldanoItem> listItem = new List<WeldanoItem>();
+                    List<AmisysItem> listItem = new List<AmisysItem>();
                     for (int i = 0; i < ItemList.Count; i++)
                     {
                         // The item's Value is the keyword record id, which the transfer reads back
                         // as Z_GrpNo.
-                        this.cmbAbm6grpNameKeyWord.Items.Add(new WeldanoItem(ItemList[i].KeyWord__Z_KeyWord.ToString(), ItemList[i].Id__Z_Id));
+                        this.cmbAbm6grpNameKeyWord.Items.Add(new AmisysItem(ItemList[i].KeyWord__Z_KeyWord.ToString(), ItemList[i].Id__Z_Id));
                     }
 
                     if (cmbAbm6grpNameKeyWord.Items.Count > 0)

@@ -354,9 +354,9 @@ namespace ABM_6.Setting
             try
             {
                 // This throws if nothing is selected. The catch below then shows the error.
-                Int64 GrpNo = ((WeldanoItem)cmbAccgrp6.SelectedItem).Value;
-                string GrpName = ((WeldanoItem)cmbAccgrp6.SelectedItem).Text;
-                string AccType = ((WeldanoItem)cmbAccgrp6.SelectedItem).Text2;
+                Int64 GrpNo = ((AmisysItem)cmbAccgrp6.SelectedItem).Value;
+                string GrpName = ((AmisysItem)cmbAccgrp6.SelectedItem).Text;
+                string AccType = ((AmisysItem)cmbAccgrp6.SelectedItem).Text2;
 
                 string sheet = "";
                 
@@ -520,9 +520,9 @@ namespace ABM_6.Setting
             Int32 cnt = 0;
             try
             {
-                Int64 GrpNo = ((WeldanoItem)cmbAccgrp6.SelectedItem).Value;
-                string GrpName = ((WeldanoItem)cmbAccgrp6.SelectedItem).Text;
-                string AccType = ((WeldanoItem)cmbAccgrp6.SelectedItem).Text2;
+                Int64 GrpNo = ((AmisysItem)cmbAccgrp6.SelectedItem).Value;
+                string GrpName = ((AmisysItem)cmbAccgrp6.SelectedItem).Text;
+                string AccType = ((AmisysItem)cmbAccgrp6.SelectedItem).Text2;
 
                 string sheet = "";
 

@@ -51,11 +51,11 @@ namespace ABM_6.Forms.Account
                 LogMessage = LogMessage + "DisplayName: " + txtDisplayName.Text.ToString() + " , ";
                 // A group must be selected in the combo. A null SelectedItem throws on Temp.Value,
                 // and the catch below then reports the error.
-                Weldano.WeldanoItem Temp = (WeldanoItem)cmbUnderGrp.SelectedItem;
+                Weldano.AmisysItem Temp = (AmisysItem)cmbUnderGrp.SelectedItem;
                 this.ObjAccount.IsService = chkisService.Checked;
                 this.ObjAccount.GroupNo = Convert.ToInt32(Temp.Value);
                 LogMessage = LogMessage + "GroupNo: " + Convert.ToInt32(Temp.Value).ToString() + " , ";
-                Temp = (WeldanoItem)cmbSubUnderGroup.SelectedItem;
+                Temp = (AmisysItem)cmbSubUnderGroup.SelectedItem;
                 this.ObjAccount.SubGroupNo = Convert.ToInt32(Temp.Value);
                 this.ObjAccount.Suffix = txtSuffix.Text;
                 this.ObjAccount.Prefix = txtPrefix.Text;
@@ -126,7 +126,7 @@ namespace ABM_6.Forms.Account
                         this.ObjAccount.Opening = Convert.ToDouble(txtOpeningBal.Text);
                 }
                 // The account type comes from the group item's Text2, not from its displayed text.
-                this.ObjAccount.AccType = ((Weldano.WeldanoItem)cmbUnderGrp.SelectedItem).Text2;
+                this.ObjAccount.AccType = ((Weldano.AmisysItem)cmbUnderGrp.SelectedItem).Text2;
                 // Remarks and other details
                 this.ObjAccount.Remarks = txtRemarks.Text;
                 LogMessage = LogMessage + "Remarks: " + txtRemarks.Text.ToString() + " , ";
@@ -269,12 +269,12 @@ namespace ABM_6.Forms.Account
                     {
                         // The id comes from SelectedItem rather than the text, so typed text that
                         // matches no item gives a null item and throws.
-                        this.ObjAccount.AccDetails.TaxTypeId = int.Parse(((WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
+                        this.ObjAccount.AccDetails.TaxTypeId = int.Parse(((AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
                         LogMessage = LogMessage + "AccDetails.TaxTypeId: " + this.ObjAccount.AccDetails.TaxTypeId.ToString() + " , ";
                     }
                     if (cmbInvType.Text != "")
                     {
-                        this.ObjAccount.AccDetails.InvTypeId = int.Parse(((WeldanoItem)cmbInvType.SelectedItem).Value.ToString());
+                        this.ObjAccount.AccDetails.InvTypeId = int.Parse(((AmisysItem)cmbInvType.SelectedItem).Value.ToString());
                         LogMessage = LogMessage + "AccDetails.InvTypeId: " + this.ObjAccount.AccDetails.InvTypeId.ToString() + " , ";
                     }
                     if (txtTaxPer.Text != "")
@@ -288,7 +288,7 @@ namespace ABM_6.Forms.Account
                     LogMessage = LogMessage + "AccDetails.VatType: " + this.ObjAccount.AccDetails.VatType.ToString() + " , ";
                     if (cmbTax1Account.Text != "")
                     {
-                        this.ObjAccount.AccDetails.Tax1AccId = int.Parse(((WeldanoItem)cmbTax1Account.SelectedItem).Value.ToString());
+                        this.ObjAccount.AccDetails.Tax1AccId = int.Parse(((AmisysItem)cmbTax1Account.SelectedItem).Value.ToString());
                         LogMessage = LogMessage + "AccDetails.Tax1AccId: " + this.ObjAccount.AccDetails.Tax1AccId.ToString() + " , ";
                     }
                     this.ObjAccount.AccDetails.TaxFormDesc = txtTaxFormeDesc.Text.ToString();

@@ -21,7 +21,7 @@ namespace ABM_6.Forms.Account
             try
             {
                 ShowDialogflag = true;
-                WeldanoItem AT;
+                AmisysItem AT;
                 ABM_6.MDI.frmList F = new ABM_6.MDI.frmList();
                 F.strKeyCode = "State";
                 F.intKeyNo = 1;
@@ -34,10 +34,10 @@ namespace ABM_6.Forms.Account
                 List<ABM6_Item.Keyword> KTemp = new List<ABM6_Item.Keyword>();
                 // Keyword group 1 holds the state names shown in the picker.
                 KTemp = Program.ObjKeywordDL.FillList(1);
-                List<WeldanoItem> fitems = new List<WeldanoItem>();
+                List<AmisysItem> fitems = new List<AmisysItem>();
                 for (int i = 0; i < KTemp.Count; i++)
                 {
-                    fitems.Add(new WeldanoItem(KTemp[i].KeyValue__Z_KeyValue, KTemp[i].GrpNo__Z_GrpNo));
+                    fitems.Add(new AmisysItem(KTemp[i].KeyValue__Z_KeyValue, KTemp[i].GrpNo__Z_GrpNo));
                 }
                 F.Myitems = fitems;
                 // The picker is placed relative to the work group box, so moving that box on the
@@ -77,7 +77,7 @@ namespace ABM_6.Forms.Account
         {
             try
             {
-                WeldanoItem AmiItem = (WeldanoItem)cmbUnderGrp.SelectedItem;
+                AmisysItem AmiItem = (AmisysItem)cmbUnderGrp.SelectedItem;
                 // Only the group named exactly "BANK" shows the account number and report name
                 // labels; every other group shows the general labels instead.
                 if (cmbUnderGrp.Text == "BANK")
@@ -167,7 +167,7 @@ namespace ABM_6.Forms.Account
                 {
                     for (int i = 0; i < QQ.Count; i++)
                     {
-                        cmbtaxtype.Items.Add(new WeldanoItem(QQ[i].TaxType__z_taxtype.ToString(), QQ[i].Id__Z_Id));
+                        cmbtaxtype.Items.Add(new AmisysItem(QQ[i].TaxType__z_taxtype.ToString(), QQ[i].Id__Z_Id));
                     }
                     if (cmbtaxtype.Items.Count > 0)
                     {
@@ -193,11 +193,11 @@ namespace ABM_6.Forms.Account
             {
                 // The selected tax type's Value is parsed as an integer id; with no selection the
                 // cast fails and the error goes to the catch below.
-                long taxtype = Int32.Parse(((WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
+                long taxtype = Int32.Parse(((AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
                 ABM6_Account.Defination.InvoiceType Q = new ABM6_Account.Defination.InvoiceType(Program.MyCmp2);
                 List<ABM6_Account.Defination.InvoiceType> QQ = new List<ABM6_Account.Defination.InvoiceType>();
                 cmbInvType.Items.Clear();
-                cmbInvType.Items.Add(new WeldanoItem("-", 0));
+                cmbInvType.Items.Add(new AmisysItem("-", 0));
                 // "Additional Tax" has no invoice types of its own, so only the "-" placeholder is
                 // offered for it.
                 if (cmbtaxtype.Text == "Additional Tax")
@@ -211,7 +211,7 @@ namespace ABM_6.Forms.Account
                     {
                         for (int i = 0; i < QQ.Count; i++)
                         {
-                            cmbInvType.Items.Add(new WeldanoItem(QQ[i].InvType__Z_InvType.ToString(), QQ[i].Id__Z_Id));
+                            cmbInvType.Items.Add(new AmisysItem(QQ[i].InvType__Z_InvType.ToString(), QQ[i].Id__Z_Id));
                         }
                         if (cmbInvType.Items.Count > 0)
                         {
@@ -258,7 +258,7 @@ namespace ABM_6.Forms.Account
                             {
                                 inx = i;
                             }
-                            cmbTax1Account.Items.Add(new WeldanoItem(AQ[i].Name__AM_AccName.ToString(), AQ[i].Id__AM_AccId));
+                            cmbTax1Account.Items.Add(new AmisysItem(AQ[i].Name__AM_AccName.ToString(), AQ[i].Id__AM_AccId));
                         }
                         // This runs only when at least one account was read, so Items[inx] is
                         // always in range here.
@@ -270,7 +270,7 @@ namespace ABM_6.Forms.Account
                     cmbTax1Account.Items.Clear();
                     // The placeholder value 000000 is just the integer 0, the same "none" id used
                     // by the other "-" entries.
-                    cmbTax1Account.Items.Add(new WeldanoItem("-", 000000));
+                    cmbTax1Account.Items.Add(new AmisysItem("-", 000000));
                     cmbTax1Account.Text = cmbTax1Account.Items[inx].ToString();
                 }
             }
@@ -297,7 +297,7 @@ namespace ABM_6.Forms.Account
                 // placeholder is offered.
                 if (cmbVatType.Text == "-")
                 {
-                    cmbTax1Account.Items.Add(new WeldanoItem("-", 0));
+                    cmbTax1Account.Items.Add(new AmisysItem("-", 0));
                     cmbTax1Account.Text = cmbTax1Account.Items[0].ToString();
                 }
                 else
@@ -326,7 +326,7 @@ namespace ABM_6.Forms.Account
                 cmbTax1Account.Items.Clear();
                 if (cmbVatType.Text == "-")
                 {
-                    cmbTax1Account.Items.Add(new WeldanoItem("-", 0));
+                    cmbTax1Account.Items.Add(new AmisysItem("-", 0));
                     cmbTax1Account.Text = cmbTax1Account.Items[0].ToString();
                 }
                 else

@@ -602,7 +602,7 @@ namespace ABM_6.Forms.Account
             {
                 // This is set before the picker opens and is cleared again in FormClosing.
                 ShowDialogflag = true;
-                Weldano.WeldanoItem selItem;
+                Weldano.AmisysItem selItem;
                 frmList frm = new frmList();
                 frm.strKeyCode = "BankName";
                 frm.intKeyNo = 22;
@@ -617,12 +617,12 @@ namespace ABM_6.Forms.Account
                 // The list number passed here must match frm.intKeyNo above, or the picker would
                 // show entries from one keyword list while being tagged with another.
                 ListKeyword = Program.ObjKeywordDL.FillList(22);
-                List<Weldano.WeldanoItem> ListWeldanoItem = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> ListWeldanoItem = new List<Weldano.AmisysItem>();
                 for (int f = 0; f < ListKeyword.Count; f++)
                 {
                     // Each keyword becomes a list item whose text is its value and whose value is
                     // its group number.
-                    ListWeldanoItem.Add(new Weldano.WeldanoItem(ListKeyword[f].KeyValue__Z_KeyValue, ListKeyword[f].GrpNo__Z_GrpNo));
+                    ListWeldanoItem.Add(new Weldano.AmisysItem(ListKeyword[f].KeyValue__Z_KeyValue, ListKeyword[f].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = ListWeldanoItem;
                 frm.X_Axis = gbWork.Location.X + 620;
@@ -649,7 +649,7 @@ namespace ABM_6.Forms.Account
             try
             {
                 ShowDialogflag = true;
-                Weldano.WeldanoItem selItem;
+                Weldano.AmisysItem selItem;
                 frmList frm = new frmList();
                 frm.strKeyCode = "Branch";
                 frm.intKeyNo = 13;
@@ -661,10 +661,10 @@ namespace ABM_6.Forms.Account
                 // This has the same coupling as the bank list: the number here and intKeyNo must
                 // name the same keyword list.
                 ListKeyword = Program.ObjKeywordDL.FillList(13);
-                List<Weldano.WeldanoItem> ListWeldanoItem = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> ListWeldanoItem = new List<Weldano.AmisysItem>();
                 for (int f = 0; f < ListKeyword.Count; f++)
                 {
-                    ListWeldanoItem.Add(new Weldano.WeldanoItem(ListKeyword[f].KeyValue__Z_KeyValue, ListKeyword[f].GrpNo__Z_GrpNo));
+                    ListWeldanoItem.Add(new Weldano.AmisysItem(ListKeyword[f].KeyValue__Z_KeyValue, ListKeyword[f].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = ListWeldanoItem;
                 frm.X_Axis = gbWork.Location.X + 620;
@@ -717,19 +717,19 @@ namespace ABM_6.Forms.Account
             try
             {
                 List<AccountGroup> AccountGroupList = new List<AccountGroup>();
-                // This casts the selected group to WeldanoItem, so a group must be selected
+                // This casts the selected group to AmisysItem, so a group must be selected
                 // before it is called. Its Value is passed as the parent group filter with type
                 // "SG".
-                AccountGroupList = Program.ObjAccountDL.ReadAllUnderGroup("-", "", "SG", ((Weldano.WeldanoItem)cmbUnderGrp.SelectedItem).Value.ToString());
+                AccountGroupList = Program.ObjAccountDL.ReadAllUnderGroup("-", "", "SG", ((Weldano.AmisysItem)cmbUnderGrp.SelectedItem).Value.ToString());
                 cmbSubUnderGroup.Items.Clear();
                 // The "-" item with value 0 is always added first, so the combo offers a "no
                 // sub-group" choice even when the group has no sub-groups.
-                cmbSubUnderGroup.Items.Add(new Weldano.WeldanoItem("-", 0));
+                cmbSubUnderGroup.Items.Add(new Weldano.AmisysItem("-", 0));
                 if (AccountGroupList.Count > 0)
                 {
                     for (int i = 0; i < AccountGroupList.Count; i++)
                     {
-                        cmbSubUnderGroup.Items.Add(new Weldano.WeldanoItem(AccountGroupList[i].Name__AM_AccName.ToString(), AccountGroupList[i].Id__AM_AccId, AccountGroupList[i].AccType__AM_AccType));
+                        cmbSubUnderGroup.Items.Add(new Weldano.AmisysItem(AccountGroupList[i].Name__AM_AccName.ToString(), AccountGroupList[i].Id__AM_AccId, AccountGroupList[i].AccType__AM_AccType));
                     }
                 }
                 // The combo is reset to the "-" entry after each refill. Any earlier sub-group

@@ -81,12 +81,12 @@ namespace ABM_6.Forms.Account
 
                 // A null SelectedItem makes _oitem.Value throw, so a group must always be selected
                 // before saving. The same applies to cmbSubUnderGroup below.
-                WeldanoItem _oitem = (WeldanoItem)cmbUnderGrp.SelectedItem;
+                AmisysItem _oitem = (AmisysItem)cmbUnderGrp.SelectedItem;
 
                 ObjAgent.GroupNo = (System.Convert.ToInt32(_oitem.Value));
                 LogMessage = LogMessage + "AM_GrpNo: " + ObjAgent.GroupNo.ToString() + " , ";
 
-                _oitem = (WeldanoItem)cmbSubUnderGroup.SelectedItem;
+                _oitem = (AmisysItem)cmbSubUnderGroup.SelectedItem;
                 ObjAgent.SubGroupNo = (System.Convert.ToInt32(_oitem.Value));
 
                 ObjAgent.Remarks = (txtRemarks.Text);
@@ -319,7 +319,7 @@ namespace ABM_6.Forms.Account
                     return flag;
                 }
                 string AccountName = LorraTor.MyString.txtTb( txtAccountName.Text.ToString());
-                WeldanoItem _oitem = (WeldanoItem)cmbUnderGrp.SelectedItem;
+                AmisysItem _oitem = (AmisysItem)cmbUnderGrp.SelectedItem;
                 long nAccGrp = System.Convert.ToInt32(_oitem.Value);
 
                 //------------------Check For Duplicate AccountName;

@@ -44,12 +44,12 @@ namespace ABM_6.Forms.Account
                 cmbSign.Text = ObjAgent.OpeningSign__AM_OpeningSign.ToString();
                 alstCustomer.SelText = ObjAgent.AccDetails.HasteName;
                 alstCustomer.SelId = int.Parse(ObjAgent.AccDetails.HasteId__AD_HasteId.ToString());
-                WeldanoItem objWeldanoGrp = new WeldanoItem();
+                AmisysItem objWeldanoGrp = new AmisysItem();
                 // Selects the group by matching Value against the stored group number. If no item
                 // matches, the combo text is left as it was. If several match, the last one wins.
                 for (int i = 0; i < cmbUnderGrp.Items.Count; i++)
                 {
-                    objWeldanoGrp = (WeldanoItem)cmbUnderGrp.Items[i];
+                    objWeldanoGrp = (AmisysItem)cmbUnderGrp.Items[i];
                     if (objWeldanoGrp.Value == ObjAgent.GroupNo__AM_GrpNo)
                     {
                         cmbUnderGrp.Text = objWeldanoGrp.Text;
@@ -59,7 +59,7 @@ namespace ABM_6.Forms.Account
                 // combo is hidden by settings.
                 for (int i = 0; i < cmbSubUnderGroup.Items.Count; i++)
                 {
-                    objWeldanoGrp = (WeldanoItem)cmbSubUnderGroup.Items[i];
+                    objWeldanoGrp = (AmisysItem)cmbSubUnderGroup.Items[i];
                     if (objWeldanoGrp.Value == ObjAgent.SubGroupNo__AM_SubGrpNo)
                     {
                         cmbSubUnderGroup.Text = objWeldanoGrp.Text;
@@ -489,7 +489,7 @@ namespace ABM_6.Forms.Account
                 {
                     for (int i = 0; i < lstAcc.Count; i++)
                     {
-                        cmbUnderGrp.Items.Add(new WeldanoItem(lstAcc[i].Name__AM_AccName.ToString(), lstAcc[i].Id__AM_AccId));
+                        cmbUnderGrp.Items.Add(new AmisysItem(lstAcc[i].Name__AM_AccName.ToString(), lstAcc[i].Id__AM_AccId));
                         // If the same Id appears more than once, the last match wins.
                         if (GrpNo > 0)
                         {

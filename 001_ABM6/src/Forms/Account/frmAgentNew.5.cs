@@ -43,10 +43,10 @@ namespace ABM_6.Forms.Account
                     }
                     List<Keyword> ObjKeywordCol = new List<Keyword>();
                     ObjKeywordCol = Program.ObjKeywordDL.FillList(3);
-                    List<WeldanoItem> Myitems = new List<WeldanoItem>();
+                    List<AmisysItem> Myitems = new List<AmisysItem>();
                     for (int i = 0; i < ObjKeywordCol.Count; i++)
                     {
-                        Myitems.Add(new WeldanoItem(ObjKeywordCol[i].KeyValue__Z_KeyValue, ObjKeywordCol[i].GrpNo__Z_GrpNo));
+                        Myitems.Add(new AmisysItem(ObjKeywordCol[i].KeyValue__Z_KeyValue, ObjKeywordCol[i].GrpNo__Z_GrpNo));
                     }
 
                     objFrmList.Myitems = Myitems;
@@ -59,7 +59,7 @@ namespace ABM_6.Forms.Account
 
                     // The picked item's text is copied into the field. TAB is then sent so focus
                     // moves on to the next control, as if the user had tabbed out.
-                    WeldanoItem m_objItem = objFrmList.SelItem;
+                    AmisysItem m_objItem = objFrmList.SelItem;
                     txtAddress2.Text = m_objItem.Text;
                     System.Windows.Forms.SendKeys.Send("{TAB}");
                 }
@@ -91,10 +91,10 @@ namespace ABM_6.Forms.Account
                 }
                 List<Keyword> ObjKeywordCol = new List<Keyword>();
                 ObjKeywordCol = Program.ObjKeywordDL.FillList(3);
-                List<WeldanoItem> Myitems = new List<WeldanoItem>();
+                List<AmisysItem> Myitems = new List<AmisysItem>();
                 for (int i = 0; i < ObjKeywordCol.Count; i++)
                 {
-                    Myitems.Add(new WeldanoItem(ObjKeywordCol[i].KeyValue__Z_KeyValue, ObjKeywordCol[i].GrpNo__Z_GrpNo));
+                    Myitems.Add(new AmisysItem(ObjKeywordCol[i].KeyValue__Z_KeyValue, ObjKeywordCol[i].GrpNo__Z_GrpNo));
                 }
                 
                 ObjfrmList.Myitems = Myitems;
@@ -108,7 +108,7 @@ namespace ABM_6.Forms.Account
                 ObjfrmList.H_Height = 350;
                 ObjfrmList.ShowDialog();
 
-                WeldanoItem m_objItem = ObjfrmList.SelItem;
+                AmisysItem m_objItem = ObjfrmList.SelItem;
                 txtArea.Text = m_objItem.Text;
                 System.Windows.Forms.SendKeys.Send("{TAB}");
 
@@ -138,10 +138,10 @@ namespace ABM_6.Forms.Account
                 }
                 List<Keyword> ObjKeywordCol = new List<Keyword>();
                 ObjKeywordCol = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> Myitems = new List<WeldanoItem>();
+                List<AmisysItem> Myitems = new List<AmisysItem>();
                 for (int i = 0; i < ObjKeywordCol.Count; i++)
                 {
-                    Myitems.Add(new WeldanoItem(ObjKeywordCol[i].KeyValue__Z_KeyValue, ObjKeywordCol[i].GrpNo__Z_GrpNo));
+                    Myitems.Add(new AmisysItem(ObjKeywordCol[i].KeyValue__Z_KeyValue, ObjKeywordCol[i].GrpNo__Z_GrpNo));
                 }
                 
                 ObjfrmList.Myitems = Myitems;
@@ -152,7 +152,7 @@ namespace ABM_6.Forms.Account
                 ObjfrmList.H_Height = 350;
                 ObjfrmList.ShowDialog();
 
-                WeldanoItem m_objItem = ObjfrmList.SelItem;
+                AmisysItem m_objItem = ObjfrmList.SelItem;
                 txtCity.Text = m_objItem.Text;
                 System.Windows.Forms.SendKeys.Send("{TAB}");
 
@@ -181,10 +181,10 @@ namespace ABM_6.Forms.Account
                 }
                 List<Keyword> ObjKeywordCol = new List<Keyword>();
                 ObjKeywordCol = Program.ObjKeywordDL.FillList(1);
-                List<WeldanoItem> Myitems = new List<WeldanoItem>();
+                List<AmisysItem> Myitems = new List<AmisysItem>();
                 for (int i = 0; i < ObjKeywordCol.Count; i++)
                 {
-                    Myitems.Add(new WeldanoItem(ObjKeywordCol[i].KeyValue__Z_KeyValue, ObjKeywordCol[i].GrpNo__Z_GrpNo));
+                    Myitems.Add(new AmisysItem(ObjKeywordCol[i].KeyValue__Z_KeyValue, ObjKeywordCol[i].GrpNo__Z_GrpNo));
                 }
                 
                 ObjfrmList.Myitems = Myitems;
@@ -195,7 +195,7 @@ namespace ABM_6.Forms.Account
                 ObjfrmList.H_Height = 350;
                 ObjfrmList.ShowDialog();
 
-                WeldanoItem m_objItem = ObjfrmList.SelItem;
+                AmisysItem m_objItem = ObjfrmList.SelItem;
                 txtState.Text = m_objItem.Text;
                 System.Windows.Forms.SendKeys.Send("{TAB}");
 
@@ -846,10 +846,10 @@ namespace ABM_6.Forms.Account
                 }
                 List<Keyword> ObjKeywordCol = new List<Keyword>();
                 ObjKeywordCol = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> Myitems = new List<WeldanoItem>();
+                List<AmisysItem> Myitems = new List<AmisysItem>();
                 for (int i = 0; i < ObjKeywordCol.Count; i++)
                 {
-                    Myitems.Add(new WeldanoItem(ObjKeywordCol[i].KeyValue__Z_KeyValue, ObjKeywordCol[i].GrpNo__Z_GrpNo));
+                    Myitems.Add(new AmisysItem(ObjKeywordCol[i].KeyValue__Z_KeyValue, ObjKeywordCol[i].GrpNo__Z_GrpNo));
                 }
                 
                 ObjfrmList.Myitems = Myitems;
@@ -867,7 +867,7 @@ namespace ABM_6.Forms.Account
                 ObjfrmList.ShowDialog();
 
 
-                WeldanoItem m_objItem = ObjfrmList.SelItem;
+                AmisysItem m_objItem = ObjfrmList.SelItem;
                 txtTransport.Text = m_objItem.Text;
                 System.Windows.Forms.SendKeys.Send("{TAB}");
 

@@ -157,7 +157,7 @@ namespace ABM_6.Forms.Account
         {
             try
             {
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 MDI.frmList f = new MDI.frmList();
                 f.strKeyCode = "BankName";
                 f.intKeyNo = 22;
@@ -173,10 +173,10 @@ namespace ABM_6.Forms.Account
                 // Keyword group 22 holds the bank names. It matches intKeyNo above, and both must
                 // change together.
                 myKeyWord = Program.ObjKeywordDL.FillList(22);
-                List<WeldanoItem> myitems = new List<WeldanoItem>();
+                List<AmisysItem> myitems = new List<AmisysItem>();
                 for (int i = 0; i < myKeyWord.Count; i++)
                 {
-                    myitems.Add(new WeldanoItem(myKeyWord[i].KeyValue__Z_KeyValue, myKeyWord[i].GrpNo__Z_GrpNo));
+                    myitems.Add(new AmisysItem(myKeyWord[i].KeyValue__Z_KeyValue, myKeyWord[i].GrpNo__Z_GrpNo));
                 }
 
                 f.Myitems = myitems;
@@ -206,7 +206,7 @@ namespace ABM_6.Forms.Account
         {
             try
             {
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 MDI.frmList f = new MDI.frmList();
                 f.strKeyCode = "Branch";
                 f.intKeyNo = 13;
@@ -219,10 +219,10 @@ namespace ABM_6.Forms.Account
                 // Keyword group 13 holds the branches. It must stay equal to intKeyNo set above.
                 myKeyWord = Program.ObjKeywordDL.FillList(13);
 
-                List<WeldanoItem> myitems = new List<WeldanoItem>();
+                List<AmisysItem> myitems = new List<AmisysItem>();
                 for (int i = 0; i < myKeyWord.Count; i++)
                 {
-                    myitems.Add(new WeldanoItem(myKeyWord[i].KeyValue__Z_KeyValue, myKeyWord[i].GrpNo__Z_GrpNo));
+                    myitems.Add(new AmisysItem(myKeyWord[i].KeyValue__Z_KeyValue, myKeyWord[i].GrpNo__Z_GrpNo));
                 }
 
                 f.Myitems = myitems;
@@ -672,7 +672,7 @@ namespace ABM_6.Forms.Account
         {
             try
             {
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 MDI.frmList f = new MDI.frmList();
                 f.strKeyCode = "Brand";
                 f.intKeyNo = 950;
@@ -686,10 +686,10 @@ namespace ABM_6.Forms.Account
                 // keyword group, 950 here.
                 myKeyWord = Program.ObjKeywordDL.FillList(f.intKeyNo);
 
-                List<WeldanoItem> myitems = new List<WeldanoItem>();
+                List<AmisysItem> myitems = new List<AmisysItem>();
                 for (int i = 0; i < myKeyWord.Count; i++)
                 {
-                    myitems.Add(new WeldanoItem(myKeyWord[i].KeyValue__Z_KeyValue, myKeyWord[i].GrpNo__Z_GrpNo));
+                    myitems.Add(new AmisysItem(myKeyWord[i].KeyValue__Z_KeyValue, myKeyWord[i].GrpNo__Z_GrpNo));
                 }
 
                 f.Myitems = myitems;
@@ -713,7 +713,7 @@ namespace ABM_6.Forms.Account
         {
             try
             {
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 MDI.frmList f = new MDI.frmList();
                 f.strKeyCode = "Category";
                 f.intKeyNo = 997;
@@ -726,10 +726,10 @@ namespace ABM_6.Forms.Account
                 // Same pattern as the brand list, with keyword group 997.
                 myKeyWord = Program.ObjKeywordDL.FillList(f.intKeyNo);
 
-                List<WeldanoItem> myitems = new List<WeldanoItem>();
+                List<AmisysItem> myitems = new List<AmisysItem>();
                 for (int i = 0; i < myKeyWord.Count; i++)
                 {
-                    myitems.Add(new WeldanoItem(myKeyWord[i].KeyValue__Z_KeyValue, myKeyWord[i].GrpNo__Z_GrpNo));
+                    myitems.Add(new AmisysItem(myKeyWord[i].KeyValue__Z_KeyValue, myKeyWord[i].GrpNo__Z_GrpNo));
                 }
 
                 f.Myitems = myitems;

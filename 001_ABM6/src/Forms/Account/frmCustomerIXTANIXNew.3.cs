@@ -33,7 +33,7 @@ namespace ABM_6.Forms.Account
                 string Add2Flag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "CustomerList", "Add2Flag", "F");
                 if (Add2Flag == "T")
                 {
-                    WeldanoItem SelItem;
+                    AmisysItem SelItem;
                     frmList ObjList = new frmList();
                     ObjList.strKeyCode = "Area";
                     ObjList.intKeyNo = 3;
@@ -51,11 +51,11 @@ namespace ABM_6.Forms.Account
                     // text and its group number goes with it.
                     keyItem = Program.ObjKeywordDL.FillList(3);
 
-                    List<WeldanoItem> Items = new List<WeldanoItem>();
+                    List<AmisysItem> Items = new List<AmisysItem>();
 
                     for (int i = 0; i < keyItem.Count; i++)
                     {
-                        Items.Add(new WeldanoItem(keyItem[i].KeyValue__Z_KeyValue, keyItem[i].GrpNo__Z_GrpNo));
+                        Items.Add(new AmisysItem(keyItem[i].KeyValue__Z_KeyValue, keyItem[i].GrpNo__Z_GrpNo));
                     }
 
                     ObjList.Myitems = Items;
@@ -103,10 +103,10 @@ namespace ABM_6.Forms.Account
                     // Keyword group 26 feeds the Complex list.
                     keyItem2 = Program.ObjKeywordDL.FillList(26);
 
-                    List<WeldanoItem> Items = new List<WeldanoItem>();
+                    List<AmisysItem> Items = new List<AmisysItem>();
                     for (int i = 0; i < keyItem2.Count; i++)
                     {
-                        Items.Add(new WeldanoItem(keyItem2[i].KeyValue__Z_KeyValue, keyItem2[i].GrpNo__Z_GrpNo));
+                        Items.Add(new AmisysItem(keyItem2[i].KeyValue__Z_KeyValue, keyItem2[i].GrpNo__Z_GrpNo));
                     }
                     ObjList2.Myitems = Items;
 
@@ -121,7 +121,7 @@ namespace ABM_6.Forms.Account
                     else
                         ObjList2.EnterKeyPressed = false;
                     ObjList2.ShowDialog();
-                    WeldanoItem SelItem = ObjList2.SelItem;
+                    AmisysItem SelItem = ObjList2.SelItem;
                     txtAddress2.Text = SelItem.Text;
                     SendKeys.Send("{TAB}");
                     // An empty selection would blank the field, so the text from before the list
@@ -148,7 +148,7 @@ namespace ABM_6.Forms.Account
             try
             {
                 ShowDialogflag = true;
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 frmList ObjList = new frmList();
                 ObjList.strKeyCode = "Area";
                 ObjList.intKeyNo = 3;
@@ -162,11 +162,11 @@ namespace ABM_6.Forms.Account
                 // line uses.
                 keyItem = Program.ObjKeywordDL.FillList(3);
 
-                List<WeldanoItem> Items = new List<WeldanoItem>();
+                List<AmisysItem> Items = new List<AmisysItem>();
 
                 for (int i = 0; i < keyItem.Count; i++)
                 {
-                    Items.Add(new WeldanoItem(keyItem[i].KeyValue__Z_KeyValue, keyItem[i].GrpNo__Z_GrpNo));
+                    Items.Add(new AmisysItem(keyItem[i].KeyValue__Z_KeyValue, keyItem[i].GrpNo__Z_GrpNo));
                 }
 
                 ObjList.Myitems = Items;
@@ -194,7 +194,7 @@ namespace ABM_6.Forms.Account
             try
             {
                 ShowDialogflag = true;
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 frmList ObjList = new frmList();
 
                 ObjList.strKeyCode = "City";
@@ -208,11 +208,11 @@ namespace ABM_6.Forms.Account
                 // Keyword group 2 feeds the City list.
                 keyItem = Program.ObjKeywordDL.FillList(2);
 
-                List<WeldanoItem> Items = new List<WeldanoItem>();
+                List<AmisysItem> Items = new List<AmisysItem>();
 
                 for (int i = 0; i < keyItem.Count; i++)
                 {
-                    Items.Add(new WeldanoItem(keyItem[i].KeyValue__Z_KeyValue, keyItem[i].GrpNo__Z_GrpNo));
+                    Items.Add(new AmisysItem(keyItem[i].KeyValue__Z_KeyValue, keyItem[i].GrpNo__Z_GrpNo));
                 }
 
                 ObjList.Myitems = Items;
@@ -239,7 +239,7 @@ namespace ABM_6.Forms.Account
             try
             {
                 ShowDialogflag = true;
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 frmList ObjList = new frmList();
                 ObjList.strKeyCode = "State";
                 ObjList.intKeyNo = 1;
@@ -252,11 +252,11 @@ namespace ABM_6.Forms.Account
                 // Keyword group 1 feeds the State list.
                 keyItem = Program.ObjKeywordDL.FillList(1);
 
-                List<WeldanoItem> Items = new List<WeldanoItem>();
+                List<AmisysItem> Items = new List<AmisysItem>();
 
                 for (int i = 0; i < keyItem.Count; i++)
                 {
-                    Items.Add(new WeldanoItem(keyItem[i].KeyValue__Z_KeyValue, keyItem[i].GrpNo__Z_GrpNo));
+                    Items.Add(new AmisysItem(keyItem[i].KeyValue__Z_KeyValue, keyItem[i].GrpNo__Z_GrpNo));
                 }
 
                 ObjList.Myitems = Items;
@@ -282,7 +282,7 @@ namespace ABM_6.Forms.Account
             try
             {
                 ShowDialogflag = true;
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 frmList ObjList = new frmList();
                 ObjList.strKeyCode = "Transport";
                 ObjList.intKeyNo = 12;
@@ -294,10 +294,10 @@ namespace ABM_6.Forms.Account
                 // Keyword group 12 feeds the Transport list.
                 keyItem = Program.ObjKeywordDL.FillList(12);
 
-                List<WeldanoItem> Items = new List<WeldanoItem>();
+                List<AmisysItem> Items = new List<AmisysItem>();
                 for (int i = 0; i < keyItem.Count; i++)
                 {
-                    Items.Add(new WeldanoItem(keyItem[i].KeyValue__Z_KeyValue, keyItem[i].GrpNo__Z_GrpNo));
+                    Items.Add(new AmisysItem(keyItem[i].KeyValue__Z_KeyValue, keyItem[i].GrpNo__Z_GrpNo));
                 }
                 ObjList.Myitems = Items;
 
@@ -589,7 +589,7 @@ namespace ABM_6.Forms.Account
             try
             {
                 ShowDialogflag = true;
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 frmList ObjList = new frmList();
                 ObjList.strKeyCode = "BankName";
                 // Keyword group 22 feeds the Bank Name list.
@@ -601,10 +601,10 @@ namespace ABM_6.Forms.Account
                 List<Keyword> keyItem = new List<Keyword>();
                 keyItem = Program.ObjKeywordDL.FillList(22);
 
-                List<WeldanoItem> Items = new List<WeldanoItem>();
+                List<AmisysItem> Items = new List<AmisysItem>();
                 for (int i = 0; i < keyItem.Count; i++)
                 {
-                    Items.Add(new WeldanoItem(keyItem[i].KeyValue__Z_KeyValue, keyItem[i].GrpNo__Z_GrpNo));
+                    Items.Add(new AmisysItem(keyItem[i].KeyValue__Z_KeyValue, keyItem[i].GrpNo__Z_GrpNo));
                 }
                 ObjList.Myitems = Items;
 
@@ -629,7 +629,7 @@ namespace ABM_6.Forms.Account
             try
             {
                 ShowDialogflag = true;
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 frmList ObjList = new frmList();
                 ObjList.strKeyCode = "Branch";
                 // Keyword group 13 feeds the Branch list.
@@ -641,10 +641,10 @@ namespace ABM_6.Forms.Account
                 List<Keyword> keyItem = new List<Keyword>();
                 keyItem = Program.ObjKeywordDL.FillList(13);
 
-                List<WeldanoItem> Items = new List<WeldanoItem>();
+                List<AmisysItem> Items = new List<AmisysItem>();
                 for (int i = 0; i < keyItem.Count; i++)
                 {
-                    Items.Add(new WeldanoItem(keyItem[i].KeyValue__Z_KeyValue, keyItem[i].GrpNo__Z_GrpNo));
+                    Items.Add(new AmisysItem(keyItem[i].KeyValue__Z_KeyValue, keyItem[i].GrpNo__Z_GrpNo));
                 }
                 ObjList.Myitems = Items;
 

@@ -43,13 +43,13 @@ namespace ABM_6.Forms.Account
                 strlog = strlog + "AM_AccAlias: " + ObjCustomer.Name__AM_AccName.ToString() + " , ";
                 txtDisplayName.Text = ObjCustomer.DisplayName__AM_AccAlias.ToString();
 
-                WeldanoItem item = new WeldanoItem();
+                AmisysItem item = new AmisysItem();
 
                 // The scan does not stop at the first match, so if two items share the sub-group
                 // number, the last one wins. If nothing matches, the combo text stays as it was.
                 for (int i = 0; i < cmbSubUnderGroup.Items.Count; i++)
                 {
-                    item = ((WeldanoItem)cmbSubUnderGroup.Items[i]);
+                    item = ((AmisysItem)cmbSubUnderGroup.Items[i]);
 
                     if (item.Value == ObjCustomer.SubGroupNo__AM_SubGrpNo)
                     {

@@ -46,14 +46,14 @@ namespace ABM_6.Forms.Account
                 s += "AM_AccAlias: " + ObjCustomer.Name__AM_AccName.ToString() + " , ";
                 txtDisplayName.Text = ObjCustomer.DisplayName__AM_AccAlias.ToString();
 
-                WeldanoItem oItem = new WeldanoItem();
+                AmisysItem oItem = new AmisysItem();
                 // Selects the sub-group whose Value equals the stored sub-group number. If several
                 // items match, the last one wins. If none match, cmbSubUnderGroup.Text is left as
                 // it was.
                 for (int i = 0; i < cmbSubUnderGroup.Items.Count; i++)
                 {
-                    oItem = (WeldanoItem)cmbSubUnderGroup.Items[i];
-                    if (((WeldanoItem)cmbSubUnderGroup.Items[i]).Value == ObjCustomer.SubGroupNo__AM_SubGrpNo)
+                    oItem = (AmisysItem)cmbSubUnderGroup.Items[i];
+                    if (((AmisysItem)cmbSubUnderGroup.Items[i]).Value == ObjCustomer.SubGroupNo__AM_SubGrpNo)
                     {
                         cmbSubUnderGroup.Text = oItem.Text;
                     }

@@ -718,12 +718,12 @@ namespace ABM_6.Forms.Account
                 cmbSubUnderGroup.Items.Clear();
                 // A leading "-" item with id 0 stands for no sub-group. Because it is always added
                 // first, Items[0] exists even when the read returns nothing.
-                cmbSubUnderGroup.Items.Add(new WeldanoItem("-", 0, "", 0));
+                cmbSubUnderGroup.Items.Add(new AmisysItem("-", 0, "", 0));
                 if (Objag.Count > 0)
                 {
                     for (int i = 0; i < Objag.Count; i++)
                     {
-                        cmbSubUnderGroup.Items.Add(new WeldanoItem(Objag[i].Name__AM_AccName.ToString(), Objag[i].Id__AM_AccId, Objag[i].AccType__AM_AccType, 0));
+                        cmbSubUnderGroup.Items.Add(new AmisysItem(Objag[i].Name__AM_AccName.ToString(), Objag[i].Id__AM_AccId, Objag[i].AccType__AM_AccType, 0));
                     }
                 }
                 // The selection is always reset to "-" after each refill.
@@ -875,10 +875,10 @@ namespace ABM_6.Forms.Account
             // Keyword group 9 holds the day values. The same group feeds both the reminder day and
             // the payment day pickers.
             OKeyword = Program.ObjKeywordDL.FillList(9);
-            List<WeldanoItem> Myitems = new List<WeldanoItem>();
+            List<AmisysItem> Myitems = new List<AmisysItem>();
             for (int i = 0; i < OKeyword.Count; i++)
             {
-                Myitems.Add(new WeldanoItem(OKeyword[i].KeyValue__Z_KeyValue, OKeyword[i].GrpNo__Z_GrpNo));
+                Myitems.Add(new AmisysItem(OKeyword[i].KeyValue__Z_KeyValue, OKeyword[i].GrpNo__Z_GrpNo));
             }
             objList.Myitems = Myitems;
             #endregion
@@ -887,7 +887,7 @@ namespace ABM_6.Forms.Account
             objList.W_Width = 300;
             objList.H_Height = 350;
             objList.ShowDialog();
-            WeldanoItem SelItem = objList.SelItem;
+            AmisysItem SelItem = objList.SelItem;
             txtChithiday.Text = SelItem.Text;
             // Once a value is picked, TAB moves focus on to the next control.
             SendKeys.Send("{TAB}");
@@ -906,10 +906,10 @@ namespace ABM_6.Forms.Account
             List<ABM6_Item.Keyword> OKeyword;
             OKeyword = new List<ABM6_Item.Keyword>();
             OKeyword = Program.ObjKeywordDL.FillList(9);
-            List<WeldanoItem> Myitems = new List<WeldanoItem>();
+            List<AmisysItem> Myitems = new List<AmisysItem>();
             for (int i = 0; i < OKeyword.Count; i++)
             {
-                Myitems.Add(new WeldanoItem(OKeyword[i].KeyValue__Z_KeyValue, OKeyword[i].GrpNo__Z_GrpNo));
+                Myitems.Add(new AmisysItem(OKeyword[i].KeyValue__Z_KeyValue, OKeyword[i].GrpNo__Z_GrpNo));
             }
             objList.Myitems = Myitems;
             #endregion
@@ -920,7 +920,7 @@ namespace ABM_6.Forms.Account
             objList.W_Width = 300;
             objList.H_Height = 350;
             objList.ShowDialog();
-            WeldanoItem SelItem = objList.SelItem;
+            AmisysItem SelItem = objList.SelItem;
             txtPaymentDay.Text = SelItem.Text;
             SendKeys.Send("{TAB}");
         }
@@ -940,10 +940,10 @@ namespace ABM_6.Forms.Account
             List<ABM6_Item.Keyword> OKeyword;
             OKeyword = new List<ABM6_Item.Keyword>();
             OKeyword = Program.ObjKeywordDL.FillList(objList.intKeyNo);
-            List<WeldanoItem> Myitems = new List<WeldanoItem>();
+            List<AmisysItem> Myitems = new List<AmisysItem>();
             for (int i = 0; i < OKeyword.Count; i++)
             {
-                Myitems.Add(new WeldanoItem(OKeyword[i].KeyValue__Z_KeyValue, OKeyword[i].GrpNo__Z_GrpNo));
+                Myitems.Add(new AmisysItem(OKeyword[i].KeyValue__Z_KeyValue, OKeyword[i].GrpNo__Z_GrpNo));
             }
             objList.Myitems = Myitems;
             #endregion
@@ -954,7 +954,7 @@ namespace ABM_6.Forms.Account
             objList.W_Width = 300;
             objList.H_Height = 350;
             objList.ShowDialog();
-            WeldanoItem SelItem = objList.SelItem;
+            AmisysItem SelItem = objList.SelItem;
             txtAccSubType.Text = SelItem.Text;
             SendKeys.Send("{TAB}");
         }

@@ -71,7 +71,7 @@ namespace ABM_6.Forms.Account
                 for (int i = 0; i < lstabm5.Count; i++)
                 {
                     // Display is the account name and value is the account id.
-                    alstParty.Items.Add(new WeldanoItem(lstabm5[i].Name__AM_AccName, lstabm5[i].Id__AM_AccId));
+                    alstParty.Items.Add(new AmisysItem(lstabm5[i].Name__AM_AccName, lstabm5[i].Id__AM_AccId));
                 }
 
             }
@@ -273,18 +273,18 @@ namespace ABM_6.Forms.Account
         {
             try
             {
-                Weldano.WeldanoItem item;
+                Weldano.AmisysItem item;
                 MDI.frmList frmList = new MDI.frmList();
                 frmList.strKeyCode = "City";
                 frmList.intKeyNo = 2;
                 List<ABM6_Item.Keyword> lstkeyword = new List<ABM6_Item.Keyword>();
                 lstkeyword = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> lst = new List<WeldanoItem>();
+                List<AmisysItem> lst = new List<AmisysItem>();
                 for (int i = 0; i < lstkeyword.Count; i++)
                 {
                     // Each keyword becomes an item with the keyword text as its display and its
                     // group number as its value.
-                    lst.Add(new WeldanoItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
+                    lst.Add(new AmisysItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
                 }
                 frmList.Myitems = lst;
                 frmList.X_Axis = 195;
@@ -316,16 +316,16 @@ namespace ABM_6.Forms.Account
         {
             try
             {
-                Weldano.WeldanoItem item;
+                Weldano.AmisysItem item;
                 MDI.frmList frmList = new MDI.frmList();
                 frmList.strKeyCode = "Area";
                 frmList.intKeyNo = 3;
                 List<ABM6_Item.Keyword> lstkeyword = new List<ABM6_Item.Keyword>();
                 lstkeyword = Program.ObjKeywordDL.FillList(3);
-                List<WeldanoItem> lst = new List<WeldanoItem>();
+                List<AmisysItem> lst = new List<AmisysItem>();
                 for (int i = 0; i < lstkeyword.Count; i++)
                 {
-                    lst.Add(new WeldanoItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
+                    lst.Add(new AmisysItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
                 }
                 frmList.Myitems = lst;
                 frmList.X_Axis = 195;
@@ -352,16 +352,16 @@ namespace ABM_6.Forms.Account
         {
             try
             {
-                Weldano.WeldanoItem item;
+                Weldano.AmisysItem item;
                 MDI.frmList frmList = new MDI.frmList();
                 frmList.strKeyCode = "Transport";
                 frmList.intKeyNo = 12;
                 List<ABM6_Item.Keyword> lstkeyword = new List<ABM6_Item.Keyword>();
                 lstkeyword = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> lst = new List<WeldanoItem>();
+                List<AmisysItem> lst = new List<AmisysItem>();
                 for (int i = 0; i < lstkeyword.Count; i++)
                 {
-                    lst.Add(new WeldanoItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
+                    lst.Add(new AmisysItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
                 }
                 frmList.Myitems = lst;
                 frmList.X_Axis = 630;
@@ -388,16 +388,16 @@ namespace ABM_6.Forms.Account
         {
             try
             {
-                Weldano.WeldanoItem item;
+                Weldano.AmisysItem item;
                 MDI.frmList frmList = new MDI.frmList();
                 frmList.strKeyCode = "State";
                 frmList.intKeyNo = 1;
                 List<ABM6_Item.Keyword> lstkeyword = new List<ABM6_Item.Keyword>();
                 lstkeyword = Program.ObjKeywordDL.FillList(1);
-                List<WeldanoItem> lst = new List<WeldanoItem>();
+                List<AmisysItem> lst = new List<AmisysItem>();
                 for (int i = 0; i < lstkeyword.Count; i++)
                 {
-                    lst.Add(new WeldanoItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
+                    lst.Add(new AmisysItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
                 }
                 frmList.Myitems = lst;
                 frmList.X_Axis = 220;
@@ -524,16 +524,16 @@ namespace ABM_6.Forms.Account
         {
             try
             {
-                Weldano.WeldanoItem item;
+                Weldano.AmisysItem item;
                 MDI.frmList frmList = new MDI.frmList();
                 frmList.strKeyCode = "Area";
                 frmList.intKeyNo = 3;
                 List<ABM6_Item.Keyword> lstkeyword = new List<ABM6_Item.Keyword>();
                 lstkeyword = Program.ObjKeywordDL.FillList(3);
-                List<WeldanoItem> lst = new List<WeldanoItem>();
+                List<AmisysItem> lst = new List<AmisysItem>();
                 for (int i = 0; i < lstkeyword.Count; i++)
                 {
-                    lst.Add(new WeldanoItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
+                    lst.Add(new AmisysItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
                 }
                 frmList.Myitems = lst;
                 frmList.X_Axis = 195;
@@ -567,7 +567,7 @@ namespace ABM_6.Forms.Account
 
                 if (strAdd2Flag == "T")
                 {
-                    Weldano.WeldanoItem item;
+                    Weldano.AmisysItem item;
                     MDI.frmList frmList = new MDI.frmList();
                     frmList.strKeyCode = "Area";
                     frmList.intKeyNo = 3;
@@ -581,10 +581,10 @@ namespace ABM_6.Forms.Account
 
                     List<ABM6_Item.Keyword> lstkeyword = new List<ABM6_Item.Keyword>();
                     lstkeyword = Program.ObjKeywordDL.FillList(3);
-                    List<WeldanoItem> lst = new List<WeldanoItem>();
+                    List<AmisysItem> lst = new List<AmisysItem>();
                     for (int i = 0; i < lstkeyword.Count; i++)
                     {
-                        lst.Add(new WeldanoItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
+                        lst.Add(new AmisysItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
                     }
                     frmList.Myitems = lst;
                     frmList.X_Axis = 195;
@@ -607,7 +607,7 @@ namespace ABM_6.Forms.Account
                     string tempAdd2;
                     tempAdd2 = this.txtAddress2.Text.ToString();
 
-                    Weldano.WeldanoItem item;
+                    Weldano.AmisysItem item;
                     MDI.frmList frmList = new MDI.frmList();
                     frmList.strKeyCode = "Complex";
                     frmList.intKeyNo = 26;
@@ -630,10 +630,10 @@ namespace ABM_6.Forms.Account
 
                     List<ABM6_Item.Keyword> lstkeyword = new List<ABM6_Item.Keyword>();
                     lstkeyword = Program.ObjKeywordDL.FillList(26);
-                    List<WeldanoItem> lst = new List<WeldanoItem>();
+                    List<AmisysItem> lst = new List<AmisysItem>();
                     for (int i = 0; i < lstkeyword.Count; i++)
                     {
-                        lst.Add(new WeldanoItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
+                        lst.Add(new AmisysItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
                     }
                     frmList.Myitems = lst;
                     frmList.X_Axis = gbWork.Location.X + 175;
@@ -677,7 +677,7 @@ namespace ABM_6.Forms.Account
         {
             try
             {
-                Weldano.WeldanoItem item;
+                Weldano.AmisysItem item;
                 MDI.frmList frmList = new MDI.frmList();
                 frmList.strKeyCode = "Area";
                 frmList.intKeyNo = 3;
@@ -687,10 +687,10 @@ namespace ABM_6.Forms.Account
                 }
                 List<ABM6_Item.Keyword> lstkeyword = new List<ABM6_Item.Keyword>();
                 lstkeyword = Program.ObjKeywordDL.FillList(3);
-                List<WeldanoItem> lst = new List<WeldanoItem>();
+                List<AmisysItem> lst = new List<AmisysItem>();
                 for (int i = 0; i < lstkeyword.Count; i++)
                 {
-                    lst.Add(new WeldanoItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
+                    lst.Add(new AmisysItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
                 }
                 frmList.Myitems = lst;
                 frmList.X_Axis = gbWork.Location.X + 180;
@@ -720,7 +720,7 @@ namespace ABM_6.Forms.Account
         {
             try
             {
-                Weldano.WeldanoItem item;
+                Weldano.AmisysItem item;
                 MDI.frmList frmList = new MDI.frmList();
                 frmList.strKeyCode = "City";
                 frmList.intKeyNo = 2;
@@ -730,11 +730,11 @@ namespace ABM_6.Forms.Account
                 }
                 List<ABM6_Item.Keyword> lstkeyword = new List<ABM6_Item.Keyword>();
                 lstkeyword = Program.ObjKeywordDL.FillList(2, "", "");
-                List<WeldanoItem> lst = new List<WeldanoItem>();
+                List<AmisysItem> lst = new List<AmisysItem>();
 
                 for (int i = 0; i < lstkeyword.Count; i++)
                 {
-                    lst.Add(new WeldanoItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
+                    lst.Add(new AmisysItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
                 }
 
                 frmList.Myitems = lst;
@@ -766,7 +766,7 @@ namespace ABM_6.Forms.Account
             try
             {
 
-                Weldano.WeldanoItem item;
+                Weldano.AmisysItem item;
                 MDI.frmList frmList = new MDI.frmList();
                 frmList.strKeyCode = "State";
                 frmList.intKeyNo = 1;
@@ -776,10 +776,10 @@ namespace ABM_6.Forms.Account
                 }
                 List<ABM6_Item.Keyword> lstkeyword = new List<ABM6_Item.Keyword>();
                 lstkeyword = Program.ObjKeywordDL.FillList(1);
-                List<WeldanoItem> lst = new List<WeldanoItem>();
+                List<AmisysItem> lst = new List<AmisysItem>();
                 for (int i = 0; i < lstkeyword.Count; i++)
                 {
-                    lst.Add(new WeldanoItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
+                    lst.Add(new AmisysItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
                 }
                 frmList.Myitems = lst;
                 frmList.X_Axis = gbWork.Location.X + 180;
@@ -807,7 +807,7 @@ namespace ABM_6.Forms.Account
         {
             try
             {
-                Weldano.WeldanoItem item;
+                Weldano.AmisysItem item;
                 MDI.frmList frmList = new MDI.frmList();
                 frmList.strKeyCode = "Transport";
                 frmList.intKeyNo = 12;
@@ -817,11 +817,11 @@ namespace ABM_6.Forms.Account
                 }
                 List<ABM6_Item.Keyword> lstkeyword = new List<ABM6_Item.Keyword>();
                 lstkeyword = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> lst = new List<WeldanoItem>();
+                List<AmisysItem> lst = new List<AmisysItem>();
 
                 for (int i = 0; i < lstkeyword.Count; i++)
                 {
-                    lst.Add(new WeldanoItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
+                    lst.Add(new AmisysItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
                 }
 
                 frmList.Myitems = lst;

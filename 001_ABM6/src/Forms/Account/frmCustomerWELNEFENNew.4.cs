@@ -203,7 +203,7 @@ namespace ABM_6.Forms.Account
         {
             try
             {
-                WeldanoItem selItem;
+                AmisysItem selItem;
                 ABM_6.MDI.frmList list = new ABM_6.MDI.frmList();
                 list.strKeyCode = "Prefered";
                 list.intKeyNo = 991L;
@@ -215,12 +215,12 @@ namespace ABM_6.Forms.Account
                 }
                 System.Collections.Generic.List<ABM6_Item.Keyword> list2 = new System.Collections.Generic.List<ABM6_Item.Keyword>();
                 list2 = Program.ObjKeywordDL.FillList(list.intKeyNo);
-                System.Collections.Generic.List<WeldanoItem> list3 = new System.Collections.Generic.List<WeldanoItem>();
+                System.Collections.Generic.List<AmisysItem> list3 = new System.Collections.Generic.List<AmisysItem>();
                 for (int i = 0; i < list2.Count; i++)
                 {
                     // Each keyword becomes a list item of its value text and its group number. The
                     // group number is widened to long.
-                    list3.Add(new WeldanoItem(list2[i].KeyValue__Z_KeyValue, (long)list2[i].GrpNo__Z_GrpNo));
+                    list3.Add(new AmisysItem(list2[i].KeyValue__Z_KeyValue, (long)list2[i].GrpNo__Z_GrpNo));
                 }
                 list.Myitems = list3;
                 // The popup is placed relative to gbWork. For example, if gbWork is at (10, 100),
@@ -253,7 +253,7 @@ namespace ABM_6.Forms.Account
         {
             try
             {
-                WeldanoItem selItem;
+                AmisysItem selItem;
                 ABM_6.MDI.frmList list = new ABM_6.MDI.frmList();
                 list.strKeyCode = "BuyingIn";
                 list.intKeyNo = 992L;
@@ -263,10 +263,10 @@ namespace ABM_6.Forms.Account
                 }
                 System.Collections.Generic.List<ABM6_Item.Keyword> list2 = new System.Collections.Generic.List<ABM6_Item.Keyword>();
                 list2 = Program.ObjKeywordDL.FillList(list.intKeyNo);
-                System.Collections.Generic.List<WeldanoItem> list3 = new System.Collections.Generic.List<WeldanoItem>();
+                System.Collections.Generic.List<AmisysItem> list3 = new System.Collections.Generic.List<AmisysItem>();
                 for (int i = 0; i < list2.Count; i++)
                 {
-                    list3.Add(new WeldanoItem(list2[i].KeyValue__Z_KeyValue, (long)list2[i].GrpNo__Z_GrpNo));
+                    list3.Add(new AmisysItem(list2[i].KeyValue__Z_KeyValue, (long)list2[i].GrpNo__Z_GrpNo));
                 }
                 list.Myitems = list3;
                 list.X_Axis = (this.gbWork.Location.X + 635);

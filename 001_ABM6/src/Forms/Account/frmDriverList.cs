@@ -95,7 +95,7 @@ namespace ABM_6.Forms.Account
                 List<ABM6_Account.Account> _Acc = new List<ABM6_Account.Account>();
                 // This throws when cmbUnderGrp has no selected item, for example when comboDriver
                 // returned nothing. The catch then shows the error.
-                GpCode = Convert.ToInt64(((WeldanoItem)cmbUnderGrp.SelectedItem).Value.ToString());
+                GpCode = Convert.ToInt64(((AmisysItem)cmbUnderGrp.SelectedItem).Value.ToString());
                 area = txtCity.Text.ToString();
                 cmpno = txtName.Text.ToString();
 
@@ -595,12 +595,12 @@ namespace ABM_6.Forms.Account
                         string tmp1 = tmpItemString.Substring(0, tmpItemString.IndexOf(','));
                         string tmp2 = tmpItemString.Substring(tmpItemString.IndexOf(',') + 1, (tmpItemString.Length) - (tmp1.Length + 3));
 
-                        cmbEnvelopeType.Items.Add(new WeldanoItem(tmp1, (long)(i + 1), tmp2, 0));
+                        cmbEnvelopeType.Items.Add(new AmisysItem(tmp1, (long)(i + 1), tmp2, 0));
                     }
                 }
                 else
                 {
-                    cmbEnvelopeType.Items.Add(new WeldanoItem("Envelope", 1, "Envelope", 0));
+                    cmbEnvelopeType.Items.Add(new AmisysItem("Envelope", 1, "Envelope", 0));
                 }
                 cmbEnvelopeType.Text = cmbEnvelopeType.Items[0].ToString();
             }
@@ -670,7 +670,7 @@ namespace ABM_6.Forms.Account
                 }
                 else if (Flag == "Envelope")
                 {
-                    ReportName = ((WeldanoItem)cmbEnvelopeType.SelectedItem).Text2.ToString() + ".rpt";
+                    ReportName = ((AmisysItem)cmbEnvelopeType.SelectedItem).Text2.ToString() + ".rpt";
                 }
                 else if (Flag == "PhoneBook")
                 {
@@ -729,7 +729,7 @@ namespace ABM_6.Forms.Account
                 {
                     for (int i = 0; i < _AcAc.Count; i++)
                     {
-                        cmbUnderGrp.Items.Add(new WeldanoItem(_AcAc[i].Name__AM_AccName.ToString(), _AcAc[i].Id__AM_AccId));
+                        cmbUnderGrp.Items.Add(new AmisysItem(_AcAc[i].Name__AM_AccName.ToString(), _AcAc[i].Id__AM_AccId));
 
                     }
                     cmbUnderGrp.Text = cmbUnderGrp.Items[0].ToString();
@@ -841,10 +841,10 @@ namespace ABM_6.Forms.Account
                 ObjrptViewer.ReportName = ("rptAccountListwithOp.rpt");
                 ObjrptViewer.ReportPath = Program.oGlobal.RptPath;
 
-                List<WeldanoItem> LstParameterValue = new List<WeldanoItem>();
-                LstParameterValue.Add(new WeldanoItem("HeaderVisible", 0, "Y", 0));
-                LstParameterValue.Add(new WeldanoItem("StrIds", 0, strIds, 0));
-                LstParameterValue.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
+                List<AmisysItem> LstParameterValue = new List<AmisysItem>();
+                LstParameterValue.Add(new AmisysItem("HeaderVisible", 0, "Y", 0));
+                LstParameterValue.Add(new AmisysItem("StrIds", 0, strIds, 0));
+                LstParameterValue.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
 
                 ObjrptViewer.ParameterList = LstParameterValue;
 
@@ -1113,8 +1113,8 @@ namespace ABM_6.Forms.Account
                 ObjrptViewer.ReportName = ("rptEnvelope.rpt");
                 ObjrptViewer.ReportPath = Program.oGlobal.RptPath;
 
-                List<Weldano.WeldanoItem> LstParameterValue = new List<WeldanoItem>();
-                LstParameterValue.Add(new WeldanoItem("StrIds", 0, strIds, 0));
+                List<Weldano.AmisysItem> LstParameterValue = new List<AmisysItem>();
+                LstParameterValue.Add(new AmisysItem("StrIds", 0, strIds, 0));
 
                 ObjrptViewer.ParameterList = LstParameterValue;
                 ObjrptViewer.Show();

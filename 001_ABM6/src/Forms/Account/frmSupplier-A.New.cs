@@ -71,8 +71,8 @@ namespace ABM_6.Forms.Account
                 // it was.
                 for (int i = 0; i < cmbUnderGrp.Items.Count; i++)
                 {
-                    WeldanoItem oitem = new WeldanoItem();
-                    oitem = (WeldanoItem)cmbUnderGrp.Items[i];
+                    AmisysItem oitem = new AmisysItem();
+                    oitem = (AmisysItem)cmbUnderGrp.Items[i];
 
                     if (oitem.Value == ObjSuplier.GroupNo__AM_GrpNo)
                     {
@@ -684,7 +684,7 @@ namespace ABM_6.Forms.Account
                 // The list is cleared first, so calling this again does not add duplicates.
                 alstParty.Items.Clear();
                 for (int i = 0; i < tempAccountlist.Count; i++)
-                    alstParty.Items.Add(new WeldanoItem(tempAccountlist[i].Name__AM_AccName, tempAccountlist[i].Id__AM_AccId));
+                    alstParty.Items.Add(new AmisysItem(tempAccountlist[i].Name__AM_AccName, tempAccountlist[i].Id__AM_AccId));
             }
             catch (Exception ex)
             {
@@ -701,17 +701,17 @@ namespace ABM_6.Forms.Account
         {
             try
             {
-                WeldanoItem oItem;
+                AmisysItem oItem;
                 frmList fLS = new frmList();
                 fLS.strKeyCode = "Area";
                 fLS.intKeyNo = 3; //Country, State, City, Area
 
                 List<Keyword> ls = new List<Keyword>();
                 ls = Program.ObjKeywordDL.FillList(3);
-                List<WeldanoItem> ls1 = new List<WeldanoItem>();
+                List<AmisysItem> ls1 = new List<AmisysItem>();
                 for (int i = 0; i < ls.Count; i++)
                 {
-                    ls1.Add(new WeldanoItem(ls[i].KeyValue__Z_KeyValue, ls[i].GrpNo__Z_GrpNo));
+                    ls1.Add(new AmisysItem(ls[i].KeyValue__Z_KeyValue, ls[i].GrpNo__Z_GrpNo));
                 }
                 fLS.Myitems = ls1;
 

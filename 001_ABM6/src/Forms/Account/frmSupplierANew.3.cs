@@ -344,7 +344,7 @@ namespace ABM_6.Forms.Account
         {
             try
             {
-                Weldano.WeldanoItem Objselitem;
+                Weldano.AmisysItem Objselitem;
 
                 frmList ObjList = new frmList();
                 ObjList.strKeyCode = "Brand";
@@ -361,11 +361,11 @@ namespace ABM_6.Forms.Account
                 List<ABM6_Item.Keyword> ObjKeywordList = new List<ABM6_Item.Keyword>();
                 ObjKeywordList = Program.ObjKeywordDL.FillList(ObjList.intKeyNo);
 
-                List<WeldanoItem> BrandItemList = new List<WeldanoItem>();
+                List<AmisysItem> BrandItemList = new List<AmisysItem>();
                 for (int i = 0; i < ObjKeywordList.Count; i++)
                 {
                     // Each keyword becomes a list item built from its value and its group number.
-                    BrandItemList.Add(new WeldanoItem(ObjKeywordList[i].KeyValue__Z_KeyValue, ObjKeywordList[i].GrpNo__Z_GrpNo));
+                    BrandItemList.Add(new AmisysItem(ObjKeywordList[i].KeyValue__Z_KeyValue, ObjKeywordList[i].GrpNo__Z_GrpNo));
                 }
 
                 ObjList.Myitems = BrandItemList;
@@ -400,7 +400,7 @@ namespace ABM_6.Forms.Account
         {
             try
             {
-                Weldano.WeldanoItem Objselitem;
+                Weldano.AmisysItem Objselitem;
 
                 frmList ObjList = new frmList();
                 ObjList.strKeyCode = "Category";
@@ -414,10 +414,10 @@ namespace ABM_6.Forms.Account
                 List<ABM6_Item.Keyword> ObjKeywordList = new List<ABM6_Item.Keyword>();
                 ObjKeywordList = Program.ObjKeywordDL.FillList(ObjList.intKeyNo);
 
-                List<WeldanoItem> BrandItemList = new List<WeldanoItem>();
+                List<AmisysItem> BrandItemList = new List<AmisysItem>();
                 for (int i = 0; i < ObjKeywordList.Count; i++)
                 {
-                    BrandItemList.Add(new WeldanoItem(ObjKeywordList[i].KeyValue__Z_KeyValue, ObjKeywordList[i].GrpNo__Z_GrpNo));
+                    BrandItemList.Add(new AmisysItem(ObjKeywordList[i].KeyValue__Z_KeyValue, ObjKeywordList[i].GrpNo__Z_GrpNo));
                 }
 
                 ObjList.Myitems = BrandItemList;

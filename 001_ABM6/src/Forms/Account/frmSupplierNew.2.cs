@@ -41,13 +41,13 @@ namespace ABM_6.Forms.Account
                 ObjSuplier.Code__AM_AccCode = txtAccountCode.Text.Trim();
                 ObjSuplier.DisplayName__AM_AccAlias = txtDisplayName.Text.Trim();
 
-                WeldanoItem item;
+                AmisysItem item;
                 // Both group combos must have a selected item of this type. A null selection
                 // throws here and ends the fill through the catch.
-                item = (WeldanoItem)cmbUnderGrp.SelectedItem;
+                item = (AmisysItem)cmbUnderGrp.SelectedItem;
                 ObjSuplier.Update_AgentFlag = chkUpdateAgent.Checked;
                 ObjSuplier.GroupNo__AM_GrpNo = Convert.ToInt32(item.Value);
-                item = (WeldanoItem)cmbSubUnderGroup.SelectedItem;
+                item = (AmisysItem)cmbSubUnderGroup.SelectedItem;
                 ObjSuplier.SubGroupNo__AM_SubGrpNo = Convert.ToInt32(item.Value);
                 ObjSuplier.WhatsappNo__AM_WhatsappNo = txtWhatsappNo.Text.ToString();
                 if (SaveFlag == "New")

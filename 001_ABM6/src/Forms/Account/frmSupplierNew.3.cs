@@ -24,7 +24,7 @@ namespace ABM_6.Forms.Account
         {
             try
             {
-                WeldanoItem objitem = new WeldanoItem();
+                AmisysItem objitem = new AmisysItem();
                 string strDesc = "";
 
                 ObjSuplier = Program.ObjAccountDL.ReadSupplier(Id);
@@ -58,7 +58,7 @@ namespace ABM_6.Forms.Account
                 // because the loop does not break.
                 for (int i = 0; i < (cmbUnderGrp.Items.Count); i++)
                 {
-                    objitem = (WeldanoItem)cmbUnderGrp.Items[i];
+                    objitem = (AmisysItem)cmbUnderGrp.Items[i];
                     if (objitem.Value == ObjSuplier.GroupNo__AM_GrpNo)
                     {
                         cmbUnderGrp.Text = objitem.Text;
@@ -69,7 +69,7 @@ namespace ABM_6.Forms.Account
                 // the ManualGroupVisible setting.
                 for (int i = 0; i < (cmbSubUnderGroup.Items.Count); i++)
                 {
-                    objitem = (WeldanoItem)cmbSubUnderGroup.Items[i];
+                    objitem = (AmisysItem)cmbSubUnderGroup.Items[i];
                     if (objitem.Value == ObjSuplier.SubGroupNo__AM_SubGrpNo)
                     {
                         cmbSubUnderGroup.Text = objitem.Text;

@@ -121,9 +121,9 @@ namespace ABM_6.Forms.Account
                 string TxtFilterBy = "";
                 string StrCityName = "";
 
-                // Assumes cmbUnderGrp has a selected WeldanoItem whose Value is the group id. If
+                // Assumes cmbUnderGrp has a selected AmisysItem whose Value is the group id. If
                 // no item is selected, this throws, and the error is only written to the log.
-                lngAccType = Convert.ToInt64(((WeldanoItem)cmbUnderGrp.SelectedItem).Value.ToString());
+                lngAccType = Convert.ToInt64(((AmisysItem)cmbUnderGrp.SelectedItem).Value.ToString());
                 StrCityName = txtCity.Text.ToString();
                 TxtFilterBy = txtFilterBy.Text.ToString();
                 string YesNoFlag1 = "";
@@ -434,8 +434,8 @@ namespace ABM_6.Forms.Account
 
             frmReportViewer.ReportPath = Program.oGlobal.RptPath;
 
-            List<WeldanoItem> ListItem1 = new List<WeldanoItem>();
-            ListItem1.Add(new WeldanoItem("StrIds", 0, TStr, 0));
+            List<AmisysItem> ListItem1 = new List<AmisysItem>();
+            ListItem1.Add(new AmisysItem("StrIds", 0, TStr, 0));
 
             frmReportViewer.ParameterList = ListItem1;
             frmReportViewer.Show();
@@ -527,7 +527,7 @@ namespace ABM_6.Forms.Account
                         {
                             intIndex = i;
                         }
-                        cmbUnderGrp.Items.Add(new WeldanoItem(ListAccountGroup[i].Name__AM_AccName.ToString(), ListAccountGroup[i].Id__AM_AccId, ListAccountGroup[i].AccType__AM_AccType, 0));
+                        cmbUnderGrp.Items.Add(new AmisysItem(ListAccountGroup[i].Name__AM_AccName.ToString(), ListAccountGroup[i].Id__AM_AccId, ListAccountGroup[i].AccType__AM_AccType, 0));
                     }
                 }
 
@@ -1102,12 +1102,12 @@ namespace ABM_6.Forms.Account
                         Text1 = strCombo.Substring(0, strCombo.IndexOf(','));
                         Text2 = strCombo.Substring(strCombo.IndexOf(',') + 1);
 
-                        cmbEnvelopeType.Items.Add(new WeldanoItem(Text1, (i + 1), Text2, 0));
+                        cmbEnvelopeType.Items.Add(new AmisysItem(Text1, (i + 1), Text2, 0));
                     }
                 }
                 else
                 {
-                    cmbEnvelopeType.Items.Add(new WeldanoItem("Envelope", 1, "Envelope", 0));
+                    cmbEnvelopeType.Items.Add(new AmisysItem("Envelope", 1, "Envelope", 0));
                 }
 
                 // Items[0] assumes at least one entry. An EnvTypeCount of 0 throws here.
@@ -1186,7 +1186,7 @@ namespace ABM_6.Forms.Account
                 }
                 else if (Flag == "Envelope")
                 {
-                    ReportName = ((WeldanoItem)cmbEnvelopeType.SelectedItem).Text2.ToString() + ".rpt";
+                    ReportName = ((AmisysItem)cmbEnvelopeType.SelectedItem).Text2.ToString() + ".rpt";
                 }
                 else if (Flag == "PhoneBook")
                 {
@@ -1432,14 +1432,14 @@ namespace ABM_6.Forms.Account
 
                 objReportViewer.ReportPath = Program.oGlobal.RptPath;
 
-                List<WeldanoItem> ListItem1 = new List<WeldanoItem>();
-                ListItem1.Add(new WeldanoItem("HeaderVisible", 0, "Y", 0));
-                ListItem1.Add(new WeldanoItem("StrIds", 0, TStr, 0));
-                ListItem1.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
+                List<AmisysItem> ListItem1 = new List<AmisysItem>();
+                ListItem1.Add(new AmisysItem("HeaderVisible", 0, "Y", 0));
+                ListItem1.Add(new AmisysItem("StrIds", 0, TStr, 0));
+                ListItem1.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
                 // CustId carries the same comma-separated id list as StrIds, for reports that read
                 // that parameter name.
-                ListItem1.Add(new WeldanoItem("CustId", 0, TStr.ToString(), 0));
-                ListItem1.Add(new WeldanoItem("City", 0, txtCity.Text.ToString(), 0));
+                ListItem1.Add(new AmisysItem("CustId", 0, TStr.ToString(), 0));
+                ListItem1.Add(new AmisysItem("City", 0, txtCity.Text.ToString(), 0));
 
                 objReportViewer.ParameterList = ListItem1;
 
@@ -1679,14 +1679,14 @@ namespace ABM_6.Forms.Account
                 ReportToOpenFlag = "OutStandingPaymentSupp1.rpt";
 
                 rptViewer objReportViewer = new rptViewer();
-                List<WeldanoItem> ListItem1 = new List<WeldanoItem>();
+                List<AmisysItem> ListItem1 = new List<AmisysItem>();
 
                 objReportViewer.ReportName = ReportToOpenFlag;
                 objReportViewer.ReportPath = Program.oGlobal.RptPath;
-                ListItem1.Add(new WeldanoItem("HeaderVisible", 0, strSp_Param2, 0));
-                ListItem1.Add(new WeldanoItem("SuppId", 0, strSp_Param1.ToString(), 0));
-                ListItem1.Add(new WeldanoItem("AgentId", 0, "0", 0));
-                ListItem1.Add(new WeldanoItem("City", 0, txtCity.Text.ToString(), 0));
+                ListItem1.Add(new AmisysItem("HeaderVisible", 0, strSp_Param2, 0));
+                ListItem1.Add(new AmisysItem("SuppId", 0, strSp_Param1.ToString(), 0));
+                ListItem1.Add(new AmisysItem("AgentId", 0, "0", 0));
+                ListItem1.Add(new AmisysItem("City", 0, txtCity.Text.ToString(), 0));
 
                 objReportViewer.ParameterList = ListItem1;
                 objReportViewer.Show();
@@ -1798,8 +1798,8 @@ namespace ABM_6.Forms.Account
             rptViewerForm.ReportName = "rptEnvelope.rpt";
             rptViewerForm.ReportPath = Program.oGlobal.RptPath;
 
-            List<WeldanoItem> ListItem1 = new List<WeldanoItem>();
-            ListItem1.Add(new WeldanoItem("StrIds", 0, TStr, 0));
+            List<AmisysItem> ListItem1 = new List<AmisysItem>();
+            ListItem1.Add(new AmisysItem("StrIds", 0, TStr, 0));
 
             rptViewerForm.ParameterList = ListItem1;
 
@@ -1858,9 +1858,9 @@ namespace ABM_6.Forms.Account
                 rptViewerForm.ReportName = "rptAccountDetailStiker2.rpt";
             }
             rptViewerForm.ReportPath = Program.oGlobal.RptPath;
-            List<WeldanoItem> ListItem1 = new List<WeldanoItem>();
-            ListItem1.Add(new WeldanoItem("StrIds", 0, TStr, 0));
-            ListItem1.Add(new WeldanoItem("Query", 0, TStr1, 0));
+            List<AmisysItem> ListItem1 = new List<AmisysItem>();
+            ListItem1.Add(new AmisysItem("StrIds", 0, TStr, 0));
+            ListItem1.Add(new AmisysItem("Query", 0, TStr1, 0));
 
             rptViewerForm.ParameterList = ListItem1;
             rptViewerForm.Show();
@@ -1930,15 +1930,15 @@ namespace ABM_6.Forms.Account
 
 
                 rptViewer objReportViewer = new rptViewer();
-                List<WeldanoItem> ListItem1 = new List<WeldanoItem>();
+                List<AmisysItem> ListItem1 = new List<AmisysItem>();
 
                 objReportViewer.ReportName = RepName;
                 objReportViewer.ReportPath = Program.oGlobal.RptPath;
-                ListItem1.Add(new WeldanoItem("HeaderVisible", 0, strSp_Param2, 0));
-                ListItem1.Add(new WeldanoItem("CustId", 0, strSp_Param1.ToString(), 0));
-                ListItem1.Add(new WeldanoItem("Todate", 0, TodateStr.ToString(), 0));
-                ListItem1.Add(new WeldanoItem("Header", 0, strHeader, 0));
-                ListItem1.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
+                ListItem1.Add(new AmisysItem("HeaderVisible", 0, strSp_Param2, 0));
+                ListItem1.Add(new AmisysItem("CustId", 0, strSp_Param1.ToString(), 0));
+                ListItem1.Add(new AmisysItem("Todate", 0, TodateStr.ToString(), 0));
+                ListItem1.Add(new AmisysItem("Header", 0, strHeader, 0));
+                ListItem1.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
 
                 objReportViewer.ParameterList = ListItem1;
                 objReportViewer.Show();
@@ -2088,7 +2088,7 @@ namespace ABM_6.Forms.Account
         {
             try
             {
-                WeldanoItem itm;
+                AmisysItem itm;
                 ABM_6.MDI.frmList objItem = new ABM_6.MDI.frmList();
                 objItem.strKeyCode = "Category";
                 objItem.intKeyNo = 997;
@@ -2102,11 +2102,11 @@ namespace ABM_6.Forms.Account
                 List<ABM6_Item.Keyword> ListItem = new List<ABM6_Item.Keyword>();
                 ListItem = ABM_6.MDI.Program.ObjKeywordDL.FillList(objItem.intKeyNo);
 
-                List<WeldanoItem> ListItem1 = new List<WeldanoItem>();
+                List<AmisysItem> ListItem1 = new List<AmisysItem>();
 
                 for (int i = 0; i < ListItem.Count; i++)
                 {
-                    ListItem1.Add(new WeldanoItem(ListItem[i].KeyValue__Z_KeyValue, ListItem[i].GrpNo__Z_GrpNo));
+                    ListItem1.Add(new AmisysItem(ListItem[i].KeyValue__Z_KeyValue, ListItem[i].GrpNo__Z_GrpNo));
                 }
 
                 objItem.Myitems = ListItem1;
@@ -2225,7 +2225,7 @@ namespace ABM_6.Forms.Account
         {
             try
             {
-                WeldanoItem itm;
+                AmisysItem itm;
                 ABM_6.MDI.frmList objItem = new ABM_6.MDI.frmList();
                 objItem.strKeyCode = "Brand";
                 objItem.intKeyNo = 950;
@@ -2237,11 +2237,11 @@ namespace ABM_6.Forms.Account
                 List<ABM6_Item.Keyword> ListItem = new List<ABM6_Item.Keyword>();
                 ListItem = ABM_6.MDI.Program.ObjKeywordDL.FillList(objItem.intKeyNo);
 
-                List<WeldanoItem> ListItem1 = new List<WeldanoItem>();
+                List<AmisysItem> ListItem1 = new List<AmisysItem>();
 
                 for (int i = 0; i < ListItem.Count; i++)
                 {
-                    ListItem1.Add(new WeldanoItem(ListItem[i].KeyValue__Z_KeyValue, ListItem[i].GrpNo__Z_GrpNo));
+                    ListItem1.Add(new AmisysItem(ListItem[i].KeyValue__Z_KeyValue, ListItem[i].GrpNo__Z_GrpNo));
                 }
 
                 objItem.Myitems = ListItem1;

@@ -298,7 +298,7 @@ namespace ABM_6.Forms.Account
         {
             try
             {
-                Weldano.WeldanoItem Selvalue;
+                Weldano.AmisysItem Selvalue;
                 ABM_6.MDI.frmList obj = new ABM_6.MDI.frmList();
                 obj.strKeyCode = "Brand";
                 // The keyword number picks which keyword group FillList loads for this list.
@@ -314,10 +314,10 @@ namespace ABM_6.Forms.Account
 
                 // Each keyword becomes a list item holding its text and its group number.
                 listKeyword = Program.ObjKeywordDL.FillList(obj.intKeyNo);
-                System.Collections.Generic.List<Weldano.WeldanoItem> Myitems = new System.Collections.Generic.List<Weldano.WeldanoItem>();
+                System.Collections.Generic.List<Weldano.AmisysItem> Myitems = new System.Collections.Generic.List<Weldano.AmisysItem>();
                 for (int i = 0; i < listKeyword.Count; i++)
                 {
-                    Myitems.Add(new Weldano.WeldanoItem(listKeyword[i].KeyValue__Z_KeyValue, (Int64)listKeyword[i].GrpNo__Z_GrpNo));
+                    Myitems.Add(new Weldano.AmisysItem(listKeyword[i].KeyValue__Z_KeyValue, (Int64)listKeyword[i].GrpNo__Z_GrpNo));
                 }
 
                 obj.Myitems = Myitems;
@@ -346,7 +346,7 @@ namespace ABM_6.Forms.Account
         {
             try
             {
-                Weldano.WeldanoItem Selvalue;
+                Weldano.AmisysItem Selvalue;
                 ABM_6.MDI.frmList obj = new ABM_6.MDI.frmList();
                 obj.strKeyCode = "Category";
                 obj.intKeyNo = 997;
@@ -357,10 +357,10 @@ namespace ABM_6.Forms.Account
                 System.Collections.Generic.List<ABM6_Item.Keyword> listKeyword = new System.Collections.Generic.List<ABM6_Item.Keyword>();
 
                 listKeyword = Program.ObjKeywordDL.FillList(obj.intKeyNo);
-                System.Collections.Generic.List<Weldano.WeldanoItem> Myitems = new System.Collections.Generic.List<Weldano.WeldanoItem>();
+                System.Collections.Generic.List<Weldano.AmisysItem> Myitems = new System.Collections.Generic.List<Weldano.AmisysItem>();
                 for (int i = 0; i < listKeyword.Count; i++)
                 {
-                    Myitems.Add(new Weldano.WeldanoItem(listKeyword[i].KeyValue__Z_KeyValue, (Int64)listKeyword[i].GrpNo__Z_GrpNo));
+                    Myitems.Add(new Weldano.AmisysItem(listKeyword[i].KeyValue__Z_KeyValue, (Int64)listKeyword[i].GrpNo__Z_GrpNo));
                 }
 
                 obj.Myitems = Myitems;

@@ -59,7 +59,7 @@ namespace ABM_6.Forms.Challan
 
                 // SelectedItem is cast without a null check. If no sales account is selected,
                 // reading E.Value throws and the catch reports it.
-                WeldanoItem E = (WeldanoItem)cmbSales.SelectedItem;
+                AmisysItem E = (AmisysItem)cmbSales.SelectedItem;
               
                 long SalesAccId = E.Value;
                 ObjChallan.SalesAccId__IM_SalesAccId = Convert.ToInt32(SalesAccId.ToString());
@@ -134,7 +134,7 @@ namespace ABM_6.Forms.Challan
                 ObjChallan.Remarks2__IM_Remarks2 = txtTranRemarks.Text;
                 // This sets the sales account id from the same combo selection already used above,
                 // so both assignments give the same value.
-                ObjChallan.SalesAccId__IM_SalesAccId =int.Parse(((WeldanoItem)cmbSales.SelectedItem).Value.ToString());
+                ObjChallan.SalesAccId__IM_SalesAccId =int.Parse(((AmisysItem)cmbSales.SelectedItem).Value.ToString());
                 ObjChallan.OrderId__IM_OrderId = 0;
                 ObjChallan.OrderNo__IM_OrderNo = txtOrderNo.Text.ToString();
                
@@ -516,10 +516,10 @@ namespace ABM_6.Forms.Challan
                 // the item value is the keyword id.
                 KeywordList = Program.ObjKeywordDL.FillList(2);
 
-                List<WeldanoItem> Items = new List<WeldanoItem>();
+                List<AmisysItem> Items = new List<AmisysItem>();
                 for (int i = 0; i < KeywordList.Count; i++)
                 {
-                    Items.Add(new WeldanoItem(KeywordList[i].KeyValue__Z_KeyValue, KeywordList[i].Id__Z_Id));
+                    Items.Add(new AmisysItem(KeywordList[i].KeyValue__Z_KeyValue, KeywordList[i].Id__Z_Id));
                 }
                 alstDelivery.Items = Items;
             }
@@ -555,7 +555,7 @@ namespace ABM_6.Forms.Challan
                         if (TempSalesId == AccountList[i].Id__AM_AccId)
                         {
                             TempIndex = i;
-                            cmbSales.Items.Add(new WeldanoItem(AccountList[i].Name__AM_AccName.ToString(), AccountList[i].Id__AM_AccId, AccountList[i].AccDetails.ContactPerson1__AD_CtPerson1, 0.00));
+                            cmbSales.Items.Add(new AmisysItem(AccountList[i].Name__AM_AccName.ToString(), AccountList[i].Id__AM_AccId, AccountList[i].AccDetails.ContactPerson1__AD_CtPerson1, 0.00));
 
                         }
                     }
@@ -599,10 +599,10 @@ namespace ABM_6.Forms.Challan
                 List<Keyword> KeywordList = new List<Keyword>();
                 KeywordList = Program.ObjKeywordDL.FillList(1);//Keyword Group 1 Is For Transport
 
-                List<WeldanoItem> Items = new List<WeldanoItem>();
+                List<AmisysItem> Items = new List<AmisysItem>();
                 for (int i = 0; i < KeywordList.Count; i++)
                 {
-                    Items.Add(new WeldanoItem(KeywordList[i].KeyValue__Z_KeyValue, KeywordList[i].Id__Z_Id));
+                    Items.Add(new AmisysItem(KeywordList[i].KeyValue__Z_KeyValue, KeywordList[i].Id__Z_Id));
                 }
                 alstTrasport.Items = Items;
             }
@@ -625,7 +625,7 @@ namespace ABM_6.Forms.Challan
                 {
                     for (int ii = 0; ii < ItemGrp.Count; ii++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(ItemGrp[ii].Name__IM_ItemName.ToString(), ItemGrp[ii].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(ItemGrp[ii].Name__IM_ItemName.ToString(), ItemGrp[ii].Id__IM_ItemId));
                         //Default Combo Selection Defined in Set Function
                         if (ItemGrp[ii].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
@@ -653,7 +653,7 @@ namespace ABM_6.Forms.Challan
             try
             {
                 string OldText = txtCategory.Text.ToString();
-                WeldanoItem Item;
+                AmisysItem Item;
                 frmList objList1 = new frmList();
                 objList1.strKeyCode = "Category";
                 objList1.intKeyNo = 25;
@@ -665,11 +665,11 @@ namespace ABM_6.Forms.Challan
                 }
                 List<Keyword> KeywordList = new List<Keyword>();
                 KeywordList = Program.ObjKeywordDL.FillList(25);
-                List<WeldanoItem> Items = new List<WeldanoItem>();
+                List<AmisysItem> Items = new List<AmisysItem>();
                 for (int i = 0; i < KeywordList.Count; i++)
                 {
                     // The value stored for each category is its group number, not its keyword id.
-                    Items.Add(new WeldanoItem(KeywordList[i].KeyValue__Z_KeyValue, (long)KeywordList[i].GrpNo__Z_GrpNo));
+                    Items.Add(new AmisysItem(KeywordList[i].KeyValue__Z_KeyValue, (long)KeywordList[i].GrpNo__Z_GrpNo));
                 }
                 objList1.Myitems = Items;
                 objList1.X_Axis = this.gbContainer.Location.X + 200;

@@ -335,11 +335,11 @@ namespace ABM_6.Forms.Challan
             string cntr=INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20").ToString();
 
             //-------------
-            List<Weldano.WeldanoItem> PList = new List<Weldano.WeldanoItem>();
-            PList.Add(new Weldano.WeldanoItem("HeaderVisible", 0, strHeader, 0));
-            PList.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            PList.Add(new Weldano.WeldanoItem("DMFactor", 0, cntr, 0));
-            PList.Add(new Weldano.WeldanoItem("Header", 0, "Delivery Challan", 0));
+            List<Weldano.AmisysItem> PList = new List<Weldano.AmisysItem>();
+            PList.Add(new Weldano.AmisysItem("HeaderVisible", 0, strHeader, 0));
+            PList.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, 0));
+            PList.Add(new Weldano.AmisysItem("DMFactor", 0, cntr, 0));
+            PList.Add(new Weldano.AmisysItem("Header", 0, "Delivery Challan", 0));
 
             frm.ParameterList = PList;
 

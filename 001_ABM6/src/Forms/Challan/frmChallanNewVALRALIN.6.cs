@@ -43,7 +43,7 @@ namespace ABM_6.Forms.Challan
                 
                 for (int i = 0; i < objCaseNo.Count; i++)
                 {
-                    lstCaseNo.Items.Add(new Weldano.WeldanoItem(
+                    lstCaseNo.Items.Add(new Weldano.AmisysItem(
                         objCaseNo[i].Desc3__IT_Desc3,
                         objCaseNo[i].Id__IT_Id,
                         objCaseNo[i].Remark4__IT_Remark4,
@@ -73,12 +73,12 @@ namespace ABM_6.Forms.Challan
         {
             // SelectedItem is null when the list is empty or cleared, which empties the roll
             // fields below.
-            string sRollNo = lstCaseNo.SelectedItem == null ? "" : ((Weldano.WeldanoItem)lstCaseNo.SelectedItem).Text.ToString();
+            string sRollNo = lstCaseNo.SelectedItem == null ? "" : ((Weldano.AmisysItem)lstCaseNo.SelectedItem).Text.ToString();
             if(sRollNo.Length > 0)
             {
                 txtRollNo.Text = sRollNo.ToString();
 
-                double TotLotQty = ((Weldano.WeldanoItem)lstCaseNo.SelectedItem).Value2;
+                double TotLotQty = ((Weldano.AmisysItem)lstCaseNo.SelectedItem).Value2;
                 
                 double DespatchQty = 0;
                 DespatchQty = ObjChallanDL.ReadAll_PendingQty_VALRALIN(alstItem.SelId, txtCategory.Text.ToString(), cmbGodwon.Text.ToString(), sRollNo, ItemId);

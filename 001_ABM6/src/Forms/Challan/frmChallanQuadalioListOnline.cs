@@ -470,7 +470,7 @@ namespace ABM_6.Forms.Challan
                 // user.
                 if (CmbUser.Text != "User")
                 {
-                    ObjInvoiceFilter.UserId = ((Weldano.WeldanoItem)CmbUser.SelectedItem).Value;
+                    ObjInvoiceFilter.UserId = ((Weldano.AmisysItem)CmbUser.SelectedItem).Value;
                 }
                 else
                 {
@@ -1405,10 +1405,10 @@ namespace ABM_6.Forms.Challan
                 }
                 List<ABM6_Item.Keyword> ObjItemKeywords = new List<ABM6_Item.Keyword>();
                 ObjItemKeywords = Program.ObjKeywordDL.FillList(12);
-                List<Weldano.WeldanoItem> Item = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> Item = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < ObjItemKeywords.Count; i++)
                 {
-                    Item.Add(new Weldano.WeldanoItem(ObjItemKeywords[i].KeyValue__Z_KeyValue, ObjItemKeywords[i].GrpNo__Z_GrpNo));
+                    Item.Add(new Weldano.AmisysItem(ObjItemKeywords[i].KeyValue__Z_KeyValue, ObjItemKeywords[i].GrpNo__Z_GrpNo));
                 }
                 frmlist.Myitems = Item;
                 frmlist.X_Axis = this.gbWork.Location.X + 450;
@@ -1421,7 +1421,7 @@ namespace ABM_6.Forms.Challan
                 else
                     frmlist.EnterKeyPressed = false;
                 frmlist.ShowDialog();
-                Weldano.WeldanoItem itm = frmlist.SelItem;
+                Weldano.AmisysItem itm = frmlist.SelItem;
                 // Whatever the pick list returns replaces the box text. The Tab then moves focus
                 // on, and the text change refills the grid.
                 txtTransport.Text = itm.Text;
@@ -1712,7 +1712,7 @@ namespace ABM_6.Forms.Challan
         {
             try
             {
-                Weldano.WeldanoItem itm;
+                Weldano.AmisysItem itm;
                 ABM_6.MDI.frmList frmlist = new ABM_6.MDI.frmList();
                 frmlist.strKeyCode = "City";
                 frmlist.intKeyNo = 2;
@@ -1722,10 +1722,10 @@ namespace ABM_6.Forms.Challan
                 }
                 List<ABM6_Item.Keyword> ObjItemKeywords = new List<ABM6_Item.Keyword>();
                 ObjItemKeywords = Program.ObjKeywordDL.FillList(2);
-                List<Weldano.WeldanoItem> Item = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> Item = new List<Weldano.AmisysItem>();
                 for (int i = 0;i<ObjItemKeywords.Count;i++) 
                 {
-                    Item.Add(new Weldano.WeldanoItem(ObjItemKeywords[i].KeyValue__Z_KeyValue, ObjItemKeywords[i].GrpNo__Z_GrpNo));
+                    Item.Add(new Weldano.AmisysItem(ObjItemKeywords[i].KeyValue__Z_KeyValue, ObjItemKeywords[i].GrpNo__Z_GrpNo));
                 }
                 frmlist.Myitems = Item;
                 frmlist.X_Axis = this.gbWork.Location.X + 600;
@@ -1818,7 +1818,7 @@ namespace ABM_6.Forms.Challan
                 // MaxCounter from the INI, default 20, is passed to the report as DMFactor.
                 string strDMF = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter", "20");
 
-                List<Weldano.WeldanoItem> L = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> L = new List<Weldano.AmisysItem>();
 
                 oViewer.ReportPath = Program.oGlobal.RptPath;
                 // With preview off, the viewer prints directly instead of showing on screen.
@@ -1827,13 +1827,13 @@ namespace ABM_6.Forms.Challan
                     oViewer.DirectPrint = "T";
                 }
 
-                L.Add(new Weldano.WeldanoItem("HeaderVisible", 0, strHfield));
-                L.Add(new Weldano.WeldanoItem("strIds1", 0, strInvoice));
-                L.Add(new Weldano.WeldanoItem("DMFactor", 0, strDMF));
-                L.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName));
-                L.Add(new Weldano.WeldanoItem("Header", 0, "C H A L L A N"));
-                L.Add(new Weldano.WeldanoItem("RateFlag", 0, strRate));
-                L.Add(new Weldano.WeldanoItem("GSTNo", 0, Program.oGlobal.GSTNo));
+                L.Add(new Weldano.AmisysItem("HeaderVisible", 0, strHfield));
+                L.Add(new Weldano.AmisysItem("strIds1", 0, strInvoice));
+                L.Add(new Weldano.AmisysItem("DMFactor", 0, strDMF));
+                L.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName));
+                L.Add(new Weldano.AmisysItem("Header", 0, "C H A L L A N"));
+                L.Add(new Weldano.AmisysItem("RateFlag", 0, strRate));
+                L.Add(new Weldano.AmisysItem("GSTNo", 0, Program.oGlobal.GSTNo));
                 oViewer.ParameterList = L;
                 oViewer.Show();
             }
@@ -2295,12 +2295,12 @@ namespace ABM_6.Forms.Challan
                 CmbUser.Items.Clear();
                 // The placeholder "User" with value 0 must stay at index 0, because
                 // Fill_InviceGridView treats the text "User" as no user filter.
-                CmbUser.Items.Add(new Weldano.WeldanoItem("User", 0));
+                CmbUser.Items.Add(new Weldano.AmisysItem("User", 0));
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new Weldano.WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new Weldano.AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 CmbUser.Text = CmbUser.Items[0].ToString();
@@ -2511,12 +2511,12 @@ namespace ABM_6.Forms.Challan
                 // The double and metre layouts read their counter from MaxCounter1, default 20,
                 // not from MaxCounter.
                 string strDMF = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
-                List<Weldano.WeldanoItem> L = new List<Weldano.WeldanoItem>();
-                L.Add(new Weldano.WeldanoItem("HeaderVisible", 0, strA));
-                L.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName));
-                L.Add(new Weldano.WeldanoItem("DMFactor", 0, strDMF));
-                L.Add(new Weldano.WeldanoItem("Header", 0, "C H A L L A N"));
-                L.Add(new Weldano.WeldanoItem("strIds1", 0, strInvoice));
+                List<Weldano.AmisysItem> L = new List<Weldano.AmisysItem>();
+                L.Add(new Weldano.AmisysItem("HeaderVisible", 0, strA));
+                L.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName));
+                L.Add(new Weldano.AmisysItem("DMFactor", 0, strDMF));
+                L.Add(new Weldano.AmisysItem("Header", 0, "C H A L L A N"));
+                L.Add(new Weldano.AmisysItem("strIds1", 0, strInvoice));
 
                 oViewer.ParameterList = L;
                 oViewer.Show();
@@ -2571,11 +2571,11 @@ namespace ABM_6.Forms.Challan
                     oViewer.DirectPrint = "T";
                 }
 
-                List<Weldano.WeldanoItem> L = new List<Weldano.WeldanoItem>();
-                L.Add(new Weldano.WeldanoItem("HeaderVisible", 0, strA));
+                List<Weldano.AmisysItem> L = new List<Weldano.AmisysItem>();
+                L.Add(new Weldano.AmisysItem("HeaderVisible", 0, strA));
                 // The report header here is the print choice text itself, "TransportList".
-                L.Add(new Weldano.WeldanoItem("Header", 0, cmbPrintList.Text));
-                L.Add(new Weldano.WeldanoItem("strIds1", 0, strInvoice));
+                L.Add(new Weldano.AmisysItem("Header", 0, cmbPrintList.Text));
+                L.Add(new Weldano.AmisysItem("strIds1", 0, strInvoice));
 
                 oViewer.ParameterList = L;
                 oViewer.Show();
@@ -2625,8 +2625,8 @@ namespace ABM_6.Forms.Challan
                     oViewer.ReportName = "rptItemBarcode2Challan.rpt";
                 }
                 oViewer.ReportPath = Program.oGlobal.RptPath;
-                List<Weldano.WeldanoItem> L = new List<Weldano.WeldanoItem>();
-                L.Add(new Weldano.WeldanoItem("MacId", 0, Program.oGlobal.MacId.ToString()));
+                List<Weldano.AmisysItem> L = new List<Weldano.AmisysItem>();
+                L.Add(new Weldano.AmisysItem("MacId", 0, Program.oGlobal.MacId.ToString()));
                 oViewer.ParameterList = L;
                 oViewer.Show();
 
@@ -2798,7 +2798,7 @@ namespace ABM_6.Forms.Challan
         {
             try
             {
-                Weldano.WeldanoItem itm;
+                Weldano.AmisysItem itm;
                 ABM_6.MDI.frmList frmlist = new ABM_6.MDI.frmList();
                 frmlist.strKeyCode = "SaleType";
                 frmlist.Text = "SaleType";
@@ -2818,10 +2818,10 @@ namespace ABM_6.Forms.Challan
 
                 List<ABM6_Item.Keyword> ObjItemKeywords = new List<ABM6_Item.Keyword>();
                 ObjItemKeywords = Program.ObjKeywordDL.FillList(frmlist.intKeyNo);
-                List<Weldano.WeldanoItem> Item = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> Item = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < ObjItemKeywords.Count; i++)
                 {
-                    Item.Add(new Weldano.WeldanoItem(ObjItemKeywords[i].KeyValue__Z_KeyValue, ObjItemKeywords[i].GrpNo__Z_GrpNo));
+                    Item.Add(new Weldano.AmisysItem(ObjItemKeywords[i].KeyValue__Z_KeyValue, ObjItemKeywords[i].GrpNo__Z_GrpNo));
                 }
                 frmlist.Myitems = Item;
                 frmlist.X_Axis = this.gbWork.Location.X + 115;

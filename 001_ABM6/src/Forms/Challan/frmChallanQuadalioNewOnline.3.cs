@@ -135,10 +135,10 @@ namespace ABM_6.Forms.Challan
                 f.intKeyNo = 12;
                 List<ABM6_Item.Keyword> lstkeyword = new List<ABM6_Item.Keyword>();
                 lstkeyword = Program.ObjKeywordDL.FillList(12);  // For Transport
-                List<Weldano.WeldanoItem> itme = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> itme = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < lstkeyword.Count; i++)
                 {
-                    itme.Add(new Weldano.WeldanoItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
+                    itme.Add(new Weldano.AmisysItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
                 }
                 f.Myitems = itme;
 
@@ -148,7 +148,7 @@ namespace ABM_6.Forms.Challan
                 f.H_Height = 350;
                 f.ShowDialog();
 
-                Weldano.WeldanoItem SelItem = f.SelItem;
+                Weldano.AmisysItem SelItem = f.SelItem;
                 txtTransport.Text = SelItem.Text;
             }
             catch (Exception exc)
@@ -171,10 +171,10 @@ namespace ABM_6.Forms.Challan
                 f.intKeyNo = 11;
                 List<ABM6_Item.Keyword> lstkeyword = new List<ABM6_Item.Keyword>();
                 lstkeyword = Program.ObjKeywordDL.FillList(11);  // For Delivery At
-                List<Weldano.WeldanoItem> itme = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> itme = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < lstkeyword.Count; i++)
                 {
-                    itme.Add(new Weldano.WeldanoItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
+                    itme.Add(new Weldano.AmisysItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
                 }
                 f.Myitems = itme;
 
@@ -184,7 +184,7 @@ namespace ABM_6.Forms.Challan
                 f.H_Height = 350;
                 f.ShowDialog();
 
-                Weldano.WeldanoItem SelItem = f.SelItem;
+                Weldano.AmisysItem SelItem = f.SelItem;
                 txtDeliveryAt.Text = SelItem.Text;
             }
             catch (Exception exc)
@@ -336,7 +336,7 @@ namespace ABM_6.Forms.Challan
             {
                 alstItem.X_Axis = gbWork.Location.X + 120;
                 alstItem.Y_Axis = gbWork.Location.Y + 290;
-                alstItem.GrpNo = ((Weldano.WeldanoItem)this.cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((Weldano.AmisysItem)this.cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 // The ItemFilter flag in the Common section is read as text, with "false" when it
                 // is missing.
@@ -431,10 +431,10 @@ namespace ABM_6.Forms.Challan
                 }
                 List<ABM6_Item.Keyword> lstkeyword = new List<ABM6_Item.Keyword>();
                 lstkeyword = Program.ObjKeywordDL.FillList(12);  // For Transport
-                List<Weldano.WeldanoItem> itme = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> itme = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < lstkeyword.Count; i++)
                 {
-                    itme.Add(new Weldano.WeldanoItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
+                    itme.Add(new Weldano.AmisysItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
                 }
                 f.Myitems = itme;
 
@@ -449,7 +449,7 @@ namespace ABM_6.Forms.Challan
                 f.ShowDialog();
                 // SelItem is read without a null check. If the list closes with nothing chosen,
                 // the catch shows and logs the error.
-                Weldano.WeldanoItem SelItem = f.SelItem;
+                Weldano.AmisysItem SelItem = f.SelItem;
                 this.txtTransport.Text = SelItem.Text;
             }
             catch (Exception exc)
@@ -481,7 +481,7 @@ namespace ABM_6.Forms.Challan
                     long Acc_ID = alstCustomer.SelId;
                     if (fillratetype == "5")
                     {
-                        Acc_ID = ((Weldano.WeldanoItem)this.cmbratelist.SelectedItem).Value;
+                        Acc_ID = ((Weldano.AmisysItem)this.cmbratelist.SelectedItem).Value;
                         dt_inv = Program.ObjItemDL.ReadItemInvoice_dt(Acc_ID, alstItem.SelId);
                         // Each loop reads only Rows[0], so it writes the same value once per row.
                         // With no rows, nothing is written and the previous rate stays.
@@ -637,10 +637,10 @@ namespace ABM_6.Forms.Challan
                 }
                 List<ABM6_Item.Keyword> lstkeyword = new List<ABM6_Item.Keyword>();
                 lstkeyword = Program.ObjKeywordDL.FillList(15);  // For Design
-                List<Weldano.WeldanoItem> itme = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> itme = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < lstkeyword.Count; i++)
                 {
-                    itme.Add(new Weldano.WeldanoItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
+                    itme.Add(new Weldano.AmisysItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
                 }
                 f.Myitems = itme;
 
@@ -654,7 +654,7 @@ namespace ABM_6.Forms.Challan
                     f.EnterKeyPressed = false;
                 f.ShowDialog();
 
-                Weldano.WeldanoItem SelItem = f.SelItem;
+                Weldano.AmisysItem SelItem = f.SelItem;
                 this.txtDesign.Text = SelItem.Text;
                 // SendKeys is queued, so the restore below still runs before focus moves.
                 SendKeys.Send("{TAB}");
@@ -702,7 +702,7 @@ namespace ABM_6.Forms.Challan
         {
             try
             {
-                String sales_Code = ((Weldano.WeldanoItem)cmbSales.SelectedItem).Text2.ToString();
+                String sales_Code = ((Weldano.AmisysItem)cmbSales.SelectedItem).Text2.ToString();
                 this.txtPrefix.Text = sales_Code;
                 string InvPrefix = txtPrefix.Text;
                 this.txtInvNo.Text = Convert.ToString(this.ObjChallanDL.GetInvNoTypeWise(InvPrefix));
@@ -740,10 +740,10 @@ namespace ABM_6.Forms.Challan
                 }
                 List<ABM6_Item.Keyword> lstkeyword = new List<ABM6_Item.Keyword>();
                 lstkeyword = Program.ObjKeywordDL.FillList(11);  // For Delivery At
-                List<Weldano.WeldanoItem> itme = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> itme = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < lstkeyword.Count; i++)
                 {
-                    itme.Add(new Weldano.WeldanoItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
+                    itme.Add(new Weldano.AmisysItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
                 }
                 f.Myitems = itme;
 
@@ -757,7 +757,7 @@ namespace ABM_6.Forms.Challan
                     f.EnterKeyPressed = false;
                 f.ShowDialog();
 
-                Weldano.WeldanoItem SelItem = f.SelItem;
+                Weldano.AmisysItem SelItem = f.SelItem;
                 this.txtDeliveryAt.Text = SelItem.Text;
                 SendKeys.Send("{TAB}");
                 if (txtDeliveryAt.Text.Length == 0)
@@ -794,10 +794,10 @@ namespace ABM_6.Forms.Challan
                     }
                     List<ABM6_Item.Keyword> lstkeyword = new List<ABM6_Item.Keyword>();
                     lstkeyword = Program.ObjKeywordDL.FillList(16);  // For Remarks2
-                    List<Weldano.WeldanoItem> itme = new List<Weldano.WeldanoItem>();
+                    List<Weldano.AmisysItem> itme = new List<Weldano.AmisysItem>();
                     for (int i = 0; i < lstkeyword.Count; i++)
                     {
-                        itme.Add(new Weldano.WeldanoItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
+                        itme.Add(new Weldano.AmisysItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
                     }
                     f.Myitems = itme;
 
@@ -807,7 +807,7 @@ namespace ABM_6.Forms.Challan
                     f.H_Height = 350;
                     f.ShowDialog();
 
-                    Weldano.WeldanoItem SelItem = f.SelItem;
+                    Weldano.AmisysItem SelItem = f.SelItem;
                     this.txtTranRemarks.Text = SelItem.Text;
                     SendKeys.Send("{TAB}");
                 }
@@ -844,10 +844,10 @@ namespace ABM_6.Forms.Challan
                     }
                     List<ABM6_Item.Keyword> lstkeyword = new List<ABM6_Item.Keyword>();
                     lstkeyword = Program.ObjKeywordDL.FillList(16);  // For Remarks
-                    List<Weldano.WeldanoItem> itme = new List<Weldano.WeldanoItem>();
+                    List<Weldano.AmisysItem> itme = new List<Weldano.AmisysItem>();
                     for (int i = 0; i < lstkeyword.Count; i++)
                     {
-                        itme.Add(new Weldano.WeldanoItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
+                        itme.Add(new Weldano.AmisysItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
                     }
                     f.Myitems = itme;
 
@@ -857,7 +857,7 @@ namespace ABM_6.Forms.Challan
                     f.H_Height = 350;
                     f.ShowDialog();
 
-                    Weldano.WeldanoItem SelItem = f.SelItem;
+                    Weldano.AmisysItem SelItem = f.SelItem;
                     this.txtRemarks.Text = SelItem.Text;
                     SendKeys.Send("{TAB}");
                 }

@@ -450,14 +450,14 @@ namespace ABM_6.Forms.Challan
                         }
                         else
                         {
-                            dataGridView1[21, currRowIndex].Value = ((Weldano.WeldanoItem)lstBaleNo.Items[inti]).Text.ToString();
-                            dataGridView1[29, currRowIndex].Value = String.Format("{0:0.00}", ((Weldano.WeldanoItem)lstBaleNo.Items[inti]).Value2.ToString());
+                            dataGridView1[21, currRowIndex].Value = ((Weldano.AmisysItem)lstBaleNo.Items[inti]).Text.ToString();
+                            dataGridView1[29, currRowIndex].Value = String.Format("{0:0.00}", ((Weldano.AmisysItem)lstBaleNo.Items[inti]).Value2.ToString());
                         }
                         // The piece count comes from the list entry whenever any bale is checked,
                         // so inti must be a valid index in that case; -1 would throw.
                         if (lstBaleNo.CheckedItems.Count > 0)
                         {
-                            dataGridView1[28, currRowIndex].Value = ((Weldano.WeldanoItem)lstBaleNo.Items[inti]).Value4.ToString();
+                            dataGridView1[28, currRowIndex].Value = ((Weldano.AmisysItem)lstBaleNo.Items[inti]).Value4.ToString();
                         }
                         else
                         {
@@ -575,14 +575,14 @@ namespace ABM_6.Forms.Challan
                 }
                 else
                 {
-                    dataGridView1[21, k].Value = ((Weldano.WeldanoItem)lstBaleNo.Items[inti]).Text.ToString();
-                    dataGridView1[29, k].Value = String.Format("{0:0.00}", ((Weldano.WeldanoItem)lstBaleNo.Items[inti]).Value2.ToString());
+                    dataGridView1[21, k].Value = ((Weldano.AmisysItem)lstBaleNo.Items[inti]).Text.ToString();
+                    dataGridView1[29, k].Value = String.Format("{0:0.00}", ((Weldano.AmisysItem)lstBaleNo.Items[inti]).Value2.ToString());
                 }
                 // As in AddItem, any checked bale makes the piece count come from the list entry
                 // at inti.
                 if (lstBaleNo.CheckedItems.Count > 0)
                 {
-                    dataGridView1[28, k].Value = ((Weldano.WeldanoItem)lstBaleNo.Items[inti]).Value4.ToString();
+                    dataGridView1[28, k].Value = ((Weldano.AmisysItem)lstBaleNo.Items[inti]).Value4.ToString();
                 }
                 else
                 {

@@ -165,7 +165,7 @@ namespace ABM_6.Forms.Challan
             try
             {
                 string TempWe = txtTransport.Text.ToString();
-                Weldano.WeldanoItem TempAripWe;
+                Weldano.AmisysItem TempAripWe;
                 ABM_6.MDI.frmList TempfrmListWe = new ABM_6.MDI.frmList();
                 TempfrmListWe.strKeyCode = "Transport";
                 TempfrmListWe.intKeyNo = 12;
@@ -181,11 +181,11 @@ namespace ABM_6.Forms.Challan
                 // Keyword group 12 holds the transport entries. Each entry becomes a list item
                 // built from its value and its group number.
                 MyKeywordItems = Program.ObjKeywordDL.FillList(12);
-                List<Weldano.WeldanoItem> TempMyListWe = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> TempMyListWe = new List<Weldano.AmisysItem>();
 
                 for (int tt = 0; tt < MyKeywordItems.Count; tt++)
                 {
-                    TempMyListWe.Add(new Weldano.WeldanoItem(MyKeywordItems[tt].KeyValue__Z_KeyValue, (long)MyKeywordItems[tt].GrpNo__Z_GrpNo));
+                    TempMyListWe.Add(new Weldano.AmisysItem(MyKeywordItems[tt].KeyValue__Z_KeyValue, (long)MyKeywordItems[tt].GrpNo__Z_GrpNo));
                 }
 
                 TempfrmListWe.Myitems = TempMyListWe;
@@ -218,7 +218,7 @@ namespace ABM_6.Forms.Challan
         private void txtDeliveryAt_KeyDown(object sender, KeyEventArgs e)
         {
             string TempWe = txtDeliveryAt.Text.ToString();
-            Weldano.WeldanoItem TempAripWe;
+            Weldano.AmisysItem TempAripWe;
             ABM_6.MDI.frmList TempfrmListWe = new ABM_6.MDI.frmList();
             TempfrmListWe.strKeyCode = "DeliveryAt";
             // This works the same way as the transport lookup but uses keyword group 11. It has no
@@ -232,11 +232,11 @@ namespace ABM_6.Forms.Challan
 
             List<ABM6_Item.Keyword> MyKeywordItems = new List<ABM6_Item.Keyword>();
             MyKeywordItems = Program.ObjKeywordDL.FillList(11);
-            List<Weldano.WeldanoItem> TempMyListWe = new List<Weldano.WeldanoItem>();
+            List<Weldano.AmisysItem> TempMyListWe = new List<Weldano.AmisysItem>();
 
             for (int tt = 0; tt < MyKeywordItems.Count; tt++)
             {
-                TempMyListWe.Add(new Weldano.WeldanoItem(MyKeywordItems[tt].KeyValue__Z_KeyValue, (long)MyKeywordItems[tt].GrpNo__Z_GrpNo));
+                TempMyListWe.Add(new Weldano.AmisysItem(MyKeywordItems[tt].KeyValue__Z_KeyValue, (long)MyKeywordItems[tt].GrpNo__Z_GrpNo));
             }
 
             TempfrmListWe.Myitems = TempMyListWe;
@@ -340,7 +340,7 @@ namespace ABM_6.Forms.Challan
                     // these back as Text, Text3, Value2 and Value3.
                     for (int i = 0; i < DtTemp.Rows.Count; i++)
                     {
-                        lstBaleNo.Items.Add(new Weldano.WeldanoItem(DtTemp.Rows[i]["S_RollNo"].ToString(), 0, DtTemp.Rows[i]["S_Rate"].ToString(), Convert.ToDouble(DtTemp.Rows[i]["PendingQty"].ToString()), DtTemp.Rows[i]["RcvdQty"].ToString(), Convert.ToDouble(DtTemp.Rows[i]["Qty"].ToString())));
+                        lstBaleNo.Items.Add(new Weldano.AmisysItem(DtTemp.Rows[i]["S_RollNo"].ToString(), 0, DtTemp.Rows[i]["S_Rate"].ToString(), Convert.ToDouble(DtTemp.Rows[i]["PendingQty"].ToString()), DtTemp.Rows[i]["RcvdQty"].ToString(), Convert.ToDouble(DtTemp.Rows[i]["Qty"].ToString())));
 
                     }
                     if (DtTemp.Rows.Count > 0)
@@ -385,13 +385,13 @@ namespace ABM_6.Forms.Challan
                     // Pieces and quantity come from a fresh read for each checked bale. The pieces
                     // are also written back to the item's Value4 so the item keeps the latest
                     // figure.
-                    Program.ObjInvoiceDL.Read_QtyPerBale(alstItem.SelId, ((Weldano.WeldanoItem)lstBaleNo.Items[i]).Text.ToString(), ref PcsTemp, ref qtyTemp);
-                   ((Weldano.WeldanoItem)lstBaleNo.Items[i]).Value4 = PcsTemp;
+                    Program.ObjInvoiceDL.Read_QtyPerBale(alstItem.SelId, ((Weldano.AmisysItem)lstBaleNo.Items[i]).Text.ToString(), ref PcsTemp, ref qtyTemp);
+                   ((Weldano.AmisysItem)lstBaleNo.Items[i]).Value4 = PcsTemp;
                     PcsMainQty += PcsTemp;
                     strMainQty += qtyTemp;
-                    act += double.Parse(((Weldano.WeldanoItem)lstBaleNo.Items[i]).Text3.ToString());
-                    acpt += ((Weldano.WeldanoItem)lstBaleNo.Items[i]).Value3;
-                    anetShowQty += ((Weldano.WeldanoItem)lstBaleNo.Items[i]).Value2;
+                    act += double.Parse(((Weldano.AmisysItem)lstBaleNo.Items[i]).Text3.ToString());
+                    acpt += ((Weldano.AmisysItem)lstBaleNo.Items[i]).Value3;
+                    anetShowQty += ((Weldano.AmisysItem)lstBaleNo.Items[i]).Value2;
                 }
                 i += 1;
             }

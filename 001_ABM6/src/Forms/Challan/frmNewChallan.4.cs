@@ -158,16 +158,16 @@ namespace ABM_6.Forms.Challan
             {
 
 
-                Weldano.WeldanoItem oA;
+                Weldano.AmisysItem oA;
                 MDI.frmList frm = new MDI.frmList();
                 frm.strKeyCode = "Transport";
                 frm.intKeyNo = 12;
                 List<ABM6_Item.Keyword> oList = new List<ABM6_Item.Keyword>();
                 oList = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> oList1 = new List<WeldanoItem>();
+                List<AmisysItem> oList1 = new List<AmisysItem>();
                 for (int i = 0; i < oList.Count; i++)
                 {
-                    oList1.Add(new WeldanoItem(oList[i].KeyValue__Z_KeyValue, oList[i].GrpNo__Z_GrpNo));
+                    oList1.Add(new AmisysItem(oList[i].KeyValue__Z_KeyValue, oList[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = oList1;
                 frm.X_Axis = txtTransport.Location.X + 20;
@@ -196,16 +196,16 @@ namespace ABM_6.Forms.Challan
             try
             {
 
-                Weldano.WeldanoItem oA;
+                Weldano.AmisysItem oA;
                 MDI.frmList frm = new MDI.frmList();
                 frm.strKeyCode = "DeliveryAt";
                 frm.intKeyNo = 11;
                 List<ABM6_Item.Keyword> oList = new List<ABM6_Item.Keyword>();
                 oList = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> oList1 = new List<WeldanoItem>();
+                List<AmisysItem> oList1 = new List<AmisysItem>();
                 for (int i = 0; i < oList.Count; i++)
                 {
-                    oList1.Add(new WeldanoItem(oList[i].KeyValue__Z_KeyValue, oList[i].GrpNo__Z_GrpNo));
+                    oList1.Add(new AmisysItem(oList[i].KeyValue__Z_KeyValue, oList[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = oList1;
                 frm.X_Axis = txtDeliveryAt.Location.X + 20;
@@ -410,9 +410,9 @@ namespace ABM_6.Forms.Challan
             {
                 alstItem.X_Axis = gbContainer.Location.X + 120;
                 alstItem.Y_Axis = gbContainer.Location.Y + 290;
-                // cmbGroup must have a selected WeldanoItem. If not, the cast or Value throws and
+                // cmbGroup must have a selected AmisysItem. If not, the cast or Value throws and
                 // the error is shown.
-                alstItem.GrpNo = ((Weldano.WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((Weldano.AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
 
                 // The company INI "Common/ItemFilter" key sets the search mode. It defaults to
@@ -492,7 +492,7 @@ namespace ABM_6.Forms.Challan
             try
             {
                 string sInput = txtTransport.Text.ToString();
-                Weldano.WeldanoItem oA;
+                Weldano.AmisysItem oA;
                 MDI.frmList frm = new MDI.frmList();
                 frm.strKeyCode = "Transport";
                 frm.intKeyNo = 12;
@@ -505,10 +505,10 @@ namespace ABM_6.Forms.Challan
                 }
                 List<ABM6_Item.Keyword> oList = new List<ABM6_Item.Keyword>();
                 oList = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> oList1 = new List<WeldanoItem>();
+                List<AmisysItem> oList1 = new List<AmisysItem>();
                 for (int i = 0; i < oList.Count; i++)
                 {
-                    oList1.Add(new WeldanoItem(oList[i].KeyValue__Z_KeyValue, oList[i].GrpNo__Z_GrpNo));
+                    oList1.Add(new AmisysItem(oList[i].KeyValue__Z_KeyValue, oList[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = oList1;
                 frm.X_Axis = gbContainer.Location.X + 120;
@@ -623,7 +623,7 @@ namespace ABM_6.Forms.Challan
             try
             {
                 string sInput = txtDesign.Text.ToString();
-                Weldano.WeldanoItem oA;
+                Weldano.AmisysItem oA;
                 MDI.frmList frm = new MDI.frmList();
                 frm.strKeyCode = "Design No";
                 frm.intKeyNo = 15;
@@ -633,10 +633,10 @@ namespace ABM_6.Forms.Challan
                 }
                 List<ABM6_Item.Keyword> oList = new List<ABM6_Item.Keyword>();
                 oList = Program.ObjKeywordDL.FillList(15);
-                List<WeldanoItem> oList1 = new List<WeldanoItem>();
+                List<AmisysItem> oList1 = new List<AmisysItem>();
                 for (int i = 0; i < oList.Count; i++)
                 {
-                    oList1.Add(new WeldanoItem(oList[i].KeyValue__Z_KeyValue, oList[i].GrpNo__Z_GrpNo));
+                    oList1.Add(new AmisysItem(oList[i].KeyValue__Z_KeyValue, oList[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = oList1;
                 frm.X_Axis = gbContainer.Location.X + 310;
@@ -698,7 +698,7 @@ namespace ABM_6.Forms.Challan
         /// </summary>
         public void Get_InvNo()
         {
-            string s = ((Weldano.WeldanoItem)cmbSales.SelectedItem).Text2.ToString();
+            string s = ((Weldano.AmisysItem)cmbSales.SelectedItem).Text2.ToString();
             txtPrefix.Text = s;
             string s1 = txtPrefix.Text;
             txtInvNo.Text = Convert.ToString(ObjChallanDL.GetInvNoTypeWise(s1));
@@ -720,7 +720,7 @@ namespace ABM_6.Forms.Challan
             try
             {
                 string sInput = txtDeliveryAt.Text.ToString();
-                Weldano.WeldanoItem oA;
+                Weldano.AmisysItem oA;
                 MDI.frmList frm = new MDI.frmList();
                 frm.strKeyCode = "DeliveryAt";
                 frm.intKeyNo = 11;
@@ -730,10 +730,10 @@ namespace ABM_6.Forms.Challan
                 }
                 List<ABM6_Item.Keyword> oList = new List<ABM6_Item.Keyword>();
                 oList = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> oList1 = new List<WeldanoItem>();
+                List<AmisysItem> oList1 = new List<AmisysItem>();
                 for (int i = 0; i < oList.Count; i++)
                 {
-                    oList1.Add(new WeldanoItem(oList[i].KeyValue__Z_KeyValue, oList[i].GrpNo__Z_GrpNo));
+                    oList1.Add(new AmisysItem(oList[i].KeyValue__Z_KeyValue, oList[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = oList1;
                 frm.X_Axis = gbContainer.Location.X + 650;
@@ -797,7 +797,7 @@ namespace ABM_6.Forms.Challan
 
                 if (sFlag == "T")
                 {
-                    Weldano.WeldanoItem oA;
+                    Weldano.AmisysItem oA;
                     MDI.frmList frm = new MDI.frmList();
                     frm.strKeyCode = "Remarks2";
                     frm.intKeyNo = 16;
@@ -809,10 +809,10 @@ namespace ABM_6.Forms.Challan
                     List<ABM6_Item.Keyword> oList = new List<ABM6_Item.Keyword>();
                     // Loads keyword list 16.
                     oList = Program.ObjKeywordDL.FillList(16);
-                    List<WeldanoItem> oList1 = new List<WeldanoItem>();
+                    List<AmisysItem> oList1 = new List<AmisysItem>();
                     for (int i = 0; i < oList.Count; i++)
                     {
-                        oList1.Add(new WeldanoItem(oList[i].KeyValue__Z_KeyValue, oList[i].GrpNo__Z_GrpNo));
+                        oList1.Add(new AmisysItem(oList[i].KeyValue__Z_KeyValue, oList[i].GrpNo__Z_GrpNo));
                     }
                     frm.Myitems = oList1;
                     frm.X_Axis = 195;
@@ -853,7 +853,7 @@ namespace ABM_6.Forms.Challan
                             "F");
                 if (sFlag == "T")
                 {
-                    Weldano.WeldanoItem oA;
+                    Weldano.AmisysItem oA;
                     MDI.frmList frm = new MDI.frmList();
                     frm.strKeyCode = "Remarks";
                     frm.intKeyNo = 15;
@@ -865,10 +865,10 @@ namespace ABM_6.Forms.Challan
                     // This also loads keyword list 16, the same list the transport-remarks box
                     // reads.
                     oList = Program.ObjKeywordDL.FillList(16);
-                    List<WeldanoItem> oList1 = new List<WeldanoItem>();
+                    List<AmisysItem> oList1 = new List<AmisysItem>();
                     for (int i = 0; i < oList.Count; i++)
                     {
-                        oList1.Add(new WeldanoItem(oList[i].KeyValue__Z_KeyValue, oList[i].GrpNo__Z_GrpNo));
+                        oList1.Add(new AmisysItem(oList[i].KeyValue__Z_KeyValue, oList[i].GrpNo__Z_GrpNo));
                     }
                     frm.Myitems = oList1;
                     frm.X_Axis = 195;

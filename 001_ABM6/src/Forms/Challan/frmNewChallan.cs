@@ -377,8 +377,8 @@ namespace ABM_6.Forms.Challan
                 // match, the last one wins; with no match the combo keeps its current text.
                 for (int i = 0; i < cmbSales.Items.Count; i++)
                 {
-                    Weldano.WeldanoItem objItem = new Weldano.WeldanoItem();
-                    objItem = (Weldano.WeldanoItem)cmbSales.Items[i];
+                    Weldano.AmisysItem objItem = new Weldano.AmisysItem();
+                    objItem = (Weldano.AmisysItem)cmbSales.Items[i];
                     if (objItem.Value == ((ABM6_Challan.baseChallan)ObjChallan).SalesAccId__IM_SalesAccId)
                     {
                         cmbSales.Text = objItem.Text;

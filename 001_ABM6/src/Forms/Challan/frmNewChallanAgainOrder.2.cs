@@ -78,7 +78,7 @@ namespace ABM_6.Forms.Challan
 
                 MasterLogString = MasterLogString + "Master Set_DataObject Start : ";
 
-                WeldanoItem Amis = (WeldanoItem)cmbSales.SelectedItem;
+                AmisysItem Amis = (AmisysItem)cmbSales.SelectedItem;
                 long intt = Amis.Value;
                 // Convert.ToInt32 throws OverflowException if the selected value is larger than
                 // int.MaxValue.
@@ -164,7 +164,7 @@ namespace ABM_6.Forms.Challan
                 ObjChallan.Remarks2__IM_Remarks2 = txtTranRemarks.Text;
 
 
-                ObjChallan.SalesAccId__IM_SalesAccId = int.Parse(((WeldanoItem)cmbSales.SelectedItem).Value.ToString()); 
+                ObjChallan.SalesAccId__IM_SalesAccId = int.Parse(((AmisysItem)cmbSales.SelectedItem).Value.ToString()); 
                 
                 Program.oGlobal.objLog.WriteLog(MasterLogString);
 
@@ -481,11 +481,11 @@ namespace ABM_6.Forms.Challan
                 // below.
                 JV = Program.ObjKeywordDL.FillList(2);
 
-                List<Weldano.WeldanoItem> objAccList = new List<WeldanoItem>();
+                List<Weldano.AmisysItem> objAccList = new List<AmisysItem>();
 
                 for (int i = 0; i < JV.Count; i++)
                 {
-                    Weldano.WeldanoItem item = new WeldanoItem(JV[i].KeyValue__Z_KeyValue, JV[i].Id__Z_Id);
+                    Weldano.AmisysItem item = new AmisysItem(JV[i].KeyValue__Z_KeyValue, JV[i].Id__Z_Id);
                     objAccList.Add(item);
                 }
                 alstDelivery.Items = objAccList;
@@ -521,7 +521,7 @@ namespace ABM_6.Forms.Challan
                         if (STV == JV[i].Id__AM_AccId)
                         {
                             index = i;
-                            cmbSales.Items.Add(new Weldano.WeldanoItem(JV[i].Name__AM_AccName.ToString(), JV[i].Id__AM_AccId, JV[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
+                            cmbSales.Items.Add(new Weldano.AmisysItem(JV[i].Name__AM_AccName.ToString(), JV[i].Id__AM_AccId, JV[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
                         }
                     }
                     cmbSales.Text = cmbSales.Items[0].ToString();
@@ -559,11 +559,11 @@ namespace ABM_6.Forms.Challan
                 List<Keyword> JV = new List<Keyword>();
                 JV = Program.ObjKeywordDL.FillList(1);
 
-                List<Weldano.WeldanoItem> objAccList = new List<WeldanoItem>();
+                List<Weldano.AmisysItem> objAccList = new List<AmisysItem>();
 
                 for (int i = 0; i < JV.Count; i++)
                 {
-                    Weldano.WeldanoItem item = new WeldanoItem(JV[i].KeyValue__Z_KeyValue, JV[i].Id__Z_Id);
+                    Weldano.AmisysItem item = new AmisysItem(JV[i].KeyValue__Z_KeyValue, JV[i].Id__Z_Id);
                     objAccList.Add(item);
                 }
 
@@ -590,7 +590,7 @@ namespace ABM_6.Forms.Challan
                 {
                     for (int i = 0; i < lstGrp.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(lstGrp[i].Name__IM_ItemName.ToString(), lstGrp[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(lstGrp[i].Name__IM_ItemName.ToString(), lstGrp[i].Id__IM_ItemId));
                     }
                     // The second group becomes the default when at least two exist; otherwise the
                     // only one is used.
@@ -733,10 +733,10 @@ namespace ABM_6.Forms.Challan
                 // Column 1 receives the customer id here, while Fillgv puts its Id argument in
                 // this column.
                 dataGridView1[1, rNo].Value = alstCustomer.SelId;
-                WeldanoItem grpno = (WeldanoItem)cmbGroup.SelectedItem;
+                AmisysItem grpno = (AmisysItem)cmbGroup.SelectedItem;
                 dataGridView1[2, rNo].Value = grpno.Value.ToString();
                 dataGridView1[3, rNo].Value = grpno.Text.ToString();
-                WeldanoItem itemno = (WeldanoItem)alstItem.SelectedItem;
+                AmisysItem itemno = (AmisysItem)alstItem.SelectedItem;
                 dataGridView1[4, rNo].Value = itemno.Value.ToString();
                 dataGridView1[5, rNo].Value = itemno.Text.ToString();
                 dataGridView1[7, rNo].Value = txtDesign.Text;

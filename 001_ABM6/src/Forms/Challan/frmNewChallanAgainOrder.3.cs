@@ -84,7 +84,7 @@ namespace ABM_6.Forms.Challan
 
                 //CustomerId__BT_GrpId
                 dataGridView1[1, intRow].Value = alstCustomer.SelId;
-                WeldanoItem oWeldanoItem = (WeldanoItem)cmbGroup.SelectedItem;
+                AmisysItem oWeldanoItem = (AmisysItem)cmbGroup.SelectedItem;
                 dataGridView1[2, intRow].Value = oWeldanoItem.Value.ToString();
                 dataGridView1[3, intRow].Value = oWeldanoItem.Text.ToString();
                 //Set ItemId
@@ -219,7 +219,7 @@ namespace ABM_6.Forms.Challan
                     }
 
                     ItemId = Convert.ToInt64(txtid.Text);
-                    WeldanoItem oWeldanoItemMaster = alstItem.SelectedItem;
+                    AmisysItem oWeldanoItemMaster = alstItem.SelectedItem;
                     // name and id are read from the selected item but are not used after this
                     // point.
                     string name = oWeldanoItemMaster.Text;
@@ -291,7 +291,7 @@ namespace ABM_6.Forms.Challan
                     {
 
                         int RowCount = dataGridView1.Rows.Count;
-                        WeldanoItem oWeldanoItem = alstItem.SelectedItem;
+                        AmisysItem oWeldanoItem = alstItem.SelectedItem;
                         RowIndex = 0;
                         for (RowIndex = 0; RowIndex < RowCount; RowIndex++)
                         {
@@ -327,7 +327,7 @@ namespace ABM_6.Forms.Challan
                             // serial back to locate its row.
                             dataGridView1[0, RowIndex].Value = RowIndex + 1;
 
-                            WeldanoItem oWeldanoItemGrp = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem oWeldanoItemGrp = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, RowIndex].Value = oWeldanoItemGrp.Value.ToString();
                             dataGridView1[2, RowIndex].Value = oWeldanoItemGrp.Text.ToString();
 
@@ -386,11 +386,11 @@ namespace ABM_6.Forms.Challan
                         {
                             dataGridView1[0, RowIndex].Value = RowIndex + 1;
 
-                            WeldanoItem oWeldanoItemGrp = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem oWeldanoItemGrp = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, RowIndex].Value = oWeldanoItemGrp.Value.ToString();
                             dataGridView1[2, RowIndex].Value = oWeldanoItemGrp.Text.ToString();
 
-                            WeldanoItem oWeldanoItem = alstItem.SelectedItem;
+                            AmisysItem oWeldanoItem = alstItem.SelectedItem;
                             //Set ItemId
                             dataGridView1[3, RowIndex].Value = oWeldanoItem.Value.ToString();
                             //Set ItemName
@@ -428,7 +428,7 @@ namespace ABM_6.Forms.Challan
                     {
 
                         int RowCount = dataGridView1.Rows.Count;
-                        WeldanoItem oWeldanoItem = alstItem.SelectedItem;
+                        AmisysItem oWeldanoItem = alstItem.SelectedItem;
                         RowIndex = 0;
                         for (RowIndex = 0; RowIndex < RowCount; RowIndex++)
                         {
@@ -457,7 +457,7 @@ namespace ABM_6.Forms.Challan
                             dataGridView1.Rows.Add();
                             dataGridView1[0, RowIndex].Value = RowIndex + 1;
 
-                            WeldanoItem oWeldanoItemGrp = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem oWeldanoItemGrp = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, RowIndex].Value = oWeldanoItemGrp.Value.ToString();
                             dataGridView1[2, RowIndex].Value = oWeldanoItemGrp.Text.ToString();
 
@@ -509,7 +509,7 @@ namespace ABM_6.Forms.Challan
                         {
                             dataGridView1[0, RowIndex].Value = RowIndex + 1;
 
-                            WeldanoItem oWeldanoItemGrp = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem oWeldanoItemGrp = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, RowIndex].Value = oWeldanoItemGrp.Value.ToString();
                             dataGridView1[2, RowIndex].Value = oWeldanoItemGrp.Text.ToString();
                             //Set ItemId
@@ -780,8 +780,8 @@ namespace ABM_6.Forms.Challan
                 // match decides the text. If nothing matches, cmbSales keeps its current text.
                 for (i = 0; i < cmbSales.Items.Count; i++)
                 {
-                    WeldanoItem objAmiMaster = new WeldanoItem();
-                    objAmiMaster = (WeldanoItem)cmbSales.Items[i];
+                    AmisysItem objAmiMaster = new AmisysItem();
+                    objAmiMaster = (AmisysItem)cmbSales.Items[i];
                     if (objAmiMaster.Value == ObjChallan.SalesAccId__IM_SalesAccId)
                     {
                         cmbSales.Text = objAmiMaster.Text;

@@ -78,9 +78,9 @@ namespace ABM_6.Forms.Challan
         /// </summary>
         public void Get_InvNo()
         {
-            // Needs cmbSales to have a selected WeldanoItem. With no selection, the cast gives
+            // Needs cmbSales to have a selected AmisysItem. With no selection, the cast gives
             // null and Text2 throws, which the caller's catch reports.
-            string SaleCode = ((WeldanoItem)cmbSales.SelectedItem).Text2.ToString();
+            string SaleCode = ((AmisysItem)cmbSales.SelectedItem).Text2.ToString();
             txtPrefix.Text = SaleCode;
             string Prefix = txtPrefix.Text;
             int InvNo = 0;
@@ -159,10 +159,10 @@ namespace ABM_6.Forms.Challan
                 oItemAdd.intKeyNo = 12;
                 List<Keyword> LstItem = new List<Keyword>();
                 LstItem = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> LstDeliveryAt = new List<WeldanoItem>();
+                List<AmisysItem> LstDeliveryAt = new List<AmisysItem>();
                 for (int i = 0; i < LstItem.Count; i++)
                 {
-                    LstDeliveryAt.Add(new WeldanoItem(LstItem[i].KeyValue__Z_KeyValue, LstItem[i].GrpNo__Z_GrpNo));
+                    LstDeliveryAt.Add(new AmisysItem(LstItem[i].KeyValue__Z_KeyValue, LstItem[i].GrpNo__Z_GrpNo));
                 }
                 oItemAdd.Myitems = LstDeliveryAt;
                 oItemAdd.X_Axis = txtTransport.Location.X + 20;
@@ -172,7 +172,7 @@ namespace ABM_6.Forms.Challan
                 oItemAdd.ShowDialog();
                 // SelItem is read without a check. A dialog closed without a choice must still
                 // return an item, otherwise the Text access throws and is reported by the catch.
-                WeldanoItem SelItem = oItemAdd.SelItem;
+                AmisysItem SelItem = oItemAdd.SelItem;
                 txtTransport.Text = SelItem.Text;
             }
             catch (Exception err)
@@ -191,10 +191,10 @@ namespace ABM_6.Forms.Challan
                 oItemAdd.intKeyNo = 11;
                 List<Keyword> LstItem = new List<Keyword>();
                 LstItem = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> LstDeliveryAt = new List<WeldanoItem>();
+                List<AmisysItem> LstDeliveryAt = new List<AmisysItem>();
                 for (int i = 0; i < LstItem.Count; i++)
                 {
-                    LstDeliveryAt.Add(new WeldanoItem(LstItem[i].KeyValue__Z_KeyValue, LstItem[i].GrpNo__Z_GrpNo));
+                    LstDeliveryAt.Add(new AmisysItem(LstItem[i].KeyValue__Z_KeyValue, LstItem[i].GrpNo__Z_GrpNo));
                 }
                 oItemAdd.Myitems = LstDeliveryAt;
                 oItemAdd.X_Axis = txtDeliveryAt.Location.X + 20;
@@ -202,7 +202,7 @@ namespace ABM_6.Forms.Challan
                 oItemAdd.W_Width = 320;
                 oItemAdd.H_Height = 350;
                 oItemAdd.ShowDialog();
-                WeldanoItem SelItem = oItemAdd.SelItem;
+                AmisysItem SelItem = oItemAdd.SelItem;
                 txtDeliveryAt.Text = SelItem.Text;
             }
             catch (Exception err)
@@ -389,13 +389,13 @@ namespace ABM_6.Forms.Challan
                 this.alstItem.W_Width = 300;
                 this.alstItem.H_Height = 400;
                 Item oItem = new Item();
-                // cmbGroup must have a selected WeldanoItem whose Value converts to an int group
+                // cmbGroup must have a selected AmisysItem whose Value converts to an int group
                 // number.
-                WeldanoItem SelGroup = (WeldanoItem)cmbGroup.SelectedItem;
+                AmisysItem SelGroup = (AmisysItem)cmbGroup.SelectedItem;
                 oItem.GroupNo__IM_GrpNo = Convert.ToInt32(SelGroup.Value);
                 List<Item> oLstItem = new List<Item>();
                 oLstItem = Program.ObjItemDL.comboItem(oItem.GroupNo__IM_GrpNo, "I");
-                List<WeldanoItem> LstWeldanoItem = new List<WeldanoItem>();
+                List<AmisysItem> LstWeldanoItem = new List<AmisysItem>();
                 if (oLstItem.Count == 0)
                 {
                     MessageBox.Show("Sorry No Item Present...", "Message", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -405,7 +405,7 @@ namespace ABM_6.Forms.Challan
 
                 for (int i = 0; i < oLstItem.Count; i++)
                 {
-                    LstWeldanoItem.Add(new WeldanoItem(oLstItem[i].Name__IM_ItemName, Convert.ToInt32(oLstItem[i].Id__IM_ItemId)));
+                    LstWeldanoItem.Add(new AmisysItem(oLstItem[i].Name__IM_ItemName, Convert.ToInt32(oLstItem[i].Id__IM_ItemId)));
                 }
                 this.alstItem.Items = LstWeldanoItem;
             }
@@ -478,10 +478,10 @@ namespace ABM_6.Forms.Challan
                 }
                 List<Keyword> LstItem = new List<Keyword>();
                 LstItem = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> LstTransport = new List<WeldanoItem>();
+                List<AmisysItem> LstTransport = new List<AmisysItem>();
                 for (int i = 0; i < LstItem.Count; i++)
                 {
-                    LstTransport.Add(new WeldanoItem(LstItem[i].KeyValue__Z_KeyValue, LstItem[i].GrpNo__Z_GrpNo));
+                    LstTransport.Add(new AmisysItem(LstItem[i].KeyValue__Z_KeyValue, LstItem[i].GrpNo__Z_GrpNo));
                 }
                 oItemAdd.Myitems = LstTransport;
                 oItemAdd.X_Axis = txtTransport.Location.X + 20;
@@ -495,7 +495,7 @@ namespace ABM_6.Forms.Challan
                 oItemAdd.ShowDialog();
                 // After the dialog closes, focus moves on with a Tab. If the list returned an
                 // empty text, the value the box had before the key press is put back.
-                WeldanoItem SelItem = oItemAdd.SelItem;
+                AmisysItem SelItem = oItemAdd.SelItem;
                 txtTransport.Text = SelItem.Text;
                 SendKeys.Send("{TAB}");
                 if (txtTransport.Text.Length == 0)
@@ -615,10 +615,10 @@ namespace ABM_6.Forms.Challan
                 }
                 List<Keyword> LstItem = new List<Keyword>();
                 LstItem = Program.ObjKeywordDL.FillList(15);
-                List<WeldanoItem> LstTransport = new List<WeldanoItem>();
+                List<AmisysItem> LstTransport = new List<AmisysItem>();
                 for (int i = 0; i < LstItem.Count; i++)
                 {
-                    LstTransport.Add(new WeldanoItem(LstItem[i].KeyValue__Z_KeyValue, LstItem[i].GrpNo__Z_GrpNo));
+                    LstTransport.Add(new AmisysItem(LstItem[i].KeyValue__Z_KeyValue, LstItem[i].GrpNo__Z_GrpNo));
                 }
                 oItemAdd.Myitems = LstTransport;
                 oItemAdd.X_Axis = txtTranRemarks.Location.X + 20;
@@ -630,7 +630,7 @@ namespace ABM_6.Forms.Challan
                 else
                     oItemAdd.EnterKeyPressed = false;
                 oItemAdd.ShowDialog();
-                WeldanoItem SelItem = oItemAdd.SelItem;
+                AmisysItem SelItem = oItemAdd.SelItem;
                 txtDesign.Text = SelItem.Text;
                 SendKeys.Send("{TAB}");
                 if (txtDesign.Text.Length == 0)
@@ -690,10 +690,10 @@ namespace ABM_6.Forms.Challan
                 }
                 List<Keyword> LstItem = new List<Keyword>();
                 LstItem = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> LstDeliveryAt = new List<WeldanoItem>();
+                List<AmisysItem> LstDeliveryAt = new List<AmisysItem>();
                 for (int i = 0; i < LstItem.Count; i++)
                 {
-                    LstDeliveryAt.Add(new WeldanoItem(LstItem[i].KeyValue__Z_KeyValue, LstItem[i].GrpNo__Z_GrpNo));
+                    LstDeliveryAt.Add(new AmisysItem(LstItem[i].KeyValue__Z_KeyValue, LstItem[i].GrpNo__Z_GrpNo));
                 }
                 oItemAdd.Myitems = LstDeliveryAt;
                 oItemAdd.X_Axis = txtTransport.Location.X + 20;
@@ -705,7 +705,7 @@ namespace ABM_6.Forms.Challan
                 else
                     oItemAdd.EnterKeyPressed = false;
                 oItemAdd.ShowDialog();
-                WeldanoItem SelItem = oItemAdd.SelItem;
+                AmisysItem SelItem = oItemAdd.SelItem;
                 txtDeliveryAt.Text = SelItem.Text;
                 SendKeys.Send("{TAB}");
                 if (txtDeliveryAt.Text.Length == 0)
@@ -760,10 +760,10 @@ namespace ABM_6.Forms.Challan
                     }
                     List<Keyword> LstItem = new List<Keyword>();
                     LstItem = Program.ObjKeywordDL.FillList(16);
-                    List<WeldanoItem> LstTransport = new List<WeldanoItem>();
+                    List<AmisysItem> LstTransport = new List<AmisysItem>();
                     for (int i = 0; i < LstItem.Count; i++)
                     {
-                        LstTransport.Add(new WeldanoItem(LstItem[i].KeyValue__Z_KeyValue, LstItem[i].GrpNo__Z_GrpNo));
+                        LstTransport.Add(new AmisysItem(LstItem[i].KeyValue__Z_KeyValue, LstItem[i].GrpNo__Z_GrpNo));
                     }
                     oItemAdd.Myitems = LstTransport;
                     oItemAdd.X_Axis = 195;
@@ -773,7 +773,7 @@ namespace ABM_6.Forms.Challan
                     // Unlike the transport and design boxes, the earlier text is not restored
                     // here. An empty pick leaves the box empty.
                     oItemAdd.ShowDialog();
-                    WeldanoItem SelItem = oItemAdd.SelItem;
+                    AmisysItem SelItem = oItemAdd.SelItem;
                     txtTranRemarks.Text = SelItem.Text;
                     SendKeys.Send("{TAB}");
                 }
@@ -811,10 +811,10 @@ namespace ABM_6.Forms.Challan
                     }
                     List<Keyword> LstItem = new List<Keyword>();
                     LstItem = Program.ObjKeywordDL.FillList(16);
-                    List<WeldanoItem> LstTransport = new List<WeldanoItem>();
+                    List<AmisysItem> LstTransport = new List<AmisysItem>();
                     for (int i = 0; i < LstItem.Count; i++)
                     {
-                        LstTransport.Add(new WeldanoItem(LstItem[i].KeyValue__Z_KeyValue, LstItem[i].GrpNo__Z_GrpNo));
+                        LstTransport.Add(new AmisysItem(LstItem[i].KeyValue__Z_KeyValue, LstItem[i].GrpNo__Z_GrpNo));
                     }
                     oItemAdd.Myitems = LstTransport;
                     oItemAdd.X_Axis = 195;
@@ -822,7 +822,7 @@ namespace ABM_6.Forms.Challan
                     oItemAdd.W_Width = 300;
                     oItemAdd.H_Height = 350;
                     oItemAdd.ShowDialog();
-                    WeldanoItem SelItem = oItemAdd.SelItem;
+                    AmisysItem SelItem = oItemAdd.SelItem;
                     txtRemarks.Text = SelItem.Text;
                     SendKeys.Send("{TAB}");
                 }

@@ -237,11 +237,11 @@ namespace ABM_6.Forms.Challan
             // "20" when the key is missing.
             string DMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
 
-            List<WeldanoItem> lst1 = new List<WeldanoItem>();
-            lst1.Add(new WeldanoItem("HeaderVisible", 0, UserCmp, 0));
-            lst1.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            lst1.Add(new WeldanoItem("DMFactor", 0, DMFactor, 0));
-            lst1.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
+            List<AmisysItem> lst1 = new List<AmisysItem>();
+            lst1.Add(new AmisysItem("HeaderVisible", 0, UserCmp, 0));
+            lst1.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            lst1.Add(new AmisysItem("DMFactor", 0, DMFactor, 0));
+            lst1.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
             RV.ParameterList = lst1;
             RV.Show();
         }

@@ -114,8 +114,8 @@ namespace ABM_6.Forms.Challan
                 frmQuadalio.SaveFlag = this.SaveFlag;
            
                 // The selected combo item's Value is handed on as the order id, so the combo must
-                // hold Weldano.WeldanoItem entries.
-                frmQuadalio.OrderId = ((Weldano.WeldanoItem)CmbOrder.SelectedItem).Value;
+                // hold Weldano.AmisysItem entries.
+                frmQuadalio.OrderId = ((Weldano.AmisysItem)CmbOrder.SelectedItem).Value;
                 frmQuadalio.ShowDialog();
                 // CancelFlag is set only after the modal dialog has closed.
                 frmQuadalio.CancelFlag = "F";
@@ -175,7 +175,7 @@ namespace ABM_6.Forms.Challan
                 {
                     return;
                 }
-                strOrderId = ((Weldano.WeldanoItem)CmbOrder.SelectedItem).Value;
+                strOrderId = ((Weldano.AmisysItem)CmbOrder.SelectedItem).Value;
 
                 blnGridChanged = false;
                 AddColumns();

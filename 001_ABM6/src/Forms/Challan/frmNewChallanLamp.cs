@@ -152,8 +152,8 @@ namespace ABM_6.Forms.Challan
                 MasterLogString += "Master Set_DataObject Start : ";
                 ObjChallan.UserId__IM_UserId = Program.UserId;
                 ObjChallan.Year__IM_Year = Program.CurrentYear;
-                WeldanoItem salesitem;
-                salesitem = (WeldanoItem)cmbSales.SelectedItem;
+                AmisysItem salesitem;
+                salesitem = (AmisysItem)cmbSales.SelectedItem;
                 ObjChallan.SalesAccId__IM_SalesAccId = Convert.ToInt32((salesitem.Value).ToString());
 
                 ObjChallan.CustomerId__IM_CustId = alstCustomer.SelId;
@@ -224,7 +224,7 @@ namespace ABM_6.Forms.Challan
                 ObjChallan.Remarks2__IM_Remarks2 = this.txtTranRemarks.Text;
                 // Reads the sales account from the combo again, giving the same value set at the
                 // top of the method.
-                ObjChallan.SalesAccId__IM_SalesAccId = int.Parse(((WeldanoItem)cmbSales.SelectedItem).Value.ToString());
+                ObjChallan.SalesAccId__IM_SalesAccId = int.Parse(((AmisysItem)cmbSales.SelectedItem).Value.ToString());
                 
 
                 ObjChallan.OrderNo__IM_OrderNo = txtOrderNo.Text.ToString();
@@ -527,10 +527,10 @@ namespace ABM_6.Forms.Challan
             {
                 List<Keyword> objKeyword = new List<Keyword>();
                 objKeyword = (Program.ObjKeywordDL.FillList(2));
-                List<WeldanoItem> LstKeyword = new List<WeldanoItem>();
+                List<AmisysItem> LstKeyword = new List<AmisysItem>();
                 for (int i = 0; i < objKeyword.Count; i++)
                 {
-                    LstKeyword.Add(new WeldanoItem(objKeyword[i].KeyValue__Z_KeyValue, objKeyword[i].Id__Z_Id));
+                    LstKeyword.Add(new AmisysItem(objKeyword[i].KeyValue__Z_KeyValue, objKeyword[i].Id__Z_Id));
                 }
                 alstDelivery.Items = LstKeyword;
             }
@@ -569,7 +569,7 @@ namespace ABM_6.Forms.Challan
                         if (SalesAccId == Saleslst[i].Id__AM_AccId)
                         {
                             SalesAccIndex = i;
-                            cmbSales.Items.Add(new WeldanoItem(Saleslst[i].Name__AM_AccName.ToString(), Saleslst[i].Id__AM_AccId, Saleslst[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
+                            cmbSales.Items.Add(new AmisysItem(Saleslst[i].Name__AM_AccName.ToString(), Saleslst[i].Id__AM_AccId, Saleslst[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
                         }
                     }
                     cmbSales.Text = cmbSales.Items[0].ToString();
@@ -613,10 +613,10 @@ namespace ABM_6.Forms.Challan
             {
                 List<Keyword> objKeyword = new List<Keyword>();
                 objKeyword = (Program.ObjKeywordDL.FillList(1));
-                List<WeldanoItem> LstKeyword = new List<WeldanoItem>();
+                List<AmisysItem> LstKeyword = new List<AmisysItem>();
                 for (int i = 0; i < objKeyword.Count; i++)
                 {
-                    LstKeyword.Add(new WeldanoItem(objKeyword[i].KeyValue__Z_KeyValue, objKeyword[i].Id__Z_Id));
+                    LstKeyword.Add(new AmisysItem(objKeyword[i].KeyValue__Z_KeyValue, objKeyword[i].Id__Z_Id));
                 }
                 alstTrasport.Items = LstKeyword;
             }
@@ -650,7 +650,7 @@ namespace ABM_6.Forms.Challan
                         {
                             count = i;
                         }
-                        cmbGroup.Items.Add(new WeldanoItem(lstItemGrp[i].Name__IM_ItemName.ToString(), lstItemGrp[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(lstItemGrp[i].Name__IM_ItemName.ToString(), lstItemGrp[i].Id__IM_ItemId));
                     }
                     // An ItemGroup of 0 always selects the first group.
                     if (Program.oGlobal.ItemGroup == 0)

@@ -99,10 +99,10 @@ namespace ABM_6.Forms.Challan
 
                 dataGridView1[0, flag].Value = flag;
                 dataGridView1[1, flag].Value = alstCustomer.SelId;
-                WeldanoItem ob = (WeldanoItem)cmbGroup.SelectedItem;
+                AmisysItem ob = (AmisysItem)cmbGroup.SelectedItem;
                 dataGridView1[2, flag].Value = ob.Value.ToString();
                 dataGridView1[3, flag].Value = ob.Text.ToString();
-                WeldanoItem oItem = (WeldanoItem)alstItem.SelectedItem;
+                AmisysItem oItem = (AmisysItem)alstItem.SelectedItem;
                 dataGridView1[4, flag].Value = oItem.Value.ToString();
                 dataGridView1[5, flag].Value = oItem.Text.ToString();
                 dataGridView1[7, flag].Value = txtDesign.Text;
@@ -178,7 +178,7 @@ namespace ABM_6.Forms.Challan
 
                 dataGridView1[0, intRows].Value = intRows;
                 dataGridView1[1, intRows].Value = alstCustomer.SelId;
-                WeldanoItem ob = (WeldanoItem)cmbGroup.SelectedItem;
+                AmisysItem ob = (AmisysItem)cmbGroup.SelectedItem;
                 dataGridView1[2, intRows].Value = ob.Value.ToString();
                 dataGridView1[3, intRows].Value = ob.Text.ToString();
                 // The id and text come from alstItem.SelId and SelText rather than from
@@ -280,7 +280,7 @@ namespace ABM_6.Forms.Challan
                     // txtid must hold a whole number in edit mode, otherwise Convert.ToInt64
                     // throws and no line is added.
                     ItemId = Convert.ToInt64(txtid.Text);
-                    WeldanoItem oItem = (WeldanoItem)alstItem.SelectedItem;
+                    AmisysItem oItem = (AmisysItem)alstItem.SelectedItem;
                     string  t = oItem.Text;
                     long  v = oItem.Value;
                     AddItem(ItemId);
@@ -344,7 +344,7 @@ namespace ABM_6.Forms.Challan
                     if (Flag == "N")
                     {
                         int gCnt = dataGridView1.Rows.Count;
-                        WeldanoItem Sub = (WeldanoItem)alstItem.SelectedItem;
+                        AmisysItem Sub = (AmisysItem)alstItem.SelectedItem;
                         rows = 0;
                         for (int i = 0; i < gCnt; i++)
                         {
@@ -377,10 +377,10 @@ namespace ABM_6.Forms.Challan
                         {
                             dataGridView1.Rows.Add();
                             dataGridView1[0, rows].Value = rows + 1;
-                            WeldanoItem oGroup = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem oGroup = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, rows].Value = oGroup.Value.ToString();
                             dataGridView1[2, rows].Value = oGroup.Text.ToString();
-                            WeldanoItem obj = (WeldanoItem)alstItem.SelectedItem;
+                            AmisysItem obj = (AmisysItem)alstItem.SelectedItem;
                             dataGridView1[3, rows].Value = obj.Value.ToString();
                             dataGridView1[4, rows].Value = obj.Text.ToString();
 
@@ -415,10 +415,10 @@ namespace ABM_6.Forms.Challan
                         else
                         {
                             dataGridView1[0, rows].Value = rows + 1;
-                            WeldanoItem oGroup = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem oGroup = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, rows].Value = oGroup.Value.ToString();
                             dataGridView1[2, rows].Value = oGroup.Text.ToString();
-                            WeldanoItem obj = (WeldanoItem)alstItem.SelectedItem;
+                            AmisysItem obj = (AmisysItem)alstItem.SelectedItem;
                             dataGridView1[3, rows].Value = obj.Value.ToString();
                             dataGridView1[4, rows].Value = obj.Text.ToString();
                             
@@ -445,7 +445,7 @@ namespace ABM_6.Forms.Challan
                     if (Flag == "N")
                     {
                         int gCnt = dataGridView1.Rows.Count;
-                        WeldanoItem Sub = (WeldanoItem)alstItem.SelectedItem;
+                        AmisysItem Sub = (AmisysItem)alstItem.SelectedItem;
                         rows = 0;
                         for (int i = 0; i < gCnt; i++)
                         {
@@ -471,10 +471,10 @@ namespace ABM_6.Forms.Challan
                         {
                             dataGridView1.Rows.Add();
                             dataGridView1[0, rows].Value = rows + 1;
-                            WeldanoItem oGroup = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem oGroup = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, rows].Value = oGroup.Value.ToString();
                             dataGridView1[2, rows].Value = oGroup.Text.ToString();
-                            WeldanoItem obj = (WeldanoItem)alstItem.SelectedItem;
+                            AmisysItem obj = (AmisysItem)alstItem.SelectedItem;
                             dataGridView1[3, rows].Value = obj.Value.ToString(); ;
                             dataGridView1[4, rows].Value = obj.Text.ToString();
                             dataGridView1[6, rows].Value = txtDesign.Text;
@@ -507,7 +507,7 @@ namespace ABM_6.Forms.Challan
                         else
                         {
                             dataGridView1[0, rows].Value = rows + 1;
-                            WeldanoItem oGroup = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem oGroup = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, rows].Value = oGroup.Value.ToString();
                             dataGridView1[2, rows].Value = oGroup.Text.ToString();
                             // This stores the int SelId itself, whereas the other paths store the
@@ -723,11 +723,11 @@ namespace ABM_6.Forms.Challan
                 alstCustomer.SelText = ObjChallan.CustName.ToString();
                 dtpDate.Value = ObjChallan.Date__IM_Date;
                 int i = 0;
-                WeldanoItem objSales;
+                AmisysItem objSales;
                 for (i = 0; i < cmbSales.Items.Count; i++)
                 {
-                    objSales = new WeldanoItem();
-                    objSales = (WeldanoItem)cmbSales.Items[i];
+                    objSales = new AmisysItem();
+                    objSales = (AmisysItem)cmbSales.Items[i];
                     if (objSales.Value == ObjChallan.SalesAccId__IM_SalesAccId)
                         cmbSales.Text = objSales.Text ;
                 }

@@ -134,10 +134,10 @@ namespace ABM_6.Forms.Challan
                 objItem.intKeyNo = 12;
                 List<ABM6_Item.Keyword> objcheckitemlist = new List<ABM6_Item.Keyword>();
                 objcheckitemlist = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> MyItemCollections = new List<WeldanoItem>();
+                List<AmisysItem> MyItemCollections = new List<AmisysItem>();
                 for (int i = 0; i < objcheckitemlist.Count; i++)
                 {
-                    MyItemCollections.Add(new WeldanoItem(objcheckitemlist[i].KeyValue__Z_KeyValue, objcheckitemlist[i].GrpNo__Z_GrpNo));
+                    MyItemCollections.Add(new AmisysItem(objcheckitemlist[i].KeyValue__Z_KeyValue, objcheckitemlist[i].GrpNo__Z_GrpNo));
                 }
                 objItem.Myitems = MyItemCollections;
                 objItem.X_Axis = txtTransport.Location.X + 20;
@@ -145,7 +145,7 @@ namespace ABM_6.Forms.Challan
                 objItem.W_Width = 320;
                 objItem.H_Height = 350;
                 objItem.ShowDialog();
-                WeldanoItem objSelItem;
+                AmisysItem objSelItem;
                 objSelItem = objItem.SelItem;
                 txtTransport.Text = objSelItem.Text;
             }
@@ -169,10 +169,10 @@ namespace ABM_6.Forms.Challan
                 objItem.intKeyNo = 11;
                 List<ABM6_Item.Keyword> objcheckitemlist = new List<ABM6_Item.Keyword>();
                 objcheckitemlist = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> MyItemCollections = new List<WeldanoItem>();
+                List<AmisysItem> MyItemCollections = new List<AmisysItem>();
                 for (int i = 0; i < objcheckitemlist.Count; i++)
                 {
-                    MyItemCollections.Add(new WeldanoItem(objcheckitemlist[i].KeyValue__Z_KeyValue, objcheckitemlist[i].GrpNo__Z_GrpNo));
+                    MyItemCollections.Add(new AmisysItem(objcheckitemlist[i].KeyValue__Z_KeyValue, objcheckitemlist[i].GrpNo__Z_GrpNo));
                 }
                 objItem.Myitems = MyItemCollections;
                 objItem.X_Axis = txtDeliveryAt.Location.X + 20;
@@ -180,7 +180,7 @@ namespace ABM_6.Forms.Challan
                 objItem.W_Width = 320;
                 objItem.H_Height = 350;
                 objItem.ShowDialog();
-                WeldanoItem objSelItem;
+                AmisysItem objSelItem;
                 objSelItem = objItem.SelItem;
                 txtDeliveryAt.Text = objSelItem.Text;
             }
@@ -342,7 +342,7 @@ namespace ABM_6.Forms.Challan
         }
         /// <summary>
         /// Loads the item list for the group chosen in cmbGroup. cmbGroup must have a selected
-        /// WeldanoItem whose Value converts to an int, or the cast and conversion throw into the
+        /// AmisysItem whose Value converts to an int, or the cast and conversion throw into the
         /// catch.
         /// </summary>
         private void alstItem_ShowList()
@@ -355,13 +355,13 @@ namespace ABM_6.Forms.Challan
                 alstItem.H_Height = 350;
 
                 Item objItem = new Item();
-                WeldanoItem qselitem = (WeldanoItem)cmbGroup.SelectedItem;
+                AmisysItem qselitem = (AmisysItem)cmbGroup.SelectedItem;
                 objItem.GroupNo__IM_GrpNo = Convert.ToInt32(qselitem.Value);
                 List<Item> chalanItemList = new List<Item>();
 
                 chalanItemList = Program.ObjItemDL.comboItem(objItem.GroupNo__IM_GrpNo, "I");
 
-                List<WeldanoItem> MyItemCollections = new List<WeldanoItem>();
+                List<AmisysItem> MyItemCollections = new List<AmisysItem>();
 
 
                 // An empty group clears the list and sends focus back to the group so the user can
@@ -377,7 +377,7 @@ namespace ABM_6.Forms.Challan
 
                 for (int i = 0; i < chalanItemList.Count; i++)
                 {
-                    MyItemCollections.Add(new WeldanoItem(chalanItemList[i].Name__IM_ItemName,
+                    MyItemCollections.Add(new AmisysItem(chalanItemList[i].Name__IM_ItemName,
                         Convert.ToInt32(chalanItemList[i].Id__IM_ItemId)));
                 }
                 alstItem.Items = MyItemCollections;
@@ -455,10 +455,10 @@ namespace ABM_6.Forms.Challan
                 }
                 List<ABM6_Item.Keyword> objcheckitemlist = new List<ABM6_Item.Keyword>();
                 objcheckitemlist = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> MyItemCollections = new List<WeldanoItem>();
+                List<AmisysItem> MyItemCollections = new List<AmisysItem>();
                 for (int i = 0; i < objcheckitemlist.Count; i++)
                 {
-                    MyItemCollections.Add(new WeldanoItem(objcheckitemlist[i].KeyValue__Z_KeyValue, objcheckitemlist[i].GrpNo__Z_GrpNo));
+                    MyItemCollections.Add(new AmisysItem(objcheckitemlist[i].KeyValue__Z_KeyValue, objcheckitemlist[i].GrpNo__Z_GrpNo));
                 }
                 objItem.Myitems = MyItemCollections;
                 objItem.X_Axis = gbContainer.Location.X + 110;
@@ -468,7 +468,7 @@ namespace ABM_6.Forms.Challan
                 // EnterKeyPressed tells the list that Enter, not a letter, opened it.
                 if (e.KeyCode == Keys.Return) objItem.EnterKeyPressed = true; else objItem.EnterKeyPressed = false;
                 objItem.ShowDialog();
-                WeldanoItem objSelItem;
+                AmisysItem objSelItem;
                 objSelItem = objItem.SelItem;
                 txtTransport.Text = objSelItem.Text;
                 SendKeys.Send("{TAB}");
@@ -569,10 +569,10 @@ namespace ABM_6.Forms.Challan
                 }
                 List<ABM6_Item.Keyword> objcheckitemlist = new List<ABM6_Item.Keyword>();
                 objcheckitemlist = Program.ObjKeywordDL.FillList(15);
-                List<WeldanoItem> MyItemCollections = new List<WeldanoItem>();
+                List<AmisysItem> MyItemCollections = new List<AmisysItem>();
                 for (int i = 0; i < objcheckitemlist.Count; i++)
                 {
-                    MyItemCollections.Add(new WeldanoItem(objcheckitemlist[i].KeyValue__Z_KeyValue, objcheckitemlist[i].GrpNo__Z_GrpNo));
+                    MyItemCollections.Add(new AmisysItem(objcheckitemlist[i].KeyValue__Z_KeyValue, objcheckitemlist[i].GrpNo__Z_GrpNo));
                 }
                 objItem.Myitems = MyItemCollections;
                 objItem.X_Axis = gbContainer.Location.X + 310;
@@ -581,7 +581,7 @@ namespace ABM_6.Forms.Challan
                 objItem.H_Height = 350;
                 if (e.KeyCode == Keys.Return) objItem.EnterKeyPressed = true; else objItem.EnterKeyPressed = false;
                 objItem.ShowDialog();
-                WeldanoItem objSelItem;
+                AmisysItem objSelItem;
                 objSelItem = objItem.SelItem;
                 txtDesign.Text = objSelItem.Text;
                 SendKeys.Send("{TAB}");
@@ -628,7 +628,7 @@ namespace ABM_6.Forms.Challan
             {
                 // Throws when cmbSales has no selected item; the catch then reports it and the
                 // invoice fields keep their earlier values.
-                string text2 = ((WeldanoItem)cmbSales.SelectedItem).Text2.ToString();
+                string text2 = ((AmisysItem)cmbSales.SelectedItem).Text2.ToString();
                 txtPrefix.Text = text2;
                 string prefix = txtPrefix.Text;
                 txtInvNo.Text = Convert.ToString(ObjChallanDL.GetInvNoTypeWise(prefix));
@@ -665,10 +665,10 @@ namespace ABM_6.Forms.Challan
                 }
                 List<ABM6_Item.Keyword> objcheckitemlist = new List<ABM6_Item.Keyword>();
                 objcheckitemlist = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> MyItemCollections = new List<WeldanoItem>();
+                List<AmisysItem> MyItemCollections = new List<AmisysItem>();
                 for (int i = 0; i < objcheckitemlist.Count; i++)
                 {
-                    MyItemCollections.Add(new WeldanoItem(objcheckitemlist[i].KeyValue__Z_KeyValue, objcheckitemlist[i].GrpNo__Z_GrpNo));
+                    MyItemCollections.Add(new AmisysItem(objcheckitemlist[i].KeyValue__Z_KeyValue, objcheckitemlist[i].GrpNo__Z_GrpNo));
                 }
                 objItem.Myitems = MyItemCollections;
                 objItem.X_Axis = gbContainer.Location.X + 650;
@@ -677,7 +677,7 @@ namespace ABM_6.Forms.Challan
                 objItem.H_Height = 350;
                 if (e.KeyCode == Keys.Return) objItem.EnterKeyPressed = true; else objItem.EnterKeyPressed = false;
                 objItem.ShowDialog();
-                WeldanoItem objSelItem;
+                AmisysItem objSelItem;
                 objSelItem = objItem.SelItem;
                 txtDeliveryAt.Text = objSelItem.Text;
                 SendKeys.Send("{TAB}");
@@ -731,10 +731,10 @@ namespace ABM_6.Forms.Challan
                     }
                     List<ABM6_Item.Keyword> objcheckitemlist = new List<ABM6_Item.Keyword>();
                     objcheckitemlist = Program.ObjKeywordDL.FillList(16);
-                    List<WeldanoItem> MyItemCollections = new List<WeldanoItem>();
+                    List<AmisysItem> MyItemCollections = new List<AmisysItem>();
                     for (int i = 0; i < objcheckitemlist.Count; i++)
                     {
-                        MyItemCollections.Add(new WeldanoItem(objcheckitemlist[i].KeyValue__Z_KeyValue, objcheckitemlist[i].GrpNo__Z_GrpNo));
+                        MyItemCollections.Add(new AmisysItem(objcheckitemlist[i].KeyValue__Z_KeyValue, objcheckitemlist[i].GrpNo__Z_GrpNo));
                     }
                     objItem.Myitems = MyItemCollections;
                     objItem.X_Axis = 195;
@@ -742,7 +742,7 @@ namespace ABM_6.Forms.Challan
                     objItem.W_Width = 300;
                     objItem.H_Height = 350;
                     objItem.ShowDialog();
-                    WeldanoItem objSelItem;
+                    AmisysItem objSelItem;
                     objSelItem = objItem.SelItem;
                     txtTranRemarks.Text = objSelItem.Text;
                     SendKeys.Send("{TAB}");
@@ -782,10 +782,10 @@ namespace ABM_6.Forms.Challan
                     }
                     List<ABM6_Item.Keyword> objcheckitemlist = new List<ABM6_Item.Keyword>();
                     objcheckitemlist = Program.ObjKeywordDL.FillList(16);
-                    List<WeldanoItem> MyItemCollections = new List<WeldanoItem>();
+                    List<AmisysItem> MyItemCollections = new List<AmisysItem>();
                     for (int i = 0; i < objcheckitemlist.Count; i++)
                     {
-                        MyItemCollections.Add(new WeldanoItem(objcheckitemlist[i].KeyValue__Z_KeyValue, objcheckitemlist[i].GrpNo__Z_GrpNo));
+                        MyItemCollections.Add(new AmisysItem(objcheckitemlist[i].KeyValue__Z_KeyValue, objcheckitemlist[i].GrpNo__Z_GrpNo));
                     }
                     objItem.Myitems = MyItemCollections;
                     objItem.X_Axis = 195;
@@ -793,7 +793,7 @@ namespace ABM_6.Forms.Challan
                     objItem.W_Width = 300;
                     objItem.H_Height = 350;
                     objItem.ShowDialog();
-                    WeldanoItem objSelItem;
+                    AmisysItem objSelItem;
                     objSelItem = objItem.SelItem;
                     txtRemarks.Text = objSelItem.Text;
                     SendKeys.Send("{TAB}");

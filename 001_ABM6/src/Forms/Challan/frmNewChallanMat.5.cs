@@ -183,8 +183,8 @@ namespace ABM_6.Forms.Challan
                     // the current choice is kept.
                     for (int j = 0; j < cmbSales.Items.Count; j++)
                     {
-                        WeldanoItem item = new WeldanoItem();
-                        item = (WeldanoItem)cmbSales.Items[j];
+                        AmisysItem item = new AmisysItem();
+                        item = (AmisysItem)cmbSales.Items[j];
                         if (item.Text2 == frm.Prefix)
                         {
                             cmbSales.Text = item.Text;

@@ -40,7 +40,7 @@ namespace ABM_6.Forms.Challan
                         if (IntSaveId == Objcls[j].Id__AM_AccId)
                         {
                             i = j;
-                            cmbSales.Items.Add(new WeldanoItem(Objcls[j].Name__AM_AccName.ToString(), Objcls[j].Id__AM_AccId, Objcls[j].AccDetails.ContactPerson1__AD_CtPerson1, 0));
+                            cmbSales.Items.Add(new AmisysItem(Objcls[j].Name__AM_AccName.ToString(), Objcls[j].Id__AM_AccId, Objcls[j].AccDetails.ContactPerson1__AD_CtPerson1, 0));
                         }
                     }
                     cmbSales.Text = cmbSales.Items[0].ToString();
@@ -110,9 +110,9 @@ namespace ABM_6.Forms.Challan
             {
                 List<Keyword> ObjAgent = new List<Keyword>();
                 ObjAgent = Program.ObjKeywordDL.FillList(1);
-                List<WeldanoItem> Objlst = new List<WeldanoItem>();
+                List<AmisysItem> Objlst = new List<AmisysItem>();
                 for (int i = 0; i < ObjAgent.Count; i++)
-                    Objlst.Add(new WeldanoItem(ObjAgent[i].KeyValue__Z_KeyValue, ObjAgent[i].Id__Z_Id));
+                    Objlst.Add(new AmisysItem(ObjAgent[i].KeyValue__Z_KeyValue, ObjAgent[i].Id__Z_Id));
                 alstTrasport.Items = Objlst;
 
             }
@@ -135,12 +135,12 @@ namespace ABM_6.Forms.Challan
                 List<ItemGroup> ObjcmbIGrp = new List<ItemGroup>();
                 ObjcmbIGrp = Program.ObjItemDL.ComboItemGroup();
                 cmbGroup.Items.Clear();
-                cmbGroup.Items.Add(new WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new AmisysItem("--ALL--", 0));
                 if (ObjcmbIGrp.Count > 0)
                 {
                     for (int intIGrpNo = 0; intIGrpNo < ObjcmbIGrp.Count; intIGrpNo++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(ObjcmbIGrp[intIGrpNo].Name__IM_ItemName.ToString(), ObjcmbIGrp[intIGrpNo].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(ObjcmbIGrp[intIGrpNo].Name__IM_ItemName.ToString(), ObjcmbIGrp[intIGrpNo].Id__IM_ItemId));
 
                         if (ObjcmbIGrp[intIGrpNo].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
@@ -547,12 +547,12 @@ namespace ABM_6.Forms.Challan
                 List<GodownMaster> ObjcmbIGrp = new List<GodownMaster>();
                 ObjcmbIGrp = Program.ObjItemDL.ComboItemGodown();
                 cmbGoDown.Items.Clear();
-                cmbGoDown.Items.Add(new WeldanoItem("----", 0));
+                cmbGoDown.Items.Add(new AmisysItem("----", 0));
                 if (ObjcmbIGrp.Count > 0)
                 {
                     for (int intIGrpNo = 0; intIGrpNo < ObjcmbIGrp.Count; intIGrpNo++)
                     {
-                        cmbGoDown.Items.Add(new WeldanoItem(ObjcmbIGrp[intIGrpNo].Name__GM_Name.ToString(), ObjcmbIGrp[intIGrpNo].Id__GM_Id));
+                        cmbGoDown.Items.Add(new AmisysItem(ObjcmbIGrp[intIGrpNo].Name__GM_Name.ToString(), ObjcmbIGrp[intIGrpNo].Id__GM_Id));
                     }
                 }
                 // A non-empty global godown name is selected by its text. Otherwise the "----"

@@ -143,17 +143,17 @@ namespace ABM_6.Forms.Challan
         {
             try
             {
-                Weldano.WeldanoItem oWeldanoAgent;
+                Weldano.AmisysItem oWeldanoAgent;
                 ABM_6.MDI.frmList frmlistObj = new ABM_6.MDI.frmList();
                 frmlistObj.strKeyCode = "Transport";
                 frmlistObj.intKeyNo = 12;
 
                 List<Keyword> keyList = new List<Keyword>();
                 keyList = Program.ObjKeywordDL.FillList(12);
-                List<Weldano.WeldanoItem> list = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> list = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < keyList.Count; i++)
                 {
-                    list.Add(new WeldanoItem(keyList[i].KeyValue, keyList[i].GrpNo));
+                    list.Add(new AmisysItem(keyList[i].KeyValue, keyList[i].GrpNo));
                 }
 
                 frmlistObj.Myitems = list;
@@ -182,17 +182,17 @@ namespace ABM_6.Forms.Challan
         {
             try
             {
-                Weldano.WeldanoItem oWeldanoAgent;
+                Weldano.AmisysItem oWeldanoAgent;
                 ABM_6.MDI.frmList frmlistObj = new ABM_6.MDI.frmList();
                 frmlistObj.strKeyCode = "DeliveryAt";
                 frmlistObj.intKeyNo = 11;
 
                 List<Keyword> keyList = new List<Keyword>();
                 keyList = Program.ObjKeywordDL.FillList(11);
-                List<Weldano.WeldanoItem> list = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> list = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < keyList.Count; i++)
                 {
-                    list.Add(new WeldanoItem(keyList[i].KeyValue, keyList[i].GrpNo));
+                    list.Add(new AmisysItem(keyList[i].KeyValue, keyList[i].GrpNo));
                 }
 
                 frmlistObj.Myitems = list;
@@ -399,7 +399,7 @@ namespace ABM_6.Forms.Challan
                 alstItem.Y_Axis = gbWork.Location.Y + 290;
                 // cmbGroup must have a selection. Its Value limits the item list to that group,
                 // and an empty selection is reported by the catch.
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 // Item search filtering follows the Common/ItemFilter setting, which is "false"
                 // when missing.
@@ -476,7 +476,7 @@ namespace ABM_6.Forms.Challan
 
                 strCusMembCode = txtTransport.Text.ToString();
 
-                Weldano.WeldanoItem oWeldanoAgent;
+                Weldano.AmisysItem oWeldanoAgent;
                 ABM_6.MDI.frmList frmlistObj = new ABM_6.MDI.frmList();
                 frmlistObj.strKeyCode = "Transport";
                 frmlistObj.intKeyNo = 12;
@@ -490,10 +490,10 @@ namespace ABM_6.Forms.Challan
 
                 List<Keyword> keyList = new List<Keyword>();
                 keyList = Program.ObjKeywordDL.FillList(12);
-                List<Weldano.WeldanoItem> list = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> list = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < keyList.Count; i++)
                 {
-                    list.Add(new WeldanoItem(keyList[i].KeyValue, keyList[i].GrpNo));
+                    list.Add(new AmisysItem(keyList[i].KeyValue, keyList[i].GrpNo));
                 }
 
                 frmlistObj.Myitems = list;
@@ -551,7 +551,7 @@ namespace ABM_6.Forms.Challan
                     // the item's IM_SRate1.
                     if (str2 == "5")
                     {
-                        cmbId = ((WeldanoItem)cmbratelist.SelectedItem).Value;
+                        cmbId = ((AmisysItem)cmbratelist.SelectedItem).Value;
                         ItemInvoice_dt = Program.ObjItemDL.ReadItemInvoice_dt(cmbId, alstItem.SelId);
                         // Only the first row is ever read. The loop just skips the assignment when
                         // the query returns no rows, and then txtRate keeps its previous value.
@@ -700,7 +700,7 @@ namespace ABM_6.Forms.Challan
 
                 strCusMembCode = txtDesign.Text.ToString();
 
-                Weldano.WeldanoItem oWeldanoAgent;
+                Weldano.AmisysItem oWeldanoAgent;
                 ABM_6.MDI.frmList frmlistObj = new ABM_6.MDI.frmList();
                 frmlistObj.strKeyCode = "Design No";
                 frmlistObj.intKeyNo = 15;
@@ -711,10 +711,10 @@ namespace ABM_6.Forms.Challan
 
                 List<Keyword> keyList = new List<Keyword>();
                 keyList = Program.ObjKeywordDL.FillList(15);
-                List<WeldanoItem> list = new List<WeldanoItem>();
+                List<AmisysItem> list = new List<AmisysItem>();
                 for (int i = 0; i < keyList.Count; i++)
                 {
-                    list.Add(new WeldanoItem(keyList[i].KeyValue, keyList[i].GrpNo));
+                    list.Add(new AmisysItem(keyList[i].KeyValue, keyList[i].GrpNo));
                 }
 
                 frmlistObj.Myitems = list;
@@ -783,7 +783,7 @@ namespace ABM_6.Forms.Challan
 
                 // If no series is selected, this throws, and all the number boxes keep their old
                 // values.
-                strPrefix = ((WeldanoItem)cmbSales.SelectedItem).Text2.ToString();
+                strPrefix = ((AmisysItem)cmbSales.SelectedItem).Text2.ToString();
                 txtPrefix.Text = strPrefix;
 
                 string strPrefix2 = txtPrefix.Text;
@@ -820,7 +820,7 @@ namespace ABM_6.Forms.Challan
                 string strCusMembCode = "";
                 strCusMembCode = txtDeliveryAt.Text.ToString();
 
-                Weldano.WeldanoItem oWeldanoAgent;
+                Weldano.AmisysItem oWeldanoAgent;
                 ABM_6.MDI.frmList frmlistObj = new ABM_6.MDI.frmList();
                 frmlistObj.strKeyCode = "DeliveryAt";
                 frmlistObj.intKeyNo = 11;
@@ -831,10 +831,10 @@ namespace ABM_6.Forms.Challan
 
                 List<Keyword> keyList = new List<Keyword>();
                 keyList = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> list = new List<WeldanoItem>();
+                List<AmisysItem> list = new List<AmisysItem>();
                 for (int i = 0; i < keyList.Count; i++)
                 {
-                    list.Add(new WeldanoItem(keyList[i].KeyValue, keyList[i].GrpNo));
+                    list.Add(new AmisysItem(keyList[i].KeyValue, keyList[i].GrpNo));
                 }
 
                 frmlistObj.Myitems = list;
@@ -893,7 +893,7 @@ namespace ABM_6.Forms.Challan
                 string abc = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "Remarks1", "F");
                 if (abc == "T")
                 {
-                    Weldano.WeldanoItem oWeldanoAgent;
+                    Weldano.AmisysItem oWeldanoAgent;
                     ABM_6.MDI.frmList frmlistObj = new ABM_6.MDI.frmList();
                     frmlistObj.strKeyCode = "Remarks2";
                     frmlistObj.intKeyNo = 16;
@@ -905,10 +905,10 @@ namespace ABM_6.Forms.Challan
 
                     List<Keyword> keyList = new List<Keyword>();
                     keyList = Program.ObjKeywordDL.FillList(16);
-                    List<Weldano.WeldanoItem> list = new List<Weldano.WeldanoItem>();
+                    List<Weldano.AmisysItem> list = new List<Weldano.AmisysItem>();
                     for (int i = 0; i < keyList.Count; i++)
                     {
-                        list.Add(new WeldanoItem(keyList[i].KeyValue, keyList[i].GrpNo));
+                        list.Add(new AmisysItem(keyList[i].KeyValue, keyList[i].GrpNo));
                     }
 
                     frmlistObj.Myitems = list;
@@ -945,7 +945,7 @@ namespace ABM_6.Forms.Challan
                  string abc = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "Remarks2", "F");
                  if (abc == "T")
                  {
-                 Weldano.WeldanoItem oWeldanoAgent;
+                 Weldano.AmisysItem oWeldanoAgent;
                 ABM_6.MDI.frmList frmlistObj = new ABM_6.MDI.frmList();
                 frmlistObj.strKeyCode = "Remarks";
                 frmlistObj.intKeyNo = 15;
@@ -958,10 +958,10 @@ namespace ABM_6.Forms.Challan
                 List<Keyword> keyList = new List<Keyword>();
                 // The list comes from keyword group 16, the same group txtTranRemarks uses.
                 keyList = Program.ObjKeywordDL.FillList(16);
-                List<Weldano.WeldanoItem> list = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> list = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < keyList.Count; i++)
                 {
-                    list.Add(new WeldanoItem(keyList[i].KeyValue, keyList[i].GrpNo));
+                    list.Add(new AmisysItem(keyList[i].KeyValue, keyList[i].GrpNo));
                 }
 
                 frmlistObj.Myitems = list;

@@ -70,7 +70,7 @@ namespace ABM_6.Forms.Challan
                 ObjChallan.UserId__IM_UserId = Program.UserId;
                 ObjChallan.Year__IM_Year = Program.CurrentYear;
 
-                Weldano.WeldanoItem Item = (Weldano.WeldanoItem)cmbSales.SelectedItem;
+                Weldano.AmisysItem Item = (Weldano.AmisysItem)cmbSales.SelectedItem;
                 Int64 SalesID = Item.Value;
                 // The sales account id is set here and again from the same combo further down, so
                 // both assignments must change together.
@@ -142,7 +142,7 @@ namespace ABM_6.Forms.Challan
                 MasterLogString += txtRemarks.Text.ToString() + " Set_MasterObject   End. ,";
                 ObjChallan.Remarks2__IM_Remarks2 = txtTranRemarks.Text;
                 ObjChallan.Note1__IM_Note1 = txtSalesType.Text;
-                ObjChallan.SalesAccId__IM_SalesAccId = Int32.Parse(((Weldano.WeldanoItem)cmbSales.SelectedItem).Value.ToString());
+                ObjChallan.SalesAccId__IM_SalesAccId = Int32.Parse(((Weldano.AmisysItem)cmbSales.SelectedItem).Value.ToString());
                 // The sub-salesman id is taken only when the item-category combo has a selected
                 // value; otherwise the earlier value is kept.
                 if (cmbItemCategory.SelectedValue != null)
@@ -150,12 +150,12 @@ namespace ABM_6.Forms.Challan
                     ObjChallan.SubSalesManId__IM_SubSalesManId = int.Parse(cmbItemCategory.SelectedValue.ToString());
                 }
 
-                ObjChallan.RateListId__IM_RateListId = ((Weldano.WeldanoItem)cmbratelist.SelectedItem).Value;
+                ObjChallan.RateListId__IM_RateListId = ((Weldano.AmisysItem)cmbratelist.SelectedItem).Value;
 
                 // "----" is the no-order entry of the order combo and is saved as order id 0.
                 if (CmbOrder.Text != "----")
                 {
-                    ObjChallan.OrderId__IM_OrderId = Int64.Parse(((Weldano.WeldanoItem)CmbOrder.SelectedItem).Value.ToString());
+                    ObjChallan.OrderId__IM_OrderId = Int64.Parse(((Weldano.AmisysItem)CmbOrder.SelectedItem).Value.ToString());
                 }
                 else
                 {
@@ -238,7 +238,7 @@ namespace ABM_6.Forms.Challan
                         // combo.
                         if (CmbOrder.Text != "----")
                         {
-                            Tran.OrderId__IT_OrderId = Int64.Parse(((Weldano.WeldanoItem)CmbOrder.SelectedItem).Value.ToString());
+                            Tran.OrderId__IT_OrderId = Int64.Parse(((Weldano.AmisysItem)CmbOrder.SelectedItem).Value.ToString());
                         }
                         else
                         {
@@ -428,12 +428,12 @@ namespace ABM_6.Forms.Challan
                 ratelistLst = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.RateListAcc.ToString());
                 // The placeholder's value 0 matches a customer whose rate-list id is blank,
                 // because that id falls back to 0 in customer selection.
-                cmbratelist.Items.Add(new Weldano.WeldanoItem("------", 0));
+                cmbratelist.Items.Add(new Weldano.AmisysItem("------", 0));
                 if (ratelistLst.Count > 0)
                 {
                     for (int Ac = 0; Ac < ratelistLst.Count; Ac++)
                     {
-                        cmbratelist.Items.Add(new Weldano.WeldanoItem(ratelistLst[Ac].Name__AM_AccName.ToString(), ratelistLst[Ac].Id__AM_AccId));
+                        cmbratelist.Items.Add(new Weldano.AmisysItem(ratelistLst[Ac].Name__AM_AccName.ToString(), ratelistLst[Ac].Id__AM_AccId));
                     }
                 }
                 // The combo always starts on the placeholder, even when accounts were found.
@@ -574,8 +574,8 @@ namespace ABM_6.Forms.Challan
                         // combo keeps its current entry.
                         for (int Rl = 0; Rl < this.cmbratelist.Items.Count; Rl++)
                         {
-                            Weldano.WeldanoItem It = new Weldano.WeldanoItem();
-                            It = ((Weldano.WeldanoItem)cmbratelist.Items[Rl]);
+                            Weldano.AmisysItem It = new Weldano.AmisysItem();
+                            It = ((Weldano.AmisysItem)cmbratelist.Items[Rl]);
                             if (It.Value == RltId)
                             {
                                 cmbratelist.Text = It.Text;
@@ -692,10 +692,10 @@ namespace ABM_6.Forms.Challan
             {
                 List<ABM6_Item.Keyword> LstK = new List<ABM6_Item.Keyword>();
                 LstK = Program.ObjKeywordDL.FillList(2);
-                List<Weldano.WeldanoItem> LstA = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> LstA = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < LstK.Count; i++)
                 {
-                    LstA.Add(new Weldano.WeldanoItem(LstK[i].KeyValue__Z_KeyValue, LstK[i].Id__Z_Id));
+                    LstA.Add(new Weldano.AmisysItem(LstK[i].KeyValue__Z_KeyValue, LstK[i].Id__Z_Id));
                 }
                 alstDelivery.Items = LstA;
             }

@@ -343,8 +343,8 @@ namespace ABM_6.Forms.Challan
                             // Value, the later one's text is shown.
                             for (int i = 0; i < cmbUnit.Items.Count; i++)
                             {
-                                WeldanoItem objWeldanoItem = new WeldanoItem();
-                                objWeldanoItem = (WeldanoItem)cmbUnit.Items[i];
+                                AmisysItem objWeldanoItem = new AmisysItem();
+                                objWeldanoItem = (AmisysItem)cmbUnit.Items[i];
                                 if (objWeldanoItem.Value == aaUnitId)
                                 {
                                     cmbUnit.Text = objWeldanoItem.Text;

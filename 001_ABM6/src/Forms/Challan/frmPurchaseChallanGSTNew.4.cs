@@ -46,7 +46,7 @@ namespace ABM_6.Forms.Challan
             {
                 alstItem.X_Axis = gbWork.Location.X + 125;
                 alstItem.Y_Axis = gbWork.Location.Y + 630;
-                alstItem.GrpNo = ((Weldano.WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((Weldano.AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
             }
@@ -153,10 +153,10 @@ namespace ABM_6.Forms.Challan
                 // Keyword list 12 feeds the transport picker. The delivery city picker below uses
                 // list 2.
                 keywordslist = Program.ObjKeywordDL.FillList(frmList1.intKeyNo);
-                List<Weldano.WeldanoItem> Ml = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> Ml = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < keywordslist.Count; i++)
                 {
-                    Ml.Add(new Weldano.WeldanoItem(keywordslist[i].KeyValue, keywordslist[i].GrpNo));
+                    Ml.Add(new Weldano.AmisysItem(keywordslist[i].KeyValue, keywordslist[i].GrpNo));
                 }
                 frmList1.Myitems = Ml;
                 frmList1.X_Axis = gbWork.Location.X + 115;
@@ -170,7 +170,7 @@ namespace ABM_6.Forms.Challan
                     frmList1.EnterKeyPressed = false;
 
                 frmList1.ShowDialog();
-                Weldano.WeldanoItem  iModel  = frmList1.SelItem;
+                Weldano.AmisysItem  iModel  = frmList1.SelItem;
                 txtTransport.Text = iModel.Text;
                 SendKeys.Send("{TAB}");
             }
@@ -348,10 +348,10 @@ namespace ABM_6.Forms.Challan
                 }
                 List<ABM6_Item.Keyword> keywordslist = new List<ABM6_Item.Keyword>();
                 keywordslist = Program.ObjKeywordDL.FillList(frmList1.intKeyNo);
-                List<Weldano.WeldanoItem> Ml = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> Ml = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < keywordslist.Count; i++)
                 {
-                    Ml.Add(new Weldano.WeldanoItem(keywordslist[i].KeyValue, keywordslist[i].GrpNo));
+                    Ml.Add(new Weldano.AmisysItem(keywordslist[i].KeyValue, keywordslist[i].GrpNo));
                 }
                 frmList1.Myitems = Ml;
                 frmList1.X_Axis = gbWork.Location.X + 650;
@@ -368,7 +368,7 @@ namespace ABM_6.Forms.Challan
                 }
 
                 frmList1.ShowDialog();
-                Weldano.WeldanoItem iModel = frmList1.SelItem;
+                Weldano.AmisysItem iModel = frmList1.SelItem;
 
                 txtDeliveryAt.Text = iModel.Text;
                 SendKeys.Send("{TAB}");

@@ -338,7 +338,7 @@ namespace ABM_6.Forms.Challan
                 {
                     for (int i = 0; i < ObjUnitCol.Count; i++)
                     {
-                        cmbUnit.Items.Add(new Weldano.WeldanoItem(ObjUnitCol[i].Unit__UM_Unit.ToString(), ObjUnitCol[i].UnitID__UM_Id));
+                        cmbUnit.Items.Add(new Weldano.AmisysItem(ObjUnitCol[i].Unit__UM_Unit.ToString(), ObjUnitCol[i].UnitID__UM_Id));
                     }
                     cmbUnit.Text = cmbUnit.Items[0].ToString();
                 }
@@ -388,12 +388,12 @@ namespace ABM_6.Forms.Challan
                 List<ABM6_Item.ItemGroup> ObjItemCol = new List<ABM6_Item.ItemGroup>();
                 ObjItemCol = Program.ObjItemDL.ComboItemGroup();
                 cmbGroup.Items.Clear();
-                cmbGroup.Items.Add(new Weldano.WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new Weldano.AmisysItem("--ALL--", 0));
                 if (ObjItemCol.Count > 0)
                 {
                     for (int i = 0; i < ObjItemCol.Count; i++)
                     {
-                        cmbGroup.Items.Add(new Weldano.WeldanoItem(ObjItemCol[i].Name__IM_ItemName.ToString(), ObjItemCol[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new Weldano.AmisysItem(ObjItemCol[i].Name__IM_ItemName.ToString(), ObjItemCol[i].Id__IM_ItemId));
                         if (ObjItemCol[i].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
                             // The i+1 offset accounts for the "--ALL--" entry in front.
@@ -556,10 +556,10 @@ namespace ABM_6.Forms.Challan
                 dataGridView1[3, intInsertrow].Value = alstItem.SelGroup.ToString();
                 dataGridView1[4, intInsertrow].Value = alstItem.SelId;
                 dataGridView1[5, intInsertrow].Value = alstItem.SelText;
-                // Column 8 takes the unit id and column 9 its text, both from the WeldanoItem in
+                // Column 8 takes the unit id and column 9 its text, both from the AmisysItem in
                 // cmbUnit.
-                dataGridView1[8, intInsertrow].Value = ((Weldano.WeldanoItem)cmbUnit.SelectedItem).Value.ToString();
-                dataGridView1[9, intInsertrow].Value = ((Weldano.WeldanoItem)cmbUnit.SelectedItem).Text.ToString();
+                dataGridView1[8, intInsertrow].Value = ((Weldano.AmisysItem)cmbUnit.SelectedItem).Value.ToString();
+                dataGridView1[9, intInsertrow].Value = ((Weldano.AmisysItem)cmbUnit.SelectedItem).Text.ToString();
                 dataGridView1[10, intInsertrow].Value = "I";
                 //-----------------
                 dataGridView1[16, intInsertrow].Value = txtpartyname.Text.ToString();

@@ -585,7 +585,7 @@ namespace ABM_6.Forms.Challan
         {
             try
             {
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 ABM_6.MDI.frmList my1 = new ABM_6.MDI.frmList();
                 my1.strKeyCode = "Transport";
                 my1.Text = "Transport";
@@ -594,10 +594,10 @@ namespace ABM_6.Forms.Challan
                 my1.intKeyNo = 12;
                 List<ABM6_Item.Keyword> lstNew = new List<ABM6_Item.Keyword>();
                 lstNew = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> lstNew1 = new List<WeldanoItem>();
+                List<AmisysItem> lstNew1 = new List<AmisysItem>();
                 for (int i = 0; i < lstNew.Count; i++)
                 {
-                    lstNew1.Add(new WeldanoItem(lstNew[i].KeyValue__Z_KeyValue, lstNew[i].GrpNo__Z_GrpNo));
+                    lstNew1.Add(new AmisysItem(lstNew[i].KeyValue__Z_KeyValue, lstNew[i].GrpNo__Z_GrpNo));
                 }
                 my1.Myitems = lstNew1;
                 my1.X_Axis = this.txtTransport.Location.X + 20;
@@ -626,7 +626,7 @@ namespace ABM_6.Forms.Challan
         {
             try
             {
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 ABM_6.MDI.frmList my1 = new ABM_6.MDI.frmList();
                 my1.strKeyCode = "DeliveryAt";
                 // Keyword group 11 is used both for the list's key number and for FillList, and
@@ -634,10 +634,10 @@ namespace ABM_6.Forms.Challan
                 my1.intKeyNo = 11;
                 List<ABM6_Item.Keyword> lstNew = new List<ABM6_Item.Keyword>();
                 lstNew = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> lstNew1 = new List<WeldanoItem>();
+                List<AmisysItem> lstNew1 = new List<AmisysItem>();
                 for (int i = 0; i < lstNew.Count; i++)
                 {
-                    lstNew1.Add(new WeldanoItem(lstNew[i].KeyValue__Z_KeyValue, lstNew[i].GrpNo__Z_GrpNo));
+                    lstNew1.Add(new AmisysItem(lstNew[i].KeyValue__Z_KeyValue, lstNew[i].GrpNo__Z_GrpNo));
                 }
                 my1.Myitems = lstNew1;
                 my1.X_Axis = this.txtDeliveryAt.Location.X + 20;

@@ -480,7 +480,7 @@ namespace ABM_6.Forms.Challan
         {
             try
             {
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 frmList FrmList = new frmList();
                 FrmList.strKeyCode = "Haste";
                 FrmList.Text = "Haste";
@@ -507,10 +507,10 @@ namespace ABM_6.Forms.Challan
                 // The list entries come from the keyword master for this key number, each shown by
                 // its value and carrying its group number.
                 MyList = Program.ObjKeywordDL.FillList(FrmList.intKeyNo);
-                List<WeldanoItem> MyItems = new List<WeldanoItem>();
+                List<AmisysItem> MyItems = new List<AmisysItem>();
                 for (int i = 0; i < MyList.Count; i++)
                 {
-                    MyItems.Add(new Weldano.WeldanoItem(MyList[i].KeyValue__Z_KeyValue, (long)MyList[i].GrpNo__Z_GrpNo));
+                    MyItems.Add(new Weldano.AmisysItem(MyList[i].KeyValue__Z_KeyValue, (long)MyList[i].GrpNo__Z_GrpNo));
                 }
                 FrmList.Myitems = MyItems;
                 FrmList.X_Axis = gbWork.Location.X + 115;
@@ -547,7 +547,7 @@ namespace ABM_6.Forms.Challan
         {
             try
             {
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 frmList FrmList = new frmList();
                 FrmList.strKeyCode = "PartyName";
                 FrmList.Text = "PartyName";
@@ -569,10 +569,10 @@ namespace ABM_6.Forms.Challan
 
                 List<ABM6_Item.Keyword> MyList = new List<ABM6_Item.Keyword>();
                 MyList = Program.ObjKeywordDL.FillList(FrmList.intKeyNo);
-                List<WeldanoItem> MyItems = new List<WeldanoItem>();
+                List<AmisysItem> MyItems = new List<AmisysItem>();
                 for (int i = 0; i < MyList.Count; i++)
                 {
-                    MyItems.Add(new Weldano.WeldanoItem(MyList[i].KeyValue__Z_KeyValue, (long)MyList[i].GrpNo__Z_GrpNo));
+                    MyItems.Add(new Weldano.AmisysItem(MyList[i].KeyValue__Z_KeyValue, (long)MyList[i].GrpNo__Z_GrpNo));
                 }
                 FrmList.Myitems = MyItems;
                 FrmList.X_Axis = gbWork.Location.X + 115;
@@ -604,7 +604,7 @@ namespace ABM_6.Forms.Challan
         {
             try
             {
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 frmList FrmList = new frmList();
                 FrmList.strKeyCode = "Schedule";
                 FrmList.Text = "Schedule";
@@ -626,10 +626,10 @@ namespace ABM_6.Forms.Challan
 
                 List<ABM6_Item.Keyword> MyList = new List<ABM6_Item.Keyword>();
                 MyList = Program.ObjKeywordDL.FillList(FrmList.intKeyNo);
-                List<WeldanoItem> MyItems = new List<WeldanoItem>();
+                List<AmisysItem> MyItems = new List<AmisysItem>();
                 for (int i = 0; i < MyList.Count; i++)
                 {
-                    MyItems.Add(new Weldano.WeldanoItem(MyList[i].KeyValue__Z_KeyValue, (long)MyList[i].GrpNo__Z_GrpNo));
+                    MyItems.Add(new Weldano.AmisysItem(MyList[i].KeyValue__Z_KeyValue, (long)MyList[i].GrpNo__Z_GrpNo));
                 }
                 FrmList.Myitems = MyItems;
                 FrmList.X_Axis = gbWork.Location.X + 115;

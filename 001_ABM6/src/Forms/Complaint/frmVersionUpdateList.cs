@@ -407,9 +407,9 @@ namespace ABM_6.Forms.Complaint
             // which writes cells by column index.
             AddColumn();
             cmbProduct.Items.Clear();
-            cmbProduct.Items.Add(new Weldano.WeldanoItem("ABM-5.2", 1));
-            cmbProduct.Items.Add(new Weldano.WeldanoItem("ABM-6.2", 2));
-            cmbProduct.Items.Add(new Weldano.WeldanoItem("ASRP", 3));
+            cmbProduct.Items.Add(new Weldano.AmisysItem("ABM-5.2", 1));
+            cmbProduct.Items.Add(new Weldano.AmisysItem("ABM-6.2", 2));
+            cmbProduct.Items.Add(new Weldano.AmisysItem("ASRP", 3));
 
             // The product comes from the company INI, defaulting to "ABM-6.2". Setting Text to a
             // matching item fires SelectedIndexChanged, which runs FillGv, so the columns must
@@ -508,7 +508,7 @@ namespace ABM_6.Forms.Complaint
             alstCustomer.Items.Clear();
             for (int i = 0; i < ListAccount.Count; i++)
             {
-                alstCustomer.Items.Add(new Weldano.WeldanoItem(ListAccount[i].Code__AM_AccCode + " - " + ListAccount[i].Name__AM_AccName, ListAccount[i].Id__AM_AccId));
+                alstCustomer.Items.Add(new Weldano.AmisysItem(ListAccount[i].Code__AM_AccCode + " - " + ListAccount[i].Name__AM_AccName, ListAccount[i].Id__AM_AccId));
             }
         }
 
@@ -527,7 +527,7 @@ namespace ABM_6.Forms.Complaint
             alstVersion.Items.Clear();
             for (int i = 0; i < ListAccount.Count; i++)
             {
-                alstVersion.Items.Add(new Weldano.WeldanoItem(ListAccount[i].Version__V_Version, ListAccount[i].Id__V_Id));
+                alstVersion.Items.Add(new Weldano.AmisysItem(ListAccount[i].Version__V_Version, ListAccount[i].Id__V_Id));
             }
         }
         #endregion

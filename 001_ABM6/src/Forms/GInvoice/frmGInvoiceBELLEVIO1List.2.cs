@@ -654,9 +654,9 @@ namespace ABM_6.Forms.GInvoice
                     }
                     else
                     {
-                        Originaldup = ((WeldanoItem)this.cmbInvoiceType.SelectedItem).Text.ToString();
+                        Originaldup = ((AmisysItem)this.cmbInvoiceType.SelectedItem).Text.ToString();
                         // The report file is the combo item's Text2 plus ".rpt".
-                        ReportName = ((WeldanoItem)this.cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        ReportName = ((AmisysItem)this.cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
                 }
                 else

@@ -319,12 +319,12 @@ namespace ABM_6.Forms.GInvoice
                 objRpt.DirectPrint = "T";
             }
 
-            List<WeldanoItem> ItemList = new List<WeldanoItem>();
+            List<AmisysItem> ItemList = new List<AmisysItem>();
 
-            ItemList.Add(new WeldanoItem("HeaderVisible", 0,HeaderVisible,0));
-            ItemList.Add(new WeldanoItem("FooterName", 0,Program.CmpName, 0));   
-            ItemList.Add(new WeldanoItem("DMFactor", 0, DMFactor, 0));
-            ItemList.Add(new WeldanoItem("strIds1", 0,Tp, 0));
+            ItemList.Add(new AmisysItem("HeaderVisible", 0,HeaderVisible,0));
+            ItemList.Add(new AmisysItem("FooterName", 0,Program.CmpName, 0));   
+            ItemList.Add(new AmisysItem("DMFactor", 0, DMFactor, 0));
+            ItemList.Add(new AmisysItem("strIds1", 0,Tp, 0));
 
             objRpt.ParameterList = ItemList;
 
@@ -436,13 +436,13 @@ namespace ABM_6.Forms.GInvoice
             // whatever layout is chosen.
             string DMFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
 
-            List<WeldanoItem> ItemList = new List<WeldanoItem>();
+            List<AmisysItem> ItemList = new List<AmisysItem>();
 
-            ItemList.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-            ItemList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            ItemList.Add(new WeldanoItem("DMFactor", 0,DMFactor, 0));
-            ItemList.Add(new WeldanoItem("Header", 0, Header, 0));
-            ItemList.Add(new WeldanoItem("strIds1", 0, Tp, 0));
+            ItemList.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+            ItemList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            ItemList.Add(new AmisysItem("DMFactor", 0,DMFactor, 0));
+            ItemList.Add(new AmisysItem("Header", 0, Header, 0));
+            ItemList.Add(new AmisysItem("strIds1", 0, Tp, 0));
 
             objRpt.ParameterList = ItemList;
 

@@ -344,17 +344,17 @@ namespace ABM_6.Forms.GInvoice
             // absent.
             string mxctr1 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
 
-            List<WeldanoItem> ParameterList = new List<WeldanoItem>();
-            ParameterList.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible, 0));
-            ParameterList.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-            ParameterList.Add(new WeldanoItem("DMFactor", 0, mxctr1, 0));
-            ParameterList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+            List<AmisysItem> ParameterList = new List<AmisysItem>();
+            ParameterList.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible, 0));
+            ParameterList.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+            ParameterList.Add(new AmisysItem("DMFactor", 0, mxctr1, 0));
+            ParameterList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
 
-            ParameterList.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+            ParameterList.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
             // State and state code are fixed values here, not read from the company settings.
-            ParameterList.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-            ParameterList.Add(new WeldanoItem("StateCode", 0, "24", 0));
-            ParameterList.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));           
+            ParameterList.Add(new AmisysItem("State", 0, "Gujarat", 0));
+            ParameterList.Add(new AmisysItem("StateCode", 0, "24", 0));
+            ParameterList.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));           
             
             ObjReportViewer.ParameterList = ParameterList;
             ObjReportViewer.Show();
@@ -415,12 +415,12 @@ namespace ABM_6.Forms.GInvoice
 
             string mxrn = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
 
-            List<WeldanoItem> ParameterList = new List<WeldanoItem>();
-            ParameterList.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible, 0));
-            ParameterList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            ParameterList.Add(new WeldanoItem("DMFactor", 0, mxrn, 0));
-            ParameterList.Add(new WeldanoItem("Header", 0, strHeader, 0));
-            ParameterList.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
+            List<AmisysItem> ParameterList = new List<AmisysItem>();
+            ParameterList.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible, 0));
+            ParameterList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            ParameterList.Add(new AmisysItem("DMFactor", 0, mxrn, 0));
+            ParameterList.Add(new AmisysItem("Header", 0, strHeader, 0));
+            ParameterList.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
             ObjReportViewer.ParameterList = ParameterList;
             ObjReportViewer.Show();
         }

@@ -195,9 +195,9 @@ namespace ABM_6.Forms.GInvoice
                 ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = int.Parse(cmbInvType.SelectedValue.ToString());
                 ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(cmbSales.SelectedValue.ToString());
                 ObjInvoice.StrInvNo__IM_StrInvNo = txtStrInvNo.Text.ToString();
-                // This line assumes the rate list items are Weldano.WeldanoItem; any other item
+                // This line assumes the rate list items are Weldano.AmisysItem; any other item
                 // type throws on the cast.
-                ObjInvoice.RateListId__IM_RateListId = ((Weldano.WeldanoItem)cmbratelist.SelectedItem).Value;
+                ObjInvoice.RateListId__IM_RateListId = ((Weldano.AmisysItem)cmbratelist.SelectedItem).Value;
                 ObjInvoice.CustomerId__IM_CustId = alstcustomerNew.SelId;
                 MasterLogString = MasterLogString + "Customer Id :" + alstcustomerNew.SelId.ToString() + " ,";
                 MasterLogString = MasterLogString + "Customer Name :" + alstcustomerNew.SelText.ToString() + " ,";

@@ -571,10 +571,10 @@ namespace ABM_6.Forms.GInvoice
                     }
                     else
                     {
-                        Originaldup = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
                         // The combo item's Text is the copy label and Text2 is the report file
                         // name without its extension.
-                        Reportname = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        Reportname = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
                 }
                 else
@@ -828,13 +828,13 @@ namespace ABM_6.Forms.GInvoice
             {
                 CmbUser.Items.Clear();
                 // Item 0 is the placeholder with id 0 and is selected by default.
-                CmbUser.Items.Add(new WeldanoItem("User", 0));
+                CmbUser.Items.Add(new AmisysItem("User", 0));
 
                 if (Program.lstUser.Count > 0)
                 {
                     for (int uCount = 0; uCount < Program.lstUser.Count; uCount++)
                     {
-                        CmbUser.Items.Add(new WeldanoItem(Program.lstUser[uCount].User__UM_User.ToString(), Program.lstUser[uCount].ID__UM_Id));
+                        CmbUser.Items.Add(new AmisysItem(Program.lstUser[uCount].User__UM_User.ToString(), Program.lstUser[uCount].ID__UM_Id));
                     }
                 }
                 CmbUser.Text = CmbUser.Items[0].ToString();

@@ -17,7 +17,7 @@ namespace ABM_6.Forms.GInvoice
             try
             {
                 MDI.frmList frmListForm = new MDI.frmList();
-                Weldano.WeldanoItem item;
+                Weldano.AmisysItem item;
 
                 frmListForm.strKeyCode = "City";
                 frmListForm.Text = "City";
@@ -31,10 +31,10 @@ namespace ABM_6.Forms.GInvoice
                 List<ABM6_Item.Keyword> Plst = new List<ABM6_Item.Keyword>();
                 // Keyword group 2 is the city list used by this lookup.
                 Plst = Program.ObjKeywordDL.FillList(2);
-                List<Weldano.WeldanoItem> ListGlPg = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> ListGlPg = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < Plst.Count; i++)
                 {
-                    ListGlPg.Add(new Weldano.WeldanoItem(Plst[i].KeyValue__Z_KeyValue, Plst[i].GrpNo__Z_GrpNo));
+                    ListGlPg.Add(new Weldano.AmisysItem(Plst[i].KeyValue__Z_KeyValue, Plst[i].GrpNo__Z_GrpNo));
                 }
                 frmListForm.Myitems = ListGlPg;
                 frmListForm.X_Axis = gbWork.Location.X + 710;
@@ -133,8 +133,8 @@ namespace ABM_6.Forms.GInvoice
                     }
                     else
                     {
-                        Originaldup = ((Weldano.WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
-                        ReportName = ((Weldano.WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        Originaldup = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        ReportName = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
                 }
                 else
@@ -323,8 +323,8 @@ namespace ABM_6.Forms.GInvoice
                         // Without the multi-type option, the copy label and report come from the
                         // invoice-type combo. Text is the copy label and Text2 is the report name
                         // without its ".rpt" extension.
-                        Originaldup = ((Weldano.WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
-                        ReportName = ((Weldano.WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        Originaldup = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        ReportName = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
                 }
                 else

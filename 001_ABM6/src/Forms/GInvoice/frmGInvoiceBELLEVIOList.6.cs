@@ -152,20 +152,20 @@ namespace ABM_6.Forms.GInvoice
                     // MaxCounter1 is read from the company INI under this screen's section, with
                     // "20" used when the key is absent. It is sent as the DMFactor parameter.
                     string sDMFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    List<WeldanoItem> objPList1 = new List<WeldanoItem>();
+                    List<AmisysItem> objPList1 = new List<AmisysItem>();
                     // Parameter names must match the ones defined inside the .rpt files. A
                     // misspelt name will not line up with the report's parameter.
-                    objPList1.Add(new WeldanoItem("HeaderVisible", 0, stWithAdd));
-                    objPList1.Add(new WeldanoItem("strIds1", 0, t_strIds));
-                    objPList1.Add(new WeldanoItem("strIds2", 0, t_strIds2));
+                    objPList1.Add(new AmisysItem("HeaderVisible", 0, stWithAdd));
+                    objPList1.Add(new AmisysItem("strIds1", 0, t_strIds));
+                    objPList1.Add(new AmisysItem("strIds2", 0, t_strIds2));
 
-                    objPList1.Add(new WeldanoItem("DMFactor", 0, sDMFactor));
-                    objPList1.Add(new WeldanoItem("FooterName", 0, Program.CmpName));
-                    objPList1.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo));
+                    objPList1.Add(new AmisysItem("DMFactor", 0, sDMFactor));
+                    objPList1.Add(new AmisysItem("FooterName", 0, Program.CmpName));
+                    objPList1.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo));
                     // State and StateCode are fixed strings here, not read from settings.
-                    objPList1.Add(new WeldanoItem("State", 0, "Gujarat"));
-                    objPList1.Add(new WeldanoItem("StateCode", 0, "24"));
-                    objPList1.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString()));
+                    objPList1.Add(new AmisysItem("State", 0, "Gujarat"));
+                    objPList1.Add(new AmisysItem("StateCode", 0, "24"));
+                    objPList1.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString()));
                     objFrm.ParameterList = objPList1;
                     // With email ticked, Load_Function is called instead of Show, and ToEmail
                     // takes MailId. btnPrintNew_Click fills MailId before this method is called.
@@ -184,17 +184,17 @@ namespace ABM_6.Forms.GInvoice
                     if (chkPrintPreview.Checked == false)
                         objFrm.DirectPrint = "T";
                     string sDMFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    List<WeldanoItem> objPList1 = new List<WeldanoItem>();
-                    objPList1.Add(new WeldanoItem("HeaderVisible", 0, stWithAdd));
-                    objPList1.Add(new WeldanoItem("strIds1", 0, t_strIds));
-                    objPList1.Add(new WeldanoItem("strIds2", 0, t_strIds2));
+                    List<AmisysItem> objPList1 = new List<AmisysItem>();
+                    objPList1.Add(new AmisysItem("HeaderVisible", 0, stWithAdd));
+                    objPList1.Add(new AmisysItem("strIds1", 0, t_strIds));
+                    objPList1.Add(new AmisysItem("strIds2", 0, t_strIds2));
 
-                    objPList1.Add(new WeldanoItem("DMFactor", 0, sDMFactor));
-                    objPList1.Add(new WeldanoItem("FooterName", 0, Program.CmpName));
-                    objPList1.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo));
-                    objPList1.Add(new WeldanoItem("State", 0, "Gujarat"));
-                    objPList1.Add(new WeldanoItem("StateCode", 0, "24"));
-                    objPList1.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString()));
+                    objPList1.Add(new AmisysItem("DMFactor", 0, sDMFactor));
+                    objPList1.Add(new AmisysItem("FooterName", 0, Program.CmpName));
+                    objPList1.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo));
+                    objPList1.Add(new AmisysItem("State", 0, "Gujarat"));
+                    objPList1.Add(new AmisysItem("StateCode", 0, "24"));
+                    objPList1.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString()));
                     objFrm.ParameterList = objPList1;
                     if (chkEmail.Checked == true)
                     {
@@ -213,17 +213,17 @@ namespace ABM_6.Forms.GInvoice
                     if (chkPrintPreview.Checked == false)
                         objFrm1.DirectPrint = "T";
                     string sDMFactor1 = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    List<WeldanoItem> objPList2 = new List<WeldanoItem>();
-                    objPList2.Add(new WeldanoItem("HeaderVisible", 0, stWithAdd));
-                    objPList2.Add(new WeldanoItem("strIds1", 0, t_strIds));
-                    objPList2.Add(new WeldanoItem("strIds2", 0, t_strIds2));
+                    List<AmisysItem> objPList2 = new List<AmisysItem>();
+                    objPList2.Add(new AmisysItem("HeaderVisible", 0, stWithAdd));
+                    objPList2.Add(new AmisysItem("strIds1", 0, t_strIds));
+                    objPList2.Add(new AmisysItem("strIds2", 0, t_strIds2));
 
-                    objPList2.Add(new WeldanoItem("DMFactor", 0, sDMFactor1));
-                    objPList2.Add(new WeldanoItem("FooterName", 0, Program.CmpName));
-                    objPList2.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo));
-                    objPList2.Add(new WeldanoItem("State", 0, "Gujarat"));
-                    objPList2.Add(new WeldanoItem("StateCode", 0, "24"));
-                    objPList2.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString()));
+                    objPList2.Add(new AmisysItem("DMFactor", 0, sDMFactor1));
+                    objPList2.Add(new AmisysItem("FooterName", 0, Program.CmpName));
+                    objPList2.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo));
+                    objPList2.Add(new AmisysItem("State", 0, "Gujarat"));
+                    objPList2.Add(new AmisysItem("StateCode", 0, "24"));
+                    objPList2.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString()));
                     objFrm1.ParameterList = objPList2;
                     if (chkEmail.Checked == true)
                     {
@@ -325,12 +325,12 @@ namespace ABM_6.Forms.GInvoice
                 // The INI section here is ChallanList, not DBSalesGInvoiceList, so this DMFactor
                 // is set apart from the invoice one.
                 string sDMFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
-                List<WeldanoItem> objPList = new List<WeldanoItem>();
-                objPList.Add(new WeldanoItem("HeaderVisible", 0, stWithAdd));
-                objPList.Add(new WeldanoItem("FooterName", 0, Program.CmpName));
-                objPList.Add(new WeldanoItem("DMFactor", 0, sDMFactor));
-                objPList.Add(new WeldanoItem("Header", 0, pType));
-                objPList.Add(new WeldanoItem("strIds1", 0, t_strIds));
+                List<AmisysItem> objPList = new List<AmisysItem>();
+                objPList.Add(new AmisysItem("HeaderVisible", 0, stWithAdd));
+                objPList.Add(new AmisysItem("FooterName", 0, Program.CmpName));
+                objPList.Add(new AmisysItem("DMFactor", 0, sDMFactor));
+                objPList.Add(new AmisysItem("Header", 0, pType));
+                objPList.Add(new AmisysItem("strIds1", 0, t_strIds));
                 objFrm.ParameterList = objPList;
                 // No email path and no DirectPrint branch for email here. The viewer is always
                 // shown, subject to DirectPrint.
@@ -959,16 +959,16 @@ namespace ABM_6.Forms.GInvoice
                     Repname = "rptEInvoicebill.rpt";
                 }
                 ABM_6.Reports.Master.rptViewer objFrm = new ABM_6.Reports.Master.rptViewer();
-                List<WeldanoItem> objPList = new List<WeldanoItem>();
+                List<AmisysItem> objPList = new List<AmisysItem>();
                 objFrm.ReportName = Repname;
                 objFrm.ReportPath = Program.oGlobal.RptPath;
                 // Builds Place as "City,State-Pincode" from the firm settings, for example
                 // "Surat,Gujarat-395003".
                 string pl = Program.oGlobal.FormCity + "," + Program.oGlobal.FormState + "-" + Program.oGlobal.FormPincode;
-                objPList.Add(new WeldanoItem("strIds1", 0, StrRefIds));
-                objPList.Add(new WeldanoItem("GSTNo", 0, Program.oGlobal.GSTNo));
-                objPList.Add(new WeldanoItem("GSTName", 0, Program.oGlobal.FormName));
-                objPList.Add(new WeldanoItem("Place", 0, pl));
+                objPList.Add(new AmisysItem("strIds1", 0, StrRefIds));
+                objPList.Add(new AmisysItem("GSTNo", 0, Program.oGlobal.GSTNo));
+                objPList.Add(new AmisysItem("GSTName", 0, Program.oGlobal.FormName));
+                objPList.Add(new AmisysItem("Place", 0, pl));
                 objFrm.ParameterList = objPList;
                 // Email uses MailId, which is set only when the email box was ticked before the
                 // routing in btnPrintNew_Click. E-way bill and e-invoice choices return before

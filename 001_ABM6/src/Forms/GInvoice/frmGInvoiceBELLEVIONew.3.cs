@@ -46,8 +46,8 @@ namespace ABM_6.Forms.GInvoice {
                 // one item matches, the last one wins. If none matches, the text is left as it
                 // was.
                 for( int i = 0 ; i < cmbratelist.Items.Count ; i++ ) {
-                    WeldanoItem oItem = new WeldanoItem();
-                    oItem = ( WeldanoItem )cmbratelist.Items[i];
+                    AmisysItem oItem = new AmisysItem();
+                    oItem = ( AmisysItem )cmbratelist.Items[i];
                     if( oItem.Value == ObjInvoice.RateListId__IM_RateListId ) {
                         cmbratelist.Text = oItem.Text;
                     }
@@ -405,16 +405,16 @@ namespace ABM_6.Forms.GInvoice {
             string strDMFactor = INIAccess.INIRead( Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20" );
 
 
-            List<WeldanoItem> lst = new List<WeldanoItem>();
-            lst.Add( new WeldanoItem( "HeaderVisible", 0, strheaderflag, 0 ) );
-            lst.Add( new WeldanoItem( "strIds1", 0, StrRefIds, 0 ) );
-            lst.Add( new WeldanoItem( "DMFactor", 0, strDMFactor, 0 ) );
-            lst.Add( new WeldanoItem( "FooterName", 0, Program.CmpName, 0 ) );
-            lst.Add( new WeldanoItem( "strGSTNo", 0, Program.oGlobal.GSTNo, 0 ) );
+            List<AmisysItem> lst = new List<AmisysItem>();
+            lst.Add( new AmisysItem( "HeaderVisible", 0, strheaderflag, 0 ) );
+            lst.Add( new AmisysItem( "strIds1", 0, StrRefIds, 0 ) );
+            lst.Add( new AmisysItem( "DMFactor", 0, strDMFactor, 0 ) );
+            lst.Add( new AmisysItem( "FooterName", 0, Program.CmpName, 0 ) );
+            lst.Add( new AmisysItem( "strGSTNo", 0, Program.oGlobal.GSTNo, 0 ) );
             // State and state code are passed as fixed values, not read from company settings.
-            lst.Add( new WeldanoItem( "State", 0, "Gujarat", 0 ) );
-            lst.Add( new WeldanoItem( "StateCode", 0, "24", 0 ) );
-            lst.Add( new WeldanoItem( "ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0 ) );
+            lst.Add( new AmisysItem( "State", 0, "Gujarat", 0 ) );
+            lst.Add( new AmisysItem( "StateCode", 0, "24", 0 ) );
+            lst.Add( new AmisysItem( "ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0 ) );
 
             objRptViewer.ParameterList = lst;
             objRptViewer.Show();
@@ -467,12 +467,12 @@ namespace ABM_6.Forms.GInvoice {
 
             string strDMFactor = INIAccess.INIRead( Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20" );
 
-            List<WeldanoItem> lst = new List<WeldanoItem>();
-            lst.Add( new WeldanoItem( "HeaderVisible", 0, strheaderflag, 0 ) );
-            lst.Add( new WeldanoItem( "FooterName", 0, Program.CmpName, 0 ) );
-            lst.Add( new WeldanoItem( "DMFactor", 0, strDMFactor, 0 ) );
-            lst.Add( new WeldanoItem( "Header", 0, strHeader, 0 ) );
-            lst.Add( new WeldanoItem( "strIds1", 0, StrRefIds, 0 ) );
+            List<AmisysItem> lst = new List<AmisysItem>();
+            lst.Add( new AmisysItem( "HeaderVisible", 0, strheaderflag, 0 ) );
+            lst.Add( new AmisysItem( "FooterName", 0, Program.CmpName, 0 ) );
+            lst.Add( new AmisysItem( "DMFactor", 0, strDMFactor, 0 ) );
+            lst.Add( new AmisysItem( "Header", 0, strHeader, 0 ) );
+            lst.Add( new AmisysItem( "strIds1", 0, StrRefIds, 0 ) );
 
             objRptViewer.ParameterList = lst;
             objRptViewer.Show();

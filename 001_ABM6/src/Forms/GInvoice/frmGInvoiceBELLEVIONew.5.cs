@@ -190,7 +190,7 @@ namespace ABM_6.Forms.GInvoice
                     long RateListId = 0;
                     if (RateType == "5")
                     {
-                        RateListId = ((Weldano.WeldanoItem)cmbratelist.SelectedItem).Value;
+                        RateListId = ((Weldano.AmisysItem)cmbratelist.SelectedItem).Value;
                         dt = Program.ObjItemDL.ReadItemInvoice_dt(RateListId, alstItem.SelId);
                         Get_Rate_byRateList(dt);
                     }

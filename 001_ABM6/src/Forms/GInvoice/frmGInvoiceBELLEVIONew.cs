@@ -246,7 +246,7 @@ namespace ABM_6.Forms.GInvoice
                 ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(cmbSales.SelectedValue.ToString());
                 ObjInvoice.StrInvNo__IM_StrInvNo = txtStrInvNo.Text.ToString();
                 // Casting the rate list item throws when nothing is selected.
-                ObjInvoice.RateListId__IM_RateListId = ((WeldanoItem)cmbratelist.SelectedItem).Value;
+                ObjInvoice.RateListId__IM_RateListId = ((AmisysItem)cmbratelist.SelectedItem).Value;
                 ObjInvoice.CustomerId__IM_CustId = alstcustomerNew.SelId;
 
                 // Header values build up in this string and are written as one log line after the

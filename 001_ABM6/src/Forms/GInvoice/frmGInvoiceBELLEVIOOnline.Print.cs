@@ -113,22 +113,22 @@ namespace ABM_6.Forms.GInvoice
 
                 frm.ReportPath = Program.oGlobal.RptPath;
 
-                List<WeldanoItem> weldanoItems = new List<WeldanoItem>();
-                weldanoItems.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible, 0));
-                weldanoItems.Add(new WeldanoItem("strIds1", 0, strIDs, 0));
-                weldanoItems.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                weldanoItems.Add(new WeldanoItem("Header", 0, Gstr, 0));
-                weldanoItems.Add(new WeldanoItem("FromDate", 0, Mdtfrom.ToShortDateString(), 0));
-                weldanoItems.Add(new WeldanoItem("ToDate", 0, Mdtto.ToShortDateString(), 0));
+                List<AmisysItem> weldanoItems = new List<AmisysItem>();
+                weldanoItems.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible, 0));
+                weldanoItems.Add(new AmisysItem("strIds1", 0, strIDs, 0));
+                weldanoItems.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                weldanoItems.Add(new AmisysItem("Header", 0, Gstr, 0));
+                weldanoItems.Add(new AmisysItem("FromDate", 0, Mdtfrom.ToShortDateString(), 0));
+                weldanoItems.Add(new AmisysItem("ToDate", 0, Mdtto.ToShortDateString(), 0));
                 // "--ALL--" means no filter, so the sub-header is left blank rather than showing
                 // that text.
                 if (cmbRegisterd.Text != "--ALL--")
                 {
-                    weldanoItems.Add(new WeldanoItem("SubHeader", 0, cmbRegisterd.Text.ToString(), 0));
+                    weldanoItems.Add(new AmisysItem("SubHeader", 0, cmbRegisterd.Text.ToString(), 0));
                 }
                 else
                 {
-                    weldanoItems.Add(new WeldanoItem("SubHeader", 0, "", 0));
+                    weldanoItems.Add(new AmisysItem("SubHeader", 0, "", 0));
                 }
 
                 frm.ParameterList = weldanoItems;
@@ -224,12 +224,12 @@ namespace ABM_6.Forms.GInvoice
                 string strValue = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList",
 "MaxCounter", "20");
 
-                List<WeldanoItem> weldanoItems = new List<WeldanoItem>();
-                weldanoItems.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible, 0));
-                weldanoItems.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                weldanoItems.Add(new WeldanoItem("DMFactor", 0, strValue, 0));
-                weldanoItems.Add(new WeldanoItem("Header", 0, cmbPrintList.Text, 0));
-                weldanoItems.Add(new WeldanoItem("strIds1", 0, strIDs, 0));
+                List<AmisysItem> weldanoItems = new List<AmisysItem>();
+                weldanoItems.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible, 0));
+                weldanoItems.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                weldanoItems.Add(new AmisysItem("DMFactor", 0, strValue, 0));
+                weldanoItems.Add(new AmisysItem("Header", 0, cmbPrintList.Text, 0));
+                weldanoItems.Add(new AmisysItem("strIds1", 0, strIDs, 0));
 
                 frm.ParameterList = weldanoItems;
 
@@ -346,12 +346,12 @@ namespace ABM_6.Forms.GInvoice
             string strValue = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList",
 "MaxCounter1", "20");
 
-            List<WeldanoItem> weldanoItems = new List<WeldanoItem>();
-            weldanoItems.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible, 0));
-            weldanoItems.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            weldanoItems.Add(new WeldanoItem("DMFactor", 0, strValue, 0));
-            weldanoItems.Add(new WeldanoItem("strIds1", 0, strIDs, 0));
-            weldanoItems.Add(new WeldanoItem("strIds2", 0, strIDs1, 0));
+            List<AmisysItem> weldanoItems = new List<AmisysItem>();
+            weldanoItems.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible, 0));
+            weldanoItems.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            weldanoItems.Add(new AmisysItem("DMFactor", 0, strValue, 0));
+            weldanoItems.Add(new AmisysItem("strIds1", 0, strIDs, 0));
+            weldanoItems.Add(new AmisysItem("strIds2", 0, strIDs1, 0));
 
             frm.ParameterList=weldanoItems;
         
@@ -680,11 +680,11 @@ namespace ABM_6.Forms.GInvoice
                 {
                     frm.DirectPrint = "T";
                 }
-                List<WeldanoItem> weldanoItems = new List<WeldanoItem>();
-                weldanoItems.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible, 0));
-                weldanoItems.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                weldanoItems.Add(new WeldanoItem("DMFactor", 0, strValue, 0));
-                weldanoItems.Add(new WeldanoItem("strIds1", 0, strIDs, 0));
+                List<AmisysItem> weldanoItems = new List<AmisysItem>();
+                weldanoItems.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible, 0));
+                weldanoItems.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                weldanoItems.Add(new AmisysItem("DMFactor", 0, strValue, 0));
+                weldanoItems.Add(new AmisysItem("strIds1", 0, strIDs, 0));
                 frm.ParameterList = weldanoItems;
                
                 if (chkEmail.Checked == true)
@@ -807,13 +807,13 @@ namespace ABM_6.Forms.GInvoice
                 
                 string strValue = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList","MaxCounter1", "20");
 
-                List<WeldanoItem> weldanoItems = new List<WeldanoItem>();
-                weldanoItems.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible, 0));
-                weldanoItems.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                weldanoItems.Add(new WeldanoItem("DMFactor", 0, strValue, 0));
-                weldanoItems.Add(new WeldanoItem("Header", 0, strHdr, 0));
-                weldanoItems.Add(new WeldanoItem("strIds1", 0, strIDs, 0));
-                weldanoItems.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
+                List<AmisysItem> weldanoItems = new List<AmisysItem>();
+                weldanoItems.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible, 0));
+                weldanoItems.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                weldanoItems.Add(new AmisysItem("DMFactor", 0, strValue, 0));
+                weldanoItems.Add(new AmisysItem("Header", 0, strHdr, 0));
+                weldanoItems.Add(new AmisysItem("strIds1", 0, strIDs, 0));
+                weldanoItems.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
                 frm.ParameterList=weldanoItems;
 
                 if (chkEmail.Checked == true)

@@ -99,18 +99,18 @@ namespace ABM_6.Forms.GInvoice
                     // The DMFactor comes from the company INI and defaults to "20" when the key is
                     // absent.
                     string strDMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    List<WeldanoItem> pramlist = new List<WeldanoItem>();
-                    pramlist.Add(new WeldanoItem("HeaderVisible", 0, WithAddress, 0));
-                    pramlist.Add(new WeldanoItem("strIds1", 0, Ids, 0));
-                    pramlist.Add(new WeldanoItem("strIds2", 0, Invids, 0));
-                    pramlist.Add(new WeldanoItem("DMFactor", 0, strDMFactor, 0));
-                    pramlist.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    pramlist.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                    List<AmisysItem> pramlist = new List<AmisysItem>();
+                    pramlist.Add(new AmisysItem("HeaderVisible", 0, WithAddress, 0));
+                    pramlist.Add(new AmisysItem("strIds1", 0, Ids, 0));
+                    pramlist.Add(new AmisysItem("strIds2", 0, Invids, 0));
+                    pramlist.Add(new AmisysItem("DMFactor", 0, strDMFactor, 0));
+                    pramlist.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    pramlist.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
                     // The state name and state code are fixed values sent to every invoice report,
                     // whatever the customer's state.
-                    pramlist.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                    pramlist.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                    pramlist.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                    pramlist.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                    pramlist.Add(new AmisysItem("StateCode", 0, "24", 0));
+                    pramlist.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                     f1.ParameterList = pramlist;
                     // Email mode renders through Load_Function for MailId, which btnPrintNew_Click
                     // fills only after checking that all selected rows share one customer.
@@ -129,16 +129,16 @@ namespace ABM_6.Forms.GInvoice
                     f1.ReportPath = Program.oGlobal.RptPath;
                     if (!chkPrintPreview.Checked) { f1.DirectPrint = "T"; }
                     string strDMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    List<WeldanoItem> pramlist = new List<WeldanoItem>();
-                    pramlist.Add(new WeldanoItem("HeaderVisible", 0, WithAddress, 0));
-                    pramlist.Add(new WeldanoItem("strIds1", 0, Ids, 0));
-                    pramlist.Add(new WeldanoItem("strIds2", 0, Invids, 0));
-                    pramlist.Add(new WeldanoItem("DMFactor", 0, strDMFactor, 0));
-                    pramlist.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    pramlist.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                    pramlist.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                    pramlist.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                    pramlist.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                    List<AmisysItem> pramlist = new List<AmisysItem>();
+                    pramlist.Add(new AmisysItem("HeaderVisible", 0, WithAddress, 0));
+                    pramlist.Add(new AmisysItem("strIds1", 0, Ids, 0));
+                    pramlist.Add(new AmisysItem("strIds2", 0, Invids, 0));
+                    pramlist.Add(new AmisysItem("DMFactor", 0, strDMFactor, 0));
+                    pramlist.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    pramlist.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                    pramlist.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                    pramlist.Add(new AmisysItem("StateCode", 0, "24", 0));
+                    pramlist.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                     f1.ParameterList = pramlist;
                     if (chkEmail.Checked)
                     {
@@ -159,16 +159,16 @@ namespace ABM_6.Forms.GInvoice
                     f1.ReportPath = Program.oGlobal.RptPath;
                     if (!chkPrintPreview.Checked) { f1.DirectPrint = "T"; }
                     strDMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    pramlist = new List<WeldanoItem>();
-                    pramlist.Add(new WeldanoItem("HeaderVisible", 0, WithAddress, 0));
-                    pramlist.Add(new WeldanoItem("strIds1", 0, Ids, 0));
-                    pramlist.Add(new WeldanoItem("strIds2", 0, Invids, 0));
-                    pramlist.Add(new WeldanoItem("DMFactor", 0, strDMFactor, 0));
-                    pramlist.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    pramlist.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                    pramlist.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                    pramlist.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                    pramlist.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                    pramlist = new List<AmisysItem>();
+                    pramlist.Add(new AmisysItem("HeaderVisible", 0, WithAddress, 0));
+                    pramlist.Add(new AmisysItem("strIds1", 0, Ids, 0));
+                    pramlist.Add(new AmisysItem("strIds2", 0, Invids, 0));
+                    pramlist.Add(new AmisysItem("DMFactor", 0, strDMFactor, 0));
+                    pramlist.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    pramlist.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                    pramlist.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                    pramlist.Add(new AmisysItem("StateCode", 0, "24", 0));
+                    pramlist.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                     f1.ParameterList = pramlist;
                     if (chkEmail.Checked)
                     {
@@ -246,12 +246,12 @@ namespace ABM_6.Forms.GInvoice
                 // This uses the "ChallanList" INI section, unlike the invoice prints, so its
                 // MaxCounter1 is configured separately.
                 string strDMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
-                List<WeldanoItem> pramlist = new List<WeldanoItem>();
-                pramlist.Add(new WeldanoItem("HeaderVisible", 0, WithAddress, 0));
-                pramlist.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                pramlist.Add(new WeldanoItem("DMFactor", 0, strDMFactor, 0));
-                pramlist.Add(new WeldanoItem("Header", 0, header, 0));
-                pramlist.Add(new WeldanoItem("strIds1", 0, Ids, 0));
+                List<AmisysItem> pramlist = new List<AmisysItem>();
+                pramlist.Add(new AmisysItem("HeaderVisible", 0, WithAddress, 0));
+                pramlist.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                pramlist.Add(new AmisysItem("DMFactor", 0, strDMFactor, 0));
+                pramlist.Add(new AmisysItem("Header", 0, header, 0));
+                pramlist.Add(new AmisysItem("strIds1", 0, Ids, 0));
                 f.ParameterList = pramlist;
                 f.Show();
             }
@@ -837,15 +837,15 @@ namespace ABM_6.Forms.GInvoice
                     strRPTName = "rptEInvoicebill.rpt";
                 }
                 rptViewer f = new rptViewer();
-                List<WeldanoItem> pramlist = new List<WeldanoItem>();
+                List<AmisysItem> pramlist = new List<AmisysItem>();
                 f.ReportName = strRPTName;
                 f.ReportPath = Program.oGlobal.RptPath;
                 // Place is formatted as "City,State-Pincode", for example "Surat,Gujarat-395001".
                 string place = Program.oGlobal.FormCity + "," + Program.oGlobal.FormState + "-" + Program.oGlobal.FormPincode;
-                pramlist.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-                pramlist.Add(new WeldanoItem("GSTNo", 0, Program.oGlobal.GSTNo, 0));
-                pramlist.Add(new WeldanoItem("GSTName", 0, Program.oGlobal.FormName, 0));
-                pramlist.Add(new WeldanoItem("Place", 0, place, 0));
+                pramlist.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+                pramlist.Add(new AmisysItem("GSTNo", 0, Program.oGlobal.GSTNo, 0));
+                pramlist.Add(new AmisysItem("GSTName", 0, Program.oGlobal.FormName, 0));
+                pramlist.Add(new AmisysItem("Place", 0, place, 0));
                 f.ParameterList = pramlist;
                 // Email here depends on MailId from an earlier lookup. The e-way bill and
                 // e-invoice paths skip that lookup in btnPrintNew_Click, so MailId may be stale or

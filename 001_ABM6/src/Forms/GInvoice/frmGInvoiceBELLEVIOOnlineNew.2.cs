@@ -97,8 +97,8 @@ namespace ABM_6.Forms.GInvoice
                 // wins. If none match, the combo text stays as it was.
                 for (int i = 0; i < cmbratelist.Items.Count; i++)
                     {
-                    WeldanoItem obj = new WeldanoItem();
-                    obj = (WeldanoItem)cmbratelist.Items[i];
+                    AmisysItem obj = new AmisysItem();
+                    obj = (AmisysItem)cmbratelist.Items[i];
                     if (obj.Value == ((BaseInvoice)ObjInvoice).RateListId__IM_RateListId)
                         {
                         cmbratelist.Text = obj.Text;
@@ -559,15 +559,15 @@ namespace ABM_6.Forms.GInvoice
             // The number of rows per page comes from ChallanList/MaxCounter1 and defaults to "20".
             // It is passed on as text.
             String DMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
-            List<WeldanoItem> liprm = new List<WeldanoItem>();
-            liprm.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-            liprm.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-            liprm.Add(new WeldanoItem("DMFactor", 0, DMFactor, 0));
-            liprm.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            liprm.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-            liprm.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-            liprm.Add(new WeldanoItem("StateCode", 0, "24", 0));
-            liprm.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+            List<AmisysItem> liprm = new List<AmisysItem>();
+            liprm.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+            liprm.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+            liprm.Add(new AmisysItem("DMFactor", 0, DMFactor, 0));
+            liprm.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            liprm.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+            liprm.Add(new AmisysItem("State", 0, "Gujarat", 0));
+            liprm.Add(new AmisysItem("StateCode", 0, "24", 0));
+            liprm.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
             rptobj.ParameterList = liprm;
             rptobj.Show();
             Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~ End");
@@ -614,13 +614,13 @@ namespace ABM_6.Forms.GInvoice
                 rptobj.DirectPrint = "T";
 
             String DMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
-            List<WeldanoItem> liprm = new List<WeldanoItem>();
-            liprm.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-            liprm.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            liprm.Add(new WeldanoItem("DMFactor", 0, DMFactor, 0));
+            List<AmisysItem> liprm = new List<AmisysItem>();
+            liprm.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+            liprm.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            liprm.Add(new AmisysItem("DMFactor", 0, DMFactor, 0));
 
-            liprm.Add(new WeldanoItem("Header", 0, printTitle, 0));
-            liprm.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
+            liprm.Add(new AmisysItem("Header", 0, printTitle, 0));
+            liprm.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
 
             rptobj.ParameterList = liprm;
             rptobj.Show();

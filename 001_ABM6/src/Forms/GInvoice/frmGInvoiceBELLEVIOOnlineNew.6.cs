@@ -410,7 +410,7 @@ namespace ABM_6.Forms.GInvoice
         /// </summary>
         private void txtColor_KeyDown(object sender, KeyEventArgs e) {
             try {
-         Weldano.WeldanoItem SelectedItem;
+         Weldano.AmisysItem SelectedItem;
                 ABM_6.MDI.frmList ALST = new ABM_6.MDI.frmList();
                 ALST.strKeyCode = "Color";
                 ALST.Text = "Color";
@@ -427,10 +427,10 @@ namespace ABM_6.Forms.GInvoice
 
                 List<ABM6_Item.Keyword> lstKeyword = new List<ABM6_Item.Keyword>();
                 lstKeyword = Program.ObjKeywordDL.FillList(ALST.intKeyNo);
-                List<Weldano.WeldanoItem> lst = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> lst = new List<Weldano.AmisysItem>();
 
                 for (int i = 0; i < lstKeyword.Count; i++) {
-                    lst.Add(new Weldano.WeldanoItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
+                    lst.Add(new Weldano.AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
                 }
                 ALST.Myitems = lst;
                 ALST.X_Axis = gbWork.Location.X + 115;

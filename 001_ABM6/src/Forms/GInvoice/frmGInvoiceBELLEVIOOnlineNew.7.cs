@@ -68,7 +68,7 @@ namespace ABM_6.Forms.GInvoice
                 if (rateType == "5")
                 {
                     DataTable dt = new DataTable();
-                    long RateListId = ((Weldano.WeldanoItem)cmbratelist.SelectedItem).Value;
+                    long RateListId = ((Weldano.AmisysItem)cmbratelist.SelectedItem).Value;
                     dt = Program.ObjItemDL.ReadItemInvoice_dt(RateListId, alstItem.SelId);
                     Get_Rate_byRateList(dt);
 
@@ -229,9 +229,9 @@ namespace ABM_6.Forms.GInvoice
                     // any other customer type, the rate list selection is left as it was.
                     for (r = 0; r < cmbratelist.Items.Count; r++)
                     {
-                        Weldano.WeldanoItem Item;
-                        Item = new Weldano.WeldanoItem();
-                        Item = (Weldano.WeldanoItem)cmbratelist.Items[r];
+                        Weldano.AmisysItem Item;
+                        Item = new Weldano.AmisysItem();
+                        Item = (Weldano.AmisysItem)cmbratelist.Items[r];
 
                         if (Item.Value == Program.oGlobal.RateListQtyWholeWiseId)
                         {
@@ -244,9 +244,9 @@ namespace ABM_6.Forms.GInvoice
                     r = 0;
                     for (r = 0; r < cmbratelist.Items.Count; r++)
                     {
-                        Weldano.WeldanoItem Item;
-                        Item = new Weldano.WeldanoItem();
-                        Item = (Weldano.WeldanoItem)cmbratelist.Items[r];
+                        Weldano.AmisysItem Item;
+                        Item = new Weldano.AmisysItem();
+                        Item = (Weldano.AmisysItem)cmbratelist.Items[r];
 
                         if (Item.Value == Program.oGlobal.RateListQtyRetailWiseId)
                         {

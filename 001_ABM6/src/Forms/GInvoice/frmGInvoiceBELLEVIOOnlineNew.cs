@@ -217,13 +217,13 @@ namespace ABM_6.Forms.GInvoice
                 cmbratelist.Items.Clear();
                 List<ABM6_Account.Account> lstClosing = new List<Account>();
                 lstClosing = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.RateListAcc.ToString(), "", "", "");
-                cmbratelist.Items.Add(new WeldanoItem("------", 0));
+                cmbratelist.Items.Add(new AmisysItem("------", 0));
 
                 if (lstClosing.Count > 0)
                 {
                     for (int i = 0; i < lstClosing.Count; i++)
                     {
-                        cmbratelist.Items.Add(new WeldanoItem(lstClosing[i].Name__AM_AccName.ToString(), lstClosing[i].Id__AM_AccId));
+                        cmbratelist.Items.Add(new AmisysItem(lstClosing[i].Name__AM_AccName.ToString(), lstClosing[i].Id__AM_AccId));
                     }
                 }
                 cmbratelist.Text = cmbratelist.Items[0].ToString();
@@ -423,8 +423,8 @@ namespace ABM_6.Forms.GInvoice
                         int lnRateListId = 0; if (dt_a.Rows[0]["AD_RatelistId"] != null && dt_a.Rows[0]["AD_RatelistId"].ToString() != "") { lnRateListId = int.Parse(dt_a.Rows[0]["AD_RatelistId"].ToString()); }
                         for (int i = 0; i < cmbratelist.Items.Count; i++)
                         {
-                            WeldanoItem _item = new WeldanoItem();
-                            _item = (WeldanoItem)cmbratelist.Items[i];
+                            AmisysItem _item = new AmisysItem();
+                            _item = (AmisysItem)cmbratelist.Items[i];
                             if (_item.Value == lnRateListId) { cmbratelist.Text = _item.Text; }
                         }
                     }
@@ -452,12 +452,12 @@ namespace ABM_6.Forms.GInvoice
                 List<ItemGroup> lstComboGrp = new List<ItemGroup>();
                 lstComboGrp = Program.ObjItemDL.ComboItemGroup();
                 cmbGroup.Items.Clear();
-                cmbGroup.Items.Add(new Weldano.WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new Weldano.AmisysItem("--ALL--", 0));
                 if (lstComboGrp.Count > 0)
                 {
                     for (int i = 0; i < lstComboGrp.Count; i++)
                     {
-                        cmbGroup.Items.Add(new Weldano.WeldanoItem(lstComboGrp[i].Name__IM_ItemName.ToString(), lstComboGrp[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new Weldano.AmisysItem(lstComboGrp[i].Name__IM_ItemName.ToString(), lstComboGrp[i].Id__IM_ItemId));
                         if (lstComboGrp[i].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
                             cmbGroup.Text = cmbGroup.Items[i + 1].ToString();

@@ -89,8 +89,8 @@ namespace ABM_6.Forms.GInvoice
                     }
                     else
                     {
-                        Originaldup = ((Weldano.WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
-                        ReportName = ((Weldano.WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        Originaldup = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        ReportName = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
                 }
                 else
@@ -382,16 +382,16 @@ namespace ABM_6.Forms.GInvoice
                     // DMFactor falls back to "20" when the ini key is missing. It is passed
                     // through as text.
                     string DMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    List<Weldano.WeldanoItem> objParameter = new List<Weldano.WeldanoItem>();
-                    objParameter.Add(new Weldano.WeldanoItem("HeaderVisible", 0, Headervisible, 0));
-                    objParameter.Add(new Weldano.WeldanoItem("strIds1", 0, strIds, 0));
-                    objParameter.Add(new Weldano.WeldanoItem("strIds2", 0, strIds2, 0));
-                    objParameter.Add(new Weldano.WeldanoItem("DMFactor", 0, DMFactor, 0));
-                    objParameter.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    objParameter.Add(new Weldano.WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                    objParameter.Add(new Weldano.WeldanoItem("State", 0, "Gujarat", 0));
-                    objParameter.Add(new Weldano.WeldanoItem("StateCode", 0, "24", 0));
-                    objParameter.Add(new Weldano.WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                    List<Weldano.AmisysItem> objParameter = new List<Weldano.AmisysItem>();
+                    objParameter.Add(new Weldano.AmisysItem("HeaderVisible", 0, Headervisible, 0));
+                    objParameter.Add(new Weldano.AmisysItem("strIds1", 0, strIds, 0));
+                    objParameter.Add(new Weldano.AmisysItem("strIds2", 0, strIds2, 0));
+                    objParameter.Add(new Weldano.AmisysItem("DMFactor", 0, DMFactor, 0));
+                    objParameter.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    objParameter.Add(new Weldano.AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                    objParameter.Add(new Weldano.AmisysItem("State", 0, "Gujarat", 0));
+                    objParameter.Add(new Weldano.AmisysItem("StateCode", 0, "24", 0));
+                    objParameter.Add(new Weldano.AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                     rview.ParameterList = objParameter;
 
                     // When emailing, the report is loaded and sent to MailId instead of being
@@ -416,16 +416,16 @@ namespace ABM_6.Forms.GInvoice
                     }
 
                     string DMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    List<Weldano.WeldanoItem> objParameter = new List<Weldano.WeldanoItem>();
-                    objParameter.Add(new Weldano.WeldanoItem("HeaderVisible", 0, Headervisible, 0));
-                    objParameter.Add(new Weldano.WeldanoItem("strIds1", 0, strIds, 0));
-                    objParameter.Add(new Weldano.WeldanoItem("strIds2", 0, strIds2, 0));
-                    objParameter.Add(new Weldano.WeldanoItem("DMFactor", 0, DMFactor, 0));
-                    objParameter.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    objParameter.Add(new Weldano.WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                    objParameter.Add(new Weldano.WeldanoItem("State", 0, "Gujarat", 0));
-                    objParameter.Add(new Weldano.WeldanoItem("StateCode", 0, "24", 0));
-                    objParameter.Add(new Weldano.WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                    List<Weldano.AmisysItem> objParameter = new List<Weldano.AmisysItem>();
+                    objParameter.Add(new Weldano.AmisysItem("HeaderVisible", 0, Headervisible, 0));
+                    objParameter.Add(new Weldano.AmisysItem("strIds1", 0, strIds, 0));
+                    objParameter.Add(new Weldano.AmisysItem("strIds2", 0, strIds2, 0));
+                    objParameter.Add(new Weldano.AmisysItem("DMFactor", 0, DMFactor, 0));
+                    objParameter.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    objParameter.Add(new Weldano.AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                    objParameter.Add(new Weldano.AmisysItem("State", 0, "Gujarat", 0));
+                    objParameter.Add(new Weldano.AmisysItem("StateCode", 0, "24", 0));
+                    objParameter.Add(new Weldano.AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                     rview.ParameterList = objParameter;
                     if (chkEmail.Checked == true)
                     {
@@ -449,16 +449,16 @@ namespace ABM_6.Forms.GInvoice
                     }
 
                     DMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    objParameter = new List<Weldano.WeldanoItem>();
-                    objParameter.Add(new Weldano.WeldanoItem("HeaderVisible", 0, Headervisible, 0));
-                    objParameter.Add(new Weldano.WeldanoItem("strIds1", 0, strIds, 0));
-                    objParameter.Add(new Weldano.WeldanoItem("strIds2", 0, strIds2, 0));
-                    objParameter.Add(new Weldano.WeldanoItem("DMFactor", 0, DMFactor, 0));
-                    objParameter.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    objParameter.Add(new Weldano.WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                    objParameter.Add(new Weldano.WeldanoItem("State", 0, "Gujarat", 0));
-                    objParameter.Add(new Weldano.WeldanoItem("StateCode", 0, "24", 0));
-                    objParameter.Add(new Weldano.WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                    objParameter = new List<Weldano.AmisysItem>();
+                    objParameter.Add(new Weldano.AmisysItem("HeaderVisible", 0, Headervisible, 0));
+                    objParameter.Add(new Weldano.AmisysItem("strIds1", 0, strIds, 0));
+                    objParameter.Add(new Weldano.AmisysItem("strIds2", 0, strIds2, 0));
+                    objParameter.Add(new Weldano.AmisysItem("DMFactor", 0, DMFactor, 0));
+                    objParameter.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    objParameter.Add(new Weldano.AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                    objParameter.Add(new Weldano.AmisysItem("State", 0, "Gujarat", 0));
+                    objParameter.Add(new Weldano.AmisysItem("StateCode", 0, "24", 0));
+                    objParameter.Add(new Weldano.AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                     rview.ParameterList = objParameter;
                     if (chkEmail.Checked == true)
                     {
@@ -553,19 +553,19 @@ namespace ABM_6.Forms.GInvoice
                 // "395003" become "Surat,Gujarat-395003".
                 string gstPlace = Program.oGlobal.FormCity + "," + Program.oGlobal.FormState + "-" + Program.oGlobal.FormPincode;
 
-                List<Weldano.WeldanoItem> objParameter = new List<Weldano.WeldanoItem>();
-                objParameter.Add(new Weldano.WeldanoItem("HeaderVisible", 0, Headervisible, 0));
-                objParameter.Add(new Weldano.WeldanoItem("strIds1", 0, strIds, 0));
-                objParameter.Add(new Weldano.WeldanoItem("Header", 0, strformName, 0));
-                objParameter.Add(new Weldano.WeldanoItem("DMFactor", 0, DMFactor, 0));
-                objParameter.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                objParameter.Add(new Weldano.WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
-                objParameter.Add(new Weldano.WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                objParameter.Add(new Weldano.WeldanoItem("GSTNo", 0, Program.oGlobal.GSTNo, 0));
-                objParameter.Add(new Weldano.WeldanoItem("GSTName", 0, Program.oGlobal.FormName, 0));
-                objParameter.Add(new Weldano.WeldanoItem("Place", 0, gstPlace, 0));
-                objParameter.Add(new Weldano.WeldanoItem("State", 0, "Gujarat", 0));
-                objParameter.Add(new Weldano.WeldanoItem("StateCode", 0, "24", 0));
+                List<Weldano.AmisysItem> objParameter = new List<Weldano.AmisysItem>();
+                objParameter.Add(new Weldano.AmisysItem("HeaderVisible", 0, Headervisible, 0));
+                objParameter.Add(new Weldano.AmisysItem("strIds1", 0, strIds, 0));
+                objParameter.Add(new Weldano.AmisysItem("Header", 0, strformName, 0));
+                objParameter.Add(new Weldano.AmisysItem("DMFactor", 0, DMFactor, 0));
+                objParameter.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, 0));
+                objParameter.Add(new Weldano.AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                objParameter.Add(new Weldano.AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                objParameter.Add(new Weldano.AmisysItem("GSTNo", 0, Program.oGlobal.GSTNo, 0));
+                objParameter.Add(new Weldano.AmisysItem("GSTName", 0, Program.oGlobal.FormName, 0));
+                objParameter.Add(new Weldano.AmisysItem("Place", 0, gstPlace, 0));
+                objParameter.Add(new Weldano.AmisysItem("State", 0, "Gujarat", 0));
+                objParameter.Add(new Weldano.AmisysItem("StateCode", 0, "24", 0));
 
                 rview.ParameterList = objParameter;
 

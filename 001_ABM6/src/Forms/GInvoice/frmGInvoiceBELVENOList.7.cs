@@ -46,7 +46,7 @@ namespace ABM_6.Forms.GInvoice
               try
               {
                   string TemTxt = txtComplex.Text.ToString();
-                  WeldanoItem SelectedMatch = null;
+                  AmisysItem SelectedMatch = null;
                   frmList oList = new frmList();
                   oList.strKeyCode = "Complex";
                   oList.intKeyNo = 26;
@@ -67,10 +67,10 @@ namespace ABM_6.Forms.GInvoice
                   List<Keyword> objKeyword = new List<Keyword>();
                   // Keyword group 26 matches intKeyNo above, so the list shows only that group.
                   objKeyword = Program.ObjKeywordDL.FillList(26);
-                  List<WeldanoItem> itmList1 = new List<WeldanoItem>();
+                  List<AmisysItem> itmList1 = new List<AmisysItem>();
                   for (int i = 0; i < objKeyword.Count; i++)
                   {
-                      itmList1.Add(new WeldanoItem(objKeyword[i].KeyValue__Z_KeyValue, objKeyword[i].GrpNo__Z_GrpNo));
+                      itmList1.Add(new AmisysItem(objKeyword[i].KeyValue__Z_KeyValue, objKeyword[i].GrpNo__Z_GrpNo));
                   }
                   oList.Myitems = itmList1;
 

@@ -109,7 +109,7 @@ namespace ABM_6.Forms.GInvoice
                     dataGridView1.Rows.Insert(rowIndex + 1, 1);
                     dataGridView1[0, rowIndex + 1].Value = (rowIndex + 1);
                     dataGridView1[1, rowIndex + 1].Value = ObjlstInvoiceTran[i].Id__IT_Id.ToString();
-                    dataGridView1[2, rowIndex + 1].Value = ((Weldano.WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                    dataGridView1[2, rowIndex + 1].Value = ((Weldano.AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                     dataGridView1[3, rowIndex + 1].Value = cmbGroup.Text;//GrpName
                     dataGridView1[4, rowIndex + 1].Value = alstItem.SelId;
                     dataGridView1[5, rowIndex + 1].Value = alstItem.SelText;
@@ -295,7 +295,7 @@ namespace ABM_6.Forms.GInvoice
             {
                 string str = txtcomplex.Text.ToString();
 
-                WeldanoItem selItem;
+                AmisysItem selItem;
                 ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
                 frm.strKeyCode = "Complex";
                 frm.intKeyNo = 26;
@@ -319,12 +319,12 @@ namespace ABM_6.Forms.GInvoice
                 // and the group number as value.
                 items = Program.ObjKeywordDL.FillList(26);
 
-                List<WeldanoItem> WeldanoItem = new List<WeldanoItem>();
+                List<AmisysItem> AmisysItem = new List<AmisysItem>();
                 for (int i = 0; i < items.Count; i++)
                 {
-                    WeldanoItem.Add(new WeldanoItem(items[i].KeyValue__Z_KeyValue, items[i].GrpNo__Z_GrpNo));
+                    AmisysItem.Add(new AmisysItem(items[i].KeyValue__Z_KeyValue, items[i].GrpNo__Z_GrpNo));
                 }
-                frm.Myitems = WeldanoItem;
+                frm.Myitems = AmisysItem;
                 frm.X_Axis = gbWork.Location.X + 650;
                 frm.Y_Axis = gbWork.Location.Y + 90;
                 frm.W_Width = 320;

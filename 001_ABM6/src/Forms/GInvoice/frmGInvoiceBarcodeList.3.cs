@@ -85,8 +85,8 @@ namespace ABM_6.Forms.GInvoice
                     }
                     else
                     {
-                        Originaldup = ((WeldanoItem)(this.cmbInvoiceType.SelectedItem)).Text.ToString();
-                        strReportName = ((WeldanoItem)(this.cmbInvoiceType.SelectedItem)).Text2.ToString() + ".rpt";
+                        Originaldup = ((AmisysItem)(this.cmbInvoiceType.SelectedItem)).Text.ToString();
+                        strReportName = ((AmisysItem)(this.cmbInvoiceType.SelectedItem)).Text2.ToString() + ".rpt";
                     }
                 }
                 else
@@ -355,13 +355,13 @@ namespace ABM_6.Forms.GInvoice
             try
             {
                 CmbUser.Items.Clear();
-                CmbUser.Items.Add(new WeldanoItem("User", 0));
+                CmbUser.Items.Add(new AmisysItem("User", 0));
 
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 // Item 0 is the "User" placeholder with id 0, so the combo always opens showing no
@@ -628,7 +628,7 @@ namespace ABM_6.Forms.GInvoice
             try
             {
                 string strStation = txtTransport.Text.ToString();
-                WeldanoItem Obj;
+                AmisysItem Obj;
                 
                 MDI.frmList frm = new MDI.frmList();
 
@@ -645,12 +645,12 @@ namespace ABM_6.Forms.GInvoice
                 List<ABM6_Item.Keyword> lstKeyValue = new List<ABM6_Item.Keyword>();
                 // Keyword group 12 is the transport list, the same number given to frm.intKeyNo.
                 lstKeyValue = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> myItems = new List<WeldanoItem>();
+                List<AmisysItem> myItems = new List<AmisysItem>();
                 for (int i = 0; i < lstKeyValue.Count; i++)
                 {
                     // The GrpNo is stored as the item id, and the keyword text is stored as the
                     // display text.
-                    myItems.Add(new WeldanoItem(lstKeyValue[i].KeyValue__Z_KeyValue, (long)lstKeyValue[i].GrpNo__Z_GrpNo));
+                    myItems.Add(new AmisysItem(lstKeyValue[i].KeyValue__Z_KeyValue, (long)lstKeyValue[i].GrpNo__Z_GrpNo));
                 }
 
                 frm.Myitems = myItems;
@@ -970,7 +970,7 @@ namespace ABM_6.Forms.GInvoice
                 // follows the machine's regional settings.
                 string strheader = "From :  " + FromDate.ToShortDateString() + "   To :  " + ToDate.ToShortDateString();
                 ABM_6.Reports.Master.rptViewer frm = new Reports.Master.rptViewer();
-                List<WeldanoItem> lstFilter = new List<WeldanoItem>();
+                List<AmisysItem> lstFilter = new List<AmisysItem>();
 
                 // The test is "> 1" rather than "> 0", but a trimmed list of non-reference ids is
                 // never exactly one character long. The shortest is one digit, such as "7". Only
@@ -979,31 +979,31 @@ namespace ABM_6.Forms.GInvoice
                 {
                     frm.ReportName = strReportName1;
                     frm.ReportPath = Program.oGlobal.RptPath;
-                    lstFilter.Add(new WeldanoItem("HeaderVisible", 0, strWithAddress, 0));
-                    lstFilter.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                    lstFilter.Add(new WeldanoItem("PymtDaysFlag", 0, strWithPymtDays, 0));
-                    lstFilter.Add(new WeldanoItem("OrderBy", 0, "D", 0));
-                    lstFilter.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                    lstFilter.Add(new WeldanoItem("Header", 0, strheader, 0));
+                    lstFilter.Add(new AmisysItem("HeaderVisible", 0, strWithAddress, 0));
+                    lstFilter.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                    lstFilter.Add(new AmisysItem("PymtDaysFlag", 0, strWithPymtDays, 0));
+                    lstFilter.Add(new AmisysItem("OrderBy", 0, "D", 0));
+                    lstFilter.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    lstFilter.Add(new AmisysItem("Header", 0, strheader, 0));
                     // The value is named fromDate, but it holds the period's ToDate. It is
                     // formatted as yyyy-MM-dd, for example 2024-03-31, and passed as the "Todate"
                     // parameter.
                     string fromDate = amPeriod.ToDate.ToString("yyyy-MM-dd");
-                    lstFilter.Add(new WeldanoItem("Todate", 0, fromDate.ToString(), 0));
+                    lstFilter.Add(new AmisysItem("Todate", 0, fromDate.ToString(), 0));
 
                     string strheadername = "CUSTOMER DUE LIST";
-                    lstFilter.Add(new WeldanoItem("HeaderName", 0, strheadername, 0));
+                    lstFilter.Add(new AmisysItem("HeaderName", 0, strheadername, 0));
                     string strBankAccIds = "";
                     // The bank and cash group numbers are joined with a comma and resolved to
                     // account ids, which the due reports use for the receipt columns.
                     strBankAccIds = Program.ObjAccountDL.GetIds(Program.oGlobal.GrpBank.ToString() + "," + Program.oGlobal.GrpCash.ToString());
-                    lstFilter.Add(new WeldanoItem("BankAccIds", 0, strBankAccIds, 0));
-                    lstFilter.Add(new WeldanoItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString(), 0));
-                    lstFilter.Add(new WeldanoItem("BankId", 0, Program.oGlobal.GrpBank.ToString(), 0));
-                    lstFilter.Add(new WeldanoItem("CashId", 0, Program.oGlobal.GrpCash.ToString(), 0));
-                    lstFilter.Add(new WeldanoItem("DiscId", 0, Program.oGlobal.ReceiptDiscAcc.ToString(), 0));
-                    lstFilter.Add(new WeldanoItem("GRId", 0, Program.oGlobal.GoodsReturnAcc.ToString(), 0));
-                    lstFilter.Add(new WeldanoItem("RDId", 0, Program.oGlobal.RateDiffAcc.ToString(), 0));
+                    lstFilter.Add(new AmisysItem("BankAccIds", 0, strBankAccIds, 0));
+                    lstFilter.Add(new AmisysItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString(), 0));
+                    lstFilter.Add(new AmisysItem("BankId", 0, Program.oGlobal.GrpBank.ToString(), 0));
+                    lstFilter.Add(new AmisysItem("CashId", 0, Program.oGlobal.GrpCash.ToString(), 0));
+                    lstFilter.Add(new AmisysItem("DiscId", 0, Program.oGlobal.ReceiptDiscAcc.ToString(), 0));
+                    lstFilter.Add(new AmisysItem("GRId", 0, Program.oGlobal.GoodsReturnAcc.ToString(), 0));
+                    lstFilter.Add(new AmisysItem("RDId", 0, Program.oGlobal.RateDiffAcc.ToString(), 0));
 
                     frm.ParameterList = lstFilter;
                     // When mailing, Load_Function builds and sends the report without showing a
@@ -1029,12 +1029,12 @@ namespace ABM_6.Forms.GInvoice
 
                     frm.ReportName = strReportName2;
                     frm.ReportPath = Program.oGlobal.RptPath;
-                    lstFilter = new List<WeldanoItem>();
+                    lstFilter = new List<AmisysItem>();
 
 
-                    lstFilter.Add(new WeldanoItem("HeaderVisible", 0, strWithAddress, 0));
-                    lstFilter.Add(new WeldanoItem("strIds1", 0, strIds2, 0));
-                    lstFilter.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    lstFilter.Add(new AmisysItem("HeaderVisible", 0, strWithAddress, 0));
+                    lstFilter.Add(new AmisysItem("strIds1", 0, strIds2, 0));
+                    lstFilter.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
 
                     frm.ParameterList = lstFilter;
                     if (chkEmail.Checked == true)

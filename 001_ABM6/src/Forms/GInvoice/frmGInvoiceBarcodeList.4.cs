@@ -132,15 +132,15 @@ namespace ABM_6.Forms.GInvoice
                 string Header = "From :  " + dtFromDate.ToShortDateString() + "   To :  " + dtToDate.ToShortDateString();
                 Frs.ReportPath = Program.oGlobal.RptPath;
 
-                List<WeldanoItem> strItems = new List<WeldanoItem>();
+                List<AmisysItem> strItems = new List<AmisysItem>();
                 // Parameter names must match those defined in the report file. Renaming one here
                 // breaks only that parameter.
-                strItems.Add(new WeldanoItem("HeaderVisible", 0, HeaderBit));
-                strItems.Add(new WeldanoItem("strIds1", 0, strIds));
-                strItems.Add(new WeldanoItem("PymtDaysFlag", 0, PymtDaysFlag));
-                strItems.Add(new WeldanoItem("OrderBy", 0, "D"));
-                strItems.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear));
-                strItems.Add(new WeldanoItem("Header", 0, Header));
+                strItems.Add(new AmisysItem("HeaderVisible", 0, HeaderBit));
+                strItems.Add(new AmisysItem("strIds1", 0, strIds));
+                strItems.Add(new AmisysItem("PymtDaysFlag", 0, PymtDaysFlag));
+                strItems.Add(new AmisysItem("OrderBy", 0, "D"));
+                strItems.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear));
+                strItems.Add(new AmisysItem("Header", 0, Header));
                 // The two id sets go to the viewer as arrays, separate from the comma list
                 // parameter.
                 Frs.ParameterList = strItems;
@@ -538,7 +538,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                WeldanoItem oRItem; frmList oFrmList = new frmList();
+                AmisysItem oRItem; frmList oFrmList = new frmList();
                 oFrmList.strKeyCode = "City";
                 oFrmList.Text = "City";
                 oFrmList.intKeyNo = 2;
@@ -550,10 +550,10 @@ namespace ABM_6.Forms.GInvoice
                 }
                 // Keyword group 2 holds the city list, the same number given to intKeyNo.
                 List<Keyword> KWList = new List<Keyword>(); KWList = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> items = new List<WeldanoItem>();
+                List<AmisysItem> items = new List<AmisysItem>();
                 for (int i = 0; i < KWList.Count; i++)
                 {
-                    items.Add(new WeldanoItem(KWList[i].KeyValue, KWList[i].GrpNo));
+                    items.Add(new AmisysItem(KWList[i].KeyValue, KWList[i].GrpNo));
                 }
 
                 oFrmList.Myitems = items;
@@ -656,8 +656,8 @@ namespace ABM_6.Forms.GInvoice
                         }
                         else
                         {
-                            Originaldup = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
-                            reportname = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                            Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                            reportname = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                         }
                     }
                 else
@@ -868,9 +868,9 @@ namespace ABM_6.Forms.GInvoice
                     }
                     else
                     {
-                        Originaldup = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
                         // The reportname set here is replaced further down before any printing.
-                        reportname = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        reportname = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
                 }
                 else

@@ -97,22 +97,22 @@ namespace ABM_6.Forms.GInvoice
                 }
                 string strHeader = "From :  " + dtpFromDate.ToShortDateString() + "   To :  " + dtpToDate.ToShortDateString();
                 frm.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> paras = new List<WeldanoItem>();
-                paras.Add(new WeldanoItem("HeaderVisible", 0, strn));
-                paras.Add(new WeldanoItem("strIds1", 0, strIds));
-                paras.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear));
-                paras.Add(new WeldanoItem("Header", 0, strHeader));
-                paras.Add(new WeldanoItem("FromDate", 0, dtpFromDate.ToShortDateString()));
-                paras.Add(new WeldanoItem("ToDate", 0, dtpToDate.ToShortDateString()));
+                List<AmisysItem> paras = new List<AmisysItem>();
+                paras.Add(new AmisysItem("HeaderVisible", 0, strn));
+                paras.Add(new AmisysItem("strIds1", 0, strIds));
+                paras.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear));
+                paras.Add(new AmisysItem("Header", 0, strHeader));
+                paras.Add(new AmisysItem("FromDate", 0, dtpFromDate.ToShortDateString()));
+                paras.Add(new AmisysItem("ToDate", 0, dtpToDate.ToShortDateString()));
                 // The "--ALL--" choice sends an empty SubHeader so no register type is shown under
                 // the title.
                 if (cmbRegisterd.Text != "--ALL--")
                 {
-                    paras.Add(new WeldanoItem("SubHeader", 0, cmbRegisterd.Text.ToString()));
+                    paras.Add(new AmisysItem("SubHeader", 0, cmbRegisterd.Text.ToString()));
                 }
                 else
                 {
-                    paras.Add(new WeldanoItem("SubHeader", 0, ""));
+                    paras.Add(new AmisysItem("SubHeader", 0, ""));
                 }
                 frm.ParameterList = paras;
 
@@ -209,12 +209,12 @@ namespace ABM_6.Forms.GInvoice
             // DMFactor comes from the company INI (ChallanList/MaxCounter) and defaults to "20"
             // when the key is absent.
             string INIDefaultCounter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter", "20");
-            List<WeldanoItem> paras = new List<WeldanoItem>();
-            paras.Add(new WeldanoItem("HeaderVisible", 0, strn));
-            paras.Add(new WeldanoItem("FooterName", 0, Program.CmpName));
-            paras.Add(new WeldanoItem("DMFactor", 0, INIDefaultCounter));
-            paras.Add(new WeldanoItem("Header", 0, cmbPrintList.Text));
-            paras.Add(new WeldanoItem("strIds1", 0, strIds));
+            List<AmisysItem> paras = new List<AmisysItem>();
+            paras.Add(new AmisysItem("HeaderVisible", 0, strn));
+            paras.Add(new AmisysItem("FooterName", 0, Program.CmpName));
+            paras.Add(new AmisysItem("DMFactor", 0, INIDefaultCounter));
+            paras.Add(new AmisysItem("Header", 0, cmbPrintList.Text));
+            paras.Add(new AmisysItem("strIds1", 0, strIds));
             frm.ParameterList = paras;
             frm.Show();
 
@@ -328,14 +328,14 @@ namespace ABM_6.Forms.GInvoice
             }
             // DMFactor here reads DBSalesGInvoiceList/MaxCounter1, defaulting to "20".
             string INIDefaultCounter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-            List<WeldanoItem> paras = new List<WeldanoItem>();
-            paras.Add(new WeldanoItem("HeaderVisible", 0, strn));
-            paras.Add(new WeldanoItem("FooterName", 0, Program.CmpName));
-            paras.Add(new WeldanoItem("DMFactor", 0, INIDefaultCounter));
-            paras.Add(new WeldanoItem("strIds1", 0, strIds));
-            paras.Add(new WeldanoItem("strIds2", 0, strIds1));
+            List<AmisysItem> paras = new List<AmisysItem>();
+            paras.Add(new AmisysItem("HeaderVisible", 0, strn));
+            paras.Add(new AmisysItem("FooterName", 0, Program.CmpName));
+            paras.Add(new AmisysItem("DMFactor", 0, INIDefaultCounter));
+            paras.Add(new AmisysItem("strIds1", 0, strIds));
+            paras.Add(new AmisysItem("strIds2", 0, strIds1));
             // The GST charges group id is passed so the report can pick out GST charge lines.
-            paras.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString()));
+            paras.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString()));
             frm.ParameterList = paras;
             if (chkEmail.Checked == true)
             {
@@ -611,12 +611,12 @@ namespace ABM_6.Forms.GInvoice
 
 
             string INIDefaultCounter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
-            List<WeldanoItem> paras = new List<WeldanoItem>();
-            paras.Add(new WeldanoItem("HeaderVisible", 0, strn));
-            paras.Add(new WeldanoItem("FooterName", 0, Program.CmpName));
-            paras.Add(new WeldanoItem("DMFactor", 0, INIDefaultCounter));
-            paras.Add(new WeldanoItem("Header", 0, ReportHeader));
-            paras.Add(new WeldanoItem("strIds1", 0, strIds));
+            List<AmisysItem> paras = new List<AmisysItem>();
+            paras.Add(new AmisysItem("HeaderVisible", 0, strn));
+            paras.Add(new AmisysItem("FooterName", 0, Program.CmpName));
+            paras.Add(new AmisysItem("DMFactor", 0, INIDefaultCounter));
+            paras.Add(new AmisysItem("Header", 0, ReportHeader));
+            paras.Add(new AmisysItem("strIds1", 0, strIds));
             frm.ParameterList = paras;
             if (chkEmail.Checked == true)
             {

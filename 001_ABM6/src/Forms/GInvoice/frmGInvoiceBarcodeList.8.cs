@@ -57,7 +57,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 frmList ObjList = new frmList();
                 ObjList.strKeyCode = "DeliveryBy"; ObjList.Text = "DeliveryBy"; ObjList.intKeyNo = 101;
                 if (e.KeyValue >= 65 && e.KeyValue <= 90)
@@ -77,9 +77,9 @@ namespace ABM_6.Forms.GInvoice
                 List<ABM6_Item.Keyword> ObbeNix = new List<ABM6_Item.Keyword>();
                 ObbeNix = Program.ObjKeywordDL.FillList(ObjList.intKeyNo);
 
-                List<WeldanoItem> Myitems = new List<WeldanoItem>();
+                List<AmisysItem> Myitems = new List<AmisysItem>();
                 for (int i = 0; i < ObbeNix.Count; i++)
-                    Myitems.Add(new WeldanoItem(ObbeNix[i].KeyValue__Z_KeyValue, ObbeNix[i].GrpNo__Z_GrpNo));
+                    Myitems.Add(new AmisysItem(ObbeNix[i].KeyValue__Z_KeyValue, ObbeNix[i].GrpNo__Z_GrpNo));
 
                 ObjList.Myitems = Myitems;
                 ObjList.X_Axis = gbWork.Location.X + 115; ObjList.Y_Axis = txtTransport.Location.Y - 5; ObjList.W_Width = 320; ObjList.H_Height = 350;
@@ -504,7 +504,7 @@ namespace ABM_6.Forms.GInvoice
         {
             string ReportName;
             Reports.Master.rptViewer ObjRefView;
-            List<WeldanoItem> MyParameterList;
+            List<AmisysItem> MyParameterList;
             try
             {
                 // The default is the plain e-way bill report, and the combo text picks the ship-to
@@ -519,16 +519,16 @@ namespace ABM_6.Forms.GInvoice
                     ReportName = "rptEInvoicebill.rpt";
                 }
                 ObjRefView = new Reports.Master.rptViewer();
-                MyParameterList = new List<WeldanoItem>();
+                MyParameterList = new List<AmisysItem>();
                 ObjRefView.ReportName = ReportName;
                 ObjRefView.ReportPath = Program.oGlobal.RptPath;
 
                 // Place is built as "City,State-Pincode", for example "Surat,Gujarat-395003".
                 String Place = Program.oGlobal.FormCity + "," + Program.oGlobal.FormState + "-" + Program.oGlobal.FormPincode;
-                MyParameterList.Add(new WeldanoItem("strIds1", 0, StrRefIds));
-                MyParameterList.Add(new WeldanoItem("GSTNo", 0, Program.oGlobal.GSTNo));
-                MyParameterList.Add(new WeldanoItem("GSTName", 0, Program.oGlobal.FormName));
-                MyParameterList.Add(new WeldanoItem("Place", 0, Place));
+                MyParameterList.Add(new AmisysItem("strIds1", 0, StrRefIds));
+                MyParameterList.Add(new AmisysItem("GSTNo", 0, Program.oGlobal.GSTNo));
+                MyParameterList.Add(new AmisysItem("GSTName", 0, Program.oGlobal.FormName));
+                MyParameterList.Add(new AmisysItem("Place", 0, Place));
                 ObjRefView.ParameterList = MyParameterList;
 
 

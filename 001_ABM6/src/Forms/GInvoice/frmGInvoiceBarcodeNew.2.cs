@@ -447,7 +447,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                Weldano.WeldanoItem SelItem;
+                Weldano.AmisysItem SelItem;
                 MDI.frmList frmLst1 = new MDI.frmList();
                 frmLst1.strKeyCode = "Transport";
                 frmLst1.Text = "Transport";
@@ -455,11 +455,11 @@ namespace ABM_6.Forms.GInvoice
 
                 List<ABM6_Item.Keyword> Kwork = new List<ABM6_Item.Keyword>();
                 Kwork = Program.ObjKeywordDL.FillList(12);
-                List<Weldano.WeldanoItem> mian = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> mian = new List<Weldano.AmisysItem>();
 
                 for (int i = 0; i < Kwork.Count; i++)
                 {
-                    mian.Add(new Weldano.WeldanoItem(Kwork[i].KeyValue__Z_KeyValue, Kwork[i].GrpNo__Z_GrpNo));
+                    mian.Add(new Weldano.AmisysItem(Kwork[i].KeyValue__Z_KeyValue, Kwork[i].GrpNo__Z_GrpNo));
                 }
                 frmLst1.Myitems = mian;
                 frmLst1.X_Axis = txtTransport.Location.X + 20;
@@ -489,7 +489,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                Weldano.WeldanoItem SelItem;
+                Weldano.AmisysItem SelItem;
                 MDI.frmList frmLst1 = new MDI.frmList();
                 frmLst1.strKeyCode = "DeliveryAt";
                 
@@ -497,11 +497,11 @@ namespace ABM_6.Forms.GInvoice
 
                 List<ABM6_Item.Keyword> Kwork = new List<ABM6_Item.Keyword>();
                 Kwork = Program.ObjKeywordDL.FillList(11);
-                List<Weldano.WeldanoItem> mian = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> mian = new List<Weldano.AmisysItem>();
 
                 for (int i = 0; i < Kwork.Count; i++)
                 {
-                    mian.Add(new Weldano.WeldanoItem(Kwork[i].KeyValue__Z_KeyValue, Kwork[i].GrpNo__Z_GrpNo));
+                    mian.Add(new Weldano.AmisysItem(Kwork[i].KeyValue__Z_KeyValue, Kwork[i].GrpNo__Z_GrpNo));
                 }
                 frmLst1.Myitems = mian;
                 frmLst1.X_Axis = txtDeliveryAt.Location.X + 20;
@@ -638,7 +638,7 @@ namespace ABM_6.Forms.GInvoice
             {
                 alstItem.X_Axis = gbWork.Location.X + 125;
                 alstItem.Y_Axis = gbWork.Location.Y + 630;
-                alstItem.GrpNo = ((Weldano.WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((Weldano.AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 // ItemFilter defaults to "false" when the company INI has no such key.
                 alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
@@ -724,7 +724,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                Weldano.WeldanoItem SelItem;
+                Weldano.AmisysItem SelItem;
                 MDI.frmList frmLst1 = new MDI.frmList();
                 frmLst1.strKeyCode = "Transport";
                 frmLst1.Text = "Transport";
@@ -746,11 +746,11 @@ namespace ABM_6.Forms.GInvoice
                 }
                 List<ABM6_Item.Keyword> Kwork = new List<ABM6_Item.Keyword>();
                 Kwork = Program.ObjKeywordDL.FillList(frmLst1.intKeyNo);
-                List<Weldano.WeldanoItem> mian = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> mian = new List<Weldano.AmisysItem>();
 
                 for (int i = 0; i < Kwork.Count; i++)
                 {
-                    mian.Add(new Weldano.WeldanoItem(Kwork[i].KeyValue__Z_KeyValue, Kwork[i].GrpNo__Z_GrpNo));
+                    mian.Add(new Weldano.AmisysItem(Kwork[i].KeyValue__Z_KeyValue, Kwork[i].GrpNo__Z_GrpNo));
                 }
                 frmLst1.Myitems = mian;
                 frmLst1.X_Axis = gbWork.Location.X + 115;
@@ -801,7 +801,7 @@ namespace ABM_6.Forms.GInvoice
                     long SelectedItem = 0;
                     if (RateType == "5")
                     {
-                        SelectedItem = ((Weldano.WeldanoItem)cmbratelist.SelectedItem).Value;
+                        SelectedItem = ((Weldano.AmisysItem)cmbratelist.SelectedItem).Value;
                         dt_Inv = Program.ObjItemDL.ReadItemInvoice_dt(SelectedItem, alstItem.SelId);
                         // Only row 0 is read, so the loop just guards against an empty result;
                         // more rows repeat the same assignment. With no rows, the rate box keeps
@@ -919,7 +919,7 @@ namespace ABM_6.Forms.GInvoice
                 long SelectedItem = 0;
                 if (RateType == "5")
                 {
-                    SelectedItem = ((Weldano.WeldanoItem)cmbratelist.SelectedItem).Value;
+                    SelectedItem = ((Weldano.AmisysItem)cmbratelist.SelectedItem).Value;
                     dt_Inv = Program.ObjItemDL.ReadItemInvoice_dt(SelectedItem, ItemId);
                     for (int i = 0; i < dt_Inv.Rows.Count; i++)
                     {

@@ -398,7 +398,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                Weldano.WeldanoItem SelectItem;
+                Weldano.AmisysItem SelectItem;
                 var frmCustomerSearch = new ABM_6.MDI.frmList();
                 frmCustomerSearch.strKeyCode = "SIZE";
                 frmCustomerSearch.intKeyNo = 44;
@@ -407,14 +407,14 @@ namespace ABM_6.Forms.GInvoice
                     frmCustomerSearch.InputText = e.KeyCode.ToString();
                 }
 
-                List<Weldano.WeldanoItem> Myitems = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> Myitems = new List<Weldano.AmisysItem>();
                 if (alstItem.SelId > 0)
                 {
                     DataTable dtSize = new DataTable();
                     Program.ObjItemDL.ReadAll_Size_DNX(ref dtSize, alstItem.SelId, alstColorNew.SelId, true);
                     for (int i = 0; i < dtSize.Rows.Count; i++)
                     {
-                        Myitems.Add(new Weldano.WeldanoItem(dtSize.Rows[i]["S_Size"].ToString(), 0));
+                        Myitems.Add(new Weldano.AmisysItem(dtSize.Rows[i]["S_Size"].ToString(), 0));
                     }
                 }
                 else
@@ -423,7 +423,7 @@ namespace ABM_6.Forms.GInvoice
                     oKeywordCol = Program.ObjKeywordDL.FillList(frmCustomerSearch.intKeyNo);
                     for (int i = 0; i < oKeywordCol.Count; i++)
                     {
-                        Myitems.Add(new Weldano.WeldanoItem(oKeywordCol[i].KeyValue__Z_KeyValue, oKeywordCol[i].GrpNo__Z_GrpNo));
+                        Myitems.Add(new Weldano.AmisysItem(oKeywordCol[i].KeyValue__Z_KeyValue, oKeywordCol[i].GrpNo__Z_GrpNo));
                     }
                 }
 
@@ -457,7 +457,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                Weldano.WeldanoItem SelectItem;
+                Weldano.AmisysItem SelectItem;
                 var frmCustomerSearch = new ABM_6.MDI.frmList();
                 frmCustomerSearch.strKeyCode = "Branch";
                 frmCustomerSearch.intKeyNo = 65;
@@ -466,7 +466,7 @@ namespace ABM_6.Forms.GInvoice
                     frmCustomerSearch.InputText = e.KeyCode.ToString();
                 }
 
-                List<Weldano.WeldanoItem> Myitems = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> Myitems = new List<Weldano.AmisysItem>();
                 if (alstItem.SelId > 0)
                 {
                     DataTable dtBranch = new DataTable();
@@ -474,7 +474,7 @@ namespace ABM_6.Forms.GInvoice
                     for (int i = 0; i < dtBranch.Rows.Count; i++)
                     {
                         string str = dtBranch.Rows[i]["S_Godown"].ToString() + " (" + dtBranch.Rows[i]["stock"].ToString() + ")";
-                        Myitems.Add(new Weldano.WeldanoItem(str, 0));
+                        Myitems.Add(new Weldano.AmisysItem(str, 0));
                     }
 
                 }
@@ -484,7 +484,7 @@ namespace ABM_6.Forms.GInvoice
                     oKeywordCol = Program.ObjKeywordDL.FillList(frmCustomerSearch.intKeyNo);
                     for (int i = 0; i < oKeywordCol.Count; i++)
                     {
-                        Myitems.Add(new Weldano.WeldanoItem(oKeywordCol[i].KeyValue__Z_KeyValue, oKeywordCol[i].GrpNo__Z_GrpNo));
+                        Myitems.Add(new Weldano.AmisysItem(oKeywordCol[i].KeyValue__Z_KeyValue, oKeywordCol[i].GrpNo__Z_GrpNo));
                     }
                 }
 

@@ -40,8 +40,8 @@ namespace ABM_6.Forms.GInvoice
                 // the last one wins. If none match, the text is left as it was.
                 for (int i = 0; i < cmbratelist.Items.Count; i++)
                 {
-                    WeldanoItem aitms = new WeldanoItem();
-                    aitms = (WeldanoItem)cmbratelist.Items[i];
+                    AmisysItem aitms = new AmisysItem();
+                    aitms = (AmisysItem)cmbratelist.Items[i];
 
                     if (aitms.Value == ObjInvoice.RateListId__IM_RateListId)
                     {
@@ -549,18 +549,18 @@ namespace ABM_6.Forms.GInvoice
 
                 string strMaxC = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
 
-                List<WeldanoItem> A = new List<WeldanoItem>();
+                List<AmisysItem> A = new List<AmisysItem>();
 
-                A.Add(new WeldanoItem("HeaderVisible", 0, Header, 0));
-                A.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-                A.Add(new WeldanoItem("strIds2", 0, strReportId, 0));
-                A.Add(new WeldanoItem("DMFactor", 0, strMaxC, 0));
-                A.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                A.Add(new AmisysItem("HeaderVisible", 0, Header, 0));
+                A.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+                A.Add(new AmisysItem("strIds2", 0, strReportId, 0));
+                A.Add(new AmisysItem("DMFactor", 0, strMaxC, 0));
+                A.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
 
-                A.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                A.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                A.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                A.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                A.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                A.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                A.Add(new AmisysItem("StateCode", 0, "24", 0));
+                A.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
 
                 F.ParameterList = A;
                 F.Show();
@@ -577,17 +577,17 @@ namespace ABM_6.Forms.GInvoice
 
                 string strMaxC = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
 
-                List<WeldanoItem> A = new List<WeldanoItem>();
+                List<AmisysItem> A = new List<AmisysItem>();
 
-                A.Add(new WeldanoItem("HeaderVisible", 0, Header, 0));
-                A.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-                A.Add(new WeldanoItem("strIds2", 0, strReportId, 0));
-                A.Add(new WeldanoItem("DMFactor", 0, strMaxC, 0));
-                A.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                A.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                A.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                A.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                A.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                A.Add(new AmisysItem("HeaderVisible", 0, Header, 0));
+                A.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+                A.Add(new AmisysItem("strIds2", 0, strReportId, 0));
+                A.Add(new AmisysItem("DMFactor", 0, strMaxC, 0));
+                A.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                A.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                A.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                A.Add(new AmisysItem("StateCode", 0, "24", 0));
+                A.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
 
                 F.ParameterList = A;
                 F.Show();
@@ -603,17 +603,17 @@ namespace ABM_6.Forms.GInvoice
 
                 strMaxC = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
 
-                A = new List<WeldanoItem>();
+                A = new List<AmisysItem>();
 
-                A.Add(new WeldanoItem("HeaderVisible", 0, Header, 0));
-                A.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-                A.Add(new WeldanoItem("strIds2", 0, strReportId, 0));
-                A.Add(new WeldanoItem("DMFactor", 0, strMaxC, 0));
-                A.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                A.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                A.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                A.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                A.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                A.Add(new AmisysItem("HeaderVisible", 0, Header, 0));
+                A.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+                A.Add(new AmisysItem("strIds2", 0, strReportId, 0));
+                A.Add(new AmisysItem("DMFactor", 0, strMaxC, 0));
+                A.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                A.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                A.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                A.Add(new AmisysItem("StateCode", 0, "24", 0));
+                A.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
 
                 F.ParameterList = A;
                 F.Show();
@@ -669,13 +669,13 @@ namespace ABM_6.Forms.GInvoice
 
             string strMaxC = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
 
-            List<WeldanoItem> A = new List<WeldanoItem>();
+            List<AmisysItem> A = new List<AmisysItem>();
 
-            A.Add(new WeldanoItem("HeaderVisible", 0, Header, 0));
-            A.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            A.Add(new WeldanoItem("DMFactor", 0, strMaxC, 0));
-            A.Add(new WeldanoItem("Header", 0, Caption, 0));
-            A.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
+            A.Add(new AmisysItem("HeaderVisible", 0, Header, 0));
+            A.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            A.Add(new AmisysItem("DMFactor", 0, strMaxC, 0));
+            A.Add(new AmisysItem("Header", 0, Caption, 0));
+            A.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
 
             F.ParameterList = A;
             F.Show();
@@ -753,7 +753,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     for (int i = 0; i < OAAlst2.Count; i++)
                     {
-                        cmbUnit.Items.Add(new WeldanoItem((OAAlst2[i].Unit__UM_Unit).ToString(), (OAAlst2[i].UnitID__UM_Id)));
+                        cmbUnit.Items.Add(new AmisysItem((OAAlst2[i].Unit__UM_Unit).ToString(), (OAAlst2[i].UnitID__UM_Id)));
                     }
 
                     cmbUnit.Text = cmbUnit.Items[0].ToString();

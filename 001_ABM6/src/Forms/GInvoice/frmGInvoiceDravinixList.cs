@@ -344,7 +344,7 @@ namespace ABM_6.Forms.GInvoice
                 // id 0, meaning no user filter.
                 if (CmbUser.Text != "User")
                 {
-                    ObjInvoiceFilter.UserId = ((WeldanoItem)CmbUser.SelectedItem).Value;
+                    ObjInvoiceFilter.UserId = ((AmisysItem)CmbUser.SelectedItem).Value;
                 }
                 else
                 {
@@ -1427,13 +1427,13 @@ namespace ABM_6.Forms.GInvoice
             {
                 CmbUser.Items.Clear();
 
-                CmbUser.Items.Add(new WeldanoItem("User", 0));
+                CmbUser.Items.Add(new AmisysItem("User", 0));
 
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 CmbUser.Text = CmbUser.Items[0].ToString();
@@ -1849,37 +1849,37 @@ namespace ABM_6.Forms.GInvoice
 
                 Reports.Master.rptViewer objRpt = new Reports.Master.rptViewer();
 
-                List<WeldanoItem> paralist = new List<WeldanoItem>();
+                List<AmisysItem> paralist = new List<AmisysItem>();
                 // The main report runs only when at least one ordinary invoice is ticked.
                 if (strIDs.Length > 1)
                 {
                     objRpt.ReportName = strIds;
                     objRpt.ReportPath = Program.oGlobal.RptPath;
-                    paralist.Add(new WeldanoItem("HeaderVisible", 0, lChkWithAddress, 0));
-                    paralist.Add(new WeldanoItem("strIds1", 0, strIDs, 0));
-                    paralist.Add(new WeldanoItem("PymtDaysFlag", 0, lChkWithPymtDays, 0));
-                    paralist.Add(new WeldanoItem("OrderBy", 0, lADOrderBy, 0));
-                    paralist.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                    paralist.Add(new WeldanoItem("Header", 0, Header, 0));
+                    paralist.Add(new AmisysItem("HeaderVisible", 0, lChkWithAddress, 0));
+                    paralist.Add(new AmisysItem("strIds1", 0, strIDs, 0));
+                    paralist.Add(new AmisysItem("PymtDaysFlag", 0, lChkWithPymtDays, 0));
+                    paralist.Add(new AmisysItem("OrderBy", 0, lADOrderBy, 0));
+                    paralist.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    paralist.Add(new AmisysItem("Header", 0, Header, 0));
 
                     string Str_Todate = amPeriod.ToDate.ToString("yyyy-MM-dd");
-                    paralist.Add(new WeldanoItem("Todate", 0, Str_Todate.ToString(), 0));
+                    paralist.Add(new AmisysItem("Todate", 0, Str_Todate.ToString(), 0));
 
                     string Str_HeaderName = "CUSTOMER DUE LIST";
-                    paralist.Add(new WeldanoItem("HeaderName", 0, Str_HeaderName, 0));
+                    paralist.Add(new AmisysItem("HeaderName", 0, Str_HeaderName, 0));
 
                     string BankAccIds = "";
                     // The report gets the account ids of the bank and cash groups, along with the
                     // special account ids, for its own calculations.
                     BankAccIds = Program.ObjAccountDL.GetIds(Program.oGlobal.GrpBank.ToString() + "," + Program.oGlobal.GrpCash.ToString());
-                    paralist.Add(new WeldanoItem("BankAccIds", 0, BankAccIds, 0));
+                    paralist.Add(new AmisysItem("BankAccIds", 0, BankAccIds, 0));
 
-                    paralist.Add(new WeldanoItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString(), 0));
-                    paralist.Add(new WeldanoItem("BankId", 0, Program.oGlobal.GrpBank.ToString(), 0));
-                    paralist.Add(new WeldanoItem("CashId", 0, Program.oGlobal.GrpCash.ToString(), 0));
-                    paralist.Add(new WeldanoItem("DiscId", 0, Program.oGlobal.ReceiptDiscAcc.ToString(), 0));
-                    paralist.Add(new WeldanoItem("GRId", 0, Program.oGlobal.GoodsReturnAcc.ToString(), 0));
-                    paralist.Add(new WeldanoItem("RDId", 0, Program.oGlobal.RateDiffAcc.ToString(), 0));
+                    paralist.Add(new AmisysItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString(), 0));
+                    paralist.Add(new AmisysItem("BankId", 0, Program.oGlobal.GrpBank.ToString(), 0));
+                    paralist.Add(new AmisysItem("CashId", 0, Program.oGlobal.GrpCash.ToString(), 0));
+                    paralist.Add(new AmisysItem("DiscId", 0, Program.oGlobal.ReceiptDiscAcc.ToString(), 0));
+                    paralist.Add(new AmisysItem("GRId", 0, Program.oGlobal.GoodsReturnAcc.ToString(), 0));
+                    paralist.Add(new AmisysItem("RDId", 0, Program.oGlobal.RateDiffAcc.ToString(), 0));
                     objRpt.ParameterList = paralist;
 
                     // With E-Mail ticked, the report is loaded and sent to MailId, which
@@ -1901,10 +1901,10 @@ namespace ABM_6.Forms.GInvoice
                     objRpt = new Reports.Master.rptViewer();
                     objRpt.ReportName = strIds1;
                     objRpt.ReportPath = Program.oGlobal.RptPath;
-                    paralist = new List<WeldanoItem>();
-                    paralist.Add(new WeldanoItem("HeaderVisible", 0, lChkWithAddress, 0));
-                    paralist.Add(new WeldanoItem("strIds1", 0, strIDss, 0));
-                    paralist.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    paralist = new List<AmisysItem>();
+                    paralist.Add(new AmisysItem("HeaderVisible", 0, lChkWithAddress, 0));
+                    paralist.Add(new AmisysItem("strIds1", 0, strIDss, 0));
+                    paralist.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
                     objRpt.ParameterList = paralist;
 
                     if (chkEmail.Checked == true)
@@ -2435,15 +2435,15 @@ namespace ABM_6.Forms.GInvoice
                 
                 string Header = "From :  " + SDate.ToShortDateString() + "   To :  " + EDate.ToShortDateString();
                 objRpt.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> paralist = new List<WeldanoItem>();
+                List<AmisysItem> paralist = new List<AmisysItem>();
 
-                paralist.Add(new WeldanoItem("HeaderVisible", 0, lChkWithAddress, 0));
-                paralist.Add(new WeldanoItem("strIds1", 0, strIDs, 0));
-                paralist.Add(new WeldanoItem("PymtDaysFlag", 0, lChkWithPymtDays, 0));
-                paralist.Add(new WeldanoItem("OrderBy", 0, "D", 0));
+                paralist.Add(new AmisysItem("HeaderVisible", 0, lChkWithAddress, 0));
+                paralist.Add(new AmisysItem("strIds1", 0, strIDs, 0));
+                paralist.Add(new AmisysItem("PymtDaysFlag", 0, lChkWithPymtDays, 0));
+                paralist.Add(new AmisysItem("OrderBy", 0, "D", 0));
 
-                paralist.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                paralist.Add(new WeldanoItem("Header", 0, Header, 0));
+                paralist.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                paralist.Add(new AmisysItem("Header", 0, Header, 0));
 
                 objRpt.ParameterList = paralist;
                 objRpt.Show();
@@ -2562,24 +2562,24 @@ namespace ABM_6.Forms.GInvoice
 
                 string Header = "From :  " + SDate.ToShortDateString() + "   To :  " + EDate.ToShortDateString();
                 objRpt.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> paralist = new List<WeldanoItem>();
-                paralist.Add(new WeldanoItem("HeaderVisible", 0, lChkWithAddress, 0));
-                paralist.Add(new WeldanoItem("strIds1", 0, strIDs, 0));
-                paralist.Add(new WeldanoItem("OrderBy", 0, lADOrderBy, 0));
-                paralist.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                paralist.Add(new WeldanoItem("Header", 0, Header, 0));
-                paralist.Add(new WeldanoItem("FromDate", 0, SDate.ToShortDateString(), 0));
-                paralist.Add(new WeldanoItem("ToDate", 0, EDate.ToShortDateString(), 0));
+                List<AmisysItem> paralist = new List<AmisysItem>();
+                paralist.Add(new AmisysItem("HeaderVisible", 0, lChkWithAddress, 0));
+                paralist.Add(new AmisysItem("strIds1", 0, strIDs, 0));
+                paralist.Add(new AmisysItem("OrderBy", 0, lADOrderBy, 0));
+                paralist.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                paralist.Add(new AmisysItem("Header", 0, Header, 0));
+                paralist.Add(new AmisysItem("FromDate", 0, SDate.ToShortDateString(), 0));
+                paralist.Add(new AmisysItem("ToDate", 0, EDate.ToShortDateString(), 0));
 
                 // The SubHeader parameter shows the registration filter. It is empty when
                 // "--ALL--" is selected.
                 if (cmbRegisterd.Text != "--ALL--")
                 {
-                    paralist.Add(new WeldanoItem("SubHeader", 0, cmbRegisterd.Text.ToString(), 0));
+                    paralist.Add(new AmisysItem("SubHeader", 0, cmbRegisterd.Text.ToString(), 0));
                 }
                 else
                 {
-                    paralist.Add(new WeldanoItem("SubHeader", 0,"", 0));
+                    paralist.Add(new AmisysItem("SubHeader", 0,"", 0));
                 }
                 objRpt.ParameterList = paralist;
 
@@ -2876,7 +2876,7 @@ namespace ABM_6.Forms.GInvoice
 
                 string max = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
 
-                List<WeldanoItem> paralist = new List<WeldanoItem>();
+                List<AmisysItem> paralist = new List<AmisysItem>();
                 // If the dialog gives one report name, or two equal ones, one report is run.
                 // Otherwise both named reports are run with the same parameters.
                 if (strReportName == objRpt.ReportName)
@@ -2886,15 +2886,15 @@ namespace ABM_6.Forms.GInvoice
                     {
                         objRpt.DirectPrint = "T";
                     }
-                    paralist.Add(new WeldanoItem("HeaderVisible", 0, lWithEcommerce, 0));
-                    paralist.Add(new WeldanoItem("strIds1", 0, strIDs, 0));
-                    paralist.Add(new WeldanoItem("strIds2", 0, strIds, 0));
-                    paralist.Add(new WeldanoItem("DMFactor", 0, max, 0));
-                    paralist.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    paralist.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                    paralist.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                    paralist.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                    paralist.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                    paralist.Add(new AmisysItem("HeaderVisible", 0, lWithEcommerce, 0));
+                    paralist.Add(new AmisysItem("strIds1", 0, strIDs, 0));
+                    paralist.Add(new AmisysItem("strIds2", 0, strIds, 0));
+                    paralist.Add(new AmisysItem("DMFactor", 0, max, 0));
+                    paralist.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    paralist.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                    paralist.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                    paralist.Add(new AmisysItem("StateCode", 0, "24", 0));
+                    paralist.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                     objRpt.ParameterList = paralist;
 
 
@@ -2918,16 +2918,16 @@ namespace ABM_6.Forms.GInvoice
                         objRpt.DirectPrint = "T";
                     }
                     max = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    paralist = new List<WeldanoItem>();
-                    paralist.Add(new WeldanoItem("HeaderVisible", 0, lWithEcommerce, 0));
-                    paralist.Add(new WeldanoItem("strIds1", 0, strIDs, 0));
-                    paralist.Add(new WeldanoItem("strIds2", 0, strIds, 0));
-                    paralist.Add(new WeldanoItem("DMFactor", 0, max, 0));
-                    paralist.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    paralist.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                    paralist.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                    paralist.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                    paralist.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                    paralist = new List<AmisysItem>();
+                    paralist.Add(new AmisysItem("HeaderVisible", 0, lWithEcommerce, 0));
+                    paralist.Add(new AmisysItem("strIds1", 0, strIDs, 0));
+                    paralist.Add(new AmisysItem("strIds2", 0, strIds, 0));
+                    paralist.Add(new AmisysItem("DMFactor", 0, max, 0));
+                    paralist.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    paralist.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                    paralist.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                    paralist.Add(new AmisysItem("StateCode", 0, "24", 0));
+                    paralist.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                     objRpt.ParameterList = paralist;
 
                     if (chkEmail.Checked == true)
@@ -2949,16 +2949,16 @@ namespace ABM_6.Forms.GInvoice
                         objRpt.DirectPrint = "T";
                     }
                     max = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    paralist = new List<WeldanoItem>();
-                    paralist.Add(new WeldanoItem("HeaderVisible", 0, lWithEcommerce, 0));
-                    paralist.Add(new WeldanoItem("strIds1", 0, strIDs, 0));
-                    paralist.Add(new WeldanoItem("strIds2", 0, strIds, 0));
-                    paralist.Add(new WeldanoItem("DMFactor", 0, max, 0));
-                    paralist.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    paralist.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                    paralist.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                    paralist.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                    paralist.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                    paralist = new List<AmisysItem>();
+                    paralist.Add(new AmisysItem("HeaderVisible", 0, lWithEcommerce, 0));
+                    paralist.Add(new AmisysItem("strIds1", 0, strIDs, 0));
+                    paralist.Add(new AmisysItem("strIds2", 0, strIds, 0));
+                    paralist.Add(new AmisysItem("DMFactor", 0, max, 0));
+                    paralist.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    paralist.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                    paralist.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                    paralist.Add(new AmisysItem("StateCode", 0, "24", 0));
+                    paralist.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                     objRpt.ParameterList = paralist;
 
                     if (chkEmail.Checked == true)
@@ -3042,14 +3042,14 @@ namespace ABM_6.Forms.GInvoice
                 }
                 string max = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
 
-                List<WeldanoItem> paralist = new List<WeldanoItem>();
+                List<AmisysItem> paralist = new List<AmisysItem>();
 
-                paralist.Add(new WeldanoItem("HeaderVisible", 0, lChkWithAddress, 0));
-                paralist.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                paralist.Add(new WeldanoItem("DMFactor", 0, max, 0));
-                paralist.Add(new WeldanoItem("Header", 0, Header, 0));
+                paralist.Add(new AmisysItem("HeaderVisible", 0, lChkWithAddress, 0));
+                paralist.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                paralist.Add(new AmisysItem("DMFactor", 0, max, 0));
+                paralist.Add(new AmisysItem("Header", 0, Header, 0));
 
-                paralist.Add(new WeldanoItem("strIds1", 0, strIDs, 0));
+                paralist.Add(new AmisysItem("strIds1", 0, strIDs, 0));
                 objRpt.ParameterList = paralist;
                 objRpt.Show();
             }
@@ -3196,12 +3196,12 @@ namespace ABM_6.Forms.GInvoice
                 }
                 string max = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter", "20");
 
-                List<WeldanoItem> paralist = new List<WeldanoItem>();
-                paralist.Add(new WeldanoItem("HeaderVisible", 0, lChkWithAddress, 0));
-                paralist.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                paralist.Add(new WeldanoItem("DMFactor", 0, max, 0));
-                paralist.Add(new WeldanoItem("Header", 0, cmbPrintList.Text, 0));
-                paralist.Add(new WeldanoItem("strIds1", 0, strIDs, 0));
+                List<AmisysItem> paralist = new List<AmisysItem>();
+                paralist.Add(new AmisysItem("HeaderVisible", 0, lChkWithAddress, 0));
+                paralist.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                paralist.Add(new AmisysItem("DMFactor", 0, max, 0));
+                paralist.Add(new AmisysItem("Header", 0, cmbPrintList.Text, 0));
+                paralist.Add(new AmisysItem("strIds1", 0, strIDs, 0));
                 objRpt.ParameterList = paralist;
                 objRpt.Show();
             }
@@ -3323,14 +3323,14 @@ namespace ABM_6.Forms.GInvoice
                     objRpt.DirectPrint = "T";
                 }
                 string max = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                List<WeldanoItem> paralist = new List<WeldanoItem>();
-                paralist.Add(new WeldanoItem("HeaderVisible", 0, lWithEcommerce, 0));
-                paralist.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                paralist.Add(new WeldanoItem("DMFactor", 0, max, 0));
+                List<AmisysItem> paralist = new List<AmisysItem>();
+                paralist.Add(new AmisysItem("HeaderVisible", 0, lWithEcommerce, 0));
+                paralist.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                paralist.Add(new AmisysItem("DMFactor", 0, max, 0));
 
-                paralist.Add(new WeldanoItem("strIds1", 0, strIDs, 0));
-                paralist.Add(new WeldanoItem("strIds2", 0, strIDs1, 0));
-                paralist.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                paralist.Add(new AmisysItem("strIds1", 0, strIDs, 0));
+                paralist.Add(new AmisysItem("strIds2", 0, strIDs1, 0));
+                paralist.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                 objRpt.ParameterList = paralist;
 
                 if (chkEmail.Checked == true)
@@ -3567,12 +3567,12 @@ namespace ABM_6.Forms.GInvoice
                     }
                     string max = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
 
-                    List<WeldanoItem> paralist = new List<WeldanoItem>();
-                    paralist.Add(new WeldanoItem("HeaderVisible", 0, lChkWithAddress, 0));
-                    paralist.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    paralist.Add(new WeldanoItem("DMFactor", 0, max, 0));
-                    paralist.Add(new WeldanoItem("Header", 0, Header, 0));
-                    paralist.Add(new WeldanoItem("strIds1", 0, strIDs, 0));
+                    List<AmisysItem> paralist = new List<AmisysItem>();
+                    paralist.Add(new AmisysItem("HeaderVisible", 0, lChkWithAddress, 0));
+                    paralist.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    paralist.Add(new AmisysItem("DMFactor", 0, max, 0));
+                    paralist.Add(new AmisysItem("Header", 0, Header, 0));
+                    paralist.Add(new AmisysItem("strIds1", 0, strIDs, 0));
                     objRpt.ParameterList = paralist;
                     if (chkEmail.Checked == true)
                     {

@@ -339,10 +339,10 @@ namespace ABM_6.Forms.GInvoice
                 // Keyword group 14 feeds the Drawn On list. The same number is set on the form
                 // above and both must stay equal.
                 lstkeyword = Program.ObjKeywordDL.FillList(14);
-                List<WeldanoItem> keyword = new List<WeldanoItem>();
+                List<AmisysItem> keyword = new List<AmisysItem>();
                 for (int i = 0; i < lstkeyword.Count; i++)
                 {
-                    keyword.Add(new WeldanoItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
+                    keyword.Add(new AmisysItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
                 }
                 objfrmkeywordlist.Myitems = keyword;
                 // The list opens at a fixed offset from gbWork's location, not next to the text
@@ -354,7 +354,7 @@ namespace ABM_6.Forms.GInvoice
                 objfrmkeywordlist.ShowDialog();
                 // The text box takes the item the list form hands back. If that is null, the
                 // resulting exception is reported by the catch.
-                WeldanoItem item = objfrmkeywordlist.SelItem;
+                AmisysItem item = objfrmkeywordlist.SelItem;
                 txtDrawnOn.Text = item.Text;
 
                 // Moves focus on to the next control once a value is chosen.
@@ -383,10 +383,10 @@ namespace ABM_6.Forms.GInvoice
                 }
                 List<ABM6_Item.Keyword> lstkeyword = new List<ABM6_Item.Keyword>();
                 lstkeyword = Program.ObjKeywordDL.FillList(13);
-                List<WeldanoItem> keyword = new List<WeldanoItem>();
+                List<AmisysItem> keyword = new List<AmisysItem>();
                 for (int i = 0; i < lstkeyword.Count; i++)
                 {
-                    keyword.Add(new WeldanoItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
+                    keyword.Add(new AmisysItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
                 }
                 objfrmkeywordlist.Myitems = keyword;
                 // Same offset as Drawn On but 130 pixels further right, so the Branch list opens
@@ -396,7 +396,7 @@ namespace ABM_6.Forms.GInvoice
                 objfrmkeywordlist.W_Width = 260;
                 objfrmkeywordlist.H_Height = 300;
                 objfrmkeywordlist.ShowDialog();
-                WeldanoItem item = objfrmkeywordlist.SelItem;
+                AmisysItem item = objfrmkeywordlist.SelItem;
                 txtBranch.Text = item.Text;
 
                 SendKeys.Send("{TAB}");

@@ -355,12 +355,12 @@ namespace ABM_6.Forms.GInvoice
             try
             {
                 CmbUser.Items.Clear();
-                CmbUser.Items.Add(new Weldano.WeldanoItem("User", 0));
+                CmbUser.Items.Add(new Weldano.AmisysItem("User", 0));
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new Weldano.WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new Weldano.AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 CmbUser.Text = CmbUser.Items[0].ToString();
@@ -630,7 +630,7 @@ namespace ABM_6.Forms.GInvoice
             try
             {
                 String str = txtTransport.Text.ToString();
-                Weldano.WeldanoItem SelItem;
+                Weldano.AmisysItem SelItem;
                 MDI.frmList oList = new MDI.frmList();
                 oList.strKeyCode = "Transport";
                 oList.Text = "Transport";
@@ -644,10 +644,10 @@ namespace ABM_6.Forms.GInvoice
                 List<ABM6_Item.Keyword> lstKeyword = new List<ABM6_Item.Keyword>();
                 lstKeyword = Program.ObjKeywordDL.FillList(12);
 
-                List<Weldano.WeldanoItem> lstAmitem = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> lstAmitem = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < lstKeyword.Count; i++)
                 {
-                    lstAmitem.Add(new Weldano.WeldanoItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
+                    lstAmitem.Add(new Weldano.AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
                 }
                 oList.Myitems = lstAmitem;
 

@@ -243,16 +243,16 @@ namespace ABM_6.Forms.GInvoice
                     ReportName = "rptEInvoicebill.rpt";
                 }
                 ABM_6.Reports.Master.rptViewer objPrint = new ABM_6.Reports.Master.rptViewer();
-                List<WeldanoItem> LstItem = new List<WeldanoItem>();
+                List<AmisysItem> LstItem = new List<AmisysItem>();
                 objPrint.ReportName = ReportName;
                 objPrint.ReportPath = Program.oGlobal.RptPath;
                 string From = "";
                 // Place is built as "city,state-pincode", e.g. "Surat,Gujarat-395003".
                 From = Program.oGlobal.FormCity + "," + Program.oGlobal.FormState + "-" + Program.oGlobal.FormPincode;
-                LstItem.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-                LstItem.Add(new WeldanoItem("GSTNo", 0, Program.oGlobal.GSTNo, 0));
-                LstItem.Add(new WeldanoItem("GSTName", 0, Program.oGlobal.FormName, 0));
-                LstItem.Add(new WeldanoItem("Place", 0, From, 0));
+                LstItem.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+                LstItem.Add(new AmisysItem("GSTNo", 0, Program.oGlobal.GSTNo, 0));
+                LstItem.Add(new AmisysItem("GSTName", 0, Program.oGlobal.FormName, 0));
+                LstItem.Add(new AmisysItem("Place", 0, From, 0));
                 objPrint.ParameterList = LstItem;
                 // The email path loads the report through Load_Function instead of showing the
                 // viewer.
@@ -485,32 +485,32 @@ namespace ABM_6.Forms.GInvoice
                     objPrint.ReportName = ReportName;
                     objPrint.ReportPath = Program.oGlobal.RptPath;
 
-                    List<WeldanoItem> LstItem = new List<WeldanoItem>();
-                    LstItem.Add(new WeldanoItem("HeaderVisible", 0, WithAddress, 0));
-                    LstItem.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-                    LstItem.Add(new WeldanoItem("PymtDaysFlag", 0, WithPymtDays, 0));
-                    LstItem.Add(new WeldanoItem("OrderBy", 0, OrderBy, 0));
-                    LstItem.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                    LstItem.Add(new WeldanoItem("Header", 0, Header, 0));
+                    List<AmisysItem> LstItem = new List<AmisysItem>();
+                    LstItem.Add(new AmisysItem("HeaderVisible", 0, WithAddress, 0));
+                    LstItem.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+                    LstItem.Add(new AmisysItem("PymtDaysFlag", 0, WithPymtDays, 0));
+                    LstItem.Add(new AmisysItem("OrderBy", 0, OrderBy, 0));
+                    LstItem.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    LstItem.Add(new AmisysItem("Header", 0, Header, 0));
 
                     string strtodt = amPeriod.ToDate.ToString("yyyy-MM-dd");
-                    LstItem.Add(new WeldanoItem("Todate", 0, strtodt.ToString(), 0));
+                    LstItem.Add(new AmisysItem("Todate", 0, strtodt.ToString(), 0));
 
                     // HeaderName is always "CUSTOMER DUE LIST" whatever report was chosen.
                     string HeaderName = "CUSTOMER DUE LIST";
-                    LstItem.Add(new WeldanoItem("HeaderName", 0, HeaderName, 0));
+                    LstItem.Add(new AmisysItem("HeaderName", 0, HeaderName, 0));
 
                     string BankAccIds = "";
                     // BankAccIds holds the account ids under the bank and cash groups, which the
                     // report reads next to the single group and account ids below.
                     BankAccIds = Program.ObjAccountDL.GetIds(Program.oGlobal.GrpBank + "," + Program.oGlobal.GrpCash);
-                    LstItem.Add(new WeldanoItem("BankAccIds", 0, BankAccIds, 0));
-                    LstItem.Add(new WeldanoItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString(), 0));
-                    LstItem.Add(new WeldanoItem("BankId", 0, Program.oGlobal.GrpBank.ToString(), 0));
-                    LstItem.Add(new WeldanoItem("CashId", 0, Program.oGlobal.GrpCash.ToString(), 0));
-                    LstItem.Add(new WeldanoItem("DiscId", 0, Program.oGlobal.ReceiptDiscAcc.ToString(), 0));
-                    LstItem.Add(new WeldanoItem("GRId", 0, Program.oGlobal.GoodsReturnAcc.ToString(), 0));
-                    LstItem.Add(new WeldanoItem("RDId", 0, Program.oGlobal.RateDiffAcc.ToString(), 0));
+                    LstItem.Add(new AmisysItem("BankAccIds", 0, BankAccIds, 0));
+                    LstItem.Add(new AmisysItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString(), 0));
+                    LstItem.Add(new AmisysItem("BankId", 0, Program.oGlobal.GrpBank.ToString(), 0));
+                    LstItem.Add(new AmisysItem("CashId", 0, Program.oGlobal.GrpCash.ToString(), 0));
+                    LstItem.Add(new AmisysItem("DiscId", 0, Program.oGlobal.ReceiptDiscAcc.ToString(), 0));
+                    LstItem.Add(new AmisysItem("GRId", 0, Program.oGlobal.GoodsReturnAcc.ToString(), 0));
+                    LstItem.Add(new AmisysItem("RDId", 0, Program.oGlobal.RateDiffAcc.ToString(), 0));
 
                     objPrint.ParameterList = LstItem;
                     // Email wins over both WhatsApp options when more than one box is ticked.
@@ -569,10 +569,10 @@ namespace ABM_6.Forms.GInvoice
                     ABM_6.Reports.Master.rptViewer objPrint = new ABM_6.Reports.Master.rptViewer();
                     objPrint.ReportName = ReportName1;
                     objPrint.ReportPath = Program.oGlobal.RptPath;
-                    List<WeldanoItem> LstItem = new List<WeldanoItem>();
-                    LstItem.Add(new WeldanoItem("HeaderVisible", 0, WithAddress, 0));
-                    LstItem.Add(new WeldanoItem("strIds1", 0, StrRefIds1, 0));
-                    LstItem.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    List<AmisysItem> LstItem = new List<AmisysItem>();
+                    LstItem.Add(new AmisysItem("HeaderVisible", 0, WithAddress, 0));
+                    LstItem.Add(new AmisysItem("strIds1", 0, StrRefIds1, 0));
+                    LstItem.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
                     objPrint.ParameterList = LstItem;
                     if (this.chkEmail.Checked == true)
                     {
@@ -729,14 +729,14 @@ namespace ABM_6.Forms.GInvoice
                 Header = "From :  " + FromDate.ToShortDateString() + "   To :  " + ToDate.ToShortDateString();
                 objPrint.ReportPath = Program.oGlobal.RptPath;
 
-                List<WeldanoItem> LstItem = new List<WeldanoItem>();
-                LstItem.Add(new WeldanoItem("HeaderVisible", 0, WithAddress, 0));
-                LstItem.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-                LstItem.Add(new WeldanoItem("PymtDaysFlag", 0, WithPymtDays, 0));
+                List<AmisysItem> LstItem = new List<AmisysItem>();
+                LstItem.Add(new AmisysItem("HeaderVisible", 0, WithAddress, 0));
+                LstItem.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+                LstItem.Add(new AmisysItem("PymtDaysFlag", 0, WithPymtDays, 0));
                 // Order is always by date here; cmbOrderBy is not read.
-                LstItem.Add(new WeldanoItem("OrderBy", 0, "D", 0));
-                LstItem.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                LstItem.Add(new WeldanoItem("Header", 0, Header, 0));
+                LstItem.Add(new AmisysItem("OrderBy", 0, "D", 0));
+                LstItem.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                LstItem.Add(new AmisysItem("Header", 0, Header, 0));
 
                 objPrint.ParameterList = LstItem;
                 // Unused array slots stay 0; the report gets the whole arrays, not just the filled

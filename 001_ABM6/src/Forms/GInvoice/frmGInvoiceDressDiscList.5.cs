@@ -49,7 +49,7 @@ namespace ABM_6.Forms.GInvoice
             try
             {
 
-                Weldano.WeldanoItem SelectedItem;
+                Weldano.AmisysItem SelectedItem;
                 ABM_6.MDI.frmList FrmBroker = new ABM_6.MDI.frmList();
                 FrmBroker.strKeyCode = "City";
                 FrmBroker.Text = "City";
@@ -63,14 +63,14 @@ namespace ABM_6.Forms.GInvoice
                 List<ABM6_Item.Keyword> KwItems = new List<ABM6_Item.Keyword>();
                 KwItems = Program.ObjKeywordDL.FillList(2);
 
-                List<Weldano.WeldanoItem> WeldanoItem = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> AmisysItem = new List<Weldano.AmisysItem>();
 
                 for (int i = 0; i < KwItems.Count; i++)
                 {
-                    WeldanoItem.Add(new Weldano.WeldanoItem(KwItems[i].KeyValue__Z_KeyValue, (long)KwItems[i].GrpNo__Z_GrpNo));
+                    AmisysItem.Add(new Weldano.AmisysItem(KwItems[i].KeyValue__Z_KeyValue, (long)KwItems[i].GrpNo__Z_GrpNo));
                 }
 
-                FrmBroker.Myitems = WeldanoItem;
+                FrmBroker.Myitems = AmisysItem;
 
                 FrmBroker.X_Axis = gbWork.Location.X + 710;
                 FrmBroker.Y_Axis = gbWork.Location.Y - 30;

@@ -313,19 +313,19 @@ namespace ABM_6.Forms.GInvoice
 
                 string strPlace = Program.oGlobal.FormCity + "," + Program.oGlobal.FormState + "-" + Program.oGlobal.FormPincode;
 
-                List<Weldano.WeldanoItem> ls = new List<Weldano.WeldanoItem>();
-                ls.Add(new Weldano.WeldanoItem("HeaderVisible", 0, withAddress, 0));
-                ls.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                ls.Add(new Weldano.WeldanoItem("DMFactor", 0, SetMaxCounter, 0));
-                ls.Add(new Weldano.WeldanoItem("Header", 0, strheader, 0));
-                ls.Add(new Weldano.WeldanoItem("strIds1", 0, strIds, 0));
-                ls.Add(new Weldano.WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
-                ls.Add(new Weldano.WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                ls.Add(new Weldano.WeldanoItem("GSTNo", 0, Program.oGlobal.GSTNo, 0));
-                ls.Add(new Weldano.WeldanoItem("GSTName", 0, Program.oGlobal.FormName, 0));
-                ls.Add(new Weldano.WeldanoItem("Place", 0, strPlace, 0));
-                ls.Add(new Weldano.WeldanoItem("State", 0, "Gujarat", 0));
-                ls.Add(new Weldano.WeldanoItem("StateCode", 0, "24", 0));
+                List<Weldano.AmisysItem> ls = new List<Weldano.AmisysItem>();
+                ls.Add(new Weldano.AmisysItem("HeaderVisible", 0, withAddress, 0));
+                ls.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, 0));
+                ls.Add(new Weldano.AmisysItem("DMFactor", 0, SetMaxCounter, 0));
+                ls.Add(new Weldano.AmisysItem("Header", 0, strheader, 0));
+                ls.Add(new Weldano.AmisysItem("strIds1", 0, strIds, 0));
+                ls.Add(new Weldano.AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                ls.Add(new Weldano.AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                ls.Add(new Weldano.AmisysItem("GSTNo", 0, Program.oGlobal.GSTNo, 0));
+                ls.Add(new Weldano.AmisysItem("GSTName", 0, Program.oGlobal.FormName, 0));
+                ls.Add(new Weldano.AmisysItem("Place", 0, strPlace, 0));
+                ls.Add(new Weldano.AmisysItem("State", 0, "Gujarat", 0));
+                ls.Add(new Weldano.AmisysItem("StateCode", 0, "24", 0));
 
                 objView.ParameterList = ls;
 

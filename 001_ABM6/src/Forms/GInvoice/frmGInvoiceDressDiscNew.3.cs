@@ -302,7 +302,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 ABM_6.MDI.frmList objfrmList = new ABM_6.MDI.frmList();
                 objfrmList.strKeyCode = "Transport";
                 objfrmList.Text = "Transport";
@@ -311,10 +311,10 @@ namespace ABM_6.Forms.GInvoice
                 objfrmList.intKeyNo = 12;
                 List<ABM6_Item.Keyword> lst = new List<ABM6_Item.Keyword>();
                 lst = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> myLocals = new List<WeldanoItem>();
+                List<AmisysItem> myLocals = new List<AmisysItem>();
                 for (int i = 0; i < lst.Count; ++i)
                 {
-                    myLocals.Add(new WeldanoItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
+                    myLocals.Add(new AmisysItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
                 }
                 objfrmList.Myitems = myLocals;
                 objfrmList.X_Axis = (this.txtTransport.Location.X + 20);
@@ -342,16 +342,16 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 ABM_6.MDI.frmList objfrmList = new ABM_6.MDI.frmList();
                 objfrmList.strKeyCode = "DeliveryAt";
                 objfrmList.intKeyNo = 11;
                 List<ABM6_Item.Keyword> lst = new List<ABM6_Item.Keyword>();
                 lst = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> myLocals = new List<WeldanoItem>();
+                List<AmisysItem> myLocals = new List<AmisysItem>();
                 for (int i = 0; i < lst.Count; ++i)
                 {
-                    myLocals.Add(new WeldanoItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
+                    myLocals.Add(new AmisysItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
                 }
                 objfrmList.Myitems = myLocals;
                 objfrmList.X_Axis = (this.txtDeliveryAt.Location.X + 20);
@@ -512,7 +512,7 @@ namespace ABM_6.Forms.GInvoice
             {
                 alstItem.X_Axis = this.gbWork.Location.X + 125;
                 alstItem.Y_Axis = this.gbWork.Location.Y + 630;
-                alstItem.GrpNo = ((WeldanoItem)this.cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)this.cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 // The filter mode is read as text from the INI file. Its default is "false".
                 alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
@@ -609,7 +609,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 ABM_6.MDI.frmList objfrmList = new ABM_6.MDI.frmList();
                 objfrmList.strKeyCode = "Transport";
                 objfrmList.Text = "Transport";
@@ -630,10 +630,10 @@ namespace ABM_6.Forms.GInvoice
                 }
                 List<ABM6_Item.Keyword> lst = new List<ABM6_Item.Keyword>();
                 lst = Program.ObjKeywordDL.FillList(objfrmList.intKeyNo);
-                List<WeldanoItem> myLocals = new List<WeldanoItem>();
+                List<AmisysItem> myLocals = new List<AmisysItem>();
                 for (int i = 0; i < lst.Count; ++i)
                 {
-                    myLocals.Add(new WeldanoItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
+                    myLocals.Add(new AmisysItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
                 }
                 objfrmList.Myitems = myLocals;
                 objfrmList.X_Axis = gbWork.Location.X + 115;
@@ -681,7 +681,7 @@ namespace ABM_6.Forms.GInvoice
                     long necId = 0;
                     if (irt == "5")
                     {
-                        necId = ((WeldanoItem)cmbratelist.SelectedItem).Value;
+                        necId = ((AmisysItem)cmbratelist.SelectedItem).Value;
 
                         dt = Program.ObjItemDL.ReadItemInvoice_dt(necId, alstItem.SelId);
                         // Only row 0 is ever read. The loop just guards against an empty table,
@@ -833,7 +833,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 ABM_6.MDI.frmList objfrmList = new ABM_6.MDI.frmList();
                 objfrmList.strKeyCode = "DesignNo";
                 objfrmList.intKeyNo = 60;
@@ -843,10 +843,10 @@ namespace ABM_6.Forms.GInvoice
                 }
                 List<ABM6_Item.Keyword> lst = new List<ABM6_Item.Keyword>();
                 lst = Program.ObjKeywordDL.FillList(objfrmList.intKeyNo);
-                List<WeldanoItem> myLocals = new List<WeldanoItem>();
+                List<AmisysItem> myLocals = new List<AmisysItem>();
                 for (int i = 0; i < lst.Count; ++i)
                 {
-                    myLocals.Add(new WeldanoItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
+                    myLocals.Add(new AmisysItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
                 }
                 objfrmList.Myitems = myLocals;
                 objfrmList.X_Axis = gbWork.Location.X + 275;
@@ -923,7 +923,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 ABM_6.MDI.frmList objfrmList = new ABM_6.MDI.frmList();
                 objfrmList.strKeyCode = "City";
                 objfrmList.intKeyNo = 2;
@@ -933,10 +933,10 @@ namespace ABM_6.Forms.GInvoice
                 }
                 List<ABM6_Item.Keyword> lst = new List<ABM6_Item.Keyword>();
                 lst = Program.ObjKeywordDL.FillList(objfrmList.intKeyNo);
-                List<WeldanoItem> myLocals = new List<WeldanoItem>();
+                List<AmisysItem> myLocals = new List<AmisysItem>();
                 for (int i = 0; i < lst.Count; ++i)
                 {
-                    myLocals.Add(new WeldanoItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
+                    myLocals.Add(new AmisysItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
                 }
                 objfrmList.Myitems = myLocals;
                 objfrmList.X_Axis = this.gbWork.Location.X + 650;

@@ -482,10 +482,10 @@ namespace ABM_6.Forms.GInvoice
                 ObjInvoiceFilter.OrderByFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "OrderFlag", "D");
 
                 // "User" is the combo's placeholder text and maps to user id 0. Any other text
-                // requires SelectedItem to be a WeldanoItem.
+                // requires SelectedItem to be a AmisysItem.
                 if (CmbUser.Text != "User")
                 {
-                    ObjInvoiceFilter.UserId = ((WeldanoItem)CmbUser.SelectedItem).Value;
+                    ObjInvoiceFilter.UserId = ((AmisysItem)CmbUser.SelectedItem).Value;
                 }
                 else
                 {

@@ -224,7 +224,7 @@ namespace ABM_6.Forms.GInvoice
 
                 rptViewer rpt = new rptViewer();
                 
-                    List<WeldanoItem> testlst = new List<WeldanoItem>();
+                    List<AmisysItem> testlst = new List<AmisysItem>();
                     // The main report runs only when at least one non-reference row was collected.
                     if (strIds.Length > 0)
                     {
@@ -234,30 +234,30 @@ namespace ABM_6.Forms.GInvoice
 
                         // Parameters are matched by name, so each name has to match the one
                         // defined in the report file.
-                        testlst.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible, 0));
-                        testlst.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                        testlst.Add(new WeldanoItem("PymtDaysFlag", 0, strPymtDaysFlag, 0));
-                        testlst.Add(new WeldanoItem("OrderBy", 0, strOrderBy, 0));
-                        testlst.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                        testlst.Add(new WeldanoItem("Header", 0, Rheader, 0));
+                        testlst.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible, 0));
+                        testlst.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                        testlst.Add(new AmisysItem("PymtDaysFlag", 0, strPymtDaysFlag, 0));
+                        testlst.Add(new AmisysItem("OrderBy", 0, strOrderBy, 0));
+                        testlst.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                        testlst.Add(new AmisysItem("Header", 0, Rheader, 0));
                         string todate= amPeriod.ToDate.ToString("yyyy-MM-dd");
-                        testlst.Add(new WeldanoItem("Todate", 0, todate.ToString(), 0));
+                        testlst.Add(new AmisysItem("Todate", 0, todate.ToString(), 0));
                     string strHeader;
                     strHeader =  "CUSTOMER DUE LIST";
-                    testlst.Add(new WeldanoItem("HeaderName", 0,strHeader, 0));
+                    testlst.Add(new AmisysItem("HeaderName", 0,strHeader, 0));
 
                      string bnkIds;
                        bnkIds = "";
                        // Bank and cash group numbers are passed together as one comma-joined
                        // argument. The resulting ids go to the report as BankAccIds.
                        bnkIds = Program.ObjAccountDL.GetIds(Program.oGlobal.GrpBank.ToString() + "," + Program.oGlobal.GrpCash.ToString());
-                        testlst.Add(new WeldanoItem("BankAccIds", 0, bnkIds, 0));
-                     testlst.Add(new WeldanoItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString(), 0));
-                     testlst.Add(new WeldanoItem("BankId", 0, Program.oGlobal.GrpBank.ToString(), 0));
-                    testlst.Add(new WeldanoItem("CashId", 0, Program.oGlobal.GrpCash.ToString(), 0));
-                    testlst.Add(new WeldanoItem("DiscId", 0, Program.oGlobal.ReceiptDiscAcc.ToString(), 0));
-                    testlst.Add(new WeldanoItem("GRId", 0, Program.oGlobal.GoodsReturnAcc.ToString(), 0));
-                    testlst.Add(new WeldanoItem("RDId", 0, Program.oGlobal.RateDiffAcc.ToString(), 0));
+                        testlst.Add(new AmisysItem("BankAccIds", 0, bnkIds, 0));
+                     testlst.Add(new AmisysItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString(), 0));
+                     testlst.Add(new AmisysItem("BankId", 0, Program.oGlobal.GrpBank.ToString(), 0));
+                    testlst.Add(new AmisysItem("CashId", 0, Program.oGlobal.GrpCash.ToString(), 0));
+                    testlst.Add(new AmisysItem("DiscId", 0, Program.oGlobal.ReceiptDiscAcc.ToString(), 0));
+                    testlst.Add(new AmisysItem("GRId", 0, Program.oGlobal.GoodsReturnAcc.ToString(), 0));
+                    testlst.Add(new AmisysItem("RDId", 0, Program.oGlobal.RateDiffAcc.ToString(), 0));
                     rpt.ParameterList = testlst;
 
                         // Delivery is checked in a fixed order: e-mail, then WhatsApp with a saved
@@ -317,10 +317,10 @@ namespace ABM_6.Forms.GInvoice
                         rpt.ReportName = refreportname;
                         rpt.ReportPath = Program.oGlobal.RptPath;
 
-                    testlst = new List<WeldanoItem>();
-                        testlst.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible, 0));
-                        testlst.Add(new WeldanoItem("strIds1", 0, strrefIds, 0));
-                    testlst.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    testlst = new List<AmisysItem>();
+                        testlst.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible, 0));
+                        testlst.Add(new AmisysItem("strIds1", 0, strrefIds, 0));
+                    testlst.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
                     rpt.ParameterList = testlst;
                     if (chkEmail.Checked == true)
                     {
@@ -481,13 +481,13 @@ namespace ABM_6.Forms.GInvoice
 
                     rpt.ReportPath = Program.oGlobal.RptPath;
 
-                    List<WeldanoItem> testlst = new List<WeldanoItem>();
-                    testlst.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible, 0));
-                    testlst.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                    testlst.Add(new WeldanoItem("PymtDaysFlag", 0, strPymtDaysFlag, 0));
-                    testlst.Add(new WeldanoItem("OrderBy", 0, "D", 0));
-                    testlst.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                    testlst.Add(new WeldanoItem("Header", 0, Rheader, 0));
+                    List<AmisysItem> testlst = new List<AmisysItem>();
+                    testlst.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible, 0));
+                    testlst.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                    testlst.Add(new AmisysItem("PymtDaysFlag", 0, strPymtDaysFlag, 0));
+                    testlst.Add(new AmisysItem("OrderBy", 0, "D", 0));
+                    testlst.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    testlst.Add(new AmisysItem("Header", 0, Rheader, 0));
                     rpt.ParameterList = testlst;
                     rpt.intid = invIds;
                     rpt.intRefid = refIds;
@@ -859,7 +859,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                WeldanoItem itm;
+                AmisysItem itm;
                 frmList frlist = new frmList();
                 frlist.strKeyCode = "City";
                 frlist.Text = "City";
@@ -873,10 +873,10 @@ namespace ABM_6.Forms.GInvoice
                 List<ABM6_Item.Keyword> lstKeyword = new List<ABM6_Item.Keyword>();
                 // Keyword group 2 is used here, the same value given to intKeyNo above.
                 lstKeyword = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> l_lstItem = new List<WeldanoItem>();
+                List<AmisysItem> l_lstItem = new List<AmisysItem>();
                 for (int i = 0; i < lstKeyword.Count; i++)
                 {
-                    l_lstItem.Add(new WeldanoItem(lstKeyword[i].KeyValue, lstKeyword[i].GrpNo));
+                    l_lstItem.Add(new AmisysItem(lstKeyword[i].KeyValue, lstKeyword[i].GrpNo));
                 }
 
                 frlist.Myitems = l_lstItem;

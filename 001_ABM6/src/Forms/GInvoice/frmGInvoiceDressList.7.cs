@@ -366,9 +366,9 @@ namespace ABM_6.Forms.GInvoice
                 rviewer1.ReportName = "rptAgentWiseDueList.rpt";
                 string period = "From :  " + fromDate.ToShortDateString() + "   To :  " + toDate.ToShortDateString();
                 rviewer1.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> PrltemList = new List<WeldanoItem>();
-                PrltemList.Add(new WeldanoItem("HeaderVisible", 0, withadd, 0));
-                PrltemList.Add(new WeldanoItem("strIds1", 0, strIds, 0));
+                List<AmisysItem> PrltemList = new List<AmisysItem>();
+                PrltemList.Add(new AmisysItem("HeaderVisible", 0, withadd, 0));
+                PrltemList.Add(new AmisysItem("strIds1", 0, strIds, 0));
                 rviewer1.ParameterList = PrltemList;
                 rviewer1.Show();
                 // Unticks Select All and clears every tick once the viewer is shown, so a second
@@ -578,9 +578,9 @@ namespace ABM_6.Forms.GInvoice
                 }
                 string period = "From :  " + fromDate.ToShortDateString() + "   To :  " + toDate.ToShortDateString();
                 rviewer1.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> PrltemList = new List<WeldanoItem>();
-                PrltemList.Add(new WeldanoItem("HeaderVisible", 0, withadd, 0));
-                PrltemList.Add(new WeldanoItem("strIds1", 0, strIds, 0));
+                List<AmisysItem> PrltemList = new List<AmisysItem>();
+                PrltemList.Add(new AmisysItem("HeaderVisible", 0, withadd, 0));
+                PrltemList.Add(new AmisysItem("strIds1", 0, strIds, 0));
                 rviewer1.ParameterList = PrltemList;
                 rviewer1.Show();
                 chkSelectAll.Checked = false;
@@ -680,10 +680,10 @@ namespace ABM_6.Forms.GInvoice
                 // defaults to "20" when the key is absent.
                 string Maxcounter = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
 
-                List<WeldanoItem> PrltemList = new List<WeldanoItem>();
-                PrltemList.Add(new WeldanoItem("HeaderVisible", 0, withadd, 0));
-                PrltemList.Add(new WeldanoItem("DMFactor", 0,Maxcounter, 0));
-                PrltemList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                List<AmisysItem> PrltemList = new List<AmisysItem>();
+                PrltemList.Add(new AmisysItem("HeaderVisible", 0, withadd, 0));
+                PrltemList.Add(new AmisysItem("DMFactor", 0,Maxcounter, 0));
+                PrltemList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                 rviewer1.ParameterList = PrltemList;
 
                 rviewer1.intid = idprint;
@@ -705,10 +705,10 @@ namespace ABM_6.Forms.GInvoice
 
                 string Maxcounter = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
 
-                List<WeldanoItem> PrltemList = new List<WeldanoItem>();
-                PrltemList.Add(new WeldanoItem("HeaderVisible", 0, withadd, 0));
-                PrltemList.Add(new WeldanoItem("DMFactor", 0,Maxcounter, 0));
-                PrltemList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                List<AmisysItem> PrltemList = new List<AmisysItem>();
+                PrltemList.Add(new AmisysItem("HeaderVisible", 0, withadd, 0));
+                PrltemList.Add(new AmisysItem("DMFactor", 0,Maxcounter, 0));
+                PrltemList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
 
                 rviewer1.ParameterList = PrltemList;
                 rviewer1.intid = idprint;
@@ -730,10 +730,10 @@ namespace ABM_6.Forms.GInvoice
 
                 Maxcounter = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
 
-                PrltemList = new List<WeldanoItem>();
-                PrltemList.Add(new WeldanoItem("HeaderVisible", 0, withadd, 0));
-                PrltemList.Add(new WeldanoItem("DMFactor", 0,Maxcounter, 0));
-                PrltemList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                PrltemList = new List<AmisysItem>();
+                PrltemList.Add(new AmisysItem("HeaderVisible", 0, withadd, 0));
+                PrltemList.Add(new AmisysItem("DMFactor", 0,Maxcounter, 0));
+                PrltemList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
 
                 rviewer1.ParameterList = PrltemList;
 

@@ -165,22 +165,22 @@ namespace ABM_6.Forms.GInvoice
                 // "Surat,Gujarat-395003".
                 string Place = Program.oGlobal.FormCity + "," + Program.oGlobal.FormState + "-" + Program.oGlobal.FormPincode;
 
-                List<Weldano.WeldanoItem> param = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> param = new List<Weldano.AmisysItem>();
                 // Parameter names must match those defined in each .Rpt file; the same list is
                 // passed whichever report was chosen.
-                param.Add(new Weldano.WeldanoItem("HeaderVisible", 0, strWithAddress, 0));
-                param.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                param.Add(new Weldano.WeldanoItem("DMFactor", 0, strDMFctor, 0));
-                param.Add(new Weldano.WeldanoItem("Header", 0, strHead, 0));
-                param.Add(new Weldano.WeldanoItem("strIds1", 0, strIds, 0));
-                param.Add(new Weldano.WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
-                param.Add(new Weldano.WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                param.Add(new Weldano.WeldanoItem("GSTNo", 0, Program.oGlobal.GSTNo, 0));
-                param.Add(new Weldano.WeldanoItem("GSTName", 0, Program.oGlobal.FormName, 0));
-                param.Add(new Weldano.WeldanoItem("Place", 0, Place, 0));
+                param.Add(new Weldano.AmisysItem("HeaderVisible", 0, strWithAddress, 0));
+                param.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, 0));
+                param.Add(new Weldano.AmisysItem("DMFactor", 0, strDMFctor, 0));
+                param.Add(new Weldano.AmisysItem("Header", 0, strHead, 0));
+                param.Add(new Weldano.AmisysItem("strIds1", 0, strIds, 0));
+                param.Add(new Weldano.AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                param.Add(new Weldano.AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                param.Add(new Weldano.AmisysItem("GSTNo", 0, Program.oGlobal.GSTNo, 0));
+                param.Add(new Weldano.AmisysItem("GSTName", 0, Program.oGlobal.FormName, 0));
+                param.Add(new Weldano.AmisysItem("Place", 0, Place, 0));
                 // State and state code are fixed values and do not follow FormState.
-                param.Add(new Weldano.WeldanoItem("State", 0, "Gujarat", 0));
-                param.Add(new Weldano.WeldanoItem("StateCode", 0, "24", 0));
+                param.Add(new Weldano.AmisysItem("State", 0, "Gujarat", 0));
+                param.Add(new Weldano.AmisysItem("StateCode", 0, "24", 0));
                 ObjRptViewer.ParameterList = param;
                 // The output choices are checked in this order, so e-mail wins if more than one
                 // box is ticked.

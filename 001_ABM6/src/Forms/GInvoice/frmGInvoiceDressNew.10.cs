@@ -173,7 +173,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                Weldano.WeldanoItem SelItem;
+                Weldano.AmisysItem SelItem;
                 frmList oTranport = new frmList();
                 oTranport.strKeyCode = "City";
                 oTranport.intKeyNo = 2;
@@ -184,9 +184,9 @@ namespace ABM_6.Forms.GInvoice
                 }
                 List<ABM6_Item.Keyword> objKeyword = new List<ABM6_Item.Keyword>();
                 objKeyword = Program.ObjKeywordDL.FillList(oTranport.intKeyNo);
-                List<WeldanoItem> items = new List<WeldanoItem>();
+                List<AmisysItem> items = new List<AmisysItem>();
                 for (int i = 0; i < objKeyword.Count; i++)
-                    items.Add(new WeldanoItem(objKeyword[i].KeyValue__Z_KeyValue, (long)objKeyword[i].GrpNo__Z_GrpNo));
+                    items.Add(new AmisysItem(objKeyword[i].KeyValue__Z_KeyValue, (long)objKeyword[i].GrpNo__Z_GrpNo));
                 oTranport.Myitems = items;
                 oTranport.X_Axis = gbWork.Location.X + 650;
                 oTranport.Y_Axis = gbWork.Location.Y + 45;

@@ -74,8 +74,8 @@ namespace ABM_6.Forms.GInvoice
                 // setting the display text. If no item matches, the combo keeps its current text.
                 for (n = 0; n < cmbratelist.Items.Count; n++)
                 {
-                    Weldano.WeldanoItem objAmisysitem = new Weldano.WeldanoItem();
-                    objAmisysitem = (Weldano.WeldanoItem)cmbratelist.Items[n];
+                    Weldano.AmisysItem objAmisysitem = new Weldano.AmisysItem();
+                    objAmisysitem = (Weldano.AmisysItem)cmbratelist.Items[n];
                     if (objAmisysitem.Value == ((ABM6_Invoice.BaseInvoice)ObjInvoice).RateListId__IM_RateListId)
                     {
                         cmbratelist.Text = objAmisysitem.Text;
@@ -639,10 +639,10 @@ namespace ABM_6.Forms.GInvoice
                 string MaxCounter1 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
 
 
-                frmrptviewer1.ParameterList = new List<WeldanoItem> {new WeldanoItem("HeaderVisible",0,HeaderVisible,0),  new WeldanoItem("strIds1",0,StrRefIds,0),new WeldanoItem("strIds2", 0,strTempId2,0), 
-                                                                    new WeldanoItem("DMFactor",0,MaxCounter1,0),new WeldanoItem("FooterName",0, Program.CmpName,0),                                                                     
-                                                                    new WeldanoItem("strGSTNo",0,Program.oGlobal.GSTNo,0) ,new WeldanoItem("State",0,"Gujarat",0)     
-                                                                    ,new WeldanoItem("StateCode",0,"24",0),new WeldanoItem("ChargesGroup",0,Program.oGlobal.GSTChargesGroup.ToString(),0)
+                frmrptviewer1.ParameterList = new List<AmisysItem> {new AmisysItem("HeaderVisible",0,HeaderVisible,0),  new AmisysItem("strIds1",0,StrRefIds,0),new AmisysItem("strIds2", 0,strTempId2,0), 
+                                                                    new AmisysItem("DMFactor",0,MaxCounter1,0),new AmisysItem("FooterName",0, Program.CmpName,0),                                                                     
+                                                                    new AmisysItem("strGSTNo",0,Program.oGlobal.GSTNo,0) ,new AmisysItem("State",0,"Gujarat",0)     
+                                                                    ,new AmisysItem("StateCode",0,"24",0),new AmisysItem("ChargesGroup",0,Program.oGlobal.GSTChargesGroup.ToString(),0)
                 };
                 frmrptviewer1.Show();
 
@@ -659,10 +659,10 @@ namespace ABM_6.Forms.GInvoice
                 string MaxCounter1 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
 
 
-                frmrptviewer1.ParameterList = new List<WeldanoItem> {new WeldanoItem("HeaderVisible",0,HeaderVisible,0),  new WeldanoItem("strIds1",0,StrRefIds,0),new WeldanoItem("strIds2", 0,strTempId2,0), 
-                                                                    new WeldanoItem("DMFactor",0,MaxCounter1,0),new WeldanoItem("FooterName",0, Program.CmpName,0),                                                                     
-                                                                    new WeldanoItem("strGSTNo",0,Program.oGlobal.GSTNo,0) ,new WeldanoItem("State",0,"Gujarat",0)     
-                                                                    ,new WeldanoItem("StateCode",0,"24",0),new WeldanoItem("ChargesGroup",0,Program.oGlobal.GSTChargesGroup.ToString(),0)
+                frmrptviewer1.ParameterList = new List<AmisysItem> {new AmisysItem("HeaderVisible",0,HeaderVisible,0),  new AmisysItem("strIds1",0,StrRefIds,0),new AmisysItem("strIds2", 0,strTempId2,0), 
+                                                                    new AmisysItem("DMFactor",0,MaxCounter1,0),new AmisysItem("FooterName",0, Program.CmpName,0),                                                                     
+                                                                    new AmisysItem("strGSTNo",0,Program.oGlobal.GSTNo,0) ,new AmisysItem("State",0,"Gujarat",0)     
+                                                                    ,new AmisysItem("StateCode",0,"24",0),new AmisysItem("ChargesGroup",0,Program.oGlobal.GSTChargesGroup.ToString(),0)
                 };
                 frmrptviewer1.Show();
 
@@ -676,10 +676,10 @@ namespace ABM_6.Forms.GInvoice
 
                 MaxCounter1 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
 
-                frmrptviewer1.ParameterList = new List<WeldanoItem> {new WeldanoItem("HeaderVisible",0,HeaderVisible,0),  new WeldanoItem("strIds1",0,StrRefIds,0),new WeldanoItem("strIds2", 0,strTempId2,0), 
-                                                                    new WeldanoItem("DMFactor",0,MaxCounter1,0),new WeldanoItem("FooterName",0, Program.CmpName,0),                                                                     
-                                                                    new WeldanoItem("strGSTNo",0,Program.oGlobal.GSTNo,0) ,new WeldanoItem("State",0,"Gujarat",0)     
-                                                                    ,new WeldanoItem("StateCode",0,"24",0),new WeldanoItem("ChargesGroup",0,Program.oGlobal.GSTChargesGroup.ToString(),0)
+                frmrptviewer1.ParameterList = new List<AmisysItem> {new AmisysItem("HeaderVisible",0,HeaderVisible,0),  new AmisysItem("strIds1",0,StrRefIds,0),new AmisysItem("strIds2", 0,strTempId2,0), 
+                                                                    new AmisysItem("DMFactor",0,MaxCounter1,0),new AmisysItem("FooterName",0, Program.CmpName,0),                                                                     
+                                                                    new AmisysItem("strGSTNo",0,Program.oGlobal.GSTNo,0) ,new AmisysItem("State",0,"Gujarat",0)     
+                                                                    ,new AmisysItem("StateCode",0,"24",0),new AmisysItem("ChargesGroup",0,Program.oGlobal.GSTChargesGroup.ToString(),0)
                 };
                 frmrptviewer1.Show();
             }
@@ -736,12 +736,12 @@ namespace ABM_6.Forms.GInvoice
             string MaxCounter1 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
 
 
-            frmrptviewer1.ParameterList = new List<WeldanoItem> {
-                    new WeldanoItem("HeaderVisible",0,HeaderVisible,0),
+            frmrptviewer1.ParameterList = new List<AmisysItem> {
+                    new AmisysItem("HeaderVisible",0,HeaderVisible,0),
                                                                     
-                                                                    new WeldanoItem("FooterName",0, Program.CmpName,0),
-                                                                    new WeldanoItem("DMFactor",0,MaxCounter1,0),new WeldanoItem("Header",0,LHeader,0)
-                                                                    ,new WeldanoItem("strIds1",0,StrRefIds,0)
+                                                                    new AmisysItem("FooterName",0, Program.CmpName,0),
+                                                                    new AmisysItem("DMFactor",0,MaxCounter1,0),new AmisysItem("Header",0,LHeader,0)
+                                                                    ,new AmisysItem("strIds1",0,StrRefIds,0)
             };
             frmrptviewer1.Show();
         }

@@ -234,10 +234,10 @@ namespace ABM_6.Forms.GInvoice
                 List<Keyword> Lst = new List<Keyword>();
                 Lst = Program.ObjKeywordDL.FillList((int)oFrmList.intKeyNo);
 
-                List<WeldanoItem> AmysLst = new List<WeldanoItem>();
+                List<AmisysItem> AmysLst = new List<AmisysItem>();
                 for (int i = 0; i < Lst.Count; i++)
                 {
-                    AmysLst.Add(new WeldanoItem(Lst[i].KeyValue__Z_KeyValue, Lst[i].GrpNo__Z_GrpNo));
+                    AmysLst.Add(new AmisysItem(Lst[i].KeyValue__Z_KeyValue, Lst[i].GrpNo__Z_GrpNo));
                 }
 
                 oFrmList.Myitems = AmysLst;
@@ -248,7 +248,7 @@ namespace ABM_6.Forms.GInvoice
                 oFrmList.H_Height = 350;
                 oFrmList.ShowDialog();
 
-                WeldanoItem Objitem;
+                AmisysItem Objitem;
                 Objitem = oFrmList.SelItem;
 
                 txtTransport.Text = Objitem.Text;
@@ -275,10 +275,10 @@ namespace ABM_6.Forms.GInvoice
                 List<Keyword> Lst = new List<Keyword>();
                 Lst = Program.ObjKeywordDL.FillList((int)oFrmList.intKeyNo);
 
-                List<WeldanoItem> AmysLst = new List<WeldanoItem>();
+                List<AmisysItem> AmysLst = new List<AmisysItem>();
                 for (int i = 0; i < Lst.Count; i++)
                 {
-                    AmysLst.Add(new WeldanoItem(Lst[i].KeyValue__Z_KeyValue, Lst[i].GrpNo__Z_GrpNo));
+                    AmysLst.Add(new AmisysItem(Lst[i].KeyValue__Z_KeyValue, Lst[i].GrpNo__Z_GrpNo));
                 }
 
                 oFrmList.Myitems = AmysLst;
@@ -289,7 +289,7 @@ namespace ABM_6.Forms.GInvoice
                 oFrmList.H_Height = 350;
                 oFrmList.ShowDialog();
 
-                WeldanoItem Objitem;
+                AmisysItem Objitem;
                 Objitem = oFrmList.SelItem;
 
                 txtDeliveryAt.Text = Objitem.Text;
@@ -431,7 +431,7 @@ namespace ABM_6.Forms.GInvoice
             {
                 alstItem.X_Axis = gbWork.Location.X + 125;
                 alstItem.Y_Axis = gbWork.Location.Y + 630;
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
 
@@ -543,10 +543,10 @@ namespace ABM_6.Forms.GInvoice
                 List<Keyword> Lst = new List<Keyword>();
                 Lst = Program.ObjKeywordDL.FillList((int)oFrmList.intKeyNo);
 
-                List<WeldanoItem> AmysLst = new List<WeldanoItem>();
+                List<AmisysItem> AmysLst = new List<AmisysItem>();
                 for (int i = 0; i < Lst.Count; i++)
                 {
-                    AmysLst.Add(new WeldanoItem(Lst[i].KeyValue__Z_KeyValue, Lst[i].GrpNo__Z_GrpNo));
+                    AmysLst.Add(new AmisysItem(Lst[i].KeyValue__Z_KeyValue, Lst[i].GrpNo__Z_GrpNo));
                 }
 
                 oFrmList.Myitems = AmysLst;
@@ -559,7 +559,7 @@ namespace ABM_6.Forms.GInvoice
                 if (e.KeyCode == Keys.Return) oFrmList.EnterKeyPressed = true; else oFrmList.EnterKeyPressed = false;
                 oFrmList.ShowDialog();
 
-                WeldanoItem Objitem;
+                AmisysItem Objitem;
                 Objitem = oFrmList.SelItem;
 
                 txtTransport.Text = Objitem.Text;
@@ -602,7 +602,7 @@ namespace ABM_6.Forms.GInvoice
                     {
                          // Needs an item selected in cmbratelist; with none, the cast dereferences
                          // null and the catch shows the error.
-                         custId = ((Weldano.WeldanoItem)cmbratelist.SelectedItem).Value;
+                         custId = ((Weldano.AmisysItem)cmbratelist.SelectedItem).Value;
                          dt = Program.ObjItemDL.ReadItemInvoice_dt(custId, alstItem.SelId);
                          // Every pass reads row 0, so only the first returned row sets the rate.
                          // An empty table leaves the rate untouched.
@@ -762,10 +762,10 @@ namespace ABM_6.Forms.GInvoice
                 List<Keyword> Lst = new List<Keyword>();
                 Lst = Program.ObjKeywordDL.FillList((int)oFrmList.intKeyNo);
 
-                List<WeldanoItem> AmysLst = new List<WeldanoItem>();
+                List<AmisysItem> AmysLst = new List<AmisysItem>();
                 for (int i = 0; i < Lst.Count; i++)
                 {
-                    AmysLst.Add(new WeldanoItem(Lst[i].KeyValue__Z_KeyValue, Lst[i].GrpNo__Z_GrpNo));
+                    AmysLst.Add(new AmisysItem(Lst[i].KeyValue__Z_KeyValue, Lst[i].GrpNo__Z_GrpNo));
                 }
 
                 oFrmList.Myitems = AmysLst;
@@ -777,7 +777,7 @@ namespace ABM_6.Forms.GInvoice
                 if (e.KeyCode == Keys.Return) oFrmList.EnterKeyPressed = true; else oFrmList.EnterKeyPressed = false;
                 oFrmList.ShowDialog();
 
-                WeldanoItem Objitem;
+                AmisysItem Objitem;
                 Objitem = oFrmList.SelItem;
 
                 txtDesign.Text = Objitem.Text;
@@ -897,10 +897,10 @@ namespace ABM_6.Forms.GInvoice
                 List<Keyword> Lst = new List<Keyword>();
                 Lst = Program.ObjKeywordDL.FillList((int)oFrmList.intKeyNo);
 
-                List<WeldanoItem> AmysLst = new List<WeldanoItem>();
+                List<AmisysItem> AmysLst = new List<AmisysItem>();
                 for (int i = 0; i < Lst.Count; i++)
                 {
-                    AmysLst.Add(new WeldanoItem(Lst[i].KeyValue__Z_KeyValue, Lst[i].GrpNo__Z_GrpNo));
+                    AmysLst.Add(new AmisysItem(Lst[i].KeyValue__Z_KeyValue, Lst[i].GrpNo__Z_GrpNo));
                 }
 
                 oFrmList.Myitems = AmysLst;
@@ -912,7 +912,7 @@ namespace ABM_6.Forms.GInvoice
                 if (e.KeyCode == Keys.Return) oFrmList.EnterKeyPressed = true; else oFrmList.EnterKeyPressed = false;
                 oFrmList.ShowDialog();
 
-                WeldanoItem Objitem;
+                AmisysItem Objitem;
                 Objitem = oFrmList.SelItem;
 
                 txtDeliveryAt.Text = Objitem.Text;

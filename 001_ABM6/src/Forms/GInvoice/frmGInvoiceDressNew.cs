@@ -88,10 +88,10 @@ namespace ABM_6.Forms.GInvoice
                 ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(cmbSales.SelectedValue.ToString());
 
                 ObjInvoice.TransportId__IM_TransportId = alstTransport.SelId;
-                // The rate list combo holds WeldanoItem entries, with a placeholder "------" at
+                // The rate list combo holds AmisysItem entries, with a placeholder "------" at
                 // value 0 first. If nothing is selected, the cast yields null and reading Value
                 // throws.
-                ObjInvoice.RateListId__IM_RateListId = (cmbratelist.SelectedItem as WeldanoItem).Value; ;
+                ObjInvoice.RateListId__IM_RateListId = (cmbratelist.SelectedItem as AmisysItem).Value; ;
 
                 ObjInvoice.CustomerId__IM_CustId = alstcustomerNew.SelId;
                 // MasterLogString is only ever appended to here, so repeated calls on the same
@@ -527,12 +527,12 @@ namespace ABM_6.Forms.GInvoice
                 cmbratelist.Items.Clear();
                 List<ABM6_Account.Account> lstAccount = new List<ABM6_Account.Account>();
                 lstAccount = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.RateListAcc.ToString(), "", "", "");
-                cmbratelist.Items.Add(new WeldanoItem("------",0));
+                cmbratelist.Items.Add(new AmisysItem("------",0));
                 if (lstAccount.Count > 0)
                 {
                     for (int i = 0; i < lstAccount.Count; i++)
                     {
-                        cmbratelist.Items.Add(new WeldanoItem(lstAccount[i].Name__AM_AccName.ToString(), lstAccount[i].Id__AM_AccId));
+                        cmbratelist.Items.Add(new AmisysItem(lstAccount[i].Name__AM_AccName.ToString(), lstAccount[i].Id__AM_AccId));
                     }
                 }
                 cmbratelist.Text = cmbratelist.Items[0].ToString();

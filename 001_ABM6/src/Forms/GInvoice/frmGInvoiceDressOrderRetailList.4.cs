@@ -110,8 +110,8 @@ namespace ABM_6.Forms.GInvoice
                         // Without the INI option "T", the type combo supplies both values: Text is
                         // the copy label such as "Original", and Text2 is the report file name
                         // without its ".rpt" extension.
-                        Originaldup = ((Weldano.WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
-                        RptName = ((Weldano.WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        Originaldup = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        RptName = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
                 }
                 else
@@ -379,13 +379,13 @@ namespace ABM_6.Forms.GInvoice
                 CmbUser.Items.Clear();
                 // The first entry, "User" with id 0, acts as the "no user chosen" option and is
                 // what the combo shows after filling.
-                CmbUser.Items.Add(new Weldano.WeldanoItem("User", 0));
+                CmbUser.Items.Add(new Weldano.AmisysItem("User", 0));
                 if (Program.lstUser.Count > 0)
                 {
 
                     for (int i = 0; i <= Program.lstUser.Count - 1; i++)
                     {
-                        CmbUser.Items.Add(new Weldano.WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new Weldano.AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 CmbUser.Text = CmbUser.Items[0].ToString();
@@ -649,7 +649,7 @@ namespace ABM_6.Forms.GInvoice
             {
                 string strItemCode;
                 strItemCode = txtTransport.Text.ToString();
-                Weldano.WeldanoItem Item;
+                Weldano.AmisysItem Item;
                 ABM_6.MDI.frmList ObjF;
                 ObjF = new ABM_6.MDI.frmList();
                 ObjF.strKeyCode = "Transport";
@@ -668,11 +668,11 @@ namespace ABM_6.Forms.GInvoice
                 MyKeywordList = new System.Collections.Generic.List<ABM6_Item.Keyword>();
                 // 12 is the keyword group for transport names and matches intKeyNo set above.
                 MyKeywordList = Program.ObjKeywordDL.FillList(12);
-                System.Collections.Generic.List<Weldano.WeldanoItem> myItems;
-                myItems = new System.Collections.Generic.List<Weldano.WeldanoItem>();
+                System.Collections.Generic.List<Weldano.AmisysItem> myItems;
+                myItems = new System.Collections.Generic.List<Weldano.AmisysItem>();
                 for (int i = 0; i <= MyKeywordList.Count - 1; i++)
                 {
-                    myItems.Add(new Weldano.WeldanoItem(MyKeywordList[i].KeyValue__Z_KeyValue, MyKeywordList[i].GrpNo__Z_GrpNo));
+                    myItems.Add(new Weldano.AmisysItem(MyKeywordList[i].KeyValue__Z_KeyValue, MyKeywordList[i].GrpNo__Z_GrpNo));
                 }
                 ObjF.Myitems = myItems;
                 ObjF.X_Axis = gbWork.Location.X + 225;

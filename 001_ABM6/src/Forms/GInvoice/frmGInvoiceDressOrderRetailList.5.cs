@@ -30,7 +30,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                WeldanoItem rt;
+                AmisysItem rt;
                 ABM_6.MDI.frmList ObjList = new MDI.frmList();
                 ObjList.strKeyCode = "City";
                 ObjList.Text = "City";
@@ -46,12 +46,12 @@ namespace ABM_6.Forms.GInvoice
                 // Keyword group 2 is the same number given to intKeyNo above, so the list shows
                 // only City entries.
                 KeytList = Program.ObjKeywordDL.FillList(2);
-                var list=new List<Weldano.WeldanoItem>();
+                var list=new List<Weldano.AmisysItem>();
                 for (int i = 0; i < KeytList.Count; i++)
                 {
                     // Each list item carries the keyword text and its group number as a 64-bit
                     // value.
-                    list.Add(new WeldanoItem(KeytList[i].KeyValue__Z_KeyValue, Convert.ToInt64(KeytList[i].GrpNo__Z_GrpNo)));
+                    list.Add(new AmisysItem(KeytList[i].KeyValue__Z_KeyValue, Convert.ToInt64(KeytList[i].GrpNo__Z_GrpNo)));
                 }
                 ObjList.Myitems =list;
                 // The popup is placed relative to gbWork, so moving that group box also moves the
@@ -160,8 +160,8 @@ namespace ABM_6.Forms.GInvoice
                     }
                     else
                     {
-                        Originaldup = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
-                        ReportName = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        ReportName = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }                   
                 }
                 else
@@ -350,8 +350,8 @@ namespace ABM_6.Forms.GInvoice
                         // In single-type mode Originaldup and ReportName are set here, but for
                         // invoices both are replaced further down: Originaldup by itemType and
                         // ReportName by ReportNameInvoice.
-                        Originaldup = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
-                        ReportName = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        ReportName = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
                 }
                 else

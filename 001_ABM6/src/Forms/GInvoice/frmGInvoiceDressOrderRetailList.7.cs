@@ -65,7 +65,7 @@ namespace ABM_6.Forms.GInvoice
                     secondReportName = this.ReportNameInvoice[1].ToString() + ".rpt";
                 }
                 string dmFactor;
-                List<WeldanoItem> parameters;
+                List<AmisysItem> parameters;
                 // Both names are equal when the type dialog returned one report name, or two
                 // identical ones. In that case one viewer receives every report id. Otherwise the
                 // first report gets only reportIds[0] and the second gets all the remaining ids.
@@ -79,10 +79,10 @@ namespace ABM_6.Forms.GInvoice
                     // DMFactor is read from the company INI. It falls back to "20" when the
                     // DBSalesGInvoiceList/MaxCounter1 key is absent.
                     dmFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    parameters = new List<WeldanoItem>();
-                    parameters.Add(new WeldanoItem("HeaderVisible", 0L, headerVisible, 0.0));
-                    parameters.Add(new WeldanoItem("DMFactor", 0L, dmFactor, 0.0));
-                    parameters.Add(new WeldanoItem("FooterName", 0L, Program.CmpName, 0.0));
+                    parameters = new List<AmisysItem>();
+                    parameters.Add(new AmisysItem("HeaderVisible", 0L, headerVisible, 0.0));
+                    parameters.Add(new AmisysItem("DMFactor", 0L, dmFactor, 0.0));
+                    parameters.Add(new AmisysItem("FooterName", 0L, Program.CmpName, 0.0));
                     viewer.ParameterList = parameters;
                     viewer.intid = invoiceIds;
                     viewer.Rptid = reportIds;
@@ -96,10 +96,10 @@ namespace ABM_6.Forms.GInvoice
                         viewer.DirectPrint = "T";
                     }
                     dmFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    parameters = new List<WeldanoItem>();
-                    parameters.Add(new WeldanoItem("HeaderVisible", 0L, headerVisible, 0.0));
-                    parameters.Add(new WeldanoItem("DMFactor", 0L, dmFactor, 0.0));
-                    parameters.Add(new WeldanoItem("FooterName", 0L, Program.CmpName, 0.0));
+                    parameters = new List<AmisysItem>();
+                    parameters.Add(new AmisysItem("HeaderVisible", 0L, headerVisible, 0.0));
+                    parameters.Add(new AmisysItem("DMFactor", 0L, dmFactor, 0.0));
+                    parameters.Add(new AmisysItem("FooterName", 0L, Program.CmpName, 0.0));
                     viewer.ParameterList = parameters;
                     viewer.intid = invoiceIds;
                     long[] partIds = new long[1];
@@ -116,10 +116,10 @@ namespace ABM_6.Forms.GInvoice
                         viewer.DirectPrint = "T";
                     }
                     dmFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    parameters = new List<WeldanoItem>();
-                    parameters.Add(new WeldanoItem("HeaderVisible", 0L, headerVisible, 0.0));
-                    parameters.Add(new WeldanoItem("DMFactor", 0L, dmFactor, 0.0));
-                    parameters.Add(new WeldanoItem("FooterName", 0L, Program.CmpName, 0.0));
+                    parameters = new List<AmisysItem>();
+                    parameters.Add(new AmisysItem("HeaderVisible", 0L, headerVisible, 0.0));
+                    parameters.Add(new AmisysItem("DMFactor", 0L, dmFactor, 0.0));
+                    parameters.Add(new AmisysItem("FooterName", 0L, Program.CmpName, 0.0));
                     viewer.ParameterList = parameters;
                     viewer.intid = invoiceIds;
                     // The second viewer takes every report id after the first. For example, with
@@ -210,7 +210,7 @@ namespace ABM_6.Forms.GInvoice
                     secondReportName = this.ReportNameInvoice[1].ToString() + ".rpt";
                 }
                 string dmFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                List<WeldanoItem> parameters = new List<WeldanoItem>();
+                List<AmisysItem> parameters = new List<AmisysItem>();
                 string fileName;
                 SaveFileDialog saveDialog;
                 if (secondReportName == viewer.ReportName)
@@ -220,17 +220,17 @@ namespace ABM_6.Forms.GInvoice
                     {
                         viewer.DirectPrint = "T";
                     }
-                    parameters.Add(new WeldanoItem("HeaderVisible", 0L, headerVisible, 0.0));
-                    parameters.Add(new WeldanoItem("strIds1", 0L, invoiceIds, 0.0));
-                    parameters.Add(new WeldanoItem("strIds2", 0L, typeIds, 0.0));
-                    parameters.Add(new WeldanoItem("DMFactor", 0L, dmFactor, 0.0));
-                    parameters.Add(new WeldanoItem("FooterName", 0L, Program.CmpName, 0.0));
-                    parameters.Add(new WeldanoItem("strGSTNo", 0L, Program.oGlobal.GSTNo, 0.0));
+                    parameters.Add(new AmisysItem("HeaderVisible", 0L, headerVisible, 0.0));
+                    parameters.Add(new AmisysItem("strIds1", 0L, invoiceIds, 0.0));
+                    parameters.Add(new AmisysItem("strIds2", 0L, typeIds, 0.0));
+                    parameters.Add(new AmisysItem("DMFactor", 0L, dmFactor, 0.0));
+                    parameters.Add(new AmisysItem("FooterName", 0L, Program.CmpName, 0.0));
+                    parameters.Add(new AmisysItem("strGSTNo", 0L, Program.oGlobal.GSTNo, 0.0));
                     // State and StateCode are fixed strings here, not values read from company
                     // settings.
-                    parameters.Add(new WeldanoItem("State", 0L, "Gujarat", 0.0));
-                    parameters.Add(new WeldanoItem("StateCode", 0L, "24", 0.0));
-                    parameters.Add(new WeldanoItem("ChargesGroup", 0L, Program.oGlobal.GSTChargesGroup.ToString(), 0.0));
+                    parameters.Add(new AmisysItem("State", 0L, "Gujarat", 0.0));
+                    parameters.Add(new AmisysItem("StateCode", 0L, "24", 0.0));
+                    parameters.Add(new AmisysItem("ChargesGroup", 0L, Program.oGlobal.GSTChargesGroup.ToString(), 0.0));
                     viewer.ParameterList = parameters;
                     // E-mail takes priority over the messaging app when both boxes are ticked.
                     // MailId is expected to have been filled by btnPrintNew_Click beforehand.
@@ -270,16 +270,16 @@ namespace ABM_6.Forms.GInvoice
                         viewer.DirectPrint = "T";
                     }
                     dmFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    parameters = new List<WeldanoItem>();
-                    parameters.Add(new WeldanoItem("HeaderVisible", 0L, headerVisible, 0.0));
-                    parameters.Add(new WeldanoItem("strIds1", 0L, invoiceIds, 0.0));
-                    parameters.Add(new WeldanoItem("strIds2", 0L, typeIds, 0.0));
-                    parameters.Add(new WeldanoItem("DMFactor", 0L, dmFactor, 0.0));
-                    parameters.Add(new WeldanoItem("FooterName", 0L, Program.CmpName, 0.0));
-                    parameters.Add(new WeldanoItem("strGSTNo", 0L, Program.oGlobal.GSTNo, 0.0));
-                    parameters.Add(new WeldanoItem("State", 0L, "Gujarat", 0.0));
-                    parameters.Add(new WeldanoItem("StateCode", 0L, "24", 0.0));
-                    parameters.Add(new WeldanoItem("ChargesGroup", 0L, Program.oGlobal.GSTChargesGroup.ToString(), 0.0));
+                    parameters = new List<AmisysItem>();
+                    parameters.Add(new AmisysItem("HeaderVisible", 0L, headerVisible, 0.0));
+                    parameters.Add(new AmisysItem("strIds1", 0L, invoiceIds, 0.0));
+                    parameters.Add(new AmisysItem("strIds2", 0L, typeIds, 0.0));
+                    parameters.Add(new AmisysItem("DMFactor", 0L, dmFactor, 0.0));
+                    parameters.Add(new AmisysItem("FooterName", 0L, Program.CmpName, 0.0));
+                    parameters.Add(new AmisysItem("strGSTNo", 0L, Program.oGlobal.GSTNo, 0.0));
+                    parameters.Add(new AmisysItem("State", 0L, "Gujarat", 0.0));
+                    parameters.Add(new AmisysItem("StateCode", 0L, "24", 0.0));
+                    parameters.Add(new AmisysItem("ChargesGroup", 0L, Program.oGlobal.GSTChargesGroup.ToString(), 0.0));
                     viewer.ParameterList = parameters;
                     if (this.chkEmail.Checked)
                     {
@@ -315,16 +315,16 @@ namespace ABM_6.Forms.GInvoice
                         viewer.DirectPrint = "T";
                     }
                     dmFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    parameters = new List<WeldanoItem>();
-                    parameters.Add(new WeldanoItem("HeaderVisible", 0L, headerVisible, 0.0));
-                    parameters.Add(new WeldanoItem("strIds1", 0L, invoiceIds, 0.0));
-                    parameters.Add(new WeldanoItem("strIds2", 0L, typeIds, 0.0));
-                    parameters.Add(new WeldanoItem("DMFactor", 0L, dmFactor, 0.0));
-                    parameters.Add(new WeldanoItem("FooterName", 0L, Program.CmpName, 0.0));
-                    parameters.Add(new WeldanoItem("strGSTNo", 0L, Program.oGlobal.GSTNo, 0.0));
-                    parameters.Add(new WeldanoItem("State", 0L, "Gujarat", 0.0));
-                    parameters.Add(new WeldanoItem("StateCode", 0L, "24", 0.0));
-                    parameters.Add(new WeldanoItem("ChargesGroup", 0L, Program.oGlobal.GSTChargesGroup.ToString(), 0.0));
+                    parameters = new List<AmisysItem>();
+                    parameters.Add(new AmisysItem("HeaderVisible", 0L, headerVisible, 0.0));
+                    parameters.Add(new AmisysItem("strIds1", 0L, invoiceIds, 0.0));
+                    parameters.Add(new AmisysItem("strIds2", 0L, typeIds, 0.0));
+                    parameters.Add(new AmisysItem("DMFactor", 0L, dmFactor, 0.0));
+                    parameters.Add(new AmisysItem("FooterName", 0L, Program.CmpName, 0.0));
+                    parameters.Add(new AmisysItem("strGSTNo", 0L, Program.oGlobal.GSTNo, 0.0));
+                    parameters.Add(new AmisysItem("State", 0L, "Gujarat", 0.0));
+                    parameters.Add(new AmisysItem("StateCode", 0L, "24", 0.0));
+                    parameters.Add(new AmisysItem("ChargesGroup", 0L, Program.oGlobal.GSTChargesGroup.ToString(), 0.0));
                     viewer.ParameterList = parameters;
                     if (this.chkEmail.Checked)
                     {
@@ -422,12 +422,12 @@ namespace ABM_6.Forms.GInvoice
                 // This reads the ChallanList section rather than the invoice section, so challan
                 // DMFactor is configured separately.
                 string dmFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
-                List<WeldanoItem> parameters = new List<WeldanoItem>();
-                parameters.Add(new WeldanoItem("HeaderVisible", 0L, headerVisible, 0.0));
-                parameters.Add(new WeldanoItem("FooterName", 0L, Program.CmpName, 0.0));
-                parameters.Add(new WeldanoItem("DMFactor", 0L, dmFactor, 0.0));
-                parameters.Add(new WeldanoItem("Header", 0L, header, 0.0));
-                parameters.Add(new WeldanoItem("strIds1", 0L, invoiceIds, 0.0));
+                List<AmisysItem> parameters = new List<AmisysItem>();
+                parameters.Add(new AmisysItem("HeaderVisible", 0L, headerVisible, 0.0));
+                parameters.Add(new AmisysItem("FooterName", 0L, Program.CmpName, 0.0));
+                parameters.Add(new AmisysItem("DMFactor", 0L, dmFactor, 0.0));
+                parameters.Add(new AmisysItem("Header", 0L, header, 0.0));
+                parameters.Add(new AmisysItem("strIds1", 0L, invoiceIds, 0.0));
                 viewer.ParameterList = parameters;
                 if (this.chkEmail.Checked)
                 {
@@ -702,22 +702,22 @@ namespace ABM_6.Forms.GInvoice
                 // and ToDate are passed as strings in the same format.
                 string value2 = "From :  " + fromDate.ToShortDateString() + "   To :  " + toDate.ToShortDateString();
                 rptViewer.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> list = new List<WeldanoItem>();
-                list.Add(new WeldanoItem("HeaderVisible", 0L, value, 0.0));
-                list.Add(new WeldanoItem("strIds1", 0L, text, 0.0));
-                list.Add(new WeldanoItem("CurrentYear", 0L, Program.CurrentYear, 0.0));
-                list.Add(new WeldanoItem("Header", 0L, value2, 0.0));
-                list.Add(new WeldanoItem("FromDate", 0L, fromDate.ToShortDateString(), 0.0));
-                list.Add(new WeldanoItem("ToDate", 0L, toDate.ToShortDateString(), 0.0));
+                List<AmisysItem> list = new List<AmisysItem>();
+                list.Add(new AmisysItem("HeaderVisible", 0L, value, 0.0));
+                list.Add(new AmisysItem("strIds1", 0L, text, 0.0));
+                list.Add(new AmisysItem("CurrentYear", 0L, Program.CurrentYear, 0.0));
+                list.Add(new AmisysItem("Header", 0L, value2, 0.0));
+                list.Add(new AmisysItem("FromDate", 0L, fromDate.ToShortDateString(), 0.0));
+                list.Add(new AmisysItem("ToDate", 0L, toDate.ToShortDateString(), 0.0));
                 // "--ALL--" sends an empty SubHeader, so the report prints no registration filter
                 // line.
                 if (cmbRegisterd.Text != "--ALL--")
                 {
-                    list.Add(new WeldanoItem("SubHeader", 0L, cmbRegisterd.Text.ToString(), 0.0));
+                    list.Add(new AmisysItem("SubHeader", 0L, cmbRegisterd.Text.ToString(), 0.0));
                 }
                 else
                 {
-                    list.Add(new WeldanoItem("SubHeader", 0L, "", 0.0));
+                    list.Add(new AmisysItem("SubHeader", 0L, "", 0.0));
                 }
 
                 rptViewer.ParameterList = list;
@@ -822,12 +822,12 @@ namespace ABM_6.Forms.GInvoice
                 // This reads MaxCounter, not MaxCounter1, from the ChallanList section, so it is a
                 // separate setting from the packing slip factor.
                 string dmFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter", "20");
-                List<WeldanoItem> parameters = new List<WeldanoItem>();
-                parameters.Add(new WeldanoItem("HeaderVisible", 0L, headerVisible, 0.0));
-                parameters.Add(new WeldanoItem("FooterName", 0L, Program.CmpName, 0.0));
-                parameters.Add(new WeldanoItem("DMFactor", 0L, dmFactor, 0.0));
-                parameters.Add(new WeldanoItem("Header", 0L, this.cmbPrintList.Text, 0.0));
-                parameters.Add(new WeldanoItem("strIds1", 0L, invoiceIds, 0.0));
+                List<AmisysItem> parameters = new List<AmisysItem>();
+                parameters.Add(new AmisysItem("HeaderVisible", 0L, headerVisible, 0.0));
+                parameters.Add(new AmisysItem("FooterName", 0L, Program.CmpName, 0.0));
+                parameters.Add(new AmisysItem("DMFactor", 0L, dmFactor, 0.0));
+                parameters.Add(new AmisysItem("Header", 0L, this.cmbPrintList.Text, 0.0));
+                parameters.Add(new AmisysItem("strIds1", 0L, invoiceIds, 0.0));
                 viewer.ParameterList = parameters;
                 // There is no e-mail or messaging branch here. Output always goes to the viewer,
                 // printing directly when preview is off.

@@ -80,10 +80,10 @@ namespace ABM_6.Forms.GInvoice
                         }
                         else
                         {
-                            this.Originaldup = ((Weldano.WeldanoItem)this.cmbInvoiceType.SelectedItem).Text.ToString();
+                            this.Originaldup = ((Weldano.AmisysItem)this.cmbInvoiceType.SelectedItem).Text.ToString();
                             // Text2 holds the report file name without its extension, so ".rpt" is
                             // appended here.
-                            reportName = ((Weldano.WeldanoItem)this.cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                            reportName = ((Weldano.AmisysItem)this.cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                         }
                     }
                     else
@@ -335,12 +335,12 @@ namespace ABM_6.Forms.GInvoice
                 this.CmbUser.Items.Clear();
                 // Item 0 is a placeholder with id 0 that stands for no user filter. The combo box
                 // always starts on it.
-                this.CmbUser.Items.Add(new Weldano.WeldanoItem("User", (long)0));
+                this.CmbUser.Items.Add(new Weldano.AmisysItem("User", (long)0));
                 if (Program.lstUser.Count > 0)
                 {
                     for (int j = 0; j < Program.lstUser.Count; j++)
                     {
-                        this.CmbUser.Items.Add(new Weldano.WeldanoItem(Program.lstUser[j].User__UM_User.ToString(), Program.lstUser[j].ID__UM_Id));
+                        this.CmbUser.Items.Add(new Weldano.AmisysItem(Program.lstUser[j].User__UM_User.ToString(), Program.lstUser[j].ID__UM_Id));
                     }
                 }
                 this.CmbUser.Text = this.CmbUser.Items[0].ToString();
@@ -604,10 +604,10 @@ namespace ABM_6.Forms.GInvoice
                 // Keyword group 12 holds the transport names. The same number is set in intKeyNo
                 // above.
                 list2 = Program.ObjKeywordDL.FillList(12L);
-                List<Weldano.WeldanoItem> list3 = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> list3 = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < list2.Count; i++)
                 {
-                    list3.Add(new Weldano.WeldanoItem(list2[i].KeyValue__Z_KeyValue, (long)list2[i].GrpNo__Z_GrpNo));
+                    list3.Add(new Weldano.AmisysItem(list2[i].KeyValue__Z_KeyValue, (long)list2[i].GrpNo__Z_GrpNo));
                 }
                 list.Myitems = list3;
                 list.X_Axis = this.gbWork.Location.X + 0xe1;
@@ -623,7 +623,7 @@ namespace ABM_6.Forms.GInvoice
                     list.EnterKeyPressed = false;
                 }
                 list.ShowDialog();
-                Weldano.WeldanoItem selItem = list.SelItem;
+                Weldano.AmisysItem selItem = list.SelItem;
                 // The chosen item's text replaces the field. This assumes the list always returns
                 // a selected item.
                 this.txtTransport.Text = selItem.Text;

@@ -23,7 +23,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                Weldano.WeldanoItem itm = new Weldano.WeldanoItem();
+                Weldano.AmisysItem itm = new Weldano.AmisysItem();
                 MDI.frmList oFList = new MDI.frmList();
 
                 oFList.strKeyCode = "City";
@@ -39,11 +39,11 @@ namespace ABM_6.Forms.GInvoice
                 List<Keyword> klist = new List<Keyword>();
                 klist = Program.ObjKeywordDL.FillList(2);
 
-                List<Weldano.WeldanoItem> ListitemKeyWord = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> ListitemKeyWord = new List<Weldano.AmisysItem>();
 
                 for (int i = 0; i < klist.Count; i++)
                 {
-                    ListitemKeyWord.Add(new Weldano.WeldanoItem(klist[i].KeyValue__Z_KeyValue, klist[i].GrpNo__Z_GrpNo));
+                    ListitemKeyWord.Add(new Weldano.AmisysItem(klist[i].KeyValue__Z_KeyValue, klist[i].GrpNo__Z_GrpNo));
                 }
                 oFList.Myitems = ListitemKeyWord;
 
@@ -140,8 +140,8 @@ namespace ABM_6.Forms.GInvoice
                     }
                     else
                     {
-                        Originaldup = ((Weldano.WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
-                        reportname = ((Weldano.WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        Originaldup = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        reportname = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
                 }
                 else
@@ -316,8 +316,8 @@ namespace ABM_6.Forms.GInvoice
                     }
                     else
                     {
-                        Originaldup = ((Weldano.WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
-                        reportname = ((Weldano.WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        Originaldup = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        reportname = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
                 }
                 else

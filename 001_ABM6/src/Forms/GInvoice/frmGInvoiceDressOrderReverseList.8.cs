@@ -128,13 +128,13 @@ namespace ABM_6.Forms.GInvoice
             string DM_Factor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
 
 
-            List<WeldanoItem> MyItems = new List<WeldanoItem>();
-            MyItems.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-            MyItems.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            MyItems.Add(new WeldanoItem("DMFactor", 0, DM_Factor, 0));
-            MyItems.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-            MyItems.Add(new WeldanoItem("strIds2", 0, strIds2, 0));
-            MyItems.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+            List<AmisysItem> MyItems = new List<AmisysItem>();
+            MyItems.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+            MyItems.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            MyItems.Add(new AmisysItem("DMFactor", 0, DM_Factor, 0));
+            MyItems.Add(new AmisysItem("strIds1", 0, strIds, 0));
+            MyItems.Add(new AmisysItem("strIds2", 0, strIds2, 0));
+            MyItems.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
 
             objRptViewer.ParameterList = MyItems;
 
@@ -445,21 +445,21 @@ namespace ABM_6.Forms.GInvoice
             // INI file, with the same default of "20".
             string DM_Factor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
             string strPlace = Program.oGlobal.FormCity + "," + Program.oGlobal.FormState + "-" + Program.oGlobal.FormPincode;
-            List<WeldanoItem> MyItems = new List<WeldanoItem>();
-            MyItems.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-            MyItems.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            MyItems.Add(new WeldanoItem("DMFactor", 0, DM_Factor, 0));
-            MyItems.Add(new WeldanoItem("Header", 0, strHeader, 0));
-            MyItems.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-            MyItems.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
-            MyItems.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-            MyItems.Add(new WeldanoItem("GSTNo", 0, Program.oGlobal.GSTNo, 0));
-            MyItems.Add(new WeldanoItem("GSTName", 0, Program.oGlobal.FormName, 0));
-            MyItems.Add(new WeldanoItem("Place", 0, strPlace, 0));
+            List<AmisysItem> MyItems = new List<AmisysItem>();
+            MyItems.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+            MyItems.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            MyItems.Add(new AmisysItem("DMFactor", 0, DM_Factor, 0));
+            MyItems.Add(new AmisysItem("Header", 0, strHeader, 0));
+            MyItems.Add(new AmisysItem("strIds1", 0, strIds, 0));
+            MyItems.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+            MyItems.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+            MyItems.Add(new AmisysItem("GSTNo", 0, Program.oGlobal.GSTNo, 0));
+            MyItems.Add(new AmisysItem("GSTName", 0, Program.oGlobal.FormName, 0));
+            MyItems.Add(new AmisysItem("Place", 0, strPlace, 0));
             // The state name and code are fixed values here and are not taken from the company
             // settings.
-            MyItems.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-            MyItems.Add(new WeldanoItem("StateCode", 0, "24", 0));
+            MyItems.Add(new AmisysItem("State", 0, "Gujarat", 0));
+            MyItems.Add(new AmisysItem("StateCode", 0, "24", 0));
 
             objRptViewer.ParameterList = MyItems;
             if (chkEmail.Checked)
@@ -792,7 +792,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                Weldano.WeldanoItem pSelItem;
+                Weldano.AmisysItem pSelItem;
                 frmList objList = new frmList();
                 objList.strKeyCode = "DeliveryBy";
                 objList.Text = "DeliveryBy";
@@ -816,10 +816,10 @@ namespace ABM_6.Forms.GInvoice
                 List<ABM6_Item.Keyword> _Keywords = new System.Collections.Generic.List<ABM6_Item.Keyword>();
                 _Keywords = Program.ObjKeywordDL.FillList(objList.intKeyNo);
 
-                List<Weldano.WeldanoItem> _items = new System.Collections.Generic.List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> _items = new System.Collections.Generic.List<Weldano.AmisysItem>();
                 for (int i = 0; i < _Keywords.Count; i++)
                 {
-                    _items.Add(new Weldano.WeldanoItem(_Keywords[i].KeyValue__Z_KeyValue, _Keywords[i].GrpNo__Z_GrpNo));
+                    _items.Add(new Weldano.AmisysItem(_Keywords[i].KeyValue__Z_KeyValue, _Keywords[i].GrpNo__Z_GrpNo));
                 }
                 objList.Myitems = _items;
 

@@ -100,7 +100,7 @@ namespace ABM_6.Forms.GInvoice
                     ReportNameEwaybill = ReportNameInvoice[1].ToString() + ".rpt";
                 }
                 string strMax1 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                List<WeldanoItem> strParameter = new List<WeldanoItem>();
+                List<AmisysItem> strParameter = new List<AmisysItem>();
 
                 // The two names match when the dialog returned one report, or two identical ones,
                 // and then only one report is produced. Otherwise the invoice and the e-way bill
@@ -118,17 +118,17 @@ namespace ABM_6.Forms.GInvoice
                     // The same nine parameters are built in each branch. Any parameter the report
                     // expects must be added in all three places, or one of the outputs will be
                     // missing it.
-                    strParameter.Add(new WeldanoItem("HeaderVisible", 0, strHeader, 0));
-                    strParameter.Add(new WeldanoItem("strIds1", 0, strGetIds, 0));
-                    strParameter.Add(new WeldanoItem("strIds2", 0, strGetIds1, 0));
-                    strParameter.Add(new WeldanoItem("DMFactor", 0, strMax1, 0));
-                    strParameter.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    strParameter.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                    strParameter.Add(new AmisysItem("HeaderVisible", 0, strHeader, 0));
+                    strParameter.Add(new AmisysItem("strIds1", 0, strGetIds, 0));
+                    strParameter.Add(new AmisysItem("strIds2", 0, strGetIds1, 0));
+                    strParameter.Add(new AmisysItem("DMFactor", 0, strMax1, 0));
+                    strParameter.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    strParameter.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
                     // State and StateCode are passed as fixed text, not read from company
                     // settings.
-                    strParameter.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                    strParameter.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                    strParameter.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                    strParameter.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                    strParameter.Add(new AmisysItem("StateCode", 0, "24", 0));
+                    strParameter.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                     rptInvoice.ParameterList = strParameter;
                     // E-mail takes priority over WhatsApp when both boxes are ticked. MailId and
                     // WhatsAppNo are filled by btnPrintNew_Click before this method runs.
@@ -171,16 +171,16 @@ namespace ABM_6.Forms.GInvoice
                         rptInvoice.DirectPrint = "T";
                     }
                     strMax1 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    strParameter = new List<WeldanoItem>();
-                    strParameter.Add(new WeldanoItem("HeaderVisible", 0, strHeader, 0));
-                    strParameter.Add(new WeldanoItem("strIds1", 0, strGetIds, 0));
-                    strParameter.Add(new WeldanoItem("strIds2", 0, strGetIds1, 0));
-                    strParameter.Add(new WeldanoItem("DMFactor", 0, strMax1, 0));
-                    strParameter.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    strParameter.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                    strParameter.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                    strParameter.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                    strParameter.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                    strParameter = new List<AmisysItem>();
+                    strParameter.Add(new AmisysItem("HeaderVisible", 0, strHeader, 0));
+                    strParameter.Add(new AmisysItem("strIds1", 0, strGetIds, 0));
+                    strParameter.Add(new AmisysItem("strIds2", 0, strGetIds1, 0));
+                    strParameter.Add(new AmisysItem("DMFactor", 0, strMax1, 0));
+                    strParameter.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    strParameter.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                    strParameter.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                    strParameter.Add(new AmisysItem("StateCode", 0, "24", 0));
+                    strParameter.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                     rptInvoice.ParameterList = strParameter;
                     if (chkEmail.Checked == true)
                     {
@@ -220,16 +220,16 @@ namespace ABM_6.Forms.GInvoice
                         rptInvoice.DirectPrint = "T";
                     }
                     strMax1 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    strParameter = new List<WeldanoItem>();
-                    strParameter.Add(new WeldanoItem("HeaderVisible", 0, strHeader, 0));
-                    strParameter.Add(new WeldanoItem("strIds1", 0, strGetIds, 0));
-                    strParameter.Add(new WeldanoItem("strIds2", 0, strGetIds1, 0));
-                    strParameter.Add(new WeldanoItem("DMFactor", 0, strMax1, 0));
-                    strParameter.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    strParameter.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                    strParameter.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                    strParameter.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                    strParameter.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                    strParameter = new List<AmisysItem>();
+                    strParameter.Add(new AmisysItem("HeaderVisible", 0, strHeader, 0));
+                    strParameter.Add(new AmisysItem("strIds1", 0, strGetIds, 0));
+                    strParameter.Add(new AmisysItem("strIds2", 0, strGetIds1, 0));
+                    strParameter.Add(new AmisysItem("DMFactor", 0, strMax1, 0));
+                    strParameter.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    strParameter.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                    strParameter.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                    strParameter.Add(new AmisysItem("StateCode", 0, "24", 0));
+                    strParameter.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                     rptInvoice.ParameterList = strParameter;
                     if (chkEmail.Checked == true)
                     {
@@ -331,12 +331,12 @@ namespace ABM_6.Forms.GInvoice
                 // The counter comes from the "ChallanList" section, not the invoice section used
                 // by Print_Invoice1.
                 string strMax1 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
-                List<WeldanoItem> strParameter = new List<WeldanoItem>();
-                strParameter.Add(new WeldanoItem("HeaderVisible", 0, strHeader, 0));
-                strParameter.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                strParameter.Add(new WeldanoItem("DMFactor", 0, strMax1, 0));
-                strParameter.Add(new WeldanoItem("Header", 0, strPackingHeader, 0));
-                strParameter.Add(new WeldanoItem("strIds1", 0, strGetIds, 0));
+                List<AmisysItem> strParameter = new List<AmisysItem>();
+                strParameter.Add(new AmisysItem("HeaderVisible", 0, strHeader, 0));
+                strParameter.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                strParameter.Add(new AmisysItem("DMFactor", 0, strMax1, 0));
+                strParameter.Add(new AmisysItem("Header", 0, strPackingHeader, 0));
+                strParameter.Add(new AmisysItem("strIds1", 0, strGetIds, 0));
                 rptChallan.ParameterList = strParameter;
                 rptChallan.Show();
             }
@@ -701,16 +701,16 @@ namespace ABM_6.Forms.GInvoice
                     ReportANME = "rptEInvoicebill.rpt";
                 }
                 Reports.Master.rptViewer rptViewerEwaybill = new Reports.Master.rptViewer();
-                List<WeldanoItem> strParameterChallan = new List<WeldanoItem>();
+                List<AmisysItem> strParameterChallan = new List<AmisysItem>();
                 rptViewerEwaybill.ReportName = ReportANME;
                 rptViewerEwaybill.ReportPath = Program.oGlobal.RptPath;
                 // The place is built as "City,State-Pincode" from the form settings. For example,
                 // a city of "X", a state of "Y" and a pincode of "1" give "X,Y-1".
                 string PlaceCity = Program.oGlobal.FormCity + "," + Program.oGlobal.FormState + "-" + Program.oGlobal.FormPincode;
-                strParameterChallan.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-                strParameterChallan.Add(new WeldanoItem("GSTNo", 0, Program.oGlobal.GSTNo, 0));
-                strParameterChallan.Add(new WeldanoItem("GSTName", 0, Program.oGlobal.FormName, 0));
-                strParameterChallan.Add(new WeldanoItem("Place", 0, PlaceCity, 0));
+                strParameterChallan.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+                strParameterChallan.Add(new AmisysItem("GSTNo", 0, Program.oGlobal.GSTNo, 0));
+                strParameterChallan.Add(new AmisysItem("GSTName", 0, Program.oGlobal.FormName, 0));
+                strParameterChallan.Add(new AmisysItem("Place", 0, PlaceCity, 0));
                 rptViewerEwaybill.ParameterList = strParameterChallan;
                 // Only e-mail is supported here. With WhatsApp ticked, the report is simply shown
                 // on screen.

@@ -177,13 +177,13 @@ namespace ABM_6.Forms.GInvoice
                 lstAllAcc = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.RateListAcc.ToString(), "", "", "");
                 // Entry 0 with value 0 is a "none" choice, so a customer whose rate-list id is 0
                 // or empty selects it in the loop below.
-                cmbratelist.Items.Add(new WeldanoItem("------", 0));
+                cmbratelist.Items.Add(new AmisysItem("------", 0));
                 if (lstAllAcc.Count > 0)
                 {
                     for (int rowindex = 0; rowindex < lstAllAcc.Count; rowindex++)
                     {
 
-                        cmbratelist.Items.Add(new WeldanoItem(lstAllAcc[rowindex].Name__AM_AccName.ToString(), lstAllAcc[rowindex].Id__AM_AccId));
+                        cmbratelist.Items.Add(new AmisysItem(lstAllAcc[rowindex].Name__AM_AccName.ToString(), lstAllAcc[rowindex].Id__AM_AccId));
 
                     }
                 }
@@ -449,9 +449,9 @@ namespace ABM_6.Forms.GInvoice
                         // the last match is selected.
                         for (int i = 0; i < cmbratelist.Items.Count; i++)
                         {
-                            WeldanoItem Obj;
-                            Obj = new WeldanoItem();
-                            Obj = (WeldanoItem)cmbratelist.Items[i];
+                            AmisysItem Obj;
+                            Obj = new AmisysItem();
+                            Obj = (AmisysItem)cmbratelist.Items[i];
                             if (Obj.Value == rateindex)
                             {
                                 cmbratelist.Text = Obj.Text;
@@ -571,7 +571,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     for (int i = 0; i < Lst.Count; i++)
                     {
-                        cmbUnit.Items.Add(new Weldano.WeldanoItem(Lst[i].Unit__UM_Unit.ToString(), Lst[i].UnitID__UM_Id));
+                        cmbUnit.Items.Add(new Weldano.AmisysItem(Lst[i].Unit__UM_Unit.ToString(), Lst[i].UnitID__UM_Id));
 
                     }
                     // With no units in the list the combo is left empty and no item is selected.
@@ -629,12 +629,12 @@ namespace ABM_6.Forms.GInvoice
 
                 Lst = Program.ObjItemDL.ComboItemGroup();
                 cmbGroup.Items.Clear();
-                cmbGroup.Items.Add(new Weldano.WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new Weldano.AmisysItem("--ALL--", 0));
                 if (Lst.Count > 0)
                 {
                     for (int i = 0; i < Lst.Count; i++)
                     {
-                        cmbGroup.Items.Add(new Weldano.WeldanoItem(Lst[i].Name__IM_ItemName.ToString(), Lst[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new Weldano.AmisysItem(Lst[i].Name__IM_ItemName.ToString(), Lst[i].Id__IM_ItemId));
                         // The combo entry at i + 1 is picked because index 0 is the "--ALL--"
                         // entry.
                         if (Lst[i].Id__IM_ItemId == Program.oGlobal.ItemGroup)

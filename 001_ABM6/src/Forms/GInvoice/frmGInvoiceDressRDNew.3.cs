@@ -147,8 +147,8 @@ namespace ABM_6.Forms.GInvoice
                 // Value, the last one wins. If none match, the combo text stays unchanged.
                 for (int i = 0; i < cmbratelist.Items.Count; i++)
                 {
-                    WeldanoItem Item = new WeldanoItem();
-                    Item = (WeldanoItem)cmbratelist.Items[i];
+                    AmisysItem Item = new AmisysItem();
+                    Item = (AmisysItem)cmbratelist.Items[i];
                     if (Item.Value == ObjInvoice.RateListId__IM_RateListId)
                     {
                         cmbratelist.Text = Item.Text;
@@ -609,16 +609,16 @@ namespace ABM_6.Forms.GInvoice
                     frm1.DirectPrint = "T";
                 }
                 string DMFACTOR12 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                List<WeldanoItem> ItemList = new List<WeldanoItem>();
-                ItemList.Add(new WeldanoItem("HeaderVisible", 0, HeadVisible, 0));
-                ItemList.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-                ItemList.Add(new WeldanoItem("strIds2", 0, Ids, 0));
-                ItemList.Add(new WeldanoItem("DMFactor", 0, DMFACTOR12, 0));
-                ItemList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                ItemList.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                ItemList.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                ItemList.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                ItemList.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                List<AmisysItem> ItemList = new List<AmisysItem>();
+                ItemList.Add(new AmisysItem("HeaderVisible", 0, HeadVisible, 0));
+                ItemList.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+                ItemList.Add(new AmisysItem("strIds2", 0, Ids, 0));
+                ItemList.Add(new AmisysItem("DMFactor", 0, DMFACTOR12, 0));
+                ItemList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                ItemList.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                ItemList.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                ItemList.Add(new AmisysItem("StateCode", 0, "24", 0));
+                ItemList.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                 frm1.ParameterList = ItemList;
                 frm1.Show();
             }
@@ -630,16 +630,16 @@ namespace ABM_6.Forms.GInvoice
                     frm1.DirectPrint = "T";
                 }
                 string DMFACTOR12 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                List<WeldanoItem> ItemList = new List<WeldanoItem>();
-                ItemList.Add(new WeldanoItem("HeaderVisible", 0, HeadVisible, 0));
-                ItemList.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-                ItemList.Add(new WeldanoItem("strIds2", 0, Ids, 0));
-                ItemList.Add(new WeldanoItem("DMFactor", 0, DMFACTOR12, 0));
-                ItemList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                ItemList.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                ItemList.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                ItemList.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                ItemList.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                List<AmisysItem> ItemList = new List<AmisysItem>();
+                ItemList.Add(new AmisysItem("HeaderVisible", 0, HeadVisible, 0));
+                ItemList.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+                ItemList.Add(new AmisysItem("strIds2", 0, Ids, 0));
+                ItemList.Add(new AmisysItem("DMFactor", 0, DMFACTOR12, 0));
+                ItemList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                ItemList.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                ItemList.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                ItemList.Add(new AmisysItem("StateCode", 0, "24", 0));
+                ItemList.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                 frm1.ParameterList = ItemList;
                 frm1.Show();
 
@@ -652,16 +652,16 @@ namespace ABM_6.Forms.GInvoice
                     frm1.DirectPrint = "T";
                 }
                  DMFACTOR12 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                 ItemList = new List<WeldanoItem>();
-                ItemList.Add(new WeldanoItem("HeaderVisible", 0, HeadVisible, 0));
-                ItemList.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-                ItemList.Add(new WeldanoItem("strIds2", 0, Ids, 0));
-                ItemList.Add(new WeldanoItem("DMFactor", 0, DMFACTOR12, 0));
-                ItemList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                ItemList.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                ItemList.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                ItemList.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                ItemList.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                 ItemList = new List<AmisysItem>();
+                ItemList.Add(new AmisysItem("HeaderVisible", 0, HeadVisible, 0));
+                ItemList.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+                ItemList.Add(new AmisysItem("strIds2", 0, Ids, 0));
+                ItemList.Add(new AmisysItem("DMFactor", 0, DMFACTOR12, 0));
+                ItemList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                ItemList.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                ItemList.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                ItemList.Add(new AmisysItem("StateCode", 0, "24", 0));
+                ItemList.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                 frm1.ParameterList = ItemList;
                 frm1.Show();
             }
@@ -724,12 +724,12 @@ namespace ABM_6.Forms.GInvoice
             // with 20 as the default.
             string DMFACTOR12 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
 
-            List<WeldanoItem> ItemList = new List<WeldanoItem>();
-            ItemList.Add(new WeldanoItem("HeaderVisible", 0, HeadVisible, 0));
-            ItemList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            ItemList.Add(new WeldanoItem("DMFactor", 0, DMFACTOR12, 0));
-            ItemList.Add(new WeldanoItem("Header", 0, Header, 0));
-            ItemList.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
+            List<AmisysItem> ItemList = new List<AmisysItem>();
+            ItemList.Add(new AmisysItem("HeaderVisible", 0, HeadVisible, 0));
+            ItemList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            ItemList.Add(new AmisysItem("DMFactor", 0, DMFACTOR12, 0));
+            ItemList.Add(new AmisysItem("Header", 0, Header, 0));
+            ItemList.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
 
             frm.ParameterList = ItemList;
             frm.Show();

@@ -228,9 +228,9 @@ namespace ABM_6.Forms.GInvoice
                 ObjInvoice.TaxTypeId__IM_TaxTypeId = int.Parse(cmbtaxtype.SelectedValue.ToString());
                 ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = int.Parse(cmbInvType.SelectedValue.ToString());
                 ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(cmbSales.SelectedValue.ToString());
-                // The selected rate list item must be a WeldanoItem. A null or different item
+                // The selected rate list item must be a AmisysItem. A null or different item
                 // makes this line throw.
-                ObjInvoice.RateListId__IM_RateListId = ((Weldano.WeldanoItem)(cmbratelist.SelectedItem)).Value;
+                ObjInvoice.RateListId__IM_RateListId = ((Weldano.AmisysItem)(cmbratelist.SelectedItem)).Value;
                 ObjInvoice.CustomerId__IM_CustId = alstcustomerNew.SelId;
 
                 // MasterLogString is appended to and never cleared here, so each call adds to the

@@ -84,7 +84,7 @@ namespace ABM_6.Forms.GInvoice
             try
             {
                 string strGrid = txtTransport.Text.ToString();
-                Weldano.WeldanoItem SelItem;
+                Weldano.AmisysItem SelItem;
 
                 MDI.frmList ObjList = new MDI.frmList();
                 ObjList.strKeyCode = "Transport";
@@ -101,11 +101,11 @@ namespace ABM_6.Forms.GInvoice
                 List<ABM6_Item.Keyword> temp = new List<ABM6_Item.Keyword>();
                 // The transport list uses keyword group 12, which matches intKeyNo set above.
                 temp = Program.ObjKeywordDL.FillList(12);
-                List<Weldano.WeldanoItem> items = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> items = new List<Weldano.AmisysItem>();
 
                 for (int i = 0; i < temp.Count; i++)
                 {
-                    items.Add(new Weldano.WeldanoItem(temp[i].KeyValue, temp[i].GrpNo));
+                    items.Add(new Weldano.AmisysItem(temp[i].KeyValue, temp[i].GrpNo));
                 }
                 ObjList.Myitems = items;
                 //--------------------
@@ -543,7 +543,7 @@ namespace ABM_6.Forms.GInvoice
                 }
 
                 ABM_6.Reports.Master.rptViewer rptViewer = new Reports.Master.rptViewer();
-                List<Weldano.WeldanoItem> ParamList = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> ParamList = new List<Weldano.AmisysItem>();
                 rptViewer.ReportName = pReportName;
                 rptViewer.ReportPath = Program.oGlobal.RptPath;
 
@@ -551,10 +551,10 @@ namespace ABM_6.Forms.GInvoice
                 // The place is shown as "City,State-Pincode", for example "Surat,Gujarat-395002".
                 City = Program.oGlobal.FormCity + "," + Program.oGlobal.FormState + "-" + Program.oGlobal.FormPincode;
 
-                ParamList.Add(new Weldano.WeldanoItem("strIds1", 0, StrRefIds, 0));
-                ParamList.Add(new Weldano.WeldanoItem("GSTNo", 0, Program.oGlobal.GSTNo, 0));
-                ParamList.Add(new Weldano.WeldanoItem("GSTName", 0, Program.oGlobal.FormName, 0));
-                ParamList.Add(new Weldano.WeldanoItem("Place", 0, City, 0));
+                ParamList.Add(new Weldano.AmisysItem("strIds1", 0, StrRefIds, 0));
+                ParamList.Add(new Weldano.AmisysItem("GSTNo", 0, Program.oGlobal.GSTNo, 0));
+                ParamList.Add(new Weldano.AmisysItem("GSTName", 0, Program.oGlobal.FormName, 0));
+                ParamList.Add(new Weldano.AmisysItem("Place", 0, City, 0));
 
                 rptViewer.ParameterList = ParamList;
                 // When e-mail is chosen, the report is sent to MailId through Load_Function and
@@ -808,37 +808,37 @@ namespace ABM_6.Forms.GInvoice
 
                 string strHeading = "From :  " + (FromDate).ToShortDateString() + "   To :  " + (ToDate).ToShortDateString();
                 ABM_6.Reports.Master.rptViewer rptViewer = new Reports.Master.rptViewer();
-                List<Weldano.WeldanoItem> ParamList = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> ParamList = new List<Weldano.AmisysItem>();
                 if (strIds.Length > 0)
                 {
                     rptViewer.ReportName = pReportName;
                     rptViewer.ReportPath = Program.oGlobal.RptPath;
 
-                    ParamList.Add(new Weldano.WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                    ParamList.Add(new Weldano.WeldanoItem("strIds1", 0, strIds, 0));
-                    ParamList.Add(new Weldano.WeldanoItem("PymtDaysFlag", 0, pWithPymtDays, 0));
-                    ParamList.Add(new Weldano.WeldanoItem("OrderBy", 0, pOrderBy, 0));
-                    ParamList.Add(new Weldano.WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                    ParamList.Add(new Weldano.WeldanoItem("Header", 0, strHeading, 0));
+                    ParamList.Add(new Weldano.AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                    ParamList.Add(new Weldano.AmisysItem("strIds1", 0, strIds, 0));
+                    ParamList.Add(new Weldano.AmisysItem("PymtDaysFlag", 0, pWithPymtDays, 0));
+                    ParamList.Add(new Weldano.AmisysItem("OrderBy", 0, pOrderBy, 0));
+                    ParamList.Add(new Weldano.AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    ParamList.Add(new Weldano.AmisysItem("Header", 0, strHeading, 0));
 
                     string pTodate = amPeriod.ToDate.ToString("yyyy-MM-dd");
-                    ParamList.Add(new Weldano.WeldanoItem("Todate", 0, pTodate.ToString(), 0));
+                    ParamList.Add(new Weldano.AmisysItem("Todate", 0, pTodate.ToString(), 0));
                     // The heading name is fixed for every report chosen here. A report that shows
                     // it prints this text whatever cmbPrintList holds.
                     string StrHeaderName = "CUSTOMER DUE LIST";
 
-                    ParamList.Add(new Weldano.WeldanoItem("HeaderName", 0, StrHeaderName, 0));
+                    ParamList.Add(new Weldano.AmisysItem("HeaderName", 0, StrHeaderName, 0));
                     string strBankAccIds = "";
                     // The bank and cash group ids are sent as one comma-joined string, for example
                     // "5,7". GetIds turns that into the account ids the report uses for receipts.
                     strBankAccIds = Program.ObjAccountDL.GetIds(Program.oGlobal.GrpBank.ToString() + "," + Program.oGlobal.GrpCash.ToString());
-                    ParamList.Add(new Weldano.WeldanoItem("BankAccIds", 0, strBankAccIds, 0));
-                    ParamList.Add(new Weldano.WeldanoItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString(), 0));
-                    ParamList.Add(new Weldano.WeldanoItem("BankId", 0, Program.oGlobal.GrpBank.ToString(), 0));
-                    ParamList.Add(new Weldano.WeldanoItem("CashId", 0, Program.oGlobal.GrpCash.ToString(), 0));
-                    ParamList.Add(new Weldano.WeldanoItem("DiscId", 0, Program.oGlobal.ReceiptDiscAcc.ToString(), 0));
-                    ParamList.Add(new Weldano.WeldanoItem("GRId", 0, Program.oGlobal.GoodsReturnAcc.ToString(), 0));
-                    ParamList.Add(new Weldano.WeldanoItem("RDId", 0, Program.oGlobal.RateDiffAcc.ToString(), 0));
+                    ParamList.Add(new Weldano.AmisysItem("BankAccIds", 0, strBankAccIds, 0));
+                    ParamList.Add(new Weldano.AmisysItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString(), 0));
+                    ParamList.Add(new Weldano.AmisysItem("BankId", 0, Program.oGlobal.GrpBank.ToString(), 0));
+                    ParamList.Add(new Weldano.AmisysItem("CashId", 0, Program.oGlobal.GrpCash.ToString(), 0));
+                    ParamList.Add(new Weldano.AmisysItem("DiscId", 0, Program.oGlobal.ReceiptDiscAcc.ToString(), 0));
+                    ParamList.Add(new Weldano.AmisysItem("GRId", 0, Program.oGlobal.GoodsReturnAcc.ToString(), 0));
+                    ParamList.Add(new Weldano.AmisysItem("RDId", 0, Program.oGlobal.RateDiffAcc.ToString(), 0));
                     rptViewer.ParameterList = ParamList;
                     if (chkEmail.Checked)
                     {
@@ -880,10 +880,10 @@ namespace ABM_6.Forms.GInvoice
                     rptViewer.ReportName = pReportName1;
                     rptViewer.ReportPath = Program.oGlobal.RptPath;
 
-                    ParamList = new List<Weldano.WeldanoItem>();
-                    ParamList.Add(new Weldano.WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                    ParamList.Add(new Weldano.WeldanoItem("strIds1", 0, strIds1, 0));
-                    ParamList.Add(new Weldano.WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    ParamList = new List<Weldano.AmisysItem>();
+                    ParamList.Add(new Weldano.AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                    ParamList.Add(new Weldano.AmisysItem("strIds1", 0, strIds1, 0));
+                    ParamList.Add(new Weldano.AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
 
                     rptViewer.ParameterList = ParamList;
                     if (chkEmail.Checked)
@@ -1042,16 +1042,16 @@ namespace ABM_6.Forms.GInvoice
                 string strHeading = "From :  " + (FromDate).ToShortDateString() + "   To :  " + (ToDate).ToShortDateString();
                 rptViewer.ReportPath = Program.oGlobal.RptPath;
 
-                List<Weldano.WeldanoItem> ParamList = new List<Weldano.WeldanoItem>();
-                ParamList.Add(new Weldano.WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
+                List<Weldano.AmisysItem> ParamList = new List<Weldano.AmisysItem>();
+                ParamList.Add(new Weldano.AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
                 // Only strIds, the reference ids, is passed as "strIds1". strIds1, which holds the
                 // invoice ids, is built but never put in the parameter list.
-                ParamList.Add(new Weldano.WeldanoItem("strIds1", 0, strIds, 0));
-                ParamList.Add(new Weldano.WeldanoItem("PymtDaysFlag", 0, pWithPymtDays, 0));
+                ParamList.Add(new Weldano.AmisysItem("strIds1", 0, strIds, 0));
+                ParamList.Add(new Weldano.AmisysItem("PymtDaysFlag", 0, pWithPymtDays, 0));
                 // Sort order is always date here, whatever cmbOrderBy shows.
-                ParamList.Add(new Weldano.WeldanoItem("OrderBy", 0, "D", 0));
-                ParamList.Add(new Weldano.WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                ParamList.Add(new Weldano.WeldanoItem("Header", 0, strHeading, 0));
+                ParamList.Add(new Weldano.AmisysItem("OrderBy", 0, "D", 0));
+                ParamList.Add(new Weldano.AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                ParamList.Add(new Weldano.AmisysItem("Header", 0, strHeading, 0));
 
                 rptViewer.ParameterList = ParamList;
 

@@ -413,7 +413,7 @@ namespace ABM_6.Forms.GInvoice
             try
             {
 
-                WeldanoItem selcity;
+                AmisysItem selcity;
                 MDI.frmList frmList1 = new MDI.frmList();
                 frmList1.strKeyCode = "City";
                 frmList1.Text = "City";
@@ -426,11 +426,11 @@ namespace ABM_6.Forms.GInvoice
                 // Group 2 of the keyword list holds the city entries, which matches intKeyNo = 2
                 // set on the picker.
                 KeywordList = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> items = new List<WeldanoItem>();
+                List<AmisysItem> items = new List<AmisysItem>();
 
                 for (int i = 0; i < KeywordList.Count; i++)
                 {
-                    items.Add(new WeldanoItem(KeywordList[i].KeyValue__Z_KeyValue, KeywordList[i].GrpNo__Z_GrpNo));
+                    items.Add(new AmisysItem(KeywordList[i].KeyValue__Z_KeyValue, KeywordList[i].GrpNo__Z_GrpNo));
 
                 }
                 frmList1.Myitems = items;

@@ -80,7 +80,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                WeldanoItem objAmsItem;
+                AmisysItem objAmsItem;
                 frmList objList = new frmList();
                 objList.strKeyCode = "City";
                 objList.Text = "City";
@@ -94,10 +94,10 @@ namespace ABM_6.Forms.GInvoice
 
                 List<ABM6_Item.Keyword> lstAMItem = new List<ABM6_Item.Keyword>();
                 lstAMItem = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> lstItem = new List<Weldano.WeldanoItem>();
+                List<AmisysItem> lstItem = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < lstAMItem.Count; i++)
                 {
-                    lstItem.Add(new WeldanoItem(lstAMItem[i].KeyValue__Z_KeyValue, lstAMItem[i].GrpNo__Z_GrpNo));
+                    lstItem.Add(new AmisysItem(lstAMItem[i].KeyValue__Z_KeyValue, lstAMItem[i].GrpNo__Z_GrpNo));
                 }
                 objList.Myitems = lstItem;
                 objList.X_Axis = this.gbWork.Location.X + 710;

@@ -355,7 +355,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                WeldanoItem alItem;
+                AmisysItem alItem;
                 frmList objfrmList = new frmList();
                 objfrmList.strKeyCode = "SaleType";
                 objfrmList.Text = "SaleType";
@@ -380,10 +380,10 @@ namespace ABM_6.Forms.GInvoice
                 List<Keyword> lstKeyword = new List<Keyword>();
                 lstKeyword = Program.ObjKeywordDL.FillList(objfrmList.intKeyNo);
 
-                List<WeldanoItem> itemList = new List<WeldanoItem>();
+                List<AmisysItem> itemList = new List<AmisysItem>();
                 for (int i = 0; i < lstKeyword.Count; i++)
                 {
-                    itemList.Add(new WeldanoItem(lstKeyword[i].KeyValue__Z_KeyValue,
+                    itemList.Add(new AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue,
                                                         lstKeyword[i].GrpNo__Z_GrpNo));
                 }
 
@@ -425,7 +425,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                WeldanoItem alItem;
+                AmisysItem alItem;
                 frmList objfrmList = new frmList();
                 objfrmList.strKeyCode = "State";
                 objfrmList.Text = "State";
@@ -442,10 +442,10 @@ namespace ABM_6.Forms.GInvoice
                 List<Keyword> lstKeyword = new List<Keyword>();
                 lstKeyword = Program.ObjKeywordDL.FillList(objfrmList.intKeyNo);
 
-                List<WeldanoItem> itemList = new List<WeldanoItem>();
+                List<AmisysItem> itemList = new List<AmisysItem>();
                 for (int i = 0; i < lstKeyword.Count; i++)
                 {
-                    itemList.Add(new WeldanoItem(lstKeyword[i].KeyValue__Z_KeyValue,
+                    itemList.Add(new AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue,
                                                         lstKeyword[i].GrpNo__Z_GrpNo));
                 }
 

@@ -282,7 +282,7 @@ namespace ABM_6.Forms.GInvoice
             try
             {
                 string Key = txtTransport.Text.ToString();
-                WeldanoItem ItemRet;
+                AmisysItem ItemRet;
                 MDI.frmList frmN = new MDI.frmList();
                 frmN.strKeyCode = "Transport";
                 frmN.Text = "Transport";
@@ -296,10 +296,10 @@ namespace ABM_6.Forms.GInvoice
 
                 List<ABM6_Item.Keyword> ItemList = new List<ABM6_Item.Keyword>();
                 ItemList = Program.ObjKeywordDL.FillList(12);
-                List<Weldano.WeldanoItem> myList = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> myList = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < ItemList.Count; i++)
                 {
-                    myList.Add(new Weldano.WeldanoItem(ItemList[i].KeyValue__Z_KeyValue, ItemList[i].GrpNo__Z_GrpNo));
+                    myList.Add(new Weldano.AmisysItem(ItemList[i].KeyValue__Z_KeyValue, ItemList[i].GrpNo__Z_GrpNo));
                 }
                 frmN.Myitems = myList;
                 frmN.X_Axis = gbWork.Location.X + 225;
@@ -791,7 +791,7 @@ namespace ABM_6.Forms.GInvoice
                     Brepoarthnamew = "rptEInvoicebill.rpt";
                 }
                 ABM_6.Reports.Master.rptViewer frmClapFormat = new ABM_6.Reports.Master.rptViewer();
-                List<Weldano.WeldanoItem> List = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> List = new List<Weldano.AmisysItem>();
 
                 frmClapFormat.ReportName = Brepoarthnamew;
                 frmClapFormat.ReportPath = Program.oGlobal.RptPath;
@@ -801,10 +801,10 @@ namespace ABM_6.Forms.GInvoice
 
                 // The parameter names must match the report's parameter fields. strIds1 receives
                 // the whole id list.
-                List.Add(new Weldano.WeldanoItem("strIds1", 0, StrRefIds, 0));
-                List.Add(new Weldano.WeldanoItem("GSTNo", 0, Program.oGlobal.GSTNo, 0));
-                List.Add(new Weldano.WeldanoItem("GSTName", 0, Program.oGlobal.FormName, 0));
-                List.Add(new Weldano.WeldanoItem("Place", 0, tmpCity, 0));
+                List.Add(new Weldano.AmisysItem("strIds1", 0, StrRefIds, 0));
+                List.Add(new Weldano.AmisysItem("GSTNo", 0, Program.oGlobal.GSTNo, 0));
+                List.Add(new Weldano.AmisysItem("GSTName", 0, Program.oGlobal.FormName, 0));
+                List.Add(new Weldano.AmisysItem("Place", 0, tmpCity, 0));
                 frmClapFormat.ParameterList = List;
 
                 // When Email is checked, the report is loaded for mailing to MailId and is not
@@ -917,32 +917,32 @@ namespace ABM_6.Forms.GInvoice
                 for (int i = 0; i < CustIds.Count; i++)
                 {
                     ABM_6.Reports.Master.rptViewer frmClapFormat = new ABM_6.Reports.Master.rptViewer();
-                    List<Weldano.WeldanoItem> List = new List<Weldano.WeldanoItem>();
+                    List<Weldano.AmisysItem> List = new List<Weldano.AmisysItem>();
                     frmClapFormat.ReportName = BReportName;
                     frmClapFormat.ReportPath = Program.oGlobal.RptPath;
-                    List.Add(new Weldano.WeldanoItem("HeaderVisible", 0, blnWithAdd, 0));
-                    List.Add(new Weldano.WeldanoItem("strIds1", 0, CustIds[i].ToString(), 0));
-                    List.Add(new Weldano.WeldanoItem("PymtDaysFlag", 0, PymtDayFlg, 0));
-                    List.Add(new Weldano.WeldanoItem("OrderBy", 0, strOrderBy, 0));
-                    List.Add(new Weldano.WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                    List.Add(new Weldano.WeldanoItem("Header", 0, Header, 0));
+                    List.Add(new Weldano.AmisysItem("HeaderVisible", 0, blnWithAdd, 0));
+                    List.Add(new Weldano.AmisysItem("strIds1", 0, CustIds[i].ToString(), 0));
+                    List.Add(new Weldano.AmisysItem("PymtDaysFlag", 0, PymtDayFlg, 0));
+                    List.Add(new Weldano.AmisysItem("OrderBy", 0, strOrderBy, 0));
+                    List.Add(new Weldano.AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    List.Add(new Weldano.AmisysItem("Header", 0, Header, 0));
                     // Todate is sent in yyyy-MM-dd form, independent of the culture used for
                     // Header.
                     string ToDt = amPeriod.ToDate.ToString("yyyy-MM-dd");
-                    List.Add(new Weldano.WeldanoItem("Todate", 0, ToDt.ToString(), 0));
+                    List.Add(new Weldano.AmisysItem("Todate", 0, ToDt.ToString(), 0));
                     string HeaderName = "CUSTOMER DUE LIST";
-                    List.Add(new Weldano.WeldanoItem("HeaderName", 0, HeaderName, 0));
+                    List.Add(new Weldano.AmisysItem("HeaderName", 0, HeaderName, 0));
                     string strIds = "";
                     // Passes the account ids of both the bank group and the cash group as one
                     // comma-joined list.
                     strIds = Program.ObjAccountDL.GetIds(Program.oGlobal.GrpBank.ToString() + "," + Program.oGlobal.GrpCash.ToString());
-                    List.Add(new Weldano.WeldanoItem("BankAccIds", 0, strIds, 0));
-                    List.Add(new Weldano.WeldanoItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString(), 0));
-                    List.Add(new Weldano.WeldanoItem("BankId", 0, Program.oGlobal.GrpBank.ToString(), 0));
-                    List.Add(new Weldano.WeldanoItem("CashId", 0, Program.oGlobal.GrpCash.ToString(), 0));
-                    List.Add(new Weldano.WeldanoItem("DiscId", 0, Program.oGlobal.ReceiptDiscAcc.ToString(), 0));
-                    List.Add(new Weldano.WeldanoItem("GRId", 0, Program.oGlobal.GoodsReturnAcc.ToString(), 0));
-                    List.Add(new Weldano.WeldanoItem("RDId", 0, Program.oGlobal.RateDiffAcc.ToString(), 0));
+                    List.Add(new Weldano.AmisysItem("BankAccIds", 0, strIds, 0));
+                    List.Add(new Weldano.AmisysItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString(), 0));
+                    List.Add(new Weldano.AmisysItem("BankId", 0, Program.oGlobal.GrpBank.ToString(), 0));
+                    List.Add(new Weldano.AmisysItem("CashId", 0, Program.oGlobal.GrpCash.ToString(), 0));
+                    List.Add(new Weldano.AmisysItem("DiscId", 0, Program.oGlobal.ReceiptDiscAcc.ToString(), 0));
+                    List.Add(new Weldano.AmisysItem("GRId", 0, Program.oGlobal.GoodsReturnAcc.ToString(), 0));
+                    List.Add(new Weldano.AmisysItem("RDId", 0, Program.oGlobal.RateDiffAcc.ToString(), 0));
 
                     frmClapFormat.ParameterList = List;
                     // ExportFlag "T" makes Load_Function export the report instead of showing it,

@@ -79,10 +79,10 @@ namespace ABM_6.Forms.GInvoice
                 objReport.ReportPath = Program.oGlobal.RptPath;
                 if (chkPrintPreview.Checked == false) { objReport.DirectPrint = "T"; }
                 string maxcounter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                List<WeldanoItem> rptParameter = new List<WeldanoItem>();
-                rptParameter.Add(new WeldanoItem("HeaderVisible", 0, withAddres, 0));
-                rptParameter.Add(new WeldanoItem("DMFactor", 0, maxcounter, 0));
-                rptParameter.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                List<AmisysItem> rptParameter = new List<AmisysItem>();
+                rptParameter.Add(new AmisysItem("HeaderVisible", 0, withAddres, 0));
+                rptParameter.Add(new AmisysItem("DMFactor", 0, maxcounter, 0));
+                rptParameter.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                 objReport.ParameterList = rptParameter;
                 objReport.intid = ids;
                 objReport.Rptid = rptIds;
@@ -93,10 +93,10 @@ namespace ABM_6.Forms.GInvoice
                 objReport.ReportPath = Program.oGlobal.RptPath;
                 if (chkPrintPreview.Checked == false) { objReport.DirectPrint = "T"; }
                     string maxcounter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    List<WeldanoItem> rptParameter = new List<WeldanoItem>();
-                    rptParameter.Add(new WeldanoItem("HeaderVisible", 0, withAddres, 0));
-                    rptParameter.Add(new WeldanoItem("DMFactor", 0, maxcounter, 0));
-                    rptParameter.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                    List<AmisysItem> rptParameter = new List<AmisysItem>();
+                    rptParameter.Add(new AmisysItem("HeaderVisible", 0, withAddres, 0));
+                    rptParameter.Add(new AmisysItem("DMFactor", 0, maxcounter, 0));
+                    rptParameter.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                     objReport.ParameterList = rptParameter;
                     objReport.intid = ids;
                 // The first report gets only the first chosen type id.
@@ -110,10 +110,10 @@ namespace ABM_6.Forms.GInvoice
                 objReport.ReportPath = Program.oGlobal.RptPath;
                 if (chkPrintPreview.Checked == false) { objReport.DirectPrint = "T"; }
                 maxcounter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                rptParameter = new List<WeldanoItem>();
-                rptParameter.Add(new WeldanoItem("HeaderVisible", 0, withAddres, 0));
-                rptParameter.Add(new WeldanoItem("DMFactor", 0, maxcounter, 0));
-                rptParameter.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                rptParameter = new List<AmisysItem>();
+                rptParameter.Add(new AmisysItem("HeaderVisible", 0, withAddres, 0));
+                rptParameter.Add(new AmisysItem("DMFactor", 0, maxcounter, 0));
+                rptParameter.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                     objReport.ParameterList = rptParameter;
                 objReport.intid = ids;
                 // The second report gets the remaining type ids in order. With cnt = 3, it
@@ -207,21 +207,21 @@ namespace ABM_6.Forms.GInvoice
                 }
             }
             string maxcounter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-            List<WeldanoItem> rptParameter = new List<WeldanoItem>();
+            List<AmisysItem> rptParameter = new List<AmisysItem>();
             // The same name on both sides means a single report covers every chosen type.
             if (RptName == objReport.ReportName)
             {
                 objReport.ReportPath = Program.oGlobal.RptPath;
                 if (chkPrintPreview.Checked == false) { objReport.DirectPrint = "T"; }
-                rptParameter.Add(new WeldanoItem("HeaderVisible", 0, withAddres, 0));
-                rptParameter.Add(new WeldanoItem("strIds1", 0, ids1, 0));
-                rptParameter.Add(new WeldanoItem("strIds2", 0, ids2, 0));
-                rptParameter.Add(new WeldanoItem("DMFactor", 0, maxcounter, 0));
-                rptParameter.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                rptParameter.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                rptParameter.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                rptParameter.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                rptParameter.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                rptParameter.Add(new AmisysItem("HeaderVisible", 0, withAddres, 0));
+                rptParameter.Add(new AmisysItem("strIds1", 0, ids1, 0));
+                rptParameter.Add(new AmisysItem("strIds2", 0, ids2, 0));
+                rptParameter.Add(new AmisysItem("DMFactor", 0, maxcounter, 0));
+                rptParameter.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                rptParameter.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                rptParameter.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                rptParameter.Add(new AmisysItem("StateCode", 0, "24", 0));
+                rptParameter.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                 objReport.ParameterList = rptParameter;
                 // Delivery options are checked in a fixed order: email, then WhatsApp with a saved
                 // PDF, then the upload route, then on-screen or direct print. Only the first
@@ -279,16 +279,16 @@ namespace ABM_6.Forms.GInvoice
                 objReport.ReportPath = Program.oGlobal.RptPath;
                 if (chkPrintPreview.Checked == false) { objReport.DirectPrint = "T"; }
                 maxcounter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                rptParameter = new List<WeldanoItem>();
-                rptParameter.Add(new WeldanoItem("HeaderVisible", 0, withAddres, 0));
-                rptParameter.Add(new WeldanoItem("strIds1", 0, ids1, 0));
-                rptParameter.Add(new WeldanoItem("strIds2", 0, ids2, 0));
-                rptParameter.Add(new WeldanoItem("DMFactor", 0, maxcounter, 0));
-                rptParameter.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                rptParameter.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                rptParameter.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                rptParameter.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                rptParameter.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                rptParameter = new List<AmisysItem>();
+                rptParameter.Add(new AmisysItem("HeaderVisible", 0, withAddres, 0));
+                rptParameter.Add(new AmisysItem("strIds1", 0, ids1, 0));
+                rptParameter.Add(new AmisysItem("strIds2", 0, ids2, 0));
+                rptParameter.Add(new AmisysItem("DMFactor", 0, maxcounter, 0));
+                rptParameter.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                rptParameter.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                rptParameter.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                rptParameter.Add(new AmisysItem("StateCode", 0, "24", 0));
+                rptParameter.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                 objReport.ParameterList = rptParameter;
                 if (chkEmail.Checked)
                 {
@@ -329,16 +329,16 @@ namespace ABM_6.Forms.GInvoice
                 objReport.ReportPath = Program.oGlobal.RptPath;
                 if (chkPrintPreview.Checked == false) { objReport.DirectPrint = "T"; }
                 maxcounter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                rptParameter = new List<WeldanoItem>();
-                rptParameter.Add(new WeldanoItem("HeaderVisible", 0, withAddres, 0));
-                rptParameter.Add(new WeldanoItem("strIds1", 0, ids1, 0));
-                rptParameter.Add(new WeldanoItem("strIds2", 0, ids2, 0));
-                rptParameter.Add(new WeldanoItem("DMFactor", 0, maxcounter, 0));
-                rptParameter.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                rptParameter.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                rptParameter.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                rptParameter.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                rptParameter.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                rptParameter = new List<AmisysItem>();
+                rptParameter.Add(new AmisysItem("HeaderVisible", 0, withAddres, 0));
+                rptParameter.Add(new AmisysItem("strIds1", 0, ids1, 0));
+                rptParameter.Add(new AmisysItem("strIds2", 0, ids2, 0));
+                rptParameter.Add(new AmisysItem("DMFactor", 0, maxcounter, 0));
+                rptParameter.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                rptParameter.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                rptParameter.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                rptParameter.Add(new AmisysItem("StateCode", 0, "24", 0));
+                rptParameter.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                 objReport.ParameterList = rptParameter;
                 if (chkEmail.Checked)
                 {
@@ -431,12 +431,12 @@ namespace ABM_6.Forms.GInvoice
             // The line count comes from the ChallanList section, not from the invoice list
             // section.
             string maxcounter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
-            List<WeldanoItem> rptParameter = new List<WeldanoItem>();
-            rptParameter.Add(new WeldanoItem("HeaderVisible", 0, withAddres, 0));
-            rptParameter.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            rptParameter.Add(new WeldanoItem("DMFactor", 0, maxcounter, 0));
-            rptParameter.Add(new WeldanoItem("Header", 0, strHeader, 0));
-            rptParameter.Add(new WeldanoItem("strIds1", 0, ids, 0));
+            List<AmisysItem> rptParameter = new List<AmisysItem>();
+            rptParameter.Add(new AmisysItem("HeaderVisible", 0, withAddres, 0));
+            rptParameter.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            rptParameter.Add(new AmisysItem("DMFactor", 0, maxcounter, 0));
+            rptParameter.Add(new AmisysItem("Header", 0, strHeader, 0));
+            rptParameter.Add(new AmisysItem("strIds1", 0, ids, 0));
             objReport.ParameterList = rptParameter;
             objReport.Show();
         }
@@ -648,12 +648,12 @@ namespace ABM_6.Forms.GInvoice
             if (chkPrintPreview.Checked == false) { objReport.DirectPrint = "T"; }
             // This reads key MaxCounter; the other routines read MaxCounter1.
             string maxcounter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter", "20");
-            List<WeldanoItem> rptParameter = new List<WeldanoItem>();
-            rptParameter.Add(new WeldanoItem("HeaderVisible", 0, withAddres, 0));
-            rptParameter.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            rptParameter.Add(new WeldanoItem("DMFactor", 0, maxcounter, 0));
-            rptParameter.Add(new WeldanoItem("Header", 0, cmbPrintList.Text, 0));
-            rptParameter.Add(new WeldanoItem("strIds1", 0, ids, 0));
+            List<AmisysItem> rptParameter = new List<AmisysItem>();
+            rptParameter.Add(new AmisysItem("HeaderVisible", 0, withAddres, 0));
+            rptParameter.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            rptParameter.Add(new AmisysItem("DMFactor", 0, maxcounter, 0));
+            rptParameter.Add(new AmisysItem("Header", 0, cmbPrintList.Text, 0));
+            rptParameter.Add(new AmisysItem("strIds1", 0, ids, 0));
             objReport.ParameterList = rptParameter;
             objReport.Show();
         }
@@ -750,13 +750,13 @@ namespace ABM_6.Forms.GInvoice
             objReport.ReportPath = Program.oGlobal.RptPath;
             if (chkPrintPreview.Checked == false) { objReport.DirectPrint = "T"; }
             string maxcounter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-            List<WeldanoItem> rptParameter = new List<WeldanoItem>();
-            rptParameter.Add(new WeldanoItem("HeaderVisible", 0, withAddres, 0));
-            rptParameter.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            rptParameter.Add(new WeldanoItem("DMFactor", 0, maxcounter, 0));
-            rptParameter.Add(new WeldanoItem("strIds1", 0, ids1, 0));
-            rptParameter.Add(new WeldanoItem("strIds2", 0, ids2, 0));
-            rptParameter.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+            List<AmisysItem> rptParameter = new List<AmisysItem>();
+            rptParameter.Add(new AmisysItem("HeaderVisible", 0, withAddres, 0));
+            rptParameter.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            rptParameter.Add(new AmisysItem("DMFactor", 0, maxcounter, 0));
+            rptParameter.Add(new AmisysItem("strIds1", 0, ids1, 0));
+            rptParameter.Add(new AmisysItem("strIds2", 0, ids2, 0));
+            rptParameter.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
             objReport.ParameterList = rptParameter;
             // Same delivery order as Print_Invoice1, except that the upload route is not offered
             // here.

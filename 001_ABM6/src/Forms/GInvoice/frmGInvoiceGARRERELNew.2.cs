@@ -169,13 +169,13 @@ namespace ABM_6.Forms.GInvoice
                 // The "------" entry at value 0 is always item 0, so the rate list has a
                 // selectable entry even when the account group is empty. It is also selected by
                 // default.
-                cmbratelist.Items.Add(new WeldanoItem("------", 0));
+                cmbratelist.Items.Add(new AmisysItem("------", 0));
 
                 if (c.Count > 0)
                 {
                     for (int i = 0; i < c.Count; i++)
                     {
-                        cmbratelist.Items.Add(new WeldanoItem(c[i].Name__AM_AccName.ToString(), c[i].Id__AM_AccId));
+                        cmbratelist.Items.Add(new AmisysItem(c[i].Name__AM_AccName.ToString(), c[i].Id__AM_AccId));
 
                     }
                 }
@@ -451,8 +451,8 @@ namespace ABM_6.Forms.GInvoice
                         // that matches no entry leaves the current selection as it was.
                         for (int i = 0; i < cmbratelist.Items.Count; i++)
                         {
-                            WeldanoItem a = new WeldanoItem();
-                            a = (WeldanoItem)cmbratelist.Items[i];
+                            AmisysItem a = new AmisysItem();
+                            a = (AmisysItem)cmbratelist.Items[i];
                             if (a.Value == RatelistId)
                             {
                                 cmbratelist.Text = a.Text;
@@ -550,7 +550,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     for (int i = 0; i < UnitList.Count; i++)
                     {
-                        cmbUnit.Items.Add(new WeldanoItem(UnitList[i].Unit__UM_Unit.ToString(), UnitList[i].UnitID__UM_Id));
+                        cmbUnit.Items.Add(new AmisysItem(UnitList[i].Unit__UM_Unit.ToString(), UnitList[i].UnitID__UM_Id));
                     }
                     // Units get no placeholder entry. The first unit is selected only when at
                     // least one unit exists, otherwise the combo is left empty.
@@ -603,12 +603,12 @@ namespace ABM_6.Forms.GInvoice
                 cmbGoDown.Items.Clear();
                 // The "----" placeholder at value 0 is item 0. The global godown name is selected
                 // by its text when it is set, otherwise the placeholder is selected.
-                cmbGoDown.Items.Add(new WeldanoItem("----", 0));
+                cmbGoDown.Items.Add(new AmisysItem("----", 0));
                 if (GodownList.Count > 0)
                 {
                     for (int i = 0; i < GodownList.Count; i++)
                     {
-                        cmbGoDown.Items.Add(new WeldanoItem(GodownList[i].Name__GM_Name.ToString(), GodownList[i].Id__GM_Id));
+                        cmbGoDown.Items.Add(new AmisysItem(GodownList[i].Name__GM_Name.ToString(), GodownList[i].Id__GM_Id));
                     }
                 }
 
@@ -638,13 +638,13 @@ namespace ABM_6.Forms.GInvoice
                 List<ABM6_Item.ItemGroup> ItemGrpist = new List<ABM6_Item.ItemGroup>();
                 ItemGrpist = Program.ObjItemDL.ComboItemGroup();
                 cmbGroup.Items.Clear();
-                cmbGroup.Items.Add(new WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new AmisysItem("--ALL--", 0));
                 if (ItemGrpist.Count > 0)
                 {
 
                     for (int i = 0; i < ItemGrpist.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(ItemGrpist[i].Name__IM_ItemName.ToString(), ItemGrpist[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(ItemGrpist[i].Name__IM_ItemName.ToString(), ItemGrpist[i].Id__IM_ItemId));
                         if (ItemGrpist[i].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
                             // The "--ALL--" entry at index 0 shifts every group down by one, so

@@ -96,16 +96,16 @@ namespace ABM_6.Forms.GInvoice
                     // MaxCounter1 defaults to "20" when the setting is absent, and is passed to
                     // the report as DMFactor.
                     string strMaxCtr = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    List<WeldanoItem> ParamList = new List<WeldanoItem>();
-                    ParamList.Add(new WeldanoItem("HeaderVisible", 0, strParam1, 0));
-                    ParamList.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-                    ParamList.Add(new WeldanoItem("strIds2", 0, strIds2, 0));
-                    ParamList.Add(new WeldanoItem("DMFactor", 0, strMaxCtr, 0));
-                    ParamList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    ParamList.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                    ParamList.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                    ParamList.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                    ParamList.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                    List<AmisysItem> ParamList = new List<AmisysItem>();
+                    ParamList.Add(new AmisysItem("HeaderVisible", 0, strParam1, 0));
+                    ParamList.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+                    ParamList.Add(new AmisysItem("strIds2", 0, strIds2, 0));
+                    ParamList.Add(new AmisysItem("DMFactor", 0, strMaxCtr, 0));
+                    ParamList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    ParamList.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                    ParamList.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                    ParamList.Add(new AmisysItem("StateCode", 0, "24", 0));
+                    ParamList.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
 
                     ORptVOrder.ParameterList = ParamList;
                     ORptVOrder.Show();
@@ -116,16 +116,16 @@ namespace ABM_6.Forms.GInvoice
                     if (chkPrintPreview.Checked == false)
                         ORptVOrder.DirectPrint = "T";
                     string strMaxCtr = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    List<WeldanoItem> ParamList = new List<WeldanoItem>();
-                    ParamList.Add(new WeldanoItem("HeaderVisible", 0, strParam1, 0));
-                    ParamList.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-                    ParamList.Add(new WeldanoItem("strIds2", 0, strIds2, 0));
-                    ParamList.Add(new WeldanoItem("DMFactor", 0, strMaxCtr, 0));
-                    ParamList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    ParamList.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                    ParamList.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                    ParamList.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                    ParamList.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                    List<AmisysItem> ParamList = new List<AmisysItem>();
+                    ParamList.Add(new AmisysItem("HeaderVisible", 0, strParam1, 0));
+                    ParamList.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+                    ParamList.Add(new AmisysItem("strIds2", 0, strIds2, 0));
+                    ParamList.Add(new AmisysItem("DMFactor", 0, strMaxCtr, 0));
+                    ParamList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    ParamList.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                    ParamList.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                    ParamList.Add(new AmisysItem("StateCode", 0, "24", 0));
+                    ParamList.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                     ORptVOrder.ParameterList = ParamList;
                     ORptVOrder.Show();
 
@@ -136,16 +136,16 @@ namespace ABM_6.Forms.GInvoice
                     ORptVOrder.ReportPath = Program.oGlobal.RptPath;
                     if (chkPrintPreview.Checked == false) ORptVOrder.DirectPrint = "T";
                     strMaxCtr = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    ParamList = new List<WeldanoItem>();
-                    ParamList.Add(new WeldanoItem("HeaderVisible", 0, strParam1, 0));
-                    ParamList.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-                    ParamList.Add(new WeldanoItem("strIds2", 0, strIds2, 0));
-                    ParamList.Add(new WeldanoItem("DMFactor", 0, strMaxCtr, 0));
-                    ParamList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    ParamList.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                    ParamList.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                    ParamList.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                    ParamList.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                    ParamList = new List<AmisysItem>();
+                    ParamList.Add(new AmisysItem("HeaderVisible", 0, strParam1, 0));
+                    ParamList.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+                    ParamList.Add(new AmisysItem("strIds2", 0, strIds2, 0));
+                    ParamList.Add(new AmisysItem("DMFactor", 0, strMaxCtr, 0));
+                    ParamList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    ParamList.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                    ParamList.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                    ParamList.Add(new AmisysItem("StateCode", 0, "24", 0));
+                    ParamList.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
 
                     ORptVOrder.ParameterList = ParamList;
                     ORptVOrder.Show();
@@ -207,12 +207,12 @@ namespace ABM_6.Forms.GInvoice
             // Challans read their counter from the ChallanList section, not the invoice section.
             // The default is "20".
             string strMaxCtr = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
-            List<WeldanoItem> ParamList = new List<WeldanoItem>();
-            ParamList.Add(new WeldanoItem("HeaderVisible", 0, strParam1, 0));
-            ParamList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            ParamList.Add(new WeldanoItem("DMFactor", 0, strMaxCtr, 0));
-            ParamList.Add(new WeldanoItem("Header", 0, strParam3, 0));
-            ParamList.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
+            List<AmisysItem> ParamList = new List<AmisysItem>();
+            ParamList.Add(new AmisysItem("HeaderVisible", 0, strParam1, 0));
+            ParamList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            ParamList.Add(new AmisysItem("DMFactor", 0, strMaxCtr, 0));
+            ParamList.Add(new AmisysItem("Header", 0, strParam3, 0));
+            ParamList.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
             ORptV.ParameterList = ParamList;
             ORptV.Show();
         }

@@ -33,7 +33,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                WeldanoItem MySelItem;
+                AmisysItem MySelItem;
                 MDI.frmList MyList = new MDI.frmList();
                 MyList.strKeyCode = "DesignNo";
                 MyList.intKeyNo = 60;
@@ -49,10 +49,10 @@ namespace ABM_6.Forms.GInvoice
                 List<Keyword> MyKeywordList = new List<Keyword>();
                 MyKeywordList = Program.ObjKeywordDL.FillList(MyList.intKeyNo);
 
-                List<WeldanoItem> myitems = new List<WeldanoItem>();
+                List<AmisysItem> myitems = new List<AmisysItem>();
                 for (int i = 0; i < MyKeywordList.Count; i++)
                 {
-                    myitems.Add(new WeldanoItem(MyKeywordList[i].KeyValue__Z_KeyValue, MyKeywordList[i].GrpNo__Z_GrpNo));
+                    myitems.Add(new AmisysItem(MyKeywordList[i].KeyValue__Z_KeyValue, MyKeywordList[i].GrpNo__Z_GrpNo));
                 }
 
 
@@ -172,7 +172,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                WeldanoItem MySelItem;
+                AmisysItem MySelItem;
                 MDI.frmList MyList = new MDI.frmList();
                 MyList.strKeyCode = "City";
                 MyList.intKeyNo = 2;
@@ -188,10 +188,10 @@ namespace ABM_6.Forms.GInvoice
                 List<Keyword> MyKeywordList = new List<Keyword>();
                 MyKeywordList = Program.ObjKeywordDL.FillList(MyList.intKeyNo);
 
-                List<WeldanoItem> myitems = new List<WeldanoItem>();
+                List<AmisysItem> myitems = new List<AmisysItem>();
                 for (int i = 0; i < MyKeywordList.Count; i++)
                 {
-                    myitems.Add(new WeldanoItem(MyKeywordList[i].KeyValue__Z_KeyValue, MyKeywordList[i].GrpNo__Z_GrpNo));
+                    myitems.Add(new AmisysItem(MyKeywordList[i].KeyValue__Z_KeyValue, MyKeywordList[i].GrpNo__Z_GrpNo));
                 }
 
 
@@ -409,7 +409,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                WeldanoItem MySelItem;
+                AmisysItem MySelItem;
                 MDI.frmList MyList = new MDI.frmList();
                 MyList.strKeyCode = "DeliveryBy";
                 MyList.Text = "DeliveryBy";
@@ -433,10 +433,10 @@ namespace ABM_6.Forms.GInvoice
                 List<Keyword> MyKeywordList = new List<Keyword>();
                 MyKeywordList = Program.ObjKeywordDL.FillList(MyList.intKeyNo);
 
-                List<WeldanoItem> myitems = new List<WeldanoItem>();
+                List<AmisysItem> myitems = new List<AmisysItem>();
                 for (int i = 0; i < MyKeywordList.Count; i++)
                 {
-                    myitems.Add(new WeldanoItem(MyKeywordList[i].KeyValue__Z_KeyValue, MyKeywordList[i].GrpNo__Z_GrpNo));
+                    myitems.Add(new AmisysItem(MyKeywordList[i].KeyValue__Z_KeyValue, MyKeywordList[i].GrpNo__Z_GrpNo));
                 }
 
 

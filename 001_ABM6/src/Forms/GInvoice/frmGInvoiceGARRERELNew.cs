@@ -231,7 +231,7 @@ namespace ABM_6.Forms.GInvoice
 
                 ((ABM6_Invoice.BaseInvoice)ObjInvoice).TransportId__IM_TransportId = alstTransport.SelId;
                 
-                ((ABM6_Invoice.BaseInvoice)ObjInvoice).RateListId__IM_RateListId = ((Weldano.WeldanoItem)cmbratelist.SelectedItem).Value;
+                ((ABM6_Invoice.BaseInvoice)ObjInvoice).RateListId__IM_RateListId = ((Weldano.AmisysItem)cmbratelist.SelectedItem).Value;
                 
                 ((ABM6_Invoice.BaseInvoice)ObjInvoice).CustomerId__IM_CustId = alstcustomerNew.SelId;
                 // MasterLogString is only ever appended to here and never cleared in this method,

@@ -189,15 +189,15 @@ namespace ABM_6.Forms.GInvoice
                 CmbUser.Items.Clear();
                 // Index 0 is a placeholder, "User" with id 0, and it is what the combo shows after
                 // every refill.
-                CmbUser.Items.Add(new WeldanoItem("User", 0));
+                CmbUser.Items.Add(new AmisysItem("User", 0));
                 if (Program.lstUser.Count > 0)
                 {
                     for (int intCnt = 0; intCnt < Program.lstUser.Count; intCnt++)
                     {
-                        CmbUser.Items.Add(new WeldanoItem(Program.lstUser[intCnt].User__UM_User.ToString(), Program.lstUser[intCnt].ID__UM_Id));
+                        CmbUser.Items.Add(new AmisysItem(Program.lstUser[intCnt].User__UM_User.ToString(), Program.lstUser[intCnt].ID__UM_Id));
                     }
                 }
-                CmbUser.Text = ((WeldanoItem)CmbUser.Items[0]).ToString();
+                CmbUser.Text = ((AmisysItem)CmbUser.Items[0]).ToString();
             }
             catch (Exception ex)
             {
@@ -478,7 +478,7 @@ namespace ABM_6.Forms.GInvoice
             try
             {
                 string strText = txtTransport.Text.ToString();
-                WeldanoItem MyItem;
+                AmisysItem MyItem;
 
                 frmList frmNew = new frmList();
                 frmNew.strKeyCode = "Transport";
@@ -490,10 +490,10 @@ namespace ABM_6.Forms.GInvoice
                 }
                 List<ABM6_Item.Keyword> Mylist = new List<ABM6_Item.Keyword>();
                 Mylist = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> Myitems = new List<WeldanoItem>();
+                List<AmisysItem> Myitems = new List<AmisysItem>();
                 for (int intCnt = 0; intCnt < Mylist.Count; intCnt++)
                 {
-                    Myitems.Add(new Weldano.WeldanoItem(Mylist[intCnt].KeyValue__Z_KeyValue, Mylist[intCnt].GrpNo__Z_GrpNo));
+                    Myitems.Add(new Weldano.AmisysItem(Mylist[intCnt].KeyValue__Z_KeyValue, Mylist[intCnt].GrpNo__Z_GrpNo));
                 }
                 frmNew.Myitems = Myitems;
                 frmNew.X_Axis = gbWork.Location.X + 225;
@@ -979,15 +979,15 @@ namespace ABM_6.Forms.GInvoice
                     strFilePath = "rptEInvoicebill.rpt";
                 }
                 ABM_6.Reports.Master.rptViewer frmList = new ABM_6.Reports.Master.rptViewer();
-                List<WeldanoItem> MyList = new List<WeldanoItem>();
+                List<AmisysItem> MyList = new List<AmisysItem>();
                 frmList.ReportName = strFilePath;
                 frmList.ReportPath = Program.oGlobal.RptPath;
                 // Place joins the firm's city, state and PIN code, e.g. "Pune,Maharashtra-411001".
                 string place = Program.oGlobal.FormCity + "," + Program.oGlobal.FormState + "-" + Program.oGlobal.FormPincode;
-                MyList.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-                MyList.Add(new WeldanoItem("GSTNo", 0, Program.oGlobal.GSTNo, 0));
-                MyList.Add(new WeldanoItem("GSTName", 0, Program.oGlobal.FormName, 0));
-                MyList.Add(new WeldanoItem("Place", 0, place, 0));
+                MyList.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+                MyList.Add(new AmisysItem("GSTNo", 0, Program.oGlobal.GSTNo, 0));
+                MyList.Add(new AmisysItem("GSTName", 0, Program.oGlobal.FormName, 0));
+                MyList.Add(new AmisysItem("Place", 0, place, 0));
                 frmList.ParameterList = MyList;
                 // In e-mail mode the report is loaded and sent to MailId without opening the
                 // viewer window. Otherwise the viewer is shown.

@@ -980,14 +980,14 @@ namespace ABM_6.Forms.GInvoice
                 // ids, so it does not filter anything.
                 string strheader = "From :  " + FrmDt.ToShortDateString() + "   To :  " + ToDtm.ToShortDateString();
                 rptInvoiceList.ReportPath = Program.oGlobal.RptPath;
-                List<Weldano.WeldanoItem> lstDts = new List<Weldano.WeldanoItem>();
-                lstDts.Add(new Weldano.WeldanoItem("HeaderVisible", 0, HeaderPrintFlag, 0));
-                lstDts.Add(new Weldano.WeldanoItem("strIds1", 0, Ids, 0));
-                lstDts.Add(new Weldano.WeldanoItem("PymtDaysFlag", 0, PrintSummaryFlag, 0));
+                List<Weldano.AmisysItem> lstDts = new List<Weldano.AmisysItem>();
+                lstDts.Add(new Weldano.AmisysItem("HeaderVisible", 0, HeaderPrintFlag, 0));
+                lstDts.Add(new Weldano.AmisysItem("strIds1", 0, Ids, 0));
+                lstDts.Add(new Weldano.AmisysItem("PymtDaysFlag", 0, PrintSummaryFlag, 0));
                 // The ordering is always "D".
-                lstDts.Add(new Weldano.WeldanoItem("OrderBy", 0, "D", 0));
-                lstDts.Add(new Weldano.WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                lstDts.Add(new Weldano.WeldanoItem("Header", 0, strheader, 0));
+                lstDts.Add(new Weldano.AmisysItem("OrderBy", 0, "D", 0));
+                lstDts.Add(new Weldano.AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                lstDts.Add(new Weldano.AmisysItem("Header", 0, strheader, 0));
                 rptInvoiceList.ParameterList = lstDts;
                 rptInvoiceList.Show(); 
                 int TotalCount = dataGridView1.Rows.Count;

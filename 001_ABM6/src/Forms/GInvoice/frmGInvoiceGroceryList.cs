@@ -500,10 +500,10 @@ namespace ABM_6.Forms.GInvoice
                 ObjInvoiceFilter.DueDate = dtpDueDate.Value;
                 ObjInvoiceFilter.OrderByFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "OrderFlag", "D");
                 // "User" is the placeholder text, and it sends 0 for UserId. Any other text
-                // requires SelectedItem to be a WeldanoItem.
+                // requires SelectedItem to be a AmisysItem.
                 if (CmbUser.Text != "User")
                 {
-                    ObjInvoiceFilter.UserId = ((WeldanoItem)CmbUser.SelectedItem).Value;
+                    ObjInvoiceFilter.UserId = ((AmisysItem)CmbUser.SelectedItem).Value;
                 }
                 else
                 {

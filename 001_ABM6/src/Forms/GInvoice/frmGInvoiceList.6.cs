@@ -83,11 +83,11 @@ namespace ABM_6.Forms.GInvoice
 
                 string dmfactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
 
-                List<Weldano.WeldanoItem> parameters = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> parameters = new List<Weldano.AmisysItem>();
 
-                parameters.Add(new Weldano.WeldanoItem("HeaderVisible", 0, Flag, 0));
-                parameters.Add(new Weldano.WeldanoItem("DMFactor", 0, dmfactor, 0));
-                parameters.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                parameters.Add(new Weldano.AmisysItem("HeaderVisible", 0, Flag, 0));
+                parameters.Add(new Weldano.AmisysItem("DMFactor", 0, dmfactor, 0));
+                parameters.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, 0));
 
                 rpt.ParameterList = parameters;
 
@@ -104,11 +104,11 @@ namespace ABM_6.Forms.GInvoice
 
                 string dmfactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
 
-                List<Weldano.WeldanoItem> parameters = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> parameters = new List<Weldano.AmisysItem>();
 
-                parameters.Add(new Weldano.WeldanoItem("HeaderVisible", 0, Flag, 0));
-                parameters.Add(new Weldano.WeldanoItem("DMFactor", 0, dmfactor, 0));
-                parameters.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                parameters.Add(new Weldano.AmisysItem("HeaderVisible", 0, Flag, 0));
+                parameters.Add(new Weldano.AmisysItem("DMFactor", 0, dmfactor, 0));
+                parameters.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, 0));
 
                 rpt.ParameterList = parameters;
                 rpt.intid = intId;
@@ -127,11 +127,11 @@ namespace ABM_6.Forms.GInvoice
                 { rpt.DirectPrint = "T"; }
 
                 dmfactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                parameters = new List<Weldano.WeldanoItem>();
+                parameters = new List<Weldano.AmisysItem>();
 
-                parameters.Add(new Weldano.WeldanoItem("HeaderVisible", 0, Flag, 0));
-                parameters.Add(new Weldano.WeldanoItem("DMFactor", 0, dmfactor, 0));
-                parameters.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                parameters.Add(new Weldano.AmisysItem("HeaderVisible", 0, Flag, 0));
+                parameters.Add(new Weldano.AmisysItem("DMFactor", 0, dmfactor, 0));
+                parameters.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, 0));
 
                 rpt.ParameterList = parameters;
                 rpt.intid = intId;
@@ -223,7 +223,7 @@ namespace ABM_6.Forms.GInvoice
             // The same DMFactor value is read again in the two-report branch, so both reports get
             // the same factor.
             string dmfactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-            List<Weldano.WeldanoItem> parameters = new List<Weldano.WeldanoItem>();
+            List<Weldano.AmisysItem> parameters = new List<Weldano.AmisysItem>();
             if (s == rpt.ReportName)
             {
                 rpt.ReportPath = Program.oGlobal.RptPath;
@@ -231,16 +231,16 @@ namespace ABM_6.Forms.GInvoice
                 { rpt.DirectPrint = "T"; }
                 
 
-                parameters.Add(new Weldano.WeldanoItem("HeaderVisible", 0, Flag, 0));
-                parameters.Add(new Weldano.WeldanoItem("strIds1", 0,intId , 0));
-                parameters.Add(new Weldano.WeldanoItem("strIds2", 0, guidid, 0));
-                parameters.Add(new Weldano.WeldanoItem("DMFactor", 0, dmfactor, 0));
-                parameters.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                parameters.Add(new Weldano.WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                parameters.Add(new Weldano.AmisysItem("HeaderVisible", 0, Flag, 0));
+                parameters.Add(new Weldano.AmisysItem("strIds1", 0,intId , 0));
+                parameters.Add(new Weldano.AmisysItem("strIds2", 0, guidid, 0));
+                parameters.Add(new Weldano.AmisysItem("DMFactor", 0, dmfactor, 0));
+                parameters.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, 0));
+                parameters.Add(new Weldano.AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
                 // State and state code are fixed values here, not read from company settings.
-                parameters.Add(new Weldano.WeldanoItem("State", 0, "Gujarat", 0));
-                parameters.Add(new Weldano.WeldanoItem("StateCode", 0, "24", 0));
-                parameters.Add(new Weldano.WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                parameters.Add(new Weldano.AmisysItem("State", 0, "Gujarat", 0));
+                parameters.Add(new Weldano.AmisysItem("StateCode", 0, "24", 0));
+                parameters.Add(new Weldano.AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
 
 
 
@@ -278,17 +278,17 @@ namespace ABM_6.Forms.GInvoice
                 { rpt.DirectPrint = "T"; }
 
                 dmfactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                parameters = new List<Weldano.WeldanoItem>();
+                parameters = new List<Weldano.AmisysItem>();
 
-                parameters.Add(new Weldano.WeldanoItem("HeaderVisible", 0, Flag, 0));
-                parameters.Add(new Weldano.WeldanoItem("strIds1", 0, intId, 0));
-                parameters.Add(new Weldano.WeldanoItem("strIds2", 0, guidid, 0));
-                parameters.Add(new Weldano.WeldanoItem("DMFactor", 0, dmfactor, 0));
-                parameters.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                parameters.Add(new Weldano.WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                parameters.Add(new Weldano.WeldanoItem("State", 0, "Gujarat", 0));
-                parameters.Add(new Weldano.WeldanoItem("StateCode", 0, "24", 0));
-                parameters.Add(new Weldano.WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                parameters.Add(new Weldano.AmisysItem("HeaderVisible", 0, Flag, 0));
+                parameters.Add(new Weldano.AmisysItem("strIds1", 0, intId, 0));
+                parameters.Add(new Weldano.AmisysItem("strIds2", 0, guidid, 0));
+                parameters.Add(new Weldano.AmisysItem("DMFactor", 0, dmfactor, 0));
+                parameters.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, 0));
+                parameters.Add(new Weldano.AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                parameters.Add(new Weldano.AmisysItem("State", 0, "Gujarat", 0));
+                parameters.Add(new Weldano.AmisysItem("StateCode", 0, "24", 0));
+                parameters.Add(new Weldano.AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
 
                 rpt.ParameterList = parameters;
                 if (chkEmail.Checked == true)
@@ -326,17 +326,17 @@ namespace ABM_6.Forms.GInvoice
 
 
                 dmfactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                parameters = new List<Weldano.WeldanoItem>();
+                parameters = new List<Weldano.AmisysItem>();
 
-                parameters.Add(new Weldano.WeldanoItem("HeaderVisible", 0, Flag, 0));
-                parameters.Add(new Weldano.WeldanoItem("strIds1", 0, intId, 0));
-                parameters.Add(new Weldano.WeldanoItem("strIds2", 0, guidid, 0));
-                parameters.Add(new Weldano.WeldanoItem("DMFactor", 0, dmfactor, 0));
-                parameters.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                parameters.Add(new Weldano.WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                parameters.Add(new Weldano.WeldanoItem("State", 0, "Gujarat", 0));
-                parameters.Add(new Weldano.WeldanoItem("StateCode", 0, "24", 0));
-                parameters.Add(new Weldano.WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                parameters.Add(new Weldano.AmisysItem("HeaderVisible", 0, Flag, 0));
+                parameters.Add(new Weldano.AmisysItem("strIds1", 0, intId, 0));
+                parameters.Add(new Weldano.AmisysItem("strIds2", 0, guidid, 0));
+                parameters.Add(new Weldano.AmisysItem("DMFactor", 0, dmfactor, 0));
+                parameters.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, 0));
+                parameters.Add(new Weldano.AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                parameters.Add(new Weldano.AmisysItem("State", 0, "Gujarat", 0));
+                parameters.Add(new Weldano.AmisysItem("StateCode", 0, "24", 0));
+                parameters.Add(new Weldano.AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                
                 rpt.ParameterList = parameters;
                 if (chkEmail.Checked == true)
@@ -435,13 +435,13 @@ namespace ABM_6.Forms.GInvoice
             // key is absent.
             string dmfactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
 
-            List<Weldano.WeldanoItem> parameters = new List<Weldano.WeldanoItem>();
+            List<Weldano.AmisysItem> parameters = new List<Weldano.AmisysItem>();
 
-            parameters.Add(new Weldano.WeldanoItem("HeaderVisible", 0, flag, 0));
-            parameters.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            parameters.Add(new Weldano.WeldanoItem("DMFactor", 0, dmfactor, 0));
-            parameters.Add(new Weldano.WeldanoItem("Header", 0, Header, 0));
-            parameters.Add(new Weldano.WeldanoItem("strIds1", 0, intId, 0));
+            parameters.Add(new Weldano.AmisysItem("HeaderVisible", 0, flag, 0));
+            parameters.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, 0));
+            parameters.Add(new Weldano.AmisysItem("DMFactor", 0, dmfactor, 0));
+            parameters.Add(new Weldano.AmisysItem("Header", 0, Header, 0));
+            parameters.Add(new Weldano.AmisysItem("strIds1", 0, intId, 0));
 
             rpt.ParameterList = parameters;
             if (chkEmail.Checked == true)
@@ -515,14 +515,14 @@ namespace ABM_6.Forms.GInvoice
             string dmfactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter", "20");
 
 
-            List<Weldano.WeldanoItem> parameters = new List<Weldano.WeldanoItem>();
+            List<Weldano.AmisysItem> parameters = new List<Weldano.AmisysItem>();
 
-            parameters.Add(new Weldano.WeldanoItem("HeaderVisible", 0, Flag, 0));
-            parameters.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            parameters.Add(new Weldano.WeldanoItem("DMFactor", 0, dmfactor, 0));
+            parameters.Add(new Weldano.AmisysItem("HeaderVisible", 0, Flag, 0));
+            parameters.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, 0));
+            parameters.Add(new Weldano.AmisysItem("DMFactor", 0, dmfactor, 0));
             // The header printed on the challan is whatever text is selected in the print list.
-            parameters.Add(new Weldano.WeldanoItem("Header", 0, cmbPrintList.Text, 0));
-            parameters.Add(new Weldano.WeldanoItem("strIds1", 0, intId, 0));
+            parameters.Add(new Weldano.AmisysItem("Header", 0, cmbPrintList.Text, 0));
+            parameters.Add(new Weldano.AmisysItem("strIds1", 0, intId, 0));
 
             rpt.ParameterList = parameters;
 
@@ -784,13 +784,13 @@ namespace ABM_6.Forms.GInvoice
             { rpt.DirectPrint = "T"; }
 
             string dmfactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-            List<Weldano.WeldanoItem> parameters = new List<Weldano.WeldanoItem>();
-            parameters.Add(new Weldano.WeldanoItem("HeaderVisible", 0, Flag, 0));
-            parameters.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            parameters.Add(new Weldano.WeldanoItem("DMFactor", 0, dmfactor, 0));
-            parameters.Add(new Weldano.WeldanoItem("strIds1", 0,intId1 , 0));
-            parameters.Add(new Weldano.WeldanoItem("strIds2", 0, guidid, 0));
-            parameters.Add(new Weldano.WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+            List<Weldano.AmisysItem> parameters = new List<Weldano.AmisysItem>();
+            parameters.Add(new Weldano.AmisysItem("HeaderVisible", 0, Flag, 0));
+            parameters.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, 0));
+            parameters.Add(new Weldano.AmisysItem("DMFactor", 0, dmfactor, 0));
+            parameters.Add(new Weldano.AmisysItem("strIds1", 0,intId1 , 0));
+            parameters.Add(new Weldano.AmisysItem("strIds2", 0, guidid, 0));
+            parameters.Add(new Weldano.AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
 
             rpt.ParameterList = parameters;
 

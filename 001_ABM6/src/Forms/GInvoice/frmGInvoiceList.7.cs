@@ -157,21 +157,21 @@ namespace ABM_6.Forms.GInvoice
             // Built as "City,State-Pincode".
             string FmPlace = Program.oGlobal.FormCity + "," + Program.oGlobal.FormState + "-" + Program.oGlobal.FormPincode;
 
-            List<WeldanoItem> var = new List<WeldanoItem>();
+            List<AmisysItem> var = new List<AmisysItem>();
             // The report reads its parameters by the names given here, so each name must match the
             // report exactly.
-            var.Add(new WeldanoItem("HeaderVisible", 0, ChkAdress, 0));
-            var.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            var.Add(new WeldanoItem("DMFactor", 0, maxCounter, 0));
-            var.Add(new WeldanoItem("Header", 0, strheader, 0));
-            var.Add(new WeldanoItem("strIds1", 0, strAssignIds, 0));
-            var.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
-            var.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-            var.Add(new WeldanoItem("GSTNo", 0, Program.oGlobal.GSTNo, 0));
-            var.Add(new WeldanoItem("GSTName", 0, Program.oGlobal.FormName, 0));
-            var.Add(new WeldanoItem("Place", 0, FmPlace, 0));
-            var.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-            var.Add(new WeldanoItem("StateCode", 0, "24", 0));
+            var.Add(new AmisysItem("HeaderVisible", 0, ChkAdress, 0));
+            var.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            var.Add(new AmisysItem("DMFactor", 0, maxCounter, 0));
+            var.Add(new AmisysItem("Header", 0, strheader, 0));
+            var.Add(new AmisysItem("strIds1", 0, strAssignIds, 0));
+            var.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+            var.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+            var.Add(new AmisysItem("GSTNo", 0, Program.oGlobal.GSTNo, 0));
+            var.Add(new AmisysItem("GSTName", 0, Program.oGlobal.FormName, 0));
+            var.Add(new AmisysItem("Place", 0, FmPlace, 0));
+            var.Add(new AmisysItem("State", 0, "Gujarat", 0));
+            var.Add(new AmisysItem("StateCode", 0, "24", 0));
             rViewer.ParameterList = var;
 
             // Email takes priority over WhatsApp when both boxes are ticked.
@@ -882,16 +882,16 @@ namespace ABM_6.Forms.GInvoice
                     StrReportname = "rptEInvoicebill.rpt";
                 }
                 Reports.Master.rptViewer rViewer = new Reports.Master.rptViewer();
-                List<WeldanoItem> var = new List<WeldanoItem>();
+                List<AmisysItem> var = new List<AmisysItem>();
 
                 rViewer.ReportName = StrReportname;
                 rViewer.ReportPath = Program.oGlobal.RptPath;
                 string FmPlace = Program.oGlobal.FormCity + ',' + Program.oGlobal.FormState + '-' + Program.oGlobal.FormPincode;
 
-                var.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-                var.Add(new WeldanoItem("GSTNo", 0, Program.oGlobal.GSTNo, 0));
-                var.Add(new WeldanoItem("GSTName", 0, Program.oGlobal.FormName, 0));
-                var.Add(new WeldanoItem("Place", 0, FmPlace, 0));
+                var.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+                var.Add(new AmisysItem("GSTNo", 0, Program.oGlobal.GSTNo, 0));
+                var.Add(new AmisysItem("GSTName", 0, Program.oGlobal.FormName, 0));
+                var.Add(new AmisysItem("Place", 0, FmPlace, 0));
                 rViewer.ParameterList = var;
                 // Only email is offered here. The WhatsApp option is ignored for these prints.
                 if (chkEmail.Checked)

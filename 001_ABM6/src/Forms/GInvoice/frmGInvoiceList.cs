@@ -425,10 +425,10 @@ namespace ABM_6.Forms.GInvoice
                                                              "DBSalesGInvoiceList", "OrderFlag", "D");
 
                 // "User" is the placeholder text, which maps to user id 0; any other text expects
-                // SelectedItem to be a WeldanoItem.
+                // SelectedItem to be a AmisysItem.
                 if (this.CmbUser.Text != "User")
                 {
-                    ObjInvoiceFilter.UserId = ((WeldanoItem)this.CmbUser.SelectedItem).Value;
+                    ObjInvoiceFilter.UserId = ((AmisysItem)this.CmbUser.SelectedItem).Value;
                 }
                 else
                 {

@@ -205,14 +205,14 @@ namespace ABM_6.Forms.GInvoice
                 // printed format depends on the machine's regional settings.
                 string DateHeader = "From :  " + Fdt.ToShortDateString() + "   To :  " + Tdt.ToShortDateString();
                 objViewer.ReportPath = Program.oGlobal.RptPath;
-                List<Weldano.WeldanoItem> oList = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> oList = new List<Weldano.AmisysItem>();
 
-                oList.Add(new Weldano.WeldanoItem("HeaderVisible", 0, ViewHeader, 0));
-                oList.Add(new Weldano.WeldanoItem("strIds1", 0, strIds, 0));
-                oList.Add(new Weldano.WeldanoItem("PymtDaysFlag", 0, WithTcs, 0));
-                oList.Add(new Weldano.WeldanoItem("OrderBy", 0, "D", 0));
-                oList.Add(new Weldano.WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                oList.Add(new Weldano.WeldanoItem("Header", 0, DateHeader, 0));
+                oList.Add(new Weldano.AmisysItem("HeaderVisible", 0, ViewHeader, 0));
+                oList.Add(new Weldano.AmisysItem("strIds1", 0, strIds, 0));
+                oList.Add(new Weldano.AmisysItem("PymtDaysFlag", 0, WithTcs, 0));
+                oList.Add(new Weldano.AmisysItem("OrderBy", 0, "D", 0));
+                oList.Add(new Weldano.AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                oList.Add(new Weldano.AmisysItem("Header", 0, DateHeader, 0));
 
 
                 objViewer.ParameterList = oList;
@@ -361,25 +361,25 @@ namespace ABM_6.Forms.GInvoice
                 }
                 string DateHeader = "From :  " + Fdt.ToShortDateString() + "   To :  " + Tdt.ToShortDateString();
                 objViewer.ReportPath = Program.oGlobal.RptPath;
-                List<Weldano.WeldanoItem> oList = new List<Weldano.WeldanoItem>();
-                oList.Add(new Weldano.WeldanoItem("HeaderVisible", 0, ViewHeader, 0));
-                oList.Add(new Weldano.WeldanoItem("strIds1", 0, strIds, 0));
-                oList.Add(new Weldano.WeldanoItem("OrderBy", 0, OrderBy, 0));
-                oList.Add(new Weldano.WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                oList.Add(new Weldano.WeldanoItem("Header", 0, DateHeader, 0));
+                List<Weldano.AmisysItem> oList = new List<Weldano.AmisysItem>();
+                oList.Add(new Weldano.AmisysItem("HeaderVisible", 0, ViewHeader, 0));
+                oList.Add(new Weldano.AmisysItem("strIds1", 0, strIds, 0));
+                oList.Add(new Weldano.AmisysItem("OrderBy", 0, OrderBy, 0));
+                oList.Add(new Weldano.AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                oList.Add(new Weldano.AmisysItem("Header", 0, DateHeader, 0));
                 // The raw From and To dates are passed as well as the combined header, so the
                 // report can use them on their own.
-                oList.Add(new Weldano.WeldanoItem("FromDate", 0, Fdt.ToShortDateString(), 0));
-                oList.Add(new Weldano.WeldanoItem("ToDate", 0, Tdt.ToShortDateString(), 0));
+                oList.Add(new Weldano.AmisysItem("FromDate", 0, Fdt.ToShortDateString(), 0));
+                oList.Add(new Weldano.AmisysItem("ToDate", 0, Tdt.ToShortDateString(), 0));
                 // "--ALL--" sends an empty sub-header, so the report prints no registration filter
                 // caption. Any other choice is printed as it stands.
                 if (cmbRegisterd.Text != "--ALL--")
                 {
-                    oList.Add(new Weldano.WeldanoItem("SubHeader", 0, cmbRegisterd.Text.ToString(), 0));
+                    oList.Add(new Weldano.AmisysItem("SubHeader", 0, cmbRegisterd.Text.ToString(), 0));
                 }
                 else
                 {
-                    oList.Add(new Weldano.WeldanoItem("SubHeader", 0, "", 0));
+                    oList.Add(new Weldano.AmisysItem("SubHeader", 0, "", 0));
                 }
 
                 objViewer.ParameterList = oList;
@@ -690,10 +690,10 @@ namespace ABM_6.Forms.GInvoice
 
                 objViewer.ReportPath = Program.oGlobal.RptPath;
 
-                List<Weldano.WeldanoItem> oList = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> oList = new List<Weldano.AmisysItem>();
 
-                oList.Add(new Weldano.WeldanoItem("HeaderVisible", 0, ViewHeader, 0));
-                oList.Add(new Weldano.WeldanoItem("strIds1", 0, strIds, 0));
+                oList.Add(new Weldano.AmisysItem("HeaderVisible", 0, ViewHeader, 0));
+                oList.Add(new Weldano.AmisysItem("strIds1", 0, strIds, 0));
 
 
                 objViewer.ParameterList = oList;
@@ -919,10 +919,10 @@ namespace ABM_6.Forms.GInvoice
 
                 objViewer.ReportPath = Program.oGlobal.RptPath;
 
-                List<Weldano.WeldanoItem> oList = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> oList = new List<Weldano.AmisysItem>();
 
-                oList.Add(new Weldano.WeldanoItem("HeaderVisible", 0, ViewHeader, 0));
-                oList.Add(new Weldano.WeldanoItem("strIds1", 0, strIds, 0));
+                oList.Add(new Weldano.AmisysItem("HeaderVisible", 0, ViewHeader, 0));
+                oList.Add(new Weldano.AmisysItem("strIds1", 0, strIds, 0));
 
 
                 objViewer.ParameterList = oList;

@@ -101,19 +101,19 @@ namespace ABM_6.Forms.GInvoice
 			// back to "20" when the key is absent.
 			string Counter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
 			string strcompanyPlace = Program.oGlobal.FormCity + "," + Program.oGlobal.FormState + "-" + Program.oGlobal.FormPincode;
-			List<WeldanoItem> PList = new List<WeldanoItem>();
-			PList.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible, 0));
-            PList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            PList.Add(new WeldanoItem("DMFactor", 0, Counter, 0));
-            PList.Add(new WeldanoItem("Header", 0, header, 0));
-			PList.Add(new WeldanoItem("strIds1", 0, Str, 0));
-			PList.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
-			PList.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-			PList.Add(new WeldanoItem("GSTNo", 0, Program.oGlobal.GSTNo, 0));
-			PList.Add(new WeldanoItem("GSTName", 0, Program.oGlobal.FormName, 0));
-			PList.Add(new WeldanoItem("Place", 0, strcompanyPlace, 0));
-			PList.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-			PList.Add(new WeldanoItem("StateCode", 0, "24", 0));
+			List<AmisysItem> PList = new List<AmisysItem>();
+			PList.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible, 0));
+            PList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            PList.Add(new AmisysItem("DMFactor", 0, Counter, 0));
+            PList.Add(new AmisysItem("Header", 0, header, 0));
+			PList.Add(new AmisysItem("strIds1", 0, Str, 0));
+			PList.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+			PList.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+			PList.Add(new AmisysItem("GSTNo", 0, Program.oGlobal.GSTNo, 0));
+			PList.Add(new AmisysItem("GSTName", 0, Program.oGlobal.FormName, 0));
+			PList.Add(new AmisysItem("Place", 0, strcompanyPlace, 0));
+			PList.Add(new AmisysItem("State", 0, "Gujarat", 0));
+			PList.Add(new AmisysItem("StateCode", 0, "24", 0));
 
 			frmViewer.ParameterList = PList;
 

@@ -204,7 +204,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                Weldano.WeldanoItem objitem;
+                Weldano.AmisysItem objitem;
                 MDI.frmList objlist = new MDI.frmList();
                 objlist.strKeyCode = "City";
                 objlist.Text = "City";
@@ -217,10 +217,10 @@ namespace ABM_6.Forms.GInvoice
                 }
                 List<ABM6_Item.Keyword> lstkey = new List<ABM6_Item.Keyword>();
                 lstkey = Program.ObjKeywordDL.FillList(2);
-                List<Weldano.WeldanoItem> ObjList = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> ObjList = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < lstkey.Count; i++)
                 {
-                    ObjList.Add(new Weldano.WeldanoItem(lstkey[i].KeyValue__Z_KeyValue, lstkey[i].GrpNo__Z_GrpNo));
+                    ObjList.Add(new Weldano.AmisysItem(lstkey[i].KeyValue__Z_KeyValue, lstkey[i].GrpNo__Z_GrpNo));
                 }
                 objlist.Myitems = ObjList;
                 objlist.X_Axis = (gbWork.Location.X + 800);
@@ -582,8 +582,8 @@ namespace ABM_6.Forms.GInvoice
                 if (CmbUser.Text != "User")
                 {
                     // "User" is the placeholder text for the combo; any other text is assumed to
-                    // have a WeldanoItem selected.
-                    ObjInvoiceFilter.UserId = ((Weldano.WeldanoItem)CmbUser.SelectedItem).Value;
+                    // have a AmisysItem selected.
+                    ObjInvoiceFilter.UserId = ((Weldano.AmisysItem)CmbUser.SelectedItem).Value;
                 }
                 else
                 {
@@ -730,7 +730,7 @@ namespace ABM_6.Forms.GInvoice
                 }
                 else
                 {
-                    ObjInvoiceFilter.SalesId = ((Weldano.WeldanoItem)cmbSales.SelectedItem).Value;
+                    ObjInvoiceFilter.SalesId = ((Weldano.AmisysItem)cmbSales.SelectedItem).Value;
                 }
 
                 // When both amounts are given but the start is larger, only a message appears. The

@@ -368,12 +368,12 @@ namespace ABM_6.Forms.GInvoice
             {
                 CmbUser.Items.Clear();
                 // Item 0 is the "User" placeholder with id 0, which stands for no user filter.
-                CmbUser.Items.Add(new Weldano.WeldanoItem("User", 0));
+                CmbUser.Items.Add(new Weldano.AmisysItem("User", 0));
                 if (Program.lstUser.Count > 0)
                 {
                     for (int intLoop = 0; intLoop < Program.lstUser.Count; intLoop++)
                     {
-                        CmbUser.Items.Add(new Weldano.WeldanoItem(Program.lstUser[intLoop].User__UM_User.ToString(),
+                        CmbUser.Items.Add(new Weldano.AmisysItem(Program.lstUser[intLoop].User__UM_User.ToString(),
                                                Program.lstUser[intLoop].ID__UM_Id));
                     }
                 }
@@ -413,13 +413,13 @@ namespace ABM_6.Forms.GInvoice
 
                 cmbSales.Items.Clear();
                 // "---All---" with id 0 is the no-filter entry and is always selected first.
-                cmbSales.Items.Add(new Weldano.WeldanoItem("---All---", 0));
+                cmbSales.Items.Add(new Weldano.AmisysItem("---All---", 0));
 
                 if (LstAcount.Count > 0)
                 {
                     for (int intLoop = 0; intLoop < LstAcount.Count - 1; intLoop++)
                     {
-                        cmbSales.Items.Add(new Weldano.WeldanoItem(LstAcount[intLoop].Name__AM_AccName.ToString(),
+                        cmbSales.Items.Add(new Weldano.AmisysItem(LstAcount[intLoop].Name__AM_AccName.ToString(),
                                             LstAcount[intLoop].Id__AM_AccId));
                     }
                 }
@@ -958,7 +958,7 @@ namespace ABM_6.Forms.GInvoice
             {
                 string strFillText = txtTransport.Text.ToString();
 
-                Weldano.WeldanoItem SelItem;
+                Weldano.AmisysItem SelItem;
                 frmList scr = new frmList();
                 scr.strKeyCode = "Transport";
                 scr.Text = "Transport";
@@ -972,11 +972,11 @@ namespace ABM_6.Forms.GInvoice
 
                 List<ABM6_Item.Keyword> keylist = new List<ABM6_Item.Keyword>();
                 keylist = Program.ObjKeywordDL.FillList(12);
-                List<Weldano.WeldanoItem> Myitems = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> Myitems = new List<Weldano.AmisysItem>();
 
                 for (int i = 0; i < keylist.Count; i++)
                 {
-                    Myitems.Add(new Weldano.WeldanoItem(keylist[i].KeyValue__Z_KeyValue, keylist[i].GrpNo__Z_GrpNo));
+                    Myitems.Add(new Weldano.AmisysItem(keylist[i].KeyValue__Z_KeyValue, keylist[i].GrpNo__Z_GrpNo));
                 }
                 scr.Myitems = Myitems;
 

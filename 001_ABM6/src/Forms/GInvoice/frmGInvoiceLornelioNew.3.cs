@@ -103,22 +103,22 @@ namespace ABM_6.Forms.GInvoice
                 // item whose Text2 is stored as the customer reference.
                 if (cmbGpNo.Text != "----")
                 {
-                    ObjInvoice.CustRefNo__IM_CustRefNo = (cmbGpNo.SelectedItem as WeldanoItem).Text2;
+                    ObjInvoice.CustRefNo__IM_CustRefNo = (cmbGpNo.SelectedItem as AmisysItem).Text2;
                 }
                 else
                 {
                     ObjInvoice.CustRefNo__IM_CustRefNo = "";
                 }
-                // Assumes cmbOANo always has a WeldanoItem selected, including the "----" entry;
+                // Assumes cmbOANo always has a AmisysItem selected, including the "----" entry;
                 // a null selection throws here.
-                ObjInvoice.OrderId__IM_OrderId = (cmbOANo.SelectedItem as WeldanoItem).Value;
+                ObjInvoice.OrderId__IM_OrderId = (cmbOANo.SelectedItem as AmisysItem).Value;
                 string CustrefNo = "";
                 string strCallanrefno = "";
                 // DirectFlag "F" takes the challan id from the single selected dispatch note;
                 // otherwise the ids come from the grid rows, joined with commas.
                 if (DirectFlag == "F")
                 {
-                    ObjInvoice.ChallanId__IM_ChallanIds = (cmbGpNo.SelectedItem as WeldanoItem).Value.ToString();
+                    ObjInvoice.ChallanId__IM_ChallanIds = (cmbGpNo.SelectedItem as AmisysItem).Value.ToString();
                 }
                 else
                 {
@@ -289,13 +289,13 @@ namespace ABM_6.Forms.GInvoice
                             {
                                 // In the "F" mode every line gets the selected dispatch note's id;
                                 // otherwise each line keeps the challan id from its own row.
-                                ObInvoiceTransaction.ChallanId__IT_ChallanId = Convert.ToInt64((cmbGpNo.SelectedItem as WeldanoItem).Value.ToString());
+                                ObInvoiceTransaction.ChallanId__IT_ChallanId = Convert.ToInt64((cmbGpNo.SelectedItem as AmisysItem).Value.ToString());
                             }
                             else
                             {
                                 ObInvoiceTransaction.ChallanId__IT_ChallanId = Convert.ToInt64(dataGridView1[8, i].Value.ToString());
                             }
-                            ObInvoiceTransaction.OrderId__IT_OrderId = (cmbOANo.SelectedItem as WeldanoItem).Value;
+                            ObInvoiceTransaction.OrderId__IT_OrderId = (cmbOANo.SelectedItem as AmisysItem).Value;
                             ObInvoiceTransaction.ItemId__IT_ItemId = Convert.ToInt32(dataGridView1[4, i].Value.ToString());
                             //For Set Cleared Item Property Challan or OA Wise
                             //Added For Check GPI Start  "0" as on 19-05-2018
@@ -671,7 +671,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     Invoice ObjInvoice = new Invoice();
 
-                    OrderId = (cmbOANo.SelectedItem as WeldanoItem).Value;
+                    OrderId = (cmbOANo.SelectedItem as AmisysItem).Value;
                     // This local ObjInvoice hides the field of the same name; only the text boxes
                     // are filled from it, and the field is not changed.
                     ObjInvoice = Program.ObjInvoiceDL.ReadOANoWithDataforLornelio(alstCustomer.SelId, OrderId);
@@ -679,9 +679,9 @@ namespace ABM_6.Forms.GInvoice
                     // Calling ToString on PaymentRemarks throws if the read gives back null.
                     txtPymtterms.Text = ObjInvoice.PaymentRemarks__IM_PaymentRemarks.ToString();
                     txtTransport.Text = ObjInvoice.TransportName__IM_Transport;
-                    txtorderno.Text = (cmbOANo.SelectedItem as WeldanoItem).Text2;
-                    dtpOADate.Text = (cmbOANo.SelectedItem as WeldanoItem).Text3;
-                    dtporderdate.Text = (cmbOANo.SelectedItem as WeldanoItem).Text3;
+                    txtorderno.Text = (cmbOANo.SelectedItem as AmisysItem).Text2;
+                    dtpOADate.Text = (cmbOANo.SelectedItem as AmisysItem).Text3;
+                    dtporderdate.Text = (cmbOANo.SelectedItem as AmisysItem).Text3;
                     txtchallanno.Text = "";
 
                     // The first change after EditItemFalg is reset only sets the flag and does not

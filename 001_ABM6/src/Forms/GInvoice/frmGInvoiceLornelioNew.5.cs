@@ -156,10 +156,10 @@ namespace ABM_6.Forms.GInvoice
                 #endregion
                 #region  order and gatepass cmb not selected
 
-                // The casts assume the selected items are WeldanoItem. A null selection throws,
+                // The casts assume the selected items are AmisysItem. A null selection throws,
                 // and the catch block reports it.
-                SelectedOrderId = ((WeldanoItem)cmbOANo.SelectedItem).Value;
-                SelectedGPId = ((WeldanoItem)cmbGpNo.SelectedItem).Value;
+                SelectedOrderId = ((AmisysItem)cmbOANo.SelectedItem).Value;
+                SelectedGPId = ((AmisysItem)cmbGpNo.SelectedItem).Value;
                 #region add item code
                 int n = 1;
                 string DuplicateFlag = "";
@@ -556,8 +556,8 @@ namespace ABM_6.Forms.GInvoice
                 {
                     for (int i = 0; i < cmbOANo.Items.Count; i++)
                     {
-                        WeldanoItem SelItem = new WeldanoItem();
-                        SelItem = (WeldanoItem)cmbOANo.Items[i];
+                        AmisysItem SelItem = new AmisysItem();
+                        SelItem = (AmisysItem)cmbOANo.Items[i];
                         if (ObjInvoice.OrderId__IM_OrderId == SelItem.Value)
                         {
                             cmbOANo.Text = cmbOANo.Items[i].ToString();
@@ -570,13 +570,13 @@ namespace ABM_6.Forms.GInvoice
                     // With no order, the combo is reset to the single "----" placeholder, which
                     // SetAddItem treats as "no order".
                     cmbOANo.Items.Clear();
-                    cmbOANo.Items.Add(new WeldanoItem("----", 0));
+                    cmbOANo.Items.Add(new AmisysItem("----", 0));
                     cmbOANo.Text = cmbOANo.Items[0].ToString();
                 }
                 for (int i = 0; i < cmbtaxtype.Items.Count; i++)
                 {
-                    WeldanoItem SelItem = new WeldanoItem();
-                    SelItem = (WeldanoItem)cmbtaxtype.Items[i];
+                    AmisysItem SelItem = new AmisysItem();
+                    SelItem = (AmisysItem)cmbtaxtype.Items[i];
                     if (ObjInvoice.TaxTypeId__IM_TaxTypeId == SelItem.Value)
                     {
                         cmbtaxtype.Text = cmbtaxtype.Items[i].ToString();
@@ -586,8 +586,8 @@ namespace ABM_6.Forms.GInvoice
 
                 for (int i = 0; i < cmbInvType.Items.Count; i++)
                 {
-                    WeldanoItem SelItem = new WeldanoItem();
-                    SelItem = (WeldanoItem)cmbInvType.Items[i];
+                    AmisysItem SelItem = new AmisysItem();
+                    SelItem = (AmisysItem)cmbInvType.Items[i];
                     if (ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId == SelItem.Value)
                     {
                         cmbInvType.Text = cmbInvType.Items[i].ToString();
@@ -597,8 +597,8 @@ namespace ABM_6.Forms.GInvoice
 
                 for (int i = 0; i < cmbSales.Items.Count; i++)
                 {
-                    WeldanoItem SelItem = new WeldanoItem();
-                    SelItem = (WeldanoItem)cmbSales.Items[i];
+                    AmisysItem SelItem = new AmisysItem();
+                    SelItem = (AmisysItem)cmbSales.Items[i];
                     if (ObjInvoice.SalesAccId__IM_SalesAccId == SelItem.Value)
                     {
                         cmbSales.Text = cmbSales.Items[i].ToString();

@@ -77,15 +77,15 @@ namespace ABM_6.Forms.GInvoice
                 dtpPymtDueDate.Value = Convert.ToDateTime(ObjInvoice.EntryDate__IM_EntryDate.ToString());
                 cmbRegisterd.Text = ObjInvoice.Remarks3__IM_Remarks3;
 
-                WeldanoItem Item;
+                AmisysItem Item;
 
                 if (ObjInvoice.OrderId__IM_OrderId != 0)
                 {
                     // Find in the Item List 
                     for (int i = 0; i < cmbOANo.Items.Count; i++)
                     {
-                        Item = new WeldanoItem();
-                        Item = (WeldanoItem)cmbOANo.Items[i];
+                        Item = new AmisysItem();
+                        Item = (AmisysItem)cmbOANo.Items[i];
                         if (ObjInvoice.OrderId__IM_OrderId == Item.Value)
                         {
                             // Set the Search Flag ON for Entry Time  
@@ -102,8 +102,8 @@ namespace ABM_6.Forms.GInvoice
                     // Find in the Item List 
                     for (int i = 0; i < cmbGpNo.Items.Count; i++)
                     {
-                        Item = new WeldanoItem();
-                        Item = (WeldanoItem)cmbGpNo.Items[i];
+                        Item = new AmisysItem();
+                        Item = (AmisysItem)cmbGpNo.Items[i];
                         // Challan ids are stored as text, so the combo value is compared as a
                         // string. A match on "12" will not match "012".
                         if (ObjInvoice.ChallanId__IM_ChallanIds == Item.Value.ToString())
@@ -120,7 +120,7 @@ namespace ABM_6.Forms.GInvoice
                     // With no challan the list is reduced to a single "----" entry. Other code
                     // treats that text as meaning "no challan selected".
                     cmbGpNo.Items.Clear();
-                    cmbGpNo.Items.Add(new WeldanoItem("----", 0));
+                    cmbGpNo.Items.Add(new AmisysItem("----", 0));
                     cmbGpNo.Text = cmbGpNo.Items[0].ToString();
                 }
 
@@ -729,7 +729,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     for (int i = 0; i < ListUnit.Count; i++)
                     {
-                        cmbUnit.Items.Add(new WeldanoItem(ListUnit[i].Unit__UM_Unit.ToString(), ListUnit[i].UnitID__UM_Id));
+                        cmbUnit.Items.Add(new AmisysItem(ListUnit[i].Unit__UM_Unit.ToString(), ListUnit[i].UnitID__UM_Id));
                     }
 
                     cmbUnit.Text = cmbUnit.Items[0].ToString();
@@ -776,7 +776,7 @@ namespace ABM_6.Forms.GInvoice
             try
             {
                 string Ecode = txtPymtterms.Text.ToString();
-                WeldanoItem item;
+                AmisysItem item;
                 ABM_6.MDI.frmList objList = new ABM_6.MDI.frmList();
                 objList.strKeyCode = "Payment Remarks";
                 objList.intKeyNo = 24;
@@ -797,10 +797,10 @@ namespace ABM_6.Forms.GInvoice
 
                 List<Keyword> ListKeyword = new List<Keyword>();
                 ListKeyword = Program.ObjKeywordDL.FillList(24);
-                List<WeldanoItem> MyList = new List<WeldanoItem>();
+                List<AmisysItem> MyList = new List<AmisysItem>();
                 for (int i = 0; i < ListKeyword.Count; i++)
                 {
-                    MyList.Add(new WeldanoItem(ListKeyword[i].KeyValue__Z_KeyValue, ListKeyword[i].GrpNo__Z_GrpNo));
+                    MyList.Add(new AmisysItem(ListKeyword[i].KeyValue__Z_KeyValue, ListKeyword[i].GrpNo__Z_GrpNo));
                 }
                 objList.Myitems = MyList;
                 // The picker is placed at a fixed offset from the work group box, with a fixed

@@ -58,8 +58,8 @@ namespace ABM_6.Forms.GInvoice
                 {
                     for (int n = 0; n < cmbOANo.Items.Count; n++)
                     {
-                        Weldano.WeldanoItem objamisys = new Weldano.WeldanoItem();
-                        objamisys = (Weldano.WeldanoItem)cmbOANo.Items[n];
+                        Weldano.AmisysItem objamisys = new Weldano.AmisysItem();
+                        objamisys = (Weldano.AmisysItem)cmbOANo.Items[n];
                         if (objChallan.OrderId__IM_OrderId == objamisys.Value)
                         {
                             cmbOANo.Text = cmbOANo.Items[n].ToString();
@@ -225,7 +225,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                Weldano.WeldanoItem objWeldanoItem;
+                Weldano.AmisysItem objWeldanoItem;
                 ABM_6.MDI.frmList oF2 = new ABM_6.MDI.frmList();
                 oF2.strKeyCode = "FormType";
                 oF2.Text = "FormType";
@@ -248,10 +248,10 @@ namespace ABM_6.Forms.GInvoice
                 // 67 is the keyword group for form types. It must match the intKeyNo set above.
                 KeywordList = Program.ObjKeywordDL.FillList(67);//call keyword
 
-                List<Weldano.WeldanoItem> lstWeldanoItem = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> lstWeldanoItem = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < KeywordList.Count; i++)
                 {
-                    lstWeldanoItem.Add(new Weldano.WeldanoItem(KeywordList[i].KeyValue__Z_KeyValue, KeywordList[i].GrpNo__Z_GrpNo));
+                    lstWeldanoItem.Add(new Weldano.AmisysItem(KeywordList[i].KeyValue__Z_KeyValue, KeywordList[i].GrpNo__Z_GrpNo));
                 }
                 oF2.Myitems = lstWeldanoItem;
                 oF2.X_Axis = gbWork.Location.X + 145;

@@ -354,7 +354,7 @@ namespace ABM_6.Forms.GInvoice
             {
                 string text = txtTransport.Text.ToString();
 
-                Weldano.WeldanoItem SelectedItem;
+                Weldano.AmisysItem SelectedItem;
                 ABM_6.MDI.frmList ofrm = new ABM_6.MDI.frmList();
                 ofrm.strKeyCode = "Transport";
                 ofrm.Text = "Transport";
@@ -384,10 +384,10 @@ namespace ABM_6.Forms.GInvoice
                 lstkws = Program.ObjKeywordDL.FillList(12);
 
 
-                List<Weldano.WeldanoItem> lstkkwrd = new List<WeldanoItem>();
+                List<Weldano.AmisysItem> lstkkwrd = new List<AmisysItem>();
                 for (int i = 0; i < lstkws.Count; i++)
                 {
-                    lstkkwrd.Add(new WeldanoItem(lstkws[i].KeyValue__Z_KeyValue, (long)lstkws[i].GrpNo__Z_GrpNo));
+                    lstkkwrd.Add(new AmisysItem(lstkws[i].KeyValue__Z_KeyValue, (long)lstkws[i].GrpNo__Z_GrpNo));
                 }
                 ofrm.Myitems = lstkkwrd;
                 ofrm.X_Axis = this.gbWork.Location.X + 145;
@@ -417,7 +417,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                Weldano.WeldanoItem SelectedItem;
+                Weldano.AmisysItem SelectedItem;
                 ABM_6.MDI.frmList ofrm = new ABM_6.MDI.frmList();
 
                 ofrm.strKeyCode = "DeliveryAt";
@@ -432,10 +432,10 @@ namespace ABM_6.Forms.GInvoice
                 lstkws = Program.ObjKeywordDL.FillList(11);
 
 
-                List<Weldano.WeldanoItem> lstkkwrd = new List<WeldanoItem>();
+                List<Weldano.AmisysItem> lstkkwrd = new List<AmisysItem>();
                 for (int i = 0; i < lstkws.Count; i++)
                 {
-                    lstkkwrd.Add(new WeldanoItem(lstkws[i].KeyValue__Z_KeyValue, (long)lstkws[i].GrpNo__Z_GrpNo));
+                    lstkkwrd.Add(new AmisysItem(lstkws[i].KeyValue__Z_KeyValue, (long)lstkws[i].GrpNo__Z_GrpNo));
                 }
                 ofrm.Myitems = lstkkwrd;
                 ofrm.X_Axis = this.gbWork.Location.X + 145;
@@ -462,7 +462,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                Weldano.WeldanoItem SelectedItem;
+                Weldano.AmisysItem SelectedItem;
                 ABM_6.MDI.frmList ofrm = new ABM_6.MDI.frmList();
 
                 ofrm.strKeyCode = "DeliveryAt";
@@ -475,10 +475,10 @@ namespace ABM_6.Forms.GInvoice
 
                 lstkws = Program.ObjKeywordDL.FillList(11);
 
-                List<Weldano.WeldanoItem> lstkkwrd = new List<WeldanoItem>();
+                List<Weldano.AmisysItem> lstkkwrd = new List<AmisysItem>();
                 for (int i = 0; i < lstkws.Count; i++)
                 {
-                    lstkkwrd.Add(new WeldanoItem(lstkws[i].KeyValue__Z_KeyValue, (long)lstkws[i].GrpNo__Z_GrpNo));
+                    lstkkwrd.Add(new AmisysItem(lstkws[i].KeyValue__Z_KeyValue, (long)lstkws[i].GrpNo__Z_GrpNo));
                 }
                 ofrm.Myitems = lstkkwrd;
                 // Offset further right than the From list so each list opens next to its own box.
@@ -572,9 +572,9 @@ namespace ABM_6.Forms.GInvoice
                 else
                 {
                     cmbOANo.Items.Clear();
-                    cmbOANo.Items.Add(new WeldanoItem("----", 0));
+                    cmbOANo.Items.Add(new AmisysItem("----", 0));
                     cmbGpNo.Items.Clear();
-                    cmbGpNo.Items.Add(new WeldanoItem("----", 0));
+                    cmbGpNo.Items.Add(new AmisysItem("----", 0));
                     txtchallanno.Text = "";
                     txtorderno.Text = "";
                     dataGridView1.Rows.Clear();
@@ -618,18 +618,18 @@ namespace ABM_6.Forms.GInvoice
                 Inv = Program.ObjInvoiceDL.ReadOANoforLornelio((long)alstCustomer.SelId, EDITOrderId, Prefix);
 
                 cmbOANo.Items.Clear();
-                cmbOANo.Items.Add(new WeldanoItem("----", 0));
+                cmbOANo.Items.Add(new AmisysItem("----", 0));
                 for (int i = 0; i < Inv.Count; i++)
                 {
                     // The suffix is added only when present, so orders without one do not show a
                     // trailing dash.
                     if (((ABM6_Invoice.BaseInvoice)Inv[i]).Suffix__IM_Suffix != null && ((ABM6_Invoice.BaseInvoice)Inv[i]).Suffix__IM_Suffix.ToString() != "")
                     {
-                        cmbOANo.Items.Add(new WeldanoItem(((ABM6_Invoice.BaseInvoice)Inv[i]).Prefix__IM_Prefix + "-" + ((ABM6_Invoice.BaseInvoice)Inv[i]).InvoiceNumber__IM_InvoiceNo + "-" + ((ABM6_Invoice.BaseInvoice)Inv[i]).Suffix__IM_Suffix + "  (" + ((ABM6_Invoice.BaseInvoice)Inv[i]).OrderNo__IM_OrderNo + ")", ((ABM6_Invoice.BaseInvoice)Inv[i]).Id__IM_Id, ((ABM6_Invoice.BaseInvoice)Inv[i]).OrderNo__IM_OrderNo, 0, ((ABM6_Invoice.BaseInvoice)Inv[i]).OrderDate__IM_OrderDate.ToShortDateString(),0));
+                        cmbOANo.Items.Add(new AmisysItem(((ABM6_Invoice.BaseInvoice)Inv[i]).Prefix__IM_Prefix + "-" + ((ABM6_Invoice.BaseInvoice)Inv[i]).InvoiceNumber__IM_InvoiceNo + "-" + ((ABM6_Invoice.BaseInvoice)Inv[i]).Suffix__IM_Suffix + "  (" + ((ABM6_Invoice.BaseInvoice)Inv[i]).OrderNo__IM_OrderNo + ")", ((ABM6_Invoice.BaseInvoice)Inv[i]).Id__IM_Id, ((ABM6_Invoice.BaseInvoice)Inv[i]).OrderNo__IM_OrderNo, 0, ((ABM6_Invoice.BaseInvoice)Inv[i]).OrderDate__IM_OrderDate.ToShortDateString(),0));
                     }
                     else
                     {
-                        cmbOANo.Items.Add(new WeldanoItem(((ABM6_Invoice.BaseInvoice)Inv[i]).Prefix__IM_Prefix + "-" + ((ABM6_Invoice.BaseInvoice)Inv[i]).InvoiceNumber__IM_InvoiceNo + "  (" + ((ABM6_Invoice.BaseInvoice)Inv[i]).OrderNo__IM_OrderNo + ")", ((ABM6_Invoice.BaseInvoice)Inv[i]).Id__IM_Id, ((ABM6_Invoice.BaseInvoice)Inv[i]).OrderNo__IM_OrderNo, 0, ((ABM6_Invoice.BaseInvoice)Inv[i]).OrderDate__IM_OrderDate.ToShortDateString(), 0));
+                        cmbOANo.Items.Add(new AmisysItem(((ABM6_Invoice.BaseInvoice)Inv[i]).Prefix__IM_Prefix + "-" + ((ABM6_Invoice.BaseInvoice)Inv[i]).InvoiceNumber__IM_InvoiceNo + "  (" + ((ABM6_Invoice.BaseInvoice)Inv[i]).OrderNo__IM_OrderNo + ")", ((ABM6_Invoice.BaseInvoice)Inv[i]).Id__IM_Id, ((ABM6_Invoice.BaseInvoice)Inv[i]).OrderNo__IM_OrderNo, 0, ((ABM6_Invoice.BaseInvoice)Inv[i]).OrderDate__IM_OrderDate.ToShortDateString(), 0));
                     }
                 }
                 // Always true because of the placeholder, so the selection falls on "----".
@@ -672,12 +672,12 @@ namespace ABM_6.Forms.GInvoice
                 lstItemGrp = Program.ObjItemDL.ComboItemGroup();
 
                 cmbGroup.Items.Clear();
-                cmbGroup.Items.Add(new WeldanoItem("---All---", 0));
+                cmbGroup.Items.Add(new AmisysItem("---All---", 0));
                 if (lstItemGrp.Count > 0)
                 {
                     for (int i = 0; i < lstItemGrp.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(lstItemGrp[i].Name__IM_ItemName.ToString(), lstItemGrp[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(lstItemGrp[i].Name__IM_ItemName.ToString(), lstItemGrp[i].Id__IM_ItemId));
                         if (lstItemGrp[i].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
                             // When a group matches the configured default it is selected here, but
@@ -711,7 +711,7 @@ namespace ABM_6.Forms.GInvoice
                 alstItem.Y_Axis = this.gbWork.Location.Y + 690;
                 // Throws if no group is selected; Fill_ComboItemGrp always leaves one selected
                 // when groups exist.
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
             }

@@ -390,12 +390,12 @@ namespace ABM_6.Forms.GInvoice
                 CmbUser.Items.Clear();
                 // Item 0, "User" with id 0, is always present and is selected as the default. This
                 // means the text is never empty after a refill.
-                CmbUser.Items.Add(new WeldanoItem("User", 0));
+                CmbUser.Items.Add(new AmisysItem("User", 0));
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 CmbUser.Text = CmbUser.Items[0].ToString();
@@ -668,7 +668,7 @@ namespace ABM_6.Forms.GInvoice
             try
             {
                 string str;
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 str = this.txtTransport.Text.ToString();
                 ABM_6.MDI.frmList ofrmList;
 
@@ -688,12 +688,12 @@ namespace ABM_6.Forms.GInvoice
                 List<Keyword> KeyWordList = new List<Keyword>();
                 // Keyword group 12 supplies the transport names. It matches intKeyNo above.
                 KeyWordList = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> KeyWordItemsList = new List<WeldanoItem>();
+                List<AmisysItem> KeyWordItemsList = new List<AmisysItem>();
                 for (int i = 0; i < KeyWordList.Count; i++)
                 {
                     // Each item's value is the keyword's group number, not a row id. Only the text
                     // is used below.
-                    KeyWordItemsList.Add(new WeldanoItem(KeyWordList[i].KeyValue__Z_KeyValue, KeyWordList[i].GrpNo__Z_GrpNo));
+                    KeyWordItemsList.Add(new AmisysItem(KeyWordList[i].KeyValue__Z_KeyValue, KeyWordList[i].GrpNo__Z_GrpNo));
                 }
                 ofrmList.Myitems = KeyWordItemsList;
 
@@ -1006,7 +1006,7 @@ namespace ABM_6.Forms.GInvoice
                 // between PCs.
                 string Header = "From :  " + StartDate.ToShortDateString() + "   To :  " + EndDate.ToShortDateString();
                 ABM_6.Reports.Master.rptViewer rpt = new ABM_6.Reports.Master.rptViewer();
-                List<WeldanoItem> Multi_Param = new List<WeldanoItem>();
+                List<AmisysItem> Multi_Param = new List<AmisysItem>();
 
                 #region PrnIds
 
@@ -1018,32 +1018,32 @@ namespace ABM_6.Forms.GInvoice
                     rpt.ReportPath = Program.oGlobal.RptPath;
 
 
-                    Multi_Param.Add(new WeldanoItem("HeaderVisible", 0, HeaderFlag, 0));
-                    Multi_Param.Add(new WeldanoItem("strIds1", 0, PrnStrIds, 0));
-                    Multi_Param.Add(new WeldanoItem("PymtDaysFlag", 0, PymtDaysFlag, 0));
+                    Multi_Param.Add(new AmisysItem("HeaderVisible", 0, HeaderFlag, 0));
+                    Multi_Param.Add(new AmisysItem("strIds1", 0, PrnStrIds, 0));
+                    Multi_Param.Add(new AmisysItem("PymtDaysFlag", 0, PymtDaysFlag, 0));
                     // "D" is always sent as the sort order. No control on this screen changes it.
-                    Multi_Param.Add(new WeldanoItem("OrderBy", 0, "D", 0));
-                    Multi_Param.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                    Multi_Param.Add(new WeldanoItem("Header", 0, Header, 0));
-                    Multi_Param.Add(new WeldanoItem("BankId", 0, Program.oGlobal.GrpBank.ToString(), 0));
-                    Multi_Param.Add(new WeldanoItem("CashId", 0, Program.oGlobal.GrpCash.ToString(), 0));
-                    Multi_Param.Add(new WeldanoItem("DiscId", 0, Program.oGlobal.ReceiptDiscAcc.ToString(), 0));
-                    Multi_Param.Add(new WeldanoItem("GRId", 0, Program.oGlobal.GoodsReturnAcc.ToString(), 0));
-                    Multi_Param.Add(new WeldanoItem("RDId", 0, Program.oGlobal.RateDiffAcc.ToString(), 0));
+                    Multi_Param.Add(new AmisysItem("OrderBy", 0, "D", 0));
+                    Multi_Param.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    Multi_Param.Add(new AmisysItem("Header", 0, Header, 0));
+                    Multi_Param.Add(new AmisysItem("BankId", 0, Program.oGlobal.GrpBank.ToString(), 0));
+                    Multi_Param.Add(new AmisysItem("CashId", 0, Program.oGlobal.GrpCash.ToString(), 0));
+                    Multi_Param.Add(new AmisysItem("DiscId", 0, Program.oGlobal.ReceiptDiscAcc.ToString(), 0));
+                    Multi_Param.Add(new AmisysItem("GRId", 0, Program.oGlobal.GoodsReturnAcc.ToString(), 0));
+                    Multi_Param.Add(new AmisysItem("RDId", 0, Program.oGlobal.RateDiffAcc.ToString(), 0));
 
                     // The cut-off date is sent as text in yyyy-MM-dd form, for example 2024-03-31,
                     // so its meaning does not depend on the PC's culture.
                     string toDate = amPeriod.ToDate.ToString("yyyy-MM-dd");
-                    Multi_Param.Add(new WeldanoItem("Todate", 0, toDate.ToString(), 0));
+                    Multi_Param.Add(new AmisysItem("Todate", 0, toDate.ToString(), 0));
                     string DueListHeader = "CUSTOMER DUE LIST";
-                    Multi_Param.Add(new WeldanoItem("HeaderName", 0, DueListHeader, 0));
+                    Multi_Param.Add(new AmisysItem("HeaderName", 0, DueListHeader, 0));
                     string strBankIds = "";
 
                     // The bank and cash group numbers are joined with a comma and resolved to
                     // their account ids for the report.
                     strBankIds = Program.ObjAccountDL.GetIds(Program.oGlobal.GrpBank.ToString() + "," + Program.oGlobal.GrpCash.ToString());
-                    Multi_Param.Add(new WeldanoItem("BankAccIds", 0, strBankIds, 0));
-                    Multi_Param.Add(new WeldanoItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString(), 0));
+                    Multi_Param.Add(new AmisysItem("BankAccIds", 0, strBankIds, 0));
+                    Multi_Param.Add(new AmisysItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString(), 0));
                     rpt.ParameterList = Multi_Param;
 
                     // E-mail takes precedence over messaging when both boxes are ticked. Exactly
@@ -1090,11 +1090,11 @@ namespace ABM_6.Forms.GInvoice
                     rpt.ReportName = ReportNameOP;
                     rpt.ReportPath = Program.oGlobal.RptPath;
 
-                    Multi_Param = new List<WeldanoItem>();
+                    Multi_Param = new List<AmisysItem>();
 
-                    Multi_Param.Add(new WeldanoItem("HeaderVisible", 0, HeaderFlag, 0));
-                    Multi_Param.Add(new WeldanoItem("strIds1", 0, OutStandingStrIds, 0));
-                    Multi_Param.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    Multi_Param.Add(new AmisysItem("HeaderVisible", 0, HeaderFlag, 0));
+                    Multi_Param.Add(new AmisysItem("strIds1", 0, OutStandingStrIds, 0));
+                    Multi_Param.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
 
                     rpt.ParameterList = Multi_Param;
                     if (chkEmail.Checked)

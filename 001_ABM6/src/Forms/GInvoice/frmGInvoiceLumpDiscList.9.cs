@@ -506,7 +506,7 @@ namespace ABM_6.Forms.GInvoice
             try
             {
                 ABM_6.MDI.frmList objList = new ABM_6.MDI.frmList();
-                Weldano.WeldanoItem SelItem;
+                Weldano.AmisysItem SelItem;
 
                 objList.strKeyCode = "PackedBy";
                 objList.intKeyNo = 102;
@@ -522,10 +522,10 @@ namespace ABM_6.Forms.GInvoice
                 List<ABM6_Item.Keyword> Lst = new List<ABM6_Item.Keyword>();
                 Lst = Program.ObjKeywordDL.FillList(objList.intKeyNo);
 
-                List<Weldano.WeldanoItem> myItems = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> myItems = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < Lst.Count; i++)
                 {
-                    myItems.Add(new Weldano.WeldanoItem(Lst[i].KeyValue__Z_KeyValue, Lst[i].GrpNo__Z_GrpNo));
+                    myItems.Add(new Weldano.AmisysItem(Lst[i].KeyValue__Z_KeyValue, Lst[i].GrpNo__Z_GrpNo));
                 }
                 objList.Myitems = myItems;
                 objList.X_Axis = this.gbWork.Location.X + 450;

@@ -474,10 +474,10 @@ namespace ABM_6.Forms.GInvoice
                 List<ABM6_Item.Keyword> ColKeywords = new List<ABM6_Item.Keyword>();
                 ColKeywords = Program.ObjKeywordDL.FillList(frm.intKeyNo);
 
-                List<Weldano.WeldanoItem> Myitem = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> Myitem = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < ColKeywords.Count; i++)
                 {
-                    Myitem.Add(new Weldano.WeldanoItem(ColKeywords[i].KeyValue__Z_KeyValue, ColKeywords[i].GrpNo__Z_GrpNo));
+                    Myitem.Add(new Weldano.AmisysItem(ColKeywords[i].KeyValue__Z_KeyValue, ColKeywords[i].GrpNo__Z_GrpNo));
                 }
 
                 frm.Myitems = Myitem;
@@ -492,7 +492,7 @@ namespace ABM_6.Forms.GInvoice
                 frm.ShowDialog();
                 // The chosen keyword is written to the box, which refills the grid through
                 // TextChanged. A TAB is then sent to move focus on.
-                WeldanoItem objItem = frm.SelItem;
+                AmisysItem objItem = frm.SelItem;
                 txtstrType.Text = objItem.Text;
                 SendKeys.Send("{TAB}");
             }

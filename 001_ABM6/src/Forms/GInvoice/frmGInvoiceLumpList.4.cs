@@ -126,12 +126,12 @@ namespace ABM_6.Forms.GInvoice
             try
             {
                 CmbUser.Items.Clear();
-                CmbUser.Items.Add(new WeldanoItem("User", 0));
+                CmbUser.Items.Add(new AmisysItem("User", 0));
                 if (Program.lstUser.Count > 0)
                 {
                     for (int rowCnt = 0; rowCnt < Program.lstUser.Count; rowCnt++)
                     {
-                        CmbUser.Items.Add(new WeldanoItem(Program.lstUser[rowCnt].User__UM_User.ToString(), Program.lstUser[rowCnt].ID__UM_Id));
+                        CmbUser.Items.Add(new AmisysItem(Program.lstUser[rowCnt].User__UM_User.ToString(), Program.lstUser[rowCnt].ID__UM_Id));
                     }
                 }
                 // Item 0 is the "User" placeholder with id 0, so the combo shows it even when
@@ -420,7 +420,7 @@ namespace ABM_6.Forms.GInvoice
 
             try
             {
-                WeldanoItem at;
+                AmisysItem at;
                 string str = txtTransport.Text.ToString();
 
                 frmList ofrmList = new frmList();
@@ -440,10 +440,10 @@ namespace ABM_6.Forms.GInvoice
                 List<Keyword> lstKeyword = new List<Keyword>();
                 lstKeyword = Program.ObjKeywordDL.FillList(12);
 
-                List<WeldanoItem> lstItems = new List<WeldanoItem>();
+                List<AmisysItem> lstItems = new List<AmisysItem>();
                 for (int i = 0; i < lstKeyword.Count; i++)
                 {
-                    lstItems.Add(new WeldanoItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
+                    lstItems.Add(new AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
                 }
 
                 ofrmList.Myitems = lstItems;
@@ -765,39 +765,39 @@ namespace ABM_6.Forms.GInvoice
                 strHeader = "From :  " + fromDt.ToShortDateString() + "   To :  " + toDt.ToShortDateString();
 
                 rptViewer Rpt = new rptViewer();
-                List<WeldanoItem> lstItems = new List<WeldanoItem>();
+                List<AmisysItem> lstItems = new List<AmisysItem>();
                 // The main report runs only when the id string is longer than one character.
                 if (strIds.Length > 1)
                 {
                     Rpt.ReportName = RepName;
                     Rpt.ReportPath = Program.oGlobal.RptPath;
-                    lstItems.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
+                    lstItems.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
                     // The parameter names here must match the parameter names in the .rpt files.
-                    lstItems.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                    lstItems.Add(new WeldanoItem("PymtDaysFlag", 0, WithPymtDays, 0));
-                    lstItems.Add(new WeldanoItem("OrderBy", 0, "D", 0));
-                    lstItems.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                    lstItems.Add(new WeldanoItem("Header", 0, strHeader, 0));
-                    lstItems.Add(new WeldanoItem("BankId", 0, Program.oGlobal.GrpBank.ToString(), 0));
-                    lstItems.Add(new WeldanoItem("CashId", 0, Program.oGlobal.GrpCash.ToString(), 0));
-                    lstItems.Add(new WeldanoItem("DiscId", 0, Program.oGlobal.ReceiptDiscAcc.ToString(), 0));
-                    lstItems.Add(new WeldanoItem("GRId", 0, Program.oGlobal.GoodsReturnAcc.ToString(), 0));
-                    lstItems.Add(new WeldanoItem("RDId", 0, Program.oGlobal.RateDiffAcc.ToString(), 0));
+                    lstItems.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                    lstItems.Add(new AmisysItem("PymtDaysFlag", 0, WithPymtDays, 0));
+                    lstItems.Add(new AmisysItem("OrderBy", 0, "D", 0));
+                    lstItems.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    lstItems.Add(new AmisysItem("Header", 0, strHeader, 0));
+                    lstItems.Add(new AmisysItem("BankId", 0, Program.oGlobal.GrpBank.ToString(), 0));
+                    lstItems.Add(new AmisysItem("CashId", 0, Program.oGlobal.GrpCash.ToString(), 0));
+                    lstItems.Add(new AmisysItem("DiscId", 0, Program.oGlobal.ReceiptDiscAcc.ToString(), 0));
+                    lstItems.Add(new AmisysItem("GRId", 0, Program.oGlobal.GoodsReturnAcc.ToString(), 0));
+                    lstItems.Add(new AmisysItem("RDId", 0, Program.oGlobal.RateDiffAcc.ToString(), 0));
                     string stToDate = "";
                     // Todate uses the invariant "yyyy-MM-dd" form so the report gets the same date
                     // text on any culture. This is unlike the culture-based header above.
                     stToDate = amPeriod.ToDate.ToString("yyyy-MM-dd");
-                    lstItems.Add(new WeldanoItem("Todate", 0, stToDate.ToString(), 0));
+                    lstItems.Add(new AmisysItem("Todate", 0, stToDate.ToString(), 0));
                     string HeaderName;
                     HeaderName = "CUSTOMER DUE LIST";
-                    lstItems.Add(new WeldanoItem("HeaderName", 0, HeaderName, 0));
+                    lstItems.Add(new AmisysItem("HeaderName", 0, HeaderName, 0));
                     string strBankAccIds;
                     strBankAccIds = "";
                     // BankAccIds is the list of account ids in the bank group and the cash group
                     // together, built from a comma-joined pair of group numbers.
                     strBankAccIds = Program.ObjAccountDL.GetIds(Program.oGlobal.GrpBank.ToString() + "," + Program.oGlobal.GrpCash.ToString());
-                    lstItems.Add(new WeldanoItem("BankAccIds", 0, strBankAccIds, 0));
-                    lstItems.Add(new WeldanoItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString(), 0));
+                    lstItems.Add(new AmisysItem("BankAccIds", 0, strBankAccIds, 0));
+                    lstItems.Add(new AmisysItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString(), 0));
                     Rpt.ParameterList = lstItems;
                     // E-mail takes priority over WhatsApp, and a preview on screen is shown only
                     // when neither box is ticked.
@@ -836,10 +836,10 @@ namespace ABM_6.Forms.GInvoice
                     Rpt = new rptViewer();
                     Rpt.ReportName = FilterPrint;
                     Rpt.ReportPath = Program.oGlobal.RptPath;
-                    lstItems = new List<WeldanoItem>();
-                    lstItems.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                    lstItems.Add(new WeldanoItem("strIds1", 0, strRefIds, 0));
-                    lstItems.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    lstItems = new List<AmisysItem>();
+                    lstItems.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                    lstItems.Add(new AmisysItem("strIds1", 0, strRefIds, 0));
+                    lstItems.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
                     Rpt.ParameterList = lstItems;
                     if (chkEmail.Checked == true)
                     {
@@ -992,14 +992,14 @@ namespace ABM_6.Forms.GInvoice
                 string strHeader;
                 strHeader = "From :  " + fromDt.ToShortDateString() + "   To :  " + toDt.ToShortDateString();
                 Rpt.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> lstItems = new List<WeldanoItem>();
+                List<AmisysItem> lstItems = new List<AmisysItem>();
 
-                lstItems.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                lstItems.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                lstItems.Add(new WeldanoItem("PymtDaysFlag", 0, WithPymtDays, 0));
-                lstItems.Add(new WeldanoItem("OrderBy", 0, "D", 0));
-                lstItems.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                lstItems.Add(new WeldanoItem("Header", 0, strHeader, 0));
+                lstItems.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                lstItems.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                lstItems.Add(new AmisysItem("PymtDaysFlag", 0, WithPymtDays, 0));
+                lstItems.Add(new AmisysItem("OrderBy", 0, "D", 0));
+                lstItems.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                lstItems.Add(new AmisysItem("Header", 0, strHeader, 0));
                 Rpt.ParameterList = lstItems;
                 Rpt.intid = lngArray;
                 Rpt.intRefid = lngRefArray;   

@@ -212,8 +212,8 @@ namespace ABM_6.Forms.GInvoice
 
                         for (int i = 0; i < cmbratelist.Items.Count; i++)
                         {
-                            WeldanoItem objbase = new WeldanoItem();
-                            objbase = (WeldanoItem)cmbratelist.Items[i];
+                            AmisysItem objbase = new AmisysItem();
+                            objbase = (AmisysItem)cmbratelist.Items[i];
                             if (objbase.Value == nRateListId)
                             {
                                 cmbratelist.Text = objbase.Text;
@@ -302,7 +302,7 @@ namespace ABM_6.Forms.GInvoice
                 if (lstUnit.Count > 0)
                 {
                     for (int i = 0; i < lstUnit.Count; i++)
-                        cmbUnit.Items.Add(new WeldanoItem(lstUnit[i].Unit__UM_Unit.ToString(),
+                        cmbUnit.Items.Add(new AmisysItem(lstUnit[i].Unit__UM_Unit.ToString(),
                               lstUnit[i].UnitID__UM_Id));
                     // Selects the first unit whenever units exist. An empty list leaves the combo
                     // blank.
@@ -348,12 +348,12 @@ namespace ABM_6.Forms.GInvoice
                 List<ABM6_Item.ItemGroup> lstItemGrp = new List<ABM6_Item.ItemGroup>();
                 lstItemGrp = Program.ObjItemDL.ComboItemGroup();
                 cmbGroup.Items.Clear();
-                cmbGroup.Items.Add(new WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new AmisysItem("--ALL--", 0));
                 if (lstItemGrp.Count > 0)
                 {
                     for (int i = 0; i < lstItemGrp.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(lstItemGrp[i].Name__IM_ItemName.ToString(), lstItemGrp[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(lstItemGrp[i].Name__IM_ItemName.ToString(), lstItemGrp[i].Id__IM_ItemId));
                         if (lstItemGrp[i].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
                             // This selection is always overwritten by the "--ALL--" assignment
@@ -701,8 +701,8 @@ namespace ABM_6.Forms.GInvoice
                 for (int i = 0; i < cmbratelist.Items.Count; i++)
                 {
 
-                    WeldanoItem objbase = new WeldanoItem();
-                    objbase = (WeldanoItem)cmbratelist.Items[i];
+                    AmisysItem objbase = new AmisysItem();
+                    objbase = (AmisysItem)cmbratelist.Items[i];
                     if (objbase.Value == ObjInvoice.RateListId__IM_RateListId)
                     {
                         cmbratelist.Text = objbase.Text;

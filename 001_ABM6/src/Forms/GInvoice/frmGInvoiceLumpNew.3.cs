@@ -438,12 +438,12 @@ namespace ABM_6.Forms.GInvoice
                     // DMFactor defaults to "20" when the INI entry is missing.
                     String DMFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
 
-                    List<WeldanoItem> plist = new List<WeldanoItem>();
-                    plist.Add(new WeldanoItem("HeaderVisible", 0, HeaderVinblie, 0));
-                    plist.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-                    plist.Add(new WeldanoItem("strIds2", 0, Ids , 0));
-                    plist.Add(new WeldanoItem("DMFactor", 0, DMFactor, 0));
-                    plist.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                    List<AmisysItem> plist = new List<AmisysItem>();
+                    plist.Add(new AmisysItem("HeaderVisible", 0, HeaderVinblie, 0));
+                    plist.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+                    plist.Add(new AmisysItem("strIds2", 0, Ids , 0));
+                    plist.Add(new AmisysItem("DMFactor", 0, DMFactor, 0));
+                    plist.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
 
                     rptDailog.ParameterList = plist;
                     rptDailog.Show();
@@ -459,12 +459,12 @@ namespace ABM_6.Forms.GInvoice
 
                     String DMFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
 
-                    List<WeldanoItem> plist = new List<WeldanoItem>();
-                    plist.Add(new WeldanoItem("HeaderVisible", 0, HeaderVinblie, 0));
-                    plist.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-                    plist.Add(new WeldanoItem("strIds2", 0, Ids, 0));
-                    plist.Add(new WeldanoItem("DMFactor", 0, DMFactor, 0));
-                    plist.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                    List<AmisysItem> plist = new List<AmisysItem>();
+                    plist.Add(new AmisysItem("HeaderVisible", 0, HeaderVinblie, 0));
+                    plist.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+                    plist.Add(new AmisysItem("strIds2", 0, Ids, 0));
+                    plist.Add(new AmisysItem("DMFactor", 0, DMFactor, 0));
+                    plist.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
 
                     rptDailog.ParameterList = plist;
                     rptDailog.Show();
@@ -477,12 +477,12 @@ namespace ABM_6.Forms.GInvoice
                     }
                     DMFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
 
-                    plist = new List<WeldanoItem>();
-                    plist.Add(new WeldanoItem("HeaderVisible", 0, HeaderVinblie, 0));
-                    plist.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-                    plist.Add(new WeldanoItem("strIds2", 0, Ids, 0));
-                    plist.Add(new WeldanoItem("DMFactor", 0, DMFactor, 0));
-                    plist.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                    plist = new List<AmisysItem>();
+                    plist.Add(new AmisysItem("HeaderVisible", 0, HeaderVinblie, 0));
+                    plist.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+                    plist.Add(new AmisysItem("strIds2", 0, Ids, 0));
+                    plist.Add(new AmisysItem("DMFactor", 0, DMFactor, 0));
+                    plist.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
 
                     rptDailog.ParameterList = plist;
                     rptDailog.Show();
@@ -515,12 +515,12 @@ namespace ABM_6.Forms.GInvoice
             // section.
             String DMFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
 
-            List<WeldanoItem> plist = new List<WeldanoItem>();
-            plist.Add(new WeldanoItem("HeaderVisible", 0, HeaderVinblie, 0));
-            plist.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            plist.Add(new WeldanoItem("DMFactor", 0, DMFactor, 0));
-            plist.Add(new WeldanoItem("Header", 0, "Delivery Challan", 0));
-            plist.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
+            List<AmisysItem> plist = new List<AmisysItem>();
+            plist.Add(new AmisysItem("HeaderVisible", 0, HeaderVinblie, 0));
+            plist.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            plist.Add(new AmisysItem("DMFactor", 0, DMFactor, 0));
+            plist.Add(new AmisysItem("Header", 0, "Delivery Challan", 0));
+            plist.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
             rptDailog.ParameterList = plist;
             rptDailog.Show();
         }

@@ -446,7 +446,7 @@ namespace ABM_6.Forms.GInvoice
 
             try
             {
-                WeldanoItem m;
+                AmisysItem m;
                 ABM_6.MDI.frmList fGrd = new ABM_6.MDI.frmList();
                 fGrd.strKeyCode = "Transport";
                 fGrd.Text = "Transport";
@@ -454,10 +454,10 @@ namespace ABM_6.Forms.GInvoice
                 List<ABM6_Item.Keyword> lst = new List<ABM6_Item.Keyword>();
                 lst = Program.ObjKeywordDL.FillList(12);
 
-                List<Weldano.WeldanoItem> itemlst = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> itemlst = new List<Weldano.AmisysItem>();
                 for (int z = 0; z < lst.Count; z++)
                 {
-                    itemlst.Add(new Weldano.WeldanoItem(lst[z].KeyValue__Z_KeyValue, lst[z].GrpNo__Z_GrpNo));
+                    itemlst.Add(new Weldano.AmisysItem(lst[z].KeyValue__Z_KeyValue, lst[z].GrpNo__Z_GrpNo));
                 }
                 fGrd.Myitems = itemlst;
                 fGrd.X_Axis = txtTransport.Location.X + 20;
@@ -486,17 +486,17 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                WeldanoItem m;
+                AmisysItem m;
                 ABM_6.MDI.frmList fGrd = new ABM_6.MDI.frmList();
                 fGrd.strKeyCode = "DeliveryAt";
                 fGrd.intKeyNo = 11;
                 List<ABM6_Item.Keyword> lst = new List<ABM6_Item.Keyword>();
                 lst = Program.ObjKeywordDL.FillList(11);
 
-                List<Weldano.WeldanoItem> itemlst = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> itemlst = new List<Weldano.AmisysItem>();
                 for (int z = 0; z < lst.Count; z++)
                 {
-                    itemlst.Add(new Weldano.WeldanoItem(lst[z].KeyValue__Z_KeyValue, lst[z].GrpNo__Z_GrpNo));
+                    itemlst.Add(new Weldano.AmisysItem(lst[z].KeyValue__Z_KeyValue, lst[z].GrpNo__Z_GrpNo));
                 }
                 fGrd.Myitems = itemlst;
                 fGrd.X_Axis = txtDeliveryAt.Location.X + 20;
@@ -636,7 +636,7 @@ namespace ABM_6.Forms.GInvoice
                 alstItem.Y_Axis = this.gbWork.Location.Y + 630;
                 // This throws if no group is selected, because SelectedItem is then null and
                 // cannot be cast. The popup is then left unpositioned.
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 // ItemFilter is read as the text "false" or "true". The default is "false" when
                 // the key is missing.

@@ -439,7 +439,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                WeldanoItem objItem;
+                AmisysItem objItem;
                 ABM_6.MDI.frmList frmlst = new ABM_6.MDI.frmList();
                 frmlst.strKeyCode = "PackedBy"; frmlst.intKeyNo = 102;
                 // A key from A to Z is passed in as the list's starting search text, so typing a
@@ -451,10 +451,10 @@ namespace ABM_6.Forms.GInvoice
 
                 List<ABM6_Item.Keyword> Lst = new List<ABM6_Item.Keyword>();
                 Lst = Program.ObjKeywordDL.FillList(frmlst.intKeyNo);
-                List<WeldanoItem> grp = new List<WeldanoItem>();
+                List<AmisysItem> grp = new List<AmisysItem>();
                 for (int i = 0; i < Lst.Count; i++)
                 {
-                    grp.Add(new WeldanoItem(Lst[i].KeyValue__Z_KeyValue, (long)Lst[i].GrpNo__Z_GrpNo));
+                    grp.Add(new AmisysItem(Lst[i].KeyValue__Z_KeyValue, (long)Lst[i].GrpNo__Z_GrpNo));
                 }
                 frmlst.Myitems = grp;
                 frmlst.X_Axis = this.gbWork.Location.X + 125;

@@ -603,8 +603,8 @@ namespace ABM_6.Forms.GInvoice
                     {
                         // Otherwise the copy type comes from the combo's Text and the report file
                         // from its Text2, with ".rpt" added.
-                        Originaldup = ((Weldano.WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
-                        strReportName = ((Weldano.WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        Originaldup = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        strReportName = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
                 }
                 else

@@ -29,14 +29,14 @@ namespace ABM_6.Forms.GInvoice
                 CmbUser.Items.Clear();
                 // Item 0 is the "User" placeholder with id 0, and it stays selected after the
                 // fill. A caller reading id 0 should treat it as no user chosen.
-                CmbUser.Items.Add(new Weldano.WeldanoItem("User", 0));
+                CmbUser.Items.Add(new Weldano.AmisysItem("User", 0));
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
                         // Each user is listed by name, and the user's id is kept as the item
                         // value.
-                        CmbUser.Items.Add(new Weldano.WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new Weldano.AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 CmbUser.Text = CmbUser.Items[0].ToString();
@@ -282,7 +282,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                Weldano.WeldanoItem outitem;
+                Weldano.AmisysItem outitem;
                 string strtransport = txtTransport.Text.ToString();
                 ABM_6.MDI.frmList List = new ABM_6.MDI.frmList();
                 List.strKeyCode = "Transport";
@@ -297,10 +297,10 @@ namespace ABM_6.Forms.GInvoice
                 List<ABM6_Item.Keyword> lstKeyW = new List<ABM6_Item.Keyword>();
                 // Keyword group 12 supplies the transporter list. It matches intKeyNo set above.
                 lstKeyW = Program.ObjKeywordDL.FillList(12);
-                var Myitems = new List<Weldano.WeldanoItem>();
+                var Myitems = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < lstKeyW.Count; i++)
                 {
-                    Myitems.Add(new Weldano.WeldanoItem(lstKeyW[i].KeyValue__Z_KeyValue, lstKeyW[i].GrpNo__Z_GrpNo));
+                    Myitems.Add(new Weldano.AmisysItem(lstKeyW[i].KeyValue__Z_KeyValue, lstKeyW[i].GrpNo__Z_GrpNo));
                 }
                 List.Myitems = Myitems;
                 List.X_Axis = gbWork.Location.X + 225; ;
@@ -522,30 +522,30 @@ namespace ABM_6.Forms.GInvoice
                 // Todate below uses the fixed "yyyy-MM-dd" format instead.
                 string Date = "From :  " + p_FDate.ToShortDateString() + "   To :  " + p_TDate.ToShortDateString();
                 ABM_6.Reports.Master.rptViewer newvw = new ABM_6.Reports.Master.rptViewer();
-                List<Weldano.WeldanoItem> listpara = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> listpara = new List<Weldano.AmisysItem>();
                 // The main report is built only when at least one invoice row was ticked. A
                 // selection of reference rows alone skips it entirely.
                 if (strids.Length > 0)
                 {
                     newvw.ReportName = str;
                     newvw.ReportPath = Program.oGlobal.RptPath;
-                    listpara.Add(new Weldano.WeldanoItem("HeaderVisible", 0,headervisble,0));
-                    listpara.Add(new Weldano.WeldanoItem("strIds1", 0, strids,0));
-                    listpara.Add(new Weldano.WeldanoItem("PymtDaysFlag",0,pymtDays,0));
-                    listpara.Add(new Weldano.WeldanoItem("OrderBy", 0, "D", 0));
-                    listpara.Add(new Weldano.WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                    listpara.Add(new Weldano.WeldanoItem("Header", 0, Date,0));
+                    listpara.Add(new Weldano.AmisysItem("HeaderVisible", 0,headervisble,0));
+                    listpara.Add(new Weldano.AmisysItem("strIds1", 0, strids,0));
+                    listpara.Add(new Weldano.AmisysItem("PymtDaysFlag",0,pymtDays,0));
+                    listpara.Add(new Weldano.AmisysItem("OrderBy", 0, "D", 0));
+                    listpara.Add(new Weldano.AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    listpara.Add(new Weldano.AmisysItem("Header", 0, Date,0));
                     String Todate = this.amPeriod.ToDate.ToString("yyyy-MM-dd");
-                    listpara.Add(new Weldano.WeldanoItem("Todate", 0, Todate.ToString(),0));
+                    listpara.Add(new Weldano.AmisysItem("Todate", 0, Todate.ToString(),0));
                     string HeaderName = "CUSTOMER DUE LIST";
-                    listpara.Add(new Weldano.WeldanoItem("HeaderName", 0, HeaderName, 0));
+                    listpara.Add(new Weldano.AmisysItem("HeaderName", 0, HeaderName, 0));
                     string strBankCash = "";
                     // Looks up the account ids of the bank and cash groups together, passing them
                     // as one comma-joined group string, and hands the result to the report.
                     strBankCash = Program.ObjAccountDL.GetIds(Program.oGlobal.GrpBank + "," + Program.oGlobal.GrpCash);
                     String BankAccIds = strBankCash;
-                    listpara.Add(new Weldano.WeldanoItem("BankAccIds", 0, BankAccIds, 0));
-                    listpara.Add(new Weldano.WeldanoItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString(), 0));
+                    listpara.Add(new Weldano.AmisysItem("BankAccIds", 0, BankAccIds, 0));
+                    listpara.Add(new Weldano.AmisysItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString(), 0));
                     newvw.ParameterList = listpara;
 
                     // E-mail takes precedence over WhatsApp when both boxes are ticked. Only one
@@ -588,10 +588,10 @@ namespace ABM_6.Forms.GInvoice
                     newvw = new ABM_6.Reports.Master.rptViewer();
                     newvw.ReportName = str1;
                     newvw.ReportPath = Program.oGlobal.RptPath;
-                    listpara = new List<Weldano.WeldanoItem>();
-                    listpara.Add(new Weldano.WeldanoItem("HeaderVisible", 0, headervisble, 0));
-                    listpara.Add(new Weldano.WeldanoItem("strIds1", 0, strRefids, 0));
-                    listpara.Add(new Weldano.WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    listpara = new List<Weldano.AmisysItem>();
+                    listpara.Add(new Weldano.AmisysItem("HeaderVisible", 0, headervisble, 0));
+                    listpara.Add(new Weldano.AmisysItem("strIds1", 0, strRefids, 0));
+                    listpara.Add(new Weldano.AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
                     newvw.ParameterList = listpara;
                     if (chkEmail.Checked)
                     {
@@ -725,13 +725,13 @@ namespace ABM_6.Forms.GInvoice
 
                 string Date = "From :  " + p_FDate.ToShortDateString() + "   To :  " + p_TDate.ToShortDateString();
                 newvw.ReportPath = Program.oGlobal.RptPath;
-                List<Weldano.WeldanoItem> listpara = new List<Weldano.WeldanoItem>();
-                listpara.Add(new Weldano.WeldanoItem("HeaderVisible", 0, headervisble, 0));
-                listpara.Add(new Weldano.WeldanoItem("strIds1", 0, strids, 0));
-                listpara.Add(new Weldano.WeldanoItem("PymtDaysFlag", 0, pymtDays, 0));
-                listpara.Add(new Weldano.WeldanoItem("OrderBy", 0, "D", 0));
-                listpara.Add(new Weldano.WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                listpara.Add(new Weldano.WeldanoItem("Header", 0, Date, 0));
+                List<Weldano.AmisysItem> listpara = new List<Weldano.AmisysItem>();
+                listpara.Add(new Weldano.AmisysItem("HeaderVisible", 0, headervisble, 0));
+                listpara.Add(new Weldano.AmisysItem("strIds1", 0, strids, 0));
+                listpara.Add(new Weldano.AmisysItem("PymtDaysFlag", 0, pymtDays, 0));
+                listpara.Add(new Weldano.AmisysItem("OrderBy", 0, "D", 0));
+                listpara.Add(new Weldano.AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                listpara.Add(new Weldano.AmisysItem("Header", 0, Date, 0));
                 newvw.ParameterList = listpara;
                 // The raw id arrays are passed to the viewer along with the comma lists. Unused
                 // trailing slots are left at zero.

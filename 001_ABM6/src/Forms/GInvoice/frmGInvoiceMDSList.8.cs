@@ -277,12 +277,12 @@ namespace ABM_6.Forms.GInvoice
                 String NoOfRecordInDelivaryChallan = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
 
 
-                List<WeldanoItem> weldano_item = new List<WeldanoItem>();
-                weldano_item.Add(new WeldanoItem("HeaderVisible", 0, WithHeader, 0));
-                weldano_item.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                weldano_item.Add(new WeldanoItem("DMFactor", 0, NoOfRecordInDelivaryChallan, 0));
-                weldano_item.Add(new WeldanoItem("Header", 0, cmbPrintList.Text, 0));
-                weldano_item.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                List<AmisysItem> weldano_item = new List<AmisysItem>();
+                weldano_item.Add(new AmisysItem("HeaderVisible", 0, WithHeader, 0));
+                weldano_item.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                weldano_item.Add(new AmisysItem("DMFactor", 0, NoOfRecordInDelivaryChallan, 0));
+                weldano_item.Add(new AmisysItem("Header", 0, cmbPrintList.Text, 0));
+                weldano_item.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
 
                 frm.ParameterList = weldano_item;
                 // Output goes to exactly one target: e-mail wins over WhatsApp, and the viewer is

@@ -381,17 +381,17 @@ namespace ABM_6.Forms.GInvoice
                 // from the dialog, the MaxCounter1 factor (default 20), the company and GST
                 // details, and the fixed state and state code.
                 Counter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                List<WeldanoItem> List1 = new List<WeldanoItem>();
-                List1.Add(new WeldanoItem("HeaderVisible", 0, calculation, 0));
-                List1.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-                List1.Add(new WeldanoItem("strIds2", 0, RefId, 0));
-                List1.Add(new WeldanoItem("DMFactor", 0, Counter, 0));
-                List1.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                List<AmisysItem> List1 = new List<AmisysItem>();
+                List1.Add(new AmisysItem("HeaderVisible", 0, calculation, 0));
+                List1.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+                List1.Add(new AmisysItem("strIds2", 0, RefId, 0));
+                List1.Add(new AmisysItem("DMFactor", 0, Counter, 0));
+                List1.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
 
-                List1.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                List1.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                List1.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                List1.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                List1.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                List1.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                List1.Add(new AmisysItem("StateCode", 0, "24", 0));
+                List1.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                 MyRport.ParameterList = List1;
                 MyRport.Show();
             }
@@ -405,17 +405,17 @@ namespace ABM_6.Forms.GInvoice
                     MyRport.DirectPrint = "T";
 
                 Counter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                List<WeldanoItem> List1 = new List<WeldanoItem>();
-                List1.Add(new WeldanoItem("HeaderVisible", 0, calculation, 0));
-                List1.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-                List1.Add(new WeldanoItem("strIds2", 0, RefId, 0));
-                List1.Add(new WeldanoItem("DMFactor", 0, Counter, 0));
-                List1.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                List<AmisysItem> List1 = new List<AmisysItem>();
+                List1.Add(new AmisysItem("HeaderVisible", 0, calculation, 0));
+                List1.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+                List1.Add(new AmisysItem("strIds2", 0, RefId, 0));
+                List1.Add(new AmisysItem("DMFactor", 0, Counter, 0));
+                List1.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
 
-                List1.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                List1.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                List1.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                List1.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                List1.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                List1.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                List1.Add(new AmisysItem("StateCode", 0, "24", 0));
+                List1.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                 MyRport.ParameterList = List1;
                 MyRport.Show();
 
@@ -427,17 +427,17 @@ namespace ABM_6.Forms.GInvoice
                     MyRport.DirectPrint = "T";
 
                 Counter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                List1 = new List<WeldanoItem>();
-                List1.Add(new WeldanoItem("HeaderVisible", 0, calculation, 0));
-                List1.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-                List1.Add(new WeldanoItem("strIds2", 0, RefId, 0));
-                List1.Add(new WeldanoItem("DMFactor", 0, Counter, 0));
-                List1.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                List1 = new List<AmisysItem>();
+                List1.Add(new AmisysItem("HeaderVisible", 0, calculation, 0));
+                List1.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+                List1.Add(new AmisysItem("strIds2", 0, RefId, 0));
+                List1.Add(new AmisysItem("DMFactor", 0, Counter, 0));
+                List1.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
 
-                List1.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                List1.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                List1.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                List1.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                List1.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                List1.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                List1.Add(new AmisysItem("StateCode", 0, "24", 0));
+                List1.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                 MyRport.ParameterList = List1;
                 MyRport.Show();
             }
@@ -486,12 +486,12 @@ namespace ABM_6.Forms.GInvoice
             // The challan counter comes from the ChallanList section, not from the invoice list
             // section used by Print_Invoice1.
             string Counter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
-            List<WeldanoItem> List1 = new List<WeldanoItem>();
-            List1.Add(new WeldanoItem("HeaderVisible", 0, calculation, 0));
-            List1.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            List1.Add(new WeldanoItem("DMFactor", 0, Counter, 0));
-            List1.Add(new WeldanoItem("Header", 0, StrHeader, 0));
-            List1.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
+            List<AmisysItem> List1 = new List<AmisysItem>();
+            List1.Add(new AmisysItem("HeaderVisible", 0, calculation, 0));
+            List1.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            List1.Add(new AmisysItem("DMFactor", 0, Counter, 0));
+            List1.Add(new AmisysItem("Header", 0, StrHeader, 0));
+            List1.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
             MyRport.ParameterList = List1;
             MyRport.Show();
 

@@ -146,7 +146,7 @@ namespace ABM_6.Forms.GInvoice
                 alstItem.Y_Axis = gbWork.Location.Y + 630;
                 // Casting the selected item throws if no group is chosen. The catch block then
                 // logs the error, and the list keeps whatever group it had before.
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
             }
@@ -244,10 +244,10 @@ namespace ABM_6.Forms.GInvoice
                 }
                 List<Keyword> Keywordlist = new List<Keyword>();
                 Keywordlist = Program.ObjKeywordDL.FillList(fChild.intKeyNo);
-                List<WeldanoItem> lstItem = new List<WeldanoItem>();
+                List<AmisysItem> lstItem = new List<AmisysItem>();
                 for (int i = 0; i < Keywordlist.Count; i++)
                 {
-                    lstItem.Add(new WeldanoItem(Keywordlist[i].KeyValue__Z_KeyValue, Keywordlist[i].GrpNo__Z_GrpNo));
+                    lstItem.Add(new AmisysItem(Keywordlist[i].KeyValue__Z_KeyValue, Keywordlist[i].GrpNo__Z_GrpNo));
                 }
                 fChild.Myitems = lstItem;
                 fChild.X_Axis = gbWork.Location.X + 115;
@@ -259,7 +259,7 @@ namespace ABM_6.Forms.GInvoice
                 fChild.ShowDialog();
                 // The pick is read once the modal list closes. If SelItem is null, the catch block
                 // reports it and the text is left unchanged.
-                WeldanoItem sa = fChild.SelItem;
+                AmisysItem sa = fChild.SelItem;
                 txtTransport.Text = sa.Text;
                 // Tab moves focus to the next field, so the flow continues without the mouse.
                 SendKeys.Send("{TAB}");
@@ -295,7 +295,7 @@ namespace ABM_6.Forms.GInvoice
 
                     if (ratemode == "5")
                     {
-                        CustomerId = ((WeldanoItem)cmbratelist.SelectedItem).Value;
+                        CustomerId = ((AmisysItem)cmbratelist.SelectedItem).Value;
                         dt = Program.ObjItemDL.ReadItemInvoice_dt(CustomerId, alstItem.SelId);
                         // Each pass reads row 0, so the first row decides the rate. A customer
                         // rate CRate above 0 wins, otherwise the item's IM_SRate1 is used. For
@@ -438,10 +438,10 @@ namespace ABM_6.Forms.GInvoice
                 }
                 List<Keyword> Keywordlist = new List<Keyword>();
                 Keywordlist = Program.ObjKeywordDL.FillList(frmChild.intKeyNo);
-                List<WeldanoItem> lstItem = new List<WeldanoItem>();
+                List<AmisysItem> lstItem = new List<AmisysItem>();
                 for (int i = 0; i < Keywordlist.Count; i++)
                 {
-                    lstItem.Add(new WeldanoItem(Keywordlist[i].KeyValue__Z_KeyValue, Keywordlist[i].GrpNo__Z_GrpNo));
+                    lstItem.Add(new AmisysItem(Keywordlist[i].KeyValue__Z_KeyValue, Keywordlist[i].GrpNo__Z_GrpNo));
                 }
                 frmChild.Myitems = lstItem;
                 frmChild.X_Axis = gbWork.Location.X + 275;
@@ -450,7 +450,7 @@ namespace ABM_6.Forms.GInvoice
                 frmChild.H_Height = 350;
                 if (e.KeyCode == Keys.Return) frmChild.EnterKeyPressed = true; else frmChild.EnterKeyPressed = false;
                 frmChild.ShowDialog();
-                WeldanoItem sa = frmChild.SelItem;
+                AmisysItem sa = frmChild.SelItem;
                 txtDesign.Text = sa.Text;
                 SendKeys.Send("{TAB}");
             }
@@ -522,10 +522,10 @@ namespace ABM_6.Forms.GInvoice
                 }
                 List<Keyword> Keywordlist = new List<Keyword>();
                 Keywordlist = Program.ObjKeywordDL.FillList(fChild.intKeyNo);
-                List<WeldanoItem> lstItem = new List<WeldanoItem>();
+                List<AmisysItem> lstItem = new List<AmisysItem>();
                 for (int i = 0; i < Keywordlist.Count; i++)
                 {
-                    lstItem.Add(new WeldanoItem(Keywordlist[i].KeyValue__Z_KeyValue, Keywordlist[i].GrpNo__Z_GrpNo));
+                    lstItem.Add(new AmisysItem(Keywordlist[i].KeyValue__Z_KeyValue, Keywordlist[i].GrpNo__Z_GrpNo));
                 }
                 fChild.Myitems = lstItem;
                 fChild.X_Axis = gbWork.Location.X + 650;
@@ -534,7 +534,7 @@ namespace ABM_6.Forms.GInvoice
                 fChild.H_Height = 350;
                 if (e.KeyCode == Keys.Return) fChild.EnterKeyPressed = true; else fChild.EnterKeyPressed = false;
                 fChild.ShowDialog();
-                WeldanoItem sa = fChild.SelItem;
+                AmisysItem sa = fChild.SelItem;
                 txtDeliveryAt.Text = sa.Text;
                 SendKeys.Send("{TAB}");
             }
@@ -769,10 +769,10 @@ namespace ABM_6.Forms.GInvoice
                 }
                 List<Keyword> Keywordlist = new List<Keyword>();
                 Keywordlist = Program.ObjKeywordDL.FillList(fChild.intKeyNo);
-                List<WeldanoItem> lstItem = new List<WeldanoItem>();
+                List<AmisysItem> lstItem = new List<AmisysItem>();
                 for (int i = 0; i < Keywordlist.Count; i++)
                 {
-                    lstItem.Add(new WeldanoItem(Keywordlist[i].KeyValue__Z_KeyValue, Keywordlist[i].GrpNo__Z_GrpNo));
+                    lstItem.Add(new AmisysItem(Keywordlist[i].KeyValue__Z_KeyValue, Keywordlist[i].GrpNo__Z_GrpNo));
                 }
                 fChild.Myitems = lstItem;
                 fChild.X_Axis = gbWork.Location.X + 115;
@@ -781,7 +781,7 @@ namespace ABM_6.Forms.GInvoice
                 fChild.H_Height = 350;
                 if (e.KeyCode == Keys.Return) fChild.EnterKeyPressed = true; else fChild.EnterKeyPressed = false;
                 fChild.ShowDialog();
-                WeldanoItem sa = fChild.SelItem;
+                AmisysItem sa = fChild.SelItem;
                 txtDeliveryBy.Text = sa.Text;
                 SendKeys.Send("{TAB}");
             }

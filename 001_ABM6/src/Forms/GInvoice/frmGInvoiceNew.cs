@@ -212,9 +212,9 @@ namespace ABM_6.Forms.GInvoice
                 ObjInvoice.TaxTypeId__IM_TaxTypeId = int.Parse(cmbtaxtype.SelectedValue.ToString());
                 ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = int.Parse(cmbInvType.SelectedValue.ToString());
                 ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(cmbSales.SelectedValue.ToString());
-                // The rate list combo holds WeldanoItem objects, and the item's Value is stored
+                // The rate list combo holds AmisysItem objects, and the item's Value is stored
                 // as the id. An empty selection makes the cast result null and the access throws.
-                ObjInvoice.RateListId__IM_RateListId = ((Weldano.WeldanoItem)cmbratelist.SelectedItem).Value;
+                ObjInvoice.RateListId__IM_RateListId = ((Weldano.AmisysItem)cmbratelist.SelectedItem).Value;
 
                 ObjInvoice.CustomerId__IM_CustId = alstcustomerNew.SelId;
                 MasterLogString += "Customer Id :" + alstcustomerNew.SelId.ToString() + " ,";

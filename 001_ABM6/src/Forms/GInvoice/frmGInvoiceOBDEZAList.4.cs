@@ -27,7 +27,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                WeldanoItem selItem;
+                AmisysItem selItem;
                 ABM_6.MDI.frmList _frm = new ABM_6.MDI.frmList();
                 _frm.strKeyCode = "City";
                 _frm.Text = "City";
@@ -41,10 +41,10 @@ namespace ABM_6.Forms.GInvoice
 
                 List<ABM6_Item.Keyword> objKeywordList = new List<ABM6_Item.Keyword>();
                 objKeywordList = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> weldanoItems = new List<WeldanoItem>();
+                List<AmisysItem> weldanoItems = new List<AmisysItem>();
                 for (int i = 0; i < objKeywordList.Count; i++)
                 {
-                    weldanoItems.Add(new WeldanoItem(objKeywordList[i].KeyValue__Z_KeyValue, objKeywordList[i].GrpNo__Z_GrpNo));
+                    weldanoItems.Add(new AmisysItem(objKeywordList[i].KeyValue__Z_KeyValue, objKeywordList[i].GrpNo__Z_GrpNo));
                 }
                 _frm.Myitems = weldanoItems;
                 _frm.X_Axis = gbWork.Location.X + 710;

@@ -203,7 +203,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                WeldanoItem objItemCity;
+                AmisysItem objItemCity;
                 frmList frmList = new frmList();
                 frmList.strKeyCode = "City";
                 frmList.Text = "City";
@@ -220,10 +220,10 @@ namespace ABM_6.Forms.GInvoice
                 // Keyword group 2 is loaded here to match intKeyNo = 2 above. Each item shows the
                 // keyword value and carries its group number as the id.
                 lobjKey = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> objList = new List<WeldanoItem>();
+                List<AmisysItem> objList = new List<AmisysItem>();
                 for (Int32 k = 0; k < lobjKey.Count; k++)
                 {
-                    objList.Add(new WeldanoItem(lobjKey[k].KeyValue__Z_KeyValue, (long)lobjKey[k].GrpNo__Z_GrpNo));
+                    objList.Add(new AmisysItem(lobjKey[k].KeyValue__Z_KeyValue, (long)lobjKey[k].GrpNo__Z_GrpNo));
                 }
                 frmList.Myitems = objList;
                 frmList.X_Axis = gbWork.Location.X + 710;

@@ -33,7 +33,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                WeldanoItem s = null;
+                AmisysItem s = null;
 
                 ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
                 frm.strKeyCode = "City";
@@ -49,15 +49,15 @@ namespace ABM_6.Forms.GInvoice
 
 
                 List<Keyword> AcclList = new List<Keyword>();
-                // Keyword group 2 holds the city entries; each becomes a WeldanoItem of its key
+                // Keyword group 2 holds the city entries; each becomes a AmisysItem of its key
                 // value and group number for the pick list.
                 AcclList = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> FillList = new List<WeldanoItem>();
+                List<AmisysItem> FillList = new List<AmisysItem>();
 
 
                 for (int i = 0; i < AcclList.Count; i++)
                 {
-                    FillList.Add(new WeldanoItem(AcclList[i].KeyValue__Z_KeyValue, AcclList[i].GrpNo__Z_GrpNo));
+                    FillList.Add(new AmisysItem(AcclList[i].KeyValue__Z_KeyValue, AcclList[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = FillList;
 

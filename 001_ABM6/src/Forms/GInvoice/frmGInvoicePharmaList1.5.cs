@@ -191,14 +191,14 @@ namespace ABM_6.Forms.GInvoice
                 // ids alone.
                 string Header1 = "From :  " + dtpFrom.ToShortDateString() + "   To :  " + dtpTo.ToShortDateString();
                 rptViewer1.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> LstParameter = new List<WeldanoItem>();
-                LstParameter.Add(new WeldanoItem("HeaderVisible", 0, Address, 0));
-                LstParameter.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                LstParameter.Add(new WeldanoItem("PymtDaysFlag", 0, vSch, 0));
+                List<AmisysItem> LstParameter = new List<AmisysItem>();
+                LstParameter.Add(new AmisysItem("HeaderVisible", 0, Address, 0));
+                LstParameter.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                LstParameter.Add(new AmisysItem("PymtDaysFlag", 0, vSch, 0));
                 // "D" is passed as the report's sort key.
-                LstParameter.Add(new WeldanoItem("OrderBy", 0, "D", 0));
-                LstParameter.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                LstParameter.Add(new WeldanoItem("Header", 0, Header1, 0));
+                LstParameter.Add(new AmisysItem("OrderBy", 0, "D", 0));
+                LstParameter.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                LstParameter.Add(new AmisysItem("Header", 0, Header1, 0));
                 rptViewer1.ParameterList = LstParameter;
 
                 if (blnMailFlag == true)
@@ -484,9 +484,9 @@ namespace ABM_6.Forms.GInvoice
                 rptViewer1.ReportName = "rptAgentWiseDueList.rpt";
                 string Header1 = "From :  " + dtpFrom.ToShortDateString() + "   To :  " + dtpTo.ToShortDateString();
                 rptViewer1.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> LstParameter = new List<WeldanoItem>();
-                LstParameter.Add(new WeldanoItem("HeaderVisible", 0, Address, 0));
-                LstParameter.Add(new WeldanoItem("strIds1", 0, strIds, 0));
+                List<AmisysItem> LstParameter = new List<AmisysItem>();
+                LstParameter.Add(new AmisysItem("HeaderVisible", 0, Address, 0));
+                LstParameter.Add(new AmisysItem("strIds1", 0, strIds, 0));
                 rptViewer1.ParameterList = LstParameter;
                 rptViewer1.Show();
 
@@ -726,9 +726,9 @@ namespace ABM_6.Forms.GInvoice
                 }
                 string Header1 = "From :  " + dtpFrom.ToShortDateString() + "   To :  " + dtpTo.ToShortDateString();
                 rptViewer1.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> LstParameter = new List<WeldanoItem>();
-                LstParameter.Add(new WeldanoItem("HeaderVisible", 0, Address, 0));
-                LstParameter.Add(new WeldanoItem("strIds1", 0, strSql, 0));
+                List<AmisysItem> LstParameter = new List<AmisysItem>();
+                LstParameter.Add(new AmisysItem("HeaderVisible", 0, Address, 0));
+                LstParameter.Add(new AmisysItem("strIds1", 0, strSql, 0));
                 rptViewer1.ParameterList = LstParameter;
                 rptViewer1.Show();
 
@@ -925,10 +925,10 @@ namespace ABM_6.Forms.GInvoice
                     }
                     // Falls back to "20" when the company INI has no MaxCounter1 entry.
                     string DMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    List<WeldanoItem> LstParameter = new List<WeldanoItem>();
-                    LstParameter.Add(new WeldanoItem("HeaderVisible", 0, Address, 0));
-                    LstParameter.Add(new WeldanoItem("DMFactor", 0, DMFactor, 0));
-                    LstParameter.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                    List<AmisysItem> LstParameter = new List<AmisysItem>();
+                    LstParameter.Add(new AmisysItem("HeaderVisible", 0, Address, 0));
+                    LstParameter.Add(new AmisysItem("DMFactor", 0, DMFactor, 0));
+                    LstParameter.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                     report1.ParameterList = LstParameter;
                     report1.intid = strid;
                     report1.Rptid = Rptid;
@@ -942,10 +942,10 @@ namespace ABM_6.Forms.GInvoice
                         report1.DirectPrint = "T";
                     }
                     string DMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    List<WeldanoItem> LstParameter = new List<WeldanoItem>();
-                    LstParameter.Add(new WeldanoItem("HeaderVisible", 0, Address, 0));
-                    LstParameter.Add(new WeldanoItem("DMFactor", 0, DMFactor, 0));
-                    LstParameter.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                    List<AmisysItem> LstParameter = new List<AmisysItem>();
+                    LstParameter.Add(new AmisysItem("HeaderVisible", 0, Address, 0));
+                    LstParameter.Add(new AmisysItem("DMFactor", 0, DMFactor, 0));
+                    LstParameter.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                     report1.ParameterList = LstParameter;
                     report1.intid = strid;
                     long[] rptid = new long[1];
@@ -961,10 +961,10 @@ namespace ABM_6.Forms.GInvoice
                         report1.DirectPrint = "T";
                     }
                     DMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    LstParameter = new List<WeldanoItem>();
-                    LstParameter.Add(new WeldanoItem("HeaderVisible", 0, Address, 0));
-                    LstParameter.Add(new WeldanoItem("DMFactor", 0, DMFactor, 0));
-                    LstParameter.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                    LstParameter = new List<AmisysItem>();
+                    LstParameter.Add(new AmisysItem("HeaderVisible", 0, Address, 0));
+                    LstParameter.Add(new AmisysItem("DMFactor", 0, DMFactor, 0));
+                    LstParameter.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                     report1.ParameterList = LstParameter;
                     report1.intid = strid;
                     // Count1 is the number of picked formats. For example, 3 picks give a

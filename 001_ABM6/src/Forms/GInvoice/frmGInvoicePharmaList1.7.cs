@@ -628,7 +628,7 @@ namespace ABM_6.Forms.GInvoice
             try
             {
 
-                WeldanoItem SelI = new WeldanoItem();
+                AmisysItem SelI = new AmisysItem();
                 ABM_6.MDI.frmList frmI = new ABM_6.MDI.frmList();
                 frmI.strKeyCode = "DeliveryBy";
                 frmI.Text = "Doctor";
@@ -650,10 +650,10 @@ namespace ABM_6.Forms.GInvoice
                 // Keyword list 101 holds the doctor names shown in the picker.
                 ListKeyword = Program.ObjKeywordDL.FillList(frmI.intKeyNo);
 
-                List<WeldanoItem> WeldanoItems = new List<WeldanoItem>();
+                List<AmisysItem> WeldanoItems = new List<AmisysItem>();
                 for (int istart = 0; istart < ListKeyword.Count; istart++)
                 {
-                    WeldanoItems.Add(new WeldanoItem(ListKeyword[istart].KeyValue__Z_KeyValue, Convert.ToInt64(ListKeyword[istart].GrpNo__Z_GrpNo)));
+                    WeldanoItems.Add(new AmisysItem(ListKeyword[istart].KeyValue__Z_KeyValue, Convert.ToInt64(ListKeyword[istart].GrpNo__Z_GrpNo)));
                 }
                 frmI.Myitems = WeldanoItems;
                 frmI.X_Axis = gbWork.Location.X + 500;

@@ -317,17 +317,17 @@ namespace ABM_6.Forms.GInvoice
                     // DMFactor comes from the MaxCounter1 ini key and falls back to 20 when the
                     // key is missing.
                     string DMFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    List<WeldanoItem> ParameterList = new List<WeldanoItem>()
+                    List<AmisysItem> ParameterList = new List<AmisysItem>()
                     {
-                        new WeldanoItem("HeaderVisible",0,Header,0),
-                        new WeldanoItem("strIds1",0,StrRefIds,0),
-                        new WeldanoItem("strIds2",0,Ids,0),
-                        new WeldanoItem("DMFactor",0,DMFactor,0),
-                        new WeldanoItem("FooterName",0,Program.CmpName,0),
-                        new WeldanoItem("strGSTNo",0,Program.oGlobal.GSTNo,0),
-                        new WeldanoItem("State",0,"Gujarat",0),
-                        new WeldanoItem("StateCode",0,"24",0),
-                        new WeldanoItem("ChargesGroup",0,Program.oGlobal.GSTChargesGroup.ToString(),0),
+                        new AmisysItem("HeaderVisible",0,Header,0),
+                        new AmisysItem("strIds1",0,StrRefIds,0),
+                        new AmisysItem("strIds2",0,Ids,0),
+                        new AmisysItem("DMFactor",0,DMFactor,0),
+                        new AmisysItem("FooterName",0,Program.CmpName,0),
+                        new AmisysItem("strGSTNo",0,Program.oGlobal.GSTNo,0),
+                        new AmisysItem("State",0,"Gujarat",0),
+                        new AmisysItem("StateCode",0,"24",0),
+                        new AmisysItem("ChargesGroup",0,Program.oGlobal.GSTChargesGroup.ToString(),0),
                     };
                     ReportDisplay.ParameterList = ParameterList;
                     ReportDisplay.Show();
@@ -340,17 +340,17 @@ namespace ABM_6.Forms.GInvoice
                         ReportDisplay.DirectPrint = "T";
                     }
                     string DMFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    List<WeldanoItem> ParameterList = new List<WeldanoItem>()
+                    List<AmisysItem> ParameterList = new List<AmisysItem>()
                     {
-                        new WeldanoItem("HeaderVisible",0,Header,0),
-                        new WeldanoItem("strIds1",0,StrRefIds,0),
-                        new WeldanoItem("strIds2",0,Ids,0),
-                        new WeldanoItem("DMFactor",0,DMFactor,0),
-                        new WeldanoItem("FooterName",0,Program.CmpName,0),
-                        new WeldanoItem("strGSTNo",0,Program.oGlobal.GSTNo,0),
-                        new WeldanoItem("State",0,"Gujarat",0),
-                        new WeldanoItem("StateCode",0,"24",0),
-                        new WeldanoItem("ChargesGroup",0,Program.oGlobal.GSTChargesGroup.ToString(),0),
+                        new AmisysItem("HeaderVisible",0,Header,0),
+                        new AmisysItem("strIds1",0,StrRefIds,0),
+                        new AmisysItem("strIds2",0,Ids,0),
+                        new AmisysItem("DMFactor",0,DMFactor,0),
+                        new AmisysItem("FooterName",0,Program.CmpName,0),
+                        new AmisysItem("strGSTNo",0,Program.oGlobal.GSTNo,0),
+                        new AmisysItem("State",0,"Gujarat",0),
+                        new AmisysItem("StateCode",0,"24",0),
+                        new AmisysItem("ChargesGroup",0,Program.oGlobal.GSTChargesGroup.ToString(),0),
                     };
                     ReportDisplay.ParameterList = ParameterList;
                     ReportDisplay.Show();
@@ -363,17 +363,17 @@ namespace ABM_6.Forms.GInvoice
                         ReportDisplay.DirectPrint = "T";
                     }
                      DMFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                     ParameterList = new List<WeldanoItem>()
+                     ParameterList = new List<AmisysItem>()
                     {
-                        new WeldanoItem("HeaderVisible",0,Header,0),
-                        new WeldanoItem("strIds1",0,StrRefIds,0),
-                        new WeldanoItem("strIds2",0,Ids,0),
-                        new WeldanoItem("DMFactor",0,DMFactor,0),
-                        new WeldanoItem("FooterName",0,Program.CmpName,0),
-                        new WeldanoItem("strGSTNo",0,Program.oGlobal.GSTNo,0),
-                        new WeldanoItem("State",0,"Gujarat",0),
-                        new WeldanoItem("StateCode",0,"24",0),
-                        new WeldanoItem("ChargesGroup",0,Program.oGlobal.GSTChargesGroup.ToString(),0),
+                        new AmisysItem("HeaderVisible",0,Header,0),
+                        new AmisysItem("strIds1",0,StrRefIds,0),
+                        new AmisysItem("strIds2",0,Ids,0),
+                        new AmisysItem("DMFactor",0,DMFactor,0),
+                        new AmisysItem("FooterName",0,Program.CmpName,0),
+                        new AmisysItem("strGSTNo",0,Program.oGlobal.GSTNo,0),
+                        new AmisysItem("State",0,"Gujarat",0),
+                        new AmisysItem("StateCode",0,"24",0),
+                        new AmisysItem("ChargesGroup",0,Program.oGlobal.GSTChargesGroup.ToString(),0),
                     };
                     ReportDisplay.ParameterList = ParameterList;
                     ReportDisplay.Show();
@@ -425,13 +425,13 @@ namespace ABM_6.Forms.GInvoice
             // Challans read their row factor from the ChallanList section, separate from the
             // invoice setting, and also default to 20.
             string DMFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
-            List<WeldanoItem> ParameterList = new List<WeldanoItem>()
+            List<AmisysItem> ParameterList = new List<AmisysItem>()
                     {
-                        new WeldanoItem("HeaderVisible",0,Header,0),
-                        new WeldanoItem("FooterName",0,Program.CmpName,0),
-                        new WeldanoItem("DMFactor",0,DMFactor,0),
-                        new WeldanoItem("Header", 0, HeaderName, 0),
-                        new WeldanoItem("strIds1",0,StrRefIds,0),
+                        new AmisysItem("HeaderVisible",0,Header,0),
+                        new AmisysItem("FooterName",0,Program.CmpName,0),
+                        new AmisysItem("DMFactor",0,DMFactor,0),
+                        new AmisysItem("Header", 0, HeaderName, 0),
+                        new AmisysItem("strIds1",0,StrRefIds,0),
 
                     };
             ReportDisplay.ParameterList = ParameterList;

@@ -149,12 +149,12 @@ namespace ABM_6.Forms.GInvoice
             {
                 CmbUser.Items.Clear();
                 // Entry 0, "User", is the unfiltered choice and is selected by default.
-                CmbUser.Items.Add(new WeldanoItem("User", 0));
+                CmbUser.Items.Add(new AmisysItem("User", 0));
                 if (Program.lstUser.Count > 0)
                 {
                     for (int j = 0; j < Program.lstUser.Count; j++)
                     {
-                        CmbUser.Items.Add(new WeldanoItem(Program.lstUser[j].User__UM_User.ToString(), Program.lstUser[j].ID__UM_Id));
+                        CmbUser.Items.Add(new AmisysItem(Program.lstUser[j].User__UM_User.ToString(), Program.lstUser[j].ID__UM_Id));
                     }
                 }
                 CmbUser.Text = CmbUser.Items[0].ToString();
@@ -423,7 +423,7 @@ namespace ABM_6.Forms.GInvoice
             try
             {
                 string strText = txtTransport.Text.ToString();
-                WeldanoItem item;
+                AmisysItem item;
                 frmList ofrm = new frmList();
                 ofrm.strKeyCode = "Transport";
                 ofrm.Text = "Transport";
@@ -438,10 +438,10 @@ namespace ABM_6.Forms.GInvoice
                 List<Keyword> lstCommon = new List<Keyword>();
                 lstCommon = Program.ObjKeywordDL.FillList(12);
 
-                List<WeldanoItem> lstA = new List<WeldanoItem>();
+                List<AmisysItem> lstA = new List<AmisysItem>();
                 for (int i = 0; i < lstCommon.Count; i++)
                 {
-                    lstA.Add(new WeldanoItem(lstCommon[i].KeyValue__Z_KeyValue, lstCommon[i].GrpNo__Z_GrpNo));
+                    lstA.Add(new AmisysItem(lstCommon[i].KeyValue__Z_KeyValue, lstCommon[i].GrpNo__Z_GrpNo));
                 }
 
 
@@ -960,7 +960,7 @@ namespace ABM_6.Forms.GInvoice
                     ReportName = "rptEInvoicebill.rpt";
                 }      
                 rptViewer rpt = new rptViewer();
-                List<WeldanoItem> items = new List<WeldanoItem>();
+                List<AmisysItem> items = new List<AmisysItem>();
 
                 rpt.ReportName = ReportName;
                 rpt.ReportPath = Program.oGlobal.RptPath;
@@ -968,10 +968,10 @@ namespace ABM_6.Forms.GInvoice
                 string place = Program.oGlobal.FormCity + "," + Program.oGlobal.FormState + "-" + Program.oGlobal.FormPincode;
                 // The ids string is passed as one parameter, so the report has to split the
                 // comma-separated list itself.
-                items.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0d));
-                items.Add(new WeldanoItem("GSTNo", 0, Program.oGlobal.GSTNo, 0d));
-                items.Add(new WeldanoItem("GSTName", 0, Program.oGlobal.FormName, 0d));
-                items.Add(new WeldanoItem("Place", 0, place, 0d));
+                items.Add(new AmisysItem("strIds1", 0, StrRefIds, 0d));
+                items.Add(new AmisysItem("GSTNo", 0, Program.oGlobal.GSTNo, 0d));
+                items.Add(new AmisysItem("GSTName", 0, Program.oGlobal.FormName, 0d));
+                items.Add(new AmisysItem("Place", 0, place, 0d));
                 rpt.ParameterList = items;
                 if (chkEmail.Checked == true)
                 {

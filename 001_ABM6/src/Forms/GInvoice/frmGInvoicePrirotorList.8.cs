@@ -138,23 +138,23 @@ namespace ABM_6.Forms.GInvoice
                 // parameter.
                 string LinePerDelCh = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
                 string strAdd3 = Program.oGlobal.FormCity + "," + Program.oGlobal.FormState + "-" + Program.oGlobal.FormPincode;
-                List<Weldano.WeldanoItem> objItems = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> objItems = new List<Weldano.AmisysItem>();
                 // The report matches parameters by these names, so a renamed or dropped entry
                 // changes what the report receives.
-                objItems.Add(new Weldano.WeldanoItem("HeaderVisible", 0, strHeaderVisible, 0));
-                objItems.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                objItems.Add(new Weldano.WeldanoItem("DMFactor", 0, LinePerDelCh, 0));
-                objItems.Add(new Weldano.WeldanoItem("Header", 0, strHeader, 0));
-                objItems.Add(new Weldano.WeldanoItem("strIds1", 0, strIds, 0));
-                objItems.Add(new Weldano.WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
-                objItems.Add(new Weldano.WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                objItems.Add(new Weldano.WeldanoItem("GSTNo", 0, Program.oGlobal.GSTNo, 0));
-                objItems.Add(new Weldano.WeldanoItem("GSTName", 0, Program.oGlobal.FormName, 0));
-                objItems.Add(new Weldano.WeldanoItem("Place", 0, strAdd3, 0));
+                objItems.Add(new Weldano.AmisysItem("HeaderVisible", 0, strHeaderVisible, 0));
+                objItems.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, 0));
+                objItems.Add(new Weldano.AmisysItem("DMFactor", 0, LinePerDelCh, 0));
+                objItems.Add(new Weldano.AmisysItem("Header", 0, strHeader, 0));
+                objItems.Add(new Weldano.AmisysItem("strIds1", 0, strIds, 0));
+                objItems.Add(new Weldano.AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                objItems.Add(new Weldano.AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                objItems.Add(new Weldano.AmisysItem("GSTNo", 0, Program.oGlobal.GSTNo, 0));
+                objItems.Add(new Weldano.AmisysItem("GSTName", 0, Program.oGlobal.FormName, 0));
+                objItems.Add(new Weldano.AmisysItem("Place", 0, strAdd3, 0));
                 // State and state code are fixed values here and are not taken from the company
                 // settings.
-                objItems.Add(new Weldano.WeldanoItem("State", 0, "Gujarat", 0));
-                objItems.Add(new Weldano.WeldanoItem("StateCode", 0, "24", 0));
+                objItems.Add(new Weldano.AmisysItem("State", 0, "Gujarat", 0));
+                objItems.Add(new Weldano.AmisysItem("StateCode", 0, "24", 0));
                 ObjrptViewer.ParameterList = objItems;
                 // Only one delivery path is taken per run. E-mail wins over WhatsApp, and the
                 // on-screen viewer is used only when neither box is ticked.

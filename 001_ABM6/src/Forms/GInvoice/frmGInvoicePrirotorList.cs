@@ -520,10 +520,10 @@ namespace ABM_6.Forms.GInvoice
                 ObjInvoiceFilter.DueDate = dtpDueDate.Value;
                 ObjInvoiceFilter.OrderByFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "OrderFlag", "D");
                 // "User" is the placeholder text, and it maps to UserId 0. Any other text assumes
-                // the selected item is a WeldanoItem.
+                // the selected item is a AmisysItem.
                 if (CmbUser.Text != "User")
                 {
-                    ObjInvoiceFilter.UserId = ((WeldanoItem)CmbUser.SelectedItem).Value;
+                    ObjInvoiceFilter.UserId = ((AmisysItem)CmbUser.SelectedItem).Value;
                 }
                 else
                 {

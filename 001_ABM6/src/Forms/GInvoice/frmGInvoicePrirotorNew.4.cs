@@ -56,10 +56,10 @@ namespace ABM_6.Forms.GInvoice
                 frmlist.intKeyNo = 12;
                 List<ABM6_Item.Keyword> akeyword = new List<Keyword>();
                 akeyword = Program.ObjKeywordDL.FillList(12);
-                List<Weldano.WeldanoItem> items = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> items = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < akeyword.Count; i++)
                 {
-                    items.Add(new Weldano.WeldanoItem(akeyword[i].KeyValue, akeyword[i].GrpNo));
+                    items.Add(new Weldano.AmisysItem(akeyword[i].KeyValue, akeyword[i].GrpNo));
                 }
                 frmlist.Myitems = items;
                 frmlist.X_Axis = (this.txtTransport.Location.X + 20);
@@ -67,7 +67,7 @@ namespace ABM_6.Forms.GInvoice
                 frmlist.W_Width = 320;
                 frmlist.H_Height = 350;
                 frmlist.ShowDialog();
-                Weldano.WeldanoItem passedItem;
+                Weldano.AmisysItem passedItem;
                 passedItem = frmlist.SelItem;
                 txtTransport.Text = passedItem.Text;
 
@@ -93,10 +93,10 @@ namespace ABM_6.Forms.GInvoice
                 frmlist.intKeyNo = 11;
                 List<ABM6_Item.Keyword> akeyword = new List<Keyword>();
                 akeyword = Program.ObjKeywordDL.FillList(11);
-                List<Weldano.WeldanoItem> items = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> items = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < akeyword.Count; i++)
                 {
-                    items.Add(new Weldano.WeldanoItem(akeyword[i].KeyValue, akeyword[i].GrpNo));
+                    items.Add(new Weldano.AmisysItem(akeyword[i].KeyValue, akeyword[i].GrpNo));
                 }
                 frmlist.Myitems = items;
                 frmlist.X_Axis = (this.txtDeliveryAt.Location.X + 20);
@@ -104,7 +104,7 @@ namespace ABM_6.Forms.GInvoice
                 frmlist.W_Width = 320;
                 frmlist.H_Height = 350;
                 frmlist.ShowDialog();
-                Weldano.WeldanoItem passedItem;
+                Weldano.AmisysItem passedItem;
                 passedItem = frmlist.SelItem;
                 txtDeliveryAt.Text = passedItem.Text;
 
@@ -245,7 +245,7 @@ namespace ABM_6.Forms.GInvoice
             {
                 alstItem.X_Axis = gbWork.Location.X + 125;
                 alstItem.Y_Axis = gbWork.Location.Y + 630;
-                alstItem.GrpNo = ((Weldano.WeldanoItem)cmbGroup.SelectedItem).Value + "";
+                alstItem.GrpNo = ((Weldano.AmisysItem)cmbGroup.SelectedItem).Value + "";
                 alstItem.objCmp = Program.MyCmp2;
                 // Item filtering comes from ItemFilter in the "Common" section of the INI and
                 // defaults to "false".
@@ -360,10 +360,10 @@ namespace ABM_6.Forms.GInvoice
                 }
                 List<ABM6_Item.Keyword> akeyword = new List<Keyword>();
                 akeyword = Program.ObjKeywordDL.FillList(frmlist.intKeyNo);
-                List<Weldano.WeldanoItem> items = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> items = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < akeyword.Count; i++)
                 {
-                    items.Add(new Weldano.WeldanoItem(akeyword[i].KeyValue, akeyword[i].GrpNo));
+                    items.Add(new Weldano.AmisysItem(akeyword[i].KeyValue, akeyword[i].GrpNo));
                 }
                 frmlist.Myitems = items;
                 frmlist.X_Axis = (this.gbWork.Location.X + 115);
@@ -376,7 +376,7 @@ namespace ABM_6.Forms.GInvoice
                     frmlist.EnterKeyPressed = true;
                 else frmlist.EnterKeyPressed = false;
                 frmlist.ShowDialog();
-                Weldano.WeldanoItem passedItem;
+                Weldano.AmisysItem passedItem;
                 passedItem = frmlist.SelItem;
                 // SelItem must be set when the list closes. If not, reading Text throws and the
                 // catch reports it.
@@ -415,7 +415,7 @@ namespace ABM_6.Forms.GInvoice
                     {
                         // A rate list must be selected. Otherwise the cast or the Value read
                         // throws, and the catch below reports it.
-                        ItemIds = ((Weldano.WeldanoItem)cmbratelist.SelectedItem).Value;
+                        ItemIds = ((Weldano.AmisysItem)cmbratelist.SelectedItem).Value;
                         dt = Program.ObjItemDL.ReadItemInvoice_dt(ItemIds, alstItem.SelId);
 
                         for (int i = 0; i < dt.Rows.Count; i++)
@@ -613,10 +613,10 @@ namespace ABM_6.Forms.GInvoice
                 }
                 List<ABM6_Item.Keyword> akeyword = new List<Keyword>();
                 akeyword = Program.ObjKeywordDL.FillList(frmlist.intKeyNo);
-                List<Weldano.WeldanoItem> items = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> items = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < akeyword.Count; i++)
                 {
-                    items.Add(new Weldano.WeldanoItem(akeyword[i].KeyValue, akeyword[i].GrpNo));
+                    items.Add(new Weldano.AmisysItem(akeyword[i].KeyValue, akeyword[i].GrpNo));
                 }
                 frmlist.Myitems = items;
                 frmlist.X_Axis = (this.gbWork.Location.X + 650);
@@ -627,7 +627,7 @@ namespace ABM_6.Forms.GInvoice
                     frmlist.EnterKeyPressed = true;
                 else frmlist.EnterKeyPressed = false;
                 frmlist.ShowDialog();
-                Weldano.WeldanoItem passedItem;
+                Weldano.AmisysItem passedItem;
                 passedItem = frmlist.SelItem;
                 txtDeliveryAt.Text = passedItem.Text;
                 SendKeys.Send("{TAB}");
@@ -868,10 +868,10 @@ namespace ABM_6.Forms.GInvoice
                 }
                 List<ABM6_Item.Keyword> akeyword = new List<Keyword>();
                 akeyword = Program.ObjKeywordDL.FillList(frmlist.intKeyNo);
-                List<Weldano.WeldanoItem> items = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> items = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < akeyword.Count; i++)
                 {
-                    items.Add(new Weldano.WeldanoItem(akeyword[i].KeyValue, akeyword[i].GrpNo));
+                    items.Add(new Weldano.AmisysItem(akeyword[i].KeyValue, akeyword[i].GrpNo));
                 }
                 frmlist.Myitems = items;
                 frmlist.X_Axis = (this.gbWork.Location.X + 115);
@@ -882,7 +882,7 @@ namespace ABM_6.Forms.GInvoice
                     frmlist.EnterKeyPressed = true;
                 else frmlist.EnterKeyPressed = false;
                 frmlist.ShowDialog();
-                Weldano.WeldanoItem passedItem;
+                Weldano.AmisysItem passedItem;
                 passedItem = frmlist.SelItem;
                 txtDeliveryBy.Text = passedItem.Text;
                 SendKeys.Send("{TAB}");

@@ -215,9 +215,9 @@ namespace ABM_6.Forms.GInvoice
                 ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = int.Parse(cmbInvType.SelectedValue.ToString());
                 ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(cmbSales.SelectedValue.ToString());
                 ObjInvoice.TransportId__IM_TransportId = (long)alstTransport.SelId;
-                // The rate list combo must hold WeldanoItem entries with one selected. A null
+                // The rate list combo must hold AmisysItem entries with one selected. A null
                 // selection throws here.
-                ObjInvoice.RateListId__IM_RateListId = ((Weldano.WeldanoItem)cmbratelist.SelectedItem).Value;
+                ObjInvoice.RateListId__IM_RateListId = ((Weldano.AmisysItem)cmbratelist.SelectedItem).Value;
 
                 ObjInvoice.CustomerId__IM_CustId = alstcustomerNew.SelId;
                 // MasterLogString is only appended to in this method and never cleared here, so it

@@ -384,16 +384,16 @@ namespace ABM_6.Forms.GInvoice
 
 
                 ABM_6.Reports.Master.rptViewer objViewer = new ABM_6.Reports.Master.rptViewer();
-                List<WeldanoItem> Myitems = new List<WeldanoItem>();
+                List<AmisysItem> Myitems = new List<AmisysItem>();
 
                 objViewer.ReportName = ReportName;
                 objViewer.ReportPath = Program.oGlobal.RptPath;
                 // Place is built as "city,state-pincode", e.g. "Surat,Gujarat-395003".
                 string Place = Program.oGlobal.FormCity + "," + Program.oGlobal.FormState + "-" + Program.oGlobal.FormPincode;
-                Myitems.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-                Myitems.Add(new WeldanoItem("GSTNo", 0, Program.oGlobal.GSTNo, 0));
-                Myitems.Add(new WeldanoItem("GSTName", 0, Program.oGlobal.FormName, 0));
-                Myitems.Add(new WeldanoItem("Place", 0, Place, 0));
+                Myitems.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+                Myitems.Add(new AmisysItem("GSTNo", 0, Program.oGlobal.GSTNo, 0));
+                Myitems.Add(new AmisysItem("GSTName", 0, Program.oGlobal.FormName, 0));
+                Myitems.Add(new AmisysItem("Place", 0, Place, 0));
 
                 objViewer.ParameterList = Myitems;
 
@@ -628,7 +628,7 @@ namespace ABM_6.Forms.GInvoice
                 string Header = "From :  " + pFromDT.ToShortDateString() + "   To :  " + pToDT.ToShortDateString();
 
                 ABM_6.Reports.Master.rptViewer objViewer = new ABM_6.Reports.Master.rptViewer();
-                List<WeldanoItem> Myitems = new List<WeldanoItem>();
+                List<AmisysItem> Myitems = new List<AmisysItem>();
 
                 if (InvIds.Length > 1)
                 {
@@ -637,32 +637,32 @@ namespace ABM_6.Forms.GInvoice
                     objViewer.ReportName = InvoiceList;
                     objViewer.ReportPath = Program.oGlobal.RptPath;
 
-                    Myitems.Add(new WeldanoItem("HeaderVisible", 0, hdrvsbl, 0));
-                    Myitems.Add(new WeldanoItem("strIds1", 0, InvIds, 0));
-                    Myitems.Add(new WeldanoItem("PymtDaysFlag", 0, chkflag, 0));
-                    Myitems.Add(new WeldanoItem("OrderBy", 0, orderFlag, 0));
-                    Myitems.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                    Myitems.Add(new WeldanoItem("Header", 0, Header, 0));
+                    Myitems.Add(new AmisysItem("HeaderVisible", 0, hdrvsbl, 0));
+                    Myitems.Add(new AmisysItem("strIds1", 0, InvIds, 0));
+                    Myitems.Add(new AmisysItem("PymtDaysFlag", 0, chkflag, 0));
+                    Myitems.Add(new AmisysItem("OrderBy", 0, orderFlag, 0));
+                    Myitems.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    Myitems.Add(new AmisysItem("Header", 0, Header, 0));
                     // Todate is passed as yyyy-MM-dd so the report gets a culture-independent
                     // date.
                     string strTodate = amPeriod.ToDate.ToString("yyyy-MM-dd");
-                    Myitems.Add(new WeldanoItem("Todate", 0, strTodate.ToString(), 0));
+                    Myitems.Add(new AmisysItem("Todate", 0, strTodate.ToString(), 0));
 
                     string HeadName = "CUSTOMER DUE LIST";
-                    Myitems.Add(new WeldanoItem("HeaderName", 0, HeadName, 0));
+                    Myitems.Add(new AmisysItem("HeaderName", 0, HeadName, 0));
 
                     string BankAccIds = "";
                     // BankAccIds lists the accounts under the bank and cash groups, which the
                     // reports take as a comma list.
                     BankAccIds = Program.ObjAccountDL.GetIds(Program.oGlobal.GrpBank.ToString() + "," + Program.oGlobal.GrpCash.ToString());
 
-                    Myitems.Add(new WeldanoItem("BankAccIds", 0, BankAccIds, 0));
-                    Myitems.Add(new WeldanoItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString(), 0));
-                    Myitems.Add(new WeldanoItem("BankId", 0, Program.oGlobal.GrpBank.ToString(), 0));
-                    Myitems.Add(new WeldanoItem("CashId", 0, Program.oGlobal.GrpCash.ToString(), 0));
-                    Myitems.Add(new WeldanoItem("DiscId", 0, Program.oGlobal.ReceiptDiscAcc.ToString(), 0));
-                    Myitems.Add(new WeldanoItem("GRId", 0, Program.oGlobal.GoodsReturnAcc.ToString(), 0));
-                    Myitems.Add(new WeldanoItem("RDId", 0, Program.oGlobal.RateDiffAcc.ToString(), 0));
+                    Myitems.Add(new AmisysItem("BankAccIds", 0, BankAccIds, 0));
+                    Myitems.Add(new AmisysItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString(), 0));
+                    Myitems.Add(new AmisysItem("BankId", 0, Program.oGlobal.GrpBank.ToString(), 0));
+                    Myitems.Add(new AmisysItem("CashId", 0, Program.oGlobal.GrpCash.ToString(), 0));
+                    Myitems.Add(new AmisysItem("DiscId", 0, Program.oGlobal.ReceiptDiscAcc.ToString(), 0));
+                    Myitems.Add(new AmisysItem("GRId", 0, Program.oGlobal.GoodsReturnAcc.ToString(), 0));
+                    Myitems.Add(new AmisysItem("RDId", 0, Program.oGlobal.RateDiffAcc.ToString(), 0));
 
 
                     objViewer.ParameterList = Myitems;
@@ -699,10 +699,10 @@ namespace ABM_6.Forms.GInvoice
                     objViewer = new ABM_6.Reports.Master.rptViewer();
                     objViewer.ReportName = OnAccountInvoiceList;
                     objViewer.ReportPath = Program.oGlobal.RptPath;
-                    Myitems = new List<WeldanoItem>();
-                    Myitems.Add(new WeldanoItem("HeaderVisible", 0, hdrvsbl, 0));
-                    Myitems.Add(new WeldanoItem("strIds1", 0, Refids, 0));
-                    Myitems.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    Myitems = new List<AmisysItem>();
+                    Myitems.Add(new AmisysItem("HeaderVisible", 0, hdrvsbl, 0));
+                    Myitems.Add(new AmisysItem("strIds1", 0, Refids, 0));
+                    Myitems.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
                     objViewer.ParameterList = Myitems;
                     string fname = "";
                     if (chkEmail.Checked == true)
@@ -813,7 +813,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                WeldanoItem myitem;
+                AmisysItem myitem;
                 ABM_6.MDI.frmList mylist = new ABM_6.MDI.frmList();
                 mylist.strKeyCode = "City";
                 mylist.Text = "City";
@@ -824,10 +824,10 @@ namespace ABM_6.Forms.GInvoice
                 }
                 List<ABM6_Item.Keyword> lstobj = new List<ABM6_Item.Keyword>();
                 lstobj = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> lstmydata = new List<WeldanoItem>();
+                List<AmisysItem> lstmydata = new List<AmisysItem>();
                 for (int i = 0; i < lstobj.Count; i++)
                 {
-                    lstmydata.Add(new WeldanoItem(lstobj[i].KeyValue, lstobj[i].GrpNo));
+                    lstmydata.Add(new AmisysItem(lstobj[i].KeyValue, lstobj[i].GrpNo));
                 }
                 mylist.Myitems = lstmydata;
                 // The picker is placed relative to gbWork: 710 px right and 30 px up from the

@@ -38,7 +38,7 @@ namespace ABM_6.Forms.GInvoice
             {
                 alstItem.X_Axis = gbWork.Location.X + 125;
                 alstItem.Y_Axis = gbWork.Location.Y + 630;
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
             }
@@ -147,7 +147,7 @@ namespace ABM_6.Forms.GInvoice
                 string SalesInv_Remarks = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "Remarks2", "F");
                 if (SalesInv_Remarks == "T")
                 {
-                    WeldanoItem oCurrItem;
+                    AmisysItem oCurrItem;
                     frmList frmC1 = new frmList();
                     frmC1.strKeyCode = "Remarks";
                     frmC1.intKeyNo = 15;
@@ -161,9 +161,9 @@ namespace ABM_6.Forms.GInvoice
 
                     lstsrc = Program.ObjKeywordDL.FillList(15);
 
-                    List<WeldanoItem> Myitems = new List<WeldanoItem>();
+                    List<AmisysItem> Myitems = new List<AmisysItem>();
                     for (int i = 0; i < lstsrc.Count; i++)
-                        Myitems.Add(new WeldanoItem(lstsrc[i].KeyValue__Z_KeyValue, lstsrc[i].GrpNo__Z_GrpNo));
+                        Myitems.Add(new AmisysItem(lstsrc[i].KeyValue__Z_KeyValue, lstsrc[i].GrpNo__Z_GrpNo));
                     frmC1.Myitems = Myitems;
 
                     frmC1.X_Axis = 195;
@@ -471,7 +471,7 @@ namespace ABM_6.Forms.GInvoice
 
                 if (dt.Rows.Count > 0)
                 {
-                    List<WeldanoItem> Myitems = new List<WeldanoItem>();
+                    List<AmisysItem> Myitems = new List<AmisysItem>();
 
                     frm.dt = dt;
                     frm.ValueMember = "CM_Id";
@@ -487,7 +487,7 @@ namespace ABM_6.Forms.GInvoice
 
                         while (Ids.Contains(','))
                         {
-                            WeldanoItem items = new WeldanoItem();
+                            AmisysItem items = new AmisysItem();
                             items.Text = Ids.Substring(0, Ids.IndexOf(','));
                             Ids = Ids.Remove(0, items.Text.Length + 1);
                             Myitems.Add(items);

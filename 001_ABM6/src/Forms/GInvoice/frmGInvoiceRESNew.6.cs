@@ -657,11 +657,11 @@ namespace ABM_6.Forms.GInvoice
 
                 List<ABM6_Item.Keyword> list = new List<ABM6_Item.Keyword>();
                 list = Program.ObjKeywordDL.FillList(Item.intKeyNo);
-                List<WeldanoItem> items = new List<WeldanoItem>();
+                List<AmisysItem> items = new List<AmisysItem>();
                 for (int i = 0; i < list.Count; i++)
                 {
                     // Each keyword becomes a list item from its value text and its group number.
-                    items.Add(new WeldanoItem(list[i].KeyValue__Z_KeyValue, (long)list[i].GrpNo__Z_GrpNo));
+                    items.Add(new AmisysItem(list[i].KeyValue__Z_KeyValue, (long)list[i].GrpNo__Z_GrpNo));
                 }
                 Item.Myitems = items;
 
@@ -681,7 +681,7 @@ namespace ABM_6.Forms.GInvoice
 
                 // If the list closes with no selection and SelItem is null, reading Text throws
                 // into the catch.
-                WeldanoItem SItem = Item.SelItem;
+                AmisysItem SItem = Item.SelItem;
                 txtTransport.Text = SItem.Text;
                 // The Tab keystroke moves focus past the transport field once a choice is made.
                 SendKeys.Send("{TAB}");

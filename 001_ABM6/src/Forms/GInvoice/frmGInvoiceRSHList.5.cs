@@ -81,14 +81,14 @@ namespace ABM_6.Forms.GInvoice
                 // DMFactor comes from the company INI key MaxCounter1 and falls back to "20" when
                 // the key is missing. It is passed to the report as text.
                 string DecimalFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                List<WeldanoItem> Myitems = new List<WeldanoItem>();
-                Myitems.Add(new WeldanoItem("HeaderVisible", 0, VisibleHeader, 0));
-                Myitems.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                Myitems.Add(new WeldanoItem("DMFactor", 0, DecimalFactor, 0));
+                List<AmisysItem> Myitems = new List<AmisysItem>();
+                Myitems.Add(new AmisysItem("HeaderVisible", 0, VisibleHeader, 0));
+                Myitems.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                Myitems.Add(new AmisysItem("DMFactor", 0, DecimalFactor, 0));
                 // The parameter names strIds1, strIds2, HeaderVisible, FooterName and DMFactor
                 // must match the names defined in InvoiceHDReport.rpt.
-                Myitems.Add(new WeldanoItem("strIds1", 0, RefIds, 0));
-                Myitems.Add(new WeldanoItem("strIds2", 0, RefTypes, 0));
+                Myitems.Add(new AmisysItem("strIds1", 0, RefIds, 0));
+                Myitems.Add(new AmisysItem("strIds2", 0, RefTypes, 0));
                 frm.ParameterList = Myitems;
                 frm.Show();
             }
@@ -147,10 +147,10 @@ namespace ABM_6.Forms.GInvoice
                 List<Keyword> GridList = new List<Keyword>();
                 GridList = Program.ObjKeywordDL.FillList(11);
                 //-------------------------
-                List<WeldanoItem> Myitems = new List<WeldanoItem>();
+                List<AmisysItem> Myitems = new List<AmisysItem>();
                 for (int i = 0; i < GridList.Count; i++)
                 {
-                    Myitems.Add(new WeldanoItem(GridList[i].KeyValue__Z_KeyValue, GridList[i].GrpNo__Z_GrpNo));
+                    Myitems.Add(new AmisysItem(GridList[i].KeyValue__Z_KeyValue, GridList[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = Myitems;
 
@@ -165,7 +165,7 @@ namespace ABM_6.Forms.GInvoice
                 else
                     frm.EnterKeyPressed = false;
                 frm.ShowDialog();
-                WeldanoItem SelItem = frm.SelItem;
+                AmisysItem SelItem = frm.SelItem;
                 // Setting the text fires txtDeliveryAt_TextChanged, so choosing a place refills
                 // the grid before focus moves on.
                 txtDeliveryAt.Text = SelItem.Text;
@@ -212,12 +212,12 @@ namespace ABM_6.Forms.GInvoice
                 MyItemGroups = Program.ObjItemDL.ComboItemGroup();
                 cmbGroup.Items.Clear();
                 // "--ALL--" with id 0 always sits at index 0, ahead of the item groups.
-                cmbGroup.Items.Add(new WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new AmisysItem("--ALL--", 0));
                 if (MyItemGroups.Count > 0)
                 {
                     for (int i = 0; i < MyItemGroups.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(MyItemGroups[i].Name__IM_ItemName.ToString(), MyItemGroups[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(MyItemGroups[i].Name__IM_ItemName.ToString(), MyItemGroups[i].Id__IM_ItemId));
                     }
                     // The "--ALL--" entry is selected only when at least one item group exists.
                     // With no groups the combo keeps just that entry and no selected text is set.
@@ -626,19 +626,19 @@ namespace ABM_6.Forms.GInvoice
 
                 }
                 Reports.Master.rptViewer frm = new Reports.Master.rptViewer();
-                List<WeldanoItem> Myitems = new List<WeldanoItem>();
+                List<AmisysItem> Myitems = new List<AmisysItem>();
                 frm.ReportName = MeReportName;
                 frm.ReportPath = Program.oGlobal.RptPath;
                // This builds the place text as "City,State-Pincode", for example
                // "Pune,Maharashtra-411001".
                string   fullAddress = Program.oGlobal.FormCity + "," + Program.oGlobal.FormState + "-" + Program.oGlobal.FormPincode ;
-                Myitems.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
+                Myitems.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
 
                 // GSTNo, GSTName and Place are passed from the global settings, so all printed
                 // bills show the same company details.
-                Myitems.Add(new WeldanoItem("GSTNo", 0, Program.oGlobal.GSTNo, 0));
-                Myitems.Add(new WeldanoItem("GSTName", 0, Program.oGlobal.FormName, 0));
-                Myitems.Add(new WeldanoItem("Place", 0, fullAddress, 0));
+                Myitems.Add(new AmisysItem("GSTNo", 0, Program.oGlobal.GSTNo, 0));
+                Myitems.Add(new AmisysItem("GSTName", 0, Program.oGlobal.FormName, 0));
+                Myitems.Add(new AmisysItem("Place", 0, fullAddress, 0));
                 frm.ParameterList = Myitems;
                 frm.Show();
                 //---------------------

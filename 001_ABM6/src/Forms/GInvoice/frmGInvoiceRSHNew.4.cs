@@ -516,22 +516,22 @@ namespace ABM_6.Forms.GInvoice
                     // report as DMFactor.
                     string strCounter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
 
-                    List<WeldanoItem> PList = new List<WeldanoItem>();
-                    PList.Add(new Weldano.WeldanoItem("HeaderVisible", 0, strHeaderVisble, 0.00));
-                    PList.Add(new Weldano.WeldanoItem("strIds1", 0, StrRefIds, 0.00));
+                    List<AmisysItem> PList = new List<AmisysItem>();
+                    PList.Add(new Weldano.AmisysItem("HeaderVisible", 0, strHeaderVisble, 0.00));
+                    PList.Add(new Weldano.AmisysItem("strIds1", 0, StrRefIds, 0.00));
                     //for user cmb option filter
-                    PList.Add(new Weldano.WeldanoItem("strIds2", 0, Ids, 0.00));
-                    PList.Add(new Weldano.WeldanoItem("DMFactor", 0, strCounter, 0.00));
-                    PList.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, 0.00));
-                    PList.Add(new Weldano.WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0.00));
+                    PList.Add(new Weldano.AmisysItem("strIds2", 0, Ids, 0.00));
+                    PList.Add(new Weldano.AmisysItem("DMFactor", 0, strCounter, 0.00));
+                    PList.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, 0.00));
+                    PList.Add(new Weldano.AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0.00));
                     // State and state code are fixed values here, not read from settings.
-                    PList.Add(new Weldano.WeldanoItem("State", 0, "Gujarat", 0.00));
-                    PList.Add(new Weldano.WeldanoItem("StateCode", 0, "24", 0.00));
-                    PList.Add(new Weldano.WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0.00));
-                    PList.Add(new Weldano.WeldanoItem("SalesAcc1", 0, Program.oGlobal.SalesCompany1.ToString(), 0.00));
-                    PList.Add(new Weldano.WeldanoItem("SalesAcc2", 0, Program.oGlobal.SalesCompany2.ToString(), 0.00));
-                    PList.Add(new Weldano.WeldanoItem("SalesAcc3", 0, Program.oGlobal.SalesCompany3.ToString(), 0.00));
-                    PList.Add(new Weldano.WeldanoItem("SalesAcc4", 0, Program.oGlobal.SalesCompany4.ToString(), 0.00));
+                    PList.Add(new Weldano.AmisysItem("State", 0, "Gujarat", 0.00));
+                    PList.Add(new Weldano.AmisysItem("StateCode", 0, "24", 0.00));
+                    PList.Add(new Weldano.AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0.00));
+                    PList.Add(new Weldano.AmisysItem("SalesAcc1", 0, Program.oGlobal.SalesCompany1.ToString(), 0.00));
+                    PList.Add(new Weldano.AmisysItem("SalesAcc2", 0, Program.oGlobal.SalesCompany2.ToString(), 0.00));
+                    PList.Add(new Weldano.AmisysItem("SalesAcc3", 0, Program.oGlobal.SalesCompany3.ToString(), 0.00));
+                    PList.Add(new Weldano.AmisysItem("SalesAcc4", 0, Program.oGlobal.SalesCompany4.ToString(), 0.00));
 
                     RvForm.ParameterList = PList;
                     RvForm.Show();
@@ -545,21 +545,21 @@ namespace ABM_6.Forms.GInvoice
                         RvForm.DirectPrint = "T";
                     }
                     string strCounter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    List<WeldanoItem> PList = new List<WeldanoItem>();
-                    PList.Add(new Weldano.WeldanoItem("HeaderVisible", 0, strHeaderVisble, 0.00));
-                    PList.Add(new Weldano.WeldanoItem("strIds1", 0, StrRefIds, 0.00));
-                    PList.Add(new Weldano.WeldanoItem("strIds2", 0, Ids, 0.00));
-                    PList.Add(new Weldano.WeldanoItem("DMFactor", 0, strCounter, 0.00));
+                    List<AmisysItem> PList = new List<AmisysItem>();
+                    PList.Add(new Weldano.AmisysItem("HeaderVisible", 0, strHeaderVisble, 0.00));
+                    PList.Add(new Weldano.AmisysItem("strIds1", 0, StrRefIds, 0.00));
+                    PList.Add(new Weldano.AmisysItem("strIds2", 0, Ids, 0.00));
+                    PList.Add(new Weldano.AmisysItem("DMFactor", 0, strCounter, 0.00));
 
-                    PList.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, 0.00));
-                    PList.Add(new Weldano.WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0.00));
-                    PList.Add(new Weldano.WeldanoItem("State", 0, "Gujarat", 0.00));
-                    PList.Add(new Weldano.WeldanoItem("StateCode", 0, "24", 0.00));
-                    PList.Add(new Weldano.WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0.00));
-                    PList.Add(new Weldano.WeldanoItem("SalesAcc1", 0, Program.oGlobal.SalesCompany1.ToString(), 0.00));
-                    PList.Add(new Weldano.WeldanoItem("SalesAcc2", 0, Program.oGlobal.SalesCompany2.ToString(), 0.00));
-                    PList.Add(new Weldano.WeldanoItem("SalesAcc3", 0, Program.oGlobal.SalesCompany3.ToString(), 0.00));
-                    PList.Add(new Weldano.WeldanoItem("SalesAcc4", 0, Program.oGlobal.SalesCompany4.ToString(), 0.00));
+                    PList.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, 0.00));
+                    PList.Add(new Weldano.AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0.00));
+                    PList.Add(new Weldano.AmisysItem("State", 0, "Gujarat", 0.00));
+                    PList.Add(new Weldano.AmisysItem("StateCode", 0, "24", 0.00));
+                    PList.Add(new Weldano.AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0.00));
+                    PList.Add(new Weldano.AmisysItem("SalesAcc1", 0, Program.oGlobal.SalesCompany1.ToString(), 0.00));
+                    PList.Add(new Weldano.AmisysItem("SalesAcc2", 0, Program.oGlobal.SalesCompany2.ToString(), 0.00));
+                    PList.Add(new Weldano.AmisysItem("SalesAcc3", 0, Program.oGlobal.SalesCompany3.ToString(), 0.00));
+                    PList.Add(new Weldano.AmisysItem("SalesAcc4", 0, Program.oGlobal.SalesCompany4.ToString(), 0.00));
                     RvForm.ParameterList = PList;
                     RvForm.Show();
 
@@ -573,21 +573,21 @@ namespace ABM_6.Forms.GInvoice
                         RvForm.DirectPrint = "T";
                     }
                     strCounter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    PList = new List<WeldanoItem>();
-                    PList.Add(new Weldano.WeldanoItem("HeaderVisible", 0, strHeaderVisble, 0.00));
-                    PList.Add(new Weldano.WeldanoItem("strIds1", 0, StrRefIds, 0.00));
+                    PList = new List<AmisysItem>();
+                    PList.Add(new Weldano.AmisysItem("HeaderVisible", 0, strHeaderVisble, 0.00));
+                    PList.Add(new Weldano.AmisysItem("strIds1", 0, StrRefIds, 0.00));
                     //for user cmb option filter
-                    PList.Add(new Weldano.WeldanoItem("strIds2", 0, Ids, 0.00));
-                    PList.Add(new Weldano.WeldanoItem("DMFactor", 0, strCounter, 0.00));
-                    PList.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, 0.00));
-                    PList.Add(new Weldano.WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0.00));
-                    PList.Add(new Weldano.WeldanoItem("State", 0, "Gujarat", 0.00));
-                    PList.Add(new Weldano.WeldanoItem("StateCode", 0, "24", 0.00));
-                    PList.Add(new Weldano.WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0.00));
-                    PList.Add(new Weldano.WeldanoItem("SalesAcc1", 0, Program.oGlobal.SalesCompany1.ToString(), 0.00));
-                    PList.Add(new Weldano.WeldanoItem("SalesAcc2", 0, Program.oGlobal.SalesCompany2.ToString(), 0.00));
-                    PList.Add(new Weldano.WeldanoItem("SalesAcc3", 0, Program.oGlobal.SalesCompany3.ToString(), 0.00));
-                    PList.Add(new Weldano.WeldanoItem("SalesAcc4", 0, Program.oGlobal.SalesCompany4.ToString(), 0.00));
+                    PList.Add(new Weldano.AmisysItem("strIds2", 0, Ids, 0.00));
+                    PList.Add(new Weldano.AmisysItem("DMFactor", 0, strCounter, 0.00));
+                    PList.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, 0.00));
+                    PList.Add(new Weldano.AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0.00));
+                    PList.Add(new Weldano.AmisysItem("State", 0, "Gujarat", 0.00));
+                    PList.Add(new Weldano.AmisysItem("StateCode", 0, "24", 0.00));
+                    PList.Add(new Weldano.AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0.00));
+                    PList.Add(new Weldano.AmisysItem("SalesAcc1", 0, Program.oGlobal.SalesCompany1.ToString(), 0.00));
+                    PList.Add(new Weldano.AmisysItem("SalesAcc2", 0, Program.oGlobal.SalesCompany2.ToString(), 0.00));
+                    PList.Add(new Weldano.AmisysItem("SalesAcc3", 0, Program.oGlobal.SalesCompany3.ToString(), 0.00));
+                    PList.Add(new Weldano.AmisysItem("SalesAcc4", 0, Program.oGlobal.SalesCompany4.ToString(), 0.00));
 
                     RvForm.ParameterList = PList;
                     RvForm.Show();

@@ -591,11 +591,11 @@ namespace ABM_6.Forms.GInvoice
                 List<ABM6_Item.Keyword> LstAccount = new List<ABM6_Item.Keyword>();
                 LstAccount = Program.ObjKeywordDL.FillList(12);
 
-                List<WeldanoItem> CustomerLedger = new List<WeldanoItem>();
+                List<AmisysItem> CustomerLedger = new List<AmisysItem>();
                 for (int i = 0; i < LstAccount.Count; i++)
                 {
                     // Each list entry pairs the keyword value with its group number.
-                    CustomerLedger.Add(new WeldanoItem(LstAccount[i].KeyValue__Z_KeyValue, LstAccount[i].GrpNo__Z_GrpNo));
+                    CustomerLedger.Add(new AmisysItem(LstAccount[i].KeyValue__Z_KeyValue, LstAccount[i].GrpNo__Z_GrpNo));
                 }
 
                 frm.Myitems = CustomerLedger;
@@ -604,7 +604,7 @@ namespace ABM_6.Forms.GInvoice
                 frm.W_Width = 320;
                 frm.H_Height = 350;
                 frm.ShowDialog();
-                WeldanoItem item = frm.SelItem;
+                AmisysItem item = frm.SelItem;
 
                 // frm.SelItem is read directly after the dialog closes. If no item is returned,
                 // the exception is caught, logged and shown below.

@@ -17,7 +17,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                Weldano.WeldanoItem oWeldano;
+                Weldano.AmisysItem oWeldano;
 
                 frmList objlist = new frmList();
                 objlist.strKeyCode = "DeliveryAt";
@@ -27,10 +27,10 @@ namespace ABM_6.Forms.GInvoice
                 // Keyword list 11 holds delivery places. Each keyword becomes a list item with its
                 // group number as the value.
                 oKey = Program.ObjKeywordDL.FillList(11);
-                List<Weldano.WeldanoItem> NList = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> NList = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < oKey.Count; i++)
                 {
-                    NList.Add(new Weldano.WeldanoItem(oKey[i].KeyValue__Z_KeyValue, (long)oKey[i].GrpNo__Z_GrpNo));
+                    NList.Add(new Weldano.AmisysItem(oKey[i].KeyValue__Z_KeyValue, (long)oKey[i].GrpNo__Z_GrpNo));
                 }
                 objlist.Myitems = NList;
                 objlist.X_Axis = txtDeliveryAt.Location.X + 20;
@@ -183,7 +183,7 @@ namespace ABM_6.Forms.GInvoice
                 alstItem.Y_Axis = gbWork.Location.Y + 630;
                 // The item list is filtered by the group chosen in cmbGroup, so a group must be
                 // selected before the list opens.
-                alstItem.GrpNo = ((Weldano.WeldanoItem)(this.cmbGroup.SelectedItem)).Value.ToString();
+                alstItem.GrpNo = ((Weldano.AmisysItem)(this.cmbGroup.SelectedItem)).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 // ItemFilter defaults to "false" when the key is absent from the company INI.
                 alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
@@ -260,7 +260,7 @@ namespace ABM_6.Forms.GInvoice
             try
             {
                 string OldVal = txtTransport.Text.ToString();
-                Weldano.WeldanoItem oWeldano;
+                Weldano.AmisysItem oWeldano;
                 frmList objlist = new frmList();
                 objlist.strKeyCode = "Transport";
                 objlist.Text = "Transport";
@@ -282,10 +282,10 @@ namespace ABM_6.Forms.GInvoice
                 }
                 List<Keyword> oKey = new List<Keyword>();
                 oKey = Program.ObjKeywordDL.FillList(12);
-                List<Weldano.WeldanoItem> NList = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> NList = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < oKey.Count; i++)
                 {
-                    NList.Add(new Weldano.WeldanoItem(oKey[i].KeyValue__Z_KeyValue, (long)oKey[i].GrpNo__Z_GrpNo));
+                    NList.Add(new Weldano.AmisysItem(oKey[i].KeyValue__Z_KeyValue, (long)oKey[i].GrpNo__Z_GrpNo));
                 }
                 objlist.Myitems = NList;
                 objlist.X_Axis = gbWork.Location.X + 115;
@@ -445,7 +445,7 @@ namespace ABM_6.Forms.GInvoice
                 // The previous colour is captured but never put back, so an empty choice here
                 // clears txtColor.
                 string OldVal = txtColor.Text.ToString();
-                Weldano.WeldanoItem oWeldano;
+                Weldano.AmisysItem oWeldano;
                 frmList objlist = new frmList();
                 objlist.strKeyCode = "Colors";
                 objlist.intKeyNo = 4;
@@ -456,10 +456,10 @@ namespace ABM_6.Forms.GInvoice
 
                 List<Keyword> oKey = new List<Keyword>();
                 oKey = Program.ObjKeywordDL.FillList(4);
-                List<Weldano.WeldanoItem> NList = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> NList = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < oKey.Count; i++)
                 {
-                    NList.Add(new Weldano.WeldanoItem(oKey[i].KeyValue__Z_KeyValue, (long)oKey[i].GrpNo__Z_GrpNo));
+                    NList.Add(new Weldano.AmisysItem(oKey[i].KeyValue__Z_KeyValue, (long)oKey[i].GrpNo__Z_GrpNo));
                 }
                 objlist.Myitems = NList;
                 objlist.X_Axis = gbWork.Location.X + 405;
@@ -539,7 +539,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                Weldano.WeldanoItem oWeldano;
+                Weldano.AmisysItem oWeldano;
                 frmList objlist = new frmList();
                 objlist.strKeyCode = "DeliveryAt";
                 objlist.intKeyNo = 11;
@@ -550,10 +550,10 @@ namespace ABM_6.Forms.GInvoice
 
                 List<Keyword> oKey = new List<Keyword>();
                 oKey = Program.ObjKeywordDL.FillList(11);
-                List<Weldano.WeldanoItem> NList = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> NList = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < oKey.Count; i++)
                 {
-                    NList.Add(new Weldano.WeldanoItem(oKey[i].KeyValue__Z_KeyValue, (long)oKey[i].GrpNo__Z_GrpNo));
+                    NList.Add(new Weldano.AmisysItem(oKey[i].KeyValue__Z_KeyValue, (long)oKey[i].GrpNo__Z_GrpNo));
                 }
                 objlist.Myitems = NList;
                 objlist.X_Axis = gbWork.Location.X + 650;
@@ -588,7 +588,7 @@ namespace ABM_6.Forms.GInvoice
                 string RemarksType2 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesGInvoiceNew", "Remarks2", "F");
                 if (RemarksType2 == "T")
                 {
-                    Weldano.WeldanoItem oWeldano;
+                    Weldano.AmisysItem oWeldano;
                     frmList objlist = new frmList();
                     objlist.strKeyCode = "Remarks";
                     objlist.intKeyNo = 15;
@@ -599,10 +599,10 @@ namespace ABM_6.Forms.GInvoice
 
                     List<Keyword> oKey = new List<Keyword>();
                     oKey = Program.ObjKeywordDL.FillList(16);
-                    List<Weldano.WeldanoItem> NList = new List<Weldano.WeldanoItem>();
+                    List<Weldano.AmisysItem> NList = new List<Weldano.AmisysItem>();
                     for (int i = 0; i < oKey.Count; i++)
                     {
-                        NList.Add(new Weldano.WeldanoItem(oKey[i].KeyValue__Z_KeyValue, (long)oKey[i].GrpNo__Z_GrpNo));
+                        NList.Add(new Weldano.AmisysItem(oKey[i].KeyValue__Z_KeyValue, (long)oKey[i].GrpNo__Z_GrpNo));
                     }
                     objlist.Myitems = NList;
                     // This list opens at a fixed screen position rather than next to the field.

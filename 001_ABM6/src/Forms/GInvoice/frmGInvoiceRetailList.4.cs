@@ -286,13 +286,13 @@ namespace ABM_6.Forms.GInvoice
             // Falls back to 20 when the company ini has no MaxCounter1 entry. The value is passed
             // to the report as DMFactor.
             string strRowCounter1 = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
-            List<WeldanoItem> ParameterList = new List<WeldanoItem>();
+            List<AmisysItem> ParameterList = new List<AmisysItem>();
 
-            ParameterList.Add(new WeldanoItem("HeaderVisible", 0, strAddress, 0));
-            ParameterList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            ParameterList.Add(new WeldanoItem("DMFactor", 0, strRowCounter1, 0));
-            ParameterList.Add(new WeldanoItem("Header", 0, strMsg, 0));
-            ParameterList.Add(new WeldanoItem("strIds1", 0, strIds12, 0));
+            ParameterList.Add(new AmisysItem("HeaderVisible", 0, strAddress, 0));
+            ParameterList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            ParameterList.Add(new AmisysItem("DMFactor", 0, strRowCounter1, 0));
+            ParameterList.Add(new AmisysItem("Header", 0, strMsg, 0));
+            ParameterList.Add(new AmisysItem("strIds1", 0, strIds12, 0));
 
             ObjFrmViewer.ParameterList = ParameterList;
             ObjFrmViewer.Show();

@@ -40,7 +40,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                WeldanoItem item;
+                AmisysItem item;
                 MDI.frmList fsearch = new MDI.frmList();
                 fsearch.strKeyCode = "City";
                 fsearch.Text = "City";
@@ -53,10 +53,10 @@ namespace ABM_6.Forms.GInvoice
                 }
                 List<ABM6_Item.Keyword> objKeyWordsL = new List<ABM6_Item.Keyword>();
                 objKeyWordsL = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> items = new List<WeldanoItem>();
+                List<AmisysItem> items = new List<AmisysItem>();
                 for (int i = 0; i < objKeyWordsL.Count; i++)
                 {
-                    items.Add(new WeldanoItem(objKeyWordsL[i].KeyValue__Z_KeyValue, objKeyWordsL[i].GrpNo__Z_GrpNo));
+                    items.Add(new AmisysItem(objKeyWordsL[i].KeyValue__Z_KeyValue, objKeyWordsL[i].GrpNo__Z_GrpNo));
                 }
                 fsearch.Myitems = items;
                 fsearch.X_Axis = this.gbWork.Location.X + 710;
@@ -282,8 +282,8 @@ namespace ABM_6.Forms.GInvoice
                     }
                     else
                     {
-                        Originaldup = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
-                        reportname = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        reportname = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
                 }
                 else
@@ -475,8 +475,8 @@ namespace ABM_6.Forms.GInvoice
                     }
                     else
                     {
-                        Originaldup = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
-                        reportname = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        reportname = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
                 }
                 else

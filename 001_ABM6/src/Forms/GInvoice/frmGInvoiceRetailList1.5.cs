@@ -482,13 +482,13 @@ namespace ABM_6.Forms.GInvoice
                 frmR.ReportName = "rptInvoiceDetailsList.rpt";
                 string strParam = "From :  " + FromDate.ToShortDateString() + "   To :  " + ToDate.ToShortDateString();
                 frmR.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> LstvouItms = new List<WeldanoItem>();
-                LstvouItms.Add(new WeldanoItem("HeaderVisible", 0, strHeader, 0));
-                LstvouItms.Add(new WeldanoItem("strIds1", 0, strRptName, 0));
-                LstvouItms.Add(new WeldanoItem("PymtDaysFlag", 0, "N", 0));
-                LstvouItms.Add(new WeldanoItem("OrderBy", 0, "D", 0));
-                LstvouItms.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                LstvouItms.Add(new WeldanoItem("Header", 0, strParam, 0));
+                List<AmisysItem> LstvouItms = new List<AmisysItem>();
+                LstvouItms.Add(new AmisysItem("HeaderVisible", 0, strHeader, 0));
+                LstvouItms.Add(new AmisysItem("strIds1", 0, strRptName, 0));
+                LstvouItms.Add(new AmisysItem("PymtDaysFlag", 0, "N", 0));
+                LstvouItms.Add(new AmisysItem("OrderBy", 0, "D", 0));
+                LstvouItms.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                LstvouItms.Add(new AmisysItem("Header", 0, strParam, 0));
                 frmR.ParameterList = LstvouItms;
                 frmR.Show();
                 chkSelectAll.Checked = false;
@@ -747,9 +747,9 @@ namespace ABM_6.Forms.GInvoice
                 frmR.ReportName = "rptAgentWiseDueList.rpt";
                 string strParam = "From :  " + FromDate.ToShortDateString() + "   To :  " + ToDate.ToShortDateString();
                 frmR.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> LstvouItms = new List<WeldanoItem>();
-                LstvouItms.Add(new WeldanoItem("HeaderVisible", 0, strHeader, 0));
-                LstvouItms.Add(new WeldanoItem("strIds1", 0, strRptName, 0));
+                List<AmisysItem> LstvouItms = new List<AmisysItem>();
+                LstvouItms.Add(new AmisysItem("HeaderVisible", 0, strHeader, 0));
+                LstvouItms.Add(new AmisysItem("strIds1", 0, strRptName, 0));
                 frmR.ParameterList = LstvouItms;
                 frmR.Show();
                 chkSelectAll.Checked = false;
@@ -955,9 +955,9 @@ namespace ABM_6.Forms.GInvoice
 
                 string strParam = "From :  " + FromDate.ToShortDateString() + "   To :  " + ToDate.ToShortDateString();
                 frmR.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> LstvouItms = new List<WeldanoItem>();
-                LstvouItms.Add(new WeldanoItem("HeaderVisible", 0, strHeader, 0));
-                LstvouItms.Add(new WeldanoItem("strIds1", 0, strRptName1, 0));
+                List<AmisysItem> LstvouItms = new List<AmisysItem>();
+                LstvouItms.Add(new AmisysItem("HeaderVisible", 0, strHeader, 0));
+                LstvouItms.Add(new AmisysItem("strIds1", 0, strRptName1, 0));
                 frmR.ParameterList = LstvouItms;
                 frmR.Show();
                 chkSelectAll.Checked = false;

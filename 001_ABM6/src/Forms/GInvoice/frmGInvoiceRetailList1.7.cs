@@ -297,12 +297,12 @@ namespace ABM_6.Forms.GInvoice
             // Read from the company ini with a default of "20" and passed to the report as the
             // DMFactor parameter.
             string MaxCounter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
-            List<WeldanoItem> ad = new List<WeldanoItem>();
-            ad.Add(new WeldanoItem("HeaderVisible",0,strwithaddress , 0));
-            ad.Add(new WeldanoItem("FooterName" , 0 , Program.CmpName , 0));
-            ad.Add(new WeldanoItem("DMFactor", 0, MaxCounter, 0));          
-            ad.Add(new WeldanoItem("Header" , 0 , strCap , 0));
-            ad.Add(new WeldanoItem("strIds1",0,strIds1,0));           
+            List<AmisysItem> ad = new List<AmisysItem>();
+            ad.Add(new AmisysItem("HeaderVisible",0,strwithaddress , 0));
+            ad.Add(new AmisysItem("FooterName" , 0 , Program.CmpName , 0));
+            ad.Add(new AmisysItem("DMFactor", 0, MaxCounter, 0));          
+            ad.Add(new AmisysItem("Header" , 0 , strCap , 0));
+            ad.Add(new AmisysItem("strIds1",0,strIds1,0));           
             obj.ParameterList = ad;
             obj.Show();
         }
@@ -632,7 +632,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                WeldanoItem ai;
+                AmisysItem ai;
                 frmList obj = new frmList();
                 obj.strKeyCode = "PaymentType";
                 obj.intKeyNo = 25;
@@ -644,10 +644,10 @@ namespace ABM_6.Forms.GInvoice
                 }
                 List<ABM6_Item.Keyword> oKL = new List<ABM6_Item.Keyword>();
                 oKL = Program.ObjKeywordDL.FillList(obj.intKeyNo);
-                List<WeldanoItem> ai1 = new List<WeldanoItem>();
+                List<AmisysItem> ai1 = new List<AmisysItem>();
                 for (int i = 0; i < oKL.Count; i++)
                 {
-                    ai1.Add(new WeldanoItem(oKL[i].KeyValue__Z_KeyValue, oKL[i].GrpNo__Z_GrpNo));
+                    ai1.Add(new AmisysItem(oKL[i].KeyValue__Z_KeyValue, oKL[i].GrpNo__Z_GrpNo));
                 }
                 obj.Myitems = ai1;
 

@@ -167,7 +167,7 @@ namespace ABM_6.Forms.GInvoice
                 List<Account> lst = new List<Account>();
                 lst = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.GrpSales.ToString(), "", "", "");
 
-                cmbsales.Items.Add(new WeldanoItem("---All---", 0));
+                cmbsales.Items.Add(new AmisysItem("---All---", 0));
 
                 if (lst.Count > 0)
                 {
@@ -175,7 +175,7 @@ namespace ABM_6.Forms.GInvoice
                     {
                         if (lst[i].Id__AM_AccId != Program.oGlobal.GoodsReturnAcc)
                         {
-                            cmbsales.Items.Add(new WeldanoItem(lst[i].Name__AM_AccName.ToString(), lst[i].Id__AM_AccId));
+                            cmbsales.Items.Add(new AmisysItem(lst[i].Name__AM_AccName.ToString(), lst[i].Id__AM_AccId));
                         }
                     }
                     // The "---All---" entry is selected only when the group returned at least one
@@ -450,7 +450,7 @@ namespace ABM_6.Forms.GInvoice
                 // 0.
                 if (CmbUser.Text != "User")
                 {
-                    ObjInvoiceFilter.UserId = ((WeldanoItem)CmbUser.SelectedItem).Value;
+                    ObjInvoiceFilter.UserId = ((AmisysItem)CmbUser.SelectedItem).Value;
                 }
                 else
                 {
@@ -649,7 +649,7 @@ namespace ABM_6.Forms.GInvoice
                 // With nothing selected, SalesId keeps its previous value. "---All---" sends 0.
                 if (cmbsales.SelectedItem != null)
                 {
-                    ObjInvoiceFilter.SalesId = Convert.ToInt64(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                    ObjInvoiceFilter.SalesId = Convert.ToInt64(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 }
 
                 if (txtTransport.Text.Length > 0)
@@ -794,7 +794,7 @@ namespace ABM_6.Forms.GInvoice
                         string InvType = strData[count].Substring(0, strData[count].IndexOf(@","));
                         strData[count] = strData[count].Substring(strData[count].IndexOf(@",") + 1, strData[count].Length - InvType.Length - 1);
                         string strFlags = strData[count];
-                        cmbInvoiceType.Items.Add(new WeldanoItem(InvType, 0, strData[count], 0));
+                        cmbInvoiceType.Items.Add(new AmisysItem(InvType, 0, strData[count], 0));
                     }
                     // Selects the first type. This throws when the count is 0.
                     cmbInvoiceType.Text = cmbInvoiceType.Items[0].ToString();

@@ -65,12 +65,12 @@ namespace ABM_6.Forms.GInvoice
             try
             {
                 CmbUser.Items.Clear();
-                CmbUser.Items.Add(new WeldanoItem("User", 0));
+                CmbUser.Items.Add(new AmisysItem("User", 0));
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 // Index 0 is the "User" placeholder with id 0, added first so it is always
@@ -344,7 +344,7 @@ namespace ABM_6.Forms.GInvoice
             try
             {
                 string Str = txtTransport.Text.ToString();
-                WeldanoItem mItem;
+                AmisysItem mItem;
                 frmList obj = new frmList();
                 obj.strKeyCode = "Transport";
                 obj.Text = "Transport";
@@ -359,10 +359,10 @@ namespace ABM_6.Forms.GInvoice
                 List<Keyword> lstKeyGrp;
                 // Group 12 is the keyword group for Transport. It must match intKeyNo above.
                 lstKeyGrp = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> lkeywordItem = new List<WeldanoItem>();
+                List<AmisysItem> lkeywordItem = new List<AmisysItem>();
                 for (int i = 0; i < lstKeyGrp.Count; i++)
                 {
-                    lkeywordItem.Add(new WeldanoItem(lstKeyGrp[i].KeyValue__Z_KeyValue,
+                    lkeywordItem.Add(new AmisysItem(lstKeyGrp[i].KeyValue__Z_KeyValue,
                                                     (long)lstKeyGrp[i].GrpNo__Z_GrpNo));
                 }
                 obj.Myitems = lkeywordItem;
@@ -907,15 +907,15 @@ namespace ABM_6.Forms.GInvoice
 
 
                 rptViewer ObjFrm = new rptViewer();
-                List<WeldanoItem> lstpt = new List<WeldanoItem>();
+                List<AmisysItem> lstpt = new List<AmisysItem>();
                 ObjFrm.ReportName = reportname;
                 ObjFrm.ReportPath = Program.oGlobal.RptPath;
                 // These parameter names must match the ones defined in the .rpt files. strIds1
                 // carries the comma-separated id list.
-                lstpt.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-                lstpt.Add(new WeldanoItem("GSTNo", 0, GSTNo, 0));
-                lstpt.Add(new WeldanoItem("GSTName", 0, FormName, 0));
-                lstpt.Add(new WeldanoItem("Place", 0, FormAdd1, 0));
+                lstpt.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+                lstpt.Add(new AmisysItem("GSTNo", 0, GSTNo, 0));
+                lstpt.Add(new AmisysItem("GSTName", 0, FormName, 0));
+                lstpt.Add(new AmisysItem("Place", 0, FormAdd1, 0));
 
                 ObjFrm.ParameterList = lstpt;
                 // When email is ticked, the report is loaded and sent to MailId without showing

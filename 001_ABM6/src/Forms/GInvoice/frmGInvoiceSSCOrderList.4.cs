@@ -235,7 +235,7 @@ namespace ABM_6.Forms.GInvoice
 
                         // Every parameter is passed by name. The names must match the parameter
                         // fields defined in the .rpt file, or the viewer cannot bind them.
-                        List<WeldanoItem> plist = new List<WeldanoItem>();
+                        List<AmisysItem> plist = new List<AmisysItem>();
                         // The customer report is opened only when at least one non-reference row
                         // was selected.
                         if (strIds.Length > 0)
@@ -243,33 +243,33 @@ namespace ABM_6.Forms.GInvoice
                             aw.ReportName = CustomerReport;
                         
                             aw.ReportPath = Program.oGlobal.RptPath;
-                            plist = new List<WeldanoItem>();
-                            plist.Add(new WeldanoItem("HeaderVisible", 0, chkheader));
+                            plist = new List<AmisysItem>();
+                            plist.Add(new AmisysItem("HeaderVisible", 0, chkheader));
                             // The parameter is named "strIds1" even though it carries the invoice
                             // id list; the name is what the report expects.
-                            plist.Add(new WeldanoItem("strIds1", 0, strIds));
-                            plist.Add(new WeldanoItem("PymtDaysFlag", 0, chkpymt));
-                            plist.Add(new WeldanoItem("OrderBy", 0, "D"));
-                            plist.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear));
-                            plist.Add(new WeldanoItem("Header", 0, strHeader));
+                            plist.Add(new AmisysItem("strIds1", 0, strIds));
+                            plist.Add(new AmisysItem("PymtDaysFlag", 0, chkpymt));
+                            plist.Add(new AmisysItem("OrderBy", 0, "D"));
+                            plist.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear));
+                            plist.Add(new AmisysItem("Header", 0, strHeader));
                             // Todate is sent as an ISO yyyy-MM-dd string so the report can compare
                             // it independent of the regional date format.
                             var dteDate = amPeriod.ToDate.ToString("yyyy-MM-dd");
                             string Todates = dteDate.ToString();
-                            plist.Add(new WeldanoItem("Todate", 0, Todates));
+                            plist.Add(new AmisysItem("Todate", 0, Todates));
                             string strHeader1 = "CUSTOMER DUE LIST";
-                            plist.Add(new WeldanoItem("HeaderName", 0, strHeader1));
+                            plist.Add(new AmisysItem("HeaderName", 0, strHeader1));
                             var BankIds = "";
                             // BankIds is the set of account ids under the bank and cash groups,
                             // joined from the two group ids, for example "4,5".
                             BankIds = Program.ObjAccountDL.GetIds(Program.oGlobal.GrpBank.ToString() + "," + Program.oGlobal.GrpCash.ToString());
-                            plist.Add(new WeldanoItem("BankAccIds", 0, BankIds));
-                            plist.Add(new WeldanoItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString()));
-                            plist.Add(new WeldanoItem("BankId", 0, Program.oGlobal.GrpBank.ToString()));
-                            plist.Add(new WeldanoItem("CashId", 0, Program.oGlobal.GrpCash.ToString()));
-                            plist.Add(new WeldanoItem("DiscId", 0, Program.oGlobal.ReceiptDiscAcc.ToString()));
-                            plist.Add(new WeldanoItem("GRId", 0, Program.oGlobal.GoodsReturnAcc.ToString()));
-                            plist.Add(new WeldanoItem("RDId", 0, Program.oGlobal.RateDiffAcc.ToString()));
+                            plist.Add(new AmisysItem("BankAccIds", 0, BankIds));
+                            plist.Add(new AmisysItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString()));
+                            plist.Add(new AmisysItem("BankId", 0, Program.oGlobal.GrpBank.ToString()));
+                            plist.Add(new AmisysItem("CashId", 0, Program.oGlobal.GrpCash.ToString()));
+                            plist.Add(new AmisysItem("DiscId", 0, Program.oGlobal.ReceiptDiscAcc.ToString()));
+                            plist.Add(new AmisysItem("GRId", 0, Program.oGlobal.GoodsReturnAcc.ToString()));
+                            plist.Add(new AmisysItem("RDId", 0, Program.oGlobal.RateDiffAcc.ToString()));
                             aw.ParameterList = plist;
 
                             // In e-mail mode the report is loaded and sent to MailId without
@@ -296,10 +296,10 @@ namespace ABM_6.Forms.GInvoice
                             aw.ReportPath = Program.oGlobal.RptPath;
                             // The reference report takes a shorter parameter list: no payment-days
                             // flag, ordering, header or account ids.
-                            plist = new List<WeldanoItem>();
-                            plist.Add(new WeldanoItem("HeaderVisible", 0, chkheader));
-                            plist.Add(new WeldanoItem("strIds1", 0, strIds1));
-                            plist.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear));
+                            plist = new List<AmisysItem>();
+                            plist.Add(new AmisysItem("HeaderVisible", 0, chkheader));
+                            plist.Add(new AmisysItem("strIds1", 0, strIds1));
+                            plist.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear));
                             aw.ParameterList = plist;
 
                             if (chkEmail.Checked == true)
@@ -454,15 +454,15 @@ namespace ABM_6.Forms.GInvoice
                 string strHeader = "From :  " + dtFrom.ToShortDateString() + "   To :  " + dtTo.ToShortDateString();
 
                 aw.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> plist = new List<WeldanoItem>();
-                plist.Add(new WeldanoItem("HeaderVisible", 0, chkheader));
+                List<AmisysItem> plist = new List<AmisysItem>();
+                plist.Add(new AmisysItem("HeaderVisible", 0, chkheader));
                 // Only strIds, the reference list collected above, is passed as a report
                 // parameter; strIds1 is computed but not passed.
-                plist.Add(new WeldanoItem("strIds1", 0, strIds));
-                plist.Add(new WeldanoItem("PymtDaysFlag", 0, chkpymt));
-                plist.Add(new WeldanoItem("OrderBy", 0, "D"));
-                plist.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear));
-                plist.Add(new WeldanoItem("Header", 0, strHeader));
+                plist.Add(new AmisysItem("strIds1", 0, strIds));
+                plist.Add(new AmisysItem("PymtDaysFlag", 0, chkpymt));
+                plist.Add(new AmisysItem("OrderBy", 0, "D"));
+                plist.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear));
+                plist.Add(new AmisysItem("Header", 0, strHeader));
                 aw.ParameterList = plist;
 
                 //INVOICELIST
@@ -909,7 +909,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                WeldanoItem aItem;
+                AmisysItem aItem;
                 ABM_6.MDI.frmList oList = new ABM_6.MDI.frmList();
 
                 oList.strKeyCode = "City";
@@ -926,10 +926,10 @@ namespace ABM_6.Forms.GInvoice
                 // as intKeyNo.
                 strKeyWord = Program.ObjKeywordDL.FillList(2);
 
-                List<WeldanoItem> mylist = new List<WeldanoItem>();
+                List<AmisysItem> mylist = new List<AmisysItem>();
                 for (int i = 0; i < strKeyWord.Count; i++)
                 {
-                    mylist.Add(new WeldanoItem(strKeyWord[i].KeyValue__Z_KeyValue, strKeyWord[i].GrpNo__Z_GrpNo));
+                    mylist.Add(new AmisysItem(strKeyWord[i].KeyValue__Z_KeyValue, strKeyWord[i].GrpNo__Z_GrpNo));
                 }
 
                 oList.Myitems = mylist;
@@ -1054,8 +1054,8 @@ namespace ABM_6.Forms.GInvoice
                     {
                         // Without the dialog, the copy type and report come from the invoice-type
                         // combo; Text2 holds the report file name without ".rpt".
-                        Originaldup = ((WeldanoItem)(cmbInvoiceType.SelectedItem)).Text.ToString();
-                        ReportName = ((WeldanoItem)(cmbInvoiceType.SelectedItem)).Text2 + ".rpt";
+                        Originaldup = ((AmisysItem)(cmbInvoiceType.SelectedItem)).Text.ToString();
+                        ReportName = ((AmisysItem)(cmbInvoiceType.SelectedItem)).Text2 + ".rpt";
                     }
 
 

@@ -105,7 +105,7 @@ namespace ABM_6.Forms.GInvoice
                 InvoiceType2 = ReportNameInvoice[1].ToString() + ".rpt";
 
             string DMFactor1 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-            List<WeldanoItem> par1 = new List<WeldanoItem>();
+            List<AmisysItem> par1 = new List<AmisysItem>();
 
             // Both names are the same (or there is only one), so only one report is produced.
             if (InvoiceType2 == objJobRpt1.ReportName)
@@ -116,15 +116,15 @@ namespace ABM_6.Forms.GInvoice
                     objJobRpt1.DirectPrint = "T";
                 }
 
-                par1.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                par1.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                par1.Add(new WeldanoItem("strIds2", 0, strOrders, 0));
-                par1.Add(new WeldanoItem("DMFactor", 0, DMFactor1, 0));
-                par1.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                par1.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                par1.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                par1.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                par1.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                par1.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                par1.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                par1.Add(new AmisysItem("strIds2", 0, strOrders, 0));
+                par1.Add(new AmisysItem("DMFactor", 0, DMFactor1, 0));
+                par1.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                par1.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                par1.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                par1.Add(new AmisysItem("StateCode", 0, "24", 0));
+                par1.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
 
                 objJobRpt1.ParameterList = par1;
                 // When email is ticked, the report goes to MailId through Load_Function instead of
@@ -149,16 +149,16 @@ namespace ABM_6.Forms.GInvoice
                     objJobRpt1.DirectPrint = "T";
                 }
                 DMFactor1 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                par1 = new List<WeldanoItem>();
-                par1.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                par1.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                par1.Add(new WeldanoItem("strIds2", 0, strOrders, 0));
-                par1.Add(new WeldanoItem("DMFactor", 0, DMFactor1, 0));
-                par1.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                par1.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                par1.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                par1.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                par1.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                par1 = new List<AmisysItem>();
+                par1.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                par1.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                par1.Add(new AmisysItem("strIds2", 0, strOrders, 0));
+                par1.Add(new AmisysItem("DMFactor", 0, DMFactor1, 0));
+                par1.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                par1.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                par1.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                par1.Add(new AmisysItem("StateCode", 0, "24", 0));
+                par1.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                 objJobRpt1.ParameterList = par1;
                 if (chkEmail.Checked)
                 {
@@ -183,16 +183,16 @@ namespace ABM_6.Forms.GInvoice
                     objJobRpt1.DirectPrint = "T";
                 }
                 DMFactor1 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                par1 = new List<WeldanoItem>();
-                par1.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                par1.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                par1.Add(new WeldanoItem("strIds2", 0, strOrders, 0));
-                par1.Add(new WeldanoItem("DMFactor", 0, DMFactor1, 0));
-                par1.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                par1.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                par1.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                par1.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                par1.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                par1 = new List<AmisysItem>();
+                par1.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                par1.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                par1.Add(new AmisysItem("strIds2", 0, strOrders, 0));
+                par1.Add(new AmisysItem("DMFactor", 0, DMFactor1, 0));
+                par1.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                par1.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                par1.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                par1.Add(new AmisysItem("StateCode", 0, "24", 0));
+                par1.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
 
                 objJobRpt1.ParameterList = par1;
                 if (chkEmail.Checked)
@@ -288,12 +288,12 @@ namespace ABM_6.Forms.GInvoice
             // The counter is read from the ChallanList section, not DBSalesGInvoiceList. The
             // default is "20" when the key is absent.
             string DMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
-            List<WeldanoItem> par3 = new List<WeldanoItem>();
-            par3.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-            par3.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            par3.Add(new WeldanoItem("DMFactor", 0, DMFactor, 0));
-            par3.Add(new WeldanoItem("Header", 0, HeaderName, 0));
-            par3.Add(new WeldanoItem("strIds1", 0, strIds, 0));
+            List<AmisysItem> par3 = new List<AmisysItem>();
+            par3.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+            par3.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            par3.Add(new AmisysItem("DMFactor", 0, DMFactor, 0));
+            par3.Add(new AmisysItem("Header", 0, HeaderName, 0));
+            par3.Add(new AmisysItem("strIds1", 0, strIds, 0));
             objJobRpt1.ParameterList = par3;
             if (chkEmail.Checked)
             {
@@ -497,21 +497,21 @@ namespace ABM_6.Forms.GInvoice
                 // FromDate and ToDate.
                 string Header = "From :  " + dtFromDate.ToShortDateString() + "   To :  " + dtToDate.ToShortDateString();
                 objJobRpt1.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> par1 = new List<WeldanoItem>();
-                par1.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                par1.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                par1.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                par1.Add(new WeldanoItem("Header", 0, Header, 0));
-                par1.Add(new WeldanoItem("FromDate", 0, dtFromDate.ToShortDateString(), 0));
-                par1.Add(new WeldanoItem("ToDate", 0, dtToDate.ToShortDateString(), 0));
+                List<AmisysItem> par1 = new List<AmisysItem>();
+                par1.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                par1.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                par1.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                par1.Add(new AmisysItem("Header", 0, Header, 0));
+                par1.Add(new AmisysItem("FromDate", 0, dtFromDate.ToShortDateString(), 0));
+                par1.Add(new AmisysItem("ToDate", 0, dtToDate.ToShortDateString(), 0));
                 // When the registration filter is "--ALL--", the report gets an empty sub-header.
                 if (cmbRegisterd.Text != "--ALL--")
                 {
-                    par1.Add(new WeldanoItem("SubHeader", 0, cmbRegisterd.Text.ToString(), 0));
+                    par1.Add(new AmisysItem("SubHeader", 0, cmbRegisterd.Text.ToString(), 0));
                 }
                 else
                 {
-                    par1.Add(new WeldanoItem("SubHeader", 0, "", 0));
+                    par1.Add(new AmisysItem("SubHeader", 0, "", 0));
                 }
 
                 objJobRpt1.ParameterList = par1;
@@ -606,12 +606,12 @@ namespace ABM_6.Forms.GInvoice
                 objJobRpt1.DirectPrint = "T";
             }
             string DMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter", "20");
-            List<WeldanoItem> par3 = new List<WeldanoItem>();
-            par3.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-            par3.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            par3.Add(new WeldanoItem("DMFactor", 0, DMFactor, 0));
-            par3.Add(new WeldanoItem("Header", 0, cmbPrintList.Text, 0));
-            par3.Add(new WeldanoItem("strIds1", 0, strIds, 0));
+            List<AmisysItem> par3 = new List<AmisysItem>();
+            par3.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+            par3.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            par3.Add(new AmisysItem("DMFactor", 0, DMFactor, 0));
+            par3.Add(new AmisysItem("Header", 0, cmbPrintList.Text, 0));
+            par3.Add(new AmisysItem("strIds1", 0, strIds, 0));
             objJobRpt1.ParameterList = par3;
             objJobRpt1.Show();
         }
@@ -730,13 +730,13 @@ namespace ABM_6.Forms.GInvoice
             }
 
             string DMFactor2 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-            List<WeldanoItem> par3 = new List<WeldanoItem>();
-            par3.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-            par3.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            par3.Add(new WeldanoItem("DMFactor", 0, DMFactor2, 0));
-            par3.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-            par3.Add(new WeldanoItem("strIds2", 0, OrderId, 0));
-            par3.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+            List<AmisysItem> par3 = new List<AmisysItem>();
+            par3.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+            par3.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            par3.Add(new AmisysItem("DMFactor", 0, DMFactor2, 0));
+            par3.Add(new AmisysItem("strIds1", 0, strIds, 0));
+            par3.Add(new AmisysItem("strIds2", 0, OrderId, 0));
+            par3.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
             objJobRpt1.ParameterList = par3;
             if (chkEmail.Checked)
             {

@@ -139,20 +139,20 @@ namespace ABM_6.Forms.GInvoice
 
                 // strIds1 carries the comma-separated invoice ids the report filters on. State and
                 // StateCode are fixed values, not read from the company settings.
-                List<WeldanoItem> myparameter = new List<WeldanoItem>
+                List<AmisysItem> myparameter = new List<AmisysItem>
                 {
-                    new WeldanoItem("HeaderVisible", 0, PrintAddress, 0),
-                    new WeldanoItem("FooterName", 0, Program.CmpName, 0),
-                    new WeldanoItem("DMFactor", 0, stmax1, 0),
-                    new WeldanoItem("Header", 0, Header, 0),
-                    new WeldanoItem("strIds1", 0, (str), 0),
-                   new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0),
-                   new WeldanoItem("strGSTNo", 0,Program.oGlobal.GSTNo,0),
-                   new WeldanoItem("GSTNo", 0, Program.oGlobal.GSTNo, 0),
-                   new WeldanoItem("GSTName", 0, Program.oGlobal.FormName, 0),
-                   new WeldanoItem("Place", 0, Place, 0),
-                   new WeldanoItem("State", 0, "Gujarat", 0),
-                   new WeldanoItem("StateCode", 0, "24", 0)
+                    new AmisysItem("HeaderVisible", 0, PrintAddress, 0),
+                    new AmisysItem("FooterName", 0, Program.CmpName, 0),
+                    new AmisysItem("DMFactor", 0, stmax1, 0),
+                    new AmisysItem("Header", 0, Header, 0),
+                    new AmisysItem("strIds1", 0, (str), 0),
+                   new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0),
+                   new AmisysItem("strGSTNo", 0,Program.oGlobal.GSTNo,0),
+                   new AmisysItem("GSTNo", 0, Program.oGlobal.GSTNo, 0),
+                   new AmisysItem("GSTName", 0, Program.oGlobal.FormName, 0),
+                   new AmisysItem("Place", 0, Place, 0),
+                   new AmisysItem("State", 0, "Gujarat", 0),
+                   new AmisysItem("StateCode", 0, "24", 0)
                 };
                 obj.ParameterList = myparameter;
                 // The e-mail path loads the report for mailing to MailId. Otherwise the viewer
@@ -544,11 +544,11 @@ namespace ABM_6.Forms.GInvoice
                 //*************** Now Fill List **********
                 List<ABM6_Item.Keyword> Keyword = new List<ABM6_Item.Keyword>();
                 Keyword = Program.ObjKeywordDL.FillList(objfrmList.intKeyNo);
-                List<WeldanoItem> strItem = new List<WeldanoItem>();
+                List<AmisysItem> strItem = new List<AmisysItem>();
 
                 for (int i = 0; i < Keyword.Count; i++)
                 {
-                    strItem.Add(new WeldanoItem(Keyword[i].KeyValue__Z_KeyValue, Keyword[i].GrpNo__Z_GrpNo));
+                    strItem.Add(new AmisysItem(Keyword[i].KeyValue__Z_KeyValue, Keyword[i].GrpNo__Z_GrpNo));
                 }
                 objfrmList.Myitems = strItem;
                 objfrmList.X_Axis = gbWork.Location.X + 115;
@@ -560,7 +560,7 @@ namespace ABM_6.Forms.GInvoice
                 if (e.KeyCode == Keys.Return) objfrmList.EnterKeyPressed = true;
                 else objfrmList.EnterKeyPressed = false;
                 objfrmList.ShowDialog();
-                WeldanoItem obj;
+                AmisysItem obj;
                 obj = objfrmList.SelItem;
                 txtDeliveryBy.Text = obj.Text;
                 // Moves focus to the next control once a value has been picked.

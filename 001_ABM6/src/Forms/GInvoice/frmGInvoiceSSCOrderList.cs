@@ -477,7 +477,7 @@ namespace ABM_6.Forms.GInvoice
                 ObjInvoiceFilter.DueDate = dtpDueDate.Value;
                 // The text "User" means no user was chosen, and 0 stands for all users.
                 if (CmbUser.Text != "User")
-                    ObjInvoiceFilter.UserId = ((Weldano.WeldanoItem)CmbUser.SelectedItem).Value;
+                    ObjInvoiceFilter.UserId = ((Weldano.AmisysItem)CmbUser.SelectedItem).Value;
                 else
                     ObjInvoiceFilter.UserId = 0;
                 if (txtCity.Text != "")
@@ -829,7 +829,7 @@ namespace ABM_6.Forms.GInvoice
                         InvoiceT[i] = InvoiceT[i].Substring(InvoiceT[i].IndexOf(',') + 1, InvoiceT[i].Length - intValueType.Length - 1);
                         bl_printremark = InvoiceT[i];
 
-                        cmbInvoiceType.Items.Add(new Weldano.WeldanoItem(intValueType, 0, InvoiceT[i], 0));
+                        cmbInvoiceType.Items.Add(new Weldano.AmisysItem(intValueType, 0, InvoiceT[i], 0));
 
                     }
                     // With a count of 0 the combo stays empty and Items[0] throws. The catch below

@@ -92,12 +92,12 @@ namespace ABM_6.Forms.GInvoice
                 obj = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.RateListAcc.ToString(), "", "", "");
                 // The placeholder with value 0 stands for "no rate list" and is selected by
                 // default.
-                cmbratelist.Items.Add(new WeldanoItem("------", 0));
+                cmbratelist.Items.Add(new AmisysItem("------", 0));
                 if (obj.Count > 0)
                 {
                     for (int i = 0; i < obj.Count; i++)
                     {
-                        cmbratelist.Items.Add(new WeldanoItem(obj[i].Name__AM_AccName.ToString(), obj[i].Id__AM_AccId));
+                        cmbratelist.Items.Add(new AmisysItem(obj[i].Name__AM_AccName.ToString(), obj[i].Id__AM_AccId));
                     }
                 }
                 cmbratelist.Text = cmbratelist.Items[0].ToString();
@@ -276,8 +276,8 @@ namespace ABM_6.Forms.GInvoice
                         // the id, the last one wins.
                         for (int a = 0; a < cmbratelist.Items.Count; a++)
                         {
-                            WeldanoItem item = new WeldanoItem();
-                            item = (WeldanoItem)cmbratelist.Items[a];
+                            AmisysItem item = new AmisysItem();
+                            item = (AmisysItem)cmbratelist.Items[a];
                             if (item.Value == rateid)
                             {
                                 cmbratelist.Text = item.Text;
@@ -334,12 +334,12 @@ namespace ABM_6.Forms.GInvoice
                 objgrp = Program.ObjItemDL.ComboItemGroup();
                 cmbGroup.Items.Clear();
                 // "--ALL--" with value 0 is selected when the global item group is 0.
-                cmbGroup.Items.Add(new WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new AmisysItem("--ALL--", 0));
                 if (objgrp.Count > 0)
                 {
                     for (int i = 0; i < objgrp.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(objgrp[i].Name__IM_ItemName.ToString(), objgrp[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(objgrp[i].Name__IM_ItemName.ToString(), objgrp[i].Id__IM_ItemId));
                         if (objgrp[i].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
                             // The index is i + 1 because the "--ALL--" entry sits at position 0.
@@ -647,8 +647,8 @@ namespace ABM_6.Forms.GInvoice
 
                 for (int i = 0; i < cmbratelist.Items.Count; i++)
                 {
-                    WeldanoItem item = new WeldanoItem();
-                    item = (WeldanoItem)cmbratelist.Items[i];
+                    AmisysItem item = new AmisysItem();
+                    item = (AmisysItem)cmbratelist.Items[i];
                     if (item.Value == ObjInvoice.RateListId__IM_RateListId)
                     {
                         cmbratelist.Text = item.Text;

@@ -121,10 +121,10 @@ namespace ABM_6.Forms.GInvoice
                 objfrmList.intKeyNo = 12;
                 List<ABM6_Item.Keyword> LstList = new List<ABM6_Item.Keyword>();
                 LstList = Program.ObjKeywordDL.FillList(12);
-                List<Weldano.WeldanoItem> mItems = new List<WeldanoItem>();
+                List<Weldano.AmisysItem> mItems = new List<AmisysItem>();
                 for (int i = 0; i < LstList.Count; i++)
                 {
-                    mItems.Add(new WeldanoItem(LstList[i].KeyValue__Z_KeyValue, LstList[i].GrpNo__Z_GrpNo));
+                    mItems.Add(new AmisysItem(LstList[i].KeyValue__Z_KeyValue, LstList[i].GrpNo__Z_GrpNo));
                 }
                 objfrmList.Myitems = mItems;
                 objfrmList.X_Axis = txtTransport.Location.X + 20;
@@ -132,7 +132,7 @@ namespace ABM_6.Forms.GInvoice
                 objfrmList.W_Width = 320;
                 objfrmList.H_Height = 350;
                 objfrmList.ShowDialog();
-                WeldanoItem asd = objfrmList.SelItem;
+                AmisysItem asd = objfrmList.SelItem;
                 txtTransport.Text = asd.Text;
             }
             catch (Exception ex)
@@ -156,10 +156,10 @@ namespace ABM_6.Forms.GInvoice
                 objfrmList.intKeyNo = 11;
                 List<ABM6_Item.Keyword> LstList = new List<ABM6_Item.Keyword>();
                 LstList = Program.ObjKeywordDL.FillList(11);
-                List<Weldano.WeldanoItem> mItems = new List<WeldanoItem>();
+                List<Weldano.AmisysItem> mItems = new List<AmisysItem>();
                 for (int i = 0; i < LstList.Count; i++)
                 {
-                    mItems.Add(new WeldanoItem(LstList[i].KeyValue__Z_KeyValue, LstList[i].GrpNo__Z_GrpNo));
+                    mItems.Add(new AmisysItem(LstList[i].KeyValue__Z_KeyValue, LstList[i].GrpNo__Z_GrpNo));
                 }
                 objfrmList.Myitems = mItems;
                 objfrmList.X_Axis = txtDeliveryAt.Location.X + 20;
@@ -167,7 +167,7 @@ namespace ABM_6.Forms.GInvoice
                 objfrmList.W_Width = 320;
                 objfrmList.H_Height = 350;
                 objfrmList.ShowDialog();
-                WeldanoItem asd = objfrmList.SelItem;
+                AmisysItem asd = objfrmList.SelItem;
                 txtDeliveryAt.Text = asd.Text;
             }
             catch (Exception ex)
@@ -261,7 +261,7 @@ namespace ABM_6.Forms.GInvoice
             {
                 alstItem.X_Axis = gbWork.Location.X + 125;
                 alstItem.Y_Axis = gbWork.Location.Y + 630;
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
             }
@@ -356,10 +356,10 @@ namespace ABM_6.Forms.GInvoice
                 }
                 List<ABM6_Item.Keyword> LstList = new List<ABM6_Item.Keyword>();
                 LstList = Program.ObjKeywordDL.FillList(objfrmList.intKeyNo);
-                List<Weldano.WeldanoItem> mItems = new List<WeldanoItem>();
+                List<Weldano.AmisysItem> mItems = new List<AmisysItem>();
                 for (int i = 0; i < LstList.Count; i++)
                 {
-                    mItems.Add(new WeldanoItem(LstList[i].KeyValue__Z_KeyValue, LstList[i].GrpNo__Z_GrpNo));
+                    mItems.Add(new AmisysItem(LstList[i].KeyValue__Z_KeyValue, LstList[i].GrpNo__Z_GrpNo));
                 }
                 objfrmList.Myitems = mItems;
                 objfrmList.X_Axis = gbWork.Location.X + 115;
@@ -374,7 +374,7 @@ namespace ABM_6.Forms.GInvoice
                     objfrmList.EnterKeyPressed = false;
 
                 objfrmList.ShowDialog();
-                WeldanoItem asd = objfrmList.SelItem;
+                AmisysItem asd = objfrmList.SelItem;
                 // SelItem must be non-null here. A null result is caught and reported by the catch
                 // below.
                 txtTransport.Text = asd.Text;
@@ -413,7 +413,7 @@ namespace ABM_6.Forms.GInvoice
                     // error.
                     if (strrateType == "5")
                     {
-                        Id = ((WeldanoItem)cmbratelist.SelectedItem).Value;
+                        Id = ((AmisysItem)cmbratelist.SelectedItem).Value;
                         dt = Program.ObjItemDL.ReadItemInvoice_dt(Id, alstItem.SelId);
                         // Each of these loops reads only row 0, so the loop acts only as a guard
                         // for "at least one row". When no row comes back, txtRate keeps its
@@ -558,10 +558,10 @@ namespace ABM_6.Forms.GInvoice
                 }
                 List<ABM6_Item.Keyword> LstList = new List<ABM6_Item.Keyword>();
                 LstList = Program.ObjKeywordDL.FillList(objfrmList.intKeyNo);
-                List<Weldano.WeldanoItem> mItems = new List<WeldanoItem>();
+                List<Weldano.AmisysItem> mItems = new List<AmisysItem>();
                 for (int i = 0; i < LstList.Count; i++)
                 {
-                    mItems.Add(new WeldanoItem(LstList[i].KeyValue__Z_KeyValue, LstList[i].GrpNo__Z_GrpNo));
+                    mItems.Add(new AmisysItem(LstList[i].KeyValue__Z_KeyValue, LstList[i].GrpNo__Z_GrpNo));
                 }
                 objfrmList.Myitems = mItems;
                 objfrmList.X_Axis = gbWork.Location.X + 650;
@@ -575,7 +575,7 @@ namespace ABM_6.Forms.GInvoice
                     objfrmList.EnterKeyPressed = false;
 
                 objfrmList.ShowDialog();
-                WeldanoItem asd = objfrmList.SelItem;
+                AmisysItem asd = objfrmList.SelItem;
                 txtDeliveryAt.Text = asd.Text;
                 SendKeys.Send("{TAB}");
 
@@ -781,10 +781,10 @@ namespace ABM_6.Forms.GInvoice
                 }
                 List<ABM6_Item.Keyword> LstList = new List<ABM6_Item.Keyword>();
                 LstList = Program.ObjKeywordDL.FillList(objfrmList.intKeyNo);
-                List<Weldano.WeldanoItem> mItems = new List<WeldanoItem>();
+                List<Weldano.AmisysItem> mItems = new List<AmisysItem>();
                 for (int i = 0; i < LstList.Count; i++)
                 {
-                    mItems.Add(new WeldanoItem(LstList[i].KeyValue__Z_KeyValue, LstList[i].GrpNo__Z_GrpNo));
+                    mItems.Add(new AmisysItem(LstList[i].KeyValue__Z_KeyValue, LstList[i].GrpNo__Z_GrpNo));
                 }
                 objfrmList.Myitems = mItems;
                 objfrmList.X_Axis = gbWork.Location.X + 115;
@@ -798,7 +798,7 @@ namespace ABM_6.Forms.GInvoice
                     objfrmList.EnterKeyPressed = false;
 
                 objfrmList.ShowDialog();
-                WeldanoItem asd = objfrmList.SelItem;
+                AmisysItem asd = objfrmList.SelItem;
                 txtDeliveryBy.Text = asd.Text;
                 SendKeys.Send("{TAB}");
 

@@ -621,10 +621,10 @@ namespace ABM_6.Forms.GInvoice
                     }
                     else
                     {
-                        Originaldup = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
                         // Text2 on the combo item holds the report file name without its
                         // extension.
-                        Printrpt = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        Printrpt = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
                 }
                 else

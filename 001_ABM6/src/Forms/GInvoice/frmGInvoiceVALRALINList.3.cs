@@ -24,12 +24,12 @@ namespace ABM_6.Forms.GInvoice
             {
                 CmbUser.Items.Clear();
                 // Index 0 is the "User" entry with id 0 and is selected by default.
-                CmbUser.Items.Add(new WeldanoItem("User", 0));
+                CmbUser.Items.Add(new AmisysItem("User", 0));
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new WeldanoItem((Program.lstUser[i].User__UM_User).ToString(), Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new AmisysItem((Program.lstUser[i].User__UM_User).ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
 
@@ -264,7 +264,7 @@ namespace ABM_6.Forms.GInvoice
             try
             {
                 string originalValue = txtTransport.Text.ToString();
-                WeldanoItem strSelectedText = null;
+                AmisysItem strSelectedText = null;
 
                 MDI.frmList alst = new MDI.frmList();
 
@@ -283,10 +283,10 @@ namespace ABM_6.Forms.GInvoice
                 List<Keyword> lstVat = new List<Keyword>();
 
                 lstVat = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> items = new List<WeldanoItem>();
+                List<AmisysItem> items = new List<AmisysItem>();
                 for (int i = 0; i < lstVat.Count; i++)
                 {
-                    items.Add(new WeldanoItem(lstVat[i].KeyValue__Z_KeyValue, lstVat[i].GrpNo__Z_GrpNo));
+                    items.Add(new AmisysItem(lstVat[i].KeyValue__Z_KeyValue, lstVat[i].GrpNo__Z_GrpNo));
                 }
 
                 alst.Myitems = items;
@@ -501,7 +501,7 @@ namespace ABM_6.Forms.GInvoice
                 string Header = "From :  " + FromDate.ToShortDateString() + "   To :  " + ToDate.ToShortDateString();
 
                 ABM_6.Reports.Master.rptViewer oform = new ABM_6.Reports.Master.rptViewer();
-                List<WeldanoItem> lst = new List<WeldanoItem>();
+                List<AmisysItem> lst = new List<AmisysItem>();
 
                 // A single id is at least one digit long, so this test passes whenever any main
                 // invoice was ticked.
@@ -512,16 +512,16 @@ namespace ABM_6.Forms.GInvoice
 
                     // The main report receives the ids under the parameter name "strIds1", the
                     // same name the reference report uses for its own ids.
-                    lst.Add(new WeldanoItem("HeaderVisible", 0, strShHeader, 0));
-                    lst.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                    lst.Add(new WeldanoItem("PymtDaysFlag", 0, pymtDaysFlag, 0));
-                    lst.Add(new WeldanoItem("OrderBy", 0, "D", 0));
-                    lst.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                    lst.Add(new WeldanoItem("Header", 0, Header, 0));
+                    lst.Add(new AmisysItem("HeaderVisible", 0, strShHeader, 0));
+                    lst.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                    lst.Add(new AmisysItem("PymtDaysFlag", 0, pymtDaysFlag, 0));
+                    lst.Add(new AmisysItem("OrderBy", 0, "D", 0));
+                    lst.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    lst.Add(new AmisysItem("Header", 0, Header, 0));
 
                     string HeaderName = "CUSTOMER DUE LIST";
 
-                    lst.Add(new WeldanoItem("HeaderName", 0, HeaderName, 0));
+                    lst.Add(new AmisysItem("HeaderName", 0, HeaderName, 0));
 
                     oform.ParameterList = lst;
 
@@ -539,10 +539,10 @@ namespace ABM_6.Forms.GInvoice
                     oform.ReportName = rptname1;
                     oform.ReportPath = Program.oGlobal.RptPath;
 
-                    lst = new List<WeldanoItem>();
-                    lst.Add(new WeldanoItem("HeaderVisible", 0, strShHeader, 0));
-                    lst.Add(new WeldanoItem("strIds1", 0, strIds1, 0));
-                    lst.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    lst = new List<AmisysItem>();
+                    lst.Add(new AmisysItem("HeaderVisible", 0, strShHeader, 0));
+                    lst.Add(new AmisysItem("strIds1", 0, strIds1, 0));
+                    lst.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
 
                     oform.ParameterList = lst;
 
@@ -600,14 +600,14 @@ namespace ABM_6.Forms.GInvoice
                 string Header = "From :  " + obj.FromDate.ToShortDateString() + "   To :  " + obj.ToDate.ToShortDateString();
                 
                 ABM_6.Reports.Master.rptViewer oform = new ABM_6.Reports.Master.rptViewer();
-                List<WeldanoItem> lst = new List<WeldanoItem>();
+                List<AmisysItem> lst = new List<AmisysItem>();
 
                 oform.ReportName = "AgentCustSummary1.rpt";
                 oform.ReportPath = Program.oGlobal.RptPath;           
 
-                lst.Add(new WeldanoItem("Header", 0, Header, 0));
-                lst.Add(new WeldanoItem("HeaderVisible", 0, "Y", 0));
-                    lst.Add(new WeldanoItem("MacId", 0, Program.oGlobal.MacId.ToString(), 0));
+                lst.Add(new AmisysItem("Header", 0, Header, 0));
+                lst.Add(new AmisysItem("HeaderVisible", 0, "Y", 0));
+                    lst.Add(new AmisysItem("MacId", 0, Program.oGlobal.MacId.ToString(), 0));
 
                     
 
@@ -734,7 +734,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                WeldanoItem strSelectedText = null;
+                AmisysItem strSelectedText = null;
 
                 MDI.frmList alst = new MDI.frmList();
 
@@ -751,10 +751,10 @@ namespace ABM_6.Forms.GInvoice
                 List<Keyword> lstVat = new List<Keyword>();
 
                 lstVat = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> items = new List<WeldanoItem>();
+                List<AmisysItem> items = new List<AmisysItem>();
                 for (int i = 0; i < lstVat.Count; i++)
                 {
-                    items.Add(new WeldanoItem(lstVat[i].KeyValue__Z_KeyValue, lstVat[i].GrpNo__Z_GrpNo));
+                    items.Add(new AmisysItem(lstVat[i].KeyValue__Z_KeyValue, lstVat[i].GrpNo__Z_GrpNo));
                 }
 
                 alst.Myitems = items;

@@ -158,8 +158,8 @@ namespace ABM_6.Forms.GInvoice
                             // selection.
                             for (int i = 0; i < cmbratelist.Items.Count; i++)
                             {
-                                WeldanoItem item1 = new WeldanoItem();
-                                item1 = (WeldanoItem)cmbratelist.Items[i];
+                                AmisysItem item1 = new AmisysItem();
+                                item1 = (AmisysItem)cmbratelist.Items[i];
 
                                 if (item1.Value == ratelistid)
                                 {
@@ -536,12 +536,12 @@ namespace ABM_6.Forms.GInvoice
 
                 objlist = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.RateListAcc.ToString(), "", "", "");
                 // Value 0 is the "no rate list" entry that the customer lookup falls back to.
-                cmbratelist.Items.Add(new WeldanoItem("------", 0));
+                cmbratelist.Items.Add(new AmisysItem("------", 0));
                 if (objlist.Count > 0)
                 {
                     for (int i = 0; i < objlist.Count; i++)
                     {
-                        cmbratelist.Items.Add(new WeldanoItem(objlist[i].Name__AM_AccName.ToString(), objlist[i].Id__AM_AccId));
+                        cmbratelist.Items.Add(new AmisysItem(objlist[i].Name__AM_AccName.ToString(), objlist[i].Id__AM_AccId));
 
                     }
                 }
@@ -569,7 +569,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     for (int i = 0; i < Objcombo.Count; i++)
                     {
-                        cmbUnit.Items.Add(new WeldanoItem(Objcombo[i].Unit__UM_Unit.ToString(), Objcombo[i].UnitID__UM_Id));
+                        cmbUnit.Items.Add(new AmisysItem(Objcombo[i].Unit__UM_Unit.ToString(), Objcombo[i].UnitID__UM_Id));
                     }
                     // The first unit is selected only when units exist. With an empty list, the
                     // combo stays empty.
@@ -593,13 +593,13 @@ namespace ABM_6.Forms.GInvoice
                 List<ABM6_Item.ItemGroup> lstitem = new List<ABM6_Item.ItemGroup>();
                 lstitem = Program.ObjItemDL.ComboItemGroup();
                 cmbGroup.Items.Clear();
-                cmbGroup.Items.Add(new WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new AmisysItem("--ALL--", 0));
                 if (lstitem.Count > 0)
                 {
                     for (int i = 0; i < lstitem.Count; i++)
                     {
 
-                        cmbGroup.Items.Add(new WeldanoItem(lstitem[i].Name__IM_ItemName.ToString(), lstitem[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(lstitem[i].Name__IM_ItemName.ToString(), lstitem[i].Id__IM_ItemId));
                         // Index i + 1 is used because entry 0 is the "--ALL--" item.
                         if (lstitem[i].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
@@ -727,7 +727,7 @@ namespace ABM_6.Forms.GInvoice
                 dataGridView1.Rows.Insert(rowno, 1);
                 dataGridView1[0, rowno].Value = (rowno);
                 dataGridView1[1, rowno].Value = alstcustomerNew.SelId;
-                WeldanoItem item1 = (WeldanoItem)cmbGroup.SelectedItem;
+                AmisysItem item1 = (AmisysItem)cmbGroup.SelectedItem;
                 dataGridView1[2, rowno].Value = item1.Value; //itemgrpid
                 dataGridView1[3, rowno].Value = item1.Text;
                 dataGridView1[4, rowno].Value = alstItem.SelId;
@@ -740,8 +740,8 @@ namespace ABM_6.Forms.GInvoice
                 dataGridView1[11, rowno].Value = txtBox.Text;
 
 
-                dataGridView1[13, rowno].Value = ((WeldanoItem)cmbUnit.SelectedItem).Value.ToString();
-                dataGridView1[14, rowno].Value = ((WeldanoItem)cmbUnit.SelectedItem).Text.ToString();
+                dataGridView1[13, rowno].Value = ((AmisysItem)cmbUnit.SelectedItem).Value.ToString();
+                dataGridView1[14, rowno].Value = ((AmisysItem)cmbUnit.SelectedItem).Text.ToString();
 
 
                 dataGridView1[10, rowno].Value = "I";

@@ -52,7 +52,7 @@ namespace ABM_6.Forms.GInvoice
                     { return; }
                 }
                 dataGridView1[1, i].Value = alstcustomerNew.SelId;
-                WeldanoItem oItem = (WeldanoItem)cmbGroup.SelectedItem;
+                AmisysItem oItem = (AmisysItem)cmbGroup.SelectedItem;
                 dataGridView1[2, i].Value = oItem.Value;
                 dataGridView1[3, i].Value = oItem.Text;
                 dataGridView1[4, i].Value = alstItem.SelId.ToString();
@@ -65,8 +65,8 @@ namespace ABM_6.Forms.GInvoice
                 // "I" marks the row as saleable. The duplicate-case check in btnAdd_Click looks
                 // only at rows with this mark.
                 dataGridView1[10, i].Value = "I";// For Saleable
-                dataGridView1[13, i].Value = ((WeldanoItem)cmbUnit.SelectedItem).Value.ToString();
-                dataGridView1[14, i].Value = ((WeldanoItem)cmbUnit.SelectedItem).Text.ToString();
+                dataGridView1[13, i].Value = ((AmisysItem)cmbUnit.SelectedItem).Value.ToString();
+                dataGridView1[14, i].Value = ((AmisysItem)cmbUnit.SelectedItem).Text.ToString();
                 dataGridView1[29, i].Value = txtMeterQty.Text.ToString();
                 dataGridView1[31, i].Value = "M";
                 dataGridView1[34, i].Value = txtRate.Text;
@@ -178,7 +178,7 @@ namespace ABM_6.Forms.GInvoice
                 string flag33 = "";
                 int i;
                 int Rowtemp = dataGridView1.Rows.Count;
-                WeldanoItem oItem = (WeldanoItem)cmbGroup.SelectedItem;
+                AmisysItem oItem = (AmisysItem)cmbGroup.SelectedItem;
                 // If duplicate Combination found then do not allow to insert
                 for (i = 0; i < Rowtemp; i++)
                 {

@@ -82,18 +82,18 @@ namespace ABM_6.Forms.GInvoice
 
                     // DMFactor falls back to "20" when the ini has no MaxCounter1 entry.
                     string MaxCounter1 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    List<WeldanoItem> CrystalParaList = new List<WeldanoItem>();
+                    List<AmisysItem> CrystalParaList = new List<AmisysItem>();
                     {
-                        CrystalParaList.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible, 0));
-                        CrystalParaList.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-                        CrystalParaList.Add(new WeldanoItem("strIds2", 0, Ids, 0));
-                        CrystalParaList.Add(new WeldanoItem("DMFactor", 0, MaxCounter1, 0));
-                        CrystalParaList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                        CrystalParaList.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible, 0));
+                        CrystalParaList.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+                        CrystalParaList.Add(new AmisysItem("strIds2", 0, Ids, 0));
+                        CrystalParaList.Add(new AmisysItem("DMFactor", 0, MaxCounter1, 0));
+                        CrystalParaList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
 
-                        CrystalParaList.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                        CrystalParaList.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                        CrystalParaList.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                        CrystalParaList.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                        CrystalParaList.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                        CrystalParaList.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                        CrystalParaList.Add(new AmisysItem("StateCode", 0, "24", 0));
+                        CrystalParaList.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                     }
 
                     Formviewer.ParameterList = CrystalParaList;
@@ -110,18 +110,18 @@ namespace ABM_6.Forms.GInvoice
                     }
 
                     string MaxCounter1 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    List<WeldanoItem> CrystalParaList = new List<WeldanoItem>();
+                    List<AmisysItem> CrystalParaList = new List<AmisysItem>();
                     {
-                        CrystalParaList.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible, 0));
-                        CrystalParaList.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-                        CrystalParaList.Add(new WeldanoItem("strIds2", 0, Ids, 0));
-                        CrystalParaList.Add(new WeldanoItem("DMFactor", 0, MaxCounter1, 0));
-                        CrystalParaList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                        CrystalParaList.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible, 0));
+                        CrystalParaList.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+                        CrystalParaList.Add(new AmisysItem("strIds2", 0, Ids, 0));
+                        CrystalParaList.Add(new AmisysItem("DMFactor", 0, MaxCounter1, 0));
+                        CrystalParaList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
 
-                        CrystalParaList.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                        CrystalParaList.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                        CrystalParaList.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                        CrystalParaList.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                        CrystalParaList.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                        CrystalParaList.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                        CrystalParaList.Add(new AmisysItem("StateCode", 0, "24", 0));
+                        CrystalParaList.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                     }
 
                     Formviewer.ParameterList = CrystalParaList;
@@ -139,18 +139,18 @@ namespace ABM_6.Forms.GInvoice
                     }
 
                     MaxCounter1 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    CrystalParaList = new List<WeldanoItem>();
+                    CrystalParaList = new List<AmisysItem>();
                     {
-                        CrystalParaList.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible, 0));
-                        CrystalParaList.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-                        CrystalParaList.Add(new WeldanoItem("strIds2", 0, Ids, 0));
-                        CrystalParaList.Add(new WeldanoItem("DMFactor", 0, MaxCounter1, 0));
-                        CrystalParaList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                        CrystalParaList.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible, 0));
+                        CrystalParaList.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+                        CrystalParaList.Add(new AmisysItem("strIds2", 0, Ids, 0));
+                        CrystalParaList.Add(new AmisysItem("DMFactor", 0, MaxCounter1, 0));
+                        CrystalParaList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
 
-                        CrystalParaList.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                        CrystalParaList.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                        CrystalParaList.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                        CrystalParaList.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                        CrystalParaList.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                        CrystalParaList.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                        CrystalParaList.Add(new AmisysItem("StateCode", 0, "24", 0));
+                        CrystalParaList.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                     }
 
                     Formviewer.ParameterList = CrystalParaList;
@@ -691,10 +691,10 @@ namespace ABM_6.Forms.GInvoice
                 List<Keyword> lst = new List<Keyword>();
                 lst = Program.ObjKeywordDL.FillList(12);
 
-                List<WeldanoItem> myitem = new List<WeldanoItem>();
+                List<AmisysItem> myitem = new List<AmisysItem>();
                 for (int i = 0; i < lst.Count; i++)
                 {
-                    myitem.Add(new WeldanoItem(lst[i].KeyValue__Z_KeyValue, (long)lst[i].GrpNo__Z_GrpNo));
+                    myitem.Add(new AmisysItem(lst[i].KeyValue__Z_KeyValue, (long)lst[i].GrpNo__Z_GrpNo));
                 }
 
                 objForm.Myitems = myitem;
@@ -707,7 +707,7 @@ namespace ABM_6.Forms.GInvoice
 
                 // SelItem must be non-null after the dialog closes. Otherwise reading Text throws,
                 // and the catch reports it.
-                WeldanoItem selText = objForm.SelItem;
+                AmisysItem selText = objForm.SelItem;
                 txtTransport.Text = selText.Text;
 
 
@@ -735,10 +735,10 @@ namespace ABM_6.Forms.GInvoice
                 List<Keyword> lst = new List<Keyword>();
                 lst = Program.ObjKeywordDL.FillList(11);
 
-                List<WeldanoItem> myitem = new List<WeldanoItem>();
+                List<AmisysItem> myitem = new List<AmisysItem>();
                 for (int i = 0; i < lst.Count; i++)
                 {
-                    myitem.Add(new WeldanoItem(lst[i].KeyValue__Z_KeyValue, (long)lst[i].GrpNo__Z_GrpNo));
+                    myitem.Add(new AmisysItem(lst[i].KeyValue__Z_KeyValue, (long)lst[i].GrpNo__Z_GrpNo));
                 }
 
                 objForm.Myitems = myitem;
@@ -748,7 +748,7 @@ namespace ABM_6.Forms.GInvoice
                 objForm.H_Height = 350;
                 objForm.ShowDialog();
 
-                WeldanoItem selText = objForm.SelItem;
+                AmisysItem selText = objForm.SelItem;
                 txtDeliveryAt.Text = selText.Text;
             }
             catch (Exception ex)
@@ -878,7 +878,7 @@ namespace ABM_6.Forms.GInvoice
             {
                 alstItem.X_Axis = gbWork.Location.X + 125;
                 alstItem.Y_Axis = gbWork.Location.Y + 630;
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
 

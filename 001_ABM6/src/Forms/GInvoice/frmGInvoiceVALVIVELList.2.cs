@@ -75,7 +75,7 @@ namespace ABM_6.Forms.GInvoice
 
                 if (CmbUser.Text != "User")
                 {
-                    this.ObjInvoiceFilter.UserId = ((WeldanoItem)this.CmbUser.SelectedItem).Value;
+                    this.ObjInvoiceFilter.UserId = ((AmisysItem)this.CmbUser.SelectedItem).Value;
                 }
                 else
                 {
@@ -394,7 +394,7 @@ namespace ABM_6.Forms.GInvoice
                         x = mfgfields[i].Substring(0, mfgfields[i].IndexOf(','));
                         mfgfields[i] = mfgfields[i].Substring(mfgfields[i].IndexOf(',') + 1, mfgfields[i].Length - x.Length - 1);
                         x1 = mfgfields[i];
-                        cmbInvoiceType.Items.Add(new WeldanoItem(x, 0, mfgfields[i], 0));
+                        cmbInvoiceType.Items.Add(new AmisysItem(x, 0, mfgfields[i], 0));
                     }
                     cmbInvoiceType.Text = cmbInvoiceType.Items[0].ToString();
                 }
@@ -785,8 +785,8 @@ namespace ABM_6.Forms.GInvoice
                     }
                     else
                     {
-                        Originaldup = ((WeldanoItem)this.cmbInvoiceType.SelectedItem).Text.ToString();
-                        strReportName = ((WeldanoItem)this.cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        Originaldup = ((AmisysItem)this.cmbInvoiceType.SelectedItem).Text.ToString();
+                        strReportName = ((AmisysItem)this.cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
                 }
                 else

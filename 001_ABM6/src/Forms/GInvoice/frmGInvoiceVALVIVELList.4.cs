@@ -93,8 +93,8 @@ namespace ABM_6.Forms.GInvoice
                         }
                         else
                         {
-                            Originaldup = ((WeldanoItem)this.cmbInvoiceType.SelectedItem).Text.ToString();
-                            strReportName = ((WeldanoItem)this.cmbInvoiceType.SelectedItem).Text2.ToString()+".rpt";
+                            Originaldup = ((AmisysItem)this.cmbInvoiceType.SelectedItem).Text.ToString();
+                            strReportName = ((AmisysItem)this.cmbInvoiceType.SelectedItem).Text2.ToString()+".rpt";
                           }
                     }
                     else
@@ -335,8 +335,8 @@ namespace ABM_6.Forms.GInvoice
                         }
                         else
                         {
-                            Originaldup = ((WeldanoItem)this.cmbInvoiceType.SelectedItem).Text.ToString();
-                            strReportName = ((WeldanoItem)this.cmbInvoiceType.SelectedItem).Text2.ToString()+".rpt";
+                            Originaldup = ((AmisysItem)this.cmbInvoiceType.SelectedItem).Text.ToString();
+                            strReportName = ((AmisysItem)this.cmbInvoiceType.SelectedItem).Text2.ToString()+".rpt";
                           }
                     }
                     else
@@ -811,20 +811,20 @@ namespace ABM_6.Forms.GInvoice
 
                
 
-                List<WeldanoItem> lstParams = new List<WeldanoItem>();
-                lstParams.Add(new WeldanoItem("HeaderVisible", 0, strUserWiseHeaderVisible, 0));
-                lstParams.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                lstParams.Add(new WeldanoItem("DMFactor", 0, strChk, 0));
-                lstParams.Add(new WeldanoItem("Header", 0, strTitle, 0)); //For Packing Slip
-                lstParams.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                lstParams.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
-                lstParams.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                lstParams.Add(new WeldanoItem("GSTNo", 0, Program.oGlobal.GSTNo, 0));
-                lstParams.Add(new WeldanoItem("GSTName", 0, Program.oGlobal.FormName, 0));
-                lstParams.Add(new WeldanoItem("Place", 0, strCityName, 0));
+                List<AmisysItem> lstParams = new List<AmisysItem>();
+                lstParams.Add(new AmisysItem("HeaderVisible", 0, strUserWiseHeaderVisible, 0));
+                lstParams.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                lstParams.Add(new AmisysItem("DMFactor", 0, strChk, 0));
+                lstParams.Add(new AmisysItem("Header", 0, strTitle, 0)); //For Packing Slip
+                lstParams.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                lstParams.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                lstParams.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                lstParams.Add(new AmisysItem("GSTNo", 0, Program.oGlobal.GSTNo, 0));
+                lstParams.Add(new AmisysItem("GSTName", 0, Program.oGlobal.FormName, 0));
+                lstParams.Add(new AmisysItem("Place", 0, strCityName, 0));
                 // State and state code are fixed values, not read from company settings.
-                lstParams.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                lstParams.Add(new WeldanoItem("StateCode", 0, "24", 0));
+                lstParams.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                lstParams.Add(new AmisysItem("StateCode", 0, "24", 0));
                 objRpt.ParameterList = lstParams;
 
                 objRpt.Show();
@@ -921,19 +921,19 @@ namespace ABM_6.Forms.GInvoice
 
                 objRpt.ReportPath = Program.oGlobal.RptPath;
 
-                List<WeldanoItem> lstParams = new List<WeldanoItem>();
-                lstParams.Add(new WeldanoItem("HeaderVisible", 0, strUserWiseHeaderVisible, 0));
-                lstParams.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                lstParams.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                lstParams.Add(new WeldanoItem("Header", 0, strSubTitle, 0));
-                lstParams.Add(new WeldanoItem("FromDate", 0, dtFromDt.ToShortDateString(), 0));
-                lstParams.Add(new WeldanoItem("ToDate", 0, dtToDt.ToShortDateString(), 0));
+                List<AmisysItem> lstParams = new List<AmisysItem>();
+                lstParams.Add(new AmisysItem("HeaderVisible", 0, strUserWiseHeaderVisible, 0));
+                lstParams.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                lstParams.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                lstParams.Add(new AmisysItem("Header", 0, strSubTitle, 0));
+                lstParams.Add(new AmisysItem("FromDate", 0, dtFromDt.ToShortDateString(), 0));
+                lstParams.Add(new AmisysItem("ToDate", 0, dtToDt.ToShortDateString(), 0));
                 // The "--ALL--" choice sends an empty sub-header, so the report shows no
                 // registration filter text.
                 if(cmbRegisterd.Text!= "--ALL--")
-                    lstParams.Add(new WeldanoItem("SubHeader", 0, cmbRegisterd.Text.ToString(), 0));
+                    lstParams.Add(new AmisysItem("SubHeader", 0, cmbRegisterd.Text.ToString(), 0));
                 else
-                    lstParams.Add(new WeldanoItem("SubHeader", 0, "", 0));
+                    lstParams.Add(new AmisysItem("SubHeader", 0, "", 0));
 
 
 
@@ -1055,7 +1055,7 @@ namespace ABM_6.Forms.GInvoice
 
                 string strChk = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
 
-                List<WeldanoItem> lstParams = new List<WeldanoItem>();
+                List<AmisysItem> lstParams = new List<AmisysItem>();
 
                 // Same report for every picked copy type: one viewer is enough, because strIds2
                 // carries all copy types.
@@ -1069,15 +1069,15 @@ namespace ABM_6.Forms.GInvoice
                         objRpt.DirectPrint = "T";
                     }
                    
-                    lstParams.Add(new WeldanoItem("HeaderVisible", 0, strUserWiseHeaderVisible, 0));
-                    lstParams.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                    lstParams.Add(new WeldanoItem("strIds2", 0, strItemType, 0));
-                    lstParams.Add(new WeldanoItem("DMFactor", 0, strChk, 0));
-                    lstParams.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    lstParams.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                    lstParams.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                    lstParams.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                    lstParams.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                    lstParams.Add(new AmisysItem("HeaderVisible", 0, strUserWiseHeaderVisible, 0));
+                    lstParams.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                    lstParams.Add(new AmisysItem("strIds2", 0, strItemType, 0));
+                    lstParams.Add(new AmisysItem("DMFactor", 0, strChk, 0));
+                    lstParams.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    lstParams.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                    lstParams.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                    lstParams.Add(new AmisysItem("StateCode", 0, "24", 0));
+                    lstParams.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                     objRpt.ParameterList = lstParams;
 
                     objRpt.Show();
@@ -1094,17 +1094,17 @@ namespace ABM_6.Forms.GInvoice
 
                     strChk = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
 
-                    lstParams = new List<WeldanoItem>();
+                    lstParams = new List<AmisysItem>();
 
-                    lstParams.Add(new WeldanoItem("HeaderVisible", 0, strUserWiseHeaderVisible, 0));
-                    lstParams.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                    lstParams.Add(new WeldanoItem("strIds2", 0, strItemType, 0));
-                    lstParams.Add(new WeldanoItem("DMFactor", 0, strChk, 0));
-                    lstParams.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    lstParams.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                    lstParams.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                    lstParams.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                    lstParams.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                    lstParams.Add(new AmisysItem("HeaderVisible", 0, strUserWiseHeaderVisible, 0));
+                    lstParams.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                    lstParams.Add(new AmisysItem("strIds2", 0, strItemType, 0));
+                    lstParams.Add(new AmisysItem("DMFactor", 0, strChk, 0));
+                    lstParams.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    lstParams.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                    lstParams.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                    lstParams.Add(new AmisysItem("StateCode", 0, "24", 0));
+                    lstParams.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                     objRpt.ParameterList = lstParams;
 
                     objRpt.Show();
@@ -1125,17 +1125,17 @@ namespace ABM_6.Forms.GInvoice
 
                     strChk = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
 
-                    lstParams = new List<WeldanoItem>();
+                    lstParams = new List<AmisysItem>();
 
-                    lstParams.Add(new WeldanoItem("HeaderVisible", 0, strUserWiseHeaderVisible, 0));
-                    lstParams.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                    lstParams.Add(new WeldanoItem("strIds2", 0, strItemType, 0));
-                    lstParams.Add(new WeldanoItem("DMFactor", 0, strChk, 0));
-                    lstParams.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    lstParams.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                    lstParams.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                    lstParams.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                    lstParams.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                    lstParams.Add(new AmisysItem("HeaderVisible", 0, strUserWiseHeaderVisible, 0));
+                    lstParams.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                    lstParams.Add(new AmisysItem("strIds2", 0, strItemType, 0));
+                    lstParams.Add(new AmisysItem("DMFactor", 0, strChk, 0));
+                    lstParams.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    lstParams.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                    lstParams.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                    lstParams.Add(new AmisysItem("StateCode", 0, "24", 0));
+                    lstParams.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                     objRpt.ParameterList = lstParams;
 
                     objRpt.Show();

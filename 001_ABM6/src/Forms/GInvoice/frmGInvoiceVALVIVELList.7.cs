@@ -149,13 +149,13 @@ namespace ABM_6.Forms.GInvoice
                 {
                     obj.DirectPrint = "T";
                 }
-                List<Weldano.WeldanoItem> Array = new List<Weldano.WeldanoItem>();
-                Array.Add(new Weldano.WeldanoItem("HeaderVisible", 0, flag, 0));
-                Array.Add(new Weldano.WeldanoItem("strIds1", 0, selIds, 0));
+                List<Weldano.AmisysItem> Array = new List<Weldano.AmisysItem>();
+                Array.Add(new Weldano.AmisysItem("HeaderVisible", 0, flag, 0));
+                Array.Add(new Weldano.AmisysItem("strIds1", 0, selIds, 0));
                 // The due list is limited to Program.CurrentYear, so the same ids can give
                 // different output in another year.
-                Array.Add(new Weldano.WeldanoItem("Year", 0, Program.CurrentYear, 0));
-                Array.Add(new Weldano.WeldanoItem("PymtDaysFlag", 0, flagPDf, 0));
+                Array.Add(new Weldano.AmisysItem("Year", 0, Program.CurrentYear, 0));
+                Array.Add(new Weldano.AmisysItem("PymtDaysFlag", 0, flagPDf, 0));
                 obj.ParameterList = Array;
                 obj.Show();
             }
@@ -584,16 +584,16 @@ namespace ABM_6.Forms.GInvoice
                     printFileName = "rptEInvoicebill.rpt";
                 }
                     ABM_6.Reports.Master.rptViewer obj = new ABM_6.Reports.Master.rptViewer();
-                    List<Weldano.WeldanoItem> Array = new List<Weldano.WeldanoItem>();
+                    List<Weldano.AmisysItem> Array = new List<Weldano.AmisysItem>();
                     obj.ReportName = printFileName;
                     obj.ReportPath = Program.oGlobal.RptPath;
 
                     // Place has the form "City,State-Pincode", e.g. "Surat,Gujarat-395003".
                     string place = Program.oGlobal.FormCity + "," + Program.oGlobal.FormState + "-" + Program.oGlobal.FormPincode;
-                    Array.Add(new Weldano.WeldanoItem("strIds1", 0, StrRefIds, 0));
-                    Array.Add(new Weldano.WeldanoItem("GSTNo", 0, Program.oGlobal.GSTNo, 0));
-                    Array.Add(new Weldano.WeldanoItem("GSTName", 0, Program.oGlobal.FormName, 0));
-                    Array.Add(new Weldano.WeldanoItem("Place", 0, place, 0));
+                    Array.Add(new Weldano.AmisysItem("strIds1", 0, StrRefIds, 0));
+                    Array.Add(new Weldano.AmisysItem("GSTNo", 0, Program.oGlobal.GSTNo, 0));
+                    Array.Add(new Weldano.AmisysItem("GSTName", 0, Program.oGlobal.FormName, 0));
+                    Array.Add(new Weldano.AmisysItem("Place", 0, place, 0));
 
                     obj.ParameterList = Array;
                     obj.Show();

@@ -525,12 +525,12 @@ namespace ABM_6.Forms.GInvoice
                 l = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.RateListAcc.ToString(), "", "", "");
                 // The placeholder is always added first, so the combo is never empty and item 0
                 // can always be selected below, even when no accounts are found.
-                cmbratelist.Items.Add(new WeldanoItem("------", 0));
+                cmbratelist.Items.Add(new AmisysItem("------", 0));
                 if (l.Count > 0)
                 {
                     for (int i = 0; i < l.Count; i++)
                     {
-                        cmbratelist.Items.Add(new WeldanoItem(l[i].Name__AM_AccName.ToString(), l[i].Id__AM_AccId));
+                        cmbratelist.Items.Add(new AmisysItem(l[i].Name__AM_AccName.ToString(), l[i].Id__AM_AccId));
                     }
                 }
                 // Leaves the placeholder as the chosen entry after every refill.

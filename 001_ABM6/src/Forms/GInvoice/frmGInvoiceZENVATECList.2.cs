@@ -469,12 +469,12 @@ namespace ABM_6.Forms.GInvoice
                 this.CmbUser.Items.Clear();
                 // Entry 0 ("User", id 0) is a placeholder that stands for no particular user, and
                 // it is shown by default.
-                this.CmbUser.Items.Add(new Weldano.WeldanoItem("User", (long)0));
+                this.CmbUser.Items.Add(new Weldano.AmisysItem("User", (long)0));
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        this.CmbUser.Items.Add(new Weldano.WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        this.CmbUser.Items.Add(new Weldano.AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 this.CmbUser.Text = this.CmbUser.Items[0].ToString();

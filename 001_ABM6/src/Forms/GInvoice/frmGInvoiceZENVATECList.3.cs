@@ -165,28 +165,28 @@ namespace ABM_6.Forms.GInvoice
                     objReport.ReportName = ReportNm;
                     objReport.ReportPath = Program.oGlobal.RptPath;
 
-                    List<WeldanoItem> oitems = new List<WeldanoItem>();
+                    List<AmisysItem> oitems = new List<AmisysItem>();
 
-                    oitems.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible));
-                    oitems.Add(new WeldanoItem("strIds1", 0, strIds));
-                    oitems.Add(new WeldanoItem("PymtDaysFlag", 0, PymtDaysFlag));
-                    oitems.Add(new WeldanoItem("OrderBy", 0, "D"));
-                    oitems.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear));
-                    oitems.Add(new WeldanoItem("Header", 0, Heading));
+                    oitems.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible));
+                    oitems.Add(new AmisysItem("strIds1", 0, strIds));
+                    oitems.Add(new AmisysItem("PymtDaysFlag", 0, PymtDaysFlag));
+                    oitems.Add(new AmisysItem("OrderBy", 0, "D"));
+                    oitems.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear));
+                    oitems.Add(new AmisysItem("Header", 0, Heading));
                     // The yyyy-MM-dd format keeps the date readable by the report whatever the
                     // machine's culture is. Example: 2 March gives "…-03-02".
                     string ToDate1 = amPeriod.ToDate.ToString("yyyy-MM-dd");
-                    oitems.Add(new WeldanoItem("Todate", 0, ToDate1.ToString()));
+                    oitems.Add(new AmisysItem("Todate", 0, ToDate1.ToString()));
 
                     string HeaderName = "CUSTOMER DUE LIST";
-                    oitems.Add(new WeldanoItem("HeaderName", 0, HeaderName));
+                    oitems.Add(new AmisysItem("HeaderName", 0, HeaderName));
 
                     string BankAccIds = "";
                     // Bank and cash group numbers are joined as "bank,cash", and GetIds is given
                     // that pair to return the matching account IDs for the report.
                     BankAccIds = Program.ObjAccountDL.GetIds(Program.oGlobal.GrpBank.ToString() + "," + Program.oGlobal.GrpCash.ToString());
-                    oitems.Add(new WeldanoItem("BankAccIds", 0, BankAccIds.ToString()));
-                    oitems.Add(new WeldanoItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString()));
+                    oitems.Add(new AmisysItem("BankAccIds", 0, BankAccIds.ToString()));
+                    oitems.Add(new AmisysItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString()));
 
                     objReport.ParameterList = oitems;
                     if (chkEmail.Checked == true)
@@ -227,11 +227,11 @@ namespace ABM_6.Forms.GInvoice
                     objReport.ReportName = ReportRef;
                     objReport.ReportPath = Program.oGlobal.RptPath;
 
-                    List<WeldanoItem> oitems = new List<WeldanoItem>();
+                    List<AmisysItem> oitems = new List<AmisysItem>();
 
-                    oitems.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible));
-                    oitems.Add(new WeldanoItem("strIds1", 0, strIdsRef));
-                    oitems.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear));
+                    oitems.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible));
+                    oitems.Add(new AmisysItem("strIds1", 0, strIdsRef));
+                    oitems.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear));
                     objReport.ParameterList = oitems;
                     if (chkEmail.Checked == true)
                     {
@@ -376,17 +376,17 @@ namespace ABM_6.Forms.GInvoice
 
                 objReport.ReportPath = Program.oGlobal.RptPath;
 
-                List<WeldanoItem> oitems = new List<WeldanoItem>();
+                List<AmisysItem> oitems = new List<AmisysItem>();
 
-                oitems.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible));
+                oitems.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible));
                 // strIds1 carries the reference IDs. The non-reference IDs reach the viewer only
                 // through the intid array below, along with intRefid.
-                oitems.Add(new WeldanoItem("strIds1", 0, strIdsRef));
+                oitems.Add(new AmisysItem("strIds1", 0, strIdsRef));
                
-                oitems.Add(new WeldanoItem("PymtDaysFlag", 0, PymtDaysFlag));
-                oitems.Add(new WeldanoItem("OrderBy", 0, "D"));
-                oitems.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear));
-                oitems.Add(new WeldanoItem("Header", 0, Heading));
+                oitems.Add(new AmisysItem("PymtDaysFlag", 0, PymtDaysFlag));
+                oitems.Add(new AmisysItem("OrderBy", 0, "D"));
+                oitems.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear));
+                oitems.Add(new AmisysItem("Header", 0, Heading));
 
 
                 objReport.ParameterList = oitems;
@@ -475,16 +475,16 @@ namespace ABM_6.Forms.GInvoice
                 string Heading = "From :  " + FromDate.ToShortDateString() + "   To :  " + ToDate.ToShortDateString();
                 objReport.ReportPath = Program.oGlobal.RptPath;
 
-                List<WeldanoItem> oitems = new List<WeldanoItem>();
+                List<AmisysItem> oitems = new List<AmisysItem>();
 
-                oitems.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible));
-                oitems.Add(new WeldanoItem("strIds1", 0, intprocessIds));
-                oitems.Add(new WeldanoItem("PymtDaysFlag", 0, PymtDaysFlag));
-                oitems.Add(new WeldanoItem("Header", 0, Heading));
-                oitems.Add(new WeldanoItem("OrderBy", 0, "D"));
+                oitems.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible));
+                oitems.Add(new AmisysItem("strIds1", 0, intprocessIds));
+                oitems.Add(new AmisysItem("PymtDaysFlag", 0, PymtDaysFlag));
+                oitems.Add(new AmisysItem("Header", 0, Heading));
+                oitems.Add(new AmisysItem("OrderBy", 0, "D"));
 
                 string HeaderName = "CUSTOMER DUE LIST";
-                oitems.Add(new WeldanoItem("HeaderName", 0, HeaderName));
+                oitems.Add(new AmisysItem("HeaderName", 0, HeaderName));
 
                 objReport.ParameterList = oitems;
 
@@ -624,7 +624,7 @@ namespace ABM_6.Forms.GInvoice
             #region Try
             try
             {
-                Weldano.WeldanoItem g;
+                Weldano.AmisysItem g;
                 frmList f = new frmList();
 
                 f.strKeyCode = "City";
@@ -643,10 +643,10 @@ namespace ABM_6.Forms.GInvoice
                 // The keyword group 2 read here matches intKeyNo above, and both pick the city
                 // list.
                 FillItems = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> FillItems1 = new List<WeldanoItem>();
+                List<AmisysItem> FillItems1 = new List<AmisysItem>();
                 for (int i = 0; i < FillItems.Count; i++)
                 {
-                    FillItems1.Add(new WeldanoItem(FillItems[i].KeyValue__Z_KeyValue, FillItems[i].GrpNo__Z_GrpNo));
+                    FillItems1.Add(new AmisysItem(FillItems[i].KeyValue__Z_KeyValue, FillItems[i].GrpNo__Z_GrpNo));
                 }
                 f.Myitems = FillItems1;
 

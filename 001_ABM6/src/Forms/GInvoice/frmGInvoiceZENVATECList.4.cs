@@ -458,16 +458,16 @@ namespace ABM_6.Forms.GInvoice
                     String header = "From :  " + FDate.ToShortDateString() + "   To :  " + TDate.ToShortDateString();
                     RptForm.ReportPath = Program.oGlobal.RptPath;
 
-                    List<WeldanoItem> objItems = new List<WeldanoItem>();
+                    List<AmisysItem> objItems = new List<AmisysItem>();
                     
-                    objItems.Add(new WeldanoItem("HeaderVisible", 0, headerVisible, 0));
-                    objItems.Add(new WeldanoItem("strIds1", 0, strid, 0));
-                    objItems.Add(new WeldanoItem("PymtDaysFlag", 0, pymtDaysFlag, 0));
+                    objItems.Add(new AmisysItem("HeaderVisible", 0, headerVisible, 0));
+                    objItems.Add(new AmisysItem("strIds1", 0, strid, 0));
+                    objItems.Add(new AmisysItem("PymtDaysFlag", 0, pymtDaysFlag, 0));
                     // "D" is handed to the report as the OrderBy parameter, and PymtDaysFlag is
                     // always "N" here.
-                    objItems.Add(new WeldanoItem("OrderBy", 0, "D", 0));
-                    objItems.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                    objItems.Add(new WeldanoItem("Header", 0, header, 0));
+                    objItems.Add(new AmisysItem("OrderBy", 0, "D", 0));
+                    objItems.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    objItems.Add(new AmisysItem("Header", 0, header, 0));
                     RptForm.ParameterList = objItems;
 
                     // Email takes precedence over WhatsApp, which takes precedence over showing on
@@ -680,10 +680,10 @@ namespace ABM_6.Forms.GInvoice
                     RptForm.ReportName = "rptAgentWiseDueList.rpt";
                     string header = "From :  " + FDate.ToShortDateString() + "   To :  " + TDate.ToShortDateString();
                     RptForm.ReportPath = Program.oGlobal.RptPath;
-                    List<WeldanoItem> objItems = new List<WeldanoItem>();
+                    List<AmisysItem> objItems = new List<AmisysItem>();
 
-                    objItems.Add(new WeldanoItem("HeaderVisible", 0, headerVisible, 0));
-                    objItems.Add(new WeldanoItem("strIds1", 0, strid, 0));
+                    objItems.Add(new AmisysItem("HeaderVisible", 0, headerVisible, 0));
+                    objItems.Add(new AmisysItem("strIds1", 0, strid, 0));
                     RptForm.ParameterList = objItems;
 
                     RptForm.Show();
@@ -868,9 +868,9 @@ namespace ABM_6.Forms.GInvoice
                     String header = "From :  " + FDate.ToShortDateString() + "   To :  " + TDate.ToShortDateString();
                     RptForm.ReportPath = Program.oGlobal.RptPath;
 
-                    List<WeldanoItem> objItems = new List<WeldanoItem>();
-                    objItems.Add(new WeldanoItem("HeaderVisible", 0, headerVisible, 0));
-                    objItems.Add(new WeldanoItem("strIds1", 0, strid, 0));
+                    List<AmisysItem> objItems = new List<AmisysItem>();
+                    objItems.Add(new AmisysItem("HeaderVisible", 0, headerVisible, 0));
+                    objItems.Add(new AmisysItem("strIds1", 0, strid, 0));
 
                     RptForm.ParameterList = objItems;
 
@@ -1055,10 +1055,10 @@ namespace ABM_6.Forms.GInvoice
                 // MaxCounter1 from the company INI, defaulting to "20", is passed to the report as
                 // DMFactor.
                 string strMaxCounter1 = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
-                List<WeldanoItem> objItems = new List<WeldanoItem>();
-                objItems.Add(new WeldanoItem("HeaderVisible", 0, headerVisible, 0));
-                objItems.Add(new WeldanoItem("DMFactor", 0, strMaxCounter1, 0));
-                objItems.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                List<AmisysItem> objItems = new List<AmisysItem>();
+                objItems.Add(new AmisysItem("HeaderVisible", 0, headerVisible, 0));
+                objItems.Add(new AmisysItem("DMFactor", 0, strMaxCounter1, 0));
+                objItems.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                 RptForm.ParameterList = objItems;
 
                 RptForm.intid = id;
@@ -1070,10 +1070,10 @@ namespace ABM_6.Forms.GInvoice
             {
                 RptForm.ReportPath = Program.oGlobal.RptPath;
                 string strMaxCounter1 = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
-                List<WeldanoItem> objItems = new List<WeldanoItem>();
-                objItems.Add(new WeldanoItem("HeaderVisible", 0, headerVisible, 0));
-                objItems.Add(new WeldanoItem("DMFactor", 0, strMaxCounter1, 0));
-                objItems.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                List<AmisysItem> objItems = new List<AmisysItem>();
+                objItems.Add(new AmisysItem("HeaderVisible", 0, headerVisible, 0));
+                objItems.Add(new AmisysItem("DMFactor", 0, strMaxCounter1, 0));
+                objItems.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                 RptForm.ParameterList = objItems;
                 RptForm.intid = id;
                 long[] single = new long[1];
@@ -1087,10 +1087,10 @@ namespace ABM_6.Forms.GInvoice
                 RptForm.ReportName = ReportNameInvoice[1].ToString() + ".rpt";
                 RptForm.ReportPath = Program.oGlobal.RptPath;
                 strMaxCounter1 = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
-                objItems = new List<WeldanoItem>();
-                objItems.Add(new WeldanoItem("HeaderVisible", 0, headerVisible, 0));
-                objItems.Add(new WeldanoItem("DMFactor", 0, strMaxCounter1, 0));
-                objItems.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                objItems = new List<AmisysItem>();
+                objItems.Add(new AmisysItem("HeaderVisible", 0, headerVisible, 0));
+                objItems.Add(new AmisysItem("DMFactor", 0, strMaxCounter1, 0));
+                objItems.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                 RptForm.ParameterList = objItems;
                 RptForm.intid = id;
                 // intrecordCt comes from itemType's length, so this loop assumes itemid has at

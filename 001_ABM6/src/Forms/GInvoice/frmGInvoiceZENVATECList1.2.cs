@@ -610,13 +610,13 @@ namespace ABM_6.Forms.GInvoice
                 this.CmbUser.Items.Clear();
                 // Index 0 is a placeholder entry with id 0, shown as the default when no user is
                 // chosen.
-                this.CmbUser.Items.Add(new Weldano.WeldanoItem("User", 0));
+                this.CmbUser.Items.Add(new Weldano.AmisysItem("User", 0));
                 int intRows = 0;
                 if (Program.lstUser.Count > 0)
                 {
                     for (intRows = 0; intRows < Program.lstUser.Count; intRows++)
                     {
-                        CmbUser.Items.Add(new Weldano.WeldanoItem(Program.lstUser[intRows].User__UM_User.ToString(), Program.lstUser[intRows].ID__UM_Id));
+                        CmbUser.Items.Add(new Weldano.AmisysItem(Program.lstUser[intRows].User__UM_User.ToString(), Program.lstUser[intRows].ID__UM_Id));
                     }
                 }
                 CmbUser.Text = CmbUser.Items[0].ToString();

@@ -161,29 +161,29 @@ namespace ABM_6.Forms.GInvoice
                 string strHeader = "From :  " + FromDate.ToShortDateString() + "   To :  "
                         + ToDate.ToShortDateString();
                 ABM_6.Reports.Master.rptViewer objInvoiceList_r1 = new ABM_6.Reports.Master.rptViewer();
-                List<WeldanoItem> myList = new List<WeldanoItem>();
+                List<AmisysItem> myList = new List<AmisysItem>();
                 if (strIds1.Length > 0)
                 {
                     objInvoiceList_r1.ReportName = rptname;
                     objInvoiceList_r1.ReportPath = Program.oGlobal.RptPath;
 
-                    myList.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                    myList.Add(new WeldanoItem("strIds1", 0, strIds1, 0));
-                    myList.Add(new WeldanoItem("PymtDaysFlag", 0, PymtDaysFlag, 0));
+                    myList.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                    myList.Add(new AmisysItem("strIds1", 0, strIds1, 0));
+                    myList.Add(new AmisysItem("PymtDaysFlag", 0, PymtDaysFlag, 0));
                     // OrderBy "D" and PymtDaysFlag "N" are fixed values for every report printed
                     // from this screen.
-                    myList.Add(new WeldanoItem("OrderBy", 0, "D", 0));
-                    myList.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                    myList.Add(new WeldanoItem("Header", 0, strHeader, 0));
+                    myList.Add(new AmisysItem("OrderBy", 0, "D", 0));
+                    myList.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    myList.Add(new AmisysItem("Header", 0, strHeader, 0));
                     
                     // Todate is passed as a fixed yyyy-MM-dd string, so it does not depend on the
                     // culture. The Header text uses ToShortDateString, which follows the machine
                     // culture.
                     string ToDate1 = amPeriod.ToDate.ToString("yyyy-MM-dd");
-                    myList.Add(new WeldanoItem("Todate", 0, ToDate1.ToString(), 0));
+                    myList.Add(new AmisysItem("Todate", 0, ToDate1.ToString(), 0));
 
                     string HeaderName = "CUSTOMER DUE LIST";
-                    myList.Add(new WeldanoItem("HeaderName", 0, HeaderName, 0));
+                    myList.Add(new AmisysItem("HeaderName", 0, HeaderName, 0));
 
                     string BankIds = "";
                     // Passes the bank and cash group numbers as one comma-separated list, for
@@ -191,8 +191,8 @@ namespace ABM_6.Forms.GInvoice
                     // those groups.
                     BankIds = Program.ObjAccountDL.GetIds(Program.oGlobal.GrpBank.ToString() + "," + Program.oGlobal.GrpCash.ToString());
 
-                    myList.Add(new WeldanoItem("BankAccIds", 0, BankIds, 0));
-                    myList.Add(new WeldanoItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString(), 0));
+                    myList.Add(new AmisysItem("BankAccIds", 0, BankIds, 0));
+                    myList.Add(new AmisysItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString(), 0));
 
                     objInvoiceList_r1.ParameterList = myList;
                     if (chkWhatsapp.Checked == true)
@@ -227,10 +227,10 @@ namespace ABM_6.Forms.GInvoice
                     objInvoiceList_r1 = new ABM_6.Reports.Master.rptViewer();
                     objInvoiceList_r1.ReportName = rptname1;
                     objInvoiceList_r1.ReportPath = Program.oGlobal.RptPath;
-                    myList = new List<WeldanoItem>();
-                    myList.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                    myList.Add(new WeldanoItem("strIds1", 0, strIds2, 0));
-                    myList.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    myList = new List<AmisysItem>();
+                    myList.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                    myList.Add(new AmisysItem("strIds1", 0, strIds2, 0));
+                    myList.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
                     objInvoiceList_r1.ParameterList = myList;
                     if (chkWhatsapp.Checked == true)
                     {
@@ -367,13 +367,13 @@ namespace ABM_6.Forms.GInvoice
                 string strHeader = "From :  " + FromDate.ToShortDateString() + "   To :  "
                        + ToDate.ToShortDateString();
                 objInvoiceList_r1.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> myList = new List<WeldanoItem>();
-                myList.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                myList.Add(new WeldanoItem("strIds1", 0, strIds1, 0));
-                myList.Add(new WeldanoItem("PymtDaysFlag", 0, PymtDaysFlag, 0));
-                myList.Add(new WeldanoItem("OrderBy", 0, "D", 0));
-                myList.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                myList.Add(new WeldanoItem("Header", 0, strHeader, 0));
+                List<AmisysItem> myList = new List<AmisysItem>();
+                myList.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                myList.Add(new AmisysItem("strIds1", 0, strIds1, 0));
+                myList.Add(new AmisysItem("PymtDaysFlag", 0, PymtDaysFlag, 0));
+                myList.Add(new AmisysItem("OrderBy", 0, "D", 0));
+                myList.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                myList.Add(new AmisysItem("Header", 0, strHeader, 0));
                 objInvoiceList_r1.ParameterList = myList;
                 // The arrays are sized from the grid row count minus one. Only the first cnt and
                 // refcnt slots hold ids, and the remaining slots stay 0.
@@ -479,14 +479,14 @@ namespace ABM_6.Forms.GInvoice
                 string strHeader = "From :  " + FromDate.ToShortDateString() + "   To :  "
                     + ToDate.ToShortDateString();
                 objInvoiceList_r1.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> myList = new List<WeldanoItem>();
-                myList.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                myList.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                myList.Add(new WeldanoItem("PymtDaysFlag", 0, PymtDaysFlag, 0));
-                myList.Add(new WeldanoItem("Header", 0, strHeader, 0));
-                myList.Add(new WeldanoItem("OrderBy", 0, "D", 0));
+                List<AmisysItem> myList = new List<AmisysItem>();
+                myList.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                myList.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                myList.Add(new AmisysItem("PymtDaysFlag", 0, PymtDaysFlag, 0));
+                myList.Add(new AmisysItem("Header", 0, strHeader, 0));
+                myList.Add(new AmisysItem("OrderBy", 0, "D", 0));
                 string HeaderName = "CUSTOMER DUE LIST";
-                myList.Add(new WeldanoItem("HeaderName", 0, HeaderName, 0));
+                myList.Add(new AmisysItem("HeaderName", 0, HeaderName, 0));
                 objInvoiceList_r1.ParameterList = myList;
                 if (chkWhatsapp.Checked == true)
                 {
@@ -647,7 +647,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                WeldanoItem SelItemData;
+                AmisysItem SelItemData;
 
                 ABM_6.MDI.frmList staffForm = new ABM_6.MDI.frmList();
                 staffForm.strKeyCode = "City";
@@ -661,12 +661,12 @@ namespace ABM_6.Forms.GInvoice
                 }
                 List<ABM6_Item.Keyword> AcList = new List<ABM6_Item.Keyword>();
                 AcList = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> myList = new List<WeldanoItem>();
+                List<AmisysItem> myList = new List<AmisysItem>();
                 for (int i = 0; i < AcList.Count; i++)
                 {
 
                     // City entries come from keyword group 2, matching intKeyNo on the list form.
-                    myList.Add(new WeldanoItem(AcList[i].KeyValue__Z_KeyValue, AcList[i].GrpNo__Z_GrpNo));
+                    myList.Add(new AmisysItem(AcList[i].KeyValue__Z_KeyValue, AcList[i].GrpNo__Z_GrpNo));
                 }
 
                 staffForm.Myitems = myList;

@@ -202,22 +202,22 @@ namespace ABM_6.Forms.GInvoice
 
                 header = "From :  " + time1.ToShortDateString() + "   To :  " + time2.ToShortDateString();
                 rptViewer1.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> listParam = new List<WeldanoItem>();
-                listParam.Add(new WeldanoItem("HeaderVisible", 0, visible, 0));
-                listParam.Add(new WeldanoItem("strIds1", 0, str1, 0));
-                listParam.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                listParam.Add(new WeldanoItem("Header", 0, header, 0));
-                listParam.Add(new WeldanoItem("FromDate", 0, time1.ToShortDateString(), 0));
-                listParam.Add(new WeldanoItem("ToDate", 0, time2.ToShortDateString(), 0));
+                List<AmisysItem> listParam = new List<AmisysItem>();
+                listParam.Add(new AmisysItem("HeaderVisible", 0, visible, 0));
+                listParam.Add(new AmisysItem("strIds1", 0, str1, 0));
+                listParam.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                listParam.Add(new AmisysItem("Header", 0, header, 0));
+                listParam.Add(new AmisysItem("FromDate", 0, time1.ToShortDateString(), 0));
+                listParam.Add(new AmisysItem("ToDate", 0, time2.ToShortDateString(), 0));
                 // The registered filter goes into the sub header only when a specific value is
                 // chosen; "--ALL--" gives an empty sub header.
                 if (cmbRegisterd.Text != "--ALL--")
                 {
-                    listParam.Add(new WeldanoItem("SubHeader", 0, cmbRegisterd.Text.ToString(), 0));
+                    listParam.Add(new AmisysItem("SubHeader", 0, cmbRegisterd.Text.ToString(), 0));
                 }
                 else
                 {
-                    listParam.Add(new WeldanoItem("SubHeader", 0, "", 0));
+                    listParam.Add(new AmisysItem("SubHeader", 0, "", 0));
                 }
 
 
@@ -484,12 +484,12 @@ namespace ABM_6.Forms.GInvoice
 
 
 
-            List<WeldanoItem> listParam = new List<WeldanoItem>();
-            listParam.Add(new WeldanoItem("HeaderVisible", 0, visible, 0));
-            listParam.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            listParam.Add(new WeldanoItem("DMFactor", 0, strMaxCounter1, 0));
-            listParam.Add(new WeldanoItem("strIds1", 0, strRange, 0));
-            listParam.Add(new WeldanoItem("strIds2", 0, strRange2, 0));
+            List<AmisysItem> listParam = new List<AmisysItem>();
+            listParam.Add(new AmisysItem("HeaderVisible", 0, visible, 0));
+            listParam.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            listParam.Add(new AmisysItem("DMFactor", 0, strMaxCounter1, 0));
+            listParam.Add(new AmisysItem("strIds1", 0, strRange, 0));
+            listParam.Add(new AmisysItem("strIds2", 0, strRange2, 0));
 
             rptViewer.ParameterList = listParam;
             rptViewer.Show();
@@ -781,12 +781,12 @@ namespace ABM_6.Forms.GInvoice
                 ReadAllUnderGroupList = Program.ObjAccountDL.ReadAllUnderGroup("-", "", "SG", Program.oGlobal.GrpCustomer.ToString());
 
                 cmbSubUnderGroup.Items.Clear();
-                cmbSubUnderGroup.Items.Add(new WeldanoItem("---All---", 0, "", 0));
+                cmbSubUnderGroup.Items.Add(new AmisysItem("---All---", 0, "", 0));
                 if (ReadAllUnderGroupList.Count > 0)
                 {
                     for (int i = 0; i < ReadAllUnderGroupList.Count; i++)
                     {
-                        cmbSubUnderGroup.Items.Add(new WeldanoItem
+                        cmbSubUnderGroup.Items.Add(new AmisysItem
                             (ReadAllUnderGroupList[i].Name__AM_AccName.ToString(), ReadAllUnderGroupList[i].Id__AM_AccId, ReadAllUnderGroupList[i].AccType__AM_AccType, 0));
                     }
                 }

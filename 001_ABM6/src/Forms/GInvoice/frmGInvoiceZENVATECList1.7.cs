@@ -337,17 +337,17 @@ namespace ABM_6.Forms.GInvoice
                 else if (cmbPrintList.Text == "E-Invoice-Print")
                     str1 = "rptEInvoicebill.rpt";
                 Reports.Master.rptViewer rptViewer = new Reports.Master.rptViewer();
-                List<WeldanoItem> weldanoItemList = new List<WeldanoItem>();
+                List<AmisysItem> weldanoItemList = new List<AmisysItem>();
                 rptViewer.ReportName = str1;
                 rptViewer.ReportPath = Program.oGlobal.RptPath;
                 // Place comes out as "City,State-Pincode", for example "Surat,Gujarat-395003".
                 string str2 = Program.oGlobal.FormCity + "," + Program.oGlobal.FormState + "-" + Program.oGlobal.FormPincode;
                 // StrRefIds goes to the report as the comma-joined id list under the parameter
                 // name strIds1.
-                weldanoItemList.Add(new WeldanoItem("strIds1", 0L, StrRefIds, 0.0));
-                weldanoItemList.Add(new WeldanoItem("GSTNo", 0L, Program.oGlobal.GSTNo, 0.0));
-                weldanoItemList.Add(new WeldanoItem("GSTName", 0L, Program.oGlobal.FormName, 0.0));
-                weldanoItemList.Add(new WeldanoItem("Place", 0L, str2, 0.0));
+                weldanoItemList.Add(new AmisysItem("strIds1", 0L, StrRefIds, 0.0));
+                weldanoItemList.Add(new AmisysItem("GSTNo", 0L, Program.oGlobal.GSTNo, 0.0));
+                weldanoItemList.Add(new AmisysItem("GSTName", 0L, Program.oGlobal.FormName, 0.0));
+                weldanoItemList.Add(new AmisysItem("Place", 0L, str2, 0.0));
                 rptViewer.ParameterList = weldanoItemList;
                 rptViewer.Show();
             }

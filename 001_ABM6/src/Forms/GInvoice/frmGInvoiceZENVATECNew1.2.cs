@@ -124,8 +124,8 @@ namespace ABM_6.Forms.GInvoice
                 ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
 
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
-                // The selected rate-list entry must be a WeldanoItem, or the cast throws.
-                ObjInvoice.RateListId__IM_RateListId =  ((WeldanoItem)this.cmbratelist.SelectedItem).Value;
+                // The selected rate-list entry must be a AmisysItem, or the cast throws.
+                ObjInvoice.RateListId__IM_RateListId =  ((AmisysItem)this.cmbratelist.SelectedItem).Value;
                 ObjInvoice.AgentId__IM_AgentId = alstMainAgent.SelId;
                 ObjInvoice.SubAgentId__IM_SubAgentId = alstAgent.SelId;
                 MasterLogString = MasterLogString + alstAgent.SelId.ToString() + " ,";

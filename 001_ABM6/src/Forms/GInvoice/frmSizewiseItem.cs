@@ -16,7 +16,7 @@ namespace ABM_6.Forms.GInvoice
     public partial class frmSizewiseItem : Form
     {
         public int X_Axis, Y_Axis, W_Width, H_Height;
-        public List<WeldanoItem> Myitems = new List<WeldanoItem>();
+        public List<AmisysItem> Myitems = new List<AmisysItem>();
         public string DisplayMember = "am_accname", ValueMember = "am_accid";
         public DataTable dt = new DataTable();
         public string InitialString = "", Initialstring2 = "";

@@ -645,12 +645,12 @@ namespace ABM_6.Forms.GInvoiceR
             try
             {
                 CmbUser.Items.Clear();
-                CmbUser.Items.Add(new WeldanoItem("User", 0));
+                CmbUser.Items.Add(new AmisysItem("User", 0));
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 CmbUser.Text = CmbUser.Items[0].ToString();
@@ -926,7 +926,7 @@ namespace ABM_6.Forms.GInvoiceR
             try
             {
                 string searchText = txtTransport.Text.ToString();
-                WeldanoItem SelectedItems;
+                AmisysItem SelectedItems;
                 ABM_6.MDI.frmList o = new ABM_6.MDI.frmList();
                 o.strKeyCode = "Transport";
                 o.Text = "Transport";
@@ -939,10 +939,10 @@ namespace ABM_6.Forms.GInvoiceR
                 }
                 List<ABM6_Item.Keyword> lst = new List<ABM6_Item.Keyword>();
                 lst = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> FillItems = new List<WeldanoItem>();
+                List<AmisysItem> FillItems = new List<AmisysItem>();
                 for (int i = 0; i < lst.Count; i++)
                 {
-                    FillItems.Add(new WeldanoItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
+                    FillItems.Add(new AmisysItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
                 }
                 o.Myitems = FillItems;
                 o.X_Axis = this.gbWork.Location.X + 225;

@@ -171,21 +171,21 @@ namespace ABM_6.Forms.GInvoiceR
                 string strHeader = "From :  " + dtF.ToShortDateString() + "   To :  " + dtT.ToShortDateString();
 
                 objReport.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> lstPara = new List<WeldanoItem>();
-                lstPara.Add(new WeldanoItem("HeaderVisible", 0, ShowHeader, 0));
-                lstPara.Add(new WeldanoItem("strIds1", 0, strIds1, 0));
-                lstPara.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                lstPara.Add(new WeldanoItem("Header", 0, strHeader, 0));
-                lstPara.Add(new WeldanoItem("FromDate", 0, dtF.ToShortDateString(), 0));
-                lstPara.Add(new WeldanoItem("ToDate", 0, dtT.ToShortDateString(), 0));
+                List<AmisysItem> lstPara = new List<AmisysItem>();
+                lstPara.Add(new AmisysItem("HeaderVisible", 0, ShowHeader, 0));
+                lstPara.Add(new AmisysItem("strIds1", 0, strIds1, 0));
+                lstPara.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                lstPara.Add(new AmisysItem("Header", 0, strHeader, 0));
+                lstPara.Add(new AmisysItem("FromDate", 0, dtF.ToShortDateString(), 0));
+                lstPara.Add(new AmisysItem("ToDate", 0, dtT.ToShortDateString(), 0));
                 // "--ALL--" sends an empty sub-header, so the report shows no registration type.
                 if (cmbRegisterd.Text != "--ALL--")
                 {
-                    lstPara.Add(new WeldanoItem("SubHeader", 0, cmbRegisterd.Text.ToString(), 0));
+                    lstPara.Add(new AmisysItem("SubHeader", 0, cmbRegisterd.Text.ToString(), 0));
                 }
                 else
                 {
-                    lstPara.Add(new WeldanoItem("SubHeader", 0, "", 0));
+                    lstPara.Add(new AmisysItem("SubHeader", 0, "", 0));
                 }
                 objReport.ParameterList = lstPara;
                 objReport.Show();
@@ -425,7 +425,7 @@ namespace ABM_6.Forms.GInvoiceR
                 // "User" is the placeholder entry and maps to id 0, meaning all users.
                 if (CmbUser.Text != "User")
                 {
-                    ObjInvoiceFilter.UserId = ((WeldanoItem)CmbUser.SelectedItem).Value;
+                    ObjInvoiceFilter.UserId = ((AmisysItem)CmbUser.SelectedItem).Value;
                 }
                 else
                 {

@@ -256,13 +256,13 @@ namespace ABM_6.Forms.GInvoiceR
                 objMyCom = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.RateListAcc.ToString(), "", "", "");
                 // The "------" entry with value 0 always comes first, so the list is never empty
                 // and index 0 is always valid.
-                cmbratelist.Items.Add(new Weldano.WeldanoItem("------", 0));
+                cmbratelist.Items.Add(new Weldano.AmisysItem("------", 0));
                 if (objMyCom.Count > 0)
                 {
                     for (int i = 0; i < objMyCom.Count; i++)
                     {
 
-                        cmbratelist.Items.Add(new Weldano.WeldanoItem(objMyCom[i].Name__AM_AccName.ToString(), objMyCom[i].Id__AM_AccId));
+                        cmbratelist.Items.Add(new Weldano.AmisysItem(objMyCom[i].Name__AM_AccName.ToString(), objMyCom[i].Id__AM_AccId));
 
                     }
 
@@ -437,8 +437,8 @@ namespace ABM_6.Forms.GInvoiceR
 
                         for (int j = 0; j < cmbratelist.Items.Count; j++)
                         {
-                            WeldanoItem objTmpItem = new WeldanoItem();
-                            objTmpItem = (WeldanoItem)cmbratelist.Items[j];
+                            AmisysItem objTmpItem = new AmisysItem();
+                            objTmpItem = (AmisysItem)cmbratelist.Items[j];
                             if (objTmpItem.Value == inti)
                             {
                                 cmbratelist.Text = objTmpItem.Text;
@@ -524,7 +524,7 @@ namespace ABM_6.Forms.GInvoiceR
                     for (int i = 0; i < objI.Count; i++)
                     {
 
-                        cmbUnit.Items.Add(new Weldano.WeldanoItem(objI[i].Unit__UM_Unit.ToString(), objI[i].UnitID__UM_Id));
+                        cmbUnit.Items.Add(new Weldano.AmisysItem(objI[i].Unit__UM_Unit.ToString(), objI[i].UnitID__UM_Id));
 
                     }
 
@@ -570,12 +570,12 @@ namespace ABM_6.Forms.GInvoiceR
                 objI = Program.ObjItemDL.ComboItemGroup();
                 cmbGroup.Items.Clear();
                 // "--ALL--" takes index 0, so group i is at index i + 1.
-                cmbGroup.Items.Add(new Weldano.WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new Weldano.AmisysItem("--ALL--", 0));
                 if (objI.Count > 0)
                 {
                     for (int i = 0; i < objI.Count; i++)
                     {
-                        cmbGroup.Items.Add(new Weldano.WeldanoItem(objI[i].Name__IM_ItemName.ToString(), objI[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new Weldano.AmisysItem(objI[i].Name__IM_ItemName.ToString(), objI[i].Id__IM_ItemId));
 
                         if (objI[i].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {

@@ -467,16 +467,16 @@ namespace ABM_6.Forms.GInvoiceR
         // Keyword list 12 supplies the transport choices and list 11 the delivery places. The key
         // number must match the strKeyCode given to frmList.
         List<ABM6_Item.Keyword> keywordList1 = Program.ObjKeywordDL.FillList(12L);
-        List<WeldanoItem> weldanoItemList = new List<WeldanoItem>();
+        List<AmisysItem> weldanoItemList = new List<AmisysItem>();
         for (int index = 0; index < keywordList1.Count; ++index)
-          weldanoItemList.Add(new WeldanoItem((object) keywordList1[index].KeyValue__Z_KeyValue, (long) keywordList1[index].GrpNo__Z_GrpNo));
+          weldanoItemList.Add(new AmisysItem((object) keywordList1[index].KeyValue__Z_KeyValue, (long) keywordList1[index].GrpNo__Z_GrpNo));
         frmList.Myitems = weldanoItemList;
         frmList.X_Axis = this.txtTransport.Location.X + 20;
         frmList.Y_Axis = this.txtTransport.Location.Y;
         frmList.W_Width = 320;
         frmList.H_Height = 350;
         frmList.ShowDialog();
-        WeldanoItem selItem = frmList.SelItem;
+        AmisysItem selItem = frmList.SelItem;
         // Reads the selection after the dialog closes. If SelItem is null (nothing chosen), this
         // throws and the catch reports it.
         this.txtTransport.Text = selItem.Text;
@@ -498,16 +498,16 @@ namespace ABM_6.Forms.GInvoiceR
         frmList.intKeyNo = 11L;
         List<ABM6_Item.Keyword> keywordList = new List<ABM6_Item.Keyword>();
         List<ABM6_Item.Keyword> keywordList1 = Program.ObjKeywordDL.FillList(11L);
-        List<WeldanoItem> weldanoItemList = new List<WeldanoItem>();
+        List<AmisysItem> weldanoItemList = new List<AmisysItem>();
         for (int index = 0; index < keywordList1.Count; ++index)
-          weldanoItemList.Add(new WeldanoItem((object) keywordList1[index].KeyValue__Z_KeyValue, (long) keywordList1[index].GrpNo__Z_GrpNo));
+          weldanoItemList.Add(new AmisysItem((object) keywordList1[index].KeyValue__Z_KeyValue, (long) keywordList1[index].GrpNo__Z_GrpNo));
         frmList.Myitems = weldanoItemList;
         frmList.X_Axis = this.txtDeliveryAt.Location.X + 20;
         frmList.Y_Axis = this.txtDeliveryAt.Location.Y;
         frmList.W_Width = 320;
         frmList.H_Height = 350;
         frmList.ShowDialog();
-        WeldanoItem selItem = frmList.SelItem;
+        AmisysItem selItem = frmList.SelItem;
         this.txtDeliveryAt.Text = selItem.Text;
       }
       catch (Exception ex)
@@ -634,7 +634,7 @@ namespace ABM_6.Forms.GInvoiceR
         this.alstItem.Y_Axis = this.gbWork.Location.Y + 630;
         // Requires a group to be selected in cmbGroup. A null SelectedItem throws and is reported
         // by the catch.
-        this.alstItem.GrpNo = ((WeldanoItem) this.cmbGroup.SelectedItem).Value.ToString();
+        this.alstItem.GrpNo = ((AmisysItem) this.cmbGroup.SelectedItem).Value.ToString();
         this.alstItem.objCmp = Program.MyCmp2;
         this.alstItem.StrFItemIds = str1;
         this.alstItem.SearchFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
@@ -709,9 +709,9 @@ namespace ABM_6.Forms.GInvoiceR
           frmList.InputText = "";
         List<ABM6_Item.Keyword> keywordList = new List<ABM6_Item.Keyword>();
         List<ABM6_Item.Keyword> keywordList1 = Program.ObjKeywordDL.FillList(frmList.intKeyNo);
-        List<WeldanoItem> weldanoItemList = new List<WeldanoItem>();
+        List<AmisysItem> weldanoItemList = new List<AmisysItem>();
         for (int index = 0; index < keywordList1.Count; ++index)
-          weldanoItemList.Add(new WeldanoItem((object) keywordList1[index].KeyValue__Z_KeyValue, (long) keywordList1[index].GrpNo__Z_GrpNo));
+          weldanoItemList.Add(new AmisysItem((object) keywordList1[index].KeyValue__Z_KeyValue, (long) keywordList1[index].GrpNo__Z_GrpNo));
         frmList.Myitems = weldanoItemList;
         frmList.X_Axis = this.gbWork.Location.X + 115;
         frmList.Y_Axis = this.txtTransport.Location.Y - 5;
@@ -722,7 +722,7 @@ namespace ABM_6.Forms.GInvoiceR
         else
           frmList.EnterKeyPressed = false;
         frmList.ShowDialog();
-        WeldanoItem selItem = frmList.SelItem;
+        AmisysItem selItem = frmList.SelItem;
         this.txtTransport.Text = selItem.Text;
         // Moves on to the next field once a transport has been chosen.
         SendKeys.Send("{TAB}");

@@ -36,7 +36,7 @@ namespace ABM_6.Forms.GInvoiceR
                     {
                         // Assumes a rate list is selected in the combo. A null item throws, and
                         // the error is logged by the catch below.
-                        Id = ((WeldanoItem)cmbratelist.SelectedItem).Value;  //ItemRateList
+                        Id = ((AmisysItem)cmbratelist.SelectedItem).Value;  //ItemRateList
                         dtItem = Program.ObjItemDL.ReadItemInvoice_dt(Id, alstItem.SelId);
                         // The loop always reads row 0, so the result equals reading the first row
                         // once. With no rows, the rate box keeps its old value.
@@ -189,7 +189,7 @@ namespace ABM_6.Forms.GInvoiceR
         {
             try
             {
-                WeldanoItem objSelAccount;
+                AmisysItem objSelAccount;
                 MDI.frmList objList = new MDI.frmList();
                 objList.strKeyCode = "City";
                 objList.intKeyNo = 2;
@@ -203,10 +203,10 @@ namespace ABM_6.Forms.GInvoiceR
 
                 List<Keyword> myAccKeyword = Program.ObjKeywordDL.FillList(objList.intKeyNo);
 
-                List<WeldanoItem> AccList = new List<WeldanoItem>();
+                List<AmisysItem> AccList = new List<AmisysItem>();
                 for (int j = 0; j < myAccKeyword.Count; j++)
                 {
-                    AccList.Add(new WeldanoItem(myAccKeyword[j].KeyValue__Z_KeyValue, myAccKeyword[j].GrpNo__Z_GrpNo));
+                    AccList.Add(new AmisysItem(myAccKeyword[j].KeyValue__Z_KeyValue, myAccKeyword[j].GrpNo__Z_GrpNo));
                 }
 
                 objList.Myitems = AccList;
@@ -402,7 +402,7 @@ namespace ABM_6.Forms.GInvoiceR
         {
             try
             {
-                WeldanoItem objSelAccount;
+                AmisysItem objSelAccount;
                 MDI.frmList objList = new MDI.frmList();
                 objList.strKeyCode = "DeliveryBy";
                 objList.Text = "DeliveryBy";
@@ -419,10 +419,10 @@ namespace ABM_6.Forms.GInvoiceR
 
                 List<Keyword> myAccKeyword = Program.ObjKeywordDL.FillList(objList.intKeyNo);
 
-                List<WeldanoItem> AccList = new List<WeldanoItem>();
+                List<AmisysItem> AccList = new List<AmisysItem>();
                 for (int j = 0; j < myAccKeyword.Count; j++)
                 {
-                    AccList.Add(new WeldanoItem(myAccKeyword[j].KeyValue__Z_KeyValue, myAccKeyword[j].GrpNo__Z_GrpNo));
+                    AccList.Add(new AmisysItem(myAccKeyword[j].KeyValue__Z_KeyValue, myAccKeyword[j].GrpNo__Z_GrpNo));
                 }
 
                 objList.Myitems = AccList;

@@ -216,7 +216,7 @@ namespace ABM_6.Forms.GInvoiceR
                 ObjInvoice.TaxTypeId__IM_TaxTypeId = int.Parse(cmbtaxtype.SelectedValue.ToString());
                 ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = int.Parse(cmbInvType.SelectedValue.ToString());
                 ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(cmbSales.SelectedValue.ToString());
-                ObjInvoice.RateListId__IM_RateListId = ((Weldano.WeldanoItem)(cmbratelist.SelectedItem)).Value;
+                ObjInvoice.RateListId__IM_RateListId = ((Weldano.AmisysItem)(cmbratelist.SelectedItem)).Value;
 
                 ObjInvoice.CustomerId__IM_CustId = int.Parse(alstcustomerNew.SelId.ToString());
                 // MasterLogString is never reset in this method, so each call adds on to the text

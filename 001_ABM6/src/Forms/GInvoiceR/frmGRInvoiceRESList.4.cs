@@ -157,7 +157,7 @@ namespace ABM_6.Forms.GInvoiceR
 
                 string DateLbl = "From :  " + Dt_FromDate.ToShortDateString() + "   To :  " + Dt_ToDate.ToShortDateString();
                 rptViewer rptView = new rptViewer();
-                List<WeldanoItem> parlst = new List<WeldanoItem>();
+                List<AmisysItem> parlst = new List<AmisysItem>();
                 // A single selected id still gives a string of at least one character; this guard
                 // is false only when InvoiceIds is empty, which the check above has already ruled
                 // out.
@@ -166,9 +166,9 @@ namespace ABM_6.Forms.GInvoiceR
                     rptView.ReportName = Reportname;
                     rptView.ReportPath = Program.oGlobal.RptPath;
 
-                    parlst.Add(new WeldanoItem("HeaderVisible", 0, headerFlag, 0));
-                    parlst.Add(new WeldanoItem("strIds1", 0, InvoiceIds, 0));
-                    parlst.Add(new WeldanoItem("PymtDaysFlag", 0, Pymtdaysflg, 0));
+                    parlst.Add(new AmisysItem("HeaderVisible", 0, headerFlag, 0));
+                    parlst.Add(new AmisysItem("strIds1", 0, InvoiceIds, 0));
+                    parlst.Add(new AmisysItem("PymtDaysFlag", 0, Pymtdaysflg, 0));
                     string Accids = "";
                     Accids = Program.ObjAccountDL.GetIds(Program.oGlobal.GrpBank.ToString() + "," + Program.oGlobal.GrpCash.ToString());
                     rptView.ParameterList = parlst;
@@ -283,16 +283,16 @@ namespace ABM_6.Forms.GInvoiceR
 
                 rptView.ReportPath = Program.oGlobal.RptPath;
 
-                List<WeldanoItem> parlst = new List<WeldanoItem>();
+                List<AmisysItem> parlst = new List<AmisysItem>();
 
-                parlst.Add(new WeldanoItem("HeaderVisible", 0, headerFlag, 0));
-                parlst.Add(new WeldanoItem("strIds1", 0, InvoiceIds, 0));
-                parlst.Add(new WeldanoItem("PymtDaysFlag", 0, Pymtdaysflg, 0));
+                parlst.Add(new AmisysItem("HeaderVisible", 0, headerFlag, 0));
+                parlst.Add(new AmisysItem("strIds1", 0, InvoiceIds, 0));
+                parlst.Add(new AmisysItem("PymtDaysFlag", 0, Pymtdaysflg, 0));
 
 
-                parlst.Add(new WeldanoItem("OrderBy", 0, "D", 0));
-                parlst.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                parlst.Add(new WeldanoItem("Header", 0, DateLbl, 0));
+                parlst.Add(new AmisysItem("OrderBy", 0, "D", 0));
+                parlst.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                parlst.Add(new AmisysItem("Header", 0, DateLbl, 0));
                 rptView.ParameterList = parlst;
 
                 rptView.intid = aiids;
@@ -655,7 +655,7 @@ namespace ABM_6.Forms.GInvoiceR
         {
             try
             {
-                WeldanoItem selItem;
+                AmisysItem selItem;
                 MDI.frmList frm = new MDI.frmList();
 
                 frm.strKeyCode = "City";
@@ -670,10 +670,10 @@ namespace ABM_6.Forms.GInvoiceR
                 // Keyword list 2 matches intKeyNo 2 set on the picker above.
                 items = Program.ObjKeywordDL.FillList(2);
 
-                List<WeldanoItem> items1 = new List<WeldanoItem>();
+                List<AmisysItem> items1 = new List<AmisysItem>();
                 for (int i = 0; i < items.Count; i++)
                 {
-                    items1.Add(new WeldanoItem(items[i].KeyValue__Z_KeyValue, items[i].GrpNo__Z_GrpNo));
+                    items1.Add(new AmisysItem(items[i].KeyValue__Z_KeyValue, items[i].GrpNo__Z_GrpNo));
 
                 }
                 frm.Myitems = items1;

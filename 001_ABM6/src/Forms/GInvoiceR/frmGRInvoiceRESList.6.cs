@@ -92,9 +92,9 @@ namespace ABM_6.Forms.GInvoiceR
                         Objfrm.ReportName = "rptAgentWiseDueList.rpt";
                         string strPeriod = "From :  " + oFromDate.ToShortDateString() + "   To :  " + oToDate.ToShortDateString();
                         Objfrm.ReportPath = Program.oGlobal.RptPath;
-                        List<WeldanoItem> lst = new List<WeldanoItem>();
-                        lst.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible, 0));
-                        lst.Add(new WeldanoItem("strIds1", 0, strIds, 0));
+                        List<AmisysItem> lst = new List<AmisysItem>();
+                        lst.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible, 0));
+                        lst.Add(new AmisysItem("strIds1", 0, strIds, 0));
                         Objfrm.ParameterList = lst;
                         Objfrm.Show();
                         // After the viewer opens, every row's selection is cleared so the next
@@ -350,9 +350,9 @@ namespace ABM_6.Forms.GInvoiceR
                 }
                 string strPeriod = "From :  " + oFromDate.ToShortDateString() + "   To :  " + oToDate.ToShortDateString();
                 Objfrm.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> lst = new List<WeldanoItem>();
-                lst.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible, 0));
-                lst.Add(new WeldanoItem("strIds1", 0, strIds, 0));
+                List<AmisysItem> lst = new List<AmisysItem>();
+                lst.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible, 0));
+                lst.Add(new AmisysItem("strIds1", 0, strIds, 0));
                 Objfrm.ParameterList = lst;
                 Objfrm.Show();
                 chkSelectAll.Checked = false;
@@ -578,7 +578,7 @@ namespace ABM_6.Forms.GInvoiceR
                     Rptname = ReportNameInvoice[1].ToString() + ".rpt";
                 }
                 String DMFactorX;
-                List<WeldanoItem> lst;
+                List<AmisysItem> lst;
                 // If one report serves all copies, a single viewer gets every copy id.
                 if (Rptname == Objfrm2.ReportName)
                 {
@@ -590,10 +590,10 @@ namespace ABM_6.Forms.GInvoiceR
                     // DMFactor comes from MaxCounter1 in the company INI and defaults to "20" when
                     // the key is missing.
                     DMFactorX = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesRGInvoiceList", "MaxCounter1", "20");
-                    lst =new List<WeldanoItem>();
-                    lst.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                    lst.Add(new WeldanoItem("DMFactor", 0, DMFactorX, 0));
-                    lst.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                    lst =new List<AmisysItem>();
+                    lst.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                    lst.Add(new AmisysItem("DMFactor", 0, DMFactorX, 0));
+                    lst.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                     Objfrm2.ParameterList = lst;
                     Objfrm2.intid = InID;
                     Objfrm2.Rptid = rptid;
@@ -608,10 +608,10 @@ namespace ABM_6.Forms.GInvoiceR
                         Objfrm2.DirectPrint = "T";
                     }
                     DMFactorX = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesRGInvoiceList", "MaxCounter1", "20");
-                    lst = new List<WeldanoItem>();
-                    lst.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                    lst.Add(new WeldanoItem("DMFactor", 0, DMFactorX, 0));
-                    lst.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                    lst = new List<AmisysItem>();
+                    lst.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                    lst.Add(new AmisysItem("DMFactor", 0, DMFactorX, 0));
+                    lst.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                     Objfrm2.ParameterList = lst;
                     Objfrm2.intid = InID;
                     // Split case: the first report gets only the first copy id.
@@ -627,10 +627,10 @@ namespace ABM_6.Forms.GInvoiceR
                         Objfrm2.DirectPrint = "T";
                     }
                     DMFactorX = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesRGInvoiceList", "MaxCounter1", "20");
-                    lst = new List<WeldanoItem>();
-                    lst.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                    lst.Add(new WeldanoItem("DMFactor", 0, DMFactorX, 0));
-                    lst.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                    lst = new List<AmisysItem>();
+                    lst.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                    lst.Add(new AmisysItem("DMFactor", 0, DMFactorX, 0));
+                    lst.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                     Objfrm2.ParameterList = lst;
                     Objfrm2.intid = InID;
                     // The second report gets the remaining copies. For example, with rptid
@@ -722,7 +722,7 @@ namespace ABM_6.Forms.GInvoiceR
                     Rptname = ReportNameInvoice[1].ToString() + ".rpt";
                 }
                 String DMFactorX = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesRGInvoiceList", "MaxCounter1", "20");
-                List<WeldanoItem> lst = new List<WeldanoItem>();
+                List<AmisysItem> lst = new List<AmisysItem>();
                 // One viewer is used when both report names match. Otherwise each name opens its
                 // own viewer with identical parameters.
                 if (Rptname == Objfrm2.ReportName)
@@ -733,17 +733,17 @@ namespace ABM_6.Forms.GInvoiceR
                         Objfrm2.DirectPrint = "T";
                     }
                     
-                    lst.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                    lst.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                    lst.Add(new WeldanoItem("strIds2", 0, strIds2, 0));
-                    lst.Add(new WeldanoItem("DMFactor", 0, DMFactorX, 0));
-                    lst.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                    lst.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                    lst.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                    lst.Add(new AmisysItem("strIds2", 0, strIds2, 0));
+                    lst.Add(new AmisysItem("DMFactor", 0, DMFactorX, 0));
+                    lst.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                     // GST number, state, state code and charges group are passed along with the
                     // ids for the GST invoice layout.
-                    lst.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                    lst.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                    lst.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                    lst.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                    lst.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                    lst.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                    lst.Add(new AmisysItem("StateCode", 0, "24", 0));
+                    lst.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                     Objfrm2.ParameterList = lst;
                     Objfrm2.Show();
                 }
@@ -755,16 +755,16 @@ namespace ABM_6.Forms.GInvoiceR
                         Objfrm2.DirectPrint = "T";
                     }
                     DMFactorX = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesRGInvoiceList", "MaxCounter1", "20");
-                    lst = new List<WeldanoItem>();
-                    lst.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                    lst.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                    lst.Add(new WeldanoItem("strIds2", 0, strIds2, 0));
-                    lst.Add(new WeldanoItem("DMFactor", 0, DMFactorX, 0));
-                    lst.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    lst.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                    lst.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                    lst.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                    lst.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                    lst = new List<AmisysItem>();
+                    lst.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                    lst.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                    lst.Add(new AmisysItem("strIds2", 0, strIds2, 0));
+                    lst.Add(new AmisysItem("DMFactor", 0, DMFactorX, 0));
+                    lst.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    lst.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                    lst.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                    lst.Add(new AmisysItem("StateCode", 0, "24", 0));
+                    lst.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
 
                     Objfrm2.ParameterList = lst;
                     Objfrm2.Show();
@@ -776,16 +776,16 @@ namespace ABM_6.Forms.GInvoiceR
                         Objfrm2.DirectPrint = "T";
                     }
                     DMFactorX = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesRGInvoiceList", "MaxCounter1", "20");
-                    lst = new List<WeldanoItem>();
-                    lst.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                    lst.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                    lst.Add(new WeldanoItem("strIds2", 0, strIds2, 0));
-                    lst.Add(new WeldanoItem("DMFactor", 0, DMFactorX, 0));
-                    lst.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    lst.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                    lst.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                    lst.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                    lst.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                    lst = new List<AmisysItem>();
+                    lst.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                    lst.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                    lst.Add(new AmisysItem("strIds2", 0, strIds2, 0));
+                    lst.Add(new AmisysItem("DMFactor", 0, DMFactorX, 0));
+                    lst.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    lst.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                    lst.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                    lst.Add(new AmisysItem("StateCode", 0, "24", 0));
+                    lst.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
 
 
                     Objfrm2.ParameterList = lst;
@@ -863,12 +863,12 @@ namespace ABM_6.Forms.GInvoiceR
             // DMFactor here comes from MaxCounter1 under the ChallanList section, not the invoice
             // section, and defaults to "20".
             string DMFactorX = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
-            List<WeldanoItem> lst = new List<WeldanoItem>();
-            lst.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-            lst.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            lst.Add(new WeldanoItem("DMFactor", 0, DMFactorX, 0));
-            lst.Add(new WeldanoItem("Header", 0, Header, 0));
-            lst.Add(new WeldanoItem("strIds1", 0, strIds, 0));
+            List<AmisysItem> lst = new List<AmisysItem>();
+            lst.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+            lst.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            lst.Add(new AmisysItem("DMFactor", 0, DMFactorX, 0));
+            lst.Add(new AmisysItem("Header", 0, Header, 0));
+            lst.Add(new AmisysItem("strIds1", 0, strIds, 0));
 
             Objfrm2.ParameterList = lst;
             Objfrm2.Show();
@@ -977,13 +977,13 @@ namespace ABM_6.Forms.GInvoiceR
             // Challans read MaxCounter rather than MaxCounter1 from ChallanList, with "20" as the
             // default.
             string DMFactorX = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter", "20");
-            List<WeldanoItem> lst = new List<WeldanoItem>();
-            lst.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-            lst.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            lst.Add(new WeldanoItem("DMFactor", 0, DMFactorX, 0));
+            List<AmisysItem> lst = new List<AmisysItem>();
+            lst.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+            lst.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            lst.Add(new AmisysItem("DMFactor", 0, DMFactorX, 0));
             // The report header is the print option's text as shown in the combo box.
-            lst.Add(new WeldanoItem("Header", 0, cmbPrintList.Text, 0));
-            lst.Add(new WeldanoItem("strIds1", 0, strIds, 0));
+            lst.Add(new AmisysItem("Header", 0, cmbPrintList.Text, 0));
+            lst.Add(new AmisysItem("strIds1", 0, strIds, 0));
             Objfrm2.ParameterList = lst;
             
             Objfrm2.Show();

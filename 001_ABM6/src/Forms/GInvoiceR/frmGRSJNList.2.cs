@@ -168,24 +168,24 @@ namespace ABM_6.Forms.GInvoiceR
 
                 string strheader = "From :  " + dtFrom.ToShortDateString() + "   To :  " + dtTo.ToShortDateString();
                 o.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> ParameterList123 = new List<WeldanoItem>();
+                List<AmisysItem> ParameterList123 = new List<AmisysItem>();
 
-                ParameterList123.Add(new WeldanoItem("HeaderVisible", 0, strHeaderDisplay, 0));
-                ParameterList123.Add(new WeldanoItem("strIds1", 0, strTemp, 0));
-                ParameterList123.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                ParameterList123.Add(new WeldanoItem("Header", 0, strheader, 0));
-                ParameterList123.Add(new WeldanoItem("FromDate", 0, dtFrom.ToShortDateString(), 0));
-                ParameterList123.Add(new WeldanoItem("ToDate", 0, dtTo.ToShortDateString(), 0));
+                ParameterList123.Add(new AmisysItem("HeaderVisible", 0, strHeaderDisplay, 0));
+                ParameterList123.Add(new AmisysItem("strIds1", 0, strTemp, 0));
+                ParameterList123.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                ParameterList123.Add(new AmisysItem("Header", 0, strheader, 0));
+                ParameterList123.Add(new AmisysItem("FromDate", 0, dtFrom.ToShortDateString(), 0));
+                ParameterList123.Add(new AmisysItem("ToDate", 0, dtTo.ToShortDateString(), 0));
 
                 // Any registration type other than "--ALL--" is printed as the sub-header;
                 // "--ALL--" prints an empty one.
                 if (cmbRegisterd.Text != "--ALL--")
                 {
-                    ParameterList123.Add(new WeldanoItem("SubHeader", 0, cmbRegisterd.Text.ToString(), 0));
+                    ParameterList123.Add(new AmisysItem("SubHeader", 0, cmbRegisterd.Text.ToString(), 0));
                 }
                 else
                 {
-                    ParameterList123.Add(new WeldanoItem("SubHeader", 0, "", 0));
+                    ParameterList123.Add(new AmisysItem("SubHeader", 0, "", 0));
                 }
 
                 o.ParameterList = ParameterList123;
@@ -450,7 +450,7 @@ namespace ABM_6.Forms.GInvoiceR
                 // The "User" entry is the placeholder. It maps to UserId 0, meaning all users.
                 if (CmbUser.Text != "User")
                 {
-                    ObjInvoiceFilter.UserId = ((WeldanoItem)CmbUser.SelectedItem).Value;
+                    ObjInvoiceFilter.UserId = ((AmisysItem)CmbUser.SelectedItem).Value;
                 }
                 else
                 {

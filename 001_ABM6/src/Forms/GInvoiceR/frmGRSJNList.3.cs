@@ -628,13 +628,13 @@ namespace ABM_6.Forms.GInvoiceR
             try
             {
                 CmbUser.Items.Clear();
-                CmbUser.Items.Add(new WeldanoItem("User", 0));
+                CmbUser.Items.Add(new AmisysItem("User", 0));
 
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
 
@@ -931,7 +931,7 @@ namespace ABM_6.Forms.GInvoiceR
             try
             {
                 string text = txtTransport.Text.ToString();
-                WeldanoItem item;
+                AmisysItem item;
                 ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
                 frm.strKeyCode = "Transport";
                 frm.Text = "Transport";
@@ -944,10 +944,10 @@ namespace ABM_6.Forms.GInvoiceR
                 }
                 List<ABM6_Item.Keyword> objpro = new List<ABM6_Item.Keyword>();
                 objpro = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> pro = new List<WeldanoItem>();
+                List<AmisysItem> pro = new List<AmisysItem>();
                 for (int i = 0; i < objpro.Count; i++)
                 {
-                    pro.Add(new WeldanoItem(objpro[i].KeyValue__Z_KeyValue, objpro[i].GrpNo__Z_GrpNo));
+                    pro.Add(new AmisysItem(objpro[i].KeyValue__Z_KeyValue, objpro[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = pro;
                 frm.X_Axis = this.gbWork.Location.X + 225;

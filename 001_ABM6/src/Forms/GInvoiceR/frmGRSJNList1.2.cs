@@ -644,12 +644,12 @@ namespace ABM_6.Forms.GInvoiceR
                 //Fill Design
                 CmbUser.Items.Clear();
                 // Index 0 is the "User" placeholder with id 0, and it is selected by default.
-                CmbUser.Items.Add(new WeldanoItem("User", 0));
+                CmbUser.Items.Add(new AmisysItem("User", 0));
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 CmbUser.Text = CmbUser.Items[0].ToString();
@@ -931,7 +931,7 @@ namespace ABM_6.Forms.GInvoiceR
             {
                 string Key = txtTransport.Text.ToString();
 
-                WeldanoItem si;
+                AmisysItem si;
 
                 ABM_6.MDI.frmList fqList = new ABM_6.MDI.frmList();
 
@@ -947,10 +947,10 @@ namespace ABM_6.Forms.GInvoiceR
                 List<ABM6_Item.Keyword> myArray = new List<Keyword>();
                 // Keyword group 12 is the transport list shown in the picker.
                 myArray = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> myitems = new List<WeldanoItem>();
+                List<AmisysItem> myitems = new List<AmisysItem>();
                 for (int j = 0; j < myArray.Count; j++)
                 {
-                    myitems.Add(new WeldanoItem(myArray[j].KeyValue__Z_KeyValue, myArray[j].GrpNo__Z_GrpNo));
+                    myitems.Add(new AmisysItem(myArray[j].KeyValue__Z_KeyValue, myArray[j].GrpNo__Z_GrpNo));
                 }
                 fqList.Myitems = myitems;
                 fqList.X_Axis = gbWork.Location.X + 225;

@@ -97,9 +97,9 @@ namespace ABM_6.Forms.GInvoiceR
                 string StrDate = "From :  " + FromDate.ToShortDateString() + "   To :  " + ToDate.ToShortDateString();
 
                 ReportViewer.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> Items = new List<WeldanoItem>();
-                Items.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                Items.Add(new WeldanoItem("strIds1", 0, strIds1, 0));
+                List<AmisysItem> Items = new List<AmisysItem>();
+                Items.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                Items.Add(new AmisysItem("strIds1", 0, strIds1, 0));
                
                 ReportViewer.ParameterList = Items;
                 ReportViewer.Show();
@@ -373,9 +373,9 @@ namespace ABM_6.Forms.GInvoiceR
                 string StrDate = "From :  " + FromDate.ToShortDateString() + "   To :  " + ToDate.ToShortDateString();
 
                 ReportViewer.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> Items = new List<WeldanoItem>();
-                Items.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                Items.Add(new WeldanoItem("strIds1", 0, strIds1, 0));
+                List<AmisysItem> Items = new List<AmisysItem>();
+                Items.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                Items.Add(new AmisysItem("strIds1", 0, strIds1, 0));
                 
                 ReportViewer.ParameterList = Items;
                 ReportViewer.Show();
@@ -609,11 +609,11 @@ namespace ABM_6.Forms.GInvoiceR
                 if (chkPrintPreview.Checked == false) Ord.DirectPrint = "T";
                 string MaxCounter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesRGInvoiceList", "MaxCounter1", "20");
 
-                List<WeldanoItem> Items = new List<WeldanoItem>();
-                Items.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
+                List<AmisysItem> Items = new List<AmisysItem>();
+                Items.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
 
-                Items.Add(new WeldanoItem("DMFactor", 0, MaxCounter, 0));
-                Items.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                Items.Add(new AmisysItem("DMFactor", 0, MaxCounter, 0));
+                Items.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
 
                 Ord.ParameterList = Items;
                 // All chosen type ids go to a single viewer.
@@ -627,11 +627,11 @@ namespace ABM_6.Forms.GInvoiceR
                 if (chkPrintPreview.Checked == false) Ord.DirectPrint = "T";
                 string MaxCounter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesRGInvoiceList", "MaxCounter1", "20");
 
-                List<WeldanoItem> Items = new List<WeldanoItem>();
-                Items.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
+                List<AmisysItem> Items = new List<AmisysItem>();
+                Items.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
 
-                Items.Add(new WeldanoItem("DMFactor", 0, MaxCounter, 0));
-                Items.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                Items.Add(new AmisysItem("DMFactor", 0, MaxCounter, 0));
+                Items.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
 
                 Ord.ParameterList = Items;
                 Ord.intid = intId;
@@ -647,11 +647,11 @@ namespace ABM_6.Forms.GInvoiceR
                 if (chkPrintPreview.Checked == false) Ord.DirectPrint = "T";
                 MaxCounter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesRGInvoiceList", "MaxCounter1", "20");
 
-                Items = new List<WeldanoItem>();
-                Items.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
+                Items = new List<AmisysItem>();
+                Items.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
 
-                Items.Add(new WeldanoItem("DMFactor", 0, MaxCounter, 0));
-                Items.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                Items.Add(new AmisysItem("DMFactor", 0, MaxCounter, 0));
+                Items.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
 
                 Ord.ParameterList = Items;
                 Ord.intid = intId;
@@ -745,22 +745,22 @@ namespace ABM_6.Forms.GInvoiceR
 
              string MaxCounter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesRGInvoiceList", "MaxCounter1", "20");
 
-             List<WeldanoItem> Items = new List<WeldanoItem>();
+             List<AmisysItem> Items = new List<AmisysItem>();
             if (StrMax == Ord.ReportName)
             {
                 Ord.ReportPath = Program.oGlobal.RptPath;
                 if (chkPrintPreview.Checked == false) Ord.DirectPrint = "T";
                 
-                  Items.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                Items.Add(new WeldanoItem("strIds1", 0, StrInvoiceNo, 0));
-                Items.Add(new WeldanoItem("strIds2", 0, StrInvoiceNo1, 0));
-                Items.Add(new WeldanoItem("DMFactor", 0, MaxCounter, 0));
-                Items.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                Items.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo,0));
+                  Items.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                Items.Add(new AmisysItem("strIds1", 0, StrInvoiceNo, 0));
+                Items.Add(new AmisysItem("strIds2", 0, StrInvoiceNo1, 0));
+                Items.Add(new AmisysItem("DMFactor", 0, MaxCounter, 0));
+                Items.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                Items.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo,0));
                 // State name and code are fixed values, not read from company settings.
-                Items.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                Items.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                Items.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                Items.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                Items.Add(new AmisysItem("StateCode", 0, "24", 0));
+                Items.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
 
                 Ord.ParameterList = Items;
           
@@ -773,17 +773,17 @@ namespace ABM_6.Forms.GInvoiceR
                 
                 MaxCounter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesRGInvoiceList", "MaxCounter1", "20");
 
-                 Items = new List<WeldanoItem>();
-                  Items.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                Items.Add(new WeldanoItem("strIds1", 0, StrInvoiceNo, 0));
-                Items.Add(new WeldanoItem("strIds2", 0, StrInvoiceNo1, 0));
-                Items.Add(new WeldanoItem("DMFactor", 0, MaxCounter, 0));
-                Items.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                 Items = new List<AmisysItem>();
+                  Items.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                Items.Add(new AmisysItem("strIds1", 0, StrInvoiceNo, 0));
+                Items.Add(new AmisysItem("strIds2", 0, StrInvoiceNo1, 0));
+                Items.Add(new AmisysItem("DMFactor", 0, MaxCounter, 0));
+                Items.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
 
-                Items.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                Items.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                Items.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                Items.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                Items.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                Items.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                Items.Add(new AmisysItem("StateCode", 0, "24", 0));
+                Items.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
 
                 Ord.ParameterList = Items;
                 
@@ -797,16 +797,16 @@ namespace ABM_6.Forms.GInvoiceR
                 if (chkPrintPreview.Checked == false) Ord.DirectPrint = "T";
                 MaxCounter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesRGInvoiceList", "MaxCounter1", "20");
 
-                Items = new List<WeldanoItem>();
-                Items.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                Items.Add(new WeldanoItem("strIds1", 0, StrInvoiceNo, 0));
-                Items.Add(new WeldanoItem("strIds2", 0, StrInvoiceNo1, 0));
-                Items.Add(new WeldanoItem("DMFactor", 0, MaxCounter, 0));
-                Items.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                Items.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                Items.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                Items.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                Items.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                Items = new List<AmisysItem>();
+                Items.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                Items.Add(new AmisysItem("strIds1", 0, StrInvoiceNo, 0));
+                Items.Add(new AmisysItem("strIds2", 0, StrInvoiceNo1, 0));
+                Items.Add(new AmisysItem("DMFactor", 0, MaxCounter, 0));
+                Items.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                Items.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                Items.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                Items.Add(new AmisysItem("StateCode", 0, "24", 0));
+                Items.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
 
                 Ord.ParameterList = Items;
               
@@ -874,12 +874,12 @@ namespace ABM_6.Forms.GInvoiceR
             if (chkPrintPreview.Checked == false) Ord.DirectPrint = "T";
             // Packing slips read MaxCounter1 from the ChallanList section, with a default of "20".
             string MaxCounter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
-            List<WeldanoItem> Items = new List<WeldanoItem>();
-            Items.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-            Items.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            Items.Add(new WeldanoItem("DMFactor", 0, MaxCounter, 0));
-            Items.Add(new WeldanoItem("Header", 0, Header, 0));
-            Items.Add(new WeldanoItem("strIds1", 0, StrInvoiceNo, 0));
+            List<AmisysItem> Items = new List<AmisysItem>();
+            Items.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+            Items.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            Items.Add(new AmisysItem("DMFactor", 0, MaxCounter, 0));
+            Items.Add(new AmisysItem("Header", 0, Header, 0));
+            Items.Add(new AmisysItem("strIds1", 0, StrInvoiceNo, 0));
             Ord.ParameterList = Items;
             Ord.Show();
 
@@ -978,12 +978,12 @@ namespace ABM_6.Forms.GInvoiceR
             if (chkPrintPreview.Checked == false) Ord.DirectPrint = "T";
             // Challans read MaxCounter, unlike packing slips, which read MaxCounter1.
             string MaxCounter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter", "20");
-            List<WeldanoItem> Items = new List<WeldanoItem>();
-            Items.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-            Items.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            Items.Add(new WeldanoItem("DMFactor", 0, MaxCounter, 0));
-            Items.Add(new WeldanoItem("Header", 0, cmbPrintList.Text, 0));
-            Items.Add(new WeldanoItem("strIds1", 0, StrInvoiceNo, 0));
+            List<AmisysItem> Items = new List<AmisysItem>();
+            Items.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+            Items.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            Items.Add(new AmisysItem("DMFactor", 0, MaxCounter, 0));
+            Items.Add(new AmisysItem("Header", 0, cmbPrintList.Text, 0));
+            Items.Add(new AmisysItem("strIds1", 0, StrInvoiceNo, 0));
             Ord.ParameterList = Items;
             Ord.Show();
         }

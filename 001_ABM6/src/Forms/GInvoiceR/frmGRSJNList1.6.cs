@@ -123,14 +123,14 @@ namespace ABM_6.Forms.GInvoiceR
                 // is missing. The challan print reads the same key from a different section.
                 string strMaxDM = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesRGInvoiceList", "MaxCounter1", "20");
 
-                List<WeldanoItem> opereterman = new List<WeldanoItem>();
+                List<AmisysItem> opereterman = new List<AmisysItem>();
               
-                opereterman.Add(new WeldanoItem("HeaderVisible", 0, headVisibility, 0));
-                opereterman.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                opereterman.Add(new WeldanoItem("DMFactor", 0, strMaxDM, 0));
-                opereterman.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                opereterman.Add(new WeldanoItem("strIds2", 0, strIdVisible, 0));
-                opereterman.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                opereterman.Add(new AmisysItem("HeaderVisible", 0, headVisibility, 0));
+                opereterman.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                opereterman.Add(new AmisysItem("DMFactor", 0, strMaxDM, 0));
+                opereterman.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                opereterman.Add(new AmisysItem("strIds2", 0, strIdVisible, 0));
+                opereterman.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
 
                 oRptViewer.ParameterList = opereterman;
 
@@ -404,13 +404,13 @@ namespace ABM_6.Forms.GInvoiceR
            
             string strMaxDM = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
 
-            List<WeldanoItem> opereterman = new List<WeldanoItem>();
+            List<AmisysItem> opereterman = new List<AmisysItem>();
 
-            opereterman.Add(new WeldanoItem("HeaderVisible", 0, headVisibility, 0));
-            opereterman.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            opereterman.Add(new WeldanoItem("DMFactor", 0, strMaxDM, 0));
-            opereterman.Add(new WeldanoItem("Header", 0, HeaderFlag, 0));
-            opereterman.Add(new WeldanoItem("strIds1", 0, strIds, 0));
+            opereterman.Add(new AmisysItem("HeaderVisible", 0, headVisibility, 0));
+            opereterman.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            opereterman.Add(new AmisysItem("DMFactor", 0, strMaxDM, 0));
+            opereterman.Add(new AmisysItem("Header", 0, HeaderFlag, 0));
+            opereterman.Add(new AmisysItem("strIds1", 0, strIds, 0));
 
             oRptViewer.ParameterList = opereterman;
             oRptViewer.Show();

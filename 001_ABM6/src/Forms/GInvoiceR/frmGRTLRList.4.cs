@@ -169,7 +169,7 @@ namespace ABM_6.Forms.GInvoiceR
 
                   ABM_6.Reports.Master.rptViewer rpt = new ABM_6.Reports.Master.rptViewer();
 
-                List<WeldanoItem> itemList = new List<WeldanoItem>();
+                List<AmisysItem> itemList = new List<AmisysItem>();
                 // A length over one is required before the report is shown; a single-digit id such
                 // as "7" has length one and does not open the report.
                 if (strInvoideId.Length  > 1)
@@ -177,9 +177,9 @@ namespace ABM_6.Forms.GInvoiceR
                     rpt.ReportName = sReportname;
                     rpt.ReportPath = Program.oGlobal.RptPath;
 
-                    itemList.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible, 0));
-                    itemList.Add(new WeldanoItem("strIds1", 0, strInvoideId, 0));
-                    itemList.Add(new WeldanoItem("PymtDaysFlag", 0, strPymtDaysFlag, 0));
+                    itemList.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible, 0));
+                    itemList.Add(new AmisysItem("strIds1", 0, strInvoideId, 0));
+                    itemList.Add(new AmisysItem("PymtDaysFlag", 0, strPymtDaysFlag, 0));
                     string Cash = "";
 
                     Cash = Program.ObjAccountDL.GetIds(Program.oGlobal.GrpBank + "," + Program.oGlobal.GrpCash);
@@ -300,15 +300,15 @@ namespace ABM_6.Forms.GInvoiceR
 
                 rpt.ReportPath = Program.oGlobal.RptPath;
 
-                List<WeldanoItem> itemList = new List<WeldanoItem>();
-                itemList.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible, 0));
+                List<AmisysItem> itemList = new List<AmisysItem>();
+                itemList.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible, 0));
                 // Only the reference ids go into strIds1; the ordinary invoice ids reach the
                 // viewer through intid below.
-                itemList.Add(new WeldanoItem("strIds1", 0, strInvrefId, 0));
-                itemList.Add(new WeldanoItem("PymtDaysFlag", 0, strPymtDaysFlag, 0));
-                itemList.Add(new WeldanoItem("OrderBy", 0, "D", 0));
-                itemList.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                itemList.Add(new WeldanoItem("Header", 0, strheader, 0));
+                itemList.Add(new AmisysItem("strIds1", 0, strInvrefId, 0));
+                itemList.Add(new AmisysItem("PymtDaysFlag", 0, strPymtDaysFlag, 0));
+                itemList.Add(new AmisysItem("OrderBy", 0, "D", 0));
+                itemList.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                itemList.Add(new AmisysItem("Header", 0, strheader, 0));
        
                 rpt.ParameterList = itemList;
 
@@ -701,7 +701,7 @@ namespace ABM_6.Forms.GInvoiceR
 
             try
             {
-                Weldano.WeldanoItem itemWith = default(Weldano.WeldanoItem);
+                Weldano.AmisysItem itemWith = default(Weldano.AmisysItem);
                 ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
                 frm.strKeyCode = "City";
                 frm.Text = "City";
@@ -717,10 +717,10 @@ namespace ABM_6.Forms.GInvoiceR
 
                 // Keyword group 2 is the city list, matching intKeyNo above.
                 myItemList = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> itemList = new List<WeldanoItem>();
+                List<AmisysItem> itemList = new List<AmisysItem>();
                 for (int i = 0; i < myItemList.Count; i++)
                 {
-                    itemList.Add(new WeldanoItem(myItemList[i].KeyValue, myItemList[i].GrpNo));
+                    itemList.Add(new AmisysItem(myItemList[i].KeyValue, myItemList[i].GrpNo));
                 }
                 frm.Myitems = itemList;
 

@@ -727,18 +727,18 @@ namespace ABM_6.Forms.GInvoiceR
                 // Header text shows the period picked in amPeriod.
                 String b = "From :  " + FromDate.ToShortDateString() + "   To :  " + ToDate.ToShortDateString();
                 rptGrid.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> objI = new List<WeldanoItem>();
-                objI.Add(new WeldanoItem("HeaderVisible", 0, HdrVisible, 0));
-                objI.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                objI.Add(new WeldanoItem("PymtDaysFlag", 0, PymtDaysFlag, 0));
+                List<AmisysItem> objI = new List<AmisysItem>();
+                objI.Add(new AmisysItem("HeaderVisible", 0, HdrVisible, 0));
+                objI.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                objI.Add(new AmisysItem("PymtDaysFlag", 0, PymtDaysFlag, 0));
                 // OrderBy is always "D" from this screen.
-                objI.Add(new WeldanoItem("OrderBy", 0, "D", 0));
-                objI.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                objI.Add(new WeldanoItem("Header", 0, b, 0));
+                objI.Add(new AmisysItem("OrderBy", 0, "D", 0));
+                objI.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                objI.Add(new AmisysItem("Header", 0, b, 0));
                 // With "--ALL--" selected the SubHeader is sent empty rather than left out, so the
                 // report always receives the parameter.
-                if (cmbRegisterd.Text != "--ALL--") { objI.Add(new WeldanoItem("SubHeader", 0, cmbRegisterd.Text.ToString(), 0)); }
-                else { objI.Add(new WeldanoItem("SubHeader", 0, "", 0)); }
+                if (cmbRegisterd.Text != "--ALL--") { objI.Add(new AmisysItem("SubHeader", 0, cmbRegisterd.Text.ToString(), 0)); }
+                else { objI.Add(new AmisysItem("SubHeader", 0, "", 0)); }
                 rptGrid.ParameterList = objI;
                 rptGrid.Show();
                 chkSelectAll.Checked = false;

@@ -86,9 +86,9 @@ namespace ABM_6.Forms.GInvoiceR
                 string PeriodText = "From :  " + dtpFromDate.ToShortDateString() + "   To :  " + dtpToDate.ToShortDateString();
 
                 crptviewer.ReportPath = Program.oGlobal.RptPath;
-                List<Weldano.WeldanoItem> oList = new List<Weldano.WeldanoItem>();
-                oList.Add(new Weldano.WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                oList.Add(new Weldano.WeldanoItem("strIds1", 0, strIds, 0));
+                List<Weldano.AmisysItem> oList = new List<Weldano.AmisysItem>();
+                oList.Add(new Weldano.AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                oList.Add(new Weldano.AmisysItem("strIds1", 0, strIds, 0));
 
                 crptviewer.ParameterList = oList;
 
@@ -351,9 +351,9 @@ namespace ABM_6.Forms.GInvoiceR
                 string PeriodText = "From :  " + dtpFromDate.ToShortDateString() + "   To :  " + dtpToDate.ToShortDateString();
 
                 crptviewer.ReportPath = Program.oGlobal.RptPath;
-                List<Weldano.WeldanoItem> oList = new List<Weldano.WeldanoItem>();
-                oList.Add(new Weldano.WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                oList.Add(new Weldano.WeldanoItem("strIds1", 0, strIds, 0));
+                List<Weldano.AmisysItem> oList = new List<Weldano.AmisysItem>();
+                oList.Add(new Weldano.AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                oList.Add(new Weldano.AmisysItem("strIds1", 0, strIds, 0));
                 crptviewer.ParameterList = oList;
 
                 crptviewer.Show();
@@ -594,10 +594,10 @@ namespace ABM_6.Forms.GInvoiceR
                 // key is absent.
                 string DMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesRGInvoiceList", "MaxCounter1", "20");
 
-                List<Weldano.WeldanoItem> oList = new List<Weldano.WeldanoItem>();
-                oList.Add(new Weldano.WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));                              
-                oList.Add(new Weldano.WeldanoItem("DMFactor", 0, DMFactor, 0));
-                oList.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, 0));               
+                List<Weldano.AmisysItem> oList = new List<Weldano.AmisysItem>();
+                oList.Add(new Weldano.AmisysItem("HeaderVisible", 0, HeaderVisible, 0));                              
+                oList.Add(new Weldano.AmisysItem("DMFactor", 0, DMFactor, 0));
+                oList.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, 0));               
 
                 crptviewer.ParameterList = oList;
                 crptviewer.intid = id;
@@ -612,10 +612,10 @@ namespace ABM_6.Forms.GInvoiceR
 
                 string DMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesRGInvoiceList", "MaxCounter1", "20");
 
-                List<Weldano.WeldanoItem> oList = new List<Weldano.WeldanoItem>();
-                oList.Add(new Weldano.WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                oList.Add(new Weldano.WeldanoItem("DMFactor", 0, DMFactor, 0));
-                oList.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                List<Weldano.AmisysItem> oList = new List<Weldano.AmisysItem>();
+                oList.Add(new Weldano.AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                oList.Add(new Weldano.AmisysItem("DMFactor", 0, DMFactor, 0));
+                oList.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, 0));
 
                 crptviewer.ParameterList = oList;
                 crptviewer.intid = id;
@@ -635,10 +635,10 @@ namespace ABM_6.Forms.GInvoiceR
 
                 DMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesRGInvoiceList", "MaxCounter1", "20");
 
-                oList = new List<Weldano.WeldanoItem>();
-                oList.Add(new Weldano.WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                oList.Add(new Weldano.WeldanoItem("DMFactor", 0, DMFactor, 0));
-                oList.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                oList = new List<Weldano.AmisysItem>();
+                oList.Add(new Weldano.AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                oList.Add(new Weldano.AmisysItem("DMFactor", 0, DMFactor, 0));
+                oList.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, 0));
 
                 crptviewer.ParameterList = oList;
                 crptviewer.intid = id;
@@ -737,24 +737,24 @@ namespace ABM_6.Forms.GInvoiceR
                 ReportName = ReportNameInvoice[1].ToString() + ".rpt";
             }
             string DMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesRGInvoiceList", "MaxCounter1", "20");
-            List<Weldano.WeldanoItem> oList = new List<Weldano.WeldanoItem>();
+            List<Weldano.AmisysItem> oList = new List<Weldano.AmisysItem>();
             if (ReportName == crptviewer.ReportName)
             {
                 crptviewer.ReportPath = Program.oGlobal.RptPath;
                 if (!chkPrintPreview.Checked)
                     crptviewer.DirectPrint = "T";
 
-                oList.Add(new Weldano.WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                oList.Add(new Weldano.WeldanoItem("strIds1", 0, strInvoiceIds, 0));
-                oList.Add(new Weldano.WeldanoItem("strIds2", 0, strInvoiceIds2, 0));
-                oList.Add(new Weldano.WeldanoItem("DMFactor", 0, DMFactor, 0));
-                oList.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                oList.Add(new Weldano.AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                oList.Add(new Weldano.AmisysItem("strIds1", 0, strInvoiceIds, 0));
+                oList.Add(new Weldano.AmisysItem("strIds2", 0, strInvoiceIds2, 0));
+                oList.Add(new Weldano.AmisysItem("DMFactor", 0, DMFactor, 0));
+                oList.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, 0));
                 //GST
-                oList.Add(new Weldano.WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                oList.Add(new Weldano.AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
                 // The state name and code are fixed values sent with every GST print.
-                oList.Add(new Weldano.WeldanoItem("State", 0, "Gujarat", 0));
-                oList.Add(new Weldano.WeldanoItem("StateCode", 0, "24", 0));                
-                oList.Add(new Weldano.WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                oList.Add(new Weldano.AmisysItem("State", 0, "Gujarat", 0));
+                oList.Add(new Weldano.AmisysItem("StateCode", 0, "24", 0));                
+                oList.Add(new Weldano.AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                 //GST
 
                 crptviewer.ParameterList = oList;
@@ -770,18 +770,18 @@ namespace ABM_6.Forms.GInvoiceR
 
                 DMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesRGInvoiceList", "MaxCounter1", "20");
 
-                oList = new List<Weldano.WeldanoItem>();
+                oList = new List<Weldano.AmisysItem>();
 
-                oList.Add(new Weldano.WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                oList.Add(new Weldano.WeldanoItem("strIds1", 0, strInvoiceIds, 0));
-                oList.Add(new Weldano.WeldanoItem("strIds2", 0, strInvoiceIds2, 0));
-                oList.Add(new Weldano.WeldanoItem("DMFactor", 0, DMFactor, 0));
-                oList.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                oList.Add(new Weldano.AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                oList.Add(new Weldano.AmisysItem("strIds1", 0, strInvoiceIds, 0));
+                oList.Add(new Weldano.AmisysItem("strIds2", 0, strInvoiceIds2, 0));
+                oList.Add(new Weldano.AmisysItem("DMFactor", 0, DMFactor, 0));
+                oList.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, 0));
                 //GST
-                oList.Add(new Weldano.WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                oList.Add(new Weldano.WeldanoItem("State", 0, "Gujarat", 0));
-                oList.Add(new Weldano.WeldanoItem("StateCode", 0, "24", 0));                
-                oList.Add(new Weldano.WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                oList.Add(new Weldano.AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                oList.Add(new Weldano.AmisysItem("State", 0, "Gujarat", 0));
+                oList.Add(new Weldano.AmisysItem("StateCode", 0, "24", 0));                
+                oList.Add(new Weldano.AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                 //GST
 
                 crptviewer.ParameterList = oList;
@@ -798,17 +798,17 @@ namespace ABM_6.Forms.GInvoiceR
 
                 DMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesRGInvoiceList", "MaxCounter1", "20");
 
-                oList = new List<Weldano.WeldanoItem>();
-                oList.Add(new Weldano.WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                oList.Add(new Weldano.WeldanoItem("strIds1", 0, strInvoiceIds, 0));
-                oList.Add(new Weldano.WeldanoItem("strIds2", 0, strInvoiceIds2, 0));
-                oList.Add(new Weldano.WeldanoItem("DMFactor", 0, DMFactor, 0));
-                oList.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                oList = new List<Weldano.AmisysItem>();
+                oList.Add(new Weldano.AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                oList.Add(new Weldano.AmisysItem("strIds1", 0, strInvoiceIds, 0));
+                oList.Add(new Weldano.AmisysItem("strIds2", 0, strInvoiceIds2, 0));
+                oList.Add(new Weldano.AmisysItem("DMFactor", 0, DMFactor, 0));
+                oList.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, 0));
                 //GST
-                oList.Add(new Weldano.WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                oList.Add(new Weldano.WeldanoItem("State", 0, "Gujarat", 0));
-                oList.Add(new Weldano.WeldanoItem("StateCode", 0, "24", 0));                
-                oList.Add(new Weldano.WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                oList.Add(new Weldano.AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                oList.Add(new Weldano.AmisysItem("State", 0, "Gujarat", 0));
+                oList.Add(new Weldano.AmisysItem("StateCode", 0, "24", 0));                
+                oList.Add(new Weldano.AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                 //GST
 
                 crptviewer.ParameterList = oList;
@@ -894,13 +894,13 @@ namespace ABM_6.Forms.GInvoiceR
             // reads MaxCounter.
             string DMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
 
-            List<Weldano.WeldanoItem> oList = new List<Weldano.WeldanoItem>();
-            oList.Add(new Weldano.WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-            oList.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            oList.Add(new Weldano.WeldanoItem("DMFactor", 0, DMFactor, 0));
-            oList.Add(new Weldano.WeldanoItem("Header", 0, Header, 0));
+            List<Weldano.AmisysItem> oList = new List<Weldano.AmisysItem>();
+            oList.Add(new Weldano.AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+            oList.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, 0));
+            oList.Add(new Weldano.AmisysItem("DMFactor", 0, DMFactor, 0));
+            oList.Add(new Weldano.AmisysItem("Header", 0, Header, 0));
 
-            oList.Add(new Weldano.WeldanoItem("strIds1", 0, strInvoiceIds, 0));
+            oList.Add(new Weldano.AmisysItem("strIds1", 0, strInvoiceIds, 0));
 
             crptviewer.ParameterList = oList;
             crptviewer.Show();
@@ -1017,15 +1017,15 @@ namespace ABM_6.Forms.GInvoiceR
                 crptviewer.DirectPrint = "T";
 
             string DMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter", "20");
-            List<Weldano.WeldanoItem> oList = new List<Weldano.WeldanoItem>();
-            oList.Add(new Weldano.WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-            oList.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            oList.Add(new Weldano.WeldanoItem("DMFactor", 0, DMFactor, 0));
+            List<Weldano.AmisysItem> oList = new List<Weldano.AmisysItem>();
+            oList.Add(new Weldano.AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+            oList.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, 0));
+            oList.Add(new Weldano.AmisysItem("DMFactor", 0, DMFactor, 0));
             // The heading is taken straight from the print-list text, so it matches the entry the
             // user picked.
-            oList.Add(new Weldano.WeldanoItem("Header", 0, cmbPrintList.Text, 0));
+            oList.Add(new Weldano.AmisysItem("Header", 0, cmbPrintList.Text, 0));
 
-            oList.Add(new Weldano.WeldanoItem("strIds1", 0, strInvoiceIds, 0));
+            oList.Add(new Weldano.AmisysItem("strIds1", 0, strInvoiceIds, 0));
 
             crptviewer.ParameterList = oList;
             crptviewer.Show();

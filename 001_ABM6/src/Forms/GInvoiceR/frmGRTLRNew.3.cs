@@ -132,8 +132,8 @@ namespace ABM_6.Forms.GInvoiceR
                 // combo keeps its current text. If several items match, the last one wins.
                 for (int i = 0; i < cmbratelist.Items.Count; i++)
                 {
-                    WeldanoItem objItem = new WeldanoItem();
-                    objItem = (WeldanoItem)cmbratelist.Items[i];
+                    AmisysItem objItem = new AmisysItem();
+                    objItem = (AmisysItem)cmbratelist.Items[i];
 
                     if (objItem.Value == ObjInvoice.RateListId__IM_RateListId)
                     {
@@ -467,17 +467,17 @@ namespace ABM_6.Forms.GInvoiceR
             // DMFactor comes from the MaxCounter1 key under ChallanList in the company INI. It is
             // "20" when the key is missing.
             string StrDmfactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
-            List<WeldanoItem> List = new List<WeldanoItem>();
-            List.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-            List.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-            List.Add(new WeldanoItem("DMFactor", 0, StrDmfactor, 0));
-            List.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            List.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+            List<AmisysItem> List = new List<AmisysItem>();
+            List.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+            List.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+            List.Add(new AmisysItem("DMFactor", 0, StrDmfactor, 0));
+            List.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            List.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
             // State and state code are fixed values here and are not read from the company
             // settings.
-            List.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-            List.Add(new WeldanoItem("StateCode", 0, "24", 0));
-            List.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+            List.Add(new AmisysItem("State", 0, "Gujarat", 0));
+            List.Add(new AmisysItem("StateCode", 0, "24", 0));
+            List.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
 
             objPrint.ParameterList = List;
             objPrint.Show();
@@ -536,12 +536,12 @@ namespace ABM_6.Forms.GInvoiceR
 
 
             string StrDmfactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
-            List<WeldanoItem> List = new List<WeldanoItem>();
-            List.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-            List.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            List.Add(new WeldanoItem("DMFactor", 0, StrDmfactor, 0));
-            List.Add(new WeldanoItem("Header", 0, Header, 0));
-            List.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
+            List<AmisysItem> List = new List<AmisysItem>();
+            List.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+            List.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            List.Add(new AmisysItem("DMFactor", 0, StrDmfactor, 0));
+            List.Add(new AmisysItem("Header", 0, Header, 0));
+            List.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
             objPrint.ParameterList = List;
             objPrint.Show();
         }

@@ -112,7 +112,7 @@ namespace ABM_6.Forms.GInvoiceR
                     long selectId = 0L;
                     if (ItemRateType == "5")
                     {
-                        selectId = ((WeldanoItem)cmbratelist.SelectedItem).Value;
+                        selectId = ((AmisysItem)cmbratelist.SelectedItem).Value;
 
                         dt = Program.ObjItemDL.ReadItemInvoice_dt(selectId, alstItem.SelId);
                         for (int i = 0; i < dt.Rows.Count; i++)
@@ -267,7 +267,7 @@ namespace ABM_6.Forms.GInvoiceR
         {
             try
             {
-                WeldanoItem sItem;
+                AmisysItem sItem;
                 frmList Opfrm = new frmList();
                 Opfrm.strKeyCode = "City";
                 Opfrm.intKeyNo = 2;
@@ -282,11 +282,11 @@ namespace ABM_6.Forms.GInvoiceR
                 List<ABM6_Item.Keyword> _list = new List<ABM6_Item.Keyword>();
                 _list = Program.ObjKeywordDL.FillList(Opfrm.intKeyNo);
 
-                List<WeldanoItem> _ls = new List<WeldanoItem>();
+                List<AmisysItem> _ls = new List<AmisysItem>();
 
                 for (int i = 0; i < _list.Count; i++)
                 {
-                    _ls.Add(new WeldanoItem(_list[i].KeyValue__Z_KeyValue, _list[i].GrpNo__Z_GrpNo));
+                    _ls.Add(new AmisysItem(_list[i].KeyValue__Z_KeyValue, _list[i].GrpNo__Z_GrpNo));
                 }
                 Opfrm.Myitems = _ls;
                 // The popup is placed relative to gbWork so it opens near the delivery field.

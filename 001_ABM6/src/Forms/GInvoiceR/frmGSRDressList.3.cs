@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 using ABM_6.MDI;
 using ABM6_Reports.Defination;
 using System.Drawing;
-using _Amisy = Weldano.WeldanoItem;
+using _Amisy = Weldano.AmisysItem;
 using ABM6_Item.Defination;
 using ABM6_Invoice.Defination;
 using System.Reflection;
@@ -29,7 +29,7 @@ namespace ABM_6.Forms.GInvoiceR
             try
             {
                 string strKey = txtTransport.Text.ToString();
-                Weldano.WeldanoItem repItem;
+                Weldano.AmisysItem repItem;
                 frmList frmListObj = new frmList();
                 frmListObj.strKeyCode = "Transport";
                 frmListObj.Text = "Transport";
@@ -42,12 +42,12 @@ namespace ABM_6.Forms.GInvoiceR
                 }
                 List<ABM6_Item.Keyword> MyItemsList = new List<ABM6_Item.Keyword>();
                 MyItemsList = Program.ObjKeywordDL.FillList(frmListObj.intKeyNo);
-                List<Weldano.WeldanoItem> reptype = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> reptype = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < MyItemsList.Count; i++)
                 {
                     // Each keyword becomes a picker item that holds its text and its group number
                     // as the id.
-                    reptype.Add(new Weldano.WeldanoItem(MyItemsList[i].KeyValue__Z_KeyValue, (long)MyItemsList[i].GrpNo__Z_GrpNo));
+                    reptype.Add(new Weldano.AmisysItem(MyItemsList[i].KeyValue__Z_KeyValue, (long)MyItemsList[i].GrpNo__Z_GrpNo));
                 }
 
                 frmListObj.Myitems = reptype;
@@ -62,9 +62,9 @@ namespace ABM_6.Forms.GInvoiceR
                 else
                     frmListObj.EnterKeyPressed = false;
                 frmListObj.ShowDialog();
-                // The picker's selection is cast back to a WeldanoItem; only its Text is kept in
+                // The picker's selection is cast back to a AmisysItem; only its Text is kept in
                 // the box.
-                repItem = ((Weldano.WeldanoItem)(frmListObj.SelItem));
+                repItem = ((Weldano.AmisysItem)(frmListObj.SelItem));
                 txtTransport.Text = repItem.Text;
                 // Moves focus to the next control, as if the user had pressed Tab after picking.
                 SendKeys.Send("{TAB}");
@@ -265,17 +265,17 @@ namespace ABM_6.Forms.GInvoiceR
                 string strHeader1 = "From :  " + idtFromDate.ToShortDateString() + "   To :  " + idtToDate.ToShortDateString();
 
                 ABM_6.Reports.Master.rptViewer FrmCustromRpt = new rptViewer();
-                List<Weldano.WeldanoItem> paramList = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> paramList = new List<Weldano.AmisysItem>();
                 if (istrId.Length > 1)
                 {
                     FrmCustromRpt.ReportName = sSql;
                     FrmCustromRpt.ReportPath = Program.oGlobal.RptPath;
-                    paramList.Add(new Weldano.WeldanoItem("HeaderVisible", 0, strHeader, 0));
-                    paramList.Add(new Weldano.WeldanoItem("strIds1", 0, istrId, 0));
-                    paramList.Add(new Weldano.WeldanoItem("PymtDaysFlag", 0, strPymtDays, 0));
-                    paramList.Add(new Weldano.WeldanoItem("FromDate", 0, idtFromDate.ToShortDateString(), 0));
-                    paramList.Add(new Weldano.WeldanoItem("ToDate", 0, idtToDate.ToShortDateString(), 0));
-                    paramList.Add(new Weldano.WeldanoItem("Header", 0, strHeader1, 0));
+                    paramList.Add(new Weldano.AmisysItem("HeaderVisible", 0, strHeader, 0));
+                    paramList.Add(new Weldano.AmisysItem("strIds1", 0, istrId, 0));
+                    paramList.Add(new Weldano.AmisysItem("PymtDaysFlag", 0, strPymtDays, 0));
+                    paramList.Add(new Weldano.AmisysItem("FromDate", 0, idtFromDate.ToShortDateString(), 0));
+                    paramList.Add(new Weldano.AmisysItem("ToDate", 0, idtToDate.ToShortDateString(), 0));
+                    paramList.Add(new Weldano.AmisysItem("Header", 0, strHeader1, 0));
                     string ids = "";
                     ids = Program.ObjAccountDL.GetIds(Program.oGlobal.GrpBank + "," + Program.oGlobal.GrpCash);
                     FrmCustromRpt.ParameterList = paramList;
@@ -424,16 +424,16 @@ namespace ABM_6.Forms.GInvoiceR
                 }
                 string strHeader1 = "From :  " + idtFromDate.ToShortDateString() + "   To :  " + idtToDate.ToShortDateString();
                 frmrpt.ReportPath = Program.oGlobal.RptPath;
-                List<Weldano.WeldanoItem> paramList = new List<Weldano.WeldanoItem>();
-                paramList.Add(new Weldano.WeldanoItem("HeaderVisible", 0, strHeader, 0));
+                List<Weldano.AmisysItem> paramList = new List<Weldano.AmisysItem>();
+                paramList.Add(new Weldano.AmisysItem("HeaderVisible", 0, strHeader, 0));
                 // Only the reference id string is passed as strIds1. The viewer gets both id sets
                 // as arrays through intid and intRefid.
-                paramList.Add(new Weldano.WeldanoItem("strIds1", 0, istrId, 0));
-                paramList.Add(new Weldano.WeldanoItem("PymtDaysFlag", 0, strPymtDays, 0));
+                paramList.Add(new Weldano.AmisysItem("strIds1", 0, istrId, 0));
+                paramList.Add(new Weldano.AmisysItem("PymtDaysFlag", 0, strPymtDays, 0));
                 // The OrderBy parameter is always D here.
-                paramList.Add(new Weldano.WeldanoItem("OrderBy", 0, "D", 0));
-                paramList.Add(new Weldano.WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                paramList.Add(new Weldano.WeldanoItem("Header", 0, strHeader1, 0));
+                paramList.Add(new Weldano.AmisysItem("OrderBy", 0, "D", 0));
+                paramList.Add(new Weldano.AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                paramList.Add(new Weldano.AmisysItem("Header", 0, strHeader1, 0));
 
                 frmrpt.ParameterList = paramList;
                 frmrpt.intid = lRefvalues;
@@ -802,7 +802,7 @@ namespace ABM_6.Forms.GInvoiceR
         {
             try
             {
-                Weldano.WeldanoItem repItem;
+                Weldano.AmisysItem repItem;
                 frmList frmListObj = new frmList();
                 frmListObj.strKeyCode = "City";
                 frmListObj.Text = "City";
@@ -813,10 +813,10 @@ namespace ABM_6.Forms.GInvoiceR
                 }
                 List<ABM6_Item.Keyword> MyItemsList = new List<ABM6_Item.Keyword>();
                 MyItemsList = Program.ObjKeywordDL.FillList(frmListObj.intKeyNo);
-                List<Weldano.WeldanoItem> reptype = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> reptype = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < MyItemsList.Count; i++)
                 {
-                    reptype.Add(new Weldano.WeldanoItem(MyItemsList[i].KeyValue__Z_KeyValue, (long)MyItemsList[i].GrpNo__Z_GrpNo));
+                    reptype.Add(new Weldano.AmisysItem(MyItemsList[i].KeyValue__Z_KeyValue, (long)MyItemsList[i].GrpNo__Z_GrpNo));
                 }
 
                 frmListObj.Myitems = reptype;
@@ -827,7 +827,7 @@ namespace ABM_6.Forms.GInvoiceR
                 frmListObj.W_Width = 300;
                 frmListObj.H_Height = 350;
                 frmListObj.ShowDialog();
-                repItem = ((Weldano.WeldanoItem)(frmListObj.SelItem));
+                repItem = ((Weldano.AmisysItem)(frmListObj.SelItem));
                 txtCity.Text = repItem.Text;
                 SendKeys.Send("{TAB}");
             }

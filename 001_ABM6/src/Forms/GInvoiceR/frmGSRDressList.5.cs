@@ -263,9 +263,9 @@ namespace ABM_6.Forms.GInvoiceR
 
                     frm.ReportPath = Program.oGlobal.RptPath;
 
-                    List<WeldanoItem> ParameterList = new List<WeldanoItem>();
-                    ParameterList.Add(new WeldanoItem("HeaderVisible", 0, WithAddress, 0));
-                    ParameterList.Add(new WeldanoItem("strIds1", 0, Ids, 0.00));
+                    List<AmisysItem> ParameterList = new List<AmisysItem>();
+                    ParameterList.Add(new AmisysItem("HeaderVisible", 0, WithAddress, 0));
+                    ParameterList.Add(new AmisysItem("strIds1", 0, Ids, 0.00));
 
                     frm.ParameterList = ParameterList;
 
@@ -515,9 +515,9 @@ namespace ABM_6.Forms.GInvoiceR
 
                     frm.ReportPath = Program.oGlobal.RptPath;
 
-                    List<WeldanoItem> ParameterList = new List<WeldanoItem>();
-                    ParameterList.Add(new WeldanoItem("HeaderVisible", 0, WithAddress, 0));
-                    ParameterList.Add(new WeldanoItem("strIds1", 0, Ids, 0.00));
+                    List<AmisysItem> ParameterList = new List<AmisysItem>();
+                    ParameterList.Add(new AmisysItem("HeaderVisible", 0, WithAddress, 0));
+                    ParameterList.Add(new AmisysItem("strIds1", 0, Ids, 0.00));
 
                     frm.ParameterList = ParameterList;
 
@@ -758,10 +758,10 @@ namespace ABM_6.Forms.GInvoiceR
                     // passed to the report as DMFactor.
                     string Counter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesRGInvoiceList", "MaxCounter1", "20");
 
-                    List<WeldanoItem> ParameterList = new List<WeldanoItem>();
-                    ParameterList.Add(new WeldanoItem("HeaderVisible", 0, WithAddress1, 0));
-                    ParameterList.Add(new WeldanoItem("DMFactor", 0, Counter, 0.00));
-                    ParameterList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0.00));
+                    List<AmisysItem> ParameterList = new List<AmisysItem>();
+                    ParameterList.Add(new AmisysItem("HeaderVisible", 0, WithAddress1, 0));
+                    ParameterList.Add(new AmisysItem("DMFactor", 0, Counter, 0.00));
+                    ParameterList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0.00));
 
                     ObjViewer1.ParameterList = ParameterList;
 
@@ -779,10 +779,10 @@ namespace ABM_6.Forms.GInvoiceR
 
                     string Counter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesRGInvoiceList", "MaxCounter1", "20");
 
-                    List<WeldanoItem> ParameterList = new List<WeldanoItem>();
-                    ParameterList.Add(new WeldanoItem("HeaderVisible", 0, WithAddress1, 0));
-                    ParameterList.Add(new WeldanoItem("DMFactor", 0, Counter, 0.00));
-                    ParameterList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0.00));
+                    List<AmisysItem> ParameterList = new List<AmisysItem>();
+                    ParameterList.Add(new AmisysItem("HeaderVisible", 0, WithAddress1, 0));
+                    ParameterList.Add(new AmisysItem("DMFactor", 0, Counter, 0.00));
+                    ParameterList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0.00));
 
                     ObjViewer1.ParameterList = ParameterList;
 
@@ -804,10 +804,10 @@ namespace ABM_6.Forms.GInvoiceR
 
                     Counter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesRGInvoiceList", "MaxCounter1", "20");
 
-                    ParameterList = new List<WeldanoItem>();
-                    ParameterList.Add(new WeldanoItem("HeaderVisible", 0, WithAddress1, 0));
-                    ParameterList.Add(new WeldanoItem("DMFactor", 0, Counter, 0.00));
-                    ParameterList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0.00));
+                    ParameterList = new List<AmisysItem>();
+                    ParameterList.Add(new AmisysItem("HeaderVisible", 0, WithAddress1, 0));
+                    ParameterList.Add(new AmisysItem("DMFactor", 0, Counter, 0.00));
+                    ParameterList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0.00));
 
                     ObjViewer1.ParameterList = ParameterList;
 
@@ -900,7 +900,7 @@ namespace ABM_6.Forms.GInvoiceR
                 }
 
                 string Counter = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesRGInvoiceList", "MaxCounter1", "20");
-                List<WeldanoItem> ParameterList = new List<WeldanoItem>();
+                List<AmisysItem> ParameterList = new List<AmisysItem>();
 
                 if (SeconReportName1 == ObjViewer1.ReportName)
                 {
@@ -910,17 +910,17 @@ namespace ABM_6.Forms.GInvoiceR
                         ObjViewer1.DirectPrint = "T";
                     }
 
-                    ParameterList.Add(new WeldanoItem("HeaderVisible", 0, WithAddress1, 0));
-                    ParameterList.Add(new WeldanoItem("strIds1", 0, strId, 0.00));
-                    ParameterList.Add(new WeldanoItem("strIds2", 0, IdTruck, 0.00));
-                    ParameterList.Add(new WeldanoItem("DMFactor", 0, Counter, 0.00));
-                    ParameterList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0.00));
-                    ParameterList.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0.00));
+                    ParameterList.Add(new AmisysItem("HeaderVisible", 0, WithAddress1, 0));
+                    ParameterList.Add(new AmisysItem("strIds1", 0, strId, 0.00));
+                    ParameterList.Add(new AmisysItem("strIds2", 0, IdTruck, 0.00));
+                    ParameterList.Add(new AmisysItem("DMFactor", 0, Counter, 0.00));
+                    ParameterList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0.00));
+                    ParameterList.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0.00));
                     // The state name and code are fixed values, not read from settings, and are
                     // sent to every layout.
-                    ParameterList.Add(new WeldanoItem("State", 0, "Gujarat", 0.00));
-                    ParameterList.Add(new WeldanoItem("StateCode", 0, "24", 0.00));
-                    ParameterList.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0.00));
+                    ParameterList.Add(new AmisysItem("State", 0, "Gujarat", 0.00));
+                    ParameterList.Add(new AmisysItem("StateCode", 0, "24", 0.00));
+                    ParameterList.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0.00));
 
                     ObjViewer1.ParameterList = ParameterList;
                 }
@@ -934,16 +934,16 @@ namespace ABM_6.Forms.GInvoiceR
 
                     Counter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesRGInvoiceList", "MaxCounter1", "20");
 
-                    ParameterList = new List<WeldanoItem>();
-                    ParameterList.Add(new WeldanoItem("HeaderVisible", 0, WithAddress1, 0));
-                    ParameterList.Add(new WeldanoItem("strIds1", 0, strId, 0.00));
-                    ParameterList.Add(new WeldanoItem("strIds2", 0, IdTruck, 0.00));
-                    ParameterList.Add(new WeldanoItem("DMFactor", 0, Counter, 0.00));
-                    ParameterList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0.00));
-                    ParameterList.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0.00));
-                    ParameterList.Add(new WeldanoItem("State", 0, "Gujarat", 0.00));
-                    ParameterList.Add(new WeldanoItem("StateCode", 0, "24", 0.00));
-                    ParameterList.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0.00));
+                    ParameterList = new List<AmisysItem>();
+                    ParameterList.Add(new AmisysItem("HeaderVisible", 0, WithAddress1, 0));
+                    ParameterList.Add(new AmisysItem("strIds1", 0, strId, 0.00));
+                    ParameterList.Add(new AmisysItem("strIds2", 0, IdTruck, 0.00));
+                    ParameterList.Add(new AmisysItem("DMFactor", 0, Counter, 0.00));
+                    ParameterList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0.00));
+                    ParameterList.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0.00));
+                    ParameterList.Add(new AmisysItem("State", 0, "Gujarat", 0.00));
+                    ParameterList.Add(new AmisysItem("StateCode", 0, "24", 0.00));
+                    ParameterList.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0.00));
 
                     ObjViewer1.ParameterList = ParameterList;
                 }
@@ -995,16 +995,16 @@ namespace ABM_6.Forms.GInvoiceR
 
                     Counter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesRGInvoiceList", "MaxCounter1", "20");
 
-                    ParameterList = new List<WeldanoItem>();
-                    ParameterList.Add(new WeldanoItem("HeaderVisible", 0, WithAddress1, 0));
-                    ParameterList.Add(new WeldanoItem("strIds1", 0, strId, 0.00));
-                    ParameterList.Add(new WeldanoItem("strIds2", 0, IdTruck, 0.00));
-                    ParameterList.Add(new WeldanoItem("DMFactor", 0, Counter, 0.00));
-                    ParameterList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0.00));
-                    ParameterList.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0.00));
-                    ParameterList.Add(new WeldanoItem("State", 0, "Gujarat", 0.00));
-                    ParameterList.Add(new WeldanoItem("StateCode", 0, "24", 0.00));
-                    ParameterList.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0.00));
+                    ParameterList = new List<AmisysItem>();
+                    ParameterList.Add(new AmisysItem("HeaderVisible", 0, WithAddress1, 0));
+                    ParameterList.Add(new AmisysItem("strIds1", 0, strId, 0.00));
+                    ParameterList.Add(new AmisysItem("strIds2", 0, IdTruck, 0.00));
+                    ParameterList.Add(new AmisysItem("DMFactor", 0, Counter, 0.00));
+                    ParameterList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0.00));
+                    ParameterList.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0.00));
+                    ParameterList.Add(new AmisysItem("State", 0, "Gujarat", 0.00));
+                    ParameterList.Add(new AmisysItem("StateCode", 0, "24", 0.00));
+                    ParameterList.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0.00));
 
                     ObjViewer1.ParameterList = ParameterList;
 

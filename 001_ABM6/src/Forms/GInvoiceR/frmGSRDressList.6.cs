@@ -70,14 +70,14 @@ namespace ABM_6.Forms.GInvoiceR {
                 // The print counter comes from the company INI key ChallanList/MaxCounter1 and
                 // falls back to "20" when the key is absent.
                 string str8 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
-                List<WeldanoItem> list1 = new List<WeldanoItem>();
+                List<AmisysItem> list1 = new List<AmisysItem>();
                 // The report reads parameters by name, so these names must match the report's
                 // parameter names. HeaderVisible is "Y" only when the with-address box is ticked.
-                list1.Add(new WeldanoItem("HeaderVisible", 0L, str6, 0.0));
-                list1.Add(new WeldanoItem("FooterName", 0L, Program.CmpName, 0.0));
-                list1.Add(new WeldanoItem("DMFactor", 0L, str8, 0.0));
-                list1.Add(new WeldanoItem("Header", 0L, str7, 0.0));
-                list1.Add(new WeldanoItem("strIds1", 0L, str3, 0.0));
+                list1.Add(new AmisysItem("HeaderVisible", 0L, str6, 0.0));
+                list1.Add(new AmisysItem("FooterName", 0L, Program.CmpName, 0.0));
+                list1.Add(new AmisysItem("DMFactor", 0L, str8, 0.0));
+                list1.Add(new AmisysItem("Header", 0L, str7, 0.0));
+                list1.Add(new AmisysItem("strIds1", 0L, str3, 0.0));
                 viewer.ParameterList = list1;
                 viewer.Show();
             }
@@ -254,12 +254,12 @@ namespace ABM_6.Forms.GInvoiceR {
                     viewer.DirectPrint = "T";
                 }
                 string str8 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter", "20");
-                List<WeldanoItem> list1 = new List<WeldanoItem>();
-                list1.Add(new WeldanoItem("HeaderVisible", 0L, str7, 0.0));
-                list1.Add(new WeldanoItem("FooterName", 0L, Program.CmpName, 0.0));
-                list1.Add(new WeldanoItem("DMFactor", 0L, str8, 0.0));
-                list1.Add(new WeldanoItem("Header", 0L, this.cmbPrintList.Text, 0.0));
-                list1.Add(new WeldanoItem("strIds1", 0L, str3, 0.0));
+                List<AmisysItem> list1 = new List<AmisysItem>();
+                list1.Add(new AmisysItem("HeaderVisible", 0L, str7, 0.0));
+                list1.Add(new AmisysItem("FooterName", 0L, Program.CmpName, 0.0));
+                list1.Add(new AmisysItem("DMFactor", 0L, str8, 0.0));
+                list1.Add(new AmisysItem("Header", 0L, this.cmbPrintList.Text, 0.0));
+                list1.Add(new AmisysItem("strIds1", 0L, str3, 0.0));
                 viewer.ParameterList = list1;
                 viewer.Show();
             }
@@ -356,13 +356,13 @@ namespace ABM_6.Forms.GInvoiceR {
                 // The counter comes from DBSalesRGInvoiceList/MaxCounter1, default "20".
                 // ChargesGroup passes the global GST charges group as text.
                 string str10 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesRGInvoiceList", "MaxCounter1", "20");
-                List<WeldanoItem> list1 = new List<WeldanoItem>();
-                list1.Add(new WeldanoItem("HeaderVisible", 0L, str9, 0.0));
-                list1.Add(new WeldanoItem("FooterName", 0L, Program.CmpName, 0.0));
-                list1.Add(new WeldanoItem("DMFactor", 0L, str10, 0.0));
-                list1.Add(new WeldanoItem("strIds1", 0L, str3, 0.0));
-                list1.Add(new WeldanoItem("strIds2", 0L, str7, 0.0));
-                list1.Add(new WeldanoItem("ChargesGroup", 0L, Program.oGlobal.GSTChargesGroup.ToString(), 0.0));
+                List<AmisysItem> list1 = new List<AmisysItem>();
+                list1.Add(new AmisysItem("HeaderVisible", 0L, str9, 0.0));
+                list1.Add(new AmisysItem("FooterName", 0L, Program.CmpName, 0.0));
+                list1.Add(new AmisysItem("DMFactor", 0L, str10, 0.0));
+                list1.Add(new AmisysItem("strIds1", 0L, str3, 0.0));
+                list1.Add(new AmisysItem("strIds2", 0L, str7, 0.0));
+                list1.Add(new AmisysItem("ChargesGroup", 0L, Program.oGlobal.GSTChargesGroup.ToString(), 0.0));
                 viewer.ParameterList = list1;
                 viewer.Show();
             }
@@ -476,12 +476,12 @@ namespace ABM_6.Forms.GInvoiceR {
                     viewer.DirectPrint = "T";
                 }
                 string str8 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
-                List<WeldanoItem> list1 = new List<WeldanoItem>();
-                list1.Add(new WeldanoItem("HeaderVisible", 0L, str7, 0.0));
-                list1.Add(new WeldanoItem("FooterName", 0L, Program.CmpName, 0.0));
-                list1.Add(new WeldanoItem("DMFactor", 0L, str8, 0.0));
-                list1.Add(new WeldanoItem("Header", 0L, str5, 0.0));
-                list1.Add(new WeldanoItem("strIds1", 0L, str3, 0.0));
+                List<AmisysItem> list1 = new List<AmisysItem>();
+                list1.Add(new AmisysItem("HeaderVisible", 0L, str7, 0.0));
+                list1.Add(new AmisysItem("FooterName", 0L, Program.CmpName, 0.0));
+                list1.Add(new AmisysItem("DMFactor", 0L, str8, 0.0));
+                list1.Add(new AmisysItem("Header", 0L, str5, 0.0));
+                list1.Add(new AmisysItem("strIds1", 0L, str3, 0.0));
                 viewer.ParameterList = list1;
                 viewer.Show();
             }

@@ -131,8 +131,8 @@ namespace ABM_6.Forms.GInvoiceR
 				// last one wins. With no match the combo keeps its previous text.
 				for (i = 0; i < cmbratelist.Items.Count; i++)
 				{
-					WeldanoItem objtmpItem = new WeldanoItem();
-					objtmpItem = (WeldanoItem)cmbratelist.Items[i];
+					AmisysItem objtmpItem = new AmisysItem();
+					objtmpItem = (AmisysItem)cmbratelist.Items[i];
 					if (objtmpItem.Value == ObjInvoice.RateListId__IM_RateListId)
 					{
 						cmbratelist.Text = objtmpItem.Text;
@@ -579,17 +579,17 @@ namespace ABM_6.Forms.GInvoiceR
 				// missing.
 				var MaxCounter1 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
 
-				List<WeldanoItem> objlist = new List<WeldanoItem>();
-				objlist.Add(new WeldanoItem("HeaderVisible", 0, strWithAddress, 0));
-				objlist.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-				objlist.Add(new WeldanoItem("strIds2", 0, Ids, 0));
-				objlist.Add(new WeldanoItem("DMFactor", 0, MaxCounter1, 0));
-				objlist.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-				objlist.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+				List<AmisysItem> objlist = new List<AmisysItem>();
+				objlist.Add(new AmisysItem("HeaderVisible", 0, strWithAddress, 0));
+				objlist.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+				objlist.Add(new AmisysItem("strIds2", 0, Ids, 0));
+				objlist.Add(new AmisysItem("DMFactor", 0, MaxCounter1, 0));
+				objlist.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+				objlist.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
 				// State and state code are fixed values passed to every invoice report.
-				objlist.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-				objlist.Add(new WeldanoItem("StateCode", 0, "24", 0));
-				objlist.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+				objlist.Add(new AmisysItem("State", 0, "Gujarat", 0));
+				objlist.Add(new AmisysItem("StateCode", 0, "24", 0));
+				objlist.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
 				crp5Up.ParameterList = objlist;
 				crp5Up.Show();
 
@@ -603,16 +603,16 @@ namespace ABM_6.Forms.GInvoiceR
 				}
 				var MaxCounter1 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
 
-				List<WeldanoItem> objlist = new List<WeldanoItem>();
-				objlist.Add(new WeldanoItem("HeaderVisible", 0, strWithAddress, 0));
-				objlist.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-				objlist.Add(new WeldanoItem("strIds2", 0, Ids, 0));
-				objlist.Add(new WeldanoItem("DMFactor", 0, MaxCounter1, 0));
-				objlist.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-				objlist.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-				objlist.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-				objlist.Add(new WeldanoItem("StateCode", 0, "24", 0));
-				objlist.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+				List<AmisysItem> objlist = new List<AmisysItem>();
+				objlist.Add(new AmisysItem("HeaderVisible", 0, strWithAddress, 0));
+				objlist.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+				objlist.Add(new AmisysItem("strIds2", 0, Ids, 0));
+				objlist.Add(new AmisysItem("DMFactor", 0, MaxCounter1, 0));
+				objlist.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+				objlist.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+				objlist.Add(new AmisysItem("State", 0, "Gujarat", 0));
+				objlist.Add(new AmisysItem("StateCode", 0, "24", 0));
+				objlist.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
 				crp5Up.ParameterList = objlist;
 				crp5Up.Show();
 
@@ -624,16 +624,16 @@ namespace ABM_6.Forms.GInvoiceR
 					crp.DirectPrint = "T";
 				}
 				MaxCounter1 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-				objlist = new List<WeldanoItem>();
-				objlist.Add(new WeldanoItem("HeaderVisible", 0, strWithAddress, 0));
-				objlist.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-				objlist.Add(new WeldanoItem("strIds2", 0, Ids, 0));
-				objlist.Add(new WeldanoItem("DMFactor", 0, MaxCounter1, 0));
-				objlist.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-				objlist.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-				objlist.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-				objlist.Add(new WeldanoItem("StateCode", 0, "24", 0));
-				objlist.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+				objlist = new List<AmisysItem>();
+				objlist.Add(new AmisysItem("HeaderVisible", 0, strWithAddress, 0));
+				objlist.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+				objlist.Add(new AmisysItem("strIds2", 0, Ids, 0));
+				objlist.Add(new AmisysItem("DMFactor", 0, MaxCounter1, 0));
+				objlist.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+				objlist.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+				objlist.Add(new AmisysItem("State", 0, "Gujarat", 0));
+				objlist.Add(new AmisysItem("StateCode", 0, "24", 0));
+				objlist.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
 				crp.ParameterList = objlist;
 				crp.Show();
 			}
@@ -684,12 +684,12 @@ namespace ABM_6.Forms.GInvoiceR
 
 			var MaxCounter1 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
 
-			List<WeldanoItem> objlist = new List<WeldanoItem>();
-			objlist.Add(new WeldanoItem("HeaderVisible", 0, strWithAddress, 0));
-			objlist.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-			objlist.Add(new WeldanoItem("DMFactor", 0, MaxCounter1, 0));
-			objlist.Add(new WeldanoItem("Header", 0, Header, 0));
-			objlist.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
+			List<AmisysItem> objlist = new List<AmisysItem>();
+			objlist.Add(new AmisysItem("HeaderVisible", 0, strWithAddress, 0));
+			objlist.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+			objlist.Add(new AmisysItem("DMFactor", 0, MaxCounter1, 0));
+			objlist.Add(new AmisysItem("Header", 0, Header, 0));
+			objlist.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
 			crp.ParameterList = objlist;
 			crp.Show();
 

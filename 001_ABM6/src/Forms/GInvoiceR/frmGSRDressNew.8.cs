@@ -170,7 +170,7 @@ namespace ABM_6.Forms.GInvoiceR
         {
             try
             {
-                WeldanoItem pItem;
+                AmisysItem pItem;
                 ABM_6.MDI.frmList ofrmListSRType = new ABM_6.MDI.frmList();
 
                 ofrmListSRType.strKeyCode = "SRType";
@@ -194,10 +194,10 @@ namespace ABM_6.Forms.GInvoiceR
                 List<ABM6_Item.Keyword> ItemListSRType = new List<ABM6_Item.Keyword>();
                 // Keyword group 801 supplies the return-type choices.
                 ItemListSRType = Program.ObjKeywordDL.FillList(ofrmListSRType.intKeyNo);
-                List<WeldanoItem> lstSRType = new List<WeldanoItem>();
+                List<AmisysItem> lstSRType = new List<AmisysItem>();
                 for (int i = 0; i < ItemListSRType.Count; i++)
                 {
-                    lstSRType.Add(new WeldanoItem(ItemListSRType[i].KeyValue__Z_KeyValue, ItemListSRType[i].GrpNo__Z_GrpNo));
+                    lstSRType.Add(new AmisysItem(ItemListSRType[i].KeyValue__Z_KeyValue, ItemListSRType[i].GrpNo__Z_GrpNo));
                 }
                 ofrmListSRType.Myitems = lstSRType;
                 ofrmListSRType.X_Axis = gbWork.Location.X + 650;
@@ -233,7 +233,7 @@ namespace ABM_6.Forms.GInvoiceR
             // default "F" applies when the key is absent, so the box then takes plain typing.
             if (INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesGInvoiceNew", "RemarksMini", "F") == "T")
             {
-                WeldanoItem pItem;
+                AmisysItem pItem;
                 ABM_6.MDI.frmList ofrmList = new ABM_6.MDI.frmList();
                 ofrmList.strKeyCode = "Size";
                 // Keyword group 24 supplies the remark choices.
@@ -244,10 +244,10 @@ namespace ABM_6.Forms.GInvoiceR
                 }
                 List<ABM6_Item.Keyword> ItemList = new List<ABM6_Item.Keyword>();
                 ItemList = Program.ObjKeywordDL.FillList(ofrmList.intKeyNo);
-                List<WeldanoItem> lstItem = new List<WeldanoItem>();
+                List<AmisysItem> lstItem = new List<AmisysItem>();
                 for (int i = 0; i < ItemList.Count; i++)
                 {
-                    lstItem.Add(new WeldanoItem(ItemList[i].KeyValue__Z_KeyValue, ItemList[i].GrpNo__Z_GrpNo));
+                    lstItem.Add(new AmisysItem(ItemList[i].KeyValue__Z_KeyValue, ItemList[i].GrpNo__Z_GrpNo));
                 }
                 ofrmList.Myitems = lstItem;
                 ofrmList.X_Axis = txtItemRemarks.Location.X + 130;

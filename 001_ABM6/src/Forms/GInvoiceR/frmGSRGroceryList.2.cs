@@ -732,12 +732,12 @@ namespace ABM_6.Forms.GInvoiceR
 
                 // Index 0 is a "User" item with id 0 and is selected by default. It seems to stand
                 // for no user filter.
-                CmbUser.Items.Add(new WeldanoItem("User", 0));
+                CmbUser.Items.Add(new AmisysItem("User", 0));
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 //Added seleted Item
@@ -1063,7 +1063,7 @@ namespace ABM_6.Forms.GInvoiceR
             try
             {
                 string strVal = txtTransport.Text.ToString();
-                WeldanoItem ObjWeldanoItem;
+                AmisysItem ObjWeldanoItem;
 
                 ABM_6.MDI.frmList frmMDI1 = new ABM_6.MDI.frmList();
                 frmMDI1.strKeyCode = "Transport";
@@ -1082,11 +1082,11 @@ namespace ABM_6.Forms.GInvoiceR
                 // each item's id.
                 lstKeyword = Program.ObjKeywordDL.FillList(12);
 
-                List<WeldanoItem> lstMyitems = new List<WeldanoItem>();
+                List<AmisysItem> lstMyitems = new List<AmisysItem>();
 
                 for (int i = 0; i < lstKeyword.Count; i++)
                 {
-                    lstMyitems.Add(new WeldanoItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
+                    lstMyitems.Add(new AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
                 }
                 frmMDI1.Myitems = lstMyitems;
                 frmMDI1.X_Axis = gbWork.Location.X + 225;

@@ -809,18 +809,18 @@ namespace ABM_6.Forms.GInvoiceR
 
                 frmrptview.ReportPath = Program.oGlobal.RptPath;
 
-                List<WeldanoItem> item = new List<WeldanoItem>();
-                item.Add(new WeldanoItem("HeaderVisible", 0, ShowHeader, 0));
-                item.Add(new WeldanoItem("strIds1", 0, ListItemDetails, 0));
-                item.Add(new WeldanoItem("PymtDaysFlag", 0, PymtDaysFlag, 0));
-                item.Add(new WeldanoItem("OrderBy", 0, "D", 0)); 
-                item.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                item.Add(new WeldanoItem("Header", 0, compname, 0));
+                List<AmisysItem> item = new List<AmisysItem>();
+                item.Add(new AmisysItem("HeaderVisible", 0, ShowHeader, 0));
+                item.Add(new AmisysItem("strIds1", 0, ListItemDetails, 0));
+                item.Add(new AmisysItem("PymtDaysFlag", 0, PymtDaysFlag, 0));
+                item.Add(new AmisysItem("OrderBy", 0, "D", 0)); 
+                item.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                item.Add(new AmisysItem("Header", 0, compname, 0));
                 // With "--ALL--", SubHeader is passed as an empty string.
                 if(cmbRegisterd.Text != "--ALL--")
-                    item.Add(new WeldanoItem("SubHeader", 0, cmbRegisterd.Text.ToString(), 0));
+                    item.Add(new AmisysItem("SubHeader", 0, cmbRegisterd.Text.ToString(), 0));
                 else
-                    item.Add(new WeldanoItem("SubHeader", 0, "", 0));
+                    item.Add(new AmisysItem("SubHeader", 0, "", 0));
 
                 frmrptview.ParameterList = item; 
 

@@ -124,13 +124,13 @@ namespace ABM_6.Forms.GInvoiceR
                 // DMFactor comes from the company INI section DBSalesRGInvoiceList. It falls back
                 // to "20" when the key is absent.
                 string SelRecslimit = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesRGInvoiceList", "MaxCounter1", "20");
-                List<WeldanoItem> plist = new List<WeldanoItem>();
-                plist.Add(new WeldanoItem("HeaderVisible", 0, strwithCrAmt, 0));
-                plist.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                plist.Add(new WeldanoItem("DMFactor", 0, SelRecslimit, 0));
-                plist.Add(new WeldanoItem("strIds1", 0, strIds1, 0));
-                plist.Add(new WeldanoItem("strIds2", 0, strIds2, 0));
-                plist.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                List<AmisysItem> plist = new List<AmisysItem>();
+                plist.Add(new AmisysItem("HeaderVisible", 0, strwithCrAmt, 0));
+                plist.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                plist.Add(new AmisysItem("DMFactor", 0, SelRecslimit, 0));
+                plist.Add(new AmisysItem("strIds1", 0, strIds1, 0));
+                plist.Add(new AmisysItem("strIds2", 0, strIds2, 0));
+                plist.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                 trv.ParameterList = plist;
                 trv.Show();
             }
@@ -373,12 +373,12 @@ namespace ABM_6.Forms.GInvoiceR
                 // This print reads its limit from the ChallanList section, not from the invoice
                 // section used by Print_HasteInvoice. It also falls back to "20".
                 string SelRecslimit = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
-                List<WeldanoItem> plist = new List<WeldanoItem>();
-                plist.Add(new WeldanoItem("HeaderVisible", 0, strwithCrAmt, 0));
-                plist.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                plist.Add(new WeldanoItem("DMFactor", 0, SelRecslimit, 0));
-                plist.Add(new WeldanoItem("Header", 0, strLable, 0));
-                plist.Add(new WeldanoItem("strIds1", 0, strIds1, 0));
+                List<AmisysItem> plist = new List<AmisysItem>();
+                plist.Add(new AmisysItem("HeaderVisible", 0, strwithCrAmt, 0));
+                plist.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                plist.Add(new AmisysItem("DMFactor", 0, SelRecslimit, 0));
+                plist.Add(new AmisysItem("Header", 0, strLable, 0));
+                plist.Add(new AmisysItem("strIds1", 0, strIds1, 0));
                 trv.ParameterList = plist;
                 trv.Show();
             }

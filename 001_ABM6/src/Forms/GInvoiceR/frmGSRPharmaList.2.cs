@@ -644,12 +644,12 @@ namespace ABM_6.Forms.GInvoiceR
             try
             {
                 CmbUser.Items.Clear();
-                CmbUser.Items.Add(new Weldano.WeldanoItem("User", 0));
+                CmbUser.Items.Add(new Weldano.AmisysItem("User", 0));
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new Weldano.WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new Weldano.AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 CmbUser.Text = CmbUser.Items[0].ToString();
@@ -925,13 +925,13 @@ namespace ABM_6.Forms.GInvoiceR
                 }
 
                 List<ABM6_Item.Keyword> lstSrc = new List<ABM6_Item.Keyword>();
-                List<Weldano.WeldanoItem> MyList = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> MyList = new List<Weldano.AmisysItem>();
                 // Keyword list 12 holds the transport names shown in the picker.
                 lstSrc = Program.ObjKeywordDL.FillList(12);
 
                 for (int i = 0; i < lstSrc.Count; i++)
                 {
-                    MyList.Add(new Weldano.WeldanoItem(lstSrc[i].KeyValue__Z_KeyValue, lstSrc[i].GrpNo__Z_GrpNo));
+                    MyList.Add(new Weldano.AmisysItem(lstSrc[i].KeyValue__Z_KeyValue, lstSrc[i].GrpNo__Z_GrpNo));
                 }
                 srcTransport.Myitems = MyList;
 
@@ -947,7 +947,7 @@ namespace ABM_6.Forms.GInvoiceR
 
                 // If the picker is closed without a choice SelItem may be null; Na.Text then
                 // throws and the catch below reports it.
-                Weldano.WeldanoItem Na = srcTransport.SelItem;
+                Weldano.AmisysItem Na = srcTransport.SelItem;
                 txtTransport.Text = Na.Text;
                 // Focus moves on after a choice so the next key does not reopen the picker.
                 System.Windows.Forms.SendKeys.Send("{TAB}");         

@@ -822,22 +822,22 @@ namespace ABM_6.Forms.GInvoiceR
                 string SubHeader = "From :  " + fromdt.ToShortDateString() + "   To :  " + todt.ToShortDateString();
 
                 reportPrinter.ReportPath = Program.oGlobal.RptPath;
-                List<Weldano.WeldanoItem> rptParameter = new List<Weldano.WeldanoItem>();
-                rptParameter.Add(new Weldano.WeldanoItem("HeaderVisible", 0, headerVisible));
-                rptParameter.Add(new Weldano.WeldanoItem("strIds1", 0, invid));
-                rptParameter.Add(new Weldano.WeldanoItem("PymtDaysFlag", 0, PymtDays));
-                rptParameter.Add(new Weldano.WeldanoItem("OrderBy", 0, "D"));
+                List<Weldano.AmisysItem> rptParameter = new List<Weldano.AmisysItem>();
+                rptParameter.Add(new Weldano.AmisysItem("HeaderVisible", 0, headerVisible));
+                rptParameter.Add(new Weldano.AmisysItem("strIds1", 0, invid));
+                rptParameter.Add(new Weldano.AmisysItem("PymtDaysFlag", 0, PymtDays));
+                rptParameter.Add(new Weldano.AmisysItem("OrderBy", 0, "D"));
                 
-                rptParameter.Add(new Weldano.WeldanoItem("CurrentYear", 0, Program.CurrentYear));
-                rptParameter.Add(new Weldano.WeldanoItem("Header", 0, SubHeader));
+                rptParameter.Add(new Weldano.AmisysItem("CurrentYear", 0, Program.CurrentYear));
+                rptParameter.Add(new Weldano.AmisysItem("Header", 0, SubHeader));
                 // "--ALL--" means no registration filter, so the subheader is left blank.
                 if (cmbRegisterd.Text != "--ALL--")
                 {
-                   rptParameter.Add(new Weldano.WeldanoItem("SubHeader", 0, cmbRegisterd.Text.ToString()));
+                   rptParameter.Add(new Weldano.AmisysItem("SubHeader", 0, cmbRegisterd.Text.ToString()));
                 }
                 else
                 {
-                   rptParameter.Add(new Weldano.WeldanoItem("SubHeader", 0, ""));
+                   rptParameter.Add(new Weldano.AmisysItem("SubHeader", 0, ""));
                 }
                 reportPrinter.ParameterList = rptParameter;
 

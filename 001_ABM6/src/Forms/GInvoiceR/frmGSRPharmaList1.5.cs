@@ -759,22 +759,22 @@ namespace ABM_6.Forms.GInvoiceR
                     string hstr = "From :  " + FromDate.ToShortDateString() + "   To :  " + ToDate.ToShortDateString();
 
                     rptCustomer.ReportPath = Program.oGlobal.RptPath;
-                    List<WeldanoItem> I = new List<WeldanoItem>();
-                    I.Add(new WeldanoItem("HeaderVisible", 0L, loadHeader, 0d));
-                    I.Add(new WeldanoItem("strIds1", 0L, sg, 0d));
-                    I.Add(new WeldanoItem("PymtDaysFlag", 0L, PymtDays, 0d));
-                    I.Add(new WeldanoItem("OrderBy", 0L, "D", 0d));
-                    I.Add(new WeldanoItem("CurrentYear", 0L, Program.CurrentYear, 0d));
-                    I.Add(new WeldanoItem("Header", 0L, hstr, 0d));
+                    List<AmisysItem> I = new List<AmisysItem>();
+                    I.Add(new AmisysItem("HeaderVisible", 0L, loadHeader, 0d));
+                    I.Add(new AmisysItem("strIds1", 0L, sg, 0d));
+                    I.Add(new AmisysItem("PymtDaysFlag", 0L, PymtDays, 0d));
+                    I.Add(new AmisysItem("OrderBy", 0L, "D", 0d));
+                    I.Add(new AmisysItem("CurrentYear", 0L, Program.CurrentYear, 0d));
+                    I.Add(new AmisysItem("Header", 0L, hstr, 0d));
                     // With "--ALL--" selected, the sub header is empty. Otherwise it shows the
                     // chosen registration filter.
                     if (cmbRegisterd.Text != "--ALL--")
                     {
-                        I.Add(new WeldanoItem("SubHeader", 0L, cmbRegisterd.Text.ToString(), 0d));
+                        I.Add(new AmisysItem("SubHeader", 0L, cmbRegisterd.Text.ToString(), 0d));
                     }
                     else
                     {
-                        I.Add(new WeldanoItem("SubHeader", 0L, "", 0d));
+                        I.Add(new AmisysItem("SubHeader", 0L, "", 0d));
                     }
                     rptCustomer.ParameterList = I;
                     rptCustomer.Show();

@@ -133,13 +133,13 @@ namespace ABM_6.Forms.GInvoiceR
             // key. The value reaches the report as DMFactor.
             string MaxCounter1 = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesRGInvoiceList", "MaxCounter1", "20");
 
-            List<WeldanoItem> strParameters = new List<WeldanoItem>();
-            strParameters.Add(new WeldanoItem("HeaderVisible", 0, CopyType, 0));
-            strParameters.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            strParameters.Add(new WeldanoItem("DMFactor", 0, MaxCounter1, 0));
-            strParameters.Add(new WeldanoItem("strIds1", 0, lngIdList, 0));
-            strParameters.Add(new WeldanoItem("strIds2", 0, lngIdList2, 0));
-            strParameters.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+            List<AmisysItem> strParameters = new List<AmisysItem>();
+            strParameters.Add(new AmisysItem("HeaderVisible", 0, CopyType, 0));
+            strParameters.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            strParameters.Add(new AmisysItem("DMFactor", 0, MaxCounter1, 0));
+            strParameters.Add(new AmisysItem("strIds1", 0, lngIdList, 0));
+            strParameters.Add(new AmisysItem("strIds2", 0, lngIdList2, 0));
+            strParameters.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
            
 
             email.ParameterList = strParameters;
@@ -401,12 +401,12 @@ namespace ABM_6.Forms.GInvoiceR
             // same "20" default.
             string MaxCounter1 = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
 
-            List<WeldanoItem> strParameters = new List<WeldanoItem>();
-            strParameters.Add(new WeldanoItem("HeaderVisible", 0, CopyType, 0));
-            strParameters.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            strParameters.Add(new WeldanoItem("DMFactor", 0, MaxCounter1, 0));
-            strParameters.Add(new WeldanoItem("Header", 0, Header, 0));
-            strParameters.Add(new WeldanoItem("strIds1", 0, lngIdList, 0));
+            List<AmisysItem> strParameters = new List<AmisysItem>();
+            strParameters.Add(new AmisysItem("HeaderVisible", 0, CopyType, 0));
+            strParameters.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            strParameters.Add(new AmisysItem("DMFactor", 0, MaxCounter1, 0));
+            strParameters.Add(new AmisysItem("Header", 0, Header, 0));
+            strParameters.Add(new AmisysItem("strIds1", 0, lngIdList, 0));
 
             email.ParameterList = strParameters;
             email.Show();

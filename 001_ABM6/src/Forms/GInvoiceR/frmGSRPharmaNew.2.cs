@@ -245,12 +245,12 @@ namespace ABM_6.Forms.GInvoiceR
                 List<Account> lstgrp;
                 lstgrp = new List<Account>();
                 lstgrp = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.RateListAcc.ToString(), "", "", "");
-                cmbratelist.Items.Add(new WeldanoItem("------", 0));
+                cmbratelist.Items.Add(new AmisysItem("------", 0));
                 if ((lstgrp.Count > 0))
                 {
                     for (int j = 0; j < lstgrp.Count; j++)
                     {
-                        cmbratelist.Items.Add(new WeldanoItem(lstgrp[j].Name__AM_AccName.ToString(), lstgrp[j].Id__AM_AccId));
+                        cmbratelist.Items.Add(new AmisysItem(lstgrp[j].Name__AM_AccName.ToString(), lstgrp[j].Id__AM_AccId));
                     }
                 }
                 cmbratelist.Text = cmbratelist.Items[0].ToString();
@@ -407,8 +407,8 @@ namespace ABM_6.Forms.GInvoiceR
                         // keeps its previous text.
                         for (int i = 0; i < cmbratelist.Items.Count; i++)
                         {
-                            WeldanoItem tmpitm = new WeldanoItem();
-                            tmpitm = (WeldanoItem)cmbratelist.Items[i];
+                            AmisysItem tmpitm = new AmisysItem();
+                            tmpitm = (AmisysItem)cmbratelist.Items[i];
                             if (tmpitm.Value == tmpId)
                             {
                                 cmbratelist.Text = tmpitm.Text;
@@ -498,7 +498,7 @@ namespace ABM_6.Forms.GInvoiceR
                 {
                     for (int j = 0; j < ls.Count; j++)
                     {
-                        cmbUnit.Items.Add(new WeldanoItem(ls[j].Unit__UM_Unit.ToString(), ls[j].UnitID__UM_Id));
+                        cmbUnit.Items.Add(new AmisysItem(ls[j].Unit__UM_Unit.ToString(), ls[j].UnitID__UM_Id));
                     }
                     // The first unit is selected only when the list is not empty. If it is empty,
                     // the combo is left blank.
@@ -542,12 +542,12 @@ namespace ABM_6.Forms.GInvoiceR
                 cmbGroup.Items.Clear();
                 // "--ALL--" (value 0) sits at index 0, so the group at ls[i] is at combo index i +
                 // 1.
-                cmbGroup.Items.Add(new WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new AmisysItem("--ALL--", 0));
                 if (ls.Count > 0)
                 {
                     for (int i = 0; i < ls.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(ls[i].Name__IM_ItemName.ToString(), ls[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(ls[i].Name__IM_ItemName.ToString(), ls[i].Id__IM_ItemId));
                         if (ls[i].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
                             cmbGroup.Text = cmbGroup.Items[i + 1].ToString();
@@ -749,7 +749,7 @@ namespace ABM_6.Forms.GInvoiceR
                 // The batch Id is read from the selected combo item. If no batch is selected,
                 // SelectedItem is null and the cast throws, so the catch below reports it and no
                 // row values are finished.
-                dataGridView1[6, sno].Value = ((WeldanoItem)cmbbatch.SelectedItem).Value.ToString();
+                dataGridView1[6, sno].Value = ((AmisysItem)cmbbatch.SelectedItem).Value.ToString();
                 dataGridView1[10, sno].Value = "I";
                 dataGridView1[28, sno].Value = double.Parse(txtPcs.Text.ToString()); //PCS
                 dataGridView1[16, sno].Value = txtPacking.Text;

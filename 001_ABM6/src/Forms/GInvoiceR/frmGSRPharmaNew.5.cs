@@ -138,17 +138,17 @@ namespace ABM_6.Forms.GInvoiceR
         {
             try
             {
-                WeldanoItem SelectedItem;
+                AmisysItem SelectedItem;
                 frmList frm = new frmList();
                 frm.strKeyCode = "Transport";
                 frm.Text = "Transport";
                 frm.intKeyNo = 12;
                 var list = new List<Keyword>();
                 list = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> items = new List<WeldanoItem>();
+                List<AmisysItem> items = new List<AmisysItem>();
                 for (int i = 0; i < list.Count; i++)
                 {
-                    items.Add(new WeldanoItem(list[i].KeyValue__Z_KeyValue, list[i].GrpNo__Z_GrpNo));
+                    items.Add(new AmisysItem(list[i].KeyValue__Z_KeyValue, list[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = items;
                 frm.X_Axis = txtTransport.Location.X + 20;
@@ -172,16 +172,16 @@ namespace ABM_6.Forms.GInvoiceR
         {
             try
             {
-                WeldanoItem SelectedItem;
+                AmisysItem SelectedItem;
                 frmList frm = new frmList();
                 frm.strKeyCode = "DeliveryAt";
                 frm.intKeyNo = 11;
                 var list = new List<Keyword>();
                 list = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> items = new List<WeldanoItem>();
+                List<AmisysItem> items = new List<AmisysItem>();
                 for (int i = 0; i < list.Count; i++)
                 {
-                    items.Add(new WeldanoItem(list[i].KeyValue__Z_KeyValue, list[i].GrpNo__Z_GrpNo));
+                    items.Add(new AmisysItem(list[i].KeyValue__Z_KeyValue, list[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = items;
                 frm.X_Axis = txtDeliveryAt.Location.X + 20;
@@ -295,7 +295,7 @@ namespace ABM_6.Forms.GInvoiceR
                 alstItem.Y_Axis = gbWork.Location.Y + 630;
                 // This cast assumes a group is selected; with none selected it fails and the item
                 // list gets no settings.
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 // The ItemFilter setting is passed through as text, defaulting to "false".
                 alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
@@ -375,7 +375,7 @@ namespace ABM_6.Forms.GInvoiceR
         {
             try
             {
-                WeldanoItem SelectedItem;
+                AmisysItem SelectedItem;
                 frmList frm = new frmList();
                 frm.strKeyCode = "Transport";
                 frm.Text = "Transport";
@@ -399,10 +399,10 @@ namespace ABM_6.Forms.GInvoiceR
                 }
                 var list = new List<Keyword>();
                 list = Program.ObjKeywordDL.FillList(frm.intKeyNo);
-                List<WeldanoItem> items = new List<WeldanoItem>();
+                List<AmisysItem> items = new List<AmisysItem>();
                 for (int i = 0; i < list.Count; i++)
                 {
-                    items.Add(new WeldanoItem(list[i].KeyValue__Z_KeyValue, list[i].GrpNo__Z_GrpNo));
+                    items.Add(new AmisysItem(list[i].KeyValue__Z_KeyValue, list[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = items;
                 frm.X_Axis = gbWork.Location.X + 115;
@@ -450,7 +450,7 @@ namespace ABM_6.Forms.GInvoiceR
                     {
                         // This cast assumes a rate list is selected; with none selected it fails
                         // and the error handler below reports it.
-                        selId = ((WeldanoItem)cmbratelist.SelectedItem).Value;
+                        selId = ((AmisysItem)cmbratelist.SelectedItem).Value;
                         dt = Program.ObjItemDL.ReadItemInvoice_dt(selId, alstItem.SelId);
                         for (int i = 0; i < dt.Rows.Count; i++)
                         {
@@ -613,7 +613,7 @@ namespace ABM_6.Forms.GInvoiceR
         {
             try
             {
-                WeldanoItem SelectedItem;
+                AmisysItem SelectedItem;
                 frmList frm = new frmList();
                 // This field's key-down list uses the City keyword list (key 2), while its button
                 // uses the DeliveryAt list (key 11).
@@ -627,10 +627,10 @@ namespace ABM_6.Forms.GInvoiceR
                 }
                 var list = new List<Keyword>();
                 list = Program.ObjKeywordDL.FillList(frm.intKeyNo);
-                List<WeldanoItem> items = new List<WeldanoItem>();
+                List<AmisysItem> items = new List<AmisysItem>();
                 for (int i = 0; i < list.Count; i++)
                 {
-                    items.Add(new WeldanoItem(list[i].KeyValue__Z_KeyValue, list[i].GrpNo__Z_GrpNo));
+                    items.Add(new AmisysItem(list[i].KeyValue__Z_KeyValue, list[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = items;
                 frm.X_Axis = gbWork.Location.X + 650;
@@ -832,7 +832,7 @@ namespace ABM_6.Forms.GInvoiceR
         {
             try
             {
-                WeldanoItem SelectedItem;
+                AmisysItem SelectedItem;
                 frmList frm = new frmList();
                 frm.strKeyCode = "DeliveryBy";
                 frm.Text = "DeliveryBy";
@@ -853,10 +853,10 @@ namespace ABM_6.Forms.GInvoiceR
                 }
                 var list = new List<Keyword>();
                 list = Program.ObjKeywordDL.FillList(frm.intKeyNo);
-                List<WeldanoItem> items = new List<WeldanoItem>();
+                List<AmisysItem> items = new List<AmisysItem>();
                 for (int i = 0; i < list.Count; i++)
                 {
-                    items.Add(new WeldanoItem(list[i].KeyValue__Z_KeyValue, list[i].GrpNo__Z_GrpNo));
+                    items.Add(new AmisysItem(list[i].KeyValue__Z_KeyValue, list[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = items;
                 frm.X_Axis = gbWork.Location.X + 115;

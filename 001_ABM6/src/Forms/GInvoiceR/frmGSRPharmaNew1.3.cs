@@ -40,8 +40,8 @@ namespace ABM_6.Forms.GInvoiceR
                 // matches, the combo text is left as it was.
                 for (int i = 0; i < cmbratelist.Items.Count; i++)
                 {
-                    Weldano.WeldanoItem item = new Weldano.WeldanoItem();
-                    item = (Weldano.WeldanoItem)cmbratelist.Items[i];
+                    Weldano.AmisysItem item = new Weldano.AmisysItem();
+                    item = (Weldano.AmisysItem)cmbratelist.Items[i];
                     if (item.Value == ObjInvoice.RateListId__IM_RateListId)
                     {
                         cmbratelist.Text = item.Text;
@@ -467,16 +467,16 @@ namespace ABM_6.Forms.GInvoiceR
                 // MaxCounter1 falls back to "20" when the company INI has no value.
                 DMFactor1 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
 
-                System.Collections.Generic.List<Weldano.WeldanoItem> paramlst = new System.Collections.Generic.List<Weldano.WeldanoItem>();
-                paramlst.Add(new Weldano.WeldanoItem("HeaderVisible", 0, strtemp, 0));
-                paramlst.Add(new Weldano.WeldanoItem("strIds1", 0, StrRefIds, 0));
-                paramlst.Add(new Weldano.WeldanoItem("strIds2", 0, strIds, 0));
-                paramlst.Add(new Weldano.WeldanoItem("DMFactor", 0, DMFactor1, 0));
-                paramlst.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                paramlst.Add(new Weldano.WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                paramlst.Add(new Weldano.WeldanoItem("State", 0, "Gujarat", 0));
-                paramlst.Add(new Weldano.WeldanoItem("StateCode", 0, "24", 0));
-                paramlst.Add(new Weldano.WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                System.Collections.Generic.List<Weldano.AmisysItem> paramlst = new System.Collections.Generic.List<Weldano.AmisysItem>();
+                paramlst.Add(new Weldano.AmisysItem("HeaderVisible", 0, strtemp, 0));
+                paramlst.Add(new Weldano.AmisysItem("strIds1", 0, StrRefIds, 0));
+                paramlst.Add(new Weldano.AmisysItem("strIds2", 0, strIds, 0));
+                paramlst.Add(new Weldano.AmisysItem("DMFactor", 0, DMFactor1, 0));
+                paramlst.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, 0));
+                paramlst.Add(new Weldano.AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                paramlst.Add(new Weldano.AmisysItem("State", 0, "Gujarat", 0));
+                paramlst.Add(new Weldano.AmisysItem("StateCode", 0, "24", 0));
+                paramlst.Add(new Weldano.AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                 objWind.ParameterList = paramlst;
                 objWind.Show();
                 
@@ -491,16 +491,16 @@ namespace ABM_6.Forms.GInvoiceR
                 string DMFactor1;
                 DMFactor1 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
 
-                System.Collections.Generic.List<Weldano.WeldanoItem> paramlst = new System.Collections.Generic.List<Weldano.WeldanoItem>();
-                paramlst.Add(new Weldano.WeldanoItem("HeaderVisible", 0, strtemp, 0));
-                paramlst.Add(new Weldano.WeldanoItem("strIds1", 0, StrRefIds, 0));
-                paramlst.Add(new Weldano.WeldanoItem("strIds2", 0, strIds, 0));
-                paramlst.Add(new Weldano.WeldanoItem("DMFactor", 0, DMFactor1, 0));
-                paramlst.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                paramlst.Add(new Weldano.WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                paramlst.Add(new Weldano.WeldanoItem("State", 0, "Gujarat", 0));
-                paramlst.Add(new Weldano.WeldanoItem("StateCode", 0, "24", 0));
-                paramlst.Add(new Weldano.WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                System.Collections.Generic.List<Weldano.AmisysItem> paramlst = new System.Collections.Generic.List<Weldano.AmisysItem>();
+                paramlst.Add(new Weldano.AmisysItem("HeaderVisible", 0, strtemp, 0));
+                paramlst.Add(new Weldano.AmisysItem("strIds1", 0, StrRefIds, 0));
+                paramlst.Add(new Weldano.AmisysItem("strIds2", 0, strIds, 0));
+                paramlst.Add(new Weldano.AmisysItem("DMFactor", 0, DMFactor1, 0));
+                paramlst.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, 0));
+                paramlst.Add(new Weldano.AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                paramlst.Add(new Weldano.AmisysItem("State", 0, "Gujarat", 0));
+                paramlst.Add(new Weldano.AmisysItem("StateCode", 0, "24", 0));
+                paramlst.Add(new Weldano.AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                 objWind.ParameterList = paramlst;
                 objWind.Show();
                 objWind = new rptViewer();
@@ -512,16 +512,16 @@ namespace ABM_6.Forms.GInvoiceR
                 }
                 DMFactor1 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
 
-                paramlst = new System.Collections.Generic.List<Weldano.WeldanoItem>();
-                paramlst.Add(new Weldano.WeldanoItem("HeaderVisible", 0, strtemp, 0));
-                paramlst.Add(new Weldano.WeldanoItem("strIds1", 0, StrRefIds, 0));
-                paramlst.Add(new Weldano.WeldanoItem("strIds2", 0, strIds, 0));
-                paramlst.Add(new Weldano.WeldanoItem("DMFactor", 0, DMFactor1, 0));
-                paramlst.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                paramlst.Add(new Weldano.WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                paramlst.Add(new Weldano.WeldanoItem("State", 0, "Gujarat", 0));
-                paramlst.Add(new Weldano.WeldanoItem("StateCode", 0, "24", 0));
-                paramlst.Add(new Weldano.WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                paramlst = new System.Collections.Generic.List<Weldano.AmisysItem>();
+                paramlst.Add(new Weldano.AmisysItem("HeaderVisible", 0, strtemp, 0));
+                paramlst.Add(new Weldano.AmisysItem("strIds1", 0, StrRefIds, 0));
+                paramlst.Add(new Weldano.AmisysItem("strIds2", 0, strIds, 0));
+                paramlst.Add(new Weldano.AmisysItem("DMFactor", 0, DMFactor1, 0));
+                paramlst.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, 0));
+                paramlst.Add(new Weldano.AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                paramlst.Add(new Weldano.AmisysItem("State", 0, "Gujarat", 0));
+                paramlst.Add(new Weldano.AmisysItem("StateCode", 0, "24", 0));
+                paramlst.Add(new Weldano.AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
 
                 
                 objWind.ParameterList = paramlst;
@@ -588,12 +588,12 @@ namespace ABM_6.Forms.GInvoiceR
             string DMFactor1;
             DMFactor1 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
 
-            System.Collections.Generic.List<Weldano.WeldanoItem> paramlst = new System.Collections.Generic.List<Weldano.WeldanoItem>();
-            paramlst.Add(new Weldano.WeldanoItem("HeaderVisible", 0, strtemp, 0));
-            paramlst.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            paramlst.Add(new Weldano.WeldanoItem("DMFactor", 0, DMFactor1, 0));
-            paramlst.Add(new Weldano.WeldanoItem("Header", 0, strheader, 0));
-            paramlst.Add(new Weldano.WeldanoItem("strIds1", 0, StrRefIds, 0));
+            System.Collections.Generic.List<Weldano.AmisysItem> paramlst = new System.Collections.Generic.List<Weldano.AmisysItem>();
+            paramlst.Add(new Weldano.AmisysItem("HeaderVisible", 0, strtemp, 0));
+            paramlst.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, 0));
+            paramlst.Add(new Weldano.AmisysItem("DMFactor", 0, DMFactor1, 0));
+            paramlst.Add(new Weldano.AmisysItem("Header", 0, strheader, 0));
+            paramlst.Add(new Weldano.AmisysItem("strIds1", 0, StrRefIds, 0));
             
             objWind.ParameterList = paramlst;
             objWind.Show();

@@ -158,7 +158,7 @@ namespace ABM_6.Forms.GInvoiceR
         {
             try
             {
-                WeldanoItem SelTrns;
+                AmisysItem SelTrns;
                 ABM_6.MDI.frmList frmTransport = new ABM_6.MDI.frmList();
                 frmTransport.strKeyCode = "Transport";
                 frmTransport.Text = "Transport";
@@ -168,13 +168,13 @@ namespace ABM_6.Forms.GInvoiceR
                 MyKeyList = Program.ObjKeywordDL.FillList(12);
                 //Fill Items
 
-                List<WeldanoItem> MyItems = new List<WeldanoItem>();
+                List<AmisysItem> MyItems = new List<AmisysItem>();
                 for (int ix = 0; ix < MyKeyList.Count; ix++)
                 {
 
                     // Each pick item takes the keyword text as its display and the group number as
                     // its value.
-                    MyItems.Add(new WeldanoItem(MyKeyList[ix].KeyValue__Z_KeyValue, MyKeyList[ix].GrpNo__Z_GrpNo));
+                    MyItems.Add(new AmisysItem(MyKeyList[ix].KeyValue__Z_KeyValue, MyKeyList[ix].GrpNo__Z_GrpNo));
 
                 }
 
@@ -204,7 +204,7 @@ namespace ABM_6.Forms.GInvoiceR
         {
             try
             {
-                WeldanoItem SelTrns;
+                AmisysItem SelTrns;
                 ABM_6.MDI.frmList frmTransport = new ABM_6.MDI.frmList();
                 frmTransport.strKeyCode = "DeliveryAt";
 
@@ -214,11 +214,11 @@ namespace ABM_6.Forms.GInvoiceR
                 MyKeyList = Program.ObjKeywordDL.FillList(11);
                 //Fill Items
 
-                List<WeldanoItem> MyItems = new List<WeldanoItem>();
+                List<AmisysItem> MyItems = new List<AmisysItem>();
                 for (int ix = 0; ix < MyKeyList.Count; ix++)
                 {
 
-                    MyItems.Add(new WeldanoItem(MyKeyList[ix].KeyValue__Z_KeyValue, MyKeyList[ix].GrpNo__Z_GrpNo));
+                    MyItems.Add(new AmisysItem(MyKeyList[ix].KeyValue__Z_KeyValue, MyKeyList[ix].GrpNo__Z_GrpNo));
 
                 }
 
@@ -354,7 +354,7 @@ namespace ABM_6.Forms.GInvoiceR
 
                 // Throws if no group is selected; the catch below reports it and the list stays
                 // unconfigured.
-                alstItem.GrpNo = (((Weldano.WeldanoItem)cmbGroup.SelectedItem).Value.ToString());
+                alstItem.GrpNo = (((Weldano.AmisysItem)cmbGroup.SelectedItem).Value.ToString());
                 alstItem.objCmp = Program.MyCmp2;
                 // The INI value is passed through as text, and it is "false" when the key is
                 // missing.
@@ -499,7 +499,7 @@ namespace ABM_6.Forms.GInvoiceR
         {
             try
             {
-                WeldanoItem SelTrns;
+                AmisysItem SelTrns;
                 ABM_6.MDI.frmList frmTransport = new ABM_6.MDI.frmList();
                 frmTransport.strKeyCode = "Transport";
                 frmTransport.Text = "Transport";
@@ -524,11 +524,11 @@ namespace ABM_6.Forms.GInvoiceR
                 MyKeyList = Program.ObjKeywordDL.FillList(frmTransport.intKeyNo);
                 //Fill Items
 
-                List<WeldanoItem> MyItems = new List<WeldanoItem>();
+                List<AmisysItem> MyItems = new List<AmisysItem>();
                 for (int ix = 0; ix < MyKeyList.Count; ix++)
                 {
 
-                    MyItems.Add(new WeldanoItem(MyKeyList[ix].KeyValue__Z_KeyValue, MyKeyList[ix].GrpNo__Z_GrpNo));
+                    MyItems.Add(new AmisysItem(MyKeyList[ix].KeyValue__Z_KeyValue, MyKeyList[ix].GrpNo__Z_GrpNo));
 
                 }
 
@@ -580,7 +580,7 @@ namespace ABM_6.Forms.GInvoiceR
                     {
                         // Throws if no rate list is selected in cmbratelist; the catch below
                         // reports it and no rate is filled.
-                        AccId = ((WeldanoItem)cmbratelist.SelectedItem).Value;
+                        AccId = ((AmisysItem)cmbratelist.SelectedItem).Value;
                         dt = Program.ObjItemDL.ReadItemInvoice_dt(AccId, alstItem.SelId);
                         // The loops only read row 0. Their real effect is to leave txtRate
                         // unchanged when the query returns no rows.
@@ -748,7 +748,7 @@ namespace ABM_6.Forms.GInvoiceR
         {
             try
             {
-                WeldanoItem SelTrns;
+                AmisysItem SelTrns;
                 ABM_6.MDI.frmList frmTransport = new ABM_6.MDI.frmList();
                 frmTransport.strKeyCode = "City";
                 frmTransport.intKeyNo = 2;
@@ -761,11 +761,11 @@ namespace ABM_6.Forms.GInvoiceR
                 MyKeyList = Program.ObjKeywordDL.FillList(frmTransport.intKeyNo);
                 //Fill Items
 
-                List<WeldanoItem> MyItems = new List<WeldanoItem>();
+                List<AmisysItem> MyItems = new List<AmisysItem>();
                 for (int ix = 0; ix < MyKeyList.Count; ix++)
                 {
 
-                    MyItems.Add(new WeldanoItem(MyKeyList[ix].KeyValue__Z_KeyValue, MyKeyList[ix].GrpNo__Z_GrpNo));
+                    MyItems.Add(new AmisysItem(MyKeyList[ix].KeyValue__Z_KeyValue, MyKeyList[ix].GrpNo__Z_GrpNo));
 
                 }
 
@@ -952,7 +952,7 @@ namespace ABM_6.Forms.GInvoiceR
         {
             try
             {
-                WeldanoItem SelTrns;
+                AmisysItem SelTrns;
                 ABM_6.MDI.frmList frmTransport = new ABM_6.MDI.frmList();
                 frmTransport.strKeyCode = "DeliveryBy";
                 frmTransport.Text = "DeliveryBy";
@@ -974,11 +974,11 @@ namespace ABM_6.Forms.GInvoiceR
                 MyKeyList = Program.ObjKeywordDL.FillList(frmTransport.intKeyNo);
                 //Fill Items
 
-                List<WeldanoItem> MyItems = new List<WeldanoItem>();
+                List<AmisysItem> MyItems = new List<AmisysItem>();
                 for (int ix = 0; ix < MyKeyList.Count; ix++)
                 {
 
-                    MyItems.Add(new WeldanoItem(MyKeyList[ix].KeyValue__Z_KeyValue, MyKeyList[ix].GrpNo__Z_GrpNo));
+                    MyItems.Add(new AmisysItem(MyKeyList[ix].KeyValue__Z_KeyValue, MyKeyList[ix].GrpNo__Z_GrpNo));
 
                 }
 

@@ -79,7 +79,7 @@ namespace ABM_6.Forms.GPurchase
         {
             try
             {
-                    WeldanoItem sitem;
+                    AmisysItem sitem;
 
                     ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
                     frm.strKeyCode = "Transport";
@@ -87,10 +87,10 @@ namespace ABM_6.Forms.GPurchase
                     frm.intKeyNo = 12;
                     List<ABM6_Item.Keyword> lstMainGroup = new List<ABM6_Item.Keyword>();
                     lstMainGroup = Program.ObjKeywordDL.FillList(12);
-                    List<WeldanoItem> items = new List<WeldanoItem>();
+                    List<AmisysItem> items = new List<AmisysItem>();
                     for (int i = 0; i < lstMainGroup.Count; i++)
                     {
-                        items.Add(new WeldanoItem(lstMainGroup[i].KeyValue__Z_KeyValue, lstMainGroup[i].GrpNo__Z_GrpNo));
+                        items.Add(new AmisysItem(lstMainGroup[i].KeyValue__Z_KeyValue, lstMainGroup[i].GrpNo__Z_GrpNo));
                     }
                     frm.Myitems = items;
                     frm.X_Axis = txtTransport.Location.X + 20;
@@ -114,17 +114,17 @@ namespace ABM_6.Forms.GPurchase
         {
             try
             {
-                    WeldanoItem sitem;
+                    AmisysItem sitem;
 
                     ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
                     frm.strKeyCode = "DeliveryAt";
                     frm.intKeyNo = 11; // Deliver At
                     List<ABM6_Item.Keyword> lstMainGroup = new List<ABM6_Item.Keyword>();
                     lstMainGroup = Program.ObjKeywordDL.FillList(11);
-                    List<WeldanoItem> items = new List<WeldanoItem>();
+                    List<AmisysItem> items = new List<AmisysItem>();
                     for (int i = 0; i < lstMainGroup.Count; i++)
                     {
-                        items.Add(new WeldanoItem(lstMainGroup[i].KeyValue__Z_KeyValue, lstMainGroup[i].GrpNo__Z_GrpNo));
+                        items.Add(new AmisysItem(lstMainGroup[i].KeyValue__Z_KeyValue, lstMainGroup[i].GrpNo__Z_GrpNo));
                     }
                     frm.Myitems = items;
                     frm.X_Axis = txtDeliveryAt.Location.X + 20;
@@ -267,7 +267,7 @@ namespace ABM_6.Forms.GPurchase
             {
                 alstItem.X_Axis = gbWork.Location.X + 125;
                 alstItem.Y_Axis = gbWork.Location.Y + 630;
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
 
                 alstItem.objCmp = Program.MyCmp2;
                 alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
@@ -352,7 +352,7 @@ namespace ABM_6.Forms.GPurchase
         {
             try
             {
-                WeldanoItem sitem;
+                AmisysItem sitem;
 
                 ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
                 frm.strKeyCode = "Transport";
@@ -377,10 +377,10 @@ namespace ABM_6.Forms.GPurchase
                 List<ABM6_Item.Keyword> lstMainGroup = new List<ABM6_Item.Keyword>();
 
                 lstMainGroup = Program.ObjKeywordDL.FillList(frm.intKeyNo);
-                List<WeldanoItem> items = new List<WeldanoItem>();
+                List<AmisysItem> items = new List<AmisysItem>();
                 for (int i = 0; i < lstMainGroup.Count; i++)
                 {
-                    items.Add(new WeldanoItem(lstMainGroup[i].KeyValue__Z_KeyValue, lstMainGroup[i].GrpNo__Z_GrpNo));
+                    items.Add(new AmisysItem(lstMainGroup[i].KeyValue__Z_KeyValue, lstMainGroup[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = items;
                 frm.X_Axis = gbWork.Location.X + 115;
@@ -494,7 +494,7 @@ namespace ABM_6.Forms.GPurchase
         {
             try
             {
-                WeldanoItem sitem;
+                AmisysItem sitem;
 
                 ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
                 frm.strKeyCode = "DesignNo";
@@ -507,10 +507,10 @@ namespace ABM_6.Forms.GPurchase
                 List<ABM6_Item.Keyword> lstMainGroup = new List<ABM6_Item.Keyword>();
 
                 lstMainGroup = Program.ObjKeywordDL.FillList(frm.intKeyNo);
-                List<WeldanoItem> items = new List<WeldanoItem>();
+                List<AmisysItem> items = new List<AmisysItem>();
                 for (int i = 0; i < lstMainGroup.Count; i++)
                 {
-                    items.Add(new WeldanoItem(lstMainGroup[i].KeyValue__Z_KeyValue, lstMainGroup[i].GrpNo__Z_GrpNo));
+                    items.Add(new AmisysItem(lstMainGroup[i].KeyValue__Z_KeyValue, lstMainGroup[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = items;
                 frm.X_Axis = gbWork.Location.X + 275;
@@ -550,7 +550,7 @@ namespace ABM_6.Forms.GPurchase
         {
             try
             {
-                    WeldanoItem sitem;
+                    AmisysItem sitem;
 
                     ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
                     frm.strKeyCode = "City";
@@ -563,10 +563,10 @@ namespace ABM_6.Forms.GPurchase
                     List<ABM6_Item.Keyword> lstMainGroup = new List<ABM6_Item.Keyword>();
 
                     lstMainGroup = Program.ObjKeywordDL.FillList(frm.intKeyNo);
-                    List<WeldanoItem> items = new List<WeldanoItem>();
+                    List<AmisysItem> items = new List<AmisysItem>();
                     for (int i = 0; i < lstMainGroup.Count; i++)
                     {
-                        items.Add(new WeldanoItem(lstMainGroup[i].KeyValue__Z_KeyValue, lstMainGroup[i].GrpNo__Z_GrpNo));
+                        items.Add(new AmisysItem(lstMainGroup[i].KeyValue__Z_KeyValue, lstMainGroup[i].GrpNo__Z_GrpNo));
                     }
 
                     frm.Myitems = items;

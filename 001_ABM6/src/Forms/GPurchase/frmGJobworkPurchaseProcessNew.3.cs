@@ -109,7 +109,7 @@ namespace ABM_6.Forms.GPurchase
             // with the same value. If nothing matches, the combo text stays as it was.
             for (int icnt = 0; icnt < cmbTDS.Items.Count; icnt++)
             {
-                if (ObjInvoice.OrderId__IM_OrderId.ToString() == ((WeldanoItem)cmbTDS.Items[icnt]).Value.ToString())
+                if (ObjInvoice.OrderId__IM_OrderId.ToString() == ((AmisysItem)cmbTDS.Items[icnt]).Value.ToString())
                 {
                     cmbTDS.Text = cmbTDS.Items[icnt].ToString();
                     break;

@@ -535,7 +535,7 @@ namespace ABM_6.Forms.GPurchase
         {
             try
             {
-                WeldanoItem selitem;
+                AmisysItem selitem;
                 ABM_6.MDI.frmList l = new ABM_6.MDI.frmList();
                 l.strKeyCode = "Transport";
                 l.Text = "Transport";
@@ -543,10 +543,10 @@ namespace ABM_6.Forms.GPurchase
 
                 List<Keyword> Keyslist = new List<Keyword>();
                 Keyslist = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> myitems = new List<WeldanoItem>();
+                List<AmisysItem> myitems = new List<AmisysItem>();
                 for (int i = 0; i < Keyslist.Count; i++)
                 {
-                    myitems.Add(new WeldanoItem(Keyslist[i].KeyValue__Z_KeyValue, Keyslist[i].GrpNo__Z_GrpNo));
+                    myitems.Add(new AmisysItem(Keyslist[i].KeyValue__Z_KeyValue, Keyslist[i].GrpNo__Z_GrpNo));
                 }
                 l.Myitems = myitems;
                 l.X_Axis = txtTransport.Location.X + 20;
@@ -575,16 +575,16 @@ namespace ABM_6.Forms.GPurchase
         {
             try
             {
-                WeldanoItem selitem;
+                AmisysItem selitem;
                 ABM_6.MDI.frmList l = new ABM_6.MDI.frmList();
                 l.strKeyCode = "DeliveryAt";
                 l.intKeyNo = 11;
                 List<Keyword> Keyslist = new List<Keyword>();
                 Keyslist = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> myitems = new List<WeldanoItem>();
+                List<AmisysItem> myitems = new List<AmisysItem>();
                 for (int i = 0; i < Keyslist.Count; i++)
                 {
-                    myitems.Add(new WeldanoItem(Keyslist[i].KeyValue__Z_KeyValue, Keyslist[i].GrpNo__Z_GrpNo));
+                    myitems.Add(new AmisysItem(Keyslist[i].KeyValue__Z_KeyValue, Keyslist[i].GrpNo__Z_GrpNo));
                 }
                 l.Myitems = myitems;
                 l.X_Axis = txtDeliveryAt.Location.X + 20;

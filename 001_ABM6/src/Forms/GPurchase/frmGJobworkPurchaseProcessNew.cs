@@ -261,8 +261,8 @@ namespace ABM_6.Forms.GPurchase
                     if (cmbTDS.Items.Count > 0)
                     {
 
-                        ObjInvoice.TDSAccId = ((Weldano.WeldanoItem)cmbTDS.SelectedItem).Value;
-                        ObjInvoice.OrderId__IM_OrderId = ((Weldano.WeldanoItem)cmbTDS.SelectedItem).Value;
+                        ObjInvoice.TDSAccId = ((Weldano.AmisysItem)cmbTDS.SelectedItem).Value;
+                        ObjInvoice.OrderId__IM_OrderId = ((Weldano.AmisysItem)cmbTDS.SelectedItem).Value;
                     }
                     #endregion
 

@@ -182,12 +182,12 @@ namespace ABM_6.Forms.GPurchase
                 cmbratelist.Items.Clear();
                 List<Account> Lst = new List<Account>();
                 Lst = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.RateListAcc.ToString(), "", "", "");
-                cmbratelist.Items.Add(new WeldanoItem("------", 0));
+                cmbratelist.Items.Add(new AmisysItem("------", 0));
                 if (Lst.Count > 0)
                 {
                     for (int i = 0; i < Lst.Count; i++)
                     {
-                        cmbratelist.Items.Add(new WeldanoItem(Lst[i].Name__AM_AccName.ToString(), Lst[i].Id__AM_AccId));
+                        cmbratelist.Items.Add(new AmisysItem(Lst[i].Name__AM_AccName.ToString(), Lst[i].Id__AM_AccId));
                     }
                 }
                 cmbratelist.Text = cmbratelist.Items[0].ToString();
@@ -382,8 +382,8 @@ namespace ABM_6.Forms.GPurchase
                         // none matches, the combo text is left as it was.
                         for (int j = 0; j < cmbratelist.Items.Count; j++)
                         {
-                            WeldanoItem Ar = new WeldanoItem();
-                            Ar = (WeldanoItem)cmbratelist.Items[j];
+                            AmisysItem Ar = new AmisysItem();
+                            Ar = (AmisysItem)cmbratelist.Items[j];
                             if (Ar.Value == i)
                             {
                                 cmbratelist.Text = Ar.Text;
@@ -418,12 +418,12 @@ namespace ABM_6.Forms.GPurchase
 
                 cmbGroup.Items.Clear();
 
-                cmbGroup.Items.Add(new WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new AmisysItem("--ALL--", 0));
                 if (Lst.Count > 0)
                 {
                     for (int i = 0; i < Lst.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(Lst[i].Name__IM_ItemName.ToString(), Lst[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(Lst[i].Name__IM_ItemName.ToString(), Lst[i].Id__IM_ItemId));
                         if (Lst[i].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
                             cmbGroup.Text = cmbGroup.Items[i + 1].ToString();

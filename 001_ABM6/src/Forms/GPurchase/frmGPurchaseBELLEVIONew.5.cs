@@ -48,7 +48,7 @@ namespace ABM_6.Forms.GPurchase
                 alstItem.X_Axis = (gbWork.Location.X + 125);
                 alstItem.Y_Axis = (gbWork.Location.Y + 630);
                 // The cast throws into the catch when no group is selected.
-                alstItem.GrpNo = ((Weldano.WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((Weldano.AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 // ItemFilter defaults to "false" when the company INI lacks the key.
                 alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
@@ -135,7 +135,7 @@ namespace ABM_6.Forms.GPurchase
 		     if (sRate == "5")
             {
 
-                id = ((Weldano.WeldanoItem)cmbratelist.SelectedItem).Value;
+                id = ((Weldano.AmisysItem)cmbratelist.SelectedItem).Value;
                 dt = Program.ObjItemDL.ReadItemInvoice_dt(id, alstItem.SelId);
                 // Each loop reads only row 0, so it acts as a non-empty check and an empty table
                 // leaves the rate field as it was. A CRate above zero wins over IM_PRate1. A blank
@@ -305,7 +305,7 @@ namespace ABM_6.Forms.GPurchase
         {
              try
                 {
-                    Weldano.WeldanoItem item;
+                    Weldano.AmisysItem item;
                     frmList list = new frmList();
                     list.strKeyCode = "City";
                     list.intKeyNo = 2;
@@ -319,10 +319,10 @@ namespace ABM_6.Forms.GPurchase
 
                     // Keyword group 2 is read here as the list for the "City" key code set above.
                     oKeyword = Program.ObjKeywordDL.FillList(list.intKeyNo);
-                    List<Weldano.WeldanoItem> items = new List<Weldano.WeldanoItem>();
+                    List<Weldano.AmisysItem> items = new List<Weldano.AmisysItem>();
                     for (int i = 0; i < oKeyword.Count; i++)
                     {
-                        items.Add(new Weldano.WeldanoItem(oKeyword[i].KeyValue__Z_KeyValue , oKeyword[i].GrpNo__Z_GrpNo));
+                        items.Add(new Weldano.AmisysItem(oKeyword[i].KeyValue__Z_KeyValue , oKeyword[i].GrpNo__Z_GrpNo));
                     }
                     list.Myitems = items;
                     list.X_Axis = gbWork.Location.X + 650;

@@ -524,7 +524,7 @@ namespace ABM_6.Forms.GPurchase
         {
             try
             {
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
 
                 // Key number 12 selects the stored transport list. The same number is passed to
                 // FillList below, so the two must match.
@@ -533,10 +533,10 @@ namespace ABM_6.Forms.GPurchase
                 var lstkeyword = new List<Keyword>();
 
                 lstkeyword = Program.ObjKeywordDL.FillList(12);
-                var myitem = new List<WeldanoItem>();
+                var myitem = new List<AmisysItem>();
                 for (int i = 0; i < lstkeyword.Count; i++)
                 {
-                    myitem.Add(new WeldanoItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
+                    myitem.Add(new AmisysItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
                 }
                 FrmList.Myitems = myitem;
                 // The list opens 20 pixels to the right of the text box at the same height, with a
@@ -562,17 +562,17 @@ namespace ABM_6.Forms.GPurchase
         {
             try
             {
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
 
                 // Key number 11 selects the stored delivery-place list. It must match the number
                 // passed to FillList.
                 var FrmList = new frmList { strKeyCode = "DeliveryAt", intKeyNo = 11L };
                 var lstkeyword = new List<Keyword>();
                 lstkeyword = Program.ObjKeywordDL.FillList(11);
-                var myitem = new List<WeldanoItem>();
+                var myitem = new List<AmisysItem>();
                 for (int i = 0; i < lstkeyword.Count; i++)
                 {
-                    myitem.Add(new WeldanoItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
+                    myitem.Add(new AmisysItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].GrpNo__Z_GrpNo));
                 }
                 FrmList.Myitems = myitem;
                 FrmList.X_Axis = txtDeliveryAt.Location.X + 20;

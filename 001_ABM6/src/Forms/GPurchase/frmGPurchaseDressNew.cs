@@ -208,8 +208,8 @@ namespace ABM_6.Forms.GPurchase
                 // End -Remarks
                 if (cmbTDS.Items.Count > 0)
                 {
-                    ObjInvoice.TDSAccId = ((WeldanoItem)cmbTDS.SelectedItem).Value;
-                    ObjInvoice.OrderId__IM_OrderId = ((WeldanoItem)cmbTDS.SelectedItem).Value;
+                    ObjInvoice.TDSAccId = ((AmisysItem)cmbTDS.SelectedItem).Value;
+                    ObjInvoice.OrderId__IM_OrderId = ((AmisysItem)cmbTDS.SelectedItem).Value;
                 }
 
                 /* Getting commission Flag
@@ -615,12 +615,12 @@ namespace ABM_6.Forms.GPurchase
                 // Index 0 is the placeholder, so it stays selected when no account matches the
                 // default purchase TDS account.
                 int selectedIndex = 0;
-                cmbTDS.Items.Add(new WeldanoItem("------", 0, "0", 0));
+                cmbTDS.Items.Add(new AmisysItem("------", 0, "0", 0));
                 if (ObjAccount.Count > 0)
                 {
                     for (int i = 0; i < ObjAccount.Count; i++)
                     {
-                        cmbTDS.Items.Add(new WeldanoItem(ObjAccount[i].Name__AM_AccName.ToString(), ObjAccount[i].Id__AM_AccId, ObjAccount[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
+                        cmbTDS.Items.Add(new AmisysItem(ObjAccount[i].Name__AM_AccName.ToString(), ObjAccount[i].Id__AM_AccId, ObjAccount[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
 
                         if (ObjAccount[i].Id__AM_AccId == Program.oGlobal.TDSAccPurchase)
                         {

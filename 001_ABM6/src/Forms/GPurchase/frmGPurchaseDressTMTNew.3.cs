@@ -128,7 +128,7 @@ namespace ABM_6.Forms.GPurchase
                 // When nothing matches, cmbTDS keeps its previous text.
                 for (int i = 0; i < cmbTDS.Items.Count; i++)
                 {
-                    if (ObjInvoice.OrderId__IM_OrderId.ToString() == ((WeldanoItem)cmbTDS.Items[i]).Value.ToString())
+                    if (ObjInvoice.OrderId__IM_OrderId.ToString() == ((AmisysItem)cmbTDS.Items[i]).Value.ToString())
                     {
                         cmbTDS.Text = cmbTDS.Items[i].ToString();
                         break;
@@ -556,8 +556,8 @@ namespace ABM_6.Forms.GPurchase
                         }
                         for (int i = 0; i < cmbUnit.Items.Count; i++)
                         {
-                            WeldanoItem selUnt = new WeldanoItem();
-                            selUnt = (WeldanoItem)cmbUnit.Items[i];
+                            AmisysItem selUnt = new AmisysItem();
+                            selUnt = (AmisysItem)cmbUnit.Items[i];
                             if (selUnt.Value == iUnit)
                             {
                                 cmbUnit.Text = selUnt.Text;

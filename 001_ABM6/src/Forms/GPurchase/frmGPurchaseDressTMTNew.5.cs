@@ -122,9 +122,9 @@ namespace ABM_6.Forms.GPurchase
                 // "false".
                 alstItem.X_Axis = gbWork.Location.X + 125;
                 alstItem.Y_Axis = gbWork.Location.Y + 630;
-                // This assumes cmbGroup has a WeldanoItem selected; with none selected the cast
+                // This assumes cmbGroup has a AmisysItem selected; with none selected the cast
                 // fails and the catch reports it.
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
             }
@@ -242,11 +242,11 @@ namespace ABM_6.Forms.GPurchase
                 List<ABM6_Item.Keyword> objlist1 = new List<ABM6_Item.Keyword>();
                 objlist1 = Program.ObjKeywordDL.FillList(OnewList.intKeyNo);
 
-                List<WeldanoItem> MyitemList = new List<WeldanoItem>();
+                List<AmisysItem> MyitemList = new List<AmisysItem>();
 
                 for (int i = 0; i < objlist1.Count; i++)
                 {
-                    MyitemList.Add(new WeldanoItem(objlist1[i].KeyValue__Z_KeyValue, objlist1[i].GrpNo__Z_GrpNo));
+                    MyitemList.Add(new AmisysItem(objlist1[i].KeyValue__Z_KeyValue, objlist1[i].GrpNo__Z_GrpNo));
                 }
 
 
@@ -259,7 +259,7 @@ namespace ABM_6.Forms.GPurchase
                 if (e.KeyCode == Keys.Return) OnewList.EnterKeyPressed = true;
                 else OnewList.EnterKeyPressed = false;
                 OnewList.ShowDialog();
-                WeldanoItem SelItem = OnewList.SelItem;
+                AmisysItem SelItem = OnewList.SelItem;
 
                 // If the list closes without a choice, SelItem may be null and the catch shows the
                 // error.
@@ -457,10 +457,10 @@ namespace ABM_6.Forms.GPurchase
                 List<ABM6_Item.Keyword> objlist1 = new List<ABM6_Item.Keyword>();
                 objlist1 = Program.ObjKeywordDL.FillList(OnewList.intKeyNo);
 
-                List<WeldanoItem> MyitemList = new List<WeldanoItem>();
+                List<AmisysItem> MyitemList = new List<AmisysItem>();
                 for (int i = 0; i < objlist1.Count; i++)
                 {
-                    MyitemList.Add(new WeldanoItem(objlist1[i].KeyValue__Z_KeyValue, objlist1[i].GrpNo__Z_GrpNo));
+                    MyitemList.Add(new AmisysItem(objlist1[i].KeyValue__Z_KeyValue, objlist1[i].GrpNo__Z_GrpNo));
                 }
 
 
@@ -476,7 +476,7 @@ namespace ABM_6.Forms.GPurchase
                 if (e.KeyCode == Keys.Return) OnewList.EnterKeyPressed = true;
                 else OnewList.EnterKeyPressed = false;
                 OnewList.ShowDialog();
-                WeldanoItem SelItem = OnewList.SelItem;
+                AmisysItem SelItem = OnewList.SelItem;
 
                 this.txtDesign.Text = SelItem.Text;
                 SendKeys.Send("{TAB}");
@@ -556,11 +556,11 @@ namespace ABM_6.Forms.GPurchase
                 List<ABM6_Item.Keyword> objlist1 = new List<ABM6_Item.Keyword>();
                 objlist1 = Program.ObjKeywordDL.FillList(OnewList.intKeyNo);
 
-                List<WeldanoItem> MyitemList = new List<WeldanoItem>();
+                List<AmisysItem> MyitemList = new List<AmisysItem>();
 
                 for (int i = 0; i < objlist1.Count; i++)
                 {
-                    MyitemList.Add(new WeldanoItem(objlist1[i].KeyValue__Z_KeyValue, objlist1[i].GrpNo__Z_GrpNo));
+                    MyitemList.Add(new AmisysItem(objlist1[i].KeyValue__Z_KeyValue, objlist1[i].GrpNo__Z_GrpNo));
                 }
 
 
@@ -573,7 +573,7 @@ namespace ABM_6.Forms.GPurchase
                 if (e.KeyCode == Keys.Return) OnewList.EnterKeyPressed = true;
                 else OnewList.EnterKeyPressed = false;
                 OnewList.ShowDialog();
-                WeldanoItem SelItem = OnewList.SelItem;
+                AmisysItem SelItem = OnewList.SelItem;
 
                 this.txtDeliveryAt.Text = SelItem.Text;
                 SendKeys.Send("{TAB}");

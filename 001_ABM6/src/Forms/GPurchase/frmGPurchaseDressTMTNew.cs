@@ -371,8 +371,8 @@ ObjInvoice.Remarks2__IM_Remarks2 = txtTranRemarks.Text;
                 // cast of null dereferences and throws.
                 if (cmbTDS.Items.Count > 0)
                 {
-                    ObjInvoice.TDSAccId = ((Weldano.WeldanoItem)cmbTDS.SelectedItem).Value;
-                    ObjInvoice.OrderId__IM_OrderId =   ((Weldano.WeldanoItem)cmbTDS.SelectedItem).Value;
+                    ObjInvoice.TDSAccId = ((Weldano.AmisysItem)cmbTDS.SelectedItem).Value;
+                    ObjInvoice.OrderId__IM_OrderId =   ((Weldano.AmisysItem)cmbTDS.SelectedItem).Value;
                 }
                 // Only the exact text "Rate" gives 'R'. Anything else, blank included, is stored
                 // as 'Q'.

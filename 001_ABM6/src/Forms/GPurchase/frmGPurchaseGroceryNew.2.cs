@@ -327,8 +327,8 @@ namespace ABM_6.Forms.GPurchase
                             // match, cmbUnit keeps its previous text.
                             for (int i = 0; i < cmbUnit.Items.Count; i++)
                             {
-                                Weldano.WeldanoItem objWeldanoItem = new Weldano.WeldanoItem();
-                                objWeldanoItem = (Weldano.WeldanoItem)cmbUnit.Items[i];
+                                Weldano.AmisysItem objWeldanoItem = new Weldano.AmisysItem();
+                                objWeldanoItem = (Weldano.AmisysItem)cmbUnit.Items[i];
                                 if (objWeldanoItem.Value == UnitId)
                                 {
                                     cmbUnit.Text = objWeldanoItem.Text;

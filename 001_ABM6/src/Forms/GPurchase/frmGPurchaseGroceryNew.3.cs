@@ -560,7 +560,7 @@ namespace ABM_6.Forms.GPurchase
         {
             try
             {
-                WeldanoItem SelI;
+                AmisysItem SelI;
                 ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
                 frm.strKeyCode = "Transport";
                 frm.Text = "Transport";
@@ -569,10 +569,10 @@ namespace ABM_6.Forms.GPurchase
                 // Keyword list 12 supplies the transport names. The number must match intKeyNo set
                 // on the picker.
                 key = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> ITem = new List<WeldanoItem>();
+                List<AmisysItem> ITem = new List<AmisysItem>();
                 for (int i = 0; i < key.Count; i++)
                 {
-                    ITem.Add(new WeldanoItem(key[i].KeyValue__Z_KeyValue, key[i].GrpNo__Z_GrpNo));
+                    ITem.Add(new AmisysItem(key[i].KeyValue__Z_KeyValue, key[i].GrpNo__Z_GrpNo));
                 }
 
                 frm.Myitems = ITem;
@@ -601,17 +601,17 @@ namespace ABM_6.Forms.GPurchase
         {
             try
             {
-                WeldanoItem SelI;
+                AmisysItem SelI;
                 ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
                 frm.strKeyCode = "DeliveryAt";
                 frm.intKeyNo = 11;
                 List<ABM6_Item.Keyword> key = new List<ABM6_Item.Keyword>();
                 // Keyword list 11 supplies the delivery places, matching intKeyNo 11 above.
                 key = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> ITem = new List<WeldanoItem>();
+                List<AmisysItem> ITem = new List<AmisysItem>();
                 for (int i = 0; i < key.Count; i++)
                 {
-                    ITem.Add(new WeldanoItem(key[i].KeyValue__Z_KeyValue, key[i].GrpNo__Z_GrpNo));
+                    ITem.Add(new AmisysItem(key[i].KeyValue__Z_KeyValue, key[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = ITem;
                 frm.X_Axis = txtDeliveryAt.Location.X + 20;

@@ -105,7 +105,7 @@ namespace ABM_6.Forms.GPurchase
             {
                 alstItem.X_Axis = gbWork.Location.X + 125;
                 alstItem.Y_Axis = gbWork.Location.Y +630;
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
             }
@@ -184,7 +184,7 @@ namespace ABM_6.Forms.GPurchase
         {
             try
             {
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 ABM_6.MDI.frmList frm1 = new ABM_6.MDI.frmList();
                 frm1.strKeyCode = "Transport";
                 frm1.Text = "Transport";
@@ -207,10 +207,10 @@ namespace ABM_6.Forms.GPurchase
 
                 List<Keyword> items = new List<Keyword>();
                 items = Program.ObjKeywordDL.FillList(frm1.intKeyNo);
-                List<WeldanoItem> items1 = new List<WeldanoItem>();
+                List<AmisysItem> items1 = new List<AmisysItem>();
                 for (int i = 0; i < items.Count; i++)
                 {
-                    items1.Add(new WeldanoItem(items[i].KeyValue__Z_KeyValue, items[i].GrpNo__Z_GrpNo));
+                    items1.Add(new AmisysItem(items[i].KeyValue__Z_KeyValue, items[i].GrpNo__Z_GrpNo));
                 }
                 frm1.Myitems = items1;
 
@@ -394,7 +394,7 @@ namespace ABM_6.Forms.GPurchase
         {
             try
             {
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 ABM_6.MDI.frmList frm1 = new ABM_6.MDI.frmList();
                 frm1.strKeyCode = "DesignNo";
                 frm1.intKeyNo = 60;
@@ -406,10 +406,10 @@ namespace ABM_6.Forms.GPurchase
 
                 List<Keyword> items = new List<Keyword>();
                 items = Program.ObjKeywordDL.FillList(frm1.intKeyNo);
-                List<WeldanoItem> items1 = new List<WeldanoItem>();
+                List<AmisysItem> items1 = new List<AmisysItem>();
                 for (int i = 0; i < items.Count; i++)
                 {
-                    items1.Add(new WeldanoItem(items[i].KeyValue__Z_KeyValue, items[i].GrpNo__Z_GrpNo));
+                    items1.Add(new AmisysItem(items[i].KeyValue__Z_KeyValue, items[i].GrpNo__Z_GrpNo));
                 }
                 frm1.Myitems = items1;
 
@@ -495,7 +495,7 @@ namespace ABM_6.Forms.GPurchase
         {
             try
             {
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 ABM_6.MDI.frmList frm1 = new ABM_6.MDI.frmList();
                 frm1.strKeyCode = "City";
                 frm1.intKeyNo = 2;
@@ -505,10 +505,10 @@ namespace ABM_6.Forms.GPurchase
                 }
                 List<Keyword> items = new List<Keyword>();
                 items = Program.ObjKeywordDL.FillList(frm1.intKeyNo);
-                List<WeldanoItem> items1 = new List<WeldanoItem>();
+                List<AmisysItem> items1 = new List<AmisysItem>();
                 for (int i = 0; i < items.Count; i++)
                 {
-                    items1.Add(new WeldanoItem(items[i].KeyValue__Z_KeyValue, items[i].GrpNo__Z_GrpNo));
+                    items1.Add(new AmisysItem(items[i].KeyValue__Z_KeyValue, items[i].GrpNo__Z_GrpNo));
                 }
                 frm1.Myitems = items1;
 

@@ -73,7 +73,7 @@ namespace ABM_6.Forms.GPurchase
                 // The current text is saved first so it can be restored when the picker returns an
                 // empty choice.
                 string itemcode = txtTransport.Text.ToString();
-                WeldanoItem SelItemTr;
+                AmisysItem SelItemTr;
                 frmList lstForm = new frmList();
                 lstForm.strKeyCode = "Transport";
                 lstForm.Text = "Transport";
@@ -96,11 +96,11 @@ namespace ABM_6.Forms.GPurchase
                 mydatas = Program.ObjKeywordDL.FillList(Convert.ToInt64(12));
                 // The capacity of 1 is only an initial size. The list grows to hold every keyword
                 // returned.
-                List<WeldanoItem> itms = new List<WeldanoItem>(1);
+                List<AmisysItem> itms = new List<AmisysItem>(1);
 
                 for (int i = 0; i <= mydatas.Count - 1; i++)
                 {
-                    itms.Add(new WeldanoItem(Convert.ToString(mydatas[i].KeyValue__Z_KeyValue), Convert.ToInt64(mydatas[i].GrpNo__Z_GrpNo)));
+                    itms.Add(new AmisysItem(Convert.ToString(mydatas[i].KeyValue__Z_KeyValue), Convert.ToInt64(mydatas[i].GrpNo__Z_GrpNo)));
 
 
                 }
@@ -152,10 +152,10 @@ namespace ABM_6.Forms.GPurchase
                     long mySAcId = 0;
 
                     // Type "5" takes the account from the rate-list combo. Its SelectedItem must
-                    // be a WeldanoItem, or the cast throws.
+                    // be a AmisysItem, or the cast throws.
                     if (Rate1 == "5")
                     {
-                        mySAcId = ((WeldanoItem)cmbratelist.SelectedItem).Value;
+                        mySAcId = ((AmisysItem)cmbratelist.SelectedItem).Value;
                         itemdt = Program.ObjItemDL.ReadItemInvoice_dt(mySAcId, alstItem.SelId);
                         // Each pass reads only row 0, so the loop just means "set the rate if at
                         // least one row came back". With no rows, txtRate is left unchanged.
@@ -302,7 +302,7 @@ namespace ABM_6.Forms.GPurchase
             try
             {
                 string itemcode = txtDeliveryAt.Text.ToString();
-                WeldanoItem SelChl;
+                AmisysItem SelChl;
                 frmList lstForm = new frmList();
                 lstForm.strKeyCode = "DeliveryAt";
                 lstForm.intKeyNo = 11;
@@ -312,11 +312,11 @@ namespace ABM_6.Forms.GPurchase
                 }
                 List<Keyword> mydatas = new List<Keyword>();
                 mydatas = Program.ObjKeywordDL.FillList(Convert.ToInt64(11));
-                List<WeldanoItem> itms = new List<WeldanoItem>(1);
+                List<AmisysItem> itms = new List<AmisysItem>(1);
 
                 for (int i = 0; i <= mydatas.Count - 1; i++)
                 {
-                    itms.Add(new WeldanoItem(Convert.ToString(mydatas[i].KeyValue__Z_KeyValue), Convert.ToInt64(mydatas[i].GrpNo__Z_GrpNo)));
+                    itms.Add(new AmisysItem(Convert.ToString(mydatas[i].KeyValue__Z_KeyValue), Convert.ToInt64(mydatas[i].GrpNo__Z_GrpNo)));
 
 
                 }
@@ -584,7 +584,7 @@ namespace ABM_6.Forms.GPurchase
             try
             {
                 string itemcode = txtCategory.Text.ToString();
-                WeldanoItem SelCat;
+                AmisysItem SelCat;
                 frmList lstForm = new frmList();
                 lstForm.strKeyCode = "Category";
                 lstForm.intKeyNo = 25;
@@ -594,11 +594,11 @@ namespace ABM_6.Forms.GPurchase
                 }
                 List<Keyword> mydatas = new List<Keyword>();
                 mydatas = Program.ObjKeywordDL.FillList(Convert.ToInt64(25));
-                List<WeldanoItem> itms = new List<WeldanoItem>(1);
+                List<AmisysItem> itms = new List<AmisysItem>(1);
 
                 for (int i = 0; i <= mydatas.Count - 1; i++)
                 {
-                    itms.Add(new WeldanoItem(Convert.ToString(mydatas[i].KeyValue__Z_KeyValue), Convert.ToInt64(mydatas[i].GrpNo__Z_GrpNo)));
+                    itms.Add(new AmisysItem(Convert.ToString(mydatas[i].KeyValue__Z_KeyValue), Convert.ToInt64(mydatas[i].GrpNo__Z_GrpNo)));
 
 
                 }

@@ -208,7 +208,7 @@ namespace ABM_6.Forms.GPurchase
                 {
                     for (int i = 0; i < lstList.Count; i++)
                     {
-                        cmbUnit.Items.Add(new Weldano.WeldanoItem(
+                        cmbUnit.Items.Add(new Weldano.AmisysItem(
                                                                                                lstList[i].Unit__UM_Unit.ToString()
                                                                                             , lstList[i].UnitID__UM_Id));
                     }
@@ -253,12 +253,12 @@ namespace ABM_6.Forms.GPurchase
                 List<ABM6_Item.ItemGroup> lst = new List<ABM6_Item.ItemGroup>();
                 lst = Program.ObjItemDL.ComboItemGroup();
                 cmbGroup.Items.Clear();
-                cmbGroup.Items.Add(new Weldano.WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new Weldano.AmisysItem("--ALL--", 0));
                 if (lst.Count > 0)
                 {
                     for (int i = 0; i < lst.Count; i++)
                     {
-                        cmbGroup.Items.Add(new Weldano.WeldanoItem(lst[i].Name__IM_ItemName.ToString(),
+                        cmbGroup.Items.Add(new Weldano.AmisysItem(lst[i].Name__IM_ItemName.ToString(),
                                                                                                    lst[i].Id__IM_ItemId));
                         // This selects the configured item group, but the line after the loop
                         // always resets the selection to "--ALL--".

@@ -550,7 +550,7 @@ namespace ABM_6.Forms.GPurchase
       {
          try
          {
-            WeldanoItem myitem;
+            AmisysItem myitem;
             ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
 
             frm.strKeyCode = "Transport";
@@ -562,12 +562,12 @@ namespace ABM_6.Forms.GPurchase
             System.Collections.Generic.List<ABM6_Item.Keyword> ObjLstkey = new System.Collections.Generic.List<ABM6_Item.Keyword>();
             ObjLstkey = Program.ObjKeywordDL.FillList(12);
 
-            System.Collections.Generic.List<WeldanoItem> itms = new System.Collections.Generic.List<WeldanoItem>();
+            System.Collections.Generic.List<AmisysItem> itms = new System.Collections.Generic.List<AmisysItem>();
             int i;
             for (i = 0; i <= ObjLstkey.Count - 1; i++)
             {
                // Each pick item pairs the keyword text with its group number.
-               itms.Add(new WeldanoItem(ObjLstkey[i].KeyValue__Z_KeyValue, ObjLstkey[i].GrpNo__Z_GrpNo));
+               itms.Add(new AmisysItem(ObjLstkey[i].KeyValue__Z_KeyValue, ObjLstkey[i].GrpNo__Z_GrpNo));
             }
 
             frm.Myitems = itms;
@@ -596,7 +596,7 @@ namespace ABM_6.Forms.GPurchase
       {
          try
          {
-            WeldanoItem myitem;
+            AmisysItem myitem;
             ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
 
             frm.strKeyCode = "DeliveryAt";
@@ -606,11 +606,11 @@ namespace ABM_6.Forms.GPurchase
             System.Collections.Generic.List<ABM6_Item.Keyword> ObjLstkey = new System.Collections.Generic.List<ABM6_Item.Keyword>();
             ObjLstkey = Program.ObjKeywordDL.FillList(11);
 
-            System.Collections.Generic.List<WeldanoItem> itms = new System.Collections.Generic.List<WeldanoItem>();
+            System.Collections.Generic.List<AmisysItem> itms = new System.Collections.Generic.List<AmisysItem>();
             int i;
             for (i = 0; i <= ObjLstkey.Count - 1; i++)
             {
-               itms.Add(new WeldanoItem(ObjLstkey[i].KeyValue__Z_KeyValue, ObjLstkey[i].GrpNo__Z_GrpNo));
+               itms.Add(new AmisysItem(ObjLstkey[i].KeyValue__Z_KeyValue, ObjLstkey[i].GrpNo__Z_GrpNo));
             }
 
             frm.Myitems = itms;

@@ -280,7 +280,7 @@ namespace ABM_6.Forms.GPurchase
                 {
                     for (int i = 0; i < lstitem.Count; i++)
                     {
-                        cmbUnit.Items.Add(new Weldano.WeldanoItem(lstitem[i].Unit__UM_Unit.ToString(), lstitem[i].UnitID__UM_Id));
+                        cmbUnit.Items.Add(new Weldano.AmisysItem(lstitem[i].Unit__UM_Unit.ToString(), lstitem[i].UnitID__UM_Id));
                     }
                     // The first unit is selected by default; if the unit list is empty the combo
                     // is left empty.
@@ -334,12 +334,12 @@ namespace ABM_6.Forms.GPurchase
                 List<ABM6_Item.ItemGroup> lstitemgrp = new List<ABM6_Item.ItemGroup>();
                 lstitemgrp = Program.ObjItemDL.ComboItemGroup();
                 cmbGroup.Items.Clear();
-                cmbGroup.Items.Add(new Weldano.WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new Weldano.AmisysItem("--ALL--", 0));
                 if (lstitemgrp.Count > 0)
                 {
                     for (int i = 0; i < lstitemgrp.Count; i++)
                     {
-                        cmbGroup.Items.Add(new Weldano.WeldanoItem(lstitemgrp[i].Name__IM_ItemName.ToString(), lstitemgrp[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new Weldano.AmisysItem(lstitemgrp[i].Name__IM_ItemName.ToString(), lstitemgrp[i].Id__IM_ItemId));
                         if (lstitemgrp[i].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
                             // The configured item group is selected while the loop runs, but the
@@ -563,8 +563,8 @@ namespace ABM_6.Forms.GPurchase
                         dataGridView1[31, RowCount].Value = "M";
                     }
 
-                    dataGridView1[8, RowCount].Value = ((Weldano.WeldanoItem)cmbUnit.SelectedItem).Value.ToString();
-                    dataGridView1[9, RowCount].Value = ((Weldano.WeldanoItem)cmbUnit.SelectedItem).Text.ToString();
+                    dataGridView1[8, RowCount].Value = ((Weldano.AmisysItem)cmbUnit.SelectedItem).Value.ToString();
+                    dataGridView1[9, RowCount].Value = ((Weldano.AmisysItem)cmbUnit.SelectedItem).Text.ToString();
                     dataGridView1[33, RowCount].Value = txtPcs.Text.ToString();
                     dataGridView1[34, RowCount].Value = txtRate.Text;
                     dataGridView1[35, RowCount].Value = txtTotal1.Text.ToString();

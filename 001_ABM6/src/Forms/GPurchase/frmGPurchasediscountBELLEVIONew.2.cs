@@ -74,7 +74,7 @@ namespace ABM_6.Forms.GPurchase
                 ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(cmbSales.SelectedValue.ToString());
                 // The rate list placeholder carries value 0, so 0 is stored unless a rate list
                 // account is picked.
-                ObjInvoice.RateListId__IM_RateListId = ((WeldanoItem)cmbratelist.SelectedItem).Value;
+                ObjInvoice.RateListId__IM_RateListId = ((AmisysItem)cmbratelist.SelectedItem).Value;
 
                 ObjInvoice.CustomerId__IM_CustId = (alstcustomerNew.SelId);
                 MasterLogString += "Customer Id :" + alstcustomerNew.SelId.ToString() + " ,";
@@ -535,12 +535,12 @@ namespace ABM_6.Forms.GPurchase
                 List<ABM6_Account.Account> mList = new List<ABM6_Account.Account>();
                 mList = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.RateListAcc.ToString(), "", "", "");
                 // The placeholder is always item 0, whether or not any rate list accounts exist.
-                cmbratelist.Items.Add(new WeldanoItem("------", 0));
+                cmbratelist.Items.Add(new AmisysItem("------", 0));
                 if (mList.Count > 0)
                 {
                     for (int i = 0; i < mList.Count; i++)
                     {
-                        cmbratelist.Items.Add(new WeldanoItem(mList[i].Name__AM_AccName.ToString(), mList[i].Id__AM_AccId));
+                        cmbratelist.Items.Add(new AmisysItem(mList[i].Name__AM_AccName.ToString(), mList[i].Id__AM_AccId));
                     }
                 }
                 // The placeholder is left showing after every refill.

@@ -137,8 +137,8 @@ namespace ABM_6.Forms.GPurchase
                         // wins. If none match, the rate list text is left as it was.
                         for (int i = 0; i < cmbratelist.Items.Count; i++)
                         {
-                            Weldano.WeldanoItem aa = new Weldano.WeldanoItem();
-                            aa = (Weldano.WeldanoItem)cmbratelist.Items[i];
+                            Weldano.AmisysItem aa = new Weldano.AmisysItem();
+                            aa = (Weldano.AmisysItem)cmbratelist.Items[i];
                             if (aa.Value == ratelist)
                                 cmbratelist.Text = aa.Text;
                         }
@@ -170,12 +170,12 @@ namespace ABM_6.Forms.GPurchase
                 ObjItemGrp = Program.ObjItemDL.ComboItemGroup();           
 
                 cmbGroup.Items.Clear();
-                cmbGroup.Items.Add(new WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new AmisysItem("--ALL--", 0));
                 if (ObjItemGrp.Count > 0)
                 {
                     for (int r = 0; r < ObjItemGrp.Count; r++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(ObjItemGrp[r].Name__IM_ItemName.ToString(), ObjItemGrp[r].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(ObjItemGrp[r].Name__IM_ItemName.ToString(), ObjItemGrp[r].Id__IM_ItemId));
                         // Index 0 is "--ALL--", so group r sits at index r + 1.
                         if (ObjItemGrp[r].Id__IM_ItemId == Program.oGlobal.ItemGroup) cmbGroup.Text = cmbGroup.Items[r + 1].ToString();
                     }
@@ -509,8 +509,8 @@ namespace ABM_6.Forms.GPurchase
                 cmbSales.SelectedValue = ObjInvoice.SalesAccId__IM_SalesAccId;
                 for (int i = 0; i < cmbratelist.Items.Count; i++)
                 {
-                    Weldano.WeldanoItem aa = new Weldano.WeldanoItem();
-                    aa = (Weldano.WeldanoItem)cmbratelist.Items[i];
+                    Weldano.AmisysItem aa = new Weldano.AmisysItem();
+                    aa = (Weldano.AmisysItem)cmbratelist.Items[i];
                     if (aa.Value == ObjInvoice.RateListId__IM_RateListId)
                         cmbratelist.Text = aa.Text;
                 }

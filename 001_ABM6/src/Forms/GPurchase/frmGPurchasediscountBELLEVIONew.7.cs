@@ -536,7 +536,7 @@ namespace ABM_6.Forms.GPurchase
         {
             try
             {
-                Weldano.WeldanoItem WeldanoItem1;
+                Weldano.AmisysItem WeldanoItem1;
                 ABM_6.MDI.frmList frmSearch = new ABM_6.MDI.frmList();
                 frmSearch.strKeyCode = "Color";
                 frmSearch.Text = "Color";
@@ -555,10 +555,10 @@ namespace ABM_6.Forms.GPurchase
 
                 List<ABM6_Item.Keyword> lstMyItems = new List<ABM6_Item.Keyword>();
                 lstMyItems = Program.ObjKeywordDL.FillList(frmSearch.intKeyNo);
-                List<Weldano.WeldanoItem> lstMyWeldanoItem = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> lstMyWeldanoItem = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < lstMyItems.Count; i++)
                 {
-                    lstMyWeldanoItem.Add(new Weldano.WeldanoItem(lstMyItems[i].KeyValue__Z_KeyValue, lstMyItems[i].GrpNo__Z_GrpNo));
+                    lstMyWeldanoItem.Add(new Weldano.AmisysItem(lstMyItems[i].KeyValue__Z_KeyValue, lstMyItems[i].GrpNo__Z_GrpNo));
                 }
 
                 frmSearch.Myitems = lstMyWeldanoItem;

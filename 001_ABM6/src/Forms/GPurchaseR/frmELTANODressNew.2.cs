@@ -257,7 +257,7 @@ namespace ABM_6.Forms.GPurchaseR
                 {
                     for (int i = 0; i < objAcctL.Count; i++)
                     {
-                        cmbTDS.Items.Add(new WeldanoItem(objAcctL[i].Name__AM_AccName.ToString(), objAcctL[i].Id__AM_AccId, objAcctL[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
+                        cmbTDS.Items.Add(new AmisysItem(objAcctL[i].Name__AM_AccName.ToString(), objAcctL[i].Id__AM_AccId, objAcctL[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
 
 
                         if (objAcctL[i].Id__AM_AccId == Program.oGlobal.TDSAcc)
@@ -446,7 +446,7 @@ namespace ABM_6.Forms.GPurchaseR
                 {
                     for (int i = 0; i < objIL.Count; i++)
                     {
-                        cmbUnit.Items.Add(new WeldanoItem(objIL[i].Unit__UM_Unit.ToString(), objIL[i].UnitID__UM_Id));
+                        cmbUnit.Items.Add(new AmisysItem(objIL[i].Unit__UM_Unit.ToString(), objIL[i].UnitID__UM_Id));
                     }
                     // The first unit becomes the default selection.
                     cmbUnit.Text = cmbUnit.Items[0].ToString();
@@ -489,13 +489,13 @@ namespace ABM_6.Forms.GPurchaseR
                 cmbGroup.Items.Clear();
 
                 // "--ALL--" with id 0 takes index 0, so a group's index is i + 1.
-                cmbGroup.Items.Add(new WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new AmisysItem("--ALL--", 0));
 
                 if (objIGL.Count > 0)
                 {
                     for (int i = 0; i < objIGL.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(objIGL[i].Name__IM_ItemName.ToString(), objIGL[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(objIGL[i].Name__IM_ItemName.ToString(), objIGL[i].Id__IM_ItemId));
                         if (objIGL[i].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
                             cmbGroup.Text = cmbGroup.Items[i + 1].ToString();

@@ -203,7 +203,7 @@ namespace ABM_6.Forms.GPurchaseR
                 // Value. If nothing matches, the combo text is left as it was.
                 for (int i = 0; i < cmbTDS.Items.Count; i++)
                 {
-                    if (ObjInvoice.OrderId__IM_OrderId.ToString() == ((WeldanoItem)cmbTDS.Items[i]).Value.ToString())
+                    if (ObjInvoice.OrderId__IM_OrderId.ToString() == ((AmisysItem)cmbTDS.Items[i]).Value.ToString())
                     {
                         cmbTDS.Text = cmbTDS.Items[i].ToString();
                         break;

@@ -139,7 +139,7 @@ namespace ABM_6.Forms.GPurchaseR
 
         /// <summary>
         /// Positions the item list and limits it to the selected group, so cmbGroup must hold a
-        /// WeldanoItem when this runs.
+        /// AmisysItem when this runs.
         /// </summary>
         private void alstItem_ShowList()
         {
@@ -147,7 +147,7 @@ namespace ABM_6.Forms.GPurchaseR
             {
                 alstItem.X_Axis = this.gbWork.Location.X + 125;
                 alstItem.Y_Axis = this.gbWork.Location.Y + 630;
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 // The ItemFilter setting, "false" by default, is passed as text, not as a parsed
                 // bool.
@@ -218,7 +218,7 @@ namespace ABM_6.Forms.GPurchaseR
         {
             try
             {
-                WeldanoItem objSelect;
+                AmisysItem objSelect;
                 MDI.frmList frm = new MDI.frmList();
                 frm.strKeyCode = "Transport";
                 frm.Text = "Transport";
@@ -243,10 +243,10 @@ namespace ABM_6.Forms.GPurchaseR
                 List<Keyword> KwLst = new List<Keyword>();
                 KwLst = Program.ObjKeywordDL.FillList(frm.intKeyNo);
 
-                List<WeldanoItem> MyitemsLst = new List<WeldanoItem>();
+                List<AmisysItem> MyitemsLst = new List<AmisysItem>();
                 for (int i = 0; i < KwLst.Count; i++)
                 {
-                    MyitemsLst.Add(new WeldanoItem(KwLst[i].KeyValue__Z_KeyValue, KwLst[i].GrpNo__Z_GrpNo));
+                    MyitemsLst.Add(new AmisysItem(KwLst[i].KeyValue__Z_KeyValue, KwLst[i].GrpNo__Z_GrpNo));
                 }
 
                 frm.Myitems = MyitemsLst;
@@ -422,7 +422,7 @@ namespace ABM_6.Forms.GPurchaseR
         {
             try
             {
-                WeldanoItem objSelect;
+                AmisysItem objSelect;
                 MDI.frmList frm = new MDI.frmList();
                 frm.strKeyCode = "DesignNo";
                 frm.intKeyNo = 60;
@@ -434,10 +434,10 @@ namespace ABM_6.Forms.GPurchaseR
                 List<Keyword> KwLst = new List<Keyword>();
                 KwLst = Program.ObjKeywordDL.FillList(frm.intKeyNo);
 
-                List<WeldanoItem> MyitemsLst = new List<WeldanoItem>();
+                List<AmisysItem> MyitemsLst = new List<AmisysItem>();
                 for (int i = 0; i < KwLst.Count; i++)
                 {
-                    MyitemsLst.Add(new WeldanoItem(KwLst[i].KeyValue__Z_KeyValue, KwLst[i].GrpNo__Z_GrpNo));
+                    MyitemsLst.Add(new AmisysItem(KwLst[i].KeyValue__Z_KeyValue, KwLst[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = MyitemsLst;
 
@@ -521,7 +521,7 @@ namespace ABM_6.Forms.GPurchaseR
         {
             try
             {
-                WeldanoItem objSelect;
+                AmisysItem objSelect;
                 MDI.frmList frm = new MDI.frmList();
                 frm.strKeyCode = "City";
                 frm.intKeyNo = 2;
@@ -533,10 +533,10 @@ namespace ABM_6.Forms.GPurchaseR
                 List<Keyword> KwLst = new List<Keyword>();
                 KwLst = Program.ObjKeywordDL.FillList(frm.intKeyNo);
 
-                List<WeldanoItem> MyitemsLst = new List<WeldanoItem>();
+                List<AmisysItem> MyitemsLst = new List<AmisysItem>();
                 for (int i = 0; i < KwLst.Count; i++)
                 {
-                    MyitemsLst.Add(new WeldanoItem(KwLst[i].KeyValue__Z_KeyValue, KwLst[i].GrpNo__Z_GrpNo));
+                    MyitemsLst.Add(new AmisysItem(KwLst[i].KeyValue__Z_KeyValue, KwLst[i].GrpNo__Z_GrpNo));
                 }
 
                 frm.Myitems = MyitemsLst;

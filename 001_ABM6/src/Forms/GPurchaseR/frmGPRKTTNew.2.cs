@@ -326,10 +326,10 @@ namespace ABM_6.Forms.GPurchaseR
                 List<ABM6_Item.Keyword> selectedkeyword = new List<ABM6_Item.Keyword>();
                 selectedkeyword = Program.ObjKeywordDL.FillList(2);
 
-                List<WeldanoItem> ItemList = new List<WeldanoItem>();
+                List<AmisysItem> ItemList = new List<AmisysItem>();
                 for (int i = 0; i < selectedkeyword.Count; i++)
                 {
-                    ItemList.Add(new WeldanoItem(selectedkeyword[i].KeyValue__Z_KeyValue, selectedkeyword[i].Id__Z_Id));
+                    ItemList.Add(new AmisysItem(selectedkeyword[i].KeyValue__Z_KeyValue, selectedkeyword[i].Id__Z_Id));
 
                 }
                 alstDelivery.Items = ItemList;
@@ -372,10 +372,10 @@ namespace ABM_6.Forms.GPurchaseR
                 List<ABM6_Item.Keyword> selectedkeyword = new List<ABM6_Item.Keyword>();
                 selectedkeyword = Program.ObjKeywordDL.FillList(1);
 
-                List<WeldanoItem> ItemList = new List<WeldanoItem>();
+                List<AmisysItem> ItemList = new List<AmisysItem>();
                 for (int i = 0; i < selectedkeyword.Count; i++)
                 {
-                    ItemList.Add(new WeldanoItem(selectedkeyword[i].KeyValue__Z_KeyValue, selectedkeyword[i].Id__Z_Id));
+                    ItemList.Add(new AmisysItem(selectedkeyword[i].KeyValue__Z_KeyValue, selectedkeyword[i].Id__Z_Id));
                 }
                 alstTrasport.Items = ItemList;
             }
@@ -409,7 +409,7 @@ namespace ABM_6.Forms.GPurchaseR
                 {
                     for (int i = 0; i < lstItemGrp.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(lstItemGrp[i].Name__IM_ItemName.ToString(), lstItemGrp[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(lstItemGrp[i].Name__IM_ItemName.ToString(), lstItemGrp[i].Id__IM_ItemId));
 
                         // The combo is filled in list order, so index i matches the item just
                         // added.

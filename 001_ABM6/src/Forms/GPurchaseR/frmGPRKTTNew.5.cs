@@ -390,11 +390,11 @@ namespace ABM_6.Forms.GPurchaseR
                 oFrm.intKeyNo = 12;
                 List<ABM6_Item.Keyword> Instance = new List<ABM6_Item.Keyword>();
                 Instance = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> oItems = new List<WeldanoItem>();
+                List<AmisysItem> oItems = new List<AmisysItem>();
                 for (int i = 0; i < Instance.Count; i++)
                 {
                     // Each list entry pairs the keyword text with its group number.
-                    oItems.Add(new WeldanoItem(Instance[i].KeyValue__Z_KeyValue, Instance[i].GrpNo__Z_GrpNo));
+                    oItems.Add(new AmisysItem(Instance[i].KeyValue__Z_KeyValue, Instance[i].GrpNo__Z_GrpNo));
                 }
                 oFrm.Myitems = oItems;
 
@@ -563,7 +563,7 @@ namespace ABM_6.Forms.GPurchaseR
             {
                 alstItem.X_Axis = this.gbWork.Location.X + 125;
                 alstItem.Y_Axis = this.gbWork.Location.Y + 630;
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 // The search behaviour comes from the common INI section and is "false" when the
                 // key is absent.

@@ -67,12 +67,12 @@ namespace ABM_6.Forms.GPurchaseR
 
                 List<Account> RatelistAcc = new List<Account>();
                 RatelistAcc = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.RateListAcc.ToString(),"","","");
-                cmbratelist.Items.Add(new WeldanoItem("------", 0));
+                cmbratelist.Items.Add(new AmisysItem("------", 0));
                 if (RatelistAcc.Count > 0)
                 {
                     for (int intI = 0; intI < RatelistAcc.Count; intI++)
                     {
-                        cmbratelist.Items.Add(new WeldanoItem(RatelistAcc[intI].Name__AM_AccName.ToString(), RatelistAcc[intI].Id__AM_AccId));
+                        cmbratelist.Items.Add(new AmisysItem(RatelistAcc[intI].Name__AM_AccName.ToString(), RatelistAcc[intI].Id__AM_AccId));
                     }
                 }
                 cmbratelist.Text = cmbratelist.Items[0].ToString();
@@ -230,8 +230,8 @@ namespace ABM_6.Forms.GPurchaseR
 
                         for (int intI = 0; intI < cmbratelist.Items.Count; intI++)
                         {
-                            WeldanoItem item = new WeldanoItem();
-                            item = (WeldanoItem)cmbratelist.Items[intI];
+                            AmisysItem item = new AmisysItem();
+                            item = (AmisysItem)cmbratelist.Items[intI];
                             if (item.Value == intratelist)
                             {
                                 cmbratelist.Text = item.Text;
@@ -426,13 +426,13 @@ namespace ABM_6.Forms.GPurchaseR
 
                 cmbGroup.Items.Clear();
 
-                cmbGroup.Items.Add(new WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new AmisysItem("--ALL--", 0));
 
                 if (Group.Count > 0)
                 {
                     for (int intI = 0; intI < Group.Count; intI++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(Group[intI].Name__IM_ItemName.ToString(), Group[intI].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(Group[intI].Name__IM_ItemName.ToString(), Group[intI].Id__IM_ItemId));
                         if (Group[intI].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
                             cmbGroup.Text = cmbGroup.Items[intI + 1].ToString();
@@ -562,7 +562,7 @@ namespace ABM_6.Forms.GPurchaseR
                 dataGridView1[0, r].Value = r;
                 dataGridView1[1, r].Value = alstcustomerNew.SelId;
 
-                WeldanoItem item = (WeldanoItem)cmbGroup.SelectedItem;
+                AmisysItem item = (AmisysItem)cmbGroup.SelectedItem;
                 dataGridView1[2, r].Value = item.Value;
                 dataGridView1[3, r].Value = item.Text;
 
@@ -571,13 +571,13 @@ namespace ABM_6.Forms.GPurchaseR
                 dataGridView1[6, r].Value = txtCategory.Text;
                 dataGridView1[7, r].Value = cmbGodwon.Text;
                 dataGridView1[8, r].Value = txtRollNo.Text;
-                dataGridView1[9, r].Value = ((WeldanoItem)lstCaseNo.SelectedItem).Text.ToString();
-                dataGridView1[12, r].Value = ((WeldanoItem)lstCaseNo.SelectedItem).Text2.ToString();
+                dataGridView1[9, r].Value = ((AmisysItem)lstCaseNo.SelectedItem).Text.ToString();
+                dataGridView1[12, r].Value = ((AmisysItem)lstCaseNo.SelectedItem).Text2.ToString();
                 dataGridView1[11, r].Value = txtBox.Text;
                 // Columns 9, 12 and 20 take the Text, Text2 and Value of the selected case-number
-                // entry; lstCaseNo must have a selected WeldanoItem or the cast throws and the
+                // entry; lstCaseNo must have a selected AmisysItem or the cast throws and the
                 // whole add is logged as an error.
-                dataGridView1[20, r].Value = ((WeldanoItem)lstCaseNo.SelectedItem).Value.ToString();
+                dataGridView1[20, r].Value = ((AmisysItem)lstCaseNo.SelectedItem).Value.ToString();
                 dataGridView1[21, r].Value = txtPenQty.Text.ToString();
                 // Column 22 is "T" only when the pending quantity text equals the entered meter
                 // quantity as text, so "10" and "10.0" count as different.
@@ -589,8 +589,8 @@ namespace ABM_6.Forms.GPurchaseR
                 {
                     dataGridView1[22, r].Value = "F";
                 }
-                dataGridView1[13, r].Value = ((WeldanoItem)cmbUnit.SelectedItem).Value.ToString();
-                dataGridView1[14, r].Value = ((WeldanoItem)cmbUnit.SelectedItem).Text.ToString();
+                dataGridView1[13, r].Value = ((AmisysItem)cmbUnit.SelectedItem).Value.ToString();
+                dataGridView1[14, r].Value = ((AmisysItem)cmbUnit.SelectedItem).Text.ToString();
                 // Marking the row as "I" is what later scans use to count and find item lines.
                 dataGridView1[10, r].Value = "I";
 
@@ -656,7 +656,7 @@ namespace ABM_6.Forms.GPurchaseR
                 int j = dataGridView1.Rows.Count;
 
                 dataGridView1[1, rowIndex].Value = alstcustomerNew.SelId;
-                WeldanoItem item = (WeldanoItem)cmbGroup.SelectedItem;
+                AmisysItem item = (AmisysItem)cmbGroup.SelectedItem;
                 dataGridView1[2, rowIndex].Value = item.Value;
                 dataGridView1[3, rowIndex].Value = item.Text;
                 dataGridView1[4, rowIndex].Value = alstItem.SelId.ToString();
@@ -665,9 +665,9 @@ namespace ABM_6.Forms.GPurchaseR
                 dataGridView1[7, rowIndex].Value = cmbGodwon.Text;
                 dataGridView1[8, rowIndex].Value = txtRollNo.Text;
                dataGridView1[11, rowIndex].Value = txtBox.Text;
-                dataGridView1[9, rowIndex].Value = ((WeldanoItem)lstCaseNo.SelectedItem).Text.ToString();
-                dataGridView1[12, rowIndex].Value = ((WeldanoItem)lstCaseNo.SelectedItem).Text2.ToString();
-                dataGridView1[20, rowIndex].Value = ((WeldanoItem)lstCaseNo.SelectedItem).Value.ToString();
+                dataGridView1[9, rowIndex].Value = ((AmisysItem)lstCaseNo.SelectedItem).Text.ToString();
+                dataGridView1[12, rowIndex].Value = ((AmisysItem)lstCaseNo.SelectedItem).Text2.ToString();
+                dataGridView1[20, rowIndex].Value = ((AmisysItem)lstCaseNo.SelectedItem).Value.ToString();
                 dataGridView1[21, rowIndex].Value = txtPenQty.Text.ToString();
                 if (txtPenQty.Text.ToString() == txtMeterQty.Text.ToString())
                 {
@@ -677,8 +677,8 @@ namespace ABM_6.Forms.GPurchaseR
                 {
                     dataGridView1[22, rowIndex].Value = "F";
                 }
-                dataGridView1[13, rowIndex].Value = ((WeldanoItem)cmbUnit.SelectedItem).Value.ToString();
-                dataGridView1[14, rowIndex].Value = ((WeldanoItem)cmbUnit.SelectedItem).Text.ToString();
+                dataGridView1[13, rowIndex].Value = ((AmisysItem)cmbUnit.SelectedItem).Value.ToString();
+                dataGridView1[14, rowIndex].Value = ((AmisysItem)cmbUnit.SelectedItem).Text.ToString();
                 dataGridView1[10, rowIndex].Value = "I";
 
 
@@ -896,7 +896,7 @@ namespace ABM_6.Forms.GPurchaseR
                 {
                     for (int intI = 0; intI < Unit.Count; intI++)
                     {
-                        cmbUnit.Items.Add(new WeldanoItem(Unit[intI].Unit__UM_Unit.ToString(), Unit[intI].UnitID__UM_Id));
+                        cmbUnit.Items.Add(new AmisysItem(Unit[intI].Unit__UM_Unit.ToString(), Unit[intI].UnitID__UM_Id));
                     }
                     cmbUnit.Text = cmbUnit.Items[0].ToString();
                 }

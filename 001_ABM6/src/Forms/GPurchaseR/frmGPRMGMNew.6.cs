@@ -454,13 +454,13 @@ namespace ABM_6.Forms.GPurchaseR
         /// </summary>
         void lstCaseNo_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string strDesc = lstCaseNo.SelectedItem == null ? "" : ((WeldanoItem)lstCaseNo.SelectedItem).Text.ToString();
+            string strDesc = lstCaseNo.SelectedItem == null ? "" : ((AmisysItem)lstCaseNo.SelectedItem).Text.ToString();
             if (strDesc.Length > 0)
             {
                 txtRollNo.Text = strDesc.ToString();
                 // Value2 of the list item is the case stock quantity, loaded from Mtrs in
                 // Fill_ListBox.
-                double doubleCaseStockQty = ((WeldanoItem)lstCaseNo.SelectedItem).Value2;
+                double doubleCaseStockQty = ((AmisysItem)lstCaseNo.SelectedItem).Value2;
                 double PendingQty = 0;
                 PendingQty = ObjPurchaseDL.ReadAll_PurchasePendingQty_VALRALIN(alstItem.SelId, txtCategory.Text.ToString(), cmbGodwon.Text.ToString(), strDesc, ItemId);
                 // The quantity still available is the case stock minus the quantity pending
@@ -503,7 +503,7 @@ namespace ABM_6.Forms.GPurchaseR
 
                 for (int i = 0; i < List.Count; i++)
                 {
-                    lstCaseNo.Items.Add(new WeldanoItem(List[i].Desc3__IT_Desc3, List[i].Id__IT_Id, List[i].Remark4__IT_Remark4, List[i].Mtrs__IT_Mtrs));
+                    lstCaseNo.Items.Add(new AmisysItem(List[i].Desc3__IT_Desc3, List[i].Id__IT_Id, List[i].Remark4__IT_Remark4, List[i].Mtrs__IT_Mtrs));
                 }
                 // Setting Text selects the first case, which raises SelectedIndexChanged and fills
                 // its quantities.

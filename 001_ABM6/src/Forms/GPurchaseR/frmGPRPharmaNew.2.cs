@@ -107,7 +107,7 @@ namespace ABM_6.Forms.GPurchaseR
                 dataGridView1[7, Num].Value = cmbbatch.Text; 
                 // The batch combo must have a selected item here; its Value goes to column 6 and
                 // its display text goes to column 7.
-                dataGridView1[6, Num].Value = ((WeldanoItem)cmbbatch.SelectedItem).Value.ToString(); 
+                dataGridView1[6, Num].Value = ((AmisysItem)cmbbatch.SelectedItem).Value.ToString(); 
 
                 dataGridView1[10, Num].Value = "I"; // status
 

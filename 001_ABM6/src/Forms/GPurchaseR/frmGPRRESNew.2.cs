@@ -24,7 +24,7 @@ namespace ABM_6.Forms.GPurchaseR
                 string RemarksGrid = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "Remarks2", "F");
                 if (RemarksGrid == "T")
                 {
-                    WeldanoItem objItem;
+                    AmisysItem objItem;
                     ABM_6.MDI.frmList objFrm = new MDI.frmList();
                     objFrm.strKeyCode = "Remarks";
                     objFrm.intKeyNo = 15;
@@ -38,10 +38,10 @@ namespace ABM_6.Forms.GPurchaseR
                     // Keyword group 15 is the same number given to the list as intKeyNo.
                     lstKeyword = Program.ObjKeywordDL.FillList(15);
 
-                    List<WeldanoItem> listAccount = new List<WeldanoItem>();
+                    List<AmisysItem> listAccount = new List<AmisysItem>();
                     for (int i = 0; i < lstKeyword.Count; i++)
                     {
-                        listAccount.Add(new WeldanoItem(lstKeyword[i].KeyValue, lstKeyword[i].GrpNo));
+                        listAccount.Add(new AmisysItem(lstKeyword[i].KeyValue, lstKeyword[i].GrpNo));
                     }
 
                     objFrm.Myitems = listAccount;
@@ -296,7 +296,7 @@ namespace ABM_6.Forms.GPurchaseR
                 }
                 if (dtbl.Rows.Count > 0)
                 {
-                    List<WeldanoItem> lstItem = new List<WeldanoItem>();
+                    List<AmisysItem> lstItem = new List<AmisysItem>();
                     MyMultiCheckList.dt = dtbl;
                     MyMultiCheckList.ValueMember = "CM_Id";
                     MyMultiCheckList.DisplayMember = "CM_ColorName";
@@ -311,7 +311,7 @@ namespace ABM_6.Forms.GPurchaseR
                         Ids = Ids.ToString() + ",";
                         while (Ids.Contains(','))
                         {
-                            WeldanoItem objItem = new WeldanoItem();
+                            AmisysItem objItem = new AmisysItem();
                             objItem.Text = Ids.Substring(0, Ids.IndexOf(","));
                             Ids = Ids.Remove(0, objItem.Text.Length + 1);
                             lstItem.Add(objItem);

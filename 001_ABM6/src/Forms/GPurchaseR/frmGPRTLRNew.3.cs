@@ -121,12 +121,12 @@ namespace ABM_6.Forms.GPurchaseR
                 ListRates = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.RateListAcc.ToString(), "", "", "");
                 // The "------" entry with value 0 is always at index 0 and is the default. Lookups
                 // that find no rate list id land on it through value 0.
-                cmbratelist.Items.Add(new WeldanoItem("------", 0));
+                cmbratelist.Items.Add(new AmisysItem("------", 0));
                 if (ListRates.Count > 0)
                 {
                     for (int i = 0; i < ListRates.Count; i++)
                     {
-                        cmbratelist.Items.Add(new WeldanoItem(ListRates[i].Name__AM_AccName.ToString(), ListRates[i].Id__AM_AccId));
+                        cmbratelist.Items.Add(new AmisysItem(ListRates[i].Name__AM_AccName.ToString(), ListRates[i].Id__AM_AccId));
                     }
                 }
                 cmbratelist.Text = cmbratelist.Items[0].ToString();
@@ -287,8 +287,8 @@ namespace ABM_6.Forms.GPurchaseR
                         // at index 0.
                         for (; Pos < cmbratelist.Items.Count; Pos++)
                         {
-                            WeldanoItem item = new WeldanoItem();
-                            item = (WeldanoItem)cmbratelist.Items[Pos];
+                            AmisysItem item = new AmisysItem();
+                            item = (AmisysItem)cmbratelist.Items[Pos];
                             if (item.Value == Id)
                             {
                                 cmbratelist.Text = item.Text;
@@ -328,13 +328,13 @@ namespace ABM_6.Forms.GPurchaseR
                 ListGroup = Program.ObjItemDL.ComboItemGroup();
                 cmbGroup.Items.Clear();
 
-                cmbGroup.Items.Add(new WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new AmisysItem("--ALL--", 0));
 
                 if (ListGroup.Count > 0)
                 {
                     for (int i = 0; i < ListGroup.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(ListGroup[i].Name__IM_ItemName.ToString(), ListGroup[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(ListGroup[i].Name__IM_ItemName.ToString(), ListGroup[i].Id__IM_ItemId));
                         if (ListGroup[i].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
                             // Indexes are shifted by one because "--ALL--" occupies index 0, so
@@ -671,8 +671,8 @@ namespace ABM_6.Forms.GPurchaseR
                 int Position = 0;
                 for (; Position < cmbratelist.Items.Count; Position++)
                 {
-                    WeldanoItem item = new WeldanoItem();
-                    item = (WeldanoItem)cmbratelist.Items[Position];
+                    AmisysItem item = new AmisysItem();
+                    item = (AmisysItem)cmbratelist.Items[Position];
                     if (item.Value == ObjInvoice.RateListId__IM_RateListId)
                     {
                         cmbratelist.Text = item.Text;

@@ -871,7 +871,7 @@ namespace ABM_6.Forms.GVoucher
             {
 
 
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 MDI.frmList FrmL = new MDI.frmList();
                 FrmL.strKeyCode = "Transport";
                 FrmL.Text = "Transport";
@@ -882,13 +882,13 @@ namespace ABM_6.Forms.GVoucher
 
                 List<Keyword> mylist = new List<Keyword>();
                 mylist = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> ItmList = new List<WeldanoItem>();
+                List<AmisysItem> ItmList = new List<AmisysItem>();
 
 
                 for (int row = 0; row < mylist.Count; row++)
                 {
                     // Each keyword becomes a list entry built from its value and its group number.
-                    ItmList.Add(new WeldanoItem(mylist[row].KeyValue__Z_KeyValue, mylist[row].GrpNo__Z_GrpNo));
+                    ItmList.Add(new AmisysItem(mylist[row].KeyValue__Z_KeyValue, mylist[row].GrpNo__Z_GrpNo));
                 }
                 FrmL.Myitems = ItmList;
                 FrmL.X_Axis = txtTransport.Location.X + 20;
@@ -917,7 +917,7 @@ namespace ABM_6.Forms.GVoucher
             {
 
 
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 MDI.frmList FrmL = new MDI.frmList();
                 FrmL.strKeyCode = "DeliveryAt";
 
@@ -925,11 +925,11 @@ namespace ABM_6.Forms.GVoucher
 
                 List<Keyword> mylist = new List<Keyword>();
                 mylist = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> ItmList = new List<WeldanoItem>();
+                List<AmisysItem> ItmList = new List<AmisysItem>();
 
                 for (int row = 0; row < mylist.Count; row++)
                 {
-                    ItmList.Add(new WeldanoItem(mylist[row].KeyValue__Z_KeyValue, mylist[row].GrpNo__Z_GrpNo));
+                    ItmList.Add(new AmisysItem(mylist[row].KeyValue__Z_KeyValue, mylist[row].GrpNo__Z_GrpNo));
                 }
                 FrmL.Myitems = ItmList;
                 FrmL.X_Axis = txtDeliveryAt.Location.X + 20;

@@ -129,7 +129,7 @@ namespace ABM_6.Forms.GVoucher
 
         /// <summary>
         /// Places the item list and limits it to the selected group. cmbGroup must hold a
-        /// WeldanoItem, or the cast throws. SearchFlag comes from the "ItemFilter" key in the
+        /// AmisysItem, or the cast throws. SearchFlag comes from the "ItemFilter" key in the
         /// "Common" section of the company ini, with "false" when it is absent.
         /// </summary>
         private void alstItem_ShowList()
@@ -138,7 +138,7 @@ namespace ABM_6.Forms.GVoucher
             {
                 alstItem.X_Axis = gbWork.Location.X + 125;
                 alstItem.Y_Axis = gbWork.Location.Y + 630;
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 alstItem.SearchFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
             }
@@ -218,7 +218,7 @@ namespace ABM_6.Forms.GVoucher
         {
             try
             {
-                WeldanoItem oitem;
+                AmisysItem oitem;
                 MDI.frmList frmlstform = new MDI.frmList();
                 frmlstform.strKeyCode = "Transport";
                 frmlstform.Text = "Transport";
@@ -238,10 +238,10 @@ namespace ABM_6.Forms.GVoucher
                 }
                 List<ABM6_Item.Keyword> lstkey = new List<ABM6_Item.Keyword>();
                 lstkey = Program.ObjKeywordDL.FillList(frmlstform.intKeyNo);
-                List<WeldanoItem> listitem = new List<WeldanoItem>();
+                List<AmisysItem> listitem = new List<AmisysItem>();
                 for (int i = 0; i < lstkey.Count; i++)
                 {
-                    listitem.Add(new WeldanoItem(lstkey[i].KeyValue__Z_KeyValue, lstkey[i].GrpNo__Z_GrpNo));
+                    listitem.Add(new AmisysItem(lstkey[i].KeyValue__Z_KeyValue, lstkey[i].GrpNo__Z_GrpNo));
                 }
                 frmlstform.Myitems = listitem;
                 frmlstform.X_Axis = gbWork.Location.X + 115;
@@ -332,7 +332,7 @@ namespace ABM_6.Forms.GVoucher
         {
             try
             {
-                WeldanoItem oitem;
+                AmisysItem oitem;
                 MDI.frmList frmlstform = new MDI.frmList();
                 frmlstform.strKeyCode = "DesignNo";
                 frmlstform.intKeyNo = 60;
@@ -342,10 +342,10 @@ namespace ABM_6.Forms.GVoucher
                 }
                 List<ABM6_Item.Keyword> lstkey = new List<ABM6_Item.Keyword>();
                 lstkey = Program.ObjKeywordDL.FillList(frmlstform.intKeyNo);
-                List<WeldanoItem> listitem = new List<WeldanoItem>();
+                List<AmisysItem> listitem = new List<AmisysItem>();
                 for (int i = 0; i < lstkey.Count; i++)
                 {
-                    listitem.Add(new WeldanoItem(lstkey[i].KeyValue__Z_KeyValue, lstkey[i].GrpNo__Z_GrpNo));
+                    listitem.Add(new AmisysItem(lstkey[i].KeyValue__Z_KeyValue, lstkey[i].GrpNo__Z_GrpNo));
                 }
                 frmlstform.Myitems = listitem;
                 frmlstform.X_Axis = gbWork.Location.X + 275;
@@ -420,7 +420,7 @@ namespace ABM_6.Forms.GVoucher
         {
             try
             {
-                WeldanoItem oitem;
+                AmisysItem oitem;
                 MDI.frmList frmlstform = new MDI.frmList();
                 frmlstform.strKeyCode = "City";
                 frmlstform.intKeyNo = 2;
@@ -430,10 +430,10 @@ namespace ABM_6.Forms.GVoucher
                 }
                 List<ABM6_Item.Keyword> lstkey = new List<ABM6_Item.Keyword>();
                 lstkey = Program.ObjKeywordDL.FillList(frmlstform.intKeyNo);
-                List<WeldanoItem> listitem = new List<WeldanoItem>();
+                List<AmisysItem> listitem = new List<AmisysItem>();
                 for (int i = 0; i < lstkey.Count; i++)
                 {
-                    listitem.Add(new WeldanoItem(lstkey[i].KeyValue__Z_KeyValue, lstkey[i].GrpNo__Z_GrpNo));
+                    listitem.Add(new AmisysItem(lstkey[i].KeyValue__Z_KeyValue, lstkey[i].GrpNo__Z_GrpNo));
                 }
                 frmlstform.Myitems = listitem;
                 frmlstform.X_Axis = gbWork.Location.X + 650;

@@ -721,7 +721,7 @@ public partial class frmGIncomeVoucherNew : System.Windows.Forms.Form
         try
         {
 
-            WeldanoItem listItem;
+            AmisysItem listItem;
             frmList objList = new frmList();
 
             objList.strKeyCode = "Transport";
@@ -733,10 +733,10 @@ public partial class frmGIncomeVoucherNew : System.Windows.Forms.Form
             // Keyword list 12 supplies the transport names. The delivery place list uses list 11.
             lst = Program.ObjKeywordDL.FillList(12);
 
-            List<WeldanoItem> lstitem = new System.Collections.Generic.List<WeldanoItem>();
+            List<AmisysItem> lstitem = new System.Collections.Generic.List<AmisysItem>();
             for (int i = 0; i < lst.Count; i++)
             {
-                lstitem.Add(new WeldanoItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
+                lstitem.Add(new AmisysItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
             }
 
             objList.Myitems = lstitem;
@@ -768,7 +768,7 @@ public partial class frmGIncomeVoucherNew : System.Windows.Forms.Form
     {
         try
         {
-            WeldanoItem listItem;
+            AmisysItem listItem;
             frmList objList = new frmList();
             objList.strKeyCode = "DeliveryAt";
             objList.intKeyNo = 11;
@@ -776,10 +776,10 @@ public partial class frmGIncomeVoucherNew : System.Windows.Forms.Form
             List<Keyword> lst = new System.Collections.Generic.List<ABM6_Item.Keyword>();
             lst = Program.ObjKeywordDL.FillList(11);
 
-            List<WeldanoItem> lstitem = new System.Collections.Generic.List<WeldanoItem>();
+            List<AmisysItem> lstitem = new System.Collections.Generic.List<AmisysItem>();
             for (int i = 0; i < lst.Count; i++)
             {
-                lstitem.Add(new WeldanoItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
+                lstitem.Add(new AmisysItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
             }
 
             objList.Myitems = lstitem;

@@ -120,7 +120,7 @@ namespace ABM_6.Forms.GVoucher
                 {
                     return;
                 }
-                WeldanoItem Selitem;
+                AmisysItem Selitem;
                 ABM_6.MDI.frmList myList = new ABM_6.MDI.frmList();
                 myList.strKeyCode = "ExpRemarks";
                 myList.intKeyNo = 998;
@@ -133,10 +133,10 @@ namespace ABM_6.Forms.GVoucher
                 List<Keyword> clist = new List<Keyword>();
                 clist = Program.ObjKeywordDL.FillList(myList.intKeyNo);
 
-                List<WeldanoItem> obbenix = new List<WeldanoItem>();
+                List<AmisysItem> obbenix = new List<AmisysItem>();
                 for (int i = 0; i < clist.Count; i++)
                 {
-                    obbenix.Add(new WeldanoItem(clist[i].KeyValue__Z_KeyValue, clist[i].GrpNo__Z_GrpNo));
+                    obbenix.Add(new AmisysItem(clist[i].KeyValue__Z_KeyValue, clist[i].GrpNo__Z_GrpNo));
                 }
                 myList.Myitems = obbenix;
                 myList.X_Axis = this.gbWork.Location.X + 370;
@@ -235,8 +235,8 @@ namespace ABM_6.Forms.GVoucher
                 {
                     // Both values come from the selected list entry. With an empty list they stay
                     // empty strings.
-                    TDS_Percentage = ((Weldano.WeldanoItem)this.cmbTDS.SelectedItem).Text2.ToString();
-                    TDSAccPer = ((Weldano.WeldanoItem)this.cmbTDS.SelectedItem).Value.ToString();
+                    TDS_Percentage = ((Weldano.AmisysItem)this.cmbTDS.SelectedItem).Text2.ToString();
+                    TDSAccPer = ((Weldano.AmisysItem)this.cmbTDS.SelectedItem).Value.ToString();
                 }
                 if (alstcustomerNew.SelId > 0)
                 {

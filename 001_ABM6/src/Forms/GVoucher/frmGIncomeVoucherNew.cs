@@ -51,12 +51,12 @@ namespace ABM_6.Forms.GVoucher
                 ol = Program.ObjAccountDL.ReadAllAccountByGroupNo(grpNo.ToString(), "", "", "");
                 // The first entry is a blank placeholder with value 0, and it is selected after
                 // every refill.
-                cmbTDS.Items.Add(new WeldanoItem("--------------", 0, "", 0));
+                cmbTDS.Items.Add(new AmisysItem("--------------", 0, "", 0));
                 if (ol.Count > 0)
                 {
                     for (int i = 0; i < ol.Count; i++)
                     {
-                        cmbTDS.Items.Add(new WeldanoItem(ol[i].Name__AM_AccName.ToString(), ol[i].Id__AM_AccId, ol[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
+                        cmbTDS.Items.Add(new AmisysItem(ol[i].Name__AM_AccName.ToString(), ol[i].Id__AM_AccId, ol[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
                     }
                 }
                 cmbTDS.Text = cmbTDS.Items[0].ToString();
@@ -208,7 +208,7 @@ namespace ABM_6.Forms.GVoucher
                 {
                     for (int i = 0; i < ol.Count; i++)
                     {
-                        cmbUnit.Items.Add(new WeldanoItem(ol[i].Unit__UM_Unit.ToString(), ol[i].UnitID__UM_Id));
+                        cmbUnit.Items.Add(new AmisysItem(ol[i].Unit__UM_Unit.ToString(), ol[i].UnitID__UM_Id));
                     }
                     cmbUnit.Text = cmbUnit.Items[0].ToString();
                 }
@@ -254,7 +254,7 @@ namespace ABM_6.Forms.GVoucher
                 {
                     for (int i = 0; i < ol.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(ol[i].Name__IM_ItemName.ToString(), ol[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(ol[i].Name__IM_ItemName.ToString(), ol[i].Id__IM_ItemId));
                     }
                     cmbGroup.Text = cmbGroup.Items[0].ToString();
                 }
@@ -633,7 +633,7 @@ namespace ABM_6.Forms.GVoucher
                 // combo keeps its current selection.
                 for (int i = 0; i < cmbTDS.Items.Count; i++)
                 {
-                    if (ObjInvoice.OrderId__IM_OrderId.ToString() == ((WeldanoItem)cmbTDS.Items[i]).Value.ToString())
+                    if (ObjInvoice.OrderId__IM_OrderId.ToString() == ((AmisysItem)cmbTDS.Items[i]).Value.ToString())
                     {
                         cmbTDS.Text = cmbTDS.Items[i].ToString();
                         break;

@@ -1151,7 +1151,7 @@ namespace ABM_6.Forms.InquiryNew
         {
             try
             {
-                Weldano.WeldanoItem Si;
+                Weldano.AmisysItem Si;
                 frmList F = new frmList();
                 F.strKeyCode = "Area";
                 F.intKeyNo = 3;
@@ -1161,10 +1161,10 @@ namespace ABM_6.Forms.InquiryNew
                 }
                 List<ABM6_Item.Keyword> IGrps = new List<ABM6_Item.Keyword>();
                 IGrps = Program.ObjKeywordDL.FillList(3);
-                List<Weldano.WeldanoItem> ItemsI = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> ItemsI = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < IGrps.Count; i++)
                 {
-                    ItemsI.Add(new Weldano.WeldanoItem(IGrps[i].KeyValue__Z_KeyValue, IGrps[i].GrpNo__Z_GrpNo));
+                    ItemsI.Add(new Weldano.AmisysItem(IGrps[i].KeyValue__Z_KeyValue, IGrps[i].GrpNo__Z_GrpNo));
                 }
                 F.Myitems = ItemsI;
                 F.X_Axis = gbWork.Location.X + 160;
@@ -1211,7 +1211,7 @@ namespace ABM_6.Forms.InquiryNew
         {
             alstItem.X_Axis = gbWork.Location.X + 125;
             alstItem.Y_Axis = gbWork.Location.Y + 630;
-            alstItem.GrpNo = ((Weldano.WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+            alstItem.GrpNo = ((Weldano.AmisysItem)cmbGroup.SelectedItem).Value.ToString();
             alstItem.objCmp = Program.MyCmp2;
             alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
         }
@@ -1230,7 +1230,7 @@ namespace ABM_6.Forms.InquiryNew
                 {
                     for (int i = 0; i < igrp.Count; i++)
                     {
-                        cmbGroup.Items.Add(new Weldano.WeldanoItem(igrp[i].Name__IM_ItemName.ToString(), igrp[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new Weldano.AmisysItem(igrp[i].Name__IM_ItemName.ToString(), igrp[i].Id__IM_ItemId));
                     }
                     cmbGroup.Text = cmbGroup.Items[0].ToString();
                 }
@@ -1252,7 +1252,7 @@ namespace ABM_6.Forms.InquiryNew
             try
             {
                 ShowDialogflag = true;
-                Weldano.WeldanoItem Si;
+                Weldano.AmisysItem Si;
                 frmList F = new frmList();
                 F.strKeyCode = "Channel";
                 F.intKeyNo = 12;
@@ -1262,10 +1262,10 @@ namespace ABM_6.Forms.InquiryNew
                 }
                 List<ABM6_Item.Keyword> Grp = new List<ABM6_Item.Keyword>();
                 Grp = Program.ObjKeywordDL.FillList(12);
-                List<Weldano.WeldanoItem> Items2 = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> Items2 = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < Grp.Count; i++)
                 {
-                    Items2.Add(new Weldano.WeldanoItem(Grp[i].KeyValue__Z_KeyValue, Grp[i].GrpNo__Z_GrpNo));
+                    Items2.Add(new Weldano.AmisysItem(Grp[i].KeyValue__Z_KeyValue, Grp[i].GrpNo__Z_GrpNo));
                 }
                 F.Myitems = Items2;
                 F.X_Axis = this.gbWork.Location.X + 620;

@@ -121,12 +121,12 @@ namespace ABM_6.Forms.Invoice
                 List<Account> lstAccount = new List<Account>();
 
                 lstAccount = Program.ObjAccountDL.ReadAllAccountByGroupNo(lString, "", "", "");
-                this.cmbTDS.Items.Add(new WeldanoItem("---ALL---", 0, "", 0));
+                this.cmbTDS.Items.Add(new AmisysItem("---ALL---", 0, "", 0));
                 if (lstAccount.Count > 0)
                 {
                     for (int intRowNo = 0; intRowNo < lstAccount.Count; intRowNo++)
                     {
-                        this.cmbTDS.Items.Add(new WeldanoItem(lstAccount[intRowNo].Name__AM_AccName.ToString(), lstAccount[intRowNo].Id__AM_AccId, lstAccount[intRowNo].AccDetails.ContactPerson1__AD_CtPerson1, 0));
+                        this.cmbTDS.Items.Add(new AmisysItem(lstAccount[intRowNo].Name__AM_AccName.ToString(), lstAccount[intRowNo].Id__AM_AccId, lstAccount[intRowNo].AccDetails.ContactPerson1__AD_CtPerson1, 0));
                     }
                 }
                 // Selects "---ALL---" so the first load is unfiltered by tax account.
@@ -330,7 +330,7 @@ namespace ABM_6.Forms.Invoice
                 // Item 0 of CmbUser has the text "User" and means all users.
                 if (this.CmbUser.Text != "User")
                 {
-                    this.ObjInvoiceFilter.UserId = ((WeldanoItem)this.CmbUser.SelectedItem).Value;
+                    this.ObjInvoiceFilter.UserId = ((AmisysItem)this.CmbUser.SelectedItem).Value;
                 }
                 else
                 {
@@ -468,7 +468,7 @@ namespace ABM_6.Forms.Invoice
 
                 // Clears Select All because the reload discards the row check marks.
                 this.chkSelectAll.Checked = false;
-                this.ObjInvoiceFilter.TDSAccId = ((WeldanoItem)this.cmbTDS.SelectedItem).Value;
+                this.ObjInvoiceFilter.TDSAccId = ((AmisysItem)this.cmbTDS.SelectedItem).Value;
 
                 // The received-date range is always sent; Receiveddtflag decides whether it
                 // applies.
@@ -869,12 +869,12 @@ namespace ABM_6.Forms.Invoice
             {
                 this.CmbUser.Items.Clear();
 
-                this.CmbUser.Items.Add(new WeldanoItem("User", 0));
+                this.CmbUser.Items.Add(new AmisysItem("User", 0));
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        this.CmbUser.Items.Add(new WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        this.CmbUser.Items.Add(new AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 this.CmbUser.Text = this.CmbUser.Items[0].ToString();
@@ -1102,7 +1102,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 ABM_6.MDI.frmList obj = new ABM_6.MDI.frmList();
                 obj.strKeyCode = "City";
                 obj.Text = "City";
@@ -1113,11 +1113,11 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<Keyword> lstKeyword = new List<Keyword>();
                 lstKeyword = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> lstWeldano = new List<WeldanoItem>();
+                List<AmisysItem> lstWeldano = new List<AmisysItem>();
 
                 for (int i = 0; i < lstKeyword.Count; i++)
                 {
-                    lstWeldano.Add(new WeldanoItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
+                    lstWeldano.Add(new AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
                 }
 
                 obj.Myitems = lstWeldano;
@@ -1569,15 +1569,15 @@ namespace ABM_6.Forms.Invoice
                 else if (cmbPrintList.Text == "CustWise GST Summary") { obj.ReportName = "rptSalesGSTSummaryAgency_Cust.rpt"; }
                 string strHeader = "From :  " + lFromDate.ToShortDateString() + "   To :  " + lToDate.ToShortDateString();
                 obj.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> objPara = new List<WeldanoItem>();
+                List<AmisysItem> objPara = new List<AmisysItem>();
 
-                objPara.Add(new WeldanoItem("HeaderVisible", 0, lStrHeaderVisible, 0));
-                objPara.Add(new WeldanoItem("strIds1", 0, lIds, 0));
-                objPara.Add(new WeldanoItem("OrderBy", 0, lStrOrderBy, 0));
-                objPara.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                objPara.Add(new WeldanoItem("Header", 0, strHeader, 0));
-                objPara.Add(new WeldanoItem("FromDate", 0, lFromDate.ToShortDateString(), 0));
-                objPara.Add(new WeldanoItem("ToDate", 0, lToDate.ToShortDateString(), 0));
+                objPara.Add(new AmisysItem("HeaderVisible", 0, lStrHeaderVisible, 0));
+                objPara.Add(new AmisysItem("strIds1", 0, lIds, 0));
+                objPara.Add(new AmisysItem("OrderBy", 0, lStrOrderBy, 0));
+                objPara.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                objPara.Add(new AmisysItem("Header", 0, strHeader, 0));
+                objPara.Add(new AmisysItem("FromDate", 0, lFromDate.ToShortDateString(), 0));
+                objPara.Add(new AmisysItem("ToDate", 0, lToDate.ToShortDateString(), 0));
 
                 obj.ParameterList = objPara;
                 obj.Show();
@@ -1668,14 +1668,14 @@ namespace ABM_6.Forms.Invoice
                 obj.ReportPath = Program.oGlobal.RptPath;
                 if (!chkPrintPreview.Checked) { obj.DirectPrint = "T"; }
                 string strMaxCounter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBAgentCommAgencyList", "MaxCounter1", "20");
-                List<WeldanoItem> objPara = new List<WeldanoItem>();
-                objPara.Add(new WeldanoItem("HeaderVisible", 0, lStrHeaderVisible, 0));
-                objPara.Add(new WeldanoItem("strIds1", 0, lIds, 0));
-                objPara.Add(new WeldanoItem("strIds2", 0, lIds1, 0));
-                objPara.Add(new WeldanoItem("DMFactor", 0, strMaxCounter, 0));
-                objPara.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                objPara.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                objPara.Add(new WeldanoItem("Year", 0, Year, 0));
+                List<AmisysItem> objPara = new List<AmisysItem>();
+                objPara.Add(new AmisysItem("HeaderVisible", 0, lStrHeaderVisible, 0));
+                objPara.Add(new AmisysItem("strIds1", 0, lIds, 0));
+                objPara.Add(new AmisysItem("strIds2", 0, lIds1, 0));
+                objPara.Add(new AmisysItem("DMFactor", 0, strMaxCounter, 0));
+                objPara.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                objPara.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                objPara.Add(new AmisysItem("Year", 0, Year, 0));
                 obj.ParameterList = objPara;
                 obj.Show();
             }
@@ -1684,14 +1684,14 @@ namespace ABM_6.Forms.Invoice
                 obj.ReportPath = Program.oGlobal.RptPath;
                 if (!chkPrintPreview.Checked) { obj.DirectPrint = "T"; }
                 string strMaxCounter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBAgentCommAgencyList", "MaxCounter1", "20");
-                List<WeldanoItem> objPara = new List<WeldanoItem>();
-                objPara.Add(new WeldanoItem("HeaderVisible", 0, lStrHeaderVisible, 0));
-                objPara.Add(new WeldanoItem("strIds1", 0, lIds, 0));
-                objPara.Add(new WeldanoItem("strIds2", 0, lIds1, 0));
-                objPara.Add(new WeldanoItem("DMFactor", 0, strMaxCounter, 0));
-                objPara.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                objPara.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                objPara.Add(new WeldanoItem("Year", 0, Year, 0));
+                List<AmisysItem> objPara = new List<AmisysItem>();
+                objPara.Add(new AmisysItem("HeaderVisible", 0, lStrHeaderVisible, 0));
+                objPara.Add(new AmisysItem("strIds1", 0, lIds, 0));
+                objPara.Add(new AmisysItem("strIds2", 0, lIds1, 0));
+                objPara.Add(new AmisysItem("DMFactor", 0, strMaxCounter, 0));
+                objPara.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                objPara.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                objPara.Add(new AmisysItem("Year", 0, Year, 0));
                 obj.ParameterList = objPara;
                 obj.Show();
 
@@ -1701,14 +1701,14 @@ namespace ABM_6.Forms.Invoice
                 obj.ReportPath = Program.oGlobal.RptPath;
                 if (!chkPrintPreview.Checked) { obj.DirectPrint = "T"; }
                 strMaxCounter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBAgentCommAgencyList", "MaxCounter1", "20");
-                objPara = new List<WeldanoItem>();
-                objPara.Add(new WeldanoItem("HeaderVisible", 0, lStrHeaderVisible, 0));
-                objPara.Add(new WeldanoItem("strIds1", 0, lIds, 0));
-                objPara.Add(new WeldanoItem("strIds2", 0, lIds1, 0));
-                objPara.Add(new WeldanoItem("DMFactor", 0, strMaxCounter, 0));
-                objPara.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                objPara.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                objPara.Add(new WeldanoItem("Year", 0, Year, 0));
+                objPara = new List<AmisysItem>();
+                objPara.Add(new AmisysItem("HeaderVisible", 0, lStrHeaderVisible, 0));
+                objPara.Add(new AmisysItem("strIds1", 0, lIds, 0));
+                objPara.Add(new AmisysItem("strIds2", 0, lIds1, 0));
+                objPara.Add(new AmisysItem("DMFactor", 0, strMaxCounter, 0));
+                objPara.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                objPara.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                objPara.Add(new AmisysItem("Year", 0, Year, 0));
                 obj.ParameterList = objPara;
                 obj.Show();
             }

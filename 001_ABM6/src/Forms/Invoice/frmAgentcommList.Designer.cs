@@ -773,14 +773,14 @@ namespace ABM_6.Forms.Invoice
                 strgrps = Program.oGlobal.GrpTdsGroup.ToString();
                 List<ABM6_Account.Account> lstAccounts = new List<ABM6_Account.Account>();
                 lstAccounts = Program.ObjAccountDL.ReadAllAccountByGroupNo(strgrps, "", "", "");
-                cmbTDS.Items.Add(new Weldano.WeldanoItem("---ALL---", 0, "", 0));
+                cmbTDS.Items.Add(new Weldano.AmisysItem("---ALL---", 0, "", 0));
 
 
                 if (lstAccounts.Count > 0)
                 {
                     for (int i = 0; i < lstAccounts.Count; i++)
                     {
-                        cmbTDS.Items.Add(new Weldano.WeldanoItem(lstAccounts[i].Name__AM_AccName.ToString(), lstAccounts[i].Id__AM_AccId, lstAccounts[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
+                        cmbTDS.Items.Add(new Weldano.AmisysItem(lstAccounts[i].Name__AM_AccName.ToString(), lstAccounts[i].Id__AM_AccId, lstAccounts[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
                     }
                 }
                 cmbTDS.Text = cmbTDS.Items[0].ToString();
@@ -829,7 +829,7 @@ namespace ABM_6.Forms.Invoice
 
                 Int64 strgrps = Program.oGlobal.CommissionAcc;
                 string name = Program.ObjAccountDL.GetName(strgrps);
-                cmbsales.Items.Add(new Weldano.WeldanoItem(name, strgrps));
+                cmbsales.Items.Add(new Weldano.AmisysItem(name, strgrps));
                 cmbsales.Text = cmbsales.Items[0].ToString();
 
             }
@@ -949,7 +949,7 @@ namespace ABM_6.Forms.Invoice
             {
                 if (CmbUser.Text != "User")
                 {
-                    ObjInvoiceFilter.UserId = ((Weldano.WeldanoItem)CmbUser.SelectedItem).Value;
+                    ObjInvoiceFilter.UserId = ((Weldano.AmisysItem)CmbUser.SelectedItem).Value;
 
                 }
                 else
@@ -1093,7 +1093,7 @@ namespace ABM_6.Forms.Invoice
                 }
 
               
-                ObjInvoiceFilter.SalesId = Convert.ToInt64(((Weldano.WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                ObjInvoiceFilter.SalesId = Convert.ToInt64(((Weldano.AmisysItem)cmbsales.SelectedItem).Value.ToString());
 
 
 
@@ -1109,7 +1109,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     ObjInvoiceFilter.Cleared = 'F';
                 }
-                ObjInvoiceFilter.TDSAccId = ((Weldano.WeldanoItem)cmbTDS.SelectedItem).Value;
+                ObjInvoiceFilter.TDSAccId = ((Weldano.AmisysItem)cmbTDS.SelectedItem).Value;
                 chkSelectAll.Checked = false;
 
                 FillGV(ObjInvoiceFilter);  //Fill Invoice GridView
@@ -1262,7 +1262,7 @@ namespace ABM_6.Forms.Invoice
             {
                 if (cmbsales.Text != null && cmbsales.Text.ToString() != "")
                 {
-                    if (((Weldano.WeldanoItem)cmbsales.SelectedItem).Value == 0)
+                    if (((Weldano.AmisysItem)cmbsales.SelectedItem).Value == 0)
                     {
                         return;
                     }
@@ -1516,14 +1516,14 @@ namespace ABM_6.Forms.Invoice
                 //Fill ComboBox UserName
 
                 CmbUser.Items.Clear();
-                CmbUser.Items.Add(new Weldano.WeldanoItem("User", 0));
+                CmbUser.Items.Add(new Weldano.AmisysItem("User", 0));
                 if (Program.lstUser.Count > 0)
                 {
 
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
 
-                        CmbUser.Items.Add(new Weldano.WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new Weldano.AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 CmbUser.Text = CmbUser.Items[0].ToString();
@@ -1745,7 +1745,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                Weldano.WeldanoItem SelItem;
+                Weldano.AmisysItem SelItem;
                 MDI.frmList objSelList = new MDI.frmList();
                 objSelList.strKeyCode = "City";
                 objSelList.Text = "City";
@@ -1758,10 +1758,10 @@ namespace ABM_6.Forms.Invoice
 
                 lstKeyword = Program.ObjKeywordDL.FillList(2);
 
-                List<Weldano.WeldanoItem> lstKeywordValue = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> lstKeywordValue = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < lstKeyword.Count; i++)
                 {
-                    lstKeywordValue.Add(new Weldano.WeldanoItem(lstKeyword[i].KeyValue__Z_KeyValue, (long)lstKeyword[i].GrpNo__Z_GrpNo));
+                    lstKeywordValue.Add(new Weldano.AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue, (long)lstKeyword[i].GrpNo__Z_GrpNo));
                 }
 
 
@@ -2567,11 +2567,11 @@ namespace ABM_6.Forms.Invoice
 
                 ObjReport.ReportName = spath;
                 ObjReport.ReportPath = Program.oGlobal.RptPath;
-                List<Weldano.WeldanoItem> lst = new List<Weldano.WeldanoItem>();
-                lst.Add(new Weldano.WeldanoItem("HeaderVisible", 0, WithAddress, 0));
-                lst.Add(new Weldano.WeldanoItem("Header", 0, pHeader, 0));
-                lst.Add(new Weldano.WeldanoItem("SubHeader", 0, ctrlHeader, 0));
-                lst.Add(new Weldano.WeldanoItem("strIds1", 0, retval, 0));
+                List<Weldano.AmisysItem> lst = new List<Weldano.AmisysItem>();
+                lst.Add(new Weldano.AmisysItem("HeaderVisible", 0, WithAddress, 0));
+                lst.Add(new Weldano.AmisysItem("Header", 0, pHeader, 0));
+                lst.Add(new Weldano.AmisysItem("SubHeader", 0, ctrlHeader, 0));
+                lst.Add(new Weldano.AmisysItem("strIds1", 0, retval, 0));
 
 
                 ObjReport.ParameterList = lst;
@@ -2673,11 +2673,11 @@ namespace ABM_6.Forms.Invoice
                     objReport.DirectPrint = "T";
                 }
                 string MaxCounter1 = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "AgentCommList", "MaxCounter1", "20");
-                List<Weldano.WeldanoItem> lst = new List<Weldano.WeldanoItem>();
-                lst.Add(new Weldano.WeldanoItem("HeaderVisible", 0, WithAddress, 0));
-                lst.Add(new Weldano.WeldanoItem("strIds1", 0, retval, 0));
-                lst.Add(new Weldano.WeldanoItem("strIds2", 0, strids1, 0));
-                lst.Add(new Weldano.WeldanoItem("DMFactor", 0, MaxCounter1, 0));
+                List<Weldano.AmisysItem> lst = new List<Weldano.AmisysItem>();
+                lst.Add(new Weldano.AmisysItem("HeaderVisible", 0, WithAddress, 0));
+                lst.Add(new Weldano.AmisysItem("strIds1", 0, retval, 0));
+                lst.Add(new Weldano.AmisysItem("strIds2", 0, strids1, 0));
+                lst.Add(new Weldano.AmisysItem("DMFactor", 0, MaxCounter1, 0));
                 objReport.ParameterList = lst;
 
                 objReport.Show();
@@ -2690,11 +2690,11 @@ namespace ABM_6.Forms.Invoice
                     objReport.DirectPrint = "T";
                 }
                 string MaxCounter1 = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "AgentCommList", "MaxCounter1", "20");
-                List<Weldano.WeldanoItem> lst = new List<Weldano.WeldanoItem>();
-                lst.Add(new Weldano.WeldanoItem("HeaderVisible", 0, WithAddress, 0));
-                lst.Add(new Weldano.WeldanoItem("strIds1", 0, retval, 0));
-                lst.Add(new Weldano.WeldanoItem("strIds2", 0, strids1, 0));
-                lst.Add(new Weldano.WeldanoItem("DMFactor", 0, MaxCounter1, 0));
+                List<Weldano.AmisysItem> lst = new List<Weldano.AmisysItem>();
+                lst.Add(new Weldano.AmisysItem("HeaderVisible", 0, WithAddress, 0));
+                lst.Add(new Weldano.AmisysItem("strIds1", 0, retval, 0));
+                lst.Add(new Weldano.AmisysItem("strIds2", 0, strids1, 0));
+                lst.Add(new Weldano.AmisysItem("DMFactor", 0, MaxCounter1, 0));
                 objReport.ParameterList = lst;
                 objReport.Show();
 
@@ -2706,11 +2706,11 @@ namespace ABM_6.Forms.Invoice
                     objReport.DirectPrint = "T";
                 }
                 MaxCounter1 = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "AgentCommList", "MaxCounter1", "20");
-                lst = new List<Weldano.WeldanoItem>();
-                lst.Add(new Weldano.WeldanoItem("HeaderVisible", 0, WithAddress, 0));
-                lst.Add(new Weldano.WeldanoItem("strIds1", 0, retval, 0));
-                lst.Add(new Weldano.WeldanoItem("strIds2", 0, strids1, 0));
-                lst.Add(new Weldano.WeldanoItem("DMFactor", 0, MaxCounter1, 0));
+                lst = new List<Weldano.AmisysItem>();
+                lst.Add(new Weldano.AmisysItem("HeaderVisible", 0, WithAddress, 0));
+                lst.Add(new Weldano.AmisysItem("strIds1", 0, retval, 0));
+                lst.Add(new Weldano.AmisysItem("strIds2", 0, strids1, 0));
+                lst.Add(new Weldano.AmisysItem("DMFactor", 0, MaxCounter1, 0));
                 objReport.ParameterList = lst;
                 objReport.Show();
             }
@@ -2785,9 +2785,9 @@ namespace ABM_6.Forms.Invoice
 
                 ObjReport.ReportName = spath;
                 ObjReport.ReportPath = Program.oGlobal.RptPath;
-                List<Weldano.WeldanoItem> lst = new List<Weldano.WeldanoItem>();
-                lst.Add(new Weldano.WeldanoItem("HeaderVisible", 0, WithAddress, 0));
-                lst.Add(new Weldano.WeldanoItem("strIds1", 0, retval, 0));
+                List<Weldano.AmisysItem> lst = new List<Weldano.AmisysItem>();
+                lst.Add(new Weldano.AmisysItem("HeaderVisible", 0, WithAddress, 0));
+                lst.Add(new Weldano.AmisysItem("strIds1", 0, retval, 0));
 
                 ObjReport.ParameterList = lst;
 

@@ -779,7 +779,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                WeldanoItem selitem;
+                AmisysItem selitem;
                 ABM_6.MDI.frmList ObjfrmList = new ABM_6.MDI.frmList();
                 ObjfrmList.strKeyCode = "City";
                 ObjfrmList.Text = "City";   //Title
@@ -794,10 +794,10 @@ namespace ABM_6.Forms.Invoice
                 // Group 2 is the same key number set on the list form above. The list is filled
                 // from that keyword group, and each item pairs its value with its group number.
                 keyword = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> zList = new List<WeldanoItem>();
+                List<AmisysItem> zList = new List<AmisysItem>();
                 for (int i = 0; i < keyword.Count; i++)
                 {
-                    zList.Add(new WeldanoItem(keyword[i].KeyValue__Z_KeyValue, keyword[i].GrpNo__Z_GrpNo));
+                    zList.Add(new AmisysItem(keyword[i].KeyValue__Z_KeyValue, keyword[i].GrpNo__Z_GrpNo));
                 }
 
                 ObjfrmList.Myitems = zList;

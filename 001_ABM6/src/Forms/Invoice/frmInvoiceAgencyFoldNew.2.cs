@@ -147,7 +147,7 @@ namespace ABM_6.Forms.Invoice
 
                 dataGridView1[0, ROWPOS].Value = ROWPOS;
                 dataGridView1[1, ROWPOS].Value = alstCustParty.SelId;
-                Weldano.WeldanoItem ItemSel = (Weldano.WeldanoItem)cmbGroup.SelectedItem;
+                Weldano.AmisysItem ItemSel = (Weldano.AmisysItem)cmbGroup.SelectedItem;
                 int BRAND_ID = int.Parse(ItemSel.Value.ToString());
                 string UNIT = ItemSel.Text;
                 dataGridView1[2, ROWPOS].Value = BRAND_ID;

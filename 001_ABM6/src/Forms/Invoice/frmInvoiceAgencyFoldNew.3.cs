@@ -539,10 +539,10 @@ namespace ABM_6.Forms.Invoice
                 // appear the next time the list is shown. Each item pairs the keyword text with
                 // its id.
                 lstKeyword = Program.ObjKeywordDL.FillList(12L);
-                List<Weldano.WeldanoItem> itmlst = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> itmlst = new List<Weldano.AmisysItem>();
                 for (int i = 0; (i < lstKeyword.Count); i++)
                 {
-                    itmlst.Add(new Weldano.WeldanoItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].Id__Z_Id));
+                    itmlst.Add(new Weldano.AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].Id__Z_Id));
                 }
                 // The list is replaced with a new one, not added to, so repeated calls do not
                 // duplicate entries.

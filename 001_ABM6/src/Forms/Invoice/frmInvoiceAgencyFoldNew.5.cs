@@ -397,7 +397,7 @@ namespace ABM_6.Forms.Invoice
                 objKeyword.GrpNo__Z_GrpNo = 12;
                 objKeyword.KeyWord__Z_KeyWord = "Transport";
                 objKeyword.Flag__Z_Flag = "I";
-                WeldanoItem amsys = (WeldanoItem)cmbTransport.SelectedItem;
+                AmisysItem amsys = (AmisysItem)cmbTransport.SelectedItem;
                 objKeyword.KeyValue__Z_KeyValue = cmbTransport.Text.ToString();
                 objKeyword.SaveFlag = "New";
                 objKeyword.WhereCondition = "";
@@ -506,13 +506,13 @@ namespace ABM_6.Forms.Invoice
             {
                 List<ABM6_Item.Keyword> list = new List<ABM6_Item.Keyword>();
                 list = Program.ObjKeywordDL.FillList((long)12);
-                List<WeldanoItem> alist = new List<WeldanoItem>();
+                List<AmisysItem> alist = new List<AmisysItem>();
                 // Clearing first keeps entries from doubling when this is called again after a
                 // save.
                 cmbTransport.Items.Clear();
                 for (int i = 0; i < list.Count; i++)
                 {
-                    cmbTransport.Items.Add(new WeldanoItem(list[i].KeyValue__Z_KeyValue, list[i].Id__Z_Id));
+                    cmbTransport.Items.Add(new AmisysItem(list[i].KeyValue__Z_KeyValue, list[i].Id__Z_Id));
                 }
             }
             catch (Exception exErrObj)

@@ -22,7 +22,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string oldvalue = txtTransport.Text.ToString();
-                WeldanoItem oSelItem;
+                AmisysItem oSelItem;
                 frmList frm = new frmList();
                 frm.strKeyCode = "Transport";
                 frm.Text = "Transport";
@@ -34,10 +34,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<Keyword> M = new List<Keyword>();
                 M = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> Mylist = new List<WeldanoItem>();
+                List<AmisysItem> Mylist = new List<AmisysItem>();
                 for (int i = 0; i < M.Count; i++)
                 {
-                    Mylist.Add(new WeldanoItem(M[i].KeyValue__Z_KeyValue, M[i].GrpNo__Z_GrpNo));
+                    Mylist.Add(new AmisysItem(M[i].KeyValue__Z_KeyValue, M[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = Mylist;
                 frm.X_Axis = gbWork.Location.X + 565;
@@ -208,7 +208,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string oldvalue = txtDeliveryAt.Text.ToString();
-                WeldanoItem oSelItem;
+                AmisysItem oSelItem;
                 frmList frm = new frmList();
                 frm.strKeyCode = "DeliveryAt";
                 frm.intKeyNo = 11;
@@ -218,10 +218,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<Keyword> M = new List<Keyword>();
                 M = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> Mylist = new List<WeldanoItem>();
+                List<AmisysItem> Mylist = new List<AmisysItem>();
                 for (int i = 0; i < M.Count; i++)
                 {
-                    Mylist.Add(new WeldanoItem(M[i].KeyValue__Z_KeyValue, M[i].GrpNo__Z_GrpNo));
+                    Mylist.Add(new AmisysItem(M[i].KeyValue__Z_KeyValue, M[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = Mylist;
                 frm.X_Axis = gbWork.Location.X + 565;
@@ -256,7 +256,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string oldvalue = txtfrom.Text.ToString();
-                WeldanoItem oSelItem;
+                AmisysItem oSelItem;
                 frmList frm = new frmList();
                 frm.strKeyCode = "DeliveryAt";
                 frm.intKeyNo = 11;
@@ -266,10 +266,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<Keyword> M = new List<Keyword>();
                 M = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> Mylist = new List<WeldanoItem>();
+                List<AmisysItem> Mylist = new List<AmisysItem>();
                 for (int i = 0; i < M.Count; i++)
                 {
-                    Mylist.Add(new WeldanoItem(M[i].KeyValue__Z_KeyValue, M[i].GrpNo__Z_GrpNo));
+                    Mylist.Add(new AmisysItem(M[i].KeyValue__Z_KeyValue, M[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = Mylist;
                 frm.X_Axis = gbWork.Location.X + 720;
@@ -330,7 +330,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                WeldanoItem oSelectItem = alstAgent.SelectedItem;
+                AmisysItem oSelectItem = alstAgent.SelectedItem;
                 long iAccNo = oSelectItem.Value;
                 if (iAccNo > 0)
                 {

@@ -230,7 +230,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                  
-                Weldano.WeldanoItem oSelect;
+                Weldano.AmisysItem oSelect;
                 ABM_6.MDI.frmList o = new ABM_6.MDI.frmList();
                 o.strKeyCode = "City";
                 o.Text = "City";
@@ -242,11 +242,11 @@ namespace ABM_6.Forms.Invoice
                 List<ABM6_Item.Keyword> KeywordData = new List<ABM6_Item.Keyword>();
                 KeywordData = Program.ObjKeywordDL.FillList(2);
 
-                List<Weldano.WeldanoItem> Kwords = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> Kwords = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < KeywordData.Count; i++)
                 {
 
-                    Kwords.Add(new Weldano.WeldanoItem(KeywordData[i].KeyValue__Z_KeyValue, KeywordData[i].GrpNo__Z_GrpNo));
+                    Kwords.Add(new Weldano.AmisysItem(KeywordData[i].KeyValue__Z_KeyValue, KeywordData[i].GrpNo__Z_GrpNo));
                 }
                 o.Myitems = Kwords;
 

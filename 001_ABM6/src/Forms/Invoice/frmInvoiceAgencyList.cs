@@ -109,10 +109,10 @@ namespace ABM_6.Forms.Invoice
                 }
 
                 // "User" is the placeholder text; any other text assumes SelectedItem is a
-                // WeldanoItem.
+                // AmisysItem.
                 if (this.CmbUser.Text != "User")
                 {
-                    ObjInvoiceFilter.UserId = ((WeldanoItem)this.CmbUser.SelectedItem).Value;
+                    ObjInvoiceFilter.UserId = ((AmisysItem)this.CmbUser.SelectedItem).Value;
                 }
                 else
                 {

@@ -360,13 +360,13 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 CmbUser.Items.Clear();
-                CmbUser.Items.Add(new WeldanoItem("User", 0));
+                CmbUser.Items.Add(new AmisysItem("User", 0));
 
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 CmbUser.Text = CmbUser.Items[0].ToString();
@@ -414,7 +414,7 @@ namespace ABM_6.Forms.Invoice
             {
                 String txtValue = txtTransport.Text.ToString();
 
-                WeldanoItem selItem;
+                AmisysItem selItem;
                 ABM_6.MDI.frmList objList = new ABM_6.MDI.frmList();
 
                 objList.strKeyCode = "Transport";
@@ -430,11 +430,11 @@ namespace ABM_6.Forms.Invoice
                 List<ABM6_Item.Keyword> LstKeywords = new List<ABM6_Item.Keyword>();
                 LstKeywords = Program.ObjKeywordDL.FillList(12);
 
-                List<WeldanoItem> myItems = new List<WeldanoItem>();
+                List<AmisysItem> myItems = new List<AmisysItem>();
 
                 for (int i = 0; i < LstKeywords.Count; i++)
                 {
-                    myItems.Add(new WeldanoItem(LstKeywords[i].KeyValue__Z_KeyValue, LstKeywords[i].GrpNo__Z_GrpNo));
+                    myItems.Add(new AmisysItem(LstKeywords[i].KeyValue__Z_KeyValue, LstKeywords[i].GrpNo__Z_GrpNo));
                 }
 
                 objList.Myitems = myItems;
@@ -656,7 +656,7 @@ namespace ABM_6.Forms.Invoice
                 long iSAgentId = 0;
                  iSAgentId = alstAgent.SelId;
 
-                List<WeldanoItem> LstCashAcitem = new List<WeldanoItem>();
+                List<AmisysItem> LstCashAcitem = new List<AmisysItem>();
                 // The first account of the bank group is used as the cash account. An empty group
                 // throws on index 0 and ends in the catch below.
                 LstCashAcitem = Program.ObjAccountDL.GetAccountListByGroupNo(Program.oGlobal.GrpBank.ToString());

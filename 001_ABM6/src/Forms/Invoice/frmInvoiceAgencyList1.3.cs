@@ -81,7 +81,7 @@ namespace ABM_6.Forms.Invoice
                 frm.strKeyCode = "City";
                 frm.Text = "City";
                 frm.intKeyNo = 2;
-                WeldanoItem item;
+                AmisysItem item;
                 // Key codes 65 to 90 are the letters A to Z. The typed letter is passed on as the
                 // list's starting filter text.
                 if (e.KeyValue >= 65 && e.KeyValue <= 90)
@@ -90,10 +90,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<Keyword> Kw = new List<Keyword>();
                 Kw = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> list = new List<WeldanoItem>();
+                List<AmisysItem> list = new List<AmisysItem>();
                 for (int i = 0; i < Kw.Count; i++)
                 {
-                    list.Add(new WeldanoItem(Kw[i].KeyValue__Z_KeyValue, Kw[i].GrpNo__Z_GrpNo));
+                    list.Add(new AmisysItem(Kw[i].KeyValue__Z_KeyValue, Kw[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = list;
                 frm.X_Axis = gbWork.Location.X + 220;

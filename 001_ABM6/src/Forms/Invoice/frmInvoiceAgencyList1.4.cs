@@ -672,11 +672,11 @@ namespace ABM_6.Forms.Invoice
                     objViewer.ReportPath = Program.oGlobal.RptPath;
                     objViewer.DirectPrint = "F";
                     string counter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "InvoiceAgencyList", "MaxCounter1", "20");
-                    List<WeldanoItem> ai = new List<WeldanoItem>();
+                    List<AmisysItem> ai = new List<AmisysItem>();
 
-                    ai.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                    ai.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    ai.Add(new WeldanoItem("DMFactor", 0, counter, 0));
+                    ai.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                    ai.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    ai.Add(new AmisysItem("DMFactor", 0, counter, 0));
                     objViewer.ParameterList = ai;
                     objViewer.intid = selId;
                     objViewer.Rptid = ItemType;
@@ -691,11 +691,11 @@ namespace ABM_6.Forms.Invoice
                     objViewer.ReportPath = Program.oGlobal.RptPath;
                     objViewer.DirectPrint = "F";
                     string counter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "InvoiceAgencyList", "MaxCounter1", "20");
-                    List<WeldanoItem> ai = new List<WeldanoItem>();
+                    List<AmisysItem> ai = new List<AmisysItem>();
 
-                    ai.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                    ai.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    ai.Add(new WeldanoItem("DMFactor", 0, counter, 0));
+                    ai.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                    ai.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    ai.Add(new AmisysItem("DMFactor", 0, counter, 0));
                     objViewer.ParameterList = ai;
                     objViewer.intid = selId;
                     long[] Final = new long[1];
@@ -711,11 +711,11 @@ namespace ABM_6.Forms.Invoice
                     objViewer.ReportPath = Program.oGlobal.RptPath;
                     objViewer.DirectPrint = "F";
                     counter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "InvoiceAgencyList", "MaxCounter1", "20");
-                    ai = new List<WeldanoItem>();
+                    ai = new List<AmisysItem>();
 
-                    ai.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                    ai.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    ai.Add(new WeldanoItem("DMFactor", 0, counter, 0));
+                    ai.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                    ai.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    ai.Add(new AmisysItem("DMFactor", 0, counter, 0));
                     objViewer.ParameterList = ai;
                     objViewer.intid = selId;
                     Final = new long[Itemtypelength - 1];
@@ -798,13 +798,13 @@ namespace ABM_6.Forms.Invoice
                     objViewer.ReportName = ReportNameInvoice[0].ToString() + ".rpt";
                     objViewer.ReportPath = Program.oGlobal.RptPath;
                     string counter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "InvoiceAgencyList", "MaxCounter1", "20");
-                    List<WeldanoItem> ai = new List<WeldanoItem>();
+                    List<AmisysItem> ai = new List<AmisysItem>();
 
-                    ai.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                    ai.Add(new WeldanoItem("strIds1", 0, Ids1, 0));
-                    ai.Add(new WeldanoItem("strIds2", 0, Ids2, 0));
-                    ai.Add(new WeldanoItem("FooterName", 0, Program.oGlobal.CmpName, 0));
-                    ai.Add(new WeldanoItem("DMFactor", 0, counter, 0));
+                    ai.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                    ai.Add(new AmisysItem("strIds1", 0, Ids1, 0));
+                    ai.Add(new AmisysItem("strIds2", 0, Ids2, 0));
+                    ai.Add(new AmisysItem("FooterName", 0, Program.oGlobal.CmpName, 0));
+                    ai.Add(new AmisysItem("DMFactor", 0, counter, 0));
                     objViewer.ParameterList = ai;
                     objViewer.Show();
 
@@ -818,12 +818,12 @@ namespace ABM_6.Forms.Invoice
                     // The two-layout path reads DMFactor from the DBSalesInvoiceList section, not
                     // from InvoiceAgencyList as the one-layout path does.
                     string counter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
-                    List<WeldanoItem> ai = new List<WeldanoItem>();
-                    ai.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                    ai.Add(new WeldanoItem("strIds1", 0, Ids1, 0));
-                    ai.Add(new WeldanoItem("strIds2", 0, Ids2, 0));
-                    ai.Add(new WeldanoItem("FooterName", 0, Program.oGlobal.CmpName, 0));
-                    ai.Add(new WeldanoItem("DMFactor", 0, counter, 0));
+                    List<AmisysItem> ai = new List<AmisysItem>();
+                    ai.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                    ai.Add(new AmisysItem("strIds1", 0, Ids1, 0));
+                    ai.Add(new AmisysItem("strIds2", 0, Ids2, 0));
+                    ai.Add(new AmisysItem("FooterName", 0, Program.oGlobal.CmpName, 0));
+                    ai.Add(new AmisysItem("DMFactor", 0, counter, 0));
                     objViewer.ParameterList = ai;
                     objViewer.Show();
 
@@ -833,12 +833,12 @@ namespace ABM_6.Forms.Invoice
                     objViewer.ReportName = ReportNameInvoice[1].ToString() + ".rpt";
                     objViewer.ReportPath = Program.oGlobal.RptPath;
                     counter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
-                    ai = new List<WeldanoItem>();
-                    ai.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                    ai.Add(new WeldanoItem("strIds1", 0, Ids1, 0));
-                    ai.Add(new WeldanoItem("strIds2", 0, Ids2, 0));
-                    ai.Add(new WeldanoItem("FooterName", 0, Program.oGlobal.CmpName, 0));
-                    ai.Add(new WeldanoItem("DMFactor", 0, counter, 0));
+                    ai = new List<AmisysItem>();
+                    ai.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                    ai.Add(new AmisysItem("strIds1", 0, Ids1, 0));
+                    ai.Add(new AmisysItem("strIds2", 0, Ids2, 0));
+                    ai.Add(new AmisysItem("FooterName", 0, Program.oGlobal.CmpName, 0));
+                    ai.Add(new AmisysItem("DMFactor", 0, counter, 0));
 
                     objViewer.ParameterList = ai;
                     objViewer.Show();
@@ -963,12 +963,12 @@ namespace ABM_6.Forms.Invoice
 
                     strheader = "From :  " + dtpFromDate.ToShortDateString() + "   To :  " + dtpToDate.ToShortDateString();
                     objViewer.ReportPath = Program.oGlobal.RptPath;
-                    List<WeldanoItem> ai = new List<WeldanoItem>();
-                    ai.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                    ai.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    ai.Add(new WeldanoItem("Header", 0, strheader, 0));
-                    ai.Add(new WeldanoItem("SubHeader", 0, Heade, 0));
-                    ai.Add(new WeldanoItem("strIds1", 0, SelIds, 0));
+                    List<AmisysItem> ai = new List<AmisysItem>();
+                    ai.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                    ai.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    ai.Add(new AmisysItem("Header", 0, strheader, 0));
+                    ai.Add(new AmisysItem("SubHeader", 0, Heade, 0));
+                    ai.Add(new AmisysItem("strIds1", 0, SelIds, 0));
                     objViewer.ParameterList = ai;
                     objViewer.Show();
                     chkSelectAll.Checked = false;

@@ -945,10 +945,10 @@ namespace ABM_6.Forms.Invoice
                    // "20" is the fallback when the company INI has no MaxCounter1. It is passed as
                    // DMFactor.
                    string RowCounter1 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "InvoiceAgencyList", "MaxCounter1", "20");
-                   List<WeldanoItem> parList = new List<WeldanoItem>();
-                   parList.Add(new WeldanoItem("HeaderVisible", 0, isWithAdd, 0));
-                   parList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                   parList.Add(new WeldanoItem("DMFactor", 0, RowCounter1, 0));
+                   List<AmisysItem> parList = new List<AmisysItem>();
+                   parList.Add(new AmisysItem("HeaderVisible", 0, isWithAdd, 0));
+                   parList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                   parList.Add(new AmisysItem("DMFactor", 0, RowCounter1, 0));
                    oForm1.ParameterList = parList;
 
                    oForm1.intid = strBillNo;
@@ -965,10 +965,10 @@ namespace ABM_6.Forms.Invoice
                    oForm1.ReportPath = Program.oGlobal.RptPath;
                    oForm1.DirectPrint = "F";
                    string RowCounter1 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "InvoiceAgencyList", "MaxCounter1", "20");
-                   List<WeldanoItem> parList = new List<WeldanoItem>();
-                   parList.Add(new WeldanoItem("HeaderVisible", 0, isWithAdd, 0));
-                   parList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                   parList.Add(new WeldanoItem("DMFactor", 0, RowCounter1, 0));
+                   List<AmisysItem> parList = new List<AmisysItem>();
+                   parList.Add(new AmisysItem("HeaderVisible", 0, isWithAdd, 0));
+                   parList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                   parList.Add(new AmisysItem("DMFactor", 0, RowCounter1, 0));
                    oForm1.ParameterList = parList;
 
                    oForm1.intid = strBillNo;
@@ -983,10 +983,10 @@ namespace ABM_6.Forms.Invoice
                    oForm1.ReportPath = Program.oGlobal.RptPath;
                    oForm1.DirectPrint = "F";
                    RowCounter1 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "InvoiceAgencyList", "MaxCounter1", "20");
-                   parList = new List<WeldanoItem>();
-                   parList.Add(new WeldanoItem("HeaderVisible", 0, isWithAdd, 0));
-                   parList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                   parList.Add(new WeldanoItem("DMFactor", 0, RowCounter1, 0));
+                   parList = new List<AmisysItem>();
+                   parList.Add(new AmisysItem("HeaderVisible", 0, isWithAdd, 0));
+                   parList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                   parList.Add(new AmisysItem("DMFactor", 0, RowCounter1, 0));
                    oForm1.ParameterList = parList;
 
                    oForm1.intid = strBillNo;

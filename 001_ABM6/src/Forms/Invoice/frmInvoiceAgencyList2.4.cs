@@ -116,12 +116,12 @@ namespace ABM_6.Forms.Invoice
                      // the key is absent.
                      String DMFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "InvoiceAgencyList", "MaxCounter1", "20");
 
-                     List<WeldanoItem> ParameterList = new List<WeldanoItem>();
-                     ParameterList.Add(new WeldanoItem("HeaderVisible", 0, ShowHeader, 0));
-                     ParameterList.Add(new WeldanoItem("strIds1", 0, Ids, 0));
-                     ParameterList.Add(new WeldanoItem("strIds2", 0, Ids1, 0));
-                     ParameterList.Add(new WeldanoItem("FooterName", 0, Program.oGlobal.CmpName, 0));
-                     ParameterList.Add(new WeldanoItem("DMFactor", 0, DMFactor, 0));
+                     List<AmisysItem> ParameterList = new List<AmisysItem>();
+                     ParameterList.Add(new AmisysItem("HeaderVisible", 0, ShowHeader, 0));
+                     ParameterList.Add(new AmisysItem("strIds1", 0, Ids, 0));
+                     ParameterList.Add(new AmisysItem("strIds2", 0, Ids1, 0));
+                     ParameterList.Add(new AmisysItem("FooterName", 0, Program.oGlobal.CmpName, 0));
+                     ParameterList.Add(new AmisysItem("DMFactor", 0, DMFactor, 0));
 
                      oFrm.ParameterList = ParameterList;
 
@@ -133,12 +133,12 @@ namespace ABM_6.Forms.Invoice
 
                      String DMFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
 
-                     List<WeldanoItem> ParameterList = new List<WeldanoItem>();
-                     ParameterList.Add(new WeldanoItem("HeaderVisible", 0, ShowHeader, 0));
-                     ParameterList.Add(new WeldanoItem("strIds1", 0, Ids, 0));
-                     ParameterList.Add(new WeldanoItem("strIds2", 0, Ids1, 0));
-                     ParameterList.Add(new WeldanoItem("FooterName", 0, Program.oGlobal.CmpName, 0));
-                     ParameterList.Add(new WeldanoItem("DMFactor", 0, DMFactor, 0));
+                     List<AmisysItem> ParameterList = new List<AmisysItem>();
+                     ParameterList.Add(new AmisysItem("HeaderVisible", 0, ShowHeader, 0));
+                     ParameterList.Add(new AmisysItem("strIds1", 0, Ids, 0));
+                     ParameterList.Add(new AmisysItem("strIds2", 0, Ids1, 0));
+                     ParameterList.Add(new AmisysItem("FooterName", 0, Program.oGlobal.CmpName, 0));
+                     ParameterList.Add(new AmisysItem("DMFactor", 0, DMFactor, 0));
 
                      oFrm.ParameterList = ParameterList;
 
@@ -153,12 +153,12 @@ namespace ABM_6.Forms.Invoice
 
                      DMFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
 
-                     ParameterList = new List<WeldanoItem>();
-                     ParameterList.Add(new WeldanoItem("HeaderVisible", 0, ShowHeader, 0));
-                     ParameterList.Add(new WeldanoItem("strIds1", 0, Ids, 0));
-                     ParameterList.Add(new WeldanoItem("strIds2", 0, Ids1, 0));
-                     ParameterList.Add(new WeldanoItem("FooterName", 0, Program.oGlobal.CmpName, 0));
-                     ParameterList.Add(new WeldanoItem("DMFactor", 0, DMFactor, 0));
+                     ParameterList = new List<AmisysItem>();
+                     ParameterList.Add(new AmisysItem("HeaderVisible", 0, ShowHeader, 0));
+                     ParameterList.Add(new AmisysItem("strIds1", 0, Ids, 0));
+                     ParameterList.Add(new AmisysItem("strIds2", 0, Ids1, 0));
+                     ParameterList.Add(new AmisysItem("FooterName", 0, Program.oGlobal.CmpName, 0));
+                     ParameterList.Add(new AmisysItem("DMFactor", 0, DMFactor, 0));
 
                      oFrm.ParameterList = ParameterList;
 
@@ -312,12 +312,12 @@ namespace ABM_6.Forms.Invoice
 
                     oFrm.ReportPath = Program.oGlobal.RptPath;
 
-                    List<WeldanoItem> ParameterList = new List<WeldanoItem>();
-                    ParameterList.Add(new WeldanoItem("HeaderVisible", 0, ShowHeader, 0));
-                    ParameterList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    ParameterList.Add(new WeldanoItem("Header", 0, PrintPeriod, 0));
-                    ParameterList.Add(new WeldanoItem("SubHeader", 0, SubHeader, 0));
-                    ParameterList.Add(new WeldanoItem("strIds1", 0, Ids, 0));
+                    List<AmisysItem> ParameterList = new List<AmisysItem>();
+                    ParameterList.Add(new AmisysItem("HeaderVisible", 0, ShowHeader, 0));
+                    ParameterList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    ParameterList.Add(new AmisysItem("Header", 0, PrintPeriod, 0));
+                    ParameterList.Add(new AmisysItem("SubHeader", 0, SubHeader, 0));
+                    ParameterList.Add(new AmisysItem("strIds1", 0, Ids, 0));
                     
 
                     oFrm.ParameterList = ParameterList;
@@ -415,11 +415,11 @@ namespace ABM_6.Forms.Invoice
                 // to the printer.
                 oFrm.DirectPrint = "F";
 
-                List<WeldanoItem> ParameterList = new List<WeldanoItem>();
-                ParameterList.Add(new WeldanoItem("HeaderVisible", 0, ShowHeader, 0));
+                List<AmisysItem> ParameterList = new List<AmisysItem>();
+                ParameterList.Add(new AmisysItem("HeaderVisible", 0, ShowHeader, 0));
                 // Due-list reports take the IDs under the name StrIds, with a capital S, not
                 // strIds1.
-                ParameterList.Add(new WeldanoItem("StrIds", 0, Ids, 0));
+                ParameterList.Add(new AmisysItem("StrIds", 0, Ids, 0));
 
                 oFrm.ParameterList = ParameterList;
                 oFrm.Show();
@@ -501,9 +501,9 @@ namespace ABM_6.Forms.Invoice
                 oFrm.ReportPath = Program.oGlobal.RptPath;
                 oFrm.DirectPrint = "F";
 
-                List<WeldanoItem> ParameterList = new List<WeldanoItem>();
-                ParameterList.Add(new WeldanoItem("HeaderVisible", 0, ShowHeader, 0));
-                ParameterList.Add(new WeldanoItem("StrIds", 0, Ids, 0));
+                List<AmisysItem> ParameterList = new List<AmisysItem>();
+                ParameterList.Add(new AmisysItem("HeaderVisible", 0, ShowHeader, 0));
+                ParameterList.Add(new AmisysItem("StrIds", 0, Ids, 0));
 
 
                 oFrm.ParameterList = ParameterList;
@@ -582,9 +582,9 @@ namespace ABM_6.Forms.Invoice
                 oFrm.ReportPath = Program.oGlobal.RptPath;
                 oFrm.DirectPrint = "F";
 
-                List<WeldanoItem> ParameterList = new List<WeldanoItem>();
-                ParameterList.Add(new WeldanoItem("HeaderVisible", 0, ShowHeader, 0));
-                ParameterList.Add(new WeldanoItem("StrIds", 0, Ids, 0));
+                List<AmisysItem> ParameterList = new List<AmisysItem>();
+                ParameterList.Add(new AmisysItem("HeaderVisible", 0, ShowHeader, 0));
+                ParameterList.Add(new AmisysItem("StrIds", 0, Ids, 0));
 
                 oFrm.ParameterList = ParameterList;
                 oFrm.Show();
@@ -698,9 +698,9 @@ namespace ABM_6.Forms.Invoice
 
                 oFrm.ReportPath = Program.oGlobal.RptPath;
 
-                List<WeldanoItem> ParameterList = new List<WeldanoItem>();
-                ParameterList.Add(new WeldanoItem("HeaderVisible", 0, ShowHeader, 0));
-                ParameterList.Add(new WeldanoItem("strIds1", 0, Ids, 0));
+                List<AmisysItem> ParameterList = new List<AmisysItem>();
+                ParameterList.Add(new AmisysItem("HeaderVisible", 0, ShowHeader, 0));
+                ParameterList.Add(new AmisysItem("strIds1", 0, Ids, 0));
                
 
                 oFrm.ParameterList = ParameterList;
@@ -797,12 +797,12 @@ namespace ABM_6.Forms.Invoice
                 oFrm.ReportPath = Program.oGlobal.RptPath;
                 oFrm.DirectPrint = "F";
 
-                List<WeldanoItem> ParameterList = new List<WeldanoItem>();
-                ParameterList.Add(new WeldanoItem("HeaderVisible", 0, ShowHeader, 0));
-                ParameterList.Add(new WeldanoItem("strIds1", 0, Ids, 0));
-                ParameterList.Add(new WeldanoItem("Header", 0, PrintPeriod, 0));
-                ParameterList.Add(new WeldanoItem("subHeader", 0, subHeader, 0));
-                ParameterList.Add(new WeldanoItem("BankAccIds", 0, BankAccId, 0));
+                List<AmisysItem> ParameterList = new List<AmisysItem>();
+                ParameterList.Add(new AmisysItem("HeaderVisible", 0, ShowHeader, 0));
+                ParameterList.Add(new AmisysItem("strIds1", 0, Ids, 0));
+                ParameterList.Add(new AmisysItem("Header", 0, PrintPeriod, 0));
+                ParameterList.Add(new AmisysItem("subHeader", 0, subHeader, 0));
+                ParameterList.Add(new AmisysItem("BankAccIds", 0, BankAccId, 0));
                 
 
                 oFrm.ParameterList = ParameterList;

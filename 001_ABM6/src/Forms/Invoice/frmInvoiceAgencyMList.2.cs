@@ -385,12 +385,12 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 CmbUser.Items.Clear();
-                CmbUser.Items.Add(new WeldanoItem("User", 0));
+                CmbUser.Items.Add(new AmisysItem("User", 0));
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 CmbUser.Text = CmbUser.Items[0].ToString();
@@ -435,7 +435,7 @@ namespace ABM_6.Forms.Invoice
             {
                 string strpass = txtTransport.Text.ToString();
 
-                WeldanoItem SelectedItem;
+                AmisysItem SelectedItem;
                 ABM_6.MDI.frmList _frmList = new ABM_6.MDI.frmList();
 
                 _frmList.strKeyCode = "Transport";
@@ -449,10 +449,10 @@ namespace ABM_6.Forms.Invoice
                 List<ABM6_Item.Keyword> lstmyitem = new List<ABM6_Item.Keyword>();
                 lstmyitem = Program.ObjKeywordDL.FillList(12);
 
-                List<WeldanoItem> _items = new List<WeldanoItem>();
+                List<AmisysItem> _items = new List<AmisysItem>();
                 for (int i = 0; i < lstmyitem.Count; i++)
                 {
-                    _items.Add(new WeldanoItem(lstmyitem[i].KeyValue__Z_KeyValue, lstmyitem[i].GrpNo__Z_GrpNo));
+                    _items.Add(new AmisysItem(lstmyitem[i].KeyValue__Z_KeyValue, lstmyitem[i].GrpNo__Z_GrpNo));
                 }
 
                 _frmList.Myitems = _items;
@@ -710,7 +710,7 @@ namespace ABM_6.Forms.Invoice
                 BrokerId = alstAgent.SelId;
                 #region billwise payment details
                 #region Cash Account
-                List<WeldanoItem> accounts = new List<WeldanoItem>();
+                List<AmisysItem> accounts = new List<AmisysItem>();
 
                 accounts = Program.ObjAccountDL.GetAccountListByGroupNo(Program.oGlobal.GrpBank.ToString());
                 // Takes the first account of the GrpBank group. If that group has no accounts,

@@ -42,11 +42,11 @@ namespace ABM_6.Forms.Invoice
                 // Keyword group 2 is the city list. intKeyNo is set to the same group above.
                 items = Program.ObjKeywordDL.FillList(2);
 
-                List<WeldanoItem> items2 = new List<WeldanoItem>();
+                List<AmisysItem> items2 = new List<AmisysItem>();
                 for (int x = 0; x < items.Count; x++)
                 {
                     // Each city keyword becomes a popup item of its value and group number.
-                    items2.Add(new WeldanoItem(items[x].KeyValue__Z_KeyValue, items[x].GrpNo__Z_GrpNo));
+                    items2.Add(new AmisysItem(items[x].KeyValue__Z_KeyValue, items[x].GrpNo__Z_GrpNo));
                 }
                 pop.Myitems = items2;
 
@@ -57,7 +57,7 @@ namespace ABM_6.Forms.Invoice
                 pop.H_Height = 350;
 
                 pop.ShowDialog();
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 SelItem = pop.SelItem;
                 // Setting Text fires TextChanged, which refills the grid with the chosen city.
                 txtSuppCity.Text = SelItem.Text;

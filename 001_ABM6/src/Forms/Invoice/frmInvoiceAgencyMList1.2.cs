@@ -347,12 +347,12 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 CmbUser.Items.Clear();
-                CmbUser.Items.Add(new Weldano.WeldanoItem("User", 0));
+                CmbUser.Items.Add(new Weldano.AmisysItem("User", 0));
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new Weldano.WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new Weldano.AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
 
@@ -396,7 +396,7 @@ namespace ABM_6.Forms.Invoice
             {
                 string strText = txtTransport.Text.ToString();
 
-                Weldano.WeldanoItem SelectedItems;
+                Weldano.AmisysItem SelectedItems;
 
                 MDI.frmList obj = new MDI.frmList();
                 obj.strKeyCode = "Transport";
@@ -412,10 +412,10 @@ namespace ABM_6.Forms.Invoice
 
                 // Keyword list 12 is the transport list, the same number set on intKeyNo above.
                 Items = Program.ObjKeywordDL.FillList(12);
-                List<Weldano.WeldanoItem> ListItem = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> ListItem = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < Items.Count; i++)
                 {
-                    ListItem.Add(new Weldano.WeldanoItem(Items[i].KeyValue__Z_KeyValue.ToString(), Items[i].GrpNo__Z_GrpNo));
+                    ListItem.Add(new Weldano.AmisysItem(Items[i].KeyValue__Z_KeyValue.ToString(), Items[i].GrpNo__Z_GrpNo));
                 }
                 obj.Myitems = ListItem;
                 obj.X_Axis = gbWork.Location.X + 160;
@@ -639,7 +639,7 @@ namespace ABM_6.Forms.Invoice
                 long intagentId = 0;
                 intagentId = alstAgent.SelId;
 
-                List<Weldano.WeldanoItem> lstitems2 = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> lstitems2 = new List<Weldano.AmisysItem>();
                 lstitems2 = Program.ObjAccountDL.GetAccountListByGroupNo(Program.oGlobal.GrpBank.ToString());
 
                 // The first account in the bank group is used as the bank. If that group is empty,

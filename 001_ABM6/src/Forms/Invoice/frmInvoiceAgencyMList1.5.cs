@@ -769,7 +769,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
 
-                WeldanoItem amysouterle;
+                AmisysItem amysouterle;
 
 
                 ABM_6.MDI.frmList n = new ABM_6.MDI.frmList();
@@ -785,10 +785,10 @@ namespace ABM_6.Forms.Invoice
                 List<ABM6_Item.Keyword> List = new List<ABM6_Item.Keyword>();
                 // Keyword group 2 holds the city list. It matches intKeyNo above.
                 List = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> iCol = new List<WeldanoItem>();
+                List<AmisysItem> iCol = new List<AmisysItem>();
                 for (int j = 0; j < List.Count; j++)
                 {
-                    iCol.Add(new Weldano.WeldanoItem(List[j].KeyValue__Z_KeyValue, List[j].GrpNo__Z_GrpNo));
+                    iCol.Add(new Weldano.AmisysItem(List[j].KeyValue__Z_KeyValue, List[j].GrpNo__Z_GrpNo));
 
                 }
                 n.Myitems = iCol;

@@ -74,16 +74,16 @@ namespace ABM_6.Forms.Invoice
                     // "F" opens the report in the viewer rather than sending it straight to a
                     // printer.
                     oForm1.DirectPrint = "F";
-                    List<WeldanoItem> ParameterList1 = new List<WeldanoItem>();
-                    ParameterList1.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible));
+                    List<AmisysItem> ParameterList1 = new List<AmisysItem>();
+                    ParameterList1.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible));
                     // The report receives the id list through the parameter named "StrIds"; the
                     // detail and bill-payment reports read "strIds1" instead, so the names must
                     // match each .rpt file.
-                    ParameterList1.Add(new WeldanoItem("StrIds", 0, Ids));
-                    ParameterList1.Add(new WeldanoItem("strQueryFilter", 0, strQueryFilter));
-                    ParameterList1.Add(new WeldanoItem("FromDate", 0, FromDate));
-                    ParameterList1.Add(new WeldanoItem("ToDate", 0, ToDate));
-                    ParameterList1.Add(new WeldanoItem("SaleRAccId", 0, SaleRAccId));
+                    ParameterList1.Add(new AmisysItem("StrIds", 0, Ids));
+                    ParameterList1.Add(new AmisysItem("strQueryFilter", 0, strQueryFilter));
+                    ParameterList1.Add(new AmisysItem("FromDate", 0, FromDate));
+                    ParameterList1.Add(new AmisysItem("ToDate", 0, ToDate));
+                    ParameterList1.Add(new AmisysItem("SaleRAccId", 0, SaleRAccId));
                     oForm1.ParameterList = ParameterList1;
                     oForm1.Show();
                     // After a report is opened, every tick is cleared so the next print starts
@@ -175,9 +175,9 @@ namespace ABM_6.Forms.Invoice
                     oForm1.ReportName = "InvoiceListDetailAgencyNew.rpt";
                     string Header = "From :  " + from_date.ToShortDateString() + "   To :  " + to_date.ToShortDateString();
                     oForm1.ReportPath = Program.oGlobal.RptPath;
-                    List<WeldanoItem> ParameterList1 = new List<WeldanoItem>();
-                    ParameterList1.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible));
-                    ParameterList1.Add(new WeldanoItem("strIds1", 0, Ids));
+                    List<AmisysItem> ParameterList1 = new List<AmisysItem>();
+                    ParameterList1.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible));
+                    ParameterList1.Add(new AmisysItem("strIds1", 0, Ids));
                     oForm1.ParameterList = ParameterList1;
                     oForm1.Show();
                     chkSelectAll.Checked = false;
@@ -244,12 +244,12 @@ namespace ABM_6.Forms.Invoice
                     string Header = "From :  " + from_date.ToShortDateString() + "   To :  " + to_date.ToShortDateString();
                     oForm1.ReportPath = Program.oGlobal.RptPath;
                     oForm1.DirectPrint = "F";
-                    List<WeldanoItem> ParameterList1 = new List<WeldanoItem>();
-                    ParameterList1.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible));
-                    ParameterList1.Add(new WeldanoItem("strIds1", 0, Ids));
-                    ParameterList1.Add(new WeldanoItem("Header", 0, Header));
-                    ParameterList1.Add(new WeldanoItem("subHeader", 0, subHeader));
-                    ParameterList1.Add(new WeldanoItem("BankAccIds", 0, strAccName));
+                    List<AmisysItem> ParameterList1 = new List<AmisysItem>();
+                    ParameterList1.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible));
+                    ParameterList1.Add(new AmisysItem("strIds1", 0, Ids));
+                    ParameterList1.Add(new AmisysItem("Header", 0, Header));
+                    ParameterList1.Add(new AmisysItem("subHeader", 0, subHeader));
+                    ParameterList1.Add(new AmisysItem("BankAccIds", 0, strAccName));
                     oForm1.ParameterList = ParameterList1;
                     oForm1.Show();
                     chkSelectAll.Checked = false;
@@ -718,13 +718,13 @@ namespace ABM_6.Forms.Invoice
                     string Header = "From :  " + from_date.ToShortDateString() + "   To :  " + to_date.ToShortDateString();
                     oForm1.ReportPath = Program.oGlobal.RptPath;
                     oForm1.DirectPrint = "F";
-                    List<WeldanoItem> ParameterList1 = new List<WeldanoItem>();
-                    ParameterList1.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible));
-                    ParameterList1.Add(new WeldanoItem("StrIds", 0, Ids));
-                    ParameterList1.Add(new WeldanoItem("strQueryFilter", 0, strQueryFilter));
-                    ParameterList1.Add(new WeldanoItem("FromDate", 0, FromDate));
-                    ParameterList1.Add(new WeldanoItem("ToDate", 0, ToDate));
-                    ParameterList1.Add(new WeldanoItem("SaleRAccId", 0, SaleRAccId));
+                    List<AmisysItem> ParameterList1 = new List<AmisysItem>();
+                    ParameterList1.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible));
+                    ParameterList1.Add(new AmisysItem("StrIds", 0, Ids));
+                    ParameterList1.Add(new AmisysItem("strQueryFilter", 0, strQueryFilter));
+                    ParameterList1.Add(new AmisysItem("FromDate", 0, FromDate));
+                    ParameterList1.Add(new AmisysItem("ToDate", 0, ToDate));
+                    ParameterList1.Add(new AmisysItem("SaleRAccId", 0, SaleRAccId));
                     oForm1.ParameterList = ParameterList1;
                     // Unlike the other routines, ticks are left in place after this report opens.
                     oForm1.Show();
@@ -850,10 +850,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<Keyword> ltKeyword = new List<Keyword>();
                 ltKeyword = Program.ObjKeywordDL.FillList(oForm.intKeyNo);
-                List<WeldanoItem> ltWeldanoItem = new List<WeldanoItem>();
+                List<AmisysItem> ltWeldanoItem = new List<AmisysItem>();
                 for (int int1 = 0; int1 < ltKeyword.Count; int1++)
                 {
-                    ltWeldanoItem.Add(new WeldanoItem(ltKeyword[int1].KeyValue__Z_KeyValue, ltKeyword[int1].GrpNo__Z_GrpNo));
+                    ltWeldanoItem.Add(new AmisysItem(ltKeyword[int1].KeyValue__Z_KeyValue, ltKeyword[int1].GrpNo__Z_GrpNo));
                 }
                 oForm.Myitems = ltWeldanoItem;
                 oForm.X_Axis = gbWork.Location.X + 565;
@@ -865,7 +865,7 @@ namespace ABM_6.Forms.Invoice
                 else
                     oForm.EnterKeyPressed = false;
                 oForm.ShowDialog();
-                WeldanoItem oitem = oForm.SelItem;
+                AmisysItem oitem = oForm.SelItem;
                 // This throws if the list is closed without a choice and SelItem is null; the
                 // catch below reports it.
                 txtInvCategory.Text = oitem.Text;

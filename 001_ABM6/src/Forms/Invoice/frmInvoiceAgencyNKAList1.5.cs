@@ -33,11 +33,11 @@ namespace ABM_6.Forms.Invoice
                 else
                     list1 = Program.ObjKeywordDL.FillListbyAccount(ofrm.intKeyNo, this.alstCustParty1.SelId);
 
-                List<WeldanoItem> lst = new List<WeldanoItem>();
+                List<AmisysItem> lst = new List<AmisysItem>();
 
                 for (int i = 0; i < list1.Count; i++)
                 {
-                    lst.Add(new WeldanoItem(list1[i].KeyValue__Z_KeyValue, (long)list1[i].GrpNo__Z_GrpNo));
+                    lst.Add(new AmisysItem(list1[i].KeyValue__Z_KeyValue, (long)list1[i].GrpNo__Z_GrpNo));
                 }
 
                 ofrm.Myitems = lst;
@@ -54,7 +54,7 @@ namespace ABM_6.Forms.Invoice
 
                 ofrm.ShowDialog();
 
-                WeldanoItem selItem = ofrm.SelItem;
+                AmisysItem selItem = ofrm.SelItem;
 
                 this.txtctperson1.Text = selItem.Text;
                 // The tab key moves focus to the next control once the chosen contact is filled

@@ -437,11 +437,11 @@ namespace ABM_6.Forms.Invoice
                 alstTrasport.H_Height = 350;
                 List<Keyword> MyList = new List<Keyword>();
                 MyList = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> MyItem = new List<WeldanoItem>();
+                List<AmisysItem> MyItem = new List<AmisysItem>();
                 for (int i = 0; i < MyList.Count; i++)
                 {
                     // Each keyword becomes a list item that pairs its display value with its Id.
-                    MyItem.Add(new WeldanoItem(MyList[i].KeyValue__Z_KeyValue, MyList[i].Id__Z_Id));
+                    MyItem.Add(new AmisysItem(MyList[i].KeyValue__Z_KeyValue, MyList[i].Id__Z_Id));
                 }
                 alstTrasport.Items = MyItem;
             }

@@ -24,7 +24,7 @@ namespace ABM_6.Forms.Invoice
                 String LocRetainedValue;
                 LocRetainedValue = txtTransport.Text.ToString();
 
-                WeldanoItem SelectedTransport;
+                AmisysItem SelectedTransport;
                 MDI.frmList objfrmList = new MDI.frmList();
                 objfrmList.strKeyCode = "Transport";
                 objfrmList.Text = "Transport";
@@ -35,10 +35,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<Keyword> Trans = new List<Keyword>();
                 Trans = Program.ObjKeywordDL.FillList(12);//KeyNo
-                List<WeldanoItem> AllList = new List<WeldanoItem>();
+                List<AmisysItem> AllList = new List<AmisysItem>();
                 for (int i = 0; i < Trans.Count; i++)
                 {
-                    AllList.Add(new WeldanoItem(Trans[i].KeyValue__Z_KeyValue, Trans[i].GrpNo__Z_GrpNo));
+                    AllList.Add(new AmisysItem(Trans[i].KeyValue__Z_KeyValue, Trans[i].GrpNo__Z_GrpNo));
                 }
                 objfrmList.Myitems = AllList;
                 objfrmList.X_Axis = gbWork.Location.X + 565;
@@ -241,7 +241,7 @@ namespace ABM_6.Forms.Invoice
                 String LocRetainedValue;
                 LocRetainedValue = txtDeliveryAt.Text.ToString();
 
-                WeldanoItem SelectedTransport;
+                AmisysItem SelectedTransport;
                 MDI.frmList objfrmList = new MDI.frmList();
                 objfrmList.strKeyCode = "DeliveryAt";
                 objfrmList.intKeyNo = 11;
@@ -251,10 +251,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<Keyword> Trans = new List<Keyword>();
                 Trans = Program.ObjKeywordDL.FillList(11);//KeyNo
-                List<WeldanoItem> AllList = new List<WeldanoItem>();
+                List<AmisysItem> AllList = new List<AmisysItem>();
                 for (int i = 0; i < Trans.Count; i++)
                 {
-                    AllList.Add(new WeldanoItem(Trans[i].KeyValue__Z_KeyValue, Trans[i].GrpNo__Z_GrpNo));
+                    AllList.Add(new AmisysItem(Trans[i].KeyValue__Z_KeyValue, Trans[i].GrpNo__Z_GrpNo));
                 }
                 objfrmList.Myitems = AllList;
                 objfrmList.X_Axis = gbWork.Location.X + 565;
@@ -295,7 +295,7 @@ namespace ABM_6.Forms.Invoice
                 String LocRetainedValue;
                 LocRetainedValue = txtfrom.Text.ToString();
 
-                WeldanoItem SelectedTransport;
+                AmisysItem SelectedTransport;
                 MDI.frmList objfrmList = new MDI.frmList();
                 objfrmList.strKeyCode = "DeliveryAt";
                 objfrmList.intKeyNo = 11;
@@ -305,10 +305,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<Keyword> Trans = new List<Keyword>();
                 Trans = Program.ObjKeywordDL.FillList(11);//KeyNo
-                List<WeldanoItem> AllList = new List<WeldanoItem>();
+                List<AmisysItem> AllList = new List<AmisysItem>();
                 for (int i = 0; i < Trans.Count; i++)
                 {
-                    AllList.Add(new WeldanoItem(Trans[i].KeyValue__Z_KeyValue, Trans[i].GrpNo__Z_GrpNo));
+                    AllList.Add(new AmisysItem(Trans[i].KeyValue__Z_KeyValue, Trans[i].GrpNo__Z_GrpNo));
                 }
                 objfrmList.Myitems = AllList;
                 objfrmList.X_Axis = gbWork.Location.X + 720;
@@ -376,7 +376,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
 
-                WeldanoItem item = alstAgent.SelectedItem;
+                AmisysItem item = alstAgent.SelectedItem;
                 long SAccountId = item.Value;
 
 

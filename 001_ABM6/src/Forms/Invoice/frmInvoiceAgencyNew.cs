@@ -152,7 +152,7 @@ namespace ABM_6.Forms.Invoice
 				dataGridView1[0, i].Value = i; // Sr No.
 				dataGridView1[1, i].Value = alstCustParty.SelId; // Party Name
 
-				WeldanoItem oitem = (WeldanoItem) cmbGroup.SelectedItem;
+				AmisysItem oitem = (AmisysItem) cmbGroup.SelectedItem;
 				int GroupId = int.Parse(oitem.Value.ToString());
 				string GroupText = oitem.Text;
 

@@ -6,7 +6,7 @@ using ABM6_Item;
 using ABM6_Invoice.Defination;
 using ABM6_Invoice;
 using Weldano;
-using WeldanoItem = Weldano.WeldanoItem;
+using AmisysItem = Weldano.AmisysItem;
 
 namespace ABM_6.Forms.Invoice
 {
@@ -95,8 +95,8 @@ namespace ABM_6.Forms.Invoice
                 // one wins. If none match, the combo text is left as it was.
                 for (j = 0; j < cmbTypeDis.Items.Count; j++)
                 {
-                    Weldano.WeldanoItem Rel = new WeldanoItem();
-                    Rel = (Weldano.WeldanoItem)cmbTypeDis.Items[j];
+                    Weldano.AmisysItem Rel = new AmisysItem();
+                    Rel = (Weldano.AmisysItem)cmbTypeDis.Items[j];
                     if (Rel.Text == ObjInvoice.Paid__IM_Paid)
                     {
                         this.cmbTypeDis.Text = Rel.Text;
@@ -326,8 +326,8 @@ namespace ABM_6.Forms.Invoice
                         int icount = 0;
                         for (icount = 0; icount < this.cmbUnit.Items.Count; icount++)
                         {
-                            Weldano.WeldanoItem Rel = new WeldanoItem();
-                            Rel = (Weldano.WeldanoItem)cmbUnit.Items[icount];
+                            Weldano.AmisysItem Rel = new AmisysItem();
+                            Rel = (Weldano.AmisysItem)cmbUnit.Items[icount];
                             if (Rel.Value == iunit)
                             {
                                 cmbUnit.Text = Rel.Text;
@@ -392,8 +392,8 @@ namespace ABM_6.Forms.Invoice
                         int icount = 0;
                         for (icount = 0; icount < this.cmbUnit.Items.Count; icount++)
                         {
-                            Weldano.WeldanoItem Rel = new WeldanoItem();
-                            Rel = (Weldano.WeldanoItem)cmbUnit.Items[icount];
+                            Weldano.AmisysItem Rel = new AmisysItem();
+                            Rel = (Weldano.AmisysItem)cmbUnit.Items[icount];
                             if (Rel.Value == iunit)
                             {
                                 cmbUnit.Text = Rel.Text;

@@ -412,7 +412,7 @@ namespace ABM_6.Forms.Invoice
             ObjKeyword.GrpNo__Z_GrpNo = 12;
             ObjKeyword.KeyWord__Z_KeyWord = "Transport";
             ObjKeyword.Flag__Z_Flag = "I";
-            Weldano.WeldanoItem r = (Weldano.WeldanoItem)(cmbTransport.SelectedItem);
+            Weldano.AmisysItem r = (Weldano.AmisysItem)(cmbTransport.SelectedItem);
             ObjKeyword.KeyValue__Z_KeyValue = cmbTransport.Text.ToString();
             ObjKeyword.SaveFlag = "New";
             ObjKeyword.WhereCondition = "";
@@ -518,10 +518,10 @@ namespace ABM_6.Forms.Invoice
             {
                 List<ABM6_Item.Keyword> li = new List<ABM6_Item.Keyword>();
                 li = Program.ObjKeywordDL.FillList(12);
-                List<Weldano.WeldanoItem> myItems = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> myItems = new List<Weldano.AmisysItem>();
                 for (Int32 i = 0; i < li.Count; i++)
                 {
-                    cmbTransport.Items.Add(new Weldano.WeldanoItem(li[i].KeyValue__Z_KeyValue, li[i].Id__Z_Id));
+                    cmbTransport.Items.Add(new Weldano.AmisysItem(li[i].KeyValue__Z_KeyValue, li[i].Id__Z_Id));
                 }
                 if (cmbTransport.Items.Count > 0)
                 {
@@ -574,10 +574,10 @@ namespace ABM_6.Forms.Invoice
                     ofrm.intKeyNo = 12;
                     List<Keyword> myList = new List<Keyword>();
                     myList = Program.ObjKeywordDL.FillList(12);
-                    List<Weldano.WeldanoItem> Items = new List<Weldano.WeldanoItem>();
+                    List<Weldano.AmisysItem> Items = new List<Weldano.AmisysItem>();
                     for (Int32 i = 0; i < myList.Count; i++)
                     {
-                        Items.Add(new Weldano.WeldanoItem(myList[i].KeyValue__Z_KeyValue, (long)(myList[i].GrpNo__Z_GrpNo)));
+                        Items.Add(new Weldano.AmisysItem(myList[i].KeyValue__Z_KeyValue, (long)(myList[i].GrpNo__Z_GrpNo)));
                     }
                     ofrm.Myitems = Items;
                     // The picker is placed 20 pixels to the right of the text box at the same
@@ -587,7 +587,7 @@ namespace ABM_6.Forms.Invoice
                     ofrm.W_Width = 320;
                     ofrm.H_Height = 350;
                     ofrm.ShowDialog();
-                    Weldano.WeldanoItem r = ofrm.SelItem;
+                    Weldano.AmisysItem r = ofrm.SelItem;
                     // When the picker returns no selected item, this line throws and the catch
                     // shows and logs the error. The text box keeps its old value.
                     txtTransport.Text = r.Text;

@@ -111,7 +111,7 @@ namespace ABM_6.Forms.Invoice
             {
                 // The text is kept before the dialog so an empty pick can be undone below.
                 string sText = txtTransport.Text.ToString();
-                WeldanoItem MainListItem;
+                AmisysItem MainListItem;
                 frmList olist = new frmList();
                 olist.strKeyCode = "Transport";
                 olist.Text = "Transport";
@@ -124,12 +124,12 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<ABM6_Item.Keyword> AccountTypeList = new List<ABM6_Item.Keyword>();
                 AccountTypeList = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> Items = new List<WeldanoItem>();
+                List<AmisysItem> Items = new List<AmisysItem>();
                 for (int i = 0; i < AccountTypeList.Count; i++)
                 {
                     // Each item holds the keyword text and its group number; only the text is
                     // written back to the box.
-                    Items.Add(new WeldanoItem(AccountTypeList[i].KeyValue__Z_KeyValue, AccountTypeList[i].GrpNo__Z_GrpNo));
+                    Items.Add(new AmisysItem(AccountTypeList[i].KeyValue__Z_KeyValue, AccountTypeList[i].GrpNo__Z_GrpNo));
                 }
                 olist.Myitems = Items;
                 // The popup is placed relative to the gbWork group box, so moving that box moves
@@ -378,7 +378,7 @@ namespace ABM_6.Forms.Invoice
                     dataGridView1[1, rowindex + 1].Value = alstCustParty.SelId;
                     // Every loaded line gets the group currently chosen in cmbGroup, not a group
                     // from the order line.
-                    WeldanoItem GrpItems = (WeldanoItem)cmbGroup.SelectedItem;
+                    AmisysItem GrpItems = (AmisysItem)cmbGroup.SelectedItem;
                     int grpcode = int.Parse(GrpItems.Value.ToString());
                     string grpname = GrpItems.Text;
                     dataGridView1[2, rowindex + 1].Value = grpcode;
@@ -453,7 +453,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string sText = txtRemarks.Text.ToString();
-                WeldanoItem MainListItem;
+                AmisysItem MainListItem;
                 frmList olist = new frmList();
                 olist.strKeyCode = "Remarks";
                 olist.intKeyNo = 15;
@@ -463,10 +463,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<ABM6_Item.Keyword> AccountTypeList = new List<ABM6_Item.Keyword>();
                 AccountTypeList = Program.ObjKeywordDL.FillList(15);
-                List<WeldanoItem> Items = new List<WeldanoItem>();
+                List<AmisysItem> Items = new List<AmisysItem>();
                 for (int i = 0; i < AccountTypeList.Count; i++)
                 {
-                    Items.Add(new WeldanoItem(AccountTypeList[i].KeyValue__Z_KeyValue, AccountTypeList[i].GrpNo__Z_GrpNo,"",AccountTypeList[i].Id__Z_Id));
+                    Items.Add(new AmisysItem(AccountTypeList[i].KeyValue__Z_KeyValue, AccountTypeList[i].GrpNo__Z_GrpNo,"",AccountTypeList[i].Id__Z_Id));
                 }
                 olist.Myitems = Items;
                 olist.X_Axis = gbWork.Location.X + 150;
@@ -560,7 +560,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string sText = txtDeliveryAt.Text.ToString();
-                WeldanoItem MainListItem;
+                AmisysItem MainListItem;
                 frmList olist = new frmList();
                 olist.strKeyCode = "DeliveryAt";
                 olist.intKeyNo = 11;
@@ -570,10 +570,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<ABM6_Item.Keyword> AccountTypeList = new List<ABM6_Item.Keyword>();
                 AccountTypeList = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> Items = new List<WeldanoItem>();
+                List<AmisysItem> Items = new List<AmisysItem>();
                 for (int i = 0; i < AccountTypeList.Count; i++)
                 {
-                    Items.Add(new WeldanoItem(AccountTypeList[i].KeyValue__Z_KeyValue, AccountTypeList[i].GrpNo__Z_GrpNo));
+                    Items.Add(new AmisysItem(AccountTypeList[i].KeyValue__Z_KeyValue, AccountTypeList[i].GrpNo__Z_GrpNo));
                 }
                 olist.Myitems = Items;
                 olist.X_Axis = gbWork.Location.X + 555;
@@ -609,7 +609,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string sText = txtBank.Text.ToString();
-                WeldanoItem MainListItem;
+                AmisysItem MainListItem;
                 frmList olist = new frmList();
                 olist.strKeyCode = "Bank";
                 olist.intKeyNo = 19;
@@ -619,10 +619,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<ABM6_Item.Keyword> AccountTypeList = new List<ABM6_Item.Keyword>();
                 AccountTypeList = Program.ObjKeywordDL.FillList(19);
-                List<WeldanoItem> Items = new List<WeldanoItem>();
+                List<AmisysItem> Items = new List<AmisysItem>();
                 for (int i = 0; i < AccountTypeList.Count; i++)
                 {
-                    Items.Add(new WeldanoItem(AccountTypeList[i].KeyValue__Z_KeyValue, AccountTypeList[i].GrpNo__Z_GrpNo));
+                    Items.Add(new AmisysItem(AccountTypeList[i].KeyValue__Z_KeyValue, AccountTypeList[i].GrpNo__Z_GrpNo));
                 }
                 olist.Myitems = Items;
                 olist.X_Axis = gbWork.Location.X + 700;
@@ -743,7 +743,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string sText = txtfrom.Text.ToString();
-                WeldanoItem MainListItem;
+                AmisysItem MainListItem;
                 frmList olist = new frmList();
                 olist.strKeyCode = "DeliveryAt";
                 olist.intKeyNo = 11;
@@ -753,10 +753,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<ABM6_Item.Keyword> AccountTypeList = new List<ABM6_Item.Keyword>();
                 AccountTypeList = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> Items = new List<WeldanoItem>();
+                List<AmisysItem> Items = new List<AmisysItem>();
                 for (int i = 0; i < AccountTypeList.Count; i++)
                 {
-                    Items.Add(new WeldanoItem(AccountTypeList[i].KeyValue__Z_KeyValue, AccountTypeList[i].GrpNo__Z_GrpNo));
+                    Items.Add(new AmisysItem(AccountTypeList[i].KeyValue__Z_KeyValue, AccountTypeList[i].GrpNo__Z_GrpNo));
                 }
                 olist.Myitems = Items;
                 olist.X_Axis = gbWork.Location.X + 555;
@@ -796,7 +796,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string sText = txtItemRemarks.Text.ToString();
-                WeldanoItem MainListItem;
+                AmisysItem MainListItem;
                 frmList olist = new frmList();
                 olist.strKeyCode = "ItemRemarks";
                 olist.intKeyNo = 18;
@@ -806,10 +806,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<ABM6_Item.Keyword> AccountTypeList = new List<ABM6_Item.Keyword>();
                 AccountTypeList = Program.ObjKeywordDL.FillList(18);
-                List<WeldanoItem> Items = new List<WeldanoItem>();
+                List<AmisysItem> Items = new List<AmisysItem>();
                 for (int i = 0; i < AccountTypeList.Count; i++)
                 {
-                    Items.Add(new WeldanoItem(AccountTypeList[i].KeyValue__Z_KeyValue, AccountTypeList[i].GrpNo__Z_GrpNo));
+                    Items.Add(new AmisysItem(AccountTypeList[i].KeyValue__Z_KeyValue, AccountTypeList[i].GrpNo__Z_GrpNo));
                 }
                 olist.Myitems = Items;
                 olist.X_Axis = gbWork.Location.X + 310;
@@ -845,7 +845,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string sText = txtSize.Text.ToString();
-                WeldanoItem MainListItem;
+                AmisysItem MainListItem;
                 frmList olist = new frmList();
                 olist.strKeyCode = "Size";
                 olist.intKeyNo = 21;
@@ -855,10 +855,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<ABM6_Item.Keyword> AccountTypeList = new List<ABM6_Item.Keyword>();
                 AccountTypeList = Program.ObjKeywordDL.FillList(21);
-                List<WeldanoItem> Items = new List<WeldanoItem>();
+                List<AmisysItem> Items = new List<AmisysItem>();
                 for (int i = 0; i < AccountTypeList.Count; i++)
                 {
-                    Items.Add(new WeldanoItem(AccountTypeList[i].KeyValue__Z_KeyValue, AccountTypeList[i].GrpNo__Z_GrpNo));
+                    Items.Add(new AmisysItem(AccountTypeList[i].KeyValue__Z_KeyValue, AccountTypeList[i].GrpNo__Z_GrpNo));
                 }
                 olist.Myitems = Items;
                 olist.X_Axis = gbWork.Location.X + 410;

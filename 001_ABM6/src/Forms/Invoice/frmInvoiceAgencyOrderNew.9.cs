@@ -48,7 +48,7 @@ namespace ABM_6.Forms.Invoice
 			try
 			{
 				ABM6_Account.Account objAccount = new ABM6_Account.Account();
-				WeldanoItem objSelItem = alstAgent.SelectedItem;
+				AmisysItem objSelItem = alstAgent.SelectedItem;
 				long lAccId = objSelItem.Value;
 
 				// A zero or negative value means no agent is chosen, so no account is read.
@@ -179,7 +179,7 @@ namespace ABM_6.Forms.Invoice
 			try
 			{
 				string OldValue = txtItemRemarks2.Text.ToString();
-				WeldanoItem objSelItem;
+				AmisysItem objSelItem;
 				ABM_6.MDI.frmList objfrmList = new ABM_6.MDI.frmList();
 				objfrmList.strKeyCode = "ItemRemarks2";
 				objfrmList.intKeyNo = 20;
@@ -193,12 +193,12 @@ namespace ABM_6.Forms.Invoice
 
 				List<Keyword> ItemKeywords = new List<Keyword>();
 				ItemKeywords = Program.ObjKeywordDL.FillList(20);
-				List<WeldanoItem> items = new List<WeldanoItem>();
+				List<AmisysItem> items = new List<AmisysItem>();
 
 				for (int i = 0; i < ItemKeywords.Count; i++)
 				{
 					// Each entry shows the keyword text and carries its group number as the value.
-					items.Add(new WeldanoItem(ItemKeywords[i].KeyValue__Z_KeyValue, (long)ItemKeywords[i].GrpNo__Z_GrpNo));
+					items.Add(new AmisysItem(ItemKeywords[i].KeyValue__Z_KeyValue, (long)ItemKeywords[i].GrpNo__Z_GrpNo));
 				}
 				objfrmList.Myitems = items;
 				objfrmList.X_Axis = gbWork.Location.X + 410;

@@ -487,10 +487,10 @@ namespace ABM_6.Forms.Invoice
                 // Keyword list 12 is the transport list; items are keyed by keyword id.
                 lstK = Program.ObjKeywordDL.FillList(12);
 
-                List<WeldanoItem> mylist = new List<WeldanoItem>();
+                List<AmisysItem> mylist = new List<AmisysItem>();
                 for (int i = 0; i < lstK.Count; i++)
                 {
-                    mylist.Add(new WeldanoItem(lstK[i].KeyValue__Z_KeyValue, lstK[i].Id__Z_Id));
+                    mylist.Add(new AmisysItem(lstK[i].KeyValue__Z_KeyValue, lstK[i].Id__Z_Id));
                 }
 
                 alstTrasport.Items = mylist;
@@ -1270,7 +1270,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string strcmb = txtTransport.Text.ToString();
-                WeldanoItem myitem;
+                AmisysItem myitem;
 
                 frmList frmL = new frmList();
                 frmL.strKeyCode = "Transport";
@@ -1289,12 +1289,12 @@ namespace ABM_6.Forms.Invoice
                 List<Keyword> lstK = new List<Keyword>();
                 lstK = Program.ObjKeywordDL.FillList(12);
 
-                List<WeldanoItem> mylist = new List<WeldanoItem>();
+                List<AmisysItem> mylist = new List<AmisysItem>();
                 for (int i = 0; i < lstK.Count; i++)
                 {
                     // Items are keyed by group number here, while alstTrasport_ShowList keys the
                     // same keyword list by id.
-                    mylist.Add(new WeldanoItem(lstK[i].KeyValue__Z_KeyValue, lstK[i].GrpNo__Z_GrpNo));
+                    mylist.Add(new AmisysItem(lstK[i].KeyValue__Z_KeyValue, lstK[i].GrpNo__Z_GrpNo));
                 }
 
                 frmL.Myitems = mylist;
@@ -1495,7 +1495,7 @@ namespace ABM_6.Forms.Invoice
                 // check below also tests From, so an empty pick here leaves Delivery At blank.
                 string str = txtfrom.Text.ToString();
 
-                WeldanoItem myitem;
+                AmisysItem myitem;
 
                 frmList frmL = new frmList();
 
@@ -1511,10 +1511,10 @@ namespace ABM_6.Forms.Invoice
                 List<Keyword> lstK = new List<Keyword>();
                 lstK = Program.ObjKeywordDL.FillList(11);
 
-                List<WeldanoItem> mylist = new List<WeldanoItem>();
+                List<AmisysItem> mylist = new List<AmisysItem>();
                 for (int i = 0; i < lstK.Count; i++)
                 {
-                    mylist.Add(new WeldanoItem(lstK[i].KeyValue__Z_KeyValue, lstK[i].GrpNo__Z_GrpNo));
+                    mylist.Add(new AmisysItem(lstK[i].KeyValue__Z_KeyValue, lstK[i].GrpNo__Z_GrpNo));
                 }
 
 
@@ -1554,7 +1554,7 @@ namespace ABM_6.Forms.Invoice
             {
                 string str = txtfrom.Text.ToString();
 
-                WeldanoItem myitem;
+                AmisysItem myitem;
 
                 frmList frmL = new frmList();
 
@@ -1569,10 +1569,10 @@ namespace ABM_6.Forms.Invoice
                 List<Keyword> lstK = new List<Keyword>();
                 lstK = Program.ObjKeywordDL.FillList(11);
 
-                List<WeldanoItem> mylist = new List<WeldanoItem>();
+                List<AmisysItem> mylist = new List<AmisysItem>();
                 for (int i = 0; i < lstK.Count; i++)
                 {
-                    mylist.Add(new WeldanoItem(lstK[i].KeyValue__Z_KeyValue, lstK[i].GrpNo__Z_GrpNo));
+                    mylist.Add(new AmisysItem(lstK[i].KeyValue__Z_KeyValue, lstK[i].GrpNo__Z_GrpNo));
                 }
 
                 frmL.Myitems = mylist;
@@ -1612,7 +1612,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                  WeldanoItem AlstItem = alstAgent.SelectedItem;
+                  AmisysItem AlstItem = alstAgent.SelectedItem;
                 // Throws when no agent is selected and SelectedItem is null; the catch shows it.
                 Int64 iSupId = AlstItem.Value;
 

@@ -150,16 +150,16 @@ namespace ABM_6.Forms.Invoice
 
                 string Header = "From :  " + FromDate1.ToShortDateString() + "   To :  " + ToDate1.ToShortDateString();
                 Rpt.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> parameterList = new List<WeldanoItem>();
-                parameterList.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
+                List<AmisysItem> parameterList = new List<AmisysItem>();
+                parameterList.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
                 // Only the reference ids go through a report parameter. The sales ids reach the
                 // viewer through intid, below.
-                parameterList.Add(new WeldanoItem("strIds1", 0, ReferceId, 0));
-                parameterList.Add(new WeldanoItem("PymtDaysFlag", 0, PayDaysFlag, 0));
-                parameterList.Add(new WeldanoItem("OrderBy", 0, "D", 0));
-                parameterList.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
+                parameterList.Add(new AmisysItem("strIds1", 0, ReferceId, 0));
+                parameterList.Add(new AmisysItem("PymtDaysFlag", 0, PayDaysFlag, 0));
+                parameterList.Add(new AmisysItem("OrderBy", 0, "D", 0));
+                parameterList.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
 
-                parameterList.Add(new WeldanoItem("Header", 0, Header, 0));
+                parameterList.Add(new AmisysItem("Header", 0, Header, 0));
 
                 Rpt.ParameterList = parameterList;
 
@@ -403,18 +403,18 @@ namespace ABM_6.Forms.Invoice
 
                 string Header = "From :  " + FromDate1.ToShortDateString() + "   To :  " + ToDate1.ToShortDateString();
                 Rpt.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> parameterList = new List<WeldanoItem>();
-                parameterList.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                parameterList.Add(new WeldanoItem("strIds1", 0, Id, 0));
-                parameterList.Add(new WeldanoItem("PymtDaysFlag", 0, PayDaysFlag, 0));
-                parameterList.Add(new WeldanoItem("Header", 0, Header, 0));
-                parameterList.Add(new WeldanoItem("OrderBy", 0, "D", 0));
+                List<AmisysItem> parameterList = new List<AmisysItem>();
+                parameterList.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                parameterList.Add(new AmisysItem("strIds1", 0, Id, 0));
+                parameterList.Add(new AmisysItem("PymtDaysFlag", 0, PayDaysFlag, 0));
+                parameterList.Add(new AmisysItem("Header", 0, Header, 0));
+                parameterList.Add(new AmisysItem("OrderBy", 0, "D", 0));
 
                 string HeaderName = "CUSTOMER DUE LIST";
 
 
 
-                parameterList.Add(new WeldanoItem("HeaderName", 0, HeaderName, 0));
+                parameterList.Add(new AmisysItem("HeaderName", 0, HeaderName, 0));
 
                 Rpt.ParameterList = parameterList;
 
@@ -714,7 +714,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                WeldanoItem amList;
+                AmisysItem amList;
 
                 MDI.frmList frmlist = new MDI.frmList();
 
@@ -728,10 +728,10 @@ namespace ABM_6.Forms.Invoice
 
                 List<Keyword> _list = new List<Keyword>();
                 _list = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> myItems = new List<WeldanoItem>();
+                List<AmisysItem> myItems = new List<AmisysItem>();
                 for (int i = 0; i < _list.Count; i++)
                 {
-                    myItems.Add(new WeldanoItem(_list[i].KeyValue__Z_KeyValue, (long)_list[i].GrpNo__Z_GrpNo));
+                    myItems.Add(new AmisysItem(_list[i].KeyValue__Z_KeyValue, (long)_list[i].GrpNo__Z_GrpNo));
 
                 }
                 frmlist.Myitems = myItems;
@@ -851,8 +851,8 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        Originaldup = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
-                        ReportForm = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        ReportForm = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
                 }
                 else
@@ -1067,8 +1067,8 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        Originaldup = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
-                        ReportForm = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        ReportForm = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
                 }
                 else

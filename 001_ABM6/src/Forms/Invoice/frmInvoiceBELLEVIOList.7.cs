@@ -89,15 +89,15 @@ namespace ABM_6.Forms.Invoice
                     // missing. It is passed to the report without being parsed.
                     string DMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
                    
-                    List<WeldanoItem> list = new List<WeldanoItem>();
+                    List<AmisysItem> list = new List<AmisysItem>();
                     // These parameter names must match those defined in the .rpt file. strIds1 is
                     // the comma-separated list of invoice ids, and strIds2 carries the ids from
                     // the format dialog.
-                    list.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible1, 0));
-                    list.Add(new WeldanoItem("strIds1", 0, strId, 0));
-                    list.Add(new WeldanoItem("strIds2", 0, SelectedItems, 0));
-                    list.Add(new WeldanoItem("DMFactor", 0, DMFactor, 0));
-                    list.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                    list.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible1, 0));
+                    list.Add(new AmisysItem("strIds1", 0, strId, 0));
+                    list.Add(new AmisysItem("strIds2", 0, SelectedItems, 0));
+                    list.Add(new AmisysItem("DMFactor", 0, DMFactor, 0));
+                    list.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
 
                     oViewer.ParameterList = list;
                     oViewer.Show();
@@ -111,12 +111,12 @@ namespace ABM_6.Forms.Invoice
                     }
                     string DMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
                     
-                    List<WeldanoItem> list = new List<WeldanoItem>();
-                    list.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible1, 0));
-                    list.Add(new WeldanoItem("strIds1", 0, strId, 0));
-                    list.Add(new WeldanoItem("strIds2", 0, SelectedItems, 0));
-                    list.Add(new WeldanoItem("DMFactor", 0, DMFactor, 0));
-                    list.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                    List<AmisysItem> list = new List<AmisysItem>();
+                    list.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible1, 0));
+                    list.Add(new AmisysItem("strIds1", 0, strId, 0));
+                    list.Add(new AmisysItem("strIds2", 0, SelectedItems, 0));
+                    list.Add(new AmisysItem("DMFactor", 0, DMFactor, 0));
+                    list.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
 
                     oViewer.ParameterList = list;
                     oViewer.Show();
@@ -132,12 +132,12 @@ namespace ABM_6.Forms.Invoice
                     }
                     DMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
                     
-                    list = new List<WeldanoItem>();
-                    list.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible1, 0));
-                    list.Add(new WeldanoItem("strIds1", 0, strId, 0));
-                    list.Add(new WeldanoItem("strIds2", 0, SelectedItems, 0));
-                    list.Add(new WeldanoItem("DMFactor", 0, DMFactor, 0));
-                    list.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                    list = new List<AmisysItem>();
+                    list.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible1, 0));
+                    list.Add(new AmisysItem("strIds1", 0, strId, 0));
+                    list.Add(new AmisysItem("strIds2", 0, SelectedItems, 0));
+                    list.Add(new AmisysItem("DMFactor", 0, DMFactor, 0));
+                    list.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                     oViewer.ParameterList = list;
                     oViewer.Show();
                 }
@@ -219,12 +219,12 @@ namespace ABM_6.Forms.Invoice
                 // DBSalesInvoiceList.
                 string DMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
 
-                List<WeldanoItem> list = new List<WeldanoItem>();
-                list.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible, 0));
-                list.Add(new WeldanoItem("strIds1", 0, strId, 0));
-                list.Add(new WeldanoItem("DMFactor", 0, DMFactor, 0));
-                list.Add(new WeldanoItem("Header", 0, cmbPrintList.Text, 0));
-                list.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                List<AmisysItem> list = new List<AmisysItem>();
+                list.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible, 0));
+                list.Add(new AmisysItem("strIds1", 0, strId, 0));
+                list.Add(new AmisysItem("DMFactor", 0, DMFactor, 0));
+                list.Add(new AmisysItem("Header", 0, cmbPrintList.Text, 0));
+                list.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                 oviewer.ParameterList = list;
                 oviewer.Show();
             }
@@ -382,12 +382,12 @@ namespace ABM_6.Forms.Invoice
             string DMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
 
 
-            List<WeldanoItem> list = new List<WeldanoItem>();
-            list.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible1, 0));
-            list.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            list.Add(new WeldanoItem("DMFactor", 0, DMFactor, 0));
-            list.Add(new WeldanoItem("strIds1", 0, strId, 0));
-            list.Add(new WeldanoItem("strIds2", 0, Ids1, 0));
+            List<AmisysItem> list = new List<AmisysItem>();
+            list.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible1, 0));
+            list.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            list.Add(new AmisysItem("DMFactor", 0, DMFactor, 0));
+            list.Add(new AmisysItem("strIds1", 0, strId, 0));
+            list.Add(new AmisysItem("strIds2", 0, Ids1, 0));
             oviewer.ParameterList = list;
             oviewer.Show();
         }
@@ -510,12 +510,12 @@ namespace ABM_6.Forms.Invoice
             {
                 oviewer.DirectPrint = "T";
             }
-            List<WeldanoItem> list = new List<WeldanoItem>();
-            list.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible1, 0));
-            list.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            list.Add(new WeldanoItem("DMFactor", 0, DMFactor, 0));
+            List<AmisysItem> list = new List<AmisysItem>();
+            list.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible1, 0));
+            list.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            list.Add(new AmisysItem("DMFactor", 0, DMFactor, 0));
             // Unlike Print_Invoice1, no strIds2 parameter is sent for these reports.
-            list.Add(new WeldanoItem("strIds1", 0, strId, 0));
+            list.Add(new AmisysItem("strIds1", 0, strId, 0));
             oviewer.ParameterList = list;
             oviewer.Show();
         }

@@ -169,7 +169,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
 
                 frm.strKeyCode = "City";
@@ -187,11 +187,11 @@ namespace ABM_6.Forms.Invoice
                 List<ABM6_Item.Keyword> t1 = new List<ABM6_Item.Keyword>();
                 // Keyword group 2 supplies the city values, matching intKeyNo above.
                 t1 = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> coll = new List<WeldanoItem>();
+                List<AmisysItem> coll = new List<AmisysItem>();
 
                 for (int i = 0; i <= t1.Count - 1; i++)
                 {
-                    coll.Add(new WeldanoItem(t1[i].KeyValue__Z_KeyValue, t1[i].GrpNo__Z_GrpNo));
+                    coll.Add(new AmisysItem(t1[i].KeyValue__Z_KeyValue, t1[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = coll;
                 frm.X_Axis = gbWork.Location.X + 710;
@@ -296,8 +296,8 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        Originaldup = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
-                        ReportName = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        ReportName = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
                 }
                 else
@@ -500,8 +500,8 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        Originaldup = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
-                        ReportName = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        ReportName = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
                 }
                 else

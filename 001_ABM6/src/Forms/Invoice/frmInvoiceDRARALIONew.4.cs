@@ -55,7 +55,7 @@ namespace ABM_6.Forms.Invoice
 
                 // This cast throws when no sales account is selected. The rate-difference and
                 // goods-return accounts are allowed only after the user confirms.
-                long passSalesAccid = ((Weldano.WeldanoItem)(cmbSales.SelectedItem)).Value;
+                long passSalesAccid = ((Weldano.AmisysItem)(cmbSales.SelectedItem)).Value;
 
                 if (passSalesAccid == Program.oGlobal.RateDiffAcc || passSalesAccid == Program.oGlobal.GoodsReturnAcc)
                 {
@@ -299,11 +299,11 @@ namespace ABM_6.Forms.Invoice
                 // ChallanList. It is passed to the report as text.
                 DMFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
 
-                List<Weldano.WeldanoItem> ParameterList = new List<WeldanoItem>();
-                ParameterList.Add(new Weldano.WeldanoItem("HeaderVisible", 0, strChkBox, (double)0));
-                ParameterList.Add(new Weldano.WeldanoItem("DMFactor", 0, DMFactor, (double)0));
-                ParameterList.Add(new Weldano.WeldanoItem("Header", 0, "D E L I V E R Y  C H A L L A N", (double)0));
-                ParameterList.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, (double)0));
+                List<Weldano.AmisysItem> ParameterList = new List<AmisysItem>();
+                ParameterList.Add(new Weldano.AmisysItem("HeaderVisible", 0, strChkBox, (double)0));
+                ParameterList.Add(new Weldano.AmisysItem("DMFactor", 0, DMFactor, (double)0));
+                ParameterList.Add(new Weldano.AmisysItem("Header", 0, "D E L I V E R Y  C H A L L A N", (double)0));
+                ParameterList.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, (double)0));
                 rptViewer_Challan.ParameterList = ParameterList;
                 rptViewer_Challan.intid = lngIndexid1;
                 rptViewer_Challan.Rptid = lngIndexid2;

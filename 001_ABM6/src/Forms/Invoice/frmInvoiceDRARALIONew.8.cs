@@ -82,7 +82,7 @@ namespace ABM_6.Forms.Invoice
             {
                 alstItem.X_Axis = gbWork.Location.X + 125;
                 alstItem.Y_Axis = gbWork.Location.Y + 630;
-                alstItem.GrpNo = ((Weldano.WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((Weldano.AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 // ItemFilter is read from the company INI as a string, with "false" as the default
                 // when the key is missing.
@@ -146,7 +146,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string LastCmbTextValue = txtTransport.Text.ToString();
-                Weldano.WeldanoItem SelItem;
+                Weldano.AmisysItem SelItem;
                 ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
                 frm.strKeyCode = "Transport";
                 frm.Text = "Transport";
@@ -172,10 +172,10 @@ namespace ABM_6.Forms.Invoice
 
                 List<Keyword> MyColl = new List<Keyword>();
                 MyColl = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> OrdItems = new List<WeldanoItem>();
+                List<AmisysItem> OrdItems = new List<AmisysItem>();
                 for (int i = 0; i < MyColl.Count; i++)
                 {
-                    OrdItems.Add(new Weldano.WeldanoItem(MyColl[i].KeyValue, MyColl[i].GrpNo));
+                    OrdItems.Add(new Weldano.AmisysItem(MyColl[i].KeyValue, MyColl[i].GrpNo));
                 }
                 frm.Myitems = OrdItems;
                 frm.X_Axis = (this.gbWork.Location.X + 115);
@@ -238,7 +238,7 @@ namespace ABM_6.Forms.Invoice
                         long SelAccId = 0;
                         // This throws if cmbratelist has no selection. The handler below catches
                         // it and shows the message.
-                        SelAccId = ((Weldano.WeldanoItem)cmbratelist.SelectedItem).Value;
+                        SelAccId = ((Weldano.AmisysItem)cmbratelist.SelectedItem).Value;
                         // A rate of zero from the list counts as no entry, and the item's master
                         // rate is used in its place. So an explicit zero rate cannot be stored
                         // this way.
@@ -331,7 +331,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string LastCmbTextValue = txtDesign.Text.ToString();
-                Weldano.WeldanoItem SelItem;
+                Weldano.AmisysItem SelItem;
                 ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
                 frm.strKeyCode = "Design No";
                 frm.intKeyNo = 15;
@@ -341,10 +341,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<Keyword> MyColl = new List<Keyword>();
                 MyColl = Program.ObjKeywordDL.FillList(15);
-                List<WeldanoItem> OrdItems = new List<WeldanoItem>();
+                List<AmisysItem> OrdItems = new List<AmisysItem>();
                 for (int i = 0; i < MyColl.Count; i++)
                 {
-                    OrdItems.Add(new Weldano.WeldanoItem(MyColl[i].KeyValue, MyColl[i].GrpNo));
+                    OrdItems.Add(new Weldano.AmisysItem(MyColl[i].KeyValue, MyColl[i].GrpNo));
                 }
                 frm.Myitems = OrdItems;
                 frm.X_Axis = (this.gbWork.Location.X +275);
@@ -396,7 +396,7 @@ namespace ABM_6.Forms.Invoice
         /// </summary>
         public void Get_InvNo()
         {
-            string selected = ((Weldano.WeldanoItem)(cmbSales.SelectedItem)).Text2.ToString();
+            string selected = ((Weldano.AmisysItem)(cmbSales.SelectedItem)).Text2.ToString();
             txtPrefix.Text = selected;
             string strPrefix = txtPrefix.Text;
             // txtInvNo holds the plain running number for this prefix. It is converted back to int
@@ -415,7 +415,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string LastCmbTextValue = txtDeliveryAt.Text.ToString();
-                Weldano.WeldanoItem SelItem;
+                Weldano.AmisysItem SelItem;
                 ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
                 frm.strKeyCode = "DeliveryAt";
                 frm.intKeyNo = 11;
@@ -425,10 +425,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<Keyword> MyColl = new List<Keyword>();
                 MyColl = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> OrdItems = new List<WeldanoItem>();
+                List<AmisysItem> OrdItems = new List<AmisysItem>();
                 for (int i = 0; i < MyColl.Count; i++)
                 {
-                    OrdItems.Add(new Weldano.WeldanoItem(MyColl[i].KeyValue, MyColl[i].GrpNo));
+                    OrdItems.Add(new Weldano.AmisysItem(MyColl[i].KeyValue, MyColl[i].GrpNo));
                 }
                 frm.Myitems = OrdItems;
                 frm.X_Axis = (this.gbWork.Location.X + 650);
@@ -485,7 +485,7 @@ namespace ABM_6.Forms.Invoice
                 if (Remarks1 == "T")
                 {
 
-                    Weldano.WeldanoItem SelItem;
+                    Weldano.AmisysItem SelItem;
                     ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
                     frm.strKeyCode = "Remarks2";
                     frm.intKeyNo = 16;
@@ -495,10 +495,10 @@ namespace ABM_6.Forms.Invoice
                     }
                     List<Keyword> MyColl = new List<Keyword>();
                     MyColl = Program.ObjKeywordDL.FillList(16);
-                    List<WeldanoItem> OrdItems = new List<WeldanoItem>();
+                    List<AmisysItem> OrdItems = new List<AmisysItem>();
                     for (int i = 0; i < MyColl.Count; i++)
                     {
-                        OrdItems.Add(new Weldano.WeldanoItem(MyColl[i].KeyValue, MyColl[i].GrpNo));
+                        OrdItems.Add(new Weldano.AmisysItem(MyColl[i].KeyValue, MyColl[i].GrpNo));
                     }
                     frm.Myitems = OrdItems;                
                     frm.X_Axis = 195;
@@ -534,7 +534,7 @@ namespace ABM_6.Forms.Invoice
                 string Remarks2 = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "Remarks2", "F");
                 if (Remarks2 == "T")
                 {
-                    Weldano.WeldanoItem SelItem;
+                    Weldano.AmisysItem SelItem;
                     ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
                     frm.strKeyCode = "Remarks";
                     frm.intKeyNo = 15;
@@ -544,10 +544,10 @@ namespace ABM_6.Forms.Invoice
                     }
                     List<Keyword> MyColl = new List<Keyword>();
                     MyColl = Program.ObjKeywordDL.FillList(16);
-                    List<WeldanoItem> OrdItems = new List<WeldanoItem>();
+                    List<AmisysItem> OrdItems = new List<AmisysItem>();
                     for (int i = 0; i < MyColl.Count; i++)
                     {
-                        OrdItems.Add(new Weldano.WeldanoItem(MyColl[i].KeyValue, MyColl[i].GrpNo));
+                        OrdItems.Add(new Weldano.AmisysItem(MyColl[i].KeyValue, MyColl[i].GrpNo));
                     }
                     frm.Myitems = OrdItems;
                      frm.X_Axis = 195;

@@ -21,7 +21,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                Weldano.WeldanoItem oitem;
+                Weldano.AmisysItem oitem;
                 ABM_6.MDI.frmList oList = new ABM_6.MDI.frmList();
                 oList.strKeyCode = "City";
                 oList.Text = "City";
@@ -35,10 +35,10 @@ namespace ABM_6.Forms.Invoice
                 List<ABM6_Item.Keyword> oKL = new List<ABM6_Item.Keyword>();
                 // Keyword group 2 supplies the city entries shown in the list.
                 oKL = Program.ObjKeywordDL.FillList(2);
-                List<Weldano.WeldanoItem> myItems = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> myItems = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < oKL.Count; i++)
                 {
-                    myItems.Add(new Weldano.WeldanoItem(oKL[i].KeyValue__Z_KeyValue, oKL[i].GrpNo__Z_GrpNo));
+                    myItems.Add(new Weldano.AmisysItem(oKL[i].KeyValue__Z_KeyValue, oKL[i].GrpNo__Z_GrpNo));
                 }
                 oList.Myitems = myItems;
                 // The popup is placed relative to the work group box.
@@ -49,7 +49,7 @@ namespace ABM_6.Forms.Invoice
                 oList.ShowDialog();
                 // If the list closes with nothing chosen, SelItem may be null, and reading Text
                 // would then throw into the catch.
-                oitem = (Weldano.WeldanoItem)oList.SelItem;
+                oitem = (Weldano.AmisysItem)oList.SelItem;
                 this.txtCity.Text = oitem.Text;
                 // Moves focus on to the next field after a city is picked.
                 SendKeys.Send("{TAB}");
@@ -133,8 +133,8 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        Originaldup = ((Weldano.WeldanoItem)this.cmbInvoiceType.SelectedItem).Text.ToString();//For copy type
-                        reportname = ((Weldano.WeldanoItem)this.cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        Originaldup = ((Weldano.AmisysItem)this.cmbInvoiceType.SelectedItem).Text.ToString();//For copy type
+                        reportname = ((Weldano.AmisysItem)this.cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
                 }
                 else
@@ -321,8 +321,8 @@ namespace ABM_6.Forms.Invoice
                         // When the multi-type option is off, the copy type and report name come
                         // from the invoice type combo. If nothing is selected there, SelectedItem
                         // is null and the cast throws into the catch below.
-                        Originaldup = ((Weldano.WeldanoItem)this.cmbInvoiceType.SelectedItem).Text.ToString();//For copy type
-                        reportname = ((Weldano.WeldanoItem)this.cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        Originaldup = ((Weldano.AmisysItem)this.cmbInvoiceType.SelectedItem).Text.ToString();//For copy type
+                        reportname = ((Weldano.AmisysItem)this.cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
                 }
                 else

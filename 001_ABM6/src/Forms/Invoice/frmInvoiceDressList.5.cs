@@ -95,12 +95,12 @@ namespace ABM_6.Forms.Invoice
                     // Read from the company INI; "20" is used when the key is absent.
                     string strDMFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
 
-                    List<WeldanoItem> list2 = new List<WeldanoItem>();
+                    List<AmisysItem> list2 = new List<AmisysItem>();
                     // These parameter names must match the parameter fields defined in the report
                     // templates.
-                    list2.Add(new WeldanoItem("HeaderVisible", 0, strWPa, 0));
-                    list2.Add(new WeldanoItem("DMFactor", 0, strDMFactor, 0));
-                    list2.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                    list2.Add(new AmisysItem("HeaderVisible", 0, strWPa, 0));
+                    list2.Add(new AmisysItem("DMFactor", 0, strDMFactor, 0));
+                    list2.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                     obj.ParameterList = list2;
 
                     obj.intid = intid;
@@ -119,10 +119,10 @@ namespace ABM_6.Forms.Invoice
 
                     string strDMFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
 
-                    List<WeldanoItem> list2 = new List<WeldanoItem>();
-                    list2.Add(new WeldanoItem("HeaderVisible", 0, strWPa, 0));
-                    list2.Add(new WeldanoItem("DMFactor", 0, strDMFactor, 0));
-                    list2.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                    List<AmisysItem> list2 = new List<AmisysItem>();
+                    list2.Add(new AmisysItem("HeaderVisible", 0, strWPa, 0));
+                    list2.Add(new AmisysItem("DMFactor", 0, strDMFactor, 0));
+                    list2.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                     obj.ParameterList = list2;
 
                     obj.intid = intid;
@@ -144,10 +144,10 @@ namespace ABM_6.Forms.Invoice
 
                     strDMFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
 
-                    list2 = new List<WeldanoItem>();
-                    list2.Add(new WeldanoItem("HeaderVisible", 0, strWPa, 0));
-                    list2.Add(new WeldanoItem("DMFactor", 0, strDMFactor, 0));
-                    list2.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                    list2 = new List<AmisysItem>();
+                    list2.Add(new AmisysItem("HeaderVisible", 0, strWPa, 0));
+                    list2.Add(new AmisysItem("DMFactor", 0, strDMFactor, 0));
+                    list2.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                     obj.ParameterList = list2;
 
                     obj.intid = intid;
@@ -242,12 +242,12 @@ namespace ABM_6.Forms.Invoice
 
                     string strDMFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
 
-                    List<WeldanoItem> list2 = new List<WeldanoItem>();
-                    list2.Add(new WeldanoItem("HeaderVisible", 0, strWPa, 0));
-                    list2.Add(new WeldanoItem("strIds1", 0,ids , 0));
-                    list2.Add(new WeldanoItem("strIds2", 0, Packetids, 0));
-                    list2.Add(new WeldanoItem("DMFactor", 0, strDMFactor, 0));
-                    list2.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                    List<AmisysItem> list2 = new List<AmisysItem>();
+                    list2.Add(new AmisysItem("HeaderVisible", 0, strWPa, 0));
+                    list2.Add(new AmisysItem("strIds1", 0,ids , 0));
+                    list2.Add(new AmisysItem("strIds2", 0, Packetids, 0));
+                    list2.Add(new AmisysItem("DMFactor", 0, strDMFactor, 0));
+                    list2.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                     obj.ParameterList = list2;
 
                     obj.Show();
@@ -260,12 +260,12 @@ namespace ABM_6.Forms.Invoice
 
                     string strDMFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
 
-                    List<WeldanoItem> list2 = new List<WeldanoItem>();
-                    list2.Add(new WeldanoItem("HeaderVisible", 0, strWPa, 0));
-                    list2.Add(new WeldanoItem("strIds1", 0, ids, 0));
-                    list2.Add(new WeldanoItem("strIds2", 0, Packetids, 0));
-                    list2.Add(new WeldanoItem("DMFactor", 0, strDMFactor, 0));
-                    list2.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                    List<AmisysItem> list2 = new List<AmisysItem>();
+                    list2.Add(new AmisysItem("HeaderVisible", 0, strWPa, 0));
+                    list2.Add(new AmisysItem("strIds1", 0, ids, 0));
+                    list2.Add(new AmisysItem("strIds2", 0, Packetids, 0));
+                    list2.Add(new AmisysItem("DMFactor", 0, strDMFactor, 0));
+                    list2.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                     obj.ParameterList = list2;
 
                     obj.Show();
@@ -279,12 +279,12 @@ namespace ABM_6.Forms.Invoice
 
                     strDMFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
 
-                    list2 = new List<WeldanoItem>();
-                    list2.Add(new WeldanoItem("HeaderVisible", 0, strWPa, 0));
-                    list2.Add(new WeldanoItem("strIds1", 0, ids, 0));
-                    list2.Add(new WeldanoItem("strIds2", 0, Packetids, 0));
-                    list2.Add(new WeldanoItem("DMFactor", 0, strDMFactor, 0));
-                    list2.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                    list2 = new List<AmisysItem>();
+                    list2.Add(new AmisysItem("HeaderVisible", 0, strWPa, 0));
+                    list2.Add(new AmisysItem("strIds1", 0, ids, 0));
+                    list2.Add(new AmisysItem("strIds2", 0, Packetids, 0));
+                    list2.Add(new AmisysItem("DMFactor", 0, strDMFactor, 0));
+                    list2.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                     obj.ParameterList = list2;
 
                     obj.Show();
@@ -358,12 +358,12 @@ namespace ABM_6.Forms.Invoice
                 // DBSalesInvoiceList.
                 string strDMFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
 
-                List<WeldanoItem> list2 = new List<WeldanoItem>();
-                list2.Add(new WeldanoItem("HeaderVisible", 0, strWPa, 0));
-                list2.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                list2.Add(new WeldanoItem("DMFactor", 0, strDMFactor, 0));
-                list2.Add(new WeldanoItem("Header", 0, strHeader, 0));
-                list2.Add(new WeldanoItem("strIds1", 0, strids, 0));
+                List<AmisysItem> list2 = new List<AmisysItem>();
+                list2.Add(new AmisysItem("HeaderVisible", 0, strWPa, 0));
+                list2.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                list2.Add(new AmisysItem("DMFactor", 0, strDMFactor, 0));
+                list2.Add(new AmisysItem("Header", 0, strHeader, 0));
+                list2.Add(new AmisysItem("strIds1", 0, strids, 0));
                 obj.ParameterList = list2;
                 obj.Show();
 
@@ -460,13 +460,13 @@ namespace ABM_6.Forms.Invoice
                 // This routine reads MaxCounter, while the other challan prints read MaxCounter1.
                 string strDMFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter", "20");
 
-                List<WeldanoItem> list2 = new List<WeldanoItem>();
-                list2.Add(new WeldanoItem("HeaderVisible", 0, strWPa, 0));
-                list2.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                list2.Add(new WeldanoItem("DMFactor", 0, strDMFactor, 0));
+                List<AmisysItem> list2 = new List<AmisysItem>();
+                list2.Add(new AmisysItem("HeaderVisible", 0, strWPa, 0));
+                list2.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                list2.Add(new AmisysItem("DMFactor", 0, strDMFactor, 0));
                 // The header printed is the combo text itself.
-                list2.Add(new WeldanoItem("Header", 0, cmbPrintList.Text, 0));
-                list2.Add(new WeldanoItem("strIds1", 0, strids, 0));
+                list2.Add(new AmisysItem("Header", 0, cmbPrintList.Text, 0));
+                list2.Add(new AmisysItem("strIds1", 0, strids, 0));
                 obj.ParameterList = list2;
                 obj.Show();
 
@@ -581,12 +581,12 @@ namespace ABM_6.Forms.Invoice
 
                 string strDMFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
 
-                List<WeldanoItem> list2 = new List<WeldanoItem>();
-                list2.Add(new WeldanoItem("HeaderVisible", 0, strWPa, 0));
-                list2.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                list2.Add(new WeldanoItem("DMFactor", 0, strDMFactor, 0));
-                list2.Add(new WeldanoItem("strIds1", 0, strIds1, 0));
-                list2.Add(new WeldanoItem("strIds2", 0, strIds2, 0));
+                List<AmisysItem> list2 = new List<AmisysItem>();
+                list2.Add(new AmisysItem("HeaderVisible", 0, strWPa, 0));
+                list2.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                list2.Add(new AmisysItem("DMFactor", 0, strDMFactor, 0));
+                list2.Add(new AmisysItem("strIds1", 0, strIds1, 0));
+                list2.Add(new AmisysItem("strIds2", 0, strIds2, 0));
 
                 obj.ParameterList = list2;
 
@@ -868,12 +868,12 @@ namespace ABM_6.Forms.Invoice
 
                 string strDMFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
 
-                List<WeldanoItem> list2 = new List<WeldanoItem>();
-                list2.Add(new WeldanoItem("HeaderVisible", 0, strWPa, 0));
-                list2.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                list2.Add(new WeldanoItem("DMFactor", 0, strDMFactor, 0));
-                list2.Add(new WeldanoItem("Header", 0, strHeader, 0));
-                list2.Add(new WeldanoItem("strIds1", 0, strids, 0));
+                List<AmisysItem> list2 = new List<AmisysItem>();
+                list2.Add(new AmisysItem("HeaderVisible", 0, strWPa, 0));
+                list2.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                list2.Add(new AmisysItem("DMFactor", 0, strDMFactor, 0));
+                list2.Add(new AmisysItem("Header", 0, strHeader, 0));
+                list2.Add(new AmisysItem("strIds1", 0, strids, 0));
                 obj.ParameterList = list2;
                 obj.Show();
 

@@ -58,7 +58,7 @@ namespace ABM_6.Forms.Invoice
 
                 // The selected sales item is cast directly, so an empty combo throws and lands in
                 // the catch.
-                long lblnSalesCC = ((WeldanoItem) cmbSales.SelectedItem).Value;
+                long lblnSalesCC = ((AmisysItem) cmbSales.SelectedItem).Value;
                 //comp bill is zero 
                 if (lblnSalesCC == Program.oGlobal.RateDiffAcc || lblnSalesCC == Program.oGlobal.GoodsReturnAcc)
                 {
@@ -310,12 +310,12 @@ namespace ABM_6.Forms.Invoice
 
                 // If MaxCounter1 is missing, "20" is passed as DMFactor.
                 string MaxCounter1 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
-                List<WeldanoItem> alstParm = new List<WeldanoItem>();
-                alstParm.Add(new WeldanoItem("HeaderVisible", 0, ShowAddress));
-                alstParm.Add(new WeldanoItem("strIds1", 0, StrRefIds));
-                alstParm.Add(new WeldanoItem("strIds2", 0, Ids));
-                alstParm.Add(new WeldanoItem("DMFactor", 0, MaxCounter1));
-                alstParm.Add(new WeldanoItem("FooterName", 0, Program.CmpName));
+                List<AmisysItem> alstParm = new List<AmisysItem>();
+                alstParm.Add(new AmisysItem("HeaderVisible", 0, ShowAddress));
+                alstParm.Add(new AmisysItem("strIds1", 0, StrRefIds));
+                alstParm.Add(new AmisysItem("strIds2", 0, Ids));
+                alstParm.Add(new AmisysItem("DMFactor", 0, MaxCounter1));
+                alstParm.Add(new AmisysItem("FooterName", 0, Program.CmpName));
 
                 f.ParameterList = alstParm;
                 f.Show();
@@ -330,12 +330,12 @@ namespace ABM_6.Forms.Invoice
                     f.DirectPrint = "T";
                 }
                 string MaxCounter1 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
-                List<WeldanoItem> alstParm = new List<WeldanoItem>();
-                alstParm.Add(new WeldanoItem("HeaderVisible", 0, ShowAddress));
-                alstParm.Add(new WeldanoItem("strIds1", 0, StrRefIds));
-                alstParm.Add(new WeldanoItem("strIds2", 0, Ids));
-                alstParm.Add(new WeldanoItem("DMFactor", 0, MaxCounter1));
-                alstParm.Add(new WeldanoItem("FooterName", 0, Program.CmpName));
+                List<AmisysItem> alstParm = new List<AmisysItem>();
+                alstParm.Add(new AmisysItem("HeaderVisible", 0, ShowAddress));
+                alstParm.Add(new AmisysItem("strIds1", 0, StrRefIds));
+                alstParm.Add(new AmisysItem("strIds2", 0, Ids));
+                alstParm.Add(new AmisysItem("DMFactor", 0, MaxCounter1));
+                alstParm.Add(new AmisysItem("FooterName", 0, Program.CmpName));
 
                 f.ParameterList = alstParm;
                 f.Show();
@@ -349,12 +349,12 @@ namespace ABM_6.Forms.Invoice
                     f.DirectPrint = "T";
                 }
                 MaxCounter1 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
-                alstParm = new List<WeldanoItem>();
-                alstParm.Add(new WeldanoItem("HeaderVisible", 0, ShowAddress));
-                alstParm.Add(new WeldanoItem("strIds1", 0, StrRefIds));
-                alstParm.Add(new WeldanoItem("strIds2", 0, Ids));
-                alstParm.Add(new WeldanoItem("DMFactor", 0, MaxCounter1));
-                alstParm.Add(new WeldanoItem("FooterName", 0, Program.CmpName));
+                alstParm = new List<AmisysItem>();
+                alstParm.Add(new AmisysItem("HeaderVisible", 0, ShowAddress));
+                alstParm.Add(new AmisysItem("strIds1", 0, StrRefIds));
+                alstParm.Add(new AmisysItem("strIds2", 0, Ids));
+                alstParm.Add(new AmisysItem("DMFactor", 0, MaxCounter1));
+                alstParm.Add(new AmisysItem("FooterName", 0, Program.CmpName));
 
                 f.ParameterList = alstParm;
                 f.Show();
@@ -412,12 +412,12 @@ namespace ABM_6.Forms.Invoice
             // The challan uses its own ChallanList section for MaxCounter1, which is separate from
             // the invoice setting.
             string MaxCounter1 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
-            List<WeldanoItem> alstParm = new List<WeldanoItem>();
-            alstParm.Add(new WeldanoItem("HeaderVisible", 0, ShowAddress));
-            alstParm.Add(new WeldanoItem("FooterName", 0, Program.CmpName));
-            alstParm.Add(new WeldanoItem("DMFactor", 0, MaxCounter1));
-            alstParm.Add(new WeldanoItem("Header", 0, Header));
-            alstParm.Add(new WeldanoItem("strIds1", 0, StrRefIds));
+            List<AmisysItem> alstParm = new List<AmisysItem>();
+            alstParm.Add(new AmisysItem("HeaderVisible", 0, ShowAddress));
+            alstParm.Add(new AmisysItem("FooterName", 0, Program.CmpName));
+            alstParm.Add(new AmisysItem("DMFactor", 0, MaxCounter1));
+            alstParm.Add(new AmisysItem("Header", 0, Header));
+            alstParm.Add(new AmisysItem("strIds1", 0, StrRefIds));
             f.ParameterList = alstParm;
             f.Show();
         }

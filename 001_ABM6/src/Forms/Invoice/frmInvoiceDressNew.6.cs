@@ -433,7 +433,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                WeldanoItem temp;
+                AmisysItem temp;
                 ABM_6.MDI.frmList custFrm = new ABM_6.MDI.frmList();
                 custFrm.strKeyCode = "Transport";
                 custFrm.Text = "Transport";
@@ -443,10 +443,10 @@ namespace ABM_6.Forms.Invoice
                 List<Keyword> lstInqFor = new List<ABM6_Item.Keyword>();
                 lstInqFor = Program.ObjKeywordDL.FillList(12);
 
-                List<WeldanoItem> Item = new List<WeldanoItem>();
+                List<AmisysItem> Item = new List<AmisysItem>();
                 for (int x = 0; x < lstInqFor.Count; x++)
                 {
-                    Item.Add(new WeldanoItem(lstInqFor[x].KeyValue__Z_KeyValue, lstInqFor[x].GrpNo__Z_GrpNo));
+                    Item.Add(new AmisysItem(lstInqFor[x].KeyValue__Z_KeyValue, lstInqFor[x].GrpNo__Z_GrpNo));
                 }
                 custFrm.Myitems = Item;
                 custFrm.X_Axis = (txtTransport.Location.X + 20);
@@ -475,7 +475,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                WeldanoItem temp;
+                AmisysItem temp;
 
                 ABM_6.MDI.frmList custFrm = new ABM_6.MDI.frmList();
                 custFrm.strKeyCode = "DeliveryAt";
@@ -483,10 +483,10 @@ namespace ABM_6.Forms.Invoice
                 List<Keyword> lstInqFor = new List<ABM6_Item.Keyword>();
                 lstInqFor = Program.ObjKeywordDL.FillList(11);
 
-                List<WeldanoItem> Item = new List<WeldanoItem>();
+                List<AmisysItem> Item = new List<AmisysItem>();
                 for (int x = 0; x < lstInqFor.Count; x++)
                 {
-                    Item.Add(new WeldanoItem(lstInqFor[x].KeyValue__Z_KeyValue, lstInqFor[x].GrpNo__Z_GrpNo));
+                    Item.Add(new AmisysItem(lstInqFor[x].KeyValue__Z_KeyValue, lstInqFor[x].GrpNo__Z_GrpNo));
                 }
                 custFrm.Myitems = Item;
                 custFrm.X_Axis = (txtDeliveryAt.Location.X + 20);

@@ -138,7 +138,7 @@ namespace ABM_6.Forms.Invoice
                 List<Account> Agentlst = new List<Account>();
                 Agentlst = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.GrpSales.ToString(), "", "", "");
                 // "---All---" carries id 0 and is always the first item.
-                cmbsales.Items.Add(new WeldanoItem("---All---", 0L));
+                cmbsales.Items.Add(new AmisysItem("---All---", 0L));
                 if (Agentlst.Count > 0)
                 {
                     for (int i = 0; i < Agentlst.Count; i++)
@@ -148,7 +148,7 @@ namespace ABM_6.Forms.Invoice
                         {
                             continue;
                         }
-                        cmbsales.Items.Add(new WeldanoItem(Agentlst[i].Name__AM_AccName.ToString(), Agentlst[i].Id__AM_AccId));
+                        cmbsales.Items.Add(new AmisysItem(Agentlst[i].Name__AM_AccName.ToString(), Agentlst[i].Id__AM_AccId));
                     }
                     // "---All---" is selected only when the account list is not empty.
                     cmbsales.Text = cmbsales.Items[0].ToString();
@@ -358,7 +358,7 @@ namespace ABM_6.Forms.Invoice
                 // The text "User" means no user is chosen, so UserId 0 is sent.
                 if (CmbUser.Text != "User")
                 {
-                    ObjInvoiceFilter.UserId = ((WeldanoItem)CmbUser.SelectedItem).Value;
+                    ObjInvoiceFilter.UserId = ((AmisysItem)CmbUser.SelectedItem).Value;
                 }
                 else
                 {
@@ -564,7 +564,7 @@ namespace ABM_6.Forms.Invoice
                 // With nothing selected, SalesId keeps its value from the previous search.
                 if (cmbsales.SelectedItem != null)
                 {
-                    ObjInvoiceFilter.SalesId = Convert.ToInt64(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                    ObjInvoiceFilter.SalesId = Convert.ToInt64(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 }
 
                 if (txtTransport.Text.Length > 0)
@@ -740,7 +740,7 @@ namespace ABM_6.Forms.Invoice
                         RateName = InvType[i].Substring(0, InvType[i].IndexOf(','));
                         InvType[i] = InvType[i].Substring(InvType[i].IndexOf(',') + 1, InvType[i].Length - RateName.Length - 1);
                         AccCodeStr = InvType[i];
-                        cmbInvoiceType.Items.Add(new WeldanoItem(RateName, 0L, InvType[i], 0d));
+                        cmbInvoiceType.Items.Add(new AmisysItem(RateName, 0L, InvType[i], 0d));
                     }
                     // Items[0] throws when the count is 0.
                     cmbInvoiceType.Text = cmbInvoiceType.Items[0].ToString();

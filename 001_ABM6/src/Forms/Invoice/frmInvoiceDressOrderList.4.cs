@@ -94,7 +94,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string txtb = txtTransport.Text.ToString();
-                WeldanoItem ST;
+                AmisysItem ST;
                 frmList F = new frmList();
                 F.strKeyCode = "Transport";
                 F.Text = "Transport";
@@ -109,10 +109,10 @@ namespace ABM_6.Forms.Invoice
                 // Keyword group 12 holds the transport names; the lookup form's key number matches
                 // it.
                 lstN = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> Myitems = new List<WeldanoItem>();
+                List<AmisysItem> Myitems = new List<AmisysItem>();
                 for (int i = 0; i < lstN.Count; i++)
                 {
-                    Myitems.Add(new WeldanoItem(lstN[i].KeyValue__Z_KeyValue, lstN[i].GrpNo__Z_GrpNo));
+                    Myitems.Add(new AmisysItem(lstN[i].KeyValue__Z_KeyValue, lstN[i].GrpNo__Z_GrpNo));
                 }
 
                 F.Myitems = Myitems;
@@ -426,39 +426,39 @@ namespace ABM_6.Forms.Invoice
                 string Header = "From :  " + FromDate.ToShortDateString() + "   To :  " + ToDate.ToShortDateString();
 
                 ABM_6.Reports.Master.rptViewer F = new ABM_6.Reports.Master.rptViewer();
-                List<WeldanoItem> ParameterList = new List<WeldanoItem>();
+                List<AmisysItem> ParameterList = new List<AmisysItem>();
                 // Each report opens only when its own group has ids, so selecting only reference
                 // rows shows just the second report and vice versa.
                 if (strIds.Length > 0)
                 {
                     F.ReportName = RptFileName1;
                     F.ReportPath = Program.oGlobal.RptPath;
-                    ParameterList.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                    ParameterList.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                    ParameterList.Add(new WeldanoItem("PymtDaysFlag", 0, PymtDaysFlag1, 0));
+                    ParameterList.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                    ParameterList.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                    ParameterList.Add(new AmisysItem("PymtDaysFlag", 0, PymtDaysFlag1, 0));
                     // "D" is passed as the ordering option for the report.
-                    ParameterList.Add(new WeldanoItem("OrderBy", 0, "D", 0));
-                    ParameterList.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                    ParameterList.Add(new WeldanoItem("Header", 0, Header, 0));
+                    ParameterList.Add(new AmisysItem("OrderBy", 0, "D", 0));
+                    ParameterList.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    ParameterList.Add(new AmisysItem("Header", 0, Header, 0));
                     // The to-date is passed as "yyyy-MM-dd" so the report reads it independently
                     // of the machine's date format; the header uses the short local format only
                     // for display.
                     string todate = amPeriod.ToDate.ToString("yyyy-MM-dd");
-                    ParameterList.Add(new WeldanoItem("Todate", 0, todate.ToString(), 0));
+                    ParameterList.Add(new AmisysItem("Todate", 0, todate.ToString(), 0));
                     string HeaderName = "CUSTOMER DUE LIST";
-                    ParameterList.Add(new WeldanoItem("HeaderName", 0, HeaderName, 0));
+                    ParameterList.Add(new AmisysItem("HeaderName", 0, HeaderName, 0));
                     string BankIds = "";
                     // Bank and cash group numbers are joined as "bank,cash" and resolved to
                     // account ids, which the due list uses along with the commission, discount,
                     // goods-return and rate-difference accounts.
                     BankIds = Program.ObjAccountDL.GetIds(Program.oGlobal.GrpBank.ToString() + "," + Program.oGlobal.GrpCash.ToString());
-                    ParameterList.Add(new WeldanoItem("BankAccIds", 0, BankIds, 0));
-                    ParameterList.Add(new WeldanoItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString(), 0));
-                    ParameterList.Add(new WeldanoItem("BankId", 0, Program.oGlobal.GrpBank.ToString(), 0));
-                    ParameterList.Add(new WeldanoItem("CashId", 0, Program.oGlobal.GrpCash.ToString(), 0));
-                    ParameterList.Add(new WeldanoItem("DiscId", 0, Program.oGlobal.ReceiptDiscAcc.ToString(), 0));
-                    ParameterList.Add(new WeldanoItem("GRId", 0, Program.oGlobal.GoodsReturnAcc.ToString(), 0));
-                    ParameterList.Add(new WeldanoItem("RDId", 0, Program.oGlobal.RateDiffAcc.ToString(), 0));
+                    ParameterList.Add(new AmisysItem("BankAccIds", 0, BankIds, 0));
+                    ParameterList.Add(new AmisysItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString(), 0));
+                    ParameterList.Add(new AmisysItem("BankId", 0, Program.oGlobal.GrpBank.ToString(), 0));
+                    ParameterList.Add(new AmisysItem("CashId", 0, Program.oGlobal.GrpCash.ToString(), 0));
+                    ParameterList.Add(new AmisysItem("DiscId", 0, Program.oGlobal.ReceiptDiscAcc.ToString(), 0));
+                    ParameterList.Add(new AmisysItem("GRId", 0, Program.oGlobal.GoodsReturnAcc.ToString(), 0));
+                    ParameterList.Add(new AmisysItem("RDId", 0, Program.oGlobal.RateDiffAcc.ToString(), 0));
                     F.ParameterList = ParameterList;
                     F.Show();
                 }
@@ -470,10 +470,10 @@ namespace ABM_6.Forms.Invoice
                     F = new ABM_6.Reports.Master.rptViewer();
                     F.ReportName = RptFileName2;
                     F.ReportPath = Program.oGlobal.RptPath;
-                    ParameterList = new List<WeldanoItem>();                   
-                    ParameterList.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                    ParameterList.Add(new WeldanoItem("strIds1", 0, strIds1, 0));
-                    ParameterList.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    ParameterList = new List<AmisysItem>();                   
+                    ParameterList.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                    ParameterList.Add(new AmisysItem("strIds1", 0, strIds1, 0));
+                    ParameterList.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
                     F.ParameterList = ParameterList;
                     F.Show();
                 }
@@ -590,14 +590,14 @@ namespace ABM_6.Forms.Invoice
                 }
                 string Header = "From :  " + FromDate.ToShortDateString() + "   To :  " + ToDate.ToShortDateString();
                 F.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> ParameterList = new List<WeldanoItem>();
+                List<AmisysItem> ParameterList = new List<AmisysItem>();
               
-                ParameterList.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                ParameterList.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                ParameterList.Add(new WeldanoItem("PymtDaysFlag", 0, PymtDaysFlag, 0));
-                ParameterList.Add(new WeldanoItem("OrderBy", 0, "D", 0));
-                ParameterList.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                ParameterList.Add(new WeldanoItem("Header", 0, Header, 0));
+                ParameterList.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                ParameterList.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                ParameterList.Add(new AmisysItem("PymtDaysFlag", 0, PymtDaysFlag, 0));
+                ParameterList.Add(new AmisysItem("OrderBy", 0, "D", 0));
+                ParameterList.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                ParameterList.Add(new AmisysItem("Header", 0, Header, 0));
 
                 F.ParameterList = ParameterList;
                 // This viewer also receives the raw id arrays; unused trailing slots stay 0.
@@ -962,7 +962,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                WeldanoItem ST;
+                AmisysItem ST;
                 frmList F = new frmList();
                 F.strKeyCode = "City";
                 F.Text = "City";
@@ -974,10 +974,10 @@ namespace ABM_6.Forms.Invoice
                 List<ABM6_Item.Keyword> lstN = new List<ABM6_Item.Keyword>();
                 // The list items pair each keyword value with its group number.
                 lstN = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> Myitems = new List<WeldanoItem>();
+                List<AmisysItem> Myitems = new List<AmisysItem>();
                 for (int i = 0; i < lstN.Count; i++)
                 {
-                    Myitems.Add(new WeldanoItem(lstN[i].KeyValue__Z_KeyValue, lstN[i].GrpNo__Z_GrpNo));
+                    Myitems.Add(new AmisysItem(lstN[i].KeyValue__Z_KeyValue, lstN[i].GrpNo__Z_GrpNo));
                 }
                 F.Myitems = Myitems;
                 // The city list opens further right and higher than the transport list so it sits

@@ -77,8 +77,8 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        Originaldup = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
-                        rptName = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        rptName = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
                 }
                 else
@@ -283,8 +283,8 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        Originaldup = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
-                        rptName = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        rptName = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
                 }
                 else

@@ -76,11 +76,11 @@ namespace ABM_6.Forms.Invoice
                 ObjInvoice.UserId__IM_UserId = Program.UserId;
                 ObjInvoice.Year__IM_Year = Program.CurrentYear;
 
-                WeldanoItem AI = (WeldanoItem)cmbSales.SelectedItem;
+                AmisysItem AI = (AmisysItem)cmbSales.SelectedItem;
                 long SalesId = AI.Value;
                 ObjInvoice.SalesAccId__IM_SalesAccId = Convert.ToInt32(SalesId.ToString());
 
-                ObjInvoice.RateListId__IM_RateListId = ((WeldanoItem)cmbratelist.SelectedItem).Value;
+                ObjInvoice.RateListId__IM_RateListId = ((AmisysItem)cmbratelist.SelectedItem).Value;
 
                 ObjInvoice.CustomerId__IM_CustId = alstcustomerNew.SelId;
                 // The log text is appended on each call and never reset here, so repeated saves on
@@ -104,7 +104,7 @@ namespace ABM_6.Forms.Invoice
                 ObjInvoice.AddInStock__IM_AddInStock = "T";
                 // This replaces the "T" set just above. The stock flag comes from Text3 of the
                 // selected sales entry, so it follows the sales account chosen in cmbSales.
-                ObjInvoice.AddInStock__IM_AddInStock = ((WeldanoItem)cmbSales.SelectedItem).Text3.ToString();
+                ObjInvoice.AddInStock__IM_AddInStock = ((AmisysItem)cmbSales.SelectedItem).Text3.ToString();
 
                 if (cmbCashCredit.Text == "Cash Sale")
                 {
@@ -171,7 +171,7 @@ namespace ABM_6.Forms.Invoice
                 MasterLogString = MasterLogString + txtDeliveryAt.Text.ToString() + " ,";
                 ObjInvoice.Remarks1__IM_Remarks1 = txtRemarks.Text;
                 MasterLogString = MasterLogString + txtRemarks.Text.ToString() + " Set_MasterObject   End. ,";
-                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((WeldanoItem)cmbSales.SelectedItem).Value.ToString());
+                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((AmisysItem)cmbSales.SelectedItem).Value.ToString());
                 // NetAmt is copied from ReceivedAmount before SetChargesAndTotal runs, so it
                 // reflects the received amount and not the recalculated bill.
                 ObjInvoice.NetAmt__IM_NetAmt = ObjInvoice.ReceivedAmount;
@@ -381,13 +381,13 @@ namespace ABM_6.Forms.Invoice
 
                 // The "------" entry with value 0 is always first and selected by default, so a
                 // rate list is optional and reads as id 0.
-                cmbratelist.Items.Add(new WeldanoItem("------", 0));
+                cmbratelist.Items.Add(new AmisysItem("------", 0));
 
                 if (cmbRl.Count > 0)
                 {
                     for (int n = 0; n < cmbRl.Count; n++)
                     {
-                        cmbratelist.Items.Add(new WeldanoItem(cmbRl[n].Name__AM_AccName.ToString(), cmbRl[n].Id__AM_AccId));
+                        cmbratelist.Items.Add(new AmisysItem(cmbRl[n].Name__AM_AccName.ToString(), cmbRl[n].Id__AM_AccId));
                     }
                 }
                 cmbratelist.Text = cmbratelist.Items[0].ToString();
@@ -543,8 +543,8 @@ namespace ABM_6.Forms.Invoice
                         // nothing matches, the current selection is left as it was.
                         for (int i = 0; i < cmbratelist.Items.Count; i++)
                         {
-                            WeldanoItem Ac = new WeldanoItem();
-                            Ac = (WeldanoItem)cmbratelist.Items[i];
+                            AmisysItem Ac = new AmisysItem();
+                            Ac = (AmisysItem)cmbratelist.Items[i];
 
                             if (Ac.Value == RateListId)
                             {
@@ -598,7 +598,7 @@ namespace ABM_6.Forms.Invoice
                             index = n;
                         }
 
-                        cmbSales.Items.Add(new WeldanoItem(cmbS1[n].Name__AM_AccName.ToString(), cmbS1[n].Id__AM_AccId, cmbS1[n].AccDetails.ContactPerson1__AD_CtPerson1, 0, cmbS1[n].AccDetails.ContactPerson5__AD_CtPerson5,0));
+                        cmbSales.Items.Add(new AmisysItem(cmbS1[n].Name__AM_AccName.ToString(), cmbS1[n].Id__AM_AccId, cmbS1[n].AccDetails.ContactPerson1__AD_CtPerson1, 0, cmbS1[n].AccDetails.ContactPerson5__AD_CtPerson5,0));
                     }
                     cmbSales.Text = cmbSales.Items[index].ToString();
                 }
@@ -672,12 +672,12 @@ namespace ABM_6.Forms.Invoice
                 ObjIG = Program.ObjItemDL.ComboItemGroup();
                 cmbGroup.Items.Clear();
                 // "--ALL--" carries value 0, the same value the global setting uses for no group.
-                cmbGroup.Items.Add(new WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new AmisysItem("--ALL--", 0));
                 if (ObjIG.Count > 0)
                 {
                     for (int i = 0; i < ObjIG.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(ObjIG[i].Name__IM_ItemName.ToString(), ObjIG[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(ObjIG[i].Name__IM_ItemName.ToString(), ObjIG[i].Id__IM_ItemId));
                         if (ObjIG[i].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
                             // The offset of one skips "--ALL--" at position 0. For example, group

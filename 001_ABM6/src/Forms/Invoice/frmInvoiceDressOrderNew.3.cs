@@ -288,8 +288,8 @@ namespace ABM_6.Forms.Invoice
                 // last one sets the text.
                 for (int i = 0; i < cmbSales.Items.Count; i++)
                 {
-                    WeldanoItem obj = new WeldanoItem();
-                    obj = ((WeldanoItem)cmbSales.Items[i]);
+                    AmisysItem obj = new AmisysItem();
+                    obj = ((AmisysItem)cmbSales.Items[i]);
                     if (obj.Value == ObjInvoice.SalesAccId__IM_SalesAccId)
                     {
                         cmbSales.Text = obj.Text;
@@ -300,8 +300,8 @@ namespace ABM_6.Forms.Invoice
 
                 for (int i = 0; i < cmbratelist.Items.Count; i++)
                 {
-                    WeldanoItem obj = new WeldanoItem();
-                    obj = ((WeldanoItem)cmbratelist.Items[i]);
+                    AmisysItem obj = new AmisysItem();
+                    obj = ((AmisysItem)cmbratelist.Items[i]);
                     if (obj.Value == ObjInvoice.RateListId__IM_RateListId)
                     {
                         cmbratelist.Text = obj.Text;
@@ -489,7 +489,7 @@ namespace ABM_6.Forms.Invoice
                 }
 
                 // If nothing is selected, this cast throws, and the catch reports it.
-                Int64 salesAccountId = ((WeldanoItem)cmbSales.SelectedItem).Value;
+                Int64 salesAccountId = ((AmisysItem)cmbSales.SelectedItem).Value;
                 List<ABM6_Invoice.Defination.Invoice> objInvoiceList = new List<ABM6_Invoice.Defination.Invoice>();
                 // A blank or non-numeric invoice number throws here, before any save.
                 int InwNo__Im_InvNo = int.Parse(txtInvNo.Text.ToString());
@@ -768,13 +768,13 @@ namespace ABM_6.Forms.Invoice
 
                 // DMFactor is passed to the report as text and defaults to "20".
                 DMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
-                List<WeldanoItem> objrecon11 = new List<WeldanoItem>();
+                List<AmisysItem> objrecon11 = new List<AmisysItem>();
 
-                objrecon11.Add(new WeldanoItem("HeaderVisible", 0, Withaddress, 0));
-                objrecon11.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));  //ids
-                objrecon11.Add(new WeldanoItem("strIds2", 0, Ids, 0));  //ids
-                objrecon11.Add(new WeldanoItem("DMFactor", 0, DMFactor, 0));
-                objrecon11.Add(new WeldanoItem("FooterName", 0, FooterName, 0));
+                objrecon11.Add(new AmisysItem("HeaderVisible", 0, Withaddress, 0));
+                objrecon11.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));  //ids
+                objrecon11.Add(new AmisysItem("strIds2", 0, Ids, 0));  //ids
+                objrecon11.Add(new AmisysItem("DMFactor", 0, DMFactor, 0));
+                objrecon11.Add(new AmisysItem("FooterName", 0, FooterName, 0));
 
                 _FrmPViewer.ParameterList = objrecon11;
                 _FrmPViewer.Show();
@@ -792,13 +792,13 @@ namespace ABM_6.Forms.Invoice
                 string DMFactor;
 
                 DMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
-                List<WeldanoItem> objrecon11 = new List<WeldanoItem>();
+                List<AmisysItem> objrecon11 = new List<AmisysItem>();
 
-                objrecon11.Add(new WeldanoItem("HeaderVisible", 0, Withaddress, 0));
-                objrecon11.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));  //ids
-                objrecon11.Add(new WeldanoItem("strIds2", 0, Ids, 0));  //ids
-                objrecon11.Add(new WeldanoItem("DMFactor", 0, DMFactor, 0));
-                objrecon11.Add(new WeldanoItem("FooterName", 0, FooterName, 0));
+                objrecon11.Add(new AmisysItem("HeaderVisible", 0, Withaddress, 0));
+                objrecon11.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));  //ids
+                objrecon11.Add(new AmisysItem("strIds2", 0, Ids, 0));  //ids
+                objrecon11.Add(new AmisysItem("DMFactor", 0, DMFactor, 0));
+                objrecon11.Add(new AmisysItem("FooterName", 0, FooterName, 0));
 
                 _FrmPViewer.ParameterList = objrecon11;
                 _FrmPViewer.Show();
@@ -815,13 +815,13 @@ namespace ABM_6.Forms.Invoice
                 }
 
                 DMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
-                objrecon11 = new List<WeldanoItem>();
+                objrecon11 = new List<AmisysItem>();
 
-                objrecon11.Add(new WeldanoItem("HeaderVisible", 0, Withaddress, 0));
-                objrecon11.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));  //ids
-                objrecon11.Add(new WeldanoItem("strIds2", 0, Ids, 0));  //ids
-                objrecon11.Add(new WeldanoItem("DMFactor", 0, DMFactor, 0));
-                objrecon11.Add(new WeldanoItem("FooterName", 0, FooterName, 0));
+                objrecon11.Add(new AmisysItem("HeaderVisible", 0, Withaddress, 0));
+                objrecon11.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));  //ids
+                objrecon11.Add(new AmisysItem("strIds2", 0, Ids, 0));  //ids
+                objrecon11.Add(new AmisysItem("DMFactor", 0, DMFactor, 0));
+                objrecon11.Add(new AmisysItem("FooterName", 0, FooterName, 0));
 
                 _FrmPViewer.ParameterList = objrecon11;
                 _FrmPViewer.Show();
@@ -878,16 +878,16 @@ namespace ABM_6.Forms.Invoice
 
             // Challans read MaxCounter1 from the ChallanList section, not the invoice section.
             DMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
-            List<WeldanoItem> objrecon11 = new List<WeldanoItem>();
+            List<AmisysItem> objrecon11 = new List<AmisysItem>();
 
-            objrecon11.Add(new WeldanoItem("HeaderVisible", 0, Withaddress, 0));
+            objrecon11.Add(new AmisysItem("HeaderVisible", 0, Withaddress, 0));
 
             
 
-            objrecon11.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            objrecon11.Add(new WeldanoItem("DMFactor", 0, DMFactor, 0));
-            objrecon11.Add(new WeldanoItem("Header", 0, HeaderName, 0));
-            objrecon11.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
+            objrecon11.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            objrecon11.Add(new AmisysItem("DMFactor", 0, DMFactor, 0));
+            objrecon11.Add(new AmisysItem("Header", 0, HeaderName, 0));
+            objrecon11.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
 
 
             _FrmPViewer.ParameterList = objrecon11;

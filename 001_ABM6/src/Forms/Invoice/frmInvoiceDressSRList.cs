@@ -120,7 +120,7 @@ namespace ABM_6.Forms.Invoice
                         {
                             i = l;
                         }
-                        cmbCashCredit.Items.Add(new WeldanoItem(LstCampany[l].Name__AM_AccName.ToString(), LstCampany[l].Id__AM_AccId));
+                        cmbCashCredit.Items.Add(new AmisysItem(LstCampany[l].Name__AM_AccName.ToString(), LstCampany[l].Id__AM_AccId));
                     }
                     cmbCashCredit.Text = cmbCashCredit.Items[i].ToString();
                 }
@@ -262,7 +262,7 @@ namespace ABM_6.Forms.Invoice
                 // taken only when a real user is selected.
                 if (CmbUser.Text != "User")
                 {
-                    ObjInvoiceFilter.UserId = ((WeldanoItem)CmbUser.SelectedItem).Value;
+                    ObjInvoiceFilter.UserId = ((AmisysItem)CmbUser.SelectedItem).Value;
                 }
                 else
                 {
@@ -1089,12 +1089,12 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 CmbUser.Items.Clear();
-                CmbUser.Items.Add(new WeldanoItem("User", 0));
+                CmbUser.Items.Add(new AmisysItem("User", 0));
                 if (Program.lstUser.Count > 0)
                 {
                     for (int l = 0; l < Program.lstUser.Count; l++)
                     {
-                        CmbUser.Items.Add(new WeldanoItem(Program.lstUser[l].User__UM_User.ToString(), Program.lstUser[l].ID__UM_Id));
+                        CmbUser.Items.Add(new AmisysItem(Program.lstUser[l].User__UM_User.ToString(), Program.lstUser[l].ID__UM_Id));
                     }
                 }
                 CmbUser.Text = CmbUser.Items[0].ToString();
@@ -1323,7 +1323,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string stxt = txtTransport.Text.ToString();
-                WeldanoItem objitem;
+                AmisysItem objitem;
                 frmList objList = new frmList();
                 objList.strKeyCode = "Transport";
                 objList.Text = "Transport";
@@ -1335,12 +1335,12 @@ namespace ABM_6.Forms.Invoice
 
                 List<Keyword> clkeyword = new List<Keyword>();
                 clkeyword = Program.ObjKeywordDL.FillList(12);
-                List<Weldano.WeldanoItem> Lst;
-                Lst = new List<WeldanoItem>();
+                List<Weldano.AmisysItem> Lst;
+                Lst = new List<AmisysItem>();
 
                 for (int p = 0; p < clkeyword.Count; p++)
                 {
-                    Lst.Add(new WeldanoItem(clkeyword[p].KeyValue__Z_KeyValue, clkeyword[p].GrpNo__Z_GrpNo));
+                    Lst.Add(new AmisysItem(clkeyword[p].KeyValue__Z_KeyValue, clkeyword[p].GrpNo__Z_GrpNo));
                 }
 
                 objList.Myitems = Lst;
@@ -1646,7 +1646,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                WeldanoItem objitem;
+                AmisysItem objitem;
 
                 frmList objList = new frmList();
                 objList.strKeyCode = "City";
@@ -1660,12 +1660,12 @@ namespace ABM_6.Forms.Invoice
 
                 List<Keyword> clkeyword = new List<Keyword>();
                 clkeyword = Program.ObjKeywordDL.FillList(2);
-                List<Weldano.WeldanoItem> Lst;
-                Lst = new List<WeldanoItem>();
+                List<Weldano.AmisysItem> Lst;
+                Lst = new List<AmisysItem>();
 
                 for (int p = 0; p < clkeyword.Count; p++)
                 {
-                    Lst.Add(new WeldanoItem(clkeyword[p].KeyValue__Z_KeyValue, clkeyword[p].GrpNo__Z_GrpNo));
+                    Lst.Add(new AmisysItem(clkeyword[p].KeyValue__Z_KeyValue, clkeyword[p].GrpNo__Z_GrpNo));
                 }
 
                 objList.Myitems = Lst;
@@ -2157,12 +2157,12 @@ namespace ABM_6.Forms.Invoice
                 string maxcntr;
                 // MaxCounter1 defaults to "20" and is passed to the report as DMFactor.
                 maxcntr = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesReturnList", "MaxCounter1", "20");
-                List<WeldanoItem> Lst = new List<WeldanoItem>();
-                Lst.Add(new WeldanoItem("HeaderVisible", 0, cWithAddress, 0));
-                Lst.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                Lst.Add(new WeldanoItem("strIds2", 0, strIds1, 0));
-                Lst.Add(new WeldanoItem("DMFactor", 0, maxcntr, 0));
-                Lst.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                List<AmisysItem> Lst = new List<AmisysItem>();
+                Lst.Add(new AmisysItem("HeaderVisible", 0, cWithAddress, 0));
+                Lst.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                Lst.Add(new AmisysItem("strIds2", 0, strIds1, 0));
+                Lst.Add(new AmisysItem("DMFactor", 0, maxcntr, 0));
+                Lst.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                 reportViewer1.ParameterList = Lst;
                     
                 reportViewer1.Show();
@@ -2177,12 +2177,12 @@ namespace ABM_6.Forms.Invoice
                 }
                 string maxcntr;
                 maxcntr = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesReturnList", "MaxCounter1", "20");
-                List<WeldanoItem> Lst = new List<WeldanoItem>();
-                Lst.Add(new WeldanoItem("HeaderVisible", 0, cWithAddress, 0));
-                Lst.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                Lst.Add(new WeldanoItem("strIds2", 0, strIds1, 0));
-                Lst.Add(new WeldanoItem("DMFactor", 0, maxcntr, 0));
-                Lst.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                List<AmisysItem> Lst = new List<AmisysItem>();
+                Lst.Add(new AmisysItem("HeaderVisible", 0, cWithAddress, 0));
+                Lst.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                Lst.Add(new AmisysItem("strIds2", 0, strIds1, 0));
+                Lst.Add(new AmisysItem("DMFactor", 0, maxcntr, 0));
+                Lst.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                 reportViewer1.ParameterList = Lst;
                 reportViewer1.Show();
 
@@ -2197,12 +2197,12 @@ namespace ABM_6.Forms.Invoice
                     reportViewer1.DirectPrint = "T";
                 }
                 maxcntr = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesReturnList", "MaxCounter1", "20");
-                Lst = new List<WeldanoItem>();
-                Lst.Add(new WeldanoItem("HeaderVisible", 0, cWithAddress, 0));
-                Lst.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                Lst.Add(new WeldanoItem("strIds2", 0, strIds1, 0));
-                Lst.Add(new WeldanoItem("DMFactor", 0, maxcntr, 0));
-                Lst.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                Lst = new List<AmisysItem>();
+                Lst.Add(new AmisysItem("HeaderVisible", 0, cWithAddress, 0));
+                Lst.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                Lst.Add(new AmisysItem("strIds2", 0, strIds1, 0));
+                Lst.Add(new AmisysItem("DMFactor", 0, maxcntr, 0));
+                Lst.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                 reportViewer1.ParameterList = Lst;
                 reportViewer1.Show();
 
@@ -2279,7 +2279,7 @@ namespace ABM_6.Forms.Invoice
 
 
                     rptViewer ObjrptViewer = new rptViewer();
-                    List<WeldanoItem> Lst = new List<WeldanoItem>();
+                    List<AmisysItem> Lst = new List<AmisysItem>();
 
 
                     
@@ -2287,9 +2287,9 @@ namespace ABM_6.Forms.Invoice
                     {
                         ObjrptViewer.ReportName = strListReportName;
                         ObjrptViewer.ReportPath = Program.oGlobal.RptPath;
-                        Lst.Add(new WeldanoItem("HeaderVisible", 0, strWithAddress, 0));
-                        Lst.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                        Lst.Add(new WeldanoItem("PymtDaysFlag", 0, strPaymentDaysFlag, 0));
+                        Lst.Add(new AmisysItem("HeaderVisible", 0, strWithAddress, 0));
+                        Lst.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                        Lst.Add(new AmisysItem("PymtDaysFlag", 0, strPaymentDaysFlag, 0));
                         string strReportChoice = "";
                         strReportChoice = Program.ObjAccountDL.GetIds(Program.oGlobal.GrpBank.ToString() + "," + Program.oGlobal.GrpCash.ToString());
 
@@ -2400,10 +2400,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 string maxcntr;
                 maxcntr = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesReturnList", "MaxCounter1", "20");
-                List<WeldanoItem> Lst = new List<WeldanoItem>();
-                Lst.Add(new WeldanoItem("HeaderVisible", 0, cWithAddress, 0));
-                Lst.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                Lst.Add(new WeldanoItem("DMFactor", 0, maxcntr, 0));
+                List<AmisysItem> Lst = new List<AmisysItem>();
+                Lst.Add(new AmisysItem("HeaderVisible", 0, cWithAddress, 0));
+                Lst.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                Lst.Add(new AmisysItem("DMFactor", 0, maxcntr, 0));
                 reportViewer1.ParameterList = Lst;
                 reportViewer1.intid = intIds;
                 reportViewer1.Rptid = intIds1;
@@ -2419,10 +2419,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 string maxcntr;
                 maxcntr = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesReturnList", "MaxCounter1", "20");
-                List<WeldanoItem> Lst = new List<WeldanoItem>();
-                Lst.Add(new WeldanoItem("HeaderVisible", 0, cWithAddress, 0));
-                Lst.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                Lst.Add(new WeldanoItem("DMFactor", 0, maxcntr, 0));
+                List<AmisysItem> Lst = new List<AmisysItem>();
+                Lst.Add(new AmisysItem("HeaderVisible", 0, cWithAddress, 0));
+                Lst.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                Lst.Add(new AmisysItem("DMFactor", 0, maxcntr, 0));
                 reportViewer1.ParameterList = Lst;
                 reportViewer1.intid = intIds;
                 long[] intid = new long[1];
@@ -2439,10 +2439,10 @@ namespace ABM_6.Forms.Invoice
                     reportViewer1.DirectPrint = "T";
                 }
                 maxcntr = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesReturnList", "MaxCounter1", "20");
-                Lst = new List<WeldanoItem>();
-                Lst.Add(new WeldanoItem("HeaderVisible", 0, cWithAddress, 0));
-                Lst.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                Lst.Add(new WeldanoItem("DMFactor", 0, maxcntr, 0));
+                Lst = new List<AmisysItem>();
+                Lst.Add(new AmisysItem("HeaderVisible", 0, cWithAddress, 0));
+                Lst.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                Lst.Add(new AmisysItem("DMFactor", 0, maxcntr, 0));
                 reportViewer1.ParameterList = Lst;
                 reportViewer1.intid = intIds;
                 long[] intid1 = new long[itemType.Length - 1];

@@ -46,11 +46,11 @@ namespace ABM_6.Forms.Invoice
                 // value.
                 lstKeyword = Program.ObjKeywordDL.FillList(1);
 
-                List<WeldanoItem> lstItems = new List<WeldanoItem>();
+                List<AmisysItem> lstItems = new List<AmisysItem>();
 
                 for (int intRow = 0; intRow < lstKeyword.Count; intRow++)
                 {
-                    lstItems.Add(new WeldanoItem(lstKeyword[intRow].KeyValue__Z_KeyValue, lstKeyword[intRow].Id__Z_Id));
+                    lstItems.Add(new AmisysItem(lstKeyword[intRow].KeyValue__Z_KeyValue, lstKeyword[intRow].Id__Z_Id));
                 }
 
                 alstTrasport.Items = lstItems;
@@ -73,7 +73,7 @@ namespace ABM_6.Forms.Invoice
                 itemlist = Program.ObjItemDL.ComboItemGroup();
                 cmbGroup.Items.Clear();
                 // "---All---" carries id 0 and is always the first entry.
-                cmbGroup.Items.Add(new WeldanoItem("---All---", 0));
+                cmbGroup.Items.Add(new AmisysItem("---All---", 0));
 
                 // With no groups loaded, only "---All---" is present and the combo text is left as
                 // it was.
@@ -81,7 +81,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     for (int intRow = 0; intRow < itemlist.Count; intRow++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(itemlist[intRow].Name__IM_ItemName.ToString(), itemlist[intRow].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(itemlist[intRow].Name__IM_ItemName.ToString(), itemlist[intRow].Id__IM_ItemId));
 
                         if (itemlist[intRow].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
@@ -159,11 +159,11 @@ namespace ABM_6.Forms.Invoice
                 // The list is built from keyword list 1 but is not assigned to any control here.
                 lstKeyword = Program.ObjKeywordDL.FillList(1);
 
-                List<WeldanoItem> lstItems = new List<WeldanoItem>();
+                List<AmisysItem> lstItems = new List<AmisysItem>();
 
                 for (int intRow = 0; intRow < lstKeyword.Count; intRow++)
                 {
-                    lstItems.Add(new WeldanoItem(lstKeyword[intRow].KeyValue__Z_KeyValue, lstKeyword[intRow].Id__Z_Id));
+                    lstItems.Add(new AmisysItem(lstKeyword[intRow].KeyValue__Z_KeyValue, lstKeyword[intRow].Id__Z_Id));
                 }
             }
 
@@ -555,7 +555,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     for (int intRow = 0; intRow < lstUnit.Count; intRow++)
                     {
-                        cmbUnit.Items.Add(new WeldanoItem(lstUnit[intRow].Unit__UM_Unit.ToString(),lstUnit[intRow].UnitID__UM_Id));
+                        cmbUnit.Items.Add(new AmisysItem(lstUnit[intRow].Unit__UM_Unit.ToString(),lstUnit[intRow].UnitID__UM_Id));
                     }
 
                     cmbUnit.Text = cmbUnit.Items[0].ToString();
@@ -584,13 +584,13 @@ namespace ABM_6.Forms.Invoice
                  cmbGoDown.Items.Clear();
                  // "----" with id 0 is always added first, so Items[0] exists even when no godowns
                  // are returned.
-                 cmbGoDown.Items.Add(new WeldanoItem("----", 0));
+                 cmbGoDown.Items.Add(new AmisysItem("----", 0));
 
                  if (lstGodown.Count > 0)
                  {
                      for (int intRow = 0; intRow < lstGodown.Count; intRow++)
                      {
-                         cmbGoDown.Items.Add(new WeldanoItem(lstGodown[intRow].Name__GM_Name.ToString(), lstGodown[intRow].Id__GM_Id));
+                         cmbGoDown.Items.Add(new AmisysItem(lstGodown[intRow].Name__GM_Name.ToString(), lstGodown[intRow].Id__GM_Id));
                      }
                  }
 
@@ -679,8 +679,8 @@ namespace ABM_6.Forms.Invoice
                             // back into a row index by subtracting one.
                             this.dataGridView1[0, intRow].Value = intRow + 1;
 
-                            WeldanoItem objItem;
-                            objItem = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem objItem;
+                            objItem = (AmisysItem)cmbGroup.SelectedItem;
 
                             this.dataGridView1[1, intRow].Value = alstItem.SelGroupId.ToString(); ;
                             this.dataGridView1[2, intRow].Value = alstItem.SelGroup.ToString();
@@ -779,8 +779,8 @@ namespace ABM_6.Forms.Invoice
 
                             this.dataGridView1[0, intRow].Value = intRow + 1;
 
-                            WeldanoItem objItem;
-                            objItem = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem objItem;
+                            objItem = (AmisysItem)cmbGroup.SelectedItem;
 
                             this.dataGridView1[1, intRow].Value = alstItem.SelGroupId.ToString(); ;
                             this.dataGridView1[2, intRow].Value = alstItem.SelGroup.ToString();
@@ -816,8 +816,8 @@ namespace ABM_6.Forms.Invoice
                         {
                             this.dataGridView1[0, intRow].Value = intRow + 1;
 
-                            WeldanoItem objItem;
-                            objItem = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem objItem;
+                            objItem = (AmisysItem)cmbGroup.SelectedItem;
                             // In this branch the group comes from cmbGroup's selected item rather
                             // than from the item list. SelectedItem must not be null.
                             this.dataGridView1[1, intRow].Value = objItem.Value.ToString();

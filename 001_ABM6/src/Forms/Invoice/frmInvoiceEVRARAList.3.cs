@@ -524,12 +524,12 @@ namespace ABM_6.Forms.Invoice
                 //Combo For User
                 CmbUser.Items.Clear();
                 // Entry 0 is a "User" placeholder with id 0, and it is shown as the initial text.
-                CmbUser.Items.Add(new WeldanoItem("User", 0));
+                CmbUser.Items.Add(new AmisysItem("User", 0));
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), (long)Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new AmisysItem(Program.lstUser[i].User__UM_User.ToString(), (long)Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 CmbUser.Text = CmbUser.Items[0].ToString();
@@ -719,7 +719,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string description = txtTransport.Text.ToString();
-                WeldanoItem selItem;
+                AmisysItem selItem;
                 frmList ofrmlist = new frmList();
                 ofrmlist.strKeyCode = "Transport";
                 ofrmlist.Text = "Transport";
@@ -731,10 +731,10 @@ namespace ABM_6.Forms.Invoice
                 // Group 12 is the same number passed as intKeyNo, so the picker and its items come
                 // from one keyword group.
                 KeyVal = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> li = new List<WeldanoItem>();
+                List<AmisysItem> li = new List<AmisysItem>();
                 for (int i = 0; i < KeyVal.Count; i++)
                 {
-                    li.Add(new WeldanoItem(KeyVal[i].KeyValue__Z_KeyValue, (long)KeyVal[i].GrpNo__Z_GrpNo));
+                    li.Add(new AmisysItem(KeyVal[i].KeyValue__Z_KeyValue, (long)KeyVal[i].GrpNo__Z_GrpNo));
                 }
                 ofrmlist.Myitems = li;
                 ofrmlist.X_Axis = gbWork.Location.X + 225;

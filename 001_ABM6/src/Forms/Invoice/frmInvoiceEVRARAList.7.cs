@@ -131,16 +131,16 @@ namespace ABM_6.Forms.Invoice
             // section.
             string strMax = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
 
-            List<WeldanoItem> objParameters = new List<WeldanoItem>();
-            objParameters.Add(new WeldanoItem("HeaderVisible", 0, HeaderFlag, 0));
-            objParameters.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            objParameters.Add(new WeldanoItem("DMFactor", 0, strMax, 0));
-            objParameters.Add(new WeldanoItem("Header", 0, strHeader, 0));
-            objParameters.Add(new WeldanoItem("strIds1", 0, strID1, 0));
-            objParameters.Add(new WeldanoItem("CustAdd", 0, chkcustomer, 0));
-            objParameters.Add(new WeldanoItem("Insurance", 0, strInsurance, 0));
-            objParameters.Add(new WeldanoItem("Self", 0, chkself, 0));
-            objParameters.Add(new WeldanoItem("WithRate", 0, Rate, 0));
+            List<AmisysItem> objParameters = new List<AmisysItem>();
+            objParameters.Add(new AmisysItem("HeaderVisible", 0, HeaderFlag, 0));
+            objParameters.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            objParameters.Add(new AmisysItem("DMFactor", 0, strMax, 0));
+            objParameters.Add(new AmisysItem("Header", 0, strHeader, 0));
+            objParameters.Add(new AmisysItem("strIds1", 0, strID1, 0));
+            objParameters.Add(new AmisysItem("CustAdd", 0, chkcustomer, 0));
+            objParameters.Add(new AmisysItem("Insurance", 0, strInsurance, 0));
+            objParameters.Add(new AmisysItem("Self", 0, chkself, 0));
+            objParameters.Add(new AmisysItem("WithRate", 0, Rate, 0));
             objrptViewer.ParameterList = objParameters;
             objrptViewer.Show();
         }
@@ -205,14 +205,14 @@ namespace ABM_6.Forms.Invoice
 
                 string strMax = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter", "20");
 
-                List<WeldanoItem> objParameters = new List<WeldanoItem>();
-                objParameters.Add(new WeldanoItem("HeaderVisible", 0, HeaderFlag, 0));
-                objParameters.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                objParameters.Add(new WeldanoItem("DMFactor", 0, strMax, 0));
+                List<AmisysItem> objParameters = new List<AmisysItem>();
+                objParameters.Add(new AmisysItem("HeaderVisible", 0, HeaderFlag, 0));
+                objParameters.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                objParameters.Add(new AmisysItem("DMFactor", 0, strMax, 0));
                 // The combo text itself is passed as the report header, so renaming a combo entry
                 // changes the printed title.
-                objParameters.Add(new WeldanoItem("Header", 0, cmbPrintList.Text, 0));
-                objParameters.Add(new WeldanoItem("strIds1", 0, strID1, 0));
+                objParameters.Add(new AmisysItem("Header", 0, cmbPrintList.Text, 0));
+                objParameters.Add(new AmisysItem("strIds1", 0, strID1, 0));
                 objrptViewer.ParameterList = objParameters;
                 objrptViewer.Show();
 
@@ -326,12 +326,12 @@ namespace ABM_6.Forms.Invoice
 
             string strMax =  ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
 
-            List<WeldanoItem> objParameters = new List<WeldanoItem>();
-            objParameters.Add(new WeldanoItem("HeaderVisible", 0, HeaderFlag, 0));
-            objParameters.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            objParameters.Add(new WeldanoItem("DMFactor", 0, strMax, 0));
-            objParameters.Add(new WeldanoItem("strIds1", 0, strID1, 0));
-            objParameters.Add(new WeldanoItem("strIds2", 0, strChoice1, 0));
+            List<AmisysItem> objParameters = new List<AmisysItem>();
+            objParameters.Add(new AmisysItem("HeaderVisible", 0, HeaderFlag, 0));
+            objParameters.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            objParameters.Add(new AmisysItem("DMFactor", 0, strMax, 0));
+            objParameters.Add(new AmisysItem("strIds1", 0, strID1, 0));
+            objParameters.Add(new AmisysItem("strIds2", 0, strChoice1, 0));
 
 
             objrptViewer.ParameterList = objParameters;

@@ -139,12 +139,12 @@ namespace ABM_6.Forms.Invoice
                 this.cmbratelist.Items.Clear();
                 List<ABM6_Account.Account> LstObjAccount = new List<ABM6_Account.Account>();
                 LstObjAccount = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.RateListAcc.ToString(), "", "", "");
-                this.cmbratelist.Items.Add(new Weldano.WeldanoItem("------", 0));
+                this.cmbratelist.Items.Add(new Weldano.AmisysItem("------", 0));
                 if (LstObjAccount.Count > 0)
                 {
                     for (int i = 0; i < LstObjAccount.Count; i++)
                     {
-                        this.cmbratelist.Items.Add(new Weldano.WeldanoItem(LstObjAccount[i].Name__AM_AccName.ToString(), LstObjAccount[i].Id__AM_AccId));
+                        this.cmbratelist.Items.Add(new Weldano.AmisysItem(LstObjAccount[i].Name__AM_AccName.ToString(), LstObjAccount[i].Id__AM_AccId));
                     }
                 }
                 this.cmbratelist.Text = this.cmbratelist.Items[0].ToString();
@@ -270,8 +270,8 @@ namespace ABM_6.Forms.Invoice
                         // selects the "------" placeholder that fill_comboRateList puts first.
                         for (int i = 0; i < this.cmbratelist.Items.Count; i++)
                         {
-                            Weldano.WeldanoItem item = new Weldano.WeldanoItem();
-                            item = (Weldano.WeldanoItem) this.cmbratelist.Items[i];
+                            Weldano.AmisysItem item = new Weldano.AmisysItem();
+                            item = (Weldano.AmisysItem) this.cmbratelist.Items[i];
                             if (item.Value == rateListId)
                             {
                                 this.cmbratelist.Text = item.Text;
@@ -319,7 +319,7 @@ namespace ABM_6.Forms.Invoice
                         {
                             index = i;
                         }
-                        this.cmbSales.Items.Add(new Weldano.WeldanoItem(LstAccount[i].Name__AM_AccName.ToString(), LstAccount[i].Id__AM_AccId, LstAccount[i].AccDetails.ContactPerson1__AD_CtPerson1, 0.0));
+                        this.cmbSales.Items.Add(new Weldano.AmisysItem(LstAccount[i].Name__AM_AccName.ToString(), LstAccount[i].Id__AM_AccId, LstAccount[i].AccDetails.ContactPerson1__AD_CtPerson1, 0.0));
                         i++;
                     }
                     this.cmbSales.Text = this.cmbSales.Items[index].ToString();
@@ -366,12 +366,12 @@ namespace ABM_6.Forms.Invoice
                 List<ABM6_Item.ItemGroup> LstItemGroup = new List<ABM6_Item.ItemGroup>();
                 LstItemGroup = Program.ObjItemDL.ComboItemGroup();
                 this.cmbGroup.Items.Clear();
-                this.cmbGroup.Items.Add(new Weldano.WeldanoItem("--ALL--", 0));
+                this.cmbGroup.Items.Add(new Weldano.AmisysItem("--ALL--", 0));
                 if (LstItemGroup.Count > 0)
                 {
                     for (int i = 0; i < LstItemGroup.Count; i++)
                     {
-                        this.cmbGroup.Items.Add(new Weldano.WeldanoItem(LstItemGroup[i].Name__IM_ItemName.ToString(), LstItemGroup[i].Id__IM_ItemId));
+                        this.cmbGroup.Items.Add(new Weldano.AmisysItem(LstItemGroup[i].Name__IM_ItemName.ToString(), LstItemGroup[i].Id__IM_ItemId));
                         if (LstItemGroup[i].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
                             // i + 1 is used because "--ALL--" takes position 0.

@@ -66,8 +66,8 @@ namespace ABM_6.Forms.Invoice
                 // nothing matches, the combo text is left as it was.
                 for (int i = 0; i < cmbSales.Items.Count; i++)
                 {
-                    WeldanoItem objItem = new WeldanoItem();
-                    objItem = (WeldanoItem)cmbSales.Items[i];
+                    AmisysItem objItem = new AmisysItem();
+                    objItem = (AmisysItem)cmbSales.Items[i];
                     if (objItem.Value == ObjInvoice.SalesAccId__IM_SalesAccId)
                     {
                         cmbSales.Text = objItem.Text;
@@ -76,8 +76,8 @@ namespace ABM_6.Forms.Invoice
 
                 for (int i = 0; i < cmbratelist.Items.Count; i++)
                 {
-                    WeldanoItem objItem = new WeldanoItem();
-                    objItem = (WeldanoItem)cmbratelist.Items[i];
+                    AmisysItem objItem = new AmisysItem();
+                    objItem = (AmisysItem)cmbratelist.Items[i];
                     if (objItem.Value == ObjInvoice.RateListId__IM_RateListId)
                     {
                         cmbratelist.Text = objItem.Text;
@@ -282,7 +282,7 @@ namespace ABM_6.Forms.Invoice
                     return;
                 } 
 
-                long SalesAccId = ((WeldanoItem)cmbSales.SelectedItem).Value;
+                long SalesAccId = ((AmisysItem)cmbSales.SelectedItem).Value;
                 // The rate-difference and goods-return accounts are treated as not being a sales
                 // account. The user must confirm before the save goes ahead.
                 if (SalesAccId == Program.oGlobal.RateDiffAcc | SalesAccId == Program.oGlobal.GoodsReturnAcc)
@@ -558,12 +558,12 @@ namespace ABM_6.Forms.Invoice
                     }
                     string MaxCounter1 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
 
-                    var ML = new List<WeldanoItem>();
-                    ML.Add(new WeldanoItem("HeaderVisible", 0L, HeaderVisible, 0));
-                    ML.Add(new WeldanoItem("strIds1", 0L, StrRefIds, 0));
-                    ML.Add(new WeldanoItem("strIds2", 0L, Ids, 0));
-                    ML.Add(new WeldanoItem("DMFactor", 0L, MaxCounter1, 0));
-                    ML.Add(new WeldanoItem("FooterName", 0L, Program.CmpName, 0));
+                    var ML = new List<AmisysItem>();
+                    ML.Add(new AmisysItem("HeaderVisible", 0L, HeaderVisible, 0));
+                    ML.Add(new AmisysItem("strIds1", 0L, StrRefIds, 0));
+                    ML.Add(new AmisysItem("strIds2", 0L, Ids, 0));
+                    ML.Add(new AmisysItem("DMFactor", 0L, MaxCounter1, 0));
+                    ML.Add(new AmisysItem("FooterName", 0L, Program.CmpName, 0));
 
                     o.ParameterList = ML;
                     o.Show();
@@ -577,12 +577,12 @@ namespace ABM_6.Forms.Invoice
                     }
                     string MaxCounter1 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
 
-                    var ML = new List<WeldanoItem>();
-                    ML.Add(new WeldanoItem("HeaderVisible", 0L, HeaderVisible, 0));
-                    ML.Add(new WeldanoItem("strIds1", 0L, StrRefIds, 0));
-                    ML.Add(new WeldanoItem("strIds2", 0L, Ids, 0));
-                    ML.Add(new WeldanoItem("DMFactor", 0L, MaxCounter1, 0));
-                    ML.Add(new WeldanoItem("FooterName", 0L, Program.CmpName, 0));
+                    var ML = new List<AmisysItem>();
+                    ML.Add(new AmisysItem("HeaderVisible", 0L, HeaderVisible, 0));
+                    ML.Add(new AmisysItem("strIds1", 0L, StrRefIds, 0));
+                    ML.Add(new AmisysItem("strIds2", 0L, Ids, 0));
+                    ML.Add(new AmisysItem("DMFactor", 0L, MaxCounter1, 0));
+                    ML.Add(new AmisysItem("FooterName", 0L, Program.CmpName, 0));
 
                     o.ParameterList = ML;
                     o.Show();
@@ -597,12 +597,12 @@ namespace ABM_6.Forms.Invoice
                     MaxCounter1 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
 
 
-                     ML = new List<WeldanoItem>();
-                    ML.Add(new WeldanoItem("HeaderVisible", 0L, HeaderVisible, 0));
-                    ML.Add(new WeldanoItem("strIds1", 0L, StrRefIds, 0));
-                    ML.Add(new WeldanoItem("strIds2", 0L, Ids, 0));
-                    ML.Add(new WeldanoItem("DMFactor", 0L, MaxCounter1, 0));
-                    ML.Add(new WeldanoItem("FooterName", 0L, Program.CmpName, 0));
+                     ML = new List<AmisysItem>();
+                    ML.Add(new AmisysItem("HeaderVisible", 0L, HeaderVisible, 0));
+                    ML.Add(new AmisysItem("strIds1", 0L, StrRefIds, 0));
+                    ML.Add(new AmisysItem("strIds2", 0L, Ids, 0));
+                    ML.Add(new AmisysItem("DMFactor", 0L, MaxCounter1, 0));
+                    ML.Add(new AmisysItem("FooterName", 0L, Program.CmpName, 0));
 
                     o.ParameterList = ML;
 
@@ -664,14 +664,14 @@ namespace ABM_6.Forms.Invoice
             }
 
             string ChallanMaxCounter1 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
-            var ML = new List<WeldanoItem>();
+            var ML = new List<AmisysItem>();
 
-            ML.Add(new WeldanoItem("HeaderVisible", 0L, HeaderVisible, 0));
-            ML.Add(new WeldanoItem("FooterName", 0L, Program.CmpName, 0));
-            ML.Add(new WeldanoItem("DMFactor", 0L, ChallanMaxCounter1, 0));
-            ML.Add(new WeldanoItem("Header", 0L, AOption, 0));
-            ML.Add(new WeldanoItem("strIds1", 0L, StrRefIds, 0));
-            ML.Add(new WeldanoItem("WithRate", 0L, WithRate, 0));
+            ML.Add(new AmisysItem("HeaderVisible", 0L, HeaderVisible, 0));
+            ML.Add(new AmisysItem("FooterName", 0L, Program.CmpName, 0));
+            ML.Add(new AmisysItem("DMFactor", 0L, ChallanMaxCounter1, 0));
+            ML.Add(new AmisysItem("Header", 0L, AOption, 0));
+            ML.Add(new AmisysItem("strIds1", 0L, StrRefIds, 0));
+            ML.Add(new AmisysItem("WithRate", 0L, WithRate, 0));
 
             o.ParameterList = ML;
             o.Show();

@@ -139,7 +139,7 @@ namespace ABM_6.Forms.Invoice
                 lstGroup = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.GrpSales.ToString(), "", "", "");
                 // The "---All---" entry carries value 0, and Fill_InviceGridView passes that on as
                 // SalesId.
-                cmbsales.Items.Add(new Weldano.WeldanoItem("---All---", 0));
+                cmbsales.Items.Add(new Weldano.AmisysItem("---All---", 0));
                 if (lstGroup.Count > 0)
                 {
                     for (int i = 0; i < lstGroup.Count; i++)
@@ -150,7 +150,7 @@ namespace ABM_6.Forms.Invoice
                         {
                             saleid = i;
                         }
-                        cmbsales.Items.Add(new Weldano.WeldanoItem(lstGroup[i].Name__AM_AccName.ToString(), lstGroup[i].Id__AM_AccId, lstGroup[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
+                        cmbsales.Items.Add(new Weldano.AmisysItem(lstGroup[i].Name__AM_AccName.ToString(), lstGroup[i].Id__AM_AccId, lstGroup[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
 
                     }
 
@@ -399,7 +399,7 @@ namespace ABM_6.Forms.Invoice
                 // The text "User" means no user is chosen, which is sent as UserId 0.
                 if (CmbUser.Text != "User")
                 {
-                    ObjInvoiceFilter.UserId = ((WeldanoItem)CmbUser.SelectedItem).Value;
+                    ObjInvoiceFilter.UserId = ((AmisysItem)CmbUser.SelectedItem).Value;
                 }
                 else
                 {
@@ -633,7 +633,7 @@ namespace ABM_6.Forms.Invoice
                 // With nothing selected, SalesId keeps whatever the last fill set.
                 if (cmbsales.SelectedItem != null)
                 {
-                    ObjInvoiceFilter.SalesId = Convert.ToInt64(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                    ObjInvoiceFilter.SalesId = Convert.ToInt64(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 }
 
                 if (txtTransport.Text.Length > 0)
@@ -838,7 +838,7 @@ namespace ABM_6.Forms.Invoice
                         strRecordType[i] = strRecordType[i].Substring(strRecordType[i].IndexOf(',') + 1, strRecordType[i].Length - strRecType.Length - 1);
                         strRecTypeNew = strRecordType[i];
                        
-                        cmbInvoiceType.Items.Add(new Weldano.WeldanoItem(strRecType, 0, strRecordType[i], 0));
+                        cmbInvoiceType.Items.Add(new Weldano.AmisysItem(strRecType, 0, strRecordType[i], 0));
 
                     }
                     // This needs at least one entry, or Items[0] throws.

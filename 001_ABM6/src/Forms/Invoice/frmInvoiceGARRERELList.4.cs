@@ -276,7 +276,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string bFind = txtTransport.Text.ToString();
-                WeldanoItem abItem;
+                AmisysItem abItem;
                 frmList ab = new frmList();
                 ab.strKeyCode = "Transport";
                 ab.Text = "Transport";
@@ -291,10 +291,10 @@ namespace ABM_6.Forms.Invoice
                 // The list number must match intKeyNo 12 set above, so the picker shows transport
                 // keywords.
                 MyItems = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> MyList = new List<WeldanoItem>();
+                List<AmisysItem> MyList = new List<AmisysItem>();
                 for (int i = 0; i < MyItems.Count; i++)
                 {
-                    MyList.Add(new WeldanoItem(MyItems[i].KeyValue__Z_KeyValue, MyItems[i].GrpNo__Z_GrpNo));
+                    MyList.Add(new AmisysItem(MyItems[i].KeyValue__Z_KeyValue, MyItems[i].GrpNo__Z_GrpNo));
                 }
                 ab.Myitems = MyList;
                 ab.X_Axis = gbWork.Location.X + 225;
@@ -597,38 +597,38 @@ namespace ABM_6.Forms.Invoice
 
                 rptViewer objRptViewer = new rptViewer();
 
-                List<WeldanoItem> LiParameter = new List<WeldanoItem>();
+                List<AmisysItem> LiParameter = new List<AmisysItem>();
                 if (strIdList.Length > 0)
                 {
                     objRptViewer.ReportName = rptfileName;
                     objRptViewer.ReportPath = Program.oGlobal.RptPath;
-                    LiParameter.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0.0));
-                    LiParameter.Add(new WeldanoItem("strIds1", 0, strIdList.ToString(), 0.0));
-                    LiParameter.Add(new WeldanoItem("PymtDaysFlag", 0, pymtFlag, 0.0));
-                    LiParameter.Add(new WeldanoItem("OrderBy", 0, orderBy, 0.0));
-                    LiParameter.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0.0));
-                    LiParameter.Add(new WeldanoItem("Header", 0, Header, 0.0));
+                    LiParameter.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0.0));
+                    LiParameter.Add(new AmisysItem("strIds1", 0, strIdList.ToString(), 0.0));
+                    LiParameter.Add(new AmisysItem("PymtDaysFlag", 0, pymtFlag, 0.0));
+                    LiParameter.Add(new AmisysItem("OrderBy", 0, orderBy, 0.0));
+                    LiParameter.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0.0));
+                    LiParameter.Add(new AmisysItem("Header", 0, Header, 0.0));
                     // Todate is passed as yyyy-MM-dd, which is independent of culture, unlike the
                     // Header text.
                     string ToDt = amPeriod.ToDate.ToString("yyyy-MM-dd");
-                    LiParameter.Add(new WeldanoItem("Todate", 0, ToDt.ToString(), 0.0));
+                    LiParameter.Add(new AmisysItem("Todate", 0, ToDt.ToString(), 0.0));
 
                     // HeaderName is fixed at "CUSTOMER DUE LIST" whichever report is chosen.
                     string headname = "CUSTOMER DUE LIST";
-                    LiParameter.Add(new WeldanoItem("HeaderName", 0, headname, 0.0));
+                    LiParameter.Add(new AmisysItem("HeaderName", 0, headname, 0.0));
                     string strBankIds = "";
                     // Account ids under the bank and cash groups are fetched as one comma-joined
                     // group list. The report gets both these ids and the raw group numbers.
                     strBankIds = Program.ObjAccountDL.GetIds(Program.oGlobal.GrpBank.ToString() + "," + Program.oGlobal.GrpCash.ToString() );
 
-                    LiParameter.Add(new WeldanoItem("BankAccIds", 0,strBankIds, 0.0));
+                    LiParameter.Add(new AmisysItem("BankAccIds", 0,strBankIds, 0.0));
 
-                    LiParameter.Add(new WeldanoItem("CommIds", 0,Program.oGlobal.CommissionAcc.ToString(), 0.0));
-                    LiParameter.Add(new WeldanoItem("BankId", 0, Program.oGlobal.GrpBank.ToString(), 0.0));
-                    LiParameter.Add(new WeldanoItem("CashId", 0, Program.oGlobal.GrpCash.ToString(), 0.0));
-                    LiParameter.Add(new WeldanoItem("DiscId", 0, Program.oGlobal.ReceiptDiscAcc.ToString(), 0.0));
-                    LiParameter.Add(new WeldanoItem("GRId", 0, Program.oGlobal.GoodsReturnAcc.ToString(), 0.0));
-                    LiParameter.Add(new WeldanoItem("RDId", 0, Program.oGlobal.RateDiffAcc.ToString(), 0.0));
+                    LiParameter.Add(new AmisysItem("CommIds", 0,Program.oGlobal.CommissionAcc.ToString(), 0.0));
+                    LiParameter.Add(new AmisysItem("BankId", 0, Program.oGlobal.GrpBank.ToString(), 0.0));
+                    LiParameter.Add(new AmisysItem("CashId", 0, Program.oGlobal.GrpCash.ToString(), 0.0));
+                    LiParameter.Add(new AmisysItem("DiscId", 0, Program.oGlobal.ReceiptDiscAcc.ToString(), 0.0));
+                    LiParameter.Add(new AmisysItem("GRId", 0, Program.oGlobal.GoodsReturnAcc.ToString(), 0.0));
+                    LiParameter.Add(new AmisysItem("RDId", 0, Program.oGlobal.RateDiffAcc.ToString(), 0.0));
 
                     objRptViewer.ParameterList = LiParameter;
                     objRptViewer.Show();
@@ -640,10 +640,10 @@ namespace ABM_6.Forms.Invoice
                     objRptViewer = new rptViewer();
                     objRptViewer.ReportName = rptfileName2;
                     objRptViewer.ReportPath = Program.oGlobal.RptPath;
-                    LiParameter = new List<WeldanoItem>();
-                    LiParameter.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0.0));
-                    LiParameter.Add(new WeldanoItem("strIds1", 0, strRefIdList.ToString(), 0.0));
-                    LiParameter.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0.0));
+                    LiParameter = new List<AmisysItem>();
+                    LiParameter.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0.0));
+                    LiParameter.Add(new AmisysItem("strIds1", 0, strRefIdList.ToString(), 0.0));
+                    LiParameter.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0.0));
 
                     objRptViewer.ParameterList = LiParameter;
                     objRptViewer.Show();
@@ -747,14 +747,14 @@ namespace ABM_6.Forms.Invoice
 
 
                 objRptViewer.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> LiParameter = new List<WeldanoItem>();
-                LiParameter.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0.0));
-                LiParameter.Add(new WeldanoItem("strIds1", 0, strRefIdList.ToString(), 0.0));
-                LiParameter.Add(new WeldanoItem("PymtDaysFlag", 0, pymtFlag, 0.0));
+                List<AmisysItem> LiParameter = new List<AmisysItem>();
+                LiParameter.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0.0));
+                LiParameter.Add(new AmisysItem("strIds1", 0, strRefIdList.ToString(), 0.0));
+                LiParameter.Add(new AmisysItem("PymtDaysFlag", 0, pymtFlag, 0.0));
                 // The order is fixed to "D" here, and cmbOrderBy is ignored.
-                LiParameter.Add(new WeldanoItem("OrderBy", 0, "D", 0.0));
-                LiParameter.Add(new WeldanoItem("CurrentYear", 0,Program.CurrentYear, 0.0));
-                LiParameter.Add(new WeldanoItem("Header", 0, Header, 0.0));
+                LiParameter.Add(new AmisysItem("OrderBy", 0, "D", 0.0));
+                LiParameter.Add(new AmisysItem("CurrentYear", 0,Program.CurrentYear, 0.0));
+                LiParameter.Add(new AmisysItem("Header", 0, Header, 0.0));
                 objRptViewer.ParameterList = LiParameter;
                 objRptViewer.intid = ItemIdList;
                 objRptViewer.intRefid = refItemIdList;
@@ -976,15 +976,15 @@ namespace ABM_6.Forms.Invoice
 
 
                 objRptViewer.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> LiParameter = new List<WeldanoItem>();
-                LiParameter.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0.0));
-                LiParameter.Add(new WeldanoItem("strIds1", 0, strIdList.ToString(), 0.0));
-                LiParameter.Add(new WeldanoItem("PymtDaysFlag", 0, pymtFlag, 0.0));
-                LiParameter.Add(new WeldanoItem("Header", 0, Header, 0.0));
-                LiParameter.Add(new WeldanoItem("OrderBy", 0, "D", 0.0));
+                List<AmisysItem> LiParameter = new List<AmisysItem>();
+                LiParameter.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0.0));
+                LiParameter.Add(new AmisysItem("strIds1", 0, strIdList.ToString(), 0.0));
+                LiParameter.Add(new AmisysItem("PymtDaysFlag", 0, pymtFlag, 0.0));
+                LiParameter.Add(new AmisysItem("Header", 0, Header, 0.0));
+                LiParameter.Add(new AmisysItem("OrderBy", 0, "D", 0.0));
 
                 string headname = "CUSTOMER DUE LIST";
-                LiParameter.Add(new WeldanoItem("HeaderName", 0, headname, 0.0));
+                LiParameter.Add(new AmisysItem("HeaderName", 0, headname, 0.0));
                 objRptViewer.ParameterList = LiParameter;
                 objRptViewer.Show();
                 chkSelectAll.Checked = false;

@@ -74,7 +74,7 @@ namespace ABM_6.Forms.Invoice
                 }
                 // Choosing the rate-difference or goods-return account counts as "no sales
                 // account". The user may still confirm and save.
-                long sattacid = ((WeldanoItem)cmbSales.SelectedItem).Value;
+                long sattacid = ((AmisysItem)cmbSales.SelectedItem).Value;
                 if (sattacid == Program.oGlobal.RateDiffAcc || sattacid == Program.oGlobal.GoodsReturnAcc)
                 {
                     DialogResult dialogResult = MessageBox.Show("You are Not Selected SalesAccount. You Want To Save this Record", "Question", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question);
@@ -325,11 +325,11 @@ namespace ABM_6.Forms.Invoice
                 // Reads MaxCounter1 under ChallanList, with default 20. Print__DelivaryChallan
                 // reads MaxCounter instead.
                 string DMFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
-                List<WeldanoItem> ILst = new List<WeldanoItem>();
-                ILst.Add(new WeldanoItem("HeaderVisible", 0L, isStockDisplay, 0D));
-                ILst.Add(new WeldanoItem("DMFactor", 0L, DMFactor, 0D));
-                ILst.Add(new WeldanoItem("Header", 0L, "D E L I V E R Y  C H A L L A N", 0D));
-                ILst.Add(new WeldanoItem("FooterName", 0L, Program.CmpName, 0D));
+                List<AmisysItem> ILst = new List<AmisysItem>();
+                ILst.Add(new AmisysItem("HeaderVisible", 0L, isStockDisplay, 0D));
+                ILst.Add(new AmisysItem("DMFactor", 0L, DMFactor, 0D));
+                ILst.Add(new AmisysItem("Header", 0L, "D E L I V E R Y  C H A L L A N", 0D));
+                ILst.Add(new AmisysItem("FooterName", 0L, Program.CmpName, 0D));
 
                 frmrpt.ParameterList = ILst;
                 frmrpt.intid = IntId;
@@ -357,12 +357,12 @@ namespace ABM_6.Forms.Invoice
                 frmrpt.DirectPrint = "T";
             }
             string DMFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter", "20");
-            List<WeldanoItem> ILst = new List<WeldanoItem>();
-            ILst.Add(new WeldanoItem("HeaderVisible", 0L, "Y", 0D));
-            ILst.Add(new WeldanoItem("FooterName", 0L, Program.CmpName, 0D));
-            ILst.Add(new WeldanoItem("DMFactor", 0L, DMFactor, 0D));
-            ILst.Add(new WeldanoItem("Header", 0L, "Delivery Challan", 0D));
-            ILst.Add(new WeldanoItem("strIds1", 0L, strids, 0D));
+            List<AmisysItem> ILst = new List<AmisysItem>();
+            ILst.Add(new AmisysItem("HeaderVisible", 0L, "Y", 0D));
+            ILst.Add(new AmisysItem("FooterName", 0L, Program.CmpName, 0D));
+            ILst.Add(new AmisysItem("DMFactor", 0L, DMFactor, 0D));
+            ILst.Add(new AmisysItem("Header", 0L, "Delivery Challan", 0D));
+            ILst.Add(new AmisysItem("strIds1", 0L, strids, 0D));
             frmrpt.ParameterList = ILst;
             frmrpt.Show();
         }

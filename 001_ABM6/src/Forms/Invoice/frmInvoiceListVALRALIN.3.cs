@@ -255,8 +255,8 @@ namespace ABM_6.Forms.Invoice
                     {
                         // The combo item's Text gives the copy label, such as Original. Text2
                         // gives the report file name without its ".rpt" extension.
-                        Originaldup = ((Weldano.WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
-                        ReportName = ((Weldano.WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        Originaldup = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        ReportName = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
                 }
                 else
@@ -539,13 +539,13 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 CmbUser.Items.Clear();
-                CmbUser.Items.Add(new WeldanoItem("User", 0));
+                CmbUser.Items.Add(new AmisysItem("User", 0));
 
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 // Entry 0 is the "User" placeholder with id 0, so the combo always opens on the
@@ -840,7 +840,7 @@ namespace ABM_6.Forms.Invoice
             {
                 String val = txtTransport.Text.ToString();
 
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
 
                 frmList f = new frmList();
 
@@ -860,10 +860,10 @@ namespace ABM_6.Forms.Invoice
                 // form.
                 lstKeyword = Program.ObjKeywordDL.FillList(12);
 
-                List<WeldanoItem> MyItems = new List<WeldanoItem>();
+                List<AmisysItem> MyItems = new List<AmisysItem>();
                 for (int i = 0; i < lstKeyword.Count; i++)
                 {
-                    MyItems.Add(new WeldanoItem(lstKeyword[i].KeyValue__Z_KeyValue, (long)lstKeyword[i].GrpNo__Z_GrpNo));
+                    MyItems.Add(new AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue, (long)lstKeyword[i].GrpNo__Z_GrpNo));
                 }
 
                 f.Myitems = MyItems;

@@ -208,7 +208,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                WeldanoItem selItem;
+                AmisysItem selItem;
                 MDI.frmList objFrmList = new MDI.frmList();
                 objFrmList.strKeyCode = "City";
                 objFrmList.Text = "City";
@@ -223,10 +223,10 @@ namespace ABM_6.Forms.Invoice
                 // Group 2 here has to match intKeyNo above, so the picker lists the same keyword
                 // group it was opened for.
                 lstcity = Program.ObjKeywordDL.FillList(2L);
-                List<WeldanoItem> items = new List<WeldanoItem>();
+                List<AmisysItem> items = new List<AmisysItem>();
                 for (int i = 0; i < lstcity.Count; i++)
                 {
-                    items.Add(new WeldanoItem(lstcity[i].KeyValue__Z_KeyValue, (long)lstcity[i].GrpNo__Z_GrpNo));
+                    items.Add(new AmisysItem(lstcity[i].KeyValue__Z_KeyValue, (long)lstcity[i].GrpNo__Z_GrpNo));
                 }
                 objFrmList.Myitems = items;
                 objFrmList.X_Axis = this.gbWork.Location.X + 710;
@@ -339,8 +339,8 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        Originaldup = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
-                        ReportName = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        ReportName = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
                 }
                 else
@@ -550,8 +550,8 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        Originaldup = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
-                        ReportName = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        ReportName = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
                 }
                 else

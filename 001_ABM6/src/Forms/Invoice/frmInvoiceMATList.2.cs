@@ -437,24 +437,24 @@ namespace ABM_6.Forms.Invoice
 
                 ABM_6.Reports.Master.rptViewer rpt = new Reports.Master.rptViewer();
 
-                List<Weldano.WeldanoItem> p = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> p = new List<Weldano.AmisysItem>();
 
                 // The normal-invoice report opens only when the id list is longer than one
                 // character, so a single one-digit id would not open it. Reference rows use a
                 // Length > 0 test instead.
                 if (resultId.Length > 1)
                 {
-                    p.Add(new Weldano.WeldanoItem("HeaderVisible", 0, strHeader, 0));
-                    p.Add(new Weldano.WeldanoItem("strIds1", 0, resultId, 0));
-                    p.Add(new Weldano.WeldanoItem("PymtDaysFlag", 0, strPymt, 0));
-                    p.Add(new Weldano.WeldanoItem("OrderBy", 0, "D", 0));
-                    p.Add(new Weldano.WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                    p.Add(new Weldano.WeldanoItem("Header", 0, strBetweenDate, 0));
+                    p.Add(new Weldano.AmisysItem("HeaderVisible", 0, strHeader, 0));
+                    p.Add(new Weldano.AmisysItem("strIds1", 0, resultId, 0));
+                    p.Add(new Weldano.AmisysItem("PymtDaysFlag", 0, strPymt, 0));
+                    p.Add(new Weldano.AmisysItem("OrderBy", 0, "D", 0));
+                    p.Add(new Weldano.AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    p.Add(new Weldano.AmisysItem("Header", 0, strBetweenDate, 0));
                     string sDate=ToDate.ToString("yyyy-MM-dd");
-                    p.Add(new Weldano.WeldanoItem("Todate", 0, sDate.ToString(), 0));
+                    p.Add(new Weldano.AmisysItem("Todate", 0, sDate.ToString(), 0));
                     // HeaderName is always "CUSTOMER DUE LIST", whichever report was chosen.
                     string Headername = "CUSTOMER DUE LIST";
-                    p.Add(new Weldano.WeldanoItem("HeaderName", 0, Headername, 0));
+                    p.Add(new Weldano.AmisysItem("HeaderName", 0, Headername, 0));
 
                     string strBankAccIds = "";
                     // Looks up the account ids under the bank and cash groups, passing both group
@@ -463,13 +463,13 @@ namespace ABM_6.Forms.Invoice
                     // rate-difference account ids.
                     strBankAccIds = Program.ObjAccountDL.GetIds(Program.oGlobal.GrpBank.ToString() + "," + Program.oGlobal.GrpCash.ToString());
 
-                    p.Add(new Weldano.WeldanoItem("BankAccIds", 0, strBankAccIds, 0));
-                    p.Add(new Weldano.WeldanoItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString(), 0));
-                    p.Add(new Weldano.WeldanoItem("BankId", 0, Program.oGlobal.GrpBank.ToString(), 0));
-                    p.Add(new Weldano.WeldanoItem("CashId", 0, Program.oGlobal.GrpCash.ToString(), 0));
-                    p.Add(new Weldano.WeldanoItem("DiscId", 0, Program.oGlobal.ReceiptDiscAcc.ToString(), 0));
-                    p.Add(new Weldano.WeldanoItem("GRId", 0, Program.oGlobal.GoodsReturnAcc.ToString(), 0));
-                    p.Add(new Weldano.WeldanoItem("RDId", 0, Program.oGlobal.RateDiffAcc.ToString(), 0));
+                    p.Add(new Weldano.AmisysItem("BankAccIds", 0, strBankAccIds, 0));
+                    p.Add(new Weldano.AmisysItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString(), 0));
+                    p.Add(new Weldano.AmisysItem("BankId", 0, Program.oGlobal.GrpBank.ToString(), 0));
+                    p.Add(new Weldano.AmisysItem("CashId", 0, Program.oGlobal.GrpCash.ToString(), 0));
+                    p.Add(new Weldano.AmisysItem("DiscId", 0, Program.oGlobal.ReceiptDiscAcc.ToString(), 0));
+                    p.Add(new Weldano.AmisysItem("GRId", 0, Program.oGlobal.GoodsReturnAcc.ToString(), 0));
+                    p.Add(new Weldano.AmisysItem("RDId", 0, Program.oGlobal.RateDiffAcc.ToString(), 0));
 
                     rpt.ReportName = StReportName;
                     rpt.ReportPath = Program.oGlobal.RptPath;
@@ -486,10 +486,10 @@ namespace ABM_6.Forms.Invoice
                     rpt.ReportName = StReportName1;
                     rpt.ReportPath = Program.oGlobal.RptPath;
 
-                    p = new List<Weldano.WeldanoItem>();
-                    p.Add(new Weldano.WeldanoItem("HeaderVisible", 0, strHeader, 0));
-                    p.Add(new Weldano.WeldanoItem("strIds1", 0, strIdRef, 0));
-                    p.Add(new Weldano.WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    p = new List<Weldano.AmisysItem>();
+                    p.Add(new Weldano.AmisysItem("HeaderVisible", 0, strHeader, 0));
+                    p.Add(new Weldano.AmisysItem("strIds1", 0, strIdRef, 0));
+                    p.Add(new Weldano.AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
                     rpt.ParameterList = p;
 
                     rpt.Show();
@@ -627,16 +627,16 @@ namespace ABM_6.Forms.Invoice
 
                 rpt.ReportPath = Program.oGlobal.RptPath;
 
-                List<Weldano.WeldanoItem> p = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> p = new List<Weldano.AmisysItem>();
 
-                p.Add(new Weldano.WeldanoItem("HeaderVisible", 0, strHeader, 0));
+                p.Add(new Weldano.AmisysItem("HeaderVisible", 0, strHeader, 0));
                 // strIds1 is given the reference-id list here. The normal ids reach the viewer
                 // only through intid.
-                p.Add(new Weldano.WeldanoItem("strIds1", 0, strIdRef, 0));
-                p.Add(new Weldano.WeldanoItem("PymtDaysFlag", 0, strPymt, 0));
-                p.Add(new Weldano.WeldanoItem("OrderBy", 0, "D", 0));
-                p.Add(new Weldano.WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                p.Add(new Weldano.WeldanoItem("Header", 0, strBetweenDate, 0));
+                p.Add(new Weldano.AmisysItem("strIds1", 0, strIdRef, 0));
+                p.Add(new Weldano.AmisysItem("PymtDaysFlag", 0, strPymt, 0));
+                p.Add(new Weldano.AmisysItem("OrderBy", 0, "D", 0));
+                p.Add(new Weldano.AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                p.Add(new Weldano.AmisysItem("Header", 0, strBetweenDate, 0));
                 rpt.ParameterList = p;
                 // The arrays have Rows.Count - 1 slots, and only the first rowCountM and rowCountR
                 // entries are filled. The rest stay 0.
@@ -899,15 +899,15 @@ namespace ABM_6.Forms.Invoice
 
                 rpt.ReportPath = Program.oGlobal.RptPath;
 
-                List<Weldano.WeldanoItem> p = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> p = new List<Weldano.AmisysItem>();
 
-                p.Add(new Weldano.WeldanoItem("HeaderVisible", 0, strHeader, 0));
-                p.Add(new Weldano.WeldanoItem("strIds1", 0, resultId, 0));
-                p.Add(new Weldano.WeldanoItem("PymtDaysFlag", 0, strPymt, 0));
-                p.Add(new Weldano.WeldanoItem("Header", 0, strAdd1, 0));
-                p.Add(new Weldano.WeldanoItem("OrderBy", 0, "D", 0));
+                p.Add(new Weldano.AmisysItem("HeaderVisible", 0, strHeader, 0));
+                p.Add(new Weldano.AmisysItem("strIds1", 0, resultId, 0));
+                p.Add(new Weldano.AmisysItem("PymtDaysFlag", 0, strPymt, 0));
+                p.Add(new Weldano.AmisysItem("Header", 0, strAdd1, 0));
+                p.Add(new Weldano.AmisysItem("OrderBy", 0, "D", 0));
                 string Headername = "CUSTOMER DUE LIST";
-                p.Add(new Weldano.WeldanoItem("HeaderName", 0, Headername, 0));
+                p.Add(new Weldano.AmisysItem("HeaderName", 0, Headername, 0));
                 rpt.ParameterList = p;
                 rpt.Show();
 

@@ -104,14 +104,14 @@ namespace ABM_6.Forms.Invoice
                         // missing. It is passed to the report as text.
                         string _DMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "MaxCounter1", "20");
 
-                        List<WeldanoItem> ParamList = new List<WeldanoItem>();
-                        ParamList.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                        ParamList.Add(new WeldanoItem("strIds1", 0, strIds, 0));
+                        List<AmisysItem> ParamList = new List<AmisysItem>();
+                        ParamList.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                        ParamList.Add(new AmisysItem("strIds1", 0, strIds, 0));
                         // strIds1 holds the ticked grid ids. strIds2 holds the ids returned by the
                         // type dialog.
-                        ParamList.Add(new WeldanoItem("strIds2", 0, strIds1, 0));  //=========invoice ID
-                        ParamList.Add(new WeldanoItem("DMFactor", 0, _DMFactor, 0));
-                        ParamList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                        ParamList.Add(new AmisysItem("strIds2", 0, strIds1, 0));  //=========invoice ID
+                        ParamList.Add(new AmisysItem("DMFactor", 0, _DMFactor, 0));
+                        ParamList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                         fForm.ParameterList = ParamList;
                         fForm.Show();
                     }
@@ -123,12 +123,12 @@ namespace ABM_6.Forms.Invoice
 
                         string _DMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "MaxCounter1", "20");
 
-                        List<WeldanoItem> ParamList = new List<WeldanoItem>();
-                        ParamList.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                        ParamList.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                        ParamList.Add(new WeldanoItem("strIds2", 0, strIds1, 0));  //=========invoice ID
-                        ParamList.Add(new WeldanoItem("DMFactor", 0, _DMFactor, 0));
-                        ParamList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                        List<AmisysItem> ParamList = new List<AmisysItem>();
+                        ParamList.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                        ParamList.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                        ParamList.Add(new AmisysItem("strIds2", 0, strIds1, 0));  //=========invoice ID
+                        ParamList.Add(new AmisysItem("DMFactor", 0, _DMFactor, 0));
+                        ParamList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                         fForm.ParameterList = ParamList;
                         fForm.Show();
                         //------first end
@@ -139,12 +139,12 @@ namespace ABM_6.Forms.Invoice
 
                         _DMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "MaxCounter1", "20");
 
-                        ParamList = new List<WeldanoItem>();
-                        ParamList.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                        ParamList.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                        ParamList.Add(new WeldanoItem("strIds2", 0, strIds1, 0));  //=========invoice ID
-                        ParamList.Add(new WeldanoItem("DMFactor", 0, _DMFactor, 0));
-                        ParamList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                        ParamList = new List<AmisysItem>();
+                        ParamList.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                        ParamList.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                        ParamList.Add(new AmisysItem("strIds2", 0, strIds1, 0));  //=========invoice ID
+                        ParamList.Add(new AmisysItem("DMFactor", 0, _DMFactor, 0));
+                        ParamList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                         fForm.ParameterList = ParamList;
                         fForm.Show();
                     }
@@ -235,11 +235,11 @@ namespace ABM_6.Forms.Invoice
                 // SalesInvoiceList.
                 string _DMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
 
-                List<WeldanoItem> ParamList = new List<WeldanoItem>();
-                ParamList.Add(new WeldanoItem("HeaderVisible", 0, headervisible, 0));
-                ParamList.Add(new WeldanoItem("DMFactor", 0, _DMFactor, 0));
-                ParamList.Add(new WeldanoItem("Header", 0, cmbPrintList.Text, 0));
-                ParamList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                List<AmisysItem> ParamList = new List<AmisysItem>();
+                ParamList.Add(new AmisysItem("HeaderVisible", 0, headervisible, 0));
+                ParamList.Add(new AmisysItem("DMFactor", 0, _DMFactor, 0));
+                ParamList.Add(new AmisysItem("Header", 0, cmbPrintList.Text, 0));
+                ParamList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                 fForm.ParameterList = ParamList;
                 fForm.intid = arrChalIds;
                 fForm.Rptid = RptId;
@@ -387,14 +387,14 @@ namespace ABM_6.Forms.Invoice
 
                 string _DMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
 
-                List<WeldanoItem> ParamList = new List<WeldanoItem>();
+                List<AmisysItem> ParamList = new List<AmisysItem>();
 
-                ParamList.Add(new WeldanoItem("HeaderVisible", 0, headervisible, 0));
-                ParamList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                ParamList.Add(new AmisysItem("HeaderVisible", 0, headervisible, 0));
+                ParamList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
 
-                ParamList.Add(new WeldanoItem("DMFactor", 0, _DMFactor, 0));
-                ParamList.Add(new WeldanoItem("Header", 0, cmbPrintList.Text, 0));
-                ParamList.Add(new WeldanoItem("strIds1", 0, strIds, 0));
+                ParamList.Add(new AmisysItem("DMFactor", 0, _DMFactor, 0));
+                ParamList.Add(new AmisysItem("Header", 0, cmbPrintList.Text, 0));
+                ParamList.Add(new AmisysItem("strIds1", 0, strIds, 0));
 
                 fForm.ParameterList = ParamList;
                 fForm.Show();
@@ -519,14 +519,14 @@ namespace ABM_6.Forms.Invoice
 
                 string _DMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "MaxCounter1", "20");
 
-                List<WeldanoItem> ParamList = new List<WeldanoItem>();
+                List<AmisysItem> ParamList = new List<AmisysItem>();
 
-                ParamList.Add(new WeldanoItem("HeaderVisible", 0, headervisible, 0));
-                ParamList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                ParamList.Add(new AmisysItem("HeaderVisible", 0, headervisible, 0));
+                ParamList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
 
-                ParamList.Add(new WeldanoItem("DMFactor", 0, _DMFactor, 0));
-                ParamList.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                ParamList.Add(new WeldanoItem("strIds2", 0, strType, 0));
+                ParamList.Add(new AmisysItem("DMFactor", 0, _DMFactor, 0));
+                ParamList.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                ParamList.Add(new AmisysItem("strIds2", 0, strType, 0));
 
                 fForm.ParameterList = ParamList;
                 fForm.Show();

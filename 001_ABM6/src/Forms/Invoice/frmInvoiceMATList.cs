@@ -266,8 +266,8 @@ public partial class frmInvoiceMATList : Form
                     {
                         // Text holds the copy type passed to the print routine, and Text2 holds
                         // the report file name without its ".rpt" extension.
-                        Originaldup = ((Weldano.WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
-                        rptName = ((Weldano.WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        Originaldup = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        rptName = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
                 }
                 else
@@ -544,13 +544,13 @@ public partial class frmInvoiceMATList : Form
             try
             {
                 CmbUser.Items.Clear();
-                CmbUser.Items.Add(new WeldanoItem("User", 0));
+                CmbUser.Items.Add(new AmisysItem("User", 0));
 
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 CmbUser.Text = CmbUser.Items[0].ToString();
@@ -842,10 +842,10 @@ public partial class frmInvoiceMATList : Form
                 List<Keyword> lstKeyword = new List<Keyword>();
                 // Keyword group 12 supplies the transport names offered in the lookup.
                 lstKeyword = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> lstItem = new List<WeldanoItem>();
+                List<AmisysItem> lstItem = new List<AmisysItem>();
                 for (int i = 0; i < lstKeyword.Count; i++)
                 {
-                    lstItem.Add(new WeldanoItem(lstKeyword[i].KeyValue__Z_KeyValue, (long)lstKeyword[i].GrpNo__Z_GrpNo));
+                    lstItem.Add(new AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue, (long)lstKeyword[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = lstItem;
                 frm.X_Axis = gbWork.Location.X + 225;
@@ -855,7 +855,7 @@ public partial class frmInvoiceMATList : Form
                 if (e.KeyCode == Keys.Return) frm.EnterKeyPressed = true;
                 else frm.EnterKeyPressed = false;
                 frm.ShowDialog();
-                WeldanoItem item4 = frm.SelItem;
+                AmisysItem item4 = frm.SelItem;
                 // The lookup is assumed to always return an item; a null selection throws here and
                 // is reported by the catch block.
                 txtTransport.Text = item4.Text;

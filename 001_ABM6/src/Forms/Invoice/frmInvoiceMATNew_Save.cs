@@ -61,7 +61,7 @@ namespace ABM_6.Forms.Invoice
                     System.Windows.Forms.MessageBox.Show("Record No is  Already Exist", "Warning", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                     txtInvNo.Focus(); return;
                 }
-                long SalesAccId = (cmbSales.SelectedItem as WeldanoItem).Value;
+                long SalesAccId = (cmbSales.SelectedItem as AmisysItem).Value;
                 // The rate-difference and goods-return accounts are allowed, but only after the
                 // user confirms.
                 if (SalesAccId == Program.oGlobal.RateDiffAcc || SalesAccId == Program.oGlobal.GoodsReturnAcc)

@@ -184,10 +184,10 @@ namespace ABM_6.Forms.Invoice
                  // DMFactor is read from MaxCounter1 in the DBSalesInvoiceList section and
                  // defaults to "20" when the key is absent.
                  string dmFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
-                 List<WeldanoItem> pl = new List<WeldanoItem>();
-                 pl.Add(new WeldanoItem("HeaderVisible", 0, Printheder, 0));
-                 pl.Add(new WeldanoItem("DMFactor", 0, dmFactor, 0));
-                 pl.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                 List<AmisysItem> pl = new List<AmisysItem>();
+                 pl.Add(new AmisysItem("HeaderVisible", 0, Printheder, 0));
+                 pl.Add(new AmisysItem("DMFactor", 0, dmFactor, 0));
+                 pl.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                  frminvoice.ParameterList = pl;
                  frminvoice.intid = intids;
                  frminvoice.Rptid = vid;
@@ -201,10 +201,10 @@ namespace ABM_6.Forms.Invoice
                      frminvoice.DirectPrint = "T";
                  }
                  string dmFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
-                 List<WeldanoItem> pl = new List<WeldanoItem>();
-                 pl.Add(new WeldanoItem("HeaderVisible", 0, Printheder, 0));
-                 pl.Add(new WeldanoItem("DMFactor", 0, dmFactor, 0));
-                 pl.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                 List<AmisysItem> pl = new List<AmisysItem>();
+                 pl.Add(new AmisysItem("HeaderVisible", 0, Printheder, 0));
+                 pl.Add(new AmisysItem("DMFactor", 0, dmFactor, 0));
+                 pl.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                  frminvoice.ParameterList = pl;
                  frminvoice.intid = intids;
                  //First Selected Invoice Will print in first report
@@ -223,10 +223,10 @@ namespace ABM_6.Forms.Invoice
                      frminvoice.DirectPrint = "T";
                  }
                  dmFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
-                 pl = new List<WeldanoItem>();
-                 pl.Add(new WeldanoItem("HeaderVisible", 0, Printheder, 0));
-                 pl.Add(new WeldanoItem("DMFactor", 0, dmFactor, 0));
-                 pl.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                 pl = new List<AmisysItem>();
+                 pl.Add(new AmisysItem("HeaderVisible", 0, Printheder, 0));
+                 pl.Add(new AmisysItem("DMFactor", 0, dmFactor, 0));
+                 pl.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                  frminvoice.ParameterList = pl;
                  frminvoice.intid = intids;
                  //Remaining Selected Invoices Will print in second report
@@ -318,12 +318,12 @@ namespace ABM_6.Forms.Invoice
                     frminvoice.DirectPrint = "T";
                 }
                 string dmFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
-                List<WeldanoItem> pl = new List<WeldanoItem>();
-                pl.Add(new WeldanoItem("HeaderVisible", 0, Printheder, 0));
-                pl.Add(new WeldanoItem("strIds1", 0, lintid, 0));
-                pl.Add(new WeldanoItem("strIds2", 0, Ids2, 0));
-                pl.Add(new WeldanoItem("DMFactor", 0, dmFactor, 0));
-                pl.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                List<AmisysItem> pl = new List<AmisysItem>();
+                pl.Add(new AmisysItem("HeaderVisible", 0, Printheder, 0));
+                pl.Add(new AmisysItem("strIds1", 0, lintid, 0));
+                pl.Add(new AmisysItem("strIds2", 0, Ids2, 0));
+                pl.Add(new AmisysItem("DMFactor", 0, dmFactor, 0));
+                pl.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                 frminvoice.ParameterList = pl;
                 frminvoice.Show();
             }
@@ -335,12 +335,12 @@ namespace ABM_6.Forms.Invoice
                     frminvoice.DirectPrint = "T";
                 }
                 string dmFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
-                List<WeldanoItem> pl = new List<WeldanoItem>();
-                pl.Add(new WeldanoItem("HeaderVisible", 0, Printheder, 0));
-                pl.Add(new WeldanoItem("strIds1", 0, lintid, 0));
-                pl.Add(new WeldanoItem("strIds2", 0, Ids2, 0));
-                pl.Add(new WeldanoItem("DMFactor", 0, dmFactor, 0));
-                pl.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                List<AmisysItem> pl = new List<AmisysItem>();
+                pl.Add(new AmisysItem("HeaderVisible", 0, Printheder, 0));
+                pl.Add(new AmisysItem("strIds1", 0, lintid, 0));
+                pl.Add(new AmisysItem("strIds2", 0, Ids2, 0));
+                pl.Add(new AmisysItem("DMFactor", 0, dmFactor, 0));
+                pl.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                 frminvoice.ParameterList = pl;
                 frminvoice.Show();
 
@@ -352,12 +352,12 @@ namespace ABM_6.Forms.Invoice
                     frminvoice.DirectPrint = "T";
                 }
                 dmFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
-                pl = new List<WeldanoItem>();
-                pl.Add(new WeldanoItem("HeaderVisible", 0, Printheder, 0));
-                pl.Add(new WeldanoItem("strIds1", 0, lintid, 0));
-                pl.Add(new WeldanoItem("strIds2", 0, Ids2, 0));
-                pl.Add(new WeldanoItem("DMFactor", 0, dmFactor, 0));
-                pl.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                pl = new List<AmisysItem>();
+                pl.Add(new AmisysItem("HeaderVisible", 0, Printheder, 0));
+                pl.Add(new AmisysItem("strIds1", 0, lintid, 0));
+                pl.Add(new AmisysItem("strIds2", 0, Ids2, 0));
+                pl.Add(new AmisysItem("DMFactor", 0, dmFactor, 0));
+                pl.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                 frminvoice.ParameterList = pl;
                 frminvoice.Show();
             }
@@ -446,12 +446,12 @@ namespace ABM_6.Forms.Invoice
             }
             // Challan prints read DMFactor from the ChallanList section, not DBSalesInvoiceList.
             string dmFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
-            List<WeldanoItem> pl = new List<WeldanoItem>();
-            pl.Add(new WeldanoItem("HeaderVisible", 0, Printheder, 0));
-            pl.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            pl.Add(new WeldanoItem("DMFactor", 0, dmFactor, 0));
-            pl.Add(new WeldanoItem("Header", 0, strHeader, 0));
-            pl.Add(new WeldanoItem("strIds1", 0, lintid, 0));
+            List<AmisysItem> pl = new List<AmisysItem>();
+            pl.Add(new AmisysItem("HeaderVisible", 0, Printheder, 0));
+            pl.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            pl.Add(new AmisysItem("DMFactor", 0, dmFactor, 0));
+            pl.Add(new AmisysItem("Header", 0, strHeader, 0));
+            pl.Add(new AmisysItem("strIds1", 0, lintid, 0));
             frmChallan.ParameterList = pl;
             frmChallan.Show();
         }
@@ -590,14 +590,14 @@ namespace ABM_6.Forms.Invoice
             }
             // This one reads the MaxCounter key, not MaxCounter1 as the other prints do.
             string dmFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter", "20");
-            List<WeldanoItem> pl = new List<WeldanoItem>();
-            pl.Add(new WeldanoItem("HeaderVisible", 0, Printheder, 0));
-            pl.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            pl.Add(new WeldanoItem("DMFactor", 0, dmFactor, 0));
+            List<AmisysItem> pl = new List<AmisysItem>();
+            pl.Add(new AmisysItem("HeaderVisible", 0, Printheder, 0));
+            pl.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            pl.Add(new AmisysItem("DMFactor", 0, dmFactor, 0));
             // The report header is the combo text itself, so renaming the combo entry changes the
             // printed heading.
-            pl.Add(new WeldanoItem("Header", 0, cmbPrintList.Text, 0));
-            pl.Add(new WeldanoItem("strIds1", 0, lintid, 0));
+            pl.Add(new AmisysItem("Header", 0, cmbPrintList.Text, 0));
+            pl.Add(new AmisysItem("strIds1", 0, lintid, 0));
             frmChallan.ParameterList = pl;
             frmChallan.Show();
         }
@@ -722,12 +722,12 @@ namespace ABM_6.Forms.Invoice
             }
 
             string dmFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
-            List<WeldanoItem> pl = new List<WeldanoItem>();
-            pl.Add(new WeldanoItem("HeaderVisible", 0, Printheder, 0));
-            pl.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            pl.Add(new WeldanoItem("DMFactor", 0, dmFactor, 0));
-            pl.Add(new WeldanoItem("strIds1", 0, strIds1, 0));
-            pl.Add(new WeldanoItem("strIds2", 0, strIds2, 0));
+            List<AmisysItem> pl = new List<AmisysItem>();
+            pl.Add(new AmisysItem("HeaderVisible", 0, Printheder, 0));
+            pl.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            pl.Add(new AmisysItem("DMFactor", 0, dmFactor, 0));
+            pl.Add(new AmisysItem("strIds1", 0, strIds1, 0));
+            pl.Add(new AmisysItem("strIds2", 0, strIds2, 0));
             frminvoice.ParameterList = pl;
             frminvoice.Show();
         }
@@ -1003,12 +1003,12 @@ namespace ABM_6.Forms.Invoice
                 frmChallan.DirectPrint = "T";
             }
             string dmFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
-            List<WeldanoItem> pl = new List<WeldanoItem>();
-            pl.Add(new WeldanoItem("HeaderVisible", 0, Printheder, 0));
-            pl.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            pl.Add(new WeldanoItem("DMFactor", 0, dmFactor, 0));
-            pl.Add(new WeldanoItem("Header", 0, strHeader, 0));
-            pl.Add(new WeldanoItem("strIds1", 0, lintid, 0));
+            List<AmisysItem> pl = new List<AmisysItem>();
+            pl.Add(new AmisysItem("HeaderVisible", 0, Printheder, 0));
+            pl.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            pl.Add(new AmisysItem("DMFactor", 0, dmFactor, 0));
+            pl.Add(new AmisysItem("Header", 0, strHeader, 0));
+            pl.Add(new AmisysItem("strIds1", 0, lintid, 0));
             frmChallan.ParameterList = pl;
             frmChallan.Show();
         }

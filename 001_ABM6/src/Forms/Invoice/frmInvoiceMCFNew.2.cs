@@ -110,8 +110,8 @@ namespace ABM_6.Forms.Invoice
                         // it was.
                         for (int iList = 0; iList < cmbratelist.Items.Count; iList++)
                         {
-                            Weldano.WeldanoItem ratelist = new Weldano.WeldanoItem();
-                            ratelist = (Weldano.WeldanoItem)cmbratelist.Items[iList];
+                            Weldano.AmisysItem ratelist = new Weldano.AmisysItem();
+                            ratelist = (Weldano.AmisysItem)cmbratelist.Items[iList];
                             if (ratelist.Value == Value)
                             {
                                 cmbratelist.Text = ratelist.Text;
@@ -136,12 +136,12 @@ namespace ABM_6.Forms.Invoice
                 List<ABM6_Item.Keyword> lstModel = new List<ABM6_Item.Keyword>();
                 lstModel = Program.ObjKeywordDL.FillList(2);
 
-                List<Weldano.WeldanoItem> objnew = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> objnew = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < lstModel.Count; i++)
                 {
                     // Delivery places come from keyword list 2. Each item uses the keyword text as
                     // its label and the keyword id as its value.
-                    objnew.Add(new Weldano.WeldanoItem(lstModel[i].KeyValue__Z_KeyValue, lstModel[i].Id__Z_Id));
+                    objnew.Add(new Weldano.AmisysItem(lstModel[i].KeyValue__Z_KeyValue, lstModel[i].Id__Z_Id));
                 }
                 this.alstDelivery.Items = objnew;
             }
@@ -176,7 +176,7 @@ namespace ABM_6.Forms.Invoice
                             // first account is selected.
                             ComboSelect = i;
                         }
-                        cmbSales.Items.Add(new Weldano.WeldanoItem(lstModel[i].Name__AM_AccName.ToString(), lstModel[i].Id__AM_AccId, lstModel[i].AccDetails.ContactPerson1__AD_CtPerson1,0));
+                        cmbSales.Items.Add(new Weldano.AmisysItem(lstModel[i].Name__AM_AccName.ToString(), lstModel[i].Id__AM_AccId, lstModel[i].AccDetails.ContactPerson1__AD_CtPerson1,0));
                     }
                     cmbSales.Text = cmbSales.Items[ComboSelect].ToString();
                 }
@@ -218,10 +218,10 @@ namespace ABM_6.Forms.Invoice
                 // list.
                 lstModel = Program.ObjKeywordDL.FillList(1);
 
-                List<Weldano.WeldanoItem> objnew = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> objnew = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < lstModel.Count; i++)
                 {
-                    objnew.Add(new Weldano.WeldanoItem(lstModel[i].KeyValue__Z_KeyValue, lstModel[i].Id__Z_Id));
+                    objnew.Add(new Weldano.AmisysItem(lstModel[i].KeyValue__Z_KeyValue, lstModel[i].Id__Z_Id));
                 }
                 this.alstTrasport.Items = objnew;
             }
@@ -242,12 +242,12 @@ namespace ABM_6.Forms.Invoice
                 cmbGroup.Items.Clear();
                 // "--ALL--" takes index 0 with value 0, so every group sits one place further on
                 // in the combo. That is why the loop selects Items[i+1].
-                cmbGroup.Items.Add(new Weldano.WeldanoItem("--ALL--",0));
+                cmbGroup.Items.Add(new Weldano.AmisysItem("--ALL--",0));
                 if (lstModel.Count > 0)
                 {
                     for (int i = 0; i < lstModel.Count; i++)
                     {
-                        cmbGroup.Items.Add(new Weldano.WeldanoItem(lstModel[i].Name__IM_ItemName.ToString(),lstModel[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new Weldano.AmisysItem(lstModel[i].Name__IM_ItemName.ToString(),lstModel[i].Id__IM_ItemId));
                         if(lstModel[i].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
                             cmbGroup.Text = cmbGroup.Items[i+1].ToString();
@@ -540,8 +540,8 @@ namespace ABM_6.Forms.Invoice
                     EditDirectFlag = "T";
                 for (int j = 0; j < cmbSales.Items.Count; j++)
                 {
-                    Weldano.WeldanoItem amisyis = new Weldano.WeldanoItem();
-                    amisyis = (Weldano.WeldanoItem)cmbSales.Items[j];
+                    Weldano.AmisysItem amisyis = new Weldano.AmisysItem();
+                    amisyis = (Weldano.AmisysItem)cmbSales.Items[j];
                     // The sales combo is matched by account id. When there is no match it keeps
                     // its current text.
                     if (amisyis.Value == ObjInvoice.SalesAccId__IM_SalesAccId)

@@ -512,7 +512,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                WeldanoItem myitem;
+                AmisysItem myitem;
                 frmList ofrmList = new frmList();
                 ofrmList.strKeyCode = "Transport";
                 ofrmList.Text = "Transport";
@@ -520,13 +520,13 @@ namespace ABM_6.Forms.Invoice
                 List<Keyword> LstKeyword = new List<Keyword>();
                 LstKeyword = Program.ObjKeywordDL.FillList(12);
 
-                List<WeldanoItem> lstWeldanoItem = new List<WeldanoItem>();
+                List<AmisysItem> lstWeldanoItem = new List<AmisysItem>();
 
                 for (int i = 0; i < LstKeyword.Count; i++)
                 {
                     // Each entry pairs the keyword value, used as display text, with its group
                     // number.
-                    lstWeldanoItem.Add(new WeldanoItem(LstKeyword[i].KeyValue__Z_KeyValue, LstKeyword[i].GrpNo__Z_GrpNo));
+                    lstWeldanoItem.Add(new AmisysItem(LstKeyword[i].KeyValue__Z_KeyValue, LstKeyword[i].GrpNo__Z_GrpNo));
                 }
 
                 ofrmList.Myitems = lstWeldanoItem;
@@ -561,7 +561,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                WeldanoItem myitem;
+                AmisysItem myitem;
                 frmList ofrmList = new frmList();
                 ofrmList.strKeyCode = "DeliveryAt";
                 // intKeyNo must match the FillList argument on the next line.
@@ -569,11 +569,11 @@ namespace ABM_6.Forms.Invoice
                 List<Keyword> LstKeyword = new List<Keyword>();
                 LstKeyword = Program.ObjKeywordDL.FillList(11);
 
-                List<WeldanoItem> lstWeldanoItem = new List<WeldanoItem>();
+                List<AmisysItem> lstWeldanoItem = new List<AmisysItem>();
 
                 for (int i = 0; i < LstKeyword.Count; i++)
                 {
-                    lstWeldanoItem.Add(new WeldanoItem(LstKeyword[i].KeyValue__Z_KeyValue, LstKeyword[i].GrpNo__Z_GrpNo));
+                    lstWeldanoItem.Add(new AmisysItem(LstKeyword[i].KeyValue__Z_KeyValue, LstKeyword[i].GrpNo__Z_GrpNo));
                 }
 
                 ofrmList.Myitems = lstWeldanoItem;

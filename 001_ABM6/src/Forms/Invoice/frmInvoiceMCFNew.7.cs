@@ -103,7 +103,7 @@ namespace ABM_6.Forms.Invoice
             {
                 alstItem.X_Axis = gbWork.Location.X + 125;
                 alstItem.Y_Axis = gbWork.Location.Y + 630;
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 alstItem.SearchFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
             }
@@ -163,7 +163,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string ld_oldvalue = txtTransport.Text.ToString();
-                WeldanoItem MyItem;
+                AmisysItem MyItem;
                 frmList frmcust1 = new frmList();
                 frmcust1.strKeyCode = "Transport";
                 frmcust1.Text = "Transport";
@@ -184,10 +184,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<ABM6_Item.Keyword> ICustomerList = new List<ABM6_Item.Keyword>();
                 ICustomerList = Program.ObjKeywordDL.FillList((long)GlobalVariables.KeywordMasterEnums.Transport);
-                List<WeldanoItem> Items = new List<WeldanoItem>();
+                List<AmisysItem> Items = new List<AmisysItem>();
                 for (int i = 0; i < ICustomerList.Count; i++)
                 {
-                    Items.Add(new WeldanoItem((ICustomerList[i].KeyValue__Z_KeyValue), (long)ICustomerList[i].GrpNo__Z_GrpNo));
+                    Items.Add(new AmisysItem((ICustomerList[i].KeyValue__Z_KeyValue), (long)ICustomerList[i].GrpNo__Z_GrpNo));
                 }
                 frmcust1.Myitems = Items;
                 frmcust1.X_Axis = gbWork.Location.X + 115;
@@ -249,7 +249,7 @@ namespace ABM_6.Forms.Invoice
                     {
                         // Rate type 5 requires a selected entry in cmbratelist. With none, the
                         // cast throws before any lookup is made.
-                        retailid = ((WeldanoItem)cmbratelist.SelectedItem).Value;
+                        retailid = ((AmisysItem)cmbratelist.SelectedItem).Value;
                         DtItem = Program.ObjItemDL.ReadItemInvoice_dt(retailid, alstItem.SelId);
 
                         for (int i = 0; i < DtItem.Rows.Count; i++)
@@ -366,7 +366,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string ld_oldvalue = txtDesign.Text.ToString();
-                WeldanoItem MyItem;
+                AmisysItem MyItem;
                 frmList frmcust1 = new frmList();
                 frmcust1.strKeyCode = "Design No";
                 frmcust1.intKeyNo = Convert.ToInt64(GlobalVariables.KeywordMasterEnums.DesignNo);
@@ -376,10 +376,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<ABM6_Item.Keyword> ICustomerList = new List<ABM6_Item.Keyword>();
                 ICustomerList = Program.ObjKeywordDL.FillList((long)GlobalVariables.KeywordMasterEnums.DesignNo);
-                List<WeldanoItem> Items = new List<WeldanoItem>();
+                List<AmisysItem> Items = new List<AmisysItem>();
                 for (int i = 0; i < ICustomerList.Count; i++)
                 {
-                    Items.Add(new WeldanoItem((ICustomerList[i].KeyValue__Z_KeyValue), (long)ICustomerList[i].GrpNo__Z_GrpNo));
+                    Items.Add(new AmisysItem((ICustomerList[i].KeyValue__Z_KeyValue), (long)ICustomerList[i].GrpNo__Z_GrpNo));
                 }
                 frmcust1.Myitems = Items;
                 frmcust1.X_Axis = gbWork.Location.X + 275;
@@ -436,7 +436,7 @@ namespace ABM_6.Forms.Invoice
         /// </summary>
         public void Get_InvNo()
         {
-            string salecode = ((WeldanoItem)cmbSales.SelectedItem).Text2.ToString();
+            string salecode = ((AmisysItem)cmbSales.SelectedItem).Text2.ToString();
             txtPrefix.Text = salecode;
             string prefix = txtPrefix.Text;
             txtInvNo.Text = Convert.ToString(Program.ObjInvoiceDL.GetInvNoTypeWise(prefix));
@@ -458,7 +458,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string ld_oldvalue = txtDeliveryAt.Text.ToString();
-                WeldanoItem MyItem;
+                AmisysItem MyItem;
                 frmList frmcust1 = new frmList();
                 frmcust1.strKeyCode = "DeliveryAt";
                 frmcust1.intKeyNo = Convert.ToInt64(GlobalVariables.KeywordMasterEnums.DeliveryAt);
@@ -468,10 +468,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<ABM6_Item.Keyword> ICustomerList = new List<ABM6_Item.Keyword>();
                 ICustomerList = Program.ObjKeywordDL.FillList((long)GlobalVariables.KeywordMasterEnums.DeliveryAt);
-                List<WeldanoItem> Items = new List<WeldanoItem>();
+                List<AmisysItem> Items = new List<AmisysItem>();
                 for (int i = 0; i < ICustomerList.Count; i++)
                 {
-                    Items.Add(new WeldanoItem((ICustomerList[i].KeyValue__Z_KeyValue), (long)ICustomerList[i].GrpNo__Z_GrpNo));
+                    Items.Add(new AmisysItem((ICustomerList[i].KeyValue__Z_KeyValue), (long)ICustomerList[i].GrpNo__Z_GrpNo));
                 }
                 frmcust1.Myitems = Items;
                 frmcust1.X_Axis = gbWork.Location.X + 650;
@@ -524,7 +524,7 @@ namespace ABM_6.Forms.Invoice
                 string remarksbool = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "Remarks1", "F");
                 if (remarksbool == "T")
                 {
-                    WeldanoItem MyItem;
+                    AmisysItem MyItem;
                     frmList frmcust1 = new frmList();
                     frmcust1.strKeyCode = "Remarks2";
                     frmcust1.intKeyNo = Convert.ToInt64(GlobalVariables.KeywordMasterEnums.Remarks1);
@@ -534,10 +534,10 @@ namespace ABM_6.Forms.Invoice
                     }
                     List<ABM6_Item.Keyword> ICustomerList = new List<ABM6_Item.Keyword>();
                     ICustomerList = Program.ObjKeywordDL.FillList((long)GlobalVariables.KeywordMasterEnums.Remarks1);
-                    List<WeldanoItem> Items = new List<WeldanoItem>();
+                    List<AmisysItem> Items = new List<AmisysItem>();
                     for (int i = 0; i < ICustomerList.Count; i++)
                     {
-                        Items.Add(new WeldanoItem((ICustomerList[i].KeyValue__Z_KeyValue), (long)ICustomerList[i].GrpNo__Z_GrpNo));
+                        Items.Add(new AmisysItem((ICustomerList[i].KeyValue__Z_KeyValue), (long)ICustomerList[i].GrpNo__Z_GrpNo));
                     }
                     frmcust1.Myitems = Items;
                     frmcust1.X_Axis = 195;
@@ -572,7 +572,7 @@ namespace ABM_6.Forms.Invoice
                 if (remarksbool == "T")
                 {
 
-                    WeldanoItem MyItem;
+                    AmisysItem MyItem;
                     frmList frmcust1 = new frmList();
                     frmcust1.strKeyCode = "Remarks";
                     frmcust1.intKeyNo = Convert.ToInt64(GlobalVariables.KeywordMasterEnums.DesignNo);
@@ -582,10 +582,10 @@ namespace ABM_6.Forms.Invoice
                     }
                     List<ABM6_Item.Keyword> ICustomerList = new List<ABM6_Item.Keyword>();
                     ICustomerList = Program.ObjKeywordDL.FillList((long)GlobalVariables.KeywordMasterEnums.Remarks1);
-                    List<WeldanoItem> Items = new List<WeldanoItem>();
+                    List<AmisysItem> Items = new List<AmisysItem>();
                     for (int i = 0; i < ICustomerList.Count; i++)
                     {
-                        Items.Add(new WeldanoItem((ICustomerList[i].KeyValue__Z_KeyValue), (long)ICustomerList[i].GrpNo__Z_GrpNo));
+                        Items.Add(new AmisysItem((ICustomerList[i].KeyValue__Z_KeyValue), (long)ICustomerList[i].GrpNo__Z_GrpNo));
                     }
                     frmcust1.Myitems = Items;
                     frmcust1.X_Axis = 195;

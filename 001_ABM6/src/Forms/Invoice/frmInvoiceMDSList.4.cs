@@ -258,17 +258,17 @@ namespace ABM_6.Forms.Invoice
 
                 rptView.ReportPath = Program.oGlobal.RptPath;
 
-                List<Weldano.WeldanoItem> ltList = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> ltList = new List<Weldano.AmisysItem>();
 
-                ltList.Add(new Weldano.WeldanoItem("HeaderVisible", 0, strHeaderVisible, 0));
-                ltList.Add(new Weldano.WeldanoItem("strIds1", 0, strIds1, 0));
-                ltList.Add(new Weldano.WeldanoItem("PymtDaysFlag", 0, strPymtDaysFlag, 0));
-                ltList.Add(new Weldano.WeldanoItem("Header", 0, strHeadr, 0));
+                ltList.Add(new Weldano.AmisysItem("HeaderVisible", 0, strHeaderVisible, 0));
+                ltList.Add(new Weldano.AmisysItem("strIds1", 0, strIds1, 0));
+                ltList.Add(new Weldano.AmisysItem("PymtDaysFlag", 0, strPymtDaysFlag, 0));
+                ltList.Add(new Weldano.AmisysItem("Header", 0, strHeadr, 0));
                 // "D" is passed as the ordering code; its meaning is set inside the report.
-                ltList.Add(new Weldano.WeldanoItem("OrderBy", 0, "D", 0));
+                ltList.Add(new Weldano.AmisysItem("OrderBy", 0, "D", 0));
                 string HeaderName = "CUSTOMER DUE LIST";
 
-                ltList.Add(new Weldano.WeldanoItem("HeaderName", 0, HeaderName, 0));
+                ltList.Add(new Weldano.AmisysItem("HeaderName", 0, HeaderName, 0));
                 rptView.ParameterList = ltList;
                 rptView.Show();
 
@@ -701,25 +701,25 @@ namespace ABM_6.Forms.Invoice
                     Reports.Master.rptViewer rptView = new Reports.Master.rptViewer();
                     rptView.ReportName = strReportName;
                     rptView.ReportPath = Program.oGlobal.RptPath;
-                    List<Weldano.WeldanoItem> ltList = new List<Weldano.WeldanoItem>();
-                    ltList.Add(new Weldano.WeldanoItem("HeaderVisible", 0, strHeaderVisible, 0));
-                    ltList.Add(new Weldano.WeldanoItem("strIds1", 0, strIds1, 0));
-                    ltList.Add(new Weldano.WeldanoItem("PymtDaysFlag", 0, strPymtDaysFlag, 0));
-                    ltList.Add(new Weldano.WeldanoItem("OrderBy", 0, "D", 0));
-                    ltList.Add(new Weldano.WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                    ltList.Add(new Weldano.WeldanoItem("Header", 0, strHeadr, 0));
+                    List<Weldano.AmisysItem> ltList = new List<Weldano.AmisysItem>();
+                    ltList.Add(new Weldano.AmisysItem("HeaderVisible", 0, strHeaderVisible, 0));
+                    ltList.Add(new Weldano.AmisysItem("strIds1", 0, strIds1, 0));
+                    ltList.Add(new Weldano.AmisysItem("PymtDaysFlag", 0, strPymtDaysFlag, 0));
+                    ltList.Add(new Weldano.AmisysItem("OrderBy", 0, "D", 0));
+                    ltList.Add(new Weldano.AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    ltList.Add(new Weldano.AmisysItem("Header", 0, strHeadr, 0));
                     // The to-date is passed as yyyy-MM-dd, independent of culture, unlike the
                     // display header.
                     String strToId = amPeriod.ToDate.ToString("yyyy-MM-dd");
-                    ltList.Add(new Weldano.WeldanoItem("Todate", 0, strToId.ToString(), 0));
+                    ltList.Add(new Weldano.AmisysItem("Todate", 0, strToId.ToString(), 0));
                     String strIds = "";
                     string strHeaderName = "CUSTOMER DUE LIST";
-                    ltList.Add(new Weldano.WeldanoItem("HeaderName", 0, strHeaderName, 0));
+                    ltList.Add(new Weldano.AmisysItem("HeaderName", 0, strHeaderName, 0));
                     // This takes the account ids under the bank and cash groups. The report uses
                     // them to tell receipts apart from other entries.
                     strIds = Program.ObjAccountDL.GetIds(Program.oGlobal.GrpBank.ToString() + "," + Program.oGlobal.GrpCash.ToString());
-                    ltList.Add(new Weldano.WeldanoItem("BankAccIds", 0, strIds, 0));
-                    ltList.Add(new Weldano.WeldanoItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString(), 0));
+                    ltList.Add(new Weldano.AmisysItem("BankAccIds", 0, strIds, 0));
+                    ltList.Add(new Weldano.AmisysItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString(), 0));
                     rptView.ParameterList = ltList;
                     rptView.Show();
                 }
@@ -731,10 +731,10 @@ namespace ABM_6.Forms.Invoice
                     Reports.Master.rptViewer rptView = new Reports.Master.rptViewer();
                     rptView.ReportName = strReportName2;
                     rptView.ReportPath = Program.oGlobal.RptPath;
-                    List<Weldano.WeldanoItem> ltList = new List<Weldano.WeldanoItem>();
-                    ltList.Add(new Weldano.WeldanoItem("HeaderVisible", 0, strHeaderVisible, 0));
-                    ltList.Add(new Weldano.WeldanoItem("strIds1", 0, strIds2, 0));
-                    ltList.Add(new Weldano.WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    List<Weldano.AmisysItem> ltList = new List<Weldano.AmisysItem>();
+                    ltList.Add(new Weldano.AmisysItem("HeaderVisible", 0, strHeaderVisible, 0));
+                    ltList.Add(new Weldano.AmisysItem("strIds1", 0, strIds2, 0));
+                    ltList.Add(new Weldano.AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
                     rptView.ParameterList = ltList;
                     rptView.Show();
                 }
@@ -859,14 +859,14 @@ namespace ABM_6.Forms.Invoice
 
                 rptView.ReportPath = Program.oGlobal.RptPath;
 
-                List<Weldano.WeldanoItem> ltList = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> ltList = new List<Weldano.AmisysItem>();
 
-                ltList.Add(new Weldano.WeldanoItem("HeaderVisible", 0, strHeaderVisible, 0));
-                ltList.Add(new Weldano.WeldanoItem("strIds1", 0, strIds1, 0));
-                ltList.Add(new Weldano.WeldanoItem("PymtDaysFlag", 0, strPymtDaysFlag, 0));
-                ltList.Add(new Weldano.WeldanoItem("OrderBy", 0, "D", 0));
-                ltList.Add(new Weldano.WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                ltList.Add(new Weldano.WeldanoItem("Header", 0, strHeadr, 0));
+                ltList.Add(new Weldano.AmisysItem("HeaderVisible", 0, strHeaderVisible, 0));
+                ltList.Add(new Weldano.AmisysItem("strIds1", 0, strIds1, 0));
+                ltList.Add(new Weldano.AmisysItem("PymtDaysFlag", 0, strPymtDaysFlag, 0));
+                ltList.Add(new Weldano.AmisysItem("OrderBy", 0, "D", 0));
+                ltList.Add(new Weldano.AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                ltList.Add(new Weldano.AmisysItem("Header", 0, strHeadr, 0));
                 rptView.ParameterList = ltList;
                 // The raw id arrays are handed to the viewer. Unused slots stay 0, because the
                 // arrays are sized to the grid and not to the selection.

@@ -305,9 +305,9 @@ namespace ABM_6.Forms.Invoice
                 string Strheader = "From :  " + dtpFrom.ToShortDateString() + "   To :  " + dtpTo.ToShortDateString();
                 rptPrintListSubDetail.ReportPath = Program.oGlobal.RptPath;
 
-                List<WeldanoItem> itemL = new List<WeldanoItem>();
-                itemL.Add(new WeldanoItem("HeaderVisible", 0, HeaderFlag, 0));
-                itemL.Add(new WeldanoItem("strIds1", 0, Ids, 0));
+                List<AmisysItem> itemL = new List<AmisysItem>();
+                itemL.Add(new AmisysItem("HeaderVisible", 0, HeaderFlag, 0));
+                itemL.Add(new AmisysItem("strIds1", 0, Ids, 0));
 
 
                 rptPrintListSubDetail.ParameterList = itemL;
@@ -564,9 +564,9 @@ namespace ABM_6.Forms.Invoice
                 string Strheader = "From :  " + dtpFrom.ToShortDateString() + "   To :  " + dtpTo.ToShortDateString();
                 rptPrintListSubDetail.ReportPath = Program.oGlobal.RptPath;
 
-                List<WeldanoItem> itemL = new List<WeldanoItem>();
-                itemL.Add(new WeldanoItem("HeaderVisible", 0, HeaderFlag, 0));
-                itemL.Add(new WeldanoItem("strIds1", 0, Ids, 0));
+                List<AmisysItem> itemL = new List<AmisysItem>();
+                itemL.Add(new AmisysItem("HeaderVisible", 0, HeaderFlag, 0));
+                itemL.Add(new AmisysItem("strIds1", 0, Ids, 0));
 
 
                 rptPrintListSubDetail.ParameterList = itemL;
@@ -860,15 +860,15 @@ namespace ABM_6.Forms.Invoice
                 rptPrintListSubDetail.ReportPath = Program.oGlobal.RptPath;
 
 
-                List<WeldanoItem> itemL = new List<WeldanoItem>();
-                itemL.Add(new WeldanoItem("HeaderVisible", 0, HeaderFlag, 0));
-                itemL.Add(new WeldanoItem("strIds1", 0, Ids, 0));
-                itemL.Add(new WeldanoItem("PymtDaysFlag", 0, WithPymtDaysflg, 0));
+                List<AmisysItem> itemL = new List<AmisysItem>();
+                itemL.Add(new AmisysItem("HeaderVisible", 0, HeaderFlag, 0));
+                itemL.Add(new AmisysItem("strIds1", 0, Ids, 0));
+                itemL.Add(new AmisysItem("PymtDaysFlag", 0, WithPymtDaysflg, 0));
                 // "D" is passed as the OrderBy parameter.
                 string Strorderby = "D";
-                itemL.Add(new WeldanoItem("OrderBy", 0, Strorderby, 0));
-                itemL.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                itemL.Add(new WeldanoItem("Header", 0, Strheader, 0));
+                itemL.Add(new AmisysItem("OrderBy", 0, Strorderby, 0));
+                itemL.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                itemL.Add(new AmisysItem("Header", 0, Strheader, 0));
 
                 rptPrintListSubDetail.ParameterList = itemL;
                 rptPrintListSubDetail.Show();
@@ -1023,12 +1023,12 @@ namespace ABM_6.Forms.Invoice
                 // "20" when the key is absent.
                 String MaxCount = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "MaxCounter1", "20");
 
-                List<WeldanoItem> itemL = new List<WeldanoItem>();
-                itemL.Add(new WeldanoItem("HeaderVisible", 0, HeaderFlag, 0));
-                itemL.Add(new WeldanoItem("strIds1", 0, Ids, 0));
-                itemL.Add(new WeldanoItem("strIds2", 0, PrintIds, 0));
-                itemL.Add(new WeldanoItem("DMFactor", 0, MaxCount, 0));
-                itemL.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                List<AmisysItem> itemL = new List<AmisysItem>();
+                itemL.Add(new AmisysItem("HeaderVisible", 0, HeaderFlag, 0));
+                itemL.Add(new AmisysItem("strIds1", 0, Ids, 0));
+                itemL.Add(new AmisysItem("strIds2", 0, PrintIds, 0));
+                itemL.Add(new AmisysItem("DMFactor", 0, MaxCount, 0));
+                itemL.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
 
                 rptInvoicePrintMulti.ParameterList = itemL;
 
@@ -1048,12 +1048,12 @@ namespace ABM_6.Forms.Invoice
                 String MaxCount = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "MaxCounter1", "20");
 
 
-                List<WeldanoItem> itemL = new List<WeldanoItem>();
-                itemL.Add(new WeldanoItem("HeaderVisible", 0, HeaderFlag, 0));
-                itemL.Add(new WeldanoItem("strIds1", 0, Ids, 0));
-                itemL.Add(new WeldanoItem("strIds2", 0, PrintIds, 0));
-                itemL.Add(new WeldanoItem("DMFactor", 0, MaxCount, 0));
-                itemL.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                List<AmisysItem> itemL = new List<AmisysItem>();
+                itemL.Add(new AmisysItem("HeaderVisible", 0, HeaderFlag, 0));
+                itemL.Add(new AmisysItem("strIds1", 0, Ids, 0));
+                itemL.Add(new AmisysItem("strIds2", 0, PrintIds, 0));
+                itemL.Add(new AmisysItem("DMFactor", 0, MaxCount, 0));
+                itemL.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
 
                 rptInvoicePrintMulti.ParameterList = itemL;
 
@@ -1076,12 +1076,12 @@ namespace ABM_6.Forms.Invoice
                 MaxCount = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "MaxCounter1", "20");
 
 
-                itemL = new List<WeldanoItem>();
-                itemL.Add(new WeldanoItem("HeaderVisible", 0, HeaderFlag, 0));
-                itemL.Add(new WeldanoItem("strIds1", 0, Ids, 0));
-                itemL.Add(new WeldanoItem("strIds2", 0, PrintIds, 0));
-                itemL.Add(new WeldanoItem("DMFactor", 0, MaxCount, 0));
-                itemL.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                itemL = new List<AmisysItem>();
+                itemL.Add(new AmisysItem("HeaderVisible", 0, HeaderFlag, 0));
+                itemL.Add(new AmisysItem("strIds1", 0, Ids, 0));
+                itemL.Add(new AmisysItem("strIds2", 0, PrintIds, 0));
+                itemL.Add(new AmisysItem("DMFactor", 0, MaxCount, 0));
+                itemL.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
 
                 rptInvoicePrintMulti.ParameterList = itemL;
 

@@ -124,7 +124,7 @@ namespace ABM_6.Forms.Invoice
 
                 alstItem.X_Axis = gbWork.Location.X + 125;
                 alstItem.Y_Axis = gbWork.Location.Y + 630;
-                alstItem.GrpNo = ((Weldano.WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((Weldano.AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
             }
@@ -152,7 +152,7 @@ namespace ABM_6.Forms.Invoice
                 string Store_value = txtTransport.Text.ToString();
 
 
-                Weldano.WeldanoItem SelItem = new Weldano.WeldanoItem();
+                Weldano.AmisysItem SelItem = new Weldano.AmisysItem();
                 ABM_6.MDI.frmList FrmExpress = new ABM_6.MDI.frmList();
                 FrmExpress.strKeyCode = "Transport";
                 FrmExpress.Text = "Transport";
@@ -176,11 +176,11 @@ namespace ABM_6.Forms.Invoice
                 List<Keyword> MyKeyword = new List<Keyword>();
                 // Keyword group 12 holds the transport pick list. It must match intKeyNo above.
                 MyKeyword = Program.ObjKeywordDL.FillList(Convert.ToInt32(12));
-                List<Weldano.WeldanoItem> MyItem = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> MyItem = new List<Weldano.AmisysItem>();
 
                 for (int i = 0; i < MyKeyword.Count; i++)
                 {
-                    MyItem.Add(new Weldano.WeldanoItem(MyKeyword[i].KeyValue__Z_KeyValue, MyKeyword[i].GrpNo__Z_GrpNo));
+                    MyItem.Add(new Weldano.AmisysItem(MyKeyword[i].KeyValue__Z_KeyValue, MyKeyword[i].GrpNo__Z_GrpNo));
                 }
                 FrmExpress.Myitems = MyItem;
                 FrmExpress.X_Axis = gbWork.Location.X + 115;
@@ -244,10 +244,10 @@ namespace ABM_6.Forms.Invoice
                     if (RateType == "5")
                     {
                         CheckId = 0;
-                        // The cast assumes cmbratelist has a WeldanoItem selected. With nothing
+                        // The cast assumes cmbratelist has a AmisysItem selected. With nothing
                         // selected, SelectedItem is null and the cast throws, so the rate is not
                         // set and the error is shown and logged.
-                        CheckId= ((Weldano.WeldanoItem)cmbratelist.SelectedItem).Value;
+                        CheckId= ((Weldano.AmisysItem)cmbratelist.SelectedItem).Value;
                         oRateList = Program.ObjRateListDL.ReadItemInvoice(CheckId, alstItem.SelId);
                         // The check for a non-zero rate and the check for a zero rate below cover
                         // every value, so exactly one of the two writes txtRate. A stored rate of
@@ -371,7 +371,7 @@ namespace ABM_6.Forms.Invoice
                     string Store_value = txtDeliveryAt.Text.ToString();
 
 
-                    Weldano.WeldanoItem SelItem = new Weldano.WeldanoItem();
+                    Weldano.AmisysItem SelItem = new Weldano.AmisysItem();
                     ABM_6.MDI.frmList FrmExpress = new ABM_6.MDI.frmList();
                     FrmExpress.strKeyCode = "DeliveryAt";
                     FrmExpress.intKeyNo = 11;
@@ -383,11 +383,11 @@ namespace ABM_6.Forms.Invoice
                     // Keyword group 11 holds the delivery place list. Unlike the transport
                     // handler, a non-letter key leaves InputText at the list's default.
                     MyKeyword = Program.ObjKeywordDL.FillList(Convert.ToInt32(11));
-                    List<Weldano.WeldanoItem> MyItem = new List<Weldano.WeldanoItem>();
+                    List<Weldano.AmisysItem> MyItem = new List<Weldano.AmisysItem>();
 
                     for (int i = 0; i < MyKeyword.Count; i++)
                     {
-                        MyItem.Add(new Weldano.WeldanoItem(MyKeyword[i].KeyValue__Z_KeyValue, MyKeyword[i].GrpNo__Z_GrpNo));
+                        MyItem.Add(new Weldano.AmisysItem(MyKeyword[i].KeyValue__Z_KeyValue, MyKeyword[i].GrpNo__Z_GrpNo));
                     }
                     FrmExpress.Myitems = MyItem;
                     FrmExpress.X_Axis = gbWork.Location.X + 650;
@@ -441,7 +441,7 @@ namespace ABM_6.Forms.Invoice
                 string value1 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "Remarks1", "F");
                 if (value1 == "T")
                 {
-                    Weldano.WeldanoItem SelItem = new Weldano.WeldanoItem();
+                    Weldano.AmisysItem SelItem = new Weldano.AmisysItem();
                     ABM_6.MDI.frmList FrmExpress = new ABM_6.MDI.frmList();
                     FrmExpress.strKeyCode = "Remarks2";
                     FrmExpress.intKeyNo = 16;
@@ -451,11 +451,11 @@ namespace ABM_6.Forms.Invoice
                     }
                     List<Keyword> MyKeyword = new List<Keyword>();
                     MyKeyword = Program.ObjKeywordDL.FillList(Convert.ToInt32(16));
-                    List<Weldano.WeldanoItem> MyItem = new List<Weldano.WeldanoItem>();
+                    List<Weldano.AmisysItem> MyItem = new List<Weldano.AmisysItem>();
 
                     for (int i = 0; i < MyKeyword.Count; i++)
                     {
-                        MyItem.Add(new Weldano.WeldanoItem(MyKeyword[i].KeyValue__Z_KeyValue, MyKeyword[i].GrpNo__Z_GrpNo));
+                        MyItem.Add(new Weldano.AmisysItem(MyKeyword[i].KeyValue__Z_KeyValue, MyKeyword[i].GrpNo__Z_GrpNo));
                     }
                     FrmExpress.Myitems = MyItem;
                     FrmExpress.X_Axis = 195;
@@ -488,7 +488,7 @@ namespace ABM_6.Forms.Invoice
                 string value1 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "Remarks2", "F");
                 if (value1 == "T")
                 {
-                    Weldano.WeldanoItem SelItem = new Weldano.WeldanoItem();
+                    Weldano.AmisysItem SelItem = new Weldano.AmisysItem();
                     ABM_6.MDI.frmList FrmExpress = new ABM_6.MDI.frmList();
                     FrmExpress.strKeyCode = "Remarks";
                     FrmExpress.intKeyNo = 15;
@@ -500,11 +500,11 @@ namespace ABM_6.Forms.Invoice
                     // intKeyNo is 15 but the items are filled from keyword group 16, the same
                     // group txtTranRemarks uses.
                     MyKeyword = Program.ObjKeywordDL.FillList(Convert.ToInt32(16));
-                    List<Weldano.WeldanoItem> MyItem = new List<Weldano.WeldanoItem>();
+                    List<Weldano.AmisysItem> MyItem = new List<Weldano.AmisysItem>();
 
                     for (int i = 0; i < MyKeyword.Count; i++)
                     {
-                        MyItem.Add(new Weldano.WeldanoItem(MyKeyword[i].KeyValue__Z_KeyValue, MyKeyword[i].GrpNo__Z_GrpNo));
+                        MyItem.Add(new Weldano.AmisysItem(MyKeyword[i].KeyValue__Z_KeyValue, MyKeyword[i].GrpNo__Z_GrpNo));
                     }
                     FrmExpress.Myitems = MyItem;
                     FrmExpress.X_Axis = 195;

@@ -322,7 +322,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string entVal = txtColor.Text.ToString();
-                Weldano.WeldanoItem SelItm;
+                Weldano.AmisysItem SelItm;
                 ABM_6.MDI.frmList f = new ABM_6.MDI.frmList();
                 f.strKeyCode = "DeliveryAt";
                 f.intKeyNo = 33;
@@ -338,10 +338,10 @@ namespace ABM_6.Forms.Invoice
                 // list form above.
                 L = Program.ObjKeywordDL.FillList(33);
 
-                List<Weldano.WeldanoItem> items = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> items = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < L.Count; i++)
                 {
-                    items.Add(new Weldano.WeldanoItem(L[i].KeyValue__Z_KeyValue, (long)L[i].GrpNo__Z_GrpNo));
+                    items.Add(new Weldano.AmisysItem(L[i].KeyValue__Z_KeyValue, (long)L[i].GrpNo__Z_GrpNo));
                 }
                 f.Myitems = items;
                 // The list form opens at a fixed offset from the work group box, 250 right and 50

@@ -428,10 +428,10 @@ namespace ABM_6.Forms.Invoice
                 // id for the picker.
                 List<ABM6_Item.Keyword> lstkeyword = new List<ABM6_Item.Keyword>();
                 lstkeyword = Program.ObjKeywordDL.FillList(1);
-                List<Weldano.WeldanoItem> lst = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> lst = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < lstkeyword.Count; i++)
                 {
-                    lst.Add(new Weldano.WeldanoItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].Id__Z_Id));
+                    lst.Add(new Weldano.AmisysItem(lstkeyword[i].KeyValue__Z_KeyValue, lstkeyword[i].Id__Z_Id));
                 }
                 alstDesign.Items = lst;
             }

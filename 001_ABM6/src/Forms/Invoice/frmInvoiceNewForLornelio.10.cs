@@ -45,10 +45,10 @@ namespace ABM_6.Forms.Invoice
                 // Keyword list 24 supplies the payment remark choices. Each is shown by its value
                 // and carries its group number.
                 myList = Program.ObjKeywordDL.FillList(24);
-                List<WeldanoItem> aList = new List<WeldanoItem>();
+                List<AmisysItem> aList = new List<AmisysItem>();
                 for (int i = 0; i < myList.Count; i++)
                 {
-                    aList.Add(new WeldanoItem(myList[i].KeyValue__Z_KeyValue, myList[i].GrpNo__Z_GrpNo));
+                    aList.Add(new AmisysItem(myList[i].KeyValue__Z_KeyValue, myList[i].GrpNo__Z_GrpNo));
                 }
                 frmlist.Myitems = aList;
                 // The popup is placed at a fixed offset from the work group box.
@@ -118,8 +118,8 @@ namespace ABM_6.Forms.Invoice
                     // nothing matches, the combo is left unchanged.
                     for (int k = 0; k < cmbOANo.Items.Count; k++)
                     {
-                        WeldanoItem alst = new WeldanoItem();
-                        alst = (Weldano.WeldanoItem)cmbOANo.Items[k];
+                        AmisysItem alst = new AmisysItem();
+                        alst = (Weldano.AmisysItem)cmbOANo.Items[k];
                         if (oChallan.OrderId__IM_OrderId == alst.Value)
                         {
                             cmbOANo.Text = cmbOANo.Items[k].ToString();
@@ -271,8 +271,8 @@ namespace ABM_6.Forms.Invoice
                     // The Tax3 row sits a fixed 12 rows above the end of the grid. This works only
                     // while the grid keeps that many rows after it; with fewer rows the index is
                     // out of range.
-                    dataGridView1[(int)Columns.GroupName, dataGridView1.Rows.Count - 12].Value = ((Weldano.WeldanoItem)cmbTax3.SelectedItem).Text.ToString();
-                    dataGridView1[(int)Columns.Extra1, dataGridView1.Rows.Count - 12].Value = ((Weldano.WeldanoItem)cmbTax3.SelectedItem).Value2.ToString();
+                    dataGridView1[(int)Columns.GroupName, dataGridView1.Rows.Count - 12].Value = ((Weldano.AmisysItem)cmbTax3.SelectedItem).Text.ToString();
+                    dataGridView1[(int)Columns.Extra1, dataGridView1.Rows.Count - 12].Value = ((Weldano.AmisysItem)cmbTax3.SelectedItem).Value2.ToString();
 
                 }
 
@@ -290,7 +290,7 @@ namespace ABM_6.Forms.Invoice
         {
             // The prefix of the selected sales series is held in Text2. With no series selected,
             // the cast and ToString throw, and this method does not catch that.
-            string lstrPreInv = ((WeldanoItem)cmbSales.SelectedItem).Text2.ToString();
+            string lstrPreInv = ((AmisysItem)cmbSales.SelectedItem).Text2.ToString();
             txtPrefix.Text = lstrPreInv;
             string prefix_type = txtPrefix.Text;
 
@@ -343,10 +343,10 @@ namespace ABM_6.Forms.Invoice
                 List<Keyword> myList = new List<Keyword>();
                 // Keyword list 67 supplies the form type choices.
                 myList = Program.ObjKeywordDL.FillList(67);
-                List<WeldanoItem> aList = new List<WeldanoItem>();
+                List<AmisysItem> aList = new List<AmisysItem>();
                 for (int i = 0; i < myList.Count; i++)
                 {
-                    aList.Add(new WeldanoItem(myList[i].KeyValue__Z_KeyValue, myList[i].GrpNo__Z_GrpNo));
+                    aList.Add(new AmisysItem(myList[i].KeyValue__Z_KeyValue, myList[i].GrpNo__Z_GrpNo));
                 }
                 frmlist.Myitems = aList;
                 // The popup is placed at a fixed offset from the work group box.

@@ -78,7 +78,7 @@ namespace ABM_6.Forms.Invoice
 
                 // If nothing is selected in the combo, SelectedItem is null and this cast throws
                 // into the catch below.
-                long lngAOId = ((Weldano.WeldanoItem)cmbOANo.SelectedItem).Value;
+                long lngAOId = ((Weldano.AmisysItem)cmbOANo.SelectedItem).Value;
                 long lngGPId = 0;
 
 
@@ -88,7 +88,7 @@ namespace ABM_6.Forms.Invoice
                 // is tied to the challan id it was opened with.
                 if (DirectFlag == "F")
                 {
-                    lngGPId = ((Weldano.WeldanoItem)cmbGpNo.SelectedItem).Value;
+                    lngGPId = ((Weldano.AmisysItem)cmbGpNo.SelectedItem).Value;
                 }
                 else
                 {

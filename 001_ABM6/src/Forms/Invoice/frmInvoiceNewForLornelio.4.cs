@@ -45,12 +45,12 @@ namespace ABM_6.Forms.Invoice
                 ABM6_Item.Item objItem = new ABM6_Item.Item();
                 // Throws if cmbOANo has no selected item. The catch then shows the error and the
                 // grid stays as it was.
-                lngOrderId = long.Parse(((WeldanoItem)cmbOANo.SelectedItem).Value.ToString());
+                lngOrderId = long.Parse(((AmisysItem)cmbOANo.SelectedItem).Value.ToString());
                 // A gate pass id is read only when the combo has text. Otherwise lngGPId stays 0
                 // and the order-only path is taken.
                 if (cmbGpNo.Text != "")
                 {
-                    lngGPId = long.Parse(((WeldanoItem)cmbGpNo.SelectedItem).Value.ToString());
+                    lngGPId = long.Parse(((AmisysItem)cmbGpNo.SelectedItem).Value.ToString());
                 }
                 // An order id of 0 means the "----" entry. The branches below give order plus gate
                 // pass, order alone, gate pass alone, or neither.
@@ -305,7 +305,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 long lngCataguId = alstCustomer.SelId;
-                long lngOrderID = ((WeldanoItem)cmbOANo.SelectedItem).Value;
+                long lngOrderID = ((AmisysItem)cmbOANo.SelectedItem).Value;
                 List<ABM6_Invoice.Defination.Invoice> lstInvoice = new List<ABM6_Invoice.Defination.Invoice>();
                 cmbGpNo.Items.Clear();
                 if (SaveFlag == "New")
@@ -315,16 +315,16 @@ namespace ABM_6.Forms.Invoice
                     Challanid = 0;
                 }
                 lstInvoice = Program.ObjInvoiceDL.ReadGPforLornelio(lngOrderID, alstCustomer.SelId, Challanid, EDITOrderId);
-                cmbGpNo.Items.Add(new WeldanoItem("----", 0));
+                cmbGpNo.Items.Add(new AmisysItem("----", 0));
                 for (int i = 0; i < lstInvoice.Count; i++)
                 {
                     if (lstInvoice[i].Suffix__IM_Suffix != null && lstInvoice[i].Suffix__IM_Suffix.ToString() != "")
                     {
-                        cmbGpNo.Items.Add(new WeldanoItem(lstInvoice[i].Prefix__IM_Prefix + "-" + lstInvoice[i].InvoiceNumber__IM_InvoiceNo + "-" + lstInvoice[i].Suffix__IM_Suffix + "  (" + lstInvoice[i].CustRefNo__IM_CustRefNo + ")", lstInvoice[i].Id__IM_Id, lstInvoice[i].CustRefNo__IM_CustRefNo, 0, lstInvoice[i].OrderDate__IM_OrderDate.ToShortDateString(), 0));
+                        cmbGpNo.Items.Add(new AmisysItem(lstInvoice[i].Prefix__IM_Prefix + "-" + lstInvoice[i].InvoiceNumber__IM_InvoiceNo + "-" + lstInvoice[i].Suffix__IM_Suffix + "  (" + lstInvoice[i].CustRefNo__IM_CustRefNo + ")", lstInvoice[i].Id__IM_Id, lstInvoice[i].CustRefNo__IM_CustRefNo, 0, lstInvoice[i].OrderDate__IM_OrderDate.ToShortDateString(), 0));
                     }
                     else
                     {
-                        cmbGpNo.Items.Add(new WeldanoItem(lstInvoice[i].Prefix__IM_Prefix + "-" + lstInvoice[i].InvoiceNumber__IM_InvoiceNo + "  (" + lstInvoice[i].CustRefNo__IM_CustRefNo + ")", lstInvoice[i].Id__IM_Id, lstInvoice[i].CustRefNo__IM_CustRefNo, 0, lstInvoice[i].OrderDate__IM_OrderDate.ToShortDateString(), 0));
+                        cmbGpNo.Items.Add(new AmisysItem(lstInvoice[i].Prefix__IM_Prefix + "-" + lstInvoice[i].InvoiceNumber__IM_InvoiceNo + "  (" + lstInvoice[i].CustRefNo__IM_CustRefNo + ")", lstInvoice[i].Id__IM_Id, lstInvoice[i].CustRefNo__IM_CustRefNo, 0, lstInvoice[i].OrderDate__IM_OrderDate.ToShortDateString(), 0));
                     }
                 }
                 // Always true, because "----" is added first. This selects the "----" entry.
@@ -396,7 +396,7 @@ namespace ABM_6.Forms.Invoice
                     {
                         // The gate pass date comes from the order date stored in the item's Text3
                         // when FillGPNO built it.
-                        dtpGPDate.Text = ((WeldanoItem)cmbGpNo.SelectedItem).Text3;
+                        dtpGPDate.Text = ((AmisysItem)cmbGpNo.SelectedItem).Text3;
                         lblgp.Visible = true;
                         lblorder.Visible = false;
                     }
@@ -405,7 +405,7 @@ namespace ABM_6.Forms.Invoice
                         dtpGPDate.Text = DateTime.Today.ToShortDateString();
                         txtchallanno.Text = "";
                     }
-                    long lngGPId = long.Parse(((WeldanoItem)cmbGpNo.SelectedItem).Value.ToString());
+                    long lngGPId = long.Parse(((AmisysItem)cmbGpNo.SelectedItem).Value.ToString());
                     // The grid is reloaded only when EditFlag is "T". Otherwise the tax rows below
                     // are updated on the grid as it already stands.
                     if (EditFlag == "T")
@@ -419,18 +419,18 @@ namespace ABM_6.Forms.Invoice
                     // catch.
                     if (cmbTax1.Text != "---")
                     {
-                        dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ((WeldanoItem)cmbTax1.SelectedItem).Text.ToString();
-                        dataGridView1[34, dataGridView1.Rows.Count - 14].Value = ((WeldanoItem)cmbTax1.SelectedItem).Value2.ToString();
+                        dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ((AmisysItem)cmbTax1.SelectedItem).Text.ToString();
+                        dataGridView1[34, dataGridView1.Rows.Count - 14].Value = ((AmisysItem)cmbTax1.SelectedItem).Value2.ToString();
                     }
                     if (cmbTax2.Text != "---")
                     {
-                        dataGridView1[3, dataGridView1.Rows.Count - 13].Value = ((WeldanoItem)cmbTax2.SelectedItem).Text.ToString();
-                        dataGridView1[34, dataGridView1.Rows.Count - 13].Value = ((WeldanoItem)cmbTax2.SelectedItem).Value2.ToString();
+                        dataGridView1[3, dataGridView1.Rows.Count - 13].Value = ((AmisysItem)cmbTax2.SelectedItem).Text.ToString();
+                        dataGridView1[34, dataGridView1.Rows.Count - 13].Value = ((AmisysItem)cmbTax2.SelectedItem).Value2.ToString();
                     }
                     if (cmbTax3.Text != "---")
                     {
-                        dataGridView1[3, dataGridView1.Rows.Count - 12].Value = ((WeldanoItem)cmbTax3.SelectedItem).Text.ToString();
-                        dataGridView1[34, dataGridView1.Rows.Count - 12].Value = ((WeldanoItem)cmbTax3.SelectedItem).Value2.ToString();
+                        dataGridView1[3, dataGridView1.Rows.Count - 12].Value = ((AmisysItem)cmbTax3.SelectedItem).Text.ToString();
+                        dataGridView1[34, dataGridView1.Rows.Count - 12].Value = ((AmisysItem)cmbTax3.SelectedItem).Value2.ToString();
                     }
                     HideLabel();
                 }
@@ -464,7 +464,7 @@ namespace ABM_6.Forms.Invoice
                         {
                             id = i;
                         }
-                        cmbtaxtype.Items.Add(new WeldanoItem(lstTax[i].TaxType__z_taxtype.ToString(), lstTax[i].Id__Z_Id));
+                        cmbtaxtype.Items.Add(new AmisysItem(lstTax[i].TaxType__z_taxtype.ToString(), lstTax[i].Id__Z_Id));
                     }
                     if (cmbtaxtype.Items.Count > 0)
                     {
@@ -488,7 +488,7 @@ namespace ABM_6.Forms.Invoice
             {
                 // Throws if no tax type is selected. The catch then reports the error and leaves
                 // cmbInvType empty.
-                int intTypeId = int.Parse(((WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
+                int intTypeId = int.Parse(((AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
                 ABM6_Account.Defination.InvoiceType invType = new ABM6_Account.Defination.InvoiceType(Program.MyCmp2);
                 List<ABM6_Account.Defination.InvoiceType> lstType = new List<ABM6_Account.Defination.InvoiceType>();
                 cmbInvType.Items.Clear();
@@ -497,7 +497,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     for (int i = 0; i < lstType.Count; i++)
                     {
-                        cmbInvType.Items.Add(new WeldanoItem(lstType[i].InvType__Z_InvType.ToString(), lstType[i].Id__Z_Id));
+                        cmbInvType.Items.Add(new AmisysItem(lstType[i].InvType__Z_InvType.ToString(), lstType[i].Id__Z_Id));
                     }
                     if (cmbInvType.Items.Count > 0)
                     {
@@ -540,19 +540,19 @@ namespace ABM_6.Forms.Invoice
                     {
                         if (Program.oGlobal.ServiceTax1 == lstAccount[i].Id__AM_AccId)
                         {
-                            cmbTax1.Items.Add(new WeldanoItem(lstAccount[i].Name__AM_AccName.ToString(), lstAccount[i].Id__AM_AccId, "", lstAccount[i].AccDetails.TaxPer__AD_TaxPer));
+                            cmbTax1.Items.Add(new AmisysItem(lstAccount[i].Name__AM_AccName.ToString(), lstAccount[i].Id__AM_AccId, "", lstAccount[i].AccDetails.TaxPer__AD_TaxPer));
                             // Each combo gets at most one matching account, so item 0 is that
                             // account.
                             cmbTax1.Text = cmbTax1.Items[0].ToString();
                         }
                         if (Program.oGlobal.ServiceTax2 == lstAccount[i].Id__AM_AccId)
                         {
-                            cmbTax2.Items.Add(new WeldanoItem(lstAccount[i].Name__AM_AccName.ToString(), lstAccount[i].Id__AM_AccId, "", lstAccount[i].AccDetails.TaxPer__AD_TaxPer));
+                            cmbTax2.Items.Add(new AmisysItem(lstAccount[i].Name__AM_AccName.ToString(), lstAccount[i].Id__AM_AccId, "", lstAccount[i].AccDetails.TaxPer__AD_TaxPer));
                             cmbTax2.Text = cmbTax2.Items[0].ToString();
                         }
                         if (Program.oGlobal.ServiceTax3 == lstAccount[i].Id__AM_AccId)
                         {
-                            cmbTax3.Items.Add(new WeldanoItem(lstAccount[i].Name__AM_AccName.ToString(), lstAccount[i].Id__AM_AccId, "", lstAccount[i].AccDetails.TaxPer__AD_TaxPer));
+                            cmbTax3.Items.Add(new AmisysItem(lstAccount[i].Name__AM_AccName.ToString(), lstAccount[i].Id__AM_AccId, "", lstAccount[i].AccDetails.TaxPer__AD_TaxPer));
                             cmbTax3.Text = cmbTax3.Items[0].ToString();
                         }
                     }
@@ -577,7 +577,7 @@ namespace ABM_6.Forms.Invoice
                 else
                 {
                     cmbTax3.Items.Clear();
-                    cmbTax3.Items.Add(new WeldanoItem("---", 0));
+                    cmbTax3.Items.Add(new AmisysItem("---", 0));
                     cmbTax3.Text = cmbTax3.Items[0].ToString();
                 }
 
@@ -596,8 +596,8 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                int intTypeId = int.Parse(((WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
-                int intInvId = int.Parse(((WeldanoItem)cmbInvType.SelectedItem).Value.ToString());
+                int intTypeId = int.Parse(((AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
+                int intInvId = int.Parse(((AmisysItem)cmbInvType.SelectedItem).Value.ToString());
                 fill_comboSales(intTypeId, intInvId);
             }
             catch (Exception e1)
@@ -627,7 +627,7 @@ namespace ABM_6.Forms.Invoice
                         {
                             id = i;
                         }
-                        cmbSales.Items.Add(new WeldanoItem(Accounts[i].Name__AM_AccName.ToString(), Accounts[i].Id__AM_AccId, Accounts[i].AccDetails.ContactPerson1__AD_CtPerson1, Accounts[i].AccDetails.TaxTypeId__AD_TaxTypeId, "0", Accounts[i].AccDetails.TaxPer__AD_TaxPer));
+                        cmbSales.Items.Add(new AmisysItem(Accounts[i].Name__AM_AccName.ToString(), Accounts[i].Id__AM_AccId, Accounts[i].AccDetails.ContactPerson1__AD_CtPerson1, Accounts[i].AccDetails.TaxTypeId__AD_TaxTypeId, "0", Accounts[i].AccDetails.TaxPer__AD_TaxPer));
                     }
                     if (cmbSales.Items.Count > 0)
                     {
@@ -661,7 +661,7 @@ namespace ABM_6.Forms.Invoice
                 // not used.
                 if (cmbtaxtype.Text == "TaxFree")
                 {
-                    cmbTax1.Items.Add(new WeldanoItem("---", 0));
+                    cmbTax1.Items.Add(new AmisysItem("---", 0));
                 }
                 else
                 {
@@ -673,7 +673,7 @@ namespace ABM_6.Forms.Invoice
                             {
                                 id = i;
                             }
-                            cmbTax1.Items.Add(new WeldanoItem(Accounts[i].Name__AM_AccName.ToString(), Accounts[i].Id__AM_AccId, "0", Accounts[i].AccDetails.TaxPer__AD_TaxPer));
+                            cmbTax1.Items.Add(new AmisysItem(Accounts[i].Name__AM_AccName.ToString(), Accounts[i].Id__AM_AccId, "0", Accounts[i].AccDetails.TaxPer__AD_TaxPer));
                         }
                     }
                 }
@@ -712,13 +712,13 @@ namespace ABM_6.Forms.Invoice
                             {
                                 id = i;
                             }
-                            cmbTax2.Items.Add(new WeldanoItem(Accounts[i].Name__AM_AccName.ToString(), Accounts[i].Id__AM_AccId, "", Accounts[i].AccDetails.TaxPer__AD_TaxPer));
+                            cmbTax2.Items.Add(new AmisysItem(Accounts[i].Name__AM_AccName.ToString(), Accounts[i].Id__AM_AccId, "", Accounts[i].AccDetails.TaxPer__AD_TaxPer));
                         }
                     }
                 }
                 else
                 {
-                    cmbTax2.Items.Add(new WeldanoItem("---", 0));
+                    cmbTax2.Items.Add(new AmisysItem("---", 0));
                 }
                 if (cmbTax2.Items.Count > 0)
                 {
@@ -749,7 +749,7 @@ namespace ABM_6.Forms.Invoice
                 }
                 else
                 {
-                    string InvoiceTypeName = ((WeldanoItem)cmbSales.SelectedItem).Text2.ToString();
+                    string InvoiceTypeName = ((AmisysItem)cmbSales.SelectedItem).Text2.ToString();
                     if (InvoiceTypeName != InvType)
                     {
                         txtSuffix.Text = "";
@@ -772,8 +772,8 @@ namespace ABM_6.Forms.Invoice
                 // rest use "-".
                 if (cmbtaxtype.Text != "Service Tax")
                 {
-                    int intTaxId = int.Parse(((WeldanoItem)cmbSales.SelectedItem).Value2.ToString());
-                    double dblTaxPer = ((WeldanoItem)cmbSales.SelectedItem).Value3;
+                    int intTaxId = int.Parse(((AmisysItem)cmbSales.SelectedItem).Value2.ToString());
+                    double dblTaxPer = ((AmisysItem)cmbSales.SelectedItem).Value3;
                     string VatType;
                     if (cmbtaxtype.Text == "VAT")
                     {
@@ -799,7 +799,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                int intTax1Id = int.Parse(((WeldanoItem)cmbTax1.SelectedItem).Value.ToString());
+                int intTax1Id = int.Parse(((AmisysItem)cmbTax1.SelectedItem).Value.ToString());
                 string VatType = "O";
                 // Tax2 depends on the chosen Tax1 account except under Service Tax, where its
                 // account comes from settings.
@@ -811,8 +811,8 @@ namespace ABM_6.Forms.Invoice
                 // placeholder selected, Value2 is null and the catch reports it.
                 if (cmbTax1.Text != null)
                 {
-                    dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ((WeldanoItem)cmbTax1.SelectedItem).Text.ToString();
-                    dataGridView1[34, dataGridView1.Rows.Count - 14].Value = ((WeldanoItem)cmbTax1.SelectedItem).Value2.ToString();
+                    dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ((AmisysItem)cmbTax1.SelectedItem).Text.ToString();
+                    dataGridView1[34, dataGridView1.Rows.Count - 14].Value = ((AmisysItem)cmbTax1.SelectedItem).Value2.ToString();
                 }
             }
             catch (Exception e1)

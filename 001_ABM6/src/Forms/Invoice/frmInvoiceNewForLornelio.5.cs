@@ -95,9 +95,9 @@ namespace ABM_6.Forms.Invoice
                 {
                     // Row Rows.Count - 13 is the tax line, a fixed twelve rows above the last row;
                     // with 20 rows it writes to row 7. Column 3 takes the tax text and column 34
-                    // takes the WeldanoItem Value2.
-                    dataGridView1[3, dataGridView1.Rows.Count - 13].Value = ((WeldanoItem)cmbTax2.SelectedItem).Text.ToString();
-                    dataGridView1[34, dataGridView1.Rows.Count - 13].Value = ((WeldanoItem)cmbTax2.SelectedItem).Value2.ToString();
+                    // takes the AmisysItem Value2.
+                    dataGridView1[3, dataGridView1.Rows.Count - 13].Value = ((AmisysItem)cmbTax2.SelectedItem).Text.ToString();
+                    dataGridView1[34, dataGridView1.Rows.Count - 13].Value = ((AmisysItem)cmbTax2.SelectedItem).Value2.ToString();
                 }
             }
             catch (Exception Ex)
@@ -393,10 +393,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 else
                 {
-                    // These casts assume both combos have a WeldanoItem selected. A null
+                    // These casts assume both combos have a AmisysItem selected. A null
                     // selection throws and is logged.
-                    SelectedOrderId = ((WeldanoItem)cmbOANo.SelectedItem).Value;
-                    SelectedGPId = ((WeldanoItem)cmbGpNo.SelectedItem).Value;                      
+                    SelectedOrderId = ((AmisysItem)cmbOANo.SelectedItem).Value;
+                    SelectedGPId = ((AmisysItem)cmbGpNo.SelectedItem).Value;                      
                 }
                                 
                                 

@@ -62,7 +62,7 @@ namespace ABM_6.Forms.Invoice
                 ObjInvoice.UserId__IM_UserId = Program.UserId;
                 ObjInvoice.Year__IM_Year = Program.CurrentYear;
 
-                ObjInvoice.SalesAccId__IM_SalesAccId = Convert.ToInt32(((Weldano.WeldanoItem)cmbSales.SelectedItem).Value);
+                ObjInvoice.SalesAccId__IM_SalesAccId = Convert.ToInt32(((Weldano.AmisysItem)cmbSales.SelectedItem).Value);
 
                 ObjInvoice.CustomerId__IM_CustId = alstcustomerNew.SelId;
                 MasterLogString = MasterLogString + "Customer Id :" + alstcustomerNew.SelId.ToString() + " ,";
@@ -153,7 +153,7 @@ namespace ABM_6.Forms.Invoice
                 MasterLogString = MasterLogString + txtRemarks.Text.ToString() + " Set_MasterObject   End. ,";
                 ObjInvoice.Remarks2__IM_Remarks2 = (txtTranRemarks.Text);
 
-                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((Weldano.WeldanoItem)cmbSales.SelectedItem).Value.ToString());
+                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((Weldano.AmisysItem)cmbSales.SelectedItem).Value.ToString());
 
                 // NetAmt is taken from ReceivedAmount before SetChargesAndTotal runs. Moving this
                 // line after that call would change which value it picks up if the call updates
@@ -551,12 +551,12 @@ namespace ABM_6.Forms.Invoice
                 objAccList = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.RateListAcc.ToString(), "", "", "");
                 // A "------" placeholder with value 0 always sits at index 0 and is the initial
                 // selection, so "no rate list" shows as value 0 even when no accounts are found.
-                cmbratelist.Items.Add(new Weldano.WeldanoItem("------", 00));
+                cmbratelist.Items.Add(new Weldano.AmisysItem("------", 00));
                 if (objAccList.Count > 0)
                 {
                     for (int i = 0; i < objAccList.Count; i++)
                     {
-                        cmbratelist.Items.Add(new Weldano.WeldanoItem(objAccList[i].Name__AM_AccName.ToString(), objAccList[i].Id__AM_AccId));
+                        cmbratelist.Items.Add(new Weldano.AmisysItem(objAccList[i].Name__AM_AccName.ToString(), objAccList[i].Id__AM_AccId));
                     }
                 }
                 cmbratelist.Text = cmbratelist.Items[0].ToString();

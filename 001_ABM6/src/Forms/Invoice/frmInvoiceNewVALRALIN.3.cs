@@ -139,11 +139,11 @@ namespace ABM_6.Forms.Invoice
                 List<Keyword> lstPlace = new List<Keyword>();
                 lstPlace = Program.ObjKeywordDL.FillList(2);
 
-                List<WeldanoItem> lstDelivery = new List<WeldanoItem>();
+                List<AmisysItem> lstDelivery = new List<AmisysItem>();
 
                 for (int Index = 0; Index < lstPlace.Count; Index++)
                 {
-                    lstDelivery.Add(new WeldanoItem(lstPlace[Index].KeyValue__Z_KeyValue, lstPlace[Index].Id__Z_Id));
+                    lstDelivery.Add(new AmisysItem(lstPlace[Index].KeyValue__Z_KeyValue, lstPlace[Index].Id__Z_Id));
 
                 }
                 //Assign to Place List control
@@ -186,7 +186,7 @@ namespace ABM_6.Forms.Invoice
                         // shown.
                         if (_id == lstSalesAcc[i].Id__AM_AccId)
                             index = i;
-                        cmbSales.Items.Add(new WeldanoItem(lstSalesAcc[i].Name__AM_AccName.ToString(), lstSalesAcc[i].Id__AM_AccId, lstSalesAcc[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
+                        cmbSales.Items.Add(new AmisysItem(lstSalesAcc[i].Name__AM_AccName.ToString(), lstSalesAcc[i].Id__AM_AccId, lstSalesAcc[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
 
                     }
                     // The default is set through Text rather than SelectedIndex, so the match
@@ -234,11 +234,11 @@ namespace ABM_6.Forms.Invoice
                 List<Keyword> lstPlace = new List<Keyword>();
                 lstPlace = Program.ObjKeywordDL.FillList(1);
 
-                List<WeldanoItem> lstTransport = new List<WeldanoItem>();
+                List<AmisysItem> lstTransport = new List<AmisysItem>();
 
                 for (int Index = 0; Index < lstPlace.Count; Index++)
                 {
-                    lstTransport.Add(new WeldanoItem(lstPlace[Index].KeyValue__Z_KeyValue, lstPlace[Index].Id__Z_Id));
+                    lstTransport.Add(new AmisysItem(lstPlace[Index].KeyValue__Z_KeyValue, lstPlace[Index].Id__Z_Id));
 
                 }
                 //Assign to Place List control
@@ -263,14 +263,14 @@ namespace ABM_6.Forms.Invoice
 
                 cmbGroup.Items.Clear();
                 // "--ALL--" takes position 0, so each group sits at i + 1 in the combo.
-                cmbGroup.Items.Add(new WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new AmisysItem("--ALL--", 0));
 
                 if (lstItemGroup.Count > 0)
                 {
                     for (int i = 0; i < lstItemGroup.Count; i++)
                     {
                         
-                        cmbGroup.Items.Add(new WeldanoItem(lstItemGroup[i].Name__IM_ItemName.ToString(), lstItemGroup[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(lstItemGroup[i].Name__IM_ItemName.ToString(), lstItemGroup[i].Id__IM_ItemId));
 
                         if (lstItemGroup[i].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
@@ -397,7 +397,7 @@ namespace ABM_6.Forms.Invoice
                 dataGridView1.Rows.Insert(index, 1);
                 dataGridView1[0, index].Value = index;
                 dataGridView1[1, index].Value = alstcustomerNew.SelId;
-                WeldanoItem c = (WeldanoItem)cmbGroup.SelectedItem;
+                AmisysItem c = (AmisysItem)cmbGroup.SelectedItem;
                 dataGridView1[2, index].Value = c.Value;
                 dataGridView1[3, index].Value = c.Text;
                 dataGridView1[4, index].Value = alstItem.SelId;
@@ -477,7 +477,7 @@ namespace ABM_6.Forms.Invoice
                     }
                 }
                 dataGridView1[1, i].Value = alstcustomerNew.SelId;
-                WeldanoItem c = (WeldanoItem)cmbGroup.SelectedItem;
+                AmisysItem c = (AmisysItem)cmbGroup.SelectedItem;
                 dataGridView1[2, i].Value = c.Value;
                 dataGridView1[3, i].Value = c.Text;
                 dataGridView1[4, i].Value = alstItem.SelId.ToString();
@@ -580,7 +580,7 @@ namespace ABM_6.Forms.Invoice
 
                 string result = "";
                 int TotRows = dataGridView1.Rows.Count;
-                WeldanoItem c = (WeldanoItem)cmbGroup.SelectedItem;
+                AmisysItem c = (AmisysItem)cmbGroup.SelectedItem;
                 // A duplicate is an item row with the same case number, item id and cut number as
                 // the entry; when editing, the row being edited is skipped so it does not match
                 // itself.
@@ -756,13 +756,13 @@ namespace ABM_6.Forms.Invoice
                 
                 
                 int index = 0;
-                WeldanoItem amiItem;
+                AmisysItem amiItem;
                 // The loop runs to the end of the list, so when several sales accounts share the
                 // id, the last match is the one shown.
                 for (index = 0; index < cmbSales.Items.Count; index++)
                 {
-                    amiItem = new WeldanoItem();
-                    amiItem = (WeldanoItem)cmbSales.Items[index];
+                    amiItem = new AmisysItem();
+                    amiItem = (AmisysItem)cmbSales.Items[index];
                     if (amiItem.Value == ObjInvoice.SalesAccId__IM_SalesAccId)
                     {
                         cmbSales.Text = amiItem.Text;

@@ -1374,7 +1374,7 @@ namespace ABM_6.Forms.Invoice
                         // "Retail". An entry with no comma makes Substring throw.
                         InvoiceString[i] = InvoiceString[i].Substring(InvoiceString[i].IndexOf(',') + 1, InvoiceString[i].Length - InvoiceTypeNumber.Length - 1);
                         InvoiceTypeName = InvoiceString[i];
-                        cmbInvoiceType.Items.Add(new WeldanoItem(InvoiceTypeNumber, 0, InvoiceString[i], 0));
+                        cmbInvoiceType.Items.Add(new AmisysItem(InvoiceTypeNumber, 0, InvoiceString[i], 0));
                     }
                     // Requires at least one entry. With a count of 0, Items[0] throws.
                     cmbInvoiceType.Text = cmbInvoiceType.Items[0].ToString();
@@ -2197,7 +2197,7 @@ namespace ABM_6.Forms.Invoice
   "From :  " + dtF.ToShortDateString() + "   To :  " + dtT.ToShortDateString();
                 rptViewer obj = new rptViewer();
 
-                List<WeldanoItem> item = new List<WeldanoItem>();
+                List<AmisysItem> item = new List<AmisysItem>();
                 
                 // The test is greater than 1, so a single one-digit id such as "7" does not open
                 // the invoice report. The reference branch below tests greater than 0.
@@ -2205,17 +2205,17 @@ namespace ABM_6.Forms.Invoice
                 {
                     obj.ReportName = ReportName;
                     obj.ReportPath = Program.oGlobal.RptPath;
-                    item.Add(new WeldanoItem("HeaderVisible", 0, Header, 0));
-                    item.Add(new WeldanoItem("strIds1", 0, strIds1, 0));
+                    item.Add(new AmisysItem("HeaderVisible", 0, Header, 0));
+                    item.Add(new AmisysItem("strIds1", 0, strIds1, 0));
 
-                    item.Add(new WeldanoItem("OrderBy", 0, strOrderBy, 0));
-                    item.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                    item.Add(new WeldanoItem("Header", 0, Header1, 0));
+                    item.Add(new AmisysItem("OrderBy", 0, strOrderBy, 0));
+                    item.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    item.Add(new AmisysItem("Header", 0, Header1, 0));
                     string strSdate = amPeriod.ToDate.ToString("yyyy-MM-dd");
-                    item.Add(new WeldanoItem("Todate", 0, strSdate.ToString(), 0));
+                    item.Add(new AmisysItem("Todate", 0, strSdate.ToString(), 0));
                     string strHeader = "CUSTOMER DUE LIST";
-                    item.Add(new WeldanoItem("HeaderName", 0, strHeader, 0));
-                    item.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                    item.Add(new AmisysItem("HeaderName", 0, strHeader, 0));
+                    item.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
 
                     string strBankAccIds = "";
 
@@ -2223,13 +2223,13 @@ namespace ABM_6.Forms.Invoice
                     // classify receipts.
                     strBankAccIds = Program.ObjAccountDL.GetIds(Program.oGlobal.GrpBank.ToString() + "," + Program.oGlobal.GrpCash.ToString());
 
-                    item.Add(new WeldanoItem("BankAccIds", 0, strBankAccIds, 0));
-                    item.Add(new WeldanoItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString(), 0));
-                    item.Add(new WeldanoItem("BankId", 0, Program.oGlobal.GrpBank.ToString(), 0));
-                    item.Add(new WeldanoItem("CashId", 0, Program.oGlobal.GrpCash.ToString(), 0));
-                    item.Add(new WeldanoItem("DiscId", 0, Program.oGlobal.ReceiptDiscAcc.ToString(), 0));
-                    item.Add(new WeldanoItem("GRId", 0, Program.oGlobal.GoodsReturnAcc.ToString(), 0));
-                    item.Add(new WeldanoItem("RDId", 0, Program.oGlobal.RateDiffAcc.ToString(), 0));
+                    item.Add(new AmisysItem("BankAccIds", 0, strBankAccIds, 0));
+                    item.Add(new AmisysItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString(), 0));
+                    item.Add(new AmisysItem("BankId", 0, Program.oGlobal.GrpBank.ToString(), 0));
+                    item.Add(new AmisysItem("CashId", 0, Program.oGlobal.GrpCash.ToString(), 0));
+                    item.Add(new AmisysItem("DiscId", 0, Program.oGlobal.ReceiptDiscAcc.ToString(), 0));
+                    item.Add(new AmisysItem("GRId", 0, Program.oGlobal.GoodsReturnAcc.ToString(), 0));
+                    item.Add(new AmisysItem("RDId", 0, Program.oGlobal.RateDiffAcc.ToString(), 0));
 
                     obj.ParameterList = item;
                     obj.Show();
@@ -2239,10 +2239,10 @@ namespace ABM_6.Forms.Invoice
                     obj = new rptViewer();
                     obj.ReportName = ReportOpeningName;
                     obj.ReportPath = Program.oGlobal.RptPath;
-                    item = new List<WeldanoItem>();
-                    item.Add(new WeldanoItem("HeaderVisible", 0, Header, 0));
-                    item.Add(new WeldanoItem("strIds1", 0, strIds2, 0));
-                    item.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    item = new List<AmisysItem>();
+                    item.Add(new AmisysItem("HeaderVisible", 0, Header, 0));
+                    item.Add(new AmisysItem("strIds1", 0, strIds2, 0));
+                    item.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
                     obj.ParameterList = item;
                     obj.Show();
                 }
@@ -2359,13 +2359,13 @@ namespace ABM_6.Forms.Invoice
 
                 obj.ReportPath = Program.oGlobal.RptPath;
 
-                var item = new List<WeldanoItem>();
-                item.Add(new WeldanoItem("HeaderVisible", 0, Header, 0));
+                var item = new List<AmisysItem>();
+                item.Add(new AmisysItem("HeaderVisible", 0, Header, 0));
 
-                item.Add(new WeldanoItem("strIds1", 0, strIds1, 0));
-                item.Add(new WeldanoItem("OrderBy", 0, "D", 0));
-                item.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                item.Add(new WeldanoItem("Header", 0, Header1, 0));
+                item.Add(new AmisysItem("strIds1", 0, strIds1, 0));
+                item.Add(new AmisysItem("OrderBy", 0, "D", 0));
+                item.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                item.Add(new AmisysItem("Header", 0, Header1, 0));
                 obj.ParameterList = item;
 
 
@@ -2541,15 +2541,15 @@ namespace ABM_6.Forms.Invoice
 
                 obj.ReportPath = Program.oGlobal.RptPath;
 
-                var item = new List<WeldanoItem>();
-                item.Add(new WeldanoItem("HeaderVisible", 0, Header, 0));
+                var item = new List<AmisysItem>();
+                item.Add(new AmisysItem("HeaderVisible", 0, Header, 0));
 
-                item.Add(new WeldanoItem("strIds1", 0, strIds1, 0));
-                item.Add(new WeldanoItem("Header", 0, Header1, 0));
+                item.Add(new AmisysItem("strIds1", 0, strIds1, 0));
+                item.Add(new AmisysItem("Header", 0, Header1, 0));
 
-                item.Add(new WeldanoItem("OrderBy", 0, "D", 0));
+                item.Add(new AmisysItem("OrderBy", 0, "D", 0));
                 string strHeader = "CUSTOMER DUE LIST";
-                item.Add(new WeldanoItem("HeaderName", 0, strHeader, 0));
+                item.Add(new AmisysItem("HeaderName", 0, strHeader, 0));
                 obj.ParameterList = item;
                 obj.Show();
                 chkSelectAll.Checked = false;
@@ -2738,10 +2738,10 @@ namespace ABM_6.Forms.Invoice
                 List<ABM6_Item.Keyword> lstItem = new List<ABM6_Item.Keyword>();
 
                 lstItem = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> MyItems = new List<WeldanoItem>();
+                List<AmisysItem> MyItems = new List<AmisysItem>();
                 for (int i = 0; i < lstItem.Count; i++)
                 {
-                    MyItems.Add(new WeldanoItem(lstItem[i].KeyValue__Z_KeyValue, lstItem[i].GrpNo__Z_GrpNo));
+                    MyItems.Add(new AmisysItem(lstItem[i].KeyValue__Z_KeyValue, lstItem[i].GrpNo__Z_GrpNo));
                 }
                 obj.Myitems = MyItems;
 
@@ -2752,7 +2752,7 @@ namespace ABM_6.Forms.Invoice
                 obj.ShowDialog();
                 // The picker's SelItem is used without a null check. Closing the picker without a
                 // choice surfaces through the catch below.
-                WeldanoItem oDimension1Item = obj.SelItem;
+                AmisysItem oDimension1Item = obj.SelItem;
                 txtCity.Text = oDimension1Item.Text;
 
                 // Moves focus on so that the next key does not reopen the picker.
@@ -3715,13 +3715,13 @@ namespace ABM_6.Forms.Invoice
 
                 obj.ReportPath = Program.oGlobal.RptPath;
 
-                var item = new List<WeldanoItem>();
-                item.Add(new WeldanoItem("HeaderVisible", 0, Header, 0));
+                var item = new List<AmisysItem>();
+                item.Add(new AmisysItem("HeaderVisible", 0, Header, 0));
 
-                item.Add(new WeldanoItem("strIds1", 0, strIds1, 0));
-                item.Add(new WeldanoItem("OrderBy", 0, strOrderBy, 0));
-                item.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                item.Add(new WeldanoItem("Header", 0, Header1, 0));
+                item.Add(new AmisysItem("strIds1", 0, strIds1, 0));
+                item.Add(new AmisysItem("OrderBy", 0, strOrderBy, 0));
+                item.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                item.Add(new AmisysItem("Header", 0, Header1, 0));
                 obj.ParameterList = item;
 
                 obj.Show();
@@ -3951,10 +3951,10 @@ namespace ABM_6.Forms.Invoice
 
                 obj.ReportPath = Program.oGlobal.RptPath;
 
-                var item = new List<WeldanoItem>();
-                item.Add(new WeldanoItem("HeaderVisible", 0, Header, 0));
+                var item = new List<AmisysItem>();
+                item.Add(new AmisysItem("HeaderVisible", 0, Header, 0));
 
-                item.Add(new WeldanoItem("strIds1", 0, strIds1, 0));
+                item.Add(new AmisysItem("strIds1", 0, strIds1, 0));
                 obj.ParameterList = item;
                 obj.Show();
                 chkSelectAll.Checked = false;
@@ -4108,10 +4108,10 @@ namespace ABM_6.Forms.Invoice
 
                 obj.ReportPath = Program.oGlobal.RptPath;
 
-                var item = new List<WeldanoItem>();
-                item.Add(new WeldanoItem("HeaderVisible", 0, Header, 0));
+                var item = new List<AmisysItem>();
+                item.Add(new AmisysItem("HeaderVisible", 0, Header, 0));
 
-                item.Add(new WeldanoItem("strIds1", 0, strIds1, 0));
+                item.Add(new AmisysItem("strIds1", 0, strIds1, 0));
 
                 obj.ParameterList = item;
 
@@ -4337,13 +4337,13 @@ namespace ABM_6.Forms.Invoice
                 }
                 // MaxCounter1 (default 20) is handed to the report as DMFactor.
                 string MaxRECORD = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
-                var item = new List<WeldanoItem>();
-                item.Add(new WeldanoItem("HeaderVisible", 0, Header, 0));
+                var item = new List<AmisysItem>();
+                item.Add(new AmisysItem("HeaderVisible", 0, Header, 0));
 
-                item.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                item.Add(new WeldanoItem("strIds2", 0, strIds1, 0));
-                item.Add(new WeldanoItem("DMFactor", 0, MaxRECORD, 0));
-                item.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                item.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                item.Add(new AmisysItem("strIds2", 0, strIds1, 0));
+                item.Add(new AmisysItem("DMFactor", 0, MaxRECORD, 0));
+                item.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                 oReport.ParameterList = item;
                 oReport.Show();
             }
@@ -4355,13 +4355,13 @@ namespace ABM_6.Forms.Invoice
                     oReport.DirectPrint = "T";
                 }
                 string MaxRECORD = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
-                var item = new List<WeldanoItem>();
-                item.Add(new WeldanoItem("HeaderVisible", 0, Header, 0));
+                var item = new List<AmisysItem>();
+                item.Add(new AmisysItem("HeaderVisible", 0, Header, 0));
 
-                item.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                item.Add(new WeldanoItem("strIds2", 0, strIds1, 0));
-                item.Add(new WeldanoItem("DMFactor", 0, MaxRECORD, 0));
-                item.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                item.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                item.Add(new AmisysItem("strIds2", 0, strIds1, 0));
+                item.Add(new AmisysItem("DMFactor", 0, MaxRECORD, 0));
+                item.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                 oReport.ParameterList = item;
                 oReport.Show();
 
@@ -4374,13 +4374,13 @@ namespace ABM_6.Forms.Invoice
                     oReport.DirectPrint = "T";
                 }
                 MaxRECORD = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
-                item = new List<WeldanoItem>();
-                item.Add(new WeldanoItem("HeaderVisible", 0, Header, 0));
+                item = new List<AmisysItem>();
+                item.Add(new AmisysItem("HeaderVisible", 0, Header, 0));
 
-                item.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                item.Add(new WeldanoItem("strIds2", 0, strIds1, 0));
-                item.Add(new WeldanoItem("DMFactor", 0, MaxRECORD, 0));
-                item.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                item.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                item.Add(new AmisysItem("strIds2", 0, strIds1, 0));
+                item.Add(new AmisysItem("DMFactor", 0, MaxRECORD, 0));
+                item.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                 oReport.ParameterList = item;
                 oReport.Show();
             }
@@ -4456,12 +4456,12 @@ namespace ABM_6.Forms.Invoice
                 oReport.DirectPrint = "T";
             }
             string MaxRECORD = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
-            var item = new List<WeldanoItem>();
-            item.Add(new WeldanoItem("HeaderVisible", 0, Header, 0));
-            item.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            item.Add(new WeldanoItem("DMFactor", 0, MaxRECORD, 0));
-            item.Add(new WeldanoItem("Header", 0, Headertext, 0));
-            item.Add(new WeldanoItem("strIds1", 0, strIds, 0));
+            var item = new List<AmisysItem>();
+            item.Add(new AmisysItem("HeaderVisible", 0, Header, 0));
+            item.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            item.Add(new AmisysItem("DMFactor", 0, MaxRECORD, 0));
+            item.Add(new AmisysItem("Header", 0, Headertext, 0));
+            item.Add(new AmisysItem("strIds1", 0, strIds, 0));
             oReport.ParameterList = item;
             oReport.Show();
 
@@ -4607,15 +4607,15 @@ namespace ABM_6.Forms.Invoice
                 oReport.DirectPrint = "T";
             }
             string MaxRECORD = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
-            var item = new List<WeldanoItem>();
-            item.Add(new WeldanoItem("HeaderVisible", 0, Header, 0));
-            item.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            item.Add(new WeldanoItem("DMFactor", 0, MaxRECORD, 0));
-            item.Add(new WeldanoItem("Header", 0, Headertext, 0));
-            item.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-            item.Add(new WeldanoItem("CustAdd", 0, Cutsadd, 0));
-            item.Add(new WeldanoItem("Insurance", 0, Insuraceadd, 0));
-            item.Add(new WeldanoItem("Self", 0, Selfadd, 0));
+            var item = new List<AmisysItem>();
+            item.Add(new AmisysItem("HeaderVisible", 0, Header, 0));
+            item.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            item.Add(new AmisysItem("DMFactor", 0, MaxRECORD, 0));
+            item.Add(new AmisysItem("Header", 0, Headertext, 0));
+            item.Add(new AmisysItem("strIds1", 0, strIds, 0));
+            item.Add(new AmisysItem("CustAdd", 0, Cutsadd, 0));
+            item.Add(new AmisysItem("Insurance", 0, Insuraceadd, 0));
+            item.Add(new AmisysItem("Self", 0, Selfadd, 0));
             
             oReport.ParameterList = item;
             oReport.Show();
@@ -4677,12 +4677,12 @@ namespace ABM_6.Forms.Invoice
                 oReport.DirectPrint = "T";
             }
             string MaxRECORD = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter", "20");
-            var item = new List<WeldanoItem>();
-            item.Add(new WeldanoItem("HeaderVisible", 0, Header, 0));
-            item.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            item.Add(new WeldanoItem("DMFactor", 0, MaxRECORD, 0));
-            item.Add(new WeldanoItem("Header", 0, cmbPrintList.Text, 0));
-            item.Add(new WeldanoItem("strIds1", 0, strIds, 0));
+            var item = new List<AmisysItem>();
+            item.Add(new AmisysItem("HeaderVisible", 0, Header, 0));
+            item.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            item.Add(new AmisysItem("DMFactor", 0, MaxRECORD, 0));
+            item.Add(new AmisysItem("Header", 0, cmbPrintList.Text, 0));
+            item.Add(new AmisysItem("strIds1", 0, strIds, 0));
             oReport.ParameterList = item;
             oReport.Show();
         }
@@ -4789,13 +4789,13 @@ namespace ABM_6.Forms.Invoice
                 oReport.DirectPrint = "T";
             }
             string MaxRECORD = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
-            var item = new List<WeldanoItem>();
-            item.Add(new WeldanoItem("HeaderVisible", 0, Header, 0));
+            var item = new List<AmisysItem>();
+            item.Add(new AmisysItem("HeaderVisible", 0, Header, 0));
 
-            item.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            item.Add(new WeldanoItem("DMFactor", 0, MaxRECORD, 0));
-            item.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-            item.Add(new WeldanoItem("strIds2", 0, strIds1, 0));
+            item.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            item.Add(new AmisysItem("DMFactor", 0, MaxRECORD, 0));
+            item.Add(new AmisysItem("strIds1", 0, strIds, 0));
+            item.Add(new AmisysItem("strIds2", 0, strIds1, 0));
             oReport.ParameterList = item;
             oReport.Show();
         }

@@ -72,8 +72,8 @@ namespace ABM_6.Forms.Invoice
                     // These casts need a selected item in each combo. If a combo has no selection,
                     // an exception jumps to the catch, which shows the message and leaves
                     // ObjInvoice only partly filled.
-                    ObjInvoice.TaxTypeId__IM_TaxTypeId = int.Parse(((Weldano.WeldanoItem)this.cmbtaxtype.SelectedItem).Value.ToString());
-                    ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = int.Parse(((WeldanoItem)cmbInvType.SelectedItem).Value.ToString());
+                    ObjInvoice.TaxTypeId__IM_TaxTypeId = int.Parse(((Weldano.AmisysItem)this.cmbtaxtype.SelectedItem).Value.ToString());
+                    ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = int.Parse(((AmisysItem)cmbInvType.SelectedItem).Value.ToString());
                     ObjInvoice.OrderNo__IM_OrderNo = this.txtorderNo.Text.ToString();
                     // The received amount and received date are set only when the field has text.
                     // An empty field keeps whatever values ObjInvoice already holds.
@@ -150,9 +150,9 @@ namespace ABM_6.Forms.Invoice
                        ObjInvoice.CashCredit__IM_CashCredit = "Credit";
                     }
                     
-                    ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((WeldanoItem)this.cmbSales.SelectedItem).Value.ToString());
-                    ObjInvoice.Tax1AccId__IM_Tax1AccId = int.Parse(((WeldanoItem)this.cmbTax1.SelectedItem).Value.ToString());
-                    ObjInvoice.Tax2AccId__IM_Tax2AccId = int.Parse(((WeldanoItem)this.cmbTax2.SelectedItem).Value.ToString());
+                    ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((AmisysItem)this.cmbSales.SelectedItem).Value.ToString());
+                    ObjInvoice.Tax1AccId__IM_Tax1AccId = int.Parse(((AmisysItem)this.cmbTax1.SelectedItem).Value.ToString());
+                    ObjInvoice.Tax2AccId__IM_Tax2AccId = int.Parse(((AmisysItem)this.cmbTax2.SelectedItem).Value.ToString());
                   
                     Program.oGlobal.objLog.WriteLog(MasterLogString);
                     //#Set The Charges and Tax detail and Basic Value ,Net Amount etc.
@@ -557,7 +557,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     for (int i = 0; i < ObjList.Count; i++)
                     {
-                        cmbtaxtype.Items.Add(new WeldanoItem(ObjList[i].TaxType__z_taxtype.ToString(), ObjList[i].Id__Z_Id ));
+                        cmbtaxtype.Items.Add(new AmisysItem(ObjList[i].TaxType__z_taxtype.ToString(), ObjList[i].Id__Z_Id ));
                     }
                     if (cmbtaxtype.Items.Count > 0)
                     {
@@ -587,7 +587,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 int TaxTypeId;
-                TaxTypeId = int.Parse(((WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
+                TaxTypeId = int.Parse(((AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
 
                 ABM6_Account.Defination.InvoiceType Iv;
                 List<ABM6_Account.Defination.InvoiceType> ObjList;
@@ -599,7 +599,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     for (int i = 0; i < ObjList.Count; i++)
                     {
-                        cmbInvType.Items.Add(new WeldanoItem(ObjList[i].InvType__Z_InvType.ToString(), ObjList[i].Id__Z_Id ));
+                        cmbInvType.Items.Add(new AmisysItem(ObjList[i].InvType__Z_InvType.ToString(), ObjList[i].Id__Z_Id ));
                     }
                     if (cmbInvType.Items.Count > 0)
                     {
@@ -697,13 +697,13 @@ namespace ABM_6.Forms.Invoice
                     txtTransport.Text = objAcc.AccDetails.Transport__AD_Transport.ToString();
                     txtCity.Text = objAcc.AccDetails.City__AD_City;
 
-                    int Cnt = 0; WeldanoItem tempWeldanoItem;
+                    int Cnt = 0; AmisysItem tempWeldanoItem;
                     // Every item is compared, so if several items share the same id, the last
                     // match wins. If none matches, the current choice stays.
                     for (Cnt = 0; Cnt < cmbtaxtype.Items.Count; Cnt++)
                     {
-                        tempWeldanoItem = new WeldanoItem();
-                        tempWeldanoItem = (WeldanoItem)cmbtaxtype.Items[Cnt];
+                        tempWeldanoItem = new AmisysItem();
+                        tempWeldanoItem = (AmisysItem)cmbtaxtype.Items[Cnt];
                         if (tempWeldanoItem.Value == objAcc.AccDetails.TaxTypeId__AD_TaxTypeId)
                         {
                             // Changing the tax type here does not rebuild cmbInvType in this
@@ -714,8 +714,8 @@ namespace ABM_6.Forms.Invoice
                     }
                     for (Cnt = 0; Cnt < cmbInvType.Items.Count; Cnt++)
                     {
-                        tempWeldanoItem = new WeldanoItem();
-                        tempWeldanoItem = (WeldanoItem)cmbInvType.Items[Cnt];
+                        tempWeldanoItem = new AmisysItem();
+                        tempWeldanoItem = (AmisysItem)cmbInvType.Items[Cnt];
                         if (tempWeldanoItem.Value == objAcc.AccDetails.InvTypeId__AD_InvTypeId)
                         {
                             cmbInvType.Text = tempWeldanoItem.Text;

@@ -20,11 +20,11 @@ namespace ABM_6.Forms.Invoice
                 //alstDelivery
                 List<Keyword> objList = new List<Keyword>();
                 objList = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> eList = new List<WeldanoItem>();
+                List<AmisysItem> eList = new List<AmisysItem>();
 
                 for (int i = 0; i < objList.Count; i++)
                 {
-                    eList.Add(new WeldanoItem(objList[i].KeyValue__Z_KeyValue, objList[i].Id__Z_Id));
+                    eList.Add(new AmisysItem(objList[i].KeyValue__Z_KeyValue, objList[i].Id__Z_Id));
                 }
                 alstDelivery.Items = eList;
             }
@@ -69,7 +69,7 @@ namespace ABM_6.Forms.Invoice
 
                         // Each entry carries the account's tax type id and tax percent, so a later
                         // selection can read them without another lookup.
-                        cmbSales.Items.Add(new WeldanoItem(objResult[i].Name__AM_AccName.ToString(), objResult[i].Id__AM_AccId, "0", Convert.ToDouble(objResult[i].AccDetails.TaxTypeId__AD_TaxTypeId), "0", objResult[i].AccDetails.TaxPer__AD_TaxPer));
+                        cmbSales.Items.Add(new AmisysItem(objResult[i].Name__AM_AccName.ToString(), objResult[i].Id__AM_AccId, "0", Convert.ToDouble(objResult[i].AccDetails.TaxTypeId__AD_TaxTypeId), "0", objResult[i].AccDetails.TaxPer__AD_TaxPer));
                     }
                     if ((cmbSales.Items.Count > 0))
                     {
@@ -103,7 +103,7 @@ namespace ABM_6.Forms.Invoice
                 // TaxFree offers a single "---" entry with value 0, and Index 0 selects it.
                 if (cmbtaxtype.Text == "TaxFree")
                 {
-                    cmbTax1.Items.Add(new WeldanoItem("---", 0));
+                    cmbTax1.Items.Add(new AmisysItem("---", 0));
                 }
                 else
                 {
@@ -118,7 +118,7 @@ namespace ABM_6.Forms.Invoice
                                 Index = i;
                             }
 
-                            cmbTax1.Items.Add(new WeldanoItem(objResult[i].Name__AM_AccName.ToString(), objResult[i].Id__AM_AccId, "0", objResult[i].AccDetails.TaxPer__AD_TaxPer));
+                            cmbTax1.Items.Add(new AmisysItem(objResult[i].Name__AM_AccName.ToString(), objResult[i].Id__AM_AccId, "0", objResult[i].AccDetails.TaxPer__AD_TaxPer));
                         }
                     }
                 }
@@ -162,13 +162,13 @@ namespace ABM_6.Forms.Invoice
                                 Index = i;
                             }
 
-                            cmbTax2.Items.Add(new WeldanoItem(objResult[i].Name__AM_AccName.ToString(), objResult[i].Id__AM_AccId, "", objResult[i].AccDetails.TaxPer__AD_TaxPer));
+                            cmbTax2.Items.Add(new AmisysItem(objResult[i].Name__AM_AccName.ToString(), objResult[i].Id__AM_AccId, "", objResult[i].AccDetails.TaxPer__AD_TaxPer));
                         }
                     }
                 }
                 else
                 {
-                    cmbTax2.Items.Add(new WeldanoItem("---", 0));
+                    cmbTax2.Items.Add(new AmisysItem("---", 0));
                 }
                 if ((cmbTax2.Items.Count > 0))
                 {
@@ -216,11 +216,11 @@ namespace ABM_6.Forms.Invoice
             {
                 List<Keyword> objList = new List<Keyword>();
                 objList = Program.ObjKeywordDL.FillList(1);
-                List<WeldanoItem> eList = new List<WeldanoItem>();
+                List<AmisysItem> eList = new List<AmisysItem>();
 
                 for (int i = 0; i < objList.Count; i++)
                 {
-                    eList.Add(new WeldanoItem(objList[i].KeyValue__Z_KeyValue, objList[i].Id__Z_Id));
+                    eList.Add(new AmisysItem(objList[i].KeyValue__Z_KeyValue, objList[i].Id__Z_Id));
                 }
                 alstTrasport.Items = eList;
             }
@@ -246,7 +246,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     for (int i = 0; i < objExpr.Count; i++)
                     {
-                        cmbbatch.Items.Add(new WeldanoItem(objExpr[i].Name__IM_ItemName.ToString(), objExpr[i].Id__IM_ItemId));
+                        cmbbatch.Items.Add(new AmisysItem(objExpr[i].Name__IM_ItemName.ToString(), objExpr[i].Id__IM_ItemId));
                     }
                     cmbbatch.Text = cmbbatch.Items[0].ToString();
                 }
@@ -274,7 +274,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     for (int i = 0; i < objExpr.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(objExpr[i].Name__IM_ItemName.ToString(), objExpr[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(objExpr[i].Name__IM_ItemName.ToString(), objExpr[i].Id__IM_ItemId));
                     }
                     cmbGroup.Text = cmbGroup.Items[0].ToString();
                 }
@@ -424,15 +424,15 @@ namespace ABM_6.Forms.Invoice
 
                 // The casts assume a group, an item and a batch are selected. A null selection
                 // throws here, before any cell is filled.
-                WeldanoItem nResult = (WeldanoItem)cmbGroup.SelectedItem;
+                AmisysItem nResult = (AmisysItem)cmbGroup.SelectedItem;
                 dataGridView1[2, index].Value = nResult.Value.ToString();
                 dataGridView1[3, index].Value = nResult.Text.ToString();
 
-                WeldanoItem objExpr1 = alstItem.SelectedItem;
+                AmisysItem objExpr1 = alstItem.SelectedItem;
                 dataGridView1[4, index].Value = objExpr1.Value.ToString();
                 dataGridView1[5, index].Value = objExpr1.Text.ToString();
                 dataGridView1[7, index].Value = cmbbatch.Text;
-                dataGridView1[6, index].Value = ((WeldanoItem)cmbbatch.SelectedItem).Value.ToString();
+                dataGridView1[6, index].Value = ((AmisysItem)cmbbatch.SelectedItem).Value.ToString();
                 dataGridView1[8, index].Value = txtPacking.Text;
                 // The expiry is stored as the month name and a two-digit year, for example
                 // "March-25", not as a full date.
@@ -535,11 +535,11 @@ namespace ABM_6.Forms.Invoice
                 dataGridView1.Rows.Insert(index, 1);
                 dataGridView1[0, index].Value = index;
 
-                WeldanoItem nResult = (WeldanoItem)cmbGroup.SelectedItem;
+                AmisysItem nResult = (AmisysItem)cmbGroup.SelectedItem;
                 dataGridView1[2, index].Value = nResult.Value.ToString();
                 dataGridView1[3, index].Value = nResult.Text.ToString();
 
-                WeldanoItem objExpr1 = alstItem.SelectedItem;
+                AmisysItem objExpr1 = alstItem.SelectedItem;
                 dataGridView1[4, index].Value = objExpr1.Value.ToString();
                 dataGridView1[5, index].Value = objExpr1.Text.ToString();
                 dataGridView1[10, index].Value = "I";
@@ -612,7 +612,7 @@ namespace ABM_6.Forms.Invoice
                 // Column 0 is rewritten with the row index, just as a new line gets it.
                 dataGridView1[0, index].Value = index;
                 dataGridView1[1, index].Value = alstCustomer.SelId;
-                WeldanoItem nResult = (WeldanoItem)cmbGroup.SelectedItem;
+                AmisysItem nResult = (AmisysItem)cmbGroup.SelectedItem;
                 dataGridView1[2, index].Value = nResult.Value.ToString();
                 dataGridView1[3, index].Value = nResult.Text.ToString();
                 // The item id and name are taken from SelId and SelText, not from SelectedItem as
@@ -620,7 +620,7 @@ namespace ABM_6.Forms.Invoice
                 dataGridView1[4, index].Value = alstItem.SelId.ToString();
                 dataGridView1[5, index].Value = alstItem.SelText.ToString();
                 dataGridView1[7, index].Value = cmbbatch.Text;
-                dataGridView1[6, index].Value = ((WeldanoItem)cmbbatch.SelectedItem).Value.ToString();
+                dataGridView1[6, index].Value = ((AmisysItem)cmbbatch.SelectedItem).Value.ToString();
                 dataGridView1[8, index].Value = txtPacking.Text;
                 dataGridView1[9, index].Value = dtpExpdate.Value.ToString("MMMM-yy");
                 dataGridView1[11, index].Value = txtmrp.Text.ToString();
@@ -796,7 +796,7 @@ namespace ABM_6.Forms.Invoice
                     // txtid must hold a whole number. Otherwise the conversion throws and no line
                     // is changed.
                     ItemId = Convert.ToInt64(txtid.Text);
-                    WeldanoItem result = alstItem.SelectedItem;
+                    AmisysItem result = alstItem.SelectedItem;
                     string ntext = result.Text;
                     Int64 nvalue = (result.Value);
                     AddItem(ItemId);

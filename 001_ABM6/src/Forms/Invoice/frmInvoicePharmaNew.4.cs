@@ -30,8 +30,8 @@ namespace ABM_6.Forms.Invoice
                 int intCurRow = 0;
                 int intRow;
                 int iTemId;
-                WeldanoItem ObjWeldanoItem;
-                WeldanoItem ObjWeldanoItemGrp;
+                AmisysItem ObjWeldanoItem;
+                AmisysItem ObjWeldanoItemGrp;
                 double Pcs;
                 double Rate;
                 double Total;
@@ -53,7 +53,7 @@ namespace ABM_6.Forms.Invoice
                     if (Flag == "N")
                     {
                         intCurRow = dataGridView1.Rows.Count;
-                        ObjWeldanoItem = (WeldanoItem)alstItem.SelectedItem;
+                        ObjWeldanoItem = (AmisysItem)alstItem.SelectedItem;
                         // Duplicate guard: column 3 holds the item id of every existing row.
                         // Adding an item already on the invoice is refused, so each item appears
                         // at most once.
@@ -90,11 +90,11 @@ namespace ABM_6.Forms.Invoice
 
 
 
-                        ObjWeldanoItemGrp = (WeldanoItem)cmbGroup.SelectedItem;
+                        ObjWeldanoItemGrp = (AmisysItem)cmbGroup.SelectedItem;
                         dataGridView1[1, intRow].Value = ObjWeldanoItemGrp.Value.ToString();
                         dataGridView1[2, intRow].Value = ObjWeldanoItemGrp.Text.ToString();
 
-                        ObjWeldanoItem = (WeldanoItem)alstItem.SelectedItem;
+                        ObjWeldanoItem = (AmisysItem)alstItem.SelectedItem;
                         dataGridView1[3, intRow].Value = ObjWeldanoItem.Value.ToString();
                         dataGridView1[4, intRow].Value = ObjWeldanoItem.Text.ToString();
 
@@ -132,11 +132,11 @@ namespace ABM_6.Forms.Invoice
 
                         dataGridView1[0, intRow].Value = intRow + 1;
                         
-                        ObjWeldanoItemGrp = (WeldanoItem)cmbGroup.SelectedItem;
+                        ObjWeldanoItemGrp = (AmisysItem)cmbGroup.SelectedItem;
                         dataGridView1[1, intRow].Value = ObjWeldanoItemGrp.Value.ToString();
                         dataGridView1[2, intRow].Value = ObjWeldanoItemGrp.Text.ToString();
 
-                        ObjWeldanoItem = (WeldanoItem)alstItem.SelectedItem;
+                        ObjWeldanoItem = (AmisysItem)alstItem.SelectedItem;
                         dataGridView1[3, intRow].Value = ObjWeldanoItem.Value.ToString();
                         dataGridView1[4, intRow].Value = ObjWeldanoItem.Text.ToString();
 
@@ -161,7 +161,7 @@ namespace ABM_6.Forms.Invoice
                     if (Flag == "N")
                     {
                         intCurRow = dataGridView1.Rows.Count;
-                        ObjWeldanoItem = (WeldanoItem)alstItem.SelectedItem;
+                        ObjWeldanoItem = (AmisysItem)alstItem.SelectedItem;
                         for (intRow = 0; intRow < intCurRow; intRow++)
                         {
                             iTemId = int.Parse(dataGridView1[3, intRow].Value.ToString());
@@ -189,11 +189,11 @@ namespace ABM_6.Forms.Invoice
 
                         dataGridView1[0, intRow].Value = intRow + 1;
 
-                        ObjWeldanoItemGrp = (WeldanoItem)cmbGroup.SelectedItem;
+                        ObjWeldanoItemGrp = (AmisysItem)cmbGroup.SelectedItem;
                         dataGridView1[1, intRow].Value = ObjWeldanoItemGrp.Value.ToString();
                         dataGridView1[2, intRow].Value = ObjWeldanoItemGrp.Text.ToString();
 
-                        ObjWeldanoItem = (WeldanoItem)alstItem.SelectedItem;
+                        ObjWeldanoItem = (AmisysItem)alstItem.SelectedItem;
                         dataGridView1[3, intRow].Value = ObjWeldanoItem.Value.ToString();
                         dataGridView1[4, intRow].Value = ObjWeldanoItem.Text.ToString();
 
@@ -226,7 +226,7 @@ namespace ABM_6.Forms.Invoice
                         dataGridView1[0, intRow].Value = intRow + 1;
                        
 
-                        ObjWeldanoItemGrp = (WeldanoItem)cmbGroup.SelectedItem;
+                        ObjWeldanoItemGrp = (AmisysItem)cmbGroup.SelectedItem;
                         dataGridView1[1, intRow].Value = ObjWeldanoItemGrp.Value.ToString();
                         dataGridView1[2, intRow].Value = ObjWeldanoItemGrp.Text.ToString();
 
@@ -433,8 +433,8 @@ namespace ABM_6.Forms.Invoice
                 // entry's Value. If nothing matches, the combo text keeps its current value.
                 for (j = 0; j < cmbSales.Items.Count; j++)
                 {
-                    WeldanoItem ObjWeldanoItem = new WeldanoItem();
-                    ObjWeldanoItem = (WeldanoItem)cmbSales.Items[j];
+                    AmisysItem ObjWeldanoItem = new AmisysItem();
+                    ObjWeldanoItem = (AmisysItem)cmbSales.Items[j];
                     if (ObjWeldanoItem.Value == ObjInvoice.SalesAccId__IM_SalesAccId)
                     {
                         cmbSales.Text = ObjWeldanoItem.Text;

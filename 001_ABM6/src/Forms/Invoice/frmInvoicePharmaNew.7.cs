@@ -232,13 +232,13 @@ namespace ABM_6.Forms.Invoice
                 ABM6_Item.Item oItem = new ABM6_Item.Item();
                 // With no group selected, SelectedItem is null and the Value read throws. The
                 // error goes to the catch.
-                WeldanoItem myitem = (WeldanoItem)cmbGroup.SelectedItem;
+                AmisysItem myitem = (AmisysItem)cmbGroup.SelectedItem;
                 oItem.GroupNo__IM_GrpNo = Convert.ToInt32(myitem.Value);
 
                 List<ABM6_Item.Item> lst = new List<ABM6_Item.Item>();
                 lst = Program.ObjItemDL.comboItem(oItem.GroupNo__IM_GrpNo, "I");
 
-                List<WeldanoItem> myitems = new List<WeldanoItem>();
+                List<AmisysItem> myitems = new List<AmisysItem>();
                 if (lst.Count == 0)
                 {
                     MessageBox.Show("Sorry No Item Present...", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -248,7 +248,7 @@ namespace ABM_6.Forms.Invoice
                 for (int k = 0; k < lst.Count; k++)
                 {
 
-                    myitems.Add(new WeldanoItem(lst[k].Name__IM_ItemName, Convert.ToInt32(lst[k].Id__IM_ItemId)));
+                    myitems.Add(new AmisysItem(lst[k].Name__IM_ItemName, Convert.ToInt32(lst[k].Id__IM_ItemId)));
                 }
 
                 alstItem.Items = myitems;
@@ -302,7 +302,7 @@ namespace ABM_6.Forms.Invoice
                 {
 
                     string oldval = txtTransport.Text.ToString();
-                    WeldanoItem mList;
+                    AmisysItem mList;
 
                     ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
                     frm.strKeyCode = "Transport";
@@ -314,11 +314,11 @@ namespace ABM_6.Forms.Invoice
 
                     List<Keyword> lst = new List<Keyword>();
                     lst = Program.ObjKeywordDL.FillList(12);
-                    List<WeldanoItem> myitems = new List<WeldanoItem>();
+                    List<AmisysItem> myitems = new List<AmisysItem>();
 
                     for (int k = 0; k < lst.Count; k++)
                     {
-                        myitems.Add(new WeldanoItem(lst[k].KeyValue__Z_KeyValue, lst[k].GrpNo__Z_GrpNo));
+                        myitems.Add(new AmisysItem(lst[k].KeyValue__Z_KeyValue, lst[k].GrpNo__Z_GrpNo));
                     }
 
                     frm.Myitems = myitems;
@@ -427,7 +427,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                WeldanoItem mList;
+                AmisysItem mList;
 
                 ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
                 frm.strKeyCode = "Design No";
@@ -438,11 +438,11 @@ namespace ABM_6.Forms.Invoice
 
                 List<Keyword> lst = new List<Keyword>();
                 lst = Program.ObjKeywordDL.FillList(15);
-                List<WeldanoItem> myitems = new List<WeldanoItem>();
+                List<AmisysItem> myitems = new List<AmisysItem>();
 
                 for (int k = 0; k < lst.Count; k++)
                 {
-                    myitems.Add(new WeldanoItem(lst[k].KeyValue__Z_KeyValue, lst[k].GrpNo__Z_GrpNo));
+                    myitems.Add(new AmisysItem(lst[k].KeyValue__Z_KeyValue, lst[k].GrpNo__Z_GrpNo));
                 }
 
                 frm.Myitems = myitems;
@@ -525,7 +525,7 @@ namespace ABM_6.Forms.Invoice
                 // The selected sales account gives a prefix. That prefix chooses the next
                 // type-wise number, and from that number comes the printed invoice number. The
                 // challan number starts out equal to the invoice number.
-                int Acode = int.Parse(((WeldanoItem)cmbSales.SelectedItem).Value.ToString());
+                int Acode = int.Parse(((AmisysItem)cmbSales.SelectedItem).Value.ToString());
 
                 AccountDetail oAccountDetail = new AccountDetail();
                 oAccountDetail = Program.ObjInvoiceDL.Read(Acode);
@@ -543,8 +543,8 @@ namespace ABM_6.Forms.Invoice
                 
                 // Value2 and Value3 of the sales item carry the first tax id and its rate. The
                 // mode passed on is "O" only when the tax type is VAT, and "-" otherwise.
-                int Tax1 = int.Parse(((WeldanoItem)cmbSales.SelectedItem).Value2.ToString());
-                double Taxrate1 = ((WeldanoItem)cmbSales.SelectedItem).Value3;
+                int Tax1 = int.Parse(((AmisysItem)cmbSales.SelectedItem).Value2.ToString());
+                double Taxrate1 = ((AmisysItem)cmbSales.SelectedItem).Value3;
 
                 string a;
                 if (cmbtaxtype.Text == "VAT")
@@ -573,8 +573,8 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                int tcode = int.Parse(((WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
-                int invtype = int.Parse(((WeldanoItem)cmbInvType.SelectedItem).Value.ToString());
+                int tcode = int.Parse(((AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
+                int invtype = int.Parse(((AmisysItem)cmbInvType.SelectedItem).Value.ToString());
                 fill_comboSales(tcode, invtype);
             }
             catch (Exception Ex)
@@ -592,7 +592,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                int cstaxid = int.Parse(((WeldanoItem)cmbTax1.SelectedItem).Value.ToString());
+                int cstaxid = int.Parse(((AmisysItem)cmbTax1.SelectedItem).Value.ToString());
                 string todo = "O";
 
                 Fill_CmbTax2(cstaxid, todo);
@@ -605,7 +605,7 @@ namespace ABM_6.Forms.Invoice
                     // Writes the chosen first tax name into column 3 of the row fourteen rows
                     // above the grid's last row. With fewer than fourteen rows the index is
                     // negative and the catch below shows and logs the error.
-                    dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ((WeldanoItem)cmbTax1.SelectedItem).Text.ToString();
+                    dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ((AmisysItem)cmbTax1.SelectedItem).Text.ToString();
                 }
             }
             catch (Exception Ex)
@@ -628,7 +628,7 @@ namespace ABM_6.Forms.Invoice
                     // Same idea as the first tax, but for the row thirteen rows above the last.
                     // The offsets tie these two handlers to how many rows follow the tax rows at
                     // the bottom of the grid.
-                    dataGridView1[3, dataGridView1.Rows.Count - 13].Value = ((WeldanoItem)cmbTax2.SelectedItem).Text.ToString();
+                    dataGridView1[3, dataGridView1.Rows.Count - 13].Value = ((AmisysItem)cmbTax2.SelectedItem).Text.ToString();
                 }
             }
             catch (Exception Ex)
@@ -679,7 +679,7 @@ namespace ABM_6.Forms.Invoice
             {
                 {
 
-                    WeldanoItem mList;
+                    AmisysItem mList;
 
                     ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
                     frm.strKeyCode = "DeliveryAt";
@@ -690,11 +690,11 @@ namespace ABM_6.Forms.Invoice
 
                     List<Keyword> lst = new List<Keyword>();
                     lst = Program.ObjKeywordDL.FillList(11);
-                    List<WeldanoItem> myitems = new List<WeldanoItem>();
+                    List<AmisysItem> myitems = new List<AmisysItem>();
 
                     for (int k = 0; k < lst.Count; k++)
                     {
-                        myitems.Add(new WeldanoItem(lst[k].KeyValue__Z_KeyValue, lst[k].GrpNo__Z_GrpNo));
+                        myitems.Add(new AmisysItem(lst[k].KeyValue__Z_KeyValue, lst[k].GrpNo__Z_GrpNo));
                     }
 
                     frm.Myitems = myitems;
@@ -887,7 +887,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                WeldanoItem amItem = (WeldanoItem)cmbbatch.SelectedItem;
+                AmisysItem amItem = (AmisysItem)cmbbatch.SelectedItem;
                 ABM6_Item.Item oItem = new ABM6_Item.Item();
                 long code = amItem.Value;
                 txtstock.Text = Program.ObjItemDL.GetOpeningStockSummary(code).ToString();

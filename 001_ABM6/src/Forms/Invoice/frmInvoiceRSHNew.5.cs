@@ -331,8 +331,8 @@ namespace ABM_6.Forms.Invoice
                     {
                         if (dataGridView1[10, row.Index].Value.ToString() == "I")
                         {
-                            WeldanoItem SelectedItemSales;
-                            SelectedItemSales = (WeldanoItem)cmbSales.SelectedItem;
+                            AmisysItem SelectedItemSales;
+                            SelectedItemSales = (AmisysItem)cmbSales.SelectedItem;
                             long SalesCompany = SelectedItemSales.Value;
                             // Invoices for these two sales companies cannot have their lines
                             // edited. The check runs before any field is changed, so returning

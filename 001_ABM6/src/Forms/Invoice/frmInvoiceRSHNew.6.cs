@@ -512,7 +512,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                Weldano.WeldanoItem SelItem;
+                Weldano.AmisysItem SelItem;
 
                 ABM_6.MDI.frmList FG = new ABM_6.MDI.frmList();
                 FG.strKeyCode = "Transport";
@@ -522,10 +522,10 @@ namespace ABM_6.Forms.Invoice
                 List<ABM6_Item.Keyword> lst = new List<ABM6_Item.Keyword>();
                 lst = Program.ObjKeywordDL.FillList(12);
 
-                List<Weldano.WeldanoItem> objItem = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> objItem = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < lst.Count; i++)
                 {
-                    objItem.Add(new Weldano.WeldanoItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
+                    objItem.Add(new Weldano.AmisysItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
                 }
                 FG.Myitems = objItem;
 
@@ -556,7 +556,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                Weldano.WeldanoItem SelItem;
+                Weldano.AmisysItem SelItem;
 
                 ABM_6.MDI.frmList FG = new ABM_6.MDI.frmList();
                 FG.strKeyCode = "DeliveryAt";
@@ -565,10 +565,10 @@ namespace ABM_6.Forms.Invoice
                 List<ABM6_Item.Keyword> lst = new List<ABM6_Item.Keyword>();
                 lst = Program.ObjKeywordDL.FillList(11);
 
-                List<Weldano.WeldanoItem> objItem = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> objItem = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < lst.Count; i++)
                 {
-                    objItem.Add(new Weldano.WeldanoItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
+                    objItem.Add(new Weldano.AmisysItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
                 }
 
                 FG.Myitems = objItem;

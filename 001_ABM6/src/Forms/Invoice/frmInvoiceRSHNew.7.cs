@@ -73,7 +73,7 @@ namespace ABM_6.Forms.Invoice
                 alstItem.X_Axis = gbWork.Location.X + 125;
                 alstItem.Y_Axis = gbWork.Location.Y + 630;
 
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 // ItemFilter in the company ini file sets the list's search mode and defaults to
                 // "false".
@@ -150,7 +150,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string PreValue = txtTransport.Text.ToString();
-                WeldanoItem item;
+                AmisysItem item;
 
                 MDI.frmList objList = new MDI.frmList();
                 objList.strKeyCode = "Transport";
@@ -178,10 +178,10 @@ namespace ABM_6.Forms.Invoice
 
                 klst = Program.ObjKeywordDL.FillList(12);
 
-                List<WeldanoItem> mList = new List<WeldanoItem>();
+                List<AmisysItem> mList = new List<AmisysItem>();
                 for (int i = 0; i < klst.Count; i++)
                 {
-                    mList.Add(new WeldanoItem(klst[i].KeyValue__Z_KeyValue, klst[i].GrpNo__Z_GrpNo));
+                    mList.Add(new AmisysItem(klst[i].KeyValue__Z_KeyValue, klst[i].GrpNo__Z_GrpNo));
 
                 }
                 objList.Myitems = mList;
@@ -318,7 +318,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string PreValue = txtColor.Text.ToString();
-                WeldanoItem item;
+                AmisysItem item;
 
                 MDI.frmList objList = new MDI.frmList();
                 objList.strKeyCode = "Colors";
@@ -333,10 +333,10 @@ namespace ABM_6.Forms.Invoice
 
                 klst = Program.ObjKeywordDL.FillList(4);
 
-                List<WeldanoItem> mList = new List<WeldanoItem>();
+                List<AmisysItem> mList = new List<AmisysItem>();
                 for (int i = 0; i < klst.Count; i++)
                 {
-                    mList.Add(new WeldanoItem(klst[i].KeyValue__Z_KeyValue, klst[i].GrpNo__Z_GrpNo));
+                    mList.Add(new AmisysItem(klst[i].KeyValue__Z_KeyValue, klst[i].GrpNo__Z_GrpNo));
 
                 }
                 objList.Myitems = mList;
@@ -404,7 +404,7 @@ namespace ABM_6.Forms.Invoice
         /// </summary>
         public void Get_InvNo()
         {
-            string prefix = ((WeldanoItem)cmbSales.SelectedItem).Text2.ToString();
+            string prefix = ((AmisysItem)cmbSales.SelectedItem).Text2.ToString();
 
             txtPrefix.Text = prefix;
             string prefix1 = txtPrefix.Text;
@@ -420,7 +420,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {                
-                WeldanoItem item;
+                AmisysItem item;
 
                 MDI.frmList objList = new MDI.frmList();
                 objList.strKeyCode = "DeliveryAt";
@@ -435,10 +435,10 @@ namespace ABM_6.Forms.Invoice
 
                 klst = Program.ObjKeywordDL.FillList(11);
 
-                List<WeldanoItem> mList = new List<WeldanoItem>();
+                List<AmisysItem> mList = new List<AmisysItem>();
                 for (int i = 0; i < klst.Count; i++)
                 {
-                    mList.Add(new WeldanoItem(klst[i].KeyValue__Z_KeyValue, klst[i].GrpNo__Z_GrpNo));
+                    mList.Add(new AmisysItem(klst[i].KeyValue__Z_KeyValue, klst[i].GrpNo__Z_GrpNo));
 
                 }
                 objList.Myitems = mList;
@@ -481,7 +481,7 @@ namespace ABM_6.Forms.Invoice
 
                 if (refference == "T")
                 {
-                    WeldanoItem item;
+                    AmisysItem item;
 
                     MDI.frmList objList = new MDI.frmList();
                     objList.strKeyCode = "Remarks";
@@ -496,10 +496,10 @@ namespace ABM_6.Forms.Invoice
 
                     klst = Program.ObjKeywordDL.FillList(16);
 
-                    List<WeldanoItem> mList = new List<WeldanoItem>();
+                    List<AmisysItem> mList = new List<AmisysItem>();
                     for (int i = 0; i < klst.Count; i++)
                     {
-                        mList.Add(new WeldanoItem(klst[i].KeyValue__Z_KeyValue, klst[i].GrpNo__Z_GrpNo));
+                        mList.Add(new AmisysItem(klst[i].KeyValue__Z_KeyValue, klst[i].GrpNo__Z_GrpNo));
 
                     }
                     objList.Myitems = mList;
@@ -752,8 +752,8 @@ namespace ABM_6.Forms.Invoice
                     // SalesCompany3. An item in neither group leaves cmbSales unchanged.
                     for (int i = 0; i < cmbSales.Items.Count; i++)
                     {
-                        WeldanoItem temp = new WeldanoItem();
-                        temp = (WeldanoItem)cmbSales.Items[i];
+                        AmisysItem temp = new AmisysItem();
+                        temp = (AmisysItem)cmbSales.Items[i];
                         if (temp.Value == Program.oGlobal.SalesCompany4)
                         {
                             cmbSales.Text = temp.Text;
@@ -765,8 +765,8 @@ namespace ABM_6.Forms.Invoice
                 {
                     for (int i = 0; i < cmbSales.Items.Count; i++)
                     {
-                        WeldanoItem temp = new WeldanoItem();
-                        temp = (WeldanoItem)cmbSales.Items[i];
+                        AmisysItem temp = new AmisysItem();
+                        temp = (AmisysItem)cmbSales.Items[i];
                         if (temp.Value == Program.oGlobal.SalesCompany3)
                         {
                             cmbSales.Text = temp.Text;
@@ -782,8 +782,8 @@ namespace ABM_6.Forms.Invoice
                 {
                     for (int i = 0; i < cmbSales.Items.Count; i++)
                     {
-                        WeldanoItem temp = new WeldanoItem();
-                        temp = (WeldanoItem)cmbSales.Items[i];
+                        AmisysItem temp = new AmisysItem();
+                        temp = (AmisysItem)cmbSales.Items[i];
                         if (temp.Value == Program.oGlobal.SalesCompany2)
                         {
                             cmbSales.Text = temp.Text;
@@ -795,8 +795,8 @@ namespace ABM_6.Forms.Invoice
                 {
                     for (int i = 0; i < cmbSales.Items.Count; i++)
                     {
-                        WeldanoItem temp = new WeldanoItem();
-                        temp = (WeldanoItem)cmbSales.Items[i];
+                        AmisysItem temp = new AmisysItem();
+                        temp = (AmisysItem)cmbSales.Items[i];
                         if (temp.Value == Program.oGlobal.SalesCompany1)
                         {
                             cmbSales.Text = temp.Text;

@@ -91,10 +91,10 @@ namespace ABM_6.Forms.Invoice
                         }
                         else
                         {
-                            Originaldup = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                            Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
                             // Text2 of the chosen combo item is the report file name without its
                             // extension, so ".rpt" is added here.
-                            rptName = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                            rptName = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                         }
                     }
                     else
@@ -398,13 +398,13 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 CmbUser.Items.Clear();
-                CmbUser.Items.Add(new WeldanoItem("User", 0));
+                CmbUser.Items.Add(new AmisysItem("User", 0));
 
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 // Slot 0 is the "User" placeholder with id 0, and it is always shown first. Real
@@ -679,7 +679,7 @@ namespace ABM_6.Forms.Invoice
                 string strHsnCode = txtTransport.Text.ToString();
 
 
-                WeldanoItem si;
+                AmisysItem si;
                 frmList ofrmList = new ABM_6.MDI.frmList();
                 ofrmList.strKeyCode = "Transport";
                 ofrmList.Text = "Transport";
@@ -692,10 +692,10 @@ namespace ABM_6.Forms.Invoice
                 List<ABM6_Item.Keyword> ook = new List<ABM6_Item.Keyword>();
                 ook = Program.ObjKeywordDL.FillList(12);
 
-                List<Weldano.WeldanoItem> aa = new List<WeldanoItem>();
+                List<Weldano.AmisysItem> aa = new List<AmisysItem>();
                 for (int i = 0; i < ook.Count; i++)
                 {
-                    aa.Add(new WeldanoItem(ook[i].KeyValue__Z_KeyValue, ook[i].GrpNo__Z_GrpNo));
+                    aa.Add(new AmisysItem(ook[i].KeyValue__Z_KeyValue, ook[i].GrpNo__Z_GrpNo));
                 }
                 ofrmList.Myitems = aa;
                 ofrmList.X_Axis = gbWork.Location.X + 225;

@@ -441,7 +441,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                WeldanoItem oSelectedItem;
+                AmisysItem oSelectedItem;
                 ABM_6.MDI.frmList fList = new ABM_6.MDI.frmList();
                 fList.strKeyCode = "Transport";
                 fList.Text = "Transport";
@@ -452,12 +452,12 @@ namespace ABM_6.Forms.Invoice
 
                 ListTransport = Program.ObjKeywordDL.FillList(12);
 
-                List<WeldanoItem> MytransportItems = new List<WeldanoItem>();
+                List<AmisysItem> MytransportItems = new List<AmisysItem>();
 
                 for (int cntT = 0; cntT < ListTransport.Count; cntT++)
                 {
                     // Each item pairs the keyword's KeyValue with its GrpNo.
-                    MytransportItems.Add(new WeldanoItem(ListTransport[cntT].KeyValue__Z_KeyValue, ListTransport[cntT].GrpNo__Z_GrpNo));
+                    MytransportItems.Add(new AmisysItem(ListTransport[cntT].KeyValue__Z_KeyValue, ListTransport[cntT].GrpNo__Z_GrpNo));
                 }
 
                 fList.Myitems = MytransportItems;

@@ -46,7 +46,7 @@ namespace ABM_6.Forms.Invoice
                 alstItem.Y_Axis = gbWork.Location.Y + 630;
                 // A group has to be selected first, because the selected item is cast and read
                 // here.
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 // ItemFilter defaults to "false" when the company settings do not give it.
                 alstItem.SearchFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
@@ -94,7 +94,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string PrevStr = txtTransport.Text.ToString();
-                WeldanoItem newItem;
+                AmisysItem newItem;
                 frmList frm = new frmList();
                 frm.strKeyCode = "Transport";
                 frm.Text = "Transport";
@@ -115,10 +115,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<Keyword> items = new List<Keyword>();
                 items = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> l = new List<WeldanoItem>();
+                List<AmisysItem> l = new List<AmisysItem>();
                 for (int i = 0; i < items.Count; i++)
                 {
-                    l.Add(new WeldanoItem(items[i].KeyValue__Z_KeyValue , items[i].GrpNo__Z_GrpNo));
+                    l.Add(new AmisysItem(items[i].KeyValue__Z_KeyValue , items[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = l;
                 frm.X_Axis = gbWork.Location.X + 115;
@@ -227,7 +227,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string PrevStr = txtDeliveryAt.Text.ToString();
-                WeldanoItem newItem;
+                AmisysItem newItem;
                 frmList frm = new frmList();
                 frm.strKeyCode = "DeliveryAt";
                 frm.intKeyNo = 11;
@@ -237,10 +237,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<Keyword> items = new List<Keyword>();
                 items = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> l = new List<WeldanoItem>();
+                List<AmisysItem> l = new List<AmisysItem>();
                 for (int i = 0; i < items.Count; i++)
                 {
-                    l.Add(new WeldanoItem(items[i].KeyValue__Z_KeyValue , items[i].GrpNo__Z_GrpNo));
+                    l.Add(new AmisysItem(items[i].KeyValue__Z_KeyValue , items[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = l;
              
@@ -284,7 +284,7 @@ namespace ABM_6.Forms.Invoice
                 // keys go straight into the box.
                 if (p == "T")
                 {
-                    WeldanoItem newItem;
+                    AmisysItem newItem;
                     frmList frm = new frmList();
                     frm.strKeyCode = "Remarks";
                     frm.intKeyNo = 15;
@@ -295,10 +295,10 @@ namespace ABM_6.Forms.Invoice
                     List<Keyword> items = new List<Keyword>();
                     items = Program.ObjKeywordDL.FillList((long)16);
 
-                    List<WeldanoItem> l = new List<WeldanoItem>();
+                    List<AmisysItem> l = new List<AmisysItem>();
                     for (int i = 0; i < items.Count; i++)
                     {
-                        l.Add(new WeldanoItem(items[i].KeyValue__Z_KeyValue, items[i].GrpNo__Z_GrpNo));
+                        l.Add(new AmisysItem(items[i].KeyValue__Z_KeyValue, items[i].GrpNo__Z_GrpNo));
                     }
 
                     frm.Myitems = l;
@@ -772,7 +772,7 @@ namespace ABM_6.Forms.Invoice
            
         private void txtItemRemarks_KeyDown(object sender, KeyEventArgs e)
         {
-            WeldanoItem newItem;
+            AmisysItem newItem;
             frmList frm = new frmList();
             frm.strKeyCode = "Description";
             frm.Text = "Description";
@@ -783,10 +783,10 @@ namespace ABM_6.Forms.Invoice
             }
             List<Keyword> items = new List<Keyword>();
             items = Program.ObjKeywordDL.FillList(51);
-            List<WeldanoItem> l = new List<WeldanoItem>();
+            List<AmisysItem> l = new List<AmisysItem>();
             for (int i = 0; i < items.Count; i++)
             {
-                l.Add(new WeldanoItem(items[i].KeyValue__Z_KeyValue , items[i].GrpNo__Z_GrpNo));
+                l.Add(new AmisysItem(items[i].KeyValue__Z_KeyValue , items[i].GrpNo__Z_GrpNo));
             }
 
             frm.Myitems = l;

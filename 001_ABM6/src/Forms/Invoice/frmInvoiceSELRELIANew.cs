@@ -665,12 +665,12 @@ namespace ABM_6.Forms.Invoice
                 cmbGroup.Items.Clear();
                 // "--ALL--" sits at index 0 with id 0, so every group loaded from the list is one
                 // place further down in the combo.
-                cmbGroup.Items.Add(new WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new AmisysItem("--ALL--", 0));
                 if (objItemgrps.Count > 0)
                 {
                     for (int i = 0; i < objItemgrps.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(objItemgrps[i].Name__IM_ItemName.ToString(), objItemgrps[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(objItemgrps[i].Name__IM_ItemName.ToString(), objItemgrps[i].Id__IM_ItemId));
                         if (objItemgrps[i].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
                             // The index is i + 1 to skip the "--ALL--" entry at the top.

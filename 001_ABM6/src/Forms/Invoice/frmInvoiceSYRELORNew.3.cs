@@ -44,10 +44,10 @@ namespace ABM_6.Forms.Invoice
                 List<ABM6_Item.Keyword> ObjList = new List<ABM6_Item.Keyword>();
                 ObjList = Program.ObjKeywordDL.FillList(1);
 
-                List<Weldano.WeldanoItem> lstAccount = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> lstAccount = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < ObjList.Count; i++)
                 {
-                    lstAccount.Add(new Weldano.WeldanoItem(ObjList[i].KeyValue__Z_KeyValue, ObjList[i].Id__Z_Id));
+                    lstAccount.Add(new Weldano.AmisysItem(ObjList[i].KeyValue__Z_KeyValue, ObjList[i].Id__Z_Id));
                 }
                 alstTrasport.Items = lstAccount;
             }
@@ -70,12 +70,12 @@ namespace ABM_6.Forms.Invoice
                 List<ABM6_Item.ItemGroup> lst = new List<ABM6_Item.ItemGroup>();
                 lst = Program.ObjItemDL.ComboItemGroup();
                 cmbGroup.Items.Clear();
-                cmbGroup.Items.Add(new Weldano.WeldanoItem("---All---", 0));
+                cmbGroup.Items.Add(new Weldano.AmisysItem("---All---", 0));
                 if (lst.Count > 0)
                 {
                     for (int i = 0; i < lst.Count; i++)
                     {
-                        cmbGroup.Items.Add(new Weldano.WeldanoItem(lst[i].Name__IM_ItemName.ToString(), lst[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new Weldano.AmisysItem(lst[i].Name__IM_ItemName.ToString(), lst[i].Id__IM_ItemId));
 
                         if (lst[i].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
@@ -139,10 +139,10 @@ namespace ABM_6.Forms.Invoice
                 List<ABM6_Item.Keyword> lst = new List<ABM6_Item.Keyword>();
                 lst = Program.ObjKeywordDL.FillList(1);
 
-                List<Weldano.WeldanoItem> lstGrp = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> lstGrp = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < lst.Count; i++)
                 {
-                    lstGrp.Add(new Weldano.WeldanoItem(lst[i].KeyValue__Z_KeyValue, lst[i].Id__Z_Id));
+                    lstGrp.Add(new Weldano.AmisysItem(lst[i].KeyValue__Z_KeyValue, lst[i].Id__Z_Id));
                 }
             }
             catch (Exception Ex)
@@ -533,7 +533,7 @@ namespace ABM_6.Forms.Invoice
                             // Column 0 stores a 1-based serial (n + 1). The edit branch reads it
                             // back and subtracts 1 to get the row index.
                             dataGridView1[0, n].Value = (n + 1);
-                            Weldano.WeldanoItem Item = (Weldano.WeldanoItem)cmbGroup.SelectedItem;
+                            Weldano.AmisysItem Item = (Weldano.AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, n].Value = alstItem.SelGroupId.ToString();
                             dataGridView1[2, n].Value = alstItem.SelGroup.ToString();
                             dataGridView1[3, n].Value = alstItem.SelId.ToString();
@@ -618,7 +618,7 @@ namespace ABM_6.Forms.Invoice
                         {
                             dataGridView1.Rows.Add();
                             dataGridView1[0, n].Value = (n + 1);
-                            Weldano.WeldanoItem Item = (Weldano.WeldanoItem)cmbGroup.SelectedItem;
+                            Weldano.AmisysItem Item = (Weldano.AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, n].Value = alstItem.SelGroupId.ToString();
                             dataGridView1[2, n].Value = alstItem.SelGroup.ToString();
                             dataGridView1[3, n].Value = alstItem.SelId.ToString();
@@ -648,7 +648,7 @@ namespace ABM_6.Forms.Invoice
                         {
 
                             dataGridView1[0, n].Value = (n + 1);
-                            Weldano.WeldanoItem Item = (Weldano.WeldanoItem)cmbGroup.SelectedItem;
+                            Weldano.AmisysItem Item = (Weldano.AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, n].Value = Item.Value.ToString();
                             dataGridView1[2, n].Value = Item.Text.ToString();
                             dataGridView1[3, n].Value = alstItem.SelId;

@@ -333,7 +333,7 @@ namespace ABM_6.Forms.Invoice
                 this.alstItem.objCmp = Program.MyCmp2;
                 // Needs a selected group; if cmbGroup has no selection the cast gives null and the
                 // exception is caught and logged below.
-                this.alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                this.alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 // ItemFilter is read from the company INI under "Common" and is "false" when the
                 // key is absent.
                 this.alstItem.SearchFlag = (INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false"));
@@ -414,10 +414,10 @@ namespace ABM_6.Forms.Invoice
                 List<ABM6_Item.Keyword> ListKeyword = new List<ABM6_Item.Keyword>();
                 ListKeyword = Program.ObjKeywordDL.FillList(12);
 
-                List<WeldanoItem> itms = new List<WeldanoItem>();
+                List<AmisysItem> itms = new List<AmisysItem>();
                 for (int i = 0; i < ListKeyword.Count; i++)
                 {
-                    itms.Add(new WeldanoItem(ListKeyword[i].KeyValue__Z_KeyValue, ListKeyword[i].GrpNo__Z_GrpNo));
+                    itms.Add(new AmisysItem(ListKeyword[i].KeyValue__Z_KeyValue, ListKeyword[i].GrpNo__Z_GrpNo));
                 }
                 obDepDetail.Myitems = itms;
 
@@ -433,7 +433,7 @@ namespace ABM_6.Forms.Invoice
 
                 obDepDetail.ShowDialog();
 
-                WeldanoItem itmDep = obDepDetail.SelItem;
+                AmisysItem itmDep = obDepDetail.SelItem;
 
                 // SelItem must not be null after the dialog closes; if it is, reading Text throws
                 // and the handler jumps to the catch.
@@ -565,10 +565,10 @@ namespace ABM_6.Forms.Invoice
                 List<ABM6_Item.Keyword> ListKeyword = new List<ABM6_Item.Keyword>();
                 ListKeyword = Program.ObjKeywordDL.FillList(15);
 
-                List<WeldanoItem> itms = new List<WeldanoItem>();
+                List<AmisysItem> itms = new List<AmisysItem>();
                 for (int i = 0; i < ListKeyword.Count; i++)
                 {
-                    itms.Add(new WeldanoItem(ListKeyword[i].KeyValue__Z_KeyValue, ListKeyword[i].GrpNo__Z_GrpNo));
+                    itms.Add(new AmisysItem(ListKeyword[i].KeyValue__Z_KeyValue, ListKeyword[i].GrpNo__Z_GrpNo));
                 }
                 obDepDetail.Myitems = itms;
 
@@ -583,7 +583,7 @@ namespace ABM_6.Forms.Invoice
 
                 obDepDetail.ShowDialog();
 
-                WeldanoItem itmDep = obDepDetail.SelItem;
+                AmisysItem itmDep = obDepDetail.SelItem;
 
                 this.txtDesign.Text = itmDep.Text;
 
@@ -617,7 +617,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                int SalesManId = Convert.ToInt32(((WeldanoItem)this.cmbSales.SelectedItem).Value.ToString());
+                int SalesManId = Convert.ToInt32(((AmisysItem)this.cmbSales.SelectedItem).Value.ToString());
                 AccountDetail ADL = new AccountDetail();
                 ADL = Program.ObjInvoiceDL.Read(SalesManId);
                 this.txtPrefix.Text = ADL.ContactPerson1__AD_CtPerson1;
@@ -664,10 +664,10 @@ namespace ABM_6.Forms.Invoice
                 List<ABM6_Item.Keyword> ListKeyword = new List<ABM6_Item.Keyword>();
                 ListKeyword = Program.ObjKeywordDL.FillList(11);
 
-                List<WeldanoItem> itms = new List<WeldanoItem>();
+                List<AmisysItem> itms = new List<AmisysItem>();
                 for (int i = 0; i < ListKeyword.Count; i++)
                 {
-                    itms.Add(new WeldanoItem(ListKeyword[i].KeyValue__Z_KeyValue, ListKeyword[i].GrpNo__Z_GrpNo));
+                    itms.Add(new AmisysItem(ListKeyword[i].KeyValue__Z_KeyValue, ListKeyword[i].GrpNo__Z_GrpNo));
                 }
                 obDepDetail.Myitems = itms;
 
@@ -682,7 +682,7 @@ namespace ABM_6.Forms.Invoice
 
                 obDepDetail.ShowDialog();
 
-                WeldanoItem itmDep = obDepDetail.SelItem;
+                AmisysItem itmDep = obDepDetail.SelItem;
 
                 this.txtDeliveryAt.Text = itmDep.Text;
                 SendKeys.Send("{TAB}");
@@ -742,10 +742,10 @@ namespace ABM_6.Forms.Invoice
                     List<ABM6_Item.Keyword> ListKeyword = new List<ABM6_Item.Keyword>();
                     ListKeyword = Program.ObjKeywordDL.FillList(16);
 
-                    List<WeldanoItem> itms = new List<WeldanoItem>();
+                    List<AmisysItem> itms = new List<AmisysItem>();
                     for (int i = 0; i < ListKeyword.Count; i++)
                     {
-                        itms.Add(new WeldanoItem(ListKeyword[i].KeyValue__Z_KeyValue, ListKeyword[i].GrpNo__Z_GrpNo));
+                        itms.Add(new AmisysItem(ListKeyword[i].KeyValue__Z_KeyValue, ListKeyword[i].GrpNo__Z_GrpNo));
                     }
 
                     obDDetail.Myitems = itms;
@@ -756,7 +756,7 @@ namespace ABM_6.Forms.Invoice
 
                     obDDetail.ShowDialog();
 
-                    WeldanoItem ItemDep = obDDetail.SelItem;
+                    AmisysItem ItemDep = obDDetail.SelItem;
 
                     // Unlike the other lookups, the previous remarks are not restored when the
                     // choice is empty.

@@ -489,13 +489,13 @@ namespace ABM_6.Forms.Invoice
                 CmbUser.Items.Clear();
 
                 // Item 0 is a "User" placeholder with id 0 and is selected by default.
-                CmbUser.Items.Add(new WeldanoItem("User", 0));
+                CmbUser.Items.Add(new AmisysItem("User", 0));
 
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
 
@@ -681,11 +681,11 @@ namespace ABM_6.Forms.Invoice
                 List<Keyword> LstAnyKeyword = new List<Keyword>();
                 // Keyword group 12 holds the transporter list; city lookups below use group 2.
                 LstAnyKeyword = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> tmpWeldanoItemList = new List<WeldanoItem>();
+                List<AmisysItem> tmpWeldanoItemList = new List<AmisysItem>();
 
                 for (int i = 0; i < LstAnyKeyword.Count; i++)
                 {
-                    tmpWeldanoItemList.Add(new WeldanoItem(LstAnyKeyword[i].KeyValue__Z_KeyValue, LstAnyKeyword[i].GrpNo__Z_GrpNo));
+                    tmpWeldanoItemList.Add(new AmisysItem(LstAnyKeyword[i].KeyValue__Z_KeyValue, LstAnyKeyword[i].GrpNo__Z_GrpNo));
                 }
                 
                 tfofrm.Myitems = tmpWeldanoItemList;
@@ -700,7 +700,7 @@ namespace ABM_6.Forms.Invoice
                 else tfofrm.EnterKeyPressed = false;
 
                 tfofrm.ShowDialog();
-                WeldanoItem tmpItem = tfofrm.SelItem;
+                AmisysItem tmpItem = tfofrm.SelItem;
                 // The choice is written into the text box, which raises TextChanged and reloads
                 // the grid before Tab moves focus on.
                 txtTransport.Text = tmpItem.Text;
@@ -811,11 +811,11 @@ namespace ABM_6.Forms.Invoice
                 List<Keyword> LstAnyKeyword = new List<Keyword>();
                 // Keyword group 2 holds the city list.
                 LstAnyKeyword = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> tmpWeldanoItemList = new List<WeldanoItem>();
+                List<AmisysItem> tmpWeldanoItemList = new List<AmisysItem>();
 
                 for (int i = 0; i < LstAnyKeyword.Count; i++)
                 {
-                    tmpWeldanoItemList.Add(new WeldanoItem(LstAnyKeyword[i].KeyValue__Z_KeyValue, LstAnyKeyword[i].GrpNo__Z_GrpNo));
+                    tmpWeldanoItemList.Add(new AmisysItem(LstAnyKeyword[i].KeyValue__Z_KeyValue, LstAnyKeyword[i].GrpNo__Z_GrpNo));
                 }
 
                 tfofrm.Myitems = tmpWeldanoItemList;
@@ -826,7 +826,7 @@ namespace ABM_6.Forms.Invoice
                 tfofrm.H_Height = 350;
                 
                 tfofrm.ShowDialog();
-                WeldanoItem tmpItem = tfofrm.SelItem;
+                AmisysItem tmpItem = tfofrm.SelItem;
                 // Setting the text raises txtCity_TextChanged, which reloads the grid.
                 txtCity.Text = tmpItem.Text;
                 SendKeys.Send("{TAB}");

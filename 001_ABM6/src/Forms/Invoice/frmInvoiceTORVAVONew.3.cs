@@ -318,14 +318,14 @@ namespace ABM_6.Forms.Invoice
 
                     // DMFactor falls back to "20" when MaxCounter1 is not set.
                     string MaxCounter = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "MaxCounter1", "20");
-                    List<Weldano.WeldanoItem> ParameterList = new List<Weldano.WeldanoItem>();
-                    ParameterList.Add(new Weldano.WeldanoItem("HeaderVisible", 0, strHeaderVisible));
-                    ParameterList.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName));
-                    ParameterList.Add(new Weldano.WeldanoItem("DMFactor", 0, MaxCounter));
+                    List<Weldano.AmisysItem> ParameterList = new List<Weldano.AmisysItem>();
+                    ParameterList.Add(new Weldano.AmisysItem("HeaderVisible", 0, strHeaderVisible));
+                    ParameterList.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName));
+                    ParameterList.Add(new Weldano.AmisysItem("DMFactor", 0, MaxCounter));
                     // strIds1 is the saved invoice id, and strIds2 holds the ids returned by the
                     // picker.
-                    ParameterList.Add(new Weldano.WeldanoItem("strIds1", 0, SPara1));
-                    ParameterList.Add(new Weldano.WeldanoItem("strIds2", 0, SPara2));
+                    ParameterList.Add(new Weldano.AmisysItem("strIds1", 0, SPara1));
+                    ParameterList.Add(new Weldano.AmisysItem("strIds2", 0, SPara2));
 
                     RptViewer.ParameterList = ParameterList;
                     RptViewer.Show();
@@ -337,12 +337,12 @@ namespace ABM_6.Forms.Invoice
                     if (chkPrintPreview.Checked == false) { RptViewer.DirectPrint = "T"; }
 
                     string MaxCounter = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "MaxCounter1", "20");
-                    List<Weldano.WeldanoItem> ParameterList = new List<Weldano.WeldanoItem>();
-                    ParameterList.Add(new Weldano.WeldanoItem("HeaderVisible", 0, strHeaderVisible));
-                    ParameterList.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName));
-                    ParameterList.Add(new Weldano.WeldanoItem("DMFactor", 0, MaxCounter));
-                    ParameterList.Add(new Weldano.WeldanoItem("strIds1", 0, SPara1));
-                    ParameterList.Add(new Weldano.WeldanoItem("strIds2", 0, SPara2));
+                    List<Weldano.AmisysItem> ParameterList = new List<Weldano.AmisysItem>();
+                    ParameterList.Add(new Weldano.AmisysItem("HeaderVisible", 0, strHeaderVisible));
+                    ParameterList.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName));
+                    ParameterList.Add(new Weldano.AmisysItem("DMFactor", 0, MaxCounter));
+                    ParameterList.Add(new Weldano.AmisysItem("strIds1", 0, SPara1));
+                    ParameterList.Add(new Weldano.AmisysItem("strIds2", 0, SPara2));
 
                     RptViewer.ParameterList = ParameterList;
                     RptViewer.Show();
@@ -352,12 +352,12 @@ namespace ABM_6.Forms.Invoice
                     RptViewer.ReportPath = Program.oGlobal.RptPath;
                     if (chkPrintPreview.Checked == false) { RptViewer.DirectPrint = "T"; }
                     MaxCounter = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "MaxCounter1", "20");
-                    ParameterList = new List<Weldano.WeldanoItem>();
-                    ParameterList.Add(new Weldano.WeldanoItem("HeaderVisible", 0, strHeaderVisible));
-                    ParameterList.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName));
-                    ParameterList.Add(new Weldano.WeldanoItem("DMFactor", 0, MaxCounter));
-                    ParameterList.Add(new Weldano.WeldanoItem("strIds1", 0, SPara1));
-                    ParameterList.Add(new Weldano.WeldanoItem("strIds2", 0, SPara2));
+                    ParameterList = new List<Weldano.AmisysItem>();
+                    ParameterList.Add(new Weldano.AmisysItem("HeaderVisible", 0, strHeaderVisible));
+                    ParameterList.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName));
+                    ParameterList.Add(new Weldano.AmisysItem("DMFactor", 0, MaxCounter));
+                    ParameterList.Add(new Weldano.AmisysItem("strIds1", 0, SPara1));
+                    ParameterList.Add(new Weldano.AmisysItem("strIds2", 0, SPara2));
 
                     RptViewer.ParameterList = ParameterList;
                     RptViewer.Show();

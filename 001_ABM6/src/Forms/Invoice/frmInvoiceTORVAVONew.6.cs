@@ -453,7 +453,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                WeldanoItem objItem;
+                AmisysItem objItem;
                 frmList frm = new frmList();
                 frm.strKeyCode = "Transport";
                 frm.Text = "Transport";
@@ -462,10 +462,10 @@ namespace ABM_6.Forms.Invoice
                 // List 12 is the transporter keyword list. The same number is passed as intKeyNo
                 // to the picker.
                 LstList = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> LstItem = new List<WeldanoItem>();
+                List<AmisysItem> LstItem = new List<AmisysItem>();
                 for (int i = 0; i < LstList.Count; i++)
                 {
-                    LstItem.Add(new WeldanoItem(LstList[i].KeyValue__Z_KeyValue, (long)LstList[i].GrpNo__Z_GrpNo));
+                    LstItem.Add(new AmisysItem(LstList[i].KeyValue__Z_KeyValue, (long)LstList[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = LstItem;
                 frm.X_Axis = txtTransport.Location.X + 20;

@@ -72,10 +72,10 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        Originaldup = (((Weldano.WeldanoItem)cmbInvoiceType.SelectedItem).Text).ToString();
+                        Originaldup = (((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text).ToString();
                         // Text2 holds the report file name without its extension, so ".rpt" is
                         // added here.
-                        strReportName = (((Weldano.WeldanoItem)cmbInvoiceType.SelectedItem).Text2).ToString() + ".rpt";
+                        strReportName = (((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text2).ToString() + ".rpt";
                     }
 
                 }
@@ -349,14 +349,14 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 CmbUser.Items.Clear();
-                CmbUser.Items.Add(new WeldanoItem("User", 0));
+                CmbUser.Items.Add(new AmisysItem("User", 0));
 
                 if (ABM_6.Program.lstUser.Count > 0)
                 {
 
                     for (int i = 0; i < ABM_6.Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new WeldanoItem(ABM_6.Program.lstUser[i].User__UM_User.ToString(), ABM_6.Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new AmisysItem(ABM_6.Program.lstUser[i].User__UM_User.ToString(), ABM_6.Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 CmbUser.Text = CmbUser.Items[0].ToString();
@@ -620,7 +620,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string key = txtTransport.Text.ToString();
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
                 frm.strKeyCode = "Transport";
                 frm.Text = "Transport";
@@ -629,10 +629,10 @@ namespace ABM_6.Forms.Invoice
                 if (e.KeyValue >= 65 && e.KeyValue <= 90) { frm.InputText = e.KeyCode.ToString(); }
                 List<Keyword> lst = new List<Keyword>();
                 lst = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> searchList = new List<WeldanoItem>();
+                List<AmisysItem> searchList = new List<AmisysItem>();
                 for (int i = 0; i < lst.Count; i++)
                 {
-                    searchList.Add(new WeldanoItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
+                    searchList.Add(new AmisysItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = searchList;
                 frm.X_Axis = gbWork.Location.X + 225; frm.Y_Axis = gbWork.Location.Y - 5;

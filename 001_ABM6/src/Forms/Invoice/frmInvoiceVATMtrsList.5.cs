@@ -81,7 +81,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 // Key Down
-                Weldano.WeldanoItem _item;
+                Weldano.AmisysItem _item;
                 MDI.frmList frmkeyDown = new MDI.frmList();
                 frmkeyDown.strKeyCode = "City";
                 frmkeyDown.Text = "City";
@@ -97,10 +97,10 @@ namespace ABM_6.Forms.Invoice
 
                 lstItem = Program.ObjKeywordDL.FillList(2);
 
-                List<WeldanoItem> myitems = new List<WeldanoItem>();
+                List<AmisysItem> myitems = new List<AmisysItem>();
                 for (int i = 0; i < lstItem.Count; i++)
                 {
-                    myitems.Add(new WeldanoItem(lstItem[i].KeyValue__Z_KeyValue, lstItem[i].GrpNo__Z_GrpNo));
+                    myitems.Add(new AmisysItem(lstItem[i].KeyValue__Z_KeyValue, lstItem[i].GrpNo__Z_GrpNo));
                 }
 
                 frmkeyDown.Myitems = myitems;
@@ -210,8 +210,8 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        Originaldup = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
-                        fileName = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        fileName = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
 
                     }
                 }
@@ -432,8 +432,8 @@ namespace ABM_6.Forms.Invoice
                     else
                     {
                         // Text is the copy label, and Text2 is the base name of the report file.
-                        Originaldup = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
-                        fileName = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        fileName = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
 
                     }
                 }

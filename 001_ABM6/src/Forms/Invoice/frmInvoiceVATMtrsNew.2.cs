@@ -573,13 +573,13 @@ namespace ABM_6.Forms.Invoice
                 cmbGroup.Items.Clear();
                 // "--ALL--" with id 0 takes index 0, so group i sits at index i + 1. That is why
                 // the match below selects Items[i + 1].
-                cmbGroup.Items.Add(new Weldano.WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new Weldano.AmisysItem("--ALL--", 0));
 
                 if (objGrp.Count > 0)
                 {
                     for (int i = 0; i < objGrp.Count; i++)
                     {
-                        cmbGroup.Items.Add(new Weldano.WeldanoItem(objGrp[i].Name__IM_ItemName.ToString(), objGrp[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new Weldano.AmisysItem(objGrp[i].Name__IM_ItemName.ToString(), objGrp[i].Id__IM_ItemId));
                         if (objGrp[i].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
                             cmbGroup.Text = cmbGroup.Items[i + 1].ToString();

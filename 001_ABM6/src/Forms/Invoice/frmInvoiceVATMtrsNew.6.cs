@@ -470,7 +470,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                WeldanoItem objitm;
+                AmisysItem objitm;
                 MDI.frmList frmList = new MDI.frmList();
                 frmList.strKeyCode = "Transport";
                 frmList.Text = "Transport";
@@ -478,10 +478,10 @@ namespace ABM_6.Forms.Invoice
 
                 List<ABM6_Item.Keyword> objItemList = new List<ABM6_Item.Keyword>();
                 objItemList = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> items = new List<WeldanoItem>();
+                List<AmisysItem> items = new List<AmisysItem>();
                 for (int i = 0; i < objItemList.Count; i++)
                 {
-                    items.Add(new WeldanoItem(objItemList[i].KeyValue__Z_KeyValue, objItemList[i].GrpNo__Z_GrpNo));
+                    items.Add(new AmisysItem(objItemList[i].KeyValue__Z_KeyValue, objItemList[i].GrpNo__Z_GrpNo));
                 }
 
                 frmList.Myitems = items;

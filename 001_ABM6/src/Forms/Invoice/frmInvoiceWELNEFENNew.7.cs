@@ -124,7 +124,7 @@ namespace ABM_6.Forms.Invoice
             {
                 // The selected sales type's value is an account id. That account's ContactPerson1
                 // field supplies the invoice prefix.
-                int SalesID = int.Parse(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                int SalesID = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
 
                 AccountDetail _Result = new AccountDetail();
                 _Result = Program.ObjInvoiceDL.Read(SalesID);
@@ -153,7 +153,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                WeldanoItem selItem;
+                AmisysItem selItem;
                 ABM_6.MDI.frmList SelectList = new ABM_6.MDI.frmList();
                 SelectList.strKeyCode = "DeliveryAt";
                 SelectList.intKeyNo = 11;
@@ -167,10 +167,10 @@ namespace ABM_6.Forms.Invoice
                 List<ABM6_Item.Keyword> _myV = new List<ABM6_Item.Keyword>();
                 // Keyword group 11 holds the delivery places, matching intKeyNo above.
                 _myV = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> List = new List<WeldanoItem>();
+                List<AmisysItem> List = new List<AmisysItem>();
                 for (int i = 0; i < _myV.Count; i++)
                 {
-                    List.Add(new WeldanoItem(_myV[i].KeyValue__Z_KeyValue, _myV[i].GrpNo__Z_GrpNo));
+                    List.Add(new AmisysItem(_myV[i].KeyValue__Z_KeyValue, _myV[i].GrpNo__Z_GrpNo));
                 }
 
                 SelectList.Myitems = List;

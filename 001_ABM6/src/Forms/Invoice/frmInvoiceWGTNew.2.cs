@@ -521,13 +521,13 @@ namespace ABM_6.Forms.Invoice
                 cmbtaxtype.Text = ObjInvoice.TaxTypeName.ToString();
                 cmbInvType.Text = ObjInvoice.InvoiceTypeName.ToString();
                 int i = 0;
-                WeldanoItem acitem;
+                AmisysItem acitem;
                 // The sales account is picked by matching its value to the saved id. If nothing
                 // matches, the combo text is left as it was.
                 for (; i < cmbSales.Items.Count; i++)
                 {
-                    acitem = new WeldanoItem();
-                    acitem = (WeldanoItem)cmbSales.Items[i];
+                    acitem = new AmisysItem();
+                    acitem = (AmisysItem)cmbSales.Items[i];
                     if (acitem.Value == ObjInvoice.SalesAccId__IM_SalesAccId)
                     {
                         cmbSales.Text = acitem.Text;

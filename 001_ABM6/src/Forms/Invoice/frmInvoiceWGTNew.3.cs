@@ -73,7 +73,7 @@ namespace ABM_6.Forms.Invoice
                 }
                 else
                 {
-                    Int64 intSalesAcc = ((WeldanoItem)cmbSales.SelectedItem).Value;
+                    Int64 intSalesAcc = ((AmisysItem)cmbSales.SelectedItem).Value;
 
                     // Choosing the rate-difference or goods-return account as the sales account
                     // needs confirmation. No returns to the sales combo.

@@ -62,7 +62,7 @@ namespace ABM_6.Forms.Invoice
                 // one that ends up selected.
                 for (int i = 0; i < cmbGroup.Items.Count; i++)
                 {
-                    long num = ((Weldano.WeldanoItem)cmbGroup.Items[i]).Value;
+                    long num = ((Weldano.AmisysItem)cmbGroup.Items[i]).Value;
                     if (num == Program.oGlobal.ItemGroupP)
                     {
                         cmbGroup.Text = cmbGroup.Items[i].ToString();

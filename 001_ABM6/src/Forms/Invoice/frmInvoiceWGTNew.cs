@@ -277,10 +277,10 @@ namespace ABM_6.Forms.Invoice
             {
                 List<Keyword> KList = new List<Keyword>();
                 KList = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> MItems = new List<WeldanoItem>();
+                List<AmisysItem> MItems = new List<AmisysItem>();
                 for (int i = 0; i < KList.Count; i++)
                 {
-                    MItems.Add(new WeldanoItem(KList[i].KeyValue__Z_KeyValue, KList[i].Id__Z_Id));
+                    MItems.Add(new AmisysItem(KList[i].KeyValue__Z_KeyValue, KList[i].Id__Z_Id));
                 }
                 alstDelivery.Items = MItems;
             }
@@ -307,7 +307,7 @@ namespace ABM_6.Forms.Invoice
                 {                    
                     for (int i = 0; i < ListTaxTypes.Count; i++)
                     {
-                        cmbtaxtype.Items.Add(new WeldanoItem(ListTaxTypes[i].TaxType__z_taxtype.ToString(), ListTaxTypes[i].Id__Z_Id));                        
+                        cmbtaxtype.Items.Add(new AmisysItem(ListTaxTypes[i].TaxType__z_taxtype.ToString(), ListTaxTypes[i].Id__Z_Id));                        
                     }
                     if (cmbtaxtype.Items.Count > 0)
                     {
@@ -328,7 +328,7 @@ namespace ABM_6.Forms.Invoice
             {
                 // Needs a tax type to be selected already; the invoice types offered depend on its
                 // id.
-                int TaxTypeId = int.Parse(((WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
+                int TaxTypeId = int.Parse(((AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
                 InvoiceType ObjInvType = new InvoiceType(Program.MyCmp2);
                 List<InvoiceType> ListInvoiceTypes = new List<InvoiceType>();
                 cmbInvType.Items.Clear();
@@ -337,7 +337,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     for (int i = 0; i < ListInvoiceTypes.Count; i++)
                     {
-                        cmbInvType.Items.Add(new WeldanoItem(ListInvoiceTypes[i].InvType__Z_InvType.ToString(), ListInvoiceTypes[i].Id__Z_Id));
+                        cmbInvType.Items.Add(new AmisysItem(ListInvoiceTypes[i].InvType__Z_InvType.ToString(), ListInvoiceTypes[i].Id__Z_Id));
                     }
                     if (cmbInvType.Items.Count > 0)
                     {
@@ -368,7 +368,7 @@ namespace ABM_6.Forms.Invoice
                 // no longer takes this branch.
                 if (cmbtaxtype.Text == "TaxFree")
                 {
-                    cmbTax1.Items.Add(new WeldanoItem("---", 0));
+                    cmbTax1.Items.Add(new AmisysItem("---", 0));
                 }
                 else
                 {
@@ -376,7 +376,7 @@ namespace ABM_6.Forms.Invoice
                     {
                         for (int i = 0; i < ListAcc.Count; i++)
                         {
-                            cmbTax1.Items.Add(new WeldanoItem(ListAcc[i].Name__AM_AccName.ToString(), ListAcc[i].Id__AM_AccId, "0", ListAcc[i].AccDetails.TaxPer__AD_TaxPer));
+                            cmbTax1.Items.Add(new AmisysItem(ListAcc[i].Name__AM_AccName.ToString(), ListAcc[i].Id__AM_AccId, "0", ListAcc[i].AccDetails.TaxPer__AD_TaxPer));
                         }
                     }
                 }
@@ -413,13 +413,13 @@ namespace ABM_6.Forms.Invoice
                     {
                         for (int i = 0; i < ListAcc.Count; i++)
                         {
-                            cmbTax2.Items.Add(new WeldanoItem(ListAcc[i].Name__AM_AccName.ToString(), ListAcc[i].Id__AM_AccId, "", ListAcc[i].AccDetails.TaxPer__AD_TaxPer));
+                            cmbTax2.Items.Add(new AmisysItem(ListAcc[i].Name__AM_AccName.ToString(), ListAcc[i].Id__AM_AccId, "", ListAcc[i].AccDetails.TaxPer__AD_TaxPer));
                         }
                     }
                 }
                 else
                 {                    
-                   cmbTax2.Items.Add(new WeldanoItem("---", 0));
+                   cmbTax2.Items.Add(new AmisysItem("---", 0));
                 }
 
                 if (cmbTax2.Items.Count > 0)
@@ -450,7 +450,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     for (int i = 0; i < ListAcc.Count; i++)
                     {
-                        cmbSales.Items.Add(new WeldanoItem(ListAcc[i].Name__AM_AccName.ToString(), ListAcc[i].Id__AM_AccId, ListAcc[i].AccDetails.ContactPerson1__AD_CtPerson1, ListAcc[i].AccDetails.TaxTypeId__AD_TaxTypeId, "0", ListAcc[i].AccDetails.TaxPer__AD_TaxPer));
+                        cmbSales.Items.Add(new AmisysItem(ListAcc[i].Name__AM_AccName.ToString(), ListAcc[i].Id__AM_AccId, ListAcc[i].AccDetails.ContactPerson1__AD_CtPerson1, ListAcc[i].AccDetails.TaxTypeId__AD_TaxTypeId, "0", ListAcc[i].AccDetails.TaxPer__AD_TaxPer));
                         // If the default appears more than once, the last match wins.
                         if (ListAcc[i].Id__AM_AccId == Program.oGlobal.SalesAcc)
                         {
@@ -506,10 +506,10 @@ namespace ABM_6.Forms.Invoice
             {
                 List<Keyword> KList = new List<Keyword>();
                 KList = Program.ObjKeywordDL.FillList(1);
-                List<WeldanoItem> MItems = new List<WeldanoItem>();
+                List<AmisysItem> MItems = new List<AmisysItem>();
                 for (int i = 0; i < KList.Count; i++)
                 {
-                    MItems.Add(new WeldanoItem(KList[i].KeyValue__Z_KeyValue, KList[i].Id__Z_Id));
+                    MItems.Add(new AmisysItem(KList[i].KeyValue__Z_KeyValue, KList[i].Id__Z_Id));
                 }
                 alstTrasport.Items = MItems;
             }
@@ -530,12 +530,12 @@ namespace ABM_6.Forms.Invoice
                 cmbGroup.Items.Clear();
                 // "--ALL--" with id 0 always sits at index 0, which is why a matching group is
                 // found at i + 1.
-                cmbGroup.Items.Add(new WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new AmisysItem("--ALL--", 0));
                 if (ListItm.Count > 0)
                 {                    
                     for (int i = 0; i < ListItm.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(ListItm[i].Name__IM_ItemName.ToString(), ListItm[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(ListItm[i].Name__IM_ItemName.ToString(), ListItm[i].Id__IM_ItemId));
 
                         if (ListItm[i].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {

@@ -58,9 +58,9 @@ namespace ABM_6.Forms.Invoice
                 // skipped when cmbSales has no items.
                 if (cmbSales.Items.Count > 0)
                 {
-                    // The cast assumes the selected item is a WeldanoItem whose Value parses as
+                    // The cast assumes the selected item is a AmisysItem whose Value parses as
                     // an int.
-                    if (int.Parse(((Weldano.WeldanoItem)cmbSales.SelectedItem).Value.ToString()) == Program.oGlobal.GoodsReturnAcc)
+                    if (int.Parse(((Weldano.AmisysItem)cmbSales.SelectedItem).Value.ToString()) == Program.oGlobal.GoodsReturnAcc)
                     {
                         MessageBox.Show("Please Select Another Account", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         cmbSales.Focus();                        
@@ -125,9 +125,9 @@ namespace ABM_6.Forms.Invoice
                     txtInvNo.Focus();
                     return;
                 }
-                // The cast assumes cmbOANo has a selected WeldanoItem. A null selection throws
+                // The cast assumes cmbOANo has a selected AmisysItem. A null selection throws
                 // and is reported by the catch.
-                long lngAccountId = ((Weldano.WeldanoItem)cmbOANo.SelectedItem).Value;
+                long lngAccountId = ((Weldano.AmisysItem)cmbOANo.SelectedItem).Value;
 
                 long lngGpId = 0;
                 string GpDeleteIds = "";
@@ -138,7 +138,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (cmbGpNo.Text != "----" && cmbGpNo.Text != "")
                     {
-                        lngGpId = ((Weldano.WeldanoItem)cmbGpNo.SelectedItem).Value;
+                        lngGpId = ((Weldano.AmisysItem)cmbGpNo.SelectedItem).Value;
                     }
                 }
                 else

@@ -33,7 +33,7 @@ namespace ABM_6.Forms.Invoice
                 ABM6_Item.Item objItem = new Item();
                 // Throws if nothing is selected in cmbOANo; the catch below reports and logs the
                 // error.
-                OAId = Int64.Parse(((WeldanoItem)cmbOANo.SelectedItem).Value.ToString());
+                OAId = Int64.Parse(((AmisysItem)cmbOANo.SelectedItem).Value.ToString());
 
                 // A gate-pass id is read only when the combo has text. Otherwise Gpid stays 0 and
                 // the order path is taken.
@@ -43,7 +43,7 @@ namespace ABM_6.Forms.Invoice
 
                     if (cmbGpNo.Text != "")
                     {
-                        Gpid = Int64.Parse(((WeldanoItem)cmbGpNo.SelectedItem).Value.ToString());
+                        Gpid = Int64.Parse(((AmisysItem)cmbGpNo.SelectedItem).Value.ToString());
                     }
 
 
@@ -360,7 +360,7 @@ namespace ABM_6.Forms.Invoice
                 CustId = alstCustomer.SelId;
 
 
-                _OAId = ((WeldanoItem)cmbOANo.SelectedItem).Value;
+                _OAId = ((AmisysItem)cmbOANo.SelectedItem).Value;
 
                 List<ABM6_Invoice.Defination.Invoice> _lstOA = new List<ABM6_Invoice.Defination.Invoice>();
 
@@ -378,7 +378,7 @@ namespace ABM_6.Forms.Invoice
                 _lstOA = Program.ObjInvoiceDL.ReadGPforLornelio(_OAId, alstCustomer.SelId, Challanid, EDITOrderId);
 
 
-                cmbGpNo.Items.Add(new WeldanoItem("----", 0));
+                cmbGpNo.Items.Add(new AmisysItem("----", 0));
                 for (int i = 0; i < _lstOA.Count; i++)
                 {
                     // Display text is Prefix-Number-Suffix (CustRefNo), and the suffix part is
@@ -386,7 +386,7 @@ namespace ABM_6.Forms.Invoice
                     // the gate-pass handler copies into dtpGPDate.
                     if (_lstOA[i].Suffix__IM_Suffix != null && _lstOA[i].Suffix__IM_Suffix.ToString() != "")
                     {
-                        cmbGpNo.Items.Add(new WeldanoItem(_lstOA[i].Prefix__IM_Prefix + "-"
+                        cmbGpNo.Items.Add(new AmisysItem(_lstOA[i].Prefix__IM_Prefix + "-"
                                             + _lstOA[i].InvoiceNumber__IM_InvoiceNo.ToString() + "-"
                                             + _lstOA[i].Suffix__IM_Suffix
                                             + "  (" + _lstOA[i].CustRefNo__IM_CustRefNo.ToString()
@@ -394,7 +394,7 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        cmbGpNo.Items.Add(new WeldanoItem(_lstOA[i].Prefix__IM_Prefix + "-"
+                        cmbGpNo.Items.Add(new AmisysItem(_lstOA[i].Prefix__IM_Prefix + "-"
                                            + _lstOA[i].InvoiceNumber__IM_InvoiceNo.ToString() 
                                            + "  (" + _lstOA[i].CustRefNo__IM_CustRefNo.ToString()
                                            + ")", _lstOA[i].Id__IM_Id, _lstOA[i].CustRefNo__IM_CustRefNo, 0, _lstOA[i].OrderDate__IM_OrderDate.ToShortDateString(), 0));
@@ -475,7 +475,7 @@ namespace ABM_6.Forms.Invoice
                     Clear_GridText();
                     if (cmbGpNo.Text != "----")
                     {
-                        dtpGPDate.Text = ((WeldanoItem)cmbGpNo.SelectedItem).Text3;
+                        dtpGPDate.Text = ((AmisysItem)cmbGpNo.SelectedItem).Text3;
                         lblgp.Visible = true;
                         lblorder.Visible = false;
 
@@ -486,7 +486,7 @@ namespace ABM_6.Forms.Invoice
                     }
 
                     // Throws if no item is selected; the value itself is not used afterwards.
-                    Int64 BallagePartyId = Int64.Parse(((WeldanoItem)cmbGpNo.SelectedItem).Value.ToString());
+                    Int64 BallagePartyId = Int64.Parse(((AmisysItem)cmbGpNo.SelectedItem).Value.ToString());
 
 
                     // The grid is reloaded here only when EditFlag is "T". After the reload the
@@ -502,21 +502,21 @@ namespace ABM_6.Forms.Invoice
                         // Rows.Count - 14, Tax2 at Rows.Count - 13, Tax3 at Rows.Count - 12. With
                         // 20 rows, Tax1 goes to row 6. Adding or removing footer rows in
                         // AddColumns moves all three targets.
-                        dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ((WeldanoItem)cmbTax1.SelectedItem).Text.ToString();
-                        dataGridView1[34, dataGridView1.Rows.Count - 14].Value = ((WeldanoItem)cmbTax1.SelectedItem).Value2.ToString();
+                        dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ((AmisysItem)cmbTax1.SelectedItem).Text.ToString();
+                        dataGridView1[34, dataGridView1.Rows.Count - 14].Value = ((AmisysItem)cmbTax1.SelectedItem).Value2.ToString();
                     }
 
 
                     if (cmbTax2.Text != "---")
                     {
-                        dataGridView1[3, dataGridView1.Rows.Count - 13].Value = ((WeldanoItem)cmbTax2.SelectedItem).Text.ToString();
-                        dataGridView1[34, dataGridView1.Rows.Count - 13].Value = ((WeldanoItem)cmbTax2.SelectedItem).Value2.ToString();
+                        dataGridView1[3, dataGridView1.Rows.Count - 13].Value = ((AmisysItem)cmbTax2.SelectedItem).Text.ToString();
+                        dataGridView1[34, dataGridView1.Rows.Count - 13].Value = ((AmisysItem)cmbTax2.SelectedItem).Value2.ToString();
                     }
 
                     if (cmbTax3.Text != "---")
                     {
-                        dataGridView1[3, dataGridView1.Rows.Count - 12].Value = ((WeldanoItem)cmbTax3.SelectedItem).Text.ToString();
-                        dataGridView1[34, dataGridView1.Rows.Count - 12].Value = ((WeldanoItem)cmbTax3.SelectedItem).Value2.ToString();
+                        dataGridView1[3, dataGridView1.Rows.Count - 12].Value = ((AmisysItem)cmbTax3.SelectedItem).Text.ToString();
+                        dataGridView1[34, dataGridView1.Rows.Count - 12].Value = ((AmisysItem)cmbTax3.SelectedItem).Value2.ToString();
                     }
 
 
@@ -565,7 +565,7 @@ namespace ABM_6.Forms.Invoice
                         }
 
 
-                        cmbtaxtype.Items.Add(new WeldanoItem(_List[i].TaxType__z_taxtype.ToString(), _List[i].Id__Z_Id));
+                        cmbtaxtype.Items.Add(new AmisysItem(_List[i].TaxType__z_taxtype.ToString(), _List[i].Id__Z_Id));
                     }
                     if (cmbtaxtype.Items.Count > 0)
                     {
@@ -589,7 +589,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 // Throws if no tax type is selected; the error is caught and logged.
-                int _TaxTypeId = int.Parse(((WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
+                int _TaxTypeId = int.Parse(((AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
 
                 ABM6_Account.Defination.InvoiceType invType = new ABM6_Account.Defination.InvoiceType(Program.MyCmp2);
 
@@ -605,7 +605,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     for (int i = 0; i < _ListInvType.Count; i++)
                     {
-                        cmbInvType.Items.Add(new WeldanoItem(_ListInvType[i].InvType__Z_InvType.ToString(), _ListInvType[i].Id__Z_Id));
+                        cmbInvType.Items.Add(new AmisysItem(_ListInvType[i].InvType__Z_InvType.ToString(), _ListInvType[i].Id__Z_Id));
 
                     }
 
@@ -656,21 +656,21 @@ namespace ABM_6.Forms.Invoice
                         {
                             // Each combo gets at most the matching account, so Items[0] is that
                             // account.
-                            cmbTax1.Items.Add(new WeldanoItem(_List[i].Name__AM_AccName.ToString(), _List[i].Id__AM_AccId, "", _List[i].AccDetails.TaxPer__AD_TaxPer));
+                            cmbTax1.Items.Add(new AmisysItem(_List[i].Name__AM_AccName.ToString(), _List[i].Id__AM_AccId, "", _List[i].AccDetails.TaxPer__AD_TaxPer));
 
                             cmbTax1.Text = cmbTax1.Items[0].ToString();
                         }
 
                         if (Program.oGlobal.ServiceTax2 == _List[i].Id__AM_AccId)
                         {
-                            cmbTax2.Items.Add(new WeldanoItem(_List[i].Name__AM_AccName.ToString(), _List[i].Id__AM_AccId, "", _List[i].AccDetails.TaxPer__AD_TaxPer));
+                            cmbTax2.Items.Add(new AmisysItem(_List[i].Name__AM_AccName.ToString(), _List[i].Id__AM_AccId, "", _List[i].AccDetails.TaxPer__AD_TaxPer));
 
                             cmbTax2.Text = cmbTax2.Items[0].ToString();
                         }
 
                         if (Program.oGlobal.ServiceTax3 == _List[i].Id__AM_AccId)
                         {
-                            cmbTax3.Items.Add(new WeldanoItem(_List[i].Name__AM_AccName.ToString(), _List[i].Id__AM_AccId, "", _List[i].AccDetails.TaxPer__AD_TaxPer));
+                            cmbTax3.Items.Add(new AmisysItem(_List[i].Name__AM_AccName.ToString(), _List[i].Id__AM_AccId, "", _List[i].AccDetails.TaxPer__AD_TaxPer));
 
                             cmbTax3.Text = cmbTax3.Items[0].ToString();
                         }
@@ -701,7 +701,7 @@ namespace ABM_6.Forms.Invoice
                 else
                 {
                     cmbTax3.Items.Clear();
-                    cmbTax3.Items.Add(new WeldanoItem("---", 0));
+                    cmbTax3.Items.Add(new AmisysItem("---", 0));
                     cmbTax3.Text = cmbTax3.Items[0].ToString();
                 }
             }
@@ -717,8 +717,8 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                Int32 _TaxTypeId = int.Parse(((WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
-                Int32 _InvTypeId = int.Parse(((WeldanoItem)cmbInvType.SelectedItem).Value.ToString());
+                Int32 _TaxTypeId = int.Parse(((AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
+                Int32 _InvTypeId = int.Parse(((AmisysItem)cmbInvType.SelectedItem).Value.ToString());
                 fill_comboSales(_TaxTypeId, _InvTypeId);
             }
             catch (Exception ex)
@@ -758,7 +758,7 @@ namespace ABM_6.Forms.Invoice
 
                         // Value2 holds the account's tax type id and Value3 its tax percentage;
                         // cmbSales_SelectedIndexChanged reads both to fill Tax1.
-                        cmbSales.Items.Add(new WeldanoItem(_List[i].Name__AM_AccName.ToString(), _List[i].Id__AM_AccId, _List[i].AccDetails.ContactPerson1__AD_CtPerson1, _List[i].AccDetails.TaxTypeId__AD_TaxTypeId, "0", _List[i].AccDetails.TaxPer__AD_TaxPer));
+                        cmbSales.Items.Add(new AmisysItem(_List[i].Name__AM_AccName.ToString(), _List[i].Id__AM_AccId, _List[i].AccDetails.ContactPerson1__AD_CtPerson1, _List[i].AccDetails.TaxTypeId__AD_TaxTypeId, "0", _List[i].AccDetails.TaxPer__AD_TaxPer));
                     }
                     if (cmbSales.Items.Count > 0)
                     {
@@ -800,7 +800,7 @@ namespace ABM_6.Forms.Invoice
                 // TaxFree shows only "---" whatever the query returned.
                 if (cmbtaxtype.Text == "TaxFree")
                 {
-                    cmbTax1.Items.Add(new WeldanoItem("---", 0));
+                    cmbTax1.Items.Add(new AmisysItem("---", 0));
                 }
                 else
                 {
@@ -812,7 +812,7 @@ namespace ABM_6.Forms.Invoice
                             {
                                 Post = i;
                             }
-                            cmbTax1.Items.Add(new WeldanoItem(_List[i].Name__AM_AccName.ToString(), _List[i].Id__AM_AccId, "0", _List[i].AccDetails.TaxPer__AD_TaxPer));
+                            cmbTax1.Items.Add(new AmisysItem(_List[i].Name__AM_AccName.ToString(), _List[i].Id__AM_AccId, "0", _List[i].AccDetails.TaxPer__AD_TaxPer));
                         }
 
 
@@ -866,7 +866,7 @@ namespace ABM_6.Forms.Invoice
                                 Post = i;
                             }
 
-                            cmbTax2.Items.Add(new WeldanoItem(_List[i].Name__AM_AccName.ToString(), _List[i].Id__AM_AccId, "", _List[i].AccDetails.TaxPer__AD_TaxPer));
+                            cmbTax2.Items.Add(new AmisysItem(_List[i].Name__AM_AccName.ToString(), _List[i].Id__AM_AccId, "", _List[i].AccDetails.TaxPer__AD_TaxPer));
                         }
 
 
@@ -874,7 +874,7 @@ namespace ABM_6.Forms.Invoice
                 }
                 else
                 {
-                    cmbTax2.Items.Add(new WeldanoItem("---", 0));
+                    cmbTax2.Items.Add(new AmisysItem("---", 0));
                 }
 
                 // Post is 0 unless an account matched, so it always indexes an existing item.
@@ -904,7 +904,7 @@ namespace ABM_6.Forms.Invoice
                 }
                 else
                 {
-                    string InvoiceType = ((WeldanoItem)cmbSales.SelectedItem).Text2.ToString();
+                    string InvoiceType = ((AmisysItem)cmbSales.SelectedItem).Text2.ToString();
                     if (InvoiceType != this.InvType)
                     {
 
@@ -931,8 +931,8 @@ namespace ABM_6.Forms.Invoice
                 // here only for other types, using "O" for VAT and "-" otherwise.
                 if (cmbtaxtype.Text != "Service Tax")
                 {
-                    Int32 vTaxTypeId = int.Parse(((WeldanoItem)cmbSales.SelectedItem).Value2.ToString());
-                    Double vTaxPer = ((WeldanoItem)cmbSales.SelectedItem).Value3;
+                    Int32 vTaxTypeId = int.Parse(((AmisysItem)cmbSales.SelectedItem).Value2.ToString());
+                    Double vTaxPer = ((AmisysItem)cmbSales.SelectedItem).Value3;
                     String VatType;
 
                     if (cmbtaxtype.Text == "VAT")
@@ -963,7 +963,7 @@ namespace ABM_6.Forms.Invoice
             {
                 // The selected Tax1 account id is passed as the Tax2 lookup key, and its tax
                 // percentage (Value2) is written to column 34 of the Tax1 row.
-                Int64 TaxTypeId = int.Parse(((WeldanoItem)cmbTax1.SelectedItem).Value.ToString());
+                Int64 TaxTypeId = int.Parse(((AmisysItem)cmbTax1.SelectedItem).Value.ToString());
                 string CalVat = "O";
 
                 if (cmbtaxtype.Text != "Service Tax")
@@ -977,8 +977,8 @@ namespace ABM_6.Forms.Invoice
                 {
                     // Same bottom-relative Tax1 row that cmbGpNo_SelectedIndexChanged writes, so
                     // both places must agree on the offset of 14.
-                    dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ((WeldanoItem)cmbTax1.SelectedItem).Text.ToString();
-                    dataGridView1[34, dataGridView1.Rows.Count - 14].Value = ((WeldanoItem)cmbTax1.SelectedItem).Value2.ToString();
+                    dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ((AmisysItem)cmbTax1.SelectedItem).Text.ToString();
+                    dataGridView1[34, dataGridView1.Rows.Count - 14].Value = ((AmisysItem)cmbTax1.SelectedItem).Value2.ToString();
                 }
             }
             catch (Exception ex)

@@ -73,13 +73,13 @@ namespace ABM_6.Forms.Invoice
                 dtpGPDate.Value = Convert.ToDateTime(ObjInvoice.Remarks2__IM_Remarks2);
                 if (ObjInvoice.OrderId__IM_OrderId != 0)
                 {
-                    // Each lookup loop needs the combo already filled with WeldanoItem entries,
+                    // Each lookup loop needs the combo already filled with AmisysItem entries,
                     // because another item type makes the cast throw. With no entry matching, the
                     // combo keeps its current text.
                     for (int i = 0; i < cmbOANo.Items.Count; i++)
                     {
-                        Weldano.WeldanoItem item = new Weldano.WeldanoItem();
-                        item = (Weldano.WeldanoItem)cmbOANo.Items[i];
+                        Weldano.AmisysItem item = new Weldano.AmisysItem();
+                        item = (Weldano.AmisysItem)cmbOANo.Items[i];
                         if (ObjInvoice.OrderId__IM_OrderId == item.Value)
                         {
                             cmbOANo.Text = cmbOANo.Items[i].ToString();
@@ -92,13 +92,13 @@ namespace ABM_6.Forms.Invoice
                     // With no linked order, the order list is replaced by a single "----" entry
                     // with value 0, which is then shown.
                     cmbOANo.Items.Clear();
-                    cmbOANo.Items.Add(new Weldano.WeldanoItem("----", 0));
+                    cmbOANo.Items.Add(new Weldano.AmisysItem("----", 0));
                     cmbOANo.Text = cmbOANo.Items[0].ToString();
                 }
                 for (int i = 0; i < cmbtaxtype.Items.Count; i++)
                 {
-                    Weldano.WeldanoItem item = new Weldano.WeldanoItem();
-                    item = (Weldano.WeldanoItem)cmbtaxtype.Items[i];
+                    Weldano.AmisysItem item = new Weldano.AmisysItem();
+                    item = (Weldano.AmisysItem)cmbtaxtype.Items[i];
                     if (ObjInvoice.TaxTypeId__IM_TaxTypeId == item.Value)
                     {
                         cmbtaxtype.Text = cmbtaxtype.Items[i].ToString();
@@ -108,8 +108,8 @@ namespace ABM_6.Forms.Invoice
 
                 for (int i = 0; i < cmbInvType.Items.Count; i++)
                 {
-                    Weldano.WeldanoItem item = new Weldano.WeldanoItem();
-                    item = (Weldano.WeldanoItem)cmbInvType.Items[i];
+                    Weldano.AmisysItem item = new Weldano.AmisysItem();
+                    item = (Weldano.AmisysItem)cmbInvType.Items[i];
                     if (ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId == item.Value)
                     {
                         cmbInvType.Text = cmbInvType.Items[i].ToString();
@@ -119,8 +119,8 @@ namespace ABM_6.Forms.Invoice
 
                 for (int i = 0; i < cmbSales.Items.Count; i++)
                 {
-                    Weldano.WeldanoItem item = new Weldano.WeldanoItem();
-                    item = (Weldano.WeldanoItem)cmbSales.Items[i];
+                    Weldano.AmisysItem item = new Weldano.AmisysItem();
+                    item = (Weldano.AmisysItem)cmbSales.Items[i];
                     if (ObjInvoice.SalesAccId__IM_SalesAccId == item.Value)
                     {
                         cmbSales.Text = cmbSales.Items[i].ToString();
@@ -130,8 +130,8 @@ namespace ABM_6.Forms.Invoice
 
                 for (int i = 0; i < cmbTax1.Items.Count; i++)
                 {
-                    Weldano.WeldanoItem item = new Weldano.WeldanoItem();
-                    item = (Weldano.WeldanoItem)cmbTax1.Items[i];
+                    Weldano.AmisysItem item = new Weldano.AmisysItem();
+                    item = (Weldano.AmisysItem)cmbTax1.Items[i];
                     if (ObjInvoice.Tax1AccId__IM_Tax1AccId == item.Value)
                     {
                         cmbTax1.Text = cmbTax1.Items[i].ToString();
@@ -141,8 +141,8 @@ namespace ABM_6.Forms.Invoice
 
                 for (int i = 0; i < cmbTax2.Items.Count; i++)
                 {
-                    Weldano.WeldanoItem item = new Weldano.WeldanoItem();
-                    item = (Weldano.WeldanoItem)cmbTax2.Items[i];
+                    Weldano.AmisysItem item = new Weldano.AmisysItem();
+                    item = (Weldano.AmisysItem)cmbTax2.Items[i];
                     if (ObjInvoice.Tax2AccId__IM_Tax2AccId == item.Value)
                     {
                         cmbTax2.Text = cmbTax2.Items[i].ToString();
@@ -152,8 +152,8 @@ namespace ABM_6.Forms.Invoice
 
                 for (int i = 0; i < cmbTax3.Items.Count; i++)
                 {
-                    Weldano.WeldanoItem item = new Weldano.WeldanoItem();
-                    item = (Weldano.WeldanoItem)cmbTax3.Items[i];
+                    Weldano.AmisysItem item = new Weldano.AmisysItem();
+                    item = (Weldano.AmisysItem)cmbTax3.Items[i];
                     if (ObjInvoice.Tax3AccId__IM_Tax3AccId == item.Value)
                     {
                         cmbTax3.Text = cmbTax3.Items[i].ToString();
@@ -388,8 +388,8 @@ namespace ABM_6.Forms.Invoice
                 {
                     for (int i = 0; i < cmbOANo.Items.Count; i++)
                     {
-                        Weldano.WeldanoItem item = new Weldano.WeldanoItem();
-                        item = (Weldano.WeldanoItem)cmbOANo.Items[i];
+                        Weldano.AmisysItem item = new Weldano.AmisysItem();
+                        item = (Weldano.AmisysItem)cmbOANo.Items[i];
                         if (ObjInvoice.OrderId__IM_OrderId == item.Value)
                         {
                             // EditFlag is set only when the saved order is found in the list.
@@ -403,8 +403,8 @@ namespace ABM_6.Forms.Invoice
                 { 
                     for (int i = 0; i < cmbGpNo.Items.Count; i++)
                     {
-                        Weldano.WeldanoItem item = new Weldano.WeldanoItem();
-                        item = (Weldano.WeldanoItem)cmbGpNo.Items[i];
+                        Weldano.AmisysItem item = new Weldano.AmisysItem();
+                        item = (Weldano.AmisysItem)cmbGpNo.Items[i];
                         // The match compares the saved challan id text with the item value as
                         // text. A saved value holding more than one id matches no single entry,
                         // and the combo text is left as it was.
@@ -421,13 +421,13 @@ namespace ABM_6.Forms.Invoice
                     // With no challan ids, the gate pass list is replaced by a single "----" entry
                     // with value 0.
                     cmbGpNo.Items.Clear();
-                    cmbGpNo.Items.Add(new Weldano.WeldanoItem("----", 0));
+                    cmbGpNo.Items.Add(new Weldano.AmisysItem("----", 0));
                     cmbGpNo.Text = cmbGpNo.Items[0].ToString();
                 }
                 for (int i = 0; i < cmbtaxtype.Items.Count; i++)
                 {
-                    Weldano.WeldanoItem item = new Weldano.WeldanoItem();
-                    item = (Weldano.WeldanoItem)cmbtaxtype.Items[i];
+                    Weldano.AmisysItem item = new Weldano.AmisysItem();
+                    item = (Weldano.AmisysItem)cmbtaxtype.Items[i];
                     if (ObjInvoice.TaxTypeId__IM_TaxTypeId == item.Value)
                     {
                         cmbtaxtype.Text = cmbtaxtype.Items[i].ToString();
@@ -437,8 +437,8 @@ namespace ABM_6.Forms.Invoice
 
                 for (int i = 0; i < cmbInvType.Items.Count; i++)
                 {
-                    Weldano.WeldanoItem item = new Weldano.WeldanoItem();
-                    item = (Weldano.WeldanoItem)cmbInvType.Items[i];
+                    Weldano.AmisysItem item = new Weldano.AmisysItem();
+                    item = (Weldano.AmisysItem)cmbInvType.Items[i];
                     if (ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId == item.Value)
                     {
                         cmbInvType.Text = cmbInvType.Items[i].ToString();
@@ -448,8 +448,8 @@ namespace ABM_6.Forms.Invoice
 
                 for (int i = 0; i < cmbSales.Items.Count; i++)
                 {
-                    Weldano.WeldanoItem item = new Weldano.WeldanoItem();
-                    item = (Weldano.WeldanoItem)cmbSales.Items[i];
+                    Weldano.AmisysItem item = new Weldano.AmisysItem();
+                    item = (Weldano.AmisysItem)cmbSales.Items[i];
                     if (ObjInvoice.SalesAccId__IM_SalesAccId == item.Value)
                     {
                         cmbSales.Text = cmbSales.Items[i].ToString();
@@ -459,8 +459,8 @@ namespace ABM_6.Forms.Invoice
 
                 for (int i = 0; i < cmbTax1.Items.Count; i++)
                 {
-                    Weldano.WeldanoItem item = new Weldano.WeldanoItem();
-                    item = (Weldano.WeldanoItem)cmbTax1.Items[i];
+                    Weldano.AmisysItem item = new Weldano.AmisysItem();
+                    item = (Weldano.AmisysItem)cmbTax1.Items[i];
                     if (ObjInvoice.Tax1AccId__IM_Tax1AccId == item.Value)
                     {
                         cmbTax1.Text = cmbTax1.Items[i].ToString();
@@ -470,8 +470,8 @@ namespace ABM_6.Forms.Invoice
 
                 for (int i = 0; i < cmbTax2.Items.Count; i++)
                 {
-                    Weldano.WeldanoItem item = new Weldano.WeldanoItem();
-                    item = (Weldano.WeldanoItem)cmbTax2.Items[i];
+                    Weldano.AmisysItem item = new Weldano.AmisysItem();
+                    item = (Weldano.AmisysItem)cmbTax2.Items[i];
                     if (ObjInvoice.Tax2AccId__IM_Tax2AccId == item.Value)
                     {
                         cmbTax2.Text = cmbTax2.Items[i].ToString();
@@ -481,8 +481,8 @@ namespace ABM_6.Forms.Invoice
 
                 for (int i = 0; i < cmbTax3.Items.Count; i++)
                 {
-                    Weldano.WeldanoItem item = new Weldano.WeldanoItem();
-                    item = (Weldano.WeldanoItem)cmbTax3.Items[i];
+                    Weldano.AmisysItem item = new Weldano.AmisysItem();
+                    item = (Weldano.AmisysItem)cmbTax3.Items[i];
                     if (ObjInvoice.Tax3AccId__IM_Tax3AccId == item.Value)
                     {
                         cmbTax3.Text = cmbTax3.Items[i].ToString();

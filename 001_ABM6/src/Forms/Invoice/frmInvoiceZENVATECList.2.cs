@@ -483,12 +483,12 @@ namespace ABM_6.Forms.Invoice
                 CmbUser.Items.Clear();
                 // Entry 0 carries id 0 and stands for no user chosen; it is always the one shown
                 // after a refill.
-                CmbUser.Items.Add(new Weldano.WeldanoItem("User", 0));
+                CmbUser.Items.Add(new Weldano.AmisysItem("User", 0));
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new Weldano.WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new Weldano.AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 CmbUser.Text = CmbUser.Items[0].ToString();

@@ -214,37 +214,37 @@ namespace ABM_6.Forms.Invoice
                 string strdates = "From :  " + FromDate.ToShortDateString() + "   To :  " + ToDate.ToShortDateString();
 
                 rptViewer view = new rptViewer();
-                List<WeldanoItem> Item = new List<WeldanoItem>();
+                List<AmisysItem> Item = new List<AmisysItem>();
                 if (intcount > 0)
                 {
                     view.ReportName = strRptName;
                     view.ReportPath = Program.oGlobal.RptPath;
 
 
-                   Item.Add(new WeldanoItem("HeaderVisible", 0, HeaderFlag, 0));
-                    Item.Add(new WeldanoItem("strIds1", 0, strIds, 0));
+                   Item.Add(new AmisysItem("HeaderVisible", 0, HeaderFlag, 0));
+                    Item.Add(new AmisysItem("strIds1", 0, strIds, 0));
 
-                    Item.Add(new WeldanoItem("PymtDaysFlag", 0, strPymtDays, 0));
-                    Item.Add(new WeldanoItem("OrderBy", 0, "D", 0));
-                    Item.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                    Item.Add(new WeldanoItem("Header", 0, strdates, 0));
+                    Item.Add(new AmisysItem("PymtDaysFlag", 0, strPymtDays, 0));
+                    Item.Add(new AmisysItem("OrderBy", 0, "D", 0));
+                    Item.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    Item.Add(new AmisysItem("Header", 0, strdates, 0));
                     // The fixed yyyy-MM-dd format keeps this value independent of the machine's
                     // date culture, unlike the display dates in "Header" above.
                     string Todate = amPeriod.ToDate.ToString("yyyy-MM-dd");
-                    Item.Add(new WeldanoItem("Todate", 0, Todate.ToString(), 0));
+                    Item.Add(new AmisysItem("Todate", 0, Todate.ToString(), 0));
                     string HeaderName = "CUSTOMER DUE LIST";
-                    Item.Add(new WeldanoItem("HeaderName", 0, HeaderName, 0));
+                    Item.Add(new AmisysItem("HeaderName", 0, HeaderName, 0));
                     string strBankAccIds = "";
                     // The bank and cash group ids are joined with a comma before the lookup, for
                     // example "4,5".
                     strBankAccIds = Program.ObjAccountDL.GetIds(Program.oGlobal.GrpBank + "," + Program.oGlobal.GrpCash);
-                    Item.Add(new WeldanoItem("BankAccIds", 0, strBankAccIds, 0));
-                    Item.Add(new WeldanoItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString(), 0));
-                    Item.Add(new WeldanoItem("BankId", 0, Program.oGlobal.GrpBank.ToString(), 0));
-                    Item.Add(new WeldanoItem("CashId", 0, Program.oGlobal.GrpCash.ToString(), 0));
-                    Item.Add(new WeldanoItem("DiscId", 0, Program.oGlobal.ReceiptDiscAcc.ToString(), 0));
-                    Item.Add(new WeldanoItem("GRId", 0, Program.oGlobal.GoodsReturnAcc.ToString(), 0));
-                    Item.Add(new WeldanoItem("RDId", 0, Program.oGlobal.RateDiffAcc.ToString(), 0));
+                    Item.Add(new AmisysItem("BankAccIds", 0, strBankAccIds, 0));
+                    Item.Add(new AmisysItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString(), 0));
+                    Item.Add(new AmisysItem("BankId", 0, Program.oGlobal.GrpBank.ToString(), 0));
+                    Item.Add(new AmisysItem("CashId", 0, Program.oGlobal.GrpCash.ToString(), 0));
+                    Item.Add(new AmisysItem("DiscId", 0, Program.oGlobal.ReceiptDiscAcc.ToString(), 0));
+                    Item.Add(new AmisysItem("GRId", 0, Program.oGlobal.GoodsReturnAcc.ToString(), 0));
+                    Item.Add(new AmisysItem("RDId", 0, Program.oGlobal.RateDiffAcc.ToString(), 0));
 
                     view.ParameterList = Item;
                     view.Show();
@@ -256,10 +256,10 @@ namespace ABM_6.Forms.Invoice
                     view = new rptViewer();
                     view.ReportName = strRptName1;
                     view.ReportPath = Program.oGlobal.RptPath;
-                    Item = new List<WeldanoItem>();
-                    Item.Add(new WeldanoItem("HeaderVisible", 0, HeaderFlag, 0));
-                    Item.Add(new WeldanoItem("strIds1", 0, strRefIds, 0));
-                    Item.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    Item = new List<AmisysItem>();
+                    Item.Add(new AmisysItem("HeaderVisible", 0, HeaderFlag, 0));
+                    Item.Add(new AmisysItem("strIds1", 0, strRefIds, 0));
+                    Item.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
                     view.ParameterList = Item;
                     view.Show();
                 }
@@ -386,16 +386,16 @@ namespace ABM_6.Forms.Invoice
                 string strdates = "From :  " + FromDate.ToShortDateString() + "   To :  " + ToDate.ToShortDateString();
                 view.ReportPath = Program.oGlobal.RptPath;
 
-                List<WeldanoItem> Item = new List<WeldanoItem>();
+                List<AmisysItem> Item = new List<AmisysItem>();
 
 
-                Item.Add(new WeldanoItem("HeaderVisible", 0, HeaderFlag, 0));
-                Item.Add(new WeldanoItem("strIds1", 0, strIds, 0));
+                Item.Add(new AmisysItem("HeaderVisible", 0, HeaderFlag, 0));
+                Item.Add(new AmisysItem("strIds1", 0, strIds, 0));
 
-                Item.Add(new WeldanoItem("PymtDaysFlag", 0, strPymtDays, 0));
-                Item.Add(new WeldanoItem("OrderBy", 0, "D", 0));
-                Item.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                Item.Add(new WeldanoItem("Header", 0, strdates, 0));
+                Item.Add(new AmisysItem("PymtDaysFlag", 0, strPymtDays, 0));
+                Item.Add(new AmisysItem("OrderBy", 0, "D", 0));
+                Item.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                Item.Add(new AmisysItem("Header", 0, strdates, 0));
                 view.ParameterList = Item;
                 // intid takes the normal-row ids and intRefid takes the reference-row ids. Both
                 // arrays keep their full length, so unused slots stay 0.
@@ -489,17 +489,17 @@ namespace ABM_6.Forms.Invoice
                 string strdates = "From :  " + FromDate.ToShortDateString() + "   To :  " + ToDate.ToShortDateString();
                 view.ReportPath = Program.oGlobal.RptPath;
 
-                List<WeldanoItem> Item = new List<WeldanoItem>();
-                Item.Add(new WeldanoItem("HeaderVisible", 0, HeaderFlag, 0));
-                Item.Add(new WeldanoItem("strIds1", 0, strIds, 0));
+                List<AmisysItem> Item = new List<AmisysItem>();
+                Item.Add(new AmisysItem("HeaderVisible", 0, HeaderFlag, 0));
+                Item.Add(new AmisysItem("strIds1", 0, strIds, 0));
 
-                Item.Add(new WeldanoItem("PymtDaysFlag", 0, strPymtDays, 0));
+                Item.Add(new AmisysItem("PymtDaysFlag", 0, strPymtDays, 0));
 
-                Item.Add(new WeldanoItem("Header", 0, strdates, 0));
-                Item.Add(new WeldanoItem("OrderBy", 0, "D", 0));
+                Item.Add(new AmisysItem("Header", 0, strdates, 0));
+                Item.Add(new AmisysItem("OrderBy", 0, "D", 0));
 
                 string HeaderName = "CUSTOMER DUE LIST";
-                Item.Add(new WeldanoItem("HeaderName", 0, HeaderName, 0));
+                Item.Add(new AmisysItem("HeaderName", 0, HeaderName, 0));
 
                 view.ParameterList = Item;
                 view.Show();
@@ -649,7 +649,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
 
-                Weldano.WeldanoItem SelItem;
+                Weldano.AmisysItem SelItem;
                 MDI.frmList frm = new MDI.frmList();
                 frm.strKeyCode = "City";
                 frm.Text = "City";
@@ -659,10 +659,10 @@ namespace ABM_6.Forms.Invoice
                 List<ABM6_Item.Keyword> List = new List<ABM6_Item.Keyword>();
                 // Keyword group 2 is the city list, the same as intKeyNo above.
                 List = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> Item = new List<WeldanoItem>();
+                List<AmisysItem> Item = new List<AmisysItem>();
                 for (int i = 0; i < List.Count; i++)
                 {
-                    Item.Add(new WeldanoItem(List[i].KeyValue, List[i].GrpNo));
+                    Item.Add(new AmisysItem(List[i].KeyValue, List[i].GrpNo));
                 }
                 frm.Myitems = Item;
                 // The picker is placed relative to the gbWork group box, 710 pixels right and 30

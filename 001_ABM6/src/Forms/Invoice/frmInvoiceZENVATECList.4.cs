@@ -388,13 +388,13 @@ namespace ABM_6.Forms.Invoice
                 string strHeader = "From :  " + FromDt.ToShortDateString() + "   To :  " + ToDt.ToShortDateString();
                 rc.ReportPath = Program.oGlobal.RptPath;
 
-                List<Weldano.WeldanoItem> ParameterList = new List<Weldano.WeldanoItem>();
-                ParameterList.Add(new Weldano.WeldanoItem("HeaderVisible", 0, HeaderVisible));
-                ParameterList.Add(new Weldano.WeldanoItem("strIds1", 0, strIds1));
-                ParameterList.Add(new Weldano.WeldanoItem("PymtDaysFlag", 0, PymntDaysFlag));
-                ParameterList.Add(new Weldano.WeldanoItem("OrderBy", 0, "D"));
-                ParameterList.Add(new Weldano.WeldanoItem("CurrentYear", 0, Program.CurrentYear));
-                ParameterList.Add(new Weldano.WeldanoItem("Header", 0, strHeader));
+                List<Weldano.AmisysItem> ParameterList = new List<Weldano.AmisysItem>();
+                ParameterList.Add(new Weldano.AmisysItem("HeaderVisible", 0, HeaderVisible));
+                ParameterList.Add(new Weldano.AmisysItem("strIds1", 0, strIds1));
+                ParameterList.Add(new Weldano.AmisysItem("PymtDaysFlag", 0, PymntDaysFlag));
+                ParameterList.Add(new Weldano.AmisysItem("OrderBy", 0, "D"));
+                ParameterList.Add(new Weldano.AmisysItem("CurrentYear", 0, Program.CurrentYear));
+                ParameterList.Add(new Weldano.AmisysItem("Header", 0, strHeader));
                 rc.ParameterList = ParameterList;
                 rc.Show();
 
@@ -558,9 +558,9 @@ namespace ABM_6.Forms.Invoice
                 string strHeader = "From :  " + FromDt.ToShortDateString() + "   To :  " + ToDt.ToShortDateString();
                 rc.ReportPath = Program.oGlobal.RptPath;
 
-                List<Weldano.WeldanoItem> ParameterList = new List<Weldano.WeldanoItem>();
-                ParameterList.Add(new Weldano.WeldanoItem("HeaderVisible", 0, HeaderVisible));
-                ParameterList.Add(new Weldano.WeldanoItem("strIds1", 0, strIds1));
+                List<Weldano.AmisysItem> ParameterList = new List<Weldano.AmisysItem>();
+                ParameterList.Add(new Weldano.AmisysItem("HeaderVisible", 0, HeaderVisible));
+                ParameterList.Add(new Weldano.AmisysItem("strIds1", 0, strIds1));
                 rc.ParameterList = ParameterList;
                 rc.Show();
 
@@ -730,9 +730,9 @@ namespace ABM_6.Forms.Invoice
                 string strHeader = "From :  " + FromDt.ToShortDateString() + "   To :  " + ToDt.ToShortDateString();
                 rc.ReportPath = Program.oGlobal.RptPath;
 
-                List<Weldano.WeldanoItem> ParameterList = new List<Weldano.WeldanoItem>();
-                ParameterList.Add(new Weldano.WeldanoItem("HeaderVisible", 0, HeaderVisible));
-                ParameterList.Add(new Weldano.WeldanoItem("strIds1", 0, strIds1));
+                List<Weldano.AmisysItem> ParameterList = new List<Weldano.AmisysItem>();
+                ParameterList.Add(new Weldano.AmisysItem("HeaderVisible", 0, HeaderVisible));
+                ParameterList.Add(new Weldano.AmisysItem("strIds1", 0, strIds1));
                 rc.ParameterList = ParameterList;
                 rc.Show();
 
@@ -925,10 +925,10 @@ namespace ABM_6.Forms.Invoice
                         // DMFactor comes from MaxCounter1 in the company ini and defaults to "20"
                         // when the key is absent.
                         counter1 = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
-                        List<Weldano.WeldanoItem> ParameterList = new List<Weldano.WeldanoItem>();
-                        ParameterList.Add(new Weldano.WeldanoItem("HeaderVisible", 0, HeaderVisible));
-                        ParameterList.Add(new Weldano.WeldanoItem("DMFactor", 0, counter1));
-                        ParameterList.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName));
+                        List<Weldano.AmisysItem> ParameterList = new List<Weldano.AmisysItem>();
+                        ParameterList.Add(new Weldano.AmisysItem("HeaderVisible", 0, HeaderVisible));
+                        ParameterList.Add(new Weldano.AmisysItem("DMFactor", 0, counter1));
+                        ParameterList.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName));
                         rc.ParameterList = ParameterList;
                         // ids may have unused zero slots at the end, since it is sized for every
                         // row but filled only for ticked ones.
@@ -944,10 +944,10 @@ namespace ABM_6.Forms.Invoice
                             rc.DirectPrint = "T";
                         }
                         counter1 = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
-                        List<Weldano.WeldanoItem> ParameterList = new List<Weldano.WeldanoItem>();
-                        ParameterList.Add(new Weldano.WeldanoItem("HeaderVisible", 0, HeaderVisible));
-                        ParameterList.Add(new Weldano.WeldanoItem("DMFactor", 0, counter1));
-                        ParameterList.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName));
+                        List<Weldano.AmisysItem> ParameterList = new List<Weldano.AmisysItem>();
+                        ParameterList.Add(new Weldano.AmisysItem("HeaderVisible", 0, HeaderVisible));
+                        ParameterList.Add(new Weldano.AmisysItem("DMFactor", 0, counter1));
+                        ParameterList.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName));
                         rc.ParameterList = ParameterList;
                         rc.intid = ids;
                         long[] rid1 = new long[1];
@@ -963,10 +963,10 @@ namespace ABM_6.Forms.Invoice
                             rc.DirectPrint = "T";
                         }
                         counter1 = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
-                        ParameterList = new List<Weldano.WeldanoItem>();
-                        ParameterList.Add(new Weldano.WeldanoItem("HeaderVisible", 0, HeaderVisible));
-                        ParameterList.Add(new Weldano.WeldanoItem("DMFactor", 0, counter1));
-                        ParameterList.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName));
+                        ParameterList = new List<Weldano.AmisysItem>();
+                        ParameterList.Add(new Weldano.AmisysItem("HeaderVisible", 0, HeaderVisible));
+                        ParameterList.Add(new Weldano.AmisysItem("DMFactor", 0, counter1));
+                        ParameterList.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName));
                         rc.ParameterList = ParameterList;
                         rc.intid = ids;
                         // iLength must be at least 2 here, or rid1 has length 0 and the second

@@ -145,12 +145,12 @@ namespace ABM_6.Forms.Invoice
                 cmbGroup.Items.Clear();
                 // "--ALL--" with id 0 always sits at index 0, so each group is at its list index +
                 // 1.
-                cmbGroup.Items.Add(new WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new AmisysItem("--ALL--", 0));
                 if (ItemGroupList.Count > 0)
                 {
                     for (int itmType = 0; itmType < ItemGroupList.Count; itmType++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(ItemGroupList[itmType].Name__IM_ItemName.ToString(), ItemGroupList[itmType].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(ItemGroupList[itmType].Name__IM_ItemName.ToString(), ItemGroupList[itmType].Id__IM_ItemId));
                         if (ItemGroupList[itmType].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
                             cmbGroup.Text = cmbGroup.Items[(itmType + 1)].ToString();

@@ -77,20 +77,20 @@ namespace ABM_6.Forms.Invoice
                         // text.
                         var DMFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
 
-                        List<Weldano.WeldanoItem> parameters = new List<Weldano.WeldanoItem>();
+                        List<Weldano.AmisysItem> parameters = new List<Weldano.AmisysItem>();
                         // The parameter names must match the ones the report files declare, since
                         // the viewer binds them by name.
-                        parameters.Add(new Weldano.WeldanoItem("HeaderVisible", 0, strKindaTransaction, 0));
-                        parameters.Add(new Weldano.WeldanoItem("AddressFlag", 0, AddressFlagPrint, 0));
-                        parameters.Add(new Weldano.WeldanoItem("strIds1", 0, strIds1, 0));
-                        parameters.Add(new Weldano.WeldanoItem("strIds2", 0, strIds2, 0));
-                        parameters.Add(new Weldano.WeldanoItem("DMFactor", 0, DMFactor, 0));
-                        parameters.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                        parameters.Add(new Weldano.WeldanoItem("CustAddressFlag", 0, strCustAdrFlag, 0));
-                        parameters.Add(new Weldano.WeldanoItem("SalesAcc1", 0, Program.oGlobal.SalesCompany1.ToString(), 0));
-                        parameters.Add(new Weldano.WeldanoItem("SalesAcc2", 0, Program.oGlobal.SalesCompany2.ToString(), 0));
-                        parameters.Add(new Weldano.WeldanoItem("SalesAcc3", 0, Program.oGlobal.SalesCompany3.ToString(), 0));
-                        parameters.Add(new Weldano.WeldanoItem("SalesAcc4", 0, Program.oGlobal.SalesCompany4.ToString(), 0));
+                        parameters.Add(new Weldano.AmisysItem("HeaderVisible", 0, strKindaTransaction, 0));
+                        parameters.Add(new Weldano.AmisysItem("AddressFlag", 0, AddressFlagPrint, 0));
+                        parameters.Add(new Weldano.AmisysItem("strIds1", 0, strIds1, 0));
+                        parameters.Add(new Weldano.AmisysItem("strIds2", 0, strIds2, 0));
+                        parameters.Add(new Weldano.AmisysItem("DMFactor", 0, DMFactor, 0));
+                        parameters.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, 0));
+                        parameters.Add(new Weldano.AmisysItem("CustAddressFlag", 0, strCustAdrFlag, 0));
+                        parameters.Add(new Weldano.AmisysItem("SalesAcc1", 0, Program.oGlobal.SalesCompany1.ToString(), 0));
+                        parameters.Add(new Weldano.AmisysItem("SalesAcc2", 0, Program.oGlobal.SalesCompany2.ToString(), 0));
+                        parameters.Add(new Weldano.AmisysItem("SalesAcc3", 0, Program.oGlobal.SalesCompany3.ToString(), 0));
+                        parameters.Add(new Weldano.AmisysItem("SalesAcc4", 0, Program.oGlobal.SalesCompany4.ToString(), 0));
                         frm.ParameterList = parameters;
                         frm.Show();
                     }
@@ -104,18 +104,18 @@ namespace ABM_6.Forms.Invoice
 
                         var DMFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
 
-                        List<Weldano.WeldanoItem> parameters = new List<Weldano.WeldanoItem>();
-                        parameters.Add(new Weldano.WeldanoItem("HeaderVisible", 0, strKindaTransaction, 0));
-                        parameters.Add(new Weldano.WeldanoItem("AddressFlag", 0, AddressFlagPrint, 0));
-                        parameters.Add(new Weldano.WeldanoItem("strIds1", 0, strIds1, 0));
-                        parameters.Add(new Weldano.WeldanoItem("strIds2", 0, strIds2, 0));
-                        parameters.Add(new Weldano.WeldanoItem("DMFactor", 0, DMFactor, 0));
-                        parameters.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                        parameters.Add(new Weldano.WeldanoItem("CustAddressFlag", 0, strCustAdrFlag, 0));
-                        parameters.Add(new Weldano.WeldanoItem("SalesAcc1", 0, Program.oGlobal.SalesCompany1.ToString(), 0));
-                        parameters.Add(new Weldano.WeldanoItem("SalesAcc2", 0, Program.oGlobal.SalesCompany2.ToString(), 0));
-                        parameters.Add(new Weldano.WeldanoItem("SalesAcc3", 0, Program.oGlobal.SalesCompany3.ToString(), 0));
-                        parameters.Add(new Weldano.WeldanoItem("SalesAcc4", 0, Program.oGlobal.SalesCompany4.ToString(), 0));
+                        List<Weldano.AmisysItem> parameters = new List<Weldano.AmisysItem>();
+                        parameters.Add(new Weldano.AmisysItem("HeaderVisible", 0, strKindaTransaction, 0));
+                        parameters.Add(new Weldano.AmisysItem("AddressFlag", 0, AddressFlagPrint, 0));
+                        parameters.Add(new Weldano.AmisysItem("strIds1", 0, strIds1, 0));
+                        parameters.Add(new Weldano.AmisysItem("strIds2", 0, strIds2, 0));
+                        parameters.Add(new Weldano.AmisysItem("DMFactor", 0, DMFactor, 0));
+                        parameters.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, 0));
+                        parameters.Add(new Weldano.AmisysItem("CustAddressFlag", 0, strCustAdrFlag, 0));
+                        parameters.Add(new Weldano.AmisysItem("SalesAcc1", 0, Program.oGlobal.SalesCompany1.ToString(), 0));
+                        parameters.Add(new Weldano.AmisysItem("SalesAcc2", 0, Program.oGlobal.SalesCompany2.ToString(), 0));
+                        parameters.Add(new Weldano.AmisysItem("SalesAcc3", 0, Program.oGlobal.SalesCompany3.ToString(), 0));
+                        parameters.Add(new Weldano.AmisysItem("SalesAcc4", 0, Program.oGlobal.SalesCompany4.ToString(), 0));
                         frm.ParameterList = parameters;
                             frm.Show();
 
@@ -133,18 +133,18 @@ namespace ABM_6.Forms.Invoice
 
                             DMFactor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
 
-                            parameters = new List<Weldano.WeldanoItem>();
-                            parameters.Add(new Weldano.WeldanoItem("HeaderVisible", 0, strKindaTransaction, 0));
-                            parameters.Add(new Weldano.WeldanoItem("AddressFlag", 0, AddressFlagPrint, 0));
-                            parameters.Add(new Weldano.WeldanoItem("strIds1", 0, strIds1, 0));
-                            parameters.Add(new Weldano.WeldanoItem("strIds2", 0, strIds2, 0));
-                            parameters.Add(new Weldano.WeldanoItem("DMFactor", 0, DMFactor, 0));
-                            parameters.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                            parameters.Add(new Weldano.WeldanoItem("CustAddressFlag", 0, strCustAdrFlag, 0));
-                        parameters.Add(new Weldano.WeldanoItem("SalesAcc1", 0, Program.oGlobal.SalesCompany1.ToString(), 0));
-                        parameters.Add(new Weldano.WeldanoItem("SalesAcc2", 0, Program.oGlobal.SalesCompany2.ToString(), 0));
-                        parameters.Add(new Weldano.WeldanoItem("SalesAcc3", 0, Program.oGlobal.SalesCompany3.ToString(), 0));
-                        parameters.Add(new Weldano.WeldanoItem("SalesAcc4", 0, Program.oGlobal.SalesCompany4.ToString(), 0));
+                            parameters = new List<Weldano.AmisysItem>();
+                            parameters.Add(new Weldano.AmisysItem("HeaderVisible", 0, strKindaTransaction, 0));
+                            parameters.Add(new Weldano.AmisysItem("AddressFlag", 0, AddressFlagPrint, 0));
+                            parameters.Add(new Weldano.AmisysItem("strIds1", 0, strIds1, 0));
+                            parameters.Add(new Weldano.AmisysItem("strIds2", 0, strIds2, 0));
+                            parameters.Add(new Weldano.AmisysItem("DMFactor", 0, DMFactor, 0));
+                            parameters.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, 0));
+                            parameters.Add(new Weldano.AmisysItem("CustAddressFlag", 0, strCustAdrFlag, 0));
+                        parameters.Add(new Weldano.AmisysItem("SalesAcc1", 0, Program.oGlobal.SalesCompany1.ToString(), 0));
+                        parameters.Add(new Weldano.AmisysItem("SalesAcc2", 0, Program.oGlobal.SalesCompany2.ToString(), 0));
+                        parameters.Add(new Weldano.AmisysItem("SalesAcc3", 0, Program.oGlobal.SalesCompany3.ToString(), 0));
+                        parameters.Add(new Weldano.AmisysItem("SalesAcc4", 0, Program.oGlobal.SalesCompany4.ToString(), 0));
                         frm.ParameterList = parameters;
                         frm.Show();
                     }

@@ -151,20 +151,20 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 MDI.frmList frm = new MDI.frmList();
                 frm.strKeyCode = "DeliveryAt";
                 frm.intKeyNo = 11;
 
                 List<ABM6_Item.Keyword> lst = new List<Keyword>();
                 lst = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> myitems = new List<WeldanoItem>();
+                List<AmisysItem> myitems = new List<AmisysItem>();
                 for (int i = 0; i < lst.Count; i++)
                 {
 
                     // Each keyword becomes a list item with its text and its group number; only
                     // the text is copied back once a choice is made.
-                    myitems.Add(new WeldanoItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
+                    myitems.Add(new AmisysItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = myitems;
 
@@ -327,7 +327,7 @@ namespace ABM_6.Forms.Invoice
                 alstItem.Y_Axis = this.gbWork.Location.Y + 630;
                 // The item list is limited to the group chosen in cmbGroup. If nothing is
                 // selected, the cast throws and the list settings below are not applied.
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
             }
@@ -507,7 +507,7 @@ namespace ABM_6.Forms.Invoice
                 string RemarksBox = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "Remarks2", "F");
                 if (RemarksBox == "T")
                 {
-                    WeldanoItem SelItem;
+                    AmisysItem SelItem;
                     MDI.frmList frm = new MDI.frmList();
                     frm.strKeyCode = "Remarks";
                     frm.intKeyNo = 15;
@@ -520,11 +520,11 @@ namespace ABM_6.Forms.Invoice
                     }
                     List<ABM6_Item.Keyword> lst = new List<Keyword>();
                     lst = Program.ObjKeywordDL.FillList(15);
-                    List<WeldanoItem> myitems = new List<WeldanoItem>();
+                    List<AmisysItem> myitems = new List<AmisysItem>();
                     for (int i = 0; i < lst.Count; i++)
                     {
 
-                        myitems.Add(new WeldanoItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
+                        myitems.Add(new AmisysItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
                     }
                     frm.Myitems = myitems;
 

@@ -86,7 +86,7 @@ namespace ABM_6.Forms.Invoice
 
                 ObjInvoice.UserId__IM_UserId = Program.UserId;
                 ObjInvoice.Year__IM_Year = Program.CurrentYear;
-                ObjInvoice.SalesAccId__IM_SalesAccId = Convert.ToInt32(((Weldano.WeldanoItem)cmbSales.SelectedItem).Value.ToString());
+                ObjInvoice.SalesAccId__IM_SalesAccId = Convert.ToInt32(((Weldano.AmisysItem)cmbSales.SelectedItem).Value.ToString());
                 ObjInvoice.CustomerId__IM_CustId = alstcustomerNew.SelId;
                 MasterLogString = MasterLogString + "Customer Id :" + alstcustomerNew.SelId.ToString() + " ,";
                 MasterLogString = MasterLogString + "Customer Name :" + alstcustomerNew.SelText.ToString() + " ,";
@@ -183,7 +183,7 @@ namespace ABM_6.Forms.Invoice
                 MasterLogString = MasterLogString + txtRemarks.Text.ToString() + " Set_MasterObject   End. ,";
 
 
-                ObjInvoice.SalesAccId__IM_SalesAccId = Int32.Parse(((Weldano.WeldanoItem)cmbSales.SelectedItem).Value.ToString());
+                ObjInvoice.SalesAccId__IM_SalesAccId = Int32.Parse(((Weldano.AmisysItem)cmbSales.SelectedItem).Value.ToString());
 
 
                 // NetAmt takes ReceivedAmount here, before the charges are totalled.
@@ -554,8 +554,8 @@ namespace ABM_6.Forms.Invoice
                     // none matches, the combo text stays as it was.
                     for (int j = 0; j < cmbSales.Items.Count; j++)
                     {
-                        Weldano.WeldanoItem item = new Weldano.WeldanoItem();
-                        item = (Weldano.WeldanoItem)cmbSales.Items[j];
+                        Weldano.AmisysItem item = new Weldano.AmisysItem();
+                        item = (Weldano.AmisysItem)cmbSales.Items[j];
                         if (item.Value == ObjInvoice.SalesAccId__IM_SalesAccId)
                         {
                             cmbSales.Text = item.Text;
@@ -723,7 +723,7 @@ namespace ABM_6.Forms.Invoice
                         // can't be chosen as the sales account.
                         if (Program.oGlobal.GoodsReturnAcc != MSTCom[i].Id__AM_AccId && Program.oGlobal.RateDiffAcc != MSTCom[i].Id__AM_AccId)
                         {
-                            cmbSales.Items.Add(new Weldano.WeldanoItem(MSTCom[i].Name__AM_AccName.ToString(), MSTCom[i].Id__AM_AccId, MSTCom[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
+                            cmbSales.Items.Add(new Weldano.AmisysItem(MSTCom[i].Name__AM_AccName.ToString(), MSTCom[i].Id__AM_AccId, MSTCom[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
                         }
                     }
                 }

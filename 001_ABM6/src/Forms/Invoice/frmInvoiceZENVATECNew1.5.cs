@@ -406,7 +406,7 @@ namespace ABM_6.Forms.Invoice
                         {
                             if (dataGridView1[10, oRow.Index].Value.ToString() == "I")
                             {
-                                WeldanoItem vsales = (WeldanoItem)cmbSales.SelectedItem;
+                                AmisysItem vsales = (AmisysItem)cmbSales.SelectedItem;
                                 long iValue = vsales.Value;
 
                                 // Lines under SalesCompany3 or SalesCompany4 cannot be edited. The

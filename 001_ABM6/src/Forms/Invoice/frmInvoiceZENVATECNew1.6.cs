@@ -504,7 +504,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 int X = 0, Y = 0;
-                Weldano.WeldanoItem retItem;
+                Weldano.AmisysItem retItem;
                 ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
                 frm.strKeyCode = "Transport";
                 frm.Text = "Transport";
@@ -512,11 +512,11 @@ namespace ABM_6.Forms.Invoice
                 List<ABM6_Item.Keyword> GKeywordList = new List<ABM6_Item.Keyword>();
                 // FillList(12L) replaces the empty list made on the line above.
                 GKeywordList = Program.ObjKeywordDL.FillList(12L);
-                List<Weldano.WeldanoItem> M = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> M = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < GKeywordList.Count; i++)
                 {
                     // Each keyword becomes an item holding its value as text and its group number.
-                    M.Add(new Weldano.WeldanoItem(GKeywordList[i].KeyValue__Z_KeyValue, GKeywordList[i].GrpNo__Z_GrpNo));
+                    M.Add(new Weldano.AmisysItem(GKeywordList[i].KeyValue__Z_KeyValue, GKeywordList[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = M;
                 X = txtTransport.Location.X + 20;
@@ -548,16 +548,16 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 int X = 0, Y = 0;
-                Weldano.WeldanoItem retItem;
+                Weldano.AmisysItem retItem;
                 ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
                 frm.strKeyCode = "DeliveryAt";
                 frm.intKeyNo = 11L;
                 List<ABM6_Item.Keyword> GKeywordList = new List<ABM6_Item.Keyword>();
                 GKeywordList = Program.ObjKeywordDL.FillList(11L);
-                List<Weldano.WeldanoItem> M = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> M = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < GKeywordList.Count; i++)
                 {
-                    M.Add(new Weldano.WeldanoItem(GKeywordList[i].KeyValue__Z_KeyValue, GKeywordList[i].GrpNo__Z_GrpNo));
+                    M.Add(new Weldano.AmisysItem(GKeywordList[i].KeyValue__Z_KeyValue, GKeywordList[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = M;
                 X = txtDeliveryAt.Location.X + 20;

@@ -279,10 +279,10 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        Originaldup = ((Weldano.WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        Originaldup = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
                         // Text2 of the combo item is the report file name without extension. For
                         // example Text2 "InvA" gives "InvA.rpt".
-                        strReportName = ((Weldano.WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        strReportName = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                         
                     }
                 }
@@ -583,12 +583,12 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 CmbUser.Items.Clear();
-                CmbUser.Items.Add(new WeldanoItem("User", 0));
+                CmbUser.Items.Add(new AmisysItem("User", 0));
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 CmbUser.Text = CmbUser.Items[0].ToString();
@@ -842,7 +842,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string strKeyWord = txtTransport.Text.ToString();
-                WeldanoItem UserData;
+                AmisysItem UserData;
 
                 ABM_6.MDI.frmList ufrmItem = new ABM_6.MDI.frmList();
                 ufrmItem.strKeyCode = "Transport";
@@ -857,10 +857,10 @@ namespace ABM_6.Forms.Invoice
                 List<ABM6_Item.Keyword> klstKeyword = new List<ABM6_Item.Keyword>();
                 // Keyword group 12 is the transport list, matching intKeyNo set on the form above.
                 klstKeyword = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> Myitems = new List<WeldanoItem>();
+                List<AmisysItem> Myitems = new List<AmisysItem>();
                 for (int i = 0; i < klstKeyword.Count; i++)
                 {
-                    Myitems.Add(new WeldanoItem(klstKeyword[i].KeyValue__Z_KeyValue, (long)klstKeyword[i].GrpNo__Z_GrpNo));
+                    Myitems.Add(new AmisysItem(klstKeyword[i].KeyValue__Z_KeyValue, (long)klstKeyword[i].GrpNo__Z_GrpNo));
                 }
                 ufrmItem.Myitems = Myitems;
                 ufrmItem.X_Axis = this.gbWork.Location.X + 225;

@@ -270,7 +270,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                WeldanoItem SelItemCity;
+                AmisysItem SelItemCity;
 
                 frmList OSelectCity = new frmList();
 
@@ -289,10 +289,10 @@ namespace ABM_6.Forms.Invoice
                 // Keyword group 2 is the city list. The same group number is passed as intKeyNo.
                 myList = Program.ObjKeywordDL.FillList(2);
 
-                List<WeldanoItem> listCity = new List<WeldanoItem>();
+                List<AmisysItem> listCity = new List<AmisysItem>();
                 for (int i = 0; i < myList.Count; i++)
                 {
-                    listCity.Add(new WeldanoItem(myList[i].KeyValue__Z_KeyValue, myList[i].GrpNo__Z_GrpNo));
+                    listCity.Add(new AmisysItem(myList[i].KeyValue__Z_KeyValue, myList[i].GrpNo__Z_GrpNo));
                 }
 
                 OSelectCity.Myitems = listCity;
@@ -419,10 +419,10 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        Originaldup = ((Weldano.WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        Originaldup = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
                         // Text2 of the selected invoice type names the report file without its
                         // extension.
-                        RptName = ((Weldano.WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        RptName = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
                 }
                 else
@@ -637,8 +637,8 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        Originaldup = ((Weldano.WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
-                        RptName = ((Weldano.WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        Originaldup = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        RptName = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
                 }
                 else

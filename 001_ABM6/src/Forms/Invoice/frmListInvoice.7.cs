@@ -140,13 +140,13 @@ namespace ABM_6.Forms.Invoice
             string strMaxCounter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "MaxCounter1", "20");
 
             // These parameter names must match the ones defined in InvoiceHDReport.rpt.
-            List<WeldanoItem> parameterValues = new List<WeldanoItem>()
+            List<AmisysItem> parameterValues = new List<AmisysItem>()
                                 {
-                                    new WeldanoItem("HeaderVisible", 0, strHeaderVisible, 0),
-                                    new WeldanoItem("FooterName", 0, Program.CmpName, 0),
-                                    new WeldanoItem("DMFactor", 0, strMaxCounter, 0),
-                                    new WeldanoItem("strIds1", 0, strIds, 0),
-                                    new WeldanoItem("strIds2", 0, strIds2, 0)
+                                    new AmisysItem("HeaderVisible", 0, strHeaderVisible, 0),
+                                    new AmisysItem("FooterName", 0, Program.CmpName, 0),
+                                    new AmisysItem("DMFactor", 0, strMaxCounter, 0),
+                                    new AmisysItem("strIds1", 0, strIds, 0),
+                                    new AmisysItem("strIds2", 0, strIds2, 0)
                                 };
             rp.ParameterList = parameterValues;
             rp.Show();

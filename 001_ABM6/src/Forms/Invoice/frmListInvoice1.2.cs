@@ -526,12 +526,12 @@ namespace ABM_6.Forms.Invoice
                 CmbUser.Items.Clear();
                 // The first entry, with id 0, stands for no particular user and is selected by
                 // default.
-                CmbUser.Items.Add(new WeldanoItem("User", (Int64)0));
+                CmbUser.Items.Add(new AmisysItem("User", (Int64)0));
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
 
@@ -794,7 +794,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string strKeyCode = txtTransport.Text.ToString();
-                WeldanoItem selItem;
+                AmisysItem selItem;
                 ABM_6.MDI.frmList frm = new MDI.frmList();
                 frm.strKeyCode = "Transport";
                 frm.Text = "Transport";
@@ -807,10 +807,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<ABM6_Item.Keyword> KList = new List<ABM6_Item.Keyword>();
                 KList = Program.ObjKeywordDL.FillList(frm.intKeyNo);
-                List<WeldanoItem> items = new List<WeldanoItem>();
+                List<AmisysItem> items = new List<AmisysItem>();
                 for (int i = 0; i < KList.Count; i++)
                 {
-                    items.Add(new WeldanoItem(KList[i].KeyValue__Z_KeyValue, (long)KList[i].GrpNo__Z_GrpNo));
+                    items.Add(new AmisysItem(KList[i].KeyValue__Z_KeyValue, (long)KList[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = items;
                 frm.X_Axis = gbContainer.Location.X + 225;

@@ -174,7 +174,7 @@ namespace ABM_6.Forms.Invoice
 
 
                 rptViewer objViewer = new rptViewer();
-                List<WeldanoItem> list = new List<WeldanoItem>();
+                List<AmisysItem> list = new List<AmisysItem>();
 
                 // This report gets the full parameter set, including the bank and cash account ids
                 // and the commission account. The "IO" report further down gets only three
@@ -183,22 +183,22 @@ namespace ABM_6.Forms.Invoice
                 {
                     objViewer.ReportName = strReportName;
                     objViewer.ReportPath = Program.oGlobal.RptPath;
-                    list.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                    list.Add(new WeldanoItem("strIds1", 0, Ids, 0));
-                    list.Add(new WeldanoItem("PymtDaysFlag", 0, HeaderVisible1, 0));
-                    list.Add(new WeldanoItem("OrderBy", 0, "D", 0));
-                    list.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                    list.Add(new WeldanoItem("Header", 0, x, 0));
+                    list.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                    list.Add(new AmisysItem("strIds1", 0, Ids, 0));
+                    list.Add(new AmisysItem("PymtDaysFlag", 0, HeaderVisible1, 0));
+                    list.Add(new AmisysItem("OrderBy", 0, "D", 0));
+                    list.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    list.Add(new AmisysItem("Header", 0, x, 0));
                     string todate = amPeriod.ToDate.ToString("yyyy-MM-dd");
-                    list.Add(new WeldanoItem("Todate", 0, todate.ToString(), 0));
+                    list.Add(new AmisysItem("Todate", 0, todate.ToString(), 0));
                     String headername = "CUSTOMER DUE LIST";
-                    list.Add(new WeldanoItem("HeaderName", 0, headername, 0));
+                    list.Add(new AmisysItem("HeaderName", 0, headername, 0));
                     String srtBankCashAccIds = "";
                     // The bank and cash group ids are joined as "bank,cash" before they are passed
                     // to GetIds.
                     srtBankCashAccIds = Program.ObjAccountDL.GetIds(Program.oGlobal.GrpBank.ToString() + "," + Program.oGlobal.GrpCash.ToString());
-                    list.Add(new WeldanoItem("BankAccIds", 0, srtBankCashAccIds, 0));
-                    list.Add(new WeldanoItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString(), 0));
+                    list.Add(new AmisysItem("BankAccIds", 0, srtBankCashAccIds, 0));
+                    list.Add(new AmisysItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString(), 0));
 
                     objViewer.ParameterList = list;
 
@@ -213,10 +213,10 @@ namespace ABM_6.Forms.Invoice
                     objViewer = new rptViewer();
                     objViewer.ReportName = strReportName1;
                     objViewer.ReportPath = Program.oGlobal.RptPath;
-                    list = new List<WeldanoItem>();
-                    list.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                    list.Add(new WeldanoItem("strIds1", 0, RefIds, 0));
-                    list.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    list = new List<AmisysItem>();
+                    list.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                    list.Add(new AmisysItem("strIds1", 0, RefIds, 0));
+                    list.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
 
                     objViewer.ParameterList = list;
 
@@ -356,13 +356,13 @@ namespace ABM_6.Forms.Invoice
 
                 string x = "From :  " + frmDate.ToShortDateString() + "   To :  " + to.ToShortDateString();
                 objViewer.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> list = new List<WeldanoItem>();
-                list.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                list.Add(new WeldanoItem("strIds1", 0, Ids, 0));
-                list.Add(new WeldanoItem("PymtDaysFlag", 0, HeaderVisible1, 0));
-                list.Add(new WeldanoItem("OrderBy", 0, "D", 0));
-                list.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                list.Add(new WeldanoItem("Header", 0, x, 0));
+                List<AmisysItem> list = new List<AmisysItem>();
+                list.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                list.Add(new AmisysItem("strIds1", 0, Ids, 0));
+                list.Add(new AmisysItem("PymtDaysFlag", 0, HeaderVisible1, 0));
+                list.Add(new AmisysItem("OrderBy", 0, "D", 0));
+                list.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                list.Add(new AmisysItem("Header", 0, x, 0));
                 objViewer.ParameterList = list;
                 // The viewer receives the raw id arrays as well as the parameter string. Unused
                 // slots in these arrays stay 0.
@@ -615,14 +615,14 @@ namespace ABM_6.Forms.Invoice
 
                 string x = "From :  " + frmDate.ToShortDateString() + "   To :  " + to.ToShortDateString();
                 objViewer.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> list = new List<WeldanoItem>();
-                list.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                list.Add(new WeldanoItem("strIds1", 0, Ids, 0));
-                list.Add(new WeldanoItem("PymtDaysFlag", 0, HeaderVisible1, 0));
-                list.Add(new WeldanoItem("Header", 0, x, 0));
-                list.Add(new WeldanoItem("OrderBy", 0, "D", 0));
+                List<AmisysItem> list = new List<AmisysItem>();
+                list.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                list.Add(new AmisysItem("strIds1", 0, Ids, 0));
+                list.Add(new AmisysItem("PymtDaysFlag", 0, HeaderVisible1, 0));
+                list.Add(new AmisysItem("Header", 0, x, 0));
+                list.Add(new AmisysItem("OrderBy", 0, "D", 0));
                 String headername = "CUSTOMER DUE LIST";
-                list.Add(new WeldanoItem("HeaderName", 0, headername, 0));
+                list.Add(new AmisysItem("HeaderName", 0, headername, 0));
                 objViewer.ParameterList = list;
                 objViewer.Show();
 
@@ -973,7 +973,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                WeldanoItem objsel;
+                AmisysItem objsel;
                 frmList frmList = new frmList();
                 frmList.strKeyCode = "City";
                 frmList.Text = "City";
@@ -987,10 +987,10 @@ namespace ABM_6.Forms.Invoice
                 List<Keyword> itlist = new List<Keyword>();
                 // Group 2 of the keyword list is the one that holds the city entries.
                 itlist = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> Somelist = new List<WeldanoItem>();
+                List<AmisysItem> Somelist = new List<AmisysItem>();
                 for (int i = 0; i < itlist.Count; i++)
                 {
-                    Somelist.Add(new WeldanoItem(itlist[i].KeyValue__Z_KeyValue, itlist[i].GrpNo__Z_GrpNo));
+                    Somelist.Add(new AmisysItem(itlist[i].KeyValue__Z_KeyValue, itlist[i].GrpNo__Z_GrpNo));
 
                 }
                 frmList.Myitems = Somelist;

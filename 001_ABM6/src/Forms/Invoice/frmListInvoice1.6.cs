@@ -231,9 +231,9 @@ namespace ABM_6.Forms.Invoice
                 fr.ReportName = "rptAgentWiseDueList.rpt";
                 string strDates = "From :  " + fromDate.ToShortDateString() + "   To :  " + toDate.ToShortDateString();
                 fr.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> p = new List<WeldanoItem>();
-                p.Add(new WeldanoItem("HeaderVisible", 0, Header, 0));
-                p.Add(new WeldanoItem("strIds1", 0, invids, 0));
+                List<AmisysItem> p = new List<AmisysItem>();
+                p.Add(new AmisysItem("HeaderVisible", 0, Header, 0));
+                p.Add(new AmisysItem("strIds1", 0, invids, 0));
                 fr.ParameterList = p;
                 
 
@@ -426,9 +426,9 @@ namespace ABM_6.Forms.Invoice
                 string strDates = "From :  " + fromDate.ToShortDateString() + "   To :  " + toDate.ToShortDateString();
                 fr.ReportPath = Program.oGlobal.RptPath;
 
-                List<WeldanoItem> p = new List<WeldanoItem>();
-                p.Add(new WeldanoItem("HeaderVisible", 0, Header, 0));
-                p.Add(new WeldanoItem("strIds1", 0, invids, 0));
+                List<AmisysItem> p = new List<AmisysItem>();
+                p.Add(new AmisysItem("HeaderVisible", 0, Header, 0));
+                p.Add(new AmisysItem("strIds1", 0, invids, 0));
                 fr.ParameterList = p;
 
                fr.Show();
@@ -652,11 +652,11 @@ namespace ABM_6.Forms.Invoice
                     // DMFactor comes from the MaxCounter1 key, with "20" as the fallback argument.
                     string MaxCounter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "MaxCounter1", "20");
 
-                    List<WeldanoItem> p = new List<WeldanoItem>();
-                    p.Add(new WeldanoItem("HeaderVisible", 0, Header, 0));
-                    p.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    p.Add(new WeldanoItem("DMFactor", 0, MaxCounter, 0));
-                    p.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                    List<AmisysItem> p = new List<AmisysItem>();
+                    p.Add(new AmisysItem("HeaderVisible", 0, Header, 0));
+                    p.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    p.Add(new AmisysItem("DMFactor", 0, MaxCounter, 0));
+                    p.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                     f2.ParameterList = p;
 
                     f2.intid = val;
@@ -673,11 +673,11 @@ namespace ABM_6.Forms.Invoice
                     }
                     string MaxCounter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "MaxCounter1", "20");
 
-                    List<WeldanoItem> p = new List<WeldanoItem>();
-                    p.Add(new WeldanoItem("HeaderVisible", 0, Header, 0));
-                    p.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    p.Add(new WeldanoItem("DMFactor", 0, MaxCounter, 0));
-                    p.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                    List<AmisysItem> p = new List<AmisysItem>();
+                    p.Add(new AmisysItem("HeaderVisible", 0, Header, 0));
+                    p.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    p.Add(new AmisysItem("DMFactor", 0, MaxCounter, 0));
+                    p.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                     f2.ParameterList = p;
 
                     f2.intid = val;
@@ -701,11 +701,11 @@ namespace ABM_6.Forms.Invoice
                     }
                     MaxCounter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "MaxCounter1", "20");
 
-                    p = new List<WeldanoItem>();
-                    p.Add(new WeldanoItem("HeaderVisible", 0, Header, 0));
-                    p.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    p.Add(new WeldanoItem("DMFactor", 0, MaxCounter, 0));
-                    p.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                    p = new List<AmisysItem>();
+                    p.Add(new AmisysItem("HeaderVisible", 0, Header, 0));
+                    p.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    p.Add(new AmisysItem("DMFactor", 0, MaxCounter, 0));
+                    p.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                     f2.ParameterList = p;
                     f2.intid = val;
 
@@ -793,14 +793,14 @@ namespace ABM_6.Forms.Invoice
                 // "20" as the fallback argument.
                 string MaxCounter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
 
-                List<WeldanoItem> p = new List<WeldanoItem>();
-                p.Add(new WeldanoItem("HeaderVisible", 0, Header, 0));
-                p.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                p.Add(new WeldanoItem("DMFactor", 0, MaxCounter, 0));
+                List<AmisysItem> p = new List<AmisysItem>();
+                p.Add(new AmisysItem("HeaderVisible", 0, Header, 0));
+                p.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                p.Add(new AmisysItem("DMFactor", 0, MaxCounter, 0));
                 // The combo text goes into the report header. This lets the same challan report
                 // print as either "Delivery Challan" or "Packing Slip", which btnPrintNew_Click
                 // routes here.
-                p.Add(new WeldanoItem("Header", 0, cmbPrintList.Text, 0));
+                p.Add(new AmisysItem("Header", 0, cmbPrintList.Text, 0));
                 fr.ParameterList = p;
 
                 fr.intid = val;

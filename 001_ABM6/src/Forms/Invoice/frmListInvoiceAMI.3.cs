@@ -86,8 +86,8 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        this.Originaldup = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
-                        repname = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        this.Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        repname = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
 
                 }
@@ -287,8 +287,8 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        this.Originaldup = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
-                        repname = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        this.Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        repname = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
 
                 }
@@ -598,7 +598,7 @@ namespace ABM_6.Forms.Invoice
 
 
                 Status = "I";
-                lSalesAccCode = ((WeldanoItem)cmbsales.SelectedItem).Value;
+                lSalesAccCode = ((AmisysItem)cmbsales.SelectedItem).Value;
                 if (lSalesAccCode == 0)
                 {
                     MessageBox.Show("Please Select One Sales Account", "Message", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -660,7 +660,7 @@ namespace ABM_6.Forms.Invoice
 
 
                 Status = "I";
-                lSalesAccCode = ((WeldanoItem)cmbsales.SelectedItem).Value;
+                lSalesAccCode = ((AmisysItem)cmbsales.SelectedItem).Value;
                 if (lSalesAccCode == 0)
                 {
                     MessageBox.Show("Please Select One Sales Account", "Message", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);

@@ -81,12 +81,12 @@ namespace ABM_6.Forms.Invoice
                 CmbUser.Items.Clear();
                 // Index 0 is a "User" placeholder with id 0. It is shown as the default text, so
                 // real users start at index 1.
-                CmbUser.Items.Add(new WeldanoItem("User", 0));
+                CmbUser.Items.Add(new AmisysItem("User", 0));
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 CmbUser.Text = (CmbUser.Items[0]).ToString();
@@ -337,7 +337,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string StrBuilder = txtTransport.Text.ToString();
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 ABM_6.MDI.frmList ObjfrmList = new ABM_6.MDI.frmList();
 
                 ObjfrmList.strKeyCode = "Transport";
@@ -352,10 +352,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<Keyword> ltsKeyword = new List<Keyword>();
                 ltsKeyword = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> myitems = new List<WeldanoItem>();
+                List<AmisysItem> myitems = new List<AmisysItem>();
                 for (int cgrp = 0; cgrp < ltsKeyword.Count; cgrp++)
                 {
-                    myitems.Add(new WeldanoItem(ltsKeyword[cgrp].KeyValue__Z_KeyValue, ltsKeyword[cgrp].GrpNo__Z_GrpNo));
+                    myitems.Add(new AmisysItem(ltsKeyword[cgrp].KeyValue__Z_KeyValue, ltsKeyword[cgrp].GrpNo__Z_GrpNo));
                 }
                 ObjfrmList.Myitems = myitems;
 
@@ -898,7 +898,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 ABM_6.MDI.frmList ObjfrmList = new ABM_6.MDI.frmList();
 
                 ObjfrmList.strKeyCode = "City";
@@ -912,10 +912,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<Keyword> ltsKeyword = new List<Keyword>();
                 ltsKeyword = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> myitems = new List<WeldanoItem>();
+                List<AmisysItem> myitems = new List<AmisysItem>();
                 for (int cgrp = 0; cgrp < ltsKeyword.Count; cgrp++)
                 {
-                    myitems.Add(new WeldanoItem(ltsKeyword[cgrp].KeyValue__Z_KeyValue, (long)ltsKeyword[cgrp].GrpNo__Z_GrpNo));
+                    myitems.Add(new AmisysItem(ltsKeyword[cgrp].KeyValue__Z_KeyValue, (long)ltsKeyword[cgrp].GrpNo__Z_GrpNo));
                 }
                 ObjfrmList.Myitems = myitems;
 

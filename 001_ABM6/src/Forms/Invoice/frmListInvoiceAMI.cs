@@ -239,7 +239,7 @@ namespace ABM_6.Forms.Invoice
                 Acc = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.GrpSales.ToString(), "", "", "");
                 // "---All---" carries value 0 and is always the first item, even when no account
                 // is found.
-                cmbsales.Items.Add(new Weldano.WeldanoItem("---All---", 0));
+                cmbsales.Items.Add(new Weldano.AmisysItem("---All---", 0));
                 if (Acc.Count > 0)
                 {
                     for (int j = 0; j < Acc.Count; j++)
@@ -248,7 +248,7 @@ namespace ABM_6.Forms.Invoice
                         // account filter.
                         if (Acc[j].Id__AM_AccId != Program.oGlobal.GoodsReturnAcc)
                         {
-                            cmbsales.Items.Add(new Weldano.WeldanoItem(Acc[j].Name__AM_AccName.ToString(),
+                            cmbsales.Items.Add(new Weldano.AmisysItem(Acc[j].Name__AM_AccName.ToString(),
                             Acc[j].Id__AM_AccId));
 
                         }
@@ -415,10 +415,10 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 // The caption "User" means no user is chosen, which is sent as 0; any other text
-                // needs a WeldanoItem to be selected.
+                // needs a AmisysItem to be selected.
                 if (this.CmbUser.Text != "User")
                 {
-                    ObjInvoiceFilter.UserId = ((WeldanoItem)(this.CmbUser.SelectedItem)).Value;
+                    ObjInvoiceFilter.UserId = ((AmisysItem)(this.CmbUser.SelectedItem)).Value;
                 }
                 else
                 {
@@ -604,9 +604,9 @@ namespace ABM_6.Forms.Invoice
                     }
                 }
 
-                // The sales combo must have a selected WeldanoItem; its first entry is
+                // The sales combo must have a selected AmisysItem; its first entry is
                 // "---All---" with value 0.
-                ObjInvoiceFilter.SalesId = Convert.ToInt64(((WeldanoItem)(cmbsales.SelectedItem)).Value.ToString());
+                ObjInvoiceFilter.SalesId = Convert.ToInt64(((AmisysItem)(cmbsales.SelectedItem)).Value.ToString());
 
                 if (txtTransport.Text.Length > 0)
                 {
@@ -761,7 +761,7 @@ namespace ABM_6.Forms.Invoice
                         Purchase2 = StrFullName[x].Substring(0, StrFullName[x].IndexOf(','));
                         StrFullName[x] = StrFullName[x].Substring(StrFullName[x].IndexOf(',') + 1, StrFullName[x].Length - Purchase2.Length - 1);
                         ss1 = StrFullName[x];
-                        cmbInvoiceType.Items.Add(new WeldanoItem(Purchase2, 0, StrFullName[x], 0));
+                        cmbInvoiceType.Items.Add(new AmisysItem(Purchase2, 0, StrFullName[x], 0));
                     }
                     // Selecting item 0 throws when InvoiceTypeCount is 0.
                     cmbInvoiceType.Text = cmbInvoiceType.Items[0].ToString();

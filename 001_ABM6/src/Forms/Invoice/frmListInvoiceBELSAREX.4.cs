@@ -101,8 +101,8 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        Originaldup = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
-                        Rptname = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        Rptname = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
                 }
                 else
@@ -348,13 +348,13 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 CmbUser.Items.Clear();
-                CmbUser.Items.Add(new WeldanoItem("User", 0));
+                CmbUser.Items.Add(new AmisysItem("User", 0));
 
                 if (Program.lstUser.Count > 0)
                 {
                     for (int intRow = 0; intRow < Program.lstUser.Count; intRow++)
                     {
-                        CmbUser.Items.Add(new WeldanoItem(Program.lstUser[intRow].User__UM_User.ToString(), Program.lstUser[intRow].ID__UM_Id));
+                        CmbUser.Items.Add(new AmisysItem(Program.lstUser[intRow].User__UM_User.ToString(), Program.lstUser[intRow].ID__UM_Id));
                     }
                 }
                 // Shows the placeholder entry by setting its text, not its index, so
@@ -641,7 +641,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string str = txtTransport.Text.ToString();
-                WeldanoItem objitem;
+                AmisysItem objitem;
 
                 ABM_6.MDI.frmList ob = new ABM_6.MDI.frmList();
                 ob.strKeyCode = "Transport";
@@ -650,10 +650,10 @@ namespace ABM_6.Forms.Invoice
                 if (e.KeyValue >= 65 && e.KeyValue <= 90) ob.InputText = e.KeyCode.ToString();
                 List<ABM6_Item.Keyword> lstprintsetting = new List<ABM6_Item.Keyword>();
                 lstprintsetting = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> myitems = new List<WeldanoItem>();
+                List<AmisysItem> myitems = new List<AmisysItem>();
                 for (int i = 0; i < lstprintsetting.Count; i++)
                 {
-                    myitems.Add(new WeldanoItem(lstprintsetting[i].KeyValue__Z_KeyValue, (long)lstprintsetting[i].GrpNo__Z_GrpNo));
+                    myitems.Add(new AmisysItem(lstprintsetting[i].KeyValue__Z_KeyValue, (long)lstprintsetting[i].GrpNo__Z_GrpNo));
                 }
                 ob.Myitems = myitems;
                 ob.X_Axis = gbWork.Location.X + 225;

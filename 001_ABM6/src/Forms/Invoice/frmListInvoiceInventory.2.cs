@@ -543,8 +543,8 @@ namespace ABM_6.Forms.Invoice
                     {
                         // Otherwise the combo item supplies the copy type in Text and the report
                         // file name, without extension, in Text2.
-                        this.Originaldup = ((WeldanoItem)this.cmbInvoiceType.SelectedItem).Text.ToString();
-                        strReportName = ((WeldanoItem)this.cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        this.Originaldup = ((AmisysItem)this.cmbInvoiceType.SelectedItem).Text.ToString();
+                        strReportName = ((AmisysItem)this.cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
                 }
                 else

@@ -37,12 +37,12 @@ namespace ABM_6.Forms.Invoice
                 CmbUser.Items.Clear();
                 // Entry zero is the "User" placeholder with id 0, shown as the default and
                 // standing for no user filter. It always exists, so Items[0] below never fails.
-                CmbUser.Items.Add(new WeldanoItem("User", (long)0));
+                CmbUser.Items.Add(new AmisysItem("User", (long)0));
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 CmbUser.Text = CmbUser.Items[0].ToString();
@@ -316,7 +316,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string strText = txtTransport.Text.ToString();
-                WeldanoItem item;
+                AmisysItem item;
                 frmList frm = new frmList();
                 frm.strKeyCode = "Transport";
                 frm.Text = "Transport";
@@ -331,10 +331,10 @@ namespace ABM_6.Forms.Invoice
                 // Keyword list 12 supplies the transporter names; each is shown with its group
                 // number as the item id.
                 lstkeyword = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> lstItem = new List<WeldanoItem>();
+                List<AmisysItem> lstItem = new List<AmisysItem>();
                 for (int i = 0; i < lstkeyword.Count; i++)
                 {
-                    lstItem.Add(new WeldanoItem(lstkeyword[i].KeyValue__Z_KeyValue, (long)lstkeyword[i].GrpNo__Z_GrpNo));
+                    lstItem.Add(new AmisysItem(lstkeyword[i].KeyValue__Z_KeyValue, (long)lstkeyword[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = lstItem;
                 frm.X_Axis = gbWork.Location.X + 425;

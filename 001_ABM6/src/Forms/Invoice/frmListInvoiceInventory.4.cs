@@ -159,10 +159,10 @@ namespace ABM_6.Forms.Invoice
                 List<ABM6_Item.Keyword> lstPara = new List<ABM6_Item.Keyword>();
                 lstPara = Program.ObjKeywordDL.FillList((long)2);
 
-                List<Weldano.WeldanoItem> li = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> li = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < lstPara.Count; i++)
                 {
-                    li.Add(new Weldano.WeldanoItem(lstPara[i].KeyValue__Z_KeyValue, (long)lstPara[i].GrpNo__Z_GrpNo));
+                    li.Add(new Weldano.AmisysItem(lstPara[i].KeyValue__Z_KeyValue, (long)lstPara[i].GrpNo__Z_GrpNo));
                 }
 
                 frm.Myitems = li;
@@ -173,7 +173,7 @@ namespace ABM_6.Forms.Invoice
                 frm.H_Height = 350;
                 frm.ShowDialog();
 
-                Weldano.WeldanoItem SelItem = frm.SelItem;
+                Weldano.AmisysItem SelItem = frm.SelItem;
                 // SelItem is read without a check, so this relies on the list window always
                 // setting it.
                 txtCity.Text = SelItem.Text;
@@ -269,8 +269,8 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        Originaldup = ((Weldano.WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
-                        RptFileName = ((Weldano.WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        Originaldup = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        RptFileName = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
                 }
                 else
@@ -488,8 +488,8 @@ namespace ABM_6.Forms.Invoice
                         // When the multi-type option is off, the copy label comes from the
                         // selected invoice type; the report name for invoices is still taken from
                         // ReportNameInvoice further down.
-                        Originaldup = ((Weldano.WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
-                        RptFileName = ((Weldano.WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        Originaldup = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        RptFileName = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
                 }
                 else

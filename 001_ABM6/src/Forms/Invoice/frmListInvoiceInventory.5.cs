@@ -292,7 +292,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 String str = txtComplex.Text.ToString();
-                WeldanoItem Sp;
+                AmisysItem Sp;
                 MDI.frmList objlst = new MDI.frmList();
                 objlst.strKeyCode = "Complex";
                 objlst.intKeyNo = 26;
@@ -316,10 +316,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<Keyword> mykeyword = new List<Keyword>();
                 mykeyword = Program.ObjKeywordDL.FillList(26);
-                List<WeldanoItem> Myitems = new List<WeldanoItem>();
+                List<AmisysItem> Myitems = new List<AmisysItem>();
                 for (int i = 0; i <= mykeyword.Count - 1; ++i)
                 {
-                    Myitems.Add(new Weldano.WeldanoItem
+                    Myitems.Add(new Weldano.AmisysItem
                     (mykeyword[i].KeyValue__Z_KeyValue, mykeyword[i].GrpNo__Z_GrpNo));
                 }
 
@@ -447,9 +447,9 @@ namespace ABM_6.Forms.Invoice
                     // to the report as DMFactor.
                     string MaxCounter1 = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni,
                         "SalesInvoiceList", "MaxCounter1", "20");
-                    List<WeldanoItem> my = new List<WeldanoItem>();
-                    my.Add(new Weldano.WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                    my.Add(new Weldano.WeldanoItem("DMFactor", 0, MaxCounter1, 0));
+                    List<AmisysItem> my = new List<AmisysItem>();
+                    my.Add(new Weldano.AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                    my.Add(new Weldano.AmisysItem("DMFactor", 0, MaxCounter1, 0));
                     Reports.ParameterList = my;
                     Reports.intid = invArray;
                     Reports.Rptid = RptItemid;
@@ -465,9 +465,9 @@ namespace ABM_6.Forms.Invoice
 
                     string MaxCounter1 = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni,
                         "SalesInvoiceList", "MaxCounter1", "20");
-                    List<WeldanoItem> my = new List<WeldanoItem>();
-                    my.Add(new Weldano.WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                    my.Add(new Weldano.WeldanoItem("DMFactor", 0, MaxCounter1, 0));
+                    List<AmisysItem> my = new List<AmisysItem>();
+                    my.Add(new Weldano.AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                    my.Add(new Weldano.AmisysItem("DMFactor", 0, MaxCounter1, 0));
                     Reports.ParameterList = my;
                     Reports.intid = invArray;
                     // In the split case the first report prints only the first chosen type. The
@@ -488,9 +488,9 @@ namespace ABM_6.Forms.Invoice
                     }
                     MaxCounter1 = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni,
                         "SalesInvoiceList", "MaxCounter1", "20");
-                    my = new List<WeldanoItem>();
-                    my.Add(new Weldano.WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                    my.Add(new Weldano.WeldanoItem("DMFactor", 0, MaxCounter1, 0));
+                    my = new List<AmisysItem>();
+                    my.Add(new Weldano.AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                    my.Add(new Weldano.AmisysItem("DMFactor", 0, MaxCounter1, 0));
                     Reports.ParameterList = my;
                     Reports.intid = invArray;
                     long[] RptItemid2 = new long[(iMultiPrint - 1)];

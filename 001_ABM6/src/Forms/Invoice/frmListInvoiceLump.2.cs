@@ -139,7 +139,7 @@ namespace ABM_6.Forms.Invoice
                 List<Account> ObjList = new List<Account>();
                 ObjList = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.GrpSales.ToString(), "", "", "");
 
-                cmbsales.Items.Add(new WeldanoItem("---All---", 0));
+                cmbsales.Items.Add(new AmisysItem("---All---", 0));
                 // With an empty account list only "---All---" is added and no selection is made
                 // here.
                 if (ObjList.Count > 0)
@@ -156,7 +156,7 @@ namespace ABM_6.Forms.Invoice
                                 pos = i;
                             }
 
-                            cmbsales.Items.Add(new WeldanoItem(ObjList[rw].Name__AM_AccName.ToString(), ObjList[rw].Id__AM_AccId));
+                            cmbsales.Items.Add(new AmisysItem(ObjList[rw].Name__AM_AccName.ToString(), ObjList[rw].Id__AM_AccId));
                             i = i + 1;
                         }
                     }
@@ -421,7 +421,7 @@ namespace ABM_6.Forms.Invoice
                 // "User" is the combo's placeholder text and maps to 0, meaning all users.
                 if (CmbUser.Text != "User")
                 {
-                    ObjInvoiceFilter.UserId = ((WeldanoItem)CmbUser.SelectedItem).Value;
+                    ObjInvoiceFilter.UserId = ((AmisysItem)CmbUser.SelectedItem).Value;
                 }
                 else
                 {
@@ -629,7 +629,7 @@ namespace ABM_6.Forms.Invoice
                 //************************
                 // FILTER 1
                 //************************
-                ObjInvoiceFilter.SalesId = Convert.ToInt64(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                ObjInvoiceFilter.SalesId = Convert.ToInt64(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
 
 
                 //*******************************

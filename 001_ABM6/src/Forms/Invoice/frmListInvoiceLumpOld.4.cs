@@ -173,7 +173,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                WeldanoItem oWeldanoItemList;
+                AmisysItem oWeldanoItemList;
                 ABM_6.MDI.frmList frmAMList = new ABM_6.MDI.frmList();
                 frmAMList.strKeyCode = "City";
                 frmAMList.Text = "City";
@@ -187,11 +187,11 @@ namespace ABM_6.Forms.Invoice
                 List<Keyword> BrandCollection = new List<Keyword>();
                 // Keyword group 2 holds the city list, matching intKeyNo = 2 on the picker.
                 BrandCollection = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> items = new List<WeldanoItem>();
+                List<AmisysItem> items = new List<AmisysItem>();
 
                 for (int iLoop = 0; iLoop < BrandCollection.Count; iLoop++)
                 {
-                    items.Add(new WeldanoItem(BrandCollection[iLoop].KeyValue__Z_KeyValue, (long)BrandCollection[iLoop].GrpNo__Z_GrpNo));
+                    items.Add(new AmisysItem(BrandCollection[iLoop].KeyValue__Z_KeyValue, (long)BrandCollection[iLoop].GrpNo__Z_GrpNo));
                 }
 
                 frmAMList.Myitems = items;
@@ -300,8 +300,8 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        Originaldup = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
-                        sCrystalReportName = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        sCrystalReportName = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
 
                 }
@@ -502,9 +502,9 @@ namespace ABM_6.Forms.Invoice
                     else
                     {
                         // Without the multi-type option, the copy label comes from the invoice
-                        // type combo; SelectedItem must be a WeldanoItem or the cast throws.
-                        Originaldup = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
-                        sCrystalReportName = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        // type combo; SelectedItem must be a AmisysItem or the cast throws.
+                        Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        sCrystalReportName = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
 
                 }

@@ -179,15 +179,15 @@ namespace ABM_6.Forms.Invoice
                     frm.ReportName = "rptInvoiceDetailsList.rpt";
                     string strheader = "From :  " + fromdt.ToShortDateString() + "   To :  " + todt.ToShortDateString();
                     frm.ReportPath = Program.oGlobal.RptPath;
-                    System.Collections.Generic.List<Weldano.WeldanoItem> lst = new System.Collections.Generic.List<Weldano.WeldanoItem>();
-                    lst.Add(new Weldano.WeldanoItem("HeaderVisible", 0, Firm.ToString(), 0));
-                    lst.Add(new Weldano.WeldanoItem("strIds1", 0, strIds, 0));
-                    lst.Add(new Weldano.WeldanoItem("PymtDaysFlag", 0, PaymentDaysFlag.ToString(), 0));
+                    System.Collections.Generic.List<Weldano.AmisysItem> lst = new System.Collections.Generic.List<Weldano.AmisysItem>();
+                    lst.Add(new Weldano.AmisysItem("HeaderVisible", 0, Firm.ToString(), 0));
+                    lst.Add(new Weldano.AmisysItem("strIds1", 0, strIds, 0));
+                    lst.Add(new Weldano.AmisysItem("PymtDaysFlag", 0, PaymentDaysFlag.ToString(), 0));
                     // "D" is always sent for OrderBy; the report gets the ids as one comma list in
                     // strIds1.
-                    lst.Add(new Weldano.WeldanoItem("OrderBy", 0, "D", 0));
-                    lst.Add(new Weldano.WeldanoItem("CurrentYear",0, Program.CurrentYear,0));
-                    lst.Add(new Weldano.WeldanoItem("Header",0, strheader,0));
+                    lst.Add(new Weldano.AmisysItem("OrderBy", 0, "D", 0));
+                    lst.Add(new Weldano.AmisysItem("CurrentYear",0, Program.CurrentYear,0));
+                    lst.Add(new Weldano.AmisysItem("Header",0, strheader,0));
                     
                     frm.ParameterList = lst;
                     frm.Show();
@@ -454,9 +454,9 @@ namespace ABM_6.Forms.Invoice
                     frm.ReportName = "rptAgentWiseDueList.rpt";
                     string strmonth = "From :  " + fromdt.ToShortDateString() + "   To :  " + todt.ToShortDateString();
                     frm.ReportPath = Program.oGlobal.RptPath;
-                    System.Collections.Generic.List<Weldano.WeldanoItem> lst = new System.Collections.Generic.List<Weldano.WeldanoItem>();
-                    lst.Add(new Weldano.WeldanoItem("HeaderVisible", 0, Firm.ToString(), 0));
-                    lst.Add(new Weldano.WeldanoItem("strIds1", 0, strIds, 0));
+                    System.Collections.Generic.List<Weldano.AmisysItem> lst = new System.Collections.Generic.List<Weldano.AmisysItem>();
+                    lst.Add(new Weldano.AmisysItem("HeaderVisible", 0, Firm.ToString(), 0));
+                    lst.Add(new Weldano.AmisysItem("strIds1", 0, strIds, 0));
                     frm.ParameterList = lst;
                     frm.Show();
                     // The selection and select-all are cleared once the viewer is shown.
@@ -683,9 +683,9 @@ namespace ABM_6.Forms.Invoice
                     }
                     string strmonth = "From :  " + fromdt.ToShortDateString() + "   To :  " + todt.ToShortDateString();
                     frm.ReportPath = Program.oGlobal.RptPath;
-                    System.Collections.Generic.List<Weldano.WeldanoItem> lst = new System.Collections.Generic.List<Weldano.WeldanoItem>();
-                    lst.Add(new Weldano.WeldanoItem("HeaderVisible", 0, Firm.ToString(), 0));
-                    lst.Add(new Weldano.WeldanoItem("strIds1", 0, strIds, 0));
+                    System.Collections.Generic.List<Weldano.AmisysItem> lst = new System.Collections.Generic.List<Weldano.AmisysItem>();
+                    lst.Add(new Weldano.AmisysItem("HeaderVisible", 0, Firm.ToString(), 0));
+                    lst.Add(new Weldano.AmisysItem("strIds1", 0, strIds, 0));
                     frm.ParameterList = lst;
                     frm.Show();
                     chkSelectAll.Checked = false;
@@ -895,10 +895,10 @@ namespace ABM_6.Forms.Invoice
                     // The setting is read with "20" as the fallback when the key is missing, and
                     // it is passed as the DMFactor parameter.
                     string DM = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
-                    System.Collections.Generic.List<Weldano.WeldanoItem> lst = new System.Collections.Generic.List<Weldano.WeldanoItem>();
-                    lst.Add(new Weldano.WeldanoItem("HeaderVisible", 0, Firm.ToString(), 0));
-                    lst.Add(new Weldano.WeldanoItem("DMFactor", 0, DM.ToString(), 0));
-                    lst.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                    System.Collections.Generic.List<Weldano.AmisysItem> lst = new System.Collections.Generic.List<Weldano.AmisysItem>();
+                    lst.Add(new Weldano.AmisysItem("HeaderVisible", 0, Firm.ToString(), 0));
+                    lst.Add(new Weldano.AmisysItem("DMFactor", 0, DM.ToString(), 0));
+                    lst.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, 0));
                     frm9.ParameterList = lst;
                     // The checked invoice ids go to every viewer opened below; id is sized one
                     // less than the row count, so unused trailing slots stay 0.
@@ -914,10 +914,10 @@ namespace ABM_6.Forms.Invoice
                         frm9.DirectPrint = "T";
                     }
                     string DM = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
-                    System.Collections.Generic.List<Weldano.WeldanoItem> lst = new System.Collections.Generic.List<Weldano.WeldanoItem>();
-                    lst.Add(new Weldano.WeldanoItem("HeaderVisible", 0, Firm.ToString(), 0));
-                    lst.Add(new Weldano.WeldanoItem("DMFactor", 0, DM.ToString(), 0));
-                    lst.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                    System.Collections.Generic.List<Weldano.AmisysItem> lst = new System.Collections.Generic.List<Weldano.AmisysItem>();
+                    lst.Add(new Weldano.AmisysItem("HeaderVisible", 0, Firm.ToString(), 0));
+                    lst.Add(new Weldano.AmisysItem("DMFactor", 0, DM.ToString(), 0));
+                    lst.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, 0));
                     frm9.ParameterList = lst;
                     frm9.intid = id;
                     // The first report gets only the first chosen item type.
@@ -936,10 +936,10 @@ namespace ABM_6.Forms.Invoice
                         frm9.DirectPrint = "T";
                     }
                     DM = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
-                    lst = new System.Collections.Generic.List<Weldano.WeldanoItem>();
-                    lst.Add(new Weldano.WeldanoItem("HeaderVisible", 0, Firm.ToString(), 0));
-                    lst.Add(new Weldano.WeldanoItem("DMFactor", 0, DM.ToString(), 0));
-                    lst.Add(new Weldano.WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                    lst = new System.Collections.Generic.List<Weldano.AmisysItem>();
+                    lst.Add(new Weldano.AmisysItem("HeaderVisible", 0, Firm.ToString(), 0));
+                    lst.Add(new Weldano.AmisysItem("DMFactor", 0, DM.ToString(), 0));
+                    lst.Add(new Weldano.AmisysItem("FooterName", 0, Program.CmpName, 0));
                     frm9.ParameterList = lst;
                     frm9.intid = id;
                     // The second report gets every item type after the first; with three types

@@ -189,8 +189,8 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        Originaldup = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
-                        InvReportName = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        InvReportName = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
                 }
                 else
@@ -436,13 +436,13 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 CmbUser.Items.Clear();
-                CmbUser.Items.Add(new WeldanoItem("User", 0));
+                CmbUser.Items.Add(new AmisysItem("User", 0));
 
                 if (Program.lstUser.Count > 0)
                 {
                     for (int I = 0; I < Program.lstUser.Count; I++)
                     {
-                        CmbUser.Items.Add(new WeldanoItem(Program.lstUser[I].User__UM_User.ToString(),
+                        CmbUser.Items.Add(new AmisysItem(Program.lstUser[I].User__UM_User.ToString(),
                                 Program.lstUser[I].ID__UM_Id));
                     }
                 }
@@ -722,7 +722,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string TransportName = txtTransport.Text.ToString();
-                WeldanoItem MyAccount;
+                AmisysItem MyAccount;
                 ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
                 frm.strKeyCode = "Transport";
                 frm.Text = "Transport";
@@ -738,10 +738,10 @@ namespace ABM_6.Forms.Invoice
                 List<Keyword> MyItemGrp = new List<Keyword>();
                 // Keyword group 12 holds the transport names. intKeyNo is 12 to match.
                 MyItemGrp = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> MyItems = new List<WeldanoItem>();
+                List<AmisysItem> MyItems = new List<AmisysItem>();
                 for (int I = 0; I < MyItemGrp.Count; I++)
                 {
-                    MyItems.Add(new WeldanoItem(MyItemGrp[I].KeyValue__Z_KeyValue, MyItemGrp[I].GrpNo__Z_GrpNo));
+                    MyItems.Add(new AmisysItem(MyItemGrp[I].KeyValue__Z_KeyValue, MyItemGrp[I].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = MyItems;
 

@@ -230,7 +230,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
 
-                WeldanoItem selItem;
+                AmisysItem selItem;
                 MDI.frmList frm = new MDI.frmList();
                 frm.strKeyCode = "City";
                 frm.Text = "City";
@@ -241,10 +241,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<ABM6_Item.Keyword> lstkeywords = new List<ABM6_Item.Keyword>();
                 lstkeywords = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> objitem = new List<WeldanoItem>();
+                List<AmisysItem> objitem = new List<AmisysItem>();
                 for (int P = 0; P < lstkeywords.Count; P++)
                 {
-                    objitem.Add(new WeldanoItem(lstkeywords[P].KeyValue__Z_KeyValue, (long)lstkeywords[P].GrpNo__Z_GrpNo));
+                    objitem.Add(new AmisysItem(lstkeywords[P].KeyValue__Z_KeyValue, (long)lstkeywords[P].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = objitem;
                 frm.X_Axis = this.gbWork.Location.X + 710;
@@ -347,8 +347,8 @@ namespace ABM_6.Forms.Invoice
                     else
                     {
 
-                        Originaldup = ((Weldano.WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
-                        ReportName = ((Weldano.WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        Originaldup = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        ReportName = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
 
                     }
                 }
@@ -535,8 +535,8 @@ namespace ABM_6.Forms.Invoice
                         // but never read again. The insert loop below still reads itemType and
                         // ReportNameInvoice, so those fields must already hold values from an
                         // earlier multi-type print. Otherwise that loop throws.
-                        Originaldup = ((Weldano.WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
-                        ReportName = ((Weldano.WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        Originaldup = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        ReportName = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
 
                     }
                 }

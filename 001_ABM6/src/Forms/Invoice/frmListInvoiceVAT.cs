@@ -308,7 +308,7 @@ namespace ABM_6.Forms.Invoice
                 int iSel = 0;
                 List<ABM6_Account.Account> LstExcise = new List<ABM6_Account.Account>();
                 LstExcise = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.GrpSales.ToString(), "", "", "");
-                cmbsales.Items.Add(new WeldanoItem("---All---", 0));
+                cmbsales.Items.Add(new AmisysItem("---All---", 0));
                 int k = 0;
                 if (LstExcise.Count > 0)
                 {
@@ -323,7 +323,7 @@ namespace ABM_6.Forms.Invoice
                             {
                                 iSel = k;
                             }
-                            cmbsales.Items.Add(new WeldanoItem(LstExcise[i].Name__AM_AccName.ToString(), LstExcise[i].Id__AM_AccId));
+                            cmbsales.Items.Add(new AmisysItem(LstExcise[i].Name__AM_AccName.ToString(), LstExcise[i].Id__AM_AccId));
                             k = k + 1;
                         }
                     }
@@ -524,7 +524,7 @@ namespace ABM_6.Forms.Invoice
                 // "User" is the combo's placeholder text and is taken as no user filter, id 0.
                 if (CmbUser.Text != "User")
                 {
-                    ObjInvoiceFilter.UserId = ((WeldanoItem)CmbUser.SelectedItem).Value;
+                    ObjInvoiceFilter.UserId = ((AmisysItem)CmbUser.SelectedItem).Value;
                 }
                 else
                 {
@@ -701,7 +701,7 @@ namespace ABM_6.Forms.Invoice
 
                 if (cmbsales.Text != "---All---")
                 {
-                    ObjInvoiceFilter.SalesId = Convert.ToInt64(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                    ObjInvoiceFilter.SalesId = Convert.ToInt64(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 }
                 else
                 {
@@ -846,7 +846,7 @@ namespace ABM_6.Forms.Invoice
                         strArr = wType[IInvType].Substring(0, wType[IInvType].IndexOf(','));
                         wType[IInvType] = wType[IInvType].Substring(wType[IInvType].IndexOf(',') + 1, wType[IInvType].Length - strArr.Length - 1);
 
-                        cmbInvoiceType.Items.Add(new WeldanoItem(strArr, 0, wType[IInvType], 0));
+                        cmbInvoiceType.Items.Add(new AmisysItem(strArr, 0, wType[IInvType], 0));
                     }
                     // A count of 0 leaves the combo empty, so Items[0] throws here.
                     cmbInvoiceType.Text = cmbInvoiceType.Items[0].ToString();

@@ -204,10 +204,10 @@ namespace ABM_6.Forms.Invoice
                         }
                         else
                         {
-                            Originaldup = ((WeldanoItem) cmbInvoiceType.SelectedItem).Text.ToString();
+                            Originaldup = ((AmisysItem) cmbInvoiceType.SelectedItem).Text.ToString();
                             // Text2 of the combo item is the report file name without its
                             // extension, so ".rpt" is appended.
-                            SelRepName = ((WeldanoItem) cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                            SelRepName = ((AmisysItem) cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                         }
                     }
                     else
@@ -483,12 +483,12 @@ namespace ABM_6.Forms.Invoice
                 // Index 0 is a "User" entry with Id 0, added ahead of the real users and selected
                 // by default.
                 CmbUser.Items.Clear();
-                CmbUser.Items.Add(new WeldanoItem("User", 0));
+                CmbUser.Items.Add(new AmisysItem("User", 0));
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new WeldanoItem(Program.lstUser[i].User__UM_User.ToString(),
+                        CmbUser.Items.Add(new AmisysItem(Program.lstUser[i].User__UM_User.ToString(),
                             Program.lstUser[i].ID__UM_Id));
                     }
                 }
@@ -771,7 +771,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string CurText = txtTransport.Text.ToString();
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 var frm = new frmList();
                 frm.strKeyCode = "Transport";
                 frm.Text = "Transport";
@@ -785,10 +785,10 @@ namespace ABM_6.Forms.Invoice
 
                 List<ABM6_Item.Keyword> lstKeyword = new List<ABM6_Item.Keyword>();
                 lstKeyword = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> LstTransport = new List<WeldanoItem>();
+                List<AmisysItem> LstTransport = new List<AmisysItem>();
                 for (int i = 0; i < lstKeyword.Count; i++)
                 {
-                    LstTransport.Add(new WeldanoItem(lstKeyword[i].KeyValue__Z_KeyValue,
+                    LstTransport.Add(new AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue,
                         (long) lstKeyword[i].GrpNo__Z_GrpNo));
                 }
 

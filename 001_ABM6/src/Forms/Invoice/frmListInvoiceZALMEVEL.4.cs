@@ -234,7 +234,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 frmList AmLstItem = new frmList();
                 AmLstItem.strKeyCode = "City";
                 AmLstItem.Text = "City";
@@ -247,10 +247,10 @@ namespace ABM_6.Forms.Invoice
                 List<Keyword> Myitems = new List<Keyword>();
                 Myitems = Program.ObjKeywordDL.FillList(2);
 
-                List<WeldanoItem> MyitemsSearch = new List<WeldanoItem>();
+                List<AmisysItem> MyitemsSearch = new List<AmisysItem>();
                 for (int i = 0; i < Myitems.Count; i++)
                 {
-                    MyitemsSearch.Add(new WeldanoItem(Myitems[i].KeyValue__Z_KeyValue, (long)Myitems[i].GrpNo__Z_GrpNo));
+                    MyitemsSearch.Add(new AmisysItem(Myitems[i].KeyValue__Z_KeyValue, (long)Myitems[i].GrpNo__Z_GrpNo));
                 }
 
                 AmLstItem.Myitems = MyitemsSearch;
@@ -359,8 +359,8 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        Originaldup = (((Weldano.WeldanoItem)(cmbInvoiceType.SelectedItem)).Text).ToString();
-                        s = (((Weldano.WeldanoItem)(cmbInvoiceType.SelectedItem)).Text2).ToString() + ".rpt";
+                        Originaldup = (((Weldano.AmisysItem)(cmbInvoiceType.SelectedItem)).Text).ToString();
+                        s = (((Weldano.AmisysItem)(cmbInvoiceType.SelectedItem)).Text2).ToString() + ".rpt";
                     }
                 }
                 else
@@ -552,8 +552,8 @@ namespace ABM_6.Forms.Invoice
                     {
                         // In the single-type path, itemType is not set here, so the per-copy loop
                         // below uses whatever itemType the last dialog left.
-                        Originaldup = (((Weldano.WeldanoItem)(cmbInvoiceType.SelectedItem)).Text).ToString();
-                        s = (((Weldano.WeldanoItem)(cmbInvoiceType.SelectedItem)).Text2).ToString() + ".rpt";
+                        Originaldup = (((Weldano.AmisysItem)(cmbInvoiceType.SelectedItem)).Text).ToString();
+                        s = (((Weldano.AmisysItem)(cmbInvoiceType.SelectedItem)).Text2).ToString() + ".rpt";
                     }
                 }
                 else

@@ -329,7 +329,7 @@ namespace ABM_6.Forms.Invoice
                 List<Account> AllAccountList = new List<Account>();
                 AllAccountList = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.GrpSales.ToString(), "", "",
                                                                               "");
-                cmbsales.Items.Add(new Weldano.WeldanoItem("---All---", 0));
+                cmbsales.Items.Add(new Weldano.AmisysItem("---All---", 0));
                 if (AllAccountList.Count > 0)
                 {
                     int k = 0;
@@ -346,7 +346,7 @@ namespace ABM_6.Forms.Invoice
                             // return account does not shift the index of the default entry.
                             count = k;
                         }
-                        cmbsales.Items.Add(new Weldano.WeldanoItem(AllAccountList[i].Name__AM_AccName.ToString(),
+                        cmbsales.Items.Add(new Weldano.AmisysItem(AllAccountList[i].Name__AM_AccName.ToString(),
                                                                  AllAccountList[i].Id__AM_AccId));
                         k++;
                     }
@@ -562,7 +562,7 @@ namespace ABM_6.Forms.Invoice
                 // "User" is the placeholder text meaning no user filter, sent as UserId 0.
                 if (CmbUser.Text != "User")
                 {
-                    ObjInvoiceFilter.UserId = ((Weldano.WeldanoItem)CmbUser.SelectedItem).Value;
+                    ObjInvoiceFilter.UserId = ((Weldano.AmisysItem)CmbUser.SelectedItem).Value;
                 }
                 else
                 {
@@ -745,7 +745,7 @@ namespace ABM_6.Forms.Invoice
                 if (cmbsales.Text != "---All---")
                 {
                     ObjInvoiceFilter.SalesId =
-                        Convert.ToInt64(((Weldano.WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                        Convert.ToInt64(((Weldano.AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 }
                 else
                 {
@@ -926,7 +926,7 @@ namespace ABM_6.Forms.Invoice
                         strValue[i] = strValue[i].Substring(strValue[i].IndexOf(',') + 1,
                                                             strValue[i].Length - b.Length - 1);
                         c = strValue[i];
-                        cmbInvoiceType.Items.Add(new Weldano.WeldanoItem(b, 0, strValue[i], 0));
+                        cmbInvoiceType.Items.Add(new Weldano.AmisysItem(b, 0, strValue[i], 0));
                     }
                     // With a count of 0 there is no item 0 and this throws, caught below.
                     cmbInvoiceType.Text = cmbInvoiceType.Items[0].ToString();

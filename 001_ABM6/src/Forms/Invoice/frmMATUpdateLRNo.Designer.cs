@@ -599,10 +599,10 @@ namespace ABM_6.Forms.Invoice
                 List<ABM6_Item.Keyword> lstMyKeywords = new List<ABM6_Item.Keyword>();
                 lstMyKeywords = Program.ObjKeywordDL.FillList(12);
 
-                List<Weldano.WeldanoItem> lstWeldanoItem = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> lstWeldanoItem = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < lstMyKeywords.Count; i++)
                 {
-                    lstWeldanoItem.Add(new Weldano.WeldanoItem(lstMyKeywords[i].KeyValue__Z_KeyValue, lstMyKeywords[i].GrpNo__Z_GrpNo));
+                    lstWeldanoItem.Add(new Weldano.AmisysItem(lstMyKeywords[i].KeyValue__Z_KeyValue, lstMyKeywords[i].GrpNo__Z_GrpNo));
                 }
                 MyChild.Myitems = lstWeldanoItem;
 
@@ -616,7 +616,7 @@ namespace ABM_6.Forms.Invoice
                     MyChild.EnterKeyPressed = false;
                 MyChild.ShowDialog();
 
-                Weldano.WeldanoItem objInvoiceType;
+                Weldano.AmisysItem objInvoiceType;
 
                 objInvoiceType = MyChild.SelItem;
                 txtTransport.Text = objInvoiceType.Text;
@@ -663,10 +663,10 @@ namespace ABM_6.Forms.Invoice
             List<ABM6_Item.Keyword> lstMyKeywords = new List<ABM6_Item.Keyword>();
             lstMyKeywords = Program.ObjKeywordDL.FillList(34);
 
-            List<Weldano.WeldanoItem> lstWeldanoItem = new List<Weldano.WeldanoItem>();
+            List<Weldano.AmisysItem> lstWeldanoItem = new List<Weldano.AmisysItem>();
             for (int i = 0; i < lstMyKeywords.Count; i++)
             {
-                lstWeldanoItem.Add(new Weldano.WeldanoItem(lstMyKeywords[i].KeyValue__Z_KeyValue, lstMyKeywords[i].GrpNo__Z_GrpNo));
+                lstWeldanoItem.Add(new Weldano.AmisysItem(lstMyKeywords[i].KeyValue__Z_KeyValue, lstMyKeywords[i].GrpNo__Z_GrpNo));
             }
             MyChild.Myitems = lstWeldanoItem;
 
@@ -676,7 +676,7 @@ namespace ABM_6.Forms.Invoice
             MyChild.H_Height = 350;
             MyChild.ShowDialog();
 
-            Weldano.WeldanoItem objInvoiceType;
+            Weldano.AmisysItem objInvoiceType;
 
             objInvoiceType = MyChild.SelItem;
             txtMarketing.Text = objInvoiceType.Text;

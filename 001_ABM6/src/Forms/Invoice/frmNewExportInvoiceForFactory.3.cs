@@ -29,11 +29,11 @@ namespace ABM_6.Forms.Invoice
                 int j = 0;
                 txtSuffix.Text = ObjInvoice.Suffix__IM_Suffix;
                 j = 0;
-                Weldano.WeldanoItem b;
+                Weldano.AmisysItem b;
                 for (; j < cmbtaxtype.Items.Count; j++)
                 {
-                    b = new Weldano.WeldanoItem();
-                    b = (Weldano.WeldanoItem)cmbtaxtype.Items[j];
+                    b = new Weldano.AmisysItem();
+                    b = (Weldano.AmisysItem)cmbtaxtype.Items[j];
                     if (b.Value == ObjInvoice.TaxTypeId__IM_TaxTypeId)
                     {
                         cmbtaxtype.Text = b.Text;
@@ -42,8 +42,8 @@ namespace ABM_6.Forms.Invoice
                 j = 0;
                 for (; j < cmbInvType.Items.Count; j++)
                 {
-                    b = new Weldano.WeldanoItem();
-                    b = (Weldano.WeldanoItem)cmbInvType.Items[j];
+                    b = new Weldano.AmisysItem();
+                    b = (Weldano.AmisysItem)cmbInvType.Items[j];
                     if (b.Value == ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId)
                     {
                         cmbInvType.Text = b.Text;
@@ -52,8 +52,8 @@ namespace ABM_6.Forms.Invoice
                 j = 0;
                 for (; j < cmbSales.Items.Count; j++)
                 {
-                    b = new Weldano.WeldanoItem();
-                    b = (Weldano.WeldanoItem)cmbSales.Items[j];
+                    b = new Weldano.AmisysItem();
+                    b = (Weldano.AmisysItem)cmbSales.Items[j];
                     if (b.Value == ObjInvoice.SalesAccId__IM_SalesAccId)
                     {
                         cmbSales.Text = b.Text;
@@ -62,8 +62,8 @@ namespace ABM_6.Forms.Invoice
                 j = 0;
                 for (; j < cmbTax1.Items.Count; j++)
                 {
-                    b = new Weldano.WeldanoItem();
-                    b = (Weldano.WeldanoItem)cmbTax1.Items[j];
+                    b = new Weldano.AmisysItem();
+                    b = (Weldano.AmisysItem)cmbTax1.Items[j];
                     if (b.Value == ObjInvoice.Tax1AccId__IM_Tax1AccId)
                     {
                         cmbTax1.Text = b.Text;
@@ -72,8 +72,8 @@ namespace ABM_6.Forms.Invoice
                 j = 0;
                 for (; j < cmbTax2.Items.Count; j++)
                 {
-                    b = new Weldano.WeldanoItem();
-                    b = (Weldano.WeldanoItem)cmbTax2.Items[j];
+                    b = new Weldano.AmisysItem();
+                    b = (Weldano.AmisysItem)cmbTax2.Items[j];
                     if (b.Value == ObjInvoice.Tax2AccId__IM_Tax2AccId)
                     {
                         cmbTax2.Text = b.Text;
@@ -173,7 +173,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     for (int i = 0; i < l.Count; i++)
                     {
-                        this.cmbtaxtype.Items.Add(new Weldano.WeldanoItem(l[i].TaxType__z_taxtype.ToString(), l[i].Id__Z_Id));
+                        this.cmbtaxtype.Items.Add(new Weldano.AmisysItem(l[i].TaxType__z_taxtype.ToString(), l[i].Id__Z_Id));
                     }
                     if (cmbtaxtype.Items.Count > 0)
                     {

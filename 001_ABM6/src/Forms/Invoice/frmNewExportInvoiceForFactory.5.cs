@@ -383,7 +383,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                WeldanoItem selItem;
+                AmisysItem selItem;
                 ABM_6.MDI.frmList f = new ABM_6.MDI.frmList();
                 f.strKeyCode = "DeliveryAt";
                 // Keyword group 11 feeds both the list form's key number and the FillList call.
@@ -391,11 +391,11 @@ namespace ABM_6.Forms.Invoice
                 f.intKeyNo = 11L;
                 List<Keyword> items1 = new List<Keyword>();
                 items1 = Program.ObjKeywordDL.FillList(11L);
-                List<WeldanoItem> ListWeldanoItem2 = new List<WeldanoItem>();
+                List<AmisysItem> ListWeldanoItem2 = new List<AmisysItem>();
                 for (int i = 0; i < items1.Count; i++)
                 {
                     // Each entry shows KeyValue as its text and carries GrpNo.
-                    ListWeldanoItem2.Add(new WeldanoItem(items1[i].KeyValue__Z_KeyValue, items1[i].GrpNo__Z_GrpNo));
+                    ListWeldanoItem2.Add(new AmisysItem(items1[i].KeyValue__Z_KeyValue, items1[i].GrpNo__Z_GrpNo));
                 }
                 f.Myitems = ListWeldanoItem2;
                 // The popup opens 20 pixels right of the delivery text box, at the same vertical

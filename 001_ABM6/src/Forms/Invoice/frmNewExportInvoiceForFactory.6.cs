@@ -51,7 +51,7 @@ namespace ABM_6.Forms.Invoice
 
                 // cmbGroup must have a selection here. A null SelectedItem throws, and the catch
                 // block below reports it.
-                Weldano.WeldanoItem Cd = (Weldano.WeldanoItem)cmbGroup.SelectedItem;
+                Weldano.AmisysItem Cd = (Weldano.AmisysItem)cmbGroup.SelectedItem;
 
                 ItemBE.GroupNo__IM_GrpNo = System.Convert.ToInt32(Cd.Value);
                 List<ABM6_Item.Item> ItemLst = new List<ABM6_Item.Item>();
@@ -59,7 +59,7 @@ namespace ABM_6.Forms.Invoice
                 // list.
                 ItemLst = Program.ObjItemDL.comboItem(((ABM6_Item.baseItem)ItemBE).GroupNo__IM_GrpNo, "I");
 
-                List<Weldano.WeldanoItem> Items = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> Items = new List<Weldano.AmisysItem>();
                 // With no items in the group, the list is cleared and focus goes back to cmbGroup
                 // so another group can be picked. The list never keeps items from an earlier
                 // group.
@@ -72,7 +72,7 @@ namespace ABM_6.Forms.Invoice
                 }
                 for (int i = 0; i < ItemLst.Count; i++)
                 {
-                    Items.Add(new Weldano.WeldanoItem((ItemLst[i]).Name__IM_ItemName, System.Convert.ToInt32((ItemLst[i]).Id__IM_ItemId)));
+                    Items.Add(new Weldano.AmisysItem((ItemLst[i]).Name__IM_ItemName, System.Convert.ToInt32((ItemLst[i]).Id__IM_ItemId)));
                 }
                 alstItem.Items = Items;
             }
@@ -194,7 +194,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                int selId = int.Parse(((Weldano.WeldanoItem)cmbSales.SelectedItem).Value.ToString());
+                int selId = int.Parse(((Weldano.AmisysItem)cmbSales.SelectedItem).Value.ToString());
                 AccountDetail AD = new AccountDetail();
                 
                 AD = Program.ObjInvoiceDL.Read(selId);
@@ -251,10 +251,10 @@ namespace ABM_6.Forms.Invoice
                 List<Keyword> KeywordLst = new List<Keyword>();
                 KeywordLst = Program.ObjKeywordDL.FillList(11);
 
-                List<Weldano.WeldanoItem> Items = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> Items = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < KeywordLst.Count; i++)
                 {
-                    Items.Add(new Weldano.WeldanoItem((KeywordLst[i]).KeyValue__Z_KeyValue, (KeywordLst[i]).GrpNo__Z_GrpNo));
+                    Items.Add(new Weldano.AmisysItem((KeywordLst[i]).KeyValue__Z_KeyValue, (KeywordLst[i]).GrpNo__Z_GrpNo));
                 }
                 frmlist.Myitems = Items;
 
@@ -271,7 +271,7 @@ namespace ABM_6.Forms.Invoice
                 frmlist.ShowDialog();
                 //End of mandatory Block
                 //Get Selected
-                WeldanoItem CurrentItem = frmlist.SelItem;
+                AmisysItem CurrentItem = frmlist.SelItem;
                 // Whatever the list returns replaces the text, and Tab then moves focus on. An
                 // empty choice puts the previous text back, so cancelling never wipes the field.
                 txtDeliveryAt.Text = CurrentItem.Text;
@@ -334,10 +334,10 @@ namespace ABM_6.Forms.Invoice
                     // The list is filled from keyword group 16, while intKeyNo above is 15.
                     KeywordLst = Program.ObjKeywordDL.FillList(16);
 
-                    List<Weldano.WeldanoItem> Items = new List<Weldano.WeldanoItem>();
+                    List<Weldano.AmisysItem> Items = new List<Weldano.AmisysItem>();
                     for (int i = 0; i < KeywordLst.Count; i++)
                     {
-                        Items.Add(new Weldano.WeldanoItem((KeywordLst[i]).KeyValue__Z_KeyValue, (KeywordLst[i]).GrpNo__Z_GrpNo));
+                        Items.Add(new Weldano.AmisysItem((KeywordLst[i]).KeyValue__Z_KeyValue, (KeywordLst[i]).GrpNo__Z_GrpNo));
                     }
                     frmlist.Myitems = Items;
 
@@ -350,7 +350,7 @@ namespace ABM_6.Forms.Invoice
                     frmlist.ShowDialog();
                     //End of mandatory Block
                     //Get Selected
-                    WeldanoItem CurrentItem = frmlist.SelItem;
+                    AmisysItem CurrentItem = frmlist.SelItem;
                     // Unlike the delivery field, an empty choice here replaces the existing
                     // remarks.
                     txtRemarks.Text = CurrentItem.Text;
@@ -493,7 +493,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                int TaxTypeId = int.Parse(((Weldano.WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
+                int TaxTypeId = int.Parse(((Weldano.AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
 
                 ABM6_Account.Defination.InvoiceType InvoiceType = new ABM6_Account.Defination.InvoiceType(Program.MyCmp2);
 
@@ -506,7 +506,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     for (int i = 0; i < InvLst.Count; i++)
                     {
-                        cmbInvType.Items.Add(new Weldano.WeldanoItem((InvLst[i]).InvType__Z_InvType.ToString(), (InvLst[i]).Id__Z_Id));
+                        cmbInvType.Items.Add(new Weldano.AmisysItem((InvLst[i]).InvType__Z_InvType.ToString(), (InvLst[i]).Id__Z_Id));
                     }
 
                     if (cmbInvType.Items.Count > 0)
@@ -548,8 +548,8 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                int TaxTypeId = int.Parse(((Weldano.WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
-                int InvId = int.Parse(((Weldano.WeldanoItem)cmbInvType.SelectedItem).Value.ToString());
+                int TaxTypeId = int.Parse(((Weldano.AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
+                int InvId = int.Parse(((Weldano.AmisysItem)cmbInvType.SelectedItem).Value.ToString());
 
                 fill_comboSales(TaxTypeId, InvId);
 
@@ -566,7 +566,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                int selId = int.Parse(((Weldano.WeldanoItem)cmbSales.SelectedItem).Value.ToString());
+                int selId = int.Parse(((Weldano.AmisysItem)cmbSales.SelectedItem).Value.ToString());
                 AccountDetail AD = new AccountDetail();
                 AD = Program.ObjInvoiceDL.Read(selId);
                 txtPrefix.Text = AD.ContactPerson1__AD_CtPerson1;
@@ -578,8 +578,8 @@ namespace ABM_6.Forms.Invoice
 
                 // The sales item carries its tax account id in Value2 and its rate in Value3.
                 // These pick the first tax account list.
-                int idTax1 = int.Parse(((Weldano.WeldanoItem)cmbSales.SelectedItem).Value2.ToString());
-                double per1 = ((Weldano.WeldanoItem)cmbSales.SelectedItem).Value3;
+                int idTax1 = int.Parse(((Weldano.AmisysItem)cmbSales.SelectedItem).Value2.ToString());
+                double per1 = ((Weldano.AmisysItem)cmbSales.SelectedItem).Value3;
                 string Vat1;
                 // Only the tax type text "VAT" gives the "O" type. Every other tax type passes
                 // "-".
@@ -624,7 +624,7 @@ namespace ABM_6.Forms.Invoice
                 // "TaxFree" gets a single "---" entry with id 0, whatever accounts were read.
                 if (cmbtaxtype.Text == "TaxFree")
                 {
-                    cmbTax1.Items.Add(new Weldano.WeldanoItem("---", 0));
+                    cmbTax1.Items.Add(new Weldano.AmisysItem("---", 0));
                 }
                 else
                 {
@@ -638,7 +638,7 @@ namespace ABM_6.Forms.Invoice
                             }
                             // Value2 is fixed at "0" and the account's tax percent is kept on the
                             // item.
-                            cmbTax1.Items.Add(new Weldano.WeldanoItem((TaxAccLst[i]).Name__AM_AccName.ToString(), (TaxAccLst[i]).Id__AM_AccId, "0", (TaxAccLst[i]).AccDetails.TaxPer__AD_TaxPer));
+                            cmbTax1.Items.Add(new Weldano.AmisysItem((TaxAccLst[i]).Name__AM_AccName.ToString(), (TaxAccLst[i]).Id__AM_AccId, "0", (TaxAccLst[i]).AccDetails.TaxPer__AD_TaxPer));
                         }
                     }
                 }
@@ -684,14 +684,14 @@ namespace ABM_6.Forms.Invoice
                             {
                                 retInt = i;
                             }
-                            cmbTax2.Items.Add(new Weldano.WeldanoItem((TaxAccLst[i]).Name__AM_AccName.ToString(), (TaxAccLst[i]).Id__AM_AccId, "", (TaxAccLst[i]).AccDetails.TaxPer__AD_TaxPer));
+                            cmbTax2.Items.Add(new Weldano.AmisysItem((TaxAccLst[i]).Name__AM_AccName.ToString(), (TaxAccLst[i]).Id__AM_AccId, "", (TaxAccLst[i]).AccDetails.TaxPer__AD_TaxPer));
                         }
                     }
 
                 }
                 else
                 {
-                    cmbTax2.Items.Add(new Weldano.WeldanoItem("---", 0));
+                    cmbTax2.Items.Add(new Weldano.AmisysItem("---", 0));
                 }
                 if (cmbTax2.Items.Count > 0)
                 {
@@ -716,7 +716,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-               int idTax1 = int.Parse(((Weldano.WeldanoItem)cmbTax1.SelectedItem).Value.ToString());
+               int idTax1 = int.Parse(((Weldano.AmisysItem)cmbTax1.SelectedItem).Value.ToString());
                string Vat2="O";
                 Fill_CmbTax2( idTax1,Vat2);
                 if (cmbTax1.Text != null)
@@ -724,8 +724,8 @@ namespace ABM_6.Forms.Invoice
                     // The first tax line sits 14 rows from the end of the grid, and the second tax
                     // line sits 13 rows from the end. With 20 rows these are rows 6 and 7. Adding
                     // or removing rows after them moves these targets.
-                    dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ((Weldano.WeldanoItem)cmbTax1.SelectedItem).Text.ToString();
-                    dataGridView1[34, dataGridView1.Rows.Count - 14].Value = ((Weldano.WeldanoItem)cmbTax1.SelectedItem).Value2.ToString();
+                    dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ((Weldano.AmisysItem)cmbTax1.SelectedItem).Text.ToString();
+                    dataGridView1[34, dataGridView1.Rows.Count - 14].Value = ((Weldano.AmisysItem)cmbTax1.SelectedItem).Value2.ToString();
                 }
                 
             }
@@ -811,13 +811,13 @@ namespace ABM_6.Forms.Invoice
 
                 // cmbGroup still needs a selection, because a null SelectedItem throws before the
                 // bag items are read.
-                Weldano.WeldanoItem Cd = (Weldano.WeldanoItem)cmbGroup.SelectedItem;
+                Weldano.AmisysItem Cd = (Weldano.AmisysItem)cmbGroup.SelectedItem;
 
                 ItemBE.GroupNo__IM_GrpNo = System.Convert.ToInt32(Cd.Value);
                 List<ABM6_Item.Item> ItemLst = new List<ABM6_Item.Item>();
                 ItemLst = Program.ObjItemDL.comboItem(long.Parse(Program.oGlobal.BagGroup.ToString()), "I");//Select Bag Items
 
-                List<Weldano.WeldanoItem> Items = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> Items = new List<Weldano.AmisysItem>();
                 if (ItemLst.Count == 0)
                 {
                     MessageBox.Show("Sorry No Item Present...", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -828,7 +828,7 @@ namespace ABM_6.Forms.Invoice
 
                 for (int i = 0; i < ItemLst.Count; i++)
                 {
-                    Items.Add(new Weldano.WeldanoItem((ItemLst[i]).Name__IM_ItemName, System.Convert.ToInt32((ItemLst[i]).Id__IM_ItemId)));
+                    Items.Add(new Weldano.AmisysItem((ItemLst[i]).Name__IM_ItemName, System.Convert.ToInt32((ItemLst[i]).Id__IM_ItemId)));
                 }
                 alstBags.Items = Items;
 
@@ -880,8 +880,8 @@ namespace ABM_6.Forms.Invoice
             {
                 if (cmbTax2.Text != null)
                 {
-                    dataGridView1[3, dataGridView1.Rows.Count - 13].Value = ((Weldano.WeldanoItem)cmbTax2.SelectedItem).Text.ToString();
-                    dataGridView1[34, dataGridView1.Rows.Count - 13].Value = ((Weldano.WeldanoItem)cmbTax2.SelectedItem).Value2.ToString();
+                    dataGridView1[3, dataGridView1.Rows.Count - 13].Value = ((Weldano.AmisysItem)cmbTax2.SelectedItem).Text.ToString();
+                    dataGridView1[34, dataGridView1.Rows.Count - 13].Value = ((Weldano.AmisysItem)cmbTax2.SelectedItem).Value2.ToString();
                 }
             }
             catch (Exception ex)

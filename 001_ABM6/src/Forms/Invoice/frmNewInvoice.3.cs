@@ -64,7 +64,7 @@ namespace ABM_6.Forms.Invoice
                 }
                 else
                 {
-                    long salesAccId = ((WeldanoItem)this.cmbSales.SelectedItem).Value;
+                    long salesAccId = ((AmisysItem)this.cmbSales.SelectedItem).Value;
                     // The question is asked only when the rate difference account or the goods
                     // return account is selected. Answering No keeps the invoice unsaved and
                     // returns focus to the account list.

@@ -154,7 +154,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                Weldano.WeldanoItem SelItem;
+                Weldano.AmisysItem SelItem;
                 ABM_6.MDI.frmList frmList1 = new ABM_6.MDI.frmList();
                 frmList1.strKeyCode = "Transport";
                 frmList1.Text = "Transport";
@@ -163,10 +163,10 @@ namespace ABM_6.Forms.Invoice
                 // Keyword group 12 holds transport names. Each entry becomes a list item of its
                 // value and group number.
                 lst = Program.ObjKeywordDL.FillList(12);
-                List<Weldano.WeldanoItem> Myitems = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> Myitems = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < lst.Count; i++)
                 {
-                    Myitems.Add(new Weldano.WeldanoItem ( lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
+                    Myitems.Add(new Weldano.AmisysItem ( lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
                 }
                 frmList1.Myitems = Myitems;
                 frmList1.X_Axis = this.txtTransport.Location.X + 20;
@@ -194,17 +194,17 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                Weldano.WeldanoItem SelItem;
+                Weldano.AmisysItem SelItem;
                 ABM_6.MDI.frmList frmList1 = new ABM_6.MDI.frmList();
                 frmList1.strKeyCode = "DeliveryAt";
                 frmList1.intKeyNo = 11;
                 List<ABM6_Item.Keyword> lst = new List<ABM6_Item.Keyword>();
                 // Keyword group 11 holds delivery places.
                 lst = Program.ObjKeywordDL.FillList(11);
-                List<Weldano.WeldanoItem> Myitems = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> Myitems = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < lst.Count; i++)
                 {
-                    Myitems.Add(new Weldano.WeldanoItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
+                    Myitems.Add(new Weldano.AmisysItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
                 }
                 frmList1.Myitems = Myitems;
                 frmList1.X_Axis = this.txtDeliveryAt.Location.X + 20;
@@ -382,7 +382,7 @@ namespace ABM_6.Forms.Invoice
                 // selected item group, and this cast throws if no group is selected.
                 alstItem.X_Axis = this.gbWork.Location.X + 125;
                 alstItem.Y_Axis = this.gbWork.Location.Y + 630;
-                alstItem.GrpNo = ((Weldano.WeldanoItem)(cmbGroup.SelectedItem)).Value.ToString();
+                alstItem.GrpNo = ((Weldano.AmisysItem)(cmbGroup.SelectedItem)).Value.ToString();
 
                 alstItem.objCmp = Program.MyCmp2;
                 // ItemFilter defaults to "false" when the setting is absent.
@@ -442,7 +442,7 @@ namespace ABM_6.Forms.Invoice
                 // The current text is saved before the list can replace it, so it can be put back
                 // below.
                 string TransportText = txtTransport.Text.ToString();
-                Weldano.WeldanoItem SelItem;
+                Weldano.AmisysItem SelItem;
                 ABM_6.MDI.frmList frmList1 = new ABM_6.MDI.frmList();
                 frmList1.strKeyCode = "Transport";
                 frmList1.Text = "Transport";
@@ -465,10 +465,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<ABM6_Item.Keyword> lst = new List<ABM6_Item.Keyword>();
                 lst = Program.ObjKeywordDL.FillList(12);
-                List<Weldano.WeldanoItem> Myitems = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> Myitems = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < lst.Count; i++)
                 {
-                    Myitems.Add(new Weldano.WeldanoItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
+                    Myitems.Add(new Weldano.AmisysItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
                 }
                 frmList1.Myitems = Myitems;
                 frmList1.X_Axis = this.gbWork.Location.X + 115;
@@ -526,7 +526,7 @@ namespace ABM_6.Forms.Invoice
 
                         // This cast assumes a rate list is selected. If SelectedItem is null, the
                         // cast throws before any rate is read, and the error is shown.
-                        Id__P_Id = ((Weldano.WeldanoItem)(cmbratelist.SelectedItem)).Value;
+                        Id__P_Id = ((Weldano.AmisysItem)(cmbratelist.SelectedItem)).Value;
 
                         // The same ReadItemInvoice lookup serves the rate list, customer and agent
                         // modes; only the first key changes. A stored rate of 0 means there is no
@@ -634,7 +634,7 @@ namespace ABM_6.Forms.Invoice
             {
                 // The text is saved first so an empty pick can restore it.
                 string DesignText = txtDesign.Text.ToString();
-                Weldano.WeldanoItem SelItem;
+                Weldano.AmisysItem SelItem;
                 ABM_6.MDI.frmList frmListDesign = new ABM_6.MDI.frmList();
                 frmListDesign.strKeyCode = "Design No";
                 frmListDesign.intKeyNo = 15;
@@ -645,10 +645,10 @@ namespace ABM_6.Forms.Invoice
                 List<ABM6_Item.Keyword> lst = new List<ABM6_Item.Keyword>();
                 // Keyword group 15 holds design numbers.
                 lst = Program.ObjKeywordDL.FillList(15);
-                List<Weldano.WeldanoItem> Myitems = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> Myitems = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < lst.Count; i++)
                 {
-                    Myitems.Add(new Weldano.WeldanoItem (lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
+                    Myitems.Add(new Weldano.AmisysItem (lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
                 }
                 frmListDesign.Myitems = Myitems;
                 frmListDesign.X_Axis = this.gbWork.Location.X + 275;
@@ -698,7 +698,7 @@ namespace ABM_6.Forms.Invoice
             // The series prefix is carried in Text2 of the selected sales item. It drives which
             // running number is fetched. This cast throws if nothing is selected, and the
             // exception then goes to the caller's catch.
-            string strPrefix = ((Weldano.WeldanoItem)(cmbSales.SelectedItem)).Text2.ToString();
+            string strPrefix = ((Weldano.AmisysItem)(cmbSales.SelectedItem)).Text2.ToString();
             txtPrefix.Text = strPrefix;
             string Prefix = txtPrefix.Text;
             // The next number is taken per prefix, so each series counts on its own. It is parsed
@@ -716,7 +716,7 @@ namespace ABM_6.Forms.Invoice
             {
                 // The text is saved first so an empty pick can restore it.
                 string DeliveryText = txtDeliveryAt.Text.ToString();
-                Weldano.WeldanoItem SelItem;
+                Weldano.AmisysItem SelItem;
                 ABM_6.MDI.frmList frmListTran = new ABM_6.MDI.frmList();
                 frmListTran.strKeyCode = "DeliveryAt";
                 frmListTran.intKeyNo = 11;
@@ -726,10 +726,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<ABM6_Item.Keyword> lst = new List<ABM6_Item.Keyword>();
                 lst = Program.ObjKeywordDL.FillList(11);
-                List<Weldano.WeldanoItem> Myitems = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> Myitems = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < lst.Count; i++)
                 {
-                    Myitems.Add(new Weldano.WeldanoItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
+                    Myitems.Add(new Weldano.AmisysItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
                 }
                 frmListTran.Myitems = Myitems;
                 frmListTran.X_Axis = this.gbWork.Location.X + 650;
@@ -778,7 +778,7 @@ namespace ABM_6.Forms.Invoice
                 string Remarks1 = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "Remarks1", "F");
                 if (Remarks1 == "T")
                 {
-                    Weldano.WeldanoItem SelItem;
+                    Weldano.AmisysItem SelItem;
                     ABM_6.MDI.frmList frmlist = new ABM_6.MDI.frmList();
                     frmlist.strKeyCode = "Remarks2";
                     frmlist.intKeyNo = 16;
@@ -788,10 +788,10 @@ namespace ABM_6.Forms.Invoice
                     }
                     List<ABM6_Item.Keyword> lst = new List<ABM6_Item.Keyword>();
                     lst = Program.ObjKeywordDL.FillList(16);
-                    List<Weldano.WeldanoItem> Myitems = new List<Weldano.WeldanoItem>();
+                    List<Weldano.AmisysItem> Myitems = new List<Weldano.AmisysItem>();
                     for (int i = 0; i < lst.Count; i++)
                     {
-                        Myitems.Add(new Weldano.WeldanoItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
+                        Myitems.Add(new Weldano.AmisysItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
                     }
                     frmlist.Myitems = Myitems;
                     // This list is placed at fixed coordinates rather than relative to the text
@@ -825,7 +825,7 @@ namespace ABM_6.Forms.Invoice
                 string Remarks2 = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "Remarks2", "F");
                 if (Remarks2 == "T")
                 {
-                    Weldano.WeldanoItem SelItem;
+                    Weldano.AmisysItem SelItem;
                     ABM_6.MDI.frmList frmlist = new ABM_6.MDI.frmList();
                     frmlist.strKeyCode = "Remarks";
                     frmlist.intKeyNo = 15;
@@ -836,10 +836,10 @@ namespace ABM_6.Forms.Invoice
                     }
                     List<ABM6_Item.Keyword> lst = new List<ABM6_Item.Keyword>();
                     lst = Program.ObjKeywordDL.FillList(16);
-                    List<Weldano.WeldanoItem> Myitems = new List<Weldano.WeldanoItem>();
+                    List<Weldano.AmisysItem> Myitems = new List<Weldano.AmisysItem>();
                     for (int i = 0; i < lst.Count; i++)
                     {
-                        Myitems.Add(new Weldano.WeldanoItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
+                        Myitems.Add(new Weldano.AmisysItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
                     }
                     frmlist.Myitems = Myitems;
                     frmlist.X_Axis = 195;

@@ -22,10 +22,10 @@ namespace ABM_6.Forms.Invoice
             {
                 List<ABM6_Item.Keyword> itemlist = new List<ABM6_Item.Keyword>();
                 itemlist = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> item = new List<WeldanoItem>();
+                List<AmisysItem> item = new List<AmisysItem>();
                 for (int i = 0; i < itemlist.Count; i++)
                 {
-                    item.Add(new WeldanoItem(itemlist[i].KeyValue__Z_KeyValue, itemlist[i].Id__Z_Id));
+                    item.Add(new AmisysItem(itemlist[i].KeyValue__Z_KeyValue, itemlist[i].Id__Z_Id));
                 }
                 alstDelivery.Items = item;
             }
@@ -67,7 +67,7 @@ namespace ABM_6.Forms.Invoice
                         {
                             cnt = counter;
                         }
-                        cmbSales.Items.Add(new WeldanoItem(plst[counter].Name__AM_AccName.ToString(), plst[counter].Id__AM_AccId, plst[counter].AccDetails.ContactPerson1__AD_CtPerson1, 0d));
+                        cmbSales.Items.Add(new AmisysItem(plst[counter].Name__AM_AccName.ToString(), plst[counter].Id__AM_AccId, plst[counter].AccDetails.ContactPerson1__AD_CtPerson1, 0d));
                     }
                     cmbSales.Text = cmbSales.Items[cnt].ToString();
                 }
@@ -111,10 +111,10 @@ namespace ABM_6.Forms.Invoice
             {
                 List<ABM6_Item.Keyword> itemlist = new List<ABM6_Item.Keyword>();
                 itemlist = Program.ObjKeywordDL.FillList(1);
-                List<WeldanoItem> item = new List<WeldanoItem>();
+                List<AmisysItem> item = new List<AmisysItem>();
                 for (int i = 0; i < itemlist.Count; i++)
                 {
-                    item.Add(new WeldanoItem(itemlist[i].KeyValue__Z_KeyValue, itemlist[i].Id__Z_Id));
+                    item.Add(new AmisysItem(itemlist[i].KeyValue__Z_KeyValue, itemlist[i].Id__Z_Id));
                 }
                 alstTrasport.Items = item;
             }
@@ -136,12 +136,12 @@ namespace ABM_6.Forms.Invoice
                 cmbGroup.Items.Clear();
                 // The "--ALL--" entry sits at index 0 with value 0, which is why matches inside
                 // the loop use counter + 1 to reach the matching combo item.
-                cmbGroup.Items.Add(new WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new AmisysItem("--ALL--", 0));
                 if (plst.Count > 0)
                 {
                     for (int counter = 0; counter < plst.Count; counter++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(plst[counter].Name__IM_ItemName.ToString(), plst[counter].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(plst[counter].Name__IM_ItemName.ToString(), plst[counter].Id__IM_ItemId));
                         if (plst[counter].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
                             cmbGroup.Text = cmbGroup.Items[counter + 1].ToString();
@@ -335,12 +335,12 @@ namespace ABM_6.Forms.Invoice
                 // null and the cast throws.
                 if ((cmbTax1.Text) != null && cmbTax1.Text.ToString() != "")
                 {
-                    lVatPer = ((WeldanoItem)cmbTax1.SelectedItem).Value2;
+                    lVatPer = ((AmisysItem)cmbTax1.SelectedItem).Value2;
                     lVatPer = lVatPer / 100;
                 }
                 if ((cmbTax2.Text) != null && cmbTax2.Text.ToString() != "")
                 {
-                    lCst = ((WeldanoItem)cmbTax2.SelectedItem).Value2;
+                    lCst = ((AmisysItem)cmbTax2.SelectedItem).Value2;
                     lCst = lCst / 100;
                 }
                 // The divisor is one plus both tax rates as fractions, so a rate typed as
@@ -471,12 +471,12 @@ namespace ABM_6.Forms.Invoice
                 lTotal = 0.0;
                 if ((cmbTax1.Text) != null && cmbTax1.Text.ToString() != "")
                 {
-                    lVatPer = ((WeldanoItem)cmbTax1.SelectedItem).Value2;
+                    lVatPer = ((AmisysItem)cmbTax1.SelectedItem).Value2;
                     lVatPer = lVatPer / 100;
                 }
                 if ((cmbTax2.Text) != null && cmbTax2.Text.ToString() != "")
                 {
-                    lCst = ((WeldanoItem)cmbTax2.SelectedItem).Value2;
+                    lCst = ((AmisysItem)cmbTax2.SelectedItem).Value2;
                     lCst = lCst / 100;
                 }
                 lTotal = lVatPer + lCst + 1;
@@ -632,8 +632,8 @@ namespace ABM_6.Forms.Invoice
                 // run first or nothing will be selected.
                 for (int i = 0; i < cmbSales.Items.Count; i++)
                 {
-                    WeldanoItem data = new WeldanoItem();
-                    data = (WeldanoItem)cmbSales.Items[i];
+                    AmisysItem data = new AmisysItem();
+                    data = (AmisysItem)cmbSales.Items[i];
                     if (data.Value == ObjInvoice.SalesAccId__IM_SalesAccId)
                     {
                         cmbSales.Text = data.Text;

@@ -71,7 +71,7 @@ namespace ABM_6.Forms.Invoice
 
                 if (cmbSales.Text != null && cmbSales.Text.ToString() != "")
                 {
-                    Weldano.WeldanoItem objItem = (Weldano.WeldanoItem)cmbSales.SelectedItem;
+                    Weldano.AmisysItem objItem = (Weldano.AmisysItem)cmbSales.SelectedItem;
                     long IntId = objItem.Value;
 
                     // These two accounts are accepted only after the user confirms, because

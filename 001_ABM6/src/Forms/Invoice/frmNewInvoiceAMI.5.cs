@@ -419,13 +419,13 @@ namespace ABM_6.Forms.Invoice
 
         /// <summary>
         /// This has no try/catch of its own, so exceptions reach the caller. These include a null
-        /// or non-WeldanoItem selection in cmbSales, or a non-numeric number from the data layer.
+        /// or non-AmisysItem selection in cmbSales, or a non-numeric number from the data layer.
         /// </summary>
         public void Get_InvNo()
         {
             // Text2 of the selected series holds the prefix, and the prefix decides which number
             // sequence is used.
-            string prffix = ((WeldanoItem)cmbSales.SelectedItem).Text2.ToString();
+            string prffix = ((AmisysItem)cmbSales.SelectedItem).Text2.ToString();
             txtPrefix.Text = prffix;
             string Abbr = txtPrefix.Text;
             txtInvNo.Text = Convert.ToString(Program.ObjInvoiceDL.GetInvNoTypeWise(Abbr));
@@ -442,7 +442,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                WeldanoItem oTrasportItem;
+                AmisysItem oTrasportItem;
                 frmList objfrmList = new frmList();
                 objfrmList.strKeyCode = "Transport";
                 objfrmList.Text = "Transport";
@@ -451,12 +451,12 @@ namespace ABM_6.Forms.Invoice
                 objfrmList.intKeyNo = 12;
                 List<ABM6_Item.Keyword> objDetailInvoiceList = new List<ABM6_Item.Keyword>();
                 objDetailInvoiceList = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> objItem = new List<WeldanoItem>();
+                List<AmisysItem> objItem = new List<AmisysItem>();
 
                 for (int j = 0; j < objDetailInvoiceList.Count; j++)
                 {
                     // Each entry pairs the keyword's value with its group number.
-                    objItem.Add(new WeldanoItem(objDetailInvoiceList[j].KeyValue__Z_KeyValue, objDetailInvoiceList[j].GrpNo__Z_GrpNo));
+                    objItem.Add(new AmisysItem(objDetailInvoiceList[j].KeyValue__Z_KeyValue, objDetailInvoiceList[j].GrpNo__Z_GrpNo));
                 }
                 objfrmList.Myitems = objItem;
                 // The picker opens just right of the text box, using form-relative coordinates.
@@ -485,7 +485,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                WeldanoItem oTrasportItem;
+                AmisysItem oTrasportItem;
                 frmList objfrmList = new frmList();
                 objfrmList.strKeyCode = "DeliveryAt";
 
@@ -494,11 +494,11 @@ namespace ABM_6.Forms.Invoice
                 objfrmList.intKeyNo = 11;
                 List<ABM6_Item.Keyword> objDetailInvoiceList = new List<ABM6_Item.Keyword>();
                 objDetailInvoiceList = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> objItem = new List<WeldanoItem>();
+                List<AmisysItem> objItem = new List<AmisysItem>();
 
                 for (int j = 0; j < objDetailInvoiceList.Count; j++)
                 {
-                    objItem.Add(new WeldanoItem(objDetailInvoiceList[j].KeyValue__Z_KeyValue, objDetailInvoiceList[j].GrpNo__Z_GrpNo));
+                    objItem.Add(new AmisysItem(objDetailInvoiceList[j].KeyValue__Z_KeyValue, objDetailInvoiceList[j].GrpNo__Z_GrpNo));
                 }
                 objfrmList.Myitems = objItem;
                 objfrmList.X_Axis = this.txtDeliveryAt.Location.X + 20;

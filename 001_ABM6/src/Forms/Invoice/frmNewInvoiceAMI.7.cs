@@ -30,7 +30,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     for (int i = 0; i < list.Count; i++)
                     {
-                        this.cmbSales.Items.Add(new WeldanoItem(list[i].Name__AM_AccName.ToString(), list[i].Id__AM_AccId, list[i].AccDetails.ContactPerson1__AD_CtPerson1, (double)list[i].AccDetails.TaxTypeId__AD_TaxTypeId, "0", list[i].AccDetails.TaxPer__AD_TaxPer));
+                        this.cmbSales.Items.Add(new AmisysItem(list[i].Name__AM_AccName.ToString(), list[i].Id__AM_AccId, list[i].AccDetails.ContactPerson1__AD_CtPerson1, (double)list[i].AccDetails.TaxTypeId__AD_TaxTypeId, "0", list[i].AccDetails.TaxPer__AD_TaxPer));
                     }
                     if (this.cmbSales.Items.Count > 0)
                     {
@@ -72,8 +72,8 @@ namespace ABM_6.Forms.Invoice
             {
                 // Both ids are parsed from the selected items; if either combo has no selection
                 // the cast fails and the error is shown and logged instead of reloading accounts.
-                int value1 = int.Parse(((WeldanoItem)this.cmbtaxtype.SelectedItem).Value.ToString());
-                int value3 = int.Parse(((WeldanoItem)this.cmbInvType.SelectedItem).Value.ToString());
+                int value1 = int.Parse(((AmisysItem)this.cmbtaxtype.SelectedItem).Value.ToString());
+                int value3 = int.Parse(((AmisysItem)this.cmbInvType.SelectedItem).Value.ToString());
                 this.fill_comboSales(value1, value3);
             }
             catch (Exception exception)
@@ -88,7 +88,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                int num = int.Parse(((WeldanoItem)this.cmbTax1.SelectedItem).Value.ToString());
+                int num = int.Parse(((AmisysItem)this.cmbTax1.SelectedItem).Value.ToString());
                 string value = "O";
                 // The second tax list is refilled from the first tax's id before the grid is
                 // written, so any earlier cmbTax2 choice no longer matches the new list.
@@ -99,10 +99,10 @@ namespace ABM_6.Forms.Invoice
                     // goes 14 rows from the bottom and the second 13, so adding or removing
                     // trailer rows shifts which row receives them. With 20 rows, cmbTax1 writes
                     // row 6 and cmbTax2 row 7.
-                    this.dataGridView1[3, this.dataGridView1.Rows.Count - 14].Value = ((WeldanoItem)this.cmbTax1.SelectedItem).Text.ToString();
+                    this.dataGridView1[3, this.dataGridView1.Rows.Count - 14].Value = ((AmisysItem)this.cmbTax1.SelectedItem).Text.ToString();
                     // Column 34 takes Value2 of the chosen item, which fill_comboSales builds from
                     // the tax percentage; column 3 takes the display name.
-                    this.dataGridView1[34, this.dataGridView1.Rows.Count - 14].Value = ((WeldanoItem)this.cmbTax1.SelectedItem).Value2.ToString();
+                    this.dataGridView1[34, this.dataGridView1.Rows.Count - 14].Value = ((AmisysItem)this.cmbTax1.SelectedItem).Value2.ToString();
                 }
             }
             catch (Exception exception)
@@ -121,8 +121,8 @@ namespace ABM_6.Forms.Invoice
                 {
                     // Text is never null on a combo, so this guard always passes; with no
                     // selection SelectedItem is null and the catch reports it.
-                    this.dataGridView1[3, this.dataGridView1.Rows.Count - 13].Value = ((WeldanoItem)this.cmbTax2.SelectedItem).Text.ToString();
-                    this.dataGridView1[34, this.dataGridView1.Rows.Count - 13].Value = ((WeldanoItem)this.cmbTax2.SelectedItem).Value2.ToString();
+                    this.dataGridView1[3, this.dataGridView1.Rows.Count - 13].Value = ((AmisysItem)this.cmbTax2.SelectedItem).Text.ToString();
+                    this.dataGridView1[34, this.dataGridView1.Rows.Count - 13].Value = ((AmisysItem)this.cmbTax2.SelectedItem).Value2.ToString();
                 }
             }
             catch (Exception exception)
@@ -160,7 +160,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string text = this.txtBrand.Text.ToString();
-                WeldanoItem weldanoItem;
+                AmisysItem weldanoItem;
                 frmList frmList = new frmList();
                 frmList.strKeyCode = "Brand";
                 frmList.intKeyNo = 20L;
@@ -174,10 +174,10 @@ namespace ABM_6.Forms.Invoice
                 // Group 20 holds brand keywords; each item keeps the keyword text and its group
                 // number.
                 list = Program.ObjKeywordDL.FillList(20L);
-                List<WeldanoItem> list2 = new List<WeldanoItem>();
+                List<AmisysItem> list2 = new List<AmisysItem>();
                 for (int i = 0; i < list.Count; i++)
                 {
-                    list2.Add(new WeldanoItem(list[i].KeyValue__Z_KeyValue, (long)list[i].GrpNo__Z_GrpNo));
+                    list2.Add(new AmisysItem(list[i].KeyValue__Z_KeyValue, (long)list[i].GrpNo__Z_GrpNo));
                 }
                 frmList.Myitems = list2;
                 // The popup is placed relative to gbContainer in form coordinates, so moving that

@@ -272,11 +272,11 @@ namespace ABM_6.Forms.Invoice
                 List<ABM6_Item.Keyword> lstKeyword = new List<ABM6_Item.Keyword>();
                 // Keyword list 2 holds the delivery places and list 1 the transports.
                 lstKeyword = Program.ObjKeywordDL.FillList(2);    // FillList 2 for Delivery At, 1 for transport 
-                List<Weldano.WeldanoItem> LstItm = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> LstItm = new List<Weldano.AmisysItem>();
 
                 for (int i = 0; i <= lstKeyword.Count - 1; i++)
                 {
-                    LstItm.Add(new Weldano.WeldanoItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].Id__Z_Id));
+                    LstItm.Add(new Weldano.AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].Id__Z_Id));
                 }
 
                 alstDelivery.Items = LstItm;
@@ -307,7 +307,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     for (int i = 0; i < ObjTx.Count; i++)
                     {
-                        cmbtaxtype.Items.Add(new Weldano.WeldanoItem(ObjTx[i].TaxType__z_taxtype.ToString(), ObjTx[i].Id__Z_Id));
+                        cmbtaxtype.Items.Add(new Weldano.AmisysItem(ObjTx[i].TaxType__z_taxtype.ToString(), ObjTx[i].Id__Z_Id));
                     }
                     if (cmbtaxtype.Items.Count > 0)
                     {
@@ -330,7 +330,7 @@ namespace ABM_6.Forms.Invoice
 
                 // The invoice types depend on the selected tax type. If no tax type is selected,
                 // the cast throws and the error is reported.
-                int temp = int.Parse(((Weldano.WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
+                int temp = int.Parse(((Weldano.AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
 
                 ABM6_Account.Defination.InvoiceType objInvType = new ABM6_Account.Defination.InvoiceType(Program.MyCmp2);
                 List<ABM6_Account.Defination.InvoiceType> ObjInvType = new List<ABM6_Account.Defination.InvoiceType>();
@@ -343,7 +343,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     for (int i = 0; i < ObjInvType.Count; i++)
                     {
-                        cmbInvType.Items.Add(new Weldano.WeldanoItem(ObjInvType[i].InvType__Z_InvType.ToString(), ObjInvType[i].Id__Z_Id));
+                        cmbInvType.Items.Add(new Weldano.AmisysItem(ObjInvType[i].InvType__Z_InvType.ToString(), ObjInvType[i].Id__Z_Id));
                     }
                     if (cmbInvType.Items.Count > 0)
                     {
@@ -374,7 +374,7 @@ namespace ABM_6.Forms.Invoice
                 // accounts.
                 if (cmbtaxtype.Text == "TaxFree")
                 {
-                    cmbTax1.Items.Add(new Weldano.WeldanoItem("---", 0));
+                    cmbTax1.Items.Add(new Weldano.AmisysItem("---", 0));
                 }
                 else
                 {
@@ -382,7 +382,7 @@ namespace ABM_6.Forms.Invoice
                     {
                         for (int i = 0; i < ObjAc.Count; i++)
                         {
-                            cmbTax1.Items.Add(new Weldano.WeldanoItem(ObjAc[i].Name__AM_AccName.ToString(), ObjAc[i].Id__AM_AccId, "0", ObjAc[i].AccDetails.TaxPer__AD_TaxPer));
+                            cmbTax1.Items.Add(new Weldano.AmisysItem(ObjAc[i].Name__AM_AccName.ToString(), ObjAc[i].Id__AM_AccId, "0", ObjAc[i].AccDetails.TaxPer__AD_TaxPer));
                         }
                     }
                 }
@@ -426,13 +426,13 @@ namespace ABM_6.Forms.Invoice
                     {
                         for (int i = 0; i < ObjAc.Count; i++)
                         {
-                            cmbTax2.Items.Add(new Weldano.WeldanoItem(ObjAc[i].Name__AM_AccName.ToString(), ObjAc[i].Id__AM_AccId, "", ObjAc[i].AccDetails.TaxPer__AD_TaxPer));
+                            cmbTax2.Items.Add(new Weldano.AmisysItem(ObjAc[i].Name__AM_AccName.ToString(), ObjAc[i].Id__AM_AccId, "", ObjAc[i].AccDetails.TaxPer__AD_TaxPer));
                         }
                     }
                 }
                 else
                 {
-                    cmbTax2.Items.Add(new Weldano.WeldanoItem("---", 0));
+                    cmbTax2.Items.Add(new Weldano.AmisysItem("---", 0));
                 }
                 if (cmbTax2.Items.Count > 0)
                 {
@@ -463,7 +463,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     for (int i = 0; i < ObjAc.Count; i++)
                     {
-                        cmbSales.Items.Add(new Weldano.WeldanoItem(ObjAc[i].Name__AM_AccName.ToString(), ObjAc[i].Id__AM_AccId, ObjAc[i].AccDetails.ContactPerson1__AD_CtPerson1, ObjAc[i].AccDetails.TaxTypeId__AD_TaxTypeId, "0", ObjAc[i].AccDetails.TaxPer__AD_TaxPer));
+                        cmbSales.Items.Add(new Weldano.AmisysItem(ObjAc[i].Name__AM_AccName.ToString(), ObjAc[i].Id__AM_AccId, ObjAc[i].AccDetails.ContactPerson1__AD_CtPerson1, ObjAc[i].AccDetails.TaxTypeId__AD_TaxTypeId, "0", ObjAc[i].AccDetails.TaxPer__AD_TaxPer));
                         // The account matching the global default sales account is preselected. If
                         // none matches, Ind stays 0 and the first account is selected.
                         if (ObjAc[i].Id__AM_AccId == Program.oGlobal.SalesAcc)
@@ -526,11 +526,11 @@ namespace ABM_6.Forms.Invoice
 
                 List<ABM6_Item.Keyword> lstKeyword = new List<ABM6_Item.Keyword>();
                 lstKeyword = Program.ObjKeywordDL.FillList(1);    // FillList 2 for Delivery At, 1 for transport 
-                List<Weldano.WeldanoItem> LstItm = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> LstItm = new List<Weldano.AmisysItem>();
 
                 for (int i = 0; i <= lstKeyword.Count - 1; i++)
                 {
-                    LstItm.Add(new Weldano.WeldanoItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].Id__Z_Id));
+                    LstItm.Add(new Weldano.AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].Id__Z_Id));
                 }
 
                 alstTrasport.Items = LstItm;
@@ -555,13 +555,13 @@ namespace ABM_6.Forms.Invoice
                 cmbGroup.Items.Clear();
                 // "--ALL--" with id 0 always takes index 0, which shifts the groups by one. This
                 // is why i + 1 is used below.
-                cmbGroup.Items.Add(new Weldano.WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new Weldano.AmisysItem("--ALL--", 0));
 
                 if (ObjItemList.Count > 0)
                 {
                     for (int i = 0; i < ObjItemList.Count; i++)
                     {
-                        cmbGroup.Items.Add(new Weldano.WeldanoItem(ObjItemList[i].Name__IM_ItemName.ToString(), ObjItemList[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new Weldano.AmisysItem(ObjItemList[i].Name__IM_ItemName.ToString(), ObjItemList[i].Id__IM_ItemId));
                         if (ObjItemList[i].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
                             cmbGroup.Text = cmbGroup.Items[i + 1].ToString();

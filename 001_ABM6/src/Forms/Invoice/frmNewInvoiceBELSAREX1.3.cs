@@ -492,8 +492,8 @@ namespace ABM_6.Forms.Invoice
                 // the text is left unchanged.
                 for (int i = 0; i < cmbSales.Items.Count; i++)
                 {
-                    WeldanoItem oWeldanoItem = new WeldanoItem();
-                    oWeldanoItem = (WeldanoItem)cmbSales.Items[i];
+                    AmisysItem oWeldanoItem = new AmisysItem();
+                    oWeldanoItem = (AmisysItem)cmbSales.Items[i];
                     if (oWeldanoItem.Value == ObjInvoice.SalesAccId__IM_SalesAccId)
                     {
                         cmbSales.Text = oWeldanoItem.Text;

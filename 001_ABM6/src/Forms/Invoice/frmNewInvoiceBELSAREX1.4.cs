@@ -61,7 +61,7 @@ namespace ABM_6.Forms.Invoice
 
                 // This cast throws if no sales account is selected. Choosing the rate-difference
                 // or goods-return account is allowed, but only after the user confirms.
-                long SalesAcc = (long)((Weldano.WeldanoItem)cmbSales.SelectedItem).Value;
+                long SalesAcc = (long)((Weldano.AmisysItem)cmbSales.SelectedItem).Value;
                 if (SalesAcc == Program.oGlobal.RateDiffAcc || SalesAcc == Program.oGlobal.GoodsReturnAcc)
                 {
                     DialogResult dr1 = MessageBox.Show("You are Not Selected SalesAccount. You Want To Save this Record", "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question);

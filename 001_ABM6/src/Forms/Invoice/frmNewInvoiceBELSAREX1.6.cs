@@ -419,14 +419,14 @@ namespace ABM_6.Forms.Invoice
 
         }
         /// <summary>
-        /// The transport picker lists keyword group 12. Each WeldanoItem pairs the keyword value
+        /// The transport picker lists keyword group 12. Each AmisysItem pairs the keyword value
         /// with its group number.
         /// </summary>
         private void btnTransport_Click(object sender, EventArgs e)
         {
             try
             {
-                WeldanoItem si;
+                AmisysItem si;
 
                 ABM_6.MDI.frmList frmList = new ABM_6.MDI.frmList();
 
@@ -437,11 +437,11 @@ namespace ABM_6.Forms.Invoice
                 List<Keyword> lstKey = new List<Keyword>();
 
                 lstKey = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> lstAmiKey = new List<WeldanoItem>();
+                List<AmisysItem> lstAmiKey = new List<AmisysItem>();
 
                 for (int i = 0; i < lstKey.Count; i++)
                 {
-                    lstAmiKey.Add(new WeldanoItem(lstKey[i].KeyValue__Z_KeyValue, (long)lstKey[i].GrpNo__Z_GrpNo));
+                    lstAmiKey.Add(new AmisysItem(lstKey[i].KeyValue__Z_KeyValue, (long)lstKey[i].GrpNo__Z_GrpNo));
                 }
 
                 frmList.Myitems = lstAmiKey; //It's fill List in Datagrid
@@ -475,7 +475,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                WeldanoItem si;
+                AmisysItem si;
 
                 ABM_6.MDI.frmList frmList = new ABM_6.MDI.frmList();
 
@@ -485,11 +485,11 @@ namespace ABM_6.Forms.Invoice
                 List<Keyword> lstKey = new List<Keyword>();
 
                 lstKey = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> lstAmiKey = new List<WeldanoItem>();
+                List<AmisysItem> lstAmiKey = new List<AmisysItem>();
 
                 for (int i = 0; i < lstKey.Count; i++)
                 {
-                    lstAmiKey.Add(new WeldanoItem(lstKey[i].KeyValue__Z_KeyValue, (long)lstKey[i].GrpNo__Z_GrpNo));
+                    lstAmiKey.Add(new AmisysItem(lstKey[i].KeyValue__Z_KeyValue, (long)lstKey[i].GrpNo__Z_GrpNo));
                 }
 
                 frmList.Myitems = lstAmiKey; //It's fill List in Datagrid
@@ -526,7 +526,7 @@ namespace ABM_6.Forms.Invoice
         public void Get_InvNo()
         {
             //to maintain prefix
-            string strInvType = ((WeldanoItem)cmbSales.SelectedItem).Text2.ToString();
+            string strInvType = ((AmisysItem)cmbSales.SelectedItem).Text2.ToString();
             // Text2 of the chosen sales series is the prefix. The next number is looked up per
             // prefix, so each series counts separately.
             txtPrefix.Text = strInvType;

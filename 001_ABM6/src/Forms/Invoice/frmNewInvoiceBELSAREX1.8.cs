@@ -74,7 +74,7 @@ namespace ABM_6.Forms.Invoice
                 // is the one selected.
                 for (int c = 0; c < cmbGroup.Items.Count; c++)
                 {
-                    long itemId = ((WeldanoItem)cmbGroup.Items[c]).Value;
+                    long itemId = ((AmisysItem)cmbGroup.Items[c]).Value;
 
                     if (itemId == Program.oGlobal.ItemGroupP)
                     {

@@ -81,7 +81,7 @@ namespace ABM_6.Forms.Invoice
                 // The sales account's ContactPerson1 field serves as the invoice prefix. The next
                 // number for that prefix is read, and the formatted invoice number is built from
                 // it.
-                int intSalesAcId = int.Parse(((WeldanoItem)cmbSales.SelectedItem).Value.ToString());
+                int intSalesAcId = int.Parse(((AmisysItem)cmbSales.SelectedItem).Value.ToString());
 
                 AccountDetail objAccountDetail = new AccountDetail();
                 objAccountDetail = Program.ObjInvoiceDL.Read(intSalesAcId);
@@ -112,7 +112,7 @@ namespace ABM_6.Forms.Invoice
             {
                 string strdelivery = txtDeliveryAt.Text.ToString();
 
-                WeldanoItem objAmiItem;
+                AmisysItem objAmiItem;
                 MDI.frmList frm = new MDI.frmList();
                 frm.strKeyCode = "DeliveryAt";
                 frm.intKeyNo = 11;
@@ -132,11 +132,11 @@ namespace ABM_6.Forms.Invoice
 
                 KeywordList = Program.ObjKeywordDL.FillList(11);
 
-                List<WeldanoItem> Myitems = new List<WeldanoItem>();
+                List<AmisysItem> Myitems = new List<AmisysItem>();
 
                 for (int u = 0; u < KeywordList.Count; u++)
                 {
-                    Myitems.Add(new WeldanoItem(KeywordList[u].KeyValue__Z_KeyValue, KeywordList[u].GrpNo__Z_GrpNo));
+                    Myitems.Add(new AmisysItem(KeywordList[u].KeyValue__Z_KeyValue, KeywordList[u].GrpNo__Z_GrpNo));
 
                 }
 
@@ -216,7 +216,7 @@ namespace ABM_6.Forms.Invoice
 
                 if (stroption == "T")
                 {
-                    WeldanoItem objAmiItem;
+                    AmisysItem objAmiItem;
                     MDI.frmList frm = new MDI.frmList();
                     frm.strKeyCode = "Remarks";
                     frm.intKeyNo = 15;
@@ -234,11 +234,11 @@ namespace ABM_6.Forms.Invoice
                     // places use 11 for both.
                     KeywordList = Program.ObjKeywordDL.FillList(16);
 
-                    List<WeldanoItem> Myitems = new List<WeldanoItem>();
+                    List<AmisysItem> Myitems = new List<AmisysItem>();
 
                     for (int u = 0; u < KeywordList.Count; u++)
                     {
-                        Myitems.Add(new WeldanoItem(KeywordList[u].KeyValue__Z_KeyValue, KeywordList[u].GrpNo__Z_GrpNo));
+                        Myitems.Add(new AmisysItem(KeywordList[u].KeyValue__Z_KeyValue, KeywordList[u].GrpNo__Z_GrpNo));
 
                     }
 
@@ -396,7 +396,7 @@ namespace ABM_6.Forms.Invoice
             {
                 // The invoice types depend on the selected tax type, so cmbInvType is cleared and
                 // rebuilt every time the tax type changes.
-                int itemid = int.Parse(((WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
+                int itemid = int.Parse(((AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
 
                 ABM6_Account.Defination.InvoiceType objInvType = new ABM6_Account.Defination.InvoiceType(Program.MyCmp2);
 
@@ -410,7 +410,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     for (int i = 0; i < InvList.Count; i++)
                     {
-                        cmbInvType.Items.Add(new WeldanoItem(InvList[i].InvType__Z_InvType.ToString(), InvList[i].Id__Z_Id));
+                        cmbInvType.Items.Add(new AmisysItem(InvList[i].InvType__Z_InvType.ToString(), InvList[i].Id__Z_Id));
 
                     }
 
@@ -457,8 +457,8 @@ namespace ABM_6.Forms.Invoice
             {
                 // Both the tax type and the invoice type must be selected. A null SelectedItem
                 // throws, and the error is shown.
-                int itemid = int.Parse(((WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
-                int invtypeid = int.Parse(((WeldanoItem)cmbInvType.SelectedItem).Value.ToString());
+                int itemid = int.Parse(((AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
+                int invtypeid = int.Parse(((AmisysItem)cmbInvType.SelectedItem).Value.ToString());
 
                 fill_comboSales(itemid, invtypeid);
 
@@ -480,7 +480,7 @@ namespace ABM_6.Forms.Invoice
                 // This does the same numbering as cmbSales_SelectedIndexChanged and then refreshes
                 // the tax accounts. Value2 of the sales item holds the tax type id, and Value3
                 // holds the tax percentage.
-                int intSalesAcId = int.Parse(((WeldanoItem)cmbSales.SelectedItem).Value.ToString());
+                int intSalesAcId = int.Parse(((AmisysItem)cmbSales.SelectedItem).Value.ToString());
 
                 AccountDetail objAccountDetail = new AccountDetail();
                 objAccountDetail = Program.ObjInvoiceDL.Read(intSalesAcId);
@@ -494,8 +494,8 @@ namespace ABM_6.Forms.Invoice
                 txtInvoiceNo.Text = Program.ObjInvoiceDL.GetInvoiceNumber(invno);
 
 
-                int taxtypeid = int.Parse(((WeldanoItem)cmbSales.SelectedItem).Value2.ToString());
-                double taxper = ((WeldanoItem)cmbSales.SelectedItem).Value3;
+                int taxtypeid = int.Parse(((AmisysItem)cmbSales.SelectedItem).Value2.ToString());
+                double taxper = ((AmisysItem)cmbSales.SelectedItem).Value3;
 
                 string isFlag;
 
@@ -544,7 +544,7 @@ namespace ABM_6.Forms.Invoice
                 // tax accounts for id 0.
                 if (cmbtaxtype.Text == "TaxFree")
                 {
-                    cmbTax1.Items.Add(new WeldanoItem("---", 0));
+                    cmbTax1.Items.Add(new AmisysItem("---", 0));
                 }
                 else
                 {
@@ -559,7 +559,7 @@ namespace ABM_6.Forms.Invoice
                             }
                             // "0" goes into Value2 of each tax-1 item.
                             // cmbTax1_SelectedIndexChanged writes this Value2 into grid column 34.
-                            cmbTax1.Items.Add(new WeldanoItem(TaxAcList[i].Name__AM_AccName.ToString(), TaxAcList[i].Id__AM_AccId, "0", TaxAcList[i].AccDetails.TaxPer__AD_TaxPer));
+                            cmbTax1.Items.Add(new AmisysItem(TaxAcList[i].Name__AM_AccName.ToString(), TaxAcList[i].Id__AM_AccId, "0", TaxAcList[i].AccDetails.TaxPer__AD_TaxPer));
                         }
 
                     }
@@ -610,7 +610,7 @@ namespace ABM_6.Forms.Invoice
 
                             // Tax-2 items carry an empty Value2, and that empty value is what
                             // lands in grid column 34.
-                            cmbTax2.Items.Add(new WeldanoItem(TaxAcList[i].Name__AM_AccName.ToString(), TaxAcList[i].Id__AM_AccId, "",TaxAcList[i].AccDetails.TaxPer__AD_TaxPer));
+                            cmbTax2.Items.Add(new AmisysItem(TaxAcList[i].Name__AM_AccName.ToString(), TaxAcList[i].Id__AM_AccId, "",TaxAcList[i].AccDetails.TaxPer__AD_TaxPer));
                         }
 
 
@@ -618,7 +618,7 @@ namespace ABM_6.Forms.Invoice
                 }
                 else
                 {
-                    cmbTax2.Items.Add(new WeldanoItem("---", 0));
+                    cmbTax2.Items.Add(new AmisysItem("---", 0));
                 }
                 if (cmbTax2.Items.Count > 0)
                 {
@@ -636,7 +636,7 @@ namespace ABM_6.Forms.Invoice
         private void cmbTax1_SelectedIndexChanged(object sender, EventArgs e)
         {
             try {
-                int itempid = int.Parse(((WeldanoItem)cmbTax1.SelectedItem).Value.ToString());
+                int itempid = int.Parse(((AmisysItem)cmbTax1.SelectedItem).Value.ToString());
                 string categoryid = "O";
 
                 // The second tax combo is rebuilt before the grid is written. Fill_CmbTax2 clears
@@ -650,8 +650,8 @@ namespace ABM_6.Forms.Invoice
                     // the grid. Column 3 gets the account name and column 34 gets Value2 of the
                     // chosen item. The grid must keep at least fourteen rows, or the index is
                     // negative and the catch block reports the error.
-                    dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ((WeldanoItem)cmbTax1.SelectedItem).Text.ToString();
-                    dataGridView1[34, dataGridView1.Rows.Count - 14].Value = ((WeldanoItem)cmbTax1.SelectedItem).Value2.ToString();
+                    dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ((AmisysItem)cmbTax1.SelectedItem).Text.ToString();
+                    dataGridView1[34, dataGridView1.Rows.Count - 14].Value = ((AmisysItem)cmbTax1.SelectedItem).Value2.ToString();
                 }
 
             }
@@ -755,7 +755,7 @@ namespace ABM_6.Forms.Invoice
 
                 Item objItem = new Item();
 
-                Weldano.WeldanoItem objAmiItem = (Weldano.WeldanoItem)cmbGroup.SelectedItem;
+                Weldano.AmisysItem objAmiItem = (Weldano.AmisysItem)cmbGroup.SelectedItem;
                 objItem.GroupNo__IM_GrpNo = Convert.ToInt32(objAmiItem.Value);
                 List<Item> ItemList = new List<Item>();
 
@@ -763,7 +763,7 @@ namespace ABM_6.Forms.Invoice
                 // value is read into objItem, but the query does not use it.
                 ItemList = Program.ObjItemDL.comboItem(long.Parse(Program.oGlobal.BagGroup.ToString()), "I");
 
-                List<WeldanoItem> amilist = new List<WeldanoItem>();
+                List<AmisysItem> amilist = new List<AmisysItem>();
 
                 // With no bag items, the list is emptied and focus returns to the group combo
                 // instead of showing an empty list.
@@ -782,7 +782,7 @@ namespace ABM_6.Forms.Invoice
 
                     // Item ids are narrowed to int for the list items. An id above Int32.MaxValue
                     // throws OverflowException.
-                    amilist.Add(new WeldanoItem(ItemList[i].Name__IM_ItemName, Convert.ToInt32(ItemList[i].Id__IM_ItemId)));
+                    amilist.Add(new AmisysItem(ItemList[i].Name__IM_ItemName, Convert.ToInt32(ItemList[i].Id__IM_ItemId)));
 
 
                 }
@@ -837,8 +837,8 @@ namespace ABM_6.Forms.Invoice
                     // from the bottom, using the same columns 3 and 34. The two handlers depend on
                     // this fixed distance from the end of the grid, so adding or removing trailing
                     // rows moves both targets.
-                    dataGridView1[3, dataGridView1.Rows.Count - 13].Value = ((WeldanoItem)cmbTax2.SelectedItem).Text.ToString();
-                    dataGridView1[34, dataGridView1.Rows.Count - 13].Value = ((WeldanoItem)cmbTax2.SelectedItem).Value2.ToString();
+                    dataGridView1[3, dataGridView1.Rows.Count - 13].Value = ((AmisysItem)cmbTax2.SelectedItem).Text.ToString();
+                    dataGridView1[34, dataGridView1.Rows.Count - 13].Value = ((AmisysItem)cmbTax2.SelectedItem).Value2.ToString();
 
 
 

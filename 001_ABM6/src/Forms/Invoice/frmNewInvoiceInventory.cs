@@ -84,7 +84,7 @@ namespace ABM_6.Forms.Invoice
                 ObjInvoice.UserId__IM_UserId = Program.UserId;
                 ObjInvoice.Year__IM_Year = Program.CurrentYear;
 
-                WeldanoItem ObjSales = (WeldanoItem)(cmbSales.SelectedItem);
+                AmisysItem ObjSales = (AmisysItem)(cmbSales.SelectedItem);
                 long Id = ObjSales.Value;
 
                 // This is set again from the same combo after the header fields, so both
@@ -178,7 +178,7 @@ namespace ABM_6.Forms.Invoice
                 ObjInvoice.Remarks1__IM_Remarks1 = txtRemarks.Text;
                 MasterLogString = MasterLogString + txtRemarks.Text.ToString() + " Set_MasterObject   End. ,";
 
-                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((WeldanoItem)cmbSales.SelectedItem).Value.ToString());
+                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((AmisysItem)cmbSales.SelectedItem).Value.ToString());
                 // NetAmt takes ReceivedAmount before SetChargesAndTotal runs, so it reflects the
                 // amount from before the totals below are worked out.
                 ObjInvoice.NetAmt__IM_NetAmt = ObjInvoice.ReceivedAmount;

@@ -72,7 +72,7 @@ namespace ABM_6.Forms.Invoice
                 // value of Save instead.
                 bool blnDuplicateStatus = Program.ObjInvoiceDL.IsDuplicate_InvoiceNo(txtPrefix.Text, txtSuffix.Text, int.Parse(txtInvNo.Text.ToString()), GvId);
 
-                long lngSaleId = ((WeldanoItem)cmbSales.SelectedItem).Value;
+                long lngSaleId = ((AmisysItem)cmbSales.SelectedItem).Value;
 
                 // Rate-difference and goods-return accounts are not treated as sales accounts. The
                 // user may still go ahead after confirming.
@@ -320,14 +320,14 @@ namespace ABM_6.Forms.Invoice
                 }
 
 
-                List<WeldanoItem> lstParam = new List<WeldanoItem>();
+                List<AmisysItem> lstParam = new List<AmisysItem>();
 
-                lstParam.Add(new WeldanoItem("HeaderVisible", 0, ans));
-                lstParam.Add(new WeldanoItem("FooterName", 0, Program.CmpName));
+                lstParam.Add(new AmisysItem("HeaderVisible", 0, ans));
+                lstParam.Add(new AmisysItem("FooterName", 0, Program.CmpName));
 
-                lstParam.Add(new WeldanoItem("DMFactor", 0, CalSize));
-                lstParam.Add(new WeldanoItem("Header", 0, "Challan"));
-                lstParam.Add(new WeldanoItem("strIds1", 0, Id.ToString()));
+                lstParam.Add(new AmisysItem("DMFactor", 0, CalSize));
+                lstParam.Add(new AmisysItem("Header", 0, "Challan"));
+                lstParam.Add(new AmisysItem("strIds1", 0, Id.ToString()));
                 ShowReport.ParameterList = lstParam;
                 ShowReport.Show();
 

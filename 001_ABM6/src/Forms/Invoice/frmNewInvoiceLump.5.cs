@@ -463,7 +463,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                Weldano.WeldanoItem _Selectedobj;
+                Weldano.AmisysItem _Selectedobj;
                 ABM_6.MDI.frmList _SingleMaterial = new ABM_6.MDI.frmList();
                 _SingleMaterial.strKeyCode = "Transport";
                 _SingleMaterial.Text = "Transport";
@@ -472,12 +472,12 @@ namespace ABM_6.Forms.Invoice
                 List<ABM6_Item.Keyword> _Materiallist = new List<ABM6_Item.Keyword>();
                 _Materiallist = Program.ObjKeywordDL.FillList(12);
 
-                List<Weldano.WeldanoItem> myitems1 = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> myitems1 = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < _Materiallist.Count; i++)
                 {
                     // Each keyword becomes a picker item of its text and group number. A
                     // non-numeric GrpNo makes Convert.ToInt64 throw.
-                    myitems1.Add(new Weldano.WeldanoItem((string)_Materiallist[i].KeyValue__Z_KeyValue, Convert.ToInt64(_Materiallist[i].GrpNo__Z_GrpNo)));
+                    myitems1.Add(new Weldano.AmisysItem((string)_Materiallist[i].KeyValue__Z_KeyValue, Convert.ToInt64(_Materiallist[i].GrpNo__Z_GrpNo)));
                 }
                 _SingleMaterial.Myitems = myitems1;
                 // Places the picker beside the transport box, 20 pixels to the right of its left
@@ -509,7 +509,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                Weldano.WeldanoItem _Selectedobj;
+                Weldano.AmisysItem _Selectedobj;
                 ABM_6.MDI.frmList _SingleMaterial = new ABM_6.MDI.frmList();
                 _SingleMaterial.strKeyCode = "DeliveryAt";
                 _SingleMaterial.intKeyNo = 11;
@@ -517,10 +517,10 @@ namespace ABM_6.Forms.Invoice
                 List<ABM6_Item.Keyword> _Materiallist = new List<ABM6_Item.Keyword>();
                 _Materiallist = Program.ObjKeywordDL.FillList(11);
 
-                List<Weldano.WeldanoItem> myitems1 = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> myitems1 = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < _Materiallist.Count; i++)
                 {
-                    myitems1.Add(new Weldano.WeldanoItem((string)_Materiallist[i].KeyValue__Z_KeyValue, Convert.ToInt64(_Materiallist[i].GrpNo__Z_GrpNo)));
+                    myitems1.Add(new Weldano.AmisysItem((string)_Materiallist[i].KeyValue__Z_KeyValue, Convert.ToInt64(_Materiallist[i].GrpNo__Z_GrpNo)));
                 }
                 _SingleMaterial.Myitems = myitems1;
                 _SingleMaterial.X_Axis = txtDeliveryAt.Location.X + 20;

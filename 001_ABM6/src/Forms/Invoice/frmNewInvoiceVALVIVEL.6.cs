@@ -447,7 +447,7 @@ namespace ABM_6.Forms.Invoice
         {
             // Needs a selected sales type; with none, SelectedItem is null and this throws, and
             // there is no catch in this method.
-            string lstrPrefix =  ((Weldano.WeldanoItem)cmbSales.SelectedItem).Text2.ToString();
+            string lstrPrefix =  ((Weldano.AmisysItem)cmbSales.SelectedItem).Text2.ToString();
 
             txtPrefix.Text = lstrPrefix;
             string lstrInvPrefix = txtPrefix.Text;
@@ -638,7 +638,7 @@ namespace ABM_6.Forms.Invoice
                 alstItem.X_Axis = gbWork.Location.X + 125;
                 alstItem.Y_Axis = gbWork.Location.Y + 630;
 
-                alstItem.GrpNo = ((Weldano.WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((Weldano.AmisysItem)cmbGroup.SelectedItem).Value.ToString();
 
                 
                 alstItem.objCmp = Program.MyCmp2;

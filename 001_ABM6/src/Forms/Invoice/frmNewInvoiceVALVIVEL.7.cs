@@ -32,7 +32,7 @@ namespace ABM_6.Forms.Invoice
                 string settingValue = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "Remarks1", "F");
                 if (settingValue == "T")
                 {
-                    WeldanoItem AccountId;
+                    AmisysItem AccountId;
                     frmList frmList = new frmList();
                     frmList.strKeyCode = "Remarks2";
                     frmList.intKeyNo = Keyword.Remarks_2;
@@ -46,10 +46,10 @@ namespace ABM_6.Forms.Invoice
                     List<ABM6_Item.Keyword> KeywordL = new List<ABM6_Item.Keyword>();
                     KeywordL = Program.ObjKeywordDL.FillList(Keyword.Remarks_2);
 
-                    List<WeldanoItem> myItem = new List<WeldanoItem>();
+                    List<AmisysItem> myItem = new List<AmisysItem>();
                     for (int i = 0; i < KeywordL.Count; i++)
                     {
-                        myItem.Add(new WeldanoItem(KeywordL[i].KeyValue__Z_KeyValue, KeywordL[i].GrpNo__Z_GrpNo));
+                        myItem.Add(new AmisysItem(KeywordL[i].KeyValue__Z_KeyValue, KeywordL[i].GrpNo__Z_GrpNo));
                     }
                     frmList.Myitems = myItem;
 
@@ -87,7 +87,7 @@ namespace ABM_6.Forms.Invoice
                 string settingValue = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "Remarks2", "F");
                 if (settingValue == "T")
                 {
-                    WeldanoItem AccountId;
+                    AmisysItem AccountId;
                     frmList frmList = new frmList();
                     frmList.strKeyCode = "Remarks";
                     frmList.intKeyNo = Keyword.DesignNo;
@@ -100,10 +100,10 @@ namespace ABM_6.Forms.Invoice
                     List<ABM6_Item.Keyword> KeywordL = new List<ABM6_Item.Keyword>();
                     KeywordL = Program.ObjKeywordDL.FillList(Keyword.Remarks_2);
 
-                    List<WeldanoItem> myItem = new List<WeldanoItem>();
+                    List<AmisysItem> myItem = new List<AmisysItem>();
                     for (int i = 0; i < KeywordL.Count; i++)
                     {
-                        myItem.Add(new WeldanoItem(KeywordL[i].KeyValue__Z_KeyValue, KeywordL[i].GrpNo__Z_GrpNo));
+                        myItem.Add(new AmisysItem(KeywordL[i].KeyValue__Z_KeyValue, KeywordL[i].GrpNo__Z_GrpNo));
                     }
                     frmList.Myitems = myItem;
 
@@ -179,7 +179,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string SelectText = txtTransport.Text.ToString();
-                WeldanoItem AccountId;
+                AmisysItem AccountId;
                 frmList frmList = new frmList();
 
                 frmList.strKeyCode = "Transport";
@@ -206,10 +206,10 @@ namespace ABM_6.Forms.Invoice
 
                 KeywordL = Program.ObjKeywordDL.FillList(Keyword.Transport);
 
-                List<WeldanoItem> myItem = new List<WeldanoItem>();
+                List<AmisysItem> myItem = new List<AmisysItem>();
                 for (int i = 0; i < KeywordL.Count; i++)
                 {
-                    myItem.Add(new WeldanoItem(KeywordL[i].KeyValue__Z_KeyValue, KeywordL[i].GrpNo__Z_GrpNo));
+                    myItem.Add(new AmisysItem(KeywordL[i].KeyValue__Z_KeyValue, KeywordL[i].GrpNo__Z_GrpNo));
                 }
                 frmList.Myitems = myItem;
 
@@ -265,8 +265,8 @@ namespace ABM_6.Forms.Invoice
 
                 for (j = 0; j < cmbUnit.Items.Count; j++)
                 {
-                    WeldanoItem item = new WeldanoItem();
-                    item = (WeldanoItem)cmbUnit.Items[j];
+                    AmisysItem item = new AmisysItem();
+                    item = (AmisysItem)cmbUnit.Items[j];
                     if (item.Value == ItemFill.UnitId__IM_UnitId)
                     {
                         cmbUnit.Text = item.Text;
@@ -290,7 +290,7 @@ namespace ABM_6.Forms.Invoice
 
                             // If no rate list is selected, SelectedItem is null and the cast
                             // throws, which ends in the catch block.
-                            AccId = ((WeldanoItem)cmbratelist.SelectedItem).Value;
+                            AccId = ((AmisysItem)cmbratelist.SelectedItem).Value;
 
                             ObjRate = Program.ObjRateListDL.ReadItemInvoice(AccId, alstItem.SelId);
 
@@ -412,7 +412,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string SelectText = txtDesign.Text.ToString();
-                WeldanoItem AccountId;
+                AmisysItem AccountId;
                 frmList frmList = new frmList();
                 frmList.strKeyCode = "Design No";
                 frmList.intKeyNo = Keyword.DesignNo;
@@ -424,10 +424,10 @@ namespace ABM_6.Forms.Invoice
                 List<ABM6_Item.Keyword> KeywordL = new List<ABM6_Item.Keyword>();
                 KeywordL = Program.ObjKeywordDL.FillList(Keyword.DesignNo);
 
-                List<WeldanoItem> myItem = new List<WeldanoItem>();
+                List<AmisysItem> myItem = new List<AmisysItem>();
                 for (int i = 0; i < KeywordL.Count; i++)
                 {
-                    myItem.Add(new WeldanoItem(KeywordL[i].KeyValue__Z_KeyValue, KeywordL[i].GrpNo__Z_GrpNo));
+                    myItem.Add(new AmisysItem(KeywordL[i].KeyValue__Z_KeyValue, KeywordL[i].GrpNo__Z_GrpNo));
                 }
                 frmList.Myitems = myItem;
 
@@ -487,7 +487,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string SelectText = txtDeliveryAt.Text.ToString();
-                WeldanoItem AccountId;
+                AmisysItem AccountId;
                 frmList frmList = new frmList();
 
                 frmList.strKeyCode = "DeliveryAt";
@@ -502,10 +502,10 @@ namespace ABM_6.Forms.Invoice
                 List<ABM6_Item.Keyword> KeywordL = new List<ABM6_Item.Keyword>();
                 KeywordL = Program.ObjKeywordDL.FillList(Keyword.DeliveryAt);
 
-                List<WeldanoItem> myItem = new List<WeldanoItem>();
+                List<AmisysItem> myItem = new List<AmisysItem>();
                 for (int i = 0; i < KeywordL.Count; i++)
                 {
-                    myItem.Add(new WeldanoItem(KeywordL[i].KeyValue__Z_KeyValue, KeywordL[i].GrpNo__Z_GrpNo));
+                    myItem.Add(new AmisysItem(KeywordL[i].KeyValue__Z_KeyValue, KeywordL[i].GrpNo__Z_GrpNo));
                 }
                 frmList.Myitems = myItem;
 

@@ -321,17 +321,17 @@ namespace ABM_6.Forms.Invoice
                     // the default.
                     string dmf = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "MaxCounter1", "20");
 
-                    List<WeldanoItem> listParamValue = new List<WeldanoItem>();
-                    // WeldanoItem(string _name, long _LongValue, string _SringValue, double _DoubleValue)
+                    List<AmisysItem> listParamValue = new List<AmisysItem>();
+                    // AmisysItem(string _name, long _LongValue, string _SringValue, double _DoubleValue)
 
-                    listParamValue.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
+                    listParamValue.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
 
-                    listParamValue.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                    listParamValue.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
 
-                    listParamValue.Add(new WeldanoItem("DMFactor", 0, dmf, 0));
+                    listParamValue.Add(new AmisysItem("DMFactor", 0, dmf, 0));
 
-                    listParamValue.Add(new WeldanoItem("strIds1", 0, strIds1, 0));
-                    listParamValue.Add(new WeldanoItem("strIds2", 0, strIds2, 0));
+                    listParamValue.Add(new AmisysItem("strIds1", 0, strIds1, 0));
+                    listParamValue.Add(new AmisysItem("strIds2", 0, strIds2, 0));
 
 
                     objPrint.ParameterList = listParamValue;
@@ -346,17 +346,17 @@ namespace ABM_6.Forms.Invoice
 
                     string dmf = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "MaxCounter1", "20");
 
-                    List<WeldanoItem> listParamValue = new List<WeldanoItem>();
-                    // WeldanoItem(string _name, long _LongValue, string _SringValue, double _DoubleValue)
+                    List<AmisysItem> listParamValue = new List<AmisysItem>();
+                    // AmisysItem(string _name, long _LongValue, string _SringValue, double _DoubleValue)
 
-                    listParamValue.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
+                    listParamValue.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
 
-                    listParamValue.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                    listParamValue.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
 
-                    listParamValue.Add(new WeldanoItem("DMFactor", 0, dmf, 0));
+                    listParamValue.Add(new AmisysItem("DMFactor", 0, dmf, 0));
 
-                    listParamValue.Add(new WeldanoItem("strIds1", 0, strIds1, 0));
-                    listParamValue.Add(new WeldanoItem("strIds2", 0, strIds2, 0));
+                    listParamValue.Add(new AmisysItem("strIds1", 0, strIds1, 0));
+                    listParamValue.Add(new AmisysItem("strIds2", 0, strIds2, 0));
 
 
                     objPrint.ParameterList = listParamValue;
@@ -374,17 +374,17 @@ namespace ABM_6.Forms.Invoice
 
                     dmf = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "MaxCounter1", "20");
 
-                    listParamValue = new List<WeldanoItem>();
-                    // WeldanoItem(string _name, long _LongValue, string _SringValue, double _DoubleValue)
+                    listParamValue = new List<AmisysItem>();
+                    // AmisysItem(string _name, long _LongValue, string _SringValue, double _DoubleValue)
 
-                    listParamValue.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
+                    listParamValue.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
 
-                    listParamValue.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                    listParamValue.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
 
-                    listParamValue.Add(new WeldanoItem("DMFactor", 0, dmf, 0));
+                    listParamValue.Add(new AmisysItem("DMFactor", 0, dmf, 0));
 
-                    listParamValue.Add(new WeldanoItem("strIds1", 0, strIds1, 0));
-                    listParamValue.Add(new WeldanoItem("strIds2", 0, strIds2, 0));
+                    listParamValue.Add(new AmisysItem("strIds1", 0, strIds1, 0));
+                    listParamValue.Add(new AmisysItem("strIds2", 0, strIds2, 0));
 
 
                     objPrint.ParameterList = listParamValue;

@@ -442,7 +442,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                WeldanoItem ObjItem;
+                AmisysItem ObjItem;
 
                 MDI.frmList frmTransport = new MDI.frmList();
                 frmTransport.strKeyCode = "Transport";
@@ -453,11 +453,11 @@ namespace ABM_6.Forms.Invoice
 
                 List<ABM6_Item.Keyword> keywordList = new List<ABM6_Item.Keyword>();
                 keywordList = Program.ObjKeywordDL.FillList((long)(12));
-                List<WeldanoItem> objList = new List<WeldanoItem>();
+                List<AmisysItem> objList = new List<AmisysItem>();
                 for (int i = 0; i < keywordList.Count; i++)
                 {
                     // Each entry pairs the keyword value (shown as text) with its group number.
-                    objList.Add(new WeldanoItem(keywordList[i].KeyValue__Z_KeyValue, keywordList[i].GrpNo__Z_GrpNo));
+                    objList.Add(new AmisysItem(keywordList[i].KeyValue__Z_KeyValue, keywordList[i].GrpNo__Z_GrpNo));
                 }
 
                 frmTransport.Myitems = objList;

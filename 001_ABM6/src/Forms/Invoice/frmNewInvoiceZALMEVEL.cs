@@ -56,7 +56,7 @@ namespace ABM_6.Forms.Invoice
                 ObjInvoice.Year__IM_Year = Program.CurrentYear;
 
 
-                WeldanoItem tempItem = (WeldanoItem)cmbSales.SelectedItem;
+                AmisysItem tempItem = (AmisysItem)cmbSales.SelectedItem;
                 long tempsalesAccountId = tempItem.Value;
                 ObjInvoice.SalesAccId__IM_SalesAccId = Convert.ToInt32(tempsalesAccountId.ToString());
 
@@ -137,23 +137,23 @@ namespace ABM_6.Forms.Invoice
                 MasterLogString = MasterLogString + txtRemarks.Text.ToString() + " Set_MasterObject   End. ,";
                 ObjInvoice.Remarks2__IM_Remarks2 = txtTranRemarks.Text;
 
-                // These casts expect each combo box to hold a selected WeldanoItem. With no
+                // These casts expect each combo box to hold a selected AmisysItem. With no
                 // selection, the cast or the .Value read throws.
-                ObjInvoice.TaxTypeId__IM_TaxTypeId = int.Parse(((WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
-                ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = int.Parse(((WeldanoItem)cmbInvType.SelectedItem).Value.ToString());
+                ObjInvoice.TaxTypeId__IM_TaxTypeId = int.Parse(((AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
+                ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = int.Parse(((AmisysItem)cmbInvType.SelectedItem).Value.ToString());
                 // The sales account id is set again here from the same combo box as at line 63, so
                 // both lines give the same value.
-                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((WeldanoItem)cmbSales.SelectedItem).Value.ToString());
+                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((AmisysItem)cmbSales.SelectedItem).Value.ToString());
                 // The tax accounts are set only when the combo box text is not empty, so a blank
                 // tax box keeps the earlier id.
                 if (cmbTax1.Text != null && cmbTax1.Text.ToString() != "")
                 {
-                    ObjInvoice.Tax1AccId__IM_Tax1AccId = int.Parse(((WeldanoItem)cmbTax1.SelectedItem).Value.ToString());
+                    ObjInvoice.Tax1AccId__IM_Tax1AccId = int.Parse(((AmisysItem)cmbTax1.SelectedItem).Value.ToString());
 
                 }
                 if (cmbTax2.Text != null && cmbTax2.Text.ToString() != "")
                 {
-                    ObjInvoice.Tax2AccId__IM_Tax2AccId = int.Parse(((WeldanoItem)cmbTax2.SelectedItem).Value.ToString());
+                    ObjInvoice.Tax2AccId__IM_Tax2AccId = int.Parse(((AmisysItem)cmbTax2.SelectedItem).Value.ToString());
                 }
                 // The net amount is taken from ReceivedAmount before SetChargesAndTotal runs, so
                 // it holds the value from before the totals are worked out again.
@@ -524,12 +524,12 @@ namespace ABM_6.Forms.Invoice
                 objList = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.RateListAcc.ToString(), "", "", "");
                 // A placeholder entry with value 0 always comes first and is selected at line 479,
                 // so the rate list starts with no account chosen.
-                cmbratelist.Items.Add(new WeldanoItem("------", 0));
+                cmbratelist.Items.Add(new AmisysItem("------", 0));
                 if (objList.Count > 0)
                 {
                     for (int i = 0; i < objList.Count; i++)
                     {
-                        cmbratelist.Items.Add(new WeldanoItem(objList[i].Name__AM_AccName.ToString(), objList[i].Id__AM_AccId));
+                        cmbratelist.Items.Add(new AmisysItem(objList[i].Name__AM_AccName.ToString(), objList[i].Id__AM_AccId));
                     }
                 }
                 cmbratelist.Text = cmbratelist.Items[0].ToString();

@@ -27,11 +27,11 @@ namespace ABM_6.Forms.Invoice
                 alstItem.H_Height = 300;
 
                 Item objItem = new Item();
-                Weldano.WeldanoItem weldaNoItem = (Weldano.WeldanoItem)cmbGroup.SelectedItem;
+                Weldano.AmisysItem weldaNoItem = (Weldano.AmisysItem)cmbGroup.SelectedItem;
                 objItem.GroupNo = Convert.ToInt32(weldaNoItem.Value);
                 List<Item> lstItems = new List<Item>();
                 lstItems = Program.ObjItemDL.comboItem(objItem.GroupNo, "I");
-                List<WeldanoItem> lstWeldaNoItem = new List<WeldanoItem>();
+                List<AmisysItem> lstWeldaNoItem = new List<AmisysItem>();
                 // With no items, the list is cleared and focus goes back to the group combo so
                 // another group can be picked.
                 if (lstItems.Count == 0)
@@ -45,7 +45,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     // Item ids are narrowed to int with Convert.ToInt32, which throws for ids
                     // above Int32.MaxValue.
-                    lstWeldaNoItem.Add(new WeldanoItem(lstItems[i].Name, Convert.ToInt32(lstItems[i].Id)));
+                    lstWeldaNoItem.Add(new AmisysItem(lstItems[i].Name, Convert.ToInt32(lstItems[i].Id)));
                 }
                 alstItem.Items = lstWeldaNoItem;
             }
@@ -154,7 +154,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                int AccId = int.Parse(((Weldano.WeldanoItem)cmbSales.SelectedItem).Value.ToString());
+                int AccId = int.Parse(((Weldano.AmisysItem)cmbSales.SelectedItem).Value.ToString());
                 AccountDetail oAccDetail = new AccountDetail();
                 oAccDetail = Program.ObjInvoiceDL.Read(AccId);
                 // ContactPerson1 of the chosen sales account is used as the invoice prefix.
@@ -184,7 +184,7 @@ namespace ABM_6.Forms.Invoice
                 ABM_6.MDI.frmList frmL = new ABM_6.MDI.frmList();
 
                 // Added 16-02-16 to get value of list of keyword
-                Weldano.WeldanoItem _WeldanoItem;
+                Weldano.AmisysItem _WeldanoItem;
                 frmL.strKeyCode = "DeliveryAt";
                 frmL.intKeyNo = 11;
 
@@ -199,10 +199,10 @@ namespace ABM_6.Forms.Invoice
                 // Keyword group 11 holds the delivery places.
                 _KeywordList = Program.ObjKeywordDL.FillList(11);
 
-                List<WeldanoItem> _lstitems = new List<WeldanoItem>();
+                List<AmisysItem> _lstitems = new List<AmisysItem>();
                 for (int i = 0; i < _KeywordList.Count; i++)
                 {
-                    _lstitems.Add(new Weldano.WeldanoItem(_KeywordList[i].KeyValue, _KeywordList[i].GrpNo));
+                    _lstitems.Add(new Weldano.AmisysItem(_KeywordList[i].KeyValue, _KeywordList[i].GrpNo));
                 }
 
                 frmL.Myitems = _lstitems;
@@ -266,7 +266,7 @@ namespace ABM_6.Forms.Invoice
                 if (IsKeyword == "T")
                 {
                     ABM_6.MDI.frmList frmL = new ABM_6.MDI.frmList();
-                    Weldano.WeldanoItem _WeldanoItem;
+                    Weldano.AmisysItem _WeldanoItem;
                     frmL.strKeyCode = "Remarks";
                     // intKeyNo is 15, but the list is filled from keyword group 16.
                     frmL.intKeyNo = 15;
@@ -277,10 +277,10 @@ namespace ABM_6.Forms.Invoice
                     List<ABM6_Item.Keyword> _KeywordList = new List<ABM6_Item.Keyword>();
                     _KeywordList = Program.ObjKeywordDL.FillList(16);
 
-                    List<WeldanoItem> _lstitems = new List<WeldanoItem>();
+                    List<AmisysItem> _lstitems = new List<AmisysItem>();
                     for (int i = 0; i < _KeywordList.Count; i++)
                     {
-                        _lstitems.Add(new Weldano.WeldanoItem(_KeywordList[i].KeyValue, _KeywordList[i].GrpNo));
+                        _lstitems.Add(new Weldano.AmisysItem(_KeywordList[i].KeyValue, _KeywordList[i].GrpNo));
                     }
 
                     frmL.Myitems = _lstitems;
@@ -429,7 +429,7 @@ namespace ABM_6.Forms.Invoice
 
             try
             {
-                int TaxTypeId = int.Parse(((Weldano.WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
+                int TaxTypeId = int.Parse(((Weldano.AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
                 InvoiceType oInvType = new InvoiceType(Program.MyCmp2);
                 List<ABM6_Account.Defination.InvoiceType> oInvTypeList = new List<InvoiceType>();
 
@@ -441,7 +441,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     for (int i = 0; i < oInvTypeList.Count; i++)
                     {
-                        cmbInvType.Items.Add(new Weldano.WeldanoItem(oInvTypeList[i].InvType.ToString(), oInvTypeList[i].Id));
+                        cmbInvType.Items.Add(new Weldano.AmisysItem(oInvTypeList[i].InvType.ToString(), oInvTypeList[i].Id));
                     }
                     if (cmbInvType.Items.Count > 0)
                     {
@@ -481,8 +481,8 @@ namespace ABM_6.Forms.Invoice
             {
                 // Both combos must already hold a selection. A null SelectedItem throws here, and
                 // the catch shows it.
-                int TaxtTypeID = int.Parse(((Weldano.WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
-                int InvTypeId = int.Parse(((Weldano.WeldanoItem)cmbInvType.SelectedItem).Value.ToString());
+                int TaxtTypeID = int.Parse(((Weldano.AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
+                int InvTypeId = int.Parse(((Weldano.AmisysItem)cmbInvType.SelectedItem).Value.ToString());
                 fill_comboSales(TaxtTypeID, InvTypeId);
             }
             catch (Exception ex)
@@ -498,7 +498,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                int AccId = int.Parse(((Weldano.WeldanoItem)cmbSales.SelectedItem).Value.ToString());
+                int AccId = int.Parse(((Weldano.AmisysItem)cmbSales.SelectedItem).Value.ToString());
                 AccountDetail oAccDetail = new AccountDetail();
                 oAccDetail = Program.ObjInvoiceDL.Read(AccId);
                 txtPrefix.Text = oAccDetail.ContactPerson1;
@@ -509,9 +509,9 @@ namespace ABM_6.Forms.Invoice
 
                 // Value2 of the chosen sales account is passed on as the tax type id, and Value3
                 // as the tax percentage. Together they choose which tax accounts fill cmbTax1.
-                int TaxTypeId = int.Parse(((Weldano.WeldanoItem)cmbSales.SelectedItem).Value2.ToString());
+                int TaxTypeId = int.Parse(((Weldano.AmisysItem)cmbSales.SelectedItem).Value2.ToString());
 
-                double Per = ((Weldano.WeldanoItem)cmbSales.SelectedItem).Value3;
+                double Per = ((Weldano.AmisysItem)cmbSales.SelectedItem).Value3;
 
                 string VatType;
                 // The selected tax type's text is compared exactly, so only "VAT" maps to "O" and
@@ -556,7 +556,7 @@ namespace ABM_6.Forms.Invoice
                 // read from the database.
                 if (cmbtaxtype.Text == "TaxFree")
                 {
-                    cmbTax1.Items.Add(new Weldano.WeldanoItem("---", 0));
+                    cmbTax1.Items.Add(new Weldano.AmisysItem("---", 0));
                 }
                 else
                 {
@@ -571,7 +571,7 @@ namespace ABM_6.Forms.Invoice
                                 intter = i;
                             }
 
-                            cmbTax1.Items.Add(new Weldano.WeldanoItem(_Acc[i].Name.ToString(), _Acc[i].Id, "0", _Acc[i].AccDetails.TaxPer));
+                            cmbTax1.Items.Add(new Weldano.AmisysItem(_Acc[i].Name.ToString(), _Acc[i].Id, "0", _Acc[i].AccDetails.TaxPer));
 
 
                         }
@@ -617,14 +617,14 @@ namespace ABM_6.Forms.Invoice
                             {
                                 intter = i;
                             }
-                            cmbTax2.Items.Add(new Weldano.WeldanoItem(_Acc[i].Name.ToString(), _Acc[i].Id, "", _Acc[i].AccDetails.TaxPer));
+                            cmbTax2.Items.Add(new Weldano.AmisysItem(_Acc[i].Name.ToString(), _Acc[i].Id, "", _Acc[i].AccDetails.TaxPer));
 
                         }
                     }
                 }
                 else
                 {
-                    cmbTax2.Items.Add(new Weldano.WeldanoItem("---", 0));
+                    cmbTax2.Items.Add(new Weldano.AmisysItem("---", 0));
                 }
                 if (cmbTax2.Items.Count > 0)
                 {
@@ -644,7 +644,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                int TaxTypeId = int.Parse(((Weldano.WeldanoItem)cmbTax1.SelectedItem).Value.ToString());
+                int TaxTypeId = int.Parse(((Weldano.AmisysItem)cmbTax1.SelectedItem).Value.ToString());
                 // VatType is always "O" here, whatever tax type is chosen.
                 string VatType = "O";
                 Fill_CmbTax2(TaxTypeId, VatType);
@@ -653,8 +653,8 @@ namespace ABM_6.Forms.Invoice
                     // Row Rows.Count - 14 is the grid row that shows the first tax account; column
                     // 3 takes its name and column 34 its rate (Value2). Adding or removing fixed
                     // footer rows shifts this offset.
-                    dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ((Weldano.WeldanoItem)cmbTax1.SelectedItem).Text.ToString();
-                    dataGridView1[34, dataGridView1.Rows.Count - 14].Value = ((Weldano.WeldanoItem)cmbTax1.SelectedItem).Value2.ToString();
+                    dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ((Weldano.AmisysItem)cmbTax1.SelectedItem).Text.ToString();
+                    dataGridView1[34, dataGridView1.Rows.Count - 14].Value = ((Weldano.AmisysItem)cmbTax1.SelectedItem).Value2.ToString();
                 }               
             }
             catch (Exception ex)
@@ -731,13 +731,13 @@ namespace ABM_6.Forms.Invoice
                 alstBags.H_Height = 400;
 
                 Item objItem = new Item();
-                Weldano.WeldanoItem weldaNoItem = (Weldano.WeldanoItem)cmbGroup.SelectedItem;
+                Weldano.AmisysItem weldaNoItem = (Weldano.AmisysItem)cmbGroup.SelectedItem;
                 objItem.GroupNo = Convert.ToInt32(weldaNoItem.Value);
                 List<Item> lstItems = new List<Item>();
                 // The bag list always comes from BagGroup. The group read from cmbGroup just above
                 // is never used, but a null selection there still throws.
                 lstItems = Program.ObjItemDL.comboItem(long.Parse(Program.oGlobal.BagGroup.ToString()), "I");
-                List<WeldanoItem> lstWeldaNoItem = new List<WeldanoItem>();
+                List<AmisysItem> lstWeldaNoItem = new List<AmisysItem>();
                 if (lstItems.Count == 0)
                 {
                     MessageBox.Show("Sorry No Item Present...", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -747,7 +747,7 @@ namespace ABM_6.Forms.Invoice
                 }
                 for (int i = 0; i < lstItems.Count; i++)
                 {
-                    lstWeldaNoItem.Add(new WeldanoItem(lstItems[i].Name, Convert.ToInt32(lstItems[i].Id)));
+                    lstWeldaNoItem.Add(new AmisysItem(lstItems[i].Name, Convert.ToInt32(lstItems[i].Id)));
                 }
                 alstBags.Items = lstWeldaNoItem;
             }
@@ -796,8 +796,8 @@ namespace ABM_6.Forms.Invoice
                     // Row Rows.Count - 13 is the row just below the first tax row and holds the
                     // second tax account. It must stay one row under the row written by cmbTax1,
                     // or the two taxes overwrite each other.
-                    dataGridView1[3, dataGridView1.Rows.Count - 13].Value = ((Weldano.WeldanoItem)cmbTax2.SelectedItem).Text.ToString();
-                    dataGridView1[34, dataGridView1.Rows.Count - 13].Value = ((Weldano.WeldanoItem)cmbTax2.SelectedItem).Value2.ToString();
+                    dataGridView1[3, dataGridView1.Rows.Count - 13].Value = ((Weldano.AmisysItem)cmbTax2.SelectedItem).Text.ToString();
+                    dataGridView1[34, dataGridView1.Rows.Count - 13].Value = ((Weldano.AmisysItem)cmbTax2.SelectedItem).Value2.ToString();
                 }
             }
             catch (Exception ex)

@@ -276,22 +276,22 @@ namespace ABM_6.Forms.Invoice
 
 
                 ABM_6.Reports.Master.rptViewer Rpt1 = new ABM_6.Reports.Master.rptViewer();
-                List<WeldanoItem> lst4 = new List<WeldanoItem>();
+                List<AmisysItem> lst4 = new List<AmisysItem>();
                 if (strIds1.Length > 0)
                 {
                     Rpt1 = new ABM_6.Reports.Master.rptViewer();
                     Rpt1.ReportName = strN;
                     Rpt1.ReportPath = Program.oGlobal.RptPath;
-                    lst4 = new List<WeldanoItem>();
-                    lst4.Add(new WeldanoItem("HeaderVisible", 0, strHV, 0));
-                    lst4.Add(new WeldanoItem("strIds1", 0, strIds1, 0));
-                    lst4.Add(new WeldanoItem("strType", 0, "IO", 0));
-                    lst4.Add(new WeldanoItem("Header", 0, strH, 0));
+                    lst4 = new List<AmisysItem>();
+                    lst4.Add(new AmisysItem("HeaderVisible", 0, strHV, 0));
+                    lst4.Add(new AmisysItem("strIds1", 0, strIds1, 0));
+                    lst4.Add(new AmisysItem("strType", 0, "IO", 0));
+                    lst4.Add(new AmisysItem("Header", 0, strH, 0));
                     string str = "";
                     // The bank and cash group numbers are joined as "bank,cash" and resolved to
                     // account ids, which the report takes as BankAccIds.
                     str = Program.ObjAccountDL.GetIds(Program.oGlobal.GrpBank.ToString()+","+Program.oGlobal.GrpCash.ToString());
-                    lst4.Add(new WeldanoItem("BankAccIds", 0, str, 0));
+                    lst4.Add(new AmisysItem("BankAccIds", 0, str, 0));
                     Rpt1.ParameterList = lst4;
                     Rpt1.Show();
                 }
@@ -975,7 +975,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                WeldanoItem SelItem = new WeldanoItem();
+                AmisysItem SelItem = new AmisysItem();
                 frmList KeyFrmlist = new frmList();
                 KeyFrmlist.strKeyCode = "City";
                 KeyFrmlist.Text = "City";
@@ -985,10 +985,10 @@ namespace ABM_6.Forms.Invoice
 
                 List<ABM6_Item.Keyword> lstKeyword = new List<ABM6_Item.Keyword>();
                 lstKeyword = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> lst = new List<WeldanoItem>();
+                List<AmisysItem> lst = new List<AmisysItem>();
                 for (int i = 0; i < lstKeyword.Count; i++)
                 {
-                    lst.Add(new WeldanoItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
+                    lst.Add(new AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
                 }
                 KeyFrmlist.Myitems = lst;
                 KeyFrmlist.X_Axis = gbWork.Location.X + 710;

@@ -236,7 +236,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 String Str = txtTransport.Text.ToString();
-                Weldano.WeldanoItem OItem;
+                Weldano.AmisysItem OItem;
                 MDI.frmList Lst = new MDI.frmList();
                 Lst.strKeyCode = "Transport";
                 Lst.Text = "Transport";
@@ -258,10 +258,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<ABM6_Item.Keyword> ImyList = new List<ABM6_Item.Keyword>();
                 ImyList = Program.ObjKeywordDL.FillList(12);
-                List<Weldano.WeldanoItem> myItems = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> myItems = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < ImyList.Count; i++)
                 {
-                    myItems.Add(new Weldano.WeldanoItem(ImyList[i].KeyValue__Z_KeyValue, ImyList[i].GrpNo__Z_GrpNo));
+                    myItems.Add(new Weldano.AmisysItem(ImyList[i].KeyValue__Z_KeyValue, ImyList[i].GrpNo__Z_GrpNo));
                 }
                 Lst.Myitems = myItems;
                 Lst.X_Axis = gbWork.Location.X + 145;
@@ -287,7 +287,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                Weldano.WeldanoItem OItem;
+                Weldano.AmisysItem OItem;
                 MDI.frmList Lst = new MDI.frmList();
                 Lst.strKeyCode = "DeliveryAt";
                 Lst.intKeyNo = 11;
@@ -298,10 +298,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<ABM6_Item.Keyword> ImyList = new List<ABM6_Item.Keyword>();
                 ImyList = Program.ObjKeywordDL.FillList(11);
-                List<Weldano.WeldanoItem> myItems = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> myItems = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < ImyList.Count; i++)
                 {
-                    myItems.Add(new Weldano.WeldanoItem(ImyList[i].KeyValue__Z_KeyValue, ImyList[i].GrpNo__Z_GrpNo));
+                    myItems.Add(new Weldano.AmisysItem(ImyList[i].KeyValue__Z_KeyValue, ImyList[i].GrpNo__Z_GrpNo));
                 }
                 Lst.Myitems = myItems;
                 Lst.X_Axis = gbWork.Location.X + 375;
@@ -398,7 +398,7 @@ namespace ABM_6.Forms.Invoice
                 else
                 {
                     cmbOANo.Items.Clear();
-                    cmbOANo.Items.Add(new Weldano.WeldanoItem("----", 0));
+                    cmbOANo.Items.Add(new Weldano.AmisysItem("----", 0));
                     txtchallanno.Text = "";
                     txtorderno.Text = "";
                     dataGridView1.Rows.Clear();
@@ -434,7 +434,7 @@ namespace ABM_6.Forms.Invoice
                 // CompanyIni, so IniPath must be set before this runs.
                 InvoiceList = Program.ObjInvoiceDL.ReadOANoforLornelio(Convert.ToInt64(alstCustomer.SelId), EDITOrderId, strPrefix_Order);
                 cmbOANo.Items.Clear();
-                cmbOANo.Items.Add(new Weldano.WeldanoItem("----", 0));
+                cmbOANo.Items.Add(new Weldano.AmisysItem("----", 0));
                 for (int i = 0; i < InvoiceList.Count;i++ )
                 {
 
@@ -442,12 +442,12 @@ namespace ABM_6.Forms.Invoice
                     // number. For example, 12 with suffix A shows "12-A".
                     if (InvoiceList[i].Suffix__IM_Suffix != null && InvoiceList[i].Suffix__IM_Suffix.ToString () != "")
                     {
-                        cmbOANo.Items.Add(new Weldano.WeldanoItem(InvoiceList[i].InvoiceNumber__IM_InvoiceNo.ToString() +"-"+ InvoiceList[i].Suffix__IM_Suffix, InvoiceList[i].Id__IM_Id, InvoiceList[i].OrderNo__IM_OrderNo, 0, InvoiceList[i].OrderDate__IM_OrderDate.ToShortDateString (), 0));
+                        cmbOANo.Items.Add(new Weldano.AmisysItem(InvoiceList[i].InvoiceNumber__IM_InvoiceNo.ToString() +"-"+ InvoiceList[i].Suffix__IM_Suffix, InvoiceList[i].Id__IM_Id, InvoiceList[i].OrderNo__IM_OrderNo, 0, InvoiceList[i].OrderDate__IM_OrderDate.ToShortDateString (), 0));
 
                     }
                     else
                     {
-                        cmbOANo.Items.Add(new Weldano.WeldanoItem(InvoiceList[i].InvoiceNumber__IM_InvoiceNo.ToString() ?? "", InvoiceList[i].Id__IM_Id, InvoiceList[i].OrderNo__IM_OrderNo, 0, InvoiceList[i].OrderDate__IM_OrderDate.ToShortDateString(), 0));
+                        cmbOANo.Items.Add(new Weldano.AmisysItem(InvoiceList[i].InvoiceNumber__IM_InvoiceNo.ToString() ?? "", InvoiceList[i].Id__IM_Id, InvoiceList[i].OrderNo__IM_OrderNo, 0, InvoiceList[i].OrderDate__IM_OrderDate.ToShortDateString(), 0));
 
                     }
                 }               
@@ -489,12 +489,12 @@ namespace ABM_6.Forms.Invoice
                 List<ABM6_Item.ItemGroup> ItemGroupList = new List<ABM6_Item.ItemGroup>();
                 ItemGroupList = Program.ObjItemDL.ComboItemGroup();
                 cmbGroup.Items.Clear();
-                cmbGroup.Items.Add(new Weldano.WeldanoItem("---All---", 0));
+                cmbGroup.Items.Add(new Weldano.AmisysItem("---All---", 0));
                 if (ItemGroupList.Count > 0)
                 {
                     for (int i = 0; i < ItemGroupList.Count; i++)
                     {
-                        cmbGroup.Items.Add(new Weldano.WeldanoItem(ItemGroupList[i].Name__IM_ItemName.ToString(), ItemGroupList[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new Weldano.AmisysItem(ItemGroupList[i].Name__IM_ItemName.ToString(), ItemGroupList[i].Id__IM_ItemId));
                         // Preselects the default item group. Items[i + 1] is used because index 0
                         // holds "---All---".
                         if (ItemGroupList[i].Id__IM_ItemId == Program.oGlobal.ItemGroup)
@@ -524,7 +524,7 @@ namespace ABM_6.Forms.Invoice
                 alstItem.Y_Axis = gbWork.Location.Y + 690;
                 // Assumes cmbGroup has a selection, which Fill_ComboItemGrp sets up when groups
                 // exist.
-                alstItem.GrpNo = ((Weldano.WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((Weldano.AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 alstItem.SearchFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
             }
@@ -596,7 +596,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     // Sales on the goods-return account are refused. Assumes a selected item
                     // whenever the list is non-empty.
-                    if (int.Parse(((Weldano.WeldanoItem)cmbSales.SelectedItem).Value.ToString()) == Program.oGlobal.GoodsReturnAcc)
+                    if (int.Parse(((Weldano.AmisysItem)cmbSales.SelectedItem).Value.ToString()) == Program.oGlobal.GoodsReturnAcc)
                     {
                         MessageBox.Show("Please Select Another Account", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         cmbSales.Focus();
@@ -643,11 +643,11 @@ namespace ABM_6.Forms.Invoice
                 }
 
                 long OANoId = 0;
-                    // Casts the selected entry straight to WeldanoItem, so cmbOANo must have a
+                    // Casts the selected entry straight to AmisysItem, so cmbOANo must have a
                     // selection; FillOAnO always adds the "----" placeholder with value 0 as the
                     // first item. OANoId is passed to the New save only. Edit passes EDITOrderId
                     // instead.
-                    OANoId = ((Weldano.WeldanoItem)cmbOANo.SelectedItem).Value;                
+                    OANoId = ((Weldano.AmisysItem)cmbOANo.SelectedItem).Value;                
 
                     // SetDataObject fills ObjInvoice from the screen and returns true when a line
                     // has zero pieces. InvoiceItemDetail and BillAmt__IM_BillAmt, tested next, are

@@ -182,9 +182,9 @@ namespace ABM_6.Forms.Invoice
                 }
 
                
-                // Assumes every entry in cmbOANo is a WeldanoItem; any other item type makes the
+                // Assumes every entry in cmbOANo is a AmisysItem; any other item type makes the
                 // cast throw.
-                SelectedOrderId = ((WeldanoItem)cmbOANo.SelectedItem).Value;
+                SelectedOrderId = ((AmisysItem)cmbOANo.SelectedItem).Value;
 
                 
                 String str = "";

@@ -49,8 +49,8 @@ namespace ABM_6.Forms.Invoice
                             // none matches, the combo box keeps its current text.
                             for (int i = 0; i < cmbOANo.Items.Count; i++)
                             {
-                                WeldanoItem ItemDetails = new WeldanoItem();
-                                ItemDetails = (WeldanoItem)cmbOANo.Items[i];
+                                AmisysItem ItemDetails = new AmisysItem();
+                                ItemDetails = (AmisysItem)cmbOANo.Items[i];
                                 if (oChallan.OrderId__IM_OrderId == ItemDetails.Value)
                                 {
                                     cmbOANo.Text = cmbOANo.Items[i].ToString();
@@ -174,7 +174,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     // Writes the selected tax rate into column 34 of the row that is twelve rows
                     // above the end of the grid, so the grid has to have at least twelve rows.
-                    dataGridView1[34, dataGridView1.Rows.Count - 12].Value = ((WeldanoItem)cmbTax3.SelectedItem).Value2.ToString();
+                    dataGridView1[34, dataGridView1.Rows.Count - 12].Value = ((AmisysItem)cmbTax3.SelectedItem).Value2.ToString();
                 }
             }
             catch (Exception ex)
@@ -193,7 +193,7 @@ namespace ABM_6.Forms.Invoice
         /// </summary>
         public void Get_InvNo()
         {
-            string Prefix = ((WeldanoItem)cmbSales.SelectedItem).Text2.ToString();
+            string Prefix = ((AmisysItem)cmbSales.SelectedItem).Text2.ToString();
             txtPrefix.Text = Prefix;
             string Am = txtPrefix.Text;
             txtInvNo.Text = Convert.ToString(Program.ObjInvoiceDL.GetInvNoTypeWise(Am));
@@ -244,7 +244,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                WeldanoItem selKeyword;
+                AmisysItem selKeyword;
                 ABM_6.MDI.frmList F = new ABM_6.MDI.frmList();
                 F.strKeyCode = "Design No";
                 F.intKeyNo = 15;
@@ -257,10 +257,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<ABM6_Item.Keyword> LItem = new List<Keyword>();
                 LItem = Program.ObjKeywordDL.FillList(15);
-                List<WeldanoItem> LGroup = new List<WeldanoItem>();
+                List<AmisysItem> LGroup = new List<AmisysItem>();
                 for (int i = 0; i < LItem.Count; i++)
                 {
-                    LGroup.Add(new WeldanoItem(LItem[i].KeyValue__Z_KeyValue, LItem[i].GrpNo__Z_GrpNo));
+                    LGroup.Add(new AmisysItem(LItem[i].KeyValue__Z_KeyValue, LItem[i].GrpNo__Z_GrpNo));
                 }
                 F.Myitems = LGroup;
                 F.X_Axis = gbWork.Location.X + 275;
@@ -325,12 +325,12 @@ namespace ABM_6.Forms.Invoice
                     rptPrint.ReportPath = Program.oGlobal.RptPath;
                     string MaxCounter1 = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceListZALDANO", "MaxCounter1", "20");
                     
-                    List<WeldanoItem> ParaList = new List<WeldanoItem>();
-                    ParaList.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisibleFlag, 0));
-                    ParaList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    ParaList.Add(new WeldanoItem("DMFactor", 0, MaxCounter1, 0));
-                    ParaList.Add(new WeldanoItem("strIds1", 0, strIds1, 0));
-                    ParaList.Add(new WeldanoItem("strIds2", 0, strIds2, 0));
+                    List<AmisysItem> ParaList = new List<AmisysItem>();
+                    ParaList.Add(new AmisysItem("HeaderVisible", 0, HeaderVisibleFlag, 0));
+                    ParaList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    ParaList.Add(new AmisysItem("DMFactor", 0, MaxCounter1, 0));
+                    ParaList.Add(new AmisysItem("strIds1", 0, strIds1, 0));
+                    ParaList.Add(new AmisysItem("strIds2", 0, strIds2, 0));
                     rptPrint.ParameterList = ParaList;
                     rptPrint.Show();
                 }
@@ -339,12 +339,12 @@ namespace ABM_6.Forms.Invoice
                     rptPrint.ReportPath = Program.oGlobal.RptPath;
                     string MaxCounter1 = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceListZALDANO", "MaxCounter1", "20");
 
-                    List<WeldanoItem> ParaList = new List<WeldanoItem>();
-                    ParaList.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisibleFlag, 0));
-                    ParaList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    ParaList.Add(new WeldanoItem("DMFactor", 0, MaxCounter1, 0));
-                    ParaList.Add(new WeldanoItem("strIds1", 0, strIds1, 0));
-                    ParaList.Add(new WeldanoItem("strIds2", 0, strIds2, 0));
+                    List<AmisysItem> ParaList = new List<AmisysItem>();
+                    ParaList.Add(new AmisysItem("HeaderVisible", 0, HeaderVisibleFlag, 0));
+                    ParaList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    ParaList.Add(new AmisysItem("DMFactor", 0, MaxCounter1, 0));
+                    ParaList.Add(new AmisysItem("strIds1", 0, strIds1, 0));
+                    ParaList.Add(new AmisysItem("strIds2", 0, strIds2, 0));
                     rptPrint.ParameterList = ParaList;
                     rptPrint.Show();
 
@@ -354,12 +354,12 @@ namespace ABM_6.Forms.Invoice
                     rptPrint.ReportPath = Program.oGlobal.RptPath;
                     MaxCounter1 = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceListZALDANO", "MaxCounter1", "20");
 
-                    ParaList = new List<WeldanoItem>();
-                    ParaList.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisibleFlag, 0));
-                    ParaList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    ParaList.Add(new WeldanoItem("DMFactor", 0, MaxCounter1, 0));
-                    ParaList.Add(new WeldanoItem("strIds1", 0, strIds1, 0));
-                    ParaList.Add(new WeldanoItem("strIds2", 0, strIds2, 0));                   
+                    ParaList = new List<AmisysItem>();
+                    ParaList.Add(new AmisysItem("HeaderVisible", 0, HeaderVisibleFlag, 0));
+                    ParaList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    ParaList.Add(new AmisysItem("DMFactor", 0, MaxCounter1, 0));
+                    ParaList.Add(new AmisysItem("strIds1", 0, strIds1, 0));
+                    ParaList.Add(new AmisysItem("strIds2", 0, strIds2, 0));                   
                     rptPrint.ParameterList = ParaList;
                     rptPrint.Show();
                 }

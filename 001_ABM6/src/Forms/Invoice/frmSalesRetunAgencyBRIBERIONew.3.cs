@@ -490,12 +490,12 @@ namespace ABM_6.Forms.Invoice
                 // The items are rebuilt from the keyword list on every call, so the pick list
                 // reflects the keywords at that moment and never keeps stale entries.
                 Trasports = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> Items = new List<WeldanoItem>();
+                List<AmisysItem> Items = new List<AmisysItem>();
 
                 for (int i = 0; i < Trasports.Count; i++)
                 {
                     // Each keyword becomes one item with KeyValue as its text and Id as its value.
-                    Items.Add(new WeldanoItem(Trasports[i].KeyValue__Z_KeyValue, Trasports[i].Id__Z_Id));
+                    Items.Add(new AmisysItem(Trasports[i].KeyValue__Z_KeyValue, Trasports[i].Id__Z_Id));
                 }
                 // Replaces the whole item list rather than appending to it.
                 alstTrasport.Items = Items;

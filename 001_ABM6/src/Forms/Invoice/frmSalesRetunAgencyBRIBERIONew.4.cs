@@ -48,7 +48,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     for (int i = 0; i < ObjList1.Count; i++)
                     {
-                        cmbUnit.Items.Add(new Weldano.WeldanoItem(ObjList1[i].Unit__UM_Unit.ToString(), ObjList1[i].UnitID__UM_Id));
+                        cmbUnit.Items.Add(new Weldano.AmisysItem(ObjList1[i].Unit__UM_Unit.ToString(), ObjList1[i].UnitID__UM_Id));
                     }
                     // Preselects the second unit in list order, so at least two units must be
                     // loaded. With only one, the index is out of range and the catch below reports
@@ -75,7 +75,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     for (int i = 0; i < ObjList1.Count; i++)
                     {
-                        cmbGroup.Items.Add(new Weldano.WeldanoItem(ObjList1[i].Name__IM_ItemName.ToString(), ObjList1[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new Weldano.AmisysItem(ObjList1[i].Name__IM_ItemName.ToString(), ObjList1[i].Id__IM_ItemId));
                         // Preselects the entry whose id matches the global default group.
                         if (ObjList1[i].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
@@ -107,7 +107,7 @@ namespace ABM_6.Forms.Invoice
                 alstItem.objCmp = Program.MyCmp2;
                 // A group must be selected, since a null SelectedItem makes the cast throw and the
                 // catch reports it.
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 // A missing ItemFilter key reads as "false".
                 alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
             }

@@ -301,8 +301,8 @@ namespace ABM_6.Forms.Invoice
                         // match, cmbUnit keeps its earlier text.
                         for (int i = 0; i < cmbUnit.Items.Count; i++)
                         {
-                            WeldanoItem obi = new WeldanoItem();
-                            obi = (WeldanoItem)cmbUnit.Items[i];
+                            AmisysItem obi = new AmisysItem();
+                            obi = (AmisysItem)cmbUnit.Items[i];
                             if (obi.Value == UnitNo)
                             {
                                 cmbUnit.Text = obi.Text;
@@ -366,8 +366,8 @@ namespace ABM_6.Forms.Invoice
                         // text unchanged.
                         for (int i = 0; i < cmbUnit.Items.Count; i++)
                         {
-                            WeldanoItem obi = new WeldanoItem();
-                            obi = (WeldanoItem)cmbUnit.Items[i];
+                            AmisysItem obi = new AmisysItem();
+                            obi = (AmisysItem)cmbUnit.Items[i];
                             if (obi.Value == UnitNo)
                             {
                                 cmbUnit.Text = obi.Text;

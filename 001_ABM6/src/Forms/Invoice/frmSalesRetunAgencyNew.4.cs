@@ -548,12 +548,12 @@ namespace ABM_6.Forms.Invoice
                 // Loads the keyword list for category 12L. The empty list created above is
                 // replaced by this result.
                 All_List = Program.ObjKeywordDL.FillList(12L);
-                List<WeldanoItem> All_Items = new List<WeldanoItem>();
+                List<AmisysItem> All_Items = new List<AmisysItem>();
 
                 for (int i = 0; i < All_List.Count; i++)
                 {
                     // Each keyword's KeyValue and Id are passed to the item in that order.
-                    All_Items.Add(new WeldanoItem(All_List[i].KeyValue__Z_KeyValue, All_List[i].Id__Z_Id));
+                    All_Items.Add(new AmisysItem(All_List[i].KeyValue__Z_KeyValue, All_List[i].Id__Z_Id));
 
                 }
 

@@ -449,9 +449,9 @@ namespace ABM_6.Forms.Invoice
                 ObjKeyword.GrpNo__Z_GrpNo = 12;
                 ObjKeyword.KeyWord__Z_KeyWord = "Transport";
                 ObjKeyword.Flag__Z_Flag = "I";
-                WeldanoItem ObjItem;
+                AmisysItem ObjItem;
 
-                ObjItem = (WeldanoItem)cmbTransport.SelectedItem;
+                ObjItem = (AmisysItem)cmbTransport.SelectedItem;
                 ObjKeyword.KeyValue__Z_KeyValue = cmbTransport.Text.ToString();
                 ObjKeyword.SaveFlag = "New";
                 ObjKeyword.WhereCondition = "";
@@ -571,11 +571,11 @@ namespace ABM_6.Forms.Invoice
                 List<ABM6_Item.Keyword> lstKeywords = new List<ABM6_Item.Keyword>();
                 lstKeywords = Program.ObjKeywordDL.FillList(12);
 
-                List<WeldanoItem> lst_AItem = new List<WeldanoItem>();
+                List<AmisysItem> lst_AItem = new List<AmisysItem>();
                 cmbTransport.Items.Clear();
                 for (int i = 0; i < lstKeywords.Count; i++)
                 {
-                    cmbTransport.Items.Add(new WeldanoItem(lstKeywords[i].KeyValue__Z_KeyValue, lstKeywords[i].Id__Z_Id));
+                    cmbTransport.Items.Add(new AmisysItem(lstKeywords[i].KeyValue__Z_KeyValue, lstKeywords[i].Id__Z_Id));
                 }
                 if (cmbTransport.Items.Count > 0) { }
             }
@@ -625,7 +625,7 @@ namespace ABM_6.Forms.Invoice
             {
 
 
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 ABM_6.MDI.frmList objList = new MDI.frmList();
                 objList.strKeyCode = "Transport";
                 objList.Text = "Transport";
@@ -633,11 +633,11 @@ namespace ABM_6.Forms.Invoice
                 List<ABM6_Item.Keyword> lstKeyword = new List<ABM6_Item.Keyword>();
 
                 lstKeyword = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> lstTagItems = new List<WeldanoItem>();
+                List<AmisysItem> lstTagItems = new List<AmisysItem>();
                 for (int i = 0; i < lstKeyword.Count; i++)
                 {
                     // The tag passed here is GrpNo, not the keyword Id, so every item carries 12.
-                    lstTagItems.Add(new WeldanoItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
+                    lstTagItems.Add(new AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
                 }
                 objList.Myitems = lstTagItems;
                 objList.X_Axis = txtTransport.Location.X + 20;

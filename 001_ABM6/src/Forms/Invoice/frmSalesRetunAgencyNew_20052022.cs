@@ -57,7 +57,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string strfrom = txtTransport.Text.ToString();
-                WeldanoItem item;
+                AmisysItem item;
                 MDI.frmList searchBox = new MDI.frmList();
                 searchBox.strKeyCode = "Transport";
                 searchBox.Text = "Transport";
@@ -70,10 +70,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<Keyword> kk = new List<Keyword>();
                 kk = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> my = new List<WeldanoItem>();
+                List<AmisysItem> my = new List<AmisysItem>();
                 for (int i = 0; i < kk.Count; i++)
                 {
-                    my.Add(new WeldanoItem(kk[i].KeyValue__Z_KeyValue, kk[i].GrpNo__Z_GrpNo));
+                    my.Add(new AmisysItem(kk[i].KeyValue__Z_KeyValue, kk[i].GrpNo__Z_GrpNo));
                 }
                 searchBox.Myitems = my;
                 searchBox.X_Axis = gbWork.Location.X + 565;
@@ -271,7 +271,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string strfrom = txtfrom.Text.ToString();
-                WeldanoItem item;
+                AmisysItem item;
                 MDI.frmList searchBox = new MDI.frmList();
                 searchBox.strKeyCode = "DeliveryAt";
                 searchBox.intKeyNo = 11;
@@ -281,10 +281,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<Keyword> kkk = new List<Keyword>();
                 kkk = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> my = new List<WeldanoItem>();
+                List<AmisysItem> my = new List<AmisysItem>();
                 for (int i = 0; i < kkk.Count; i++)
                 {
-                    my.Add(new WeldanoItem(kkk[i].KeyValue__Z_KeyValue, kkk[i].GrpNo__Z_GrpNo));
+                    my.Add(new AmisysItem(kkk[i].KeyValue__Z_KeyValue, kkk[i].GrpNo__Z_GrpNo));
                 }
                 searchBox.Myitems = my;
                 searchBox.X_Axis = gbWork.Location.X + 565;
@@ -320,7 +320,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string strfrom = txtfrom.Text.ToString();
-                WeldanoItem item;
+                AmisysItem item;
                 MDI.frmList searchBox = new MDI.frmList();
                 searchBox.strKeyCode = "DeliveryAt";
                 searchBox.intKeyNo = 11;
@@ -330,10 +330,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<Keyword> kkk = new List<Keyword>();
                 kkk = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> my = new List<WeldanoItem>();
+                List<AmisysItem> my = new List<AmisysItem>();
                 for (int i = 0; i < kkk.Count; i++)
                 {
-                    my.Add(new WeldanoItem(kkk[i].KeyValue__Z_KeyValue, kkk[i].GrpNo__Z_GrpNo));
+                    my.Add(new AmisysItem(kkk[i].KeyValue__Z_KeyValue, kkk[i].GrpNo__Z_GrpNo));
                 }
                 searchBox.Myitems = my;
                 searchBox.X_Axis = gbWork.Location.X + 730;
@@ -396,7 +396,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                WeldanoItem item = alstAgent.SelectedItem;
+                AmisysItem item = alstAgent.SelectedItem;
                 long lngAccId = item.Value;
                 if (lngAccId > 0)
                 {

@@ -350,10 +350,10 @@ namespace ABM_6.Forms.Invoice
                 // Keyword list 2 supplies the delivery places; list 1 in alstTrasport_ShowList
                 // supplies the transports.
                 KwordList = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> DeliveryList = new List<WeldanoItem>();
+                List<AmisysItem> DeliveryList = new List<AmisysItem>();
                 for (int i = 0; i < KwordList.Count; i++)
                 {
-                    DeliveryList.Add(new WeldanoItem(KwordList[i].KeyValue__Z_KeyValue, KwordList[i].Id__Z_Id));
+                    DeliveryList.Add(new AmisysItem(KwordList[i].KeyValue__Z_KeyValue, KwordList[i].Id__Z_Id));
                 }
                 alstDelivery.Items = DeliveryList;
             }
@@ -380,7 +380,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     for (int i = 0; i < lstAccObj.Count; i++)
                     {
-                        cmbtaxtype.Items.Add(new WeldanoItem(lstAccObj[i].TaxType__z_taxtype.ToString(),lstAccObj[i].Id__Z_Id));
+                        cmbtaxtype.Items.Add(new AmisysItem(lstAccObj[i].TaxType__z_taxtype.ToString(),lstAccObj[i].Id__Z_Id));
                     }
 
                     if (cmbtaxtype.Items.Count > 0)
@@ -409,7 +409,7 @@ namespace ABM_6.Forms.Invoice
             {
                 // A tax type must already be selected. With none selected, SelectedItem is null,
                 // the cast throws, and the invoice types are left cleared.
-                int tax_type = int.Parse(((WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
+                int tax_type = int.Parse(((AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
 
                 InvoiceType Account = new InvoiceType(Program.MyCmp2);
                 List<InvoiceType> lstAccObj = new List<InvoiceType>();
@@ -419,7 +419,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     for (int i = 0; i < lstAccObj.Count; i++)
                     {
-                        cmbInvType.Items.Add(new WeldanoItem(lstAccObj[i].InvType__Z_InvType.ToString(), lstAccObj[i].Id__Z_Id));
+                        cmbInvType.Items.Add(new AmisysItem(lstAccObj[i].InvType__Z_InvType.ToString(), lstAccObj[i].Id__Z_Id));
                     }
 
                     if (cmbInvType.Items.Count > 0)
@@ -452,7 +452,7 @@ namespace ABM_6.Forms.Invoice
                 // For "TaxFree", a single "---" entry with id 0 replaces the accounts that were
                 // read, so tax 1 is always zero.
                 if (cmbtaxtype.Text == "TaxFree")
-                { cmbTax1.Items.Add(new WeldanoItem("---", 0)); }
+                { cmbTax1.Items.Add(new AmisysItem("---", 0)); }
                 else
                 {
 
@@ -460,7 +460,7 @@ namespace ABM_6.Forms.Invoice
                     {
                         for (int i = 0; i < lstAccObj.Count; i++)
                         {
-                            cmbTax1.Items.Add(new WeldanoItem(lstAccObj[i].Name__AM_AccName.ToString(), lstAccObj[i].Id__AM_AccId, "0", lstAccObj[i].AccDetails.TaxPer__AD_TaxPer));
+                            cmbTax1.Items.Add(new AmisysItem(lstAccObj[i].Name__AM_AccName.ToString(), lstAccObj[i].Id__AM_AccId, "0", lstAccObj[i].AccDetails.TaxPer__AD_TaxPer));
                         }
                     }
                 }
@@ -506,14 +506,14 @@ namespace ABM_6.Forms.Invoice
                     {
                         for (int i = 0; i < lstAccObj.Count; i++)
                         {
-                            cmbTax2.Items.Add(new WeldanoItem(lstAccObj[i].Name__AM_AccName.ToString(), lstAccObj[i].Id__AM_AccId, "", lstAccObj[i].AccDetails.TaxPer__AD_TaxPer));
+                            cmbTax2.Items.Add(new AmisysItem(lstAccObj[i].Name__AM_AccName.ToString(), lstAccObj[i].Id__AM_AccId, "", lstAccObj[i].AccDetails.TaxPer__AD_TaxPer));
                         }
 
                     }
                 }
                 else
                 {
-                    cmbTax2.Items.Add(new WeldanoItem("---", 0));
+                    cmbTax2.Items.Add(new AmisysItem("---", 0));
                 }
                 if (cmbTax2.Items.Count > 0)
                 {
@@ -549,12 +549,12 @@ namespace ABM_6.Forms.Invoice
                         {
                             if (lstAccObj[i].Id__AM_AccId == Program.oGlobal.GoodsReturnAcc)
                             {
-                                cmbSales.Items.Add(new WeldanoItem(lstAccObj[i].Name__AM_AccName.ToString(), lstAccObj[i].Id__AM_AccId, lstAccObj[i].AccDetails.ContactPerson1__AD_CtPerson1, (double)lstAccObj[i].AccDetails.TaxTypeId__AD_TaxTypeId, "0", lstAccObj[i].AccDetails.TaxPer__AD_TaxPer));
+                                cmbSales.Items.Add(new AmisysItem(lstAccObj[i].Name__AM_AccName.ToString(), lstAccObj[i].Id__AM_AccId, lstAccObj[i].AccDetails.ContactPerson1__AD_CtPerson1, (double)lstAccObj[i].AccDetails.TaxTypeId__AD_TaxTypeId, "0", lstAccObj[i].AccDetails.TaxPer__AD_TaxPer));
                             }
                         }
                         else
                         {
-                            cmbSales.Items.Add(new WeldanoItem(lstAccObj[i].Name__AM_AccName.ToString(), lstAccObj[i].Id__AM_AccId, lstAccObj[i].AccDetails.ContactPerson1__AD_CtPerson1, (double)lstAccObj[i].AccDetails.TaxTypeId__AD_TaxTypeId, lstAccObj[i].AccDetails.ContactPerson1__AD_CtPerson1, lstAccObj[i].AccDetails.TaxPer__AD_TaxPer));
+                            cmbSales.Items.Add(new AmisysItem(lstAccObj[i].Name__AM_AccName.ToString(), lstAccObj[i].Id__AM_AccId, lstAccObj[i].AccDetails.ContactPerson1__AD_CtPerson1, (double)lstAccObj[i].AccDetails.TaxTypeId__AD_TaxTypeId, lstAccObj[i].AccDetails.ContactPerson1__AD_CtPerson1, lstAccObj[i].AccDetails.TaxPer__AD_TaxPer));
                         }
                     }
                 }
@@ -611,10 +611,10 @@ namespace ABM_6.Forms.Invoice
             {
                 List<Keyword> KwordList = new List<Keyword>();
                 KwordList = Program.ObjKeywordDL.FillList(1);
-                List<WeldanoItem> TransportList = new List<WeldanoItem>();
+                List<AmisysItem> TransportList = new List<AmisysItem>();
                 for (int i = 0; i < KwordList.Count; i++)
                 {
-                    TransportList.Add(new WeldanoItem(KwordList[i].KeyValue__Z_KeyValue, KwordList[i].Id__Z_Id));
+                    TransportList.Add(new AmisysItem(KwordList[i].KeyValue__Z_KeyValue, KwordList[i].Id__Z_Id));
                 }
                 alstTrasport.Items = TransportList;
             }
@@ -639,12 +639,12 @@ namespace ABM_6.Forms.Invoice
                 cmbGroup.Items.Clear();
                 // Entry 0 is "--ALL--" with id 0, so each group sits at list index i + 1. A
                 // configured ItemGroup of 0 selects "--ALL--".
-                cmbGroup.Items.Add(new WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new AmisysItem("--ALL--", 0));
                 if (lstItemObj.Count > 0)
                 {
                     for (int i = 0; i < lstItemObj.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(lstItemObj[i].Name__IM_ItemName.ToString(), lstItemObj[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(lstItemObj[i].Name__IM_ItemName.ToString(), lstItemObj[i].Id__IM_ItemId));
                         if (lstItemObj[i].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
                             cmbGroup.Text = cmbGroup.Items[i + 1].ToString();

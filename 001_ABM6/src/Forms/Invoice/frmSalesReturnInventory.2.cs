@@ -32,8 +32,8 @@ namespace ABM_6.Forms.Invoice
                 // its previous text; if several match, the last one wins.
                 for (int k = 0; k < cmbSales.Items.Count; k++)
                 {
-                    WeldanoItem objC = new WeldanoItem();
-                    objC = (WeldanoItem)cmbSales.Items[k];
+                    AmisysItem objC = new AmisysItem();
+                    objC = (AmisysItem)cmbSales.Items[k];
                     if (objC.Value == ObjInvoice.SalesAccId__IM_SalesAccId)
                     {
                         cmbSales.Text = objC.Text;

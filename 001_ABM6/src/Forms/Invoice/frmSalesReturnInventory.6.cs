@@ -37,7 +37,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string _OldValue = txtTransport.Text.ToString();
-                WeldanoItem objWeldanoItemList;
+                AmisysItem objWeldanoItemList;
                 MDI.frmList frmList1 = new frmList();
                 frmList1.strKeyCode = "Transport";
                 frmList1.Text = "Transport";
@@ -63,11 +63,11 @@ namespace ABM_6.Forms.Invoice
 
                 ObjlstKeyword = Program.ObjKeywordDL.FillList(12);
 
-                List<Weldano.WeldanoItem> lstWeldanoItem = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> lstWeldanoItem = new List<Weldano.AmisysItem>();
 
                 for (int i = 0; i < ObjlstKeyword.Count; i++)
                 {
-                    lstWeldanoItem.Add(new Weldano.WeldanoItem(ObjlstKeyword[i].KeyValue__Z_KeyValue, (long)ObjlstKeyword[i].GrpNo__Z_GrpNo));
+                    lstWeldanoItem.Add(new Weldano.AmisysItem(ObjlstKeyword[i].KeyValue__Z_KeyValue, (long)ObjlstKeyword[i].GrpNo__Z_GrpNo));
                 }
 
                 frmList1.Myitems = lstWeldanoItem;
@@ -165,7 +165,7 @@ namespace ABM_6.Forms.Invoice
         /// </summary>
         public void Get_InvNo()
         {
-            string U_U = ((WeldanoItem)cmbSales.SelectedItem).Text2.ToString(); //'USER
+            string U_U = ((AmisysItem)cmbSales.SelectedItem).Text2.ToString(); //'USER
             txtPrefix.Text = U_U;
             string U_P = txtPrefix.Text; //'PREF
             txtInvNo.Text = System.Convert.ToString(Program.ObjInvoiceDL.GetInvNoTypeWise(U_P, "SR")); //' INVNO
@@ -224,7 +224,7 @@ namespace ABM_6.Forms.Invoice
                 if (Remarks2 == "T")
                 {
 
-                    WeldanoItem objWeldanoItemList;
+                    AmisysItem objWeldanoItemList;
                     MDI.frmList frmList1 = new frmList();
                     frmList1.strKeyCode = "Remarks";
                     frmList1.intKeyNo = 15;
@@ -240,11 +240,11 @@ namespace ABM_6.Forms.Invoice
 
                     ObjlstKeyword = Program.ObjKeywordDL.FillList(16);
 
-                    List<Weldano.WeldanoItem> lstWeldanoItem = new List<Weldano.WeldanoItem>();
+                    List<Weldano.AmisysItem> lstWeldanoItem = new List<Weldano.AmisysItem>();
 
                     for (int i = 0; i < ObjlstKeyword.Count; i++)
                     {
-                        lstWeldanoItem.Add(new Weldano.WeldanoItem(ObjlstKeyword[i].KeyValue__Z_KeyValue, (long)ObjlstKeyword[i].GrpNo__Z_GrpNo));
+                        lstWeldanoItem.Add(new Weldano.AmisysItem(ObjlstKeyword[i].KeyValue__Z_KeyValue, (long)ObjlstKeyword[i].GrpNo__Z_GrpNo));
                     }
 
                     frmList1.Myitems = lstWeldanoItem;
@@ -603,7 +603,7 @@ namespace ABM_6.Forms.Invoice
                     dataGridView1[1, rowIndex + 1].Value = ObjlstInvoiceTran[i].Id__IT_Id.ToString();
                     // Group and item come from the current pick-list selection, not from the roll,
                     // so every roll in one call is given the same group and item.
-                    dataGridView1[2, rowIndex + 1].Value = ((Weldano.WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                    dataGridView1[2, rowIndex + 1].Value = ((Weldano.AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                     dataGridView1[3, rowIndex + 1].Value = cmbGroup.Text;
                     dataGridView1[4, rowIndex + 1].Value = alstItem.SelId;
                     dataGridView1[5, rowIndex + 1].Value = alstItem.SelText;

@@ -293,11 +293,11 @@ namespace ABM_6.Forms.Invoice
                 List<Keyword> KeywordList = new List<Keyword>();
                 KeywordList = Program.ObjKeywordDL.FillList(2);
 
-                List<WeldanoItem> ObjectItemList = new List<WeldanoItem>();
+                List<AmisysItem> ObjectItemList = new List<AmisysItem>();
                 // Each keyword becomes a list entry made of its value as text and its id.
                 for (int i = 0; i < KeywordList.Count; i++)
                 {
-                    ObjectItemList.Add(new WeldanoItem(KeywordList[i].KeyValue__Z_KeyValue, KeywordList[i].Id__Z_Id));
+                    ObjectItemList.Add(new AmisysItem(KeywordList[i].KeyValue__Z_KeyValue, KeywordList[i].Id__Z_Id));
                 }
 
                 // Assigning Items replaces any earlier list on every show.
@@ -340,7 +340,7 @@ namespace ABM_6.Forms.Invoice
                         {
                             index = var;
                         }
-                        cmbSales.Items.Add(new WeldanoItem(ObjlstAccount[var].Name__AM_AccName.ToString(), ObjlstAccount[var].Id__AM_AccId,ObjlstAccount[var].AccDetails.ContactPerson1__AD_CtPerson1,0));
+                        cmbSales.Items.Add(new AmisysItem(ObjlstAccount[var].Name__AM_AccName.ToString(), ObjlstAccount[var].Id__AM_AccId,ObjlstAccount[var].AccDetails.ContactPerson1__AD_CtPerson1,0));
                         
                     }
                     cmbSales.Text = cmbSales.Items[index].ToString();
@@ -385,10 +385,10 @@ namespace ABM_6.Forms.Invoice
                 List<Keyword> KeywordList = new List<Keyword>();
                 KeywordList = Program.ObjKeywordDL.FillList(1);
 
-                List<WeldanoItem> ObjectItemList = new List<WeldanoItem>();
+                List<AmisysItem> ObjectItemList = new List<AmisysItem>();
                 for (int i = 0; i < KeywordList.Count; i++)
                 {
-                    ObjectItemList.Add(new WeldanoItem(KeywordList[i].KeyValue__Z_KeyValue, KeywordList[i].Id__Z_Id));
+                    ObjectItemList.Add(new AmisysItem(KeywordList[i].KeyValue__Z_KeyValue, KeywordList[i].Id__Z_Id));
                 }
 
                 alstTrasport.Items = ObjectItemList;
@@ -414,7 +414,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     for (var i = 0; i < GrouplstItemGroup.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(GrouplstItemGroup[i].Name__IM_ItemName.ToString(), GrouplstItemGroup[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(GrouplstItemGroup[i].Name__IM_ItemName.ToString(), GrouplstItemGroup[i].Id__IM_ItemId));
                         // The matching group becomes the shown text while the loop continues. If
                         // several match, the last one wins.
                         if (GrouplstItemGroup[i].Id__IM_ItemId==Program.oGlobal.ItemGroup)

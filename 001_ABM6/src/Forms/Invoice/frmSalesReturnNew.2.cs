@@ -83,10 +83,10 @@ namespace ABM_6.Forms.Invoice
             {
                 List<Keyword> ObjList = new List<Keyword>();
                 ObjList = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> lst1 = new List<WeldanoItem>();
+                List<AmisysItem> lst1 = new List<AmisysItem>();
                 for (int i = 0; i < ObjList.Count; i++)
                 {
-                    lst1.Add(new WeldanoItem(ObjList[i].KeyValue__Z_KeyValue, ObjList[i].Id__Z_Id));
+                    lst1.Add(new AmisysItem(ObjList[i].KeyValue__Z_KeyValue, ObjList[i].Id__Z_Id));
                 }
                 alstDelivery.Items = lst1;
             }
@@ -117,7 +117,7 @@ namespace ABM_6.Forms.Invoice
                     {
                         if (GSrAc == lstSales[i].Id__AM_AccId)
                         {
-                            cmbSales.Items.Add(new WeldanoItem(lstSales[i].Name__AM_AccName.ToString(), lstSales[i].Id__AM_AccId));
+                            cmbSales.Items.Add(new AmisysItem(lstSales[i].Name__AM_AccName.ToString(), lstSales[i].Id__AM_AccId));
                         }
                     }
                 }
@@ -174,10 +174,10 @@ namespace ABM_6.Forms.Invoice
                 // Keyword list 1 is used to fill the transport list. The delivery list uses
                 // keyword list 2.
                 ObjList = Program.ObjKeywordDL.FillList(1);
-                List<WeldanoItem> lst1 = new List<WeldanoItem>();
+                List<AmisysItem> lst1 = new List<AmisysItem>();
                 for (int i = 0; i < ObjList.Count; i++)
                 {
-                    lst1.Add(new WeldanoItem(ObjList[i].KeyValue__Z_KeyValue, ObjList[i].Id__Z_Id));
+                    lst1.Add(new AmisysItem(ObjList[i].KeyValue__Z_KeyValue, ObjList[i].Id__Z_Id));
                 }
                 alstTrasport.Items = lst1;
             }
@@ -201,12 +201,12 @@ namespace ABM_6.Forms.Invoice
                 cmbGroup.Items.Clear();
                 // Index 0 is always the "---All---" entry with id 0, so group i from the list sits
                 // at combo index i + 1.
-                cmbGroup.Items.Add(new WeldanoItem("---All---", 0));
+                cmbGroup.Items.Add(new AmisysItem("---All---", 0));
                 if (lstIG.Count > 0)
                 {
                     for (int i = 0; i < lstIG.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(lstIG[i].Name__IM_ItemName.ToString(), lstIG[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(lstIG[i].Name__IM_ItemName.ToString(), lstIG[i].Id__IM_ItemId));
                         if (lstIG[i].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
                             cmbGroup.Text = cmbGroup.Items[i + 1].ToString();
@@ -268,10 +268,10 @@ namespace ABM_6.Forms.Invoice
             {
                 List<Keyword> ObjList = new List<Keyword>();
                 ObjList = Program.ObjKeywordDL.FillList(1);
-                List<WeldanoItem> lst1 = new List<WeldanoItem>();
+                List<AmisysItem> lst1 = new List<AmisysItem>();
                 for (int i = 0; i < ObjList.Count; i++)
                 {
-                    lst1.Add(new WeldanoItem(ObjList[i].KeyValue__Z_KeyValue, ObjList[i].Id__Z_Id));
+                    lst1.Add(new AmisysItem(ObjList[i].KeyValue__Z_KeyValue, ObjList[i].Id__Z_Id));
                 }
             }
             catch (Exception ex)
@@ -666,8 +666,8 @@ namespace ABM_6.Forms.Invoice
                         {
                             dataGridView1.Rows.Add();
                             dataGridView1[0, DataId].Value = DataId + 1;
-                            WeldanoItem ObjImg;
-                            ObjImg = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem ObjImg;
+                            ObjImg = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, DataId].Value = alstItem.SelGroupId.ToString();
                             dataGridView1[2, DataId].Value = alstItem.SelGroup.ToString();
                             dataGridView1[3, DataId].Value = alstItem.SelId.ToString();
@@ -744,8 +744,8 @@ namespace ABM_6.Forms.Invoice
                         {
                             dataGridView1.Rows.Add();
                             dataGridView1[0, DataId].Value = DataId + 1;
-                            WeldanoItem ObjImg;
-                            ObjImg = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem ObjImg;
+                            ObjImg = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, DataId].Value = alstItem.SelGroupId.ToString();
                             dataGridView1[2, DataId].Value = alstItem.SelGroup.ToString();
                             dataGridView1[3, DataId].Value = alstItem.SelId.ToString();
@@ -775,8 +775,8 @@ namespace ABM_6.Forms.Invoice
                         else
                         {
                             dataGridView1[0, DataId].Value = DataId + 1;
-                            WeldanoItem ObjImg;
-                            ObjImg = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem ObjImg;
+                            ObjImg = (AmisysItem)cmbGroup.SelectedItem;
                             // Group id and name are taken from the group combo here, not from the
                             // item list as in the other branches.
                             dataGridView1[1, DataId].Value = ObjImg.Value.ToString();

@@ -298,7 +298,7 @@ namespace ABM_6.Forms.Invoice
                 alstItem.objCmp = Program.MyCmp2;
                 // cmbGroup must have a selected item, or the cast throws and the list is set up
                 // only in part.
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 // The item filter flag is read from the company INI each time the list opens, with
                 // "false" as the default.
                 alstItem.SearchFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
@@ -355,7 +355,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 String strTransport = txtTransport.Text.ToString();
-                WeldanoItem SelItemTransport;
+                AmisysItem SelItemTransport;
                 MDI.frmList frmListTransport = new MDI.frmList();
                 frmListTransport.strKeyCode = "Transport";
                 frmListTransport.Text = "Transport";
@@ -370,10 +370,10 @@ namespace ABM_6.Forms.Invoice
                 // design uses group 15.
                 List<ABM6_Item.Keyword> LstTransport = new List<ABM6_Item.Keyword>();
                 LstTransport = Program.ObjKeywordDL.FillList(12L);
-                List<WeldanoItem> myItemsTransport = new List<WeldanoItem>();
+                List<AmisysItem> myItemsTransport = new List<AmisysItem>();
                 for (int i = 0; i <= LstTransport.Count - 1; i++)
                 {
-                    myItemsTransport.Add(new WeldanoItem(LstTransport[i].KeyValue__Z_KeyValue, (long)LstTransport[i].GrpNo__Z_GrpNo));
+                    myItemsTransport.Add(new AmisysItem(LstTransport[i].KeyValue__Z_KeyValue, (long)LstTransport[i].GrpNo__Z_GrpNo));
                 }
                 frmListTransport.Myitems = myItemsTransport;
                 frmListTransport.X_Axis = gbWork.Location.X + 650;
@@ -476,7 +476,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 String strDesign = txtDesign.Text.ToString();
-                WeldanoItem SelItemDesign;
+                AmisysItem SelItemDesign;
                 MDI.frmList frmListDesign = new MDI.frmList();
                 frmListDesign.strKeyCode = "Design No";
                 frmListDesign.Text = "Design No";
@@ -487,10 +487,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<ABM6_Item.Keyword> LstDesign = new List<ABM6_Item.Keyword>();
                 LstDesign = Program.ObjKeywordDL.FillList(15L);
-                List<WeldanoItem> myItemsDesign = new List<WeldanoItem>();
+                List<AmisysItem> myItemsDesign = new List<AmisysItem>();
                 for (int i = 0; i <= LstDesign.Count - 1; i++)
                 {
-                    myItemsDesign.Add(new WeldanoItem(LstDesign[i].KeyValue__Z_KeyValue, (long)LstDesign[i].GrpNo__Z_GrpNo));
+                    myItemsDesign.Add(new AmisysItem(LstDesign[i].KeyValue__Z_KeyValue, (long)LstDesign[i].GrpNo__Z_GrpNo));
                 }
                 frmListDesign.Myitems = myItemsDesign;
                 frmListDesign.X_Axis = gbWork.Location.X + 350;
@@ -526,7 +526,7 @@ namespace ABM_6.Forms.Invoice
                 // The selected invoice type decides the prefix. That prefix gets the next number
                 // for that type, and the number then gives the formatted invoice number. txtInvNo
                 // must hold an integer, or Convert.ToInt32 throws.
-                int id = int.Parse(((WeldanoItem)cmbSales.SelectedItem).Value.ToString());
+                int id = int.Parse(((AmisysItem)cmbSales.SelectedItem).Value.ToString());
                 ABM6_Account.AccountDetail AccountDetail = new ABM6_Account.AccountDetail();
                 AccountDetail = Program.ObjInvoiceDL.Read((long)id);
                 txtPrefix.Text = AccountDetail.ContactPerson1__AD_CtPerson1;
@@ -549,7 +549,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 String strDeliveryAt = txtDeliveryAt.Text.ToString();
-                WeldanoItem SelItemDeliveryAt;
+                AmisysItem SelItemDeliveryAt;
                 MDI.frmList frmListDeliveryAt = new MDI.frmList();
                 frmListDeliveryAt.strKeyCode = "DeliveryAt";
                 frmListDeliveryAt.Text = "Delivery At";
@@ -560,10 +560,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<ABM6_Item.Keyword> LstDeliveryAt = new List<ABM6_Item.Keyword>();
                 LstDeliveryAt = Program.ObjKeywordDL.FillList(11L);
-                List<WeldanoItem> myItemsDeliveryAt = new List<WeldanoItem>();
+                List<AmisysItem> myItemsDeliveryAt = new List<AmisysItem>();
                 for (int i = 0; i <= LstDeliveryAt.Count - 1; i++)
                 {
-                    myItemsDeliveryAt.Add(new WeldanoItem(LstDeliveryAt[i].KeyValue__Z_KeyValue, (long)LstDeliveryAt[i].GrpNo__Z_GrpNo));
+                    myItemsDeliveryAt.Add(new AmisysItem(LstDeliveryAt[i].KeyValue__Z_KeyValue, (long)LstDeliveryAt[i].GrpNo__Z_GrpNo));
                 }
                 frmListDeliveryAt.Myitems = myItemsDeliveryAt;
                 frmListDeliveryAt.X_Axis = gbWork.Location.X + 650;
@@ -609,7 +609,7 @@ namespace ABM_6.Forms.Invoice
                 String FlagValue = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "Remarks2", "F");
                 if (FlagValue == "T")
                 {
-                    WeldanoItem SelItemRemarks;
+                    AmisysItem SelItemRemarks;
                     MDI.frmList frmListRemarks = new MDI.frmList();
                     frmListRemarks.strKeyCode = "Remarks";
                     // The list is tagged with key number 15, but it is filled from keyword group
@@ -621,10 +621,10 @@ namespace ABM_6.Forms.Invoice
                     }
                     List<ABM6_Item.Keyword> LstRemarks = new List<ABM6_Item.Keyword>();
                     LstRemarks = Program.ObjKeywordDL.FillList(16L);
-                    List<WeldanoItem> myItemsRemarks = new List<WeldanoItem>();
+                    List<AmisysItem> myItemsRemarks = new List<AmisysItem>();
                     for (int i = 0; i <= LstRemarks.Count - 1; i++)
                     {
-                        myItemsRemarks.Add(new WeldanoItem(LstRemarks[i].KeyValue__Z_KeyValue, (long)LstRemarks[i].GrpNo__Z_GrpNo));
+                        myItemsRemarks.Add(new AmisysItem(LstRemarks[i].KeyValue__Z_KeyValue, (long)LstRemarks[i].GrpNo__Z_GrpNo));
                     }
                     frmListRemarks.Myitems = myItemsRemarks;
                     frmListRemarks.X_Axis = 195;

@@ -340,8 +340,8 @@ namespace ABM_6.Forms.Invoice
                 ABM6_Account.Account ObjAccount = new ABM6_Account.Account();
 
                 // A sales account must be selected; the cast and Value read fail if nothing is
-                // selected or the item is not a WeldanoItem.
-                WeldanoItem SaleAccItem = (WeldanoItem)cmbSales.SelectedItem;
+                // selected or the item is not a AmisysItem.
+                AmisysItem SaleAccItem = (AmisysItem)cmbSales.SelectedItem;
                 long SaleAccId = SaleAccItem.Value;
                 ObjInvoice.SalesAccId__IM_SalesAccId = Convert.ToInt32(SaleAccId.ToString());
                 ObjInvoice.CustomerId__IM_CustId = alstCustomer.SelId;
@@ -403,7 +403,7 @@ namespace ABM_6.Forms.Invoice
                 MasterLogString = MasterLogString + txtRemarks.Text.ToString() + " Set_MasterObject   End. ,";
                 ObjInvoice.OtherRef__IM_OtherRef = txtLotNo.Text.ToString();
 
-                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((WeldanoItem)cmbSales.SelectedItem).Value.ToString());
+                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((AmisysItem)cmbSales.SelectedItem).Value.ToString());
 
                 Program.oGlobal.objLog.WriteLog(MasterLogString);
 

@@ -28,8 +28,8 @@ namespace ABM_6.Forms.Invoice
                 // keeps its previous text.
                 for (int i = 0; i < cmbSales.Items.Count; i++)
                 {
-                    WeldanoItem SelItem = new WeldanoItem();
-                    SelItem = (WeldanoItem)cmbSales.Items[i];
+                    AmisysItem SelItem = new AmisysItem();
+                    SelItem = (AmisysItem)cmbSales.Items[i];
                     if (SelItem.Value == ObjInvoice.SalesAccId__IM_SalesAccId)
                     {
                         cmbSales.Text = SelItem.Text;

@@ -186,7 +186,7 @@ namespace ABM_6.Forms.Invoice
                     return;
                 }
 
-                WeldanoItem Ai = (WeldanoItem)(cmbSales.SelectedItem);
+                AmisysItem Ai = (AmisysItem)(cmbSales.SelectedItem);
                 Int64 Value = Ai.Value;
                 // The sales account is set again from the same combo further down, and that later
                 // value is the one kept.
@@ -255,19 +255,19 @@ namespace ABM_6.Forms.Invoice
                 //Remark 
                 ObjInvoice.Remarks1__IM_Remarks1 = txtRemarks.Text;
                 MasterLogString = MasterLogString + txtRemarks.Text.ToString() + " Set_MasterObject   End. ,";
-                ObjInvoice.TaxTypeId__IM_TaxTypeId = int.Parse(((WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
-                ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = int.Parse(((WeldanoItem)cmbInvType.SelectedItem).Value.ToString());
-                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((WeldanoItem)cmbSales.SelectedItem).Value.ToString());
+                ObjInvoice.TaxTypeId__IM_TaxTypeId = int.Parse(((AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
+                ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = int.Parse(((AmisysItem)cmbInvType.SelectedItem).Value.ToString());
+                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((AmisysItem)cmbSales.SelectedItem).Value.ToString());
 
                 // Tax accounts are assigned only when their combo shows text. Otherwise the
                 // invoice keeps whatever it held before.
                 if (cmbTax1.Text != null && cmbTax1.Text.ToString() != "")
                 {
-                    ObjInvoice.Tax1AccId__IM_Tax1AccId = int.Parse(((WeldanoItem)cmbTax1.SelectedItem).Value.ToString());
+                    ObjInvoice.Tax1AccId__IM_Tax1AccId = int.Parse(((AmisysItem)cmbTax1.SelectedItem).Value.ToString());
                 }
                 if (cmbTax2.Text != null && cmbTax2.Text.ToString() != "")
                 {
-                    ObjInvoice.Tax2AccId__IM_Tax2AccId = int.Parse(((WeldanoItem)cmbTax2.SelectedItem).Value.ToString());
+                    ObjInvoice.Tax2AccId__IM_Tax2AccId = int.Parse(((AmisysItem)cmbTax2.SelectedItem).Value.ToString());
                 }
                 Program.oGlobal.objLog.WriteLog(MasterLogString);
                 // Charges and totals are set before the item lines are rebuilt.
@@ -627,10 +627,10 @@ namespace ABM_6.Forms.Invoice
             {
                 List<Keyword> ObjKeywordLst = new List<Keyword>();
                 ObjKeywordLst = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> SalesPer = new List<WeldanoItem>();
+                List<AmisysItem> SalesPer = new List<AmisysItem>();
                 for (int i = 0; i < ObjKeywordLst.Count; i++)
                 {
-                    SalesPer.Add(new WeldanoItem(ObjKeywordLst[i].KeyValue__Z_KeyValue, ObjKeywordLst[i].Id__Z_Id));
+                    SalesPer.Add(new AmisysItem(ObjKeywordLst[i].KeyValue__Z_KeyValue, ObjKeywordLst[i].Id__Z_Id));
                 }
                 alstDelivery.Items = SalesPer;
             }

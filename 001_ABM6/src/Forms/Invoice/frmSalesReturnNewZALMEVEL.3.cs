@@ -42,10 +42,10 @@ namespace ABM_6.Forms.Invoice
                 // Transport names are the keyword list with id 1, shown as text with the keyword
                 // id as value.
                 ObjItems = Program.ObjKeywordDL.FillList(1);
-                List<Weldano.WeldanoItem> PItems = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> PItems = new List<Weldano.AmisysItem>();
                 for (int idx = 0; idx < ObjItems.Count; idx++)
                 {
-                    PItems.Add(new Weldano.WeldanoItem(ObjItems[idx].KeyValue__Z_KeyValue, ObjItems[idx].Id__Z_Id));
+                    PItems.Add(new Weldano.AmisysItem(ObjItems[idx].KeyValue__Z_KeyValue, ObjItems[idx].Id__Z_Id));
                 }
                 this.alstTrasport.Items = PItems;
             }
@@ -71,12 +71,12 @@ namespace ABM_6.Forms.Invoice
                 this.cmbGroup.Items.Clear();
                 // "---All---" always sits at index 0 with id 0, so group i of the list sits at
                 // combo index i + 1.
-                cmbGroup.Items.Add(new Weldano.WeldanoItem("---All---", 0));
+                cmbGroup.Items.Add(new Weldano.AmisysItem("---All---", 0));
                 if (ObjItems.Count > 0)
                 {
                     for (int i = 0; i < ObjItems.Count; i++)
                     {
-                        cmbGroup.Items.Add(new Weldano.WeldanoItem(ObjItems[i].Name__IM_ItemName.ToString(), ObjItems[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new Weldano.AmisysItem(ObjItems[i].Name__IM_ItemName.ToString(), ObjItems[i].Id__IM_ItemId));
                         if (ObjItems[i].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
                             // The group matching the global ItemGroup becomes the shown text,
@@ -140,10 +140,10 @@ namespace ABM_6.Forms.Invoice
                 // The design list is read from the same keyword list as the transports and built,
                 // but not assigned to any control.
                 ObjItems = Program.ObjKeywordDL.FillList(1);
-                List<Weldano.WeldanoItem> PItems = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> PItems = new List<Weldano.AmisysItem>();
                 for (int idx = 0; idx < ObjItems.Count; idx++)
                 {
-                    PItems.Add(new Weldano.WeldanoItem(ObjItems[idx].KeyValue__Z_KeyValue, ObjItems[idx].Id__Z_Id));
+                    PItems.Add(new Weldano.AmisysItem(ObjItems[idx].KeyValue__Z_KeyValue, ObjItems[idx].Id__Z_Id));
                 }
             }
             catch (Exception ex)
@@ -584,7 +584,7 @@ namespace ABM_6.Forms.Invoice
             {
                 int i;
                 i = 0;
-                Weldano.WeldanoItem item;
+                Weldano.AmisysItem item;
                 if (SaveFlag == "New")
                 {
                     if (alstItem.SelText == "")
@@ -628,7 +628,7 @@ namespace ABM_6.Forms.Invoice
                         dataGridView1.Rows.Add();
                         dataGridView1[0, i].Value = i + 1;
                         // item is read from the group combo but not used in this branch.
-                        item = (Weldano.WeldanoItem)cmbGroup.SelectedItem;
+                        item = (Weldano.AmisysItem)cmbGroup.SelectedItem;
                         dataGridView1[1, i].Value = alstItem.SelGroupId.ToString();
                         dataGridView1[2, i].Value = alstItem.SelGroup.ToString();
                         dataGridView1[3, i].Value = alstItem.SelId.ToString();
@@ -710,7 +710,7 @@ namespace ABM_6.Forms.Invoice
                         }
                         dataGridView1.Rows.Add();
                         dataGridView1[0, i].Value = i + 1;
-                        item = (Weldano.WeldanoItem)cmbGroup.SelectedItem;
+                        item = (Weldano.AmisysItem)cmbGroup.SelectedItem;
                         dataGridView1[1, i].Value = alstItem.SelGroupId.ToString();
                         dataGridView1[2, i].Value = alstItem.SelGroup.ToString();
                         dataGridView1[3, i].Value = alstItem.SelId.ToString();
@@ -740,7 +740,7 @@ namespace ABM_6.Forms.Invoice
                             return;
                         }
                         dataGridView1[0, i].Value = i + 1;
-                        item = (Weldano.WeldanoItem)cmbGroup.SelectedItem;
+                        item = (Weldano.AmisysItem)cmbGroup.SelectedItem;
                         // In this branch the group comes from the combo selection, not from the
                         // item list.
                         dataGridView1[1, i].Value = item.Value.ToString();

@@ -91,8 +91,8 @@ namespace ABM_6.Forms.Invoice
 
 				for (int i = 0; i < cmbSales.Items.Count; i++)
 				{
-					WeldanoItem ObjWeldanoSales = new WeldanoItem();
-					ObjWeldanoSales = (WeldanoItem)cmbSales.Items[i];
+					AmisysItem ObjWeldanoSales = new AmisysItem();
+					ObjWeldanoSales = (AmisysItem)cmbSales.Items[i];
 					// The sales account is matched on item Value, not text. If nothing matches,
 					// cmbSales keeps its current text.
 					if (ObjWeldanoSales.Value == ObjInvoice.SalesAccId__IM_SalesAccId)

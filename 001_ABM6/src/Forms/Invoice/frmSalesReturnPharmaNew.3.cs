@@ -63,14 +63,14 @@ namespace ABM_6.Forms.Invoice
                 // The casts of cmbGroup.SelectedItem and cmbbatch.SelectedItem throw if nothing is
                 // selected. btnAdd_Click only checks cmbbatch.Text, so a typed batch with no
                 // selection ends in the catch block.
-                WeldanoItem Item = (WeldanoItem)cmbGroup.SelectedItem;
+                AmisysItem Item = (AmisysItem)cmbGroup.SelectedItem;
                 dataGridView1[2, r].Value = Item.Value.ToString();
                 dataGridView1[3, r].Value = Item.Text.ToString();
 
                 dataGridView1[4, r].Value = alstItem.SelId.ToString();
                 dataGridView1[5, r].Value = alstItem.SelText.ToString();
                 dataGridView1[7, r].Value = cmbbatch.Text;
-                dataGridView1[6, r].Value = ((WeldanoItem)cmbbatch.SelectedItem).Value.ToString();
+                dataGridView1[6, r].Value = ((AmisysItem)cmbbatch.SelectedItem).Value.ToString();
                 dataGridView1[8, r].Value = txtPacking.Text;
                 // The expiry is stored as month name and two-digit year, for example "March-25",
                 // so the day part of dtpExpdate is lost.
@@ -271,7 +271,7 @@ namespace ABM_6.Forms.Invoice
                     // Reading alstItem.SelectedItem throws if no item object is selected, even
                     // though SelText was checked above. Item and Id1 are not used after this
                     // point.
-                    WeldanoItem AL = (WeldanoItem)alstItem.SelectedItem;
+                    AmisysItem AL = (AmisysItem)alstItem.SelectedItem;
                     String Item = AL.Text;
                     long Id1 = AL.Value;
 
@@ -344,8 +344,8 @@ namespace ABM_6.Forms.Invoice
                 int Cnt1;
                 int Checkper;
 
-                WeldanoItem Item;
-                WeldanoItem ItemGrp;
+                AmisysItem Item;
+                AmisysItem ItemGrp;
 
                 double Qty1, Rate1, Amt;
 
@@ -393,7 +393,7 @@ namespace ABM_6.Forms.Invoice
                             // the first row.
                             dataGridView1.Rows.Add();
                             dataGridView1[0, Cnt].Value = Cnt + 1;
-                            ItemGrp = (WeldanoItem)cmbGroup.SelectedItem;
+                            ItemGrp = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, Cnt].Value = ItemGrp.Value.ToString();
                             dataGridView1[2, Cnt].Value = ItemGrp.Text.ToString();
                             Item = alstItem.SelectedItem;
@@ -434,7 +434,7 @@ namespace ABM_6.Forms.Invoice
 
                             dataGridView1[0, Cnt].Value = Cnt + 1;
 
-                            ItemGrp = (WeldanoItem)cmbGroup.SelectedItem;
+                            ItemGrp = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, Cnt].Value = ItemGrp.Value.ToString();
                             dataGridView1[2, Cnt].Value = ItemGrp.Text.ToString();
                             Item = alstItem.SelectedItem;
@@ -492,7 +492,7 @@ namespace ABM_6.Forms.Invoice
 
                             dataGridView1.Rows.Add();
                             dataGridView1[0, Cnt].Value = Cnt + 1;
-                            ItemGrp = (WeldanoItem)cmbGroup.SelectedItem;
+                            ItemGrp = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, Cnt].Value = ItemGrp.Value.ToString();
                             dataGridView1[2, Cnt].Value = ItemGrp.Text.ToString();
                             Item = alstItem.SelectedItem;
@@ -527,7 +527,7 @@ namespace ABM_6.Forms.Invoice
 
                             dataGridView1[0, Cnt].Value = Cnt + 1;
 
-                            ItemGrp = (WeldanoItem)cmbGroup.SelectedItem;
+                            ItemGrp = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, Cnt].Value = ItemGrp.Value.ToString();
                             dataGridView1[2, Cnt].Value = ItemGrp.Text.ToString();
 
@@ -709,13 +709,13 @@ namespace ABM_6.Forms.Invoice
                 alstAgent.SelText = ((ABM6_Invoice.BaseInvoice)(ObjInvoice)).AgentName.ToString();
                 txtorderNo.Text = ((ABM6_Invoice.BaseInvoice)(ObjInvoice)).OrderNo__IM_OrderNo.ToString();
                 int count = 0;
-                WeldanoItem pp;
+                AmisysItem pp;
                 // Selects the sales account by matching its id against every combo entry. If no
                 // entry matches, cmbSales keeps its previous text.
                 for (count = 0; count < cmbSales.Items.Count; count++)
                 {
-                    pp = new WeldanoItem();
-                    pp = (WeldanoItem)(cmbSales.Items[count]);
+                    pp = new AmisysItem();
+                    pp = (AmisysItem)(cmbSales.Items[count]);
                     if (pp.Value == ((ABM6_Invoice.BaseInvoice)(ObjInvoice)).SalesAccId__IM_SalesAccId)
                     {
                         cmbSales.Text = pp.Text;

@@ -122,7 +122,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
 
-                WeldanoItem SelectedItem;
+                AmisysItem SelectedItem;
                 frmList MyList = new frmList();
                 // strKeyCode and intKeyNo tell the list which keyword group it is showing; they
                 // must match the group number passed to FillList.
@@ -133,10 +133,10 @@ namespace ABM_6.Forms.Invoice
                 // Keyword group 12 feeds the transport list. Delivery uses 11 and design uses 15,
                 // and each list must ask for its own group number.
                 objku = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> AItem = new List<WeldanoItem>();
+                List<AmisysItem> AItem = new List<AmisysItem>();
                 for (int i = 0; i < objku.Count; i++)
                 {
-                    AItem.Add(new WeldanoItem(objku[i].KeyValue__Z_KeyValue, objku[i].GrpNo__Z_GrpNo));
+                    AItem.Add(new AmisysItem(objku[i].KeyValue__Z_KeyValue, objku[i].GrpNo__Z_GrpNo));
 
                 }
                 MyList.Myitems = AItem;
@@ -276,11 +276,11 @@ namespace ABM_6.Forms.Invoice
                 ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                 // cmbGroup must have a selection; a null item throws on the cast or on reading
                 // Value, and the catch below reports it.
-                WeldanoItem SelGrp = (WeldanoItem)cmbGroup.SelectedItem;
+                AmisysItem SelGrp = (AmisysItem)cmbGroup.SelectedItem;
                 ObjItem.GroupNo__IM_GrpNo = Convert.ToInt32(SelGrp.Value);
                 List<ABM6_Item.Item> ObjList = new List<ABM6_Item.Item>();
                 ObjList = Program.ObjItemDL.comboItem(ObjItem.GroupNo__IM_GrpNo, "I");
-                List<WeldanoItem> ObjLstItem = new List<WeldanoItem>();
+                List<AmisysItem> ObjLstItem = new List<AmisysItem>();
                 // An empty group leaves the previous item list in place, and focus goes back to
                 // the group box so another group can be chosen.
                 if (ObjList.Count == 0)
@@ -292,7 +292,7 @@ namespace ABM_6.Forms.Invoice
 
                 for (int i = 0; i < ObjList.Count; i++)
                 {
-                    ObjLstItem.Add(new WeldanoItem(ObjList[i].Name__IM_ItemName, Convert.ToInt32(ObjList[i].Id__IM_ItemId)));
+                    ObjLstItem.Add(new AmisysItem(ObjList[i].Name__IM_ItemName, Convert.ToInt32(ObjList[i].Id__IM_ItemId)));
                 }
                 alstItem.Items = ObjLstItem;
             }
@@ -341,7 +341,7 @@ namespace ABM_6.Forms.Invoice
             {
                 // The old text is kept because the list can return an empty choice.
                 string OldText = txtTransport.Text.ToString();
-                WeldanoItem SelectedItem;
+                AmisysItem SelectedItem;
 
                 frmList MyList = new frmList();
                 MyList.strKeyCode = "Transport";
@@ -357,10 +357,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<Keyword> objku = new List<Keyword>();
                 objku = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> AItem = new List<WeldanoItem>();
+                List<AmisysItem> AItem = new List<AmisysItem>();
                 for (int i = 0; i < objku.Count; i++)
                 {
-                    AItem.Add(new WeldanoItem(objku[i].KeyValue__Z_KeyValue, objku[i].GrpNo__Z_GrpNo));
+                    AItem.Add(new AmisysItem(objku[i].KeyValue__Z_KeyValue, objku[i].GrpNo__Z_GrpNo));
 
                 }
                 MyList.Myitems = AItem;
@@ -459,7 +459,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
 
-                WeldanoItem SelectedItem;
+                AmisysItem SelectedItem;
 
                 frmList MyList = new frmList();
                 MyList.strKeyCode = "Design No";
@@ -472,10 +472,10 @@ namespace ABM_6.Forms.Invoice
                 List<Keyword> objku = new List<Keyword>();
                 // Keyword group 15 feeds the design list.
                 objku = Program.ObjKeywordDL.FillList(15);
-                List<WeldanoItem> AItem = new List<WeldanoItem>();
+                List<AmisysItem> AItem = new List<AmisysItem>();
                 for (int i = 0; i < objku.Count; i++)
                 {
-                    AItem.Add(new WeldanoItem(objku[i].KeyValue__Z_KeyValue, objku[i].GrpNo__Z_GrpNo));
+                    AItem.Add(new AmisysItem(objku[i].KeyValue__Z_KeyValue, objku[i].GrpNo__Z_GrpNo));
 
                 }
                 MyList.Myitems = AItem;
@@ -555,7 +555,7 @@ namespace ABM_6.Forms.Invoice
                 // The order matters here. The ledger gives the prefix, the prefix gives the next
                 // number, and the number gives the formatted voucher number. The challan number
                 // starts as a copy of that voucher number.
-                int id = int.Parse(((WeldanoItem)cmbSales.SelectedItem).Value.ToString());
+                int id = int.Parse(((AmisysItem)cmbSales.SelectedItem).Value.ToString());
                 AccountDetail objAccount = new AccountDetail();
 
                 objAccount = Program.ObjInvoiceDL.Read(id);
@@ -572,8 +572,8 @@ namespace ABM_6.Forms.Invoice
 
                 // Value2 and Value3 of the selected ledger are passed on unchanged to pick the
                 // first tax list.
-                int gustype = int.Parse(((WeldanoItem)cmbSales.SelectedItem).Value2.ToString());
-                double statecode = ((WeldanoItem)cmbSales.SelectedItem).Value3;
+                int gustype = int.Parse(((AmisysItem)cmbSales.SelectedItem).Value2.ToString());
+                double statecode = ((AmisysItem)cmbSales.SelectedItem).Value3;
                 string matchcriteria;
                 // The match code is "O" only for VAT; CST and any other tax type use "-".
                 if (cmbtaxtype.Text == "VAT")
@@ -599,8 +599,8 @@ namespace ABM_6.Forms.Invoice
             {
                 // Both the tax type and the invoice type must have a selection; a null
                 // SelectedItem throws before the sales ledger list is refilled.
-                int taxtypevalue = int.Parse(((WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
-                int commonid = int.Parse(((WeldanoItem)cmbInvType.SelectedItem).Value.ToString());
+                int taxtypevalue = int.Parse(((AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
+                int commonid = int.Parse(((AmisysItem)cmbInvType.SelectedItem).Value.ToString());
                 fill_comboSales(taxtypevalue, commonid);
             }
             catch (Exception Ex)
@@ -616,7 +616,7 @@ namespace ABM_6.Forms.Invoice
             {
                 // Tax2 choices depend on the Tax1 value, so Tax2 is refilled before the Tax1 name
                 // is copied into the grid.
-                int gstype = int.Parse(((WeldanoItem)cmbTax1.SelectedItem).Value.ToString());
+                int gstype = int.Parse(((AmisysItem)cmbTax1.SelectedItem).Value.ToString());
                 string matchcriteria = "O";
                 Fill_CmbTax2(gstype, matchcriteria);
                 if (cmbTax1.Text != null)
@@ -625,7 +625,7 @@ namespace ABM_6.Forms.Invoice
                     // end of the grid, so the grid must always end with a fixed block of trailing
                     // rows. With fewer than 14 rows the index is negative, the write throws, and
                     // the catch below shows and logs it.
-                    dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ((WeldanoItem)cmbTax1.SelectedItem).Text.ToString();
+                    dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ((AmisysItem)cmbTax1.SelectedItem).Text.ToString();
 
                 }
             }
@@ -644,7 +644,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     // The second tax goes one row below the first tax (13 rows from the end), so
                     // both offsets must move together if trailing rows are added or removed.
-                    dataGridView1[3, dataGridView1.Rows.Count - 13].Value = ((WeldanoItem)cmbTax2.SelectedItem).Text.ToString();
+                    dataGridView1[3, dataGridView1.Rows.Count - 13].Value = ((AmisysItem)cmbTax2.SelectedItem).Text.ToString();
                 }
             }
             catch (Exception Ex)
@@ -684,7 +684,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
 
-                WeldanoItem SelectedItem;
+                AmisysItem SelectedItem;
                 frmList MyList = new frmList();
                 MyList.strKeyCode = "DeliveryAt";
                 // Delivery uses keyword group 11, placed beside the delivery box inside the
@@ -697,10 +697,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<Keyword> objku = new List<Keyword>();
                 objku = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> AItem = new List<WeldanoItem>();
+                List<AmisysItem> AItem = new List<AmisysItem>();
                 for (int i = 0; i < objku.Count; i++)
                 {
-                    AItem.Add(new WeldanoItem(objku[i].KeyValue__Z_KeyValue, objku[i].GrpNo__Z_GrpNo));
+                    AItem.Add(new AmisysItem(objku[i].KeyValue__Z_KeyValue, objku[i].GrpNo__Z_GrpNo));
 
                 }
                 MyList.Myitems = AItem;
@@ -892,7 +892,7 @@ namespace ABM_6.Forms.Invoice
                 ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                 // The batch combo's Value holds the batch id. That id reads the batch record with
                 // the "P" flag and also gives the stock figure.
-                long Bid = ((WeldanoItem)cmbbatch.SelectedItem).Value;
+                long Bid = ((AmisysItem)cmbbatch.SelectedItem).Value;
                 ObjItem = Program.ObjItemDL.ReadItemNew(long.Parse(Bid.ToString()), "P");
                 txtstock.Text = Program.ObjItemDL.GetOpeningStockSummary(Bid).ToString();
                 txtPacking.Text = ObjItem.Packing__IM_Packing.ToString();

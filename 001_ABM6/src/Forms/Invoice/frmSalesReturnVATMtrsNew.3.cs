@@ -83,9 +83,9 @@ namespace ABM_6.Forms.Invoice
                 // wins. If none match, the current text stays.
                 for (int i = 0; i < cmbSales.Items.Count; i++)
                 {
-                    WeldanoItem selItem = new WeldanoItem();
+                    AmisysItem selItem = new AmisysItem();
                     
-                    selItem = (WeldanoItem)cmbSales.Items[i];
+                    selItem = (AmisysItem)cmbSales.Items[i];
                     if (selItem.Value == (ObjInvoice.SalesAccId__IM_SalesAccId))
                     {
                         cmbSales.Text = selItem.Text;
@@ -536,10 +536,10 @@ namespace ABM_6.Forms.Invoice
                     // absent.
                     MaxCounter = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesReturnList", "MaxCounter1", "20");
 
-                    List<WeldanoItem> ParameterList = new List<WeldanoItem>();
-                    ParameterList.Add(new WeldanoItem("HeaderVisible", 0, HideColm, 0.0));
-                    ParameterList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0.0));
-                    ParameterList.Add(new WeldanoItem("DMFactor", 0, MaxCounter, 0.0));
+                    List<AmisysItem> ParameterList = new List<AmisysItem>();
+                    ParameterList.Add(new AmisysItem("HeaderVisible", 0, HideColm, 0.0));
+                    ParameterList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0.0));
+                    ParameterList.Add(new AmisysItem("DMFactor", 0, MaxCounter, 0.0));
 
                     frmReport.ParameterList = ParameterList;
 
@@ -561,10 +561,10 @@ namespace ABM_6.Forms.Invoice
 
                     MaxCounter = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "MaxCounter1", "20");
 
-                    List<WeldanoItem> ParameterList = new List<WeldanoItem>();
-                    ParameterList.Add(new WeldanoItem("HeaderVisible", 0, HideColm, 0.0));
-                    ParameterList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0.0));
-                    ParameterList.Add(new WeldanoItem("DMFactor", 0, MaxCounter, 0.0));
+                    List<AmisysItem> ParameterList = new List<AmisysItem>();
+                    ParameterList.Add(new AmisysItem("HeaderVisible", 0, HideColm, 0.0));
+                    ParameterList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0.0));
+                    ParameterList.Add(new AmisysItem("DMFactor", 0, MaxCounter, 0.0));
                     
                     frmReport.ParameterList = ParameterList;
 
@@ -592,10 +592,10 @@ namespace ABM_6.Forms.Invoice
 
                     MaxCounter = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "MaxCounter1", "20");
 
-                    ParameterList = new List<WeldanoItem>();
-                    ParameterList.Add(new WeldanoItem("HeaderVisible", 0, HideColm, 0.0));
-                    ParameterList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0.0));
-                    ParameterList.Add(new WeldanoItem("DMFactor", 0, MaxCounter, 0.0));
+                    ParameterList = new List<AmisysItem>();
+                    ParameterList.Add(new AmisysItem("HeaderVisible", 0, HideColm, 0.0));
+                    ParameterList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0.0));
+                    ParameterList.Add(new AmisysItem("DMFactor", 0, MaxCounter, 0.0));
 
                     frmReport.ParameterList = ParameterList;
 

@@ -491,10 +491,10 @@ namespace ABM_6.Forms.Invoice
 
                 List<Keyword> List = new List<Keyword>();
                 List = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> mylist = new List<WeldanoItem>();
+                List<AmisysItem> mylist = new List<AmisysItem>();
                 for (int i = 0; i < List.Count; i++)
                 {
-                    mylist.Add(new WeldanoItem(List[i].KeyValue__Z_KeyValue, List[i].GrpNo__Z_GrpNo));
+                    mylist.Add(new AmisysItem(List[i].KeyValue__Z_KeyValue, List[i].GrpNo__Z_GrpNo));
                 }
                 ObjList.Myitems = mylist;
                 ObjList.X_Axis = txtTransport.Location.X + 20;
@@ -503,7 +503,7 @@ namespace ABM_6.Forms.Invoice
                 ObjList.H_Height = 350;
 
                 ObjList.ShowDialog();
-                WeldanoItem AmisyItem1 = ObjList.SelItem;
+                AmisysItem AmisyItem1 = ObjList.SelItem;
                 txtTransport.Text = AmisyItem1.Text;
 
             }
@@ -529,10 +529,10 @@ namespace ABM_6.Forms.Invoice
 
                 List<Keyword> List = new List<Keyword>();
                 List = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> mylist = new List<WeldanoItem>();
+                List<AmisysItem> mylist = new List<AmisysItem>();
                 for (int i = 0; i < List.Count; i++)
                 {
-                    mylist.Add(new WeldanoItem(List[i].KeyValue__Z_KeyValue, List[i].GrpNo__Z_GrpNo));
+                    mylist.Add(new AmisysItem(List[i].KeyValue__Z_KeyValue, List[i].GrpNo__Z_GrpNo));
                 }
                 ObjList.Myitems = mylist;
                 ObjList.X_Axis = txtDeliveryAt.Location.X + 20;
@@ -541,7 +541,7 @@ namespace ABM_6.Forms.Invoice
                 ObjList.H_Height = 350;
 
                 ObjList.ShowDialog();
-                WeldanoItem AmisyItem1 = ObjList.SelItem;
+                AmisysItem AmisyItem1 = ObjList.SelItem;
                 txtDeliveryAt.Text = AmisyItem1.Text;
             }
             catch (Exception ioe)
@@ -561,7 +561,7 @@ namespace ABM_6.Forms.Invoice
         /// </summary>
         public void Get_InvNo()
         {
-            Weldano.WeldanoItem ObjWeldanoItem = (Weldano.WeldanoItem)cmbSales.SelectedItem;
+            Weldano.AmisysItem ObjWeldanoItem = (Weldano.AmisysItem)cmbSales.SelectedItem;
             string FIRSTNAME = ObjWeldanoItem.Text2.ToString();
             txtPrefix.Text = FIRSTNAME;
 

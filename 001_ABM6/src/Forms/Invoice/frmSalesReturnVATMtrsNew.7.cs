@@ -100,7 +100,7 @@ namespace ABM_6.Forms.Invoice
             {
                 alstItem.X_Axis = gbWork.Location.X + 125;
                 alstItem.Y_Axis = gbWork.Location.Y + 675;
-                alstItem.GrpNo = ((Weldano.WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((Weldano.AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 // SearchFlag takes the raw INI text, so any value other than the expected
                 // spellings is passed through unchanged.
@@ -201,10 +201,10 @@ namespace ABM_6.Forms.Invoice
                 List<ABM6_Item.Keyword> mykeywordlst = new List<ABM6_Item.Keyword>();
                 mykeywordlst = Program.ObjKeywordDL.FillList(12);
 
-                List<Weldano.WeldanoItem> items1 = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> items1 = new List<Weldano.AmisysItem>();
                 for (int j = 0; j < mykeywordlst.Count; j++)
                 {
-                    items1.Add(new Weldano.WeldanoItem(mykeywordlst[j].KeyValue__Z_KeyValue, System.Convert.ToInt64(mykeywordlst[j].GrpNo__Z_GrpNo)));
+                    items1.Add(new Weldano.AmisysItem(mykeywordlst[j].KeyValue__Z_KeyValue, System.Convert.ToInt64(mykeywordlst[j].GrpNo__Z_GrpNo)));
                 }
                 slsListItms.Myitems = items1;
                 slsListItms.X_Axis = gbWork.Location.X + 115;
@@ -220,7 +220,7 @@ namespace ABM_6.Forms.Invoice
 
                 // SelItem must not be null after the dialog closes. A null value throws before the
                 // TAB is sent or the old text is restored.
-                Weldano.WeldanoItem selItm = slsListItms.SelItem;
+                Weldano.AmisysItem selItm = slsListItms.SelItem;
                 txtTransport.Text = selItm.Text;
                 // SendKeys runs asynchronously, so the empty-text restore below still runs before
                 // focus moves.
@@ -294,8 +294,8 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 Get_InvNo();
-                int Acctypeno = int.Parse(((Weldano.WeldanoItem)cmbSales.SelectedItem).Value2.ToString());
-                double per = ((Weldano.WeldanoItem)cmbSales.SelectedItem).Value3;
+                int Acctypeno = int.Parse(((Weldano.AmisysItem)cmbSales.SelectedItem).Value2.ToString());
+                double per = ((Weldano.AmisysItem)cmbSales.SelectedItem).Value3;
                 string reqFlag;
                 if (cmbtaxtype.Text == "VAT")
                 {
@@ -336,10 +336,10 @@ namespace ABM_6.Forms.Invoice
                 List<ABM6_Item.Keyword> mykeywordlst = new List<ABM6_Item.Keyword>();
                 mykeywordlst = Program.ObjKeywordDL.FillList(11);
 
-                List<Weldano.WeldanoItem> items1 = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> items1 = new List<Weldano.AmisysItem>();
                 for (int j = 0; j < mykeywordlst.Count; j++)
                 {
-                    items1.Add(new Weldano.WeldanoItem(mykeywordlst[j].KeyValue__Z_KeyValue, System.Convert.ToInt64(mykeywordlst[j].GrpNo__Z_GrpNo)));
+                    items1.Add(new Weldano.AmisysItem(mykeywordlst[j].KeyValue__Z_KeyValue, System.Convert.ToInt64(mykeywordlst[j].GrpNo__Z_GrpNo)));
                 }
                 slsListItms.Myitems = items1;
                 slsListItms.X_Axis = gbWork.Location.X + 400;
@@ -352,7 +352,7 @@ namespace ABM_6.Forms.Invoice
                     slsListItms.EnterKeyPressed = false;
                 slsListItms.ShowDialog();
 
-                Weldano.WeldanoItem selItm = slsListItms.SelItem;
+                Weldano.AmisysItem selItm = slsListItms.SelItem;
                 txtDeliveryAt.Text = selItm.Text;
                 SendKeys.Send("{TAB}");
                 if (txtDeliveryAt.Text.Length == 0)
@@ -403,10 +403,10 @@ namespace ABM_6.Forms.Invoice
                     List<ABM6_Item.Keyword> mykeywordlst = new List<ABM6_Item.Keyword>();
                     mykeywordlst = Program.ObjKeywordDL.FillList(16);
 
-                    List<Weldano.WeldanoItem> items1 = new List<Weldano.WeldanoItem>();
+                    List<Weldano.AmisysItem> items1 = new List<Weldano.AmisysItem>();
                     for (int j = 0; j < mykeywordlst.Count; j++)
                     {
-                        items1.Add(new Weldano.WeldanoItem(mykeywordlst[j].KeyValue__Z_KeyValue, System.Convert.ToInt64(mykeywordlst[j].GrpNo__Z_GrpNo)));
+                        items1.Add(new Weldano.AmisysItem(mykeywordlst[j].KeyValue__Z_KeyValue, System.Convert.ToInt64(mykeywordlst[j].GrpNo__Z_GrpNo)));
                     }
                     slsListItms.Myitems = items1;
                     slsListItms.X_Axis = gbWork.Location.X + 650;
@@ -415,7 +415,7 @@ namespace ABM_6.Forms.Invoice
                     slsListItms.H_Height = 350;
                     slsListItms.ShowDialog();
 
-                    Weldano.WeldanoItem selItm = slsListItms.SelItem;
+                    Weldano.AmisysItem selItm = slsListItms.SelItem;
                     txtTranRemarks.Text = selItm.Text;
                     SendKeys.Send("{TAB}");
                 }
@@ -453,10 +453,10 @@ namespace ABM_6.Forms.Invoice
                     List<ABM6_Item.Keyword> mykeywordlst = new List<ABM6_Item.Keyword>();
                     mykeywordlst = Program.ObjKeywordDL.FillList(16);
 
-                    List<Weldano.WeldanoItem> items1 = new List<Weldano.WeldanoItem>();
+                    List<Weldano.AmisysItem> items1 = new List<Weldano.AmisysItem>();
                     for (int j = 0; j < mykeywordlst.Count; j++)
                     {
-                        items1.Add(new Weldano.WeldanoItem(mykeywordlst[j].KeyValue__Z_KeyValue, System.Convert.ToInt64(mykeywordlst[j].GrpNo__Z_GrpNo)));
+                        items1.Add(new Weldano.AmisysItem(mykeywordlst[j].KeyValue__Z_KeyValue, System.Convert.ToInt64(mykeywordlst[j].GrpNo__Z_GrpNo)));
                     }
                     slsListItms.Myitems = items1;
                     slsListItms.X_Axis = 195;
@@ -465,7 +465,7 @@ namespace ABM_6.Forms.Invoice
                     slsListItms.H_Height = 350;
                     slsListItms.ShowDialog();
 
-                    Weldano.WeldanoItem selItm = slsListItms.SelItem;
+                    Weldano.AmisysItem selItm = slsListItms.SelItem;
                     txtRemarks.Text = selItm.Text;
                     SendKeys.Send("{TAB}");
                 }
@@ -831,15 +831,15 @@ namespace ABM_6.Forms.Invoice
         }
 
         /// <summary>
-        /// Both combos must have a WeldanoItem selected whose Value parses as an int. Otherwise
+        /// Both combos must have a AmisysItem selected whose Value parses as an int. Otherwise
         /// the parse throws and the sales list is not refilled.
         /// </summary>
         private void cmbInvType_SelectedIndexChanged(object sender, EventArgs e)
         {
             try
             {
-                int taxtype = int.Parse(((Weldano.WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
-                int inventrytype = int.Parse(((Weldano.WeldanoItem)cmbInvType.SelectedItem).Value.ToString());
+                int taxtype = int.Parse(((Weldano.AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
+                int inventrytype = int.Parse(((Weldano.AmisysItem)cmbInvType.SelectedItem).Value.ToString());
                 fill_comboSales(taxtype, inventrytype);
 
             }
@@ -860,15 +860,15 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                int respid = int.Parse(((Weldano.WeldanoItem)cmbTax1.SelectedItem).Value.ToString());
+                int respid = int.Parse(((Weldano.AmisysItem)cmbTax1.SelectedItem).Value.ToString());
                 string flag = "O";
                 Fill_CmbTax2(respid, flag);
                 // Text on a ComboBox returns an empty string rather than null, so this check
                 // always passes. A null SelectedItem is caught by the handler below.
                 if (cmbTax1.Text != null)
                 {
-                    dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ((Weldano.WeldanoItem)cmbTax1.SelectedItem).Text.ToString();
-                    dataGridView1[34, dataGridView1.Rows.Count - 14].Value = ((Weldano.WeldanoItem)cmbTax1.SelectedItem).Value2.ToString();
+                    dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ((Weldano.AmisysItem)cmbTax1.SelectedItem).Text.ToString();
+                    dataGridView1[34, dataGridView1.Rows.Count - 14].Value = ((Weldano.AmisysItem)cmbTax1.SelectedItem).Value2.ToString();
                 }
             }
             catch (Exception ex)
@@ -888,8 +888,8 @@ namespace ABM_6.Forms.Invoice
             {
                 if (cmbTax2.Text != null)
                 {
-                    dataGridView1[3, dataGridView1.Rows.Count - 13].Value = ((Weldano.WeldanoItem)cmbTax2.SelectedItem).Text.ToString();
-                    dataGridView1[34, dataGridView1.Rows.Count - 13].Value = ((Weldano.WeldanoItem)cmbTax2.SelectedItem).Value2.ToString();
+                    dataGridView1[3, dataGridView1.Rows.Count - 13].Value = ((Weldano.AmisysItem)cmbTax2.SelectedItem).Text.ToString();
+                    dataGridView1[34, dataGridView1.Rows.Count - 13].Value = ((Weldano.AmisysItem)cmbTax2.SelectedItem).Value2.ToString();
                 }
 
             }

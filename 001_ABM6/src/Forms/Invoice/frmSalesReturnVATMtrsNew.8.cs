@@ -334,7 +334,7 @@ namespace ABM_6.Forms.Invoice
 
         private void txtItemRemarks_KeyDown(object sender, KeyEventArgs e)
         {
-            WeldanoItem ObjItem;
+            AmisysItem ObjItem;
             ABM_6.MDI.frmList objResult = new ABM_6.MDI.frmList();
             objResult.strKeyCode = "Description";
             objResult.Text = "Description";
@@ -353,10 +353,10 @@ namespace ABM_6.Forms.Invoice
             // Keyword group 51 supplies the remark choices, matching intKeyNo above.
             objList = Program.ObjKeywordDL.FillList(51);
 
-            List<WeldanoItem> ObjAmiLst = new List<WeldanoItem>();
+            List<AmisysItem> ObjAmiLst = new List<AmisysItem>();
             for (int cnt = 0; cnt < objList.Count; cnt++)
             {
-                ObjAmiLst.Add(new WeldanoItem(objList[cnt].KeyValue__Z_KeyValue, objList[cnt].GrpNo__Z_GrpNo));
+                ObjAmiLst.Add(new AmisysItem(objList[cnt].KeyValue__Z_KeyValue, objList[cnt].GrpNo__Z_GrpNo));
             }
 
             objResult.Myitems = ObjAmiLst;

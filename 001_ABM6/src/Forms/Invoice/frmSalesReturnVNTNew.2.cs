@@ -31,7 +31,7 @@ namespace ABM_6.Forms.Invoice
                 ObjInvoice.Year__IM_Year = Program.CurrentYear;
                 Account oAccount = new Account();
 
-                WeldanoItem selId = (WeldanoItem)cmbSales.SelectedItem;
+                AmisysItem selId = (AmisysItem)cmbSales.SelectedItem;
 
                 int id = Convert.ToInt32(selId.Value.ToString());
                 ObjInvoice.SalesAccId__IM_SalesAccId = (id);
@@ -108,7 +108,7 @@ namespace ABM_6.Forms.Invoice
 
                 // The sales account id is set a second time from the same combo selection, so it
                 // matches the value set near the start.
-                this.ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((WeldanoItem)this.cmbSales.SelectedItem).Value.ToString());
+                this.ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((AmisysItem)this.cmbSales.SelectedItem).Value.ToString());
                 Program.oGlobal.objLog.WriteLog(MasterLogString);
 
                 // Charges, totals and add/less are copied before the item rows are rebuilt below.
@@ -528,7 +528,7 @@ namespace ABM_6.Forms.Invoice
                     {
                         if (SalesRetAccId == oAccountLst[i].Id__AM_AccId)
                         {
-                            cmbSales.Items.Add(new WeldanoItem(oAccountLst[i].Name__AM_AccName.ToString(), oAccountLst[i].Id__AM_AccId));
+                            cmbSales.Items.Add(new AmisysItem(oAccountLst[i].Name__AM_AccName.ToString(), oAccountLst[i].Id__AM_AccId));
                            
                         }
                     }
@@ -585,12 +585,12 @@ namespace ABM_6.Forms.Invoice
                 List<ABM6_Item.ItemGroup> lstItemGroup = new List<ABM6_Item.ItemGroup>();
                 lstItemGroup = Program.ObjItemDL.ComboItemGroup();
                 cmbGroup.Items.Clear();
-                cmbGroup.Items.Add(new WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new AmisysItem("--ALL--", 0));
                 if (lstItemGroup.Count > 0)
                 {
                     for (int i = 0; i < lstItemGroup.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(lstItemGroup[i].Name__IM_ItemName.ToString(), lstItemGroup[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(lstItemGroup[i].Name__IM_ItemName.ToString(), lstItemGroup[i].Id__IM_ItemId));
                         // Matches the configured default item group to pick its entry, allowing
                         // for the "--ALL--" offset.
                         if (lstItemGroup[i].Id__IM_ItemId == Program.oGlobal.ItemGroup)
@@ -640,10 +640,10 @@ namespace ABM_6.Forms.Invoice
                 // method.
                 List<Keyword> lst = new List<Keyword>();
                 lst = Program.ObjKeywordDL.FillList(1);
-                List<WeldanoItem> LstItems = new List<WeldanoItem>();
+                List<AmisysItem> LstItems = new List<AmisysItem>();
                 for (int i = 0; i < lst.Count; i++)
                 {
-                    LstItems.Add(new WeldanoItem(lst[i].KeyValue__Z_KeyValue, lst[i].Id__Z_Id));
+                    LstItems.Add(new AmisysItem(lst[i].KeyValue__Z_KeyValue, lst[i].Id__Z_Id));
                 }
             }
             catch (Exception ex)

@@ -528,17 +528,17 @@ namespace ABM_6.Forms.Invoice
 
                 // Looks up the quantity already returned per bale for this item and customer,
                 // keyed by the bale's text.
-                Program.ObjInvoiceDL.ReadSR_QtyPerBale(Convert.ToInt64(alstItem.SelId), Convert.ToInt64(alstCustomer.SelId), ((Weldano.WeldanoItem)lstBaleNo.Items[Pltint]).Text.ToString(), ref qty, ref Valueq);
+                Program.ObjInvoiceDL.ReadSR_QtyPerBale(Convert.ToInt64(alstItem.SelId), Convert.ToInt64(alstCustomer.SelId), ((Weldano.AmisysItem)lstBaleNo.Items[Pltint]).Text.ToString(), ref qty, ref Valueq);
 
-                ((Weldano.WeldanoItem)lstBaleNo.Items[Pltint]).Value4 = qty;
+                ((Weldano.AmisysItem)lstBaleNo.Items[Pltint]).Value4 = qty;
                 totalSale = totalSale + qty;
                 totalPcsSale = totalPcsSale + Valueq;
 
                 // Text3 is parsed with no local catch. A non-numeric value throws to the calling
                 // handler, and the text boxes keep the values set above.
-                TotalAvailPcs = TotalAvailPcs + double.Parse(((Weldano.WeldanoItem)lstBaleNo.Items[Pltint]).Text3.ToString());
+                TotalAvailPcs = TotalAvailPcs + double.Parse(((Weldano.AmisysItem)lstBaleNo.Items[Pltint]).Text3.ToString());
 
-                totalStock = totalStock + ((Weldano.WeldanoItem)lstBaleNo.Items[Pltint]).Value3;
+                totalStock = totalStock + ((Weldano.AmisysItem)lstBaleNo.Items[Pltint]).Value3;
 
                 // Stock minus available pieces over the bales seen so far. For example, bales with
                 // Value3 of 50 and 30 and Text3 of 20 and 10 give 80 - 30 = 50, shown as

@@ -391,8 +391,8 @@ namespace ABM_6.Forms.Invoice
                 alstItem.Y_Axis = gbWork.Location.Y + 270;
                 alstItem.objCmp = Program.MyCmp2;
                 // The item list is limited to the group chosen in cmbGroup. SelectedItem must be a
-                // WeldanoItem, or the cast throws.
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                // AmisysItem, or the cast throws.
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 // The ItemFilter setting defaults to "false" when the INI has no entry for it.
                 alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
             }
@@ -465,13 +465,13 @@ namespace ABM_6.Forms.Invoice
                     objfrmList.InputText = e.KeyCode.ToString();
                 }
 
-                // Keyword list 12 holds the transport entries. Each WeldanoItem is built from the
+                // Keyword list 12 holds the transport entries. Each AmisysItem is built from the
                 // keyword value and its group number.
                 List<Keyword> lstTransport = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> lstTransportItems = new List<WeldanoItem>();
+                List<AmisysItem> lstTransportItems = new List<AmisysItem>();
 
                 foreach (Keyword objKeyword in lstTransport)
-                    lstTransportItems.Add(new WeldanoItem(objKeyword.KeyValue__Z_KeyValue, objKeyword.GrpNo__Z_GrpNo));
+                    lstTransportItems.Add(new AmisysItem(objKeyword.KeyValue__Z_KeyValue, objKeyword.GrpNo__Z_GrpNo));
 
                 objfrmList.Myitems = lstTransportItems;
                 objfrmList.X_Axis = (gbWork.Location.X + 650);
@@ -482,7 +482,7 @@ namespace ABM_6.Forms.Invoice
                 objfrmList.ShowDialog();
                 // SelItem is read without a null check. If the list closes with an empty
                 // selection, the earlier text is put back.
-                WeldanoItem objSelected = objfrmList.SelItem;
+                AmisysItem objSelected = objfrmList.SelItem;
                 txtTransport.Text = objSelected.Text;
                 SendKeys.Send("{TAB}");
                 if (txtTransport.Text.Length == 0)
@@ -573,7 +573,7 @@ namespace ABM_6.Forms.Invoice
                 // The selected agent's first contact person is used as the invoice prefix. The
                 // next number for that prefix is then fetched and formatted into the full invoice
                 // number.
-                int intAgentNo = int.Parse(((WeldanoItem)cmbSales.SelectedItem).Value.ToString());
+                int intAgentNo = int.Parse(((AmisysItem)cmbSales.SelectedItem).Value.ToString());
                 AccountDetail objAgent = new AccountDetail();
                 objAgent = Program.ObjInvoiceDL.Read(intAgentNo);
                 txtPrefix.Text = objAgent.ContactPerson1__AD_CtPerson1;
@@ -615,10 +615,10 @@ namespace ABM_6.Forms.Invoice
                 List<Keyword> lstKeyword = new List<Keyword>();
                 // Keyword list 11 holds the delivery places.
                 lstKeyword = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> objei = new List<WeldanoItem>();
+                List<AmisysItem> objei = new List<AmisysItem>();
 
                 for (int i = 0; i < lstKeyword.Count; i++)
-                    objei.Add(new WeldanoItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
+                    objei.Add(new AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
 
                 objfrmList.Myitems = objei;
                 objfrmList.X_Axis = (gbWork.Location.X + 650);
@@ -627,7 +627,7 @@ namespace ABM_6.Forms.Invoice
                 objfrmList.H_Height = 350;
                 if (e.KeyCode == Keys.Enter) objfrmList.EnterKeyPressed = true; else objfrmList.EnterKeyPressed = false;
                 objfrmList.ShowDialog();
-                WeldanoItem objWeldanoItem = objfrmList.SelItem;
+                AmisysItem objWeldanoItem = objfrmList.SelItem;
                 txtDeliveryAt.Text = objWeldanoItem.Text;
                 SendKeys.Send("{TAB}");
                 if (txtDeliveryAt.Text.Length == 0)
@@ -667,10 +667,10 @@ namespace ABM_6.Forms.Invoice
                     List<Keyword> lstKeyword = new List<Keyword>();
                     // This uses keyword list 16, although intKeyNo is set to 15.
                     lstKeyword = Program.ObjKeywordDL.FillList(16);
-                    List<WeldanoItem> objei = new List<WeldanoItem>();
+                    List<AmisysItem> objei = new List<AmisysItem>();
 
                     for (int i = 0; i < lstKeyword.Count; i++)
-                        objei.Add(new WeldanoItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
+                        objei.Add(new AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
 
                     objfrmList.Myitems = objei;
                     objfrmList.X_Axis = 195;
@@ -678,7 +678,7 @@ namespace ABM_6.Forms.Invoice
                     objfrmList.W_Width = 300;
                     objfrmList.H_Height = 350;
                     objfrmList.ShowDialog();
-                    WeldanoItem objWeldanoItem = objfrmList.SelItem;
+                    AmisysItem objWeldanoItem = objfrmList.SelItem;
                     txtRemarks.Text = objWeldanoItem.Text;
                     SendKeys.Send("{TAB}");
                 }

@@ -165,11 +165,11 @@ namespace ABM_6.Forms.Invoice
                 List<Keyword> k = new List<Keyword>();
                 //2 ==>Delivery;
                 k = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> aItem = new List<WeldanoItem>();
+                List<AmisysItem> aItem = new List<AmisysItem>();
                 for (int i = 0; i < k.Count; i++)
                 {
                     // The keyword id is kept with its text so the selection can be saved by id.
-                    aItem.Add(new WeldanoItem(k[i].KeyValue__Z_KeyValue, k[i].Id__Z_Id));
+                    aItem.Add(new AmisysItem(k[i].KeyValue__Z_KeyValue, k[i].Id__Z_Id));
                 }
 
                 alstDelivery.Items = aItem;
@@ -202,7 +202,7 @@ namespace ABM_6.Forms.Invoice
                     int cnt = li_taxtype.Count;
                     for (int i = 0; i < cnt; i++)
                     {
-                        cmbtaxtype.Items.Add(new WeldanoItem(li_taxtype[i].TaxType__z_taxtype.ToString(), li_taxtype[i].Id__Z_Id));
+                        cmbtaxtype.Items.Add(new AmisysItem(li_taxtype[i].TaxType__z_taxtype.ToString(), li_taxtype[i].Id__Z_Id));
                     }
                     if (cmbtaxtype.Items.Count > 0)
                     {
@@ -225,7 +225,7 @@ namespace ABM_6.Forms.Invoice
             {
                 // A tax type must be selected first. With none selected the cast throws, is
                 // logged, and the invoice-type list stays empty.
-                int taxTyPe_id = int.Parse(((WeldanoItem)(cmbtaxtype.SelectedItem)).Value.ToString());
+                int taxTyPe_id = int.Parse(((AmisysItem)(cmbtaxtype.SelectedItem)).Value.ToString());
 
                 InvoiceType Obj_InvoiceType = new InvoiceType(Program.MyCmp2);
                 List<ABM6_Account.Defination.InvoiceType> li_acctype = new List<InvoiceType>();
@@ -238,7 +238,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     for (int i = 0; i < li_acctype.Count; i++)
                     {
-                        cmbInvType.Items.Add(new WeldanoItem(li_acctype[i].InvType__Z_InvType.ToString(), li_acctype[i].Id__Z_Id));
+                        cmbInvType.Items.Add(new AmisysItem(li_acctype[i].InvType__Z_InvType.ToString(), li_acctype[i].Id__Z_Id));
                     }
                     if (cmbInvType.Items.Count > 0)
                     {
@@ -267,7 +267,7 @@ namespace ABM_6.Forms.Invoice
                 // read.
                 if (cmbtaxtype.Text == "TaxFree")
                 {
-                    cmbTax1.Items.Add(new WeldanoItem("---", 0));
+                    cmbTax1.Items.Add(new AmisysItem("---", 0));
                 }
                 else
                 {
@@ -275,7 +275,7 @@ namespace ABM_6.Forms.Invoice
                     {
                         for (int i = 0; i < li_acc.Count; i++)
                         {
-                            cmbTax1.Items.Add(new WeldanoItem(li_acc[i].Name__AM_AccName.ToString(), li_acc[i].Id__AM_AccId, "0", li_acc[i].AccDetails.TaxPer__AD_TaxPer));
+                            cmbTax1.Items.Add(new AmisysItem(li_acc[i].Name__AM_AccName.ToString(), li_acc[i].Id__AM_AccId, "0", li_acc[i].AccDetails.TaxPer__AD_TaxPer));
                         }
                     }
                 }
@@ -316,13 +316,13 @@ namespace ABM_6.Forms.Invoice
                     {
                         for (int i = 0; i < li_acc.Count; i++)
                         {
-                            cmbTax2.Items.Add(new WeldanoItem(li_acc[i].Name__AM_AccName.ToString(), li_acc[i].Id__AM_AccId, "", li_acc[i].AccDetails.TaxPer__AD_TaxPer));
+                            cmbTax2.Items.Add(new AmisysItem(li_acc[i].Name__AM_AccName.ToString(), li_acc[i].Id__AM_AccId, "", li_acc[i].AccDetails.TaxPer__AD_TaxPer));
                         }
                     }
                 }
                 else
                 {
-                    cmbTax2.Items.Add(new WeldanoItem("---", 0));
+                    cmbTax2.Items.Add(new AmisysItem("---", 0));
                 }
                 if (cmbTax2.Items.Count > 0)
                 {
@@ -356,12 +356,12 @@ namespace ABM_6.Forms.Invoice
                         {
                             if (li_acc[i].Id__AM_AccId == Program.oGlobal.GoodsReturnAcc)
                             {
-                                cmbSales.Items.Add(new WeldanoItem(li_acc[i].Name__AM_AccName.ToString(), li_acc[i].Id__AM_AccId, li_acc[i].AccDetails.ContactPerson1__AD_CtPerson1, li_acc[i].AccDetails.TaxTypeId__AD_TaxTypeId, "0", li_acc[i].AccDetails.TaxPer__AD_TaxPer));
+                                cmbSales.Items.Add(new AmisysItem(li_acc[i].Name__AM_AccName.ToString(), li_acc[i].Id__AM_AccId, li_acc[i].AccDetails.ContactPerson1__AD_CtPerson1, li_acc[i].AccDetails.TaxTypeId__AD_TaxTypeId, "0", li_acc[i].AccDetails.TaxPer__AD_TaxPer));
                             }
                         }
                         else
                         {
-                            cmbSales.Items.Add(new WeldanoItem(li_acc[i].Name__AM_AccName.ToString(), li_acc[i].Id__AM_AccId, li_acc[i].AccDetails.ContactPerson1__AD_CtPerson1, li_acc[i].AccDetails.TaxTypeId__AD_TaxTypeId, "0", li_acc[i].AccDetails.TaxPer__AD_TaxPer));
+                            cmbSales.Items.Add(new AmisysItem(li_acc[i].Name__AM_AccName.ToString(), li_acc[i].Id__AM_AccId, li_acc[i].AccDetails.ContactPerson1__AD_CtPerson1, li_acc[i].AccDetails.TaxTypeId__AD_TaxTypeId, "0", li_acc[i].AccDetails.TaxPer__AD_TaxPer));
                         }
                     }
                 }
@@ -424,10 +424,10 @@ namespace ABM_6.Forms.Invoice
                 List<Keyword> k = new List<Keyword>();
                 //1 ==>Trasport;
                 k = Program.ObjKeywordDL.FillList(1);
-                List<WeldanoItem> aItem = new List<WeldanoItem>();
+                List<AmisysItem> aItem = new List<AmisysItem>();
                 for (int i = 0; i < k.Count; i++)
                 {
-                    aItem.Add(new WeldanoItem(k[i].KeyValue__Z_KeyValue, k[i].Id__Z_Id));
+                    aItem.Add(new AmisysItem(k[i].KeyValue__Z_KeyValue, k[i].Id__Z_Id));
                 }
 
                 alstTrasport.Items = aItem;
@@ -451,13 +451,13 @@ namespace ABM_6.Forms.Invoice
                 cmbGroup.Items.Clear();
                 // "--ALL--" carries id 0 and is always the first entry, even when no groups come
                 // back.
-                cmbGroup.Items.Add(new WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new AmisysItem("--ALL--", 0));
                 if (li_accType.Count > 0)
                 {
                     int cnt = li_accType.Count;
                     for (int i = 0; i < cnt; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(li_accType[i].Name__IM_ItemName.ToString(), li_accType[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(li_accType[i].Name__IM_ItemName.ToString(), li_accType[i].Id__IM_ItemId));
                         if (li_accType[i].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
                             // Index i+1 is used because "--ALL--" sits at index 0 and moves every

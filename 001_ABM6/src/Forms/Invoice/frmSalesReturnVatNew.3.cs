@@ -120,13 +120,13 @@ namespace ABM_6.Forms.Invoice
                 txtpymtdays.Text = ObjInvoice.PymtDays__IM_PymtDays.ToString();
                 cmbtaxtype.Text = ObjInvoice.TaxTypeName.ToString();
                 cmbInvType.Text = ObjInvoice.InvoiceTypeName.ToString();
-                int i = 0; Weldano.WeldanoItem ObjWeldanoItem;
+                int i = 0; Weldano.AmisysItem ObjWeldanoItem;
                 // Picks the sales account by matching item values, not display text. The loop does
                 // not stop at a match, so if several items match, the last one is shown.
                 for (; i < cmbSales.Items.Count; i++)
                 {
-                    ObjWeldanoItem = new Weldano.WeldanoItem();
-                    ObjWeldanoItem = (Weldano.WeldanoItem)cmbSales.Items[i];
+                    ObjWeldanoItem = new Weldano.AmisysItem();
+                    ObjWeldanoItem = (Weldano.AmisysItem)cmbSales.Items[i];
 
                     if (ObjWeldanoItem.Value == ObjInvoice.SalesAccId__IM_SalesAccId)
                     {
@@ -487,10 +487,10 @@ namespace ABM_6.Forms.Invoice
                     // used when the key is absent. The split branch below reads the
                     // SalesInvoiceList section instead.
                     string strDecimalRound = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesReturnList", "MaxCounter1", "20");
-                    List<WeldanoItem> ObjLstWeldanoItem = new List<WeldanoItem>();
-                    ObjLstWeldanoItem.Add(new WeldanoItem("HeaderVisible", 0, strHeader, 0));
-                    ObjLstWeldanoItem.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    ObjLstWeldanoItem.Add(new WeldanoItem("DMFactor", 0, strDecimalRound, 0));
+                    List<AmisysItem> ObjLstWeldanoItem = new List<AmisysItem>();
+                    ObjLstWeldanoItem.Add(new AmisysItem("HeaderVisible", 0, strHeader, 0));
+                    ObjLstWeldanoItem.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    ObjLstWeldanoItem.Add(new AmisysItem("DMFactor", 0, strDecimalRound, 0));
                     frmView.ParameterList = ObjLstWeldanoItem;
                     frmView.intid = lngArr;
                     frmView.Rptid = mylongarr;
@@ -504,10 +504,10 @@ namespace ABM_6.Forms.Invoice
                         frmView.DirectPrint = "T";
                     }
                     string strDecimalRound = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "MaxCounter1", "20");
-                    List<WeldanoItem> ObjLstWeldanoItem = new List<WeldanoItem>();
-                    ObjLstWeldanoItem.Add(new WeldanoItem("HeaderVisible", 0, strHeader, 0));
-                    ObjLstWeldanoItem.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    ObjLstWeldanoItem.Add(new WeldanoItem("DMFactor", 0, strDecimalRound, 0));
+                    List<AmisysItem> ObjLstWeldanoItem = new List<AmisysItem>();
+                    ObjLstWeldanoItem.Add(new AmisysItem("HeaderVisible", 0, strHeader, 0));
+                    ObjLstWeldanoItem.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    ObjLstWeldanoItem.Add(new AmisysItem("DMFactor", 0, strDecimalRound, 0));
                     frmView.ParameterList = ObjLstWeldanoItem;
                     frmView.intid = lngArr;
                     // When the layouts differ, the first viewer gets only the first selected id
@@ -526,10 +526,10 @@ namespace ABM_6.Forms.Invoice
                         frmView12.DirectPrint = "T";
                     }
                     string strDecimalRound1 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "MaxCounter1", "20");
-                    List<WeldanoItem> ObjLstWeldanoItem1 = new List<WeldanoItem>();
-                    ObjLstWeldanoItem1.Add(new WeldanoItem("HeaderVisible", 0, strHeader, 0));
-                    ObjLstWeldanoItem1.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    ObjLstWeldanoItem1.Add(new WeldanoItem("DMFactor", 0, strDecimalRound1, 0));
+                    List<AmisysItem> ObjLstWeldanoItem1 = new List<AmisysItem>();
+                    ObjLstWeldanoItem1.Add(new AmisysItem("HeaderVisible", 0, strHeader, 0));
+                    ObjLstWeldanoItem1.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    ObjLstWeldanoItem1.Add(new AmisysItem("DMFactor", 0, strDecimalRound1, 0));
                     frmView12.ParameterList = ObjLstWeldanoItem1;
                     frmView12.intid = lngArr;
                     long[] mylongarr2 = new long[len - 1];

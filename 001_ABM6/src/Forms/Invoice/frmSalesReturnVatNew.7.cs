@@ -119,7 +119,7 @@ namespace ABM_6.Forms.Invoice
                 alstItem.Y_Axis = gbWork.Location.Y + 675;
                 // If there is no group selection, this cast throws. The list positions below are
                 // offsets from the gbWork group box.
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 // The INI text is passed through as given, defaulting to "false".
                 alstItem.SearchFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
@@ -176,7 +176,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string txtcmd = txtTransport.Text.ToString();
-                WeldanoItem SelectedItem;
+                AmisysItem SelectedItem;
                 frmList _frmList = new frmList();
                 _frmList.strKeyCode = "Transport";
                 _frmList.Text = "Transport";
@@ -202,12 +202,12 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<Keyword> objlst = new List<Keyword>();
                 objlst = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> items = new List<WeldanoItem>();
+                List<AmisysItem> items = new List<AmisysItem>();
                 for (int i = 0; i < objlst.Count; i++)
                 {
                     // Each keyword becomes one list entry, holding its key value as the text and
                     // its group number as the value.
-                    items.Add(new WeldanoItem(objlst[i].KeyValue__Z_KeyValue, objlst[i].GrpNo__Z_GrpNo));
+                    items.Add(new AmisysItem(objlst[i].KeyValue__Z_KeyValue, objlst[i].GrpNo__Z_GrpNo));
                 }
                 _frmList.Myitems = items;
                 _frmList.X_Axis = gbWork.Location.X + 115;
@@ -313,7 +313,7 @@ namespace ABM_6.Forms.Invoice
 
             {
                 string txtcmd = txtDesign.Text.ToString();
-                WeldanoItem SelectedItem;
+                AmisysItem SelectedItem;
                 frmList _frmList = new frmList();
                 _frmList.strKeyCode = "Design No";
                 _frmList.Text = "Design No";
@@ -328,10 +328,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<Keyword> objlst = new List<Keyword>();
                 objlst = Program.ObjKeywordDL.FillList(15);
-                List<WeldanoItem> items = new List<WeldanoItem>();
+                List<AmisysItem> items = new List<AmisysItem>();
                 for (int i = 0; i < objlst.Count; i++)
                 {
-                    items.Add(new WeldanoItem(objlst[i].KeyValue__Z_KeyValue, objlst[i].GrpNo__Z_GrpNo));
+                    items.Add(new AmisysItem(objlst[i].KeyValue__Z_KeyValue, objlst[i].GrpNo__Z_GrpNo));
                 }
                 _frmList.Myitems = items;
 
@@ -382,8 +382,8 @@ namespace ABM_6.Forms.Invoice
 
                 // Value2 must hold an integer string, and Value3 gives the value passed to
                 // Fill_CmbTax1 along with it.
-                int PC = int.Parse(((WeldanoItem)cmbSales.SelectedItem).Value2.ToString());
-                double Rou = ((WeldanoItem)cmbSales.SelectedItem).Value3;
+                int PC = int.Parse(((AmisysItem)cmbSales.SelectedItem).Value2.ToString());
+                double Rou = ((AmisysItem)cmbSales.SelectedItem).Value3;
 
                 string TT;
                 // Only the exact text "VAT" selects tax type "O". Anything else passes "-".
@@ -410,7 +410,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string txtcmd = txtDeliveryAt.Text.ToString();
-                WeldanoItem SelectedItem;
+                AmisysItem SelectedItem;
                 frmList _frmList = new frmList();
                 _frmList.strKeyCode = "DeliveryAt";
                 _frmList.Text = "Delivery At";
@@ -422,10 +422,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 List<Keyword> objlst = new List<Keyword>();
                 objlst = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> items = new List<WeldanoItem>();
+                List<AmisysItem> items = new List<AmisysItem>();
                 for (int i = 0; i < objlst.Count; i++)
                 {
-                    items.Add(new WeldanoItem(objlst[i].KeyValue__Z_KeyValue, objlst[i].GrpNo__Z_GrpNo));
+                    items.Add(new AmisysItem(objlst[i].KeyValue__Z_KeyValue, objlst[i].GrpNo__Z_GrpNo));
                 }
                 _frmList.Myitems = items;
 
@@ -481,7 +481,7 @@ namespace ABM_6.Forms.Invoice
                 // keystroke goes on as plain typing.
                 if (Rm == "T")
                 {
-                    WeldanoItem SelectedItem;
+                    AmisysItem SelectedItem;
                     frmList _frmList = new frmList();
                     _frmList.strKeyCode = "Remarks2";
                     _frmList.Text = "Goods Type";
@@ -493,10 +493,10 @@ namespace ABM_6.Forms.Invoice
                     }
                     List<Keyword> objlst = new List<Keyword>();
                     objlst = Program.ObjKeywordDL.FillList(16);
-                    List<WeldanoItem> items = new List<WeldanoItem>();
+                    List<AmisysItem> items = new List<AmisysItem>();
                     for (int i = 0; i < objlst.Count; i++)
                     {
-                        items.Add(new WeldanoItem(objlst[i].KeyValue__Z_KeyValue, objlst[i].GrpNo__Z_GrpNo));
+                        items.Add(new AmisysItem(objlst[i].KeyValue__Z_KeyValue, objlst[i].GrpNo__Z_GrpNo));
                     }
                     _frmList.Myitems = items;
                     _frmList.X_Axis = gbWork.Location.X + 650;
@@ -532,7 +532,7 @@ namespace ABM_6.Forms.Invoice
                 string Rm = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "Remarks2", "F");
                 if (Rm == "T")
                 {
-                    WeldanoItem SelectedItem;
+                    AmisysItem SelectedItem;
                     frmList _frmList = new frmList();
                     _frmList.strKeyCode = "Remarks";
                     
@@ -546,10 +546,10 @@ namespace ABM_6.Forms.Invoice
                     }
                     List<Keyword> objlst = new List<Keyword>();
                     objlst = Program.ObjKeywordDL.FillList(16);
-                    List<WeldanoItem> items = new List<WeldanoItem>();
+                    List<AmisysItem> items = new List<AmisysItem>();
                     for (int i = 0; i < objlst.Count; i++)
                     {
-                        items.Add(new WeldanoItem(objlst[i].KeyValue__Z_KeyValue, objlst[i].GrpNo__Z_GrpNo));
+                        items.Add(new AmisysItem(objlst[i].KeyValue__Z_KeyValue, objlst[i].GrpNo__Z_GrpNo));
                     }
                     _frmList.Myitems = items;
                     _frmList.X_Axis = 195;
@@ -908,8 +908,8 @@ namespace ABM_6.Forms.Invoice
 
                 // Both selections must be present and hold integer values. If either is missing,
                 // the catch shows an error.
-                int PC = int.Parse(((WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
-                int PS = int.Parse(((WeldanoItem)cmbInvType.SelectedItem).Value.ToString());
+                int PC = int.Parse(((AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
+                int PS = int.Parse(((AmisysItem)cmbInvType.SelectedItem).Value.ToString());
                 fill_comboSales(PC, PS);
 
 
@@ -930,7 +930,7 @@ namespace ABM_6.Forms.Invoice
                 // The cast and parse run before the null test below. So a null selection throws
                 // here and ends in the catch, and the guard on the grid write never gets the
                 // chance to skip it.
-                int PC = int.Parse(((WeldanoItem)cmbTax1.SelectedItem).Value.ToString());
+                int PC = int.Parse(((AmisysItem)cmbTax1.SelectedItem).Value.ToString());
 
                 // The second tax list is always filled with type "O", whatever tax type was
                 // chosen.
@@ -943,10 +943,10 @@ namespace ABM_6.Forms.Invoice
                     // into the row 13 above. If the number of fixed rows below the tax lines
                     // changes, these offsets write into the wrong row. With 20 rows, tax 1 goes to
                     // row 6.
-                    dataGridView1[3, (dataGridView1.Rows.Count - 14)].Value = ((WeldanoItem)cmbTax1.SelectedItem).Text.ToString();
+                    dataGridView1[3, (dataGridView1.Rows.Count - 14)].Value = ((AmisysItem)cmbTax1.SelectedItem).Text.ToString();
                     // Column 3 gets the display text and column 34 gets Value2. These are the same
                     // two columns CellEnter unlocks for editing.
-                    dataGridView1[34, (dataGridView1.Rows.Count - 14)].Value = ((WeldanoItem)cmbTax1.SelectedItem).Value2.ToString();
+                    dataGridView1[34, (dataGridView1.Rows.Count - 14)].Value = ((AmisysItem)cmbTax1.SelectedItem).Value2.ToString();
 
                 }
 
@@ -969,8 +969,8 @@ namespace ABM_6.Forms.Invoice
                 // makes the cast below throw into the catch.
                 if ((cmbTax2.Text != null))
                 {
-                    dataGridView1[3, (dataGridView1.Rows.Count - 13)].Value = ((WeldanoItem)cmbTax2.SelectedItem).Text.ToString();
-                    dataGridView1[34, (dataGridView1.Rows.Count - 13)].Value = ((WeldanoItem)cmbTax2.SelectedItem).Value2.ToString();
+                    dataGridView1[3, (dataGridView1.Rows.Count - 13)].Value = ((AmisysItem)cmbTax2.SelectedItem).Text.ToString();
+                    dataGridView1[34, (dataGridView1.Rows.Count - 13)].Value = ((AmisysItem)cmbTax2.SelectedItem).Value2.ToString();
                 }
             }
             catch (Exception ex)

@@ -551,17 +551,17 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                WeldanoItem obj11;
+                AmisysItem obj11;
                 ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
                 frm.strKeyCode = "Transport";
                 frm.Text = "Transport";
                 frm.intKeyNo = Convert.ToInt64(KeyWord_Property.Keyword.Transport);
                 List<Keyword> lst = new List<Keyword>();
                 lst = Program.ObjKeywordDL.FillList(Convert.ToInt64(KeyWord_Property.Keyword.Transport));
-                List<WeldanoItem> d = new List<WeldanoItem>();
+                List<AmisysItem> d = new List<AmisysItem>();
                 for (int k = 0; k < lst.Count; k++)
                 {
-                    d.Add(new WeldanoItem(lst[k].KeyValue__Z_KeyValue, lst[k].GrpNo__Z_GrpNo));
+                    d.Add(new AmisysItem(lst[k].KeyValue__Z_KeyValue, lst[k].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = d;
                 // The popup is placed 20 pixels to the right of the text box's location and sized
@@ -591,16 +591,16 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                WeldanoItem obj11;
+                AmisysItem obj11;
                 ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
                 frm.strKeyCode = "DeliveryAt";
                 frm.intKeyNo = Convert.ToInt64(KeyWord_Property.Keyword.DeliveryAt);
                 List<Keyword> lst = new List<Keyword>();
                 lst = Program.ObjKeywordDL.FillList(Convert.ToInt64(KeyWord_Property.Keyword.DeliveryAt));
-                List<WeldanoItem> d = new List<WeldanoItem>();
+                List<AmisysItem> d = new List<AmisysItem>();
                 for (int k = 0; k < lst.Count; k++)
                 {
-                    d.Add(new WeldanoItem(lst[k].KeyValue__Z_KeyValue, lst[k].GrpNo__Z_GrpNo));
+                    d.Add(new AmisysItem(lst[k].KeyValue__Z_KeyValue, lst[k].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = d;
                 frm.X_Axis = txtDeliveryAt.Location.X + 20;
@@ -632,7 +632,7 @@ namespace ABM_6.Forms.Invoice
         public void Get_InvNo()
         {
             // Throws if no sales type is selected.
-            string InvType = ((WeldanoItem)cmbSales.SelectedItem).Text2.ToString();
+            string InvType = ((AmisysItem)cmbSales.SelectedItem).Text2.ToString();
             this.txtPrefix.Text =     InvType ;
             string prefix = this.txtPrefix.Text;
             this.txtInvNo.Text = Convert.ToString(Program.ObjInvoiceDL.GetInvNoTypeWise(prefix));

@@ -75,7 +75,7 @@ namespace ABM_6.Forms.Invoice
                 ObjInvoice.UserId__IM_UserId = Program.UserId;
                 ObjInvoice.Year__IM_Year = Program.CurrentYear;
 
-                WeldanoItem selectedSales = (WeldanoItem)cmbSales.SelectedItem;
+                AmisysItem selectedSales = (AmisysItem)cmbSales.SelectedItem;
                 long salesValue = selectedSales.Value;
                 // The sales account id is written here and again further down from the same combo
                 // selection. Both reads throw if nothing is selected.
@@ -180,19 +180,19 @@ namespace ABM_6.Forms.Invoice
 
                 ObjInvoice.Remarks2__IM_Remarks2 = txtTranRemarks.Text;
 
-                ObjInvoice.TaxTypeId__IM_TaxTypeId = int.Parse(((WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
-                ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = int.Parse(((WeldanoItem)cmbInvType.SelectedItem).Value.ToString());
-                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((WeldanoItem)cmbSales.SelectedItem).Value.ToString());
+                ObjInvoice.TaxTypeId__IM_TaxTypeId = int.Parse(((AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
+                ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = int.Parse(((AmisysItem)cmbInvType.SelectedItem).Value.ToString());
+                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((AmisysItem)cmbSales.SelectedItem).Value.ToString());
 
                 // Tax accounts are optional. They are read only when the combo shows text, and
-                // then SelectedItem is cast to WeldanoItem.
+                // then SelectedItem is cast to AmisysItem.
                 if (cmbTax1.Text != null && cmbTax1.Text.ToString() != "")
                 {
-                    ObjInvoice.Tax1AccId__IM_Tax1AccId = int.Parse(((WeldanoItem)cmbTax1.SelectedItem).Value.ToString());
+                    ObjInvoice.Tax1AccId__IM_Tax1AccId = int.Parse(((AmisysItem)cmbTax1.SelectedItem).Value.ToString());
                 }
                 if (cmbTax2.Text != null && cmbTax2.Text.ToString() != "")
                 {
-                    ObjInvoice.Tax2AccId__IM_Tax2AccId = int.Parse(((WeldanoItem)cmbTax2.SelectedItem).Value.ToString());
+                    ObjInvoice.Tax2AccId__IM_Tax2AccId = int.Parse(((AmisysItem)cmbTax2.SelectedItem).Value.ToString());
                 }
 
                 // Net amount is set from ReceivedAmount before SetChargesAndTotal runs. The

@@ -351,20 +351,20 @@ namespace ABM_6.Forms.Invoice
                         objNew.DirectPrint = "T";
                     }
                     string strMaxCounter1 = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
-                    List<WeldanoItem> ParaList = new List<WeldanoItem>();
-                    ParaList.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible, 0));
-                    ParaList.Add(new WeldanoItem("AddressFlag", 0, AddressFlag, 0));
+                    List<AmisysItem> ParaList = new List<AmisysItem>();
+                    ParaList.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible, 0));
+                    ParaList.Add(new AmisysItem("AddressFlag", 0, AddressFlag, 0));
                     // Both reports get the same ids: strIds1 is the record passed in and strIds2
                     // comes from the dialog.
-                    ParaList.Add(new WeldanoItem("strIds1", 0, Ids1, 0));
-                    ParaList.Add(new WeldanoItem("strIds2", 0, Ids2, 0));
-                    ParaList.Add(new WeldanoItem("DMFactor", 0, strMaxCounter1, 0));
-                    ParaList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    ParaList.Add(new WeldanoItem("CustAddressFlag", 0, CustAddressFlag, 0));
-                    ParaList.Add(new WeldanoItem("SalesAcc1", 0, Program.oGlobal.SalesCompany1.ToString(), 0));
-                    ParaList.Add(new WeldanoItem("SalesAcc2", 0, Program.oGlobal.SalesCompany2.ToString(), 0));
-                    ParaList.Add(new WeldanoItem("SalesAcc3", 0, Program.oGlobal.SalesCompany3.ToString(), 0));
-                    ParaList.Add(new WeldanoItem("SalesAcc4", 0, Program.oGlobal.SalesCompany4.ToString(), 0));
+                    ParaList.Add(new AmisysItem("strIds1", 0, Ids1, 0));
+                    ParaList.Add(new AmisysItem("strIds2", 0, Ids2, 0));
+                    ParaList.Add(new AmisysItem("DMFactor", 0, strMaxCounter1, 0));
+                    ParaList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    ParaList.Add(new AmisysItem("CustAddressFlag", 0, CustAddressFlag, 0));
+                    ParaList.Add(new AmisysItem("SalesAcc1", 0, Program.oGlobal.SalesCompany1.ToString(), 0));
+                    ParaList.Add(new AmisysItem("SalesAcc2", 0, Program.oGlobal.SalesCompany2.ToString(), 0));
+                    ParaList.Add(new AmisysItem("SalesAcc3", 0, Program.oGlobal.SalesCompany3.ToString(), 0));
+                    ParaList.Add(new AmisysItem("SalesAcc4", 0, Program.oGlobal.SalesCompany4.ToString(), 0));
                     objNew.ParameterList = ParaList;
                     objNew.Show();
                 }
@@ -376,18 +376,18 @@ namespace ABM_6.Forms.Invoice
                         objNew.DirectPrint = "T";
                     }
                     string strMaxCounter1 = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
-                    List<WeldanoItem> ParaList = new List<WeldanoItem>();
-                    ParaList.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible, 0));
-                    ParaList.Add(new WeldanoItem("AddressFlag", 0, AddressFlag, 0));
-                    ParaList.Add(new WeldanoItem("strIds1", 0, Ids1, 0));
-                    ParaList.Add(new WeldanoItem("strIds2", 0, Ids2, 0));
-                    ParaList.Add(new WeldanoItem("DMFactor", 0, strMaxCounter1, 0));
-                    ParaList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    ParaList.Add(new WeldanoItem("CustAddressFlag", 0, CustAddressFlag, 0));
-                    ParaList.Add(new WeldanoItem("SalesAcc1", 0, Program.oGlobal.SalesCompany1.ToString(), 0));
-                    ParaList.Add(new WeldanoItem("SalesAcc2", 0, Program.oGlobal.SalesCompany2.ToString(), 0));
-                    ParaList.Add(new WeldanoItem("SalesAcc3", 0, Program.oGlobal.SalesCompany3.ToString(), 0));
-                    ParaList.Add(new WeldanoItem("SalesAcc4", 0, Program.oGlobal.SalesCompany4.ToString(), 0));
+                    List<AmisysItem> ParaList = new List<AmisysItem>();
+                    ParaList.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible, 0));
+                    ParaList.Add(new AmisysItem("AddressFlag", 0, AddressFlag, 0));
+                    ParaList.Add(new AmisysItem("strIds1", 0, Ids1, 0));
+                    ParaList.Add(new AmisysItem("strIds2", 0, Ids2, 0));
+                    ParaList.Add(new AmisysItem("DMFactor", 0, strMaxCounter1, 0));
+                    ParaList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    ParaList.Add(new AmisysItem("CustAddressFlag", 0, CustAddressFlag, 0));
+                    ParaList.Add(new AmisysItem("SalesAcc1", 0, Program.oGlobal.SalesCompany1.ToString(), 0));
+                    ParaList.Add(new AmisysItem("SalesAcc2", 0, Program.oGlobal.SalesCompany2.ToString(), 0));
+                    ParaList.Add(new AmisysItem("SalesAcc3", 0, Program.oGlobal.SalesCompany3.ToString(), 0));
+                    ParaList.Add(new AmisysItem("SalesAcc4", 0, Program.oGlobal.SalesCompany4.ToString(), 0));
                     objNew.ParameterList = ParaList;
                     objNew.Show();
                     //--Second Report..
@@ -402,18 +402,18 @@ namespace ABM_6.Forms.Invoice
                     // The second report reads the same MaxCounter1 key as the first, with "20" as
                     // the default when the key is missing.
                     string strMaxCounter2 = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "MaxCounter1", "20");
-                    List<WeldanoItem> ParaList2 = new List<WeldanoItem>();
-                    ParaList2.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible, 0));
-                    ParaList2.Add(new WeldanoItem("AddressFlag", 0, AddressFlag, 0));
-                    ParaList2.Add(new WeldanoItem("strIds1", 0, Ids1, 0));
-                    ParaList2.Add(new WeldanoItem("strIds2", 0, Ids2, 0));
-                    ParaList2.Add(new WeldanoItem("DMFactor", 0, strMaxCounter2, 0));
-                    ParaList2.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    ParaList2.Add(new WeldanoItem("CustAddressFlag", 0, CustAddressFlag, 0));
-                    ParaList2.Add(new WeldanoItem("SalesAcc1", 0, Program.oGlobal.SalesCompany1.ToString(), 0));
-                    ParaList2.Add(new WeldanoItem("SalesAcc2", 0, Program.oGlobal.SalesCompany2.ToString(), 0));
-                    ParaList2.Add(new WeldanoItem("SalesAcc3", 0, Program.oGlobal.SalesCompany3.ToString(), 0));
-                    ParaList2.Add(new WeldanoItem("SalesAcc4", 0, Program.oGlobal.SalesCompany4.ToString(), 0));
+                    List<AmisysItem> ParaList2 = new List<AmisysItem>();
+                    ParaList2.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible, 0));
+                    ParaList2.Add(new AmisysItem("AddressFlag", 0, AddressFlag, 0));
+                    ParaList2.Add(new AmisysItem("strIds1", 0, Ids1, 0));
+                    ParaList2.Add(new AmisysItem("strIds2", 0, Ids2, 0));
+                    ParaList2.Add(new AmisysItem("DMFactor", 0, strMaxCounter2, 0));
+                    ParaList2.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    ParaList2.Add(new AmisysItem("CustAddressFlag", 0, CustAddressFlag, 0));
+                    ParaList2.Add(new AmisysItem("SalesAcc1", 0, Program.oGlobal.SalesCompany1.ToString(), 0));
+                    ParaList2.Add(new AmisysItem("SalesAcc2", 0, Program.oGlobal.SalesCompany2.ToString(), 0));
+                    ParaList2.Add(new AmisysItem("SalesAcc3", 0, Program.oGlobal.SalesCompany3.ToString(), 0));
+                    ParaList2.Add(new AmisysItem("SalesAcc4", 0, Program.oGlobal.SalesCompany4.ToString(), 0));
                     objNew.ParameterList = ParaList2;
                     objNew.Show();
 

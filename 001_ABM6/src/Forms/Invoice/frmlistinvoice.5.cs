@@ -773,16 +773,16 @@ namespace ABM_6.Forms.Invoice
                 string Parm = "From :  " + strFromDate.ToShortDateString() + "   To :  " + strToDate.ToShortDateString();
                 objTLRpt.ReportPath = Program.oGlobal.RptPath;
 
-                List<WeldanoItem> objMyList = new List<WeldanoItem>();
+                List<AmisysItem> objMyList = new List<AmisysItem>();
 
                 // The parameter names must match the names defined in rptInvoiceDetailsList.rpt.
                 // "OrderBy" is always "D" here.
-                objMyList.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                objMyList.Add(new WeldanoItem("strIds1", 0, strBillIds, 0));
-                objMyList.Add(new WeldanoItem("PymtDaysFlag", 0, PYmtDaysFlag, 0));
-                objMyList.Add(new WeldanoItem("OrderBy", 0, "D",0));
-                objMyList.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                objMyList.Add(new WeldanoItem("Header", 0, Parm, 0));
+                objMyList.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                objMyList.Add(new AmisysItem("strIds1", 0, strBillIds, 0));
+                objMyList.Add(new AmisysItem("PymtDaysFlag", 0, PYmtDaysFlag, 0));
+                objMyList.Add(new AmisysItem("OrderBy", 0, "D",0));
+                objMyList.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                objMyList.Add(new AmisysItem("Header", 0, Parm, 0));
                 objTLRpt.ParameterList = objMyList;
 
                 objTLRpt.Show();

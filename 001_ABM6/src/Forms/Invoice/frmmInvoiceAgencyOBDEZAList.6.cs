@@ -643,7 +643,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                WeldanoItem SelItemData;
+                AmisysItem SelItemData;
                 var frmObj = new frmList();
                 frmObj.strKeyCode = "City";
                 frmObj.Text = "City";
@@ -657,10 +657,10 @@ namespace ABM_6.Forms.Invoice
 
                 var lstKeyName = new List<Keyword>();
                 lstKeyName = Program.ObjKeywordDL.FillList(2L);
-                var Items = new List<WeldanoItem>();
+                var Items = new List<AmisysItem>();
                 int I;
                 for (I = 0; I < lstKeyName.Count; I++)
-                    Items.Add(new WeldanoItem(lstKeyName[I].KeyValue__Z_KeyValue, lstKeyName[I].GrpNo__Z_GrpNo));
+                    Items.Add(new AmisysItem(lstKeyName[I].KeyValue__Z_KeyValue, lstKeyName[I].GrpNo__Z_GrpNo));
                 frmObj.Myitems = Items;
                 frmObj.X_Axis = gbWork.Location.X + 680;
                 frmObj.Y_Axis = gbWork.Location.Y - 10;

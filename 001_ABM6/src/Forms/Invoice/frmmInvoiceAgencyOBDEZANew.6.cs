@@ -87,10 +87,10 @@ namespace ABM_6.Forms.Invoice
 
                 List<ABM6_Item.Keyword> oKeywordList = new List<ABM6_Item.Keyword>();
                 oKeywordList = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> AmiList = new List<WeldanoItem>();
+                List<AmisysItem> AmiList = new List<AmisysItem>();
                 for (int x = 0; x < oKeywordList.Count; x++)
                 {
-                    AmiList.Add(new WeldanoItem(oKeywordList[x].KeyValue__Z_KeyValue, oKeywordList[x].GrpNo__Z_GrpNo));
+                    AmiList.Add(new AmisysItem(oKeywordList[x].KeyValue__Z_KeyValue, oKeywordList[x].GrpNo__Z_GrpNo));
                 }
 
                 ofrm.Myitems = AmiList;
@@ -106,7 +106,7 @@ namespace ABM_6.Forms.Invoice
                 ofrm.ShowDialog();
                 // SelItem is read without a null check. If it comes back null, reading its Text
                 // throws and the catch shows the error.
-                WeldanoItem aitem = ofrm.SelItem;
+                AmisysItem aitem = ofrm.SelItem;
                 #endregion
                 txtTransport.Text = aitem.Text;
                 // Focus moves on before the empty check. The previous text is restored only when
@@ -307,10 +307,10 @@ namespace ABM_6.Forms.Invoice
 
                 List<ABM6_Item.Keyword> oKeywordList = new List<ABM6_Item.Keyword>();
                 oKeywordList = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> AmiList = new List<WeldanoItem>();
+                List<AmisysItem> AmiList = new List<AmisysItem>();
                 for (int x = 0; x < oKeywordList.Count; x++)
                 {
-                    AmiList.Add(new WeldanoItem(oKeywordList[x].KeyValue__Z_KeyValue, oKeywordList[x].GrpNo__Z_GrpNo));
+                    AmiList.Add(new AmisysItem(oKeywordList[x].KeyValue__Z_KeyValue, oKeywordList[x].GrpNo__Z_GrpNo));
                 }
 
                 ofrm.Myitems = AmiList;
@@ -323,7 +323,7 @@ namespace ABM_6.Forms.Invoice
                 else
                     ofrm.EnterKeyPressed = false;
                 ofrm.ShowDialog();
-                WeldanoItem aitem = ofrm.SelItem;
+                AmisysItem aitem = ofrm.SelItem;
                 #endregion
                 txtDeliveryAt.Text = aitem.Text;
                 SendKeys.Send("{TAB}");
@@ -360,10 +360,10 @@ namespace ABM_6.Forms.Invoice
 
                 List<ABM6_Item.Keyword> oKeywordList = new List<ABM6_Item.Keyword>();
                 oKeywordList = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> AmiList = new List<WeldanoItem>();
+                List<AmisysItem> AmiList = new List<AmisysItem>();
                 for (int x = 0; x < oKeywordList.Count; x++)
                 {
-                    AmiList.Add(new WeldanoItem(oKeywordList[x].KeyValue__Z_KeyValue, oKeywordList[x].GrpNo__Z_GrpNo));
+                    AmiList.Add(new AmisysItem(oKeywordList[x].KeyValue__Z_KeyValue, oKeywordList[x].GrpNo__Z_GrpNo));
                 }
 
                 ofrm.Myitems = AmiList;
@@ -376,7 +376,7 @@ namespace ABM_6.Forms.Invoice
                 else
                     ofrm.EnterKeyPressed = false;
                 ofrm.ShowDialog();
-                WeldanoItem aitem = ofrm.SelItem;
+                AmisysItem aitem = ofrm.SelItem;
                 #endregion
                 txtfrom.Text = aitem.Text;
                 SendKeys.Send("{TAB}");
@@ -427,7 +427,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                WeldanoItem selItem = this.alstAgent.SelectedItem;
+                AmisysItem selItem = this.alstAgent.SelectedItem;
                 long intSelAgentId = selItem.Value;
                 if (intSelAgentId > 0)
                 {

@@ -415,10 +415,10 @@ private string SetChargesPerc(int intRow)
         List<ABM6_Item.Keyword> ObjList = new List<ABM6_Item.Keyword>();
 
         ObjList = Program.ObjKeywordDL.FillList(1L);
-        List<WeldanoItem> objlist = new List<WeldanoItem>();
+        List<AmisysItem> objlist = new List<AmisysItem>();
         for (int i = 0; i <= ObjList.Count - 1; i++)
         {
-            objlist.Add(new WeldanoItem(ObjList[i].KeyValue__Z_KeyValue, ObjList[i].Id__Z_Id));
+            objlist.Add(new AmisysItem(ObjList[i].KeyValue__Z_KeyValue, ObjList[i].Id__Z_Id));
         }
         alstDesign.Items = objlist;
 
@@ -464,7 +464,7 @@ private void btnAdd_Click(object sender, EventArgs e)
             }
 
             // In Edit mode the selected item is read here before AddItem runs.
-            WeldanoItem cSelItem = alstItem.SelectedItem;
+            AmisysItem cSelItem = alstItem.SelectedItem;
             string SelText = cSelItem.Text;
             long cValue = cSelItem.Value;
 

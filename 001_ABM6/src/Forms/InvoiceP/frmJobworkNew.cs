@@ -60,7 +60,7 @@ namespace ABM_6.Forms.InvoiceP
                 int rwcnt = 0;
                 int RowCount;
                 int ItmId;
-                WeldanoItem oItem;
+                AmisysItem oItem;
 
                 if (SaveFlag == "New")
                 {
@@ -111,7 +111,7 @@ namespace ABM_6.Forms.InvoiceP
                             // the new row. Its sequence number is one higher; with 4 existing rows
                             // the new row is index 4, numbered 5.
                             dataGridView1[0, rwcnt].Value = rwcnt + 1;
-                            WeldanoItem oGrpItem = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem oGrpItem = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, rwcnt].Value = oGrpItem.Value.ToString();
                             dataGridView1[2, rwcnt].Value = oGrpItem.Text.ToString();
                             oItem = alstItem.SelectedItem;
@@ -153,7 +153,7 @@ namespace ABM_6.Forms.InvoiceP
                         {
 
                             dataGridView1[0, rwcnt].Value = rwcnt + 1;
-                            WeldanoItem oGrpItem = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem oGrpItem = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, rwcnt].Value = oGrpItem.Value.ToString();
                             dataGridView1[2, rwcnt].Value = oGrpItem.Text.ToString();
                             oItem = alstItem.SelectedItem;
@@ -211,7 +211,7 @@ namespace ABM_6.Forms.InvoiceP
                             dataGridView1.Rows.Add();
 
                             dataGridView1[0, rwcnt].Value = rwcnt + 1;
-                            WeldanoItem oGrpItem = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem oGrpItem = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, rwcnt].Value = oGrpItem.Value.ToString();
                             dataGridView1[2, rwcnt].Value = oGrpItem.Text.ToString();
                             oItem = alstItem.SelectedItem;
@@ -246,7 +246,7 @@ namespace ABM_6.Forms.InvoiceP
                         {
 
                             dataGridView1[0, rwcnt].Value = rwcnt + 1;
-                            WeldanoItem oGrpItem = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem oGrpItem = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, rwcnt].Value = oGrpItem.Value.ToString();
                             dataGridView1[2, rwcnt].Value = oGrpItem.Text.ToString();
                             // This branch takes the item from SelId/SelText; the other branches
@@ -465,8 +465,8 @@ namespace ABM_6.Forms.InvoiceP
                 // matches, the combo text stays as it was.
                 for (int i = 0; i < cmbsales.Items.Count; i++)
                 {
-                    WeldanoItem _ItemName = new WeldanoItem();
-                    _ItemName = (WeldanoItem)cmbsales.Items[i];
+                    AmisysItem _ItemName = new AmisysItem();
+                    _ItemName = (AmisysItem)cmbsales.Items[i];
                     if (_ItemName.Value == ObjInvoice.SalesAccId__IM_SalesAccId)
                     {
                         cmbsales.Text = _ItemName.Text;
@@ -589,7 +589,7 @@ namespace ABM_6.Forms.InvoiceP
                 dataGridView1.Rows.Insert(1, 1);
                 dataGridView1[0, RowIndex].Value = RowIndex;
                 dataGridView1[1, RowIndex].Value = alstCustomer.SelId;
-                WeldanoItem oGrpItem = (WeldanoItem)cmbGroup.SelectedItem;
+                AmisysItem oGrpItem = (AmisysItem)cmbGroup.SelectedItem;
                 dataGridView1[2, RowIndex].Value = oGrpItem.Value.ToString();
                 dataGridView1[3, RowIndex].Value = oGrpItem.Text.ToString();
                 dataGridView1[4, RowIndex].Value = alstItem.SelId.ToString();

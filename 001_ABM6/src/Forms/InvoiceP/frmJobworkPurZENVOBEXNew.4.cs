@@ -134,11 +134,11 @@ namespace ABM_6.Forms.InvoiceP
 
                 List<Keyword> Items = new List<Keyword>();
                 Items = Program.ObjKeywordDL.FillList(1);
-                List<Weldano.WeldanoItem> MyItems = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> MyItems = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < Items.Count; i++)
                 {
 
-                    MyItems.Add(new Weldano.WeldanoItem(Items[i].KeyValue__Z_KeyValue, Items[i].Id__Z_Id));
+                    MyItems.Add(new Weldano.AmisysItem(Items[i].KeyValue__Z_KeyValue, Items[i].Id__Z_Id));
 
                 }
                 alstDesign.Items = MyItems;
@@ -775,7 +775,7 @@ namespace ABM_6.Forms.InvoiceP
             {
                 alstItem.X_Axis = gbWork.Location.X + 230;
                 alstItem.Y_Axis = gbWork.Location.Y + 250;
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 // SearchFlag comes from the company INI and defaults to "false" when the key is
                 // missing.
@@ -826,7 +826,7 @@ namespace ABM_6.Forms.InvoiceP
             try
             {
                 string addr = txtTransport.Text.ToString();
-                WeldanoItem si;
+                AmisysItem si;
                 ABM_6.MDI.frmList Ln = new ABM_6.MDI.frmList();
                 Ln.strKeyCode = "Transport";
                 Ln.intKeyNo = 12;
@@ -836,13 +836,13 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 List<Keyword> Items = new List<Keyword>();
                 Items = Program.ObjKeywordDL.FillList(12);
-                List<Weldano.WeldanoItem> MyItems = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> MyItems = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < Items.Count; i++)
                 {
 
                     // Each entry carries the keyword's group number as its value rather than its
                     // id, because only the text is used afterwards.
-                    MyItems.Add(new Weldano.WeldanoItem(Items[i].KeyValue__Z_KeyValue, Items[i].GrpNo__Z_GrpNo));
+                    MyItems.Add(new Weldano.AmisysItem(Items[i].KeyValue__Z_KeyValue, Items[i].GrpNo__Z_GrpNo));
 
                 }
                 Ln.Myitems = MyItems;

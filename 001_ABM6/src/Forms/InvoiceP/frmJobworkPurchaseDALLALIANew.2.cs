@@ -74,7 +74,7 @@ namespace ABM_6.Forms.InvoiceP
                 // The serial in column 0 is the same index the row is inserted at.
                 dataGridView1.Rows.Insert(RNo, 1);
                 dataGridView1[0, RNo].Value = RNo;
-                Weldano.WeldanoItem Ai = (Weldano.WeldanoItem)cmbGroup.SelectedItem;
+                Weldano.AmisysItem Ai = (Weldano.AmisysItem)cmbGroup.SelectedItem;
                  dataGridView1[2, RNo].Value = Ai.Value.ToString();
                  dataGridView1[3, RNo].Value = Ai.Text.ToString(); 
 
@@ -339,7 +339,7 @@ namespace ABM_6.Forms.InvoiceP
                             dataGridView1.Rows.Add();
                             dataGridView1[0, r].Value = r + 1;
 
-                            Weldano.WeldanoItem Ai = (Weldano.WeldanoItem)cmbGroup.SelectedItem;
+                            Weldano.AmisysItem Ai = (Weldano.AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, r].Value = Ai.Value.ToString();
                             dataGridView1[2, r].Value = Ai.Text.ToString();
 
@@ -379,7 +379,7 @@ namespace ABM_6.Forms.InvoiceP
                         else
                         {
                             dataGridView1[0, r].Value = r + 1;
-                            Weldano.WeldanoItem Ai = (Weldano.WeldanoItem)cmbGroup.SelectedItem;
+                            Weldano.AmisysItem Ai = (Weldano.AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, r].Value = Ai.Value.ToString();
                             dataGridView1[2, r].Value = Ai.Text.ToString();
 
@@ -435,7 +435,7 @@ namespace ABM_6.Forms.InvoiceP
                         {
                             dataGridView1.Rows.Add();
                             dataGridView1[0, r].Value = r + 1;
-                            Weldano.WeldanoItem Ai = (Weldano.WeldanoItem)cmbGroup.SelectedItem;
+                            Weldano.AmisysItem Ai = (Weldano.AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, r].Value = Ai.Value.ToString();
                             dataGridView1[2, r].Value = Ai.Text.ToString();
                             dataGridView1[3, r].Value = alstItem.SelId;
@@ -470,7 +470,7 @@ namespace ABM_6.Forms.InvoiceP
                         else
                         {
                             dataGridView1[0, r].Value = r + 1;
-                            Weldano.WeldanoItem Ai = (Weldano.WeldanoItem)cmbGroup.SelectedItem;
+                            Weldano.AmisysItem Ai = (Weldano.AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, r].Value = Ai.Value.ToString();
                             dataGridView1[2, r].Value = Ai.Text.ToString();
                             dataGridView1[3, r].Value = alstItem.SelId;
@@ -714,13 +714,13 @@ namespace ABM_6.Forms.InvoiceP
 
                 // fill sales account
                 int i = 0;
-                Weldano.WeldanoItem ObjI;
+                Weldano.AmisysItem ObjI;
                 // The loop does not stop at a match, so if several entries have the same value,
                 // the last one's text is shown.
                 for (; i < cmbsales.Items.Count; i++)
                 {
-                    ObjI = new Weldano.WeldanoItem();
-                    ObjI = (Weldano.WeldanoItem)cmbsales.Items[i];
+                    ObjI = new Weldano.AmisysItem();
+                    ObjI = (Weldano.AmisysItem)cmbsales.Items[i];
                     if (ObjI.Value == ((ABM6_Invoice.BaseInvoice)ObjInvoice).SalesAccId__IM_SalesAccId)
                     {
                         cmbsales.Text = ObjI.Text;
@@ -744,7 +744,7 @@ namespace ABM_6.Forms.InvoiceP
                 for (; i < cmbTDS.Items.Count; i++)
                 {
                     cmbTDS.Text = cmbTDS.Items[i].ToString();
-                    if (((ABM6_Invoice.BaseInvoice)ObjInvoice).OrderId__IM_OrderId.ToString() == ((Weldano.WeldanoItem)cmbTDS.SelectedItem).Value.ToString())
+                    if (((ABM6_Invoice.BaseInvoice)ObjInvoice).OrderId__IM_OrderId.ToString() == ((Weldano.AmisysItem)cmbTDS.SelectedItem).Value.ToString())
                     {
                         break;
                     }

@@ -29,7 +29,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 // The item list is filtered by the group chosen in cmbGroup; with no group
                 // selected the cast fails and the error is shown.
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 // The filter flag is read from the company INI file and defaults to the text
                 // "false" when the key is missing.
@@ -94,10 +94,10 @@ namespace ABM_6.Forms.InvoiceP
                 List<Keyword> KeyList = new List<Keyword>();
                 // Keyword group 12 supplies the transport entries, matching intKeyNo above.
                 KeyList = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> lstIndents = new List<WeldanoItem>();
+                List<AmisysItem> lstIndents = new List<AmisysItem>();
                 for (int i = 0; i < KeyList.Count; i++)
                 {
-                    lstIndents.Add(new WeldanoItem(KeyList[i].KeyValue__Z_KeyValue, KeyList[i].GrpNo__Z_GrpNo));
+                    lstIndents.Add(new AmisysItem(KeyList[i].KeyValue__Z_KeyValue, KeyList[i].GrpNo__Z_GrpNo));
                 }
                 oCtl.Myitems = lstIndents;
                 oCtl.X_Axis = txtTransport.Location.X + 20;
@@ -107,7 +107,7 @@ namespace ABM_6.Forms.InvoiceP
                 if (e.KeyCode == Keys.Return) oCtl.EnterKeyPressed = true; else oCtl.EnterKeyPressed = false;
                 oCtl.ShowDialog();
 
-                WeldanoItem SelectedValue = oCtl.SelItem;
+                AmisysItem SelectedValue = oCtl.SelItem;
                 // SelItem is read with no null check; if the list returns none, the exception is
                 // caught and reported.
                 txtTransport.Text = SelectedValue.Text;
@@ -241,7 +241,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                int grpNo = int.Parse(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                int grpNo = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 AccountDetail accountdetail = new AccountDetail();
                 accountdetail = ObjPurchaseDL.Read(grpNo);
                 // The account's first contact-person field is used as the invoice prefix, and the
@@ -284,10 +284,10 @@ namespace ABM_6.Forms.InvoiceP
                 List<Keyword> KeyList = new List<Keyword>();
                 // Keyword group 11 supplies the delivery places, matching intKeyNo above.
                 KeyList = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> lstIndents = new List<WeldanoItem>();
+                List<AmisysItem> lstIndents = new List<AmisysItem>();
                 for (int i = 0; i < KeyList.Count; i++)
                 {
-                    lstIndents.Add(new WeldanoItem(KeyList[i].KeyValue__Z_KeyValue, KeyList[i].GrpNo__Z_GrpNo));
+                    lstIndents.Add(new AmisysItem(KeyList[i].KeyValue__Z_KeyValue, KeyList[i].GrpNo__Z_GrpNo));
                 }
 
                 oCtl.Myitems = lstIndents;
@@ -297,7 +297,7 @@ namespace ABM_6.Forms.InvoiceP
                 oCtl.H_Height = 350;
                 oCtl.ShowDialog();
 
-                WeldanoItem SelectedValue = oCtl.SelItem;
+                AmisysItem SelectedValue = oCtl.SelItem;
                 // Unlike the transport box, an empty choice here clears the field and focus is not
                 // moved.
                 txtDeliveryAt.Text = SelectedValue.Text;
@@ -352,7 +352,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                string SelValue = ((WeldanoItem)cmbTDS.SelectedItem).Text2.ToString();
+                string SelValue = ((AmisysItem)cmbTDS.SelectedItem).Text2.ToString();
                 // blnGridChanged is cleared and then set again before the cell write, so the write
                 // itself is made with the flag true.
                 blnGridChanged = false;

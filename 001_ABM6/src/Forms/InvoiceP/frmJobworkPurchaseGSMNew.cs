@@ -105,9 +105,9 @@ namespace ABM_6.Forms.InvoiceP
                 // many rows, or Insert throws and the catch block logs it.
                 dataGridView1.Rows.Insert(intsrno, 1);
                 dataGridView1[0, intsrno].Value = intsrno;
-                // cmbGroup must have a selected WeldanoItem. A null selection makes the next line
+                // cmbGroup must have a selected AmisysItem. A null selection makes the next line
                 // throw.
-                WeldanoItem ObjWeldanoGroup = (WeldanoItem)cmbGroup.SelectedItem;
+                AmisysItem ObjWeldanoGroup = (AmisysItem)cmbGroup.SelectedItem;
                 dataGridView1[2, intsrno].Value = ObjWeldanoGroup.Value.ToString();
                 dataGridView1[3, intsrno].Value = ObjWeldanoGroup.Text.ToString();
 
@@ -374,7 +374,7 @@ namespace ABM_6.Forms.InvoiceP
                             dataGridView1.Rows.Add();
 
                             dataGridView1[0, intGrid].Value = intGrid + 1;
-                            WeldanoItem ObjWeldanoGroup = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem ObjWeldanoGroup = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, intGrid].Value = ObjWeldanoGroup.Value.ToString();
                             dataGridView1[2, intGrid].Value = ObjWeldanoGroup.Text.ToString();
                             dataGridView1[3, intGrid].Value = alstItem.SelId;
@@ -413,7 +413,7 @@ namespace ABM_6.Forms.InvoiceP
                             // The row is renumbered with the same serial. The doubled semicolon is
                             // an empty statement.
                             dataGridView1[0, intGrid].Value = intGrid + 1; ;
-                            WeldanoItem ObjWeldanoGroup = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem ObjWeldanoGroup = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, intGrid].Value = ObjWeldanoGroup.Value.ToString();
                             dataGridView1[2, intGrid].Value = ObjWeldanoGroup.Text.ToString();
                             dataGridView1[3, intGrid].Value = alstItem.SelId;
@@ -464,7 +464,7 @@ namespace ABM_6.Forms.InvoiceP
                             dataGridView1.Rows.Add();
 
                             dataGridView1[0, intGrid].Value = intGrid + 1;
-                            WeldanoItem ObjWeldanoGroup = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem ObjWeldanoGroup = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, intGrid].Value = ObjWeldanoGroup.Value.ToString();
                             dataGridView1[2, intGrid].Value = ObjWeldanoGroup.Text.ToString();
                             dataGridView1[3, intGrid].Value = alstItem.SelId;
@@ -496,7 +496,7 @@ namespace ABM_6.Forms.InvoiceP
                         else
                         {
                             dataGridView1[0, intGrid].Value = intGrid + 1; ;
-                            WeldanoItem ObjWeldanoGroup = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem ObjWeldanoGroup = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, intGrid].Value = ObjWeldanoGroup.Value.ToString();
                             dataGridView1[2, intGrid].Value = ObjWeldanoGroup.Text.ToString();
                             dataGridView1[3, intGrid].Value = alstItem.SelId;
@@ -739,8 +739,8 @@ namespace ABM_6.Forms.InvoiceP
                 // match sets the text.
                 for (; i < cmbsales.Items.Count; i++)
                 {
-                    WeldanoItem OBJACCITEM = new WeldanoItem();
-                    OBJACCITEM = (WeldanoItem)cmbsales.Items[i];
+                    AmisysItem OBJACCITEM = new AmisysItem();
+                    OBJACCITEM = (AmisysItem)cmbsales.Items[i];
                     if (OBJACCITEM.Value == ObjInvoice.SalesAccId__IM_SalesAccId)
                     {
                         cmbsales.Text = OBJACCITEM.Text;
@@ -762,7 +762,7 @@ namespace ABM_6.Forms.InvoiceP
                 for (; i < cmbTDS.Items.Count; i++)
                 {
                     cmbTDS.Text = cmbTDS.Items[i].ToString();
-                    if (ObjInvoice.OrderId__IM_OrderId.ToString() == ((WeldanoItem)cmbTDS.SelectedItem).Value.ToString())
+                    if (ObjInvoice.OrderId__IM_OrderId.ToString() == ((AmisysItem)cmbTDS.SelectedItem).Value.ToString())
                     {
                         break;
                     }

@@ -230,7 +230,7 @@ namespace ABM_6.Forms.InvoiceP
 
                         // Throws if no group is selected, because the cast gives null and .Value
                         // is then read; the catch reports it.
-                        WeldanoItem objitem = (WeldanoItem)cmbGroup.SelectedItem;
+                        AmisysItem objitem = (AmisysItem)cmbGroup.SelectedItem;
                         dataGridView1[1, Index].Value = objitem.Value.ToString();
                         dataGridView1[2, Index].Value = objitem.Text.ToString();
                         dataGridView1[3, Index].Value = alstItem.SelId;
@@ -269,7 +269,7 @@ namespace ABM_6.Forms.InvoiceP
                             return;
                         }
                         dataGridView1[0, Index].Value = Index + 1;
-                        WeldanoItem objitem = (WeldanoItem)cmbGroup.SelectedItem;
+                        AmisysItem objitem = (AmisysItem)cmbGroup.SelectedItem;
                         dataGridView1[1, Index].Value = objitem.Value.ToString();
                         dataGridView1[2, Index].Value = objitem.Text.ToString();
                         dataGridView1[3, Index].Value = alstItem.SelId;
@@ -323,7 +323,7 @@ namespace ABM_6.Forms.InvoiceP
                         // Unlike the New branch, this add does not write remarks to column 10.
                         dataGridView1.Rows.Add();
                         dataGridView1[0, Index].Value = Index + 1;
-                        WeldanoItem objitem = (WeldanoItem)cmbGroup.SelectedItem;
+                        AmisysItem objitem = (AmisysItem)cmbGroup.SelectedItem;
                         dataGridView1[1, Index].Value = objitem.Value.ToString();
                         dataGridView1[2, Index].Value = objitem.Text.ToString();
                         dataGridView1[3, Index].Value = alstItem.SelId;
@@ -353,7 +353,7 @@ namespace ABM_6.Forms.InvoiceP
                             return;
                         }
                         dataGridView1[0, Index].Value = Index + 1;
-                        WeldanoItem objitem = (WeldanoItem)cmbGroup.SelectedItem;
+                        AmisysItem objitem = (AmisysItem)cmbGroup.SelectedItem;
                         dataGridView1[1, Index].Value = objitem.Value.ToString();
                         dataGridView1[2, Index].Value = objitem.Text.ToString();
                         dataGridView1[3, Index].Value = alstItem.SelId;
@@ -574,13 +574,13 @@ namespace ABM_6.Forms.InvoiceP
 
                 //cmbsales
                 int j = 0;
-                WeldanoItem objCmb;
+                AmisysItem objCmb;
                 // No break after a match, so if several entries share the account id, the last one
                 // wins. With no match, the combo text stays as it was.
                 for (; j < cmbsales.Items.Count; j++)
                 {
-                    objCmb = new WeldanoItem();
-                    objCmb = (WeldanoItem)cmbsales.Items[j];
+                    objCmb = new AmisysItem();
+                    objCmb = (AmisysItem)cmbsales.Items[j];
                     if (objCmb.Value == ObjInvoice.SalesAccId__IM_SalesAccId)
                     {
                         cmbsales.Text = objCmb.Text;
@@ -607,7 +607,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     cmbTDS.Text = cmbTDS.Items[j].ToString();
                     // The tax-deduction account is matched against the bill's OrderId field.
-                    if (ObjInvoice.OrderId__IM_OrderId.ToString() == ((WeldanoItem)cmbTDS.SelectedItem).Value.ToString())
+                    if (ObjInvoice.OrderId__IM_OrderId.ToString() == ((AmisysItem)cmbTDS.SelectedItem).Value.ToString())
                     {
                         break;
                     }
@@ -729,12 +729,12 @@ namespace ABM_6.Forms.InvoiceP
                ObjAccountlst = Program.ObjAccountDL.ReadAllAccountByGroupNo(lType.ToString(), "", "", "");
                // The "----" entry with value 0 is always first, so a bill with no deduction
                // account still matches an entry.
-               cmbTDS.Items.Add(new WeldanoItem("----", 0, "0", 0));
+               cmbTDS.Items.Add(new AmisysItem("----", 0, "0", 0));
                if (ObjAccountlst.Count > 0)
                {
                    for (int i = 0; i < ObjAccountlst.Count; i++)
                    {
-                       cmbTDS.Items.Add(new WeldanoItem(ObjAccountlst[i].Name__AM_AccName.ToString(), ObjAccountlst[i].Id__AM_AccId, ObjAccountlst[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
+                       cmbTDS.Items.Add(new AmisysItem(ObjAccountlst[i].Name__AM_AccName.ToString(), ObjAccountlst[i].Id__AM_AccId, ObjAccountlst[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
 
                    }
                    // The combo text is set to the placeholder only when the group has accounts;

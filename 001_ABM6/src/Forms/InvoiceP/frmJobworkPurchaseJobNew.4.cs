@@ -429,10 +429,10 @@ namespace ABM_6.Forms.InvoiceP
             {
                 List<ABM6_Item.Keyword> ItemList = new List<ABM6_Item.Keyword>();
                 ItemList = Program.ObjKeywordDL.FillList(1);
-                List<WeldanoItem> Items = new List<WeldanoItem>();
+                List<AmisysItem> Items = new List<AmisysItem>();
                 for (int i = 0; i < ItemList.Count; i++)
                 {
-                    Items.Add(new WeldanoItem(ItemList[i].KeyValue__Z_KeyValue, ItemList[i].Id__Z_Id));
+                    Items.Add(new AmisysItem(ItemList[i].KeyValue__Z_KeyValue, ItemList[i].Id__Z_Id));
                 }
                 alstDesign.Items = Items;
             }

@@ -103,11 +103,11 @@ namespace ABM_6.Forms.InvoiceP
 
                 AccountMast = Program.ObjAccountDL.ReadAccountNew(Convert.ToInt64(alstCustomer.SelId));
 
-                ObjInvoice.TDSAccId = ((Weldano.WeldanoItem)this.cmbTDS.SelectedItem).Value;
+                ObjInvoice.TDSAccId = ((Weldano.AmisysItem)this.cmbTDS.SelectedItem).Value;
                 ObjInvoice.PymtDays__IM_PymtDays = int.Parse(txtpymtdays.Text.ToString());
                 // OrderId is filled from the TDS combo, the same source as TDSAccId, so both
                 // fields always hold the same value.
-                ObjInvoice.OrderId__IM_OrderId = ((Weldano.WeldanoItem)this.cmbTDS.SelectedItem).Value;
+                ObjInvoice.OrderId__IM_OrderId = ((Weldano.AmisysItem)this.cmbTDS.SelectedItem).Value;
                 ObjInvoice.CustomerAdd__IM_CustAdd = AccountMast.AccDetails.PrintingAddress__AD_PrintingAddress;
                 MasterLogString = MasterLogString + ObjInvoice.CustomerAdd__IM_CustAdd + " ,";
 
@@ -119,7 +119,7 @@ namespace ABM_6.Forms.InvoiceP
                     ObjInvoice.CashCredit__IM_CashCredit = "Credit";
                 }
 
-                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((Weldano.WeldanoItem)this.cmbsales.SelectedItem).Value.ToString());
+                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((Weldano.AmisysItem)this.cmbsales.SelectedItem).Value.ToString());
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
                 MasterLogString = MasterLogString + alstAgent.SelId.ToString() + " ,";
                 ObjInvoice.TransportName__IM_Transport = txtTransport.Text.ToString();
@@ -398,7 +398,7 @@ namespace ABM_6.Forms.InvoiceP
                             {
                                 if (ListSA[i].Id__AM_AccId.ToString() == Program.oGlobal.jobworkpurchaseAcc.ToString())
                                 {
-                                    cmbsales.Items.Add(new Weldano.WeldanoItem(ListSA[i].Name__AM_AccName.ToString(), ListSA[i].Id__AM_AccId));
+                                    cmbsales.Items.Add(new Weldano.AmisysItem(ListSA[i].Name__AM_AccName.ToString(), ListSA[i].Id__AM_AccId));
                                     // Every match resets the text to the first item, so the first
                                     // entry added stays selected.
                                     cmbsales.Text = cmbsales.Items[0].ToString();
@@ -420,7 +420,7 @@ namespace ABM_6.Forms.InvoiceP
                     {
                         for (int i = 0; i < ListSA.Count; i++)
                         {
-                            cmbsales.Items.Add(new Weldano.WeldanoItem(ListSA[i].Name__AM_AccName.ToString(), ListSA[i].Id__AM_AccId,
+                            cmbsales.Items.Add(new Weldano.AmisysItem(ListSA[i].Name__AM_AccName.ToString(), ListSA[i].Id__AM_AccId,
                                                                               ListSA[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
                         }
                         // In the other mode every direct-expense account is listed and the first
@@ -452,13 +452,13 @@ namespace ABM_6.Forms.InvoiceP
 
                 // "--ALL--" with value 0 is always added first. The combo's Items are not cleared,
                 // so a second call adds every entry again.
-                cmbGroup.Items.Add(new Weldano.WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new Weldano.AmisysItem("--ALL--", 0));
 
                 if (ListGrpName.Count > 0)
                 {
                     for (int i = 0; i < ListGrpName.Count; i++)
                     {
-                        cmbGroup.Items.Add(new Weldano.WeldanoItem(ListGrpName[i].Name__IM_ItemName.ToString(), ListGrpName[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new Weldano.AmisysItem(ListGrpName[i].Name__IM_ItemName.ToString(), ListGrpName[i].Id__IM_ItemId));
                     }
                     cmbGroup.Text = cmbGroup.Items[0].ToString();
                 }
@@ -685,7 +685,7 @@ namespace ABM_6.Forms.InvoiceP
                     }
                 }
 
-                Weldano.WeldanoItem abc;
+                Weldano.AmisysItem abc;
                 {
                     for (int i = 0; i <= (dataGridView1.Rows.Count - 1); i++)
                     {
@@ -698,7 +698,7 @@ namespace ABM_6.Forms.InvoiceP
                     dataGridView1.Rows.Insert(k, 1);
 
                     dataGridView1[0, k].Value = k;
-                    abc = (Weldano.WeldanoItem)cmbGroup.SelectedItem;
+                    abc = (Weldano.AmisysItem)cmbGroup.SelectedItem;
                     dataGridView1[2, k].Value = abc.Value.ToString();
                     dataGridView1[3, k].Value = abc.Text.ToString();
                     dataGridView1[4, k].Value = alstItem.SelId;

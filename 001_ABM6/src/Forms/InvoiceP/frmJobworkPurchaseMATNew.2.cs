@@ -19,7 +19,7 @@ namespace ABM_6.Forms.InvoiceP
                 int SrNo = 1;
                 int RowCount = dataGridView1.Rows.Count;
                 int j = 0;
-                Weldano.WeldanoItem item;
+                Weldano.AmisysItem item;
                 for (j = 0; j < RowCount; j++)
                 { 
                     // Only rows tagged "I" in column 10 count as item lines. Both the duplicate
@@ -66,7 +66,7 @@ namespace ABM_6.Forms.InvoiceP
                 dataGridView1.Rows.Insert(SrNo, 1);
 
                 dataGridView1[0, SrNo].Value = SrNo;//set  SrNo1
-                item = (Weldano.WeldanoItem)cmbGroup.SelectedItem;
+                item = (Weldano.AmisysItem)cmbGroup.SelectedItem;
                 dataGridView1[2, SrNo].Value = item.Value.ToString();//Goup
                 dataGridView1[3, SrNo].Value = item.Text.ToString();//Group
                 dataGridView1[4, SrNo].Value = alstItem.SelId;
@@ -302,7 +302,7 @@ namespace ABM_6.Forms.InvoiceP
                             // The serial is index + 1. The edit path depends on this when it
                             // converts the serial back to a row index.
                             dataGridView1[0, RowChecking].Value = RowChecking + 1;
-                            Weldano.WeldanoItem item = (Weldano.WeldanoItem)cmbGroup.SelectedItem;
+                            Weldano.AmisysItem item = (Weldano.AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, RowChecking].Value = item.Value.ToString();
                             dataGridView1[2, RowChecking].Value = item.Text.ToString();
                             dataGridView1[3, RowChecking].Value = alstItem.SelId;
@@ -334,7 +334,7 @@ namespace ABM_6.Forms.InvoiceP
                         else
                         {
                             dataGridView1[0, RowChecking].Value = RowChecking + 1;
-                            Weldano.WeldanoItem item = (Weldano.WeldanoItem)cmbGroup.SelectedItem;
+                            Weldano.AmisysItem item = (Weldano.AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, RowChecking].Value = item.Value.ToString();
                             dataGridView1[2, RowChecking].Value = item.Text.ToString();
                             dataGridView1[3, RowChecking].Value = alstItem.SelId;
@@ -382,7 +382,7 @@ namespace ABM_6.Forms.InvoiceP
                         {
                             dataGridView1.Rows.Add();
                             dataGridView1[0, RowChecking].Value = RowChecking + 1;
-                            Weldano.WeldanoItem item = (Weldano.WeldanoItem)cmbGroup.SelectedItem;
+                            Weldano.AmisysItem item = (Weldano.AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, RowChecking].Value = item.Value.ToString();
                             dataGridView1[2, RowChecking].Value = item.Text.ToString();
                             dataGridView1[3, RowChecking].Value = alstItem.SelId;
@@ -411,7 +411,7 @@ namespace ABM_6.Forms.InvoiceP
                         else
                         {
                             dataGridView1[0, RowChecking].Value = RowChecking + 1;
-                            Weldano.WeldanoItem item = (Weldano.WeldanoItem)cmbGroup.SelectedItem;
+                            Weldano.AmisysItem item = (Weldano.AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, RowChecking].Value = item.Value.ToString();
                             dataGridView1[2, RowChecking].Value = item.Text.ToString();
                             dataGridView1[3, RowChecking].Value = alstItem.SelId;
@@ -620,8 +620,8 @@ namespace ABM_6.Forms.InvoiceP
                 // wins.
                 for (int i = 0; i < cmbsales.Items.Count; i++)
                 {
-                    Weldano.WeldanoItem acKey = new Weldano.WeldanoItem();
-                    acKey = (Weldano.WeldanoItem)cmbsales.Items[i];
+                    Weldano.AmisysItem acKey = new Weldano.AmisysItem();
+                    acKey = (Weldano.AmisysItem)cmbsales.Items[i];
                     if (acKey.Value == ObjInvoice.SalesAccId__IM_SalesAccId)
                     {
                         cmbsales.Text = acKey.Text;
@@ -641,7 +641,7 @@ namespace ABM_6.Forms.InvoiceP
                 for (int i = 0; i < cmbTDS.Items.Count; i++)
                 {
                     cmbTDS.Text = cmbTDS.Items[i].ToString();
-                    if (ObjInvoice.OrderId__IM_OrderId.ToString() == ((Weldano.WeldanoItem)cmbTDS.SelectedItem).Value.ToString())
+                    if (ObjInvoice.OrderId__IM_OrderId.ToString() == ((Weldano.AmisysItem)cmbTDS.SelectedItem).Value.ToString())
                     {
                         break;
                     }

@@ -69,7 +69,7 @@ namespace ABM_6.Forms.InvoiceP
                     {
                         // Each entry keeps the account name as display text and the account id,
                         // plus the first contact person and a starting value of 0.00.
-                        cmbTDS.Items.Add(new WeldanoItem(ObjList[rc].Name__AM_AccName.ToString(), ObjList[rc].Id__AM_AccId, ObjList[rc].AccDetails.ContactPerson1__AD_CtPerson1, 0.00));
+                        cmbTDS.Items.Add(new AmisysItem(ObjList[rc].Name__AM_AccName.ToString(), ObjList[rc].Id__AM_AccId, ObjList[rc].AccDetails.ContactPerson1__AD_CtPerson1, 0.00));
                     }
                     // The first account becomes the default selection.
                     cmbTDS.Text = cmbTDS.Items[0].ToString();

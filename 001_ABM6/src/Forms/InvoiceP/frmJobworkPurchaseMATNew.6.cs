@@ -25,7 +25,7 @@ namespace ABM_6.Forms.InvoiceP
                 alstItem.Y_Axis = gbWork.Location.Y + 280;
                 // The selected group limits the item list; with no group selected the cast result
                 // is null and the exception is logged.
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 // The filter flag is read from the company INI file each time the list opens, with
                 // "false" as the fallback.
@@ -80,7 +80,7 @@ namespace ABM_6.Forms.InvoiceP
             try
             {
                 string l = txtTransport.Text.ToString();
-                WeldanoItem mysupp;
+                AmisysItem mysupp;
                 ABM_6.MDI.frmList frmlist = new ABM_6.MDI.frmList();
                 frmlist.strKeyCode = "Transport";
                 frmlist.intKeyNo = 12;
@@ -96,10 +96,10 @@ namespace ABM_6.Forms.InvoiceP
                 // handler loads the whole list on every key press.
                 myItemsKey = Program.ObjKeywordDL.FillList(12);
 
-                List<WeldanoItem> Myitems = new List<WeldanoItem>();
+                List<AmisysItem> Myitems = new List<AmisysItem>();
                 for (int i = 0; i < myItemsKey.Count; i++)
                 {
-                    Myitems.Add(new WeldanoItem(myItemsKey[i].KeyValue__Z_KeyValue, myItemsKey[i].GrpNo__Z_GrpNo));
+                    Myitems.Add(new AmisysItem(myItemsKey[i].KeyValue__Z_KeyValue, myItemsKey[i].GrpNo__Z_GrpNo));
                 }
                 frmlist.Myitems = Myitems;
 
@@ -246,7 +246,7 @@ namespace ABM_6.Forms.InvoiceP
             {
                 // The selected sales series value is parsed as an account id; its contact-person
                 // field is used as the invoice prefix.
-                int selid = int.Parse(((WeldanoItem)this.cmbsales.SelectedItem).Value.ToString());
+                int selid = int.Parse(((AmisysItem)this.cmbsales.SelectedItem).Value.ToString());
                 ABM6_Account.AccountDetail Account = new ABM6_Account.AccountDetail();
                 Account = ObjPurchaseDL.Read(selid);
                 txtPrefix.Text = Account.ContactPerson1__AD_CtPerson1;
@@ -270,7 +270,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                WeldanoItem myEmprole;
+                AmisysItem myEmprole;
                 ABM_6.MDI.frmList frmlist = new ABM_6.MDI.frmList();
                 frmlist.strKeyCode = "DeliveryAt";
                 frmlist.intKeyNo = 11;
@@ -282,10 +282,10 @@ namespace ABM_6.Forms.InvoiceP
                 List<ABM6_Item.Keyword> myItemsKey = new List<ABM6_Item.Keyword>();
                 myItemsKey = Program.ObjKeywordDL.FillList(11);
 
-                List<WeldanoItem> Myitems = new List<WeldanoItem>();
+                List<AmisysItem> Myitems = new List<AmisysItem>();
                 for (int i = 0; i < myItemsKey.Count; i++)
                 {
-                    Myitems.Add(new WeldanoItem(myItemsKey[i].KeyValue__Z_KeyValue, myItemsKey[i].GrpNo__Z_GrpNo));
+                    Myitems.Add(new AmisysItem(myItemsKey[i].KeyValue__Z_KeyValue, myItemsKey[i].GrpNo__Z_GrpNo));
                 }
                 frmlist.Myitems = Myitems;
 
@@ -346,7 +346,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                string num = ((WeldanoItem)this.cmbTDS.SelectedItem).Text2.ToString();
+                string num = ((AmisysItem)this.cmbTDS.SelectedItem).Text2.ToString();
                 // The flag is set false and then true again before the cell is written, so the
                 // write at column 34 is made with blnGridChanged set true.
                 blnGridChanged = false;

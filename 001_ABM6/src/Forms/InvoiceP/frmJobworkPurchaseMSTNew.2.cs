@@ -101,10 +101,10 @@ namespace ABM_6.Forms.InvoiceP
                 this.MasterLogString += dtpLrDate.Value.ToString() + " ,";
 
                 objaccount=Program.ObjAccountDL.ReadAccountNew(Convert.ToInt64(alstCustomer.SelId));
-                ObjInvoice.TDSAccId = ((WeldanoItem)cmbTDS.SelectedItem).Value;
+                ObjInvoice.TDSAccId = ((AmisysItem)cmbTDS.SelectedItem).Value;
                 // Payment days must be a whole number; an empty box throws here.
                 ObjInvoice.PymtDays__IM_PymtDays = int.Parse(txtpymtdays.Text.ToString());
-                ObjInvoice.OrderId__IM_OrderId = ((WeldanoItem)cmbTDS.SelectedItem).Value;
+                ObjInvoice.OrderId__IM_OrderId = ((AmisysItem)cmbTDS.SelectedItem).Value;
                 ObjInvoice.CustomerAdd__IM_CustAdd =objaccount.AccDetails.PrintingAddress__AD_PrintingAddress;
                 this.MasterLogString += ObjInvoice.CustomerAdd__IM_CustAdd + " ,";
 
@@ -115,7 +115,7 @@ namespace ABM_6.Forms.InvoiceP
                 else
                     ObjInvoice.CashCredit__IM_CashCredit = "Credit";
 
-                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 ObjInvoice.AgentId__IM_AgentId = this.alstAgent.SelId;
                 this.MasterLogString += alstAgent.SelId.ToString() + " ,";
                 ObjInvoice.TransportName__IM_Transport = txtTransport.Text.ToString();
@@ -339,7 +339,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     for (int i = 0; i < accList.Count; i++)
                     {
-                        cmbsales.Items.Add(new WeldanoItem(accList[i].Name__AM_AccName.ToString(), accList[i].Id__AM_AccId, accList[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
+                        cmbsales.Items.Add(new AmisysItem(accList[i].Name__AM_AccName.ToString(), accList[i].Id__AM_AccId, accList[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
                     }
                     // The first account is selected by default. An empty result leaves the combo
                     // empty, and Set_DataObject then fails when it casts the selected item.
@@ -367,7 +367,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     for (int i = 0; i < listItemGrp.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(listItemGrp[i].Name__IM_ItemName.ToString(), listItemGrp[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(listItemGrp[i].Name__IM_ItemName.ToString(), listItemGrp[i].Id__IM_ItemId));
                     }
                     cmbGroup.Text = cmbGroup.Items[0].ToString();
                 }
@@ -574,8 +574,8 @@ namespace ABM_6.Forms.InvoiceP
                 dataGridView1.Rows.Insert(R, 1);
                 dataGridView1[0, R].Value = R;
 
-                WeldanoItem cmbselectitem;
-                cmbselectitem = (WeldanoItem)cmbGroup.SelectedItem;
+                AmisysItem cmbselectitem;
+                cmbselectitem = (AmisysItem)cmbGroup.SelectedItem;
                 dataGridView1[2, R].Value = cmbselectitem.Value.ToString();
                 dataGridView1[3, R].Value = cmbselectitem.Text.ToString();
                 dataGridView1[4, R].Value = alstItem.SelId;

@@ -399,11 +399,11 @@ namespace ABM_6.Forms.InvoiceP
             {
                 List<Keyword> ObjKeywordList = new List<Keyword>();
                 ObjKeywordList = Program.ObjKeywordDL.FillList(1);
-                List<Weldano.WeldanoItem> ObjWeldanoItemList = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> ObjWeldanoItemList = new List<Weldano.AmisysItem>();
 
                 for (int i = 0; i < ObjKeywordList.Count; i++)
                 {
-                    ObjWeldanoItemList.Add(new Weldano.WeldanoItem (@ObjKeywordList[i].KeyValue__Z_KeyValue, @ObjKeywordList[i].Id__Z_Id));
+                    ObjWeldanoItemList.Add(new Weldano.AmisysItem (@ObjKeywordList[i].KeyValue__Z_KeyValue, @ObjKeywordList[i].Id__Z_Id));
                 }
 
                 alstDesign.Items = ObjWeldanoItemList;

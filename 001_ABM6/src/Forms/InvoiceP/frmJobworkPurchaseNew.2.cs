@@ -110,8 +110,8 @@ namespace ABM_6.Forms.InvoiceP
                 // values. When an account is selected, its id is written to both fields.
                 if (cmbTDS.Items.Count > 0)
                 {
-                    ObjInvoice.TDSAccId = ((WeldanoItem)cmbTDS.SelectedItem).Value;
-                    ObjInvoice.OrderId__IM_OrderId = ((WeldanoItem)cmbTDS.SelectedItem).Value;
+                    ObjInvoice.TDSAccId = ((AmisysItem)cmbTDS.SelectedItem).Value;
+                    ObjInvoice.OrderId__IM_OrderId = ((AmisysItem)cmbTDS.SelectedItem).Value;
                 }
 
                 ObjAccount = Program.ObjAccountDL.ReadAccountNew(Convert.ToInt64(alstCustomer.SelId));
@@ -132,7 +132,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 // This assumes the sales combo has a selection. If fill_comboSales found no
                 // account, this line throws and the save returns false.
-                ObjInvoice.SalesAccId__IM_SalesAccId = Int32.Parse(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                ObjInvoice.SalesAccId__IM_SalesAccId = Int32.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 ObjInvoice.BaleNo__IM_BaleNo = txtBaleNo.Text.ToString();
                 MasterLogString = MasterLogString + txtBaleNo.Text.ToString() + " ,";
 
@@ -308,7 +308,7 @@ namespace ABM_6.Forms.InvoiceP
                     }
                     else
                     {
-                        dataGridView1[2, i + 1].Value = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                        dataGridView1[2, i + 1].Value = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                         dataGridView1[3, i + 1].Value = cmbGroup.Text;
                     }
                     // An item id of 0 is shown as the configured default purchase item. Its name
@@ -458,11 +458,11 @@ namespace ABM_6.Forms.InvoiceP
                         // one is preselected.
                         if (lststaff[i].Id__AM_AccId.ToString() == Program.oGlobal.jobworkpurchaseAcc.ToString())
                         {
-                            cmbsales.Items.Add(new WeldanoItem(lststaff[i].Name__AM_AccName.ToString(), lststaff[i].Id__AM_AccId));
+                            cmbsales.Items.Add(new AmisysItem(lststaff[i].Name__AM_AccName.ToString(), lststaff[i].Id__AM_AccId));
                         }
                         if (lststaff[i].Id__AM_AccId.ToString() == Program.oGlobal.PckingAcc.ToString())
                         {
-                            cmbsales.Items.Add(new WeldanoItem(lststaff[i].Name__AM_AccName.ToString(), lststaff[i].Id__AM_AccId));
+                            cmbsales.Items.Add(new AmisysItem(lststaff[i].Name__AM_AccName.ToString(), lststaff[i].Id__AM_AccId));
                         }
 
                     }
@@ -508,7 +508,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     for (int i = 0; i <= lststaff.Count - 1; i++)
                     {
-                        cmbTDS.Items.Add(new WeldanoItem(lststaff[i].Name__AM_AccName.ToString(), lststaff[i].Id__AM_AccId, lststaff[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
+                        cmbTDS.Items.Add(new AmisysItem(lststaff[i].Name__AM_AccName.ToString(), lststaff[i].Id__AM_AccId, lststaff[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
                     }
                     // The first TDS account is preselected. An empty result leaves the combo with
                     // no items, which Set_DataObject checks before reading it.
@@ -537,13 +537,13 @@ namespace ABM_6.Forms.InvoiceP
 
                 // "--ALL--" with id 0 is always the first entry, even when no item groups exist.
                 // It is selected only when groups were found.
-                cmbGroup.Items.Add(new WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new AmisysItem("--ALL--", 0));
 
                 if (lstMaster.Count > 0)
                 {
                     for (int i = 0; i <= lstMaster.Count - 1; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(lstMaster[i].Name__IM_ItemName.ToString(), lstMaster[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(lstMaster[i].Name__IM_ItemName.ToString(), lstMaster[i].Id__IM_ItemId));
                     }
                     cmbGroup.Text = cmbGroup.Items[0].ToString();
                 }

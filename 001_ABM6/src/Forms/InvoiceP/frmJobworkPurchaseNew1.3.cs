@@ -398,11 +398,11 @@ namespace ABM_6.Forms.InvoiceP
                 var FItemsLists = new List<Keyword>();
                 FItemsLists = Program.ObjKeywordDL.FillList(1);
 
-                List<Weldano.WeldanoItem> ItemsDetailLists = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> ItemsDetailLists = new List<Weldano.AmisysItem>();
 
                 for (int i = 0; i < FItemsLists.Count; i++)
                 {
-                    ItemsDetailLists.Add(new Weldano.WeldanoItem(FItemsLists[i].KeyValue__Z_KeyValue, FItemsLists[i].Id__Z_Id));
+                    ItemsDetailLists.Add(new Weldano.AmisysItem(FItemsLists[i].KeyValue__Z_KeyValue, FItemsLists[i].Id__Z_Id));
                 }
                 alstDesign.Items = ItemsDetailLists;
             }

@@ -934,7 +934,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 // This cast needs a group to be selected. With no selection it throws, and the
                 // catch block reports the error.
-                this.alstItem.GrpNo = ((Weldano.WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                this.alstItem.GrpNo = ((Weldano.AmisysItem)cmbGroup.SelectedItem).Value.ToString();
 
                 this.alstItem.objCmp = Program.MyCmp2;
                 // The item filter setting is read from the company INI file. It falls back to

@@ -80,10 +80,10 @@ namespace ABM_6.Forms.InvoiceP
                 dataGridView1.Rows.Insert(rowcnt, 1);
                 dataGridView1[0, rowcnt].Value = rowcnt;
 
-                // The cast assumes cmbGroup holds WeldanoItem entries and has a selection. With
+                // The cast assumes cmbGroup holds AmisysItem entries and has a selection. With
                 // no selection sg is null and the next line throws after the empty row has already
                 // been inserted.
-                WeldanoItem sg = (WeldanoItem)cmbGroup.SelectedItem;
+                AmisysItem sg = (AmisysItem)cmbGroup.SelectedItem;
 
                 dataGridView1[2, rowcnt].Value = sg.Value.ToString();
                 dataGridView1[3, rowcnt].Value = sg.Text.ToString();
@@ -320,7 +320,7 @@ namespace ABM_6.Forms.InvoiceP
                             dataGridView1.Rows.Add();
                             dataGridView1[0, j].Value = (j + 1);
 
-                            WeldanoItem SG1 = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem SG1 = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, j].Value = SG1.Value.ToString();
                             dataGridView1[2, j].Value = SG1.Text.ToString();
                             dataGridView1[3, j].Value = alstItem.SelId;
@@ -357,7 +357,7 @@ namespace ABM_6.Forms.InvoiceP
                         {
                             dataGridView1[0, j].Value = (j + 1);
 
-                            WeldanoItem SG1 = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem SG1 = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, j].Value = SG1.Value.ToString();
                             dataGridView1[2, j].Value = SG1.Text.ToString();
                             dataGridView1[3, j].Value = alstItem.SelId;
@@ -412,7 +412,7 @@ namespace ABM_6.Forms.InvoiceP
                             dataGridView1[0, j].Value = (j + 1);
 
 
-                            WeldanoItem SG1 = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem SG1 = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, j].Value = SG1.Value.ToString();
                             dataGridView1[2, j].Value = SG1.Text.ToString();
 
@@ -446,7 +446,7 @@ namespace ABM_6.Forms.InvoiceP
                         {
                             dataGridView1[0, j].Value = (j + 1);
 
-                            WeldanoItem SG1 = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem SG1 = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, j].Value = SG1.Value.ToString();
                             dataGridView1[2, j].Value = SG1.Text.ToString();
                             dataGridView1[3, j].Value = alstItem.SelId;
@@ -669,13 +669,13 @@ namespace ABM_6.Forms.InvoiceP
                 txtpymtdays.Text = ObjInvoice.PymtDays__IM_PymtDays.ToString();
 
                 int i = 0;
-                WeldanoItem SA;
+                AmisysItem SA;
                 // The loop does not break on a match, so if several entries share the value, the
                 // last match sets the text.
                 for (; i < cmbsales.Items.Count; i++)
                 {
-                    SA = new WeldanoItem();
-                    SA = (WeldanoItem)cmbsales.Items[i];
+                    SA = new AmisysItem();
+                    SA = (AmisysItem)cmbsales.Items[i];
 
                     if (SA.Value == ObjInvoice.SalesAccId__IM_SalesAccId)
                     {
@@ -699,7 +699,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     cmbTDS.Text = cmbTDS.Items[i].ToString();
 
-                    if (ObjInvoice.OrderId__IM_OrderId.ToString() == ((WeldanoItem)cmbTDS.SelectedItem).Value.ToString())
+                    if (ObjInvoice.OrderId__IM_OrderId.ToString() == ((AmisysItem)cmbTDS.SelectedItem).Value.ToString())
                     {
                         break;
                     }

@@ -87,7 +87,7 @@ namespace ABM_6.Forms.InvoiceP
                 // Column 0 gets the insert position as the serial number, so numbering here counts
                 // from 1 after the leading row.
                 dataGridView1[0, newRowCount].Value = newRowCount;
-                WeldanoItem item2 = (WeldanoItem)cmbGroup.SelectedItem;
+                AmisysItem item2 = (AmisysItem)cmbGroup.SelectedItem;
                 dataGridView1[2, newRowCount].Value = item2.Value.ToString();
                 dataGridView1[3, newRowCount].Value = item2.Text.ToString();
                 dataGridView1[4, newRowCount].Value = alstItem.SelId;
@@ -409,7 +409,7 @@ namespace ABM_6.Forms.InvoiceP
                                     // 1.
                                     this.dataGridView1.Rows.Add();
                                     dataGridView1[0, rowcount].Value = (rowcount + 1);
-                                    WeldanoItem group = (WeldanoItem)cmbGroup.SelectedItem;
+                                    AmisysItem group = (AmisysItem)cmbGroup.SelectedItem;
                                     dataGridView1[1, rowcount].Value = group.Value.ToString();
                                     dataGridView1[2, rowcount].Value = group.Text.ToString();
                                     dataGridView1[3, rowcount].Value = alstItem.SelId;
@@ -447,7 +447,7 @@ namespace ABM_6.Forms.InvoiceP
                                 else
                                 {
                                     dataGridView1[0, rowcount].Value = (rowcount + 1);
-                                    WeldanoItem group = (WeldanoItem)cmbGroup.SelectedItem;
+                                    AmisysItem group = (AmisysItem)cmbGroup.SelectedItem;
                                     dataGridView1[1, rowcount].Value = group.Value.ToString();
                                     dataGridView1[2, rowcount].Value = group.Text.ToString();
                                     dataGridView1[3, rowcount].Value = alstItem.SelId;
@@ -502,7 +502,7 @@ namespace ABM_6.Forms.InvoiceP
                                 {
                                     dataGridView1.Rows.Add();
                                     dataGridView1[0, rowcount].Value = (rowcount + 1);
-                                    WeldanoItem group = (WeldanoItem)cmbGroup.SelectedItem;
+                                    AmisysItem group = (AmisysItem)cmbGroup.SelectedItem;
                                     dataGridView1[1, rowcount].Value = group.Value.ToString();
                                     dataGridView1[2, rowcount].Value = group.Text.ToString();
                                     dataGridView1[3, rowcount].Value = alstItem.SelId;
@@ -535,7 +535,7 @@ namespace ABM_6.Forms.InvoiceP
                                 else
                                 {
                                     dataGridView1[0, rowcount].Value = (rowcount + 1);
-                                    WeldanoItem group = (WeldanoItem)cmbGroup.SelectedItem;
+                                    AmisysItem group = (AmisysItem)cmbGroup.SelectedItem;
                                     dataGridView1[1, rowcount].Value = group.Value.ToString();
                                     dataGridView1[2, rowcount].Value = group.Text.ToString();
                                     dataGridView1[3, rowcount].Value = alstItem.SelId;
@@ -772,12 +772,12 @@ namespace ABM_6.Forms.InvoiceP
                 alstAgent.SelText = ObjInvoice.AgentName.ToString();
                 txtpymtdays.Text = ObjInvoice.PymtDays__IM_PymtDays.ToString();
                 int i = 0;
-                // Selects the sales account by matching its id against each WeldanoItem's Value.
+                // Selects the sales account by matching its id against each AmisysItem's Value.
                 // The loop continues after a match, so the last match wins.
                 while (i < cmbsales.Items.Count)
                 {
-                    WeldanoItem itemXX = new WeldanoItem();
-                    itemXX = (WeldanoItem)cmbsales.Items[i];
+                    AmisysItem itemXX = new AmisysItem();
+                    itemXX = (AmisysItem)cmbsales.Items[i];
                     if (itemXX.Value == ObjInvoice.SalesAccId__IM_SalesAccId)
                     {
                         cmbsales.Text = itemXX.Text;
@@ -817,7 +817,7 @@ namespace ABM_6.Forms.InvoiceP
                 while (i < cmbTDS.Items.Count)
                 {
                     cmbTDS.Text = cmbTDS.Items[i].ToString();
-                    if (ObjInvoice.OrderId__IM_OrderId.ToString() == ((WeldanoItem)this.cmbTDS.SelectedItem).Value.ToString())
+                    if (ObjInvoice.OrderId__IM_OrderId.ToString() == ((AmisysItem)this.cmbTDS.SelectedItem).Value.ToString())
                     {
                         break;
                     }

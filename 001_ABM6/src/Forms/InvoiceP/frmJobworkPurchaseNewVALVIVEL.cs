@@ -92,9 +92,9 @@ namespace ABM_6.Forms.InvoiceP
                 ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
                 ObjInvoice.PymtDays__IM_PymtDays = int.Parse(txtpymtdays.Text.ToString());
-                ObjInvoice.TDSAccId = ((Weldano.WeldanoItem)(cmbTDS.SelectedItem)).Value;
+                ObjInvoice.TDSAccId = ((Weldano.AmisysItem)(cmbTDS.SelectedItem)).Value;
                 ObjAccount = Program.ObjAccountDL.ReadAccountNew(Convert.ToInt64(alstCustomer.SelId));
-                ObjInvoice.OrderId__IM_OrderId = ((Weldano.WeldanoItem)(cmbTDS.SelectedItem)).Value;
+                ObjInvoice.OrderId__IM_OrderId = ((Weldano.AmisysItem)(cmbTDS.SelectedItem)).Value;
                 ObjInvoice.CustomerAdd__IM_CustAdd = ObjAccount.AccDetails.PrintingAddress__AD_PrintingAddress;
                 MasterLogString = MasterLogString + ObjInvoice.CustomerAdd__IM_CustAdd + " ,";
 
@@ -107,7 +107,7 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 // The account is taken from the selected item of cmbsales, so an empty combo stops
                 // the save through the catch below.
-                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((Weldano.WeldanoItem)(cmbsales.SelectedItem)).Value.ToString());
+                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((Weldano.AmisysItem)(cmbsales.SelectedItem)).Value.ToString());
                 ObjInvoice.BaleNo__IM_BaleNo = txtBaleNo.Text.ToString();
                 MasterLogString = MasterLogString + txtBaleNo.Text.ToString() + " ,";
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
@@ -243,7 +243,7 @@ namespace ABM_6.Forms.InvoiceP
                     }
                     else
                     {
-                        dataGridView1[2, iRow + 1].Value = ((Weldano.WeldanoItem)(this.cmbGroup.SelectedItem)).Value.ToString();
+                        dataGridView1[2, iRow + 1].Value = ((Weldano.AmisysItem)(this.cmbGroup.SelectedItem)).Value.ToString();
                         dataGridView1[3, iRow + 1].Value = this.cmbGroup.Text;
                     }
                     // An item id of 0 is shown as the default purchase item. The name still comes
@@ -380,11 +380,11 @@ namespace ABM_6.Forms.InvoiceP
                     {
                         if (ObjAcc[i].Id__AM_AccId.ToString() == Program.oGlobal.jobworkpurchaseAcc.ToString())
                         {
-                            cmbsales.Items.Add(new Weldano.WeldanoItem(ObjAcc[i].Name__AM_AccName.ToString(), ObjAcc[i].Id__AM_AccId));
+                            cmbsales.Items.Add(new Weldano.AmisysItem(ObjAcc[i].Name__AM_AccName.ToString(), ObjAcc[i].Id__AM_AccId));
                         }
                         if (ObjAcc[i].Id__AM_AccId.ToString() == Program.oGlobal.PckingAcc.ToString())
                         {
-                            cmbsales.Items.Add(new Weldano.WeldanoItem(ObjAcc[i].Name__AM_AccName.ToString(), ObjAcc[i].Id__AM_AccId));
+                            cmbsales.Items.Add(new Weldano.AmisysItem(ObjAcc[i].Name__AM_AccName.ToString(), ObjAcc[i].Id__AM_AccId));
                         }
 
                         
@@ -433,7 +433,7 @@ namespace ABM_6.Forms.InvoiceP
                         {
                             j = i;
                         }
-                        cmbTDS.Items.Add(new Weldano.WeldanoItem(ObjAcc[i].Name__AM_AccName.ToString(), ObjAcc[i].Id__AM_AccId, ObjAcc[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
+                        cmbTDS.Items.Add(new Weldano.AmisysItem(ObjAcc[i].Name__AM_AccName.ToString(), ObjAcc[i].Id__AM_AccId, ObjAcc[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
 
                     }
                     cmbTDS.Text = cmbTDS.Items[j].ToString();
@@ -461,7 +461,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     for (int iRow = 0; iRow < group.Count; iRow++)
                     {
-                        cmbGroup.Items.Add(new Weldano.WeldanoItem(group[iRow].Name__IM_ItemName.ToString(), group[iRow].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new Weldano.AmisysItem(group[iRow].Name__IM_ItemName.ToString(), group[iRow].Id__IM_ItemId));
                         if (group[iRow].Id__IM_ItemId == Program.oGlobal.ItemGroupP)
                         {
                             cmbGroup.Text = cmbGroup.Items[iRow].ToString();
@@ -652,7 +652,7 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 // The stock quantity is taken from metres when the selected unit is the metres
                 // unit, and from pieces otherwise. This is separate from the rate type.
-                long uu = (((Weldano.WeldanoItem)(this.cmbUnit.SelectedItem)).Value);
+                long uu = (((Weldano.AmisysItem)(this.cmbUnit.SelectedItem)).Value);
                 if (uu == Program.oGlobal.MtrsUnit)
                 {
                     dataGridView1[32, Row].Value = txtMeterQty.Text.ToString();

@@ -120,14 +120,14 @@ namespace ABM_6.Forms.InvoiceP
                 ObjInvoice.PymtDays__IM_PymtDays = int.Parse(txtpymtdays.Text.ToString());
                 // cmbTDS must have an item selected; a null SelectedItem makes this cast-and-read
                 // throw.
-                ObjInvoice.TDSAccId = ((Weldano.WeldanoItem)cmbTDS.SelectedItem).Value;
+                ObjInvoice.TDSAccId = ((Weldano.AmisysItem)cmbTDS.SelectedItem).Value;
 
                 // The printing address below comes from a fresh read of the selected worker's
                 // account.
                 ObjAccount = Program.ObjAccountDL.ReadAccountNew((long)Convert.ToInt64(alstCustomer.SelId));
 
                 // The order id takes the same value as the TDS account id.
-                ObjInvoice.OrderId__IM_OrderId = ((Weldano.WeldanoItem)cmbTDS.SelectedItem).Value;
+                ObjInvoice.OrderId__IM_OrderId = ((Weldano.AmisysItem)cmbTDS.SelectedItem).Value;
 
                 ObjInvoice.CustomerAdd__IM_CustAdd = ObjAccount.AccDetails.PrintingAddress__AD_PrintingAddress;
 
@@ -145,7 +145,7 @@ namespace ABM_6.Forms.InvoiceP
                 
                 // cmbsales holds only the jobwork purchase and packing accounts, so one of them is
                 // always what gets saved here.
-                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((Weldano.WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((Weldano.AmisysItem)cmbsales.SelectedItem).Value.ToString());
 
                 ObjInvoice.BaleNo__IM_BaleNo = txtBaleNo.Text.ToString();
 
@@ -323,7 +323,7 @@ namespace ABM_6.Forms.InvoiceP
                     }
                     else
                     {
-                        dataGridView1[2, i + 1].Value = ((Weldano.WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                        dataGridView1[2, i + 1].Value = ((Weldano.AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                         dataGridView1[3, i + 1].Value = cmbGroup.Text;
                     }
 
@@ -455,12 +455,12 @@ namespace ABM_6.Forms.InvoiceP
                     {
                         if (ObjAccount[i].Id__AM_AccId.ToString() == Program.oGlobal.jobworkpurchaseAcc.ToString())
                         {
-                            cmbsales.Items.Add(new WeldanoItem(ObjAccount[i].Name__AM_AccName.ToString(), ObjAccount[i].Id__AM_AccId));
+                            cmbsales.Items.Add(new AmisysItem(ObjAccount[i].Name__AM_AccName.ToString(), ObjAccount[i].Id__AM_AccId));
                         }
                         
                         if (ObjAccount[i].Id__AM_AccId.ToString() == Program.oGlobal.PckingAcc.ToString())
                         {
-                            cmbsales.Items.Add(new WeldanoItem(ObjAccount[i].Name__AM_AccName.ToString(), ObjAccount[i].Id__AM_AccId));
+                            cmbsales.Items.Add(new AmisysItem(ObjAccount[i].Name__AM_AccName.ToString(), ObjAccount[i].Id__AM_AccId));
                         }
                     }
                 }
@@ -500,7 +500,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     for (int i = 0; i < ObjAccount.Count; i++)
                     {
-                        cmbTDS.Items.Add(new WeldanoItem(ObjAccount[i].Name__AM_AccName.ToString(), ObjAccount[i].Id__AM_AccId, ObjAccount[i].AccDetails.ContactPerson1__AD_CtPerson1, 0d));
+                        cmbTDS.Items.Add(new AmisysItem(ObjAccount[i].Name__AM_AccName.ToString(), ObjAccount[i].Id__AM_AccId, ObjAccount[i].AccDetails.ContactPerson1__AD_CtPerson1, 0d));
                     }
                     // The first TDS account is selected by default; with no accounts found,
                     // nothing is selected.
@@ -526,7 +526,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     for (int i = 0; i < ObjItemGrp.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(ObjItemGrp[i].Name__IM_ItemName.ToString(), ObjItemGrp[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(ObjItemGrp[i].Name__IM_ItemName.ToString(), ObjItemGrp[i].Id__IM_ItemId));
                         // Items[i] matches ObjItemGrp[i] only while cmbGroup starts empty, so this
                         // method should run once per fresh combo.
                         if (ObjItemGrp[i].Id__IM_ItemId == Program.oGlobal.ItemGroupP)

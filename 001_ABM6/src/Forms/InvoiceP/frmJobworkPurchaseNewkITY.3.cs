@@ -463,13 +463,13 @@ namespace ABM_6.Forms.InvoiceP
             {
                 List<ABM6_Item.Keyword> ObjKeyword = new List<ABM6_Item.Keyword>();
                 ObjKeyword = Program.ObjKeywordDL.FillList(1);
-                List<Weldano.WeldanoItem> lstDesigns = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> lstDesigns = new List<Weldano.AmisysItem>();
 
                 for (int index = 0; index < ObjKeyword.Count; index++)
                 {
                     // Each keyword's text becomes the display value and its Id becomes the
                     // selection id.
-                    lstDesigns.Add(new Weldano.WeldanoItem(ObjKeyword[index].KeyValue, ObjKeyword[index].Id));
+                    lstDesigns.Add(new Weldano.AmisysItem(ObjKeyword[index].KeyValue, ObjKeyword[index].Id));
                 }
 
                 alstDesign.Items = lstDesigns;

@@ -17,7 +17,7 @@ namespace ABM_6.Forms.InvoiceP
                 alstItem.Y_Axis = gbWork.Location.Y + 280;
                 // The item list is limited to the group chosen in cmbGroup. A null selection
                 // throws into the handler below.
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 // ItemFilter is read from the company INI file under "Common". It falls back to
                 // "false" when the key is missing.
@@ -76,10 +76,10 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 List<ABM6_Item.Keyword> Keyword = new List<ABM6_Item.Keyword>();
                 Keyword = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> list = new List<WeldanoItem>();
+                List<AmisysItem> list = new List<AmisysItem>();
                 for (int i = 0; i < Keyword.Count; i++)
                 {
-                    list.Add(new WeldanoItem(Keyword[i].KeyValue__Z_KeyValue, Keyword[i].GrpNo__Z_GrpNo));
+                    list.Add(new AmisysItem(Keyword[i].KeyValue__Z_KeyValue, Keyword[i].GrpNo__Z_GrpNo));
                 }
                 frmList.Myitems = list;
                 frmList.X_Axis = txtTransport.Location.X + 20;
@@ -93,7 +93,7 @@ namespace ABM_6.Forms.InvoiceP
                 else
                     frmList.EnterKeyPressed = false;
                 frmList.ShowDialog();
-                WeldanoItem weldanoItem = frmList.SelItem;
+                AmisysItem weldanoItem = frmList.SelItem;
                 txtTransport.Text = weldanoItem.Text;
                 // The tab is queued before the empty check below. Focus moves on even when the old
                 // text is put back.
@@ -210,7 +210,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                int AccId = int.Parse(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                int AccId = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 ABM6_Account.AccountDetail accountDetail = new ABM6_Account.AccountDetail();
                 accountDetail = ObjPurchaseDL.Read(AccId);
                 // The invoice prefix is read from the ContactPerson1 field of the chosen purchase
@@ -247,10 +247,10 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 List<ABM6_Item.Keyword> Keyword = new List<ABM6_Item.Keyword>();
                 Keyword = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> list = new List<WeldanoItem>();
+                List<AmisysItem> list = new List<AmisysItem>();
                 for (int i = 0; i < Keyword.Count; i++)
                 {
-                    list.Add(new WeldanoItem(Keyword[i].KeyValue__Z_KeyValue, Keyword[i].GrpNo__Z_GrpNo));
+                    list.Add(new AmisysItem(Keyword[i].KeyValue__Z_KeyValue, Keyword[i].GrpNo__Z_GrpNo));
                 }
                 frmList.Myitems = list;
                 frmList.X_Axis = gbWork.Location.X + 650;
@@ -258,7 +258,7 @@ namespace ABM_6.Forms.InvoiceP
                 frmList.W_Width = 300;
                 frmList.H_Height = 350;
                 frmList.ShowDialog();
-                WeldanoItem weldanoItem = frmList.SelItem;
+                AmisysItem weldanoItem = frmList.SelItem;
                 // Unlike the transport field, an empty choice here clears the field. The previous
                 // text is not restored.
                 txtDeliveryAt.Text = weldanoItem.Text;
@@ -308,7 +308,7 @@ namespace ABM_6.Forms.InvoiceP
             {
                 // Text2 of the chosen TDS entry, not its Text or Value, is what goes into the tax
                 // column.
-                string text = ((WeldanoItem)cmbTDS.SelectedItem).Text2.ToString();
+                string text = ((AmisysItem)cmbTDS.SelectedItem).Text2.ToString();
 
                 // blnGridChanged is set back to true before the cell is written, so the write
                 // below happens with the flag true.

@@ -135,7 +135,7 @@ namespace ABM_6.Forms.InvoiceP
                             // The serial is one more than the row index, so the first row shows 1.
                             // The edit branches rely on this to find a row again.
                             dataGridView1[0, count].Value = (count + 1);
-                            WeldanoItem tempGrp = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem tempGrp = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, count].Value = tempGrp.Value.ToString();
                             dataGridView1[2, count].Value = tempGrp.Text.ToString();
                             dataGridView1[3, count].Value = alstItem.SelId;
@@ -174,7 +174,7 @@ namespace ABM_6.Forms.InvoiceP
                         else
                         {
                             dataGridView1[0, count].Value = (count + 1);
-                            WeldanoItem tempGrp = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem tempGrp = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, count].Value = tempGrp.Value.ToString();
                             dataGridView1[2, count].Value = tempGrp.Text.ToString();
                             dataGridView1[3, count].Value = alstItem.SelId;
@@ -227,7 +227,7 @@ namespace ABM_6.Forms.InvoiceP
                         {
                             this.dataGridView1.Rows.Add();
                             dataGridView1[0, count].Value = (count + 1);
-                            WeldanoItem tempGrp = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem tempGrp = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, count].Value = tempGrp.Value.ToString();
                             dataGridView1[2, count].Value = tempGrp.Text.ToString();
                             dataGridView1[3, count].Value = alstItem.SelId;
@@ -261,7 +261,7 @@ namespace ABM_6.Forms.InvoiceP
                         else
                         {
                             dataGridView1[0, count].Value = (count + 1);
-                            WeldanoItem tempGrp = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem tempGrp = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, count].Value = tempGrp.Value.ToString();
                             dataGridView1[2, count].Value = tempGrp.Text.ToString();
                             dataGridView1[3, count].Value = alstItem.SelId;
@@ -478,8 +478,8 @@ namespace ABM_6.Forms.InvoiceP
                 // the stored id, the last one wins.
                 for (int i = 0; i < cmbsales.Items.Count; i++)
                 {
-                    WeldanoItem STaccItem = new WeldanoItem();
-                    STaccItem = (Weldano.WeldanoItem)cmbsales.Items[i];
+                    AmisysItem STaccItem = new AmisysItem();
+                    STaccItem = (Weldano.AmisysItem)cmbsales.Items[i];
                     if (STaccItem.Value == ObjInvoice.SalesAccId__IM_SalesAccId)
                     {
                         cmbsales.Text = STaccItem.Text;
@@ -505,7 +505,7 @@ namespace ABM_6.Forms.InvoiceP
                     cmbTDS.Text = cmbTDS.Items[i].ToString();
                     // The comparison is made on string forms of both values, so the stored id and
                     // the item Value may have different numeric types.
-                    if (ObjInvoice.OrderId__IM_OrderId.ToString() == ((WeldanoItem)(cmbTDS.SelectedItem)).Value.ToString())
+                    if (ObjInvoice.OrderId__IM_OrderId.ToString() == ((AmisysItem)(cmbTDS.SelectedItem)).Value.ToString())
                     {
                         break;
                     }
@@ -630,7 +630,7 @@ namespace ABM_6.Forms.InvoiceP
                     {
                         // Each item carries the account name as text and the account id as value.
                         // Fill_ControlsWithData matches these values against the stored order id.
-                        cmbTDS.Items.Add(new WeldanoItem(oLstAccount[rowindex].Name__AM_AccName.ToString(), oLstAccount[rowindex].Id__AM_AccId, oLstAccount[rowindex].AccDetails.ContactPerson1__AD_CtPerson1, 0));
+                        cmbTDS.Items.Add(new AmisysItem(oLstAccount[rowindex].Name__AM_AccName.ToString(), oLstAccount[rowindex].Id__AM_AccId, oLstAccount[rowindex].AccDetails.ContactPerson1__AD_CtPerson1, 0));
                     }
                     cmbTDS.Text = cmbTDS.Items[0].ToString();
                 }

@@ -429,9 +429,9 @@ namespace ABM_6.Forms.InvoiceP
                 // Id.
                 List<Keyword> lstBo = new List<Keyword>();
                 lstBo = Program.ObjKeywordDL.FillList(1);
-                List<Weldano.WeldanoItem> lstData = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> lstData = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < lstBo.Count; i++)
-                    lstData.Add(new Weldano.WeldanoItem(lstBo[i].KeyValue__Z_KeyValue, lstBo[i].Id__Z_Id));
+                    lstData.Add(new Weldano.AmisysItem(lstBo[i].KeyValue__Z_KeyValue, lstBo[i].Id__Z_Id));
 
                 alstDesign.Items = lstData;
             }

@@ -711,7 +711,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                WeldanoItem oWeldanoItem;
+                AmisysItem oWeldanoItem;
                 frmList dlgList = new frmList();
 
                 dlgList.strKeyCode = "Transport";
@@ -722,11 +722,11 @@ namespace ABM_6.Forms.InvoiceP
                 List<ABM6_Item.Keyword> oWeldanoItemList = new List<ABM6_Item.Keyword>();
                 oWeldanoItemList = Program.ObjKeywordDL.FillList(12);
 
-                List<WeldanoItem> OItemCatList = new List<WeldanoItem>();
+                List<AmisysItem> OItemCatList = new List<AmisysItem>();
                 // Each keyword is shown by its value text and carries its group number.
                 for (int i = 0; i < oWeldanoItemList.Count; i++)
                 {
-                    OItemCatList.Add(new WeldanoItem(oWeldanoItemList[i].KeyValue__Z_KeyValue, oWeldanoItemList[i].GrpNo__Z_GrpNo));
+                    OItemCatList.Add(new AmisysItem(oWeldanoItemList[i].KeyValue__Z_KeyValue, oWeldanoItemList[i].GrpNo__Z_GrpNo));
                 }
 
                 dlgList.Myitems = OItemCatList;

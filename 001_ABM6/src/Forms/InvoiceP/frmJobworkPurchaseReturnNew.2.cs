@@ -56,8 +56,8 @@ namespace ABM_6.Forms.InvoiceP
                 // If nothing matches, the combo text is left unchanged.
                 for (int i = 0; i < cmbsales.Items.Count; i++)
                 {
-                    WeldanoItem objAccount = new WeldanoItem();
-                    objAccount = (WeldanoItem)cmbsales.Items[i];
+                    AmisysItem objAccount = new AmisysItem();
+                    objAccount = (AmisysItem)cmbsales.Items[i];
                     if (objAccount.Value == ObjInvoice.SalesAccId)
                     {
                         cmbsales.Text = objAccount.Text;

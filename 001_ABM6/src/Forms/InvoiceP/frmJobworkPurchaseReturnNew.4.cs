@@ -431,10 +431,10 @@ namespace ABM_6.Forms.InvoiceP
                 list.intKeyNo = 12L;
                 List<ABM6_Item.Keyword> list2 = new List<ABM6_Item.Keyword>();
                 list2 = Program.ObjKeywordDL.FillList(12L);
-                List<WeldanoItem> list3 = new List<WeldanoItem>();
+                List<AmisysItem> list3 = new List<AmisysItem>();
                 for (num = 0; num < list2.Count; num++)
                 {
-                    list3.Add(new WeldanoItem(list2[num].KeyValue__Z_KeyValue, (long)list2[num].GrpNo__Z_GrpNo));
+                    list3.Add(new AmisysItem(list2[num].KeyValue__Z_KeyValue, (long)list2[num].GrpNo__Z_GrpNo));
                 }
                 list.Myitems = list3;
                 list.X_Axis = this.txtTransport.Location.X + 20;
@@ -443,7 +443,7 @@ namespace ABM_6.Forms.InvoiceP
                 list.H_Height = 350;
                 list.ShowDialog();
                 // SelItem is read right after the modal list closes. Its text replaces the field.
-                WeldanoItem selItem = list.SelItem;
+                AmisysItem selItem = list.SelItem;
                 this.txtTransport.Text = selItem.Text;
             }
             catch (Exception exception)
@@ -466,10 +466,10 @@ namespace ABM_6.Forms.InvoiceP
                 list.intKeyNo = 11L;
                 List<ABM6_Item.Keyword> list2 = new List<ABM6_Item.Keyword>();
                 list2 = Program.ObjKeywordDL.FillList(11L);
-                List<WeldanoItem> list3 = new List<WeldanoItem>();
+                List<AmisysItem> list3 = new List<AmisysItem>();
                 for (num = 0; num < list2.Count; num++)
                 {
-                    list3.Add(new WeldanoItem(list2[num].KeyValue__Z_KeyValue, (long)list2[num].GrpNo__Z_GrpNo));
+                    list3.Add(new AmisysItem(list2[num].KeyValue__Z_KeyValue, (long)list2[num].GrpNo__Z_GrpNo));
                 }
                 list.Myitems = list3;
                 list.X_Axis = this.txtDeliveryAt.Location.X + 20;
@@ -477,7 +477,7 @@ namespace ABM_6.Forms.InvoiceP
                 list.W_Width = 320;
                 list.H_Height = 350;
                 list.ShowDialog();
-                WeldanoItem selItem = list.SelItem;
+                AmisysItem selItem = list.SelItem;
                 this.txtDeliveryAt.Text = selItem.Text;
             }
             catch (Exception exception)
@@ -588,7 +588,7 @@ namespace ABM_6.Forms.InvoiceP
                 this.alstItem.objCmp = Program.MyCmp2;
                 // The item list is filtered by the group chosen in cmbGroup. Having no selection
                 // there throws, and that is caught below.
-                this.alstItem.GrpNo = ((WeldanoItem)this.cmbGroup.SelectedItem).Value.ToString();
+                this.alstItem.GrpNo = ((AmisysItem)this.cmbGroup.SelectedItem).Value.ToString();
                 // The ItemFilter setting is read from the company INI file, with "false" used when
                 // it is missing.
                 this.alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
@@ -651,10 +651,10 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 List<ABM6_Item.Keyword> list2 = new List<ABM6_Item.Keyword>();
                 list2 = Program.ObjKeywordDL.FillList(12L);
-                List<WeldanoItem> list3 = new List<WeldanoItem>();
+                List<AmisysItem> list3 = new List<AmisysItem>();
                 for (num = 0; num < list2.Count; num++)
                 {
-                    list3.Add(new WeldanoItem(list2[num].KeyValue__Z_KeyValue, (long)list2[num].GrpNo__Z_GrpNo));
+                    list3.Add(new AmisysItem(list2[num].KeyValue__Z_KeyValue, (long)list2[num].GrpNo__Z_GrpNo));
                 }
                 list.Myitems = list3;
                 list.X_Axis = this.txtTransport.Location.X + 20;
@@ -672,7 +672,7 @@ namespace ABM_6.Forms.InvoiceP
                     list.EnterKeyPressed = false;
                 }
                 list.ShowDialog();
-                WeldanoItem selItem = list.SelItem;
+                AmisysItem selItem = list.SelItem;
                 this.txtTransport.Text = selItem.Text;
                 SendKeys.Send("{TAB}");
                 // If the list returns no text, the previous transport value is put back, so
@@ -853,7 +853,7 @@ namespace ABM_6.Forms.InvoiceP
                 // Picking an account reads its detail. ContactPerson1 becomes the invoice prefix,
                 // and the next number for that prefix is fetched. The display invoice number is
                 // then built from that number.
-                int clSr = int.Parse(((WeldanoItem)this.cmbsales.SelectedItem).Value.ToString());
+                int clSr = int.Parse(((AmisysItem)this.cmbsales.SelectedItem).Value.ToString());
                 ABM6_Account.AccountDetail detail = new ABM6_Account.AccountDetail();
                 detail = this.ObjPurchaseDL.Read((long)clSr);
                 this.txtPrefix.Text = detail.ContactPerson1__AD_CtPerson1;

@@ -16,7 +16,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                WeldanoItem itm;
+                AmisysItem itm;
                 ABM_6.MDI.frmList fl = new ABM_6.MDI.frmList();
 
                 fl.strKeyCode = "DeliveryAt";
@@ -30,10 +30,10 @@ namespace ABM_6.Forms.InvoiceP
 
                 List<ABM6_Item.Keyword> keys = new List<ABM6_Item.Keyword>();
                 keys = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> mylist = new List<WeldanoItem>();
+                List<AmisysItem> mylist = new List<AmisysItem>();
                 for (int zx = 0; zx < keys.Count; zx++)
                 {
-                    mylist.Add(new WeldanoItem(keys[zx].KeyValue__Z_KeyValue, keys[zx].GrpNo__Z_GrpNo));
+                    mylist.Add(new AmisysItem(keys[zx].KeyValue__Z_KeyValue, keys[zx].GrpNo__Z_GrpNo));
                 }
                 fl.Myitems = mylist;
                 fl.X_Axis = this.txtDeliveryAt.Location.X + 20;

@@ -251,7 +251,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 dataGridView1.Rows.Insert(RowCount, 1);
                 dataGridView1[0, RowCount].Value = RowCount;
-                WeldanoItem Itemss = (WeldanoItem)cmbGroup.SelectedItem;
+                AmisysItem Itemss = (AmisysItem)cmbGroup.SelectedItem;
                 dataGridView1[2, RowCount].Value = Itemss.Value.ToString();
                 dataGridView1[3, RowCount].Value = Itemss.Text.ToString();
                 dataGridView1[4, RowCount].Value = alstItem.SelId.ToString();
@@ -535,7 +535,7 @@ namespace ABM_6.Forms.InvoiceP
                             // Count is the row count before Rows.Add, so it indexes the row just
                             // added. Its serial is Count + 1.
                             dataGridView1[0, Count].Value = Count + 1;
-                            WeldanoItem Items = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem Items = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, Count].Value = Items.Value.ToString();
                             dataGridView1[2, Count].Value = Items.Text.ToString();
                             dataGridView1[3, Count].Value = alstItem.SelId.ToString();
@@ -570,7 +570,7 @@ namespace ABM_6.Forms.InvoiceP
                         else
                         {
                             dataGridView1[0, Count].Value = Count + 1;
-                            WeldanoItem Items = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem Items = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, Count].Value = Items.Value.ToString();
                             dataGridView1[2, Count].Value = Items.Text.ToString();
                             dataGridView1[3, Count].Value = alstItem.SelId.ToString();
@@ -623,7 +623,7 @@ namespace ABM_6.Forms.InvoiceP
                         {
                             dataGridView1.Rows.Add();
                             dataGridView1[0, Count].Value = Count + 1;
-                            WeldanoItem Items = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem Items = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, Count].Value = Items.Value.ToString();
                             dataGridView1[2, Count].Value = Items.Text.ToString();
                             dataGridView1[3, Count].Value = alstItem.SelId.ToString();
@@ -656,7 +656,7 @@ namespace ABM_6.Forms.InvoiceP
                         else
                         {
                             dataGridView1[0, Count].Value = Count + 1;
-                            WeldanoItem Items = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem Items = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, Count].Value = Items.Value.ToString();
                             dataGridView1[2, Count].Value = Items.Text.ToString();
                             dataGridView1[3, Count].Value = alstItem.SelId;

@@ -144,7 +144,7 @@ namespace ABM_6.Forms.InvoiceP
                             // serial 5. AddItem and FillItemGV in edit mode depend on this
                             // numbering.
                             dataGridView1[0, I].Value = I + 1;
-                            WeldanoItem weldanoItem = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem weldanoItem = (AmisysItem)cmbGroup.SelectedItem;
 
                             dataGridView1[1, I].Value = weldanoItem.Value.ToString();
                             dataGridView1[2, I].Value = weldanoItem.Text.ToString();
@@ -193,7 +193,7 @@ namespace ABM_6.Forms.InvoiceP
                         else
                         {
                             dataGridView1[0, I].Value = I + 1;
-                            WeldanoItem weldanoItem = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem weldanoItem = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, I].Value = weldanoItem.Value.ToString();
                             dataGridView1[2, I].Value = weldanoItem.Text.ToString();
                             dataGridView1[3, I].Value = alstItem.SelId;
@@ -252,7 +252,7 @@ namespace ABM_6.Forms.InvoiceP
                         {
                             dataGridView1.Rows.Add();
                             dataGridView1[0, I].Value = I + 1;
-                            WeldanoItem weldanoItem = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem weldanoItem = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, I].Value = weldanoItem.Value.ToString();
 
                             dataGridView1[2, I].Value = weldanoItem.Text.ToString();
@@ -291,7 +291,7 @@ namespace ABM_6.Forms.InvoiceP
                         else
                         {
                             dataGridView1[0, I].Value = I + 1;
-                            WeldanoItem weldanoItem = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem weldanoItem = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, I].Value = weldanoItem.Value.ToString();
                             dataGridView1[2, I].Value = weldanoItem.Text.ToString();
                             dataGridView1[3, I].Value = alstItem.SelId;
@@ -543,8 +543,8 @@ namespace ABM_6.Forms.InvoiceP
                 int j = 0;
                 for (; j < cmbsales.Items.Count; j++)
                 {
-                    WeldanoItem item = new WeldanoItem();
-                    item = (WeldanoItem)cmbsales.Items[j];
+                    AmisysItem item = new AmisysItem();
+                    item = (AmisysItem)cmbsales.Items[j];
 
                     // The loop does not stop at the first match. If several entries share the
                     // sales account id, the last matching text wins. If none match, the combo
@@ -572,7 +572,7 @@ namespace ABM_6.Forms.InvoiceP
                 for (; P < cmbTDS.Items.Count; P++)
                 {
                     cmbTDS.Text = cmbTDS.Items[P].ToString();
-                    if (ObjInvoice.OrderId__IM_OrderId.ToString() == ((WeldanoItem)cmbTDS.SelectedItem).Value.ToString())
+                    if (ObjInvoice.OrderId__IM_OrderId.ToString() == ((AmisysItem)cmbTDS.SelectedItem).Value.ToString())
                     {
                         break;
                     }
@@ -695,7 +695,7 @@ namespace ABM_6.Forms.InvoiceP
                     int i = 0;
                     for (; i < lstAccount.Count; i++)
                     {
-                        cmbTDS.Items.Add(new WeldanoItem(lstAccount[i].Name__AM_AccName.ToString(), lstAccount[i].Id__AM_AccId, lstAccount[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
+                        cmbTDS.Items.Add(new AmisysItem(lstAccount[i].Name__AM_AccName.ToString(), lstAccount[i].Id__AM_AccId, lstAccount[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
                     }
                     cmbTDS.Text = cmbTDS.Items[0].ToString();
                 }

@@ -99,11 +99,11 @@ namespace ABM_6.Forms.InvoiceP
                 // Reads the customer account, whose printing address is copied into CustomerAdd
                 // further down.
                 tempAccount = Program.ObjAccountDL.ReadAccountNew(Convert.ToInt64(alstCustomer.SelId));
-                ObjInvoice.TDSAccId = ((WeldanoItem)cmbTDS.SelectedItem).Value;
+                ObjInvoice.TDSAccId = ((AmisysItem)cmbTDS.SelectedItem).Value;
 
 
                 ObjInvoice.PymtDays__IM_PymtDays = int.Parse(txtpymtdays.Text.ToString());
-                ObjInvoice.OrderId__IM_OrderId = ((WeldanoItem)cmbTDS.SelectedItem).Value;
+                ObjInvoice.OrderId__IM_OrderId = ((AmisysItem)cmbTDS.SelectedItem).Value;
                 
                 ObjInvoice.CustomerAdd__IM_CustAdd = tempAccount.AccDetails.PrintingAddress__AD_PrintingAddress;
                 MasterLogString = MasterLogString + ObjInvoice.CustomerAdd__IM_CustAdd + " ,";
@@ -117,7 +117,7 @@ namespace ABM_6.Forms.InvoiceP
                     ObjInvoice.CashCredit__IM_CashCredit = "Credit";
                 }
 
-                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
 
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
                 MasterLogString = MasterLogString + alstAgent.SelId.ToString() + " ,";
@@ -382,7 +382,7 @@ namespace ABM_6.Forms.InvoiceP
                         {
                             if ((objGroup[i] as baseAccount).Id__AM_AccId.ToString() == Program.oGlobal.jobworkpurchaseAcc.ToString())
                                 {
-                                    cmbsales.Items.Add(new WeldanoItem((objGroup[i] as baseAccount).Name__AM_AccName.ToString(), (objGroup[i] as baseAccount).Id__AM_AccId));
+                                    cmbsales.Items.Add(new AmisysItem((objGroup[i] as baseAccount).Name__AM_AccName.ToString(), (objGroup[i] as baseAccount).Id__AM_AccId));
                                 }
                         }
 
@@ -420,7 +420,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     for (int i = 0; i < objItemGroup.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem((objItemGroup[i] as ABM6_Item.baseItem).Name__IM_ItemName.ToString(), (objItemGroup[i] as ABM6_Item.baseItem).Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem((objItemGroup[i] as ABM6_Item.baseItem).Name__IM_ItemName.ToString(), (objItemGroup[i] as ABM6_Item.baseItem).Id__IM_ItemId));
                     }
                     cmbGroup.Text = cmbGroup.Items[0].ToString();
                 }
@@ -649,10 +649,10 @@ namespace ABM_6.Forms.InvoiceP
                         Rowno++;
                     }
                 }
-                WeldanoItem t;
+                AmisysItem t;
                 dataGridView1.Rows.Insert(Rowno, 1);
                 dataGridView1[0, Rowno].Value = Rowno;
-                t = (WeldanoItem)cmbGroup.SelectedItem;
+                t = (AmisysItem)cmbGroup.SelectedItem;
                 dataGridView1[2, Rowno].Value = t.Value.ToString();
                 dataGridView1[3, Rowno].Value = t.Text.ToString();
                 dataGridView1[4, Rowno].Value = alstItem.SelId;

@@ -205,7 +205,7 @@ namespace ABM_6.Forms.InvoiceP
             {
                 int RwInd = 0;
                 int TotalRwCount, ItemID;
-                WeldanoItem SelGroup;
+                AmisysItem SelGroup;
                 double Pcs, Rate, SubTotal;
 
                 // New mode and Edit mode follow the same add and replace steps. Only the New
@@ -254,7 +254,7 @@ namespace ABM_6.Forms.InvoiceP
                             // The serial is stored one-based, matching the decrement done when a
                             // row is edited.
                             dataGridView1[0, RwInd].Value = RwInd + 1;
-                            SelGroup = (WeldanoItem)cmbGroup.SelectedItem;
+                            SelGroup = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, RwInd].Value = SelGroup.Value.ToString();
                             dataGridView1[2, RwInd].Value = SelGroup.Text.ToString();
                             dataGridView1[3, RwInd].Value = alstItem.SelId;
@@ -295,7 +295,7 @@ namespace ABM_6.Forms.InvoiceP
                         else
                         {
                             dataGridView1[0, RwInd].Value = RwInd + 1;
-                            SelGroup = (WeldanoItem)cmbGroup.SelectedItem;
+                            SelGroup = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, RwInd].Value = SelGroup.Value.ToString();
                             dataGridView1[2, RwInd].Value = SelGroup.Text.ToString();
                             dataGridView1[3, RwInd].Value = alstItem.SelId;
@@ -348,7 +348,7 @@ namespace ABM_6.Forms.InvoiceP
                         {
                             dataGridView1.Rows.Add();
                             dataGridView1[0, RwInd].Value = RwInd + 1;
-                            SelGroup = (WeldanoItem)cmbGroup.SelectedItem;
+                            SelGroup = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, RwInd].Value = SelGroup.Value.ToString();
                             dataGridView1[2, RwInd].Value = SelGroup.Text.ToString();
                             dataGridView1[3, RwInd].Value = alstItem.SelId;
@@ -382,7 +382,7 @@ namespace ABM_6.Forms.InvoiceP
                         else
                         {
                             dataGridView1[0, RwInd].Value = RwInd + 1;
-                            SelGroup = (WeldanoItem)cmbGroup.SelectedItem;
+                            SelGroup = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, RwInd].Value = SelGroup.Value.ToString();
                             dataGridView1[2, RwInd].Value = SelGroup.Text.ToString();
                             dataGridView1[3, RwInd].Value = alstItem.SelId;
@@ -611,8 +611,8 @@ namespace ABM_6.Forms.InvoiceP
                 // match sets the text.
                 for (; a < cmbsales.Items.Count; a++)
                 {
-                    WeldanoItem oitem = new WeldanoItem();
-                    oitem = (WeldanoItem)cmbsales.Items[a];
+                    AmisysItem oitem = new AmisysItem();
+                    oitem = (AmisysItem)cmbsales.Items[a];
                     if (oitem.Value == ObjInvoice.SalesAccId__IM_SalesAccId)
                     {
                         cmbsales.Text = oitem.Text;
@@ -638,7 +638,7 @@ namespace ABM_6.Forms.InvoiceP
                 for (a = 0; a < cmbTDS.Items.Count; a++)
                 {
                     cmbTDS.Text = cmbTDS.Items[a].ToString();
-                    if (ObjInvoice.OrderId__IM_OrderId.ToString() == ((WeldanoItem)cmbTDS.SelectedItem).Value.ToString())
+                    if (ObjInvoice.OrderId__IM_OrderId.ToString() == ((AmisysItem)cmbTDS.SelectedItem).Value.ToString())
                     {
                         break;
                     }
@@ -786,7 +786,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     for (int i = 0; i < ObjCmbList.Count; i++)
                     {
-                        cmbTDS.Items.Add(new WeldanoItem(ObjCmbList[i].Name__AM_AccName.ToString(), ObjCmbList[i].Id__AM_AccId, ObjCmbList[i].AccDetails.ContactPerson1__AD_CtPerson1, 0.0));
+                        cmbTDS.Items.Add(new AmisysItem(ObjCmbList[i].Name__AM_AccName.ToString(), ObjCmbList[i].Id__AM_AccId, ObjCmbList[i].AccDetails.ContactPerson1__AD_CtPerson1, 0.0));
                     }
                     // The first account becomes the default selection.
                     cmbTDS.Text = cmbTDS.Items[0].ToString();

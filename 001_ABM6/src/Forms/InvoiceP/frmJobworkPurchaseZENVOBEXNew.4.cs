@@ -421,10 +421,10 @@ namespace ABM_6.Forms.InvoiceP
             {
                 List<ABM6_Item.Keyword> ObjList = new List<ABM6_Item.Keyword>();
                 ObjList = Program.ObjKeywordDL.FillList(1);
-                List<Weldano.WeldanoItem> lstList = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> lstList = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < ObjList.Count; i++)
                 {
-                    lstList.Add(new Weldano.WeldanoItem(ObjList[i].KeyValue__Z_KeyValue, ObjList[i].Id__Z_Id));
+                    lstList.Add(new Weldano.AmisysItem(ObjList[i].KeyValue__Z_KeyValue, ObjList[i].Id__Z_Id));
                 }
                 alstDesign.Items = lstList;
             }

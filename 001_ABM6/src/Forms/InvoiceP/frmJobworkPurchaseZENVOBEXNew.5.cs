@@ -811,7 +811,7 @@ namespace ABM_6.Forms.InvoiceP
                 alstItem.X_Axis = gbWork.Location.X + 150;
                 alstItem.Y_Axis = gbWork.Location.Y + 280;
                 // A group must be selected; a null selection throws and is reported by the catch.
-                alstItem.GrpNo = ((Weldano.WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((Weldano.AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 // The item filter flag is read from the company INI file and defaults to "false"
                 // when it is absent.

@@ -26,7 +26,7 @@ namespace ABM_6.Forms.InvoiceP
                     {
                         if (ObjlstitemGrp[i].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
-                            cmbGroup.Items.Add(new WeldanoItem(ObjlstitemGrp[i].Name__IM_ItemName.ToString(), ObjlstitemGrp[i].Id__IM_ItemId));
+                            cmbGroup.Items.Add(new AmisysItem(ObjlstitemGrp[i].Name__IM_ItemName.ToString(), ObjlstitemGrp[i].Id__IM_ItemId));
                         }
                     }
                     // Items[0] only exists if a group matched. If none matched, this throws even
@@ -169,12 +169,12 @@ namespace ABM_6.Forms.InvoiceP
                 dataGridView1.Rows.Insert(cnt, 1);
                 dataGridView1[0, cnt].Value = cnt;
                 dataGridView1[1, cnt].Value = alstCustomer.SelId;
-                WeldanoItem selitemgrp;
-                selitemgrp = (WeldanoItem)cmbGroup.SelectedItem;
+                AmisysItem selitemgrp;
+                selitemgrp = (AmisysItem)cmbGroup.SelectedItem;
                 dataGridView1[2, cnt].Value = selitemgrp.Value.ToString();
                 dataGridView1[3, cnt].Value = selitemgrp.Text.ToString();
-                WeldanoItem selitem;
-                selitem = (WeldanoItem)alstItem.SelectedItem;
+                AmisysItem selitem;
+                selitem = (AmisysItem)alstItem.SelectedItem;
                 dataGridView1[4, cnt].Value = selitem.Value.ToString();
                 dataGridView1[5, cnt].Value = selitem.Text.ToString();
                 dataGridView1[6, cnt].Value = alstBags.SelId;
@@ -245,8 +245,8 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 dataGridView1[0, Row].Value = Row;
                 dataGridView1[1, Row].Value = alstCustomer.SelId;
-                WeldanoItem selitemgrp;
-                selitemgrp = (WeldanoItem)cmbGroup.SelectedItem;
+                AmisysItem selitemgrp;
+                selitemgrp = (AmisysItem)cmbGroup.SelectedItem;
                 dataGridView1[2, Row].Value = selitemgrp.Value.ToString();
                 dataGridView1[3, Row].Value = selitemgrp.Text.ToString();
                 // In edit, the item comes from SelId and SelText, while a new line uses
@@ -344,7 +344,7 @@ namespace ABM_6.Forms.InvoiceP
                     // txtid must hold a whole number in "Edit" mode. Otherwise Convert.ToInt64
                     // throws, the catch reports it and no line is added.
                     ItemId = Convert.ToInt64(txtid.Text);
-                    WeldanoItem it = alstItem.SelectedItem;
+                    AmisysItem it = alstItem.SelectedItem;
                     string t;
                     long s;
                     t = it.Text;
@@ -405,7 +405,7 @@ namespace ABM_6.Forms.InvoiceP
                     if (Flag == "N")
                     {
                         l = dataGridView1.Rows.Count;
-                        WeldanoItem selItm;
+                        AmisysItem selItm;
                         selItm = alstItem.SelectedItem;
                         for (Row = 0; Row < l; Row++)
                         {
@@ -436,8 +436,8 @@ namespace ABM_6.Forms.InvoiceP
                             // are addressed by that index and numbered Row + 1.
                             dataGridView1.Rows.Add();
                             dataGridView1[0, Row].Value = Row + 1;
-                            WeldanoItem selGroup;
-                            selGroup = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem selGroup;
+                            selGroup = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, Row].Value = selGroup.Value.ToString();
                             dataGridView1[2, Row].Value = selGroup.Text.ToString();
                             selItm = alstItem.SelectedItem;
@@ -470,11 +470,11 @@ namespace ABM_6.Forms.InvoiceP
                         else
                         {
                             dataGridView1[0, Row].Value = Row + 1;
-                            WeldanoItem selGroup;
-                            selGroup = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem selGroup;
+                            selGroup = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, Row].Value = selGroup.Value.ToString();
                             dataGridView1[2, Row].Value = selGroup.Text.ToString();
-                            WeldanoItem selItem;
+                            AmisysItem selItem;
                             selItem = alstItem.SelectedItem;
                             dataGridView1[3, Row].Value = selItem.Value.ToString();
                             dataGridView1[4, Row].Value = selItem.Text.ToString();
@@ -498,7 +498,7 @@ namespace ABM_6.Forms.InvoiceP
                     if (Flag == "N")
                     {
                         l = dataGridView1.Rows.Count;
-                        WeldanoItem selItem;
+                        AmisysItem selItem;
                         selItem = alstItem.SelectedItem;
                         for (Row = 0; Row < l; Row++)
                         {
@@ -523,8 +523,8 @@ namespace ABM_6.Forms.InvoiceP
                         {
                             dataGridView1.Rows.Add();
                             dataGridView1[0, Row].Value = Row + 1;
-                            WeldanoItem selGroup;
-                            selGroup = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem selGroup;
+                            selGroup = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, Row].Value = selGroup.Value.ToString();
                             dataGridView1[2, Row].Value = selGroup.Text.ToString();
                             selItem = alstItem.SelectedItem;
@@ -556,8 +556,8 @@ namespace ABM_6.Forms.InvoiceP
                         else
                         {
                             dataGridView1[0, Row].Value = Row + 1;
-                            WeldanoItem selGroup;
-                            selGroup = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem selGroup;
+                            selGroup = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, Row].Value = selGroup.Value.ToString();
                             dataGridView1[2, Row].Value = selGroup.Text.ToString();
                             // This branch writes the item from SelId and SelText rather than

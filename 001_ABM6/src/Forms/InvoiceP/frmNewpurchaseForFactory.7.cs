@@ -651,13 +651,13 @@ namespace ABM_6.Forms.InvoiceP
                 Item ObjItem = new Item();
                 // If no group is selected, ObjGrp is null and reading its Value throws. The catch
                 // below then shows and logs the error.
-                WeldanoItem ObjGrp = (WeldanoItem)cmbGroup.SelectedItem;
+                AmisysItem ObjGrp = (AmisysItem)cmbGroup.SelectedItem;
                 ObjItem.GroupNo__IM_GrpNo = Convert.ToInt32(ObjGrp.Value);
                 List<Item> LstItem = new List<Item>();
 
                 // The "I" argument matches the "I" item marker used in column 10 of the grid.
                 LstItem = Program.ObjItemDL.comboItem(ObjItem.GroupNo__IM_GrpNo, "I");
-                List<WeldanoItem> MyItem = new List<WeldanoItem>();
+                List<AmisysItem> MyItem = new List<AmisysItem>();
 
                 // With no items, the list is cleared and focus goes back to the group so a
                 // different group can be picked.
@@ -673,7 +673,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     // Item ids are converted to Int32, so an id outside the Int32 range throws
                     // here.
-                    MyItem.Add(new WeldanoItem(LstItem[i].Name__IM_ItemName, Convert.ToInt32(LstItem[i].Id__IM_ItemId)));
+                    MyItem.Add(new AmisysItem(LstItem[i].Name__IM_ItemName, Convert.ToInt32(LstItem[i].Id__IM_ItemId)));
                 }
                 alstItem.Items = MyItem;
             }

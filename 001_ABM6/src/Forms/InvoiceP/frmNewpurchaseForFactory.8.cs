@@ -22,7 +22,7 @@ namespace ABM_6.Forms.InvoiceP
                 // the list is not written back to any box.
                 string str = alstItem.Text.ToString();
 
-                Weldano.WeldanoItem weldanoItem;
+                Weldano.AmisysItem weldanoItem;
 
                 // Opens the shared keyword pick list for keyword group 12. The list is modal, so
                 // the rest of this handler runs only after it closes.
@@ -43,10 +43,10 @@ namespace ABM_6.Forms.InvoiceP
                 // keywords show up without reopening the form.
                 ItemList = Program.ObjKeywordDL.FillList(12);
 
-                List<Weldano.WeldanoItem> ocod = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> ocod = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < ItemList.Count; i++)
                 {
-                    ocod.Add(new Weldano.WeldanoItem(ItemList[i].KeyValue__Z_KeyValue, ItemList[i].GrpNo__Z_GrpNo));
+                    ocod.Add(new Weldano.AmisysItem(ItemList[i].KeyValue__Z_KeyValue, ItemList[i].GrpNo__Z_GrpNo));
                 }
 
                 // Tells the list whether it was opened by Enter or by a letter key, so it can
@@ -133,7 +133,7 @@ namespace ABM_6.Forms.InvoiceP
                 // Reads the selected account, takes its first contact person field as the invoice
                 // prefix, and asks for the next number under that prefix. The number must convert
                 // to an integer, or the catch below reports the error.
-                int Id = int.Parse(((WeldanoItem)cmbSales.SelectedItem).Value.ToString());
+                int Id = int.Parse(((AmisysItem)cmbSales.SelectedItem).Value.ToString());
                 ABM6_Account.AccountDetail Account = new ABM6_Account.AccountDetail();
                 Account = ObjPurchaseDL.Read(Id);
                 txtPrefix.Text = Account.ContactPerson1__AD_CtPerson1;
@@ -159,7 +159,7 @@ namespace ABM_6.Forms.InvoiceP
                 // selection.
                 string str = txtDeliveryAt.Text.ToString();
 
-                Weldano.WeldanoItem weldanoItem;
+                Weldano.AmisysItem weldanoItem;
 
                 ABM_6.MDI.frmList oList = new ABM_6.MDI.frmList();
                 oList.strKeyCode = "DeliveryAt";
@@ -173,10 +173,10 @@ namespace ABM_6.Forms.InvoiceP
                 List<ABM6_Item.Keyword> ItemList = new List<ABM6_Item.Keyword>();
                 ItemList = Program.ObjKeywordDL.FillList(11);
 
-                List<Weldano.WeldanoItem> ocod = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> ocod = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < ItemList.Count; i++)
                 {
-                    ocod.Add(new Weldano.WeldanoItem(ItemList[i].KeyValue__Z_KeyValue, ItemList[i].GrpNo__Z_GrpNo));
+                    ocod.Add(new Weldano.AmisysItem(ItemList[i].KeyValue__Z_KeyValue, ItemList[i].GrpNo__Z_GrpNo));
                 }
 
                 // The list is placed relative to the work group box, so it moves with that box.
@@ -237,7 +237,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 if (str1 == "T")
                 {
-                    Weldano.WeldanoItem weldanoItem;
+                    Weldano.AmisysItem weldanoItem;
 
                     ABM_6.MDI.frmList oList = new ABM_6.MDI.frmList();
                     oList.strKeyCode = "Remarks";
@@ -252,10 +252,10 @@ namespace ABM_6.Forms.InvoiceP
                     // the list is 15.
                     ItemList = Program.ObjKeywordDL.FillList(16);
 
-                    List<Weldano.WeldanoItem> ocod = new List<Weldano.WeldanoItem>();
+                    List<Weldano.AmisysItem> ocod = new List<Weldano.AmisysItem>();
                     for (int i = 0; i < ItemList.Count; i++)
                     {
-                        ocod.Add(new Weldano.WeldanoItem(ItemList[i].KeyValue__Z_KeyValue, ItemList[i].GrpNo__Z_GrpNo));
+                        ocod.Add(new Weldano.AmisysItem(ItemList[i].KeyValue__Z_KeyValue, ItemList[i].GrpNo__Z_GrpNo));
                     }
 
                     oList.Myitems = ocod;
@@ -407,7 +407,7 @@ namespace ABM_6.Forms.InvoiceP
             {
                 // Throws if no tax type is selected, because SelectedItem is null and the cast
                 // fails. The catch reports it.
-                int TaxTypeId = int.Parse(((WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
+                int TaxTypeId = int.Parse(((AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
 
                 ABM6_Account.Defination.InvoiceType Type = new ABM6_Account.Defination.InvoiceType(Program.MyCmp2);
                 List<ABM6_Account.Defination.InvoiceType> InvList = new List<ABM6_Account.Defination.InvoiceType>();
@@ -422,7 +422,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     for (int i = 0; i < InvList.Count; i++)
                     {
-                        cmbInvType.Items.Add(new Weldano.WeldanoItem(InvList[i].InvType__Z_InvType.ToString(), InvList[i].Id__Z_Id));
+                        cmbInvType.Items.Add(new Weldano.AmisysItem(InvList[i].InvType__Z_InvType.ToString(), InvList[i].Id__Z_Id));
                     }
 
 
@@ -464,8 +464,8 @@ namespace ABM_6.Forms.InvoiceP
             {
                 // Both the tax type and the invoice type must be selected. fill_comboSales fills
                 // the series box from the pair.
-                int TaxTypeId = int.Parse(((WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
-                int InvId = int.Parse(((WeldanoItem)cmbInvType.SelectedItem).Value.ToString());
+                int TaxTypeId = int.Parse(((AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
+                int InvId = int.Parse(((AmisysItem)cmbInvType.SelectedItem).Value.ToString());
 
                 fill_comboSales(TaxTypeId, InvId);
 
@@ -482,7 +482,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                int Id = int.Parse(((WeldanoItem)cmbSales.SelectedItem).Value.ToString());
+                int Id = int.Parse(((AmisysItem)cmbSales.SelectedItem).Value.ToString());
                 ABM6_Account.AccountDetail Account = new ABM6_Account.AccountDetail();
                 Account = ObjPurchaseDL.Read(Id);
                 txtPrefix.Text = Account.ContactPerson1__AD_CtPerson1;
@@ -494,8 +494,8 @@ namespace ABM_6.Forms.InvoiceP
 
                 // The selected series item also carries the tax type id (Value2) and the tax
                 // percent (Value3) used to load the first tax account list.
-                int TaxTypeId = int.Parse(((WeldanoItem)cmbSales.SelectedItem).Value2.ToString());
-                double TaxPer = ((WeldanoItem)cmbSales.SelectedItem).Value3;
+                int TaxTypeId = int.Parse(((AmisysItem)cmbSales.SelectedItem).Value2.ToString());
+                double TaxPer = ((AmisysItem)cmbSales.SelectedItem).Value3;
                 string VatType;
 
                 // The tax account lookup takes "O" for VAT and "-" for every other tax type.
@@ -536,7 +536,7 @@ namespace ABM_6.Forms.InvoiceP
                 // dependent code still finds an item to select.
                 if (cmbtaxtype.Text == "TaxFree")
                 {
-                    cmbTax1.Items.Add(new Weldano.WeldanoItem("---", 0));
+                    cmbTax1.Items.Add(new Weldano.AmisysItem("---", 0));
                 }
                 else
                 {
@@ -550,7 +550,7 @@ namespace ABM_6.Forms.InvoiceP
                             {
                                 Id = i;
                             }
-                            cmbTax1.Items.Add(new Weldano.WeldanoItem(List[i].Name__AM_AccName.ToString(), List[i].Id__AM_AccId, "0", List[i].AccDetails.TaxPer__AD_TaxPer));
+                            cmbTax1.Items.Add(new Weldano.AmisysItem(List[i].Name__AM_AccName.ToString(), List[i].Id__AM_AccId, "0", List[i].AccDetails.TaxPer__AD_TaxPer));
                         }
                     }
                 }
@@ -593,13 +593,13 @@ namespace ABM_6.Forms.InvoiceP
                             {
                                 Id = i;
                             }
-                            cmbTax2.Items.Add(new Weldano.WeldanoItem(List[i].Name__AM_AccName.ToString(), List[i].Id__AM_AccId, "", List[i].AccDetails.TaxPer__AD_TaxPer));
+                            cmbTax2.Items.Add(new Weldano.AmisysItem(List[i].Name__AM_AccName.ToString(), List[i].Id__AM_AccId, "", List[i].AccDetails.TaxPer__AD_TaxPer));
                         }
                     }
                 }
                 else
                 {
-                    cmbTax2.Items.Add(new Weldano.WeldanoItem("---", 0));
+                    cmbTax2.Items.Add(new Weldano.AmisysItem("---", 0));
                 }
                 if (cmbTax2.Items.Count > 0)
                 {
@@ -620,7 +620,7 @@ namespace ABM_6.Forms.InvoiceP
             {
                 // The first tax account's id is passed as the type id for the second tax list,
                 // always with VatType "O".
-                int TaxTypeId = int.Parse(((WeldanoItem)cmbTax1.SelectedItem).Value.ToString());
+                int TaxTypeId = int.Parse(((AmisysItem)cmbTax1.SelectedItem).Value.ToString());
                 string VatType = "O";
                 Fill_CmbTax2(TaxTypeId, VatType);
 
@@ -630,8 +630,8 @@ namespace ABM_6.Forms.InvoiceP
                     // tax is 14 rows up, the second 13 rows up. Column 3 takes the account name
                     // and column 34 takes Value2. Adding or removing rows below them shifts these
                     // targets, and a grid with fewer than 14 rows throws here.
-                    dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ((WeldanoItem)cmbTax1.SelectedItem).Text.ToString();
-                    dataGridView1[34, dataGridView1.Rows.Count - 14].Value = ((WeldanoItem)cmbTax1.SelectedItem).Value2.ToString();
+                    dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ((AmisysItem)cmbTax1.SelectedItem).Text.ToString();
+                    dataGridView1[34, dataGridView1.Rows.Count - 14].Value = ((AmisysItem)cmbTax1.SelectedItem).Value2.ToString();
                 }
 
             }
@@ -729,11 +729,11 @@ namespace ABM_6.Forms.InvoiceP
                 ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                 // The group value read here is stored on a local item that is never used. The bag
                 // list always comes from the configured bag group.
-                WeldanoItem item = ((WeldanoItem)(cmbGroup.SelectedItem));
+                AmisysItem item = ((AmisysItem)(cmbGroup.SelectedItem));
                 ObjItem.GroupNo__IM_GrpNo = Convert.ToInt32(item.Value);
                 List<ABM6_Item.Item> iList = new List<ABM6_Item.Item>();
                 iList = Program.ObjItemDL.comboItem(long.Parse(Program.oGlobal.BagGroup.ToString()), "I");
-                List<Weldano.WeldanoItem> items = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> items = new List<Weldano.AmisysItem>();
 
                 // An empty bag group clears the list, shows a message and sends focus back to the
                 // group box, so no stale bags can be picked.
@@ -747,7 +747,7 @@ namespace ABM_6.Forms.InvoiceP
                 for (int i = 0; i < iList.Count; i++)
                 {
 
-                    items.Add(new Weldano.WeldanoItem(iList[i].Name__IM_ItemName, Convert.ToInt32(iList[i].Id__IM_ItemId)));
+                    items.Add(new Weldano.AmisysItem(iList[i].Name__IM_ItemName, Convert.ToInt32(iList[i].Id__IM_ItemId)));
 
 
                 }
@@ -795,8 +795,8 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     // The second tax row sits one row below the first tax row (13 rows from the
                     // bottom). Column 3 takes the name and column 34 takes Value2.
-                    dataGridView1[3, dataGridView1.Rows.Count - 13].Value = ((WeldanoItem)cmbTax2.SelectedItem).Text.ToString();
-                    dataGridView1[34, dataGridView1.Rows.Count - 13].Value = ((WeldanoItem)cmbTax2.SelectedItem).Value2.ToString();
+                    dataGridView1[3, dataGridView1.Rows.Count - 13].Value = ((AmisysItem)cmbTax2.SelectedItem).Text.ToString();
+                    dataGridView1[34, dataGridView1.Rows.Count - 13].Value = ((AmisysItem)cmbTax2.SelectedItem).Value2.ToString();
                 }
             }
             catch (Exception ex)

@@ -42,7 +42,7 @@ namespace ABM_6.Forms.InvoiceP
             {
                 // The selected item's Value is parsed as an int account id; a selection with no
                 // item or a non-numeric value throws and is reported by the catch.
-                int AgentId = int.Parse(((Weldano.WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                int AgentId = int.Parse(((Weldano.AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 ABM6_Account.AccountDetail ObjDetail = new ABM6_Account.AccountDetail();
                 ObjDetail = ObjPurchaseDL.Read(AgentId);
                 // The account's ContactPerson1 field is used as the invoice prefix, and the next
@@ -73,7 +73,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                Weldano.WeldanoItem SelItem;
+                Weldano.AmisysItem SelItem;
                 ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
 
                 frm.strKeyCode = "DeliveryAt";
@@ -91,10 +91,10 @@ namespace ABM_6.Forms.InvoiceP
                 // form.
                 ListKeys = (Program.ObjKeywordDL.FillList(11));
 
-                List<WeldanoItem> items = new List<WeldanoItem>();
+                List<AmisysItem> items = new List<AmisysItem>();
                 for (int i = 0; i < ListKeys.Count; i++)
                 {
-                    items.Add(new Weldano.WeldanoItem(ListKeys[i].KeyValue__Z_KeyValue, ListKeys[i].GrpNo__Z_GrpNo));
+                    items.Add(new Weldano.AmisysItem(ListKeys[i].KeyValue__Z_KeyValue, ListKeys[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = items;
                 // The list opens 20 pixels right of the text box, in the form's client

@@ -294,13 +294,13 @@ namespace ABM_6.Forms.InvoiceP
                 this.txtpymtdays.Text = ObjInvoice.PymtDays__IM_PymtDays.ToString();
 
 
-                WeldanoItem amisysitem;
+                AmisysItem amisysitem;
                 // Each combo is matched by the Value of its items. If nothing matches, the combo
                 // text is left as it was. If several items match, the last one wins.
                 for (int i = 0; i < cmbtaxtype.Items.Count; i++)
                 {
-                    amisysitem = new WeldanoItem();
-                    amisysitem = (WeldanoItem)cmbtaxtype.Items[i];
+                    amisysitem = new AmisysItem();
+                    amisysitem = (AmisysItem)cmbtaxtype.Items[i];
                     if (amisysitem.Value == ObjInvoice.TaxTypeId__IM_TaxTypeId)
                     {
                         this.cmbtaxtype.Text = amisysitem.Text;
@@ -309,8 +309,8 @@ namespace ABM_6.Forms.InvoiceP
 
                 for (int i = 0; i < cmbInvType.Items.Count; i++)
                 {
-                    amisysitem = new WeldanoItem();
-                    amisysitem = (WeldanoItem)cmbInvType.Items[i];
+                    amisysitem = new AmisysItem();
+                    amisysitem = (AmisysItem)cmbInvType.Items[i];
                     if (amisysitem.Value == ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId)
                     {
                         this.cmbInvType.Text = amisysitem.Text;
@@ -318,8 +318,8 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 for (int i = 0; i < cmbsales.Items.Count; i++)
                 {
-                    amisysitem = new WeldanoItem();
-                    amisysitem = (WeldanoItem)cmbsales.Items[i];
+                    amisysitem = new AmisysItem();
+                    amisysitem = (AmisysItem)cmbsales.Items[i];
                     if (amisysitem.Value == ObjInvoice.SalesAccId__IM_SalesAccId)
                     {
                         this.cmbsales.Text = amisysitem.Text;
@@ -327,8 +327,8 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 for (int i = 0; i < cmbTax1.Items.Count; i++)
                 {
-                    amisysitem = new WeldanoItem();
-                    amisysitem = (WeldanoItem)cmbTax1.Items[i];
+                    amisysitem = new AmisysItem();
+                    amisysitem = (AmisysItem)cmbTax1.Items[i];
                     if (amisysitem.Value == ObjInvoice.Tax1AccId__IM_Tax1AccId)
                     {
                         this.cmbTax1.Text = amisysitem.Text;
@@ -336,8 +336,8 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 for (int i = 0; i < cmbTax2.Items.Count; i++)
                 {
-                    amisysitem = new WeldanoItem();
-                    amisysitem = (WeldanoItem)cmbTax2.Items[i];
+                    amisysitem = new AmisysItem();
+                    amisysitem = (AmisysItem)cmbTax2.Items[i];
                     if (amisysitem.Value == ObjInvoice.Tax2AccId__IM_Tax2AccId)
                     {
                         this.cmbTax2.Text = amisysitem.Text;

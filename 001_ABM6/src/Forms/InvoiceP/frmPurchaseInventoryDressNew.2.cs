@@ -382,9 +382,9 @@ namespace ABM_6.Forms.InvoiceP
                 // combo text is left unchanged.
                 for (int i = 0; i < cmbsales.Items.Count; i++)
                 {
-                    WeldanoItem item = new WeldanoItem();
+                    AmisysItem item = new AmisysItem();
 
-                    item = (WeldanoItem)cmbsales.Items[i];
+                    item = (AmisysItem)cmbsales.Items[i];
 
                     if (item.Value == ObjInvoice.SalesAccId)
                     {

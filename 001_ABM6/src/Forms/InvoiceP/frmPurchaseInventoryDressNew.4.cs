@@ -328,10 +328,10 @@ namespace ABM_6.Forms.InvoiceP
             {
                 List<Keyword> ObjKeyword_List = new List<Keyword>();
                 ObjKeyword_List = Program.ObjKeywordDL.FillList(1);
-                List<Weldano.WeldanoItem> ObjList = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> ObjList = new List<Weldano.AmisysItem>();
                 for (int intI = 0; intI < ObjKeyword_List.Count; intI++)
                 {
-                    ObjList.Add(new Weldano.WeldanoItem(ObjKeyword_List[intI].KeyValue__Z_KeyValue, ObjKeyword_List[intI].Id__Z_Id));
+                    ObjList.Add(new Weldano.AmisysItem(ObjKeyword_List[intI].KeyValue__Z_KeyValue, ObjKeyword_List[intI].Id__Z_Id));
                 }
                 alstDesign.Items = ObjList;
             }

@@ -509,12 +509,12 @@ namespace ABM_6.Forms.InvoiceP
 
                 List<ABM6_Item.Keyword> olstItems = new List<ABM6_Item.Keyword>();
                 olstItems = Program.ObjKeywordDL.FillList(12);
-                List<Weldano.WeldanoItem> olstItem = new List<WeldanoItem>();
+                List<Weldano.AmisysItem> olstItem = new List<AmisysItem>();
                 // Keyword group 12 is the transporter list. Each entry is wrapped with its value
                 // and its GrpNo for the picker.
                 for (int i = 0; i < olstItems.Count; i++)
                 {
-                    olstItem.Add(new WeldanoItem(olstItems[i].KeyValue__Z_KeyValue, olstItems[i].GrpNo__Z_GrpNo));
+                    olstItem.Add(new AmisysItem(olstItems[i].KeyValue__Z_KeyValue, olstItems[i].GrpNo__Z_GrpNo));
                 }
 
                 frm.Myitems = olstItem;
@@ -523,7 +523,7 @@ namespace ABM_6.Forms.InvoiceP
                 frm.W_Width = 320;
                 frm.H_Height = 350;
                 frm.ShowDialog();
-                WeldanoItem SelItem = frm.SelItem;
+                AmisysItem SelItem = frm.SelItem;
                 // If the picker closes with no selection, SelItem may be null. Reading .Text then
                 // throws, which only the catch handles.
                 txtTransport.Text = SelItem.Text;
@@ -654,7 +654,7 @@ namespace ABM_6.Forms.InvoiceP
                 alstItem.Y_Axis = gbWork.Location.Y + 290;
                 // cmbGroup must have a selected item. A null selection throws on the
                 // cast-and-dereference, and the catch logs it.
-                alstItem.GrpNo =((WeldanoItem) cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo =((AmisysItem) cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 // A missing ItemFilter setting defaults to "false".
                 alstItem.SearchFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
@@ -704,10 +704,10 @@ namespace ABM_6.Forms.InvoiceP
 
                 List<ABM6_Item.Keyword> olstItems = new List<ABM6_Item.Keyword>();
                 olstItems = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> olstItem = new List<WeldanoItem>();
+                List<AmisysItem> olstItem = new List<AmisysItem>();
                 for (int i = 0; i < olstItems.Count; i++)
                 {
-                    olstItem.Add(new WeldanoItem(olstItems[i].KeyValue__Z_KeyValue, olstItems[i].GrpNo__Z_GrpNo));
+                    olstItem.Add(new AmisysItem(olstItems[i].KeyValue__Z_KeyValue, olstItems[i].GrpNo__Z_GrpNo));
                 }
 
                 frm.Myitems = olstItem;
@@ -719,7 +719,7 @@ namespace ABM_6.Forms.InvoiceP
                 else frm.EnterKeyPressed = false;
 
                 frm.ShowDialog();
-                WeldanoItem SelItem = frm.SelItem;
+                AmisysItem SelItem = frm.SelItem;
                 txtTransport.Text = SelItem.Text;
 
                 // Tab is sent before the empty check, so the previous text is put back only after
@@ -891,7 +891,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             // The bill prefix comes from Text2 of the selected sales entry. With no selection, the
             // cast gives null and the dereference throws.
-            string prefix = ((Weldano.WeldanoItem)cmbsales.SelectedItem).Text2.ToString();
+            string prefix = ((Weldano.AmisysItem)cmbsales.SelectedItem).Text2.ToString();
             txtPrefix.Text = prefix;
 
             string invprefix = txtPrefix.Text;

@@ -368,7 +368,7 @@ namespace ABM_6.Forms.InvoiceP
             try
             {
                 string Temp = txtCategory.Text.ToString();
-                WeldanoItem objitm;
+                AmisysItem objitm;
 
                 ABM_6.MDI.frmList frmlst = new ABM_6.MDI.frmList();
                 frmlst.strKeyCode = "Category";
@@ -383,11 +383,11 @@ namespace ABM_6.Forms.InvoiceP
                 // intKeyNo.
                 lstKeyword = Program.ObjKeywordDL.FillList(25);
 
-                List<WeldanoItem> lstItm = new List<WeldanoItem>();
+                List<AmisysItem> lstItm = new List<AmisysItem>();
                 for (int i = 0; i < lstKeyword.Count; i++)
                 {
                     // Each category is shown by its key value and identified by its group number.
-                    lstItm.Add(new WeldanoItem(lstKeyword[i].KeyValue__Z_KeyValue, (long)lstKeyword[i].GrpNo__Z_GrpNo));
+                    lstItm.Add(new AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue, (long)lstKeyword[i].GrpNo__Z_GrpNo));
                 }
 
                 frmlst.Myitems = lstItm;

@@ -292,8 +292,8 @@ namespace ABM_6.Forms.InvoiceP
                 // unchanged.
                 for (int i = 0; i < cmbsales.Items.Count; i++)
                {
-                     Weldano.WeldanoItem ObjWeldanoItem  =  new Weldano.WeldanoItem();
-                     ObjWeldanoItem = (Weldano.WeldanoItem)cmbsales.Items[i];
+                     Weldano.AmisysItem ObjWeldanoItem  =  new Weldano.AmisysItem();
+                     ObjWeldanoItem = (Weldano.AmisysItem)cmbsales.Items[i];
                      if (ObjWeldanoItem.Value == ObjInvoice.SalesAccId__IM_SalesAccId)
                      {
                         cmbsales.Text = ObjWeldanoItem.Text;

@@ -369,11 +369,11 @@ namespace ABM_6.Forms.InvoiceP
                 // Keyword list 1 supplies the design choices. Each one is shown by its KeyValue
                 // and identified by its Id.
                 LstKeyword = Program.ObjKeywordDL.FillList(1);
-                List<Weldano.WeldanoItem> LstWeldanoItem = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> LstWeldanoItem = new List<Weldano.AmisysItem>();
 
                 for (int i = 0; i < LstKeyword.Count; i++)
                 {
-                    LstWeldanoItem.Add(new Weldano.WeldanoItem(LstKeyword[i].KeyValue, LstKeyword[i].Id));
+                    LstWeldanoItem.Add(new Weldano.AmisysItem(LstKeyword[i].KeyValue, LstKeyword[i].Id));
                 }
                 alstDesign.Items = LstWeldanoItem;
             }

@@ -494,16 +494,16 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                WeldanoItem itm;
+                AmisysItem itm;
                 MDI.frmList FrmLst = new MDI.frmList();
                 FrmLst.strKeyCode = "Transport";
                 FrmLst.intKeyNo = Convert.ToInt64(EnumMyUserRights.EnumRights.Transport);
                 List<Keyword> objlst = new List<Keyword>();
                 objlst = Program.ObjKeywordDL.FillList(Convert.ToInt64(EnumMyUserRights.EnumRights.Transport));
-                List<WeldanoItem> lstitm = new List<WeldanoItem>();
+                List<AmisysItem> lstitm = new List<AmisysItem>();
                 for (int i = 0; i < objlst.Count; i++)
                 {
-                    lstitm.Add(new WeldanoItem(objlst[i].KeyValue__Z_KeyValue, objlst[i].GrpNo__Z_GrpNo));
+                    lstitm.Add(new AmisysItem(objlst[i].KeyValue__Z_KeyValue, objlst[i].GrpNo__Z_GrpNo));
                 }
                 FrmLst.Myitems = lstitm;
                 FrmLst.X_Axis = txtTransport.Location.X + 20;
@@ -665,8 +665,8 @@ namespace ABM_6.Forms.InvoiceP
                 alstItem.X_Axis = gbWork.Location.X + 100;
                 alstItem.Y_Axis = gbWork.Location.Y + 290;
                 // The cast throws if no group is selected or the selected item is not a
-                // WeldanoItem. The catch then reports it.
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                // AmisysItem. The catch then reports it.
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 // Whether the item list filters as the user types comes from ItemFilter in the
                 // company INI. It is off unless that key says otherwise.
@@ -719,7 +719,7 @@ namespace ABM_6.Forms.InvoiceP
             try
             {
                 string Ov = txtTransport.Text.ToString();
-                WeldanoItem itm;
+                AmisysItem itm;
                 MDI.frmList FrmLst = new MDI.frmList();
                 FrmLst.strKeyCode = "Transport";
                 FrmLst.intKeyNo = Convert.ToInt64(EnumMyUserRights.EnumRights.Transport);
@@ -731,10 +731,10 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 List<Keyword> objlst = new List<Keyword>();
                 objlst = Program.ObjKeywordDL.FillList(Convert.ToInt64(EnumMyUserRights.EnumRights.Transport));
-                List<WeldanoItem> lstitm = new List<WeldanoItem>();
+                List<AmisysItem> lstitm = new List<AmisysItem>();
                 for (int i = 0; i < objlst.Count; i++)
                 {
-                    lstitm.Add(new WeldanoItem(objlst[i].KeyValue__Z_KeyValue, objlst[i].GrpNo__Z_GrpNo));
+                    lstitm.Add(new AmisysItem(objlst[i].KeyValue__Z_KeyValue, objlst[i].GrpNo__Z_GrpNo));
                 }
                 FrmLst.Myitems = lstitm;
 
@@ -922,7 +922,7 @@ namespace ABM_6.Forms.InvoiceP
         /// </summary>
         public void Get_InvNo()
         {
-            string sItem = ((WeldanoItem)cmbsales.SelectedItem).Text2.ToString();
+            string sItem = ((AmisysItem)cmbsales.SelectedItem).Text2.ToString();
             txtPrefix.Text = sItem;
             String InvPrefix = txtPrefix.Text;
             txtInvNo.Text = Convert.ToString(ObjPurchaseDL.GetInvNo(InvPrefix));

@@ -328,7 +328,7 @@ namespace ABM_6.Forms.InvoiceP
             try
             {
                 string SelCategory = txtCategory.Text.ToString();
-                WeldanoItem ObjItem;
+                AmisysItem ObjItem;
 
                 frmList F1 = new frmList();
                 F1.strKeyCode = "Category";
@@ -341,10 +341,10 @@ namespace ABM_6.Forms.InvoiceP
                 List<ABM6_Item.Keyword> ObjData = new List<ABM6_Item.Keyword>();
                 // Keyword group 25 holds the categories, the same number passed as intKeyNo above.
                 ObjData = Program.ObjKeywordDL.FillList(25);
-                List<WeldanoItem> ObjPersonList = new List<WeldanoItem>();
+                List<AmisysItem> ObjPersonList = new List<AmisysItem>();
                 for (int iCal = 0; iCal < ObjData.Count; iCal++)
                 {
-                    ObjPersonList.Add(new WeldanoItem(ObjData[iCal].KeyValue__Z_KeyValue, ObjData[iCal].GrpNo__Z_GrpNo));
+                    ObjPersonList.Add(new AmisysItem(ObjData[iCal].KeyValue__Z_KeyValue, ObjData[iCal].GrpNo__Z_GrpNo));
                 }
                 F1.Myitems = ObjPersonList;
                 // The list dialog is placed at a fixed offset from the gbWork group box.

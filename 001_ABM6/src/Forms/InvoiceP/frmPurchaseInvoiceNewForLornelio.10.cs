@@ -18,7 +18,7 @@ namespace ABM_6.Forms.InvoiceP
 			try
 			{
 				string paymentText = txtPymtterms.Text.ToString();
-				WeldanoItem selItem;
+				AmisysItem selItem;
 				ABM_6.MDI.frmList frmList = new ABM_6.MDI.frmList();
 				frmList.strKeyCode = "Payment Remarks";
 				frmList.intKeyNo = 24L;
@@ -39,10 +39,10 @@ namespace ABM_6.Forms.InvoiceP
 				List<Keyword> keywords = new List<Keyword>();
 				// Keyword group 24 is the payment remarks list; it must match intKeyNo above.
 				keywords = Program.ObjKeywordDL.FillList(24L);
-				List<WeldanoItem> items = new List<WeldanoItem>();
+				List<AmisysItem> items = new List<AmisysItem>();
 				for (int i = 0; i < keywords.Count; i++)
 				{
-					items.Add(new WeldanoItem(keywords[i].KeyValue__Z_KeyValue, (long)keywords[i].GrpNo__Z_GrpNo));
+					items.Add(new AmisysItem(keywords[i].KeyValue__Z_KeyValue, (long)keywords[i].GrpNo__Z_GrpNo));
 				}
 				frmList.Myitems = items;
 				// The list popup is placed relative to the gbWork group box, not the text box, so
@@ -102,8 +102,8 @@ namespace ABM_6.Forms.InvoiceP
 				{
 					for (int j = 0; j < cmbOANo.Items.Count; j++)
 					{
-						WeldanoItem weldanoItem = new WeldanoItem();
-						weldanoItem = (WeldanoItem)cmbOANo.Items[j];
+						AmisysItem weldanoItem = new AmisysItem();
+						weldanoItem = (AmisysItem)cmbOANo.Items[j];
 						// Order number is matched by Value against the combo items; if no item
 						// matches, the combo is left as it was.
 						if (challan.OrderId__IM_OrderId == weldanoItem.Value)
@@ -231,8 +231,8 @@ namespace ABM_6.Forms.InvoiceP
 				{
 					// The tax line sits 12 rows above the end of the grid, so it depends on a
 					// fixed number of rows after it.
-					dataGridView1[3, dataGridView1.Rows.Count - 12].Value = ((WeldanoItem)cmbTax3.SelectedItem).Text.ToString();
-					dataGridView1[34, dataGridView1.Rows.Count - 12].Value = ((WeldanoItem)cmbTax3.SelectedItem).Value2.ToString();
+					dataGridView1[3, dataGridView1.Rows.Count - 12].Value = ((AmisysItem)cmbTax3.SelectedItem).Text.ToString();
+					dataGridView1[34, dataGridView1.Rows.Count - 12].Value = ((AmisysItem)cmbTax3.SelectedItem).Value2.ToString();
 				}
 			}
 			catch (Exception ex)

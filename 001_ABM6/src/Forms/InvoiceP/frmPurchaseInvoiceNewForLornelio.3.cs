@@ -94,7 +94,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 // Casting SelectedItem throws when nothing is selected in the combo. The outer
                 // catch reports it and nothing is saved.
-                long Order = ((WeldanoItem)cmbOANo.SelectedItem).Value;
+                long Order = ((AmisysItem)cmbOANo.SelectedItem).Value;
                 long vgp = 0;
                 string frmchallanid = "";
 
@@ -102,7 +102,7 @@ namespace ABM_6.Forms.InvoiceP
                 // from DirectInvoicechallanid, which SetDataObject fills from the grid.
                 if (DirectFlag == "F")
                 {
-                    vgp = ((WeldanoItem)cmbGpNo.SelectedItem).Value;
+                    vgp = ((AmisysItem)cmbGpNo.SelectedItem).Value;
                 }
                 else
                 {
@@ -404,12 +404,12 @@ namespace ABM_6.Forms.InvoiceP
                 objAcc = Program.ObjAccountDL.ReadAccountNew(Convert.ToInt64(alstCustomer.SelId));
 
                 ObjInvoice.CustomerAdd__IM_CustAdd = objAcc.AccDetails.PrintingAddress__AD_PrintingAddress;
-                ObjInvoice.TaxTypeId__IM_TaxTypeId = Int32.Parse(((WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
-                ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = Int32.Parse(((WeldanoItem)cmbInvType.SelectedItem).Value.ToString());
-                ObjInvoice.SalesAccId__IM_SalesAccId = Int32.Parse(((WeldanoItem)cmbSales.SelectedItem).Value.ToString());
-                ObjInvoice.Tax1AccId__IM_Tax1AccId = Int32.Parse(((WeldanoItem)cmbTax1.SelectedItem).Value.ToString());
-                ObjInvoice.Tax2AccId__IM_Tax2AccId = Int32.Parse(((WeldanoItem)cmbTax2.SelectedItem).Value.ToString());
-                ObjInvoice.Tax3AccId__IM_Tax3AccId = Int32.Parse(((WeldanoItem)cmbTax3.SelectedItem).Value.ToString());
+                ObjInvoice.TaxTypeId__IM_TaxTypeId = Int32.Parse(((AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
+                ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = Int32.Parse(((AmisysItem)cmbInvType.SelectedItem).Value.ToString());
+                ObjInvoice.SalesAccId__IM_SalesAccId = Int32.Parse(((AmisysItem)cmbSales.SelectedItem).Value.ToString());
+                ObjInvoice.Tax1AccId__IM_Tax1AccId = Int32.Parse(((AmisysItem)cmbTax1.SelectedItem).Value.ToString());
+                ObjInvoice.Tax2AccId__IM_Tax2AccId = Int32.Parse(((AmisysItem)cmbTax2.SelectedItem).Value.ToString());
+                ObjInvoice.Tax3AccId__IM_Tax3AccId = Int32.Parse(((AmisysItem)cmbTax3.SelectedItem).Value.ToString());
                 ObjInvoice.Prefix__IM_Prefix = txtPrefix.Text;
                 ObjInvoice.Suffix__IM_Suffix = txtSuffix.Text;
                 ObjInvoice.TransportName__IM_Transport = txtTransport.Text.ToString();
@@ -460,19 +460,19 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     if (cmbGpNo.Text
                         != "----")
-                    { ObjInvoice.CustRefNo__IM_CustRefNo = ((WeldanoItem)cmbGpNo.SelectedItem).Text2; }
+                    { ObjInvoice.CustRefNo__IM_CustRefNo = ((AmisysItem)cmbGpNo.SelectedItem).Text2; }
                     else
                     { ObjInvoice.CustRefNo__IM_CustRefNo = ""; }
 
                 }
 
 
-                ObjInvoice.OrderId__IM_OrderId = ((WeldanoItem)cmbOANo.SelectedItem).Value;
+                ObjInvoice.OrderId__IM_OrderId = ((AmisysItem)cmbOANo.SelectedItem).Value;
                 string yy = "";
                 string stvdate = "";
                 if (DirectFlag == "F")
                 {
-                    ObjInvoice.ChallanId__IM_ChallanIds = ((WeldanoItem)cmbGpNo.SelectedItem).Value.ToString();
+                    ObjInvoice.ChallanId__IM_ChallanIds = ((AmisysItem)cmbGpNo.SelectedItem).Value.ToString();
 
                 }
                 else
@@ -628,13 +628,13 @@ namespace ABM_6.Forms.InvoiceP
                             {
                                 // Non-direct lines all take the challan from the combo, and direct
                                 // lines take it from column 8 of their own row.
-                                objInvoiceTran.ChallanId__IT_ChallanId = Convert.ToInt64(((WeldanoItem)cmbGpNo.SelectedItem).Value.ToString());
+                                objInvoiceTran.ChallanId__IT_ChallanId = Convert.ToInt64(((AmisysItem)cmbGpNo.SelectedItem).Value.ToString());
                             }
                             else
                             {
                                 objInvoiceTran.ChallanId__IT_ChallanId = Convert.ToInt64(dataGridView1[8, i].Value.ToString());
                             }
-                            objInvoiceTran.OrderId__IT_OrderId = ((WeldanoItem)cmbOANo.SelectedItem).Value;
+                            objInvoiceTran.OrderId__IT_OrderId = ((AmisysItem)cmbOANo.SelectedItem).Value;
                             objInvoiceTran.ItemId__IT_ItemId = Convert.ToInt32(dataGridView1[4, i].Value.ToString());
 
                             #region "OrderCHallanCheck"

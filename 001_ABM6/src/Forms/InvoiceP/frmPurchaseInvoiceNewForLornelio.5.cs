@@ -45,17 +45,17 @@ namespace ABM_6.Forms.InvoiceP
                     {
                         if (Program.oGlobal.ServiceTax1 == accountList[index].Id__AM_AccId)
                         {
-                            this.cmbTax1.Items.Add((object)new WeldanoItem(accountList[index].Name__AM_AccName.ToString(), accountList[index].Id__AM_AccId, "", Convert.ToDouble(accountList[index].AccDetails.TaxPer__AD_TaxPer)));
+                            this.cmbTax1.Items.Add((object)new AmisysItem(accountList[index].Name__AM_AccName.ToString(), accountList[index].Id__AM_AccId, "", Convert.ToDouble(accountList[index].AccDetails.TaxPer__AD_TaxPer)));
                             this.cmbTax1.Text = this.cmbTax1.Items[0].ToString();
                         }
                         if (Program.oGlobal.ServiceTax2 == accountList[index].Id__AM_AccId)
                         {
-                            this.cmbTax2.Items.Add((object)new WeldanoItem(accountList[index].Name__AM_AccName.ToString(), accountList[index].Id__AM_AccId, "", Convert.ToDouble(accountList[index].AccDetails.TaxPer__AD_TaxPer)));
+                            this.cmbTax2.Items.Add((object)new AmisysItem(accountList[index].Name__AM_AccName.ToString(), accountList[index].Id__AM_AccId, "", Convert.ToDouble(accountList[index].AccDetails.TaxPer__AD_TaxPer)));
                             this.cmbTax2.Text = this.cmbTax2.Items[0].ToString();
                         }
                         if (Program.oGlobal.ServiceTax3 == accountList[index].Id__AM_AccId)
                         {
-                            this.cmbTax3.Items.Add((object)new WeldanoItem(accountList[index].Name__AM_AccName.ToString(), accountList[index].Id__AM_AccId, "", Convert.ToDouble(accountList[index].AccDetails.TaxPer__AD_TaxPer)));
+                            this.cmbTax3.Items.Add((object)new AmisysItem(accountList[index].Name__AM_AccName.ToString(), accountList[index].Id__AM_AccId, "", Convert.ToDouble(accountList[index].AccDetails.TaxPer__AD_TaxPer)));
                             this.cmbTax3.Text = this.cmbTax3.Items[0].ToString();
                         }
                     }
@@ -82,7 +82,7 @@ namespace ABM_6.Forms.InvoiceP
                     // Tax types other than Service Tax use no third tax; a single "---"
                     // placeholder with id 0 stands in for it.
                     this.cmbTax3.Items.Clear();
-                    this.cmbTax3.Items.Add((object)new WeldanoItem("---", 0L));
+                    this.cmbTax3.Items.Add((object)new AmisysItem("---", 0L));
                     this.cmbTax3.Text = this.cmbTax3.Items[0].ToString();
                 }
             }
@@ -100,8 +100,8 @@ namespace ABM_6.Forms.InvoiceP
             {
                 // Both boxes must hold a selected item, because a missing selection fails here and
                 // is only reported through the error handler.
-                int num1 = int.Parse(((WeldanoItem)this.cmbtaxtype.SelectedItem).Value.ToString());
-                int num2 = int.Parse(((WeldanoItem)this.cmbInvType.SelectedItem).Value.ToString());
+                int num1 = int.Parse(((AmisysItem)this.cmbtaxtype.SelectedItem).Value.ToString());
+                int num2 = int.Parse(((AmisysItem)this.cmbInvType.SelectedItem).Value.ToString());
                 this.fill_comboSales((long)num1, num2);
             }
             catch (Exception ex)
@@ -130,7 +130,7 @@ namespace ABM_6.Forms.InvoiceP
                     // its tax percent, which cmbSales_SelectedIndexChanged reads back.
                     if (salesAcc == account1[index].Id__AM_AccId)
                         num = index;
-                    this.cmbSales.Items.Add((object)new WeldanoItem(account1[index].Name__AM_AccName.ToString(), account1[index].Id__AM_AccId, "0", (double)account1[index].AccDetails.TaxTypeId__AD_TaxTypeId, "0", Convert.ToDouble(account1[index].AccDetails.TaxPer__AD_TaxPer)));
+                    this.cmbSales.Items.Add((object)new AmisysItem(account1[index].Name__AM_AccName.ToString(), account1[index].Id__AM_AccId, "0", (double)account1[index].AccDetails.TaxTypeId__AD_TaxTypeId, "0", Convert.ToDouble(account1[index].AccDetails.TaxPer__AD_TaxPer)));
                 }
                 if (this.cmbSales.Items.Count <= 0)
                     return;
@@ -159,7 +159,7 @@ namespace ABM_6.Forms.InvoiceP
                 // A TaxFree invoice gets only the "---" placeholder, whatever accounts were read.
                 if (this.cmbtaxtype.Text == "TaxFree")
                 {
-                    this.cmbTax1.Items.Add((object)new WeldanoItem("---", 0L));
+                    this.cmbTax1.Items.Add((object)new AmisysItem("---", 0L));
                 }
                 else
                 {
@@ -169,7 +169,7 @@ namespace ABM_6.Forms.InvoiceP
                         {
                             if (num1 == account1[index].Id__AM_AccId)
                                 num2 = index;
-                            this.cmbTax1.Items.Add((object)new WeldanoItem(account1[index].Name__AM_AccName.ToString(), account1[index].Id__AM_AccId, "0", Convert.ToDouble(account1[index].AccDetails.TaxPer__AD_TaxPer)));
+                            this.cmbTax1.Items.Add((object)new AmisysItem(account1[index].Name__AM_AccName.ToString(), account1[index].Id__AM_AccId, "0", Convert.ToDouble(account1[index].AccDetails.TaxPer__AD_TaxPer)));
                         }
                     }
                 }
@@ -205,13 +205,13 @@ namespace ABM_6.Forms.InvoiceP
                         {
                             if (num1 == account1[index].Id__AM_AccId)
                                 num2 = index;
-                            this.cmbTax2.Items.Add((object)new WeldanoItem(account1[index].Name__AM_AccName.ToString(), account1[index].Id__AM_AccId, "", Convert.ToDouble(account1[index].AccDetails.TaxPer__AD_TaxPer)));
+                            this.cmbTax2.Items.Add((object)new AmisysItem(account1[index].Name__AM_AccName.ToString(), account1[index].Id__AM_AccId, "", Convert.ToDouble(account1[index].AccDetails.TaxPer__AD_TaxPer)));
                         }
                     }
                 }
                 else
                 {
-                    this.cmbTax2.Items.Add((object)new WeldanoItem("---", 0L));
+                    this.cmbTax2.Items.Add((object)new AmisysItem("---", 0L));
                 }
                 if (this.cmbTax2.Items.Count <= 0)
                     return;
@@ -229,7 +229,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                var IdForTax = int.Parse(((WeldanoItem)cmbSales.SelectedItem).Value.ToString());
+                var IdForTax = int.Parse(((AmisysItem)cmbSales.SelectedItem).Value.ToString());
                 AccountDetail ac = new AccountDetail();
                 ac = ObjPurchaseDL.Read(IdForTax);
                 string text;
@@ -269,8 +269,8 @@ namespace ABM_6.Forms.InvoiceP
                 // cmbtaxtype_SelectedIndexChanged, so they are not refilled from the account here.
                 if (cmbtaxtype.Text!="Service Tax")
                 {
-                    int Taxtypeid = int.Parse(((WeldanoItem)cmbSales.SelectedItem).Value2.ToString());
-                    double Accper = ((WeldanoItem)cmbSales.SelectedItem).Value3;
+                    int Taxtypeid = int.Parse(((AmisysItem)cmbSales.SelectedItem).Value2.ToString());
+                    double Accper = ((AmisysItem)cmbSales.SelectedItem).Value3;
                     string VatType;
                     // VAT accounts are read with type "I"; all other tax types use "-".
                     if (cmbtaxtype.Text == "VAT")
@@ -296,7 +296,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                var Taxtypeid = int.Parse(((WeldanoItem)cmbTax1.SelectedItem).Value.ToString());
+                var Taxtypeid = int.Parse(((AmisysItem)cmbTax1.SelectedItem).Value.ToString());
                 string VatType = "I";
 
                 // With Service Tax, cmbTax2 keeps the configured account and is not rebuilt from
@@ -311,8 +311,8 @@ namespace ABM_6.Forms.InvoiceP
                     // writes the row 14 from the bottom and cmbTax2 the row 13 from the bottom, so
                     // adding or removing trailing rows shifts which row these land on. With a grid
                     // of 20 rows, cmbTax1 writes row 6 and cmbTax2 row 7.
-                    dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ((WeldanoItem)cmbTax1.SelectedItem).Text.ToString();
-                    dataGridView1[34, dataGridView1.Rows.Count - 14].Value = ((WeldanoItem)cmbTax1.SelectedItem).Value2.ToString();
+                    dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ((AmisysItem)cmbTax1.SelectedItem).Text.ToString();
+                    dataGridView1[34, dataGridView1.Rows.Count - 14].Value = ((AmisysItem)cmbTax1.SelectedItem).Value2.ToString();
                 }
 
             }
@@ -332,8 +332,8 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     // Writes the row one below cmbTax1's target (Count - 13 against Count - 14);
                     // the two offsets must move together if the summary layout changes.
-                    dataGridView1[3, dataGridView1.Rows.Count - 13].Value = ((WeldanoItem)cmbTax2.SelectedItem).Text.ToString();
-                    dataGridView1[34, dataGridView1.Rows.Count - 13].Value = ((WeldanoItem)cmbTax2.SelectedItem).Value2.ToString();
+                    dataGridView1[3, dataGridView1.Rows.Count - 13].Value = ((AmisysItem)cmbTax2.SelectedItem).Text.ToString();
+                    dataGridView1[34, dataGridView1.Rows.Count - 13].Value = ((AmisysItem)cmbTax2.SelectedItem).Value2.ToString();
                 }
 
             }
@@ -645,8 +645,8 @@ namespace ABM_6.Forms.InvoiceP
                     int num2 = (int)MessageBox.Show("You Can Not Add This Item ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
-                this.SelectedOrderId = ((WeldanoItem)this.cmbOANo.SelectedItem).Value;
-                this.SelectedGPId = ((WeldanoItem)this.cmbGpNo.SelectedItem).Value;
+                this.SelectedOrderId = ((AmisysItem)this.cmbOANo.SelectedItem).Value;
+                this.SelectedGPId = ((AmisysItem)this.cmbGpNo.SelectedItem).Value;
                 int num3 = 1;
                 
                 string str = "";

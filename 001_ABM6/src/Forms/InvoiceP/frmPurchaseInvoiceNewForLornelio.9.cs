@@ -450,7 +450,7 @@ namespace ABM_6.Forms.InvoiceP
                     for (int i = 0; i < UnitList.Count; i++)
                     {
                         // Each entry keeps the unit name as its text and the unit id alongside it.
-                        cmbUnit.Items.Add(new WeldanoItem(UnitList[i].Unit__UM_Unit.ToString(), UnitList[i].UnitID__UM_Id));
+                        cmbUnit.Items.Add(new AmisysItem(UnitList[i].Unit__UM_Unit.ToString(), UnitList[i].UnitID__UM_Id));
                     }
                     cmbUnit.Text = cmbUnit.Items[0].ToString();
                 }

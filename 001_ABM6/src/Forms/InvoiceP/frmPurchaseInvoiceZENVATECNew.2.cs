@@ -91,7 +91,7 @@ namespace ABM_6.Forms.InvoiceP
                 ObjInvoice.CustomerAdd__IM_CustAdd = ObjAccount.AccDetails.PrintingAddress__AD_PrintingAddress;
 
                 // Assumes a sales account is selected; a null SelectedItem throws here.
-                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((Weldano.WeldanoItem)cmbSales.SelectedItem).Value.ToString());
+                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((Weldano.AmisysItem)cmbSales.SelectedItem).Value.ToString());
                 ObjInvoice.Prefix__IM_Prefix = txtPrefix.Text;
                 ObjInvoice.Suffix__IM_Suffix = txtSuffix.Text;
 
@@ -153,7 +153,7 @@ namespace ABM_6.Forms.InvoiceP
                     // the reference empty.
                     if (cmbGpNo.Text != "----")
                     {
-                        ObjInvoice.OtherRef__IM_OtherRef = ((Weldano.WeldanoItem)cmbGpNo.SelectedItem).Text2;
+                        ObjInvoice.OtherRef__IM_OtherRef = ((Weldano.AmisysItem)cmbGpNo.SelectedItem).Text2;
                     }
                     else
                     {
@@ -161,14 +161,14 @@ namespace ABM_6.Forms.InvoiceP
                     }
                 }
 
-                ObjInvoice.OrderId__IM_OrderId = ((Weldano.WeldanoItem)cmbOANo.SelectedItem).Value;
+                ObjInvoice.OrderId__IM_OrderId = ((Weldano.AmisysItem)cmbOANo.SelectedItem).Value;
 
                 string Ref   = "";
                 string GpRef = "";
 
                 if (DirectFlag == "F")
                 {
-                    ObjInvoice.ChallanId__IM_ChallanIds = ((Weldano.WeldanoItem)cmbGpNo.SelectedItem).Value.ToString();
+                    ObjInvoice.ChallanId__IM_ChallanIds = ((Weldano.AmisysItem)cmbGpNo.SelectedItem).Value.ToString();
                 }
                 else
                 {
@@ -338,14 +338,14 @@ namespace ABM_6.Forms.InvoiceP
                             // direct entry takes each row's own receipt id from column 8.
                             if (DirectFlag == "F")
                             {
-                                rItem.ChallanId__IT_ChallanId = Convert.ToInt64(((Weldano.WeldanoItem)cmbGpNo.SelectedItem).Value.ToString());
+                                rItem.ChallanId__IT_ChallanId = Convert.ToInt64(((Weldano.AmisysItem)cmbGpNo.SelectedItem).Value.ToString());
                             }
                             else
                             {
                                 rItem.ChallanId__IT_ChallanId = Convert.ToInt64(dataGridView1[8, r].Value.ToString());
                             }
 
-                            rItem.OrderId__IT_OrderId = ((Weldano.WeldanoItem)cmbOANo.SelectedItem).Value;
+                            rItem.OrderId__IT_OrderId = ((Weldano.AmisysItem)cmbOANo.SelectedItem).Value;
                             rItem.ItemId__IT_ItemId = Convert.ToInt32(dataGridView1[4, r].Value.ToString());
                            
                             // Clearing against the order: a line is cleared when the earlier
@@ -668,16 +668,16 @@ namespace ABM_6.Forms.InvoiceP
                 if (cmbOANo.Text != "----")
                 {
                     ABM6_Invoice.Defination.Purchase ObjInvoice1 = new ABM6_Invoice.Defination.Purchase();
-                    Id = ((Weldano.WeldanoItem)cmbOANo.SelectedItem).Value;
+                    Id = ((Weldano.AmisysItem)cmbOANo.SelectedItem).Value;
 
                     ObjInvoice1 = ObjPurchaseDL.ReadOANoWithDataforLornelio(Convert.ToInt64(alstCustomer.SelId), Id);
 
                     txtPaymtDays.Text = ObjInvoice1.PymtDays__IM_PymtDays.ToString();
                     txtPymtterms.Text = ObjInvoice1.PaymentRemarks__IM_PaymentRemarks.ToString();
 
-                    txtorderno.Text = ((Weldano.WeldanoItem)cmbOANo.SelectedItem).Text2;
-                    dtpOADate.Text = ((Weldano.WeldanoItem)cmbOANo.SelectedItem).Text3;
-                    dtporderdate.Text = ((Weldano.WeldanoItem)cmbOANo.SelectedItem).Text3;
+                    txtorderno.Text = ((Weldano.AmisysItem)cmbOANo.SelectedItem).Text2;
+                    dtpOADate.Text = ((Weldano.AmisysItem)cmbOANo.SelectedItem).Text3;
+                    dtporderdate.Text = ((Weldano.AmisysItem)cmbOANo.SelectedItem).Text3;
 
                     txtchallanno.Text = "";
                     // The first change after loading only sets the flag, which keeps the loaded
@@ -734,14 +734,14 @@ namespace ABM_6.Forms.InvoiceP
                 // The current selection must be read before Items.Clear below discards it.
                 if (cmbGpNo.Text != "")
                 {
-                    Id = long.Parse(((Weldano.WeldanoItem)cmbGpNo.SelectedItem).Value.ToString());
+                    Id = long.Parse(((Weldano.AmisysItem)cmbGpNo.SelectedItem).Value.ToString());
                 }
 
                 List = ObjPurchaseDL.ReadGPforLornelioWithoutOrder(Convert.ToInt64(alstCustomer.SelId), Id, EDITGpId);
                 cmbGpNo.Items.Clear();
                 // Index 0 is always the "----" no-receipt entry, which the checks elsewhere rely
                 // on.
-                cmbGpNo.Items.Add(new Weldano.WeldanoItem("----", 0));
+                cmbGpNo.Items.Add(new Weldano.AmisysItem("----", 0));
 
                 for (int i = 0; i < List.Count; i++)
                 {
@@ -749,7 +749,7 @@ namespace ABM_6.Forms.InvoiceP
                     // (REF) against P-12 (REF).
                     if (List[i].Suffix__IM_Suffix != null && List[i].Suffix__IM_Suffix.ToString() != "")
                     {
-                        cmbGpNo.Items.Add(new Weldano.WeldanoItem(List[i].Prefix__IM_Prefix
+                        cmbGpNo.Items.Add(new Weldano.AmisysItem(List[i].Prefix__IM_Prefix
                                                                      + "-"
                                                                    + List[i].InvoiceNumber__IM_InvoiceNo.ToString()
                                                                      + "-"
@@ -764,7 +764,7 @@ namespace ABM_6.Forms.InvoiceP
                     }
                     else
                     {
-                        cmbGpNo.Items.Add(new Weldano.WeldanoItem(List[i].Prefix__IM_Prefix
+                        cmbGpNo.Items.Add(new Weldano.AmisysItem(List[i].Prefix__IM_Prefix
                                                                    + "-"
                                                                    + List[i].InvoiceNumber__IM_InvoiceNo.ToString()
                                                                    + "  ("

@@ -33,12 +33,12 @@ namespace ABM_6.Forms.InvoiceP
 
                 // This throws if no item is selected in cmbOANo. The catch below then shows the
                 // error and leaves the grid as it was.
-                accId = long.Parse(((WeldanoItem)cmbOANo.SelectedItem).Value.ToString());
+                accId = long.Parse(((AmisysItem)cmbOANo.SelectedItem).Value.ToString());
                 // An empty gate-pass combo leaves gpId at zero, which sends the load down the
                 // order-only branches.
                 if (cmbGpNo.Text != "")
                 {
-                    gpId = long.Parse(((WeldanoItem)cmbGpNo.SelectedItem).Value.ToString());
+                    gpId = long.Parse(((AmisysItem)cmbGpNo.SelectedItem).Value.ToString());
                 }
                 if (accId != 0)
                 {
@@ -313,7 +313,7 @@ namespace ABM_6.Forms.InvoiceP
                 // The selected order is used as the filter for gate passes. When editing,
                 // Challanid keeps its stored value, so the gate pass already linked to the invoice
                 // can still be listed.
-                OrderId = ((WeldanoItem)cmbOANo.SelectedItem).Value;
+                OrderId = ((AmisysItem)cmbOANo.SelectedItem).Value;
                 objOrderList = new List<ABM6_Invoice.Defination.Purchase>();
 
                 cmbGpNo.Items.Clear();
@@ -325,7 +325,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 // Entry 0 is always the "----" placeholder with value 0. Other code treats that
                 // text and value as meaning no gate pass is chosen.
-                cmbGpNo.Items.Add(new WeldanoItem("----", 0));
+                cmbGpNo.Items.Add(new AmisysItem("----", 0));
                 for (int j = 0; j < objOrderList.Count; j++)
                 {
                     // The suffix is added to the shown number only when it is present, giving
@@ -335,12 +335,12 @@ namespace ABM_6.Forms.InvoiceP
                     {
                         // Text3 holds the short date string. cmbGpNo_SelectedIndexChanged copies
                         // it into dtpGPDate.
-                        this.cmbGpNo.Items.Add(new WeldanoItem(objOrderList[j].Prefix__IM_Prefix + "-" + objOrderList[j].InvoiceNumber__IM_InvoiceNo.ToString() + "-" + objOrderList[j].Suffix__IM_Suffix + "  (" + objOrderList[j].CustRefNo__IM_CustRefNo.ToString() + ")", objOrderList[j].Id__IM_Id, objOrderList[j].CustRefNo__IM_CustRefNo, 0, objOrderList[j].OrderDate__IM_OrderDate.ToShortDateString(), 0));
+                        this.cmbGpNo.Items.Add(new AmisysItem(objOrderList[j].Prefix__IM_Prefix + "-" + objOrderList[j].InvoiceNumber__IM_InvoiceNo.ToString() + "-" + objOrderList[j].Suffix__IM_Suffix + "  (" + objOrderList[j].CustRefNo__IM_CustRefNo.ToString() + ")", objOrderList[j].Id__IM_Id, objOrderList[j].CustRefNo__IM_CustRefNo, 0, objOrderList[j].OrderDate__IM_OrderDate.ToShortDateString(), 0));
  
                     }
                     else
                     {
-                        this.cmbGpNo.Items.Add(new WeldanoItem(objOrderList[j].Prefix__IM_Prefix + "-" + objOrderList[j].InvoiceNumber__IM_InvoiceNo.ToString() + "  (" + objOrderList[j].CustRefNo__IM_CustRefNo.ToString() + ")", objOrderList[j].Id__IM_Id, objOrderList[j].CustRefNo__IM_CustRefNo, 0, objOrderList[j].OrderDate__IM_OrderDate.ToShortDateString(), 0));
+                        this.cmbGpNo.Items.Add(new AmisysItem(objOrderList[j].Prefix__IM_Prefix + "-" + objOrderList[j].InvoiceNumber__IM_InvoiceNo.ToString() + "  (" + objOrderList[j].CustRefNo__IM_CustRefNo.ToString() + ")", objOrderList[j].Id__IM_Id, objOrderList[j].CustRefNo__IM_CustRefNo, 0, objOrderList[j].OrderDate__IM_OrderDate.ToShortDateString(), 0));
 
                     }
                 }
@@ -417,7 +417,7 @@ namespace ABM_6.Forms.InvoiceP
                     Clear_GridText();
                     if (cmbGpNo.Text != "----")
                     {
-                        dtpGPDate.Text = ((WeldanoItem)cmbGpNo.SelectedItem).Text3;
+                        dtpGPDate.Text = ((AmisysItem)cmbGpNo.SelectedItem).Text3;
                         lblgp.Visible = true;
                         lblorder.Visible = false;
                     }
@@ -429,7 +429,7 @@ namespace ABM_6.Forms.InvoiceP
 
                     // gpId is parsed here but not used. The parse still throws if nothing is
                     // selected, which sends control to the catch.
-                    long gpId = long.Parse(((WeldanoItem)cmbGpNo.SelectedItem).Value.ToString());
+                    long gpId = long.Parse(((AmisysItem)cmbGpNo.SelectedItem).Value.ToString());
                     // The grid is only reloaded from the gate pass when EditFlag is "T".
                     if (EditFlag == "T")
                     {
@@ -466,7 +466,7 @@ namespace ABM_6.Forms.InvoiceP
 
                     for (int i = 0; i < objAccount.Count; i++)
                     {
-                        this.cmbSales.Items.Add(new Weldano.WeldanoItem(objAccount[i].Name__AM_AccName.ToString(), objAccount[i].Id__AM_AccId));
+                        this.cmbSales.Items.Add(new Weldano.AmisysItem(objAccount[i].Name__AM_AccName.ToString(), objAccount[i].Id__AM_AccId));
 
                         // The match is by id text. With no match the combo text is left unset and
                         // the selection handler does not run from here.
@@ -502,7 +502,7 @@ namespace ABM_6.Forms.InvoiceP
 
             try
             {
-                int Id = int.Parse(((WeldanoItem)cmbSales.SelectedItem).Value.ToString());
+                int Id = int.Parse(((AmisysItem)cmbSales.SelectedItem).Value.ToString());
                 ABM6_Account.AccountDetail objAccount = new ABM6_Account.AccountDetail();
                 objAccount = ObjPurchaseDL.Read(Id);
                 string InvType;
@@ -902,8 +902,8 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 // Because of the check above, SelectedOrderId is zero from here on, so only a
                 // selected gate pass can make the SRFlag branch below run.
-                SelectedOrderId = ((WeldanoItem)cmbOANo.SelectedItem).Value;
-                SelectedGPId = ((WeldanoItem)cmbGpNo.SelectedItem).Value;
+                SelectedOrderId = ((AmisysItem)cmbOANo.SelectedItem).Value;
+                SelectedGPId = ((AmisysItem)cmbGpNo.SelectedItem).Value;
                 int j = 0;
                 int srno = 1;
                 string DTFlag = "";

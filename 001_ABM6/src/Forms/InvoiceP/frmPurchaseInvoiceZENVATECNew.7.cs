@@ -96,8 +96,8 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     for (int i = 0; i < cmbOANo.Items.Count; i++)
                     {
-                        Weldano.WeldanoItem amiS = new Weldano.WeldanoItem();
-                        amiS = (WeldanoItem)cmbOANo.Items[i];
+                        Weldano.AmisysItem amiS = new Weldano.AmisysItem();
+                        amiS = (AmisysItem)cmbOANo.Items[i];
                         if (ObjInvoice.OrderId__IM_OrderId == amiS.Value)
                         {
                             cmbOANo.Text = cmbOANo.Items[i].ToString();
@@ -110,14 +110,14 @@ namespace ABM_6.Forms.InvoiceP
                     // With no order, the list is replaced by the single "----" entry.
                     // Fill_Controls_From_GridView reads "----" as meaning no order.
                     cmbOANo.Items.Clear();
-                    cmbOANo.Items.Add(new WeldanoItem("----", 0));
+                    cmbOANo.Items.Add(new AmisysItem("----", 0));
                     cmbOANo.Text = cmbOANo.Items[0].ToString();
                 }
 
                 for (int i = 0; i < cmbSales.Items.Count; i++)
                 {
-                    Weldano.WeldanoItem amiS = new Weldano.WeldanoItem();
-                    amiS = (Weldano.WeldanoItem)cmbSales.Items[i];
+                    Weldano.AmisysItem amiS = new Weldano.AmisysItem();
+                    amiS = (Weldano.AmisysItem)cmbSales.Items[i];
                     if (ObjInvoice.SalesAccId__IM_SalesAccId == amiS.Value)
                     {
                         cmbSales.Text = cmbSales.Items[i].ToString();
@@ -310,8 +310,8 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     for (int i = 0; i < cmbOANo.Items.Count; i++)
                     {
-                        Weldano.WeldanoItem amiS = new Weldano.WeldanoItem();
-                        amiS = (WeldanoItem)cmbOANo.Items[i];
+                        Weldano.AmisysItem amiS = new Weldano.AmisysItem();
+                        amiS = (AmisysItem)cmbOANo.Items[i];
                         // EditFlag becomes "T" only when the stored order or gate pass is found in
                         // its combo.
                         if (ObjInvoice.OrderId__IM_OrderId == amiS.Value)
@@ -328,8 +328,8 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     for (int i = 0; i < cmbGpNo.Items.Count; i++)
                     {
-                        Weldano.WeldanoItem amiS = new Weldano.WeldanoItem();
-                        amiS = (WeldanoItem)cmbGpNo.Items[i];
+                        Weldano.AmisysItem amiS = new Weldano.AmisysItem();
+                        amiS = (AmisysItem)cmbGpNo.Items[i];
                         // The stored challan id is a string, so it is compared with the item's
                         // Value in text form.
                         if (ObjInvoice.ChallanId__IM_ChallanIds == amiS.Value.ToString())
@@ -345,7 +345,7 @@ namespace ABM_6.Forms.InvoiceP
                     // With no challan, "----" is the only gate-pass entry. That value is what
                     // unlocks the item and group pickers in Fill_Controls_From_GridView.
                     cmbGpNo.Items.Clear();
-                    cmbGpNo.Items.Add(new WeldanoItem("----", 0));
+                    cmbGpNo.Items.Add(new AmisysItem("----", 0));
                     cmbGpNo.Text = cmbGpNo.Items[0].ToString();
                 }
 
@@ -368,8 +368,8 @@ namespace ABM_6.Forms.InvoiceP
 
                 for (int i = 0; i < cmbSales.Items.Count; i++)
                 {
-                    Weldano.WeldanoItem amiS = new Weldano.WeldanoItem();
-                    amiS = (WeldanoItem)cmbSales.Items[i];
+                    Weldano.AmisysItem amiS = new Weldano.AmisysItem();
+                    amiS = (AmisysItem)cmbSales.Items[i];
                     if (ObjInvoice.SalesAccId__IM_SalesAccId == amiS.Value)
                     {
                         cmbSales.Text = cmbSales.Items[i].ToString();

@@ -57,8 +57,8 @@ namespace ABM_6.Forms.InvoiceP
                     // order text is left as it was.
                     for (int i = 0; i < cmbOANo.Items.Count; i++)
                     {
-                        WeldanoItem SelItem = new WeldanoItem();
-                        SelItem = (WeldanoItem)this.cmbOANo.Items[i];
+                        AmisysItem SelItem = new AmisysItem();
+                        SelItem = (AmisysItem)this.cmbOANo.Items[i];
                         if (objchallan.OrderId__IM_OrderId == SelItem.Value)
                         {
                             cmbOANo.Text = this.cmbOANo.Items[i].ToString();
@@ -284,7 +284,7 @@ namespace ABM_6.Forms.InvoiceP
 
         private void txtDesign_KeyDown(object sender, KeyEventArgs e)
         {
-            WeldanoItem itm;
+            AmisysItem itm;
             frmList f = new frmList();
             f.strKeyCode = "DesignNo";
             f.intKeyNo = 60;
@@ -297,12 +297,12 @@ namespace ABM_6.Forms.InvoiceP
             List<Keyword> items = new List<Keyword>();
             // Design numbers are read from keyword group 60, which was just set on the list.
             items = Program.ObjKeywordDL.FillList(f.intKeyNo);
-            List<WeldanoItem> myitems = new List<WeldanoItem>();
+            List<AmisysItem> myitems = new List<AmisysItem>();
             for (int i = 0; i < items.Count; i++)
             {
                 // Each keyword value becomes the shown text, and its group number becomes the item
                 // value.
-                myitems.Add(new WeldanoItem(items[i].KeyValue__Z_KeyValue, (long)items[i].GrpNo__Z_GrpNo));
+                myitems.Add(new AmisysItem(items[i].KeyValue__Z_KeyValue, (long)items[i].GrpNo__Z_GrpNo));
             }
             f.Myitems = myitems;
             f.X_Axis = this.gbWork.Location.X + 275;

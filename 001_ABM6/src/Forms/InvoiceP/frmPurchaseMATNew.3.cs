@@ -500,7 +500,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                Weldano.WeldanoItem nitem;
+                Weldano.AmisysItem nitem;
                 ABM_6.MDI.frmList New = new ABM_6.MDI.frmList();
                 New.strKeyCode = "Transport";
                 // Keyword group 12 holds transport names; the same number is used for intKeyNo and
@@ -508,10 +508,10 @@ namespace ABM_6.Forms.InvoiceP
                 New.intKeyNo = 12;
                 List<ABM6_Item.Keyword> klist = new List<ABM6_Item.Keyword>();
                 klist = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> gitems = new List<WeldanoItem>();
+                List<AmisysItem> gitems = new List<AmisysItem>();
                 for (int i = 0; i < klist.Count; i++)
                 {
-                    gitems.Add(new WeldanoItem(klist[i].KeyValue__Z_KeyValue, klist[i].GrpNo__Z_GrpNo));
+                    gitems.Add(new AmisysItem(klist[i].KeyValue__Z_KeyValue, klist[i].GrpNo__Z_GrpNo));
                 }
                 New.Myitems = gitems;
                 New.X_Axis = txtTransport.Location.X + 20;
@@ -536,7 +536,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                Weldano.WeldanoItem nitem;
+                Weldano.AmisysItem nitem;
                 ABM_6.MDI.frmList New = new ABM_6.MDI.frmList();
                 New.strKeyCode = "DeliveryAt";
                 // Keyword group 11 holds delivery places, used the same way as group 12 for
@@ -544,10 +544,10 @@ namespace ABM_6.Forms.InvoiceP
                 New.intKeyNo = 11;
                 List<ABM6_Item.Keyword> klist = new List<ABM6_Item.Keyword>();
                 klist = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> gitems = new List<WeldanoItem>();
+                List<AmisysItem> gitems = new List<AmisysItem>();
                 for (int i = 0; i < klist.Count; i++)
                 {
-                    gitems.Add(new WeldanoItem(klist[i].KeyValue__Z_KeyValue, klist[i].GrpNo__Z_GrpNo));
+                    gitems.Add(new AmisysItem(klist[i].KeyValue__Z_KeyValue, klist[i].GrpNo__Z_GrpNo));
                 }
                 New.Myitems = gitems;
                 New.X_Axis = txtDeliveryAt.Location.X + 20;
@@ -665,7 +665,7 @@ namespace ABM_6.Forms.InvoiceP
                 alstItem.Y_Axis = gbWork.Location.Y + 290;
                 // Throws when no group is selected in cmbGroup because SelectedItem is null; the
                 // catch reports it.
-                alstItem.GrpNo = ((Weldano.WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((Weldano.AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 // SearchFlag is read as text from the INI and defaults to "false" when the key is
                 // missing.
@@ -715,7 +715,7 @@ namespace ABM_6.Forms.InvoiceP
             {
                 string prv_values = txtTransport.Text.ToString();
 
-                Weldano.WeldanoItem selitem;
+                Weldano.AmisysItem selitem;
                 ABM_6.MDI.frmList objfrmlist = new ABM_6.MDI.frmList();
                 objfrmlist.strKeyCode = "Transport";
                 objfrmlist.intKeyNo = 12;
@@ -727,10 +727,10 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 List<ABM6_Item.Keyword> klist = new List<ABM6_Item.Keyword>();
                 klist = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> gitems = new List<WeldanoItem>();
+                List<AmisysItem> gitems = new List<AmisysItem>();
                 for (int i = 0; i < klist.Count; i++)
                 {
-                    gitems.Add(new WeldanoItem(klist[i].KeyValue__Z_KeyValue, klist[i].GrpNo__Z_GrpNo));
+                    gitems.Add(new AmisysItem(klist[i].KeyValue__Z_KeyValue, klist[i].GrpNo__Z_GrpNo));
                 }
                 objfrmlist.Myitems = gitems;
                 objfrmlist.X_Axis = gbWork.Location.X + 650;

@@ -32,7 +32,7 @@ namespace ABM_6.Forms.InvoiceP
             {
                 // The combo item's Value holds the salesperson's account id. A missing selection
                 // or a non-numeric value ends up in the catch block.
-                int SelectedId = int.Parse(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());   // sales person
+                int SelectedId = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());   // sales person
                 ABM6_Account.AccountDetail Acnt = new ABM6_Account.AccountDetail();
                 Acnt = ObjPurchaseDL.Read(SelectedId);
                 txtPrefix.Text = Acnt.ContactPerson1__AD_CtPerson1;
@@ -58,7 +58,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                Weldano.WeldanoItem item;
+                Weldano.AmisysItem item;
                 MDI.frmList frmList = new MDI.frmList();
                 frmList.strKeyCode = "DeliveryAt";
                 frmList.intKeyNo = 11;
@@ -71,10 +71,10 @@ namespace ABM_6.Forms.InvoiceP
                 List<Keyword> KeywordListItems = new List<Keyword>();
                 // Keyword group 11 holds the delivery-place entries, which matches intKeyNo above.
                 KeywordListItems = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> AItems = new List<WeldanoItem>();
+                List<AmisysItem> AItems = new List<AmisysItem>();
                 for (int i = 0; i < KeywordListItems.Count; i++)
                 {
-                    AItems.Add(new WeldanoItem(KeywordListItems[i].KeyValue__Z_KeyValue, KeywordListItems[i].GrpNo__Z_GrpNo));
+                    AItems.Add(new AmisysItem(KeywordListItems[i].KeyValue__Z_KeyValue, KeywordListItems[i].GrpNo__Z_GrpNo));
                 }
                 frmList.Myitems = AItems;
                 // The pick-list is positioned relative to gbWork, so moving that group box also
@@ -394,7 +394,7 @@ namespace ABM_6.Forms.InvoiceP
         private void txtMarketing_KeyDown(object sender, KeyEventArgs e)
         {
             string LogId = txtMarketing.Text.ToString();
-            Weldano.WeldanoItem item;
+            Weldano.AmisysItem item;
             MDI.frmList frmList = new MDI.frmList();
             frmList.strKeyCode = "Marketing";
             frmList.intKeyNo = 34;
@@ -408,12 +408,12 @@ namespace ABM_6.Forms.InvoiceP
 
             List<Keyword> KeywordListItems = new List<Keyword>();
             KeywordListItems = Program.ObjKeywordDL.FillList(34);
-            List<WeldanoItem> AItems = new List<WeldanoItem>();
+            List<AmisysItem> AItems = new List<AmisysItem>();
 
 
             for (int i = 0; i < KeywordListItems.Count; i++)
             {
-                AItems.Add(new WeldanoItem(KeywordListItems[i].KeyValue__Z_KeyValue, KeywordListItems[i].GrpNo__Z_GrpNo));
+                AItems.Add(new AmisysItem(KeywordListItems[i].KeyValue__Z_KeyValue, KeywordListItems[i].GrpNo__Z_GrpNo));
             }
 
             frmList.Myitems = AItems;
@@ -435,7 +435,7 @@ namespace ABM_6.Forms.InvoiceP
         private void txtColor_KeyDown(object sender, KeyEventArgs e)
         {
             string LogId = txtColor.Text.ToString();
-            Weldano.WeldanoItem item;
+            Weldano.AmisysItem item;
             MDI.frmList frmList = new MDI.frmList();
             frmList.strKeyCode = "Color";
             frmList.intKeyNo = 33;
@@ -449,12 +449,12 @@ namespace ABM_6.Forms.InvoiceP
 
             List<Keyword> KeywordListItems = new List<Keyword>();
             KeywordListItems = Program.ObjKeywordDL.FillList(33);
-            List<WeldanoItem> AItems = new List<WeldanoItem>();
+            List<AmisysItem> AItems = new List<AmisysItem>();
 
 
             for (int i = 0; i < KeywordListItems.Count; i++)
             {
-                AItems.Add(new WeldanoItem(KeywordListItems[i].KeyValue__Z_KeyValue, KeywordListItems[i].GrpNo__Z_GrpNo));
+                AItems.Add(new AmisysItem(KeywordListItems[i].KeyValue__Z_KeyValue, KeywordListItems[i].GrpNo__Z_GrpNo));
             }
 
             frmList.Myitems = AItems;

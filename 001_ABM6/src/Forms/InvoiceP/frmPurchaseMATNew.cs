@@ -273,8 +273,8 @@ namespace ABM_6.Forms.InvoiceP
                 // keeps its current text.
                 for (int i = 0; i < cmbsales.Items.Count; i++)
                 {
-                    WeldanoItem ObjGrp = new WeldanoItem();
-                    ObjGrp = (WeldanoItem)cmbsales.Items[i];
+                    AmisysItem ObjGrp = new AmisysItem();
+                    ObjGrp = (AmisysItem)cmbsales.Items[i];
                     if (ObjGrp.Value == ObjInvoice.SalesAccId__IM_SalesAccId)
                         cmbsales.Text = ObjGrp.Text;
                 }

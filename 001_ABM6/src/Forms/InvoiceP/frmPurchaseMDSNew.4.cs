@@ -433,10 +433,10 @@ namespace ABM_6.Forms.InvoiceP
             {
                 List<ABM6_Item.Keyword> a = new List<ABM6_Item.Keyword>();
                 a = Program.ObjKeywordDL.FillList(1);
-                List<WeldanoItem> b = new List<WeldanoItem>();
+                List<AmisysItem> b = new List<AmisysItem>();
                 for (int i = 0; i < a.Count; i++)
                 {
-                    b.Add(new WeldanoItem(a[i].KeyValue__Z_KeyValue, a[i].Id__Z_Id));
+                    b.Add(new AmisysItem(a[i].KeyValue__Z_KeyValue, a[i].Id__Z_Id));
                 }
                 alstDesign.Items = b;
             }

@@ -624,19 +624,19 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                WeldanoItem Sel;
+                AmisysItem Sel;
 
                 frmList objfrmlist = new frmList();
                 objfrmlist.strKeyCode = "Transport";
                 objfrmlist.intKeyNo = 12;
                 List<ABM6_Item.Keyword> M = new List<ABM6_Item.Keyword>();
                 M = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> L = new List<WeldanoItem>();
+                List<AmisysItem> L = new List<AmisysItem>();
                 // Each list entry carries the keyword text and its group number. Keyword list 12
                 // holds transports and list 11 holds delivery places.
                 for (int i = 0; i < M.Count; i++)
                 {
-                    L.Add(new WeldanoItem(M[i].KeyValue__Z_KeyValue, M[i].GrpNo__Z_GrpNo));
+                    L.Add(new AmisysItem(M[i].KeyValue__Z_KeyValue, M[i].GrpNo__Z_GrpNo));
                 }
                 objfrmlist.Myitems = L;
                 objfrmlist.X_Axis = this.txtTransport.Location.X + 20;
@@ -662,16 +662,16 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                WeldanoItem Sel;
+                AmisysItem Sel;
                 frmList objfrmlist = new frmList();
                 objfrmlist.strKeyCode = "DeliveryAt";
                 objfrmlist.intKeyNo = 11;
                 List<ABM6_Item.Keyword> M = new List<ABM6_Item.Keyword>();
                 M = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> L = new List<WeldanoItem>();
+                List<AmisysItem> L = new List<AmisysItem>();
                 for (int i = 0; i < M.Count; i++)
                 {
-                    L.Add(new WeldanoItem(M[i].KeyValue__Z_KeyValue, M[i].GrpNo__Z_GrpNo));
+                    L.Add(new AmisysItem(M[i].KeyValue__Z_KeyValue, M[i].GrpNo__Z_GrpNo));
                 }
                 objfrmlist.Myitems = L;
                 objfrmlist.X_Axis = this.txtDeliveryAt.Location.X + 20;
@@ -808,7 +808,7 @@ namespace ABM_6.Forms.InvoiceP
                 alstItem.Y_Axis = gbWork.Location.Y + 290;
                 // The item list is filtered by the selected group's value. It needs cmbGroup to
                 // have a selection, and a null selection lands in the catch.
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 // Whether items are searched with a filter comes from the company INI file, with
                 // "false" as the default.

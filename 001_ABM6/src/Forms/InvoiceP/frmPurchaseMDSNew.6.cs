@@ -28,7 +28,7 @@ namespace ABM_6.Forms.InvoiceP
             try
             {
                 string TxtTransVal = txtTransport.Text.ToString();
-                WeldanoItem MyCustomer;
+                AmisysItem MyCustomer;
                 ABM_6.MDI.frmList obj = new ABM_6.MDI.frmList();
                 obj.strKeyCode = "Transport";
                 obj.intKeyNo = 12;
@@ -40,10 +40,10 @@ namespace ABM_6.Forms.InvoiceP
 
                 List<Keyword> ListKeyWord = new List<Keyword>();
                 ListKeyWord = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> items = new List<WeldanoItem>();
+                List<AmisysItem> items = new List<AmisysItem>();
                 for (int i = 0; i < ListKeyWord.Count; i++)
                 {
-                    items.Add(new WeldanoItem(ListKeyWord[i].KeyValue__Z_KeyValue, ListKeyWord[i].GrpNo__Z_GrpNo));
+                    items.Add(new AmisysItem(ListKeyWord[i].KeyValue__Z_KeyValue, ListKeyWord[i].GrpNo__Z_GrpNo));
                 }
                 obj.Myitems = items;
                 obj.X_Axis = gbWork.Location.X + 650;
@@ -207,7 +207,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                int SalesAccId = int.Parse(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                int SalesAccId = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 AccountDetail acntDetail = new AccountDetail();
                 acntDetail = ObjPurchaseDL.Read(SalesAccId);
                 txtPrefix.Text = acntDetail.ContactPerson1__AD_CtPerson1;
@@ -222,8 +222,8 @@ namespace ABM_6.Forms.InvoiceP
                 string VatType;
                 // Value2 and Value3 carry the account's tax type id and tax percentage, as placed
                 // there by fill_comboSales.
-                int TaxTypeId = int.Parse(((WeldanoItem)cmbsales.SelectedItem).Value2.ToString());
-                Double TaxPer = ((WeldanoItem)cmbsales.SelectedItem).Value3;
+                int TaxTypeId = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value2.ToString());
+                Double TaxPer = ((AmisysItem)cmbsales.SelectedItem).Value3;
                 // Only the tax type text "VAT" selects the "I" VAT type for the tax account
                 // lookup; any other tax type uses "-".
                 if (cmbtaxtype.Text == "VAT")
@@ -252,7 +252,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                WeldanoItem MyCustomer;
+                AmisysItem MyCustomer;
                 ABM_6.MDI.frmList obj = new ABM_6.MDI.frmList();
                 obj.strKeyCode = "DeliveryAt";
                 obj.intKeyNo = 11;
@@ -264,10 +264,10 @@ namespace ABM_6.Forms.InvoiceP
 
                 List<Keyword> ListKeyWord = new List<Keyword>();
                 ListKeyWord = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> items = new List<WeldanoItem>();
+                List<AmisysItem> items = new List<AmisysItem>();
                 for (int i = 0; i < ListKeyWord.Count; i++)
                 {
-                    items.Add(new WeldanoItem(ListKeyWord[i].KeyValue__Z_KeyValue, ListKeyWord[i].GrpNo__Z_GrpNo));
+                    items.Add(new AmisysItem(ListKeyWord[i].KeyValue__Z_KeyValue, ListKeyWord[i].GrpNo__Z_GrpNo));
                 }
                 obj.Myitems = items;
                 obj.X_Axis = gbWork.Location.X + 650;
@@ -462,7 +462,7 @@ namespace ABM_6.Forms.InvoiceP
                         {
                             RIndex = i;
                         }
-                        cmbtaxtype.Items.Add(new WeldanoItem(objData[i].TaxType__z_taxtype.ToString(), objData[i].Id__Z_Id));
+                        cmbtaxtype.Items.Add(new AmisysItem(objData[i].TaxType__z_taxtype.ToString(), objData[i].Id__Z_Id));
                     }
                     if (cmbtaxtype.Items.Count > 0)
                     {
@@ -486,7 +486,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                int TaxTypeId = int.Parse(((WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
+                int TaxTypeId = int.Parse(((AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
                 InvoiceType InvoiceTypeName = new InvoiceType(Program.MyCmp2);
                 List<InvoiceType> objData = new List<InvoiceType>();
                 cmbInvType.Items.Clear();
@@ -495,7 +495,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     for (int i = 0; i < objData.Count; i++)
                     {
-                        cmbInvType.Items.Add(new WeldanoItem(objData[i].InvType__Z_InvType.ToString(), objData[i].Id__Z_Id));
+                        cmbInvType.Items.Add(new AmisysItem(objData[i].InvType__Z_InvType.ToString(), objData[i].Id__Z_Id));
                     }
                     if (cmbInvType.Items.Count > 0)
                     {
@@ -529,8 +529,8 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                int TaxTypeId = int.Parse(((WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
-                int InvTypeId = int.Parse(((WeldanoItem)cmbInvType.SelectedItem).Value.ToString());
+                int TaxTypeId = int.Parse(((AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
+                int InvTypeId = int.Parse(((AmisysItem)cmbInvType.SelectedItem).Value.ToString());
                 fill_comboSales(TaxTypeId, InvTypeId);
             }
             catch (Exception ex)
@@ -560,12 +560,12 @@ namespace ABM_6.Forms.InvoiceP
                         // The "0" arguments fill unused slots so the tax type id becomes Value2
                         // and the tax percentage becomes Value3, which
                         // cmbsales_SelectedIndexChanged reads back.
-                        cmbsales.Items.Add(new WeldanoItem(objData[i].Name__AM_AccName.ToString(), objData[i].Id__AM_AccId, "0", objData[i].AccDetails.TaxTypeId__AD_TaxTypeId, "0", objData[i].AccDetails.TaxPer__AD_TaxPer));
+                        cmbsales.Items.Add(new AmisysItem(objData[i].Name__AM_AccName.ToString(), objData[i].Id__AM_AccId, "0", objData[i].AccDetails.TaxTypeId__AD_TaxTypeId, "0", objData[i].AccDetails.TaxPer__AD_TaxPer));
                     }
                 }
                 else
                 {
-                    cmbsales.Items.Add(new WeldanoItem("---", 0));
+                    cmbsales.Items.Add(new AmisysItem("---", 0));
                 }
                 if (cmbsales.Items.Count > 0)
                 {
@@ -590,7 +590,7 @@ namespace ABM_6.Forms.InvoiceP
             try
             {
                 cmbTax1.Items.Clear();
-                int AccId = int.Parse(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                int AccId = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 long lAccId = Convert.ToInt64(AccId.ToString());
                 int RIndex = 0;
                 List<Account> objData = new List<Account>();
@@ -603,7 +603,7 @@ namespace ABM_6.Forms.InvoiceP
                         {
                             RIndex = i;
                         }
-                        cmbTax1.Items.Add(new WeldanoItem(objData[i].Name__AM_AccName.ToString(), objData[i].Id__AM_AccId, "0", objData[i].AccDetails.TaxPer__AD_TaxPer));
+                        cmbTax1.Items.Add(new AmisysItem(objData[i].Name__AM_AccName.ToString(), objData[i].Id__AM_AccId, "0", objData[i].AccDetails.TaxPer__AD_TaxPer));
                     }
 
                     if (cmbTax1.Items.Count > 0)
@@ -613,7 +613,7 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 else
                 {
-                    cmbTax1.Items.Add(new WeldanoItem("---", 0));
+                    cmbTax1.Items.Add(new AmisysItem("---", 0));
                     cmbTax1.Text = cmbTax1.Items[0].ToString();
                 }
             }
@@ -634,7 +634,7 @@ namespace ABM_6.Forms.InvoiceP
             try
             {
                 cmbTax2.Items.Clear();
-                int AccId = int.Parse(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                int AccId = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 long lAccId = Convert.ToInt64(AccId.ToString());
                 int RIndex = 0;
                 List<Account> objData = new List<Account>();
@@ -653,7 +653,7 @@ namespace ABM_6.Forms.InvoiceP
                                 {
                                     RIndex = i;
                                 }
-                                cmbTax2.Items.Add(new WeldanoItem(objData[i].Name__AM_AccName.ToString(), objData[i].Id__AM_AccId, "", objData[i].AccDetails.TaxPer__AD_TaxPer));
+                                cmbTax2.Items.Add(new AmisysItem(objData[i].Name__AM_AccName.ToString(), objData[i].Id__AM_AccId, "", objData[i].AccDetails.TaxPer__AD_TaxPer));
                             }
                         }
 
@@ -666,13 +666,13 @@ namespace ABM_6.Forms.InvoiceP
                     }
                     else
                     {
-                        cmbTax2.Items.Add(new WeldanoItem("---", 0));
+                        cmbTax2.Items.Add(new AmisysItem("---", 0));
                         cmbTax2.Text = cmbTax2.Items[0].ToString();
                     }
                 }
                 else
                 {
-                    cmbTax2.Items.Add(new WeldanoItem("---", 0));
+                    cmbTax2.Items.Add(new AmisysItem("---", 0));
                     cmbTax2.Text = cmbTax2.Items[0].ToString();
                 }
             }
@@ -692,7 +692,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                int TaxTypeId = int.Parse(((WeldanoItem)cmbTax1.SelectedItem).Value.ToString());
+                int TaxTypeId = int.Parse(((AmisysItem)cmbTax1.SelectedItem).Value.ToString());
                 string VatType = "I";
                 Fill_CmbTax2(TaxTypeId, VatType);
             }

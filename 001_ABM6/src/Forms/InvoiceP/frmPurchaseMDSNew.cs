@@ -148,13 +148,13 @@ namespace ABM_6.Forms.InvoiceP
                 List<ItemGroup> list = new List<ItemGroup>();
                 list = Program.ObjItemDL.ComboItemGroup();
                 this.cmbGroup.Items.Clear();
-                this.cmbGroup.Items.Add(new WeldanoItem("--ALL--", 0L));
+                this.cmbGroup.Items.Add(new AmisysItem("--ALL--", 0L));
                 // With an empty group list, only "--ALL--" is added and no text is preselected.
                 if (list.Count > 0)
                 {
                     for (int i = 0; i < list.Count; i++)
                     {
-                        this.cmbGroup.Items.Add(new WeldanoItem(list[i].Name__IM_ItemName.ToString(), list[i].Id__IM_ItemId));
+                        this.cmbGroup.Items.Add(new AmisysItem(list[i].Name__IM_ItemName.ToString(), list[i].Id__IM_ItemId));
                         if (list[i].Id__IM_ItemId == Program.oGlobal.ItemGroupP)
                         {
                             // The offset is i + 1 because "--ALL--" occupies index 0, so list
@@ -381,13 +381,13 @@ namespace ABM_6.Forms.InvoiceP
                     {
                         this.ObjInvoice.CashCredit__IM_CashCredit = "Credit";
                     }
-                    // These casts assume each combo has a selected WeldanoItem. With no
+                    // These casts assume each combo has a selected AmisysItem. With no
                     // selection, SelectedItem is null and the cast throws into the catch.
-                    this.ObjInvoice.TaxTypeId__IM_TaxTypeId = int.Parse(((WeldanoItem)this.cmbtaxtype.SelectedItem).Value.ToString());
-                    this.ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = int.Parse(((WeldanoItem)this.cmbInvType.SelectedItem).Value.ToString());
-                    this.ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((WeldanoItem)this.cmbsales.SelectedItem).Value.ToString());
-                    this.ObjInvoice.Tax1AccId__IM_Tax1AccId = int.Parse(((WeldanoItem)this.cmbTax1.SelectedItem).Value.ToString());
-                    this.ObjInvoice.Tax2AccId__IM_Tax2AccId = int.Parse(((WeldanoItem)this.cmbTax2.SelectedItem).Value.ToString());
+                    this.ObjInvoice.TaxTypeId__IM_TaxTypeId = int.Parse(((AmisysItem)this.cmbtaxtype.SelectedItem).Value.ToString());
+                    this.ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = int.Parse(((AmisysItem)this.cmbInvType.SelectedItem).Value.ToString());
+                    this.ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((AmisysItem)this.cmbsales.SelectedItem).Value.ToString());
+                    this.ObjInvoice.Tax1AccId__IM_Tax1AccId = int.Parse(((AmisysItem)this.cmbTax1.SelectedItem).Value.ToString());
+                    this.ObjInvoice.Tax2AccId__IM_Tax2AccId = int.Parse(((AmisysItem)this.cmbTax2.SelectedItem).Value.ToString());
                     this.ObjInvoice.BaleNo__IM_BaleNo = this.txtBaleNo.Text.ToString();
                     this.MasterLogString = this.MasterLogString + this.txtBaleNo.Text.ToString() + " ,";
                     this.ObjInvoice.AgentId__IM_AgentId = this.alstAgent.SelId;

@@ -463,17 +463,17 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                WeldanoItem iTem;
+                AmisysItem iTem;
                 frmList frmWeldano = new frmList();
                 frmWeldano.strKeyCode = "Transport";
                 frmWeldano.intKeyNo = 12;
                 List<ABM6_Item.Keyword> IList1 = new List<ABM6_Item.Keyword>();
                 IList1 = Program.ObjKeywordDL.FillList(12);
 
-                List<WeldanoItem> IList2 = new List<WeldanoItem>();
+                List<AmisysItem> IList2 = new List<AmisysItem>();
                 for (int i = 0; i < IList1.Count; i++)
                 {
-                    IList2.Add(new WeldanoItem(IList1[i].KeyValue__Z_KeyValue, IList1[i].GrpNo__Z_GrpNo));
+                    IList2.Add(new AmisysItem(IList1[i].KeyValue__Z_KeyValue, IList1[i].GrpNo__Z_GrpNo));
                 }
                 frmWeldano.Myitems = IList2;
                 frmWeldano.X_Axis = this.txtTransport.Location.X + 20;
@@ -495,17 +495,17 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                WeldanoItem iTem;
+                AmisysItem iTem;
                 frmList frmWeldano = new frmList();
                 frmWeldano.strKeyCode = "DeliveryAt";
                 frmWeldano.intKeyNo = 11;
                 List<ABM6_Item.Keyword> IList1 = new List<ABM6_Item.Keyword>();
                 IList1 = Program.ObjKeywordDL.FillList(11);
 
-                List<WeldanoItem> IList2 = new List<WeldanoItem>();
+                List<AmisysItem> IList2 = new List<AmisysItem>();
                 for (int i = 0; i < IList1.Count; i++)
                 {
-                    IList2.Add(new WeldanoItem(IList1[i].KeyValue__Z_KeyValue, IList1[i].GrpNo__Z_GrpNo));
+                    IList2.Add(new AmisysItem(IList1[i].KeyValue__Z_KeyValue, IList1[i].GrpNo__Z_GrpNo));
                 }
                 frmWeldano.Myitems = IList2;
                 frmWeldano.X_Axis = this.txtDeliveryAt.Location.X + 20;
@@ -628,7 +628,7 @@ namespace ABM_6.Forms.InvoiceP
             {
                 alstItem.X_Axis = gbWork.Location.X + 180;
                 alstItem.Y_Axis = gbWork.Location.Y + 290;
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
             }
@@ -674,7 +674,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 string iTxt;
                 iTxt = txtTransport.Text.ToString();
-                WeldanoItem iTem;
+                AmisysItem iTem;
                 frmList frmWeldano = new frmList();
                 frmWeldano.strKeyCode = "Transport";
                 frmWeldano.intKeyNo = 12;
@@ -688,10 +688,10 @@ namespace ABM_6.Forms.InvoiceP
                 List<ABM6_Item.Keyword> IList1 = new List<ABM6_Item.Keyword>();
                 IList1 = Program.ObjKeywordDL.FillList(12);
 
-                List<WeldanoItem> IList2 = new List<WeldanoItem>();
+                List<AmisysItem> IList2 = new List<AmisysItem>();
                 for (int i = 0; i < IList1.Count; i++)
                 {
-                    IList2.Add(new WeldanoItem(IList1[i].KeyValue__Z_KeyValue, IList1[i].GrpNo__Z_GrpNo));
+                    IList2.Add(new AmisysItem(IList1[i].KeyValue__Z_KeyValue, IList1[i].GrpNo__Z_GrpNo));
                 }
                 frmWeldano.Myitems = IList2;
                 frmWeldano.X_Axis = this.gbWork.Location.X + 650;

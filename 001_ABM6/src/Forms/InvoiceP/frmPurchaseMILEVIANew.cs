@@ -134,7 +134,7 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 // This throws when no purchase account is selected, because SelectedItem is then
                 // null.
-                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((Weldano.WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((Weldano.AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 ObjInvoice.BaleNo__IM_BaleNo = txtBaleNo.Text.ToString();
                 MasterLogString = MasterLogString + txtBaleNo.Text.ToString() + " ,";
 
@@ -410,7 +410,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     for (int i = 0; i <= Arr.Count - 1; i++)
                     {
-                        cmbsales.Items.Add(new Weldano.WeldanoItem(Arr[i].Name__AM_AccName .ToString(), Arr[i].Id__AM_AccId));
+                        cmbsales.Items.Add(new Weldano.AmisysItem(Arr[i].Name__AM_AccName .ToString(), Arr[i].Id__AM_AccId));
 
 
                         // The default purchase account is picked by comparing ids as strings.
@@ -442,13 +442,13 @@ namespace ABM_6.Forms.InvoiceP
 
                 cmbGroup.Items.Clear();
                 // "--ALL--" sits at index 0, so group i in the list is item i + 1 in the combo.
-                cmbGroup.Items.Add(new Weldano.WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new Weldano.AmisysItem("--ALL--", 0));
 
                 if (ListItemGroup.Count > 0)
                 {
                     for (int i = 0; i < ListItemGroup.Count; i++)
                     {
-                        cmbGroup.Items.Add(new Weldano.WeldanoItem(ListItemGroup[i].Name__IM_ItemName.ToString(), ListItemGroup[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new Weldano.AmisysItem(ListItemGroup[i].Name__IM_ItemName.ToString(), ListItemGroup[i].Id__IM_ItemId));
                         if (ListItemGroup[i].Id__IM_ItemId  == Program.oGlobal.ItemGroupP)
                         {
                             cmbGroup.Text = cmbGroup.Items[i + 1].ToString();
@@ -782,9 +782,9 @@ namespace ABM_6.Forms.InvoiceP
                 dataGridView1.Rows.Insert(r, 1);
                 dataGridView1[0, r].Value = r;
 
-                Weldano.WeldanoItem aItem;
+                Weldano.AmisysItem aItem;
                 // This throws if no group is selected, because SelectedItem is then null.
-                aItem = (Weldano.WeldanoItem)cmbGroup.SelectedItem;
+                aItem = (Weldano.AmisysItem)cmbGroup.SelectedItem;
 
                 dataGridView1[2, r].Value = aItem.Value.ToString();
                 dataGridView1[3, r].Value = aItem.Text.ToString();

@@ -69,7 +69,7 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 dataGridView1.Rows.Insert(Row, 1);
                 dataGridView1[0, Row].Value = Row;
-                WeldanoItem item1 = (WeldanoItem)cmbGroup.SelectedItem;
+                AmisysItem item1 = (AmisysItem)cmbGroup.SelectedItem;
                 dataGridView1[2, Row].Value = item1.Value.ToString();
                 dataGridView1[3, Row].Value = item1.Text.ToString();
                 dataGridView1[4, Row].Value = alstItem.SelId;
@@ -313,12 +313,12 @@ namespace ABM_6.Forms.InvoiceP
                 List<ABM6_Item.GodownMaster> L = new List<GodownMaster>();
                 L = Program.ObjItemDL.ComboItemGodown();
                 cmbGoDown.Items.Clear();
-                cmbGoDown.Items.Add(new WeldanoItem("----", 0));
+                cmbGoDown.Items.Add(new AmisysItem("----", 0));
                 if (L.Count > 0)
                 {
                     for (int i = 0; i < L.Count; i++)
                     {
-                        cmbGoDown.Items.Add(new WeldanoItem(L[i].Name__GM_Name.ToString(), L[i].Id__GM_Id));
+                        cmbGoDown.Items.Add(new AmisysItem(L[i].Name__GM_Name.ToString(), L[i].Id__GM_Id));
                     }
                 }
                 if (Program.oGlobal.Godown != "")
@@ -461,11 +461,11 @@ namespace ABM_6.Forms.InvoiceP
                 alstAgent.SelText = ObjInvoice.AgentName.ToString();
                 txtpymtdays.Text = ObjInvoice.PymtDays__IM_PymtDays.ToString();
                 int i = 0;
-                WeldanoItem Item;
+                AmisysItem Item;
                 while (i < cmbsales.Items.Count)
                 {
-                    Item = new WeldanoItem();
-                    Item = (WeldanoItem)cmbsales.Items[i];
+                    Item = new AmisysItem();
+                    Item = (AmisysItem)cmbsales.Items[i];
                     if (Item.Value == ObjInvoice.SalesAccId__IM_SalesAccId)
                     {
                         cmbsales.Text = Item.Text;
@@ -630,11 +630,11 @@ namespace ABM_6.Forms.InvoiceP
                                 U = int.Parse(dataGridView1[8, dgvr.Index].Value.ToString());
                             }
                             int i = 0;
-                            WeldanoItem Item;
+                            AmisysItem Item;
                             while (i < cmbUnit.Items.Count)
                             {
-                                Item = new WeldanoItem();
-                                Item = (WeldanoItem)cmbUnit.Items[i];
+                                Item = new AmisysItem();
+                                Item = (AmisysItem)cmbUnit.Items[i];
                                 if (Item.Value == U)
                                 {
                                     cmbUnit.Text = Item.Text;

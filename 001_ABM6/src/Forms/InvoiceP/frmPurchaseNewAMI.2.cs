@@ -308,7 +308,7 @@ namespace ABM_6.Forms.InvoiceP
                 alstItem.Y_Axis = gbContainer.Location.Y + 290;
                 // The item list is limited to the selected group. No group selected throws on the
                 // cast, and the catch below reports it.
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
 
                 // The item filter defaults to "false" when the INI has no entry.
@@ -358,7 +358,7 @@ namespace ABM_6.Forms.InvoiceP
                 string _strMdiId;
                 _strMdiId = txtTransport.Text.ToString();
 
-                WeldanoItem _oItem;
+                AmisysItem _oItem;
 
                 MDI.frmList _FrmList;
 
@@ -379,11 +379,11 @@ namespace ABM_6.Forms.InvoiceP
                 // Keyword list 12 holds the transporters. The value is shown as the text, and the
                 // group number is kept as the item value.
                 mylist = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> myitems = new List<WeldanoItem>();
+                List<AmisysItem> myitems = new List<AmisysItem>();
 
                 for (int i = 0; i < mylist.Count; i++)
                 {
-                    myitems.Add(new WeldanoItem(mylist[i].KeyValue__Z_KeyValue, mylist[i].GrpNo__Z_GrpNo));
+                    myitems.Add(new AmisysItem(mylist[i].KeyValue__Z_KeyValue, mylist[i].GrpNo__Z_GrpNo));
                 }
 
                 _FrmList.Myitems = myitems;
@@ -544,7 +544,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                WeldanoItem _oItem;
+                AmisysItem _oItem;
 
                 MDI.frmList _FrmList;
 
@@ -562,11 +562,11 @@ namespace ABM_6.Forms.InvoiceP
                 // Keyword list 11 holds the delivery places. Unlike the transporter field, an
                 // empty choice here is not rolled back.
                 mylist = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> myitems = new List<WeldanoItem>();
+                List<AmisysItem> myitems = new List<AmisysItem>();
 
                 for (int i = 0; i < mylist.Count; i++)
                 {
-                    myitems.Add(new WeldanoItem(mylist[i].KeyValue__Z_KeyValue, mylist[i].GrpNo__Z_GrpNo));
+                    myitems.Add(new AmisysItem(mylist[i].KeyValue__Z_KeyValue, mylist[i].GrpNo__Z_GrpNo));
                 }
 
                 _FrmList.Myitems = myitems;
@@ -840,7 +840,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     for (int i = 0; i < TaxtypeList.Count; i++)
                     {
-                        cmbtaxtype.Items.Add(new WeldanoItem(TaxtypeList[i].TaxType__z_taxtype.ToString(), TaxtypeList[i].Id__Z_Id));
+                        cmbtaxtype.Items.Add(new AmisysItem(TaxtypeList[i].TaxType__z_taxtype.ToString(), TaxtypeList[i].Id__Z_Id));
 
                     }
                     if (cmbtaxtype.Items.Count > 0)
@@ -862,7 +862,7 @@ namespace ABM_6.Forms.InvoiceP
                 // Invoice types depend on the selected tax type's Id. With nothing selected the
                 // cast throws, and the error is reported rather than leaving a list filled from a
                 // wrong type.
-                int _TaxtypeId = int.Parse(((WeldanoItem)(cmbtaxtype.SelectedItem)).Value.ToString());
+                int _TaxtypeId = int.Parse(((AmisysItem)(cmbtaxtype.SelectedItem)).Value.ToString());
 
                 ABM6_Account.Defination.InvoiceType objInvoiceType = new ABM6_Account.Defination.InvoiceType(Program.MyCmp2);
                 List<ABM6_Account.Defination.InvoiceType> InvTypeList = new List<ABM6_Account.Defination.InvoiceType>();
@@ -874,7 +874,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     for (int i = 0; i < InvTypeList.Count; i++)
                     {
-                        cmbInvType.Items.Add(new WeldanoItem(InvTypeList[i].InvType__Z_InvType.ToString(), InvTypeList[i].Id__Z_Id));
+                        cmbInvType.Items.Add(new AmisysItem(InvTypeList[i].InvType__Z_InvType.ToString(), InvTypeList[i].Id__Z_Id));
 
                     }
 

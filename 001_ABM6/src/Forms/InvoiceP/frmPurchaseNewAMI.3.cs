@@ -43,10 +43,10 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                // Both combos must already have a selected WeldanoItem. A null selection or a
+                // Both combos must already have a selected AmisysItem. A null selection or a
                 // non-numeric Value throws here and ends up in the catch block.
-                int taxtypeId = int.Parse(((WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
-                int SalesId2 = int.Parse(((WeldanoItem)cmbInvType.SelectedItem).Value.ToString());
+                int taxtypeId = int.Parse(((AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
+                int SalesId2 = int.Parse(((AmisysItem)cmbInvType.SelectedItem).Value.ToString());
                 fill_comboSales(taxtypeId, SalesId2);
 
             }
@@ -78,7 +78,7 @@ namespace ABM_6.Forms.InvoiceP
                         // Each item carries the account id as Value, the account's tax type id as
                         // Value2 and its tax percentage as Value3. cmbsales_SelectedIndexChanged_1
                         // reads these three fields back.
-                        cmbsales.Items.Add(new WeldanoItem(oAccount[i].Name__AM_AccName.ToString(), oAccount[i].Id__AM_AccId, "0", oAccount[i].AccDetails.TaxTypeId__AD_TaxTypeId, "0", oAccount[i].AccDetails.TaxPer__AD_TaxPer));
+                        cmbsales.Items.Add(new AmisysItem(oAccount[i].Name__AM_AccName.ToString(), oAccount[i].Id__AM_AccId, "0", oAccount[i].AccDetails.TaxTypeId__AD_TaxTypeId, "0", oAccount[i].AccDetails.TaxPer__AD_TaxPer));
                         
                     }
                 }
@@ -86,7 +86,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     // When no account matches, a "---" item with value 0 is added so the combo
                     // still has an entry to select. Code that reads this entry's Value gets 0.
-                    cmbsales.Items.Add(new WeldanoItem("---", 0));
+                    cmbsales.Items.Add(new AmisysItem("---", 0));
 
                 }
                 if (cmbsales.Items.Count > 0)
@@ -119,7 +119,7 @@ namespace ABM_6.Forms.InvoiceP
                 cmbTax1.Items.Clear();
                 // The purchase account id is parsed to int and then widened to long, so ids beyond
                 // the int range fail here before any list is read.
-                int pId = int.Parse(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                int pId = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
 
                 long PId = Convert.ToInt64(pId.ToString());
 
@@ -139,7 +139,7 @@ namespace ABM_6.Forms.InvoiceP
                            
 
                         }
-                        cmbTax1.Items.Add(new WeldanoItem(oAccount[i].Name__AM_AccName.ToString(), oAccount[i].Id__AM_AccId, "0", oAccount[i].AccDetails.TaxPer__AD_TaxPer));
+                        cmbTax1.Items.Add(new AmisysItem(oAccount[i].Name__AM_AccName.ToString(), oAccount[i].Id__AM_AccId, "0", oAccount[i].AccDetails.TaxPer__AD_TaxPer));
                        
                     }
 
@@ -152,7 +152,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     // With no tax accounts, a "---" item with value 0 is selected.
                     // cmbTax1_SelectedIndexChanged then passes 0 on as the tax type id.
-                    cmbTax1.Items.Add(new WeldanoItem("---", 0));
+                    cmbTax1.Items.Add(new AmisysItem("---", 0));
                     cmbTax1.Text = cmbTax1.Items[0].ToString();
                 }
 
@@ -175,7 +175,7 @@ namespace ABM_6.Forms.InvoiceP
             {
                 cmbTax2.Items.Clear();
 
-                int pId = int.Parse(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                int pId = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
 
                 long PId = Convert.ToInt64(pId.ToString());
                 int index = 0;
@@ -197,7 +197,7 @@ namespace ABM_6.Forms.InvoiceP
 
                                     index = i;
                                 }
-                                cmbTax2.Items.Add(new WeldanoItem(oAccount[i].Name__AM_AccName.ToString(), oAccount[i].Id__AM_AccId, "", oAccount[i].AccDetails.TaxPer__AD_TaxPer));
+                                cmbTax2.Items.Add(new AmisysItem(oAccount[i].Name__AM_AccName.ToString(), oAccount[i].Id__AM_AccId, "", oAccount[i].AccDetails.TaxPer__AD_TaxPer));
                             }
 
                         }
@@ -209,7 +209,7 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 else
                 {
-                    cmbTax2.Items.Add(new WeldanoItem("---", 0));
+                    cmbTax2.Items.Add(new AmisysItem("---", 0));
                     cmbTax2.Text = cmbTax2.Items[0].ToString();
                 }
             }
@@ -231,12 +231,12 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                int pId = int.Parse(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                int pId = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 AccountDetail oAccountDetail = new AccountDetail();
                 oAccountDetail = ObjPurchaseDL.Read(pId);
 
-                int TaxTypeId = int.Parse(((WeldanoItem)cmbsales.SelectedItem).Value2.ToString());
-                double Per = ((WeldanoItem)cmbsales.SelectedItem).Value3;
+                int TaxTypeId = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value2.ToString());
+                double Per = ((AmisysItem)cmbsales.SelectedItem).Value3;
 
                 // For a new invoice the next number for the prefix is always fetched. For an
                 // existing invoice it is fetched only when the prefix differs from the stored
@@ -309,7 +309,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                int TaxTypeId = int.Parse(((WeldanoItem)cmbTax1.SelectedItem).Value.ToString());
+                int TaxTypeId = int.Parse(((AmisysItem)cmbTax1.SelectedItem).Value.ToString());
 
                 // "I" is always passed here, whatever the tax type combo shows. Fill_CmbTax2 still
                 // checks the tax type text itself.
@@ -323,8 +323,8 @@ namespace ABM_6.Forms.InvoiceP
                     // 14 is always the tax06 row, whatever the number of item rows above it. For
                     // example, with 40 rows this is row 26. Column 3 holds the description and
                     // column 34 holds Value2 of the selected item.
-                    dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ((WeldanoItem)cmbTax1.SelectedItem).Text.ToString();
-                    dataGridView1[34, dataGridView1.Rows.Count - 14].Value = ((WeldanoItem)cmbTax1.SelectedItem).Value2.ToString();
+                    dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ((AmisysItem)cmbTax1.SelectedItem).Text.ToString();
+                    dataGridView1[34, dataGridView1.Rows.Count - 14].Value = ((AmisysItem)cmbTax1.SelectedItem).Value2.ToString();
 
                 }
 
@@ -347,8 +347,8 @@ namespace ABM_6.Forms.InvoiceP
 
                     // Rows.Count - 13 is the tax07 row, directly below the tax06 row that cmbTax1
                     // fills. It uses the same columns.
-                    dataGridView1[3, dataGridView1.Rows.Count - 13].Value = ((WeldanoItem)cmbTax2.SelectedItem).Text.ToString();
-                    dataGridView1[34, dataGridView1.Rows.Count - 13].Value = ((WeldanoItem)cmbTax2.SelectedItem).Value2.ToString();
+                    dataGridView1[3, dataGridView1.Rows.Count - 13].Value = ((AmisysItem)cmbTax2.SelectedItem).Text.ToString();
+                    dataGridView1[34, dataGridView1.Rows.Count - 13].Value = ((AmisysItem)cmbTax2.SelectedItem).Value2.ToString();
                 }
             }
             catch (Exception ex)

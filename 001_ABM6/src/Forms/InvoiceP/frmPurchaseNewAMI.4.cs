@@ -412,7 +412,7 @@ namespace ABM_6.Forms.InvoiceP
             try
             {
                 String strInput = txtBrand.Text.ToString();
-                WeldanoItem item;
+                AmisysItem item;
                 frmList frmSearchList = new frmList();
                 frmSearchList.strKeyCode = "Brand";
                 frmSearchList.intKeyNo = 20;
@@ -427,10 +427,10 @@ namespace ABM_6.Forms.InvoiceP
                 // The list is reloaded from the keyword table on every key press that reaches this
                 // handler.
                 objDesign = Program.ObjKeywordDL.FillList(20);
-                List<WeldanoItem> WeldanoDesign = new List<WeldanoItem>();
+                List<AmisysItem> WeldanoDesign = new List<AmisysItem>();
                 for (int g = 0; g < objDesign.Count; g++)
                 {
-                    WeldanoDesign.Add(new WeldanoItem(objDesign[g].KeyValue, objDesign[g].GrpNo));
+                    WeldanoDesign.Add(new AmisysItem(objDesign[g].KeyValue, objDesign[g].GrpNo));
                 }
                 frmSearchList.Myitems = WeldanoDesign;
                 // Offsets from the container place the popup under the brand field.
@@ -470,7 +470,7 @@ namespace ABM_6.Forms.InvoiceP
             try
             {
                 String strInput =txtDesign.Text.ToString();
-                WeldanoItem item;
+                AmisysItem item;
                 frmList frmSearchList = new frmList();
                 frmSearchList.strKeyCode = "Design No";
                 frmSearchList.intKeyNo = 15;
@@ -480,11 +480,11 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 List<ABM6_Item.Keyword> objDesign = new List<ABM6_Item.Keyword>();
                 objDesign = Program.ObjKeywordDL.FillList(15);
-                List<WeldanoItem> WeldanoDesign = new List<WeldanoItem>();
+                List<AmisysItem> WeldanoDesign = new List<AmisysItem>();
 
                 for (int g = 0; g < objDesign.Count; g++)
                 {
-                    WeldanoDesign.Add(new WeldanoItem(objDesign[g].KeyValue, objDesign[g].GrpNo));
+                    WeldanoDesign.Add(new AmisysItem(objDesign[g].KeyValue, objDesign[g].GrpNo));
                 }
 
                 frmSearchList.Myitems = WeldanoDesign;

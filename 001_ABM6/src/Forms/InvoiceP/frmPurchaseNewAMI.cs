@@ -113,13 +113,13 @@ namespace ABM_6.Forms.InvoiceP
 
 
 
-                // Each of these combos must have a selected WeldanoItem. A missing selection
+                // Each of these combos must have a selected AmisysItem. A missing selection
                 // fails the cast or the read, and the build stops in the catch.
-                ObjInvoice.TaxTypeId__IM_TaxTypeId = int.Parse(((WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
-                ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = int.Parse(((WeldanoItem)cmbInvType.SelectedItem).Value.ToString());
-                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());
-                ObjInvoice.Tax1AccId__IM_Tax1AccId = int.Parse(((WeldanoItem)cmbTax1.SelectedItem).Value.ToString());
-                ObjInvoice.Tax2AccId__IM_Tax2AccId = int.Parse(((WeldanoItem)cmbTax2.SelectedItem).Value.ToString());
+                ObjInvoice.TaxTypeId__IM_TaxTypeId = int.Parse(((AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
+                ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = int.Parse(((AmisysItem)cmbInvType.SelectedItem).Value.ToString());
+                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
+                ObjInvoice.Tax1AccId__IM_Tax1AccId = int.Parse(((AmisysItem)cmbTax1.SelectedItem).Value.ToString());
+                ObjInvoice.Tax2AccId__IM_Tax2AccId = int.Parse(((AmisysItem)cmbTax2.SelectedItem).Value.ToString());
                 
                 ObjInvoice.BaleNo__IM_BaleNo = txtBaleNo.Text.ToString();
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
@@ -345,13 +345,13 @@ namespace ABM_6.Forms.InvoiceP
                 cmbGroup.Items.Clear();
                 // "--ALL--" carries value 0 and is always the first entry, so index 0 can be used
                 // as the reset value.
-                cmbGroup.Items.Add(new WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new AmisysItem("--ALL--", 0));
 
                 if (_lstitem.Count > 0)
                 {
                     for (int i = 0; i < _lstitem.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(_lstitem[i].Name__IM_ItemName.ToString(), _lstitem[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(_lstitem[i].Name__IM_ItemName.ToString(), _lstitem[i].Id__IM_ItemId));
 
                         if (_lstitem[i].Id__IM_ItemId == Program.oGlobal.ItemGroupP)
                         {
@@ -574,8 +574,8 @@ namespace ABM_6.Forms.InvoiceP
                 // last one wins.
                 for (int i = 0; i < cmbtaxtype.Items.Count; i++)
                 {
-                    WeldanoItem _item = new WeldanoItem();
-                    _item = (WeldanoItem)cmbtaxtype.Items[i];
+                    AmisysItem _item = new AmisysItem();
+                    _item = (AmisysItem)cmbtaxtype.Items[i];
                     if (_item.Value == ObjInvoice.TaxTypeId__IM_TaxTypeId)
                     {
                         cmbtaxtype.Text = _item.Text;
@@ -584,8 +584,8 @@ namespace ABM_6.Forms.InvoiceP
 
                 for (int i = 0; i < cmbInvType.Items.Count; i++)
                 {
-                    WeldanoItem _item = new WeldanoItem();
-                    _item = (WeldanoItem)cmbInvType.Items[i];
+                    AmisysItem _item = new AmisysItem();
+                    _item = (AmisysItem)cmbInvType.Items[i];
                     if (_item.Value == ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId)
                     {
                         cmbInvType.Text = _item.Text;
@@ -594,8 +594,8 @@ namespace ABM_6.Forms.InvoiceP
 
                 for (int i = 0; i < cmbsales.Items.Count; i++)
                 {
-                    WeldanoItem _item = new WeldanoItem();
-                    _item = (WeldanoItem)cmbsales.Items[i];
+                    AmisysItem _item = new AmisysItem();
+                    _item = (AmisysItem)cmbsales.Items[i];
                     if (_item.Value == ObjInvoice.SalesAccId__IM_SalesAccId)
                     {
                         cmbsales.Text = _item.Text;
@@ -604,8 +604,8 @@ namespace ABM_6.Forms.InvoiceP
 
                 for (int i = 0; i < cmbTax1.Items.Count; i++)
                 {
-                    WeldanoItem _item = new WeldanoItem();
-                    _item = (WeldanoItem)cmbTax1.Items[i];
+                    AmisysItem _item = new AmisysItem();
+                    _item = (AmisysItem)cmbTax1.Items[i];
                     if (_item.Value == ObjInvoice.Tax1AccId__IM_Tax1AccId)
                     {
                         cmbTax1.Text = _item.Text;
@@ -614,8 +614,8 @@ namespace ABM_6.Forms.InvoiceP
 
                 for (int i = 0; i < cmbTax2.Items.Count; i++)
                 {
-                    WeldanoItem _item = new WeldanoItem();
-                    _item = (WeldanoItem)cmbTax2.Items[i];
+                    AmisysItem _item = new AmisysItem();
+                    _item = (AmisysItem)cmbTax2.Items[i];
                     if (_item.Value == ObjInvoice.Tax2AccId__IM_Tax2AccId)
                     {
                         cmbTax2.Text = _item.Text;

@@ -462,16 +462,16 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                WeldanoItem ami;
+                AmisysItem ami;
                 MDI.frmList frm1 = new MDI.frmList();
                 frm1.strKeyCode = "Transport";
                 frm1.intKeyNo = 12;
                 List<Keyword> mykeyword1 = new List<Keyword>();
                 mykeyword1 = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> mylist = new List<WeldanoItem>();
+                List<AmisysItem> mylist = new List<AmisysItem>();
                 for (int i = 0; i < mykeyword1.Count; i++)
                 {
-                    mylist.Add(new Weldano.WeldanoItem(mykeyword1[i].KeyValue__Z_KeyValue, mykeyword1[i].GrpNo__Z_GrpNo));
+                    mylist.Add(new Weldano.AmisysItem(mykeyword1[i].KeyValue__Z_KeyValue, mykeyword1[i].GrpNo__Z_GrpNo));
                 }
                 frm1.Myitems = mylist;
                 frm1.X_Axis = txtTransport.Location.X + 20;
@@ -496,16 +496,16 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                WeldanoItem ami;
+                AmisysItem ami;
                 MDI.frmList frm1 = new MDI.frmList();
                 frm1.strKeyCode = "DeliveryAt";
                 frm1.intKeyNo = 11;
                 List<Keyword> mykeyword1 = new List<Keyword>();
                 mykeyword1 = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> mylist = new List<WeldanoItem>();
+                List<AmisysItem> mylist = new List<AmisysItem>();
                 for (int i = 0; i < mykeyword1.Count; i++)
                 {
-                    mylist.Add(new Weldano.WeldanoItem(mykeyword1[i].KeyValue__Z_KeyValue, mykeyword1[i].GrpNo__Z_GrpNo));
+                    mylist.Add(new Weldano.AmisysItem(mykeyword1[i].KeyValue__Z_KeyValue, mykeyword1[i].GrpNo__Z_GrpNo));
                 }
                 frm1.Myitems = mylist;
                 frm1.X_Axis = txtDeliveryAt.Location.X + 20;
@@ -617,7 +617,7 @@ namespace ABM_6.Forms.InvoiceP
             {
                 alstItem.X_Axis = gbWork.Location.X + 180;
                 alstItem.Y_Axis = gbWork.Location.Y + 290;
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 alstItem.SearchFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
             }
@@ -666,7 +666,7 @@ namespace ABM_6.Forms.InvoiceP
             try
             {
                 string Tbus_park = txtTransport.Text.ToString();
-                WeldanoItem ami;
+                AmisysItem ami;
                 MDI.frmList frm1 = new MDI.frmList();
                 frm1.strKeyCode = "Transport";
                 frm1.intKeyNo = 12;
@@ -676,10 +676,10 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 List<Keyword> mykeyword1 = new List<Keyword>();
                 mykeyword1 = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> mylist = new List<WeldanoItem>();
+                List<AmisysItem> mylist = new List<AmisysItem>();
                 for (int i = 0; i < mykeyword1.Count; i++)
                 {
-                    mylist.Add(new Weldano.WeldanoItem(mykeyword1[i].KeyValue__Z_KeyValue, mykeyword1[i].GrpNo__Z_GrpNo));
+                    mylist.Add(new Weldano.AmisysItem(mykeyword1[i].KeyValue__Z_KeyValue, mykeyword1[i].GrpNo__Z_GrpNo));
                 }
                 frm1.Myitems = mylist;
                 frm1.X_Axis = gbWork.Location.X + 650;

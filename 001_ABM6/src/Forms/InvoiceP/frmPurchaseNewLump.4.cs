@@ -489,10 +489,10 @@ namespace ABM_6.Forms.InvoiceP
                 // an item with its value as text and its Id as the key.
                 result = Program.ObjKeywordDL.FillList(1);
 
-                List<WeldanoItem> _items = new List<WeldanoItem>();
+                List<AmisysItem> _items = new List<AmisysItem>();
                 for (int i = 0; i < result.Count; i++)
                 {
-                    _items.Add(new WeldanoItem(result[i].KeyValue, result[i].Id));
+                    _items.Add(new AmisysItem(result[i].KeyValue, result[i].Id));
                 }
                 alstDesign.Items = _items;
             }

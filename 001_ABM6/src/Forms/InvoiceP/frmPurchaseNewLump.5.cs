@@ -552,7 +552,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                WeldanoItem item;
+                AmisysItem item;
                 var frm = new frmList();
                 // Transport choices come from keyword group 12. The same group number is given to
                 // the list form and to FillList.
@@ -562,11 +562,11 @@ namespace ABM_6.Forms.InvoiceP
                 List<ABM6_Item.Keyword> lstKeyword = new List<ABM6_Item.Keyword>();
                 lstKeyword = Program.ObjKeywordDL.FillList(12);
 
-                List<Weldano.WeldanoItem> lstItem = new List<WeldanoItem>();
+                List<Weldano.AmisysItem> lstItem = new List<AmisysItem>();
 
                 for (int i = 0; i < lstKeyword.Count; i++)
                 {
-                    lstItem.Add(new WeldanoItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
+                    lstItem.Add(new AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
                 }
 
                 frm.Myitems = lstItem;
@@ -594,7 +594,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                WeldanoItem item;
+                AmisysItem item;
                 var frm = new frmList();
                 frm.strKeyCode = "DeliveryAt";
                 // Delivery places use keyword group 11, in the same way as transport uses group
@@ -604,11 +604,11 @@ namespace ABM_6.Forms.InvoiceP
                 List<ABM6_Item.Keyword> lstKeyword = new List<ABM6_Item.Keyword>();
                 lstKeyword = Program.ObjKeywordDL.FillList(11);
 
-                List<Weldano.WeldanoItem> lstItem = new List<WeldanoItem>();
+                List<Weldano.AmisysItem> lstItem = new List<AmisysItem>();
 
                 for (int i = 0; i < lstKeyword.Count; i++)
                 {
-                    lstItem.Add(new WeldanoItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
+                    lstItem.Add(new AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
                 }
 
                 frm.Myitems = lstItem;
@@ -744,7 +744,7 @@ namespace ABM_6.Forms.InvoiceP
                 // group combo, and a combo with nothing selected throws and is caught.
                 alstItem.X_Axis = this.gbWork.Location.X + 180;
                 alstItem.Y_Axis = this.gbWork.Location.Y + 290;
-                alstItem.GrpNo = ((Weldano.WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((Weldano.AmisysItem)cmbGroup.SelectedItem).Value.ToString();
 
                 alstItem.objCmp = Program.MyCmp2;
                 // The ItemFilter INI setting, default "false", is passed as text and controls how
@@ -801,7 +801,7 @@ namespace ABM_6.Forms.InvoiceP
             {
                 string Temp = txtTransport.Text.ToString();
 
-                WeldanoItem item;
+                AmisysItem item;
                 var frm = new frmList();
                 frm.strKeyCode = "Transport";
                 frm.intKeyNo = 12;
@@ -816,11 +816,11 @@ namespace ABM_6.Forms.InvoiceP
                 List<ABM6_Item.Keyword> lstKeyword = new List<ABM6_Item.Keyword>();
                 lstKeyword = Program.ObjKeywordDL.FillList(12);
 
-                List<Weldano.WeldanoItem> lstItem = new List<WeldanoItem>();
+                List<Weldano.AmisysItem> lstItem = new List<AmisysItem>();
 
                 for (int i = 0; i < lstKeyword.Count; i++)
                 {
-                    lstItem.Add(new WeldanoItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
+                    lstItem.Add(new AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
                 }
 
                 frm.Myitems = lstItem;

@@ -59,7 +59,7 @@ namespace ABM_6.Forms.InvoiceP
             {
                 // The selected purchase account's Id is read from the item's Value, and that
                 // account record is then loaded.
-                int i = int.Parse(((Weldano.WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                int i = int.Parse(((Weldano.AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 AccountDetail id = new AccountDetail();
 
                 id = ObjPurchaseDL.Read(i);
@@ -90,7 +90,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                WeldanoItem item;
+                AmisysItem item;
                 frmList flist = new frmList();
 
                 flist.strKeyCode = "DeliveryAt";
@@ -109,10 +109,10 @@ namespace ABM_6.Forms.InvoiceP
                 // entry shows its key value, with its group number as the item value.
                 lst = Program.ObjKeywordDL.FillList(11);
 
-                List<WeldanoItem> listvals = new List<WeldanoItem>();
+                List<AmisysItem> listvals = new List<AmisysItem>();
                 for (int i = 0; i < lst.Count; i++)
                 {
-                    listvals.Add(new WeldanoItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
+                    listvals.Add(new AmisysItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
                 }
 
                 flist.Myitems = listvals;

@@ -426,10 +426,10 @@ namespace ABM_6.Forms.InvoiceP
             {
                 List<ABM6_Item.Keyword> objitemlist = new List<ABM6_Item.Keyword>();
                 objitemlist = Program.ObjKeywordDL.FillList(1);
-                List<Weldano.WeldanoItem> objamisysitemlist = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> objamisysitemlist = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < objitemlist.Count; i++)
                 {
-                    objamisysitemlist.Add(new Weldano.WeldanoItem(objitemlist[i].KeyValue__Z_KeyValue, objitemlist[i].Id__Z_Id));
+                    objamisysitemlist.Add(new Weldano.AmisysItem(objitemlist[i].KeyValue__Z_KeyValue, objitemlist[i].Id__Z_Id));
                 }
                 alstDesign.Items = objamisysitemlist;
             }
@@ -501,7 +501,7 @@ namespace ABM_6.Forms.InvoiceP
                 // The count includes the footer rows. They are skipped only because their column
                 // 10 is not "I", so every row needs a non-null column 10, or ToString throws.
                 int iCount = dataGridView1.Rows.Count;
-                Weldano.WeldanoItem objgrp = (Weldano.WeldanoItem) cmbGroup.SelectedItem;
+                Weldano.AmisysItem objgrp = (Weldano.AmisysItem) cmbGroup.SelectedItem;
                 for (int k = 0; k < iCount; k++)
                 {
                     // Only rows marked "I" in column 10 are item lines that take part in the

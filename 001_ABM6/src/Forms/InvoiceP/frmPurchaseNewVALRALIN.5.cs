@@ -56,9 +56,9 @@ namespace ABM_6.Forms.InvoiceP
         }
         public void Get_InvNo()
         {
-            // The series prefix is carried in Text2 of the selected WeldanoItem. A null selection
+            // The series prefix is carried in Text2 of the selected AmisysItem. A null selection
             // or an item of another type throws, and the caller's catch reports it.
-            String Prefix = ((Weldano.WeldanoItem)cmbsales.SelectedItem).Text2.ToString();
+            String Prefix = ((Weldano.AmisysItem)cmbsales.SelectedItem).Text2.ToString();
             txtPrefix.Text = Prefix;
             string strPrefix = txtPrefix.Text;
             // The next number for this prefix comes from the data layer as an integer. It is then
@@ -194,7 +194,7 @@ namespace ABM_6.Forms.InvoiceP
             {
 
                 string OldCatName = txtCategory.Text.ToString();
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 frmList fGrid = new frmList();
                 fGrid.strKeyCode = "Category";
                 fGrid.intKeyNo = 25L;
@@ -206,10 +206,10 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 List<Keyword> lstkeyword = new List<Keyword>();
                 lstkeyword = Program.ObjKeywordDL.FillList(25L);
-                List<WeldanoItem> item = new List<WeldanoItem>();
+                List<AmisysItem> item = new List<AmisysItem>();
                 for (int i = 0; i < lstkeyword.Count; i++)
                 {
-                    item.Add(new WeldanoItem(lstkeyword[i].KeyValue__Z_KeyValue, (long)lstkeyword[i].GrpNo__Z_GrpNo));
+                    item.Add(new AmisysItem(lstkeyword[i].KeyValue__Z_KeyValue, (long)lstkeyword[i].GrpNo__Z_GrpNo));
                 }
                 fGrid.Myitems = item;
                 fGrid.X_Axis = gbWork.Location.X + 200;
@@ -424,7 +424,7 @@ namespace ABM_6.Forms.InvoiceP
             try
             {
 
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 frmList fGrid = new frmList();
                 fGrid.strKeyCode = "DeliveryAt";
                 fGrid.intKeyNo = 11L;
@@ -435,10 +435,10 @@ namespace ABM_6.Forms.InvoiceP
 
                 List<Keyword> lstkeyword = new List<Keyword>();
                 lstkeyword = Program.ObjKeywordDL.FillList(11L);
-                List<WeldanoItem> item = new List<WeldanoItem>();
+                List<AmisysItem> item = new List<AmisysItem>();
                 for (int i = 0; i < lstkeyword.Count; i++)
                 {
-                    item.Add(new WeldanoItem(lstkeyword[i].KeyValue__Z_KeyValue, (long)lstkeyword[i].GrpNo__Z_GrpNo));
+                    item.Add(new AmisysItem(lstkeyword[i].KeyValue__Z_KeyValue, (long)lstkeyword[i].GrpNo__Z_GrpNo));
                 }
                 fGrid.Myitems = item;
                 fGrid.X_Axis = gbWork.Location.X + 650;

@@ -152,14 +152,14 @@ namespace ABM_6.Forms.InvoiceP
                     ObjInvoice.CashCredit__IM_CashCredit = "Credit";
                 }
 
-                // Each of these combos must hold a WeldanoItem selection. A null SelectedItem
+                // Each of these combos must hold a AmisysItem selection. A null SelectedItem
                 // makes the cast-and-read throw, which ends the method inside the catch.
-                ObjInvoice.TaxTypeId__IM_TaxTypeId = int.Parse(((WeldanoItem)(cmbtaxtype.SelectedItem)).Value.ToString());
-                ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = int.Parse(((WeldanoItem)(cmbInvType.SelectedItem)).Value.ToString());
+                ObjInvoice.TaxTypeId__IM_TaxTypeId = int.Parse(((AmisysItem)(cmbtaxtype.SelectedItem)).Value.ToString());
+                ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = int.Parse(((AmisysItem)(cmbInvType.SelectedItem)).Value.ToString());
 
-                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((WeldanoItem)(cmbsales.SelectedItem)).Value.ToString());
-                ObjInvoice.Tax1AccId__IM_Tax1AccId = int.Parse(((WeldanoItem)(cmbTax1.SelectedItem)).Value.ToString());
-                ObjInvoice.Tax2AccId__IM_Tax2AccId = int.Parse(((WeldanoItem)(cmbTax2.SelectedItem)).Value.ToString());
+                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((AmisysItem)(cmbsales.SelectedItem)).Value.ToString());
+                ObjInvoice.Tax1AccId__IM_Tax1AccId = int.Parse(((AmisysItem)(cmbTax1.SelectedItem)).Value.ToString());
+                ObjInvoice.Tax2AccId__IM_Tax2AccId = int.Parse(((AmisysItem)(cmbTax2.SelectedItem)).Value.ToString());
 
                 ObjInvoice.BaleNo__IM_BaleNo = txtBaleNo.Text.ToString();
 
@@ -426,14 +426,14 @@ namespace ABM_6.Forms.InvoiceP
                 cmbGroup.Items.Clear();
                 // "--ALL--" with value 0 sits at index 0, so group i lands at index i + 1. The
                 // selection code below depends on that offset.
-                cmbGroup.Items.Add(new WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new AmisysItem("--ALL--", 0));
 
                 //To keep the Selected Item Intact after edit
                 if (Group.Count > 0)
                 {
                     for (int i = 0; i < Group.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(Group[i].Name__IM_ItemName.ToString(), Group[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(Group[i].Name__IM_ItemName.ToString(), Group[i].Id__IM_ItemId));
 
                         // Reselects the group remembered in ItemGroupP so the choice survives a
                         // refresh. A value of 0 selects "--ALL--".

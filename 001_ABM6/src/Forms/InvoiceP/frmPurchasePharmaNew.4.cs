@@ -31,7 +31,7 @@ namespace ABM_6.Forms.InvoiceP
                     if (Flag == "N")
                     {  // this is for New
                         int iCnt1 = dataGridView1.Rows.Count;
-                        Weldano.WeldanoItem oItem = alstItem.SelectedItem;
+                        Weldano.AmisysItem oItem = alstItem.SelectedItem;
                         iCnt = 0;
                         for (iCnt = 0; iCnt < iCnt1; iCnt++)
                         {
@@ -61,10 +61,10 @@ namespace ABM_6.Forms.InvoiceP
                         {
                             dataGridView1.Rows.Add();
                             dataGridView1[0, iCnt].Value = iCnt + 1;//srno
-                            Weldano.WeldanoItem oGroup = (Weldano.WeldanoItem)cmbGroup.SelectedItem;
+                            Weldano.AmisysItem oGroup = (Weldano.AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, iCnt].Value = oGroup.Value.ToString();
                             dataGridView1[2, iCnt].Value = oGroup.Text.ToString();
-                            Weldano.WeldanoItem oItem1 = alstItem.SelectedItem;
+                            Weldano.AmisysItem oItem1 = alstItem.SelectedItem;
                             dataGridView1[3, iCnt].Value = oItem1.Value.ToString();
                             dataGridView1[4, iCnt].Value = oItem1.Text.ToString();
                             // Columns 7 to 9 hold quantity, rate and line amount. For example, 10
@@ -99,10 +99,10 @@ namespace ABM_6.Forms.InvoiceP
                         else
                         {
                             dataGridView1[0, iCnt].Value = iCnt + 1;//srno
-                            Weldano.WeldanoItem oGroup = (Weldano.WeldanoItem)cmbGroup.SelectedItem;
+                            Weldano.AmisysItem oGroup = (Weldano.AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, iCnt].Value = oGroup.Value.ToString();
                             dataGridView1[2, iCnt].Value = oGroup.Text.ToString();
-                            Weldano.WeldanoItem oItem = alstItem.SelectedItem;
+                            Weldano.AmisysItem oItem = alstItem.SelectedItem;
                             dataGridView1[3, iCnt].Value = oItem.Value.ToString();
                             dataGridView1[4, iCnt].Value = oItem.Text.ToString();
 
@@ -128,7 +128,7 @@ namespace ABM_6.Forms.InvoiceP
                     if (Flag == "N")
                     { // this is for New
                         int iCnt1 = dataGridView1.Rows.Count;
-                        Weldano.WeldanoItem oItem = alstItem.SelectedItem;
+                        Weldano.AmisysItem oItem = alstItem.SelectedItem;
                         iCnt = 0;
                         for (iCnt = 0; iCnt < iCnt1; iCnt++)
                         {
@@ -153,12 +153,12 @@ namespace ABM_6.Forms.InvoiceP
                         {
                             dataGridView1.Rows.Add();
                             dataGridView1[0, iCnt].Value = iCnt + 1;//srno
-                            Weldano.WeldanoItem oGroup = (Weldano.WeldanoItem)cmbGroup.SelectedItem;
+                            Weldano.AmisysItem oGroup = (Weldano.AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, iCnt].Value = oGroup.Value.ToString();
                             dataGridView1[2, iCnt].Value = oGroup.Text.ToString();
 
 
-                            Weldano.WeldanoItem oItem1 = alstItem.SelectedItem;
+                            Weldano.AmisysItem oItem1 = alstItem.SelectedItem;
                             dataGridView1[3, iCnt].Value = oItem1.Value.ToString();
                             dataGridView1[4, iCnt].Value = oItem1.Text.ToString();
                             // On this path quantity is stored as text, while the new-invoice
@@ -192,7 +192,7 @@ namespace ABM_6.Forms.InvoiceP
                         {
                             dataGridView1[0, iCnt].Value = iCnt + 1;//srno
 
-                            Weldano.WeldanoItem oGroup = (Weldano.WeldanoItem)cmbGroup.SelectedItem;
+                            Weldano.AmisysItem oGroup = (Weldano.AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, iCnt].Value = oGroup.Value.ToString();
                             dataGridView1[2, iCnt].Value = oGroup.Text.ToString();
 
@@ -358,13 +358,13 @@ namespace ABM_6.Forms.InvoiceP
                 alstAgent.SelId = int.Parse(ObjInvoice.AgentId.ToString());
                 alstAgent.SelText = ObjInvoice.AgentName.ToString();
                 int i = 0;
-                Weldano.WeldanoItem oItem;
+                Weldano.AmisysItem oItem;
                 // Finds the sales account whose value matches the saved id and shows its text. If
                 // nothing matches, the combo text is left unchanged.
                 for (i = 0; i < cmbSales.Items.Count; i++)
                 {
-                    oItem = new Weldano.WeldanoItem();
-                    oItem = (Weldano.WeldanoItem)cmbSales.Items[i];
+                    oItem = new Weldano.AmisysItem();
+                    oItem = (Weldano.AmisysItem)cmbSales.Items[i];
                     if (oItem.Value == ObjInvoice.SalesAccId)
                     {
                         this.cmbSales.Text = oItem.Text;

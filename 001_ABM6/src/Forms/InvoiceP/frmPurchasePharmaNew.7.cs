@@ -278,15 +278,15 @@ namespace ABM_6.Forms.InvoiceP
                 alstItem.W_Width = 300;
                 alstItem.H_Height = 350;
                 ABM6_Item.Item ObjItem = new ABM6_Item.Item();
-                WeldanoItem oItem;
+                AmisysItem oItem;
                 // The group combo must have a selection. Its Value is the group number used to
                 // load items.
-                oItem = ((WeldanoItem)cmbGroup.SelectedItem);
+                oItem = ((AmisysItem)cmbGroup.SelectedItem);
                 ObjItem.GroupNo__IM_GrpNo = Convert.ToInt32(oItem.Value);
                 List<ABM6_Item.Item> ObjMainListItem = new List<ABM6_Item.Item>();
                 // Only items of kind "I" in the chosen group are listed.
                 ObjMainListItem = Program.ObjItemDL.comboItem(ObjItem.GroupNo__IM_GrpNo, "I");
-                List<WeldanoItem> ListItem = new List<WeldanoItem>();
+                List<AmisysItem> ListItem = new List<AmisysItem>();
 
                 // For an empty group a message is shown and focus goes back to the group. The list
                 // keeps its earlier items.
@@ -301,7 +301,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     // The item name is the display text and the item id is the value, so SelId is
                     // the item id.
-                    ListItem.Add(new WeldanoItem(ObjMainListItem[intItemIndex].Name__IM_ItemName, System.Convert.ToInt32(ObjMainListItem[intItemIndex].Id__IM_ItemId)));
+                    ListItem.Add(new AmisysItem(ObjMainListItem[intItemIndex].Name__IM_ItemName, System.Convert.ToInt32(ObjMainListItem[intItemIndex].Id__IM_ItemId)));
                 }
                 alstItem.Items = ListItem;
             }
@@ -427,7 +427,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                Weldano.WeldanoItem oItem;              //Step1: Create a object of List Form.
+                Weldano.AmisysItem oItem;              //Step1: Create a object of List Form.
                 ABM_6.MDI.frmList ObjList = new ABM_6.MDI.frmList();
                 ObjList.strKeyCode = "Design No";             //Step2: set the Name of The KeyWord Displayed In List View Tab Add Only.Not Necessory Key_Name is changed Name is Display.           
                 ObjList.intKeyNo = 15;                        //Step3: set the Id of the Keyword related to Designk Only.
@@ -445,12 +445,12 @@ namespace ABM_6.Forms.InvoiceP
                 // another keyword set.
                 list1 = Program.ObjKeywordDL.FillList(15);
 
-                List<WeldanoItem> list = new List<WeldanoItem>();
+                List<AmisysItem> list = new List<AmisysItem>();
                 for (int i = 0; i < list1.Count; i++)
                 {
                     // Each keyword's value is the display text, and its group number is the item
                     // value.
-                    list.Add(new WeldanoItem(list1[i].KeyValue__Z_KeyValue, list1[i].GrpNo__Z_GrpNo));
+                    list.Add(new AmisysItem(list1[i].KeyValue__Z_KeyValue, list1[i].GrpNo__Z_GrpNo));
 
                 }
 
@@ -546,7 +546,7 @@ namespace ABM_6.Forms.InvoiceP
                 double PStateNo;
                 string Screen;
 
-                PVatClassNo = int.Parse(((Weldano.WeldanoItem)cmbSales.SelectedItem).Value.ToString());
+                PVatClassNo = int.Parse(((Weldano.AmisysItem)cmbSales.SelectedItem).Value.ToString());
                 ABM6_Account.AccountDetail ListAC = new ABM6_Account.AccountDetail();
                 ListAC = ObjPurchaseDL.Read(PVatClassNo);
               
@@ -565,8 +565,8 @@ namespace ABM_6.Forms.InvoiceP
 
                 // Value2 of the selected purchase account is used as the account number passed to
                 // Fill_CmbTax1, and Value3 is used as the state number.
-                HstAcNo = int.Parse(((Weldano.WeldanoItem)cmbSales.SelectedItem).Value2.ToString());
-                PStateNo = ((Weldano.WeldanoItem)cmbSales.SelectedItem).Value3;
+                HstAcNo = int.Parse(((Weldano.AmisysItem)cmbSales.SelectedItem).Value2.ToString());
+                PStateNo = ((Weldano.AmisysItem)cmbSales.SelectedItem).Value3;
 
                 // Only VAT uses screen "I". CST and every other tax type use "-".
                 if (cmbtaxtype.Text == "VAT")
@@ -600,8 +600,8 @@ namespace ABM_6.Forms.InvoiceP
                 int PTransactionTypeNo;
                 // Casting a null SelectedItem throws, so this needs both the tax type and the
                 // invoice type to have a selection. The catch takes the error otherwise.
-                PVatClassNo = int.Parse(((Weldano.WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
-                PTransactionTypeNo = int.Parse(((Weldano.WeldanoItem)cmbInvType.SelectedItem).Value.ToString());
+                PVatClassNo = int.Parse(((Weldano.AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
+                PTransactionTypeNo = int.Parse(((Weldano.AmisysItem)cmbInvType.SelectedItem).Value.ToString());
                 fill_comboSales(PVatClassNo, PTransactionTypeNo);
             }
             catch (Exception EX)
@@ -624,7 +624,7 @@ namespace ABM_6.Forms.InvoiceP
                 string Screen;
 
                 // Tax2 choices depend on the Tax1 class, and the screen here is always "I".
-                PVatClassNo = int.Parse(((Weldano.WeldanoItem)cmbTax1.SelectedItem).Value.ToString());
+                PVatClassNo = int.Parse(((Weldano.AmisysItem)cmbTax1.SelectedItem).Value.ToString());
                 Screen = "I";
 
                 Fill_CmbTax2(PVatClassNo, Screen);
@@ -635,7 +635,7 @@ namespace ABM_6.Forms.InvoiceP
                     // last row. With 20 rows that is row 6. The grid's layout must keep this
                     // summary row at that distance from the bottom. With fewer than 14 rows the
                     // index is negative, and the error goes to the catch.
-                    dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ((Weldano.WeldanoItem)cmbTax1.SelectedItem).Text.ToString();
+                    dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ((Weldano.AmisysItem)cmbTax1.SelectedItem).Text.ToString();
                 }
             }
             catch (Exception EX)
@@ -660,7 +660,7 @@ namespace ABM_6.Forms.InvoiceP
                     // The Tax2 text goes one row below the Tax1 row, 13 rows from the bottom. With
                     // 20 rows that is row 7. If rows are added or removed at the bottom, both
                     // offsets move together.
-                    dataGridView1[3, dataGridView1.Rows.Count - 13].Value = ((Weldano.WeldanoItem)cmbTax2.SelectedItem).Text.ToString();
+                    dataGridView1[3, dataGridView1.Rows.Count - 13].Value = ((Weldano.AmisysItem)cmbTax2.SelectedItem).Text.ToString();
                 }
             }
             catch (Exception EX)
@@ -709,7 +709,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                Weldano.WeldanoItem oItem;              //Step1: Create a object of List Form.
+                Weldano.AmisysItem oItem;              //Step1: Create a object of List Form.
                 ABM_6.MDI.frmList ObjList = new ABM_6.MDI.frmList();
                 ObjList.strKeyCode = "DeliveryAt";             //Step2: set the Name of The KeyWord Displayed In List View Tab Add Only.Not Necessory Key_Name is changed Name is Display.           
                 // Keyword group 11 holds the delivery places. FillList below must use the same
@@ -725,10 +725,10 @@ namespace ABM_6.Forms.InvoiceP
                 List<ABM6_Item.Keyword> list1 = new List<ABM6_Item.Keyword>();
                 list1 = Program.ObjKeywordDL.FillList(11);
 
-                List<WeldanoItem> list = new List<WeldanoItem>();
+                List<AmisysItem> list = new List<AmisysItem>();
                 for (int i = 0; i < list1.Count; i++)
                 {
-                    list.Add(new WeldanoItem(list1[i].KeyValue__Z_KeyValue, list1[i].GrpNo__Z_GrpNo));
+                    list.Add(new AmisysItem(list1[i].KeyValue__Z_KeyValue, list1[i].GrpNo__Z_GrpNo));
 
                 }
 
@@ -919,7 +919,7 @@ namespace ABM_6.Forms.InvoiceP
                 ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                 // The batch id is the Value of the selected batch entry. A null selection throws,
                 // and the catch takes the error.
-                long SelectedBatchId = ((Weldano.WeldanoItem)cmbbatch.SelectedItem).Value;
+                long SelectedBatchId = ((Weldano.AmisysItem)cmbbatch.SelectedItem).Value;
                 // The batch record is read with flag "P". Stock, packing, rates and expiry below
                 // all come from this batch.
                 ObjItem = Program.ObjItemDL.ReadItemNew(long.Parse(SelectedBatchId.ToString()) , "P");

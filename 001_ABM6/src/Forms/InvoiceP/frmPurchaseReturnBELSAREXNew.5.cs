@@ -476,10 +476,10 @@ namespace ABM_6.Forms.InvoiceP
             {
                 List<Keyword> lstk = new List<Keyword>();
                 lstk = Program.ObjKeywordDL.FillList(1);
-                List<Weldano.WeldanoItem> Lst = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> Lst = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < lstk.Count; i++)
                 {
-                    Lst.Add(new WeldanoItem(lstk[i].KeyValue__Z_KeyValue, lstk[i].Id__Z_Id));
+                    Lst.Add(new AmisysItem(lstk[i].KeyValue__Z_KeyValue, lstk[i].Id__Z_Id));
                 }
 
                 alstDesign.Items = Lst;

@@ -505,10 +505,10 @@ namespace ABM_6.Forms.InvoiceP
                 list.intKeyNo = 12L;
                 // Keyword group 12 supplies the transport list. The delivery list uses group 11.
                 List<Keyword> keywords = Program.ObjKeywordDL.FillList(12L);
-                List<WeldanoItem> items = new List<WeldanoItem>();
+                List<AmisysItem> items = new List<AmisysItem>();
                 foreach (Keyword keyword in keywords)
                 {
-                    items.Add(new WeldanoItem(keyword.KeyValue__Z_KeyValue, (long)keyword.GrpNo__Z_GrpNo));
+                    items.Add(new AmisysItem(keyword.KeyValue__Z_KeyValue, (long)keyword.GrpNo__Z_GrpNo));
                 }
                 list.Myitems = items;
                 list.X_Axis = this.txtTransport.Location.X + 20;
@@ -516,7 +516,7 @@ namespace ABM_6.Forms.InvoiceP
                 list.W_Width = 320;
                 list.H_Height = 350;
                 list.ShowDialog();
-                WeldanoItem selItem = list.SelItem;
+                AmisysItem selItem = list.SelItem;
                 // SelItem's text replaces the transport text. The list dialog decides what SelItem
                 // holds after it closes.
                 this.txtTransport.Text = selItem.Text;
@@ -537,10 +537,10 @@ namespace ABM_6.Forms.InvoiceP
                 list.strKeyCode = "DeliveryAt";
                 list.intKeyNo = 11L;
                 List<Keyword> keywords = Program.ObjKeywordDL.FillList(11L);
-                List<WeldanoItem> items = new List<WeldanoItem>();
+                List<AmisysItem> items = new List<AmisysItem>();
                 foreach (Keyword keyword in keywords)
                 {
-                    items.Add(new WeldanoItem(keyword.KeyValue__Z_KeyValue, (long)keyword.GrpNo__Z_GrpNo));
+                    items.Add(new AmisysItem(keyword.KeyValue__Z_KeyValue, (long)keyword.GrpNo__Z_GrpNo));
                 }
                 list.Myitems = items;
                 list.X_Axis = this.txtDeliveryAt.Location.X + 20;
@@ -548,7 +548,7 @@ namespace ABM_6.Forms.InvoiceP
                 list.W_Width = 320;
                 list.H_Height = 350;
                 list.ShowDialog();
-                WeldanoItem selItem = list.SelItem;
+                AmisysItem selItem = list.SelItem;
                 this.txtDeliveryAt.Text = selItem.Text;
             }
             catch (Exception exception)
@@ -717,10 +717,10 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 List<Keyword> list2 = new List<Keyword>();
                 list2 = Program.ObjKeywordDL.FillList(12L);
-                List<WeldanoItem> list3 = new List<WeldanoItem>();
+                List<AmisysItem> list3 = new List<AmisysItem>();
                 for (int i = 0; i < list2.Count; i++)
                 {
-                    list3.Add(new WeldanoItem(list2[i].KeyValue__Z_KeyValue, (long)list2[i].GrpNo__Z_GrpNo));
+                    list3.Add(new AmisysItem(list2[i].KeyValue__Z_KeyValue, (long)list2[i].GrpNo__Z_GrpNo));
                 }
                 list.Myitems = list3;
                 // The list pops up relative to gbWork, offset 650 right and 15 down.
@@ -738,7 +738,7 @@ namespace ABM_6.Forms.InvoiceP
                     list.EnterKeyPressed = false;
                 }
                 list.ShowDialog();
-                WeldanoItem selItem = list.SelItem;
+                AmisysItem selItem = list.SelItem;
                 this.txtTransport.Text = selItem.Text;
                 // Focus moves on after picking. If the pick left the box empty, the text from
                 // before opening the list is put back.
@@ -809,7 +809,7 @@ namespace ABM_6.Forms.InvoiceP
                 this.alstItem.Y_Axis = this.gbWork.Location.Y + 290;
                 // The item list is filtered by the selected group's value. With no group selected
                 // the cast fails and the catch reports it.
-                this.alstItem.GrpNo = ((WeldanoItem)this.cmbGroup.SelectedItem).Value.ToString();
+                this.alstItem.GrpNo = ((AmisysItem)this.cmbGroup.SelectedItem).Value.ToString();
                 this.alstItem.objCmp = Program.MyCmp2;
                 // ItemFilter defaults to "false" when absent from the company INI.
                 this.alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");

@@ -283,14 +283,14 @@ namespace ABM_6.Forms.InvoiceP
                     ObjInvoice.CashCredit__IM_CashCredit = "Credit";
                 }
 
-                // These five combos must each have a selected WeldanoItem; with nothing selected
+                // These five combos must each have a selected AmisysItem; with nothing selected
                 // the cast of null gives a null reference and the whole mapping falls into the
                 // catch.
-                ObjInvoice.TaxTypeId__IM_TaxTypeId = Int32.Parse(((WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
-                ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = Int32.Parse(((WeldanoItem)cmbInvType.SelectedItem).Value.ToString());
-                ObjInvoice.SalesAccId__IM_SalesAccId = Int32.Parse(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());
-                ObjInvoice.Tax1AccId__IM_Tax1AccId = Int32.Parse(((WeldanoItem)cmbTax1.SelectedItem).Value.ToString());
-                ObjInvoice.Tax2AccId__IM_Tax2AccId = Int32.Parse(((WeldanoItem)cmbTax2.SelectedItem).Value.ToString());
+                ObjInvoice.TaxTypeId__IM_TaxTypeId = Int32.Parse(((AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
+                ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = Int32.Parse(((AmisysItem)cmbInvType.SelectedItem).Value.ToString());
+                ObjInvoice.SalesAccId__IM_SalesAccId = Int32.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
+                ObjInvoice.Tax1AccId__IM_Tax1AccId = Int32.Parse(((AmisysItem)cmbTax1.SelectedItem).Value.ToString());
+                ObjInvoice.Tax2AccId__IM_Tax2AccId = Int32.Parse(((AmisysItem)cmbTax2.SelectedItem).Value.ToString());
                 ObjInvoice.BaleNo__IM_BaleNo = txtBaleNo.Text.ToString();
 
                 MasterLogString = MasterLogString + txtBaleNo.Text.ToString() + " ,";
@@ -659,12 +659,12 @@ namespace ABM_6.Forms.InvoiceP
                 cmbGroup.Items.Clear();
                 // "--ALL--" with id 0 is always the first entry, so group i in the list sits at
                 // combo index i + 1.
-                cmbGroup.Items.Add(new WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new AmisysItem("--ALL--", 0));
                 if (Group.Count > 0)
                 {
                     for (int i = 0; i < Group.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(Group[i].Name__IM_ItemName.ToString(), Group[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(Group[i].Name__IM_ItemName.ToString(), Group[i].Id__IM_ItemId));
                         if (Group[i].Id__IM_ItemId == Program.oGlobal.ItemGroupP)
                         {
                             cmbGroup.Text = (cmbGroup.Items[i + 1]).ToString();

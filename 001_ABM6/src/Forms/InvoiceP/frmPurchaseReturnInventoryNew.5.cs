@@ -487,7 +487,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                Weldano.WeldanoItem Item;
+                Weldano.AmisysItem Item;
                 frmList lstObj = new frmList();
                 lstObj.strKeyCode = "Transport";
                 lstObj.Text = "Transport";
@@ -495,12 +495,12 @@ namespace ABM_6.Forms.InvoiceP
                 List<ABM6_Item.Keyword> lstires = new List<ABM6_Item.Keyword>();
                 lstires = Program.ObjKeywordDL.FillList(12);
 
-                List<Weldano.WeldanoItem> lstitem = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> lstitem = new List<Weldano.AmisysItem>();
 
                 for (int i = 0; i < lstires.Count; i++)
                 {
                     // Each entry shows the keyword value, with its group number as the item value.
-                    lstitem.Add(new Weldano.WeldanoItem(lstires[i].KeyValue__Z_KeyValue, lstires[i].GrpNo__Z_GrpNo));
+                    lstitem.Add(new Weldano.AmisysItem(lstires[i].KeyValue__Z_KeyValue, lstires[i].GrpNo__Z_GrpNo));
                 }
                 lstObj.Myitems = lstitem;
                 // Places the picker 20 pixels to the right of the transport box, level with it.
@@ -668,7 +668,7 @@ namespace ABM_6.Forms.InvoiceP
 
         /// <summary>
         /// Positions the item list relative to gbWork and restricts it to the selected group.
-        /// cmbGroup must have a selected WeldanoItem, or the cast or Value access throws.
+        /// cmbGroup must have a selected AmisysItem, or the cast or Value access throws.
         /// </summary>
         private void alstItem_ShowList()
         {
@@ -676,7 +676,7 @@ namespace ABM_6.Forms.InvoiceP
             {
                 alstItem.X_Axis = gbWork.Location.X + 125;
                 alstItem.Y_Axis = gbWork.Location.Y + 630;
-                alstItem.GrpNo = ((Weldano.WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((Weldano.AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
 
                 // Item filtering is taken from the "Common" section of the settings file and

@@ -23,7 +23,7 @@ namespace ABM_6.Forms.InvoiceP
             try
             {
                 string _TempText = txtTransport.Text.ToString();
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 frmList F1 = new frmList();
 
                 F1.strKeyCode = "Transport";
@@ -52,10 +52,10 @@ namespace ABM_6.Forms.InvoiceP
 
                 // Keyword group 12 fills this transport list.
                 _ObjKeywordList = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> _ObjList = new List<WeldanoItem>();
+                List<AmisysItem> _ObjList = new List<AmisysItem>();
                 for (int i = 0; i < _ObjKeywordList.Count; i++)
                 {
-                    _ObjList.Add(new WeldanoItem(_ObjKeywordList[i].KeyValue, _ObjKeywordList[i].GrpNo));
+                    _ObjList.Add(new AmisysItem(_ObjKeywordList[i].KeyValue, _ObjKeywordList[i].GrpNo));
                 }
                 F1.Myitems = _ObjList;
                 F1.X_Axis = gbWork.Location.X + 650;
@@ -152,7 +152,7 @@ namespace ABM_6.Forms.InvoiceP
         /// </summary>
         public void Get_InvNo()
         {
-            string invNo = ((WeldanoItem)cmbSales.SelectedItem).Text2.ToString();
+            string invNo = ((AmisysItem)cmbSales.SelectedItem).Text2.ToString();
             txtPrefix.Text = invNo;
             string pre = txtPrefix.Text;
             txtSuffix.Text = "PR";
@@ -187,7 +187,7 @@ namespace ABM_6.Forms.InvoiceP
                 string value = (INIAccess.INIRead(Program.oGlobal.CompanyIni, "PurchaseReturnNew", "Remarks2", "F"));
                 if (value == "T")
                 {
-                    WeldanoItem SelItem;
+                    AmisysItem SelItem;
                     frmList F1 = new frmList();
 
                     F1.strKeyCode = "Remarks";
@@ -202,10 +202,10 @@ namespace ABM_6.Forms.InvoiceP
                     List<Keyword> _ObjKeywordList = new List<Keyword>();
 
                     _ObjKeywordList = Program.ObjKeywordDL.FillList(16);
-                    List<WeldanoItem> _ObjList = new List<WeldanoItem>();
+                    List<AmisysItem> _ObjList = new List<AmisysItem>();
                     for (int i = 0; i < _ObjKeywordList.Count; i++)
                     {
-                        _ObjList.Add(new WeldanoItem(_ObjKeywordList[i].KeyValue, _ObjKeywordList[i].GrpNo));
+                        _ObjList.Add(new AmisysItem(_ObjKeywordList[i].KeyValue, _ObjKeywordList[i].GrpNo));
                     }
                     F1.Myitems = _ObjList;
                     F1.X_Axis = 195;
@@ -519,7 +519,7 @@ namespace ABM_6.Forms.InvoiceP
                     dataGridView1[0, i + 1].Value = i + 1;
                     dataGridView1[1, i + 1].Value = ObjlstInvoiceTran[j].Id.ToString();
 
-                    dataGridView1[2, i + 1].Value = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                    dataGridView1[2, i + 1].Value = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                     dataGridView1[3, i + 1].Value = cmbGroup.Text;
                     dataGridView1[4, i + 1].Value = alstItem.SelId;
                     dataGridView1[5, i + 1].Value = alstItem.SelText;
@@ -636,7 +636,7 @@ namespace ABM_6.Forms.InvoiceP
             try
             {
                 string _TempText = txtcomplex.Text.ToString();
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 frmList F1 = new frmList();
 
                 F1.strKeyCode = "Complex";
@@ -659,10 +659,10 @@ namespace ABM_6.Forms.InvoiceP
                 // The complex list uses keyword group 26 for both its key number and its fill. It
                 // keeps the same restore-on-empty rule as the transport list.
                 _ObjKeywordList = Program.ObjKeywordDL.FillList(26);
-                List<WeldanoItem> _ObjList = new List<WeldanoItem>();
+                List<AmisysItem> _ObjList = new List<AmisysItem>();
                 for (int i = 0; i < _ObjKeywordList.Count; i++)
                 {
-                    _ObjList.Add(new WeldanoItem(_ObjKeywordList[i].KeyValue, _ObjKeywordList[i].GrpNo));
+                    _ObjList.Add(new AmisysItem(_ObjKeywordList[i].KeyValue, _ObjKeywordList[i].GrpNo));
                 }
                 F1.Myitems = _ObjList;
                 F1.X_Axis = gbWork.Location.X + 650;

@@ -466,7 +466,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                Weldano.WeldanoItem SelItem;
+                Weldano.AmisysItem SelItem;
                 ABM_6.MDI.frmList Ayfrm = new MDI.frmList();
 
                 Ayfrm.strKeyCode = "Transport";
@@ -476,11 +476,11 @@ namespace ABM_6.Forms.InvoiceP
                 List<ABM6_Item.Keyword> LstItems = new List<ABM6_Item.Keyword>();
                 LstItems = Program.ObjKeywordDL.FillList(12); // transport
 
-                List<Weldano.WeldanoItem> ObjItems = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> ObjItems = new List<Weldano.AmisysItem>();
 
                 for (int i = 0; i < LstItems.Count; i++)
                 {
-                    ObjItems.Add(new Weldano.WeldanoItem(LstItems[i].KeyValue__Z_KeyValue, LstItems[i].GrpNo__Z_GrpNo));
+                    ObjItems.Add(new Weldano.AmisysItem(LstItems[i].KeyValue__Z_KeyValue, LstItems[i].GrpNo__Z_GrpNo));
                 }
                 Ayfrm.Myitems = ObjItems;
                 Ayfrm.X_Axis = txtTransport.Location.X + 20;
@@ -513,7 +513,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                Weldano.WeldanoItem SelItem;
+                Weldano.AmisysItem SelItem;
                 ABM_6.MDI.frmList Ayfrm = new MDI.frmList();
 
                 Ayfrm.strKeyCode = "DeliveryAt";
@@ -522,11 +522,11 @@ namespace ABM_6.Forms.InvoiceP
                 List<ABM6_Item.Keyword> LstItems = new List<ABM6_Item.Keyword>();
                 LstItems = Program.ObjKeywordDL.FillList(11); // delivery at
 
-                List<Weldano.WeldanoItem> ObjItems = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> ObjItems = new List<Weldano.AmisysItem>();
 
                 for (int i = 0; i < LstItems.Count; i++)
                 {
-                    ObjItems.Add(new Weldano.WeldanoItem(LstItems[i].KeyValue__Z_KeyValue, LstItems[i].GrpNo__Z_GrpNo));
+                    ObjItems.Add(new Weldano.AmisysItem(LstItems[i].KeyValue__Z_KeyValue, LstItems[i].GrpNo__Z_GrpNo));
                 }
                 Ayfrm.Myitems = ObjItems;
                 Ayfrm.X_Axis = txtDeliveryAt.Location.X + 20;
@@ -661,7 +661,7 @@ namespace ABM_6.Forms.InvoiceP
                 alstItem.objCmp = Program.MyCmp2;
                 // Throws when no group is selected, because SelectedItem is then null; the catch
                 // reports it.
-                alstItem.GrpNo = ((Weldano.WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((Weldano.AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 // The INI value is passed as text, with "false" when the key is missing.
                 alstItem.SearchFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
 
@@ -721,7 +721,7 @@ namespace ABM_6.Forms.InvoiceP
                 // entered.
                 string PreviousCustItem = txtTransport.Text.ToString();
 
-                Weldano.WeldanoItem SelItem;
+                Weldano.AmisysItem SelItem;
                 ABM_6.MDI.frmList Ayfrm = new MDI.frmList();
 
                 Ayfrm.strKeyCode = "Transport";
@@ -736,11 +736,11 @@ namespace ABM_6.Forms.InvoiceP
                 List<ABM6_Item.Keyword> LstItems = new List<ABM6_Item.Keyword>();
                 LstItems = Program.ObjKeywordDL.FillList(12); // transport
 
-                List<Weldano.WeldanoItem> ObjItems = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> ObjItems = new List<Weldano.AmisysItem>();
 
                 for (int i = 0; i < LstItems.Count; i++)
                 {
-                    ObjItems.Add(new Weldano.WeldanoItem(LstItems[i].KeyValue__Z_KeyValue, LstItems[i].GrpNo__Z_GrpNo));
+                    ObjItems.Add(new Weldano.AmisysItem(LstItems[i].KeyValue__Z_KeyValue, LstItems[i].GrpNo__Z_GrpNo));
                 }
                 Ayfrm.Myitems = ObjItems;
                 Ayfrm.X_Axis = gbWork.Location.X + 650;

@@ -513,10 +513,10 @@ namespace ABM_6.Forms.InvoiceP
             {
                 List<ABM6_Item.Keyword> lstKeyword = new List<ABM6_Item.Keyword>();
                 lstKeyword = Program.ObjKeywordDL.FillList(1);
-                List<WeldanoItem> _itemList = new List<WeldanoItem>();
+                List<AmisysItem> _itemList = new List<AmisysItem>();
                 for (int i = 0; i < lstKeyword.Count; i++)
                 {
-                    _itemList.Add(new WeldanoItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].Id__Z_Id));
+                    _itemList.Add(new AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].Id__Z_Id));
                 }
                 alstDesign.Items = _itemList;
             }

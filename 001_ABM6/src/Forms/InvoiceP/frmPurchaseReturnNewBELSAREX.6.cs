@@ -326,7 +326,7 @@ namespace ABM_6.Forms.InvoiceP
             alstGrpItem.Y_Axis = this.gbWork.Location.Y + 300;
             // Throws if no group is selected, because SelectedItem is cast and dereferenced
             // directly.
-            alstGrpItem.GrpNo = ((Weldano.WeldanoItem)this.cmbGroup.SelectedItem).Value.ToString();
+            alstGrpItem.GrpNo = ((Weldano.AmisysItem)this.cmbGroup.SelectedItem).Value.ToString();
             alstGrpItem.objCmp = Program.MyCmp2;
             alstGrpItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
         }

@@ -164,8 +164,8 @@ namespace ABM_6.Forms.InvoiceP
                 // stored value the last one wins; with no match the combo text is left as it was.
                 for (; i < cmbtaxtype.Items.Count; i++)
                 {
-                    WeldanoItem WeldanoReqType= new WeldanoItem();
-                    WeldanoReqType=(WeldanoItem)cmbtaxtype.Items[i];
+                    AmisysItem WeldanoReqType= new AmisysItem();
+                    WeldanoReqType=(AmisysItem)cmbtaxtype.Items[i];
                     if (WeldanoReqType.Value == ObjInvoice.TaxTypeId__IM_TaxTypeId)
                     {
                         cmbtaxtype.Text = WeldanoReqType.Text;
@@ -174,8 +174,8 @@ namespace ABM_6.Forms.InvoiceP
                 i=0;
                 for (; i < cmbInvType.Items.Count; i++)
                 {
-                    WeldanoItem WeldanoReqType= new WeldanoItem();
-                    WeldanoReqType=(WeldanoItem)cmbInvType.Items[i];
+                    AmisysItem WeldanoReqType= new AmisysItem();
+                    WeldanoReqType=(AmisysItem)cmbInvType.Items[i];
                     if (WeldanoReqType.Value == ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId)
                     {
                         cmbInvType.Text = WeldanoReqType.Text;
@@ -184,8 +184,8 @@ namespace ABM_6.Forms.InvoiceP
                 i = 0;
                 for (; i < cmbsales.Items.Count; i++)
                 {
-                    WeldanoItem WeldanoReqType = new WeldanoItem();
-                    WeldanoReqType = (WeldanoItem)cmbsales.Items[i];
+                    AmisysItem WeldanoReqType = new AmisysItem();
+                    WeldanoReqType = (AmisysItem)cmbsales.Items[i];
                     if (WeldanoReqType.Value == ObjInvoice.SalesAccId__IM_SalesAccId)
                     {
                         cmbsales.Text = WeldanoReqType.Text;
@@ -194,8 +194,8 @@ namespace ABM_6.Forms.InvoiceP
                 i = 0;
                 for (; i < cmbTax1.Items.Count; i++)
                 {
-                    WeldanoItem WeldanoReqType = new WeldanoItem();
-                    WeldanoReqType = (WeldanoItem)cmbTax1.Items[i];
+                    AmisysItem WeldanoReqType = new AmisysItem();
+                    WeldanoReqType = (AmisysItem)cmbTax1.Items[i];
                     if (WeldanoReqType.Value == ObjInvoice.Tax1AccId__IM_Tax1AccId)
                     {
                         cmbTax1.Text = WeldanoReqType.Text;
@@ -204,8 +204,8 @@ namespace ABM_6.Forms.InvoiceP
                 i = 0;
                 for (; i < cmbTax2.Items.Count; i++)
                 {
-                    WeldanoItem WeldanoReqType = new WeldanoItem();
-                    WeldanoReqType = (WeldanoItem)cmbTax2.Items[i];
+                    AmisysItem WeldanoReqType = new AmisysItem();
+                    WeldanoReqType = (AmisysItem)cmbTax2.Items[i];
                     if (WeldanoReqType.Value == ObjInvoice.Tax2AccId__IM_Tax2AccId)
                     {
                         cmbTax2.Text = WeldanoReqType.Text;

@@ -96,13 +96,13 @@ namespace ABM_6.Forms.InvoiceP
                 alstAgent.SelId = int.Parse(ObjInvoice.AgentId__IM_AgentId.ToString());
                 alstAgent.SelText = ObjInvoice.AgentName.ToString();
                 txtpymtdays.Text = ObjInvoice.PymtDays__IM_PymtDays.ToString();
-                WeldanoItem ObjItem;
+                AmisysItem ObjItem;
                 // The sales account is matched on the item Value and every entry is checked, so
                 // the last match wins; with no match cmbsales keeps its current text.
                 for (int i = 0; i < cmbsales.Items.Count; i++)
                 {
-                    ObjItem = new WeldanoItem();
-                    ObjItem = (WeldanoItem)cmbsales.Items[i];
+                    ObjItem = new AmisysItem();
+                    ObjItem = (AmisysItem)cmbsales.Items[i];
                     if (ObjItem.Value == ObjInvoice.SalesAccId__IM_SalesAccId)
                     {
                         cmbsales.Text = ObjItem.Text;

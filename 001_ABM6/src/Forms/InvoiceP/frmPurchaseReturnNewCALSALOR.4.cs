@@ -553,7 +553,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                WeldanoItem WeldanoItm;
+                AmisysItem WeldanoItm;
                 MDI.frmList ObjItemList = new MDI.frmList();
                 ObjItemList.strKeyCode = "Transport";
                 ObjItemList.intKeyNo = 12;
@@ -561,11 +561,11 @@ namespace ABM_6.Forms.InvoiceP
                 List<ABM6_Item.Keyword> ObjKeywordList = new List<ABM6_Item.Keyword>();
                 ObjKeywordList = Program.ObjKeywordDL.FillList(12);
 
-                List<WeldanoItem> ObjWeldanoItemList = new List<WeldanoItem>();
+                List<AmisysItem> ObjWeldanoItemList = new List<AmisysItem>();
                 for (int i = 0; i < ObjKeywordList.Count; i++)
                 {
-                    // GrpNo is cast to long, which is the id type WeldanoItem takes.
-                    ObjWeldanoItemList.Add(new WeldanoItem(ObjKeywordList[i].KeyValue__Z_KeyValue, (long)(ObjKeywordList[i].GrpNo__Z_GrpNo)));
+                    // GrpNo is cast to long, which is the id type AmisysItem takes.
+                    ObjWeldanoItemList.Add(new AmisysItem(ObjKeywordList[i].KeyValue__Z_KeyValue, (long)(ObjKeywordList[i].GrpNo__Z_GrpNo)));
                 }
                 ObjItemList.Myitems = ObjWeldanoItemList;
 
@@ -596,7 +596,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                WeldanoItem WeldanoItm;
+                AmisysItem WeldanoItm;
                 MDI.frmList ObjItemList = new MDI.frmList();
                 ObjItemList.strKeyCode = "DeliveryAt";
                 ObjItemList.intKeyNo = 11;
@@ -604,10 +604,10 @@ namespace ABM_6.Forms.InvoiceP
                 List<ABM6_Item.Keyword> ObjKeywordList = new List<ABM6_Item.Keyword>();
                 ObjKeywordList = Program.ObjKeywordDL.FillList(11);
 
-                List<WeldanoItem> ObjWeldanoItemList = new List<WeldanoItem>();
+                List<AmisysItem> ObjWeldanoItemList = new List<AmisysItem>();
                 for (int i = 0; i < ObjKeywordList.Count; i++)
                 {
-                    ObjWeldanoItemList.Add(new WeldanoItem(ObjKeywordList[i].KeyValue__Z_KeyValue, (long)(ObjKeywordList[i].GrpNo__Z_GrpNo)));
+                    ObjWeldanoItemList.Add(new AmisysItem(ObjKeywordList[i].KeyValue__Z_KeyValue, (long)(ObjKeywordList[i].GrpNo__Z_GrpNo)));
                 }
                 ObjItemList.Myitems = ObjWeldanoItemList;
 
@@ -726,7 +726,7 @@ namespace ABM_6.Forms.InvoiceP
             try
             {
                 string strOldText = txtTransport.Text.ToString();
-                WeldanoItem WeldanoItm;
+                AmisysItem WeldanoItm;
                 MDI.frmList ObjItemList = new MDI.frmList();
                 ObjItemList.strKeyCode = "Transport";
                 ObjItemList.intKeyNo = 12;
@@ -741,10 +741,10 @@ namespace ABM_6.Forms.InvoiceP
                 List<ABM6_Item.Keyword> ObjKeywordList = new List<ABM6_Item.Keyword>();
                 ObjKeywordList = Program.ObjKeywordDL.FillList(12);
 
-                List<WeldanoItem> ObjWeldanoItemList = new List<WeldanoItem>();
+                List<AmisysItem> ObjWeldanoItemList = new List<AmisysItem>();
                 for (int i = 0; i < ObjKeywordList.Count; i++)
                 {
-                    ObjWeldanoItemList.Add(new WeldanoItem(ObjKeywordList[i].KeyValue__Z_KeyValue, (long)(ObjKeywordList[i].GrpNo__Z_GrpNo)));
+                    ObjWeldanoItemList.Add(new AmisysItem(ObjKeywordList[i].KeyValue__Z_KeyValue, (long)(ObjKeywordList[i].GrpNo__Z_GrpNo)));
                 }
                 ObjItemList.Myitems = ObjWeldanoItemList;
 

@@ -115,9 +115,9 @@ namespace ABM_6.Forms.InvoiceP
                     this.ObjInvoice.CashCredit__IM_CashCredit = "Credit";
                 }
 
-                // This needs a selected WeldanoItem in cmbsales. fill_comboSales is what puts one
+                // This needs a selected AmisysItem in cmbsales. fill_comboSales is what puts one
                 // there.
-                this.ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((WeldanoItem)this.cmbsales.SelectedItem).Value.ToString());
+                this.ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((AmisysItem)this.cmbsales.SelectedItem).Value.ToString());
                 this.ObjInvoice.BaleNo__IM_BaleNo = this.txtBaleNo.Text.ToString(); this.MasterLogString = this.MasterLogString + txtBaleNo.Text.ToString() + " ,";
                 this.ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId; this.MasterLogString = this.MasterLogString + alstAgent.SelId.ToString() + " ,";
                 this.ObjInvoice.TransportName__IM_Transport = this.txtTransport.Text.ToString(); this.MasterLogString = this.MasterLogString + this.txtTransport.Text.ToString() + " ,";
@@ -582,7 +582,7 @@ namespace ABM_6.Forms.InvoiceP
                         {
                             if (AccountLst[i].Id__AM_AccId.ToString() == Str)
                             {
-                                cmbsales.Items.Add(new WeldanoItem(AccountLst[i].Name__AM_AccName.ToString(), AccountLst[i].Id__AM_AccId));
+                                cmbsales.Items.Add(new AmisysItem(AccountLst[i].Name__AM_AccName.ToString(), AccountLst[i].Id__AM_AccId));
                             }
                         }
                     }
@@ -621,13 +621,13 @@ namespace ABM_6.Forms.InvoiceP
                 List<ItemGroup> ObjItemGroup = new List<ItemGroup>();
                 ObjItemGroup = Program.ObjItemDL.ComboItemGroup();
                 cmbGroup.Items.Clear();
-                cmbGroup.Items.Add(new WeldanoItem("---All---", 0));
+                cmbGroup.Items.Add(new AmisysItem("---All---", 0));
 
                 if (ObjItemGroup.Count > 0)
                 {
                     for (int i = 0; i < ObjItemGroup.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(ObjItemGroup[i].Name__IM_ItemName.ToString(),
+                        cmbGroup.Items.Add(new AmisysItem(ObjItemGroup[i].Name__IM_ItemName.ToString(),
                             ObjItemGroup[i].Id__IM_ItemId));
                         if (ObjItemGroup[i].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {

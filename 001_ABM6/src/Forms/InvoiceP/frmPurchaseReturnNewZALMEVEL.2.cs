@@ -276,8 +276,8 @@ namespace ABM_6.Forms.InvoiceP
                 dataGridView1.Rows.Insert(intRow, 1);
                 dataGridView1[0, intRow].Value = intRow;
 
-                Weldano.WeldanoItem agId;
-                agId = (Weldano.WeldanoItem)cmbGroup.SelectedItem;
+                Weldano.AmisysItem agId;
+                agId = (Weldano.AmisysItem)cmbGroup.SelectedItem;
                 dataGridView1[2, intRow].Value = agId.Value.ToString();
                 dataGridView1[3, intRow].Value = agId.Text.ToString();
                 dataGridView1[4, intRow].Value = alstItem.SelId.ToString();
@@ -552,11 +552,11 @@ namespace ABM_6.Forms.InvoiceP
                         {
                             dataGridView1.Rows.Add();
                             dataGridView1[0, intRow].Value = intRow + 1;
-                            Weldano.WeldanoItem agId;
+                            Weldano.AmisysItem agId;
                             // Needs a group selected in cmbGroup. With nothing selected an
                             // exception follows and is reported by the catch, after the empty row
                             // was already added.
-                            agId = (Weldano.WeldanoItem)cmbGroup.SelectedItem;
+                            agId = (Weldano.AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, intRow].Value = agId.Value.ToString();
                             dataGridView1[2, intRow].Value = agId.Text.ToString();
                             dataGridView1[3, intRow].Value = alstItem.SelId.ToString();
@@ -590,8 +590,8 @@ namespace ABM_6.Forms.InvoiceP
                         else
                         {
                             dataGridView1[0, intRow].Value = intRow + 1;
-                            Weldano.WeldanoItem agId;
-                            agId = (Weldano.WeldanoItem)cmbGroup.SelectedItem;
+                            Weldano.AmisysItem agId;
+                            agId = (Weldano.AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, intRow].Value = agId.Value.ToString();
                             dataGridView1[2, intRow].Value = agId.Text.ToString();
                             dataGridView1[3, intRow].Value = alstItem.SelId.ToString();
@@ -641,8 +641,8 @@ namespace ABM_6.Forms.InvoiceP
                         {
                             dataGridView1.Rows.Add();
                             dataGridView1[0, intRow].Value = intRow + 1;
-                            Weldano.WeldanoItem agId;
-                            agId = (Weldano.WeldanoItem)cmbGroup.SelectedItem;
+                            Weldano.AmisysItem agId;
+                            agId = (Weldano.AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, intRow].Value = agId.Value.ToString();
                             dataGridView1[2, intRow].Value = agId.Text.ToString();
                             dataGridView1[3, intRow].Value = alstItem.SelId.ToString();
@@ -673,8 +673,8 @@ namespace ABM_6.Forms.InvoiceP
                         else
                         {
                             dataGridView1[0, intRow].Value = intRow + 1;
-                            Weldano.WeldanoItem agId;
-                            agId = (Weldano.WeldanoItem)cmbGroup.SelectedItem;
+                            Weldano.AmisysItem agId;
+                            agId = (Weldano.AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, intRow].Value = agId.Value.ToString();
                             dataGridView1[2, intRow].Value = agId.Text.ToString();
                             dataGridView1[3, intRow].Value = alstItem.SelId;

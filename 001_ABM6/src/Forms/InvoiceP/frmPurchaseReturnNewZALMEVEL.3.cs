@@ -51,8 +51,8 @@ namespace ABM_6.Forms.InvoiceP
                 // so the last match wins. With no match the combo keeps its current text.
                 for (int i = 0; i < cmbtaxtype.Items.Count; i++)
                 {
-                    WeldanoItem oItem = new WeldanoItem();
-                    oItem = (WeldanoItem)cmbtaxtype.Items[i];
+                    AmisysItem oItem = new AmisysItem();
+                    oItem = (AmisysItem)cmbtaxtype.Items[i];
                     if (oItem.Value == ObjInvoice.TaxTypeId__IM_TaxTypeId)
                     {
                         cmbtaxtype.Text = oItem.Text;
@@ -60,8 +60,8 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 for (int i = 0; i < cmbInvType.Items.Count; i++)
                 {
-                    WeldanoItem oItem = new WeldanoItem();
-                    oItem = (WeldanoItem)cmbInvType.Items[i];
+                    AmisysItem oItem = new AmisysItem();
+                    oItem = (AmisysItem)cmbInvType.Items[i];
                     if (oItem.Value == ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId)
                     {
                         cmbInvType.Text = oItem.Text;
@@ -69,8 +69,8 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 for (int i = 0; i < cmbsales.Items.Count; i++)
                 {
-                    WeldanoItem oItem = new WeldanoItem();
-                    oItem = (WeldanoItem)cmbsales.Items[i];
+                    AmisysItem oItem = new AmisysItem();
+                    oItem = (AmisysItem)cmbsales.Items[i];
                     if (oItem.Value == ObjInvoice.SalesAccId__IM_SalesAccId)
                     {
                         cmbsales.Text = oItem.Text;
@@ -78,8 +78,8 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 for (int i = 0; i < cmbTax1.Items.Count; i++)
                 {
-                    WeldanoItem oItem = new WeldanoItem();
-                    oItem = (WeldanoItem)cmbTax1.Items[i];
+                    AmisysItem oItem = new AmisysItem();
+                    oItem = (AmisysItem)cmbTax1.Items[i];
                     if (oItem.Value == ObjInvoice.Tax1AccId__IM_Tax1AccId)
                     {
                         cmbTax1.Text = oItem.Text;
@@ -87,8 +87,8 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 for (int i = 0; i < cmbTax2.Items.Count; i++)
                 {
-                    WeldanoItem oItem = new WeldanoItem();
-                    oItem = (WeldanoItem)cmbTax2.Items[i];
+                    AmisysItem oItem = new AmisysItem();
+                    oItem = (AmisysItem)cmbTax2.Items[i];
                     if (oItem.Value == ObjInvoice.Tax2AccId__IM_Tax2AccId)
                     {
                         cmbTax2.Text = oItem.Text;

@@ -118,13 +118,13 @@ namespace ABM_6.Forms.InvoiceP
                     ObjInvoice.CashCredit__IM_CashCredit = "Credit";
                 }
 
-                // Each of these combos must have a selected WeldanoItem whose value parses as an
+                // Each of these combos must have a selected AmisysItem whose value parses as an
                 // int. Otherwise this line throws and the rest of the object is left unset.
-                ObjInvoice.TaxTypeId__IM_TaxTypeId = int.Parse(((WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
-                ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = int.Parse(((WeldanoItem)cmbInvType.SelectedItem).Value.ToString());
-                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());
-                ObjInvoice.Tax1AccId__IM_Tax1AccId = int.Parse(((WeldanoItem)cmbTax1.SelectedItem).Value.ToString());
-                ObjInvoice.Tax2AccId__IM_Tax2AccId = int.Parse(((WeldanoItem)cmbTax2.SelectedItem).Value.ToString());
+                ObjInvoice.TaxTypeId__IM_TaxTypeId = int.Parse(((AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
+                ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = int.Parse(((AmisysItem)cmbInvType.SelectedItem).Value.ToString());
+                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
+                ObjInvoice.Tax1AccId__IM_Tax1AccId = int.Parse(((AmisysItem)cmbTax1.SelectedItem).Value.ToString());
+                ObjInvoice.Tax2AccId__IM_Tax2AccId = int.Parse(((AmisysItem)cmbTax2.SelectedItem).Value.ToString());
                 ObjInvoice.BaleNo__IM_BaleNo = txtBaleNo.Text.ToString();
                 MasterLogString = MasterLogString + txtBaleNo.Text.ToString() + " ,";
 
@@ -581,13 +581,13 @@ namespace ABM_6.Forms.InvoiceP
                 ItGrp = Program.ObjItemDL.ComboItemGroup();
                 cmbGroup.Items.Clear();
                 // "---All---" takes index 0 with id 0, so group i sits at Items[i + 1].
-                cmbGroup.Items.Add(new WeldanoItem("---All---", 0L));
+                cmbGroup.Items.Add(new AmisysItem("---All---", 0L));
                 if (ItGrp.Count > 0)
                 {
                     for (int i = 0; i < ItGrp.Count; i++)
                     {
 
-                        cmbGroup.Items.Add(new WeldanoItem(((ABM6_Item.baseItem)ItGrp[i]).Name__IM_ItemName.ToString(), ((ABM6_Item.baseItem)ItGrp[i]).Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(((ABM6_Item.baseItem)ItGrp[i]).Name__IM_ItemName.ToString(), ((ABM6_Item.baseItem)ItGrp[i]).Id__IM_ItemId));
                         if (((ABM6_Item.baseItem)ItGrp[i]).Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
                             cmbGroup.Text = cmbGroup.Items[i + 1].ToString();

@@ -280,7 +280,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     for (int i = 0; i < list.Count; i++)
                     {
-                        cmbtaxtype.Items.Add(new Weldano.WeldanoItem(list[i].TaxType__z_taxtype.ToString(), list[i].Id__Z_Id));
+                        cmbtaxtype.Items.Add(new Weldano.AmisysItem(list[i].TaxType__z_taxtype.ToString(), list[i].Id__Z_Id));
                     }
                     if (cmbtaxtype.Items.Count > 0)
                     {
@@ -304,7 +304,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                int TaxTypeId = int.Parse(((Weldano.WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
+                int TaxTypeId = int.Parse(((Weldano.AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
                 ABM6_Account.Defination.InvoiceType _InvoiceType = new ABM6_Account.Defination.InvoiceType(Program.MyCmp2);
                 List<ABM6_Account.Defination.InvoiceType> list2 = new List<ABM6_Account.Defination.InvoiceType>();
                 cmbInvType.Items.Clear();
@@ -318,7 +318,7 @@ namespace ABM_6.Forms.InvoiceP
 
                     for (int i = 0; i < list2.Count; i++)
                     {
-                        cmbInvType.Items.Add(new Weldano.WeldanoItem(list2[i].InvType__Z_InvType.ToString(), list2[i].Id__Z_Id));
+                        cmbInvType.Items.Add(new Weldano.AmisysItem(list2[i].InvType__Z_InvType.ToString(), list2[i].Id__Z_Id));
                     }
                     if (cmbInvType.Items.Count > 0)
                     {
@@ -435,8 +435,8 @@ namespace ABM_6.Forms.InvoiceP
                     // Fill  cmbtaxtype--------------------
                     for (int i = 0; i < cmbtaxtype.Items.Count; i++)
                     {
-                        WeldanoItem _WeldanoItem = new WeldanoItem();
-                        _WeldanoItem = (WeldanoItem)cmbtaxtype.Items[i];
+                        AmisysItem _WeldanoItem = new AmisysItem();
+                        _WeldanoItem = (AmisysItem)cmbtaxtype.Items[i];
                         if (_WeldanoItem.Value == _Account.AccDetails.TaxTypeId__AD_TaxTypeId)
                         {
                             cmbtaxtype.Text = _WeldanoItem.Text;
@@ -446,8 +446,8 @@ namespace ABM_6.Forms.InvoiceP
                     // Fill  cmbInvType----------------------
                     for (int i = 0; i < cmbInvType.Items.Count; i++)
                     {
-                        WeldanoItem _WeldanoItem = new WeldanoItem();
-                        _WeldanoItem = (WeldanoItem)cmbInvType.Items[i];
+                        AmisysItem _WeldanoItem = new AmisysItem();
+                        _WeldanoItem = (AmisysItem)cmbInvType.Items[i];
                         if (_WeldanoItem.Value == _Account.AccDetails.InvTypeId__AD_InvTypeId)
                         {
                             cmbInvType.Text = _WeldanoItem.Text;
@@ -517,10 +517,10 @@ namespace ABM_6.Forms.InvoiceP
             {
                 List<Keyword> list = new List<Keyword>();
                 list = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> alst = new List<WeldanoItem>();
+                List<AmisysItem> alst = new List<AmisysItem>();
                 for (int i = 0; i < list.Count; i++)
                 {
-                    alst.Add(new WeldanoItem(list[i].KeyValue__Z_KeyValue, list[i].Id__Z_Id));
+                    alst.Add(new AmisysItem(list[i].KeyValue__Z_KeyValue, list[i].Id__Z_Id));
                 }
                 alstDelivery.Items = alst;
             }
@@ -564,7 +564,7 @@ namespace ABM_6.Forms.InvoiceP
                         }
                         // Each item also carries the account's tax type id and tax percent, so
                         // they are available with the selected account.
-                        cmbSales.Items.Add(new Weldano.WeldanoItem(MyAccList[i].Name__AM_AccName.ToString(), MyAccList[i].Id__AM_AccId, "0", MyAccList[i].AccDetails.TaxTypeId__AD_TaxTypeId, "0", MyAccList[i].AccDetails.TaxPer__AD_TaxPer));
+                        cmbSales.Items.Add(new Weldano.AmisysItem(MyAccList[i].Name__AM_AccName.ToString(), MyAccList[i].Id__AM_AccId, "0", MyAccList[i].AccDetails.TaxTypeId__AD_TaxTypeId, "0", MyAccList[i].AccDetails.TaxPer__AD_TaxPer));
 
                     }
 
@@ -605,7 +605,7 @@ namespace ABM_6.Forms.InvoiceP
                 // is shown, and MyIndex stays 0.
                 if (cmbtaxtype.Text == "TaxFree")
                 {
-                    cmbTax1.Items.Add(new Weldano.WeldanoItem("---", 0));
+                    cmbTax1.Items.Add(new Weldano.AmisysItem("---", 0));
                 }
                 else
                 {
@@ -618,7 +618,7 @@ namespace ABM_6.Forms.InvoiceP
                             {
                                 MyIndex = i;
                             }
-                            cmbTax1.Items.Add(new Weldano.WeldanoItem(MyTax1List[i].Name__AM_AccName.ToString(), MyTax1List[i].Id__AM_AccId, "0", MyTax1List[i].AccDetails.TaxPer__AD_TaxPer));
+                            cmbTax1.Items.Add(new Weldano.AmisysItem(MyTax1List[i].Name__AM_AccName.ToString(), MyTax1List[i].Id__AM_AccId, "0", MyTax1List[i].AccDetails.TaxPer__AD_TaxPer));
 
                         }
                     }
@@ -667,14 +667,14 @@ namespace ABM_6.Forms.InvoiceP
                             {
                                 MyIndex = i;
                             }
-                            cmbTax2.Items.Add(new Weldano.WeldanoItem(MyTax2List[i].Name__AM_AccName.ToString(), MyTax2List[i].Id__AM_AccId, "", MyTax2List[i].AccDetails.TaxPer__AD_TaxPer));
+                            cmbTax2.Items.Add(new Weldano.AmisysItem(MyTax2List[i].Name__AM_AccName.ToString(), MyTax2List[i].Id__AM_AccId, "", MyTax2List[i].AccDetails.TaxPer__AD_TaxPer));
 
                         }
                     }
                 }
                 else
                 {
-                    cmbTax2.Items.Add(new Weldano.WeldanoItem("---", 0));
+                    cmbTax2.Items.Add(new Weldano.AmisysItem("---", 0));
                 }
                 if (cmbTax2.Items.Count > 0)
                 {
@@ -720,10 +720,10 @@ namespace ABM_6.Forms.InvoiceP
             {
                 List<Keyword> list = new List<Keyword>();
                 list = Program.ObjKeywordDL.FillList(1);
-                List<WeldanoItem> alst = new List<WeldanoItem>();
+                List<AmisysItem> alst = new List<AmisysItem>();
                 for (int i = 0; i < list.Count; i++)
                 {
-                    alst.Add(new WeldanoItem(list[i].KeyValue__Z_KeyValue, list[i].Id__Z_Id));
+                    alst.Add(new AmisysItem(list[i].KeyValue__Z_KeyValue, list[i].Id__Z_Id));
                 }
                 alstTrasport.Items = alst;
             }
@@ -753,7 +753,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     for (int i = 0; i < ObjItemList.Count; i++)
                     {
-                        cmbbatch.Items.Add(new Weldano.WeldanoItem(ObjItemList[i].Name__IM_ItemName.ToString(), ObjItemList[i].Id__IM_ItemId));
+                        cmbbatch.Items.Add(new Weldano.AmisysItem(ObjItemList[i].Name__IM_ItemName.ToString(), ObjItemList[i].Id__IM_ItemId));
                     }
                     cmbbatch.Text = cmbbatch.Items[0].ToString();
                 }
@@ -784,7 +784,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     for (int i = 0; i < ObjItemGrpList.Count; i++)
                     {
-                        cmbGroup.Items.Add(new Weldano.WeldanoItem(ObjItemGrpList[i].Name__IM_ItemName.ToString(), ObjItemGrpList[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new Weldano.AmisysItem(ObjItemGrpList[i].Name__IM_ItemName.ToString(), ObjItemGrpList[i].Id__IM_ItemId));
                     }
                     cmbGroup.Text = cmbGroup.Items[0].ToString();
                 }

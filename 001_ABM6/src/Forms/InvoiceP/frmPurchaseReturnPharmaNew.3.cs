@@ -91,18 +91,18 @@ namespace ABM_6.Forms.InvoiceP
                 // Column 0 gets the row index, so the first item row added shows 2, not 1.
                 dataGridView1[0, roeidx].Value = roeidx;
                 dataGridView1[1, roeidx].Value = alstCustomer.SelId;
-                Weldano.WeldanoItem objItemGroup = ((Weldano.WeldanoItem)(cmbGroup.SelectedItem));
+                Weldano.AmisysItem objItemGroup = ((Weldano.AmisysItem)(cmbGroup.SelectedItem));
 
                 dataGridView1[2, roeidx].Value = objItemGroup.Value.ToString();
                 dataGridView1[3, roeidx].Value = objItemGroup.Text.ToString();
-                Weldano.WeldanoItem oItem = alstItem.SelectedItem;
+                Weldano.AmisysItem oItem = alstItem.SelectedItem;
 
                 dataGridView1[4, roeidx].Value = oItem.Value.ToString();
                 dataGridView1[5, roeidx].Value = oItem.Text.ToString();
                 dataGridView1[7, roeidx].Value = cmbbatch.Text;
                 // The batch id comes from the selected combo entry and the batch text from the
                 // combo text. Both must refer to the same selection.
-                dataGridView1[6, roeidx].Value = (((Weldano.WeldanoItem)(cmbbatch.SelectedItem))).Value.ToString();
+                dataGridView1[6, roeidx].Value = (((Weldano.AmisysItem)(cmbbatch.SelectedItem))).Value.ToString();
                 dataGridView1[8, roeidx].Value = txtPacking.Text;
                 // The expiry is stored as text made of the full month name and a two-digit year,
                 // not as a DateTime.
@@ -200,10 +200,10 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 dataGridView1.Rows.Insert(roeidx, 1);
                 dataGridView1[0, roeidx].Value = roeidx;
-                Weldano.WeldanoItem objItemGroup = ((Weldano.WeldanoItem)(cmbGroup.SelectedItem));
+                Weldano.AmisysItem objItemGroup = ((Weldano.AmisysItem)(cmbGroup.SelectedItem));
                 dataGridView1[2, roeidx].Value = objItemGroup.Value.ToString();
                 dataGridView1[3, roeidx].Value = objItemGroup.Text.ToString();
-                Weldano.WeldanoItem oItem = alstItem.SelectedItem;
+                Weldano.AmisysItem oItem = alstItem.SelectedItem;
                 dataGridView1[4, roeidx].Value = oItem.Value.ToString();
                 dataGridView1[5, roeidx].Value = oItem.Text.ToString();
                 dataGridView1[10, roeidx].Value = "I";
@@ -275,7 +275,7 @@ namespace ABM_6.Forms.InvoiceP
                 // SetAddItemNew gives.
                 dataGridView1[0, roeidx].Value = roeidx;
                 dataGridView1[1, roeidx].Value = alstCustomer.SelId;
-                Weldano.WeldanoItem objItemGroup = ((Weldano.WeldanoItem)(cmbGroup.SelectedItem));
+                Weldano.AmisysItem objItemGroup = ((Weldano.AmisysItem)(cmbGroup.SelectedItem));
 
                 dataGridView1[2, roeidx].Value = objItemGroup.Value.ToString();
                 dataGridView1[3, roeidx].Value = objItemGroup.Text.ToString();
@@ -284,7 +284,7 @@ namespace ABM_6.Forms.InvoiceP
                 dataGridView1[4, roeidx].Value = alstItem.SelId.ToString();
                 dataGridView1[5, roeidx].Value = alstItem.SelText.ToString();
                 dataGridView1[7, roeidx].Value = cmbbatch.Text;
-                dataGridView1[6, roeidx].Value = (((Weldano.WeldanoItem)(cmbbatch.SelectedItem))).Value.ToString();
+                dataGridView1[6, roeidx].Value = (((Weldano.AmisysItem)(cmbbatch.SelectedItem))).Value.ToString();
                 dataGridView1[8, roeidx].Value = txtPacking.Text;
                 dataGridView1[9, roeidx].Value = dtpExpdate.Value.ToString("MMMM-yy");
                 dataGridView1[11, roeidx].Value = txtmrp.Text.ToString();
@@ -449,7 +449,7 @@ namespace ABM_6.Forms.InvoiceP
                     // In edit mode txtid must hold an integer. If it is empty or not a number,
                     // Convert.ToInt64 throws and the row is not saved.
                     ItemId = Convert.ToInt64(txtid.Text);
-                    Weldano.WeldanoItem itm = alstItem.SelectedItem;
+                    Weldano.AmisysItem itm = alstItem.SelectedItem;
                     String itemn = itm.Text;
                     Int64 ItemCode = itm.Value;
                     AddItem(ItemId);
@@ -523,7 +523,7 @@ namespace ABM_6.Forms.InvoiceP
                     if (Flag == "N")
                     {
                         roeidx = dataGridView1.Rows.Count;
-                        Weldano.WeldanoItem oSku = alstItem.SelectedItem;
+                        Weldano.AmisysItem oSku = alstItem.SelectedItem;
                         // Column 3 is parsed with int.Parse for every row. An empty or non-numeric
                         // cell throws, and the row is not added.
                         for (intI = 0; intI < roeidx; intI++)
@@ -553,7 +553,7 @@ namespace ABM_6.Forms.InvoiceP
                             dataGridView1.Rows.Add();
                             // The serial number is 1-based, so the row at index 0 shows 1.
                             dataGridView1[0, intI].Value = intI + int.Parse("1");
-                            Weldano.WeldanoItem objItemGroup = ((Weldano.WeldanoItem)(cmbGroup.SelectedItem));
+                            Weldano.AmisysItem objItemGroup = ((Weldano.AmisysItem)(cmbGroup.SelectedItem));
 
                             dataGridView1[1, intI].Value = objItemGroup.Value.ToString();
                             dataGridView1[2, intI].Value = objItemGroup.Text.ToString();
@@ -590,11 +590,11 @@ namespace ABM_6.Forms.InvoiceP
                         else
                         {
                             dataGridView1[0, intI].Value = intI + int.Parse("1");
-                            Weldano.WeldanoItem objItemGroup = ((Weldano.WeldanoItem)(cmbGroup.SelectedItem));
+                            Weldano.AmisysItem objItemGroup = ((Weldano.AmisysItem)(cmbGroup.SelectedItem));
 
                             dataGridView1[1, intI].Value = objItemGroup.Value.ToString();
                             dataGridView1[2, intI].Value = objItemGroup.Text.ToString();
-                            Weldano.WeldanoItem oItem = alstItem.SelectedItem;
+                            Weldano.AmisysItem oItem = alstItem.SelectedItem;
 
                             dataGridView1[3, intI].Value = oItem.Value.ToString();
                             dataGridView1[4, intI].Value = oItem.Text.ToString();
@@ -618,7 +618,7 @@ namespace ABM_6.Forms.InvoiceP
                     if (Flag == "N")
                     {
                         roeidx = dataGridView1.Rows.Count;
-                        Weldano.WeldanoItem oSku = alstItem.SelectedItem;
+                        Weldano.AmisysItem oSku = alstItem.SelectedItem;
                         for (intI = 0; intI < roeidx; intI++)
                         {
                             iItemId = int.Parse(dataGridView1[3, intI].Value.ToString());
@@ -643,7 +643,7 @@ namespace ABM_6.Forms.InvoiceP
                         {
                             dataGridView1.Rows.Add();
                             dataGridView1[0, intI].Value = intI + int.Parse("1");
-                            Weldano.WeldanoItem objItemGroup = ((Weldano.WeldanoItem)(cmbGroup.SelectedItem));
+                            Weldano.AmisysItem objItemGroup = ((Weldano.AmisysItem)(cmbGroup.SelectedItem));
 
                             dataGridView1[1, intI].Value = objItemGroup.Value.ToString();
                             dataGridView1[2, intI].Value = objItemGroup.Text.ToString();
@@ -679,7 +679,7 @@ namespace ABM_6.Forms.InvoiceP
                         else
                         {
                             dataGridView1[0, intI].Value = intI + int.Parse("1");
-                            Weldano.WeldanoItem objItemGroup = ((Weldano.WeldanoItem)(cmbGroup.SelectedItem));
+                            Weldano.AmisysItem objItemGroup = ((Weldano.AmisysItem)(cmbGroup.SelectedItem));
 
                             dataGridView1[1, intI].Value = objItemGroup.Value.ToString();
                             dataGridView1[2, intI].Value = objItemGroup.Text.ToString();

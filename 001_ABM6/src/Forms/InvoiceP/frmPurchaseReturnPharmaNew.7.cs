@@ -239,13 +239,13 @@ namespace ABM_6.Forms.InvoiceP
                 Item clsModelMaster = new Item();
                 // Assumes a group is selected. With no group, the cast result is null and reading
                 // Value throws into the catch.
-                WeldanoItem myWeldanoItem = (WeldanoItem)cmbGroup.SelectedItem;
+                AmisysItem myWeldanoItem = (AmisysItem)cmbGroup.SelectedItem;
                 clsModelMaster.GroupNo__IM_GrpNo = Convert.ToInt32(myWeldanoItem.Value);
 
                 List<Item> Itemlst = new List<Item>();
                 Itemlst = Program.ObjItemDL.comboItem((long)clsModelMaster.GroupNo__IM_GrpNo, "I");
 
-                List<WeldanoItem> myitems = new List<WeldanoItem>();
+                List<AmisysItem> myitems = new List<AmisysItem>();
                 // With an empty group, the item list keeps its earlier entries, and focus goes
                 // back to the group so another can be picked.
                 if (Itemlst.Count == 0)
@@ -256,7 +256,7 @@ namespace ABM_6.Forms.InvoiceP
                 }
 
                 for (int i = 0; i < Itemlst.Count; i++)
-                    myitems.Add(new WeldanoItem(Itemlst[i].Name__IM_ItemName, (long)Convert.ToInt32(Itemlst[i].Id__IM_ItemId)));
+                    myitems.Add(new AmisysItem(Itemlst[i].Name__IM_ItemName, (long)Convert.ToInt32(Itemlst[i].Id__IM_ItemId)));
 
                 alstItem.Items = myitems;
             }
@@ -352,7 +352,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 frmList FrmList = new frmList();
                 FrmList.strKeyCode = "Design No";
                 FrmList.intKeyNo = 15;
@@ -365,9 +365,9 @@ namespace ABM_6.Forms.InvoiceP
                 List<Keyword> ListKeyField = new List<Keyword>();
                 ListKeyField = Program.ObjKeywordDL.FillList(15);
 
-                List<WeldanoItem> myWeldanoItems = new List<WeldanoItem>();
+                List<AmisysItem> myWeldanoItems = new List<AmisysItem>();
                 for (int i = 0; i < ListKeyField.Count; i++)
-                    myWeldanoItems.Add(new WeldanoItem(ListKeyField[i].KeyValue__Z_KeyValue, (long)ListKeyField[i].GrpNo__Z_GrpNo));
+                    myWeldanoItems.Add(new AmisysItem(ListKeyField[i].KeyValue__Z_KeyValue, (long)ListKeyField[i].GrpNo__Z_GrpNo));
 
                 FrmList.Myitems = myWeldanoItems;
                 FrmList.X_Axis = txtTranRemarks.Location.X + 20;
@@ -607,7 +607,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 frmList FrmList = new frmList();
                 FrmList.strKeyCode = "DeliveryAt";
                 FrmList.intKeyNo = 11;
@@ -622,9 +622,9 @@ namespace ABM_6.Forms.InvoiceP
                 List<Keyword> ListKeyField = new List<Keyword>();
                 ListKeyField = Program.ObjKeywordDL.FillList(11);
 
-                List<WeldanoItem> myWeldanoItems = new List<WeldanoItem>();
+                List<AmisysItem> myWeldanoItems = new List<AmisysItem>();
                 for (int i = 0; i < ListKeyField.Count; i++)
-                    myWeldanoItems.Add(new WeldanoItem(ListKeyField[i].KeyValue__Z_KeyValue, (long)ListKeyField[i].GrpNo__Z_GrpNo));
+                    myWeldanoItems.Add(new AmisysItem(ListKeyField[i].KeyValue__Z_KeyValue, (long)ListKeyField[i].GrpNo__Z_GrpNo));
 
                 FrmList.Myitems = myWeldanoItems;
                 FrmList.X_Axis = gbContainer.Location.X + 640;

@@ -162,8 +162,8 @@ namespace ABM_6.Forms.InvoiceP
                 MasterLogString = MasterLogString + "Customer Id :" + alstCustomer.SelId.ToString() + " ,";
                 MasterLogString = MasterLogString + "Customer Name :" + alstCustomer.SelText.ToString() + " ,";
                 ObjInvoice.Suffix__IM_Suffix = txtSuffix.Text.ToString();
-                ObjInvoice.TaxTypeId__IM_TaxTypeId = int.Parse(((Weldano.WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
-                ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = int.Parse(((Weldano.WeldanoItem)cmbInvType.SelectedItem).Value.ToString());
+                ObjInvoice.TaxTypeId__IM_TaxTypeId = int.Parse(((Weldano.AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
+                ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = int.Parse(((Weldano.AmisysItem)cmbInvType.SelectedItem).Value.ToString());
                 ObjInvoice.CustRefNo__IM_CustRefNo = txtPurchaseNo.Text.ToString();
                 ObjInvoice.Prefix__IM_Prefix = txtPrefix.Text;
                 ObjInvoice.InvNo__IM_InvNo = int.Parse(txtInvNo.Text);
@@ -206,9 +206,9 @@ namespace ABM_6.Forms.InvoiceP
                     ObjInvoice.CashCredit__IM_CashCredit = "Cash";
                 else
                     ObjInvoice.CashCredit__IM_CashCredit = "Credit";
-                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((Weldano.WeldanoItem)cmbSales.SelectedItem).Value.ToString());
-                ObjInvoice.Tax1AccId__IM_Tax1AccId = int.Parse(((Weldano.WeldanoItem)cmbTax1.SelectedItem).Value.ToString());
-                ObjInvoice.Tax2AccId__IM_Tax2AccId = int.Parse(((Weldano.WeldanoItem)cmbTax2.SelectedItem).Value.ToString());
+                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((Weldano.AmisysItem)cmbSales.SelectedItem).Value.ToString());
+                ObjInvoice.Tax1AccId__IM_Tax1AccId = int.Parse(((Weldano.AmisysItem)cmbTax1.SelectedItem).Value.ToString());
+                ObjInvoice.Tax2AccId__IM_Tax2AccId = int.Parse(((Weldano.AmisysItem)cmbTax2.SelectedItem).Value.ToString());
                 
                 Program.oGlobal.objLog.WriteLog(MasterLogString);
                 SetChargesAndTotal();

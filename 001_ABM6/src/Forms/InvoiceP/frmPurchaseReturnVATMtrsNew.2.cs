@@ -77,7 +77,7 @@ namespace ABM_6.Forms.InvoiceP
                         // 0 is i + 1.
                         dataGridView1.Rows.Add();
                         dataGridView1[0, i].Value = i + 1;
-                        WeldanoItem oItem = (WeldanoItem)cmbGroup.SelectedItem;
+                        AmisysItem oItem = (AmisysItem)cmbGroup.SelectedItem;
                         dataGridView1[1, i].Value = oItem.Value.ToString();
                         dataGridView1[2, i].Value = oItem.Text.ToString();
                         dataGridView1[3, i].Value = alstItem.SelId.ToString();
@@ -117,7 +117,7 @@ namespace ABM_6.Forms.InvoiceP
                             return;
                         }
                         dataGridView1[0, i].Value = i + 1;
-                        WeldanoItem oItem = (WeldanoItem)cmbGroup.SelectedItem;
+                        AmisysItem oItem = (AmisysItem)cmbGroup.SelectedItem;
                         dataGridView1[1, i].Value = oItem.Value.ToString();
                         dataGridView1[2, i].Value = oItem.Text.ToString();
                         dataGridView1[3, i].Value = alstItem.SelId.ToString();
@@ -168,7 +168,7 @@ namespace ABM_6.Forms.InvoiceP
                         }
                         dataGridView1.Rows.Add();
                         dataGridView1[0, i].Value = i + 1;
-                        WeldanoItem oItem = (WeldanoItem)cmbGroup.SelectedItem;
+                        AmisysItem oItem = (AmisysItem)cmbGroup.SelectedItem;
                         dataGridView1[1, i].Value = oItem.Value.ToString();
                         dataGridView1[2, i].Value = oItem.Text.ToString();
                         dataGridView1[3, i].Value = alstItem.SelId.ToString();
@@ -199,7 +199,7 @@ namespace ABM_6.Forms.InvoiceP
                             return;
                         }
                         dataGridView1[0, i].Value = i + 1;
-                        WeldanoItem oItem = (WeldanoItem)cmbGroup.SelectedItem;
+                        AmisysItem oItem = (AmisysItem)cmbGroup.SelectedItem;
                         dataGridView1[1, i].Value = oItem.Value.ToString();
                         dataGridView1[2, i].Value = oItem.Text.ToString();
                         dataGridView1[3, i].Value = alstItem.SelId;
@@ -429,14 +429,14 @@ namespace ABM_6.Forms.InvoiceP
                 alstAgent.SelText = ObjInvoice.AgentName.ToString();
 
                 txtpymtdays.Text = ObjInvoice.PymtDays__IM_PymtDays.ToString();
-                WeldanoItem cmb;
+                AmisysItem cmb;
 
                 // Each combo loop scans all entries and the last match sets the text. When nothing
                 // matches, the combo keeps its current text.
                 for (int p = 0; p < cmbtaxtype.Items.Count; p++)
                 {
-                    cmb = new WeldanoItem();
-                    cmb = (WeldanoItem)cmbtaxtype.Items[p];
+                    cmb = new AmisysItem();
+                    cmb = (AmisysItem)cmbtaxtype.Items[p];
                     if (cmb.Value == ObjInvoice.TaxTypeId__IM_TaxTypeId)
                     {
                         cmbtaxtype.Text = cmb.Text;
@@ -445,8 +445,8 @@ namespace ABM_6.Forms.InvoiceP
 
                 for (int p = 0; p < cmbInvType.Items.Count; p++)
                 {
-                    cmb = new WeldanoItem();
-                    cmb = (WeldanoItem)cmbInvType.Items[p];
+                    cmb = new AmisysItem();
+                    cmb = (AmisysItem)cmbInvType.Items[p];
                     if (cmb.Value == ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId)
                     {
                         cmbInvType.Text = cmb.Text;
@@ -455,8 +455,8 @@ namespace ABM_6.Forms.InvoiceP
 
                 for (int p = 0; p < cmbsales.Items.Count; p++)
                 {
-                    cmb = new WeldanoItem();
-                    cmb = (WeldanoItem)cmbsales.Items[p];
+                    cmb = new AmisysItem();
+                    cmb = (AmisysItem)cmbsales.Items[p];
                     if (cmb.Value == ObjInvoice.SalesAccId__IM_SalesAccId)
                     {
                         cmbsales.Text = cmb.Text;
@@ -465,8 +465,8 @@ namespace ABM_6.Forms.InvoiceP
 
                 for (int p = 0; p < cmbTax1.Items.Count; p++)
                 {
-                    cmb = new WeldanoItem();
-                    cmb = (WeldanoItem)cmbTax1.Items[p];
+                    cmb = new AmisysItem();
+                    cmb = (AmisysItem)cmbTax1.Items[p];
                     if (cmb.Value == ObjInvoice.Tax1AccId__IM_Tax1AccId)
                     {
                         cmbTax1.Text = cmb.Text;
@@ -474,8 +474,8 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 for (int p = 0; p < cmbTax2.Items.Count; p++)
                 {
-                    cmb = new WeldanoItem();
-                    cmb = (WeldanoItem)cmbTax2.Items[p];
+                    cmb = new AmisysItem();
+                    cmb = (AmisysItem)cmbTax2.Items[p];
                     if (cmb.Value == ObjInvoice.Tax2AccId__IM_Tax2AccId)
                     {
                         cmbTax2.Text = cmb.Text;

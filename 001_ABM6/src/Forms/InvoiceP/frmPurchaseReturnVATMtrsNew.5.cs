@@ -121,7 +121,7 @@ namespace ABM_6.Forms.InvoiceP
                 // The selected account sets the numbering. Its ContactPerson1 field is used as the
                 // document prefix, the next number for that prefix goes into txtInvNo, and
                 // txtInvoiceNo is built from that number.
-                int ID = int.Parse(((Weldano.WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                int ID = int.Parse(((Weldano.AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 ABM6_Account.AccountDetail oAccountDetail = new ABM6_Account.AccountDetail();
                 oAccountDetail = ObjPurchaseDL.Read(ID);
                 txtPrefix.Text = oAccountDetail.ContactPerson1;
@@ -135,8 +135,8 @@ namespace ABM_6.Forms.InvoiceP
                 string strVatType;
                 // Value2 carries the account's tax type id and Value3 its tax percentage, as added
                 // in fill_comboSales. Both filter the tax 1 accounts.
-                int NodeID = int.Parse(((Weldano.WeldanoItem)cmbsales.SelectedItem).Value2.ToString());
-                double Per = ((Weldano.WeldanoItem)cmbsales.SelectedItem).Value3;
+                int NodeID = int.Parse(((Weldano.AmisysItem)cmbsales.SelectedItem).Value2.ToString());
+                double Per = ((Weldano.AmisysItem)cmbsales.SelectedItem).Value3;
                 // Only the tax type "VAT" uses VatType "I". Every other tax type passes "-".
                 if (cmbtaxtype.Text == "VAT")
                 {
@@ -172,10 +172,10 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 List<Keyword> keyword = new List<Keyword>();
                 keyword = Program.ObjKeywordDL.FillList(11);
-                List<Weldano.WeldanoItem> myitems = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> myitems = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < keyword.Count; i++)
                 {
-                    myitems.Add(new Weldano.WeldanoItem(keyword[i].KeyValue, (long)keyword[i].GrpNo));
+                    myitems.Add(new Weldano.AmisysItem(keyword[i].KeyValue, (long)keyword[i].GrpNo));
                 }
                 myforms.Myitems = myitems;
                 myforms.X_Axis = gbWork.Location.X + 650;
@@ -185,7 +185,7 @@ namespace ABM_6.Forms.InvoiceP
                 myforms.ShowDialog();
 
                 // The chosen keyword's text becomes the delivery location after the dialog closes.
-                Weldano.WeldanoItem SalesSel = myforms.SelItem;
+                Weldano.AmisysItem SalesSel = myforms.SelItem;
                 txtDeliveryAt.Text = SalesSel.Text;
             }
             catch (Exception Ex)
@@ -449,7 +449,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     for (int i = 0; i < oTaxData.Count; i++)
                     {
-                        cmbtaxtype.Items.Add(new Weldano.WeldanoItem(oTaxData[i].TaxType.ToString(), (long)oTaxData[i].Id));
+                        cmbtaxtype.Items.Add(new Weldano.AmisysItem(oTaxData[i].TaxType.ToString(), (long)oTaxData[i].Id));
                     }
                     if (cmbtaxtype.Items.Count > 0)
                     {
@@ -472,7 +472,7 @@ namespace ABM_6.Forms.InvoiceP
             {
                 // A tax type must be selected, or the cast on SelectedItem fails and the error is
                 // shown and logged.
-                int TaxId = int.Parse(((Weldano.WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
+                int TaxId = int.Parse(((Weldano.AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
                 ABM6_Account.Defination.InvoiceType InvTy = new ABM6_Account.Defination.InvoiceType(Program.MyCmp2);
                 List<ABM6_Account.Defination.InvoiceType> oInvType = new List<ABM6_Account.Defination.InvoiceType>();
                 cmbInvType.Items.Clear();
@@ -481,7 +481,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     for (int i = 0; i < oInvType.Count; i++)
                     {
-                        cmbInvType.Items.Add(new Weldano.WeldanoItem(oInvType[i].InvType.ToString(), (long)oInvType[i].Id));
+                        cmbInvType.Items.Add(new Weldano.AmisysItem(oInvType[i].InvType.ToString(), (long)oInvType[i].Id));
                     }
                     if (cmbInvType.Items.Count > 0)
                     {
@@ -516,8 +516,8 @@ namespace ABM_6.Forms.InvoiceP
             try
             {
                 // Accounts are filtered by both the tax type id and the invoice type id.
-                int TaxIdtype = int.Parse(((Weldano.WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
-                int InvID = int.Parse(((Weldano.WeldanoItem)cmbInvType.SelectedItem).Value.ToString());
+                int TaxIdtype = int.Parse(((Weldano.AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
+                int InvID = int.Parse(((Weldano.AmisysItem)cmbInvType.SelectedItem).Value.ToString());
                 fill_comboSales(TaxIdtype, InvID);
             }
             catch (Exception Ex)
@@ -545,12 +545,12 @@ namespace ABM_6.Forms.InvoiceP
                         {
                             if (oAccMaster[i].Id == Program.oGlobal.PurchaseReturnedAcc)
                             {
-                             cmbsales.Items.Add(new Weldano.WeldanoItem(oAccMaster[i].Name.ToString(), oAccMaster[i].Id, oAccMaster[i].AccDetails.ContactPerson1, oAccMaster[i].AccDetails.TaxTypeId, "0", oAccMaster[i].AccDetails.TaxPer));
+                             cmbsales.Items.Add(new Weldano.AmisysItem(oAccMaster[i].Name.ToString(), oAccMaster[i].Id, oAccMaster[i].AccDetails.ContactPerson1, oAccMaster[i].AccDetails.TaxTypeId, "0", oAccMaster[i].AccDetails.TaxPer));
                             }
                         }
                         else
                         {
-                            cmbsales.Items.Add(new Weldano.WeldanoItem(oAccMaster[i].Name.ToString(), oAccMaster[i].Id, oAccMaster[i].AccDetails.ContactPerson1, oAccMaster[i].AccDetails.TaxTypeId, "0", oAccMaster[i].AccDetails.TaxPer));
+                            cmbsales.Items.Add(new Weldano.AmisysItem(oAccMaster[i].Name.ToString(), oAccMaster[i].Id, oAccMaster[i].AccDetails.ContactPerson1, oAccMaster[i].AccDetails.TaxTypeId, "0", oAccMaster[i].AccDetails.TaxPer));
                         }
                     }
                 }
@@ -586,7 +586,7 @@ namespace ABM_6.Forms.InvoiceP
                 cmbTax1.Items.Clear();
                 // The selected account's id is used to preselect the matching tax account. If none
                 // matches, the first entry (Index 0) is chosen.
-                int SalesReturnAccountID = int.Parse(((Weldano.WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                int SalesReturnAccountID = int.Parse(((Weldano.AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 long IntAccNo = Convert.ToInt64(SalesReturnAccountID.ToString());
                 int Index = 0;
                 List<ABM6_Account.Account> oTax1 = new List<ABM6_Account.Account>();
@@ -599,7 +599,7 @@ namespace ABM_6.Forms.InvoiceP
                         {
                             Index = i;
                         }
-                        cmbTax1.Items.Add(new Weldano.WeldanoItem(oTax1[i].Name.ToString(), oTax1[i].Id, "0", oTax1[i].AccDetails.TaxPer));
+                        cmbTax1.Items.Add(new Weldano.AmisysItem(oTax1[i].Name.ToString(), oTax1[i].Id, "0", oTax1[i].AccDetails.TaxPer));
                     }
                     if (cmbTax1.Items.Count > 0)
                     {
@@ -608,7 +608,7 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 else
                 {
-                    cmbTax1.Items.Add(new Weldano.WeldanoItem("---", 0));
+                    cmbTax1.Items.Add(new Weldano.AmisysItem("---", 0));
                     cmbTax1.Text = cmbTax1.Items[0].ToString();
                 }
             }
@@ -625,7 +625,7 @@ namespace ABM_6.Forms.InvoiceP
             try
             {
                 cmbTax2.Items.Clear();
-                int SalesReturnCode = int.Parse(((Weldano.WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                int SalesReturnCode = int.Parse(((Weldano.AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 long IntAccNo = Convert.ToInt64(SalesReturnCode.ToString());
                 int Index = 0;
                 List<ABM6_Account.Account> oTax2 = new List<ABM6_Account.Account>();
@@ -644,7 +644,7 @@ namespace ABM_6.Forms.InvoiceP
                                 {
                                     Index = i;
                                 }
-                                cmbTax2.Items.Add(new Weldano.WeldanoItem(oTax2[i].Name.ToString(), oTax2[i].Id, "", oTax2[i].AccDetails.TaxPer));
+                                cmbTax2.Items.Add(new Weldano.AmisysItem(oTax2[i].Name.ToString(), oTax2[i].Id, "", oTax2[i].AccDetails.TaxPer));
                             }
                         }
                         // If ReadTax2Acc returns nothing under VAT, cmbTax2 stays empty with no
@@ -656,13 +656,13 @@ namespace ABM_6.Forms.InvoiceP
                     }
                     else
                     {
-                        cmbTax2.Items.Add(new Weldano.WeldanoItem("---", 0));
+                        cmbTax2.Items.Add(new Weldano.AmisysItem("---", 0));
                         cmbTax2.Text = cmbTax2.Items[0].ToString();
                     }
                 }
                 else
                 {
-                    cmbTax2.Items.Add(new Weldano.WeldanoItem("---", 0));
+                    cmbTax2.Items.Add(new Weldano.AmisysItem("---", 0));
                     cmbTax2.Text = cmbTax2.Items[0].ToString();
                 }
             }
@@ -677,7 +677,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                int TaxId = int.Parse(((Weldano.WeldanoItem)cmbTax1.SelectedItem).Value.ToString());
+                int TaxId = int.Parse(((Weldano.AmisysItem)cmbTax1.SelectedItem).Value.ToString());
                 string VatType = "I";
                 // Choosing tax 1 always refills tax 2 with VatType "I", before the grid rows are
                 // updated.
@@ -688,11 +688,11 @@ namespace ABM_6.Forms.InvoiceP
                     // 14 rows up from the end, and tax 2 is 13 rows up (see
                     // cmbTax2_SelectedIndexChanged). Adding or removing trailing rows moves these
                     // targets.
-                    dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ((Weldano.WeldanoItem)cmbTax1.SelectedItem).Text.ToString();
-                    // Column 3 gets the tax account name and column 34 gets the WeldanoItem's
+                    dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ((Weldano.AmisysItem)cmbTax1.SelectedItem).Text.ToString();
+                    // Column 3 gets the tax account name and column 34 gets the AmisysItem's
                     // Value2, which is the value passed as the fourth constructor argument in
                     // Fill_CmbTax1.
-                    dataGridView1[34, dataGridView1.Rows.Count - 14].Value = ((Weldano.WeldanoItem)cmbTax1.SelectedItem).Value2.ToString();
+                    dataGridView1[34, dataGridView1.Rows.Count - 14].Value = ((Weldano.AmisysItem)cmbTax1.SelectedItem).Value2.ToString();
                 }
             }
             catch (Exception Ex)
@@ -710,8 +710,8 @@ namespace ABM_6.Forms.InvoiceP
                 if (cmbTax2.Text != null)
                 {
                     // The tax 2 row is the one just below the tax 1 row, 13 rows from the end.
-                    dataGridView1[3, dataGridView1.Rows.Count - 13].Value = ((Weldano.WeldanoItem)cmbTax2.SelectedItem).Text.ToString();
-                    dataGridView1[34, dataGridView1.Rows.Count - 13].Value = ((Weldano.WeldanoItem)cmbTax2.SelectedItem).Value2.ToString();
+                    dataGridView1[3, dataGridView1.Rows.Count - 13].Value = ((Weldano.AmisysItem)cmbTax2.SelectedItem).Text.ToString();
+                    dataGridView1[34, dataGridView1.Rows.Count - 13].Value = ((Weldano.AmisysItem)cmbTax2.SelectedItem).Value2.ToString();
                 }
             }
             catch (Exception Ex)

@@ -64,7 +64,7 @@ namespace ABM_6.Forms.InvoiceP
             {
                 int CntRow = 1;
                 //*** ObbeNix ComboItem ***//
-                WeldanoItem ItemGrp;
+                AmisysItem ItemGrp;
                 
                 int strCount = dataGridView1.Rows.Count;
 
@@ -110,7 +110,7 @@ namespace ABM_6.Forms.InvoiceP
                 // rows that follow them.
                 dataGridView1.Rows.Insert(CntRow, 1);
                 dataGridView1[0, CntRow].Value = CntRow;
-                ItemGrp = (WeldanoItem)cmbGroup.SelectedItem;  
+                ItemGrp = (AmisysItem)cmbGroup.SelectedItem;  
                 dataGridView1[2, CntRow].Value = ItemGrp.Value.ToString();
                 dataGridView1[3, CntRow].Value = ItemGrp.Text.ToString();
                 dataGridView1[4, CntRow].Value = alstItem.SelId;
@@ -440,7 +440,7 @@ namespace ABM_6.Forms.InvoiceP
                             // serial 6.
                             dataGridView1.Rows.Add();
                             dataGridView1[0, i].Value = i + 1;
-                            WeldanoItem item = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem item = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, i].Value = item.Value.ToString();
                             dataGridView1[2, i].Value = item.Text.ToString();
                             dataGridView1[3, i].Value = alstItem.SelId.ToString();
@@ -476,7 +476,7 @@ namespace ABM_6.Forms.InvoiceP
                         else
                         {
                             dataGridView1[0, i].Value = i + 1;
-                            WeldanoItem item1 = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem item1 = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, i].Value = item1.Value.ToString();
                             dataGridView1[2, i].Value = item1.Text.ToString();
                             dataGridView1[3, i].Value = alstItem.SelId.ToString();
@@ -534,7 +534,7 @@ namespace ABM_6.Forms.InvoiceP
                         {
                             dataGridView1.Rows.Add();
                             dataGridView1[0, i].Value = i + 1;
-                            WeldanoItem item = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem item = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, i].Value = item.Value.ToString();
                             dataGridView1[2, i].Value = item.Text.ToString();
                             dataGridView1[3, i].Value = alstItem.SelId.ToString();
@@ -567,7 +567,7 @@ namespace ABM_6.Forms.InvoiceP
                         else
                         {
                             dataGridView1[0, i].Value = i + 1;
-                            WeldanoItem item1 = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem item1 = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, i].Value = item1.Value.ToString();
                             dataGridView1[2, i].Value = item1.Text.ToString();
                             dataGridView1[3, i].Value = alstItem.SelId;

@@ -507,7 +507,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                Weldano.WeldanoItem oItem;
+                Weldano.AmisysItem oItem;
                 ABM_6.MDI.frmList f = new MDI.frmList();
                 f.strKeyCode = "Transport";
                 // Keyword group 12 supplies the transport entries. The same number is given to the
@@ -515,10 +515,10 @@ namespace ABM_6.Forms.InvoiceP
                 f.intKeyNo = 12;
                 List<ABM6_Item.Keyword> oItemMlst = new List<ABM6_Item.Keyword>();
                 oItemMlst = Program.ObjKeywordDL.FillList(12);
-                List<Weldano.WeldanoItem> MyItems3 = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> MyItems3 = new List<Weldano.AmisysItem>();
                 for (int k = 0; k < oItemMlst.Count; k++)
                 {
-                    MyItems3.Add(new Weldano.WeldanoItem(oItemMlst[k].KeyValue__Z_KeyValue, oItemMlst[k].GrpNo__Z_GrpNo));
+                    MyItems3.Add(new Weldano.AmisysItem(oItemMlst[k].KeyValue__Z_KeyValue, oItemMlst[k].GrpNo__Z_GrpNo));
 
                 }
                 f.Myitems = MyItems3;
@@ -545,7 +545,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                Weldano.WeldanoItem oItem;
+                Weldano.AmisysItem oItem;
                 ABM_6.MDI.frmList f = new MDI.frmList();
                 f.strKeyCode = "DeliveryAt";
                 // Keyword group 11 supplies the delivery places. As with transport, the list form
@@ -553,10 +553,10 @@ namespace ABM_6.Forms.InvoiceP
                 f.intKeyNo = 11;
                 List<ABM6_Item.Keyword> oItemMlst = new List<ABM6_Item.Keyword>();
                 oItemMlst = Program.ObjKeywordDL.FillList(11);//DeliveryAt
-                List<Weldano.WeldanoItem> MyItems3 = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> MyItems3 = new List<Weldano.AmisysItem>();
                 for (int k = 0; k < oItemMlst.Count; k++)
                 {
-                    MyItems3.Add(new Weldano.WeldanoItem(oItemMlst[k].KeyValue__Z_KeyValue, oItemMlst[k].GrpNo__Z_GrpNo));
+                    MyItems3.Add(new Weldano.AmisysItem(oItemMlst[k].KeyValue__Z_KeyValue, oItemMlst[k].GrpNo__Z_GrpNo));
 
                 }
                 f.Myitems = MyItems3;
@@ -673,9 +673,9 @@ namespace ABM_6.Forms.InvoiceP
             {
                 alstItem.X_Axis = this.gbWork.Location.X + 130;
                 alstItem.Y_Axis = this.gbWork.Location.Y + 290;
-                // SelectedItem is cast to WeldanoItem. With no group selected the cast throws and
+                // SelectedItem is cast to AmisysItem. With no group selected the cast throws and
                 // the error is shown.
-                alstItem.GrpNo =((Weldano.WeldanoItem) cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo =((Weldano.AmisysItem) cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 // The item filter setting defaults to "false" when the INI has no entry.
                 alstItem.SearchFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
@@ -730,7 +730,7 @@ namespace ABM_6.Forms.InvoiceP
             try
             {
                 string str = this.txtTransport.Text.ToString();
-                Weldano.WeldanoItem oItem;
+                Weldano.AmisysItem oItem;
                 ABM_6.MDI.frmList f = new MDI.frmList();
                 f.strKeyCode = "Transport";
                 f.Text = "Transport";
@@ -744,10 +744,10 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 List<ABM6_Item.Keyword> oItemMlst = new List<ABM6_Item.Keyword>();
                 oItemMlst = Program.ObjKeywordDL.FillList(12);//Transport
-                List<Weldano.WeldanoItem> MyItems3 = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> MyItems3 = new List<Weldano.AmisysItem>();
                 for (int k = 0; k < oItemMlst.Count; k++)
                 {
-                    MyItems3.Add(new Weldano.WeldanoItem(oItemMlst[k].KeyValue__Z_KeyValue, oItemMlst[k].GrpNo__Z_GrpNo));
+                    MyItems3.Add(new Weldano.AmisysItem(oItemMlst[k].KeyValue__Z_KeyValue, oItemMlst[k].GrpNo__Z_GrpNo));
 
                 }
                 f.Myitems = MyItems3;

@@ -147,14 +147,14 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     ObjInvoice.CashCredit__IM_CashCredit = "Credit";
                 }
-                // Each combo must have a WeldanoItem selected. A null selection throws here and
+                // Each combo must have a AmisysItem selected. A null selection throws here and
                 // ends the method through the catch.
-                ObjInvoice.TaxTypeId__IM_TaxTypeId = int.Parse(((WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
+                ObjInvoice.TaxTypeId__IM_TaxTypeId = int.Parse(((AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
 
-                ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = int.Parse(((WeldanoItem)cmbInvType.SelectedItem).Value.ToString());
-                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());
-                ObjInvoice.Tax1AccId__IM_Tax1AccId = int.Parse(((WeldanoItem)cmbTax1.SelectedItem).Value.ToString());
-                ObjInvoice.Tax2AccId__IM_Tax2AccId = int.Parse(((WeldanoItem)cmbTax2.SelectedItem).Value.ToString());
+                ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = int.Parse(((AmisysItem)cmbInvType.SelectedItem).Value.ToString());
+                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
+                ObjInvoice.Tax1AccId__IM_Tax1AccId = int.Parse(((AmisysItem)cmbTax1.SelectedItem).Value.ToString());
+                ObjInvoice.Tax2AccId__IM_Tax2AccId = int.Parse(((AmisysItem)cmbTax2.SelectedItem).Value.ToString());
                 ObjInvoice.BaleNo__IM_BaleNo = txtBaleNo.Text.ToString();
                 MasterLogString = MasterLogString + txtBaleNo.Text.ToString() + " ,";
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
@@ -474,12 +474,12 @@ namespace ABM_6.Forms.InvoiceP
                 List<ItemGroup> ObjItemGrpL = new List<ItemGroup>();
                 ObjItemGrpL = Program.ObjItemDL.ComboItemGroup();
                 cmbGroup.Items.Clear();
-                cmbGroup.Items.Add(new WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new AmisysItem("--ALL--", 0));
                 if (ObjItemGrpL.Count > 0)
                 {
                     for (int i = 0; i < ObjItemGrpL.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(ObjItemGrpL[i].Name__IM_ItemName.ToString(), ObjItemGrpL[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(ObjItemGrpL[i].Name__IM_ItemName.ToString(), ObjItemGrpL[i].Id__IM_ItemId));
                         if (ObjItemGrpL[i].Id__IM_ItemId == Program.oGlobal.ItemGroupP)
                         {
                             // Items are offset by one because "--ALL--" sits at index 0.

@@ -360,10 +360,10 @@ namespace ABM_6.Forms.InvoiceP
                 ObjList.intKeyNo = 11;
                 List<Keyword> List = new List<Keyword>();
                 List = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> items = new List<WeldanoItem>();
+                List<AmisysItem> items = new List<AmisysItem>();
                 for (int i = 0; i < List.Count; i++)
                 {
-                    items.Add(new WeldanoItem(List[i].KeyValue__Z_KeyValue, List[i].GrpNo__Z_GrpNo));
+                    items.Add(new AmisysItem(List[i].KeyValue__Z_KeyValue, List[i].GrpNo__Z_GrpNo));
 
                 }
                 ObjList.Myitems = items;
@@ -373,7 +373,7 @@ namespace ABM_6.Forms.InvoiceP
                 ObjList.H_Height = 350;
 
                 ObjList.ShowDialog();
-                WeldanoItem ai = ObjList.SelItem;
+                AmisysItem ai = ObjList.SelItem;
                 txtDeliveryAt.Text = ai.Text;
 
 
@@ -496,7 +496,7 @@ namespace ABM_6.Forms.InvoiceP
                 alstItem.objCmp = Program.MyCmp2;
                 // The item list is limited to the group chosen in cmbGroup. If no group is chosen,
                 // the cast throws and the catch logs it.
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
 
             }
@@ -683,7 +683,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                int SalId = int.Parse(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                int SalId = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 AccountDetail Ad = new AccountDetail();
                 Ad = ObjPurchaseDL.Read(SalId);
                 txtPrefix.Text = Ad.ContactPerson1__AD_CtPerson1;
@@ -719,10 +719,10 @@ namespace ABM_6.Forms.InvoiceP
                     ObjList.InputText = e.KeyCode.ToString();
                 List<Keyword> List = new List<Keyword>();
                 List = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> items = new List<WeldanoItem>();
+                List<AmisysItem> items = new List<AmisysItem>();
                 for (int i = 0; i < List.Count; i++)
                 {
-                    items.Add(new WeldanoItem(List[i].KeyValue__Z_KeyValue, List[i].GrpNo__Z_GrpNo));
+                    items.Add(new AmisysItem(List[i].KeyValue__Z_KeyValue, List[i].GrpNo__Z_GrpNo));
 
                 }
                 ObjList.Myitems = items;
@@ -731,7 +731,7 @@ namespace ABM_6.Forms.InvoiceP
                 ObjList.W_Width = txtDeliveryAt.Width;
                 ObjList.H_Height = 350;
                 ObjList.ShowDialog();
-                WeldanoItem ai = ObjList.SelItem;
+                AmisysItem ai = ObjList.SelItem;
                 // If no item was chosen, SelItem may have no value. Reading its Text then fails
                 // into the catch, and the delivery place is left as it was.
                 txtDeliveryAt.Text = ai.Text;

@@ -373,11 +373,11 @@ namespace ABM_6.Forms.InvoiceP
                             // serial numbering all rely on this marker.
                             this.dataGridView1[10, strRowindex].Value = "I";
                             this.dataGridView1[0x18, strRowindex].Value = this.txtNoOfBale.Text;
-                            this.dataGridView1[0x17, strRowindex].Value = ((WeldanoItem)this.lstBaleNo.Items[num2]).Text.ToString();
+                            this.dataGridView1[0x17, strRowindex].Value = ((AmisysItem)this.lstBaleNo.Items[num2]).Text.ToString();
                             // Pieces come from the bale's Value4, which fill_TransactionData sets
                             // when the bale is ticked. Metres come from Value2.
-                            this.dataGridView1[0x1c, strRowindex].Value = ((WeldanoItem)this.lstBaleNo.Items[num2]).Value4.ToString();
-                            this.dataGridView1[0x1d, strRowindex].Value = ((WeldanoItem)this.lstBaleNo.Items[num2]).Value2.ToString();
+                            this.dataGridView1[0x1c, strRowindex].Value = ((AmisysItem)this.lstBaleNo.Items[num2]).Value4.ToString();
+                            this.dataGridView1[0x1d, strRowindex].Value = ((AmisysItem)this.lstBaleNo.Items[num2]).Value2.ToString();
                             // Column 31 stores "P" or "M" for the unit. Column 32 copies whichever
                             // of pieces (28) or metres (29) matches.
                             if (this.cmbPCSMtrs.Text == "Pcs")
@@ -550,7 +550,7 @@ namespace ABM_6.Forms.InvoiceP
                     for (int i = 0; i < dataTable.Rows.Count; i++)
                     {
                         // Text3 and Value3 set here are summed later in fill_TransactionData.
-                        this.lstBaleNo.Items.Add(new WeldanoItem(dataTable.Rows[i]["S_RollNo"].ToString(), 0L, dataTable.Rows[i]["S_Rate"].ToString(), double.Parse(dataTable.Rows[i]["PendingQty"].ToString()), dataTable.Rows[i]["RcvdQty"].ToString(), double.Parse(dataTable.Rows[i]["Qty"].ToString())));
+                        this.lstBaleNo.Items.Add(new AmisysItem(dataTable.Rows[i]["S_RollNo"].ToString(), 0L, dataTable.Rows[i]["S_Rate"].ToString(), double.Parse(dataTable.Rows[i]["PendingQty"].ToString()), dataTable.Rows[i]["RcvdQty"].ToString(), double.Parse(dataTable.Rows[i]["Qty"].ToString())));
                     }
                     if (dataTable.Rows.Count > 0)
                     {
@@ -667,7 +667,7 @@ namespace ABM_6.Forms.InvoiceP
                 double num2 = 0.0;
                 if (this.lstBaleNo.GetItemChecked(j))
                 {
-                    WeldanoItem baleItem = (WeldanoItem)this.lstBaleNo.Items[j];
+                    AmisysItem baleItem = (AmisysItem)this.lstBaleNo.Items[j];
                     this.ObjPurchaseDL.ReadSR_QtyPerBale((long)this.alstItem.SelId, (long)this.alstCustomer.SelId, baleItem.Text.ToString(), ref num, ref num2);
                     baleItem.Value4 = num;
                     num6 += num;

@@ -323,8 +323,8 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 dataGridView1.Rows.Insert(intFlag, 1);
                 dataGridView1[0, intFlag].Value = (intFlag);
-                WeldanoItem objItm;
-                objItm = (WeldanoItem)cmbGroup.SelectedItem;
+                AmisysItem objItm;
+                objItm = (AmisysItem)cmbGroup.SelectedItem;
                 dataGridView1[2, intFlag].Value = objItm.Value.ToString();
                 dataGridView1[3, intFlag].Value = objItm.Text.ToString();
                 dataGridView1[4, intFlag].Value = alstItem.SelId;
@@ -723,13 +723,13 @@ namespace ABM_6.Forms.InvoiceP
                 alstAgent.SelText = ObjInvoice.AgentName.ToString();
 
                 txtpymtdays.Text = ObjInvoice.PymtDays__IM_PymtDays.ToString();
-                // Each lookup combo is matched on its WeldanoItem Value, and the display text is
+                // Each lookup combo is matched on its AmisysItem Value, and the display text is
                 // set to the matching entry. If nothing matches, the combo keeps its previous
                 // text; if several match, the last one wins.
                 for (int j = 0; j < cmbtaxtype.Items.Count; j++)
                 {
-                    WeldanoItem taxType = new WeldanoItem();
-                    taxType = (WeldanoItem)cmbtaxtype.Items[j];
+                    AmisysItem taxType = new AmisysItem();
+                    taxType = (AmisysItem)cmbtaxtype.Items[j];
                     if (taxType.Value == ObjInvoice.TaxTypeId__IM_TaxTypeId)
                     {
                         cmbtaxtype.Text = taxType.Text;
@@ -739,8 +739,8 @@ namespace ABM_6.Forms.InvoiceP
 
                 for (int jindex = 0; jindex < cmbInvType.Items.Count; jindex++)
                 {
-                    WeldanoItem invType = new WeldanoItem();
-                    invType = (WeldanoItem)cmbInvType.Items[jindex];
+                    AmisysItem invType = new AmisysItem();
+                    invType = (AmisysItem)cmbInvType.Items[jindex];
                     if (invType.Value == ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId)
                     {
                         cmbInvType.Text = invType.Text;
@@ -750,8 +750,8 @@ namespace ABM_6.Forms.InvoiceP
 
                 for (int j = 0; j < cmbsales.Items.Count; j++)
                 {
-                    WeldanoItem srecordtype = new WeldanoItem();
-                    srecordtype = (WeldanoItem)cmbsales.Items[j];
+                    AmisysItem srecordtype = new AmisysItem();
+                    srecordtype = (AmisysItem)cmbsales.Items[j];
                     if (srecordtype.Value == ObjInvoice.SalesAccId__IM_SalesAccId)
                     {
                         cmbsales.Text = srecordtype.Text;
@@ -760,8 +760,8 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 for (int j = 0; j < cmbTax1.Items.Count; j++)
                 {
-                    WeldanoItem srecordtype = new WeldanoItem();
-                    srecordtype = (WeldanoItem)cmbTax1.Items[j];
+                    AmisysItem srecordtype = new AmisysItem();
+                    srecordtype = (AmisysItem)cmbTax1.Items[j];
                     if (srecordtype.Value == ObjInvoice.Tax1AccId__IM_Tax1AccId)
                     {
                         cmbTax1.Text = srecordtype.Text;
@@ -770,8 +770,8 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 for (int j = 0; j < cmbTax2.Items.Count; j++)
                 {
-                    WeldanoItem srecordtype = new WeldanoItem();
-                    srecordtype = (WeldanoItem)cmbTax2.Items[j];
+                    AmisysItem srecordtype = new AmisysItem();
+                    srecordtype = (AmisysItem)cmbTax2.Items[j];
                     if (srecordtype.Value == ObjInvoice.Tax2AccId__IM_Tax2AccId)
                     {
                         cmbTax2.Text = srecordtype.Text;

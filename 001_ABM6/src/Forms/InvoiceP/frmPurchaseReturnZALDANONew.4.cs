@@ -485,12 +485,12 @@ namespace ABM_6.Forms.InvoiceP
                 System.Collections.Generic.List<ABM6_Item.Keyword> lstKeyword = new System.Collections.Generic.List<ABM6_Item.Keyword>();
                 lstKeyword = Program.ObjKeywordDL.FillList(1);
 
-                System.Collections.Generic.List<WeldanoItem> lstCont = new System.Collections.Generic.List<WeldanoItem>();
+                System.Collections.Generic.List<AmisysItem> lstCont = new System.Collections.Generic.List<AmisysItem>();
 
 
                 for (int i = 0; i < lstKeyword.Count; i++)
                 {
-                    lstCont.Add(new WeldanoItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].Id__Z_Id));
+                    lstCont.Add(new AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].Id__Z_Id));
                 }
 
                 alstDesign.Items = lstCont;

@@ -516,10 +516,10 @@ namespace ABM_6.Forms.InvoiceP
                 // Keyword group 12 supplies the transport names, and the delivery list uses group
                 // 11. intKeyNo must match the group passed to FillList.
                 myitem = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> myList = new List<WeldanoItem>();
+                List<AmisysItem> myList = new List<AmisysItem>();
                 for (int i = 0; i < myitem.Count; i++)
                 {
-                    myList.Add(new WeldanoItem(myitem[i].KeyValue__Z_KeyValue, myitem[i].GrpNo__Z_GrpNo));
+                    myList.Add(new AmisysItem(myitem[i].KeyValue__Z_KeyValue, myitem[i].GrpNo__Z_GrpNo));
                 }
                 f2.Myitems = myList;
                 f2.X_Axis = txtTransport.Location.X + 20;
@@ -527,7 +527,7 @@ namespace ABM_6.Forms.InvoiceP
                 f2.W_Width = 320;
                 f2.H_Height = 350;
                 f2.ShowDialog();
-                WeldanoItem sel1 = f2.SelItem;
+                AmisysItem sel1 = f2.SelItem;
                 // This takes the list form's selection as is. If SelItem is null, the access
                 // throws and the catch reports it.
                 txtTransport.Text = sel1.Text;
@@ -552,10 +552,10 @@ namespace ABM_6.Forms.InvoiceP
                 f2.intKeyNo = 11;
                 List<ABM6_Item.Keyword> myitem = new List<ABM6_Item.Keyword>();
                 myitem = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> myList = new List<WeldanoItem>();
+                List<AmisysItem> myList = new List<AmisysItem>();
                 for (int i = 0; i < myitem.Count; i++)
                 {
-                    myList.Add(new WeldanoItem(myitem[i].KeyValue__Z_KeyValue, myitem[i].GrpNo__Z_GrpNo));
+                    myList.Add(new AmisysItem(myitem[i].KeyValue__Z_KeyValue, myitem[i].GrpNo__Z_GrpNo));
                 }
                 f2.Myitems = myList;
                 f2.X_Axis = txtDeliveryAt.Location.X + 20;
@@ -563,7 +563,7 @@ namespace ABM_6.Forms.InvoiceP
                 f2.W_Width = 320;
                 f2.H_Height = 350;
                 f2.ShowDialog();
-                WeldanoItem sel1 = f2.SelItem;
+                AmisysItem sel1 = f2.SelItem;
                 txtDeliveryAt.Text = sel1.Text;
             }
             catch (Exception ex)
@@ -694,7 +694,7 @@ namespace ABM_6.Forms.InvoiceP
                 this.alstItem.Y_Axis = gbWork.Location.Y + 290;
                 // The item list is filtered by the chosen group's value. If no group is selected,
                 // the cast fails and the catch reports it.
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 this.alstItem.objCmp = Program.MyCmp2;
                 // SearchFlag comes straight from the INI value, with "false" as the default.
                 alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
@@ -774,10 +774,10 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 List<ABM6_Item.Keyword> myitem = new List<ABM6_Item.Keyword>();
                 myitem = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> myList = new List<WeldanoItem>();
+                List<AmisysItem> myList = new List<AmisysItem>();
                 for (int i = 0; i < myitem.Count; i++)
                 {
-                    myList.Add(new WeldanoItem(myitem[i].KeyValue__Z_KeyValue, myitem[i].GrpNo__Z_GrpNo));
+                    myList.Add(new AmisysItem(myitem[i].KeyValue__Z_KeyValue, myitem[i].GrpNo__Z_GrpNo));
                 }
                 f2.Myitems = myList;
                 f2.X_Axis = gbWork.Location.X + 650;
@@ -791,7 +791,7 @@ namespace ABM_6.Forms.InvoiceP
                 else
                     f2.EnterKeyPressed = false;
                 f2.ShowDialog();
-                WeldanoItem sel1 = f2.SelItem;
+                AmisysItem sel1 = f2.SelItem;
                 txtTransport.Text = sel1.Text;
 
                 SendKeys.Send("{TAB}");

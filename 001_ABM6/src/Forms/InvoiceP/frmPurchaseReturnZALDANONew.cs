@@ -166,14 +166,14 @@ namespace ABM_6.Forms.InvoiceP
                     ObjInvoice.CashCredit__IM_CashCredit = "Credit";
                 }
 
-                // Each of these combos must have a selected WeldanoItem whose value parses as an
+                // Each of these combos must have a selected AmisysItem whose value parses as an
                 // integer, or the cast or parse throws and the build stops here.
-                ObjInvoice.TaxTypeId__IM_TaxTypeId = int.Parse(((WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
-                ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = int.Parse(((WeldanoItem)cmbInvType.SelectedItem).Value.ToString());
-                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                ObjInvoice.TaxTypeId__IM_TaxTypeId = int.Parse(((AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
+                ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = int.Parse(((AmisysItem)cmbInvType.SelectedItem).Value.ToString());
+                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
 
-                ObjInvoice.Tax1AccId__IM_Tax1AccId = int.Parse(((WeldanoItem)cmbTax1.SelectedItem).Value.ToString());
-                ObjInvoice.Tax2AccId__IM_Tax2AccId = int.Parse(((WeldanoItem)cmbTax2.SelectedItem).Value.ToString());
+                ObjInvoice.Tax1AccId__IM_Tax1AccId = int.Parse(((AmisysItem)cmbTax1.SelectedItem).Value.ToString());
+                ObjInvoice.Tax2AccId__IM_Tax2AccId = int.Parse(((AmisysItem)cmbTax2.SelectedItem).Value.ToString());
 
 
                 ObjInvoice.BaleNo__IM_BaleNo = txtBaleNo.Text.ToString();
@@ -492,12 +492,12 @@ namespace ABM_6.Forms.InvoiceP
                 List<ItemGroup> ObjItmGrpLst = new List<ItemGroup>();
                 ObjItmGrpLst = Program.ObjItemDL.ComboItemGroup();
                 cmbGroup.Items.Clear();
-                cmbGroup.Items.Add(new WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new AmisysItem("--ALL--", 0));
                 if (ObjItmGrpLst.Count > 0)
                 {
                     for (int i = 0; i < ObjItmGrpLst.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(ObjItmGrpLst[i].Name__IM_ItemName.ToString(), ObjItmGrpLst[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(ObjItmGrpLst[i].Name__IM_ItemName.ToString(), ObjItmGrpLst[i].Id__IM_ItemId));
                         // The group matching the configured ItemGroupP is selected, and a setting
                         // of 0 selects "--ALL--"; an id with no match leaves the text unchanged.
                         if (ObjItmGrpLst[i].Id__IM_ItemId == Program.oGlobal.ItemGroupP)

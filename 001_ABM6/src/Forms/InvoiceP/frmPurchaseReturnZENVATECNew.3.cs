@@ -207,7 +207,7 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 this.dataGridView1.Rows.Insert(index, 1);
                 this.dataGridView1[0, index].Value = (object)index;
-                WeldanoItem selectedItem = (WeldanoItem)this.cmbGroup.SelectedItem;
+                AmisysItem selectedItem = (AmisysItem)this.cmbGroup.SelectedItem;
                 this.dataGridView1[2, index].Value = (object)selectedItem.Value.ToString();
                 this.dataGridView1[3, index].Value = (object)selectedItem.Text.ToString();
                 this.dataGridView1[4, index].Value = (object)this.alstItem.SelId.ToString();
@@ -435,7 +435,7 @@ namespace ABM_6.Forms.InvoiceP
                             this.dataGridView1.Rows.Add();
                             // Column 0 holds a 1-based serial number, so row index 4 shows 5.
                             this.dataGridView1[0, index2].Value = (object)(index2 + 1);
-                            WeldanoItem selectedItem = (WeldanoItem)this.cmbGroup.SelectedItem;
+                            AmisysItem selectedItem = (AmisysItem)this.cmbGroup.SelectedItem;
                             this.dataGridView1[1, index2].Value = (object)selectedItem.Value.ToString();
                             this.dataGridView1[2, index2].Value = (object)selectedItem.Text.ToString();
                             this.dataGridView1[3, index2].Value = (object)this.alstItem.SelId.ToString();
@@ -468,7 +468,7 @@ namespace ABM_6.Forms.InvoiceP
                         else
                         {
                             this.dataGridView1[0, index3].Value = (object)(index3 + 1);
-                            WeldanoItem selectedItem = (WeldanoItem)this.cmbGroup.SelectedItem;
+                            AmisysItem selectedItem = (AmisysItem)this.cmbGroup.SelectedItem;
                             this.dataGridView1[1, index3].Value = (object)selectedItem.Value.ToString();
                             this.dataGridView1[2, index3].Value = (object)selectedItem.Text.ToString();
                             this.dataGridView1[3, index3].Value = (object)this.alstItem.SelId.ToString();
@@ -514,7 +514,7 @@ namespace ABM_6.Forms.InvoiceP
                     {
                         this.dataGridView1.Rows.Add();
                         this.dataGridView1[0, index2].Value = (object)(index2 + 1);
-                        WeldanoItem selectedItem = (WeldanoItem)this.cmbGroup.SelectedItem;
+                        AmisysItem selectedItem = (AmisysItem)this.cmbGroup.SelectedItem;
                         this.dataGridView1[1, index2].Value = (object)selectedItem.Value.ToString();
                         this.dataGridView1[2, index2].Value = (object)selectedItem.Text.ToString();
                         this.dataGridView1[3, index2].Value = (object)this.alstItem.SelId.ToString();
@@ -548,7 +548,7 @@ namespace ABM_6.Forms.InvoiceP
                         else
                         {
                             this.dataGridView1[0, index3].Value = (object)(index3 + 1);
-                            WeldanoItem selectedItem = (WeldanoItem)this.cmbGroup.SelectedItem;
+                            AmisysItem selectedItem = (AmisysItem)this.cmbGroup.SelectedItem;
                             this.dataGridView1[1, index3].Value = (object)selectedItem.Value.ToString();
                             this.dataGridView1[2, index3].Value = (object)selectedItem.Text.ToString();
                             // Id and name are stored as they are, not as strings, unlike the other

@@ -470,16 +470,16 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                WeldanoItem objItem;
+                AmisysItem objItem;
                 frmList objList = new frmList();
                 objList.strKeyCode = "DeliveryAt";
                 objList.intKeyNo = 11;
                 List<ABM6_Item.Keyword> lstKeyword = new List<ABM6_Item.Keyword>();
                 lstKeyword = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> myitemDelivery = new List<WeldanoItem>();
+                List<AmisysItem> myitemDelivery = new List<AmisysItem>();
                 for (int i = 0; i < lstKeyword.Count; i++)
                 {
-                    myitemDelivery.Add(new WeldanoItem(lstKeyword[i].KeyValue__Z_KeyValue.ToString(), lstKeyword[i].GrpNo__Z_GrpNo));
+                    myitemDelivery.Add(new AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue.ToString(), lstKeyword[i].GrpNo__Z_GrpNo));
 
 
                 }
@@ -605,7 +605,7 @@ namespace ABM_6.Forms.InvoiceP
                 alstItem.objCmp = Program.MyCmp2;
                 // The item list is filtered by the group chosen in cmbGroup. With no group
                 // selected, the cast fails and the catch reports it.
-                alstItem.GrpNo = ((Weldano.WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((Weldano.AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 // The ItemFilter setting defaults to "false" when the company INI file does not
                 // have it.
                 alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
@@ -841,7 +841,7 @@ namespace ABM_6.Forms.InvoiceP
                 // Choosing the return account sets the prefix from that account's ContactPerson1
                 // field. The next number for that prefix is then filled in, which in turn also
                 // fires txtInvNo_TextChanged.
-                int accNo = int.Parse(((Weldano.WeldanoItem)cmbsales.SelectedItem).Value.ToString());                
+                int accNo = int.Parse(((Weldano.AmisysItem)cmbsales.SelectedItem).Value.ToString());                
                 AccountDetail obj = new AccountDetail();
                 obj = ObjPurchaseDL.Read(accNo);
                 txtPrefix.Text = obj.ContactPerson1__AD_CtPerson1;
@@ -863,7 +863,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                WeldanoItem objItem;
+                AmisysItem objItem;
                 frmList objList = new frmList();
                 objList.strKeyCode = "DeliveryAt";
                 objList.Text = "Delivery At";
@@ -878,10 +878,10 @@ namespace ABM_6.Forms.InvoiceP
                 // Keyword group 11 holds the delivery places. The same group number is passed to
                 // the list as intKeyNo.
                 lstKeyword = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> myitemDelivery = new List<WeldanoItem>();
+                List<AmisysItem> myitemDelivery = new List<AmisysItem>();
                 for (int i = 0; i < lstKeyword.Count; i++)
                 {
-                    myitemDelivery.Add(new WeldanoItem(lstKeyword[i].KeyValue__Z_KeyValue.ToString(), lstKeyword[i].GrpNo__Z_GrpNo));
+                    myitemDelivery.Add(new AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue.ToString(), lstKeyword[i].GrpNo__Z_GrpNo));
 
 
                 }

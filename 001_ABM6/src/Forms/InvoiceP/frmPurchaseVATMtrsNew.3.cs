@@ -23,7 +23,7 @@ namespace ABM_6.Forms.InvoiceP
             int num2;
             int num3;
             int num4;
-            WeldanoItem selectedItem;
+            AmisysItem selectedItem;
             double num5;
             double num6;
             double num7;
@@ -76,9 +76,9 @@ namespace ABM_6.Forms.InvoiceP
                                     // adding, so the new row is addressed by num and numbered num
                                     // + 1.
                                     this.dataGridView1[0, num].Value = num + 1;
-                                    // The cast assumes cmbGroup holds WeldanoItem entries. With
+                                    // The cast assumes cmbGroup holds AmisysItem entries. With
                                     // no selection SelectedItem is null and the next line throws.
-                                    selectedItem = (WeldanoItem) this.cmbGroup.SelectedItem;
+                                    selectedItem = (AmisysItem) this.cmbGroup.SelectedItem;
                                     this.dataGridView1[1, num].Value = selectedItem.Value.ToString();
                                     this.dataGridView1[2, num].Value = selectedItem.Text.ToString();
                                     this.dataGridView1[3, num].Value = this.alstItem.SelId.ToString();
@@ -119,7 +119,7 @@ namespace ABM_6.Forms.InvoiceP
                                     // The stored serial is rewritten from the index, which keeps
                                     // column 0 consistent with the position used above.
                                     this.dataGridView1[0, num].Value = num + 1;
-                                    selectedItem = (WeldanoItem) this.cmbGroup.SelectedItem;
+                                    selectedItem = (AmisysItem) this.cmbGroup.SelectedItem;
                                     this.dataGridView1[1, num].Value = selectedItem.Value.ToString();
                                     this.dataGridView1[2, num].Value = selectedItem.Text.ToString();
                                     this.dataGridView1[3, num].Value = this.alstItem.SelId.ToString();
@@ -178,7 +178,7 @@ namespace ABM_6.Forms.InvoiceP
                         {
                             this.dataGridView1.Rows.Add();
                             this.dataGridView1[0, num].Value = num + 1;
-                            selectedItem = (WeldanoItem) this.cmbGroup.SelectedItem;
+                            selectedItem = (AmisysItem) this.cmbGroup.SelectedItem;
                             this.dataGridView1[1, num].Value = selectedItem.Value.ToString();
                             this.dataGridView1[2, num].Value = selectedItem.Text.ToString();
                             this.dataGridView1[3, num].Value = this.alstItem.SelId.ToString();
@@ -211,7 +211,7 @@ namespace ABM_6.Forms.InvoiceP
                         else
                         {
                             this.dataGridView1[0, num].Value = num + 1;
-                            selectedItem = (WeldanoItem) this.cmbGroup.SelectedItem;
+                            selectedItem = (AmisysItem) this.cmbGroup.SelectedItem;
                             this.dataGridView1[1, num].Value = selectedItem.Value.ToString();
                             this.dataGridView1[2, num].Value = selectedItem.Text.ToString();
                             this.dataGridView1[3, num].Value = this.alstItem.SelId;
@@ -345,7 +345,7 @@ namespace ABM_6.Forms.InvoiceP
         public void Fill_ControlsWithData(long Id)
         {
             int num;
-            WeldanoItem item;
+            AmisysItem item;
             try
             {
                 // The purchase record is read once and kept in ObjInvoice; every control below is
@@ -365,8 +365,8 @@ namespace ABM_6.Forms.InvoiceP
                 // the combo keeps its previous text.
                 for (num = 0; num < this.cmbtaxtype.Items.Count; num++)
                 {
-                    item = new WeldanoItem();
-                    item = (WeldanoItem) this.cmbtaxtype.Items[num];
+                    item = new AmisysItem();
+                    item = (AmisysItem) this.cmbtaxtype.Items[num];
                     if (item.Value == this.ObjInvoice.TaxTypeId__IM_TaxTypeId)
                     {
                         this.cmbtaxtype.Text = item.Text;
@@ -374,8 +374,8 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 for (num = 0; num < this.cmbInvType.Items.Count; num++)
                 {
-                    item = new WeldanoItem();
-                    item = (WeldanoItem) this.cmbInvType.Items[num];
+                    item = new AmisysItem();
+                    item = (AmisysItem) this.cmbInvType.Items[num];
                     if (item.Value == this.ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId)
                     {
                         this.cmbInvType.Text = item.Text;
@@ -383,8 +383,8 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 for (num = 0; num < this.cmbsales.Items.Count; num++)
                 {
-                    item = new WeldanoItem();
-                    item = (WeldanoItem) this.cmbsales.Items[num];
+                    item = new AmisysItem();
+                    item = (AmisysItem) this.cmbsales.Items[num];
                     if (item.Value == this.ObjInvoice.SalesAccId__IM_SalesAccId)
                     {
                         this.cmbsales.Text = item.Text;
@@ -392,8 +392,8 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 for (num = 0; num < this.cmbTax1.Items.Count; num++)
                 {
-                    item = new WeldanoItem();
-                    item = (WeldanoItem) this.cmbTax1.Items[num];
+                    item = new AmisysItem();
+                    item = (AmisysItem) this.cmbTax1.Items[num];
                     if (item.Value == this.ObjInvoice.Tax1AccId__IM_Tax1AccId)
                     {
                         this.cmbTax1.Text = item.Text;
@@ -401,8 +401,8 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 for (num = 0; num < this.cmbTax2.Items.Count; num++)
                 {
-                    item = new WeldanoItem();
-                    item = (WeldanoItem) this.cmbTax2.Items[num];
+                    item = new AmisysItem();
+                    item = (AmisysItem) this.cmbTax2.Items[num];
                     if (item.Value == this.ObjInvoice.Tax2AccId__IM_Tax2AccId)
                     {
                         this.cmbTax2.Text = item.Text;

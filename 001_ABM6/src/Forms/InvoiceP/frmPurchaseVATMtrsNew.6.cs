@@ -507,16 +507,16 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                WeldanoItem Item;
+                AmisysItem Item;
                 ABM_6.MDI.frmList ImList = new ABM_6.MDI.frmList();
                 ImList.strKeyCode = "Transport";
                 ImList.intKeyNo = 12;
                 List<ABM6_Item.Keyword> LstKeyword = new List<ABM6_Item.Keyword>();
                 LstKeyword = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> myItems = new List<WeldanoItem>();
+                List<AmisysItem> myItems = new List<AmisysItem>();
                 for (int i = 0; i < LstKeyword.Count; i++)
                 {
-                    myItems.Add(new WeldanoItem(LstKeyword[i].KeyValue__Z_KeyValue, LstKeyword[i].GrpNo__Z_GrpNo));
+                    myItems.Add(new AmisysItem(LstKeyword[i].KeyValue__Z_KeyValue, LstKeyword[i].GrpNo__Z_GrpNo));
                 }
                 ImList.Myitems = myItems;
                 ImList.X_Axis = (txtTransport.Location.X) + 20;
@@ -544,16 +544,16 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                WeldanoItem Item;
+                AmisysItem Item;
                 ABM_6.MDI.frmList ImList = new ABM_6.MDI.frmList();
                 ImList.strKeyCode = "DeliveryAt";
                 ImList.intKeyNo = 11;
                 List<ABM6_Item.Keyword> LstKeyword = new List<ABM6_Item.Keyword>();
                 LstKeyword = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> myItems = new List<WeldanoItem>();
+                List<AmisysItem> myItems = new List<AmisysItem>();
                 for (int i = 0; i < LstKeyword.Count; i++)
                 {
-                    myItems.Add(new WeldanoItem(LstKeyword[i].KeyValue__Z_KeyValue, LstKeyword[i].GrpNo__Z_GrpNo));
+                    myItems.Add(new AmisysItem(LstKeyword[i].KeyValue__Z_KeyValue, LstKeyword[i].GrpNo__Z_GrpNo));
                 }
                 ImList.Myitems = myItems;
                 ImList.X_Axis = (txtDeliveryAt.Location.X) + 20;
@@ -675,7 +675,7 @@ namespace ABM_6.Forms.InvoiceP
             {
                 this.alstItem.X_Axis = this.gbWork.Location.X + 180;
                 this.alstItem.Y_Axis = this.gbWork.Location.Y + 290;
-                this.alstItem.GrpNo = ((WeldanoItem)this.cmbGroup.SelectedItem).Value.ToString();
+                this.alstItem.GrpNo = ((AmisysItem)this.cmbGroup.SelectedItem).Value.ToString();
                 this.alstItem.objCmp = Program.MyCmp2;
                 // The company setting "ItemFilter" decides how the item list searches; it defaults
                 // to "false".
@@ -733,7 +733,7 @@ namespace ABM_6.Forms.InvoiceP
             try
             {
                 string v = this.txtTransport.Text.ToString();
-                WeldanoItem Item;
+                AmisysItem Item;
                 ABM_6.MDI.frmList ImList = new ABM_6.MDI.frmList();
                 ImList.strKeyCode = "Transport";
                 ImList.intKeyNo = 12;
@@ -744,10 +744,10 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 List<ABM6_Item.Keyword> LstKeyword = new List<ABM6_Item.Keyword>();
                 LstKeyword = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> myItems = new List<WeldanoItem>();
+                List<AmisysItem> myItems = new List<AmisysItem>();
                 for (int i = 0; i < LstKeyword.Count; i++)
                 {
-                    myItems.Add(new WeldanoItem(LstKeyword[i].KeyValue__Z_KeyValue, LstKeyword[i].GrpNo__Z_GrpNo));
+                    myItems.Add(new AmisysItem(LstKeyword[i].KeyValue__Z_KeyValue, LstKeyword[i].GrpNo__Z_GrpNo));
                 }
                 ImList.Myitems = myItems;
                 ImList.X_Axis = (gbWork.Location.X) + 650;

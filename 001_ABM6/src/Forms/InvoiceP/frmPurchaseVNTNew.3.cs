@@ -156,7 +156,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     for (int i = 0; i < SalesAccountlist.Count; i++)
                     {
-                        cmbsales.Items.Add(new WeldanoItem(SalesAccountlist[i].Name__AM_AccName.ToString(), SalesAccountlist[i].Id__AM_AccId));
+                        cmbsales.Items.Add(new AmisysItem(SalesAccountlist[i].Name__AM_AccName.ToString(), SalesAccountlist[i].Id__AM_AccId));
                         if (SalesAccountlist[i].Id__AM_AccId.ToString() == accid)
                         {
                             // List index i lines up with item i here because the list is cleared
@@ -187,13 +187,13 @@ namespace ABM_6.Forms.InvoiceP
                 Itemgrouplist = Program.ObjItemDL.ComboItemGroup();
 
                 cmbGroup.Items.Clear();
-                cmbGroup.Items.Add(new WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new AmisysItem("--ALL--", 0));
 
                 if (Itemgrouplist.Count > 0)
                 {
                     for (int i = 0; i < Itemgrouplist.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(Itemgrouplist[i].Name__IM_ItemName.ToString(), Itemgrouplist[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(Itemgrouplist[i].Name__IM_ItemName.ToString(), Itemgrouplist[i].Id__IM_ItemId));
                         if (Itemgrouplist[i].Id__IM_ItemId == Program.oGlobal.ItemGroupP)
                         {
                             // The offset of 1 allows for the "--ALL--" entry at index 0.
@@ -357,9 +357,9 @@ namespace ABM_6.Forms.InvoiceP
                         // The bale's display text goes to column 23, and its Value2 and Value4
                         // fill the pieces and meters columns, so each bale line takes its
                         // quantities from the list entry rather than from the text boxes.
-                        dataGridView1[23, c].Value = ((WeldanoItem)lstBaleNo.Items[i]).Text.ToString();
-                        dataGridView1[28, c].Value = ((WeldanoItem)lstBaleNo.Items[i]).Value2.ToString();
-                        dataGridView1[29, c].Value = ((WeldanoItem)lstBaleNo.Items[i]).Value4.ToString();
+                        dataGridView1[23, c].Value = ((AmisysItem)lstBaleNo.Items[i]).Text.ToString();
+                        dataGridView1[28, c].Value = ((AmisysItem)lstBaleNo.Items[i]).Value2.ToString();
+                        dataGridView1[29, c].Value = ((AmisysItem)lstBaleNo.Items[i]).Value4.ToString();
                         // Column 31 stores the rate basis as "P" or "M", and column 32 holds the
                         // quantity the rate applies to.
                         if (cmbPCSMtrs.Text == "PCS")
@@ -526,7 +526,7 @@ namespace ABM_6.Forms.InvoiceP
                 dataGridView1[0, c].Value = c;
                 // This cast expects a group to be selected in the list. Without one the cast gives
                 // null and the next line throws, which the catch block reports.
-                WeldanoItem objItemGroup = (WeldanoItem)cmbGroup.SelectedItem;
+                AmisysItem objItemGroup = (AmisysItem)cmbGroup.SelectedItem;
                 dataGridView1[2, c].Value = objItemGroup.Value.ToString();
                 dataGridView1[3, c].Value = objItemGroup.Text.ToString();
                 dataGridView1[4, c].Value = alstItem.SelId;

@@ -394,10 +394,10 @@ namespace ABM_6.Forms.InvoiceP
                 // Design choices come from keyword list 1. Each entry pairs the keyword text with
                 // its id for later lookup.
                 keyWordList = Program.ObjKeywordDL.FillList(1);
-                List<WeldanoItem> items = new List<WeldanoItem>();
+                List<AmisysItem> items = new List<AmisysItem>();
                 for (int i = 0; i < keyWordList.Count; i++)
                 {
-                    items.Add(new WeldanoItem(keyWordList[i].KeyValue__Z_KeyValue, keyWordList[i].Id__Z_Id));
+                    items.Add(new AmisysItem(keyWordList[i].KeyValue__Z_KeyValue, keyWordList[i].Id__Z_Id));
                 }
                 alstDesign.Items = items;
             }
@@ -476,7 +476,7 @@ namespace ABM_6.Forms.InvoiceP
                     // ones. The first duplicate stops the loop with a message.
                     for (int i = 0; i < lstBaleNo.Items.Count; i++)
                     {
-                        IsDuplicateBale = ObjPurchaseDL.IsDuplicateBaleNo_VNT(((WeldanoItem)lstBaleNo.Items[i]).Text.ToString(), alstItem.SelId, GvId);
+                        IsDuplicateBale = ObjPurchaseDL.IsDuplicateBaleNo_VNT(((AmisysItem)lstBaleNo.Items[i]).Text.ToString(), alstItem.SelId, GvId);
                         if (IsDuplicateBale) 
                         {
                             flag = "T"; 

@@ -469,12 +469,12 @@ namespace ABM_6.Forms.InvoiceP
                 frm.intKeyNo = 12;
                 List<ABM6_Item.Keyword> AL = new List<ABM6_Item.Keyword>();
                 AL = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> LItem = new List<WeldanoItem>();
+                List<AmisysItem> LItem = new List<AmisysItem>();
                 for (int i = 0; i < AL.Count; i++)
                 {
                     // Transport entries come from keyword list 12, and delivery places come from
                     // list 11. Each entry carries its value and group number.
-                    LItem.Add(new WeldanoItem(AL[i].KeyValue__Z_KeyValue, AL[i].GrpNo__Z_GrpNo));
+                    LItem.Add(new AmisysItem(AL[i].KeyValue__Z_KeyValue, AL[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = LItem;
                 frm.X_Axis = txtTransport.Location.X + 20;
@@ -482,7 +482,7 @@ namespace ABM_6.Forms.InvoiceP
                 frm.W_Width = 320;
                 frm.H_Height = 350;
                 frm.ShowDialog();
-                WeldanoItem ai = frm.SelItem;
+                AmisysItem ai = frm.SelItem;
                 // SelItem is read without a check. If it is null, the catch reports the error.
                 txtTransport.Text = ai.Text;
             }
@@ -503,10 +503,10 @@ namespace ABM_6.Forms.InvoiceP
                 frm.intKeyNo = 11;
                 List<ABM6_Item.Keyword> AL = new List<ABM6_Item.Keyword>();
                 AL = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> LItem = new List<WeldanoItem>();
+                List<AmisysItem> LItem = new List<AmisysItem>();
                 for (int i = 0; i < AL.Count; i++)
                 {
-                    LItem.Add(new WeldanoItem(AL[i].KeyValue__Z_KeyValue, AL[i].GrpNo__Z_GrpNo));
+                    LItem.Add(new AmisysItem(AL[i].KeyValue__Z_KeyValue, AL[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = LItem;
                 frm.X_Axis = txtDeliveryAt.Location.X + 20;
@@ -514,7 +514,7 @@ namespace ABM_6.Forms.InvoiceP
                 frm.W_Width = 320;
                 frm.H_Height = 350;
                 frm.ShowDialog();
-                WeldanoItem ai = frm.SelItem;
+                AmisysItem ai = frm.SelItem;
                 txtDeliveryAt.Text = ai.Text;
             }
             catch (Exception ex)
@@ -638,7 +638,7 @@ namespace ABM_6.Forms.InvoiceP
                 alstItem.Y_Axis = gbWork.Location.Y + 290;
                 // The item list is filtered by the selected group. If no group is selected, the
                 // cast throws and the catch reports it.
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 // The search mode comes from the ItemFilter ini key, which defaults to "false".
                 alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
@@ -698,10 +698,10 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 List<ABM6_Item.Keyword> AL = new List<ABM6_Item.Keyword>();
                 AL = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> LItem = new List<WeldanoItem>();
+                List<AmisysItem> LItem = new List<AmisysItem>();
                 for (int i = 0; i < AL.Count; i++)
                 {
-                    LItem.Add(new WeldanoItem(AL[i].KeyValue__Z_KeyValue, AL[i].GrpNo__Z_GrpNo));
+                    LItem.Add(new AmisysItem(AL[i].KeyValue__Z_KeyValue, AL[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = LItem;
                 frm.X_Axis = gbWork.Location.X + 650;
@@ -716,7 +716,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 frm.ShowDialog();
 
-                WeldanoItem ai = frm.SelItem;
+                AmisysItem ai = frm.SelItem;
                 txtTransport.Text = ai.Text;
                 SendKeys.Send("{TAB}");
                 // If the picker returns an empty selection, the text typed before the key press is
@@ -823,7 +823,7 @@ namespace ABM_6.Forms.InvoiceP
                     {
                         // Each entry carries the bale number, rate and quantity. A quantity that
                         // is not numeric makes double.Parse throw.
-                        lstBaleNo.Items.Add(new WeldanoItem(dt.Rows[i]["S_RollNo"].ToString(), 0, dt.Rows[i]["S_Rate"].ToString(), double.Parse(dt.Rows[i]["Qty"].ToString()), "0.00", 0));
+                        lstBaleNo.Items.Add(new AmisysItem(dt.Rows[i]["S_RollNo"].ToString(), 0, dt.Rows[i]["S_Rate"].ToString(), double.Parse(dt.Rows[i]["Qty"].ToString()), "0.00", 0));
                     }
                     if (dt.Rows.Count > 0)
                     {

@@ -386,13 +386,13 @@ namespace ABM_6.Forms.InvoiceP
 
                 txtpymtdays.Text = ObjInvoice.PymtDays__IM_PymtDays.ToString();
 
-                WeldanoItem Amisysitem;
+                AmisysItem Amisysitem;
                 // Each combo is matched by item value. If several items match, the last one wins.
                 // With no match, the combo keeps its current text.
                 for (int i = 0; i < cmbtaxtype.Items.Count; i++)
                 {
-                    Amisysitem = new WeldanoItem();
-                    Amisysitem = (WeldanoItem)cmbtaxtype.Items[i];
+                    Amisysitem = new AmisysItem();
+                    Amisysitem = (AmisysItem)cmbtaxtype.Items[i];
                     if (Amisysitem.Value == ObjInvoice.TaxTypeId__IM_TaxTypeId)
                     {
                         cmbtaxtype.Text = Amisysitem.Text;
@@ -401,8 +401,8 @@ namespace ABM_6.Forms.InvoiceP
 
                 for (int i = 0; i < cmbInvType.Items.Count; i++)
                 {
-                    Amisysitem = new WeldanoItem();
-                    Amisysitem = (WeldanoItem)cmbInvType.Items[i];
+                    Amisysitem = new AmisysItem();
+                    Amisysitem = (AmisysItem)cmbInvType.Items[i];
                     if (Amisysitem.Value == ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId)
                     {
                         cmbInvType.Text = Amisysitem.Text;
@@ -411,8 +411,8 @@ namespace ABM_6.Forms.InvoiceP
 
                 for (int i = 0; i < cmbsales.Items.Count; i++)
                 {
-                    Amisysitem = new WeldanoItem();
-                    Amisysitem = (WeldanoItem)cmbsales.Items[i];
+                    Amisysitem = new AmisysItem();
+                    Amisysitem = (AmisysItem)cmbsales.Items[i];
                     if (Amisysitem.Value == ObjInvoice.SalesAccId__IM_SalesAccId)
                     {
                         cmbsales.Text = Amisysitem.Text;
@@ -420,8 +420,8 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 for (int i = 0; i < cmbTax1.Items.Count; i++)
                 {
-                    Amisysitem = new WeldanoItem();
-                    Amisysitem = (WeldanoItem)cmbTax1.Items[i];
+                    Amisysitem = new AmisysItem();
+                    Amisysitem = (AmisysItem)cmbTax1.Items[i];
                     if (Amisysitem.Value == ObjInvoice.Tax1AccId__IM_Tax1AccId)
                     {
                         cmbTax1.Text = Amisysitem.Text;
@@ -429,8 +429,8 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 for (int i = 0; i < cmbTax2.Items.Count; i++)
                 {
-                    Amisysitem = new WeldanoItem();
-                    Amisysitem = (WeldanoItem)cmbTax2.Items[i];
+                    Amisysitem = new AmisysItem();
+                    Amisysitem = (AmisysItem)cmbTax2.Items[i];
                     if (Amisysitem.Value == ObjInvoice.Tax2AccId__IM_Tax2AccId)
                     {
                         cmbTax2.Text = Amisysitem.Text;

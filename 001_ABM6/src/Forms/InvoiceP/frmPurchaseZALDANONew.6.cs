@@ -27,7 +27,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                int Sales = int.Parse(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                int Sales = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 AccountDetail ObjAccountDetail = new AccountDetail();
 
                 ObjAccountDetail = ObjPurchaseDL.Read(Sales);
@@ -46,8 +46,8 @@ namespace ABM_6.Forms.InvoiceP
                 string strVatType = "-";
                 // Value2 holds the account's tax type id and Value3 its tax percent, as placed by
                 // fill_comboSales.
-                int lngTaxId = int.Parse(((WeldanoItem)cmbsales.SelectedItem).Value2.ToString());
-                double lngPer = ((WeldanoItem)cmbsales.SelectedItem).Value3;
+                int lngTaxId = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value2.ToString());
+                double lngPer = ((AmisysItem)cmbsales.SelectedItem).Value3;
                 // Only the exact text "VAT" selects type "I". Every other tax type uses "-".
                 if (cmbtaxtype.Text == "VAT")
                 {
@@ -77,7 +77,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                WeldanoItem Temp;
+                AmisysItem Temp;
                 frmList frm = new frmList();
                 frm.strKeyCode = "DeliveryAt";
                 frm.intKeyNo = 11;
@@ -89,10 +89,10 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 List<ABM6_Item.Keyword> Keyword = new List<ABM6_Item.Keyword>();
                 Keyword = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> array = new List<WeldanoItem>();
+                List<AmisysItem> array = new List<AmisysItem>();
                 for (int i = 0; i < Keyword.Count; i++)
                 {
-                    array.Add(new WeldanoItem(Keyword[i].KeyValue__Z_KeyValue, Keyword[i].GrpNo__Z_GrpNo));
+                    array.Add(new AmisysItem(Keyword[i].KeyValue__Z_KeyValue, Keyword[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = array;
                 frm.X_Axis = gbWork.Location.X + 650;
@@ -388,7 +388,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                WeldanoItem Temp;
+                AmisysItem Temp;
                 frmList frm = new frmList();
                 frm.strKeyCode = "Colour";
                 frm.intKeyNo = 51;
@@ -398,10 +398,10 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 List<ABM6_Item.Keyword> Keyword = new List<ABM6_Item.Keyword>();
                 Keyword = Program.ObjKeywordDL.FillList(51);
-                List<WeldanoItem> array = new List<WeldanoItem>();
+                List<AmisysItem> array = new List<AmisysItem>();
                 for (int i = 0; i < Keyword.Count; i++)
                 {
-                    array.Add(new WeldanoItem(Keyword[i].KeyValue__Z_KeyValue, Keyword[i].GrpNo__Z_GrpNo));
+                    array.Add(new AmisysItem(Keyword[i].KeyValue__Z_KeyValue, Keyword[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = array;
                 frm.X_Axis = gbWork.Location.X + 380;
@@ -439,7 +439,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     for (var i = 0; i < lst.Count; i++)
                     {
-                        cmbtaxtype.Items.Add(new WeldanoItem(lst[i].TaxType__z_taxtype.ToString(), lst[i].Id__Z_Id));
+                        cmbtaxtype.Items.Add(new AmisysItem(lst[i].TaxType__z_taxtype.ToString(), lst[i].Id__Z_Id));
                     }
                     if (cmbtaxtype.Items.Count > 0)
                     {
@@ -464,7 +464,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                int strItems = int.Parse(((WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
+                int strItems = int.Parse(((AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
 
                 InvoiceType objInvType = new InvoiceType(Program.MyCmp2);
                 List<InvoiceType> lst = new List<InvoiceType>();
@@ -475,7 +475,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     for (var i = 0; i < lst.Count; i++)
                     {
-                        cmbInvType.Items.Add(new WeldanoItem(lst[i].InvType__Z_InvType.ToString(), lst[i].Id__Z_Id));
+                        cmbInvType.Items.Add(new AmisysItem(lst[i].InvType__Z_InvType.ToString(), lst[i].Id__Z_Id));
                     }
                     if (cmbInvType.Items.Count > 0)
                     {
@@ -511,8 +511,8 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                int SalesId1 = int.Parse(((WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
-                int SalesId2 = int.Parse(((WeldanoItem)cmbInvType.SelectedItem).Value.ToString());
+                int SalesId1 = int.Parse(((AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
+                int SalesId2 = int.Parse(((AmisysItem)cmbInvType.SelectedItem).Value.ToString());
                 fill_comboSales(SalesId1, SalesId2);
             }
             catch (Exception ex)
@@ -542,12 +542,12 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     for (var i = 0; i < lst.Count; i++)
                     {
-                        cmbsales.Items.Add(new WeldanoItem(lst[i].Name__AM_AccName.ToString(), lst[i].Id__AM_AccId, "0", lst[i].AccDetails.TaxTypeId__AD_TaxTypeId, "0", lst[i].AccDetails.TaxPer__AD_TaxPer));
+                        cmbsales.Items.Add(new AmisysItem(lst[i].Name__AM_AccName.ToString(), lst[i].Id__AM_AccId, "0", lst[i].AccDetails.TaxTypeId__AD_TaxTypeId, "0", lst[i].AccDetails.TaxPer__AD_TaxPer));
                     }
                 }
                 else
                 {
-                    cmbsales.Items.Add(new WeldanoItem("---", 0));
+                    cmbsales.Items.Add(new AmisysItem("---", 0));
                 }
                 if (cmbsales.Items.Count > 0)
                 {
@@ -574,7 +574,7 @@ namespace ABM_6.Forms.InvoiceP
             {
                 cmbTax1.Items.Clear();
 
-                int SalesAccId = int.Parse(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                int SalesAccId = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 long Id = Convert.ToInt64(SalesAccId.ToString());
                 int indexacc = 0;
 
@@ -590,7 +590,7 @@ namespace ABM_6.Forms.InvoiceP
                         {
                             indexacc = i;
                         }
-                        cmbTax1.Items.Add(new WeldanoItem(ObjLst[i].Name__AM_AccName.ToString(), ObjLst[i].Id__AM_AccId, "0", ObjLst[i].AccDetails.TaxPer__AD_TaxPer));
+                        cmbTax1.Items.Add(new AmisysItem(ObjLst[i].Name__AM_AccName.ToString(), ObjLst[i].Id__AM_AccId, "0", ObjLst[i].AccDetails.TaxPer__AD_TaxPer));
                     }
                     if (cmbTax1.Items.Count > 0)
                     {
@@ -601,7 +601,7 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 else
                 {
-                    cmbTax1.Items.Add(new WeldanoItem("---", 0));
+                    cmbTax1.Items.Add(new AmisysItem("---", 0));
                     cmbTax1.Text = cmbTax1.Items[0].ToString();
                 }
             }
@@ -624,7 +624,7 @@ namespace ABM_6.Forms.InvoiceP
             {
                 cmbTax2.Items.Clear();
 
-                int SalesAccId = int.Parse(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                int SalesAccId = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 long Id = Convert.ToInt64(SalesAccId.ToString());
                 int indexacc = 0;
 
@@ -646,7 +646,7 @@ namespace ABM_6.Forms.InvoiceP
                                 {
                                     indexacc = i;
                                 }
-                                cmbTax2.Items.Add(new WeldanoItem(ObjLst[i].Name__AM_AccName.ToString(), ObjLst[i].Id__AM_AccId, "", ObjLst[i].AccDetails.TaxPer__AD_TaxPer));
+                                cmbTax2.Items.Add(new AmisysItem(ObjLst[i].Name__AM_AccName.ToString(), ObjLst[i].Id__AM_AccId, "", ObjLst[i].AccDetails.TaxPer__AD_TaxPer));
                             }
                         }
                         if (cmbTax2.Items.Count > 0)
@@ -656,13 +656,13 @@ namespace ABM_6.Forms.InvoiceP
                     }
                     else
                     {
-                        cmbTax2.Items.Add(new WeldanoItem("---", 0));
+                        cmbTax2.Items.Add(new AmisysItem("---", 0));
                         cmbTax2.Text = cmbTax2.Items[0].ToString();
                     }
                 }
                 else
                 {
-                    cmbTax2.Items.Add(new WeldanoItem("---", 0));
+                    cmbTax2.Items.Add(new AmisysItem("---", 0));
                     cmbTax2.Text = cmbTax2.Items[0].ToString();
                 }
             }
@@ -682,7 +682,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                int TaxId = int.Parse(((WeldanoItem)cmbTax1.SelectedItem).Value.ToString());
+                int TaxId = int.Parse(((AmisysItem)cmbTax1.SelectedItem).Value.ToString());
                 string vat = "I";
                 Fill_CmbTax2(TaxId, vat);
 
@@ -690,8 +690,8 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     // The tax-1 row is the 14th row from the end of the grid, and tax-2 is the
                     // 13th. Adding or removing trailing rows shifts these positions.
-                    dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ((WeldanoItem)cmbTax1.SelectedItem).Text.ToString();
-                    dataGridView1[34, dataGridView1.Rows.Count - 14].Value = ((WeldanoItem)cmbTax1.SelectedItem).Value2.ToString();
+                    dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ((AmisysItem)cmbTax1.SelectedItem).Text.ToString();
+                    dataGridView1[34, dataGridView1.Rows.Count - 14].Value = ((AmisysItem)cmbTax1.SelectedItem).Value2.ToString();
                 }
             }
             catch (Exception ex)
@@ -709,8 +709,8 @@ namespace ABM_6.Forms.InvoiceP
             {
                 if (cmbTax2.Text != null)
                 {
-                    dataGridView1[3, dataGridView1.Rows.Count - 13].Value = ((WeldanoItem)cmbTax2.SelectedItem).Text.ToString();
-                    dataGridView1[34, dataGridView1.Rows.Count - 13].Value = ((WeldanoItem)cmbTax2.SelectedItem).Value2.ToString();
+                    dataGridView1[3, dataGridView1.Rows.Count - 13].Value = ((AmisysItem)cmbTax2.SelectedItem).Text.ToString();
+                    dataGridView1[34, dataGridView1.Rows.Count - 13].Value = ((AmisysItem)cmbTax2.SelectedItem).Value2.ToString();
                 }
             }
             catch (Exception ex)

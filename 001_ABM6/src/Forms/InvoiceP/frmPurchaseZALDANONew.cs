@@ -116,13 +116,13 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     ObjInvoice.CashCredit__IM_CashCredit = "Credit";
                 }
-                // Each of these combos holds WeldanoItem entries whose Value is an integer id,
+                // Each of these combos holds AmisysItem entries whose Value is an integer id,
                 // and a combo with nothing selected makes this line throw into the catch below.
-                ObjInvoice.TaxTypeId__IM_TaxTypeId = int.Parse(((WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
-                ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = int.Parse(((WeldanoItem)cmbInvType.SelectedItem).Value.ToString());
-                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());
-                ObjInvoice.Tax1AccId__IM_Tax1AccId = int.Parse(((WeldanoItem)cmbTax1.SelectedItem).Value.ToString());
-                ObjInvoice.Tax2AccId__IM_Tax2AccId = int.Parse(((WeldanoItem)cmbTax2.SelectedItem).Value.ToString());
+                ObjInvoice.TaxTypeId__IM_TaxTypeId = int.Parse(((AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
+                ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = int.Parse(((AmisysItem)cmbInvType.SelectedItem).Value.ToString());
+                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
+                ObjInvoice.Tax1AccId__IM_Tax1AccId = int.Parse(((AmisysItem)cmbTax1.SelectedItem).Value.ToString());
+                ObjInvoice.Tax2AccId__IM_Tax2AccId = int.Parse(((AmisysItem)cmbTax2.SelectedItem).Value.ToString());
                 ObjInvoice.BaleNo__IM_BaleNo = txtBaleNo.Text.ToString();
                 MasterLogString = MasterLogString + txtBaleNo.Text.ToString() + " ,";
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
@@ -363,12 +363,12 @@ namespace ABM_6.Forms.InvoiceP
                 List<ABM6_Item.ItemGroup> L_Query = new List<ABM6_Item.ItemGroup>();
                 L_Query = Program.ObjItemDL.ComboItemGroup();
                 cmbGroup.Items.Clear();
-                cmbGroup.Items.Add(new WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new AmisysItem("--ALL--", 0));
                 if (L_Query.Count > 0)
                 {
                     for (int i = 0; i < L_Query.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(L_Query[i].Name__IM_ItemName.ToString(), L_Query[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(L_Query[i].Name__IM_ItemName.ToString(), L_Query[i].Id__IM_ItemId));
                         if (L_Query[i].Id__IM_ItemId == Program.oGlobal.ItemGroupP)
                         {
                             cmbGroup.Text = cmbGroup.Items[i + 1].ToString();

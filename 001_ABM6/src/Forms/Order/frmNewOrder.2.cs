@@ -27,7 +27,7 @@ namespace ABM_6.Forms.Order
                 // existing row, otherwise the indexer throws and the catch below logs the error.
                 int rowId = IntRow;
                 int n = dataGridView1.Rows.Count;
-                WeldanoItem weldanoItem;
+                AmisysItem weldanoItem;
                 double onepcs; double Rate; double Total;
                 // Zero or negative Pcs or Rate first asks the user, and answering No abandons the
                 // edit. Answering Yes is still refused when Pcs is zero or below, so only a zero
@@ -48,7 +48,7 @@ namespace ABM_6.Forms.Order
                 // the layout FillItemGV uses.
                 dataGridView1[0, rowId].Value = rowId;
                 dataGridView1[1, rowId].Value = alstCustomer.SelId;
-                weldanoItem = (WeldanoItem)cmbGroup.SelectedItem;
+                weldanoItem = (AmisysItem)cmbGroup.SelectedItem;
                 dataGridView1[2, rowId].Value = weldanoItem.Value.ToString();
                 dataGridView1[3, rowId].Value = weldanoItem.Text.ToString();
                 dataGridView1[4, rowId].Value = alstItem.SelId.ToString();
@@ -251,7 +251,7 @@ namespace ABM_6.Forms.Order
                             // in 8, total in 9 and remarks in 10.
                             dataGridView1.Rows.Add();
                             dataGridView1[0, n].Value = n + 1;
-                            WeldanoItem groupItem = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem groupItem = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, n].Value = groupItem.Value.ToString();
                             dataGridView1[2, n].Value = groupItem.Text.ToString();
                             dataGridView1[3, n].Value = alstItem.SelId.ToString();
@@ -289,7 +289,7 @@ namespace ABM_6.Forms.Order
                         else
                         {
                             dataGridView1[0, n].Value = n + 1;
-                            WeldanoItem groupItem = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem groupItem = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, n].Value = groupItem.Value.ToString();
                             dataGridView1[2, n].Value = groupItem.Text.ToString();
                             dataGridView1[3, n].Value = alstItem.SelId.ToString();
@@ -345,7 +345,7 @@ namespace ABM_6.Forms.Order
                             // (remarks) is not filled in.
                             dataGridView1.Rows.Add();
                             dataGridView1[0, n].Value = n + 1;
-                            WeldanoItem groupItem = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem groupItem = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, n].Value = groupItem.Value.ToString();
                             dataGridView1[2, n].Value = groupItem.Text.ToString();
                             dataGridView1[3, n].Value = alstItem.SelId.ToString();
@@ -377,7 +377,7 @@ namespace ABM_6.Forms.Order
                         else
                         {
                             dataGridView1[0, n].Value = n + 1;
-                            WeldanoItem groupItem = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem groupItem = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, n].Value = groupItem.Value.ToString();
                             dataGridView1[2, n].Value = groupItem.Text.ToString();
                             // Unlike the other branches, the item id and name go in as raw values
@@ -597,8 +597,8 @@ namespace ABM_6.Forms.Order
                 // text it had.
                 for (; i < cmbSales.Items.Count; i++)
                 {
-                    WeldanoItem _item = new WeldanoItem();
-                    _item = (WeldanoItem)cmbSales.Items[i];
+                    AmisysItem _item = new AmisysItem();
+                    _item = (AmisysItem)cmbSales.Items[i];
                     if (_item.Value == (ObjOrder.SalesAccId__IM_SalesAccId))
                     {
                         cmbSales.Text = _item.Text;

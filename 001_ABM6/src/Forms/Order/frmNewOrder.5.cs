@@ -150,7 +150,7 @@ namespace ABM_6.Forms.Order
         {
             try
             {
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 frmList oList = new frmList();
                 // The key code and key number together pick the saved keyword list. Here 12 is
                 // used for transport, and the same number is passed to FillList so the list shows
@@ -160,12 +160,12 @@ namespace ABM_6.Forms.Order
                 List<Keyword> lstUserItem = new List<Keyword>();
                 lstUserItem = Program.ObjKeywordDL.FillList(12);
 
-                List<WeldanoItem> lstUser = new List<WeldanoItem>();
+                List<AmisysItem> lstUser = new List<AmisysItem>();
                 for (int i = 0; i < lstUserItem.Count; i++)
                 {
                     // Each keyword becomes a list entry of its value and group number. The list
                     // shows the value text, and SelItem.Text is what gets copied back.
-                    lstUser.Add(new WeldanoItem(lstUserItem[i].KeyValue__Z_KeyValue, lstUserItem[i].GrpNo__Z_GrpNo));
+                    lstUser.Add(new AmisysItem(lstUserItem[i].KeyValue__Z_KeyValue, lstUserItem[i].GrpNo__Z_GrpNo));
                 }
 
                 oList.Myitems = lstUser;
@@ -193,7 +193,7 @@ namespace ABM_6.Forms.Order
         {
             try
             {
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 frmList oList = new frmList();
                 oList.strKeyCode = "DeliveryAt";
                 // Key number 11 is the delivery place list; the same number is passed to FillList.
@@ -201,10 +201,10 @@ namespace ABM_6.Forms.Order
                 List<Keyword> lstUserItem = new List<Keyword>();
                 lstUserItem = Program.ObjKeywordDL.FillList(11);
 
-                List<WeldanoItem> lstUser = new List<WeldanoItem>();
+                List<AmisysItem> lstUser = new List<AmisysItem>();
                 for (int i = 0; i < lstUserItem.Count; i++)
                 {
-                    lstUser.Add(new WeldanoItem(lstUserItem[i].KeyValue__Z_KeyValue, lstUserItem[i].GrpNo__Z_GrpNo));
+                    lstUser.Add(new AmisysItem(lstUserItem[i].KeyValue__Z_KeyValue, lstUserItem[i].GrpNo__Z_GrpNo));
                 }
 
                 oList.Myitems = lstUser;
@@ -401,7 +401,7 @@ namespace ABM_6.Forms.Order
                 // The item list is limited to the group chosen in the item group combo. With
                 // nothing chosen the cast gives null, and reading Value throws, which is caught
                 // below.
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
 
             }
             catch (Exception ex)
@@ -462,7 +462,7 @@ namespace ABM_6.Forms.Order
 
                 string currText = txtTransport.Text.ToString();
 
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 frmList oList = new frmList();
 
                 oList.strKeyCode = "Transport";
@@ -479,10 +479,10 @@ namespace ABM_6.Forms.Order
                 List<Keyword> lstUserItem = new List<Keyword>();
                 lstUserItem = Program.ObjKeywordDL.FillList(12);
 
-                List<WeldanoItem> lstUser = new List<WeldanoItem>();
+                List<AmisysItem> lstUser = new List<AmisysItem>();
                 for (int i = 0; i < lstUserItem.Count; i++)
                 {
-                    lstUser.Add(new WeldanoItem(lstUserItem[i].KeyValue__Z_KeyValue, lstUserItem[i].GrpNo__Z_GrpNo));
+                    lstUser.Add(new AmisysItem(lstUserItem[i].KeyValue__Z_KeyValue, lstUserItem[i].GrpNo__Z_GrpNo));
                 }
 
                 oList.Myitems = lstUser;
@@ -600,7 +600,7 @@ namespace ABM_6.Forms.Order
 
                 string currText = txtDesign.Text.ToString();
 
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 frmList oList = new frmList();
 
                 oList.strKeyCode = "Design No";
@@ -616,10 +616,10 @@ namespace ABM_6.Forms.Order
                 List<Keyword> lstUserItem = new List<Keyword>();
                 lstUserItem = Program.ObjKeywordDL.FillList(15);
 
-                List<WeldanoItem> lstUser = new List<WeldanoItem>();
+                List<AmisysItem> lstUser = new List<AmisysItem>();
                 for (int i = 0; i < lstUserItem.Count; i++)
                 {
-                    lstUser.Add(new WeldanoItem(lstUserItem[i].KeyValue__Z_KeyValue, lstUserItem[i].GrpNo__Z_GrpNo));
+                    lstUser.Add(new AmisysItem(lstUserItem[i].KeyValue__Z_KeyValue, lstUserItem[i].GrpNo__Z_GrpNo));
                 }
 
                 oList.Myitems = lstUser;
@@ -666,8 +666,8 @@ namespace ABM_6.Forms.Order
                 // The sale type item carries its prefix in Text2. The suggested invoice number is
                 // looked up by that prefix, so two sale types sharing a prefix get the same next
                 // number. This throws, and is caught, when nothing is selected.
-                int l_strID = int.Parse(((WeldanoItem)cmbSales.SelectedItem).Value.ToString());
-                string typ = (((WeldanoItem)cmbSales.SelectedItem).Text2.ToString());
+                int l_strID = int.Parse(((AmisysItem)cmbSales.SelectedItem).Value.ToString());
+                string typ = (((AmisysItem)cmbSales.SelectedItem).Text2.ToString());
 
                 txtPrefix.Text = typ;
                 // Convert.ToString turns whatever number the lookup returns into text, replacing
@@ -692,7 +692,7 @@ namespace ABM_6.Forms.Order
 
                 string currText = txtDeliveryAt.Text.ToString();
 
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 frmList oList = new frmList();
 
                 oList.strKeyCode = "DeliveryAt";
@@ -706,10 +706,10 @@ namespace ABM_6.Forms.Order
                 List<Keyword> lstUserItem = new List<Keyword>();
                 lstUserItem = Program.ObjKeywordDL.FillList(11);
 
-                List<WeldanoItem> lstUser = new List<WeldanoItem>();
+                List<AmisysItem> lstUser = new List<AmisysItem>();
                 for (int i = 0; i < lstUserItem.Count; i++)
                 {
-                    lstUser.Add(new WeldanoItem(lstUserItem[i].KeyValue__Z_KeyValue, lstUserItem[i].GrpNo__Z_GrpNo));
+                    lstUser.Add(new AmisysItem(lstUserItem[i].KeyValue__Z_KeyValue, lstUserItem[i].GrpNo__Z_GrpNo));
                 }
 
                 oList.Myitems = lstUser;
@@ -770,7 +770,7 @@ namespace ABM_6.Forms.Order
 
                 if (show == "T")
                 {
-                    WeldanoItem SelItem;
+                    AmisysItem SelItem;
                     frmList oList = new frmList();
 
                     oList.strKeyCode = "Remarks2";
@@ -784,10 +784,10 @@ namespace ABM_6.Forms.Order
                     List<Keyword> lstUserItem = new List<Keyword>();
                     lstUserItem = Program.ObjKeywordDL.FillList(16);
 
-                    List<WeldanoItem> lstUser = new List<WeldanoItem>();
+                    List<AmisysItem> lstUser = new List<AmisysItem>();
                     for (int i = 0; i < lstUserItem.Count; i++)
                     {
-                        lstUser.Add(new WeldanoItem(lstUserItem[i].KeyValue__Z_KeyValue, lstUserItem[i].GrpNo__Z_GrpNo));
+                        lstUser.Add(new AmisysItem(lstUserItem[i].KeyValue__Z_KeyValue, lstUserItem[i].GrpNo__Z_GrpNo));
                     }
 
                     oList.Myitems = lstUser;
@@ -827,7 +827,7 @@ namespace ABM_6.Forms.Order
 
                 if (show == "T")
                 {
-                    WeldanoItem SelItem;
+                    AmisysItem SelItem;
                     frmList oList = new frmList();
 
                     oList.strKeyCode = "Remarks";
@@ -844,10 +844,10 @@ namespace ABM_6.Forms.Order
                     List<Keyword> lstUserItem = new List<Keyword>();
                     lstUserItem = Program.ObjKeywordDL.FillList(16);
 
-                    List<WeldanoItem> lstUser = new List<WeldanoItem>();
+                    List<AmisysItem> lstUser = new List<AmisysItem>();
                     for (int i = 0; i < lstUserItem.Count; i++)
                     {
-                        lstUser.Add(new WeldanoItem(lstUserItem[i].KeyValue__Z_KeyValue, lstUserItem[i].GrpNo__Z_GrpNo));
+                        lstUser.Add(new AmisysItem(lstUserItem[i].KeyValue__Z_KeyValue, lstUserItem[i].GrpNo__Z_GrpNo));
                     }
 
                     oList.Myitems = lstUser;

@@ -39,11 +39,11 @@ namespace ABM_6.Forms.Order
                         // shows as "SO-12".
                         if (lstObj[i].Suffix__IM_Suffix != null && lstObj[i].Suffix__IM_Suffix.ToString() != "")
                         {
-                            cmbPreviousOrder.Items.Add(new WeldanoItem(lstObj[i].Prefix__IM_Prefix + "-" + lstObj[i].InvoiceNumber__IM_InvoiceNo.ToString() + "-" + lstObj[i].Suffix__IM_Suffix, lstObj[i].Id__IM_Id, lstObj[i].CustRefNo__IM_CustRefNo, 0, lstObj[i].ManualCLeared__IM_ManualCLeared, 0));
+                            cmbPreviousOrder.Items.Add(new AmisysItem(lstObj[i].Prefix__IM_Prefix + "-" + lstObj[i].InvoiceNumber__IM_InvoiceNo.ToString() + "-" + lstObj[i].Suffix__IM_Suffix, lstObj[i].Id__IM_Id, lstObj[i].CustRefNo__IM_CustRefNo, 0, lstObj[i].ManualCLeared__IM_ManualCLeared, 0));
                         }
                         else
                         {
-                            cmbPreviousOrder.Items.Add(new WeldanoItem(lstObj[i].Prefix__IM_Prefix + "-" + lstObj[i].InvoiceNumber__IM_InvoiceNo.ToString(), lstObj[i].Id__IM_Id, lstObj[i].CustRefNo__IM_CustRefNo, 0, lstObj[i].ManualCLeared__IM_ManualCLeared, 0));
+                            cmbPreviousOrder.Items.Add(new AmisysItem(lstObj[i].Prefix__IM_Prefix + "-" + lstObj[i].InvoiceNumber__IM_InvoiceNo.ToString(), lstObj[i].Id__IM_Id, lstObj[i].CustRefNo__IM_CustRefNo, 0, lstObj[i].ManualCLeared__IM_ManualCLeared, 0));
 
                         }
                     }
@@ -55,14 +55,14 @@ namespace ABM_6.Forms.Order
                     else
                     {
                         cmbPreviousOrder.Items.Clear();
-                        cmbPreviousOrder.Items.Add(new WeldanoItem("----", 0));
+                        cmbPreviousOrder.Items.Add(new AmisysItem("----", 0));
                         cmbPreviousOrder.Text = cmbPreviousOrder.Items[0].ToString();
                     }
                 }
                 else
                 {
                     cmbPreviousOrder.Items.Clear();
-                    cmbPreviousOrder.Items.Add(new WeldanoItem("----", 0));
+                    cmbPreviousOrder.Items.Add(new AmisysItem("----", 0));
                     cmbPreviousOrder.Text = cmbPreviousOrder.Items[0].ToString();
                 }
             }

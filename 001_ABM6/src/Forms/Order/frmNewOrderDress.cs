@@ -359,10 +359,10 @@ namespace ABM_6.Forms.Order
                             dataGridView1.Rows.Add();
                             dataGridView1[0, intRow].Value = intRow + 1;
                             
-                            Weldano.WeldanoItem WeldanoGRP;
-                            // cmbGroup must have a WeldanoItem selected. A null selection throws
+                            Weldano.AmisysItem WeldanoGRP;
+                            // cmbGroup must have a AmisysItem selected. A null selection throws
                             // on .Value and is caught by the handler below.
-                            WeldanoGRP = (Weldano.WeldanoItem)cmbGroup.SelectedItem;
+                            WeldanoGRP = (Weldano.AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, intRow].Value = WeldanoGRP.Value.ToString();
                             dataGridView1[2, intRow].Value = WeldanoGRP.Text.ToString();
                             dataGridView1[3, intRow].Value = alstItem.SelId;
@@ -396,8 +396,8 @@ namespace ABM_6.Forms.Order
                         }
                         dataGridView1[0, intRow].Value = intRow + 1;
 
-                        Weldano.WeldanoItem WeldanoGRP;
-                        WeldanoGRP = (Weldano.WeldanoItem)cmbGroup.SelectedItem;
+                        Weldano.AmisysItem WeldanoGRP;
+                        WeldanoGRP = (Weldano.AmisysItem)cmbGroup.SelectedItem;
                         dataGridView1[1, intRow].Value = WeldanoGRP.Value.ToString();
                         dataGridView1[2, intRow].Value = WeldanoGRP.Text.ToString();
                         dataGridView1[3, intRow].Value = alstItem.SelId;
@@ -444,8 +444,8 @@ namespace ABM_6.Forms.Order
                         dataGridView1.Rows.Add();
                         dataGridView1[0, intRow].Value = intRow + 1;
 
-                        Weldano.WeldanoItem WeldanoGRP;
-                        WeldanoGRP = (Weldano.WeldanoItem)cmbGroup.SelectedItem;
+                        Weldano.AmisysItem WeldanoGRP;
+                        WeldanoGRP = (Weldano.AmisysItem)cmbGroup.SelectedItem;
                         dataGridView1[1, intRow].Value = WeldanoGRP.Value.ToString();
                         dataGridView1[2, intRow].Value = WeldanoGRP.Text.ToString();
                         dataGridView1[3, intRow].Value = alstItem.SelId;
@@ -472,8 +472,8 @@ namespace ABM_6.Forms.Order
                             return;
                         }
                         dataGridView1[0, intRow].Value = intRow + 1;
-                        Weldano.WeldanoItem WeldanoGRP;
-                        WeldanoGRP = (Weldano.WeldanoItem)cmbGroup.SelectedItem;
+                        Weldano.AmisysItem WeldanoGRP;
+                        WeldanoGRP = (Weldano.AmisysItem)cmbGroup.SelectedItem;
                         dataGridView1[1, intRow].Value = WeldanoGRP.Value.ToString();
                         dataGridView1[2, intRow].Value = WeldanoGRP.Text.ToString();
                         dataGridView1[3, intRow].Value = alstItem.SelId;
@@ -668,8 +668,8 @@ namespace ABM_6.Forms.Order
                 // text.
                 for (; i < cmbSales.Items.Count; i++)
                 {
-                    Weldano.WeldanoItem Amisyslstitm = new Weldano.WeldanoItem();
-                    Amisyslstitm = (Weldano.WeldanoItem)cmbSales.Items[i];
+                    Weldano.AmisysItem Amisyslstitm = new Weldano.AmisysItem();
+                    Amisyslstitm = (Weldano.AmisysItem)cmbSales.Items[i];
                     if (Amisyslstitm.Value == ObjOrder.SalesAccId__IM_SalesAccId)
                     {
                         cmbSales.Text = Amisyslstitm.Text;
@@ -709,8 +709,8 @@ namespace ABM_6.Forms.Order
                     i = 0;
                     for (; i < cmbPreviousOrder.Items.Count; i++)
                     {
-                        Weldano.WeldanoItem Amisyslstitm = new Weldano.WeldanoItem();
-                        Amisyslstitm = (Weldano.WeldanoItem)cmbPreviousOrder.Items[i];
+                        Weldano.AmisysItem Amisyslstitm = new Weldano.AmisysItem();
+                        Amisyslstitm = (Weldano.AmisysItem)cmbPreviousOrder.Items[i];
                         if (Amisyslstitm.Value == ObjOrder.Customer2Id__IM_Cust2Id)
                         {
                             cmbPreviousOrder.Text = Amisyslstitm.Text;

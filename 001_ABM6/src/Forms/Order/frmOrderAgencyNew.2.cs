@@ -74,7 +74,7 @@ namespace ABM_6.Forms.Order
 
                 // Group and unit must both be selected. A null SelectedItem makes the member
                 // access throw. The group value must also parse as an int.
-                WeldanoItem item = (WeldanoItem)cmbGroup.SelectedItem;
+                AmisysItem item = (AmisysItem)cmbGroup.SelectedItem;
                 int ItemValue = int.Parse(item.Value.ToString());
                 String ItemName = item.Text;
 
@@ -85,7 +85,7 @@ namespace ABM_6.Forms.Order
 
                 dataGridView1[4, intRow].Value = alstItem.SelId;
                 dataGridView1[5, intRow].Value = alstItem.SelText;
-                item = (WeldanoItem)cmbUnit.SelectedItem;
+                item = (AmisysItem)cmbUnit.SelectedItem;
                 dataGridView1[6, intRow].Value = item.Value;
                 dataGridView1[12, intRow].Value = txtItemRemarks.Text;
                 dataGridView1[13, intRow].Value = txtItemRemarks2.Text;

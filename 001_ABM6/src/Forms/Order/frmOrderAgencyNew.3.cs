@@ -98,10 +98,10 @@ namespace ABM_6.Forms.Order
                 // The transport options come from keyword list 12. Each one is shown by its
                 // KeyValue and keyed by its Id.
                 ll = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> Items = new List<WeldanoItem>();
+                List<AmisysItem> Items = new List<AmisysItem>();
                 for (int i = 0; i < ll.Count; i++)
                 {
-                    Items.Add(new WeldanoItem(ll[i].KeyValue__Z_KeyValue, ll[i].Id__Z_Id));
+                    Items.Add(new AmisysItem(ll[i].KeyValue__Z_KeyValue, ll[i].Id__Z_Id));
                 }
                 alstTrasport.Items = Items;
             }
@@ -124,7 +124,7 @@ namespace ABM_6.Forms.Order
                 {
                     for (int i = 0; i < ll.Count; i++)
                     {
-                        cmbUnit.Items.Add(new WeldanoItem(ll[i].Unit__UM_Unit.ToString(), ll[i].UnitID__UM_Id));
+                        cmbUnit.Items.Add(new AmisysItem(ll[i].Unit__UM_Unit.ToString(), ll[i].UnitID__UM_Id));
                     }
                     // The first unit is selected by default. An empty unit list leaves the combo
                     // blank.
@@ -148,7 +148,7 @@ namespace ABM_6.Forms.Order
                 {
                     for (int i = 0; i < ll.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(ll[i].Name__IM_ItemName.ToString(), ll[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(ll[i].Name__IM_ItemName.ToString(), ll[i].Id__IM_ItemId));
                         // The group whose id matches the configured ItemGroup is preselected. When
                         // ItemGroup is 0 the first group is selected instead. Items are appended
                         // without clearing, so a repeat call lists the groups twice.
@@ -180,7 +180,7 @@ namespace ABM_6.Forms.Order
                 alstItem.Y_Axis = (gbWork.Location.Y + 270);
                 alstItem.objCmp = Program.MyCmp2;
                 // This cast throws if no group is selected, and the catch then reports the error.
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
             }
             catch (Exception Ex)

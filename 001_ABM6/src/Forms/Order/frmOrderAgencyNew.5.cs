@@ -488,11 +488,11 @@ namespace ABM_6.Forms.Order
                 List<ABM6_Item.Keyword> ObjKeywords = new List<ABM6_Item.Keyword>();
 
                 ObjKeywords = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> ObjItems = new List<WeldanoItem>();
+                List<AmisysItem> ObjItems = new List<AmisysItem>();
 
                 for (int i = 0; i < ObjKeywords.Count; i++)
                 {
-                    cmbTransport.Items.Add(new WeldanoItem(ObjKeywords[i].KeyValue__Z_KeyValue, ObjKeywords[i].Id__Z_Id));
+                    cmbTransport.Items.Add(new AmisysItem(ObjKeywords[i].KeyValue__Z_KeyValue, ObjKeywords[i].Id__Z_Id));
                 }
                 if (cmbTransport.Items.Count > 0)
                 {
@@ -541,7 +541,7 @@ namespace ABM_6.Forms.Order
         {
             try
             {
-                Weldano.WeldanoItem oWeldanoItem;
+                Weldano.AmisysItem oWeldanoItem;
                 ABM_6.MDI.frmList ofrmList = new frmList();
                 ofrmList.strKeyCode = "Transport";
                 ofrmList.intKeyNo = 12;
@@ -550,11 +550,11 @@ namespace ABM_6.Forms.Order
 
                 ObjKeywords = Program.ObjKeywordDL.FillList(12);
 
-                List<WeldanoItem> ObjItems = new List<WeldanoItem>();
+                List<AmisysItem> ObjItems = new List<AmisysItem>();
 
                 for (int i = 0; i < ObjKeywords.Count; i++)
                 {
-                    ObjItems.Add(new WeldanoItem(ObjKeywords[i].KeyValue__Z_KeyValue, ObjKeywords[i].GrpNo__Z_GrpNo));
+                    ObjItems.Add(new AmisysItem(ObjKeywords[i].KeyValue__Z_KeyValue, ObjKeywords[i].GrpNo__Z_GrpNo));
                 }
                 ofrmList.Myitems = ObjItems;
 
@@ -616,7 +616,7 @@ namespace ABM_6.Forms.Order
             try
             {
                 string Ctrl = txtTransport.Text.ToString();
-                Weldano.WeldanoItem oWeldanoItem;
+                Weldano.AmisysItem oWeldanoItem;
                 ABM_6.MDI.frmList ofrmList = new frmList();
                 ofrmList.strKeyCode = "Transport";
                 ofrmList.intKeyNo = 12;
@@ -630,11 +630,11 @@ namespace ABM_6.Forms.Order
 
                 ObjKeywords = Program.ObjKeywordDL.FillList(12);
 
-                List<WeldanoItem> ObjItems = new List<WeldanoItem>();
+                List<AmisysItem> ObjItems = new List<AmisysItem>();
 
                 for (int i = 0; i < ObjKeywords.Count; i++)
                 {
-                    ObjItems.Add(new WeldanoItem(ObjKeywords[i].KeyValue__Z_KeyValue, ObjKeywords[i].GrpNo__Z_GrpNo));
+                    ObjItems.Add(new AmisysItem(ObjKeywords[i].KeyValue__Z_KeyValue, ObjKeywords[i].GrpNo__Z_GrpNo));
                 }
                 ofrmList.Myitems = ObjItems;
 
@@ -861,7 +861,7 @@ namespace ABM_6.Forms.Order
             try
             {
                 string Ctrl = txtRemarks.Text.ToString();
-                Weldano.WeldanoItem oWeldanoItem;
+                Weldano.AmisysItem oWeldanoItem;
                 ABM_6.MDI.frmList ofrmList = new frmList();
                 ofrmList.strKeyCode = "Remarks";
                 ofrmList.intKeyNo = 15;
@@ -875,11 +875,11 @@ namespace ABM_6.Forms.Order
 
                 ObjKeywords = Program.ObjKeywordDL.FillList(15);
 
-                List<WeldanoItem> ObjItems = new List<WeldanoItem>();
+                List<AmisysItem> ObjItems = new List<AmisysItem>();
 
                 for (int i = 0; i < ObjKeywords.Count; i++)
                 {
-                    ObjItems.Add(new WeldanoItem(ObjKeywords[i].KeyValue__Z_KeyValue, ObjKeywords[i].GrpNo__Z_GrpNo));
+                    ObjItems.Add(new AmisysItem(ObjKeywords[i].KeyValue__Z_KeyValue, ObjKeywords[i].GrpNo__Z_GrpNo));
                 }
                 ofrmList.Myitems = ObjItems;
 

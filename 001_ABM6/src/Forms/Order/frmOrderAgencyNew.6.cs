@@ -19,7 +19,7 @@ namespace ABM_6.Forms.Order
             try
             {
                 string TxtToDisplay = txtRemarks2.Text.ToString();
-                Weldano.WeldanoItem selItem;
+                Weldano.AmisysItem selItem;
                 ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
 
                 frm.strKeyCode = "Remarks2";
@@ -37,10 +37,10 @@ namespace ABM_6.Forms.Order
                // Keyword group 16 must match intKeyNo above; both feed the same pick-list and
                // should be changed together.
                LstKeyword = Program.ObjKeywordDL.FillList(16);
-               List<Weldano.WeldanoItem> WeldanoItemList = new List<Weldano.WeldanoItem>();
+               List<Weldano.AmisysItem> WeldanoItemList = new List<Weldano.AmisysItem>();
                for (int i = 0; i < LstKeyword.Count; i++)
                {
-                   WeldanoItemList.Add(new Weldano.WeldanoItem(LstKeyword[i].KeyValue__Z_KeyValue, LstKeyword[i].GrpNo__Z_GrpNo));                   
+                   WeldanoItemList.Add(new Weldano.AmisysItem(LstKeyword[i].KeyValue__Z_KeyValue, LstKeyword[i].GrpNo__Z_GrpNo));                   
                }
                frm.Myitems = WeldanoItemList;
 
@@ -89,7 +89,7 @@ namespace ABM_6.Forms.Order
             try
             {
                 string TxtToDisplay = txtRemarks3.Text.ToString();
-                Weldano.WeldanoItem selItem;
+                Weldano.AmisysItem selItem;
                 ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
 
                 frm.strKeyCode = "Remarks3";
@@ -103,10 +103,10 @@ namespace ABM_6.Forms.Order
                 List<ABM6_Item.Keyword> LstKeyword = new List<ABM6_Item.Keyword>();
                 // Group 17 must match intKeyNo above for Remarks3.
                 LstKeyword = Program.ObjKeywordDL.FillList(17);
-                List<Weldano.WeldanoItem> WeldanoItemList = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> WeldanoItemList = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < LstKeyword.Count; i++)
                 {
-                    WeldanoItemList.Add(new Weldano.WeldanoItem(LstKeyword[i].KeyValue__Z_KeyValue, LstKeyword[i].GrpNo__Z_GrpNo));                   
+                    WeldanoItemList.Add(new Weldano.AmisysItem(LstKeyword[i].KeyValue__Z_KeyValue, LstKeyword[i].GrpNo__Z_GrpNo));                   
                 }
                 frm.Myitems = WeldanoItemList;
 
@@ -143,7 +143,7 @@ namespace ABM_6.Forms.Order
             try
             {
                 string TxtToDisplay = txtItemRemarks.Text.ToString();
-                Weldano.WeldanoItem selItem;
+                Weldano.AmisysItem selItem;
                 ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
 
                 frm.strKeyCode = "ItemRemarks";
@@ -157,10 +157,10 @@ namespace ABM_6.Forms.Order
                 List<ABM6_Item.Keyword> LstKeyword = new List<ABM6_Item.Keyword>();
                 // Group 18 must match intKeyNo above for item remarks.
                 LstKeyword = Program.ObjKeywordDL.FillList(18);
-                List<Weldano.WeldanoItem> WeldanoItemList = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> WeldanoItemList = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < LstKeyword.Count; i++)
                 {
-                    WeldanoItemList.Add(new Weldano.WeldanoItem(LstKeyword[i].KeyValue__Z_KeyValue, LstKeyword[i].GrpNo__Z_GrpNo));                   
+                    WeldanoItemList.Add(new Weldano.AmisysItem(LstKeyword[i].KeyValue__Z_KeyValue, LstKeyword[i].GrpNo__Z_GrpNo));                   
                 }
                 frm.Myitems = WeldanoItemList;
 
@@ -203,7 +203,7 @@ namespace ABM_6.Forms.Order
             try
             {
                 string TxtToDisplay = txtBank.Text.ToString();
-                Weldano.WeldanoItem selItem;
+                Weldano.AmisysItem selItem;
                 ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
 
                 frm.strKeyCode = "Bank";
@@ -218,10 +218,10 @@ namespace ABM_6.Forms.Order
                 // Group 19 holds the bank keywords; picking "ADVANCE" here triggers the advance
                 // amount logic in txtBank_TextChanged.
                 LstKeyword = Program.ObjKeywordDL.FillList(19);
-                List<Weldano.WeldanoItem> WeldanoItemList = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> WeldanoItemList = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < LstKeyword.Count; i++)
                 {
-                    WeldanoItemList.Add(new Weldano.WeldanoItem(LstKeyword[i].KeyValue__Z_KeyValue, LstKeyword[i].GrpNo__Z_GrpNo));                   
+                    WeldanoItemList.Add(new Weldano.AmisysItem(LstKeyword[i].KeyValue__Z_KeyValue, LstKeyword[i].GrpNo__Z_GrpNo));                   
                 }
                 frm.Myitems = WeldanoItemList;
 
@@ -260,7 +260,7 @@ namespace ABM_6.Forms.Order
             try
             {
                 string TxtToDisplay = txtdestination.Text.ToString();
-                Weldano.WeldanoItem selItem;
+                Weldano.AmisysItem selItem;
                 ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
 
                 frm.strKeyCode = "DeliveryAt";
@@ -276,10 +276,10 @@ namespace ABM_6.Forms.Order
                 List<ABM6_Item.Keyword> LstKeyword = new List<ABM6_Item.Keyword>();
                 // Group 11 must match intKeyNo above.
                 LstKeyword = Program.ObjKeywordDL.FillList(11);
-                List<Weldano.WeldanoItem> WeldanoItemList = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> WeldanoItemList = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < LstKeyword.Count; i++)
                 {
-                    WeldanoItemList.Add(new Weldano.WeldanoItem(LstKeyword[i].KeyValue__Z_KeyValue, LstKeyword[i].GrpNo__Z_GrpNo));                   
+                    WeldanoItemList.Add(new Weldano.AmisysItem(LstKeyword[i].KeyValue__Z_KeyValue, LstKeyword[i].GrpNo__Z_GrpNo));                   
                 }
                 frm.Myitems = WeldanoItemList;
 
@@ -423,7 +423,7 @@ namespace ABM_6.Forms.Order
             try
             {
                 string TxtToDisplay = txtfrom.Text.ToString();
-                Weldano.WeldanoItem selItem;
+                Weldano.AmisysItem selItem;
                 ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
 
                 frm.strKeyCode = "DeliveryAt";
@@ -437,10 +437,10 @@ namespace ABM_6.Forms.Order
                 List<ABM6_Item.Keyword> LstKeyword = new List<ABM6_Item.Keyword>();
                 // Same group 11 list as the destination field, placed at a different offset.
                 LstKeyword = Program.ObjKeywordDL.FillList(11);
-                List<Weldano.WeldanoItem> WeldanoItemList = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> WeldanoItemList = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < LstKeyword.Count; i++)
                 {
-                    WeldanoItemList.Add(new Weldano.WeldanoItem(LstKeyword[i].KeyValue__Z_KeyValue, LstKeyword[i].GrpNo__Z_GrpNo));                   
+                    WeldanoItemList.Add(new Weldano.AmisysItem(LstKeyword[i].KeyValue__Z_KeyValue, LstKeyword[i].GrpNo__Z_GrpNo));                   
                 }
                 frm.Myitems = WeldanoItemList;
 
@@ -477,7 +477,7 @@ namespace ABM_6.Forms.Order
             try
             {
                 string TxtToDisplay = txtItemRemarks2.Text.ToString();
-                Weldano.WeldanoItem selItem;
+                Weldano.AmisysItem selItem;
                 ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
 
                 frm.strKeyCode = "ItemRemarks2";
@@ -493,10 +493,10 @@ namespace ABM_6.Forms.Order
                 List<ABM6_Item.Keyword> LstKeyword = new List<ABM6_Item.Keyword>();
                 // Group 20 must match intKeyNo above for the second item remark.
                 LstKeyword = Program.ObjKeywordDL.FillList(20);
-                List<Weldano.WeldanoItem> WeldanoItemList = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> WeldanoItemList = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < LstKeyword.Count; i++)
                 {
-                    WeldanoItemList.Add(new Weldano.WeldanoItem(LstKeyword[i].KeyValue__Z_KeyValue, LstKeyword[i].GrpNo__Z_GrpNo));                   
+                    WeldanoItemList.Add(new Weldano.AmisysItem(LstKeyword[i].KeyValue__Z_KeyValue, LstKeyword[i].GrpNo__Z_GrpNo));                   
                 }
                 frm.Myitems = WeldanoItemList;
 
@@ -535,7 +535,7 @@ namespace ABM_6.Forms.Order
             try
             {
                 string TxtToDisplay = txtSize.Text.ToString();
-                Weldano.WeldanoItem selItem;
+                Weldano.AmisysItem selItem;
                 ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
 
                 frm.strKeyCode = "Size";
@@ -550,10 +550,10 @@ namespace ABM_6.Forms.Order
                 List<ABM6_Item.Keyword> LstKeyword = new List<ABM6_Item.Keyword>();
                 // Group 21 holds the size keywords and must match intKeyNo above.
                 LstKeyword = Program.ObjKeywordDL.FillList(21);
-                List<Weldano.WeldanoItem> WeldanoItemList = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> WeldanoItemList = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < LstKeyword.Count; i++)
                 {
-                    WeldanoItemList.Add(new Weldano.WeldanoItem(LstKeyword[i].KeyValue__Z_KeyValue, LstKeyword[i].GrpNo__Z_GrpNo));                   
+                    WeldanoItemList.Add(new Weldano.AmisysItem(LstKeyword[i].KeyValue__Z_KeyValue, LstKeyword[i].GrpNo__Z_GrpNo));                   
                 }
                 frm.Myitems = WeldanoItemList;
 

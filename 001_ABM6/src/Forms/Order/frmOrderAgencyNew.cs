@@ -111,8 +111,8 @@ namespace ABM_6.Forms.Order
                 this.cmbStation.Items.Add("Local");
                 // The first entry, "Out Station", is the default station.
                 this.cmbStation.Text = cmbStation.Items[0].ToString();
-                this.cmbTypeDis.Items.Add(new WeldanoItem("PER", 0));
-                this.cmbTypeDis.Items.Add(new WeldanoItem("RS", 0));
+                this.cmbTypeDis.Items.Add(new AmisysItem("PER", 0));
+                this.cmbTypeDis.Items.Add(new AmisysItem("RS", 0));
                 // "PER" is the default discount type. Set_DataObject stores this text in IM_Paid.
                 this.cmbTypeDis.Text = cmbTypeDis.Items[0].ToString();
                 // In View mode Save is disabled, while the other controls stay enabled.
@@ -463,14 +463,14 @@ namespace ABM_6.Forms.Order
                             // becomes IT_SrNo.
                             dataGridView1[0, rowid].Value = rowid;
                             dataGridView1[1, rowid].Value = alstCustParty.SelId;
-                            WeldanoItem objGroup = (WeldanoItem)cmbGroup.SelectedItem;
+                            AmisysItem objGroup = (AmisysItem)cmbGroup.SelectedItem;
                             int Group = int.Parse(objGroup.Value.ToString());
                             string GroupName = objGroup.Text;
                             dataGridView1[2, rowid].Value = Group;
                             dataGridView1[3, rowid].Value = GroupName;
                             dataGridView1[4, rowid].Value = this.alstItem.SelId;
                             dataGridView1[5, rowid].Value = this.alstItem.SelText;
-                            objGroup = (WeldanoItem)cmbUnit.SelectedItem;
+                            objGroup = (AmisysItem)cmbUnit.SelectedItem;
                             // The unit is taken from cmbUnit. The variable named objGroup is
                             // reused for the unit item.
                             dataGridView1[6, rowid].Value = objGroup.Value;

@@ -324,7 +324,7 @@ namespace ABM_6.Forms.Order
         {
             try
             {
-                WeldanoItem oItem;
+                AmisysItem oItem;
                 ABM_6.MDI.frmList oList = new ABM_6.MDI.frmList();
                 oList.strKeyCode = "Owner";
                 oList.intKeyNo = 85;
@@ -337,11 +337,11 @@ namespace ABM_6.Forms.Order
 
                 List<ABM6_Item.Keyword> lstKeyword = new List<ABM6_Item.Keyword>();
                 lstKeyword = Program.ObjKeywordDL.FillList(oList.intKeyNo);
-                List<WeldanoItem> myitems = new List<WeldanoItem>();
+                List<AmisysItem> myitems = new List<AmisysItem>();
 
                 for (int i = 0; i < lstKeyword.Count; i++)
                 {
-                    myitems.Add(new WeldanoItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
+                    myitems.Add(new AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
                 }
 
                 oList.Myitems = myitems;
@@ -494,7 +494,7 @@ namespace ABM_6.Forms.Order
         {
             try
             {
-                WeldanoItem oItem;
+                AmisysItem oItem;
                 ABM_6.MDI.frmList oList = new ABM_6.MDI.frmList();
                 oList.strKeyCode = "City";
                 oList.intKeyNo = 2; 
@@ -506,11 +506,11 @@ namespace ABM_6.Forms.Order
 
                 List<ABM6_Item.Keyword> lstKeyword = new List<ABM6_Item.Keyword>();
                 lstKeyword = Program.ObjKeywordDL.FillList(oList.intKeyNo);
-                List<WeldanoItem> myitems = new List<WeldanoItem>();
+                List<AmisysItem> myitems = new List<AmisysItem>();
 
                 for (int i = 0; i < lstKeyword.Count; i++)
                 {
-                    myitems.Add(new WeldanoItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
+                    myitems.Add(new AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
                 }
 
                 oList.Myitems = myitems;
@@ -542,7 +542,7 @@ namespace ABM_6.Forms.Order
         {
             try
             {
-                WeldanoItem oItem;
+                AmisysItem oItem;
                 ABM_6.MDI.frmList oList = new ABM_6.MDI.frmList();
                 oList.strKeyCode = "City";
                 oList.intKeyNo = 2; 
@@ -553,11 +553,11 @@ namespace ABM_6.Forms.Order
 
                 List<ABM6_Item.Keyword> lstKeyword = new List<ABM6_Item.Keyword>();
                 lstKeyword = Program.ObjKeywordDL.FillList(oList.intKeyNo);
-                List<WeldanoItem> myitems = new List<WeldanoItem>();
+                List<AmisysItem> myitems = new List<AmisysItem>();
 
                 for (int i = 0; i < lstKeyword.Count; i++)
                 {
-                    myitems.Add(new WeldanoItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
+                    myitems.Add(new AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
                 }
 
                 oList.Myitems = myitems;

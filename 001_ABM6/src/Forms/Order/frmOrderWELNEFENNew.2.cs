@@ -104,8 +104,8 @@ namespace ABM_6.Forms.Order
                 this.cmbStation.Items.Add("Local");
                 this.cmbStation.Text = this.cmbStation.Items[0].ToString();
 
-                this.cmbTypeDis.Items.Add(new WeldanoItem("PER", 0));
-                this.cmbTypeDis.Items.Add(new WeldanoItem("RS", 0));
+                this.cmbTypeDis.Items.Add(new AmisysItem("PER", 0));
+                this.cmbTypeDis.Items.Add(new AmisysItem("RS", 0));
                 this.cmbTypeDis.Text = this.cmbTypeDis.Items[0].ToString();
 
 
@@ -439,7 +439,7 @@ namespace ABM_6.Forms.Order
                             // The serial number is the row's own index.
                             dataGridView1[0, IntRow].Value = IntRow; //   srno
                             dataGridView1[1, IntRow].Value = this.alstCustParty.SelId;//   transaction id
-                            WeldanoItem x = (WeldanoItem)this.cmbGroup.SelectedItem;
+                            AmisysItem x = (AmisysItem)this.cmbGroup.SelectedItem;
                             int group1Id = int.Parse(x.Value.ToString());
                             string group1Name = x.Text;
                             dataGridView1[2, IntRow].Value = group1Id;  // group

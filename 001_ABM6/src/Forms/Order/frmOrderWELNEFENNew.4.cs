@@ -110,10 +110,10 @@ namespace ABM_6.Forms.Order
                 alstTrasport.H_Height = 350;
                 List<Keyword> objList = new List<Keyword>();
                 objList = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> lstList = new List<WeldanoItem>();
+                List<AmisysItem> lstList = new List<AmisysItem>();
                 for (int I = 0; I < objList.Count; I++)
                 {
-                    lstList.Add(new WeldanoItem(objList[I].KeyValue__Z_KeyValue, Convert.ToInt64(objList[I].Id__Z_Id)));
+                    lstList.Add(new AmisysItem(objList[I].KeyValue__Z_KeyValue, Convert.ToInt64(objList[I].Id__Z_Id)));
                 }
                 alstTrasport.Items = lstList;
             }
@@ -159,7 +159,7 @@ namespace ABM_6.Forms.Order
                 {
                     for (int I = 0; I < lstItemGrp.Count; I++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(lstItemGrp[I].Name__IM_ItemName.ToString(), lstItemGrp[I].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(lstItemGrp[I].Name__IM_ItemName.ToString(), lstItemGrp[I].Id__IM_ItemId));
                     }
                     cmbGroup.Text = cmbGroup.Items[0].ToString();
                 }
@@ -180,7 +180,7 @@ namespace ABM_6.Forms.Order
                 alstItem.Y_Axis = gbWork.Location.Y + 290;
                 // A group must be selected before this runs. A null SelectedItem throws here and
                 // the error is reported by the catch.
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 // The ItemFilter setting is read from the company INI file each time the list
                 // opens, with "false" used when it is missing.
@@ -748,12 +748,12 @@ namespace ABM_6.Forms.Order
                 ObjViewer.ReportPath = Program.oGlobal.RptPath;
                 string strDMFactor;
                 strDMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "OrderAgencyList", "MaxCounter1", "7");
-                List<WeldanoItem> li = new List<WeldanoItem>();
-                li.Add(new WeldanoItem("HeaderVisible", 0, a, 0));
-                li.Add(new WeldanoItem("DMFactor", 0, strDMFactor, 0));
-                li.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                li.Add(new WeldanoItem("strIds1", 0, stringIds, 0));
-                li.Add(new WeldanoItem("Type", 0, "OA", 0));
+                List<AmisysItem> li = new List<AmisysItem>();
+                li.Add(new AmisysItem("HeaderVisible", 0, a, 0));
+                li.Add(new AmisysItem("DMFactor", 0, strDMFactor, 0));
+                li.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                li.Add(new AmisysItem("strIds1", 0, stringIds, 0));
+                li.Add(new AmisysItem("Type", 0, "OA", 0));
                 ObjViewer.intid = Ids;
                 ObjViewer.ParameterList = li;
                 ObjViewer.Show();

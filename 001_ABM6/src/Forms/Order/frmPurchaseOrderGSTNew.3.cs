@@ -286,8 +286,8 @@ namespace ABM_6.Forms.Order
                         // text.
                         for (int i = 0; i < cmbUnit.Items.Count; i++)
                         {
-                            WeldanoItem aItem = new WeldanoItem();
-                            aItem = (WeldanoItem)cmbUnit.Items[i];
+                            AmisysItem aItem = new AmisysItem();
+                            aItem = (AmisysItem)cmbUnit.Items[i];
 
                             if (aItem.Value == intunit)
                             {

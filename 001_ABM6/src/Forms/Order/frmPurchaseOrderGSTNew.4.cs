@@ -570,7 +570,7 @@ namespace ABM_6.Forms.Order
         {
             try
             {
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
 
                 frmList fr = new frmList();
 
@@ -583,10 +583,10 @@ namespace ABM_6.Forms.Order
                 // appear without reopening the form.
                 objKeyword = Program.ObjKeywordDL.FillList(12);
 
-                List<WeldanoItem> myItems = new List<WeldanoItem>();
+                List<AmisysItem> myItems = new List<AmisysItem>();
                 for (int i = 0; i < objKeyword.Count; i++)
                 {
-                    myItems.Add(new WeldanoItem(objKeyword[i].KeyValue__Z_KeyValue, objKeyword[i].GrpNo__Z_GrpNo));
+                    myItems.Add(new AmisysItem(objKeyword[i].KeyValue__Z_KeyValue, objKeyword[i].GrpNo__Z_GrpNo));
                 }
 
                 fr.Myitems = myItems;
@@ -618,7 +618,7 @@ namespace ABM_6.Forms.Order
 
             try
             {
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
 
                 frmList fr = new frmList();
 
@@ -628,11 +628,11 @@ namespace ABM_6.Forms.Order
                 List<ABM6_Item.Keyword> objKeyword = new List<ABM6_Item.Keyword>();
                 objKeyword = Program.ObjKeywordDL.FillList(11);
 
-                List<WeldanoItem> myItems = new List<WeldanoItem>();
+                List<AmisysItem> myItems = new List<AmisysItem>();
 
                 for (int i = 0; i < objKeyword.Count; i++)
                 {
-                    myItems.Add(new WeldanoItem(objKeyword[i].KeyValue__Z_KeyValue, objKeyword[i].GrpNo__Z_GrpNo));
+                    myItems.Add(new AmisysItem(objKeyword[i].KeyValue__Z_KeyValue, objKeyword[i].GrpNo__Z_GrpNo));
                 }
 
                 fr.Myitems = myItems;

@@ -50,8 +50,8 @@ namespace ABM_6.Forms.Order
                         }
                         for (int i = 0; i < cmbUnit.Items.Count; i++)
                         {
-                            WeldanoItem oItem = new WeldanoItem();
-                            oItem = (WeldanoItem)cmbUnit.Items[i];
+                            AmisysItem oItem = new AmisysItem();
+                            oItem = (AmisysItem)cmbUnit.Items[i];
                             if (oItem.Value == (num_Unit))
                             {
                                 cmbUnit.Text = oItem.Text;

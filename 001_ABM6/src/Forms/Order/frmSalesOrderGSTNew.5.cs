@@ -514,11 +514,11 @@ namespace ABM_6.Forms.Order
                 List<ABM6_Item.Keyword.Keyword> objKeyList = new List<Keyword>();
                 objKeyList = Program.ObjKeywordDL.FillList(objfrmList.intKeyNo);
 
-                List<WeldanoItem> Items = new List<WeldanoItem>();
+                List<AmisysItem> Items = new List<AmisysItem>();
 
                 for (int i = 0; i < objKeyList.Count; i++)
                 {
-                    Items.Add(new WeldanoItem(objKeyList[i].KeyValue__Z_KeyValue, objKeyList[i].GrpNo__Z_GrpNo));
+                    Items.Add(new AmisysItem(objKeyList[i].KeyValue__Z_KeyValue, objKeyList[i].GrpNo__Z_GrpNo));
                 }
                 objfrmList.Myitems = Items;
 
@@ -539,7 +539,7 @@ namespace ABM_6.Forms.Order
                 // returns as SelItem replaces the field text.
                 objfrmList.ShowDialog();
 
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 SelItem = objfrmList.SelItem;
                 txtAttn.Text = SelItem.Text;
                 // Sends TAB so focus moves to the next control, as if the user had pressed it
@@ -585,11 +585,11 @@ namespace ABM_6.Forms.Order
                 List<ABM6_Item.Keyword.Keyword> objKeyList = new List<Keyword>();
                 objKeyList = Program.ObjKeywordDL.FillList(objfrmList.intKeyNo);
 
-                List<WeldanoItem> Items = new List<WeldanoItem>();
+                List<AmisysItem> Items = new List<AmisysItem>();
 
                 for (int i = 0; i < objKeyList.Count; i++)
                 {
-                    Items.Add(new WeldanoItem(objKeyList[i].KeyValue__Z_KeyValue, objKeyList[i].GrpNo__Z_GrpNo));
+                    Items.Add(new AmisysItem(objKeyList[i].KeyValue__Z_KeyValue, objKeyList[i].GrpNo__Z_GrpNo));
                 }
                 objfrmList.Myitems = Items;
 
@@ -606,7 +606,7 @@ namespace ABM_6.Forms.Order
 
                 objfrmList.ShowDialog();
 
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 SelItem = objfrmList.SelItem;
                 txtpartyname.Text = SelItem.Text;
                 SendKeys.Send("{TAB}");
@@ -650,11 +650,11 @@ namespace ABM_6.Forms.Order
                 List<ABM6_Item.Keyword.Keyword> objKeyList = new List<Keyword>();
                 objKeyList = Program.ObjKeywordDL.FillList(objfrmList.intKeyNo);
 
-                List<WeldanoItem> Items = new List<WeldanoItem>();
+                List<AmisysItem> Items = new List<AmisysItem>();
 
                 for (int i = 0; i < objKeyList.Count; i++)
                 {
-                    Items.Add(new WeldanoItem(objKeyList[i].KeyValue__Z_KeyValue, objKeyList[i].GrpNo__Z_GrpNo));
+                    Items.Add(new AmisysItem(objKeyList[i].KeyValue__Z_KeyValue, objKeyList[i].GrpNo__Z_GrpNo));
                 }
                 objfrmList.Myitems = Items;
 
@@ -671,7 +671,7 @@ namespace ABM_6.Forms.Order
 
                 objfrmList.ShowDialog();
 
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 SelItem = objfrmList.SelItem;
                 txtDeliveryschedule.Text = SelItem.Text;
                 SendKeys.Send("{TAB}");

@@ -127,10 +127,10 @@ namespace ABM_6.Forms.Order
                 dataGridView1[3, intAddRowIndex].Value = alstItem.SelGroup.ToString();
                 dataGridView1[4, intAddRowIndex].Value = alstItem.SelId;
                 dataGridView1[5, intAddRowIndex].Value = alstItem.SelText;
-                // Assumes the unit combo's selected item is a WeldanoItem. With no selection, the
+                // Assumes the unit combo's selected item is a AmisysItem. With no selection, the
                 // cast or dereference throws and the catch below reports it.
-                dataGridView1[8, intAddRowIndex].Value = ((Weldano.WeldanoItem)this.cmbUnit.SelectedItem).Value.ToString();
-                dataGridView1[9, intAddRowIndex].Value = ((Weldano.WeldanoItem)this.cmbUnit.SelectedItem).Text.ToString();
+                dataGridView1[8, intAddRowIndex].Value = ((Weldano.AmisysItem)this.cmbUnit.SelectedItem).Value.ToString();
+                dataGridView1[9, intAddRowIndex].Value = ((Weldano.AmisysItem)this.cmbUnit.SelectedItem).Text.ToString();
                 dataGridView1[10, intAddRowIndex].Value = "I";
 
                 dataGridView1[16, intAddRowIndex].Value = txtpartyname.Text.ToString();

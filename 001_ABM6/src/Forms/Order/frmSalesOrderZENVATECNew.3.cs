@@ -164,7 +164,7 @@ namespace ABM_6.Forms.Order
                     // is selected.
                     for (int index = 0; index < this.cmbCashBank.Items.Count; index++)
                     {
-                        if (((WeldanoItem)this.cmbCashBank.Items[index]).Value.ToString() == oReceiptDt.Rows[0]["V_AccId"].ToString())
+                        if (((AmisysItem)this.cmbCashBank.Items[index]).Value.ToString() == oReceiptDt.Rows[0]["V_AccId"].ToString())
                         {
                             this.cmbCashBank.Text = this.cmbCashBank.Items[index].ToString();
                         }
@@ -177,7 +177,7 @@ namespace ABM_6.Forms.Order
                     // This depends on the loop above having selected an item. Without a match,
                     // SelectedItem is null and the catch below is reached, so the cheque fields
                     // and the adjustment check are skipped.
-                    string slctWeldano = ((WeldanoItem)this.cmbCashBank.SelectedItem).Value.ToString();
+                    string slctWeldano = ((AmisysItem)this.cmbCashBank.SelectedItem).Value.ToString();
 
                     // For the cash account the cheque fields are blanked. They are filled from the
                     // receipt only for other accounts.

@@ -175,7 +175,7 @@ namespace ABM_6.Forms.Order
                 }
                 if (dt.Rows.Count > 0)
                 {
-                    List<WeldanoItem> items = new List<WeldanoItem>();
+                    List<AmisysItem> items = new List<AmisysItem>();
                     objMultiSel.dt = dt;
                     objMultiSel.ValueMember = "CM_Id";
                     objMultiSel.DisplayMember = "CM_ColorName";
@@ -189,7 +189,7 @@ namespace ABM_6.Forms.Order
                         Ids = Ids.ToString() + ",";
                         while (Ids.Contains(','))
                         {
-                            WeldanoItem item = new WeldanoItem();
+                            AmisysItem item = new AmisysItem();
                             item.Text = Ids.Substring(0, Ids.IndexOf(','));
                             Ids = Ids.Remove(0, item.Text.Length + 1);
                             items.Add(item);
@@ -598,7 +598,7 @@ namespace ABM_6.Forms.Order
         {
             try
             {
-                Weldano.WeldanoItem list;
+                Weldano.AmisysItem list;
                 ABM_6.MDI.frmList objList = new ABM_6.MDI.frmList();
                 objList.strKeyCode = "Drawn On";
                 objList.intKeyNo = 14;
@@ -610,10 +610,10 @@ namespace ABM_6.Forms.Order
                 }
                 List<ABM6_Item.Keyword> oKeywords = new List<ABM6_Item.Keyword>();
                 oKeywords = Program.ObjKeywordDL.FillList(14);
-                List<WeldanoItem> items = new List<WeldanoItem>();
+                List<AmisysItem> items = new List<AmisysItem>();
                 for (int i = 0; i < oKeywords.Count; i++)
                 {
-                    items.Add(new WeldanoItem(oKeywords[i].KeyValue__Z_KeyValue, oKeywords[i].GrpNo__Z_GrpNo));
+                    items.Add(new AmisysItem(oKeywords[i].KeyValue__Z_KeyValue, oKeywords[i].GrpNo__Z_GrpNo));
                 }
                 objList.Myitems = items;
                 objList.X_Axis = panel1.Left + txtDrawnOn.Location.X;
@@ -636,7 +636,7 @@ namespace ABM_6.Forms.Order
         }
         private void txtBranch_KeyDown(object sender, KeyEventArgs e)
         {
-            WeldanoItem list;
+            AmisysItem list;
             ABM_6.MDI.frmList objList = new ABM_6.MDI.frmList();
             objList.strKeyCode = "Branch";
             objList.intKeyNo = 13;
@@ -646,10 +646,10 @@ namespace ABM_6.Forms.Order
             }
             List<ABM6_Item.Keyword> oKeywords = new List<ABM6_Item.Keyword>();
             oKeywords = Program.ObjKeywordDL.FillList(13);
-            List<WeldanoItem> items = new List<WeldanoItem>();
+            List<AmisysItem> items = new List<AmisysItem>();
             for (int i = 0; i < oKeywords.Count; i++)
             {
-                items.Add(new WeldanoItem(oKeywords[i].KeyValue__Z_KeyValue, oKeywords[i].GrpNo__Z_GrpNo));
+                items.Add(new AmisysItem(oKeywords[i].KeyValue__Z_KeyValue, oKeywords[i].GrpNo__Z_GrpNo));
             }
             objList.Myitems = items;
             objList.X_Axis = panel1.Left + txtBranch.Location.X;
@@ -686,7 +686,7 @@ namespace ABM_6.Forms.Order
         {
             try
             {
-                List<WeldanoItem> daccounts = new List<WeldanoItem>();
+                List<AmisysItem> daccounts = new List<AmisysItem>();
                 daccounts = Program.ObjAccountDL.GetAccountListByGroupNo(Program.oGlobal.GrpBank.ToString() + "," + Program.oGlobal.GrpCash.ToString());
                 cmbCashBank.Items.Clear();
                 if (daccounts.Count > 0)
@@ -736,8 +736,8 @@ namespace ABM_6.Forms.Order
                 ObjReceipt.VoucherDate__V_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
                 ObjReceipt.OrderId__V_OrderId = OrderId;
                 ObjReceipt.ReferenceFlag__V_ReferenceFlag = "F";
-                WeldanoItem mm = (WeldanoItem)cmbCashBank.SelectedItem;
-                ObjReceipt.CashBankAccountId = ((WeldanoItem)cmbCashBank.SelectedItem).Value;
+                AmisysItem mm = (AmisysItem)cmbCashBank.SelectedItem;
+                ObjReceipt.CashBankAccountId = ((AmisysItem)cmbCashBank.SelectedItem).Value;
                 ObjReceipt.CustomerAccountId = alstCustomer.SelId;
                 // With the amount box empty, the amounts keep whatever ObjReceipt already holds.
                 if (txtAmt.Text != "")
@@ -745,7 +745,7 @@ namespace ABM_6.Forms.Order
                     ObjReceipt.CustomerAmount = Convert.ToDouble(txtAmt.Text.ToString());
                     ObjReceipt.CashBankAmount = ObjReceipt.CustomerAmount;
                 }
-                string CashBnkAccId = ((WeldanoItem)cmbCashBank.SelectedItem).Value.ToString();
+                string CashBnkAccId = ((AmisysItem)cmbCashBank.SelectedItem).Value.ToString();
                 // The cash account carries no cheque details. For any other account, the cheque
                 // number, date, drawn-on and branch are taken from the panel.
                 if (Program.oGlobal.cashAcc.ToString() == CashBnkAccId)

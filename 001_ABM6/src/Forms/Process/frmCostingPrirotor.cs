@@ -250,14 +250,14 @@ namespace ABM_6.Forms.Process
                 fname = "CostingProcss.rpt";
 
                 ABM_6.Reports.Master.rptViewer rpt = new ABM_6.Reports.Master.rptViewer();
-                List<WeldanoItem> oParam = new List<WeldanoItem>();
+                List<AmisysItem> oParam = new List<AmisysItem>();
                 rpt.ReportName = fname;
                 rpt.ReportPath = Program.oGlobal.RptPath;
 
-                oParam.Add(new WeldanoItem("HeaderVisible", 0, "Y", 0));
+                oParam.Add(new AmisysItem("HeaderVisible", 0, "Y", 0));
                 
                 // The report is filtered by lot number through the strIds1 parameter.
-                oParam.Add(new WeldanoItem("strIds1", 0, LotNo.ToString(), 0));
+                oParam.Add(new AmisysItem("strIds1", 0, LotNo.ToString(), 0));
 
                 rpt.ParameterList = oParam;
 

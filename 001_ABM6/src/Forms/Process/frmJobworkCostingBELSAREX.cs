@@ -512,14 +512,14 @@ namespace ABM_6.Forms.Process
                 string Rptname ="";
                 Rptname = "CostingProcss.rpt";
                 rptViewer frm = new rptViewer();
-                List<WeldanoItem> ObjList = new List<WeldanoItem>();
+                List<AmisysItem> ObjList = new List<AmisysItem>();
                 frm.ReportName = Rptname;
                 frm.ReportPath = Program.oGlobal.RptPath;
                 // for selection Formula        
-                ObjList.Add(new WeldanoItem("HeaderVisible", 0, "Y"));
+                ObjList.Add(new AmisysItem("HeaderVisible", 0, "Y"));
                 // The report reads the batch through strIds1 and builds its own figures. It does
                 // not take the rows shown in the grid.
-                ObjList.Add(new WeldanoItem("strIds1", 0, GvId.ToString()));
+                ObjList.Add(new AmisysItem("strIds1", 0, GvId.ToString()));
                 frm.ParameterList = ObjList;
                 frm.Show();
             }

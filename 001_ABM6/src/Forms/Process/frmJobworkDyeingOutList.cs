@@ -74,7 +74,7 @@ namespace ABM_6.Forms.Process
                 {
                     for (int i = 0; i < LstAcc.Count; i++)
                     {
-                        cmbsales.Items.Add(new WeldanoItem(LstAcc[i].Name__AM_AccName.ToString(), LstAcc[i].Id__AM_AccId));
+                        cmbsales.Items.Add(new AmisysItem(LstAcc[i].Name__AM_AccName.ToString(), LstAcc[i].Id__AM_AccId));
                         if (LstAcc[i].Id__AM_AccId.ToString() == s1)
                         {
                             cmbsales.Text = cmbsales.Items[i].ToString();
@@ -210,7 +210,7 @@ namespace ABM_6.Forms.Process
                 // selected sends 0, which means all users.
                 if (CmbUser.Text != "User")
                 {
-                    ObjInvoiceFilter.UserId = ((WeldanoItem)CmbUser.SelectedItem).Value;
+                    ObjInvoiceFilter.UserId = ((AmisysItem)CmbUser.SelectedItem).Value;
                 }
                 else
                 {
@@ -1429,7 +1429,7 @@ namespace ABM_6.Forms.Process
                 string strPrintType;
                 // The print type is read from the selected jobwork account. fill_comboSales must
                 // have selected one, or the cast fails.
-                strPrintType = ((WeldanoItem)cmbsales.SelectedItem).Text2.ToString();
+                strPrintType = ((AmisysItem)cmbsales.SelectedItem).Text2.ToString();
                 int i1 = 0;
                 Int64 Id;
                 for (i1 = 0; i1 < intArrLength1; i1++)
@@ -1505,12 +1505,12 @@ namespace ABM_6.Forms.Process
             try
             {
                 CmbUser.Items.Clear();
-                CmbUser.Items.Add(new WeldanoItem("User", 0));
+                CmbUser.Items.Add(new AmisysItem("User", 0));
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 // Selecting the placeholder here, while FilterFlag is "F", does not trigger a
@@ -1947,10 +1947,10 @@ namespace ABM_6.Forms.Process
             // MaxCounter1 from the company settings, default "20", is passed to the report as
             // DMFactor.
             string gtmaxcount = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "JobworkOutlist", "MaxCounter1", "20");
-            List<WeldanoItem> objParamList1 = new List<WeldanoItem>();
-            objParamList1.Add(new WeldanoItem("HeaderVisible", 0, str, 0));
-            objParamList1.Add(new WeldanoItem("strIds1", 0, itemid, 0));
-            objParamList1.Add(new WeldanoItem("DMFactor", 0, gtmaxcount, 0));
+            List<AmisysItem> objParamList1 = new List<AmisysItem>();
+            objParamList1.Add(new AmisysItem("HeaderVisible", 0, str, 0));
+            objParamList1.Add(new AmisysItem("strIds1", 0, itemid, 0));
+            objParamList1.Add(new AmisysItem("DMFactor", 0, gtmaxcount, 0));
             frm_Print.ParameterList = objParamList1;
             frm_Print.Show();
 
@@ -2011,9 +2011,9 @@ namespace ABM_6.Forms.Process
                 frm_Print.DirectPrint = "T";
             }
 
-            List<WeldanoItem> objParamList2 = new List<WeldanoItem>();
-            objParamList2.Add(new WeldanoItem("HeaderVisible", 0, str, 0));
-            objParamList2.Add(new WeldanoItem("strIds1", 0, itemid, 0));
+            List<AmisysItem> objParamList2 = new List<AmisysItem>();
+            objParamList2.Add(new AmisysItem("HeaderVisible", 0, str, 0));
+            objParamList2.Add(new AmisysItem("strIds1", 0, itemid, 0));
             frm_Print.ParameterList = objParamList2;
             frm_Print.Show();
 

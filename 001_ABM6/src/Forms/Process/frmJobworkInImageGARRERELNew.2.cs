@@ -260,12 +260,12 @@ namespace ABM_6.Forms.Process
                 cmbGoDown.Items.Clear();
                 // Index 0 is the "----" placeholder with id 0, so an empty godown list still
                 // leaves one selectable entry.
-                cmbGoDown.Items.Add(new WeldanoItem("----", 0));
+                cmbGoDown.Items.Add(new AmisysItem("----", 0));
                 if (GodownList.Count > 0)
                 {
                     for (int i = 0; i < GodownList.Count; i++)
                     {
-                        cmbGoDown.Items.Add(new WeldanoItem(GodownList[i].Name__GM_Name.ToString(), GodownList[i].Id__GM_Id));
+                        cmbGoDown.Items.Add(new AmisysItem(GodownList[i].Name__GM_Name.ToString(), GodownList[i].Id__GM_Id));
                     }
                 }
                 // A non-empty Godown text in the global settings is selected by its text;
@@ -295,12 +295,12 @@ namespace ABM_6.Forms.Process
                 List<ItemGroup> ItemgrpList = new List<ItemGroup>();
                 ItemgrpList = Program.ObjItemDL.ComboItemGroup();
                 cmbgrp.Items.Clear();
-                cmbgrp.Items.Add(new WeldanoItem("---ALL---", 0));
+                cmbgrp.Items.Add(new AmisysItem("---ALL---", 0));
                 if (ItemgrpList.Count > 0)
                 {
                     for (int i = 0; i < ItemgrpList.Count; i++)
                     {
-                        cmbgrp.Items.Add(new WeldanoItem(ItemgrpList[i].Name__IM_ItemName.ToString(), ItemgrpList[i].Id__IM_ItemId));
+                        cmbgrp.Items.Add(new AmisysItem(ItemgrpList[i].Name__IM_ItemName.ToString(), ItemgrpList[i].Id__IM_ItemId));
                     }
                     // The "---ALL---" entry with id 0 is selected only when the group list has
                     // rows; if the list is empty the combo holds just that entry with no text set.

@@ -490,7 +490,7 @@ namespace ABM_6.Forms.Process
                 ObjInvoice.To = (txtInvSuffix.Text);
 
                 // cmbsales must have a selected item, or the cast/Value access throws.
-                ObjInvoice.SalesAccId = Int32.Parse(((Weldano.WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                ObjInvoice.SalesAccId = Int32.Parse(((Weldano.AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 // Without a category selection, SubSalesManId keeps the value loaded earlier.
                 if (cmbItemCategory.SelectedValue != null)
                 {
@@ -710,7 +710,7 @@ namespace ABM_6.Forms.Process
                 {
                     for (int i = 0 ; i < ListAccount.Count ; i++)
                     {
-                        cmbsales.Items.Add(new WeldanoItem(ListAccount[i].Name.ToString() , ListAccount[i].Id));
+                        cmbsales.Items.Add(new AmisysItem(ListAccount[i].Name.ToString() , ListAccount[i].Id));
                         if (ListAccount[i].Id.ToString() == AccId)
                         {
                             // Items[i] is the entry added on this pass, because items are added in

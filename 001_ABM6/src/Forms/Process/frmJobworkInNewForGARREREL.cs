@@ -421,7 +421,7 @@ namespace ABM_6.Forms.Process
                 ObjInvoice.To__IM_To = this.txtInvSuffix.Text;
                 // Needs an item selected in cmbsales. With no selection the cast throws, the catch
                 // shows it, and the save aborts.
-                ObjInvoice.SalesAccId__IM_SalesAccId = Int32.Parse(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                ObjInvoice.SalesAccId__IM_SalesAccId = Int32.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 ObjInvoice.Remarks1__IM_Remarks1 = txtRemarks.Text;
                 // Note3 keeps the pieces/metres mode. Fill_ControlsWithData reads it back.
                 if (chkFlag.Checked)
@@ -616,7 +616,7 @@ namespace ABM_6.Forms.Process
                 {
                     for (int i = 0; i < LstAccount.Count; i++)
                     {
-                        cmbsales.Items.Add(new Weldano.WeldanoItem(LstAccount[i].Name__AM_AccName.ToString(), LstAccount[i].Id__AM_AccId));
+                        cmbsales.Items.Add(new Weldano.AmisysItem(LstAccount[i].Name__AM_AccName.ToString(), LstAccount[i].Id__AM_AccId));
 
                         if (LstAccount[i].Id__AM_AccId.ToString() == Process1InAcc)
                         {
@@ -1221,13 +1221,13 @@ namespace ABM_6.Forms.Process
                 List<ItemGroup> Lst = new List<ItemGroup>();
                 Lst = Program.ObjItemDL.ComboItemGroup();
                 cmbgrp.Items.Clear();
-                this.cmbgrp.Items.Add(new Weldano.WeldanoItem("--ALL--", 0));
+                this.cmbgrp.Items.Add(new Weldano.AmisysItem("--ALL--", 0));
                 string ItemGrpId = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "JobworkInNew", "ItemGroupId", "10100002");
                 if (Lst.Count > 0)
                 {
                     for (int i = 0; i < Lst.Count; i++)
                     {
-                        this.cmbgrp.Items.Add(new Weldano.WeldanoItem(Lst[i].Name__IM_ItemName.ToString(), Lst[i].Id__IM_ItemId));
+                        this.cmbgrp.Items.Add(new Weldano.AmisysItem(Lst[i].Name__IM_ItemName.ToString(), Lst[i].Id__IM_ItemId));
                     }
                     // Index 1 skips the "--ALL--" entry added above.
                     cmbgrp.Text = cmbgrp.Items[1].ToString();
@@ -2062,7 +2062,7 @@ namespace ABM_6.Forms.Process
         {
             try
             {                    
-                int BrokerId = int.Parse(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                int BrokerId = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 AccountDetail AD = new AccountDetail();
                 AD = ObjJobworkDL.Read(BrokerId);
                 this.txtPrefix.Text = AD.ContactPerson1__AD_CtPerson1;
@@ -2147,10 +2147,10 @@ namespace ABM_6.Forms.Process
                 alstItem.W_Width = 300;
                 alstItem.H_Height = 400;
                 Item Item1 = new Item();
-                string GrpId = ((Weldano.WeldanoItem)cmbgrp.SelectedItem).Value.ToString();
+                string GrpId = ((Weldano.AmisysItem)cmbgrp.SelectedItem).Value.ToString();
                 List<Item> Lst1 = new List<Item>();
                 Lst1 = Program.ObjItemDL.comboItemNew(GrpId,"I");
-                List<WeldanoItem> values = new List<WeldanoItem>();
+                List<AmisysItem> values = new List<AmisysItem>();
                 if (Lst1.Count == 0)
                 {
                     MessageBox.Show("Sorry No Item Present...", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -2158,7 +2158,7 @@ namespace ABM_6.Forms.Process
                 }
                 for (int i = 0; i < Lst1.Count; i++)
                 {
-                    values.Add(new WeldanoItem(Lst1[i].Name__IM_ItemName, Convert.ToInt32(Lst1[i].Id__IM_ItemId)));
+                    values.Add(new AmisysItem(Lst1[i].Name__IM_ItemName, Convert.ToInt32(Lst1[i].Id__IM_ItemId)));
                 }
                 alstItem.Items = values;
             }
@@ -2334,7 +2334,7 @@ namespace ABM_6.Forms.Process
                 this.DataGridView2.Rows.Insert(temprow, 1);
                 this.DataGridView2[0, temprow].Value = temprow + 1;
                 this.DataGridView2[1, temprow].Value = alstWorker.SelId;
-                Weldano.WeldanoItem ItemGrp = (Weldano.WeldanoItem)cmbgrp.SelectedItem;                
+                Weldano.AmisysItem ItemGrp = (Weldano.AmisysItem)cmbgrp.SelectedItem;                
                 this.DataGridView2[2, temprow].Value = ItemGrp.Value.ToString();
                 this.DataGridView2[3, temprow].Value = ItemGrp.Text.ToString();
                 this.DataGridView2[10, temprow].Value = "I";
@@ -2397,7 +2397,7 @@ namespace ABM_6.Forms.Process
             {
                 int row = IntRow;
                 this.DataGridView2[1, row].Value = alstWorker.SelId;
-                Weldano.WeldanoItem ItemGrp = (Weldano.WeldanoItem)cmbgrp.SelectedItem;
+                Weldano.AmisysItem ItemGrp = (Weldano.AmisysItem)cmbgrp.SelectedItem;
                 this.DataGridView2[2, row].Value = ItemGrp.Value.ToString();
                 this.DataGridView2[3, row].Value = ItemGrp.Text.ToString();
                 this.DataGridView2[10, row].Value = "I";

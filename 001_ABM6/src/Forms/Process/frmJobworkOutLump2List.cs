@@ -79,7 +79,7 @@ namespace ABM_6.Forms.Process
                 {
                     for (int i = 0; i < lstItemSet.Count; i++)
                     {
-                        cmbsales.Items.Add(new WeldanoItem(lstItemSet[i].Name__AM_AccName.ToString(), lstItemSet[i].Id__AM_AccId, lstItemSet[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
+                        cmbsales.Items.Add(new AmisysItem(lstItemSet[i].Name__AM_AccName.ToString(), lstItemSet[i].Id__AM_AccId, lstItemSet[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
                         if (lstItemSet[i].Id__AM_AccId.ToString() == strPo)
                         {
                             cmbsales.Text = cmbsales.Items[i].ToString();
@@ -192,7 +192,7 @@ namespace ABM_6.Forms.Process
                 // UserId 0 is sent when no user is chosen.
                 if (CmbUser.Text != "User")
                 {
-                    ObjInvoiceFilter.UserId = ((WeldanoItem)CmbUser.SelectedItem).Value;
+                    ObjInvoiceFilter.UserId = ((AmisysItem)CmbUser.SelectedItem).Value;
                 }
                 else
                 {
@@ -264,7 +264,7 @@ namespace ABM_6.Forms.Process
                 // party is selected.
                 lngAccId = alstFilter.SelId;
                 ObjInvoiceFilter.CustId = lngAccId;
-                ObjInvoiceFilter.InvType = ((WeldanoItem)cmbsales.SelectedItem).Text2.ToString();
+                ObjInvoiceFilter.InvType = ((AmisysItem)cmbsales.SelectedItem).Text2.ToString();
                 ObjInvoiceFilter.LRNo = "";
                 // -1 in both amount bounds is passed when no amount range is used, since this
                 // screen has no amount fields.
@@ -790,7 +790,7 @@ namespace ABM_6.Forms.Process
 
                 // The second argument passed to DeleteJobworkOutProcess is Text2 of the selected
                 // jobwork account in cmbsales, not the entry number read just above.
-                strVcNo =  ((WeldanoItem)cmbsales.SelectedItem).Text2.ToString();
+                strVcNo =  ((AmisysItem)cmbsales.SelectedItem).Text2.ToString();
 
 
 
@@ -1270,15 +1270,15 @@ namespace ABM_6.Forms.Process
                     strPrintHeader = "N";
                 }
                 ABM_6.Reports.Master.rptViewer ObjForm = new rptViewer();
-                List<WeldanoItem> lstParameter = new List<WeldanoItem>();
+                List<AmisysItem> lstParameter = new List<AmisysItem>();
                 ObjForm.ReportName = PrintFomatNo;
                 ObjForm.ReportPath = Program.oGlobal.RptPath;
                 // strFooterName is built here, but the FooterName parameter is passed the company
                 // name instead.
                 string strFooterName = Program.oGlobal.FormCity + "," + Program.oGlobal.FormState + "-" + Program.oGlobal.FormPincode;
-                lstParameter.Add(new WeldanoItem("strIds1", 0, strInvoiceIds, 0));
-                lstParameter.Add(new WeldanoItem("FooterName", 0, Program.oGlobal.CmpName, 0));
-                lstParameter.Add(new WeldanoItem("HeaderVisible", 0, strPrintHeader, 0));
+                lstParameter.Add(new AmisysItem("strIds1", 0, strInvoiceIds, 0));
+                lstParameter.Add(new AmisysItem("FooterName", 0, Program.oGlobal.CmpName, 0));
+                lstParameter.Add(new AmisysItem("HeaderVisible", 0, strPrintHeader, 0));
                 ObjForm.ParameterList = lstParameter;
                 ObjForm.Show();
             }
@@ -1367,12 +1367,12 @@ namespace ABM_6.Forms.Process
             try
             {
                 CmbUser.Items.Clear();
-                CmbUser.Items.Add(new WeldanoItem("User", 0));
+                CmbUser.Items.Add(new AmisysItem("User", 0));
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
 
                     }
                 }

@@ -121,7 +121,7 @@ namespace ABM_6.Forms.Process
                 {
                     for (int i = 0; i < lstAccount.Count; i++)
                     {
-                        cmbsales.Items.Add(new Weldano.WeldanoItem(lstAccount[i].Name__AM_AccName.ToString(),
+                        cmbsales.Items.Add(new Weldano.AmisysItem(lstAccount[i].Name__AM_AccName.ToString(),
                             lstAccount[i].Id__AM_AccId, lstAccount[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
                         if (lstAccount[i].Id__AM_AccId.ToString() == salesid)
                         {
@@ -221,7 +221,7 @@ namespace ABM_6.Forms.Process
                 // user
                 if (CmbUser.Text != "User")
                 {
-                    ObjInvoiceFilter.UserId = ((WeldanoItem)CmbUser.SelectedItem).Value;
+                    ObjInvoiceFilter.UserId = ((AmisysItem)CmbUser.SelectedItem).Value;
                 }
                 else
                 {
@@ -298,7 +298,7 @@ namespace ABM_6.Forms.Process
                 ObjInvoiceFilter.CustId = CustomerIdFilter;
 
                 // Visible Invoice Type
-                ObjInvoiceFilter.InvType = ((WeldanoItem)cmbsales.SelectedItem).Text2.ToString();
+                ObjInvoiceFilter.InvType = ((AmisysItem)cmbsales.SelectedItem).Text2.ToString();
 
                 // LRNo
                 ObjInvoiceFilter.LRNo = "";
@@ -807,7 +807,7 @@ namespace ABM_6.Forms.Process
                 string invno = dataGridView1[3, intRow].Value.ToString();
                 // The number read from the grid is replaced by the Text2 of the selected jobwork
                 // account, and that value is what goes to the delete call.
-                invno = ((WeldanoItem)cmbsales.SelectedItem).Text2.ToString();
+                invno = ((AmisysItem)cmbsales.SelectedItem).Text2.ToString();
                 Program.oGlobal.objLog.WriteLog("DeleteId : " + GvId);
                 ObjJobworkDL.DeleteJobworkOutProcess(GvId, invno);
                 LogMessage = "Record Deleted Successfully";
@@ -1247,14 +1247,14 @@ namespace ABM_6.Forms.Process
                     StrHeaderFlag = "N";
                 }
                 ABM_6.Reports.Master.rptViewer reportview = new ABM_6.Reports.Master.rptViewer();
-                List<WeldanoItem> list = new List<WeldanoItem>();
+                List<AmisysItem> list = new List<AmisysItem>();
                 #region parme list of report
                 reportview.ReportName = strReportName;
                 reportview.ReportPath = Program.oGlobal.RptPath;
                 string strAdd = Program.oGlobal.FormCity + "," + Program.oGlobal.FormState + "-" + Program.oGlobal.FormPincode;
-                list.Add(new WeldanoItem("strIds1", 0, strInvoiceIds, 0));
-                list.Add(new WeldanoItem("FooterName", 0, Program.oGlobal.CmpName, 0));
-                list.Add(new WeldanoItem("HeaderVisible", 0, StrHeaderFlag, 0));
+                list.Add(new AmisysItem("strIds1", 0, strInvoiceIds, 0));
+                list.Add(new AmisysItem("FooterName", 0, Program.oGlobal.CmpName, 0));
+                list.Add(new AmisysItem("HeaderVisible", 0, StrHeaderFlag, 0));
                 reportview.ParameterList = list;
                 #endregion
                 reportview.Show();
@@ -1341,12 +1341,12 @@ namespace ABM_6.Forms.Process
             try
             {
                 CmbUser.Items.Clear();
-                CmbUser.Items.Add(new WeldanoItem("User", 0));
+                CmbUser.Items.Add(new AmisysItem("User", 0));
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 CmbUser.Text = CmbUser.Items[0].ToString();

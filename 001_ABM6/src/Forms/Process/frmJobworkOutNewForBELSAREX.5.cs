@@ -57,7 +57,7 @@ namespace ABM_6.Forms.Process
                 ObjInvoice6.LRNo = txtLrNo6.Text.ToString();
                 ObjInvoice6.LRDate = DateTime.Parse(dtpLrDate6.Value.ToString("dd/MM/yyyy"));
                 ObjInvoice6.HasteId = alstItem.SelId;
-                ObjInvoice6.SalesAccId = int.Parse(((Weldano.WeldanoItem)cmbsales6.SelectedItem).Value.ToString());
+                ObjInvoice6.SalesAccId = int.Parse(((Weldano.AmisysItem)cmbsales6.SelectedItem).Value.ToString());
                 ObjInvoice6.Remarks1 = txtRemarks6.Text;
 
                 if (txtrequiredPcs6.Text != null && txtrequiredPcs6.Text.ToString() != "")

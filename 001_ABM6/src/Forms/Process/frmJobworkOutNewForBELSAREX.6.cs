@@ -607,29 +607,29 @@ namespace ABM_6.Forms.Process
                         {
                             // Each entry carries the account name, its id and its first contact
                             // person. The trailing argument is always 0.
-                            cmbsales.Items.Add(new WeldanoItem(ListObjsales[i].Name__AM_AccName.ToString(), ListObjsales[i].Id__AM_AccId, ListObjsales[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
+                            cmbsales.Items.Add(new AmisysItem(ListObjsales[i].Name__AM_AccName.ToString(), ListObjsales[i].Id__AM_AccId, ListObjsales[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
                         }
                         else if (ListObjsales[i].Id__AM_AccId == Program.oGlobal.Process1OutAcc)
                         {
-                            cmbsales1.Items.Add(new WeldanoItem(ListObjsales[i].Name__AM_AccName.ToString(), ListObjsales[i].Id__AM_AccId, ListObjsales[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
+                            cmbsales1.Items.Add(new AmisysItem(ListObjsales[i].Name__AM_AccName.ToString(), ListObjsales[i].Id__AM_AccId, ListObjsales[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
                         }
                         else if (ListObjsales[i].Id__AM_AccId == Program.oGlobal.Process2OutAcc)
                         {
-                            cmbsales2.Items.Add(new WeldanoItem(ListObjsales[i].Name__AM_AccName.ToString(), ListObjsales[i].Id__AM_AccId, ListObjsales[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
+                            cmbsales2.Items.Add(new AmisysItem(ListObjsales[i].Name__AM_AccName.ToString(), ListObjsales[i].Id__AM_AccId, ListObjsales[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
                         }
                         else if (ListObjsales[i].Id__AM_AccId == Program.oGlobal.Process3OutAcc)
                         {
                             // Process 3 fills cmbsales4, process 4 fills cmbsales5 and process 5
                             // fills cmbsales6. cmbsales3 is not touched here.
-                            cmbsales4.Items.Add(new WeldanoItem(ListObjsales[i].Name__AM_AccName.ToString(), ListObjsales[i].Id__AM_AccId, ListObjsales[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
+                            cmbsales4.Items.Add(new AmisysItem(ListObjsales[i].Name__AM_AccName.ToString(), ListObjsales[i].Id__AM_AccId, ListObjsales[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
                         }
                         else if (ListObjsales[i].Id__AM_AccId == Program.oGlobal.Process4OutAcc)
                         {
-                            cmbsales5.Items.Add(new WeldanoItem(ListObjsales[i].Name__AM_AccName.ToString(), ListObjsales[i].Id__AM_AccId, ListObjsales[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
+                            cmbsales5.Items.Add(new AmisysItem(ListObjsales[i].Name__AM_AccName.ToString(), ListObjsales[i].Id__AM_AccId, ListObjsales[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
                         }
                         else if (ListObjsales[i].Id__AM_AccId == Program.oGlobal.Process5OutAcc)
                         {
-                            cmbsales6.Items.Add(new WeldanoItem(ListObjsales[i].Name__AM_AccName.ToString(), ListObjsales[i].Id__AM_AccId, ListObjsales[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
+                            cmbsales6.Items.Add(new AmisysItem(ListObjsales[i].Name__AM_AccName.ToString(), ListObjsales[i].Id__AM_AccId, ListObjsales[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
                         }
                     }
 

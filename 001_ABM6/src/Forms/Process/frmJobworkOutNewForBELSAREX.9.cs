@@ -754,7 +754,7 @@ namespace ABM_6.Forms.Process
         {
             try
             {
-                txtPrefix.Text = ((WeldanoItem)cmbsales.SelectedItem).Text2.ToString();
+                txtPrefix.Text = ((AmisysItem)cmbsales.SelectedItem).Text2.ToString();
                 String Strprefix = txtPrefix.Text;
 
                 txtInvNo.Text = Convert.ToString(ObjJobworkDL.GetInvNoTypeWise(Strprefix));
@@ -800,13 +800,13 @@ namespace ABM_6.Forms.Process
                         }
                         else
                         {
-                            cmbGroup.Items.Add(new WeldanoItem(lstItemGroup[l].Name__IM_ItemName.ToString(), lstItemGroup[l].Id__IM_ItemId));
-                            cmbManual.Items.Add(new WeldanoItem(lstItemGroup[l].Name__IM_ItemName.ToString(), lstItemGroup[l].Id__IM_ItemId));
-                            cmbGroup1.Items.Add(new WeldanoItem(lstItemGroup[l].Name__IM_ItemName.ToString(), lstItemGroup[l].Id__IM_ItemId));
-                            cmbGroup2.Items.Add(new WeldanoItem(lstItemGroup[l].Name__IM_ItemName.ToString(), lstItemGroup[l].Id__IM_ItemId));
-                            cmbGroup4.Items.Add(new WeldanoItem(lstItemGroup[l].Name__IM_ItemName.ToString(), lstItemGroup[l].Id__IM_ItemId));
-                            cmbGroup5.Items.Add(new WeldanoItem(lstItemGroup[l].Name__IM_ItemName.ToString(), lstItemGroup[l].Id__IM_ItemId));
-                            cmbGroup6.Items.Add(new WeldanoItem(lstItemGroup[l].Name__IM_ItemName.ToString(), lstItemGroup[l].Id__IM_ItemId));
+                            cmbGroup.Items.Add(new AmisysItem(lstItemGroup[l].Name__IM_ItemName.ToString(), lstItemGroup[l].Id__IM_ItemId));
+                            cmbManual.Items.Add(new AmisysItem(lstItemGroup[l].Name__IM_ItemName.ToString(), lstItemGroup[l].Id__IM_ItemId));
+                            cmbGroup1.Items.Add(new AmisysItem(lstItemGroup[l].Name__IM_ItemName.ToString(), lstItemGroup[l].Id__IM_ItemId));
+                            cmbGroup2.Items.Add(new AmisysItem(lstItemGroup[l].Name__IM_ItemName.ToString(), lstItemGroup[l].Id__IM_ItemId));
+                            cmbGroup4.Items.Add(new AmisysItem(lstItemGroup[l].Name__IM_ItemName.ToString(), lstItemGroup[l].Id__IM_ItemId));
+                            cmbGroup5.Items.Add(new AmisysItem(lstItemGroup[l].Name__IM_ItemName.ToString(), lstItemGroup[l].Id__IM_ItemId));
+                            cmbGroup6.Items.Add(new AmisysItem(lstItemGroup[l].Name__IM_ItemName.ToString(), lstItemGroup[l].Id__IM_ItemId));
                             if (lstItemGroup[l].Id__IM_ItemId == Program.oGlobal.ItemGroupP)
                             {
                                 cmbGroup.Text = cmbGroup.Items[K].ToString();
@@ -852,7 +852,7 @@ namespace ABM_6.Forms.Process
             {
                 alstGrpItem.X_Axis = gbContainer.Location.X + 260;
                 alstGrpItem.Y_Axis = gbContainer.Location.Y + 200;
-                alstGrpItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstGrpItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstGrpItem.objCmp = Program.MyCmp2;
                 alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
 

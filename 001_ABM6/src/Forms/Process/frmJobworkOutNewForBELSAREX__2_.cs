@@ -35,8 +35,8 @@ namespace ABM_6.Forms.Process
                 // wins. If none match, the combo keeps its current text.
                 for (int i = 0; i < cmbsales4.Items.Count; i++)
                 {
-                    Weldano.WeldanoItem JA = new Weldano.WeldanoItem();
-                    JA = (Weldano.WeldanoItem)cmbsales4.Items[i];
+                    Weldano.AmisysItem JA = new Weldano.AmisysItem();
+                    JA = (Weldano.AmisysItem)cmbsales4.Items[i];
                     if (JA.Value == ObjInvoice3.SalesAccId)
                     {
                         cmbsales4.Text = JA.Text;
@@ -95,8 +95,8 @@ namespace ABM_6.Forms.Process
                 #region (Set cmbsales KK)
                 for (int i = 0; i < cmbsales5.Items.Count; i++)
                 {
-                    Weldano.WeldanoItem JA = new Weldano.WeldanoItem();
-                    JA = (Weldano.WeldanoItem)cmbsales5.Items[i];
+                    Weldano.AmisysItem JA = new Weldano.AmisysItem();
+                    JA = (Weldano.AmisysItem)cmbsales5.Items[i];
                     if (JA.Value == ObjInvoice5.SalesAccId)
                     {
                         cmbsales5.Text = JA.Text;
@@ -148,8 +148,8 @@ namespace ABM_6.Forms.Process
                 #region (Set cmbsales KK)
                 for (int i = 0; i < cmbsales6.Items.Count; i++)
                 {
-                    Weldano.WeldanoItem JA = new Weldano.WeldanoItem();
-                    JA = (Weldano.WeldanoItem)cmbsales6.Items[i];
+                    Weldano.AmisysItem JA = new Weldano.AmisysItem();
+                    JA = (Weldano.AmisysItem)cmbsales6.Items[i];
                     if (JA.Value == ObjInvoice6.SalesAccId)
                     {
                         cmbsales6.Text = JA.Text;
@@ -208,12 +208,12 @@ namespace ABM_6.Forms.Process
                 checkedListBox1.Items.Clear();
                 // Each entry pairs a stage name with its account and a one-letter code. Only
                 // Stitched starts checked.
-                checkedListBox1.Items.Add(new Weldano.WeldanoItem("Stitched", Program.oGlobal.Jobout, "S", 0), true);
-                checkedListBox1.Items.Add(new Weldano.WeldanoItem("HandWork", Program.oGlobal.Process1OutAcc, "H", 0), false);
-                checkedListBox1.Items.Add(new Weldano.WeldanoItem("Emberoidery", Program.oGlobal.Process2OutAcc, "E", 0), false);
-                checkedListBox1.Items.Add(new Weldano.WeldanoItem("Manual", Program.oGlobal.Process3OutAcc, "M", 0), false);
-                checkedListBox1.Items.Add(new Weldano.WeldanoItem("Duptta", Program.oGlobal.Process4OutAcc, "D", 0), false);
-                checkedListBox1.Items.Add(new Weldano.WeldanoItem("Others", Program.oGlobal.Process5OutAcc, "O", 0), false);
+                checkedListBox1.Items.Add(new Weldano.AmisysItem("Stitched", Program.oGlobal.Jobout, "S", 0), true);
+                checkedListBox1.Items.Add(new Weldano.AmisysItem("HandWork", Program.oGlobal.Process1OutAcc, "H", 0), false);
+                checkedListBox1.Items.Add(new Weldano.AmisysItem("Emberoidery", Program.oGlobal.Process2OutAcc, "E", 0), false);
+                checkedListBox1.Items.Add(new Weldano.AmisysItem("Manual", Program.oGlobal.Process3OutAcc, "M", 0), false);
+                checkedListBox1.Items.Add(new Weldano.AmisysItem("Duptta", Program.oGlobal.Process4OutAcc, "D", 0), false);
+                checkedListBox1.Items.Add(new Weldano.AmisysItem("Others", Program.oGlobal.Process5OutAcc, "O", 0), false);
                 // Drops these stage tab pages so the screen starts without them.
                 Tabcontrol1.TabPages.Remove(tabPage2);
                 Tabcontrol1.TabPages.Remove(tabPage3);
@@ -327,8 +327,8 @@ namespace ABM_6.Forms.Process
                     // none match, the combo text stays as it is.
                     for (int i = 0; i < cmbGroup.Items.Count; i++)
                     {
-                        Weldano.WeldanoItem JA = new Weldano.WeldanoItem();
-                        JA = (Weldano.WeldanoItem)cmbGroup.Items[i];
+                        Weldano.AmisysItem JA = new Weldano.AmisysItem();
+                        JA = (Weldano.AmisysItem)cmbGroup.Items[i];
                         if (JA.Value == grpId)
                         {
                             cmbGroup.Text = JA.Text;

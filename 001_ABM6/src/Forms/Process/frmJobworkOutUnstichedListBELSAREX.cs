@@ -799,7 +799,7 @@ namespace ABM_6.Forms.Process
                             // Fill_InvoiceGridView, DELETE_Function and the print code read Text2
                             // as the invoice type, so each kept account needs a contact person
                             // set.
-                            this.cmbsales1.Items.Add(new WeldanoItem(lstData[i].Name__AM_AccName.ToString(), lstData[i].Id__AM_AccId, lstData[i].AccDetails.ContactPerson1__AD_CtPerson1, 0.0));
+                            this.cmbsales1.Items.Add(new AmisysItem(lstData[i].Name__AM_AccName.ToString(), lstData[i].Id__AM_AccId, lstData[i].AccDetails.ContactPerson1__AD_CtPerson1, 0.0));
                         }
                     }
                     // Selects the first account, so SelectedItem is not null when
@@ -951,7 +951,7 @@ namespace ABM_6.Forms.Process
                 // The first "User" entry has value 0, meaning no user filter.
                 if (this.CmbUser.Text != "User")
                 {
-                    this.ObjInvoiceFilter.UserId = ((WeldanoItem)this.CmbUser.SelectedItem).Value;
+                    this.ObjInvoiceFilter.UserId = ((AmisysItem)this.CmbUser.SelectedItem).Value;
                 }
                 else
                 {
@@ -1014,7 +1014,7 @@ namespace ABM_6.Forms.Process
                 this.ObjInvoiceFilter.CustId = this.alstFilter.SelId;
                 // Text2 is the selected account's contact-person value, passed as the invoice
                 // type. A null SelectedItem throws here.
-                this.ObjInvoiceFilter.InvType = ((WeldanoItem)this.cmbsales1.SelectedItem).Text2.ToString();
+                this.ObjInvoiceFilter.InvType = ((AmisysItem)this.cmbsales1.SelectedItem).Text2.ToString();
                 // "JO" marks job-work-out vouchers; the delete call uses the same suffix.
                 this.ObjInvoiceFilter.Suffix = "JO";
                 this.ObjInvoiceFilter.LRNo = "";
@@ -1024,7 +1024,7 @@ namespace ABM_6.Forms.Process
                 this.ObjInvoiceFilter.TransportName = "";
                 this.ObjInvoiceFilter.DateWise = this.amPeriod.MonthName;
                 this.ObjInvoiceFilter.AmiMonthId = this.amPeriod.MonthId;
-                this.ObjInvoiceFilter.SalesId = ((WeldanoItem)this.cmbsales1.SelectedItem).Value;
+                this.ObjInvoiceFilter.SalesId = ((AmisysItem)this.cmbsales1.SelectedItem).Value;
                 this.ObjInvoiceFilter.LRNo = this.txtOtherRefNo.Text.ToString();
                 if (this.chkshowLastyer.Checked)
                 {
@@ -1424,7 +1424,7 @@ namespace ABM_6.Forms.Process
 
                 this.GvId = Convert.ToInt64(this.dataGridView1[2, this.intRow].Value.ToString());
                 string str = this.dataGridView1[3, this.intRow].Value.ToString();
-                str = ((WeldanoItem)this.cmbsales1.SelectedItem).Text2.ToString();
+                str = ((AmisysItem)this.cmbsales1.SelectedItem).Text2.ToString();
 
                 Program.oGlobal.objLog.WriteLog("DeleteId : " + this.GvId);
 
@@ -1879,7 +1879,7 @@ namespace ABM_6.Forms.Process
                 }
                 string InvSuffix ="Jobwork Out";
 
-                string InvType = ((WeldanoItem)cmbsales1.SelectedItem).Text2.ToString();
+                string InvType = ((AmisysItem)cmbsales1.SelectedItem).Text2.ToString();
                 for (num1 = 0; num1 < num3; num1++)
                 {
                     long num5 = long.Parse(list[num1].ToString());
@@ -1940,12 +1940,12 @@ namespace ABM_6.Forms.Process
             try
             {
                 this.CmbUser.Items.Clear();
-                this.CmbUser.Items.Add(new WeldanoItem("User", 0L));
+                this.CmbUser.Items.Add(new AmisysItem("User", 0L));
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        this.CmbUser.Items.Add(new WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        this.CmbUser.Items.Add(new AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 this.CmbUser.Text = this.CmbUser.Items[0].ToString();
@@ -2073,7 +2073,7 @@ namespace ABM_6.Forms.Process
                 belsarex.SelectedJobworkNo = purno;
                 this.GvId = Convert.ToInt64(this.dataGridView1[2, this.intRow].Value.ToString());
                 belsarex.DirectFlag = "T";
-                belsarex.Suffix = ((WeldanoItem)this.cmbsales1.SelectedItem).Text2.ToString();
+                belsarex.Suffix = ((AmisysItem)this.cmbsales1.SelectedItem).Text2.ToString();
                 belsarex.MdiParent = this.MdiParent;
                 belsarex.Show();
                 belsarex.Fill_DirectData_FromJobworkNew(this.strInvoicesList, "");
@@ -2338,12 +2338,12 @@ namespace ABM_6.Forms.Process
                 // MaxCounter1 comes from the INI file with a default of 20 and is passed to the
                 // report as DMFactor.
                 string str3 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "JobworkOutlist", "MaxCounter1", "20");
-                List<WeldanoItem> pList = new List<WeldanoItem>();
-                pList.Add(new WeldanoItem("HeaderVisible", 0L, str2, 0.0));
+                List<AmisysItem> pList = new List<AmisysItem>();
+                pList.Add(new AmisysItem("HeaderVisible", 0L, str2, 0.0));
                 // The report subheader is the process account's display text.
-                pList.Add(new WeldanoItem("SubHeader", 0L, cmbsales1.Text, 0.0));
-                pList.Add(new WeldanoItem("strIds1", 0L, str, 0.0));
-                pList.Add(new WeldanoItem("DMFactor", 0L, str3, 0.0));
+                pList.Add(new AmisysItem("SubHeader", 0L, cmbsales1.Text, 0.0));
+                pList.Add(new AmisysItem("strIds1", 0L, str, 0.0));
+                pList.Add(new AmisysItem("DMFactor", 0L, str3, 0.0));
                 viewer.ParameterList = pList;
                 viewer.Show();
             }
@@ -2403,10 +2403,10 @@ namespace ABM_6.Forms.Process
                     viewer.DirectPrint = "T";
                 }
                
-                List<WeldanoItem> pList = new List<WeldanoItem>();
+                List<AmisysItem> pList = new List<AmisysItem>();
 
-                pList.Add(new WeldanoItem("HeaderVisible", 0L, str2, 0.0));
-                pList.Add(new WeldanoItem("strIds1", 0L, str, 0.0));
+                pList.Add(new AmisysItem("HeaderVisible", 0L, str2, 0.0));
+                pList.Add(new AmisysItem("strIds1", 0L, str, 0.0));
         
                 viewer.ParameterList = pList;
                 viewer.Show();

@@ -304,7 +304,7 @@ namespace ABM_6.Forms.Process
                 ObjInvoice.To__IM_To = txtInvSuffix.Text;
                 // This throws, and the exception is caught below, when cmbsales has no selected
                 // item, for example when no account exists in the chosen group.
-                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 ObjInvoice.Remarks1__IM_Remarks1 = txtRemarks.Text;
                 // The existing detail lines are removed from the end so that the indexes still to
                 // be visited stay valid. This leaves the list empty before the grid rows are added
@@ -483,7 +483,7 @@ namespace ABM_6.Forms.Process
 
                     for (int i = 0; i < LstAcc.Count; i++)
                     {
-                        cmbsales.Items.Add(new WeldanoItem(LstAcc[i].Name__AM_AccName.ToString(), (LstAcc[i].Id__AM_AccId)));
+                        cmbsales.Items.Add(new AmisysItem(LstAcc[i].Name__AM_AccName.ToString(), (LstAcc[i].Id__AM_AccId)));
                     }
                     if (cmbsales.Items.Count > 0)
                     {
@@ -1019,7 +1019,7 @@ namespace ABM_6.Forms.Process
                 {
                     for (int i = 0; i < LstItemGrp.Count; i++)
                     {
-                        cmbgrp.Items.Add(new WeldanoItem(LstItemGrp[i].Name__IM_ItemName.ToString(), (LstItemGrp[i].Id__IM_ItemId)));
+                        cmbgrp.Items.Add(new AmisysItem(LstItemGrp[i].Name__IM_ItemName.ToString(), (LstItemGrp[i].Id__IM_ItemId)));
 
                     }
                     // This selects the second group, not the first. With fewer than two groups it
@@ -1790,7 +1790,7 @@ namespace ABM_6.Forms.Process
         {
             try
             {
-                int GetAcc = int.Parse(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                int GetAcc = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 AccountDetail ObjAcc = new AccountDetail();
                 ObjAcc = ObjJobworkDL.Read((long)GetAcc);
                 txtPrefix.Text = ObjAcc.ContactPerson1__AD_CtPerson1;
@@ -1870,10 +1870,10 @@ namespace ABM_6.Forms.Process
                 alstItem.W_Width = 300; 
                 alstItem.H_Height = 400;
                 ABM6_Item.Item objGroup = new ABM6_Item.Item();
-                string Value = ((WeldanoItem)cmbgrp.SelectedItem).Value.ToString();
+                string Value = ((AmisysItem)cmbgrp.SelectedItem).Value.ToString();
                 List<ABM6_Item.Item> LstItem = new List<ABM6_Item.Item>();
                 LstItem = Program.ObjItemDL.comboItemNew(Value, "I");
-                List<WeldanoItem> result = new List<WeldanoItem>();
+                List<AmisysItem> result = new List<AmisysItem>();
                 if (LstItem.Count == 0)
                 {
                     MessageBox.Show("Sorry No Item Present...", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -1883,7 +1883,7 @@ namespace ABM_6.Forms.Process
                 {
                     for (int i = 0; i < LstItem.Count; i++)
                     {
-                        result.Add(new WeldanoItem(LstItem[i].Name__IM_ItemName, (Convert.ToInt32(LstItem[i].Id__IM_ItemId))));
+                        result.Add(new AmisysItem(LstItem[i].Name__IM_ItemName, (Convert.ToInt32(LstItem[i].Id__IM_ItemId))));
                     }
                     alstItem.Items = result;
                 }
@@ -2070,7 +2070,7 @@ namespace ABM_6.Forms.Process
                 DataGridView2.Rows.Insert(RowNo, 1);
                 DataGridView2[0, RowNo].Value = (RowNo + 1);
                 DataGridView2[1, RowNo].Value = alstWorker.SelId;
-                WeldanoItem ObjItemGrp = (WeldanoItem)cmbgrp.SelectedItem;
+                AmisysItem ObjItemGrp = (AmisysItem)cmbgrp.SelectedItem;
                 DataGridView2[2, RowNo].Value = ObjItemGrp.Value.ToString();
                 DataGridView2[3, RowNo].Value = ObjItemGrp.Text.ToString();
                 DataGridView2[10, RowNo].Value = "I";
@@ -2141,7 +2141,7 @@ namespace ABM_6.Forms.Process
             {
                 int RowNo = IntRow;
                 DataGridView2[1, RowNo].Value = alstWorker.SelId;
-                WeldanoItem ObjItemGrp = (WeldanoItem)cmbgrp.SelectedItem;
+                AmisysItem ObjItemGrp = (AmisysItem)cmbgrp.SelectedItem;
                 DataGridView2[2, RowNo].Value = ObjItemGrp.Value.ToString();
                 DataGridView2[3, RowNo].Value = ObjItemGrp.Text.ToString();
                 DataGridView2[10, RowNo].Value = "I";

@@ -221,7 +221,7 @@ namespace ABM_6.Forms.Process
                 {
                     for (int i = 0; i < objList.Count; i++)
                     {
-                        cmbUnit.Items.Add(new WeldanoItem(objList[i].Unit__UM_Unit.ToString(), objList[i].UnitID__UM_Id));
+                        cmbUnit.Items.Add(new AmisysItem(objList[i].Unit__UM_Unit.ToString(), objList[i].UnitID__UM_Id));
                         
                     }
                     // Selects the first unit by default. The item selection handler may replace it
@@ -328,7 +328,7 @@ namespace ABM_6.Forms.Process
                     }
                     if (cmbUnit.SelectedItem != null)
                     {
-                        objInvoiceTran.UnitId__IT_UnitId = int.Parse(((WeldanoItem)cmbUnit.SelectedItem).Value.ToString());
+                        objInvoiceTran.UnitId__IT_UnitId = int.Parse(((AmisysItem)cmbUnit.SelectedItem).Value.ToString());
                         objInvoiceTran.Unit = cmbUnit.Text;
                     }
                     // A Rate typed in the box overrides the SR_Rate read from the row.

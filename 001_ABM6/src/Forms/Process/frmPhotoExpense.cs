@@ -434,7 +434,7 @@ namespace ABM_6.Forms.Process
                     {
                         for (int i = 0; i < List.Count; i++)
                         {
-                            cmbManual.Items.Add(new WeldanoItem(List[i].Name__IM_ItemName.ToString(), List[i].Id__IM_ItemId));
+                            cmbManual.Items.Add(new AmisysItem(List[i].Name__IM_ItemName.ToString(), List[i].Id__IM_ItemId));
                             if (Program.oGlobal.DefaultPhotoGraphyItem == List[i].Id__IM_ItemId)
                             {
                                 // If the configured id is not in the list, DefaultPhotoGraphy
@@ -474,7 +474,7 @@ namespace ABM_6.Forms.Process
                 alstManual.Y_Axis = panel1.Location.Y + 275;
                 // Requires a selected group; an empty group list leaves SelectedItem null and this
                 // line throws.
-                alstManual.GrpNo = ((WeldanoItem)cmbManual.SelectedItem).Value.ToString();
+                alstManual.GrpNo = ((AmisysItem)cmbManual.SelectedItem).Value.ToString();
                 alstManual.objCmp = Program.MyCmp2;
                 alstManual.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
             }

@@ -93,7 +93,7 @@ namespace ABM_6.Forms.Process
                 ObjInvoice.To__IM_To = txtInvSuffix.Text;
                 // This needs an item selected in cmbsales. Clear_Controls fills the list and
                 // selects its first item.
-                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 ObjInvoice.Remarks1__IM_Remarks1 = txtRemarks.Text;
 
                 int CTCN;
@@ -179,7 +179,7 @@ namespace ABM_6.Forms.Process
                 {
                     for (int grp = 0; grp < ObjLstGrp.Count; grp++)
                     {
-                        cmbsales.Items.Add(new WeldanoItem(ObjLstGrp[grp].Name__AM_AccName.ToString(), ObjLstGrp[grp].Id__AM_AccId));
+                        cmbsales.Items.Add(new AmisysItem(ObjLstGrp[grp].Name__AM_AccName.ToString(), ObjLstGrp[grp].Id__AM_AccId));
                     }
 
                     if (cmbsales.Items.Count > 0)
@@ -759,7 +759,7 @@ namespace ABM_6.Forms.Process
         {
             try
             {
-                int Id = int.Parse(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                int Id = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 ABM6_Account.AccountDetail d = new ABM6_Account.AccountDetail();
                 d = ObjJobworkDL.Read(Id);
                 txtPrefix.Text = d.ContactPerson1__AD_CtPerson1;
@@ -945,8 +945,8 @@ namespace ABM_6.Forms.Process
                     // those are set again from the row below.
                     for (int i = 0; i < cmbsales.Items.Count; i++)
                     {
-                        WeldanoItem SItem = new WeldanoItem();
-                        SItem = (WeldanoItem)cmbsales.Items[i];
+                        AmisysItem SItem = new AmisysItem();
+                        SItem = (AmisysItem)cmbsales.Items[i];
                         if (SItem.Value == ObjInvoice.SalesAccId__IM_SalesAccId)
                         {
                             cmbsales.Text = SItem.Text;

@@ -89,7 +89,7 @@ namespace ABM_6.Forms.Process
                 // The entry date is reduced to a date only, in the same way as the job-out date.
                 ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
                 ObjInvoice.To__IM_To = txtInvSuffix.Text;
-                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((Weldano.WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((Weldano.AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 ObjInvoice.Note3__IM_Note3 = cmbProcess.Text.ToString();
                 ObjInvoice.Remarks1__IM_Remarks1 = txtRemarks.Text;
 
@@ -243,7 +243,7 @@ namespace ABM_6.Forms.Process
                 {
                     for (int i = 0; i < Lstcust.Count; i++)
                     {
-                        cmbsales.Items.Add(new Weldano.WeldanoItem(Lstcust[i].Name__AM_AccName.ToString(), Lstcust[i].Id__AM_AccId));
+                        cmbsales.Items.Add(new Weldano.AmisysItem(Lstcust[i].Name__AM_AccName.ToString(), Lstcust[i].Id__AM_AccId));
                     }
                     if (cmbsales.Items.Count > 0)
                     {
@@ -377,10 +377,10 @@ namespace ABM_6.Forms.Process
                 cmbgrp.Items.Clear();
                 // Index 0 is "----ALL----" with value 0. That is why group i in the list sits at
                 // combo index i + 1.
-                cmbgrp.Items.Add(new Weldano.WeldanoItem("----ALL----", 0));
+                cmbgrp.Items.Add(new Weldano.AmisysItem("----ALL----", 0));
                 for (int i = 0; i < LstItemGroup.Count; i++)
                 {
-                    cmbgrp.Items.Add(new Weldano.WeldanoItem(LstItemGroup[i].Name__IM_ItemName.ToString(), LstItemGroup[i].Id__IM_ItemId));
+                    cmbgrp.Items.Add(new Weldano.AmisysItem(LstItemGroup[i].Name__IM_ItemName.ToString(), LstItemGroup[i].Id__IM_ItemId));
                     // When "Return Mtrs" is ticked, the group from the global ItemGroupP setting
                     // is preselected. Otherwise "ALL" stays selected.
                     if (checkBox1.Checked == true)
@@ -925,7 +925,7 @@ namespace ABM_6.Forms.Process
             {
                 // A selection change always needs a selected item. Clearing the Items list happens
                 // before any new selection, so this does not run on an empty list.
-                int saleId = int.Parse(((Weldano.WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                int saleId = int.Parse(((Weldano.AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 AccountDetail ObjAccount = new AccountDetail();
                 ObjAccount = ObjJobworkDL.Read(saleId);
                 txtPrefix.Text = ObjAccount.ContactPerson1__AD_CtPerson1;
@@ -952,7 +952,7 @@ namespace ABM_6.Forms.Process
                 // The item list is filtered by the chosen group. Value 0 is "ALL".
                 alstItem.X_Axis = gbWork.Location.X + 150;
                 alstItem.Y_Axis = gbWork.Location.Y + 250;
-                alstItem.GrpNo = ((Weldano.WeldanoItem)cmbgrp.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((Weldano.AmisysItem)cmbgrp.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 alstItem.SearchFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
             }

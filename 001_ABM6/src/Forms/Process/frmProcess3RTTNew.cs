@@ -692,12 +692,12 @@ namespace ABM_6.Forms.Process
                 List<ItemGroup> itmGps = new List<ItemGroup>();
                 itmGps = Program.ObjItemDL.ComboItemGroup();
                 cmbGroup.Items.Clear();
-                cmbGroup.Items.Add(new WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new AmisysItem("--ALL--", 0));
                 if (itmGps.Count > 0)
                 {
                     for (int i = 0; i < itmGps.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(itmGps[i].Name__IM_ItemName.ToString(), itmGps[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(itmGps[i].Name__IM_ItemName.ToString(), itmGps[i].Id__IM_ItemId));
                     }
                     // "--ALL--" with value 0 is always the first entry and is selected by default.
                     // The item lookup reads this value as its group filter.
@@ -885,7 +885,7 @@ namespace ABM_6.Forms.Process
             alstItem.X_Axis = gbWork.Location.X + 140;
             alstItem.Y_Axis = gbWork.Location.Y + 565;
             // The item list is filtered by the group chosen in cmbGroup.
-            alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+            alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
             alstItem.objCmp = Program.MyCmp2;
             alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
         }
@@ -894,7 +894,7 @@ namespace ABM_6.Forms.Process
         private void txtColor_KeyDown(object sender, KeyEventArgs e)
         {
             string T1 = txtColor.Text.ToString();
-            WeldanoItem objItemGrp;
+            AmisysItem objItemGrp;
             frmList objfrmList = new frmList();
 
             objfrmList.strKeyCode = "Colors";
@@ -909,11 +909,11 @@ namespace ABM_6.Forms.Process
             List<Keyword> Lstfilter = new List<Keyword>();
             Lstfilter = Program.ObjKeywordDL.FillList(4);
 
-            List<WeldanoItem> lstitm = new List<WeldanoItem>();
+            List<AmisysItem> lstitm = new List<AmisysItem>();
 
             for (int i = 0; i < Lstfilter.Count; i++)
             {
-                lstitm.Add(new WeldanoItem(Lstfilter[i].KeyValue__Z_KeyValue, Lstfilter[i].GrpNo__Z_GrpNo));
+                lstitm.Add(new AmisysItem(Lstfilter[i].KeyValue__Z_KeyValue, Lstfilter[i].GrpNo__Z_GrpNo));
             }
 
             objfrmList.Myitems = lstitm;
@@ -982,7 +982,7 @@ namespace ABM_6.Forms.Process
         private void txtMachineNo_KeyDown(object sender, KeyEventArgs e)
         {
             string T1 = txtMachineNo.Text.ToString();
-            WeldanoItem objItemGrp;
+            AmisysItem objItemGrp;
             frmList objfrmList = new frmList();
 
             objfrmList.strKeyCode = "MachineNo";
@@ -996,11 +996,11 @@ namespace ABM_6.Forms.Process
             List<Keyword> Lstfilter = new List<Keyword>();
             Lstfilter = Program.ObjKeywordDL.FillList(5);
 
-            List<WeldanoItem> lstitm = new List<WeldanoItem>();
+            List<AmisysItem> lstitm = new List<AmisysItem>();
 
             for (int i = 0; i < Lstfilter.Count; i++)
             {
-                lstitm.Add(new WeldanoItem(Lstfilter[i].KeyValue__Z_KeyValue, Lstfilter[i].GrpNo__Z_GrpNo));
+                lstitm.Add(new AmisysItem(Lstfilter[i].KeyValue__Z_KeyValue, Lstfilter[i].GrpNo__Z_GrpNo));
             }
 
             objfrmList.Myitems = lstitm;

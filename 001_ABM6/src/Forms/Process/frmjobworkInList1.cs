@@ -141,7 +141,7 @@ namespace ABM_6.Forms.Process
                 // Selecting it means the list is not filtered by user.
                 if (CmbUser.Text != "User")
                 {
-                    ObjInvoiceFilter.UserId = ((Weldano.WeldanoItem)CmbUser.SelectedItem).Value;
+                    ObjInvoiceFilter.UserId = ((Weldano.AmisysItem)CmbUser.SelectedItem).Value;
                 }
                 else
                 {
@@ -233,7 +233,7 @@ namespace ABM_6.Forms.Process
                 // This needs an item selected in cmbsales. fill_comboSales puts one in only when
                 // an account id matches the group value; otherwise SelectedItem is null and the
                 // cast throws.
-                ObjInvoiceFilter.SalesAccIds = ((Weldano.WeldanoItem)cmbsales.SelectedItem).Value.ToString();
+                ObjInvoiceFilter.SalesAccIds = ((Weldano.AmisysItem)cmbsales.SelectedItem).Value.ToString();
                 ObjInvoiceFilter.InvType = "";
                 // Select All is cleared because the grid is rebuilt and every tick box goes back
                 // to 0.
@@ -646,7 +646,7 @@ namespace ABM_6.Forms.Process
                 intRow = dr.Index;
                 GvId = Convert.ToInt64(dataGridView1[2, intRow].Value.ToString()); // for getting id
                 string strinvoiceno = dataGridView1[3, intRow].Value.ToString();   // for getting number
-                string strType = ((Weldano.WeldanoItem)cmbsales.SelectedItem).Text2.ToString();
+                string strType = ((Weldano.AmisysItem)cmbsales.SelectedItem).Text2.ToString();
 
                 Program.oGlobal.objLog.WriteLog("DeleteId : " + GvId);
                 // Deletion goes through the data layer first; the grid row is removed only after
@@ -1097,7 +1097,7 @@ namespace ABM_6.Forms.Process
                     {
                         // Text2 of each item holds the account's first contact person. Delete and
                         // print send it on as the type string.
-                        cmbsales.Items.Add(new Weldano.WeldanoItem(lstAccounts[i].Name__AM_AccName.ToString(), lstAccounts[i].Id__AM_AccId, lstAccounts[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
+                        cmbsales.Items.Add(new Weldano.AmisysItem(lstAccounts[i].Name__AM_AccName.ToString(), lstAccounts[i].Id__AM_AccId, lstAccounts[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
                         if (lstAccounts[i].Id__AM_AccId.ToString() == strGrp.ToString())
                         {
                             cmbsales.Text = cmbsales.Items[i].ToString();
@@ -1140,12 +1140,12 @@ namespace ABM_6.Forms.Process
             try
             {
                 CmbUser.Items.Clear();
-                CmbUser.Items.Add(new Weldano.WeldanoItem("User", 0));
+                CmbUser.Items.Add(new Weldano.AmisysItem("User", 0));
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new Weldano.WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new Weldano.AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 CmbUser.Text = CmbUser.Items[0].ToString();
@@ -1285,7 +1285,7 @@ namespace ABM_6.Forms.Process
                     optType = 'N';
                 }
                 string rptName = "Jobwork In Packing";
-                string strType = ((Weldano.WeldanoItem)cmbsales.SelectedItem).Text2.ToString();
+                string strType = ((Weldano.AmisysItem)cmbsales.SelectedItem).Text2.ToString();
                 for (int i = 0; i < recFound; i++)
                 {
                     long Id = long.Parse(slist[i].ToString());

@@ -77,7 +77,7 @@ namespace ABM_6.Forms.Process
         ObjInvoice.BaleNo__IM_BaleNo = txtInvNojo.Text.ToString();
         ObjInvoice.ChallanNo__IM_ChallanNo = txtInvoiceNumJo.Text.ToString();
         ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpjobworkOut.Value.ToString("dd/MM/yyyy"));
-        ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+        ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
         ObjInvoice.Remarks1__IM_Remarks1 = txtRemarks.Text;
 
         int i = ObjInvoice.InvoiceItemDetail.Count;
@@ -171,7 +171,7 @@ namespace ABM_6.Forms.Process
         {
           for (int ctr = 0; ctr < objAccount1.Count; ctr++)
           {
-            cmbsales.Items.Add(new WeldanoItem(((ABM6_Account.baseAccount)objAccount1[ctr]).Name__AM_AccName.ToString(), ((ABM6_Account.baseAccount)objAccount1[ctr]).Id__AM_AccId));
+            cmbsales.Items.Add(new AmisysItem(((ABM6_Account.baseAccount)objAccount1[ctr]).Name__AM_AccName.ToString(), ((ABM6_Account.baseAccount)objAccount1[ctr]).Id__AM_AccId));
             // Items[ctr] lines up with objAccount1[ctr] only because the combo was cleared first
             // and every account gets added.
             if (((ABM6_Account.baseAccount)objAccount1[ctr]).Id__AM_AccId.ToString() == GrpNo)
@@ -573,7 +573,7 @@ namespace ABM_6.Forms.Process
     {
       try
       {
-        int SelId = int.Parse(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+        int SelId = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
         ABM6_Account.AccountDetail objAccDetail = new ABM6_Account.AccountDetail();
         objAccDetail = ObjJobworkDL.Read(SelId);
         txtPrefix.Text = objAccDetail.ContactPerson1__AD_CtPerson1;

@@ -310,11 +310,11 @@ namespace ABM_6.Forms.Process
                 // The new list set two lines up is replaced by this result.
                 lstKeyword = Program.ObjKeywordDL.FillList(1);
 
-                List<WeldanoItem> lisakeyvalue = new List<WeldanoItem>();
+                List<AmisysItem> lisakeyvalue = new List<AmisysItem>();
 
                 for (int i = 0; i < lstKeyword.Count; i++)
                 {
-                    lisakeyvalue.Add(new WeldanoItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].Id__Z_Id));
+                    lisakeyvalue.Add(new AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].Id__Z_Id));
                 }
                 alstDesign.Items = lisakeyvalue;
               

@@ -618,7 +618,7 @@ namespace ABM_6.Forms.Process
        
         /// <summary>
         /// Positions the item list relative to the group box and limits it to the group chosen in
-        /// cmbgrp. SelectedItem must be a WeldanoItem, or the cast throws.
+        /// cmbgrp. SelectedItem must be a AmisysItem, or the cast throws.
         /// </summary>
         private void alstItem_ShowList()
         {
@@ -626,7 +626,7 @@ namespace ABM_6.Forms.Process
             {
                 alstItem.X_Axis = gbContainer.Location.X + 160;
                 alstItem.Y_Axis = gbContainer.Location.Y + 260;
-                alstItem.GrpNo = ((WeldanoItem)cmbgrp.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbgrp.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 // The "false" default keeps item filtering off when the INI key is absent.
                 alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
@@ -802,13 +802,13 @@ namespace ABM_6.Forms.Process
                 lstGrp = Program.ObjItemDL.ComboItemGroup();
                 cmbgrp.Items.Clear();
 
-                cmbgrp.Items.Add(new WeldanoItem("--ALL--", 0));
+                cmbgrp.Items.Add(new AmisysItem("--ALL--", 0));
                 string subGroup = INIAccess.INIRead(Program.oGlobal.CompanyIni, "JobworkInNew", "ItemGroupId", "10100002");
                 if (lstGrp.Count > 0)
                 {
                     for (int i = 0; i < lstGrp.Count; i++)
                     {
-                        cmbgrp.Items.Add(new WeldanoItem(lstGrp[i].Name__IM_ItemName.ToString(), lstGrp[i].Id__IM_ItemId));
+                        cmbgrp.Items.Add(new AmisysItem(lstGrp[i].Name__IM_ItemName.ToString(), lstGrp[i].Id__IM_ItemId));
                     }
                     // Index 1 is the first real group, because index 0 is "--ALL--". This runs
                     // only when at least one group exists, so an empty list leaves "--ALL--" as
@@ -847,7 +847,7 @@ namespace ABM_6.Forms.Process
             {
                 // The selected item's value must parse as an int, or the catch reports it and the
                 // number fields keep their old values.
-                int Selid = int.Parse((((WeldanoItem)cmbsales.SelectedItem).Value.ToString()));
+                int Selid = int.Parse((((AmisysItem)cmbsales.SelectedItem).Value.ToString()));
 
                 AccountDetail ObjAccount = new AccountDetail();
                 ObjAccount = ObjJobworkDL.Read(Selid);

@@ -307,19 +307,19 @@ namespace ABM_6.Forms.Transaction
                         frm1.DirectPrint = "T";
 
                     string strMaxCounter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    List<WeldanoItem> li = new List<WeldanoItem>();
-                    li.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible, 0));
-                    li.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-                    li.Add(new WeldanoItem("strIds2", 0, strIds, 0));
-                    li.Add(new WeldanoItem("DMFactor", 0, strMaxCounter, 0));
-                    li.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                    List<AmisysItem> li = new List<AmisysItem>();
+                    li.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible, 0));
+                    li.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+                    li.Add(new AmisysItem("strIds2", 0, strIds, 0));
+                    li.Add(new AmisysItem("DMFactor", 0, strMaxCounter, 0));
+                    li.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
 
-                    li.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                    li.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
                     // The State and StateCode values are fixed here and are not read from company
                     // settings.
-                    li.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                    li.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                    li.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                    li.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                    li.Add(new AmisysItem("StateCode", 0, "24", 0));
+                    li.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                     frm1.ParameterList = li;
                     frm1.Show();
                 }
@@ -332,17 +332,17 @@ namespace ABM_6.Forms.Transaction
                         frm1.DirectPrint = "T";
 
                     string strMaxCounter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    List<WeldanoItem> li = new List<WeldanoItem>();
-                    li.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible, 0));
-                    li.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-                    li.Add(new WeldanoItem("strIds2", 0, strIds, 0));
-                    li.Add(new WeldanoItem("DMFactor", 0, strMaxCounter, 0));
-                    li.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                    List<AmisysItem> li = new List<AmisysItem>();
+                    li.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible, 0));
+                    li.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+                    li.Add(new AmisysItem("strIds2", 0, strIds, 0));
+                    li.Add(new AmisysItem("DMFactor", 0, strMaxCounter, 0));
+                    li.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
 
-                    li.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                    li.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                    li.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                    li.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                    li.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                    li.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                    li.Add(new AmisysItem("StateCode", 0, "24", 0));
+                    li.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                     frm1.ParameterList = li;
                     frm1.Show();
                     #endregion
@@ -358,17 +358,17 @@ namespace ABM_6.Forms.Transaction
                         frm1.DirectPrint = "T";
 
                     strMaxCounter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    li = new List<WeldanoItem>();
-                    li.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible, 0));
-                    li.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-                    li.Add(new WeldanoItem("strIds2", 0, strIds, 0));
-                    li.Add(new WeldanoItem("DMFactor", 0, strMaxCounter, 0));
-                    li.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                    li = new List<AmisysItem>();
+                    li.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible, 0));
+                    li.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+                    li.Add(new AmisysItem("strIds2", 0, strIds, 0));
+                    li.Add(new AmisysItem("DMFactor", 0, strMaxCounter, 0));
+                    li.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
 
-                    li.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                    li.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                    li.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                    li.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                    li.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                    li.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                    li.Add(new AmisysItem("StateCode", 0, "24", 0));
+                    li.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                     frm1.ParameterList = li;
                     frm1.Show();
 
@@ -421,12 +421,12 @@ namespace ABM_6.Forms.Transaction
             if (!chkPrintPreview.Checked)
                 frm1.DirectPrint = "T";
             string strMaxCounter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
-            List<WeldanoItem> li = new List<WeldanoItem>();
-            li.Add(new WeldanoItem("HeaderVisible", 0, strHeaderVisible, 0));
-            li.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            li.Add(new WeldanoItem("DMFactor", 0, strMaxCounter, 0));
-            li.Add(new WeldanoItem("Header", 0, strHeader, 0));
-            li.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
+            List<AmisysItem> li = new List<AmisysItem>();
+            li.Add(new AmisysItem("HeaderVisible", 0, strHeaderVisible, 0));
+            li.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            li.Add(new AmisysItem("DMFactor", 0, strMaxCounter, 0));
+            li.Add(new AmisysItem("Header", 0, strHeader, 0));
+            li.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
             frm1.ParameterList = li;
             frm1.Show();
         }

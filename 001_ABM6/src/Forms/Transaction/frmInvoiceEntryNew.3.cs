@@ -488,7 +488,7 @@ namespace ABM_6.Forms.Transaction
         {
             try
             {
-                Weldano.WeldanoItem SelItem;
+                Weldano.AmisysItem SelItem;
                 ABM_6.MDI.frmList frmLst = new ABM_6.MDI.frmList();
                 frmLst.strKeyCode = "Transport";
                 frmLst.Text = "Transport";
@@ -498,11 +498,11 @@ namespace ABM_6.Forms.Transaction
                 List<Keyword> _keyword = new List<Keyword>();
                 
                 _keyword = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> Myitem = new List<WeldanoItem>();
+                List<AmisysItem> Myitem = new List<AmisysItem>();
                 for (int i = 0; i < _keyword.Count; i++)
                 {
 
-                    Myitem.Add(new WeldanoItem(_keyword[i].KeyValue__Z_KeyValue, Convert.ToInt64(_keyword[i].GrpNo__Z_GrpNo)));
+                    Myitem.Add(new AmisysItem(_keyword[i].KeyValue__Z_KeyValue, Convert.ToInt64(_keyword[i].GrpNo__Z_GrpNo)));
                 }
                 frmLst.Myitems = Myitem;
                 // The picker opens 20 pixels right of the from-station box, at the same height.
@@ -532,7 +532,7 @@ namespace ABM_6.Forms.Transaction
         {
             try
             {
-                Weldano.WeldanoItem SelItem;
+                Weldano.AmisysItem SelItem;
                 ABM_6.MDI.frmList frmLst = new ABM_6.MDI.frmList();
                 frmLst.strKeyCode = "DeliveryAt";
                 frmLst.intKeyNo = 11;
@@ -540,11 +540,11 @@ namespace ABM_6.Forms.Transaction
                 List<Keyword> _keyword = new List<Keyword>();
                 
                 _keyword = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> Myitem = new List<WeldanoItem>();
+                List<AmisysItem> Myitem = new List<AmisysItem>();
                 for (int i = 0; i < _keyword.Count; i++)
                 {
 
-                    Myitem.Add(new WeldanoItem(_keyword[i].KeyValue__Z_KeyValue, Convert.ToInt64(_keyword[i].GrpNo__Z_GrpNo)));
+                    Myitem.Add(new AmisysItem(_keyword[i].KeyValue__Z_KeyValue, Convert.ToInt64(_keyword[i].GrpNo__Z_GrpNo)));
                 }
                 frmLst.Myitems = Myitem;
                 frmLst.X_Axis = this.txtToStation.Location.X + 20;

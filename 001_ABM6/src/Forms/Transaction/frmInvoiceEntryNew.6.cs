@@ -658,7 +658,7 @@ namespace ABM_6.Forms.Transaction {
         /// </summary>
         private void txtItemRemarks_KeyDown(object sender, KeyEventArgs e)
         {
-            WeldanoItem myItem;
+            AmisysItem myItem;
             frmList MyList = new frmList();
             MyList.strKeyCode = "Remarks";
             MyList.intKeyNo = 15;
@@ -670,10 +670,10 @@ namespace ABM_6.Forms.Transaction {
             }
             List<ABM6_Item.Keyword> objKeyword = new List<ABM6_Item.Keyword>();
             objKeyword = Program.ObjKeywordDL.FillList(MyList.intKeyNo);
-            List<WeldanoItem> myItems = new List<WeldanoItem>();
+            List<AmisysItem> myItems = new List<AmisysItem>();
             for (int i = 0; i < objKeyword.Count; i++)
             {
-                myItems.Add(new WeldanoItem(objKeyword[i].KeyValue__Z_KeyValue, objKeyword[i].GrpNo__Z_GrpNo));
+                myItems.Add(new AmisysItem(objKeyword[i].KeyValue__Z_KeyValue, objKeyword[i].GrpNo__Z_GrpNo));
             }
             MyList.Myitems = myItems;
             MyList.X_Axis = txtItemRemarks.Location.X + 130;

@@ -440,12 +440,12 @@ namespace ABM_6.Forms.Transaction
                 CmbUser.Items.Clear();
                 // Item 0 is a "User" placeholder with id 0 and is selected by default. Real users
                 // start at index 1.
-                CmbUser.Items.Add(new Weldano.WeldanoItem("User", 0));
+                CmbUser.Items.Add(new Weldano.AmisysItem("User", 0));
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new Weldano.WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new Weldano.AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 CmbUser.Text = CmbUser.Items[0].ToString();
@@ -569,7 +569,7 @@ namespace ABM_6.Forms.Transaction
             {
                 string scr = txtTransport.Text.ToString();
 
-                Weldano.WeldanoItem strSelItem;
+                Weldano.AmisysItem strSelItem;
 
                 frmList frmList = new frmList();
                 frmList.strKeyCode = "Transport";
@@ -588,11 +588,11 @@ namespace ABM_6.Forms.Transaction
                 // above. The two must stay equal.
                 lstKeyword = Program.ObjKeywordDL.FillList(12);
 
-                List<WeldanoItem> myList = new List<WeldanoItem>();
+                List<AmisysItem> myList = new List<AmisysItem>();
 
                 for (int i = 0; i < lstKeyword.Count; i++)
                 {
-                    myList.Add(new WeldanoItem(lstKeyword[i].KeyValue__Z_KeyValue, (long)lstKeyword[i].GrpNo__Z_GrpNo));
+                    myList.Add(new AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue, (long)lstKeyword[i].GrpNo__Z_GrpNo));
                 }
 
                 frmList.Myitems = myList;
@@ -770,21 +770,21 @@ namespace ABM_6.Forms.Transaction
 
                 string str = "From :  " + fromDate.ToShortDateString() + "   To :  " + ToDate.ToShortDateString();
                 ABM_6.Reports.Master.rptViewer rpt = new ABM_6.Reports.Master.rptViewer();
-                List<Weldano.WeldanoItem> PItemList = new List<WeldanoItem>();
+                List<Weldano.AmisysItem> PItemList = new List<AmisysItem>();
                 if (strIds.Length > 1)
                 {
                     rpt.ReportName = InvoiceRptName;
                     rpt.ReportPath = Program.oGlobal.RptPath;
-                    PItemList.Add(new WeldanoItem("HeaderVisible", 0, headerflag, 0));
-                    PItemList.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                    PItemList.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                    PItemList.Add(new WeldanoItem("Header", 0, str, 0));
+                    PItemList.Add(new AmisysItem("HeaderVisible", 0, headerflag, 0));
+                    PItemList.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                    PItemList.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    PItemList.Add(new AmisysItem("Header", 0, str, 0));
                     // The ISO format yyyy-MM-dd passes the date independent of the machine's
                     // regional settings. The Header text above uses the local short date format
                     // instead.
                     string strTodate = amPeriod.ToDate.ToString("yyyy-MM-dd");
-                    PItemList.Add(new WeldanoItem("Todate", 0, strTodate.ToString(), 0));
-                    PItemList.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                    PItemList.Add(new AmisysItem("Todate", 0, strTodate.ToString(), 0));
+                    PItemList.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                     rpt.ParameterList = PItemList;
 
                     // With mail ticked, the report is loaded and sent to MailId without being

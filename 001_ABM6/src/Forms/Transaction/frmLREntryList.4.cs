@@ -97,7 +97,7 @@ namespace ABM_6.Forms.Transaction
             // MaxCounter1 falls back to "20" when the company ini has no entry. It is passed as
             // text to the report as DMFactor.
             string DMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBLRList", "MaxCounter1", "20");
-            List<WeldanoItem> objRptParm = new List<WeldanoItem>();
+            List<AmisysItem> objRptParm = new List<AmisysItem>();
             // When only one report name came back, Report1 equals the main report name and a
             // single viewer is run. Otherwise the else branch runs two viewers in turn, each with
             // its own fresh parameter list, using the same selection.
@@ -110,19 +110,19 @@ namespace ABM_6.Forms.Transaction
                 {
                     objView.DirectPrint = "T";
                 }
-                objRptParm.Add(new WeldanoItem("HeaderVisible", 0, strWithAdd, 0));
+                objRptParm.Add(new AmisysItem("HeaderVisible", 0, strWithAdd, 0));
                 // strIds1 carries the ids ticked in this grid, while strIds2 carries the ids
                 // returned by the type-selection dialog; the report receives both.
-                objRptParm.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                objRptParm.Add(new WeldanoItem("strIds2", 0, Ids, 0));
-                objRptParm.Add(new WeldanoItem("DMFactor", 0, DMFactor, 0));
-                objRptParm.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                objRptParm.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                objRptParm.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                objRptParm.Add(new AmisysItem("strIds2", 0, Ids, 0));
+                objRptParm.Add(new AmisysItem("DMFactor", 0, DMFactor, 0));
+                objRptParm.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                objRptParm.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
                 // State and state code are fixed values passed on every invoice report, whatever
                 // the customer.
-                objRptParm.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                objRptParm.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                objRptParm.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                objRptParm.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                objRptParm.Add(new AmisysItem("StateCode", 0, "24", 0));
+                objRptParm.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                 objView.ParameterList = objRptParm;
                 // In e-mail mode the viewer is loaded with blnmail set rather than shown, and
                 // sends to MailId. MailId is filled by btnPrintNew_Click only when e-mail is
@@ -146,16 +146,16 @@ namespace ABM_6.Forms.Transaction
                     objView.DirectPrint = "T";
                 }
                 DMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBLRList", "MaxCounter1", "20");
-                objRptParm = new List<WeldanoItem>();
-                objRptParm.Add(new WeldanoItem("HeaderVisible", 0, strWithAdd, 0));
-                objRptParm.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                objRptParm.Add(new WeldanoItem("strIds2", 0, Ids, 0));
-                objRptParm.Add(new WeldanoItem("DMFactor", 0, DMFactor, 0));
-                objRptParm.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                objRptParm.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                objRptParm.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                objRptParm.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                objRptParm.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                objRptParm = new List<AmisysItem>();
+                objRptParm.Add(new AmisysItem("HeaderVisible", 0, strWithAdd, 0));
+                objRptParm.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                objRptParm.Add(new AmisysItem("strIds2", 0, Ids, 0));
+                objRptParm.Add(new AmisysItem("DMFactor", 0, DMFactor, 0));
+                objRptParm.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                objRptParm.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                objRptParm.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                objRptParm.Add(new AmisysItem("StateCode", 0, "24", 0));
+                objRptParm.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                 objView.ParameterList = objRptParm;
                 if (chkEmail.Checked == true)
                 {
@@ -178,16 +178,16 @@ namespace ABM_6.Forms.Transaction
                     objView.DirectPrint = "T";
                 }
                 DMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBLRList", "MaxCounter1", "20");
-                objRptParm = new List<WeldanoItem>();
-                objRptParm.Add(new WeldanoItem("HeaderVisible", 0, strWithAdd, 0));
-                objRptParm.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                objRptParm.Add(new WeldanoItem("strIds2", 0, Ids, 0));
-                objRptParm.Add(new WeldanoItem("DMFactor", 0, DMFactor, 0));
-                objRptParm.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                objRptParm.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                objRptParm.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                objRptParm.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                objRptParm.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                objRptParm = new List<AmisysItem>();
+                objRptParm.Add(new AmisysItem("HeaderVisible", 0, strWithAdd, 0));
+                objRptParm.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                objRptParm.Add(new AmisysItem("strIds2", 0, Ids, 0));
+                objRptParm.Add(new AmisysItem("DMFactor", 0, DMFactor, 0));
+                objRptParm.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                objRptParm.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                objRptParm.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                objRptParm.Add(new AmisysItem("StateCode", 0, "24", 0));
+                objRptParm.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                 objView.ParameterList = objRptParm;
                 if (chkEmail.Checked == true)
                 {
@@ -729,10 +729,10 @@ namespace ABM_6.Forms.Transaction
                 // Keyword group 2 holds the cities; each keyword becomes a list item carrying its
                 // group number.
                 k = Program.ObjKeywordDL.FillList(frm.intKeyNo);
-                List<WeldanoItem> items = new List<WeldanoItem>();
+                List<AmisysItem> items = new List<AmisysItem>();
                 for (int i = 0; i < k.Count; i++)
                 {
-                    items.Add(new WeldanoItem(k[i].KeyValue__Z_KeyValue, (long)k[i].GrpNo__Z_GrpNo));
+                    items.Add(new AmisysItem(k[i].KeyValue__Z_KeyValue, (long)k[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = items;
                 frm.X_Axis = gbWork.Location.X + 115;
@@ -746,7 +746,7 @@ namespace ABM_6.Forms.Transaction
                 else
                     frm.EnterKeyPressed = false;
                 frm.ShowDialog();
-                WeldanoItem objItemDetail;
+                AmisysItem objItemDetail;
                 objItemDetail = frm.SelItem;
                 // Throws if the list closed with no selection, leaving the text unchanged; the
                 // handler below logs and shows the error.
@@ -783,10 +783,10 @@ namespace ABM_6.Forms.Transaction
                 }
                 List<Keyword> k = new List<Keyword>();
                 k = Program.ObjKeywordDL.FillList(frm.intKeyNo);
-                List<WeldanoItem> items = new List<WeldanoItem>();
+                List<AmisysItem> items = new List<AmisysItem>();
                 for (int i = 0; i < k.Count; i++)
                 {
-                    items.Add(new WeldanoItem(k[i].KeyValue__Z_KeyValue, (long)k[i].GrpNo__Z_GrpNo));
+                    items.Add(new AmisysItem(k[i].KeyValue__Z_KeyValue, (long)k[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = items;
                 frm.X_Axis = gbWork.Location.X + 650;
@@ -798,7 +798,7 @@ namespace ABM_6.Forms.Transaction
                 else
                     frm.EnterKeyPressed = false;
                 frm.ShowDialog();
-                WeldanoItem objItemDetail;
+                AmisysItem objItemDetail;
                 objItemDetail = frm.SelItem;
                 txtToStation.Text = objItemDetail.Text;
                 SendKeys.Send("{TAB}");
@@ -834,10 +834,10 @@ namespace ABM_6.Forms.Transaction
                 }
                 List<Keyword> k = new List<Keyword>();
                 k = Program.ObjKeywordDL.FillList(frm.intKeyNo);
-                List<WeldanoItem> items = new List<WeldanoItem>();
+                List<AmisysItem> items = new List<AmisysItem>();
                 for (int i = 0; i < k.Count; i++)
                 {
-                    items.Add(new WeldanoItem(k[i].KeyValue__Z_KeyValue, (long)k[i].GrpNo__Z_GrpNo));
+                    items.Add(new AmisysItem(k[i].KeyValue__Z_KeyValue, (long)k[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = items;
                 frm.X_Axis = gbWork.Location.X + 180;
@@ -845,7 +845,7 @@ namespace ABM_6.Forms.Transaction
                 frm.W_Width = 300;
                 frm.H_Height = 350;
                 frm.ShowDialog();
-                WeldanoItem objItemDetail;
+                AmisysItem objItemDetail;
                 objItemDetail = frm.SelItem;
                 txtTruckType.Text = objItemDetail.Text;
                 SendKeys.Send("{TAB}");

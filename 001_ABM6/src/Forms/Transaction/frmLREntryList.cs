@@ -369,7 +369,7 @@ namespace ABM_6.Forms.Transaction
                 ObjInvoiceFilter.OrderByFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBLRList", "OrderFlag", "D");
                 if (CmbUser.Text != "User")
                 {
-                    ObjInvoiceFilter.UserId = ((WeldanoItem)CmbUser.SelectedItem).Value;
+                    ObjInvoiceFilter.UserId = ((AmisysItem)CmbUser.SelectedItem).Value;
                 }
                 else
                 {

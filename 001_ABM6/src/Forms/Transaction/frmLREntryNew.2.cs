@@ -274,7 +274,7 @@ namespace ABM_6.Forms.Transaction
 
                     for (int i = 0; i < lstUnitMaster.Count; i++)
                     {
-                        cmbUnit.Items.Add(new WeldanoItem(lstUnitMaster[i].Unit__UM_Unit.ToString(), lstUnitMaster[i].UnitID__UM_Id));
+                        cmbUnit.Items.Add(new AmisysItem(lstUnitMaster[i].Unit__UM_Unit.ToString(), lstUnitMaster[i].UnitID__UM_Id));
                     }
                     // With no units, the combo stays empty and nothing is selected.
                     cmbUnit.Text = cmbUnit.Items[0].ToString();
@@ -312,12 +312,12 @@ namespace ABM_6.Forms.Transaction
                 lstItemGrp = Program.ObjItemDL.ComboItemGroup();
                 cmbGroup.Items.Clear();
                 // "--ALL--" with id 0 sits at index 0, so list entry i is combo entry i + 1.
-                cmbGroup.Items.Add(new WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new AmisysItem("--ALL--", 0));
                 if (lstItemGrp.Count > 0)
                 {
                     for (int i = 0; i < lstItemGrp.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(lstItemGrp[i].Name__IM_ItemName.ToString(), lstItemGrp[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(lstItemGrp[i].Name__IM_ItemName.ToString(), lstItemGrp[i].Id__IM_ItemId));
 
                         if (lstItemGrp[i].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
@@ -533,7 +533,7 @@ namespace ABM_6.Forms.Transaction
                 this.dataGridView1[3, rownumber].Value = alstItem.SelGroup.ToString();
                 this.dataGridView1[4, rownumber].Value = alstItem.SelId;
                 this.dataGridView1[5, rownumber].Value = alstItem.SelText;
-                this.dataGridView1[6, rownumber].Value = ((WeldanoItem)cmbUnit.SelectedItem).Value.ToString();
+                this.dataGridView1[6, rownumber].Value = ((AmisysItem)cmbUnit.SelectedItem).Value.ToString();
                 this.dataGridView1[7, rownumber].Value = cmbUnit.Text.ToString();
                 this.dataGridView1[36, rownumber].Value = txtItemRemarks.Text;
                 this.dataGridView1[10, rownumber].Value = "I";

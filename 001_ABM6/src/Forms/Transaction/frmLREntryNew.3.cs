@@ -565,16 +565,16 @@ namespace ABM_6.Forms.Transaction
                 // missing.
                 factor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
 
-                List<WeldanoItem> li = new List<WeldanoItem>();
-                li.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisibleregi, 0));
-                li.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-                li.Add(new WeldanoItem("strIds2", 0, Ids2, 0));
-                li.Add(new WeldanoItem("DMFactor", 0, factor, 0));
-                li.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                li.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                li.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                li.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                li.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                List<AmisysItem> li = new List<AmisysItem>();
+                li.Add(new AmisysItem("HeaderVisible", 0, HeaderVisibleregi, 0));
+                li.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+                li.Add(new AmisysItem("strIds2", 0, Ids2, 0));
+                li.Add(new AmisysItem("DMFactor", 0, factor, 0));
+                li.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                li.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                li.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                li.Add(new AmisysItem("StateCode", 0, "24", 0));
+                li.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
 
                 objrpt.ParameterList = li;
 
@@ -636,12 +636,12 @@ namespace ABM_6.Forms.Transaction
             // invoices.
             factor = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
 
-            List<WeldanoItem> li = new List<WeldanoItem>();
-            li.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisibleregi, 0));
-            li.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            li.Add(new WeldanoItem("DMFactor", 0, factor, 0));
-            li.Add(new WeldanoItem("Header", 0, rptheader, 0));
-            li.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
+            List<AmisysItem> li = new List<AmisysItem>();
+            li.Add(new AmisysItem("HeaderVisible", 0, HeaderVisibleregi, 0));
+            li.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            li.Add(new AmisysItem("DMFactor", 0, factor, 0));
+            li.Add(new AmisysItem("Header", 0, rptheader, 0));
+            li.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
 
 
             objrpt.ParameterList = li;

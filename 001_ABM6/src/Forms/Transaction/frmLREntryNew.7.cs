@@ -24,7 +24,7 @@ namespace ABM_6.Forms.Transaction
                 {
                     return;
                 }
-                Weldano.WeldanoItem Selclient = new Weldano.WeldanoItem();
+                Weldano.AmisysItem Selclient = new Weldano.AmisysItem();
                 ABM_6.MDI.frmList objclient = new ABM_6.MDI.frmList();
                 objclient.strKeyCode = "TruckType";// -----==== Which setting table column 
                 objclient.intKeyNo = 68;           // -----==== Which setting table column No
@@ -37,10 +37,10 @@ namespace ABM_6.Forms.Transaction
                 //-------------- -==== Keyword column Fill List 
                 List<ABM6_Item.Keyword> KeywordList = new List<ABM6_Item.Keyword>();
                 KeywordList = Program.ObjKeywordDL.FillList(objclient.intKeyNo);
-                List<Weldano.WeldanoItem> MyItems = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> MyItems = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < KeywordList.Count; i++)
                 {
-                    MyItems.Add(new Weldano.WeldanoItem(KeywordList[i].KeyValue__Z_KeyValue, KeywordList[i].GrpNo__Z_GrpNo));
+                    MyItems.Add(new Weldano.AmisysItem(KeywordList[i].KeyValue__Z_KeyValue, KeywordList[i].GrpNo__Z_GrpNo));
                 }
 
                 objclient.Myitems = MyItems;

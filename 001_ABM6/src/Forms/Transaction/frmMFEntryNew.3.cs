@@ -261,7 +261,7 @@ namespace ABM_6.Forms.Transaction
                 {
                     for (int i = 0; i < lstum.Count; i++)
                     {
-                        cmbUnit.Items.Add(new WeldanoItem(lstum[i].Unit__UM_Unit.ToString(), lstum[i].UnitID__UM_Id));
+                        cmbUnit.Items.Add(new AmisysItem(lstum[i].Unit__UM_Unit.ToString(), lstum[i].UnitID__UM_Id));
                     }
                     // Selects the first unit. With no units the combo stays empty.
                     cmbUnit.Text = cmbUnit.Items[0].ToString();
@@ -299,12 +299,12 @@ namespace ABM_6.Forms.Transaction
 
                 // "--ALL--" with id 0 sits at index 0, so group i of the list is at index i + 1 in
                 // the combo.
-                cmbGroup.Items.Add(new WeldanoItem("--ALL--", 0));
+                cmbGroup.Items.Add(new AmisysItem("--ALL--", 0));
                 if (lstg.Count > 0)
                 {
                     for (int i = 0; i < lstg.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(lstg[i].Name__IM_ItemName.ToString(), lstg[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(lstg[i].Name__IM_ItemName.ToString(), lstg[i].Id__IM_ItemId));
                         if (lstg[i].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
                             cmbGroup.Text = cmbGroup.Items[i + 1].ToString();
@@ -492,7 +492,7 @@ namespace ABM_6.Forms.Transaction
                     // directly.
                     if (dataGridView1[10, i].Value.ToString() == "I")
                     {
-                        cmbLR.Items.Add(new WeldanoItem(dataGridView1[3, i].Value.ToString(), Convert.ToInt64(dataGridView1[2, i].Value.ToString()), "", 0));
+                        cmbLR.Items.Add(new AmisysItem(dataGridView1[3, i].Value.ToString(), Convert.ToInt64(dataGridView1[2, i].Value.ToString()), "", 0));
                     }
                 }
                 // Selects the first listed note. When no row is marked "I", Items[0] throws and

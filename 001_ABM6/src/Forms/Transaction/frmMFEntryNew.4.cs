@@ -619,16 +619,16 @@ namespace ABM_6.Forms.Transaction
                     string strDMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
 
 
-                    List<WeldanoItem> PL = new List<WeldanoItem>();
-                    PL.Add(new WeldanoItem("HeaderVisible", 0, HV, 0));
-                    PL.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-                    PL.Add(new WeldanoItem("strIds2", 0, ReportName, 0));
-                    PL.Add(new WeldanoItem("DMFactor", 0, strDMFactor, 0));
-                    PL.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    PL.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                    PL.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                    PL.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                    PL.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                    List<AmisysItem> PL = new List<AmisysItem>();
+                    PL.Add(new AmisysItem("HeaderVisible", 0, HV, 0));
+                    PL.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+                    PL.Add(new AmisysItem("strIds2", 0, ReportName, 0));
+                    PL.Add(new AmisysItem("DMFactor", 0, strDMFactor, 0));
+                    PL.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    PL.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                    PL.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                    PL.Add(new AmisysItem("StateCode", 0, "24", 0));
+                    PL.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                     objReport.ParameterList = PL;
                     objReport.Show();
                 }
@@ -642,16 +642,16 @@ namespace ABM_6.Forms.Transaction
                     string strDMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
 
 
-                    List<WeldanoItem> PL = new List<WeldanoItem>();
-                    PL.Add(new WeldanoItem("HeaderVisible", 0, HV, 0));
-                    PL.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-                    PL.Add(new WeldanoItem("strIds2", 0, ReportName, 0));
-                    PL.Add(new WeldanoItem("DMFactor", 0, strDMFactor, 0));
-                    PL.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    PL.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                    PL.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                    PL.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                    PL.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                    List<AmisysItem> PL = new List<AmisysItem>();
+                    PL.Add(new AmisysItem("HeaderVisible", 0, HV, 0));
+                    PL.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+                    PL.Add(new AmisysItem("strIds2", 0, ReportName, 0));
+                    PL.Add(new AmisysItem("DMFactor", 0, strDMFactor, 0));
+                    PL.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    PL.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                    PL.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                    PL.Add(new AmisysItem("StateCode", 0, "24", 0));
+                    PL.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
 
                     objReport.ParameterList = PL;
                     objReport.Show();
@@ -667,16 +667,16 @@ namespace ABM_6.Forms.Transaction
                     strDMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
 
 
-                     PL = new List<WeldanoItem>();
-                    PL.Add(new WeldanoItem("HeaderVisible", 0, HV, 0));
-                    PL.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
-                    PL.Add(new WeldanoItem("strIds2", 0, ReportName, 0));
-                    PL.Add(new WeldanoItem("DMFactor", 0, strDMFactor, 0));
-                    PL.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    PL.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                    PL.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                    PL.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                    PL.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                     PL = new List<AmisysItem>();
+                    PL.Add(new AmisysItem("HeaderVisible", 0, HV, 0));
+                    PL.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
+                    PL.Add(new AmisysItem("strIds2", 0, ReportName, 0));
+                    PL.Add(new AmisysItem("DMFactor", 0, strDMFactor, 0));
+                    PL.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    PL.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                    PL.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                    PL.Add(new AmisysItem("StateCode", 0, "24", 0));
+                    PL.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
 
                     objReport.ParameterList = PL;
                     objReport.Show();
@@ -730,12 +730,12 @@ namespace ABM_6.Forms.Transaction
             string strDMFactor = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
 
 
-            List<WeldanoItem> PL = new List<WeldanoItem>();
-            PL.Add(new WeldanoItem("HeaderVisible", 0, HV, 0));
-            PL.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            PL.Add(new WeldanoItem("DMFactor", 0, strDMFactor, 0));
-            PL.Add(new WeldanoItem("Header", 0, Header, 0));
-            PL.Add(new WeldanoItem("strIds1", 0, StrRefIds, 0));
+            List<AmisysItem> PL = new List<AmisysItem>();
+            PL.Add(new AmisysItem("HeaderVisible", 0, HV, 0));
+            PL.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            PL.Add(new AmisysItem("DMFactor", 0, strDMFactor, 0));
+            PL.Add(new AmisysItem("Header", 0, Header, 0));
+            PL.Add(new AmisysItem("strIds1", 0, StrRefIds, 0));
             objReport.ParameterList = PL;
             objReport.Show();
         }

@@ -496,7 +496,7 @@ namespace ABM_6.Forms.Transaction
         {
             try
             {
-                WeldanoItem Item;
+                AmisysItem Item;
                 ABM_6.MDI.frmList List = new ABM_6.MDI.frmList();
                 List.strKeyCode = "Transport";
                 List.Text = "Transport";
@@ -505,10 +505,10 @@ namespace ABM_6.Forms.Transaction
                 List<ABM6_Item.Keyword> ItemList = new List<ABM6_Item.Keyword>();
                 // Keyword list 12 supplies the stations for the from-station box.
                 ItemList = Program.ObjKeywordDL.FillList(12);
-                List<WeldanoItem> MyItem = new List<WeldanoItem>();
+                List<AmisysItem> MyItem = new List<AmisysItem>();
                 for (int i = 0; i < ItemList.Count; i++)
                 {
-                    MyItem.Add(new WeldanoItem(ItemList[i].KeyValue__Z_KeyValue, ItemList[i].GrpNo__Z_GrpNo));
+                    MyItem.Add(new AmisysItem(ItemList[i].KeyValue__Z_KeyValue, ItemList[i].GrpNo__Z_GrpNo));
                 }
 
                 List.Myitems = MyItem;
@@ -537,7 +537,7 @@ namespace ABM_6.Forms.Transaction
         {
             try
             {
-                WeldanoItem Item;
+                AmisysItem Item;
                 ABM_6.MDI.frmList List = new ABM_6.MDI.frmList();
                 List.strKeyCode = "DeliveryAt";
                 List.intKeyNo = 11;
@@ -545,10 +545,10 @@ namespace ABM_6.Forms.Transaction
                 List<ABM6_Item.Keyword> ItemList = new List<ABM6_Item.Keyword>();
                 // Keyword list 11 supplies the stations for the to-station box.
                 ItemList = Program.ObjKeywordDL.FillList(11);
-                List<WeldanoItem> MyItem = new List<WeldanoItem>();
+                List<AmisysItem> MyItem = new List<AmisysItem>();
                 for (int i = 0; i < ItemList.Count; i++)
                 {
-                    MyItem.Add(new WeldanoItem(ItemList[i].KeyValue__Z_KeyValue, ItemList[i].GrpNo__Z_GrpNo));
+                    MyItem.Add(new AmisysItem(ItemList[i].KeyValue__Z_KeyValue, ItemList[i].GrpNo__Z_GrpNo));
                 }
 
                 List.Myitems = MyItem;

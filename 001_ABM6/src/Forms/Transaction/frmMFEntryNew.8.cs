@@ -411,7 +411,7 @@ namespace ABM_6.Forms.Transaction
                 // Columns 0 and 1 both get the 1-based serial number of the row.
                 dataGridView2[0, i].Value = i + 1;
                 dataGridView2[1, i].Value = i + 1;
-                dataGridView2[4, i].Value = ((Weldano.WeldanoItem)cmbLR.SelectedItem).Value;
+                dataGridView2[4, i].Value = ((Weldano.AmisysItem)cmbLR.SelectedItem).Value;
                 dataGridView2[5, i].Value = cmbLR.Text.ToString();
                 dataGridView2[11, i].Value = txtHamaliLR.Text.ToString();
                 // The amount goes into the broker column (12) or the other column (13), and the

@@ -197,8 +197,8 @@ namespace ABM_6.Forms.Utilites
                 amPeriod.Period = "DATEWISE";
                 amPeriod.Period = "MONTHWISE";
                 amPeriod.Month = "-------All-------";
-                cmbSales.Items.Add(new WeldanoItem("Customer", 1));
-                cmbSales.Items.Add(new WeldanoItem("Supplier", 2));
+                cmbSales.Items.Add(new AmisysItem("Customer", 1));
+                cmbSales.Items.Add(new AmisysItem("Supplier", 2));
                 cmbSales.Text = cmbSales.Items[0].ToString();
                 AlstAccName.Focus();
             }
@@ -238,7 +238,7 @@ namespace ABM_6.Forms.Utilites
                 {
                     List<Invoice> objInvoice = new List<Invoice>();
                     string Flag = "";
-                    int Type = Convert.ToInt32(((WeldanoItem)cmbSales.SelectedItem).Value);
+                    int Type = Convert.ToInt32(((AmisysItem)cmbSales.SelectedItem).Value);
                     // The first combo item (value 1) means customer. That picks the sales bills
                     // here and the receipt references in SubGroup_FillTreeGV. Any other value
                     // means supplier bills and payments.
@@ -371,7 +371,7 @@ namespace ABM_6.Forms.Utilites
                 int j = 0, diff = 0;
 
                 List<ABM6_reference.referenceM> objRet = new List<ABM6_reference.referenceM>();
-                int Type = Convert.ToInt32(((WeldanoItem)cmbSales.SelectedItem).Value);
+                int Type = Convert.ToInt32(((AmisysItem)cmbSales.SelectedItem).Value);
                 string reftype = "";
                 if (Type == 1)
                 {
@@ -566,7 +566,7 @@ namespace ABM_6.Forms.Utilites
                 AlstAccName.W_Width = 300;
                 AlstAccName.H_Height = 350;
                 string GrpNo = "";
-                int Flag = Convert.ToInt32(((WeldanoItem)cmbSales.SelectedItem).Value);
+                int Flag = Convert.ToInt32(((AmisysItem)cmbSales.SelectedItem).Value);
                 if (Flag == 1)
                 {
                     GrpNo = Program.oGlobal.GrpCustomer.ToString();

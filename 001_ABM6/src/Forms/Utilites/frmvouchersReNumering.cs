@@ -91,21 +91,21 @@ namespace ABM_6.Forms.Utilites
                 
                 AddColumns();
                 cmbSubUnderGroup.Items.Clear();
-                cmbSubUnderGroup.Items.Add(new WeldanoItem("Invoice", 0,"I",0,"I",0));
+                cmbSubUnderGroup.Items.Add(new AmisysItem("Invoice", 0,"I",0,"I",0));
                 // Setting Text on a drop-down list selects the matching item, which raises
                 // SelectedIndexChanged and fills the sales account list for "Invoice".
                 cmbSubUnderGroup.Text = cmbSubUnderGroup.Items[0].ToString();
                 cmbvtype.Items.Clear();
-                cmbvtype.Items.Add(new WeldanoItem("PurchaseChallan", 0, "PC", 0, "PC", 0));
-                cmbvtype.Items.Add(new WeldanoItem("Receipt", 0, "RCPT", 0, "RC", 0));
-                cmbvtype.Items.Add(new WeldanoItem("Payment", 0, "PYMT", 0, "PC", 0));
-                cmbvtype.Items.Add(new WeldanoItem("Contra", 0, "C", 0, "C", 0));
-                cmbvtype.Items.Add(new WeldanoItem("Credit", 0, "CN",0,"CN",0));
-                cmbvtype.Items.Add(new WeldanoItem("Debit", 0, "DN",0,"DN",0));
-                cmbvtype.Items.Add(new WeldanoItem("Expense", 0, "EXP",0,"E",0));
-                cmbvtype.Items.Add(new WeldanoItem("Income", 0, "INC",0,"I",0));
-                cmbvtype.Items.Add(new WeldanoItem("Journal", 0, "JN", 0, "JN", 0));
-                cmbvtype.Items.Add(new WeldanoItem("Jobwork", 0, "J", 0, "J", 0));
+                cmbvtype.Items.Add(new AmisysItem("PurchaseChallan", 0, "PC", 0, "PC", 0));
+                cmbvtype.Items.Add(new AmisysItem("Receipt", 0, "RCPT", 0, "RC", 0));
+                cmbvtype.Items.Add(new AmisysItem("Payment", 0, "PYMT", 0, "PC", 0));
+                cmbvtype.Items.Add(new AmisysItem("Contra", 0, "C", 0, "C", 0));
+                cmbvtype.Items.Add(new AmisysItem("Credit", 0, "CN",0,"CN",0));
+                cmbvtype.Items.Add(new AmisysItem("Debit", 0, "DN",0,"DN",0));
+                cmbvtype.Items.Add(new AmisysItem("Expense", 0, "EXP",0,"E",0));
+                cmbvtype.Items.Add(new AmisysItem("Income", 0, "INC",0,"I",0));
+                cmbvtype.Items.Add(new AmisysItem("Journal", 0, "JN", 0, "JN", 0));
+                cmbvtype.Items.Add(new AmisysItem("Jobwork", 0, "J", 0, "J", 0));
                 // Selecting the first type here raises cmbvtype_SelectedIndexChanged, which fills
                 // the purchase account list.
                 cmbvtype.Text = cmbvtype.Items[0].ToString();
@@ -165,9 +165,9 @@ namespace ABM_6.Forms.Utilites
         /// </summary>
         public void Set_Jobwork()
         {
-            string fldVType = ((WeldanoItem)cmbvtype.SelectedItem).Text.ToString();
-            string fldREtype = ((WeldanoItem)cmbvtype.SelectedItem).Text2.ToString();
-            string fldImprefix = ((WeldanoItem)cmbvtype.SelectedItem).Text3.ToString();
+            string fldVType = ((AmisysItem)cmbvtype.SelectedItem).Text.ToString();
+            string fldREtype = ((AmisysItem)cmbvtype.SelectedItem).Text2.ToString();
+            string fldImprefix = ((AmisysItem)cmbvtype.SelectedItem).Text3.ToString();
 
             cn = Program.MyCmp2.ConnectForReader(0);
             string sQuery = " select count(*) from purchase_master where IM_Prefix = @Prefix ";
@@ -224,9 +224,9 @@ namespace ABM_6.Forms.Utilites
         /// </summary>
         public void Set_Voucher()
         {
-            string fldVType = ((WeldanoItem)cmbvtype.SelectedItem).Text.ToString();
-            string fldREtype = ((WeldanoItem)cmbvtype.SelectedItem).Text2.ToString();
-            string fldSRno = ((WeldanoItem)cmbvtype.SelectedItem).Text3.ToString();
+            string fldVType = ((AmisysItem)cmbvtype.SelectedItem).Text.ToString();
+            string fldREtype = ((AmisysItem)cmbvtype.SelectedItem).Text2.ToString();
+            string fldSRno = ((AmisysItem)cmbvtype.SelectedItem).Text3.ToString();
 
             cn = Program.MyCmp2.ConnectForReader(0);
             // Both this count and the select below filter on V_SrNo = 9. If one filter changes,
@@ -279,9 +279,9 @@ namespace ABM_6.Forms.Utilites
         /// </summary>
         public void Set_Voucher_Agency()
         {
-            string fldVType = ((WeldanoItem)cmbvtype.SelectedItem).Text.ToString();
-            string fldREtype = ((WeldanoItem)cmbvtype.SelectedItem).Text2.ToString();
-            string fldSRno = ((WeldanoItem)cmbvtype.SelectedItem).Text3.ToString();
+            string fldVType = ((AmisysItem)cmbvtype.SelectedItem).Text.ToString();
+            string fldREtype = ((AmisysItem)cmbvtype.SelectedItem).Text2.ToString();
+            string fldSRno = ((AmisysItem)cmbvtype.SelectedItem).Text3.ToString();
 
             cn = Program.MyCmp2.ConnectForReader(0);
             string sQuery = "select Count(*) from vouchers where V_Type = @VType and V_SrNo = 9 and V_Year = @Year";
@@ -326,9 +326,9 @@ namespace ABM_6.Forms.Utilites
         /// </summary>
         public void Set_PurchaseChallan()
         {
-            string fldVType = ((WeldanoItem)cmbvtype.SelectedItem).Text.ToString();
-            string fldREtype = ((WeldanoItem)cmbvtype.SelectedItem).Text2.ToString();
-            string fldImprefix = ((WeldanoItem)cmbvtype.SelectedItem).Text3.ToString();
+            string fldVType = ((AmisysItem)cmbvtype.SelectedItem).Text.ToString();
+            string fldREtype = ((AmisysItem)cmbvtype.SelectedItem).Text2.ToString();
+            string fldImprefix = ((AmisysItem)cmbvtype.SelectedItem).Text3.ToString();
 
             cn = Program.MyCmp2.ConnectForReader(0);
             string sQuery = " select count(*) from purchasechallan_master where IM_Year = @Year";
@@ -374,9 +374,9 @@ namespace ABM_6.Forms.Utilites
         {
             try
             {
-                string fldVType = ((WeldanoItem)cmbvtype.SelectedItem).Text.ToString();
-                string fldREtype = ((WeldanoItem)cmbvtype.SelectedItem).Text2.ToString();
-                string fldImprefix = ((WeldanoItem)cmbvtype.SelectedItem).Text3.ToString();
+                string fldVType = ((AmisysItem)cmbvtype.SelectedItem).Text.ToString();
+                string fldREtype = ((AmisysItem)cmbvtype.SelectedItem).Text2.ToString();
+                string fldImprefix = ((AmisysItem)cmbvtype.SelectedItem).Text3.ToString();
 
                 // When comboBox1 has an account selected, its AM_Prefix replaces the prefix taken
                 // from the voucher-type item.
@@ -683,11 +683,11 @@ namespace ABM_6.Forms.Utilites
                 frm.ReportName = "rptMissingInvoiceNew.Rpt";
                 frm.ReportPath = Program.oGlobal.RptPath;
 
-                List<Weldano.WeldanoItem> par = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> par = new List<Weldano.AmisysItem>();
                 // The report filters on MacId, so rows saved from other machines in the same table
                 // do not show up.
-                par.Add(new Weldano.WeldanoItem("MacId", 0, Program.oGlobal.MacId.ToString(),0));
-                par.Add(new Weldano.WeldanoItem("HeaderVisible", 0, "Y",0));
+                par.Add(new Weldano.AmisysItem("MacId", 0, Program.oGlobal.MacId.ToString(),0));
+                par.Add(new Weldano.AmisysItem("HeaderVisible", 0, "Y",0));
                 frm.ParameterList = par;
                 frm.Show();
             }

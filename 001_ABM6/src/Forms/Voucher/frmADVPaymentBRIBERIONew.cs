@@ -258,10 +258,10 @@ namespace ABM_6.Forms.Voucher
                 ObjReceipt.Year__V_Year = Program.CurrentYear;
                 ObjReceipt.OrderId__V_OrderId = OrderId;
 
-                // The casts require both combos to have a selected WeldanoItem. An empty bank or
+                // The casts require both combos to have a selected AmisysItem. An empty bank or
                 // cash list throws here, and the catch below reports it.
-                ObjReceipt.CashBankAccountId = ((WeldanoItem)cmbBank.SelectedItem).Value;
-                ObjReceipt.CashAccId = ((WeldanoItem)cmbCash.SelectedItem).Value;
+                ObjReceipt.CashBankAccountId = ((AmisysItem)cmbBank.SelectedItem).Value;
+                ObjReceipt.CashAccId = ((AmisysItem)cmbCash.SelectedItem).Value;
                 ObjReceipt.SupplierAccountId = alstSupp.SelId;
 
                 // A non-empty box is parsed as it stands. Its KeyPress handler allows only digits,
@@ -418,11 +418,11 @@ namespace ABM_6.Forms.Voucher
                 // what was loaded.
                 if (cmbBank.Text != "")
                 {
-                    dataGridView1[16, 0].Value = ((WeldanoItem)cmbBank.SelectedItem).Value;
+                    dataGridView1[16, 0].Value = ((AmisysItem)cmbBank.SelectedItem).Value;
                 }
                 if (cmbCash.Text != "")
                 {
-                    dataGridView1[17, 0].Value = ((WeldanoItem)cmbCash.SelectedItem).Value;
+                    dataGridView1[17, 0].Value = ((AmisysItem)cmbCash.SelectedItem).Value;
                 }
                 // Columns 16 to 23 are the amount columns. Each one becomes a detail line only
                 // when both its account id in row 0 and the row's amount are non-empty and not
@@ -560,7 +560,7 @@ namespace ABM_6.Forms.Voucher
             //''------------------------------------------------------------------------
             try
             {
-                List<Weldano.WeldanoItem> lstAccount = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> lstAccount = new List<Weldano.AmisysItem>();
                 lstAccount = Program.ObjAccountDL.GetAccountListByGroupNo(Program.oGlobal.GrpBank.ToString());
                 cmbBank.Items.Clear();
                 if (lstAccount.Count > 0)
@@ -590,7 +590,7 @@ namespace ABM_6.Forms.Voucher
             //''------------------------------------------------------------------------
             try
             {
-                List<Weldano.WeldanoItem> lstAccount = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> lstAccount = new List<Weldano.AmisysItem>();
                 lstAccount = Program.ObjAccountDL.GetAccountListByGroupNo(Program.oGlobal.GrpCash.ToString());
                 cmbCash.Items.Clear();
                 if (lstAccount.Count > 0)
@@ -740,7 +740,7 @@ namespace ABM_6.Forms.Voucher
 
                 txtRemarks.Text = ObjReceipt.Remarks__V_Remarks;
 
-                WeldanoItem acc3item = new WeldanoItem();
+                AmisysItem acc3item = new AmisysItem();
                 acc3item = this.alstSupp.SelectedItem;
                 int accId = 0;
                 accId = this.alstSupp.SelId;
@@ -1715,8 +1715,8 @@ namespace ABM_6.Forms.Voucher
             //''------------------------------------------------------------------------
             try
             {
-                WeldanoItem acc1Item = new WeldanoItem();
-                WeldanoItem acc3item = new WeldanoItem();
+                AmisysItem acc1Item = new AmisysItem();
+                AmisysItem acc3item = new AmisysItem();
                 acc1Item = alstCustomer.SelectedItem;
                 acc3item = this.alstSupp.SelectedItem;
                 long accId = acc3item.Value;

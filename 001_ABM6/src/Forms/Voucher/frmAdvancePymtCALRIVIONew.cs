@@ -546,11 +546,11 @@ namespace ABM_6.Forms.Voucher
 
                 lst = Program.ObjAccountDL.ReadAllAccountByGroupNo(strGroup, "", "", "");
 
-                List<WeldanoItem> ls = new List<WeldanoItem>();
+                List<AmisysItem> ls = new List<AmisysItem>();
 
                 for (int i = 0; i < lst.Count; i++)
                 {
-                    ls.Add(new WeldanoItem(lst[i].Name__AM_AccName, lst[i].Id__AM_AccId));
+                    ls.Add(new AmisysItem(lst[i].Name__AM_AccName, lst[i].Id__AM_AccId));
                 }
                 alstExpense.Items = ls;
             }
@@ -754,7 +754,7 @@ namespace ABM_6.Forms.Voucher
         {
             try
             {
-                Weldano.WeldanoItem itm = new WeldanoItem();
+                Weldano.AmisysItem itm = new AmisysItem();
 
                 ABM_6.MDI.frmList flist = new ABM_6.MDI.frmList();
                 flist.strKeyCode = "Drawn On";
@@ -772,11 +772,11 @@ namespace ABM_6.Forms.Voucher
                 // Keyword group 14 holds the "Drawn On" entries, matching intKeyNo above.
                 lst = Program.ObjKeywordDL.FillList(14);
 
-                List<Weldano.WeldanoItem> ls = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> ls = new List<Weldano.AmisysItem>();
 
                 for (int ii = 0; ii < lst.Count; ii++)
                 {
-                    ls.Add(new Weldano.WeldanoItem(lst[ii].KeyValue__Z_KeyValue, lst[ii].GrpNo__Z_GrpNo));
+                    ls.Add(new Weldano.AmisysItem(lst[ii].KeyValue__Z_KeyValue, lst[ii].GrpNo__Z_GrpNo));
                 }
 
                 flist.Myitems = ls;
@@ -806,7 +806,7 @@ namespace ABM_6.Forms.Voucher
         {
             try
             {
-                Weldano.WeldanoItem itm = new WeldanoItem();
+                Weldano.AmisysItem itm = new AmisysItem();
 
                 ABM_6.MDI.frmList flist = new ABM_6.MDI.frmList();
                 flist.strKeyCode = "Branch";
@@ -822,11 +822,11 @@ namespace ABM_6.Forms.Voucher
                 // Keyword group 13 holds the "Branch" entries, matching intKeyNo above.
                 lst = Program.ObjKeywordDL.FillList(13);
 
-                List<Weldano.WeldanoItem> ls = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> ls = new List<Weldano.AmisysItem>();
 
                 for (int ii = 0; ii < lst.Count; ii++)
                 {
-                    ls.Add(new Weldano.WeldanoItem(lst[ii].KeyValue__Z_KeyValue, lst[ii].GrpNo__Z_GrpNo));
+                    ls.Add(new Weldano.AmisysItem(lst[ii].KeyValue__Z_KeyValue, lst[ii].GrpNo__Z_GrpNo));
                 }
 
                 flist.Myitems = ls;

@@ -1013,8 +1013,8 @@ namespace ABM_6.Forms.Voucher
                 ObjReceipt.VoucherType__V_Type = "ReceiptC";
                 ObjReceipt.VoucherDate__V_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
 
-                Weldano.WeldanoItem MyItem = (Weldano.WeldanoItem)cmbCashBank.SelectedItem;
-                ObjReceipt.CashBankAccountId = ((Weldano.WeldanoItem)cmbCashBank.SelectedItem).Value;
+                Weldano.AmisysItem MyItem = (Weldano.AmisysItem)cmbCashBank.SelectedItem;
+                ObjReceipt.CashBankAccountId = ((Weldano.AmisysItem)cmbCashBank.SelectedItem).Value;
                 ObjReceipt.CustomerAccountId = alstCustomer.SelId;
                 ObjReceipt.Account2Id = alstAccount2.SelId;
 
@@ -1072,7 +1072,7 @@ namespace ABM_6.Forms.Voucher
                 ObjReceipt.CustomerAmount = Convert.ToDouble(txtTotalAmount.Text.ToString());
                 ObjReceipt.Remarks__V_Remarks = txtRemarks.Text;
 
-                string CashAcc = ((Weldano.WeldanoItem)cmbCashBank.SelectedItem).Value.ToString();
+                string CashAcc = ((Weldano.AmisysItem)cmbCashBank.SelectedItem).Value.ToString();
 
                 if (Program.oGlobal.cashAcc.ToString() == CashAcc)
                 {
@@ -1358,7 +1358,7 @@ namespace ABM_6.Forms.Voucher
         {
             try
             {
-                List<Weldano.WeldanoItem> MyItems = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> MyItems = new List<Weldano.AmisysItem>();
                 MyItems = Program.ObjAccountDL.GetAccountListByGroupNo(Program.oGlobal.GrpBank.ToString() + "," + Program.oGlobal.GrpCash.ToString());
                 cmbCashBank.Items.Clear();
                 if (MyItems.Count > 0)
@@ -1438,8 +1438,8 @@ namespace ABM_6.Forms.Voucher
                 {
                     for (int i = 0; i < cmbCashBank.Items.Count; i++)
                     {
-                        Weldano.WeldanoItem MyItem = new Weldano.WeldanoItem();
-                        MyItem = (Weldano.WeldanoItem)cmbCashBank.Items[i];
+                        Weldano.AmisysItem MyItem = new Weldano.AmisysItem();
+                        MyItem = (Weldano.AmisysItem)cmbCashBank.Items[i];
 
                         if (MyItem.Value == ObjReceipt.CashBankAccountId)
                         {
@@ -1773,7 +1773,7 @@ namespace ABM_6.Forms.Voucher
 
                 if (cmbCashBank.Items.Count > 0)
                 {
-                    dataGridView1[11, 0].Value = ((Weldano.WeldanoItem)cmbCashBank.SelectedItem).Value;
+                    dataGridView1[11, 0].Value = ((Weldano.AmisysItem)cmbCashBank.SelectedItem).Value;
                 }
                 alstAccount2_SelIndexChanged();
                 alstAccount3_SelIndexChanged();
@@ -2344,10 +2344,10 @@ namespace ABM_6.Forms.Voucher
                 {
                     if (dataGridView1.Rows.Count > 0)
                     {
-                        dataGridView1[11, 0].Value = ((Weldano.WeldanoItem)cmbCashBank.SelectedItem).Value;
+                        dataGridView1[11, 0].Value = ((Weldano.AmisysItem)cmbCashBank.SelectedItem).Value;
                     }
 
-                    string CashAcc = ((Weldano.WeldanoItem)cmbCashBank.SelectedItem).Value.ToString();
+                    string CashAcc = ((Weldano.AmisysItem)cmbCashBank.SelectedItem).Value.ToString();
 
                     if (Program.oGlobal.cashAcc.ToString() == CashAcc)
                     {
@@ -2403,7 +2403,7 @@ namespace ABM_6.Forms.Voucher
         {
             try
             {
-                Weldano.WeldanoItem MyItem;
+                Weldano.AmisysItem MyItem;
                 ABM_6.MDI.frmList obf = new ABM_6.MDI.frmList();
                 obf.strKeyCode = "Drawn On";
                 obf.intKeyNo = 14;
@@ -2416,11 +2416,11 @@ namespace ABM_6.Forms.Voucher
 
                 oLstkeyword = Program.ObjKeywordDL.FillList(14);
 
-                List<Weldano.WeldanoItem> ALstkeyword = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> ALstkeyword = new List<Weldano.AmisysItem>();
 
                 for (int i = 0; i < oLstkeyword.Count; i++)
                 {
-                    ALstkeyword.Add(new Weldano.WeldanoItem(oLstkeyword[i].KeyValue__Z_KeyValue, oLstkeyword[i].GrpNo__Z_GrpNo));
+                    ALstkeyword.Add(new Weldano.AmisysItem(oLstkeyword[i].KeyValue__Z_KeyValue, oLstkeyword[i].GrpNo__Z_GrpNo));
                 }
 
                 obf.Myitems = ALstkeyword;
@@ -2448,7 +2448,7 @@ namespace ABM_6.Forms.Voucher
         {
             try
             {
-                Weldano.WeldanoItem MyItem;
+                Weldano.AmisysItem MyItem;
                 ABM_6.MDI.frmList obf = new ABM_6.MDI.frmList();
                 obf.strKeyCode = "Branch";
                 obf.intKeyNo = 13;
@@ -2461,11 +2461,11 @@ namespace ABM_6.Forms.Voucher
 
                 oLstkeyword = Program.ObjKeywordDL.FillList(13);
 
-                List<Weldano.WeldanoItem> ALstkeyword = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> ALstkeyword = new List<Weldano.AmisysItem>();
 
                 for (int i = 0; i < oLstkeyword.Count; i++)
                 {
-                    ALstkeyword.Add(new Weldano.WeldanoItem(oLstkeyword[i].KeyValue__Z_KeyValue, oLstkeyword[i].GrpNo__Z_GrpNo));
+                    ALstkeyword.Add(new Weldano.AmisysItem(oLstkeyword[i].KeyValue__Z_KeyValue, oLstkeyword[i].GrpNo__Z_GrpNo));
                 }
 
                 obf.Myitems = ALstkeyword;

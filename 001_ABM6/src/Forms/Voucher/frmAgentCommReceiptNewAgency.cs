@@ -399,10 +399,10 @@ namespace ABM_6.Forms.Voucher
                 // date.
                 ObjReceipt.VoucherDate__V_Date = System.DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
 
-                WeldanoItem selectedItem = (WeldanoItem)this.cmbCashBank.SelectedItem;
+                AmisysItem selectedItem = (AmisysItem)this.cmbCashBank.SelectedItem;
                 // The chosen cash or bank account comes from the combo item's Value. It is the
                 // same id that was placed in row 0 of column 11.
-                this.ObjReceipt.CashBankAccountId = ((WeldanoItem)this.cmbCashBank.SelectedItem).Value;
+                this.ObjReceipt.CashBankAccountId = ((AmisysItem)this.cmbCashBank.SelectedItem).Value;
 
                 ObjReceipt.CustomerAccountId = alstCustomer.SelId;
                 ObjReceipt.Account2Id = alstAccount2.SelId;
@@ -486,7 +486,7 @@ namespace ABM_6.Forms.Voucher
 
                 ObjReceipt.Remarks__V_Remarks = txtRemarks.Text;
 
-                string cc1 = ((WeldanoItem)this.cmbCashBank.SelectedItem).Value.ToString();
+                string cc1 = ((AmisysItem)this.cmbCashBank.SelectedItem).Value.ToString();
 
 
                 // For a cash receipt the cheque fields are blanked, and the cheque date is left as
@@ -848,7 +848,7 @@ namespace ABM_6.Forms.Voucher
 
             try
             {
-                List<WeldanoItem> LstCbItem = new List<WeldanoItem>();
+                List<AmisysItem> LstCbItem = new List<AmisysItem>();
 
                 LstCbItem = Program.ObjAccountDL.GetAccountListByGroupNo(Program.oGlobal.GrpBank.ToString() + "," + Program.oGlobal.GrpCash.ToString());
 
@@ -952,8 +952,8 @@ namespace ABM_6.Forms.Voucher
                 {
                     for (index2 = 0; index2 < cmbCashBank.Items.Count; index2++)
                     {
-                        WeldanoItem Item = new WeldanoItem();
-                        Item = (WeldanoItem)cmbCashBank.Items[index2];
+                        AmisysItem Item = new AmisysItem();
+                        Item = (AmisysItem)cmbCashBank.Items[index2];
                         if (Item.Value == ObjReceipt.CashBankAccountId)
                         {
                             cmbCashBank.Text = Item.Text;
@@ -1399,7 +1399,7 @@ namespace ABM_6.Forms.Voucher
                 // when the combo has items.
                 if (this.cmbCashBank.Items.Count > 0)
                 {
-                    dataGridView1[11, 0].Value = ((WeldanoItem)this.cmbCashBank.SelectedItem).Value;
+                    dataGridView1[11, 0].Value = ((AmisysItem)this.cmbCashBank.SelectedItem).Value;
                 }
                 alstAccount2_SelIndexChanged();
                 alstAccount3_SelIndexChanged();
@@ -2067,9 +2067,9 @@ namespace ABM_6.Forms.Voucher
                 {
                     if (dataGridView1.Rows.Count > 0)
                     {
-                        dataGridView1[11, 0].Value = ((WeldanoItem)this.cmbCashBank.SelectedItem).Value;
+                        dataGridView1[11, 0].Value = ((AmisysItem)this.cmbCashBank.SelectedItem).Value;
                     }
-                    string cc = ((WeldanoItem)this.cmbCashBank.SelectedItem).Value.ToString();
+                    string cc = ((AmisysItem)this.cmbCashBank.SelectedItem).Value.ToString();
 
                     if (Program.oGlobal.cashAcc.ToString() == cc)
                     {
@@ -2121,7 +2121,7 @@ namespace ABM_6.Forms.Voucher
             try
             {
 
-                WeldanoItem SelItem = new WeldanoItem();
+                AmisysItem SelItem = new AmisysItem();
                 frmList FrmPopUp = new frmList();
 
                 FrmPopUp.strKeyCode = "Drawn On";
@@ -2134,10 +2134,10 @@ namespace ABM_6.Forms.Voucher
                 List<Keyword> lstKeyword = new List<Keyword>();
 
                 lstKeyword = Program.ObjKeywordDL.FillList(14);
-                List<WeldanoItem> lstItem1 = new List<WeldanoItem>();
+                List<AmisysItem> lstItem1 = new List<AmisysItem>();
                 for (int i = 0; i < lstKeyword.Count; i++)
                 {
-                    lstItem1.Add(new WeldanoItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
+                    lstItem1.Add(new AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
                 }
                 FrmPopUp.Myitems = lstItem1;
                 FrmPopUp.X_Axis = this.txtDrawnOn.Location.X + 390;
@@ -2169,7 +2169,7 @@ namespace ABM_6.Forms.Voucher
         {
             try
             {
-                WeldanoItem SelItem = new WeldanoItem();
+                AmisysItem SelItem = new AmisysItem();
                 frmList FrmPopUp = new frmList();
 
                 FrmPopUp.strKeyCode = "Branch";
@@ -2182,10 +2182,10 @@ namespace ABM_6.Forms.Voucher
                 List<Keyword> lstKeyword = new List<Keyword>();
 
                 lstKeyword = Program.ObjKeywordDL.FillList(13);
-                List<WeldanoItem> lstItem1 = new List<WeldanoItem>();
+                List<AmisysItem> lstItem1 = new List<AmisysItem>();
                 for (int i = 0; i < lstKeyword.Count; i++)
                 {
-                    lstItem1.Add(new WeldanoItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
+                    lstItem1.Add(new AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
                 }
                 FrmPopUp.Myitems = lstItem1;
                 FrmPopUp.X_Axis = this.txtBranch.Location.X + 390;

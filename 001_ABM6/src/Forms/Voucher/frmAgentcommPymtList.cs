@@ -123,12 +123,12 @@ namespace ABM_6.Forms.Voucher
                 cmbTDS.Items.Clear();
                 string strGroupNo = Program.oGlobal.GrpTdsGroup.ToString();
                 List<ABM6_Account.Account> lstAccounts = Program.ObjAccountDL.ReadAllAccountByGroupNo(strGroupNo, "", "", "");
-                cmbTDS.Items.Add(new WeldanoItem("---ALL---", 0L, "", 0d));
+                cmbTDS.Items.Add(new AmisysItem("---ALL---", 0L, "", 0d));
                 if (lstAccounts.Count > 0)
                 {
                     for (int i = 0; i < lstAccounts.Count; i++)
                     {
-                        cmbTDS.Items.Add(new WeldanoItem(lstAccounts[i].Name__AM_AccName.ToString(), lstAccounts[i].Id__AM_AccId, lstAccounts[i].AccDetails.ContactPerson1__AD_CtPerson1, 0d));
+                        cmbTDS.Items.Add(new AmisysItem(lstAccounts[i].Name__AM_AccName.ToString(), lstAccounts[i].Id__AM_AccId, lstAccounts[i].AccDetails.ContactPerson1__AD_CtPerson1, 0d));
                     }
                 }
                 cmbTDS.Text = cmbTDS.Items[0].ToString();
@@ -311,7 +311,7 @@ namespace ABM_6.Forms.Voucher
                 // The first item, "User", stands for all users and is sent as user id 0.
                 if (CmbUser.Text != "User")
                 {
-                    ObjInvoiceFilter.UserId = ((WeldanoItem)CmbUser.SelectedItem).Value;
+                    ObjInvoiceFilter.UserId = ((AmisysItem)CmbUser.SelectedItem).Value;
                 }
                 else
                 {
@@ -450,7 +450,7 @@ namespace ABM_6.Forms.Voucher
                 }
                 // Tick marks are not carried into the new result set.
                 chkSelectAll.Checked = false;
-                ObjInvoiceFilter.TDSAccId = ((WeldanoItem)cmbTDS.SelectedItem).Value;
+                ObjInvoiceFilter.TDSAccId = ((AmisysItem)cmbTDS.SelectedItem).Value;
                 ObjInvoiceFilter.RFromDate = weldanoPeriod1.FromDate;
                 ObjInvoiceFilter.RToDate = weldanoPeriod1.ToDate;
                 // When checkBox1 is ticked, the received-date range from weldanoPeriod1 is
@@ -804,12 +804,12 @@ namespace ABM_6.Forms.Voucher
                 CmbUser.Items.Clear();
                 // "User" with id 0 is the all-users item that Fill_InviceGridView checks by its
                 // text.
-                CmbUser.Items.Add(new WeldanoItem("User", 0L));
+                CmbUser.Items.Add(new AmisysItem("User", 0L));
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 CmbUser.Text = CmbUser.Items[0].ToString();
@@ -1014,7 +1014,7 @@ namespace ABM_6.Forms.Voucher
         {
             try
             {
-                WeldanoItem selItem;
+                AmisysItem selItem;
                 frmList frm = new frmList();
                 frm.strKeyCode = "City";
                 frm.Text = "City";
@@ -1024,10 +1024,10 @@ namespace ABM_6.Forms.Voucher
                     frm.InputText = e.KeyCode.ToString();
                 }
                 List<Keyword> lstKeywords = Program.ObjKeywordDL.FillList(2L);
-                List<WeldanoItem> lstItems = new List<WeldanoItem>();
+                List<AmisysItem> lstItems = new List<AmisysItem>();
                 for (int i = 0; i < lstKeywords.Count; i++)
                 {
-                    lstItems.Add(new WeldanoItem(lstKeywords[i].KeyValue__Z_KeyValue, (long)lstKeywords[i].GrpNo__Z_GrpNo));
+                    lstItems.Add(new AmisysItem(lstKeywords[i].KeyValue__Z_KeyValue, (long)lstKeywords[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = lstItems;
                 frm.X_Axis = gbWork.Location.X + 700;
@@ -1364,12 +1364,12 @@ namespace ABM_6.Forms.Voucher
                 }
                 string strBankAccIds = Program.ObjAccountDL.GetIds(Program.oGlobal.GrpCash + "," + Program.oGlobal.GrpBank);
                 viewer.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> lstParameters = new List<WeldanoItem>();
-                lstParameters.Add(new WeldanoItem("HeaderVisible", 0L, strHeaderVisible, 0d));
-                lstParameters.Add(new WeldanoItem("StrIds", 0L, strIds, 0d));
-                lstParameters.Add(new WeldanoItem("StrBankAccIds", 0L, strBankAccIds, 0d));
-                lstParameters.Add(new WeldanoItem("StrSRAccIds", 0L, Program.oGlobal.chrg2.ToString(), 0d));
-                lstParameters.Add(new WeldanoItem("strVchIds", 0L, strVchIds, 0d));
+                List<AmisysItem> lstParameters = new List<AmisysItem>();
+                lstParameters.Add(new AmisysItem("HeaderVisible", 0L, strHeaderVisible, 0d));
+                lstParameters.Add(new AmisysItem("StrIds", 0L, strIds, 0d));
+                lstParameters.Add(new AmisysItem("StrBankAccIds", 0L, strBankAccIds, 0d));
+                lstParameters.Add(new AmisysItem("StrSRAccIds", 0L, Program.oGlobal.chrg2.ToString(), 0d));
+                lstParameters.Add(new AmisysItem("strVchIds", 0L, strVchIds, 0d));
                 viewer.ParameterList = lstParameters;
                 viewer.Show();
                 chkSelectAll.Checked = false;
@@ -1481,14 +1481,14 @@ namespace ABM_6.Forms.Voucher
                 }
                 string strHeader = "From :  " + fromDate.ToShortDateString() + "   To :  " + toDate.ToShortDateString();
                 viewer.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> lstParameters = new List<WeldanoItem>();
-                lstParameters.Add(new WeldanoItem("HeaderVisible", 0L, strHeaderVisible, 0d));
-                lstParameters.Add(new WeldanoItem("strIds1", 0L, strIds, 0d));
-                lstParameters.Add(new WeldanoItem("OrderBy", 0L, strOrderBy, 0d));
-                lstParameters.Add(new WeldanoItem("CurrentYear", 0L, Program.CurrentYear, 0d));
-                lstParameters.Add(new WeldanoItem("Header", 0L, strHeader, 0d));
-                lstParameters.Add(new WeldanoItem("FromDate", 0L, fromDate.ToShortDateString(), 0d));
-                lstParameters.Add(new WeldanoItem("ToDate", 0L, toDate.ToShortDateString(), 0d));
+                List<AmisysItem> lstParameters = new List<AmisysItem>();
+                lstParameters.Add(new AmisysItem("HeaderVisible", 0L, strHeaderVisible, 0d));
+                lstParameters.Add(new AmisysItem("strIds1", 0L, strIds, 0d));
+                lstParameters.Add(new AmisysItem("OrderBy", 0L, strOrderBy, 0d));
+                lstParameters.Add(new AmisysItem("CurrentYear", 0L, Program.CurrentYear, 0d));
+                lstParameters.Add(new AmisysItem("Header", 0L, strHeader, 0d));
+                lstParameters.Add(new AmisysItem("FromDate", 0L, fromDate.ToShortDateString(), 0d));
+                lstParameters.Add(new AmisysItem("ToDate", 0L, toDate.ToShortDateString(), 0d));
                 viewer.ParameterList = lstParameters;
                 viewer.Show();
                 chkSelectAll.Checked = false;
@@ -1507,17 +1507,17 @@ namespace ABM_6.Forms.Voucher
         /// Builds the shared parameter list for the entry print reports. DMFactor comes from
         /// MaxCounter1 in the company INI, with "20" as the default.
         /// </summary>
-        private List<WeldanoItem> Get_AgentCommParameters(string strHeaderVisible, string strIds1, string strIds2, string strYear)
+        private List<AmisysItem> Get_AgentCommParameters(string strHeaderVisible, string strIds1, string strIds2, string strYear)
         {
             string strMaxCounter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBAgentCommPaymentList", "MaxCounter1", "20");
-            List<WeldanoItem> lstParameters = new List<WeldanoItem>();
-            lstParameters.Add(new WeldanoItem("HeaderVisible", 0L, strHeaderVisible, 0d));
-            lstParameters.Add(new WeldanoItem("strIds1", 0L, strIds1, 0d));
-            lstParameters.Add(new WeldanoItem("strIds2", 0L, strIds2, 0d));
-            lstParameters.Add(new WeldanoItem("DMFactor", 0L, strMaxCounter, 0d));
-            lstParameters.Add(new WeldanoItem("FooterName", 0L, Program.CmpName, 0d));
-            lstParameters.Add(new WeldanoItem("CurrentYear", 0L, Program.CurrentYear, 0d));
-            lstParameters.Add(new WeldanoItem("Year", 0L, strYear, 0d));
+            List<AmisysItem> lstParameters = new List<AmisysItem>();
+            lstParameters.Add(new AmisysItem("HeaderVisible", 0L, strHeaderVisible, 0d));
+            lstParameters.Add(new AmisysItem("strIds1", 0L, strIds1, 0d));
+            lstParameters.Add(new AmisysItem("strIds2", 0L, strIds2, 0d));
+            lstParameters.Add(new AmisysItem("DMFactor", 0L, strMaxCounter, 0d));
+            lstParameters.Add(new AmisysItem("FooterName", 0L, Program.CmpName, 0d));
+            lstParameters.Add(new AmisysItem("CurrentYear", 0L, Program.CurrentYear, 0d));
+            lstParameters.Add(new AmisysItem("Year", 0L, strYear, 0d));
             return lstParameters;
         }
 

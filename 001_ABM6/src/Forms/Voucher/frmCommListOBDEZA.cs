@@ -516,10 +516,10 @@ namespace ABM_6.Forms.Voucher
                 List<Account> li = new List<Account>();
                 li = Program.ObjAccountDL.ReadAccountGroup_Agency(Program.oGlobal.GrpSupplier, "");
 
-                List<WeldanoItem> list = new List<WeldanoItem>();
+                List<AmisysItem> list = new List<AmisysItem>();
                 for (int i = 0; i < li.Count; i++)
                 {
-                    list.Add(new WeldanoItem(li[i].Name__AM_AccName, li[i].Id__AM_AccId));
+                    list.Add(new AmisysItem(li[i].Name__AM_AccName, li[i].Id__AM_AccId));
                 }
 
                 alstSupplier.Items = list;
@@ -745,10 +745,10 @@ namespace ABM_6.Forms.Voucher
                     headervisible = "Y";
                 }
 
-                List<WeldanoItem> lst = new List<WeldanoItem>();
-                lst.Add(new WeldanoItem("HeaderVisible", 0, headervisible, 0));
-                lst.Add(new WeldanoItem("strVchIds", 0, grsids, 0));
-                lst.Add(new WeldanoItem("strPymtIds", 0, grsnos, 0));
+                List<AmisysItem> lst = new List<AmisysItem>();
+                lst.Add(new AmisysItem("HeaderVisible", 0, headervisible, 0));
+                lst.Add(new AmisysItem("strVchIds", 0, grsids, 0));
+                lst.Add(new AmisysItem("strPymtIds", 0, grsnos, 0));
 
                 newfrm.ParameterList = lst;
 

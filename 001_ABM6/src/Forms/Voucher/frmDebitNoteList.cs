@@ -100,7 +100,7 @@ namespace ABM_6.Forms.Voucher
                 // selected keeps SalesManId at 0.
                 if (CmbUser.Text != "User")
                 {
-                    SalesManId = Convert.ToInt64(((WeldanoItem)CmbUser.SelectedItem).Value);
+                    SalesManId = Convert.ToInt64(((AmisysItem)CmbUser.SelectedItem).Value);
                 }
 
                 string strVFrom = "0";
@@ -204,10 +204,10 @@ namespace ABM_6.Forms.Voucher
 
                 List<ABM6_Account.Account> lstAccount = new List<ABM6_Account.Account>();
                 lstAccount = Program.ObjAccountDL.ReadAllAccountByGroupNo("", "", "", "");
-                List<WeldanoItem> ldebit = new List<WeldanoItem>();
+                List<AmisysItem> ldebit = new List<AmisysItem>();
                 for (int i = 0; i < lstAccount.Count; i++)
                 {
-                    ldebit.Add(new WeldanoItem(((baseAccount)lstAccount[i]).Name__AM_AccName, ((baseAccount)lstAccount[i]).Id__AM_AccId));
+                    ldebit.Add(new AmisysItem(((baseAccount)lstAccount[i]).Name__AM_AccName, ((baseAccount)lstAccount[i]).Id__AM_AccId));
                 }
                 alstDebit.Items = ldebit;
             }
@@ -434,13 +434,13 @@ namespace ABM_6.Forms.Voucher
             try
             {
                 this.CmbUser.Items.Clear();
-                this.CmbUser.Items.Add(new WeldanoItem("User", 0));
+                this.CmbUser.Items.Add(new AmisysItem("User", 0));
 
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        this.CmbUser.Items.Add(new WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        this.CmbUser.Items.Add(new AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 this.CmbUser.Text = this.CmbUser.Items[0].ToString();
@@ -621,10 +621,10 @@ namespace ABM_6.Forms.Voucher
 
                 List<ABM6_Account.Account> lstAccount = new List<ABM6_Account.Account>();
                 lstAccount = Program.ObjAccountDL.ReadAllAccountByGroupNo("", "", "", "");
-                List<WeldanoItem> ldebit = new List<WeldanoItem>();
+                List<AmisysItem> ldebit = new List<AmisysItem>();
                 for (int i = 0; i < lstAccount.Count; i++)
                 {
-                    ldebit.Add(new WeldanoItem(((ABM6_Account.baseAccount)lstAccount[i]).Name__AM_AccName, ((ABM6_Account.baseAccount)lstAccount[i]).Id__AM_AccId));
+                    ldebit.Add(new AmisysItem(((ABM6_Account.baseAccount)lstAccount[i]).Name__AM_AccName, ((ABM6_Account.baseAccount)lstAccount[i]).Id__AM_AccId));
                 }
                 alstCredit.Items = ldebit;
             }
@@ -805,10 +805,10 @@ namespace ABM_6.Forms.Voucher
                 OKeyword = Program.ObjKeywordDL.FillList(23);
 
                 //Fill Data 
-                List<WeldanoItem> lstall = new List<WeldanoItem>();
+                List<AmisysItem> lstall = new List<AmisysItem>();
                 for (int i = 0; i < OKeyword.Count; i++)
                 {
-                    lstall.Add(new WeldanoItem(OKeyword[i].KeyValue__Z_KeyValue, OKeyword[i].GrpNo__Z_GrpNo));
+                    lstall.Add(new AmisysItem(OKeyword[i].KeyValue__Z_KeyValue, OKeyword[i].GrpNo__Z_GrpNo));
                 }
 
                 frmf.Myitems = lstall;
@@ -817,7 +817,7 @@ namespace ABM_6.Forms.Voucher
                 frmf.W_Width = 300;
                 frmf.H_Height = 350;
                 frmf.ShowDialog();
-                WeldanoItem ldata = frmf.SelItem;
+                AmisysItem ldata = frmf.SelItem;
                 // SelItem is used without a null check. Setting the text fires TextChanged, which
                 // refills the grid. The TAB then moves focus on.
                 txtVchFlag.Text = ldata.Text;
@@ -987,12 +987,12 @@ namespace ABM_6.Forms.Voucher
                     rvwr.ReportPath = Program.oGlobal.RptPath;
                     rvwr.DirectPrint = "F";
 
-                    List<WeldanoItem> lstparam = new List<WeldanoItem>();
+                    List<AmisysItem> lstparam = new List<AmisysItem>();
                     // HeaderVisible carries the With Address choice as "Y" or "N". StrType "DEBIT"
                     // is passed along with the Ids.
-                    lstparam.Add(new WeldanoItem("HeaderVisible", 0, withaddress, 0));
-                    lstparam.Add(new WeldanoItem("strIds1", 0, StrIds, 0));
-                    lstparam.Add(new WeldanoItem("StrType", 0, "DEBIT", 0));
+                    lstparam.Add(new AmisysItem("HeaderVisible", 0, withaddress, 0));
+                    lstparam.Add(new AmisysItem("strIds1", 0, StrIds, 0));
+                    lstparam.Add(new AmisysItem("StrType", 0, "DEBIT", 0));
                     rvwr.ParameterList = lstparam;
 
                     rvwr.Show();
@@ -1049,10 +1049,10 @@ namespace ABM_6.Forms.Voucher
                     rvwr.ReportPath = Program.oGlobal.RptPath;
                     rvwr.DirectPrint = "F";
 
-                    List<WeldanoItem> lstparam = new List<WeldanoItem>();
-                    lstparam.Add(new WeldanoItem("HeaderVisible", 0, withaddress, 0));
-                    lstparam.Add(new WeldanoItem("strIds1", 0, StrIds, 0));
-                    lstparam.Add(new WeldanoItem("StrType", 0, "DEBIT", 0));
+                    List<AmisysItem> lstparam = new List<AmisysItem>();
+                    lstparam.Add(new AmisysItem("HeaderVisible", 0, withaddress, 0));
+                    lstparam.Add(new AmisysItem("strIds1", 0, StrIds, 0));
+                    lstparam.Add(new AmisysItem("StrType", 0, "DEBIT", 0));
                     rvwr.ParameterList = lstparam;
 
                     rvwr.Show();

@@ -66,12 +66,12 @@ namespace ABM_6.Forms.Voucher
                 items = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.GrpCash.ToString() + "," + Program.oGlobal.GrpCash.ToString(), "", "", "");
 
                 // "ALL" carries the value 0, which FillGV passes as no payment-account filter.
-                cmbPymtType.Items.Add(new Weldano.WeldanoItem("ALL", 0));
+                cmbPymtType.Items.Add(new Weldano.AmisysItem("ALL", 0));
 
                 if (items.Count > 0)
                 {
                     for (int i = 0; i < items.Count; i++)
-                    { cmbPymtType.Items.Add(new Weldano.WeldanoItem(items[i].Name__AM_AccName.ToString(), items[i].Id__AM_AccId)); }
+                    { cmbPymtType.Items.Add(new Weldano.AmisysItem(items[i].Name__AM_AccName.ToString(), items[i].Id__AM_AccId)); }
                     cmbPymtType.Text = cmbPymtType.Items[0].ToString();
                 }
             }
@@ -108,18 +108,18 @@ namespace ABM_6.Forms.Voucher
                 // passing 0 applies no filter on that field.
                 if (cmbExpenseName.Text != "")
                 {
-                    iExpCode = int.Parse(((Weldano.WeldanoItem)cmbExpenseName.SelectedItem).Value.ToString());
+                    iExpCode = int.Parse(((Weldano.AmisysItem)cmbExpenseName.SelectedItem).Value.ToString());
                 }
                 if (cmbPymtType.Text != "")
                 {
-                    iAccCode = int.Parse(((Weldano.WeldanoItem)cmbPymtType.SelectedItem).Value.ToString());
+                    iAccCode = int.Parse(((Weldano.AmisysItem)cmbPymtType.SelectedItem).Value.ToString());
                 }
 
                 long _Userid = 0;
                 // "User" is the placeholder entry added first in Fill_ComboUser. While it is
                 // shown, 0 is passed, which means any user.
                 if (CmbUser.Text != "User")
-                    _Userid = ((WeldanoItem)CmbUser.SelectedItem).Value;
+                    _Userid = ((AmisysItem)CmbUser.SelectedItem).Value;
 
                 String strInv1 = "0";
                 String strInv2 = "0";
@@ -201,12 +201,12 @@ namespace ABM_6.Forms.Voucher
             {
                 CmbUser.Items.Clear();
                 // "User" with the value 0 is the no-filter entry that FillGV checks by its text.
-                CmbUser.Items.Add(new Weldano.WeldanoItem("User", 0));
+                CmbUser.Items.Add(new Weldano.AmisysItem("User", 0));
 
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
-                    { CmbUser.Items.Add(new Weldano.WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id)); }
+                    { CmbUser.Items.Add(new Weldano.AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id)); }
                 }
                 CmbUser.Text = CmbUser.Items[0].ToString();
             }
@@ -251,11 +251,11 @@ namespace ABM_6.Forms.Voucher
                 int intAllId = 0;
                 // The "All" entry carries the value 0, which FillGV passes as no expense-account
                 // filter.
-                cmbExpenseName.Items.Add(new Weldano.WeldanoItem("-------   All   -------", Convert.ToInt32(intAllId)));
+                cmbExpenseName.Items.Add(new Weldano.AmisysItem("-------   All   -------", Convert.ToInt32(intAllId)));
                 if (items.Count > 0)
                 {
                     for (int i = 0; i < items.Count; i++)
-                    { cmbExpenseName.Items.Add(new Weldano.WeldanoItem(items[i].Name__AM_AccName.ToString(), items[i].AccDetails.AccID__AD_AccId)); }
+                    { cmbExpenseName.Items.Add(new Weldano.AmisysItem(items[i].Name__AM_AccName.ToString(), items[i].AccDetails.AccID__AD_AccId)); }
 
                     cmbExpenseName.Text = cmbExpenseName.Items[0].ToString();
                 }
@@ -783,7 +783,7 @@ namespace ABM_6.Forms.Voucher
         {
             try
             {
-                WeldanoItem SelectedItem;
+                AmisysItem SelectedItem;
                 MDI.frmList ofrmList = new MDI.frmList();
 
                 ofrmList.strKeyCode = "VchFlag";
@@ -799,10 +799,10 @@ namespace ABM_6.Forms.Voucher
                 List<ABM6_Item.Keyword> lstkeyval = new List<ABM6_Item.Keyword>();
                 // The picker lists keyword group 23.
                 lstkeyval = Program.ObjKeywordDL.FillList(23);
-                List<Weldano.WeldanoItem> lstWeldanoItem = new List<WeldanoItem>();
+                List<Weldano.AmisysItem> lstWeldanoItem = new List<AmisysItem>();
                 for (int i = 0; i < lstkeyval.Count; i++)
                 {
-                    lstWeldanoItem.Add(new Weldano.WeldanoItem(lstkeyval[i].KeyValue__Z_KeyValue, lstkeyval[i].GrpNo__Z_GrpNo));
+                    lstWeldanoItem.Add(new Weldano.AmisysItem(lstkeyval[i].KeyValue__Z_KeyValue, lstkeyval[i].GrpNo__Z_GrpNo));
                 }
 
                 ofrmList.Myitems = lstWeldanoItem;
@@ -812,7 +812,7 @@ namespace ABM_6.Forms.Voucher
                 ofrmList.H_Height = 350;
                 ofrmList.ShowDialog();
 
-                SelectedItem = (WeldanoItem)((MDI.frmList)ofrmList).SelItem;
+                SelectedItem = (AmisysItem)((MDI.frmList)ofrmList).SelItem;
 
                 // Setting the text raises txtVchFlag_TextChanged, which reloads the grid with the
                 // new flag.
@@ -966,10 +966,10 @@ namespace ABM_6.Forms.Voucher
                 ofrm.ReportPath = Program.oGlobal.RptPath;
                 ofrm.DirectPrint = "F";
 
-                List<Weldano.WeldanoItem> items = new List<Weldano.WeldanoItem>();
-                items.Add(new Weldano.WeldanoItem("HeaderVisible", 0, chk, 0f));
-                items.Add(new Weldano.WeldanoItem("strIds1", 0, strIds, 0f));
-                items.Add(new Weldano.WeldanoItem("StrType", 0, "EXPENSE", 0f));
+                List<Weldano.AmisysItem> items = new List<Weldano.AmisysItem>();
+                items.Add(new Weldano.AmisysItem("HeaderVisible", 0, chk, 0f));
+                items.Add(new Weldano.AmisysItem("strIds1", 0, strIds, 0f));
+                items.Add(new Weldano.AmisysItem("StrType", 0, "EXPENSE", 0f));
                 ofrm.ParameterList = items;
 
                 ofrm.Show();
@@ -1035,10 +1035,10 @@ namespace ABM_6.Forms.Voucher
                 ofrm.ReportPath = Program.oGlobal.RptPath;
                 ofrm.DirectPrint = "F";
 
-                List<Weldano.WeldanoItem> items = new List<Weldano.WeldanoItem>();
-                items.Add(new Weldano.WeldanoItem("HeaderVisible", 0, chk, 0f));
-                items.Add(new Weldano.WeldanoItem("strIds1", 0, strIds, 0f));
-                items.Add(new Weldano.WeldanoItem("StrType", 0, "EXPENSE", 0f));
+                List<Weldano.AmisysItem> items = new List<Weldano.AmisysItem>();
+                items.Add(new Weldano.AmisysItem("HeaderVisible", 0, chk, 0f));
+                items.Add(new Weldano.AmisysItem("strIds1", 0, strIds, 0f));
+                items.Add(new Weldano.AmisysItem("StrType", 0, "EXPENSE", 0f));
                 ofrm.ParameterList = items;
 
                 ofrm.Show();

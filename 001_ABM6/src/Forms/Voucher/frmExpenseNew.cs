@@ -337,7 +337,7 @@ namespace ABM_6.Forms.Voucher
 
                 // The selected item of the drop-down list carries the account id as its Value, and
                 // that id is stored as the cash or bank account.
-                WeldanoItem CmbItem = (WeldanoItem)cmbPymtType.SelectedItem;
+                AmisysItem CmbItem = (AmisysItem)cmbPymtType.SelectedItem;
 
                 objExpense.CashBankAccountId = Convert.ToInt32(CmbItem.Value);
 
@@ -352,7 +352,7 @@ namespace ABM_6.Forms.Voucher
 
                 objExpense.Remarks__V_Remarks = txtRemarks.Text;
 
-                var payTypeId = ((WeldanoItem)cmbPymtType.SelectedItem).Value.ToString();
+                var payTypeId = ((AmisysItem)cmbPymtType.SelectedItem).Value.ToString();
 
                 // A cash account carries no cheque details, so the cheque number, drawn-on and
                 // branch fields are blanked. For a bank account they are copied from the bank
@@ -447,7 +447,7 @@ namespace ABM_6.Forms.Voucher
                 {
                     for (int i = 0; i < acntOBJList.Count; i++)
                     {
-                        cmbPymtType.Items.Add(new WeldanoItem(acntOBJList[i].Name__AM_AccName.ToString(), acntOBJList[i].Id__AM_AccId));
+                        cmbPymtType.Items.Add(new AmisysItem(acntOBJList[i].Name__AM_AccName.ToString(), acntOBJList[i].Id__AM_AccId));
 
                         if (Program.oGlobal.PaymentDefaultBankAcc == acntOBJList[i].Id__AM_AccId)
                         {
@@ -752,7 +752,7 @@ namespace ABM_6.Forms.Voucher
            {
                // Casting the selected item throws when nothing is selected. The catch below then
                // shows and logs the error.
-               var payTypeId = ((WeldanoItem)cmbPymtType.SelectedItem).Value.ToString();
+               var payTypeId = ((AmisysItem)cmbPymtType.SelectedItem).Value.ToString();
 
                if (Program.oGlobal.cashAcc.ToString() == payTypeId)
                {
@@ -810,7 +810,7 @@ namespace ABM_6.Forms.Voucher
        {
            try
            {
-               WeldanoItem item;
+               AmisysItem item;
                frmList frmcustom3 = new frmList();
                frmcustom3.strKeyCode = "Drawn On";
                frmcustom3.intKeyNo = 14;
@@ -824,10 +824,10 @@ namespace ABM_6.Forms.Voucher
 
                koOBJList = Program.ObjKeywordDL.FillList(frmcustom3.intKeyNo);
 
-               List<WeldanoItem> abs = new List<WeldanoItem>();
+               List<AmisysItem> abs = new List<AmisysItem>();
                for (int i2 = 0; i2 < koOBJList.Count; i2++)
                {
-                   abs.Add(new WeldanoItem(koOBJList[i2].KeyValue__Z_KeyValue, koOBJList[i2].GrpNo__Z_GrpNo));
+                   abs.Add(new AmisysItem(koOBJList[i2].KeyValue__Z_KeyValue, koOBJList[i2].GrpNo__Z_GrpNo));
                }
 
                frmcustom3.Myitems = abs;
@@ -857,7 +857,7 @@ namespace ABM_6.Forms.Voucher
        {
            try
            {
-               WeldanoItem item;
+               AmisysItem item;
                frmList frmcustom3 = new frmList();
                frmcustom3.strKeyCode = "Branch";
                frmcustom3.intKeyNo = 13;
@@ -871,10 +871,10 @@ namespace ABM_6.Forms.Voucher
 
                koOBJList = Program.ObjKeywordDL.FillList(frmcustom3.intKeyNo);
 
-               List<WeldanoItem> abs = new List<WeldanoItem>();
+               List<AmisysItem> abs = new List<AmisysItem>();
                for (int i2 = 0; i2 < koOBJList.Count; i2++)
                {
-                   abs.Add(new WeldanoItem(koOBJList[i2].KeyValue__Z_KeyValue, koOBJList[i2].GrpNo__Z_GrpNo));
+                   abs.Add(new AmisysItem(koOBJList[i2].KeyValue__Z_KeyValue, koOBJList[i2].GrpNo__Z_GrpNo));
                }
 
                frmcustom3.Myitems = abs;
@@ -909,7 +909,7 @@ namespace ABM_6.Forms.Voucher
        {
            try
            {
-               WeldanoItem item;
+               AmisysItem item;
                frmList frmcustom3 = new frmList();
                frmcustom3.strKeyCode = "VchFlag";
                frmcustom3.intKeyNo = 23;
@@ -923,10 +923,10 @@ namespace ABM_6.Forms.Voucher
 
                koOBJList = Program.ObjKeywordDL.FillList(frmcustom3.intKeyNo);
 
-               List<WeldanoItem> abs = new List<WeldanoItem>();
+               List<AmisysItem> abs = new List<AmisysItem>();
                for (int i2 = 0; i2 < koOBJList.Count; i2++)
                {
-                   abs.Add(new WeldanoItem(koOBJList[i2].KeyValue__Z_KeyValue, koOBJList[i2].GrpNo__Z_GrpNo));
+                   abs.Add(new AmisysItem(koOBJList[i2].KeyValue__Z_KeyValue, koOBJList[i2].GrpNo__Z_GrpNo));
                }
 
                frmcustom3.Myitems = abs;

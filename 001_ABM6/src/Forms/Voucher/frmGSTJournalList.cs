@@ -99,7 +99,7 @@ namespace ABM_6.Forms.Voucher
                 Int64 lngUser = 0;
 
                 if (CmbUser.Text != "User")
-                { lngUser = ((WeldanoItem)CmbUser.SelectedItem).Value; }
+                { lngUser = ((AmisysItem)CmbUser.SelectedItem).Value; }
 
                 string SvchNo = "0";
                 string EvchNo = "0";
@@ -494,12 +494,12 @@ namespace ABM_6.Forms.Voucher
             try
             {
                 CmbUser.Items.Clear();
-                CmbUser.Items.Add(new WeldanoItem("User", 0));
+                CmbUser.Items.Add(new AmisysItem("User", 0));
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 CmbUser.Text = CmbUser.Items[0].ToString();
@@ -589,10 +589,10 @@ namespace ABM_6.Forms.Voucher
                 List<Account> lstAcc = new List<Account>();
                 lstAcc = Program.ObjAccountDL.ReadAllAccountByGroupNo("", "", "", "");
 
-                List<WeldanoItem> items = new List<WeldanoItem>();
+                List<AmisysItem> items = new List<AmisysItem>();
                 for (int i = 0; i < lstAcc.Count; i++)
                 {
-                    items.Add(new WeldanoItem(lstAcc[i].Name__AM_AccName, lstAcc[i].Id__AM_AccId));
+                    items.Add(new AmisysItem(lstAcc[i].Name__AM_AccName, lstAcc[i].Id__AM_AccId));
                 }
                 alstDebit.Items = items;
             }
@@ -646,10 +646,10 @@ namespace ABM_6.Forms.Voucher
                 List<Account> lstAcc = new List<Account>();
                 lstAcc = Program.ObjAccountDL.ReadAllAccountByGroupNo("", "", "", "");
 
-                List<WeldanoItem> items = new List<WeldanoItem>();
+                List<AmisysItem> items = new List<AmisysItem>();
                 for (int i = 0; i < lstAcc.Count; i++)
                 {
-                    items.Add(new WeldanoItem(lstAcc[i].Name__AM_AccName, lstAcc[i].Id__AM_AccId));
+                    items.Add(new AmisysItem(lstAcc[i].Name__AM_AccName, lstAcc[i].Id__AM_AccId));
                 }
                 alstCredit.Items = items;
             }
@@ -871,10 +871,10 @@ namespace ABM_6.Forms.Voucher
                 List<Keyword> lstKeyword = new List<Keyword>();
                 // Keyword group 23 holds the voucher flags. The same number is passed as intKeyNo.
                 lstKeyword = Program.ObjKeywordDL.FillList(23);
-                List<WeldanoItem> items = new List<WeldanoItem>();
+                List<AmisysItem> items = new List<AmisysItem>();
                 for (int i = 0; i < lstKeyword.Count; i++)
                 {
-                    items.Add(new WeldanoItem(lstKeyword[i].KeyValue__Z_KeyValue, (long)lstKeyword[i].GrpNo__Z_GrpNo));
+                    items.Add(new AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue, (long)lstKeyword[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = items;
                 frm.X_Axis = gbWork.Location.X + 620;
@@ -882,7 +882,7 @@ namespace ABM_6.Forms.Voucher
                 frm.W_Width = 300;
                 frm.H_Height = 350;
                 frm.ShowDialog();
-                WeldanoItem refItem = frm.SelItem;
+                AmisysItem refItem = frm.SelItem;
                 // Setting the text raises txtVchFlag_TextChanged, which reloads the grid with the
                 // chosen flag.
                 txtVchFlag.Text = refItem.Text;
@@ -1040,10 +1040,10 @@ namespace ABM_6.Forms.Voucher
                 RptView.ReportPath = Program.oGlobal.RptPath;
                 RptView.DirectPrint = "F";
 
-                List<WeldanoItem> item = new List<WeldanoItem>();
-                item.Add(new WeldanoItem("HeaderVisible", 0, chkHeader, 0));
-                item.Add(new WeldanoItem("strIds1", 0, selIds, 0));
-                item.Add(new WeldanoItem("StrType", 0, "JOURNAL", 0));
+                List<AmisysItem> item = new List<AmisysItem>();
+                item.Add(new AmisysItem("HeaderVisible", 0, chkHeader, 0));
+                item.Add(new AmisysItem("strIds1", 0, selIds, 0));
+                item.Add(new AmisysItem("StrType", 0, "JOURNAL", 0));
 
                 RptView.ParameterList = item;
                 RptView.Show();
@@ -1104,10 +1104,10 @@ namespace ABM_6.Forms.Voucher
                 RptView.ReportPath = Program.oGlobal.RptPath;
                 RptView.DirectPrint = "F";
 
-                List<WeldanoItem> item = new List<WeldanoItem>();
-                item.Add(new WeldanoItem("HeaderVisible", 0, chkHeader, 0));
-                item.Add(new WeldanoItem("strIds1", 0, selIds, 0));
-                item.Add(new WeldanoItem("StrType", 0, "JOURNAL", 0));
+                List<AmisysItem> item = new List<AmisysItem>();
+                item.Add(new AmisysItem("HeaderVisible", 0, chkHeader, 0));
+                item.Add(new AmisysItem("strIds1", 0, selIds, 0));
+                item.Add(new AmisysItem("StrType", 0, "JOURNAL", 0));
 
                 RptView.ParameterList = item;
                 RptView.Show();

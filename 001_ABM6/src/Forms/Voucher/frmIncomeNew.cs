@@ -305,12 +305,12 @@ namespace ABM_6.Forms.Voucher
                 // before month.
                 ObjIncome.VoucherDate__V_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
                 ObjIncome.IncomeAccountId = this.alstIncome.SelId;
-                Weldano.WeldanoItem cmbitem = (Weldano.WeldanoItem)this.cmbReceiptType.SelectedItem;
+                Weldano.AmisysItem cmbitem = (Weldano.AmisysItem)this.cmbReceiptType.SelectedItem;
                 ObjIncome.CashBankAccountId = Convert.ToInt32(cmbitem.Value);
                 ObjIncome.IncomeAmount = Convert.ToDouble(txtAmt.Text);
                 ObjIncome.Remarks__V_Remarks = txtRemarks.Text;
 
-                string strReceiptType = ((Weldano.WeldanoItem)cmbReceiptType.SelectedItem).Value.ToString();
+                string strReceiptType = ((Weldano.AmisysItem)cmbReceiptType.SelectedItem).Value.ToString();
                 // For the cash account the cheque fields are blanked; ChqDate is not set on this
                 // path, so it keeps whatever value ObjIncome already holds.
                 if ((Program.oGlobal.cashAcc.ToString() == strReceiptType))
@@ -399,7 +399,7 @@ namespace ABM_6.Forms.Voucher
                 {
                     for (i = 0; i <= objColl.Count - 1; i++)
                     {
-                        this.cmbReceiptType.Items.Add(new WeldanoItem(objColl[i].Name__AM_AccName.ToString(), objColl[i].Id__AM_AccId));
+                        this.cmbReceiptType.Items.Add(new AmisysItem(objColl[i].Name__AM_AccName.ToString(), objColl[i].Id__AM_AccId));
                         if (Program.oGlobal.ReceiptDefaultBankAcc == objColl[i].Id__AM_AccId)
                         {
                             intCurrPos = i;
@@ -571,10 +571,10 @@ namespace ABM_6.Forms.Voucher
 
                 List<ABM6_Account.Account> objColl = new List<ABM6_Account.Account>();
                objColl = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.grpdirectInc.ToString() + "," + Program.oGlobal.grpIndirectInc.ToString(), "", "", "");
-                List<WeldanoItem> Myitems = new List<WeldanoItem>();
+                List<AmisysItem> Myitems = new List<AmisysItem>();
                 for (int i = 0; i < objColl.Count; i++)
                 {
-                    Myitems.Add(new WeldanoItem(objColl[i].Name__AM_AccName, objColl[i].Id__AM_AccId));
+                    Myitems.Add(new AmisysItem(objColl[i].Name__AM_AccName, objColl[i].Id__AM_AccId));
                 }
                 alstIncome.Items = Myitems;
             }
@@ -728,7 +728,7 @@ namespace ABM_6.Forms.Voucher
             {
                 // SelectedItem is null while the list is being cleared, so the cast throws and the
                 // catch shows that error.
-                string strReceiptType = ((WeldanoItem)cmbReceiptType.SelectedItem).Value.ToString();
+                string strReceiptType = ((AmisysItem)cmbReceiptType.SelectedItem).Value.ToString();
                 if (Program.oGlobal.cashAcc.ToString() == strReceiptType)
                 {
                     GrpBank.Visible = false;
@@ -748,7 +748,7 @@ namespace ABM_6.Forms.Voucher
 
         private void txtDrawnOn_KeyDown(object sender, KeyEventArgs e)
         {
-            Weldano.WeldanoItem selItem;
+            Weldano.AmisysItem selItem;
             try
             {
                 frmList ObjFrmKeywordlist = new frmList();
@@ -762,10 +762,10 @@ namespace ABM_6.Forms.Voucher
                 }
                 List<ABM6_Item.Keyword> objcoll = new List<ABM6_Item.Keyword>();
                 objcoll = Program.ObjKeywordDL.FillList(14);
-                List<WeldanoItem> Myitems = new List<WeldanoItem>();
+                List<AmisysItem> Myitems = new List<AmisysItem>();
                 for (int i = 0; i < objcoll.Count; i++)
                 {
-                    Myitems.Add(new WeldanoItem(objcoll[i].KeyValue__Z_KeyValue, objcoll[i].GrpNo__Z_GrpNo));
+                    Myitems.Add(new AmisysItem(objcoll[i].KeyValue__Z_KeyValue, objcoll[i].GrpNo__Z_GrpNo));
                 }
                 ObjFrmKeywordlist.Myitems = Myitems;
                 ObjFrmKeywordlist.X_Axis = (int)(this.gbWork.Location.X + 463);
@@ -791,7 +791,7 @@ namespace ABM_6.Forms.Voucher
 
         private void txtBranch_KeyDown(object sender, KeyEventArgs e)
         {
-            Weldano.WeldanoItem selItem;
+            Weldano.AmisysItem selItem;
             try
             {
                 frmList ObjFrmKeywordlist = new frmList();
@@ -803,10 +803,10 @@ namespace ABM_6.Forms.Voucher
                 }
                 List<ABM6_Item.Keyword> objcoll = new List<ABM6_Item.Keyword>();
                 objcoll = Program.ObjKeywordDL.FillList(13);
-                List<WeldanoItem> Myitems = new List<WeldanoItem>();
+                List<AmisysItem> Myitems = new List<AmisysItem>();
                 for (int i = 0; i < objcoll.Count; i++)
                 {
-                    Myitems.Add(new WeldanoItem(objcoll[i].KeyValue__Z_KeyValue, objcoll[i].GrpNo__Z_GrpNo));
+                    Myitems.Add(new AmisysItem(objcoll[i].KeyValue__Z_KeyValue, objcoll[i].GrpNo__Z_GrpNo));
                 }
                 ObjFrmKeywordlist.Myitems = Myitems;
                 ObjFrmKeywordlist.X_Axis = (int)(this.gbWork.Location.X + 585);
@@ -830,7 +830,7 @@ namespace ABM_6.Forms.Voucher
 
         private void txtVchFlag_KeyDown(object sender, KeyEventArgs e)
         {
-            Weldano.WeldanoItem selItem;
+            Weldano.AmisysItem selItem;
             try
             {
                 frmList ObjFrmKeywordlist = new frmList();
@@ -842,10 +842,10 @@ namespace ABM_6.Forms.Voucher
                 }
                 List<ABM6_Item.Keyword> objcoll = new List<ABM6_Item.Keyword>();
                 objcoll = Program.ObjKeywordDL.FillList(23);
-                List<WeldanoItem> Myitems = new List<WeldanoItem>();
+                List<AmisysItem> Myitems = new List<AmisysItem>();
                 for (int i = 0; i < objcoll.Count; i++)
                 {
-                    Myitems.Add(new WeldanoItem(objcoll[i].KeyValue__Z_KeyValue, objcoll[i].GrpNo__Z_GrpNo));
+                    Myitems.Add(new AmisysItem(objcoll[i].KeyValue__Z_KeyValue, objcoll[i].GrpNo__Z_GrpNo));
                 }
                 ObjFrmKeywordlist.Myitems = Myitems;
                 ObjFrmKeywordlist.X_Axis = (int)(this.gbWork.Location.X + 370);

@@ -513,10 +513,10 @@ namespace ABM_6.Forms.Voucher
                 List<Account> ObjList = new List<Account>();
 
                 ObjList = Program.ObjAccountDL.ReadAllAccountByGroupNo("", "", "", "");
-                List<WeldanoItem> aItems = new List<WeldanoItem>();
+                List<AmisysItem> aItems = new List<AmisysItem>();
                 for (int i = 0; i < ObjList.Count; i++)
                 {
-                    aItems.Add(new WeldanoItem(ObjList[i].Name, ObjList[i].Id));
+                    aItems.Add(new AmisysItem(ObjList[i].Name, ObjList[i].Id));
                 }
                 alstDebit.Items = aItems;
             }
@@ -540,10 +540,10 @@ namespace ABM_6.Forms.Voucher
                 alstCredit.H_Height = 350;
                 List<Account> ObjList = new List<Account>();
                 ObjList = Program.ObjAccountDL.ReadAllAccountByGroupNo("", "", "", "");
-                List<WeldanoItem> aItems = new List<WeldanoItem>();
+                List<AmisysItem> aItems = new List<AmisysItem>();
                 for (int i = 0; i < ObjList.Count; i++)
                 {
-                    aItems.Add(new WeldanoItem(ObjList[i].Name, ObjList[i].Id));
+                    aItems.Add(new AmisysItem(ObjList[i].Name, ObjList[i].Id));
                 }
                 alstCredit.Items = aItems;
             }
@@ -683,7 +683,7 @@ namespace ABM_6.Forms.Voucher
         {
             try
             {
-                WeldanoItem aitem;
+                AmisysItem aitem;
                 frmList oForm1 = new frmList();
                 oForm1.strKeyCode = "VchFlag";
                 oForm1.intKeyNo = 23;
@@ -694,10 +694,10 @@ namespace ABM_6.Forms.Voucher
 
                 List<ABM6_Item.Keyword> ObjList = new List<ABM6_Item.Keyword>();
                 ObjList = Program.ObjKeywordDL.FillList(23);
-                List<WeldanoItem> aItems = new List<WeldanoItem>();
+                List<AmisysItem> aItems = new List<AmisysItem>();
                 for (int i = 0; i < ObjList.Count; i++)
                 {
-                    aItems.Add(new WeldanoItem(ObjList[i].KeyValue, ObjList[i].GrpNo));
+                    aItems.Add(new AmisysItem(ObjList[i].KeyValue, ObjList[i].GrpNo));
                 }
                 oForm1.Myitems = aItems;
                 oForm1.X_Axis = gbWork.Location.X + 390;

@@ -737,7 +737,7 @@ namespace ABM_6.Forms.Voucher
         {
             try
             {
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 frmList ObjfrmList = new frmList();
                 ObjfrmList.strKeyCode = "VchFlag";
                 ObjfrmList.intKeyNo = 23;
@@ -746,10 +746,10 @@ namespace ABM_6.Forms.Voucher
                     ObjfrmList.InputText = e.KeyCode.ToString();
                 List<Keyword> Items = new List<Keyword>();
                 Items = Program.ObjKeywordDL.FillList(ObjfrmList.intKeyNo);
-                List<WeldanoItem> ObjWeldanoItemes = new List<WeldanoItem>();
+                List<AmisysItem> ObjWeldanoItemes = new List<AmisysItem>();
                 for (int i = 0; i < Items.Count; i++)
                 {
-                    ObjWeldanoItemes.Add(new WeldanoItem(Items[i].KeyValue__Z_KeyValue, Items[i].GrpNo__Z_GrpNo));
+                    ObjWeldanoItemes.Add(new AmisysItem(Items[i].KeyValue__Z_KeyValue, Items[i].GrpNo__Z_GrpNo));
                 }
 
                 ObjfrmList.Myitems = ObjWeldanoItemes;

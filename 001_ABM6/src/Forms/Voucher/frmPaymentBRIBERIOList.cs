@@ -102,7 +102,7 @@ namespace ABM_6.Forms.Voucher {
                 long SchId = 0;
                 // "User" is the placeholder item added first by Fill_ComboUser. While it is shown,
                 // the user filter stays 0.
-                if (CmbUser.Text != "User") SchId = ((WeldanoItem)CmbUser.SelectedItem).Value;
+                if (CmbUser.Text != "User") SchId = ((AmisysItem)CmbUser.SelectedItem).Value;
                 string sChfId = "0", eChfId = "0";
                 string StartNum = "";
                 string EndNum = "";
@@ -146,7 +146,7 @@ namespace ABM_6.Forms.Voucher {
                 CustId = this.alstCustomer.SelId;
                 // cmbCashBank must have a selected item here, because its Value is parsed as the
                 // account id. The "---All---" item gives 0.
-                IndId = int.Parse(((WeldanoItem)cmbCashBank.SelectedItem).Value.ToString());
+                IndId = int.Parse(((AmisysItem)cmbCashBank.SelectedItem).Value.ToString());
                 string chqno = "";
                 chqno = txtchqno.Text;
                 lstPmt = ObjPYMTAgencyDL.ReadAllAgency_180620(strSDate, strEDate, IndId, SuppId, StartNum, EndNum, SchId,CustId,chqno,"");
@@ -324,10 +324,10 @@ namespace ABM_6.Forms.Voucher {
                 CmbUser.Items.Clear();
                 // Item 0 is the "User" placeholder with value 0. FillGV compares against this text
                 // to mean "no user filter".
-                CmbUser.Items.Add(new WeldanoItem("User", 0));
+                CmbUser.Items.Add(new AmisysItem("User", 0));
                 if (Program.lstUser.Count > 0) {
                     for (int Ict = 0; Ict < Program.lstUser.Count; Ict++) {
-                        CmbUser.Items.Add(new WeldanoItem(Program.lstUser[Ict].User__UM_User.ToString(), Program.lstUser[Ict].ID__UM_Id));
+                        CmbUser.Items.Add(new AmisysItem(Program.lstUser[Ict].User__UM_User.ToString(), Program.lstUser[Ict].ID__UM_Id));
                     }
                 }
                 CmbUser.Text = CmbUser.Items[0].ToString();
@@ -352,14 +352,14 @@ namespace ABM_6.Forms.Voucher {
         private void amPeriod_PeriodChanged(){}
         public void Fill_CashBankCombo() {
             try {
-                List<WeldanoItem> lstAc3 = new List<WeldanoItem>();
+                List<AmisysItem> lstAc3 = new List<AmisysItem>();
                 // Only accounts in the bank and cash groups are listed. They are passed as one
                 // comma-separated group list.
                 lstAc3 = Program.ObjAccountDL.GetAccountListByGroupNo(Program.oGlobal.GrpBank.ToString() + "," + Program.oGlobal.GrpCash.ToString());
                 cmbCashBank.Items.Clear();
                 // "---All---" with value 0 is always item 0, so FillGV reads it as no account
                 // filter.
-                cmbCashBank.Items.Add(new WeldanoItem("---All---", 0));
+                cmbCashBank.Items.Add(new AmisysItem("---All---", 0));
                 if (lstAc3.Count > 0) {
                     for (int Ich = 0; Ich < lstAc3.Count; Ich++) {
                         cmbCashBank.Items.Add(lstAc3[Ich]);
@@ -914,7 +914,7 @@ namespace ABM_6.Forms.Voucher {
                 dataGridView1.Focus();
                 return;
             }            
-            List<WeldanoItem> lstAccs = new List<WeldanoItem>();
+            List<AmisysItem> lstAccs = new List<AmisysItem>();
             lstAccs = Program.ObjAccountDL.GetAccountListByGroupNo(Program.oGlobal.GrpBank.ToString());
             string FrmDate = amPeriod.FromDate.ToShortDateString();
             string ToDate = amPeriod.ToDate.ToShortDateString();

@@ -71,7 +71,7 @@ namespace ABM_6.Forms.Voucher
                 ABM6_Voucher.Defination.Filter oFilter = new ABM6_Voucher.Defination.Filter();
                 oFilter.FromDate = amPeriod.FromDate;
                 oFilter.ToDate = amPeriod.ToDate;
-                oFilter.UserId = ((WeldanoItem)CmbUser.SelectedItem).Value;
+                oFilter.UserId = ((AmisysItem)CmbUser.SelectedItem).Value;
 
                 string startstr = "0";
                 string endstr = "0";
@@ -131,7 +131,7 @@ namespace ABM_6.Forms.Voucher
                 oFilter.strEndNum = newInvno2;
                 oFilter.CustId = alstSupp.SelId;
                 oFilter.Cust2Id = alstCustomer.SelId;
-                oFilter.BankCashId = Int64.Parse(((WeldanoItem)cmbCashBank.SelectedItem).Value.ToString());
+                oFilter.BankCashId = Int64.Parse(((AmisysItem)cmbCashBank.SelectedItem).Value.ToString());
                 oFilter.ChequeNo = txtchqno.Text;
                 // "---ALL---" or any other text leaves the flag "", so delivery status does not
                 // narrow the list. "Delivered" maps to "T" and "Not Delivered" to "F".
@@ -274,12 +274,12 @@ namespace ABM_6.Forms.Voucher
             try
             {
                 CmbUser.Items.Clear();
-                CmbUser.Items.Add(new WeldanoItem("User", 0));
+                CmbUser.Items.Add(new AmisysItem("User", 0));
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 CmbUser.Text = CmbUser.Items[0].ToString();
@@ -327,10 +327,10 @@ namespace ABM_6.Forms.Voucher
         {
             try
             {
-                List<WeldanoItem> cashbankList = new List<WeldanoItem>();
+                List<AmisysItem> cashbankList = new List<AmisysItem>();
                 cashbankList = Program.ObjAccountDL.GetAccountListByGroupNo(Program.oGlobal.GrpBank.ToString() + "," + Program.oGlobal.GrpCash.ToString());
                 cmbCashBank.Items.Clear();
-                cmbCashBank.Items.Add(new WeldanoItem("---All---", 0));
+                cmbCashBank.Items.Add(new AmisysItem("---All---", 0));
                 if (cashbankList.Count > 0)
                 {
                     for (int i = 0; i < cashbankList.Count; i++)
@@ -1034,9 +1034,9 @@ namespace ABM_6.Forms.Voucher
                 ObjView.ReportName = "rptPaymentAgecyList.rpt";
                 ObjView.ReportPath = Program.oGlobal.RptPath;
 
-                List<WeldanoItem> lst = new List<WeldanoItem>();
-                lst.Add(new WeldanoItem("HeaderVisible", 0, strpans, 0));
-                lst.Add(new WeldanoItem("StrIds", 0, newString, 0));
+                List<AmisysItem> lst = new List<AmisysItem>();
+                lst.Add(new AmisysItem("HeaderVisible", 0, strpans, 0));
+                lst.Add(new AmisysItem("StrIds", 0, newString, 0));
 
                 ObjView.ParameterList = lst;
                 ObjView.Show();
@@ -1121,7 +1121,7 @@ namespace ABM_6.Forms.Voucher
                     return;
                 }
 
-                List<WeldanoItem> LstBank = new List<WeldanoItem>();
+                List<AmisysItem> LstBank = new List<AmisysItem>();
                 LstBank = Program.ObjAccountDL.GetAccountListByGroupNo(Program.oGlobal.GrpBank.ToString());
 
 

@@ -113,7 +113,7 @@ namespace ABM_6.Forms.Voucher
                 // UserId stays 0.
                 if (CmbUser.Text != "User")
                 {
-                    UserId = ((WeldanoItem)CmbUser.SelectedItem).Value;
+                    UserId = ((AmisysItem)CmbUser.SelectedItem).Value;
                 }
                 // sVouNo1 and sVouNo2 hold the lower and upper voucher numbers the user typed.
                 // sVouNo3 and sVouNo4 hold the values returned by GetVoucherNumber, and those are
@@ -171,7 +171,7 @@ namespace ABM_6.Forms.Voucher
                 intSupplierId = alstSupp.SelId;
                 // Item 0 of the combo is "---All---" with value 0, so 0 here means no cash or bank
                 // account filter.
-                CashBankId = int.Parse(((WeldanoItem)cmbCashBank.SelectedItem).Value.ToString());
+                CashBankId = int.Parse(((AmisysItem)cmbCashBank.SelectedItem).Value.ToString());
                 string PymtType = "";
                 // The cheque number box is passed through as typed. An empty box is passed as "".
                 PymtType = txtchqno.Text;
@@ -442,10 +442,10 @@ namespace ABM_6.Forms.Voucher
         {
             try
             {
-                List<WeldanoItem> lstAccount1 = new List<WeldanoItem>();
+                List<AmisysItem> lstAccount1 = new List<AmisysItem>();
                 lstAccount1 = Program.ObjAccountDL.GetAccountListByGroupNo(Program.oGlobal.GrpBank.ToString() + "," + Program.oGlobal.GrpCash.ToString());
                 cmbCashBank.Items.Clear();
-                cmbCashBank.Items.Add(new WeldanoItem("---All---", 0));
+                cmbCashBank.Items.Add(new AmisysItem("---All---", 0));
                 if (lstAccount1.Count > 0)
                 {
                     for (int i = 0; i < lstAccount1.Count; i++)
@@ -727,12 +727,12 @@ namespace ABM_6.Forms.Voucher
             try
             {
                 CmbUser.Items.Clear();
-                CmbUser.Items.Add(new WeldanoItem("User", 0));
+                CmbUser.Items.Add(new AmisysItem("User", 0));
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 CmbUser.Text = CmbUser.Items[0].ToString();
@@ -1311,7 +1311,7 @@ namespace ABM_6.Forms.Voucher
                     dataGridView1.Focus();
                     return;
                 }
-                List<WeldanoItem> lstAccount = new List<WeldanoItem>();
+                List<AmisysItem> lstAccount = new List<AmisysItem>();
                 lstAccount = Program.ObjAccountDL.GetAccountListByGroupNo(Program.oGlobal.GrpBank.ToString());
                 string strSDate, strEDate;
                 strSDate = amPeriod.FromDate.ToShortDateString();

@@ -394,8 +394,8 @@ namespace ABM_6.Forms.Voucher
                 ObjReceipt.Year__V_Year = Program.CurrentYear;
                 // Casting SelectedItem assumes the combo was filled by Fill_BankCombo. An empty
                 // bank group leaves SelectedItem null and this throws.
-                ObjReceipt.CashBankAccountId = ((WeldanoItem)cmbBank.SelectedItem).Value;
-                ObjReceipt.CashAccId = ((WeldanoItem)cmbCash.SelectedItem).Value;
+                ObjReceipt.CashBankAccountId = ((AmisysItem)cmbBank.SelectedItem).Value;
+                ObjReceipt.CashAccId = ((AmisysItem)cmbCash.SelectedItem).Value;
                 ObjReceipt.OrderId__V_OrderId = OrderId;
                 ObjReceipt.SupplierAccountId = (long)alstSupp.SelId;
                 ObjReceipt.CustomerAccountId = (long)alstCustomer.SelId;
@@ -683,11 +683,11 @@ namespace ABM_6.Forms.Voucher
                 // adjustment columns 18 to 24 are set by the SelIndexChanged handlers.
                 if (cmbBank.Text != "")
                 {
-                    dataGridView1[16, 0].Value = ((WeldanoItem)cmbBank.SelectedItem).Value;
+                    dataGridView1[16, 0].Value = ((AmisysItem)cmbBank.SelectedItem).Value;
                 }
                 if (cmbCash.Text != "")
                 {
-                    dataGridView1[17, 0].Value = ((WeldanoItem)cmbCash.SelectedItem).Value;
+                    dataGridView1[17, 0].Value = ((AmisysItem)cmbCash.SelectedItem).Value;
                 }
                 for (int j = 16; j <= 24; j++)
                 {
@@ -822,7 +822,7 @@ namespace ABM_6.Forms.Voucher
         {
             try
             {
-                List<WeldanoItem> lst = new List<WeldanoItem>();
+                List<AmisysItem> lst = new List<AmisysItem>();
                 lst = Program.ObjAccountDL.GetAccountListByGroupNo(Program.oGlobal.GrpBank.ToString());
 
                 cmbBank.Items.Clear();
@@ -846,7 +846,7 @@ namespace ABM_6.Forms.Voucher
         {
             try
             {
-                List<WeldanoItem> lst = new List<WeldanoItem>();
+                List<AmisysItem> lst = new List<AmisysItem>();
                 lst = Program.ObjAccountDL.GetAccountListByGroupNo(Program.oGlobal.GrpCash.ToString());
 
                 cmbCash.Items.Clear();
@@ -906,8 +906,8 @@ namespace ABM_6.Forms.Voucher
                 {
                     for (int i = 0; i < cmbBank.Items.Count; i++)
                     {
-                        WeldanoItem ObjWeldanoItm = new WeldanoItem();
-                        ObjWeldanoItm = (WeldanoItem)cmbBank.Items[i];
+                        AmisysItem ObjWeldanoItm = new AmisysItem();
+                        ObjWeldanoItm = (AmisysItem)cmbBank.Items[i];
                         if (ObjWeldanoItm.Value == ObjReceipt.CashBankAccountId)
                         {
                             cmbBank.Text = ObjWeldanoItm.Text;
@@ -920,8 +920,8 @@ namespace ABM_6.Forms.Voucher
                 {
                     for (int i = 0; i < cmbCash.Items.Count; i++)
                     {
-                        WeldanoItem ObjWeldanoItm = new WeldanoItem();
-                        ObjWeldanoItm = (WeldanoItem)cmbCash.Items[i];
+                        AmisysItem ObjWeldanoItm = new AmisysItem();
+                        ObjWeldanoItm = (AmisysItem)cmbCash.Items[i];
                         if (ObjWeldanoItm.Value == ObjReceipt.CashAccId)
                         {
                             cmbCash.Text = ObjWeldanoItm.Text;

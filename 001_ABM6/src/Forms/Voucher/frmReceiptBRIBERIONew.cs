@@ -243,8 +243,8 @@ namespace ABM_6.Forms.Voucher
                 // SelectedItem is cast without a check. The bank and cash combos must have a
                 // selection, and Fill_BankCombo and Fill_CashCombo pick the first item only when
                 // their account group is not empty.
-                ObjReceipt.CashBankAccountId = ((WeldanoItem)cmbBank.SelectedItem).Value;
-                ObjReceipt.CashAccId = ((WeldanoItem)cmbCash.SelectedItem).Value;
+                ObjReceipt.CashBankAccountId = ((AmisysItem)cmbBank.SelectedItem).Value;
+                ObjReceipt.CashAccId = ((AmisysItem)cmbCash.SelectedItem).Value;
                 ObjReceipt.CustomerAccountId = alstCustomer.SelId;
                 ObjReceipt.Account2Id = alstAccount2.SelId;
                 if (txtAmt2.Text != null && txtAmt2.Text.ToString() != "")
@@ -485,7 +485,7 @@ namespace ABM_6.Forms.Voucher
         {
             try
             {
-                List<WeldanoItem> bankItems = new List<WeldanoItem>();
+                List<AmisysItem> bankItems = new List<AmisysItem>();
                 bankItems = Program.ObjAccountDL.GetAccountListByGroupNo(Program.oGlobal.GrpBank.ToString());
                 cmbBank.Items.Clear();
                 if (bankItems.Count > 0)
@@ -510,7 +510,7 @@ namespace ABM_6.Forms.Voucher
         {
             try
             {
-                List<WeldanoItem> bankItems = new List<WeldanoItem>();
+                List<AmisysItem> bankItems = new List<AmisysItem>();
                 bankItems = Program.ObjAccountDL.GetAccountListByGroupNo(Program.oGlobal.GrpCash.ToString());
                 cmbCash.Items.Clear();
                 if (bankItems.Count > 0)
@@ -579,8 +579,8 @@ namespace ABM_6.Forms.Voucher
                 {
                     for (int i = 0; i < cmbBank.Items.Count; i++)
                     {
-                        WeldanoItem BankItem = new WeldanoItem();
-                        BankItem = (WeldanoItem)cmbBank.Items[i];
+                        AmisysItem BankItem = new AmisysItem();
+                        BankItem = (AmisysItem)cmbBank.Items[i];
                         if (BankItem.Value == ObjReceipt.CashBankAccountId)
                         {
                             cmbBank.Text = BankItem.Text;
@@ -592,8 +592,8 @@ namespace ABM_6.Forms.Voucher
                 {
                     for (int i = 0; i < cmbCash.Items.Count; i++)
                     {
-                        WeldanoItem BankItem = new WeldanoItem();
-                        BankItem = (WeldanoItem)cmbCash.Items[i];
+                        AmisysItem BankItem = new AmisysItem();
+                        BankItem = (AmisysItem)cmbCash.Items[i];
                         if (BankItem.Value == ObjReceipt.CashAccId)
                         {
                             cmbCash.Text = BankItem.Text;

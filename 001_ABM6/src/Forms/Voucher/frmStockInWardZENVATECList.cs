@@ -617,7 +617,7 @@ namespace ABM_6.Forms.Voucher
         {
             try
             {
-                WeldanoItem Item;
+                AmisysItem Item;
                 frmList Form = new frmList();
                 Form.strKeyCode = "StockVchFlag";
                 // Keyword group 22 lists the stock voucher flags. A letter key from A to Z (key
@@ -630,10 +630,10 @@ namespace ABM_6.Forms.Voucher
                 List<Keyword> Keywordlist = new List<Keyword>();
                 Keywordlist = Program.ObjKeywordDL.FillList(22);
 
-                List<WeldanoItem> Myitems = new List<WeldanoItem>();
+                List<AmisysItem> Myitems = new List<AmisysItem>();
                 for (int i = 0; i < Keywordlist.Count; i++)
                 {
-                    Myitems.Add(new WeldanoItem(Keywordlist[i].KeyValue, Keywordlist[i].GrpNo));
+                    Myitems.Add(new AmisysItem(Keywordlist[i].KeyValue, Keywordlist[i].GrpNo));
                 }
                 Form.Myitems = Myitems;
                 Form.X_Axis = gbWork.Location.X + 600;

@@ -827,29 +827,29 @@ namespace ABM_6.Forms.Voucher
 				string strReportName = "Stock Voucher List";
 				string strHeaderName = "From :  " + Strings.Trim(FromDate.ToShortDateString()) + "   To :  " + Strings.Trim(ToDate.ToShortDateString());
 				ABM_6.Reports.Master.rptViewer rptview = new ABM_6.Reports.Master.rptViewer();
-				List<Weldano.WeldanoItem> ParameterList2 = new List<Weldano.WeldanoItem>();
+				List<Weldano.AmisysItem> ParameterList2 = new List<Weldano.AmisysItem>();
 				if (Strings.Len(strCustIds) > 1)
 				{
 					rptview.ReportName = strPrintViewName;
 					rptview.ReportPath = Program.oGlobal.RptPath;
-					ParameterList2.Add(new Weldano.WeldanoItem("HeaderVisible", 0L, strHeaderVisible, 0d));
-					ParameterList2.Add(new Weldano.WeldanoItem("strIds1", 0L, strCustIds, 0d));
-					ParameterList2.Add(new Weldano.WeldanoItem("CurrentYear", 0L, Program.CurrentYear, 0d));
-					ParameterList2.Add(new Weldano.WeldanoItem("Header", 0L, strHeaderName, 0d));
+					ParameterList2.Add(new Weldano.AmisysItem("HeaderVisible", 0L, strHeaderVisible, 0d));
+					ParameterList2.Add(new Weldano.AmisysItem("strIds1", 0L, strCustIds, 0d));
+					ParameterList2.Add(new Weldano.AmisysItem("CurrentYear", 0L, Program.CurrentYear, 0d));
+					ParameterList2.Add(new Weldano.AmisysItem("Header", 0L, strHeaderName, 0d));
 					// The report receives the end date as an ISO yyyy-MM-dd string, independent of
 					// the culture's short date format.
 					string ToDate2 = weldanoPeriod1.ToDate.ToString("yyyy-MM-dd");
-					ParameterList2.Add(new Weldano.WeldanoItem("Todate", 0L, Conversions.ToString(ToDate2), 0d));
-					ParameterList2.Add(new Weldano.WeldanoItem("HeaderName", 0L, strReportName, 0d));
+					ParameterList2.Add(new Weldano.AmisysItem("Todate", 0L, Conversions.ToString(ToDate2), 0d));
+					ParameterList2.Add(new Weldano.AmisysItem("HeaderName", 0L, strReportName, 0d));
 					string bankCashIds = "";
 					bankCashIds = Program.ObjAccountDL.GetIds(Program.oGlobal.GrpBank + "," + Program.oGlobal.GrpCash);
-					ParameterList2.Add(new Weldano.WeldanoItem("BankAccIds", 0L, bankCashIds, 0d));
-					ParameterList2.Add(new Weldano.WeldanoItem("CommIds", 0L, Program.oGlobal.CommissionAcc.ToString(), 0d));
-					ParameterList2.Add(new Weldano.WeldanoItem("BankId", 0L, Program.oGlobal.GrpBank.ToString(), 0d));
-					ParameterList2.Add(new Weldano.WeldanoItem("CashId", 0L, Program.oGlobal.GrpCash.ToString(), 0d));
-					ParameterList2.Add(new Weldano.WeldanoItem("DiscId", 0L, Program.oGlobal.ReceiptDiscAcc.ToString(), 0d));
-					ParameterList2.Add(new Weldano.WeldanoItem("GRId", 0L, Program.oGlobal.GoodsReturnAcc.ToString(), 0d));
-					ParameterList2.Add(new Weldano.WeldanoItem("RDId", 0L, Program.oGlobal.RateDiffAcc.ToString(), 0d));
+					ParameterList2.Add(new Weldano.AmisysItem("BankAccIds", 0L, bankCashIds, 0d));
+					ParameterList2.Add(new Weldano.AmisysItem("CommIds", 0L, Program.oGlobal.CommissionAcc.ToString(), 0d));
+					ParameterList2.Add(new Weldano.AmisysItem("BankId", 0L, Program.oGlobal.GrpBank.ToString(), 0d));
+					ParameterList2.Add(new Weldano.AmisysItem("CashId", 0L, Program.oGlobal.GrpCash.ToString(), 0d));
+					ParameterList2.Add(new Weldano.AmisysItem("DiscId", 0L, Program.oGlobal.ReceiptDiscAcc.ToString(), 0d));
+					ParameterList2.Add(new Weldano.AmisysItem("GRId", 0L, Program.oGlobal.GoodsReturnAcc.ToString(), 0d));
+					ParameterList2.Add(new Weldano.AmisysItem("RDId", 0L, Program.oGlobal.RateDiffAcc.ToString(), 0d));
 					rptview.ParameterList = ParameterList2;
 					if (chkEmail.Checked)
 					{
@@ -949,7 +949,7 @@ namespace ABM_6.Forms.Voucher
 
 			ABM_6.Reports.Master.rptViewer rptview = new ABM_6.Reports.Master.rptViewer();
 			rptview.ReportName = "rptStockvouchers.rpt";
-			List<Weldano.WeldanoItem> ParameterList = new List<Weldano.WeldanoItem>();
+			List<Weldano.AmisysItem> ParameterList = new List<Weldano.AmisysItem>();
 
 			rptview.ReportPath = Program.oGlobal.RptPath;
 			// DirectPrint is set when the Preview box is checked.
@@ -957,11 +957,11 @@ namespace ABM_6.Forms.Voucher
 			{
 				rptview.DirectPrint = "T";
 			}
-			ParameterList.Add(new Weldano.WeldanoItem("HeaderVisible", 0L, strHeaderVisible, 0d));
-			ParameterList.Add(new Weldano.WeldanoItem("strIds1", 0L, strStockIds, 0d));
-			ParameterList.Add(new Weldano.WeldanoItem("strIds2", 0L, strStockIds2, 0d));
-			ParameterList.Add(new Weldano.WeldanoItem("DMFactor", 0L, maxCounterValue1, 0d));
-			ParameterList.Add(new Weldano.WeldanoItem("FooterName", 0L, Program.CmpName, 0d));
+			ParameterList.Add(new Weldano.AmisysItem("HeaderVisible", 0L, strHeaderVisible, 0d));
+			ParameterList.Add(new Weldano.AmisysItem("strIds1", 0L, strStockIds, 0d));
+			ParameterList.Add(new Weldano.AmisysItem("strIds2", 0L, strStockIds2, 0d));
+			ParameterList.Add(new Weldano.AmisysItem("DMFactor", 0L, maxCounterValue1, 0d));
+			ParameterList.Add(new Weldano.AmisysItem("FooterName", 0L, Program.CmpName, 0d));
 			rptview.ParameterList = ParameterList;
 			rptview.Show();
 		}

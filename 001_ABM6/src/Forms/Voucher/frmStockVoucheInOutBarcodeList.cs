@@ -748,8 +748,8 @@ namespace ABM_6.Forms.Voucher
                 ABM_6.Reports.Master.rptViewer childreportform = new Reports.Master.rptViewer();
                 childreportform.ReportName = (GetFilePath);
                 childreportform.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> listItem = new List<WeldanoItem>();
-                listItem.Add(new WeldanoItem("strQuery", 0, strQuery, 0));
+                List<AmisysItem> listItem = new List<AmisysItem>();
+                listItem.Add(new AmisysItem("strQuery", 0, strQuery, 0));
                 childreportform.ParameterList = listItem;
                 childreportform.Show();
 

@@ -633,7 +633,7 @@ namespace ABM_6.Forms.Voucher
         {
             try
             {
-                WeldanoItem si;
+                AmisysItem si;
                 ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
 
                 frm.strKeyCode = "StockVchFlag";
@@ -647,10 +647,10 @@ namespace ABM_6.Forms.Voucher
                 List<ABM6_Item.Keyword> tlist = new List<ABM6_Item.Keyword>();
                 // Keyword group 22 is the same number set in intKeyNo above.
                 tlist = Program.ObjKeywordDL.FillList(22);
-                List<WeldanoItem> items1 = new List<WeldanoItem>();
+                List<AmisysItem> items1 = new List<AmisysItem>();
                 for (int i = 0; i < tlist.Count; i++)
                 {
-                    items1.Add(new WeldanoItem(tlist[i].KeyValue__Z_KeyValue, (long)tlist[i].GrpNo__Z_GrpNo));
+                    items1.Add(new AmisysItem(tlist[i].KeyValue__Z_KeyValue, (long)tlist[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = items1;
                 frm.X_Axis = gbWork.Location.X + 600;

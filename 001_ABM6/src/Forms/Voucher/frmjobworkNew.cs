@@ -403,9 +403,9 @@ namespace ABM_6.Forms.Voucher
 
                 str = str + "V_Date: " + Objjobwork.VoucherDate__V_Date.ToString() + ", ";
 
-                // The combo items are Weldano.WeldanoItem, and Value holds the account id. A
+                // The combo items are Weldano.AmisysItem, and Value holds the account id. A
                 // null SelectedItem throws here, and the catch logs the error.
-                Weldano.WeldanoItem item = (Weldano.WeldanoItem)cmbTDSGroup.SelectedItem;
+                Weldano.AmisysItem item = (Weldano.AmisysItem)cmbTDSGroup.SelectedItem;
                 Objjobwork.jobworkAccountId = Convert.ToInt32(item.Value);
 
                 str = str + " jobworkAccountId: " + Objjobwork.jobworkAccountId.ToString() + ", ";
@@ -445,7 +445,7 @@ namespace ABM_6.Forms.Voucher
 
                 }
 
-                Weldano.WeldanoItem item2 = (Weldano.WeldanoItem)cmbTDSType.SelectedItem;
+                Weldano.AmisysItem item2 = (Weldano.AmisysItem)cmbTDSType.SelectedItem;
                 Objjobwork.TDSAccountId = Convert.ToInt32(item2.Value);
 
                 str = str + " TDSAccountId: " + Objjobwork.TDSAccountId.ToString() + ", ";
@@ -550,7 +550,7 @@ namespace ABM_6.Forms.Voucher
                 {
                     for (int i = 0; i < arrAcc.Count; i++)
                     {
-                        cmbTDSGroup.Items.Add(new Weldano.WeldanoItem(arrAcc[i].Name__AM_AccName.ToString(), arrAcc[i].Id__AM_AccId));
+                        cmbTDSGroup.Items.Add(new Weldano.AmisysItem(arrAcc[i].Name__AM_AccName.ToString(), arrAcc[i].Id__AM_AccId));
 
                     }
                     cmbTDSGroup.Text = cmbTDSGroup.Items[0].ToString();
@@ -587,7 +587,7 @@ namespace ABM_6.Forms.Voucher
                 {
                     for (int i = 0; i < arrAcc.Count; i++)
                     {
-                        cmbTDSType.Items.Add(new Weldano.WeldanoItem(arrAcc[i].Name__AM_AccName.ToString(), arrAcc[i].Id__AM_AccId, arrAcc[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
+                        cmbTDSType.Items.Add(new Weldano.AmisysItem(arrAcc[i].Name__AM_AccName.ToString(), arrAcc[i].Id__AM_AccId, arrAcc[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
 
                     }
                     // Setting Text to the first item selects it in a DropDownList combo. That
@@ -757,10 +757,10 @@ namespace ABM_6.Forms.Voucher
                 PymtItems = Program.ObjAccountDL.ReadAllAccountByGroupNo(grpno, "", "", "");
 
 
-                List<Weldano.WeldanoItem> PItems = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> PItems = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < PymtItems.Count; i++)
                 {
-                    PItems.Add(new Weldano.WeldanoItem(PymtItems[i].Name__AM_AccName, PymtItems[i].Id__AM_AccId));
+                    PItems.Add(new Weldano.AmisysItem(PymtItems[i].Name__AM_AccName, PymtItems[i].Id__AM_AccId));
                 }
                 alstAccountName.Items = PItems;
             }
@@ -1097,7 +1097,7 @@ namespace ABM_6.Forms.Voucher
         /// </summary>
         private void cmbTDSType_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string MyPer = ((Weldano.WeldanoItem)cmbTDSType.SelectedItem).Text2.ToString();
+            string MyPer = ((Weldano.AmisysItem)cmbTDSType.SelectedItem).Text2.ToString();
             txtPer.Text = MyPer;
 
         }

@@ -204,8 +204,8 @@ namespace ABM_6.Reports.FinalAccounts
         {
             try
             {
-                cmbChartTypeP.Items.Add(new Weldano.WeldanoItem("Portrait", 0));
-                cmbChartTypeP.Items.Add(new Weldano.WeldanoItem("Landscape", 1));
+                cmbChartTypeP.Items.Add(new Weldano.AmisysItem("Portrait", 0));
+                cmbChartTypeP.Items.Add(new Weldano.AmisysItem("Landscape", 1));
 
                 cmbChartTypeP.Text = cmbChartTypeP.Items[0].ToString();
 
@@ -223,8 +223,8 @@ namespace ABM_6.Reports.FinalAccounts
         {
             try
             {
-                cmbViewType.Items.Add(new Weldano.WeldanoItem("2D", 0));
-                cmbViewType.Items.Add(new Weldano.WeldanoItem("3D", 1));
+                cmbViewType.Items.Add(new Weldano.AmisysItem("2D", 0));
+                cmbViewType.Items.Add(new Weldano.AmisysItem("3D", 1));
 
                 // Index 1 makes 3D the default view. ViewChart turns 3D off only when the text is
                 // exactly "2D".
@@ -248,8 +248,8 @@ namespace ABM_6.Reports.FinalAccounts
         {
             try
             {
-                cmbPeriod.Items.Add(new Weldano.WeldanoItem("Monthly", 1));
-                cmbPeriod.Items.Add(new Weldano.WeldanoItem("Quoterly", 2));
+                cmbPeriod.Items.Add(new Weldano.AmisysItem("Monthly", 1));
+                cmbPeriod.Items.Add(new Weldano.AmisysItem("Quoterly", 2));
                 cmbPeriod.Text = cmbPeriod.Items[0].ToString();
 
             }

@@ -1133,10 +1133,10 @@ namespace ABM_6.Reports.FinalAccounts
                 alstCustomer.H_Height = 350;
                 List<Account> ObjAccList = new List<Account>();
                 ObjAccList = Program.ObjAccountDL.ReadAccountGroup_Agency(Program.oGlobal.GrpCustomer, "");
-                List<WeldanoItem> objItem = new List<WeldanoItem>();
+                List<AmisysItem> objItem = new List<AmisysItem>();
                 for (int i = 0; i < ObjAccList.Count; i++)
                 {
-                    objItem.Add(new Weldano.WeldanoItem(ObjAccList[i].Name__AM_AccName, ObjAccList[i].Id__AM_AccId));
+                    objItem.Add(new Weldano.AmisysItem(ObjAccList[i].Name__AM_AccName, ObjAccList[i].Id__AM_AccId));
                 }
                 alstCustomer.Items = objItem;
             }
@@ -1158,10 +1158,10 @@ namespace ABM_6.Reports.FinalAccounts
 
                 List<Account> ObjAccList = new List<Account>();
                 ObjAccList = Program.ObjAccountDL.ReadAccountGroup_Agency(Program.oGlobal.GrpCustomer, "Y");
-                List<WeldanoItem> objItem = new List<WeldanoItem>();
+                List<AmisysItem> objItem = new List<AmisysItem>();
                 for (int i = 0; i < ObjAccList.Count; i++)
                 {
-                    objItem.Add(new Weldano.WeldanoItem(ObjAccList[i].Name__AM_AccName, ObjAccList[i].Id__AM_AccId));
+                    objItem.Add(new Weldano.AmisysItem(ObjAccList[i].Name__AM_AccName, ObjAccList[i].Id__AM_AccId));
                 }
                 alstCustParty.Items = objItem;
             }
@@ -1184,10 +1184,10 @@ namespace ABM_6.Reports.FinalAccounts
 
                 List<Account> ObjAccList = new List<Account>();
                 ObjAccList = Program.ObjAccountDL.ReadAccountGroup_Agency(Program.oGlobal.GrpSupplier, "");
-                List<WeldanoItem> objItem = new List<WeldanoItem>();
+                List<AmisysItem> objItem = new List<AmisysItem>();
                 for (int i = 0; i < ObjAccList.Count; i++)
                 {
-                    objItem.Add(new Weldano.WeldanoItem(ObjAccList[i].Name__AM_AccName, ObjAccList[i].Id__AM_AccId));
+                    objItem.Add(new Weldano.AmisysItem(ObjAccList[i].Name__AM_AccName, ObjAccList[i].Id__AM_AccId));
                 }
                 alstSupplier1.Items = objItem;
             }
@@ -1209,10 +1209,10 @@ namespace ABM_6.Reports.FinalAccounts
 
                 List<Account> ObjAccList = new List<Account>();
                 ObjAccList = Program.ObjAccountDL.ReadAccountGroup_Agency(Program.oGlobal.GrpSupplier, "Y");
-                List<WeldanoItem> objItem = new List<WeldanoItem>();
+                List<AmisysItem> objItem = new List<AmisysItem>();
                 for (int i = 0; i < ObjAccList.Count; i++)
                 {
-                    objItem.Add(new Weldano.WeldanoItem(ObjAccList[i].Name__AM_AccName, ObjAccList[i].Id__AM_AccId));
+                    objItem.Add(new Weldano.AmisysItem(ObjAccList[i].Name__AM_AccName, ObjAccList[i].Id__AM_AccId));
                 }
                 alstSupplierParty.Items = objItem;
             }

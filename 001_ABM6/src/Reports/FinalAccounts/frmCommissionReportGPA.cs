@@ -994,10 +994,10 @@ namespace ABM_6.Reports.FinalAccounts
                 List<ABM6_Account.Account> AccountList = new List<ABM6_Account.Account>();
                 AccountList = Program.ObjAccountDL.ReadAccountGroup_Agency(Program.oGlobal.GrpCustomer, "");
 
-                List<WeldanoItem> Item = new List<WeldanoItem>();
+                List<AmisysItem> Item = new List<AmisysItem>();
                 for (int i = 0; i < AccountList.Count; i++)
                 {
-                    Item.Add(new WeldanoItem(AccountList[i].Name__AM_AccName, AccountList[i].Id__AM_AccId));
+                    Item.Add(new AmisysItem(AccountList[i].Name__AM_AccName, AccountList[i].Id__AM_AccId));
                 }
                 alstCustomer.Items = Item;
             }
@@ -1022,10 +1022,10 @@ namespace ABM_6.Reports.FinalAccounts
                 List<ABM6_Account.Account> AccountList = new List<ABM6_Account.Account>();
                 AccountList = Program.ObjAccountDL.ReadAccountGroup_Agency(Program.oGlobal.GrpCustomer, "Y");
 
-                List<WeldanoItem> Item = new List<WeldanoItem>();
+                List<AmisysItem> Item = new List<AmisysItem>();
                 for (int i = 0; i < AccountList.Count; i++)
                 {
-                    Item.Add(new WeldanoItem(AccountList[i].Name__AM_AccName, AccountList[i].Id__AM_AccId));
+                    Item.Add(new AmisysItem(AccountList[i].Name__AM_AccName, AccountList[i].Id__AM_AccId));
                 }
                 alstCustParty.Items = Item;
             }
@@ -1050,10 +1050,10 @@ namespace ABM_6.Reports.FinalAccounts
                 List<ABM6_Account.Account> AccountList = new List<ABM6_Account.Account>();
                 AccountList = Program.ObjAccountDL.ReadAccountGroup_Agency(Program.oGlobal.GrpSupplier, "");
 
-                List<WeldanoItem> Item = new List<WeldanoItem>();
+                List<AmisysItem> Item = new List<AmisysItem>();
                 for (int i = 0; i < AccountList.Count; i++)
                 {
-                    Item.Add(new WeldanoItem(AccountList[i].Name__AM_AccName, AccountList[i].Id__AM_AccId));
+                    Item.Add(new AmisysItem(AccountList[i].Name__AM_AccName, AccountList[i].Id__AM_AccId));
                 }
                 alstSupplier1.Items = Item;
             }
@@ -1078,10 +1078,10 @@ namespace ABM_6.Reports.FinalAccounts
                 List<ABM6_Account.Account> AccountList = new List<ABM6_Account.Account>();
                 AccountList = Program.ObjAccountDL.ReadAccountGroup_Agency(Program.oGlobal.GrpSupplier, "Y");
 
-                List<WeldanoItem> Item = new List<WeldanoItem>();
+                List<AmisysItem> Item = new List<AmisysItem>();
                 for (int i = 0; i < AccountList.Count; i++)
                 {
-                    Item.Add(new WeldanoItem(AccountList[i].Name__AM_AccName, AccountList[i].Id__AM_AccId));
+                    Item.Add(new AmisysItem(AccountList[i].Name__AM_AccName, AccountList[i].Id__AM_AccId));
                 }
                 alstSupplierParty.Items = Item;
             }
@@ -1884,21 +1884,21 @@ namespace ABM_6.Reports.FinalAccounts
                 obj.ReportName = rptname.ToString();
                 obj.ReportPath = Program.oGlobal.RptPath;
 
-                List<WeldanoItem> Item = new List<WeldanoItem>();
-                Item.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                Item.Add(new WeldanoItem("StrIds", 0, ChlIds, 0));
-                Item.Add(new WeldanoItem("Header", 0, Header, 0));
-                Item.Add(new WeldanoItem("BankAccIds", 0, BankAccIds, 0));
+                List<AmisysItem> Item = new List<AmisysItem>();
+                Item.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                Item.Add(new AmisysItem("StrIds", 0, ChlIds, 0));
+                Item.Add(new AmisysItem("Header", 0, Header, 0));
+                Item.Add(new AmisysItem("BankAccIds", 0, BankAccIds, 0));
 
 
-                Item.Add(new WeldanoItem("InterestFlag", 0, InterestFlag, 0));
+                Item.Add(new AmisysItem("InterestFlag", 0, InterestFlag, 0));
                 if (InterestFlag == "T")
                 {
-                    Item.Add(new WeldanoItem("InterestAC", 0, Program.oGlobal.chrg7.ToString(), 0));
+                    Item.Add(new AmisysItem("InterestAC", 0, Program.oGlobal.chrg7.ToString(), 0));
                 }
                 else
                 {
-                    Item.Add(new WeldanoItem("InterestAC", 0, "0", 0));
+                    Item.Add(new AmisysItem("InterestAC", 0, "0", 0));
                 }
 
                 obj.ParameterList = Item;
@@ -1934,7 +1934,7 @@ namespace ABM_6.Reports.FinalAccounts
             try
             {
 
-                WeldanoItem SelectedItem;
+                AmisysItem SelectedItem;
                 ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
                 frm.strKeyCode = "City";
                 frm.intKeyNo = 2;
@@ -1945,10 +1945,10 @@ namespace ABM_6.Reports.FinalAccounts
                 List<Keyword> TrItems = new List<Keyword>();
                 TrItems = Program.ObjKeywordDL.FillList(2);
 
-                List<WeldanoItem> Item = new List<WeldanoItem>();
+                List<AmisysItem> Item = new List<AmisysItem>();
                 for (int i = 0; i < TrItems.Count; i++)
                 {
-                    Item.Add(new WeldanoItem(TrItems[i].KeyValue__Z_KeyValue, TrItems[i].GrpNo__Z_GrpNo));
+                    Item.Add(new AmisysItem(TrItems[i].KeyValue__Z_KeyValue, TrItems[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = Item;
                 frm.X_Axis = gbWork.Location.X + 650;
@@ -1975,7 +1975,7 @@ namespace ABM_6.Reports.FinalAccounts
             try
             {
 
-                WeldanoItem SelectedItem;
+                AmisysItem SelectedItem;
                 ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
                 frm.strKeyCode = "City";
                 frm.intKeyNo = 2;
@@ -1986,10 +1986,10 @@ namespace ABM_6.Reports.FinalAccounts
                 List<Keyword> TrItems = new List<Keyword>();
                 TrItems = Program.ObjKeywordDL.FillList(2);
 
-                List<WeldanoItem> Item = new List<WeldanoItem>();
+                List<AmisysItem> Item = new List<AmisysItem>();
                 for (int i = 0; i < TrItems.Count; i++)
                 {
-                    Item.Add(new WeldanoItem(TrItems[i].KeyValue__Z_KeyValue, TrItems[i].GrpNo__Z_GrpNo));
+                    Item.Add(new AmisysItem(TrItems[i].KeyValue__Z_KeyValue, TrItems[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = Item;
                 frm.X_Axis = gbWork.Location.X + 650;

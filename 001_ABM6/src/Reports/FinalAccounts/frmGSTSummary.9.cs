@@ -842,14 +842,14 @@ namespace ABM_6.Reports.FinalAccounts
 
 
                 crViewer.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> aPara = new List<WeldanoItem>();
+                List<AmisysItem> aPara = new List<AmisysItem>();
                 // MacId is passed so the report can limit itself to the rows this machine just
                 // inserted.
-                aPara.Add(new WeldanoItem("MacId", 0, Program.oGlobal.MacId.ToString()));
-                aPara.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear));
-                aPara.Add(new WeldanoItem("Header", 0, Caption));
-                aPara.Add(new WeldanoItem("FromDate", 0, amPeriod.FromDate.ToShortDateString()));
-                aPara.Add(new WeldanoItem("ToDate", 0, amPeriod.ToDate.ToShortDateString()));
+                aPara.Add(new AmisysItem("MacId", 0, Program.oGlobal.MacId.ToString()));
+                aPara.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear));
+                aPara.Add(new AmisysItem("Header", 0, Caption));
+                aPara.Add(new AmisysItem("FromDate", 0, amPeriod.FromDate.ToShortDateString()));
+                aPara.Add(new AmisysItem("ToDate", 0, amPeriod.ToDate.ToShortDateString()));
                 crViewer.ParameterList = aPara;
                 // When e-mail is checked, the report is loaded and sent without being shown. The
                 // success message follows whenever Load_Function returns without throwing.

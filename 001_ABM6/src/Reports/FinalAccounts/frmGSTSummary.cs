@@ -361,11 +361,11 @@ namespace ABM_6.Reports.FinalAccounts
                     rptViewer ObjrptView = new rptViewer();
                     ObjrptView.ReportName = "GSTR3B.rpt";
                     ObjrptView.ReportPath = Program.oGlobal.RptPath;
-                    List<WeldanoItem> ObjParameters = new List<WeldanoItem>();
-                    ObjParameters.Add(new WeldanoItem("MacId", 0, Program.oGlobal.MacId.ToString(), 0));
-                    ObjParameters.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                    ObjParameters.Add(new WeldanoItem("FromDate", 0, amPeriod.FromDate.ToShortDateString(), 0));
-                    ObjParameters.Add(new WeldanoItem("ToDate", 0, amPeriod.ToDate.ToShortDateString(), 0));
+                    List<AmisysItem> ObjParameters = new List<AmisysItem>();
+                    ObjParameters.Add(new AmisysItem("MacId", 0, Program.oGlobal.MacId.ToString(), 0));
+                    ObjParameters.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    ObjParameters.Add(new AmisysItem("FromDate", 0, amPeriod.FromDate.ToShortDateString(), 0));
+                    ObjParameters.Add(new AmisysItem("ToDate", 0, amPeriod.ToDate.ToShortDateString(), 0));
                     ObjrptView.ParameterList = ObjParameters;
                     // When e-mailing, the report is loaded and sent without being shown. The
                     // success message appears after Load_Function returns.
@@ -399,11 +399,11 @@ namespace ABM_6.Reports.FinalAccounts
                         ObjrptView.ReportName = "GSTRSummaryF2_3B.rpt";
                     }
                     ObjrptView.ReportPath = Program.oGlobal.RptPath;
-                    List<WeldanoItem> ObjParameters = new List<WeldanoItem>();
-                    ObjParameters.Add(new WeldanoItem("MacId", 0, Program.oGlobal.MacId.ToString(), 0));
-                    ObjParameters.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                    ObjParameters.Add(new WeldanoItem("FromDate", 0, amPeriod.FromDate.ToShortDateString(), 0));
-                    ObjParameters.Add(new WeldanoItem("ToDate", 0, amPeriod.ToDate.ToShortDateString(), 0));
+                    List<AmisysItem> ObjParameters = new List<AmisysItem>();
+                    ObjParameters.Add(new AmisysItem("MacId", 0, Program.oGlobal.MacId.ToString(), 0));
+                    ObjParameters.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    ObjParameters.Add(new AmisysItem("FromDate", 0, amPeriod.FromDate.ToShortDateString(), 0));
+                    ObjParameters.Add(new AmisysItem("ToDate", 0, amPeriod.ToDate.ToShortDateString(), 0));
                     ObjrptView.ParameterList = ObjParameters;
                     if (chkEmail.Checked == true)
                     {
@@ -426,11 +426,11 @@ namespace ABM_6.Reports.FinalAccounts
                     // date strings, which depend on the culture.
                     string f = amPeriod.FromDate.ToString("yyyy-MM-dd");
                     string t = amPeriod.ToDate.ToString("yyyy-MM-dd");
-                    List<WeldanoItem> ObjParameters = new List<WeldanoItem>();
-                    ObjParameters.Add(new WeldanoItem("HeaderVisible", 0, "Y", 0));
-                    ObjParameters.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                    ObjParameters.Add(new WeldanoItem("FromDate", 0, f, 0));
-                    ObjParameters.Add(new WeldanoItem("ToDate", 0, t, 0));
+                    List<AmisysItem> ObjParameters = new List<AmisysItem>();
+                    ObjParameters.Add(new AmisysItem("HeaderVisible", 0, "Y", 0));
+                    ObjParameters.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    ObjParameters.Add(new AmisysItem("FromDate", 0, f, 0));
+                    ObjParameters.Add(new AmisysItem("ToDate", 0, t, 0));
                     ObjrptView.ParameterList = ObjParameters;
                     if (chkEmail.Checked == true)
                     {

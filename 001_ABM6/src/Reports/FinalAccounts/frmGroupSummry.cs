@@ -187,8 +187,8 @@ namespace ABM_6.Reports.FinalAccounts
                 TotalDebit = 0;
 
 
-                strGropCode = ((WeldanoItem)cmbGroup.SelectedItem).Text2.ToString();
-                AccGrO = Convert.ToInt64(((WeldanoItem)cmbSubGroup.SelectedItem).Value.ToString());
+                strGropCode = ((AmisysItem)cmbGroup.SelectedItem).Text2.ToString();
+                AccGrO = Convert.ToInt64(((AmisysItem)cmbSubGroup.SelectedItem).Value.ToString());
 
 
                 DataTable dtblGroupSummry = new DataTable();
@@ -453,13 +453,13 @@ namespace ABM_6.Reports.FinalAccounts
 
                 // The leading "All" entry has value 0 and an empty Text2, so choosing it passes an
                 // empty group code to the account query.
-                cmbGroup.Items.Add(new WeldanoItem("-------   All   -------", 0, "", 0));
+                cmbGroup.Items.Add(new AmisysItem("-------   All   -------", 0, "", 0));
                 if (lstgroup.Count > 0)
                 {
                     for (int i = 0; i < lstgroup.Count; i++)
                     {
                         string strgrtype = lstgroup[i].AccType__AM_AccType.ToString();
-                        cmbGroup.Items.Add(new WeldanoItem(lstgroup[i].Name__AM_AccName.ToString(),
+                        cmbGroup.Items.Add(new AmisysItem(lstgroup[i].Name__AM_AccName.ToString(),
                         lstgroup[i].Id__AM_AccId, strgrtype, 0));
 
                     }
@@ -655,23 +655,23 @@ namespace ABM_6.Reports.FinalAccounts
             {
 
 
-                long lgroupid = ((WeldanoItem)cmbGroup.SelectedItem).Value;
+                long lgroupid = ((AmisysItem)cmbGroup.SelectedItem).Value;
                 // The sub-groups are read by the first letter of the group's display name. A group
                 // name that is empty would throw here.
-                string strFrommetDrCr = ((WeldanoItem)cmbGroup.SelectedItem).Text.Substring(0, 1);
+                string strFrommetDrCr = ((AmisysItem)cmbGroup.SelectedItem).Text.Substring(0, 1);
 
                 cmbSubGroup.Items.Clear();
 
                 List<AccountGroup> lstgroup1 = new List<AccountGroup>();
                 lstgroup1 = Program.ObjAccountDL.ReadAllUnderGroup(strFrommetDrCr);
 
-                cmbSubGroup.Items.Add(new WeldanoItem("-------   All   -------", 0, "", 0));
+                cmbSubGroup.Items.Add(new AmisysItem("-------   All   -------", 0, "", 0));
                 if (lstgroup1.Count > 0)
                 {
                     for (int i = 0; i < lstgroup1.Count; i++)
                     {
 
-                        cmbSubGroup.Items.Add(new WeldanoItem(lstgroup1[i].Name__AM_AccName.ToString(),
+                        cmbSubGroup.Items.Add(new AmisysItem(lstgroup1[i].Name__AM_AccName.ToString(),
                        lstgroup1[i].Id__AM_AccId, "0", lstgroup1[i].GroupNo__AM_GrpNo));
 
                     }
@@ -698,7 +698,7 @@ namespace ABM_6.Reports.FinalAccounts
             {
                 // The agent filter only applies to the customer group. Elsewhere it is reset to 0
                 // so a stale agent does not narrow the query.
-                if (Program.oGlobal.GrpCustomer == Convert.ToInt64(((WeldanoItem)cmbSubGroup.SelectedItem).Value))
+                if (Program.oGlobal.GrpCustomer == Convert.ToInt64(((AmisysItem)cmbSubGroup.SelectedItem).Value))
                 {
                     alstagent.Visible = true;
                     lblAgent.Visible = true;
@@ -873,7 +873,7 @@ namespace ABM_6.Reports.FinalAccounts
 
 
                 ABM_6.Reports.Master.rptViewer rptviewer = new ABM_6.Reports.Master.rptViewer();
-                List<WeldanoItem> lstrptParameter = new List<WeldanoItem>();
+                List<AmisysItem> lstrptParameter = new List<AmisysItem>();
 
                 if (strIds.Length > 0)
                 {
@@ -890,12 +890,12 @@ namespace ABM_6.Reports.FinalAccounts
 
                     string strTo = dTo.ToString("yyyy-MM-dd");
 
-                    lstrptParameter.Add(new WeldanoItem("HeaderVisible", 0, strForHeader, 0));
-                    lstrptParameter.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                    lstrptParameter.Add(new WeldanoItem("Header", 0, Header, 0));
-                    lstrptParameter.Add(new WeldanoItem("dtF", 0, strFrom, 0));
-                    lstrptParameter.Add(new WeldanoItem("dtT", 0, strTo, 0));
-                    lstrptParameter.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    lstrptParameter.Add(new AmisysItem("HeaderVisible", 0, strForHeader, 0));
+                    lstrptParameter.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                    lstrptParameter.Add(new AmisysItem("Header", 0, Header, 0));
+                    lstrptParameter.Add(new AmisysItem("dtF", 0, strFrom, 0));
+                    lstrptParameter.Add(new AmisysItem("dtT", 0, strTo, 0));
+                    lstrptParameter.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
 
 
                     rptviewer.ParameterList = lstrptParameter;
@@ -1766,7 +1766,7 @@ namespace ABM_6.Reports.FinalAccounts
 
         private void txtstate_KeyDown(object sender, KeyEventArgs e)
         {
-            WeldanoItem SelItem;
+            AmisysItem SelItem;
 
             ABM_6.MDI.frmList frmfilter = new ABM_6.MDI.frmList();
 
@@ -1780,14 +1780,14 @@ namespace ABM_6.Reports.FinalAccounts
                 frmfilter.InputText = e.KeyCode.ToString();
             }
 
-            List<WeldanoItem> lstgroup = new List<WeldanoItem>();
+            List<AmisysItem> lstgroup = new List<AmisysItem>();
 
             DataTable dt = new DataTable();
             Program.ObjAccountDL.ReadAll_State(ref dt);
             for (int j = 0; j < dt.Rows.Count; j++)
             {
 
-                lstgroup.Add(new WeldanoItem(dt.Rows[j]["S_name"].ToString(), int.Parse(dt.Rows[j]["S_id"].ToString())));
+                lstgroup.Add(new AmisysItem(dt.Rows[j]["S_name"].ToString(), int.Parse(dt.Rows[j]["S_id"].ToString())));
 
             }
             frmfilter.Myitems = lstgroup;

@@ -64,14 +64,14 @@ namespace ABM_6.Reports.FinalAccounts
 
                 // The "All" entry is always at index 0 with value 0, so real groups start at index
                 // 1.
-                cmbGroup.Items.Add(new WeldanoItem("-------   All   -------", 0, "", 0));
+                cmbGroup.Items.Add(new AmisysItem("-------   All   -------", 0, "", 0));
 
                 if (GroupList.Count > 0)
                 {
                     for (int i = 0; i < GroupList.Count; i++)
                     {
                         string Group2 = GroupList[i].AccType__AM_AccType.ToString();
-                         cmbGroup.Items.Add(new WeldanoItem(GroupList[i].Name__AM_AccName.ToString(),
+                         cmbGroup.Items.Add(new AmisysItem(GroupList[i].Name__AM_AccName.ToString(),
                             GroupList[i].Id__AM_AccId, Group2,0));
                     }
                     // Setting Text to item 1 selects the first real group rather than "All" and
@@ -95,10 +95,10 @@ namespace ABM_6.Reports.FinalAccounts
         {
             try
             {
-                long Id = ((WeldanoItem)cmbGroup.SelectedItem).Value;
+                long Id = ((AmisysItem)cmbGroup.SelectedItem).Value;
                 // Only the first character of the selected group's display text is passed to
                 // ReadAllUnderGroup. For the "All" entry that character comes from its dashes.
-                string _Text2 = ((WeldanoItem)cmbGroup.SelectedItem).Text.Substring(0, 1);
+                string _Text2 = ((AmisysItem)cmbGroup.SelectedItem).Text.Substring(0, 1);
                 // Clearing first keeps entries from the previous group from piling up on each
                 // group change.
                 cmbSubGroup.Items.Clear();
@@ -106,12 +106,12 @@ namespace ABM_6.Reports.FinalAccounts
                 List<AccountGroup> GroupList = new List<AccountGroup>();
                 GroupList = Program.ObjAccountDL.ReadAllUnderGroup(_Text2);
 
-                cmbSubGroup.Items.Add(new WeldanoItem("-------   All   -------", 0, "", 0));
+                cmbSubGroup.Items.Add(new AmisysItem("-------   All   -------", 0, "", 0));
                 if (GroupList.Count > 0)
                 {
                     for (int i = 0; i < GroupList.Count; i++)
                     {
-                        cmbSubGroup.Items.Add(new WeldanoItem(GroupList[i].Name__AM_AccName.ToString(),
+                        cmbSubGroup.Items.Add(new AmisysItem(GroupList[i].Name__AM_AccName.ToString(),
                             GroupList[i].Id__AM_AccId, "0", GroupList[i].GroupNo__AM_GrpNo));
                     }
                     // As with groups, this picks the first real sub-group and triggers FillGV
@@ -190,9 +190,9 @@ namespace ABM_6.Reports.FinalAccounts
                 List<Account> AccList = new List<Account>();
                 // The group filter is the account type held in Text2. The "All" item carries an
                 // empty string here.
-                GroupId = ((WeldanoItem)cmbGroup.SelectedItem).Text2.ToString();
+                GroupId = ((AmisysItem)cmbGroup.SelectedItem).Text2.ToString();
                 // The sub-group filter is the item's Value, which is 0 for "All".
-                AccId = Convert.ToInt64(((WeldanoItem)cmbSubGroup.SelectedItem).Value.ToString());
+                AccId = Convert.ToInt64(((AmisysItem)cmbSubGroup.SelectedItem).Value.ToString());
                 AccList = ObjLedgerDL.ReadAllNagativeLedger(GroupId, AccId);
 
                 for (int i = 0; i < AccList.Count; i++)

@@ -71,13 +71,13 @@ namespace ABM_6.Reports.FinalAccounts
                 cmbGoDown.Items.Clear();
                 // The first entry, with value 0, stands for no godown. It is selected by default
                 // after the combo is filled.
-                cmbGoDown.Items.Add(new Weldano.WeldanoItem("----", 0));
+                cmbGoDown.Items.Add(new Weldano.AmisysItem("----", 0));
 
                 if (GM.Count > 0)
                 {
                     for (int i = 0; i < GM.Count; i++)
                     {
-                        cmbGoDown.Items.Add(new Weldano.WeldanoItem(GM[i].Name__GM_Name.ToString(), (GM[i].Id__GM_Id)));
+                        cmbGoDown.Items.Add(new Weldano.AmisysItem(GM[i].Name__GM_Name.ToString(), (GM[i].Id__GM_Id)));
                     }
                 }
                 cmbGoDown.Text = cmbGoDown.Items[0].ToString();
@@ -130,13 +130,13 @@ namespace ABM_6.Reports.FinalAccounts
                 ItemGrpLst = Program.ObjItemDL.ComboItemGroup();
                 // The "All" entry always comes first with value 0. FillGV and alstItem_ShowList
                 // read it as "no group".
-                cmbGroup.Items.Add(new Weldano.WeldanoItem(("-------   All   -------").ToString(), 0));
+                cmbGroup.Items.Add(new Weldano.AmisysItem(("-------   All   -------").ToString(), 0));
 
                 if (ItemGrpLst.Count > 0)
                 {
                     for (int i = 0; i < ItemGrpLst.Count; i++)
                     {
-                        cmbGroup.Items.Add(new Weldano.WeldanoItem((ItemGrpLst[i].Name__IM_ItemName).ToString(), (ItemGrpLst[i].Id__IM_ItemId)));
+                        cmbGroup.Items.Add(new Weldano.AmisysItem((ItemGrpLst[i].Name__IM_ItemName).ToString(), (ItemGrpLst[i].Id__IM_ItemId)));
                     }
                     // Both branches select the first entry.
                     if (cmbGroup.Items.Count < 2)
@@ -163,11 +163,11 @@ namespace ABM_6.Reports.FinalAccounts
                 CmbQtySign.Items.Clear();
 
                 // The values 0 to 4 follow the order of the comparison signs shown.
-                CmbQtySign.Items.Add(new Weldano.WeldanoItem(("=").ToString(), 0));
-                CmbQtySign.Items.Add(new Weldano.WeldanoItem((">").ToString(), 1));
-                CmbQtySign.Items.Add(new Weldano.WeldanoItem((">=").ToString(), 2));
-                CmbQtySign.Items.Add(new Weldano.WeldanoItem(("<").ToString(), 3));
-                CmbQtySign.Items.Add(new Weldano.WeldanoItem(("<=").ToString(), 4));
+                CmbQtySign.Items.Add(new Weldano.AmisysItem(("=").ToString(), 0));
+                CmbQtySign.Items.Add(new Weldano.AmisysItem((">").ToString(), 1));
+                CmbQtySign.Items.Add(new Weldano.AmisysItem((">=").ToString(), 2));
+                CmbQtySign.Items.Add(new Weldano.AmisysItem(("<").ToString(), 3));
+                CmbQtySign.Items.Add(new Weldano.AmisysItem(("<=").ToString(), 4));
                 CmbQtySign.Text = CmbQtySign.Items[0].ToString();
             }
             catch (Exception ex)
@@ -217,7 +217,7 @@ namespace ABM_6.Reports.FinalAccounts
                 double clause2Total = 0;
                 double clause3Total = 0;
                 double clause4Total = 0;
-                i = Convert.ToInt64(((Weldano.WeldanoItem)cmbGroup.SelectedItem).Value.ToString());
+                i = Convert.ToInt64(((Weldano.AmisysItem)cmbGroup.SelectedItem).Value.ToString());
 
                 DataTable gDataTable = new DataTable();
                 // Group id 0 comes from the "All" entry that Fill_ComboItemGrp always puts first.
@@ -585,7 +585,7 @@ namespace ABM_6.Reports.FinalAccounts
 
                 // The item list is limited to the group chosen in cmbGroup, and 0 means all
                 // groups.
-                alstItem.GrpNo = ((Weldano.WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((Weldano.AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 alstItem.SearchFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
             }
@@ -796,13 +796,13 @@ namespace ABM_6.Reports.FinalAccounts
 
                 string sHeader = "From :  " + dt1.ToShortDateString() + "   To :  " + dt2.ToShortDateString();
 
-                List<Weldano.WeldanoItem> paramList = new List<Weldano.WeldanoItem>();
-                paramList.Add(new Weldano.WeldanoItem("HeaderVisible", 0, sMacVal));
-                paramList.Add(new Weldano.WeldanoItem("StrIds", 0, IdStrings));
-                paramList.Add(new Weldano.WeldanoItem("CurrentYear", 0, Program.CurrentYear));
-                paramList.Add(new Weldano.WeldanoItem("FromDate", 0, sFromDatey));
-                paramList.Add(new Weldano.WeldanoItem("Todate", 0, sToDate));
-                paramList.Add(new Weldano.WeldanoItem("Header", 0, sHeader));
+                List<Weldano.AmisysItem> paramList = new List<Weldano.AmisysItem>();
+                paramList.Add(new Weldano.AmisysItem("HeaderVisible", 0, sMacVal));
+                paramList.Add(new Weldano.AmisysItem("StrIds", 0, IdStrings));
+                paramList.Add(new Weldano.AmisysItem("CurrentYear", 0, Program.CurrentYear));
+                paramList.Add(new Weldano.AmisysItem("FromDate", 0, sFromDatey));
+                paramList.Add(new Weldano.AmisysItem("Todate", 0, sToDate));
+                paramList.Add(new Weldano.AmisysItem("Header", 0, sHeader));
                 Viewer.ParameterList = paramList;
 
                 Viewer.Show();
@@ -899,7 +899,7 @@ namespace ABM_6.Reports.FinalAccounts
 
         private void txtSize_KeyDown(object sender, KeyEventArgs e)
         {
-            Weldano.WeldanoItem Item;
+            Weldano.AmisysItem Item;
             MDI.frmList CallForm = new MDI.frmList();
             CallForm.strKeyCode = "Size";
             CallForm.intKeyNo = 24;
@@ -908,10 +908,10 @@ namespace ABM_6.Reports.FinalAccounts
             if (e.KeyValue >= 65 && e.KeyValue <= 90) CallForm.InputText = e.KeyCode.ToString();
             List<ABM6_Item.Keyword> ItemLst = new List<ABM6_Item.Keyword>();
             ItemLst = Program.ObjKeywordDL.FillList(24);
-            List<Weldano.WeldanoItem> MyItem = new List<Weldano.WeldanoItem>();
+            List<Weldano.AmisysItem> MyItem = new List<Weldano.AmisysItem>();
             for (int i = 0; i < ItemLst.Count; i++)
             {
-                MyItem.Add(new Weldano.WeldanoItem((ItemLst[i].KeyValue__Z_KeyValue), (ItemLst[i].GrpNo__Z_GrpNo)));
+                MyItem.Add(new Weldano.AmisysItem((ItemLst[i].KeyValue__Z_KeyValue), (ItemLst[i].GrpNo__Z_GrpNo)));
             }
             CallForm.Myitems = MyItem;
             CallForm.X_Axis = txtSize.Location.X + 130;

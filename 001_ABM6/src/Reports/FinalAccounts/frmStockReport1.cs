@@ -82,12 +82,12 @@ namespace ABM_6.Reports.FinalAccounts
                 cmbGroup.Items.Clear();
                 List<ItemGroup> GroupList = new List<ItemGroup>();
                 GroupList = Program.ObjItemDL.ComboItemGroup();
-                cmbGroup.Items.Add(new Weldano.WeldanoItem("-------   All   -------", 0));
+                cmbGroup.Items.Add(new Weldano.AmisysItem("-------   All   -------", 0));
                 if (GroupList.Count > 0)
                 {
                     for (int i = 0; i < GroupList.Count; i++)
                     {
-                        cmbGroup.Items.Add(new Weldano.WeldanoItem(GroupList[i].Name__IM_ItemName.ToString(), GroupList[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new Weldano.AmisysItem(GroupList[i].Name__IM_ItemName.ToString(), GroupList[i].Id__IM_ItemId));
                     }
                     if (cmbGroup.Items.Count >= 2)
                     {
@@ -162,7 +162,7 @@ namespace ABM_6.Reports.FinalAccounts
                 }
                 else
                 {
-                    pFilter.ItemGroup = long.Parse(((Weldano.WeldanoItem)cmbGroup.SelectedItem).Value.ToString());
+                    pFilter.ItemGroup = long.Parse(((Weldano.AmisysItem)cmbGroup.SelectedItem).Value.ToString());
 
                 }
 
@@ -394,7 +394,7 @@ namespace ABM_6.Reports.FinalAccounts
                 }
                 else
                 {
-                    alstItem.GrpNo = ((Weldano.WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                    alstItem.GrpNo = ((Weldano.AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 }
                
                 alstItem.objCmp = Program.MyCmp2;
@@ -532,15 +532,15 @@ namespace ABM_6.Reports.FinalAccounts
                 string ReportName = "rptBarcode.rpt";
                 frm.ReportName = ReportName;
                 frm.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> pList = new List<WeldanoItem>();
+                List<AmisysItem> pList = new List<AmisysItem>();
 
 
                 // The names must match the parameter names of rptBarcode.rpt; the values go in as
                 // comma-separated lists.
-                pList.Add(new WeldanoItem("strIds", 0, strIds, 0));
-                pList.Add(new WeldanoItem("strItemIds", 0, strItemIds, 0));
-                pList.Add(new WeldanoItem("strSrNo", 0, strSrNo, 0));
-                pList.Add(new WeldanoItem("strType", 0, strType, 0));
+                pList.Add(new AmisysItem("strIds", 0, strIds, 0));
+                pList.Add(new AmisysItem("strItemIds", 0, strItemIds, 0));
+                pList.Add(new AmisysItem("strSrNo", 0, strSrNo, 0));
+                pList.Add(new AmisysItem("strType", 0, strType, 0));
 
 
                 frm.ParameterList = pList;
@@ -571,10 +571,10 @@ namespace ABM_6.Reports.FinalAccounts
                 }                  
                 List<Keyword> Klist = new List<Keyword>();
                 Klist = Program.ObjKeywordDL.FillList(frmKeyword.intKeyNo);
-                List<WeldanoItem> pItems = new List<WeldanoItem>();
+                List<AmisysItem> pItems = new List<AmisysItem>();
                 for (int i = 0; i < Klist.Count; i++)
                 {
-                    pItems.Add(new WeldanoItem(Klist[i].KeyValue__Z_KeyValue, (long)Klist[i].GrpNo__Z_GrpNo));
+                    pItems.Add(new AmisysItem(Klist[i].KeyValue__Z_KeyValue, (long)Klist[i].GrpNo__Z_GrpNo));
                 }
                 frmKeyword.Myitems = pItems;
                 frmKeyword.X_Axis = gbWork.Location.X + 570;
@@ -586,7 +586,7 @@ namespace ABM_6.Reports.FinalAccounts
                 else
                     frmKeyword.EnterKeyPressed = false;
                 frmKeyword.ShowDialog();
-                WeldanoItem obj = frmKeyword.SelItem;
+                AmisysItem obj = frmKeyword.SelItem;
                 // The result of the list dialog is used as it comes back; the TAB then moves focus
                 // to the next control.
                 txtsize.Text = obj.Text;
@@ -610,7 +610,7 @@ namespace ABM_6.Reports.FinalAccounts
             alstFilter.W_Width = 250;
             alstFilter.H_Height = 350;
 
-            List<WeldanoItem> pItems = new List<WeldanoItem>();
+            List<AmisysItem> pItems = new List<AmisysItem>();
             // The list shows whatever Read_Color_ForFilter returns; the chosen id goes to ColorIdS
             // in FillGV.
             alstFilter.Items = Program.ObjItemDL.Read_Color_ForFilter();
@@ -664,10 +664,10 @@ namespace ABM_6.Reports.FinalAccounts
                 }
                 List<Keyword> Klist = new List<Keyword>();
                 Klist = Program.ObjKeywordDL.FillList(frmKeyword.intKeyNo);
-                List<WeldanoItem> pItems = new List<WeldanoItem>();
+                List<AmisysItem> pItems = new List<AmisysItem>();
                 for (int i = 0; i < Klist.Count; i++)
                 {
-                    pItems.Add(new WeldanoItem(Klist[i].KeyValue__Z_KeyValue, (long)Klist[i].GrpNo__Z_GrpNo));
+                    pItems.Add(new AmisysItem(Klist[i].KeyValue__Z_KeyValue, (long)Klist[i].GrpNo__Z_GrpNo));
                 }
                 frmKeyword.Myitems = pItems;
                 frmKeyword.X_Axis = gbWork.Location.X + 275;
@@ -679,7 +679,7 @@ namespace ABM_6.Reports.FinalAccounts
                 else
                     frmKeyword.EnterKeyPressed = false;
                 frmKeyword.ShowDialog();
-                WeldanoItem obj = frmKeyword.SelItem;
+                AmisysItem obj = frmKeyword.SelItem;
                 txtGoDown.Text = obj.Text;
                 SendKeys.Send("{TAB}");
             }

@@ -89,13 +89,13 @@ namespace ABM_6.Reports.FinalAccounts
                 LstCategory = Program.ObjItemDL.ComboItemGodown();
 
                 cmbGoDown.Items.Clear();
-                cmbGoDown.Items.Add(new WeldanoItem("----", 0));
+                cmbGoDown.Items.Add(new AmisysItem("----", 0));
 
                 if (LstCategory.Count > 0)
                 {
                     for (int i = 0; i < LstCategory.Count; i++)
                     {
-                        this.cmbGoDown.Items.Add(new Weldano.WeldanoItem(LstCategory[i].Name__GM_Name.ToString(), LstCategory[i].Id__GM_Id));
+                        this.cmbGoDown.Items.Add(new Weldano.AmisysItem(LstCategory[i].Name__GM_Name.ToString(), LstCategory[i].Id__GM_Id));
                     }
                 }
                 // Selects the "----" placeholder, which FillGV treats as all godowns.
@@ -147,12 +147,12 @@ namespace ABM_6.Reports.FinalAccounts
                 cmbGroup.Items.Clear();
                 List<ABM6_Item.ItemGroup> LstCategory = new List<ABM6_Item.ItemGroup>();
                 LstCategory = Program.ObjItemDL.ComboItemGroup();
-                cmbGroup.Items.Add(new Weldano.WeldanoItem("-------   All   -------", 0));
+                cmbGroup.Items.Add(new Weldano.AmisysItem("-------   All   -------", 0));
                 if (LstCategory.Count > 0)
                 {
                     for (int i = 0; i < LstCategory.Count; i++)
                     {
-                        this.cmbGroup.Items.Add(new Weldano.WeldanoItem(LstCategory[i].Name__IM_ItemName.ToString(), LstCategory[i].Id__IM_ItemId));
+                        this.cmbGroup.Items.Add(new Weldano.AmisysItem(LstCategory[i].Name__IM_ItemName.ToString(), LstCategory[i].Id__IM_ItemId));
                     }
 
                     // Both branches select "All". When the group list is empty nothing is added
@@ -186,11 +186,11 @@ namespace ABM_6.Reports.FinalAccounts
             try
             {
                 CmbQtySign.Items.Clear();
-                CmbQtySign.Items.Add(new Weldano.WeldanoItem("=", 0));
-                CmbQtySign.Items.Add(new Weldano.WeldanoItem(">", 1));
-                CmbQtySign.Items.Add(new Weldano.WeldanoItem(">=", 2));
-                CmbQtySign.Items.Add(new Weldano.WeldanoItem("<", 3));
-                CmbQtySign.Items.Add(new Weldano.WeldanoItem("<=", 4));
+                CmbQtySign.Items.Add(new Weldano.AmisysItem("=", 0));
+                CmbQtySign.Items.Add(new Weldano.AmisysItem(">", 1));
+                CmbQtySign.Items.Add(new Weldano.AmisysItem(">=", 2));
+                CmbQtySign.Items.Add(new Weldano.AmisysItem("<", 3));
+                CmbQtySign.Items.Add(new Weldano.AmisysItem("<=", 4));
                 // The texts "=", ">", ">=", "<", "<=" must match the strings that FillGV compares
                 // CmbQtySign.Text against.
                 CmbQtySign.Text = CmbQtySign.Items[0].ToString();
@@ -236,9 +236,9 @@ namespace ABM_6.Reports.FinalAccounts
                 dataGridView1.Rows.Clear();
                 TotalCredit = 0;
                 TotalDebit = 0;
-                // The cast assumes cmbGroup has a selected WeldanoItem. Fill_ComboItemGrp selects
+                // The cast assumes cmbGroup has a selected AmisysItem. Fill_ComboItemGrp selects
                 // "All" (value 0) only when the group list is non-empty.
-                GrpId = Convert.ToInt64(((WeldanoItem)cmbGroup.SelectedItem).Value.ToString());
+                GrpId = Convert.ToInt64(((AmisysItem)cmbGroup.SelectedItem).Value.ToString());
                 DataTable dt = new DataTable();
                 Program.ObjItemDL.ReadAllItemNew_DataTable(ref dt, GrpId, alstItem.SelText);
                 Int32 rw = 0;
@@ -661,7 +661,7 @@ namespace ABM_6.Reports.FinalAccounts
                 alstItem.Y_Axis = gbWork1.Location.Y + 100;
 
                 // The item picker is limited to the selected group; a value of 0 means All.
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
             }
@@ -871,13 +871,13 @@ namespace ABM_6.Reports.FinalAccounts
                 rpt.ReportPath = Program.oGlobal.RptPath;
                 string DateHeader = "From :  " + selfromDate.ToShortDateString() + "   To :  " + seltoDate.ToShortDateString();
 
-                List<WeldanoItem> myItems = new List<WeldanoItem>();
-                myItems.Add(new WeldanoItem("HeaderVisible", 0, Header, 0));
-                myItems.Add(new WeldanoItem("StrIds", 0, Ids, 0));
-                myItems.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                myItems.Add(new WeldanoItem("FromDate", 0, fromDate, 0));
-                myItems.Add(new WeldanoItem("Todate", 0, ToDate, 0));
-                myItems.Add(new WeldanoItem("Header", 0, DateHeader, 0));
+                List<AmisysItem> myItems = new List<AmisysItem>();
+                myItems.Add(new AmisysItem("HeaderVisible", 0, Header, 0));
+                myItems.Add(new AmisysItem("StrIds", 0, Ids, 0));
+                myItems.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                myItems.Add(new AmisysItem("FromDate", 0, fromDate, 0));
+                myItems.Add(new AmisysItem("Todate", 0, ToDate, 0));
+                myItems.Add(new AmisysItem("Header", 0, DateHeader, 0));
                 rpt.ParameterList = myItems;
                 rpt.Show();
             }
@@ -971,7 +971,7 @@ namespace ABM_6.Reports.FinalAccounts
         void txtSize_KeyDown(object sender, KeyEventArgs e)
         {
 
-            WeldanoItem SelItem = new WeldanoItem();
+            AmisysItem SelItem = new AmisysItem();
             frmList searchlist = new frmList();
             searchlist.strKeyCode = "Size";
             searchlist.intKeyNo = 24;
@@ -983,10 +983,10 @@ namespace ABM_6.Reports.FinalAccounts
             }
             List<ABM6_Item.Keyword> LstCategory = new List<ABM6_Item.Keyword>();
             LstCategory = Program.ObjKeywordDL.FillList(24);
-            List<WeldanoItem> myItems = new List<WeldanoItem>();
+            List<AmisysItem> myItems = new List<AmisysItem>();
             for (int i = 0; i < LstCategory.Count; i++)
             {
-                myItems.Add(new WeldanoItem(LstCategory[i].KeyValue__Z_KeyValue, LstCategory[i].GrpNo__Z_GrpNo));
+                myItems.Add(new AmisysItem(LstCategory[i].KeyValue__Z_KeyValue, LstCategory[i].GrpNo__Z_GrpNo));
             }
             searchlist.Myitems = myItems;
             searchlist.X_Axis = txtSize.Location.X + 130;

@@ -92,13 +92,13 @@ namespace ABM_6.Reports.FinalAccounts
                 List<ItemGroup> list = new List<ItemGroup>();
                 list = Program.ObjItemDL.ComboItemGroup();
                 // The first entry is always "All" with value 0, and it is selected by default.
-                this.cmbGroup.Items.Add(new WeldanoItem("-------   All   -------", 0L));
+                this.cmbGroup.Items.Add(new AmisysItem("-------   All   -------", 0L));
                 if (list.Count > 0)
                 {
                     int num2 = list.Count - 1;
                     for (int i = 0; i <= num2; i++)
                     {
-                        this.cmbGroup.Items.Add(new WeldanoItem(list[i].Name__IM_ItemName.ToString(), list[i].Id__IM_ItemId));
+                        this.cmbGroup.Items.Add(new AmisysItem(list[i].Name__IM_ItemName.ToString(), list[i].Id__IM_ItemId));
                     }
                     if (this.cmbGroup.Items.Count < 2)
                     {
@@ -128,11 +128,11 @@ namespace ABM_6.Reports.FinalAccounts
             try
             {
                 this.CmbQtySign.Items.Clear();
-                this.CmbQtySign.Items.Add(new WeldanoItem("=", 0L));
-                this.CmbQtySign.Items.Add(new WeldanoItem(">", 1L));
-                this.CmbQtySign.Items.Add(new WeldanoItem(">=", 2L));
-                this.CmbQtySign.Items.Add(new WeldanoItem("<", 3L));
-                this.CmbQtySign.Items.Add(new WeldanoItem("<=", 4L));
+                this.CmbQtySign.Items.Add(new AmisysItem("=", 0L));
+                this.CmbQtySign.Items.Add(new AmisysItem(">", 1L));
+                this.CmbQtySign.Items.Add(new AmisysItem(">=", 2L));
+                this.CmbQtySign.Items.Add(new AmisysItem("<", 3L));
+                this.CmbQtySign.Items.Add(new AmisysItem("<=", 4L));
                 this.CmbQtySign.Text = this.CmbQtySign.Items[0].ToString();
 
             }
@@ -182,7 +182,7 @@ namespace ABM_6.Reports.FinalAccounts
                 List<Item> list = new List<Item>();
                 // The selected group's value goes to the item query; the leading "All" entry
                 // carries 0.
-                SelGrpId = Convert.ToInt64(((WeldanoItem)cmbGroup.SelectedItem).Value.ToString());
+                SelGrpId = Convert.ToInt64(((AmisysItem)cmbGroup.SelectedItem).Value.ToString());
                 list = Program.ObjItemDL.ReadAllItemNew(alstItem.SelText.ToString(), SelGrpId);
                 
                 int CurRecord = 0;
@@ -657,7 +657,7 @@ namespace ABM_6.Reports.FinalAccounts
             {
                 alstItem.X_Axis = gbWork1.Location.X+300;
                 alstItem.Y_Axis = gbWork1.Location.Y+100;
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 alstItem.SearchFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
             }
@@ -900,13 +900,13 @@ namespace ABM_6.Reports.FinalAccounts
                 Viewer1.ReportPath = Program.oGlobal.RptPath;
 
                 string Header = "From :  " + FrDt.ToShortDateString() + "   To :  " + ToDt.ToShortDateString();
-                List<WeldanoItem> oPara = new List<WeldanoItem>();
-                oPara.Add(new WeldanoItem("HeaderVisible",0, _Is_HeaderVisible, 0));
-                oPara.Add(new WeldanoItem("StrIds", 0, IdStr, 0));
-                oPara.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                oPara.Add(new WeldanoItem("FromDate", 0, FromDate, 0));
-                oPara.Add(new WeldanoItem("Todate", 0, ToDate, 0));
-                oPara.Add(new WeldanoItem("Header", 0, Header, 0));
+                List<AmisysItem> oPara = new List<AmisysItem>();
+                oPara.Add(new AmisysItem("HeaderVisible",0, _Is_HeaderVisible, 0));
+                oPara.Add(new AmisysItem("StrIds", 0, IdStr, 0));
+                oPara.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                oPara.Add(new AmisysItem("FromDate", 0, FromDate, 0));
+                oPara.Add(new AmisysItem("Todate", 0, ToDate, 0));
+                oPara.Add(new AmisysItem("Header", 0, Header, 0));
             
              
                 Viewer1.ParameterList = oPara;

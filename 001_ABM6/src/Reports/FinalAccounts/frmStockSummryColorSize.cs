@@ -73,12 +73,12 @@ namespace ABM_6.Reports.FinalAccounts
                 lstItemGroup = Program.ObjItemDL.ComboItemGroup();
                 // Entry 0 stands for "All". Its value 0 is what FillGV passes as the group number
                 // when nothing narrower is chosen.
-                cmbGroup.Items.Add(new WeldanoItem("-------   All   -------", 0));
+                cmbGroup.Items.Add(new AmisysItem("-------   All   -------", 0));
                 if (lstItemGroup.Count > 0)
                 {
                     for (int i = 0; i < lstItemGroup.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem((lstItemGroup[i].Name__IM_ItemName).ToString(), lstItemGroup[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem((lstItemGroup[i].Name__IM_ItemName).ToString(), lstItemGroup[i].Id__IM_ItemId));
                     }
                     // Both branches pick the first entry, "All". No selection is made when the
                     // list comes back empty, and then only "All" is present.
@@ -104,11 +104,11 @@ namespace ABM_6.Reports.FinalAccounts
             try
             {
                 CmbQtySign.Items.Clear();
-                CmbQtySign.Items.Add(new WeldanoItem("=", 0));
-                CmbQtySign.Items.Add(new WeldanoItem(">", 1));
-                CmbQtySign.Items.Add(new WeldanoItem(">=", 2));
-                CmbQtySign.Items.Add(new WeldanoItem("<", 3));
-                CmbQtySign.Items.Add(new WeldanoItem("<=", 4));
+                CmbQtySign.Items.Add(new AmisysItem("=", 0));
+                CmbQtySign.Items.Add(new AmisysItem(">", 1));
+                CmbQtySign.Items.Add(new AmisysItem(">=", 2));
+                CmbQtySign.Items.Add(new AmisysItem("<", 3));
+                CmbQtySign.Items.Add(new AmisysItem("<=", 4));
                 // The saved sign from the company INI is shown as text. "=" is used when no value
                 // is stored.
                 CmbQtySign.Text = INIAccess.INIRead(Program.oGlobal.CompanyIni, "StockSummry", "QtySign", "=");
@@ -177,9 +177,9 @@ namespace ABM_6.Reports.FinalAccounts
                 TotalCredit = 0;
                 TotalDebit = 0;
                 // With no group selected, GrpNo stays 0, the "All" value.
-                if ((WeldanoItem)cmbGroup.SelectedItem!=null)
+                if ((AmisysItem)cmbGroup.SelectedItem!=null)
                 {
-                    GrpNo = Convert.ToInt64(((WeldanoItem)cmbGroup.SelectedItem).Value.ToString());
+                    GrpNo = Convert.ToInt64(((AmisysItem)cmbGroup.SelectedItem).Value.ToString());
                 }
                 Program.ObjItemDL.ReadAll_Item_StockSummary_DNX(ref dtList,Date1,alstItem.SelId,GrpNo,alstColorNew.SelId,txtsize.Text.ToString(),txtBranch.Text.ToString());
                 int j = 0;
@@ -566,7 +566,7 @@ namespace ABM_6.Reports.FinalAccounts
                 alstItem.Y_Axis = gbWork1.Location.Y + 100;
                 // This throws if no group is selected. The catch shows the error and leaves the
                 // list position set but without a group.
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
             }
@@ -702,13 +702,13 @@ namespace ABM_6.Reports.FinalAccounts
                 frm.ReportName = "rptStockSummary.rpt";
                 frm.ReportPath = Program.oGlobal.RptPath;
                 string cdetail = "From :  " + Fd.ToShortDateString() + "   To :  " + Td.ToShortDateString();
-                List<WeldanoItem> lstItem = new List<WeldanoItem>();
-                lstItem.Add(new WeldanoItem("HeaderVisible", 0, S_Check, 0));
-                lstItem.Add(new WeldanoItem("StrIds", 0, S_Ids, 0));
-                lstItem.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                lstItem.Add(new WeldanoItem("FromDate", 0, cYear, 0));
-                lstItem.Add(new WeldanoItem("Todate", 0, AsOnDate, 0));
-                lstItem.Add(new WeldanoItem("Header", 0, cdetail, 0));
+                List<AmisysItem> lstItem = new List<AmisysItem>();
+                lstItem.Add(new AmisysItem("HeaderVisible", 0, S_Check, 0));
+                lstItem.Add(new AmisysItem("StrIds", 0, S_Ids, 0));
+                lstItem.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                lstItem.Add(new AmisysItem("FromDate", 0, cYear, 0));
+                lstItem.Add(new AmisysItem("Todate", 0, AsOnDate, 0));
+                lstItem.Add(new AmisysItem("Header", 0, cdetail, 0));
                 frm.ParameterList = lstItem;
                 frm.Show();
             }
@@ -737,7 +737,7 @@ namespace ABM_6.Reports.FinalAccounts
         {
             try
             {
-                WeldanoItem SelRecord;
+                AmisysItem SelRecord;
                 frmList frm_New = new frmList();
                 frm_New.strKeyCode = "SIZE";
                 frm_New.intKeyNo = 44;
@@ -749,13 +749,13 @@ namespace ABM_6.Reports.FinalAccounts
                     frm_New.InputText = e.KeyCode.ToString();
                 }
 
-                List<WeldanoItem> myItem = new List<WeldanoItem>();
+                List<AmisysItem> myItem = new List<AmisysItem>();
                 List<ABM6_Item.Keyword> lstCM = new List<Keyword>();
                 lstCM = Program.ObjKeywordDL.FillList(Convert.ToInt32(frm_New.intKeyNo));
 
                 for (int i = 0; i < lstCM.Count; i++)
                 {
-                    myItem.Add(new WeldanoItem(lstCM[i].KeyValue__Z_KeyValue, Convert.ToInt64(lstCM[i].GrpNo__Z_GrpNo)));
+                    myItem.Add(new AmisysItem(lstCM[i].KeyValue__Z_KeyValue, Convert.ToInt64(lstCM[i].GrpNo__Z_GrpNo)));
                 }
                 frm_New.Myitems = myItem;
 
@@ -787,7 +787,7 @@ namespace ABM_6.Reports.FinalAccounts
         {
             try
             {
-                WeldanoItem SelRecord;
+                AmisysItem SelRecord;
                 frmList frm_New = new frmList();
                 frm_New.strKeyCode = "Branch";
                 frm_New.intKeyNo = 65;
@@ -797,13 +797,13 @@ namespace ABM_6.Reports.FinalAccounts
                     frm_New.InputText = e.KeyCode.ToString();
                 }
 
-                List<WeldanoItem> myItem = new List<WeldanoItem>();
+                List<AmisysItem> myItem = new List<AmisysItem>();
                 List<ABM6_Item.Keyword> lstCM = new List<Keyword>();
                 lstCM = Program.ObjKeywordDL.FillList(Convert.ToInt32(frm_New.intKeyNo));
 
                 for (int i = 0; i < lstCM.Count; i++)
                 {
-                    myItem.Add(new WeldanoItem(lstCM[i].KeyValue__Z_KeyValue, Convert.ToInt64(lstCM[i].GrpNo__Z_GrpNo)));
+                    myItem.Add(new AmisysItem(lstCM[i].KeyValue__Z_KeyValue, Convert.ToInt64(lstCM[i].GrpNo__Z_GrpNo)));
                 }
                 frm_New.Myitems = myItem;
 
@@ -989,8 +989,8 @@ namespace ABM_6.Reports.FinalAccounts
                 rptViewer frm = new rptViewer();
                 frm.ReportName = rptFile;
                 frm.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> lstItem = new List<WeldanoItem>();
-                lstItem.Add(new WeldanoItem("strQuery", 0, strQuery, 0));
+                List<AmisysItem> lstItem = new List<AmisysItem>();
+                lstItem.Add(new AmisysItem("strQuery", 0, strQuery, 0));
                 frm.ParameterList = lstItem;
                 frm.Show();
             }

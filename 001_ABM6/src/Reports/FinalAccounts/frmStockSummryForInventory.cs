@@ -75,13 +75,13 @@ namespace ABM_6.Reports.FinalAccounts
 
                 // "All" carries id 0, and grpId 0 is the value FillGV sends when no group is
                 // chosen.
-                cmbGroup.Items.Add(new WeldanoItem("-------   All   -------", 0));
+                cmbGroup.Items.Add(new AmisysItem("-------   All   -------", 0));
 
                 if (Myitems.Count > 0)
                 {
                     for (int i = 0; i < Myitems.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(Myitems[i].Name__IM_ItemName.ToString(), Myitems[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(Myitems[i].Name__IM_ItemName.ToString(), Myitems[i].Id__IM_ItemId));
                     }
                     // The first real group, index 1, is chosen by default instead of "All". The
                     // else branch can only run when Items[1] is not there.
@@ -109,11 +109,11 @@ namespace ABM_6.Reports.FinalAccounts
             try
             {
                 this.CmbQtySign.Items.Clear();
-                CmbQtySign.Items.Add(new WeldanoItem("=", 0));
-                CmbQtySign.Items.Add(new WeldanoItem(">", 1));
-                CmbQtySign.Items.Add(new WeldanoItem(">=", 2));
-                CmbQtySign.Items.Add(new WeldanoItem("<", 3));
-                CmbQtySign.Items.Add(new WeldanoItem("<=", 4));
+                CmbQtySign.Items.Add(new AmisysItem("=", 0));
+                CmbQtySign.Items.Add(new AmisysItem(">", 1));
+                CmbQtySign.Items.Add(new AmisysItem(">=", 2));
+                CmbQtySign.Items.Add(new AmisysItem("<", 3));
+                CmbQtySign.Items.Add(new AmisysItem("<=", 4));
                 // The sign is matched by its text in FillGV, so these strings must stay the same
                 // as the comparisons there.
                 CmbQtySign.Text = CmbQtySign.Items[0].ToString();
@@ -152,14 +152,14 @@ namespace ABM_6.Reports.FinalAccounts
 
                 if (cmbGroup.Text != "")
                 {
-                    grpId = Convert.ToInt64(((WeldanoItem)cmbGroup.SelectedItem).Value.ToString());
+                    grpId = Convert.ToInt64(((AmisysItem)cmbGroup.SelectedItem).Value.ToString());
                 }
 
                 // The company filter is sent as "salesId,purchaseId", taken from Value and Value2
                 // of the chosen entry. An empty string means all companies.
                 if (cmbsales.Text != "---All---")
                 {
-                    salesCompany = ((WeldanoItem)cmbsales.SelectedItem).Value.ToString() + "," + ((WeldanoItem)cmbsales.SelectedItem).Value2.ToString();
+                    salesCompany = ((AmisysItem)cmbsales.SelectedItem).Value.ToString() + "," + ((AmisysItem)cmbsales.SelectedItem).Value2.ToString();
                 }
 
                 rollNo = txtRollNo.Text;
@@ -379,11 +379,11 @@ namespace ABM_6.Reports.FinalAccounts
 
                 if (cmbGroup.Text != "")
                 {
-                    grpId = Convert.ToInt64(((WeldanoItem)cmbGroup.SelectedItem).Value.ToString());
+                    grpId = Convert.ToInt64(((AmisysItem)cmbGroup.SelectedItem).Value.ToString());
                 }
                 if (cmbsales.Text != "---All---")
                 {
-                    salesCompany = ((WeldanoItem)cmbsales.SelectedItem).Value.ToString() + "," + ((WeldanoItem)cmbsales.SelectedItem).Value2.ToString();
+                    salesCompany = ((AmisysItem)cmbsales.SelectedItem).Value.ToString() + "," + ((AmisysItem)cmbsales.SelectedItem).Value2.ToString();
                 }
                 rollNo = txtRollNo.Text;
                 category = txtCategory.Text;
@@ -401,15 +401,15 @@ namespace ABM_6.Reports.FinalAccounts
                 string sHeader = "From :  " + FromDate.ToShortDateString() + "   To :  " + ToDate.ToShortDateString();
 
                 ABM_6.Reports.Master.rptViewer frmR = new ABM_6.Reports.Master.rptViewer();
-                List<WeldanoItem> ParameterList = new List<WeldanoItem>();
+                List<AmisysItem> ParameterList = new List<AmisysItem>();
 
                 frmR.ReportName = fileName;
                 frmR.ReportPath = Program.oGlobal.RptPath;
                 // The query text from the data layer goes to the report as its Strsql parameter.
-                ParameterList.Add(new WeldanoItem("Strsql", 0, sQuery, 0));
-                ParameterList.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                ParameterList.Add(new WeldanoItem("Header", 0, sHeader, 0));
-                ParameterList.Add(new WeldanoItem("HeaderVisible", 0, sHeaderVisible, 0));
+                ParameterList.Add(new AmisysItem("Strsql", 0, sQuery, 0));
+                ParameterList.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                ParameterList.Add(new AmisysItem("Header", 0, sHeader, 0));
+                ParameterList.Add(new AmisysItem("HeaderVisible", 0, sHeaderVisible, 0));
                 frmR.ParameterList = ParameterList;
                 frmR.Show();
 
@@ -535,7 +535,7 @@ namespace ABM_6.Reports.FinalAccounts
                 alstItem.Y_Axis = gbWork.Location.Y + 100;
                 // The item list is limited to the chosen group, so cmbGroup must have a selection
                 // before the list opens.
-                alstItem.GrpNo = ((Weldano.WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((Weldano.AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 alstItem.SearchFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
             }
@@ -656,41 +656,41 @@ namespace ABM_6.Reports.FinalAccounts
             try
             {
                 this.cmbsales.Items.Clear();
-                cmbsales.Items.Add(new WeldanoItem("---All---", 0));
+                cmbsales.Items.Add(new AmisysItem("---All---", 0));
 
                 // A company appears in the list only when both its sales id and its purchase id
                 // are non-zero.
                 if (Program.oGlobal.SalesCompany1 != 0 && Program.oGlobal.PurchaseCompany1 != 0)
                 {
-                    cmbsales.Items.Add(new WeldanoItem(Program.oGlobal.Company1, Program.oGlobal.SalesCompany1, "", (double)Program.oGlobal.PurchaseCompany1));
+                    cmbsales.Items.Add(new AmisysItem(Program.oGlobal.Company1, Program.oGlobal.SalesCompany1, "", (double)Program.oGlobal.PurchaseCompany1));
                 }
                 if (Program.oGlobal.SalesCompany2 != 0 && Program.oGlobal.PurchaseCompany2 != 0)
                 {
-                    cmbsales.Items.Add(new WeldanoItem(Program.oGlobal.Company2, Program.oGlobal.SalesCompany2, "", (double)Program.oGlobal.PurchaseCompany2));
+                    cmbsales.Items.Add(new AmisysItem(Program.oGlobal.Company2, Program.oGlobal.SalesCompany2, "", (double)Program.oGlobal.PurchaseCompany2));
                 }
                 if (Program.oGlobal.SalesCompany3 != 0 && Program.oGlobal.PurchaseCompany3 != 0)
                 {
-                    cmbsales.Items.Add(new WeldanoItem(Program.oGlobal.Company3, Program.oGlobal.SalesCompany3, "", (double)Program.oGlobal.PurchaseCompany3));
+                    cmbsales.Items.Add(new AmisysItem(Program.oGlobal.Company3, Program.oGlobal.SalesCompany3, "", (double)Program.oGlobal.PurchaseCompany3));
                 }
                 if (Program.oGlobal.SalesCompany4 != 0 && Program.oGlobal.PurchaseCompany4 != 0)
                 {
-                    cmbsales.Items.Add(new WeldanoItem(Program.oGlobal.Company4, Program.oGlobal.SalesCompany4, "", (double)Program.oGlobal.PurchaseCompany4));
+                    cmbsales.Items.Add(new AmisysItem(Program.oGlobal.Company4, Program.oGlobal.SalesCompany4, "", (double)Program.oGlobal.PurchaseCompany4));
                 }
                 if (Program.oGlobal.SalesCompany5 != 0 && Program.oGlobal.PurchaseCompany5 != 0)
                 {
-                    cmbsales.Items.Add(new WeldanoItem(Program.oGlobal.Company5, Program.oGlobal.SalesCompany5, "", (double)Program.oGlobal.PurchaseCompany5));
+                    cmbsales.Items.Add(new AmisysItem(Program.oGlobal.Company5, Program.oGlobal.SalesCompany5, "", (double)Program.oGlobal.PurchaseCompany5));
                 }
                 if (Program.oGlobal.SalesCompany6 != 0 && Program.oGlobal.PurchaseCompany6 != 0)
                 {
-                    cmbsales.Items.Add(new WeldanoItem(Program.oGlobal.Company6, Program.oGlobal.SalesCompany6, "", (double)Program.oGlobal.PurchaseCompany6));
+                    cmbsales.Items.Add(new AmisysItem(Program.oGlobal.Company6, Program.oGlobal.SalesCompany6, "", (double)Program.oGlobal.PurchaseCompany6));
                 }
                 if (Program.oGlobal.SalesCompany7 != 0 && Program.oGlobal.PurchaseCompany7 != 0)
                 {
-                    cmbsales.Items.Add(new WeldanoItem(Program.oGlobal.Company7, Program.oGlobal.SalesCompany7, "", (double)Program.oGlobal.PurchaseCompany7));
+                    cmbsales.Items.Add(new AmisysItem(Program.oGlobal.Company7, Program.oGlobal.SalesCompany7, "", (double)Program.oGlobal.PurchaseCompany7));
                 }
                 if (Program.oGlobal.SalesCompany8 != 0 && Program.oGlobal.PurchaseCompany8 != 0)
                 {
-                    cmbsales.Items.Add(new WeldanoItem(Program.oGlobal.Company8, Program.oGlobal.SalesCompany8, "", (double)Program.oGlobal.PurchaseCompany8));
+                    cmbsales.Items.Add(new AmisysItem(Program.oGlobal.Company8, Program.oGlobal.SalesCompany8, "", (double)Program.oGlobal.PurchaseCompany8));
                 }
                 cmbsales.Text = cmbsales.Items[0].ToString();
             }
@@ -723,7 +723,7 @@ namespace ABM_6.Reports.FinalAccounts
             try
             {
                 string Customer = txtCategory.Text.ToString();
-                WeldanoItem GetSelectedItem;
+                AmisysItem GetSelectedItem;
                 ABM_6.MDI.frmList frmL = new MDI.frmList();
                 frmL.strKeyCode = "Category"; // KeyType 
                 frmL.intKeyNo = 25;
@@ -738,10 +738,10 @@ namespace ABM_6.Reports.FinalAccounts
                 List<Keyword> Key = new List<Keyword>();
                 Key = Program.ObjKeywordDL.FillList(25);
 
-                List<WeldanoItem> MyItems = new List<WeldanoItem>();
+                List<AmisysItem> MyItems = new List<AmisysItem>();
                 for (int i = 0; i < Key.Count; i++)
                 {
-                    MyItems.Add(new WeldanoItem(Key[i].KeyValue__Z_KeyValue, Key[i].GrpNo__Z_GrpNo));
+                    MyItems.Add(new AmisysItem(Key[i].KeyValue__Z_KeyValue, Key[i].GrpNo__Z_GrpNo));
                 }
                 frmL.Myitems = MyItems;
 

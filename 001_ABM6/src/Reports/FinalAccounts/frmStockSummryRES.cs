@@ -129,14 +129,14 @@ namespace ABM_6.Reports.FinalAccounts
                 List<ABM6_Item.ItemGroup> objItemGroup = new List<ABM6_Item.ItemGroup>();
                 objItemGroup = Program.ObjItemDL.ComboItemGroup();
 
-                cmbGroup.Items.Add(new Weldano.WeldanoItem("-------   All   -------", Convert.ToInt64(0)));
+                cmbGroup.Items.Add(new Weldano.AmisysItem("-------   All   -------", Convert.ToInt64(0)));
                 // The first entry is selected only when groups exist. With no groups, nothing is
                 // selected, so the SelectedItem casts elsewhere would fail.
                 if (objItemGroup.Count > 0)
                 {
                     for (int i = 0; i < objItemGroup.Count; i++)
                     {
-                        cmbGroup.Items.Add(new Weldano.WeldanoItem(objItemGroup[i].Name__IM_ItemName.ToString(), objItemGroup[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new Weldano.AmisysItem(objItemGroup[i].Name__IM_ItemName.ToString(), objItemGroup[i].Id__IM_ItemId));
                     }
 
                     if (cmbGroup.Items.Count < 2)
@@ -168,11 +168,11 @@ namespace ABM_6.Reports.FinalAccounts
             {
                 CmbQtySign.Items.Clear();
 
-                CmbQtySign.Items.Add(new Weldano.WeldanoItem("=", Convert.ToInt64(0)));
-                CmbQtySign.Items.Add(new Weldano.WeldanoItem(">", Convert.ToInt64(1)));
-                CmbQtySign.Items.Add(new Weldano.WeldanoItem(">=", Convert.ToInt64(2)));
-                CmbQtySign.Items.Add(new Weldano.WeldanoItem("<", Convert.ToInt64(3)));
-                CmbQtySign.Items.Add(new Weldano.WeldanoItem("<=", Convert.ToInt64(4)));
+                CmbQtySign.Items.Add(new Weldano.AmisysItem("=", Convert.ToInt64(0)));
+                CmbQtySign.Items.Add(new Weldano.AmisysItem(">", Convert.ToInt64(1)));
+                CmbQtySign.Items.Add(new Weldano.AmisysItem(">=", Convert.ToInt64(2)));
+                CmbQtySign.Items.Add(new Weldano.AmisysItem("<", Convert.ToInt64(3)));
+                CmbQtySign.Items.Add(new Weldano.AmisysItem("<=", Convert.ToInt64(4)));
 
                 CmbQtySign.Text = CmbQtySign.Items[0].ToString();
             }
@@ -218,7 +218,7 @@ namespace ABM_6.Reports.FinalAccounts
 
                 // The "All" entry holds value 0, so GrpNo 0 is what is passed when no group is
                 // chosen.
-                GrpNo = Convert.ToInt64(((Weldano.WeldanoItem)cmbGroup.SelectedItem).Value.ToString());
+                GrpNo = Convert.ToInt64(((Weldano.AmisysItem)cmbGroup.SelectedItem).Value.ToString());
 
                 Program.ObjItemDL.ReadAll_Item_StockSummary_Res(ref dt, ToDate, alstItem.SelId, GrpNo);
                 // j counts the grid rows actually added. It runs separately from i because items
@@ -773,11 +773,11 @@ namespace ABM_6.Reports.FinalAccounts
                 fb.ReportName = "StockSummrySizeWise.rpt";
                 fb.ReportPath = Program.oGlobal.RptPath;
                 string H = "From :  " + amPeriod.FromDate.ToShortDateString() + "   To :  " + amPeriod.ToDate.ToShortDateString();
-                List<Weldano.WeldanoItem> lstItem = new List<Weldano.WeldanoItem>();
-                lstItem.Add(new Weldano.WeldanoItem("HeaderVisible", 0, pHeader, 0));
-                lstItem.Add(new Weldano.WeldanoItem("Header", 0, H, 0));
+                List<Weldano.AmisysItem> lstItem = new List<Weldano.AmisysItem>();
+                lstItem.Add(new Weldano.AmisysItem("HeaderVisible", 0, pHeader, 0));
+                lstItem.Add(new Weldano.AmisysItem("Header", 0, H, 0));
                 // The MacId parameter limits the report to rows saved from this machine.
-                lstItem.Add(new Weldano.WeldanoItem("MacId", 0, Program.oGlobal.MacId.ToString(), 0));
+                lstItem.Add(new Weldano.AmisysItem("MacId", 0, Program.oGlobal.MacId.ToString(), 0));
                 fb.ParameterList = lstItem;
                 fb.Show();
             }
@@ -860,7 +860,7 @@ namespace ABM_6.Reports.FinalAccounts
             {
                 alstItem.X_Axis = gbWork1.Location.X + 300;
                 alstItem.Y_Axis = gbWork1.Location.Y + 100;
-                alstItem.GrpNo = ((Weldano.WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((Weldano.AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 alstItem.SearchFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
             }
@@ -1012,13 +1012,13 @@ namespace ABM_6.Reports.FinalAccounts
                 fb.ReportName = "rptStockSummary.rpt";
                 fb.ReportPath = Program.oGlobal.RptPath;
                 string Header = "From :  " + FDate.ToShortDateString() + "   To :  " + TDate.ToShortDateString();
-                List<Weldano.WeldanoItem> lstItem = new List<Weldano.WeldanoItem>();
-                lstItem.Add(new Weldano.WeldanoItem("HeaderVisible", 0, pHeader, 0));
-                lstItem.Add(new Weldano.WeldanoItem("StrIds", 0, strSale, 0));
-                lstItem.Add(new Weldano.WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                lstItem.Add(new Weldano.WeldanoItem("FromDate", 0, sFromDateFinYear, 0));
-                lstItem.Add(new Weldano.WeldanoItem("Todate", 0, sToDateFinYear, 0));
-                lstItem.Add(new Weldano.WeldanoItem("Header", 0, Header, 0));
+                List<Weldano.AmisysItem> lstItem = new List<Weldano.AmisysItem>();
+                lstItem.Add(new Weldano.AmisysItem("HeaderVisible", 0, pHeader, 0));
+                lstItem.Add(new Weldano.AmisysItem("StrIds", 0, strSale, 0));
+                lstItem.Add(new Weldano.AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                lstItem.Add(new Weldano.AmisysItem("FromDate", 0, sFromDateFinYear, 0));
+                lstItem.Add(new Weldano.AmisysItem("Todate", 0, sToDateFinYear, 0));
+                lstItem.Add(new Weldano.AmisysItem("Header", 0, Header, 0));
                 fb.ParameterList = lstItem;
                 fb.Show();
             }

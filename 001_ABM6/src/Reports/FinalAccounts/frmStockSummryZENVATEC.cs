@@ -119,12 +119,12 @@ namespace ABM_6.Reports.FinalAccounts
                 List<ABM6_Item.ItemGroup> ItemgrpList = new List<ABM6_Item.ItemGroup>();
                 ItemgrpList = Program.ObjItemDL.ComboItemGroup();
                 // "All" always goes first with id 0, so index 0 means no group filter.
-                cmbGroup.Items.Add(new WeldanoItem("-------   All   -------", 0));
+                cmbGroup.Items.Add(new AmisysItem("-------   All   -------", 0));
                 if (ItemgrpList.Count > 0)
                 {
                     for (int i = 0; i < ItemgrpList.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(ItemgrpList[i].Name__IM_ItemName.ToString(), ItemgrpList[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(ItemgrpList[i].Name__IM_ItemName.ToString(), ItemgrpList[i].Id__IM_ItemId));
                     }
                     // Both branches select the first entry, "All". If the data layer returns no
                     // groups, no entry is selected.
@@ -153,11 +153,11 @@ namespace ABM_6.Reports.FinalAccounts
                 CmbQtySign.Items.Clear();
 
                 // The order here fixes the default, which is index 0, "=".
-                CmbQtySign.Items.Add(new WeldanoItem("=", 0));
-                CmbQtySign.Items.Add(new WeldanoItem(">", 1));
-                CmbQtySign.Items.Add(new WeldanoItem(">=", 2));
-                CmbQtySign.Items.Add(new WeldanoItem("<", 3));
-                CmbQtySign.Items.Add(new WeldanoItem("<=", 4));
+                CmbQtySign.Items.Add(new AmisysItem("=", 0));
+                CmbQtySign.Items.Add(new AmisysItem(">", 1));
+                CmbQtySign.Items.Add(new AmisysItem(">=", 2));
+                CmbQtySign.Items.Add(new AmisysItem("<", 3));
+                CmbQtySign.Items.Add(new AmisysItem("<=", 4));
                 CmbQtySign.Text = CmbQtySign.Items[0].ToString();
             }
             catch (Exception ex)
@@ -201,7 +201,7 @@ namespace ABM_6.Reports.FinalAccounts
                 TotalDebit = 0;
                 // Group value 0 is the "All" entry added in Fill_ComboItemGrp. The id is passed on
                 // as it stands.
-                igrp = Convert.ToInt64(((WeldanoItem)cmbGroup.SelectedItem).Value.ToString());
+                igrp = Convert.ToInt64(((AmisysItem)cmbGroup.SelectedItem).Value.ToString());
 
                 // The data layer fills dt by reference. The date passed is only the period's end
                 // date, plus the item, group and colour selections.
@@ -723,7 +723,7 @@ namespace ABM_6.Reports.FinalAccounts
                 alstItem.X_Axis = this.gbWork1.Location.X + 300;
                 alstItem.Y_Axis = this.gbWork1.Location.Y + 100;
                 // The item list is limited to the selected group's id, where 0 means "All".
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 // The item list's search behaviour follows the company INI setting, and defaults
                 // to "false".
@@ -868,13 +868,13 @@ namespace ABM_6.Reports.FinalAccounts
                 fapvrFileSend1.ReportName = "rptStockSummary.rpt";
                 fapvrFileSend1.ReportPath = Program.oGlobal.RptPath;
                 string FromToDate1 = "From :  " + FromDt.ToShortDateString() + "   To :  " + Todt.ToShortDateString();
-                List<WeldanoItem> pList = new List<WeldanoItem>();
-                pList.Add(new WeldanoItem("HeaderVisible", 0, headerFlag1, 0));
-                pList.Add(new WeldanoItem("StrIds", 0, selItemId, 0));
-                pList.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                pList.Add(new WeldanoItem("FromDate", 0, CurFinStart, 0));
-                pList.Add(new WeldanoItem("Todate", 0, CurFinEnd, 0));
-                pList.Add(new WeldanoItem("Header", 0, FromToDate1, 0));
+                List<AmisysItem> pList = new List<AmisysItem>();
+                pList.Add(new AmisysItem("HeaderVisible", 0, headerFlag1, 0));
+                pList.Add(new AmisysItem("StrIds", 0, selItemId, 0));
+                pList.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                pList.Add(new AmisysItem("FromDate", 0, CurFinStart, 0));
+                pList.Add(new AmisysItem("Todate", 0, CurFinEnd, 0));
+                pList.Add(new AmisysItem("Header", 0, FromToDate1, 0));
                 fapvrFileSend1.ParameterList = pList;
                 fapvrFileSend1.Show();
             }

@@ -178,7 +178,7 @@ namespace ABM_6.Reports.Ledger
                 // queries are then called with batch 0.
                 if (cmbbatch.Text != null && cmbbatch.Text.ToString() != "")
                 {
-                    BatId = ((WeldanoItem)cmbbatch.SelectedItem).Value;
+                    BatId = ((AmisysItem)cmbbatch.SelectedItem).Value;
 
                 }
                 dataGridView1.Rows.Clear();
@@ -565,7 +565,7 @@ namespace ABM_6.Reports.Ledger
                 alstItem.Y_Axis = gbWork1.Location.Y + 100;
                 // This cast requires a group to be selected. If none is selected, the error is
                 // caught and shown as a message.
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
             }
@@ -611,7 +611,7 @@ namespace ABM_6.Reports.Ledger
                 {
                     for (int i = 0; i < lstit.Count; i++)
                     {
-                        cmbbatch.Items.Add(new WeldanoItem(lstit[i].Name__IM_ItemName.ToString(), lstit[i].Id__IM_ItemId));
+                        cmbbatch.Items.Add(new AmisysItem(lstit[i].Name__IM_ItemName.ToString(), lstit[i].Id__IM_ItemId));
                     }
                     cmbbatch.Text = cmbbatch.Items[0].ToString();
                 }
@@ -638,7 +638,7 @@ namespace ABM_6.Reports.Ledger
                 {
                     for (int i = 0; i < lstType.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(lstType[i].Name__IM_ItemName.ToString(), lstType[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(lstType[i].Name__IM_ItemName.ToString(), lstType[i].Id__IM_ItemId));
                     }
                     // The second group is preselected whenever there are at least two. With a
                     // single group, that one is used.
@@ -684,7 +684,7 @@ namespace ABM_6.Reports.Ledger
                 // Batch rates are loaded only for an id above 0. The grid is refreshed either way.
                 // Rates are read from these fields: PRate4 shows in the MRP box, PRate2 in PTS,
                 // PRate3 in PTR, SRate1 in S.Rate and PRate1 in P.Rate.
-                long sBatchId  = ((WeldanoItem)cmbbatch.SelectedItem).Value;
+                long sBatchId  = ((AmisysItem)cmbbatch.SelectedItem).Value;
                 if (sBatchId > 0)
                 {
                     Item oItem = new Item();

@@ -901,8 +901,8 @@ namespace ABM_6.Reports.Ledger {
                 alstItem.X_Axis = gbWork1.Location.X + 300;
                 alstItem.Y_Axis = gbWork1.Location.Y + 100;
                 // The group filter comes from the selected group's value, so cmbGroup must hold
-                // WeldanoItem entries and must have a selection.
-                alstItem.GrpNo = ((Weldano.WeldanoItem)this.cmbGroup.SelectedItem).Value.ToString();
+                // AmisysItem entries and must have a selection.
+                alstItem.GrpNo = ((Weldano.AmisysItem)this.cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 alstItem.SearchFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
             } catch (Exception ex) {
@@ -937,10 +937,10 @@ namespace ABM_6.Reports.Ledger {
                 System.Collections.Generic.List<ABM6_Item.ItemGroup> List_ItemGroup = new System.Collections.Generic.List<ABM6_Item.ItemGroup>();
                 List_ItemGroup = Program.ObjItemDL.ComboItemGroup();
                 cmbGroup.Items.Clear();
-                cmbGroup.Items.Add(new Weldano.WeldanoItem("---All---", 0));
+                cmbGroup.Items.Add(new Weldano.AmisysItem("---All---", 0));
                 if (List_ItemGroup.Count > 0) {
                     for (int i = 0; i < List_ItemGroup.Count; i++) {
-                        cmbGroup.Items.Add(new Weldano.WeldanoItem(((ABM6_Item.baseItem)List_ItemGroup[i]).Name__IM_ItemName.ToString(), ((ABM6_Item.baseItem)List_ItemGroup[i]).Id__IM_ItemId));
+                        cmbGroup.Items.Add(new Weldano.AmisysItem(((ABM6_Item.baseItem)List_ItemGroup[i]).Name__IM_ItemName.ToString(), ((ABM6_Item.baseItem)List_ItemGroup[i]).Id__IM_ItemId));
                         if (((ABM6_Item.baseItem)List_ItemGroup[i]).Id__IM_ItemId == Program.oGlobal.ItemGroup) {
                             // Item 0 is "---All---", so group i is at index i + 1.
                             cmbGroup.Text = cmbGroup.Items[i + 1].ToString();
@@ -1006,7 +1006,7 @@ namespace ABM_6.Reports.Ledger {
         /// Opens the colour picker on any key press and puts the chosen colour into txtColour.
         /// </summary>
         private void txtColour_KeyDown(object sender, KeyEventArgs e) {
-            Weldano.WeldanoItem pReturn;
+            Weldano.AmisysItem pReturn;
             ABM_6.MDI.frmList frmobj = new ABM_6.MDI.frmList();
             frmobj.strKeyCode = "Colour";
             frmobj.intKeyNo = 51;
@@ -1018,9 +1018,9 @@ namespace ABM_6.Reports.Ledger {
             System.Collections.Generic.List<ABM6_Item.Keyword> ListData = new System.Collections.Generic.List<ABM6_Item.Keyword>();
             // Colour keywords are stored under key number 51.
             ListData = Program.ObjKeywordDL.FillList(51);
-            System.Collections.Generic.List<Weldano.WeldanoItem> List_Item = new System.Collections.Generic.List<Weldano.WeldanoItem>();
+            System.Collections.Generic.List<Weldano.AmisysItem> List_Item = new System.Collections.Generic.List<Weldano.AmisysItem>();
             for (int i = 0; i < ListData.Count; i++) {
-                List_Item.Add(new Weldano.WeldanoItem(ListData[i].KeyValue__Z_KeyValue, (long)ListData[i].GrpNo__Z_GrpNo));
+                List_Item.Add(new Weldano.AmisysItem(ListData[i].KeyValue__Z_KeyValue, (long)ListData[i].GrpNo__Z_GrpNo));
             }
             frmobj.Myitems = List_Item;
             frmobj.X_Axis = gbWork.Location.X + 670;

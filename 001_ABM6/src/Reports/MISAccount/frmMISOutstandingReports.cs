@@ -145,7 +145,7 @@ namespace ABM_6.Reports.MISAccount
         {
             try
             {
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
                 frm.strKeyCode = "City";
                 frm.Text = "City";
@@ -161,10 +161,10 @@ namespace ABM_6.Reports.MISAccount
                 List<ABM6_Item.Keyword> PartyKeywordItem = new List<ABM6_Item.Keyword>();
                 // Keyword list 2 holds the city names, matching intKeyNo 2 above.
                 PartyKeywordItem = Program.ObjKeywordDL.FillList(2);
-                List<WeldanoItem> oItems = new List<WeldanoItem>();
+                List<AmisysItem> oItems = new List<AmisysItem>();
                 for (int i = 0; i < PartyKeywordItem.Count; i++)
                 {
-                    oItems.Add(new WeldanoItem(PartyKeywordItem[i].KeyValue, (long)PartyKeywordItem[i].GrpNo));
+                    oItems.Add(new AmisysItem(PartyKeywordItem[i].KeyValue, (long)PartyKeywordItem[i].GrpNo));
                 }
                 frm.Myitems = oItems;
 
@@ -215,14 +215,14 @@ namespace ABM_6.Reports.MISAccount
                 cmbSubUnderGroup.Items.Clear();
                 // The "-" item with value 0 always comes first. The query builders treat value 0
                 // as no group filter.
-                cmbSubUnderGroup.Items.Add(new WeldanoItem("-", 0));
+                cmbSubUnderGroup.Items.Add(new AmisysItem("-", 0));
 
                 if (oAccGrp.Count > 0)
                 {
                     for (int i = 0; i < oAccGrp.Count; i = i + 1)
                     {
 
-                        cmbSubUnderGroup.Items.Add(new WeldanoItem(oAccGrp[i].Name, oAccGrp[i].Id, ((ABM6_Account.baseAccount)oAccGrp[i]).AccType));
+                        cmbSubUnderGroup.Items.Add(new AmisysItem(oAccGrp[i].Name, oAccGrp[i].Id, ((ABM6_Account.baseAccount)oAccGrp[i]).AccType));
                     }
                 }
 
@@ -388,7 +388,7 @@ namespace ABM_6.Reports.MISAccount
                 ObjFilter.blnShowOpenning = chkshowLastyer.Checked;
                 ObjFilter.blnAdjustOP = chkOnAcc.Checked;
                 ObjFilter.blnDetails = chkAllAccount.Checked;
-                if (cmbSubUnderGroup.SelectedItem != null) { ObjFilter.ManualGrpIds = ((WeldanoItem)cmbSubUnderGroup.SelectedItem).Value.ToString(); }
+                if (cmbSubUnderGroup.SelectedItem != null) { ObjFilter.ManualGrpIds = ((AmisysItem)cmbSubUnderGroup.SelectedItem).Value.ToString(); }
                 else { ObjFilter.ManualGrpIds = ""; }
 
                 // The connection comes from ConnectForReader, and the delete must finish before
@@ -430,35 +430,35 @@ namespace ABM_6.Reports.MISAccount
                 ObjViewer.ReportName = strRptName;
                 ObjViewer.ReportPath = Program.oGlobal.RptPath;
 
-                List<WeldanoItem> ParameterList = new List<WeldanoItem>();
+                List<AmisysItem> ParameterList = new List<AmisysItem>();
 
-                ParameterList.Add(new WeldanoItem("HeaderVisible", 0, "Y"));
+                ParameterList.Add(new AmisysItem("HeaderVisible", 0, "Y"));
                 // The ageing report gets Todate as dd-MM-yyyy, while the other two report paths
                 // pass yyyy-MM-dd. Each report expects its own format.
-                ParameterList.Add(new WeldanoItem("Todate", 0, amPeriod.ToDate.ToString("dd-MM-yyyy")));
-                ParameterList.Add(new WeldanoItem("T1", 0, strT1));
-                ParameterList.Add(new WeldanoItem("T2", 0, strT2));
-                ParameterList.Add(new WeldanoItem("T3", 0, strT3));
-                ParameterList.Add(new WeldanoItem("T4", 0, strT4));
-                ParameterList.Add(new WeldanoItem("T5", 0, strT5));
-                ParameterList.Add(new WeldanoItem("T6", 0, strT6));
+                ParameterList.Add(new AmisysItem("Todate", 0, amPeriod.ToDate.ToString("dd-MM-yyyy")));
+                ParameterList.Add(new AmisysItem("T1", 0, strT1));
+                ParameterList.Add(new AmisysItem("T2", 0, strT2));
+                ParameterList.Add(new AmisysItem("T3", 0, strT3));
+                ParameterList.Add(new AmisysItem("T4", 0, strT4));
+                ParameterList.Add(new AmisysItem("T5", 0, strT5));
+                ParameterList.Add(new AmisysItem("T6", 0, strT6));
 
-                ParameterList.Add(new WeldanoItem("F1", 0, strF1));
-                ParameterList.Add(new WeldanoItem("F2", 0, strF2));
-                ParameterList.Add(new WeldanoItem("F3", 0, strF3));
-                ParameterList.Add(new WeldanoItem("F4", 0, strF4));
-                ParameterList.Add(new WeldanoItem("F5", 0, strF5));
-                ParameterList.Add(new WeldanoItem("F6", 0, strF6));
+                ParameterList.Add(new AmisysItem("F1", 0, strF1));
+                ParameterList.Add(new AmisysItem("F2", 0, strF2));
+                ParameterList.Add(new AmisysItem("F3", 0, strF3));
+                ParameterList.Add(new AmisysItem("F4", 0, strF4));
+                ParameterList.Add(new AmisysItem("F5", 0, strF5));
+                ParameterList.Add(new AmisysItem("F6", 0, strF6));
 
-                ParameterList.Add(new WeldanoItem("Year", 0, SelFinancialYear));
+                ParameterList.Add(new AmisysItem("Year", 0, SelFinancialYear));
                 // The report runs StrQuery itself, so the SQL text is passed as a parameter rather
                 // than a data set.
-                ParameterList.Add(new WeldanoItem("StrQuery", 0, StrSql));
+                ParameterList.Add(new AmisysItem("StrQuery", 0, StrSql));
 
-                ParameterList.Add(new WeldanoItem("strOnAcc", 0, strOnAcc));
-                ParameterList.Add(new WeldanoItem("Opflag", 0, strShowOp));
+                ParameterList.Add(new AmisysItem("strOnAcc", 0, strOnAcc));
+                ParameterList.Add(new AmisysItem("Opflag", 0, strShowOp));
 
-                ParameterList.Add(new WeldanoItem("HeaderType", 0, strHeaderType));
+                ParameterList.Add(new AmisysItem("HeaderType", 0, strHeaderType));
                 ObjViewer.ParameterList = ParameterList;
 
                 ObjViewer.Show();
@@ -525,15 +525,15 @@ namespace ABM_6.Reports.MISAccount
                 ObjViewer.ReportName = strRptName;
                 ObjViewer.ReportPath = Program.oGlobal.RptPath;
 
-                List<WeldanoItem> ParameterList = new List<WeldanoItem>();
+                List<AmisysItem> ParameterList = new List<AmisysItem>();
 
-                ParameterList.Add(new WeldanoItem("HeaderVisible", 0, "Y"));
-                ParameterList.Add(new WeldanoItem("FromDate", 0, amPeriod.FromDate.ToString("yyyy-MM-dd")));
-                ParameterList.Add(new WeldanoItem("Todate", 0, amPeriod.ToDate.ToString("yyyy-MM-dd")));
+                ParameterList.Add(new AmisysItem("HeaderVisible", 0, "Y"));
+                ParameterList.Add(new AmisysItem("FromDate", 0, amPeriod.FromDate.ToString("yyyy-MM-dd")));
+                ParameterList.Add(new AmisysItem("Todate", 0, amPeriod.ToDate.ToString("yyyy-MM-dd")));
 
-                ParameterList.Add(new WeldanoItem("Header", 0, strHeader));
-                ParameterList.Add(new WeldanoItem("StrQuery", 0, StrSql));
-                ParameterList.Add(new WeldanoItem("StrQuery1", 0, StrSql1));
+                ParameterList.Add(new AmisysItem("Header", 0, strHeader));
+                ParameterList.Add(new AmisysItem("StrQuery", 0, StrSql));
+                ParameterList.Add(new AmisysItem("StrQuery1", 0, StrSql1));
 
 
                 ObjViewer.ParameterList = ParameterList;
@@ -614,18 +614,18 @@ namespace ABM_6.Reports.MISAccount
                 ObjViewer.ReportName = CmpName;
                 ObjViewer.ReportPath = Program.oGlobal.RptPath;
 
-                List<WeldanoItem> ParameterList = new List<WeldanoItem>();
+                List<AmisysItem> ParameterList = new List<AmisysItem>();
 
-                ParameterList.Add(new WeldanoItem("HeaderVisible", 0, "Y"));
-                ParameterList.Add(new WeldanoItem("FromDate", 0, amPeriod.FromDate.ToString("yyyy-MM-dd")));
-                ParameterList.Add(new WeldanoItem("Todate", 0, amPeriod.ToDate.ToString("yyyy-MM-dd")));
+                ParameterList.Add(new AmisysItem("HeaderVisible", 0, "Y"));
+                ParameterList.Add(new AmisysItem("FromDate", 0, amPeriod.FromDate.ToString("yyyy-MM-dd")));
+                ParameterList.Add(new AmisysItem("Todate", 0, amPeriod.ToDate.ToString("yyyy-MM-dd")));
 
-                ParameterList.Add(new WeldanoItem("FinancialYear", 0, SelFinancialYear));
-                ParameterList.Add(new WeldanoItem("Header", 0, strHeader));
-                ParameterList.Add(new WeldanoItem("StrQuery", 0, StrSql));
-                ParameterList.Add(new WeldanoItem("StrQuery1", 0, StrSql1));
+                ParameterList.Add(new AmisysItem("FinancialYear", 0, SelFinancialYear));
+                ParameterList.Add(new AmisysItem("Header", 0, strHeader));
+                ParameterList.Add(new AmisysItem("StrQuery", 0, StrSql));
+                ParameterList.Add(new AmisysItem("StrQuery1", 0, StrSql1));
 
-                ParameterList.Add(new WeldanoItem("StrType", 0, strFlag));
+                ParameterList.Add(new AmisysItem("StrType", 0, strFlag));
                 ObjViewer.ParameterList = ParameterList;
 
                 ObjViewer.Show();
@@ -674,7 +674,7 @@ namespace ABM_6.Reports.MISAccount
             ObjFilter.PaidType = CmbPaidType.Text.ToString();
             ObjFilter.FromDate = fDate;
             ObjFilter.ToDate = ToDate;
-            if (cmbSubUnderGroup.SelectedItem != null) { ObjFilter.ManualGrpIds = ((WeldanoItem)cmbSubUnderGroup.SelectedItem).Value.ToString(); }
+            if (cmbSubUnderGroup.SelectedItem != null) { ObjFilter.ManualGrpIds = ((AmisysItem)cmbSubUnderGroup.SelectedItem).Value.ToString(); }
             else { ObjFilter.ManualGrpIds = ""; }
 
             if (chkshowLastyer.Checked == true)
@@ -952,7 +952,7 @@ namespace ABM_6.Reports.MISAccount
             ObjFilter.PaidType = CmbPaidType.Text.ToString();
             ObjFilter.FromDate = fDate;
             ObjFilter.ToDate = ToDate;
-            if (cmbSubUnderGroup.SelectedItem != null) { ObjFilter.ManualGrpIds = ((WeldanoItem)cmbSubUnderGroup.SelectedItem).Value.ToString(); }
+            if (cmbSubUnderGroup.SelectedItem != null) { ObjFilter.ManualGrpIds = ((AmisysItem)cmbSubUnderGroup.SelectedItem).Value.ToString(); }
             else { ObjFilter.ManualGrpIds = ""; }
 
             if (chkshowLastyer.Checked == true)

@@ -497,7 +497,7 @@ namespace WELLADOR.Forms.Challan
         {
             try
             {
-                Weldano.WeldanoItem SelectedItem;
+                Weldano.AmisysItem SelectedItem;
                 WELLADOR.MDI.frmList frm = new WELLADOR.MDI.frmList();
                 frm.strKeyCode = "Haste";
                 frm.Text = "Haste";
@@ -521,10 +521,10 @@ namespace WELLADOR.Forms.Challan
                 // The keyword list number selects which stored phrase list fills the picker. Each
                 // field's handler uses its own number.
                 lstkey = Program.ObjKeywordDL.FillList(frm.intKeyNo);
-                List<Weldano.WeldanoItem> Myitems = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> Myitems = new List<Weldano.AmisysItem>();
                 for (int k = 0; k < lstkey.Count; k++)
                 {
-                    Myitems.Add(new Weldano.WeldanoItem(lstkey[k].KeyValue__Z_KeyValue, lstkey[k].GrpNo__Z_GrpNo));
+                    Myitems.Add(new Weldano.AmisysItem(lstkey[k].KeyValue__Z_KeyValue, lstkey[k].GrpNo__Z_GrpNo));
                 }
 
                 frm.Myitems = Myitems;
@@ -556,7 +556,7 @@ namespace WELLADOR.Forms.Challan
         {
             try
             {
-                Weldano.WeldanoItem SelectedItem;
+                Weldano.AmisysItem SelectedItem;
                 WELLADOR.MDI.frmList frm = new WELLADOR.MDI.frmList();
                 frm.strKeyCode = "PartyName";
                 frm.Text = "PartyName";
@@ -575,10 +575,10 @@ namespace WELLADOR.Forms.Challan
                 }
                 List<WELLADOR_Item.Keyword> lstkey = new List<WELLADOR_Item.Keyword>();
                 lstkey = Program.ObjKeywordDL.FillList(frm.intKeyNo);
-                List<Weldano.WeldanoItem> Myitems = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> Myitems = new List<Weldano.AmisysItem>();
                 for (int k = 0; k < lstkey.Count; k++)
                 {
-                    Myitems.Add(new Weldano.WeldanoItem(lstkey[k].KeyValue__Z_KeyValue, lstkey[k].GrpNo__Z_GrpNo));
+                    Myitems.Add(new Weldano.AmisysItem(lstkey[k].KeyValue__Z_KeyValue, lstkey[k].GrpNo__Z_GrpNo));
                 }
 
                 frm.Myitems = Myitems;
@@ -607,7 +607,7 @@ namespace WELLADOR.Forms.Challan
         {
             try
             {
-                Weldano.WeldanoItem SelectedItem;
+                Weldano.AmisysItem SelectedItem;
                 WELLADOR.MDI.frmList frm = new WELLADOR.MDI.frmList();
                 frm.strKeyCode = "Schedule";
                 frm.Text = "Schedule";
@@ -626,10 +626,10 @@ namespace WELLADOR.Forms.Challan
                 }
                 List<WELLADOR_Item.Keyword> lstkey = new List<WELLADOR_Item.Keyword>();
                 lstkey = Program.ObjKeywordDL.FillList(frm.intKeyNo);
-                List<Weldano.WeldanoItem> Myitems = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> Myitems = new List<Weldano.AmisysItem>();
                 for (int k = 0; k < lstkey.Count; k++)
                 {
-                    Myitems.Add(new Weldano.WeldanoItem(lstkey[k].KeyValue__Z_KeyValue, lstkey[k].GrpNo__Z_GrpNo));
+                    Myitems.Add(new Weldano.AmisysItem(lstkey[k].KeyValue__Z_KeyValue, lstkey[k].GrpNo__Z_GrpNo));
                 }
 
                 frm.Myitems = Myitems;

@@ -275,7 +275,7 @@ namespace WELLADOR.Forms.GInvoice
                 }
                 WELLADOR.Reports.Master.rptViewer ObjReport = new WELLADOR.Reports.Master.rptViewer();
 
-                List<Weldano.WeldanoItem> ParameterList1 = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> ParameterList1 = new List<Weldano.AmisysItem>();
               
                 ObjReport.ReportName = strReport;
                 ObjReport.ReportPath = Program.oGlobal.RptPath;
@@ -285,10 +285,10 @@ namespace WELLADOR.Forms.GInvoice
                 string GSTDetails = Program.oGlobal.FormCity+","+ Program.oGlobal.FormState + "-" + Program.oGlobal.FormPincode;
              
 
-                ParameterList1.Add(new Weldano.WeldanoItem("strIds1", 0, StrRefIds, 0));
-                ParameterList1.Add(new Weldano.WeldanoItem("GSTNo",0, Program.oGlobal.GSTNo, 0));
-                ParameterList1.Add(new Weldano.WeldanoItem("GSTName", 0, Program.oGlobal.FormName, 0));
-                ParameterList1.Add(new Weldano.WeldanoItem("Place",0, GSTDetails, 0));
+                ParameterList1.Add(new Weldano.AmisysItem("strIds1", 0, StrRefIds, 0));
+                ParameterList1.Add(new Weldano.AmisysItem("GSTNo",0, Program.oGlobal.GSTNo, 0));
+                ParameterList1.Add(new Weldano.AmisysItem("GSTName", 0, Program.oGlobal.FormName, 0));
+                ParameterList1.Add(new Weldano.AmisysItem("Place",0, GSTDetails, 0));
 
 
                 ObjReport.ParameterList = ParameterList1;
@@ -512,26 +512,26 @@ namespace WELLADOR.Forms.GInvoice
 
                 WELLADOR.Reports.Master.rptViewer ObjReport = new WELLADOR.Reports.Master.rptViewer();
 
-                List<Weldano.WeldanoItem> ParameterList1 = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> ParameterList1 = new List<Weldano.AmisysItem>();
 
                 if (SalesCount>0)
                 {
                     string bankacc = "";
                     ObjReport.ReportName = SalesReport;
                     ObjReport.ReportPath = Program.oGlobal.RptPath;
-                    ParameterList1.Add(new Weldano.WeldanoItem("HeaderVisible", 0, Headervisible, 0));
-                    ParameterList1.Add(new Weldano.WeldanoItem("strIds1", 0, StrRefIds, 0));
-                    ParameterList1.Add(new Weldano.WeldanoItem("PymtDaysFlag", 0, blnPymtDaysFlag, 0));
-                    ParameterList1.Add(new Weldano.WeldanoItem("OrderBy", 0, "D", 0));
-                    ParameterList1.Add(new Weldano.WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                    ParameterList1.Add(new Weldano.WeldanoItem("Header", 0, strReportHeader, 0));
+                    ParameterList1.Add(new Weldano.AmisysItem("HeaderVisible", 0, Headervisible, 0));
+                    ParameterList1.Add(new Weldano.AmisysItem("strIds1", 0, StrRefIds, 0));
+                    ParameterList1.Add(new Weldano.AmisysItem("PymtDaysFlag", 0, blnPymtDaysFlag, 0));
+                    ParameterList1.Add(new Weldano.AmisysItem("OrderBy", 0, "D", 0));
+                    ParameterList1.Add(new Weldano.AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    ParameterList1.Add(new Weldano.AmisysItem("Header", 0, strReportHeader, 0));
 
                     // The report expects the to-date as yyyy-MM-dd text, no matter how the PC's
                     // culture formats dates.
                     string Todate = amPeriod.ToDate.ToString("yyyy-MM-dd");
-                    ParameterList1.Add(new Weldano.WeldanoItem("Todate", 0, Todate.ToString(), 0));
+                    ParameterList1.Add(new Weldano.AmisysItem("Todate", 0, Todate.ToString(), 0));
                     string HeaderName = "CUSTOMER DUE LIST";
-                        ParameterList1.Add(new Weldano.WeldanoItem("HeaderName", 0, HeaderName, 0));
+                        ParameterList1.Add(new Weldano.AmisysItem("HeaderName", 0, HeaderName, 0));
 
                         bankacc = "";
                         // Bank and cash group ids are joined as "bank,cash" and resolved to
@@ -539,14 +539,14 @@ namespace WELLADOR.Forms.GInvoice
                         bankacc = Program.ObjAccountDL.GetIds(Program.oGlobal.GrpBank.ToString() + "," + Program.oGlobal.GrpCash.ToString());
 
 
-                    ParameterList1.Add(new Weldano.WeldanoItem("BankAccIds", 0, bankacc, 0));
+                    ParameterList1.Add(new Weldano.AmisysItem("BankAccIds", 0, bankacc, 0));
 
-                    ParameterList1.Add(new Weldano.WeldanoItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString(), 0));
-                    ParameterList1.Add(new Weldano.WeldanoItem("BankId", 0, Program.oGlobal.GrpBank.ToString(), 0));
-                    ParameterList1.Add(new Weldano.WeldanoItem("CashId", 0, Program.oGlobal.GrpCash.ToString(), 0));
-                    ParameterList1.Add(new Weldano.WeldanoItem("DiscId", 0, Program.oGlobal.ReceiptDiscAcc.ToString(), 0));
-                    ParameterList1.Add(new Weldano.WeldanoItem("GRId", 0, Program.oGlobal.GoodsReturnAcc.ToString(), 0));
-                    ParameterList1.Add(new Weldano.WeldanoItem("RDId", 0, Program.oGlobal.RateDiffAcc.ToString(), 0));
+                    ParameterList1.Add(new Weldano.AmisysItem("CommIds", 0, Program.oGlobal.CommissionAcc.ToString(), 0));
+                    ParameterList1.Add(new Weldano.AmisysItem("BankId", 0, Program.oGlobal.GrpBank.ToString(), 0));
+                    ParameterList1.Add(new Weldano.AmisysItem("CashId", 0, Program.oGlobal.GrpCash.ToString(), 0));
+                    ParameterList1.Add(new Weldano.AmisysItem("DiscId", 0, Program.oGlobal.ReceiptDiscAcc.ToString(), 0));
+                    ParameterList1.Add(new Weldano.AmisysItem("GRId", 0, Program.oGlobal.GoodsReturnAcc.ToString(), 0));
+                    ParameterList1.Add(new Weldano.AmisysItem("RDId", 0, Program.oGlobal.RateDiffAcc.ToString(), 0));
 
 
                     ObjReport.ParameterList = ParameterList1;
@@ -589,11 +589,11 @@ namespace WELLADOR.Forms.GInvoice
 
                     ObjReport.ReportPath = Program.oGlobal.RptPath;
 
-                    ParameterList1 = new List<Weldano.WeldanoItem>();
+                    ParameterList1 = new List<Weldano.AmisysItem>();
 
-                    ParameterList1.Add(new Weldano.WeldanoItem("HeaderVisible", 0, Headervisible, 0));
-                    ParameterList1.Add(new Weldano.WeldanoItem("strIds1", 0, StrRefId, 0));
-                    ParameterList1.Add(new Weldano.WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
+                    ParameterList1.Add(new Weldano.AmisysItem("HeaderVisible", 0, Headervisible, 0));
+                    ParameterList1.Add(new Weldano.AmisysItem("strIds1", 0, StrRefId, 0));
+                    ParameterList1.Add(new Weldano.AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
 
                     ObjReport.ParameterList = ParameterList1;
 
@@ -767,16 +767,16 @@ namespace WELLADOR.Forms.GInvoice
 
                
 
-                List<Weldano.WeldanoItem> ParameterList1 = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> ParameterList1 = new List<Weldano.AmisysItem>();
 
-                ParameterList1.Add(new Weldano.WeldanoItem("HeaderVisible", 0, Headervisible, 0));
+                ParameterList1.Add(new Weldano.AmisysItem("HeaderVisible", 0, Headervisible, 0));
                 // strIds1 here carries the reference ids; the sales ids reach the viewer only
                 // through intid.
-                ParameterList1.Add(new Weldano.WeldanoItem("strIds1", 0, StrRefId, 0));
-                ParameterList1.Add(new Weldano.WeldanoItem("PymtDaysFlag", 0, blnPymtDaysFlag, 0));
-                ParameterList1.Add(new Weldano.WeldanoItem("OrderBy", 0, "D", 0));
-                ParameterList1.Add(new Weldano.WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                ParameterList1.Add(new Weldano.WeldanoItem("Header", 0, strReportHeader, 0));
+                ParameterList1.Add(new Weldano.AmisysItem("strIds1", 0, StrRefId, 0));
+                ParameterList1.Add(new Weldano.AmisysItem("PymtDaysFlag", 0, blnPymtDaysFlag, 0));
+                ParameterList1.Add(new Weldano.AmisysItem("OrderBy", 0, "D", 0));
+                ParameterList1.Add(new Weldano.AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                ParameterList1.Add(new Weldano.AmisysItem("Header", 0, strReportHeader, 0));
 
                 ObjInvoiceList.ParameterList = ParameterList1;
 

@@ -173,10 +173,10 @@ namespace WELLADOR.Forms.GInvoice
                     // The copy count comes from the company INI. It is "20" when the key is
                     // absent, and it is passed to the report as DMFactor.
                     string strprintCopy = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    List<WeldanoItem> oItems = new List<WeldanoItem>();
-                    oItems.Add(new WeldanoItem("HeaderVisible", 0, strWithAddress, 0));
-                    oItems.Add(new WeldanoItem("DMFactor", 0, strprintCopy, 0));
-                    oItems.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                    List<AmisysItem> oItems = new List<AmisysItem>();
+                    oItems.Add(new AmisysItem("HeaderVisible", 0, strWithAddress, 0));
+                    oItems.Add(new AmisysItem("DMFactor", 0, strprintCopy, 0));
+                    oItems.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                     frm1.ParameterList = oItems;
                     frm1.intid = Ids;
                     frm1.Rptid = idsData;
@@ -188,10 +188,10 @@ namespace WELLADOR.Forms.GInvoice
                     if (!chkPrintPreview.Checked)
                         frm1.DirectPrint = "T";
                     string strprintCopy = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    List<WeldanoItem> oItems = new List<WeldanoItem>();
-                    oItems.Add(new WeldanoItem("HeaderVisible", 0, strWithAddress, 0));
-                    oItems.Add(new WeldanoItem("DMFactor", 0, strprintCopy, 0));
-                    oItems.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                    List<AmisysItem> oItems = new List<AmisysItem>();
+                    oItems.Add(new AmisysItem("HeaderVisible", 0, strWithAddress, 0));
+                    oItems.Add(new AmisysItem("DMFactor", 0, strprintCopy, 0));
+                    oItems.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                     frm1.ParameterList = oItems;
                     frm1.intid = Ids;
                     // When the report names differ, the first report receives only the first
@@ -207,10 +207,10 @@ namespace WELLADOR.Forms.GInvoice
                     if (!chkPrintPreview.Checked)
                         frm1.DirectPrint = "T";
                     strprintCopy = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    oItems = new List<WeldanoItem>();
-                    oItems.Add(new WeldanoItem("HeaderVisible", 0, strWithAddress, 0));
-                    oItems.Add(new WeldanoItem("DMFactor", 0, strprintCopy, 0));
-                    oItems.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
+                    oItems = new List<AmisysItem>();
+                    oItems.Add(new AmisysItem("HeaderVisible", 0, strWithAddress, 0));
+                    oItems.Add(new AmisysItem("DMFactor", 0, strprintCopy, 0));
+                    oItems.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
                     frm1.ParameterList = oItems;
                     frm1.intid = Ids;
                     // This array holds the remaining iCount - 1 type ids, shifted down by one.
@@ -289,17 +289,17 @@ namespace WELLADOR.Forms.GInvoice
                     if (!chkPrintPreview.Checked)
                         frm1.DirectPrint = "T";
                     string strprintCopy = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    List<WeldanoItem> oItems = new List<WeldanoItem>();
-                    oItems.Add(new WeldanoItem("HeaderVisible", 0, strWithAddress, 0));
-                    oItems.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                    oItems.Add(new WeldanoItem("strIds2", 0, strIds2, 0));
-                    oItems.Add(new WeldanoItem("DMFactor", 0, strprintCopy, 0));
-                    oItems.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    oItems.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                    List<AmisysItem> oItems = new List<AmisysItem>();
+                    oItems.Add(new AmisysItem("HeaderVisible", 0, strWithAddress, 0));
+                    oItems.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                    oItems.Add(new AmisysItem("strIds2", 0, strIds2, 0));
+                    oItems.Add(new AmisysItem("DMFactor", 0, strprintCopy, 0));
+                    oItems.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    oItems.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
                     // State and state code are fixed values here, not read from company settings.
-                    oItems.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                    oItems.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                    oItems.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                    oItems.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                    oItems.Add(new AmisysItem("StateCode", 0, "24", 0));
+                    oItems.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                     frm1.ParameterList = oItems;
                     frm1.Show();
                 }
@@ -309,16 +309,16 @@ namespace WELLADOR.Forms.GInvoice
                     if (!chkPrintPreview.Checked)
                         frm1.DirectPrint = "T";
                     string strprintCopy = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    List<WeldanoItem> oItems = new List<WeldanoItem>();
-                    oItems.Add(new WeldanoItem("HeaderVisible", 0, strWithAddress, 0));
-                    oItems.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                    oItems.Add(new WeldanoItem("strIds2", 0, strIds2, 0));
-                    oItems.Add(new WeldanoItem("DMFactor", 0, strprintCopy, 0));
-                    oItems.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    oItems.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                    oItems.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                    oItems.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                    oItems.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                    List<AmisysItem> oItems = new List<AmisysItem>();
+                    oItems.Add(new AmisysItem("HeaderVisible", 0, strWithAddress, 0));
+                    oItems.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                    oItems.Add(new AmisysItem("strIds2", 0, strIds2, 0));
+                    oItems.Add(new AmisysItem("DMFactor", 0, strprintCopy, 0));
+                    oItems.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    oItems.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                    oItems.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                    oItems.Add(new AmisysItem("StateCode", 0, "24", 0));
+                    oItems.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                     frm1.ParameterList = oItems;
                     frm1.Show();
                     // The second viewer gets the same invoice and type id lists as the first; only
@@ -329,16 +329,16 @@ namespace WELLADOR.Forms.GInvoice
                     if (!chkPrintPreview.Checked)
                         frm1.DirectPrint = "T";
                     strprintCopy = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-                    oItems = new List<WeldanoItem>();
-                    oItems.Add(new WeldanoItem("HeaderVisible", 0, strWithAddress, 0));
-                    oItems.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                    oItems.Add(new WeldanoItem("strIds2", 0, strIds2, 0));
-                    oItems.Add(new WeldanoItem("DMFactor", 0, strprintCopy, 0));
-                    oItems.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                    oItems.Add(new WeldanoItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
-                    oItems.Add(new WeldanoItem("State", 0, "Gujarat", 0));
-                    oItems.Add(new WeldanoItem("StateCode", 0, "24", 0));
-                    oItems.Add(new WeldanoItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
+                    oItems = new List<AmisysItem>();
+                    oItems.Add(new AmisysItem("HeaderVisible", 0, strWithAddress, 0));
+                    oItems.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                    oItems.Add(new AmisysItem("strIds2", 0, strIds2, 0));
+                    oItems.Add(new AmisysItem("DMFactor", 0, strprintCopy, 0));
+                    oItems.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                    oItems.Add(new AmisysItem("strGSTNo", 0, Program.oGlobal.GSTNo, 0));
+                    oItems.Add(new AmisysItem("State", 0, "Gujarat", 0));
+                    oItems.Add(new AmisysItem("StateCode", 0, "24", 0));
+                    oItems.Add(new AmisysItem("ChargesGroup", 0, Program.oGlobal.GSTChargesGroup.ToString(), 0));
                     frm1.ParameterList = oItems;
                     frm1.Show();
                 }
@@ -403,12 +403,12 @@ namespace WELLADOR.Forms.GInvoice
                     frm1.DirectPrint = "T";
                 // The copy count is read from the ChallanList section, not DBSalesGInvoiceList.
                 string strprintCopy = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter1", "20");
-                List<WeldanoItem> oItems = new List<WeldanoItem>();
-                oItems.Add(new WeldanoItem("HeaderVisible", 0, strWithAddress, 0));
-                oItems.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                oItems.Add(new WeldanoItem("DMFactor", 0, strprintCopy, 0));
-                oItems.Add(new WeldanoItem("Header", 0, strHeader, 0));
-                oItems.Add(new WeldanoItem("strIds1", 0, strIds, 0));
+                List<AmisysItem> oItems = new List<AmisysItem>();
+                oItems.Add(new AmisysItem("HeaderVisible", 0, strWithAddress, 0));
+                oItems.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                oItems.Add(new AmisysItem("DMFactor", 0, strprintCopy, 0));
+                oItems.Add(new AmisysItem("Header", 0, strHeader, 0));
+                oItems.Add(new AmisysItem("strIds1", 0, strIds, 0));
                 frm1.ParameterList = oItems;
                 frm1.Show();
             }
@@ -548,20 +548,20 @@ namespace WELLADOR.Forms.GInvoice
                 // depends on the machine's regional settings.
                 string strHeader = "From :  " + fDate.ToShortDateString() + "   To :  " + Todate.ToShortDateString();
                 frm1.ReportPath = Program.oGlobal.RptPath;
-                List<WeldanoItem> oItems = new List<WeldanoItem>();
-                oItems.Add(new WeldanoItem("HeaderVisible", 0, strWithAddress, 0));
-                oItems.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                oItems.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                oItems.Add(new WeldanoItem("Header", 0, strHeader, 0));
-                oItems.Add(new WeldanoItem("FromDate", 0, fDate.ToShortDateString() , 0));
-                oItems.Add(new WeldanoItem("ToDate", 0, Todate.ToShortDateString(), 0));
+                List<AmisysItem> oItems = new List<AmisysItem>();
+                oItems.Add(new AmisysItem("HeaderVisible", 0, strWithAddress, 0));
+                oItems.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                oItems.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                oItems.Add(new AmisysItem("Header", 0, strHeader, 0));
+                oItems.Add(new AmisysItem("FromDate", 0, fDate.ToShortDateString() , 0));
+                oItems.Add(new AmisysItem("ToDate", 0, Todate.ToShortDateString(), 0));
                 // "--ALL--" is sent as an empty sub-header, so the report shows no filter line.
                 if (cmbRegisterd.Text != "--ALL--")
                 {
-                    oItems.Add(new WeldanoItem("SubHeader", 0, cmbRegisterd.Text.ToString(), 0));
+                    oItems.Add(new AmisysItem("SubHeader", 0, cmbRegisterd.Text.ToString(), 0));
                 }
                 else
-                    oItems.Add(new WeldanoItem("SubHeader", 0, "", 0));
+                    oItems.Add(new AmisysItem("SubHeader", 0, "", 0));
                 frm1.ParameterList = oItems;
                 frm1.Show();
                 // Ticks are cleared after the viewer opens, so a second print needs a fresh
@@ -628,13 +628,13 @@ namespace WELLADOR.Forms.GInvoice
                 // This reads the key MaxCounter, while the other routines read MaxCounter1, so the
                 // two counts are set separately in the INI.
                 string strprintCopy = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "MaxCounter", "20");
-                List<WeldanoItem> oItems = new List<WeldanoItem>();
-                oItems.Add(new WeldanoItem("HeaderVisible", 0, strWithAddress, 0));
-                oItems.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-                oItems.Add(new WeldanoItem("DMFactor", 0, strprintCopy, 0));
+                List<AmisysItem> oItems = new List<AmisysItem>();
+                oItems.Add(new AmisysItem("HeaderVisible", 0, strWithAddress, 0));
+                oItems.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+                oItems.Add(new AmisysItem("DMFactor", 0, strprintCopy, 0));
                 // The report header is the current combo text itself.
-                oItems.Add(new WeldanoItem("Header", 0, cmbPrintList.Text, 0));
-                oItems.Add(new WeldanoItem("strIds1", 0, strIds, 0));
+                oItems.Add(new AmisysItem("Header", 0, cmbPrintList.Text, 0));
+                oItems.Add(new AmisysItem("strIds1", 0, strIds, 0));
                 frm1.ParameterList = oItems;
                 frm1.Show();
             }
@@ -741,12 +741,12 @@ namespace WELLADOR.Forms.GInvoice
             if (!chkPrintPreview.Checked)
                 frm1.DirectPrint = "T";
             string strprintCopy = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "MaxCounter1", "20");
-            List<WeldanoItem> oItems = new List<WeldanoItem>();
-            oItems.Add(new WeldanoItem("HeaderVisible", 0, strWithAddress, 0));
-            oItems.Add(new WeldanoItem("FooterName", 0, Program.CmpName, 0));
-            oItems.Add(new WeldanoItem("DMFactor", 0, strprintCopy, 0));
-            oItems.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-            oItems.Add(new WeldanoItem("strIds2", 0, strIds2, 0));
+            List<AmisysItem> oItems = new List<AmisysItem>();
+            oItems.Add(new AmisysItem("HeaderVisible", 0, strWithAddress, 0));
+            oItems.Add(new AmisysItem("FooterName", 0, Program.CmpName, 0));
+            oItems.Add(new AmisysItem("DMFactor", 0, strprintCopy, 0));
+            oItems.Add(new AmisysItem("strIds1", 0, strIds, 0));
+            oItems.Add(new AmisysItem("strIds2", 0, strIds2, 0));
 
             frm1.ParameterList = oItems;
             frm1.Show();

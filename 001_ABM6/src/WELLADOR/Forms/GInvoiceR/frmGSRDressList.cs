@@ -180,23 +180,23 @@ namespace WELLADOR.Forms.GInvoiceR
                 string reportHeader = "From : " + " " + dtF.ToShortDateString() + "   To : " + " " + dtT.ToShortDateString() + "";
                 frmrptviewer.ReportPath = Program.oGlobal.RptPath;
 
-                List<WeldanoItem> auto = new List<WeldanoItem>();
+                List<AmisysItem> auto = new List<AmisysItem>();
                 // These parameter names must match the parameters defined in the report files.
-                auto.Add(new WeldanoItem("HeaderVisible", 0, _HeaderVisible, 0));
-                auto.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                auto.Add(new WeldanoItem("CurrentYear", 0, Program.CurrentYear, 0));
-                auto.Add(new WeldanoItem("Header", 0, reportHeader, 0));
-                auto.Add(new WeldanoItem("FromDate", 0, dtF.ToShortDateString(), 0));
-                auto.Add(new WeldanoItem("ToDate", 0, dtT.ToShortDateString(), 0));
+                auto.Add(new AmisysItem("HeaderVisible", 0, _HeaderVisible, 0));
+                auto.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                auto.Add(new AmisysItem("CurrentYear", 0, Program.CurrentYear, 0));
+                auto.Add(new AmisysItem("Header", 0, reportHeader, 0));
+                auto.Add(new AmisysItem("FromDate", 0, dtF.ToShortDateString(), 0));
+                auto.Add(new AmisysItem("ToDate", 0, dtT.ToShortDateString(), 0));
                 // "--ALL--" gives an empty sub-header. Otherwise the chosen registration type is
                 // printed.
                 if (cmbRegisterd.Text != "--ALL--")
                 {
-                    auto.Add(new WeldanoItem("SubHeader", 0, cmbRegisterd.Text.ToString(), 0));
+                    auto.Add(new AmisysItem("SubHeader", 0, cmbRegisterd.Text.ToString(), 0));
                 }
                 else
                 {
-                    auto.Add(new WeldanoItem("SubHeader", 0, "", 0));
+                    auto.Add(new AmisysItem("SubHeader", 0, "", 0));
                 }
                 frmrptviewer.ParameterList = auto;
                 // Email takes precedence over messaging, and on-screen display is used only when
@@ -475,10 +475,10 @@ namespace WELLADOR.Forms.GInvoiceR
             try
             {
                 // The placeholder text "User" means no user filter, sent as UserId 0. Any other
-                // text needs a selected item of type WeldanoItem.
+                // text needs a selected item of type AmisysItem.
                 if (CmbUser.Text != "User")
                 {
-                    ObjInvoiceFilter.UserId = ((WeldanoItem)CmbUser.SelectedItem).Value;
+                    ObjInvoiceFilter.UserId = ((AmisysItem)CmbUser.SelectedItem).Value;
                 }
                 else
                 {

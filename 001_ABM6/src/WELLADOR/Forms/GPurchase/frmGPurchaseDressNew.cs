@@ -121,7 +121,7 @@ namespace WELLADOR.Forms.GPurchase
 
         /// <summary>
         /// Positions the item list relative to the work group box and limits it to the selected
-        /// group. The group combo must hold WeldanoItem entries.
+        /// group. The group combo must hold AmisysItem entries.
         /// </summary>
         private void alstItem_ShowList()
         {
@@ -129,7 +129,7 @@ namespace WELLADOR.Forms.GPurchase
             {
                 alstItem.X_Axis = gbWork.Location.X + 125;
                 alstItem.Y_Axis = gbWork.Location.Y + 630;
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
                 alstItem.SearchFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
             }
@@ -228,7 +228,7 @@ namespace WELLADOR.Forms.GPurchase
         {
             try
             {
-                WeldanoItem selItem;
+                AmisysItem selItem;
                 MDI.frmList frm = new MDI.frmList();
                 frm.strKeyCode = "Transport";
                 frm.Text = "Transport";
@@ -248,10 +248,10 @@ namespace WELLADOR.Forms.GPurchase
                 }
                 List<Keyword> keyData = new List<Keyword>();
                 keyData = Program.ObjKeywordDL.FillList(frm.intKeyNo);
-                List<WeldanoItem> Myitems = new List<WeldanoItem>();
+                List<AmisysItem> Myitems = new List<AmisysItem>();
                 for (int i = 0; i < keyData.Count; i++)
                 {
-                    Myitems.Add(new WeldanoItem(keyData[i].KeyValue__Z_KeyValue, (long)keyData[i].GrpNo__Z_GrpNo));
+                    Myitems.Add(new AmisysItem(keyData[i].KeyValue__Z_KeyValue, (long)keyData[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = Myitems;
                 frm.X_Axis = gbWork.Location.X + 115;
@@ -433,7 +433,7 @@ namespace WELLADOR.Forms.GPurchase
         {
             try
             {
-                WeldanoItem selItem;
+                AmisysItem selItem;
                 MDI.frmList frm = new MDI.frmList();
                 frm.strKeyCode = "DesignNo";
                 frm.intKeyNo = 60;
@@ -441,10 +441,10 @@ namespace WELLADOR.Forms.GPurchase
                 { frm.InputText = e.KeyCode.ToString(); }
                 List<Keyword> keyData = new List<Keyword>();
                 keyData = Program.ObjKeywordDL.FillList(frm.intKeyNo);
-                List<WeldanoItem> Myitems = new List<WeldanoItem>();
+                List<AmisysItem> Myitems = new List<AmisysItem>();
                 for (int i = 0; i < keyData.Count; i++)
                 {
-                    Myitems.Add(new WeldanoItem(keyData[i].KeyValue__Z_KeyValue, (long)keyData[i].GrpNo__Z_GrpNo));
+                    Myitems.Add(new AmisysItem(keyData[i].KeyValue__Z_KeyValue, (long)keyData[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = Myitems;
                 frm.X_Axis = gbWork.Location.X + 275;
@@ -524,7 +524,7 @@ namespace WELLADOR.Forms.GPurchase
         {
             try
             {
-                WeldanoItem selItem;
+                AmisysItem selItem;
                 MDI.frmList frm = new frmList();
                 frm.strKeyCode = "City";
                 frm.intKeyNo = 2;
@@ -534,10 +534,10 @@ namespace WELLADOR.Forms.GPurchase
                 }
                 List<Keyword> keyData = new List<Keyword>();
                 keyData = Program.ObjKeywordDL.FillList(frm.intKeyNo);
-                List<WeldanoItem> Items = new List<WeldanoItem>();
+                List<AmisysItem> Items = new List<AmisysItem>();
                 for (int i = 0; i < keyData.Count; i++)
                 {
-                    Items.Add(new WeldanoItem(keyData[i].KeyValue__Z_KeyValue, (long)keyData[i].GrpNo__Z_GrpNo));
+                    Items.Add(new AmisysItem(keyData[i].KeyValue__Z_KeyValue, (long)keyData[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = Items;
                 frm.X_Axis = gbWork.Location.X + 650;

@@ -315,7 +315,7 @@ namespace WELLADOR.Forms.Invoice
                 alstItem.objCmp = Program.MyCmp2;
                 // The item list is limited to the group chosen in cmbGroup. If nothing is
                 // selected, the cast throws and the list settings stop here.
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 // The ItemFilter setting defaults to "false" when the company file has no such
                 // entry.
                 alstItem.SearchFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
@@ -371,7 +371,7 @@ namespace WELLADOR.Forms.Invoice
             {
 
                 string strOldString = this.txtTransport.Text.ToString();
-                WeldanoItem uSelItem;
+                AmisysItem uSelItem;
                 
                 WELLADOR.MDI.frmList oFrmList= new WELLADOR.MDI.frmList();
                 oFrmList.strKeyCode = "Transport";
@@ -388,10 +388,10 @@ namespace WELLADOR.Forms.Invoice
                 // Keyword list 12 supplies the transport names shown in the picker.
                 lstkeyword = Program.ObjKeywordDL.FillList(12);
 
-                List<WeldanoItem> mysoItems1 = new List<WeldanoItem>();
+                List<AmisysItem> mysoItems1 = new List<AmisysItem>();
                 for (int x = 0; x < lstkeyword.Count; x++)
                 {
-                    mysoItems1.Add(new WeldanoItem(lstkeyword[x].KeyValue__Z_KeyValue, (Int64)lstkeyword[x].GrpNo__Z_GrpNo));
+                    mysoItems1.Add(new AmisysItem(lstkeyword[x].KeyValue__Z_KeyValue, (Int64)lstkeyword[x].GrpNo__Z_GrpNo));
                 }
                 oFrmList.Myitems = mysoItems1;
                 oFrmList.X_Axis = this.gbWork.Location.X + 650;
@@ -484,7 +484,7 @@ namespace WELLADOR.Forms.Invoice
             try
             {
                 string strOldString = this.txtDesign.Text.ToString();
-                WeldanoItem uSelItem;
+                AmisysItem uSelItem;
 
                 WELLADOR.MDI.frmList oFrmList = new WELLADOR.MDI.frmList();
                 oFrmList.strKeyCode = "Design No";
@@ -500,10 +500,10 @@ namespace WELLADOR.Forms.Invoice
                 List<WELLADOR_Item.Keyword> lstkeyword = new List<WELLADOR_Item.Keyword>();
                 lstkeyword = Program.ObjKeywordDL.FillList(15);
 
-                List<WeldanoItem> mysoItems1 = new List<WeldanoItem>();
+                List<AmisysItem> mysoItems1 = new List<AmisysItem>();
                 for (int x = 0; x < lstkeyword.Count; x++)
                 {
-                    mysoItems1.Add(new WeldanoItem(lstkeyword[x].KeyValue__Z_KeyValue, (Int64)lstkeyword[x].GrpNo__Z_GrpNo));
+                    mysoItems1.Add(new AmisysItem(lstkeyword[x].KeyValue__Z_KeyValue, (Int64)lstkeyword[x].GrpNo__Z_GrpNo));
                 }
                 oFrmList.Myitems = mysoItems1;
                 oFrmList.X_Axis = this.gbWork.Location.X + 350;
@@ -540,7 +540,7 @@ namespace WELLADOR.Forms.Invoice
                 // The selected sales series gives the prefix, and the prefix gives the next number
                 // for its type. A text in txtInvNo that is not a number makes Convert.ToInt32
                 // throw, which leaves txtInvoiceNo unchanged.
-                int intSalesNo = int.Parse(((WeldanoItem)cmbSales.SelectedItem).Value.ToString());
+                int intSalesNo = int.Parse(((AmisysItem)cmbSales.SelectedItem).Value.ToString());
                 WELLADOR_Account.AccountDetail oAccountDetail = new WELLADOR_Account.AccountDetail();
                 oAccountDetail = Program.ObjInvoiceDL.Read(intSalesNo);
                 txtPrefix.Text = oAccountDetail.ContactPerson1__AD_CtPerson1;
@@ -562,7 +562,7 @@ namespace WELLADOR.Forms.Invoice
             try
             {
                 string strOldString = this.txtDeliveryAt.Text.ToString();
-                WeldanoItem uSelItem;
+                AmisysItem uSelItem;
 
                 WELLADOR.MDI.frmList oFrmList = new WELLADOR.MDI.frmList();
                 oFrmList.strKeyCode = "DeliveryAt";
@@ -577,10 +577,10 @@ namespace WELLADOR.Forms.Invoice
                 List<WELLADOR_Item.Keyword> lstkeyword = new List<WELLADOR_Item.Keyword>();
                 lstkeyword = Program.ObjKeywordDL.FillList(11);
 
-                List<WeldanoItem> mysoItems1 = new List<WeldanoItem>();
+                List<AmisysItem> mysoItems1 = new List<AmisysItem>();
                 for (int x = 0; x < lstkeyword.Count; x++)
                 {
-                    mysoItems1.Add(new WeldanoItem(lstkeyword[x].KeyValue__Z_KeyValue, (Int64)lstkeyword[x].GrpNo__Z_GrpNo));
+                    mysoItems1.Add(new AmisysItem(lstkeyword[x].KeyValue__Z_KeyValue, (Int64)lstkeyword[x].GrpNo__Z_GrpNo));
                 }
                 oFrmList.Myitems = mysoItems1;
                 oFrmList.X_Axis = this.gbWork.Location.X + 650;
@@ -629,7 +629,7 @@ namespace WELLADOR.Forms.Invoice
                 string strRemarksList = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "Remarks2", "F");
                 if (strRemarksList == "T")
                 {
-                    WeldanoItem uSelItem;
+                    AmisysItem uSelItem;
 
                     WELLADOR.MDI.frmList oFrmList = new WELLADOR.MDI.frmList();
                     oFrmList.strKeyCode = "Remarks";
@@ -644,10 +644,10 @@ namespace WELLADOR.Forms.Invoice
                     List<WELLADOR_Item.Keyword> lstkeyword = new List<WELLADOR_Item.Keyword>();
                     lstkeyword = Program.ObjKeywordDL.FillList(16);
 
-                    List<WeldanoItem> mysoItems1 = new List<WeldanoItem>();
+                    List<AmisysItem> mysoItems1 = new List<AmisysItem>();
                     for (int x = 0; x < lstkeyword.Count; x++)
                     {
-                        mysoItems1.Add(new WeldanoItem(lstkeyword[x].KeyValue__Z_KeyValue, (Int64)lstkeyword[x].GrpNo__Z_GrpNo));
+                        mysoItems1.Add(new AmisysItem(lstkeyword[x].KeyValue__Z_KeyValue, (Int64)lstkeyword[x].GrpNo__Z_GrpNo));
                     }
                     oFrmList.Myitems = mysoItems1;
                     oFrmList.X_Axis = 195;

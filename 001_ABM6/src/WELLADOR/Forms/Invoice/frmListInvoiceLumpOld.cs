@@ -211,10 +211,10 @@ namespace WELLADOR.Forms.Invoice
                     }
                     else
                     {
-                        Originaldup = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text.ToString();
+                        Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
                         // Text2 of the chosen type gives the report file name without its
                         // extension, so ".rpt" is appended.
-                        ReportName = ((WeldanoItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        ReportName = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
                     }
                 }
                 else
@@ -477,13 +477,13 @@ namespace WELLADOR.Forms.Invoice
             {
                 CmbUser.Items.Clear();
                 // Entry 0 is a placeholder with id 0 that stands for no particular user.
-                CmbUser.Items.Add(new WeldanoItem("User", 0));
+                CmbUser.Items.Add(new AmisysItem("User", 0));
                 
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 CmbUser.Text = CmbUser.Items[0].ToString();
@@ -776,7 +776,7 @@ namespace WELLADOR.Forms.Invoice
             {
                 string Text = txtTransport.Text.ToString();
 
-                WeldanoItem Item;
+                AmisysItem Item;
                 frmList DataShowForm = new frmList();
                 DataShowForm.strKeyCode = "Transport";
                 DataShowForm.Text = "Transport";
@@ -793,10 +793,10 @@ namespace WELLADOR.Forms.Invoice
                 // the list's key number.
                 List = Program.ObjKeywordDL.FillList(12);
 
-                List<WeldanoItem> MyList = new List<WeldanoItem>();
+                List<AmisysItem> MyList = new List<AmisysItem>();
                 for (int i = 0; i < List.Count; i++)
                 {
-                    MyList.Add(new WeldanoItem(List[i].KeyValue__Z_KeyValue, List[i].GrpNo__Z_GrpNo));
+                    MyList.Add(new AmisysItem(List[i].KeyValue__Z_KeyValue, List[i].GrpNo__Z_GrpNo));
                 }
                 DataShowForm.Myitems = MyList;
                 DataShowForm.X_Axis = this.gbContainer.Location.X + 40;

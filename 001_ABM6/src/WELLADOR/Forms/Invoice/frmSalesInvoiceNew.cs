@@ -16,7 +16,7 @@ namespace WELLADOR.Forms.Invoice {
 
                 // This throws if no order item is selected. The catch block then reports the
                 // error, and the grid stays as AddColumns last left it.
-                lngOrderId = Int64.Parse(((Weldano.WeldanoItem)(cmbOANo.SelectedItem)).Value.ToString());
+                lngOrderId = Int64.Parse(((Weldano.AmisysItem)(cmbOANo.SelectedItem)).Value.ToString());
 
                 // An order id of 0 means no order is chosen. Only the else-if branch or the final
                 // reset branch can follow, and with no id the grid is reset to empty columns.
@@ -249,7 +249,7 @@ namespace WELLADOR.Forms.Invoice {
                 if (Sales.Count > 0) {
                     for (int i = 0; i < Sales.Count; i++) {
                         if (sales == Sales[i].Id__Z_Id) { selIndex = i; }
-                        cmbtaxtype.Items.Add(new Weldano.WeldanoItem(Sales[i].TaxType__z_taxtype.ToString(), Sales[i].Id__Z_Id));
+                        cmbtaxtype.Items.Add(new Weldano.AmisysItem(Sales[i].TaxType__z_taxtype.ToString(), Sales[i].Id__Z_Id));
                     }
 
                     if (cmbtaxtype.Items.Count > 0) {
@@ -271,7 +271,7 @@ namespace WELLADOR.Forms.Invoice {
         /// </summary>
         public void Fill_CmbInvType() {
             try {
-                int SalesTypeId = int.Parse(((Weldano.WeldanoItem)(cmbtaxtype.SelectedItem)).Value.ToString());
+                int SalesTypeId = int.Parse(((Weldano.AmisysItem)(cmbtaxtype.SelectedItem)).Value.ToString());
 
                 WELLADOR_Account.Defination.InvoiceType objSalesType = new WELLADOR_Account.Defination.InvoiceType(Program.MyCmp2);
                 System.Collections.Generic.List<WELLADOR_Account.Defination.InvoiceType> SalesType = new System.Collections.Generic.List<WELLADOR_Account.Defination.InvoiceType>();
@@ -282,7 +282,7 @@ namespace WELLADOR.Forms.Invoice {
 
                 if (SalesType.Count > 0) {
                     for (int i = 0; i < SalesType.Count; i++) {
-                        cmbInvType.Items.Add(new Weldano.WeldanoItem(SalesType[i].InvType__Z_InvType.ToString(), SalesType[i].Id__Z_Id));
+                        cmbInvType.Items.Add(new Weldano.AmisysItem(SalesType[i].InvType__Z_InvType.ToString(), SalesType[i].Id__Z_Id));
                     }
 
                     if (cmbInvType.Items.Count > 0) {
@@ -319,15 +319,15 @@ namespace WELLADOR.Forms.Invoice {
 
                     for (int i = 0; i < AccTax.Count; i++) {
                         if (Program.oGlobal.ServiceTax1 == AccTax[i].Id__AM_AccId) {
-                            cmbTax1.Items.Add(new Weldano.WeldanoItem(AccTax[i].Name__AM_AccName.ToString(), AccTax[i].Id__AM_AccId, "", AccTax[i].AccDetails.TaxPer__AD_TaxPer));
+                            cmbTax1.Items.Add(new Weldano.AmisysItem(AccTax[i].Name__AM_AccName.ToString(), AccTax[i].Id__AM_AccId, "", AccTax[i].AccDetails.TaxPer__AD_TaxPer));
                             cmbTax1.Text = cmbTax1.Items[0].ToString();
                         }
                         if (Program.oGlobal.ServiceTax2 == AccTax[i].Id__AM_AccId) {
-                            cmbTax2.Items.Add(new Weldano.WeldanoItem(AccTax[i].Name__AM_AccName.ToString(), AccTax[i].Id__AM_AccId, "", AccTax[i].AccDetails.TaxPer__AD_TaxPer));
+                            cmbTax2.Items.Add(new Weldano.AmisysItem(AccTax[i].Name__AM_AccName.ToString(), AccTax[i].Id__AM_AccId, "", AccTax[i].AccDetails.TaxPer__AD_TaxPer));
                             cmbTax2.Text = cmbTax2.Items[0].ToString();
                         }
                         if (Program.oGlobal.ServiceTax3 == AccTax[i].Id__AM_AccId) {
-                            cmbTax3.Items.Add(new Weldano.WeldanoItem(AccTax[i].Name__AM_AccName.ToString(), AccTax[i].Id__AM_AccId, "", AccTax[i].AccDetails.TaxPer__AD_TaxPer));
+                            cmbTax3.Items.Add(new Weldano.AmisysItem(AccTax[i].Name__AM_AccName.ToString(), AccTax[i].Id__AM_AccId, "", AccTax[i].AccDetails.TaxPer__AD_TaxPer));
                             cmbTax3.Text = cmbTax3.Items[0].ToString();
                         }
                     }
@@ -351,7 +351,7 @@ namespace WELLADOR.Forms.Invoice {
                     // id 0.
                     cmbTax3.Items.Clear();
 
-                    cmbTax3.Items.Add(new Weldano.WeldanoItem("---", 0));
+                    cmbTax3.Items.Add(new Weldano.AmisysItem("---", 0));
                     cmbTax3.Text = cmbTax3.Items[0].ToString();
                 }
             } catch (System.Exception error) {
@@ -362,8 +362,8 @@ namespace WELLADOR.Forms.Invoice {
         }
         private void cmbInvType_SelectedIndexChanged(object sender, System.EventArgs e) {
             try {
-                int SalesTypeId = int.Parse(((Weldano.WeldanoItem)(cmbtaxtype.SelectedItem)).Value.ToString());
-                int SalesId = int.Parse(((Weldano.WeldanoItem)(cmbInvType.SelectedItem)).Value.ToString());
+                int SalesTypeId = int.Parse(((Weldano.AmisysItem)(cmbtaxtype.SelectedItem)).Value.ToString());
+                int SalesId = int.Parse(((Weldano.AmisysItem)(cmbInvType.SelectedItem)).Value.ToString());
 
                 fill_comboSales(SalesTypeId, SalesId);
             } catch (System.Exception error) {
@@ -388,7 +388,7 @@ namespace WELLADOR.Forms.Invoice {
                 if (Sales.Count > 0) {
                     for (int i = 0; i < Sales.Count; i++) {
                         if (invId == Sales[i].Id__AM_AccId) { sales = i; }
-                        cmbSales.Items.Add(new Weldano.WeldanoItem(Sales[i].Name__AM_AccName.ToString(), Sales[i].Id__AM_AccId, Sales[i].AccDetails.ContactPerson1__AD_CtPerson1, Sales[i].AccDetails.TaxTypeId__AD_TaxTypeId, "0", Sales[i].AccDetails.TaxPer__AD_TaxPer));
+                        cmbSales.Items.Add(new Weldano.AmisysItem(Sales[i].Name__AM_AccName.ToString(), Sales[i].Id__AM_AccId, Sales[i].AccDetails.ContactPerson1__AD_CtPerson1, Sales[i].AccDetails.TaxTypeId__AD_TaxTypeId, "0", Sales[i].AccDetails.TaxPer__AD_TaxPer));
                     }
                     if (cmbSales.Items.Count > 0) {
                         // This selection fires cmbSales_SelectedIndexChanged, which sets the
@@ -420,13 +420,13 @@ namespace WELLADOR.Forms.Invoice {
 
                 // TaxFree always gets only the "---" placeholder, whatever ReadTax1Acc returned.
                 if (cmbtaxtype.Text == "TaxFree") {
-                    cmbTax1.Items.Add(new Weldano.WeldanoItem("---", 0));
+                    cmbTax1.Items.Add(new Weldano.AmisysItem("---", 0));
 
                 } else {
                     if (Account.Count > 0) {
                         for (int i = 0; i < Account.Count; i++) {
                             if (accID == Account[i].Id__AM_AccId) { selIndex = i; }
-                            cmbTax1.Items.Add(new Weldano.WeldanoItem(Account[i].Name__AM_AccName.ToString(), Account[i].Id__AM_AccId, "0", Account[i].AccDetails.TaxPer__AD_TaxPer));
+                            cmbTax1.Items.Add(new Weldano.AmisysItem(Account[i].Name__AM_AccName.ToString(), Account[i].Id__AM_AccId, "0", Account[i].AccDetails.TaxPer__AD_TaxPer));
                         }
                     }
                 }
@@ -461,12 +461,12 @@ namespace WELLADOR.Forms.Invoice {
                     if (Account.Count > 0) {
                         for (int i = 0; i < Account.Count; i++) {
                             if (accID == Account[i].Id__AM_AccId) { selIndex = i; }
-                            cmbTax2.Items.Add(new Weldano.WeldanoItem(Account[i].Name__AM_AccName.ToString(), Account[i].Id__AM_AccId, "", Account[i].AccDetails.TaxPer__AD_TaxPer));
+                            cmbTax2.Items.Add(new Weldano.AmisysItem(Account[i].Name__AM_AccName.ToString(), Account[i].Id__AM_AccId, "", Account[i].AccDetails.TaxPer__AD_TaxPer));
                         }
                     }
 
                 } else {
-                    cmbTax2.Items.Add(new Weldano.WeldanoItem("---", 0));
+                    cmbTax2.Items.Add(new Weldano.AmisysItem("---", 0));
                 }
 
                 if (cmbTax2.Items.Count > 0) {
@@ -490,7 +490,7 @@ namespace WELLADOR.Forms.Invoice {
                 if (SaveFlag == "New") {
                     Get_InvNo();
                 } else {
-                    invCN = ((Weldano.WeldanoItem)(cmbSales.SelectedItem)).Text2.ToString();
+                    invCN = ((Weldano.AmisysItem)(cmbSales.SelectedItem)).Text2.ToString();
                     if (invCN != InvType) {
                         txtSuffix.Text = "";
                         txtInvNo.Text = System.Convert.ToString(Program.ObjInvoiceDL.GetInvNoTypeWise(invCN));
@@ -510,9 +510,9 @@ namespace WELLADOR.Forms.Invoice {
                 // refilled here for them.
                 if (cmbtaxtype.Text != "Service Tax") {
 
-                    long Tax1Id = int.Parse(((Weldano.WeldanoItem)(cmbSales.SelectedItem)).Value2.ToString());
+                    long Tax1Id = int.Parse(((Weldano.AmisysItem)(cmbSales.SelectedItem)).Value2.ToString());
 
-                    double Tax1Per = ((Weldano.WeldanoItem)(cmbSales.SelectedItem)).Value3;
+                    double Tax1Per = ((Weldano.AmisysItem)(cmbSales.SelectedItem)).Value3;
 
                     string VatType;
 
@@ -532,7 +532,7 @@ namespace WELLADOR.Forms.Invoice {
         }
         private void cmbTax1_SelectedIndexChanged(object sender, System.EventArgs e) {
             try {
-                long Tax1Id = int.Parse(((Weldano.WeldanoItem)(cmbTax1.SelectedItem)).Value.ToString());
+                long Tax1Id = int.Parse(((Weldano.AmisysItem)(cmbTax1.SelectedItem)).Value.ToString());
 
                 string VatType = "O";
 
@@ -544,8 +544,8 @@ namespace WELLADOR.Forms.Invoice {
                 // goes into row 13 from the bottom. This relies on AddColumns laying out a fixed
                 // block of rows at the end.
                 if (cmbTax1.Text != null) {
-                    dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ((Weldano.WeldanoItem)cmbTax1.SelectedItem).Text.ToString();
-                    dataGridView1[34, dataGridView1.Rows.Count - 14].Value = ((Weldano.WeldanoItem)cmbTax1.SelectedItem).Value2.ToString();
+                    dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ((Weldano.AmisysItem)cmbTax1.SelectedItem).Text.ToString();
+                    dataGridView1[34, dataGridView1.Rows.Count - 14].Value = ((Weldano.AmisysItem)cmbTax1.SelectedItem).Value2.ToString();
                 }
             } catch (System.Exception error) {
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + error.Message + " Source : " + error.Source;
@@ -557,8 +557,8 @@ namespace WELLADOR.Forms.Invoice {
         private void cmbTax2_SelectedIndexChanged(object sender, System.EventArgs e) {
             try {
                 if (cmbTax2.Text != null) {
-                    dataGridView1[3, dataGridView1.Rows.Count - 13].Value = ((Weldano.WeldanoItem)cmbTax2.SelectedItem).Text.ToString();
-                    dataGridView1[34, dataGridView1.Rows.Count - 13].Value = ((Weldano.WeldanoItem)cmbTax2.SelectedItem).Value2.ToString();
+                    dataGridView1[3, dataGridView1.Rows.Count - 13].Value = ((Weldano.AmisysItem)cmbTax2.SelectedItem).Text.ToString();
+                    dataGridView1[34, dataGridView1.Rows.Count - 13].Value = ((Weldano.AmisysItem)cmbTax2.SelectedItem).Value2.ToString();
                 }
             } catch (System.Exception error) {
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + error.Message + " Source : " + error.Source;

@@ -525,10 +525,10 @@ namespace WELLADOR.Forms.Invoice
                 alstTrasport.H_Height = 350;
                 List<WELLADOR_Item.Keyword> lstKeyword = new List<WELLADOR_Item.Keyword>();
                 lstKeyword = Program.ObjKeywordDL.FillList(12);
-                List<Weldano.WeldanoItem> items = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> items = new List<Weldano.AmisysItem>();
                 for (int j = 0; j < lstKeyword.Count; j++)
                 {
-                    items.Add(new Weldano.WeldanoItem(lstKeyword[j].KeyValue__Z_KeyValue, lstKeyword[j].Id__Z_Id));
+                    items.Add(new Weldano.AmisysItem(lstKeyword[j].KeyValue__Z_KeyValue, lstKeyword[j].Id__Z_Id));
                 }
                 alstTrasport.Items = items;
             }
@@ -1192,7 +1192,7 @@ namespace WELLADOR.Forms.Invoice
                 Objkeyword.GrpNo__Z_GrpNo = Convert.ToInt64(12);
                 Objkeyword.KeyWord__Z_KeyWord = "Transport";
                 Objkeyword.Flag__Z_Flag = "I";
-                Weldano.WeldanoItem itemType = (Weldano.WeldanoItem)cmbTransport.SelectedItem;
+                Weldano.AmisysItem itemType = (Weldano.AmisysItem)cmbTransport.SelectedItem;
                 Objkeyword.KeyValue__Z_KeyValue = cmbTransport.Text.ToString();
                 Objkeyword.SaveFlag = "New";
                 Objkeyword.WhereCondition = "";
@@ -1300,12 +1300,12 @@ namespace WELLADOR.Forms.Invoice
             {
                 List<WELLADOR_Item.Keyword> lstKeyword = new List<WELLADOR_Item.Keyword>();
                 lstKeyword = Program.ObjKeywordDL.FillList(12);
-                List<Weldano.WeldanoItem> items = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> items = new List<Weldano.AmisysItem>();
                 cmbTransport.Items.Clear();
                 for (int j = 0; j < lstKeyword.Count; j++)
                 {
 
-                    cmbTransport.Items.Add(new Weldano.WeldanoItem(lstKeyword[j].KeyValue__Z_KeyValue, lstKeyword[j].Id__Z_Id));
+                    cmbTransport.Items.Add(new Weldano.AmisysItem(lstKeyword[j].KeyValue__Z_KeyValue, lstKeyword[j].Id__Z_Id));
 
                 }
 
@@ -1352,7 +1352,7 @@ namespace WELLADOR.Forms.Invoice
         {
             try
             {
-                Weldano.WeldanoItem item;
+                Weldano.AmisysItem item;
 
                 WELLADOR.MDI.frmList frm = new WELLADOR.MDI.frmList();
                 frm.strKeyCode = "Transport";
@@ -1360,10 +1360,10 @@ namespace WELLADOR.Forms.Invoice
                 frm.intKeyNo = Convert.ToInt64(12);
                 List<WELLADOR_Item.Keyword> lstKeyword = new List<WELLADOR_Item.Keyword>();
                 lstKeyword = Program.ObjKeywordDL.FillList(12);
-                List<Weldano.WeldanoItem> items = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> items = new List<Weldano.AmisysItem>();
                 for (int j = 0; j < lstKeyword.Count; j++)
                 {
-                    items.Add(new Weldano.WeldanoItem(lstKeyword[j].KeyValue__Z_KeyValue, lstKeyword[j].GrpNo__Z_GrpNo));
+                    items.Add(new Weldano.AmisysItem(lstKeyword[j].KeyValue__Z_KeyValue, lstKeyword[j].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = items;
                 frm.X_Axis = txtTransport.Location.X + 20;
@@ -1486,7 +1486,7 @@ namespace WELLADOR.Forms.Invoice
             try
             {
                 string pass = txtTransport.Text.ToString();
-                Weldano.WeldanoItem item;
+                Weldano.AmisysItem item;
                 WELLADOR.MDI.frmList frm = new WELLADOR.MDI.frmList();
                 frm.strKeyCode = "Transport";
                 frm.Text = "Transport";
@@ -1499,10 +1499,10 @@ namespace WELLADOR.Forms.Invoice
                 }
                 List<WELLADOR_Item.Keyword> lstKeyword = new List<WELLADOR_Item.Keyword>();
                 lstKeyword = Program.ObjKeywordDL.FillList(12);
-                List<Weldano.WeldanoItem> items = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> items = new List<Weldano.AmisysItem>();
                 for (int j = 0; j < lstKeyword.Count; j++)
                 {
-                    items.Add(new Weldano.WeldanoItem(lstKeyword[j].KeyValue__Z_KeyValue, lstKeyword[j].GrpNo__Z_GrpNo));
+                    items.Add(new Weldano.AmisysItem(lstKeyword[j].KeyValue__Z_KeyValue, lstKeyword[j].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = items;
                 frm.X_Axis = gbWork.Location.X + 565;
@@ -1691,7 +1691,7 @@ namespace WELLADOR.Forms.Invoice
             try
             {
                 string pass = txtDeliveryAt.Text.ToString();
-                Weldano.WeldanoItem item;
+                Weldano.AmisysItem item;
 
 
                 WELLADOR.MDI.frmList frm = new WELLADOR.MDI.frmList();
@@ -1706,10 +1706,10 @@ namespace WELLADOR.Forms.Invoice
                 }
                 List<WELLADOR_Item.Keyword> lstKeyword = new List<WELLADOR_Item.Keyword>();
                 lstKeyword = Program.ObjKeywordDL.FillList(11);
-                List<Weldano.WeldanoItem> items = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> items = new List<Weldano.AmisysItem>();
                 for (int j = 0; j < lstKeyword.Count; j++)
                 {
-                    items.Add(new Weldano.WeldanoItem(lstKeyword[j].KeyValue__Z_KeyValue, lstKeyword[j].GrpNo__Z_GrpNo));
+                    items.Add(new Weldano.AmisysItem(lstKeyword[j].KeyValue__Z_KeyValue, lstKeyword[j].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = items;
                 frm.X_Axis = gbWork.Location.X + 565;
@@ -1742,7 +1742,7 @@ namespace WELLADOR.Forms.Invoice
             try
             {
                 string pass = txtfrom.Text.ToString();
-                Weldano.WeldanoItem item;
+                Weldano.AmisysItem item;
 
 
                 WELLADOR.MDI.frmList frm = new WELLADOR.MDI.frmList();
@@ -1756,10 +1756,10 @@ namespace WELLADOR.Forms.Invoice
                 }
                 List<WELLADOR_Item.Keyword> lstKeyword = new List<WELLADOR_Item.Keyword>();
                 lstKeyword = Program.ObjKeywordDL.FillList(11);
-                List<Weldano.WeldanoItem> items = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> items = new List<Weldano.AmisysItem>();
                 for (int j = 0; j < lstKeyword.Count; j++)
                 {
-                    items.Add(new Weldano.WeldanoItem(lstKeyword[j].KeyValue__Z_KeyValue, lstKeyword[j].GrpNo__Z_GrpNo));
+                    items.Add(new Weldano.AmisysItem(lstKeyword[j].KeyValue__Z_KeyValue, lstKeyword[j].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = items;
                 frm.X_Axis = gbWork.Location.X + 730;

@@ -120,7 +120,7 @@ namespace WELLADOR.Forms.InvoiceP
                             dataGridView1.Rows.Add();
                             dataGridView1[0, I].Value = I + 1;
 
-                            var item = (WeldanoItem)cmbGroup.SelectedItem;
+                            var item = (AmisysItem)cmbGroup.SelectedItem;
 
                             dataGridView1[1, I].Value = item.Value.ToString();
                             dataGridView1[2, I].Value = item.Text.ToString();
@@ -154,7 +154,7 @@ namespace WELLADOR.Forms.InvoiceP
                         else
                         {
                             dataGridView1[0, I].Value = I + 1;
-                            var item = (WeldanoItem)cmbGroup.SelectedItem;
+                            var item = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, I].Value = item.Value.ToString();
                             dataGridView1[2, I].Value = item.Text.ToString();
                             dataGridView1[3, I].Value = alstItem.SelId;
@@ -205,7 +205,7 @@ namespace WELLADOR.Forms.InvoiceP
                         {
                             dataGridView1.Rows.Add();
                             dataGridView1[0, I].Value = I + 1;
-                            var item = (WeldanoItem)cmbGroup.SelectedItem;
+                            var item = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, I].Value = item.Value.ToString();
                             dataGridView1[2, I].Value = item.Text.ToString();
                             dataGridView1[3, I].Value = alstItem.SelId;
@@ -240,7 +240,7 @@ namespace WELLADOR.Forms.InvoiceP
                         {
                             dataGridView1[0, I].Value = I + 1;
 
-                            var item = (WeldanoItem)cmbGroup.SelectedItem;
+                            var item = (AmisysItem)cmbGroup.SelectedItem;
                             dataGridView1[1, I].Value = item.Value.ToString();
                             dataGridView1[2, I].Value = item.Text.ToString();
                             dataGridView1[3, I].Value = alstItem.SelId;
@@ -439,8 +439,8 @@ namespace WELLADOR.Forms.InvoiceP
                 int I = 0;
                 for (; I < cmbsales.Items.Count; I++)
                 {
-                    WeldanoItem ObjWeldano = new WeldanoItem();
-                    ObjWeldano = (Weldano.WeldanoItem)cmbsales.Items[I];
+                    AmisysItem ObjWeldano = new AmisysItem();
+                    ObjWeldano = (Weldano.AmisysItem)cmbsales.Items[I];
                     if (ObjWeldano.Value == ObjInvoice.SalesAccId__IM_SalesAccId)
                     {
                         cmbsales.Text = ObjWeldano.Text;
@@ -459,7 +459,7 @@ namespace WELLADOR.Forms.InvoiceP
                 for (; I < cmbTDS.Items.Count; I++)
                 {
                     cmbTDS.Text = cmbTDS.Items[I].ToString();
-                    if (ObjInvoice.OrderId__IM_OrderId.ToString() == ((Weldano.WeldanoItem)cmbTDS.SelectedItem).Value.ToString())
+                    if (ObjInvoice.OrderId__IM_OrderId.ToString() == ((Weldano.AmisysItem)cmbTDS.SelectedItem).Value.ToString())
                     {
                         break;
                     }
@@ -560,7 +560,7 @@ namespace WELLADOR.Forms.InvoiceP
                 {
                     for (int I = 0; I < lstAccType.Count; I++)
                     {                        
-                        cmbTDS.Items.Add(new WeldanoItem(lstAccType[I].Name__AM_AccName.ToString(), lstAccType[I].Id__AM_AccId, lstAccType[I].AccDetails.ContactPerson1__AD_CtPerson1, 0));
+                        cmbTDS.Items.Add(new AmisysItem(lstAccType[I].Name__AM_AccName.ToString(), lstAccType[I].Id__AM_AccId, lstAccType[I].AccDetails.ContactPerson1__AD_CtPerson1, 0));
                     }                    
                     cmbTDS.Text = cmbTDS.Items[0].ToString();
                 }

@@ -14,7 +14,7 @@ namespace WELLADOR.Forms.InvoiceP
             {
                 // Opens the stored delivery-location list (keyword group 11) as a dialog and
                 // writes the picked entry into txtDeliveryAt.
-                Weldano.WeldanoItem ami;
+                Weldano.AmisysItem ami;
                 MDI.frmList fList = new MDI.frmList();
                 fList.strKeyCode = ("DeliveryAt");
                 fList.intKeyNo = 11;
@@ -30,10 +30,10 @@ namespace WELLADOR.Forms.InvoiceP
                 lstTransportName = Program.ObjKeywordDL.FillList(11);
 
 
-                List<Weldano.WeldanoItem> items = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> items = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < lstTransportName.Count; i++)
                 {
-                    items.Add(new Weldano.WeldanoItem(lstTransportName[i].KeyValue__Z_KeyValue, lstTransportName[i].GrpNo__Z_GrpNo));
+                    items.Add(new Weldano.AmisysItem(lstTransportName[i].KeyValue__Z_KeyValue, lstTransportName[i].GrpNo__Z_GrpNo));
                 }
                 fList.Myitems = items;
                 // Placed 20 pixels right of the text box at its top edge, with a fixed 320x350

@@ -331,10 +331,10 @@ namespace WELLADOR.Forms.InvoiceP
                 List<Keyword> tmp = new List<Keyword>();
                 // Keyword list 1 is mapped into list items as pairs of display value and Id.
                 tmp = Program.ObjKeywordDL.FillList(1);
-                List<WeldanoItem> itmthree = new List<WeldanoItem>();
+                List<AmisysItem> itmthree = new List<AmisysItem>();
                 for (int j = 0; j < tmp.Count; j++)
                 {
-                    itmthree.Add(new WeldanoItem(tmp[j].KeyValue__Z_KeyValue, tmp[j].Id__Z_Id));
+                    itmthree.Add(new AmisysItem(tmp[j].KeyValue__Z_KeyValue, tmp[j].Id__Z_Id));
                 }
                 alstDesign.Items = itmthree;
             }

@@ -223,14 +223,14 @@ namespace WELLADOR.Forms.InvoiceP
                     ObjInvoice.CashCredit__IM_CashCredit = "Credit";
                 }
 
-                // Each combo must have a WeldanoItem selected; a null selection throws here and
+                // Each combo must have a AmisysItem selected; a null selection throws here and
                 // the catch block ends the method with the invoice only partly filled.
-                ObjInvoice.TaxTypeId__IM_TaxTypeId = int.Parse(((WeldanoItem)cmbtaxtype.SelectedItem).Value.ToString());
-                ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = int.Parse(((WeldanoItem)cmbInvType.SelectedItem).Value.ToString());
+                ObjInvoice.TaxTypeId__IM_TaxTypeId = int.Parse(((AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
+                ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = int.Parse(((AmisysItem)cmbInvType.SelectedItem).Value.ToString());
 
-                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());
-                ObjInvoice.Tax1AccId__IM_Tax1AccId = int.Parse(((WeldanoItem)cmbTax1.SelectedItem).Value.ToString());
-                ObjInvoice.Tax2AccId__IM_Tax2AccId = int.Parse(((WeldanoItem)cmbTax2.SelectedItem).Value.ToString());
+                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
+                ObjInvoice.Tax1AccId__IM_Tax1AccId = int.Parse(((AmisysItem)cmbTax1.SelectedItem).Value.ToString());
+                ObjInvoice.Tax2AccId__IM_Tax2AccId = int.Parse(((AmisysItem)cmbTax2.SelectedItem).Value.ToString());
 
                 ObjInvoice.BaleNo__IM_BaleNo = txtBaleNo.Text.ToString();
                 this.MasterLogString = this.MasterLogString + txtBaleNo.Text.ToString() + " ,";
@@ -636,13 +636,13 @@ namespace WELLADOR.Forms.InvoiceP
                 Lst = Program.ObjItemDL.ComboItemGroup();
                 cmbGroup.Items.Clear();
                 // "--ALL--" uses id 0, so a default group of 0 selects it.
-                cmbGroup.Items.Add(new WeldanoItem("--ALL--", 0L));
+                cmbGroup.Items.Add(new AmisysItem("--ALL--", 0L));
 
                 if (Lst.Count > 0)
                 {
                     for (int i = 0; i < Lst.Count; i++)
                     {
-                        cmbGroup.Items.Add(new WeldanoItem(Lst[i].Name__IM_ItemName.ToString(), Lst[i].Id__IM_ItemId));
+                        cmbGroup.Items.Add(new AmisysItem(Lst[i].Name__IM_ItemName.ToString(), Lst[i].Id__IM_ItemId));
 
                         if (Lst[i].Id__IM_ItemId == Program.oGlobal.ItemGroupP)
                         {

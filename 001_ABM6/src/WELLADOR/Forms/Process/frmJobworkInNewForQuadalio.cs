@@ -328,7 +328,7 @@ namespace WELLADOR.Forms.Process
 
                 // Throws if no account is selected in cmbsales. fill_comboSales normally selects
                 // the default account.
-                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 ObjInvoice.Remarks1__IM_Remarks1 = txtRemarks.Text;
                 // The detail list is emptied from the end backwards, so removals never shift an
                 // index that is still to be visited.
@@ -493,7 +493,7 @@ namespace WELLADOR.Forms.Process
                 {
                     for (int i = 0; i < lstParty.Count; i++)
                     {
-                        cmbsales.Items.Add(new WeldanoItem(lstParty[i].Name__AM_AccName.ToString(), lstParty[i].Id__AM_AccId));
+                        cmbsales.Items.Add(new AmisysItem(lstParty[i].Name__AM_AccName.ToString(), lstParty[i].Id__AM_AccId));
                         if (lstParty[i].Id__AM_AccId.ToString() == strDefParty.ToString())
                         {
                             cmbsales.Text = cmbsales.Items[i].ToString();
@@ -1206,7 +1206,7 @@ namespace WELLADOR.Forms.Process
                 {
                     for (int i = 0; i < LstItemGrp.Count; i++)
                     {
-                        cmbgrp.Items.Add(new WeldanoItem(LstItemGrp[i].Name__IM_ItemName.ToString(), LstItemGrp[i].Id__IM_ItemId));
+                        cmbgrp.Items.Add(new AmisysItem(LstItemGrp[i].Name__IM_ItemName.ToString(), LstItemGrp[i].Id__IM_ItemId));
                     }
                     cmbgrp.Text = cmbgrp.Items[1].ToString();
                 }
@@ -1980,7 +1980,7 @@ namespace WELLADOR.Forms.Process
         {
             try
             {
-                int Id = int.Parse(((WeldanoItem)cmbsales.SelectedItem).Value.ToString());
+                int Id = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 AccountDetail Obj = new AccountDetail();
                 Obj = ObjJobworkDL.Read(Id); 
                 txtPrefix.Text = Obj.ContactPerson1__AD_CtPerson1;
@@ -2058,10 +2058,10 @@ namespace WELLADOR.Forms.Process
                 alstItem.W_Width = 300;
                 alstItem.H_Height = 400;
                 Item obj = new Item();
-                string Group = ((WeldanoItem)cmbgrp.SelectedItem).Value.ToString();
+                string Group = ((AmisysItem)cmbgrp.SelectedItem).Value.ToString();
                 List<Item> LstItem = new List<Item>();
                 LstItem = Program.ObjItemDL.comboItemNew(Group, "I");
-                List<WeldanoItem> LstItemName = new List<WeldanoItem>();
+                List<AmisysItem> LstItemName = new List<AmisysItem>();
                 if (LstItem.Count == 0)
                 {
                     MessageBox.Show("Sorry No Item Present...", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -2069,7 +2069,7 @@ namespace WELLADOR.Forms.Process
                 }
                 for (int i = 0; i < LstItem.Count; i++)
                 {
-                    LstItemName.Add(new WeldanoItem(LstItem[i].Name__IM_ItemName, Convert.ToInt32(LstItem[i].Id__IM_ItemId)));
+                    LstItemName.Add(new AmisysItem(LstItem[i].Name__IM_ItemName, Convert.ToInt32(LstItem[i].Id__IM_ItemId)));
                 }
                 alstItem.Items = LstItemName;
             }
@@ -2248,7 +2248,7 @@ namespace WELLADOR.Forms.Process
                     DataGridView2.Rows.Insert(rowIndex, 1);
                     DataGridView2[0, rowIndex].Value = rowIndex + 1;
                     DataGridView2[1, rowIndex].Value = alstWorker.SelId;
-                    WeldanoItem VGrp = (WeldanoItem)cmbgrp.SelectedItem;
+                    AmisysItem VGrp = (AmisysItem)cmbgrp.SelectedItem;
                     DataGridView2[2, rowIndex].Value = VGrp.Value.ToString();
                     DataGridView2[3, rowIndex].Value = VGrp.Text.ToString(); //Group
                     DataGridView2[10, rowIndex].Value = "I";                    // MType
@@ -2328,7 +2328,7 @@ namespace WELLADOR.Forms.Process
                 int rowIndex;
                 rowIndex = IntRow;
                 DataGridView2[1, rowIndex].Value = alstWorker.SelId;
-                WeldanoItem VGrp = (WeldanoItem)cmbgrp.SelectedItem;
+                AmisysItem VGrp = (AmisysItem)cmbgrp.SelectedItem;
                 DataGridView2[2, rowIndex].Value = VGrp.Value.ToString();
                 DataGridView2[3, rowIndex].Value = VGrp.Text.ToString(); //Group
                 DataGridView2[10, rowIndex].Value = "I";

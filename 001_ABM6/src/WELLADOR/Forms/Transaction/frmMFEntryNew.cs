@@ -41,7 +41,7 @@ namespace WELLADOR.Forms.Transaction
                 alstItem.Y_Axis = gbWork.Location.Y + 630;
                 // Throws when no group is selected; the catch reports it and the list settings set
                 // before that line stay in place.
-                alstItem.GrpNo = ((WeldanoItem)cmbGroup.SelectedItem).Value.ToString();
+                alstItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstItem.objCmp = Program.MyCmp2;
 
                 // "false" is passed as the default for ItemFilter.
@@ -118,7 +118,7 @@ namespace WELLADOR.Forms.Transaction
                 {
                     return;
                 }
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 WELLADOR.MDI.frmListGroup objCity = new WELLADOR.MDI.frmListGroup();
 
                 objCity.blnvisibleadd = true;
@@ -142,10 +142,10 @@ namespace WELLADOR.Forms.Transaction
                 }
                 List<WELLADOR_Item.Keyword> SourceCity = new List<WELLADOR_Item.Keyword>();
                 SourceCity = Program.ObjKeywordDL.FillList(objCity.intKeyNo);
-                List<WeldanoItem> Mylst = new List<WeldanoItem>();
+                List<AmisysItem> Mylst = new List<AmisysItem>();
                 for (int i = 0; i < SourceCity.Count; i++)
                 {
-                    Mylst.Add(new WeldanoItem(SourceCity[i].KeyValue__Z_KeyValue, SourceCity[i].GrpNo__Z_GrpNo));
+                    Mylst.Add(new AmisysItem(SourceCity[i].KeyValue__Z_KeyValue, SourceCity[i].GrpNo__Z_GrpNo));
                 }
 
                 objCity.Myitems = Mylst;
@@ -263,7 +263,7 @@ namespace WELLADOR.Forms.Transaction
                 {
                     return;
                 }
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 WELLADOR.MDI.frmListGroup objCity = new WELLADOR.MDI.frmListGroup();
 
                 objCity.blnvisibleadd = true;
@@ -278,10 +278,10 @@ namespace WELLADOR.Forms.Transaction
                 }
                 List<WELLADOR_Item.Keyword> SourceCity = new List<WELLADOR_Item.Keyword>();
                 SourceCity = Program.ObjKeywordDL.FillList(objCity.intKeyNo);
-                List<WeldanoItem> Mylst = new List<WeldanoItem>();
+                List<AmisysItem> Mylst = new List<AmisysItem>();
                 for (int i = 0; i < SourceCity.Count; i++)
                 {
-                    Mylst.Add(new WeldanoItem(SourceCity[i].KeyValue__Z_KeyValue, SourceCity[i].GrpNo__Z_GrpNo));
+                    Mylst.Add(new AmisysItem(SourceCity[i].KeyValue__Z_KeyValue, SourceCity[i].GrpNo__Z_GrpNo));
                 }
                 objCity.Myitems = Mylst;
                 // The list is placed relative to the group box, not to txtToStation as it is for
@@ -459,7 +459,7 @@ namespace WELLADOR.Forms.Transaction
         {
             try
             {
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 // Unlike the station lists, this uses frmList and has no Tab check, so Tab also
                 // opens the list.
                 WELLADOR.MDI.frmList objCity = new WELLADOR.MDI.frmList();
@@ -480,10 +480,10 @@ namespace WELLADOR.Forms.Transaction
                 }
                 List<WELLADOR_Item.Keyword> SourceCity = new List<WELLADOR_Item.Keyword>();
                 SourceCity = Program.ObjKeywordDL.FillList(objCity.intKeyNo);
-                List<WeldanoItem> Mylst = new List<WeldanoItem>();
+                List<AmisysItem> Mylst = new List<AmisysItem>();
                 for (int i = 0; i < SourceCity.Count; i++)
                 {
-                    Mylst.Add(new WeldanoItem(SourceCity[i].KeyValue__Z_KeyValue, SourceCity[i].GrpNo__Z_GrpNo));
+                    Mylst.Add(new AmisysItem(SourceCity[i].KeyValue__Z_KeyValue, SourceCity[i].GrpNo__Z_GrpNo));
                 }
 
                 objCity.Myitems = Mylst;

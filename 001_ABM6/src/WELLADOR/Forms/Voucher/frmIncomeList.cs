@@ -91,12 +91,12 @@ namespace WELLADOR.Forms.Voucher
                 this.CmbUser.Items.Clear();
                 // The placeholder "User" item has value 0. FillGV recognises it by its text, so
                 // the two strings must stay the same.
-                CmbUser.Items.Add(new WeldanoItem("User", 0));
+                CmbUser.Items.Add(new AmisysItem("User", 0));
                 if(Program.lstUser.Count>0)
                 {
                 for (int i = 0; i < Program.lstUser.Count; i++)
                 {
-                    CmbUser.Items.Add(new WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                    CmbUser.Items.Add(new AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                 }
                 }
                 CmbUser.Text = CmbUser.Items[0].ToString();
@@ -186,19 +186,19 @@ namespace WELLADOR.Forms.Voucher
                 // stays 0 and no user is picked.
                 if (CmbUser.Text != "User")
                 {
-                   UserId= ((WeldanoItem)CmbUser.SelectedItem).Value;
+                   UserId= ((AmisysItem)CmbUser.SelectedItem).Value;
                 }
 
                 // Both account combos start with an "All" item whose value is 0, so choosing it
                 // sends 0 as the account id.
                 if (cmbIncome.Text != "")
                 {
-                    IncomeAccId = int.Parse(((WeldanoItem)cmbIncome.SelectedItem).Value.ToString());
+                    IncomeAccId = int.Parse(((AmisysItem)cmbIncome.SelectedItem).Value.ToString());
 
                 }
                 if (cmbReceipt.Text != "")
                 {
-                    ReceiptAccId = int.Parse(((WeldanoItem)cmbReceipt.SelectedItem).Value.ToString());
+                    ReceiptAccId = int.Parse(((AmisysItem)cmbReceipt.SelectedItem).Value.ToString());
                 }
                 string x = "0";
                 string y = "0";
@@ -304,13 +304,13 @@ namespace WELLADOR.Forms.Voucher
                 int Id = 0;
                 // Value 0 stands for "All" income accounts, which are drawn from the direct and
                 // indirect income groups.
-                cmbIncome.Items.Add(new WeldanoItem("-------   All   -------", Convert.ToInt32(Id)));
+                cmbIncome.Items.Add(new AmisysItem("-------   All   -------", Convert.ToInt32(Id)));
                 if (lst.Count > 0)
                 {
                     for (int i = 0; i < lst.Count; i++)
                     {
                         {
-                            cmbIncome.Items.Add(new WeldanoItem(lst[i].Name__AM_AccName.ToString(), lst[i].Id__AM_AccId));
+                            cmbIncome.Items.Add(new AmisysItem(lst[i].Name__AM_AccName.ToString(), lst[i].Id__AM_AccId));
                         }
                     }
                     // The "All" item is selected only when accounts exist. With none, the combo
@@ -338,12 +338,12 @@ namespace WELLADOR.Forms.Voucher
                 // has value 0.
                 lst = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.GrpCash + "," + Program.oGlobal.GrpBank + "," + Program.oGlobal.GrpCard, "", "", "");
 
-                cmbReceipt.Items.Add(new WeldanoItem("---All----", 0));
+                cmbReceipt.Items.Add(new AmisysItem("---All----", 0));
                 if (lst.Count > 0)
                 {
                     for (int i = 0; i < lst.Count; i++)
                     {
-                        cmbReceipt.Items.Add(new WeldanoItem(lst[i].Name__AM_AccName.ToString(), lst[i].Id__AM_AccId));
+                        cmbReceipt.Items.Add(new AmisysItem(lst[i].Name__AM_AccName.ToString(), lst[i].Id__AM_AccId));
                     }
                     // As with the income combo, the "All" item is selected only when accounts
                     // exist.
@@ -926,7 +926,7 @@ namespace WELLADOR.Forms.Voucher
             try
             {
                 
-                WeldanoItem SelItem;
+                AmisysItem SelItem;
                 MDI.frmList frm = new MDI.frmList();
                 frm.strKeyCode = "VchFlag";
                 frm.intKeyNo = 23;
@@ -942,10 +942,10 @@ namespace WELLADOR.Forms.Voucher
                 // box.
                 lst = Program.ObjKeywordDL.FillList(23);
 
-                List<WeldanoItem> itemsInWardList = new List<WeldanoItem>();
+                List<AmisysItem> itemsInWardList = new List<AmisysItem>();
                 for (int i = 0; i < lst.Count; i++)
                 {
-                    itemsInWardList.Add(new WeldanoItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
+                    itemsInWardList.Add(new AmisysItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
 
                 }
                 frm.Myitems = itemsInWardList;
@@ -1105,10 +1105,10 @@ namespace WELLADOR.Forms.Voucher
                 objNew.ReportName = "VouchersList1.rpt";
                 objNew.ReportPath = Program.oGlobal.RptPath;
                 objNew.DirectPrint = "F";
-                List<WeldanoItem> item = new List<WeldanoItem>();
-                item.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                item.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                item.Add(new WeldanoItem("StrType", 0, "INCOME", 0));
+                List<AmisysItem> item = new List<AmisysItem>();
+                item.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                item.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                item.Add(new AmisysItem("StrType", 0, "INCOME", 0));
                 objNew.ParameterList = item;
                 objNew.Show();
             }
@@ -1166,10 +1166,10 @@ namespace WELLADOR.Forms.Voucher
                 objNew.ReportName = "Voucher1.rpt";
                 objNew.ReportPath = Program.oGlobal.RptPath;
                 objNew.DirectPrint = "F";
-                List<WeldanoItem> item = new List<WeldanoItem>();
-                item.Add(new WeldanoItem("HeaderVisible", 0, HeaderVisible, 0));
-                item.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                item.Add(new WeldanoItem("StrType", 0, "INCOME", 0));
+                List<AmisysItem> item = new List<AmisysItem>();
+                item.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
+                item.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                item.Add(new AmisysItem("StrType", 0, "INCOME", 0));
                 objNew.ParameterList = item;
                 objNew.Show();
             }

@@ -75,7 +75,7 @@ namespace WELLADOR.Forms.Voucher
                 long UserId = 0;
                 if (CmbUser.Text != "User")
                 {
-                    UserId = ((WeldanoItem)CmbUser.SelectedItem).Value;
+                    UserId = ((AmisysItem)CmbUser.SelectedItem).Value;
                 }
 
                 // These defaults matter for the range parsing below. When one side of "a-b" is
@@ -461,12 +461,12 @@ namespace WELLADOR.Forms.Voucher
                 CmbUser.Items.Clear();
                 // Item 0 ("User", 0) means all users. FillGV compares the combo text with "User"
                 // and then passes UserId 0.
-                CmbUser.Items.Add(new WeldanoItem("User", 0));
+                CmbUser.Items.Add(new AmisysItem("User", 0));
                 if (Program.lstUser.Count > 0)
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new WeldanoItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
+                        CmbUser.Items.Add(new AmisysItem(Program.lstUser[i].User__UM_User.ToString(), Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 CmbUser.Text = CmbUser.Items[0].ToString();
@@ -554,10 +554,10 @@ namespace WELLADOR.Forms.Voucher
                 List<WELLADOR_Account.Account> clst = new List<WELLADOR_Account.Account>();
                 clst = Program.ObjAccountDL.ReadAllAccountByGroupNo("", "", "", "");
 
-                List<WeldanoItem> Itemslst = new List<WeldanoItem>();
+                List<AmisysItem> Itemslst = new List<AmisysItem>();
                 for (int i = 0; i < clst.Count; i++)
                 {
-                    Itemslst.Add(new WeldanoItem(clst[i].Name__AM_AccName, clst[i].Id__AM_AccId));
+                    Itemslst.Add(new AmisysItem(clst[i].Name__AM_AccName, clst[i].Id__AM_AccId));
                 }
                 alstDebit.Items = Itemslst;
 
@@ -615,10 +615,10 @@ namespace WELLADOR.Forms.Voucher
                 List<WELLADOR_Account.Account> clst = new List<WELLADOR_Account.Account>();
                 clst = Program.ObjAccountDL.ReadAllAccountByGroupNo("", "", "", "");
 
-                List<WeldanoItem> Itemslst = new List<WeldanoItem>();
+                List<AmisysItem> Itemslst = new List<AmisysItem>();
                 for (int i = 0; i < clst.Count; i++)
                 {
-                    Itemslst.Add(new WeldanoItem(clst[i].Name__AM_AccName, clst[i].Id__AM_AccId));
+                    Itemslst.Add(new AmisysItem(clst[i].Name__AM_AccName, clst[i].Id__AM_AccId));
                 }
                 alstCredit.Items = (Itemslst);
 
@@ -839,7 +839,7 @@ namespace WELLADOR.Forms.Voucher
         {
             try
             {
-                WeldanoItem uItem;
+                AmisysItem uItem;
                 WELLADOR.MDI.frmList ObRef = new WELLADOR.MDI.frmList();
                 ObRef.strKeyCode = "VchFlag";
                 ObRef.intKeyNo = 23;
@@ -849,10 +849,10 @@ namespace WELLADOR.Forms.Voucher
                 }
                 List<WELLADOR_Item.Keyword> clst = new List<WELLADOR_Item.Keyword>();
                 clst = Program.ObjKeywordDL.FillList(23);
-                List<WeldanoItem> Cmid = new List<WeldanoItem>();
+                List<AmisysItem> Cmid = new List<AmisysItem>();
                 for (int i = 0; i < clst.Count; i++)
                 {
-                    Cmid.Add(new WeldanoItem(clst[i].KeyValue__Z_KeyValue, clst[i].GrpNo__Z_GrpNo));
+                    Cmid.Add(new AmisysItem(clst[i].KeyValue__Z_KeyValue, clst[i].GrpNo__Z_GrpNo));
                 }
                 ObRef.Myitems = Cmid;
                 ObRef.X_Axis = gbWork.Location.X + 620;
@@ -1001,10 +1001,10 @@ namespace WELLADOR.Forms.Voucher
                 Obj.ReportName = "MultipleJournalList.rpt";
                 Obj.ReportPath = Program.oGlobal.RptPath;
                 Obj.DirectPrint = "F";
-                List<WeldanoItem> clst = new List<WeldanoItem>();
-                clst.Add(new WeldanoItem("HeaderVisible", 0, SecondAdd, 0)); //For Header visible option in Report
-                clst.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                clst.Add(new WeldanoItem("StrType", 0, "JOURNAL", 0));
+                List<AmisysItem> clst = new List<AmisysItem>();
+                clst.Add(new AmisysItem("HeaderVisible", 0, SecondAdd, 0)); //For Header visible option in Report
+                clst.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                clst.Add(new AmisysItem("StrType", 0, "JOURNAL", 0));
                 Obj.ParameterList = clst;
                 Obj.Show();
             }
@@ -1062,10 +1062,10 @@ namespace WELLADOR.Forms.Voucher
                 Obj.ReportName = "MultipleJournalVoucher.rpt";
                 Obj.ReportPath = Program.oGlobal.RptPath;
                 Obj.DirectPrint = "F";
-                List<WeldanoItem> clst = new List<WeldanoItem>();
-                clst.Add(new WeldanoItem("HeaderVisible", 0, SecondAdd, 0));
-                clst.Add(new WeldanoItem("strIds1", 0, strIds, 0));
-                clst.Add(new WeldanoItem("StrType", 0, "JOURNAL", 0));
+                List<AmisysItem> clst = new List<AmisysItem>();
+                clst.Add(new AmisysItem("HeaderVisible", 0, SecondAdd, 0));
+                clst.Add(new AmisysItem("strIds1", 0, strIds, 0));
+                clst.Add(new AmisysItem("StrType", 0, "JOURNAL", 0));
                 Obj.ParameterList = clst;
                 Obj.Show();
             }
