@@ -355,7 +355,7 @@ namespace ABM6_Utilites
                         ObjOrd_Pckg.ChqDate__R_ChqDate = DateTime.Parse(dr21["R_ChqDate"].ToString());
                     }
                     ObjOrd_Pckg.Amt__R_Amt = double.Parse(dr21["R_Amt"].ToString());
-                    ObjOrd_Pckg.Remarks__R_Remark = dr21["R_Remarks"].ToString();
+                    ObjOrd_Pckg.Remarks__R_Remark = dr21["R_Remark"].ToString();
                     ObjOrd_Pckg.Extra__R_Extra = dr21["R_Extra"].ToString();
 
                     long LId = Convert.ToInt64(Id);
@@ -379,7 +379,7 @@ namespace ABM6_Utilites
         {
             try
             {
-                cn = objCmp.ConnectForReader(0);
+                cn = objCmp.ConnectForReader(1);
 
                 string str = "Select * From u_reciept_transaction where RT_Id=@Id ";
                 MySqlCommand cmd = new MySqlCommand(str, cn);

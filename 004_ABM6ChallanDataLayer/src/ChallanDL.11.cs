@@ -7,10 +7,8 @@ using MySql.Data.Common;
 using System.Windows.Forms;
 using System.Reflection;
 using LorraTor;
-using Utilites;
 using ClassLibrary1;
 using ABM6_Account;
-using WeldanoDll;
 using ABM6_Voucher;
 
 namespace ABM6_Challan.DataLayer

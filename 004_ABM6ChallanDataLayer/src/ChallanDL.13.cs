@@ -3,17 +3,10 @@ using System.Reflection;
 using LorraTor ;
 using MySql.Data.MySqlClient ;
 using System.Windows.Forms ;
-using AccountDefination ;
-using AccountDefination.Salesman;
 using ABM6_Account.Defination;
-using ABM6ReferenceDLL.GroupsDL;
-using ABM6ReferenceDLL.LedgersDL;
 using ABM6_Item.Defination;
-using ABM6_Item.DB_Layer;
-using ABM6ReferenceDLL.Defination ;
 using ABM6_Voucher ;
 using ABM6_Account ;
-using ABM6ReferenceDLL.TaxdetailsDL;
 using ABM6_Challan.Defination;
 
 

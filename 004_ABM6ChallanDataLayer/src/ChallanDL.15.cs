@@ -17,7 +17,7 @@ namespace ABM6_Challan.DataLayer
         /// manually cleared are stored; on Edit every line is rewritten. Returns the challan Id, or
         /// 0 after showing and logging any error.
         /// </summary>
-        public long SaveAgainOrder(ABM6_Challan.Defination.baseChallan ObjChallan, long OrderId, string DeleteFlag)
+        public long SaveAgainOrder(ABM6_Challan.baseChallan ObjChallan, long OrderId, string DeleteFlag)
         {
             try
             {
@@ -130,7 +130,7 @@ namespace ABM6_Challan.DataLayer
         /// ones, and calls the three-argument UpdateOrderClear with the challan's own order Id.
         /// Returns the challan Id, or 0 on error.
         /// </summary>
-        public long Save(ABM6_Challan.Defination.baseChallan ObjChallan)
+        public long Save(ABM6_Challan.baseChallan ObjChallan)
         {
             try
             {
@@ -216,7 +216,7 @@ namespace ABM6_Challan.DataLayer
         /// Save for challans against job-work entries; after saving, the job-work rows listed in
         /// ChallanIds are recalculated by Clear_Process.
         /// </summary>
-        public long Save_AgainProcess(ABM6_Challan.Defination.baseChallan ObjChallan)
+        public long Save_AgainProcess(ABM6_Challan.baseChallan ObjChallan)
         {
             try
             {

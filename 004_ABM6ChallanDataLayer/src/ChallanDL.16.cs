@@ -14,13 +14,8 @@ namespace ABM6_Challan.DataLayer
    /// Data access for delivery notes (challans): it keeps sales order lines and order headers
    /// cleared or open, posts challan lines to stock_master and removes them again.
    /// </summary>
-   public class ChallanDL
+   public partial class ChallanDL
     {
-       private Company  objCmp=null;
-       private MySql.Data.MySqlClient.MySqlConnection cn;
-       private LorraTor.AmiDataDL ObjAmiDL = null;
-       private LorraTor.ABM6_Global oGlobal = null;
-       private string LogMessage;
        #region UpdateOrderClear(baseChallan ObjChallan, string DeleteFlag)
        /// <summary>
        /// Marks each order line named by this challan's lines as cleared or open, links it to the
@@ -231,7 +226,7 @@ namespace ABM6_Challan.DataLayer
                    // This uses the same rule as the first overload: any line that is neither
                    // cleared nor manually cleared keeps the order header open.
                    string stQuery1 = "select count(*) from order_transaction where IT_Id= " + OrderId + " and IT_Cleared ='F' and IT_ManualCleared != 'T'";
-                   MySqlCommand mySqlCommand1 = new MySqlCommand(stQuery1, cn);
+                   mySqlCommand1 = new MySqlCommand(stQuery1, cn);
                    int Tot = int.Parse((mySqlCommand1.ExecuteScalar()).ToString());
 
                    if (Tot == 0)

@@ -19,12 +19,8 @@ namespace ABM6_Challan.DataLayer
     /// Data access for delivery notes (challans). The list query is built against MySQL through the
     /// company connection.
     /// </summary>
-    public class ChallanDL
+    public partial class ChallanDL
     {
-        private Company objCmp;
-        private MySqlConnection cn;
-        private LorraTor.ABM6_Global oGlobal;
-        private string LogMessage;
 
         
 

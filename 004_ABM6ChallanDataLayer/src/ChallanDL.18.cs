@@ -16,13 +16,9 @@ namespace ABM6_Challan.DataLayer
     /// Reads challan lists from MySQL. Each call replaces cn with a new reader connection from
     /// objCmp and builds its SQL text fresh.
     /// </summary>
-    public class ChallanDL
+    public partial class ChallanDL
     {
         #region Global Variable
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        string LogMessage;
         #endregion
         #region Read Invoice list WELNEFEN
         /// <summary>

@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using ABM6_Reference.Defination;
 using ABM6_Challan.Defination;
 using Weldano;
+using ABM6_Quote.Defination;
 
 namespace ABM6_Challan.DataLayer
 {

@@ -25,7 +25,7 @@ namespace ABM6_Challan.DataLayer
             {
                 // Records are collected here and written only after the reader is done, so the
                 // report table gets the whole note in one save.
-                List<Defination.rpt_invoice> lst_rpt_Invoice = new List<Defination.rpt_invoice>();
+                List<ABM6_Quote.Defination.rpt_invoice> lst_rpt_Invoice = new List<ABM6_Quote.Defination.rpt_invoice>();
                 cn = objCmp.ConnectForReader(0);
 
                 string qry = "";
@@ -47,7 +47,7 @@ namespace ABM6_Challan.DataLayer
                 {
                     // Each row is one transaction line joined to its master, so every master field
                     // is repeated on each record.
-                    Defination.rpt_invoice objinvoiceTALMERA = new Defination.rpt_invoice();
+                    ABM6_Quote.Defination.rpt_invoice objinvoiceTALMERA = new ABM6_Quote.Defination.rpt_invoice();
 
                     // rpt_invoice
                     objinvoiceTALMERA.Id__IM_Id = Convert.ToInt64(dr["IM_Id"].ToString());

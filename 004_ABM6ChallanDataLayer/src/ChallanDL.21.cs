@@ -12,6 +12,7 @@ using ABM6_Challan.Defination;
 using ABM6_Challan.DataLayer;
 using ABM6_Item.Defination;
 using ABM6_Item.DataLayer;
+using ABM6_Quote.Defination;
 
 
 namespace ABM6_Challan.DataLayer
@@ -28,7 +29,7 @@ namespace ABM6_Challan.DataLayer
         /// counter for known section types, else from the section's MaxCounter entry in the company
         /// INI, default 20.
         /// </summary>
-        public void SaveTo_rpt_invoice(List<Defination.rpt_invoice> lstRptInv, string SectionType)
+        public void SaveTo_rpt_invoice(List<ABM6_Quote.Defination.rpt_invoice> lstRptInv, string SectionType)
         {
 
             try
@@ -190,7 +191,7 @@ namespace ABM6_Challan.DataLayer
         /// text, the page size switches to MaxCounterR, default 7, so the taller rows still fit on
         /// one page.
         /// </summary>
-        public void SaveTo_rpt_invoice_Remarks(List<Defination.rpt_invoice> lstRptInv, string SectionType)
+        public void SaveTo_rpt_invoice_Remarks(List<ABM6_Quote.Defination.rpt_invoice> lstRptInv, string SectionType)
         {
 
             try

@@ -11,6 +11,7 @@ using ABM6_Challan.Defination;
 using ABM6_Reference.Defination;
 using ABM6_Voucher.Defination;
 using LorraTor;
+using ABM6_Quote.Defination;
 
 
 

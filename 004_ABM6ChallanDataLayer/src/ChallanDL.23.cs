@@ -91,7 +91,7 @@ namespace ABM6_Challan.DataLayer
                         Objchallan.AgentId__IM_AgentId = Convert.ToInt32(dt["IM_AgentId"].ToString());
                         Objchallan.AgentName = GetAgentName(Objchallan.AgentId__IM_AgentId).ToString();
                         Objchallan.SuppPartyId__IM_SPartyId = Convert.ToInt32(dt["IM_SPartyId"].ToString());
-                        Objchallan.ColumnName = GetAgentName(Objchallan.SuppPartyId__IM_SPartyId).ToString();
+                        Objchallan.PartyNameSupplier = GetAgentName(Objchallan.SuppPartyId__IM_SPartyId).ToString();
                         Objchallan.SuppId__IM_SuppId = Convert.ToInt32(dt["IM_SuppId"].ToString());
                         Objchallan.SupplierName = GetAgentName(Objchallan.SuppId__IM_SuppId).ToString();
                         Objchallan.SubAgentId__IM_SubAgentId = Convert.ToInt32(dt["IM_SubAgentId"].ToString());

@@ -38,11 +38,11 @@ namespace ABM6_Challan.DataLayer
                 while (reader.Read())
                 {
                     Challan objChallan = new Challan();
-                    objChallan.Id = Convert.ToInt64(reader["IM_Id"].ToString());
-                    objChallan.InvoiceNumber = reader["IM_InvoiceNo"].ToString();
+                    objChallan.Id__IM_Id = Convert.ToInt64(reader["IM_Id"].ToString());
+                    objChallan.InvoiceNumber__IM_InvoiceNo = reader["IM_InvoiceNo"].ToString();
                     if (reader["IM_Date"] != null && reader["IM_Date"].ToString() != "")
                     {
-                        objChallan.Date = Convert.ToDateTime(reader["IM_Date"].ToString());
+                        objChallan.Date__IM_Date = Convert.ToDateTime(reader["IM_Date"].ToString());
                     }
 
                     // The outer reader stays open on the connection from ConnectForReader(0), so
@@ -52,7 +52,7 @@ namespace ABM6_Challan.DataLayer
                     // An aggregate with no WHERE matches still returns one row, so HasRows is true
                     // even for a note without lines; sum is then NULL and reads as an empty
                     // string, leaving Pcs unset.
-                    iWhere = "select count(*) items, sum(IT_Pcs) Qty from challan_transaction where IT_Id = " + objChallan.Id;
+                    iWhere = "select count(*) items, sum(IT_Pcs) Qty from challan_transaction where IT_Id = " + objChallan.Id__IM_Id;
                     MySqlCommand cmd1 = new MySqlCommand(iWhere, cn);
                     MySqlDataReader reader1 = cmd1.ExecuteReader();
                     if (reader1.HasRows)
@@ -61,11 +61,11 @@ namespace ABM6_Challan.DataLayer
 
                         if (reader1["Qty"].ToString() != "" && reader1["Qty"].ToString() != "")
                         {
-                            objChallan.ChallanTran.Pcs = Convert.ToDouble(reader1["Qty"].ToString());
+                            objChallan.ChallanTran.Pcs__IT_Pcs = Convert.ToDouble(reader1["Qty"].ToString());
                         }
                         // SrNo carries the line count here, not a serial number; count(*) is 0 for
                         // a note without lines.
-                        objChallan.ChallanTran.SrNo  = int.Parse(reader1["items"].ToString());
+                        objChallan.ChallanTran.SrNo__IT_SrNo  = int.Parse(reader1["items"].ToString());
 
                     }
                     reader1.Close();
@@ -74,7 +74,7 @@ namespace ABM6_Challan.DataLayer
                     cn = objCmp.ConnectForReader(1);
                     // Sums pieces over every invoice raised against this note; with no such
                     // invoice the sum is NULL and InvQty keeps its default.
-                    iWhere = "select sum(IT_Pcs) InvQty from invoice_transaction  where  IT_Id in (select IM_Id from invoice_master  where IM_ChallanId = " + objChallan.Id + ")";
+                    iWhere = "select sum(IT_Pcs) InvQty from invoice_transaction  where  IT_Id in (select IM_Id from invoice_master  where IM_ChallanId = " + objChallan.Id__IM_Id + ")";
                     MySqlCommand cmd2 = new MySqlCommand(iWhere, cn);
                     MySqlDataReader reader2 = cmd2.ExecuteReader();
                     if (reader2.HasRows)
@@ -85,7 +85,7 @@ namespace ABM6_Challan.DataLayer
                         {
 
 
-                            objChallan.ChallanTran.InvQty = Convert.ToDouble(reader2["InvQty"].ToString());
+                            objChallan.ChallanTran.InvQty__IT_InvQty = Convert.ToDouble(reader2["InvQty"].ToString());
 
 
                             
@@ -141,12 +141,12 @@ namespace ABM6_Challan.DataLayer
 
                     if (reader["Qty"].ToString() != "" && reader["Qty"].ToString() != "")
                     {
-                        objItem.SaleRate4 = Convert.ToDouble(reader["Qty"].ToString());
+                        objItem.SaleRate4__IM_SRate4 = Convert.ToDouble(reader["Qty"].ToString());
                     }
 
                     if (reader["Rate"].ToString() != "" && reader["Rate"].ToString() != "")
                     {
-                        objItem.SaleRate1 = Convert.ToDouble(reader["Rate"].ToString());
+                        objItem.SaleRate1__IM_SRate1 = Convert.ToDouble(reader["Rate"].ToString());
                     }
 
                 }
@@ -169,7 +169,7 @@ namespace ABM6_Challan.DataLayer
 
                     if (reader1["InvQty"] != null   && reader1["InvQty"].ToString() != "")
                     {
-                        objItem.SaleRate3 = Convert.ToDouble(reader1["InvQty"].ToString());
+                        objItem.SaleRate3__IM_SRate3 = Convert.ToDouble(reader1["InvQty"].ToString());
                     }
 
                 }
@@ -179,7 +179,7 @@ namespace ABM6_Challan.DataLayer
                 // Pending balance, e.g. ordered 100 less delivered 35 gives 65; it goes negative
                 // when more was delivered than ordered, and equals the ordered quantity when
                 // nothing was delivered.
-                objItem.SaleRate2 = objItem.SaleRate4 - objItem.SaleRate3;
+                objItem.SaleRate2__IM_SRate2 = objItem.SaleRate4__IM_SRate4 - objItem.SaleRate3__IM_SRate3;
 
 
                 reader1.Close();

@@ -17,7 +17,7 @@ namespace ABM6_Challan.DataLayer
         /// error has been shown and logged. A SaveFlag other than "New" or "Edit" saves nothing but
         /// still runs the order-clear step at the end.
         /// </summary>
-        public long SaveFor_Soltemex(Defination.baseChallan Objchallan, long OrderId, string DeleteFLag)
+        public long SaveFor_Soltemex(ABM6_Challan.baseChallan Objchallan, long OrderId, string DeleteFLag)
         {
             try
             {
@@ -173,7 +173,7 @@ namespace ABM6_Challan.DataLayer
         /// Save_ChallanToStockMaster_MILEVIA. Order clearing still goes through the Lornelio and
         /// SalesOrderChange routines.
         /// </summary>
-        public long SaveFor_MILEVIA(Defination.baseChallan Objchallan, long OrderId, string DeleteFLag)
+        public long SaveFor_MILEVIA(ABM6_Challan.baseChallan Objchallan, long OrderId, string DeleteFLag)
         {
             try
             {
@@ -306,7 +306,7 @@ namespace ABM6_Challan.DataLayer
         /// "ChallanItemNew" INI section instead of "GetPassNew". Stock is written and orders are
         /// cleared with the TALMERA-specific routines.
         /// </summary>
-        public long SaveFor_TALMERA(Defination.baseChallan Objchallan, long OrderId, string DeleteFLag)
+        public long SaveFor_TALMERA(ABM6_Challan.baseChallan Objchallan, long OrderId, string DeleteFLag)
         {
             try
             {

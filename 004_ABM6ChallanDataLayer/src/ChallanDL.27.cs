@@ -17,18 +17,11 @@ namespace ABM6_Challan.DataLayer
     /// IM_Cleared from the challan and invoice rows that reference an order. Errors are shown in a
     /// message box and written to the exception log, not rethrown.
     /// </summary>
-    public class ChallanDL
+    public partial class ChallanDL
     {
         #region Variables
 
-        Company objCmp = new Company();
-        private MySqlConnection cn;
-        ABM6_Global oGlobal = new ABM6_Global();
 
-        /// <summary>
-        /// LogMessage - variable is used to describe the error/warning message.
-        /// </summary>
-        string LogMessage = "";
         #endregion
 
 

@@ -16,7 +16,7 @@ namespace ABM6_Challan.DataLayer
     /// Data access for delivery notes (challans): deletion with stock recalculation and order
     /// update, and loading open order lines for editing.
     /// </summary>
-    public class ChallanDL
+    public partial class ChallanDL
     {
         public int DeleteChallan_ForQuadalio(long Id)
         {
@@ -173,10 +173,5 @@ namespace ABM6_Challan.DataLayer
                     return null;
                 }
         }
-        private LorraTor.Company objCmp;
-        private MySql.Data.MySqlClient.MySqlConnection cn;
-        private LorraTor.AmiDataDL ObjAmiDL;
-        private LorraTor.ABM6_Global oGlobal;
-        private string LogMessage;
     }
 }

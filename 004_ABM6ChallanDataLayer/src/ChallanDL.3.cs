@@ -3,12 +3,10 @@
 using System;
 using System.Reflection;
 using System.Windows.Forms;
-using ABM6_Account.BusinessLayer;
 using ABM6_Account.DataLayer;
 using ABM6_Challan.Defination;
 using Weldano;
 using MySql.Data.MySqlClient;
-using ABM6_Item.BusinessLayer;
 using LorraTor;
 using ABM6_Voucher.Defination;
 

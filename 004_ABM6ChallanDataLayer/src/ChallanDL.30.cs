@@ -7,6 +7,7 @@ using System.Reflection;
 using ABM6_Challan.Defination;
 using LorraTor;
 using System.Data.SqlClient;
+using ABM6_Quote.Defination;
 
 namespace ABM6_Challan.DataLayer
 {

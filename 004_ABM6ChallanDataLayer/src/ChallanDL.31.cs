@@ -6,8 +6,7 @@ using MySql.Data.MySqlClient;
 using Weldano;
 using System.Windows.Forms;
 using System.Reflection;
-using MySql.Data.MySqlClient.Memcached;
-using ABM6_ReferenceDL;
+using ABM6_Quote.Defination;
 namespace ABM6_Challan.DataLayer
 {
     public partial class ChallanDL

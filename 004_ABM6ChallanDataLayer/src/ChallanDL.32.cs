@@ -4,34 +4,25 @@ using System.Windows.Forms;
 using System.Reflection;
 using MySql.Data.MySqlClient;
 using LorraTor;
-using LorraTor.AmiDataType;
 using Weldano;
 using ABM6_Account.Defination;
-using ABM6_Account.BusinessLayer;
 using ABM6_Reference.Defination;
-using ABM6_Reference.BusinessLayer;
 using ABM6_Item.Defination;
-using ABM6_Item.BusinessLayer;
 using ABM6_Account;
 using ABM6_Voucher.Defination;
 using ABM6_Voucher;
 using ABM6_Account.DataLayer;
-using ABM6_Account.PresenceLayer;
 using ABM6_Challan.DataLayer;
 using ABM6_Challan.Defination;
+using ABM6_Quote.Defination;
 
 namespace ABM6_Challan.DataLayer
 {
-    public class ChallanDL
+    public partial class ChallanDL
     {
-        Company objCmp;
-        MySqlConnection cn;
 
-        AmiDataDL ObjAmiDL;
 
-        ABM6_Global oGlobal;
 
-        String LogMessage;
 
         /// <summary>
         /// Returns 0 on success and -1 after the error has been shown and logged.

@@ -275,7 +275,7 @@ namespace ABM6_Challan.DataLayer
         /// names and order quantities attached. Lines marked as manually cleared are never
         /// returned. Returns null on any failure.
         /// </summary>
-        public List<DataLayer.ChallanTransaction> Read_Transaction_Data_ForDirectInvoiceForLornelio(string Id)
+        public List<ChallanTransaction> Read_Transaction_Data_ForDirectInvoiceForLornelio(string Id)
         {
 
             try
@@ -283,7 +283,7 @@ namespace ABM6_Challan.DataLayer
                 cn = objCmp.ConnectForReader(0);
                 string Qry = "";
                 double mrp = 0;
-                List<DataLayer.ChallanTransaction> lstTrans = new List<DataLayer.ChallanTransaction>();
+                List<ChallanTransaction> lstTrans = new List<ChallanTransaction>();
                 List<MySqlParameter> prms = new List<MySqlParameter>();
                 string inIds = GetInClauseParams(Id, prms);
 
@@ -304,7 +304,7 @@ namespace ABM6_Challan.DataLayer
                     // The value is reset for each row so that an order quantity from the previous
                     // line cannot carry over to a line that has none.
                     mrp = 0;
-                    DataLayer.ChallanTransaction objItm = new DataLayer.ChallanTransaction();
+                    ChallanTransaction objItm = new ChallanTransaction();
                     objItm.Id__IT_Id = Convert.ToInt64(drTr["IT_Id"].ToString());
                     objItm.SrNo__IT_SrNo = Convert.ToInt32(drTr["IT_SrNo"].ToString());
                     objItm.ItemId__IT_ItemId = Convert.ToInt32(drTr["IT_ItemId"].ToString());

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using MySql.Data.MySqlClient;
 
 using Weldano;
-using Amisys.DataLayer;
 
 
 using System.Reflection;

@@ -18,7 +18,7 @@ namespace ABM6_Challan.DataLayer
         {
             try
             {
-                cn = objCmp.ConnectForReader(db: 2);
+                cn = objCmp.ConnectForReader(2);
                 double Mtrs = 0;
 
                 string sql = "select sum(SR_Mtrs) Mtrs,group_concat(distinct(SR_InvNo)) JobOutNo ";

@@ -3,9 +3,6 @@ using System.Windows.Forms;
 
 using MySql.Data.MySqlClient;
 using LorraTor;
-using LorraTor.MasterForm;
-using ABM6_Account.Method;
-using Amisys.Method;
 using ABM6_Challan.Defination;
 
 namespace ABM6_Challan.DataLayer

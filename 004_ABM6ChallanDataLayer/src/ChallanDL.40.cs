@@ -4,7 +4,6 @@ using System;
 using System.Linq;
 using MySql.Data.MySqlClient;
 using System.Windows.Forms;
-using ABM6_ItemReference.DataLayer;
 using System.Data;
 using System.Reflection;
 

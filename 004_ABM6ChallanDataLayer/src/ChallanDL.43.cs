@@ -9,12 +9,8 @@ using LorraTor;
 
 namespace ABM6_Challan.DataLayer
 {
-    public class ChallanDL
+    public partial class ChallanDL
     {
-        private Company objCmp = null;
-        private MySqlConnection cn = null;
-        private LorraTor.ABM6_Global oGlobal = null;
-        private string LogMessage;
         #region DAL class
 
 

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using ABM6_Challan.Defination;
-using ABM6_Challan.Report_Data;
 using Weldano;
 
 namespace ABM6_Challan.DataLayer

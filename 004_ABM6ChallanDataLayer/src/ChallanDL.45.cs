@@ -12,7 +12,6 @@ using System.Windows.Forms;
 using ABM6_Reference;
 
 using ABM6_Item;
-using Weldano.ABM6_BusinessLayer.Global_Module;
 
 
 namespace ABM6_Challan.DataLayer

@@ -6,19 +6,12 @@ using LorraTor;
 using System.Reflection;
 using System.Collections.Generic;
 using Weldano;
-using ABM6_Utilites.BL;
-using ABM6_Utilites.Modal;
 using ABM6_Utilites.Defination;
 
 namespace ABM6_Challan.DataLayer
 {
-    public class ChallanDL
+    public partial class ChallanDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        public Int64 ChallanId;
-        ABM6_Global oGlobal;
-        string LogMessage;
         /// <summary>
         /// Fills dt with challans that match the filter, each joined to its customer, second
         /// customer, city, sales branch and haste account, plus the rate and weight data of the

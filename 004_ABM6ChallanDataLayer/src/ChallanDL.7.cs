@@ -9,12 +9,8 @@ using System.Linq;
 
 namespace ABM6_Challan.DataLayer
 {
-    public class ChallanDL
+    public partial class ChallanDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        string LogMessage;
 
         public List<Defination.Challan> Read_SelectedOrder_LR_ForInvoice(String ChallanIds)
         {

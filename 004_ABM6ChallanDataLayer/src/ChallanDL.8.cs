@@ -9,15 +9,12 @@ using ABM6_Account.DataLayer;
 using ABM6_Account.Defination;
 using ABM6_Voucher.Defination;
 using ABM6_Voucher.DataLayer;
-using ABM6_Reference.BusinessLogic;
 using ABM6_Reference.DataLayer;
 using ABM6_Reference.Defination;
-using ABM6_Item.BusinessLogic;
 using ABM6_Item.Defination;
 using System.Reflection;
 using Weldano;
 using ClassLibrary1;
-using ABM6_Account.BusinessLogic;
 using ABM6_Challan.Defination;
 
 namespace ABM6_Challan.DataLayer

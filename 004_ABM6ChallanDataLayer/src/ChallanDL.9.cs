@@ -16,13 +16,9 @@ namespace ABM6_Challan.DataLayer
     /// Reads delivery-note line items and the bill and e-way bill rows recorded against them. Each
     /// read method shows and logs its own errors and returns null on failure.
     /// </summary>
-    public class ChallanDL
+    public partial class ChallanDL
     {
-        Company objCmp = new Company();
-        MySqlConnection cn = new MySqlConnection();
-        LorraTor.ABM6_Global oGlobal = new LorraTor.ABM6_Global();
 
-        String LogMessage;
 
 
         /// <summary>

@@ -15,7 +15,7 @@ namespace ABM6_Challan.DataLayer
     /// recomputes item stock, re-marks linked orders as cleared or open, and builds record ids,
     /// master ids and invoice numbers.
     /// </summary>
-    public class ChallanDL
+    public partial class ChallanDL
     {
         Company objCmp;
         string LogMessage="";

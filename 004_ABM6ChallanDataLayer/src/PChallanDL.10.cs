@@ -42,7 +42,7 @@ namespace ABM6_Challan.DataLayer
                 // A single row object is reused for every record. Date fields are only assigned
                 // when the column has a value, so an empty date keeps whatever the previous record
                 // left in it.
-                Defination.rpt_invoice ra = new Defination.rpt_invoice();
+                ABM6_Quote.Defination.rpt_invoice ra = new ABM6_Quote.Defination.rpt_invoice();
                 this.cn = this.objCmp.ConnectForReader(0L);
                 string s = " select   OM.*,A.AM_AccName AgentName,C.AM_AccName CustName, P.AD_City City   ";
                 // These are inner joins written in the WHERE clause. A challan whose agent,
@@ -173,7 +173,7 @@ namespace ABM6_Challan.DataLayer
         {
             try
             {
-                Defination.rpt_invoice ra = new Defination.rpt_invoice();
+                ABM6_Quote.Defination.rpt_invoice ra = new ABM6_Quote.Defination.rpt_invoice();
                 // The query, the parameter building and the row mapping repeat those of
                 // Insert_Data_In_RptInvoice, so a change to one likely belongs in both.
                 this.cn = this.objCmp.ConnectForReader(0L);

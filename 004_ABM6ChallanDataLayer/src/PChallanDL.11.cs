@@ -30,7 +30,7 @@ namespace ABM6_Challan.DataLayer
                 return 0;
             }
         }
-        public void SaveTo_rpt_invoice(List<ABM6_Challan.Defination.rpt_invoice> lstRptInv, string SectionType)
+        public void SaveTo_rpt_invoice(List<ABM6_Quote.Defination.rpt_invoice> lstRptInv, string SectionType)
         {
             try
             {
@@ -40,7 +40,7 @@ namespace ABM6_Challan.DataLayer
                 int LoopCounter = 0;
                 int ILines = 0;
                 int Pagecounter = 0;
-                ABM6_Challan.Defination.rpt_invoice objDummy = new ABM6_Challan.Defination.rpt_invoice();
+                ABM6_Quote.Defination.rpt_invoice objDummy = new ABM6_Quote.Defination.rpt_invoice();
 
 
 
@@ -306,7 +306,7 @@ namespace ABM6_Challan.DataLayer
                 this.Save_ChallanToStockMaster(ref objA, "Save", true);
             }
         }
-        public void Clear_Print_Transaction(ref ABM6_Challan.Defination.rpt_invoice objIP)
+        public void Clear_Print_Transaction(ref ABM6_Quote.Defination.rpt_invoice objIP)
         {
             try
             {

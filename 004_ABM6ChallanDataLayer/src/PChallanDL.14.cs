@@ -1,8 +1,6 @@
-using ABM6_Accounts.Defination;
 using ABM6_Challan.Defination;
 using ABM6_Item;
 using LorraTor;
-using LorraTor.Defination;
 using ABM6_Voucher.Defination;
 using ClassLibrary1;
 using MySql.Data.MySqlClient;

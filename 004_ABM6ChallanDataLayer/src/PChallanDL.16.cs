@@ -9,15 +9,7 @@ namespace ABM6_Challan.DataLayer
     public partial class PChallanDL
     {
 
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
         
-        /// <summary>
-        /// Shared by every method of the instance and overwritten on each error, so it holds only
-        /// the latest message.
-        /// </summary>
-        string LogMessage;
 
 
         /// <summary>

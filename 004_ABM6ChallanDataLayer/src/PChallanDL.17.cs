@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Reflection;
 using System.Data.OleDb;
 using LorraTor;
-using ABM6_Challan.DataAccess;
 using ABM6_Challan.Defination;
 
 

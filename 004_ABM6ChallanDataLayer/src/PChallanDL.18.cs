@@ -5,7 +5,6 @@ using MySql.Data.MySqlClient;
 using System.Windows.Forms;
 using ABM6_Challan.Defination;
 using Weldano;
-using LorraTor.DataLayer;
 using LorraTor;
 using System.Reflection;
 

@@ -20,7 +20,7 @@ namespace ABM6_Challan.DataLayer
         {
             try
             {
-                cn = objCmp.ConnectForReader(ref objCmp.gblcon);
+                cn = objCmp.ConnectForReader(0);
                 // Creating the object before the query means an Id with no matching row returns an
                 // empty object, not null. Null is returned only when an exception is caught.
                 PChallan objPChallan = new PChallan();

@@ -1,14 +1,11 @@
 namespace ABM6_Challan.DataLayer 
 {
     using ABM6_Account.Defination;
-	using ABM6_Challan.BusinessLayer;
 	using ABM6_Challan.Defination;
     using LorraTor;
     using ABM6_Voucher.Defination;
     using Weldano;
-    using Amisys.Validation;
     using ClassLibrary1;
-    using ReferenceForm;
     using System;
     using System.Data;
     using System.Reflection;

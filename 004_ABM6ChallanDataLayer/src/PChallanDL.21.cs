@@ -30,7 +30,7 @@ namespace ABM6_Challan.DataLayer
                
                 for (i = 0; i < strInvList.Count; i++)
                 {
-                    List<Defination.rpt_invoice> lstRptInv = new List<Defination.rpt_invoice>();
+                    List<ABM6_Quote.Defination.rpt_invoice> lstRptInv = new List<ABM6_Quote.Defination.rpt_invoice>();
                     qry = "Select * from (SELECT  IM.*,IT.*,I.IM_ItemName itemname,  AM.AM_AccName CustName,  AD.AD_City City,  AD.AD_CSTNo  CSTNO,  AD.AD_TinNo  TINNO,  AD.AD_PrintingAddress printAddress";
                     qry += "   from purchasechallan_master IM,purchasechallan_transaction IT,account_master AM ,account_detail AD ,items I";
                     qry += "   where  IM.IM_Id = IT.IT_Id  and  IM.IM_CustId = AM.AM_AccId and  IM.IM_CustId = AD.AD_AccId and IT.IT_ItemId = I.IM_ItemId  ";
@@ -47,7 +47,7 @@ namespace ABM6_Challan.DataLayer
 
                     while (dr.Read())
                     {
-                        Defination.rpt_invoice objRI = new Defination.rpt_invoice();
+                        ABM6_Quote.Defination.rpt_invoice objRI = new ABM6_Quote.Defination.rpt_invoice();
 
                         objRI.Id__IM_Id = Convert.ToInt64(dr["IM_Id"].ToString());
                         objRI.MacId__IM_MacId = oGlobal.MacId;
@@ -196,7 +196,7 @@ namespace ABM6_Challan.DataLayer
         /// then pads the last page with blank rows up to the section's rows-per-page count. Errors
         /// are shown and logged, not rethrown.
         /// </summary>
-        public void SaveTo_rpt_invoice_Remarks(List<Defination.rpt_invoice> lstRptInv, string SectionType)
+        public void SaveTo_rpt_invoice_Remarks(List<ABM6_Quote.Defination.rpt_invoice> lstRptInv, string SectionType)
         {
             try
             {
@@ -209,7 +209,7 @@ namespace ABM6_Challan.DataLayer
                 int Counter = 0;
                 int Flag = 0;
 
-                Defination.rpt_invoice objRI = new Defination.rpt_invoice();
+                ABM6_Quote.Defination.rpt_invoice objRI = new ABM6_Quote.Defination.rpt_invoice();
                 string maxDetails;
 
                 if (SectionType.ToString() == "Invoice")
@@ -421,7 +421,7 @@ namespace ABM6_Challan.DataLayer
                 while (dr.Read())
                 {
                     string suffix, prefix, suffix1;
-                    Defination.rpt_invoice objRI = new Defination.rpt_invoice();
+                    ABM6_Quote.Defination.rpt_invoice objRI = new ABM6_Quote.Defination.rpt_invoice();
 
                     objRI.Id__IM_Id = Convert.ToInt64(dr["IM_Id"].ToString());
                     objRI.MacId__IM_MacId = oGlobal.MacId;

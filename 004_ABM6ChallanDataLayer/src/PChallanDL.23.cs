@@ -1,7 +1,6 @@
 using ABM6_Challan.Defination;
 using ABM6_Voucher.Defination;
 using ABM6_Voucher.DataLayer;
-using ABM6_Weldano.Defination;
 using ABM6_Reference.DataLayer;
 using ABM6_Item.Defination;
 using ABM6_Item.DataLayer;

@@ -14,24 +14,13 @@ namespace ABM6_Challan.DataLayer
     /// Reads stored purchase delivery note lines together with their item names, unit and (for
     /// invoicing) HSN classification, and maps each row to a PChallanTransaction.
     /// </summary>
-    public class PChallanDL
+    public partial class PChallanDL
     {
-        Company objCmp;
 
-        /// <summary>
-        /// This field is replaced on every call by a fresh reader connection from objCmp.
-        /// </summary>
-        MySqlConnection cn;
 
-        ABM6_Global oGlobal;
 
         #region User Define Function
 
-        /// <summary>
-        /// Holds the text of the most recent error from either method. It is overwritten on each
-        /// failure.
-        /// </summary>
-        string LogMessage;
 
         #endregion
 

@@ -5,9 +5,7 @@ using LorraTor;
 using MySql.Data.MySqlClient;
 using System.Windows.Forms;
 using ABM6_Voucher.Defination;
-using Weldano.CommonTask;
 using Weldano;
-using Weldano.Global;
 
 namespace ABM6_Challan.DataLayer
 {

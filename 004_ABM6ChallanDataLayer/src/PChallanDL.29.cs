@@ -12,7 +12,6 @@ using ABM6_Challan.Defination;
 using ABM6_Account.Defination;
 using ABM6_Item.Defination;
 using ClassLibrary1;
-using ABM6_Challan.BussinessLayer;
 
 #endregion
 
@@ -22,13 +21,9 @@ namespace ABM6_Challan.DataLayer
     /// Data access for purchase delivery notes. Each method opens its own connection into the
     /// shared cn field, so one instance should not run two calls at the same time.
     /// </summary>
-    public class PChallanDL
+    public partial class PChallanDL
     {
         #region VARIABLE INITIALISATION
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        string LogMessage;
         #endregion
 
         #region ClearInvoice

@@ -15,13 +15,8 @@ using ABM6_Challan.Defination;
 
 namespace ABM6_Challan.DataLayer
 {
-    public class PChallanDL
+    public partial class PChallanDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        AmiDataDL ObjAmiDL;
-        string LogMessage;
 
         public void Save_ChallanToStockMaster(ref PChallan ObjInvoice, string SaveFlag, bool OpeningFlag)
         {

@@ -5,11 +5,7 @@ using LorraTor;
 using MySql.Data.MySqlClient;
 using System.Windows.Forms;
 using System.Reflection;
-using ABM6_Weldano;
-using ABM6_Sales.Defination;
-using ABM6_GeneralFunctions;
 using ABM6_Challan.Defination;
-using LorraTor.Reference;
 using ABM6_Account.Defination;
 
 

@@ -6,21 +6,15 @@ using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using MySql.Data.MySqlClient;
 using LorraTor;
-using ClassLibrary1.AccountLayer;
 using ABM6_Item;
-using ClassLibrary1.Voucher;
 using Weldano;
 using System.Data.SqlClient;
 
 namespace ABM6_Challan.DataLayer
 {
-    public class PChallanDL
+    public partial class PChallanDL
     {
 
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        string LogMessage;
 
 
         /// <summary>

@@ -15,13 +15,8 @@ using Weldano;
 
 namespace ABM6_Challan.DataLayer
 {
-   public class PChallanDL
+   public partial class PChallanDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        AmiDataDL ObjAmiDL;
-        String LogMessage;
 
       
         /// <summary>

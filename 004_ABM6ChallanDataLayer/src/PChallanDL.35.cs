@@ -11,12 +11,8 @@ namespace ABM6_Challan.DataLayer
     /// Data-layer reader for purchase delivery notes. It fills a PChallan from the
     /// purchasechallan_master row and attaches that note's other-amount detail records.
     /// </summary>
-    public class PChallanDL
+    public partial class PChallanDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        String LogMessage;
 
         #region READ DATA
         //********************No Base Class*******************

@@ -5,7 +5,6 @@ using System.Linq;
 using MySql.Data.MySqlClient;
 using System.Windows.Forms;
 
-using ABM6_Reference.Model;
 using ABM6_Challan.Model;
 using LorraTor;
 using ABM6_Account.Defination;

@@ -1,6 +1,4 @@
 using LorraTor;
-using ABM6_Account.DataTransferObject;
-using ABM6_Voucher.DataTransferObject;
 using System;
 using System.Collections.Generic;
 using System.Linq;

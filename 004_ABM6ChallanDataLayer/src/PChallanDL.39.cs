@@ -5,16 +5,11 @@ using System.Data;
 using MySql.Data.MySqlClient;
 using Microsoft.VisualBasic;
 using LorraTor;
-using ABM6_Utilites.ExportToExcel.Defination;
 using ClassLibrary1;
 using ABM6_Voucher;
 using ABM6_Reference;
 using ABM6_Item;
 using ABM6_Account;
-using ABM6_Credential.BE;
-using Term_For_Purchase_Order;
-using ABM6_Credential;
-using ABM6_Utilites.ExportToExcel.DataLayer;
 using ABM6_Challan.Defination;
 namespace ABM6_Challan.DataLayer
 {

@@ -12,9 +12,6 @@ using ABM6_Account.DataLayer;
 using ABM6_Account.Defination;
 using ABM6_Item.Defination;
 using ABM6_Item.DataLayer;
-using ABM6_Account.Business;
-using ABM6_Utilites.Exceptions;
-using ABM6_Utilites.Entities;
 using ABM6_Challan.Defination;
 namespace ABM6_Challan.DataLayer
 {

@@ -8,7 +8,6 @@ using ABM6_Reference;
 using ABM6_Voucher;
 using ABM6_Item;
 using Weldano;
-using Weldano.DataLayer;
 
 namespace ABM6_Challan.DataLayer
 {

@@ -6,6 +6,7 @@ using ABM6_Challan;
 using System.Reflection;
 using ABM6_Challan.Defination;
 using Weldano;
+using ABM6_Quote.Defination;
 namespace ABM6_Challan.DataLayer
 {
     public partial class PChallanDL

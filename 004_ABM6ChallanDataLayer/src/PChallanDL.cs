@@ -9,7 +9,6 @@ using MySql.Data.MySqlClient;
 using ABM6_Challan.Defination;
 using LorraTor;
 using System.Reflection;
-using ABM6_Challan.UI;
 
 
 using MessageBox = System.Windows.Forms.MessageBox;

@@ -1028,7 +1028,7 @@ namespace ABM6_Quote.DataLayer
 
         #region ReadTransaction  New
         /// <summary>
-        /// Loads the item lines for a header Id from invoice_transaction, ordered by serial number.
+        /// Loads the item lines for a header Id from quote_transaction, ordered by serial number.
         /// The inner joins to items, group item and unit drop lines whose item, group or unit is
         /// missing. Returns null on failure.
         /// </summary>
@@ -1043,7 +1043,7 @@ namespace ABM6_Quote.DataLayer
                 strsql = "select IT.*,I.IM_ItemName ItemName,I.IM_Extra3 CompanyName,I.IM_Extra5 BarCode, I.IM_GrpNo GroupNo,G.IM_ItemName GroupName,UM.UM_Unit Unit    ";
 
                 strsql = strsql + " from   ";
-                strsql = strsql + " invoice_transaction IT, items I, items G ,unit_master UM   ";
+                strsql = strsql + " quote_transaction IT, items I, items G ,unit_master UM   ";
                 strsql = strsql + " where IT.IT_ItemId = I.IM_ItemId and I.IM_GrpNo = G.IM_ItemId and IT.IT_UnitId = UM.UM_Id and  IT.IT_Id=" + Id + "  ";
 
                 strsql = strsql + "    order by IT.IT_SRNo";

@@ -1,15 +1,16 @@
 using System;
 
-namespace ABM6_Challan.Defination
+namespace ABM6_Challan
 {
    /// <summary>
-   /// One row of the challan list. Every accessor is a plain get and set, so nothing is checked,
-   /// trimmed or derived on assignment. A property named Something__IM_Column holds the
+   /// Header of a challan, one row of the challan list (the rest is in ../baseChallan.cs). Every
+   /// accessor is a plain get and set, so nothing is checked, trimmed or derived on assignment. A
+   /// property named Something__IM_Column holds the
    /// challan_master column IM_Column as ChallanDL.ReadAll_ChallanList_WELNEFEN reads it. Properties
    /// without the IM_ part (CustName, City, SalesAccName, AgentName, HasteName, InvQty, RcvdQty)
    /// come from joins or sums in that query rather than from challan_master.
    /// </summary>
-   public class Challan
+   public partial class baseChallan : LorraTor.AmiData
     {
         /// <summary>
         /// Key of the challan. The list query matches it to challan_transaction.IT_Id for the

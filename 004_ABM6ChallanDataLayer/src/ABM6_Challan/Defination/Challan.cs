@@ -17,7 +17,7 @@ namespace ABM6_Challan.Defination
 
         public Challan()
         {
-            IM_Type = "C";
+            Type__IM_Type = "C";
             ItemDetail = new List<ChallanTransaction>();
             ItemDetail1 = new List<ChallanTransaction1>();
             ChallanTran = new ChallanTransaction();

@@ -1,0 +1,162 @@
+// Stands in for Microsoft.Office.Interop.Excel (Excel automation through COM, not served by any
+// registry and needing Excel itself). Only the members the callers use, written from the callers;
+// the workbook is kept in memory by EPPlus and SaveAs writes a real .xlsx file.
+using System.IO;
+using OfficeOpenXml;
+
+namespace Microsoft.Office.Interop.Excel
+{
+    public enum XlSaveAsAccessMode
+    {
+        xlNoChange = 1,
+        xlShared = 2,
+        xlExclusive = 3
+    }
+
+    /// <summary>The Excel program: owns the open workbooks.</summary>
+    public class Application
+    {
+        private readonly Workbooks workbooks = new Workbooks();
+
+        public Workbooks Workbooks
+        {
+            get { return workbooks; }
+        }
+
+        /// <summary>Closes every workbook still open, without saving.</summary>
+        public void Quit()
+        {
+            workbooks.CloseAll();
+        }
+    }
+
+    public class Workbooks
+    {
+        private readonly System.Collections.Generic.List<Workbook> open = new System.Collections.Generic.List<Workbook>();
+
+        /// <summary>
+        /// A new workbook with one empty sheet, or a copy of the template file when Template
+        /// names one.
+        /// </summary>
+        public Workbook Add(object Template)
+        {
+            string path = Template as string;
+            Workbook book = new Workbook(path != null && File.Exists(path) ? new ExcelPackage(new FileInfo(path)) : new ExcelPackage());
+            if (book.Package.Workbook.Worksheets.Count == 0)
+                book.Package.Workbook.Worksheets.Add("Sheet1");
+            open.Add(book);
+            return book;
+        }
+
+        internal void CloseAll()
+        {
+            foreach (Workbook book in open.ToArray())
+                book.Close(false, System.Type.Missing, System.Type.Missing);
+        }
+    }
+
+    public class Workbook
+    {
+        internal ExcelPackage Package;
+
+        internal Workbook(ExcelPackage package)
+        {
+            Package = package;
+        }
+
+        /// <summary>The sheets, numbered from 1.</summary>
+        public Sheets Worksheets
+        {
+            get { return new Sheets(this); }
+        }
+
+        /// <summary>Writes the workbook as .xlsx to Filename; the other arguments are not used.</summary>
+        public void SaveAs(object Filename, object FileFormat, object Password, object WriteResPassword,
+            object ReadOnlyRecommended, object CreateBackup, XlSaveAsAccessMode AccessMode,
+            object ConflictResolution, object AddToMru, object TextCodepage, object TextVisualLayout, object Local)
+        {
+            Package.SaveAs(new FileInfo((string)Filename));
+        }
+
+        public void Close(object SaveChanges, object Filename, object RouteWorkbook)
+        {
+            if (Package == null)
+                return;
+            if (SaveChanges is bool && (bool)SaveChanges && Filename is string)
+                Package.SaveAs(new FileInfo((string)Filename));
+            Package.Dispose();
+            Package = null;
+        }
+    }
+
+    public class Sheets
+    {
+        private readonly Workbook book;
+
+        internal Sheets(Workbook book)
+        {
+            this.book = book;
+        }
+
+        /// <summary>The sheet at a 1-based position, or with the given name.</summary>
+        public object this[object Index]
+        {
+            get
+            {
+                ExcelWorksheet sheet = Index is string ? book.Package.Workbook.Worksheets[(string)Index]
+                    : book.Package.Workbook.Worksheets[System.Convert.ToInt32(Index)];
+                return new Worksheet(sheet);
+            }
+        }
+    }
+
+    public class Worksheet
+    {
+        internal readonly ExcelWorksheet Sheet;
+
+        internal Worksheet(ExcelWorksheet sheet)
+        {
+            Sheet = sheet;
+        }
+
+        /// <summary>The block of cells in use; on an empty sheet, cell A1.</summary>
+        public Range UsedRange
+        {
+            get
+            {
+                ExcelAddressBase used = Sheet.Dimension;
+                return used == null ? new Range(Sheet, 1, 1) : new Range(Sheet, used.Start.Row, used.Start.Column);
+            }
+        }
+    }
+
+    /// <summary>A block of cells, addressed from its top-left cell.</summary>
+    public class Range
+    {
+        private readonly ExcelWorksheet sheet;
+        private readonly int row;
+        private readonly int column;
+
+        internal Range(ExcelWorksheet sheet, int row, int column)
+        {
+            this.sheet = sheet;
+            this.row = row;
+            this.column = column;
+        }
+
+        public Range Cells
+        {
+            get { return this; }
+        }
+
+        /// <summary>
+        /// The value of the cell RowIndex rows down and ColumnIndex columns across, counting this
+        /// range's top-left cell as (1, 1).
+        /// </summary>
+        public object this[object RowIndex, object ColumnIndex]
+        {
+            get { return sheet.Cells[row + System.Convert.ToInt32(RowIndex) - 1, column + System.Convert.ToInt32(ColumnIndex) - 1].Value; }
+            set { sheet.Cells[row + System.Convert.ToInt32(RowIndex) - 1, column + System.Convert.ToInt32(ColumnIndex) - 1].Value = value; }
+        }
+    }
+}
