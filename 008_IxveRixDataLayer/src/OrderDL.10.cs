@@ -2,15 +2,12 @@ using System;
 using System.Linq;
 using MySql.Data.MySqlClient;
 using IxveRix.Defination;
-using LorraTor.DataLayer;
 using System.Windows.Forms;
 using LorraTor;
 using ABM6_Account.Defination;
 using ABM6_Item.Defination;
-using ABM6_Challan;
 using IxveRix;
 using System.Reflection;
-using ABM6_Account.Transection;
 using ABM6_Reference.Defination;
 
 

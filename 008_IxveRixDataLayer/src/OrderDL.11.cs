@@ -2,13 +2,8 @@
 using System;
 using System.Linq;
 using IxveRix.Defination;
-using ABM6_Voucher.Business_Logic;
-using ABM6_Account.Business_Logic;
-using ABM6_Challan.Business_Logic;
-using ABM6_Item.Business_Logic;
 using LorraTor;
 using System.Windows.Forms;
-using ABM6_Reference.Business_Logic;
 #endregion NameSpaces
 namespace IxveRix.DataLayer
 {

@@ -31,7 +31,7 @@ namespace IxveRix.DataLayer
                     ObjInvoice.RecordId__IM_RecId = GetRecId(ObjInvoice.Type__IM_Type);
                     OrderId = GetId(ObjInvoice.Type__IM_Type, ObjInvoice.RecordId__IM_RecId);
                     ObjInvoice.Id__IM_Id = Convert.ToInt64(OrderId);
-                    ObjInvoice.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt);
+                    ObjInvoice.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt, "");
                     ObjAmiData = ObjInvoice;
                     // ObjAmiDL.Save returns 1 on success. That 1 is replaced with the order id, so
                     // any positive Result means the header row exists and line items may follow.
@@ -67,7 +67,7 @@ namespace IxveRix.DataLayer
                 else if (ObjInvoice.SaveFlag == "Edit")
                 {
 
-                    ObjInvoice.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt);
+                    ObjInvoice.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt, "");
                     ObjAmiData = ObjInvoice;
                     Result = ObjAmiDL.Save(ObjAmiData);
                     // The customer's stored transport is updated only when the header save
@@ -202,7 +202,7 @@ namespace IxveRix.DataLayer
                         refEntry.AccId__R_AccId = ObjInvoice.PartyId__IM_CPartyId;
                         refEntry.Acc2Id__R_Acc2Id = ObjInvoice.SuppPartyId__IM_SPartyId;
                         refEntry.Amount__R_Amt = total;
-                        refEntry.AmtInWords__R_AmtInWords = AmiGridView.CurrencyToWord(refEntry.Amount__R_Amt);
+                        refEntry.AmtInWords__R_AmtInWords = AmiGridView.CurrencyToWord(refEntry.Amount__R_Amt, "");
                         refEntry.Sign__R_Sign = 'D';
                         refEntry.Clear__R_Clear = "F";
                         refEntry.ManualClear__R_ManualClear = "F";

@@ -2,7 +2,6 @@ using System;
 using LorraTor;
 using MySql.Data.MySqlClient;
 using System.Windows.Forms;
-using ABM6_Challan.Defination;
 using ABM6_reference;
 using ABM6_reference.Defination;
 using IxveRix.Defination;

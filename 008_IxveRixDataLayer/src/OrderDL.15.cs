@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using LorraTor;
 using IxveRix.Defination;
 using System.Reflection;
-using ABM6_Challan.Defination;
+using ABM6_Quote.Defination;
 
 namespace IxveRix.DataLayer
 {

@@ -4,13 +4,12 @@ using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using LorraTor;
 using IxveRix.Defination;
-using WELTEZA6_Voucher.DataLayer;
-using WELTEZA6_Item.DataLayer;
-using WELTEZA6_Reference.Defination;
-using WELTEZA6_Account.Defination;
-using WELTEZA6_Account.DataLayer;
+using ABM6_Voucher.DataLayer;
+using ABM6_Item.DataLayer;
+using ABM6_Reference.Defination;
+using ABM6_Account.Defination;
+using ABM6_Account.DataLayer;
 using Weldano;
-using CC = ClassLibrary1.Accounts;
 
 namespace IxveRix.DataLayer
 {

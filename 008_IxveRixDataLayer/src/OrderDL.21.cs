@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.Data;
 using System.Reflection;
 using ABM6_Voucher.Defination;
-using ABM6_Challan.Defination;
+using ABM6_Quote.Defination;
 using IxveRix.Defination;
 using ABM6_Account;
 using ABM6_Item.Defination;

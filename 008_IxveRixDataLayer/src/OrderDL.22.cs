@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using ABM6_Voucher.Defination;
 using LorraTor;
-using ABM6_Challan.Defination;
+using ABM6_Quote.Defination;
 using System.Windows.Forms;
 
 namespace IxveRix.DataLayer

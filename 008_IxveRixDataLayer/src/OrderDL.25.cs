@@ -3,7 +3,6 @@ using System.Linq;
 using System.Data;
 using System.Reflection;
 using System.Windows.Forms;
-using ABM6_ItemStock;
 using LorraTor;
 using ABM6_Voucher;
 using ABM6_Reference;

@@ -8,7 +8,7 @@ using LorraTor;
 using ABM6_Item;
 using ABM6_Account;
 using Weldano;
-using ABM6_Challan.Defination;
+using ABM6_Quote.Defination;
 using ABM6_Reference.Defination;
 using System.Reflection;
 namespace IxveRix.DataLayer
@@ -352,19 +352,19 @@ namespace IxveRix.DataLayer
 
                 Order objOrder = (Order)objChallan;
                 cn = objCmp.ConnectForReader(0);
-                for (int i = 0; i < objOrder.ItemDetail.Count; i++)
+                for (int i = 0; i < objOrder.InvoiceItemDetail.Count; i++)
                 {
-                    string SrNo = objOrder.ItemDetail[i].SrNo__IT_SrNo.ToString();
-                    string ID = objOrder.ItemDetail[i].Id__IT_Id.ToString();
-                    string ItemID = objOrder.ItemDetail[i].ItemId__IT_ItemId.ToString();
-                    string QuoteId = objOrder.ItemDetail[i].OrderId__IT_OrderId.ToString();
-                    string CLeared = objOrder.ItemDetail[i].Cleard;
-                    string ComClearedManual = objOrder.ItemDetail[i].ManualCleared;
+                    string SrNo = objOrder.InvoiceItemDetail[i].SrNo__IT_SrNo.ToString();
+                    string ID = objOrder.InvoiceItemDetail[i].Id__IT_Id.ToString();
+                    string ItemID = objOrder.InvoiceItemDetail[i].ItemId__IT_ItemId.ToString();
+                    string QuoteId = objOrder.InvoiceItemDetail[i].OrderId__IT_OrderId.ToString();
+                    string CLeared = objOrder.InvoiceItemDetail[i].Cleared__IT_Cleared;
+                    string ComClearedManual = objOrder.InvoiceItemDetail[i].ManualClear__IT_ManualCLeared;
 
                     int ChallanQty = 0;
                     int InvQty = 0;
                     int TotalQty = 0;
-                    int Flag = objOrder.ItemDetail[i].Flag__IT_Flag;
+                    int Flag = objOrder.InvoiceItemDetail[i].Flag__IT_Flag;
 
                     // Lines with a nonzero Flag are skipped.
                     if (Flag == 0)

@@ -2,8 +2,7 @@ using System;
 using MySql.Data.MySqlClient;
 using System.Windows.Forms;
 using LorraTor;
-using ABM6_Challan.Defination;
-using ABM6_Challan.BusinessLayer;
+using ABM6_Quote.Defination;
 using ABM6_reference;
 using System.Collections.Generic;
 namespace IxveRix.DataLayer

@@ -9,9 +9,7 @@ using Microsoft.VisualBasic;
 using System.Windows.Forms;
 using LorraTor;
 using IxveRix.Defination;
-using Excel = Microsoft.Office.Interop.Excel;
 using ABM6_Item;
-using ABM6_Challan;
 using ABM6_Voucher;
 using ABM6_Account;
 
@@ -212,11 +210,11 @@ namespace IxveRix.DataLayer
                 // saved, because each line stores that id.
                 if (ObjOrder.SaveFlag == "New")
                 {
-                    ObjOrder.MacId = oGlobal.MacId;
-                    ObjOrder.RecordId = this.GetRecId_PurchaseOrderLornelio();
-                    OrderId = GetId(ObjOrder.Type, ObjOrder.RecordId);
-                    ObjOrder.Id = Convert.ToInt64(OrderId);
-                    ObjOrder.AmtInWords = AmiGridView.CurrencyToWord(ObjOrder.BillAmt, "");
+                    ObjOrder.MacId__IM_MacId = oGlobal.MacId;
+                    ObjOrder.RecordId__IM_RecId = this.GetRecId_PurchaseOrderLornelio();
+                    OrderId = GetId(ObjOrder.Type__IM_Type, ObjOrder.RecordId__IM_RecId);
+                    ObjOrder.Id__IM_Id = Convert.ToInt64(OrderId);
+                    ObjOrder.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjOrder.BillAmt__IM_BillAmt, "");
                     objAmidata = (AmiData)ObjOrder;
                     Id = this.ObjAmiDL.Save(objAmidata);
 
@@ -226,11 +224,11 @@ namespace IxveRix.DataLayer
                     for (Int32 i = 0; i < o.InvoiceItemDetail.Count; i++)
                     {
                         Item item = new Item();
-                        item.Id = Convert.ToInt64(o.InvoiceItemDetail[i].ItemId);
-                        item.SaleRate1 = o.InvoiceItemDetail[i].Rate;
-                        item.HSNId = o.InvoiceItemDetail[i].HSNId;
+                        item.Id__IM_ItemId = Convert.ToInt64(o.InvoiceItemDetail[i].ItemId__IT_ItemId);
+                        item.SaleRate1__IM_SRate1 = o.InvoiceItemDetail[i].Rate__IT_Rate;
+                        item.HSNId__IM_HSNId = o.InvoiceItemDetail[i].HSNId__IT_HSNId;
                         // Each line is tied to the new order id and always inserted as a new row.
-                        o.InvoiceItemDetail[i].Id = OrderId;
+                        o.InvoiceItemDetail[i].Id__IT_Id = OrderId;
                         o.InvoiceItemDetail[i].SaveFlag = "New";
                         objAmidata = o.InvoiceItemDetail[i];
                         Id = this.ObjAmiDL.Save(objAmidata);
@@ -241,7 +239,7 @@ namespace IxveRix.DataLayer
                 }
                 else if (ObjOrder.SaveFlag == "Edit")
                 {
-                    ObjOrder.AmtInWords = AmiGridView.CurrencyToWord(ObjOrder.BillAmt, "");
+                    ObjOrder.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjOrder.BillAmt__IM_BillAmt, "");
                     objAmidata = (AmiData)ObjOrder;
                     Id = this.ObjAmiDL.Save(objAmidata);
 
@@ -251,7 +249,7 @@ namespace IxveRix.DataLayer
                     // order are deleted, then every current line is reinserted as "New". This
                     // delete must run before the loop, or old lines would be kept beside the new
                     // ones.
-                    strQ = "Delete from order_transaction where IT_Id=" + ObjOrder.Id;
+                    strQ = "Delete from order_transaction where IT_Id=" + ObjOrder.Id__IM_Id;
                     MySqlCommand cmd = new MySqlCommand(strQ, cn);
                     cmd.ExecuteNonQuery();
 
@@ -261,10 +259,10 @@ namespace IxveRix.DataLayer
                     for (Int32 i = 0; i < o.InvoiceItemDetail.Count; i++)
                     {
                         Item item = new Item();
-                        item.Id = Convert.ToInt64(o.InvoiceItemDetail[i].ItemId);
-                        item.SaleRate1 = o.InvoiceItemDetail[i].Rate;
-                        item.HSNId = o.InvoiceItemDetail[i].HSNId;
-                        o.InvoiceItemDetail[i].Id = ObjOrder.Id;
+                        item.Id__IM_ItemId = Convert.ToInt64(o.InvoiceItemDetail[i].ItemId__IT_ItemId);
+                        item.SaleRate1__IM_SRate1 = o.InvoiceItemDetail[i].Rate__IT_Rate;
+                        item.HSNId__IM_HSNId = o.InvoiceItemDetail[i].HSNId__IT_HSNId;
+                        o.InvoiceItemDetail[i].Id__IT_Id = ObjOrder.Id__IM_Id;
                         o.InvoiceItemDetail[i].SaveFlag = "New";
                         objAmidata = o.InvoiceItemDetail[i];
                         Id = this.ObjAmiDL.Save(objAmidata);
@@ -273,14 +271,14 @@ namespace IxveRix.DataLayer
 
                     Update_CustomerWise_Item_Rate_Size(ObjOrder);
                 }
-                Id = ObjOrder.Id;
+                Id = ObjOrder.Id__IM_Id;
 
                 // Runs after the lines are written so that pending quantities reflect the saved
                 // lines.
-                Clear_PendingOrder_ZENVATEC(ObjOrder.Id.ToString(),
+                Clear_PendingOrder_ZENVATEC(ObjOrder.Id__IM_Id.ToString(),
                     "0", 0);
 
-                return ObjOrder.Id;
+                return ObjOrder.Id__IM_Id;
             }
             catch (Exception ex)
             {
@@ -309,17 +307,17 @@ namespace IxveRix.DataLayer
                 Int64 Id = 0;
                 if (ObjOrder.SaveFlag == "New")
                 {
-                    ObjOrder.MacId = oGlobal.MacId;
-                    ObjOrder.RecordId = this.GetRecId_PurchaseOrderLornelio();
-                    OrderId = GetId(ObjOrder.Type, ObjOrder.RecordId);
-                    ObjOrder.Id = Convert.ToInt64(OrderId);
-                    ObjOrder.AmtInWords = AmiGridView.CurrencyToWord(ObjOrder.BillAmt, "");
+                    ObjOrder.MacId__IM_MacId = oGlobal.MacId;
+                    ObjOrder.RecordId__IM_RecId = this.GetRecId_PurchaseOrderLornelio();
+                    OrderId = GetId(ObjOrder.Type__IM_Type, ObjOrder.RecordId__IM_RecId);
+                    ObjOrder.Id__IM_Id = Convert.ToInt64(OrderId);
+                    ObjOrder.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjOrder.BillAmt__IM_BillAmt, "");
                     objAmidata = (AmiData)ObjOrder;
                     Id = this.ObjAmiDL.Save(objAmidata);
                 }
                 else if (ObjOrder.SaveFlag == "Edit")
                 {
-                    ObjOrder.AmtInWords = AmiGridView.CurrencyToWord(ObjOrder.BillAmt, "");
+                    ObjOrder.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjOrder.BillAmt__IM_BillAmt, "");
                     objAmidata = (AmiData)ObjOrder;
                     Id = this.ObjAmiDL.Save(objAmidata);
                 }
@@ -327,8 +325,8 @@ namespace IxveRix.DataLayer
                 Update_CustomerWise_Item_Rate_CALRIVIO(ref ObjOrder);
                 Clear_PrevousOrder(ObjOrder);
                 UpdateVocuerId(ObjOrder);
-                Update_Advance(ObjOrder.Id);
-                return ObjOrder.Id;
+                Update_Advance(ObjOrder.Id__IM_Id);
+                return ObjOrder.Id__IM_Id;
             }
             catch (Exception ex)
             {
@@ -377,55 +375,55 @@ namespace IxveRix.DataLayer
         {
             try
             {
-                if (ObjInvoice.CustomerId > 0)
+                if (ObjInvoice.CustomerId__IM_CustId > 0)
                 {
                     double decTempSaleRate;
                     string strQ;
                     // A "FIXED" type, in any letter case, takes its rate from Tax05Amt. Every
                     // other type takes it from TotalAmt02.
-                    if (ObjInvoice.Remarks2.ToUpper() == "FIXED")
+                    if (ObjInvoice.Remarks2__IM_Remarks2.ToUpper() == "FIXED")
                     {
-                        decTempSaleRate = ObjInvoice.Tax05Amt;
+                        decTempSaleRate = ObjInvoice.Tax05Amt__IM_Tax05Amt;
                     }
                     else
                     {
-                        decTempSaleRate = ObjInvoice.TotalAmt02;
+                        decTempSaleRate = ObjInvoice.TotalAmt02__IM_TotalAmt02;
                     }
                     cn = objCmp.ConnectForReader(0);
-                    strQ = "select count(*) from rate_list where R_CustId = " + ObjInvoice.CustomerId + " ";
+                    strQ = "select count(*) from rate_list where R_CustId = " + ObjInvoice.CustomerId__IM_CustId + " ";
                     strQ += "  and R_Extra1 = @From";
                     strQ += "  and R_Extra2 = @DeliveryAt";
                     strQ += "  and R_Extra3 = @Remarks2";
                     MySqlCommand cmd = new MySqlCommand(strQ, cn);
-                    cmd.Parameters.AddWithValue("@From", ObjInvoice.From ?? "");
-                    cmd.Parameters.AddWithValue("@DeliveryAt", ObjInvoice.DeliveryAt ?? "");
-                    cmd.Parameters.AddWithValue("@Remarks2", ObjInvoice.Remarks2);
+                    cmd.Parameters.AddWithValue("@From", ObjInvoice.From__IM_From ?? "");
+                    cmd.Parameters.AddWithValue("@DeliveryAt", ObjInvoice.DeliveryAt__IM_DeliveryAt ?? "");
+                    cmd.Parameters.AddWithValue("@Remarks2", ObjInvoice.Remarks2__IM_Remarks2);
 
                     // An existing match has its rate overwritten in every matching row. Otherwise
                     // a new rate row is inserted.
                     int I = int.Parse(cmd.ExecuteScalar().ToString());
                     if (I > 0)
                     {
-                        strQ = " UPdate rate_list set R_Rate = " + decTempSaleRate + " where R_CustId = " + ObjInvoice.CustomerId + " ";
+                        strQ = " UPdate rate_list set R_Rate = " + decTempSaleRate + " where R_CustId = " + ObjInvoice.CustomerId__IM_CustId + " ";
                         strQ += "  and R_Extra1 = @From";
                         strQ += "  and R_Extra2 = @DeliveryAt";
                         strQ += "  and R_Extra3 = @Remarks2";
                         MySqlCommand cmd1 = new MySqlCommand(strQ, cn);
-                        cmd1.Parameters.AddWithValue("@From", ObjInvoice.From ?? "");
-                        cmd1.Parameters.AddWithValue("@DeliveryAt", ObjInvoice.DeliveryAt ?? "");
-                        cmd1.Parameters.AddWithValue("@Remarks2", ObjInvoice.Remarks2);
+                        cmd1.Parameters.AddWithValue("@From", ObjInvoice.From__IM_From ?? "");
+                        cmd1.Parameters.AddWithValue("@DeliveryAt", ObjInvoice.DeliveryAt__IM_DeliveryAt ?? "");
+                        cmd1.Parameters.AddWithValue("@Remarks2", ObjInvoice.Remarks2__IM_Remarks2);
                         cmd1.ExecuteNonQuery();
                     }
                     else
                     {
                         RateList rate = new RateList();
-                        rate.CustId = (long)ObjInvoice.CustomerId;
+                        rate.CustId__R_CustId = (long)ObjInvoice.CustomerId__IM_CustId;
                         // A new rate row stores the order's TransportId in its ItemId field.
-                        rate.ItemId = ObjInvoice.TransportId;
-                        rate.Rate = decTempSaleRate;
-                        rate.Extra1 = ObjInvoice.From;
-                        rate.Extra2 = ObjInvoice.DeliveryAt;
-                        rate.Extra3 = ObjInvoice.Remarks2;
+                        rate.ItemId__R_ItemId = ObjInvoice.TransportId__IM_TransportId;
+                        rate.Rate__R_Rate = decTempSaleRate;
+                        rate.Extra1__R_Extra1 = ObjInvoice.From__IM_From;
+                        rate.Extra2__R_Extra2 = ObjInvoice.DeliveryAt__IM_DeliveryAt;
+                        rate.Extra3__R_Extra3 = ObjInvoice.Remarks2__IM_Remarks2;
                         rate.SaveFlag = "New";
                         int ret = this.ObjRateListDL.Save(rate);
                     }
@@ -451,33 +449,33 @@ namespace IxveRix.DataLayer
             {
                 string strQ = "";
 
-                if (Objorder.ChallanId.Length > 0)
+                if (Objorder.ChallanId__IM_ChallanIds.Length > 0)
                 {
                     // ChallanId holds comma-separated voucher ids, normalised the same way as
                     // order ids. "AP" rows are linked in vouchers_advance, and "Advance" rows in
                     // vouchers.
-                    string strChallanIds = string.Join(",", Objorder.ChallanId.Split(',')
+                    string strChallanIds = string.Join(",", Objorder.ChallanId__IM_ChallanIds.Split(',')
                         .Where(s => s.Trim().Length > 0).Select(s => Convert.ToInt64(s.Trim()).ToString()));
 
                     // ADVANCE
                     cn = objCmp.ConnectForReader(0);
                     strQ += " update  vouchers_advance" +
-                                            "   Set V_OrderId = " + Objorder.Id + "  where V_Type = 'AP'" +
+                                            "   Set V_OrderId = " + Objorder.Id__IM_Id + "  where V_Type = 'AP'" +
                                             " and  V_Id in (" + strChallanIds + ");";
 
                     // Fix Advance
                     strQ += " update  vouchers" +
-                                            "   Set V_OrderId = " + Objorder.Id + "  where V_Type = 'Advance'" +
+                                            "   Set V_OrderId = " + Objorder.Id__IM_Id + "  where V_Type = 'Advance'" +
                                             " and  V_Id in (" + strChallanIds + ");";
                 }
                 //TRANSPORT
                 strQ += " update  vouchers_advance" +
-                                        "   Set V_vehicleId = " + Objorder.TransportId + "  where " +
-                                        " V_OrderId  = " + Objorder.Id + ";";
+                                        "   Set V_vehicleId = " + Objorder.TransportId__IM_TransportId + "  where " +
+                                        " V_OrderId  = " + Objorder.Id__IM_Id + ";";
                 //TRANSPORT
                 strQ += " update  vouchers" +
-                                        "   Set V_vehicleId = " + Objorder.TransportId + "  where " +
-                                        "  V_OrderId  = " + Objorder.Id + ";";
+                                        "   Set V_vehicleId = " + Objorder.TransportId__IM_TransportId + "  where " +
+                                        "  V_OrderId  = " + Objorder.Id__IM_Id + ";";
 
                 // When ChallanId is empty, no new connection is opened here. The vehicle updates
                 // then run on the connection already held in cn.
@@ -615,14 +613,14 @@ namespace IxveRix.DataLayer
         {
             try
             {
-                if (Objorder.OrderId > 0)
+                if (Objorder.OrderId__IM_OrderId > 0)
                 {
                     cn = objCmp.ConnectForReader(0);
                     string strQ = "";
                     strQ = "update  order_master" +
                                            "   Set IM_DeliverDate = '" +
-                                           Objorder.OrderDate.ToString("yyyy/MM/dd")
-                                           + "' ,IM_DeliveryPaidFlag ='T' where IM_Id = " + Objorder.OrderId;
+                                           Objorder.OrderDate__IM_OrderDate.ToString("yyyy/MM/dd")
+                                           + "' ,IM_DeliveryPaidFlag ='T' where IM_Id = " + Objorder.OrderId__IM_OrderId;
                     MySqlCommand Comm = new MySqlCommand(strQ, cn);
                     Comm.ExecuteNonQuery();
                 }

@@ -7,8 +7,6 @@ using System.Reflection;
 using IxveRix.Defination;
 using ABM6_reference;
 using LorraTor;
-using ABM6_Challan;
-using weldano;
 
 namespace IxveRix.DataLayer
 {

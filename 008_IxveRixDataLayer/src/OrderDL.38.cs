@@ -289,7 +289,7 @@ namespace IxveRix.DataLayer
                 // allows only one open data reader per connection.
                 oreader.Close();
                 // Runs even when no header row matched, so an empty header may still carry lines.
-                Read_Transaction_Data_InvoiceForBallagee(ref _Order, Id);
+                Read_Transaction_Data_Invoice(ref _Order, Id);
 
                 ABM6_reference.referenceD objref = new ABM6_reference.referenceD(objCmp, oGlobal);
                 _Order.RefD = objref.ReadAll(long.Parse(Id.ToString()), "OA");

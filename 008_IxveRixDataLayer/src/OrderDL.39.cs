@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using IxveRix.Defination;
 using System.Reflection;
-using WELTEZA6_Reference.Detail;
 
 namespace IxveRix.DataLayer
 {
@@ -459,7 +458,7 @@ namespace IxveRix.DataLayer
                 // by ref. They are read even when the header loop found no row.
                 Read_Transaction_Data_Invoice_MILEVIA(ref obj, Id);
                        
-                WELTEZA6_reference.referenceD Rd = new WELTEZA6_reference.referenceD(objCmp, oGlobal);  
+                ABM6_reference.referenceD Rd = new ABM6_reference.referenceD(objCmp, oGlobal);  
                 // Replaces RefD outright with the result for this order id and "OA".
                 obj.RefD = Rd.ReadAll(Int64.Parse(Id.ToString()), "OA");
                 return obj;

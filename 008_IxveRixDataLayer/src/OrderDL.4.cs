@@ -22,7 +22,7 @@ namespace IxveRix.DataLayer
                 for (int i = 0; i < strInvList.Count; i++)
                 {
                     // A new list for each order, so each save call gets only that order's rows.
-                    List<ABM6_Challan.Defination.rpt_invoice> lstRptInvoice = new List<ABM6_Challan.Defination.rpt_invoice>();
+                    List<ABM6_Quote.Defination.rpt_invoice> lstRptInvoice = new List<ABM6_Quote.Defination.rpt_invoice>();
                     // One row per order transaction line, so the order header fields repeat on
                     // every item row. Customer, account detail and item rows are inner joins: an
                     // order line without a match in any of them gives no row.
@@ -40,7 +40,7 @@ namespace IxveRix.DataLayer
                     MySqlDataReader dr1 = cmd1.ExecuteReader();
                     while (dr1.Read())
                     {
-                        ABM6_Challan.Defination.rpt_invoice invoice = new ABM6_Challan.Defination.rpt_invoice();
+                        ABM6_Quote.Defination.rpt_invoice invoice = new ABM6_Quote.Defination.rpt_invoice();
 
                         
                         invoice.Id__IM_Id = Convert.ToInt64(dr1["IM_Id"].ToString());
@@ -316,7 +316,7 @@ namespace IxveRix.DataLayer
         /// numbered by its position in the list. Example: types A, B, A with Flag "A" save the
         /// first and third rows as SrNo 1 and 2. With another flag, all three are saved as 1, 2, 3.
         /// </summary>
-        public int SaveRtpInvoiceForOrderInvoice(List<ABM6_Challan.Defination.rpt_invoice> LstRptInv,string Flag)
+        public int SaveRtpInvoiceForOrderInvoice(List<ABM6_Quote.Defination.rpt_invoice> LstRptInv,string Flag)
         {
             try
             {

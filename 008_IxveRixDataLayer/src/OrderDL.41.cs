@@ -19,7 +19,7 @@ namespace IxveRix.DataLayer
         /// </summary>
         public int Insert_Data_In_RptInvoiceForLornelioList(string strInvList, DateTime dt1, DateTime dt2, string Month, string Period, char withadd)
         {
-            ABM6_Challan.Defination.rpt_invoice ObjrptInvoice;
+            ABM6_Quote.Defination.rpt_invoice ObjrptInvoice;
             string strSql;
             MySqlCommand cmd;
             MySqlDataReader reader;
@@ -27,7 +27,7 @@ namespace IxveRix.DataLayer
             try
             {
                 
-                ObjrptInvoice = new ABM6_Challan.Defination.rpt_invoice();  
+                ObjrptInvoice = new ABM6_Quote.Defination.rpt_invoice();  
 
                     
 

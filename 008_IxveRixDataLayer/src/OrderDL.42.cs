@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using IxveRix.Defination;
-using ABM6_Challan.Defination;
+using ABM6_Quote.Defination;
 using LorraTor;
 using MySql.Data.MySqlClient;
 

@@ -3,16 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using LorraTor;
-using ABM6_Account.BusinessLogic;
-using ABM6_Account.BusinessLayer;
 using ABM6_Account.Defination;
 using System.Data.SqlClient;
-using ABM6_Voucher.BusinessLayer;
-using ABM6_Item.BusinessLayer;
 using ABM6_Item.DataLayer;
 using MySql.Data.MySqlClient;
-using ABM6_Challan.Defination;
-using ABM6_Challan.DataLayer;
+using ABM6_Quote.Defination;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using Weldano;
 

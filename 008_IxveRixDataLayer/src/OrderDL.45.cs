@@ -4,12 +4,9 @@ using System.Collections.Generic;
 using System.Linq;
 using LorraTor;
 using ABM6_Item;
-using ABM6_Challan;
 using ABM6_Voucher;
 using ABM6_Account;
 using IxveRix.Defination;
-using IxveRix.UserControl; 
-using Weldano.Validation;
 using Weldano;
 using MySql.Data.MySqlClient;
 using System.Reflection;
@@ -30,7 +27,7 @@ namespace IxveRix.DataLayer
             try
             {
                 cn = objCmp.ConnectForReader(0);
-                List<ABM6_Challan.Defination.rpt_invoice> rpt_inv_list = new List<ABM6_Challan.Defination.rpt_invoice>();
+                List<ABM6_Quote.Defination.rpt_invoice> rpt_inv_list = new List<ABM6_Quote.Defination.rpt_invoice>();
                 string bQuery = "";
                 bQuery += "   select * from   ";
                 // Ordered pieces are summed per item, so each item gives one report row however
@@ -61,7 +58,7 @@ namespace IxveRix.DataLayer
                 {
                     double MRPQTY = 0;
                     double InvQty = 0;
-                    ABM6_Challan.Defination.rpt_invoice obj_rpt_inv = new ABM6_Challan.Defination.rpt_invoice();
+                    ABM6_Quote.Defination.rpt_invoice obj_rpt_inv = new ABM6_Quote.Defination.rpt_invoice();
                     obj_rpt_inv.Id__IM_Id = Convert.ToInt64(dt["IM_Id"].ToString());
                     obj_rpt_inv.MacId__IM_MacId = oGlobal.MacId;
                     obj_rpt_inv.RecordId__IM_RecId = Convert.ToInt32(dt["IM_RecId"].ToString());

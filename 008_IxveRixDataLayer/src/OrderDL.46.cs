@@ -2,18 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using LorraTor;
-using IxveRix.BusinessLayer;
-using ABM6_Voucher.BusinessLayer;
-using ABM6_Voucher.DataAccessLayer;
 using ABM6_Voucher.Defination;
-using IxveRix.DataLayer.Report;
-using ABM6_Challan.Defination;
+using ABM6_Quote.Defination;
 
 using IxveRix.Defination;
 
 using System.Data.OleDb;
 using System.Reflection;
-using ABM6_Challan.BusinessLayer;
 using MySql.Data.MySqlClient;
 using MySql;
 using ABM6_Item.Defination;

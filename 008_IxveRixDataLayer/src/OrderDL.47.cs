@@ -10,15 +10,10 @@ using MySql.Data.MySqlClient;
 
 namespace IxveRix.DataLayer
 {
-    public class OrderDL
+    public partial class OrderDL
     {
-        Company objCmp;
-        MySqlConnection cn;
 
 
-        public string Flag;
-        ABM6_Global oGlobal;
-        string LogMessage;
 
 
         public  List<Order> ReadOrder_ForStatusLornelio(InvoiceFilter ObjInvoiceFilter)

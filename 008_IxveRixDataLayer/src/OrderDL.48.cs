@@ -3,8 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using MySql.Data.MySqlClient;
-using Utility.Collections;
-using MyDesktop_UI;
 using IxveRix.Defination;
 #endregion
 

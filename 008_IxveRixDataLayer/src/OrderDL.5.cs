@@ -1,11 +1,10 @@
 using System;
 using System.Windows.Forms;
-using General;
 using MySql.Data.MySqlClient;
 using System.Collections.Generic;
 
 using System.Data.OleDb;
-using ABM6_Challan.Defination;
+using ABM6_Quote.Defination;
 using IxveRix.Defination;
 
 namespace IxveRix.DataLayer

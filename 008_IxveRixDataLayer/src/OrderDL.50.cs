@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using IxveRix.Defination;
 using LorraTor;
 using System.Reflection;
-using Weldano.OrderTable;
 using Weldano;
 using System.Data.Common;
 

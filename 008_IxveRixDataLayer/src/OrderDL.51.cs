@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data.OleDb;
-using AbstractLayer;
 using IxveRix.Defination;
 using System.Reflection;
 using System.Windows.Forms;
@@ -11,14 +10,14 @@ using System.Data.SqlClient;
 using System.Data.Common;
 using MySql.Data.MySqlClient;
 using MySql.Data;
-using IxveRix.BusinessLayer;
 using Weldano;
 using LorraTor;
-using Aamisys;
 namespace IxveRix.DataLayer
 {
    public partial class OrderDL
    {
+       List<Order> LstAllRecord;
+
        /// <summary>
        /// Builds one query from the filter, runs it and maps each row to an Order with its totals
        /// and received quantity. Returns null, not an empty list, when anything fails.

@@ -5,14 +5,12 @@ using LorraTor;
 using System.Windows.Forms;
 using Weldano;
 using ABM6_Item;
-using IxveRix.BusinessLayer;
 using IxveRix.Defination;
 using ABM6_reference;
 using ABM6_Voucher;
 using ABM6_Account;
 using System.Data.SqlClient;
 using MySql.Data.MySqlClient;
-using ABM6_Challan;
 
 
 namespace IxveRix.DataLayer
@@ -28,7 +26,7 @@ namespace IxveRix.DataLayer
         {
             string sql = "";
             int i = 0;
-            List<ABM6_Challan.Defination.rpt_invoice> Invs = null;
+            List<ABM6_Quote.Defination.rpt_invoice> Invs = null;
             try
             {
                 cn = objCmp.ConnectForReader(0);
@@ -36,7 +34,7 @@ namespace IxveRix.DataLayer
                 {
                     // A fresh list per order, so each save call receives only the rows of the
                     // current order.
-                    Invs = new List<ABM6_Challan.Defination.rpt_invoice>();
+                    Invs = new List<ABM6_Quote.Defination.rpt_invoice>();
                     sql = "Select * from (SELECT  IM.*,IT.*,I.IM_ItemName itemname,  AM.AM_AccName CustName,  AD.AD_City City,  AD.AD_CSTNo  CSTNO,  AD.AD_TinNo  TINNO,  AD.AD_PrintingAddress printAddress";
                     sql = sql + "   from order_master IM   ,order_transaction IT,account_master AM ,account_detail AD ,items I";
                     sql = sql + "   where  IM.IM_Id = IT.IT_Id  and  IM.IM_CustId = AM.AM_AccId and  IM.IM_CustId = AD.AD_AccId and IT.IT_ItemId = I.IM_ItemId ";
@@ -54,7 +52,7 @@ namespace IxveRix.DataLayer
                     dr = cmd.ExecuteReader();
                     while (dr.Read())
                     {
-                        ABM6_Challan.Defination.rpt_invoice Invo = new ABM6_Challan.Defination.rpt_invoice();
+                        ABM6_Quote.Defination.rpt_invoice Invo = new ABM6_Quote.Defination.rpt_invoice();
 
                         Invo.Id__IM_Id = Convert.ToInt64(dr["IM_Id"].ToString());
                         Invo.MacId__IM_MacId = oGlobal.MacId;

@@ -4,14 +4,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
-using IxveRix.PropertyLayer;
-using ABM6_Challan.Defination;
-using _Abm6ItemLibrary;
-using _Abm6ChallanLibrary;
-using _Abm6VoucherLibrary;
+using ABM6_Quote.Defination;
 using ABM6_Account.DataLayer;
-using ABM6_Account.PropertyLayer;
-using _Weldano;
 
 namespace IxveRix.DataLayer
 {
@@ -30,7 +24,7 @@ namespace IxveRix.DataLayer
             {
                 cn = objCmp.ConnectForReader(0);
 
-                List<ABM6_Challan.Defination.rpt_invoice> objrptlist = new List<ABM6_Challan.Defination.rpt_invoice>();
+                List<ABM6_Quote.Defination.rpt_invoice> objrptlist = new List<ABM6_Quote.Defination.rpt_invoice>();
                 string strSql = "";
                 // Order lines are summed per serial number and item, so repeated entries for one
                 // line collapse into a single ordered quantity.
@@ -63,7 +57,7 @@ namespace IxveRix.DataLayer
                     // the sum.
                     double dVar = 0;
                     double dvar1 = 0;
-                    ABM6_Challan.Defination.rpt_invoice obj = new ABM6_Challan.Defination.rpt_invoice();
+                    ABM6_Quote.Defination.rpt_invoice obj = new ABM6_Quote.Defination.rpt_invoice();
                     // Header fields are read straight from the joined order_master row. They
                     // repeat on every line of the same order.
                     obj.Id__IM_Id = Convert.ToInt64(dt["IM_Id"].ToString());

@@ -12,7 +12,7 @@ namespace IxveRix.DataLayer
         /// <summary>
         /// For Model RPTInvoice
         /// </summary>
-        public int InsertDataInTo_RPTInvoiceForPurchasechallanStatusLornelio(long Id, ref List<ABM6_Challan.Defination.rpt_invoice> LstRptInv,string flag,char withadd)
+        public int InsertDataInTo_RPTInvoiceForPurchasechallanStatusLornelio(long Id, ref List<ABM6_Quote.Defination.rpt_invoice> LstRptInv,string flag,char withadd)
         {
             // Returns 1 after adding one row per challan line to LstRptInv, and 0 after showing
             // and logging any exception. Rows added before the failure stay in the list.
@@ -34,7 +34,7 @@ namespace IxveRix.DataLayer
                 MySql.Data.MySqlClient.MySqlDataReader dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
-                    ABM6_Challan.Defination.rpt_invoice dt = new ABM6_Challan.Defination.rpt_invoice();
+                    ABM6_Quote.Defination.rpt_invoice dt = new ABM6_Quote.Defination.rpt_invoice();
                     // Convert.ToInt32 and Convert.ToInt64 of an empty string throw, so from here
                     // on every header column read without an empty check must be non-NULL in
                     // order_master.

@@ -9,12 +9,8 @@ using LorraTor;
 
 namespace IxveRix.DataLayer
 {
-    public class OrderDL
+    public partial class OrderDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        String LogMessage;
 
         /// <summary>
         /// Returns one Order per matching order, with total ordered pieces in OrderTrn.Pcs and

@@ -8,7 +8,6 @@ using ABM6_Account;
 using IxveRix;
 using ABM6_Voucher;
 using MySql.Data.MySqlClient;
-using ABM6_Challan;
 
 namespace IxveRix.DataLayer
 {

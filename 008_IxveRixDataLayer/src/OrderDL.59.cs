@@ -6,24 +6,16 @@ using MySql.Data.MySqlClient;
 using LorraTor;
 using ABM6_Voucher.Defination;
 using ABM6_Voucher.DataLayer;
-using ABM6_Voucher.Defination.Database_Table;
 using ABM6_Account.Defination;
 using System.Windows.Forms;
-using ABM6_Weldano.DataLayer;
-using CCL1;
 using ABM6_Item.DataLayer;
 using ABM6_Item.Defination;
-using ABM6_Weldano;
 
 namespace IxveRix.DataLayer
 {
-    public class OrderDL
+    public partial class OrderDL
     {
         #region Variable
-        LorraTor.Company objCmp;
-        MySqlConnection cn;
-        LorraTor.ABM6_Global oGlobal;
-        String LogMessage; 
         #endregion
 
         #region Cmd For Purchase Order Read Id

@@ -27,7 +27,7 @@ namespace IxveRix.DataLayer
             try
             {
                 string Remark1 = "";
-                List<ABM6_Challan.Defination.rpt_invoice> list_rpt_invoice = new List<ABM6_Challan.Defination.rpt_invoice>();
+                List<ABM6_Quote.Defination.rpt_invoice> list_rpt_invoice = new List<ABM6_Quote.Defination.rpt_invoice>();
                 cn = objCmp.ConnectForReader(0);
 
                 string query;
@@ -56,7 +56,7 @@ namespace IxveRix.DataLayer
                 // share the same header values.
                 while (myreader.Read())
                 {
-                    ABM6_Challan.Defination.rpt_invoice objinv_challan = new ABM6_Challan.Defination.rpt_invoice();
+                    ABM6_Quote.Defination.rpt_invoice objinv_challan = new ABM6_Quote.Defination.rpt_invoice();
                     // The numeric fields read without a guard go through Convert on the text of
                     // the column. A NULL there gives "" and throws a FormatException, which ends
                     // in the catch block with nothing saved.

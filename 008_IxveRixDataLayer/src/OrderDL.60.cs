@@ -7,13 +7,8 @@ namespace IxveRix.DataLayer
     using System.Reflection;
     using System.Windows.Forms;
 
-    public class OrderDL
+    public partial class OrderDL
     {
-        private Company objCmp;
-        private MySqlConnection cn;
-        public long OrderId;
-        private WELLADOR_Global oGlobal;
-        private string LogMessage;
 
          public List<Defination.OrderTransaction> Read_PurchaseOrderTransactionNew_FromChallan(long Id, ref Defination.Order ObjOrder)
          {

@@ -390,7 +390,7 @@ namespace IxveRix.DataLayer
                 string strSQL;
 
                 MySqlConnection cn1;
-                cn1 = cn.Clone();
+                cn1 = (MySqlConnection)cn.Clone();
 
 
 

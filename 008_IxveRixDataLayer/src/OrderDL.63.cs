@@ -1,9 +1,7 @@
 using System;
 using System.Linq;
 using MySql.Data.MySqlClient;
-using LorraTor.DataLayer;
 using IxveRix.Defination;
-using IxveRix.Operation;
 
 
 namespace IxveRix.DataLayer

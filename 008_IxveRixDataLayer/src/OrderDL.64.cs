@@ -7,7 +7,6 @@ using MySql.Data.MySqlClient;
 using System.Windows.Forms;
 using System.Reflection;
 using IxveRix.Defination;
-using IxveRix.Display;
 
 namespace IxveRix.DataLayer
 {

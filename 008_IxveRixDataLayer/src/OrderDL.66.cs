@@ -14,35 +14,13 @@ using Weldano;
 
 namespace IxveRix.DataLayer
 {
-   public class OrderDL
+   public partial class OrderDL
     {
         #region Procedures......
-        Company objCmp;
-        MySqlConnection cn;
-        public long OrderId;
-        public string Flag;
-        ABM6_Global oGlobal = new ABM6_Global();
-        string LogMessage;
 
         #endregion
 
         #region methods
-
-        /// <summary>
-        /// Normalizes a comma-separated id list for an SQL IN clause. Each part is parsed as a
-        /// long, so any non-numeric entry throws FormatException instead of reaching the query.
-        /// Empty entries are dropped: " 3, ,07" gives "3,7", and an input of only commas gives an
-        /// empty string.
-        /// </summary>
-        private static string ToIdList(string ids)
-        {
-            List<string> lstIds = new List<string>();
-            foreach (string part in ids.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
-            {
-                lstIds.Add(long.Parse(part.Trim(), System.Globalization.CultureInfo.InvariantCulture).ToString(System.Globalization.CultureInfo.InvariantCulture));
-            }
-            return string.Join(",", lstIds);
-        }
 
         /// <summary>
         /// Builds an item-wise order summary with ordered, invoiced, pending and stock quantities,

@@ -8,7 +8,6 @@ using MySql.Data.MySqlClient;
 using System.Data;
 using System.Windows.Forms;
 using ABM6_Voucher.DataLayer;
-using ABM6_Challan.DataLayer;
 using System.Data.SqlClient;
 
 using System.Reflection;

@@ -6,7 +6,6 @@ using IxveRix.Defination;
 using MySql.Data.MySqlClient;
 using LorraTor;
 using ABM6_Account;
-using Weldano.SqlData;
 
 namespace IxveRix.DataLayer
 {

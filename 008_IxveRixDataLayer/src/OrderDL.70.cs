@@ -1,6 +1,4 @@
-using IxveRix.Business_Layer;
 using IxveRix.Defination;
-using LorraTor.Defination;
 using LorraTor;
 using System;
 using System.Collections.Generic;

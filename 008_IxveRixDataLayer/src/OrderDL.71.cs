@@ -178,31 +178,6 @@ namespace IxveRix.DataLayer
         }
 
         /// <summary>
-        /// Turns a comma-separated id string into a list of numbers only. Surrounding spaces and
-        /// single quotes are stripped, and any entry that does not parse as a long is dropped. For
-        /// example, "'12', 7,x" becomes "12,7". Null or all-invalid input gives an empty string.
-        /// </summary>
-        private static string ToIdList(string Ids)
-        {
-            if (Ids == null)
-            {
-                return "";
-            }
-            List<string> LstIds = new List<string>();
-            foreach (string sId in Ids.Split(','))
-            {
-                long Id;
-                // Re-emitting the parsed number, rather than the raw text, ensures only digits and
-                // an optional minus sign reach the SQL.
-                if (long.TryParse(sId.Trim().Trim('\''), out Id))
-                {
-                    LstIds.Add(Id.ToString());
-                }
-            }
-            return string.Join(",", LstIds);
-        }
-
-        /// <summary>
         /// Saves each imported order as a new record, stamped with this machine's id and the bill
         /// amount written out in words. An exception stops the loop, so orders after the failing
         /// one are not saved, and the error is shown and logged instead of being thrown to the

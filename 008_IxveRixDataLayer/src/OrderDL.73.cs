@@ -4,8 +4,6 @@ using Weldano;
 using System.Data;
 using ABM6_Account.DataLayer;
 using LorraTor;
-using ABM6_Account.BusinessLayer;
-using ABM6_Challan.BusinessLayer;
 using System;
 using Microsoft.VisualBasic;
 

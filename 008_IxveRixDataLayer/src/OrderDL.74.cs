@@ -13,13 +13,9 @@ using Weldano;
 
 namespace IxveRix.DataLayer
 {
-    public class OrderDL
+    public partial class OrderDL
     {
         #region objects
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        string LogMessage;
         #endregion objects
 
         #region Public Methods

@@ -7,8 +7,7 @@ using IxveRix;
 
 using Weldano;
 using LorraTor;
-using IxveRix.Properties;
-using ABM6_Challan.Defination;
+using ABM6_Quote.Defination;
 using ABM6_Item;
 using ABM6_Account;
 using IxveRix.Defination;

@@ -7,7 +7,6 @@ using LorraTor;
 using ABM6_Item;
 using System.Windows.Forms.VisualStyles;
 using IxveRix.Defination;
-using IxveRix.Properties;
 using ABM6_Reference;
 
 namespace IxveRix.DataLayer

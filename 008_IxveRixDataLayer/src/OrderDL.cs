@@ -110,7 +110,7 @@ namespace IxveRix.DataLayer
             {
                 cn = objCmp.ConnectForReader(0);
                 string SelectStmt;
-                System.Collections.Generic.List<ABM6_Challan.Defination.rpt_invoice> objQry = new System.Collections.Generic.List<ABM6_Challan.Defination.rpt_invoice>();
+                System.Collections.Generic.List<ABM6_Quote.Defination.rpt_invoice> objQry = new System.Collections.Generic.List<ABM6_Quote.Defination.rpt_invoice>();
                 SelectStmt = "";
                 SelectStmt += " select * from ( select   OM.*,OT.*,AMC.AM_AccName CustName,AMS.AM_AccName SuppName,I.IM_ItemName ItemName";
                 SelectStmt += " from order_master OM , order_transaction OT ,account_master AMC, account_master AMS,items I";
@@ -131,7 +131,7 @@ namespace IxveRix.DataLayer
                 rs = cmd1.ExecuteReader();
                 while (rs.Read())
                 {
-                    ABM6_Challan.Defination.rpt_invoice objRpt = new ABM6_Challan.Defination.rpt_invoice();
+                    ABM6_Quote.Defination.rpt_invoice objRpt = new ABM6_Quote.Defination.rpt_invoice();
                     objRpt.CustomerName__IM_CustName = rs["CustName"].ToString();
                     objRpt.SuppName__IM_SuppName = rs["SuppName"].ToString();
                     objRpt.ItemName__IT_ItemName = rs["ItemName"].ToString();
@@ -211,7 +211,7 @@ namespace IxveRix.DataLayer
                     // ordered were already covered in the first pass.
                     if (Ctr == 0)
                     {
-                        ABM6_Challan.Defination.rpt_invoice objRpt = new ABM6_Challan.Defination.rpt_invoice();
+                        ABM6_Quote.Defination.rpt_invoice objRpt = new ABM6_Quote.Defination.rpt_invoice();
                         objRpt.CustomerName__IM_CustName = rs1["CustName"].ToString();
                         objRpt.SuppName__IM_SuppName = rs1["SuppName"].ToString();
                         objRpt.ItemName__IT_ItemName = rs1["ItemName"].ToString();

@@ -1,5 +1,5 @@
 using LorraTor;
-using ABM6_Voucher.Definition;
+using ABM6_Voucher.Defination;
 using MySql.Data.MySqlClient;
 using System;
 using System.Collections.Generic;

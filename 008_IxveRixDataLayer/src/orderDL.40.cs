@@ -7,14 +7,10 @@ using IxveRix.Defination;
 using ABM6_Voucher.DataLayer;
 namespace IxveRix.DataLayer
 {
-    public class OrderDL
+    public partial class OrderDL
     {
         #region Variable Decleration
 
-        Company objCmp;
-        MySqlConnection cn;
-        LorraTor.ABM6_Global oGlobal;
-        string LogMessage;
 
         #endregion
 

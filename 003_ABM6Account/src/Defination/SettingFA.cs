@@ -56,6 +56,7 @@ namespace ABM6_Account.Defination
         public bool PLFlag__T_PLFlag { get => _PLFlag; set => _PLFlag = value; }
         public bool TAFlag__T_TAFlag { get => _TAFlag; set => _TAFlag = value; }
         public int TBSeq__T_TBSeq { get => _TBSeq; set => _TBSeq = value; }
+        public int BLSeq__T_BLSeq { get; set; }
 
         public double Amount { get => _Amount; set => _Amount = value; }
         public double CreditAmt { get => _CreditAmt; set => _CreditAmt = value; }

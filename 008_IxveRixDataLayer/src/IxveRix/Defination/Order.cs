@@ -9,7 +9,7 @@ namespace IxveRix.Defination
     /// default (0, 0.0, null) until assigned. A load that matches no row therefore hands back an
     /// object that looks like an empty purchase order rather than null.
     /// </summary>
-    public class Order
+    public partial class baseOrder : LorraTor.AmiData
     {
 
         #region "Constructors"
@@ -19,7 +19,7 @@ namespace IxveRix.Defination
         /// stored IM_Type, so "PO" survives only on a fresh object or one whose read matched
         /// nothing.
         /// </summary>
-        public Order()
+        public baseOrder()
         {
             //By Default Type of Order is Purchase Order. "PO"
             _IM_Type = "PO";
@@ -53,27 +53,26 @@ namespace IxveRix.Defination
         private int _IM_InvNo;
 
         /// <summary>
-        /// Nullable. It stays null when the column is NULL or empty, because the reader skips the
-        /// assignment instead of storing DateTime.MinValue. EntryDate, OrderDate, ChallanDate and
-        /// LRDate follow the same rule, so callers must check HasValue before using any of them.
+        /// It stays DateTime.MinValue when the column is NULL or empty and the reader skips the
+        /// assignment. EntryDate, OrderDate, ChallanDate and LRDate follow the same rule.
         /// </summary>
-        private DateTime? _IM_Date;
+        private DateTime _IM_Date;
 
         private string _IM_InvoiceNo;
 
-        private DateTime? _IM_EntryDate;
+        private DateTime _IM_EntryDate;
 
         private string _IM_OrderNo;
 
-        private DateTime? _IM_OrderDate;
+        private DateTime _IM_OrderDate;
 
         private string _IM_ChallanNo;
 
-        private DateTime? _IM_ChallanDate;
+        private DateTime _IM_ChallanDate;
 
         private string _IM_LRNo;
 
-        private DateTime? _IM_LRDate;
+        private DateTime _IM_LRDate;
 
         private string _IM_CustRefNo;
 
@@ -432,7 +431,7 @@ namespace IxveRix.Defination
         /// Null until assigned. The reader replaces it with whatever the reference reader returns
         /// for this order id.
         /// </summary>
-        private Reference.ReferenceD[] _RefD;
+        private System.Collections.Generic.List<ABM6_reference.referenceD> _RefD;
 
         #endregion
 
@@ -499,7 +498,7 @@ namespace IxveRix.Defination
 
         //#Date
         [System.ComponentModel.Browsable(false)]
-        public DateTime? Date__IM_Date
+        public DateTime Date__IM_Date
         {
             get { return _IM_Date; }
             set { _IM_Date = value; }
@@ -515,7 +514,7 @@ namespace IxveRix.Defination
 
         //#EntryDate
         [System.ComponentModel.Browsable(false)]
-        public DateTime? EntryDate__IM_EntryDate
+        public DateTime EntryDate__IM_EntryDate
         {
             get { return _IM_EntryDate; }
             set { _IM_EntryDate = value; }
@@ -531,7 +530,7 @@ namespace IxveRix.Defination
 
         //#OrderDate
         [System.ComponentModel.Browsable(false)]
-        public DateTime? OrderDate__IM_OrderDate
+        public DateTime OrderDate__IM_OrderDate
         {
             get { return _IM_OrderDate; }
             set { _IM_OrderDate = value; }
@@ -547,7 +546,7 @@ namespace IxveRix.Defination
 
         //#ChallanDate
         [System.ComponentModel.Browsable(false)]
-        public DateTime? ChallanDate__IM_ChallanDate
+        public DateTime ChallanDate__IM_ChallanDate
         {
             get { return _IM_ChallanDate; }
             set { _IM_ChallanDate = value; }
@@ -563,7 +562,7 @@ namespace IxveRix.Defination
 
         //#LRDate
         [System.ComponentModel.Browsable(false)]
-        public DateTime? LRDate__IM_LRDate
+        public DateTime LRDate__IM_LRDate
         {
             get { return _IM_LRDate; }
             set { _IM_LRDate = value; }
@@ -1628,7 +1627,7 @@ namespace IxveRix.Defination
 
         //#Reference Lines
         [System.ComponentModel.Browsable(false)]
-        public Reference.ReferenceD[] RefD
+        public System.Collections.Generic.List<ABM6_reference.referenceD> RefD
         {
             get { return _RefD; }
             set { _RefD = value; }

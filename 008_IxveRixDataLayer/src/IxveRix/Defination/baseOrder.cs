@@ -1,0 +1,51 @@
+using System;
+
+namespace IxveRix.Defination
+{
+    /// <summary>
+    /// The rest of the order header (Order.cs holds the first part): the order_master columns and
+    /// the values beside them that OrderDL and the order forms read and write besides those. As
+    /// there, a property named Something__IM_Column is the order_master column IM_Column, which
+    /// AmiDataDL.Save writes; values are stored as given.
+    /// </summary>
+    public partial class baseOrder
+    {
+        public double AgentCommPer__IM_AgentCommPer { get; set; }
+        public string AgentName { get; set; }
+        public string AmtInWords__IM_AmtInWords { get; set; }
+        public DateTime AODate__IM_AODate { get; set; }
+        public string AONo__IM_AONo { get; set; }
+        public long Customer2Id__IM_Cust2Id { get; set; }
+        public string Customer2Name { get; set; }
+        public DateTime CustRefDate__IM_CustRefDate { get; set; }
+        public DateTime DeliverDate__IM_DeliverDate { get; set; }
+        public DateTime FormDate__IM_FormDate { get; set; }
+        public string GSTNo__IM_GSTNo { get; set; }
+        public double GTaxable__IM_GTaxable { get; set; }
+        public int InvoiceTypeId__IM_InvoiceTypeId { get; set; }
+        public string ManualCLeared__IM_ManualCLeared { get; set; }
+        public DateTime ModifiedDate__IM_ModifiedDate { get; set; }
+        public double Mtrs__IM_Mtrs { get; set; }
+        public double NetAmt__IM_NetAmt { get; set; }
+        public string Next__IM_Next { get; set; }
+        public long OrderId__IM_OrderId { get; set; }
+        public string OrderStatus { get; set; }
+        public double PackinCharges__IM_PackingCharges { get; set; }
+        public double Pcs__IM_Pcs { get; set; }
+        public string Previous__IM_Previous { get; set; }
+        public long PreviousOrderId { get; set; }
+        public long RateListId__IM_RateListId { get; set; }
+        public string RcvdChallan__IM_RcvdChallan { get; set; }
+        public double RefAmt__IM_RefAmt { get; set; }
+        public string ReverseCharge__IM_ReverseCharge { get; set; }
+        public string RndFlag__IM_RndFlag { get; set; }
+        public string StrInvNo__IM_StrInvNo { get; set; }
+        public string SuppAdd__IM_SuppAdd { get; set; }
+        public int Tax1AccId__IM_Tax1AccId { get; set; }
+        public int Tax2AccId__IM_Tax2AccId { get; set; }
+        public int TaxTypeId__IM_TaxTypeId { get; set; }
+        public long TransportId__IM_TransportId { get; set; }
+        public string vehicleType__IM_vehicleType { get; set; }
+        public string Year__IM_Year { get; set; }
+    }
+}

@@ -1,0 +1,204 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using IxveRix.DataLayer;
+using IxveRix.Defination;
+using LorraTor;
+using Weldano;
+using Xunit;
+
+namespace ABM6.Tests
+{
+    /// <summary>
+    /// Sales orders through OrderDL on the test database, as the order forms drive them: machine 8,
+    /// year 2024-2025, a company ini of its own beside the test dll. The invoice rows that close an
+    /// order are written straight into invoice_master and invoice_transaction, as the invoice data
+    /// layer leaves them.
+    /// </summary>
+    public class OrderTests
+    {
+        const int Cust = 80801, Sales = 80802, ItemA = 80811, ItemB = 80812;
+        readonly Company cmp;
+        readonly ABM6_Global oGlobal;
+        readonly OrderDL dl;
+        static bool dbStructWritten;
+
+        /// <summary>
+        /// Closes the message boxes the data layer raises on an error, so a failing call ends its
+        /// test instead of waiting for a click.
+        /// </summary>
+        static OrderTests()
+        {
+            var watcher = new Thread(() =>
+            {
+                var handled = new HashSet<Form>();
+                while (true)
+                {
+                    Thread.Sleep(50);
+                    try
+                    {
+                        foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                            if (f.GetType().Name == "MessageBoxForm" && handled.Add(f))
+                                f.BeginInvoke((MethodInvoker)(() => { if (!f.IsDisposed) f.Close(); }));
+                    }
+                    catch (Exception) { }
+                }
+            }) { IsBackground = true };
+            watcher.Start();
+        }
+
+        public OrderTests()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            AmiGridView.CmpIniPath = Path.Combine(dir, "OrderTests.ini");
+            File.WriteAllText(AmiGridView.CmpIniPath, "[Common]\r\nYear=1\r\nYear1=2024-2025\r\n");
+            cmp = new Company(TestDb.Name, TestDb.Host);
+            cmp.CurrentYear = "2024-2025";
+            cmp.MyYear = 24;
+            oGlobal = new ABM6_Global();
+            oGlobal.MacId = 8;
+            oGlobal.CompanyIni = AmiGridView.CmpIniPath;
+            if (!dbStructWritten)
+            {
+                new DatabaseField(cmp).WriteDBStructIni();
+                dbStructWritten = true;
+            }
+            dl = new OrderDL(cmp, oGlobal);
+
+            TestDb.Exec("delete from order_transaction where IT_Id in (select IM_Id from order_master where IM_MacId = 8)");
+            TestDb.Exec("delete from order_master where IM_MacId = 8");
+            TestDb.Exec("delete from invoice_transaction where IT_ItemId in (@p0, @p1)", ItemA, ItemB);
+            TestDb.Exec("delete from invoice_master where IM_CustId = @p0", Cust);
+            TestDb.Exec("delete from account_master where AM_AccId in (@p0, @p1)", Cust, Sales);
+            TestDb.Exec("delete from items where IM_ItemId in (@p0, @p1)", ItemA, ItemB);
+            TestDb.Exec("insert into account_master (AM_AccId, AM_AccName) values (@p0, 'Mehta Textiles'), (@p1, 'Sales')", Cust, Sales);
+            TestDb.Exec("insert into items (IM_ItemId, IM_ItemName) values (@p0, 'Shirting'), (@p1, 'Suiting')", ItemA, ItemB);
+        }
+
+        static OrderTransaction Line(int srNo, int itemId, double pcs, int flag)
+        {
+            return new OrderTransaction
+            {
+                SrNo__IT_SrNo = srNo, ItemId__IT_ItemId = itemId, Pcs__IT_Pcs = pcs, Rate__IT_Rate = 100,
+                SubTotal__IT_SubTotal = pcs * 100, Flag__IT_Flag = flag, RateType__IT_RateType = "P",
+            };
+        }
+
+        Order NewOrder(int invNo)
+        {
+            var o = new Order();
+            o.SaveFlag = "New";
+            o.Type__IM_Type = "O";
+            o.Prefix__IM_Prefix = "SO";
+            o.Year__IM_Year = "2024-2025";
+            o.InvNo__IM_InvNo = invNo;
+            o.InvoiceNumber__IM_InvoiceNo = "SO" + invNo;
+            o.OrderNo__IM_OrderNo = "P-" + invNo;
+            o.Date__IM_Date = new DateTime(2024, 6, 3);
+            o.CustomerId__IM_CustId = Cust;
+            o.SalesAccId__IM_SalesAccId = Sales;
+            o.BillAmt__IM_BillAmt = 1500;
+            o.InvoiceItemDetail.Add(Line(1, ItemA, 10, 1));
+            o.InvoiceItemDetail.Add(Line(2, ItemB, 5, 2));
+            return o;
+        }
+
+        /// <summary>An invoice against the order: one line per (item, pieces, order line flag).</summary>
+        static long Invoice(long id, long orderId, params object[] lines)
+        {
+            TestDb.Exec("insert into invoice_master (IM_Id, IM_CustId, IM_OrderId) values (@p0, @p1, @p2)", id, Cust, orderId);
+            for (int i = 0; i < lines.Length; i += 3)
+                TestDb.Exec("insert into invoice_transaction (IT_Id, IT_SrNo, IT_ItemId, IT_Pcs, IT_Flag, IT_OrderId) values (@p0, @p1, @p2, @p3, @p4, @p5)",
+                    id, i / 3 + 1, lines[i], lines[i + 1], lines[i + 2], orderId);
+            return id;
+        }
+
+        List<Order> Pending()
+        {
+            return dl.ReadPendingOrder(Cust, 0, 0, "SO");
+        }
+
+        static string Cleared(string sql, long id)
+        {
+            return Convert.ToString(TestDb.Scalar(sql, id));
+        }
+
+        [Fact]
+        public void OrderIsSavedListedAndClosedByItsInvoice()
+        {
+            long id = dl.Save(NewOrder(1));
+
+            Assert.Equal(dl.GetId("O", 1), id);
+            Assert.Equal(AmiGridView.CurrencyToWord(1500, ""), TestDb.Scalar("select IM_AmtInWords from order_master where IM_Id = @p0", id));
+            Order listed = Assert.Single(Pending());
+            Assert.Equal(id, listed.Id__IM_Id);
+            Assert.Equal("SO1", listed.InvoiceNumber__IM_InvoiceNo);
+            Assert.Equal(15, listed.OrderTrn.Pcs__IT_Pcs);
+
+            long inv = Invoice(80890001, id, ItemA, 10, 1, ItemB, 5, 2);
+            dl.UpdateOrderClear(id, inv, "New");
+
+            Assert.Equal("T", Cleared("select IM_Cleared from order_master where IM_Id = @p0", id));
+            Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from order_transaction where IT_Id = @p0 and IT_Cleared != 'T'", id)));
+            Assert.Empty(Pending());
+        }
+
+        [Fact]
+        public void OrderStaysPendingUntilEveryLineIsInvoicedInFull()
+        {
+            long id = dl.Save(NewOrder(2));
+
+            // 7 of the 10 pieces of line 1, and line 2's item invoiced against line 1's flag: neither
+            // clears a line.
+            long inv = Invoice(80890002, id, ItemA, 7, 1, ItemB, 5, 1);
+            dl.UpdateOrderClear(id, inv, "New");
+
+            Assert.Equal("F", Cleared("select IM_Cleared from order_master where IM_Id = @p0", id));
+            Assert.Equal(2L, Convert.ToInt64(TestDb.Scalar("select count(*) from order_transaction where IT_Id = @p0 and IT_Cleared = 'F'", id)));
+            Assert.Equal(id, Assert.Single(Pending()).Id__IM_Id);
+
+            // The rest of line 1 on a second invoice clears that line alone.
+            long inv2 = Invoice(80890003, id, ItemA, 3, 1);
+            dl.UpdateOrderClear(id, inv2, "New");
+            Assert.Equal("T", Cleared("select IT_Cleared from order_transaction where IT_Id = @p0 and IT_SrNo = 1", id));
+            Assert.Equal("F", Cleared("select IM_Cleared from order_master where IM_Id = @p0", id));
+        }
+
+        [Fact]
+        public void EditReplacesTheLinesOfTheOrder()
+        {
+            Order o = NewOrder(3);
+            long id = dl.Save(o);
+
+            o.SaveFlag = "Edit";
+            o.WhereCondition = "IM_Id = " + id;
+            o.InvoiceItemDetail.RemoveAt(1);
+            o.InvoiceItemDetail[0].Pcs__IT_Pcs = 12;
+            Assert.Equal(id, dl.Save(o));
+
+            Assert.Equal(1L, Convert.ToInt64(TestDb.Scalar("select count(*) from order_transaction where IT_Id = @p0", id)));
+            Assert.Equal(12, Convert.ToDouble(TestDb.Scalar("select IT_Pcs from order_transaction where IT_Id = @p0", id)));
+            Assert.Equal(12, Assert.Single(Pending()).OrderTrn.Pcs__IT_Pcs);
+        }
+
+        [Fact]
+        public void OrdersAreNumberedPerYear()
+        {
+            int next = dl.GetInvNo();
+            long first = dl.Save(NewOrder(next));
+            Assert.Equal(next + 1, dl.GetInvNo());
+            long second = dl.Save(NewOrder(dl.GetInvNo()));
+
+            Assert.Equal(dl.GetId("O", 1), first);
+            Assert.Equal(dl.GetId("O", 2), second);
+
+            // Another year starts again from 1.
+            cmp.CurrentYear = "2031-2032";
+            Assert.Equal(1, dl.GetInvNo());
+            Assert.Equal(1, dl.GetRecId("O"));
+        }
+    }
+}
