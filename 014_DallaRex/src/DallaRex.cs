@@ -7,6 +7,9 @@ using System.ServiceProcess;
 using System.Threading;
 using MySql.Data.MySqlClient;
 using System.Windows.Forms;
+using Weldano;
+using LorraTor;
+using ABM6_Quote.Defination;
 
 namespace DallaRex
 {
@@ -38,8 +41,8 @@ namespace DallaRex
 
             // Paths are relative to the executable's folder. The INI and the RPTS folder must sit
             // beside it.
-            INIPath = System.Windows.Forms.Application.StartupPath + "\\Weldano.ini";
-            RptPath = System.Windows.Forms.Application.StartupPath + "\\RPTS\\";
+            INIPath = AppDomain.CurrentDomain.BaseDirectory + "\\Weldano.ini";
+            RptPath = AppDomain.CurrentDomain.BaseDirectory + "\\RPTS\\";
             strDataSource = INIAccess.INIRead(INIPath, "Local", "DataSource", "SERVER\\SQLEXPRESS");
             string ServerdbPath = INIAccess.INIRead(INIPath, "Local", "DBPath", "SERVER\\SQLEXPRESS");
             Program.DataSource = strDataSource;
@@ -295,7 +298,7 @@ namespace DallaRex
 
                 TemplateFilePath = RptPath + "Ageing.xlsx";
 
-                AgeingPathFolder = System.Windows.Forms.Application.StartupPath + "\\AgeingReport\\";
+                AgeingPathFolder = AppDomain.CurrentDomain.BaseDirectory + "\\AgeingReport\\";
 
                 if (!Directory.Exists(AgeingPathFolder))
                 {
@@ -512,7 +515,7 @@ namespace DallaRex
                     mail.Attachments.Add(new System.Net.Mail.Attachment(FileName));
                     mail.IsBodyHtml = false;
                     System.Net.Mail.SmtpClient smtp = new System.Net.Mail.SmtpClient();
-                    smtp.Host = "smtp.gmail.com";
+                    smtp.Host = INIAccess.INIRead(INIPath, "Common", "SmtpHost", "127.0.0.1");
                     smtp.EnableSsl = true;
                     smtp.UseDefaultCredentials = true;
                     // Setting Credentials after UseDefaultCredentials replaces the default
@@ -640,7 +643,7 @@ namespace DallaRex
                 F6 = F6 + "&Above";
             }
 
-            string NewPath = System.Windows.Forms.Application.StartupPath + "\\AgeingReport\\";
+            string NewPath = AppDomain.CurrentDomain.BaseDirectory + "\\AgeingReport\\";
 
             if (!Directory.Exists(NewPath))
             {
@@ -1258,7 +1261,7 @@ namespace DallaRex
                 F6 = F6 + "&Above";
             }
 
-            string NewPath = System.Windows.Forms.Application.StartupPath + "\\AgeingReport\\";
+            string NewPath = AppDomain.CurrentDomain.BaseDirectory + "\\AgeingReport\\";
 
             if (!Directory.Exists(NewPath))
             {

@@ -13,8 +13,14 @@ namespace Microsoft.Office.Interop.Excel
         xlExclusive = 3
     }
 
+    /// <summary>The Excel program as an interface (callers cast to it to quit).</summary>
+    public interface _Application
+    {
+        void Quit();
+    }
+
     /// <summary>The Excel program: owns the open workbooks.</summary>
-    public class Application
+    public class Application : _Application
     {
         private readonly Workbooks workbooks = new Workbooks();
 
@@ -28,6 +34,11 @@ namespace Microsoft.Office.Interop.Excel
         {
             workbooks.CloseAll();
         }
+    }
+
+    /// <summary>The Excel program as created with new (the coclass).</summary>
+    public class ApplicationClass : Application
+    {
     }
 
     public class Workbooks
@@ -46,6 +57,22 @@ namespace Microsoft.Office.Interop.Excel
                 book.Package.Workbook.Worksheets.Add("Sheet1");
             open.Add(book);
             return book;
+        }
+
+        /// <summary>Opens the workbook file Filename; Save writes back to it. The other arguments are not used.</summary>
+        public Workbook Open(string Filename, object UpdateLinks, object ReadOnly, object Format, object Password,
+            object WriteResPassword, object IgnoreReadOnlyRecommended, object Origin, object Delimiter, object Editable,
+            object Notify, object Converter, object AddToMru, object Local, object CorruptLoad)
+        {
+            Workbook book = new Workbook(new ExcelPackage(new FileInfo(Filename)));
+            open.Add(book);
+            return book;
+        }
+
+        /// <summary>Closes every open workbook without saving.</summary>
+        public void Close()
+        {
+            CloseAll();
         }
 
         internal void CloseAll()
@@ -68,6 +95,12 @@ namespace Microsoft.Office.Interop.Excel
         public Sheets Worksheets
         {
             get { return new Sheets(this); }
+        }
+
+        /// <summary>Writes the workbook back to the file it was opened from.</summary>
+        public void Save()
+        {
+            Package.Save();
         }
 
         /// <summary>Writes the workbook as .xlsx to Filename; the other arguments are not used.</summary>

@@ -19,7 +19,7 @@ namespace ObbeNix
         {
             InitializeComponent();
         }
-        public System.Collections.Generic.List<WeldanoItem> Myitems = new System.Collections.Generic.List<WeldanoItem>();
+        public System.Collections.Generic.List<AmisysItem> Myitems = new System.Collections.Generic.List<AmisysItem>();
 
         /// <summary>
         /// The colours come from an INI file as signed ARGB integers. int.Parse throws if a key is
@@ -124,7 +124,7 @@ namespace ObbeNix
             
             txtID.Text = "0";
             txtName.Text = "";
-            // The items are added as objects, so the list shows each WeldanoItem's ToString. The
+            // The items are added as objects, so the list shows each AmisysItem's ToString. The
             // search below also matches against that text.
             lstList.Items.Clear();
             if ((Myitems != null))
@@ -187,8 +187,8 @@ namespace ObbeNix
         private void btnOK_Click(object sender, System.EventArgs e)
         {
             txtName.Text = lstList.SelectedItem.ToString();
-            txtID.Text = ((WeldanoItem)lstList.SelectedItem).Value.ToString();
-            txttext2.Text = ((WeldanoItem)lstList.SelectedItem).Text2;
+            txtID.Text = ((AmisysItem)lstList.SelectedItem).Value.ToString();
+            txttext2.Text = ((AmisysItem)lstList.SelectedItem).Text2;
 
             SelItem.Text =  txtName.Text;
             SelItem.Value = Convert.ToInt32(this.txtID.Text);
@@ -270,8 +270,8 @@ namespace ObbeNix
                 if (lstList.SelectedIndex >= 0)
                 {
                     txtName.Text = lstList.Text;
-                    txtID.Text = ((WeldanoItem)lstList.SelectedItem).Value.ToString();
-                    txttext2.Text = ((WeldanoItem)lstList.SelectedItem).Text2;
+                    txtID.Text = ((AmisysItem)lstList.SelectedItem).Value.ToString();
+                    txttext2.Text = ((AmisysItem)lstList.SelectedItem).Text2;
                     btnOK_Click(sender, e);
                 }
                 return;
@@ -291,10 +291,10 @@ namespace ObbeNix
         private void lstList_SelectedIndexChanged(object sender, System.EventArgs e)
         {
 		
-			txtID.Text = ((WeldanoItem)lstList.SelectedItem).Value.ToString();
-            if (((WeldanoItem)lstList.SelectedItem).Text2 != null)
+			txtID.Text = ((AmisysItem)lstList.SelectedItem).Value.ToString();
+            if (((AmisysItem)lstList.SelectedItem).Text2 != null)
             {
-                txttext2.Text = ((WeldanoItem)lstList.SelectedItem).Text2.ToString();
+                txttext2.Text = ((AmisysItem)lstList.SelectedItem).Text2.ToString();
                 
             }
         }
@@ -302,8 +302,8 @@ namespace ObbeNix
         private void lstList_DoubleClick(object sender, System.EventArgs e)
         {
             txtName.Text = lstList.SelectedItem.ToString();
-            txtID.Text = ((WeldanoItem)lstList.SelectedItem).Value.ToString();
-            txttext2.Text = ((WeldanoItem)lstList.SelectedItem).Text2;
+            txtID.Text = ((AmisysItem)lstList.SelectedItem).Value.ToString();
+            txttext2.Text = ((AmisysItem)lstList.SelectedItem).Text2;
             SelItem.Text =  txtName.Text;
             SelItem.Value = Convert.ToInt32(this.txtID.Text);
             SelItem.Text2 = txttext2.Text;
@@ -328,8 +328,8 @@ namespace ObbeNix
                 if (lstList.SelectedIndex >= 0)
                 {
                     txtName.Text = lstList.Text;
-                    txtID.Text = ((WeldanoItem)lstList.SelectedItem).Value.ToString();
-                    txttext2.Text = ((WeldanoItem)lstList.SelectedItem).Text2;
+                    txtID.Text = ((AmisysItem)lstList.SelectedItem).Value.ToString();
+                    txttext2.Text = ((AmisysItem)lstList.SelectedItem).Text2;
                     btnOK_Click(sender, e);
                 }
                 return;
@@ -366,7 +366,7 @@ namespace ObbeNix
         #region Public Properties
         public string InitialString = "";
         public string Initialstring2 = "";
-        public WeldanoItem SelItem = new WeldanoItem();
+        public AmisysItem SelItem = new AmisysItem();
 
         #endregion
 
