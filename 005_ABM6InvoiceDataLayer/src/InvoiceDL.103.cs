@@ -12,29 +12,10 @@ namespace ABM6_Invoice.DataLayer
     /// connection into the shared field cn. On any exception it shows LogMessage, writes it to the
     /// log file and returns null instead of throwing.
     /// </summary>
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
-        //Putting the reference of Company Class i.e. class for connecting a particular company, Class is in LorraTor dll
-        LorraTor.Company objCmp;
-        //It is the main class of ADO.net through which we make connecion with MySql Server
-        MySqlConnection cn;//It is the main class of ADO.net through which we make connecion with MySql Server
-        LorraTor.ABM6_Global oGlobal;//Referance of global class for the caluse final.
 
-        //This is a public property through which in our forms we can see Exception Message occured while Database
-        //this property is used in entire class for every exception occurance to make our debugging very easy, because 
-        //this property shows class name, method name where problem has occured
-        public string LogMessage;
 
-        //Turns a comma separated list of ids into a list of numbers only, so it can be put in an IN clause
-        private static string SafeIdList(string ids)
-        {
-            // Every entry must parse as a long, so only digits, an optional sign and surrounding
-            // spaces get into the IN clause. For example " 12, 7,0031" becomes "12,7,31". An empty
-            // string, a trailing comma or a non-numeric entry throws a FormatException, which the
-            // calling method catches and turns into a null result. Duplicate ids are kept as they
-            // are.
-            return string.Join(",", ids.Split(',').Select(s => long.Parse(s.Trim()).ToString()));
-        }
 
        public string readCustrefNoForLornelio(String challnid)
         {

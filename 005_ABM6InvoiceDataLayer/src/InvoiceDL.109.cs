@@ -11,16 +11,12 @@ using ABM6_Item.Defination;
 using ABM6_Challan.Defination;
 using ABM6_Reference.Defination;
 using System.Reflection;
+using ABM6_Quote.Defination;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        AmiDataDL ObjAmiDL;
-        public string LogMessage;
 
         #region " Read "
         /// <summary>
@@ -194,7 +190,7 @@ namespace ABM6_Invoice.DataLayer
 
                 while (dr_RptInvoice.Read())
                 {
-                    ABM6_Challan.Defination.rpt_invoice objrpt_inv = new ABM6_Challan.Defination.rpt_invoice();
+                    ABM6_Quote.Defination.rpt_invoice objrpt_inv = new ABM6_Quote.Defination.rpt_invoice();
                     objrpt_inv.Id__IM_Id = Convert.ToInt64(dr_RptInvoice["RD_Id"].ToString());
                     objrpt_inv.MacId__IM_MacId = oGlobal.MacId;
 

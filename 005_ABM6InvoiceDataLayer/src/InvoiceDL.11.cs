@@ -14,7 +14,6 @@ using ABM6_Challan;
 using ABM6_Reference;
 using ABM6_Voucher;
 using ABM6_Account;
-using WebCam_Capture;
 using System.Data.SqlClient;
 using System.Data.Odbc;
 

@@ -8,14 +8,10 @@ namespace ABM6_Invoice.DataLayer
     using System.Collections.Generic;
     using System.Reflection;
     using System.Windows.Forms;
+    using ABM6_Quote.Defination;
 
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
-        private Company objCmp;
-        private MySqlConnection cn;
-        private ABM6_Global oGlobal;
-        private AmiDataDL ObjAmiDL;
-        public string LogMessage;
 
         /// <summary>
         /// Reads the lines of invoice EditId for order Id, with the ordered, dispatched and

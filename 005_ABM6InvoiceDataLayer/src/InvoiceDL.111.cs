@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using LorraTor;
-using ABM6_Weldano.BusinessLayer;
 using MySql.Data.MySqlClient;
 using System.Data;
 using ClassLibrary1;
@@ -21,7 +20,7 @@ namespace ABM6_Invoice.DataLayer
         {
             try
             {
-                ABM6_Challan.Defination.rpt_invoice dObject2 = new ABM6_Challan.Defination.rpt_invoice();
+                ABM6_Quote.Defination.rpt_invoice dObject2 = new ABM6_Quote.Defination.rpt_invoice();
 
                 cn = objCmp.ConnectForReader(0);
 

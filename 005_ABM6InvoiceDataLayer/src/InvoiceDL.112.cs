@@ -1,9 +1,6 @@
 using LorraTor;
 using ABM6_Invoice.Defination;
-using ABM6_Item.Definations;
 using ABM6_Reference.Defination;
-using ABM6_Challan.DefinationClasses;
-using LorraTor.Source;
 using System;
 using MySql.Data.MySqlClient;
 using ABM6_Item.DataLayer;
@@ -12,16 +9,12 @@ using System.Collections.Generic;
 using System.Linq;
 using ABM6_Voucher.Defination;
 using ABM6_Voucher.DataLayer;
-using ABM6_Account.Definations;
 using ABM6_Account.DataLayer;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
-        Company objCmp; MySqlConnection cn; 
-        public string LogMessage;
-        ABM6_Global oGlobal;
         
          /// <summary>
          /// Returns agent Id's cleared sales invoices that are open for commission billing, or

@@ -83,69 +83,69 @@ namespace ABM6_Invoice.DataLayer
                 {
                     oInvoice = new Invoice();
 
-                    oInvoice.Id__IM_Id = Convert.ToInt64(reader[IM_Id].ToString());
-                    oInvoice.MacId__IM_MacId = Convert.ToInt32(reader[IM_MacId].ToString());
-                    oInvoice.RecordId__IM_RecId = Convert.ToInt32(reader[IM_RecId].ToString());
-                    oInvoice.UserId__IM_UserId = Convert.ToInt32(reader[IM_UserId].ToString());
-                    oInvoice.Type__IM_Type = reader[IM_Type].ToString();
-                    oInvoice.Prefix__IM_Prefix = reader[IM_Prefix].ToString();
-                    oInvoice.Suffix__IM_Suffix = reader[IM_Suffix].ToString();
-                    oInvoice.InvNo__IM_InvNo = Convert.ToInt32(reader[IM_InvNo].ToString());
+                    oInvoice.Id__IM_Id = Convert.ToInt64(reader["IM_Id"].ToString());
+                    oInvoice.MacId__IM_MacId = Convert.ToInt32(reader["IM_MacId"].ToString());
+                    oInvoice.RecordId__IM_RecId = Convert.ToInt32(reader["IM_RecId"].ToString());
+                    oInvoice.UserId__IM_UserId = Convert.ToInt32(reader["IM_UserId"].ToString());
+                    oInvoice.Type__IM_Type = reader["IM_Type"].ToString();
+                    oInvoice.Prefix__IM_Prefix = reader["IM_Prefix"].ToString();
+                    oInvoice.Suffix__IM_Suffix = reader["IM_Suffix"].ToString();
+                    oInvoice.InvNo__IM_InvNo = Convert.ToInt32(reader["IM_InvNo"].ToString());
 
                     // Nullable dates are read only when present, leaving the property at its
                     // default instead of failing the conversion.
-                    if ((reader[IM_Date] != null) && (reader[IM_Date].ToString() != ""))
+                    if ((reader["IM_Date"] != null) && (reader["IM_Date"].ToString() != ""))
                     {
-                        oInvoice.Date__IM_Date = Convert.ToDateTime(reader[IM_Date].ToString());
+                        oInvoice.Date__IM_Date = Convert.ToDateTime(reader["IM_Date"].ToString());
                     }
 
-                    oInvoice.InvoiceNumber__IM_InvoiceNo = reader[IM_InvoiceNo].ToString();
+                    oInvoice.InvoiceNumber__IM_InvoiceNo = reader["IM_InvoiceNo"].ToString();
 
-                    if ((reader[IM_EntryDate] != null) && (reader[IM_EntryDate].ToString() != ""))
+                    if ((reader["IM_EntryDate"] != null) && (reader["IM_EntryDate"].ToString() != ""))
                     {
-                        oInvoice.EntryDate__IM_EntryDate = Convert.ToDateTime(reader[IM_EntryDate].ToString());
+                        oInvoice.EntryDate__IM_EntryDate = Convert.ToDateTime(reader["IM_EntryDate"].ToString());
                     }
-                    oInvoice.OrderNo__IM_OrderNo = reader[IM_OrderNo].ToString();
-                    if ((reader[IM_OrderDate] != null) && (reader[IM_OrderDate].ToString() != ""))
+                    oInvoice.OrderNo__IM_OrderNo = reader["IM_OrderNo"].ToString();
+                    if ((reader["IM_OrderDate"] != null) && (reader["IM_OrderDate"].ToString() != ""))
                     {
-                        oInvoice.OrderDate__IM_OrderDate = Convert.ToDateTime(reader[IM_OrderDate].ToString());
+                        oInvoice.OrderDate__IM_OrderDate = Convert.ToDateTime(reader["IM_OrderDate"].ToString());
                     }
-                    oInvoice.ChallanNo__IM_ChallanNo = reader[IM_ChallanNo].ToString();
-                    if ((reader[IM_ChallanDate] != null) && (reader[IM_ChallanDate].ToString() != ""))
+                    oInvoice.ChallanNo__IM_ChallanNo = reader["IM_ChallanNo"].ToString();
+                    if ((reader["IM_ChallanDate"] != null) && (reader["IM_ChallanDate"].ToString() != ""))
                     {
-                        oInvoice.ChallanDate__IM_ChallanDate = Convert.ToDateTime(reader[IM_ChallanDate].ToString());
+                        oInvoice.ChallanDate__IM_ChallanDate = Convert.ToDateTime(reader["IM_ChallanDate"].ToString());
                     }
-                    oInvoice.LRNo__IM_LRNo = reader[IM_LRNo].ToString();
-                    if ((reader[IM_LRDate] != null) && (reader[IM_LRDate].ToString() != ""))
+                    oInvoice.LRNo__IM_LRNo = reader["IM_LRNo"].ToString();
+                    if ((reader["IM_LRDate"] != null) && (reader["IM_LRDate"].ToString() != ""))
                     {
-                        oInvoice.LRDate__IM_LRDate = Convert.ToDateTime(reader[IM_LRDate].ToString());
+                        oInvoice.LRDate__IM_LRDate = Convert.ToDateTime(reader["IM_LRDate"].ToString());
                     }
-                    oInvoice.CustRefNo__IM_CustRefNo = reader[IM_CustRefNo].ToString();
-                    oInvoice.OtherRef__IM_OtherRef = reader[IM_OtherRef].ToString();
-                    oInvoice.BaleNo__IM_BaleNo = reader[IM_BaleNo].ToString();
-                    oInvoice.NoOFBale__IM_NoOfBale = Convert.ToInt32(reader[IM_NoOfBale].ToString());
-                    oInvoice.CashCredit__IM_CashCredit = reader[IM_CashCredit].ToString();
-                    oInvoice.PartyId__IM_CPartyId = Convert.ToInt32(reader[IM_CPartyId].ToString());
-                    oInvoice.CustomerId__IM_CustId = Convert.ToInt32(reader[IM_CustId].ToString());
+                    oInvoice.CustRefNo__IM_CustRefNo = reader["IM_CustRefNo"].ToString();
+                    oInvoice.OtherRef__IM_OtherRef = reader["IM_OtherRef"].ToString();
+                    oInvoice.BaleNo__IM_BaleNo = reader["IM_BaleNo"].ToString();
+                    oInvoice.NoOFBale__IM_NoOfBale = Convert.ToInt32(reader["IM_NoOfBale"].ToString());
+                    oInvoice.CashCredit__IM_CashCredit = reader["IM_CashCredit"].ToString();
+                    oInvoice.PartyId__IM_CPartyId = Convert.ToInt32(reader["IM_CPartyId"].ToString());
+                    oInvoice.CustomerId__IM_CustId = Convert.ToInt32(reader["IM_CustId"].ToString());
                     oInvoice.CustName = reader["CustName"].ToString();
                     oInvoice.City = reader["City"].ToString();
-                    oInvoice.CustomerAdd__IM_CustAdd = reader[IM_CustAdd].ToString();
-                    oInvoice.SuppId__IM_SuppId = Convert.ToInt32(reader[IM_SuppId].ToString());
-                    oInvoice.SalesAccId__IM_SalesAccId = Convert.ToInt32(reader[IM_SalesAccId].ToString());
+                    oInvoice.CustomerAdd__IM_CustAdd = reader["IM_CustAdd"].ToString();
+                    oInvoice.SuppId__IM_SuppId = Convert.ToInt32(reader["IM_SuppId"].ToString());
+                    oInvoice.SalesAccId__IM_SalesAccId = Convert.ToInt32(reader["IM_SalesAccId"].ToString());
 
                     // Tax accounts may be null for invoices without that tax, so they are
                     // converted only when present.
-                    if ((reader[IM_Tax1AccId] != null) && (reader[IM_Tax1AccId].ToString() != ""))
+                    if ((reader["IM_Tax1AccId"] != null) && (reader["IM_Tax1AccId"].ToString() != ""))
                     {
-                        oInvoice.Tax1AccId__IM_Tax1AccId = Convert.ToInt32(reader[IM_Tax1AccId].ToString());
+                        oInvoice.Tax1AccId__IM_Tax1AccId = Convert.ToInt32(reader["IM_Tax1AccId"].ToString());
                     }
-                    if ((reader[IM_Tax2AccId] != null) && (reader[IM_Tax2AccId].ToString() != ""))
+                    if ((reader["IM_Tax2AccId"] != null) && (reader["IM_Tax2AccId"].ToString() != ""))
                     {
-                        oInvoice.Tax2AccId__IM_Tax2AccId = Convert.ToInt32(reader[IM_Tax2AccId].ToString());
+                        oInvoice.Tax2AccId__IM_Tax2AccId = Convert.ToInt32(reader["IM_Tax2AccId"].ToString());
                     }
 
-                    oInvoice.SalesDrAccId__IM_SalesDrAccId = Convert.ToInt32(reader[IM_SalesDrAccId].ToString());
-                    oInvoice.AgentId__IM_AgentId = Convert.ToInt32(reader[IM_AgentId].ToString());
+                    oInvoice.SalesDrAccId__IM_SalesDrAccId = Convert.ToInt32(reader["IM_SalesDrAccId"].ToString());
+                    oInvoice.AgentId__IM_AgentId = Convert.ToInt32(reader["IM_AgentId"].ToString());
                     // Customer and agent commission percents come from account_detail and may be
                     // blank; the properties then keep their defaults.
                     if ((reader["CPer"] != null) && (reader["CPer"].ToString() != ""))
@@ -156,35 +156,35 @@ namespace ABM6_Invoice.DataLayer
                     {
                         oInvoice.AgentMasterCommPer = Convert.ToDouble(reader["APer"].ToString());
                     }
-                    oInvoice.SubAgentId__IM_SubAgentId = Convert.ToInt32(reader[IM_SubAgentId].ToString());
-                    oInvoice.HasteId__IM_HasteId = Convert.ToInt32(reader[IM_HasteId].ToString());
-                    oInvoice.TransportName__IM_Transport = reader[IM_Transport].ToString();
-                    oInvoice.From__IM_From = reader[IM_From].ToString();
-                    oInvoice.To__IM_To = reader[IM_To].ToString();
-                    oInvoice.DeliveryAt__IM_DeliveryAt = reader[IM_DeliveryAt].ToString();
-                    oInvoice.Freight__IM_Freight = reader[IM_Freight].ToString();
-                    oInvoice.Weight__IM_Weight = reader[IM_Weight].ToString();
-                    oInvoice.Courier__IM_Courier = reader[IM_Courier].ToString();
-                    oInvoice.Insurance__IM_Insurance = reader[IM_Insurance].ToString();
-                    oInvoice.Rno__IM_RNo = reader[IM_Rno].ToString();
-                    oInvoice.Remarks1__IM_Remarks1 = reader[IM_Remarks1].ToString();
-                    oInvoice.Remarks2__IM_Remarks2 = reader[IM_Remarks2].ToString();
-                    oInvoice.Remarks3__IM_Remarks3 = reader[IM_Remarks3].ToString();
-                    oInvoice.Note1__IM_Note1 = reader[IM_Note1].ToString();
-                    oInvoice.Note2__IM_Note2 = reader[IM_Note2].ToString();
-                    oInvoice.Note3__IM_Note3 = reader[IM_Note3].ToString();
-                    oInvoice.RoundOff__IM_RndOff = Convert.ToDouble(reader[IM_RndOff].ToString());
-                    oInvoice.BillAmt__IM_BillAmt = Convert.ToDouble(reader[IM_BillAmt].ToString());
-                    oInvoice.Chrg1Amt__IM_Chrg1Amt = Convert.ToDouble(reader[IM_Chrg1Amt].ToString());
-                    oInvoice.Chrg2Amt__IM_Chrg2Amt = Convert.ToDouble(reader[IM_Chrg2Amt].ToString());
-                    oInvoice.Chrg3Amt__IM_Chrg3Amt = Convert.ToDouble(reader[IM_Chrg3Amt].ToString());
-                    oInvoice.Chrg4Amt__IM_Chrg4Amt = Convert.ToDouble(reader[IM_Chrg4Amt].ToString());
-                    oInvoice.Chrg5Amt__IM_Chrg5Amt = Convert.ToDouble(reader[IM_Chrg5Amt].ToString());
-                    oInvoice.Chrg6Amt__IM_Chrg6Amt = Convert.ToDouble(reader[IM_Chrg6Amt].ToString());
-                    oInvoice.Chrg7Amt__IM_Chrg7Amt = Convert.ToDouble(reader[IM_Chrg7Amt].ToString());
-                    oInvoice.Chrg8Amt__IM_Chrg8Amt = Convert.ToDouble(reader[IM_Chrg8Amt].ToString());
-                    oInvoice.Chrg9Amt__IM_Chrg9Amt = Convert.ToDouble(reader[IM_Chrg9Amt].ToString());
-                    oInvoice.NetAmt__IM_NetAmt = Convert.ToDouble(reader[IM_NetAmt].ToString());
+                    oInvoice.SubAgentId__IM_SubAgentId = Convert.ToInt32(reader["IM_SubAgentId"].ToString());
+                    oInvoice.HasteId__IM_HasteId = Convert.ToInt32(reader["IM_HasteId"].ToString());
+                    oInvoice.TransportName__IM_Transport = reader["IM_Transport"].ToString();
+                    oInvoice.From__IM_From = reader["IM_From"].ToString();
+                    oInvoice.To__IM_To = reader["IM_To"].ToString();
+                    oInvoice.DeliveryAt__IM_DeliveryAt = reader["IM_DeliveryAt"].ToString();
+                    oInvoice.Freight__IM_Freight = reader["IM_Freight"].ToString();
+                    oInvoice.Weight__IM_Weight = reader["IM_Weight"].ToString();
+                    oInvoice.Courier__IM_Courier = reader["IM_Courier"].ToString();
+                    oInvoice.Insurance__IM_Insurance = reader["IM_Insurance"].ToString();
+                    oInvoice.Rno__IM_RNo = reader["IM_Rno"].ToString();
+                    oInvoice.Remarks1__IM_Remarks1 = reader["IM_Remarks1"].ToString();
+                    oInvoice.Remarks2__IM_Remarks2 = reader["IM_Remarks2"].ToString();
+                    oInvoice.Remarks3__IM_Remarks3 = reader["IM_Remarks3"].ToString();
+                    oInvoice.Note1__IM_Note1 = reader["IM_Note1"].ToString();
+                    oInvoice.Note2__IM_Note2 = reader["IM_Note2"].ToString();
+                    oInvoice.Note3__IM_Note3 = reader["IM_Note3"].ToString();
+                    oInvoice.RoundOff__IM_RndOff = Convert.ToDouble(reader["IM_RndOff"].ToString());
+                    oInvoice.BillAmt__IM_BillAmt = Convert.ToDouble(reader["IM_BillAmt"].ToString());
+                    oInvoice.Chrg1Amt__IM_Chrg1Amt = Convert.ToDouble(reader["IM_Chrg1Amt"].ToString());
+                    oInvoice.Chrg2Amt__IM_Chrg2Amt = Convert.ToDouble(reader["IM_Chrg2Amt"].ToString());
+                    oInvoice.Chrg3Amt__IM_Chrg3Amt = Convert.ToDouble(reader["IM_Chrg3Amt"].ToString());
+                    oInvoice.Chrg4Amt__IM_Chrg4Amt = Convert.ToDouble(reader["IM_Chrg4Amt"].ToString());
+                    oInvoice.Chrg5Amt__IM_Chrg5Amt = Convert.ToDouble(reader["IM_Chrg5Amt"].ToString());
+                    oInvoice.Chrg6Amt__IM_Chrg6Amt = Convert.ToDouble(reader["IM_Chrg6Amt"].ToString());
+                    oInvoice.Chrg7Amt__IM_Chrg7Amt = Convert.ToDouble(reader["IM_Chrg7Amt"].ToString());
+                    oInvoice.Chrg8Amt__IM_Chrg8Amt = Convert.ToDouble(reader["IM_Chrg8Amt"].ToString());
+                    oInvoice.Chrg9Amt__IM_Chrg9Amt = Convert.ToDouble(reader["IM_Chrg9Amt"].ToString());
+                    oInvoice.NetAmt__IM_NetAmt = Convert.ToDouble(reader["IM_NetAmt"].ToString());
                     // Pending amount is filled only when a net amount exists, e.g. bill 10000 and
                     // net 9500 give 500; with net 0 it keeps its default.
                     if ((oInvoice.NetAmt__IM_NetAmt != 0))
@@ -205,31 +205,31 @@ namespace ABM6_Invoice.DataLayer
                     {
                         oInvoice.ReceivedAmount = 0;
                     }
-                    if ((reader[IM_RcvdDate] != null) && (reader[IM_RcvdDate].ToString() != ""))
+                    if ((reader["IM_RcvdDate"] != null) && (reader["IM_RcvdDate"].ToString() != ""))
                     {
-                        oInvoice.RcvdDate__IM_RcvdDate = Convert.ToDateTime(reader[IM_RcvdDate].ToString());
+                        oInvoice.RcvdDate__IM_RcvdDate = Convert.ToDateTime(reader["IM_RcvdDate"].ToString());
                     }
-                    oInvoice.AddInStock__IM_AddInStock = reader[IM_AddInStock].ToString();
-                    oInvoice.VoucherId__IM_VoucherId = Convert.ToInt64(reader[IM_VoucherId].ToString());
-                    oInvoice.PymtDays__IM_PymtDays = Convert.ToInt32(reader[IM_PymtDays].ToString());
+                    oInvoice.AddInStock__IM_AddInStock = reader["IM_AddInStock"].ToString();
+                    oInvoice.VoucherId__IM_VoucherId = Convert.ToInt64(reader["IM_VoucherId"].ToString());
+                    oInvoice.PymtDays__IM_PymtDays = Convert.ToInt32(reader["IM_PymtDays"].ToString());
 
-                    oInvoice.PaymentRemarks__IM_PaymentRemarks = reader[IM_PaymentRemarks].ToString();
-                    if ((reader[IM_ChallanIds] != null) && (reader[IM_ChallanIds].ToString() != ""))
+                    oInvoice.PaymentRemarks__IM_PaymentRemarks = reader["IM_PaymentRemarks"].ToString();
+                    if ((reader["IM_ChallanIds"] != null) && (reader["IM_ChallanIds"].ToString() != ""))
                     {
-                        oInvoice.ChallanId__IM_ChallanIds = reader[IM_ChallanIds].ToString();
+                        oInvoice.ChallanId__IM_ChallanIds = reader["IM_ChallanIds"].ToString();
                     }
-                    oInvoice.Paid__IM_Paid = reader[IM_Paid].ToString();
-                    oInvoice.Cleared__IM_Cleared = reader[IM_Cleared].ToString();
-                    oInvoice.RcvdChallan__IM_RcvdChallan = reader[IM_RcvdChallan].ToString();
-                    if ((reader[IM_AgentCommPer] != null) && (reader[IM_AgentCommPer].ToString() != ""))
+                    oInvoice.Paid__IM_Paid = reader["IM_Paid"].ToString();
+                    oInvoice.Cleared__IM_Cleared = reader["IM_Cleared"].ToString();
+                    oInvoice.RcvdChallan__IM_RcvdChallan = reader["IM_RcvdChallan"].ToString();
+                    if ((reader["IM_AgentCommPer"] != null) && (reader["IM_AgentCommPer"].ToString() != ""))
                     {
-                        oInvoice.AgentCommPer__IM_AgentCommPer = Convert.ToDouble(reader[IM_AgentCommPer].ToString());
+                        oInvoice.AgentCommPer__IM_AgentCommPer = Convert.ToDouble(reader["IM_AgentCommPer"].ToString());
                     }
-                    if ((reader[IM_CommFlag] != null) && (reader[IM_CommFlag].ToString() != ""))
+                    if ((reader["IM_CommFlag"] != null) && (reader["IM_CommFlag"].ToString() != ""))
                     {
                         // Only the first character is kept; a longer stored value makes
                         // Convert.ToChar throw and the whole read returns null.
-                        oInvoice.CommFlag__IM_CommFlag = Convert.ToChar(reader[IM_CommFlag].ToString());
+                        oInvoice.CommFlag__IM_CommFlag = Convert.ToChar(reader["IM_CommFlag"].ToString());
                     }
 
                     // TotalQty is never null here because the inner join on IT guarantees a summed

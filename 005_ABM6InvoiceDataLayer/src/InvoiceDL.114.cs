@@ -9,29 +9,9 @@ using ClassLibrary1;
 using LorraTor;
 namespace ABM6_Invoice.DataLayer
 {
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        LorraTor.ABM6_Global oGlobal;
-        public string LogMessage;
 
-        /// <summary>
-        /// Keeps only digits, commas and spaces, so "12, 3x;4" becomes "12, 34". A null or empty
-        /// list is returned as it is, and the caller's "in (...)" clause is then left empty.
-        /// </summary>
-        private static string SafeIdList(string ids)
-        {
-            if (string.IsNullOrEmpty(ids))
-                return ids;
-            System.Text.StringBuilder sb = new System.Text.StringBuilder();
-            foreach (char c in ids)
-            {
-                if ((c >= '0' && c <= '9') || c == ',' || c == ' ')
-                    sb.Append(c);
-            }
-            return sb.ToString();
-        }
 
         #region Agent Calculations
         #region Read_PendinCommBill
@@ -276,7 +256,7 @@ namespace ABM6_Invoice.DataLayer
                             if (dt.Rows[i]["IT_PTS"] != null && dt.Rows[i]["IT_PTS"].ToString() != "")
                                 struct_Invoice.PendingQty = Convert.ToDouble(dt.Rows[i]["IT_PTS"].ToString());
                             if (dt.Rows[i]["IT_Ptr"] != null && dt.Rows[i]["IT_Ptr"].ToString() != "")
-                                struct_Invoice.Mtrs = Convert.ToDouble(dt.Rows[i]["IT_Ptr"].ToString());
+                                struct_Invoice.Mtrs__IM_Mtrs = Convert.ToDouble(dt.Rows[i]["IT_Ptr"].ToString());
                             // A bill already on the edited entry is returned ticked ("T"). A bill
                             // on no entry is returned unticked ("F"). A bill linked to any other
                             // IT_Id is not returned.
@@ -390,7 +370,7 @@ namespace ABM6_Invoice.DataLayer
                         if (dt.Rows[i]["IT_Pcs"] != null && dt.Rows[i]["IT_Pcs"].ToString() != "")
                             struct_Invoice.CommPer__IM_CommPer = Convert.ToDouble(dt.Rows[i]["IT_Pcs"].ToString());
                         if (dt.Rows[i]["IT_Ptr"] != null && dt.Rows[i]["IT_Ptr"].ToString() != "")
-                            struct_Invoice.Mtrs = Convert.ToDouble(dt.Rows[i]["IT_Ptr"].ToString());
+                            struct_Invoice.Mtrs__IM_Mtrs = Convert.ToDouble(dt.Rows[i]["IT_Ptr"].ToString());
                         // Because the join above is an inner join, CommRecId always equals EditId
                         // here, so every row is returned ticked.
                         if (CommRecId == EditId)

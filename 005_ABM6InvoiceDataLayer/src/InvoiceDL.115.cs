@@ -20,26 +20,9 @@ using ABM6_Challan.Defination;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
-        LorraTor.Company objCmp;
-        MySqlConnection cn;
-        LorraTor.ABM6_Global oGlobal;
-        public string LogMessage;
 
-        /// <summary>
-        /// Strips every character except digits, commas, minus signs and whitespace, so only a
-        /// comma-separated list of numbers reaches the SQL text. Null becomes "" and an empty
-        /// string comes back unchanged. For example, "12, 15;x" becomes "12, 15".
-        /// </summary>
-        private static string ToIdList(string value)
-        {
-            if (string.IsNullOrEmpty(value))
-            {
-                return value ?? "";
-            }
-            return Regex.Replace(value, @"[^0-9,\-\s]", "");
-        }
 
         /// <summary>
         /// Appends payment receipts ('PYMT' against sales invoices 'IS') for supplier SuppId,
@@ -151,7 +134,7 @@ namespace ABM6_Invoice.DataLayer
 
                         if (dt.Rows[i]["IT_Ptr"] != null && dt.Rows[i]["IT_Ptr"].ToString() != "")
                         {
-                            oInvoice.Mtrs = Convert.ToDouble(dt.Rows[i]["IT_Ptr"].ToString());
+                            oInvoice.Mtrs__IM_Mtrs = Convert.ToDouble(dt.Rows[i]["IT_Ptr"].ToString());
                         }
                         // When editing, keep rows already linked to this commission entry and mark
                         // them "T". Keep unlinked rows and mark them "F". Rows linked to a

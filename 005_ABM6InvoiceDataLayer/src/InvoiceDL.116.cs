@@ -12,7 +12,6 @@ using ABM6_Item.Defination;
 using ABM6_Challan.Defination;
 using ABM6_Reference.Defination;
 using Weldano;
-using LorraTor.DataLayer;
 using System.Data;
 using MySql.Data.MySqlClient;
 using ABM6_Invoice.DataLayer;
@@ -335,29 +334,6 @@ namespace ABM6_Invoice.DataLayer
             }
         }
 
-        /// <summary>
-        /// Rebuilds a comma list so that only parts parsing as long reach the SQL text. Spaces and
-        /// single quotes around each part are stripped. For example "12, '15',x" becomes "12,15".
-        /// Null or empty input is returned unchanged, and input with no valid part gives an empty
-        /// string.
-        /// </summary>
-        private static string SafeIdList(string ids)
-        {
-            if (string.IsNullOrEmpty(ids))
-            {
-                return ids;
-            }
-            List<string> parts = new List<string>();
-            foreach (string part in ids.Split(','))
-            {
-                long value;
-                if (long.TryParse(part.Trim().Trim('\''), out value))
-                {
-                    parts.Add(value.ToString());
-                }
-            }
-            return string.Join(",", parts);
-        }
         #endregion
     }
 }

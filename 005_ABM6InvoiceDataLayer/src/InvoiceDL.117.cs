@@ -10,13 +10,9 @@ using Weldano;
 
 namespace ABM6_Invoice.DataLayer
 {
-  public class InvoiceDL
+  public partial class InvoiceDL
   {
 
-    Company objCmp;
-    private MySqlConnection cn;
-    ABM6_Global oGlobal;
-    public string LogMessage;
 
 
 

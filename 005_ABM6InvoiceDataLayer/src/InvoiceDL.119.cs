@@ -340,17 +340,5 @@ namespace ABM6_Invoice.DataLayer
             }
         }
 
-        private string AddIdListParameters(MySql.Data.MySqlClient.MySqlCommand cmd, string Id)
-        {
-            // Treats null like an empty string, so Split always returns at least one element.
-            string[] parts = (Id ?? "").Split(',');
-            string[] names = new string[parts.Length];
-            for (int k = 0; k < parts.Length; k++)
-            {
-                names[k] = "@Id" + k;
-                cmd.Parameters.AddWithValue(names[k], parts[k].Trim());
-            }
-            return string.Join(",", names);
-        }
     }
 }

@@ -2,24 +2,15 @@
 using System;
 using System.Linq;
 using System.Data.SqlClient;
-using ABM6_Challan.Business_Layer;
-using ABM6_Invoice.Business_Layer;
 using ABM6_Invoice.Defination;
-using LorraTor.Defination;
 using LorraTor;
-using ABM6_Item.Business_Layer;
 using ABM6_Item.Defination;
 using ABM6_Challan.Defination;
-using ABM6_Account.Business_Layer;
-using ABM6_Voucher.Business_Layer;
 using ABM6_Account.Defination;
 using ABM6_Voucher.Defination;
-using ABM6_Reference.Business_Layer;
 using ABM6_Reference.Defination;
-using Weldano.Utility;
 using System.Windows.Forms;
 using ABM6_Invoice;
-using ABM6_Invoice.nBank;
 using MySql.Data.MySqlClient;
 #endregion
 namespace ABM6_Invoice.DataLayer

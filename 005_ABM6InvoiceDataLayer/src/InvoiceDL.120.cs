@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using ABM6_Challan.Defination;
 using Weldano;
 using ClassLibrary1;
+using ABM6_Quote.Defination;
 
 namespace ABM6_Invoice.DataLayer
 {

@@ -9,6 +9,7 @@ using Weldano;
 using ClassLibrary1;
 using ABM6_Challan.Defination;
 using System.Data.Common;
+using ABM6_Quote.Defination;
 #endregion
 
 namespace ABM6_Invoice.DataLayer

@@ -6,6 +6,7 @@ using Weldano;
 using System.Windows.Forms;
 using ABM6_Challan.Defination;
 using LorraTor;
+using ABM6_Quote.Defination;
 
 namespace ABM6_Invoice.DataLayer
 {

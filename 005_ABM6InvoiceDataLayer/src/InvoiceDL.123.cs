@@ -9,6 +9,7 @@ using MySql.Data.MySqlClient;
 using LorraTor;
 
 using ABM6_Challan.Defination;
+using ABM6_Quote.Defination;
 
 namespace ABM6_Invoice.DataLayer
 {
@@ -16,16 +17,10 @@ namespace ABM6_Invoice.DataLayer
     /// Copies selected invoices into the print table, one saved row per invoice found. Uses the
     /// connection from objCmp, the machine id and log from oGlobal, and the saver ObjAmiDL.
     /// </summary>
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
 
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        AmiDataDL ObjAmiDL;
 
-        // LOG MESSAGE
-        public string LogMessage;
 
 
         // ===== Insert Bill Print Data

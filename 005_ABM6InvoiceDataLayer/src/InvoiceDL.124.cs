@@ -7,6 +7,7 @@ using MySql.Data.MySqlClient;
 using System;
 using System.Reflection;
 using System.Windows.Forms;
+using ABM6_Quote.Defination;
 
 namespace ABM6_Invoice.DataLayer
 {
@@ -36,7 +37,7 @@ namespace ABM6_Invoice.DataLayer
                 cmdText += " and  IM.IM_SalesAccId = AM1.AM_AccId  and  IM.IM_SuppId = AD.AD_AccId ";
                 // strInvList is bound through parameters rather than pasted into the SQL. An
                 // invoice with no matching account_detail row is dropped by the inner join.
-                cmdText = cmdText + " and IM.IM_Id in (" + InvoiceDL.AddInListParameters(mySqlCommand, strInvList, "@InvId") + ")";
+                cmdText = cmdText + " and IM.IM_Id in (" + InvoiceDL.AddInListParameters(mySqlCommand, strInvList, "InvId") + ")";
 				mySqlCommand.CommandText = cmdText;
 				MySqlDataReader mySqlDataReader = mySqlCommand.ExecuteReader();
 				while (mySqlDataReader.Read())
@@ -361,7 +362,7 @@ namespace ABM6_Invoice.DataLayer
 				mySqlCommand.Connection = this.cn;
 				// Id is a long, so it is concatenated into the SQL as a number. Flag is bound
 				// through parameters.
-				string cmdText = "select *  from vouchers where V_Id=" + Id + " and V_EntryType in (" + InvoiceDL.AddInListParameters(mySqlCommand, Flag, "@EntryType") + ")";
+				string cmdText = "select *  from vouchers where V_Id=" + Id + " and V_EntryType in (" + InvoiceDL.AddInListParameters(mySqlCommand, Flag, "EntryType") + ")";
 				mySqlCommand.CommandText = cmdText;
 				// At most ten rows fit. An eleventh row throws before the delete runs, and the
 				// catch leaves all entries in place.
@@ -378,7 +379,7 @@ namespace ABM6_Invoice.DataLayer
 				mySqlCommand2.Connection = this.cn;
 				// A fresh command is needed because the reader is still open on the first one. The
 				// parameters are rebuilt on it from the same Flag.
-				cmdText = "delete from vouchers where V_Id=" + Id + " and V_EntryType in (" + InvoiceDL.AddInListParameters(mySqlCommand2, Flag, "@EntryType") + ") ";
+				cmdText = "delete from vouchers where V_Id=" + Id + " and V_EntryType in (" + InvoiceDL.AddInListParameters(mySqlCommand2, Flag, "EntryType") + ") ";
 				mySqlCommand2.CommandText = cmdText;
 				mySqlCommand2.ExecuteNonQuery();
 				for (int i = 0; i < array.Length; i++)
@@ -409,25 +410,5 @@ namespace ABM6_Invoice.DataLayer
 			}
 		}
 
-		private static string AddInListParameters(MySqlCommand command, string list, string prefix)
-		{
-			string placeholders = "";
-			// A null or empty list returns an empty string, so the caller's query ends up with "in
-			// ()" and no parameters.
-			if (string.IsNullOrEmpty(list))
-			{
-				return placeholders;
-			}
-			string[] items = list.Split(',');
-			for (int i = 0; i < items.Length; i++)
-			{
-				string name = prefix + i;
-				placeholders += (i == 0 ? "" : ",") + name;
-				// Surrounding spaces and single or double quotes are stripped, so "'SR','PR'" and
-				// "SR,PR" bind the same values. Every value is bound as a string.
-				command.Parameters.AddWithValue(name, items[i].Trim().Trim('\'', '"').Trim());
-			}
-			return placeholders;
-		}
 	}
 }

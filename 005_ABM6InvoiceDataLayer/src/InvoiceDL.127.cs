@@ -1,10 +1,8 @@
 using System;
 using MySql.Data.MySqlClient;
-using ABM6_Invoice.BusinessLayer;
 using LorraTor;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ABM6_Item.BusinessLayer;
 using Weldano;
 using System.Reflection;
 using ABM6_Account;
@@ -27,17 +25,17 @@ namespace ABM6_Invoice.DataLayer
                 cmd.Connection = cn;
                 // The settled links are read before anything is deleted, because once the rows are
                 // removed there is no other record of which invoices this entry cleared.
-                sql = "Select * from reference where R_Id=" + Id.ToString() + " and R_Type in (" + AddInParameters(cmd, "Type", strType) + ")";
+                sql = "Select * from reference where R_Id=" + Id.ToString() + " and R_Type in (" + AddInParameters(cmd, "@Type", strType) + ")";
                 cmd.CommandText = sql;
                 MySqlDataReader dr = cmd.ExecuteReader();
-                List<Weldano.WeldanoItem> arr = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> arr = new List<Weldano.AmisysItem>();
                 if (dr.HasRows)
                 {
                     while (dr.Read())
                     {
                         long Refid = Convert.ToInt64(dr["R_RefId"].ToString());
                         string strType2 = dr["R_RefType"].ToString();
-                        WeldanoItem a1 = new WeldanoItem(strType2, Refid);
+                        AmisysItem a1 = new AmisysItem(strType2, Refid);
                         arr.Add(a1);
 
                     }
@@ -54,11 +52,11 @@ namespace ABM6_Invoice.DataLayer
                 }
                 MySqlCommand cmdD = new MySqlCommand();
                 cmdD.Connection = cn;
-                cmdD.CommandText = "Delete from reference where R_Id=" + Id + " and R_Type in (" + AddInParameters(cmdD, "Type", strType) + ")";
+                cmdD.CommandText = "Delete from reference where R_Id=" + Id + " and R_Type in (" + AddInParameters(cmdD, "@Type", strType) + ")";
 
                 MySqlCommand cmdD2 = new MySqlCommand();
                 cmdD2.Connection = cn;
-                cmdD2.CommandText = "Delete from reference_transaction where R_Id=" + Id + " and R_Type in (" + AddInParameters(cmdD2, "Type", strType) + ")";
+                cmdD2.CommandText = "Delete from reference_transaction where R_Id=" + Id + " and R_Type in (" + AddInParameters(cmdD2, "@Type", strType) + ")";
 
                 // The delete must run before the recompute loop, so the return being removed no
                 // longer counts toward the totals.
@@ -147,17 +145,17 @@ namespace ABM6_Invoice.DataLayer
                 cn = objCmp.ConnectForReader(0);
                 MySqlCommand cmd = new MySqlCommand();
                 cmd.Connection = cn;
-                sql = "Select * from reference where R_Id=" + Id.ToString() + " and R_Type in (" + AddInParameters(cmd, "Type", strType) + ")";
+                sql = "Select * from reference where R_Id=" + Id.ToString() + " and R_Type in (" + AddInParameters(cmd, "@Type", strType) + ")";
                 cmd.CommandText = sql;
                 MySqlDataReader dr = cmd.ExecuteReader();
-                List<Weldano.WeldanoItem> arr = new List<Weldano.WeldanoItem>();
+                List<Weldano.AmisysItem> arr = new List<Weldano.AmisysItem>();
                 if (dr.HasRows)
                 {
                     while (dr.Read())
                     {
                         long Refid = Convert.ToInt64(dr["R_RefId"].ToString());
                         string strType2 = dr["R_RefType"].ToString();
-                        WeldanoItem a1 = new WeldanoItem(strType2, Refid);
+                        AmisysItem a1 = new AmisysItem(strType2, Refid);
                         arr.Add(a1);
 
                     }
@@ -171,11 +169,11 @@ namespace ABM6_Invoice.DataLayer
                 }
                 MySqlCommand cmdD = new MySqlCommand();
                 cmdD.Connection = cn;
-                cmdD.CommandText = "Delete from reference where R_Id=" + Id + " and R_Type in (" + AddInParameters(cmdD, "Type", strType) + ")";
+                cmdD.CommandText = "Delete from reference where R_Id=" + Id + " and R_Type in (" + AddInParameters(cmdD, "@Type", strType) + ")";
 
                 MySqlCommand cmdD2 = new MySqlCommand();
                 cmdD2.Connection = cn;
-                cmdD2.CommandText = "Delete from reference_transaction where R_Id=" + Id + " and R_Type in (" + AddInParameters(cmdD2, "Type", strType) + ")";
+                cmdD2.CommandText = "Delete from reference_transaction where R_Id=" + Id + " and R_Type in (" + AddInParameters(cmdD2, "@Type", strType) + ")";
 
                 cmdD.ExecuteNonQuery();
                 cmdD2.ExecuteNonQuery();
@@ -545,16 +543,5 @@ namespace ABM6_Invoice.DataLayer
             return string.Join(",", parts);
         }
 
-        private static string AddInParameters(MySqlCommand cmd, string prefix, string quotedList)
-        {
-            string[] items = quotedList.Split(',');
-            string[] names = new string[items.Length];
-            for (int i = 0; i < items.Length; i++)
-            {
-                names[i] = "@" + prefix + i;
-                cmd.Parameters.AddWithValue(names[i], items[i].Trim().Trim('\''));
-            }
-            return string.Join(",", names);
-        }
     }
 }

@@ -8,12 +8,12 @@ using LorraTor;
 using ABM6_Voucher;
 using ABM6_Item;
 using ABM6_Challan;
-using ABM6_Invoice.UILayer;
 using ABM6_Challan.Defination;
 using ABM6_Reference;
 using ABM6_Reference.DataLayer;
 using ABM6_Account;
 using Weldano;
+using ABM6_Quote.Defination;
 
 namespace ABM6_Invoice.DataLayer
 {

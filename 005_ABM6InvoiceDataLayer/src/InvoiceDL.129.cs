@@ -10,19 +10,13 @@ using System.Data.SqlClient;
 
 using ABM6_Invoice.Defination;
 using Weldano;
-using Amisys.Utility;
-using Amisys.Accounts;
 
-using ABM6_Invoice.Printing;
 
-using ABM6_Challan.BusinessLogic;
 using ABM6_Challan.Defination;
-using ABM6_Challan.Printing;
 
-using ABM6_Item.BusinessLogic;
 using ABM6_Item.Defination;
-using ABM6_Item.Printing;
 using ABM6_Item.DataLayer;
+using ABM6_Quote.Defination;
 
 
 namespace ABM6_Invoice.DataLayer

@@ -15,6 +15,7 @@ using ABM6_Reference.Defination;
 using Weldano;
 using ABM6_Account.DataLayer;
 using ABM6_Invoice.Defination;
+using ABM6_Quote.Defination;
 namespace ABM6_Invoice.DataLayer
 {
     public partial class InvoiceDL

@@ -22,7 +22,7 @@ namespace ABM6_Invoice.DataLayer
                 // One object is built once and refilled on every row. It is saved once per row, so
                 // any field a row does not set, such as a null R_Date, keeps the previous row's
                 // value.
-                ABM6_Challan.Defination.rpt_invoice OMAmiData = new ABM6_Challan.Defination.rpt_invoice();
+                ABM6_Quote.Defination.rpt_invoice OMAmiData = new ABM6_Quote.Defination.rpt_invoice();
                 cn = objCmp.ConnectForReader(0);
                 string sql = "";
                 MySqlCommand cmd = new MySqlCommand();
@@ -441,7 +441,7 @@ namespace ABM6_Invoice.DataLayer
                 {
                     // Here a fresh object is made for each row, so no values carry over from one
                     // row to the next.
-                    ABM6_Challan.Defination.rpt_invoice OMAmiData = new ABM6_Challan.Defination.rpt_invoice();
+                    ABM6_Quote.Defination.rpt_invoice OMAmiData = new ABM6_Quote.Defination.rpt_invoice();
                     OMAmiData.Id__IM_Id = Convert.ToInt64(dt["R_Id"].ToString());
                     OMAmiData.MacId__IM_MacId = oGlobal.MacId;
                     OMAmiData.RecordId__IM_RecId = System.Convert.ToInt32(dt["R_RecId"].ToString());

@@ -12,8 +12,6 @@ using ABM6_Reference.DataLayer;
 using ABM6_Reference.Defination;
 using ABM6_Voucher.DataLayer;
 using ABM6_Voucher.Defination;
-using LorraTor.DataLayer;
-using LorraTor.Defination;
 using ABM6_Challan.Defination;
 using ABM6_Challan.DataLayer;
 using Weldano;

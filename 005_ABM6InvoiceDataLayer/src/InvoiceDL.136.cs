@@ -8,6 +8,7 @@ using ClassLibrary1;
 using Weldano;
 using System.Reflection;
 using ABM6_Challan.Defination;
+using ABM6_Quote.Defination;
 
 namespace ABM6_Invoice.DataLayer
 {

@@ -11,9 +11,9 @@ using ABM6_Item.Defination;
 using ABM6_Challan.DataLayer;
 using System.Reflection;
 using ClassLibrary1;
-using WebCam_Capture;
 using ABM6_Account.Defination;
 using ABM6_Account.DataLayer;
+using ABM6_Quote.Defination;
 
 
 namespace ABM6_Invoice.DataLayer

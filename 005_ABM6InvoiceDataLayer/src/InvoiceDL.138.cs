@@ -10,12 +10,8 @@ using Weldano;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
-        private Company objCmp;
-        private MySqlConnection cn;
-        private ABM6_Global oGlobal;
-        public string LogMessage = "";
 
         /// <summary>
         /// Returns the 12% GST lines of invoice Id in serial-number order. It returns an empty list

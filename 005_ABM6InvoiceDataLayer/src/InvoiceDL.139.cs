@@ -12,13 +12,9 @@ using ClassLibrary1;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
-        Company objCmp;
         #region SaleInvoiceRead
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        public string LogMessage;
         /// <summary>
         /// Returns the line items of one invoice with each item's name, group number and group
         /// name. The sort order comes from a company setting. Returns null after showing and

@@ -4,7 +4,6 @@ using System.Linq;
 using ABM6_Invoice.Defination;
 using Weldano;
 using System.Data.OleDb;
-using ABM6_DeliveryChallan;
 using System.Windows.Forms;
 using ABM6_Voucher;
 using ABM6_Reference;
@@ -14,7 +13,6 @@ using System.Data;
 using MySql.Data;
 using MySql.Data.MySqlClient;
 using System.Reflection;
-using ABM6_Invoice.BusinessLogic;
 using ABM6_Account;
 using ClassLibrary1;
 namespace ABM6_Invoice.DataLayer

@@ -9,12 +9,8 @@ using ClassLibrary1;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
-        LorraTor.Company objCmp = new LorraTor.Company();
-        MySqlConnection cn = new MySqlConnection();
-        ABM6_Global oGlobal = new ABM6_Global();
-        public string LogMessage = "";
         
         /// <summary>
         /// Returns the lines of invoice Id with item, group and HSN details, plus challan and

@@ -11,6 +11,7 @@ namespace ABM6_Invoice.DataLayer
     using ABM6_Challan.Defination;
     using System.Linq;
     using LorraTor;
+    using ABM6_Quote.Defination;
 
     #endregion
 

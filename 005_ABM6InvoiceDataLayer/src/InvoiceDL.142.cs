@@ -5,40 +5,28 @@ using MySql.Data.MySqlClient;
 using System.Windows.Forms;
 using ABM6_Account.Defination;
 using ABM6_Voucher.Defination;
-using LorraTor.Trans;
-using ABM6_Account.Menu;
 
 using System.Reflection;
 using System.Text.RegularExpressions;
 using ABM6_Item.Defination;
 using MySql.Data.MySqlClient;
 using ABM6_Voucher.DataLayer;
-using ABM6_Item.BusinessLayer;
-using ABM6_Account.BusinessLayer;
 using ABM6_Item.DataLayer;
-using LorraTor.Data;
 using ABM6_Account;
 using ABM6_Challan.Defination;
 using ABM6_Item;
 using ABM6_Reference.Defination;
-using ABM6_Reference.BusinessLayer;
-using ABM6_Challan.BusinessLayer;
 using ABM6_Challan;
 using ABM6_Account.DataLayer;
-using ABM6_Invoice.Menu;
+using ABM6_Quote.Defination;
 namespace ABM6_Invoice.DataLayer
 {
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
         #region Private Variables
-        private Company objCmp = new Company();
-        private MySqlConnection cn;
-        private ABM6_Global oGlobal = new ABM6_Global();
-        private AmiDataDL ObjAmiDL = new AmiDataDL();
 
         #endregion
         #region public Variables
-        public string LogMessage;
         #endregion
 
         /// <summary>
@@ -109,56 +97,56 @@ namespace ABM6_Invoice.DataLayer
                 dr = cmd.ExecuteReader();       
                 while (dr.Read())
                 {
-                    objInv.Id = Convert.ToInt64(dr["R_Id"].ToString());
-                    objInv.MacId = oGlobal.MacId;
-                    objInv.Type = dr["R_Type"].ToString();
+                    objInv.Id__IM_Id = Convert.ToInt64(dr["R_Id"].ToString());
+                    objInv.MacId__IM_MacId = oGlobal.MacId;
+                    objInv.Type__IM_Type = dr["R_Type"].ToString();
                     if (dr["R_Date"] != null && dr["R_Date"].ToString() != "")
                     {
-                        objInv.Date = Convert.ToDateTime(dr["R_Date"].ToString());
+                        objInv.Date__IM_Date = Convert.ToDateTime(dr["R_Date"].ToString());
                     }
-                    objInv.CustomerId=Convert.ToInt32(dr["R_AccId"].ToString());
+                    objInv.CustomerId__IM_CustId=Convert.ToInt32(dr["R_AccId"].ToString());
                     if (dr["R_AgentId"] != null && dr["R_AgentId"].ToString() != "")
                     {
-                        objInv.AgentId = Convert.ToInt32(dr["R_AgentId"].ToString());
+                        objInv.AgentId__IM_AgentId = Convert.ToInt32(dr["R_AgentId"].ToString());
                     }
                     else
                     {
-                        objInv.AgentId = 0;
+                        objInv.AgentId__IM_AgentId = 0;
                     }
-                    objInv.CustomerName = dr["CustName"].ToString();
-                    objInv.City = dr["City"].ToString();
-                    objInv.AgentName = dr["AgentName"].ToString();
-                    objInv.SuppId = Convert.ToInt32(dr["R_Acc2Id"].ToString());
-                    objInv.SuppName = dr["SuppName"].ToString();
+                    objInv.CustomerName__IM_CustName = dr["CustName"].ToString();
+                    objInv.City__IM_City = dr["City"].ToString();
+                    objInv.AgentName__IM_AgentName = dr["AgentName"].ToString();
+                    objInv.SuppId__IM_SuppId = Convert.ToInt32(dr["R_Acc2Id"].ToString());
+                    objInv.SuppName__IM_SuppName = dr["SuppName"].ToString();
                     if (dr["BillAmt"] != null && dr["BillAmt"].ToString() != "")
                     {
-                        objInv.BillAmt = Convert.ToDouble(dr["BillAmt"].ToString());
+                        objInv.BillAmt__IM_BillAmt = Convert.ToDouble(dr["BillAmt"].ToString());
                     }
-                    Int64 ReceivedAmtId = objInv.Id;
-                    Int64 AccountId = objInv.CustomerId;
+                    Int64 ReceivedAmtId = objInv.Id__IM_Id;
+                    Int64 AccountId = objInv.CustomerId__IM_CustId;
                     string TransType = dr["R_Type"].ToString();
                     // A missing receipt counts as 0, so the whole bill stays pending.
                     if (dr["RcdAmt"] != null && dr["RcdAmt"].ToString() != "")
                     {
                       objInv.ReceivedAmount = Convert.ToDouble(dr["RcdAmt"].ToString()); 
                         // Rate holds the same received amount as ReceivedAmount.
-                        objInv.Rate = Convert.ToDouble(dr["RcdAmt"].ToString());
+                        objInv.Rate__IT_Rate = Convert.ToDouble(dr["RcdAmt"].ToString());
                     }
                     else
                     {
                         objInv.ReceivedAmount = 0;
-                        objInv.Rate = 0;
+                        objInv.Rate__IT_Rate = 0;
                     }
                     if (dr["RDate"] != null && dr["RDate"].ToString() != "")
                     {
-                        objInv.ChallanDate = Convert.ToDateTime(dr["RDate"].ToString());
+                        objInv.ChallanDate__IM_ChallanDate = Convert.ToDateTime(dr["RDate"].ToString());
                     }
                     // For example, a bill of 1000 with 400 received gives a pending amount of 600,
                     // which is also stored as SubTotal.
-                    objInv.PendingAmount = objInv.BillAmt - objInv.ReceivedAmount;
+                    objInv.PendingAmount = objInv.BillAmt__IM_BillAmt - objInv.ReceivedAmount;
 
-                    objInv.SubTotal = objInv.PendingAmount;
-                    objInv.Visible = 'Y';
+                    objInv.SubTotal__IT_SubTotal = objInv.PendingAmount;
+                    objInv.Visible__IM_Visible = 'Y';
                     Int64 id = 0;
                     // SaveFlag "New" asks Save to add the row rather than update an existing one.
                     objInv.SaveFlag = "New";
@@ -234,32 +222,32 @@ namespace ABM6_Invoice.DataLayer
                 dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
-                    objInv.MacId = oGlobal.MacId;
+                    objInv.MacId__IM_MacId = oGlobal.MacId;
                     // The customer columns come back NULL when no reference row matched, so the
                     // customer id is set only when one is present.
                     if (dr["R_Acc2Id"] != null && dr["R_Acc2Id"].ToString() != "")
                     {
-                        objInv.CustomerId = Convert.ToInt32(dr["R_Acc2Id"].ToString());
+                        objInv.CustomerId__IM_CustId = Convert.ToInt32(dr["R_Acc2Id"].ToString());
                     }
                     if (dr["R_AgentId"] != null && dr["R_AgentId"].ToString() != "")
                     {
-                        objInv.AgentId = Convert.ToInt32(dr["R_AgentId"].ToString());
+                        objInv.AgentId__IM_AgentId = Convert.ToInt32(dr["R_AgentId"].ToString());
                     }
                     else
                     {
-                        objInv.AgentId = 0;
+                        objInv.AgentId__IM_AgentId = 0;
                     }
-                    objInv.CustomerName = dr["CustName"].ToString();
+                    objInv.CustomerName__IM_CustName = dr["CustName"].ToString();
                     // The supplier id and name always come from the voucher side, so they are
                     // present on every row.
-                    objInv.SuppId = Convert.ToInt32(dr["V_AccId"].ToString());
-                    objInv.SuppName = dr["SuppName"].ToString();
+                    objInv.SuppId__IM_SuppId = Convert.ToInt32(dr["V_AccId"].ToString());
+                    objInv.SuppName__IM_SuppName = dr["SuppName"].ToString();
                     if (dr["Amt"] != null && dr["Amt"].ToString() != "")
                     {
-                        objInv.BillAmt = Convert.ToDouble(dr["Amt"].ToString());
+                        objInv.BillAmt__IM_BillAmt = Convert.ToDouble(dr["Amt"].ToString());
                     }
                     
-                    objInv.Visible = 'Y';
+                    objInv.Visible__IM_Visible = 'Y';
                     Int64 id = 0;
                     objInv.SaveFlag = "New";
                     AmiData objBase = new AmiData();

@@ -11,6 +11,7 @@ using MySql.Data.MySqlClient;
 using System.Drawing;//for Printdocument
 using System.Drawing.Printing;//for Printdocument
 using System.IO; //for StringReader
+using ABM6_Quote.Defination;
 
 #endregion
 
@@ -380,7 +381,7 @@ namespace ABM6_Invoice.DataLayer
                 int result = 0;
                 // A single rpt_invoice is reused for every row. Each save sends the fields set in
                 // that pass, plus anything left over from the row before.
-                ABM6_Challan.Defination.rpt_invoice objRptInvoice = new ABM6_Challan.Defination.rpt_invoice();
+                ABM6_Quote.Defination.rpt_invoice objRptInvoice = new ABM6_Quote.Defination.rpt_invoice();
                 cn = objCmp.ConnectForReader(0);
                 string query = "";
                 string fdate = ObjRPTInvFilter.FromDate.ToString("yyyy-MM-dd");

@@ -5,24 +5,16 @@ using MySql.Data.MySqlClient;
 using Microsoft.Office.Interop.Excel;
 using LorraTor;
 using ABM6_Challan.Defination;
-using ABM6_Reference.BussinessLayer;
 using ABM6_Reference.Defination;
-using Weldano.Defination;
 using ABM6_Challan.DataLayer;
 using ABM6_Invoice.Defination;
-using ABM6_Reference.DL;
-using ABM6_Challan.BL;
+using ABM6_Quote.Defination;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
-        Company objCmp = new Company();
-        MySqlConnection cn = new MySqlConnection();
-        ABM6_Global oGlobal = new ABM6_Global();
-        AmiDataDL ObjAmiDL = new AmiDataDL();
 
-        public string LogMessage;
 
         /// <summary>
         ///  rebuild a comma separated id list from numeric ids only

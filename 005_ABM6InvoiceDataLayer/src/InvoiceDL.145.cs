@@ -10,11 +10,11 @@ using System.Data.SqlClient;
 using System.Text.RegularExpressions;
 using System.Reflection;
 using Excel = Microsoft.Office.Interop.Excel;
-using EFM_QR;
 using ABM6_Reference.Defination;
 using ABM6_Account.Defination;
 using ABM6_Item.Defination;
 using Weldano;
+using ABM6_Quote.Defination;
 
 namespace ABM6_Invoice.DataLayer
 {

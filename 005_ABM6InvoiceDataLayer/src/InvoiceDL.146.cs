@@ -15,10 +15,10 @@ using ABM6_Challan.Defination;
 using ABM6_Reference.DataLayer;
 using ABM6_Reference.Defination;
 using System.Reflection;
-using ABM6_Account.Form.DataLayer;
 using System.Data.SqlClient;
 using Weldano;
 using ClassLibrary1;
+using ABM6_Quote.Defination;
 
 
 namespace ABM6_Invoice.DataLayer

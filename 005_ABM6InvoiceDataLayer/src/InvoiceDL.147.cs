@@ -13,8 +13,6 @@ using ABM6_Item.Defination;
 using ABM6_Item.DataLayer;
 using ABM6_Account.Defination;
 using ABM6_Account.DataLayer;
-using LorraTor.Defination;
-using ABM6_Reference.Common_Function;
 using ABM6_Reference.Defination;
 using ABM6_Reference.DataLayer;
 using Weldano;

@@ -64,63 +64,63 @@ namespace ABM6_Invoice.DataLayer
                     string strASCCSdasd = Weldano.AmiGridView.CurrencyToWord(dblSaleAmt, "");
                     //Voucher
                     Voucher obj = new Voucher();
-                    obj.ID = Convert.ToInt64(dr["V_Id"].ToString());
-                    obj.MacId = Convert.ToInt32(dr["V_MacId"].ToString());
-                    obj.RecordId = Convert.ToInt32(dr["V_RecId"].ToString());
-                    obj.UserId = Convert.ToInt32(dr["V_UserId"].ToString());
-                    obj.Year = dr["V_Year"].ToString();
-                    obj.EntryType = dr["V_EntryType"].ToString();
+                    obj.ID__V_Id = Convert.ToInt64(dr["V_Id"].ToString());
+                    obj.MacId__V_MacId = Convert.ToInt32(dr["V_MacId"].ToString());
+                    obj.RecordId__V_RecId = Convert.ToInt32(dr["V_RecId"].ToString());
+                    obj.UserId__V_UserId = Convert.ToInt32(dr["V_UserId"].ToString());
+                    obj.Year__V_Year = dr["V_Year"].ToString();
+                    obj.EntryType__V_EntryType = dr["V_EntryType"].ToString();
                     if (dr["V_Date"] != null && dr["V_Date"].ToString() != "")
                     {
-                        obj.VoucherDate = Convert.ToDateTime(dr["V_Date"].ToString());
+                        obj.VoucherDate__V_Date = Convert.ToDateTime(dr["V_Date"].ToString());
                     }
                     if (dr["V_EntryDate"] != null && dr["V_EntryDate"].ToString() != "")
                     {
-                        obj.EntryDate = Convert.ToDateTime(dr["V_EntryDate"].ToString());
+                        obj.EntryDate__V_EntryDate = Convert.ToDateTime(dr["V_EntryDate"].ToString());
                     }
                     // The second account is cleared so the posted tax and round-off lines carry
                     // only their own account.
-                    obj.Account2Id = 0;
-                    obj.RefNo = dr["V_RefNo"].ToString();
-                    obj.RefType = dr["V_RefType"].ToString();
-                    obj.BankName = dr["V_BankName"].ToString();
-                    obj.Remarks = dr["V_Remarks"].ToString();
-                    obj.VoucherType = dr["V_Type"].ToString();
-                    obj.Prefix = dr["V_Prefix"].ToString();
-                    obj.Suffix = dr["V_Suffix"].ToString();
-                    obj.VchNo = Convert.ToInt32(dr["V_VchNo"].ToString());
-                    obj.VoucherNo = dr["V_VoucherNo"].ToString();
-                    obj.VoucherType2 = dr["V_Type2"].ToString();
-                    obj.Prefix2 = dr["V_Prefix2"].ToString();
-                    obj.Suffix2 = dr["V_Suffix2"].ToString();
-                    obj.VchNo2 = Convert.ToInt32(dr["V_VchNo2"].ToString());
-                    obj.VoucherNo2 = dr["V_VoucherNo2"].ToString();
+                    obj.Account2Id__V_Acc2Id = 0;
+                    obj.RefNo__V_RefNo = dr["V_RefNo"].ToString();
+                    obj.RefType__V_RefType = dr["V_RefType"].ToString();
+                    obj.BankName__V_BankName = dr["V_BankName"].ToString();
+                    obj.Remarks__V_Remarks = dr["V_Remarks"].ToString();
+                    obj.VoucherType__V_Type = dr["V_Type"].ToString();
+                    obj.Prefix__V_Prefix = dr["V_Prefix"].ToString();
+                    obj.Suffix__V_Suffix = dr["V_Suffix"].ToString();
+                    obj.VchNo__V_VchNo = Convert.ToInt32(dr["V_VchNo"].ToString());
+                    obj.VoucherNo__V_VoucherNo = dr["V_VoucherNo"].ToString();
+                    obj.VoucherType2__V_Type2 = dr["V_Type2"].ToString();
+                    obj.Prefix2__V_Prefix2 = dr["V_Prefix2"].ToString();
+                    obj.Suffix2__V_Suffix2 = dr["V_Suffix2"].ToString();
+                    obj.VchNo2__V_VchNo2 = Convert.ToInt32(dr["V_VchNo2"].ToString());
+                    obj.VoucherNo2__V_VoucherNo2 = dr["V_VoucherNo2"].ToString();
                     if (dr["V_Flag"] != null && dr["V_Flag"].ToString() != "")
                     {
-                        obj.Flag = dr["V_Flag"].ToString();
+                        obj.Flag__V_Flag = dr["V_Flag"].ToString();
                     }
-                    obj.Extra1 = dr["V_Extra1"].ToString();
-                    obj.Extra2 = dr["V_Extra2"].ToString();
-                    obj.Extra3 = dr["V_Extra3"].ToString();
-                    obj.AgentId = Convert.ToInt64(dr["V_AgentId"].ToString());
-                    obj.OrderId = Convert.ToInt64(dr["V_OrderId"].ToString());
-                    obj.ChqNo = dr["V_ChqNo"].ToString();
+                    obj.Extra1__V_Extra1 = dr["V_Extra1"].ToString();
+                    obj.Extra2__V_Extra2 = dr["V_Extra2"].ToString();
+                    obj.Extra3__V_Extra3 = dr["V_Extra3"].ToString();
+                    obj.AgentId__V_AgentId = Convert.ToInt64(dr["V_AgentId"].ToString());
+                    obj.OrderId__V_OrderId = Convert.ToInt64(dr["V_OrderId"].ToString());
+                    obj.ChqNo__V_ChqNo = dr["V_ChqNo"].ToString();
                     if (dr["V_ChqDate"] != null && dr["V_ChqDate"].ToString() != "")
                     {
-                        obj.ChqDate = Convert.ToDateTime(dr["V_ChqDate"].ToString());
+                        obj.ChqDate__V_ChqDate = Convert.ToDateTime(dr["V_ChqDate"].ToString());
                     }
-                    obj.DrawnOn = dr["V_DrawnOn"].ToString();
-                    obj.Branch = dr["V_Branch"].ToString();
+                    obj.DrawnOn__V_DrawnOn = dr["V_DrawnOn"].ToString();
+                    obj.Branch__V_Branch = dr["V_Branch"].ToString();
                     if (dr["V_chqNum"] != null && dr["V_chqNum"].ToString() != "")
                     {
-                        obj.ChqNum = long.Parse(dr["V_chqNum"].ToString());
+                        obj.ChqNum__V_chqNum = long.Parse(dr["V_chqNum"].ToString());
                     }
 
                     if (dr["V_BankDate"] != null && dr["V_BankDate"].ToString() != "")
                     {
-                        obj.BankDate = Convert.ToDateTime(dr["V_BankDate"].ToString());
+                        obj.BankDate__V_BankDate = Convert.ToDateTime(dr["V_BankDate"].ToString());
                     }
-                    obj.VchFlag = dr["V_VchFlag"].ToString();
+                    obj.VchFlag__V_VchFlag = dr["V_VchFlag"].ToString();
 
                     // Marked new so each save inserts a row instead of updating the serial-1 row
                     // this object was read from.
@@ -138,11 +138,11 @@ namespace ABM6_Invoice.DataLayer
                     // serial-2 or serial-3 line.
                     if (Tax1Amt > 0)
                     {
-                        obj.SerialNumber = 2;
-                        obj.AccountId = Tax1Id;
-                        obj.AmountSign = "C";
-                        obj.Amount = Tax1Amt;
-                        obj.AmtInWords = Weldano.AmiGridView.CurrencyToWord(Tax1Amt, "");
+                        obj.SerialNumber__V_SrNo = 2;
+                        obj.AccountId__V_AccId = Tax1Id;
+                        obj.AmountSign__V_Sign = "C";
+                        obj.Amount__V_Amt = Tax1Amt;
+                        obj.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(Tax1Amt, "");
                         AmiData objAmiData1 = new AmiData();
                         objAmiData1.SaveFlag = "New";
                         // The fresh AmiData is replaced by the voucher itself, so the saved object
@@ -152,11 +152,11 @@ namespace ABM6_Invoice.DataLayer
                     }
                     if (Tax2Amt > 0)
                     {
-                        obj.SerialNumber = 3;
-                        obj.AccountId = Tax2Id;
-                        obj.AmountSign = "C";
-                        obj.Amount = Tax2Amt;
-                        obj.AmtInWords = Weldano.AmiGridView.CurrencyToWord(Tax2Amt, "");
+                        obj.SerialNumber__V_SrNo = 3;
+                        obj.AccountId__V_AccId = Tax2Id;
+                        obj.AmountSign__V_Sign = "C";
+                        obj.Amount__V_Amt = Tax2Amt;
+                        obj.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(Tax2Amt, "");
                         AmiData objAmiData1 = new AmiData();
                         objAmiData1.SaveFlag = "New";
                         objAmiData1 = obj;
@@ -167,21 +167,21 @@ namespace ABM6_Invoice.DataLayer
                     // becomes a debit of 0.40.
                     if (Charges != 0)
                     {
-                        obj.SerialNumber = 8;
+                        obj.SerialNumber__V_SrNo = 8;
                         // Round-off always posts to the sales round-off account from the global
                         // settings, whatever the filters were.
-                        obj.AccountId = oGlobal.RoundOffSales;
+                        obj.AccountId__V_AccId = oGlobal.RoundOffSales;
                         if (Charges > 0)
                         {
-                            obj.AmountSign = "C";
+                            obj.AmountSign__V_Sign = "C";
                         }
                         else
                         {
-                            obj.AmountSign = "D";
+                            obj.AmountSign__V_Sign = "D";
                             Charges *= -1;
                         }
-                        obj.Amount = Charges;
-                        obj.AmtInWords = Weldano.AmiGridView.CurrencyToWord(Charges, "");
+                        obj.Amount__V_Amt = Charges;
+                        obj.AmtInWords__V_AmtInWords = Weldano.AmiGridView.CurrencyToWord(Charges, "");
 
                         AmiData objAmiData1 = new AmiData();
                         objAmiData1.SaveFlag = "New";

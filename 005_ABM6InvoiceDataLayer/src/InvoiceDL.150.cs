@@ -9,12 +9,8 @@ using ABM6_Account;
 namespace ABM6_Invoice.DataLayer
 {
 
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        public String LogMessage;
 
 
 

@@ -8,14 +8,10 @@ using System.Reflection;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
 
-        Company objCmp;        
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
 
-        public string LogMessage;
 
 
         /// <summary>

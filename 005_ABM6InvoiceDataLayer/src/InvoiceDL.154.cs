@@ -197,7 +197,7 @@ namespace ABM6_Invoice.DataLayer
             try
             {
                 cn = objCmp.ConnectForReader(0);
-                List<ABM6_Challan.Defination.rpt_invoice> List = new List<ABM6_Challan.Defination.rpt_invoice>();
+                List<ABM6_Quote.Defination.rpt_invoice> List = new List<ABM6_Quote.Defination.rpt_invoice>();
 
                 string FromDateString = ObjFilter.FromDate.ToString("yyyy-MM-dd");
                 string ToDateString = ObjFilter.ToDate.ToString("yyyy-MM-dd");
@@ -237,7 +237,7 @@ namespace ABM6_Invoice.DataLayer
                 for (int i = 0; i < dt.Rows.Count ; i++)
                 {
                    
-                    ABM6_Challan.Defination.rpt_invoice objCust = new ABM6_Challan.Defination.rpt_invoice();
+                    ABM6_Quote.Defination.rpt_invoice objCust = new ABM6_Quote.Defination.rpt_invoice();
 
                     objCust.MacId__IM_MacId = oGlobal.MacId;
                     objCust.Id__IM_Id = long.Parse(dt.Rows[i]["AM_AccId"].ToString());

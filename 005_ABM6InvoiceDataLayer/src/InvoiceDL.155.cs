@@ -15,12 +15,8 @@ using MySql.Data.MySqlClient;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
-        Company objCmp = new Company();
-        MySqlConnection cn;
-        ABM6_Global oGlobal = new ABM6_Global();
-        public string LogMessage;
 
 
 

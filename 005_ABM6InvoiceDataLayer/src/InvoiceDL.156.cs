@@ -12,12 +12,8 @@ namespace ABM6_Invoice.DataLayer
     /// InvoiceFilter. Each method returns rows in the DataTable passed by ref, and the second can
     /// also return just the query text.
     /// </summary>
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        LorraTor.ABM6_Global oGlobal;
-        public String LogMessage;
         /// <summary>
         /// Fills dtInvoice with one row per matching invoice. Errors are not rethrown. They are
         /// shown in a message box and logged, so on failure the caller gets the empty table created

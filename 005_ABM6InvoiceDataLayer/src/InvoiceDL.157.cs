@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Data;
 using MySql.Data.MySqlClient;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.BusinessLayer;
 using ABM6_Item.DataLayer;
 using Weldano;
 using LorraTor;

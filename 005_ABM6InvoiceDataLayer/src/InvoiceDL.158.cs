@@ -13,6 +13,7 @@ using ClassLibrary1;
 using ABM6_Challan;
 using ABM6_Challan.Defination;
 using ABM6_Reference;
+using ABM6_Invoice.Defination;
 
 namespace ABM6_Invoice.DataLayer
 	{

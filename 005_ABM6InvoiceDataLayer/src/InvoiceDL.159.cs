@@ -14,13 +14,8 @@ using System.Reflection;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        AmiDataDL ObjAmiDL;
-        public String LogMessage;
 
         public void InsertData_FromSupplierReferenceBill_ToRptInvoice(InvoiceFilter ObjInvoiceFilter, string DBName, string CmpName)
         {

@@ -9,13 +9,8 @@ using System.Windows.Forms;
 using System.Reflection;
 namespace ABM6_Invoice.DataLayer
 {
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        public string LogMessage;
-        public Double TotalPcs;
         public void Read_QtyPerBale(Int64 ItemId, string BaleNo, ref Double TotalPcs, ref Double RcvdPcs)
         {
 

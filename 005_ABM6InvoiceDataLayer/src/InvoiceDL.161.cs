@@ -11,14 +11,10 @@ using Weldano;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
         #region ### Variables initialization ###
 
-        private Company objCmp= new Company();
-        private MySqlConnection cn;
-        private LorraTor.ABM6_Global oGlobal;
-        public string LogMessage;
           
         #endregion      
 

@@ -8,12 +8,8 @@ using LorraTor;
 using Weldano;
 namespace ABM6_Invoice.DataLayer
 {
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
-        Company objCmp = new Company();
-        MySqlConnection cn = new MySqlConnection();       
-        ABM6_Global oGlobal = new ABM6_Global();
-        public String LogMessage;
 
         /// <summary>
         /// Fills dt with invoice rows for the agency listing, built from the filter. When EditId is

@@ -11,12 +11,8 @@ using System.Data;
 using System.Windows.Forms;
 namespace ABM6_Invoice.DataLayer
 { 
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        public string LogMessage;
         private static string AddInListParams(string ids, string prefix, List<MySqlParameter> sqlParams)
         {
             // An empty item, as from "5,,9", still becomes a parameter holding an empty string;

@@ -8,12 +8,8 @@ using ABM6_Invoice.Defination;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        public string LogMessage;
 
         public void updateChallanClear_ZALDANO(BaseInvoice ObjInvoice, string DeleteFlag)
         {

@@ -16,7 +16,7 @@ using Excel = Microsoft.Office.Interop.Excel;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class InvoiceDL : DBconnection
+    public partial class InvoiceDL
     {
         /// <summary>
         /// Builds one SQL query from the filter and returns one Invoice per matching invoice_master

@@ -40,7 +40,7 @@ namespace ABM6_Invoice.DataLayer
                     ObjInvoice.Id__IM_Id = Convert.ToInt64(InvoiceId);
                     // The amount in words is recomputed from the bill amount on every save, so it
                     // always follows the amount being stored.
-                    ObjInvoice.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt);
+                    ObjInvoice.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt, "");
                     objData = ObjInvoice;
                     // ObjAmiDL.Save returning 1 marks success. Only then is ret replaced with the
                     // invoice id, which lets the "ret > 0" test below gate the item save.
@@ -94,7 +94,7 @@ namespace ABM6_Invoice.DataLayer
                 }
                 else if (ObjInvoice.SaveFlag == "Edit")  // edit
                 {
-                    ObjInvoice.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt);
+                    ObjInvoice.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt, "");
                     objData = ObjInvoice;
                     ret = ObjAmiDL.Save(objData);
                     if (ret == 1)
@@ -383,7 +383,7 @@ namespace ABM6_Invoice.DataLayer
                     ObjInvoice.RecordId__IM_RecId = GetRecId_21(ObjInvoice.Type__IM_Type, ObjInvoice.Year__IM_Year);
                     InvoiceId = GetId(ObjInvoice.Type__IM_Type, ObjInvoice.RecordId__IM_RecId);
                     ObjInvoice.Id__IM_Id = Convert.ToInt64(InvoiceId);
-                    ObjInvoice.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt);
+                    ObjInvoice.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt, "");
                     objData = ObjInvoice;
                     ret = ObjAmiDL.Save(objData);
                     if (ret == 1)
@@ -426,7 +426,7 @@ namespace ABM6_Invoice.DataLayer
                 }
                 else if (ObjInvoice.SaveFlag == "Edit")  // edit
                 {
-                    ObjInvoice.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt);
+                    ObjInvoice.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt, "");
                     objData = ObjInvoice;
                     ret = ObjAmiDL.Save(objData);
                     if (ret == 1)

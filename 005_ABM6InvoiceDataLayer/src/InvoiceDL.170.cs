@@ -6,12 +6,8 @@ using ABM6_Invoice.Defination;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
-        private Company objCmp;
-        private MySql.Data.MySqlClient.MySqlConnection cn;
-        private ABM6_Global oGlobal;
-        public string LogMessage;
 
         /// <summary>
         /// Returns an Invoice for the given IM_Id, or null after any exception. When no row

@@ -17,12 +17,8 @@ namespace ABM6_Invoice.DataLayer
     /// are shown in a message box and written to the exception log, and LogMessage keeps the last
     /// one.
     /// </summary>
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        public string LogMessage;
 
         #region ReadAll_SalesReturnVatList_Datatable
         /// <summary>

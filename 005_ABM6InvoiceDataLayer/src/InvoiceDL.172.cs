@@ -11,16 +11,12 @@ using MySql.Data.MySqlClient;
 //-----------------------------------------------------------
 {
     //-----------------------------------------------------------
-    public class InvoiceDL 
+    public partial class InvoiceDL 
     //-----------------------------------------------------------
     {
         #region ---------------- INVOICE Details ------------------
 
         #region Variables...
-        private LorraTor.Company objCmp;
-        private MySqlConnection cn;
-        private LorraTor.ABM6_Global oGlobal;
-        public string LogMessage;
         #endregion
 
         #region Invoice List----------------------------------------------

@@ -8,14 +8,10 @@ using System.Reflection;
 using LorraTor;
 namespace ABM6_Invoice.DataLayer
 {
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
 
-        private Company objCmp;
-        private MySqlConnection cn;
-        private ABM6_Global oGlobal;
 
-        public string LogMessage;
 
 
         /// <summary>

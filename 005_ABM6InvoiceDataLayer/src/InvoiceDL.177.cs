@@ -9,13 +9,8 @@ using System.Data.Odbc;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
-        Company objCmp;
-        MySqlConnection cn;        
-        ABM6_Global oGlobal;
-        public long InvoiceId;
-        public string LogMessage;
 
       
         public void ReadAll_InvoiceList_GSTReport_B2b_cdnr_110918(ref DataTable dt, InvoiceFilter ObjInvoiceFilter)

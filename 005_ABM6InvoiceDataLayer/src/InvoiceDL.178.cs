@@ -9,13 +9,8 @@ using Weldano;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
-        LorraTor.Company objCmp;
-        MySql.Data.MySqlClient.MySqlConnection cn;
-        ABM6_Global oGlobal;
-        public long InvoiceId;
-        public string LogMessage;
 
         /// <summary>
         /// This builds a credit-note summary by item code and rate from the vouchers table. Any

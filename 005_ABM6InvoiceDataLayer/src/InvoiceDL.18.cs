@@ -24,7 +24,7 @@ namespace ABM6_Invoice.DataLayer
                 long ret = 0;
                 int I;
                 int i = ObjreferenceLst.Count;
-                LorraTor.JalbevioData objJalbevio = new LorraTor.JalbevioData();
+                LorraTor.AmiData objJalbevio = new LorraTor.AmiData();
                 cn = this.objCmp.ConnectForReader(0);
                 // Collects the invoice ids this voucher settled before they are deleted.
                 // group_concat yields one comma-separated string, and NULL when no rows match.
@@ -79,9 +79,9 @@ namespace ABM6_Invoice.DataLayer
                     // neither are their item details.
                     if (ObjreferenceLst[I].Amount__R_Amt > 0)
                     {
-                        ObjreferenceLst[I].AmtInWords__R_AmtInWords = JalbevioGridView.CurrencyToWord(ObjreferenceLst[I].Amount__R_Amt, "");
+                        ObjreferenceLst[I].AmtInWords__R_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjreferenceLst[I].Amount__R_Amt, "");
                         objJalbevio = ObjreferenceLst[I];
-                        ret = Convert.ToInt64( this.ObjJalbevioDL.Save(objJalbevio));
+                        ret = Convert.ToInt64( this.ObjAmiDL.Save(objJalbevio));
 
                         for (int j = 0; j < ObjreferenceLst[I].ItemDetail.Count; j++)
                         {
@@ -94,7 +94,7 @@ namespace ABM6_Invoice.DataLayer
                             // the parent entry has.
                             ObjreferenceLst[I].ItemDetail[j].Type__R_Type = "SR";
                             objJalbevio = ObjreferenceLst[I].ItemDetail[j];
-                            ret =Convert.ToInt64( this.ObjJalbevioDL.Save(objJalbevio));
+                            ret =Convert.ToInt64( this.ObjAmiDL.Save(objJalbevio));
                         }
                     }
                     // From here the same object is changed into its mirror entry. The earlier save
@@ -122,9 +122,9 @@ namespace ABM6_Invoice.DataLayer
 
                     if (ObjreferenceLst[I].Amount__R_Amt > 0)
                     {
-                        ObjreferenceLst[I].AmtInWords__R_AmtInWords = JalbevioGridView.CurrencyToWord(ObjreferenceLst[I].Amount__R_Amt, "");
+                        ObjreferenceLst[I].AmtInWords__R_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjreferenceLst[I].Amount__R_Amt, "");
                         objJalbevio = ObjreferenceLst[I];
-                        ret = Convert.ToInt64( this.ObjJalbevioDL.Save(objJalbevio));
+                        ret = Convert.ToInt64( this.ObjAmiDL.Save(objJalbevio));
 
                         for (int j = 0; j < ObjreferenceLst[I].ItemDetail.Count; j++)
                         {
@@ -144,7 +144,7 @@ namespace ABM6_Invoice.DataLayer
                             ObjreferenceLst[I].ItemDetail[j].Id__R_Id = Convert.ToInt64(Id);
                             ObjreferenceLst[I].ItemDetail[j].SrNo__R_SrNo = j + 1;
                             objJalbevio = ObjreferenceLst[I].ItemDetail[j];
-                            ret =Convert.ToInt64( this.ObjJalbevioDL.Save(objJalbevio));
+                            ret =Convert.ToInt64( this.ObjAmiDL.Save(objJalbevio));
                         }
                     }
                 }

@@ -16,27 +16,12 @@ namespace ABM6_Invoice.DataLayer
     /// it in cn. Errors are shown to the user and logged, not rethrown, so callers must cope with
     /// an empty or partly filled result.
     /// </summary>
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
     #region Field    
 
-        Company objCmp ;
 
-        /// <summary>
-        /// Holds the connection most recently opened by any method of this instance; each call
-        /// overwrites it.
-        /// </summary>
-        MySqlConnection cn = null; 
       
-        /// <summary>
-        /// Text of the last error caught by any method. It is kept after the call returns so
-        /// callers can inspect it.
-        /// </summary>
-        public string LogMessage ;
-        /// <summary>
-        /// Used only in the catch blocks, to write the exception log.
-        /// </summary>
-        LorraTor.ABM6_Global oGlobal = null;
          #endregion 
 
     #region Function                

@@ -4,14 +4,9 @@ namespace ABM6_Invoice.DataLayer
     using System.Data;
     using MySql.Data.MySqlClient;
     using LorraTor;
-    using ABM6_Reference.ReferenceDL;
-    using ABM6_Reference.ReferenceComponent;
     using System.Windows.Forms;
     using ABM6_Account;
     using ClassLibrary1;
-    using ABM6_Challan.ReferenceDL;
-    using ABM6_Challan.ReferenceComponent;
-    using ABM6_Account.AccountComponent;
 
     public partial class InvoiceDL
     {

@@ -5,14 +5,7 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using LorraTor;
 using ClassLibrary1;
-using ClassLibrary1.Logs;
-using ABM6_Item.Bo;
 using System.Reflection;
-using ABM6_Invoice.BussinessLayer;
-using ABM6_Invoice.Bo;
-using ABM6_Reference.BussinessLayer;
-using ABM6_Item.BussinessLayer;
-using ABM6_Reference.Bo;
 using MySql.Data.MySqlClient;
 
 namespace ABM6_Invoice.DataLayer

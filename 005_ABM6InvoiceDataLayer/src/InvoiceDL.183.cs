@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Data;
 using ABM6_Account.Defination;
-using LorraTor.DataLayer;
 using ClassLibrary1 ;
 using MySql.Data.MySqlClient;using ABM6_Account.DataLayer;using Weldano ;using LorraTor;using ABM6_Challan.Defination ;using ABM6_Challan.DataLayer ; using ABM6_Invoice.Defination;using ABM6_Voucher.DataLayer;
+using ABM6_Quote.Defination;
 namespace ABM6_Invoice.DataLayer
 {
     public partial class InvoiceDL

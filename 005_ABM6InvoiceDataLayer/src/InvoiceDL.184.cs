@@ -8,16 +8,12 @@ using LorraTor;
 using ABM6_Challan.Defination;
 using MySql.Data.MySqlClient;
 using ClassLibrary1;
+using ABM6_Quote.Defination;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
-        Company objCmp = new Company();
-        MySqlConnection cn = null;
-        ABM6_Global oGlobal = new ABM6_Global();
-        AmiDataDL ObjAmiDL = new AmiDataDL();
-        public string LogMessage = "";
         /// <summary>
         /// Builds one ageing row per party and saves every row through ObjAmiDL. Sales bills are
         /// aged when ObjFilter.Flag is "I"; purchase bills when it is "P" or "J". Any exception is

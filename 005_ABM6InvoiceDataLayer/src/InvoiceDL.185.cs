@@ -72,7 +72,7 @@ namespace ABM6_Invoice.DataLayer
                     Typ = "I";
                 }
 
-                List<ABM6_Challan.Defination.rpt_invoice> lstInv = new List<ABM6_Challan.Defination.rpt_invoice>();
+                List<ABM6_Quote.Defination.rpt_invoice> lstInv = new List<ABM6_Quote.Defination.rpt_invoice>();
 
                 string strSql = " select A.*,ifnull(B.RcvdAmt,0) RcvdAmt,(A.IM_BillAmt - ifnull(B.RcvdAmt,0)) PendingAmt , ";
 
@@ -162,7 +162,7 @@ namespace ABM6_Invoice.DataLayer
 
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
-                    ABM6_Challan.Defination.rpt_invoice objInv = new ABM6_Challan.Defination.rpt_invoice();
+                    ABM6_Quote.Defination.rpt_invoice objInv = new ABM6_Quote.Defination.rpt_invoice();
                     objInv.CustomerName__IM_CustName = dt.Rows[i]["Am_AccName"].ToString();
                     objInv.SaveFlag = "New";
                     objInv.MacId__IM_MacId = oGlobal.MacId;
@@ -374,7 +374,7 @@ namespace ABM6_Invoice.DataLayer
                     prefix = "'SR','AC'"; 
                 }
                 
-                List<ABM6_Challan.Defination.rpt_invoice> lstInv = new List<ABM6_Challan.Defination.rpt_invoice>();
+                List<ABM6_Quote.Defination.rpt_invoice> lstInv = new List<ABM6_Quote.Defination.rpt_invoice>();
 
                 string strSql = "";
                 MySqlCommand cmdSel = new MySqlCommand();
@@ -407,43 +407,43 @@ namespace ABM6_Invoice.DataLayer
                 // ids, each passed as its own parameter.
                 if (ObjFilter.CustIds.Length > 0 && ObjFilter.CustIds != "0")
                 {
-                    strSql += "  and M.IM_CustId  in  (" + AddInListParameters(cmdSel, "CustId", ObjFilter.CustIds) + ") ";
+                    strSql += "  and M.IM_CustId  in  (" + AddInListParameters(cmdSel, ObjFilter.CustIds, "CustId") + ") ";
                 }
 
                 if (ObjFilter.SuppIds.Length > 0 && ObjFilter.SuppIds != "0")
                 {
-                    strSql += "  and M.IM_SuppId  in  (" + AddInListParameters(cmdSel, "SuppId", ObjFilter.SuppIds) + ") ";
+                    strSql += "  and M.IM_SuppId  in  (" + AddInListParameters(cmdSel, ObjFilter.SuppIds, "SuppId") + ") ";
                 }
 
 
                 if (ObjFilter.AgentIds.Length > 0 && ObjFilter.AgentIds != "0")
                 {
-                    strSql += "  and M.IM_AgentId in  (" + AddInListParameters(cmdSel, "AgentId", ObjFilter.AgentIds) + ") ";
+                    strSql += "  and M.IM_AgentId in  (" + AddInListParameters(cmdSel, ObjFilter.AgentIds, "AgentId") + ") ";
                 }
 
                 if (ObjFilter.City != "")
                 {
-                    strSql += "  and AD.AD_City  in (" + AddInListParameters(cmdSel, "City", ObjFilter.City) + ") ";
+                    strSql += "  and AD.AD_City  in (" + AddInListParameters(cmdSel, ObjFilter.City, "City") + ") ";
                 }
 
                 if (ObjFilter.Area != "")
                 {
-                    strSql += "  and AD.AD_Area  in (" + AddInListParameters(cmdSel, "Area", ObjFilter.Area) + ") ";
+                    strSql += "  and AD.AD_Area  in (" + AddInListParameters(cmdSel, ObjFilter.Area, "Area") + ") ";
                 }
 
                 if (ObjFilter.State != "")
                 {
-                    strSql += "  and AD.AD_State  in (" + AddInListParameters(cmdSel, "State", ObjFilter.State) + ") ";
+                    strSql += "  and AD.AD_State  in (" + AddInListParameters(cmdSel, ObjFilter.State, "State") + ") ";
                 }
 
                 if (ObjFilter.Brand != "")
                 {
-                    strSql += "  and AD.AD_Brand  in (" + AddInListParameters(cmdSel, "Brand", ObjFilter.Brand) + ") ";
+                    strSql += "  and AD.AD_Brand  in (" + AddInListParameters(cmdSel, ObjFilter.Brand, "Brand") + ") ";
                 }
 
                 if (ObjFilter.Category != "")
                 {
-                    strSql += "  and AD.AD_CtPerson5  in (" + AddInListParameters(cmdSel, "Category", ObjFilter.Category) + ") ";
+                    strSql += "  and AD.AD_CtPerson5  in (" + AddInListParameters(cmdSel, ObjFilter.Category, "Category") + ") ";
                 }
 
                 strSql += " and date(M.IM_Date) <= '" + ObjFilter.ToDate.ToString("yyyy-MM-dd") + "' ";
@@ -466,7 +466,7 @@ namespace ABM6_Invoice.DataLayer
 
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
-                    ABM6_Challan.Defination.rpt_invoice objInv = new ABM6_Challan.Defination.rpt_invoice();
+                    ABM6_Quote.Defination.rpt_invoice objInv = new ABM6_Quote.Defination.rpt_invoice();
                     objInv.CustomerName__IM_CustName = dt.Rows[i]["CustName"].ToString();
                     objInv.SuppName__IM_SuppName = dt.Rows[i]["SuppName"].ToString();
 
@@ -628,18 +628,6 @@ namespace ABM6_Invoice.DataLayer
 
         }
 
-        private static string AddInListParameters(MySqlCommand cmd, string name, string list)
-        {
-            List<string> names = new List<string>();
-            string[] items = list.Split(',');
-            for (int i = 0; i < items.Length; i++)
-            {
-                string pName = "@" + name + i;
-                names.Add(pName);
-                cmd.Parameters.AddWithValue(pName, items[i].Trim().Trim('\'').Trim());
-            }
-            return string.Join(",", names);
-        }
 
     }
 }

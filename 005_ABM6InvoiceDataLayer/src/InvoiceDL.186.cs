@@ -11,20 +11,16 @@ using System.Reflection;
 using ClassLibrary1;
 using ABM6_Invoice.DataLayer;
 using ABM6_Challan.Defination;
+using ABM6_Quote.Defination;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
         #region Variable
         #region CLass Objects
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        AmiDataDL ObjAmiDL;
         #endregion
 
-        public string LogMessage;
         #endregion
 
         /// <summary>

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Data;
 using LorraTor;
 using System.Windows.Forms;
-using ABM6_Invoice.BusinessLayer;
 using ClassLibrary1;
 
 namespace ABM6_Invoice.DataLayer

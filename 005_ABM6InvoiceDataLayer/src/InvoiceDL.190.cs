@@ -5,34 +5,22 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using LorraTor;
 using ABM6_Item;
-using ABM6_Item.FormLayer;
 using Weldano;
 using System.IO;
 using System.Drawing.Imaging;
 using System.Data;
 using System.Data.SqlTypes;
 using System.Reflection;
-using ABM6_Item.BeanLayer;
 using ABM6_Challan.Defination;
 using MySql.Data.MySqlClient;
 using Excel = Microsoft.Office.Interop.Excel;
+using ABM6_Quote.Defination;
 
 
 namespace ABM6_Invoice.DataLayer
 {
     public partial class InvoiceDL
     {
-        /// <summary>
-        /// Keeps only digits, commas and whitespace, so the result can be pasted into an SQL IN
-        /// list. For example, "12, 3x4" becomes "12, 34". Null or empty input is returned
-        /// unchanged.
-        /// </summary>
-        private static string SafeIdList(string ids)
-        {
-            if (string.IsNullOrEmpty(ids))
-                return ids;
-            return Regex.Replace(ids, @"[^0-9,\s]", "");
-        }
 
         private static string InListParameters(MySqlCommand cmd, string prefix, string list)
         {

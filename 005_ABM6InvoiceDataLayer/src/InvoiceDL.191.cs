@@ -7,18 +7,13 @@ using ABM6_Item.Defination;
 using ABM6_Challan;
 using ABM6_Account;using System.Windows.Forms;
 using ABM6_Challan.Defination;
+using ABM6_Quote.Defination;
 namespace ABM6_Invoice.DataLayer
 {
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
 
         #region Variabal
-        //  object variable
-        Company objCmp = new Company();
-        MySqlConnection cn;
-        ABM6_Global oGlobal = new ABM6_Global();
-        AmiDataDL ObjAmiDL = new AmiDataDL();
-        public string LogMessage;
         #endregion Variabal
 
         #region User Define Function
@@ -574,24 +569,6 @@ namespace ABM6_Invoice.DataLayer
 
         }
 
-        // Keep only numeric ids of a comma separated list
-        private string ToIdList(string Ids)
-        {
-            List<string> IdList = new List<string>();
-            if (Ids != null)
-            {
-                foreach (string Part in Ids.Split(','))
-                {
-                    long Value;
-                    // Strips spaces and single quotes around each part before parsing, so "12,
-                    // '15',x" becomes "12,15" and non-numeric parts are dropped. An input with no
-                    // valid ids returns an empty string, which leaves "in ()" in the calling SQL.
-                    if (long.TryParse(Part.Trim().Trim('\''), out Value))
-                        IdList.Add(Value.ToString());
-                }
-            }
-            return string.Join(",", IdList.ToArray());
-        }
 
         #endregion User Define Function 
     }

@@ -9,14 +9,8 @@ using System.Windows.Forms;
 using System.Reflection;
 using ABM6_Invoice.Defination;
 using ABM6_Item;
-using Amisys.Reports;
-using LorraTor.DAL;
 using ABM6_Voucher;
 using ABM6_Account.DataLayer;
-using ABM6_Golivewith_17042123.CommonDL;
-using ABM6_ChallanInward;
-using LorraTor.BLL;
-using LorraTor.Defination;
 
 namespace ABM6_Invoice.DataLayer
 {

@@ -12,6 +12,7 @@ using System.Runtime.Remoting;
 using ABM6_Voucher.Defination;
 using ABM6_Challan.Defination;
 using ABM6_Item.Defination;
+using ABM6_Quote.Defination;
 
 namespace ABM6_Invoice.DataLayer
 {

@@ -9,7 +9,6 @@ namespace ABM6_Invoice.DataLayer
     
     using MySql.Data.MySqlClient;
 
-    using LorraTor.BusinessLayer;
     using LorraTor;
     using ABM6_Account.Defination;
     using ABM6_Voucher.Defination;

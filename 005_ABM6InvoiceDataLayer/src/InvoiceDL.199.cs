@@ -16,16 +16,12 @@ using ClassLibrary1;
 using System.Collections.Generic;
 using System.Net.Mail;
 using MySql.Data.MySqlClient;
+using ABM6_Quote.Defination;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
-        LorraTor.Company objCmp = new LorraTor.Company();
-        MySqlConnection cn;
-        LorraTor.ABM6_Global oGlobal = new LorraTor.ABM6_Global();
-        public long InvoiceId = 0;
-        public string LogMessage = "";
         /// <summary>
         /// The result is handed back through dt. On error, dt is left empty or partly filled, the
         /// message is shown and logged, and nothing is thrown.

@@ -4,10 +4,9 @@ using MySql.Data.MySqlClient;
 using System.Windows.Forms;
 using LorraTor;
 using ABM6_Voucher.Defination;
-using ABM6_Item.Definition;
 using Weldano;
-using ABM6_Voucher.Presentation;
 using ABM6_Challan.Defination;
+using ABM6_Quote.Defination;
 
 namespace ABM6_Invoice.DataLayer
 {
@@ -31,7 +30,7 @@ namespace ABM6_Invoice.DataLayer
 
                cn = objCmp.ConnectForReader(0);
 
-               var rc = new List<ABM6_Challan.Defination.rpt_invoice>();
+               var rc = new List<ABM6_Quote.Defination.rpt_invoice>();
 
                string Query = "";
                string FromTable = "";
@@ -98,7 +97,7 @@ namespace ABM6_Invoice.DataLayer
                // dates, ChallanIds, DiscPer and NetPymtDays are guarded against empty values.
                while (dr.Read())
                {
-                   var i = new ABM6_Challan.Defination.rpt_invoice();
+                   var i = new ABM6_Quote.Defination.rpt_invoice();
 
                    i.CustomerName__IM_CustName = dr["Am_AccName"].ToString();
                    i.Prefix = dr["IM_prefix"].ToString();

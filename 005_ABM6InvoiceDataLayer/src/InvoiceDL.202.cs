@@ -14,14 +14,10 @@ namespace ABM6_Invoice.DataLayer
     /// Data access for invoice line items and customer/supplier billing totals, over a MySQL
     /// connection obtained from objCmp.
     /// </summary>
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
         #region ***************** declarations *****************
 
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal = new ABM6_Global();
-        public String LogMessage;
         #endregion
 
         #region ***************************** Transaction fuctions ********************

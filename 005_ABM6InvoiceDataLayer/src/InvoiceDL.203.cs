@@ -15,15 +15,10 @@ using ABM6_Voucher;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
 
-        LorraTor.Company objCmp;
-        MySqlConnection cn;
-        LorraTor.ABM6_Global oGlobal;
 
-        public long InvoiceId;
-        public string LogMessage;
         /// <summary>
         /// Sends the selected invoices to the e-invoice service one at a time. It returns 1 when
         /// the loop finishes, and 0 when the quota is used up, a token fails, a GSP stop code is

@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using ABM6_Item.DataLayer;
 using MySql.Data.MySqlClient;
-using ClassLibrary1_library;
 using System.Text.RegularExpressions;
 
 
@@ -17,10 +16,6 @@ namespace ABM6_Invoice.DataLayer
 {
     public partial class InvoiceDL
     {
-        LorraTor.Company objCmp;
-        MySqlConnection cn;
-        LorraTor.ABM6_Global oGlobal;
-        public string LogMessage = "";
 
 
         #region get_data_master_einvoice 

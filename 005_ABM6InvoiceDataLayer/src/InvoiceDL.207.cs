@@ -8,14 +8,9 @@ using System.Data.OleDb;
 using System.Data;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
-using ABM6_Voucher.BusinessComponent;
 using ABM6_Voucher.Defination;
 using ABM6_Account.Defination;
-using ABM6_Uitility.MyBusinessComponents;
 using LorraTor;
-using ABM6_Uitility.DefinationLayer;
-using ABM6_Invoice.BusinessComponent;
-using ABM6_Invoice.DefinationLayer;
 
 namespace ABM6_Invoice.DataLayer
 { 

@@ -12,9 +12,8 @@ namespace ABM6_Invoice.DataLayer
     /// Builds the e-credit-note text in two stages: one master call opens the document, then one
     /// transaction call per item line appends to the ItemList array.
     /// </summary>
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
-        ABM6_Global oGlobal;
         /// <summary>
         /// Returns text that ends inside the open ItemList array with no closing "]" or "}". The
         /// caller must append every item through get_data_Transaction_eCreditNote and then close

@@ -216,17 +216,6 @@ namespace ABM6_Invoice.DataLayer
 
         #endregion
 
-        /// <summary>
-        /// Reduces a caller-supplied id list to digits, commas and minus signs so it can be spliced
-        /// into an IN (...) clause. A null input yields an empty list, so the query then fails as
-        /// SQL and the caller's catch block handles it.
-        /// </summary>
-        private static string SafeIdList(string ids)
-        {
-            if (ids == null)
-                return "";
-            return new string(ids.Where(c => char.IsDigit(c) || c == ',' || c == '-').ToArray());
-        }
 
         /// <summary>
         /// Fills the caller's table with one row per selected invoice, sorted by supplier name,

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using MySql.Data.MySqlClient;
-using WPP1.DataLayer;
 using System.Windows.Forms;
 using System.Reflection;
 using ABM6_Invoice.Defination;

@@ -6,12 +6,8 @@ using MySql.Data.MySqlClient;
 using ABM6_Invoice;
 namespace ABM6_Invoice.DataLayer
 {
-	public class InvoiceDL
+	public partial class InvoiceDL
 	{
-		LorraTor.Company objCmp;
-		MySqlConnection cn;
-		LorraTor.ABM6_Global oGlobal;
-		public string LogMessage;
 		/// <summary>
 		/// Returns the invoices that match every filter set in ObjInvoiceFilter, ordered by invoice
 		/// number, or null if anything fails. Callers must tell null (error, already shown and

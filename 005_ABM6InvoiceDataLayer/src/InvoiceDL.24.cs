@@ -8,10 +8,6 @@ using MySql.Data.MySqlClient;
 using LorraTor;
 
 
-using MBA6.Definition;
-using MBA6.Data;
-using MBA6.Utility;
-using LorraTor.Defination;
 using Weldano;
 
 namespace ABM6_Invoice.DataLayer
@@ -20,17 +16,13 @@ namespace ABM6_Invoice.DataLayer
     /// Data access for invoice records. Each call opens its reader through the company object and
     /// keeps the last error text in LogMessage.
     /// </summary>
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
 
         #region "CPT ~ Constructor ~ Initilization"
 
-        Company objCmp;
-        MySqlConnection cn;
 
-        ABM6_Global oGlobal = new ABM6_Global("ABM6_Invoice.exe");
 
-        public string LogMessage;
         #endregion
 
         #region "CPT ~ Invoice Methods"      

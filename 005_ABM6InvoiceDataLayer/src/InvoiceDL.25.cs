@@ -286,7 +286,7 @@ namespace ABM6_Invoice.DataLayer
                         }
                         if (oRs["Mtrs"] != null && oRs["Mtrs"].ToString() != "")
                         {
-                            objDetailOfInvoice.Mtrs = System.Convert.ToDouble(oRs["Mtrs"].ToString());
+                            objDetailOfInvoice.Mtrs__IM_Mtrs = System.Convert.ToDouble(oRs["Mtrs"].ToString());
                         }
                         // RcvdQty stays at its default when the stock join found no row for this
                         // invoice.

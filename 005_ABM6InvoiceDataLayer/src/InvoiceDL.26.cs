@@ -15,13 +15,9 @@ using y = ABM6_Item;
 
 namespace ABM6_Invoice.DataLayer
 {
-   public class InvoiceDL
+   public partial class InvoiceDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
 
-        public string LogMessage = "";
         /// <summary>
         /// Fills the caller's table with invoice rows matching the filter, plus a Rcvdmtrs column.
         /// Errors are reported and logged here, not thrown, so the table may come back empty or

@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using Weldano;
 using LorraTor;
 using ABM6_Account;
-using Weldano.Bl;
-using Weldano.Dl;
 using ABM6_Item;
 using ABM6_Challan;
 using ABM6_Reference;
@@ -265,7 +263,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     if (dr["Mtrs"] != null && dr["Mtrs"].ToString() != "")
                     {
-                        Inv.Mtrs = System.Convert.ToDouble(dr["Mtrs"].ToString());
+                        Inv.Mtrs__IM_Mtrs = System.Convert.ToDouble(dr["Mtrs"].ToString());
                     }
                     if (dr["IM_Date"] != null && dr["IM_Date"].ToString() != "")
                     {

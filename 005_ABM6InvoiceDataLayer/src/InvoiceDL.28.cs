@@ -289,7 +289,7 @@ namespace ABM6_Invoice.DataLayer
                     }                    
                     if (dr["Mtrs"] != null && dr["Mtrs"].ToString() != "")
                     {
-                        ObjInvoice.Mtrs = System.Convert.ToDouble(dr["Mtrs"].ToString());
+                        ObjInvoice.Mtrs__IM_Mtrs = System.Convert.ToDouble(dr["Mtrs"].ToString());
                     }
                     if (dr["RcvdMtrs"] != null && dr["RcvdMtrs"].ToString() != "")
                     {

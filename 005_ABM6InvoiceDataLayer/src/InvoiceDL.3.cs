@@ -10,6 +10,7 @@ using ABM6_Invoice.Defination;
 using ABM6_Item;
 using Weldano;
 using ABM6_Challan.Defination;
+using ABM6_Quote.Defination;
 
 namespace ABM6_Invoice.DataLayer
 {
@@ -228,25 +229,6 @@ namespace ABM6_Invoice.DataLayer
             }
         }
 
-        /// <summary>
-        /// Reduces a comma-separated id string to plain integers, so only digits reach the IN list.
-        /// Spaces and single quotes around each part are trimmed, and parts that do not parse as
-        /// long are dropped. For example, "12, '15',abc" gives "12,15", and null or input with no
-        /// numeric part gives an empty string.
-        /// </summary>
-        private static string SafeIdList(string Ids)
-        {
-            List<string> lstSafeId = new List<string>();
-            foreach (string part in (Ids ?? "").Split(','))
-            {
-                long value;
-                if (long.TryParse(part.Trim().Trim('\''), out value))
-                {
-                    lstSafeId.Add(value.ToString());
-                }
-            }
-            return string.Join(",", lstSafeId);
-        }
 
         /// <summary>
         /// Sets the commission rate on every invoice in the comma-separated id list.

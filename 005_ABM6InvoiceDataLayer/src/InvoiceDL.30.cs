@@ -8,15 +8,10 @@ using Excel = Microsoft.Office.Interop.Excel;
 using System.Linq;
 using ABM6_Invoice.Defination;
 using LorraTor;
-using ABM6_OtherTaxes.Defination;
-using ABM6_OtherTaxes.DataLayer;
-using ABM6_VatSales.DataLayer;
 using MySql.Data.MySqlClient;
 using ABM6_Voucher.Defination;
 using ABM6_Account.Defination;
 using ABM6_Account.DataLayer;
-using ABM6_Account.BusinessLayer;
-using AutoUpdate.ABM6;
 using System.Data.OleDb;
 using System.Security.Cryptography;
 using ABM6_Reference.Defination;
@@ -31,14 +26,10 @@ namespace ABM6_Invoice.DataLayer
     /// Data access for invoices. Each read shows any error to the user, writes it to the exception
     /// log and keeps the last error text in LogMessage.
     /// </summary>
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
         #region Variables
 
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal = new ABM6_Global();
-        public string LogMessage;
 
         #endregion
 

@@ -7,24 +7,15 @@ using System.Reflection;
 using System.Windows.Forms;
 using ABM6_Voucher.Defination;
 using Weldano;
-using ABM6_Invoice.BusinessLayer;
-using ABM6_Item.BusinessLayer;
 using ABM6_Item.DataLayer;
 using ABM6_Item.Defination;
-using ABM6_Account.BusinessLayer;
 using ABM6_Account.Defination;
-using ABM6_Voucher.BusinessLayer;
 using ABM6_Challan.Defination;
 using ABM6_Reference.Defination;
     namespace ABM6_Invoice.DataLayer
 {
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
-        //----------Declaration
-        Company objCmp = new Company();
-        MySqlConnection cn;
-        ABM6_Global oGlobal = new ABM6_Global();
-        public string LogMessage;
 
         public List<Invoice> ReadAll_InvoiceVatList_ForPharma(InvoiceFilter ObjInvoiceFilter)
         {

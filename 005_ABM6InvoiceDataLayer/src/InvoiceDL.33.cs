@@ -293,7 +293,7 @@ namespace ABM6_Invoice.DataLayer
          /// saved, and the rest are skipped. The caller gets no return value, only the message box
          /// and the log. An empty list saves nothing.
          /// </summary>
-         public void inset_data_into_rpt_invoice(List<ABM6_Challan.Defination.rpt_invoice> lstrptinvoice)
+         public void inset_data_into_rpt_invoice(List<ABM6_Quote.Defination.rpt_invoice> lstrptinvoice)
          {
              try
              {
@@ -302,9 +302,9 @@ namespace ABM6_Invoice.DataLayer
                  for (int i = 0; i < lstrptinvoice.Count; i++)
                  {
 
-                     ABM6_Challan.Defination.rpt_invoice b = new ABM6_Challan.Defination.rpt_invoice();
+                     ABM6_Quote.Defination.rpt_invoice b = new ABM6_Quote.Defination.rpt_invoice();
                      b.SaveFlag = "New";
-                     b = (ABM6_Challan.Defination.rpt_invoice)lstrptinvoice[i];
+                     b = (ABM6_Quote.Defination.rpt_invoice)lstrptinvoice[i];
                      LorraTor.AmiData adm = new LorraTor.AmiData();
                      // This compiles only because rpt_invoice can be used where AmiData is
                      // expected, which lets the shared save routine store it.

@@ -6,9 +6,6 @@ using System.Data.SqlClient;
 using System.Reflection;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
-using ABM6_Item.BusinessLayer;
-using ABM6_Account.BusinessLayer;
-using Amisys.Business;
 
 
 namespace ABM6_Invoice.DataLayer

@@ -6,7 +6,6 @@ using System.Reflection;          // This refers to access currently executed me
 
 using ABM6_Voucher.DataLayer;
 using ABM6_Invoice.Defination;
-using ABM6.DefinationLayer;
 
 namespace ABM6_Invoice.DataLayer
 {

@@ -2,7 +2,6 @@ using LorraTor;
 using ABM6_Account;
 using ABM6_Invoice.Defination;
 using ABM6_Voucher.Defination;
-using ABM6_AccountLedger.Defination;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -11,8 +10,6 @@ using System.Windows.Forms;
 using ABM6_Item;
 using ABM6_Challan;
 using System.Windows;
-using AbstractUserControl;
-using LorraTor.Util;
 using ABM6_reference;
 using Weldano;
 using MySql.Data;
@@ -21,15 +18,9 @@ using ClassLibrary1;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        public Int64 InvoiceId;
 
-        AmiDataDL ObjAmiDL;
-        public string LogMessage;
 
        
 
@@ -68,7 +59,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     // The amount in words is refreshed on every save so it always matches the
                     // current BillAmt.
-                    ObjInvoice.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt);
+                    ObjInvoice.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt, "");
 
                     objAmiData = ObjInvoice;
                     IsInserted = ObjAmiDL.Save(objAmiData);
@@ -131,7 +122,7 @@ namespace ABM6_Invoice.DataLayer
                 else if (ObjInvoice.SaveFlag == "Edit")
                 {
 
-                    ObjInvoice.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt);
+                    ObjInvoice.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt, "");
 
                     objAmiData = ObjInvoice;
 
@@ -256,7 +247,7 @@ namespace ABM6_Invoice.DataLayer
                         ObjInvoice.ChallanNo__IM_ChallanNo = invnovalue.ToString();
 
                     }
-                    ObjInvoice.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt);
+                    ObjInvoice.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt, "");
 
                     objAmiData = ObjInvoice;
                     IsInserted = ObjAmiDL.Save(objAmiData);
@@ -309,7 +300,7 @@ namespace ABM6_Invoice.DataLayer
                 else if (ObjInvoice.SaveFlag == "Edit")
                 {
 
-                    ObjInvoice.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt);
+                    ObjInvoice.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt, "");
 
                     objAmiData = ObjInvoice;
 

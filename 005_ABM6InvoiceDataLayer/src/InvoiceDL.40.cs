@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Reflection;
 using LorraTor;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.Properties;
 using Weldano;
 
 

@@ -1,13 +1,10 @@
 using System;
 using System.Linq;
-using DataLayer;
 using ABM6_Invoice.Defination;
 using System.Windows.Forms;
-using LorraTor.Support.CommonFunctionModule;
 using System.Reflection;
 using LorraTor;
 using MySql.Data.MySqlClient;
-using LorraTor.Support.Security;
 
 
 namespace ABM6_Invoice.DataLayer
@@ -16,16 +13,8 @@ namespace ABM6_Invoice.DataLayer
     /// Data access for sales invoices; this class reads one invoice master row together with its
     /// linked account names and the amount received against it.
     /// </summary>
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
-        private Company objCmp;
-        private MySqlConnection cn;
-        private ABM6_Global oGlobal;
-        /// <summary>
-        /// Holds the text of the last error caught in this class, so a caller can read it after a
-        /// method returns null.
-        /// </summary>
-        public string LogMessage;
 
 
         #region Speacial Reading Methods

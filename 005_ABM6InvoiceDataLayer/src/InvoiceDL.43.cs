@@ -10,12 +10,8 @@ namespace ABM6_Invoice.DataLayer
     /// Reads invoice data through objCmp's connection. LogMessage keeps the text of the last error
     /// so callers can inspect it after a null or 0 return.
     /// </summary>
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
-        private Company objCmp;      
-        private MySqlConnection cn;
-        private ABM6_Global oGlobal;
-        public string LogMessage;
 
         #region METHODS
 

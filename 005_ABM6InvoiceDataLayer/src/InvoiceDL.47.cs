@@ -1,6 +1,5 @@
 namespace ABM6_Invoice.DataLayer
 {
-    using ABM6_Invoice.BusinessLayer;
     using ABM6_Invoice.Defination;
     using LorraTor;
     using MySql.Data.MySqlClient;

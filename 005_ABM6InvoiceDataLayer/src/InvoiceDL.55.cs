@@ -2,24 +2,19 @@ using System;
 using System.Data;
 using System.Reflection;
 using System.Windows.Forms;
-using ABMGeneric;
 using MySql.Data.MySqlClient;
 using System.Net.Sockets;
 using System.Net.Mail;
 using ClassLibrary1;
-using SeldeTo;
 using ABM6_Reference;
 using ABM6_Account;
 using ABM6_Challan;
 using ABM6_Item;
 using LorraTor;
 using ABM6_Voucher;
-using ABM6_Cash;
 using Weldano;
-using InventoryLayer;
 using System.Data.OleDb;
 using System.Transactions;
-using WebCam_Capture;
 
 namespace ABM6_Invoice.DataLayer
 {

@@ -237,11 +237,11 @@ namespace ABM6_Invoice.DataLayer
 				MySqlCommand cmd = new MySqlCommand(strSql, cn);
 				cmd.Parameters.AddWithValue("@Type", strType);
 				MySqlDataReader drdr = cmd.ExecuteReader();
-				List<WeldanoItem> objLst = new List<WeldanoItem>();
+				List<AmisysItem> objLst = new List<AmisysItem>();
 				while (drdr.Read()) {
 					Int64 Ref_ID = Convert.ToInt64(drdr["R_RefId"].ToString());
 					string Ref_Type = drdr["R_RefType"].ToString();
-					WeldanoItem objWeldanoItem = new WeldanoItem(Ref_Type, Ref_ID);
+					AmisysItem objWeldanoItem = new AmisysItem(Ref_Type, Ref_ID);
 					objLst.Add(objWeldanoItem);
 				}
 				// The reader must be closed before the update commands run on the same connection,

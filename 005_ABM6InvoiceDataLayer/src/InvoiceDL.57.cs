@@ -7,9 +7,9 @@ using ABM6_Challan.Defination;
 using ABM6_Item.Defination;
 using MySql.Data.MySqlClient;
 using ABM6_Reference;
-using ABM6_Reference.BusinessObjects;
 using LorraTor;
 using ABM6_Invoice.Defination;
+using ABM6_Quote.Defination;
 
 namespace ABM6_Invoice.DataLayer
 {

@@ -2,6 +2,7 @@ namespace ABM6_Invoice.DataLayer
 {
     using ABM6_Account;
     using ABM6_Challan.Defination;
+    using ABM6_Quote.Defination;
     using ABM6_Invoice.Defination;
     using LorraTor;
     using Weldano;

@@ -4,7 +4,6 @@ using LorraTor;
 using MySql.Data.MySqlClient;
 using System.Windows.Forms;
 using System.Data;
-using ABM6_Invoice.BizLayer;
 using ABM6_Account.DataLayer;
 
 namespace ABM6_Invoice.DataLayer

@@ -9,15 +9,10 @@ using LorraTor;
 using ABM6_Account;
 using ABM6_Item;
 using ABM6_Invoice.Defination;
-using ABM6_Challan.Definition;
-using ABM6_Invoice.ClassLayer;
 using ABM6_Reference;
 using ABM6_Voucher;
 using Weldano;
-using LorraTor.DataLayer;
-using LorraTor.Company;
 using System.Windows.Forms;
-using LorraTor.Banking;
 using ClassLibrary1;
 
 #endregion Reference
@@ -121,7 +116,7 @@ namespace ABM6_Invoice.DataLayer
                     oGlobal.objLog.WriteLog(LogMessage);
                     // The amount in words is regenerated on every save, so it always matches the
                     // current bill amount.
-                    ObjInvoice.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt);
+                    ObjInvoice.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt, "");
                     oAmiData = ObjInvoice;
                     LogMessage = "Call Function Save in Master(a)";
                     oGlobal.objLog.WriteLog(LogMessage);
@@ -242,7 +237,7 @@ namespace ABM6_Invoice.DataLayer
                     
                     LogMessage = "Call Function Save() in master";
                     oGlobal.objLog.WriteLog(LogMessage);
-                    ObjInvoice.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt);
+                    ObjInvoice.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt, "");
                     oAmiData = ObjInvoice;
                     I = ObjAmiDL.Save(oAmiData, DBName);
                     LogMessage = "      Success To Save() in master";
@@ -419,7 +414,7 @@ namespace ABM6_Invoice.DataLayer
                     LogMessage = "Call Function Check_Invoice_Duplication()";
                     oGlobal.objLog.WriteLog(LogMessage);
 
-                    ObjInvoice.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt);
+                    ObjInvoice.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt, "");
                     oAmiData = ObjInvoice;
                     LogMessage = "Call Function Save in Master(a)";
                     oGlobal.objLog.WriteLog(LogMessage);
@@ -485,7 +480,7 @@ namespace ABM6_Invoice.DataLayer
                 {
                     LogMessage = "Call Function Save() in master";
                     oGlobal.objLog.WriteLog(LogMessage);
-                    ObjInvoice.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt);
+                    ObjInvoice.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt, "");
                     oAmiData = ObjInvoice;
                     I = ObjAmiDL.Save(oAmiData);
                     // Reader connection 0 is reused for the line delete in this version.
@@ -558,7 +553,7 @@ namespace ABM6_Invoice.DataLayer
                 }
                 if (I > 0)
                 {
-                    UpdateOrderClear_CALRIVIO(ObjInvoice.ChallanId__IM_ChallanIds, I, ObjInvoice.InvoiceNumber__IM_InvoiceNo);
+                    UpdateOrderClear_CALRIVIO(ObjInvoice.ChallanId__IM_ChallanIds, I, ObjInvoice.InvoiceNumber__IM_InvoiceNo, "New");
                 }
 
                 LogMessage = "End Save Function  For  Save Flag  : " + ObjInvoice.SaveFlag.ToString();

@@ -14,10 +14,6 @@ namespace ABM6_Invoice.DataLayer
     public partial class InvoiceDL
     {
         #region Class Level Variables
-        private LorraTor.Company objCmp = null;
-        private MySqlConnection cn;
-        private LorraTor.ABM6_Global oGlobal;
-        public string LogMessage;
       
         #endregion
 

@@ -4,13 +4,9 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
 using ABM6_Account;
-using ABM6_Challan.BusinessLayer;
 using LorraTor;
 using ABM6_Voucher;
 using MySql.Data.MySqlClient;
-using LorraTor.BusinessLayer;
-using LorraTor.DataLayer;
-using ABM6_Voucher.BusinessLayer;
 
 namespace ABM6_Invoice.DataLayer
 {

@@ -11,10 +11,6 @@ namespace ABM6_Invoice.DataLayer
 {
     public partial class InvoiceDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        AmiDataDL ObjAmiDL;
         
         #region Tally Update
 

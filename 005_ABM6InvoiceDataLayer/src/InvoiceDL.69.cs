@@ -81,7 +81,7 @@ namespace ABM6_Invoice.DataLayer
                
                 // The supplier balance is updated only after its entry is saved, so the update
                 // sees the new row.
-                Account.UpdateOP.UpdateopeningClosing_Transaction(objV.AccountId__V_AccId, objCmp, oGlobal, ObjAmiDL);
+                ABM6_Account.UpdateOP.UpdateopeningClosing_Transaction(objV.AccountId__V_AccId, objCmp, oGlobal, ObjAmiDL);
 
                 Insert_salesData_Agency(objV, ObjInvoice.SalesAccId__IM_SalesAccId);
 
@@ -139,7 +139,7 @@ namespace ABM6_Invoice.DataLayer
 
                     ObjAmiDL.Save(ObjAmi);
 
-                    Account.UpdateOP.UpdateopeningClosing_Transaction(objV.AccountId__V_AccId, objCmp, oGlobal, ObjAmiDL);             
+                    ABM6_Account.UpdateOP.UpdateopeningClosing_Transaction(objV.AccountId__V_AccId, objCmp, oGlobal, ObjAmiDL);             
 
             }
             catch (Exception ex)
@@ -173,7 +173,7 @@ namespace ABM6_Invoice.DataLayer
 
                 ObjAmiDL.Save(ObjAmi);
 
-                Account.UpdateOP.UpdateopeningClosing_Transaction(objV.AccountId__V_AccId, objCmp, oGlobal, ObjAmiDL);
+                ABM6_Account.UpdateOP.UpdateopeningClosing_Transaction(objV.AccountId__V_AccId, objCmp, oGlobal, ObjAmiDL);
 
             }
             catch (Exception ex)
@@ -243,7 +243,7 @@ namespace ABM6_Invoice.DataLayer
 
                 if (blnUpdateClosing == true)
                 {
-                    Account.UpdateOP.UpdateopeningClosing_Transaction(objV.AccountId__V_AccId, objCmp, oGlobal, ObjAmiDL);
+                    ABM6_Account.UpdateOP.UpdateopeningClosing_Transaction(objV.AccountId__V_AccId, objCmp, oGlobal, ObjAmiDL);
                 }
 
                 // This starts at the full bill and is reduced by each split-out entry. With a bill

@@ -1,17 +1,7 @@
 using System;
 using MySql.Data.MySqlClient;
 using Weldano;
-using ABM6_Challan.Audits;
-using ABM6_Challan.Masters;
-using ABM6_Challan.Transactions;
-using ABM6_Challan.Reports;
-using ABM6_Invoice.Masters;
-using Amisys.Audits;
-using ABM6_Account.Masters;
-using ABM6_Invoice.Filters;
 using System.Windows.Forms;
-using ABM6_Account.Audits;
-using ABM6_Invoice.Transactions;
 
 
 namespace ABM6_Invoice.DataLayer

@@ -11,6 +11,7 @@ using System.Data.OleDb;
 using ABM6_Account;
 using ABM6_Challan;
 using ABM6_Challan.Defination;
+using ABM6_Quote.Defination;
 
 namespace ABM6_Invoice.DataLayer
 {

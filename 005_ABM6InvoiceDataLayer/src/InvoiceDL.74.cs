@@ -10,17 +10,12 @@ using System.Data;
 using ABM6_Account;
 using ABM6_Voucher;
 using ABM6_reference;
+using ABM6_Quote.Defination;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        ABM6_Voucher.DataLayer.VoucherDL oVDL;
-        AmiDataDL ObjAmiDL;
-        public string LogMessage;
 
         public int Insert_Data_In_RptInvoice_AgentDetail_Agency(string strInvList)
         {
@@ -29,7 +24,7 @@ namespace ABM6_Invoice.DataLayer
                 // One report object is reused for every row. Each field is overwritten per row,
                 // but fields set only inside a null/empty check keep the previous row's value when
                 // the current row has none.
-                ABM6_Challan.Defination.rpt_invoice objM_InvAgencyRpt = new rpt_invoice();
+                ABM6_Quote.Defination.rpt_invoice objM_InvAgencyRpt = new rpt_invoice();
                 cn = objCmp.ConnectForReader(0);
 
                 long lgInvId = 0;

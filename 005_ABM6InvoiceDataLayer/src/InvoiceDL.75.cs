@@ -6,6 +6,7 @@ using ABM6_reference;
 using MySql.Data.MySqlClient;
 using ABM6_Challan.Defination;
 using ABM6_Invoice;
+using ABM6_Quote.Defination;
 
 namespace ABM6_Invoice.DataLayer
 {

@@ -19,7 +19,7 @@ namespace ABM6_Invoice.DataLayer
 				{
 				// One object is reused for every row and saved once per row. A field that a row
 				// does not assign keeps the value it had from an earlier row.
-				ABM6_Challan.Defination.rpt_invoice objInvoice = new ABM6_Challan.Defination.rpt_invoice();
+				ABM6_Quote.Defination.rpt_invoice objInvoice = new ABM6_Quote.Defination.rpt_invoice();
 
 				cn = objCmp.ConnectForReader(0);
 				string strSql = " select * from ( ";
@@ -270,7 +270,7 @@ namespace ABM6_Invoice.DataLayer
 			{
 			try
 				{
-				ABM6_Challan.Defination.rpt_invoice objInvoice = new ABM6_Challan.Defination.rpt_invoice();
+				ABM6_Quote.Defination.rpt_invoice objInvoice = new ABM6_Quote.Defination.rpt_invoice();
 			   
 				cn = objCmp.ConnectForReader(0);
 				string strSql = "";

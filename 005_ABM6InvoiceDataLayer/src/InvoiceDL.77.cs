@@ -3,10 +3,7 @@ using System.Data.OleDb;
 using System.Reflection;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
-using ABM6_Weldano.Functions;
 using ABM6_Invoice.Defination;
-using LorraTor.Functions;
-using ABM6_Reference.Function;
 using ABM6_reference;
 
 

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Reflection;
 using Weldano;
 using ClassLibrary1;
-using ABM6_Voucher.Methods;
 
 namespace ABM6_Invoice.DataLayer
 {
@@ -21,7 +20,7 @@ namespace ABM6_Invoice.DataLayer
         /// only. Each of the seven size blocks follows the same pattern. Exceptions are shown and
         /// logged, not rethrown, so rows written before a failure are kept.
         /// </summary>
-        public void Update_CustomerWise_Item_Rate_Size(ABM6_Invoice.Defination.BaseInvoice ObjInvoice)
+        public void Update_CustomerWise_Item_Rate_Size(ABM6_Invoice.BaseInvoice ObjInvoice)
         {
             try
             {
@@ -263,7 +262,7 @@ namespace ABM6_Invoice.DataLayer
         /// is shown in a message box and logged rather than rethrown. A SaveFlag other than "New"
         /// or "Edit" does no work and returns 0.
         /// </summary>
-        public Int64 Save_MAT(ABM6_Invoice.Defination.BaseInvoice ObjInvoice)
+        public Int64 Save_MAT(ABM6_Invoice.BaseInvoice ObjInvoice)
         {
             try
             {

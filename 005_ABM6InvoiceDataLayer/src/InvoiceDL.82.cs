@@ -14,14 +14,10 @@ using Weldano;
 #endregion
 namespace ABM6_Invoice.DataLayer
 {
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
         #region "Global Variable"
-        Company objCmp;
-        MySql.Data.MySqlClient.MySqlConnection cn;
-        LorraTor.ABM6_Global oGlobal;
 
-        public string LogMessage;
         #endregion
 
         #region ReadAllInvoice_AgencyList_Datatable

@@ -531,7 +531,7 @@ namespace ABM6_Invoice.DataLayer
                     }
                     else if (AccId == oGlobal.chrg10)
                     {
-                        ObjInvoice.Chrg10Amt = ObjInvoice.Chrg10Amt + Amount;
+                        ObjInvoice.Chrg10Amt__IM_Chrg10Amt = ObjInvoice.Chrg10Amt__IM_Chrg10Amt + Amount;
                     }
                     else
                     {

@@ -11,7 +11,6 @@ using ABM6_Invoice;
 using Weldano;
 using LorraTor;
 using System.Data;
-using WebCam_Capture;
 using ClassLibrary1;
 
 

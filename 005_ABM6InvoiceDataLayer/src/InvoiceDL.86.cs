@@ -14,6 +14,7 @@ namespace ABM6_Invoice.DataLayer
     using ABM6_Challan.DataLayer;
     using System.Linq;
     using System.Windows.Forms;
+    using ABM6_Quote.Defination;
     public partial class InvoiceDL
     {
         /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ABM6_Challan;
-using LorraTor.Properties;
 using LorraTor;
 using MySql.Data.MySqlClient;
 using System.Windows.Forms;
@@ -24,7 +23,7 @@ namespace ABM6_Invoice.DataLayer
                 // Every row of the result adds one entry here, one per invoice line. Header fields
                 // are copied onto each entry, so the report gets the invoice data once for every
                 // item.
-                List<ABM6_Challan.Defination.rpt_invoice> bulkData = new List<ABM6_Challan.Defination.rpt_invoice>();
+                List<ABM6_Quote.Defination.rpt_invoice> bulkData = new List<ABM6_Quote.Defination.rpt_invoice>();
                 
                 // The reader opened on this connection must be closed before SaveTo_rpt_invoice
                 // runs. That is why rd.Close() comes after the loop and before the save.
@@ -63,7 +62,7 @@ namespace ABM6_Invoice.DataLayer
                 while (rd.Read())
                 {
 
-                    ABM6_Challan.Defination.rpt_invoice bulkDataRowValue = new ABM6_Challan.Defination.rpt_invoice();
+                    ABM6_Quote.Defination.rpt_invoice bulkDataRowValue = new ABM6_Quote.Defination.rpt_invoice();
                     bulkDataRowValue.Id__IM_Id = Convert.ToInt64(rd["IM_Id"].ToString());
                     bulkDataRowValue.MacId__IM_MacId = oGlobal.MacId ;
                     bulkDataRowValue.RecordId__IM_RecId = Convert.ToInt32(rd["IM_RecId"].ToString());

@@ -35,11 +35,11 @@ using ABM6_Challan.DataLayer;
 
 using ABM6_Reference.Defination;
 using ABM6_Reference.DataLayer;
-using WebCam_Capture;
 
 
 
 using ABM6_Invoice.Defination;
+using ABM6_Quote.Defination;
 
 #endregion
 

@@ -9,24 +9,19 @@ using LorraTor;
 using ABM6_Invoice.Defination;
 using MySql.Data.MySqlClient;
 using MySql.Data.Common;
-using Weldano.Accounting;
 using System.Windows.Forms;
 using ABM6_Invoice.DataLayer;
 using ClassLibrary1;
+using ABM6_Quote.Defination;
 namespace ABM6_Invoice.DataLayer
 {
     public partial class InvoiceDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        AmiDataDL ObjAmiDL;
-        public String LogMessage;
         /// <summary>
         /// Saves each line to the report table with its serial and page number, then pads the last
         /// page with blank lines and records the row count and remark count on the saved rows.
         /// </summary>
-        public void SaveTo_rpt_invoice_Remarks(List<ABM6_Challan.Defination.rpt_invoice> lstRptInv, string SectionType)
+        public void SaveTo_rpt_invoice_Remarks(List<ABM6_Quote.Defination.rpt_invoice> lstRptInv, string SectionType)
         {
             try
             {

@@ -49,7 +49,7 @@ namespace ABM6_Invoice.DataLayer
                      LogMessage = "Call Function Check_Invoice_Duplication()";
                     oGlobal.objLog.WriteLog(LogMessage);    
 
-                    ObjInvoice.AmtInWords__IM_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt);
+                    ObjInvoice.AmtInWords__IM_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt, "");
 
                     obj = (AmiData)ObjInvoice;
 
@@ -193,7 +193,7 @@ namespace ABM6_Invoice.DataLayer
                     oGlobal.objLog.WriteLog(LogMessage);
                     // The amount in words is rebuilt on edit as well, so a changed bill amount is
                     // never saved with stale words.
-                    ObjInvoice.AmtInWords__IM_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt);
+                    ObjInvoice.AmtInWords__IM_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt, "");
 
                     obj = (AmiData)ObjInvoice;
                     res = ObjAmiDL.Save(obj);
@@ -427,7 +427,7 @@ namespace ABM6_Invoice.DataLayer
                      LogMessage = "Call Function Check_Invoice_Duplication()";
                     oGlobal.objLog.WriteLog(LogMessage);    
 
-                    ObjInvoice.AmtInWords__IM_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt);
+                    ObjInvoice.AmtInWords__IM_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt, "");
 
                     obj = (AmiData)ObjInvoice;
 
@@ -543,7 +543,7 @@ namespace ABM6_Invoice.DataLayer
                     
                        LogMessage = "Call Function Save() in master";
                     oGlobal.objLog.WriteLog(LogMessage);
-                    ObjInvoice.AmtInWords__IM_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt);
+                    ObjInvoice.AmtInWords__IM_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt, "");
 
                     obj = (AmiData)ObjInvoice;
                     res = ObjAmiDL.Save(obj);

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using MySql.Data.MySqlClient;
 using ClassLibrary1;
-using WebCam_Capture;
 using Microsoft.Office.Interop.Excel;
 using ABM6_Reference.Defination;
 using ABM6_Voucher.Defination;
@@ -13,6 +12,7 @@ using System.Reflection;
 using System.Security.Cryptography;
 using ExcelApp = Microsoft.Office.Interop.Excel.Application;
 using System.Windows.Forms;
+using ABM6_Quote.Defination;
 
 namespace ABM6_Invoice.DataLayer
 {

@@ -21,7 +21,7 @@ namespace ABM6_Invoice.DataLayer
         {
             try
             {
-                List<ABM6_Challan.Defination.rpt_invoice> myrpt = new List<ABM6_Challan.Defination.rpt_invoice>();
+                List<ABM6_Quote.Defination.rpt_invoice> myrpt = new List<ABM6_Quote.Defination.rpt_invoice>();
 
                 cn = objCmp.ConnectForReader(0);
                 string stSql = "";
@@ -45,7 +45,7 @@ namespace ABM6_Invoice.DataLayer
 
                 while (dr.Read())
                 {
-                    ABM6_Challan.Defination.rpt_invoice obj = new ABM6_Challan.Defination.rpt_invoice();
+                    ABM6_Quote.Defination.rpt_invoice obj = new ABM6_Quote.Defination.rpt_invoice();
 
                     string s="";
                     int l=0,st;

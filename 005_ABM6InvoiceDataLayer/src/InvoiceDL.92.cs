@@ -12,6 +12,7 @@ using ClassLibrary1;
 
 using LorraTor;
 using MySql.Data.MySqlClient;
+using ABM6_Quote.Defination;
 
 namespace ABM6_Invoice.DataLayer
 {

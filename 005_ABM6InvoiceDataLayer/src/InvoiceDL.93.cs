@@ -13,6 +13,7 @@ using LorraTor;
 using ABM6_Challan.Defination;
 using ABM6_Account.Defination;
 using Microsoft.Office.Interop.Excel;
+using ABM6_Quote.Defination;
 #endregion
 
 namespace ABM6_Invoice.DataLayer

@@ -1,17 +1,9 @@
-using ABM6_Account.Datalayer;
-using ABM6_Challan.Datalayer;
 using ABM6_Challan.Defination;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.Report;
-using ABM6_Item.Datalayer;
 using ABM6_Item.Defination;
-using LorraTor.Datalayer;
-using LorraTor.Defination;
-using ABM6_Reference.Datalayer;
 using ABM6_Reference.Defination;
 using ABM6_Voucher.DataLayer;
 using ABM6_Voucher.Defination;
-using WebCam_Capture;
 using Weldano;
 using MySql.Data.MySqlClient;
 using System;

@@ -6,6 +6,7 @@ using LorraTor;
 using Weldano;
 using ABM6_Challan.Defination;
 using ABM6_Challan.DataLayer;
+using ABM6_Quote.Defination;
 
 namespace ABM6_Invoice.DataLayer
 {

@@ -5,7 +5,6 @@ using MySql.Data.MySqlClient;
 using ABM6_Invoice.Defination;
 using LorraTor;
 using System.Windows.Forms;
-using ABM6_Reference.Reference;
 
 namespace ABM6_Invoice.DataLayer
 {

@@ -13,7 +13,6 @@ namespace ABM6_Invoice.DataLayer
     using ABM6_Challan.DataLayer;
     using ABM6_Account.DataLayer;
     using ABM6_Invoice.Defination;
-    using ABM6_Account.Account_Info;
 
     public partial class InvoiceDL
     {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using ABM6_Invoice.Defination;
-using LorraTor.DataLayer;
 using ABM6_Voucher.DataLayer;
 using ABM6_Account.DataLayer;
 using Weldano;
@@ -96,69 +95,69 @@ namespace ABM6_Invoice.DataLayer
 
                     // Each Invoice carries the order header copied onto a single line, so one
                     // order appears once for each of its lines.
-                    objInvoice.Id = Convert.ToInt64(Reader["IM_Id"].ToString());
+                    objInvoice.Id__IM_Id = Convert.ToInt64(Reader["IM_Id"].ToString());
                     if ((Reader["IM_Date"] != null) && (Reader["IM_Date"].ToString() != ""))
                     {
-                        objInvoice.Date = Convert.ToDateTime(Reader["IM_Date"].ToString());
+                        objInvoice.Date__IM_Date = Convert.ToDateTime(Reader["IM_Date"].ToString());
                     }
-                    objInvoice.InvoiceNumber = Reader["IM_InvoiceNo"].ToString();
-                    objInvoice.CustRefNo = Reader["IM_LRNo"].ToString();
+                    objInvoice.InvoiceNumber__IM_InvoiceNo = Reader["IM_InvoiceNo"].ToString();
+                    objInvoice.CustRefNo__IM_CustRefNo = Reader["IM_LRNo"].ToString();
 
-                    objInvoice.ItemTransaction.Id = Convert.ToInt64(Reader["IT_Id"].ToString());
-                    objInvoice.ItemTransaction.SrNo = Convert.ToInt32(Reader["IT_SrNo"].ToString());
-                    objInvoice.ItemTransaction.ItemId = Convert.ToInt32(Reader["IT_ItemId"].ToString());
+                    objInvoice.ItemTransaction.Id__IT_Id = Convert.ToInt64(Reader["IT_Id"].ToString());
+                    objInvoice.ItemTransaction.SrNo__IT_SrNo = Convert.ToInt32(Reader["IT_SrNo"].ToString());
+                    objInvoice.ItemTransaction.ItemId__IT_ItemId = Convert.ToInt32(Reader["IT_ItemId"].ToString());
                     if ((Reader["IM_ItemName"] != null) && (Reader["IM_ItemName"].ToString() != ""))
                     {
                         objInvoice.ItemTransaction.ItemName = Reader["IM_ItemName"].ToString();
                     }
-                    objInvoice.ItemTransaction.Pcs = Convert.ToDouble(Reader["IT_Pcs"].ToString());
-                    objInvoice.ItemTransaction.Packing = Convert.ToDouble(Reader["IT_Packing"].ToString());
-                    objInvoice.ItemTransaction.Cut = Convert.ToDouble(Reader["IT_Cut"].ToString());
-                    objInvoice.ItemTransaction.Mtrs = Convert.ToDouble(Reader["IT_Mtrs"].ToString());
-                    objInvoice.ItemTransaction.RateType = Reader["IT_RateType"].ToString();
-                    objInvoice.ItemTransaction.StockQty = Convert.ToDouble(Reader["IT_StockQty"].ToString());
-                    objInvoice.ItemTransaction.InvQty = Convert.ToDouble(Reader["IT_InvQty"].ToString());
-                    objInvoice.ItemTransaction.Rate = Convert.ToDouble(Reader["IT_Rate"].ToString());
-                    objInvoice.ItemTransaction.SubTotal = Convert.ToDouble(Reader["IT_SubTotal"].ToString());
-                    objInvoice.ItemTransaction.Desc1 = Reader["IT_Desc1"].ToString();
-                    objInvoice.ItemTransaction.Desc2 = Reader["IT_Desc2"].ToString();
-                    objInvoice.ItemTransaction.Desc3 = Reader["IT_Desc3"].ToString();
-                    objInvoice.ItemTransaction.Desc4 = Reader["IT_Desc4"].ToString();
-                    objInvoice.ItemTransaction.Remark1 = Reader["IT_Remark1"].ToString();
-                    objInvoice.ItemTransaction.Remark2 = Reader["IT_Remark2"].ToString();
-                    objInvoice.ItemTransaction.Remark3 = Reader["IT_Remark3"].ToString();
-                    objInvoice.ItemTransaction.Remark4 = Reader["IT_Remark4"].ToString();
-                    objInvoice.ItemTransaction.Extra1 = Reader["IT_Extra1"].ToString();
-                    objInvoice.ItemTransaction.Extra2 = Reader["IT_Extra2"].ToString();
-                    objInvoice.ItemTransaction.Extra3 = Reader["IT_Extra3"].ToString();
-                    objInvoice.ItemTransaction.Extra4 = Reader["IT_Extra4"].ToString();
-                    objInvoice.ItemTransaction.StockRemarks = Reader["IT_StockRemarks"].ToString();
-                    if ((Reader["IT_RefId"] != null) && (Reader["IT_RefId"].ToString() != "")) { objInvoice.ItemTransaction.RefId = Convert.ToInt64(Reader["IT_RefId"].ToString()); }
-                    if ((Reader["IT_ChallanId"] != null) && (Reader["IT_ChallanId"].ToString() != "")) { objInvoice.ItemTransaction.ChallanId = Convert.ToInt64(Reader["IT_ChallanId"].ToString()); }
+                    objInvoice.ItemTransaction.Pcs__IT_Pcs = Convert.ToDouble(Reader["IT_Pcs"].ToString());
+                    objInvoice.ItemTransaction.Packing__IT_Packing = Convert.ToDouble(Reader["IT_Packing"].ToString());
+                    objInvoice.ItemTransaction.Cut__IT_Cut = Convert.ToDouble(Reader["IT_Cut"].ToString());
+                    objInvoice.ItemTransaction.Mtrs__IT_Mtrs = Convert.ToDouble(Reader["IT_Mtrs"].ToString());
+                    objInvoice.ItemTransaction.RateType__IT_RateType = Reader["IT_RateType"].ToString();
+                    objInvoice.ItemTransaction.StockQty__IT_StockQty = Convert.ToDouble(Reader["IT_StockQty"].ToString());
+                    objInvoice.ItemTransaction.InvQty__IT_InvQty = Convert.ToDouble(Reader["IT_InvQty"].ToString());
+                    objInvoice.ItemTransaction.Rate__IT_Rate = Convert.ToDouble(Reader["IT_Rate"].ToString());
+                    objInvoice.ItemTransaction.SubTotal__IT_SubTotal = Convert.ToDouble(Reader["IT_SubTotal"].ToString());
+                    objInvoice.ItemTransaction.Desc1__IT_Desc1 = Reader["IT_Desc1"].ToString();
+                    objInvoice.ItemTransaction.Desc2__IT_Desc2 = Reader["IT_Desc2"].ToString();
+                    objInvoice.ItemTransaction.Desc3__IT_Desc3 = Reader["IT_Desc3"].ToString();
+                    objInvoice.ItemTransaction.Desc4__IT_Desc4 = Reader["IT_Desc4"].ToString();
+                    objInvoice.ItemTransaction.Remark1__IT_Remark1 = Reader["IT_Remark1"].ToString();
+                    objInvoice.ItemTransaction.Remark2__IT_Remark2 = Reader["IT_Remark2"].ToString();
+                    objInvoice.ItemTransaction.Remark3__IT_Remark3 = Reader["IT_Remark3"].ToString();
+                    objInvoice.ItemTransaction.Remark4__IT_Remark4 = Reader["IT_Remark4"].ToString();
+                    objInvoice.ItemTransaction.Extra1__IT_Extra1 = Reader["IT_Extra1"].ToString();
+                    objInvoice.ItemTransaction.Extra2__IT_Extra2 = Reader["IT_Extra2"].ToString();
+                    objInvoice.ItemTransaction.Extra3__IT_Extra3 = Reader["IT_Extra3"].ToString();
+                    objInvoice.ItemTransaction.Extra4__IT_Extra4 = Reader["IT_Extra4"].ToString();
+                    objInvoice.ItemTransaction.StockRemarks__IT_StockRemarks = Reader["IT_StockRemarks"].ToString();
+                    if ((Reader["IT_RefId"] != null) && (Reader["IT_RefId"].ToString() != "")) { objInvoice.ItemTransaction.RefId__IT_refId = Convert.ToInt64(Reader["IT_RefId"].ToString()); }
+                    if ((Reader["IT_ChallanId"] != null) && (Reader["IT_ChallanId"].ToString() != "")) { objInvoice.ItemTransaction.ChallanId__IT_ChallanId = Convert.ToInt64(Reader["IT_ChallanId"].ToString()); }
                     // The column name is read with different case, which works because column
                     // lookup falls back to a case-insensitive match.
-                    if ((Reader["It_OrderId"] != null) && (Reader["IT_OrderId"].ToString() != "")) { objInvoice.ItemTransaction.OrderId = Convert.ToInt64(Reader["IT_OrderId"].ToString()); }
-                    objInvoice.ItemTransaction.RefType = Reader["IT_RefType"].ToString();
-                    objInvoice.ItemTransaction.Cleared = Reader["IT_CLeared"].ToString();
-                    objInvoice.ItemTransaction.ManualClear = Reader["IT_ManualCLeared"].ToString();
-                    objInvoice.ItemTransaction.DiscPer = Convert.ToDouble(Reader["IT_DisPer"].ToString());
-                    objInvoice.ItemTransaction.VatPer = Convert.ToDouble(Reader["IT_VatPer"].ToString());
-                    objInvoice.ItemTransaction.AddTaxPer = Convert.ToDouble(Reader["IT_AddTaxPer"].ToString());
-                    objInvoice.ItemTransaction.DisAmt = Convert.ToDouble(Reader["IT_DisAmt"].ToString());
-                    objInvoice.ItemTransaction.VatAmt = Convert.ToDouble(Reader["IT_VatAmt"].ToString());
-                    objInvoice.ItemTransaction.AddtaxAmt = Convert.ToDouble(Reader["IT_AddtaxAmt"].ToString());
-                    objInvoice.ItemTransaction.ToatalRare1 = Convert.ToDouble(Reader["IT_ToatalRare1"].ToString());
-                    objInvoice.ItemTransaction.ToatalRare2 = Convert.ToDouble(Reader["IT_ToatalRare2"].ToString());
-                    objInvoice.ItemTransaction.ToatalRare3 = Convert.ToDouble(Reader["IT_ToatalRare3"].ToString());
-                    objInvoice.ItemTransaction.MRP = Convert.ToDouble(Reader["IT_MRP"].ToString());
-                    objInvoice.ItemTransaction.PTS = Convert.ToDouble(Reader["IT_PTS"].ToString());
-                    objInvoice.ItemTransaction.PTR = Convert.ToDouble(Reader["IT_PTR"].ToString());
-                    objInvoice.ItemTransaction.FreeQty = Convert.ToDouble(Reader["IT_FreeQty"].ToString());
+                    if ((Reader["It_OrderId"] != null) && (Reader["IT_OrderId"].ToString() != "")) { objInvoice.ItemTransaction.OrderId__IT_OrderId = Convert.ToInt64(Reader["IT_OrderId"].ToString()); }
+                    objInvoice.ItemTransaction.RefType__IT_RefType = Reader["IT_RefType"].ToString();
+                    objInvoice.ItemTransaction.Cleared__IT_Cleared = Reader["IT_CLeared"].ToString();
+                    objInvoice.ItemTransaction.ManualClear__IT_ManualCLeared = Reader["IT_ManualCLeared"].ToString();
+                    objInvoice.ItemTransaction.DiscPer__IT_DisPer = Convert.ToDouble(Reader["IT_DisPer"].ToString());
+                    objInvoice.ItemTransaction.VatPer__IT_VatPer = Convert.ToDouble(Reader["IT_VatPer"].ToString());
+                    objInvoice.ItemTransaction.AddTaxPer__IT_AddTaxPer = Convert.ToDouble(Reader["IT_AddTaxPer"].ToString());
+                    objInvoice.ItemTransaction.DisAmt__IT_DisAmt = Convert.ToDouble(Reader["IT_DisAmt"].ToString());
+                    objInvoice.ItemTransaction.VatAmt__IT_VatAmt = Convert.ToDouble(Reader["IT_VatAmt"].ToString());
+                    objInvoice.ItemTransaction.AddtaxAmt__IT_AddtaxAmt = Convert.ToDouble(Reader["IT_AddtaxAmt"].ToString());
+                    objInvoice.ItemTransaction.ToatalRare1__IT_ToatalRare1 = Convert.ToDouble(Reader["IT_ToatalRare1"].ToString());
+                    objInvoice.ItemTransaction.ToatalRare2__IT_ToatalRare2 = Convert.ToDouble(Reader["IT_ToatalRare2"].ToString());
+                    objInvoice.ItemTransaction.ToatalRare3__IT_ToatalRare3 = Convert.ToDouble(Reader["IT_ToatalRare3"].ToString());
+                    objInvoice.ItemTransaction.MRP__IT_MRP = Convert.ToDouble(Reader["IT_MRP"].ToString());
+                    objInvoice.ItemTransaction.PTS__IT_PTS = Convert.ToDouble(Reader["IT_PTS"].ToString());
+                    objInvoice.ItemTransaction.PTR__IT_PTR = Convert.ToDouble(Reader["IT_PTR"].ToString());
+                    objInvoice.ItemTransaction.FreeQty__IT_FreeQty = Convert.ToDouble(Reader["IT_FreeQty"].ToString());
                     // Reader[...] never returns null for a column that exists, so it is the
                     // empty-string check that skips NULL dates.
                     if ((Reader["IT_MfgDate"].ToString() != "") && (Reader["IT_MfgDate"] != null))
                     {
-                        objInvoice.ItemTransaction.MfgDate = Convert.ToDateTime(Reader["IT_MfgDate"].ToString());
+                        objInvoice.ItemTransaction.MfgDate__IT_MfgDate = Convert.ToDateTime(Reader["IT_MfgDate"].ToString());
                     }
                     // RcvdPcs comes from the left join, so it is DBNull when no delivery-note line
                     // matches; DBNull.ToString() gives "", which sends the line to the else branch
@@ -168,11 +167,11 @@ namespace ABM6_Invoice.DataLayer
                         // This overwrites the IT_InvQty value read earlier, so for this list
                         // InvQty means pieces delivered against the order line, not the stored
                         // invoice quantity.
-                        objInvoice.ItemTransaction.InvQty = Convert.ToDouble(Reader["RcvdPcs"].ToString());
+                        objInvoice.ItemTransaction.InvQty__IT_InvQty = Convert.ToDouble(Reader["RcvdPcs"].ToString());
                     }
                     else
                     {
-                        objInvoice.ItemTransaction.InvQty = 0;
+                        objInvoice.ItemTransaction.InvQty__IT_InvQty = 0;
                     }
 
                     InvoiceList.Add(objInvoice);
@@ -251,44 +250,44 @@ namespace ABM6_Invoice.DataLayer
 
                     // Each field is set only when the column is non-empty, so a NULL value leaves
                     // that property at the default of a new Invoice.
-                    if (Reader["ChallanNo"] != null && Reader["ChallanNo"].ToString() != "") { objInvoice.ChallanNo = Reader["ChallanNo"].ToString(); }
-                    if (Reader["challanDate"] != null && Reader["challanDate"].ToString() != "") { objInvoice.ChallanDate = Convert.ToDateTime(Reader["challanDate"].ToString()); }
-                    if (Reader["challanID"] != null && Reader["challanID"].ToString() != "") { objInvoice.ChallanId = Reader["challanID"].ToString(); }
-                    if (Reader["CSrNo"] != null && Reader["CSrNo"].ToString() != "") { objInvoice.ItemTransaction.Flag = Int32.Parse(Reader["CSrNo"].ToString()); }
-                    if (Reader["CItemId"] != null && Reader["CItemId"].ToString() != "") { objInvoice.ItemTransaction.ItemId1 = Int32.Parse(Reader["CItemId"].ToString()); }
+                    if (Reader["ChallanNo"] != null && Reader["ChallanNo"].ToString() != "") { objInvoice.ChallanNo__IM_ChallanNo = Reader["ChallanNo"].ToString(); }
+                    if (Reader["challanDate"] != null && Reader["challanDate"].ToString() != "") { objInvoice.ChallanDate__IM_ChallanDate = Convert.ToDateTime(Reader["challanDate"].ToString()); }
+                    if (Reader["challanID"] != null && Reader["challanID"].ToString() != "") { objInvoice.ChallanId__IM_ChallanIds = Reader["challanID"].ToString(); }
+                    if (Reader["CSrNo"] != null && Reader["CSrNo"].ToString() != "") { objInvoice.ItemTransaction.Flag__IT_Flag = Int32.Parse(Reader["CSrNo"].ToString()); }
+                    if (Reader["CItemId"] != null && Reader["CItemId"].ToString() != "") { objInvoice.ItemTransaction.ItemId1__IT_ItemId1 = Int32.Parse(Reader["CItemId"].ToString()); }
                     if (Reader["challanItem"] != null && Reader["challanItem"].ToString() != "") { objInvoice.ItemTransaction.ItemName1 = Reader["challanItem"].ToString(); }
                     // The pieces delivered on this delivery-note line are stored in PTS, and the
                     // serial number is stored in Flag. Consumers must read these fields with that
                     // meaning.
-                    if (Reader["CPcs"] != null && Reader["CPcs"].ToString() != "") { objInvoice.ItemTransaction.PTS = double.Parse(Reader["CPcs"].ToString()); }
-                    if (Reader["CorderId"] != null && Reader["CorderId"].ToString() != "") { objInvoice.OrderId = Convert.ToInt64(Reader["CorderId"].ToString()); }
+                    if (Reader["CPcs"] != null && Reader["CPcs"].ToString() != "") { objInvoice.ItemTransaction.PTS__IT_PTS = double.Parse(Reader["CPcs"].ToString()); }
+                    if (Reader["CorderId"] != null && Reader["CorderId"].ToString() != "") { objInvoice.OrderId__IM_OrderId = Convert.ToInt64(Reader["CorderId"].ToString()); }
                     if (Reader["IT_Pcs"] != null && Reader["IT_Pcs"].ToString() != "")
                     {
                         // IT_Pcs here is the order line's pieces taken from the joined subquery,
                         // not the delivery-note pieces, which are aliased CPcs.
-                        objInvoice.ItemTransaction.InvQty = Convert.ToDouble(Reader["IT_Pcs"].ToString());
+                        objInvoice.ItemTransaction.InvQty__IT_InvQty = Convert.ToDouble(Reader["IT_Pcs"].ToString());
                     }
                     else
                     {
                         // With no matching order line, all of B's columns are NULL, so the ordered
                         // quantity falls back to 0 and both cleared flags fall back to "F".
-                        objInvoice.ItemTransaction.InvQty = 0;
+                        objInvoice.ItemTransaction.InvQty__IT_InvQty = 0;
                     }
                     if (Reader["IT_Cleared"] != null && Reader["IT_Cleared"].ToString() != "")
                     {
-                        objInvoice.ItemTransaction.Cleared = Reader["IT_Cleared"].ToString();
+                        objInvoice.ItemTransaction.Cleared__IT_Cleared = Reader["IT_Cleared"].ToString();
                     }
                     else
                     {
-                        objInvoice.ItemTransaction.Cleared = "F";
+                        objInvoice.ItemTransaction.Cleared__IT_Cleared = "F";
                     }
                     if (Reader["IT_ManualCLeared"] != null && Reader["IT_ManualCLeared"].ToString() != "")
                     {
-                        objInvoice.ItemTransaction.ManualClear = Reader["IT_ManualCLeared"].ToString();
+                        objInvoice.ItemTransaction.ManualClear__IT_ManualCLeared = Reader["IT_ManualCLeared"].ToString();
                     }
                     else
                     {
-                        objInvoice.ItemTransaction.ManualClear = "F";
+                        objInvoice.ItemTransaction.ManualClear__IT_ManualCLeared = "F";
                     }
 
                     InvoiceList.Add(objInvoice);

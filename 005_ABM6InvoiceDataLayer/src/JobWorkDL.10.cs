@@ -16,17 +16,12 @@ namespace ABM6_Invoice.DataLayer
     /// qualifying line and then refreshes that item's opening and closing stock, so the stock
     /// figures stay in step row by row.
     /// </summary>
-    public class JobworkDL
+    public partial class JobworkDL
     {
 
         #region Declaration
-        Company objCmp;
 
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        AmiDataDL ObjAmiDL;
 
-        string LogMessage;
 
         #endregion
 

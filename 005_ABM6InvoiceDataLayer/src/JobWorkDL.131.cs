@@ -8,12 +8,8 @@ using System.Data;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class JobworkDL
+    public partial class JobworkDL
     {
-        LorraTor.Company objCmp;
-        MySqlConnection cn;
-        LorraTor.ABM6_Global oGlobal;
-        string LogMessage;
 
         /// <summary>
         /// Received pieces and faint come back through the ref arguments, and the issued total is

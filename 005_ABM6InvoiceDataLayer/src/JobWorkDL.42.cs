@@ -14,14 +14,9 @@ using ClassLibrary1;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class JobworkDL
+    public partial class JobworkDL
     {
         #region Private Variables
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal = new ABM6_Global();
-        AmiDataDL ObjAmiDL;
-        string LogMessage;
         #endregion
         #region Functions
         /// <summary>

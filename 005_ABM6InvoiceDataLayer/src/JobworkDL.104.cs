@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using ABM6_Voucher.Defination;
 using System.Data.Common;
 using Weldano;
-using LorraTor.Common;
 using ABM6_Account.Defination;
 using ABM6_Item;
 using ABM6_Reference.Defination;
@@ -24,15 +23,11 @@ namespace ABM6_Invoice.DataLayer
     /// Data access for jobwork records: builds the stitching-job list from jobwork_master and
     /// jobwork_transaction, joined with the account and item tables.
     /// </summary>
-    public class JobworkDL
+    public partial class JobworkDL
     {
-        LorraTor.Company objCmp;
-        MySqlConnection cn;
-        LorraTor.ABM6_Global oGlobal;
 
         #region Room For Member Variables
 
-        private string LogMessage;
         
 
         #endregion

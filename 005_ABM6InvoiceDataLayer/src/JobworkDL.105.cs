@@ -9,7 +9,6 @@ using System.Data;
 using Weldano;
 
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.View;
 using ABM6_Item;
 
 using ABM6_Voucher.DataLayer;

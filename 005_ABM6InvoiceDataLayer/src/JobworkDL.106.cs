@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using Weldano;
 
 using MySql.Data.MySqlClient;
-using MySql.Data.MySqlClient.Properties;
 using System.Resources;
 
 using System.Net.Mail;

@@ -149,86 +149,86 @@ namespace ABM6_Invoice.DataLayer
                 {
                     ABM6_Invoice.Defination.Jobwork obj = new ABM6_Invoice.Defination.Jobwork();
                  
-                    obj.Id = System.Convert.ToInt64(dt["IM_Id"].ToString());
-                    obj.MacId = System.Convert.ToInt32(dt["IM_MacId"].ToString());
-                    obj.RecordId = System.Convert.ToInt32(dt["IM_RecId"].ToString());
-                    obj.UserId = System.Convert.ToInt32(dt["IM_UserId"].ToString());
-                    obj.Type = dt["IM_Type"].ToString();
-                    obj.Prefix = dt["IM_Prefix"].ToString();
-                    obj.Suffix = dt["IM_Suffix"].ToString();
-                    obj.InvNo = System.Convert.ToInt32(dt["IM_InvNo"].ToString());
-                    obj.Year = dt["IM_Year"].ToString();
+                    obj.Id__IM_Id = System.Convert.ToInt64(dt["IM_Id"].ToString());
+                    obj.MacId__IM_MacId = System.Convert.ToInt32(dt["IM_MacId"].ToString());
+                    obj.RecordId__IM_RecId = System.Convert.ToInt32(dt["IM_RecId"].ToString());
+                    obj.UserId__IM_UserId = System.Convert.ToInt32(dt["IM_UserId"].ToString());
+                    obj.Type__IM_Type = dt["IM_Type"].ToString();
+                    obj.Prefix__IM_Prefix = dt["IM_Prefix"].ToString();
+                    obj.Suffix__IM_Suffix = dt["IM_Suffix"].ToString();
+                    obj.InvNo__IM_InvNo = System.Convert.ToInt32(dt["IM_InvNo"].ToString());
+                    obj.Year__IM_Year = dt["IM_Year"].ToString();
 
                     if (dt["IM_Date"] != null && dt["IM_Date"].ToString() != "")
                     {
-                        obj.Date = System.Convert.ToDateTime(dt["IM_Date"].ToString());
+                        obj.Date__IM_Date = System.Convert.ToDateTime(dt["IM_Date"].ToString());
                     }
 
-                    obj.InvoiceNumber = dt["IM_InvoiceNo"].ToString();
+                    obj.InvoiceNumber__IM_InvoiceNo = dt["IM_InvoiceNo"].ToString();
                     if (dt["IM_EntryDate"] != null && dt["IM_EntryDate"].ToString() != "")
                     {
-                        obj.EntryDate = System.Convert.ToDateTime(dt["IM_EntryDate"].ToString());
+                        obj.EntryDate__IM_EntryDate = System.Convert.ToDateTime(dt["IM_EntryDate"].ToString());
                     }
 
-                    obj.OrderNo = dt["IM_OrderNo"].ToString();
-                    obj.ChallanNo = dt["IM_ChallanNo"].ToString();
+                    obj.OrderNo__IM_OrderNo = dt["IM_OrderNo"].ToString();
+                    obj.ChallanNo__IM_ChallanNo = dt["IM_ChallanNo"].ToString();
                     if (dt["IM_ChallanDate"] != null && dt["IM_ChallanDate"].ToString() != "")
                     {
-                        obj.ChallanDate = System.Convert.ToDateTime(dt["IM_ChallanDate"].ToString());
+                        obj.ChallanDate__IM_ChallanDate = System.Convert.ToDateTime(dt["IM_ChallanDate"].ToString());
                     }
 
-                    obj.LRNo = dt["IM_LRNo"].ToString();
+                    obj.LRNo__IM_LRNo = dt["IM_LRNo"].ToString();
                     if (dt["IM_LRDate"] != null && dt["IM_LRDate"].ToString() != "")
                     {
-                        obj.LRDate = System.Convert.ToDateTime(dt["IM_LRDate"].ToString());
+                        obj.LRDate__IM_LRDate = System.Convert.ToDateTime(dt["IM_LRDate"].ToString());
                     }
 
-                    obj.OtherRef = dt["IM_OtherRef"].ToString();
-                    obj.BaleNo = dt["IM_BaleNo"].ToString();
-                    obj.NoOFBale = int.Parse(dt["IM_NoOfBale"].ToString());
-                    obj.CashCredit = dt["IM_CashCredit"].ToString();
-                    obj.PartyId = System.Convert.ToInt32(dt["IM_CPartyId"].ToString());
-                    obj.CustomerAdd = dt["IM_CustAdd"].ToString();
-                    obj.CustomerId = int.Parse(dt["IM_CustId"].ToString());
+                    obj.OtherRef__IM_OtherRef = dt["IM_OtherRef"].ToString();
+                    obj.BaleNo__IM_BaleNo = dt["IM_BaleNo"].ToString();
+                    obj.NoOFBale__IM_NoOfBale = int.Parse(dt["IM_NoOfBale"].ToString());
+                    obj.CashCredit__IM_CashCredit = dt["IM_CashCredit"].ToString();
+                    obj.PartyId__IM_CPartyId = System.Convert.ToInt32(dt["IM_CPartyId"].ToString());
+                    obj.CustomerAdd__IM_CustAdd = dt["IM_CustAdd"].ToString();
+                    obj.CustomerId__IM_CustId = int.Parse(dt["IM_CustId"].ToString());
                     obj.CustName = dt["WorkerName"].ToString();
-                    obj.SuppPartyId = System.Convert.ToInt32(dt["IM_SPartyId"].ToString());
-                    obj.SalesAccId = System.Convert.ToInt32(dt["IM_SalesAccId"].ToString());
-                    obj.SalesDrAccId = System.Convert.ToInt32(dt["IM_SalesDrAccId"].ToString());
-                    obj.SuppId = System.Convert.ToInt32(dt["IM_SuppId"].ToString());
-                    obj.SubAgentId = System.Convert.ToInt32(dt["IM_SubAgentId"].ToString());
-                    obj.HasteId = System.Convert.ToInt32(dt["IT_ItemId"].ToString());
+                    obj.SuppPartyId__IM_SPartyId = System.Convert.ToInt32(dt["IM_SPartyId"].ToString());
+                    obj.SalesAccId__IM_SalesAccId = System.Convert.ToInt32(dt["IM_SalesAccId"].ToString());
+                    obj.SalesDrAccId__IM_SalesDrAccId = System.Convert.ToInt32(dt["IM_SalesDrAccId"].ToString());
+                    obj.SuppId__IM_SuppId = System.Convert.ToInt32(dt["IM_SuppId"].ToString());
+                    obj.SubAgentId__IM_SubAgentId = System.Convert.ToInt32(dt["IM_SubAgentId"].ToString());
+                    obj.HasteId__IM_HasteId = System.Convert.ToInt32(dt["IT_ItemId"].ToString());
                     obj.HasteName = dt["Haste"].ToString();
-                    obj.TransportName = dt["IM_Transport"].ToString();
-                    obj.From = dt["IM_From"].ToString();
-                    obj.To = dt["IM_To"].ToString();
-                    obj.DeliveryAt = dt["IM_DeliveryAt"].ToString();
-                    obj.Freight = dt["IM_Freight"].ToString();
-                    obj.Weight = dt["IM_Weight"].ToString();
-                    obj.Courier = dt["IM_Courier"].ToString();
-                    obj.Insurance = dt["IM_Insurance"].ToString();
-                    obj.Rno = dt["IM_Rno"].ToString();
-                    obj.Remarks1 = dt["IM_Remarks1"].ToString();
-                    obj.Remarks2 = dt["IM_Remarks2"].ToString();
-                    obj.Remarks3 = dt["IM_Remarks3"].ToString();
-                    obj.Note1 = dt["IM_Note1"].ToString();
-                    obj.Note2 = dt["IM_Note2"].ToString();
-                    obj.Note3 = dt["IM_Note3"].ToString();
-                    obj.RoundOff = System.Convert.ToDouble(dt["IM_RndOff"].ToString());
-                    obj.BillAmt = System.Convert.ToDouble(dt["IM_BillAmt"].ToString());
-                    obj.AddInStock = dt["IM_AddInStock"].ToString();
-                    obj.VoucherId = System.Convert.ToInt64(dt["IM_VoucherId"].ToString());
-                    obj.PymtDays = System.Convert.ToInt32(dt["IM_PymtDays"].ToString());
-                    obj.PaymentRemarks = dt["IM_PaymentRemarks"].ToString();
-                    obj.ChallanId = dt["IM_ChallanIds"].ToString();
+                    obj.TransportName__IM_Transport = dt["IM_Transport"].ToString();
+                    obj.From__IM_From = dt["IM_From"].ToString();
+                    obj.To__IM_To = dt["IM_To"].ToString();
+                    obj.DeliveryAt__IM_DeliveryAt = dt["IM_DeliveryAt"].ToString();
+                    obj.Freight__IM_Freight = dt["IM_Freight"].ToString();
+                    obj.Weight__IM_Weight = dt["IM_Weight"].ToString();
+                    obj.Courier__IM_Courier = dt["IM_Courier"].ToString();
+                    obj.Insurance__IM_Insurance = dt["IM_Insurance"].ToString();
+                    obj.Rno__IM_RNo = dt["IM_Rno"].ToString();
+                    obj.Remarks1__IM_Remarks1 = dt["IM_Remarks1"].ToString();
+                    obj.Remarks2__IM_Remarks2 = dt["IM_Remarks2"].ToString();
+                    obj.Remarks3__IM_Remarks3 = dt["IM_Remarks3"].ToString();
+                    obj.Note1__IM_Note1 = dt["IM_Note1"].ToString();
+                    obj.Note2__IM_Note2 = dt["IM_Note2"].ToString();
+                    obj.Note3__IM_Note3 = dt["IM_Note3"].ToString();
+                    obj.RoundOff__IM_RndOff = System.Convert.ToDouble(dt["IM_RndOff"].ToString());
+                    obj.BillAmt__IM_BillAmt = System.Convert.ToDouble(dt["IM_BillAmt"].ToString());
+                    obj.AddInStock__IM_AddInStock = dt["IM_AddInStock"].ToString();
+                    obj.VoucherId__IM_VoucherId = System.Convert.ToInt64(dt["IM_VoucherId"].ToString());
+                    obj.PymtDays__IM_PymtDays = System.Convert.ToInt32(dt["IM_PymtDays"].ToString());
+                    obj.PaymentRemarks__IM_PaymentRemarks = dt["IM_PaymentRemarks"].ToString();
+                    obj.ChallanId__IM_ChallanIds = dt["IM_ChallanIds"].ToString();
                     if (dt["IM_Next"] != null)
                     {
-                        obj.Next = dt["IM_Next"].ToString();
+                        obj.Next__IM_Next = dt["IM_Next"].ToString();
                     }
                     if (dt["IM_Previous"] != null)
                     {
-                        obj.Previous = dt["IM_Previous"].ToString();
+                        obj.Previous__IM_Previous = dt["IM_Previous"].ToString();
                     }
-                    obj.RefId = System.Convert.ToInt64(dt["IM_RefId"].ToString());
+                    obj.RefId__IM_RefId = System.Convert.ToInt64(dt["IM_RefId"].ToString());
                     // TotalPcs and RcvdPcs stay at their defaults when the sums are null, which is
                     // the case for RcvdPcs whenever nothing has been received yet.
                     if (dt["TotalPcs"] != null && dt["TotalPcs"].ToString() != "")
@@ -244,7 +244,7 @@ namespace ABM6_Invoice.DataLayer
                     // IM_From column value.
                     if (dt["JobInNO"] != null && dt["JobInNO"].ToString() != "")
                     {
-                        obj.From = dt["JobInNO"].ToString();
+                        obj.From__IM_From = dt["JobInNO"].ToString();
                     }
                     
                     lst.Add(obj);

@@ -16,16 +16,12 @@ using ABM6_Item;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class JobworkDL
+    public partial class JobworkDL
     {
 
-       private LorraTor.Company objCmp = new LorraTor.Company();
 
-        private MySqlConnection cn;
-        private LorraTor.ABM6_Global oGlobal = new LorraTor .ABM6_Global ();
        
 
-        private string LogMessage;
         /// <summary>
         /// Returns true when another jobwork entry in the current year already uses this lot number
         /// (IM_CustRefNo) with the same prefix and suffix. Each empty argument drops its filter, so

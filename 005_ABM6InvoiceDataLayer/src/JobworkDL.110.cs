@@ -15,7 +15,7 @@ namespace ABM6_Invoice.DataLayer
         {
             try
             {
-                cn = objCmp.ConnectForReader(EmpId: 0);
+                cn = objCmp.ConnectForReader(0);
                 string m_query = "";
                 Jobwork Pack = new Jobwork();
 
@@ -143,7 +143,7 @@ namespace ABM6_Invoice.DataLayer
         {
             try
             {
-                cn = objCmp.ConnectForReader(EmpId: 0);
+                cn = objCmp.ConnectForReader(0);
                 string m_query;
                 List<JobworkTransaction> tarns = new List<JobworkTransaction>();
 
@@ -249,7 +249,7 @@ namespace ABM6_Invoice.DataLayer
                     // command on that one would fail while the outer reader is active. Assigning
                     // it to cn replaces the field, so cn no longer refers to the connection dr is
                     // reading from.
-                    cn = objCmp.ConnectForReader(EmpId: 1);
+                    cn = objCmp.ConnectForReader(1);
                     MySqlCommand cmd2 = new MySqlCommand(m_query2, cn);
                     MySqlDataReader dr2 = cmd2.ExecuteReader();
                     if (dr2.HasRows)

@@ -10,14 +10,10 @@ using LorraTor;
 using Microsoft.Office.Interop;
 using Excel = Microsoft.Office.Interop.Excel;
 using WebCam_Capture;
-using ABM6_Item.Defination.Model;
 using System.Data.Common;
 using ABM6_Challan;
 using ABM6_Challan.Defination;
 using ABM6_Invoice.Defination;
-using ABM6_Challan.Defination.RepoImplemenation;
-using ABM6_Item.Implementation.Defination;
-using LorraTor.Repo;
 
 namespace ABM6_Invoice.DataLayer
 {

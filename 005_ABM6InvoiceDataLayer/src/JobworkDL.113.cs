@@ -12,12 +12,8 @@ namespace ABM6_Invoice.DataLayer
     /// Data access for job-work records. Holds the connection in a field, so each read replaces the
     /// connection left by the previous call.
     /// </summary>
-    public class JobworkDL
+    public partial class JobworkDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        string LogMessage;
 
         /// <summary>
         /// Loads the job-work header with the given Id, its party names, its transaction totals and

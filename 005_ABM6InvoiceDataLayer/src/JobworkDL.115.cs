@@ -29,7 +29,7 @@ namespace ABM6_Invoice.DataLayer
                 DataTable dt1 = new DataTable();
                 da.Fill(dt1);
 
-                MySqlConnection cn1 = cn.Clone();
+                MySqlConnection cn1 = (MySqlConnection)cn.Clone();
                 for (int i = 0; i < dt1.Rows.Count; i++)
                 {
                     string RefId = dt1.Rows[i]["IT_RefId"].ToString();
@@ -244,7 +244,7 @@ namespace ABM6_Invoice.DataLayer
                 DataTable dt1 = new DataTable();
                 da.Fill(dt1);
 
-                MySqlConnection cn1 = cn.Clone();
+                MySqlConnection cn1 = (MySqlConnection)cn.Clone();
                 for (int i = 0; i < dt1.Rows.Count; i++)
                 {
                     double TotPackingCharges = 0, Mtrs = 0;

@@ -12,12 +12,8 @@ namespace ABM6_Invoice.DataLayer
     /// Data-layer reads for job-work order lists. Each method builds one SQL string from the
     /// filter, fills the caller's table, and reports any error itself instead of throwing it.
     /// </summary>
-    public class JobworkDL
+    public partial class JobworkDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        string LogMessage;
         /// <summary>
         /// Lists P1 job orders with received, damaged and pending piece totals, plus per-order
         /// piece totals from P3 to P6 transactions. After the fill, GetPendingOrder adds open

@@ -8,13 +8,9 @@ using System.Data;
 using ABM6_Invoice.Defination;
 using LorraTor;
 using ABM6_Voucher.Defination;
-using ABM6_Voucher.BL;
 using ABM6_Voucher.DataLayer;
-using ABM6_Account.BL;
 using ABM6_Account.Defination;
-using ABM6_Item.BL;
 using ABM6_Item.Defination;
-using LorraTor.BL;
 
 
 namespace ABM6_Invoice.DataLayer

@@ -1,8 +1,5 @@
 using System;
 using System.Windows.Forms;
-using LorraTor.DataLayer;
-using LorraTor.UtilityLayer;
-using LorraTor.BusinessLayer;
 using System.Drawing.Imaging;
 
 using System.Data.SqlClient;
@@ -14,14 +11,10 @@ using LorraTor;
 using Weldano;
 namespace ABM6_Invoice.DataLayer
 {
-    public class JobworkDL
+    public partial class JobworkDL
     {
         #region global       
 
-        private LorraTor.Company objCmp = new LorraTor.Company();
-        MySql.Data.MySqlClient.MySqlConnection cn;
-        private LorraTor.ABM6_Global oGlobal;
-        private AmiDataDL ObjAmiDL = new AmiDataDL();
 
         #endregion
         /// <summary>

@@ -15,14 +15,9 @@ namespace ABM6_Invoice.DataLayer
     /// Data access for job-work bills. Each method opens its connection through
     /// objCmp.ConnectForReader and stores it in cn, so later calls replace the earlier connection.
     /// </summary>
-    public class JobworkDL                              
+    public partial class JobworkDL                              
     {
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        LorraTor.AmiDataDL ObjAmiDL;
 
-        string LogMessage;
 
         public void Save_InvoiceToreference_ForAgentComm(ref BaseInvoice ObjInvoice, string SaveFlag)
         {

@@ -8,7 +8,6 @@ using Weldano;
 using LorraTor;
 using ABM6_Voucher;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.BusinessLogic;
 using ABM6_Item;
 
 namespace ABM6_Invoice.DataLayer
@@ -343,7 +342,7 @@ namespace ABM6_Invoice.DataLayer
                     ObjInvoice.RecordId__IM_RecId = GetRecId(ObjInvoice.Type__IM_Type);
                     InvoiceId = GetId(ObjInvoice.Type__IM_Type, ObjInvoice.RecordId__IM_RecId);
                     ObjInvoice.Id__IM_Id = Convert.ToInt64(InvoiceId);
-                    ObjInvoice.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt);
+                    ObjInvoice.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt, "");
 
                     objAmiData = ObjInvoice;
                     ret = ObjAmiDL.Save(objAmiData);
@@ -379,7 +378,7 @@ namespace ABM6_Invoice.DataLayer
                 // and every current line is inserted again as "New".
                 if (ObjInvoice.SaveFlag == "Edit")
                 {
-                    ObjInvoice.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt);
+                    ObjInvoice.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt, "");
 
                     objAmiData = ObjInvoice;
                     ret = ObjAmiDL.Save(objAmiData);

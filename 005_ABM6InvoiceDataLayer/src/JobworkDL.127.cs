@@ -18,13 +18,8 @@ using ABM6_Challan;
 
 namespace ABM6_Invoice.DataLayer
 {
-   public class JobworkDL
+   public partial class JobworkDL
     {
-       private MySqlConnection cn; 
-       LorraTor.Company objCmp;
-       LorraTor.AmiDataDL ObjAmiDL;
-       LorraTor.ABM6_Global oGlobal;
-       string LogMessage;
 
        /// <summary>
        /// Posts each line of a received job-work document into the stock ledger as an incoming

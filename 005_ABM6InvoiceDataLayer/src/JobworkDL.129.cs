@@ -7,15 +7,11 @@ namespace ABM6_Invoice.DataLayer
     using MySql.Data.MySqlClient;
     using System.Windows.Forms;
     
-    public class JobworkDL
+    public partial class JobworkDL
     {
-        private Company objCmp;
         
-        private MySqlConnection cn;
         
-        private ABM6_Global oGlobal;
 
-        private string LogMessage;
 
         /// <summary>
         /// Returns pieces sent out under prefix 'JO-D', suffix 'P2' to this worker from

@@ -8,14 +8,10 @@ using Weldano;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class JobworkDL
+    public partial class JobworkDL
     {
         #region Declaration
 
-        private Company objCmp;
-        private MySqlConnection cn;
-        private ABM6_Global oGlobal = new ABM6_Global();
-        private string LogMessage;
 
 
         #endregion

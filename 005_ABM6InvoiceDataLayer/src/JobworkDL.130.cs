@@ -14,12 +14,8 @@ namespace ABM6_Invoice.DataLayer
     /// Data access for job-work orders. Each call opens its reader connection through the company
     /// object and builds its SQL from the filter supplied.
     /// </summary>
-    public class JobworkDL
+    public partial class JobworkDL
     {
-        LorraTor.Company objCmp;        
-        MySqlConnection cn;
-        LorraTor.ABM6_Global oGlobal;
-        String LogMessage = "";
 
         /// <summary>
         /// Returns the job-work orders that match the filter, in date and number order. Any failure

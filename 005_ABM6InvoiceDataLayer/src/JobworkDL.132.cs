@@ -393,7 +393,7 @@ namespace ABM6_Invoice.DataLayer
                 cmd.Parameters.AddWithValue("@Type", strType);
                 MySqlDataReader dr = cmd.ExecuteReader();
 
-                List<WeldanoItem> ItenList = new List<WeldanoItem>();
+                List<AmisysItem> ItenList = new List<AmisysItem>();
 
                 if (dr.HasRows)
                 {

@@ -3,12 +3,8 @@ using System.Collections.Generic;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class JobworkDL
+    public partial class JobworkDL
     {
-        private LorraTor.Company objCmp;
-        private MySql.Data.MySqlClient.MySqlConnection cn;
-        private LorraTor.ABM6_Global oGlobal;
-        private string LogMessage;
 
         /// <summary> Reads all jobwork entries from the jobwork_master and jobwork_transaction tables. </summary>
         public List<Defination.Jobwork> ReadAll_JobworkInNewAMI2(Weldano.InvoiceFilter ObjInvoiceFilter)

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using LorraTor;
 using System.Windows.Forms;
-using ABM6_Invoice.Utitity;
 using ABM6_Invoice.Defination;
 using MySql.Data;
 using MySql.Data.MySqlClient;
@@ -10,13 +9,9 @@ using Weldano;
 
 namespace ABM6_Invoice.DataLayer
 {
-public class JobworkDL
+public partial class JobworkDL
 {
-    Company objCmp;
-    MySqlConnection cn;
-    ABM6_Global oGlobal;
 
-    private string LogMessage;
 
 
     public List<Jobwork> ReadAll_JobworkInNewProcess2(InvoiceFilter ObjInvoiceFilter)
@@ -194,92 +189,92 @@ public class JobworkDL
                 objJw = new Jobwork();
                 // Every numeric column is read through its string form, so a null in any of these
                 // columns throws and the whole call fails through the catch below.
-                objJw.Id = System.Convert.ToInt64(dr["IM_Id"].ToString());
-                objJw.MacId = System.Convert.ToInt32(dr["IM_MacId"].ToString());
-                objJw.RecordId = System.Convert.ToInt32(dr["IM_RecId"].ToString());
-                objJw.UserId = System.Convert.ToInt32(dr["IM_UserId"].ToString());
-                objJw.Type = dr["IM_Type"].ToString();
-                objJw.Prefix = dr["IM_Prefix"].ToString();
-                objJw.Suffix = dr["IM_Suffix"].ToString();
-                objJw.InvNo = System.Convert.ToInt32(dr["IM_InvNo"].ToString());
-                objJw.Year = dr["IM_Year"].ToString();
+                objJw.Id__IM_Id = System.Convert.ToInt64(dr["IM_Id"].ToString());
+                objJw.MacId__IM_MacId = System.Convert.ToInt32(dr["IM_MacId"].ToString());
+                objJw.RecordId__IM_RecId = System.Convert.ToInt32(dr["IM_RecId"].ToString());
+                objJw.UserId__IM_UserId = System.Convert.ToInt32(dr["IM_UserId"].ToString());
+                objJw.Type__IM_Type = dr["IM_Type"].ToString();
+                objJw.Prefix__IM_Prefix = dr["IM_Prefix"].ToString();
+                objJw.Suffix__IM_Suffix = dr["IM_Suffix"].ToString();
+                objJw.InvNo__IM_InvNo = System.Convert.ToInt32(dr["IM_InvNo"].ToString());
+                objJw.Year__IM_Year = dr["IM_Year"].ToString();
 
                 // Date columns may be null or empty; in that case the Jobwork keeps its default
                 // date.
                 if (dr["IM_Date"] != null && dr["IM_Date"].ToString() != "")
                 {
-                    objJw.Date = System.Convert.ToDateTime(dr["IM_Date"].ToString());
+                    objJw.Date__IM_Date = System.Convert.ToDateTime(dr["IM_Date"].ToString());
                 }
 
-                objJw.InvoiceNumber = dr["IM_InvoiceNo"].ToString();
+                objJw.InvoiceNumber__IM_InvoiceNo = dr["IM_InvoiceNo"].ToString();
 
 
                 if (dr["IM_EntryDate"] != null && dr["IM_EntryDate"].ToString() != "")
                 {
-                    objJw.EntryDate = System.Convert.ToDateTime(dr["IM_EntryDate"].ToString());
+                    objJw.EntryDate__IM_EntryDate = System.Convert.ToDateTime(dr["IM_EntryDate"].ToString());
                 }
-                objJw.OrderNo = dr["IM_OrderNo"].ToString();
-                objJw.ChallanNo = dr["IM_ChallanNo"].ToString();
+                objJw.OrderNo__IM_OrderNo = dr["IM_OrderNo"].ToString();
+                objJw.ChallanNo__IM_ChallanNo = dr["IM_ChallanNo"].ToString();
 
                 if (dr["IM_ChallanDate"] != null && dr["IM_ChallanDate"].ToString() != "")
                 {
-                    objJw.ChallanDate = System.Convert.ToDateTime(dr["IM_ChallanDate"].ToString());
+                    objJw.ChallanDate__IM_ChallanDate = System.Convert.ToDateTime(dr["IM_ChallanDate"].ToString());
                 }
 
-                objJw.LRNo = dr["IM_LRNo"].ToString();
+                objJw.LRNo__IM_LRNo = dr["IM_LRNo"].ToString();
 
                 if (dr["IM_LRDate"] != null && dr["IM_LRDate"].ToString() != "")
                 {
-                    objJw.LRDate = System.Convert.ToDateTime(dr["IM_LRDate"].ToString());
+                    objJw.LRDate__IM_LRDate = System.Convert.ToDateTime(dr["IM_LRDate"].ToString());
                 }
 
-                objJw.CustRefNo = dr["IM_CustRefNo"].ToString();
-                objJw.OtherRef = dr["IM_OtherRef"].ToString();
-                objJw.BaleNo = dr["IM_BaleNo"].ToString();
-                objJw.NoOFBale = int.Parse(dr["IM_NoOfBale"].ToString());
+                objJw.CustRefNo__IM_CustRefNo = dr["IM_CustRefNo"].ToString();
+                objJw.OtherRef__IM_OtherRef = dr["IM_OtherRef"].ToString();
+                objJw.BaleNo__IM_BaleNo = dr["IM_BaleNo"].ToString();
+                objJw.NoOFBale__IM_NoOfBale = int.Parse(dr["IM_NoOfBale"].ToString());
 
-                objJw.CashCredit = dr["IM_CashCredit"].ToString();
-                objJw.PartyId = System.Convert.ToInt32(dr["IM_CPartyId"].ToString());
-                objJw.CustomerAdd = dr["IM_CustAdd"].ToString();
-                objJw.CustomerId = int.Parse(dr["IM_CustId"].ToString());
+                objJw.CashCredit__IM_CashCredit = dr["IM_CashCredit"].ToString();
+                objJw.PartyId__IM_CPartyId = System.Convert.ToInt32(dr["IM_CPartyId"].ToString());
+                objJw.CustomerAdd__IM_CustAdd = dr["IM_CustAdd"].ToString();
+                objJw.CustomerId__IM_CustId = int.Parse(dr["IM_CustId"].ToString());
                 objJw.CustName = dr["WorkerName"].ToString();
 
 
-                objJw.SuppPartyId = System.Convert.ToInt32(dr["IM_SPartyId"].ToString());
+                objJw.SuppPartyId__IM_SPartyId = System.Convert.ToInt32(dr["IM_SPartyId"].ToString());
                 objJw.SalesAccName = dr["SalesAcc"].ToString();
-                objJw.SalesAccId = System.Convert.ToInt32(dr["IM_SalesAccId"].ToString());
-                objJw.SalesDrAccId = System.Convert.ToInt32(dr["IM_SalesDrAccId"].ToString());
+                objJw.SalesAccId__IM_SalesAccId = System.Convert.ToInt32(dr["IM_SalesAccId"].ToString());
+                objJw.SalesDrAccId__IM_SalesDrAccId = System.Convert.ToInt32(dr["IM_SalesDrAccId"].ToString());
 
-                objJw.SuppId = System.Convert.ToInt32(dr["IM_SuppId"].ToString());
+                objJw.SuppId__IM_SuppId = System.Convert.ToInt32(dr["IM_SuppId"].ToString());
                 objJw.SuppName = dr["SuppName"].ToString();
-                objJw.SubAgentId = System.Convert.ToInt32(dr["IM_SubAgentId"].ToString());
-                objJw.HasteId = System.Convert.ToInt32(dr["IM_HasteId"].ToString());
-                objJw.TransportName = dr["IM_Transport"].ToString();
-                objJw.From = dr["IM_From"].ToString();
-                objJw.To = dr["IM_To"].ToString();
-                objJw.DeliveryAt = dr["IM_DeliveryAt"].ToString();
-                objJw.Freight = dr["IM_Freight"].ToString();
-                objJw.Weight = dr["IM_Weight"].ToString();
-                objJw.Courier = dr["IM_Courier"].ToString();
-                objJw.Insurance = dr["IM_Insurance"].ToString();
-                objJw.Rno = dr["IM_Rno"].ToString();
-                objJw.Remarks1 = dr["IM_Remarks1"].ToString();
-                objJw.Remarks2 = dr["IM_Remarks2"].ToString();
-                objJw.Remarks3 = dr["IM_Remarks3"].ToString();
-                objJw.Note1 = dr["IM_Note1"].ToString();
-                objJw.Note2 = dr["IM_Note2"].ToString();
-                objJw.Note3 = dr["IM_Note3"].ToString();
+                objJw.SubAgentId__IM_SubAgentId = System.Convert.ToInt32(dr["IM_SubAgentId"].ToString());
+                objJw.HasteId__IM_HasteId = System.Convert.ToInt32(dr["IM_HasteId"].ToString());
+                objJw.TransportName__IM_Transport = dr["IM_Transport"].ToString();
+                objJw.From__IM_From = dr["IM_From"].ToString();
+                objJw.To__IM_To = dr["IM_To"].ToString();
+                objJw.DeliveryAt__IM_DeliveryAt = dr["IM_DeliveryAt"].ToString();
+                objJw.Freight__IM_Freight = dr["IM_Freight"].ToString();
+                objJw.Weight__IM_Weight = dr["IM_Weight"].ToString();
+                objJw.Courier__IM_Courier = dr["IM_Courier"].ToString();
+                objJw.Insurance__IM_Insurance = dr["IM_Insurance"].ToString();
+                objJw.Rno__IM_RNo = dr["IM_Rno"].ToString();
+                objJw.Remarks1__IM_Remarks1 = dr["IM_Remarks1"].ToString();
+                objJw.Remarks2__IM_Remarks2 = dr["IM_Remarks2"].ToString();
+                objJw.Remarks3__IM_Remarks3 = dr["IM_Remarks3"].ToString();
+                objJw.Note1__IM_Note1 = dr["IM_Note1"].ToString();
+                objJw.Note2__IM_Note2 = dr["IM_Note2"].ToString();
+                objJw.Note3__IM_Note3 = dr["IM_Note3"].ToString();
 
-                objJw.BillAmt = System.Convert.ToDouble(dr["IM_BillAmt"].ToString());
-                objJw.AddInStock = dr["IM_AddInStock"].ToString();
-                objJw.VoucherId = System.Convert.ToInt64(dr["IM_VoucherId"].ToString());
-                objJw.PymtDays = System.Convert.ToInt32(dr["IM_PymtDays"].ToString());
-                objJw.PaymentRemarks = dr["IM_PaymentRemarks"].ToString();
-                objJw.ChallanId = dr["IM_ChallanIds"].ToString();
-                objJw.Paid = dr["IM_Paid"].ToString();
-                objJw.Cleared = dr["IM_Cleared"].ToString();
-                objJw.RefId = System.Convert.ToInt64(dr["IM_RefId"].ToString());
-                objJw.CommId = System.Convert.ToInt64(dr["IM_CommId"].ToString());
+                objJw.BillAmt__IM_BillAmt = System.Convert.ToDouble(dr["IM_BillAmt"].ToString());
+                objJw.AddInStock__IM_AddInStock = dr["IM_AddInStock"].ToString();
+                objJw.VoucherId__IM_VoucherId = System.Convert.ToInt64(dr["IM_VoucherId"].ToString());
+                objJw.PymtDays__IM_PymtDays = System.Convert.ToInt32(dr["IM_PymtDays"].ToString());
+                objJw.PaymentRemarks__IM_PaymentRemarks = dr["IM_PaymentRemarks"].ToString();
+                objJw.ChallanId__IM_ChallanIds = dr["IM_ChallanIds"].ToString();
+                objJw.Paid__IM_Paid = dr["IM_Paid"].ToString();
+                objJw.Cleared__IM_Cleared = dr["IM_Cleared"].ToString();
+                objJw.RefId__IM_RefId = System.Convert.ToInt64(dr["IM_RefId"].ToString());
+                objJw.CommId__IM_CommId = System.Convert.ToInt64(dr["IM_CommId"].ToString());
 
                 objJw.TotalQty = System.Convert.ToDouble(dr["totalQty"].ToString());
                 objJw.WorkingQty = System.Convert.ToDouble(dr["working"].ToString());

@@ -13,12 +13,8 @@ namespace ABM6_Invoice.DataLayer
     /// Data access for job-work entries; builds one MySQL query from an InvoiceFilter and maps each
     /// row to a Jobwork.
     /// </summary>
-    public class JobworkDL
+    public partial class JobworkDL
     {
-        Company objCmp;
-        MySql.Data.MySqlClient.MySqlConnection cn;
-        LorraTor.ABM6_Global oGlobal;
-        String LogMessage;
 
         /// <summary>
         /// Returns every matching entry, ordered by date, then IM_InvNo, then IM_InvoiceNo. An

@@ -86,7 +86,7 @@ namespace ABM6_Invoice.DataLayer
                         jobobj1.StockSummory[i].RecId__SR_RecId = jobobj1.RecordId__IM_RecId;
                         jobobj1.StockSummory[i].SaveFlag = "New";
                         objBase = jobobj1.StockSummory[i];
-                        var Inv = ObjAmiDL.Save(objBase);
+                        long Inv = ObjAmiDL.Save(objBase);
                         // Save appears to return 1 rather than a key for these rows, so Inv is
                         // mapped to the challan Id; the value is not used after this.
                         if (Inv == 1)

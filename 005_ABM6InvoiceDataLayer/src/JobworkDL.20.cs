@@ -9,12 +9,8 @@ namespace ABM6_Invoice.DataLayer
     /// Data access for job-work documents; the connection and log message are held in fields, so
     /// one instance must not run two reads at once.
     /// </summary>
-    public class JobworkDL
+    public partial class JobworkDL
     {
-        Company objCmp = new Company();
-        MySql.Data.MySqlClient.MySqlConnection cn;
-        LorraTor.ABM6_Global oGlobal = new LorraTor.ABM6_Global();
-        string LogMessage = "";
 
         /// <summary>
         ///  Purpose : READ RECORD FROM using PK_ID NUMBER

@@ -1,6 +1,5 @@
 using System;
 using LorraTor;
-using ABM6_Invoice.BusinessLayer;
 using ABM6_Invoice.Defination;
 using MySql.Data.MySqlClient;
 using System.Windows.Forms;
@@ -12,13 +11,9 @@ namespace ABM6_Invoice.DataLayer
   /// Data access for job-work entries; each read fills one Jobwork object from the master row plus
   /// the summed quantities of its transaction lines.
   /// </summary>
-  public class JobworkDL
+  public partial class JobworkDL
   {
 
-    Company objCmp;
-    MySqlConnection cn;
-    ABM6_Global oGlobal = new ABM6_Global();
-    private string LogMessage;
 
 
     /// <summary>

@@ -8,14 +8,10 @@ namespace ABM6_Invoice.DataLayer
     using System.Windows.Forms;
     using Weldano;
     using ABM6_Invoice.Defination;
-    public class JobworkDL
+    public partial class JobworkDL
     {
 
-        private Company objCmp;
-        private MySqlConnection cn;
-        private ABM6_Global oGlobal;
 
-        string LogMessage;
 
 
         /// <summary>

@@ -1,6 +1,5 @@
 using LorraTor;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.UIProvider;
 using System;
 
 using System.Data.SqlClient;

@@ -7,12 +7,8 @@ using LorraTor;
 
 namespace ABM6_Invoice.DataLayer
 {
-	public class JobworkDL
+	public partial class JobworkDL
 	{
-		Company objCmp;
-		MySqlConnection cn;
-		LorraTor.ABM6_Global oGlobal;
-		string LogMessage;
 
 		public Jobwork Read_Jobwork_FromOutInNew(long Id)
 		{

@@ -4,10 +4,7 @@ using ABM6_Invoice.Defination;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using Weldano;
-using Inventory.Defination;
 using System.Reflection;
-using Clarion;
-using ABM6_Stock.DataLayer;
 
 
 namespace ABM6_Invoice.DataLayer

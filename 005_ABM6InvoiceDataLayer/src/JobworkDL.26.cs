@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using System.Reflection;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.Global;
 using LorraTor;
 using Weldano;
 using Microsoft.Office.Interop.Excel;
@@ -16,12 +15,8 @@ namespace ABM6_Invoice.DataLayer
     /// Reads job-work entries for list screens and for a single entry; every query runs on the
     /// reader connection from objCmp, which must be set before any method is called.
     /// </summary>
-    public class JobworkDL
+    public partial class JobworkDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        string LogMessage = "";
 
         public List<Jobwork> ReadAll_JobworkProcess(InvoiceFilter ObjInvoiceFilter)
         {

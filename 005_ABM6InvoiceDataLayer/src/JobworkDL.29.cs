@@ -2,20 +2,15 @@ using System;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.Common;
 using ABM6_Invoice.DataLayer;
 using Microsoft.Office.Interop.Excel;
 
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class JobworkDL
+    public partial class JobworkDL
     {
-        private LorraTor.Company objCmp;
-        MySqlConnection cn;
-        LorraTor.ABM6_Global oGlobal;
 
-        string LogMessage;
 
         /// <summary>
         /// Loads one record by its IM_Id. It returns a Jobwork with default fields if no row

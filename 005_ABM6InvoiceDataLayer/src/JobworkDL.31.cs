@@ -7,16 +7,12 @@ using System.Windows.Forms;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class JobworkDL
+    public partial class JobworkDL
     {
         #region Variables
 
-        LorraTor.Company objCmp;
-        MySqlConnection cn;
 
-        LorraTor.ABM6_Global oGlobal;
 
-        string LogMessage;
         #endregion
 
         #region Method

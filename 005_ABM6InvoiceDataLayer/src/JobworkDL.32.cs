@@ -52,50 +52,50 @@ namespace ABM6_Invoice.DataLayer
                     JobworkTransaction tr = new JobworkTransaction();
                     // Each Convert over ToString throws on an empty or non-numeric value, so one
                     // NULL numeric column aborts the whole read and the method returns null.
-                    tr.RefSrNo = Convert.ToInt32(dr["IT_RefSrNo"].ToString());
-                    tr.RefId = Convert.ToInt64(dr["IT_RefId"].ToString());
+                    tr.RefSrNo__IT_RefSrNo = Convert.ToInt32(dr["IT_RefSrNo"].ToString());
+                    tr.RefId__IT_refId = Convert.ToInt64(dr["IT_RefId"].ToString());
                     tr.EntryNo = dr["SR_RefNo"].ToString();
                     tr.InvoiceNo =dr["SR_InvNo"].ToString();
                     // SR_Date goes through its string form and is parsed back with the current
                     // culture, so the parse depends on the machine's date format.
-                    tr.MfgDate = Convert.ToDateTime(dr["SR_Date"].ToString());
+                    tr.MfgDate__IT_MfgDate = Convert.ToDateTime(dr["SR_Date"].ToString());
                     // RMItemId is filled from SR_AccId and RMName from the supplier name, so in
                     // this variant these two fields carry the stock reference's account, not a
                     // raw-material item.
-                    tr.RMItemId = Convert.ToInt32(dr["SR_AccId"].ToString());
+                    tr.RMItemId__IT_RMItemId = Convert.ToInt32(dr["SR_AccId"].ToString());
                     tr.RMName = dr["SuppName"].ToString();
                     tr.GrpName = dr["GrpName"].ToString();
-                    tr.ItemId = Convert.ToInt32(dr["IT_ItemId"].ToString());
+                    tr.ItemId__IT_ItemId = Convert.ToInt32(dr["IT_ItemId"].ToString());
                     tr.ItemName = dr["ItemName"].ToString();
-                    tr.RefType = dr["SR_Type"].ToString();
-                    tr.Desc3 = dr["IT_Desc3"].ToString();
-                    tr.Id = Convert.ToInt64(dr["IT_Id"].ToString());
-                    tr.SrNo = Convert.ToInt32(dr["IT_SrNo"].ToString());
-                    tr.Pcs = Convert.ToDouble(dr["IT_Pcs"].ToString());
-                    tr.Packing = Convert.ToDouble(dr["IT_Packing"].ToString());
+                    tr.RefType__IT_RefType = dr["SR_Type"].ToString();
+                    tr.Desc3__IT_Desc3 = dr["IT_Desc3"].ToString();
+                    tr.Id__IT_Id = Convert.ToInt64(dr["IT_Id"].ToString());
+                    tr.SrNo__IT_SrNo = Convert.ToInt32(dr["IT_SrNo"].ToString());
+                    tr.Pcs__IT_Pcs = Convert.ToDouble(dr["IT_Pcs"].ToString());
+                    tr.Packing__IT_Packing = Convert.ToDouble(dr["IT_Packing"].ToString());
                     tr.Cut = Convert.ToDouble(dr["IT_Cut"].ToString());
-                    tr.Mtrs = Convert.ToDouble(dr["IT_Mtrs"].ToString());
-                    tr.RateType = dr["IT_RateType"].ToString();
+                    tr.Mtrs__IT_Mtrs = Convert.ToDouble(dr["IT_Mtrs"].ToString());
+                    tr.RateType__IT_RateType = dr["IT_RateType"].ToString();
                     tr.InvQty = Convert.ToDouble(dr["IT_InvQty"].ToString());
-                    tr.StockQty = Convert.ToDouble(dr["IT_StockQty"].ToString());
-                    tr.Rate = Convert.ToDouble(dr["IT_Rate"].ToString());
-                    tr.SubTotal = Convert.ToDouble(dr["IT_SubTotal"].ToString());
-                    tr.Desc1 = dr["IT_Desc1"].ToString();
-                    tr.Desc2 = dr["IT_Desc2"].ToString();
+                    tr.StockQty__IT_StockQty = Convert.ToDouble(dr["IT_StockQty"].ToString());
+                    tr.Rate__IT_Rate = Convert.ToDouble(dr["IT_Rate"].ToString());
+                    tr.SubTotal__IT_SubTotal = Convert.ToDouble(dr["IT_SubTotal"].ToString());
+                    tr.Desc1__IT_Desc1 = dr["IT_Desc1"].ToString();
+                    tr.Desc2__IT_Desc2 = dr["IT_Desc2"].ToString();
                     // Desc3 is set a second time from the same column; the value is the same
                     // either way.
-                    tr.Desc3 = dr["IT_Desc3"].ToString();
-                    tr.Desc4 = dr["IT_Desc4"].ToString();
-                    tr.Remark1 = dr["IT_Remark1"].ToString();
-                    tr.Extra1 = dr["IT_Extra1"].ToString();
-                    tr.Extra2 = dr["IT_Extra2"].ToString();
-                    tr.Extra4 = dr["IT_Extra4"].ToString();
-                    tr.Extra3 = dr["IT_Extra3"].ToString();
-                    tr.StockRemarks = dr["IT_StockRemarks"].ToString();
+                    tr.Desc3__IT_Desc3 = dr["IT_Desc3"].ToString();
+                    tr.Desc4__IT_Desc4 = dr["IT_Desc4"].ToString();
+                    tr.Remark1__IT_Remark1 = dr["IT_Remark1"].ToString();
+                    tr.Extra1__IT_Extra1 = dr["IT_Extra1"].ToString();
+                    tr.Extra2__IT_Extra2 = dr["IT_Extra2"].ToString();
+                    tr.Extra4__IT_Extra4 = dr["IT_Extra4"].ToString();
+                    tr.Extra3__IT_Extra3 = dr["IT_Extra3"].ToString();
+                    tr.StockRemarks__IT_StockRemarks = dr["IT_StockRemarks"].ToString();
                     // The column is read as IT_CLeared here; MySQL column names are
                     // case-insensitive, so this reads the same column as IT_Cleared.
-                    tr.Cleared = dr["IT_CLeared"].ToString();
-                    tr.FreeQty = Convert.ToDouble(dr["IT_FreeQty"].ToString());
+                    tr.Cleared__IT_Cleared = dr["IT_CLeared"].ToString();
+                    tr.FreeQty__IT_FreeQty = Convert.ToDouble(dr["IT_FreeQty"].ToString());
                     objReturn.Add(tr);
                 }
                 // The reader is closed only on success; after an exception the catch returns
@@ -150,44 +150,44 @@ namespace ABM6_Invoice.DataLayer
                 while (dr.Read())
                 {
                     JobworkTransaction tr = new JobworkTransaction();
-                    tr.RefSrNo = Convert.ToInt32(dr["IT_RefSrNo"].ToString());
-                    tr.RefId = Convert.ToInt64(dr["IT_RefId"].ToString());
+                    tr.RefSrNo__IT_RefSrNo = Convert.ToInt32(dr["IT_RefSrNo"].ToString());
+                    tr.RefId__IT_refId = Convert.ToInt64(dr["IT_RefId"].ToString());
                     tr.EntryNo = dr["SR_RefNo"].ToString();
                     tr.InvoiceNo = dr["SR_InvNo"].ToString();
-                    tr.MfgDate = Convert.ToDateTime(dr["SR_Date"].ToString());
-                    tr.RMItemId = Convert.ToInt32(dr["SR_AccId"].ToString());
+                    tr.MfgDate__IT_MfgDate = Convert.ToDateTime(dr["SR_Date"].ToString());
+                    tr.RMItemId__IT_RMItemId = Convert.ToInt32(dr["SR_AccId"].ToString());
                     tr.RMName = dr["SuppName"].ToString();
                     tr.GrpName = dr["GrpName"].ToString();
-                    tr.ItemId = Convert.ToInt32(dr["IT_ItemId"].ToString());
+                    tr.ItemId__IT_ItemId = Convert.ToInt32(dr["IT_ItemId"].ToString());
                     tr.ItemName = dr["ItemName"].ToString();
-                    tr.RefType = dr["SR_Type"].ToString();
-                    tr.Desc3 = dr["IT_Desc3"].ToString();
-                    tr.Id = Convert.ToInt64(dr["IT_Id"].ToString());
-                    tr.SrNo = Convert.ToInt32(dr["IT_SrNo"].ToString());
-                    tr.Pcs = Convert.ToDouble(dr["IT_Pcs"].ToString());
-                    tr.Packing = Convert.ToDouble(dr["IT_Packing"].ToString());
+                    tr.RefType__IT_RefType = dr["SR_Type"].ToString();
+                    tr.Desc3__IT_Desc3 = dr["IT_Desc3"].ToString();
+                    tr.Id__IT_Id = Convert.ToInt64(dr["IT_Id"].ToString());
+                    tr.SrNo__IT_SrNo = Convert.ToInt32(dr["IT_SrNo"].ToString());
+                    tr.Pcs__IT_Pcs = Convert.ToDouble(dr["IT_Pcs"].ToString());
+                    tr.Packing__IT_Packing = Convert.ToDouble(dr["IT_Packing"].ToString());
                     tr.Cut = Convert.ToDouble(dr["IT_Cut"].ToString());
-                    tr.Mtrs = Convert.ToDouble(dr["IT_Mtrs"].ToString());
-                    tr.RateType = dr["IT_RateType"].ToString();
+                    tr.Mtrs__IT_Mtrs = Convert.ToDouble(dr["IT_Mtrs"].ToString());
+                    tr.RateType__IT_RateType = dr["IT_RateType"].ToString();
                     tr.InvQty = Convert.ToDouble(dr["IT_InvQty"].ToString());
-                    tr.StockQty = Convert.ToDouble(dr["IT_StockQty"].ToString());
-                    tr.Rate = Convert.ToDouble(dr["IT_Rate"].ToString());
-                    tr.SubTotal = Convert.ToDouble(dr["IT_SubTotal"].ToString());
-                    tr.Desc1 = dr["IT_Desc1"].ToString();
-                    tr.Desc2 = dr["IT_Desc2"].ToString();
-                    tr.Desc3 = dr["IT_Desc3"].ToString();
-                    tr.Desc4 = dr["IT_Desc4"].ToString();
-                    tr.Remark1 = dr["IT_Remark1"].ToString();
-                    tr.Extra1 = dr["IT_Extra1"].ToString();
-                    tr.Extra2 = dr["IT_Extra2"].ToString();
-                    tr.Extra4 = dr["IT_Extra4"].ToString();
-                    tr.Extra3 = dr["IT_Extra3"].ToString();
-                    tr.StockRemarks = dr["IT_StockRemarks"].ToString();
-                    tr.Cleared = dr["IT_CLeared"].ToString();
-                    tr.FreeQty = Convert.ToDouble(dr["IT_FreeQty"].ToString());
+                    tr.StockQty__IT_StockQty = Convert.ToDouble(dr["IT_StockQty"].ToString());
+                    tr.Rate__IT_Rate = Convert.ToDouble(dr["IT_Rate"].ToString());
+                    tr.SubTotal__IT_SubTotal = Convert.ToDouble(dr["IT_SubTotal"].ToString());
+                    tr.Desc1__IT_Desc1 = dr["IT_Desc1"].ToString();
+                    tr.Desc2__IT_Desc2 = dr["IT_Desc2"].ToString();
+                    tr.Desc3__IT_Desc3 = dr["IT_Desc3"].ToString();
+                    tr.Desc4__IT_Desc4 = dr["IT_Desc4"].ToString();
+                    tr.Remark1__IT_Remark1 = dr["IT_Remark1"].ToString();
+                    tr.Extra1__IT_Extra1 = dr["IT_Extra1"].ToString();
+                    tr.Extra2__IT_Extra2 = dr["IT_Extra2"].ToString();
+                    tr.Extra4__IT_Extra4 = dr["IT_Extra4"].ToString();
+                    tr.Extra3__IT_Extra3 = dr["IT_Extra3"].ToString();
+                    tr.StockRemarks__IT_StockRemarks = dr["IT_StockRemarks"].ToString();
+                    tr.Cleared__IT_Cleared = dr["IT_CLeared"].ToString();
+                    tr.FreeQty__IT_FreeQty = Convert.ToDouble(dr["IT_FreeQty"].ToString());
                     // Only this variant reads IT_RMExtra3, so the column must exist whenever this
                     // method runs.
-                    tr.RMExtra3 = dr["IT_RMExtra3"].ToString();
+                    tr.RMExtra3__IT_RMExtra3 = dr["IT_RMExtra3"].ToString();
                     objReturn.Add(tr);
                 }
                 dr.Close();
@@ -235,41 +235,41 @@ namespace ABM6_Invoice.DataLayer
                 while (dr.Read())
                 {
                     JobworkTransaction tr = new JobworkTransaction();
-                    tr.RefSrNo = Convert.ToInt32(dr["IT_RefSrNo"].ToString());
-                    tr.RefId = Convert.ToInt64(dr["IT_RefId"].ToString());
+                    tr.RefSrNo__IT_RefSrNo = Convert.ToInt32(dr["IT_RefSrNo"].ToString());
+                    tr.RefId__IT_refId = Convert.ToInt64(dr["IT_RefId"].ToString());
                     tr.EntryNo = dr["SR_RefNo"].ToString();
                     tr.InvoiceNo = dr["SR_InvNo"].ToString();
-                    tr.MfgDate = Convert.ToDateTime(dr["SR_Date"].ToString());
-                    tr.RMItemId = Convert.ToInt32(dr["SR_AccId"].ToString());
+                    tr.MfgDate__IT_MfgDate = Convert.ToDateTime(dr["SR_Date"].ToString());
+                    tr.RMItemId__IT_RMItemId = Convert.ToInt32(dr["SR_AccId"].ToString());
                     tr.RMName = dr["SuppName"].ToString();
                     tr.GrpName = dr["GrpName"].ToString();
-                    tr.ItemId = Convert.ToInt32(dr["IT_ItemId"].ToString());
+                    tr.ItemId__IT_ItemId = Convert.ToInt32(dr["IT_ItemId"].ToString());
                     tr.ItemName = dr["ItemName"].ToString();
-                    tr.RefType = dr["SR_Type"].ToString();
-                    tr.Desc3 = dr["IT_Desc3"].ToString();
-                    tr.Id = Convert.ToInt64(dr["IT_Id"].ToString());
-                    tr.SrNo = Convert.ToInt32(dr["IT_SrNo"].ToString());
-                    tr.Pcs = Convert.ToDouble(dr["IT_Pcs"].ToString());
-                    tr.Packing = Convert.ToDouble(dr["IT_Packing"].ToString());
+                    tr.RefType__IT_RefType = dr["SR_Type"].ToString();
+                    tr.Desc3__IT_Desc3 = dr["IT_Desc3"].ToString();
+                    tr.Id__IT_Id = Convert.ToInt64(dr["IT_Id"].ToString());
+                    tr.SrNo__IT_SrNo = Convert.ToInt32(dr["IT_SrNo"].ToString());
+                    tr.Pcs__IT_Pcs = Convert.ToDouble(dr["IT_Pcs"].ToString());
+                    tr.Packing__IT_Packing = Convert.ToDouble(dr["IT_Packing"].ToString());
                     tr.Cut = Convert.ToDouble(dr["IT_Cut"].ToString());
-                    tr.Mtrs = Convert.ToDouble(dr["IT_Mtrs"].ToString());
-                    tr.RateType = dr["IT_RateType"].ToString();
+                    tr.Mtrs__IT_Mtrs = Convert.ToDouble(dr["IT_Mtrs"].ToString());
+                    tr.RateType__IT_RateType = dr["IT_RateType"].ToString();
                     tr.InvQty = Convert.ToDouble(dr["IT_InvQty"].ToString());
-                    tr.StockQty = Convert.ToDouble(dr["IT_StockQty"].ToString());
-                    tr.Rate = Convert.ToDouble(dr["IT_Rate"].ToString());
-                    tr.SubTotal = Convert.ToDouble(dr["IT_SubTotal"].ToString());
-                    tr.Desc1 = dr["IT_Desc1"].ToString();
-                    tr.Desc2 = dr["IT_Desc2"].ToString();
-                    tr.Desc3 = dr["IT_Desc3"].ToString();
-                    tr.Desc4 = dr["IT_Desc4"].ToString();
-                    tr.Remark1 = dr["IT_Remark1"].ToString();
-                    tr.Extra1 = dr["IT_Extra1"].ToString();
-                    tr.Extra2 = dr["IT_Extra2"].ToString();
-                    tr.Extra4 = dr["IT_Extra4"].ToString();
-                    tr.Extra3 = dr["IT_Extra3"].ToString();
-                    tr.StockRemarks = dr["IT_StockRemarks"].ToString();
-                    tr.Cleared = dr["IT_CLeared"].ToString();
-                    tr.FreeQty = Convert.ToDouble(dr["IT_FreeQty"].ToString());
+                    tr.StockQty__IT_StockQty = Convert.ToDouble(dr["IT_StockQty"].ToString());
+                    tr.Rate__IT_Rate = Convert.ToDouble(dr["IT_Rate"].ToString());
+                    tr.SubTotal__IT_SubTotal = Convert.ToDouble(dr["IT_SubTotal"].ToString());
+                    tr.Desc1__IT_Desc1 = dr["IT_Desc1"].ToString();
+                    tr.Desc2__IT_Desc2 = dr["IT_Desc2"].ToString();
+                    tr.Desc3__IT_Desc3 = dr["IT_Desc3"].ToString();
+                    tr.Desc4__IT_Desc4 = dr["IT_Desc4"].ToString();
+                    tr.Remark1__IT_Remark1 = dr["IT_Remark1"].ToString();
+                    tr.Extra1__IT_Extra1 = dr["IT_Extra1"].ToString();
+                    tr.Extra2__IT_Extra2 = dr["IT_Extra2"].ToString();
+                    tr.Extra4__IT_Extra4 = dr["IT_Extra4"].ToString();
+                    tr.Extra3__IT_Extra3 = dr["IT_Extra3"].ToString();
+                    tr.StockRemarks__IT_StockRemarks = dr["IT_StockRemarks"].ToString();
+                    tr.Cleared__IT_Cleared = dr["IT_CLeared"].ToString();
+                    tr.FreeQty__IT_FreeQty = Convert.ToDouble(dr["IT_FreeQty"].ToString());
                     objReturn.Add(tr);
                 }
                 dr.Close();
@@ -315,45 +315,45 @@ namespace ABM6_Invoice.DataLayer
                 while (dr.Read())
                 {
                     JobworkTransaction tr = new JobworkTransaction();
-                    tr.RefSrNo = Convert.ToInt32(dr["IT_RefSrNo"].ToString());
-                    tr.RefId = Convert.ToInt64(dr["IT_RefId"].ToString());
+                    tr.RefSrNo__IT_RefSrNo = Convert.ToInt32(dr["IT_RefSrNo"].ToString());
+                    tr.RefId__IT_refId = Convert.ToInt64(dr["IT_RefId"].ToString());
                     // GrpId comes from the group item row and is kept as a string, unlike the
                     // numeric ItemId and UnitId.
                     tr.GrpId = dr["GrpId"].ToString();
                     tr.GrpName = dr["GrpName"].ToString();
-                    tr.ItemId = Convert.ToInt32(dr["IT_ItemId"].ToString());
-                    tr.UnitId = Convert.ToInt32(dr["IT_UnitId"].ToString());
+                    tr.ItemId__IT_ItemId = Convert.ToInt32(dr["IT_ItemId"].ToString());
+                    tr.UnitId__IT_UnitId = Convert.ToInt32(dr["IT_UnitId"].ToString());
                     tr.ItemName = dr["ItemName"].ToString();
                     tr.Unit = dr["Unit"].ToString();
-                    tr.Desc3 = dr["IT_Desc3"].ToString();
-                    tr.Id = Convert.ToInt64(dr["IT_Id"].ToString());
-                    tr.SrNo = Convert.ToInt32(dr["IT_SrNo"].ToString());
-                    tr.Pcs = Convert.ToDouble(dr["IT_Pcs"].ToString());
-                    tr.Packing = Convert.ToDouble(dr["IT_Packing"].ToString());
+                    tr.Desc3__IT_Desc3 = dr["IT_Desc3"].ToString();
+                    tr.Id__IT_Id = Convert.ToInt64(dr["IT_Id"].ToString());
+                    tr.SrNo__IT_SrNo = Convert.ToInt32(dr["IT_SrNo"].ToString());
+                    tr.Pcs__IT_Pcs = Convert.ToDouble(dr["IT_Pcs"].ToString());
+                    tr.Packing__IT_Packing = Convert.ToDouble(dr["IT_Packing"].ToString());
                     tr.Cut = Convert.ToDouble(dr["IT_Cut"].ToString());
-                    tr.Mtrs = Convert.ToDouble(dr["IT_Mtrs"].ToString());
-                    tr.RateType = dr["IT_RateType"].ToString();
+                    tr.Mtrs__IT_Mtrs = Convert.ToDouble(dr["IT_Mtrs"].ToString());
+                    tr.RateType__IT_RateType = dr["IT_RateType"].ToString();
                     tr.InvQty = Convert.ToDouble(dr["IT_InvQty"].ToString());
-                    tr.StockQty = Convert.ToDouble(dr["IT_StockQty"].ToString());
-                    tr.Rate = Convert.ToDouble(dr["IT_Rate"].ToString());
-                    tr.SubTotal = Convert.ToDouble(dr["IT_SubTotal"].ToString());
-                    tr.Desc1 = dr["IT_Desc1"].ToString();
-                    tr.Desc2 = dr["IT_Desc2"].ToString();
-                    tr.Desc3 = dr["IT_Desc3"].ToString();
-                    tr.Desc4 = dr["IT_Desc4"].ToString();
-                    tr.Remark1 = dr["IT_Remark1"].ToString();
-                    tr.Extra1 = dr["IT_Extra1"].ToString();
-                    tr.Extra2 = dr["IT_Extra2"].ToString();
-                    tr.Extra4 = dr["IT_Extra4"].ToString();
-                    tr.Extra3 = dr["IT_Extra3"].ToString();
-                    tr.StockRemarks = dr["IT_StockRemarks"].ToString();
-                    tr.Cleared = dr["IT_Cleared"].ToString();
-                    tr.FreeQty = Convert.ToDouble(dr["IT_FreeQty"].ToString());
+                    tr.StockQty__IT_StockQty = Convert.ToDouble(dr["IT_StockQty"].ToString());
+                    tr.Rate__IT_Rate = Convert.ToDouble(dr["IT_Rate"].ToString());
+                    tr.SubTotal__IT_SubTotal = Convert.ToDouble(dr["IT_SubTotal"].ToString());
+                    tr.Desc1__IT_Desc1 = dr["IT_Desc1"].ToString();
+                    tr.Desc2__IT_Desc2 = dr["IT_Desc2"].ToString();
+                    tr.Desc3__IT_Desc3 = dr["IT_Desc3"].ToString();
+                    tr.Desc4__IT_Desc4 = dr["IT_Desc4"].ToString();
+                    tr.Remark1__IT_Remark1 = dr["IT_Remark1"].ToString();
+                    tr.Extra1__IT_Extra1 = dr["IT_Extra1"].ToString();
+                    tr.Extra2__IT_Extra2 = dr["IT_Extra2"].ToString();
+                    tr.Extra4__IT_Extra4 = dr["IT_Extra4"].ToString();
+                    tr.Extra3__IT_Extra3 = dr["IT_Extra3"].ToString();
+                    tr.StockRemarks__IT_StockRemarks = dr["IT_StockRemarks"].ToString();
+                    tr.Cleared__IT_Cleared = dr["IT_Cleared"].ToString();
+                    tr.FreeQty__IT_FreeQty = Convert.ToDouble(dr["IT_FreeQty"].ToString());
                     // IT_Flag and IT_4XL are converted as numbers, so a NULL in either throws and
                     // the method returns null.
-                    tr.Flag = Convert.ToInt32(dr["IT_Flag"].ToString());
-                    tr.Color = dr["IT_Color"].ToString();
-                    tr.FourXL = Convert.ToDouble(dr["IT_4XL"].ToString());
+                    tr.Flag__IT_Flag = Convert.ToInt32(dr["IT_Flag"].ToString());
+                    tr.Color__IT_Color = dr["IT_Color"].ToString();
+                    tr.FourXL__IT_4XL = Convert.ToDouble(dr["IT_4XL"].ToString());
                     objReturn.Add(tr);
                 }
                 dr.Close();

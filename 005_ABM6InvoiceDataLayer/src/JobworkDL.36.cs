@@ -4,27 +4,19 @@ using LorraTor;
 using ABM6_Reference;
 using ABM6_Item;
 using ABM6_Account;
-using ABM6_Invoice.BusinessLayer;
 using ABM6_Invoice.Defination;
 using MySql.Data;
 using MySql.Data.MySqlClient;
 using System.Reflection;
 
 using System.Windows.Forms;
-using ABM6_Voucher.BusinessLayer;
-using Weldano.UCLogin;
 using System.Collections.Generic;
 using ABM6_Voucher.Defination;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class JobworkDL
+    public partial class JobworkDL
     {
-        //Class level declarations
-        private Company objCmp;
-        private MySqlConnection cn;
-        private ABM6_Global oGlobal;
-        private string LogMessage;
 
 
         #region "Read Transaction Item"

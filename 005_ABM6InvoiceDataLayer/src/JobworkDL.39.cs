@@ -11,10 +11,7 @@ using ABM6_Item.DataLayer;
 using ABM6_Item.Defination;
 
 using ABM6_Account.DataLayer;
-using LorraTor.clsMySqr;
  
-using ABM6_Invoice.DataLayer_Item_Other_Related_Tables;
-using ABM6_Invoice.Invoice.Jobwork;
 using ABM6_Challan.DataLayer;
 using ABM6_Voucher.DataLayer;
 using ABM6_Reference.DataLayer;
@@ -25,15 +22,11 @@ namespace ABM6_Invoice.DataLayer
     /// Data access for job-work documents. Each read method opens its reader through objCmp and
     /// reports any failure itself instead of passing it to the caller.
     /// </summary>
-    public class JobworkDL
+    public partial class JobworkDL
 	{
         
-        Company objCmp;
 
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
 
-        string LogMessage = "";
                
         #region----- Read Data
 

@@ -74,7 +74,7 @@ namespace ABM6_Invoice.DataLayer
                             _ref.UserId__SR_UserId = ObjInvoice.UserId__IM_UserId;
                             _ref.UserId__SR_UserId = ObjInvoice.UserId__IM_UserId;
                             _ref.RefNo__SR_RefNo = ObjInvoice.InvoiceNumber__IM_InvoiceNo;
-                            _ref.Year__SR_Year = (int)ObjInvoice.Year__IM_Year;
+                            _ref.Year__SR_Year = ObjInvoice.Year__IM_Year;
                             // Mtrs is received pieces divided by pieces, rounded to two decimals.
                             _ref.Mtrs__SR_Mtrs = Math.Round(ObjJobwork.InvoiceItemDetail[i].RcvdPcs__IT_RcvdPcs / ObjJobwork.InvoiceItemDetail[i].Pcs__IT_Pcs, 2);
 
@@ -114,7 +114,7 @@ namespace ABM6_Invoice.DataLayer
                             _ref.RecId__SR_RecId = ObjInvoice.RecordId__IM_RecId;
                             _ref.UserId__SR_UserId = ObjInvoice.UserId__IM_UserId;
                             _ref.RefNo__SR_RefNo = ObjInvoice.InvoiceNumber__IM_InvoiceNo;
-                            _ref.Year__SR_Year = (int)ObjInvoice.Year__IM_Year;
+                            _ref.Year__SR_Year = ObjInvoice.Year__IM_Year;
                             _ref.Mtrs__SR_Mtrs = Math.Round(ObjJobwork.InvoiceItemDetail[i].RcvdPcs__IT_RcvdPcs / ObjJobwork.InvoiceItemDetail[i].Pcs__IT_Pcs, 2);
 
 

@@ -5,11 +5,10 @@ using System.Windows.Forms;
 using Weldano;
 using System.Reflection;
 using ABM6_Challan.Defination;
-using ABM6_Challan.BussinessLayer;
+using ABM6_Quote.Defination;
 using LorraTor;
 using ABM6_Item.Defination;
 using MySql.Data.MySqlClient;
-using ABM6_Item.Data;
 
 namespace ABM6_Invoice.DataLayer
 {

@@ -4,18 +4,13 @@ using System.Linq;
 using MySql.Data.MySqlClient;
 using System.Windows.Forms;
 using Excel = Microsoft.Office.Interop.Excel;
-using ABM6_Voucher.BusinessLayer.Definations;
 using ABM6_Voucher.Defination;
 using Weldano;
-using Amisys.TextFileReadWrite;
-using Amisys.Excel;
 using LorraTor;
 using ABM6_Reference.Defination;
 using ABM6_Account.Defination;
-using ABM6_Account.BusinessLayer;
-using ABM6_Voucher.BusinessLayer;
-using ABM6_Invoice.BusinessLayer.Definations;
 using ABM6_Challan.Defination;
+using ABM6_Quote.Defination;
 
 namespace ABM6_Invoice.DataLayer
 {

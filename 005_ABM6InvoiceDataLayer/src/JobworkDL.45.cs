@@ -11,6 +11,7 @@ using MySql.Data.MySqlClient;
 using ClassLibrary1;
 using LorraTor;
 using ABM6_Challan.Defination;
+using ABM6_Quote.Defination;
 using ABM6_Item.Defination;
 using ABM6_Voucher.Defination;
 
@@ -18,13 +19,8 @@ using ABM6_Voucher.Defination;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class JobworkDL
+    public partial class JobworkDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        LorraTor.ABM6_Global oGlobal;
-        AmiDataDL ObjAmiDL;
-        string LogMessage;
 
         /// <summary>
         /// Saves every row of lstRptInv to rpt_invoice, then adds blank rows to fill out the last

@@ -15,25 +15,8 @@ using ABM6_Item.Defination;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class JobworkDL
+    public partial class JobworkDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        String LogMessage;
-
-        private static String AddInParameters(MySqlCommand cmd, String prefix, String list)
-        {
-            List<String> names = new List<String>();
-            String[] parts = (list ?? "").Split(',');
-            for (int i = 0; i < parts.Length; i++)
-            {
-                String name = prefix + i;
-                cmd.Parameters.AddWithValue(name, parts[i].Trim().Trim('\'', '"').Trim());
-                names.Add(name);
-            }
-            return String.Join(",", names);
-        }
 
         #region Functions For Reference
 
@@ -189,7 +172,7 @@ namespace ABM6_Invoice.DataLayer
                 String strPrcNo = "select SR.*,I.IM_ItemName  ItemName from stock_reference SR,items I where ";
                 // Unlike the ZALDANO variant, strFlag may hold several comma-separated types here, and
                 // each gets its own parameter.
-                strPrcNo += "( (SR.SR_AccId=" + AccId + " and SR.SR_Type IN (" + AddInParameters(cmd, "@Flag", strFlag) + ") and SR.SR_Clear='F' and SR.SR_ManualClear='F')";
+                strPrcNo += "( (SR.SR_AccId=" + AccId + " and SR.SR_Type IN (" + AddInParameters(cmd, "Flag", strFlag) + ") and SR.SR_Clear='F' and SR.SR_ManualClear='F')";
                 strPrcNo += " or ( SR.SR_Id in (Select SR_RefId from stock_reference where ";
                 strPrcNo += " SR_Id=" + Id + " and SR_Type=@Prefix)";
                 strPrcNo += " and SR.SR_Type in (Select SR_RefType from stock_reference where SR_Id=" + Id + " and SR_Type=@Prefix) ))";
@@ -369,7 +352,7 @@ namespace ABM6_Invoice.DataLayer
                 cmd.Connection = cn;
                 String strPrcNo = "select SR.*,I.IM_ItemName  ItemName from stock_reference SR,items I where ";
                 // Same as the method above, but several comma-separated types are accepted.
-                strPrcNo += "  SR.SR_AccId = " + AccId + " and SR.SR_Type in (" + AddInParameters(cmd, "@Flag", strFlag) + ") and SR.SR_Id = " + Id + " ";
+                strPrcNo += "  SR.SR_AccId = " + AccId + " and SR.SR_Type in (" + AddInParameters(cmd, "Flag", strFlag) + ") and SR.SR_Id = " + Id + " ";
                 strPrcNo += " and SR.SR_ItemId = I.IM_ItemId ";
                 // The serial number is added to the ordering so lines of one invoice keep their
                 // order.

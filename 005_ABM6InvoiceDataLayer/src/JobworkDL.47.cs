@@ -11,15 +11,10 @@ namespace ABM6_Invoice.DataLayer
     /// <see cref="ABM6_Invoice.Defination.Jobwork"></see> instance.
     /// Class Name : JobworkDL 
     /// </summary>
-    public class JobworkDL
+    public partial class JobworkDL
     {
         #region variable and constant declaration
 
-        LorraTor.Company objCmp;
-        private MySqlConnection cn;
-        LorraTor.ABM6_Global oGlobal;
-        LorraTor.AmiDataDL ObjAmiDL;
-        private string LogMessage;
 
         #endregion
 
@@ -143,21 +138,6 @@ namespace ABM6_Invoice.DataLayer
                 return null;
             }
 
-        }
-
-        private static string AddInParameters(MySqlCommand cmd, string prefix, string values)
-        {
-            string[] parts = values.Split(',');
-            List<string> names = new List<string>();
-            for (int i = 0; i < parts.Length; i++)
-            {
-                string name = "@" + prefix + i;
-                // Trims spaces, then single quotes, then spaces again, so an item written as "
-                // '12' " becomes 12.
-                cmd.Parameters.AddWithValue(name, parts[i].Trim().Trim('\'').Trim());
-                names.Add(name);
-            }
-            return string.Join(",", names);
         }
 
         /// <summary>

@@ -367,7 +367,7 @@ public partial class JobworkDL
                 // A null strType is sent as "", and it matches only rows with an empty type.
                 SRcmd.Parameters.AddWithValue("@Type", strType ?? "");
                 MySqlDataReader SRdr = SRcmd.ExecuteReader();
-                List<WeldanoItem> _Items = new List<WeldanoItem>();
+                List<AmisysItem> _Items = new List<AmisysItem>();
                 // With no rows, nothing is reopened and the delete below affects no rows.
                 if (SRdr.HasRows)
                 {
@@ -379,7 +379,7 @@ public partial class JobworkDL
                         // SR_RefType is stored with the item, but the update below always targets
                         // type 'JI'.
                         string type = SRdr["SR_RefType"].ToString();
-                        WeldanoItem _SingleServive = new WeldanoItem(type, Amount);
+                        AmisysItem _SingleServive = new AmisysItem(type, Amount);
                         _Items.Add(_SingleServive);
                     }
                 }

@@ -11,7 +11,7 @@ using ABM6_Voucher;
 using ABM6_Account;
 using LorraTor;
 using ABM6_Challan.Defination;
-using ABM6_Challan.ChallanProcess;
+using ABM6_Quote.Defination;
 
 namespace ABM6_Invoice.DataLayer
 {

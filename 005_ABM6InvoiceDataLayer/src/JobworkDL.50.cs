@@ -5,6 +5,7 @@ using System.Windows;
 using System.Reflection;
 using LorraTor;
 using ABM6_Challan.Defination;
+using ABM6_Quote.Defination;
 
 
 namespace ABM6_Invoice.DataLayer
@@ -13,13 +14,8 @@ namespace ABM6_Invoice.DataLayer
     /// Copies jobwork_master rows into the invoice report table, one saved record per matching
     /// invoice.
     /// </summary>
-    public class JobworkDL
+    public partial class JobworkDL
     {
-        Company objCmp;
-        MySql.Data.MySqlClient.MySqlConnection cn;
-        ABM6_Global oGlobal;
-        AmiDataDL ObjAmiDL;
-        string LogMessage;
         /// <summary>
         /// strInvList is a comma-separated list of invoice ids. Returns 0 when every row is copied
         /// and -1 when any step throws. Records saved before the failure stay saved.

@@ -18,7 +18,7 @@ namespace ABM6_Invoice.DataLayer
         {
             try
             {
-                List<ABM6_Challan.Defination.rpt_invoice> dt = new List<ABM6_Challan.Defination.rpt_invoice>();
+                List<ABM6_Quote.Defination.rpt_invoice> dt = new List<ABM6_Quote.Defination.rpt_invoice>();
                 cn = objCmp.ConnectForReader(0);
                 string strQry = "";
                 strQry += " select   OM.*,OT.*,A.AM_AccName SuppName,C.AM_AccName CustName,P.AD_PrintingAddress Address, SI.IM_ItemName ItemName  ";
@@ -34,7 +34,7 @@ namespace ABM6_Invoice.DataLayer
                 MySqlDataReader dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
-                    ABM6_Challan.Defination.rpt_invoice row = new ABM6_Challan.Defination.rpt_invoice();
+                    ABM6_Quote.Defination.rpt_invoice row = new ABM6_Quote.Defination.rpt_invoice();
                     // Columns converted without the empty check throw on NULL or non-numeric text,
                     // which aborts the whole record into the catch block before anything is saved.
                     row.Id__IM_Id = Convert.ToInt64(dr["IM_Id"].ToString());

@@ -10,6 +10,7 @@ using ABM6_Item.Defination;
 using ABM6_Invoice.Defination;
 using ABM6_Challan;
 using ABM6_Challan.Defination;
+using ABM6_Quote.Defination;
 using ABM6_Reference.Defination;
 using System.Windows.Forms;
 using Excel = Microsoft.Office.Interop.Excel;

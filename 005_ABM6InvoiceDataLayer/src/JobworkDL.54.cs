@@ -11,12 +11,8 @@ using Microsoft.Office.Interop.Excel;
 using ABM6_Invoice.Defination;
 namespace ABM6_Invoice.DataLayer
 {
-    public class JobworkDL
+    public partial class JobworkDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        string LogMessage;
 
 
         /// <summary>
@@ -257,23 +253,5 @@ namespace ABM6_Invoice.DataLayer
             }
         }
 
-        private string AddInParameters(MySqlCommand cmd, string prefix, string values)
-        {
-            List<string> names = new List<string>();
-            if (values != null)
-            {
-                string[] parts = values.Split(',');
-                for (int k = 0; k < parts.Length; k++)
-                {
-                    // The index keeps names unique within one prefix. The two callers use
-                    // different prefixes, so "refId" and "jobId" parameters cannot clash even if
-                    // both were added to the same command.
-                    string name = "@" + prefix + k;
-                    cmd.Parameters.AddWithValue(name, parts[k].Trim());
-                    names.Add(name);
-                }
-            }
-            return string.Join(",", names);
-        }
     }
 }

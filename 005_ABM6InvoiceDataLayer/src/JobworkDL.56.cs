@@ -11,12 +11,8 @@ using System.Reflection;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class JobworkDL
+    public partial class JobworkDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        string LogMessage;
 
         /// <summary>
         /// Returns one Jobwork per item line of jobwork entries with prefix JO-D or JIO-D and

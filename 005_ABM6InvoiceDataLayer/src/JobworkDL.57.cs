@@ -4,9 +4,8 @@ using System.Collections.Generic;
 using MySql.Data.MySqlClient;
 using LorraTor;
 using ABM6_Account.Defination;
-using ABM6_Account.Business_Logic;
-using ABM6_Invoice.Business_Logic;
 using ABM6_Challan.Defination;
+using ABM6_Quote.Defination;
 using System.Reflection;
 namespace ABM6_Invoice.DataLayer
 {

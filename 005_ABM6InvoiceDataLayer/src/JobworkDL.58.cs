@@ -11,15 +11,11 @@ namespace ABM6_Invoice.DataLayer
 	/// Data access for job-work entries. Each read opens its connection through Company and turns
 	/// rows into Jobwork objects.
 	/// </summary>
-	public class JobworkDL
+	public partial class JobworkDL
 	{
 		#region Variable
 
-		Company objCmp = new Company();
-		MySqlConnection cn = null;
-        ABM6_Global oGlobal = new ABM6_Global();
 
-		string LogMessage = "";
 
 		#endregion
 

@@ -12,12 +12,8 @@ using ABM6_Challan.Defination;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class JobworkDL
+    public partial class JobworkDL
     {
-        LorraTor.Company objCmp;
-        MySqlConnection cn;
-        LorraTor.ABM6_Global oGlobal;
-        string LogMessage;
 
         #region Code added for duplicate validation
 

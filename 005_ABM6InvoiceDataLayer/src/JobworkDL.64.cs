@@ -16,12 +16,8 @@ namespace ABM6_Invoice.DataLayer
     /// Reads job-work invoice headers for the listing screen and maps each row into a Jobwork
     /// object.
     /// </summary>
-    public class JobworkDL
+    public partial class JobworkDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        string LogMessage;
         /// <summary>
         /// Returns one Jobwork per matching invoice, with the names of the linked accounts and the
         /// supplier's city filled in. Returns an empty list when nothing matches and null when any

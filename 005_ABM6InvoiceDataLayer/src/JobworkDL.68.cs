@@ -7,16 +7,12 @@ using MySql.Data.MySqlClient;
 using LorraTor;
 using ABM6_Invoice.Defination;
 using ABM6_Voucher.DataLayer;
-using VarDec = ABM6_Invoice.GlobalDeclaration.VarDeclaration;
 
-using FuncCall = LorraTor.Functions;
 using DataLayer = ABM6_Invoice.DataLayer;
-using Global = LorraTor.GlobalDeclaration;
 using Account = ABM6_Account.DataLayer;
 using Item = ABM6_Item.DataLayer;
 using Voucher = ABM6_Voucher.DataLayer;
 using IVoucher = ABM6_Invoice.DataLayer;
-using VoucherDeclaration = ABM6_Voucher.GlobalDeclaration.VarDeclaration;
 using Weldano;
 using System.Linq;
 

@@ -5,9 +5,6 @@ using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using System.Data.Odbc;
 using LorraTor;
-using LorraTor.Defination;
-using ABM6_Weldano.DataLayer;
-using LorraTor.DataLayer;
 
 
 
@@ -17,13 +14,9 @@ namespace ABM6_Invoice.DataLayer
     /// Data access for job-work entries; each call borrows a reader connection from the company
     /// object and maps rows of jobwork_master into Jobwork objects.
     /// </summary>
-    public class JobworkDL
+    public partial class JobworkDL
     {
 
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        private string LogMessage;
 
         /// <summary>
         /// Returns every job-work row whose IM_OrderId equals Id, ordered by IM_Id, or an empty

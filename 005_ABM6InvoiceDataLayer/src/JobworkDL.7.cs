@@ -6,7 +6,6 @@ using LorraTor;
 using ABM6_Invoice.Defination;
 using System.Reflection;
 using System.Data.OleDb;
-using ABM6_Invoice.Invoice;
 using Item = ABM6_Item.Item;
 using Weldano;
 namespace ABM6_Invoice.DataLayer
@@ -30,7 +29,7 @@ namespace ABM6_Invoice.DataLayer
                     ObjInvoice.MacId__IM_MacId = oGlobal.MacId;
                     // RecId must be fetched before Id, because GetId derives the id from the type
                     // and this RecId.
-                    ObjInvoice.RecordId__IM_RecId = (long)GetRecId(ObjInvoice.Type__IM_Type);
+                    ObjInvoice.RecordId__IM_RecId = GetRecId(ObjInvoice.Type__IM_Type);
                     InvoiceId = (long)GetId(ObjInvoice.Type__IM_Type, ObjInvoice.RecordId__IM_RecId);
                     ObjInvoice.Id__IM_Id = Convert.ToInt64(InvoiceId);
 
@@ -171,7 +170,7 @@ namespace ABM6_Invoice.DataLayer
                 if (ObjInvoice.SaveFlag == "New")
                 {
                     ObjInvoice.MacId__IM_MacId = oGlobal.MacId;
-                    ObjInvoice.RecordId__IM_RecId = (long)GetRecId(ObjInvoice.Type__IM_Type);
+                    ObjInvoice.RecordId__IM_RecId = GetRecId(ObjInvoice.Type__IM_Type);
                     InvoiceId = (long)GetId(ObjInvoice.Type__IM_Type, ObjInvoice.RecordId__IM_RecId);
                     ObjInvoice.Id__IM_Id = Convert.ToInt64(InvoiceId);
 
@@ -284,7 +283,7 @@ namespace ABM6_Invoice.DataLayer
                 if (ObjInvoice.SaveFlag == "New")
                 {
                     ObjInvoice.MacId__IM_MacId = oGlobal.MacId;
-                    ObjInvoice.RecordId__IM_RecId = (long)GetRecId(ObjInvoice.Type__IM_Type);
+                    ObjInvoice.RecordId__IM_RecId = GetRecId(ObjInvoice.Type__IM_Type);
                     InvoiceId = (long)GetId(ObjInvoice.Type__IM_Type, ObjInvoice.RecordId__IM_RecId);
                     ObjInvoice.Id__IM_Id = Convert.ToInt64(InvoiceId);
 
@@ -392,7 +391,7 @@ namespace ABM6_Invoice.DataLayer
                 if (ObjInvoice.SaveFlag == "New")
                 {
                     ObjInvoice.MacId__IM_MacId = oGlobal.MacId;
-                    ObjInvoice.RecordId__IM_RecId = (long)GetRecId(ObjInvoice.Type__IM_Type);
+                    ObjInvoice.RecordId__IM_RecId = GetRecId(ObjInvoice.Type__IM_Type);
                     InvoiceId = (long)GetId(ObjInvoice.Type__IM_Type, ObjInvoice.RecordId__IM_RecId);
                     ObjInvoice.Id__IM_Id = Convert.ToInt64(InvoiceId);
 

@@ -4,7 +4,6 @@ using MySql.Data.MySqlClient;
 using LorraTor;
 using ABM6_Item;
 using ABM6_Item.Defination;
-using ABM6_Item.BusinessLayer;
 
 namespace ABM6_Invoice.DataLayer
 {

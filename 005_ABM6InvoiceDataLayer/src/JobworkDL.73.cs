@@ -5,14 +5,12 @@ using MySql.Data.MySqlClient;
 using LorraTor;
 using ABM6_Invoice.Defination;
 using ABM6_Reference.Defination;
-using ABM6_Suggestion;
 using System.Windows.Forms;
 using ABM6_Voucher.Defination;
 using ABM6_Item.Defination;
 using ABM6_Voucher.Defination;
 using ABM6_Account.Defination;
 using System.Reflection;
-using AccountDL;
 namespace ABM6_Invoice.DataLayer
 {
     /// <summary>
@@ -21,13 +19,8 @@ namespace ABM6_Invoice.DataLayer
     /// method shows a message box, writes the exception log and returns a fallback value instead of
     /// throwing.
     /// </summary>
-    public class JobworkDL
+    public partial class JobworkDL
     {
-        Company objCmp;
-        MySqlConnection cn; 
-        ABM6_Global oGlobal;
-        AmiDataDL ObjAmiDL;
-        string LogMessage="";
 
         #region Edit : Fetch For Edit
         /// <summary>

@@ -4,9 +4,7 @@ using System.Windows.Forms;
 
 using System.Reflection;
 using MySql.Data.MySqlClient;
-using ABM6_Invoice.DataLayer.Configuration;
 using LorraTor;
-using ABM6_Constants;
 using System.Data.SqlClient;
 
 namespace ABM6_Invoice.DataLayer

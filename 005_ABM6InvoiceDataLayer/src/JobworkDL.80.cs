@@ -12,7 +12,6 @@ using ABM6_Invoice;
 using System.Drawing.Imaging;
 using System.Reflection;
 using System.Runtime.CompilerServices;
-using ABM6_Voucher.BusinessLayer;
 using MySql.Data.MySqlClient;
 using DataGridView = System.Windows.Forms.DataGridView;
 
@@ -407,7 +406,7 @@ namespace ABM6_Invoice.DataLayer
                         // For the first voucher OrderId is still 0. It is set only after that
                         // voucher has been saved.
                         ObjClsMaster.OrderId__IM_OrderId = OrderId;
-                        ObjClsMaster.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjClsMaster.BillAmt__IM_BillAmt);
+                        ObjClsMaster.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjClsMaster.BillAmt__IM_BillAmt, "");
 
                         ObjData = ObjClsMaster;
                         returnId = ObjAmiDL.Save(ObjData);
@@ -462,7 +461,7 @@ namespace ABM6_Invoice.DataLayer
                             ObjClsMaster.OrderId__IM_OrderId = ObjClsMaster.Id__IM_Id;
                         }
 
-                        ObjClsMaster.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjClsMaster.BillAmt__IM_BillAmt);
+                        ObjClsMaster.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjClsMaster.BillAmt__IM_BillAmt, "");
 
                         ObjClsMaster.SaveFlag = "Edit";
                         // The edit updates the existing master row matched by IM_Id.

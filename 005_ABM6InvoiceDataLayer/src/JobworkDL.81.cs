@@ -20,15 +20,10 @@ namespace ABM6_Invoice.DataLayer
     /// in step with the stock entries they draw from, and lists job-out entries with totals sent
     /// and received back.
     /// </summary>
-    public class JobworkDL
+    public partial class JobworkDL
     {
         #region All Declarations
 
-        private LorraTor.Company objCmp;
-        private MySqlConnection cn;
-        private LorraTor.ABM6_Global oGlobal;
-        private LorraTor.AmiDataDL ObjAmiDL;
-        string LogMessage;
         #endregion
 
         #region Save Save_JobOutUnstiched_to_stockreferenceBELSAREX

@@ -6,7 +6,6 @@ using System.Reflection;
 using MySql.Data.MySqlClient;
 using LorraTor;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.InvoiceInterface;
 using Weldano;
 using ABM6_Item;
 using ABM6_Voucher.Defination;
@@ -88,7 +87,7 @@ namespace ABM6_Invoice.DataLayer
                 String strSql = "Select * from stock_reference where SR_Id  in (" + IdParameterList(Ids) + ") and SR_Type=@Type";
                 cn = objCmp.ConnectForReader(0);
                 MySqlCommand cmd = new MySqlCommand(strSql, cn);
-                AddIdParameters(cmd, Ids);
+                AddIdValues(cmd, Ids);
                 cmd.Parameters.AddWithValue("@Type", strType);
                 MySqlDataReader dr = cmd.ExecuteReader();
                 List<AmisysItem> List = new List<AmisysItem>();
@@ -118,7 +117,7 @@ namespace ABM6_Invoice.DataLayer
                 }
                 strSql = "Delete from stock_reference where SR_Id in (" + IdParameterList(Ids) + ") and SR_Type=@Type";
                 MySqlCommand cmd2 = new MySqlCommand(strSql, cn);
-                AddIdParameters(cmd2, Ids);
+                AddIdValues(cmd2, Ids);
                 cmd2.Parameters.AddWithValue("@Type", strType);
                 cmd2.ExecuteNonQuery();
             }
@@ -141,7 +140,7 @@ namespace ABM6_Invoice.DataLayer
             return string.Join(",", names);
         }
 
-        private void AddIdParameters(MySqlCommand cmd, string Ids)
+        private void AddIdValues(MySqlCommand cmd, string Ids)
         {
             string[] parts = Ids.Split(',');
             for (int k = 0; k < parts.Length; k++)
@@ -245,7 +244,7 @@ namespace ABM6_Invoice.DataLayer
         /// references, then re-evaluates the clearing of the outgoing job it references. It returns
         /// the saved id, or 0 after an error has been shown and logged.
         /// </summary>
-        public long SaveToJobInUnstiched_BELSAREX(ABM6_Invoice.Defination.BaseInvoice ObjInvoice)
+        public long SaveToJobInUnstiched_BELSAREX(ABM6_Invoice.BaseInvoice ObjInvoice)
         {
             try
             {

@@ -8,7 +8,6 @@ using Weldano;
 
 using LorraTor;
 using ABM6_Invoice.Defination;
-using ABM6_Reference.Formulas;
 using ABM6_Reference.Defination;
 using ABM6_Reference.DataLayer;
 namespace ABM6_Invoice.DataLayer
@@ -18,12 +17,8 @@ namespace ABM6_Invoice.DataLayer
     /// and stores it in cn. On any failure it shows the error, logs it and returns null rather than
     /// an empty list, so callers must check for null.
     /// </summary>
-    public class JobworkDL
+    public partial class JobworkDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        string LogMessage;
 
         /// <summary>
         /// Returns the item lines of job-out document Id, each with the metres already received

@@ -5,18 +5,13 @@ using System.Windows.Forms;
 using ABM6_Invoice.Defination;
 using LorraTor;
 using ABM6_Voucher.Defination;
-using ABM6_Voucher.BusinessLayer;
 using ABM6_Challan.Defination;
 namespace ABM6_Invoice.DataLayer
 {
     using MySql.Data.MySqlClient;
 
-    public class JobworkDL
+    public partial class JobworkDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        string LogMessage;
 
 
         #region jobwork - BELSAREX

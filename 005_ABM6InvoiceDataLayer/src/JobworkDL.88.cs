@@ -9,13 +9,9 @@ using MySql.Data.MySqlClient;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class JobworkDL
+    public partial class JobworkDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
 
-        private string LogMessage;
 
 
 

@@ -1,4 +1,3 @@
-using ABM6_Invoice.BusinessLayer;
 using ABM6_Invoice.Defination;
 using LorraTor;
 using ABM6_Reference;

@@ -5,12 +5,8 @@ using LorraTor;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class JobworkDL
+    public partial class JobworkDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        string LogMessage;
 
         /// <summary>
         /// Recomputes the cleared state of every line of dispatch RefId and then of its master

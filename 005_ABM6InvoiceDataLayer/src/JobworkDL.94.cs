@@ -13,15 +13,10 @@ namespace ABM6_Invoice.DataLayer
     /// Holds the connection for its current read in the cn field. Concurrent calls on one instance
     /// would share that field.
     /// </summary>
-    public class JobworkDL
+    public partial class JobworkDL
     {
 
-        // Definations
-        private LorraTor.Company objCmp;
-        private MySqlConnection cn;
-        private LorraTor.ABM6_Global oGlobal;
 
-        private string LogMessage;
 
       
         // Read Jobwork from Database

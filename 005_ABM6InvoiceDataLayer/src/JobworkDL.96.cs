@@ -12,13 +12,9 @@ namespace ABM6_Invoice.DataLayer
     /// Data access for dyeing job-work records. objCmp and oGlobal must be assigned before any
     /// read, since this method uses both and assigns neither.
     /// </summary>
-    public class JobworkDL 
+    public partial class JobworkDL 
     {
 
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        string LogMessage;
       
 
      

@@ -15,7 +15,6 @@ using ABM6_Item;
 using ABM6_Item.DataLayer;
 using ABM6_Item.Defination;
 using ABM6_Voucher.Defination;
-using ABM6_Voucher.BusinessLayer;
 
 namespace ABM6_Invoice.DataLayer
 {
@@ -23,13 +22,9 @@ namespace ABM6_Invoice.DataLayer
     /// Data access for inward job-work (dyeing) records, read from jobwork_master together with
     /// their totals from jobwork_transaction.
     /// </summary>
-    public class JobworkDL
+    public partial class JobworkDL
     {
-        private Company objCmp;
 
-        private MySqlConnection cn;
-        private ABM6_Global oGlobal;
-        private string LogMessage;
 
         
 

@@ -5,7 +5,6 @@ using MySql.Data.MySqlClient;
 using System.Data.OleDb;
 using System.Data.Common;
 using LorraTor;
-using LorraTor.Defination;
 using ABM6_Account;
 using ABM6_Account.Defination;
 using ABM6_Challan.Defination;
@@ -20,7 +19,7 @@ using ABM6_Reference.DataLayer;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class JobworkDL
+    public partial class JobworkDL
     {
         Company objCmp;
 	    MySql.Data.MySqlClient.MySqlConnection cn;

@@ -8,7 +8,6 @@ namespace ABM6_Invoice.DataLayer
     using System.Data.SqlClient;
     using ABM6_Invoice.Defination;
     using LorraTor;
-    using ABM6_GlobalClasses;
     using Weldano;
     using MySql.Data.MySqlClient;
 

@@ -10,7 +10,6 @@ using ABM6_Voucher;
 using ABM6_Item;
 using ABM6_Invoice.Defination;
 
-using WebCam_Capture;
 
 
 namespace ABM6_Invoice.DataLayer

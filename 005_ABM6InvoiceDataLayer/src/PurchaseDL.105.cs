@@ -17,14 +17,10 @@ namespace ABM6_Invoice.DataLayer
 
     using ABM6_Invoice.Defination;
     using LorraTor;
-    using ABM6_Invoice.BL;
     using ABM6_Item.DataLayer;
     using ABM6_Challan.DataLayer;
     using ABM6_Challan.Defination;
     using ABM6_Voucher.DataLayer;
-    using ABM6_Challan.BL;
-    using ABM6_Group.DataLayer;
-    using ABM6_Purchase.DataLayer;
     using ABM6_Item.Defination;
 
     #endregion
@@ -181,7 +177,7 @@ namespace ABM6_Invoice.DataLayer
                     LogMessage = "Call Function Check_Invoice_Duplication()";
                     oGlobal.objLog.WriteLog(LogMessage);
 
-                    ObjInvoice.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt);
+                    ObjInvoice.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt, "");
 
                     LorraTor.AmiData BaseData = ObjInvoice;
                     LogMessage = "Call Function Save in Master(a)";
@@ -256,7 +252,7 @@ namespace ABM6_Invoice.DataLayer
                 {
                     LogMessage = "Call Function Save() in master";
                     oGlobal.objLog.WriteLog(LogMessage);
-                    ObjInvoice.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt);
+                    ObjInvoice.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt, "");
 
                     LorraTor.AmiData BaseData = ObjInvoice;
                     Invoice_Id = ObjAmiDL.Save(BaseData);

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ABM6_Account.Operations;
-using ABM6_Item.Operation;
 using Weldano;
 using MySql.Data.MySqlClient;
 using System.Reflection;
@@ -21,7 +19,7 @@ namespace ABM6_Invoice.DataLayer
         {
             try
             {
-                List<ABM6_Challan.Defination.rpt_invoice> lstObj = new List<ABM6_Challan.Defination.rpt_invoice>();
+                List<ABM6_Quote.Defination.rpt_invoice> lstObj = new List<ABM6_Quote.Defination.rpt_invoice>();
                 cn = objCmp.ConnectForReader(0);
                 string strSQL = " ";
 
@@ -65,7 +63,7 @@ namespace ABM6_Invoice.DataLayer
                 MySqlDataReader dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
-                    ABM6_Challan.Defination.rpt_invoice objRptinv = new ABM6_Challan.Defination.rpt_invoice();
+                    ABM6_Quote.Defination.rpt_invoice objRptinv = new ABM6_Quote.Defination.rpt_invoice();
 
                     // Numeric columns go through ToString() and Convert. A NULL in any of them
                     // makes Convert throw, which lands in the catch below, so no rows are saved

@@ -5,7 +5,6 @@ using System.Drawing.Imaging;
 using MySql.Data.MySqlClient;
 using Weldano;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.Presentation;
 using System.Reflection;
 using System.Linq;
 

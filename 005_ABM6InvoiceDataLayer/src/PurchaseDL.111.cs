@@ -8,25 +8,19 @@ using System.Windows.Forms;
 using System.Reflection;
 
 
-using ABM6_Invoice.Printing;
 using LorraTor;
 using Weldano;
 using ABM6_Item;
 using ABM6_Invoice.Defination;
-using ABM6_Account.CustomReport;
 using ABM6_Voucher;
 using ABM6_Account;
 using System.Data.Common;
 namespace ABM6_Invoice.DataLayer
 {
-    public class PurchaseDL
+    public partial class PurchaseDL
     {
-        Company objCmp;
 
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
 
-        string LogMessage;
 
         //Read All
         public void ReadAll_PurchaseList_BELVENO_Datatable(ref DataTable dt, InvoiceFilter ObjInvoiceFilter)

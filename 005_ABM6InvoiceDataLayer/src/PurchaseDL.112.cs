@@ -7,12 +7,8 @@ using LorraTor;
 using MySql.Data.MySqlClient;
 namespace ABM6_Invoice.DataLayer 
 {
-    public class PurchaseDL
+    public partial class PurchaseDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        string LogMessage;
        
 
         /// <summary>

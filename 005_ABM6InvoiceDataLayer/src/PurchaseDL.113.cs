@@ -4,10 +4,6 @@ namespace ABM6_Invoice.DataLayer
 {
     public partial class PurchaseDL
     {
-        LorraTor.Company objCmp;
-        MySql.Data.MySqlClient.MySqlConnection cn;
-        LorraTor.ABM6_Global oGlobal;
-        string LogMessage;
         /// <summary>
         /// Returns the invoice whose IM_Id equals Id, with its lines added by
         /// Read_Transaction_Data_InvoiceForLornelio. Any exception, including a failed parse of a

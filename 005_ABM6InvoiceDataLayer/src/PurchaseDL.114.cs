@@ -246,7 +246,7 @@ namespace ABM6_Invoice.DataLayer
                    tempObj.Suffix__IM_Suffix = dr["IM_Suffix"].ToString();
                    tempObj.InvNo__IM_InvNo = Convert.ToInt32(dr["IM_InvNo"].ToString());
                    tempObj.InvQty = Convert.ToDouble(dr["OrderQty"].ToString());
-                   tempObj.Mtrs = Convert.ToDouble(dr["Mtrs"].ToString());
+                   tempObj.Mtrs__IM_Mtrs = Convert.ToDouble(dr["Mtrs"].ToString());
 
 
                    if (dr["IM_Date"] != null && dr["IM_Date"].ToString() != "")

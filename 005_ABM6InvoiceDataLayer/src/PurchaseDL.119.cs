@@ -2,18 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.BlLayer;
 using LorraTor;
 using MySql.Data.MySqlClient;
 using System.Reflection;
 namespace ABM6_Invoice.DataLayer
 {
-    public class PurchaseDL
+    public partial class PurchaseDL
     {
-        private Company objCmp;
-        private MySqlConnection cn;
-        private ABM6_Global oGlobal;
-        private string LogMessage;
         /// <summary>
         /// Lists one agent's cleared purchase bills for the agent commission screen. With EditId 0
         /// it returns bills that have no commission entry yet. With EditId above 0 it returns the

@@ -4,17 +4,12 @@ using System.Linq;
 using LorraTor;
 using MySql.Data.MySqlClient;
 using System.Data;
-using ABM6_TaxDN;
-using ABM6_Account.Approval;
-using ABM6_Account.BankReconncilation;
 using ABM6_Account;
 using ABM6_Challan;
 using ABM6_Item;
-using LorraTor.ECom;
 using LorraTor;
 using ABM6_reference;
 using ABM6_Voucher;
-using ABM6_Account.VoucherSetting;
 
 
 namespace ABM6_Invoice.DataLayer

@@ -10,7 +10,6 @@ using ABM6_Account.Defination;
 using MySql.Data.MySqlClient;
 using ABM6_Challan.Defination;
 using ABM6_Item.Defination;
-using Weldano.CommonModules;
 using ABM6_Voucher.Defination;
 
 namespace ABM6_Invoice.DataLayer

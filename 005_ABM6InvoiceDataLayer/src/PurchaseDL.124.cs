@@ -12,10 +12,9 @@ using System.Text.RegularExpressions;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class PurchaseDL
+    public partial class PurchaseDL
     {
         #region Global Variables
-        ABM6_Global oGlobal;
         #endregion
 
         #region get_data

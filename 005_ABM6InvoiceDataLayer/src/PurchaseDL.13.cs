@@ -16,13 +16,8 @@ namespace ABM6_Invoice.DataLayer
     /// closing stock updates. Every save goes through ObjAmiDL, and no method here wraps its rows
     /// in a transaction.
     /// </summary>
-    public class PurchaseDL
+    public partial class PurchaseDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        AmiDataDL ObjAmiDL;
-        private string LogMessage;
 
 
         

@@ -1,6 +1,5 @@
 using ABM6_Challan.Defination;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.DataBase.Info;
 using ABM6_Item;
 using LorraTor;
 using ABM6_Voucher.Defination;
@@ -10,11 +9,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using ABM6_WithdrawSlip.Defination;
 using System.Data.SqlClient;
-using ABM6_Job.Defination;
 using ABM6_Reference;
-using Vouchers.Defination;
 using Weldano;
 
 

@@ -5,10 +5,8 @@ using LorraTor;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class PurchaseDL
+    public partial class PurchaseDL
     {
-        Company objCmp;
-        MySqlConnection cn;
 
         public void get_PurchaseReturnTotalPcs(long Id, ref double TotalPcs, ref double TotalMtrs)
         {

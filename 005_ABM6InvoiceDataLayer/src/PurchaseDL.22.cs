@@ -9,12 +9,8 @@ using Weldano;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class PurchaseDL
+    public partial class PurchaseDL
     {
-        Company objCmp = new Company();
-        MySqlConnection cn = null;
-        ABM6_Global oGlobal = new ABM6_Global();
-        string LogMessage;
         /// <summary>
         /// Appends one Purchase per matching bill to LstInvoice, ordered by bill date. The list is
         /// not cleared first, so existing entries stay ahead of the new ones. If any step fails,

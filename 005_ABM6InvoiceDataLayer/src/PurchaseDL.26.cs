@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Weldano.LogServices;
 using System.Reflection;
 using MySql.Data.MySqlClient;
 using System.Data.SqlTypes;

@@ -10,6 +10,7 @@ using MySql.Data.MySqlClient;
 using System.Reflection;
 using System.Windows.Forms;
 using Weldano;
+using ABM6_Quote.Defination;
 namespace ABM6_Invoice.DataLayer
 {
     public partial class PurchaseDL

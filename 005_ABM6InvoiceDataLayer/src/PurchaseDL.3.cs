@@ -6,27 +6,16 @@ using Weldano;
 using System.Windows.Forms;
 using System.Reflection;
 using LorraTor;
-using ABM6_Reference.BusinessLayer;
-using ABM6_Voucher.BusinessLayer;
 using ABM6_Voucher.DataLayer;
-using InvoiceTax;
 using System.Linq;
-using ABM6_Item.BusinessLayer;
 using ABM6_Item;
 using ClassLibrary1;
-using ABM6_VATNOGST.BusinessLayer;
-using ABM6_Account.BusinessLayer;
-using lib_Itemtax;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class PurchaseDL
+    public partial class PurchaseDL
     {
-        private LorraTor.Company objCmp;
-         MySqlConnection cn;
-         LorraTor.ABM6_Global oGlobal;
 
-         string LogMessage;
 
          /// <summary>
          /// This method needs objCmp and oGlobal to be set before it is called, because both are

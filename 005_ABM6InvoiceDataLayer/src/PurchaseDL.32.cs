@@ -7,12 +7,8 @@ using ABM6_Invoice.Defination;
 using ClassLibrary1;
 namespace ABM6_Invoice.DataLayer
 {
-    public class PurchaseDL
+    public partial class PurchaseDL
     {
-        LorraTor.Company objCmp;
-        MySqlConnection cn;
-        LorraTor.ABM6_Global oGlobal;
-        string LogMessage;
         #region Functions
         /// <summary>
         /// Returns every purchase invoice whose customer id equals Id, each with the joined names,

@@ -15,14 +15,10 @@ using Microsoft.Office.Interop.Excel;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class PurchaseDL
+    public partial class PurchaseDL
     {
         #region DECLARATION
 
-        Company objCmp;
-        private MySqlConnection cn;
-        private ABM6_Global oGlobal;
-        string LogMessage;
         #endregion DECLARATION
 
 

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using MySql.Data;
 using MySql.Data.MySqlClient;
 using ABM6_Item;
-using PelneLiaNamespace;
 using ABM6_Invoice.Defination;
 using Weldano;
 using ABM6_Voucher;

@@ -15,12 +15,8 @@ using ABM6_Voucher.DataLayer;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class PurchaseDL
+    public partial class PurchaseDL
     {
-        private Company objCmp;
-        private MySqlConnection cn;
-        LorraTor.ABM6_Global oGlobal;
-        string LogMessage;
 
 
         /// <summary>

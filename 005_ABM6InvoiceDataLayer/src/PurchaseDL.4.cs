@@ -54,7 +54,7 @@ namespace ABM6_Invoice.DataLayer
 
                 for (int i = 0; i < DtReference.Rows.Count; i++)
                 {
-                    ABM6_Invoice.Defination.BaseInvoice ObjInvoice = new BaseInvoice();
+                    ABM6_Invoice.BaseInvoice ObjInvoice = new BaseInvoice();
 
                     ObjInvoice.Id__IM_Id = Convert.ToInt64(DtReference.Rows[i]["IM_Id"].ToString());
                     ObjInvoice.MacId__IM_MacId = int.Parse(DtReference.Rows[i]["IM_MacId"].ToString());

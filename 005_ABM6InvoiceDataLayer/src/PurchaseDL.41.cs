@@ -8,6 +8,7 @@ using ABM6_Account.Defination;
 using ABM6_Challan.Defination;
 using System.Reflection;
 using ClassLibrary1;
+using ABM6_Quote.Defination;
 
 namespace ABM6_Invoice.DataLayer
 {

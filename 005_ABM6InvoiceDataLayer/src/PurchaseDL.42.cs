@@ -1,12 +1,12 @@
 using System;
 using System.Linq;
-using ABM6_Invoice.Interface;
 using ABM6_Invoice.Defination;
 using MySql.Data.MySqlClient;
 using System.Windows.Forms;
 using System.Reflection;
 using Weldano;
 using ABM6_Challan.Defination;
+using ABM6_Quote.Defination;
 
 
 namespace ABM6_Invoice.DataLayer

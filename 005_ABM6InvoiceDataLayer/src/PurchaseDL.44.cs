@@ -1,15 +1,11 @@
 using System;
 using System.Linq;
 using LorraTor;
-using LorraTor.object12;
 using System.Data;
 using MySql.Data;
 using MySql.Data.MySqlClient;
 using System.Windows.Forms;
-using ABM6_Invoice.AppCode;
-using ABM6_Invoice.BinderLayer;
 using System.Reflection;
-using ABM6_Invoice.UILayer;
 using ABM6_Item;
 using ABM6_Voucher;
 namespace ABM6_Invoice.DataLayer

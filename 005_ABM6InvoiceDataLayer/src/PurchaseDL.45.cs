@@ -10,18 +10,12 @@ using System;
 using System.Drawing.Printing;
 using MySql.Data.MySqlClient;
 using System.Windows.Forms;
-using WebCam_Capture;
 
 namespace ABM6_Invoice.DataLayer
 {
     public partial class PurchaseDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        LorraTor.ABM6_Global oGlobal;
-        LorraTor.AmiDataDL ObjAmiDL;
 
-        string LogMessage;
 
         public void Save_JobworkToVoucher_WithCharges_UnRegistered(ref BaseInvoice ObjInvoice, string SaveFlag, string StrType, bool blnUpdateClosing)
         {
@@ -60,7 +54,7 @@ namespace ABM6_Invoice.DataLayer
                 {
                     objAmiData.Amount__V_Amt = ObjInvoice.BillAmt__IM_BillAmt;
                 }
-                objAmiData.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objAmiData.Amount__V_Amt);
+                objAmiData.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objAmiData.Amount__V_Amt, "");
                 objAmiData.AmountSign__V_Sign = "C";
                 objAmiData.SerialNumber__V_SrNo = 1;
                 objAmiData.RefNo__V_RefNo = ObjInvoice.CustRefNo__IM_CustRefNo;
@@ -141,7 +135,7 @@ namespace ABM6_Invoice.DataLayer
                         objAmiData.AmountSign__V_Sign = "D";
                     }
                     objAmiData.Amount__V_Amt = dblChargesAmt;
-                    objAmiData.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objAmiData.Amount__V_Amt);
+                    objAmiData.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objAmiData.Amount__V_Amt, "");
 
                     Insert_salesData(objAmiData, ObjInvoice.RndOffAccId__IM_RndOffAccId, 8, blnUpdateClosing);
                 }
@@ -178,7 +172,7 @@ namespace ABM6_Invoice.DataLayer
                             objAmiData.AmountSign__V_Sign = "C";
                         }
                         objAmiData.Amount__V_Amt = dblChargesAmt;
-                        objAmiData.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objAmiData.Amount__V_Amt);
+                        objAmiData.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objAmiData.Amount__V_Amt, "");
 
                         Insert_salesData(objAmiData, ObjInvoice.Tax08AccId__IM_Tax08AccId, 5, blnUpdateClosing);
 
@@ -214,7 +208,7 @@ namespace ABM6_Invoice.DataLayer
                             objAmiData.AmountSign__V_Sign = "C";
                         }
                         objAmiData.Amount__V_Amt = dblChargesAmt;
-                        objAmiData.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objAmiData.Amount__V_Amt);
+                        objAmiData.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objAmiData.Amount__V_Amt, "");
 
                         Insert_salesData(objAmiData, ObjInvoice.Tax09AccId__IM_Tax09AccId, 6, blnUpdateClosing);
 
@@ -245,7 +239,7 @@ namespace ABM6_Invoice.DataLayer
                             objAmiData.AmountSign__V_Sign = "C";
                         }
                         objAmiData.Amount__V_Amt = dblChargesAmt;
-                        objAmiData.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objAmiData.Amount__V_Amt);
+                        objAmiData.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objAmiData.Amount__V_Amt, "");
 
                         Insert_salesData(objAmiData, ObjInvoice.Tax10AccId__IM_Tax10AccId, 7, blnUpdateClosing);
 
@@ -276,7 +270,7 @@ namespace ABM6_Invoice.DataLayer
                             objAmiData.AmountSign__V_Sign = "C";
                         }
                         objAmiData.Amount__V_Amt = dblChargesAmt;
-                        objAmiData.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objAmiData.Amount__V_Amt);
+                        objAmiData.AmtInWords__V_AmtInWords = AmiGridView.CurrencyToWord(objAmiData.Amount__V_Amt, "");
 
                         Insert_salesData(objAmiData, ObjInvoice.Tax07AccId__IM_Tax07AccId, 88, blnUpdateClosing);
 

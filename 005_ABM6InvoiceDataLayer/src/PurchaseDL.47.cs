@@ -12,6 +12,7 @@ using ABM6_Voucher;
 using ABM6_Voucher.Defination;
 using ABM6_Challan.Defination;
 using System.Windows.Forms;
+using ABM6_Quote.Defination;
 
 namespace ABM6_Invoice.DataLayer
 {

@@ -126,7 +126,7 @@ namespace ABM6_Invoice.DataLayer
         {
             try
             {
-                ABM6_Challan.Defination.rpt_invoice objRptInvoice = new ABM6_Challan.Defination.rpt_invoice();
+                ABM6_Quote.Defination.rpt_invoice objRptInvoice = new ABM6_Quote.Defination.rpt_invoice();
                 cn = objCmp.ConnectForReader();
 
                 string Sql = "select RM. *, AM.AM_AccName CustName from  reference RM ,account_master AM where R_Type in ('P','PO') and "

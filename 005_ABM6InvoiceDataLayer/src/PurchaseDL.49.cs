@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.Defination.GridData;
 using LorraTor;
 
 namespace ABM6_Invoice.DataLayer

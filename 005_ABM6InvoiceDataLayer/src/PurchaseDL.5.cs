@@ -4,7 +4,6 @@ using System.Linq;
 using ABM6_Invoice;
 using MySql.Data.MySqlClient;
 using LorraTor;
-using ABM6_Login;
 using System.Windows.Forms;
 using System.Data;
 using System.Reflection;

@@ -1,6 +1,5 @@
 using ABM6_Account.Defination;
 using LorraTor;
-using ABM6_Reference.UILayer;
 using ABM6_Voucher.Defination;
 using Weldano;
 using MySql.Data.MySqlClient;
@@ -294,7 +293,7 @@ namespace ABM6_Invoice.DataLayer
             {
                 //---------------Saving Report Data-----------------
                 AmiData objRpt = new AmiData(); //rpt_invoice
-                ABM6_Challan.Defination.rpt_invoice cls = new ABM6_Challan.Defination.rpt_invoice();
+                ABM6_Quote.Defination.rpt_invoice cls = new ABM6_Quote.Defination.rpt_invoice();
 
                 // The counter is worked out here but is not written into the report row.
                 int MAxCounter = 0;
@@ -320,7 +319,7 @@ namespace ABM6_Invoice.DataLayer
 
                 // This replaces the rpt_invoice created above, so every call starts from a fresh
                 // row.
-                cls = new ABM6_Challan.Defination.rpt_invoice();
+                cls = new ABM6_Quote.Defination.rpt_invoice();
                 // Rate and SubTotal carry the received and pending amounts, so the invoice list
                 // layout shows payment status in those columns; the received date goes into
                 // EntryDate for the same reason.

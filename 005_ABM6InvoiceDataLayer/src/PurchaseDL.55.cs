@@ -7,7 +7,6 @@ using MySql.Data.MySqlClient;
 
 
 using LorraTor;
-using ABM6_VoucherEntry;
 
 
 using ABM6_reference;
@@ -15,19 +14,14 @@ using ABM6_reference.Defination;
 
 using ABM6_Item.Defination;
 using ABM6_Item.DataLayer;
-using ABM6_Item.Business_Logic;
 
 using ABM6_Challan.Defination;
 using ABM6_Challan.DataLayer;
-using ABM6_Challan.Business_Logic;
 
-using ABM6_Invoice_Bank.DataLayer;
-using ABM6_Invoice_Bank.Business_Logic;
 
-using ABM6_TermsCondition.DataLayer;
-using ABM6_TermsCondition.Business_Logic;
 
 using ABM6_Invoice.Defination;
+using ABM6_Quote.Defination;
 
 
 namespace ABM6_Invoice.DataLayer

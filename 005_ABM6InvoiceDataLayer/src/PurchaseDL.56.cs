@@ -15,7 +15,7 @@ namespace ABM6_Invoice.DataLayer
             {
                 // One record object serves every row. Each row overwrites its fields, but the date
                 // fields are assigned only when the column is non-empty.
-                ABM6_Challan.Defination.rpt_invoice objRpt_Inv = new ABM6_Challan.Defination.rpt_invoice();
+                ABM6_Quote.Defination.rpt_invoice objRpt_Inv = new ABM6_Quote.Defination.rpt_invoice();
                 cn = objCmp.ConnectForReader();
                 string strprn_inv = "";
               

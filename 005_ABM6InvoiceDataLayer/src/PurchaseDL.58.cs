@@ -22,12 +22,8 @@ namespace ABM6_Invoice.DataLayer
     /// Data access for purchase invoices. The methods use the shared company connection, and
     /// failures are reported through the global log.
     /// </summary>
-    public class PurchaseDL
+    public partial class PurchaseDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        string LogMessage;
 
         /// <summary>
         /// Returns the purchase invoices that match the filter, ordered by date and then invoice

@@ -24,7 +24,7 @@ namespace ABM6_Invoice.DataLayer
             try
             {
                    
-                List<ABM6_Challan.Defination.rpt_invoice> rpt_Invoice_details = new List<ABM6_Challan.Defination.rpt_invoice>();
+                List<ABM6_Quote.Defination.rpt_invoice> rpt_Invoice_details = new List<ABM6_Quote.Defination.rpt_invoice>();
 
                 // The connection is opened for reading here. The reader must be closed before the
                 // save step runs, so that the same connection can be used again.
@@ -67,7 +67,7 @@ namespace ABM6_Invoice.DataLayer
                 // list holds one row.
                 while (dr.Read())
                 {
-                    ABM6_Challan.Defination.rpt_invoice rpt_invoice_detail = new ABM6_Challan.Defination.rpt_invoice();
+                    ABM6_Quote.Defination.rpt_invoice rpt_invoice_detail = new ABM6_Quote.Defination.rpt_invoice();
 
 
                     //INvoice Master Table

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class PurchaseDL
+    public partial class PurchaseDL
     {
 
         /// <summary>

@@ -27,7 +27,7 @@ namespace ABM6_Invoice.DataLayer
         /// its page, then pads the last page with blank visible rows. Errors are shown in a message
         /// box and logged, never rethrown.
         /// </summary>
-        public void SaveTo_rpt_invoiceForFactory(List<ABM6_Challan.Defination.rpt_invoice> lstRptInv, string SectionType)
+        public void SaveTo_rpt_invoiceForFactory(List<ABM6_Quote.Defination.rpt_invoice> lstRptInv, string SectionType)
         {
             try
             {
@@ -37,7 +37,7 @@ namespace ABM6_Invoice.DataLayer
                 int divid = 0;
                 int limit = 0;
                 int i = 0;
-                ABM6_Challan.Defination.rpt_invoice obj = new ABM6_Challan.Defination.rpt_invoice();
+                ABM6_Quote.Defination.rpt_invoice obj = new ABM6_Quote.Defination.rpt_invoice();
                 if (SectionType.ToString() == "Purchase")
                 {
                     MaxSrNo = Read_MaxCounter_ForReport("PurchaseInvoiceList");

@@ -10,20 +10,17 @@ namespace ABM6_Invoice.DataLayer
     using LorraTor;
     using ABM6_Account.DataLayer;
     using ABM6_Account.Defination;
-    using LorraTor.DataLayer;
-    using ABM6_Voucher.BusinesssLogic;
     using ABM6_Voucher.DataLayer;
     using ABM6_Voucher.Defination;
-    using ABM6_Voucher.Ui;
     using ABM6_Item.DataLayer;
     using ABM6_Item.Defination;
     using ABM6_Challan.Defination;
     
     using ABM6_Reference.DataLayer;
     using ABM6_Reference.Defination;
-    using ABM6_Purchase.Defination;
     using Weldano;
     using ClassLibrary1;
+    using ABM6_Quote.Defination;
 
     public partial class PurchaseDL
     {

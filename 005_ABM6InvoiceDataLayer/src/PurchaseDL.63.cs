@@ -8,6 +8,7 @@ using MySql.Data.MySqlClient;
 using LorraTor;
 using ABM6_Invoice.Defination;
 using Weldano;
+using ABM6_Quote.Defination;
 
 namespace ABM6_Invoice.DataLayer
 {

@@ -8,15 +8,11 @@ namespace ABM6_Invoice.DataLayer
     using System.Collections.Generic;
     using System.Reflection;
     using System.Windows.Forms;
+    using ABM6_Quote.Defination;
 
-    public class PurchaseDL
+    public partial class PurchaseDL
     {
 
-        private Company objCmp = new Company();
-        private MySqlConnection cn;
-        private ABM6_Global oGlobal = new ABM6_Global();
-        private AmiDataDL ObjAmiDL = new AmiDataDL();
-        private string LogMessage;
 
         /// <summary>
         /// Builds one payment-voucher report record per invoice line item for every invoice id in
@@ -308,7 +304,7 @@ namespace ABM6_Invoice.DataLayer
                     // The amount in words is built from the line's SubTotal, not from the
                     // invoice's BillAmt or NetAmt. An invoice with three lines therefore gets
                     // three different word amounts, one per record.
-                    string Billamt = AmiGridView.CurrencyToWord(MainSales.SubTotal__IT_SubTotal);
+                    string Billamt = AmiGridView.CurrencyToWord(MainSales.SubTotal__IT_SubTotal, "");
                     // The fixed suffix " only /-" is appended after the words returned by
                     // CurrencyToWord.
                     MainSales.BillAmountInWords__IM_BillAountInWords = Billamt + " only /-";

@@ -6,7 +6,6 @@ using MySql.Data;
 using MySql.Data.MySqlClient;
 
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.UI;
 using ABM6_Invoice.DataLayer;
 
 using LorraTor;
@@ -16,12 +15,8 @@ namespace ABM6_Invoice.DataLayer
 {
     public partial class PurchaseDL
     {
-        LorraTor.Company objCmp;
 
-        MySqlConnection cn;
 
-        LorraTor.ABM6_Global oGlobal;
-        string LogMessage;
         //----------------------- READ --------------------------
         public Purchase Read_Order(long Id, int ItemId)
         {

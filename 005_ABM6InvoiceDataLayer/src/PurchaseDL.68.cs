@@ -1,6 +1,5 @@
 using System;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.BusinessLayer;
 using LorraTor;
 using System.Collections.Generic;
 using MySql.Data.MySqlClient;

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class PurchaseDL
+    public partial class PurchaseDL
     {
         #region UpdateOrderForBelnodex
 
@@ -267,9 +267,5 @@ namespace ABM6_Invoice.DataLayer
 
 
 
-        private LorraTor.Company objCmp;
-        private MySqlConnection cn;
-        private LorraTor.ABM6_Global oGlobal;
-        private string LogMessage;
     }
 }

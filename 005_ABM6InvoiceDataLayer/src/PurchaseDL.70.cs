@@ -5,10 +5,7 @@ using System.Windows.Forms;
 using ABM6_Invoice.Defination;
 using ABM6_Account.Defination;
 using ABM6_Item.Defination;
-using ABM6_Item.BLL;
-using ABM6_Account.BL;
 using ABM6_Invoice.DataLayer;
-using ABM6_Invoice.BL;
 
 
 namespace ABM6_Invoice.DataLayer

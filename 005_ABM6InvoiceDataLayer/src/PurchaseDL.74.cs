@@ -5,8 +5,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Data.Common;
 using System.Linq;
-using RsAcMapDAO;
-using DataEngine;
 
 using ABM6_Invoice.Defination;
 using LorraTor;
@@ -14,7 +12,6 @@ using ABM6_Item.Defination;
 using ABM6_Account.Defination;
 using ABM6_Voucher.Defination;
 using ABM6_Challan.Defination;
-using WebCam_Capture;
 namespace ABM6_Invoice.DataLayer
 {
     public partial class PurchaseDL
@@ -415,7 +412,7 @@ namespace ABM6_Invoice.DataLayer
                 while (objreader.Read())
                 {
 
-                    ABM6_Challan.Defination.rpt_invoice orpt = new ABM6_Challan.Defination.rpt_invoice();
+                    ABM6_Quote.Defination.rpt_invoice orpt = new ABM6_Quote.Defination.rpt_invoice();
 
                     
                     orpt.Id__IM_Id = Convert.ToInt64(objreader["IM_Id"].ToString());

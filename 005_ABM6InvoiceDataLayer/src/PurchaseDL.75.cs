@@ -72,7 +72,7 @@ namespace ABM6_Invoice.DataLayer
                 // A single row object is reused for every invoice, so fields set only under a
                 // condition keep the previous invoice's value when that condition fails (name,
                 // city, dates and Extra3 or From/To).
-                ABM6_Challan.Defination.rpt_invoice objPurchaseRpt = new ABM6_Challan.Defination.rpt_invoice();
+                ABM6_Quote.Defination.rpt_invoice objPurchaseRpt = new ABM6_Quote.Defination.rpt_invoice();
 
                 cn = objCmp.ConnectForReader(0);
                 MySqlCommand mcd = new MySqlCommand();

@@ -7,10 +7,8 @@ using ABM6_Invoice.Defination;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class PurchaseDL
+    public partial class PurchaseDL
     {
-        private Company objCmp; private MySqlConnection cn; private ABM6_Global oGlobal;
-        private String LogMessage;
 
         public void Get_Amount(long RefId, ref Defination.Purchase ObjInvoice)
         {
@@ -30,7 +28,7 @@ namespace ABM6_Invoice.DataLayer
                 Str = Str + "  group by RT.R_RefId,RT.R_AccId; ";
 
                 MySqlCommand cmd = new MySqlCommand(Str, cn);
-                cmd.Parameters.AddWithValue("@RefType", ObjInvoice.Type);
+                cmd.Parameters.AddWithValue("@RefType", ObjInvoice.Type__IM_Type);
 
                 MySqlDataReader dr = cmd.ExecuteReader();
 
@@ -52,25 +50,25 @@ namespace ABM6_Invoice.DataLayer
                     // accounts fall through, each one overwrites it, so only the last row read is
                     // kept.
                     if (AccId == oGlobal.PurchaseReturnedAcc)
-                        ObjInvoice.Chrg2Amt = Amt;
+                        ObjInvoice.Chrg2Amt__IM_Chrg2Amt = Amt;
                     else if(AccId == oGlobal.PurchaseRDAcc)
-                        ObjInvoice.Chrg3Amt = Amt;
+                        ObjInvoice.Chrg3Amt__IM_Chrg3Amt = Amt;
                       else if(AccId == oGlobal.PaymentDiscAcc)
-                        ObjInvoice.Chrg4Amt = Amt;
+                        ObjInvoice.Chrg4Amt__IM_Chrg4Amt = Amt;
                       else  if(AccId == oGlobal.PymtAcc5Id)
-                        ObjInvoice.Chrg5Amt = Amt;
+                        ObjInvoice.Chrg5Amt__IM_Chrg5Amt = Amt;
                       else  if(AccId == oGlobal.PymtAcc6Id)
-                        ObjInvoice.Chrg6Amt = Amt;
+                        ObjInvoice.Chrg6Amt__IM_Chrg6Amt = Amt;
                       else  if(AccId == oGlobal.chrg7)
-                        ObjInvoice.Chrg7Amt = Amt;
+                        ObjInvoice.Chrg7Amt__IM_Chrg7Amt = Amt;
                       else  if(AccId == oGlobal.cashAcc)
-                        ObjInvoice.Chrg8Amt = Amt;
+                        ObjInvoice.Chrg8Amt__IM_Chrg8Amt = Amt;
                       else  if(AccId == oGlobal.chrg9)
-                        ObjInvoice.Chrg9Amt = Amt;
+                        ObjInvoice.Chrg9Amt__IM_Chrg9Amt = Amt;
                       else  if(AccId == oGlobal.chrg10)
-                        ObjInvoice.Chrg10Amt = Amt;
+                        ObjInvoice.Chrg10Amt__IM_Chrg10Amt = Amt;
                     else
-                        ObjInvoice.Chrg1Amt = Amt;
+                        ObjInvoice.Chrg1Amt__IM_Chrg1Amt = Amt;
                 }
                 
             }

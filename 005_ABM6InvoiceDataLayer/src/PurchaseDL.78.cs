@@ -9,7 +9,6 @@ using ABM6_Item;
 
 using ABM6_Challan.Defination;
 using ABM6_Account;
-using ABM6_Account.Account;
 using ABM6_Challan;
 
 namespace ABM6_Invoice.DataLayer

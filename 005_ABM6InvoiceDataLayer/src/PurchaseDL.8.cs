@@ -14,14 +14,8 @@ using Weldano;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class PurchaseDL
+    public partial class PurchaseDL
     {
-        private PelneLia objCmp;
-        private MySqlConnection cn;
-        private ABM6_Global oGlobal;
-        public long InvoiceId;
-        private AmiDataDL ObjAmiDL;
-        private string LogMessage;
 
         /// <summary>
         /// Saves a regular purchase invoice and its lines, then posts the related rates,

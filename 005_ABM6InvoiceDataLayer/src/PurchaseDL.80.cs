@@ -6,12 +6,8 @@ using MySql.Data.MySqlClient;
 using System.Windows.Forms;
 using BL = ABM6_Invoice.Defination;
 using Weldano;
-using Weldano.Customers;
-using Weldano.FndTransactions;
 using ABM6_Account;
-using Weldano.Samples;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.UI;
 using ABM6_Voucher.Defination;
 using ABM6_Voucher.DataLayer;
 using ABM6_Item.DataLayer;
@@ -21,8 +17,6 @@ using ABM6_Voucher;
 using ABM6_Reference.DataLayer;
 using ABM6_Account.DataLayer;
 using ABM6_Challan.DataLayer;
-using ABM6_Account.Account;
-using ABM6_Voucher.Voucher;
 using ClassLibrary1;
 
 

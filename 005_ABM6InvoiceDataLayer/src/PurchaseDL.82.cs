@@ -5,7 +5,6 @@ using System.Linq;
 using System.Data.SqlClient;
 using MySql.Data.MySqlClient;
 using Weldano;
-using WebCam_Capture;
 using ClassLibrary1;
 using LorraTor;
 using ABM6_Account.DataLayer;

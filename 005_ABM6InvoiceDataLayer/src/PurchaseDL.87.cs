@@ -9,8 +9,6 @@ using System.Data.OleDb;
 using ABM6_Voucher.DataLayer;
 using ABM6_Voucher.Defination;
 
-using LorraTor.DataLayer;
-using LorraTor.Defination;
 
 using ABM6_Account.Defination;
 

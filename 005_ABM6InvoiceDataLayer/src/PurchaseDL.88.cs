@@ -13,10 +13,6 @@ namespace ABM6_Invoice.DataLayer
 {
     public partial class PurchaseDL
     {
-        private LorraTor.Company objCmp;
-        private MySqlConnection cn;
-        private LorraTor.ABM6_Global oGlobal;
-        private string LogMessage;
 
         #region Read Purchase Return BELSAREX
         /// <summary>

@@ -13,13 +13,8 @@ namespace ABM6_Invoice.DataLayer
     /// Purchase-return data access. Every command runs on the connection returned by
     /// objCmp.ConnectForReader, and errors are shown in a message box, logged, and swallowed.
     /// </summary>
-    public class PurchaseDL
+    public partial class PurchaseDL
     {
-        private LorraTor.Company objCmp;
-        private MySqlConnection cn;
-        private LorraTor.ABM6_Global oGlobal;
-        private LorraTor.AmiDataDL ObjAmiDL;
-        private string LogMessage;
 
         /// <summary>
         /// Lists the items of purchase return Id, each with metres already settled against its
@@ -279,7 +274,7 @@ namespace ABM6_Invoice.DataLayer
                 MySqlDataReader reader = command2.ExecuteReader();
                 // Rows are collected in full and the reader is closed before the updates run,
                 // because those updates reuse the same connection.
-                List<WeldanoItem> list = new List<WeldanoItem>();
+                List<AmisysItem> list = new List<AmisysItem>();
                 if (reader.HasRows)
                 {
                     while (reader.Read())
@@ -290,7 +285,7 @@ namespace ABM6_Invoice.DataLayer
                         string text2 = reader["SR_SrNo"].ToString();
                         // Value carries the referenced RefId, Value2 the item id, and Text2 the
                         // SrNo.
-                        WeldanoItem item = new WeldanoItem(text, num, text2, (double)num2);
+                        AmisysItem item = new AmisysItem(text, num, text2, (double)num2);
                         list.Add(item);
                     }
                 }
@@ -366,14 +361,14 @@ namespace ABM6_Invoice.DataLayer
                 MySqlDataReader reader = command2.ExecuteReader();
                 // Every row is read and the reader closed before any update, because the updates
                 // use the same connection.
-                List<WeldanoItem> list = new List<WeldanoItem>();
+                List<AmisysItem> list = new List<AmisysItem>();
                 if (reader.HasRows)
                 {
                     while (reader.Read())
                     {
                         long num = Convert.ToInt64(reader["R_RefId"].ToString());
                         string text = reader["R_RefType"].ToString();
-                        WeldanoItem item = new WeldanoItem(text, num);
+                        AmisysItem item = new AmisysItem(text, num);
                         list.Add(item);
                     }
                 }

@@ -36,7 +36,7 @@ namespace ABM6_Invoice.DataLayer
                     ObjInvoice.RecordId__IM_RecId = GetRecId(ObjInvoice.Type__IM_Type);
                     InvoiceId = GetId(ObjInvoice.Type__IM_Type, ObjInvoice.RecordId__IM_RecId);
                     ObjInvoice.Id__IM_Id = Convert.ToInt64(InvoiceId);
-                    ObjInvoice.AmtInWords__IM_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt);
+                    ObjInvoice.AmtInWords__IM_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt, "");
                     // The invoice object is passed to the generic saver as AmiData. The header is
                     // saved before any line, so the lines can carry its id.
                     ObjAmiData = ObjInvoice ;
@@ -136,7 +136,7 @@ namespace ABM6_Invoice.DataLayer
                 {
                     // On edit the id and record id already exist and are kept. Only the amount in
                     // words is recomputed from the bill amount.
-                    ObjInvoice.AmtInWords__IM_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt);
+                    ObjInvoice.AmtInWords__IM_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt, "");
                     ObjAmiData = ObjInvoice;
 
                     lngRes = ObjAmiDL.Save(ObjAmiData);
@@ -349,7 +349,7 @@ namespace ABM6_Invoice.DataLayer
                     ObjInvoice.RecordId__IM_RecId = GetRecId(ObjInvoice.Type__IM_Type);
                     InvoiceId = GetId(ObjInvoice.Type__IM_Type, ObjInvoice.RecordId__IM_RecId);
                     ObjInvoice.Id__IM_Id = Convert.ToInt64(InvoiceId);
-                    ObjInvoice.AmtInWords__IM_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt);
+                    ObjInvoice.AmtInWords__IM_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt, "");
                     ObjAmiData = ObjInvoice;
 
                     lngRes = ObjAmiDL.Save(ObjAmiData);
@@ -410,7 +410,7 @@ namespace ABM6_Invoice.DataLayer
                 }
                 else if (ObjInvoice.SaveFlag == "Edit")
                 {
-                    ObjInvoice.AmtInWords__IM_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt);
+                    ObjInvoice.AmtInWords__IM_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt, "");
                     ObjAmiData = ObjInvoice;
 
                     lngRes = ObjAmiDL.Save(ObjAmiData);
@@ -518,7 +518,7 @@ namespace ABM6_Invoice.DataLayer
                     ObjInvoice.RecordId__IM_RecId = GetRecId(ObjInvoice.Type__IM_Type);
                     InvoiceId = GetId(ObjInvoice.Type__IM_Type, ObjInvoice.RecordId__IM_RecId);
                     ObjInvoice.Id__IM_Id = Convert.ToInt64(InvoiceId);
-                    ObjInvoice.AmtInWords__IM_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt);
+                    ObjInvoice.AmtInWords__IM_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt, "");
                     ObjAmiData = ObjInvoice;
 
                     lngRes = ObjAmiDL.Save(ObjAmiData);
@@ -593,7 +593,7 @@ namespace ABM6_Invoice.DataLayer
                 }
                 else if (ObjInvoice.SaveFlag == "Edit")
                 {
-                    ObjInvoice.AmtInWords__IM_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt);
+                    ObjInvoice.AmtInWords__IM_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt, "");
                     ObjAmiData = ObjInvoice;
 
                     lngRes = ObjAmiDL.Save(ObjAmiData);

@@ -4,13 +4,9 @@ using System.Windows.Forms;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class PurchaseDL
+    public partial class PurchaseDL
     {
-        LorraTor.Company objCmp = new LorraTor.Company();
-        MySql.Data.MySqlClient.MySqlConnection cn;
-        LorraTor.ABM6_Global oGlobal = new LorraTor.ABM6_Global();
 
-        String LogMessage = "";
 
 
         /// <summary>

@@ -16,13 +16,9 @@ using System.Data;
 using System;
 namespace ABM6_Invoice.DataLayer
 { 
-public class PurchaseDL
+public partial class PurchaseDL
 {
-    Company objCmp = new Company();
-    private MySqlConnection cn;
-    ABM6_Global oGlobal = new ABM6_Global();
 
-    string LogMessage;
 
 
   

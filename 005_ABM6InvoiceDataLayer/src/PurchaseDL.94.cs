@@ -5,17 +5,12 @@ using MySql.Data.MySqlClient;
 using System.Reflection;
 using LorraTor;
 using Weldano;
-using Weldano.DataLayer;
 using System.Windows.Forms;
 
 namespace ABM6_Invoice.DataLayer
 {
-    public class PurchaseDL
+    public partial class PurchaseDL
     {
-        LorraTor.Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        String LogMessage;
         public void ReadAll_ExpenseVoucherList_DataTable(ref DataTable dt, InvoiceFilter ObjInvoiceFilter)
         {
             try

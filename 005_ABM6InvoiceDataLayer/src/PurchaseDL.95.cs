@@ -20,14 +20,10 @@ namespace ABM6_Invoice.DataLayer
     /// InvoiceFilter, fills the caller's DataTable and shows and logs any database error instead of
     /// throwing it.
     /// </summary>
-    public class PurchaseDL
+    public partial class PurchaseDL
     {
 
         #region Variable Declaration
-        Company objCmp = new Company();
-        MySqlConnection cn;
-        ABM6_Global oGlobal = new ABM6_Global();
-        string LogMessage;
 
         #endregion
 

@@ -17,15 +17,10 @@ namespace ABM6_Invoice.DataLayer
     /// rebuild of the tax and round-off voucher lines, and purchased cloth matched against job-work
     /// programs.
     /// </summary>
-    public class PurchaseDL
+    public partial class PurchaseDL
     {
         #region Variable Declare
 
-        Company objCmp;
-        MySqlConnection cn;         
-        ABM6_Global oGlobal;
-        AmiDataDL ObjAmiDL;
-        String LogMessage;
 
         #endregion Variable Declare
 

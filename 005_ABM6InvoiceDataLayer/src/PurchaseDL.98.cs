@@ -13,12 +13,8 @@ namespace ABM6_Invoice.DataLayer
    /// connection from the company object, builds one SQL statement from the filter, and fills the
    /// caller's table.
    /// </summary>
-   public class PurchaseDL
+   public partial class PurchaseDL
     {
-        private LorraTor.Company objCmp;
-        private MySql.Data.MySqlClient.MySqlConnection cn;
-        private LorraTor.ABM6_Global oGlobal;
-        private string LogMessage;
 
         private static string AddInParameters(MySqlCommand cmd, string prefix, string csv)
         {

@@ -292,7 +292,7 @@ namespace ABM6_Invoice.DataLayer
                     objDef.SuppName = dr["SuppName"].ToString();
                     // The rate is stored in ReceivedAmount. Callers read it from there.
                     objDef.ReceivedAmount = Convert.ToDouble(dr["IT_Rate"].ToString());
-                    objDef.Mtrs = Convert.ToDouble(dr["Mtrs"].ToString());
+                    objDef.Mtrs__IM_Mtrs = Convert.ToDouble(dr["Mtrs"].ToString());
                     objDef.RcvdQty = Convert.ToDouble(dr["RcvdMtrs"].ToString());
                     lst.Add(objDef);
                 }

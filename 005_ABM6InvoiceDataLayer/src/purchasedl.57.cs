@@ -12,6 +12,7 @@ using ABM6_Challan.Defination;
 using ABM6_Voucher;
 using ABM6_reference;
 using ABM6_Account;
+using ABM6_Quote.Defination;
 
 namespace ABM6_Invoice.DataLayer
 {

@@ -2,32 +2,20 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using ABM6_Global;
 using ClassLibrary1;
 using System.Data.SqlClient;
-using ABM6_UDS;
 using ObbeNix;
-using ABM6_Utilities;
 using MySql.Data.MySqlClient;
-using ABM6_Import.DataLayer;
 using ABM6_Account.DataLayer;
 using ABM6_Invoice;
 using ABM6_Invoice.DataLayer;
 using ABM6_Challan.DataLayer;
-using Newtonsoft.Json;
 using CrystalDecisions.CrystalReports.Engine;
-using ABM6_Account.DataLayer.QueryMaker;
-using ABM_6.UDS;
 using ExpandableGridView;
 using System.Net.Mail;
 using CrystalDecisions.Shared;
-using ABM6_Invoice.Service;
-using ABM6_Challan.Service;
-using ABM6_Account.Service;
-using ABM6_Transport.DataLayer;
 using ABM6_Reference.DataLayer;
 using ABM6_Account;
-using ABM6_Reports.Reports.Account;
 namespace ABM_6.MDI
 {
     public partial class frmBugList : Form

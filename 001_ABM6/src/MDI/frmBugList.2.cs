@@ -7,7 +7,6 @@ using Excel=Microsoft.Office.Interop.Excel;
 using System.Data.OleDb;
 using ABM6_Reports;
 using ABM6_Account;
-using LorraTor.Defination;
 using ABM6_Reference.Defination;
 using ClassLibrary1;
 using MySql.Data.MySqlClient;
@@ -15,8 +14,6 @@ using ABM6_Invoice;
 using System.Xml.Serialization;
 using System.Windows.Forms.DataVisualization.Charting;
 using ABM6_Invoice.Defination;
-using ABM6_Attendence.Operation;
-using CMS_Complaint.Operation;
 using System.Linq;
 
 namespace ABM_6.MDI

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using ObbeNix;
 using MySql.Data.MySqlClient;
-using LorraTor.DataLayer;
 using ABM6_Invoice.DataLayer;
 using ABM6_Challan.DataLayer;
 using ABM6_Challan.Defination;
@@ -12,7 +11,6 @@ using ABM6_Invoice.Defination;
 using System.Xml.Serialization;
 using TextBox = System.Windows.Forms.TextBox;
 using ComboBox = System.Windows.Forms.ComboBox;
-using ICSharpCode.SharpZipLib.Zip;
 
 namespace ABM_6.MDI
 {

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using ABM_6.Reference;
 using ObbeNix;
 using ClassLibrary1;
 using MySql.Data.MySqlClient;
@@ -7,7 +6,6 @@ namespace ABM_6.MDI
 {
     public partial class frmBugList : Form
     {
-        MySqlConnection cn;
         /// <summary>
         /// Sets the job-work charge, tax and round-off account ids in purchase_master where they are still 0,
         /// using the account ids stored in the company settings.

@@ -4,13 +4,10 @@ using System.Reflection;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
-using ABM6.Utilites;
 using LorraTor;
 using ClassLibrary1;
 using System.Collections.Generic;
 using Weldano;
-using ABM6.DL;
-using ABM6.BL;
 namespace ABM_6.MDI
 {
     public class frmColorSizewiseItemZENVATEC1 : System.Windows.Forms.Form

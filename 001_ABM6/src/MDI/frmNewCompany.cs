@@ -33,7 +33,20 @@ namespace ABM_6.MDI
         private void btnSave_Click(object sender, EventArgs e)
         {
             try
-            {  
+            {
+                // The database and its tables from Crete.txt come first, then the settings folder,
+                // then the company's own row in its new database.
+                if (Validate_Entry())
+                {
+                    Set_DataObject();
+                    Create_NewdataBase();
+                    Create_NewCompanyFolder();
+                    ObjCompany.SaveFlag = "New";
+                    Program.MyCmp2.Connect(txtCompCode.Text);
+                    new LorraTor.AmiDataDL(Program.MyCmp2, Program.oGlobal).Save(ObjCompany, txtCompCode.Text);
+                    MessageBox.Show("Company Created...");
+                    Clear_Controls();
+                }
             }
             catch (Exception ex)
             {

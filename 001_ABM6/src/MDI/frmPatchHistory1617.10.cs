@@ -2,15 +2,12 @@ using System;
 using System.Windows.Forms;
 using ObbeNix;
 using LorraTor;
-using ABM6_Reports;
 
 using System.Data.SqlClient;
 using System.Data.OleDb;
 using System.IO;
 
 using Weldano;
-using ABM6_UploadDocument;
-using ABM.List.Transaction;
 
 namespace ABM_6.MDI
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using ABM6.Users;
 using ClassLibrary1;
 
 
@@ -10,20 +9,6 @@ namespace ABM_6.MDI
 {
     public partial class frmPatchHistory1617 : Form
     {
-        /// <summary>
-        /// Each button's Enabled state records progress. A patch runs only once the previous
-        /// patch's button is disabled, so the buttons must be disabled in numeric order.
-        /// </summary>
-        private Button btnPatch141;
-        private Button btnPatch142;
-        private Button btnPatch143;
-        private Button btnPatch144;
-
-        private MySql.Data.MySqlClient.MySqlConnection cn;
-        private DateTime date;
-        private Company objCmp = new Company();
-        private string Msg;
-        private string CurrentVerson;
         private void btnPatch142_Click(object sender, EventArgs e)
         {
             int PatchNo = 142;

@@ -10,7 +10,6 @@ namespace ABM_6.MDI
 {
     public partial class frmPatchHistory1617 : Form
     {
-        private System.ComponentModel.IContainer components = null;
         Company objCmp = Program.MyCmp2;
         string Msg =  "";
         ToolTip DescTip = new ToolTip();
@@ -256,7 +255,7 @@ namespace ABM_6.MDI
         /// current company, and each company database gets the same record when RunAllCompanyPatch
         /// is "T".
         /// </summary>
-        public void Save(Int64 No, string DevelopeBy, string ShortDesc, string Description)
+        public void Save(Int64 No, string DevelopeBy, string ShortDesc = "", string Description = "")
         {
             PatchHistory1617 objPH = new PatchHistory1617();
             objPH.Id__P_Id = No;

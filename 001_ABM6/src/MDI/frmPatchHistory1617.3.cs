@@ -5,8 +5,6 @@ using MySql.Data.MySqlClient;
 using LorraTor;
 using System.Drawing.Printing;
 using ABM6_Account;
-using ABM6_Reports;
-using ABM6_Invoice;
 using System.IO;
 namespace ABM_6.MDI
 {

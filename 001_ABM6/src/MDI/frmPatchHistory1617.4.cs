@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
-using ABM_6.One_Time_Patch;
 using MySql.Data.MySqlClient;
-using AbmControls;
 using System.Globalization;
 
 namespace ABM_6.MDI

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using ABM_6.MyClass;
 
 namespace ABM_6.MDI
 {

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using LorraTor;
-using ABM_6.Account;
 using ABM_6.Configurations;
 using ABM_6.Forms.Account;
 using ABM_6.Forms.Challan;
@@ -555,7 +554,7 @@ namespace ABM_6.MDI
             // Reset_FormName runs before the login is shown, so forms cached for the previous
             // company are not reused after the switch.
             Reset_FormName();
-            var f = new ABM_6.Account.frmLogin();
+            var f = new ABM_6.Forms.Account.frmLogin();
             // ActiveFlag "T" is passed to the login form before ShowDialog.
             f.ActiveFlag = "T";
             f.ShowDialog();

@@ -1,4 +1,3 @@
-using ABM_6.Account;
 using ABM_6.Account.Help;
 using ABM_6.Challan;
 using ABM_6.ChangePassword;

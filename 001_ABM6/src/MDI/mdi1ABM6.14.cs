@@ -209,7 +209,7 @@ namespace ABM_6.MDI
             {
                 frmMDIChild.Close();
             }
-            (new frmcompany()
+            (new frmNewCompany()
             {
                 MdiParent = this
             }

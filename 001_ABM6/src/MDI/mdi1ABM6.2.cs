@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Weldano;
-using ABM_6.MDI1;
 using System.Data.OleDb;
 using System.Data.SqlClient;
 using System.Security.Cryptography;

@@ -3,47 +3,23 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using VB = Microsoft.VisualBasic;
-using Excel = Microsoft.Office.Interop.Excel;
 using System.Diagnostics;
 using System.Data;
 
-using ABM_6.abmProperty;
-using ABM_6.abmFunction;
-using ABM_6.Class;
-using ABM_6.Activation;
-using ABM_6.Update;
-using ABM_6.Temp;
-using ABM.Class;
-using ABM_6.ReportDesign;
-using ABM_6.PelneLia;
 using MySql.Data.MySqlClient;
 using Weldano;
-using Amisys.Master;
-using Amisys.FinalAccReports;
-using Amisys.Voucher;
 
 using ABM6_Reference;
 using ABM6_Item;
 
 using ObbeNix;
-using ObbeNix.Master;
 
 using LorraTor;
 
-using ABM_6.ShapeControl;
-using ABM_6.Temp_Files;
 
-using WhatsAppApi;
-using KeepAutomation.Barcode.Bean;
-using KeepAutomation.Barcode;
 using DataTable = System.Data.DataTable;
 using System.Text.RegularExpressions;
-using ABM_6.Class.ExportExcel;
 using ABM_6.Forms;
-using ABM_6.Forms.Master;
-using ABM_6.ShapeControl.StationaryWizard4;
-using ABM_6.ShapeControl.LedgerWizard;
-using ABM_6.ShapeControl.DataFilter;
 
 namespace ABM_6.MDI
 {

@@ -465,7 +465,7 @@ namespace ABM_6.MDI
             }
             // A new company form is created on every click and is not cached. It is not maximized,
             // so it opens at its designed size.
-            frmcompany childcompanyForm = new frmcompany();
+            frmNewCompany childcompanyForm = new frmNewCompany();
             childcompanyForm.MdiParent = this;
             childcompanyForm.Show();
         }

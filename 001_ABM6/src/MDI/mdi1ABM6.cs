@@ -4,27 +4,8 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 
-using AMIModel;
 
-using ABM_6.Account;
-using ABM_6.Item;
-using ABM_6.Haste;
-using ABM_6.Supply;
-using ABM_6.Customer;
-using ABM_6.Agent;
-using ABM_6.Vehicle;
 
-using ABM_6.Order;
-using ABM_6.Invoice;
-using ABM_6.Voucher;
-using ABM_6.Challan;
-using ABM_6.Complaint;
-using ABM_6.Tool;
-using ABM_6.Adjust;
-using ABM_6.Staff;
-using ABM_6.DashBoard;
-using ABM_6.Dconfigure;
-using ABM_6.Utilites;
 
 
 namespace ABM_6.MDI
@@ -62,6 +43,8 @@ namespace ABM_6.MDI
 			toolStripStatusLabel5 = new System.Windows.Forms.ToolStripStatusLabel ();
 			toolStripStatusLabel4 = new System.Windows.Forms.ToolStripStatusLabel ();
 			mnuMaster = new System.Windows.Forms.ToolStripMenuItem ();
+			mnuAmisys = new System.Windows.Forms.ToolStripMenuItem ();
+			mnuAmisysTesting = new System.Windows.Forms.ToolStripMenuItem ();
 			mnuMasterGroup = new System.Windows.Forms.ToolStripMenuItem ();
 			mnuMasterGroupNew = new System.Windows.Forms.ToolStripMenuItem ();
 			mnuMasterGroupList = new System.Windows.Forms.ToolStripMenuItem ();

@@ -16,12 +16,8 @@ namespace ABM6_Invoice
 {
 namespace DataLayer
 {
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        public string LogMessage;
 
         private static readonly string[] ComparisonSigns = { "=", ">", "<", ">=", "<=", "!=", "<>" };
 

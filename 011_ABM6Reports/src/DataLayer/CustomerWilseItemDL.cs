@@ -60,8 +60,8 @@ namespace ABM6_Reports.DataLayer
                 {
                     ABM6_Item.Item Item =
                           new ABM6_Item.Item();
-                    Item.Id = Convert.ToInt32(dbRdr["IM_ItemId"]);
-                    Item.Name = dbRdr["IM_ItemName"].ToString();
+                    Item.Id__IM_ItemId = Convert.ToInt32(dbRdr["IM_ItemId"]);
+                    Item.Name__IM_ItemName = dbRdr["IM_ItemName"].ToString();
                     lstItem.Add(Item);
                 }
                 dbRdr.Close();
@@ -109,9 +109,9 @@ namespace ABM6_Reports.DataLayer
                     ABM6_Account.Account AcntM =
                      new ABM6_Account.Account();
 
-                    AcntM.Id = Convert.ToInt64(dbRdr["AM_AccId"].ToString());
-                    AcntM.Name = dbRdr["AM_AccName"].ToString();
-                    AcntM.AccDetails.City = dbRdr["AD_City"].ToString();
+                    AcntM.Id__AM_AccId = Convert.ToInt64(dbRdr["AM_AccId"].ToString());
+                    AcntM.Name__AM_AccName = dbRdr["AM_AccName"].ToString();
+                    AcntM.AccDetails.City__AD_City = dbRdr["AD_City"].ToString();
                     lstCust.Add(AcntM);
                 }
                 dbRdr.Close();

@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using MySql.Data;
 using ABM6_Account;
-using ABM6_Reports.BusinessLogic;
-using ABM6_Reports.RefObj;
 using ABM6_Account.Defination;
 using LorraTor;
 
@@ -55,17 +53,17 @@ namespace ABM6_Reports.DataLayer
                     double CAmt = 0;
                     double GAmt = 0;
 
-                    objsf.GrpDisplayName = dr["T_GrpDisplayName"].ToString();
-                    objsf.GrpId = Convert.ToInt64(dr["T_GrpId"].ToString());
-                    objsf.Type = dr["T_Type"].ToString();
-                    objsf.Level = int.Parse(dr["T_Level"].ToString());
+                    objsf.GrpDisplayName__T_GrpDisplayName = dr["T_GrpDisplayName"].ToString();
+                    objsf.GrpId__T_GrpId = Convert.ToInt64(dr["T_GrpId"].ToString());
+                    objsf.Type__T_Type = dr["T_Type"].ToString();
+                    objsf.Level__T_Level = int.Parse(dr["T_Level"].ToString());
 
                     //For Detail 
                     cn = objCmp.ConnectForReader(1);
                     sql = "select * from (";
                     // The profit and loss account is left out here, and deleted accounts are
                     // skipped.
-                    sql = sql + "Select * from account_master where AM_GrpNo = "+objsf.GrpId+" and AM_DeleteFlag != 'T' and AM_AccId != "+oGlobal.PLAccountId+"  order by AM_AccName";
+                    sql = sql + "Select * from account_master where AM_GrpNo = "+objsf.GrpId__T_GrpId+" and AM_DeleteFlag != 'T' and AM_AccId != "+oGlobal.PLAccountId+"  order by AM_AccName";
                     // A left join keeps accounts that have no balance row for the current year,
                     // and then the AB_ columns come back empty.
                     sql = sql + " ) A left join  (select * from account_balance ) B on A.AM_AccId = B.AB_AccId and B.AB_Year = '" + objCmp.CurrentYear + "'  order by A.AM_AccName";
@@ -79,8 +77,8 @@ namespace ABM6_Reports.DataLayer
                         string OpSing = "";
                         double open = 0;
 
-                        objAc.Id = Convert.ToInt64(dr1["AM_AccID"].ToString());
-                        objAc.Name = dr1["Am_AccName"].ToString();
+                        objAc.Id__AM_AccId = Convert.ToInt64(dr1["AM_AccID"].ToString());
+                        objAc.Name__AM_AccName = dr1["Am_AccName"].ToString();
                         
 
                         // An empty AB_Opening leaves Opening at the value Account starts with, and
@@ -101,7 +99,7 @@ namespace ABM6_Reports.DataLayer
 
                         // For the stock group, the closing balance and its sign take the place of
                         // the opening, because stock is carried at its closing value.
-                        if (oGlobal.GrpStock == objsf.GrpId)
+                        if (oGlobal.GrpStock == objsf.GrpId__T_GrpId)
                         {
                             if (dr1["AB_Closing"] != null && dr1["AB_Closing"].ToString() != "")
                             {
@@ -120,7 +118,7 @@ namespace ABM6_Reports.DataLayer
                         cn = objCmp.ConnectForReader(2);
 
 
-                        sql = "select sum(V_Amt)OpngBal, V_Sign from vouchers where V_AccID = " + objAc.Id + " and V_Year = '" + objCmp.CurrentYear + "'";
+                        sql = "select sum(V_Amt)OpngBal, V_Sign from vouchers where V_AccID = " + objAc.Id__AM_AccId + " and V_Year = '" + objCmp.CurrentYear + "'";
                         // If either date is empty the BETWEEN filter is dropped, and the sums then
                         // cover all vouchers of the current year.
                         if (Strdate != "" && EndDate != "")
@@ -305,14 +303,14 @@ namespace ABM6_Reports.DataLayer
                 {
 
                     SettingFA objsf = new SettingFA();
-                    objsf.GrpDisplayName = dr["T_GrpDisplayName"].ToString();
-                    objsf.GrpId = Convert.ToInt64(dr["T_GrpId"].ToString());
-                    objsf.Type = dr["T_Type"].ToString();
-                    objsf.Level = int.Parse(dr["T_Level"].ToString());
+                    objsf.GrpDisplayName__T_GrpDisplayName = dr["T_GrpDisplayName"].ToString();
+                    objsf.GrpId__T_GrpId = Convert.ToInt64(dr["T_GrpId"].ToString());
+                    objsf.Type__T_Type = dr["T_Type"].ToString();
+                    objsf.Level__T_Level = int.Parse(dr["T_Level"].ToString());
                     // Both sequence numbers are read whichever list is chosen, and int.Parse
                     // throws on an empty value, which sends the call to the null-returning catch.
-                    objsf.BLSeq = int.Parse(dr["T_BLSeq"].ToString());
-                    objsf.TBSeq = int.Parse(dr["T_TBSeq"].ToString());
+                    objsf.BLSeq__T_BLSeq = int.Parse(dr["T_BLSeq"].ToString());
+                    objsf.TBSeq__T_TBSeq = int.Parse(dr["T_TBSeq"].ToString());
 
                     li.Add(objsf);
                 }
@@ -354,17 +352,17 @@ namespace ABM6_Reports.DataLayer
                     double DAmt = 0;
                     double CAmt = 0;
 
-                    objsf.GrpDisplayName = dr["T_GrpDisplayName"].ToString();
-                    objsf.GrpId = Convert.ToInt64(dr["T_GrpId"].ToString());
-                    objsf.Type = dr["T_Type"].ToString();
-                    objsf.Level = int.Parse(dr["T_Level"].ToString());
+                    objsf.GrpDisplayName__T_GrpDisplayName = dr["T_GrpDisplayName"].ToString();
+                    objsf.GrpId__T_GrpId = Convert.ToInt64(dr["T_GrpId"].ToString());
+                    objsf.Type__T_Type = dr["T_Type"].ToString();
+                    objsf.Level__T_Level = int.Parse(dr["T_Level"].ToString());
 
                     //For Detail 
                     cn = objCmp.ConnectForReader(1);
                     sql = "select * from (";
                     // Unlike the current-year method, the profit and loss account is not left out
                     // here.
-                    sql = sql + "Select * from account_master where AM_GrpNo = " + objsf.GrpId + " and AM_DeleteFlag != 'T'";
+                    sql = sql + "Select * from account_master where AM_GrpNo = " + objsf.GrpId__T_GrpId + " and AM_DeleteFlag != 'T'";
                     sql = sql + " ) A left join  (select * from account_balance ) B on A.AM_AccId = B.AB_AccId and B.AB_Year = '" + objCmp.CurrentYear + "' order by A.AM_AccName";
 
                     MySqlCommand cmd1 = new MySqlCommand(sql, cn);
@@ -374,8 +372,8 @@ namespace ABM6_Reports.DataLayer
                     {
                         Account objAc = new Account();
 
-                        objAc.Id = Convert.ToInt64(dr1["AM_AccID"].ToString());
-                        objAc.Name = dr1["Am_AccName"].ToString();
+                        objAc.Id__AM_AccId = Convert.ToInt64(dr1["AM_AccID"].ToString());
+                        objAc.Name__AM_AccName = dr1["Am_AccName"].ToString();
 
                         if (dr1["AB_Opening"] != null && dr1["AB_Opening"].ToString() != "")
                         {

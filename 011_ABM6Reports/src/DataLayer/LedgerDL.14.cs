@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using MySql.Data.MySqlClient;
 using System.Windows.Forms;
-using LorraTor.Defination;
 using ABM6_Account.Defination;
-using ABM6_Account.Account_Reports;
 using ABM6_Invoice;
 using ABM6_Invoice.Defination;
 

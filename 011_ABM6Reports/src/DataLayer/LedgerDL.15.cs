@@ -120,8 +120,8 @@ namespace ABM6_Reports.DataLayer
 
                     //////set opening balance//////////////////////////////////
 
-                    double DrBal = OpeningRow.DebitAmt__L_DebitAmt;
-                    double CrBal = OpeningRow.CreditAmt__L_CreditAmt;
+                    double DrBal = LdgrRpt[0].DebitAmt__L_DebitAmt;
+                    double CrBal = LdgrRpt[0].CreditAmt__L_CreditAmt;
                     /////////////////////////////////////
 
                     int Cnt = 0;

@@ -9,7 +9,7 @@ using ABM6_Account.Defination;
 using ABM6_Item.Defination;
 using ABM6_Voucher;
 using ABM6_Voucher.Defination;
-using ABM6_Challan.Defination;
+using ABM6_Quote.Defination;
 using ABM6_Invoice.Defination;
 using ABM6_Reference.Defination;
 

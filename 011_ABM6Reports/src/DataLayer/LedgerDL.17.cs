@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
 using ABM6_Voucher.Defination;
-using LorraTor.Defination;
 using System.Data;
 using LorraTor;
 using ABM6_Reports.Defination;

@@ -6,7 +6,6 @@ using System.Data;
 using MySql.Data.MySqlClient;
 using LorraTor;
 using ABM6_Reports.Defination;
-using ABM6_Reports.Entity;
 using System.Windows.Forms;
 
 namespace ABM6_Reports.DataLayer

@@ -8,7 +8,6 @@ using LorraTor;
 using ClassLibrary1;
 using System.Data.SqlClient;
 using ABM6_Reference;
-using res = ABM6_Reference.DataLayer.ReferenceDL;
 
 namespace ABM6_Reports.DataLayer
 {

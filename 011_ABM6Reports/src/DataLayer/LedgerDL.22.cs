@@ -2,17 +2,11 @@ using System;
 using System.Data;
 using MySql.Data.MySqlClient;
 using LorraTor;
-using Word = Microsoft.Office.Interop.Word;
 using System.Windows.Forms;
-using ABM6_Reports.Properties;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
-using XCell = Microsoft.Office.Interop.Excel.Range;
-using XlBordersIndex = Microsoft.Office.Interop.Excel.XlBordersIndex;
-using XlLineStyle = Microsoft.Office.Interop.Excel.XlLineStyle;
 using System.Reflection;
-using System.ServiceModel.Syndication;
 
 
 namespace ABM6_Reports.DataLayer

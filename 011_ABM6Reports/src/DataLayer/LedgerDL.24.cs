@@ -10,14 +10,10 @@ using LorraTor;
 
 namespace ABM6_Reports.DataLayer
 {
-    public class LedgerDL
+    public partial class LedgerDL
     {
         #region variables
 
-        Company objCmp;
-        MySqlConnection cn;
-        ABM6_Global oGlobal;
-        private string LogMessage;
 
 
         #endregion

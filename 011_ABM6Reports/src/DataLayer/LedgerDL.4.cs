@@ -5,7 +5,6 @@ using System.Linq;
 
 using LorraTor;
 using ABM6_Voucher;
-using ABM6_Reports.ViewLayer;
 using System.Data;
 using MySql.Data.MySqlClient;
 using amidst = ClassLibrary1;

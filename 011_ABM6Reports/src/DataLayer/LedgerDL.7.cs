@@ -13,13 +13,8 @@ namespace ABM6_Reports.DataLayer
   /// cn. Every method catches its own exceptions, shows a message box and returns a neutral value,
   /// so callers must check for null or zero rather than catch.
   /// </summary>
-  public  class LedgerDL
+  public  partial class LedgerDL
     {
-        Company  objCmp;
-        MySqlConnection cn;
-        AmiDataDL ObjAmiDL;
-        ABM6_Global oGlobal;
-        string LogMessage;
 
       /// <summary>
       /// Replaces this machine's rows in rpt_stockmaster with the given list. The delete runs first

@@ -10,7 +10,7 @@ using ABM6_Invoice;
 
 namespace ABM6_Reports.DataLayer
 {
-    public class LedgerDL
+    public partial class LedgerDL
     {
         MySqlConnection cn;
         private string LogMessage = "";

@@ -6,7 +6,7 @@ namespace ABM6_Reports.Defination
   /// Report layout row stored in the settings_tb table; the amount fields and Account list are
   /// filled at run time rather than fixed in the layout.
   /// </summary>
-  public  class SettingsTB:LorraTor.JalbevioData
+  public  class SettingsTB:LorraTor.AmiData
     {
         public SettingsTB() : base()
         {

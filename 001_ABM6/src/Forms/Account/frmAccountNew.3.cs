@@ -7,7 +7,6 @@ using ABM6_Item;
 using ClassLibrary1;
 using System.Reflection;
 using System.Data.Odbc;
-using ABM6_Utilities;
 
 namespace ABM_6.Forms.Account
 {

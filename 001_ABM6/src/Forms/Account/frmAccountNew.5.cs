@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Weldano = ObbeNix;
 using TeldeRia = TeldeRia;
 using System.Data;
 using System.Linq;
@@ -11,13 +10,8 @@ using ABM_6.MDI;
 using ABM6_Account;
 using ABM6_Item;
 using ABM6_Complaint;
-using ABM6_Complaint.POCO.SCSM;
 using System.IO.Compression;
 using ObbeNix;
-using ABM_6.Forms.Challan;
-using ABM_6.Forms.Order;
-using ABM_6.Forms.Item;
-using AMIS_TALLY;
 using ClassLibrary1;
 
 namespace ABM_6.Forms.Account

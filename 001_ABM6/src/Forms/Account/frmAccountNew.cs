@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using ABM_6.Classes;
-using ABM_6.Classes.BusinessLayer;
 using ClassLibrary1;
 
 

@@ -25,264 +25,264 @@ namespace ABM_6.Forms.Account
                 Program.oGlobal.objLog.WriteLog(Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   Start.");
 
                 if (SaveFlag == "New")
-                    ObjAgent.EntryDate = System.DateTime.Now;
+                    ObjAgent.EntryDate__AM_EntryDate = System.DateTime.Now;
 
-                ObjAgent.ModifiedDate = System.DateTime.Now;
-                ObjAgent.UserId = Program.UserId;
+                ObjAgent.ModifiedDate__AM_ModifiedDate = System.DateTime.Now;
+                ObjAgent.UserId__AM_UserId = Program.UserId;
 
-                ObjAgent.Id = (System.Convert.ToInt32(AgentId));
-                LogMessage = LogMessage + "AM_AccId: " + ObjAgent.Id.ToString() + " , ";
+                ObjAgent.Id__AM_AccId = (System.Convert.ToInt32(AgentId));
+                LogMessage = LogMessage + "AM_AccId: " + ObjAgent.Id__AM_AccId.ToString() + " , ";
 
-                ObjAgent.Name = txtAccountName.Text.Trim();
+                ObjAgent.Name__AM_AccName = txtAccountName.Text.Trim();
                 LogMessage = LogMessage + "AM_AccName: " + txtAccountName.Text + " , ";
 
-                ObjAgent.Code = txtAccountCode.Text.Trim();
+                ObjAgent.Code__AM_AccCode = txtAccountCode.Text.Trim();
                 LogMessage = LogMessage + "AM_AccCode: " + txtAccountCode.Text + " , ";
 
-                ObjAgent.DisplayName = txtDisplayName.Text.Trim();
+                ObjAgent.DisplayName__AM_AccAlias = txtDisplayName.Text.Trim();
                 LogMessage = LogMessage + "AM_AccAlias: " + txtDisplayName.Text + " , ";
 
                 if (SaveFlag == "New")
                 {
-                    ObjAgent.OpeningSign = cmbSign.Text;
+                    ObjAgent.OpeningSign__AM_OpeningSign = cmbSign.Text;
                     if (txtopeningBal.Text == "")
-                        ObjAgent.Opening = (System.Convert.ToDouble(0));
+                        ObjAgent.Opening__AM_Opening = (System.Convert.ToDouble(0));
                     else
-                        ObjAgent.Opening = (System.Convert.ToDouble(txtopeningBal.Text));
+                        ObjAgent.Opening__AM_Opening = (System.Convert.ToDouble(txtopeningBal.Text));
 
                 }
                 else
                 {
                     // Both years are compared as strings, so they must render the same way for an
                     // edit in the current year to be recognised.
-                    if (Program.CurrentYear.ToString() == ObjAgent.Year.ToString())
+                    if (Program.CurrentYear.ToString() == ObjAgent.Year__AM_Year.ToString())
                     {                       
-                        ObjAgent.OpeningSign = cmbSign.Text;
+                        ObjAgent.OpeningSign__AM_OpeningSign = cmbSign.Text;
                         if (txtopeningBal.Text == "")
-                            ObjAgent.Opening = (System.Convert.ToDouble(0));
+                            ObjAgent.Opening__AM_Opening = (System.Convert.ToDouble(0));
                         else
-                            ObjAgent.Opening = (System.Convert.ToDouble(txtopeningBal.Text));
+                            ObjAgent.Opening__AM_Opening = (System.Convert.ToDouble(txtopeningBal.Text));
 
                     }
                     else
                     {
                         //Year is Prevois , So not allow to edit credit Debit
-                        ObjAgent.OpeningSign = ObjAgent.OpeningSign;
+                        ObjAgent.OpeningSign__AM_OpeningSign = ObjAgent.OpeningSign;
                         // Previous-year record: the opening sign and amount keep the values
                         // already on ObjAgent, so form edits to the opening balance are dropped.
                         // Only a record whose Year matches Program.CurrentYear, or a new one,
                         // takes them from the form.
-                        ObjAgent.Opening = ObjAgent.Opening;
+                        ObjAgent.Opening__AM_Opening = ObjAgent.Opening;
                     }
                 }
 
-                LogMessage = LogMessage + "AM_OpeningSign: " + ObjAgent.OpeningSign.ToString() + " , ";
+                LogMessage = LogMessage + "AM_OpeningSign: " + ObjAgent.OpeningSign__AM_OpeningSign.ToString() + " , ";
 
 
                 // A null SelectedItem makes _oitem.Value throw, so a group must always be selected
                 // before saving. The same applies to cmbSubUnderGroup below.
                 AmisysItem _oitem = (AmisysItem)cmbUnderGrp.SelectedItem;
 
-                ObjAgent.GroupNo = (System.Convert.ToInt32(_oitem.Value));
-                LogMessage = LogMessage + "AM_GrpNo: " + ObjAgent.GroupNo.ToString() + " , ";
+                ObjAgent.GroupNo__AM_GrpNo = (System.Convert.ToInt32(_oitem.Value));
+                LogMessage = LogMessage + "AM_GrpNo: " + ObjAgent.GroupNo__AM_GrpNo.ToString() + " , ";
 
                 _oitem = (AmisysItem)cmbSubUnderGroup.SelectedItem;
-                ObjAgent.SubGroupNo = (System.Convert.ToInt32(_oitem.Value));
+                ObjAgent.SubGroupNo__AM_SubGrpNo = (System.Convert.ToInt32(_oitem.Value));
 
-                ObjAgent.Remarks = (txtRemarks.Text);
+                ObjAgent.Remarks__AM_Remarks = (txtRemarks.Text);
                 LogMessage = LogMessage + "AM_Remarks: " + txtRemarks.Text + " , ";
 
 
-                ObjAgent.WhatsappNo = txtWhatsappNo.Text.ToString();
+                ObjAgent.WhatsappNo__AM_WhatsappNo = txtWhatsappNo.Text.ToString();
                 //------------------Contect Details-------------------------//
 
-                ObjAgent.AccDetails.ContactPerson1 = txtCtPerson1.Text;
+                ObjAgent.AccDetails.ContactPerson1__AD_CtPerson1 = txtCtPerson1.Text;
                 LogMessage = LogMessage + "AD_CtPerson1: " + txtCtPerson1.Text + " , ";
 
-                ObjAgent.AccDetails.ContactPerson2 = txtCtPerson2.Text;
+                ObjAgent.AccDetails.ContactPerson2__AD_CtPerson2 = txtCtPerson2.Text;
                 LogMessage = LogMessage + "AD_CtPerson2: " + txtCtPerson2.Text + " , ";
 
-                ObjAgent.AccDetails.ContactPerson3 = txtCtPerson3.Text;
+                ObjAgent.AccDetails.ContactPerson3__AD_CtPerson3 = txtCtPerson3.Text;
                 // The fourth and fifth contact slots are fed from the controls numbered 9 and 10,
                 // and the check boxes below follow the same mapping.
-                ObjAgent.AccDetails.ContactPerson4 = txtCtPerson9.Text;
-                ObjAgent.AccDetails.ContactPerson5 = txtCtPerson10.Text;
+                ObjAgent.AccDetails.ContactPerson4__AD_CtPerson4 = txtCtPerson9.Text;
+                ObjAgent.AccDetails.ContactPerson5__AD_CtPerson5 = txtCtPerson10.Text;
 
-                ObjAgent.AccDetails.CtMob1 = txtCtMob1.Text;
-                ObjAgent.AccDetails.CtMob2 = txtCtMob2.Text;
-                ObjAgent.AccDetails.CtMob3 = txtCtMob3.Text;
-                ObjAgent.AccDetails.CtMob4 = txtCtMob9.Text;
-                ObjAgent.AccDetails.CtMob5 = txtCtMob10.Text;
+                ObjAgent.AccDetails.CtMob1__AD_CtMob1 = txtCtMob1.Text;
+                ObjAgent.AccDetails.CtMob2__AD_CtMob2 = txtCtMob2.Text;
+                ObjAgent.AccDetails.CtMob3__AD_CtMob3 = txtCtMob3.Text;
+                ObjAgent.AccDetails.CtMob4__AD_CtMob4 = txtCtMob9.Text;
+                ObjAgent.AccDetails.CtMob5__AD_CtMob5 = txtCtMob10.Text;
 
-                ObjAgent.AccDetails.TinPassword = txtTinPassword.Text;
-                ObjAgent.AccDetails.District = txtDistrict.Text;
-                ObjAgent.AccDetails.Comm = txtcommPer.Text.ToString();
+                ObjAgent.AccDetails.TinPassword__AD_TinPassword = txtTinPassword.Text;
+                ObjAgent.AccDetails.District__AD_District = txtDistrict.Text;
+                ObjAgent.AccDetails.Comm__AD_Comm = txtcommPer.Text.ToString();
 
                 if (chk1.Checked)
-                    ObjAgent.AccDetails.CtChk1 = 'T';
+                    ObjAgent.AccDetails.CtChk1__AD_CtChk1 = 'T';
                 else
-                    ObjAgent.AccDetails.CtChk1 = 'F';
+                    ObjAgent.AccDetails.CtChk1__AD_CtChk1 = 'F';
 
                 if (chK2.Checked)
-                    ObjAgent.AccDetails.CtChk2 = 'T';
+                    ObjAgent.AccDetails.CtChk2__AD_CtChk2 = 'T';
                 else
-                    ObjAgent.AccDetails.CtChk2 = 'F';
+                    ObjAgent.AccDetails.CtChk2__AD_CtChk2 = 'F';
                 if (chk3.Checked)
-                    ObjAgent.AccDetails.CtChk3 = 'T';
+                    ObjAgent.AccDetails.CtChk3__AD_CtChk3 = 'T';
                 else
-                    ObjAgent.AccDetails.CtChk3 = 'F';
+                    ObjAgent.AccDetails.CtChk3__AD_CtChk3 = 'F';
 
                 if (chk9.Checked)
-                    ObjAgent.AccDetails.CtChk4 = 'T';
+                    ObjAgent.AccDetails.CtChk4__AD_CtChk4 = 'T';
                 else
-                    ObjAgent.AccDetails.CtChk4 = 'F';
+                    ObjAgent.AccDetails.CtChk4__AD_CtChk4 = 'F';
 
                 if (chk10.Checked)
-                    ObjAgent.AccDetails.CtChk5 = 'T';
+                    ObjAgent.AccDetails.CtChk5__AD_CtChk5 = 'T';
                 else
-                    ObjAgent.AccDetails.CtChk5 = 'F';
+                    ObjAgent.AccDetails.CtChk5__AD_CtChk5 = 'F';
 
 
 
                 //--------------Address Details----------------------------//
-                ObjAgent.AccDetails.Address1 = txtAddress1.Text;
+                ObjAgent.AccDetails.Address1__AD_Address1 = txtAddress1.Text;
                 LogMessage = LogMessage + "AD_Address1: " + txtAddress1.Text + " , ";
 
-                ObjAgent.AccDetails.Address2 = txtAddress2.Text;
+                ObjAgent.AccDetails.Address2__AD_Address2 = txtAddress2.Text;
                 LogMessage = LogMessage + "AD_Address2: " + txtAddress2.Text + " , ";
 
-                ObjAgent.AccDetails.Address3 = txtAddress3.Text;
+                ObjAgent.AccDetails.Address3__AD_Address3 = txtAddress3.Text;
                 LogMessage = LogMessage + "AD_Address3: " + txtAddress3.Text + " , ";
 
-                ObjAgent.AccDetails.Area = txtArea.Text;
+                ObjAgent.AccDetails.Area__AD_Area = txtArea.Text;
                 LogMessage = LogMessage + "AD_Area: " + txtArea.Text + " , ";
 
-                ObjAgent.AccDetails.City = txtCity.Text;
+                ObjAgent.AccDetails.City__AD_City = txtCity.Text;
                 LogMessage = LogMessage + "AD_City: " + txtCity.Text + " , ";
 
-                ObjAgent.AccDetails.PinCode = txtPinCode.Text;
+                ObjAgent.AccDetails.PinCode__AD_Pin = txtPinCode.Text;
                 LogMessage = LogMessage + "AD_Pin: " + txtPinCode.Text + " , ";
 
-                ObjAgent.AccDetails.State = txtState.Text;
+                ObjAgent.AccDetails.State__AD_State = txtState.Text;
                 LogMessage = LogMessage + "AD_State: " + txtState.Text + " , ";
 
-                ObjAgent.AccDetails.Phone01 = txtOfficeNo.Text;
+                ObjAgent.AccDetails.Phone01__AD_Phone_O1 = txtOfficeNo.Text;
                 LogMessage = LogMessage + "AD_Phone_O1 : " + txtOfficeNo.Text + " , ";
 
-                ObjAgent.AccDetails.Mobile1 = txtMobileNo.Text;
+                ObjAgent.AccDetails.Mobile1__AD_Mobile1 = txtMobileNo.Text;
                 LogMessage = LogMessage + "AD_Mobile1: " + txtMobileNo.Text + " , ";
 
-                ObjAgent.AccDetails.PhoneR = txtResidenceNo.Text;
+                ObjAgent.AccDetails.PhoneR__AD_Phone_R = txtResidenceNo.Text;
                 LogMessage = LogMessage + "AD_Phone_R: " + txtResidenceNo.Text + " , ";
                 //-------------------------------------
 
-                ObjAgent.AccDetails.PrintingAddress = txtprintingadd.Text.ToString();
+                ObjAgent.AccDetails.PrintingAddress__AD_PrintingAddress = txtprintingadd.Text.ToString();
 
                 // Only an empty box becomes 0. Any other text goes to float.Parse, which uses the
                 // current culture and throws on non-numeric input.
                 if (txtDistance.Text == "")
-                    ObjAgent.AccDetails.Distance = 0;
+                    ObjAgent.AccDetails.Distance__AD_Distance = 0;
                 else
-                    ObjAgent.AccDetails.Distance = float.Parse(txtDistance.Text);
+                    ObjAgent.AccDetails.Distance__AD_Distance = float.Parse(txtDistance.Text);
 
 
-                ObjAgent.AccDetails.Fax = txtFax.Text;
+                ObjAgent.AccDetails.Fax__AD_Fax = txtFax.Text;
                 LogMessage = LogMessage + "AD_Fax: " + txtFax.Text + " , ";
 
 
-                ObjAgent.AccDetails.Email = txtEmail.Text;
+                ObjAgent.AccDetails.Email__AD_Email = txtEmail.Text;
                 LogMessage = LogMessage + "AD_Email: " + txtEmail.Text + " , ";
 
 
                 if (txtWebPage.Text == "")
-                    ObjAgent.AccDetails.Website = "";
+                    ObjAgent.AccDetails.Website__AD_Website = "";
                 else
-                    ObjAgent.AccDetails.Website = txtWebPage.Text;
+                    ObjAgent.AccDetails.Website__AD_Website = txtWebPage.Text;
 
 
-                ObjAgent.AccDetails.CstNo = txtCSTNo.Text;
+                ObjAgent.AccDetails.CstNo__AD_CSTNo = txtCSTNo.Text;
                 LogMessage = LogMessage + "AD_CSTNo: " + txtCSTNo.Text + " , ";
 
-                ObjAgent.AccDetails.CGSTNo = txtcgstNo.Text;
+                ObjAgent.AccDetails.CGSTNo__AD_CGSTNo = txtcgstNo.Text;
 
                 // SGSTNo is taken from the MSME number box and IGSTNo from the MSME combo, not
                 // from GST boxes.
-                ObjAgent.AccDetails.SGSTNo = txtMSMEno.Text;
-                ObjAgent.AccDetails.IGSTNo = cmbMSME.Text;
+                ObjAgent.AccDetails.SGSTNo__AD_SGSTNo = txtMSMEno.Text;
+                ObjAgent.AccDetails.IGSTNo__AD_IGSTNo = cmbMSME.Text;
 
-                ObjAgent.AccDetails.GSTType = cmbRegisterd.Text.ToString();
+                ObjAgent.AccDetails.GSTType__AD_GSTType = cmbRegisterd.Text.ToString();
 
-                ObjAgent.AccDetails.IsExportIGST = chkIsIGST.Checked;
+                ObjAgent.AccDetails.IsExportIGST__AD_IsExportIGST = chkIsIGST.Checked;
 
-                ObjAgent.AccDetails.TinNo = txtTINNo.Text;
+                ObjAgent.AccDetails.TinNo__AD_TinNo = txtTINNo.Text;
                 LogMessage = LogMessage + "AD_TinNo: " + txtTINNo.Text + " , ";
 
-                ObjAgent.AccDetails.PanNo = txtIncomeTax.Text;
-                ObjAgent.AccDetails.AadharNo = txtAadharNo.Text.ToString();
+                ObjAgent.AccDetails.PanNo__AD_PANNo = txtIncomeTax.Text;
+                ObjAgent.AccDetails.AadharNo__AD_AadharNo = txtAadharNo.Text.ToString();
                 LogMessage = LogMessage + "AD_PANNo: " + txtIncomeTax.Text + " , ";
 
-                ObjAgent.AccDetails.ShowAll = cmbAllvouchers.Text;
+                ObjAgent.AccDetails.ShowAll__AD_ShowInAll = cmbAllvouchers.Text;
                 LogMessage = LogMessage + "AD_ShowInAll: " + cmbAllvouchers.Text;
 
 
-                ObjAgent.AccDetails.Transport = txtTransport.Text;
-                ObjAgent.AccDetails.TransportId = alstTransport.SelId;
+                ObjAgent.AccDetails.Transport__AD_Transport = txtTransport.Text;
+                ObjAgent.AccDetails.TransportId__AD_TransportId = alstTransport.SelId;
 
                 // TDS "Yes" with an empty percentage leaves TDSPer at whatever value it already
                 // had. A value other than "Yes" or "No" changes neither TDSFlag nor TDSPer.
                 if (cmbTDSType.Text == "Yes")
                 {
-                    ObjAgent.AccDetails.TDSFlag = 'Y';
+                    ObjAgent.AccDetails.TDSFlag__AD_TDSFlag = 'Y';
                     if (txtTdsPer.Text != "")
                     {
-                        ObjAgent.AccDetails.TDSPer = System.Convert.ToDouble(txtTdsPer.Text.ToString());
+                        ObjAgent.AccDetails.TDSPer__AD_TDSPer = System.Convert.ToDouble(txtTdsPer.Text.ToString());
                     }
                 }
                 if (cmbTDSType.Text == "No")
                 {
-                    ObjAgent.AccDetails.TDSFlag = 'N';
-                    ObjAgent.AccDetails.TDSPer = 0;
+                    ObjAgent.AccDetails.TDSFlag__AD_TDSFlag = 'N';
+                    ObjAgent.AccDetails.TDSPer__AD_TDSPer = 0;
                 }
 
 
 
 
-                ObjAgent.AccDetails.DeliveryAt = txtDeliveryAt.Text;
-                ObjAgent.AccDetails.Remarks = txtRemarks1.Text;
-                ObjAgent.AccDetails.CommType = cmbCommtype.Text;
+                ObjAgent.AccDetails.DeliveryAt__AD_DeliveryAt = txtDeliveryAt.Text;
+                ObjAgent.AccDetails.Remarks__AD_Remarks = txtRemarks1.Text;
+                ObjAgent.AccDetails.CommType__AD_CommType = cmbCommtype.Text;
 
-                ObjAgent.AccDetails.CINNo = txtCINNo.Text.ToString();
-                ObjAgent.AccDetails.HasteId = alstCustomer.SelId;
+                ObjAgent.AccDetails.CINNo__AD_CINNo = txtCINNo.Text.ToString();
+                ObjAgent.AccDetails.HasteId__AD_HasteId = alstCustomer.SelId;
 
                 // Unlike the distance box, this box is trimmed before the empty check, so
                 // whitespace alone also counts as 0.
                 if (txtCommRate.Text.Trim() == "")
-                    ObjAgent.AccDetails.CommRate = 0;
+                    ObjAgent.AccDetails.CommRate__AD_CommRate = 0;
                 else
-                    ObjAgent.AccDetails.CommRate = double.Parse(txtCommRate.Text);
+                    ObjAgent.AccDetails.CommRate__AD_CommRate = double.Parse(txtCommRate.Text);
 
                 if (chkBlackListedCust.Checked)
-                    ObjAgent.AccDetails.BlackCustFlag = "T";
+                    ObjAgent.AccDetails.BlackCustFlag__AD_BlackCustFlag = "T";
                 else
-                    ObjAgent.AccDetails.BlackCustFlag = "F";
+                    ObjAgent.AccDetails.BlackCustFlag__AD_BlackCustFlag = "F";
 
-                ObjAgent.AccDetails.MainParty = cmboIsparty.Text;
-                ObjAgent.AccDetails.PartyId = alstParty.SelId;
+                ObjAgent.AccDetails.MainParty__AD_MainParty = cmboIsparty.Text;
+                ObjAgent.AccDetails.PartyId__AD_PartyId = alstParty.SelId;
 
                 //---For GST----
                 if (alstState.SelText.Contains("-") && alstState.SelText.Length > 4)
-                    ObjAgent.AccDetails.GState = alstState.SelText.ToString().Substring(3);
+                    ObjAgent.AccDetails.GState__AD_GState = alstState.SelText.ToString().Substring(3);
                 else
-                    ObjAgent.AccDetails.GState = alstState.SelText.ToString();
+                    ObjAgent.AccDetails.GState__AD_GState = alstState.SelText.ToString();
 
-                ObjAgent.AccDetails.GStateCode = txtGStateCode.Text.ToString();
+                ObjAgent.AccDetails.GStateCode__AD_GStateCode = txtGStateCode.Text.ToString();
                 // An empty rate leaves CIR unchanged rather than setting it to 0.
                 if (txtRateforInvoice.Text != null && txtRateforInvoice.Text.Trim() != "")
                 {
-                    ObjAgent.AccDetails.CIR = double.Parse(txtRateforInvoice.Text);
+                    ObjAgent.AccDetails.CIR__AD_CIR = double.Parse(txtRateforInvoice.Text);
                 }
-                ObjAgent.AccDetails.ItemRateType = cmbItemRateType.Text.ToString();
-                LogMessage = LogMessage + "AD_PartyId: " + ObjAgent.AccDetails.PartyId.ToString() + " , ";
+                ObjAgent.AccDetails.ItemRateType__AD_ItemRateType = cmbItemRateType.Text.ToString();
+                LogMessage = LogMessage + "AD_PartyId: " + ObjAgent.AccDetails.PartyId__AD_PartyId.ToString() + " , ";
 
 
                 Program.oGlobal.objLog.WriteLog(Environment.NewLine);

@@ -5,11 +5,7 @@ using ClassLibrary1;
 using ABM6_Item;
 using System.Collections.Generic;
 using System.Linq;
-using ExceptionCatch;
 using ABM6_Account;
-using SyncAgent;
-using DataAgent;
-using ABM6_Reports.Masters;
 using ABM6_Reports;
 
 namespace ABM_6.Forms.Account

@@ -3,14 +3,12 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Linq;
 using System.Reflection;
-using ABM6_HRM;
 using System.Data;
 using ABM6_Account;
 using ABM6_Account.Defination;
 using ABM6_Item;
 using Weldano;
 using ClassLibrary1;
-using ABM6_Sales;
 using ABM_6.MDI;
 
 namespace ABM_6.Forms.Account

@@ -2,17 +2,11 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using Weldano;
-using Weldano.ExAmiMasterCombo;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using MySql.Data.MySqlClient;
 using ABM6_Account;
-using ABM6_DL;
 using ClassLibrary1;
-using WhatsAppApi;
-using WhatsAppApi.Helper;
-using WhatsAppApi.Response;
-using WhatsAppApi.Settings;
 namespace ABM_6.Forms.Account
 {
     public partial class frmCustomerANew : Form

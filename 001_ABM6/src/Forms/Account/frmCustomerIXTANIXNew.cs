@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using ABM6_Account;
 using ABM6_Voucher;
 using System.IO;
-using Weldano_Security;
 using LorraTor;
 using Weldano;
 using System.Web.Script.Serialization;

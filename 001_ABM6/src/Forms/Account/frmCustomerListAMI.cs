@@ -427,7 +427,7 @@ namespace ABM_6.Forms.Account
                 }
                 Program.oGlobal.objLog.WriteLog("Edit Id : " + GvId);
 
-                frmCustomerNewAMI Newcust = new frmCustomerNewAMI();
+                frmCustomerNew Newcust = new frmCustomerNew();
 
                 Newcust.SaveFlag = "Edit";
                 UpdateFlag = "E";
@@ -836,7 +836,7 @@ namespace ABM_6.Forms.Account
                     intRow = dataGridView1.CurrentRow.Index;
                     GvId = long.Parse(dataGridView1["AM_AccId", intRow].Value.ToString());
                 }
-                frmCustomerNewAMI Newcust = new frmCustomerNewAMI();
+                frmCustomerNew Newcust = new frmCustomerNew();
                 Newcust.SaveFlag = "View";
                 UpdateId = GvId;
                 Newcust.CustId = GvId;

@@ -8,8 +8,6 @@ using System.Windows.Forms;
 using ABM_6.Forms.Account;
 using ABM_6;
 using Weldano;
-using KeepAutomation.Barcode.Property;
-using KeyboardHook = ABM_6.Forms.Account.KeyboardHook;
 using ObbeNix;
 #endregion
 

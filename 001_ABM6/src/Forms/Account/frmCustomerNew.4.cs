@@ -9,7 +9,6 @@ using ABM6_Voucher;
 using ABM6_Account;
 using Weldano;
 using ABM_6.MDI;
-using ABM_6.FormUtilities;
 using ABM6_Item;
 using ClassLibrary1;
 

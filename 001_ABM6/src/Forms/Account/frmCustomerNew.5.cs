@@ -9,7 +9,6 @@ using Weldano;
 using Excel = Microsoft.Office.Interop.Excel;
 using ClassLibrary1;
 using ABM6_Account.Defination;
-using ValmerelTradiing;
 
 namespace ABM_6.Forms.Account
 {

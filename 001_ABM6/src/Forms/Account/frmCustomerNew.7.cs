@@ -5,11 +5,7 @@ using System.Data.OleDb;
 using System.Data.SqlClient;
 using System.Security.Principal;
 using ObbeNix;
-using ABM_6.DataAccessLayer;
-using ABM_6.DataTransferObject;
-using ABM_6.BusinessLogicLayer;
 using ABM_6.Forms;
-using ABM_6.Forms.Order;
 
 
 namespace ABM_6.Forms.Account

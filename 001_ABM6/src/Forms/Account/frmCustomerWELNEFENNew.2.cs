@@ -5,8 +5,6 @@ using ClassLibrary1;
 using Weldano;
 using ABM6_Account;
 using ABM6_Utilites;
-using WhatsAppApi;
-using WhatsAppApi.Helper;
 
 namespace ABM_6.Forms.Account
 {

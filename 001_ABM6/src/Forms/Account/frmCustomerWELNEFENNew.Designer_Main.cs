@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using ObbeNix;
-using ObbeNixGroup;
 using Weldano;
 using ABM6_Account;
 using ABM6_Account.Defination;

@@ -227,7 +227,7 @@ namespace ABM_6.Forms.Account
                     GvId = Convert.ToInt64(dataGridView1[2, Dr.Index].Value.ToString());
                     Program.oGlobal.objLog.WriteLog("Edit Id : " + GvId);
 
-                    frmDriverNew ObjfrmSunDryAccountNew = new frmDriverNew();
+                    frmAgentNew ObjfrmSunDryAccountNew = new frmAgentNew();
                     ObjfrmSunDryAccountNew.SaveFlag = "Edit";
                     UpdateFlag = "E";
                     UpdateId = GvId;
@@ -247,7 +247,7 @@ namespace ABM_6.Forms.Account
 
         /// <summary>
         /// Activated runs on first show and again each time focus returns, for example after a
-        /// frmDriverNew window closes. intRow &gt;= 0 means a View, Edit, Delete or Print click set
+        /// frmAgentNew window closes. intRow &gt;= 0 means a View, Edit, Delete or Print click set
         /// a row, so only that row is refreshed and the whole grid is not rebuilt.
         /// </summary>
         private void frmDriverList_Activated(object sender, EventArgs e)
@@ -512,7 +512,7 @@ namespace ABM_6.Forms.Account
                 {
                     GvId = Convert.ToInt64(dataGridView1[2, Dr.Index].Value.ToString());
 
-                    frmDriverNew ObjfrmDriverNew = new frmDriverNew();
+                    frmAgentNew ObjfrmDriverNew = new frmAgentNew();
                     ObjfrmDriverNew.SaveFlag = "View";
                     UpdateId = GvId;
                     ObjfrmDriverNew.AgentId = GvId;

@@ -9,7 +9,6 @@ using ClassLibrary1;
 using Weldano;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using WhatsAppApi;
 
 
 namespace ABM_6.Forms.Account

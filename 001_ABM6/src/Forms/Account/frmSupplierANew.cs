@@ -9,7 +9,6 @@ using LorraTor;
 using Weldano;
 using IxveRix;
 using ABM6_Item;
-using CMS_Complaint.Utilities;
 using System.Linq;
 
 namespace ABM_6.Forms.Account
@@ -95,7 +94,7 @@ namespace ABM_6.Forms.Account
                 // checked.
                 for (int i = 0; i < ObjSuplier.OAccount.CtPersonDetail.Count; i++)
                 {
-                    if (ObjSuplier.OAccount.CtPersonDetail[i].Flag.ToString() == "1")
+                    if (ObjSuplier.OAccount.CtPersonDetail[i].Flag__PD_Flag.ToString() == "1")
                     {
                         if (txtCtPerson1.Text == "")
                         {
@@ -104,7 +103,7 @@ namespace ABM_6.Forms.Account
                             return;
                         }
                     }
-                    if (ObjSuplier.OAccount.CtPersonDetail[i].Flag.ToString() == "2")
+                    if (ObjSuplier.OAccount.CtPersonDetail[i].Flag__PD_Flag.ToString() == "2")
                     {
                         if (txtCtPerson2.Text == "")
                         {
@@ -113,7 +112,7 @@ namespace ABM_6.Forms.Account
                             return;
                         }
                     }
-                    if (ObjSuplier.OAccount.CtPersonDetail[i].Flag.ToString() == "3")
+                    if (ObjSuplier.OAccount.CtPersonDetail[i].Flag__PD_Flag.ToString() == "3")
                     {
                         if (txtCtPerson3.Text == "")
                         {
@@ -122,7 +121,7 @@ namespace ABM_6.Forms.Account
                             return;
                         }
                     }
-                    if (ObjSuplier.OAccount.CtPersonDetail[i].Flag.ToString() == "9")
+                    if (ObjSuplier.OAccount.CtPersonDetail[i].Flag__PD_Flag.ToString() == "9")
                     {
                         if (txtCtPerson9.Text == "")
                         {
@@ -131,7 +130,7 @@ namespace ABM_6.Forms.Account
                             return;
                         }
                     }
-                    if (ObjSuplier.OAccount.CtPersonDetail[i].Flag.ToString() == "10")
+                    if (ObjSuplier.OAccount.CtPersonDetail[i].Flag__PD_Flag.ToString() == "10")
                     {
                         if (txtCtPerson10.Text == "")
                         {
@@ -169,7 +168,7 @@ namespace ABM_6.Forms.Account
                     // A new account is stamped with the current year. Set_DataObject later
                     // compares against this year to decide whether the opening balance can still
                     // be edited.
-                    ObjSuplier.Year = Program.CurrentYear;
+                    ObjSuplier.Year__AM_Year = Program.CurrentYear;
 
                     value2 = Program.ObjAccountDL.Save(ObjSuplier);
 
@@ -239,7 +238,7 @@ namespace ABM_6.Forms.Account
                     ObjSuplier.SaveFlag = "Edit";
                     // An edit targets the row by its account id. This relies on Set_DataObject
                     // having set Id from SupplierId.
-                    ObjSuplier.WhereCondition = "AM_AccId=" + ObjSuplier.Id;
+                    ObjSuplier.WhereCondition = "AM_AccId=" + ObjSuplier.Id__AM_AccId;
 
                     value2 = Program.ObjAccountDL.Save(ObjSuplier);
 
@@ -279,223 +278,223 @@ namespace ABM_6.Forms.Account
                 // EntryDate is set only for new records. Edits change only ModifiedDate.
                 if (SaveFlag == "New")
                 {
-                    ObjSuplier.EntryDate = DateTime.Now;
+                    ObjSuplier.EntryDate__AM_EntryDate = DateTime.Now;
                 }
-                ObjSuplier.ModifiedDate = DateTime.Now;
-                ObjSuplier.UserId = (long)Program.UserId;
-                ObjSuplier.Id = Convert.ToInt32(SupplierId);
-                ObjSuplier.Name = txtAccountName.Text;
-                ObjSuplier.Code = txtAccountCode.Text;
-                ObjSuplier.DisplayName = txtDisplayName.Text;
+                ObjSuplier.ModifiedDate__AM_ModifiedDate = DateTime.Now;
+                ObjSuplier.UserId__AM_UserId = (long)Program.UserId;
+                ObjSuplier.Id__AM_AccId = Convert.ToInt32(SupplierId);
+                ObjSuplier.Name__AM_AccName = txtAccountName.Text;
+                ObjSuplier.Code__AM_AccCode = txtAccountCode.Text;
+                ObjSuplier.DisplayName__AM_AccAlias = txtDisplayName.Text;
                 AmisysItem amisysItem = (AmisysItem)cmbUnderGrp.SelectedItem;
-                ObjSuplier.AccDetails.Brand = txtBrandName.Text.ToString();
+                ObjSuplier.AccDetails.Brand__AD_Brand = txtBrandName.Text.ToString();
                 ObjSuplier.Update_AgentFlag = chkUpdateAgent.Checked;
                 // This throws when no group is selected. The exception is caught and logged below.
-                ObjSuplier.GroupNo = (long)Convert.ToInt32(amisysItem.Value);
+                ObjSuplier.GroupNo__AM_GrpNo = (long)Convert.ToInt32(amisysItem.Value);
 
                 // The opening balance and sign are taken from the screen for new accounts and for
                 // accounts whose Year matches the current year. A blank box counts as 0.
                 if (SaveFlag == "New")
                 {
-                    ObjSuplier.OpeningSign = cmbSign.Text;
+                    ObjSuplier.OpeningSign__AM_OpeningSign = cmbSign.Text;
                     if (txtopeningBal.Text == "")
                     {
-                        ObjSuplier.Opening = Convert.ToDouble(0.0);
+                        ObjSuplier.Opening__AM_Opening = Convert.ToDouble(0.0);
                     }
                     else
                     {
-                        ObjSuplier.Opening = Convert.ToDouble(txtopeningBal.Text);
+                        ObjSuplier.Opening__AM_Opening = Convert.ToDouble(txtopeningBal.Text);
                     }
                 }
-                else if (Program.CurrentYear.ToString() == ObjSuplier.Year.ToString())
+                else if (Program.CurrentYear.ToString() == ObjSuplier.Year__AM_Year.ToString())
                 {
-                    ObjSuplier.OpeningSign = cmbSign.Text;
+                    ObjSuplier.OpeningSign__AM_OpeningSign = cmbSign.Text;
                     if (txtopeningBal.Text == "")
                     {
-                        ObjSuplier.Opening = Convert.ToDouble(0.0);
+                        ObjSuplier.Opening__AM_Opening = Convert.ToDouble(0.0);
                     }
                     else
                     {
-                        ObjSuplier.Opening = Convert.ToDouble(txtopeningBal.Text);
+                        ObjSuplier.Opening__AM_Opening = Convert.ToDouble(txtopeningBal.Text);
                     }
                 }
                 else
                 {
                     // Accounts from an earlier year keep the opening sign and amount already on
                     // the object, and the screen values are ignored.
-                    ObjSuplier.OpeningSign = ObjSuplier.OpeningSign;
-                    ObjSuplier.Opening = ObjSuplier.Opening;
+                    ObjSuplier.OpeningSign__AM_OpeningSign = ObjSuplier.OpeningSign;
+                    ObjSuplier.Opening__AM_Opening = ObjSuplier.Opening;
                 }
 
-                ObjSuplier.Remarks = txtRemarks.Text;
-                ObjSuplier.AccDetails.ContactPerson1 = txtCtPerson1.Text;
-                ObjSuplier.AccDetails.ContactPerson2 = txtCtPerson2.Text;
-                ObjSuplier.AccDetails.ContactPerson3 = txtCtPerson3.Text;
-                ObjSuplier.AccDetails.ContactPerson4 = txtCtPerson9.Text;
-                ObjSuplier.AccDetails.ContactPerson5 = txtCtPerson10.Text;
-                ObjSuplier.AccDetails.CtMob1 = txtCtMob1.Text;
-                ObjSuplier.AccDetails.CtMob2 = txtCtMob2.Text;
-                ObjSuplier.AccDetails.CtMob3 = txtCtMob3.Text;
-                ObjSuplier.AccDetails.CtMob4 = txtCtMob9.Text;
-                ObjSuplier.AccDetails.CtMob5 = txtCtMob10.Text;
-                ObjSuplier.AccDetails.Comm = txtcommPer.Text.ToString();
-                ObjSuplier.AccDetails.CommType = cmbCommtype.Text.ToString();
-                ObjSuplier.WhatsappNo = txtWhatsappNo.Text.ToString();
+                ObjSuplier.Remarks__AM_Remarks = txtRemarks.Text;
+                ObjSuplier.AccDetails.ContactPerson1__AD_CtPerson1 = txtCtPerson1.Text;
+                ObjSuplier.AccDetails.ContactPerson2__AD_CtPerson2 = txtCtPerson2.Text;
+                ObjSuplier.AccDetails.ContactPerson3__AD_CtPerson3 = txtCtPerson3.Text;
+                ObjSuplier.AccDetails.ContactPerson4__AD_CtPerson4 = txtCtPerson9.Text;
+                ObjSuplier.AccDetails.ContactPerson5__AD_CtPerson5 = txtCtPerson10.Text;
+                ObjSuplier.AccDetails.CtMob1__AD_CtMob1 = txtCtMob1.Text;
+                ObjSuplier.AccDetails.CtMob2__AD_CtMob2 = txtCtMob2.Text;
+                ObjSuplier.AccDetails.CtMob3__AD_CtMob3 = txtCtMob3.Text;
+                ObjSuplier.AccDetails.CtMob4__AD_CtMob4 = txtCtMob9.Text;
+                ObjSuplier.AccDetails.CtMob5__AD_CtMob5 = txtCtMob10.Text;
+                ObjSuplier.AccDetails.Comm__AD_Comm = txtcommPer.Text.ToString();
+                ObjSuplier.AccDetails.CommType__AD_CommType = cmbCommtype.Text.ToString();
+                ObjSuplier.WhatsappNo__AM_WhatsappNo = txtWhatsappNo.Text.ToString();
                 if (chkOppBalance.Checked)
                 {
-                    ObjSuplier.OpeningFlag = 'T';
+                    ObjSuplier.OpeningFlag__AM_OpeningFlag = 'T';
                 }
                 else
                 {
-                    ObjSuplier.OpeningFlag = 'F';
+                    ObjSuplier.OpeningFlag__AM_OpeningFlag = 'F';
                 }
                 if (chk1.Checked)
                 {
-                    ObjSuplier.AccDetails.CtChk1 = 'T';
+                    ObjSuplier.AccDetails.CtChk1__AD_CtChk1 = 'T';
                 }
                 else
                 {
-                    ObjSuplier.AccDetails.CtChk1 = 'F';
+                    ObjSuplier.AccDetails.CtChk1__AD_CtChk1 = 'F';
                 }
                 if(chkBlackListedCust.Checked)
                 {
-                    ObjSuplier.AccDetails.BlackCustFlag = "T";
+                    ObjSuplier.AccDetails.BlackCustFlag__AD_BlackCustFlag = "T";
                 }
                 else
                 {
-                    ObjSuplier.AccDetails.BlackCustFlag = "F";
+                    ObjSuplier.AccDetails.BlackCustFlag__AD_BlackCustFlag = "F";
                 }
                 if (chK2.Checked)
                 {
-                    ObjSuplier.AccDetails.CtChk2 = 'T';
+                    ObjSuplier.AccDetails.CtChk2__AD_CtChk2 = 'T';
                 }
                 else
                 {
-                    ObjSuplier.AccDetails.CtChk2 = 'F';
+                    ObjSuplier.AccDetails.CtChk2__AD_CtChk2 = 'F';
                 }
                 if (chk3.Checked)
                 {
-                    ObjSuplier.AccDetails.CtChk3 = 'T';
+                    ObjSuplier.AccDetails.CtChk3__AD_CtChk3 = 'T';
                 }
                 else
                 {
-                    ObjSuplier.AccDetails.CtChk3 = 'F';
+                    ObjSuplier.AccDetails.CtChk3__AD_CtChk3 = 'F';
                 }
                 if (chk9.Checked)
                 {
-                    ObjSuplier.AccDetails.CtChk4 = 'T';
+                    ObjSuplier.AccDetails.CtChk4__AD_CtChk4 = 'T';
                 }
                 else
                 {
-                    ObjSuplier.AccDetails.CtChk4 = 'F';
+                    ObjSuplier.AccDetails.CtChk4__AD_CtChk4 = 'F';
 
                 }
                 if (chk10.Checked)
                 {
-                    ObjSuplier.AccDetails.CtChk5 = 'T';
+                    ObjSuplier.AccDetails.CtChk5__AD_CtChk5 = 'T';
                 }
                 else
                 {
-                    ObjSuplier.AccDetails.CtChk5 = 'F';
+                    ObjSuplier.AccDetails.CtChk5__AD_CtChk5 = 'F';
                 }
 
-                ObjSuplier.AccDetails.Address1 = txtAddress1.Text;
-                ObjSuplier.AccDetails.Address2 = txtAddress2.Text;
-                ObjSuplier.AccDetails.Address3 = txtAddress3.Text;
-                ObjSuplier.AccDetails.Area = txtArea.Text;
-                ObjSuplier.AccDetails.City = txtCity.Text;
-                ObjSuplier.AccDetails.PinCode = txtPinCode.Text;
-                ObjSuplier.AccDetails.State = txtState.Text;
-                ObjSuplier.AccDetails.Phone01 = txtOfficeNo.Text;
-                ObjSuplier.AccDetails.Mobile1 = txtMobileNo.Text;
-                ObjSuplier.AccDetails.PhoneR = txtResidenceNo.Text;
-                ObjSuplier.AccDetails.Fax = txtFax.Text;
-                ObjSuplier.AccDetails.BankAcNum = txtBankAccNum.Text.ToString();
-                ObjSuplier.AccDetails.PrintingAddress = txtprintingadd.Text.ToString();
+                ObjSuplier.AccDetails.Address1__AD_Address1 = txtAddress1.Text;
+                ObjSuplier.AccDetails.Address2__AD_Address2 = txtAddress2.Text;
+                ObjSuplier.AccDetails.Address3__AD_Address3 = txtAddress3.Text;
+                ObjSuplier.AccDetails.Area__AD_Area = txtArea.Text;
+                ObjSuplier.AccDetails.City__AD_City = txtCity.Text;
+                ObjSuplier.AccDetails.PinCode__AD_Pin = txtPinCode.Text;
+                ObjSuplier.AccDetails.State__AD_State = txtState.Text;
+                ObjSuplier.AccDetails.Phone01__AD_Phone_O1 = txtOfficeNo.Text;
+                ObjSuplier.AccDetails.Mobile1__AD_Mobile1 = txtMobileNo.Text;
+                ObjSuplier.AccDetails.PhoneR__AD_Phone_R = txtResidenceNo.Text;
+                ObjSuplier.AccDetails.Fax__AD_Fax = txtFax.Text;
+                ObjSuplier.AccDetails.BankAcNum__AD_BankACnum = txtBankAccNum.Text.ToString();
+                ObjSuplier.AccDetails.PrintingAddress__AD_PrintingAddress = txtprintingadd.Text.ToString();
                 if (txtDiscount.Text == "")
                 {
-                    ObjSuplier.AccDetails.Discount = 0.0;
+                    ObjSuplier.AccDetails.Discount__AD_Discount = 0.0;
                 }
                 else
                 {
                     // A non-numeric discount or payment term throws here. It is reported through
                     // this method's catch, and the fields after it are left unassigned.
-                    ObjSuplier.AccDetails.Discount = (double)float.Parse(txtDiscount.Text);
+                    ObjSuplier.AccDetails.Discount__AD_Discount = (double)float.Parse(txtDiscount.Text);
                 }
                 if (txtPymtTerms.Text == "")
                 {
-                    ObjSuplier.AccDetails.creditDays = 0L;
+                    ObjSuplier.AccDetails.creditDays__AD_CreditDays = 0L;
                 }
                 else
                 {
-                    ObjSuplier.AccDetails.creditDays = (long)int.Parse(txtPymtTerms.Text);
+                    ObjSuplier.AccDetails.creditDays__AD_CreditDays = (long)int.Parse(txtPymtTerms.Text);
                 }
-                ObjSuplier.AccDetails.Email = txtEmail.Text;
+                ObjSuplier.AccDetails.Email__AD_Email = txtEmail.Text;
                 // The transport name comes from whichever control is visible. TransportId is
                 // always saved as 0.
                 if (alstTransport.Visible)
                 {
-                    ObjSuplier.AccDetails.Transport = (string)alstTransport.SelText;
-                    ObjSuplier.AccDetails.TransportId = 0L;
+                    ObjSuplier.AccDetails.Transport__AD_Transport = (string)alstTransport.SelText;
+                    ObjSuplier.AccDetails.TransportId__AD_TransportId = 0L;
                 }
                 else
                 {
-                    ObjSuplier.AccDetails.Transport = (string)txtTransport.Text;
-                    ObjSuplier.AccDetails.TransportId = 0L;
+                    ObjSuplier.AccDetails.Transport__AD_Transport = (string)txtTransport.Text;
+                    ObjSuplier.AccDetails.TransportId__AD_TransportId = 0L;
                 }
 
 
-                ObjSuplier.AccDetails.CstNo = txtCSTNo.Text;
-                ObjSuplier.AccDetails.TinNo = txtTINNo.Text;
-                ObjSuplier.AccDetails.PanNo = txtIncomeTax.Text;
-                ObjSuplier.AccDetails.CGSTNo = txtcgstNo.Text;
+                ObjSuplier.AccDetails.CstNo__AD_CSTNo = txtCSTNo.Text;
+                ObjSuplier.AccDetails.TinNo__AD_TinNo = txtTINNo.Text;
+                ObjSuplier.AccDetails.PanNo__AD_PANNo = txtIncomeTax.Text;
+                ObjSuplier.AccDetails.CGSTNo__AD_CGSTNo = txtcgstNo.Text;
                 // The MSME number and MSME choice are stored in the SGSTNo and IGSTNo fields.
-                ObjSuplier.AccDetails.SGSTNo = txtMSMEno.Text;
-                ObjSuplier.AccDetails.IGSTNo = cmbMSME.Text;
+                ObjSuplier.AccDetails.SGSTNo__AD_SGSTNo = txtMSMEno.Text;
+                ObjSuplier.AccDetails.IGSTNo__AD_IGSTNo = cmbMSME.Text;
 
                 // A state text that contains "-" and is longer than four characters has its first
                 // three characters dropped. For example, "AB-Name" is stored as "-Name" only if
                 // the dash is the third character, so "12-Kerala" becomes "Kerala".
                 if (alstState.SelText.Contains("-") && alstState.SelText.Length > 4)
                 {
-                    ObjSuplier.AccDetails.GState = alstState.SelText.ToString().Substring(3);
+                    ObjSuplier.AccDetails.GState__AD_GState = alstState.SelText.ToString().Substring(3);
                 }
                 else
                 {
-                    ObjSuplier.AccDetails.GState = alstState.SelText.ToString();
+                    ObjSuplier.AccDetails.GState__AD_GState = alstState.SelText.ToString();
                 }
 
-                ObjSuplier.AccDetails.GStateCode = txtGStateCode.Text.ToString();
-                ObjSuplier.AccDetails.AadharNo = txtAadharNo.Text.ToString();
-                ObjSuplier.AccDetails.GSTType = cmbRegisterd.Text.ToString();
-                ObjSuplier.AccDetails.IsExportIGST = chkIsIGST.Checked;
-                ObjSuplier.AccDetails.MainParty = cmboIsparty.Text;
-                ObjSuplier.AccDetails.PartyId = (long)alstParty.SelId;
-                ObjSuplier.AccDetails.AgentId1 = (long)alstSupplierAgent.SelId;
-                ObjSuplier.AccDetails.ShowAll = cmbAllvouchers.Text;
+                ObjSuplier.AccDetails.GStateCode__AD_GStateCode = txtGStateCode.Text.ToString();
+                ObjSuplier.AccDetails.AadharNo__AD_AadharNo = txtAadharNo.Text.ToString();
+                ObjSuplier.AccDetails.GSTType__AD_GSTType = cmbRegisterd.Text.ToString();
+                ObjSuplier.AccDetails.IsExportIGST__AD_IsExportIGST = chkIsIGST.Checked;
+                ObjSuplier.AccDetails.MainParty__AD_MainParty = cmboIsparty.Text;
+                ObjSuplier.AccDetails.PartyId__AD_PartyId = (long)alstParty.SelId;
+                ObjSuplier.AccDetails.AgentId1__AD_AgentId1 = (long)alstSupplierAgent.SelId;
+                ObjSuplier.AccDetails.ShowAll__AD_ShowInAll = cmbAllvouchers.Text;
                 // With TDS "Yes" and a blank percentage, TDSPer keeps whatever value the object
                 // already had. With "No", the percentage is forced to 0.
                 if (cmbTDSType.Text == "Yes")
                 {
-                    ObjSuplier.AccDetails.TDSFlag = 'Y';
+                    ObjSuplier.AccDetails.TDSFlag__AD_TDSFlag = 'Y';
                     if (txtTdsPer.Text != "")
                     {
-                        ObjSuplier.AccDetails.TDSPer = Convert.ToDouble(txtTdsPer.Text.ToString());
+                        ObjSuplier.AccDetails.TDSPer__AD_TDSPer = Convert.ToDouble(txtTdsPer.Text.ToString());
                     }
                 }
                 if (cmbTDSType.Text == "No")
                 {
-                    ObjSuplier.AccDetails.TDSFlag = 'N';
-                    ObjSuplier.AccDetails.TDSPer = 0.0;
+                    ObjSuplier.AccDetails.TDSFlag__AD_TDSFlag = 'N';
+                    ObjSuplier.AccDetails.TDSPer__AD_TDSPer = 0.0;
                 }
-                ObjSuplier.AccDetails.BankName = txtBankName.Text.ToString();
-                ObjSuplier.AccDetails.IFCSCode = txtIFCSCode.Text.ToString();
-                ObjSuplier.AccDetails.BranchName = txtBranchName.Text.ToString();
+                ObjSuplier.AccDetails.BankName__AD_BankName = txtBankName.Text.ToString();
+                ObjSuplier.AccDetails.IFCSCode__AD_IFCSCode = txtIFCSCode.Text.ToString();
+                ObjSuplier.AccDetails.BranchName__AD_BranchName = txtBranchName.Text.ToString();
                 // These run after the earlier contact-person assignments, so ContactPerson4 and
                 // ContactPerson5 end up holding these two boxes rather than txtCtPerson9 and
                 // txtCtPerson10.
-                ObjSuplier.AccDetails.ContactPerson4 = txtCtPerson4.Text.ToString();
-                ObjSuplier.AccDetails.ContactPerson5 = txtCategory.Text.ToString();
+                ObjSuplier.AccDetails.ContactPerson4__AD_CtPerson4 = txtCtPerson4.Text.ToString();
+                ObjSuplier.AccDetails.ContactPerson5__AD_CtPerson5 = txtCategory.Text.ToString();
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   End.");
 
             }

@@ -4,9 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using ABM6_Account;
-using ABM_Utility;
 using Weldano;
-using Accounts_Dal;
 using ClassLibrary1;
 
 namespace ABM_6.Forms.Account

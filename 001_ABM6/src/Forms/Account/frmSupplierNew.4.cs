@@ -1,4 +1,3 @@
-using ABM_6.Classes;
 using System;
 using ABM_6.Properties;
 using Weldano;

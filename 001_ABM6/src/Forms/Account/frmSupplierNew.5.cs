@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using DataAccessLayer;
 using ABM6_Item;
 using ABM6_Account;
 using ABM6_Utilites;

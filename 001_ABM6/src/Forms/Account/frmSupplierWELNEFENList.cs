@@ -2100,7 +2100,7 @@ namespace ABM_6.Forms.Account
                 }
 
                 List<ABM6_Item.Keyword> ListItem = new List<ABM6_Item.Keyword>();
-                ListItem = ABM_6.MDI.Program.ObjKeywordDL.FillList(objItem.intKeyNo);
+                ListItem = Program.ObjKeywordDL.FillList(objItem.intKeyNo);
 
                 List<AmisysItem> ListItem1 = new List<AmisysItem>();
 
@@ -2235,7 +2235,7 @@ namespace ABM_6.Forms.Account
                 }
 
                 List<ABM6_Item.Keyword> ListItem = new List<ABM6_Item.Keyword>();
-                ListItem = ABM_6.MDI.Program.ObjKeywordDL.FillList(objItem.intKeyNo);
+                ListItem = Program.ObjKeywordDL.FillList(objItem.intKeyNo);
 
                 List<AmisysItem> ListItem1 = new List<AmisysItem>();
 

@@ -11,28 +11,20 @@ using ObbeNix;
 using ABM_6.MDI;
 using ABM6_Account;
 using LorraTor;
-using LorraTor.CompDetails;
 using ABM6_Item;
 using ABM6_Quote;
-using ABM6_Quote.QuoteDelivery;
 using ABM6_Complaint;
-using ABM6_Complaint.CompWork;
 using ABM6_Invoice;
 using IxveRix;
 using ABM6_Reference;
 using ABM6_Voucher;
 using ABM6_Reports;
-using ABM6_Reports.Report.Account;
-using ABM6_Reports.Report.Challan;
-using ABM6_Reports.Report.Complaint;
-using ABM6_Reports.Report.Supplier;
-using ABM6_Reports.Report.Order;
 
 namespace ABM_6.Forms.Account
 {
     public partial class frmSupplierWELNEFENNew : Form
     {
-        public Supplier ObjSuplier = new Supplier();
+        public Supplier ObjSuplier = new Supplier(Program.oGlobal.GrpSupplier);
         /// <summary>
         /// Loads the supplier with the given id into every control. Any exception from the read or
         /// from a missing field is shown and logged, and the controls filled up to that point keep

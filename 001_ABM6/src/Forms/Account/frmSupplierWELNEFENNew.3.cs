@@ -18,7 +18,6 @@ using ABM6_Complaint;
 using ABM6_Quote;
 using ABM6_Voucher;
 using ClassLibrary1;
-using ABM_6.Forms.Item;
 namespace ABM_6.Forms.Account
 {
     public partial class frmSupplierWELNEFENNew : System.Windows.Forms.Form

@@ -22,30 +22,30 @@ namespace ABM_6.Forms.Account
                 // modified date.
                 if (SaveFlag == "New")
                 {
-                    ObjSuplier.EntryDate = System.DateTime.Now;
+                    ObjSuplier.EntryDate__AM_EntryDate = System.DateTime.Now;
                 }
-                ObjSuplier.ModifiedDate = System.DateTime.Now;
-                ObjSuplier.UserId = Program.UserId;         
-                ObjSuplier.Id = Convert.ToInt32(this.SupplierId);
-                ObjSuplier.Name = txtAccountName.Text;
-                ObjSuplier.Code = txtAccountCode.Text;
-                ObjSuplier.DisplayName = txtDisplayName.Text;
+                ObjSuplier.ModifiedDate__AM_ModifiedDate = System.DateTime.Now;
+                ObjSuplier.UserId__AM_UserId = Program.UserId;         
+                ObjSuplier.Id__AM_AccId = Convert.ToInt32(this.SupplierId);
+                ObjSuplier.Name__AM_AccName = txtAccountName.Text;
+                ObjSuplier.Code__AM_AccCode = txtAccountCode.Text;
+                ObjSuplier.DisplayName__AM_AccAlias = txtDisplayName.Text;
                 // The selected item must be an AmisysItem. If nothing is selected, item is null
                 // and line 37 throws, which ends the copy.
                 Weldano.AmisysItem item = (Weldano.AmisysItem)cmbUnderGrp.SelectedItem;
-                ObjSuplier.AccDetails.Brand = txtBrandName.Text.ToString();
+                ObjSuplier.AccDetails.Brand__AD_Brand = txtBrandName.Text.ToString();
                 ObjSuplier.Update_AgentFlag = chkUpdateAgent.Checked;
-                ObjSuplier.GroupNo = Convert.ToInt32(item.Value);
+                ObjSuplier.GroupNo__AM_GrpNo = Convert.ToInt32(item.Value);
                 if (SaveFlag == "New")
                 {
-                    ObjSuplier.OpeningSign = cmbSign.Text;
+                    ObjSuplier.OpeningSign__AM_OpeningSign = cmbSign.Text;
                     if (txtopeningBal.Text == "")
                     {
-                        ObjSuplier.Opening = Convert.ToDouble(0);
+                        ObjSuplier.Opening__AM_Opening = Convert.ToDouble(0);
                     }
                     else
                     {
-                        ObjSuplier.Opening = Convert.ToDouble(txtopeningBal.Text);
+                        ObjSuplier.Opening__AM_Opening = Convert.ToDouble(txtopeningBal.Text);
                     }
                 }
                 else
@@ -54,197 +54,197 @@ namespace ABM_6.Forms.Account
                     // when the record belongs to the current year. Records from other years keep
                     // their stored values, so edits to the opening fields on those records are not
                     // saved.
-                    if (Program.CurrentYear.ToString() == ObjSuplier.Year.ToString())
+                    if (Program.CurrentYear.ToString() == ObjSuplier.Year__AM_Year.ToString())
                     {
-                        ObjSuplier.OpeningSign = cmbSign.Text;
+                        ObjSuplier.OpeningSign__AM_OpeningSign = cmbSign.Text;
                         if (txtopeningBal.Text == "")
                         {
-                            ObjSuplier.Opening = Convert.ToDouble(0);
+                            ObjSuplier.Opening__AM_Opening = Convert.ToDouble(0);
                         }
                         else
                         {
-                            ObjSuplier.Opening = Convert.ToDouble(txtopeningBal.Text);
+                            ObjSuplier.Opening__AM_Opening = Convert.ToDouble(txtopeningBal.Text);
                         }
                     }
                     else
                     {
-                        ObjSuplier.OpeningSign = ObjSuplier.OpeningSign;
-                        ObjSuplier.Opening = ObjSuplier.Opening;
+                        ObjSuplier.OpeningSign__AM_OpeningSign = ObjSuplier.OpeningSign;
+                        ObjSuplier.Opening__AM_Opening = ObjSuplier.Opening;
                     }
                 }
-                ObjSuplier.Remarks = txtRemarks.Text;
-                ObjSuplier.AccDetails.ContactPerson1 = txtCtPerson1.Text;
-                ObjSuplier.AccDetails.ContactPerson2 = txtCtPerson2.Text;
-                ObjSuplier.AccDetails.ContactPerson3 = txtCtPerson3.Text;
-                ObjSuplier.AccDetails.ContactPerson4 = txtCtPerson9.Text;
-                ObjSuplier.AccDetails.ContactPerson5 = txtCtPerson10.Text;
-                ObjSuplier.AccDetails.CtMob1 = txtCtMob1.Text;
-                ObjSuplier.AccDetails.CtMob2 = txtCtMob2.Text;
-                ObjSuplier.AccDetails.CtMob3 = txtCtMob3.Text;
-                ObjSuplier.AccDetails.CtMob4 = txtCtMob9.Text;
-                ObjSuplier.AccDetails.CtMob5 = txtCtMob10.Text;
-                ObjSuplier.AccDetails.Comm = txtcommPer.Text.ToString();
-                ObjSuplier.AccDetails.CommType = cmbCommtype.Text.ToString();
-                ObjSuplier.WhatsappNo = txtWhatsappNo.Text.ToString();
+                ObjSuplier.Remarks__AM_Remarks = txtRemarks.Text;
+                ObjSuplier.AccDetails.ContactPerson1__AD_CtPerson1 = txtCtPerson1.Text;
+                ObjSuplier.AccDetails.ContactPerson2__AD_CtPerson2 = txtCtPerson2.Text;
+                ObjSuplier.AccDetails.ContactPerson3__AD_CtPerson3 = txtCtPerson3.Text;
+                ObjSuplier.AccDetails.ContactPerson4__AD_CtPerson4 = txtCtPerson9.Text;
+                ObjSuplier.AccDetails.ContactPerson5__AD_CtPerson5 = txtCtPerson10.Text;
+                ObjSuplier.AccDetails.CtMob1__AD_CtMob1 = txtCtMob1.Text;
+                ObjSuplier.AccDetails.CtMob2__AD_CtMob2 = txtCtMob2.Text;
+                ObjSuplier.AccDetails.CtMob3__AD_CtMob3 = txtCtMob3.Text;
+                ObjSuplier.AccDetails.CtMob4__AD_CtMob4 = txtCtMob9.Text;
+                ObjSuplier.AccDetails.CtMob5__AD_CtMob5 = txtCtMob10.Text;
+                ObjSuplier.AccDetails.Comm__AD_Comm = txtcommPer.Text.ToString();
+                ObjSuplier.AccDetails.CommType__AD_CommType = cmbCommtype.Text.ToString();
+                ObjSuplier.WhatsappNo__AM_WhatsappNo = txtWhatsappNo.Text.ToString();
 
                 // The checkboxes are stored as 'T' or 'F' flags. BlackCustFlag is the exception
                 // and is stored as a one-character string.
                 if(chkOppBalance.Checked)
                 {
-                    ObjSuplier.OpeningFlag = 'T';
+                    ObjSuplier.OpeningFlag__AM_OpeningFlag = 'T';
                 }
                 else
                 {
-                    ObjSuplier.OpeningFlag = 'F';
+                    ObjSuplier.OpeningFlag__AM_OpeningFlag = 'F';
                 }
                 
                 if (chk1.Checked)
                 {
-                    ObjSuplier.AccDetails.CtChk1 = 'T';
+                    ObjSuplier.AccDetails.CtChk1__AD_CtChk1 = 'T';
                 }
                 else
                 {
-                    ObjSuplier.AccDetails.CtChk1 = 'F';
+                    ObjSuplier.AccDetails.CtChk1__AD_CtChk1 = 'F';
                 }
                 if (chkBlackListedCust.Checked)
                 {
-                    ObjSuplier.AccDetails.BlackCustFlag = "T";
+                    ObjSuplier.AccDetails.BlackCustFlag__AD_BlackCustFlag = "T";
                 }
                 else
                 {
-                    ObjSuplier.AccDetails.BlackCustFlag = "F";
+                    ObjSuplier.AccDetails.BlackCustFlag__AD_BlackCustFlag = "F";
                 }
 
 
                 if (chK2.Checked)
                 {
-                    ObjSuplier.AccDetails.CtChk2 = 'T';
+                    ObjSuplier.AccDetails.CtChk2__AD_CtChk2 = 'T';
                 }
                 else
                 {
-                    ObjSuplier.AccDetails.CtChk2 = 'F';
+                    ObjSuplier.AccDetails.CtChk2__AD_CtChk2 = 'F';
                 }
                 if (chk3.Checked)
                 {
-                    ObjSuplier.AccDetails.CtChk3 = 'T';
+                    ObjSuplier.AccDetails.CtChk3__AD_CtChk3 = 'T';
                 }
                 else
                 {
-                    ObjSuplier.AccDetails.CtChk3 = 'F';
+                    ObjSuplier.AccDetails.CtChk3__AD_CtChk3 = 'F';
                 }
                 if (chk9.Checked)
                 {
-                    ObjSuplier.AccDetails.CtChk4 = 'T';
+                    ObjSuplier.AccDetails.CtChk4__AD_CtChk4 = 'T';
                 }
                 else
                 {
-                    ObjSuplier.AccDetails.CtChk4 = 'F';
+                    ObjSuplier.AccDetails.CtChk4__AD_CtChk4 = 'F';
                 }
                 if (chk10.Checked)
                 {
-                    ObjSuplier.AccDetails.CtChk5 = 'T';
+                    ObjSuplier.AccDetails.CtChk5__AD_CtChk5 = 'T';
                 }
                 else
                 {
-                    ObjSuplier.AccDetails.CtChk5 = 'F';
+                    ObjSuplier.AccDetails.CtChk5__AD_CtChk5 = 'F';
                 }
-                ObjSuplier.AccDetails.Address1 = txtAddress1.Text;
-                ObjSuplier.AccDetails.Address2 = txtAddress2.Text;
-                ObjSuplier.AccDetails.Address3 = txtAddress3.Text;
-                ObjSuplier.AccDetails.Area = txtArea.Text;
-                ObjSuplier.AccDetails.City = txtCity.Text;
-                ObjSuplier.AccDetails.PinCode = txtPinCode.Text;
-                ObjSuplier.AccDetails.State = txtState.Text;
-                ObjSuplier.AccDetails.Phone01 = txtOfficeNo.Text;
-                ObjSuplier.AccDetails.Mobile1 = txtMobileNo.Text;
-                ObjSuplier.AccDetails.PhoneR = txtResidenceNo.Text;
-                ObjSuplier.AccDetails.Fax = txtFax.Text;
-                ObjSuplier.AccDetails.BankAcNum = txtBankAccNum.Text.ToString();
-                ObjSuplier.AccDetails.PrintingAddress = txtprintingadd.Text.ToString();
+                ObjSuplier.AccDetails.Address1__AD_Address1 = txtAddress1.Text;
+                ObjSuplier.AccDetails.Address2__AD_Address2 = txtAddress2.Text;
+                ObjSuplier.AccDetails.Address3__AD_Address3 = txtAddress3.Text;
+                ObjSuplier.AccDetails.Area__AD_Area = txtArea.Text;
+                ObjSuplier.AccDetails.City__AD_City = txtCity.Text;
+                ObjSuplier.AccDetails.PinCode__AD_Pin = txtPinCode.Text;
+                ObjSuplier.AccDetails.State__AD_State = txtState.Text;
+                ObjSuplier.AccDetails.Phone01__AD_Phone_O1 = txtOfficeNo.Text;
+                ObjSuplier.AccDetails.Mobile1__AD_Mobile1 = txtMobileNo.Text;
+                ObjSuplier.AccDetails.PhoneR__AD_Phone_R = txtResidenceNo.Text;
+                ObjSuplier.AccDetails.Fax__AD_Fax = txtFax.Text;
+                ObjSuplier.AccDetails.BankAcNum__AD_BankACnum = txtBankAccNum.Text.ToString();
+                ObjSuplier.AccDetails.PrintingAddress__AD_PrintingAddress = txtprintingadd.Text.ToString();
 
                 // Empty discount and payment-terms boxes are saved as 0. Text that does not parse
                 // throws, and the catch below handles it.
                 if (txtDiscount.Text == "")
                 {
-                    ObjSuplier.AccDetails.Discount = 0;
+                    ObjSuplier.AccDetails.Discount__AD_Discount = 0;
                 }
                 else
                 {
-                    ObjSuplier.AccDetails.Discount = float.Parse(txtDiscount.Text);
+                    ObjSuplier.AccDetails.Discount__AD_Discount = float.Parse(txtDiscount.Text);
                 }
                 if (txtPymtTerms.Text == "")
                 {
-                    ObjSuplier.AccDetails.creditDays = 0;
+                    ObjSuplier.AccDetails.creditDays__AD_CreditDays = 0;
                 }
                 else
                 {
-                    ObjSuplier.AccDetails.creditDays = int.Parse(txtPymtTerms.Text);
+                    ObjSuplier.AccDetails.creditDays__AD_CreditDays = int.Parse(txtPymtTerms.Text);
                 }
-                ObjSuplier.AccDetails.Email = txtEmail.Text;
+                ObjSuplier.AccDetails.Email__AD_Email = txtEmail.Text;
                 // Only the visible transport control is read. TransportId is always saved as 0,
                 // whichever control supplies the text.
                 if (alstTransport.Visible == true)
                 {
-                    ObjSuplier.AccDetails.Transport = alstTransport.SelText;
-                    ObjSuplier.AccDetails.TransportId = 0;
+                    ObjSuplier.AccDetails.Transport__AD_Transport = alstTransport.SelText;
+                    ObjSuplier.AccDetails.TransportId__AD_TransportId = 0;
                 }
                 else
                 {
-                    ObjSuplier.AccDetails.Transport = txtTransport.Text;
-                    ObjSuplier.AccDetails.TransportId = 0;
+                    ObjSuplier.AccDetails.Transport__AD_Transport = txtTransport.Text;
+                    ObjSuplier.AccDetails.TransportId__AD_TransportId = 0;
                 }
-                ObjSuplier.AccDetails.CstNo = txtCSTNo.Text;
-                ObjSuplier.AccDetails.TinNo = txtTINNo.Text;
-                ObjSuplier.AccDetails.PanNo = txtIncomeTax.Text;
-                ObjSuplier.AccDetails.CGSTNo = txtcgstNo.Text;
-                ObjSuplier.AccDetails.SGSTNo = txtMSMEno.Text;
-                ObjSuplier.AccDetails.IGSTNo = cmbMSME.Text; 
+                ObjSuplier.AccDetails.CstNo__AD_CSTNo = txtCSTNo.Text;
+                ObjSuplier.AccDetails.TinNo__AD_TinNo = txtTINNo.Text;
+                ObjSuplier.AccDetails.PanNo__AD_PANNo = txtIncomeTax.Text;
+                ObjSuplier.AccDetails.CGSTNo__AD_CGSTNo = txtcgstNo.Text;
+                ObjSuplier.AccDetails.SGSTNo__AD_SGSTNo = txtMSMEno.Text;
+                ObjSuplier.AccDetails.IGSTNo__AD_IGSTNo = cmbMSME.Text; 
                 // A state entry with a dash that is longer than four characters loses its first
                 // three characters. For example, "AB-Name" is saved as "Name". Shorter entries,
                 // and entries without a dash, are saved as they are.
                 if (alstState.SelText.Contains("-") && alstState.SelText.Length > 4)
                 {
 
-                    ObjSuplier.AccDetails.GState = alstState.SelText.ToString().Substring(3);
+                    ObjSuplier.AccDetails.GState__AD_GState = alstState.SelText.ToString().Substring(3);
                 }
                 else
                 {
-                    ObjSuplier.AccDetails.GState = alstState.SelText.ToString();
+                    ObjSuplier.AccDetails.GState__AD_GState = alstState.SelText.ToString();
                 }
 
-                ObjSuplier.AccDetails.GStateCode = txtGStateCode.Text.ToString();
+                ObjSuplier.AccDetails.GStateCode__AD_GStateCode = txtGStateCode.Text.ToString();
 
-                ObjSuplier.AccDetails.AadharNo = txtAadharNo.Text.ToString();
-                ObjSuplier.AccDetails.GSTType=cmbRegisterd.Text.ToString();
-                ObjSuplier.AccDetails.IsExportIGST = chkIsIGST.Checked;
+                ObjSuplier.AccDetails.AadharNo__AD_AadharNo = txtAadharNo.Text.ToString();
+                ObjSuplier.AccDetails.GSTType__AD_GSTType=cmbRegisterd.Text.ToString();
+                ObjSuplier.AccDetails.IsExportIGST__AD_IsExportIGST = chkIsIGST.Checked;
 
-                ObjSuplier.AccDetails.MainParty =cmboIsparty.Text;
-                ObjSuplier.AccDetails.PartyId = alstParty.SelId;
-                ObjSuplier.AccDetails.AgentId1 = alstSupplierAgent.SelId;
+                ObjSuplier.AccDetails.MainParty__AD_MainParty =cmboIsparty.Text;
+                ObjSuplier.AccDetails.PartyId__AD_PartyId = alstParty.SelId;
+                ObjSuplier.AccDetails.AgentId1__AD_AgentId1 = alstSupplierAgent.SelId;
 
-                ObjSuplier.AccDetails.ShowAll=cmbAllvouchers.Text;
+                ObjSuplier.AccDetails.ShowAll__AD_ShowInAll=cmbAllvouchers.Text;
 
                 // For "Yes", an empty percentage leaves TDSPer as it was on the object. For "No",
                 // the percentage is forced to 0. Any other text changes neither the flag nor the
                 // percentage.
                 if(cmbTDSType.Text=="Yes")
                 {
-                    ObjSuplier.AccDetails.TDSFlag ='Y';
+                    ObjSuplier.AccDetails.TDSFlag__AD_TDSFlag ='Y';
                     if (txtTdsPer.Text != "")
                     {
-                        ObjSuplier.AccDetails.TDSPer = Convert.ToDouble(txtTdsPer.Text.ToString());
+                        ObjSuplier.AccDetails.TDSPer__AD_TDSPer = Convert.ToDouble(txtTdsPer.Text.ToString());
                     }
                 }
                 if(cmbTDSType.Text=="No")
                 {
-                    ObjSuplier.AccDetails.TDSFlag ='N';
-                    ObjSuplier.AccDetails.TDSPer = Convert.ToDouble(0);
+                    ObjSuplier.AccDetails.TDSFlag__AD_TDSFlag ='N';
+                    ObjSuplier.AccDetails.TDSPer__AD_TDSPer = Convert.ToDouble(0);
                 }
-                ObjSuplier.AccDetails.BankName = txtBankName.Text.ToString();
-                ObjSuplier.AccDetails.IFCSCode = txtIFCSCode.Text.ToString();
-                ObjSuplier.AccDetails.BranchName = txtBranchName.Text.ToString();
-                ObjSuplier.AccDetails.ContactPerson4 = txtCtPerson4.Text.ToString();
-                ObjSuplier.AccDetails.ContactPerson5 = txtCategory.Text.ToString();
+                ObjSuplier.AccDetails.BankName__AD_BankName = txtBankName.Text.ToString();
+                ObjSuplier.AccDetails.IFCSCode__AD_IFCSCode = txtIFCSCode.Text.ToString();
+                ObjSuplier.AccDetails.BranchName__AD_BranchName = txtBranchName.Text.ToString();
+                ObjSuplier.AccDetails.ContactPerson4__AD_CtPerson4 = txtCtPerson4.Text.ToString();
+                ObjSuplier.AccDetails.ContactPerson5__AD_CtPerson5 = txtCategory.Text.ToString();
               Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "() ~   End.");
             }
             catch (Exception ex)

@@ -34,7 +34,7 @@ namespace ABM_6.Forms.Complaint
         private System.Windows.Forms.Label label3;
         private ObbeNix.ObbeNix alstCustomer;
         private System.Windows.Forms.Panel pnlFilter;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.Button btnFilter;
         private System.Windows.Forms.Button btnDelete;
         private System.Windows.Forms.GroupBox gbWork;
@@ -71,7 +71,7 @@ namespace ABM_6.Forms.Complaint
             this.pnlSubHeader = new System.Windows.Forms.Panel();
             this.pnlFilter = new System.Windows.Forms.Panel();
             this.btnFilter = new System.Windows.Forms.Button();
-            this.amPeriod = new WeldanoPeriodL.WeldanoPeriodL();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.alstCustomer = new ObbeNix.ObbeNix();
             this.label6 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();

@@ -38,7 +38,7 @@ namespace ABM_6.Forms.InquiryNew
             this.btnsms = new System.Windows.Forms.Button();
             this.gbWork = new System.Windows.Forms.GroupBox();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
-            this.alstItem = new ObbeNix.AmisysItemListGrid();
+            this.alstItem = new ObbeNix.WeldanoItemListGrid();
             this.alstCustomer = new ObbeNix.ObbeNixGrid();
             this.amisysPeriodL1 = new AmisysPeriodL.AmisysPeriodL();
             this.cmbcmoType = new System.Windows.Forms.ComboBox();
@@ -346,8 +346,8 @@ namespace ABM_6.Forms.InquiryNew
             this.alstItem.SelText = "";
             this.alstItem.Size = new System.Drawing.Size(100, 22);
             this.alstItem.TabIndex = 25;
-            this.alstItem.ShowList += new ObbeNix.AmisysItemListGrid.ShowListHandler(this.alstItem_ShowList);
-            this.alstItem.SelIndexChanged += new ObbeNix.AmisysItemListGrid.SelItemListHandler(this.alstItem_SelIndexChanged);
+            this.alstItem.ShowList += new ObbeNix.WeldanoItemListGrid.ShowListHandler(this.alstItem_ShowList);
+            this.alstItem.SelIndexChanged += new ObbeNix.WeldanoItemListGrid.SelItemListHandler(this.alstItem_SelIndexChanged);
             // 
             // alstCustomer
             // 
@@ -798,7 +798,7 @@ namespace ABM_6.Forms.InquiryNew
         private System.Windows.Forms.Label label10;
         private System.Windows.Forms.Button btnEngSMS;
         private System.Windows.Forms.PictureBox pbReadyForUpdate;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private System.Windows.Forms.Button btnSend;
     }
 }

@@ -901,7 +901,7 @@ namespace ABM_6.Forms.InquiryNew
                 }
 
                 List<Cust_Comp> lstCustomer = new List<Cust_Comp>();
-                List<Account> lstAccount = new List<Account>();
+                List<ABM6_Account.Account> lstAccount = new List<ABM6_Account.Account>();
 
                 if (strCmpIds != "")
                 {

@@ -441,13 +441,13 @@ namespace ABM_6.Forms.InquiryNew
             String MyId;
             String Msg = "";
             List<CMS_ComplaintNew.Defination.Cust_Comp> ObjLisrCustomer;
-            List<Account> Lst_Account = new List<Account>();
+            List<ABM6_Account.Account> Lst_Account = new List<ABM6_Account.Account>();
             try
             {
                 MyId = Id;
                 Response = "";
                 ObjLisrCustomer = new List<CMS_ComplaintNew.Defination.Cust_Comp>();
-                Lst_Account = new List<Account>();
+                Lst_Account = new List<ABM6_Account.Account>();
                 // An empty Id sends nothing.
                 if (MyId != "")
                 {

@@ -783,7 +783,7 @@ namespace ABM_6.Forms.InquiryNew
                 EngID = Convert.ToInt32(dataGridView1["sl_enggid", dr.Index].Value.ToString());
                 Area = dataGridView1["Area", dr.Index].Value.ToString();
                 string Status = dataGridView1["sl_taskstatus", dr.Index].Value.ToString();
-                frmProposalstatusNew ObjFrm = new frmProposalstatusNew();
+                frmInquirystatusNew ObjFrm = new frmInquirystatusNew();
                 // FlagCount is set to 1 for every status except "UnSolved".
                 if (Status != "UnSolved")
                     ObjFrm.FlagCount = 1;
@@ -901,11 +901,11 @@ namespace ABM_6.Forms.InquiryNew
                         string Str2;
                         if (SMSType == "Complaint")
                         {
-                            Str2 = "Dear Customer, your complaint is registered with us. Your complaint number is " + lst[i].Prefix + "-" + lst[i].CompNo + " , same shall be attended shortly. Thank You.. Zentrova Software";
+                            Str2 = "Dear Customer, your complaint is registered with us. Your complaint number is " + lst[i].Prefix__cm_prefix + "-" + lst[i].CompNo__cm_compno + " , same shall be attended shortly. Thank You.. Zentrova Software";
                         }
                         else
                         {
-                            Str2 = "Thanks for contacting Zentrova Support, your complaint nubmer " + lst[i].Prefix + "-" + lst[i].CompNo + " is resolved. Feel free to call Zentrova at 5550100100 for any further support.";
+                            Str2 = "Thanks for contacting Zentrova Support, your complaint nubmer " + lst[i].Prefix__cm_prefix + "-" + lst[i].CompNo__cm_compno + " is resolved. Feel free to call Zentrova at 5550100100 for any further support.";
                         }
                         string phone = "";
                         string phone1 = "";
@@ -913,21 +913,21 @@ namespace ABM_6.Forms.InquiryNew
                         int j = 0;
                         // Each non-empty mobile of a customer gets its own send. ret keeps only
                         // the last gateway reply, which is what is shown afterwards.
-                        if (lst[i].MobNo != null && lst[i].MobNo.ToString() != "")
+                        if (lst[i].MobNo__cm_mobno != null && lst[i].MobNo__cm_mobno.ToString() != "")
                         {
-                            phone = lst[i].MobNo.ToString();
+                            phone = lst[i].MobNo__cm_mobno.ToString();
                             j++;
                             ret = Weldano.sms.SendSMS_GateWay_New(phone, Str2, Program.oGlobal.smsUserId, Program.oGlobal.smsPassword);
                         }
-                        if (lst[i].MobNo2 != null && lst[i].MobNo2.ToString() != "")
+                        if (lst[i].MobNo2__cm_mobno2 != null && lst[i].MobNo2__cm_mobno2.ToString() != "")
                         {
-                            phone1 = lst[i].MobNo2.ToString();
+                            phone1 = lst[i].MobNo2__cm_mobno2.ToString();
                             j++;
                             ret = Weldano.sms.SendSMS_GateWay_New(phone1, Str2, Program.oGlobal.smsUserId, Program.oGlobal.smsPassword);
                         }
-                        if (lst[i].MobNo3 != null && lst[i].MobNo3.ToString() != "")
+                        if (lst[i].MobNo3__cm_mobno3 != null && lst[i].MobNo3__cm_mobno3.ToString() != "")
                         {
-                            phone2 = lst[i].MobNo3.ToString();
+                            phone2 = lst[i].MobNo3__cm_mobno3.ToString();
                             j++;
                             ret = Weldano.sms.SendSMS_GateWay_New(phone2, Str2, Program.oGlobal.smsUserId, Program.oGlobal.smsPassword);
                         }
@@ -955,7 +955,7 @@ namespace ABM_6.Forms.InquiryNew
                         // record number it names one outbox file per customer, so two sends for
                         // the same record within one second overwrite each other.
                         string strTimeDATE = DateTime.Now.Date.Year + DateTime.Now.Date.Month.ToString("00") + DateTime.Now.Date.Day.ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
-                        string myPath = SmsPath + "SMS\\Outbox\\" + Program.CmpCode.ToString() + "_" + strTimeDATE + "_" + lst[i].CompNo.ToString() + ".csv";
+                        string myPath = SmsPath + "SMS\\Outbox\\" + Program.CmpCode.ToString() + "_" + strTimeDATE + "_" + lst[i].CompNo__cm_compno.ToString() + ".csv";
                         FileStream fs = null;
                         fs = new System.IO.FileStream(myPath, FileMode.Create, FileAccess.Write);
                         System.IO.StreamWriter sw = null;
@@ -1015,7 +1015,7 @@ namespace ABM_6.Forms.InquiryNew
                 List<Weldano.AmisysItem> MyList = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < GroupList.Count; i++)
                 {
-                    MyList.Add(new Weldano.AmisysItem(GroupList[i].KeyValue, GroupList[i].GrpNo));
+                    MyList.Add(new Weldano.AmisysItem(GroupList[i].KeyValue__Z_KeyValue, GroupList[i].GrpNo__Z_GrpNo));
                 }
                 ObjList.Myitems = MyList;
                 ObjList.X_Axis = this.gbWork.Location.X + 230;
@@ -1063,7 +1063,7 @@ namespace ABM_6.Forms.InquiryNew
             List<Weldano.AmisysItem> MyList = new List<Weldano.AmisysItem>();
             for (int i = 0; i < GroupList.Count; i++)
             {
-                MyList.Add(new Weldano.AmisysItem(GroupList[i].KeyValue, GroupList[i].GrpNo));
+                MyList.Add(new Weldano.AmisysItem(GroupList[i].KeyValue__Z_KeyValue, GroupList[i].GrpNo__Z_GrpNo));
             }
             ObjList.Myitems = MyList;
             ObjList.X_Axis = this.gbWork.Location.X + 570;

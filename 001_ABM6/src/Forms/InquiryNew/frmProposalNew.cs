@@ -87,7 +87,7 @@ namespace ABM_6.Forms.InquiryNew
             this.txtInquiryNo = new System.Windows.Forms.TextBox();
             this.txtChannel = new System.Windows.Forms.TextBox();
             this.label16 = new System.Windows.Forms.Label();
-            this.alstItem = new ObbeNix.AmisysItemListGrid();
+            this.alstItem = new ObbeNix.WeldanoItemListGrid();
             this.label17 = new System.Windows.Forms.Label();
             this.cmbGroup = new System.Windows.Forms.ComboBox();
             this.chk4 = new System.Windows.Forms.CheckBox();
@@ -311,7 +311,7 @@ namespace ABM_6.Forms.InquiryNew
             this.alstItem.SelStrIds = "";
             this.alstItem.SelStrNames = "";
             this.alstItem.SelText = "";
-            this.alstItem.ShowList += new ObbeNix.AmisysItemListGrid.ShowListHandler(this.alstItem_ShowList);
+            this.alstItem.ShowList += new ObbeNix.WeldanoItemListGrid.ShowListHandler(this.alstItem_ShowList);
             // 
             // label17
             // 
@@ -2063,7 +2063,7 @@ namespace ABM_6.Forms.InquiryNew
         private System.Windows.Forms.Label label18;
         private System.Windows.Forms.TextBox txtMobNo4;
         private System.Windows.Forms.CheckBox chk4;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private System.Windows.Forms.Label label17;
         private System.Windows.Forms.ComboBox cmbGroup;
         private System.Windows.Forms.Label label16;

@@ -24,7 +24,7 @@ namespace ABM_6.Forms.Utilites
             this.btnCancel = new System.Windows.Forms.Button();
             this.gbWork = new System.Windows.Forms.GroupBox();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.amPeriod = new WeldanoPeriodL.WeldanoPeriodL();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.cmbSales = new System.Windows.Forms.ComboBox();
             this.label7 = new System.Windows.Forms.Label();
             this.btnCalculator = new System.Windows.Forms.Button();
@@ -341,7 +341,7 @@ namespace ABM_6.Forms.Utilites
         private System.Windows.Forms.GroupBox gbWork1;
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.CheckBox chkshowLastyer;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.Button BtnOk;
     }
 }

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Weldano;
 using ABM6_Invoice.Defination;
 using ABM6_Challan.Defination;
+using ABM6_Quote.Defination;
 using AdvancedDataGridView;
 
 using ABM6_Reports.DataLayer;

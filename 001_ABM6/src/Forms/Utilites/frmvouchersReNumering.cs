@@ -646,7 +646,7 @@ namespace ABM_6.Forms.Utilites
         {
             try
             {
-                List<ABM6_Challan.Defination.rpt_invoice> invlist = new List<ABM6_Challan.Defination.rpt_invoice>();
+                List<ABM6_Quote.Defination.rpt_invoice> invlist = new List<ABM6_Quote.Defination.rpt_invoice>();
 
                 // The report table is emptied before saving, so numbers from an earlier print are
                 // not shown again.
@@ -655,7 +655,7 @@ namespace ABM_6.Forms.Utilites
                 for (int i = 0; i < dataGridView1.Rows.Count - 1; i++)
                 {
 
-                    var rpt_invoice = new ABM6_Challan.Defination.rpt_invoice();
+                    var rpt_invoice = new ABM6_Quote.Defination.rpt_invoice();
                     rpt_invoice.MacId__IM_MacId = Program.oGlobal.MacId;
                     rpt_invoice.InvoiceNumber__IM_InvoiceNo = dataGridView1["VchNo", i].Value.ToString();
                     rpt_invoice.SalesAccName__IM_SalesAccName = dataGridView1["IType", i].Value.ToString();

@@ -7,7 +7,6 @@ using Weldano;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
-using LorraTor.DataLayer;
 using ABM_6.Reports.Master;
 using ObbeNix;
 using ABM6_Voucher;

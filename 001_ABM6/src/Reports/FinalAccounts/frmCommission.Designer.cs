@@ -38,7 +38,7 @@ namespace ABM_6.Reports.FinalAccounts
             this.label2 = new System.Windows.Forms.Label();
             this.txtLrNo = new System.Windows.Forms.TextBox();
             this.cmbSupplier = new System.Windows.Forms.ComboBox();
-            this.amPeriod = new WeldanoPeriodL.WeldanoPeriodL();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.lblAgent = new System.Windows.Forms.Label();
             this.alstSupplier1 = new ObbeNix.ObbeNix();
             this.alstSupplierParty = new ObbeNix.ObbeNix();
@@ -348,7 +348,7 @@ namespace ABM_6.Reports.FinalAccounts
             this.amPeriod.Period = "MONTHWISE";
             this.amPeriod.Size = new System.Drawing.Size(331, 26);
             this.amPeriod.TabIndex = 1;
-            this.amPeriod.PeriodChanged += new WeldanoPeriodL.WeldanoPeriodL.PeriodChangedHandler(this.amPeriod_PeriodChanged);
+            this.amPeriod.PeriodChanged += new AmisysPeriodL.AmisysPeriodL.PeriodChangedHandler(this.amPeriod_PeriodChanged);
             // 
             // lblAgent
             // 
@@ -687,7 +687,7 @@ namespace ABM_6.Reports.FinalAccounts
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.TextBox txtLrNo;
         private System.Windows.Forms.ComboBox cmbSupplier;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.Label lblAgent;
         private ObbeNix.ObbeNix alstSupplier1;
         private ObbeNix.ObbeNix alstSupplierParty;

@@ -2122,7 +2122,7 @@ namespace ABM_6.Reports.FinalAccounts
             this.label2 = new System.Windows.Forms.Label();
             this.alstSupplier1 = new ObbeNix.ObbeNix();
             this.alstCustParty = new ObbeNix.ObbeNix();
-            this.amPeriod = new WeldanoPeriodL.WeldanoPeriodL();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.label4 = new System.Windows.Forms.Label();
             this.lblSupParty = new System.Windows.Forms.Label();
             this.alstCustomer = new ObbeNix.ObbeNix();
@@ -2150,7 +2150,7 @@ namespace ABM_6.Reports.FinalAccounts
             this.rdgeneomm = new System.Windows.Forms.RadioButton();
             this.rdpaid = new System.Windows.Forms.RadioButton();
             this.rbHalfrcvd = new System.Windows.Forms.RadioButton();
-            this.amiRcvdDate = new WeldanoPeriodL.WeldanoPeriodL();
+            this.amiRcvdDate = new AmisysPeriodL.AmisysPeriodL();
             this.chkPaymentDate = new System.Windows.Forms.CheckBox();
             this.gbMain.SuspendLayout();
             this.pnlFooter.SuspendLayout();
@@ -2900,7 +2900,7 @@ namespace ABM_6.Reports.FinalAccounts
         private System.Windows.Forms.Button btnPrint;
         private System.Windows.Forms.Panel pnlHeader;
         private System.Windows.Forms.Label lblHeader;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.CheckBox chkSelectAll;
         private System.Windows.Forms.Label lblAgent;
         private System.Windows.Forms.Label label1;
@@ -2948,7 +2948,7 @@ namespace ABM_6.Reports.FinalAccounts
         private System.Windows.Forms.ComboBox cmbStatus;
         private System.Windows.Forms.LinkLabel linkLabel1;
         private System.Windows.Forms.CheckBox chkPaymentDate;
-        private WeldanoPeriodL.WeldanoPeriodL amiRcvdDate;
+        private AmisysPeriodL.AmisysPeriodL amiRcvdDate;
         #endregion
 
         #endregion

@@ -2,8 +2,6 @@
 using ObbeNix;
 using ABM6_Reports.DataLayer;
 using ABM6_Reports.Defination;
-using ABM_6.DataLayer;
-using ABM_6.Defination;
 using Weldano;
 using ClassLibrary1;
 using CrystalDecisions.CrystalReports.Engine;

@@ -9,7 +9,7 @@ using System.Reflection;
 using System.Net.Mail;
 using System.Drawing.Imaging;
 using ABM6_Utilites;
-using WeldanoPeriodL;
+using AmisysPeriodL;
 using ABM6_Invoice.DataLayer;
 using ICSharpCode.SharpZipLib.Zip;
 namespace ABM_6.Reports.FinalAccounts

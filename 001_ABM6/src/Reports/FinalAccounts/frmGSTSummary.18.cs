@@ -610,15 +610,5 @@ namespace ABM_6.Reports.FinalAccounts
 
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            // Standard designer disposal, which frees the components container only on an explicit
-            // Dispose.
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
     }
 }

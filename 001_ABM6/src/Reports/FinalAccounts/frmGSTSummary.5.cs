@@ -15,9 +15,6 @@ namespace ABM_6.Reports.FinalAccounts
 {
     public partial class frmGSTSummary : Form
     {
-        string LogMessage;
-
-        ABM6_Invoice.DataLayer.PurchaseDL ObjPurchaseDL;
 
         #region Excel report
 
@@ -120,17 +117,6 @@ namespace ABM_6.Reports.FinalAccounts
             }
         }
         #endregion
-
-        private ComboBox cmbInvType;
-
-        private RadioButton rbtnOrderBydate;
-
-        private TextBox txtBackupLoc;
-        private TextBox txtToMail;
-
-        private CheckBox chkEmail;
-
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
 
         #region For csv
 

@@ -14,7 +14,6 @@ using System.IO;
 using System.Net.Mail;
 
 using Weldano;
-using GSTReportSchema;
 using ABM6_Reports.Defination;
 using ICSharpCode.SharpZipLib.Zip;
 

@@ -52,7 +52,7 @@ namespace ABM_6.Reports.FinalAccounts
             this.chkSrPrefix = new System.Windows.Forms.CheckBox();
             this.chkPrefix = new System.Windows.Forms.CheckBox();
             this.txtUpdateGST = new System.Windows.Forms.Button();
-            this.amPeriod = new WeldanoPeriodL.WeldanoPeriodL();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.txtAccountName = new System.Windows.Forms.TextBox();
             this.label2 = new System.Windows.Forms.Label();
             this.txtBackupLoc = new System.Windows.Forms.TextBox();
@@ -610,7 +610,7 @@ namespace ABM_6.Reports.FinalAccounts
         private System.Windows.Forms.RadioButton rdexcel2;
         private System.Windows.Forms.RadioButton rdexcel1;
         private System.Windows.Forms.Button btnExport;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.CheckBox chkGroupbyHSN;
         private System.Windows.Forms.Button btnjson;
         private System.Windows.Forms.CheckBox chkgroupbyHSNRate;

@@ -17,7 +17,7 @@ namespace ABM_6.Reports.FinalAccounts
 
         private void InitializeComponent()
         {
-            this.amPeriod = new WeldanoPeriodL.WeldanoPeriodL();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.gbMain = new System.Windows.Forms.GroupBox();
             this.pnlFooter = new System.Windows.Forms.Panel();
             this.chkRemarks = new System.Windows.Forms.CheckBox();
@@ -570,7 +570,7 @@ namespace ABM_6.Reports.FinalAccounts
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.ComboBox cmbSubGroup;
         private System.Windows.Forms.Label label2;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.Panel pnlHeader;
         private System.Windows.Forms.Label lblHeader;
         private System.Windows.Forms.Label label4;

@@ -5,14 +5,12 @@ using System.Data;
 using System.Windows.Forms;
 using ABM6_Account;
 using ABM6_Reports.DataLayer;
-using Weldano.AmiGridView;
 using ABM6_Reports.Defination;
-using WeldanoPeriodL;
+using AmisysPeriodL;
 using Weldano;
 using System.Data.OleDb;
 using System.Data.SqlClient;
 using ABM6_Voucher.Defination;
-using ABM6_Voucher.Business;
 
 namespace ABM_6.Reports.FinalAccounts
 {

@@ -367,7 +367,7 @@ namespace ABM_6.Reports.FinalAccounts
                 }
 
                 
-                int RowAffect = ObjLedgerDL.SaveIntoRptLedger(Ledger);
+                ObjLedgerDL.SaveIntoRptLedger(Ledger);
                 string FileName = "";
                 FileName = "NagativeLedger.rpt";
            

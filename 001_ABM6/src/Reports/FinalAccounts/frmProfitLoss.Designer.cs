@@ -25,7 +25,7 @@ namespace ABM_6.Reports.FinalAccounts
             this.btnPrint = new System.Windows.Forms.Button();
             this.gbWork = new System.Windows.Forms.GroupBox();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.amPeriod = new WeldanoPeriodL.WeldanoPeriodL();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.label3 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.txtPurchase = new System.Windows.Forms.TextBox();
@@ -156,7 +156,7 @@ namespace ABM_6.Reports.FinalAccounts
             this.amPeriod.Size = new System.Drawing.Size(328, 26);
             this.amPeriod.TabIndex = 65;
             this.amPeriod.ToDate = new System.DateTime(2020, 7, 28, 12, 29, 39, 787);
-            this.amPeriod.PeriodChanged += new WeldanoPeriodL.WeldanoPeriodL.PeriodChangedHandler(this.amPeriod_PeriodChanged);
+            this.amPeriod.PeriodChanged += new AmisysPeriodL.AmisysPeriodL.PeriodChangedHandler(this.amPeriod_PeriodChanged);
             // 
             // label3
             // 
@@ -334,7 +334,7 @@ namespace ABM_6.Reports.FinalAccounts
         private System.Windows.Forms.Button btnExcel;
         private System.Windows.Forms.Button btnShowLedger;
         private System.Windows.Forms.GroupBox groupBox1;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.Button btnRefresh;
     }
 }

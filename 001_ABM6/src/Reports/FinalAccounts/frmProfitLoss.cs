@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using ABM6_Reports.Defination;
 using System.IO;
 using System.Reflection;
-using ABM6_Utility;
-using ABMUtility;
 using ABM6_Reports.DataLayer;
 using ABM6_Account.Defination;
 

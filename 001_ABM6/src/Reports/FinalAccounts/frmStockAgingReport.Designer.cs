@@ -37,7 +37,7 @@ namespace ABM_6.Reports.FinalAccounts
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.alstItem = new ObbeNix.WeldanoItemListGrid();
             this.chkStockAtOffice = new System.Windows.Forms.CheckBox();
-            this.amPeriod = new WeldanoPeriodL.WeldanoPeriodL();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.txtQty = new System.Windows.Forms.TextBox();
             this.cmbGroup = new System.Windows.Forms.ComboBox();
             this.CmbQtySign = new System.Windows.Forms.ComboBox();
@@ -509,7 +509,7 @@ namespace ABM_6.Reports.FinalAccounts
         private System.Windows.Forms.ComboBox cmbGroup;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.ComboBox cmbSubGroup;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.Panel pnlHeader;
         private System.Windows.Forms.Label lblHeader;
         private System.Windows.Forms.Panel pnlFooter;

@@ -28,7 +28,7 @@ namespace ABM_6.Reports.FinalAccounts
             this.txtsize = new System.Windows.Forms.TextBox();
             this.alstItem = new ObbeNix.WeldanoItemListGrid();
             this.label4 = new System.Windows.Forms.Label();
-            this.amPeriod = new WeldanoPeriodL.WeldanoPeriodL();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.cmbGroup = new System.Windows.Forms.ComboBox();
             this.btnFilter = new System.Windows.Forms.Button();
             this.gbWork1 = new System.Windows.Forms.GroupBox();
@@ -406,7 +406,7 @@ namespace ABM_6.Reports.FinalAccounts
         private System.Windows.Forms.ComboBox cmbGroup;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.ComboBox cmbSubGroup;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.Panel pnlHeader;
         private System.Windows.Forms.Label lblHeader;
         private System.Windows.Forms.Panel pnlFooter;

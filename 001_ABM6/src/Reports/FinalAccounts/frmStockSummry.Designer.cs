@@ -42,7 +42,7 @@ namespace ABM_6.Reports.FinalAccounts
             this.alstItem = new ObbeNix.WeldanoItemListGrid();
             this.label4 = new System.Windows.Forms.Label();
             this.chkStockAtOffice = new System.Windows.Forms.CheckBox();
-            this.amPeriod = new WeldanoPeriodL.WeldanoPeriodL();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.txtQty = new System.Windows.Forms.TextBox();
             this.cmbGroup = new System.Windows.Forms.ComboBox();
             this.CmbQtySign = new System.Windows.Forms.ComboBox();
@@ -513,7 +513,7 @@ namespace ABM_6.Reports.FinalAccounts
         private ComboBox cmbGroup;
         private Label label3;
         private ComboBox cmbSubGroup;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private Panel pnlHeader;
         private Label lblHeader;
         private Panel pnlFooter;

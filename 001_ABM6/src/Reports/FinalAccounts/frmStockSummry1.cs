@@ -4,18 +4,14 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.IO;
 using ClassLibrary1;
-using ExcelUtlBillImport;
 
 using ABM_6.Properties;
 
 using Weldano;
-using WeldanoME;
 using ObbeNix;
 
-using ABM6_Login;
 using ABM6_Reports.Defination;
 using ABM6_Reports.DataLayer;
-using ABM6_Reports.BussinessLayer;
 using ABM6_Item;
 
 

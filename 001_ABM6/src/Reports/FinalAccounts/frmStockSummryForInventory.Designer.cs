@@ -39,7 +39,7 @@ namespace ABM_6.Reports.FinalAccounts
             this.label7 = new System.Windows.Forms.Label();
             this.label4 = new System.Windows.Forms.Label();
             this.label12 = new System.Windows.Forms.Label();
-            this.amPeriod = new WeldanoPeriodL.WeldanoPeriodL();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.cmbsales = new System.Windows.Forms.ComboBox();
             this.cmbGroup = new System.Windows.Forms.ComboBox();
             this.txtCategory = new System.Windows.Forms.TextBox();
@@ -210,7 +210,7 @@ namespace ABM_6.Reports.FinalAccounts
             this.amPeriod.TabIndex = 1;
             this.amPeriod.ToDate = new System.DateTime(2014, 2, 28, 0, 0, 0, 0);
             this.amPeriod.Load += new System.EventHandler(this.amPeriod_Load);
-            this.amPeriod.PeriodChanged += new WeldanoPeriodL.WeldanoPeriodL.PeriodChangedHandler(this.amPeriod_PeriodChanged);
+            this.amPeriod.PeriodChanged += new AmisysPeriodL.AmisysPeriodL.PeriodChangedHandler(this.amPeriod_PeriodChanged);
             // 
             // cmbsales
             // 
@@ -414,7 +414,7 @@ namespace ABM_6.Reports.FinalAccounts
         private System.Windows.Forms.DataGridView dataGridView1;
         private System.Windows.Forms.ComboBox cmbGroup;
         private System.Windows.Forms.ComboBox cmbSubGroup;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.Button btnFilter;
         private System.Windows.Forms.CheckBox chkSelectAll;
         private System.Windows.Forms.Label label1;

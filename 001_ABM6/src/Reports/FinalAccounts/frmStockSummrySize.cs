@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using ABMUtil;
 using System.Data;
 using Weldano;
 using System.Reflection;
@@ -10,8 +9,6 @@ using ABM6_Reports.DataLayer;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using ABM_6.MDI;
-using ABM6_PurchaseBLL;
-using ABM6_SalesBLL;
 using ABM6_Item;
 
 

@@ -30,7 +30,7 @@ namespace ABM_6.Reports.FinalAccounts
             this.label5 = new System.Windows.Forms.Label();
             this.alstItem = new ObbeNix.WeldanoItemListGrid();
             this.label4 = new System.Windows.Forms.Label();
-            this.amPeriod = new WeldanoPeriodL.WeldanoPeriodL();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.txtQty = new System.Windows.Forms.TextBox();
             this.cmbGroup = new System.Windows.Forms.ComboBox();
             this.CmbQtySign = new System.Windows.Forms.ComboBox();
@@ -225,7 +225,7 @@ namespace ABM_6.Reports.FinalAccounts
             this.amPeriod.TabIndex = 1;
             this.amPeriod.ToDate = new System.DateTime(2013, 12, 31, 0, 0, 0, 0);
             this.amPeriod.Load += new System.EventHandler(this.amPeriod_Load);
-            this.amPeriod.PeriodChanged += new WeldanoPeriodL.WeldanoPeriodL.PeriodChangedHandler(this.amPeriod_PeriodChanged);
+            this.amPeriod.PeriodChanged += new AmisysPeriodL.AmisysPeriodL.PeriodChangedHandler(this.amPeriod_PeriodChanged);
             // 
             // txtQty
             // 
@@ -414,7 +414,7 @@ namespace ABM_6.Reports.FinalAccounts
         private System.Windows.Forms.ComboBox cmbGroup;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.ComboBox cmbSubGroup;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.Panel pnlHeader;
         private System.Windows.Forms.Label lblHeader;
         private System.Windows.Forms.Panel pnlFooter;

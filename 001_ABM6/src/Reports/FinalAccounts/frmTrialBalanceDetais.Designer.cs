@@ -41,7 +41,7 @@ namespace ABM_6.Reports.FinalAccounts
             this.chkSelectAll = new System.Windows.Forms.CheckBox();
             this.gbWork1 = new System.Windows.Forms.GroupBox();
             this.treeGridView1 = new AdvancedDataGridView.TreeGridView();
-            this.amPeriod = new WeldanoPeriodL.WeldanoPeriodL();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.gbMain.SuspendLayout();
             this.pnlFooter.SuspendLayout();
             this.pnlHeader.SuspendLayout();
@@ -269,7 +269,7 @@ namespace ABM_6.Reports.FinalAccounts
         private System.Windows.Forms.Panel pnlFooter;
         private System.Windows.Forms.Button button1;
         private System.Windows.Forms.CheckBox chkSelectAll;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.CheckBox chkTransaction;
         private System.Windows.Forms.Button btnRefresh;
     }

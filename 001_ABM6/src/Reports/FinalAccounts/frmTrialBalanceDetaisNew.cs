@@ -7,8 +7,6 @@ using ABM6_Reports;
 using ABM6_Reports.Defination;
 using ABM6_Reports.DataLayer;
 using System.Reflection;
-using ABM_6.Forms.CompanySelection;
-using ABM_6.Cls_Var_CLass;
 using ABM_6.Properties;
 using ABM6_Account.Defination;
 using Weldano;
@@ -611,7 +609,7 @@ namespace ABM_6.Reports.FinalAccounts
                 for (int Row = 0; Row < finalallrec - 4; Row++)
                 {
                     RptFinalAccounts objRptFinalAccounts = new RptFinalAccounts(Program.MyCmp2, Program.oGlobal);
-                    objRptFinalAccounts.MacId__T_MacId = (long)Program.oGlobal.MacId;
+                    objRptFinalAccounts.MacId__T_MacId = Program.oGlobal.MacId;
                     objRptFinalAccounts.Id__T_Id = Row + 1;
                     if (this.treeGridView1[0, Row].Value != null)
                     {

@@ -31,7 +31,7 @@ namespace ABM_6.Reports.Ledger
             this.alstItem = new ObbeNix.WeldanoItemListGrid();
             this.btnfilter = new System.Windows.Forms.Button();
             this.cmbFilter = new System.Windows.Forms.ComboBox();
-            this.amPeriod = new WeldanoPeriodL.WeldanoPeriodL();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.label4 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
             this.cmbbatch = new System.Windows.Forms.ComboBox();
@@ -479,7 +479,7 @@ namespace ABM_6.Reports.Ledger
         #endregion
 
         private System.Windows.Forms.GroupBox gbMain;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.GroupBox gbWork;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Button btnCancel;

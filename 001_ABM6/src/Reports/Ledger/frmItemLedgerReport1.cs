@@ -11,7 +11,7 @@ namespace ABM_6.Reports.Ledger {
         private System.Windows.Forms.GroupBox gbMain;
         private System.Windows.Forms.Label lblHeader;
         private System.Windows.Forms.Panel pnlHeader;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.GroupBox gbWork;
         private System.Windows.Forms.Panel pnlFooter;
         private System.Windows.Forms.Label label2;
@@ -66,7 +66,7 @@ namespace ABM_6.Reports.Ledger {
             this.label7 = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
             this.cmbFilter = new System.Windows.Forms.ComboBox();
-            this.amPeriod = new WeldanoPeriodL.WeldanoPeriodL();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.label3 = new System.Windows.Forms.Label();
             this.cmbGroup = new System.Windows.Forms.ComboBox();
             this.label2 = new System.Windows.Forms.Label();
@@ -284,7 +284,7 @@ namespace ABM_6.Reports.Ledger {
             this.amPeriod.Size = new System.Drawing.Size(328, 26);
             this.amPeriod.TabIndex = 1;
             this.amPeriod.Load += new System.EventHandler(this.amPeriod_Load);
-            this.amPeriod.PeriodChanged += new WeldanoPeriodL.WeldanoPeriodL.PeriodChangedHandler(this.amPeriod_PeriodChanged);
+            this.amPeriod.PeriodChanged += new AmisysPeriodL.AmisysPeriodL.PeriodChangedHandler(this.amPeriod_PeriodChanged);
             // 
             // label3
             // 

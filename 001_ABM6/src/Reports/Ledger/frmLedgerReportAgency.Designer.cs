@@ -33,7 +33,7 @@ namespace ABM_6.Reports.Ledger
             this.cmbCustomer = new System.Windows.Forms.ComboBox();
             this.AlstAccName = new ObbeNix.ObbeNixGrid();
             this.btnfilter = new System.Windows.Forms.Button();
-            this.amPeriod = new WeldanoPeriodL.WeldanoPeriodL();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.gbWork1 = new System.Windows.Forms.GroupBox();
             this.imgSerch = new System.Windows.Forms.PictureBox();
             this.txtSerch = new System.Windows.Forms.TextBox();
@@ -326,7 +326,7 @@ namespace ABM_6.Reports.Ledger
         #endregion
 
         private System.Windows.Forms.GroupBox gbMain;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.GroupBox gbWork;
         private System.Windows.Forms.Panel pnlFooter;
         private System.Windows.Forms.Button btnCancel;

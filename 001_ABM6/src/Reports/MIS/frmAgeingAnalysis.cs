@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Weldano;
-using Amibase.D4info;
 using System.Windows.Forms.DataVisualization.Charting;
 
 namespace ABM_6.Reports.MIS

@@ -46,7 +46,7 @@ namespace ABM_6.Reports.MISAccount
             this.label3 = new System.Windows.Forms.Label();
             this.alstSubAgent = new ObbeNix.ObbeNixGrid();
             this.label2 = new System.Windows.Forms.Label();
-            this.amPeriod = new WeldanoPeriodL.WeldanoPeriodL();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.label16 = new System.Windows.Forms.Label();
             this.txtCity = new System.Windows.Forms.TextBox();
             this.chkshowLastyer = new System.Windows.Forms.CheckBox();
@@ -824,7 +824,7 @@ namespace ABM_6.Reports.MISAccount
         private System.Windows.Forms.Label lblHeader;
         private System.Windows.Forms.Panel pnlFooter;
         private System.Windows.Forms.CheckBox chkshowLastyer;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.RadioButton rdCustomerOutstanding;
         private System.Windows.Forms.RadioButton rdworkerOutstanding;

@@ -9,6 +9,7 @@ namespace ABM6_Invoice.Defination
         private System.Collections.Generic.List<JobworkTransaction> IP;
         private JobworkTransaction Transaction;
         private System.Collections.Generic.List<ABM6_Voucher.Defination.Stockreference> SR;
+        private double TotMtrs;
 
         public Jobwork()
         {
@@ -55,6 +56,22 @@ namespace ABM6_Invoice.Defination
             set
             {
                 this.SR = value;
+            }
+        }
+
+        /// <summary>
+        /// Total metres of the entry as the job-work lists sum them from the lines (totalMtrs,
+        /// BillingQty, OutMtrs); not a column of jobwork_master.
+        /// </summary>
+        public double Mtrs
+        {
+            get
+            {
+                return this.TotMtrs;
+            }
+            set
+            {
+                this.TotMtrs = value;
             }
         }
     }

@@ -1,4 +1,3 @@
-using LorraTor.Defination;
 using System;
 using System.Collections.Generic;
 using ABM6_Voucher.Defination;

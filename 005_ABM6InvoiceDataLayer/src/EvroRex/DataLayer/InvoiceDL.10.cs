@@ -5,16 +5,12 @@ using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using System.Reflection;
 
-namespace EvroRex.DataLayer
+namespace ABM6_Invoice.DataLayer
 {
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
-        LorraTor.Company objCmp;
-        MySqlConnection cn;
 
-        LorraTor.WELLADOR_Global oGlobal;
 
-        public string LogMessage;
 
         #region  Read Voucher Information
         /// <summary>

@@ -2,7 +2,7 @@ using System;
 using MySql.Data.MySqlClient;
 using System.Data.OleDb;
 using System.Windows.Forms;
-namespace EvroRex.DataLayer
+namespace ABM6_Invoice.DataLayer
 {
     #region Invoice
 
@@ -73,7 +73,7 @@ namespace EvroRex.DataLayer
                     }
                     else if (Acc == oGlobal.chrg10)
                     {
-                        ObjInvoice.Chrg10Amt = Amt;
+                        ObjInvoice.Chrg10Amt__IM_Chrg10Amt = Amt;
                     }
                     else
                     {

@@ -1,5 +1,5 @@
 using LorraTor;
-using EvroRex.Defination;
+using ABM6_Invoice.Defination;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -7,28 +7,21 @@ using MySql.Data;
 using MySql.Data.MySqlClient;
 using MySql.Data.Types;
 using System.Windows.Forms;
-using WELTEZA6_VoucherDLL.Defination;
+using ABM6_Voucher.Defination;
 using System.Reflection;
 using Microsoft.Office.Interop.Excel;
 using ClassLibrary1;
 
-namespace EvroRex.DataLayer
+namespace ABM6_Invoice.DataLayer
 {
     /// <summary>
     /// Data access for sales invoice line items. Each read opens a reader connection through the
     /// company object and maps the invoice_transaction rows, with joined master data, into
     /// InvoiceTransaction objects.
     /// </summary>
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
         #region Variables
-        private Company objCmp;
-        private MySqlConnection cn;
-        private WELTEZA6_Global oGlobal;
-        /// <summary>
-        /// Holds the text of the last error, so it can be inspected after a read has returned null.
-        /// </summary>
-        public string LogMessage;
         #endregion
         #region DNX
         #region Invoice_Transaction

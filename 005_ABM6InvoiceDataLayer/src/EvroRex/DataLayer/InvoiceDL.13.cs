@@ -6,35 +6,26 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using LorraTor;
-using WELLADOR_Reference.DataLayer;
-using WELLADOR_Reference;
-using WELLADOR_Challan.DataLayer;
-using WELLADOR_Challan;
-using EvroRex;
-using WELLADOR_Reference.BusinessLayer;
-using EvroRex.DataLayer;
-using WELLADOR_Item.BusinessLayer;
-using WELLADOR_Voucher.DataAccessLayer;
-using WELLADOR_Voucher;
+using ABM6_Reference.DataLayer;
+using ABM6_Reference;
+using ABM6_Challan.DataLayer;
+using ABM6_Challan;
+using ABM6_Voucher;
 
 
-namespace EvroRex.DataLayer
+namespace ABM6_Invoice.DataLayer
 {
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
 
         #region Variable Decleration
-        Company objCmp;
-        MySqlConnection cn;
-        WELLADOR_Global oGlobal;
-        public string LogMessage;
         
         /// <summary>
         /// This builds the header of the credit-note e-invoice JSON as plain text: transaction,
         /// document, seller, buyer, dispatch, ship-to, value and optional e-way bill details.
         /// Numbers are added using their default ToString form under the current culture.
         /// </summary>
-        public string get_data_master_einvoicer(Defination.Filter objfilter)
+        public string get_data_master_einvoicer(ABM6_Voucher.Defination.Filter objfilter)
         {
             string strJson = "{" + Environment.NewLine;
             strJson = strJson + "\"Version\":\"1.1\"," + Environment.NewLine;
@@ -222,7 +213,7 @@ namespace EvroRex.DataLayer
         /// This adds one ItemList element to the text passed in and returns the longer string. The
         /// caller has to pass the result of the previous call to the next one.
         /// </summary>
-        public string get_data_Invoicer_Transaction(Defination.Filter objfilter, int srno,string json)
+        public string get_data_Invoicer_Transaction(ABM6_Voucher.Defination.Filter objfilter, int srno,string json)
         {
             
 
@@ -272,7 +263,7 @@ namespace EvroRex.DataLayer
         /// This loads ship-to name, GSTIN, address, city, pin, state code and distance from the
         /// account tables into ObjFilter. Errors are shown in a message box and logged, not thrown.
         /// </summary>
-        public void GetHaste_Detail_EInvoicer(ref Defination.Filter ObjFilter)
+        public void GetHaste_Detail_EInvoicer(ref ABM6_Voucher.Defination.Filter ObjFilter)
         {
             try
             {

@@ -3,14 +3,13 @@ using System.Linq;
 using MySql.Data.MySqlClient;
 using System.Data.Sql;
 using System.Data.SqlClient;
-using WELTEZAGlobal;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 using System.Data.Common;
 using System.Diagnostics.SymbolStore;
 using System.Diagnostics.CodeAnalysis;
 
-    namespace EvroRex.DataLayer
+    namespace ABM6_Invoice.DataLayer
     {
         public partial class InvoiceDL
         {
@@ -22,7 +21,7 @@ using System.Diagnostics.CodeAnalysis;
             /// null. Null is returned only after an exception, once the error has been shown in a
             /// message box and logged.
             /// </summary>
-            public EvroRex.Defination.Invoice Read_Invoice_ReverseNew(Int64 Id, String RefType)
+            public ABM6_Invoice.Defination.Invoice Read_Invoice_ReverseNew(Int64 Id, String RefType)
             {
                 try
                 {
@@ -30,7 +29,7 @@ using System.Diagnostics.CodeAnalysis;
                     // command is built.
                     cn = objCmp.ConnectForReader(0);
 
-                    EvroRex.Defination.Invoice objInvoice = new EvroRex.Defination.Invoice();
+                    ABM6_Invoice.Defination.Invoice objInvoice = new ABM6_Invoice.Defination.Invoice();
                     String strSql = "";
 
                     // The invoice query is wrapped as derived table A so that the reference and

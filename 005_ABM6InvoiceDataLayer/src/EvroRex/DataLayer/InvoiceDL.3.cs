@@ -2,18 +2,14 @@ using System;
 using System.Linq;
 using MySql.Data.MySqlClient;
 using System.Windows.Forms;
-using EvroRex.Defination;
+using ABM6_Invoice.Defination;
 using LorraTor;
 using System.Reflection;
 
-namespace EvroRex.DataLayer
+namespace ABM6_Invoice.DataLayer
 {
-    public  class InvoiceDL
+    public partial class InvoiceDL
     {
-        Company objCmp;
-        private MySqlConnection cn;
-        private WELLADOR_Global oGlobal;
-        public string LogMessage;
 
         public Invoice Read_Invoice_AgentComm(Int64 Id, string RefType)
         {

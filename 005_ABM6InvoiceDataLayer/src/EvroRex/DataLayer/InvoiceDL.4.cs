@@ -1,24 +1,19 @@
-namespace EvroRex.DataLayer
+namespace ABM6_Invoice.DataLayer
 {
     using System;
     using System.Data.SqlClient;
     using System.Linq;
     using LorraTor;
-    using EvroRex.Defination;
+    using ABM6_Invoice.Defination;
     using MySql.Data.MySqlClient;
     using System.Windows.Forms;
 
     /// <summary>
     /// Data access for invoice_master. LogMessage holds the text of the last error caught.
     /// </summary>
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
-        private LorraTor.Company objCmp;
-        private MySqlConnection cn;
-        private WELTEZA6_Global oGlobal = null;
 
-        public string LogMessage;
-        public double TotalPcs;
 
         /// <summary>
         /// Returns the invoice with the given Id, its payments from reference rows of RefType, and
@@ -26,13 +21,13 @@ namespace EvroRex.DataLayer
         /// error. It returns an Invoice with default values when the query yields no row, so
         /// callers must tell these two cases apart.
         /// </summary>
-        public EvroRex.Defination.Invoice Read_Invoice_MILEVIA(long Id, string RefType)
+        public ABM6_Invoice.Defination.Invoice Read_Invoice_MILEVIA(long Id, string RefType)
         {
             try
             {
 
                 cn = objCmp.ConnectForReader(0);
-                EvroRex.Defination.Invoice obj = new EvroRex.Defination.Invoice();
+                ABM6_Invoice.Defination.Invoice obj = new ABM6_Invoice.Defination.Invoice();
 
                 string query = "";
 
@@ -463,7 +458,7 @@ namespace EvroRex.DataLayer
                     // TotalPcs is not set here. The total stays unset when the invoice has no
                     // transaction rows.
                     if (!(dr["TotalPcs"] == null || dr["TotalPcs"].ToString() == ""))
-                        obj.Mtrs = double.Parse(dr["TotalPcs"].ToString());;
+                        obj.Mtrs__IM_Mtrs = double.Parse(dr["TotalPcs"].ToString());;
 
                 }
 

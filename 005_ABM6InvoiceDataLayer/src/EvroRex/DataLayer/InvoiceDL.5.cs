@@ -3,9 +3,9 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
-using EvroRex.Defination;
+using ABM6_Invoice.Defination;
 
-namespace EvroRex.DataLayer
+namespace ABM6_Invoice.DataLayer
 {
     public partial class InvoiceDL
     {
@@ -18,14 +18,14 @@ namespace EvroRex.DataLayer
         /// failure shows a message box, writes the exception log and returns null, so callers must
         /// check for null.
         /// </summary>
-        public EvroRex.Defination.Invoice Read_InvoiceAgency(Int64 Id, string RefType)
+        public ABM6_Invoice.Defination.Invoice Read_InvoiceAgency(Int64 Id, string RefType)
         {
             try
             {
                 // Connection index 0 is handed to ConnectForReader. The connection is not closed
                 // here, only the reader is.
                 cn = objCmp.ConnectForReader(0);
-                EvroRex.Defination.Invoice objIns = new EvroRex.Defination.Invoice();
+                ABM6_Invoice.Defination.Invoice objIns = new ABM6_Invoice.Defination.Invoice();
                 string sSQL = "";
                 sSQL = " select * from ( ";
                 sSQL += "select  IM.*, C.AM_AccName SuppName ,P.AM_AccName SuppMain ,A.AM_AccName AgentName , H.AM_AccName HasteName , AD.AD_City City ";

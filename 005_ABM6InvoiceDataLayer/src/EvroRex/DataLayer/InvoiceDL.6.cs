@@ -1,11 +1,11 @@
 using System;
 using System.Linq;
 using MySql.Data.MySqlClient;
-using EvroRex.Defination;
+using ABM6_Invoice.Defination;
 using System.Reflection;
 using System.Windows.Forms;
 using ClassLibrary1;
-namespace EvroRex.DataLayer
+namespace ABM6_Invoice.DataLayer
 {
     public partial class InvoiceDL
     {

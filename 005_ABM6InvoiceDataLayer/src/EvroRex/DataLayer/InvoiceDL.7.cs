@@ -3,18 +3,10 @@ using System.Data;
 using MySql.Data.MySqlClient;
 using LorraTor;
 using ClassLibrary1;
-namespace EvroRex.DataLayer
+namespace ABM6_Invoice.DataLayer
 {
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
-        /// <summary>
-        /// Every lookup below reads its year from this Company object, so all numbers are scoped to
-        /// that company's current year.
-        /// </summary>
-        Company objCmp = new Company();
-        MySqlConnection cn = new MySqlConnection();
-        LorraTor.WELTEZA6_Global oGlobal = new WELTEZA6_Global();
-        public string LogMessage;
         public long GetId(string Flag, int RecId)
         {
             try
@@ -701,7 +693,7 @@ namespace EvroRex.DataLayer
     /// The object is reset for the next printed line. Header values are kept, and only the line
     /// item fields are blanked.
     /// </summary>
-    public void Clear_Print_Transaction(ref WELTEZA6_Challan.Defination.rpt_invoice objIP)
+    public void Clear_Print_Transaction(ref ABM6_Quote.Defination.rpt_invoice objIP)
         {
             try
             {

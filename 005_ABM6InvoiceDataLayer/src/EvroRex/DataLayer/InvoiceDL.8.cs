@@ -5,10 +5,11 @@ using System.Windows.Forms;
 using LorraTor;
 using System.Reflection;
 using MySql.Data.MySqlClient;
-using WELLADOR_Challan.Defination;
+using ABM6_Challan.Defination;
+using ABM6_Quote.Defination;
 using System.Text.RegularExpressions;
 
-namespace EvroRex.DataLayer
+namespace ABM6_Invoice.DataLayer
 {
     public partial class InvoiceDL
     {

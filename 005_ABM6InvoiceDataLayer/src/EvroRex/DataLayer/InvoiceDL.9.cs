@@ -3,25 +3,19 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
-using LorraTor.Class;
-using EvroRex.Defination;
+using ABM6_Invoice.Defination;
 using Microsoft.Office.Interop.Excel;
-using WELTEZA6_Reference.Defination;
+using ABM6_Reference.Defination;
 using Weldano;
-using WELTEZA6_Voucher.BusinessLayer;
-using WELTEZA6_Voucher.Defination;
-using WELTEZA6_Item.Defination;
-using WELTEZA6_Account.Defination;
+using ABM6_Voucher.Defination;
+using ABM6_Item.Defination;
+using ABM6_Account.Defination;
 using LorraTor;
 
-namespace EvroRex.DataLayer
+namespace ABM6_Invoice.DataLayer
 {
-    public class InvoiceDL
+    public partial class InvoiceDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        WELTEZA6_Global oGlobal;
-        public String LogMessage;
 
         /// <summary>
         /// Returns every invoice of the series given by flag (matched against IM_Suffix), ordered
@@ -29,12 +23,12 @@ namespace EvroRex.DataLayer
         /// both SDate and Edate are non-empty. Returns an empty list when nothing matches, and null
         /// only when any step throws.
         /// </summary>
-        public List<EvroRex.Defination.Invoice> ReadAllInvoice_TicketTrain(long CustId, string SDate, string Edate,string flag)
+        public List<ABM6_Invoice.Defination.Invoice> ReadAllInvoice_TicketTrain(long CustId, string SDate, string Edate,string flag)
         {
             try
             {
                 cn = objCmp.ConnectForReader(0);
-                List<EvroRex.Defination.Invoice> Invoicelist = new List<EvroRex.Defination.Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> Invoicelist = new List<ABM6_Invoice.Defination.Invoice>();
                 string sb = "";
                 // IM.* brings in every invoice_master column by name. The reads below look columns
                 // up by name, so any column renamed in the table makes this method fail for every
@@ -70,7 +64,7 @@ namespace EvroRex.DataLayer
                 MySqlDataReader dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
-                    EvroRex.Defination.Invoice invoice = new EvroRex.Defination.Invoice();
+                    ABM6_Invoice.Defination.Invoice invoice = new ABM6_Invoice.Defination.Invoice();
                     // Each numeric column is read through ToString and then converted. A NULL
                     // column yields an empty string, and the conversion then throws a
                     // FormatException. That sends control to the catch block, so one bad row makes

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using EvroRex.BusinessLayer;
 using LorraTor;
 using MySql.Data.MySqlClient;
 using System.Windows.Forms;
@@ -9,7 +8,7 @@ using System.Data;
 
 
 
-namespace EvroRex.DataLayer
+namespace ABM6_Invoice.DataLayer
 {
     public partial class InvoiceDL
     {
@@ -499,7 +498,7 @@ namespace EvroRex.DataLayer
 
                     MySqlCommand cmd = new MySqlCommand();
                     cmd.Connection = cn;
-                    strSQL = "Update  order_master set IM_Cleared ='T',IM_CustRefNo= @BillNo where IM_Id in (" + AddIdListParameters(cmd, ChallanID) + ") ";
+                    strSQL = "Update  order_master set IM_Cleared ='T',IM_CustRefNo= @BillNo where IM_Id in (" + AddOrderIdListParameters(cmd, ChallanID) + ") ";
                     cmd.CommandText = strSQL;
                     // A null bill number is stored as an empty string.
                     cmd.Parameters.AddWithValue("@BillNo", BillNo ?? "");
@@ -529,7 +528,7 @@ namespace EvroRex.DataLayer
                         cn = objCmp.ConnectForReader(0);
                         MySqlCommand cmd = new MySqlCommand();
                         cmd.Connection = cn;
-                        strSQL = "Update  order_master set IM_Cleared ='F',IM_CustRefNo = '' where IM_Id in (" + AddIdListParameters(cmd, challanIDs) + ")";
+                        strSQL = "Update  order_master set IM_Cleared ='F',IM_CustRefNo = '' where IM_Id in (" + AddOrderIdListParameters(cmd, challanIDs) + ")";
                         cmd.CommandText = strSQL;
                         cmd.ExecuteNonQuery();
                     }
@@ -562,7 +561,7 @@ namespace EvroRex.DataLayer
 
                     MySqlCommand cmd = new MySqlCommand();
                     cmd.Connection = cn;
-                    strSQL = "Update  challan_master set IM_Cleared ='T' where IM_Id in (" + AddIdListParameters(cmd, ChallanID) + ") ";
+                    strSQL = "Update  challan_master set IM_Cleared ='T' where IM_Id in (" + AddOrderIdListParameters(cmd, ChallanID) + ") ";
                     cmd.CommandText = strSQL;
                     cmd.ExecuteNonQuery();
                 }
@@ -590,7 +589,7 @@ namespace EvroRex.DataLayer
                         cn = objCmp.ConnectForReader(0);
                         MySqlCommand cmd = new MySqlCommand();
                         cmd.Connection = cn;
-                        strSQL = "Update  challan_master set IM_Cleared ='F' where IM_Id in (" + AddIdListParameters(cmd, challanIDs) + ")";
+                        strSQL = "Update  challan_master set IM_Cleared ='F' where IM_Id in (" + AddOrderIdListParameters(cmd, challanIDs) + ")";
                         cmd.CommandText = strSQL;
                         cmd.ExecuteNonQuery();
                     }
@@ -604,7 +603,7 @@ namespace EvroRex.DataLayer
             }
         }
 
-        private static string AddIdListParameters(MySqlCommand cmd, string ids)
+        private static string AddOrderIdListParameters(MySqlCommand cmd, string ids)
         {
             List<string> names = new List<string>();
             foreach (string part in ids.Split(','))

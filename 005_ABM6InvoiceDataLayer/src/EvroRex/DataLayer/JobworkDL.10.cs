@@ -6,12 +6,11 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Collections.Generic;
 using LorraTor;
-using WELTEZA6_Challan;
+using ABM6_Challan;
 using MySql.Data.MySqlClient;
-using EvroRex.Defination;
-using EvroRex.DataLayer;
+using ABM6_Invoice.Defination;
 
-namespace EvroRex.DataLayer
+namespace ABM6_Invoice.DataLayer
 {
     public partial class JobworkDL
     {
@@ -27,7 +26,7 @@ namespace EvroRex.DataLayer
                 string OldRefId = "";
                 AmiData ObjSave = new AmiData();
 
-                List<WELTEZA6_Item.Item> items = new List<WELTEZA6_Item.Item>();
+                List<ABM6_Item.Item> items = new List<ABM6_Item.Item>();
                 long Result = 0; long IT_RefId = 0;
 
 
@@ -75,7 +74,7 @@ namespace EvroRex.DataLayer
                             // master id.
                             obj__1.InvoiceItemDetail[i].Id__IT_Id = InvoiceId;
                             obj__1.InvoiceItemDetail[i].SaveFlag = "New";
-                            WELTEZA6_Item.Item item = new WELTEZA6_Item.Item();
+                            ABM6_Item.Item item = new ABM6_Item.Item();
                             item.Id__IM_ItemId = Convert.ToInt64(obj__1.InvoiceItemDetail[i].ItemId__IT_ItemId);
                             item.SaleRate1__IM_SRate1 = obj__1.InvoiceItemDetail[i].Rate__IT_Rate;
                             items.Add(item);

@@ -8,11 +8,11 @@ using LorraTor;
 using MySql.Data.MySqlClient;
 using System.Data;
 
-using EvroRex.Defination;
-using WELTEZA6_Item;
+using ABM6_Invoice.Defination;
+using ABM6_Item;
 using ClassLibrary1;
 
-namespace EvroRex.DataLayer
+namespace ABM6_Invoice.DataLayer
 {
     public partial class JobworkDL
     {
@@ -288,7 +288,7 @@ namespace EvroRex.DataLayer
             try
             {
                 cn = objCmp.ConnectForReader(0);
-                WELTEZA6_Voucher.Defination.StockMaster StockMaster_Object = new WELTEZA6_Voucher.Defination.StockMaster(objCmp, oGlobal);
+                ABM6_Voucher.Defination.StockMaster StockMaster_Object = new ABM6_Voucher.Defination.StockMaster(objCmp, oGlobal);
 
                 Jobwork objJW = (Jobwork)ObjInvoice;
 
@@ -323,7 +323,7 @@ namespace EvroRex.DataLayer
                     objAmiData = StockMaster_Object;
 
                     ObjAmiDL.Save(objAmiData);
-                    WELTEZA6_Item.UpdateOPStock.UpdateopeningClosing_Stock(StockMaster_Object.ItemId__S_ItemId, objCmp, oGlobal, ObjAmiDL);
+                    ABM6_Item.UpdateOPStock.UpdateopeningClosing_Stock(StockMaster_Object.ItemId__S_ItemId, objCmp, oGlobal, ObjAmiDL);
                 }
             }
             catch (Exception ex)
@@ -404,7 +404,7 @@ namespace EvroRex.DataLayer
                 for (i = 0; i < Dt1.Rows.Count; i++)
                 {
                     ItemId = long.Parse(Dt1.Rows[i]["S_ItemId"].ToString());
-                    WELTEZA6_Item.UpdateOPStock.UpdateopeningClosing_Stock(ItemId, objCmp, oGlobal, ObjAmiDL);
+                    ABM6_Item.UpdateOPStock.UpdateopeningClosing_Stock(ItemId, objCmp, oGlobal, ObjAmiDL);
                 }
 
                 update_JobIN_Clear_Cutting(RefId);

@@ -1,13 +1,12 @@
-using WELTEZAGlobal = LorraTor.WELTEZA6_Global;
 using LorraTor;
 using System;
 using System.Linq;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 
-using EvroRex.Defination;
+using ABM6_Invoice.Defination;
 
-namespace EvroRex.DataLayer
+namespace ABM6_Invoice.DataLayer
 {
    public partial class JobworkDL
     {

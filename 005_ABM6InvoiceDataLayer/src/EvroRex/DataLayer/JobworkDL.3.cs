@@ -6,25 +6,21 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Data.OleDb;
 
-using EvroRex.Defination;
+using ABM6_Invoice.Defination;
 using LorraTor;
 
-namespace EvroRex.DataLayer
+namespace ABM6_Invoice.DataLayer
 {
     /// <summary>
     /// Reads job-work line items and incoming job-work stock rows. Each read method shows any error
     /// in a message box, writes it to the exception log and returns null, so callers must tell null
     /// (failure) apart from an empty list or table (no rows for that id).
     /// </summary>
-    public class JobworkDL
+    public partial class JobworkDL
     {
-        LorraTor.Company objCmp;
 
-        MySql.Data.MySqlClient.MySqlConnection cn;
 
-        WELTEZA6_Global oGlobal;
 
-        string LogMessage;
 
         /// <summary>
         /// Returns the lines of job-work document Id ordered by IT_SrNo. Rows whose item has no

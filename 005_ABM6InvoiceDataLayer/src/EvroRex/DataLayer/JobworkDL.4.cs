@@ -4,25 +4,21 @@ using System.Windows.Forms;
 using System.Reflection;
 using MySql.Data.MySqlClient;
 
-namespace EvroRex.DataLayer
+namespace ABM6_Invoice.DataLayer
 {
         /// <summary>
         /// Data access for job-work document lines. Both read methods return one entry per stored
         /// line of the given document, with the quantity still pending against the stock row each
         /// line points to.
         /// </summary>
-        public class JobworkDL
+        public partial class JobworkDL
         {
-            LorraTor.Company objCmp;
-            MySqlConnection cn;
-            LorraTor.WELTEZA6_Global oGlobal;
-            string LogMessage;
             /// <summary>
             /// Reads the lines of job-work document Id and matches each against stock reference
             /// rows of type 'P'. Returns an empty list when the document has no lines, and null
             /// when any step throws, so callers must check for both.
             /// </summary>
-            public List<EvroRex.Defination.JobworkTransaction> Read_Transaction_Item_VALVIVEL(long Id)
+            public List<ABM6_Invoice.Defination.JobworkTransaction> Read_Transaction_Item_VALVIVEL(long Id)
             {
                 try
                 {
@@ -32,7 +28,7 @@ namespace EvroRex.DataLayer
 
                     string sqlQry = "";
 
-                    List<EvroRex.Defination.JobworkTransaction> List = new List<EvroRex.Defination.JobworkTransaction>();
+                    List<ABM6_Invoice.Defination.JobworkTransaction> List = new List<ABM6_Invoice.Defination.JobworkTransaction>();
                     // The outer query is "lines A left join stock B". A holds this document's
                     // lines with their item names. B holds each 'P' stock row together with the
                     // total already received against it.
@@ -66,7 +62,7 @@ namespace EvroRex.DataLayer
                     MySqlDataReader dr = cmd.ExecuteReader();
                     while (dr.Read())
                     {
-                        EvroRex.Defination.JobworkTransaction obj = new Defination.JobworkTransaction();
+                        ABM6_Invoice.Defination.JobworkTransaction obj = new Defination.JobworkTransaction();
                         obj.Id__IT_Id = Convert.ToInt64(dr["IT_Id"].ToString());
                         obj.OrderId__IT_OrderId = Convert.ToInt64(dr["IT_OrderId"].ToString());
                         obj.SerialNo__IT_SerialNo=Convert.ToInt32(dr["IT_SerialNo"].ToString());
@@ -174,7 +170,7 @@ namespace EvroRex.DataLayer
         /// Same as Read_Transaction_Item_VALVIVEL, with two differences: the stock type is given by
         /// RefType instead of the fixed 'P', and each line also carries its HSN code.
         /// </summary>
-        public List<EvroRex.Defination.JobworkTransaction> Read_Transaction_Item_Lump(long Id, string RefType)
+        public List<ABM6_Invoice.Defination.JobworkTransaction> Read_Transaction_Item_Lump(long Id, string RefType)
         {
             try
             {
@@ -182,7 +178,7 @@ namespace EvroRex.DataLayer
 
                 string sqlQry = "";
 
-                List<EvroRex.Defination.JobworkTransaction> List = new List<EvroRex.Defination.JobworkTransaction>();
+                List<ABM6_Invoice.Defination.JobworkTransaction> List = new List<ABM6_Invoice.Defination.JobworkTransaction>();
                 sqlQry = sqlQry + " select * from ( "+System.Environment.NewLine;
                 // The HSN code comes from g_hsn_master through the line's IT_HSNId.
                 sqlQry = sqlQry + " select IT.*,I.IM_ItemName ItemName,G.HM_HSNCode HsnCode "+System.Environment.NewLine;
@@ -211,7 +207,7 @@ namespace EvroRex.DataLayer
                 MySqlDataReader dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
-                    EvroRex.Defination.JobworkTransaction obj = new Defination.JobworkTransaction();
+                    ABM6_Invoice.Defination.JobworkTransaction obj = new Defination.JobworkTransaction();
                     obj.Id__IT_Id = Convert.ToInt64(dr["IT_Id"].ToString());
                     obj.OrderId__IT_OrderId = Convert.ToInt64(dr["IT_OrderId"].ToString());
                     obj.SerialNo__IT_SerialNo=Convert.ToInt32(dr["IT_SerialNo"].ToString());

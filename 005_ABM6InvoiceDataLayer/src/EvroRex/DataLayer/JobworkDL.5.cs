@@ -4,12 +4,10 @@ using System.Linq;
 using LorraTor;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
-using EvroRex.Defination;
+using ABM6_Invoice.Defination;
 using System.Reflection;
-using EvroRex.FormBeans;
-using EvroRex.FormBeans;
 
-namespace EvroRex.DataLayer
+namespace ABM6_Invoice.DataLayer
 {
    public partial class JobworkDL
     {

@@ -4,14 +4,10 @@ using System.Collections.Generic;
 using MySql.Data.MySqlClient;
 using System.Reflection;
 using System.Windows.Forms;
-namespace EvroRex.DataLayer
+namespace ABM6_Invoice.DataLayer
 {
-    public class JobworkDL
+    public partial class JobworkDL
     {
-        LorraTor.Company objCmp;
-        MySqlConnection cn;
-        LorraTor.WELLADOR_Global oGlobal;
-        string LogMessage;
         #region "Transaction"
         private string InParameters(List<MySqlParameter> parameters, string prefix, string ids)
         {

@@ -5,9 +5,8 @@ using System.Windows.Forms;
 using System.Reflection;
 using LorraTor;
 using Excel = Microsoft.Office.Interop.Excel;
-using EvroRex;
 
-namespace EvroRex.DataLayer
+namespace ABM6_Invoice.DataLayer
 {
     public partial class JobworkDL
     {

@@ -1,27 +1,23 @@
-using WELLADOR_Account.Defination;
-using WELLADOR_Account.DataLayer;
+using ABM6_Account.Defination;
+using ABM6_Account.DataLayer;
 using LorraTor;
-using EvroRex.Defination;
+using ABM6_Invoice.Defination;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 
-namespace EvroRex.DataLayer
+namespace ABM6_Invoice.DataLayer
 {
-    public class JobworkDL
+    public partial class JobworkDL
     {
-        Company objCmp;
-        MySqlConnection cn;
-        WELLADOR_Global oGlobal;
-        string LogMessage;
         /// <summary>
         /// Returns one Jobwork per invoice id in Id that has a matching header, worker, supplier
         /// item, city row, sales account and at least one line; rows failing any join are silently
         /// left out. JID is not read. On any error the message is shown, logged, and null is
         /// returned instead of a list.
         /// </summary>
-        public List<EvroRex.Defination.Jobwork> Read_JobworkNewFOrDirectNewP2(string Id, string JID)  
+        public List<ABM6_Invoice.Defination.Jobwork> Read_JobworkNewFOrDirectNewP2(string Id, string JID)  
         {
             try
             {

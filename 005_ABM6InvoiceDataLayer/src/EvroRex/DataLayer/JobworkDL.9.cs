@@ -5,10 +5,10 @@ using System.Windows.Forms;
 using LorraTor;
 using MySql.Data.MySqlClient;
 using System.Data;
-using EvroRex.Defination;
+using ABM6_Invoice.Defination;
 
 
-namespace EvroRex.DataLayer
+namespace ABM6_Invoice.DataLayer
 {
     public partial class JobworkDL
     {

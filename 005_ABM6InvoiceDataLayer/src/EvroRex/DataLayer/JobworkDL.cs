@@ -4,16 +4,14 @@ using MySql.Data.MySqlClient;
 
 using LorraTor;
 
-namespace EvroRex.DataLayer
+namespace ABM6_Invoice.DataLayer
 {
     /// <summary>
     /// Data-access class for job-work orders. It holds the connection and log text in fields, so
     /// each call overwrites them and one instance should not run two reads at the same time.
     /// </summary>
-    public class JobworkDL
+    public partial class JobworkDL
     {
-        Company objCmp; MySqlConnection cn; WELTEZA6_Global oGlobal;
-        string LogMessage;
         //======================================================================
         // Read jobworkNew
         //======================================================================

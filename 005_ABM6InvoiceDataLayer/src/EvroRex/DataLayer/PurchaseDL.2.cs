@@ -5,17 +5,14 @@ using System.Reflection;
 
 using LorraTor;
 using MySql.Data.MySqlClient;
-using EvroRex.ExceptionLayer;
-
-using EvroRex.ExceptionLayer.ExceptionLayer;
 
 
 
-using EvroRex;
 
 
 
-namespace EvroRex.DataLayer
+
+namespace ABM6_Invoice.DataLayer
 {
     
     public partial class PurchaseDL

@@ -5,7 +5,7 @@ using System.Windows;
 using System.Windows.Forms;
 using System.Data.OleDb;
 using MySql.Data.MySqlClient;
-using WELTEZA6_Challan.Defination;
+using ABM6_Challan.Defination;
 using ClassLibrary1;
 using Weldano;
 using System.Data.Sql;
@@ -17,7 +17,7 @@ using Excel = Microsoft.Office.Interop.Excel;
 
 
 
-  namespace EvroRex.DataLayer  
+  namespace ABM6_Invoice.DataLayer  
 {
     public partial class PurchaseDL
     {
@@ -28,7 +28,7 @@ using Excel = Microsoft.Office.Interop.Excel;
         /// shown in a message box and logged rather than thrown, so the list may hold only the rows
         /// read before the error.
         /// </summary>
-        public void ReadAll_PurchaseListNew_NORNELIA(ref List<EvroRex.Defination.Purchase> LstInvoice, InvoiceFilter ObjInvoiceFilter, long Id)
+        public void ReadAll_PurchaseListNew_NORNELIA(ref List<ABM6_Invoice.Defination.Purchase> LstInvoice, InvoiceFilter ObjInvoiceFilter, long Id)
         {
             try
             {
@@ -236,7 +236,7 @@ using Excel = Microsoft.Office.Interop.Excel;
 
                 while (dr.Read())
                 {
-                    EvroRex.Defination.Purchase objIvoice = new EvroRex.Defination.Purchase();
+                    ABM6_Invoice.Defination.Purchase objIvoice = new ABM6_Invoice.Defination.Purchase();
 
                     objIvoice.Id__IM_Id = Convert.ToInt64(dr["IM_Id"].ToString());
                     objIvoice.MacId__IM_MacId = Convert.ToInt32(dr["IM_MacId"].ToString());

@@ -4,9 +4,9 @@ using System.Windows .Forms ;
 using System.Reflection;
 using MySql .Data .MySqlClient ;
 using Weldano;
-using EvroRex.Defination;
+using ABM6_Invoice.Defination;
 using LorraTor;
- namespace EvroRex.DataLayer
+ namespace ABM6_Invoice.DataLayer
 {
     public partial class PurchaseDL
     {

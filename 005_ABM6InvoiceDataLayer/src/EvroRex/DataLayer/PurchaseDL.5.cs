@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
-using EvroRex.Defination;
+using ABM6_Invoice.Defination;
 using System.Reflection;
 using LorraTor;
-using WELLADOR_Voucher;
+using ABM6_Voucher;
 
 
-namespace EvroRex.DataLayer
+namespace ABM6_Invoice.DataLayer
 {
     public partial class PurchaseDL 
     {

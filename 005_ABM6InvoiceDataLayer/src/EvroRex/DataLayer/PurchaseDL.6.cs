@@ -8,14 +8,13 @@ using System.Windows.Forms;
 using Weldano;
 using MySql.Data.MySqlClient;
 using LorraTor;
-using WELTEZA6_Account;
-using EvroRex.Defination;
-using EvroRex.BusinessLogic;
-using WELTEZA6_Item;
+using ABM6_Account;
+using ABM6_Invoice.Defination;
+using ABM6_Item;
 
 #endregion
 
-namespace EvroRex.DataLayer
+namespace ABM6_Invoice.DataLayer
 {
     public partial class PurchaseDL
     {
@@ -223,159 +222,159 @@ namespace EvroRex.DataLayer
                     // Each Convert or int.Parse throws on an empty or non-numeric value. That
                     // includes a NULL column, which arrives here as an empty string. One such row
                     // ends the whole read through the catch below.
-                    dt._IM_Id = Convert.ToInt64(dr["IM_Id"].ToString());
-                    dt._IM_MacId = Convert.ToInt32(dr["IM_MacId"].ToString());
-                    dt._IM_RecId = Convert.ToInt32(dr["IM_RecId"].ToString());
-                    dt._IM_UserId = Convert.ToInt32(dr["IM_UserId"].ToString());
-                    dt._IM_Type = dr["IM_Type"].ToString();
-                    dt._IM_Prefix = dr["IM_Prefix"].ToString();
-                    dt._IM_Suffix = dr["IM_Suffix"].ToString();
-                    dt._IM_InvNo = Convert.ToInt32(dr["IM_InvNo"].ToString());
-                    dt._IM_Year = dr["IM_Year"].ToString();
+                    dt.Id__IM_Id = Convert.ToInt64(dr["IM_Id"].ToString());
+                    dt.MacId__IM_MacId = Convert.ToInt32(dr["IM_MacId"].ToString());
+                    dt.RecordId__IM_RecId = Convert.ToInt32(dr["IM_RecId"].ToString());
+                    dt.UserId__IM_UserId = Convert.ToInt32(dr["IM_UserId"].ToString());
+                    dt.Type__IM_Type = dr["IM_Type"].ToString();
+                    dt.Prefix__IM_Prefix = dr["IM_Prefix"].ToString();
+                    dt.Suffix__IM_Suffix = dr["IM_Suffix"].ToString();
+                    dt.InvNo__IM_InvNo = Convert.ToInt32(dr["IM_InvNo"].ToString());
+                    dt.Year__IM_Year = dr["IM_Year"].ToString();
                     // Dates are set only when present. Otherwise the field keeps whatever value
                     // Purchase gives it.
                     if ((dr["IM_Date"] != null) && (dr["IM_Date"].ToString() != ""))
                     {
-                        dt._IM_Date = Convert.ToDateTime(dr["IM_Date"].ToString());
+                        dt.Date__IM_Date = Convert.ToDateTime(dr["IM_Date"].ToString());
                     }
-                    dt._IM_InvoiceNo = dr["IM_InvoiceNo"].ToString();
+                    dt.InvoiceNumber__IM_InvoiceNo = dr["IM_InvoiceNo"].ToString();
                     if ((dr["IM_EntryDate"] != null) && (dr["IM_EntryDate"].ToString() != ""))
                     {
-                        dt._IM_EntryDate = Convert.ToDateTime(dr["IM_EntryDate"].ToString());
+                        dt.EntryDate__IM_EntryDate = Convert.ToDateTime(dr["IM_EntryDate"].ToString());
                     }
-                    dt._IM_OrderNo = dr["IM_OrderNo"].ToString();
-                    dt._IM_ChallanNo = dr["IM_ChallanNo"].ToString();
+                    dt.OrderNo__IM_OrderNo = dr["IM_OrderNo"].ToString();
+                    dt.ChallanNo__IM_ChallanNo = dr["IM_ChallanNo"].ToString();
                     if ((dr["IM_ChallanDate"] != null) && (dr["IM_ChallanDate"].ToString() != ""))
                     {
-                        dt._IM_ChallanDate = Convert.ToDateTime(dr["IM_ChallanDate"].ToString());
+                        dt.ChallanDate__IM_ChallanDate = Convert.ToDateTime(dr["IM_ChallanDate"].ToString());
                     }
-                    dt._IM_LRNo = dr["IM_LRNo"].ToString();
+                    dt.LRNo__IM_LRNo = dr["IM_LRNo"].ToString();
                     if ((dr["IM_LRDate"] != null) && (dr["IM_LRDate"].ToString() != ""))
                     {
-                        dt._IM_LRDate = Convert.ToDateTime(dr["IM_LRDate"].ToString());
+                        dt.LRDate__IM_LRDate = Convert.ToDateTime(dr["IM_LRDate"].ToString());
                     }
 
 
-                    dt._IM_CustRefNo = dr["IM_CustRefNo"].ToString();
-                    dt._IM_OtherRef = dr["IM_OtherRef"].ToString();
-                    dt._IM_BaleNo = dr["IM_BaleNo"].ToString();
-                    dt._IM_NoOfBale = int.Parse(dr["IM_NoOfBale"].ToString());
-                    dt._IM_CashCredit = dr["IM_CashCredit"].ToString();
-                    dt._IM_CPartyId = Convert.ToInt32(dr["IM_CPartyId"].ToString());
-                    dt._IM_CustAdd = dr["IM_CustAdd"].ToString();
-                    dt._IM_CustId = int.Parse(dr["IM_CustId"].ToString());
+                    dt.CustRefNo__IM_CustRefNo = dr["IM_CustRefNo"].ToString();
+                    dt.OtherRef__IM_OtherRef = dr["IM_OtherRef"].ToString();
+                    dt.BaleNo__IM_BaleNo = dr["IM_BaleNo"].ToString();
+                    dt.NoOFBale__IM_NoOfBale = int.Parse(dr["IM_NoOfBale"].ToString());
+                    dt.CashCredit__IM_CashCredit = dr["IM_CashCredit"].ToString();
+                    dt.PartyId__IM_CPartyId = Convert.ToInt32(dr["IM_CPartyId"].ToString());
+                    dt.CustomerAdd__IM_CustAdd = dr["IM_CustAdd"].ToString();
+                    dt.CustomerId__IM_CustId = int.Parse(dr["IM_CustId"].ToString());
                     dt.CustName = dr["CustName"].ToString();
                     dt.City = dr["City"].ToString();
-                    dt._IM_SPartyId = Convert.ToInt32(dr["IM_SPartyId"].ToString());
+                    dt.SuppPartyId__IM_SPartyId = Convert.ToInt32(dr["IM_SPartyId"].ToString());
                     dt.SalesAccName = dr["SalesAcc"].ToString();
-                    dt._IM_SalesAccId = Convert.ToInt32(dr["IM_SalesAccId"].ToString());
-                    dt._IM_SalesDrAccId = Convert.ToInt32(dr["IM_SalesDrAccId"].ToString());
-                    dt._IM_AgentId = Convert.ToInt32(dr["IM_AgentId"].ToString());
+                    dt.SalesAccId__IM_SalesAccId = Convert.ToInt32(dr["IM_SalesAccId"].ToString());
+                    dt.SalesDrAccId__IM_SalesDrAccId = Convert.ToInt32(dr["IM_SalesDrAccId"].ToString());
+                    dt.AgentId__IM_AgentId = Convert.ToInt32(dr["IM_AgentId"].ToString());
                     dt.AgentName = dr["AgentName"].ToString();
-                    dt._IM_SubAgentId = Convert.ToInt32(dr["IM_SubAgentId"].ToString());
-                    dt._IM_HasteId = Convert.ToInt32(dr["IM_HasteId"].ToString());
+                    dt.SubAgentId__IM_SubAgentId = Convert.ToInt32(dr["IM_SubAgentId"].ToString());
+                    dt.HasteId__IM_HasteId = Convert.ToInt32(dr["IM_HasteId"].ToString());
 
-                    dt._IM_Transport = dr["IM_Transport"].ToString();
-                    dt._IM_From = dr["IM_From"].ToString();
-                    dt._IM_To = dr["IM_To"].ToString();
-                    dt._IM_DeliveryAt = dr["IM_DeliveryAt"].ToString();
-                    dt._IM_Freight = dr["IM_Freight"].ToString();
-                    dt._IM_Weight = dr["IM_Weight"].ToString();
-                    dt._IM_Courier = dr["IM_Courier"].ToString();
-                    dt._IM_Insurance = dr["IM_Insurance"].ToString();
-                    dt._IM_RNo = dr["IM_Rno"].ToString();
-                    dt._IM_Remarks1 = dr["IM_Remarks1"].ToString();
-                    dt._IM_Remarks2 = dr["IM_Remarks2"].ToString();
-                    dt._IM_Remarks3 = dr["IM_Remarks3"].ToString();
-                    dt._IM_Note1 = dr["IM_Note1"].ToString();
-                    dt._IM_Note2 = dr["IM_Note2"].ToString();
-                    dt._IM_Note3 = dr["IM_Note3"].ToString();
-                    dt._IM_TotalAmt01 = Convert.ToDouble(dr["IM_TotalAmt01"].ToString());
-                    dt._IM_Charges01Desc = dr["IM_Charges01Desc"].ToString();
-                    dt._IM_Charges01Perc = dr["IM_Charges01Perc"].ToString();
-                    dt._IM_Charges01Amt = Convert.ToDouble(dr["IM_Charges01Amt"].ToString());
-                    dt._IM_Charges02Desc = dr["IM_Charges02Desc"].ToString();
-                    dt._IM_Charges02Perc = dr["IM_Charges02Perc"].ToString();
-                    dt._IM_Charges02Amt = Convert.ToDouble(dr["IM_Charges02Amt"].ToString());
-                    dt._IM_Charges03Desc = dr["IM_Charges03Desc"].ToString();
-                    dt._IM_Charges03Perc = dr["IM_Charges03Perc"].ToString();
-                    dt._IM_Charges03Amt = Convert.ToDouble(dr["IM_Charges03Amt"].ToString());
-                    dt._IM_Charges04Desc = dr["IM_Charges04Desc"].ToString();
-                    dt._IM_Charges04Perc = dr["IM_Charges04Perc"].ToString();
-                    dt._IM_Charges04Amt = Convert.ToDouble(dr["IM_Charges04Amt"].ToString());
-                    dt._IM_Charges05Desc = dr["IM_Charges05Desc"].ToString();
-                    dt._IM_Charges05Perc = dr["IM_Charges05Perc"].ToString();
-                    dt._IM_Charges05Amt = Convert.ToDouble(dr["IM_Charges05Amt"].ToString());
-                    dt._IM_TotalAmt02 = Convert.ToDouble(dr["IM_TotalAmt02"].ToString());
-                    dt._IM_Tax01Desc = dr["IM_Tax01Desc"].ToString();
-                    dt._IM_Tax01Perc = dr["IM_Tax01Perc"].ToString();
-                    dt._IM_Tax01Amt = Convert.ToDouble(dr["IM_Tax01Amt"].ToString());
-                    dt._IM_Tax02Desc = dr["IM_Tax02Desc"].ToString();
-                    dt._IM_Tax02Perc = dr["IM_Tax02Perc"].ToString();
-                    dt._IM_Tax02Amt = Convert.ToDouble(dr["IM_Tax02Amt"].ToString());
-                    dt._IM_Tax03Desc = dr["IM_Tax03Desc"].ToString();
-                    dt._IM_Tax03Perc = dr["IM_Tax03Perc"].ToString();
-                    dt._IM_Tax03Amt = Convert.ToDouble(dr["IM_Tax03Amt"].ToString());
-                    dt._IM_Tax04Desc = dr["IM_Tax04Desc"].ToString();
-                    dt._IM_Tax04Perc = dr["IM_Tax04Perc"].ToString();
-                    dt._IM_Tax04Amt = Convert.ToDouble(dr["IM_Tax04Amt"].ToString());
-                    dt._IM_Tax05Desc = dr["IM_Tax05Desc"].ToString();
-                    dt._IM_Tax05Perc = dr["IM_Tax05Perc"].ToString();
-                    dt._IM_Tax05Amt = Convert.ToDouble(dr["IM_Tax05Amt"].ToString());
-                    dt._IM_TotalAmt03 = Convert.ToDouble(dr["IM_TotalAmt03"].ToString());
-                    dt._IM_Charges06Desc = dr["IM_Charges06Desc"].ToString();
-                    dt._IM_Charges06Perc = dr["IM_Charges06Perc"].ToString();
-                    dt._IM_Charges06Amt = Convert.ToDouble(dr["IM_Charges06Amt"].ToString());
-                    dt._IM_Charges07Desc = dr["IM_Charges07Desc"].ToString();
-                    dt._IM_Charges07Perc = dr["IM_Charges07Perc"].ToString();
-                    dt._IM_Charges07Amt = Convert.ToDouble(dr["IM_Charges07Amt"].ToString());
-                    dt._IM_Charges08Desc = dr["IM_Charges08Desc"].ToString();
-                    dt._IM_Charges08Perc = dr["IM_Charges08Perc"].ToString();
-                    dt._IM_Charges08Amt = Convert.ToDouble(dr["IM_Charges08Amt"].ToString());
-                    dt._IM_Charges09Desc = dr["IM_Charges09Desc"].ToString();
-                    dt._IM_Charges09Perc = dr["IM_Charges09Perc"].ToString();
-                    dt._IM_Charges09Amt = Convert.ToDouble(dr["IM_Charges09Amt"].ToString());
-                    dt._IM_Charges10Desc = dr["IM_Charges10Desc"].ToString();
-                    dt._IM_Charges10Perc = dr["IM_Charges10Perc"].ToString();
-                    dt._IM_Charges10Amt = Convert.ToDouble(dr["IM_Charges10Amt"].ToString());
-                    dt._IM_TotalAmt04 = Convert.ToDouble(dr["IM_TotalAmt04"].ToString());
-                    dt._IM_Tax06Desc = dr["IM_Tax06Desc"].ToString();
-                    dt._IM_Tax06Perc = dr["IM_Tax06Perc"].ToString();
-                    dt._IM_Tax06Amt = Convert.ToDouble(dr["IM_Tax06Amt"].ToString());
-                    dt._IM_Tax07Desc = dr["IM_Tax07Desc"].ToString();
-                    dt._IM_Tax07Perc = dr["IM_Tax07Perc"].ToString();
-                    dt._IM_Tax07Amt = Convert.ToDouble(dr["IM_Tax07Amt"].ToString());
-                    dt._IM_Tax08Desc = dr["IM_Tax08Desc"].ToString();
-                    dt._IM_Tax08Perc = dr["IM_Tax08Perc"].ToString();
-                    dt._IM_Tax08Amt = Convert.ToDouble(dr["IM_Tax08Amt"].ToString());
-                    dt._IM_Tax09Desc = dr["IM_Tax09Desc"].ToString();
-                    dt._IM_Tax09Perc = dr["IM_Tax09Perc"].ToString();
-                    dt._IM_Tax09Amt = Convert.ToDouble(dr["IM_Tax09Amt"].ToString());
-                    dt._IM_Tax10Desc = dr["IM_Tax10Desc"].ToString();
-                    dt._IM_Tax10Perc = dr["IM_Tax10Perc"].ToString();
-                    dt._IM_Tax10Amt = Convert.ToDouble(dr["IM_Tax10Amt"].ToString());
-                    dt._IM_TotalAmt05 = Convert.ToDouble(dr["IM_TotalAmt05"].ToString());
-                    dt._IM_Charges11Desc = dr["IM_Charges11Desc"].ToString();
-                    dt._IM_Charges11Perc = dr["IM_Charges11Perc"].ToString();
-                    dt._IM_Charges11Amt = Convert.ToDouble(dr["IM_Charges11Amt"].ToString());
-                    dt._IM_Charges12Desc = dr["IM_Charges12Desc"].ToString();
-                    dt._IM_Charges12Perc = dr["IM_Charges12Perc"].ToString();
-                    dt._IM_Charges12Amt = Convert.ToDouble(dr["IM_Charges12Amt"].ToString());
-                    dt._IM_Charges13Desc = dr["IM_Charges13Desc"].ToString();
-                    dt._IM_Charges13Perc = dr["IM_Charges13Perc"].ToString();
-                    dt._IM_Charges13Amt = Convert.ToDouble(dr["IM_Charges13Amt"].ToString());
-                    dt._IM_Charges14Desc = dr["IM_Charges14Desc"].ToString();
-                    dt._IM_Charges14Perc = dr["IM_Charges14Perc"].ToString();
-                    dt._IM_Charges14Amt = Convert.ToDouble(dr["IM_Charges14Amt"].ToString());
-                    dt._IM_Charges15Desc = dr["IM_Charges15Desc"].ToString();
-                    dt._IM_Charges15Perc = dr["IM_Charges15Perc"].ToString();
-                    dt._IM_Charges15Amt = Convert.ToDouble(dr["IM_Charges15Amt"].ToString());
-                    dt._IM_TotalAmt06 = Convert.ToDouble(dr["IM_TotalAmt06"].ToString());
+                    dt.TransportName__IM_Transport = dr["IM_Transport"].ToString();
+                    dt.From__IM_From = dr["IM_From"].ToString();
+                    dt.To__IM_To = dr["IM_To"].ToString();
+                    dt.DeliveryAt__IM_DeliveryAt = dr["IM_DeliveryAt"].ToString();
+                    dt.Freight__IM_Freight = dr["IM_Freight"].ToString();
+                    dt.Weight__IM_Weight = dr["IM_Weight"].ToString();
+                    dt.Courier__IM_Courier = dr["IM_Courier"].ToString();
+                    dt.Insurance__IM_Insurance = dr["IM_Insurance"].ToString();
+                    dt.Rno__IM_RNo = dr["IM_Rno"].ToString();
+                    dt.Remarks1__IM_Remarks1 = dr["IM_Remarks1"].ToString();
+                    dt.Remarks2__IM_Remarks2 = dr["IM_Remarks2"].ToString();
+                    dt.Remarks3__IM_Remarks3 = dr["IM_Remarks3"].ToString();
+                    dt.Note1__IM_Note1 = dr["IM_Note1"].ToString();
+                    dt.Note2__IM_Note2 = dr["IM_Note2"].ToString();
+                    dt.Note3__IM_Note3 = dr["IM_Note3"].ToString();
+                    dt.TotalAmt01__IM_TotalAmt01 = Convert.ToDouble(dr["IM_TotalAmt01"].ToString());
+                    dt.Charges01Desc__IM_Charges01Desc = dr["IM_Charges01Desc"].ToString();
+                    dt.Charges01Perc__IM_Charges01Perc = dr["IM_Charges01Perc"].ToString();
+                    dt.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dr["IM_Charges01Amt"].ToString());
+                    dt.Charges02Desc__IM_Charges02Desc = dr["IM_Charges02Desc"].ToString();
+                    dt.Charges02Perc__IM_Charges02Perc = dr["IM_Charges02Perc"].ToString();
+                    dt.Charges02Amt__IM_Charges02Amt = Convert.ToDouble(dr["IM_Charges02Amt"].ToString());
+                    dt.Charges03Desc__IM_Charges03Desc = dr["IM_Charges03Desc"].ToString();
+                    dt.Charges03Perc__IM_Charges03Perc = dr["IM_Charges03Perc"].ToString();
+                    dt.Charges03Amt__IM_Charges03Amt = Convert.ToDouble(dr["IM_Charges03Amt"].ToString());
+                    dt.Charges04Desc__IM_Charges04Desc = dr["IM_Charges04Desc"].ToString();
+                    dt.Charges04Perc__IM_Charges04Perc = dr["IM_Charges04Perc"].ToString();
+                    dt.Charges04Amt__IM_Charges04Amt = Convert.ToDouble(dr["IM_Charges04Amt"].ToString());
+                    dt.Charges05Desc__IM_Charges05Desc = dr["IM_Charges05Desc"].ToString();
+                    dt.Charges05Perc__IM_Charges05Perc = dr["IM_Charges05Perc"].ToString();
+                    dt.Charges05Amt__IM_Charges05Amt = Convert.ToDouble(dr["IM_Charges05Amt"].ToString());
+                    dt.TotalAmt02__IM_TotalAmt02 = Convert.ToDouble(dr["IM_TotalAmt02"].ToString());
+                    dt.Tax01Desc__IM_Tax01Desc = dr["IM_Tax01Desc"].ToString();
+                    dt.Tax01Perc__IM_Tax01Perc = dr["IM_Tax01Perc"].ToString();
+                    dt.Tax01Amt__IM_Tax01Amt = Convert.ToDouble(dr["IM_Tax01Amt"].ToString());
+                    dt.Tax02Desc__IM_Tax02Desc = dr["IM_Tax02Desc"].ToString();
+                    dt.Tax02Perc__IM_Tax02Perc = dr["IM_Tax02Perc"].ToString();
+                    dt.Tax02Amt__IM_Tax02Amt = Convert.ToDouble(dr["IM_Tax02Amt"].ToString());
+                    dt.Tax03Des__IM_Tax03Desc = dr["IM_Tax03Desc"].ToString();
+                    dt.Tax03Perc__IM_Tax03Perc = dr["IM_Tax03Perc"].ToString();
+                    dt.Tax03Amt__IM_Tax03Amt = Convert.ToDouble(dr["IM_Tax03Amt"].ToString());
+                    dt.Tax04Desc__IM_Tax04Desc = dr["IM_Tax04Desc"].ToString();
+                    dt.Tax04Perc__IM_Tax04Perc = dr["IM_Tax04Perc"].ToString();
+                    dt.Tax04Amt__IM_Tax04Amt = Convert.ToDouble(dr["IM_Tax04Amt"].ToString());
+                    dt.Tax05Desc__IM_Tax05Desc = dr["IM_Tax05Desc"].ToString();
+                    dt.Tax05Perc__IM_Tax05Perc = dr["IM_Tax05Perc"].ToString();
+                    dt.Tax05Amt__IM_Tax05Amt = Convert.ToDouble(dr["IM_Tax05Amt"].ToString());
+                    dt.TotalAmt03__IM_TotalAmt03 = Convert.ToDouble(dr["IM_TotalAmt03"].ToString());
+                    dt.Charges06Desc__IM_Charges06Desc = dr["IM_Charges06Desc"].ToString();
+                    dt.Charges06Perc__IM_Charges06Perc = dr["IM_Charges06Perc"].ToString();
+                    dt.Charges06Amt__IM_Charges06Amt = Convert.ToDouble(dr["IM_Charges06Amt"].ToString());
+                    dt.Charges07Desc__IM_Charges07Desc = dr["IM_Charges07Desc"].ToString();
+                    dt.Charges07Perc__IM_Charges07Perc = dr["IM_Charges07Perc"].ToString();
+                    dt.Charges07Amt__IM_Charges07Amt = Convert.ToDouble(dr["IM_Charges07Amt"].ToString());
+                    dt.Charges08Desc__IM_Charges08Desc = dr["IM_Charges08Desc"].ToString();
+                    dt.Charges08Perc__IM_Charges08Perc = dr["IM_Charges08Perc"].ToString();
+                    dt.Charges08Amt__IM_Charges08Amt = Convert.ToDouble(dr["IM_Charges08Amt"].ToString());
+                    dt.Charges09Desc__IM_Charges09Desc = dr["IM_Charges09Desc"].ToString();
+                    dt.Charges09Perc__IM_Charges09Perc = dr["IM_Charges09Perc"].ToString();
+                    dt.Charges09Amt__IM_Charges09Amt = Convert.ToDouble(dr["IM_Charges09Amt"].ToString());
+                    dt.Charges10Desc__IM_Charges10Desc = dr["IM_Charges10Desc"].ToString();
+                    dt.Charges10Perc__IM_Charges10Perc = dr["IM_Charges10Perc"].ToString();
+                    dt.Charges10Amt__IM_Charges10Amt = Convert.ToDouble(dr["IM_Charges10Amt"].ToString());
+                    dt.TotalAmt04__IM_TotalAmt04 = Convert.ToDouble(dr["IM_TotalAmt04"].ToString());
+                    dt.tax06Desc__IM_Tax06Desc = dr["IM_Tax06Desc"].ToString();
+                    dt.Tax06Perc__IM_Tax06Perc = dr["IM_Tax06Perc"].ToString();
+                    dt.Tax06Amt__IM_Tax06Amt = Convert.ToDouble(dr["IM_Tax06Amt"].ToString());
+                    dt.tax07Desc__IM_Tax07Desc = dr["IM_Tax07Desc"].ToString();
+                    dt.Tax07Perc__IM_Tax07Perc = dr["IM_Tax07Perc"].ToString();
+                    dt.Tax07Amt__IM_Tax07Amt = Convert.ToDouble(dr["IM_Tax07Amt"].ToString());
+                    dt.tax08Desc__IM_Tax08Desc = dr["IM_Tax08Desc"].ToString();
+                    dt.Tax08Perc__IM_Tax08Perc = dr["IM_Tax08Perc"].ToString();
+                    dt.Tax08Amt__IM_Tax08Amt = Convert.ToDouble(dr["IM_Tax08Amt"].ToString());
+                    dt.tax09Desc__IM_Tax09Desc = dr["IM_Tax09Desc"].ToString();
+                    dt.Tax09Perc__IM_Tax09Perc = dr["IM_Tax09Perc"].ToString();
+                    dt.Tax09Amt__IM_Tax09Amt = Convert.ToDouble(dr["IM_Tax09Amt"].ToString());
+                    dt.tax10Desc__IM_Tax10Desc = dr["IM_Tax10Desc"].ToString();
+                    dt.Tax10Perc__IM_Tax10Perc = dr["IM_Tax10Perc"].ToString();
+                    dt.Tax10Amt__IM_Tax10Amt = Convert.ToDouble(dr["IM_Tax10Amt"].ToString());
+                    dt.TotalAmt05__IM_TotalAmt05 = Convert.ToDouble(dr["IM_TotalAmt05"].ToString());
+                    dt.Charges11Desc__IM_Charges11Desc = dr["IM_Charges11Desc"].ToString();
+                    dt.Charges11Perc__IM_Charges11Perc = dr["IM_Charges11Perc"].ToString();
+                    dt.Charges11Amt__IM_Charges11Amt = Convert.ToDouble(dr["IM_Charges11Amt"].ToString());
+                    dt.Charges12Desc__IM_Charges12Desc = dr["IM_Charges12Desc"].ToString();
+                    dt.Charges12Perc__IM_Charges12Perc = dr["IM_Charges12Perc"].ToString();
+                    dt.Charges12Amt__IM_Charges12Amt = Convert.ToDouble(dr["IM_Charges12Amt"].ToString());
+                    dt.Charges13Desc__IM_Charges13Desc = dr["IM_Charges13Desc"].ToString();
+                    dt.Charges13Perc__IM_Charges13Perc = dr["IM_Charges13Perc"].ToString();
+                    dt.Charges13Amt__IM_Charges13Amt = Convert.ToDouble(dr["IM_Charges13Amt"].ToString());
+                    dt.Charges14Desc__IM_Charges14Desc = dr["IM_Charges14Desc"].ToString();
+                    dt.Charges14Perc__IM_Charges14Perc = dr["IM_Charges14Perc"].ToString();
+                    dt.Charges14Amt__IM_Charges14Amt = Convert.ToDouble(dr["IM_Charges14Amt"].ToString());
+                    dt.Charges15Desc__IM_Charges15Desc = dr["IM_Charges15Desc"].ToString();
+                    dt.Charges15Perc__IM_Charges15Perc = dr["IM_Charges15Perc"].ToString();
+                    dt.Charges15Amt__IM_Charges15Amt = Convert.ToDouble(dr["IM_Charges15Amt"].ToString());
+                    dt.TotalAmt06__IM_TotalAmt06 = Convert.ToDouble(dr["IM_TotalAmt06"].ToString());
 
 
 
-                    dt._IM_RndOff = Convert.ToDouble(dr["IM_RndOff"].ToString());
-                    dt._IM_BillAmt = Convert.ToDouble(dr["IM_BillAmt"].ToString());
+                    dt.RoundOff__IM_RndOff = Convert.ToDouble(dr["IM_RndOff"].ToString());
+                    dt.BillAmt__IM_BillAmt = Convert.ToDouble(dr["IM_BillAmt"].ToString());
 
                     // VchNO, RcvdAmount and R_Date are null for bills without payments because of
                     // the left join, so each gets a default here.
@@ -410,19 +409,19 @@ namespace EvroRex.DataLayer
                     // receives dt by reference.
                     if (dt.ReceivedAmount > 0)
                     {
-                        Get_Amount(dt._IM_Id, ref dt);
+                        Get_Amount(dt.Id__IM_Id, ref dt);
                     }
 
                     // PendingAmount is set only when something was paid. For a bill of 1000 with
                     // 400 paid, it is 600. An unpaid bill keeps the object's own PendingAmount.
                     if (dt.ReceivedAmount != 0)
                     {
-                        dt.PendingAmount = dt._IM_BillAmt - dt.ReceivedAmount;
+                        dt.PendingAmount = dt.BillAmt__IM_BillAmt - dt.ReceivedAmount;
                     }
 
                     // This is an exact double comparison. A bill of 1000 paid 999.99 stays
                     // uncleared, and a bill whose amount is 0 with no payments is marked "T".
-                    if (dt._IM_BillAmt == dt.ReceivedAmount)
+                    if (dt.BillAmt__IM_BillAmt == dt.ReceivedAmount)
                     {
                         dt.ReceivedClear = "T";
                     }
@@ -431,15 +430,15 @@ namespace EvroRex.DataLayer
                     // rows. RcvdQty costs one more call per bill, with the bill prefix passed
                     // along.
                     dt.TotalQty = Convert.ToDouble(dr["Mtrs"].ToString());
-                    dt.RcvdQty = Read_RcvdMTrs(dt._IM_Id, dt._IM_Prefix);
+                    dt.RcvdQty = Read_RcvdMTrs(dt.Id__IM_Id, dt.Prefix__IM_Prefix);
 
-                    dt._IM_AddInStock = dr["IM_AddInStock"].ToString();
-                    dt._IM_VoucherId = Convert.ToInt64(dr["IM_VoucherId"].ToString());
-                    dt._IM_PymtDays = Convert.ToInt32(dr["IM_PymtDays"].ToString());
-                    dt._IM_PaymentRemarks = dr["IM_PaymentRemarks"].ToString();
-                    dt._IM_ChallanIds = dr["IM_ChallanIds"].ToString();
-                    dt._IM_Paid = dr["IM_Paid"].ToString();
-                    dt._IM_Cleared = dr["IM_Cleared"].ToString();
+                    dt.AddInStock__IM_AddInStock = dr["IM_AddInStock"].ToString();
+                    dt.VoucherId__IM_VoucherId = Convert.ToInt64(dr["IM_VoucherId"].ToString());
+                    dt.PymtDays__IM_PymtDays = Convert.ToInt32(dr["IM_PymtDays"].ToString());
+                    dt.PaymentRemarks__IM_PaymentRemarks = dr["IM_PaymentRemarks"].ToString();
+                    dt.ChallanId__IM_ChallanIds = dr["IM_ChallanIds"].ToString();
+                    dt.Paid__IM_Paid = dr["IM_Paid"].ToString();
+                    dt.Cleared__IM_Cleared = dr["IM_Cleared"].ToString();
 
                     LstInvoice.Add(dt);
 

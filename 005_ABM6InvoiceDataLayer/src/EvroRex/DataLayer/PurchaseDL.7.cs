@@ -1,22 +1,20 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using EvroRex.Defination;
+using ABM6_Invoice.Defination;
 using System.Data;
 using MySql.Data.MySqlClient;
-using WELTEZA6_Item;
-using WELTEZA6_Challan;
+using ABM6_Item;
+using ABM6_Challan;
 using LorraTor;
-using WELTEZA6_Account;
+using ABM6_Account;
 using System.Reflection;
 using System.Windows.Forms;
 using Weldano;
-using WELTEZA6_VoucherType;
-using WELTEZA6_Voucher;
-using WebCam_Capture;
+using ABM6_Voucher;
 
 
-namespace EvroRex.DataLayer
+namespace ABM6_Invoice.DataLayer
 {
     public partial class PurchaseDL
     {
@@ -229,7 +227,7 @@ namespace EvroRex.DataLayer
 
                     // The item lines are read from objP. If ObjInvoice is not a Purchase, objP is
                     // null and the loop below throws, so the method returns 0.
-                    EvroRex.Defination.Purchase objP = ObjInvoice as EvroRex.Defination.Purchase;
+                    ABM6_Invoice.Defination.Purchase objP = ObjInvoice as ABM6_Invoice.Defination.Purchase;
                     ObjAmi = ObjInvoice;
                     LogMessage = "Call Function Save in Master(a)";
                     oGlobal.objLog.WriteLog(LogMessage);
@@ -293,7 +291,7 @@ namespace EvroRex.DataLayer
                 }
                 else if (ObjInvoice.SaveFlag == "Edit")
                 {
-                    EvroRex.Defination.Purchase objP = ObjInvoice as EvroRex.Defination.Purchase;
+                    ABM6_Invoice.Defination.Purchase objP = ObjInvoice as ABM6_Invoice.Defination.Purchase;
                         LogMessage = "Call Function Save() in master";
                         oGlobal.objLog.WriteLog(LogMessage);
                         ObjInvoice.AmtInWords__IM_AmtInWords = AmiGridView.CurrencyToWord(ObjInvoice.BillAmt__IM_BillAmt, "");

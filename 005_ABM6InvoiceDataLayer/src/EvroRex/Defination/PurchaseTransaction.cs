@@ -2,7 +2,7 @@ using System;
 using MySql.Data.MySqlClient;
 using LorraTor;
 
-namespace EvroRex.Defination
+namespace ABM6_Invoice.Defination
 {
     /// <summary>
     /// One purchase line held as plain fields. No setter validates, rounds or recomputes anything,

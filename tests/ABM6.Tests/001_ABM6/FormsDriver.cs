@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using ABM_6;
+
+namespace ABM6.Tests
+{
+    /// <summary>
+    /// The hand on the master screens for the form tests: opens the company, closes the message
+    /// boxes the screens raise (keeping their texts, so a test can see what a save said), and
+    /// reaches a screen's controls and handlers by name.
+    /// </summary>
+    static class FormsDriver
+    {
+        public static readonly ConcurrentQueue<string> Messages = new ConcurrentQueue<string>();
+        static bool started, structWritten;
+
+        public static void Open_Company()
+        {
+            Program.Set_Company(TestDb.Name, "2024-2025");
+            Weldano.AmiTheme2016.IniPath = AppDomain.CurrentDomain.BaseDirectory + "Colors.ini";
+            if (!structWritten)
+            {
+                new LorraTor.DatabaseField(Program.MyCmp2).WriteDBStructIni();
+                structWritten = true;
+            }
+            if (!started)
+            {
+                started = true;
+                var watcher = new Thread(() =>
+                {
+                    var handled = new HashSet<Form>();
+                    while (true)
+                    {
+                        Thread.Sleep(50);
+                        try
+                        {
+                            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                            {
+                                if (f.GetType().Name == "MessageBoxForm" && handled.Add(f))
+                                {
+                                    string text = string.Join(" | ", f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+                                        .Where(x => x.FieldType == typeof(string)).Select(x => (string)x.GetValue(f)).Where(x => !string.IsNullOrEmpty(x)));
+                                    Messages.Enqueue(text);
+                                    f.BeginInvoke((MethodInvoker)(() => { if (!f.IsDisposed) f.Close(); }));
+                                }
+                            }
+                        }
+                        catch (Exception) { }
+                    }
+                }) { IsBackground = true };
+                watcher.Start();
+            }
+            string ignored;
+            while (Messages.TryDequeue(out ignored)) { }
+        }
+
+        /// <summary>The messages shown since the last call, joined.</summary>
+        public static string Said()
+        {
+            var all = new List<string>();
+            string m;
+            while (Messages.TryDequeue(out m)) all.Add(m);
+            return string.Join(" || ", all);
+        }
+
+        public static T Get<T>(Form form, string name) where T : class
+        {
+            FieldInfo f = form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            return (T)f.GetValue(form);
+        }
+
+        public static void Set(Form form, string name, object value)
+        {
+            form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(form, value);
+        }
+
+        /// <summary>Runs the handler as its button's click would.</summary>
+        public static void Click(Form form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .Invoke(form, new object[] { form, EventArgs.Empty });
+        }
+
+        public static object Call(Form form, string method, params object[] args)
+        {
+            return form.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(form, args);
+        }
+
+        /// <summary>Selects the item of the combo whose Value is value.</summary>
+        public static void Pick(ComboBox cmb, long value)
+        {
+            for (int i = 0; i < cmb.Items.Count; i++)
+                if (((Weldano.AmisysItem)cmb.Items[i]).Value == value)
+                    cmb.SelectedIndex = i;
+        }
+    }
+}
