@@ -45,7 +45,7 @@ namespace ABM_6.Forms.Challan
             this.alstFilter = new ObbeNix.ObbeNixGrid();
             this.label4 = new System.Windows.Forms.Label();
             this.txtLrNo = new System.Windows.Forms.TextBox();
-            this.amPeriod = new WeldanoPeriodL.WeldanoPeriodL();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.label7 = new System.Windows.Forms.Label();
             this.CmbUser = new System.Windows.Forms.ComboBox();
             this.label3 = new System.Windows.Forms.Label();
@@ -824,7 +824,7 @@ namespace ABM_6.Forms.Challan
         private System.Windows.Forms.Panel pnlHeader;
         private System.Windows.Forms.Label lblHeader;
         private System.Windows.Forms.GroupBox groupBox1;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.Button btnGSTInvoice;
         private System.Windows.Forms.ComboBox cmbItemCategory;
         private System.Windows.Forms.Label label23;

@@ -54,7 +54,7 @@ namespace ABM_6.Forms.GInvoice
             this.label52 = new System.Windows.Forms.Label();
             this.cmbRegisterd = new System.Windows.Forms.ComboBox();
             this.label1 = new System.Windows.Forms.Label();
-            this.amPeriod = new WeldanoPeriodL.WeldanoPeriodL();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.label10 = new System.Windows.Forms.Label();
             this.alstFilter = new ObbeNix.ObbeNixGrid();
             this.CmbUser = new System.Windows.Forms.ComboBox();
@@ -801,7 +801,7 @@ namespace ABM_6.Forms.GInvoice
         private System.Windows.Forms.CheckBox ChkWithAddress;
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.Button btnManualClear;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.ComboBox cmbOrderBy;
         private System.Windows.Forms.Label label15;
         private System.Windows.Forms.ComboBox cmbLocalOutStation;

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Weldano;
 using ABM_6.Reports.Master;
 using ABM6_Invoice.Defination;
-using WeldanoPeriodL;
+using AmisysPeriodL;
 using ObbeNix;
 using ABM_6.Forms.GInvoice.Utitlity;
 

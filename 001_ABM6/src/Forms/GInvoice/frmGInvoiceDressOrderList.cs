@@ -82,9 +82,9 @@ namespace ABM_6.Forms.GInvoice
         private System.Windows.Forms.TextBox txtBaleNo;
         private System.Windows.Forms.Label label17;
         private System.Windows.Forms.Button btnManualClear;
-        private WeldanoPeriodL.WeldanoPeriodL weldanoPeriod1;
+        private AmisysPeriodL.AmisysPeriodL weldanoPeriod1;
         private System.Windows.Forms.CheckBox checkBox1;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.ComboBox cmbCommission;
         private System.Windows.Forms.Label label13;
         private System.Windows.Forms.ComboBox cmbOrderBy;

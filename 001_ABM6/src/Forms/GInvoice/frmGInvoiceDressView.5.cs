@@ -5,7 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Weldano;
 using ABM_6.Reports.Master;
-using WeldanoPeriodL;
+using AmisysPeriodL;
 using ABM6_Reference.Defination;
 using ABM6_Item;
 using ABM6_Challan;

@@ -124,9 +124,9 @@ namespace ABM_6.Forms.GInvoice
         private TextBox txtBaleNo;
         private Label label17;
         private Button btnManualClear;
-        private WeldanoPeriodL.WeldanoPeriodL weldanoPeriod1;
+        private AmisysPeriodL.AmisysPeriodL weldanoPeriod1;
         private CheckBox checkBox1;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private ComboBox cmbCommission;
         private Label label13;
         private ComboBox cmbOrderBy;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using ObbeNix;
-using WeldanoPeriodL;
+using AmisysPeriodL;
 
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;

@@ -97,9 +97,9 @@ namespace ABM_6.Forms.GInvoice
         private System.Windows.Forms.CheckBox chkWithPymtDays;
         private System.Windows.Forms.CheckBox ChkWithAddress;
         private System.Windows.Forms.GroupBox groupBox1;
-        private WeldanoPeriodL.WeldanoPeriodL weldanoPeriod1;
+        private AmisysPeriodL.AmisysPeriodL weldanoPeriod1;
         private System.Windows.Forms.CheckBox checkBox1;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         #endregion
 
         private ComboBox cmbCommission;

@@ -6,7 +6,7 @@ using ObbeNix;
 using ABM_6.MDI;
 
 using ABM6_Item;
-using WeldanoPeriodL;
+using AmisysPeriodL;
 using LorraTor;
 using ABM6_Account;
 using System.Linq;

@@ -116,9 +116,9 @@ namespace ABM_6.Forms.GInvoice
         /// <summary>
         /// weldanoPeriod1 and amPeriod are two separate instances of the same period control.
         /// </summary>
-        private WeldanoPeriodL.WeldanoPeriodL weldanoPeriod1;
+        private AmisysPeriodL.AmisysPeriodL weldanoPeriod1;
         private CheckBox checkBox1;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private ComboBox cmbCommission;
         private Label label13;
         private ComboBox cmbOrderBy;

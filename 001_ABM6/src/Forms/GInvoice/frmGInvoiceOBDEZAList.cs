@@ -111,7 +111,7 @@ namespace ABM_6.Forms.GInvoice
         /// The form has two period controls (weldanoPeriod1 and amPeriod), so each filter step has
         /// to read from the intended one.
         /// </summary>
-        private WeldanoPeriodL.WeldanoPeriodL weldanoPeriod1;
+        private AmisysPeriodL.AmisysPeriodL weldanoPeriod1;
         /// <summary>
         /// The period bounds are kept both as DateTime values and as strings (strSDate, strEDate).
         /// Whatever sets one pair should also set the other so both describe the same period.
@@ -121,7 +121,7 @@ namespace ABM_6.Forms.GInvoice
         public string strSDate;
         public string strEDate;
         private CheckBox checkBox1;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private ComboBox cmbCommission;
         private Label label13;
         private ComboBox cmbOrderBy;

@@ -56,8 +56,8 @@ namespace ABM_6.Forms.GInvoice
             groupBox1 = new GroupBox();
             label13 = new Label();
             cmbCommission = new ComboBox();
-            amPeriod = new WeldanoPeriodL.WeldanoPeriodL();
-            weldanoPeriod1 = new WeldanoPeriodL.WeldanoPeriodL();
+            amPeriod = new AmisysPeriodL.AmisysPeriodL();
+            weldanoPeriod1 = new AmisysPeriodL.AmisysPeriodL();
             checkBox1 = new CheckBox();
             txtBaleNo = new TextBox();
             label17 = new Label();

@@ -14,7 +14,7 @@ using ABM6_Account;
 using ABM_6.Properties;
 using System.Linq;
 using WhatsAppApi;
-using WeldanoPeriodL;
+using AmisysPeriodL;
 namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoiceRESList : Form

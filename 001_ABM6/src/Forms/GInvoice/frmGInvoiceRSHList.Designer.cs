@@ -44,7 +44,7 @@ namespace ABM_6.Forms.GInvoice
             gbWork = new GroupBox();
 
             groupBox1 = new GroupBox();
-            weldanoPeriodL1 = new WeldanoPeriodL.WeldanoPeriodL();
+            weldanoPeriodL1 = new AmisysPeriodL.AmisysPeriodL();
             label17 = new Label();
             cmbGroup = new ComboBox();
             txtLotNo = new TextBox();

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using ABM6_Account;
 using Weldano;
 using ObbeNix;
-using WeldanoPeriodL;
+using AmisysPeriodL;
 using ClassLibrary1;
 
 namespace ABM_6.Forms.GInvoice

@@ -94,7 +94,7 @@ namespace ABM_6.Forms.GInvoice
         private CheckBox ChkWithAddress;
         private GroupBox groupBox1;
         private Button btnManualClear;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private ComboBox cmbOrderBy;
         private Label label15;
         private Label label52;

@@ -84,9 +84,9 @@ namespace ABM_6.Forms.GInvoice
         /// <summary>
         /// Two period pickers of the same type are declared, weldanoPeriod1 and amPeriod.
         /// </summary>
-        private WeldanoPeriodL.WeldanoPeriodL weldanoPeriod1;
+        private AmisysPeriodL.AmisysPeriodL weldanoPeriod1;
         private CheckBox checkBox1;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private ComboBox cmbCommission;
         private Label label13;
         private ComboBox cmbOrderBy;

@@ -11,7 +11,7 @@ using ABM_6.Reports.Master;
 using ABM_6.Forms.Invoice;
 using Weldano;
 using ObbeNix;
-using WeldanoPeriodL;
+using AmisysPeriodL;
 
 namespace ABM_6.Forms.GInvoice
 {

@@ -114,7 +114,7 @@ namespace ABM_6.Forms.GInvoice
         private RadioButton rdall;
         private TextBox txtSerch;
         private GroupBox gbWork1;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private ComboBox CmbUser;
         private Label label2;
         private CheckBox chkshowLastyer;

@@ -16,7 +16,7 @@ using ABM_6.Reports;
 using ABM_6.Reports.Master;
 using ABM6_Reports.Defination;
 using ABM6_Reports.DL;
-using WeldanoPeriodL;
+using AmisysPeriodL;
 using ClassLibrary1;
 using System.Reflection;
 
@@ -34,7 +34,7 @@ namespace ABM_6.Forms.GInvoiceR
         private CheckBox chkshowLastyer;
         private ObbeNixGrid alstFilter;
         private CheckBox ChkWithAddress;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         public long GvId;
         public int intRow;
         public string InvoiceType;

@@ -7,7 +7,7 @@ using System.Data.OleDb;
 using Weldano;
 using ClassLibrary1;
 using ObbeNix;
-using WeldanoPeriodL;
+using AmisysPeriodL;
 using ABM_6;
 
 namespace ABM_6.Forms.GInvoiceR

@@ -90,7 +90,7 @@ namespace ABM_6.Forms.GInvoiceR
         private GroupBox groupBox1;
         private TextBox txtBaleNo;
         private Label label17;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private Label label15;
         /// <summary>
         /// The period is kept both as DateTime and as string; nothing here keeps the two in step,

@@ -62,7 +62,7 @@ namespace ABM_6.Forms.GInvoiceR
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.TextBox txtBaleNo;
         private System.Windows.Forms.Label label17;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.Label label15;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.ComboBox cmbLocalOutStation;

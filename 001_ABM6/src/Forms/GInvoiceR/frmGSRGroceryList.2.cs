@@ -7,7 +7,7 @@ using ABM6_Voucher.Defination;
 using Weldano;
 using System.Drawing;
 using System.Data;
-using WeldanoPeriodL;
+using AmisysPeriodL;
 using ClassLibrary1;
 using ABM_6.MDI;
 using ABM_6.Forms.Quote;

@@ -4,7 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using WeldanoDL;
-using WeldanoPeriodL;
+using AmisysPeriodL;
 using Weldano;
 using WeldanoApp;
 using CrystalDecisions.Windows.Forms;

@@ -49,7 +49,7 @@ namespace ABM_6.Forms.GInvoiceR
         private System.Windows.Forms.TextBox txtSerch;
         private System.Windows.Forms.PictureBox imgSerch;
         private System.Windows.Forms.GroupBox gbWork1;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.ComboBox CmbUser;
         private ObbeNix.ObbeNixGrid alstCustomer;
         private System.Windows.Forms.CheckBox chkWithAddress;

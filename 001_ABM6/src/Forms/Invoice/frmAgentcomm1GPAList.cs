@@ -6,7 +6,7 @@ namespace ABM_6.Forms.Invoice
     using ABM6_Item;
     using Weldano;
     using ObbeNix;
-    using WeldanoPeriodL;
+    using AmisysPeriodL;
     using ClassLibrary1;
     using System;
     using System.Collections.Generic;
@@ -93,13 +93,13 @@ namespace ABM_6.Forms.Invoice
         private Label label4;
         private ComboBox CmbUser;
         private GroupBox gbWork1;
-        private WeldanoPeriodL amPeriod;
+        private AmisysPeriodL amPeriod;
         private ObbeNixGrid alstFilter;
         private CheckBox ChkWithAddress;
         private GroupBox groupBox1;
         private Button btnView;
         private CheckBox checkBox1;
-        private WeldanoPeriodL weldanoPeriod1;
+        private AmisysPeriodL weldanoPeriod1;
         private Button button3;
 
         public frmAgentcomm1GPAList()
@@ -2199,7 +2199,7 @@ namespace ABM_6.Forms.Invoice
             this.alstFilter = new ObbeNixGrid();
             this.label10 = new Label();
             this.label4 = new Label();
-            this.amPeriod = new WeldanoPeriodL();
+            this.amPeriod = new AmisysPeriodL();
             this.CmbUser = new ComboBox();
             this.cmbTDS = new ComboBox();
             this.txtAmountFrom = new TextBox();
@@ -2216,7 +2216,7 @@ namespace ABM_6.Forms.Invoice
             this.gbWork1 = new GroupBox();
             this.checkBox1 = new CheckBox();
             this.txtFilter = new TextBox();
-            this.weldanoPeriod1 = new WeldanoPeriodL();
+            this.weldanoPeriod1 = new AmisysPeriodL();
             this.chkSelectAll = new CheckBox();
             this.dataGridView1 = new DataGridView();
             this.Check = new DataGridViewCheckBoxColumn();

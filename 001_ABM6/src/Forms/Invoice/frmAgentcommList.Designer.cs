@@ -60,7 +60,7 @@ namespace ABM_6.Forms.Invoice
             this.alstFilter = new ObbeNix.ObbeNixGrid();
             this.label10 = new System.Windows.Forms.Label();
             this.label4 = new System.Windows.Forms.Label();
-            this.amPeriod = new WeldanoPeriodL.WeldanoPeriodL();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.CmbUser = new System.Windows.Forms.ComboBox();
             this.cmbTDS = new System.Windows.Forms.ComboBox();
             this.txtAmountFrom = new System.Windows.Forms.TextBox();
@@ -747,7 +747,7 @@ namespace ABM_6.Forms.Invoice
         public string strSDate;
         public string strEDate;
         DataTable dt;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private ObbeNix.ObbeNixGrid alstFilter;
         private Button button1;
         private CheckBox ChkWithAddress;

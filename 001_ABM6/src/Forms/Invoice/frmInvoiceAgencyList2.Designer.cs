@@ -16,7 +16,7 @@ namespace ABM_6.Forms.Invoice
             label23 = new Label();
             label15 = new Label();
             label22 = new Label();
-            amPeriod = new WeldanoPeriodL.WeldanoPeriodL();
+            amPeriod = new AmisysPeriodL.AmisysPeriodL();
             alstSupplierParty = new ObbeNixGrid();
             lblAgent = new Label();
             alstCustomer = new ObbeNixGrid();

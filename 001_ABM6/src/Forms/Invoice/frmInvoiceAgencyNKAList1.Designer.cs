@@ -23,7 +23,7 @@ namespace ABM_6.Forms.Invoice
         private System.Windows.Forms.Label lblAgent;
         private System.Windows.Forms.Label label10;
         private System.Windows.Forms.ComboBox cmbStation;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.TextBox txtInvoiceNo;
         private System.Windows.Forms.Label label8;

@@ -4,7 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Weldano;
-using WeldanoPeriodL;
+using AmisysPeriodL;
 
 namespace ABM_6.Forms.Invoice
 {

@@ -55,7 +55,7 @@ namespace ABM_6.Forms.Invoice
             this.alstCustomer = new ObbeNix.ObbeNixGrid();
             this.label8 = new System.Windows.Forms.Label();
             this.CmbUser = new System.Windows.Forms.ComboBox();
-            this.amPeriod = new WeldanoPeriodL.WeldanoPeriodL();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.label5 = new System.Windows.Forms.Label();
             this.txtAmountTo = new System.Windows.Forms.TextBox();
             this.label17 = new System.Windows.Forms.Label();
@@ -537,7 +537,7 @@ namespace ABM_6.Forms.Invoice
             this.amPeriod.Size = new System.Drawing.Size(328, 26);
             this.amPeriod.TabIndex = 1;
             this.amPeriod.ToDate = new System.DateTime(2000, 3, 31, 0, 0, 0, 0);
-            this.amPeriod.PeriodChanged += new WeldanoPeriodL.WeldanoPeriodL.PeriodChangedHandler(this.amPeriod_PeriodChanged);
+            this.amPeriod.PeriodChanged += new AmisysPeriodL.AmisysPeriodL.PeriodChangedHandler(this.amPeriod_PeriodChanged);
             // 
             // label5
             // 
@@ -848,7 +848,7 @@ namespace ABM_6.Forms.Invoice
         private System.Windows.Forms.GroupBox gbMain;
         private System.Windows.Forms.DataGridViewCheckBoxColumn Check;
         private System.Windows.Forms.ComboBox cmbSearch;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.TextBox txtInvoiceNo;
         private System.Windows.Forms.CheckBox chkSelectAll;

@@ -16,7 +16,7 @@ using ABM6_User;
 using Weldano;
 using ABM6_Invoice;
 using ABM6_Invoice.Defination;
-using WeldanoPeriodL;
+using AmisysPeriodL;
 using ABM_6.MDI;
 using ABM_6.Forms.Item;  
 using ABM_6.Reports.Master;

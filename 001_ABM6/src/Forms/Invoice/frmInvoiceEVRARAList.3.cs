@@ -20,7 +20,7 @@ namespace ABM_6.Forms.Invoice
         private ObbeNix.ObbeNixGrid alstFilter;
         private CheckBox chkWithPymtDays;
 
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private CheckBox chkshowLastyer;
         public long GvId = 0;
         public int intRow;

@@ -78,9 +78,9 @@ namespace ABM_6.Forms.Invoice
 		/// weldanoPeriod1 and amPeriod are two separate instances of the same period control type,
 		/// so each holds its own state.
 		/// </summary>
-		private WeldanoPeriodL.WeldanoPeriodL weldanoPeriod1;
+		private AmisysPeriodL.AmisysPeriodL weldanoPeriod1;
 		private System.Windows.Forms.CheckBox checkBox1;
-		private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+		private AmisysPeriodL.AmisysPeriodL amPeriod;
 		private System.Windows.Forms.ComboBox cmbCommission;
 		private System.Windows.Forms.Label label13;
 		private System.Windows.Forms.ComboBox cmbOrderBy;

@@ -31,7 +31,7 @@ namespace ABM_6.Forms.Invoice
         public string Originaldup;
         public string[] itemType;
         public string[] ReportNameInvoice;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private CheckBox chkPrintPreview;
         private RadioButton optWithoutAdd;
         private RadioButton OptWithAddress;

@@ -21,7 +21,7 @@ using ABM6_Invoice;
 using System.Drawing.Imaging; // BitmapLock,..
 using System.Media; // SoundPlayer,..
 using System.Globalization; // Value of Local Properties,..
-using WeldanoPeriodL;
+using AmisysPeriodL;
 using System.CodeDom;
 using ABM_6.Forms.Resave;
 using ClassLibrary1;

@@ -121,7 +121,7 @@ namespace ABM_6.Forms.Invoice
         private Label label2;
         private Button btnPrintNew;
         private CheckBox ChkWithAddress;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private Label label5;
         private Label label4;
         private ComboBox cmbOrderBy;
@@ -189,7 +189,7 @@ namespace ABM_6.Forms.Invoice
             this.label7 = new Label();
             this.gbWork = new GroupBox();
             this.groupBox1 = new GroupBox();
-            this.amPeriod = new WeldanoPeriodL.WeldanoPeriodL();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.alstagent = new ObbeNix.ObbeNixGrid();
             this.label10 = new Label();
             this.label2 = new Label();

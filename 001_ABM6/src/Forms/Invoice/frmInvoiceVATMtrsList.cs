@@ -101,7 +101,7 @@ namespace ABM_6.Forms.Invoice
         /// amPeriod is the period picker supplying the start and end of the listing range held in
         /// SDate and EDate.
         /// </summary>
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.ComboBox CmbUser;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.CheckBox chkshowLastyer;

@@ -15,7 +15,7 @@ using ABM6_Invoice.Defination;
 using ABM6_Quote;
 using ABM_6.Reports.Challan;
 using ABM_6.Reports.Invoice;
-using WeldanoPeriodL;
+using AmisysPeriodL;
 using ClassLibrary1;
 using ABM_6.Reports.Master;
 

@@ -7,7 +7,7 @@ using System.IO;
 using System.Reflection;
 
 using Weldano;
-using WeldanoPeriodL;
+using AmisysPeriodL;
 using ObbeNix;
 
 using ABM6_Account.Defination;

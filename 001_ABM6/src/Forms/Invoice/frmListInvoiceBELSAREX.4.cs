@@ -22,7 +22,7 @@ namespace ABM_6.Forms.Invoice
         private System.Windows.Forms.ComboBox cmbInvoiceType;
         private System.Windows.Forms.ComboBox cmbPrintList;
         private System.Windows.Forms.CheckBox chkSelectAll;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.ComboBox CmbUser;
         private System.Windows.Forms.CheckBox chkshowLastyer;
         private ObbeNix.ObbeNixGrid alstFilter;

@@ -77,7 +77,7 @@ namespace ABM_6.Forms.Invoice
         private System.Windows.Forms.RadioButton rdall;
         private System.Windows.Forms.TextBox txtSerch;
         private System.Windows.Forms.GroupBox gbWork1;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.ComboBox CmbUser;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.CheckBox chkshowLastyer;

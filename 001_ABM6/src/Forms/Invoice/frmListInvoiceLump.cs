@@ -53,7 +53,7 @@ namespace ABM_6.Forms.Invoice
 		/// Period selector that supplies the start and end of the listing; SDate, EDate and their
 		/// string forms hold the range.
 		/// </summary>
-		private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+		private AmisysPeriodL.AmisysPeriodL amPeriod;
 		private System.Windows.Forms.ComboBox CmbUser;
 		private ObbeNix.ObbeNixGrid alstFilter;
 		private ObbeNix.ObbeNixGrid alstagent;

@@ -125,7 +125,7 @@ namespace ABM_6.Forms.Invoice
         private TextBox txtSerch;
         private PictureBox imgSerch;
         private GroupBox gbWork1;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private ComboBox CmbUser;
         private Label label2;
         private CheckBox chkshowLastyer;

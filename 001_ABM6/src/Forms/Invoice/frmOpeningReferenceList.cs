@@ -1482,11 +1482,11 @@ namespace ABM_6.Forms.Invoice
             this.lblHeader = new System.Windows.Forms.Label();
             this.gbWork = new System.Windows.Forms.GroupBox();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.weldanoPeriod1 = new WeldanoPeriodL.WeldanoPeriodL();
+            this.weldanoPeriod1 = new AmisysPeriodL.AmisysPeriodL();
             this.label4 = new System.Windows.Forms.Label();
             this.checkBox1 = new System.Windows.Forms.CheckBox();
             this.alstagent = new ObbeNix.ObbeNixGrid();
-            this.amPeriod = new WeldanoPeriodL.WeldanoPeriodL();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.label2 = new System.Windows.Forms.Label();
             this.alstFilter = new ObbeNix.ObbeNixGrid();
             this.txtAmountFrom = new System.Windows.Forms.TextBox();
@@ -2154,8 +2154,8 @@ namespace ABM_6.Forms.Invoice
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.CheckBox chkshowLastyer;
         private System.Windows.Forms.Label label4;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
-        private WeldanoPeriodL.WeldanoPeriodL weldanoPeriod1;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL weldanoPeriod1;
         private System.Windows.Forms.CheckBox checkBox1;
 
     }

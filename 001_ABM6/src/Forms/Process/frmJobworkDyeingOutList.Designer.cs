@@ -55,7 +55,7 @@ namespace ABM_6.Forms.Process
             this.cmbStatus = new System.Windows.Forms.ComboBox();
             this.label10 = new System.Windows.Forms.Label();
             this.txtINvNO = new System.Windows.Forms.TextBox();
-            this.amPeriod = new WeldanoPeriodL.WeldanoPeriodL();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.label3 = new System.Windows.Forms.Label();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.gbMain.SuspendLayout();
@@ -517,7 +517,7 @@ namespace ABM_6.Forms.Process
             this.amPeriod.Size = new System.Drawing.Size(328, 26);
             this.amPeriod.TabIndex = 1;
             this.amPeriod.Load += new System.EventHandler(this.amPeriod_Load);
-            this.amPeriod.PeriodChanged += new WeldanoPeriodL.WeldanoPeriodL.PeriodChangedHandler(this.amPeriod_PeriodChanged);
+            this.amPeriod.PeriodChanged += new AmisysPeriodL.AmisysPeriodL.PeriodChangedHandler(this.amPeriod_PeriodChanged);
             // 
             // label3
             // 
@@ -600,7 +600,7 @@ namespace ABM_6.Forms.Process
         private System.Windows.Forms.Button btnView;
         private System.Windows.Forms.TextBox txtINvNO;
         private System.Windows.Forms.Label label3;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.ComboBox cmbStatus;
         private System.Windows.Forms.Button btnJobIn;

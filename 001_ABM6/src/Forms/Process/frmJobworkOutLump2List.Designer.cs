@@ -41,7 +41,7 @@ namespace ABM_6.Forms.Process
             this.alstFilter = new ObbeNix.ObbeNixGrid();
             this.btnFilter = new System.Windows.Forms.Button();
             this.label7 = new System.Windows.Forms.Label();
-            this.amPeriod = new WeldanoPeriodL.WeldanoPeriodL();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.label1 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
             this.CmbUser = new System.Windows.Forms.ComboBox();
@@ -608,7 +608,7 @@ namespace ABM_6.Forms.Process
         private System.Windows.Forms.Button btnView;
         private System.Windows.Forms.TextBox txtINvNO;
         private System.Windows.Forms.Label label3;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.ComboBox cmbStatus;
         private System.Windows.Forms.Button btnJobIn;

@@ -40,7 +40,7 @@ namespace ABM_6.Forms.Process
             this.alstFilter = new ObbeNix.ObbeNixGrid();
             this.btnFilter = new System.Windows.Forms.Button();
             this.label7 = new System.Windows.Forms.Label();
-            this.amPeriod = new WeldanoPeriodL.WeldanoPeriodL();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.label1 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
             this.CmbUser = new System.Windows.Forms.ComboBox();

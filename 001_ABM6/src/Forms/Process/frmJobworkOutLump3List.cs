@@ -12,7 +12,7 @@ using ABM6_Invoice;
 using ABM6_Invoice.DataLayer;
 using ABM6_Invoice.Defination;
 using ObbeNix;
-using WeldanoPeriodL;
+using AmisysPeriodL;
 using ABM_6.Forms.Transactions.Invoice;
 namespace ABM_6.Forms.Process
 {
@@ -20,7 +20,7 @@ namespace ABM_6.Forms.Process
     {
         #region Variable Declaration
         private Button button1;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private GroupBox gbMain;
         private Panel pnlFooter;
         private Button btnCancel;

@@ -2,7 +2,7 @@ namespace ABM_6.Forms.Process
 {
     using Weldano;
     using ObbeNix;
-    using WeldanoPeriodL;
+    using AmisysPeriodL;
     using ClassLibrary1;
     using System;
     using System.Collections.Generic;
@@ -41,7 +41,7 @@ namespace ABM_6.Forms.Process
         private Panel pnlFilter;
         private Button btnView;
         private TextBox txtINvNO;
-        private WeldanoPeriodL amPeriod;
+        private AmisysPeriodL amPeriod;
         private Button btnPrint;
         private Label label21;
         private Label label10;
@@ -151,7 +151,7 @@ namespace ABM_6.Forms.Process
             this.txtINvNO = new TextBox();
             this.label3 = new Label();
             this.alstFilter = new ObbeNixGrid();
-            this.amPeriod = new WeldanoPeriodL();
+            this.amPeriod = new AmisysPeriodL();
             this.gbMain.SuspendLayout();
             this.pnlFooter.SuspendLayout();
             this.pnlButtons.SuspendLayout();
@@ -715,7 +715,7 @@ namespace ABM_6.Forms.Process
             this.amPeriod.Size = new Size(328, 26);
             this.amPeriod.TabIndex = 1;
             this.amPeriod.Load += new EventHandler(this.amPeriod_Load);
-            this.amPeriod.PeriodChanged += new WeldanoPeriodL.PeriodChangedHandler(this.amPeriod_PeriodChanged);
+            this.amPeriod.PeriodChanged += new AmisysPeriodL.PeriodChangedHandler(this.amPeriod_PeriodChanged);
             // 
             // frmJobworkOutUnstichedListBELSAREX
             // 

@@ -46,7 +46,7 @@ namespace ABM_6.Forms.Process
             this.btnFilter = new System.Windows.Forms.Button();
             this.txtINvNO = new System.Windows.Forms.TextBox();
             this.label1 = new System.Windows.Forms.Label();
-            this.amPeriod = new WeldanoPeriodL.WeldanoPeriodL();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.txtJoboutno = new System.Windows.Forms.TextBox();
             this.label12 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
@@ -594,7 +594,7 @@ namespace ABM_6.Forms.Process
         private System.Windows.Forms.Button btnView;
         private System.Windows.Forms.TextBox txtINvNO;
         private System.Windows.Forms.Label label3;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.Button btndirectJobworkPurchase;
         private System.Windows.Forms.ComboBox cmbsales;
         private System.Windows.Forms.Label label21;

@@ -6,7 +6,7 @@ namespace ABM_6.Forms.Voucher
     using ABM6_Invoice.Defination;
     using ABM6_Item;
     using ObbeNix;
-    using WeldanoPeriodL;
+    using AmisysPeriodL;
     using ClassLibrary1;
     using System;
     using System.Collections.Generic;
@@ -85,13 +85,13 @@ namespace ABM_6.Forms.Voucher
         private Label label4;
         private ComboBox CmbUser;
         private GroupBox gbWork1;
-        private WeldanoPeriodL amPeriod;
+        private AmisysPeriodL amPeriod;
         private ObbeNixGrid alstFilter;
         private CheckBox ChkWithAddress;
         private GroupBox groupBox1;
         private Button btnView;
         private CheckBox checkBox1;
-        private WeldanoPeriodL weldanoPeriod1;
+        private AmisysPeriodL weldanoPeriod1;
         private Label label5;
         private ComboBox cmbCashCredit;
         private System.ComponentModel.IContainer components = null;
@@ -1997,7 +1997,7 @@ namespace ABM_6.Forms.Voucher
             this.alstFilter = new ObbeNixGrid();
             this.label10 = new Label();
             this.label4 = new Label();
-            this.amPeriod = new WeldanoPeriodL();
+            this.amPeriod = new AmisysPeriodL();
             this.CmbUser = new ComboBox();
             this.cmbTDS = new ComboBox();
             this.txtAmountFrom = new TextBox();
@@ -2014,7 +2014,7 @@ namespace ABM_6.Forms.Voucher
             this.gbWork1 = new GroupBox();
             this.checkBox1 = new CheckBox();
             this.txtFilter = new TextBox();
-            this.weldanoPeriod1 = new WeldanoPeriodL();
+            this.weldanoPeriod1 = new AmisysPeriodL();
             this.chkSelectAll = new CheckBox();
             this.dataGridView1 = new DataGridView();
             this.Check = new DataGridViewCheckBoxColumn();

@@ -34,7 +34,7 @@ namespace ABM_6.Forms.Voucher
             this.gbWork = new System.Windows.Forms.GroupBox();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.txtEntNo = new System.Windows.Forms.TextBox();
-            this.amPeriod = new WeldanoPeriodL.WeldanoPeriodL();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.btnfilter = new System.Windows.Forms.Button();
             this.label10 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
@@ -415,7 +415,7 @@ namespace ABM_6.Forms.Voucher
         private System.Windows.Forms.TextBox txtSerch;
         private System.Windows.Forms.PictureBox imgSerch;
         private System.Windows.Forms.GroupBox gbWork1;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.ComboBox cmbPrintList;
         private System.Windows.Forms.TextBox txtEntNo;
         private System.Windows.Forms.Label label1;

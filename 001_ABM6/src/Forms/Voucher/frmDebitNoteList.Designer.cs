@@ -35,7 +35,7 @@ namespace ABM_6.Forms.Voucher
             this.label2 = new System.Windows.Forms.Label();
             this.label4 = new System.Windows.Forms.Label();
             this.label10 = new System.Windows.Forms.Label();
-            this.amPeriod = new WeldanoPeriodL.WeldanoPeriodL();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.btnfilter = new System.Windows.Forms.Button();
             this.CmbUser = new System.Windows.Forms.ComboBox();
             this.alstDebit = new ObbeNix.ObbeNix();
@@ -494,7 +494,7 @@ namespace ABM_6.Forms.Voucher
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.ComboBox CmbUser;
         private System.Windows.Forms.GroupBox gbWork1;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.ComboBox cmbPrintList;
         private System.Windows.Forms.CheckBox chkWithAddress;
         private System.Windows.Forms.GroupBox groupBox1;

@@ -32,7 +32,7 @@ namespace ABM_6.Forms.Voucher
             this.cmbmonth = new System.Windows.Forms.ComboBox();
             this.gbWork = new System.Windows.Forms.GroupBox();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.amPeriod = new WeldanoPeriodL.WeldanoPeriodL();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.label10 = new System.Windows.Forms.Label();
             this.label8 = new System.Windows.Forms.Label();
             this.label4 = new System.Windows.Forms.Label();
@@ -514,7 +514,7 @@ namespace ABM_6.Forms.Voucher
         private System.Windows.Forms.Label label8;
         private System.Windows.Forms.ComboBox CmbUser;
         private System.Windows.Forms.GroupBox gbWork1;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.ComboBox cmbPrintList;
         private System.Windows.Forms.CheckBox chkWithAddress;
         private System.Windows.Forms.GroupBox groupBox1;

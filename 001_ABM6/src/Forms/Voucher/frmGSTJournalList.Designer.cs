@@ -35,7 +35,7 @@ namespace ABM_6.Forms.Voucher
             this.imgSerch = new System.Windows.Forms.PictureBox();
             this.dataGridView1 = new System.Windows.Forms.DataGridView();
             this.txtSerch = new System.Windows.Forms.TextBox();
-            this.amPeriod = new WeldanoPeriodL.WeldanoPeriodL();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.label6 = new System.Windows.Forms.Label();
             this.CmbUser = new System.Windows.Forms.ComboBox();
             this.label7 = new System.Windows.Forms.Label();
@@ -512,7 +512,7 @@ namespace ABM_6.Forms.Voucher
         private System.Windows.Forms.Label label6;
         private System.Windows.Forms.ComboBox CmbUser;
         private System.Windows.Forms.GroupBox gbWork1;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.ComboBox cmbPrintList;
         private System.Windows.Forms.CheckBox chkWithAddress;
         private System.Windows.Forms.GroupBox groupBox1;

@@ -37,7 +37,7 @@ namespace ABM_6.Forms.Voucher {
         private System.Windows.Forms.Label label7;
         private System.Windows.Forms.ComboBox CmbUser;
         private System.Windows.Forms.GroupBox gbWork1;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.Label label8;
         private System.Windows.Forms.Label label9;
         private System.Windows.Forms.TextBox txtchqno;
@@ -94,7 +94,7 @@ namespace ABM_6.Forms.Voucher {
             this.txtchqno = new System.Windows.Forms.TextBox();
             this.label8 = new System.Windows.Forms.Label();
             this.label7 = new System.Windows.Forms.Label();
-            this.amPeriod = new WeldanoPeriodL.WeldanoPeriodL();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.CmbUser = new System.Windows.Forms.ComboBox();
             this.label6 = new System.Windows.Forms.Label();
             this.cmbCashBank = new System.Windows.Forms.ComboBox();

@@ -50,7 +50,7 @@ namespace ABM_6.Forms.Voucher
             this.label4 = new System.Windows.Forms.Label();
             this.label7 = new System.Windows.Forms.Label();
             this.label5 = new System.Windows.Forms.Label();
-            this.amPeriod = new WeldanoPeriodL.WeldanoPeriodL();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.cmbCashBank = new System.Windows.Forms.ComboBox();
             this.CmbUser = new System.Windows.Forms.ComboBox();
             this.gbWork1 = new System.Windows.Forms.GroupBox();
@@ -677,7 +677,7 @@ namespace ABM_6.Forms.Voucher
         private System.Windows.Forms.Label label7;
         private System.Windows.Forms.ComboBox CmbUser;
         private System.Windows.Forms.GroupBox gbWork1;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.Label label8;
         private System.Windows.Forms.Label label9;
         private System.Windows.Forms.TextBox txtchqno;

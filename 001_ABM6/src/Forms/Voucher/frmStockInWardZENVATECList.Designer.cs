@@ -32,7 +32,7 @@ namespace ABM_6.Forms.Voucher
             this.chkSelectAll = new System.Windows.Forms.CheckBox();
             this.txtSerch = new System.Windows.Forms.TextBox();
             this.txtbillno = new System.Windows.Forms.TextBox();
-            this.weldanoPeriod1 = new WeldanoPeriodL.WeldanoPeriodL();
+            this.weldanoPeriod1 = new AmisysPeriodL.AmisysPeriodL();
             this.txtvoucherflag = new System.Windows.Forms.TextBox();
             this.label5 = new System.Windows.Forms.Label();
             this.label4 = new System.Windows.Forms.Label();
@@ -387,7 +387,7 @@ namespace ABM_6.Forms.Voucher
         private System.Windows.Forms.TextBox txtSerch;
         private System.Windows.Forms.PictureBox imgSerch;
         private System.Windows.Forms.GroupBox gbWork1;
-        private WeldanoPeriodL.WeldanoPeriodL weldanoPeriod1;
+        private AmisysPeriodL.AmisysPeriodL weldanoPeriod1;
         private System.Windows.Forms.CheckBox chkWithAddress;
         private System.Windows.Forms.GroupBox groupBox1;
     }

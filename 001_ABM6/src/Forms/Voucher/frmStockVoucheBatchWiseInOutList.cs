@@ -82,7 +82,7 @@ namespace ABM_6.Forms.Voucher
 
 		private System.Windows.Forms.GroupBox gbWork1;
 
-		private WeldanoPeriodL.WeldanoPeriodL weldanoPeriod1;
+		private AmisysPeriodL.AmisysPeriodL weldanoPeriod1;
 
 		private System.Windows.Forms.CheckBox chkWithAddress;
 
@@ -994,7 +994,7 @@ namespace ABM_6.Forms.Voucher
 			this.groupBox1 = new System.Windows.Forms.GroupBox();
 			this.txtbillno = new System.Windows.Forms.TextBox();
 			this.label10 = new System.Windows.Forms.Label();
-			this.weldanoPeriod1 = new WeldanoPeriodL.WeldanoPeriodL();
+			this.weldanoPeriod1 = new AmisysPeriodL.AmisysPeriodL();
 			this.txtstockno = new System.Windows.Forms.TextBox();
 			this.btnfilter = new System.Windows.Forms.Button();
 			this.label2 = new System.Windows.Forms.Label();

@@ -29,7 +29,7 @@ namespace ABM_6.Forms.Voucher
             this.gbWork = new System.Windows.Forms.GroupBox();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.txtbillno = new System.Windows.Forms.TextBox();
-            this.weldanoPeriod1 = new WeldanoPeriodL.WeldanoPeriodL();
+            this.weldanoPeriod1 = new AmisysPeriodL.AmisysPeriodL();
             this.txtstockno = new System.Windows.Forms.TextBox();
             this.btnfilter = new System.Windows.Forms.Button();
             this.label2 = new System.Windows.Forms.Label();
@@ -391,7 +391,7 @@ namespace ABM_6.Forms.Voucher
         private System.Windows.Forms.TextBox txtSerch;
         private System.Windows.Forms.PictureBox imgSerch;
         private System.Windows.Forms.GroupBox gbWork1;
-        private WeldanoPeriodL.WeldanoPeriodL weldanoPeriod1;
+        private AmisysPeriodL.AmisysPeriodL weldanoPeriod1;
         private System.Windows.Forms.CheckBox chkWithAddress;
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.Button btnPrint;

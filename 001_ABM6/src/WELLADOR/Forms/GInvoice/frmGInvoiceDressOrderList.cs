@@ -6,7 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Weldano;
 using ClassLibrary1;
-using WeldanoPeriodL;
+using AmisysPeriodL;
 using WELLADOR.Reports.Master;
 using WELLADOR.Reports;
 using LorraTor;

@@ -32,7 +32,7 @@ namespace WELLADOR.Forms.Invoice
         private DataGridView dataGridView1;
 
         private ObbeNix.ObbeNix alstAgent;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
 
         private TextBox txtAmountFrom;
         private TextBox txtAmountTo;

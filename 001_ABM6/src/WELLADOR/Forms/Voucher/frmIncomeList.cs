@@ -72,7 +72,7 @@ namespace WELLADOR.Forms.Voucher
         public string SaveFlag = "Edit";
         public int intRow = -1;
         private DataGridViewCheckBoxColumn Ochk = new DataGridViewCheckBoxColumn();
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private ComboBox cmbPrintList;
         private CheckBox chkWithAddress;
         private GroupBox groupBox1;
@@ -1287,7 +1287,7 @@ namespace WELLADOR.Forms.Voucher
             this.imgSerch = new System.Windows.Forms.PictureBox();
             this.dataGridView1 = new System.Windows.Forms.DataGridView();
             this.chkSelectAll = new System.Windows.Forms.CheckBox();
-            this.amPeriod = new WeldanoPeriodL.WeldanoPeriodL();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.label8 = new System.Windows.Forms.Label();
             this.CmbUser = new System.Windows.Forms.ComboBox();
             this.label7 = new System.Windows.Forms.Label();

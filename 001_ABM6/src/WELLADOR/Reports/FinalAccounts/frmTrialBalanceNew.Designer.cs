@@ -26,7 +26,7 @@ namespace WELLADOR.Reports.FinalAccounts
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.label4 = new System.Windows.Forms.Label();
             this.chkSelectAll = new System.Windows.Forms.CheckBox();
-            this.amPeriod = new WeldanoPeriodL.WeldanoPeriodL();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.gbWork1 = new System.Windows.Forms.GroupBox();
             this.treeGridView1 = new AdvancedDataGridView.TreeGridView();
             this.pnlHeader = new System.Windows.Forms.Panel();
@@ -156,7 +156,7 @@ namespace WELLADOR.Reports.FinalAccounts
             this.amPeriod.Size = new System.Drawing.Size(328, 26);
             this.amPeriod.TabIndex = 1;
             this.amPeriod.ToDate = new System.DateTime(2021, 1, 2, 17, 0, 10, 688);
-            this.amPeriod.PeriodChanged += new WeldanoPeriodL.WeldanoPeriodL.PeriodChangedHandler(this.amPeriod_PeriodChanged);
+            this.amPeriod.PeriodChanged += new AmisysPeriodL.AmisysPeriodL.PeriodChangedHandler(this.amPeriod_PeriodChanged);
             // 
             // gbWork1
             // 
@@ -254,7 +254,7 @@ namespace WELLADOR.Reports.FinalAccounts
         private AdvancedDataGridView.TreeGridView treeGridView1;
         private System.Windows.Forms.Button btnPrint;
         private System.Windows.Forms.CheckBox chkSelectAll;
-        private WeldanoPeriodL.WeldanoPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.GroupBox gbWork1;
         private System.Windows.Forms.Button btnShowLedger;
