@@ -32,22 +32,7 @@ namespace ABM6.Tests
         /// </summary>
         static OrderTests()
         {
-            var watcher = new Thread(() =>
-            {
-                var handled = new HashSet<Form>();
-                while (true)
-                {
-                    Thread.Sleep(50);
-                    try
-                    {
-                        foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                            if (f.GetType().Name == "MessageBoxForm" && handled.Add(f))
-                                f.BeginInvoke((MethodInvoker)(() => { if (!f.IsDisposed) f.Close(); }));
-                    }
-                    catch (Exception) { }
-                }
-            }) { IsBackground = true };
-            watcher.Start();
+            MessageBoxes.CloseAll();
         }
 
         public OrderTests()
