@@ -37,7 +37,7 @@ namespace ABM6_Invoice
         public string CustRefNo__IM_CustRefNo { get; set; }
         public string OtherRef__IM_OtherRef { get; set; }
         public string BaleNo__IM_BaleNo { get; set; }
-        public double NoOFBale__IM_NoOfBale { get; set; }
+        public long NoOFBale__IM_NoOfBale { get; set; }
         public string CashCredit__IM_CashCredit { get; set; }
         public int PartyId__IM_CPartyId { get; set; }
         public string CustomerAdd__IM_CustAdd { get; set; }

@@ -36,7 +36,7 @@ namespace ABM6.Tests
                     var handled = new HashSet<Form>();
                     while (true)
                     {
-                        Thread.Sleep(50);
+                        Thread.Sleep(5);
                         try
                         {
                             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())

@@ -16,7 +16,6 @@ namespace ABM_6.Forms.Challan
 {
     public partial class frmChallanNewVALRALIN : Form
     {
-        private System.ComponentModel.IContainer components = null;
         public string Flag = "N";
         public string SaveFlag = "New";
         private bool blnGridChanged = false;

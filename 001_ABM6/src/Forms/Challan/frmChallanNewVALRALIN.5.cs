@@ -11,10 +11,6 @@ using ABM6_Item;
 using ABM6_Reports;
 using ClassLibrary1;
 using CrystalDecisions.CrystalReports.Engine;
-using WhatsAppApi;
-using WhatsAppApi.Response;
-using WhatsAppApi.Settings;
-using WhatsAppApi.Register;
 using System.Drawing.Imaging;
 
 namespace ABM_6.Forms.Challan

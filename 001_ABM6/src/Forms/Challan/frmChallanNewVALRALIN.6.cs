@@ -5,16 +5,12 @@ using System.Windows.Forms;
 
 
 using ABM6_Reference;
-using ABM6_Reference.ViewModel;
 using Weldano;
 using ObbeNix;
 using ABM6_Challan;
 using ABM6_Challan.DataLayer;
-using ABM6_Challan.ViewModel;
 using ABM6_Account;
-using ABM6_Account.ViewModel;
 using ABM6_Item;
-using ABM6_Item.ViewModel;
 
 namespace ABM_6.Forms.Challan
 {

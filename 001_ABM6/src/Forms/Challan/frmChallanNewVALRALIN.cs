@@ -1,18 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using ABM_6.Utility;
-using ABM_6.Classes.Utility;
-using ABM_6.Classes.Challan;
 using ObbeNix;
-using ABM_6.Classes.Reference;
-using ABM_6.Classes.Quote;
-using ABM_6.Classes.Item;
-using ABM_6.Classes.Invoice;
-using ABM_6.Classes.Order;
-using ABM_6.Classes.Settings;
-using ABM_6.Classes.Account;
-using ABM_6.Forms.Reports;
-using ABM_6.Classes;
 using CrystalDecisions.CrystalReports.Engine;
 using System.Windows.Forms;
 
@@ -93,7 +81,7 @@ namespace ABM_6.Forms.Challan
         private System.Windows.Forms.Label label45;
         private ObbeNix.ObbeNixGrid alstCustomer;
         private ObbeNix.ObbeNixGrid alstAgent;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private TextBox txtBox;
         private TextBox txtCategory;
         private System.Windows.Forms.Label label26;

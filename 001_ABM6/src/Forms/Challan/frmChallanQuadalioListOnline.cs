@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Reflection;
 using ABM_6.Reports.Master;
 using ABM_6.Forms.Invoice;
-using ABM_6.Forms.Report;
 using System.Web.Script.Serialization;
 using ABM_6.Forms.GInvoice;
 using ClassLibrary1;

@@ -1,14 +1,12 @@
 using System;
 using System.Windows.Forms;
 
-using Amisys.MessageBoxUIEx;
 
 using ABM6_Account;
 using ABM6_Challan.Defination;
 using ABM6_Item.Defination;
 using ABM6_Invoice.Defination;
 using ABM6_Voucher.Defination;
-using ObbeNix.Class;
 
 namespace ABM_6.Forms.Challan
 {

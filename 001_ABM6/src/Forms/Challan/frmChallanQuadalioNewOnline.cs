@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Weldano;
-using ABM_6.ExpandableGridView;
 using IxveRix;
 using ABM6_Voucher;
 using System.Data;

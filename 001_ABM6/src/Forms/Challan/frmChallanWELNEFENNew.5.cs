@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 using System.Drawing;
 using Weldano;
 using ObbeNix;
-using IDAL;
 using IxveRix.Defination;
 using IxveRix.DataLayer;
 using ABM6_Invoice.Defination;

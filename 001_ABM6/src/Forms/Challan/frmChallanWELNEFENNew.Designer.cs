@@ -83,7 +83,7 @@ namespace ABM_6.Forms.Challan
             this.txtPcsHistory = new System.Windows.Forms.TextBox();
             this.btnCancel = new System.Windows.Forms.Button();
             this.btnSave = new System.Windows.Forms.Button();
-            this.alstItem = new ObbeNix.AmisysItemListGrid();
+            this.alstItem = new ObbeNix.WeldanoItemListGrid();
             this.alstCustomer = new ObbeNix.ObbeNixGrid();
             this.txtTransport = new System.Windows.Forms.TextBox();
             this.txtDeliveryAt = new System.Windows.Forms.TextBox();
@@ -803,7 +803,7 @@ namespace ABM_6.Forms.Challan
             this.alstItem.SelText = null;
             this.alstItem.Size = new System.Drawing.Size(357, 33);
             this.alstItem.TabIndex = 25;
-            this.alstItem.SelValueChange += new ObbeNix.AmisysItemListGrid.SelIndexChanged(this.alstItem_SelValueChange);
+            this.alstItem.SelValueChange += new ObbeNix.WeldanoItemListGrid.SelIndexChanged(this.alstItem_SelValueChange);
             // 
             // alstCustomer
             // 
@@ -1168,7 +1168,7 @@ namespace ABM_6.Forms.Challan
         private System.Windows.Forms.Label label9;
         private System.Windows.Forms.CheckBox chkPrintPreview;
         private ObbeNix.ObbeNixGrid alstCustomer;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private System.Windows.Forms.TextBox txtDeliveryAt;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.TextBox txtpymtterms;

@@ -5,7 +5,6 @@ using Weldano;
 using ABM6_Item.Defination;
 using ABM_6.Forms.Order;
 using ABM_6.Forms.Challan;
-using ABM6_Challan.InterFace;
 using ABM6_Challan.Defination;
 using MySql.Data.MySqlClient;
 using System.Reflection;

@@ -10,7 +10,6 @@ using ObbeNix;
 using ClassLibrary1;
 using ABM6_Item;
 using ABM6_Challan;
-using ABM6_UploadDocument;
 
 namespace ABM_6.Forms.Challan
 {

@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using ABM_6.Classes;
-using static ABM_6.Classes.Program;
 using Weldano;
 using ObbeNix;
 namespace ABM_6.Forms.Challan

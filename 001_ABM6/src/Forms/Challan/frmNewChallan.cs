@@ -7,20 +7,14 @@ using Weldano;
 using ABM_6.Reports;
 using System.Data.SqlClient;
 using System.Linq;
-using PelneLia;
 using ABM_6.Reports.Master;
 
 using System.Drawing.Imaging;
 using LorraTor;
-using ABM6_Reports.Reference;
-using ABM6_Attendence.Transactions;
-using CMS_Complaint.Transaction;
 using System.Windows.Forms.DataVisualization.Charting;
 using ListBox = System.Windows.Forms.ListBox;
-using KeepAutomation.Barcode.Bean;
 using System.Drawing.Printing;
 using System.IO.Compression;
-using KeepAutomation.Barcode;
 using System.Data.Common;
 
 #endregion USING DIRECTIVES

@@ -10,18 +10,12 @@ using ABM6_Challan;
 using ABM6_Challan.Defination;
 using ABM6_Challan.DataLayer;
 using ABM6_Item;
-using ABM6_Item.Definations;
 
 using MySql.Data.MySqlClient;
 using SyncModels;
 
 
-using ABM6_Account.Report;
-using Weldano.Utilities;
-using WeldanoSync.DataLayer;
 
-using IntegrationCommonClass.Forms;
-using ABM6_Account.BAL;
 
 #endregion
 
@@ -33,7 +27,6 @@ namespace ABM_6.Forms.Challan
     {
         #region Control Variable
 
-        private TextBox txtPrefix;
 
         #endregion Control Variable
 

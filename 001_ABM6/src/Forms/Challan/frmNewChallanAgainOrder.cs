@@ -3,9 +3,7 @@ using ObbeNix;
 using Weldano;
 
 using MySql.Data.MySqlClient;
-using ABM_6.Common;
 using ABM_6.Forms.Account;
-using ListSearch;
 
 
 namespace ABM_6.Forms.Challan

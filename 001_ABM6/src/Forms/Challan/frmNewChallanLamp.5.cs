@@ -7,11 +7,8 @@ using System.Windows.Forms;
 using ABM_6.MDI;
 using System.Reflection;
 using Weldano;
-using ABM_6.Library;
 using ClassLibrary1;
-using ABM6_Tran;
 using ObbeNix;
-using Utilities;
 
 namespace ABM_6.Forms.Challan
 {

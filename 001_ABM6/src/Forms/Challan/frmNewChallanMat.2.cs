@@ -1,17 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ABM6_AccountingFunction;
 using Weldano;
 using ABM6_Challan;
 using ObbeNix;
 using CrystalDecisions.Shared;
-using ExpandableGridView.Classes;
-using ExpandableGridView.Customs;
-using ExpandableGridView.Delegates;
 using ABM6_Challan.Defination;
-using ABM_6.AddForms;
-using ABM_6.Forms.SearchForm;
 
 namespace ABM_6.Forms.Challan
 {

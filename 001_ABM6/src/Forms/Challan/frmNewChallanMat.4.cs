@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using ABM6_Item;
 using Weldano;
-using ABM_6.Forms.DropdownForm;
 using LorraTor;
 
 namespace ABM_6.Forms.Challan

@@ -3,10 +3,6 @@ using System.Windows.Forms;
 using System.Linq;
 using Weldano;
 using System.Reflection;
-using ABM6_Common;
-using ABM6_Challan.BusinessLogic;
-using ABM6_Reference.BusinessLogic;
-using ABM6_Item.BusinessLogic;
 using ABM6_Item.DataLayer;
 using ABM6_Challan;
 

@@ -16,7 +16,6 @@ namespace ABM_6.Forms.Challan
 {
     public partial class frmNewChallanMat : System.Windows.Forms.Form
     {
-        private IContainer components = null;
         public string Flag = "N";
         public string SaveFlag = "New";
         bool blnGridChanged = false;

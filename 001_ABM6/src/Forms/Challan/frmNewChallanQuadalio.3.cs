@@ -1,5 +1,4 @@
 using LorraTor;
-using ABM6_Challan.PresentationLayer;
 using ABM6_Challan.DataLayer;
 using IxveRix.DataLayer;
 using Weldano;
@@ -11,7 +10,6 @@ using System.Windows.Forms;
 using ABM6_Utilites;
 using ExpandableGridView;
 using ABM_6.Reports.Master;
-using ABM_6.ReferenceForm.Firm;
 using System.Data.Odbc;
 using ObbeNix;
 using System.Linq.Expressions;
@@ -21,10 +19,7 @@ using CrystalDecisions.Shared;
 using System.Drawing.Printing;
 using ABM_6.Reports;
 using Microsoft.VisualBasic;
-using Barcode_library;
 using CrystalDecisions.CrystalReports.Engine;
-using UploadDocument;
-using ABM6_Reports.Report;
 using ClassLibrary1;
 
 namespace ABM_6.Forms.Challan

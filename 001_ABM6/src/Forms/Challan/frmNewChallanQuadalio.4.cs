@@ -4,7 +4,6 @@ using Weldano;
 using ABM6_Item;
 using ABM6_Challan;
 using LorraTor;
-using ABM_6.Forms.Item;
 using ABM6_Reference;
 using ABM6_Invoice;
 namespace ABM_6.Forms.Challan

@@ -8,18 +8,14 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using ABM_6.Forms.Order;
-using ABM_6.Forms.MiscExdpMngt;
 using System.Reflection;
 using System.Drawing.Printing;
-using ABM_6.Accounts;
 using System.Windows.Forms.DataVisualization.Charting;
-using ABM_6.Forms.Alteration;
 using Excel = Microsoft.Office.Interop.Excel;
 using IxveRix;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using ABM6_Item;
-using ABM6_Function;
 namespace ABM_6.Forms.Challan
 {
     public partial class frmNewChallanQuadalio : Form

@@ -5,7 +5,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using ABM6_Challan.Defination;
-using ABM_6.Forms.Reports;
 using ABM6_Reference.DataLayer;
 using System.Reflection;
 using ABM6_Challan.DataLayer;

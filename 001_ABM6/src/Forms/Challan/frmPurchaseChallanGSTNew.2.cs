@@ -9,10 +9,7 @@ using ABM6_Challan;
 using Excel = Microsoft.Office.Interop.Excel;
 using Weldano;
 using System.Data.OleDb;
-using SyncModels.Models;
-using SyncModels.Service;
 using ClassLibrary1;
-using WhatsAppApi;
 using Newtonsoft.Json;
 
 namespace ABM_6.Forms.Challan

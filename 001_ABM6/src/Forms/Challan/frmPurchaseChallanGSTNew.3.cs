@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Weldano;
 using ABM6_Challan.Defination;
-using ABM_6.Common;
 using ABM6_Item;
 using ABM_6.MDI;
 

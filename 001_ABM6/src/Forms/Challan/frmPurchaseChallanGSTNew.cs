@@ -47,8 +47,8 @@ namespace ABM_6.Forms.Challan
     private Label label26;
     private Label label27;
     private ObbeNixGrid alstcustomerNew;
-    private AmisysItemListGrid amisysItemListGrid1;
-    private AmisysItemListGrid alstItem;
+    private WeldanoItemListGrid amisysItemListGrid1;
+    private WeldanoItemListGrid alstItem;
     private Label lblRcvd;
     private TextBox txtRcvdAmt;
     private DateTimePicker dtpOrderDate;

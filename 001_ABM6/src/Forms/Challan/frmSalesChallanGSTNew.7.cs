@@ -3,11 +3,8 @@ using ABM6_Challan;
 
 namespace ABM_6.Forms.Challan
 {
-    public class frmSalesChallanGSTNew : System.Windows.Forms.Form
+    public partial class frmSalesChallanGSTNew : System.Windows.Forms.Form
     {
-        private string LogMessage;
-        private System.Windows.Forms.DataGridView dataGridView1;
-        private ABM6_Challan.Defination.Challan ObjInvoice;
         /// <summary>
         /// Copies the 33 summary rows at the foot of the grid into ObjInvoice, always counting back
         /// from the last row. The footer runs top to bottom as: the totals row (Count-33), then

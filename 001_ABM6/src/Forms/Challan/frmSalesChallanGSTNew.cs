@@ -17,7 +17,6 @@ using Microsoft.Office.Interop.Excel;
 
 using System.Data.SqlClient;
 using System.Net.NetworkInformation;
-using ABM_6.Forms.User;
 using IxveRix.Defination;
 using ABM6_Item;
 
@@ -97,8 +96,8 @@ namespace ABM_6.Forms.Challan
         private System.Windows.Forms.Label label26;
         private System.Windows.Forms.Label label27;
         private ObbeNix.ObbeNixGrid alstcustomerNew;
-        private ObbeNix.AmisysItemListGrid amisysItemListGrid1;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid amisysItemListGrid1;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private System.Windows.Forms.Label lblRcvd;
         private System.Windows.Forms.TextBox txtRcvdAmt;
         private System.Windows.Forms.DateTimePicker dtpOrderDate;

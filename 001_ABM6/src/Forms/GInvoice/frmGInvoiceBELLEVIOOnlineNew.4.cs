@@ -38,7 +38,7 @@ namespace ABM_6.Forms.GInvoice
         private TextBox txtPcs;
         private TextBox txtRate;
         private ObbeNixGrid alstcustomerNew;
-        private AmisysItemListGrid alstItem;
+        private WeldanoItemListGrid alstItem;
         private ComboBox cmbSales;
         private ObbeNixHSN alstHSNCode;
         private DateTimePicker dtpChallanDate;

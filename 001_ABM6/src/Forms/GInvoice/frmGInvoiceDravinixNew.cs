@@ -109,8 +109,8 @@ namespace ABM_6.Forms.GInvoice
         private System.Windows.Forms.Label label26;
         private System.Windows.Forms.Label label27;
         private ObbeNix.ObbeNixGrid alstcustomerNew;
-        private ObbeNix.AmisysItemListGrid amisysItemListGrid1;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid amisysItemListGrid1;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private System.Windows.Forms.Label lblRcvd;
         private System.Windows.Forms.TextBox txtRcvdAmt;
         private System.Windows.Forms.Label label43;
@@ -168,7 +168,7 @@ namespace ABM_6.Forms.GInvoice
         private System.Windows.Forms.TextBox txtProSerialNo;
         private System.Windows.Forms.TextBox txtModelDesc;
         private System.Windows.Forms.Label label47;
-        private ObbeNix.AmisysItemListGrid alstModelNo;
+        private ObbeNix.WeldanoItemListGrid alstModelNo;
         private System.Windows.Forms.Label label49;
         private System.Windows.Forms.TextBox txtCustAddress;
         private System.Windows.Forms.Panel panel2;

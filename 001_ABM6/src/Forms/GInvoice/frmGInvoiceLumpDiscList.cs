@@ -87,7 +87,7 @@ namespace ABM_6.Forms.GInvoice
         private Button button2;
         private Label label13;
         private ComboBox cmbDiscount;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private Label label15;
         private Label label25;
         private TextBox txtDiscPer;

@@ -90,7 +90,7 @@ namespace ABM_6.Forms.GInvoice
         private System.Windows.Forms.Button button2;
         private System.Windows.Forms.Label label13;
         private System.Windows.Forms.ComboBox cmbDiscount;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private System.Windows.Forms.Label label15;
         private System.Windows.Forms.Label label25;
         private System.Windows.Forms.TextBox txtDiscPer;

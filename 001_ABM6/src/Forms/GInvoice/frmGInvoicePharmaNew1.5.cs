@@ -34,7 +34,7 @@ namespace ABM_6.Forms.GInvoice
         private ComboBox cmbGroup;
         private ComboBox cmbratelist;
         private ObbeNixGrid alstcustomerNew;
-        private AmisysItemListGrid alstItem;
+        private WeldanoItemListGrid alstItem;
         private TextBox txtDeliveryBy;
         private TextBox txtTaxableAmt;
         private TextBox txtDiscAmt;

@@ -80,7 +80,7 @@ namespace ABM_6.Forms.GInvoice
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label label1121;
-        private ObbeNix.AmisysItemListGrid alstQuality;
+        private ObbeNix.WeldanoItemListGrid alstQuality;
         private System.Windows.Forms.TextBox txtChallanNo;
         private System.Windows.Forms.TextBox txtDeliveryAt;
         private System.Windows.Forms.Label label13;

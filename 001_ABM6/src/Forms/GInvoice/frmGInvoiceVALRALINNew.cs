@@ -568,8 +568,8 @@ namespace ABM_6.Forms.GInvoice
 		private ComboBox cmbratelist;
 		private Label label27;
 		private ObbeNix.ObbeNixGrid alstcustomerNew;
-		private ObbeNix.AmisysItemListGrid amisysItemListGrid1;
-		private AmisysItemListGrid alstItem;
+		private ObbeNix.WeldanoItemListGrid amisysItemListGrid1;
+		private WeldanoItemListGrid alstItem;
 		private Label lblRcvd;
 		private TextBox txtRcvdAmt;
 		private Label label43;

@@ -93,8 +93,8 @@ namespace ABM_6.Forms.GInvoice
         /// ObbeNix used for transport, delivery, agent and haste.
         /// </summary>
         private ObbeNix.ObbeNixGrid alstcustomerNew;
-        private ObbeNix.AmisysItemListGrid amisysItemListGrid1;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid amisysItemListGrid1;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private TextBox txtRcvdAmt;
         private Label lblRcvd;
         private Label label43;

@@ -133,7 +133,7 @@ namespace ABM_6.Forms.GInvoice
         private Label label19;
         private ComboBox cmbComm;
         private Label label20;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private ComboBox cmbSubUnderGroup;
         private Label lblManualGroup;
         private Button btnEmail;

@@ -134,7 +134,7 @@ namespace ABM_6.Forms.GInvoice
         private TextBox txtCustClosing;
         private Label label27;
         private ObbeNixGrid alstcustomerNew;
-        private AmisysItemListGrid amisysItemListGrid1;
+        private WeldanoItemListGrid amisysItemListGrid1;
         private Label lblRcvd;
         private TextBox txtRcvdAmt;
         private Label label43;
@@ -162,7 +162,7 @@ namespace ABM_6.Forms.GInvoice
         private Label label15;
         private Label label14;
         private Label label16;
-        private AmisysItemListGrid alstItem;
+        private WeldanoItemListGrid alstItem;
         private ComboBox cmbGroup;
         private TextBox txtRate;
         private Label label22;

@@ -98,7 +98,7 @@ namespace ABM_6.Forms.GInvoiceR
         private Label label24;
         private ComboBox cmbCashCredit;
         private ObbeNix.ObbeNixGrid alstcustomerNew;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private Label label38;
         private Label label21;
         private ComboBox cmbInvType;

@@ -15,7 +15,7 @@ namespace ABM_6.Forms.GInvoiceR
 		private System.Windows.Forms.TextBox txtTotal;
 		private System.Windows.Forms.ComboBox cmbGroup;
         private ObbeNix.ObbeNixGrid alstcustomerNew;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private System.Windows.Forms.TextBox txtRate;
         private System.Windows.Forms.ComboBox cmbSales;
     }

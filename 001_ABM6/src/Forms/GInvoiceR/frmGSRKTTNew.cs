@@ -80,12 +80,12 @@ namespace ABM_6.Forms.GInvoiceR
         private GroupBox gbMain;
         private TextBox txtRemarks;
         private TextBox txtNoOfBales;
-        private AmisysItemListGrid amisysItemListGrid1;
+        private WeldanoItemListGrid amisysItemListGrid1;
         private Label label43;
         private TextBox txtAgentComPer;
         private Label label16;
         private TextBox txtRate;
-        private AmisysItemListGrid alstItem;
+        private WeldanoItemListGrid alstItem;
         private ObbeNix.ObbeNix alstHaste;
         private ObbeNix.ObbeNix alstAgent;
         private DateTimePicker dtpDate;

@@ -69,8 +69,8 @@ namespace ABM_6.Forms.GInvoiceR
         private Label label20;
         private ComboBox cmbratelist;
         private ObbeNix.ObbeNixGrid alstcustomerNew;
-        private ObbeNix.AmisysItemListGrid amisysItemListGrid1;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid amisysItemListGrid1;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private Label label43;
         private TextBox txtAgentComPer;
         private DateTimePicker dtpOrderDate;

@@ -114,8 +114,8 @@ namespace ABM_6.Forms.GInvoiceR
         private System.Windows.Forms.ComboBox cmbratelist;
         private System.Windows.Forms.Label label26;
         private ObbeNix.ObbeNixGrid alstcustomerNew;
-        private ObbeNix.AmisysItemListGrid amisysItemListGrid1;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid amisysItemListGrid1;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private System.Windows.Forms.Label label43;
         private System.Windows.Forms.TextBox txtAgentComPer;
         private System.Windows.Forms.DateTimePicker dtpOrderDate;

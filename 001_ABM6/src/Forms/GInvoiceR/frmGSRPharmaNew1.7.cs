@@ -27,7 +27,7 @@ namespace ABM_6.Forms.GInvoiceR
         private TextBox txtTransport;
         private TextBox txtRate;
         private ObbeNixGrid alstcustomerNew;
-        private AmisysItemListGrid alstItem;
+        private WeldanoItemListGrid alstItem;
         private TextBox txtOrderNo;
         private ObbeNixGrid alstAgent;
         private ObbeNixGrid alstHaste;

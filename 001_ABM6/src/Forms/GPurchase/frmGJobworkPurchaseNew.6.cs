@@ -16,16 +16,13 @@ using ABM6_Invoice;
 using ABM6_Invoice.Defination;
 using IxveRix;
 using ABM6_Item;
-using ABM6_CompanySetup;
 using IxveRix.Defination;
 using ABM6_Complaint;
 using Weldano;
-using Weldano.RectifyDatabase;
 using ObbeNix;
 using SyncModels;
 using ABM6_Reference;
 using ABM6_Attendence;
-using WeldanoI;
 using ABM6_Quote.Defination;
 #endregion
 namespace ABM_6.Forms.GPurchase
@@ -51,7 +48,6 @@ namespace ABM_6.Forms.GPurchase
 
 
         string LogMessage;
-        Purchase ObjInvoice;
         #endregion
 
         #region Downline Functions

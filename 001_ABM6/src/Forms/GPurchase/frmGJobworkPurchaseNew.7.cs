@@ -10,7 +10,6 @@ using System.Reflection;
 using Weldano;
 using ABM6_Account.DataLayer;
 using ABM6_Invoice.DataLayer;
-using LorraTor.DataLayer;
 using ObbeNix;
 
 

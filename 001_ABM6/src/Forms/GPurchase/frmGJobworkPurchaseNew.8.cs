@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using System.Data.OleDb;
 using Weldano;
-using SyncModel;
 
 namespace ABM_6.Forms.GPurchase
 {

@@ -154,7 +154,7 @@ namespace ABM_6.Forms.GPurchase
                 // The TDS accounts are read from the account group configured as the TDS group.
                 string strWHERE = "0";
                 strWHERE = Program.oGlobal.GrpTdsGroup.ToString();
-                List<Account> list = new List<Account>();
+                List<ABM6_Account.Account> list = new List<ABM6_Account.Account>();
                 list = Program.ObjAccountDL.ReadAllAccountByGroupNo(strWHERE.ToString(), "", "", "");
                 // The preselected entry stays at index 0 when no account matches the configured
                 // TDS account.

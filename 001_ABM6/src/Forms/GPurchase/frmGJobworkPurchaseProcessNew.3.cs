@@ -6,7 +6,6 @@ using Microsoft.VisualBasic;
 using LorraTor;
 using Weldano;
 using ABM6_Account.DataLayer;
-using ABM6_Utility;
 using ABM6_Invoice.Defination;
 
 using System.Text.RegularExpressions;

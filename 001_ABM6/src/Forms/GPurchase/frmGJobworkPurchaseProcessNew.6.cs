@@ -3,13 +3,8 @@ using System.Windows.Forms;
 
 namespace ABM_6.Forms.GPurchase
 {
-    public class frmGJobworkPurchaseProcessNew : Form
+    public partial class frmGJobworkPurchaseProcessNew : Form
     {
-        private string LogMessage;
-        private DataGridView dataGridView1;
-        private ComboBox cmbRegisterd;
-        private CheckBox chkReverseCharge;
-        private ABM6_Invoice.Defination.Purchase ObjInvoice;
 
 
 

@@ -1,11 +1,8 @@
 using System;
 using System.Windows.Forms;
-using ABM6V22;
 using System.Data.OleDb;
 using Excel = Microsoft.Office.Interop.Excel;
 using System.Net.NetworkInformation;
-using ABM6_Reports.Cls;
-using ABM6V22.Models;
 using System.Web.Script.Serialization;
 
 namespace ABM_6.Forms.GPurchase

@@ -173,7 +173,7 @@ namespace ABM_6.Forms.GPurchase
                         ObjInvoice.GSTNo__IM_GSTNo = alstcustomerNew.SelectedItem.AccDetails.CGSTNo__AD_CGSTNo;
                     }
 
-                    Account AccountData = new Account();
+                    ABM6_Account.Account AccountData = new ABM6_Account.Account();
                     // SelId is read as the account key, so a customer must already be selected.
                     // The empty-text check at the start of this method is what guarantees that.
                     AccountData = Program.ObjAccountDL.Readaccount_detail(Convert.ToInt64(alstcustomerNew.SelId)); // Set the Perticular Configuartion only

@@ -13,7 +13,6 @@ using ABM6_Item;
 using Weldano;
 using ABM6_Invoice.Defination;
 using ABM6_Invoice.DataLayer;
-using ABM6_Utilities;
 using IxveRix;
 using MySql;
 
@@ -180,7 +179,7 @@ namespace ABM_6.Forms.GPurchase
             try
             {
                 cmbratelist.Items.Clear();
-                List<Account> Lst = new List<Account>();
+                List<ABM6_Account.Account> Lst = new List<ABM6_Account.Account>();
                 Lst = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.RateListAcc.ToString(), "", "", "");
                 cmbratelist.Items.Add(new AmisysItem("------", 0));
                 if (Lst.Count > 0)

@@ -12,8 +12,6 @@ using ABM6_Challan;
 using System.Data.SqlClient;
 using LorraTor;
 using System.Drawing.Printing;
-using ABM6_Reports.Class;
-using ABM_6.Class;
 
 
 

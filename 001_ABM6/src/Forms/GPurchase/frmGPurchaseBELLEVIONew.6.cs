@@ -1,11 +1,8 @@
 using System;
 using System.Windows.Forms;
-using ABM6_Reports.Defination.cs;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
-using ABM_6.Forms.GSales;
 using Weldano;
-using CrystalDecisions.CrystalReports.ViewerObjectModel;
 using ABM6_Invoice.Defination;
 
 

@@ -128,13 +128,13 @@ namespace ABM_6.Forms.GPurchase
         private System.Windows.Forms.Label label40;
         private System.Windows.Forms.Label label24;
         private System.Windows.Forms.ComboBox cmbCashCredit;
-        private ObbeNix.ObbeNixGrid alstcustomerNew;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNixGrid alstcustomerNew;
+        private WeldanoItemListGrid alstItem;
         private System.Windows.Forms.Label label21;
         private System.Windows.Forms.ComboBox cmbInvType;
         private System.Windows.Forms.ComboBox cmbtaxtype;
         private System.Windows.Forms.ComboBox cmbSales;
-        private ObbeNix.ObbeNixHSN alstHSNCode;
+        private ObbeNixHSN alstHSNCode;
         private System.Windows.Forms.TextBox txtGStateCode;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Label label3;
@@ -159,8 +159,8 @@ namespace ABM_6.Forms.GPurchase
         private System.Windows.Forms.Label label17;
         private System.Windows.Forms.Label label18;
         private System.Windows.Forms.Label label19;
-        private ObbeNix.ObbeNixGrid alstHaste;
-        private ObbeNix.ObbeNixGrid alstAgent;
+        private ObbeNixGrid alstHaste;
+        private ObbeNixGrid alstAgent;
         private System.Windows.Forms.TextBox txtOffer;
         private System.Windows.Forms.Label label42;
         private System.Windows.Forms.Panel panel1;

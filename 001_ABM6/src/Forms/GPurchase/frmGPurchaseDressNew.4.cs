@@ -11,7 +11,6 @@ using ABM6_Reference;
 using ABM6_Reports;
 using ABM6_Account;
 using ABM6_Item;
-using ABM_6.Forms.EPayslip;
 
 namespace ABM_6.Forms.GPurchase
 {

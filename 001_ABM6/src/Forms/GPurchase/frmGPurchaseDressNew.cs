@@ -135,7 +135,7 @@ namespace ABM_6.Forms.GPurchase
                     ObjInvoice.GSTNo__IM_GSTNo = alstcustomerNew.SelectedItem.AccDetails.CGSTNo__AD_CGSTNo;
                 }
 
-                Account ObjAccDetail = new Account();
+                ABM6_Account.Account ObjAccDetail = new ABM6_Account.Account();
 
                 ObjAccDetail = Program.ObjAccountDL.Readaccount_detail(Convert.ToInt64(alstcustomerNew.SelId));
 
@@ -609,7 +609,7 @@ namespace ABM_6.Forms.GPurchase
 
                 string GroupNo = "0";
                 GroupNo = Program.oGlobal.GrpTdsGroup.ToString();
-                List<Account> ObjAccount = new List<Account>();
+                List<ABM6_Account.Account> ObjAccount = new List<ABM6_Account.Account>();
                 ObjAccount = Program.ObjAccountDL.ReadAllAccountByGroupNo(GroupNo.ToString(), "", "", "");
 
                 // Index 0 is the placeholder, so it stays selected when no account matches the

@@ -9,7 +9,6 @@ using System.Reflection;
 using ClassLibrary1;
 using System.Text.RegularExpressions;
 
-using ABM6_Reports.PelneLiaReport;
 
 using IxveRix.DataLayer;
 

@@ -4,8 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Weldano;
 using ClassLibrary1;
-using DatabaseLayer;
-using ExtensionMethods;
 using ABM6_Invoice;
 using ABM6_Challan;
 using ABM6_Reports;

@@ -5,8 +5,6 @@ using ABM6_Reports;
 using Weldano;
 using MySql.Data.MySqlClient;
 using CrystalDecisions.CrystalReports.Engine;
-using PelneLia;
-using ABM6_Defination;
 using ABM6_Reference;
 using ABM6_Account;
 using ABM6_Item;

@@ -19,8 +19,6 @@ namespace ABM_6.Forms.GPurchase
     public partial class frmGPurchaseDressTMTNew : Form
     {
 
-        string LogMessage;
-        private ComboBox cmbSales;
 
 
         #region Methods
@@ -432,25 +430,13 @@ namespace ABM_6.Forms.GPurchase
         #endregion Methods
 
 
-        private TextBox txtRate;
 
-        private TextBox txtsgstper;
 
-        private TextBox txtcgstper;
 
-        private TextBox txtIgstPer;
 
-        private ObbeNixHSN alstHSNCode;
 
-        private ComboBox cmbInvType;
 
-        private ComboBox cmbtaxtype;
 
-        private TextBox txtGStateCode;
 
-        private GroupBox gbWork;
-        private ComboBox cmbtcs;
-        private DataGridView dataGridView1;
-        private ABM6_Invoice.Defination.Purchase ObjInvoice;
     }
 }

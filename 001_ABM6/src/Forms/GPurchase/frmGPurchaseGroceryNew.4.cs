@@ -14,8 +14,6 @@ using LorraTor;
 using ABM6_Voucher;
 using System.Reflection;
 using System.Data.Common;
-using GlobalCompany;
-using WhatsAppApi;
 using Newtonsoft.Json.Converters;
 using System.Data.SqlClient;
 

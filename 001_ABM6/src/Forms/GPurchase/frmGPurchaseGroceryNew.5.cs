@@ -7,7 +7,6 @@ namespace ABM_6.Forms.GPurchase
 	{
     
 
-        private ABM6_Invoice.Defination.Purchase ObjInvoice;
 
 
         /// <summary>

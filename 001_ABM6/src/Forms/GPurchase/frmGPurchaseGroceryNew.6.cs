@@ -7,7 +7,6 @@ using Excel = Microsoft.Office.Interop.Excel;
 using ABM_6;
 using Microsoft.VisualBasic;
 using System.Reflection;
-using WhatsAppApi;
 
 namespace ABM_6.Forms.GPurchase
 {

@@ -12,9 +12,6 @@ using ABM6_Challan;
 using ABM6_Challan.Defination;
 using ABM6_Reference;
 using ClassLibrary1;
-using KeepAutomation.Barcode;
-using KeepAutomation.Barcode.Bean;
-using KeepAutomation.Barcode.Drawing;
 
 namespace ABM_6.Forms.GPurchase
 {

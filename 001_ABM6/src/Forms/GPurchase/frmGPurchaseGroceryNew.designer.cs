@@ -8,21 +8,7 @@ namespace ABM_6.Forms.GPurchase
 {
     public partial class frmGPurchaseGroceryNew : Form
     {
-        private String LogMessage;
 
-        private ComboBox cmbSales;
-        private GroupBox gbWork;
-        private DataGridView dataGridView1;
-        private System.Windows.Forms.TextBox txtRate;
-        private TextBox txtsgstper;
-        private TextBox txtcgstper;
-        private TextBox txtIgstPer;
-        private ObbeNix.ObbeNixHSN alstHSNCode;
-        private ComboBox cmbInvType;
-        private ComboBox cmbtaxtype;
-        private TextBox txtGStateCode;
-        private ComboBox cmbtcs;
-        private Purchase ObjInvoice;
 
 
 

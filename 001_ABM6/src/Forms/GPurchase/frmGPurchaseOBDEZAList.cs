@@ -2,7 +2,6 @@ namespace ABM_6.Forms.GPurchase
 {
     using Weldano;
     using ABM6_Invoice.DataLayer;
-    using ABM6_Invoice.Model;
     using ABM6_Item;
     using ClassLibrary1;
     using System;

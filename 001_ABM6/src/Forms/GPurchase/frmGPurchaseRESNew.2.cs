@@ -147,7 +147,7 @@ namespace ABM_6.Forms.GPurchase
                     ObjInvoice.CustomerAdd__IM_CustAdd = alstcustomerNew.SelectedItem.AccDetails.PrintingAddress__AD_PrintingAddress;
                     ObjInvoice.GSTNo__IM_GSTNo = alstcustomerNew.SelectedItem.AccDetails.CGSTNo__AD_CGSTNo;
                 }
-                Account objaccount = new Account();
+                ABM6_Account.Account objaccount = new ABM6_Account.Account();
                 // The account is re-read by the selected id, so the address and GST number reflect
                 // what is stored at save time.
                 objaccount = Program.ObjAccountDL.Readaccount_detail(Convert.ToInt64(alstcustomerNew.SelId));

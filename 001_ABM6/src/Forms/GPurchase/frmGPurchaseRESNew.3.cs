@@ -8,7 +8,6 @@ using System.Drawing;
 using System.Reflection;
 using System.Data;
 using MySql.Data.MySqlClient;
-using Amisys.TransferToOld;
 using ObbeNix;
 using IxveRix.Defination;
 

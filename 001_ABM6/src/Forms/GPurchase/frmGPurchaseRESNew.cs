@@ -41,7 +41,7 @@ namespace ABM_6.Forms.GPurchase
         private TextBox txtCustClosing;
         private Label label27;
         private ObbeNixGrid alstcustomerNew;
-        private AmisysItemListGrid amisysItemListGrid1;
+        private WeldanoItemListGrid amisysItemListGrid1;
         private Label lblRcvd;
         private TextBox txtRcvdAmt;
         private Label label43;
@@ -68,7 +68,7 @@ namespace ABM_6.Forms.GPurchase
         private Label label15;
         private Label label14;
         private Label label16;
-        private AmisysItemListGrid alstItem;
+        private WeldanoItemListGrid alstItem;
         private ComboBox cmbGroup;
         private TextBox txtRate;
         private Label label22;

@@ -9,9 +9,7 @@ using System.Net.Mail;
 using ABM6_Challan;
 using ABM6_Challan.Defination;
 using System.Reflection;
-using ABM6_Report;
 using ABM6_Item.Defination;
-using LorraTor.Restriction;
 using ABM6_Quote;
 using Weldano;
 

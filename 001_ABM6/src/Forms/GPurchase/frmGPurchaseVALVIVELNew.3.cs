@@ -7,7 +7,6 @@ using ABM6_Voucher;
 using ABM6_Reference;
 
 using MyString = LorraTor.MyString;
-using MyCtrl = LorraTor.MyCtrl;
 using INIAccess = ClassLibrary1.INIAccess;
 using System.Reflection;
 using IxveRix;

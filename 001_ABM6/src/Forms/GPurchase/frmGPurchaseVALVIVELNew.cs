@@ -15,9 +15,6 @@ using ABM6_Challan.Defination;
 using ABM6_Challan;
 using ObbeNix;
 using System.Data.SqlClient;
-using ABM_6.Forms.Sales;
-using ABM_6.Forms.GItem;
-using ABM_6.SchemeAdd;
 
 
 namespace ABM_6.Forms.GPurchase
@@ -169,7 +166,7 @@ namespace ABM_6.Forms.GPurchase
                     ObjInvoice.GSTNo__IM_GSTNo = alstcustomerNew.SelectedItem.AccDetails.CGSTNo__AD_CGSTNo;
                 }
 
-                Account ObjBaseAccount = new Account();
+                ABM6_Account.Account ObjBaseAccount = new ABM6_Account.Account();
                 ObjBaseAccount = Program.ObjAccountDL.Readaccount_detail(Convert.ToInt64(alstcustomerNew.SelId));
                 ObjInvoice.CustomerAdd__IM_CustAdd = ObjBaseAccount.AccDetails.PrintingAddress__AD_PrintingAddress;
                 ObjInvoice.GSTNo__IM_GSTNo = ObjBaseAccount.AccDetails.CGSTNo__AD_CGSTNo;
@@ -632,8 +629,8 @@ namespace ABM_6.Forms.GPurchase
         private Label label26;
         private Label label27;
         private ObbeNixGrid alstcustomerNew;
-        private AmisysItemListGrid amisysItemListGrid1;
-        private AmisysItemListGrid alstItem;
+        private WeldanoItemListGrid amisysItemListGrid1;
+        private WeldanoItemListGrid alstItem;
         private Label lblRcvd;
         private TextBox txtRcvdAmt;
         private Label label43;

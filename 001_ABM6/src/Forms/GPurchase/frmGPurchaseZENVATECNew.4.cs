@@ -7,23 +7,12 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using IxveRix.Defination;
-using ABM6_Challan.BLL;
-using IxveRix.BLL;
-using ABM6_Voucher.BLL;
 using ABM6_Challan.Defination;
-using LorraTor.BLL;
-using LorraTor.Defination;
 using LorraTor;
-using ABM6_Item.BLL;
-using ABM6_Utility;
-using ABM6.ReportPrinting;
-using ABM6.AppTheme;
-using ABM6_Reference.BLL;
 using ABM6_Item.Defination;
 using ABM6_Voucher.Defination;
 using System.Reflection;
 using ABM6_Utilites;
-using ABM6_Account.BLL;
 
 namespace ABM_6.Forms.GPurchase
 {

@@ -8,12 +8,9 @@ using ObbeNix;
 using ABM_6.Reports;
 using ClassLibrary1;
 using ABM6_Invoice.DataLayer;
-using ABM6_Invoice.BusinessLayer;
-using ABM6_MyComapny.DataLayer;
 using ABM6_Account.DataLayer;
 using ABM6_Item;
 using ABM6_Item.DataLayer;
-using Amisys.Account;
 using System.Reflection;
 
 namespace ABM_6.Forms.GPurchase

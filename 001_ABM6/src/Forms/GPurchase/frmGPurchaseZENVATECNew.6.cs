@@ -1,19 +1,13 @@
 using System;
 using System.Windows.Forms;
-using ABM6_Invoice.Controls;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.Factory;
-using ABM6_Invoice.BusinessLogics;
 
 using ABM6_Item;
 
 using LorraTor;
-using LorraTor.Factory;
 
 using ABM6_Account;
 using MySql.Data.MySqlClient;
-using ABM6_Reports.Reports.Invoice;
-using ABM6_Utilites.Classes;
 using Excel = Microsoft.Office.Interop.Excel;
 using ABM6_Challan;
 

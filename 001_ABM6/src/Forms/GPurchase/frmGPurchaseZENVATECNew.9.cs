@@ -9,64 +9,11 @@ using Weldano;
 using ObbeNix;
 using ABM_6.MDI;
 using ClassLibrary1;
-using ABM_6.Forms.Sales.SE_Transactions;
 
 namespace ABM_6.Forms.GPurchase
 {
     public partial class frmGPurchaseZENVATECNew : Form
     {
-        string LogMessage;
-        private GroupBox gbWork;
-
-        private DataGridView dataGridView1;
-        private TextBox txtRemarks;
-        private DateTimePicker dtpChallanDate;
-        private DateTimePicker dtpLrDate;
-        private DateTimePicker dtpDate;
-        private TextBox txtChallanNo;
-        private TextBox txtLrNo;
-        private TextBox txtInvNo;
-        private TextBox txtInvoiceNo;
-        private TextBox txtNoOfBales;
-        private TextBox txtBaleNo;
-        private TextBox txtDeliveryAt;
-        private TextBox txtTransport;
-        private TextBox txtTotal;
-        private TextBox txtP;
-        private GroupBox groupBox1;
-        private ObbeNixGrid alstcustomerNew;
-        private AmisysItemListGrid alstItem;
-        private TextBox txtOrderNo;
-        public string EntryNumberFlag;
-        private ObbeNixGrid alstAgent;
-        private ObbeNixGrid alstHaste;
-        private TextBox txtTaxableAmt;
-        private TextBox txtsgstAmt;
-        private TextBox txtcgstAmt;
-        private TextBox txtsgstper;
-        private TextBox txtcgstper;
-        private TextBox txtigstAmt;
-        private TextBox txtIgstPer;
-        private TextBox txtNetAmt;
-        private TextBox txtTotalGST;
-        private TextBox txtGStateCode;
-        private TextBox txtTranRemarks;
-        private ComboBox cmbRegisterd;
-        private CheckBox chkReverseCharge;
-        private bool blnGridChanged = false;
-        double TcsPer = 0;
-        private IContainer components;
-        private TextBox txtColorId;
-        private TextBox txtColor;
-        private TextBox txtsize;
-        private TextBox txtGoDown;
-        private TextBox txtRackNo;
-        public string strChallanId;
-        public int SelectedChallanNo;
-        double Discount = 0;
-        private ComboBox cmbtcs;
-        ABM6_Invoice.DataLayer.PurchaseDL ObjPurchaseDL;
-        ABM6_Challan.DataLayer.PChallanDL ObjChallanPDL;
         public void Fill_DirectData_FromChallan(string Id)
         {
             try{

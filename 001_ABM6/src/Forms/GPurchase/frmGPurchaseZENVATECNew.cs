@@ -126,8 +126,8 @@ namespace ABM_6.Forms.GPurchase
         private Label label26;
         private Label label27;
         private ObbeNix.ObbeNixGrid alstcustomerNew;
-        private ObbeNix.AmisysItemListGrid amisysItemListGrid1;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid amisysItemListGrid1;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private Label lblRcvd;
         private TextBox txtRcvdAmt;
         private Label label43;

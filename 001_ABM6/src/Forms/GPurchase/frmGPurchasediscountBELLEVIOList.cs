@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using CrystalDecisions.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 using LorraTor;
-using ABM_6.Forms.Invoice;
 using Weldano;
 using ABM6_Invoice.DataLayer;
 using MySql.Data.MySqlClient;

@@ -14,7 +14,6 @@ namespace ABM_6.Forms.GPurchase
     public partial class frmGPurchasediscountBELLEVIONew : Form
     {
         #region DataMembers.
-        private System.ComponentModel.IContainer components = null;
         public string Flag = "N";
         public string SFlag = "F";
         /// <summary>
@@ -130,7 +129,7 @@ namespace ABM_6.Forms.GPurchase
                     ObjInvoice.CustomerAdd__IM_CustAdd = alstcustomerNew.SelectedItem.AccDetails.PrintingAddress__AD_PrintingAddress;
                     ObjInvoice.GSTNo__IM_GSTNo = alstcustomerNew.SelectedItem.AccDetails.CGSTNo__AD_CGSTNo;
                 }
-                Account ObjAccount = new Account();
+                ABM6_Account.Account ObjAccount = new ABM6_Account.Account();
                 // The account is read again by id, and its address and GST number replace the ones
                 // taken from the selected item just above. The stored account detail therefore
                 // decides both fields.

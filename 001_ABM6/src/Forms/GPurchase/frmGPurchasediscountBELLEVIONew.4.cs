@@ -11,7 +11,6 @@ using LorraTor;
 using ABM6_Invoice;
 using ABM6_Reference;
 using ABM6_Voucher;
-using ABM6_UploadDocument;
 namespace ABM_6.Forms.GPurchase
 {
     public partial class frmGPurchasediscountBELLEVIONew : Form

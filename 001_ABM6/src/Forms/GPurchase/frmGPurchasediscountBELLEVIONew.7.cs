@@ -10,10 +10,6 @@ using System.Reflection;
 using SyncModels;
 using Newtonsoft.Json;
 using Excel = Microsoft.Office.Interop.Excel;
-using KeepAutomation.Barcode;
-using KeepAutomation.Barcode.Bean;
-using KeepAutomation.Barcode.Core;
-using ABM_6.Forms.Reference;
 
 
 namespace ABM_6.Forms.GPurchase

@@ -85,7 +85,7 @@ namespace ABM_6.Forms.GPurchase
         /// above, not from Windows Forms.
         /// </summary>
         private ObbeNixGrid alstcustomerNew;
-        private AmisysItemListGrid alstItem;
+        private WeldanoItemListGrid alstItem;
         private Label label21;
         private ComboBox cmbInvType;
         private ComboBox cmbtaxtype;

@@ -75,7 +75,7 @@ namespace ABM_6.Forms.GPurchaseR
         private Label label24;
         private ComboBox cmbCashCredit;
         private ObbeNixGrid alstcustomerNew;
-        private AmisysItemListGrid alstItem;
+        private WeldanoItemListGrid alstItem;
         private Label label38;
         private Label label21;
         private ComboBox cmbInvType;

@@ -8,16 +8,11 @@ using System.Windows.Forms;
 using Weldano;
 using ObbeNix;
 using LorraTor;
-using ABM6_Bank;
 using ABM6_Invoice;
 using IxveRix;
 using ABM6_Voucher;
 using ABM6_Account;
-using ABM6_Accounting;
 using ABM6_Item;
-using ABM_6.Forms.Print;
-using ABM_6.Forms.SaleInvoice;
-using ABM_6.Forms.List;
 using ABM6_Reference;
 
 

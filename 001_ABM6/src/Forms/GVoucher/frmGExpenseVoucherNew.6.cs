@@ -5,12 +5,9 @@ using MySql.Data.MySqlClient;
 using ABM6_Invoice;
 using ABM_6.Forms.GInvoice;
 using ABM6_Reference;
-using ABM_6.Forms.GReference;
 using ABM6_Account;
 using ABM6_Utilites;
 using System.Timers;
-using ABM_6.Forms.GUtilities;
-using ABM_6.Forms.GMessages;
 
 namespace ABM_6.Forms.GVoucher
 {

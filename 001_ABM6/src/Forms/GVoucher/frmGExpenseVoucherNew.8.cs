@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using ABM_6.Forms.Receipt;
 using ABM6_Voucher.Defination;
 using ABM6_Voucher.DataLayer;
 
@@ -16,7 +15,6 @@ using IxveRix.DataLayer;
 using IxveRix.Defination;
 using CrystalDecisions.CrystalReports;
 using CrystalDecisions.Shared;
-using ModelsManager;
 using ABM6_Attendence.DataLayer;
 
 using SyncModels;

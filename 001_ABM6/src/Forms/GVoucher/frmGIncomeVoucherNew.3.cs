@@ -12,19 +12,14 @@ using System.Security;
 using System.Xml.Linq;
 using ClassLibrary1;
 using System.Net.Mail;
-using ABM_6.Reports.SrvPurchaseOrder;
 using ABM6_Voucher.DataLayer;
 using System.Reflection;
 using ABM_6.Reports;
-using ICSharpCode.SharpZipLib.Zip;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using ObbeNix;
 using Excel = Microsoft.Office.Interop.Excel;
 using System.Web;
-using ABM_6.Reports.ChallanReports;
-using ABM_6.Reports.InvoiceReports;
-using ABM_6.Reports.VoucherReports;
 
 namespace ABM_6.Forms.GVoucher
 {

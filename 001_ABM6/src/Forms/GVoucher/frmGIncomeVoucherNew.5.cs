@@ -2,14 +2,9 @@ using System;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
-using ABMUtility;
-using ABM6_Utility;
-using SecurityLib;
-using MasterDLL;
 using ObbeNix;
 using ABM6_Invoice;
 using MySql.Data.MySqlClient;
-using WhatsAppApi;
 
 namespace ABM_6.Forms.GVoucher
 {

@@ -14,7 +14,6 @@ using ABM6_Attendence.Defination;
 using ObbeNix;
 using ABM6_Invoice.Defination;
 using ABM6_Invoice;
-using ABM6_Invoice.Reports;
 using ABM6_Quote.Defination;
 using ABM6_Quote;
 using Microsoft.Office.Interop;
@@ -28,23 +27,12 @@ using IxveRix;
 using ABM6_Challan.Defination;
 using ABM6_Challan;
 using ABM6_Account.Defination;
-using ABM6_Reports.Forms.Invoice;
 
 
 using SyncModels;
 using MySql.Data.MySqlClient;
 
 
-using ABM6_Quote.Forms.Quote.SupplierQuote;
-using ABM6_Quote.Forms.Challan.ReceiveChallan;
-using ABM6_Quote.Forms.Quote.ToAccount;
-using ABM6_Quote.Forms.Inspection.GateInward;
-using ABM6_Invoice.Forms.GridCommon;
-using IxveRix.Forms.GKeyedInOrder;
-using IxveRix.Forms.KeyedInOrder;
-using ABM6_Voucher.Forms.Bank.ChecqForm;
-using ABM6_Reference.Forms.PartyDetails;
-using ABM6_Item.Forms.Packing;
 
 namespace ABM_6.Forms.GVoucher
 {

@@ -64,9 +64,12 @@ namespace ABM_6.Forms.InquiryNew
             cmb.DisplayMember = "am_accname";
             cmb.ValueMember = "am_accid";
             cmb.DataSource = dt;
-            cmb.SelectedValue = lngSelId.ToString();
-            if (cmb.SelectedIndex < 0)
-                cmb.SelectedIndex = 0;
+            cmb.SelectedIndex = 0;
+            for (int i = 0; i < dt.Rows.Count; i++)
+            {
+                if (dt.Rows[i]["am_accid"].ToString() == lngSelId.ToString())
+                    cmb.SelectedIndex = i;
+            }
         }
 
         /// <summary>

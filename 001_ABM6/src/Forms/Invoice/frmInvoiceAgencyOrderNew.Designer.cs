@@ -114,7 +114,7 @@ namespace ABM_6.Forms.Invoice
         private ObbeNix.ObbeNixGrid alstSupplierParty;
         private ObbeNix.ObbeNixGrid alstCustomer1;
         private ObbeNix.ObbeNixGrid alstCustParty;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private System.Windows.Forms.Label label48;
         private System.Windows.Forms.TextBox txtItemRemarks2;
         private string LogMessage;

@@ -78,7 +78,7 @@ namespace ABM_6.Forms.Invoice
             this.chkPrintPreview = new System.Windows.Forms.CheckBox();
             this.gbMain = new System.Windows.Forms.GroupBox();
             this.cmbPrintList = new System.Windows.Forms.ComboBox();
-            this.amisysItemListGrid1 = new ObbeNix.AmisysItemListGrid();
+            this.amisysItemListGrid1 = new ObbeNix.WeldanoItemListGrid();
             this.pnlHeader.SuspendLayout();
             this.gbWork.SuspendLayout();
             this.groupBox1.SuspendLayout();
@@ -652,7 +652,7 @@ namespace ABM_6.Forms.Invoice
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.Label label27;
         private ObbeNix.ObbeNixGrid alstcustomerNew;
-        private ObbeNix.AmisysItemListGrid amisysItemListGrid1;
+        private ObbeNix.WeldanoItemListGrid amisysItemListGrid1;
         private System.Windows.Forms.Label lblRcvd;
         private System.Windows.Forms.TextBox txtRcvdAmt;
         private System.Windows.Forms.ComboBox cmbType;

@@ -100,12 +100,12 @@ namespace ABM_6.Forms.Invoice
         private Label label27;
         /// <summary>
         /// The customer, agent and broker pickers are ObbeNixGrid, while the item pickers are
-        /// AmisysItemListGrid. These are two different list types, so they cannot be swapped
+        /// WeldanoItemListGrid. These are two different list types, so they cannot be swapped
         /// without changing the declared type.
         /// </summary>
         private ObbeNix.ObbeNixGrid alstcustomerNew;
-        private ObbeNix.AmisysItemListGrid amisysItemListGrid1;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid amisysItemListGrid1;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private Label lblRcvd;
         private TextBox txtRcvdAmt;
         private Label label43;

@@ -86,7 +86,7 @@ namespace ABM_6.Forms.Invoice
         /// delivery and alstHaste use the plain ObbeNix.
         /// </summary>
         private ObbeNix.ObbeNixGrid alstCustomer;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private System.Windows.Forms.CheckBox ChkWithAddress;
         private System.Windows.Forms.Label lblGodown;
         private System.Windows.Forms.ComboBox cmbGoDown;

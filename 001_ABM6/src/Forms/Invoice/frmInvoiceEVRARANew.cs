@@ -102,8 +102,8 @@ namespace ABM_6.Forms.Invoice
         private System.Windows.Forms.Label label26;
         private System.Windows.Forms.Label label27;
         private ObbeNixGrid alstcustomerNew;
-        private AmisysItemListGrid amisysItemListGrid1;
-        private AmisysItemListGrid alstItem;
+        private WeldanoItemListGrid amisysItemListGrid1;
+        private WeldanoItemListGrid alstItem;
         private System.Windows.Forms.Label lblRcvd;
         private System.Windows.Forms.TextBox txtRcvdAmt;
         private System.Windows.Forms.Label label43;

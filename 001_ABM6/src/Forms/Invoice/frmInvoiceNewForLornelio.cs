@@ -116,7 +116,7 @@ namespace ABM_6.Forms.Invoice
         private System.Windows.Forms.Label lblRcvd;
         private System.Windows.Forms.TextBox txtRcvdAmt;
         private System.Windows.Forms.CheckBox chkPrintPreview;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private ObbeNix.ObbeNixGrid alstCustomer;
 
         public string stringKeyValue = "";

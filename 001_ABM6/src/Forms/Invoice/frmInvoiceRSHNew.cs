@@ -647,8 +647,8 @@ namespace ABM_6.Forms.Invoice
         private System.Windows.Forms.Label label26;
         private System.Windows.Forms.Label label27;
         private ObbeNix.ObbeNixGrid alstcustomerNew;
-        private ObbeNix.AmisysItemListGrid amisysItemListGrid1;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid amisysItemListGrid1;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private System.Windows.Forms.Label lblRcvd;
         private System.Windows.Forms.TextBox txtRcvdAmt;
         private System.Windows.Forms.Label label43;
@@ -664,7 +664,7 @@ namespace ABM_6.Forms.Invoice
         private System.Windows.Forms.Label label1121;
         private System.Windows.Forms.TextBox txtLotNo;
 
-        private ObbeNix.AmisysItemListGrid alstQuality;
+        private ObbeNix.WeldanoItemListGrid alstQuality;
         private System.Windows.Forms.Label label19;
         private System.Windows.Forms.TextBox txtBaleNo;
         private System.Windows.Forms.Label label20;

@@ -81,7 +81,7 @@ namespace ABM_6.Forms.Invoice
         /// transport and delivery lists.
         /// </summary>
         private ObbeNix.ObbeNixGrid alstCustomer;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private System.Windows.Forms.GroupBox groupBox3;
         private System.Windows.Forms.TextBox txtRemarks2;
         private System.Windows.Forms.Label label13;

@@ -103,7 +103,7 @@ namespace ABM_6.Forms.Invoice
         private TextBox txtCustClosing;
         private Label label27;
         private ObbeNix.ObbeNixGrid alstcustomerNew;
-        private ObbeNix.AmisysItemListGrid amisysItemListGrid1;
+        private ObbeNix.WeldanoItemListGrid amisysItemListGrid1;
         private Label lblRcvd;
         private TextBox txtRcvdAmt;
         private DateTimePicker dtpOrderDate;
@@ -114,7 +114,7 @@ namespace ABM_6.Forms.Invoice
         private Label label32;
         private Label label30;
         private TextBox txtStockQty;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private TextBox txtDesign;
         private TextBox txtRate;
         private Label label16;

@@ -116,7 +116,7 @@ namespace ABM_6.Forms.Invoice
         private Label lblRcvd;
         private TextBox txtRcvdAmt;
         private ObbeNix.ObbeNixGrid alstCustomer;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private TextBox txteditOrderId;
         private Label label29;
         private Label label13;

@@ -107,7 +107,7 @@ namespace ABM_6.Forms.Invoice
 		private System.Windows.Forms.Label lblRcvd;
 		private System.Windows.Forms.TextBox txtRcvdAmt;
 		private System.Windows.Forms.CheckBox chkPrintPreview;
-		private ObbeNix.AmisysItemListGrid alstItem;
+		private ObbeNix.WeldanoItemListGrid alstItem;
 		private ObbeNix.ObbeNixGrid alstCustomer;
 		private System.Windows.Forms.Label label4;
 		private System.Windows.Forms.Label label3;

@@ -123,7 +123,7 @@ namespace ABM_6.Forms.Invoice
         private Label label19;
         private ComboBox cmbComm;
         private Label label20;
-        private AmisysItemListGrid alstItem;
+        private WeldanoItemListGrid alstItem;
         private ComboBox cmbSubUnderGroup;
         private Label lblManualGroup;
         private Button btnEmail;

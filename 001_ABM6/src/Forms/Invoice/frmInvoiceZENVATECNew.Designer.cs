@@ -55,7 +55,7 @@ namespace ABM_6.Forms.Invoice
         private System.Windows.Forms.TextBox txtCustClosing;
         private System.Windows.Forms.Label label27;
         private ObbeNix.ObbeNixGrid alstcustomerNew;
-        private ObbeNix.AmisysItemListGrid amisysItemListGrid1;
+        private ObbeNix.WeldanoItemListGrid amisysItemListGrid1;
         private System.Windows.Forms.Label lblRcvd;
         private System.Windows.Forms.TextBox txtRcvdAmt;
         private System.Windows.Forms.Label label43;
@@ -83,7 +83,7 @@ namespace ABM_6.Forms.Invoice
         private System.Windows.Forms.Label label15;
         private System.Windows.Forms.Label label14;
         private System.Windows.Forms.Label label16;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private System.Windows.Forms.ComboBox cmbGroup;
         private System.Windows.Forms.TextBox txtRate;
         private System.Windows.Forms.Label label22;

@@ -83,8 +83,8 @@ namespace ABM_6.Forms.Invoice
         /// other controls.
         /// </summary>
         private ObbeNixGrid alstcustomerNew;
-        private AmisysItemListGrid amisysItemListGrid1;
-        private AmisysItemListGrid alstItem;
+        private WeldanoItemListGrid amisysItemListGrid1;
+        private WeldanoItemListGrid alstItem;
         private Label lblRcvd;
         private TextBox txtRcvdAmt;
         private Label label43;

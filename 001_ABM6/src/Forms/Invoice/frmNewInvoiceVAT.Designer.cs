@@ -70,7 +70,7 @@ namespace ABM_6.Forms.Invoice
         private System.Windows.Forms.TextBox txtCustClosing;
         private System.Windows.Forms.Label label27;
         private ObbeNix.ObbeNixGrid alstcustomerNew;
-        private ObbeNix.AmisysItemListGrid amisysItemListGrid1;
+        private ObbeNix.WeldanoItemListGrid amisysItemListGrid1;
         private System.Windows.Forms.Label lblRcvd;
         private System.Windows.Forms.TextBox txtRcvdAmt;
         private System.Windows.Forms.DateTimePicker dtpOrderDate;
@@ -81,7 +81,7 @@ namespace ABM_6.Forms.Invoice
         private System.Windows.Forms.Label label32;
         private System.Windows.Forms.Label label30;
         private System.Windows.Forms.TextBox txtStockQty;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private System.Windows.Forms.TextBox txtDesign;
         private System.Windows.Forms.TextBox txtRate;
         private System.Windows.Forms.Label label16;

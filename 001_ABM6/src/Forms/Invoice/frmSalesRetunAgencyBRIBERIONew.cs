@@ -90,7 +90,7 @@ namespace ABM_6.Forms.Invoice
         private ObbeNix.ObbeNixGrid alstCustomer1;
         private ObbeNix.ObbeNixGrid alstCustParty;
         private System.Windows.Forms.GroupBox groupBox1;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private System.Windows.Forms.Label label41;
         private System.Windows.Forms.Label label37;
         private System.Windows.Forms.TextBox txtItemBale;

@@ -78,7 +78,7 @@ namespace ABM_6.Forms.Invoice
         private System.Windows.Forms.TextBox txtCustClosing;
         private System.Windows.Forms.Label label27;
         private ObbeNix.ObbeNixGrid alstCustomer;
-        private ObbeNix.AmisysItemListGrid amisysItemListGrid1;
+        private ObbeNix.WeldanoItemListGrid amisysItemListGrid1;
         private System.Windows.Forms.Label lblRcvd;
         private System.Windows.Forms.TextBox txtRecAmt;
         private System.Windows.Forms.DateTimePicker dtpOrderDate;
@@ -93,7 +93,7 @@ namespace ABM_6.Forms.Invoice
         private System.Windows.Forms.ComboBox cmbTax1;
         private System.Windows.Forms.Label label30;
         private System.Windows.Forms.TextBox txtStockQty;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private System.Windows.Forms.TextBox txtDesign;
         private System.Windows.Forms.TextBox txtRate;
         private System.Windows.Forms.Label label16;

@@ -91,7 +91,7 @@ namespace ABM_6.Forms.Invoice
         /// made from several columns at once.
         /// </summary>
         private ObbeNix.ObbeNixGrid alstCustomer;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private Label label30;
         private TextBox txtmtrs;
         private Label label13;

@@ -54,7 +54,7 @@ namespace ABM_6.Forms.Invoice
             label15 = new System.Windows.Forms.Label();
             label14 = new System.Windows.Forms.Label();
             label16 = new System.Windows.Forms.Label();
-            alstItem = new ObbeNix.AmisysItemListGrid();
+            alstItem = new ObbeNix.WeldanoItemListGrid();
             cmbGroup = new System.Windows.Forms.ComboBox();
             txtRate = new System.Windows.Forms.TextBox();
             label22 = new System.Windows.Forms.Label();
@@ -102,7 +102,7 @@ namespace ABM_6.Forms.Invoice
             radioButton2 = new System.Windows.Forms.RadioButton();
             radioButton1 = new System.Windows.Forms.RadioButton();
             gbMain = new System.Windows.Forms.GroupBox();
-            amisysItemListGrid1 = new ObbeNix.AmisysItemListGrid();
+            amisysItemListGrid1 = new ObbeNix.WeldanoItemListGrid();
             pnlHeader.SuspendLayout();
             gbWork.SuspendLayout();
             groupBox2.SuspendLayout();
@@ -611,8 +611,8 @@ namespace ABM_6.Forms.Invoice
             alstItem.SelText = "";
             alstItem.Size = new System.Drawing.Size(190, 22);
             alstItem.TabIndex = 2;
-            alstItem.SelIndexChanged += new ObbeNix.AmisysItemListGrid.SelItemListHandler(alstItem_SelIndexChanged);
-            alstItem.ShowList += new ObbeNix.AmisysItemListGrid.ShowListHandler(alstItem_ShowList);
+            alstItem.SelIndexChanged += new ObbeNix.WeldanoItemListGrid.SelItemListHandler(alstItem_SelIndexChanged);
+            alstItem.ShowList += new ObbeNix.WeldanoItemListGrid.ShowListHandler(alstItem_ShowList);
             alstItem.Enter += new EventHandler(alstItem_Enter);
             // 
             // cmbGroup
@@ -1100,8 +1100,8 @@ namespace ABM_6.Forms.Invoice
             amisysItemListGrid1.SelText = "";
             amisysItemListGrid1.Size = new System.Drawing.Size(165, 22);
             amisysItemListGrid1.TabIndex = 140;
-            amisysItemListGrid1.SelIndexChanged += new ObbeNix.AmisysItemListGrid.SelItemListHandler(alstItem_SelIndexChanged);
-            amisysItemListGrid1.ShowList += new ObbeNix.AmisysItemListGrid.ShowListHandler(alstItem_ShowList);
+            amisysItemListGrid1.SelIndexChanged += new ObbeNix.WeldanoItemListGrid.SelItemListHandler(alstItem_SelIndexChanged);
+            amisysItemListGrid1.ShowList += new ObbeNix.WeldanoItemListGrid.ShowListHandler(alstItem_ShowList);
             // 
             // frmSalesReturnZENVATECNew1
             // 

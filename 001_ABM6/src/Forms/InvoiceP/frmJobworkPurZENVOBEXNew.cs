@@ -115,7 +115,7 @@ namespace ABM_6.Forms.InvoiceP
         private System.Windows.Forms.Label label29;
         private System.Windows.Forms.Label lblRcvd;
         private System.Windows.Forms.TextBox txtRcvdAmt;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private ObbeNix.ObbeNixGrid alstCustomer;
         private System.Windows.Forms.TextBox txtCostingRate;
         private System.Windows.Forms.TextBox txtPrate;

@@ -126,7 +126,7 @@ namespace ABM_6.Forms.InvoiceP
         private System.Windows.Forms.Label label32;
         private System.Windows.Forms.Label lblRcvd;
         private System.Windows.Forms.TextBox txtRcvdAmt;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private ObbeNix.ObbeNixGrid alstCustomer;
         private System.ComponentModel.IContainer components = null;
 

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Reflection;
 using Weldano;
 using ObbeNix;
-using AmisysItemListGrid = ObbeNix.AmisysItemListGrid;
+using WeldanoItemListGrid = ObbeNix.WeldanoItemListGrid;
 using ObbeNixGrid = ObbeNix.ObbeNixGrid;
 using ABM6_Reports;
 using ABM6_Invoice;

@@ -114,7 +114,7 @@ namespace ABM_6.Forms.InvoiceP
         private Label label32;
         private Label lblRcvd;
         private TextBox txtRcvdAmt;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private ObbeNix.ObbeNixGrid alstCustomer;
         private System.ComponentModel.IContainer components = null;
 

@@ -93,7 +93,7 @@ namespace ABM_6.Forms.InvoiceP
         /// These two grid lists are declared apart from the designer controls above, so any setup
         /// they need is not in the designer fields listed here.
         /// </summary>
-        private AmisysItemListGrid alstItem;
+        private WeldanoItemListGrid alstItem;
         private ObbeNixGrid alstCustomer;
 
         private string LogMessage;

@@ -53,7 +53,7 @@ namespace ABM_6.Forms.InvoiceP
         private TextBox txtFaint;
         private TextBox txtDamagedPcs;
         private ComboBox cmbTDS;
-        private AmisysItemListGrid alstItem;
+        private WeldanoItemListGrid alstItem;
         private ObbeNixGrid alstCustomer;
         #endregion
         #region Function Region

@@ -115,7 +115,7 @@ namespace ABM_6.Forms.InvoiceP
         private Label lblRcvd;
         private TextBox txtRcvdAmt;
         private ObbeNix.ObbeNixGrid alstCustomer;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private TextBox txtRollNo;
         private Label label36;
         private Label label26;

@@ -109,7 +109,7 @@ namespace ABM_6.Forms.InvoiceP
         /// ObbeNix control types used as item and supplier pickers; their behaviour lives in
         /// that library, not in this form.
         /// </summary>
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private ObbeNix.ObbeNixGrid alstCustomer;        
         #region Variable Declaration
         /// <summary>

@@ -101,7 +101,7 @@ namespace ABM_6.Forms.InvoiceP
         private Label lblRcvd;
         private TextBox txtRcvdAmt;
         private ObbeNix.ObbeNixGrid alstCustomer;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private Label label30;
         private ComboBox cmbUnit;
 

@@ -117,7 +117,7 @@ namespace ABM_6.Forms.InvoiceP
         private Label label18;
         private Label lblRcvd;
         private TextBox txtRcvdAmt;
-        private AmisysItemListGrid alstItem;
+        private WeldanoItemListGrid alstItem;
         private TextBox txtTrnasBaleNo;
         private Label label36;
         private Label label26;

@@ -68,7 +68,7 @@ namespace ABM_6.Forms.InvoiceP
         private System.Windows.Forms.ComboBox cmbPCSMtrs;
         private System.Windows.Forms.Label label17;
         private ObbeNix.ObbeNixGrid alstCustomer;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private System.Windows.Forms.TextBox txtLotNo;
         private System.Windows.Forms.Label label31;
         private System.Windows.Forms.Label lblGodown;

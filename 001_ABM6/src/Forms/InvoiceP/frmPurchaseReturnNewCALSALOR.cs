@@ -112,7 +112,7 @@ namespace ABM_6.Forms.InvoiceP
         private System.Windows.Forms.TextBox txtRecAmt;
         private ObbeNix.ObbeNixGrid alstCustomer;
         private System.Windows.Forms.DataGridView DataGridView2;
-        private ObbeNix.AmisysItemListGrid alstGrpItem;
+        private ObbeNix.WeldanoItemListGrid alstGrpItem;
         private System.Windows.Forms.Button btnAdd;
         #endregion Controls
 

@@ -69,7 +69,7 @@ namespace ABM_6.Forms.InvoiceP
         /// for the agent.
         /// </summary>
         private ObbeNix.ObbeNixGrid alstCustomer;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private System.Windows.Forms.TextBox txtRate;
         private System.Windows.Forms.TextBox txtBox;
         private System.Windows.Forms.Label label14;

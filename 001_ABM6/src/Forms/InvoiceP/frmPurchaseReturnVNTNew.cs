@@ -94,7 +94,7 @@ namespace ABM_6.Forms.InvoiceP
         private ComboBox cmbGroup;
         private TextBox txtBales;
         private TextBox txtRate;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private Button btnAdd;
         private Label label17;
         private Label label12;

@@ -77,7 +77,7 @@ namespace ABM_6.Forms.InvoiceP
         private ComboBox cmbGroup;
         private Label label11;
         private TextBox txtItemRemarks;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private Button btnAdd;
         private TextBox txtRate;
         private Label label12;

@@ -87,7 +87,7 @@ namespace ABM_6.Forms.InvoiceP {
         private System.Windows.Forms.Label lblRcvd;
         private System.Windows.Forms.TextBox txtRcvdAmt;
         private ObbeNix.ObbeNixGrid alstCustomer;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private System.Windows.Forms.TextBox txtTrnasBaleNo;
         private System.Windows.Forms.Label label36;
         private System.Windows.Forms.Label label26;

@@ -35,7 +35,7 @@ namespace ABM_6.Forms.Order
             this.label4 = new System.Windows.Forms.Label();
             this.pnlFooter = new System.Windows.Forms.Panel();
             this.gbMain = new System.Windows.Forms.GroupBox();
-            this.amisysItemListGrid1 = new ObbeNix.AmisysItemListGrid();
+            this.amisysItemListGrid1 = new ObbeNix.WeldanoItemListGrid();
             this.pnlHeader.SuspendLayout();
             this.gbWork.SuspendLayout();
             this.groupBox1.SuspendLayout();
@@ -325,6 +325,6 @@ namespace ABM_6.Forms.Order
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.Label label25;
         private System.Windows.Forms.Label label26;
-        private ObbeNix.AmisysItemListGrid amisysItemListGrid1;
+        private ObbeNix.WeldanoItemListGrid amisysItemListGrid1;
     }
 }

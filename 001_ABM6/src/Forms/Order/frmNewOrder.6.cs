@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Data.Sql;
 using ExpandableGridView;
-using ABM_6.Forms.Item;
 using MySql.Data.MySqlClient;
 using MySql.Data;
 

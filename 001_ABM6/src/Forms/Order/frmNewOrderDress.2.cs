@@ -1,7 +1,6 @@
 using System;
 
 using System.Windows.Forms;
-using ABM6_Reports.SQLManager;
 using ABM6_Account.Defination;
 using ABM6_Account.DataLayer;
 using Weldano;

@@ -3,15 +3,9 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using ABM_6.DataLayer.Connection;
-using ABM_6.DataLayer.Security;
-using ABM_6.Classes;
-using ABM_6.Global.GlobalClasses;
-using ABM_6.Master.User;
 
 using IxveRix.Defination;
 using IxveRix.DataLayer;
-using IxveRix.Query;
 
 using ABM6_Voucher.Defination;
 using ABM6_Voucher.DataLayer;

@@ -13,7 +13,6 @@ namespace ABM_6.Forms.Order
     {
         public long ItemId;
         private string LogMessage;
-        private IxveRix.Defination.Order ObjInvoice;
         /// <summary>
         /// Adds one item line from the entry controls. Item rows are flagged "I" in column 10 and
         /// kept together from index 1, so a new line goes just after the last item row and ahead of

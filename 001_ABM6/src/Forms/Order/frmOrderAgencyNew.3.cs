@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using ClassLibrary1;
 using IxveRix.Defination;
-using ABM6_Party.Defination;
-using ABM6_Item.Definition;
 using ABM6_Reference.Defination;
 using System.Linq;
 using Weldano;
 using ABM_6.Reports.Master;
-using Weldano.Permission;
 using IxveRix;
 using ABM6_Item;
 

@@ -5,10 +5,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using Weldano;
 using IxveRix.Defination;
-using IxveRix.UserInterface;
-using IxveRix.ExceptionHandling;
-using IxveRix.DA;
-using IxveRix.DL;
 
 namespace ABM_6.Forms.Order
 {

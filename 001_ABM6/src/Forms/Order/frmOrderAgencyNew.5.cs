@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using ABM_6.MDI;
 using Weldano;
-using IxveRix.DataLayer.EDLGridViewTableAdapters;
 
 using IxveRix.Defination;
 

@@ -1,12 +1,10 @@
 using System;
-using AMIConstants;
 using Weldano;
 using System.Windows.Forms;
 using System.Data;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using ExceptionHandling;
 using System.Data.SqlClient;
 namespace ABM_6.Forms.Order
 {

@@ -18,8 +18,6 @@ using ABM6_Voucher.Defination;
 using ABM6_Voucher.DataLayer;
 
 using LorraTor;
-using LorraTor.Defination;
-using LorraTor.DataLayer;
 
 using ABM6_Reports;
 

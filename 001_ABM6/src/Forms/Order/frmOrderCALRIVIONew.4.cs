@@ -5,8 +5,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using IxveRix.DataLayer;
 using IxveRix.Defination;
-using LorraTor.Defination;
-using LorraTor.DataLayer;
 using ABM6_Account.Defination;
 using ABM6_Account.DataLayer;
 using LorraTor;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Weldano;
 using IxveRix;
 using ABM6_Account.DataLayer;
-using ABM6_Defination.BLL.Account;
 using ABM6_Account;
 using IxveRix.Defination;
 using IxveRix.DataLayer;
@@ -16,12 +15,10 @@ using ObbeNix;
 using ABM6_Voucher.Defination;
 using ABM6_Voucher.DataLayer;
 using ABM6_Reference;
-using ABM6_Defines;
 namespace ABM_6.Forms.Order
 {
     public partial class frmOrderWELNEFENNew : Form
     {
-        private System.ComponentModel.IContainer components = null;
         public string MasterString = "";
         public string TransactionString = "";
 

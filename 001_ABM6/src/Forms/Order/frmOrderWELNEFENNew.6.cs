@@ -7,7 +7,6 @@ using ABM6_Item;
 using IxveRix;
 using ABM6_Account;
 using IxveRix.Defination;
-using PelneLia.Defination;
 using ABM_6.MDI;
 
 namespace ABM_6.Forms.Order

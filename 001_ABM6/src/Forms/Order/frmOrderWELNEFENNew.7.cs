@@ -2,25 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Weldano;
-using IxveRix.DAL.Order;
-using SyncModel;
 using IxveRix.Defination; 
-using ABM_6.Forms.Document;
 using System.Reflection;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
-using ABM6_Quote.DAL;
 using ABM6_Quote.Defination;
 using ObbeNix;
-using ABM6_Quote.DAL.Quote;
-using ABM6_Report.Defination;
 using System.Security.Cryptography;
-using ClsBarcode.Barcode;
-using KeepAutomation.Barcode.Bean;
-using KeepAutomation.Barcode.Orientation;
-using KeepAutomation.Barcode.Symbology;
-using WhatsAppApi;
-using WhatsAppApi.Helper;
  
 namespace ABM_6.Forms.Order
 {

@@ -103,7 +103,7 @@ namespace ABM_6.Forms.Order {
         private System.Windows.Forms.Label label44;
         private System.Windows.Forms.Label label36;
         private System.Windows.Forms.TextBox txtNoOfBale;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private System.Windows.Forms.TextBox txtQty;
        /// <summary>
         /// Required designer variable.

@@ -1,9 +1,6 @@
 using System.Windows.Forms;
 using ObbeNix;
 using ABM_6.Forms;
-using WhatsAppApi;
-using KeepAutomation.Barcode.Bean;
-using KeepAutomation.Barcode;
 
 
 namespace ABM_6.Forms.Order

@@ -131,22 +131,22 @@ namespace ABM_6.Forms.Order
 
                     // The serial number is 1-based for display, while i is the grid row index.
                     dataGridView1[0, i].Value = i + 1;
-                    dataGridView1[1, i].Value = ListOfStockRegisterOrderDLByItem[i].Id.ToString();
+                    dataGridView1[1, i].Value = ListOfStockRegisterOrderDLByItem[i].Id__IM_Id.ToString();
                     // Shown as Prefix, a dash, then InvoiceNumber and Suffix with no separator,
                     // e.g. "PO", 125 and "A" give "PO-125A". This text is returned as selectOANo.
-                    dataGridView1[2, i].Value = ListOfStockRegisterOrderDLByItem[i].Prefix + "-" + ListOfStockRegisterOrderDLByItem[i].InvoiceNumber + ListOfStockRegisterOrderDLByItem[i].Suffix;
-                    dataGridView1[3, i].Value = ListOfStockRegisterOrderDLByItem[i].OrderNo.ToString();
-                    dataGridView1[4, i].Value = ListOfStockRegisterOrderDLByItem[i].Date.ToShortDateString();
-                    dataGridView1[5, i].Value = ListOfStockRegisterOrderDLByItem[i].OrderTrn.Pcs;
-                    dataGridView1[6, i].Value = ListOfStockRegisterOrderDLByItem[i].OrderTrn.InvQty;
+                    dataGridView1[2, i].Value = ListOfStockRegisterOrderDLByItem[i].Prefix__IM_Prefix + "-" + ListOfStockRegisterOrderDLByItem[i].InvoiceNumber__IM_InvoiceNo + ListOfStockRegisterOrderDLByItem[i].Suffix__IM_Suffix;
+                    dataGridView1[3, i].Value = ListOfStockRegisterOrderDLByItem[i].OrderNo__IM_OrderNo.ToString();
+                    dataGridView1[4, i].Value = ListOfStockRegisterOrderDLByItem[i].Date__IM_Date.ToShortDateString();
+                    dataGridView1[5, i].Value = ListOfStockRegisterOrderDLByItem[i].OrderTrn.Pcs__IT_Pcs;
+                    dataGridView1[6, i].Value = ListOfStockRegisterOrderDLByItem[i].OrderTrn.InvQty__IT_InvQty;
                     // Balance still to invoice, e.g. 10 pieces with 4 invoiced gives 6.
-                    dataGridView1[7, i].Value = ListOfStockRegisterOrderDLByItem[i].OrderTrn.Pcs - ListOfStockRegisterOrderDLByItem[i].OrderTrn.InvQty;
+                    dataGridView1[7, i].Value = ListOfStockRegisterOrderDLByItem[i].OrderTrn.Pcs__IT_Pcs - ListOfStockRegisterOrderDLByItem[i].OrderTrn.InvQty__IT_InvQty;
 
-                    dataGridView1[8, i].Value = ListOfStockRegisterOrderDLByItem[i].OrderTrn.SrNo;
+                    dataGridView1[8, i].Value = ListOfStockRegisterOrderDLByItem[i].OrderTrn.SrNo__IT_SrNo;
 
 
-                    totalPcs += ListOfStockRegisterOrderDLByItem[i].OrderTrn.Pcs;
-                    totalinvQty += ListOfStockRegisterOrderDLByItem[i].OrderTrn.InvQty;
+                    totalPcs += ListOfStockRegisterOrderDLByItem[i].OrderTrn.Pcs__IT_Pcs;
+                    totalinvQty += ListOfStockRegisterOrderDLByItem[i].OrderTrn.InvQty__IT_InvQty;
                 }
 
                 // The totals are written into the row at Rows.Count - 1. No row is added for them,

@@ -131,20 +131,20 @@ namespace ABM_6.Forms.Order
                     dataGridView1.Rows.Add();
 
                     dataGridView1[0, i].Value = i + 1;
-                    dataGridView1[1, i].Value = lstPendingSalesOrder[i].Id.ToString();
+                    dataGridView1[1, i].Value = lstPendingSalesOrder[i].Id__IM_Id.ToString();
                     // Prefix + InvoiceNo + Suffix in the grid.
-                    dataGridView1[2, i].Value = lstPendingSalesOrder[i].Prefix + "-" + lstPendingSalesOrder[i].InvoiceNumber + lstPendingSalesOrder[i].Suffix;
-                    dataGridView1[3, i].Value = lstPendingSalesOrder[i].OrderNo.ToString();
-                    dataGridView1[4, i].Value = lstPendingSalesOrder[i].Date.ToShortDateString();
-                    dataGridView1[5, i].Value = lstPendingSalesOrder[i].OrderTrn.Pcs;
-                    dataGridView1[6, i].Value = lstPendingSalesOrder[i].OrderTrn.InvQty;
+                    dataGridView1[2, i].Value = lstPendingSalesOrder[i].Prefix__IM_Prefix + "-" + lstPendingSalesOrder[i].InvoiceNumber__IM_InvoiceNo + lstPendingSalesOrder[i].Suffix__IM_Suffix;
+                    dataGridView1[3, i].Value = lstPendingSalesOrder[i].OrderNo__IM_OrderNo.ToString();
+                    dataGridView1[4, i].Value = lstPendingSalesOrder[i].Date__IM_Date.ToShortDateString();
+                    dataGridView1[5, i].Value = lstPendingSalesOrder[i].OrderTrn.Pcs__IT_Pcs;
+                    dataGridView1[6, i].Value = lstPendingSalesOrder[i].OrderTrn.InvQty__IT_InvQty;
                     // Pending quantity is ordered minus invoiced, e.g. Pcs 10 and InvQty 4 show 6.
-                    dataGridView1[7, i].Value = lstPendingSalesOrder[i].OrderTrn.Pcs - lstPendingSalesOrder[i].OrderTrn.InvQty;
-                    dataGridView1[8, i].Value = lstPendingSalesOrder[i].OrderTrn.SrNo;
-                    dataGridView1[9, i].Value = lstPendingSalesOrder[i].OrderTrn.Mtrs;
+                    dataGridView1[7, i].Value = lstPendingSalesOrder[i].OrderTrn.Pcs__IT_Pcs - lstPendingSalesOrder[i].OrderTrn.InvQty__IT_InvQty;
+                    dataGridView1[8, i].Value = lstPendingSalesOrder[i].OrderTrn.SrNo__IT_SrNo;
+                    dataGridView1[9, i].Value = lstPendingSalesOrder[i].OrderTrn.Mtrs__IT_Mtrs;
 
-                    totalPcsQty = totalPcsQty + lstPendingSalesOrder[i].OrderTrn.Pcs;
-                    totalInvQty = totalInvQty + lstPendingSalesOrder[i].OrderTrn.InvQty;
+                    totalPcsQty = totalPcsQty + lstPendingSalesOrder[i].OrderTrn.Pcs__IT_Pcs;
+                    totalInvQty = totalInvQty + lstPendingSalesOrder[i].OrderTrn.InvQty__IT_InvQty;
                 }
 
                 // AllowUserToAddRows is left at its default of true, so the last row is the empty

@@ -4,9 +4,7 @@ using System.Reflection;
 
 using System.Collections.Generic;
 
-using IxveRix.Screens;
 using Weldano;
-using Weldano.VelneRio.AppCode;
 using IxveRix.Defination;
 using ABM_6.MDI;
 using System.Drawing;

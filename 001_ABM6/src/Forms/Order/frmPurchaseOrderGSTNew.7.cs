@@ -4,15 +4,9 @@ using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Data.OleDb;
 using MySql.Data.MySqlClient;
-using ABM_6.Classes;
-using ABM_6.FormCollection_ABM.Classes;
-using ABM_6.WeldanoFinance.Classes;
-using ABM_6.WeldanoFinance.Class;
 using Microsoft.Office.Interop.Excel;
 using System.Reflection;
-using ABM_6.WeldanoFinance_ABM;
 using CrystalDecisions.CrystalReports.Engine;
-using ADEncrypt1;
 using ABM_6.Reports;
 
 using Newtonsoft.Json.Linq;

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ABM6_Account;
-using ABM6_Reference.Forms;
 using IxveRix.DataLayer;
 using IxveRix.Defination;
 using ObbeNix;
@@ -49,7 +48,7 @@ namespace ABM_6.Forms.Order
 
         IxveRix.Defination.Order ObjInvoice = new IxveRix.Defination.Order();
         OrderDL ObjOrderDL = new OrderDL(Program.MyCmp2, Program.oGlobal);
-        Challan ObjOrder = new Challan();
+        ABM6_Challan.Defination.Challan ObjOrder = new ABM6_Challan.Defination.Challan();
 
         #endregion
 
@@ -94,8 +93,8 @@ namespace ABM_6.Forms.Order
         private System.Windows.Forms.Label label26;
         private System.Windows.Forms.Label label27;
         private ObbeNix.ObbeNixGrid alstcustomerNew;
-        private ObbeNix.AmisysItemListGrid amisysItemListGrid1;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid amisysItemListGrid1;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private System.Windows.Forms.Label lblRcvd;
         private System.Windows.Forms.TextBox txtRcvdAmt;
         private System.Windows.Forms.DateTimePicker dtpOrderDate;

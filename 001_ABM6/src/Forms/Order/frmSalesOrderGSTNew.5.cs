@@ -8,13 +8,8 @@ using IxveRix.Defination;
 using IxveRix.DataLayer;
 using ABM6_Attendence.DataLayer;
 using ABM6_Attendence.Defination;
-using ABM6_Item.Keyword;
-using ABM_6_DataAccess;
 using System.Reflection;
-using KeepAutomation.Barcode;
-using KeepAutomation.Barcode.Bean;
 using Excel = Microsoft.Office.Interop.Excel;
-using API_Practice.ParsingData;
 
 
 namespace ABM_6.Forms.Order

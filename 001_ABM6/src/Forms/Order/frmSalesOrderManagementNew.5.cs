@@ -3,21 +3,14 @@ using System.Data;
 using System.Reflection;
 using System.Windows.Forms;
 using ABM6_Account;
-using ABM6_Account.BLL;
 using ABM6_Account.Defination;
 using ABM6_Invoice;
-using ABM6_Invoice.BLL;
 using ABM6_Invoice.DataLayer;
 using ABM6_Invoice.Defination;
 using ABM6_Reference;
 using ABM6_Reference.Defination;
-using ABM6_Reference.Defination.Company;
-using ABM6_Reference.DL;
-using ABM6_Reference.BLL.Company;
 using ABM6_Item;
-using ABM6_Item.BLL;
 using System.Data.SqlClient;
-using WhatsAppApi;
 using Microsoft.VisualBasic;
 
 namespace ABM_6.Forms.Order

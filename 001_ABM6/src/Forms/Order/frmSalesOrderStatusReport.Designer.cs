@@ -48,7 +48,7 @@ namespace ABM_6.Forms.Order
             this.gbWork = new System.Windows.Forms.GroupBox();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.label4 = new System.Windows.Forms.Label();
-            this.alstItem = new ObbeNix.AmisysItemListGrid();
+            this.alstItem = new ObbeNix.WeldanoItemListGrid();
             this.cmbGroup = new System.Windows.Forms.ComboBox();
             this.label2 = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
@@ -237,8 +237,8 @@ namespace ABM_6.Forms.Order
             this.alstItem.SelText = "";
             this.alstItem.Size = new System.Drawing.Size(278, 22);
             this.alstItem.TabIndex = 28;
-            this.alstItem.SelIndexChanged += new ObbeNix.AmisysItemListGrid.SelItemListHandler(this.alstItem_SelIndexChanged);
-            this.alstItem.ShowList += new ObbeNix.AmisysItemListGrid.ShowListHandler(this.alstItem_ShowList);
+            this.alstItem.SelIndexChanged += new ObbeNix.WeldanoItemListGrid.SelItemListHandler(this.alstItem_SelIndexChanged);
+            this.alstItem.ShowList += new ObbeNix.WeldanoItemListGrid.ShowListHandler(this.alstItem_ShowList);
             // 
             // cmbGroup
             // 
@@ -459,7 +459,7 @@ namespace ABM_6.Forms.Order
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label label4;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private System.Windows.Forms.ComboBox cmbGroup;
         private string LogMessage;
 

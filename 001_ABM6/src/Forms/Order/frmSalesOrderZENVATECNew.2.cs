@@ -5,21 +5,16 @@ using SyncModels;
 using System.IO;
 using System.Windows.Forms;
 using ObbeNix;
-using LorraTor.DLayer;
 using ABM6_Utilites;
 using IxveRix.Defination;
-using IxveRix.BLayer;
 using MySql.Data.MySqlClient;
 using ABM6_Item.Defination;
-using ABM6_Item.BLayer;
-using ABM6_Reports.Forms;
 
 using System.Diagnostics;
 using Microsoft.Office.Interop.Excel;
 using Weldano;
 using Microsoft.VisualBasic;
 using ABM6_Quote.Defination;
-using ABM6_Quote.BLayer;
 
 namespace ABM_6.Forms.Order
 {

@@ -4,25 +4,16 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using ABM_6.DefaultForm;
-using ABM6_Reports.ReportConsoles;
-using ABM6_Reference.Reference;
 using IxveRix.Defination;
-using IxveRix.Data;
-using IxveRix.Reports;
 using ABM6_Voucher.Defination;
-using ABM6_Voucher.Data;
 using Weldano;
 using ABM6_Item;
 using ABM6_Account;
 using LorraTor;
 using ABM6_Reports;
 using ABM6_Utilites;
-using ABM6_Item.Item;
 using ABM_6.Forms;
-using ABM6_Challan.Data;
 using ABM6_Challan.Defination;
-using ABM6_Reference.Data;
 namespace ABM_6.Forms.Order
 {
     public partial class frmSalesOrderZENVATECNew : Form

@@ -7,6 +7,5 @@ namespace ABM_6.Forms.Order
         /// <summary>
         /// Static, so the flag is shared by every open instance of this form.
         /// </summary>
-        private static bool dgFocusFlag = false;
     }
 }

@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using ClassLibrary1;
 using Weldano;
 using ObbeNix;
-using ABM6.Datalayer;
 
 namespace ABM_6.Forms.Process
 {
@@ -36,7 +35,7 @@ namespace ABM_6.Forms.Process
         private TextBox txtManualRate;
         private Label label92;
         private TextBox txtManualMtrs;
-        private AmisysItemListGrid alstManual;
+        private WeldanoItemListGrid alstManual;
         private Button btnSave;
         private Button btnCancel;
         private IContainer components = null;
@@ -75,7 +74,7 @@ namespace ABM_6.Forms.Process
             this.txtManualRate = new TextBox();
             this.label92 = new Label();
             this.txtManualMtrs = new TextBox();
-            this.alstManual = new AmisysItemListGrid();
+            this.alstManual = new WeldanoItemListGrid();
             this.btnSave = new Button();
             this.btnCancel = new Button();
             this.pnlHeader.SuspendLayout();
@@ -257,7 +256,7 @@ namespace ABM_6.Forms.Process
             this.alstManual.SelText = "";
             this.alstManual.Size = new Size(219, 22);
             this.alstManual.TabIndex = 1;
-            this.alstManual.ShowList += new AmisysItemListGrid.ShowListHandler(this.alstManual_ShowList);
+            this.alstManual.ShowList += new WeldanoItemListGrid.ShowListHandler(this.alstManual_ShowList);
             // 
             // btnSave
             // 

@@ -8,9 +8,6 @@ using ABM6_Invoice.DataLayer;
 using ABM6_Invoice.Defination;
 using System.Data.OleDb;
 using System.Data.SqlClient;
-using ABM6_Invoice.Security;
-using ABM6_Invoice.Presentation;
-using ABM6_Invoice.DataLayer.SQLAccess;
 using System.Drawing;
 
 namespace ABM_6.Forms.Process

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using ObbeNix;
 using Microsoft.Office.Interop.Excel;
 using ABM6_Reports;
-using KeepAutomation.Barcode.Bean;
-using KeepAutomation.Barcode;
 using System.Security.Cryptography;
 using Excel = Microsoft.Office.Interop.Excel;
 using ABM6_Invoice;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Weldano;
 using ObbeNix;
-using ABM6_Challan.Method;
 using LorraTor;
 
 namespace ABM_6.Forms.Process

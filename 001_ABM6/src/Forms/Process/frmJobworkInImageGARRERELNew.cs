@@ -3,7 +3,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using ClassLibrary1;
-using ABM_6.Class1;
 using ABM6_Account;
 using ABM6_Invoice.DataLayer;
 using ABM6_Invoice.Defination;

@@ -5,20 +5,17 @@ using System.Windows.Forms;
 using Weldano;
 using System.Drawing;
 using System.Linq;
-using ABM6_Invoice.BusinessLayer;
 using ABM6_Invoice.DataLayer;
 using ABM6_Invoice.Defination;
-using Amisys.Utility;
 using ABM6_Reference.DataLayer;
 using ABM6_Account;
 using ABM6_Account.DataLayer;
 using ABM6_Account.Defination;
-using ABM_6.Reports.Prints;
-using ABM_6.Forms.Item;
 
 #endregion
 namespace ABM_6.Forms.Process
 {
+    using Account = ABM6_Account.Account;
     public partial class frmJobworkInLumpList3 : Form
     {
         public frmJobworkInLumpList3()

@@ -18,6 +18,7 @@ using System.Drawing;
 
 namespace ABM_6.Forms.Process
 {
+    using Account = ABM6_Account.Account;
     public partial class frmJobworkInNewForGARREREL : Form
     {
         /// <summary>

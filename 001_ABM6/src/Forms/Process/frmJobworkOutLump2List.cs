@@ -12,7 +12,6 @@ using ABM6_Invoice.Defination;
 using ABM6_Invoice.DataLayer;
 using LorraTor;
 
-using ABM_6.Forms.Master;
 using ABM_6.Reports.Master;
 
 

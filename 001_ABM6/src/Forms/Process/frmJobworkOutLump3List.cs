@@ -13,7 +13,6 @@ using ABM6_Invoice.DataLayer;
 using ABM6_Invoice.Defination;
 using ObbeNix;
 using AmisysPeriodL;
-using ABM_6.Forms.Transactions.Invoice;
 namespace ABM_6.Forms.Process
 {
     public partial class frmJobworkOutLump3List : Form

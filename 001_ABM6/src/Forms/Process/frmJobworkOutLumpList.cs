@@ -9,7 +9,6 @@ using System.Security;
 using ABM6_Account;
 using Weldano;
 using ObbeNix;
-using Amisys.DataLayer;
 using ABM6_Invoice;
 using ABM6_Invoice.DataLayer;
 using ABM6_Item;
@@ -19,6 +18,7 @@ using ABM6_Voucher.Defination;
 
 namespace ABM_6.Forms.Process
 {
+    using Account = ABM6_Account.Account;
     public partial class frmJobworkOutLumpList : Form
     {
         /// <summary>

@@ -12,9 +12,7 @@ using ABM6_Reference;
 using MySql.Data.MySqlClient;
 using ABM6_Reports;
 using System.Reflection;
-using CMS_Complaint;
 using SyncModels;
-using WhatsAppApi;
 using ABM_6.Forms;
 
 namespace ABM_6.Forms.Process

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Weldano;
 using ClassLibrary1;
 using IxveRix;
-using ABM6_Utilities;
 using ABM6_Complaint;
 using ABM6_Invoice;
 using ABM6_Item;

@@ -4,15 +4,12 @@ using ObbeNix;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ABM_6.Objects;
 using System.Collections.Generic;
 using System.Data.OleDb;
 using ABM6_Invoice;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.Object;
 using ABM6_Voucher;
 using ABM6_Voucher.Defination;
-using ABM6_Voucher.Objects;
 using Weldano;
 
 

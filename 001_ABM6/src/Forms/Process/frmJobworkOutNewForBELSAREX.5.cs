@@ -31,7 +31,7 @@ namespace ABM_6.Forms.Process
 
                 if (txtid6.Text != null && txtid6.Text.ToString() != "")
                 {
-                    ObjInvoice6.Id = long.Parse(txtid6.Text.ToString());
+                    ObjInvoice6.Id__IM_Id = long.Parse(txtid6.Text.ToString());
                 }
                 else
                 {
@@ -39,54 +39,54 @@ namespace ABM_6.Forms.Process
                 }
                 
 
-                ObjInvoice6.UserId = Program.UserId;
-                ObjInvoice6.Year = Program.CurrentYear;
-                ObjInvoice6.CustomerId = alstWorker6.SelId;
-                ObjInvoice6.Prefix = txtPrefix.Text;
-                ObjInvoice6.InvNo = int.Parse(txtInvNo.Text);
-                ObjInvoice6.Suffix = txtSuffix6.Text.ToString();
-                ObjInvoice6.InvoiceNumber = txtInvoiceNo.Text;
-                ObjInvoice6.To = txtInvSuffix6.Text.ToString();
+                ObjInvoice6.UserId__IM_UserId = Program.UserId;
+                ObjInvoice6.Year__IM_Year = Program.CurrentYear;
+                ObjInvoice6.CustomerId__IM_CustId = alstWorker6.SelId;
+                ObjInvoice6.Prefix__IM_Prefix = txtPrefix.Text;
+                ObjInvoice6.InvNo__IM_InvNo = int.Parse(txtInvNo.Text);
+                ObjInvoice6.Suffix__IM_Suffix = txtSuffix6.Text.ToString();
+                ObjInvoice6.InvoiceNumber__IM_InvoiceNo = txtInvoiceNo.Text;
+                ObjInvoice6.To__IM_To = txtInvSuffix6.Text.ToString();
                 if (SaveFlag == "New")
                 {
-                    ObjInvoice6.EntryDate = DateTime.Now;
+                    ObjInvoice6.EntryDate__IM_EntryDate = DateTime.Now;
                 }
 
-                ObjInvoice6.ModifiedDate = DateTime.Now;
-                ObjInvoice6.Date = DateTime.Parse(dtpDate6.Value.ToString("dd/MM/yyyy"));
-                ObjInvoice6.LRNo = txtLrNo6.Text.ToString();
-                ObjInvoice6.LRDate = DateTime.Parse(dtpLrDate6.Value.ToString("dd/MM/yyyy"));
-                ObjInvoice6.HasteId = alstItem.SelId;
-                ObjInvoice6.SalesAccId = int.Parse(((Weldano.AmisysItem)cmbsales6.SelectedItem).Value.ToString());
-                ObjInvoice6.Remarks1 = txtRemarks6.Text;
+                ObjInvoice6.ModifiedDate__IM_ModifiedDate = DateTime.Now;
+                ObjInvoice6.Date__IM_Date = DateTime.Parse(dtpDate6.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice6.LRNo__IM_LRNo = txtLrNo6.Text.ToString();
+                ObjInvoice6.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate6.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice6.HasteId__IM_HasteId = alstItem.SelId;
+                ObjInvoice6.SalesAccId__IM_SalesAccId = int.Parse(((Weldano.AmisysItem)cmbsales6.SelectedItem).Value.ToString());
+                ObjInvoice6.Remarks1__IM_Remarks1 = txtRemarks6.Text;
 
                 if (txtrequiredPcs6.Text != null && txtrequiredPcs6.Text.ToString() != "")
                 {
-                    ObjInvoice6.Chrg1Amt = (Convert.ToDouble(txtrequiredPcs6.Text.ToString()));
+                    ObjInvoice6.Chrg1Amt__IM_Chrg1Amt = (Convert.ToDouble(txtrequiredPcs6.Text.ToString()));
                 }
                 if (txtCutM6.Text != null && txtCutM6.Text.ToString() != "")
                 {
-                    ObjInvoice6.Chrg2Amt = (Convert.ToDouble(txtCutM6.Text.ToString()));
+                    ObjInvoice6.Chrg2Amt__IM_Chrg2Amt = (Convert.ToDouble(txtCutM6.Text.ToString()));
                 }
                 if (txtMtrsM6.Text != null && txtMtrsM6.Text.ToString() != "")
                 {
-                    ObjInvoice6.Chrg3Amt = (Convert.ToDouble(txtMtrsM6.Text.ToString()));
+                    ObjInvoice6.Chrg3Amt__IM_Chrg3Amt = (Convert.ToDouble(txtMtrsM6.Text.ToString()));
                 }
                 if (txtOPQty6.Text != null && txtOPQty6.Text.ToString() != "")
                 {
-                    ObjInvoice6.Chrg4Amt = (Convert.ToDouble(txtOPQty6.Text.ToString()));
+                    ObjInvoice6.Chrg4Amt__IM_Chrg4Amt = (Convert.ToDouble(txtOPQty6.Text.ToString()));
                 }
                 if (txtRate6.Text != null && txtRate6.Text.ToString() != "")
                 {
-                    ObjInvoice6.Chrg5Amt = (Convert.ToDouble(txtRate6.Text.ToString()));
+                    ObjInvoice6.Chrg5Amt__IM_Chrg5Amt = (Convert.ToDouble(txtRate6.Text.ToString()));
                 }
                 if (txtEXRate6.Text != null && txtEXRate6.Text.ToString() != "")
                 {
-                    ObjInvoice6.Chrg9Amt = (Convert.ToDouble(txtEXRate6.Text.ToString()));
+                    ObjInvoice6.Chrg9Amt__IM_Chrg9Amt = (Convert.ToDouble(txtEXRate6.Text.ToString()));
                 }
-                ObjInvoice6.PaymentRemarks = txtJobRemarks6.Text.ToString();
-                ObjInvoice6.DeliverDate = DateTime.Parse(dtpJobIn6.Value.ToString("dd/MM/yyyy"));
-                ObjInvoice6.BillAmt = (ObjInvoice6.Chrg1Amt * ObjInvoice6.Chrg5Amt);
+                ObjInvoice6.PaymentRemarks__IM_PaymentRemarks = txtJobRemarks6.Text.ToString();
+                ObjInvoice6.DeliverDate__IM_DeliverDate = DateTime.Parse(dtpJobIn6.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice6.BillAmt__IM_BillAmt = (ObjInvoice6.Chrg1Amt__IM_Chrg1Amt * ObjInvoice6.Chrg5Amt__IM_Chrg5Amt);
 
 
                 int cnt = ObjInvoice6.InvoiceItemDetail.Count;
@@ -107,41 +107,41 @@ namespace ABM_6.Forms.Process
                     {
                         JobworkTransaction ObjTrans = new JobworkTransaction();
 
-                        ObjTrans.SrNo = i + 1;
-                        ObjTrans.ItemId = Convert.ToInt64(this.dataGridView6[6, i].Value.ToString());
-                        ObjTrans.Desc1 = this.dataGridView6[12, i].Value.ToString();
-                        ObjTrans.RMExtra1 = "M";
+                        ObjTrans.SrNo__IT_SrNo = i + 1;
+                        ObjTrans.ItemId__IT_ItemId = Convert.ToInt64(this.dataGridView6[6, i].Value.ToString());
+                        ObjTrans.Desc1__IT_Desc1 = this.dataGridView6[12, i].Value.ToString();
+                        ObjTrans.RMExtra1__IT_RMExtra1 = "M";
                         if (this.dataGridView6[13, i].Value != null)
                         {
-                            ObjTrans.Desc4 = this.dataGridView6[13, i].Value.ToString();
+                            ObjTrans.Desc4__IT_Desc4 = this.dataGridView6[13, i].Value.ToString();
                         }
                         if (this.dataGridView6[20, i].Value.ToString() != "" && this.dataGridView6[20, i].Value.ToString() != "0")
                         {
-                            ObjTrans.Pcs = Convert.ToDouble(this.dataGridView6[17, i].Value.ToString());
+                            ObjTrans.Pcs__IT_Pcs = Convert.ToDouble(this.dataGridView6[17, i].Value.ToString());
                             ObjTrans.Cut = Convert.ToDouble(this.dataGridView6[19, i].Value.ToString());
-                            ObjTrans.Mtrs = Convert.ToDouble(this.dataGridView6[20, i].Value.ToString());
-                            ObjTrans.Rate = Convert.ToDouble(this.dataGridView6[18, i].Value.ToString());
-                            ObjTrans.StockQty = Convert.ToDouble(this.dataGridView6[20, i].Value.ToString());
+                            ObjTrans.Mtrs__IT_Mtrs = Convert.ToDouble(this.dataGridView6[20, i].Value.ToString());
+                            ObjTrans.Rate__IT_Rate = Convert.ToDouble(this.dataGridView6[18, i].Value.ToString());
+                            ObjTrans.StockQty__IT_StockQty = Convert.ToDouble(this.dataGridView6[20, i].Value.ToString());
                             ObjTrans.InvQty = Convert.ToDouble(this.dataGridView6[20, i].Value.ToString());
                         }
-                        ObjTrans.RMExtra3 = "Self";
-                        ObjTrans.RefSrNo = int.Parse(this.dataGridView6[16, i].Value.ToString());
-                        ObjTrans.RefId = long.Parse(this.dataGridView6[1, i].Value.ToString());
-                        ObjTrans.RefType = this.dataGridView6[11, i].Value.ToString();
+                        ObjTrans.RMExtra3__IT_RMExtra3 = "Self";
+                        ObjTrans.RefSrNo__IT_RefSrNo = int.Parse(this.dataGridView6[16, i].Value.ToString());
+                        ObjTrans.RefId__IT_refId = long.Parse(this.dataGridView6[1, i].Value.ToString());
+                        ObjTrans.RefType__IT_RefType = this.dataGridView6[11, i].Value.ToString();
                         if (this.dataGridView6[21, i].Value != null)
                         {
-                            ObjTrans.PTR = Convert.ToDouble(this.dataGridView6[21, i].Value.ToString());
+                            ObjTrans.PTR__IT_PTR = Convert.ToDouble(this.dataGridView6[21, i].Value.ToString());
                         }
                         if (this.dataGridView6[22, i].Value != null)
                         {
-                            ObjTrans.Remark1 = this.dataGridView6[22, i].Value.ToString();
+                            ObjTrans.Remark1__IT_Remark1 = this.dataGridView6[22, i].Value.ToString();
                         }
 
                         if (this.dataGridView6[23, i].Value != null && this.dataGridView6[23, i].Value.ToString() != "")
                         {
-                            ObjTrans.Rate = Convert.ToDouble(this.dataGridView6[23, i].Value.ToString());
+                            ObjTrans.Rate__IT_Rate = Convert.ToDouble(this.dataGridView6[23, i].Value.ToString());
                         }
-                        ObjTrans.SubTotal = ObjTrans.Cut * ObjTrans.Rate;
+                        ObjTrans.SubTotal__IT_SubTotal = ObjTrans.Cut * ObjTrans.Rate__IT_Rate;
 
                         ObjInvoice6.InvoiceItemDetail.Add(ObjTrans);
                     }
@@ -164,31 +164,31 @@ namespace ABM_6.Forms.Process
                             { 
                                 Stockreference ObjStock = new Stockreference();
 
-                                ObjStock.UserId = Program.UserId;
-                                ObjStock.Year = Program.CurrentYear;
-                                ObjStock.Date = DateTime.Parse(this.dtpDate6.Value.ToString("dd/MM/yyyy"));
+                                ObjStock.UserId__SR_UserId = Program.UserId;
+                                ObjStock.Year__SR_Year = Program.CurrentYear;
+                                ObjStock.Date__SR_Date = DateTime.Parse(this.dtpDate6.Value.ToString("dd/MM/yyyy"));
                                 
-                                ObjStock.InvNo = this.txtInvoiceNo.Text.ToString();
-                                ObjStock.AccId = (long)alstWorker6.SelId;
-                                ObjStock.Type = this.txtPrefix.Text.ToString();
+                                ObjStock.InvNo__SR_InvNo = this.txtInvoiceNo.Text.ToString();
+                                ObjStock.AccId__SR_AccId = (long)alstWorker6.SelId;
+                                ObjStock.Type__SR_Type = this.txtPrefix.Text.ToString();
 
-                                ObjStock.SrNo = int.Parse(this.dataGridView6[16, i].Value.ToString());
-                                ObjStock.BaleNo = this.dataGridView6[12, i].Value.ToString();
+                                ObjStock.SrNo__SR_SRNo = int.Parse(this.dataGridView6[16, i].Value.ToString());
+                                ObjStock.BaleNo__SR_BaleNo = this.dataGridView6[12, i].Value.ToString();
                                 ObjStock.StockFlag = "T";
-                                ObjStock.ItemId = Convert.ToInt64(this.dataGridView6[6, i].Value.ToString());
+                                ObjStock.ItemId__SR_ItemId = Convert.ToInt64(this.dataGridView6[6, i].Value.ToString());
                                 if (this.dataGridView6[20, i].Value.ToString()!= "" && this.dataGridView6[20, i].Value.ToString() != "0")
                                 {
-                                    ObjStock.Mtrs = Convert.ToDouble(this.dataGridView6[20, i].Value.ToString());
-                                    ObjStock.Qty = Convert.ToDouble(this.dataGridView6[17, i].Value.ToString());
-                                    ObjStock.Rate = Convert.ToDouble(this.dataGridView6[18, i].Value.ToString());
-                                    ObjStock.RefNo = this.dataGridView6[19, i].Value.ToString();
+                                    ObjStock.Mtrs__SR_Mtrs = Convert.ToDouble(this.dataGridView6[20, i].Value.ToString());
+                                    ObjStock.Qty__SR_Qty = Convert.ToDouble(this.dataGridView6[17, i].Value.ToString());
+                                    ObjStock.Rate__SR_Rate = Convert.ToDouble(this.dataGridView6[18, i].Value.ToString());
+                                    ObjStock.RefNo__SR_RefNo = this.dataGridView6[19, i].Value.ToString();
                                 }
                                 if (this.dataGridView6[22, i].Value != null)
                                 {
-                                    ObjStock.Remarks = this.dataGridView6[22, i].Value.ToString();
+                                    ObjStock.Remarks__SR_Remarks = this.dataGridView6[22, i].Value.ToString();
                                 }
-                                ObjStock.RefId = long.Parse(this.dataGridView6[1, i].Value.ToString());
-                                ObjStock.RefType = this.dataGridView6[11, i].Value.ToString();
+                                ObjStock.RefId__SR_RefId = long.Parse(this.dataGridView6[1, i].Value.ToString());
+                                ObjStock.RefType__SR_RefType = this.dataGridView6[11, i].Value.ToString();
 
                                 double BalMtrs = 0;
                                 if (this.dataGridView6[15, i].Value != null)
@@ -198,14 +198,14 @@ namespace ABM_6.Forms.Process
                                         BalMtrs = Convert.ToDouble(this.dataGridView6[15, i].Value.ToString());
                                     }
                                 }
-                                double CurMtrs = ObjStock.Mtrs;
+                                double CurMtrs = ObjStock.Mtrs__SR_Mtrs;
                                 if ((BalMtrs - CurMtrs) == 0)
                                 {
-                                    ObjStock.Clear = "T";
+                                    ObjStock.Clear__SR_Clear = "T";
                                 }
                                 else
                                 {
-                                    ObjStock.Clear = "F";
+                                    ObjStock.Clear__SR_Clear = "F";
                                 }
                                 ObjInvoice6.StockSummory.Add(ObjStock);
                             }
@@ -237,31 +237,31 @@ namespace ABM_6.Forms.Process
                 {
                     this.dataGridView1.Rows.Add();
                     dataGridView1[0, i].Value = (i + 1);
-                    dataGridView1[1, i].Value = lst[i].RefId.ToString();
-                    dataGridView1[4, i].Value = lst[i].InvNo.ToString();
-                    dataGridView1[5, i].Value = lst[i].Date.ToString("dd/MM/yyyy");
-                    dataGridView1[6, i].Value = lst[i].ItemId.ToString();
+                    dataGridView1[1, i].Value = lst[i].RefId__SR_RefId.ToString();
+                    dataGridView1[4, i].Value = lst[i].InvNo__SR_InvNo.ToString();
+                    dataGridView1[5, i].Value = lst[i].Date__SR_Date.ToString("dd/MM/yyyy");
+                    dataGridView1[6, i].Value = lst[i].ItemId__SR_ItemId.ToString();
                     dataGridView1[7, i].Value = lst[i].ItemName.ToString();
-                    dataGridView1[8, i].Value = lst[i].AccId.ToString();
+                    dataGridView1[8, i].Value = lst[i].AccId__SR_AccId.ToString();
                     dataGridView1[9, i].Value = lst[i].AccName.ToString();
                     dataGridView1[10, i].Value = "I";
-                    dataGridView1[11, i].Value = lst[i].RefType.ToString();
-                    dataGridView1[12, i].Value = lst[i].BaleNo.ToString();
+                    dataGridView1[11, i].Value = lst[i].RefType__SR_RefType.ToString();
+                    dataGridView1[12, i].Value = lst[i].BaleNo__SR_BaleNo.ToString();
                     if (lst[i].ItRemarks != null)
                     {
                         dataGridView1[13, i].Value = lst[i].ItRemarks.ToString();
                     }
                     dataGridView1[15, i].Value = lst[i].PendingMtrs;
-                    dataGridView1[16, i].Value = lst[i].SrNo;
-                    dataGridView1[17, i].Value = lst[i].Qty;
-                    dataGridView1[18, i].Value = lst[i].Rate;
+                    dataGridView1[16, i].Value = lst[i].SrNo__SR_SRNo;
+                    dataGridView1[17, i].Value = lst[i].Qty__SR_Qty;
+                    dataGridView1[18, i].Value = lst[i].Rate__SR_Rate;
                     dataGridView1[19, i].Value = lst[i].Cut;
                     if (dataGridView1[19, i].Value.ToString() == "0")
                     {
-                        dataGridView1[19, i].Value = lst[i].RefNo;
+                        dataGridView1[19, i].Value = lst[i].RefNo__SR_RefNo;
                     }
-                    dataGridView1[20, i].Value = lst[i].Mtrs;
-                    dataGridView1[22, i].Value = lst[i].Remarks;
+                    dataGridView1[20, i].Value = lst[i].Mtrs__SR_Mtrs;
+                    dataGridView1[22, i].Value = lst[i].Remarks__SR_Remarks;
                     dataGridView1[23, i].Value = lst[i].TRate;
                     dataGridView1[24, i].Value = lst[i].TotalAmt;
                 }
@@ -273,11 +273,11 @@ namespace ABM_6.Forms.Process
                 {
                     int rowindex = dataGridView1.Rows.Count - 1;
                     this.dataGridView1.Rows.Insert(rowindex, 1);
-                    dataGridView1[0, rowindex].Value = lstIt[i].SrNo.ToString();
+                    dataGridView1[0, rowindex].Value = lstIt[i].SrNo__IT_SrNo.ToString();
                     dataGridView1[1, rowindex].Value = "0";
                     dataGridView1[4, rowindex].Value = "";
                     dataGridView1[5, rowindex].Value = "";
-                    dataGridView1[6, rowindex].Value = lstIt[i].ItemId.ToString();
+                    dataGridView1[6, rowindex].Value = lstIt[i].ItemId__IT_ItemId.ToString();
                     dataGridView1[7, rowindex].Value = lstIt[i].ItemName.ToString();
                     dataGridView1[8, rowindex].Value = "";
                     dataGridView1[9, rowindex].Value = "";
@@ -289,9 +289,9 @@ namespace ABM_6.Forms.Process
                     dataGridView1[17, rowindex].Value = "0";
                     dataGridView1[18, rowindex].Value = "1";
                     dataGridView1[19, rowindex].Value = "0";
-                    dataGridView1[20, rowindex].Value = lstIt[i].Mtrs;
-                    dataGridView1[15, rowindex].Value = lstIt[i].Mtrs;
-                    dataGridView1[22, rowindex].Value = lstIt[i].Remark1;
+                    dataGridView1[20, rowindex].Value = lstIt[i].Mtrs__IT_Mtrs;
+                    dataGridView1[15, rowindex].Value = lstIt[i].Mtrs__IT_Mtrs;
+                    dataGridView1[22, rowindex].Value = lstIt[i].Remark1__IT_Remark1;
                     dataGridView1[21, rowindex].Value = "0";
                 }
                 blnGridChanged = true;
@@ -320,18 +320,18 @@ namespace ABM_6.Forms.Process
                 {
                     dg2.Rows.Add();
                     dg2[0, i].Value = (i + 1);
-                    dg2[1, i].Value = lst[i].Id;
+                    dg2[1, i].Value = lst[i].Id__IT_Id;
                     dg2[7, i].Value = lst[i].GrpName;
-                    dg2[8, i].Value = lst[i].ItemId;
+                    dg2[8, i].Value = lst[i].ItemId__IT_ItemId;
                     dg2[9, i].Value = lst[i].ItemName;
-                    dg2[14, i].Value = lst[i].RMExtra3;
-                    dg2[15, i].Value = lst[i].Remark1;
-                    dg2[16, i].Value = lst[i].Mtrs;
-                    TotalMtrs += lst[i].Mtrs;
-                    dg2[17, i].Value = lst[i].Rate;
-                    Totalrate += lst[i].Rate;
-                    dg2[18, i].Value = lst[i].SubTotal;
-                    TotalSubTotal += lst[i].SubTotal;
+                    dg2[14, i].Value = lst[i].RMExtra3__IT_RMExtra3;
+                    dg2[15, i].Value = lst[i].Remark1__IT_Remark1;
+                    dg2[16, i].Value = lst[i].Mtrs__IT_Mtrs;
+                    TotalMtrs += lst[i].Mtrs__IT_Mtrs;
+                    dg2[17, i].Value = lst[i].Rate__IT_Rate;
+                    Totalrate += lst[i].Rate__IT_Rate;
+                    dg2[18, i].Value = lst[i].SubTotal__IT_SubTotal;
+                    TotalSubTotal += lst[i].SubTotal__IT_SubTotal;
                 }
 
                 dg2[16, dg2.Rows.Count - 1].Value = TotalMtrs;
@@ -357,31 +357,31 @@ namespace ABM_6.Forms.Process
                 {
                     this.dataGridView2.Rows.Add();
                     dataGridView2[0, i].Value = (i + 1);
-                    dataGridView2[1, i].Value = lst[i].RefId.ToString();
-                    dataGridView2[4, i].Value = lst[i].InvNo.ToString();
-                    dataGridView2[5, i].Value = lst[i].Date.ToString("dd/MM/yyyy");
-                    dataGridView2[6, i].Value = lst[i].ItemId.ToString();
+                    dataGridView2[1, i].Value = lst[i].RefId__SR_RefId.ToString();
+                    dataGridView2[4, i].Value = lst[i].InvNo__SR_InvNo.ToString();
+                    dataGridView2[5, i].Value = lst[i].Date__SR_Date.ToString("dd/MM/yyyy");
+                    dataGridView2[6, i].Value = lst[i].ItemId__SR_ItemId.ToString();
                     dataGridView2[7, i].Value = lst[i].ItemName.ToString();
-                    dataGridView2[8, i].Value = lst[i].AccId.ToString();
+                    dataGridView2[8, i].Value = lst[i].AccId__SR_AccId.ToString();
                     dataGridView2[9, i].Value = lst[i].AccName.ToString();
                     dataGridView2[10, i].Value = "I";
-                    dataGridView2[11, i].Value = lst[i].RefType.ToString();
-                    dataGridView2[12, i].Value = lst[i].BaleNo.ToString();
+                    dataGridView2[11, i].Value = lst[i].RefType__SR_RefType.ToString();
+                    dataGridView2[12, i].Value = lst[i].BaleNo__SR_BaleNo.ToString();
                     if (lst[i].ItRemarks != null)
                     {
                         dataGridView2[13, i].Value = lst[i].ItRemarks.ToString();
                     }
                     dataGridView2[15, i].Value = lst[i].PendingMtrs;
-                    dataGridView2[16, i].Value = lst[i].SrNo;
-                    dataGridView2[17, i].Value = lst[i].Qty;
-                    dataGridView2[18, i].Value = lst[i].Rate;
+                    dataGridView2[16, i].Value = lst[i].SrNo__SR_SRNo;
+                    dataGridView2[17, i].Value = lst[i].Qty__SR_Qty;
+                    dataGridView2[18, i].Value = lst[i].Rate__SR_Rate;
                     dataGridView2[19, i].Value = lst[i].Cut;
                     if (dataGridView2[19, i].Value.ToString() == "0")
                     {
-                        dataGridView2[19, i].Value = lst[i].RefNo;
+                        dataGridView2[19, i].Value = lst[i].RefNo__SR_RefNo;
                     }
-                    dataGridView2[20, i].Value = lst[i].Mtrs;
-                    dataGridView2[22, i].Value = lst[i].Remarks;
+                    dataGridView2[20, i].Value = lst[i].Mtrs__SR_Mtrs;
+                    dataGridView2[22, i].Value = lst[i].Remarks__SR_Remarks;
                     dataGridView2[23, i].Value = lst[i].TRate;
                     dataGridView2[24, i].Value = lst[i].TotalAmt;
                 }
@@ -392,11 +392,11 @@ namespace ABM_6.Forms.Process
                 {
                     int rowindex = dataGridView2.Rows.Count - 1;
                     this.dataGridView2.Rows.Insert(rowindex, 1);
-                    dataGridView2[0, rowindex].Value = lstIt[i].SrNo.ToString();
+                    dataGridView2[0, rowindex].Value = lstIt[i].SrNo__IT_SrNo.ToString();
                     dataGridView2[1, rowindex].Value = "0";
                     dataGridView2[4, rowindex].Value = "";
                     dataGridView2[5, rowindex].Value = "";
-                    dataGridView2[6, rowindex].Value = lstIt[i].ItemId.ToString();
+                    dataGridView2[6, rowindex].Value = lstIt[i].ItemId__IT_ItemId.ToString();
                     dataGridView2[7, rowindex].Value = lstIt[i].ItemName.ToString();
                     dataGridView2[8, rowindex].Value = "";
                     dataGridView2[9, rowindex].Value = "";
@@ -408,9 +408,9 @@ namespace ABM_6.Forms.Process
                     dataGridView2[17, rowindex].Value = "0";
                     dataGridView2[18, rowindex].Value = "1";
                     dataGridView2[19, rowindex].Value = "0";
-                    dataGridView2[20, rowindex].Value = lstIt[i].Mtrs;
-                    dataGridView2[15, rowindex].Value = lstIt[i].Mtrs;
-                    dataGridView2[22, rowindex].Value = lstIt[i].Remark1;
+                    dataGridView2[20, rowindex].Value = lstIt[i].Mtrs__IT_Mtrs;
+                    dataGridView2[15, rowindex].Value = lstIt[i].Mtrs__IT_Mtrs;
+                    dataGridView2[22, rowindex].Value = lstIt[i].Remark1__IT_Remark1;
                     dataGridView2[21, rowindex].Value = "0";
                 }
                 blnGridChanged2 = true;
@@ -435,31 +435,31 @@ namespace ABM_6.Forms.Process
                 {
                     this.dataGridView3.Rows.Add();
                     dataGridView3[0, i].Value = (i + 1);
-                    dataGridView3[1, i].Value = lst[i].RefId.ToString();
-                    dataGridView3[4, i].Value = lst[i].InvNo.ToString();
-                    dataGridView3[5, i].Value = lst[i].Date.ToString("dd/MM/yyyy");
-                    dataGridView3[6, i].Value = lst[i].ItemId.ToString();
+                    dataGridView3[1, i].Value = lst[i].RefId__SR_RefId.ToString();
+                    dataGridView3[4, i].Value = lst[i].InvNo__SR_InvNo.ToString();
+                    dataGridView3[5, i].Value = lst[i].Date__SR_Date.ToString("dd/MM/yyyy");
+                    dataGridView3[6, i].Value = lst[i].ItemId__SR_ItemId.ToString();
                     dataGridView3[7, i].Value = lst[i].ItemName.ToString();
-                    dataGridView3[8, i].Value = lst[i].AccId.ToString();
+                    dataGridView3[8, i].Value = lst[i].AccId__SR_AccId.ToString();
                     dataGridView3[9, i].Value = lst[i].AccName.ToString();
                     dataGridView3[10, i].Value = "I";
-                    dataGridView3[11, i].Value = lst[i].RefType.ToString();
-                    dataGridView3[12, i].Value = lst[i].BaleNo.ToString();
+                    dataGridView3[11, i].Value = lst[i].RefType__SR_RefType.ToString();
+                    dataGridView3[12, i].Value = lst[i].BaleNo__SR_BaleNo.ToString();
                     if (lst[i].ItRemarks != null)
                     {
                         dataGridView3[13, i].Value = lst[i].ItRemarks.ToString();
                     }
                     dataGridView3[15, i].Value = lst[i].PendingMtrs;
-                    dataGridView3[16, i].Value = lst[i].SrNo;
-                    dataGridView3[17, i].Value = lst[i].Qty;
-                    dataGridView3[18, i].Value = lst[i].Rate;
+                    dataGridView3[16, i].Value = lst[i].SrNo__SR_SRNo;
+                    dataGridView3[17, i].Value = lst[i].Qty__SR_Qty;
+                    dataGridView3[18, i].Value = lst[i].Rate__SR_Rate;
                     dataGridView3[19, i].Value = lst[i].Cut;
                     if (dataGridView3[19, i].Value.ToString() == "0")
                     {
-                        dataGridView3[19, i].Value = lst[i].RefNo;
+                        dataGridView3[19, i].Value = lst[i].RefNo__SR_RefNo;
                     }
-                    dataGridView3[20, i].Value = lst[i].Mtrs;
-                    dataGridView3[22, i].Value = lst[i].Remarks;
+                    dataGridView3[20, i].Value = lst[i].Mtrs__SR_Mtrs;
+                    dataGridView3[22, i].Value = lst[i].Remarks__SR_Remarks;
                     dataGridView3[23, i].Value = lst[i].TRate;
                     dataGridView3[24, i].Value = lst[i].TotalAmt;
                 }
@@ -470,11 +470,11 @@ namespace ABM_6.Forms.Process
                 {
                     int rowindex = dataGridView3.Rows.Count - 1;
                     this.dataGridView3.Rows.Insert(rowindex, 1);
-                    dataGridView3[0, rowindex].Value = lstIt[i].SrNo.ToString();
+                    dataGridView3[0, rowindex].Value = lstIt[i].SrNo__IT_SrNo.ToString();
                     dataGridView3[1, rowindex].Value = "0";
                     dataGridView3[4, rowindex].Value = "";
                     dataGridView3[5, rowindex].Value = "";
-                    dataGridView3[6, rowindex].Value = lstIt[i].ItemId.ToString();
+                    dataGridView3[6, rowindex].Value = lstIt[i].ItemId__IT_ItemId.ToString();
                     dataGridView3[7, rowindex].Value = lstIt[i].ItemName.ToString();
                     dataGridView3[8, rowindex].Value = "";
                     dataGridView3[9, rowindex].Value = "";
@@ -486,9 +486,9 @@ namespace ABM_6.Forms.Process
                     dataGridView3[17, rowindex].Value = "0";
                     dataGridView3[18, rowindex].Value = "1";
                     dataGridView3[19, rowindex].Value = "0";
-                    dataGridView3[20, rowindex].Value = lstIt[i].Mtrs;
-                    dataGridView3[15, rowindex].Value = lstIt[i].Mtrs;
-                    dataGridView3[22, rowindex].Value = lstIt[i].Remark1;
+                    dataGridView3[20, rowindex].Value = lstIt[i].Mtrs__IT_Mtrs;
+                    dataGridView3[15, rowindex].Value = lstIt[i].Mtrs__IT_Mtrs;
+                    dataGridView3[22, rowindex].Value = lstIt[i].Remark1__IT_Remark1;
                     dataGridView3[21, rowindex].Value = "0";
                 }
                 blnGridChanged3 = true;

@@ -4,41 +4,24 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Reflection;
 
-using ABM6_Country.LanguageDL;
-using ABM6_Account.BusinessLogic;
 using ABM6_Invoice.Defination;
 using ABM6_Voucher.Defination;
-using ABM6_Invoice.BusinessLogic;
-using ABM6_ActionList;
-using Weldano = ObbeNix.ErrorHandling;
 using System.Data.SqlClient;
 using ClassLibrary1;
 using ExpandableGridView;
 using ObbeNix;
-using ABMProcessCalculation;
-using ABM6_EInvoice.BL;
-using ABM6_EInvoice.CommonDL;
-using ABM6_Voucher.BusinessLogic;
 using ABM6_Invoice.DataLayer;
 using ExpandableGridView;
 using CrystalDecisions.CrystalReports.Engine;
-using ABM6_Reports.Bussiness_Logic;
 using System.Web.UI;
 using ObbeNix;
 using System.Data.Odbc;
-using ABM6_ActionList.Entities;
-using ABM6. StateInterest;
 using System.Diagnostics;
-using ABMProcessCalculation.Defination;
-using ABMProcessCalculation.BusinessLogic;
-using VendorIntegration.IRNService;
 using ABM_6.Forms.Process;
-using VendorIntegration.InvoiceIntegration
 
 
 
 
-    ;
 
 
 namespace ABM_6.Forms.Process

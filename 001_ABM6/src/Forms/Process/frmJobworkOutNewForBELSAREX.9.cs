@@ -3,23 +3,14 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using LorraTor;
-using LorraTor.Forms;
 using Weldano;
-using Weldano.Account;
-using Weldano.Globals;
-using Weldano.Item;
 using ABM6_Invoice;
 using ABM6_Invoice.Defination;
 using ABM6_Item;
-using ABM6_Process;
-using ABM_6.MdiParent;
 using ABM_6.Reports.Master;
 using CrystalDecisions.CrystalReports.Engine;
 using ABM6_Challan;
-using ABM6_Item.Forms;
 using ClassLibrary1;
-using Sync;
-using Sync.Model.Dashboard.Out;
 
 
 namespace ABM_6.Forms.Process

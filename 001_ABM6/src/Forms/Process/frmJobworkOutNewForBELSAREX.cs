@@ -3,17 +3,11 @@ using Weldano;
 using System.Diagnostics;
 using ABM_6.Forms;
 using System.Net.Mail;
-using ABM_6.Classes;
-using ABM_6.BAL;
-using ABM_6.Entity;
 using ClassLibrary1;
 using MySql.Data;
 using MySql.Data.MySqlClient;
-using ABM_6.Parameters;
-using ABM_6.Reports.Export;
 using System.Runtime.InteropServices.ComTypes;
 using ABM_6.Forms.Process;
-using ABM_6.BAL.Transaction;
 namespace ABM_6.Forms.Process
 {
     public partial class frmJobworkOutNewForBELSAREX : Form

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using ABM_6.Properties;
-using KeepAutomation.Barcode.Bean;
-using KeepAutomation.Barcode.Windows;
 using System.Collections.Generic;
 namespace ABM_6.Forms.Process
 {
@@ -20,16 +18,16 @@ namespace ABM_6.Forms.Process
         {
             try
             {
-                txtid4.Text = Convert.ToInt64(ObjInvoice3.Id).ToString();
+                txtid4.Text = Convert.ToInt64(ObjInvoice3.Id__IM_Id).ToString();
                 // CustomerId goes through int.Parse, so a value beyond the int range throws and
                 // the catch skips the remaining fields.
-                alstWorker4.SelId = int.Parse(ObjInvoice3.CustomerId.ToString());
+                alstWorker4.SelId = int.Parse(ObjInvoice3.CustomerId__IM_CustId.ToString());
                 alstWorker4.SelText = ObjInvoice3.CustName.ToString();
-                txtInvSuffix4.Text = ObjInvoice3.To.ToString();
-                dtpDate4.Value = ObjInvoice3.Date;
-                txtPrefix4.Text = ObjInvoice3.Prefix.ToString();
-                txtInvNo4.Text = ObjInvoice3.InvNo.ToString();
-                txtInvoiceNo4.Text = ObjInvoice3.InvoiceNumber.ToString();
+                txtInvSuffix4.Text = ObjInvoice3.To__IM_To.ToString();
+                dtpDate4.Value = ObjInvoice3.Date__IM_Date;
+                txtPrefix4.Text = ObjInvoice3.Prefix__IM_Prefix.ToString();
+                txtInvNo4.Text = ObjInvoice3.InvNo__IM_InvNo.ToString();
+                txtInvoiceNo4.Text = ObjInvoice3.InvoiceNumber__IM_InvoiceNo.ToString();
                 #region (Set cmbsales KK)
                 // The loop does not break, so if several entries share SalesAccId the last one
                 // wins. If none match, the combo keeps its current text.
@@ -37,34 +35,34 @@ namespace ABM_6.Forms.Process
                 {
                     Weldano.AmisysItem JA = new Weldano.AmisysItem();
                     JA = (Weldano.AmisysItem)cmbsales4.Items[i];
-                    if (JA.Value == ObjInvoice3.SalesAccId)
+                    if (JA.Value == ObjInvoice3.SalesAccId__IM_SalesAccId)
                     {
                         cmbsales4.Text = JA.Text;
                     }
                 }
                 #endregion
-                txtRemarks4.Text = ObjInvoice3.Remarks1;
-                txtLrNo4.Text = ObjInvoice3.LRNo;
+                txtRemarks4.Text = ObjInvoice3.Remarks1__IM_Remarks1;
+                txtLrNo4.Text = ObjInvoice3.LRNo__IM_LRNo;
                 // A record with no LR date holds the default DateTime, which prints as 01/01/0001.
                 // Skipping it keeps the picker on its current value, since DateTimePicker rejects
                 // dates below its minimum.
-                if (ObjInvoice3.LRDate.ToShortDateString() != "01/01/0001")
+                if (ObjInvoice3.LRDate__IM_LRDate.ToShortDateString() != "01/01/0001")
                 {
-                    dtpLrDate4.Value = ObjInvoice3.LRDate;
+                    dtpLrDate4.Value = ObjInvoice3.LRDate__IM_LRDate;
                 }
                 // Charge slots 1, 2, 5 and 9 carry required pieces, cut meters, rate and extra
                 // rate for this screen.
-                txtrequiredPcs4.Text = ObjInvoice3.Chrg1Amt.ToString();
-                txtCutM4.Text = ObjInvoice3.Chrg2Amt.ToString();
-                txtRate4.Text = ObjInvoice3.Chrg5Amt.ToString();
-                txtEXRate4.Text = ObjInvoice3.Chrg9Amt.ToString();
+                txtrequiredPcs4.Text = ObjInvoice3.Chrg1Amt__IM_Chrg1Amt.ToString();
+                txtCutM4.Text = ObjInvoice3.Chrg2Amt__IM_Chrg2Amt.ToString();
+                txtRate4.Text = ObjInvoice3.Chrg5Amt__IM_Chrg5Amt.ToString();
+                txtEXRate4.Text = ObjInvoice3.Chrg9Amt__IM_Chrg9Amt.ToString();
                 // The delivery date is skipped when it is the default date, for the same reason as
                 // the LR date.
-                if (ObjInvoice3.DeliverDate.ToShortDateString() != "01/01/0001")
+                if (ObjInvoice3.DeliverDate__IM_DeliverDate.ToShortDateString() != "01/01/0001")
                 {
-                    dtpJobIn4.Value = ObjInvoice3.DeliverDate;
+                    dtpJobIn4.Value = ObjInvoice3.DeliverDate__IM_DeliverDate;
                 }
-                txtJobRemarks4.Text = ObjInvoice3.PaymentRemarks.ToString();
+                txtJobRemarks4.Text = ObjInvoice3.PaymentRemarks__IM_PaymentRemarks.ToString();
                 // The grid is filled last, so if any field above throws, the grid is not loaded.
                 Fillgv4(Id);
             }
@@ -84,41 +82,41 @@ namespace ABM_6.Forms.Process
         {
             try
             {
-                txtid5.Text = Convert.ToInt64(ObjInvoice5.Id).ToString();
-                alstWorker5.SelId = int.Parse(ObjInvoice5.CustomerId.ToString());
+                txtid5.Text = Convert.ToInt64(ObjInvoice5.Id__IM_Id).ToString();
+                alstWorker5.SelId = int.Parse(ObjInvoice5.CustomerId__IM_CustId.ToString());
                 alstWorker5.SelText = ObjInvoice5.CustName.ToString();
-                txtInvSuffix5.Text = ObjInvoice5.To.ToString();
-                dtpDate5.Value = ObjInvoice5.Date;
-                txtPrefix5.Text = ObjInvoice5.Prefix.ToString();
-                txtInvNo5.Text = ObjInvoice5.InvNo.ToString();
-                txtInvoiceNo5.Text = ObjInvoice5.InvoiceNumber.ToString();
+                txtInvSuffix5.Text = ObjInvoice5.To__IM_To.ToString();
+                dtpDate5.Value = ObjInvoice5.Date__IM_Date;
+                txtPrefix5.Text = ObjInvoice5.Prefix__IM_Prefix.ToString();
+                txtInvNo5.Text = ObjInvoice5.InvNo__IM_InvNo.ToString();
+                txtInvoiceNo5.Text = ObjInvoice5.InvoiceNumber__IM_InvoiceNo.ToString();
                 #region (Set cmbsales KK)
                 for (int i = 0; i < cmbsales5.Items.Count; i++)
                 {
                     Weldano.AmisysItem JA = new Weldano.AmisysItem();
                     JA = (Weldano.AmisysItem)cmbsales5.Items[i];
-                    if (JA.Value == ObjInvoice5.SalesAccId)
+                    if (JA.Value == ObjInvoice5.SalesAccId__IM_SalesAccId)
                     {
                         cmbsales5.Text = JA.Text;
                     }
                 }
                 #endregion
-                txtRemarks5.Text = ObjInvoice5.Remarks1;
-                txtLrNo5.Text = ObjInvoice5.LRNo;
+                txtRemarks5.Text = ObjInvoice5.Remarks1__IM_Remarks1;
+                txtLrNo5.Text = ObjInvoice5.LRNo__IM_LRNo;
                 // Only a real LR date is applied. The default date leaves the picker as it is.
-                if (ObjInvoice5.LRDate.ToShortDateString() != "01/01/0001")
+                if (ObjInvoice5.LRDate__IM_LRDate.ToShortDateString() != "01/01/0001")
                 {
-                    dtpLrDate5.Value = ObjInvoice5.LRDate;
+                    dtpLrDate5.Value = ObjInvoice5.LRDate__IM_LRDate;
                 }
-                txtrequiredPcs5.Text = ObjInvoice5.Chrg1Amt.ToString();
-                txtCutM5.Text = ObjInvoice5.Chrg2Amt.ToString();
-                txtRate5.Text = ObjInvoice5.Chrg5Amt.ToString();
-                txtEXRate5.Text = ObjInvoice5.Chrg9Amt.ToString();
-                if (ObjInvoice5.DeliverDate.ToShortDateString() != "01/01/0001")
+                txtrequiredPcs5.Text = ObjInvoice5.Chrg1Amt__IM_Chrg1Amt.ToString();
+                txtCutM5.Text = ObjInvoice5.Chrg2Amt__IM_Chrg2Amt.ToString();
+                txtRate5.Text = ObjInvoice5.Chrg5Amt__IM_Chrg5Amt.ToString();
+                txtEXRate5.Text = ObjInvoice5.Chrg9Amt__IM_Chrg9Amt.ToString();
+                if (ObjInvoice5.DeliverDate__IM_DeliverDate.ToShortDateString() != "01/01/0001")
                 {
-                    dtpJobIn5.Value = ObjInvoice5.DeliverDate;
+                    dtpJobIn5.Value = ObjInvoice5.DeliverDate__IM_DeliverDate;
                 }
-                txtJobRemarks5.Text = ObjInvoice5.PaymentRemarks.ToString();
+                txtJobRemarks5.Text = ObjInvoice5.PaymentRemarks__IM_PaymentRemarks.ToString();
                 Fillgv5(Id);
             }
             catch (Exception ex)
@@ -137,41 +135,41 @@ namespace ABM_6.Forms.Process
         {
             try
             {
-                txtid6.Text = Convert.ToInt64(ObjInvoice6.Id).ToString();
-                alstWorker6.SelId = int.Parse(ObjInvoice6.CustomerId.ToString());
+                txtid6.Text = Convert.ToInt64(ObjInvoice6.Id__IM_Id).ToString();
+                alstWorker6.SelId = int.Parse(ObjInvoice6.CustomerId__IM_CustId.ToString());
                 alstWorker6.SelText = ObjInvoice6.CustName.ToString();
-                txtInvSuffix6.Text = ObjInvoice6.To.ToString();
-                dtpDate6.Value = ObjInvoice6.Date;
-                txtPrefix6.Text = ObjInvoice6.Prefix.ToString();
-                txtInvNo6.Text = ObjInvoice6.InvNo.ToString();
-                txtInvoiceNo6.Text = ObjInvoice6.InvoiceNumber.ToString();
+                txtInvSuffix6.Text = ObjInvoice6.To__IM_To.ToString();
+                dtpDate6.Value = ObjInvoice6.Date__IM_Date;
+                txtPrefix6.Text = ObjInvoice6.Prefix__IM_Prefix.ToString();
+                txtInvNo6.Text = ObjInvoice6.InvNo__IM_InvNo.ToString();
+                txtInvoiceNo6.Text = ObjInvoice6.InvoiceNumber__IM_InvoiceNo.ToString();
                 #region (Set cmbsales KK)
                 for (int i = 0; i < cmbsales6.Items.Count; i++)
                 {
                     Weldano.AmisysItem JA = new Weldano.AmisysItem();
                     JA = (Weldano.AmisysItem)cmbsales6.Items[i];
-                    if (JA.Value == ObjInvoice6.SalesAccId)
+                    if (JA.Value == ObjInvoice6.SalesAccId__IM_SalesAccId)
                     {
                         cmbsales6.Text = JA.Text;
                     }
                 }
                 #endregion
-                txtRemarks6.Text = ObjInvoice6.Remarks1;
-                txtLrNo6.Text = ObjInvoice6.LRNo;
+                txtRemarks6.Text = ObjInvoice6.Remarks1__IM_Remarks1;
+                txtLrNo6.Text = ObjInvoice6.LRNo__IM_LRNo;
                 // Only a real LR date is applied. The default date leaves the picker as it is.
-                if (ObjInvoice6.LRDate.ToShortDateString() != "01/01/0001")
+                if (ObjInvoice6.LRDate__IM_LRDate.ToShortDateString() != "01/01/0001")
                 {
-                    dtpLrDate6.Value = ObjInvoice6.LRDate;
+                    dtpLrDate6.Value = ObjInvoice6.LRDate__IM_LRDate;
                 }
-                txtrequiredPcs6.Text = ObjInvoice6.Chrg1Amt.ToString();
-                txtCutM6.Text = ObjInvoice6.Chrg2Amt.ToString();
-                txtRate6.Text = ObjInvoice6.Chrg5Amt.ToString();
-                txtEXRate6.Text = ObjInvoice6.Chrg9Amt.ToString();
-                if (ObjInvoice6.DeliverDate.ToShortDateString() != "01/01/0001")
+                txtrequiredPcs6.Text = ObjInvoice6.Chrg1Amt__IM_Chrg1Amt.ToString();
+                txtCutM6.Text = ObjInvoice6.Chrg2Amt__IM_Chrg2Amt.ToString();
+                txtRate6.Text = ObjInvoice6.Chrg5Amt__IM_Chrg5Amt.ToString();
+                txtEXRate6.Text = ObjInvoice6.Chrg9Amt__IM_Chrg9Amt.ToString();
+                if (ObjInvoice6.DeliverDate__IM_DeliverDate.ToShortDateString() != "01/01/0001")
                 {
-                    dtpJobIn6.Value = ObjInvoice6.DeliverDate;
+                    dtpJobIn6.Value = ObjInvoice6.DeliverDate__IM_DeliverDate;
                 }
-                txtJobRemarks6.Text = ObjInvoice6.PaymentRemarks.ToString();
+                txtJobRemarks6.Text = ObjInvoice6.PaymentRemarks__IM_PaymentRemarks.ToString();
                 Fillgv6(Id);
             }
             catch (Exception ex)
@@ -322,7 +320,7 @@ namespace ABM_6.Forms.Process
                     objItm = Program.ObjItemDL.ReadItem(intItmId);
                     // The group number is converted through Int32, so a group number beyond the
                     // int range throws and the catch reports it.
-                    Int64 grpId = Convert.ToInt32(objItm.GroupNo.ToString());
+                    Int64 grpId = Convert.ToInt32(objItm.GroupNo__IM_GrpNo.ToString());
                     // Picks the group whose value matches. If several match, the last one wins; if
                     // none match, the combo text stays as it is.
                     for (int i = 0; i < cmbGroup.Items.Count; i++)
@@ -510,28 +508,28 @@ namespace ABM_6.Forms.Process
                     // non-null. Otherwise ToString or Convert throws and the whole collection
                     // stops partway.
                     objITran.SrNo = Convert.ToInt32(dataGridView1[16, i].Value.ToString());
-                    objITran.Id = Convert.ToInt64(dataGridView1[1, i].Value.ToString());
+                    objITran.Id__IT_Id = Convert.ToInt64(dataGridView1[1, i].Value.ToString());
                     // An empty or null column 5 leaves MfgDate at the object's default instead of
                     // failing.
                     if (dataGridView1[5, i].Value != null && dataGridView1[5, i].Value.ToString() != "")
                     {
-                        objITran.MfgDate = Convert.ToDateTime(dataGridView1[5, i].Value.ToString());
+                        objITran.MfgDate__IT_MfgDate = Convert.ToDateTime(dataGridView1[5, i].Value.ToString());
                     }
-                    objITran.Desc1 = dataGridView1[12, i].Value.ToString();
-                    objITran.Extra3 = dataGridView1[4, i].Value.ToString();
+                    objITran.Desc1__IT_Desc1 = dataGridView1[12, i].Value.ToString();
+                    objITran.Extra3__IT_Extra3 = dataGridView1[4, i].Value.ToString();
                     if (dataGridView1[13, i].Value != null)
                     {
-                        objITran.Desc4 = dataGridView1[13, i].Value.ToString();
+                        objITran.Desc4__IT_Desc4 = dataGridView1[13, i].Value.ToString();
                     }
-                    objITran.ItemId = Convert.ToInt32(dataGridView1[6, i].Value.ToString());
+                    objITran.ItemId__IT_ItemId = Convert.ToInt32(dataGridView1[6, i].Value.ToString());
                     objITran.ItemName = dataGridView1[9, i].Value.ToString();
                     // Column 1 fills both Id and RefId, so the two always match for these lines.
-                    objITran.RefId = Convert.ToInt64(dataGridView1[1, i].Value.ToString());
-                    objITran.RefType = dataGridView1[11, i].Value.ToString();
+                    objITran.RefId__IT_refId = Convert.ToInt64(dataGridView1[1, i].Value.ToString());
+                    objITran.RefType__IT_RefType = dataGridView1[11, i].Value.ToString();
                     // Meters stay at the object's default when column 20 is empty.
                     if (dataGridView1[20, i].Value != null && dataGridView1[20, i].Value.ToString() != "")
                     {
-                        objITran.Mtrs = Convert.ToDouble(dataGridView1[20, i].Value.ToString());
+                        objITran.Mtrs__IT_Mtrs = Convert.ToDouble(dataGridView1[20, i].Value.ToString());
                     }
 
                     TemplstPendingInvoiceTran.Add(objITran);
@@ -560,24 +558,24 @@ namespace ABM_6.Forms.Process
                 {
                     ABM6_Invoice.Defination.InvoiceTransaction objITran = new ABM6_Invoice.Defination.InvoiceTransaction();
                     objITran.SrNo = Convert.ToInt32(dataGridView2[16, i].Value.ToString());
-                    objITran.Id = Convert.ToInt64(dataGridView2[1, i].Value.ToString());
+                    objITran.Id__IT_Id = Convert.ToInt64(dataGridView2[1, i].Value.ToString());
                     if (dataGridView2[5, i].Value != null && dataGridView2[5, i].Value.ToString() != "")
                     {
-                        objITran.MfgDate = Convert.ToDateTime(dataGridView2[5, i].Value.ToString());
+                        objITran.MfgDate__IT_MfgDate = Convert.ToDateTime(dataGridView2[5, i].Value.ToString());
                     }
-                    objITran.Desc1 = dataGridView2[12, i].Value.ToString();
-                    objITran.Extra3 = dataGridView2[4, i].Value.ToString();
+                    objITran.Desc1__IT_Desc1 = dataGridView2[12, i].Value.ToString();
+                    objITran.Extra3__IT_Extra3 = dataGridView2[4, i].Value.ToString();
                     if (dataGridView2[13, i].Value != null)
                     {
-                        objITran.Desc4 = dataGridView2[13, i].Value.ToString();
+                        objITran.Desc4__IT_Desc4 = dataGridView2[13, i].Value.ToString();
                     }
-                    objITran.ItemId = Convert.ToInt32(dataGridView2[6, i].Value.ToString());
+                    objITran.ItemId__IT_ItemId = Convert.ToInt32(dataGridView2[6, i].Value.ToString());
                     objITran.ItemName = dataGridView2[9, i].Value.ToString();
-                    objITran.RefId = Convert.ToInt64(dataGridView2[1, i].Value.ToString());
-                    objITran.RefType = dataGridView2[11, i].Value.ToString();
+                    objITran.RefId__IT_refId = Convert.ToInt64(dataGridView2[1, i].Value.ToString());
+                    objITran.RefType__IT_RefType = dataGridView2[11, i].Value.ToString();
                     if (dataGridView2[20, i].Value != null && dataGridView2[20, i].Value.ToString() != "")
                     {
-                        objITran.Mtrs = Convert.ToDouble(dataGridView2[20, i].Value.ToString());
+                        objITran.Mtrs__IT_Mtrs = Convert.ToDouble(dataGridView2[20, i].Value.ToString());
                     }
 
                     TemplstPendingInvoiceTran.Add(objITran);
@@ -596,24 +594,24 @@ namespace ABM_6.Forms.Process
                 {
                     ABM6_Invoice.Defination.InvoiceTransaction objITran = new ABM6_Invoice.Defination.InvoiceTransaction();
                     objITran.SrNo = Convert.ToInt32(dataGridView3[16, i].Value.ToString());
-                    objITran.Id = Convert.ToInt64(dataGridView3[1, i].Value.ToString());
+                    objITran.Id__IT_Id = Convert.ToInt64(dataGridView3[1, i].Value.ToString());
                     if (dataGridView3[5, i].Value != null && dataGridView3[5, i].Value.ToString() != "")
                     {
-                        objITran.MfgDate = Convert.ToDateTime(dataGridView3[5, i].Value.ToString());
+                        objITran.MfgDate__IT_MfgDate = Convert.ToDateTime(dataGridView3[5, i].Value.ToString());
                     }
-                    objITran.Desc1 = dataGridView3[12, i].Value.ToString();
-                    objITran.Extra3 = dataGridView3[4, i].Value.ToString();
-                    objITran.ItemId = Convert.ToInt32(dataGridView3[6, i].Value.ToString());
+                    objITran.Desc1__IT_Desc1 = dataGridView3[12, i].Value.ToString();
+                    objITran.Extra3__IT_Extra3 = dataGridView3[4, i].Value.ToString();
+                    objITran.ItemId__IT_ItemId = Convert.ToInt32(dataGridView3[6, i].Value.ToString());
                     objITran.ItemName = dataGridView3[9, i].Value.ToString();
                     if (dataGridView3[13, i].Value != null)
                     {
-                        objITran.Desc4 = dataGridView3[13, i].Value.ToString();
+                        objITran.Desc4__IT_Desc4 = dataGridView3[13, i].Value.ToString();
                     }
-                    objITran.RefId = Convert.ToInt64(dataGridView3[1, i].Value.ToString());
-                    objITran.RefType = dataGridView3[11, i].Value.ToString();
+                    objITran.RefId__IT_refId = Convert.ToInt64(dataGridView3[1, i].Value.ToString());
+                    objITran.RefType__IT_RefType = dataGridView3[11, i].Value.ToString();
                     if (dataGridView3[20, i].Value != null && dataGridView3[20, i].Value.ToString() != "")
                     {
-                        objITran.Mtrs = Convert.ToDouble(dataGridView3[20, i].Value.ToString());
+                        objITran.Mtrs__IT_Mtrs = Convert.ToDouble(dataGridView3[20, i].Value.ToString());
                     }
                     TemplstPendingInvoiceTran.Add(objITran);
                 }
@@ -630,24 +628,24 @@ namespace ABM_6.Forms.Process
                 {
                     ABM6_Invoice.Defination.InvoiceTransaction objITran = new ABM6_Invoice.Defination.InvoiceTransaction();
                     objITran.SrNo = Convert.ToInt32(dataGridView4[16, i].Value.ToString());
-                    objITran.Id = Convert.ToInt64(dataGridView4[1, i].Value.ToString());
+                    objITran.Id__IT_Id = Convert.ToInt64(dataGridView4[1, i].Value.ToString());
                     if (dataGridView4[5, i].Value != null && dataGridView4[5, i].Value.ToString() != "")
                     {
-                        objITran.MfgDate = Convert.ToDateTime(dataGridView4[5, i].Value.ToString());
+                        objITran.MfgDate__IT_MfgDate = Convert.ToDateTime(dataGridView4[5, i].Value.ToString());
                     }
-                    objITran.Desc1 = dataGridView4[12, i].Value.ToString();
-                    objITran.Extra3 = dataGridView4[4, i].Value.ToString();
-                    objITran.ItemId = Convert.ToInt32(dataGridView4[6, i].Value.ToString());
+                    objITran.Desc1__IT_Desc1 = dataGridView4[12, i].Value.ToString();
+                    objITran.Extra3__IT_Extra3 = dataGridView4[4, i].Value.ToString();
+                    objITran.ItemId__IT_ItemId = Convert.ToInt32(dataGridView4[6, i].Value.ToString());
                     objITran.ItemName = dataGridView4[9, i].Value.ToString();
                     if (dataGridView4[13, i].Value != null)
                     {
-                        objITran.Desc4 = dataGridView4[13, i].Value.ToString();
+                        objITran.Desc4__IT_Desc4 = dataGridView4[13, i].Value.ToString();
                     }
-                    objITran.RefId = Convert.ToInt64(dataGridView4[1, i].Value.ToString());
-                    objITran.RefType = dataGridView4[11, i].Value.ToString();
+                    objITran.RefId__IT_refId = Convert.ToInt64(dataGridView4[1, i].Value.ToString());
+                    objITran.RefType__IT_RefType = dataGridView4[11, i].Value.ToString();
                     if (dataGridView4[20, i].Value != null && dataGridView4[20, i].Value.ToString() != "")
                     {
-                        objITran.Mtrs = Convert.ToDouble(dataGridView4[20, i].Value.ToString());
+                        objITran.Mtrs__IT_Mtrs = Convert.ToDouble(dataGridView4[20, i].Value.ToString());
                     }
                     TemplstPendingInvoiceTran.Add(objITran);
                 }
@@ -665,24 +663,24 @@ namespace ABM_6.Forms.Process
                 {
                     ABM6_Invoice.Defination.InvoiceTransaction objITran = new ABM6_Invoice.Defination.InvoiceTransaction();
                     objITran.SrNo = Convert.ToInt32(dataGridView5[16, i].Value.ToString());
-                    objITran.Id = Convert.ToInt64(dataGridView5[1, i].Value.ToString());
+                    objITran.Id__IT_Id = Convert.ToInt64(dataGridView5[1, i].Value.ToString());
                     if (dataGridView5[5, i].Value != null && dataGridView5[5, i].Value.ToString() != "")
                     {
-                        objITran.MfgDate = Convert.ToDateTime(dataGridView5[5, i].Value.ToString());
+                        objITran.MfgDate__IT_MfgDate = Convert.ToDateTime(dataGridView5[5, i].Value.ToString());
                     }
-                    objITran.Desc1 = dataGridView5[12, i].Value.ToString();
-                    objITran.Extra3 = dataGridView5[4, i].Value.ToString();
-                    objITran.ItemId = Convert.ToInt32(dataGridView5[6, i].Value.ToString());
+                    objITran.Desc1__IT_Desc1 = dataGridView5[12, i].Value.ToString();
+                    objITran.Extra3__IT_Extra3 = dataGridView5[4, i].Value.ToString();
+                    objITran.ItemId__IT_ItemId = Convert.ToInt32(dataGridView5[6, i].Value.ToString());
                     objITran.ItemName = dataGridView5[9, i].Value.ToString();
                     if (dataGridView5[13, i].Value != null)
                     {
-                        objITran.Desc4 = dataGridView5[13, i].Value.ToString();
+                        objITran.Desc4__IT_Desc4 = dataGridView5[13, i].Value.ToString();
                     }
-                    objITran.RefId = Convert.ToInt64(dataGridView5[1, i].Value.ToString());
-                    objITran.RefType = dataGridView5[11, i].Value.ToString();
+                    objITran.RefId__IT_refId = Convert.ToInt64(dataGridView5[1, i].Value.ToString());
+                    objITran.RefType__IT_RefType = dataGridView5[11, i].Value.ToString();
                     if (dataGridView5[20, i].Value != null && dataGridView5[20, i].Value.ToString() != "")
                     {
-                        objITran.Mtrs = Convert.ToDouble(dataGridView5[20, i].Value.ToString());
+                        objITran.Mtrs__IT_Mtrs = Convert.ToDouble(dataGridView5[20, i].Value.ToString());
                     }
                     TemplstPendingInvoiceTran.Add(objITran);
                 }

@@ -14,7 +14,6 @@ namespace ABM_6.Forms.Process
     using ABM6_Invoice.Defination;
     using ABM_6.Forms.InvoiceP;
     using ABM_6.Reports.Master;
-    using ModOlstData;
     using ABM_6.Properties;
     using ABM6_Account;
     using ABM6_Account.DataLayer;

@@ -22,6 +22,7 @@ using ABM6_Item;
 
 namespace ABM_6.Forms.Process
 {
+    using Account = ABM6_Account.Account;
     public partial class frmJobworkProcess1InNewVELLAVAN : Form
     {
         #region DECALRATION SECTION

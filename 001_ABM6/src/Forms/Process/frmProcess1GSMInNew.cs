@@ -14,10 +14,10 @@ using ABM6_Reports;
 using LorraTor;
 using ABM6_Invoice.DataLayer;
 using System.Security.Cryptography.X509Certificates;
-using ABM_6.Reports.Master.DataSets;
 using ABM6_Challan.DataLayer;
 namespace ABM_6.Forms.Process
 {
+    using Account = ABM6_Account.Account;
     public partial class frmProcess1GSMInNew : Form
     {
         private System.ComponentModel.IContainer components = null;

@@ -41,7 +41,7 @@ namespace ABM_6.Forms.Process
             this.label8 = new System.Windows.Forms.Label();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.dataGridView1 = new System.Windows.Forms.DataGridView();
-            this.alstItem = new ObbeNix.AmisysItemListGrid();
+            this.alstItem = new ObbeNix.WeldanoItemListGrid();
             this.txtCut = new System.Windows.Forms.TextBox();
             this.label36 = new System.Windows.Forms.Label();
             this.txtDesign = new System.Windows.Forms.TextBox();
@@ -65,7 +65,7 @@ namespace ABM_6.Forms.Process
             this.txtMPcs = new System.Windows.Forms.TextBox();
             this.alstWorker = new ObbeNix.ObbeNixGrid();
             this.txtInvSuffix = new System.Windows.Forms.TextBox();
-            this.alstGrpItem = new ObbeNix.AmisysItemListGrid();
+            this.alstGrpItem = new ObbeNix.WeldanoItemListGrid();
             this.txtRemarks = new System.Windows.Forms.TextBox();
             this.dtpDate = new System.Windows.Forms.DateTimePicker();
             this.txtInvNo = new System.Windows.Forms.TextBox();
@@ -290,7 +290,7 @@ namespace ABM_6.Forms.Process
             this.alstItem.SelText = "";
             this.alstItem.Size = new System.Drawing.Size(200, 22);
             this.alstItem.TabIndex = 3;
-            this.alstItem.ShowList += new ObbeNix.AmisysItemListGrid.ShowListHandler(this.alstItem_ShowList);
+            this.alstItem.ShowList += new ObbeNix.WeldanoItemListGrid.ShowListHandler(this.alstItem_ShowList);
             // 
             // txtCut
             // 
@@ -521,8 +521,8 @@ namespace ABM_6.Forms.Process
             this.alstGrpItem.SelText = "";
             this.alstGrpItem.Size = new System.Drawing.Size(249, 22);
             this.alstGrpItem.TabIndex = 7;
-            this.alstGrpItem.SelIndexChanged += new ObbeNix.AmisysItemListGrid.SelItemListHandler(this.alstGrpItem_SelIndexChanged);
-            this.alstGrpItem.ShowList += new ObbeNix.AmisysItemListGrid.ShowListHandler(this.alstGrpItem_ShowList);
+            this.alstGrpItem.SelIndexChanged += new ObbeNix.WeldanoItemListGrid.SelItemListHandler(this.alstGrpItem_SelIndexChanged);
+            this.alstGrpItem.ShowList += new ObbeNix.WeldanoItemListGrid.ShowListHandler(this.alstGrpItem_ShowList);
             // 
             // txtRemarks
             // 
@@ -679,7 +679,7 @@ namespace ABM_6.Forms.Process
         private System.Windows.Forms.Panel pnlFooter;
         private System.Windows.Forms.Button btnCancel;
         private System.Windows.Forms.Button btnSave;
-        private ObbeNix.AmisysItemListGrid alstGrpItem;
+        private ObbeNix.WeldanoItemListGrid alstGrpItem;
         private System.Windows.Forms.Label label22;
         private System.Windows.Forms.TextBox txtMRate;
         private System.Windows.Forms.TextBox txtMPcs;
@@ -689,7 +689,7 @@ namespace ABM_6.Forms.Process
         private System.Windows.Forms.TextBox txtRemarks1;
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.DataGridView dataGridView1;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private System.Windows.Forms.TextBox txtCut;
         private System.Windows.Forms.Label label36;
         private System.Windows.Forms.TextBox txtDesign;

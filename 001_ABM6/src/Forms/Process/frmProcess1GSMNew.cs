@@ -13,12 +13,11 @@ using LorraTor;
 using ClassLibrary1;
 using Weldano;
 using ABM6_Voucher;
-using ABM6_Reports.Reports.Master;
 using ABM_6.Reports.Master;
-using ABM_6.Reports.Invoice;
 
 namespace ABM_6.Forms.Process
 {
+    using Account = ABM6_Account.Account;
     public partial class frmProcess1GSMNew : Form
     {
         #region Variables

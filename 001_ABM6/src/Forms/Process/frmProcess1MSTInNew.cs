@@ -12,13 +12,13 @@ using ABM6_Invoice.DataLayer;
 using ABM6_Invoice.Defination;
 using ABM6_Item;
 using LorraTor;
-using LorraTor.DataLayer;
 using IxveRix.Defination;
 using ObbeNix;
 using ClassLibrary1;
 
 namespace ABM_6.Forms.Process
 {
+    using Account = ABM6_Account.Account;
     public partial class frmProcess1MSTInNew : Form
     {
         #region Defination

@@ -3,7 +3,6 @@ namespace ABM_6.Forms.Process
     using ABM6_Invoice.DataLayer;
     using ABM6_Item;
     using ABM_6;
-    using ABM_6.Forms.GPurchase;
     using ABM_6.Forms.Selection;
     using ABM_6.MDI;
     using ABM_6.Properties;
@@ -80,11 +79,11 @@ namespace ABM_6.Forms.Process
         private Label label2;
         private Label lblHeader;
         private Label label3;
-        private AmisysItemListGrid alstItem1;
+        private WeldanoItemListGrid alstItem1;
         private Button btnJobIn;
         private Button btnInvoice;
         private DataGridViewCheckBoxColumn Ochk = new DataGridViewCheckBoxColumn();
-        private AmisysItemListGrid alstDupattaQuality;
+        private WeldanoItemListGrid alstDupattaQuality;
         private Label label11;
         private ObbeNixGrid alstDupattaworker;
         private Label label10;
@@ -2178,11 +2177,11 @@ namespace ABM_6.Forms.Process
             this.groupBox1 = new GroupBox();
             this.label22 = new Label();
             this.cmbGroup = new ComboBox();
-            this.alstDupattaQuality = new AmisysItemListGrid();
+            this.alstDupattaQuality = new WeldanoItemListGrid();
             this.label11 = new Label();
             this.alstDupattaworker = new ObbeNixGrid();
             this.label10 = new Label();
-            this.alstItem1 = new AmisysItemListGrid();
+            this.alstItem1 = new WeldanoItemListGrid();
             this.label3 = new Label();
             this.label5 = new Label();
             this.alstcustomer = new ObbeNixGrid();
@@ -2520,7 +2519,7 @@ namespace ABM_6.Forms.Process
             this.alstDupattaQuality.SelText = "";
             this.alstDupattaQuality.Size = new Size(186, 22);
             this.alstDupattaQuality.TabIndex = 14;
-            this.alstDupattaQuality.ShowList += new AmisysItemListGrid.ShowListHandler(this.alstDupattaQuality_ShowList);
+            this.alstDupattaQuality.ShowList += new WeldanoItemListGrid.ShowListHandler(this.alstDupattaQuality_ShowList);
             // 
             // label11
             // 
@@ -2564,8 +2563,8 @@ namespace ABM_6.Forms.Process
             this.alstItem1.SelText = "";
             this.alstItem1.Size = new Size(117, 22);
             this.alstItem1.TabIndex = 7;
-            this.alstItem1.SelIndexChanged += new AmisysItemListGrid.SelItemListHandler(this.alstItem1_SelIndexChanged);
-            this.alstItem1.ShowList += new AmisysItemListGrid.ShowListHandler(this.alstItem1_ShowList);
+            this.alstItem1.SelIndexChanged += new WeldanoItemListGrid.SelItemListHandler(this.alstItem1_SelIndexChanged);
+            this.alstItem1.ShowList += new WeldanoItemListGrid.ShowListHandler(this.alstItem1_ShowList);
             // 
             // label3
             // 

@@ -45,7 +45,7 @@ namespace ABM_6.Forms.Process
             this.label6 = new System.Windows.Forms.Label();
             this.gbWork = new System.Windows.Forms.GroupBox();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.alstItem1 = new ObbeNix.AmisysItemListGrid();
+            this.alstItem1 = new ObbeNix.WeldanoItemListGrid();
             this.label3 = new System.Windows.Forms.Label();
             this.label5 = new System.Windows.Forms.Label();
             this.alstcustomer = new ObbeNix.ObbeNixGrid();
@@ -275,8 +275,8 @@ namespace ABM_6.Forms.Process
             this.alstItem1.SelText = "";
             this.alstItem1.Size = new System.Drawing.Size(211, 22);
             this.alstItem1.TabIndex = 7;
-            this.alstItem1.SelIndexChanged += new ObbeNix.AmisysItemListGrid.SelItemListHandler(this.alstItem1_SelIndexChanged);
-            this.alstItem1.ShowList += new ObbeNix.AmisysItemListGrid.ShowListHandler(this.alstItem1_ShowList);
+            this.alstItem1.SelIndexChanged += new ObbeNix.WeldanoItemListGrid.SelItemListHandler(this.alstItem1_SelIndexChanged);
+            this.alstItem1.ShowList += new ObbeNix.WeldanoItemListGrid.ShowListHandler(this.alstItem1_ShowList);
             // 
             // label3
             // 
@@ -507,7 +507,7 @@ namespace ABM_6.Forms.Process
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Label lblHeader;
         private System.Windows.Forms.Label label3;
-        private ObbeNix.AmisysItemListGrid alstItem1;
+        private ObbeNix.WeldanoItemListGrid alstItem1;
         private System.Windows.Forms.PictureBox pbOpen;
         private System.Windows.Forms.TextBox txtBackupLoc;
         private System.Windows.Forms.Button btnCopyImage;

@@ -13,24 +13,19 @@ using ObbeNix;
 using ABM6_Invoice.DataLayer;
 using ABM6_Invoice.Defination;
 using AmisysPeriodL;
-using ABM_6.Forms.Transport;
 
 using SyncModels;
 using ClassLibrary1;
-using LorraTor.DataLayer;
-using LorraTor.Defination;
 using System.Drawing.Drawing2D;
 using ExpandableGridView;
-using ABM_6.Forms.WhatsApp;
 using ABM6_Complaint.DataLayer;
-using KeepAutomation.Barcode.Bean;
 using System.Windows.Forms.DataVisualization.Charting;
-using WhatsAppApi;
 using Newtonsoft.Json;
 
 
 namespace ABM_6.Forms.Process
 {
+    using Account = ABM6_Account.Account;
     public partial class frmProcess1SOLMEREXInList : Form
     {
         private System.ComponentModel.IContainer components = null;

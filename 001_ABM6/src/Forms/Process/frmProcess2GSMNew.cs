@@ -14,6 +14,7 @@ using ABM6_Invoice.DataLayer;
 
 namespace ABM_6.Forms.Process
 {
+    using Account = ABM6_Account.Account;
     /// <summary>
     /// Entry form for a process-2 jobwork-out. The header holds the worker, job account, job number
     /// and date. The grid holds one row per item, with cut, pcs and meters, and the bottom row
@@ -64,7 +65,7 @@ namespace ABM_6.Forms.Process
         TextBox txtInvSuffix;
         ObbeNixGrid alstWorker;
         TextBox txtPcs;
-        AmisysItemListGrid alstItem;
+        WeldanoItemListGrid alstItem;
         TextBox txtCut;
         Label label36;
         TextBox txtRate;
@@ -1655,7 +1656,7 @@ namespace ABM_6.Forms.Process
             this.label21 = new System.Windows.Forms.Label();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.dataGridView1 = new System.Windows.Forms.DataGridView();
-            this.alstItem = new ObbeNix.AmisysItemListGrid();
+            this.alstItem = new ObbeNix.WeldanoItemListGrid();
             this.txtCut = new System.Windows.Forms.TextBox();
             this.label36 = new System.Windows.Forms.Label();
             this.txtRate = new System.Windows.Forms.TextBox();
@@ -1900,7 +1901,7 @@ namespace ABM_6.Forms.Process
             this.alstItem.SelText = "";
             this.alstItem.Size = new System.Drawing.Size(238, 22);
             this.alstItem.TabIndex = 3;
-            this.alstItem.ShowList += new ObbeNix.AmisysItemListGrid.ShowListHandler(this.alstItem_ShowList);
+            this.alstItem.ShowList += new ObbeNix.WeldanoItemListGrid.ShowListHandler(this.alstItem_ShowList);
             // 
             // txtCut
             // 

@@ -50,7 +50,7 @@ namespace ABM_6.Forms.Process
             this.gbWork = new System.Windows.Forms.GroupBox();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.Item = new System.Windows.Forms.Label();
-            this.alstGrpItem = new ObbeNix.AmisysItemListGrid();
+            this.alstGrpItem = new ObbeNix.WeldanoItemListGrid();
             this.label3 = new System.Windows.Forms.Label();
             this.cmbProcess = new System.Windows.Forms.ComboBox();
             this.txtBillNo = new System.Windows.Forms.TextBox();
@@ -363,8 +363,8 @@ namespace ABM_6.Forms.Process
             this.alstGrpItem.SelText = "";
             this.alstGrpItem.Size = new System.Drawing.Size(235, 22);
             this.alstGrpItem.TabIndex = 14;
-            this.alstGrpItem.SelIndexChanged += new ObbeNix.AmisysItemListGrid.SelItemListHandler(this.alstGrpItem_SelIndexChanged);
-            this.alstGrpItem.ShowList += new ObbeNix.AmisysItemListGrid.ShowListHandler(this.alstGrpItem_ShowList);
+            this.alstGrpItem.SelIndexChanged += new ObbeNix.WeldanoItemListGrid.SelItemListHandler(this.alstGrpItem_SelIndexChanged);
+            this.alstGrpItem.ShowList += new ObbeNix.WeldanoItemListGrid.ShowListHandler(this.alstGrpItem_ShowList);
             // 
             // label3
             // 
@@ -704,7 +704,7 @@ namespace ABM_6.Forms.Process
         private System.Windows.Forms.Button btnManualClear;
         private System.Windows.Forms.Button btnCosting;
         private System.Windows.Forms.Label Item;
-        private ObbeNix.AmisysItemListGrid alstGrpItem;
+        private ObbeNix.WeldanoItemListGrid alstGrpItem;
         System.Data.DataTable dt;
 
     }

@@ -45,7 +45,7 @@ namespace ABM_6.Forms.Process
         private GroupBox groupBox1;
         private DataGridView dataGridView1;
 
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private TextBox txtCut;
         private Label label36;
         private TextBox txtDesign;
@@ -100,7 +100,7 @@ namespace ABM_6.Forms.Process
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.chkManualEntry = new System.Windows.Forms.CheckBox();
             this.dataGridView1 = new System.Windows.Forms.DataGridView();
-            this.alstItem = new ObbeNix.AmisysItemListGrid();
+            this.alstItem = new ObbeNix.WeldanoItemListGrid();
             this.cmbsales = new System.Windows.Forms.ComboBox();
             this.txtCut = new System.Windows.Forms.TextBox();
             this.label36 = new System.Windows.Forms.Label();
@@ -326,7 +326,7 @@ namespace ABM_6.Forms.Process
             this.alstItem.SelText = "";
             this.alstItem.Size = new System.Drawing.Size(200, 22);
             this.alstItem.TabIndex = 4;
-            this.alstItem.ShowList += new ObbeNix.AmisysItemListGrid.ShowListHandler(this.alstItem_ShowList);
+            this.alstItem.ShowList += new ObbeNix.WeldanoItemListGrid.ShowListHandler(this.alstItem_ShowList);
             // 
             // cmbsales
             // 

@@ -5,7 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Reflection;
-using ABM_6.CommonForm;
 using LorraTor;
 using ABM6_Invoice;
 using System.Diagnostics;

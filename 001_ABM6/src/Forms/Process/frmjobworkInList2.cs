@@ -12,7 +12,6 @@ using ABM_6.Reports;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using ABM_6.Forms.ChallanF;
 using ABM_6.Forms.InvoiceP;
 using ClassLibrary1;
 

@@ -7,13 +7,13 @@ using ABM6_Account;
 using ABM6_Invoice.Defination;
 using ABM6_Invoice.DataLayer;
 using LorraTor;
-using ABM6_Reports.Forms.Report;
 using ClassLibrary1;
 using System.Reflection;
 using ABM6_Account.DataLayer;
 
 namespace ABM_6.Forms.Process
 {
+    using Account = ABM6_Account.Account;
     public partial class frmjobworkInPackingNewImages : Form
     {
 

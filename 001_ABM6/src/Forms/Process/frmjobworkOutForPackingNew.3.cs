@@ -8,11 +8,9 @@ using ABM6_Item.DataLayer;
 using ABM6_Challan.Defination;
 using ABM6_Item.Defination;
 using Weldano;
-using LorraTor.DataLayer;
 using System.Collections.Generic;
 using LorraTor;
 using ObbeNix;
-using LorraTor.Defination;
 
 namespace ABM_6.Forms.Process
 {

@@ -15,7 +15,6 @@ using ABM6_Item;
 using ABM_6.Reports.Master;
 using LorraTor;
 using System.Reflection;
-using ABM6_Invoice.Defination.BaseDefination;
 using Weldano;
 using ObbeNix;
 namespace ABM_6.Forms.Process

@@ -96,7 +96,7 @@ namespace ABM_6.Forms.Process
         private Label label17;
         private Label label18;
         private TextBox txtOtherRefNo;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private ObbeNix.ObbeNixGrid alstWorker;
         private ObbeNix.ObbeNixGrid alstWorker1;
         private CheckBox chkDirect;
@@ -131,7 +131,7 @@ namespace ABM_6.Forms.Process
         private Label label23;
         private Label label20;
         private Label label19;
-        private ObbeNix.AmisysItemListGrid alstItem1;
+        private ObbeNix.WeldanoItemListGrid alstItem1;
         private TextBox txtSrNo1;
         private TextBox txtIMId1;
         private PictureBox pictureBox1;

@@ -3,11 +3,7 @@ using System.Windows.Forms;
 using System.Reflection;
 using ABM6_Invoice.Defination;
 using ABM6_Item.Defination;
-using ObbeNix.Mysql.Billing;
-using Weldano.Billing.List.TextList;
-using ObbeNix.Container;
 using ObbeNix;
-using ObbeNix.Container.WeldanoManaged;
 using ABM6_Utilites;
 using Weldano;
 

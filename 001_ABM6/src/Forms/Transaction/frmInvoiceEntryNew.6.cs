@@ -1,8 +1,6 @@
 namespace ABM_6.Forms.Transaction {
     using ABM_6;
-    using ABM_6.FormattingMaster;
     using ABM_6.MDI;
-    using ABM_6_UploadDocument;
     using Weldano;
     using ObbeNix;
     using ClassLibrary1;

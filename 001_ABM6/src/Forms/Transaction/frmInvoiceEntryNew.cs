@@ -8,16 +8,11 @@ using ABM6_Account.DataLayer;
 using ABM6_Account;
 using ABM6_Invoice.DataLayer;
 using ABM6_Invoice.Defination;
-using KeepAutomation.Barcode.Bean;
-using KeepAutomation.Barcode;
-using ABM6_Reports.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using Microsoft.Office.Interop.Excel;
 using ClassLibrary1;
 using CrystalDecisions.CrystalReports;
-using WhatsAppApi;
 using Newtonsoft.Json;
-using ABM6_Base;
 namespace ABM_6.Forms.Transaction 
 {
     public partial class frmInvoiceEntryNew : Form
@@ -120,7 +115,7 @@ namespace ABM_6.Forms.Transaction
                 // becomes the default HSN id for every line.
                 ObjInvoice.HasteId__IM_HasteId = int.Parse(alstHSNCode.SelId.ToString());
              
-                Account ObjAccount=new Account();
+                ABM6_Account.Account ObjAccount=new ABM6_Account.Account();
                 // Address, GST number and distance are always re-read from the party's account, so
                 // any edit on the form is replaced by the account values.
                 ObjAccount = Program.ObjAccountDL.Readaccount_detail(Convert.ToInt64(alstcustomerNew.SelId));

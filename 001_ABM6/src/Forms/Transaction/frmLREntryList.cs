@@ -6,9 +6,6 @@ using System.Windows.Forms;
 using ClassLibrary1;
 using MySql.Data.MySqlClient;
 using Weldano;
-using ABM_6.CrystalReports.DailyReport;
-using ABM_6.Utilites;
-using ABM6_Account.BusinessLayer;
 using System.Reflection;
 using ABM6_Account.DataLayer;
 using ABM6_Challan.DataLayer;
@@ -18,7 +15,6 @@ namespace ABM_6.Forms.Transaction
 {
     public partial class frmLREntryList : Form
     {
-        private System.ComponentModel.IContainer components = null;
         private BranchDL ObjBranchDL = new BranchDL(Program.MyCmp2, Program.oGlobal);
         private string AgentEmail = "";
         #region Varriable

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Reflection;
 using Weldano;
 using ObbeNix;
-using CMS_Complaint;
 using ABM6_Challan;
 using ClassLibrary1;
 using System.Linq;

@@ -6,23 +6,15 @@ using ABM6_Challan;
 using ABM6_Challan.Defination;
 using ABM6_Item.Defination;
 using LorraTor;
-using LorraTor.Configuration;
 using ABM6_Utilites;
 using System.Data.SqlClient;
 using System.Data.Odbc;
 using Weldano;
-using ObbeNix.Defination;
-using ListBoxSearch;
 using System.Reflection;
 using ABM6_Invoice.Defination;
-using WhatsAppApi;
-using WhatsAppApi.Helper;
 using ExpandableGridView;
 using SyncModels;
-using SyncModels.Properties;
-using ABM_6.Classes;
 using ABM6_Item;
-using ABM_6.Forms.Report;
 
 namespace ABM_6.Forms.Transaction
 {

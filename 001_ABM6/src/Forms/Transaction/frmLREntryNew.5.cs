@@ -1,7 +1,3 @@
-using ABM_6.Forms.Print;
-using ZALSAFEN_Report;
-using ZALSAFEN_Report.ATDAO;
-using ZALSAFEN_Report.Const;
 using System;
 using System.IO.IsolatedStorage;
 using System.Linq;

@@ -58,8 +58,8 @@ namespace ABM_6.Forms.Transaction
         private System.Windows.Forms.Label label13;
         private System.Windows.Forms.Label label26;
         private ObbeNix.ObbeNixGrid alstcustomerNew;
-        private ObbeNix.AmisysItemListGrid amisysItemListGrid1;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid amisysItemListGrid1;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private ObbeNix.ObbeNixGrid alstHaste;
         private System.Windows.Forms.CheckBox ChkWithAddress;
         private System.Windows.Forms.Label label37;

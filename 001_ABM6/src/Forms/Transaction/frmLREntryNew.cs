@@ -4,24 +4,16 @@ using System.Linq;
 using System.Windows.Forms;
 using ABM6_Account;
 using ABM6_Account.Defination;
-using ABM6_Account.UserControl;
 using ABM6_Challan.Defination;
-using ABM6_Challan.ExportToExcel;
-using ABM6_Challan.UserControls;
-using ABM6_Reports.FormView;
 using Weldano;
 using CrystalDecisions.CrystalReports.Engine;
 using ABM6_Item.DataLayer;
-using ABM6_Challan.Forms.Transaction.Challan;
 
 using ABM6_Challan.DataLayer;
 using ABM6_Account.DataLayer;
 using ABM6_Voucher.Defination;
-using ABM_6.Forms.Masters;
 using ABM6_Reports;
-using ABM6_Voucher.UserControls;
 using ABM6_Challan;
-using ABM6_Account.UserControls;
 
 namespace ABM_6.Forms.Transaction
 {
@@ -32,7 +24,6 @@ namespace ABM_6.Forms.Transaction
             InitializeComponent();
         }
 
-        private System.ComponentModel.IContainer components = null;
         /// <summary>
         /// The data-layer objects are built in field initialisers, which run before
         /// InitializeComponent, using the current Program.MyCmp2 and Program.oGlobal.
@@ -116,97 +107,97 @@ namespace ABM_6.Forms.Transaction
                 // time, while ModifiedDate changes on every call.
                 if (SaveFlag == "New")
                 {
-                    ObjInvoice.EntryDate = DateTime.Now;
+                    ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
                 }
-                ObjInvoice.ModifiedDate = DateTime.Now;
-                ObjInvoice.Time = dtpTime.Value;
-                ObjInvoice.UserId = Program.UserId;
-                ObjInvoice.Year = Program.CurrentYear;
+                ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
+                ObjInvoice.Time__IM_Time = dtpTime.Value;
+                ObjInvoice.UserId__IM_UserId = Program.UserId;
+                ObjInvoice.Year__IM_Year = Program.CurrentYear;
                 // int.Parse throws when no sales account is selected or the invoice number is not
                 // numeric. The catch turns that into a message and a true return.
-                ObjInvoice.SalesAccId = int.Parse(cmbSales.SelectedValue.ToString());
-                ObjInvoice.To = txtToStation.Text.ToString();
-                ObjInvoice.From = txtFromStation.Text.ToString();
-                ObjInvoice.CustomerId = alstcustomerNew.SelId;
-                ObjInvoice.Customer2Id = alstconsignor.SelId;
-                ObjInvoice.HasteId = alstHaste.SelId;
-                ObjInvoice.Suffix = txtSuffix.Text.ToString();
-                ObjInvoice.Prefix = txtPrefix.Text;
-                ObjInvoice.InvNo = int.Parse(txtInvNo.Text);
+                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(cmbSales.SelectedValue.ToString());
+                ObjInvoice.To__IM_To = txtToStation.Text.ToString();
+                ObjInvoice.From__IM_From = txtFromStation.Text.ToString();
+                ObjInvoice.CustomerId__IM_CustId = alstcustomerNew.SelId;
+                ObjInvoice.Customer2Id__IM_Cust2Id = alstconsignor.SelId;
+                ObjInvoice.HasteId__IM_HasteId = alstHaste.SelId;
+                ObjInvoice.Suffix__IM_Suffix = txtSuffix.Text.ToString();
+                ObjInvoice.Prefix__IM_Prefix = txtPrefix.Text;
+                ObjInvoice.InvNo__IM_InvNo = int.Parse(txtInvNo.Text);
                 MasterLogString = MasterLogString + txtInvNo.Text.ToString() + " ,";
-                ObjInvoice.InvoiceNumber = txtInvoiceNo.Text;
+                ObjInvoice.InvoiceNumber__IM_InvoiceNo = txtInvoiceNo.Text;
                 MasterLogString = MasterLogString + txtInvoiceNo.Text.ToString() + " ,";
-                ObjInvoice.StrInvNo = txtStrInvNo.Text.ToString();
-                ObjInvoice.ChallanNo = txtChallanNo.Text;
+                ObjInvoice.StrInvNo__IM_StrInvNo = txtStrInvNo.Text.ToString();
+                ObjInvoice.ChallanNo__IM_ChallanNo = txtChallanNo.Text;
                 MasterLogString = MasterLogString + txtChallanNo.Text.ToString() + " ,";
                 // Any text other than "Cash Sale", including an empty box, saves as Credit.
                 if (cmbCashCredit.Text == "Cash Sale")
                 {
-                    ObjInvoice.CashCredit = "Cash";
+                    ObjInvoice.CashCredit__IM_CashCredit = "Cash";
                 }
                 else
                 {
-                    ObjInvoice.CashCredit = "Credit";
+                    ObjInvoice.CashCredit__IM_CashCredit = "Credit";
                 }
                 // Address, GST number and distance are taken from the bill party's account, not
                 // from the consignor or consignee.
                 ABM6_Account.Account CustAdd = new ABM6_Account.Account();
                 CustAdd = Program.ObjAccountDL.Readaccount_detail(Convert.ToInt64(alstcustomerNew.SelId));
-                ObjInvoice.CustomerAdd = CustAdd.AccDetails.PrintingAddress;
-                ObjInvoice.GSTNo = CustAdd.AccDetails.CGSTNo;
+                ObjInvoice.CustomerAdd__IM_CustAdd = CustAdd.AccDetails.PrintingAddress;
+                ObjInvoice.GSTNo__IM_GSTNo = CustAdd.AccDetails.CGSTNo;
                 ObjInvoice.Distance = CustAdd.AccDetails.Distance;
-                MasterLogString = MasterLogString + ObjInvoice.CustomerAdd + " ,";
+                MasterLogString = MasterLogString + ObjInvoice.CustomerAdd__IM_CustAdd + " ,";
                
                 if (SaveFlag == "New")
                 {
-                    ObjInvoice.EntryDate = DateTime.Now;
+                    ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
                 }
-                ObjInvoice.ModifiedDate = DateTime.Now;
+                ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
                 // Formatting to dd/MM/yyyy and parsing back keeps only the date part and drops the
                 // time of day. DateTime.Parse reads the text with the current culture, so the
                 // round trip depends on that culture taking day-first dates.
-                ObjInvoice.Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
-                MasterLogString = MasterLogString + ObjInvoice.Date.ToString() + " ,";
-                ObjInvoice.ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
+                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
                 // PymtDays and OrderNo are assigned only when their boxes are filled. A blank box
                 // leaves the value already held by ObjInvoice.
                 if (txtpymtdays.Text != null && txtpymtdays.Text.ToString() != "")
                 {
-                    ObjInvoice.PymtDays = int.Parse(txtpymtdays.Text.ToString());
+                    ObjInvoice.PymtDays__IM_PymtDays = int.Parse(txtpymtdays.Text.ToString());
 
                 }
 
-                ObjInvoice.OrderDate = DateTime.Parse(dtpOrderdate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.OrderDate__IM_OrderDate = DateTime.Parse(dtpOrderdate.Value.ToString("dd/MM/yyyy"));
                 if (txtOrderNo.Text != null && txtOrderNo.Text.ToString() != "")
                 {
-                    ObjInvoice.OrderNo = txtOrderNo.Text.ToString();
+                    ObjInvoice.OrderNo__IM_OrderNo = txtOrderNo.Text.ToString();
                 }
-                ObjInvoice.OrderId = SelectedOrderId;
-                ObjInvoice.Remarks1 = txtRemarks.Text;
-                ObjInvoice.Remarks3 = cmbRegisterd.Text.ToString();
+                ObjInvoice.OrderId__IM_OrderId = SelectedOrderId;
+                ObjInvoice.Remarks1__IM_Remarks1 = txtRemarks.Text;
+                ObjInvoice.Remarks3__IM_Remarks3 = cmbRegisterd.Text.ToString();
                 ObjInvoice.IsExportIGST = chkIsIGST.Checked;
                 ObjInvoice.TransMode = "Road";
-                ObjInvoice.vehicleType = txtTruckType.Text.ToString();
-                ObjInvoice.Note1 = cmbLRType.Text.ToString();
-                ObjInvoice.Note2 = cmbServiceTaxBy.Text.ToString();
+                ObjInvoice.vehicleType__IM_vehicleType = txtTruckType.Text.ToString();
+                ObjInvoice.Note1__IM_Note1 = cmbLRType.Text.ToString();
+                ObjInvoice.Note2__IM_Note2 = cmbServiceTaxBy.Text.ToString();
                 // NetAmt copies whatever ReceivedAmount already holds on ObjInvoice. This method
                 // never sets ReceivedAmount.
-                ObjInvoice.NetAmt = ObjInvoice.ReceivedAmount;
+                ObjInvoice.NetAmt__IM_NetAmt = ObjInvoice.ReceivedAmount;
                 // Only the amounts are zeroed before the charge rows are read. Descriptions,
                 // PackedBy, OtherRef and the ChargesNNAccId values keep whatever ObjInvoice held
                 // before when their row is blank.
-                ObjInvoice.Chrg2Amt = 0;
+                ObjInvoice.Chrg2Amt__IM_Chrg2Amt = 0;
                 Program.oGlobal.objLog.WriteLog(MasterLogString);
-                ObjInvoice.Chrg2Amt = 0;
-                ObjInvoice.Chrg3Amt = 0;
-                ObjInvoice.Chrg4Amt = 0;
-                ObjInvoice.Chrg5Amt = 0;
-                ObjInvoice.Chrg7Amt = 0;
-                ObjInvoice.Chrg8Amt = 0;
-                ObjInvoice.Chrg9Amt = 0;
-                ObjInvoice.Chrg10Amt = 0;
-                ObjInvoice.Chrg11Amt = 0;
-                ObjInvoice.Chrg12Amt = 0;
+                ObjInvoice.Chrg2Amt__IM_Chrg2Amt = 0;
+                ObjInvoice.Chrg3Amt__IM_Chrg3Amt = 0;
+                ObjInvoice.Chrg4Amt__IM_Chrg4Amt = 0;
+                ObjInvoice.Chrg5Amt__IM_Chrg5Amt = 0;
+                ObjInvoice.Chrg7Amt__IM_Chrg7Amt = 0;
+                ObjInvoice.Chrg8Amt__IM_Chrg8Amt = 0;
+                ObjInvoice.Chrg9Amt__IM_Chrg9Amt = 0;
+                ObjInvoice.Chrg10Amt__IM_Chrg10Amt = 0;
+                ObjInvoice.Chrg11Amt__IM_Chrg11Amt = 0;
+                ObjInvoice.Chrg12Amt__IM_Chrg12Amt = 0;
                 double charges01 = 0;
                 double charges02 = 0;
                 double charges03 = 0;
@@ -229,58 +220,58 @@ namespace ABM_6.Forms.Transaction
                     // The row-to-field mapping is not in order: row 0 goes to Chrg5Amt, row 1 to
                     // Chrg2Amt, row 2 to Chrg3Amt, row 3 to Chrg4Amt, row 4 to Chrg7Amt and row 5
                     // to Chrg8Amt. Keep it in step with whatever reads these fields back.
-                    ObjInvoice.Chrg5Amt = charges01;
+                    ObjInvoice.Chrg5Amt__IM_Chrg5Amt = charges01;
 
                     if (dataGridView3[8, 0].Value != null)
                     {
-                        ObjInvoice.Charges01Desc = dataGridView3[8, 0].Value.ToString();
+                        ObjInvoice.Charges01Desc__IM_Charges01Desc = dataGridView3[8, 0].Value.ToString();
                     }
                 }
                 if (dataGridView3[7, 1].Value != null && dataGridView3[7, 1].Value.ToString() != "")
                 {
                     double.TryParse(dataGridView3[7, 1].Value.ToString(), out charges02);
-                    ObjInvoice.Chrg2Amt = charges02;
+                    ObjInvoice.Chrg2Amt__IM_Chrg2Amt = charges02;
                     if (dataGridView3[8, 1].Value != null)
                     {
-                        ObjInvoice.Charges02Desc = dataGridView3[8, 1].Value.ToString();
+                        ObjInvoice.Charges02Desc__IM_Charges02Desc = dataGridView3[8, 1].Value.ToString();
                     }
                 }
                 if (dataGridView3[7, 2].Value != null && dataGridView3[7, 2].Value.ToString() != "")
                 {
                     double.TryParse(dataGridView3[7, 2].Value.ToString(), out charges03);
-                    ObjInvoice.Chrg3Amt = charges03;
+                    ObjInvoice.Chrg3Amt__IM_Chrg3Amt = charges03;
                     if (dataGridView3[8, 2].Value != null)
                     {
-                        ObjInvoice.PackedBy = dataGridView3[8, 2].Value.ToString();
-                        ObjInvoice.Charges03Desc = dataGridView3[8, 2].Value.ToString();
+                        ObjInvoice.PackedBy__IM_PackedBy = dataGridView3[8, 2].Value.ToString();
+                        ObjInvoice.Charges03Desc__IM_Charges03Desc = dataGridView3[8, 2].Value.ToString();
                     }
                 }
                 if (dataGridView3[7, 3].Value != null && dataGridView3[7, 3].Value.ToString() != "")
                 {
                     double.TryParse(dataGridView3[7, 3].Value.ToString(), out charges04);
-                    ObjInvoice.Chrg4Amt = charges04;
+                    ObjInvoice.Chrg4Amt__IM_Chrg4Amt = charges04;
                     if (dataGridView3[8, 3].Value != null)
                     {
-                        ObjInvoice.OtherRef = dataGridView3[8, 3].Value.ToString();
-                        ObjInvoice.Charges04Desc = dataGridView3[8, 3].Value.ToString();
+                        ObjInvoice.OtherRef__IM_OtherRef = dataGridView3[8, 3].Value.ToString();
+                        ObjInvoice.Charges04Desc__IM_Charges04Desc = dataGridView3[8, 3].Value.ToString();
                     }
                 }
                 if (dataGridView3[7, 4].Value != null && dataGridView3[7, 4].Value.ToString() != "")
                 {
                     double.TryParse(dataGridView3[7, 4].Value.ToString(), out charges05);
-                    ObjInvoice.Chrg7Amt = charges05;
+                    ObjInvoice.Chrg7Amt__IM_Chrg7Amt = charges05;
                     if (dataGridView3[8, 4].Value != null)
                     {
-                        ObjInvoice.Charges05Desc = dataGridView3[8, 4].Value.ToString();
+                        ObjInvoice.Charges05Desc__IM_Charges05Desc = dataGridView3[8, 4].Value.ToString();
                     }
                 }
                 if (dataGridView3[7, 5].Value != null && dataGridView3[7, 5].Value.ToString() != "")
                 {
                     double.TryParse(dataGridView3[7, 5].Value.ToString(), out charges06);
-                    ObjInvoice.Chrg8Amt = charges06;
+                    ObjInvoice.Chrg8Amt__IM_Chrg8Amt = charges06;
                     if (dataGridView3[8, 5].Value != null)
                     {
-                        ObjInvoice.Charges06Desc = dataGridView3[8, 5].Value.ToString();
+                        ObjInvoice.Charges06Desc__IM_Charges06Desc = dataGridView3[8, 5].Value.ToString();
                     }
                 }
                 // Rows 6 to 9 count only when column 5 is filled. Column 4 supplies the account
@@ -290,17 +281,17 @@ namespace ABM_6.Forms.Transaction
                 {
                     if (dataGridView3[4, 6].Value != null && dataGridView3[4, 6].Value.ToString() != "")
                     {
-                        ObjInvoice.Charges11AccId = Convert.ToInt32(dataGridView3[4, 6].Value.ToString());
+                        ObjInvoice.Charges11AccId__IM_Charges11AccId = Convert.ToInt32(dataGridView3[4, 6].Value.ToString());
                     }
 
                     if (dataGridView3[7, 6].Value != null && dataGridView3[7, 6].Value.ToString() != "")
                     {
                         double.TryParse(dataGridView3[7, 6].Value.ToString(), out chage11);
-                        ObjInvoice.Chrg9Amt = chage11;
+                        ObjInvoice.Chrg9Amt__IM_Chrg9Amt = chage11;
                     }
                     if (dataGridView3[8, 6].Value != null)
                     {
-                        ObjInvoice.Charges11Desc = dataGridView3[8, 6].Value.ToString();
+                        ObjInvoice.Charges11Desc__IM_Charges11Desc = dataGridView3[8, 6].Value.ToString();
                     }
                 }
 
@@ -308,85 +299,85 @@ namespace ABM_6.Forms.Transaction
                 {
                     if (dataGridView3[4, 7].Value != null && dataGridView3[4, 7].Value.ToString() != "")
                     {
-                        ObjInvoice.Charges12AccId = Convert.ToInt32(dataGridView3[4, 7].Value.ToString());
+                        ObjInvoice.Charges12AccId__IM_Charges12AccId = Convert.ToInt32(dataGridView3[4, 7].Value.ToString());
                     }
 
                     if (dataGridView3[7, 7].Value != null && dataGridView3[7, 7].Value.ToString() != "")
                     {
                         double.TryParse(dataGridView3[7, 7].Value.ToString(), out chage12);
-                        ObjInvoice.Chrg10Amt = chage12;
+                        ObjInvoice.Chrg10Amt__IM_Chrg10Amt = chage12;
                     }
                     if (dataGridView3[8, 7].Value != null)
                     {
-                        ObjInvoice.Charges12Desc = dataGridView3[8, 7].Value.ToString();
+                        ObjInvoice.Charges12Desc__IM_Charges12Desc = dataGridView3[8, 7].Value.ToString();
                     }
                 }
                 if (dataGridView3[5, 8].Value != null && dataGridView3[5, 8].Value.ToString() != "")
                 {
                     if (dataGridView3[4, 8].Value != null && dataGridView3[4, 8].Value.ToString() != "")
                     {
-                        ObjInvoice.Charges13AccId = Convert.ToInt32(dataGridView3[4, 8].Value.ToString());
+                        ObjInvoice.Charges13AccId__IM_Charges13AccId = Convert.ToInt32(dataGridView3[4, 8].Value.ToString());
                     }
 
                     if (dataGridView3[7, 8].Value != null && dataGridView3[7, 8].Value.ToString() != "")
                     {
                         double.TryParse(dataGridView3[7, 8].Value.ToString(), out chage13);
-                        ObjInvoice.Chrg11Amt = chage13;
+                        ObjInvoice.Chrg11Amt__IM_Chrg11Amt = chage13;
                     }
                     if (dataGridView3[8, 8].Value != null)
                     {
-                        ObjInvoice.Charges13Desc = dataGridView3[8, 8].Value.ToString();
+                        ObjInvoice.Charges13Desc__IM_Charges13Desc = dataGridView3[8, 8].Value.ToString();
                     }
                 }
                 if (dataGridView3[5, 9].Value != null && dataGridView3[5, 9].Value.ToString() != "")
                 {
                     if (dataGridView3[4, 9].Value != null && dataGridView3[4, 9].Value.ToString() != "")
                     {
-                        ObjInvoice.Charges14AccId = Convert.ToInt32(dataGridView3[4, 9].Value.ToString());
+                        ObjInvoice.Charges14AccId__IM_Charges14AccId = Convert.ToInt32(dataGridView3[4, 9].Value.ToString());
                     }
 
                     if (dataGridView3[7, 9].Value != null && dataGridView3[7, 9].Value.ToString() != "")
                     {
                         double.TryParse(dataGridView3[7, 9].Value.ToString(), out chage14);
-                        ObjInvoice.Chrg12Amt = chage14;
+                        ObjInvoice.Chrg12Amt__IM_Chrg12Amt = chage14;
                     }
                     if (dataGridView3[8, 9].Value != null)
                     {
-                        ObjInvoice.Charges14Desc = dataGridView3[8, 9].Value.ToString();
+                        ObjInvoice.Charges14Desc__IM_Charges14Desc = dataGridView3[8, 9].Value.ToString();
                     }
                 }
                  
                 if (txtTotal.Text != null && txtTotal.Text.ToString() != "")
                 {
-                    ObjInvoice.BillAmt = System.Convert.ToDouble(txtTotal.Text.ToString());
+                    ObjInvoice.BillAmt__IM_BillAmt = System.Convert.ToDouble(txtTotal.Text.ToString());
                 }
 
                 if (txtCapacity.Text.Trim() != "")
                 {
-                    ObjInvoice.PackinCharges = double.Parse(txtCapacity.Text);
+                    ObjInvoice.PackinCharges__IM_PackingCharges = double.Parse(txtCapacity.Text);
                 }
-                ObjInvoice.DeliveryPaidFlag = "F";
-                ObjInvoice.AONo = "F";
+                ObjInvoice.DeliveryPaidFlag__IM_DeliveryPaidFlag = "F";
+                ObjInvoice.AONo__IM_AONo = "F";
                 // Delivery and proof-of-delivery flags default to "F" and turn "T" only when the
                 // picker's check box is ticked. When unticked, DeliverDate and AODate keep their
                 // earlier values.
                 if (dtpDeliveredDate.Checked == true)
                 {
-                    ObjInvoice.DeliveryPaidFlag = "T";
-                    ObjInvoice.DeliverDate = DateTime.Parse(dtpDeliveredDate.Value.ToString("dd/MM/yyyy"));
+                    ObjInvoice.DeliveryPaidFlag__IM_DeliveryPaidFlag = "T";
+                    ObjInvoice.DeliverDate__IM_DeliverDate = DateTime.Parse(dtpDeliveredDate.Value.ToString("dd/MM/yyyy"));
                 }
                 if (dtpPodReceivedDate.Checked == true)
                 {
-                    ObjInvoice.AONo = "T";
-                    ObjInvoice.AODate = DateTime.Parse(dtpPodReceivedDate.Value.ToString("dd/MM/yyyy"));
+                    ObjInvoice.AONo__IM_AONo = "T";
+                    ObjInvoice.AODate__IM_AODate = DateTime.Parse(dtpPodReceivedDate.Value.ToString("dd/MM/yyyy"));
                 }
                 // DiscPer is reset here, and then the last item line with a positive discount sets
                 // it. For example, lines with 5% and then 0% leave 5; lines with 5% and then 10%
                 // leave 10.
-                ObjInvoice.DiscPer = 0;
+                ObjInvoice.DiscPer__IM_DiscPer = 0;
                 if (txtTotal.Text != null && txtTotal.Text.ToString() != "")
                 {
-                    ObjInvoice.BillAmt = System.Convert.ToDouble(txtTotal.Text.ToString());
+                    ObjInvoice.BillAmt__IM_BillAmt = System.Convert.ToDouble(txtTotal.Text.ToString());
                 }
                 // The item list is emptied from the end backwards and rebuilt from the grid, so
                 // saving twice does not duplicate lines and deleted grid rows drop out.
@@ -455,7 +446,7 @@ namespace ABM_6.Forms.Transaction
                         }
                         if (Invtrans.DiscPer > 0)
                         {
-                            ObjInvoice.DiscPer = Invtrans.DiscPer;
+                            ObjInvoice.DiscPer__IM_DiscPer = Invtrans.DiscPer;
                         }
                         if (dataGridView1[42, i].Value != null && dataGridView1[42, i].Value.ToString() != "")
                         {

@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ABM_6.Forms.MasterForms;
-using StringManupulationFxn;
 using System.Data.SqlClient;
 using ABM6_Account;
-using ABM6_QuoteDefination;
 using System.Reflection;
 using System.Threading;
 using ABM6_Account.DataLayer;
@@ -14,7 +11,6 @@ namespace ABM_6.Forms.Transaction
 {
     public partial class frmMFEntryNew : Form
     {
-        System.ComponentModel.IContainer components = null;
 
         ABM6_Account.DataLayer.BranchDL ObjBranchDL = new ABM6_Account.DataLayer.BranchDL(Program.MyCmp2, Program.oGlobal);
         ABM6_Account.DataLayer.SRAllocationDL ObjSRAllocationDL = new ABM6_Account.DataLayer.SRAllocationDL(Program.MyCmp2, Program.oGlobal);
@@ -94,127 +90,127 @@ namespace ABM_6.Forms.Transaction
                 // ModifiedDate is refreshed on every call.
                 if (SaveFlag == "New")
                 {
-                    ObjInvoice.EntryDate = System.DateTime.Now;
+                    ObjInvoice.EntryDate__IM_EntryDate = System.DateTime.Now;
                 }
-                ObjInvoice.ModifiedDate = System.DateTime.Now;
+                ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
 
-                ObjInvoice.Time = dtpTime.Value;
+                ObjInvoice.Time__IM_Time = dtpTime.Value;
 
-                ObjInvoice.UserId = Program.UserId;
+                ObjInvoice.UserId__IM_UserId = Program.UserId;
 
-                ObjInvoice.Year = Program.CurrentYear;
+                ObjInvoice.Year__IM_Year = Program.CurrentYear;
                 // SelectedValue must be non-null and numeric. Otherwise the exception goes to the
                 // catch and the save stops.
-                ObjInvoice.SalesAccId = Int32.Parse(cmbSales.SelectedValue.ToString());
+                ObjInvoice.SalesAccId__IM_SalesAccId = Int32.Parse(cmbSales.SelectedValue.ToString());
 
-                ObjInvoice.To = txtToStation.Text.ToString();
+                ObjInvoice.To__IM_To = txtToStation.Text.ToString();
 
-                ObjInvoice.From = txtFromStation.Text.ToString();
+                ObjInvoice.From__IM_From = txtFromStation.Text.ToString();
 
-                ObjInvoice.vehicleNo = txtTruckNo.Text.ToString();
-                ObjInvoice.DeliverdBy = txtDriver.Text.ToString();
+                ObjInvoice.vehicleNo__IM_vehicleNo = txtTruckNo.Text.ToString();
+                ObjInvoice.DeliverdBy__IM_DeliverdBy = txtDriver.Text.ToString();
 
-                ObjInvoice.CustomerId = alstcustomerNew.SelId;
+                ObjInvoice.CustomerId__IM_CustId = alstcustomerNew.SelId;
 
-                ObjInvoice.Suffix = txtSuffix.Text.ToString();
+                ObjInvoice.Suffix__IM_Suffix = txtSuffix.Text.ToString();
 
-                ObjInvoice.Prefix = txtPrefix.Text;
+                ObjInvoice.Prefix__IM_Prefix = txtPrefix.Text;
 
                 // txtInvNo must hold a whole number. Any other text throws and returns true
                 // through the catch.
-                ObjInvoice.InvNo = Int32.Parse(txtInvNo.Text);
+                ObjInvoice.InvNo__IM_InvNo = Int32.Parse(txtInvNo.Text);
 
                 // MasterLogString is appended to and not reset here, so each call adds another set
                 // of values after the last.
                 MasterLogString = MasterLogString + txtInvNo.Text.ToString() + " ,";
 
-                ObjInvoice.InvoiceNumber = txtInvoiceNo.Text;
+                ObjInvoice.InvoiceNumber__IM_InvoiceNo = txtInvoiceNo.Text;
                 MasterLogString = MasterLogString + txtInvoiceNo.Text.ToString() + " ,";
-                ObjInvoice.StrInvNo = txtStrInvNo.Text.ToString();
-                ObjInvoice.ChallanNo = txtChallanNo.Text;
+                ObjInvoice.StrInvNo__IM_StrInvNo = txtStrInvNo.Text.ToString();
+                ObjInvoice.ChallanNo__IM_ChallanNo = txtChallanNo.Text;
                 MasterLogString = MasterLogString + txtChallanNo.Text.ToString() + " ,";
                 // Any text other than "Cash Sale", including an empty combo, is stored as
                 // "Credit".
                 if (cmbCashCredit.Text == "Cash Sale")
                 {
-                    ObjInvoice.CashCredit = "Cash";
+                    ObjInvoice.CashCredit__IM_CashCredit = "Cash";
                 }
                 else
                 {
-                    ObjInvoice.CashCredit = "Credit";
+                    ObjInvoice.CashCredit__IM_CashCredit = "Credit";
                 }
 
-                Account ObjAccount = new Account();
+                ABM6_Account.Account ObjAccount = new ABM6_Account.Account();
                 // This local ObjAccount hides the field of the same name. Address, GST number and
                 // distance come from the selected owner/broker's account.
                 ObjAccount = Program.ObjAccountDL.Readaccount_detail(Convert.ToInt64(alstcustomerNew.SelId));
 
-                ObjInvoice.CustomerAdd = ObjAccount.AccDetails.PrintingAddress;
-                ObjInvoice.GSTNo = ObjAccount.AccDetails.CGSTNo;
+                ObjInvoice.CustomerAdd__IM_CustAdd = ObjAccount.AccDetails.PrintingAddress;
+                ObjInvoice.GSTNo__IM_GSTNo = ObjAccount.AccDetails.CGSTNo;
                 ObjInvoice.Distance = ObjAccount.AccDetails.Distance;
 
-                MasterLogString = MasterLogString + ObjInvoice.CustomerAdd + " ,";
+                MasterLogString = MasterLogString + ObjInvoice.CustomerAdd__IM_CustAdd + " ,";
 
 
 
                 if (SaveFlag == "New")
                 {
-                    ObjInvoice.EntryDate = System.DateTime.Now;
+                    ObjInvoice.EntryDate__IM_EntryDate = System.DateTime.Now;
                 }
-                ObjInvoice.ModifiedDate = System.DateTime.Now;
+                ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
 
                 // Formatting to "dd/MM/yyyy" and parsing back keeps only the calendar day. The
                 // time of day is stored separately in Time from dtpTime.
-                ObjInvoice.Date = System.DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.Date__IM_Date = System.DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
                
-                MasterLogString = MasterLogString + ObjInvoice.Date.ToString() + " ,";
+                MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
                
-                ObjInvoice.RndOffAccId = Program.oGlobal.RoundOffPurchase;
+                ObjInvoice.RndOffAccId__IM_RndOffAccId = Program.oGlobal.RoundOffPurchase;
 
                 // Same day-only handling for the challan date.
-                ObjInvoice.ChallanDate = System.DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = System.DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
 
                 // PymtDays changes only when the box has text. An empty box keeps the value
                 // ObjInvoice already had.
                 if ((txtpymtdays.Text != null) && (txtpymtdays.Text.ToString() != ""))
                 {
-                    ObjInvoice.PymtDays = int.Parse(txtpymtdays.Text.ToString());
+                    ObjInvoice.PymtDays__IM_PymtDays = int.Parse(txtpymtdays.Text.ToString());
                 }
                 // ChallanId stores the whole SelectedOrderIds string as it was set on the form.
-                ObjInvoice.ChallanId = SelectedOrderIds;
-                ObjInvoice.Remarks1 = txtRemarks.Text;
+                ObjInvoice.ChallanId__IM_ChallanIds = SelectedOrderIds;
+                ObjInvoice.Remarks1__IM_Remarks1 = txtRemarks.Text;
                 ObjInvoice.TransMode = "Road";
 
-                ObjInvoice.vehicleType = txtTruckType.Text.ToString();
-                ObjInvoice.Note1 = txtChasisNo.Text;
-                ObjInvoice.Note2 = txtEngineNo.Text;
-                ObjInvoice.Note3 = txtPanNo.Text;
-                ObjInvoice.Remarks3 = txtLicenseNo.Text;
-                ObjInvoice.Remarks2 = txtCtNo.Text;
-                ObjInvoice.PackingPaidFlag = cmbAutoCalculate.Text;
+                ObjInvoice.vehicleType__IM_vehicleType = txtTruckType.Text.ToString();
+                ObjInvoice.Note1__IM_Note1 = txtChasisNo.Text;
+                ObjInvoice.Note2__IM_Note2 = txtEngineNo.Text;
+                ObjInvoice.Note3__IM_Note3 = txtPanNo.Text;
+                ObjInvoice.Remarks3__IM_Remarks3 = txtLicenseNo.Text;
+                ObjInvoice.Remarks2__IM_Remarks2 = txtCtNo.Text;
+                ObjInvoice.PackingPaidFlag__IM_PackingPaidFlag = cmbAutoCalculate.Text;
 
                 // Chrg1Amt is not in the reset list above. When this box is empty, the value
                 // already on ObjInvoice stays.
                 if ((txtTruckHireChange.Text != null) && (txtTruckHireChange.Text.ToString() != ""))
                 {
-                    ObjInvoice.Chrg1Amt = Convert.ToDouble(txtTruckHireChange.Text.ToString());
+                    ObjInvoice.Chrg1Amt__IM_Chrg1Amt = Convert.ToDouble(txtTruckHireChange.Text.ToString());
                 }
                 
                 // These charge fields are zeroed first, so a charge row or box left empty saves 0
                 // and does not keep a value from an earlier fill.
-                ObjInvoice.Chrg2Amt = 0;
-                ObjInvoice.Chrg3Amt = 0;
-                ObjInvoice.Chrg4Amt = 0;
-                ObjInvoice.Chrg5Amt = 0;
-                ObjInvoice.Chrg7Amt = 0;
-                ObjInvoice.Chrg8Amt = 0;
-                ObjInvoice.Chrg9Amt = 0;
-                ObjInvoice.Chrg10Amt = 0;
-                ObjInvoice.Chrg11Amt = 0;
-                ObjInvoice.Chrg12Amt = 0;
-                ObjInvoice.CommAmt = 0;
-                ObjInvoice.SComm = 0;
-                ObjInvoice.CommRcvd = 0;
+                ObjInvoice.Chrg2Amt__IM_Chrg2Amt = 0;
+                ObjInvoice.Chrg3Amt__IM_Chrg3Amt = 0;
+                ObjInvoice.Chrg4Amt__IM_Chrg4Amt = 0;
+                ObjInvoice.Chrg5Amt__IM_Chrg5Amt = 0;
+                ObjInvoice.Chrg7Amt__IM_Chrg7Amt = 0;
+                ObjInvoice.Chrg8Amt__IM_Chrg8Amt = 0;
+                ObjInvoice.Chrg9Amt__IM_Chrg9Amt = 0;
+                ObjInvoice.Chrg10Amt__IM_Chrg10Amt = 0;
+                ObjInvoice.Chrg11Amt__IM_Chrg11Amt = 0;
+                ObjInvoice.Chrg12Amt__IM_Chrg12Amt = 0;
+                ObjInvoice.CommAmt__IM_CommAmt = 0;
+                ObjInvoice.SComm__IM_SComm = 0;
+                ObjInvoice.CommRcvd__IM_CommRcvd = 0;
 
                 double TChrg12 = 0;
                 double Chrg2 = 0;
@@ -237,37 +233,37 @@ namespace ABM_6.Forms.Transaction
                     // TryParse leaves the out value at 0 when the text is not a number, so a typo
                     // such as "12a" is stored as 0 with no message.
                     double.TryParse(dataGridView3[7, 0].Value.ToString(), out Chrg3);
-                    ObjInvoice.Chrg3Amt = Chrg3;
+                    ObjInvoice.Chrg3Amt__IM_Chrg3Amt = Chrg3;
                     if (dataGridView3[8, 0].Value != null)
-                        ObjInvoice.Charges01Desc = dataGridView3[8, 0].Value.ToString();
+                        ObjInvoice.Charges01Desc__IM_Charges01Desc = dataGridView3[8, 0].Value.ToString();
                 }
                 if (dataGridView3[7, 1].Value != null && dataGridView3[7, 1].Value.ToString() != "")
                 {
                     double.TryParse(dataGridView3[7, 1].Value.ToString(), out Chrg2);
-                    ObjInvoice.Chrg2Amt = Chrg2;
+                    ObjInvoice.Chrg2Amt__IM_Chrg2Amt = Chrg2;
                     if (dataGridView3[8, 1].Value != null)
-                        ObjInvoice.Charges02Desc = dataGridView3[8, 1].Value.ToString();
+                        ObjInvoice.Charges02Desc__IM_Charges02Desc = dataGridView3[8, 1].Value.ToString();
                 }
                 if (dataGridView3[7, 2].Value != null && dataGridView3[7, 2].Value.ToString() != "")
                 {
                     double.TryParse(dataGridView3[7, 2].Value.ToString(), out Chrg4);
-                    ObjInvoice.Chrg4Amt = Chrg4;
+                    ObjInvoice.Chrg4Amt__IM_Chrg4Amt = Chrg4;
                     if (dataGridView3[8, 2].Value != null)
-                        ObjInvoice.Charges03Desc = dataGridView3[8, 2].Value.ToString();
+                        ObjInvoice.Charges03Desc__IM_Charges03Desc = dataGridView3[8, 2].Value.ToString();
                 }
                 if (dataGridView3[7, 3].Value != null && dataGridView3[7, 3].Value.ToString() != "")
                 {
                     double.TryParse(dataGridView3[7, 3].Value.ToString(), out Chrg6);
-                    ObjInvoice.Chrg6Amt = Chrg6;
+                    ObjInvoice.Chrg6Amt__IM_Chrg6Amt = Chrg6;
                     if (dataGridView3[8, 3].Value != null)
-                        ObjInvoice.Charges04Desc = dataGridView3[8, 3].Value.ToString();
+                        ObjInvoice.Charges04Desc__IM_Charges04Desc = dataGridView3[8, 3].Value.ToString();
                 }
                 if (dataGridView3[7, 4].Value != null && dataGridView3[7, 4].Value.ToString() != "")
                 {
                     double.TryParse(dataGridView3[7, 4].Value.ToString(), out Chrg10);
-                    ObjInvoice.Chrg11Amt = Chrg10;
+                    ObjInvoice.Chrg11Amt__IM_Chrg11Amt = Chrg10;
                     if (dataGridView3[8, 4].Value != null)
-                        ObjInvoice.Charges05Desc = dataGridView3[8, 4].Value.ToString();
+                        ObjInvoice.Charges05Desc__IM_Charges05Desc = dataGridView3[8, 4].Value.ToString();
                 }
 
                 // Rows 5 to 9 are read only when column 5 has text. Column 4 is then taken as an
@@ -280,28 +276,28 @@ namespace ABM_6.Forms.Transaction
                     {
                         // Convert.ToInt32 throws on non-numeric text. The catch then reports it,
                         // and the method returns true.
-                        ObjInvoice.PartyId = Convert.ToInt32(dataGridView3[4, 5].Value.ToString());
+                        ObjInvoice.PartyId__IM_CPartyId = Convert.ToInt32(dataGridView3[4, 5].Value.ToString());
                     }
                     if (dataGridView3[7, 5].Value != null && dataGridView3[7, 5].Value.ToString() != "")
                     {
                         double.TryParse(dataGridView3[7, 5].Value.ToString(), out Chrg7);
-                        ObjInvoice.Chrg9Amt = Chrg7;
+                        ObjInvoice.Chrg9Amt__IM_Chrg9Amt = Chrg7;
                     }
                     if (dataGridView3[8, 5].Value != null)
-                        ObjInvoice.Charges06Desc = dataGridView3[8, 5].Value.ToString();
+                        ObjInvoice.Charges06Desc__IM_Charges06Desc = dataGridView3[8, 5].Value.ToString();
                 }
                 if (dataGridView3[5, 6].Value != null && dataGridView3[5, 6].Value.ToString() != "")
                 {
                     if (dataGridView3[4, 6].Value != null && dataGridView3[4, 6].Value.ToString() != "")
                     {
-                        ObjInvoice.SuppPartyId = Convert.ToInt32(dataGridView3[4, 6].Value.ToString());
+                        ObjInvoice.SuppPartyId__IM_SPartyId = Convert.ToInt32(dataGridView3[4, 6].Value.ToString());
                     }
                     if (dataGridView3[7, 6].Value != null && dataGridView3[7, 6].Value.ToString() != "")
                     {
                         double.TryParse(dataGridView3[7, 6].Value.ToString(), out Chrg8);
-                        ObjInvoice.Chrg10Amt = Chrg8;
+                        ObjInvoice.Chrg10Amt__IM_Chrg10Amt = Chrg8;
                          if (dataGridView3[8, 6].Value != null)
-                        ObjInvoice.Charges11Desc = dataGridView3[8, 6].Value.ToString();
+                        ObjInvoice.Charges11Desc__IM_Charges11Desc = dataGridView3[8, 6].Value.ToString();
                     }
                 }
 
@@ -309,14 +305,14 @@ namespace ABM_6.Forms.Transaction
                 {
                     if (dataGridView3[4, 7].Value != null && dataGridView3[4, 7].Value.ToString() != "")
                     {
-                        ObjInvoice.Charges12AccId = Convert.ToInt32(dataGridView3[4, 7].Value.ToString());
+                        ObjInvoice.Charges12AccId__IM_Charges12AccId = Convert.ToInt32(dataGridView3[4, 7].Value.ToString());
                     }
                     if (dataGridView3[7, 7].Value != null && dataGridView3[7, 7].Value.ToString() != "")
                     {
                         double.TryParse(dataGridView3[7, 7].Value.ToString(), out Chrg5);
-                        ObjInvoice.CommAmt = Chrg5;
+                        ObjInvoice.CommAmt__IM_CommAmt = Chrg5;
                         if (dataGridView3[8, 7].Value != null)
-                            ObjInvoice.Charges12Desc = dataGridView3[8, 7].Value.ToString();
+                            ObjInvoice.Charges12Desc__IM_Charges12Desc = dataGridView3[8, 7].Value.ToString();
                     }
                 }
 
@@ -324,78 +320,78 @@ namespace ABM_6.Forms.Transaction
                 {
                     if (dataGridView3[4, 8].Value != null && dataGridView3[4, 8].Value.ToString() != "")
                     {
-                        ObjInvoice.Charges13AccId = Convert.ToInt32(dataGridView3[4, 8].Value.ToString());
+                        ObjInvoice.Charges13AccId__IM_Charges13AccId = Convert.ToInt32(dataGridView3[4, 8].Value.ToString());
                     }
                     if (dataGridView3[7, 8].Value != null && dataGridView3[7, 8].Value.ToString() != "")
                     {
                         double.TryParse(dataGridView3[7, 8].Value.ToString(), out Chrg9);
-                        ObjInvoice.CommRcvd = Chrg9;
+                        ObjInvoice.CommRcvd__IM_CommRcvd = Chrg9;
                     }
                     if (dataGridView3[8, 8].Value != null)
-                        ObjInvoice.Charges13Desc = dataGridView3[8, 8].Value.ToString();
+                        ObjInvoice.Charges13Desc__IM_Charges13Desc = dataGridView3[8, 8].Value.ToString();
                 }
                 if (dataGridView3[5, 9].Value != null && dataGridView3[5, 9].Value.ToString() != "")
                 {
                     if (dataGridView3[4, 9].Value != null && dataGridView3[4, 9].Value.ToString() != "")
                     {
-                        ObjInvoice.Charges14AccId = Convert.ToInt32(dataGridView3[4, 9].Value.ToString());
+                        ObjInvoice.Charges14AccId__IM_Charges14AccId = Convert.ToInt32(dataGridView3[4, 9].Value.ToString());
                     }
                     if (dataGridView3[7, 9].Value != null && dataGridView3[7, 9].Value.ToString() != "")
                     {
                         double.TryParse(dataGridView3[7, 9].Value.ToString(), out TChrg12);
-                        ObjInvoice.SComm = TChrg12;
+                        ObjInvoice.SComm__IM_SComm = TChrg12;
                     }
                     if (dataGridView3[8, 9].Value != null)
-                        ObjInvoice.Charges14Desc = dataGridView3[8, 9].Value.ToString();
+                        ObjInvoice.Charges14Desc__IM_Charges14Desc = dataGridView3[8, 9].Value.ToString();
                 }
 
                 // Chrg7Amt holds the TDS percent and Chrg8Amt the TDS amount. An empty box leaves
                 // the 0 set above.
                 if ((txtTDSPer.Text != null) && (txtTDSPer.Text.ToString() != ""))
                 {
-                    ObjInvoice.Chrg7Amt = Convert.ToDouble(txtTDSPer.Text.ToString());
+                    ObjInvoice.Chrg7Amt__IM_Chrg7Amt = Convert.ToDouble(txtTDSPer.Text.ToString());
                 }
 
                 if ((txtTDSAmt.Text != null) && (txtTDSAmt.Text.ToString() != ""))
                 {
-                    ObjInvoice.Chrg8Amt = Convert.ToDouble(txtTDSAmt.Text.ToString());
+                    ObjInvoice.Chrg8Amt__IM_Chrg8Amt = Convert.ToDouble(txtTDSAmt.Text.ToString());
                 }
 
                 // Chrg12Amt holds the advance paid. It is 0 when the box is empty.
                 if ((txtAdvancePaid.Text != null) && (txtAdvancePaid.Text.ToString() != ""))
                 {
-                    ObjInvoice.Chrg12Amt = Convert.ToDouble(txtAdvancePaid.Text.ToString());
+                    ObjInvoice.Chrg12Amt__IM_Chrg12Amt = Convert.ToDouble(txtAdvancePaid.Text.ToString());
                 }
 
                 // ReceivedAmount is not set in this method, so NetAmt takes whatever ObjInvoice
                 // already holds.
-                ObjInvoice.NetAmt = ObjInvoice.ReceivedAmount;
+                ObjInvoice.NetAmt__IM_NetAmt = ObjInvoice.ReceivedAmount;
 
                 // RoundOff and BillAmt follow the same rule. Empty boxes keep the earlier values
                 // on ObjInvoice.
                 if ((textBox1.Text != null) && (textBox1.Text.ToString() != ""))
                 {
-                    ObjInvoice.RoundOff = Convert.ToDouble(textBox1.Text.ToString());
+                    ObjInvoice.RoundOff__IM_RndOff = Convert.ToDouble(textBox1.Text.ToString());
                 }
                 if ((txtTotal.Text != null) && (txtTotal.Text.ToString() != ""))
                 {
-                    ObjInvoice.BillAmt = Convert.ToDouble(txtTotal.Text.ToString());
+                    ObjInvoice.BillAmt__IM_BillAmt = Convert.ToDouble(txtTotal.Text.ToString());
 
                 }
                 // RefAmt copies GTaxable as it stands on ObjInvoice. This method does not compute
                 // it.
-                ObjInvoice.RefAmt = ObjInvoice.GTaxable;
-                ObjInvoice.DiscPer = 0;
+                ObjInvoice.RefAmt__IM_RefAmt = ObjInvoice.GTaxable__IM_GTaxable;
+                ObjInvoice.DiscPer__IM_DiscPer = 0;
                 // With BillAmt 5000 and ReceivedAmount 2000 the record is "F" (not cleared). With
                 // 5000 and 5000 it is "T". Here BillAmt comes from txtTotal only when that box has
                 // text.
-                if (ObjInvoice.BillAmt > ObjInvoice.ReceivedAmount)
+                if (ObjInvoice.BillAmt__IM_BillAmt > ObjInvoice.ReceivedAmount)
                 {
-                    ObjInvoice.Cleared = "F";
+                    ObjInvoice.Cleared__IM_Cleared = "F";
                 }
                 else
                 {
-                    ObjInvoice.Cleared = "T";
+                    ObjInvoice.Cleared__IM_Cleared = "T";
                 }
 
                 // Empties the item list before it is rebuilt from the grid, so calling this again
@@ -425,7 +421,7 @@ namespace ABM_6.Forms.Transaction
                         ABM6_Challan.PChallanTransaction ObjTran = new ABM6_Challan.PChallanTransaction();
                         // Each item copies PackingPaidFlag, which was taken from cmbAutoCalculate
                         // above. That assignment must stay before this loop.
-                        ObjTran.Desc4 = ObjInvoice.PackingPaidFlag;
+                        ObjTran.Desc4 = ObjInvoice.PackingPaidFlag__IM_PackingPaidFlag;
 
                         // Columns 0, 2, 4, 5, 6, 7, 3, 8, 9, 31, 35 and 36 are read without a null
                         // check. An empty cell in any of them throws and aborts the whole fill.

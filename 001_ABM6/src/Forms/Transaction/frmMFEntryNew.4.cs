@@ -4,28 +4,16 @@ using System.Windows.Forms;
 using System.Reflection;
 
 using Weldano;
-using Weldano.Account;
-using Weldano.Inventory;
 using LorraTor;
 using ClassLibrary1;
 using ABM_6.Reports.Master;
 using ABM6_Account.Defination;
 using ABM6_Challan.Defination;
-using ABM6_Challan.Reports;
-using ABM6_Challan.Validation;
 using ABM6_Item.Defination;
-using ABM6_Account.PDL;
-using ABM6_Challan.PDL;
-using ABM6_Invoice.Reports;
-using ABM6_Item.PDL;
-using ABM6_Account.Reports;
-using ABM6_Reports.Masters.Report;
-using IxveRix.PDL;
 using IxveRix;
 
 
 
-using KeepAutomation.Barcode;
 using System.Drawing.Imaging;
 
 

@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using Weldano;
 using CrystalDecisions.Windows.Forms;
 using LorraTor;
-using Weldano.ItemSearch;
-using Weldano.Receivalbes;
 
 
 namespace ABM_6.Forms.Transaction

@@ -6,9 +6,7 @@ using ObbeNix;
 using ABM_6;
 using ABM6_Challan;
 using ABM6_Reports;
-using ABM6_Reports.Reports;
 using Weldano;
-using ABM_6.Forms.Common;
 
 
 using LorraTor;

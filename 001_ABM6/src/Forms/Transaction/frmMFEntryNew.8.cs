@@ -6,10 +6,8 @@ using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
-using ABM_6.Common;
 using IxveRix.Defination;
 using ObbeNix;
-using DataGridViewAutoFilter;
 using CrystalDecisions.CrystalReports.Engine;
 using ABM6_Account;
 using LorraTor;

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
-using ABM6_CUtilities;
 using ABM6_Utilites;
-using ABM6_Report_Utilities;
 using ClassLibrary1;
 
 namespace ABM_6.Forms.Transaction

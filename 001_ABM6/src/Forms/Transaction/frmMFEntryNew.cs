@@ -56,8 +56,8 @@ namespace ABM_6.Forms.Transaction
         private Label label13;
         private Label label26;
         private ObbeNix.ObbeNixGrid alstcustomerNew;
-        private ObbeNix.AmisysItemListGrid amisysItemListGrid1;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid amisysItemListGrid1;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private ObbeNix.ObbeNixGrid alstHaste;
         private CheckBox ChkWithAddress;
         private Label label37;

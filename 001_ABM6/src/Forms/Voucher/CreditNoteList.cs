@@ -7,7 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Weldano;
 using ABM_6.MDI;
-using ABM6_Voucher.BusinessLayer;
 using ABM6_Voucher.DataLayer;
 using ABM6_Reference.DataLayer;
 using ABM6_Item.DataLayer;
@@ -17,8 +16,6 @@ using System.Diagnostics;
 using System.Reflection;
 using ClassLibrary1;
 using ABM6_Invoice.DataLayer;
-using ABM_6.Forms.Utilities;
-using ABM6_Invoice.BusinessLayer;
 #endregion
 
 namespace ABM_6.Forms.Voucher

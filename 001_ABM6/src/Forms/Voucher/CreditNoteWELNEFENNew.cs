@@ -1045,7 +1045,7 @@ namespace ABM_6.Forms.Voucher
                 alstCredit.W_Width = 300;
                 alstCredit.H_Height = 330;
 
-                List<Account> lstAccountM = new List<Account>();
+                List<ABM6_Account.Account> lstAccountM = new List<ABM6_Account.Account>();
                 lstAccountM = Program.ObjAccountDL.ReadAllAccountByGroupNo("", "", "", "");
 
                 List<AmisysItem> lstItems = new List<AmisysItem>();
@@ -1076,7 +1076,7 @@ namespace ABM_6.Forms.Voucher
                 alstDebit.W_Width = 325;
                 alstDebit.H_Height = 350;
 
-                List<Account> lstAccountM = new List<Account>();
+                List<ABM6_Account.Account> lstAccountM = new List<ABM6_Account.Account>();
                 lstAccountM = Program.ObjAccountDL.ReadAllAccountByGroupNo("", "", "", "");
 
                 List<AmisysItem> lstItems = new List<AmisysItem>();

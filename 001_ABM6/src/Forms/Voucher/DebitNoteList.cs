@@ -6,10 +6,8 @@ using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using ABM_6.DAL;
 using ABM6_Account;
 using ABM6_Item;
-using ABM6_Voucher.BusinessLayer;
 using Weldano;
 using ClassLibrary1;
 
@@ -213,7 +211,7 @@ namespace ABM_6.Forms.Voucher
                 alstDebit.W_Width = 375;
                 alstDebit.H_Height = 350;
 
-                List<Account> MyData = new List<Account>();
+                List<ABM6_Account.Account> MyData = new List<ABM6_Account.Account>();
 
                 MyData = Program.ObjAccountDL.ReadAllAccountByGroupNo("", "", "", "");
                 List<AmisysItem> MyItems = new List<AmisysItem>();
@@ -592,7 +590,7 @@ namespace ABM_6.Forms.Voucher
                 alstCredit.W_Width = 375;
                 alstCredit.H_Height = 350;
 
-                List<Account> MyData = new List<Account>();
+                List<ABM6_Account.Account> MyData = new List<ABM6_Account.Account>();
 
                 MyData = Program.ObjAccountDL.ReadAllAccountByGroupNo("", "", "", "");
                 List<AmisysItem> MyItems = new List<AmisysItem>();

@@ -795,7 +795,7 @@ namespace ABM_6.Forms.Voucher
                 alstCredit.W_Width = 300;
                 alstCredit.H_Height = 325;
 
-                List<Account> Lst = new List<Account>();
+                List<ABM6_Account.Account> Lst = new List<ABM6_Account.Account>();
                 Lst = Program.ObjAccountDL.ReadAllAccountByGroupNo("", "", "", "");
                 List<AmisysItem> listItems = new List<AmisysItem>();
                 for (int i = 0; i < Lst.Count; i++)
@@ -820,7 +820,7 @@ namespace ABM_6.Forms.Voucher
                 alstDebit.W_Width = 300;
                 alstDebit.H_Height = 325;
 
-                List<Account> Lst = new List<Account>();
+                List<ABM6_Account.Account> Lst = new List<ABM6_Account.Account>();
                 Lst = Program.ObjAccountDL.ReadAllAccountByGroupNo("", "", "", "");
                 List<AmisysItem> listItems = new List<AmisysItem>();
                 for (int i = 0; i < Lst.Count; i++)

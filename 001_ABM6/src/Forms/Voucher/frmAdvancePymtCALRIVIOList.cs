@@ -12,8 +12,6 @@ using System.Data.SqlClient;
 using ABM6_Voucher.Defination;
 using ABM6_Voucher.DataLayer;
 using ABM6_Voucher;
-using Accounts = ABM_6.Forms.Admin.Accounts;
-using Common = ABM6_Complaint.DataLayer.Common;
 using static ClassLibrary1.INIAccess;
 
 #endregion

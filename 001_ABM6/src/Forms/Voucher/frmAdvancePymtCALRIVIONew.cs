@@ -542,7 +542,7 @@ namespace ABM_6.Forms.Voucher
                 alstExpense.W_Width = 300;
                 alstExpense.H_Height = 350;
 
-                List<Account> lst = new List<Account>();
+                List<ABM6_Account.Account> lst = new List<ABM6_Account.Account>();
 
                 lst = Program.ObjAccountDL.ReadAllAccountByGroupNo(strGroup, "", "", "");
 

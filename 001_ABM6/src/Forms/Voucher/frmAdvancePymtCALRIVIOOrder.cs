@@ -506,7 +506,7 @@ namespace ABM_6.Forms.Voucher
                 alstPetrolPump.W_Width = 300;
                 alstPetrolPump.H_Height = 350;
 
-                List<Account> LstGet = new List<Account>();
+                List<ABM6_Account.Account> LstGet = new List<ABM6_Account.Account>();
 
                 LstGet = Program.ObjAccountDL.ReadAllAccountByGroupNo(Grp, "", "","");
 
@@ -878,7 +878,7 @@ namespace ABM_6.Forms.Voucher
             alstPartyName.W_Width = 300;
             alstPartyName.H_Height = 350;
 
-            List<Account> LstGet = new List<Account>();
+            List<ABM6_Account.Account> LstGet = new List<ABM6_Account.Account>();
 
             LstGet = Program.ObjAccountDL.ReadAllAccountByGroupNo(Grp, "", "","");
 

@@ -513,7 +513,7 @@ namespace ABM_6.Forms.Voucher
                 alstSupplier.W_Width = 300;
                 alstSupplier.H_Height = 350;
 
-                List<Account> li = new List<Account>();
+                List<ABM6_Account.Account> li = new List<ABM6_Account.Account>();
                 li = Program.ObjAccountDL.ReadAccountGroup_Agency(Program.oGlobal.GrpSupplier, "");
 
                 List<AmisysItem> list = new List<AmisysItem>();

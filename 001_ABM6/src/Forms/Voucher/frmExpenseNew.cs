@@ -437,7 +437,7 @@ namespace ABM_6.Forms.Voucher
             try
             {
                 cmbPymtType.Items.Clear();
-                List<Account> acntOBJList = new List<Account>();
+                List<ABM6_Account.Account> acntOBJList = new List<ABM6_Account.Account>();
 
                 acntOBJList = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.GrpCash + "," + Program.oGlobal.GrpBank, "", "", "");
 

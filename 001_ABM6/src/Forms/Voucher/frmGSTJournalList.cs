@@ -586,7 +586,7 @@ namespace ABM_6.Forms.Voucher
                 alstDebit.Y_Axis = gbWork.Location.Y - 30;
                 alstDebit.W_Width = 300;
                 alstDebit.H_Height = 350;
-                List<Account> lstAcc = new List<Account>();
+                List<ABM6_Account.Account> lstAcc = new List<ABM6_Account.Account>();
                 lstAcc = Program.ObjAccountDL.ReadAllAccountByGroupNo("", "", "", "");
 
                 List<AmisysItem> items = new List<AmisysItem>();
@@ -643,7 +643,7 @@ namespace ABM_6.Forms.Voucher
                 alstCredit.Y_Axis = gbWork.Location.Y;
                 alstCredit.W_Width = 375;
                 alstCredit.H_Height = 350;
-                List<Account> lstAcc = new List<Account>();
+                List<ABM6_Account.Account> lstAcc = new List<ABM6_Account.Account>();
                 lstAcc = Program.ObjAccountDL.ReadAllAccountByGroupNo("", "", "", "");
 
                 List<AmisysItem> items = new List<AmisysItem>();

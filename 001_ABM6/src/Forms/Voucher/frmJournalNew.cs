@@ -308,29 +308,29 @@ namespace ABM_6.Forms.Voucher
             try
             {
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
-                ObjJournal.UserId = Program.UserId;
-                ObjJournal.Year = Program.CurrentYear;
+                ObjJournal.UserId__V_UserId = Program.UserId;
+                ObjJournal.Year__V_Year = Program.CurrentYear;
 
                 // An empty hidden id means a new voucher and gives ID 0. Fill_ControlsWithData
                 // fills it in when editing.
                 if (txtid.Text == "")
-                    ObjJournal.ID = 0;
+                    ObjJournal.ID__V_Id = 0;
                 else
-                    ObjJournal.ID = Convert.ToInt64(txtid.Text);
+                    ObjJournal.ID__V_Id = Convert.ToInt64(txtid.Text);
 
                 if (SaveFlag == "New")
                 {
-                    ObjJournal.EntryDate = DateTime.Now;
+                    ObjJournal.EntryDate__V_EntryDate = DateTime.Now;
                 }
-                ObjJournal.ModifiedDate = System.DateTime.Now;
-                ObjJournal.VchNo = Convert.ToInt32(txtRcptNo.Text);
-                ObjJournal.VchFlag = (txtVchFlag.Text);
-                ObjJournal.Prefix = txtPVoucherType.Text;
-                ObjJournal.VoucherNo = txtRcptNumber.Text;
-                ObjJournal.VoucherType = txtVType.Text;
+                ObjJournal.ModifiedDate__V_ModifiedDate = System.DateTime.Now;
+                ObjJournal.VchNo__V_VchNo = Convert.ToInt32(txtRcptNo.Text);
+                ObjJournal.VchFlag__V_VchFlag = (txtVchFlag.Text);
+                ObjJournal.Prefix__V_Prefix = txtPVoucherType.Text;
+                ObjJournal.VoucherNo__V_VoucherNo = txtRcptNumber.Text;
+                ObjJournal.VoucherType__V_Type = txtVType.Text;
                 // Formatting to "dd/MM/yyyy" and parsing back drops the time of day, leaving only
                 // the calendar date. For example, 05/03/2024 14:20 is stored as 05/03/2024 00:00.
-                ObjJournal.VoucherDate = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                ObjJournal.VoucherDate__V_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
                 ObjJournal.CreditAccountId = alstCredit.SelId; ;
                 ObjJournal.DebitAccountId = alstDebit.SelId;
                 
@@ -340,12 +340,12 @@ namespace ABM_6.Forms.Voucher
                 {
                     if (Dateflag == "T")
                     {
-                        ObjJournal.BankDate = DateTime.Parse(dtpbankdate.Value.ToString("dd/MM/yyyy"));
+                        ObjJournal.BankDate__V_BankDate = DateTime.Parse(dtpbankdate.Value.ToString("dd/MM/yyyy"));
                     }
                 }
                 ObjJournal.VoucherAmount = Convert.ToDouble(txtAmt.Text);
-                ObjJournal.Remarks = txtRemarks.Text;
-                ObjJournal.RefNo = txtRefNo.Text;
+                ObjJournal.Remarks__V_Remarks = txtRemarks.Text;
+                ObjJournal.RefNo__V_RefNo = txtRefNo.Text;
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   End.");
             }
             catch (Exception ex)
@@ -449,27 +449,27 @@ namespace ABM_6.Forms.Voucher
             {
                 ObjJournal = ObjJournalDL.Read(JournalId);
 
-                txtid.Text = Convert.ToInt64(ObjJournal.ID).ToString();
-                dtpDate.Value = Convert.ToDateTime(ObjJournal.VoucherDate.ToString());
-                txtPvoucherNo.Text = ObjJournal.VchNo2.ToString();
-                txtRcptNo.Text = ObjJournal.VchNo.ToString();
-                txtRcptNumber.Text = ObjJournal.VoucherNo.ToString();
+                txtid.Text = Convert.ToInt64(ObjJournal.ID__V_Id).ToString();
+                dtpDate.Value = Convert.ToDateTime(ObjJournal.VoucherDate__V_Date.ToString());
+                txtPvoucherNo.Text = ObjJournal.VchNo2__V_VchNo2.ToString();
+                txtRcptNo.Text = ObjJournal.VchNo__V_VchNo.ToString();
+                txtRcptNumber.Text = ObjJournal.VoucherNo__V_VoucherNo.ToString();
                 alstCredit.SelId = int.Parse(ObjJournal.CreditAccountId.ToString());
                 alstCredit.SelText = ObjJournal.CreditAccountName;
                 alstDebit.SelId = int.Parse(ObjJournal.DebitAccountId.ToString());
                 alstDebit.SelText = ObjJournal.DebitAccountName;
-                txtVchFlag.Text = ObjJournal.VchFlag;
+                txtVchFlag.Text = ObjJournal.VchFlag__V_VchFlag;
                 // An unset BankDate has the default DateTime value and is detected by its
                 // short-date text. Only a real bank date sets Dateflag, so only then is it saved
                 // again on edit.
-                if (ObjJournal.BankDate.ToShortDateString() != "01/01/0001")
+                if (ObjJournal.BankDate__V_BankDate.ToShortDateString() != "01/01/0001")
                 {
-                    dtpbankdate.Value = ObjJournal.BankDate;
+                    dtpbankdate.Value = ObjJournal.BankDate__V_BankDate;
                     Dateflag = "T";
                 }
-                txtAmt.Text = Convert.ToDouble(ObjJournal.Amount).ToString();
-                txtRemarks.Text = ObjJournal.Remarks;
-                txtRefNo.Text = ObjJournal.RefNo;
+                txtAmt.Text = Convert.ToDouble(ObjJournal.Amount__V_Amt).ToString();
+                txtRemarks.Text = ObjJournal.Remarks__V_Remarks;
+                txtRefNo.Text = ObjJournal.RefNo__V_RefNo;
             }
             catch (Exception ex)
             {
@@ -490,8 +490,8 @@ namespace ABM_6.Forms.Voucher
                 alstCredit.SelText = ObjJournal.CreditAccountName;
                 alstDebit.SelId = int.Parse(ObjJournal.DebitAccountId.ToString());
                 alstDebit.SelText = ObjJournal.DebitAccountName;
-                txtAmt.Text = Convert.ToDouble(ObjJournal.Amount).ToString();
-                txtRemarks.Text = ObjJournal.Remarks;
+                txtAmt.Text = Convert.ToDouble(ObjJournal.Amount__V_Amt).ToString();
+                txtRemarks.Text = ObjJournal.Remarks__V_Remarks;
             }
             catch (Exception ex)
             {
@@ -510,13 +510,13 @@ namespace ABM_6.Forms.Voucher
                 alstDebit.Y_Axis = this.alstDebit.Location.Y + 330;
                 alstDebit.W_Width = 325;
                 alstDebit.H_Height = 350;
-                List<Account> ObjList = new List<Account>();
+                List<ABM6_Account.Account> ObjList = new List<ABM6_Account.Account>();
 
                 ObjList = Program.ObjAccountDL.ReadAllAccountByGroupNo("", "", "", "");
                 List<AmisysItem> aItems = new List<AmisysItem>();
                 for (int i = 0; i < ObjList.Count; i++)
                 {
-                    aItems.Add(new AmisysItem(ObjList[i].Name, ObjList[i].Id));
+                    aItems.Add(new AmisysItem(ObjList[i].Name__AM_AccName, ObjList[i].Id__AM_AccId));
                 }
                 alstDebit.Items = aItems;
             }
@@ -538,12 +538,12 @@ namespace ABM_6.Forms.Voucher
                 alstCredit.Y_Axis = this.gbWork.Location.Y + 210;
                 alstCredit.W_Width = 325;
                 alstCredit.H_Height = 350;
-                List<Account> ObjList = new List<Account>();
+                List<ABM6_Account.Account> ObjList = new List<ABM6_Account.Account>();
                 ObjList = Program.ObjAccountDL.ReadAllAccountByGroupNo("", "", "", "");
                 List<AmisysItem> aItems = new List<AmisysItem>();
                 for (int i = 0; i < ObjList.Count; i++)
                 {
-                    aItems.Add(new AmisysItem(ObjList[i].Name, ObjList[i].Id));
+                    aItems.Add(new AmisysItem(ObjList[i].Name__AM_AccName, ObjList[i].Id__AM_AccId));
                 }
                 alstCredit.Items = aItems;
             }
@@ -697,7 +697,7 @@ namespace ABM_6.Forms.Voucher
                 List<AmisysItem> aItems = new List<AmisysItem>();
                 for (int i = 0; i < ObjList.Count; i++)
                 {
-                    aItems.Add(new AmisysItem(ObjList[i].KeyValue, ObjList[i].GrpNo));
+                    aItems.Add(new AmisysItem(ObjList[i].KeyValue__Z_KeyValue, ObjList[i].GrpNo__Z_GrpNo));
                 }
                 oForm1.Myitems = aItems;
                 oForm1.X_Axis = gbWork.Location.X + 390;

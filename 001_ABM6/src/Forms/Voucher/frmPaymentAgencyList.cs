@@ -5,7 +5,6 @@ using System.Drawing;
 
 using ABM6_Voucher;
 using ABM6_Voucher.DataLayer;
-using ABM_6.Forms.Master;
 using ABM_6.Forms.Account;
 using ABM_6.Forms.Invoice;
 

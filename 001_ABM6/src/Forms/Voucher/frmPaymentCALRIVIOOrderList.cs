@@ -3,7 +3,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using KeepAutomation.Barcode.Bean;
 using System.IO;
 using System.Reflection;
 

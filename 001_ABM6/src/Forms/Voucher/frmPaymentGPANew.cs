@@ -1191,7 +1191,7 @@ namespace ABM_6.Forms.Voucher
                     referenceM ObjReferenceM;
                     lstRefM = new List<referenceM>();
                     ObjReferenceM = new referenceM(Program.MyCmp2, Program.oGlobal);
-                    List<Account> LstAcc = new List<Account>();
+                    List<ABM6_Account.Account> LstAcc = new List<ABM6_Account.Account>();
                     LstAcc = Program.ObjAccountDL.ReadAccountDetailByPartyId(SuppId.ToString());
                     string SupplierIdStr = "";
                     int SplIdCount = 0;
@@ -2895,7 +2895,7 @@ namespace ABM_6.Forms.Voucher
                         referenceM ObjReferenceM;
                         lstRefM = new List<referenceM>();
                         ObjReferenceM = new referenceM(Program.MyCmp2, Program.oGlobal);
-                        List<Account> LstAcc = new List<Account>();
+                        List<ABM6_Account.Account> LstAcc = new List<ABM6_Account.Account>();
                         LstAcc = Program.ObjAccountDL.ReadAccountDetailByPartyId(alstSuppGroup.SelId.ToString());
                         string SupplierIdStr = "";
                         int SplIdCount = 0;
@@ -3018,7 +3018,7 @@ namespace ABM_6.Forms.Voucher
                 {
                     if (alstSuppGroup.SelId > 0)
                     {
-                        List<Account> LstAcc = new List<Account>();
+                        List<ABM6_Account.Account> LstAcc = new List<ABM6_Account.Account>();
                         LstAcc = Program.ObjAccountDL.ReadAccountDetailByPartyId(alstSuppGroup.SelId.ToString());
                         string SupplierIdStr = "";
                         int SplIdCount = 0;

@@ -7,9 +7,7 @@ using System.Windows.Forms;
 using System.Reflection;
 using Weldano;
 using MySql.Data.MySqlClient;
-using ABM6_product;
 using ABM6_reference;
-using ABM6_MyAddress;
 using LorraTor;
 using ObbeNix;
 

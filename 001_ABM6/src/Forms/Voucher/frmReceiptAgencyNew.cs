@@ -9,11 +9,9 @@ using ABM6_reference;
 using ABM6_Account;
 using LorraTor;
 using ABM_6.Reports.Master;
-using ABM_6.Reports.Account;
 using ABM6_Voucher.DataLayer;
 using ABM6_Voucher;
 using ABM_6.Forms.Account;
-using ABM_6.Forms.Master;
 namespace ABM_6.Forms.Voucher
 {
     public partial class frmReceiptAgencyNew : Form
@@ -1183,7 +1181,7 @@ namespace ABM_6.Forms.Voucher
                 {
                     List<referenceM> ObjreferenceLst = new List<referenceM>();
                     referenceM ObjreferenceM = new referenceM(Program.MyCmp2, Program.oGlobal);
-                    List<Account> ObjAccntDetailLst = new List<Account>();
+                    List<ABM6_Account.Account> ObjAccntDetailLst = new List<ABM6_Account.Account>();
 
                     //Get AccIds for Receipt
                     ObjAccntDetailLst = Program.ObjAccountDL.ReadAccountDetailByPartyId(alstCustomer.SelId.ToString());

@@ -158,7 +158,7 @@ namespace ABM_6.Forms.Voucher
                 string Err = "";
                 // Validate_Date_License fills Err with the message to show when the date is
                 // rejected.
-                if (!dtpDate.Value.Validate_Date_License(ref Err))
+                if (!MyString.Validate_Date_License(dtpDate.Value, ref Err))
                 {
                     MessageBox.Show(Err, "Message", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     dtpDate.Focus(); return Y = false;

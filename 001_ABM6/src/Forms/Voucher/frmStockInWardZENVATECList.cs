@@ -633,7 +633,7 @@ namespace ABM_6.Forms.Voucher
                 List<AmisysItem> Myitems = new List<AmisysItem>();
                 for (int i = 0; i < Keywordlist.Count; i++)
                 {
-                    Myitems.Add(new AmisysItem(Keywordlist[i].KeyValue, Keywordlist[i].GrpNo));
+                    Myitems.Add(new AmisysItem(Keywordlist[i].KeyValue__Z_KeyValue, Keywordlist[i].GrpNo__Z_GrpNo));
                 }
                 Form.Myitems = Myitems;
                 Form.X_Axis = gbWork.Location.X + 600;

@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using ABM6_Voucher.Defination;
-using ABM_6.Transaction;
 using ExpandableGridView;
 
 namespace ABM_6.Forms.Voucher

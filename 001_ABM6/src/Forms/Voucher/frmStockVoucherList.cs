@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Drawing.Drawing2D;
 using ABM6_Voucher.Defination;
-using LorraTor.Defination;
 
 
 namespace ABM_6.Forms.Voucher

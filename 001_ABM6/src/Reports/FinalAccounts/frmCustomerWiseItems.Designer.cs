@@ -27,7 +27,7 @@ namespace ABM_6.Reports.FinalAccounts
             this.btnPrint = new System.Windows.Forms.Button();
             this.gbWork = new System.Windows.Forms.GroupBox();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.alstItem = new ObbeNix.AmisysItemListGrid();
+            this.alstItem = new ObbeNix.WeldanoItemListGrid();
             this.alstHaste = new ObbeNix.ObbeNixGrid();
             this.label2 = new System.Windows.Forms.Label();
             this.alstCust = new ObbeNix.ObbeNixGrid();
@@ -184,8 +184,8 @@ namespace ABM_6.Reports.FinalAccounts
             this.alstItem.SelText = "";
             this.alstItem.Size = new System.Drawing.Size(269, 22);
             this.alstItem.TabIndex = 6;
-            this.alstItem.SelIndexChanged += new ObbeNix.AmisysItemListGrid.SelItemListHandler(this.alstItem_SelIndexChanged);
-            this.alstItem.ShowList += new ObbeNix.AmisysItemListGrid.ShowListHandler(this.alstItem_ShowList);
+            this.alstItem.SelIndexChanged += new ObbeNix.WeldanoItemListGrid.SelItemListHandler(this.alstItem_SelIndexChanged);
+            this.alstItem.ShowList += new ObbeNix.WeldanoItemListGrid.ShowListHandler(this.alstItem_ShowList);
             // 
             // alstHaste
             // 
@@ -419,6 +419,6 @@ namespace ABM_6.Reports.FinalAccounts
         private System.Windows.Forms.ComboBox cmbPrintList;
         private System.Windows.Forms.Button btnPrint;
         private System.Windows.Forms.GroupBox groupBox1;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
     }
 }

@@ -29,7 +29,7 @@ namespace ABM_6.Reports.FinalAccounts
             this.btnCancel = new System.Windows.Forms.Button();
             this.gbWork = new System.Windows.Forms.GroupBox();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.alstItem = new ObbeNix.AmisysItemListGrid();
+            this.alstItem = new ObbeNix.WeldanoItemListGrid();
             this.label4 = new System.Windows.Forms.Label();
             this.chkStockAtOffice = new System.Windows.Forms.CheckBox();
             this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
@@ -219,8 +219,8 @@ namespace ABM_6.Reports.FinalAccounts
             this.alstItem.SelText = "";
             this.alstItem.Size = new System.Drawing.Size(128, 22);
             this.alstItem.TabIndex = 4;
-            this.alstItem.SelIndexChanged += new ObbeNix.AmisysItemListGrid.SelItemListHandler(this.alstItem_SelIndexChanged);
-            this.alstItem.ShowList += new ObbeNix.AmisysItemListGrid.ShowListHandler(this.alstItem_ShowList);
+            this.alstItem.SelIndexChanged += new ObbeNix.WeldanoItemListGrid.SelItemListHandler(this.alstItem_SelIndexChanged);
+            this.alstItem.ShowList += new ObbeNix.WeldanoItemListGrid.ShowListHandler(this.alstItem_ShowList);
             // 
             // label4
             // 
@@ -503,7 +503,7 @@ namespace ABM_6.Reports.FinalAccounts
         private System.Windows.Forms.CheckBox chkStockAtOffice;
         private System.Windows.Forms.Button btnShowLedger;
         private System.Windows.Forms.Button btnPrintNew;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.PictureBox imgSerch;
         private System.Windows.Forms.TextBox txtSerch;

@@ -36,7 +36,7 @@ namespace ABM_6.Reports.FinalAccounts
         double TotalDebit = 0;
 
 
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private System.Windows.Forms.GroupBox groupBox1;
 
 
@@ -88,7 +88,7 @@ namespace ABM_6.Reports.FinalAccounts
             this.txtsize = new System.Windows.Forms.TextBox();
             this.txtBranch = new System.Windows.Forms.TextBox();
             this.label51 = new System.Windows.Forms.Label();
-            this.alstItem = new ObbeNix.AmisysItemListGrid();
+            this.alstItem = new ObbeNix.WeldanoItemListGrid();
             this.label4 = new System.Windows.Forms.Label();
             this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.txtQty = new System.Windows.Forms.TextBox();
@@ -309,8 +309,8 @@ namespace ABM_6.Reports.FinalAccounts
             this.alstItem.SelText = "";
             this.alstItem.Size = new System.Drawing.Size(134, 22);
             this.alstItem.TabIndex = 2;
-            this.alstItem.SelIndexChanged += new ObbeNix.AmisysItemListGrid.SelItemListHandler(this.alstItem_SelIndexChanged);
-            this.alstItem.ShowList += new ObbeNix.AmisysItemListGrid.ShowListHandler(this.alstItem_ShowList);
+            this.alstItem.SelIndexChanged += new ObbeNix.WeldanoItemListGrid.SelItemListHandler(this.alstItem_SelIndexChanged);
+            this.alstItem.ShowList += new ObbeNix.WeldanoItemListGrid.ShowListHandler(this.alstItem_ShowList);
             // 
             // label4
             // 

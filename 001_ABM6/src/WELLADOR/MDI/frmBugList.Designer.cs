@@ -4,7 +4,7 @@ using System.Data.SqlClient;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
-namespace WELLADOR.MDI
+namespace ABM_6.MDI
 {
 	public partial class frmBugList : Form
 	{

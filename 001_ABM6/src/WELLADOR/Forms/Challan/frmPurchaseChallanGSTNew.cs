@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 
-namespace WELLADOR.Forms.Challan
+namespace ABM_6.Forms.Challan
 {
     public partial class frmPurchaseChallanGSTNew : Form
     {
@@ -498,7 +498,7 @@ namespace WELLADOR.Forms.Challan
             try
             {
                 Weldano.AmisysItem SelectedItem;
-                WELLADOR.MDI.frmList frm = new WELLADOR.MDI.frmList();
+                ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
                 frm.strKeyCode = "Haste";
                 frm.Text = "Haste";
                 frm.intKeyNo = 53;
@@ -517,7 +517,7 @@ namespace WELLADOR.Forms.Challan
                 {
                     frm.InputText = "";
                 }
-                List<WELLADOR_Item.Keyword> lstkey = new List<WELLADOR_Item.Keyword>();
+                List<ABM6_Item.Keyword> lstkey = new List<ABM6_Item.Keyword>();
                 // The keyword list number selects which stored phrase list fills the picker. Each
                 // field's handler uses its own number.
                 lstkey = Program.ObjKeywordDL.FillList(frm.intKeyNo);
@@ -557,7 +557,7 @@ namespace WELLADOR.Forms.Challan
             try
             {
                 Weldano.AmisysItem SelectedItem;
-                WELLADOR.MDI.frmList frm = new WELLADOR.MDI.frmList();
+                ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
                 frm.strKeyCode = "PartyName";
                 frm.Text = "PartyName";
                 frm.intKeyNo = 97;
@@ -573,7 +573,7 @@ namespace WELLADOR.Forms.Challan
                 {
                     frm.InputText = "";
                 }
-                List<WELLADOR_Item.Keyword> lstkey = new List<WELLADOR_Item.Keyword>();
+                List<ABM6_Item.Keyword> lstkey = new List<ABM6_Item.Keyword>();
                 lstkey = Program.ObjKeywordDL.FillList(frm.intKeyNo);
                 List<Weldano.AmisysItem> Myitems = new List<Weldano.AmisysItem>();
                 for (int k = 0; k < lstkey.Count; k++)
@@ -608,7 +608,7 @@ namespace WELLADOR.Forms.Challan
             try
             {
                 Weldano.AmisysItem SelectedItem;
-                WELLADOR.MDI.frmList frm = new WELLADOR.MDI.frmList();
+                ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
                 frm.strKeyCode = "Schedule";
                 frm.Text = "Schedule";
                 frm.intKeyNo = 98;
@@ -624,7 +624,7 @@ namespace WELLADOR.Forms.Challan
                 {
                     frm.InputText = "";
                 }
-                List<WELLADOR_Item.Keyword> lstkey = new List<WELLADOR_Item.Keyword>();
+                List<ABM6_Item.Keyword> lstkey = new List<ABM6_Item.Keyword>();
                 lstkey = Program.ObjKeywordDL.FillList(frm.intKeyNo);
                 List<Weldano.AmisysItem> Myitems = new List<Weldano.AmisysItem>();
                 for (int k = 0; k < lstkey.Count; k++)

@@ -4,17 +4,13 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Reflection;
 using System.Windows.Forms;
-using RDLCPrint;
-using RDLCPrintOnline;
-using RDLCPrint_Grid;
-using BarcodePrint;
-using WELLADOR.Reports;
+using ABM_6.Reports;
 using Weldano;
 using System.Diagnostics;
-using WELLADOR.Forms.Invoice;
+using ABM_6.Forms.Invoice;
 using System.Windows.Forms.DataVisualization.Charting;
-using WELLADOR.Forms.GInvoice;
-namespace WELLADOR.Forms.GInvoice
+using ABM_6.Forms.GInvoice;
+namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoiceBELLEVIOOnlineList : Form
     {
@@ -61,8 +57,8 @@ namespace WELLADOR.Forms.GInvoice
                     // instead of showing this message once per template.
                     return true;
                 }
-                List<WELLADOR_Account.Account> List_Acc = new List<WELLADOR_Account.Account>();
-                List<WELLADOR_Invoice.Defination.Invoice> LINV = new List<WELLADOR_Invoice.Defination.Invoice>();
+                List<ABM6_Account.Account> List_Acc = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> LINV = new List<ABM6_Invoice.Defination.Invoice>();
                 if (strIds != "")
                 {
                     // "C" reads mobile numbers from each invoice's customer account. Any other
@@ -438,7 +434,7 @@ namespace WELLADOR.Forms.GInvoice
         {
             try
             {
-                WELLADOR_Invoice.Defination.Invoice dbClass = new WELLADOR_Invoice.Defination.Invoice();
+                ABM6_Invoice.Defination.Invoice dbClass = new ABM6_Invoice.Defination.Invoice();
                 int totRecord;
                 totRecord = dataGridView1.Rows.Count - 1;
 
@@ -503,7 +499,7 @@ namespace WELLADOR.Forms.GInvoice
                     w.Write(dbClass.Date__IM_Date.ToString("ddMMyyyy") + ",");
                     w.WriteLine();
 
-                    List<WELLADOR_Invoice.Defination.InvoiceTransaction> lTran = new List<WELLADOR_Invoice.Defination.InvoiceTransaction>();
+                    List<ABM6_Invoice.Defination.InvoiceTransaction> lTran = new List<ABM6_Invoice.Defination.InvoiceTransaction>();
                     lTran = Program.ObjInvoiceDL.Read_TransactionNew(item_id,0);
                     double sumTotal=0;
                     // Each T row has a fixed column order that the receiving import depends on.

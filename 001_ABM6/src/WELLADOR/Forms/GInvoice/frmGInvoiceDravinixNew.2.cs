@@ -8,55 +8,33 @@ using CrystalDecisions.Shared;
 using CrystalDecisions.Windows.Forms;
 
 using ExportToExcel = Microsoft.Office.Interop.Excel;
-using DAL = ObbeNix.GIGeneric;
 
-using WELLADOR_Account.Defination;
-using WELLADOR_Account.BO.CoreBusinessProcess;
+using ABM6_Account.Defination;
 
-using WELLADOR_Challan.Defination;
-using WELLADOR_Challan.BO.CoreBusiness;
+using ABM6_Challan.Defination;
 
-using WELLADOR_Invoice.Defination;
-using WELLADOR_Invoice.BO.CoreBusiness;
-using WELLADOR_Invoice.BO.Templates;
+using ABM6_Invoice.Defination;
 
-using LorraTor.Defination;
 
-using FL = WELLADOR_Reference.Defination.FinancialYear;
-using IL = WELLADOR_Reference.Defination.InvoiceType;
-using SA = WELLADOR_Reference.Defination.SalesAgent;
-using SN = WELLADOR_Reference.Defination.SalesNature;
-using DC = WELLADOR_Reference.Defination.DCMode;
-using BT = WELLADOR_Reference.Defination.BillType;
 
-using PC = WELLADOR_Item.Defination.ProCode;
 
-using CL = IxveRix.Defination.OrderCalculations;
 
-using WELLADOR_Reports.Forms;
 
-using WELLADOR_Utilities;
 
-using WELLADOR_Voucher.Defination;
-using WELLADOR_Voucher.BO.CoreBusiness;
+using ABM6_Voucher.Defination;
 
 using Weldano;
 
-using CC = WELLADOR_Reference.Defination.CompCode;
-using WELLADOR_Reference.Defination;
+using ABM6_Reference.Defination;
 
 using System.Xml.Serialization;
 using System.Xml.Linq;
 using System.Data.SqlClient;
-using WELLADOR_Reference.BO.CoreBusinessProcess;
 
 using System.Web.Script.Serialization;
 
-using MSC = WELLADOR_Invoice.BO.CoreBusiness;
-using LorraTor.BO.CoreBusinessProcess;
-using CoreBP = WELLADOR_Utilities.BO.CoreBusinessProcess;
 
-namespace WELLADOR.Forms.GInvoice
+namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoiceDravinixNew : Form
     {

@@ -8,12 +8,11 @@ using System.Reflection;
 using System.Windows.Forms;
 using Weldano;
 using ObbeNix;
-using WELLADOR;
-using WELLADOR.MDI;
-using WELLADOR_Item;
+using ABM_6.MDI;
+using ABM6_Item;
 using ClassLibrary1;
 
-namespace WELLADOR.Forms.GInvoice
+namespace ABM_6.Forms.GInvoice
 {
 	public partial class frmGInvoiceDravinixNew : Form
 	{

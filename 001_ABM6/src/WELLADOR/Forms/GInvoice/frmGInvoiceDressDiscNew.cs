@@ -1,6 +1,6 @@
 using System;
 using System.Data.OleDb;
-namespace WELLADOR.Forms.GInvoice
+namespace ABM_6.Forms.GInvoice
 {
   public partial class frmGInvoiceDressDiscNew : System.Windows.Forms.Form
     {

@@ -7,11 +7,11 @@ using System.Windows.Forms;
 using Weldano;
 using ClassLibrary1;
 using AmisysPeriodL;
-using WELLADOR.Reports.Master;
-using WELLADOR.Reports;
+using ABM_6.Reports.Master;
+using ABM_6.Reports;
 using LorraTor;
 
-namespace WELLADOR.Forms.GInvoice
+namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoiceDressOrderList : Form
     {
@@ -273,7 +273,7 @@ namespace WELLADOR.Forms.GInvoice
                 {
                     strReport = "rptEInvoicebill.rpt";
                 }
-                WELLADOR.Reports.Master.rptViewer ObjReport = new WELLADOR.Reports.Master.rptViewer();
+                ABM_6.Reports.Master.rptViewer ObjReport = new ABM_6.Reports.Master.rptViewer();
 
                 List<Weldano.AmisysItem> ParameterList1 = new List<Weldano.AmisysItem>();
               
@@ -510,7 +510,7 @@ namespace WELLADOR.Forms.GInvoice
 
                 string strReportHeader = "From :  " + FromDate.ToShortDateString() + "   To :  " + ToDate.ToShortDateString();
 
-                WELLADOR.Reports.Master.rptViewer ObjReport = new WELLADOR.Reports.Master.rptViewer();
+                ABM_6.Reports.Master.rptViewer ObjReport = new ABM_6.Reports.Master.rptViewer();
 
                 List<Weldano.AmisysItem> ParameterList1 = new List<Weldano.AmisysItem>();
 
@@ -584,7 +584,7 @@ namespace WELLADOR.Forms.GInvoice
                 {
                     // A new viewer and parameter list are created so that no sales parameters
                     // carry over into the reference report.
-                    ObjReport = new WELLADOR.Reports.Master.rptViewer();
+                    ObjReport = new ABM_6.Reports.Master.rptViewer();
                     ObjReport.ReportName = ReferenceReport;
 
                     ObjReport.ReportPath = Program.oGlobal.RptPath;
@@ -751,7 +751,7 @@ namespace WELLADOR.Forms.GInvoice
                 }
 
 
-                WELLADOR.Reports.Master.rptViewer ObjInvoiceList = new WELLADOR.Reports.Master.rptViewer();
+                ABM_6.Reports.Master.rptViewer ObjInvoiceList = new ABM_6.Reports.Master.rptViewer();
                 ObjInvoiceList.ReportName = "rptInvoiceList.rpt";
                 if (cmbPrintList.Text == "CustomerWiseSummary")
                 {
@@ -1004,7 +1004,7 @@ namespace WELLADOR.Forms.GInvoice
                 intRes = Program.ObjInvoiceDL.Delete_rpt_invoice(0);
 
 
-                WELLADOR_Invoice.Defination.Invoice ObjGinvoice = new WELLADOR_Invoice.Defination.Invoice();
+                ABM6_Invoice.Defination.Invoice ObjGinvoice = new ABM6_Invoice.Defination.Invoice();
                 isa = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "InvTypeOption", "");
 
                 

@@ -3,14 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using WELLADOR.Forms;
-using WELLADOR.Reports.Master;
+using ABM_6.Forms;
+using ABM_6.Reports.Master;
 using ClassLibrary1;
-using WELLADOR.Forms.Master;
-using WELLADOR_Invoice.Defination;
-using WELLADOR_Account;
+using ABM6_Invoice.Defination;
+using ABM6_Account;
 
-namespace WELLADOR.Forms.GInvoice
+namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoiceList1 : Form
     {
@@ -52,7 +51,7 @@ namespace WELLADOR.Forms.GInvoice
                 // The shared report table is emptied first, so it holds only this run's rows.
                 // Every report below reads those rows back by machine id.
                 int i1 = Program.ObjInvoiceDL.Delete_rpt_invoice(0);
-                WELLADOR_Invoice.Defination.Invoice objDefInvoice = new WELLADOR_Invoice.Defination.Invoice();
+                ABM6_Invoice.Defination.Invoice objDefInvoice = new ABM6_Invoice.Defination.Invoice();
                 Char WithAdd = 'T';
                 // InvTypeOption "T" asks the user which copies to print. With any other value, the
                 // copy types and report names already in itemType and ReportNameInvoice are used
@@ -253,7 +252,7 @@ namespace WELLADOR.Forms.GInvoice
 
                 //delete temp invoice table for printing
                 int i1 = Program.ObjInvoiceDL.Delete_rpt_invoice(0);
-                WELLADOR_Invoice.Defination.Invoice objDefInvoice = new WELLADOR_Invoice.Defination.Invoice();
+                ABM6_Invoice.Defination.Invoice objDefInvoice = new ABM6_Invoice.Defination.Invoice();
                 Char WithAdd = 'T';
                 Str1 = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "InvTypeOption", "");
                 //If Flag is Invoice then for copy(s)
@@ -497,8 +496,8 @@ namespace WELLADOR.Forms.GInvoice
                 else
                     vouchersIds = "";
 
-                List<WELLADOR_Account.Account> lstAccount = new List<WELLADOR_Account.Account>();
-                List<WELLADOR_Invoice.Defination.Invoice> lstInv = new List<WELLADOR_Invoice.Defination.Invoice>();
+                List<ABM6_Account.Account> lstAccount = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> lstInv = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (vouchersIds != "")
                 {

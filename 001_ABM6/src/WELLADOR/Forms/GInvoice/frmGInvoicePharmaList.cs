@@ -4,17 +4,16 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Weldano;
-using WELLADOR.Reports.Master;
+using ABM_6.Reports.Master;
 using CrystalDecisions.CrystalReports.Engine;
 using System.Reflection;
-using WELLADOR.Forms.Invoice;
-using WELLADOR_Account.BAL;
-using WELLADOR_Account.Defination;
+using ABM_6.Forms.Invoice;
+using ABM6_Account.Defination;
 
 using CrystalDecisions.CrystalReports;
-using WELLADOR.Forms.Account;
+using ABM_6.Forms.Account;
 
-namespace WELLADOR.Forms.GInvoice
+namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoicePharmaList : Form
     {
@@ -579,7 +578,7 @@ namespace WELLADOR.Forms.GInvoice
                 // appear in this report.
                 int intret = Program.ObjInvoiceDL.Delete_rpt_invoice(0);
 
-                WELLADOR_Invoice.Defination.Invoice objInv = new WELLADOR_Invoice.Defination.Invoice();
+                ABM6_Invoice.Defination.Invoice objInv = new ABM6_Invoice.Defination.Invoice();
 
                 char invType = 'T';
                 InvoiceTypeOption = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "InvTypeOption", "");

@@ -3,19 +3,14 @@ using MySql.Data;
 using MySql.Data.MySqlClient;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
-using WELLADOR_Reports.DataLayer;
+using ABM6_Reports.DataLayer;
 using System.Collections.Generic;
-using PelneLiaClass;
-using WELLADOR.Forms;
+using ABM_6.Forms;
 using Microsoft.Office.Interop.Excel;
-using LorraTor.DataLayer;
-using KeepAutomation.Barcode.Windows;
 using Weldano;
-using WhatsAppApi.Response;
 using IxveRix.Defination;
-using WELLADOR_Exception.DataLayer;
 
-namespace WELLADOR.Forms.GInvoice
+namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoiceRESNew : System.Windows.Forms.Form
     {
@@ -162,14 +157,14 @@ namespace WELLADOR.Forms.GInvoice
         /// This pending-order form is built together with this one, so one instance is reused for
         /// every opening during the form's life rather than created per lookup.
         /// </summary>
-        WELLADOR.Forms.Order.frmPendingOrderZENVATEC frm = new WELLADOR.Forms.Order.frmPendingOrderZENVATEC();
+        ABM_6.Forms.Order.frmPendingOrderZENVATEC frm = new ABM_6.Forms.Order.frmPendingOrderZENVATEC();
         /// <summary>
         /// Field initialisers run before the constructor body, so Program.MyCmp2 and
         /// Program.oGlobal must already be set when this form is created, or these data layers are
         /// built with whatever those fields hold at that moment.
         /// </summary>
-        WELLADOR_Voucher.DataLayer.ReceiptDL ObjReceiptDL = new WELLADOR_Voucher.DataLayer.ReceiptDL(Program.MyCmp2, Program.oGlobal);
-        WELLADOR_Item.DistanceMasterDL  ObjDistanceMasterDL = new WELLADOR_Item.DistanceMasterDL(Program.MyCmp2, Program.oGlobal);
+        ABM6_Voucher.DataLayer.ReceiptDL ObjReceiptDL = new ABM6_Voucher.DataLayer.ReceiptDL(Program.MyCmp2, Program.oGlobal);
+        ABM6_Item.DistanceMasterDL  ObjDistanceMasterDL = new ABM6_Item.DistanceMasterDL(Program.MyCmp2, Program.oGlobal);
         /// <summary>
         /// Starts as "N"; the form opens with this value unless the caller assigns it after
         /// construction.
@@ -207,8 +202,8 @@ namespace WELLADOR.Forms.GInvoice
         /// values.
         /// </summary>
         private string RateType = "1";
-        private WELLADOR_Account.baseAccount ObjAccount = new WELLADOR_Account.baseAccount();
-        private WELLADOR_Invoice.Defination.Invoice ObjInvoice = new WELLADOR_Invoice.Defination.Invoice();
+        private ABM6_Account.baseAccount ObjAccount = new ABM6_Account.baseAccount();
+        private ABM6_Invoice.Defination.Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();
 
         private IxveRix.DataLayer.OrderDL ObjOrderDL = new IxveRix.DataLayer.OrderDL(Program.MyCmp2, Program.oGlobal);
 
@@ -223,7 +218,7 @@ namespace WELLADOR.Forms.GInvoice
         /// Public and created with the form, so callers can read or fill the invoice lines. It is
         /// never null unless something assigns null to it.
         /// </summary>
-        public List<WELLADOR_Invoice.Defination.InvoiceTransaction> lsttransaction = new List<WELLADOR_Invoice.Defination.InvoiceTransaction>();
+        public List<ABM6_Invoice.Defination.InvoiceTransaction> lsttransaction = new List<ABM6_Invoice.Defination.InvoiceTransaction>();
  
         /// <summary>
         /// These three track grid position. -1 in currentrow or currentcell means no position is

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
 
-namespace WELLADOR.Forms.GInvoice
+namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoiceRetailList : Form
     {
@@ -32,7 +32,7 @@ namespace WELLADOR.Forms.GInvoice
         {
             try
             {
-                WELLADOR.Forms.Invoice.frmTranaction frmTransaction = new WELLADOR.Forms.Invoice.frmTranaction();
+                ABM_6.Forms.Invoice.frmTranaction frmTransaction = new ABM_6.Forms.Invoice.frmTranaction();
                 DataGridViewRow row = new DataGridViewRow();
                 row = dataGridView1.CurrentRow;
                 int rowindex = row.Index;
@@ -154,7 +154,7 @@ namespace WELLADOR.Forms.GInvoice
                     strWithAddress = "Y";
                 else
                     strWithAddress = "N";
-                WELLADOR.Reports.Master.rptViewer frm1 = new Reports.Master.rptViewer();
+                ABM_6.Reports.Master.rptViewer frm1 = new Reports.Master.rptViewer();
                 frm1.ReportName = ReportNameInvoice[0].ToString() + ".rpt";
                 // With a single report name, the branding name equals the report name and the
                 // single-viewer branch runs.
@@ -274,7 +274,7 @@ namespace WELLADOR.Forms.GInvoice
                     strWithAddress = "Y";
                 else
                     strWithAddress = "N";
-                WELLADOR.Reports.Master.rptViewer frm1 = new Reports.Master.rptViewer();
+                ABM_6.Reports.Master.rptViewer frm1 = new Reports.Master.rptViewer();
                 frm1.ReportName = ReportNameInvoice[0].ToString() + ".rpt";
                 string strBrandingName = ReportNameInvoice[0].ToString() + ".rpt";
                 if (ReportNameInvoice.Length > 1)
@@ -387,7 +387,7 @@ namespace WELLADOR.Forms.GInvoice
                 else
                     strWithAddress = "N";
                 string strHeader = "P A C K I N G   S L I P";
-                WELLADOR.Reports.Master.rptViewer frm1 = new Reports.Master.rptViewer();
+                ABM_6.Reports.Master.rptViewer frm1 = new Reports.Master.rptViewer();
                 // The double packing-slip layout is chosen only for the exact combo text "Packing
                 // Slip-Double". Every other text gets the single layout.
                 if (cmbPrintList.Text == "Packing Slip-Double")
@@ -506,7 +506,7 @@ namespace WELLADOR.Forms.GInvoice
                     strWithAddress = "Y";
                 else
                     strWithAddress = "N";
-                WELLADOR.Reports.Master.rptViewer frm1 = new Reports.Master.rptViewer();
+                ABM_6.Reports.Master.rptViewer frm1 = new Reports.Master.rptViewer();
                 // A combo text not listed here leaves ReportName unset on the viewer.
                 if (cmbPrintList.Text == "GST Summary")
                 {
@@ -620,7 +620,7 @@ namespace WELLADOR.Forms.GInvoice
                     strWithAddress = "Y";
                 else
                     strWithAddress = "N";
-                WELLADOR.Reports.Master.rptViewer frm1 = new Reports.Master.rptViewer();
+                ABM_6.Reports.Master.rptViewer frm1 = new Reports.Master.rptViewer();
                 frm1.ReportName = "rptInvoiceChallan.Rpt";
                 frm1.ReportPath = Program.oGlobal.RptPath;
                 if (!chkPrintPreview.Checked)
@@ -735,7 +735,7 @@ namespace WELLADOR.Forms.GInvoice
                 strWithAddress = "Y";
             else
                 strWithAddress = "N";
-            WELLADOR.Reports.Master.rptViewer frm1 = new Reports.Master.rptViewer();
+            ABM_6.Reports.Master.rptViewer frm1 = new Reports.Master.rptViewer();
             frm1.ReportName = "rptInvoiceHDReport.rpt";
             frm1.ReportPath = Program.oGlobal.RptPath;
             if (!chkPrintPreview.Checked)

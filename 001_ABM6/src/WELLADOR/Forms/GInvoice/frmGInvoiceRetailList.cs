@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using WELLADOR.Reports.Master;
+using ABM_6.Reports.Master;
 using Weldano;
 using ObbeNix;
 
-namespace WELLADOR.Forms.GInvoice
+namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoiceRetailList : Form
     {
@@ -254,7 +254,7 @@ namespace WELLADOR.Forms.GInvoice
                             // The selected ids and the agent id are handed to frmAgentcommNew with
                             // DirectFlag "T". That form does the actual generation, so nothing is
                             // written here.
-                            var GoodReceiptNoteTreeView = new WELLADOR.Forms.Invoice.frmAgentcommNew { DirectFlag = "T", strChallanId = strComDtl, AgentId = this.alstagent.SelId, MdiParent = this.MdiParent };
+                            var GoodReceiptNoteTreeView = new ABM_6.Forms.Invoice.frmAgentcommNew { DirectFlag = "T", strChallanId = strComDtl, AgentId = this.alstagent.SelId, MdiParent = this.MdiParent };
                             GoodReceiptNoteTreeView.Show();
                         }
                         break;
@@ -460,7 +460,7 @@ namespace WELLADOR.Forms.GInvoice
                 else
                 { strHeaderVisible = "N"; }
                 //Dispaly Report
-                WELLADOR.Reports.Master.rptViewer FrmViewer = new WELLADOR.Reports.Master.rptViewer();
+                ABM_6.Reports.Master.rptViewer FrmViewer = new ABM_6.Reports.Master.rptViewer();
                 FrmViewer.ReportName = "rptInvoiceDetailsList.rpt";
                 // The header text shows the chosen period, for example "From :  01/04/2014   To :
                 // 31/03/2015", in the machine's short date format.

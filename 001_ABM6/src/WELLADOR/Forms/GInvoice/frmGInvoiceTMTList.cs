@@ -1,6 +1,3 @@
-using WELLADOR_Account.Accounting;
-using WELLADOR_Reports.Accounting.Report;
-using WELLADOR_Reports.Master;
 using ObbeNix;
 using ClassLibrary1;
 using System;
@@ -9,12 +6,11 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using WELLADOR.Forms.Invoice;
+using ABM_6.Forms.Invoice;
 using System.IO;
-using WhatsAppApi;
-using WELLADOR_Account;
+using ABM6_Account;
 
-namespace WELLADOR.Forms.GInvoice
+namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoiceTMTList : Form
     {
@@ -55,7 +51,7 @@ namespace WELLADOR.Forms.GInvoice
                 // the invoices inserted in this run.
                 int z = Program.ObjInvoiceDL.Delete_rpt_invoice(0);
 
-                WELLADOR_Invoice.Defination.Invoice objInvoice = new WELLADOR_Invoice.Defination.Invoice();
+                ABM6_Invoice.Defination.Invoice objInvoice = new ABM6_Invoice.Defination.Invoice();
                 char Address = 'T';
                 // The value "T" means the user picks copy types and report names in a dialog. With
                 // any other value, itemType and ReportNameInvoice keep whatever the form fields
@@ -65,7 +61,7 @@ namespace WELLADOR.Forms.GInvoice
                 {
                     if (cashsale.ToString() == "T")
                     {
-                        WELLADOR.Forms.Invoice.frmInvoiceMultiType objFrm = new WELLADOR.Forms.Invoice.frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiType objFrm = new ABM_6.Forms.Invoice.frmInvoiceMultiType();
                         objFrm.ShowDialog();
                         itemType = objFrm.item;
                         ReportNameInvoice = objFrm.ReportNameInvoice;
@@ -126,7 +122,7 @@ namespace WELLADOR.Forms.GInvoice
                 }
                 if (noofinv != 0)
                 {
-                    WELLADOR.Reports.Master.rptViewerCustomer objrptviewerinv = new WELLADOR.Reports.Master.rptViewerCustomer();
+                    ABM_6.Reports.Master.rptViewerCustomer objrptviewerinv = new ABM_6.Reports.Master.rptViewerCustomer();
                     objrptviewerinv.ReportPath = Program.oGlobal.RptPath;
                     objrptviewerinv.ParameterFieldCount = 3;
                     // The first parameter is the machine id, which the report uses to pick this
@@ -139,7 +135,7 @@ namespace WELLADOR.Forms.GInvoice
                         rptname = "ChallanNew.rpt";
                         if (chkPrintPreview.Checked == false)
                         {
-                            WELLADOR.Reports.Master.rptViewerCustomer.MyDirect_PrintToPrinter(rptname, Program.oGlobal.RptPath, 3, myParameterFields);
+                            ABM_6.Reports.Master.rptViewerCustomer.MyDirect_PrintToPrinter(rptname, Program.oGlobal.RptPath, 3, myParameterFields);
                         }
                         else if (chkPrintPreview.Checked == true)
                         {
@@ -153,7 +149,7 @@ namespace WELLADOR.Forms.GInvoice
                         rptname = "Transport.rpt";
                         if (chkPrintPreview.Checked == false)
                         {
-                            WELLADOR.Reports.Master.rptViewerCustomer.MyDirect_PrintToPrinter(rptname, Program.oGlobal.RptPath, 3, myParameterFields);
+                            ABM_6.Reports.Master.rptViewerCustomer.MyDirect_PrintToPrinter(rptname, Program.oGlobal.RptPath, 3, myParameterFields);
                         }
                         else if (chkPrintPreview.Checked == true)
                         {
@@ -169,7 +165,7 @@ namespace WELLADOR.Forms.GInvoice
                         {
                             // Packing slips are sent to the printer with a parameter count of 2,
                             // unlike the other documents, which use 3.
-                            WELLADOR.Reports.Master.rptViewerCustomer.MyDirect_PrintToPrinter(rptname, Program.oGlobal.RptPath, 2, myParameterFields);
+                            ABM_6.Reports.Master.rptViewerCustomer.MyDirect_PrintToPrinter(rptname, Program.oGlobal.RptPath, 2, myParameterFields);
                         }
                         else if (chkPrintPreview.Checked == true)
                         {
@@ -186,7 +182,7 @@ namespace WELLADOR.Forms.GInvoice
                         {
                             // A new viewer is made for each report so that every preview opens in
                             // its own window.
-                            objrptviewerinv = new WELLADOR.Reports.Master.rptViewerCustomer();
+                            objrptviewerinv = new ABM_6.Reports.Master.rptViewerCustomer();
                             objrptviewerinv.ReportName = ReportNameInvoice[g].ToString() + ".rpt";
                             rptname = ReportNameInvoice[g].ToString() + ".rpt";
                             objrptviewerinv.ReportPath = Program.oGlobal.RptPath;
@@ -195,7 +191,7 @@ namespace WELLADOR.Forms.GInvoice
                             {
                                 myParameterFields[0] = Program.oGlobal.MacId.ToString();
                                 myParameterFields[1] = itemType[g].ToString();
-                                WELLADOR.Reports.Master.rptViewerCustomer.MyDirect_PrintToPrinter(rptname, Program.oGlobal.RptPath, 3, myParameterFields);
+                                ABM_6.Reports.Master.rptViewerCustomer.MyDirect_PrintToPrinter(rptname, Program.oGlobal.RptPath, 3, myParameterFields);
                             }
                             else if (chkPrintPreview.Checked == true)
                             {
@@ -247,14 +243,14 @@ namespace WELLADOR.Forms.GInvoice
 
                 int z = Program.ObjInvoiceDL.Delete_rpt_invoice(0);
 
-                WELLADOR_Invoice.Defination.Invoice objInvoice = new WELLADOR_Invoice.Defination.Invoice();
+                ABM6_Invoice.Defination.Invoice objInvoice = new ABM6_Invoice.Defination.Invoice();
                 char Address = 'T';
                 cashsale = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "InvTypeOption", "");
                 if (PrintFlag == "Invoice")
                 {
                     if (cashsale.ToString() == "T")
                     {
-                        WELLADOR.Forms.Invoice.frmInvoiceMultiType objFrm = new WELLADOR.Forms.Invoice.frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiType objFrm = new ABM_6.Forms.Invoice.frmInvoiceMultiType();
                         objFrm.ShowDialog();
                         itemType = objFrm.item;
                         ReportNameInvoice = objFrm.ReportNameInvoice;
@@ -304,7 +300,7 @@ namespace WELLADOR.Forms.GInvoice
                         Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(im_id, Originaldup, withrate, PrintFlag, Address);
                     }
                 }
-                WELLADOR.Reports.Master.rptViewerCustomer objrptviewerinv = new WELLADOR.Reports.Master.rptViewerCustomer();
+                ABM_6.Reports.Master.rptViewerCustomer objrptviewerinv = new ABM_6.Reports.Master.rptViewerCustomer();
                 if (noofinv != 0)
                 {
                     if (PrintFlag == "Challan")
@@ -341,7 +337,7 @@ namespace WELLADOR.Forms.GInvoice
                     myParameterFields[0] = Program.oGlobal.MacId.ToString();
                     if (chkPrintPreview.Checked == false)
                     {
-                        WELLADOR.Reports.Master.rptViewerCustomer.MyDirect_PrintToPrinter(rptname, Program.oGlobal.RptPath, 3, myParameterFields);
+                        ABM_6.Reports.Master.rptViewerCustomer.MyDirect_PrintToPrinter(rptname, Program.oGlobal.RptPath, 3, myParameterFields);
                     }
                     else if (chkPrintPreview.Checked == true)
                     {
@@ -452,7 +448,7 @@ namespace WELLADOR.Forms.GInvoice
         {
             int j = dataGridView1.Rows.Count; string invid = "";
             int c = 0; long im_id;
-            List<WELLADOR_Account.Account> lstacc; List<WELLADOR_Invoice.Defination.Invoice> lstinv;
+            List<ABM6_Account.Account> lstacc; List<ABM6_Invoice.Defination.Invoice> lstinv;
             string smsText = "", FinalMsg, Msg; bool Flag; int len, i; String Message1; string m1;
             FileStream oFilestream; StreamWriter oStreamWriter; string fn_msg, Path;
 
@@ -480,8 +476,8 @@ namespace WELLADOR.Forms.GInvoice
                     invid = "";
                 }
 
-                lstacc = new System.Collections.Generic.List<WELLADOR_Account.Account>();
-                lstinv = new System.Collections.Generic.List<WELLADOR_Invoice.Defination.Invoice>();
+                lstacc = new System.Collections.Generic.List<ABM6_Account.Account>();
+                lstinv = new System.Collections.Generic.List<ABM6_Invoice.Defination.Invoice>();
                 if (invid != "")
                 {
                     // lstacc is filled by reference and read by the same index k as the returned
@@ -919,7 +915,7 @@ namespace WELLADOR.Forms.GInvoice
                     case DialogResult.Yes: 
                         // UpdateAFlag is set to "F" before the commission form opens.
                         UpdateAFlag = "F";
-                        WELLADOR.Forms.Commission.frmGAgentcommNew objcomm = new WELLADOR.Forms.Commission.frmGAgentcommNew();
+                        ABM_6.Forms.Commission.frmGAgentcommNew objcomm = new ABM_6.Forms.Commission.frmGAgentcommNew();
                         // DirectFlag "T" together with strChallanId hands the form the selected
                         // invoice ids to work from.
                         objcomm.DirectFlag = "T";

@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
-using WELLADOR_Account;
-using WELLADOR_Invoice.Defination;
-using WELLADOR_Reference;
-using WELLADOR_Voucher;
+using ABM6_Account;
+using ABM6_Invoice.Defination;
+using ABM6_Reference;
+using ABM6_Voucher;
 using System.IO;
 
-namespace WELLADOR.Forms.GInvoice
+namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoiceVALRALINList : Form
     {
@@ -737,7 +737,7 @@ namespace WELLADOR.Forms.GInvoice
                     return;
                 }
 
-                WELLADOR.Forms.Invoice.frmsmsNew frmNew = new WELLADOR.Forms.Invoice.frmsmsNew();
+                ABM_6.Forms.Invoice.frmsmsNew frmNew = new ABM_6.Forms.Invoice.frmsmsNew();
 
                 Boolean SmsFlag = false;
                 long CustId = 0;

@@ -5,16 +5,13 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 using Weldano;
-using WELLADOR.ListView;
-using WELLADOR.Reports.Master;
-using WELLADOR.Help;
-using WELLADOR.Help.Master;
+using ABM_6.Reports.Master;
 using System.Linq;
 using ClassLibrary1;
-using WELLADOR.Forms.GInvoiceR;
+using ABM_6.Forms.GInvoiceR;
 
 
-namespace WELLADOR.Forms.GInvoiceR
+namespace ABM_6.Forms.GInvoiceR
 {
     public partial class frmGSRDressList : Form
     {
@@ -145,7 +142,7 @@ namespace WELLADOR.Forms.GInvoiceR
                     _HeaderVisible = "N";
                 }
 
-                WELLADOR.Reports.Master.rptViewer frmrptviewer = new WELLADOR.Reports.Master.rptViewer();
+                ABM_6.Reports.Master.rptViewer frmrptviewer = new ABM_6.Reports.Master.rptViewer();
                 // The report file is chosen by the exact text of the print combo, so these strings
                 // must match the items in Fill_ComboPrint.
                 if (cmbPrintList.Text == "GST Summary")

@@ -9,7 +9,7 @@ using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 #endregion
 
-namespace WELLADOR.Forms.GInvoiceR
+namespace ABM_6.Forms.GInvoiceR
 {
     public partial class frmGSRMGMNew : Form
     {

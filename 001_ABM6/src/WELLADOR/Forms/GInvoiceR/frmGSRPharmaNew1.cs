@@ -2,23 +2,17 @@ using System;
 using System.Linq;
 using System.Web;
 using System.Windows.Forms;
-using WELLADOR.Controller;
-using WELLADOR.FormController;
 using System.Runtime.CompilerServices;
-using WELLADOR_Controller;
-using WELLADOR_Controller.Controller;
 using System.Data.SqlClient;
-using DataAccess;
-using WELLADOR_Item.Defination;
-using WELLADOR_Account.Defination;
-using PelneLia.Defination;
-using WELLADOR_Reference.Defination;
-using WELLADOR_Reports.Defination;
-using WELLADOR_Invoice.Defination;
+using ABM6_Item.Defination;
+using ABM6_Account.Defination;
+using ABM6_Reference.Defination;
+using ABM6_Reports.Defination;
+using ABM6_Invoice.Defination;
 
 
 
-namespace WELLADOR.Forms.GInvoiceR
+namespace ABM_6.Forms.GInvoiceR
 {
     public partial class frmGSRPharmaNew1: Form
     {

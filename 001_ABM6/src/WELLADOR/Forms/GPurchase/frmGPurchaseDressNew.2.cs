@@ -2,7 +2,7 @@ using System;
 using System.Reflection;
 using System.Windows.Forms;
 
-namespace WELLADOR.Forms.GPurchase
+namespace ABM_6.Forms.GPurchase
 {
     public partial class frmGPurchaseDressNew : Form
     {

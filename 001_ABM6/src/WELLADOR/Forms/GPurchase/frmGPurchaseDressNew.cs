@@ -1,12 +1,11 @@
-using WELLADOR.MDI;
-using WELLADOR.Data;
-using WELLADOR_Account;
-using WELLADOR_Challan;
-using WELLADOR_Item;
+using ABM_6.MDI;
+using ABM6_Account;
+using ABM6_Challan;
+using ABM6_Item;
 using LorraTor;
 using IxveRix;
-using WELLADOR_Reference;
-using WELLADOR_Voucher;
+using ABM6_Reference;
+using ABM6_Voucher;
 using Weldano;
 using System;
 using System.Collections.Generic;
@@ -20,7 +19,7 @@ using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using Excel = Microsoft.Office.Interop.Excel;
 
-namespace WELLADOR.Forms.GPurchase
+namespace ABM_6.Forms.GPurchase
 {
     public partial class frmGPurchaseDressNew : Form
     {

@@ -15,7 +15,7 @@ using CrystalDecisions.CrystalReports.Engine;
 using System.IO.Ports;
 using System.Net.NetworkInformation;
 
-namespace WELLADOR.Forms.GPurchase
+namespace ABM_6.Forms.GPurchase
 {
     public partial class frmGPurchaseVALRALINNew : Form
     {

@@ -12,12 +12,10 @@ using CrystalDecisions.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 
 using CrystalDecisions.Shared;
-using WELLADOR.Forms.ComboBoxReferenceList;
-using WELLADOR.Forms.Purchase;
 
 
 
-namespace WELLADOR.Forms.GPurchase
+namespace ABM_6.Forms.GPurchase
 {
     public partial class frmGPurchasediscountBELLEVIONew : Form
     {

@@ -3,12 +3,10 @@ using MySql.Data.MySqlClient;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using BaseClass;
-using WELLADOR_Item.Defination;
-using WELLADOR_Item.Facade;
+using ABM6_Item.Defination;
 
 
-namespace WELLADOR.Forms.GPurchaseR
+namespace ABM_6.Forms.GPurchaseR
 {
     public partial class frmGPRDressNew : Form
     {

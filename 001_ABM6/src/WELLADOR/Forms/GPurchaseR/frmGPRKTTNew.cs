@@ -1,12 +1,12 @@
 using System;
 using System.Windows.Forms;
 using System.Media;
-using WELLADOR.Forms.GPurchaseR;
+using ABM_6.Forms.GPurchaseR;
 using LorraTor;
 using Weldano;
-using WELLADOR_Invoice;
+using ABM6_Invoice;
 
-namespace WELLADOR.Forms.GPurchaseR
+namespace ABM_6.Forms.GPurchaseR
 {
     public partial class frmGPRKTTNew : Form
     {

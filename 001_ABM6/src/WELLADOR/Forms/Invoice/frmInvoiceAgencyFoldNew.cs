@@ -6,14 +6,14 @@ using System.Reflection;
 using System.Windows.Forms;
 
 using Weldano;
-using WELLADOR_Item;
-using WELLADOR_Invoice;
+using ABM6_Item;
+using ABM6_Invoice;
 using LorraTor;
 
 
 
 
-namespace WELLADOR.Forms.Invoice
+namespace ABM_6.Forms.Invoice
 {
     public partial class frmInvoiceAgencyFoldNew : Form
     {
@@ -610,7 +610,7 @@ namespace WELLADOR.Forms.Invoice
                     }
                 }
               
-                List<WELLADOR_Invoice.Defination.Invoice> ListOfInvoices = new List<WELLADOR_Invoice.Defination.Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> ListOfInvoices = new List<ABM6_Invoice.Defination.Invoice>();
                 //Validation
                 if (alstCustomer1.SelText == "")
                 {
@@ -721,7 +721,7 @@ namespace WELLADOR.Forms.Invoice
 
                     // Bills whose total is zero or below are refused even when they have item
                     // lines.
-                    if (((WELLADOR_Invoice.BaseInvoice)ObjInvoice).BillAmt__IM_BillAmt <= 0)
+                    if (((ABM6_Invoice.BaseInvoice)ObjInvoice).BillAmt__IM_BillAmt <= 0)
                     {
                         MessageBox.Show("Can Not Save Zero Amount Bill");
                         return;
@@ -777,7 +777,7 @@ namespace WELLADOR.Forms.Invoice
                 {
                     // ItemId is taken from the loaded invoice before Set_DataObject rebuilds
                     // ObjInvoice, so it keeps the id of the record being edited.
-                    ItemId = Convert.ToInt64(((WELLADOR_Invoice.BaseInvoice)ObjInvoice).Id__IM_Id.ToString());
+                    ItemId = Convert.ToInt64(((ABM6_Invoice.BaseInvoice)ObjInvoice).Id__IM_Id.ToString());
                     Set_DataObject();
 
                     if (ObjInvoice.InvoiceItemDetail.Count == 0)
@@ -790,7 +790,7 @@ namespace WELLADOR.Forms.Invoice
                     ObjInvoice.SaveFlag = "Edit";
                     // An edit update is limited to the loaded invoice by its IM_Id. A new save
                     // sends an empty condition instead.
-                    ObjInvoice.WhereCondition = "IM_Id=" + ((WELLADOR_Invoice.BaseInvoice)ObjInvoice).Id__IM_Id;
+                    ObjInvoice.WhereCondition = "IM_Id=" + ((ABM6_Invoice.BaseInvoice)ObjInvoice).Id__IM_Id;
                     ReturnId = Program.ObjInvoiceDL.Save_Agency(ObjInvoice);
                     // Same meaning of 9 as in the New branch. When editing, the number is not
                     // raised automatically; the user must change it.
@@ -873,7 +873,7 @@ namespace WELLADOR.Forms.Invoice
                 string strReportName = "";
                 strReportName = "InvoiceD.Rpt";
 
-                WELLADOR.Reports.Master.rptViewerCustomer rview = new WELLADOR.Reports.Master.rptViewerCustomer();
+                ABM_6.Reports.Master.rptViewerCustomer rview = new ABM_6.Reports.Master.rptViewerCustomer();
                 rview.ReportName = strReportName.ToString();
                 rview.ReportPath = Program.oGlobal.RptPath;
                 rview.ParameterFieldCount = 3;
@@ -887,7 +887,7 @@ namespace WELLADOR.Forms.Invoice
                 // the viewer window is opened instead.
                 if (!chkPrintPreview.Checked)
                 {
-                    WELLADOR.Reports.Master.rptViewerCustomer.MyDirect_PrintToPrinter(strReportName, Program.oGlobal.RptPath, 3, Param);
+                    ABM_6.Reports.Master.rptViewerCustomer.MyDirect_PrintToPrinter(strReportName, Program.oGlobal.RptPath, 3, Param);
                     
                 }
                 else if (chkPrintPreview.Checked)

@@ -4,17 +4,15 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Reflection;
 
-using WELLADOR.Reports.Forms;
-using WELLADOR.Reports.Master;
+using ABM_6.Reports.Master;
 
 using Weldano;
 using LorraTor;
-using WELLADOR_Account;
-using WELLADOR_Invoice.Defination;
-using WELLADOR_Invoice.BussinessAccess;
-using WELLADOR_Reference;
+using ABM6_Account;
+using ABM6_Invoice.Defination;
+using ABM6_Reference;
 
-namespace WELLADOR.Forms.Invoice
+namespace ABM_6.Forms.Invoice
 {
     public partial class frmInvoiceAgencyNKAList : Form
     {
@@ -388,7 +386,7 @@ namespace WELLADOR.Forms.Invoice
 
 
 
-                frmUpdateCommForAgency oComm = new WELLADOR.Forms.Invoice.frmUpdateCommForAgency();
+                frmUpdateCommForAgency oComm = new ABM_6.Forms.Invoice.frmUpdateCommForAgency();
                
                 oComm.SaveFlag = "Edit";
                 oComm.Flag = "N";
@@ -877,8 +875,8 @@ namespace WELLADOR.Forms.Invoice
                     return true;
                 }
 
-                List<WELLADOR_Account.Account> _AcclstInvoice = new List<WELLADOR_Account.Account>();
-                List<WELLADOR_Invoice.Defination.Invoice> _lstInvoice = new List<WELLADOR_Invoice.Defination.Invoice>();
+                List<ABM6_Account.Account> _AcclstInvoice = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> _lstInvoice = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (_IdS != "")
                 {
@@ -1047,8 +1045,8 @@ namespace WELLADOR.Forms.Invoice
                     return true;
                 }
 
-                List<WELLADOR_Account.Account> _AcclstInvoice = new List<WELLADOR_Account.Account>();
-                List<WELLADOR_Invoice.Defination.Invoice> _lstInvoice = new List<WELLADOR_Invoice.Defination.Invoice>();
+                List<ABM6_Account.Account> _AcclstInvoice = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> _lstInvoice = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (_IdS != "")
                 {

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using WELLADOR_Account;
+using ABM6_Account;
 using Weldano;
 using System.Reflection;
-using WELLADOR_Invoice.Defination;
+using ABM6_Invoice.Defination;
 
-namespace WELLADOR.Forms.Invoice
+namespace ABM_6.Forms.Invoice
 {
     public partial class frmInvoiceAgencyNKAList1 : Form
     {
@@ -335,7 +335,7 @@ namespace WELLADOR.Forms.Invoice
                         Program.ObjInvoiceDL.InsertData_FromInvoice_Torpt_invoiceAgency(tempId,Withaddress);
                     }
                     this.ReportName = "InvoiceD.Rpt";
-                    WELLADOR.Reports.Master.rptViewerCustomer frm = new Reports.Master.rptViewerCustomer();
+                    ABM_6.Reports.Master.rptViewerCustomer frm = new Reports.Master.rptViewerCustomer();
                     frm.ReportName = ReportName.ToString();
                     frm.ReportPath = Program.oGlobal.RptPath;
                     frm.ParameterFieldCount = 3;
@@ -426,7 +426,7 @@ namespace WELLADOR.Forms.Invoice
                 Program.ObjInvoiceDL.Insert_AgencyDueData_In_RptInvoice(SuppId, TransId, DueOn
                     , "IS", amPeriod.FromDate, amPeriod.ToDate, TnId, alstAgent.SelId);
 
-                WELLADOR.Reports.Master.rptViewerCustomer frm = new Reports.Master.rptViewerCustomer();
+                ABM_6.Reports.Master.rptViewerCustomer frm = new Reports.Master.rptViewerCustomer();
                 frm.ReportName = "AgentDueListNew.rpt";
                 frm.ReportPath = Program.oGlobal.RptPath;
 
@@ -490,7 +490,7 @@ namespace WELLADOR.Forms.Invoice
                 AddFlag = Program.ObjInvoiceDL.Delete_rpt_invoice(0);
                 AddFlag = Program.ObjInvoiceDL.Insert_Data_In_RptInvoice_DetailsAgency(Id);
 
-                WELLADOR.Reports.Master.rptViewerCustomer frm = new Reports.Master.rptViewerCustomer();
+                ABM_6.Reports.Master.rptViewerCustomer frm = new Reports.Master.rptViewerCustomer();
                 // The choice of report layout follows the filters: customer first, then supplier,
                 // then the general layout. SelId "0" means no party was chosen.
                 if (alstCustParty1.SelId != "0")
@@ -653,7 +653,7 @@ namespace WELLADOR.Forms.Invoice
                 }
 
                 List<Account> ltAccounts = new List<Account>();
-                List<WELLADOR_Invoice.Defination.Invoice> ltInvoice = new List<WELLADOR_Invoice.Defination.Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> ltInvoice = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (Ids != "")
                 {
@@ -822,7 +822,7 @@ namespace WELLADOR.Forms.Invoice
                 }
 
                 List<Account> ltAccounts = new List<Account>();
-                List<WELLADOR_Invoice.Defination.Invoice> ltInvoice = new List<WELLADOR_Invoice.Defination.Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> ltInvoice = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (Ids != "")
                 {
@@ -958,7 +958,7 @@ namespace WELLADOR.Forms.Invoice
                 }
 
                 List<Account> ltAccounts = new List<Account>();
-                List<WELLADOR_Invoice.Defination.Invoice> ltInvoice = new List<WELLADOR_Invoice.Defination.Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> ltInvoice = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (Ids != "")
                 {

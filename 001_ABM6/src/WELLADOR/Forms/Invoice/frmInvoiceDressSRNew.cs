@@ -9,7 +9,7 @@ using Application = Microsoft.Office.Interop.Excel.Application;
 using Style = Microsoft.Office.Interop.Excel.Style;
 using Font = Microsoft.Office.Interop.Excel.Font;
 using Weldano;
-namespace WELLADOR.Forms.Invoice
+namespace ABM_6.Forms.Invoice
 {
     public partial class frmInvoiceDressSRNew : System.Windows.Forms.Form
     {
@@ -373,7 +373,7 @@ namespace WELLADOR.Forms.Invoice
                 string strOldString = this.txtTransport.Text.ToString();
                 AmisysItem uSelItem;
                 
-                WELLADOR.MDI.frmList oFrmList= new WELLADOR.MDI.frmList();
+                ABM_6.MDI.frmList oFrmList= new ABM_6.MDI.frmList();
                 oFrmList.strKeyCode = "Transport";
                 oFrmList.Text = "Transport";
                 oFrmList.intKeyNo = 12;
@@ -384,7 +384,7 @@ namespace WELLADOR.Forms.Invoice
                     oFrmList.InputText = e.KeyCode.ToString();                 
                 }
                
-                List<WELLADOR_Item.Keyword> lstkeyword = new List<WELLADOR_Item.Keyword>();
+                List<ABM6_Item.Keyword> lstkeyword = new List<ABM6_Item.Keyword>();
                 // Keyword list 12 supplies the transport names shown in the picker.
                 lstkeyword = Program.ObjKeywordDL.FillList(12);
 
@@ -436,7 +436,7 @@ namespace WELLADOR.Forms.Invoice
                 Program.oGlobal.SelectedItemId = alstItem.SelId;
                 if (alstItem.SelId > 0)
                 {
-                    WELLADOR_Item.Item oItem = new WELLADOR_Item.Item();
+                    ABM6_Item.Item oItem = new ABM6_Item.Item();
                     oItem = Program.ObjItemDL.ReadItem(long.Parse(alstItem.SelId.ToString()));
                     // A sale rate of zero leaves the typed rate and the unit as they were, so the
                     // item only fills the rate and unit when it has a rate.
@@ -486,7 +486,7 @@ namespace WELLADOR.Forms.Invoice
                 string strOldString = this.txtDesign.Text.ToString();
                 AmisysItem uSelItem;
 
-                WELLADOR.MDI.frmList oFrmList = new WELLADOR.MDI.frmList();
+                ABM_6.MDI.frmList oFrmList = new ABM_6.MDI.frmList();
                 oFrmList.strKeyCode = "Design No";
                 oFrmList.Text = "Design No";
                 // Key number 15 goes to the picker, and the items come from keyword list 15
@@ -497,7 +497,7 @@ namespace WELLADOR.Forms.Invoice
                     oFrmList.InputText = e.KeyCode.ToString();
                 }
 
-                List<WELLADOR_Item.Keyword> lstkeyword = new List<WELLADOR_Item.Keyword>();
+                List<ABM6_Item.Keyword> lstkeyword = new List<ABM6_Item.Keyword>();
                 lstkeyword = Program.ObjKeywordDL.FillList(15);
 
                 List<AmisysItem> mysoItems1 = new List<AmisysItem>();
@@ -541,7 +541,7 @@ namespace WELLADOR.Forms.Invoice
                 // for its type. A text in txtInvNo that is not a number makes Convert.ToInt32
                 // throw, which leaves txtInvoiceNo unchanged.
                 int intSalesNo = int.Parse(((AmisysItem)cmbSales.SelectedItem).Value.ToString());
-                WELLADOR_Account.AccountDetail oAccountDetail = new WELLADOR_Account.AccountDetail();
+                ABM6_Account.AccountDetail oAccountDetail = new ABM6_Account.AccountDetail();
                 oAccountDetail = Program.ObjInvoiceDL.Read(intSalesNo);
                 txtPrefix.Text = oAccountDetail.ContactPerson1__AD_CtPerson1;
                 string strPrefix = txtPrefix.Text;
@@ -564,7 +564,7 @@ namespace WELLADOR.Forms.Invoice
                 string strOldString = this.txtDeliveryAt.Text.ToString();
                 AmisysItem uSelItem;
 
-                WELLADOR.MDI.frmList oFrmList = new WELLADOR.MDI.frmList();
+                ABM_6.MDI.frmList oFrmList = new ABM_6.MDI.frmList();
                 oFrmList.strKeyCode = "DeliveryAt";
                 oFrmList.Text = "Delivery At";
                 // Keyword list 11 supplies the delivery places.
@@ -574,7 +574,7 @@ namespace WELLADOR.Forms.Invoice
                     oFrmList.InputText = e.KeyCode.ToString();
                 }
 
-                List<WELLADOR_Item.Keyword> lstkeyword = new List<WELLADOR_Item.Keyword>();
+                List<ABM6_Item.Keyword> lstkeyword = new List<ABM6_Item.Keyword>();
                 lstkeyword = Program.ObjKeywordDL.FillList(11);
 
                 List<AmisysItem> mysoItems1 = new List<AmisysItem>();
@@ -631,7 +631,7 @@ namespace WELLADOR.Forms.Invoice
                 {
                     AmisysItem uSelItem;
 
-                    WELLADOR.MDI.frmList oFrmList = new WELLADOR.MDI.frmList();
+                    ABM_6.MDI.frmList oFrmList = new ABM_6.MDI.frmList();
                     oFrmList.strKeyCode = "Remarks";
                     // The key number passed to the picker is 15, while the items are read from
                     // keyword list 16.
@@ -641,7 +641,7 @@ namespace WELLADOR.Forms.Invoice
                         oFrmList.InputText = e.KeyCode.ToString();
                     }
 
-                    List<WELLADOR_Item.Keyword> lstkeyword = new List<WELLADOR_Item.Keyword>();
+                    List<ABM6_Item.Keyword> lstkeyword = new List<ABM6_Item.Keyword>();
                     lstkeyword = Program.ObjKeywordDL.FillList(16);
 
                     List<AmisysItem> mysoItems1 = new List<AmisysItem>();

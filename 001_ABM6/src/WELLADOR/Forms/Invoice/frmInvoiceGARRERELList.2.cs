@@ -7,9 +7,9 @@ using System.Windows.Forms;
 using System.Reflection;
 
 using Weldano;
-using WELLADOR.Reports.Master;
+using ABM_6.Reports.Master;
 
-namespace WELLADOR.Forms.Invoice
+namespace ABM_6.Forms.Invoice
 {
     public partial class frmInvoiceGARRERELList : Form
     {

@@ -6,7 +6,7 @@ using ClassLibrary1;
 
 
 
-namespace WELLADOR.Forms.Invoice
+namespace ABM_6.Forms.Invoice
 {
     public partial class frmInvoiceGARRERELList : System.Windows.Forms.Form
     {
@@ -144,7 +144,7 @@ namespace WELLADOR.Forms.Invoice
 
 
 
-                WELLADOR.Reports.Master.rptViewerCustomer ff = new WELLADOR.Reports.Master.rptViewerCustomer();
+                ABM_6.Reports.Master.rptViewerCustomer ff = new ABM_6.Reports.Master.rptViewerCustomer();
                 ff.ReportName = "AgentWiseOutstanding.rpt";
                 ff.ReportPath = Program.oGlobal.RptPath;
                 ff.ParameterFieldCount = 3;
@@ -227,7 +227,7 @@ namespace WELLADOR.Forms.Invoice
                     HF = "N";
                 }
 
-                WELLADOR.Reports.Master.rptViewer ff = new WELLADOR.Reports.Master.rptViewer();
+                ABM_6.Reports.Master.rptViewer ff = new ABM_6.Reports.Master.rptViewer();
                 ff.ReportName = "rptAgentWiseDueList.rpt";
                 string _date = "From :  " + _fromdate.ToShortDateString() + "   To :  " + _todate.ToShortDateString();
 
@@ -378,7 +378,7 @@ namespace WELLADOR.Forms.Invoice
 
 
 
-                WELLADOR.Reports.Master.rptViewerCustomer ff = new WELLADOR.Reports.Master.rptViewerCustomer();
+                ABM_6.Reports.Master.rptViewerCustomer ff = new ABM_6.Reports.Master.rptViewerCustomer();
                 if (cmbPrintList.Text == "AgentWise CustList")
                 {
                     ff.ReportName = "AgentCustSummary.rpt";
@@ -486,7 +486,7 @@ namespace WELLADOR.Forms.Invoice
                     HF = "N";
                 }
 
-                WELLADOR.Reports.Master.rptViewer ff = new WELLADOR.Reports.Master.rptViewer();
+                ABM_6.Reports.Master.rptViewer ff = new ABM_6.Reports.Master.rptViewer();
 
                 // Any option text other than "Agent Summary" prints the customer summary report.
                 if (printOption == "Agent Summary")
@@ -717,7 +717,7 @@ namespace WELLADOR.Forms.Invoice
             }
 
 
-            WELLADOR.Reports.Master.rptViewer ff1 = new WELLADOR.Reports.Master.rptViewer();
+            ABM_6.Reports.Master.rptViewer ff1 = new ABM_6.Reports.Master.rptViewer();
             ff1.ReportName = ReportNameInvoice[0].ToString() + ".rpt";
 
             // When only one report name comes back, reportOne equals the first name, so the
@@ -778,7 +778,7 @@ namespace WELLADOR.Forms.Invoice
                 ff1.Show();
 
                 //Second invoice
-                ff1 = new WELLADOR.Reports.Master.rptViewer();
+                ff1 = new ABM_6.Reports.Master.rptViewer();
 
                 ff1.ReportName = ReportNameInvoice[1].ToString() + ".rpt";
                 ff1.ReportPath = Program.oGlobal.RptPath;
@@ -879,7 +879,7 @@ namespace WELLADOR.Forms.Invoice
             }
 
 
-            WELLADOR.Reports.Master.rptViewer ff1 = new WELLADOR.Reports.Master.rptViewer();
+            ABM_6.Reports.Master.rptViewer ff1 = new ABM_6.Reports.Master.rptViewer();
             ff1.ReportName = ReportNameInvoice[0].ToString() + ".rpt";
             string reportOne = ReportNameInvoice[0].ToString() + ".rpt";
             if (ReportNameInvoice.Length > 1)
@@ -935,7 +935,7 @@ namespace WELLADOR.Forms.Invoice
                 ff1.Show();
 
                 //Second invoice
-                ff1 = new WELLADOR.Reports.Master.rptViewer();
+                ff1 = new ABM_6.Reports.Master.rptViewer();
 
                 ff1.ReportName = ReportNameInvoice[1].ToString() + ".rpt";
                 ff1.ReportPath = Program.oGlobal.RptPath;
@@ -1017,7 +1017,7 @@ namespace WELLADOR.Forms.Invoice
 
             
             string _Header = "P A C K I N G   S L I P";
-            WELLADOR.Reports.Master.rptViewer ff = new WELLADOR.Reports.Master.rptViewer();
+            ABM_6.Reports.Master.rptViewer ff = new ABM_6.Reports.Master.rptViewer();
             // The double layout is used only for this exact combo text; every other text that gets
             // here uses the single slip.
             if (cmbPrintList.Text == "Packing Slip-Double")

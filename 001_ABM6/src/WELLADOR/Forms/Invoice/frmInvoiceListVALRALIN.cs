@@ -16,7 +16,7 @@ using System.Security.Cryptography;
 using System.Net.Security;
 #endregion
 
-namespace WELLADOR.Forms.Invoice //Invoice 
+namespace ABM_6.Forms.Invoice //Invoice 
 {
     /// <summary>
     /// This class is uzed to creat Bill List.
@@ -104,7 +104,7 @@ namespace WELLADOR.Forms.Invoice //Invoice
                 Results = Program.ObjInvoiceDL.Insert_Data_In_RptInvoice_Details(Id);
 
                 // Oepn Report
-                WELLADOR.Reports.Master.rptViewerCustomer oRpt = new WELLADOR.Reports.Master.rptViewerCustomer();
+                ABM_6.Reports.Master.rptViewerCustomer oRpt = new ABM_6.Reports.Master.rptViewerCustomer();
                 oRpt.ReportName = "InvoiceListDetail.rpt";
 
                 string sReportName1;
@@ -119,7 +119,7 @@ namespace WELLADOR.Forms.Invoice //Invoice
                 // the printer, and the viewer object created above is never shown.
                 if (chkPrintPreview.Checked == false)
                 {
-                    WELLADOR.Reports.Master.rptViewerCustomer.MyDirect_PrintToPrinter(sReportName1, Program.oGlobal.RptPath, 3, parameter);
+                    ABM_6.Reports.Master.rptViewerCustomer.MyDirect_PrintToPrinter(sReportName1, Program.oGlobal.RptPath, 3, parameter);
                 } else if (chkPrintPreview.Checked == true)
                 {
                     oRpt.item[0] = Program.oGlobal.MacId.ToString();
@@ -228,7 +228,7 @@ namespace WELLADOR.Forms.Invoice //Invoice
                 }
 
                 // Display List Report
-                WELLADOR.Reports.Master.rptViewer oRpt = new WELLADOR.Reports.Master.rptViewer();
+                ABM_6.Reports.Master.rptViewer oRpt = new ABM_6.Reports.Master.rptViewer();
                 oRpt.ReportName = "rptInvoiceDetailsList.rpt";
                 // The period header is built from the date control as short dates, for example
                 // "From :  01/04/2023   To :  31/03/2024".
@@ -456,7 +456,7 @@ namespace WELLADOR.Forms.Invoice //Invoice
                     Ids = "";
                 }
 
-                WELLADOR.Reports.Master.rptViewerCustomer oRpt = new WELLADOR.Reports.Master.rptViewerCustomer();
+                ABM_6.Reports.Master.rptViewerCustomer oRpt = new ABM_6.Reports.Master.rptViewerCustomer();
                 oRpt.ReportName = "AgentWiseOutstanding.rpt";
                 oRpt.ReportPath = Program.oGlobal.RptPath;
                 oRpt.ParameterFieldCount = 3;
@@ -531,7 +531,7 @@ namespace WELLADOR.Forms.Invoice //Invoice
                 }
 
                 // Display List Report
-                WELLADOR.Reports.Master.rptViewer oRpt = new WELLADOR.Reports.Master.rptViewer();
+                ABM_6.Reports.Master.rptViewer oRpt = new ABM_6.Reports.Master.rptViewer();
                 oRpt.ReportName = "rptAgentWiseDueList.rpt";
 
                 string sHeader = "From :  " + FromDate2.ToShortDateString() + "   To :  " + ToDate2.ToShortDateString();
@@ -659,7 +659,7 @@ namespace WELLADOR.Forms.Invoice //Invoice
                     Ids = "";
                 }
 
-                WELLADOR.Reports.Master.rptViewerCustomer oRpt = new WELLADOR.Reports.Master.rptViewerCustomer();
+                ABM_6.Reports.Master.rptViewerCustomer oRpt = new ABM_6.Reports.Master.rptViewerCustomer();
                 // The report file must match the insert mode used above: AgentCustSummary goes
                 // with "C", and AgentSummary goes with the empty mode.
                 if (cmbPrintList.Text == "AgentWise CustList")
@@ -763,7 +763,7 @@ namespace WELLADOR.Forms.Invoice //Invoice
                 }
 
                 // Display List Report
-                WELLADOR.Reports.Master.rptViewer oRpt = new WELLADOR.Reports.Master.rptViewer();
+                ABM_6.Reports.Master.rptViewer oRpt = new ABM_6.Reports.Master.rptViewer();
                 // "Agent Summary" picks AgentSummary1. Any other text picks AgentCustSummary1.
                 if (AgentReportName == "Agent Summary")
                 {
@@ -1001,7 +1001,7 @@ namespace WELLADOR.Forms.Invoice //Invoice
 
                 {
 
-                    WELLADOR.Reports.Master.rptViewer oRpt = new WELLADOR.Reports.Master.rptViewer();
+                    ABM_6.Reports.Master.rptViewer oRpt = new ABM_6.Reports.Master.rptViewer();
                     frmInvoiceMultiTypeNew frm = new frmInvoiceMultiTypeNew();
                     frm.InvoiceFlag = "New";
                     frm.SectionName = "SalesInvoiceList";
@@ -1084,7 +1084,7 @@ namespace WELLADOR.Forms.Invoice //Invoice
 
                         // A second viewer prints the other format with the same parameter list
                         // rebuilt, so both outputs cover the same invoices.
-                        WELLADOR.Reports.Master.rptViewer oRpt1 = new WELLADOR.Reports.Master.rptViewer();
+                        ABM_6.Reports.Master.rptViewer oRpt1 = new ABM_6.Reports.Master.rptViewer();
                         oRpt1.ReportName = ReportNameInvoice[1].ToString() + ".rpt";
                         oRpt1.ReportPath = Program.oGlobal.RptPath;
                         if (chkPrintPreview.Checked == false)

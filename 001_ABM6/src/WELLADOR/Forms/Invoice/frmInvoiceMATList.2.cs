@@ -4,11 +4,10 @@ using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using WELLADOR.UpdateControl;
 using Weldano;
-using WELLADOR_Account;
+using ABM6_Account;
 
-namespace WELLADOR.Forms.Invoice
+namespace ABM_6.Forms.Invoice
 {
     public partial class frmInvoiceMATList : Form
     {
@@ -45,9 +44,9 @@ namespace WELLADOR.Forms.Invoice
                     MessageBox.Show("Select any Record.... ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return true;
                 }
-                var objABG = new List<WELLADOR_Account.Account>();
+                var objABG = new List<ABM6_Account.Account>();
 
-                List<WELLADOR_Invoice.Defination.Invoice> lstlastinvoice = new List<WELLADOR_Invoice.Defination.Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> lstlastinvoice = new List<ABM6_Invoice.Defination.Invoice>();
                 if (strNumber != "")
                 {
                     // objABG is filled through ref and read by the same index as the returned
@@ -181,9 +180,9 @@ namespace WELLADOR.Forms.Invoice
                     MessageBox.Show("Select any Record.... ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return true;
                 }
-                var objABG = new List<WELLADOR_Account.Account>();
+                var objABG = new List<ABM6_Account.Account>();
 
-                List<WELLADOR_Invoice.Defination.Invoice> lstlastinvoice = new List<WELLADOR_Invoice.Defination.Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> lstlastinvoice = new List<ABM6_Invoice.Defination.Invoice>();
                 if (strNumber != "")
                 {
                     // Accounts come back through objABG in the same order as the invoices, so
@@ -303,9 +302,9 @@ namespace WELLADOR.Forms.Invoice
                     MessageBox.Show("Select any Record.... ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return true;
                 }
-                var objABG = new List<WELLADOR_Account.Account>();
+                var objABG = new List<ABM6_Account.Account>();
 
-                List<WELLADOR_Invoice.Defination.Invoice> lstlastinvoice = new List<WELLADOR_Invoice.Defination.Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> lstlastinvoice = new List<ABM6_Invoice.Defination.Invoice>();
                 if (strNumber != "")
                 {
                     // The agent lookup fills objABG in step with the returned invoices, so index i
@@ -424,9 +423,9 @@ namespace WELLADOR.Forms.Invoice
                     MessageBox.Show("Select any Record.... ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return true;
                 }
-                var objABG = new List<WELLADOR_Account.Account>();
+                var objABG = new List<ABM6_Account.Account>();
 
-                List<WELLADOR_Invoice.Defination.Invoice> lstlastinvoice = new List<WELLADOR_Invoice.Defination.Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> lstlastinvoice = new List<ABM6_Invoice.Defination.Invoice>();
                 if (strNumber != "")
                 {
                     // The agent lookup fills objABG in step with the returned invoices.

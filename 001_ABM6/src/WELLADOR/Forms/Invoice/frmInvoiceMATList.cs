@@ -4,10 +4,10 @@ using Microsoft.Win32;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Reflection;
-using WELLADOR_Invoice.Defination;
+using ABM6_Invoice.Defination;
 using Weldano;
 
-namespace WELLADOR.Forms.Invoice
+namespace ABM_6.Forms.Invoice
 {
     public partial class frmInvoiceMATList : Form
     {
@@ -214,7 +214,7 @@ namespace WELLADOR.Forms.Invoice
             try
             {
 
-                WELLADOR_Invoice.Defination.Invoice obj = new WELLADOR_Invoice.Defination.Invoice();
+                ABM6_Invoice.Defination.Invoice obj = new ABM6_Invoice.Defination.Invoice();
                 obj = Program.ObjInvoiceDL.Read_InvoiceNew(Id);
                 string prevlocalVoucher;
 
@@ -379,7 +379,7 @@ namespace WELLADOR.Forms.Invoice
                 
                 dataGridView1.Rows.Clear();
 
-                List<WELLADOR_Invoice.Defination.Invoice> ObjList = new List<WELLADOR_Invoice.Defination.Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> ObjList = new List<ABM6_Invoice.Defination.Invoice>();
                 if (chkShowreference.Checked == true)
                 {
                     // Opening reference entries go into the list first, and ReadAll_InvoiceList

@@ -1,8 +1,8 @@
-namespace WELLADOR.Forms.Invoice
+namespace ABM_6.Forms.Invoice
 {
-    using WELLADOR_Account;
-    using WELLADOR_Invoice;
-    using WELLADOR_Invoice.Defination;
+    using ABM6_Account;
+    using ABM6_Invoice;
+    using ABM6_Invoice.Defination;
     using Weldano;
     using ClassLibrary1;
     using System;

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 
 
-namespace WELLADOR.Forms.Invoice
+namespace ABM_6.Forms.Invoice
 {
     public partial class frmInvoiceMILEVIANew : Form
     {

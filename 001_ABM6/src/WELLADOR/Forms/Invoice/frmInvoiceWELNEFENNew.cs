@@ -1,18 +1,13 @@
 using System;
 using System.Windows.Forms;
-using WELLADOR_Reports.Class;
 using System.Drawing.Printing;
-using WELLADOR_Account.Class;
 using CrystalDecisions.Windows.Forms;
 using System.Windows;
-using WELLADOR_Invoice.Defination;
-using LorraTor.Defination;
-using WELLADOR_Utilities.Global;
+using ABM6_Invoice.Defination;
 using System.Media;
-using WELLADOR_Item.Defination;
+using ABM6_Item.Defination;
 using System.Reflection;
-using WELLADOR;
-namespace WELLADOR.Forms.Invoice
+namespace ABM_6.Forms.Invoice
 {
     public partial class frmInvoiceWELNEFENNew : Form
     {

@@ -4,25 +4,25 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Weldano;
-using WELLADOR_Utilites;
+using ABM6_Utilites;
 using System.Reflection;
-using WELLADOR_Voucher;
-using WELLADOR_Voucher.Defination;
-using WELLADOR_Invoice;
-using WELLADOR_Invoice.Defination;
-using WELLADOR_Reference;
-using WELLADOR_Reference.Defination;
+using ABM6_Voucher;
+using ABM6_Voucher.Defination;
+using ABM6_Invoice;
+using ABM6_Invoice.Defination;
+using ABM6_Reference;
+using ABM6_Reference.Defination;
 using ObbeNix;
 using System.Linq;
-using WELLADOR_Challan;
-using WELLADOR_Challan.Defination;
+using ABM6_Challan;
+using ABM6_Challan.Defination;
 using ExpandableGridView;
 using MySql.Data.MySqlClient;
-using WELLADOR.Forms.Invoice;
+using ABM_6.Forms.Invoice;
 
 #endregion
 
-namespace WELLADOR.Forms.Invoice
+namespace ABM_6.Forms.Invoice
 
 {
     public  partial class frmInvoiceWGTList : Form
@@ -212,7 +212,7 @@ namespace WELLADOR.Forms.Invoice
         {
             try
             {
-                WELLADOR_Invoice.Defination.Invoice objInvoice = new WELLADOR_Invoice.Defination.Invoice();
+                ABM6_Invoice.Defination.Invoice objInvoice = new ABM6_Invoice.Defination.Invoice();
                 // Unlike FillGV, the status test below compares ReceivedAmount alone and does not
                 // add SRAmt.
                 objInvoice = Program.ObjInvoiceDL.Read_Invoice_ForVat(Id,"");
@@ -360,7 +360,7 @@ namespace WELLADOR.Forms.Invoice
                 dataGridView1.Rows.Clear();
                 //invoice
 
-                List<WELLADOR_Invoice.Defination.Invoice> lstobjInvoice = new List<WELLADOR_Invoice.Defination.Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> lstobjInvoice = new List<ABM6_Invoice.Defination.Invoice>();
                 // Opening-balance references are read into the list first, so they appear above
                 // the invoices that are appended after them.
                 if (chkShowreference.Checked)

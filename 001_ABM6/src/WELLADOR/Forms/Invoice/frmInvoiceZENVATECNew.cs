@@ -1,12 +1,10 @@
 using System;
 using System.Reflection;
 using System.Windows.Forms;
-using WELLADOR_Challan.Defination;
-using WELLADOR_Complaint.Defination;
-using WELLADOR_Invoice.Defination;
-using LorraTor.Defination;
-using WELLADOR_Quote.Defination;
-using ObbeNix.Classes;
+using ABM6_Challan.Defination;
+using ABM6_Complaint.Defination;
+using ABM6_Invoice.Defination;
+using ABM6_Quote.Defination;
 using Excel = Microsoft.Office.Interop.Excel;
 
 
@@ -15,7 +13,7 @@ using System.Windows.Forms.DataVisualization.Charting;
 
 using Newtonsoft.Json;
 
-namespace WELLADOR.Forms.Invoice
+namespace ABM_6.Forms.Invoice
 {
     public partial class frmInvoiceZENVATECNew : Form
     {

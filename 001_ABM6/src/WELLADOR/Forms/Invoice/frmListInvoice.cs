@@ -4,14 +4,14 @@ using System.Reflection;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using WELLADOR_Invoice;
-using WELLADOR_Invoice.Defination;
+using ABM6_Invoice;
+using ABM6_Invoice.Defination;
 using Weldano;
 
 using static Weldano.cls_GenericMethod;
-using WELLADOR_Item.Defination;
+using ABM6_Item.Defination;
 
-namespace WELLADOR.Forms.Invoice
+namespace ABM_6.Forms.Invoice
 {
     public partial class frmListInvoice : Form
     {
@@ -167,7 +167,7 @@ namespace WELLADOR.Forms.Invoice
         {
             try
             {
-                var ObjDef = new WELLADOR_Invoice.Defination.Invoice();
+                var ObjDef = new ABM6_Invoice.Defination.Invoice();
                 ObjDef = Program.ObjInvoiceDL.Read_InvoiceNew(Id);
                 string InvoiceNo = "";
 
@@ -324,7 +324,7 @@ namespace WELLADOR.Forms.Invoice
                 // under an older filter choice.
                 rdall.Checked = true;
                 this.dataGridView1.Rows.Clear();
-                List<WELLADOR_Invoice.Defination.Invoice> lstInvoices = new List<WELLADOR_Invoice.Defination.Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> lstInvoices = new List<ABM6_Invoice.Defination.Invoice>();
                 if (chkShowreference.Checked)
                 {
                     // Opening references are read first and invoices appended after them, so

@@ -4,18 +4,16 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Weldano;
-using Weldano.ClassControl;
-using Weldano.exControls;
-using WELLADOR.MDI;
+using ABM_6.MDI;
 using MySql.Data.MySqlClient;
-using WELLADOR.Reports;
-using WELLADOR.Reports.Master;
-using WELLADOR_Invoice.Defination;
+using ABM_6.Reports;
+using ABM_6.Reports.Master;
+using ABM6_Invoice.Defination;
 using CrystalDecisions.CrystalReports.Engine;
 using System.Reflection;
-using WELLADOR_Invoice;
+using ABM6_Invoice;
 
-namespace WELLADOR.Forms.Invoice
+namespace ABM_6.Forms.Invoice
 {
     public partial class frmListInvoiceLumpOld : Form
     {
@@ -185,7 +183,7 @@ namespace WELLADOR.Forms.Invoice
                 // earlier print do not appear.
                 int irec = Program.ObjInvoiceDL.Delete_rpt_invoice(0);
 
-                WELLADOR_Invoice.Defination.Invoice oInv = new WELLADOR_Invoice.Defination.Invoice();
+                ABM6_Invoice.Defination.Invoice oInv = new ABM6_Invoice.Defination.Invoice();
                 // Stays 'T' when neither address option is checked. 'Y' means with address and 'N'
                 // means without.
                 char OptAdd = 'T';
@@ -788,7 +786,7 @@ namespace WELLADOR.Forms.Invoice
                     DataShowForm.InputText = ((Keys)e.KeyCode).ToString();
                 }
 
-                List<WELLADOR_Item.Keyword> List = new List<WELLADOR_Item.Keyword>();
+                List<ABM6_Item.Keyword> List = new List<ABM6_Item.Keyword>();
                 // Keyword group 12 supplies the transport names. The same number is also set as
                 // the list's key number.
                 List = Program.ObjKeywordDL.FillList(12);

@@ -1,16 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using WELLADOR.Classes.GeneralClasses;
-using WELLADOR.Forms.POnew;
-using WELLADOR.Reports.Master;
+using ABM_6.Reports.Master;
 using ClassLibrary1;
 using ExpandableGridView;
-using WELLADOR_Invoice;
-using WELLADOR_Invoice.Defination;
+using ABM6_Invoice;
+using ABM6_Invoice.Defination;
 using LorraTor;
 
-namespace WELLADOR.Forms.Invoice
+namespace ABM_6.Forms.Invoice
 {
     public partial class frmNewInvoiceInventory : Form
     {
@@ -63,7 +61,7 @@ namespace WELLADOR.Forms.Invoice
                     return;
                 }
 
-                List<WELLADOR_Invoice.Defination.Invoice> ListInvoice = new List<WELLADOR_Invoice.Defination.Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> ListInvoice = new List<ABM6_Invoice.Defination.Invoice>();
                 // The number is kept before saving so the taken-number message and the offered
                 // increment both use it. A non-numeric entry throws here and is reported by the
                 // catch.

@@ -1,8 +1,8 @@
-using WELLADOR_Invoice.Defination;
+using ABM6_Invoice.Defination;
 using System;
 using System.Windows.Forms;
 
-namespace WELLADOR.Forms.Invoice
+namespace ABM_6.Forms.Invoice
 {
     public partial class frmNewInvoiceZALMEVEL : Form
     {

@@ -1,4 +1,4 @@
-namespace WELLADOR.Forms.Invoice {
+namespace ABM_6.Forms.Invoice {
     public partial class frmSalesInvoiceNew : System.Windows.Forms.Form {
 
         public void FillGridView()  {
@@ -11,8 +11,8 @@ namespace WELLADOR.Forms.Invoice {
             try {
                 blnGridChanged = false;
 
-                System.Collections.Generic.List<WELLADOR_Invoice.Defination.InvoiceTransaction> InvTransaction = new System.Collections.Generic.List<WELLADOR_Invoice.Defination.InvoiceTransaction>();
-                WELLADOR_Item.Item objItem = new WELLADOR_Item.Item();
+                System.Collections.Generic.List<ABM6_Invoice.Defination.InvoiceTransaction> InvTransaction = new System.Collections.Generic.List<ABM6_Invoice.Defination.InvoiceTransaction>();
+                ABM6_Item.Item objItem = new ABM6_Item.Item();
 
                 // This throws if no order item is selected. The catch block then reports the
                 // error, and the grid stays as AddColumns last left it.
@@ -241,10 +241,10 @@ namespace WELLADOR.Forms.Invoice {
                 sales = Program.ObjAccountDL.Get_TaxType();
 
 
-                WELLADOR_Account.Defination.TaxType Objsales = new WELLADOR_Account.Defination.TaxType(Program.MyCmp2);
+                ABM6_Account.Defination.TaxType Objsales = new ABM6_Account.Defination.TaxType(Program.MyCmp2);
                 cmbtaxtype.Items.Clear();
 
-                System.Collections.Generic.List<WELLADOR_Account.Defination.TaxType> Sales = new System.Collections.Generic.List<WELLADOR_Account.Defination.TaxType>();
+                System.Collections.Generic.List<ABM6_Account.Defination.TaxType> Sales = new System.Collections.Generic.List<ABM6_Account.Defination.TaxType>();
                 Sales = Objsales.ReadAllTaxType();
                 if (Sales.Count > 0) {
                     for (int i = 0; i < Sales.Count; i++) {
@@ -273,8 +273,8 @@ namespace WELLADOR.Forms.Invoice {
             try {
                 int SalesTypeId = int.Parse(((Weldano.AmisysItem)(cmbtaxtype.SelectedItem)).Value.ToString());
 
-                WELLADOR_Account.Defination.InvoiceType objSalesType = new WELLADOR_Account.Defination.InvoiceType(Program.MyCmp2);
-                System.Collections.Generic.List<WELLADOR_Account.Defination.InvoiceType> SalesType = new System.Collections.Generic.List<WELLADOR_Account.Defination.InvoiceType>();
+                ABM6_Account.Defination.InvoiceType objSalesType = new ABM6_Account.Defination.InvoiceType(Program.MyCmp2);
+                System.Collections.Generic.List<ABM6_Account.Defination.InvoiceType> SalesType = new System.Collections.Generic.List<ABM6_Account.Defination.InvoiceType>();
 
                 cmbInvType.Items.Clear();
 
@@ -309,7 +309,7 @@ namespace WELLADOR.Forms.Invoice {
                 // settings rather than from the sales account. All three must match an account id,
                 // or a warning names the setting that is missing.
                 if (cmbtaxtype.Text == "Service Tax") {
-                    System.Collections.Generic.List<WELLADOR_Account.Account> AccTax = new System.Collections.Generic.List<WELLADOR_Account.Account>();
+                    System.Collections.Generic.List<ABM6_Account.Account> AccTax = new System.Collections.Generic.List<ABM6_Account.Account>();
 
                     AccTax = Program.ObjAccountDL.ReadTax1Acc(5, 0, "-");
 
@@ -382,7 +382,7 @@ namespace WELLADOR.Forms.Invoice {
                 long invId = Program.oGlobal.SalesAcc;
                 int sales = 0;
 
-                System.Collections.Generic.List<WELLADOR_Account.Account> Sales = new System.Collections.Generic.List<WELLADOR_Account.Account>();
+                System.Collections.Generic.List<ABM6_Account.Account> Sales = new System.Collections.Generic.List<ABM6_Account.Account>();
                 Sales = Program.ObjAccountDL.ReadAccountSales(Program.oGlobal.GrpSales.ToString(), SalesId1, SalesId2);
 
                 if (Sales.Count > 0) {
@@ -414,7 +414,7 @@ namespace WELLADOR.Forms.Invoice {
 
                 int selIndex = 0;
 
-                System.Collections.Generic.List<WELLADOR_Account.Account> Account = new System.Collections.Generic.List<WELLADOR_Account.Account>();
+                System.Collections.Generic.List<ABM6_Account.Account> Account = new System.Collections.Generic.List<ABM6_Account.Account>();
 
                 Account = Program.ObjAccountDL.ReadTax1Acc(TaxTypeId, Per, VatType);
 
@@ -450,7 +450,7 @@ namespace WELLADOR.Forms.Invoice {
 
                 int selIndex = 0;
 
-                System.Collections.Generic.List<WELLADOR_Account.Account> Account = new System.Collections.Generic.List<WELLADOR_Account.Account>();
+                System.Collections.Generic.List<ABM6_Account.Account> Account = new System.Collections.Generic.List<ABM6_Account.Account>();
 
                 Account = Program.ObjAccountDL.ReadTax2Acc(TaxTypeId, VatType);
 

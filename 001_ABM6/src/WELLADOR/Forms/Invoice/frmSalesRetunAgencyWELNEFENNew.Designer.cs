@@ -1,4 +1,4 @@
-namespace WELLADOR.Forms.Invoice
+namespace ABM_6.Forms.Invoice
 {
     partial class frmSalesRetunAgencyWELNEFENNew
     {

@@ -5,9 +5,9 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using WELLADOR.Reports.Master;
+using ABM_6.Reports.Master;
 using System.Reflection;
-namespace WELLADOR.Forms.Invoice
+namespace ABM_6.Forms.Invoice
 {
     public partial class frmSalesRetunAgencyWELNEFENNew : Form
     {
@@ -27,13 +27,13 @@ namespace WELLADOR.Forms.Invoice
         public string[] itemType;
         public string[] ReportNameInvoice;
         public string Originaldup;
-        WELLADOR_Invoice.Defination.Invoice ObjInvoice = new WELLADOR_Invoice.Defination.Invoice();
+        ABM6_Invoice.Defination.Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();
         public string SaveFlag = "New";
         public string Flag = "N";
         bool blnGridChanged = false;
         public bool CustIndexChange = true;
-        WELLADOR_Invoice.Defination.InvoiceTransaction ObjInvTran = new WELLADOR_Invoice.Defination.InvoiceTransaction();
-        List<WELLADOR_reference.referenceM> ObjreferenceMLst = new List<WELLADOR_reference.referenceM>();
+        ABM6_Invoice.Defination.InvoiceTransaction ObjInvTran = new ABM6_Invoice.Defination.InvoiceTransaction();
+        List<ABM6_reference.referenceM> ObjreferenceMLst = new List<ABM6_reference.referenceM>();
 
         #endregion
         public frmSalesRetunAgencyWELNEFENNew()
@@ -148,8 +148,8 @@ namespace WELLADOR.Forms.Invoice
                         }
                         if (total > 0)
                         {
-                            WELLADOR_reference.referenceM ObjreferenceM = new WELLADOR_reference.referenceM(Program.MyCmp2, Program.oGlobal);
-                            WELLADOR_reference.referenceT ObjreferenceT = new WELLADOR_reference.referenceT(Program.MyCmp2, Program.oGlobal);
+                            ABM6_reference.referenceM ObjreferenceM = new ABM6_reference.referenceM(Program.MyCmp2, Program.oGlobal);
+                            ABM6_reference.referenceT ObjreferenceT = new ABM6_reference.referenceT(Program.MyCmp2, Program.oGlobal);
                             ObjreferenceM.Type__R_Type =  "SR";
                             ObjreferenceM.RefId__R_RefId = Convert.ToInt64(DataGridView2[2, i].Value.ToString());
                             ObjreferenceM.RefType__R_RefType = DataGridView2[3, i].Value.ToString();
@@ -213,7 +213,7 @@ namespace WELLADOR.Forms.Invoice
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
-        public void Set_reference_transactionData(ref WELLADOR_reference.referenceM ObjreferenceM, int i)
+        public void Set_reference_transactionData(ref ABM6_reference.referenceM ObjreferenceM, int i)
         {
             try
             {
@@ -225,7 +225,7 @@ namespace WELLADOR.Forms.Invoice
                     if (DataGridView2[j, i].Value != null && DataGridView2[j, i].Value.ToString() != "0" && DataGridView2[j, i].Value.ToString() != "0"
                         && DataGridView2[j, i].Value.ToString() != "")
                     {
-                        WELLADOR_reference.referenceT ObjreferenceT = new WELLADOR_reference.referenceT(Program.MyCmp2, Program.oGlobal);
+                        ABM6_reference.referenceT ObjreferenceT = new ABM6_reference.referenceT(Program.MyCmp2, Program.oGlobal);
                         ObjreferenceT.Type__R_Type = "SR";
                         ObjreferenceT.RefId__R_RefId = Convert.ToInt64(DataGridView2[2, i].Value.ToString());
                         ObjreferenceT.RefType__R_RefType = DataGridView2[3, i].Value.ToString();
@@ -266,11 +266,11 @@ namespace WELLADOR.Forms.Invoice
                 // condition.
                 if (SaveFlag == "New")
                 {
-                    ObjInvoice = new WELLADOR_Invoice.Defination.Invoice();
+                    ObjInvoice = new ABM6_Invoice.Defination.Invoice();
                 }
                 ObjInvoice.UserId__IM_UserId = Program.UserId;
                 ObjInvoice.Year__IM_Year = Program.CurrentYear;
-                WELLADOR_Account.Account ObjAccount = new WELLADOR_Account.Account();
+                ABM6_Account.Account ObjAccount = new ABM6_Account.Account();
                 ObjInvoice.PartyId__IM_CPartyId = alstCustParty.SelId;
                 MasterString = " FrmInvoiceNew ~ SetDataObject  Party Id : " + ObjInvoice.PartyId__IM_CPartyId + " , ";
                 ObjInvoice.CustomerId__IM_CustId = alstCustomer1.SelId;
@@ -364,7 +364,7 @@ namespace WELLADOR.Forms.Invoice
                         ObjInvoice.InvoiceItemDetail.Remove(ObjInvoice.InvoiceItemDetail[i]);
                     }
                 }
-                WELLADOR_Invoice.Defination.InvoiceTransaction ObjInvoiceTran = new WELLADOR_Invoice.Defination.InvoiceTransaction();
+                ABM6_Invoice.Defination.InvoiceTransaction ObjInvoiceTran = new ABM6_Invoice.Defination.InvoiceTransaction();
                 ObjInvoiceTran.SrNo__IT_SrNo = 1;
                 MasterString = MasterString + "IT_SrNo: " + ObjInvoiceTran.SrNo__IT_SrNo + " , ";
                 ObjInvoiceTran.Id__IT_Id = 0;
@@ -523,7 +523,7 @@ namespace WELLADOR.Forms.Invoice
                 alstTrasport.Y_Axis = 200;
                 alstTrasport.W_Width = 300;
                 alstTrasport.H_Height = 350;
-                List<WELLADOR_Item.Keyword> lstKeyword = new List<WELLADOR_Item.Keyword>();
+                List<ABM6_Item.Keyword> lstKeyword = new List<ABM6_Item.Keyword>();
                 lstKeyword = Program.ObjKeywordDL.FillList(12);
                 List<Weldano.AmisysItem> items = new List<Weldano.AmisysItem>();
                 for (int j = 0; j < lstKeyword.Count; j++)
@@ -714,7 +714,7 @@ namespace WELLADOR.Forms.Invoice
                     dtpLrDate.Focus();
                     return;
                 }
-                List<WELLADOR_Invoice.Defination.Invoice> lstBill = new List<WELLADOR_Invoice.Defination.Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> lstBill = new List<ABM6_Invoice.Defination.Invoice>();
                 
 
                 // The checks run in form order, and the first missing field stops the save with
@@ -994,7 +994,7 @@ namespace WELLADOR.Forms.Invoice
         {
             try
             {
-                List<WELLADOR_reference.referenceM> ObjreferenceMLst = new List<WELLADOR_reference.referenceM>();
+                List<ABM6_reference.referenceM> ObjreferenceMLst = new List<ABM6_reference.referenceM>();
                 ObjreferenceMLst = Program.ObjInvoiceDL.Read_Pending_references_EditAgencyPYMTSVT(alstSupplier1.SelId.ToString(), alstCustomer1.SelId.ToString(), "I", Id, 0);
                 int count = ObjreferenceMLst.Count;
                 Set_DataGridView();
@@ -1120,7 +1120,7 @@ namespace WELLADOR.Forms.Invoice
                 if (alstCustParty.SelId > 0)
                 {
 
-                    WELLADOR_Account.Account ObjAccount = new WELLADOR_Account.Account();
+                    ABM6_Account.Account ObjAccount = new ABM6_Account.Account();
                     ObjAccount = Program.ObjAccountDL.ReadAccountNew(alstCustParty.SelId);
                     alstAgent.SelId = int.Parse(ObjAccount.AccDetails.AgentId1__AD_AgentId1.ToString());
                     alstAgent.SelText = ObjAccount.AccDetails.AgentName1;
@@ -1188,7 +1188,7 @@ namespace WELLADOR.Forms.Invoice
         {
             try
             {
-                WELLADOR_Item.Keyword Objkeyword = new WELLADOR_Item.Keyword();
+                ABM6_Item.Keyword Objkeyword = new ABM6_Item.Keyword();
                 Objkeyword.GrpNo__Z_GrpNo = Convert.ToInt64(12);
                 Objkeyword.KeyWord__Z_KeyWord = "Transport";
                 Objkeyword.Flag__Z_Flag = "I";
@@ -1298,7 +1298,7 @@ namespace WELLADOR.Forms.Invoice
         {
             try
             {
-                List<WELLADOR_Item.Keyword> lstKeyword = new List<WELLADOR_Item.Keyword>();
+                List<ABM6_Item.Keyword> lstKeyword = new List<ABM6_Item.Keyword>();
                 lstKeyword = Program.ObjKeywordDL.FillList(12);
                 List<Weldano.AmisysItem> items = new List<Weldano.AmisysItem>();
                 cmbTransport.Items.Clear();
@@ -1354,11 +1354,11 @@ namespace WELLADOR.Forms.Invoice
             {
                 Weldano.AmisysItem item;
 
-                WELLADOR.MDI.frmList frm = new WELLADOR.MDI.frmList();
+                ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
                 frm.strKeyCode = "Transport";
                 frm.Text = "Transport";
                 frm.intKeyNo = Convert.ToInt64(12);
-                List<WELLADOR_Item.Keyword> lstKeyword = new List<WELLADOR_Item.Keyword>();
+                List<ABM6_Item.Keyword> lstKeyword = new List<ABM6_Item.Keyword>();
                 lstKeyword = Program.ObjKeywordDL.FillList(12);
                 List<Weldano.AmisysItem> items = new List<Weldano.AmisysItem>();
                 for (int j = 0; j < lstKeyword.Count; j++)
@@ -1399,7 +1399,7 @@ namespace WELLADOR.Forms.Invoice
 
                 if (alstCustomer1.SelId != 0)
                 {
-                    WELLADOR_Account.Account ObjAccount = new WELLADOR_Account.Account();
+                    ABM6_Account.Account ObjAccount = new ABM6_Account.Account();
                     ObjAccount = Program.ObjAccountDL.ReadAccountNew(alstCustomer1.SelId);
                     alstAgent.SelId = int.Parse(ObjAccount.AccDetails.AgentId1__AD_AgentId1.ToString());
                     alstAgent.SelText = ObjAccount.AccDetails.AgentName1;
@@ -1428,7 +1428,7 @@ namespace WELLADOR.Forms.Invoice
                 long ghg = alstSupplierParty.SelId;
                 if (alstSupplierParty.SelId > 0)
                 {
-                    WELLADOR_Account.Account ObjAccount = new WELLADOR_Account.Account();
+                    ABM6_Account.Account ObjAccount = new ABM6_Account.Account();
                     ObjAccount = Program.ObjAccountDL.ReadAccountNew(alstSupplierParty.SelId);
                     txtfrom.Text = ObjAccount.AccDetails.City__AD_City;
                     SuppCity = ObjAccount.AccDetails.City__AD_City;
@@ -1487,7 +1487,7 @@ namespace WELLADOR.Forms.Invoice
             {
                 string pass = txtTransport.Text.ToString();
                 Weldano.AmisysItem item;
-                WELLADOR.MDI.frmList frm = new WELLADOR.MDI.frmList();
+                ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
                 frm.strKeyCode = "Transport";
                 frm.Text = "Transport";
                 frm.intKeyNo = Convert.ToInt64(12);
@@ -1497,7 +1497,7 @@ namespace WELLADOR.Forms.Invoice
                 {
                     frm.InputText = e.KeyCode.ToString();
                 }
-                List<WELLADOR_Item.Keyword> lstKeyword = new List<WELLADOR_Item.Keyword>();
+                List<ABM6_Item.Keyword> lstKeyword = new List<ABM6_Item.Keyword>();
                 lstKeyword = Program.ObjKeywordDL.FillList(12);
                 List<Weldano.AmisysItem> items = new List<Weldano.AmisysItem>();
                 for (int j = 0; j < lstKeyword.Count; j++)
@@ -1694,7 +1694,7 @@ namespace WELLADOR.Forms.Invoice
                 Weldano.AmisysItem item;
 
 
-                WELLADOR.MDI.frmList frm = new WELLADOR.MDI.frmList();
+                ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
                 // "Delivery At" and "From" both pick from keyword group 11.
                 frm.strKeyCode = "DeliveryAt";
                 frm.intKeyNo = Convert.ToInt64(11);
@@ -1704,7 +1704,7 @@ namespace WELLADOR.Forms.Invoice
                 {
                     frm.InputText = e.KeyCode.ToString();
                 }
-                List<WELLADOR_Item.Keyword> lstKeyword = new List<WELLADOR_Item.Keyword>();
+                List<ABM6_Item.Keyword> lstKeyword = new List<ABM6_Item.Keyword>();
                 lstKeyword = Program.ObjKeywordDL.FillList(11);
                 List<Weldano.AmisysItem> items = new List<Weldano.AmisysItem>();
                 for (int j = 0; j < lstKeyword.Count; j++)
@@ -1745,7 +1745,7 @@ namespace WELLADOR.Forms.Invoice
                 Weldano.AmisysItem item;
 
 
-                WELLADOR.MDI.frmList frm = new WELLADOR.MDI.frmList();
+                ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
                 frm.strKeyCode = "DeliveryAt";
                 frm.intKeyNo = Convert.ToInt64(11);
 
@@ -1754,7 +1754,7 @@ namespace WELLADOR.Forms.Invoice
                 {
                     frm.InputText = e.KeyCode.ToString();
                 }
-                List<WELLADOR_Item.Keyword> lstKeyword = new List<WELLADOR_Item.Keyword>();
+                List<ABM6_Item.Keyword> lstKeyword = new List<ABM6_Item.Keyword>();
                 lstKeyword = Program.ObjKeywordDL.FillList(11);
                 List<Weldano.AmisysItem> items = new List<Weldano.AmisysItem>();
                 for (int j = 0; j < lstKeyword.Count; j++)
@@ -2135,11 +2135,11 @@ namespace WELLADOR.Forms.Invoice
             {
                 if (alstSupplier1.SelId > 0)
                 {
-                    WELLADOR_Account.Account ObjAccount = new WELLADOR_Account.Account();
+                    ABM6_Account.Account ObjAccount = new ABM6_Account.Account();
                     ObjAccount = Program.ObjAccountDL.ReadAccountNew(alstSupplier1.SelId);
                     txtCommPer.Text = ObjAccount.AccDetails.Comm__AD_Comm;
-                    List<WELLADOR_reference.referenceM> ObjreferenceMLst = new List<WELLADOR_reference.referenceM>();
-                    WELLADOR_reference.referenceM ObjReference = new WELLADOR_reference.referenceM(Program.MyCmp2, Program.oGlobal);
+                    List<ABM6_reference.referenceM> ObjreferenceMLst = new List<ABM6_reference.referenceM>();
+                    ABM6_reference.referenceM ObjReference = new ABM6_reference.referenceM(Program.MyCmp2, Program.oGlobal);
                     // Pending bills are read for the current customer and supplier pair. Both must
                     // already be chosen, which is why the customer handler ends by calling this
                     // one.

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Reflection;
-namespace WELLADOR.Forms.Invoice
+namespace ABM_6.Forms.Invoice
 {
     public partial class frmSalesReturnZENVATECNew : Form
     {

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 #endregion
 
-namespace WELLADOR.Forms.InvoiceP
+namespace ABM_6.Forms.InvoiceP
 {
     public partial class frmPurchaseReturnVATMtrsNew : Form
     {

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace WELLADOR.Forms.InvoiceP
+namespace ABM_6.Forms.InvoiceP
 {
     public partial class frmJobworkPurZENVOBEXNew : Form
     {

@@ -3,19 +3,16 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Weldano;
-using WELLADOR_Item;
-using WELLADOR_Invoice;
-using WELLADOR_Account;
-using WELLADOR_Reference;
-using WELLADOR_Challan.Defination;
-using WELLADOR_Challan;
-using WELLADOR.View;
-using WELLADOR.Forms.InvoiceS;
+using ABM6_Item;
+using ABM6_Invoice;
+using ABM6_Account;
+using ABM6_Reference;
+using ABM6_Challan.Defination;
+using ABM6_Challan;
 using System.Net.Mail;
-using Weldano.Properties;
 using LorraTor;
 
-namespace WELLADOR.Forms.InvoiceP
+namespace ABM_6.Forms.InvoiceP
 {
     public partial class frmJobworkPurchaseMSTNew : Form
     {

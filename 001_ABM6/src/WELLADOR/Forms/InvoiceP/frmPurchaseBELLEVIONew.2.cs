@@ -2,11 +2,11 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using WELLADOR.Properties;
+using ABM_6.Properties;
 using System.Reflection;
 using ClassLibrary1;
 
-namespace WELLADOR.Forms.InvoiceP
+namespace ABM_6.Forms.InvoiceP
 { 
     public partial class frmPurchaseBELLEVIONew : Form
     {

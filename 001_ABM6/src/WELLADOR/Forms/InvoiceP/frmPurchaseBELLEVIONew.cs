@@ -1,15 +1,12 @@
 using System;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
-using WELLADOR;
-using WELLADOR.Forms.PurchaseP;
-using WELLADOR_Invoice;
-using WELLADOR_Item;
-using WELLADOR_Account.Masters;
-using WELLADOR_Account;
+using ABM6_Invoice;
+using ABM6_Item;
+using ABM6_Account;
 using IxveRix;
 
-namespace WELLADOR.Forms.InvoiceP
+namespace ABM_6.Forms.InvoiceP
 {
     public partial class frmPurchaseBELLEVIONew : Form
     {

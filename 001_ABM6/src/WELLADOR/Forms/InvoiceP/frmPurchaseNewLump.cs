@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-namespace WELLADOR.Forms.InvoiceP
+namespace ABM_6.Forms.InvoiceP
 {
     public partial class frmPurchaseNewLump : Form
     {

@@ -4,15 +4,15 @@ using System.Windows.Forms;
 using System.Reflection;
 using Weldano;
 using ClassLibrary1;
-using WELLADOR_Invoice;
-using WELLADOR_Invoice.Defination;
-using WELLADOR_Invoice.DataLayer;
-using WELLADOR_Item;
-using WELLADOR_Account;
+using ABM6_Invoice;
+using ABM6_Invoice.Defination;
+using ABM6_Invoice.DataLayer;
+using ABM6_Item;
+using ABM6_Account;
 using Excel = Microsoft.Office.Interop.Excel;
 using ObbeNix;
 
-namespace WELLADOR.Forms.InvoiceP
+namespace ABM_6.Forms.InvoiceP
 {
     public partial class frmPurchaseNewVAT : Form
     {
@@ -278,7 +278,7 @@ namespace WELLADOR.Forms.InvoiceP
                 // account are left untouched.
                 if (idx > 0)
                 {
-                    WELLADOR_Account.Account tmpacc = new WELLADOR_Account.Account();
+                    ABM6_Account.Account tmpacc = new ABM6_Account.Account();
                     tmpacc = Program.ObjAccountDL.ReadAccountNew(idx);
                     // Agent, transport, city and credit days are always taken from the chosen
                     // supplier's account and overwrite whatever was entered by hand.

@@ -4,21 +4,17 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.VisualBasic.ApplicationServices;
-using WELLADOR.Forms.AccountM;
-using WELLADOR.Forms.PelneLia;
-using WELLADOR_Invoice.Defination;
-using WELLADOR_Invoice.FormInterface;
-using WELLADOR_Reports.Forms;
+using ABM6_Invoice.Defination;
 using Weldano;
 using ClassLibrary1;
 using CrystalDecisions.CrystalReports.Engine;
 using System.Linq;
 using CrystalDecisions.Shared;
-using WELLADOR.Forms.Challan;
+using ABM_6.Forms.Challan;
 
 
 
-namespace WELLADOR.Forms.InvoiceP
+namespace ABM_6.Forms.InvoiceP
 {
     public partial class frmPurchaseReturnNewBELSAREX : Form
     {
@@ -116,11 +112,11 @@ namespace WELLADOR.Forms.InvoiceP
 
         private List<InvoiceTransaction> lstPendingInvoiceTran = new List<InvoiceTransaction>();
         private List<InvoiceTransaction> TemplstPendingInvoiceTran = new List<InvoiceTransaction>();
-        private WELLADOR_Invoice.DataLayer.PurchaseDL ObjPurchaseDL = new WELLADOR_Invoice.DataLayer.PurchaseDL(Program.MyCmp2,Program.oGlobal);
-        private WELLADOR_Challan.DataLayer.PChallanDL ObjChallanPDL = new WELLADOR_Challan.DataLayer.PChallanDL(Program.MyCmp2,Program.oGlobal);
-        private WELLADOR_Account.baseAccount ObjAccount = new WELLADOR_Account.baseAccount();
-        private WELLADOR_Invoice.Defination.Purchase ObjInvoice = new WELLADOR_Invoice.Defination.Purchase();
-        private List<WELLADOR_reference.referenceM> ObjreferenceMLst = new List<WELLADOR_reference.referenceM>();
+        private ABM6_Invoice.DataLayer.PurchaseDL ObjPurchaseDL = new ABM6_Invoice.DataLayer.PurchaseDL(Program.MyCmp2,Program.oGlobal);
+        private ABM6_Challan.DataLayer.PChallanDL ObjChallanPDL = new ABM6_Challan.DataLayer.PChallanDL(Program.MyCmp2,Program.oGlobal);
+        private ABM6_Account.baseAccount ObjAccount = new ABM6_Account.baseAccount();
+        private ABM6_Invoice.Defination.Purchase ObjInvoice = new ABM6_Invoice.Defination.Purchase();
+        private List<ABM6_reference.referenceM> ObjreferenceMLst = new List<ABM6_reference.referenceM>();
         #endregion
 
         #region Constructor
@@ -139,7 +135,7 @@ namespace WELLADOR.Forms.InvoiceP
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
                 ObjInvoice.UserId__IM_UserId = Program.UserId;
                 ObjInvoice.Year__IM_Year = Program.CurrentYear;
-                WELLADOR_Account.Account oACOD = new WELLADOR_Account.Account();
+                ABM6_Account.Account oACOD = new ABM6_Account.Account();
                 // Without a supplier the method returns before touching the invoice object, so the
                 // caller gets no signal beyond the message and the log text.
                 if (alstCustomer.SelText == "")
@@ -353,7 +349,7 @@ namespace WELLADOR.Forms.InvoiceP
                             if (dataGridView1[20, i].Value.ToString() != "" && dataGridView1[20, i].Value.ToString() != "0")
                             {
 
-                                WELLADOR_Voucher.Defination.Stockreference objtemp = new WELLADOR_Voucher.Defination.Stockreference();
+                                ABM6_Voucher.Defination.Stockreference objtemp = new ABM6_Voucher.Defination.Stockreference();
                                 objtemp.UserId__SR_UserId = Program.UserId;
                                 objtemp.Year__SR_Year = Program.CurrentYear;
                                 objtemp.Date__SR_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
@@ -441,7 +437,7 @@ namespace WELLADOR.Forms.InvoiceP
             try
             {
 
-                List<WELLADOR_Voucher.Defination.Stockreference> objStockLst = new List<WELLADOR_Voucher.Defination.Stockreference>();
+                List<ABM6_Voucher.Defination.Stockreference> objStockLst = new List<ABM6_Voucher.Defination.Stockreference>();
                 objStockLst = ObjPurchaseDL.Read_PurchaseReturnTransaction_Item_BELSAREX(Id);
                 // The grid-changed flag is held false while rows are cleared and filled, and set
                 // true again before the totals are recalculated.
@@ -494,8 +490,8 @@ namespace WELLADOR.Forms.InvoiceP
                 if (SelectedAccount > 0)
                 {
                     // pending Voucher
-                    List<WELLADOR_reference.referenceM> Lst = new List<WELLADOR_reference.referenceM>();
-                    WELLADOR_reference.referenceM obj = new WELLADOR_reference.referenceM(Program.MyCmp2, Program.oGlobal);
+                    List<ABM6_reference.referenceM> Lst = new List<ABM6_reference.referenceM>();
+                    ABM6_reference.referenceM obj = new ABM6_reference.referenceM(Program.MyCmp2, Program.oGlobal);
                     // The return id is passed so the read covers this return's existing
                     // adjustments when it is edited.
                     Lst = obj.Read_Pending_references_RCPTPYMT_Edit_July_18((Int64)SelectedAccount,"P",Id,"","PR");
@@ -632,7 +628,7 @@ namespace WELLADOR.Forms.InvoiceP
             try
             {
                 cmbGroup.Items.Clear();
-                List<WELLADOR_Item.ItemGroup> Lst = new List<WELLADOR_Item.ItemGroup>();
+                List<ABM6_Item.ItemGroup> Lst = new List<ABM6_Item.ItemGroup>();
                 Lst = Program.ObjItemDL.ComboItemGroup();
                 cmbGroup.Items.Clear();
                 // "--ALL--" uses id 0, so a default group of 0 selects it.

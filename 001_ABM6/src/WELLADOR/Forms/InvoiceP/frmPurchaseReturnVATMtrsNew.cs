@@ -1,8 +1,7 @@
 using System;
 using System.Windows.Forms;
-using LorraTor.Defination;
 
-namespace WELLADOR.Forms.InvoiceP
+namespace ABM_6.Forms.InvoiceP
 {
     public partial class frmPurchaseReturnVATMtrsNew : System.Windows.Forms.Form
     {

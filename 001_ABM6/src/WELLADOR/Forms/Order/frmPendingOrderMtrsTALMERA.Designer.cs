@@ -1,4 +1,4 @@
-namespace WELLADOR.Forms.Order
+namespace ABM_6.Forms.Order
 {
     partial class frmPendingOrderMtrsTALMERA
     {

@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using WELLADOR.Defination;
 using Weldano;
 using IxveRix.Defination;
 using IxveRix.DataLayer;
 using System.Data.Odbc;
 
-namespace WELLADOR.Forms.Order
+namespace ABM_6.Forms.Order
 {
     public partial class frmPendingOrderMtrsTALMERA : Form
     {

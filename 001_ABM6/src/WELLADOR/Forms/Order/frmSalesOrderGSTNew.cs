@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace WELLADOR.Forms.Order
+namespace ABM_6.Forms.Order
 {
     public partial class frmSalesOrderGSTNew : Form
     {

@@ -1,4 +1,4 @@
-namespace WELLADOR.Forms.Process
+namespace ABM_6.Forms.Process
 {
     partial class frmJobworkInNewForQuadalio
     {

@@ -5,15 +5,15 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Reflection;
 using Weldano;
-using WELLADOR_Item;
-using WELLADOR_Voucher.Defination;
-using WELLADOR_Voucher;
-using WELLADOR_Account;
+using ABM6_Item;
+using ABM6_Voucher.Defination;
+using ABM6_Voucher;
+using ABM6_Account;
 using LorraTor;
-using WELLADOR_Invoice;
-using WELLADOR_Invoice.DataLayer;
-using WELLADOR_Invoice.Defination;
-namespace WELLADOR.Forms.Process
+using ABM6_Invoice;
+using ABM6_Invoice.DataLayer;
+using ABM6_Invoice.Defination;
+namespace ABM_6.Forms.Process
 {
     public partial class frmJobworkInNewForQuadalio : Form
     {
@@ -34,7 +34,7 @@ namespace WELLADOR.Forms.Process
         public long SelectedId = 0;
         public string DirectFlag = "F", ClearFlag = "F";
 
-        WELLADOR_Account.baseAccount ObjAccount = new baseAccount();
+        ABM6_Account.baseAccount ObjAccount = new baseAccount();
 
         JobworkDL ObjJobworkDL = new JobworkDL(Program.MyCmp2, Program.oGlobal);
         Jobwork ObjInvoice = new Jobwork();
@@ -487,7 +487,7 @@ namespace WELLADOR.Forms.Process
                 cmbsales.Items.Clear();
                 string strDefParty = "0";
                 strDefParty = Program.oGlobal.Process1InAcc.ToString();
-                List<Account> lstParty = new List<Account>();
+                List<ABM6_Account.Account> lstParty = new List<ABM6_Account.Account>();
                     lstParty = Program.ObjAccountDL.ReadAccountAll(strDefParty);
                 if (lstParty.Count > 0)
                 {
@@ -1614,7 +1614,7 @@ namespace WELLADOR.Forms.Process
                     return;
                 }
 
-                List<Invoice> LstInvCHK = new List<Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> LstInvCHK = new List<ABM6_Invoice.Defination.Invoice>();
                 if (txtInvNo.Text == "")
                 {
                     MessageBox.Show("Enter InvNO ", "Meassge", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -1756,14 +1756,14 @@ namespace WELLADOR.Forms.Process
                 int i = ObjJobworkDL.Delete_rpt_invoice();
                 InvTypeOption = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "InvTypeOption", "");
                 Originaldup = "Original";
-                Invoice INV = new Invoice();
+                ABM6_Invoice.Defination.Invoice INV = new ABM6_Invoice.Defination.Invoice();
                 char direct_flag = 'Y';
 
                 PrintFlag = "Jobwork In";
                 // The prefix is passed to the data layer, which chooses the print layout from it.
                 string oldOrNewJobworkPrint = this.txtPrefix.Text;
                 ObjJobworkDL.InsertData_FromJobworkIn_Torpt_invoice(Id, PrintFlag, direct_flag, oldOrNewJobworkPrint);
-                WELLADOR.Reports.Master.rptViewerCustomer MyFormObj = new WELLADOR.Reports.Master.rptViewerCustomer();
+                ABM_6.Reports.Master.rptViewerCustomer MyFormObj = new ABM_6.Reports.Master.rptViewerCustomer();
                 MyFormObj.ReportName = "JobInProcess.rpt";
                 RptFileName = "JobInProcess.rpt";
                 MyFormObj.ReportPath = Program.oGlobal.RptPath;
@@ -1775,7 +1775,7 @@ namespace WELLADOR.Forms.Process
 
                 if (chkPrintPreview.Checked == false)
                 {
-                    WELLADOR.Reports.Master.rptViewerCustomer.MyDirect_PrintToPrinter(RptFileName, Program.oGlobal.RptPath, 3,
+                    ABM_6.Reports.Master.rptViewerCustomer.MyDirect_PrintToPrinter(RptFileName, Program.oGlobal.RptPath, 3,
                         PramaterValue);
                 }
                 else if (chkPrintPreview.Checked == true)

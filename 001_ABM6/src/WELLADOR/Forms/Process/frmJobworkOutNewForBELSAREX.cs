@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-namespace WELLADOR.Forms.Process
+namespace ABM_6.Forms.Process
 {
     public partial class frmJobworkOutNewForBELSAREX : Form
     {
@@ -132,7 +132,7 @@ namespace WELLADOR.Forms.Process
             //dataGridView6
             try
             {
-                List<WELLADOR_Invoice.Defination.JobworkTransaction> ItemsList = new List<WELLADOR_Invoice.Defination.JobworkTransaction>();
+                List<ABM6_Invoice.Defination.JobworkTransaction> ItemsList = new List<ABM6_Invoice.Defination.JobworkTransaction>();
                 ItemsList = ObjJobworkDL.Read_Transaction_For_JobOut_Pcs_BELSAREX(Id);
                 // The change flag is cleared during the bulk fill so that loading stored rows is
                 // not treated as user edits.

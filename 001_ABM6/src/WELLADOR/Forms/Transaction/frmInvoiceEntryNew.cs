@@ -2,13 +2,10 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Rec = System.Drawing.Rectangle;
-using WELTEZAServices;
-using Welteza_UploadDocs.Models;
-using WELLADOR_Controls;
 using MySql.Data.MySqlClient;
 
 
-namespace WELLADOR.Forms.Transaction
+namespace ABM_6.Forms.Transaction
 {
     public partial class frmInvoiceEntryNew : System.Windows.Forms.Form
     {
@@ -64,8 +61,8 @@ namespace WELLADOR.Forms.Transaction
         /// is defined there, not in this form.
         /// </summary>
         private ObbeNix.ObbeNixGrid alstcustomerNew;
-        private ObbeNix.AmisysItemListGrid amisysItemListGrid1;
-        private ObbeNix.AmisysItemListGrid alstItem;
+        private ObbeNix.WeldanoItemListGrid amisysItemListGrid1;
+        private ObbeNix.WeldanoItemListGrid alstItem;
         private ObbeNix.ObbeNixGrid alstHaste;
         private CheckBox ChkWithAddress;
         private TextBox txtTaxableAmt;

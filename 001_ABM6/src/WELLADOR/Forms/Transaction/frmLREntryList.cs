@@ -3,14 +3,10 @@ using System.Data.SqlClient;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using WELLADOR.Classes;
-using WELLADOR_Reports;
-using WELLADOR_Account.Reports.HR;
-using WELLADOR_UploadDocument;
-using WELTEZA6InternalCommuncation;
+using ABM6_Reports;
 
 
-namespace WELLADOR.Forms.Transaction
+namespace ABM_6.Forms.Transaction
 {
     public partial class frmLREntryList : Form
     {

@@ -6,9 +6,9 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Data;
 using Weldano;
-using WELLADOR_Challan.DataLayer;
+using ABM6_Challan.DataLayer;
 
-namespace WELLADOR.Forms.Transaction
+namespace ABM_6.Forms.Transaction
 {
     public partial class frmMFEntryNew : Form
     {
@@ -119,7 +119,7 @@ namespace WELLADOR.Forms.Transaction
                     return;
                 }
                 AmisysItem SelItem;
-                WELLADOR.MDI.frmListGroup objCity = new WELLADOR.MDI.frmListGroup();
+                ABM_6.MDI.frmListGroup objCity = new ABM_6.MDI.frmListGroup();
 
                 objCity.blnvisibleadd = true;
 
@@ -140,7 +140,7 @@ namespace WELLADOR.Forms.Transaction
                 {
                     objCity.InputText = "";
                 }
-                List<WELLADOR_Item.Keyword> SourceCity = new List<WELLADOR_Item.Keyword>();
+                List<ABM6_Item.Keyword> SourceCity = new List<ABM6_Item.Keyword>();
                 SourceCity = Program.ObjKeywordDL.FillList(objCity.intKeyNo);
                 List<AmisysItem> Mylst = new List<AmisysItem>();
                 for (int i = 0; i < SourceCity.Count; i++)
@@ -264,7 +264,7 @@ namespace WELLADOR.Forms.Transaction
                     return;
                 }
                 AmisysItem SelItem;
-                WELLADOR.MDI.frmListGroup objCity = new WELLADOR.MDI.frmListGroup();
+                ABM_6.MDI.frmListGroup objCity = new ABM_6.MDI.frmListGroup();
 
                 objCity.blnvisibleadd = true;
                 objCity.strKeyCode = "City";
@@ -276,7 +276,7 @@ namespace WELLADOR.Forms.Transaction
                 {
                     objCity.InputText = e.KeyCode.ToString();
                 }
-                List<WELLADOR_Item.Keyword> SourceCity = new List<WELLADOR_Item.Keyword>();
+                List<ABM6_Item.Keyword> SourceCity = new List<ABM6_Item.Keyword>();
                 SourceCity = Program.ObjKeywordDL.FillList(objCity.intKeyNo);
                 List<AmisysItem> Mylst = new List<AmisysItem>();
                 for (int i = 0; i < SourceCity.Count; i++)
@@ -462,7 +462,7 @@ namespace WELLADOR.Forms.Transaction
                 AmisysItem SelItem;
                 // Unlike the station lists, this uses frmList and has no Tab check, so Tab also
                 // opens the list.
-                WELLADOR.MDI.frmList objCity = new WELLADOR.MDI.frmList();
+                ABM_6.MDI.frmList objCity = new ABM_6.MDI.frmList();
                 objCity.strKeyCode = "DeliveryBy";
                 objCity.Text = "DeliveryBy";
                 objCity.intKeyNo = 101;
@@ -478,7 +478,7 @@ namespace WELLADOR.Forms.Transaction
                 {
                     objCity.InputText = "";
                 }
-                List<WELLADOR_Item.Keyword> SourceCity = new List<WELLADOR_Item.Keyword>();
+                List<ABM6_Item.Keyword> SourceCity = new List<ABM6_Item.Keyword>();
                 SourceCity = Program.ObjKeywordDL.FillList(objCity.intKeyNo);
                 List<AmisysItem> Mylst = new List<AmisysItem>();
                 for (int i = 0; i < SourceCity.Count; i++)

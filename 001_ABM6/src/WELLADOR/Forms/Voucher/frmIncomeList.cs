@@ -8,17 +8,16 @@ using System.Windows.Forms;
 using Weldano;
 using System.Reflection;
 using ClassLibrary1;
-using WELLADOR_Item;
-using WELLADOR_Voucher.DataLayer;
-using WELLADOR_Account;
+using ABM6_Item;
+using ABM6_Voucher.DataLayer;
+using ABM6_Account;
 using System.Security.Principal;
-using WELLADOR.Reports.Master;
-using WELLADOR.Properties;
-using WELLADOR.Forms.Master;
-using WELLADOR_Utilites;
+using ABM_6.Reports.Master;
+using ABM_6.Properties;
+using ABM6_Utilites;
 
 
-namespace WELLADOR.Forms.Voucher
+namespace ABM_6.Forms.Voucher
 {
     public class frmIncomeList : Form
     {
@@ -68,7 +67,7 @@ namespace WELLADOR.Forms.Voucher
         private Label label8;
         private ComboBox CmbUser;
         private GroupBox gbWork1;
-        private WELLADOR_Voucher.DataLayer.IncomeDL ObjIncomeDL = new WELLADOR_Voucher.DataLayer.IncomeDL(Program.MyCmp2, Program.oGlobal);
+        private ABM6_Voucher.DataLayer.IncomeDL ObjIncomeDL = new ABM6_Voucher.DataLayer.IncomeDL(Program.MyCmp2, Program.oGlobal);
         public string SaveFlag = "Edit";
         public int intRow = -1;
         private DataGridViewCheckBoxColumn Ochk = new DataGridViewCheckBoxColumn();

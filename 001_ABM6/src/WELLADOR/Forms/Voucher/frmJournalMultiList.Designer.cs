@@ -1,4 +1,4 @@
-namespace WELLADOR.Forms.Voucher
+namespace ABM_6.Forms.Voucher
 {
     partial class frmJournalMultiList
     {

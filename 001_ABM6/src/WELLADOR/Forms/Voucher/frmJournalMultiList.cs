@@ -10,7 +10,7 @@ using Weldano;
 
 
 
-namespace WELLADOR.Forms.Voucher
+namespace ABM_6.Forms.Voucher
 {
     public partial class frmJournalMultiList : Form
     {
@@ -27,7 +27,7 @@ namespace WELLADOR.Forms.Voucher
         public string SaveFlag = "Edit";
         public int intRow = -1;
 
-        WELLADOR_Voucher.DataLayer.JournalDL ObjJournalDL = new WELLADOR_Voucher.DataLayer.JournalDL(Program.MyCmp2, Program.oGlobal);
+        ABM6_Voucher.DataLayer.JournalDL ObjJournalDL = new ABM6_Voucher.DataLayer.JournalDL(Program.MyCmp2, Program.oGlobal);
         DataGridViewCheckBoxColumn Ochk = new DataGridViewCheckBoxColumn();
 
         public frmJournalMultiList()
@@ -431,9 +431,9 @@ namespace WELLADOR.Forms.Voucher
                 Program.oGlobal.CMenuStrip.Items.Clear();
                 // The shared context menu is cleared and refilled, so it always points at this
                 // form's handlers while the form is active.
-                Program.oGlobal.CMenuStrip.Items.Add("&Edit", WELLADOR.Properties.Resources.Edit, new EventHandler(btnEdit_Click));
-                Program.oGlobal.CMenuStrip.Items.Add("&Delete", WELLADOR.Properties.Resources.Delete, new EventHandler(btnDelete_Click));
-                Program.oGlobal.CMenuStrip.Items.Add("&Print", WELLADOR.Properties.Resources.Print, new EventHandler(btnPrint_Click));
+                Program.oGlobal.CMenuStrip.Items.Add("&Edit", ABM_6.Properties.Resources.Edit, new EventHandler(btnEdit_Click));
+                Program.oGlobal.CMenuStrip.Items.Add("&Delete", ABM_6.Properties.Resources.Delete, new EventHandler(btnDelete_Click));
+                Program.oGlobal.CMenuStrip.Items.Add("&Print", ABM_6.Properties.Resources.Print, new EventHandler(btnPrint_Click));
                 dataGridView1.ContextMenuStrip = Program.oGlobal.CMenuStrip;
                 amPeriod.Focus();
 
@@ -551,7 +551,7 @@ namespace WELLADOR.Forms.Voucher
                 alstDebit.H_Height = 350;
 
 
-                List<WELLADOR_Account.Account> clst = new List<WELLADOR_Account.Account>();
+                List<ABM6_Account.Account> clst = new List<ABM6_Account.Account>();
                 clst = Program.ObjAccountDL.ReadAllAccountByGroupNo("", "", "", "");
 
                 List<AmisysItem> Itemslst = new List<AmisysItem>();
@@ -612,7 +612,7 @@ namespace WELLADOR.Forms.Voucher
                 alstCredit.H_Height = 350;
 
 
-                List<WELLADOR_Account.Account> clst = new List<WELLADOR_Account.Account>();
+                List<ABM6_Account.Account> clst = new List<ABM6_Account.Account>();
                 clst = Program.ObjAccountDL.ReadAllAccountByGroupNo("", "", "", "");
 
                 List<AmisysItem> Itemslst = new List<AmisysItem>();
@@ -840,14 +840,14 @@ namespace WELLADOR.Forms.Voucher
             try
             {
                 AmisysItem uItem;
-                WELLADOR.MDI.frmList ObRef = new WELLADOR.MDI.frmList();
+                ABM_6.MDI.frmList ObRef = new ABM_6.MDI.frmList();
                 ObRef.strKeyCode = "VchFlag";
                 ObRef.intKeyNo = 23;
                 if (e.KeyValue >= 65 && e.KeyValue <= 90)
                 {
                     ObRef.InputText = (e.KeyCode).ToString();
                 }
-                List<WELLADOR_Item.Keyword> clst = new List<WELLADOR_Item.Keyword>();
+                List<ABM6_Item.Keyword> clst = new List<ABM6_Item.Keyword>();
                 clst = Program.ObjKeywordDL.FillList(23);
                 List<AmisysItem> Cmid = new List<AmisysItem>();
                 for (int i = 0; i < clst.Count; i++)

@@ -1,3 +1,4 @@
+using ABM_6;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -14,8 +15,8 @@ using CrystalDecisions.Shared;
 using CrystalDecisions.CrystalReports.Engine;
 
 
-using WELLADOR_Reports.DataLayer;
-using WELLADOR_Reports.Defination;
+using ABM6_Reports.DataLayer;
+using ABM6_Reports.Defination;
 
 
 namespace WELLADOR.Reports.FinalAccounts
@@ -200,7 +201,7 @@ namespace WELLADOR.Reports.FinalAccounts
                 // debit side; any other value is treated as credit.
                 double llOpeningStock = ObjLedgerDL.GetOpeningClosingStock(ref llClosingStock, ref llType, ref BalType, Program.CurrentYear);
 
-                List<WELLADOR_Account.Defination.SettingFA> lst = new List<WELLADOR_Account.Defination.SettingFA>();
+                List<ABM6_Account.Defination.SettingFA> lst = new List<ABM6_Account.Defination.SettingFA>();
 
                 // PurTotal and SaleTotal come back by ref as the raw group totals, before any
                 // stock is added.
@@ -785,7 +786,7 @@ namespace WELLADOR.Reports.FinalAccounts
                     }
 
 
-                    List<WELLADOR_Account.Defination.SettingFA> lst1 = new List<WELLADOR_Account.Defination.SettingFA>();
+                    List<ABM6_Account.Defination.SettingFA> lst1 = new List<ABM6_Account.Defination.SettingFA>();
 
                     // PurTotal and SaleTotal go in holding only the carried gross figure. Their
                     // values after the call decide the net result.
@@ -1140,7 +1141,7 @@ namespace WELLADOR.Reports.FinalAccounts
         {
             try
             {
-                WELLADOR.Forms.Voucher.frmclosingStock frmclosingStock1 = new Forms.Voucher.frmclosingStock();
+                ABM_6.Forms.Voucher.frmclosingStock frmclosingStock1 = new ABM_6.Forms.Voucher.frmclosingStock();
                 frmclosingStock1.DirectFlag = "T";
                 this.WindowState = FormWindowState.Maximized;
                 frmclosingStock1.MdiParent = this.MdiParent;
@@ -1177,14 +1178,14 @@ namespace WELLADOR.Reports.FinalAccounts
 
                 Program.oGlobal.CMenuStrip.Items.Clear();
 
-                Program.oGlobal.CMenuStrip.Items.Add("Copy", Properties.Resources.Copy, CopyDataGridData_Click);
+                Program.oGlobal.CMenuStrip.Items.Add("Copy", ABM_6.Properties.Resources.Copy, CopyDataGridData_Click);
 
                 Program.oGlobal.CMenuStrip.Items.Add("&Show Ledger", null, btnShowLedger_Click);
 
                 Program.oGlobal.CMenuStrip.Items.Add("&Update Closing Stock", null, btnClosingStock_Click);
 
                 Program.oGlobal.CMenuStrip.Items.Add("&Excel Report", null, btnExcel_Click);
-                Program.oGlobal.CMenuStrip.Items.Add("&Print", WELLADOR.Properties.Resources.Print, btnPrint_Click);
+                Program.oGlobal.CMenuStrip.Items.Add("&Print", ABM_6.Properties.Resources.Print, btnPrint_Click);
 
                 dataGridView1.ContextMenuStrip = Program.oGlobal.CMenuStrip;
 
@@ -1357,7 +1358,7 @@ namespace WELLADOR.Reports.FinalAccounts
 
                 string myReportName = "rptTradingAccountNew.rpt";
 
-                WELLADOR.Reports.Master.rptViewerCustomer VR = new WELLADOR.Reports.Master.rptViewerCustomer();
+                ABM_6.Reports.Master.rptViewerCustomer VR = new ABM_6.Reports.Master.rptViewerCustomer();
 
                 VR.ReportName = myReportName.ToString();
                 VR.ReportPath = Program.oGlobal.RptPath;
@@ -1476,7 +1477,7 @@ namespace WELLADOR.Reports.FinalAccounts
             }
 
 
-            WELLADOR.Reports.Register.FrmSalesRegister Evnt = new Reports.Register.FrmSalesRegister();
+            ABM_6.Reports.Register.FrmSalesRegister Evnt = new ABM_6.Reports.Register.FrmSalesRegister();
 
             Evnt.AccountId = Convert.ToInt32(dataGridView1[2, row].Value.ToString());
             Evnt.AcountName = dataGridView1[1, row].Value.ToString();
@@ -1532,7 +1533,7 @@ namespace WELLADOR.Reports.FinalAccounts
 
         private void btnRefresh_Click(object sender, EventArgs e)
         {
-            Forms.Utilites.frmCheckBalance.CheckBalance();
+            ABM_6.Forms.Utilites.frmCheckBalance.CheckBalance();
         }
 
         #endregion CHECK BALANCE

@@ -1,13 +1,14 @@
+using ABM_6;
 using Weldano;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using WELLADOR_Account.Defination;
-using WELLADOR_Account;
+using ABM6_Account.Defination;
+using ABM6_Account;
 using System.Drawing;
-using WELLADOR_Reports.DataLayer;
-using WELLADOR_Reports.Defination;
-using WELLADOR.Forms.Utilites;
+using ABM6_Reports.DataLayer;
+using ABM6_Reports.Defination;
+using ABM_6.Forms.Utilites;
 using AdvancedDataGridView;
 
 
@@ -381,7 +382,7 @@ namespace WELLADOR.Reports.FinalAccounts
                 // this form's items whenever the form is activated.
                 Program.oGlobal.CMenuStrip.Items.Clear();
                 Program.oGlobal.CMenuStrip.Items.Add("&Show Ledger", null, btnShowLedger_Click);
-                Program.oGlobal.CMenuStrip.Items.Add("&Print", WELLADOR.Properties.Resources.Print, btnPrint_Click);
+                Program.oGlobal.CMenuStrip.Items.Add("&Print", ABM_6.Properties.Resources.Print, btnPrint_Click);
                 treeGridView1.ContextMenuStrip = Program.oGlobal.CMenuStrip;
 
                 // Activated fires each time the form regains focus, so the period is reset to
@@ -520,7 +521,7 @@ namespace WELLADOR.Reports.FinalAccounts
                 objRptFinal.SaveIntoRptFinalAccounts(objList);
                 string _ReportFileName = "";
                 _ReportFileName = "rptTrialBalanceNew.rpt";
-                var obj = new Reports.Master.rptViewerCustomer
+                var obj = new ABM_6.Reports.Master.rptViewerCustomer
                 {
                     ReportName = _ReportFileName.ToString(),
                 };
@@ -587,7 +588,7 @@ namespace WELLADOR.Reports.FinalAccounts
 
                 return;
             }
-            Reports.Ledger.frmLedgerReport obj = new Reports.Ledger.frmLedgerReport();
+            ABM_6.Reports.Ledger.frmLedgerReport obj = new ABM_6.Reports.Ledger.frmLedgerReport();
             // The id is stored as text and converted to Int32 here, though it was read as Int64.
             obj.AccountId = Convert.ToInt32(this.treeGridView1[1,i].Value.ToString());
             obj.AccuntName = this.treeGridView1[0,i].Value.ToString();
@@ -602,7 +603,7 @@ namespace WELLADOR.Reports.FinalAccounts
 
         private void btnRefresh_Click(object sender, EventArgs e)
         {
-            WELLADOR.Forms.Utilites.frmCheckBalance.CheckBalance();
+            ABM_6.Forms.Utilites.frmCheckBalance.CheckBalance();
 
         }
     }

@@ -1,0 +1,244 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using ABM6_Invoice;
+using ABM6_Invoice.DataLayer;
+using ABM6_Invoice.Defination;
+using LorraTor;
+using Weldano;
+using Xunit;
+
+namespace ABM6.Tests
+{
+    /// <summary>
+    /// Sales invoices through InvoiceDL on the test database, as the GST invoice form drives it:
+    /// machine 7, year 2024-2025, a company ini of its own beside the test dll. The invoice carries
+    /// two lines, CGST and SGST and a freight charge.
+    /// </summary>
+    public class InvoiceTests
+    {
+        const int Cust = 50701, Agent = 50702, Sales = 50703, Cgst = 50704, Sgst = 50705, Freight = 50706, Haste = 50707;
+        const int Item = 50711, Group = 50712, Hsn = 50721, Unit = 50731;
+        readonly Company cmp;
+        readonly ABM6_Global oGlobal;
+        readonly InvoiceDL dl;
+        static bool dbStructWritten;
+
+        public InvoiceTests()
+        {
+            MessageBoxes.CloseAll();
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            AmiGridView.CmpIniPath = Path.Combine(dir, "InvoiceTests.ini");
+            File.WriteAllText(AmiGridView.CmpIniPath, "[Common]\r\nYear=1\r\nYear1=2024-2025\r\n");
+            cmp = new Company(TestDb.Name, TestDb.Host);
+            cmp.CurrentYear = "2024-2025";
+            cmp.MyYear = 24;
+            oGlobal = new ABM6_Global();
+            oGlobal.MacId = 7;
+            oGlobal.CompanyIni = AmiGridView.CmpIniPath;
+            oGlobal.GSTChargesGroup = 99;
+            if (!dbStructWritten)
+            {
+                new DatabaseField(cmp).WriteDBStructIni();
+                dbStructWritten = true;
+            }
+            dl = new InvoiceDL(cmp, oGlobal);
+
+            TestDb.Exec("delete from invoice_transaction where IT_ItemId = @p0", Item);
+            TestDb.Exec("delete from invoice_master where IM_MacId = 7");
+            TestDb.Exec("delete from vouchers where V_MacId = 7");
+            TestDb.Exec("delete from reference where R_MacId = 7");
+            TestDb.Exec("delete from reference_transaction where R_AccId = @p0", Cust);
+            TestDb.Exec("delete from stock_master where S_ItemId = @p0", Item);
+            TestDb.Exec("delete from account_master where AM_AccId between 50701 and 50707");
+            TestDb.Exec("delete from account_detail where AD_AccId between 50701 and 50707");
+            TestDb.Exec("delete from items where IM_ItemId in (@p0, @p1)", Item, Group);
+            TestDb.Exec("delete from g_hsn_master where HM_Id = @p0", Hsn);
+            TestDb.Exec("delete from unit_master where UM_Id = @p0", Unit);
+            for (int a = Cust; a <= Haste; a++)
+                TestDb.Exec("insert into account_master (AM_AccId, AM_AccName) values (@p0, @p1)", a, "Acc" + a);
+            TestDb.Exec("insert into account_detail (AD_AccId, AD_City) values (@p0, 'Surat')", Cust);
+            TestDb.Exec("insert into items (IM_ItemId, IM_ItemName, IM_GrpNo, IM_Year) values (@p0, 'Shirting', @p1, '2024-2025'), (@p1, 'Cloth', @p1, '2024-2025')", Item, Group);
+            TestDb.Exec("insert into g_hsn_master (HM_Id, HM_HSNCode, HM_GSTPerc) values (@p0, '5208', 5)", Hsn);
+            TestDb.Exec("insert into unit_master (UM_Id, UM_Unit) values (@p0, 'Pcs')", Unit);
+        }
+
+        static InvoiceTransaction Line(int srNo, double pcs, double stockQty)
+        {
+            var t = new InvoiceTransaction();
+            t.SrNo__IT_SrNo = srNo;
+            t.ItemId__IT_ItemId = Item;
+            t.ItemId1__IT_ItemId1 = Item;
+            t.GroupNo = Group;
+            t.HSNId__IT_HSNId = Hsn;
+            t.UnitId__IT_UnitId = Unit;
+            t.RateType__IT_RateType = "P";
+            t.Pcs__IT_Pcs = pcs;
+            t.StockQty__IT_StockQty = stockQty;
+            t.Rate__IT_Rate = 10;
+            t.SubTotal__IT_SubTotal = pcs * 10;
+            return t;
+        }
+
+        /// <summary>A credit GST bill: 200 of goods, CGST 9, SGST 9, freight 20, billed 238.</summary>
+        static Invoice NewInvoice(int invNo)
+        {
+            var inv = new Invoice();
+            inv.SaveFlag = "New";
+            inv.Prefix__IM_Prefix = "GST";
+            inv.Suffix__IM_Suffix = "";
+            inv.InvNo__IM_InvNo = invNo;
+            inv.InvoiceNumber__IM_InvoiceNo = invNo.ToString("0000");
+            inv.Year__IM_Year = "2024-2025";
+            inv.Date__IM_Date = new DateTime(2024, 7, 10);
+            inv.CashCredit__IM_CashCredit = "Credit";
+            inv.CustomerId__IM_CustId = Cust;
+            inv.AgentId__IM_AgentId = Agent;
+            inv.HasteId__IM_HasteId = Haste;
+            inv.SalesAccId__IM_SalesAccId = Sales;
+            inv.TaxTypeId__IM_TaxTypeId = 10;
+            inv.GCGST__IM_GCGST = 9;
+            inv.Tax08AccId__IM_Tax08AccId = Cgst;
+            inv.GSGST__IM_GSGST = 9;
+            inv.Tax09AccId__IM_Tax09AccId = Sgst;
+            inv.Charges01Amt__IM_Charges01Amt = 20;
+            inv.Charges01AccId__IM_Charges01AccId = Freight;
+            inv.Charges01Perc__IM_Charges01Perc = "+";
+            inv.BillAmt__IM_BillAmt = 238;
+            inv.ChallanId__IM_ChallanIds = "";
+            inv.Remarks1__IM_Remarks1 = "";
+            inv.InvoiceItemDetail.Add(Line(1, 12, 0));
+            inv.InvoiceItemDetail.Add(Line(2, 8, 7.5));
+            return inv;
+        }
+
+        static double Posted(long id, long accId, string sign)
+        {
+            object v = TestDb.Scalar("select sum(V_Amt) from vouchers where V_Id = @p0 and V_AccId = @p1 and V_Sign = @p2", id, accId, sign);
+            return v == DBNull.Value ? 0 : Convert.ToDouble(v);
+        }
+
+        [Fact]
+        public void SalesInvoice_IsSavedReadListedPostedAndDeleted()
+        {
+            long id = dl.Save(NewInvoice(1));
+            Assert.True(id > 0);
+
+            Invoice read = dl.Read_Invoice(id, "I");
+            Assert.Equal("0001", read.InvoiceNumber__IM_InvoiceNo);
+            Assert.Equal(238, read.BillAmt__IM_BillAmt);
+            Assert.Equal(Cust, read.CustomerId__IM_CustId);
+            Assert.Equal(2, dl.Read_TransactionNew(id, 0).Count);
+
+            var filter = new InvoiceFilter
+            {
+                FromDate = new DateTime(2024, 7, 1), ToDate = new DateTime(2024, 7, 31), CashCredit = "Credit",
+                InvoiceNo = "", LRNo = "", OrderNo = "", CustRefNo = "", City = "", TransportName = "", strStartNum = "", strEndNum = "",
+                AmountFrom = -1, AmountTo = -1
+            };
+            Assert.Contains(dl.ReadAll_InvoiceList(filter), i => i.Id__IM_Id == id);
+
+            // Posted: the customer is debited with the bill; taxes, freight and sales are credited.
+            Assert.Equal(238, Posted(id, Cust, "D"));
+            Assert.Equal(9, Posted(id, Cgst, "C"));
+            Assert.Equal(9, Posted(id, Sgst, "C"));
+            Assert.Equal(20, Posted(id, Freight, "C"));
+            Assert.Equal(200, Posted(id, Sales, "C"));
+
+            dl.DeleteInvoice(id, false);
+            Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from invoice_master where IM_Id = @p0", id)));
+            Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from invoice_transaction where IT_Id = @p0", id)));
+            Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from vouchers where V_Id = @p0", id)));
+            Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from stock_master where S_Id = @p0", id)));
+        }
+
+        [Fact]
+        public void SalesReturn_IsSavedWithStockBackInAndTheCustomerCredited()
+        {
+            File.AppendAllText(AmiGridView.CmpIniPath, "[SalesInvoiceNew]\r\nVoucherreferenceSaveFlag=T\r\n");
+            Invoice ret = NewInvoice(1);
+            ret.Type__IM_Type = "SR";
+            ret.Prefix__IM_Prefix = "SR";
+            long id = dl.Save_SalesReturn(ret, new List<ABM6_reference.referenceM>());
+            Assert.True(id > 0);
+            Assert.Equal("SR", TestDb.Scalar("select IM_Type from invoice_master where IM_Id = @p0", id).ToString());
+
+            Assert.Equal(238, Posted(id, Cust, "C"));
+            Assert.Equal(9, Posted(id, Cgst, "D"));
+            Assert.Equal(200, Posted(id, Sales, "D"));
+
+            var stock = new List<string>();
+            using (var cn = TestDb.Open())
+            using (var cmd = new MySql.Data.MySqlClient.MySqlCommand("select concat(S_QtySign, S_VoucherType, ' ', cast(S_Qty as double)) from stock_master where S_Id = @id order by S_SrNo", cn))
+            {
+                cmd.Parameters.AddWithValue("@id", id);
+                using (var r = cmd.ExecuteReader())
+                    while (r.Read())
+                        stock.Add(r.GetString(0));
+            }
+            Assert.Equal(new[] { "+SR 12", "+SR 7.5" }, stock);
+        }
+
+        /// <summary>
+        /// The id of a new bill joins the year, the type (1 for an invoice), the machine in two
+        /// digits and the record number in the ini's MasterIdDigits (5 by default).
+        /// </summary>
+        [Fact]
+        public void BillNumbering_IdJoinsYearTypeMachineAndRecord_AndNumbersAreNotReused()
+        {
+            Assert.Equal(2410700007L, dl.GetId("I", 7));
+
+            long id = dl.Save(NewInvoice(2));
+            // A GST bill number is taken within its prefix and year, except by the bill itself.
+            Assert.True(dl.IsDuplicate_InvoiceNo_GST("GST", "", 2, 0));
+            Assert.False(dl.IsDuplicate_InvoiceNo_GST("GST", "", 2, id));
+            Assert.False(dl.IsDuplicate_InvoiceNo_GST("GST", "", 3, 0));
+            Assert.False(dl.IsDuplicate_InvoiceNo_GST("RET", "", 2, 0));
+        }
+
+        /// <summary>
+        /// A credit bill is debited to the customer and left outstanding against him; a cash bill
+        /// is debited to the cash account and leaves nothing outstanding.
+        /// </summary>
+        [Fact]
+        public void CashOrCredit_DecidesTheDebitAccountAndTheOutstanding()
+        {
+            const int CashAcc = 50707;
+            oGlobal.cashAcc = CashAcc;
+            long credit = dl.Save(NewInvoice(5));
+            Invoice cashBill = NewInvoice(6);
+            cashBill.CashCredit__IM_CashCredit = "Cash";
+            long cash = dl.Save(cashBill);
+
+            Assert.Equal(238, Posted(credit, Cust, "D"));
+            Assert.Equal(238.0, Convert.ToDouble(TestDb.Scalar("select sum(R_Amt) from reference where R_Id = @p0 and R_Type = 'I' and R_AccId = @p1", credit, Cust)));
+            Assert.Equal(238, Posted(cash, CashAcc, "D"));
+            Assert.Equal(0, Posted(cash, Cust, "D"));
+            Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from reference where R_Id = @p0", cash)));
+        }
+
+        /// <summary>
+        /// Each line leaves stock as a minus entry of type I: its stock quantity when one is given,
+        /// else its pieces.
+        /// </summary>
+        [Fact]
+        public void StockMovement_EachLineLeavesStockByStockQtyElsePieces()
+        {
+            long id = dl.Save(NewInvoice(4));
+            var rows = new List<Tuple<int, double, string, string>>();
+            using (var cn = TestDb.Open())
+            using (var cmd = new MySql.Data.MySqlClient.MySqlCommand("select S_SrNo, S_Qty, S_QtySign, S_VoucherType from stock_master where S_Id = @id order by S_SrNo", cn))
+            {
+                cmd.Parameters.AddWithValue("@id", id);
+                using (var r = cmd.ExecuteReader())
+                    while (r.Read())
+                        rows.Add(Tuple.Create(Convert.ToInt32(r[0]), Convert.ToDouble(r[1]), r[2].ToString(), r[3].ToString()));
+            }
+            Assert.Equal(2, rows.Count);
+            Assert.Equal(12, rows[0].Item2);
+            Assert.Equal(7.5, rows[1].Item2);
+            Assert.All(rows, r => { Assert.Equal("-", r.Item3); Assert.Equal("I", r.Item4); });
+        }
+    }
+}
