@@ -16,11 +16,13 @@ namespace ABM6.Tests
     /// </summary>
     static class FormsDriver
     {
-        public static readonly ConcurrentQueue<string> Messages = new ConcurrentQueue<string>();
-        static bool started, structWritten;
+        static bool structWritten;
 
         public static void Open_Company()
         {
+            // The screens parse "dd-MM-yyyy" texts (e.g. the list periods "01-04-" + Year1) as the
+            // Indian regional settings they were written for do.
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-IN");
             Program.Set_Company(TestDb.Name, "2024-2025");
             Weldano.AmiTheme2016.IniPath = AppDomain.CurrentDomain.BaseDirectory + "Colors.ini";
             if (!structWritten)
@@ -28,35 +30,9 @@ namespace ABM6.Tests
                 new LorraTor.DatabaseField(Program.MyCmp2).WriteDBStructIni();
                 structWritten = true;
             }
-            if (!started)
-            {
-                started = true;
-                var watcher = new Thread(() =>
-                {
-                    var handled = new HashSet<Form>();
-                    while (true)
-                    {
-                        Thread.Sleep(5);
-                        try
-                        {
-                            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                            {
-                                if (f.GetType().Name == "MessageBoxForm" && handled.Add(f))
-                                {
-                                    string text = string.Join(" | ", f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
-                                        .Where(x => x.FieldType == typeof(string)).Select(x => (string)x.GetValue(f)).Where(x => !string.IsNullOrEmpty(x)));
-                                    Messages.Enqueue(text);
-                                    f.BeginInvoke((MethodInvoker)(() => { if (!f.IsDisposed) f.Close(); }));
-                                }
-                            }
-                        }
-                        catch (Exception) { }
-                    }
-                }) { IsBackground = true };
-                watcher.Start();
-            }
+            MessageBoxes.CloseAll();
             string ignored;
-            while (Messages.TryDequeue(out ignored)) { }
+            while (MessageBoxes.Texts.TryDequeue(out ignored)) { }
         }
 
         /// <summary>The messages shown since the last call, joined.</summary>
@@ -64,7 +40,7 @@ namespace ABM6.Tests
         {
             var all = new List<string>();
             string m;
-            while (Messages.TryDequeue(out m)) all.Add(m);
+            while (MessageBoxes.Texts.TryDequeue(out m)) all.Add(m);
             return string.Join(" || ", all);
         }
 

@@ -16,6 +16,9 @@ namespace ABM6.Tests
 
         public VoucherJournalTests()
         {
+            // The screen writes dates as dd/MM/yyyy and parses them back with the current
+            // culture, as on the Indian-locale machines it was written for.
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-IN");
             FormsDriver.Open_Company();
             TestDb.Exec("delete from vouchers where V_AccId in (@p0, @p1)", Debit, Credit);
         }
@@ -50,8 +53,9 @@ namespace ABM6.Tests
                 FormsDriver.Call(form, "Set_DataObject");
                 var journal = FormsDriver.Get<ABM6_Voucher.Journal>(form, "ObjJournal");
                 long id = FormsDriver.Get<ABM6_Voucher.DataLayer.JournalDL>(form, "ObjJournalDL").Save(journal, "New");
+                string said = FormsDriver.Said();
+                Assert.True(said == "", said);
                 Assert.True(id > 0);
-                Assert.Equal("", FormsDriver.Said());
                 Assert.Equal(1L, Convert.ToInt64(TestDb.Scalar("select count(*) from vouchers where V_AccId = @p0 and V_Sign = 'D' and V_Amt = 500 and V_EntryType = 'JN' and V_Remarks = 'test journal'", Debit)));
                 Assert.Equal(1L, Convert.ToInt64(TestDb.Scalar("select count(*) from vouchers where V_AccId = @p0 and V_Sign = 'C' and V_Amt = 500 and V_EntryType = 'JN'", Credit)));
             }

@@ -69,11 +69,9 @@ namespace ABM6.Tests
             return m;
         }
 
-        static int boxes;
-
         /// <summary>
         /// Closes the message boxes the code under test raises (a failing call then ends its test
-        /// instead of waiting for a click) and counts them.
+        /// instead of waiting for a click); MessageBoxes.Closed counts them.
         /// </summary>
         static UtilitesTests()
         {
@@ -123,9 +121,9 @@ namespace ABM6.Tests
 
             Assert.Equal(1, chq.CheckDuplicateBookNo("B2", Bank, "2025-2026", 0));
             Assert.Equal(1, chq.CheckDuplicateBookNo("B2", Bank, "2024-2025", m.Id__CM_Id));
-            int shown = Volatile.Read(ref boxes);
+            int shown = Volatile.Read(ref MessageBoxes.Closed);
             Assert.Equal(0, chq.Save_ChequeBook(Book("B2", "300001", "300002", "2024-2025"), null, "New", Bank));
-            Assert.True(Volatile.Read(ref boxes) > shown);
+            Assert.True(Volatile.Read(ref MessageBoxes.Closed) > shown);
             Assert.Equal(1L, Convert.ToInt64(TestDb.Scalar("select count(*) from z_cheque_master where CM_BankId = @p0", Bank)));
             Assert.Equal(3L, Convert.ToInt64(TestDb.Scalar("select count(*) from z_cheque_details where CD_Id = @p0", m.Id__CM_Id)));
         }

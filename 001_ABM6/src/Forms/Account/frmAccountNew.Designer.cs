@@ -579,158 +579,158 @@ namespace ABM_6.Forms.Account
             this.txtWebPage.Size = new System.Drawing.Size(170, 21);
             this.lblCtPerson1.Location = new System.Drawing.Point(310, 482);
             this.lblCtPerson1.Name = "lblCtPerson1";
-            this.lblCtPerson1.Size = new System.Drawing.Size(106, 17);
+            this.lblCtPerson1.Size = new System.Drawing.Size(60, 17);
             this.lblCtPerson1.Text = "Contact 1";
             //
             // txtCtPerson1
             //
-            this.txtCtPerson1.Location = new System.Drawing.Point(420, 479);
+            this.txtCtPerson1.Location = new System.Drawing.Point(374, 479);
             this.txtCtPerson1.Name = "txtCtPerson1";
             this.txtCtPerson1.Size = new System.Drawing.Size(90, 21);
             this.txtCtPerson1.TextChanged += new System.EventHandler(this.txtCtPerson1_TextChanged);
             //
             // txtCtMob1
             //
-            this.txtCtMob1.Location = new System.Drawing.Point(410, 479);
+            this.txtCtMob1.Location = new System.Drawing.Point(468, 479);
             this.txtCtMob1.Name = "txtCtMob1";
-            this.txtCtMob1.Size = new System.Drawing.Size(78, 21);
+            this.txtCtMob1.Size = new System.Drawing.Size(80, 21);
             this.txtCtMob1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtCtMob1_KeyPress);
             this.txtCtMob1.TextChanged += new System.EventHandler(this.txtCtMob1_TextChanged);
             //
             // chk1
             //
-            this.chk1.Location = new System.Drawing.Point(495, 479);
+            this.chk1.Location = new System.Drawing.Point(552, 479);
             this.chk1.Name = "chk1";
             this.chk1.Size = new System.Drawing.Size(18, 20);
             //
             // btnCtPer1
             //
-            this.btnCtPer1.Location = new System.Drawing.Point(515, 479);
+            this.btnCtPer1.Location = new System.Drawing.Point(572, 479);
             this.btnCtPer1.Name = "btnCtPer1";
             this.btnCtPer1.Size = new System.Drawing.Size(28, 21);
             this.btnCtPer1.Click += new System.EventHandler(this.btnCtPer1_Click);
             this.btnCtPer1.Text = "...";
             this.lblCtPerson2.Location = new System.Drawing.Point(310, 509);
             this.lblCtPerson2.Name = "lblCtPerson2";
-            this.lblCtPerson2.Size = new System.Drawing.Size(106, 17);
+            this.lblCtPerson2.Size = new System.Drawing.Size(60, 17);
             this.lblCtPerson2.Text = "Contact 2";
             //
             // txtCtPerson2
             //
-            this.txtCtPerson2.Location = new System.Drawing.Point(420, 506);
+            this.txtCtPerson2.Location = new System.Drawing.Point(374, 506);
             this.txtCtPerson2.Name = "txtCtPerson2";
             this.txtCtPerson2.Size = new System.Drawing.Size(90, 21);
             this.txtCtPerson2.TextChanged += new System.EventHandler(this.txtCtPerson2_TextChanged);
             //
             // txtCtMob2
             //
-            this.txtCtMob2.Location = new System.Drawing.Point(410, 506);
+            this.txtCtMob2.Location = new System.Drawing.Point(468, 506);
             this.txtCtMob2.Name = "txtCtMob2";
-            this.txtCtMob2.Size = new System.Drawing.Size(78, 21);
+            this.txtCtMob2.Size = new System.Drawing.Size(80, 21);
             this.txtCtMob2.TextChanged += new System.EventHandler(this.txtCtMob2_TextChanged);
             //
             // chK2
             //
-            this.chK2.Location = new System.Drawing.Point(495, 506);
+            this.chK2.Location = new System.Drawing.Point(552, 506);
             this.chK2.Name = "chK2";
             this.chK2.Size = new System.Drawing.Size(18, 21);
             //
             // btnCtPer2
             //
-            this.btnCtPer2.Location = new System.Drawing.Point(515, 506);
+            this.btnCtPer2.Location = new System.Drawing.Point(572, 506);
             this.btnCtPer2.Name = "btnCtPer2";
             this.btnCtPer2.Size = new System.Drawing.Size(28, 21);
             this.btnCtPer2.Click += new System.EventHandler(this.btnCtPer2_Click);
             this.btnCtPer2.Text = "...";
             this.lblCtPerson3.Location = new System.Drawing.Point(310, 536);
             this.lblCtPerson3.Name = "lblCtPerson3";
-            this.lblCtPerson3.Size = new System.Drawing.Size(106, 17);
+            this.lblCtPerson3.Size = new System.Drawing.Size(60, 17);
             this.lblCtPerson3.Text = "Contact 3";
             //
             // txtCtPerson3
             //
-            this.txtCtPerson3.Location = new System.Drawing.Point(420, 533);
+            this.txtCtPerson3.Location = new System.Drawing.Point(374, 533);
             this.txtCtPerson3.Name = "txtCtPerson3";
             this.txtCtPerson3.Size = new System.Drawing.Size(90, 21);
             this.txtCtPerson3.TextChanged += new System.EventHandler(this.txtCtPerson3_TextChanged);
             //
             // txtCtMob3
             //
-            this.txtCtMob3.Location = new System.Drawing.Point(410, 533);
+            this.txtCtMob3.Location = new System.Drawing.Point(468, 533);
             this.txtCtMob3.Name = "txtCtMob3";
-            this.txtCtMob3.Size = new System.Drawing.Size(78, 21);
+            this.txtCtMob3.Size = new System.Drawing.Size(80, 21);
             //
             // chk3
             //
-            this.chk3.Location = new System.Drawing.Point(495, 533);
+            this.chk3.Location = new System.Drawing.Point(552, 533);
             this.chk3.Name = "chk3";
             this.chk3.Size = new System.Drawing.Size(18, 20);
             //
             // btnCtPer3
             //
-            this.btnCtPer3.Location = new System.Drawing.Point(515, 533);
+            this.btnCtPer3.Location = new System.Drawing.Point(572, 533);
             this.btnCtPer3.Name = "btnCtPer3";
             this.btnCtPer3.Size = new System.Drawing.Size(28, 21);
             this.btnCtPer3.Click += new System.EventHandler(this.btnCtPer3_Click);
             this.btnCtPer3.Text = "...";
             this.lblCtPerson9.Location = new System.Drawing.Point(310, 563);
             this.lblCtPerson9.Name = "lblCtPerson9";
-            this.lblCtPerson9.Size = new System.Drawing.Size(106, 17);
+            this.lblCtPerson9.Size = new System.Drawing.Size(60, 17);
             this.lblCtPerson9.Text = "Contact 4";
             //
             // txtCtPerson9
             //
-            this.txtCtPerson9.Location = new System.Drawing.Point(420, 560);
+            this.txtCtPerson9.Location = new System.Drawing.Point(374, 560);
             this.txtCtPerson9.Name = "txtCtPerson9";
             this.txtCtPerson9.Size = new System.Drawing.Size(90, 21);
             this.txtCtPerson9.TextChanged += new System.EventHandler(this.txtCtPerson9_TextChanged);
             //
             // txtCtMob9
             //
-            this.txtCtMob9.Location = new System.Drawing.Point(410, 560);
+            this.txtCtMob9.Location = new System.Drawing.Point(468, 560);
             this.txtCtMob9.Name = "txtCtMob9";
-            this.txtCtMob9.Size = new System.Drawing.Size(78, 21);
+            this.txtCtMob9.Size = new System.Drawing.Size(80, 21);
             //
             // chk9
             //
-            this.chk9.Location = new System.Drawing.Point(495, 560);
+            this.chk9.Location = new System.Drawing.Point(552, 560);
             this.chk9.Name = "chk9";
             this.chk9.Size = new System.Drawing.Size(18, 20);
             //
             // btnCtPer9
             //
-            this.btnCtPer9.Location = new System.Drawing.Point(515, 560);
+            this.btnCtPer9.Location = new System.Drawing.Point(572, 560);
             this.btnCtPer9.Name = "btnCtPer9";
             this.btnCtPer9.Size = new System.Drawing.Size(28, 21);
             this.btnCtPer9.Click += new System.EventHandler(this.btnCtPer9_Click);
             this.btnCtPer9.Text = "...";
             this.lblCtPerson10.Location = new System.Drawing.Point(310, 590);
             this.lblCtPerson10.Name = "lblCtPerson10";
-            this.lblCtPerson10.Size = new System.Drawing.Size(106, 17);
+            this.lblCtPerson10.Size = new System.Drawing.Size(60, 17);
             this.lblCtPerson10.Text = "Contact 5";
             //
             // txtCtPerson10
             //
-            this.txtCtPerson10.Location = new System.Drawing.Point(420, 587);
+            this.txtCtPerson10.Location = new System.Drawing.Point(374, 587);
             this.txtCtPerson10.Name = "txtCtPerson10";
             this.txtCtPerson10.Size = new System.Drawing.Size(90, 21);
             this.txtCtPerson10.TextChanged += new System.EventHandler(this.txtCtPerson10_TextChanged);
             //
             // txtCtMob10
             //
-            this.txtCtMob10.Location = new System.Drawing.Point(410, 587);
+            this.txtCtMob10.Location = new System.Drawing.Point(468, 587);
             this.txtCtMob10.Name = "txtCtMob10";
-            this.txtCtMob10.Size = new System.Drawing.Size(78, 21);
+            this.txtCtMob10.Size = new System.Drawing.Size(80, 21);
             //
             // chk10
             //
-            this.chk10.Location = new System.Drawing.Point(495, 587);
+            this.chk10.Location = new System.Drawing.Point(552, 587);
             this.chk10.Name = "chk10";
             this.chk10.Size = new System.Drawing.Size(18, 20);
             //
             // btnCtPer10
             //
-            this.btnCtPer10.Location = new System.Drawing.Point(515, 587);
+            this.btnCtPer10.Location = new System.Drawing.Point(572, 587);
             this.btnCtPer10.Name = "btnCtPer10";
             this.btnCtPer10.Size = new System.Drawing.Size(28, 21);
             this.btnCtPer10.Click += new System.EventHandler(this.btnCtPer10_Click);
@@ -1272,8 +1272,7 @@ namespace ABM_6.Forms.Account
             //
             // frmAccountNew
             //
-            this.AutoScroll = true;
-            this.ClientSize = new System.Drawing.Size(940, 704);
+            this.ClientSize = new System.Drawing.Size(1030, 704);
             this.Controls.Add(this.gbWork);
             this.Controls.Add(this.txtDebit);
             this.Controls.Add(this.txtCredit);

@@ -1254,7 +1254,7 @@ namespace ABM_6.Forms.Challan
                 List<Weldano.AmisysItem> myiItem = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < keywordList.Count; i++)
                 {
-                    myiItem.Add(new Weldano.AmisysItem(keywordList[i].KeyValue, keywordList[i].GrpNo));
+                    myiItem.Add(new Weldano.AmisysItem(keywordList[i].KeyValue__Z_KeyValue, keywordList[i].GrpNo__Z_GrpNo));
                 }
                 frmKeyWord.Myitems = myiItem;
                 frmKeyWord.X_Axis = this.txtTransport.Location.X + 135;
@@ -1446,7 +1446,7 @@ namespace ABM_6.Forms.Challan
                 List<Weldano.AmisysItem> myiItem = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < keywordList.Count; i++)
                 {
-                    myiItem.Add(new Weldano.AmisysItem(keywordList[i].KeyValue, keywordList[i].GrpNo));
+                    myiItem.Add(new Weldano.AmisysItem(keywordList[i].KeyValue__Z_KeyValue, keywordList[i].GrpNo__Z_GrpNo));
                 }
                 frmKeyWord.Myitems = myiItem;
                 frmKeyWord.X_Axis = 220;

@@ -156,7 +156,7 @@ namespace ABM_6.Forms.Challan
                 List<Weldano.AmisysItem> Ml = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < keywordslist.Count; i++)
                 {
-                    Ml.Add(new Weldano.AmisysItem(keywordslist[i].KeyValue, keywordslist[i].GrpNo));
+                    Ml.Add(new Weldano.AmisysItem(keywordslist[i].KeyValue__Z_KeyValue, keywordslist[i].GrpNo__Z_GrpNo));
                 }
                 frmList1.Myitems = Ml;
                 frmList1.X_Axis = gbWork.Location.X + 115;
@@ -351,7 +351,7 @@ namespace ABM_6.Forms.Challan
                 List<Weldano.AmisysItem> Ml = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < keywordslist.Count; i++)
                 {
-                    Ml.Add(new Weldano.AmisysItem(keywordslist[i].KeyValue, keywordslist[i].GrpNo));
+                    Ml.Add(new Weldano.AmisysItem(keywordslist[i].KeyValue__Z_KeyValue, keywordslist[i].GrpNo__Z_GrpNo));
                 }
                 frmList1.Myitems = Ml;
                 frmList1.X_Axis = gbWork.Location.X + 650;

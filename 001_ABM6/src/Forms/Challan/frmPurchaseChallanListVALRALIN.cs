@@ -1483,7 +1483,7 @@ namespace ABM_6.Forms.Challan
                 List<AmisysItem> Strarritems = new List<AmisysItem>();
                 for (int i = 0; i < LstKeyWord.Count; i++)
                 {
-                    Strarritems.Add(new AmisysItem(LstKeyWord[i].KeyValue, LstKeyWord[i].GrpNo));
+                    Strarritems.Add(new AmisysItem(LstKeyWord[i].KeyValue__Z_KeyValue, LstKeyWord[i].GrpNo__Z_GrpNo));
                 }
                 frmSelect.Myitems = Strarritems;
                 #endregion
@@ -1836,7 +1836,7 @@ namespace ABM_6.Forms.Challan
                 List<AmisysItem> Strarritems = new List<AmisysItem>();
                 for (int i = 0; i < LstKeyWord.Count; i++)
                 {
-                    Strarritems.Add(new AmisysItem(LstKeyWord[i].KeyValue, LstKeyWord[i].GrpNo));
+                    Strarritems.Add(new AmisysItem(LstKeyWord[i].KeyValue__Z_KeyValue, LstKeyWord[i].GrpNo__Z_GrpNo));
                 }
                 frmSelect.Myitems = Strarritems;
                 frmSelect.X_Axis = 220;

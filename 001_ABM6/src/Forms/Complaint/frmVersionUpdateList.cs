@@ -242,7 +242,7 @@ namespace ABM_6.Forms.Complaint
             // 
             this.alstCustomer.Location = new System.Drawing.Point(422, 4);
             this.alstCustomer.Name = "alstCustomer";
-            this.alstCustomer.SelId = ((long)(0));
+            this.alstCustomer.SelId = ((int)(0));
             this.alstCustomer.SelText = "";
             this.alstCustomer.SelText2 = "";
             this.alstCustomer.ShowDefault = false;
@@ -277,7 +277,7 @@ namespace ABM_6.Forms.Complaint
             // 
             this.alstVersion.Location = new System.Drawing.Point(684, 4);
             this.alstVersion.Name = "alstVersion";
-            this.alstVersion.SelId = ((long)(0));
+            this.alstVersion.SelId = ((int)(0));
             this.alstVersion.SelText = "";
             this.alstVersion.SelText2 = "";
             this.alstVersion.ShowDefault = false;

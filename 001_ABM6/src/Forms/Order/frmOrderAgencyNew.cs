@@ -213,10 +213,10 @@ namespace ABM_6.Forms.Order
                 // This entry date is replaced further down by the date from dtpEntryDate.
                 if (this.SaveFlag == "New")
                 {
-                    ObjInvoice.IM_EntryDate = System.DateTime.Now;
+                    ObjInvoice.EntryDate__IM_EntryDate = System.DateTime.Now;
                 }
-                ObjInvoice.IM_ModifiedDate = System.DateTime.Now;
-                ObjInvoice.IM_UserId = Program.UserId;
+                ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
+                ObjInvoice.UserId__IM_UserId = Program.UserId;
 
                 ABM6_Account.Account acunt = new ABM6_Account.Account();
 
@@ -230,113 +230,113 @@ namespace ABM_6.Forms.Order
                 }
                 else
                 {
-                    ObjInvoice.IM_CPartyId = this.alstCustParty.SelId;
-                    MasterString = " FrmInvoiceNew ~ SetDataObject  Party Id : " + ObjInvoice.IM_CPartyId + " , ";
+                    ObjInvoice.PartyId__IM_CPartyId = this.alstCustParty.SelId;
+                    MasterString = " FrmInvoiceNew ~ SetDataObject  Party Id : " + ObjInvoice.PartyId__IM_CPartyId + " , ";
                 }
-                ObjInvoice.IM_CustId = this.alstCustomer1.SelId;
-                MasterString = MasterString + "CustomerId: " + ObjInvoice.IM_CustId + " , ";
-                ObjInvoice.IM_SPartyId = alstSupplierParty.SelId;
-                MasterString = MasterString + "IM_SPartyId: " + ObjInvoice.IM_SPartyId + " , ";
+                ObjInvoice.CustomerId__IM_CustId = this.alstCustomer1.SelId;
+                MasterString = MasterString + "CustomerId: " + ObjInvoice.CustomerId__IM_CustId + " , ";
+                ObjInvoice.SuppPartyId__IM_SPartyId = alstSupplierParty.SelId;
+                MasterString = MasterString + "IM_SPartyId: " + ObjInvoice.SuppPartyId__IM_SPartyId + " , ";
                 // The second customer id is cast to long before it is stored.
-                ObjInvoice.IM_Cust2Id = (long)alstcust2.SelId;
-                ObjInvoice.IM_Cleared = "F";
-                ObjInvoice.IM_SuppId= this.alstSupplier1.SelId;
-                MasterString = MasterString + "IM_SuppId: " + ObjInvoice.IM_SuppId + " , ";
-                ObjInvoice.IM_AgentId = this.alstAgent.SelId;
-                MasterString = MasterString + "IM_AgentId: " + ObjInvoice.IM_AgentId + " , ";
-                ObjInvoice.IM_InvNo = int.Parse(this.txtInvNo.Text);
-                MasterString = MasterString + "IM_InvNo: " + ObjInvoice.IM_InvNo + " , ";
-                ObjInvoice.IM_InvoiceNo = this.txtInvoiceNo.Text;
-                MasterString = MasterString + "IM_InvoiceNo: " + ObjInvoice.IM_InvoiceNo + " , ";
+                ObjInvoice.Customer2Id__IM_Cust2Id = (long)alstcust2.SelId;
+                ObjInvoice.Cleared__IM_Cleared = "F";
+                ObjInvoice.SuppId__IM_SuppId= this.alstSupplier1.SelId;
+                MasterString = MasterString + "IM_SuppId: " + ObjInvoice.SuppId__IM_SuppId + " , ";
+                ObjInvoice.AgentId__IM_AgentId = this.alstAgent.SelId;
+                MasterString = MasterString + "IM_AgentId: " + ObjInvoice.AgentId__IM_AgentId + " , ";
+                ObjInvoice.InvNo__IM_InvNo = int.Parse(this.txtInvNo.Text);
+                MasterString = MasterString + "IM_InvNo: " + ObjInvoice.InvNo__IM_InvNo + " , ";
+                ObjInvoice.InvoiceNumber__IM_InvoiceNo = this.txtInvoiceNo.Text;
+                MasterString = MasterString + "IM_InvoiceNo: " + ObjInvoice.InvoiceNumber__IM_InvoiceNo + " , ";
                 if (this.SaveFlag == "New")
                 {
-                    ObjInvoice.IM_EntryDate = System.DateTime.Now;
+                    ObjInvoice.EntryDate__IM_EntryDate = System.DateTime.Now;
                 }
-                ObjInvoice.IM_ModifiedDate = System.DateTime.Now;
+                ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
                 // Formatting the date and parsing it back drops the time of day, so only the
                 // calendar date is stored. The same pattern is used for every date below.
-                ObjInvoice.IM_Date = System.DateTime.Parse(this.dtpInvoiceDate.Value.ToString("dd/MM/yyyy"));
-                MasterString = MasterString + "IM_Date: " + ObjInvoice.IM_Date + " , ";
+                ObjInvoice.Date__IM_Date = System.DateTime.Parse(this.dtpInvoiceDate.Value.ToString("dd/MM/yyyy"));
+                MasterString = MasterString + "IM_Date: " + ObjInvoice.Date__IM_Date + " , ";
                 if (this.txtCustRefNo.Text.Length > 0)
                 {
-                    ObjInvoice.IM_CustRefNo = this.txtCustRefNo.Text;
-                    MasterString = MasterString + "IM_CustRefNo: " + ObjInvoice.IM_CustRefNo + " , ";
+                    ObjInvoice.CustRefNo__IM_CustRefNo = this.txtCustRefNo.Text;
+                    MasterString = MasterString + "IM_CustRefNo: " + ObjInvoice.CustRefNo__IM_CustRefNo + " , ";
                 }
                 // This overwrites the entry date set above, so the stored entry date always comes
                 // from dtpEntryDate, even for a new order.
-                ObjInvoice.IM_EntryDate = System.DateTime.Parse(this.dtpEntryDate.Value.ToString("dd/MM/yyyy"));
-                MasterString = MasterString + "IM_EntryDate: " + ObjInvoice.IM_EntryDate + " , ";
-                ObjInvoice.IM_OrderNo = txtOrderNo.Text;
-                MasterString = MasterString + "IM_OrderNo: " + ObjInvoice.IM_OrderNo + " , ";
-                ObjInvoice.IM_OrderDate = System.DateTime.Parse(this.dtpOrderDate.Value.ToString("dd/MM/yyyy"));
-                MasterString = MasterString + "IM_OrderDate: " + ObjInvoice.IM_OrderDate + " , ";
-                ObjInvoice.IM_ChallanNo = this.txtChallanNo.Text;
-                MasterString = MasterString + "IM_ChallanNo: " + ObjInvoice.IM_ChallanNo + " , ";
-                ObjInvoice.IM_ChallanDate = System.DateTime.Parse(this.dtpChallanDate.Value.ToString("dd/MM/yyyy"));
-                MasterString = MasterString + "IM_ChallanDate: " + ObjInvoice.IM_ChallanDate + " , ";
-                ObjInvoice.IM_LRDate = System.DateTime.Parse(this.dtpLrDate.Value.ToString("dd/MM/yyyy"));
-                MasterString = MasterString + "IM_LRDate: " + ObjInvoice.IM_LRDate + " , ";
-                ObjInvoice.IM_Transport = this.txtTransport.Text;
-                MasterString = MasterString + "IM_Transport: " + ObjInvoice.IM_Transport + " , ";
-                ObjInvoice.IM_Remarks1 = this.txtRemarks.Text;
-                ObjInvoice.IM_Note1 = this.txtRemarks2.Text;
-                ObjInvoice.IM_Note2 = this.txtRemarks3.Text;
-                ObjInvoice.IM_RNo = this.txtOrderChangeRemarks.Text.ToString();
-                ObjInvoice.IM_From = this.txtfrom.Text.ToString();
-                MasterString = MasterString + "IM_Remarks1: " + ObjInvoice.IM_Remarks1 + " , ";
+                ObjInvoice.EntryDate__IM_EntryDate = System.DateTime.Parse(this.dtpEntryDate.Value.ToString("dd/MM/yyyy"));
+                MasterString = MasterString + "IM_EntryDate: " + ObjInvoice.EntryDate__IM_EntryDate + " , ";
+                ObjInvoice.OrderNo__IM_OrderNo = txtOrderNo.Text;
+                MasterString = MasterString + "IM_OrderNo: " + ObjInvoice.OrderNo__IM_OrderNo + " , ";
+                ObjInvoice.OrderDate__IM_OrderDate = System.DateTime.Parse(this.dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                MasterString = MasterString + "IM_OrderDate: " + ObjInvoice.OrderDate__IM_OrderDate + " , ";
+                ObjInvoice.ChallanNo__IM_ChallanNo = this.txtChallanNo.Text;
+                MasterString = MasterString + "IM_ChallanNo: " + ObjInvoice.ChallanNo__IM_ChallanNo + " , ";
+                ObjInvoice.ChallanDate__IM_ChallanDate = System.DateTime.Parse(this.dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                MasterString = MasterString + "IM_ChallanDate: " + ObjInvoice.ChallanDate__IM_ChallanDate + " , ";
+                ObjInvoice.LRDate__IM_LRDate = System.DateTime.Parse(this.dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                MasterString = MasterString + "IM_LRDate: " + ObjInvoice.LRDate__IM_LRDate + " , ";
+                ObjInvoice.TransportName__IM_Transport = this.txtTransport.Text;
+                MasterString = MasterString + "IM_Transport: " + ObjInvoice.TransportName__IM_Transport + " , ";
+                ObjInvoice.Remarks1__IM_Remarks1 = this.txtRemarks.Text;
+                ObjInvoice.Note1__IM_Note1 = this.txtRemarks2.Text;
+                ObjInvoice.Note2__IM_Note2 = this.txtRemarks3.Text;
+                ObjInvoice.Rno__IM_RNo = this.txtOrderChangeRemarks.Text.ToString();
+                ObjInvoice.From__IM_From = this.txtfrom.Text.ToString();
+                MasterString = MasterString + "IM_Remarks1: " + ObjInvoice.Remarks1__IM_Remarks1 + " , ";
                 // An empty discount field counts as 0, while non-numeric text throws into the
                 // catch below. The day fields and the bale count follow the same rule.
                 if (txtDisc.Text.Length > 0)
                 {
-                    ObjInvoice.IM_DiscPer = Convert.ToDouble(txtDisc.Text.ToString());
+                    ObjInvoice.DiscPer__IM_DiscPer = Convert.ToDouble(txtDisc.Text.ToString());
                 }
                 else
                 {
-                    ObjInvoice.IM_DiscPer = 0;
+                    ObjInvoice.DiscPer__IM_DiscPer = 0;
                 }
                 if (txtSdays.Text.Length > 0)
                 {
-                    ObjInvoice.IM_PymtDays = int.Parse(txtSdays.Text.ToString());
+                    ObjInvoice.PymtDays__IM_PymtDays = int.Parse(txtSdays.Text.ToString());
                 }
                 else
                 {
-                    ObjInvoice.IM_PymtDays = 0;
+                    ObjInvoice.PymtDays__IM_PymtDays = 0;
                 }
                 if (txtEdays.Text.Length > 0)
                 {
-                    ObjInvoice.IM_NetPymtDays = int.Parse(txtEdays.Text.ToString());
+                    ObjInvoice.NetPymtDays__IM_NetPymtDays = int.Parse(txtEdays.Text.ToString());
                 }
                 else
                 {
-                    ObjInvoice.IM_NetPymtDays = 0;
+                    ObjInvoice.NetPymtDays__IM_NetPymtDays = 0;
                 }
-                ObjInvoice.IM_BaleNo = this.txtBaleNo.Text;
-                MasterString = MasterString + "IM_BaleNo: " + ObjInvoice.IM_BaleNo + " , ";
+                ObjInvoice.BaleNo__IM_BaleNo = this.txtBaleNo.Text;
+                MasterString = MasterString + "IM_BaleNo: " + ObjInvoice.BaleNo__IM_BaleNo + " , ";
 
                 // The customer's printing address is read fresh from its account on every call, so
                 // the order keeps the address as it is at save time.
                 acunt = Program.ObjAccountDL.ReadAccountNew(Convert.ToInt64(this.alstCustomer1.SelId));
-                ObjInvoice.IM_CustAdd = acunt.AccDetails.AD_PrintingAddress.ToString();
-                MasterString = MasterString + "IM_CustAdd: " + ObjInvoice.IM_CustAdd + " , ";
+                ObjInvoice.CustomerAdd__IM_CustAdd = acunt.AccDetails.AD_PrintingAddress.ToString();
+                MasterString = MasterString + "IM_CustAdd: " + ObjInvoice.CustomerAdd__IM_CustAdd + " , ";
 
                 // The supplier address is looked up the same way, from the supplier's account.
                 acunt = Program.ObjAccountDL.ReadAccountNew(Convert.ToInt64(this.alstSupplier1.SelId));
-                ObjInvoice.IM_SuppAdd = acunt.AccDetails.AD_PrintingAddress.ToString();
-                ObjInvoice.IM_Remarks2= this.cmbStation.Text.ToString();
-                MasterString = MasterString + "IM_Remarks2: " + ObjInvoice.IM_Remarks2;
-                ObjInvoice.IM_Remarks3 = this.txtParty.Text.ToString();
-                ObjInvoice.IM_DeliveryAt = this.txtdestination.Text.ToString();
-                ObjInvoice.IM_Note3 = this.txtBank.Text.ToString();
-                ObjInvoice.IM_Paid = this.cmbTypeDis.Text;
+                ObjInvoice.SuppAdd__IM_SuppAdd = acunt.AccDetails.AD_PrintingAddress.ToString();
+                ObjInvoice.Remarks2__IM_Remarks2= this.cmbStation.Text.ToString();
+                MasterString = MasterString + "IM_Remarks2: " + ObjInvoice.Remarks2__IM_Remarks2;
+                ObjInvoice.Remarks3__IM_Remarks3 = this.txtParty.Text.ToString();
+                ObjInvoice.DeliveryAt__IM_DeliveryAt = this.txtdestination.Text.ToString();
+                ObjInvoice.Note3__IM_Note3 = this.txtBank.Text.ToString();
+                ObjInvoice.Paid__IM_Paid = this.cmbTypeDis.Text;
                 if (this.txtNoOfBales.Text == "")
                 {
-                    ObjInvoice.IM_NoOfBale = 0;
+                    ObjInvoice.NoOFBale__IM_NoOfBale = 0;
                 }
                 else
                 {
-                    ObjInvoice.IM_NoOfBale = int.Parse(this.txtNoOfBales.Text);
+                    ObjInvoice.NoOFBale__IM_NoOfBale = int.Parse(this.txtNoOfBales.Text);
                 }
-                MasterString = MasterString + "IM_NoOfBale: " + ObjInvoice.IM_NoOfBale + " , ";
+                MasterString = MasterString + "IM_NoOfBale: " + ObjInvoice.NoOFBale__IM_NoOfBale + " , ";
                 // Charges and totals are set before the item list is rebuilt.
                 SetChargesAndTotal();
                 // The item list is emptied from the last index down, so removals never shift an

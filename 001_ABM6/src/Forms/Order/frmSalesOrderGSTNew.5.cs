@@ -506,7 +506,7 @@ namespace ABM_6.Forms.Order
                     objfrmList.InputText = "";
                 }
 
-                List<ABM6_Item.Keyword.Keyword> objKeyList = new List<Keyword>();
+                List<ABM6_Item.Keyword> objKeyList = new List<ABM6_Item.Keyword>();
                 objKeyList = Program.ObjKeywordDL.FillList(objfrmList.intKeyNo);
 
                 List<AmisysItem> Items = new List<AmisysItem>();
@@ -577,7 +577,7 @@ namespace ABM_6.Forms.Order
                     objfrmList.InputText = "";
                 }
 
-                List<ABM6_Item.Keyword.Keyword> objKeyList = new List<Keyword>();
+                List<ABM6_Item.Keyword> objKeyList = new List<ABM6_Item.Keyword>();
                 objKeyList = Program.ObjKeywordDL.FillList(objfrmList.intKeyNo);
 
                 List<AmisysItem> Items = new List<AmisysItem>();
@@ -642,7 +642,7 @@ namespace ABM_6.Forms.Order
                     objfrmList.InputText = "";
                 }
 
-                List<ABM6_Item.Keyword.Keyword> objKeyList = new List<Keyword>();
+                List<ABM6_Item.Keyword> objKeyList = new List<ABM6_Item.Keyword>();
                 objKeyList = Program.ObjKeywordDL.FillList(objfrmList.intKeyNo);
 
                 List<AmisysItem> Items = new List<AmisysItem>();

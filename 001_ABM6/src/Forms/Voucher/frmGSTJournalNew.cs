@@ -295,8 +295,8 @@ namespace ABM_6.Forms.Voucher
                     ObjJournal.EntryDate__V_EntryDate = DateTime.Now;
                 }
                 ObjJournal.ModifiedDate__V_ModifiedDate = DateTime.Now;
-                ObjJournal.UserId__V_UserId = (long)Program.UserId;
-                ObjJournal.Year__V_Year = (long)Program.CurrentYear;
+                ObjJournal.UserId__V_UserId = Program.UserId;
+                ObjJournal.Year__V_Year = Program.CurrentYear;
                 // An empty hidden id box means a new record, so the id is 0. Otherwise the id
                 // loaded by Fill_ControlsWithData is used.
                 if (txtid.Text == "")
