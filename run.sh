@@ -37,6 +37,8 @@ if ! xdpyinfo >/dev/null 2>&1 && ! pgrep -f "Xvfb $DISPLAY" >/dev/null; then
   sleep 1
 fi
 export MONO_IOMAP=all
+# The screens write and read dates dd/MM/yyyy, as the Indian regional settings do.
+export LANG=en_IN.UTF-8
 
 dotnet build ABM6.sln -nologo -v:q -clp:ErrorsOnly
 

@@ -309,6 +309,15 @@ namespace ABM6_Challan.DataLayer
                     obj.From__IM_From = dr["IM_From"].ToString();
                     obj.To__IM_To = dr["IM_To"].ToString();
                     obj.vehicleType__IM_vehicleType = dr["IM_vehicleType"].ToString();
+                    if (dr["IM_Distance"].ToString() != "")
+                    {
+                        obj.Distance__IM_Distance = Convert.ToDouble(dr["IM_Distance"].ToString());
+                    }
+                    obj.TransMode__IM_TransMode = dr["IM_TransMode"].ToString();
+                    if (dr["IM_IsExportIGST"].ToString() != "")
+                    {
+                        obj.IsExportIGST__IM_IsExportIGST = Convert.ToBoolean(dr["IM_IsExportIGST"]);
+                    }
                     // The Chrg1–Chrg12 amounts are optional. A NULL amount leaves the property at
                     // its default instead of failing the load, unlike Charges01–15 above.
                     if (dr["IM_Chrg1Amt"].ToString() != "" && dr["IM_Chrg1Amt"] != null)

@@ -319,10 +319,10 @@ namespace ABM6_Invoice.DataLayer
                 mdr.Close();
                 if (Token.Length == 0)
                 {
-                    // A result other than "N" is returned at once, so that path writes no token
-                    // row and no server-manager log entry.
+                    // "N" (e-invoice not enabled for the company) goes straight back to the
+                    // caller, which stops the batch; no token is asked for.
                     Token = validate_ewaybill();
-                    if (Token != "N")
+                    if (Token == "N")
                     {
                         return Token;
                     }

@@ -256,7 +256,7 @@ namespace ABM6_Invoice.DataLayer
                             if (EditChallanId > 0)
                             {
                                 if (EditChallanId != challanId)
-                                    UpdateChallanClearSalesOrderChange(OrderId, EditChallanId);
+                                    UpdateChallanClearSalesOrderChange_ZALDANO(OrderId, EditChallanId);
                             }
                             else
                                 UpdateOrderClearSalesOrderChange(OrderId);
@@ -276,7 +276,7 @@ namespace ABM6_Invoice.DataLayer
                                     if (EditChallanId > 0)
                                     {
                                         if (EditChallanId != challanId)
-                                            UpdateChallanClearSalesOrderChange(OrderId, EditChallanId);
+                                            UpdateChallanClearSalesOrderChange_ZALDANO(OrderId, EditChallanId);
                                     }
                                     else
                                         UpdateOrderClearSalesOrderChange(OrderId);
@@ -293,17 +293,17 @@ namespace ABM6_Invoice.DataLayer
                 if (DirectChallanId.Contains(","))
                 {
                     rId = ObjInvoice.Id__IM_Id;
-                    updateChallanClearForLornelio(ObjInvoice, DeleteFLag);
+                    updateChallanClearForLornelioold(ObjInvoice, DeleteFLag);
                     return rId;
                 }
                 if (challanId <= 0L)
                 {
                     rId = ObjInvoice.Id__IM_Id;
-                    UpdateOrderClearForBelnodex(ObjInvoice, DeleteFLag);
+                    UpdateOrderClearForBallagee(ObjInvoice, DeleteFLag);
                     return rId;
                 }
                 rId = ObjInvoice.Id__IM_Id;
-                updateChallanClearForLornelio(ObjInvoice, DeleteFLag);
+                updateChallanClearForLornelioold(ObjInvoice, DeleteFLag);
                 return rId;
             }
             catch (Exception Ex)

@@ -405,7 +405,7 @@ namespace ABM6_Invoice.DataLayer
                     String strUrl = oGlobal.WebURLWay + "ewaybillapi1.php";
 
 
-                    String TaxproApiStatus = webPostMethod(Paramval, "", "GENEWAYBILL", "");
+                    String TaxproApiStatus = webPostMethod(Paramval, strUrl, "GENEWAYBILL", "");
                     oGlobal.objLog.WriteEwayLog(strfilename, "Response : " + TaxproApiStatus);
                     // A status_cd of 0 marks a failure. The message, the raw response and the bill
                     // details are queued for save_error_new.

@@ -153,5 +153,32 @@ namespace ABM6_Invoice.DataLayer
                 return null;
             }
         }
+
+        /// <summary>
+        /// Formats a bill number with the NumberFormate key of the given INI section ("00000" when
+        /// absent). The text left of the first '0' is a date format taken from dtdate and put in
+        /// front: "yyMM00000" with 42 in March 2025 gives "250300042". Returns null on error.
+        /// </summary>
+        public string GetInvoiceNumber(long no, string SectionName, DateTime dtdate)
+        {
+            try
+            {
+                string Numbering = INIAccess.INIRead(oGlobal.CompanyIni, SectionName, "NumberFormate", "00000");
+                int First = Numbering.IndexOf('0');
+                string InvNo = no.ToString(First < 0 ? "" : Numbering.Substring(First));
+                if (First > 0)
+                {
+                    InvNo = dtdate.Date.ToString(Numbering.Substring(0, First)) + InvNo;
+                }
+                return InvNo;
+            }
+            catch (Exception e)
+            {
+                LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + e.Message + " Source : " + e.Source;
+                MessageBox.Show(LogMessage);
+                oGlobal.objLog.WriteExceptionLog(LogMessage);
+                return null;
+            }
+        }
     }
 }

@@ -27,6 +27,10 @@ namespace LorraTor
         public static int FirstYear;
         public static int LastYear;
         public static string CurrentCompany;
+        // Connection slots for ConnectForReader named by what they are read for: the company's
+        // main connection, and a second one read while a reader on the first is still open.
+        public const long connectionStringToCompanyDB = 0;
+        public const long connectionStringToTransDB = 1;
         public int counter = 0;
         public int Decounter = 0;
         public DataTable dtCmpName;

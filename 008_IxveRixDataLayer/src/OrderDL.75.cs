@@ -62,6 +62,7 @@ namespace IxveRix.DataLayer
                     if (dt["IM_ChallanDate"] != null && dt["IM_ChallanDate"].ToString() != "") { Obj.ChallanDate__IM_ChallanDate = Convert.ToDateTime(dt["IM_ChallanDate"].ToString()); }
                     Obj.LRNo__IM_LRNo = dt["IM_LRNo"].ToString();
                     if (dt["IM_LRDate"] != null && dt["IM_LRDate"].ToString() != "") { Obj.LRDate__IM_LRDate = Convert.ToDateTime(dt["IM_LRDate"].ToString()); }
+                    if (dt["IM_Time"] != null && dt["IM_Time"].ToString() != "") { Obj.Time__IM_Time = Convert.ToDateTime(dt["IM_Time"].ToString()); }
                     Obj.StrInvNo__IM_StrInvNo = dt["IM_StrInvNo"].ToString();
                     Obj.CustRefNo__IM_CustRefNo = dt["IM_CustRefNo"].ToString();
                     Obj.OtherRef__IM_OtherRef = dt["IM_OtherRef"].ToString();

@@ -22,6 +22,7 @@ namespace ClassLibrary1
 
         public static string INIRead(string INIPath, string SectionName, string KeyName, string DefaultValue)
         {
+            INIPath = Local(INIPath);
             if (!File.Exists(INIPath))
                 return DefaultValue;
             bool inSection = false;
@@ -56,8 +57,21 @@ namespace ClassLibrary1
         }
 
         // Rewrites the file with the key set (or the key or whole section removed).
+        // The callers join Windows paths ("D:\Data\" + code + @"\" + code + ".ini"); here the
+        // separators are this system's, and a relative path, as the system settings folder does
+        // for the Windows calls, stands in the program's folder.
+        private static string Local(string INIPath)
+        {
+            if (string.IsNullOrEmpty(INIPath))
+                return INIPath;
+            if (Path.DirectorySeparatorChar != '\\')
+                INIPath = INIPath.Replace('\\', Path.DirectorySeparatorChar);
+            return Path.IsPathRooted(INIPath) ? INIPath : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, INIPath);
+        }
+
         private static void Edit(string INIPath, string SectionName, string KeyName, string TheValue, bool delete)
         {
+            INIPath = Local(INIPath);
             if (delete && !File.Exists(INIPath))
                 return;
             List<string> lines = File.Exists(INIPath) ? new List<string>(File.ReadAllLines(INIPath)) : new List<string>();

@@ -100,6 +100,10 @@ namespace ABM_6.Forms.Account
                 string UserType = "";
                 string DashboardFlag = "";
                 Company objCmp = new Company(strDB, strDataSource);
+                // The global settings read the company INI the grid names; before any company is
+                // open, that is the chosen company's.
+                if (Program.oGlobal == null)
+                    Weldano.AmiGridView.CmpIniPath = objCmp.CompanyINI;
                 UserMasterDL objUserDL = new UserMasterDL(objCmp, Program.oGlobal ?? new ABM6_Global());
                 int intUserId = objUserDL.Validate(txtUser.Text, txtPassword.Text, ref UserType, ref DashboardFlag);
                 if (intUserId == -1)

@@ -1,5 +1,4 @@
 using ABM_6.Reports;
-using ABM_6.Account.Transactions;
 using System;
 using System.Configuration;
 using System.Data;
@@ -9,7 +8,6 @@ using System.Web.Script.Serialization;
 using Weldano;
 using MySql.Data.MySqlClient;
 using System.Diagnostics;
-using ABM_6.Dialog;
 using ABM_6.Forms.Complaint;
 namespace ABM_6.MDI
 {

@@ -1,15 +1,10 @@
 using System;
 using ABM_6.Forms;
 using ABM_6.Forms.Account;
-using ABM_6.Forms.Attendence;
 using ABM_6.Forms.Complaint;
 using ABM_6.Forms.InvoiceP;
 using ABM_6.Forms.Order;
 using ABM_6.Forms.Process;
-using ABM_6.Forms.Quote;
-using ABM_6.Forms.Reference;
-using ABM_6.Forms.Reports;
-using ABM_6.Forms.StockItem;
 using ABM_6.MDI;
 using System.Data;
 using System.Windows.Forms;
@@ -19,20 +14,6 @@ using ABM_6.Forms.Voucher;
 using Weldano;
 using System.Diagnostics;
 using System.Net.NetworkInformation;
-using ABM_6.Forms.Process.Customer;
-using ABM_6.Forms.UserManagement;
-using ABM_6.Utilites;
-using ABM_6.Forms.InvoiceP.Job_Costing;
-using ABM_6.Forms.InvoiceP.Purchase_Order;
-using ABM_6.Forms.InvoiceP.GSTR1;
-using ABM_6.Forms.Returns;
-using ABM_6.Reference;
-using ABM_6.Forms.Sales_Order;
-using ABM_6.PelneLia;
-using ABM_6.Forms.Over_Due;
-using ABM_6.Forms.Billing.Proprietery;
-using ABM_6.Forms.QC_Module;
-using ABM_6.Forms.StockItem.Renlevex;
 using ObbeNix;
 
 namespace ABM_6.MDI

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using ABM_6.Forms.Inquiry;
 
 namespace ABM_6.MDI
 {

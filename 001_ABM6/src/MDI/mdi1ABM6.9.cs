@@ -3,34 +3,16 @@ using System.Data;
 using System.Linq;
 using System.Resources;
 using System.Windows.Forms;
-using ABM_6.Appsetting;
-using ABM_6.Function;
 using ABM_6.Forms.Account;
-using ABM_6.Forms.Amuzement;
 using ABM_6.Forms.Challan;
 using ABM_6.Forms.Complaint;
-using ABM_6.Forms.CustomerSale;
-using ABM_6.Forms.ExcelConvert;
 using ABM_6.Forms.Invoice;
 using ABM_6.Forms.InvoiceP;
-using ABM_6.Forms.JobWork;
-using ABM_6.Forms.KhataBook;
 using ABM_6.Forms.Order;
 using ABM_6.Forms.Process;
-using ABM_6.Forms.Purchase;
-using ABM_6.Forms.Quote;
-using ABM_6.Forms.Register;
-using ABM_6.Forms.Render;
-using ABM_6.Forms.Reports;
-using ABM_6.Forms.Search;
-using ABM_6.Forms.Server;
 using ABM_6.Forms.Utilites;
-using ABM_6.Forms.Utilites.ReminderNew;
 using ABM_6.Forms.Voucher;
 using ABM_6.Forms.GPurchase;
-using ABM_6.Forms.ProcessTest;
-using ABM_6.Forms.Attendence;
-using ABM_6.Forms.Expense;
 
 namespace ABM_6.MDI
 {

@@ -47,6 +47,9 @@ namespace ABM6_Challan
         public DateTime ModifiedDate__IM_ModifiedDate { get; set; }
         public string vehicleType__IM_vehicleType { get; set; }
         public string vehicleNo__IM_vehicleNo { get; set; }
+        public double Distance__IM_Distance { get; set; }
+        public string TransMode__IM_TransMode { get; set; }
+        public bool IsExportIGST__IM_IsExportIGST { get; set; }
         public double CommAmt__IM_CommAmt { get; set; }
         public double CommRcvd__IM_CommRcvd { get; set; }
         public double SComm__IM_SComm { get; set; }

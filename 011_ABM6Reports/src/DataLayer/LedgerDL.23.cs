@@ -197,7 +197,7 @@ namespace ABM6_Reports.DataLayer
                     Query += "  (select IM_Id,IM_Prefix,IM_Type,AM_AccName SalesAccName  from invoice_master IM,account_master AM where AM.AM_AccId = IM.IM_SalesAccId and IM_Prefix not in  ('SR','AC') ";
                     if (LorraTor.Company.FromDate <= ObjFilter.FromDate && ObjFilter.ToDate <= LorraTor.Company.ToDate)
                     {
-                        Query = Query + " And IM.IM_Date = @CurrentYear ";
+                        Query = Query + " And IM.IM_Year = @CurrentYear ";
                     }
                     Query = Query + "  and  date(IM_Date) BETWEEN   ('" + ObjFilter.FromDate.ToString("yyyy-MM-dd") + "') AND  ( '" + ObjFilter.ToDate.ToString("yyyy-MM-dd") + "') ";
                     Query = Query + " )   " + Environment.NewLine;

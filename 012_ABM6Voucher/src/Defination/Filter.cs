@@ -38,5 +38,68 @@ namespace ABM6_Voucher.Defination
         public string ColorIdS { get; set; }
         public char Cleared { get; set; }
         public string ReturnFlag { get; set; }
+
+        // The invoice, parties, transport and taxes of one bill (or bill line), as the
+        // e-invoice and e-way bill reads fill them and build their JSON from them.
+        public string InvoiceNo { get; set; }
+        public int InvNo { get; set; }
+        public string AgainstInvoiceNo { get; set; }
+        public string TransactionType { get; set; }
+        public string ReverseCharge { get; set; }
+        public string PaidType { get; set; }
+        public bool IsService { get; set; }
+        public string EWayBillNo { get; set; }
+        public DateTime EWayBillDate { get; set; }
+        public string CustomerName { get; set; }
+        public string CustGstNo { get; set; }
+        public string CustAdd1 { get; set; }
+        public string CustAdd2 { get; set; }
+        public string CustCity { get; set; }
+        public string CustPincode { get; set; }
+        public string CustStateCode { get; set; }
+        public string CustEmail { get; set; }
+        public string CustMobileNo { get; set; }
+        public int Distance { get; set; }
+        public string HasteName { get; set; }
+        public string HasteGstNo { get; set; }
+        public string HasteAdd1 { get; set; }
+        public string HasteAdd2 { get; set; }
+        public string HasteCity { get; set; }
+        public string HastePincode { get; set; }
+        public string HasteStateCode { get; set; }
+        public int HasteDistance { get; set; }
+        public string TransportName { get; set; }
+        public string TransportGSTNo { get; set; }
+        public double BillAmt { get; set; }
+        public double GNetAmt { get; set; }
+        public double RndAmt { get; set; }
+        public double TaxableValue { get; set; }
+        public double CGSTValue { get; set; }
+        public double SGSTValue { get; set; }
+        public double IGSTValue { get; set; }
+        public double CessValue { get; set; }
+        public double TCSValue { get; set; }
+        public double Freightcharges { get; set; }
+        public int No1 { get; set; }
+        public int srno { get; set; }
+        public string ItemName { get; set; }
+        public string ItemsDesc { get; set; }
+        public string HsnName { get; set; }
+        public string UnitName { get; set; }
+        public double Qty { get; set; }
+        public double Rate { get; set; }
+        public double ItemDiscount { get; set; }
+        public double ItemValue { get; set; }
+        public double GSTRate { get; set; }
+        public double CGSTRate { get; set; }
+        public double SGSTRate { get; set; }
+        public double IGSTRate { get; set; }
+        public double CessRate { get; set; }
+        public double TaxableTraValue { get; set; }
+        public double CGSTTraValue { get; set; }
+        public double SGSTTraValue { get; set; }
+        public double IGSTTraValue { get; set; }
+        public double CessTraValue { get; set; }
+        public double TotalTraValue { get; set; }
     }
 }

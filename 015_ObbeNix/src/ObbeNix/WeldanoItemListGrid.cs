@@ -232,7 +232,7 @@ namespace ObbeNix
 
         public int GrpId;
 
-        public int SelGroupId
+        public long SelGroupId
         {
 
             get
@@ -246,7 +246,7 @@ namespace ObbeNix
             set
             {
 
-                GrpId = value;
+                GrpId = (int)value;
 
             }
 

@@ -23,6 +23,11 @@ namespace ABM6.Tests
             // The screens parse "dd-MM-yyyy" texts (e.g. the list periods "01-04-" + Year1) as the
             // Indian regional settings they were written for do.
             Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-IN");
+            // A company keeps its connections open; those of the one opened for the test before
+            // go back to the pool, which would run dry after a hundred.
+            if (Program.MyCmp2 != null)
+                foreach (var cn in new[] { Program.MyCmp2.cn, Program.MyCmp2.localcn, Program.MyCmp2.cn1, Program.MyCmp2.cn2, Program.MyCmp2.cn3, Program.MyCmp2.cn4 })
+                    if (cn != null) cn.Close();
             Program.Set_Company(TestDb.Name, "2024-2025");
             Weldano.AmiTheme2016.IniPath = AppDomain.CurrentDomain.BaseDirectory + "Colors.ini";
             if (!structWritten)

@@ -13,7 +13,7 @@ using Xunit;
 namespace ABM6.Tests
 {
     /// <summary>
-    /// The group, colour, opening-bill, version-update and inquiry-status screens on the test
+    /// The group, employee, colour, opening-bill, version-update and inquiry-status screens on the test
     /// database. Groups go under head 984000 "TEST INCOMES"; account 984010 "Test Client Rao" is
     /// the client of the version updates and the customer of the pending bills.
     /// </summary>
@@ -88,6 +88,44 @@ namespace ABM6.Tests
             }
             finally { list.Close(); }
             Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from account_master where AM_AccId = @p0 and AM_DeleteFlag != 'T'", id)));
+        }
+
+        [Fact]
+        public void Employee_is_saved_under_a_staff_group_and_edited()
+        {
+            const long Staff = 984003;
+            TestDb.Exec("delete from account_detail where AD_AccId in (select AM_AccId from account_master where AM_AccName like 'Test Emp%')");
+            TestDb.Exec("delete from account_master where AM_AccName like 'Test Emp%' or AM_AccId = @p0", Staff);
+            TestDb.Exec("insert into account_master (AM_AccId, AM_AccName, AM_AccType, AM_GrpNo, AM_Flag, AM_Level, AM_DeleteFlag) values (@p0, 'Test Emp Office', 'I', @p1, 'G', 2, 'F')", Staff, Head);
+            if (Convert.ToInt32(TestDb.Scalar("select count(*) from account_master where AM_AccId = 0")) == 0)
+                TestDb.Exec("insert into account_master (AM_AccId, AM_AccName, AM_Flag, AM_GrpNo, AM_DeleteFlag) values (0, '-', 'A', 0, 'F')");
+            Program.oGlobal.GrpEmployee = Head;
+
+            frmEmployeeNew entry = Open<frmEmployeeNew>();
+            try
+            {
+                FormsDriver.Get<TextBox>(entry, "txtAccountName").Text = "Test Emp Mehta";
+                FormsDriver.Pick(FormsDriver.Get<ComboBox>(entry, "cmbUnderGrp"), Staff);
+                FormsDriver.Click(entry, "btnSave_Click");
+                Assert.Contains("Record Saved Successfully", FormsDriver.Said());
+            }
+            finally { entry.Close(); }
+            long id = Convert.ToInt64(TestDb.Scalar("select AM_AccId from account_master where AM_AccName = 'Test Emp Mehta'"));
+            Assert.Equal(Staff, Convert.ToInt64(TestDb.Scalar("select AM_GrpNo from account_master where AM_AccId = @p0", id)));
+
+            entry = Open<frmEmployeeNew>();
+            try
+            {
+                entry.SaveFlag = "Edit";
+                entry.AgentId = id;
+                entry.Fill_ControlsWithData(id);
+                Assert.Equal("Test Emp Mehta", FormsDriver.Get<TextBox>(entry, "txtAccountName").Text);
+                FormsDriver.Get<TextBox>(entry, "txtRemarks").Text = "night shift";
+                FormsDriver.Click(entry, "btnSave_Click");
+                Assert.Contains("Record Update Successfully", FormsDriver.Said());
+            }
+            finally { if (!entry.IsDisposed) entry.Close(); }
+            Assert.Equal("night shift", TestDb.Scalar("select AM_Remarks from account_master where AM_AccId = @p0", id));
         }
 
         [Fact]

@@ -16,7 +16,7 @@ namespace ABM6.Tests
             // A year of its own, so that balances other tests leave do not enter the totals.
             Program.Set_Company(TestDb.Name, "2031-2032");
             Weldano.AmiTheme2016.IniPath = AppDomain.CurrentDomain.BaseDirectory + "Colors.ini";
-            TestDb.Exec("delete from setting_finalacc where T_GrpId = 977100");
+            TestDb.Exec("delete from setting_finalacc where T_GrpId between 977100 and 977399");
             TestDb.Exec("delete from account_master where AM_AccId in (977101, 977102)");
             TestDb.Exec("delete from account_balance where AB_Year = '2031-2032'");
             TestDb.Exec("delete from vouchers where V_AccId in (977101, 977102)");

@@ -50,7 +50,7 @@ namespace ABM6.Tests
             TestDb.Exec("delete from vouchers where V_MacId = 7");
             TestDb.Exec("delete from reference where R_MacId = 7");
             TestDb.Exec("delete from reference_transaction where R_AccId = @p0", Cust);
-            TestDb.Exec("delete from stock_master where S_ItemId = @p0", Item);
+            TestDb.Exec("delete from stock_master where S_ItemId in (@p0, @p1)", Item, Group);
             TestDb.Exec("delete from account_master where AM_AccId between 50701 and 50707");
             TestDb.Exec("delete from account_detail where AD_AccId between 50701 and 50707");
             TestDb.Exec("delete from items where IM_ItemId in (@p0, @p1)", Item, Group);
@@ -239,6 +239,231 @@ namespace ABM6.Tests
             Assert.Equal(12, rows[0].Item2);
             Assert.Equal(7.5, rows[1].Item2);
             Assert.All(rows, r => { Assert.Equal("-", r.Item3); Assert.Equal("I", r.Item4); });
+        }
+
+        /// <summary>
+        /// A local stand-in for the e-way bill server on 127.0.0.1: it answers every post with the
+        /// reply given and keeps the bodies posted.
+        /// </summary>
+        internal static string EwayServer(string reply, List<string> posted)
+        {
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            string url = "http://127.0.0.1:" + port + "/";
+            var http = new System.Net.HttpListener();
+            http.Prefixes.Add(url);
+            http.Start();
+            new System.Threading.Thread(() =>
+            {
+                while (http.IsListening)
+                {
+                    var ctx = http.GetContext();
+                    using (var r = new StreamReader(ctx.Request.InputStream))
+                        lock (posted) posted.Add(ctx.Request.Url.AbsolutePath + "?" + r.ReadToEnd());
+                    byte[] body = System.Text.Encoding.UTF8.GetBytes(reply);
+                    ctx.Response.ContentLength64 = body.Length;
+                    ctx.Response.OutputStream.Write(body, 0, body.Length);
+                    ctx.Response.Close();
+                }
+            }) { IsBackground = true }.Start();
+            return url;
+        }
+
+        /// <summary>A saved GST bill to a customer with GST number, pincode and a transporter.</summary>
+        long SavedBillForEway(int invNo, string reply, List<string> posted)
+        {
+            oGlobal.WebURLWay = EwayServer(reply, posted);
+            oGlobal.GSTNo = "24AAACA1111A1Z1";
+            oGlobal.FormName = "Test Mills";
+            oGlobal.FormPincode = "395003";
+            oGlobal.FormStateCode = "24";
+            oGlobal.EwayCounter = 1000;
+            TestDb.Exec("update account_detail set AD_CGSTNo = '24BBBCB2222B1Z2', AD_Pin = '395007', AD_GStateCode = '24', AD_Distance = 12, AD_Address1 = 'Ring Road' where AD_AccId = @p0", Cust);
+            TestDb.Exec("insert into account_detail (AD_AccId, AD_CGSTNo) values (@p0, '24CCCCC3333C1Z3')", Freight);
+            TestDb.Exec("insert into z_ewaybill_token (e_token, e_validity) values ('tok1', @p0)", DateTime.Now.AddDays(1));
+            Invoice inv = NewInvoice(invNo);
+            inv.HasteId__IM_HasteId = 0;
+            inv.TransportId__IM_TransportId = Freight;
+            inv.StrInvNo__IM_StrInvNo = "G" + invNo.ToString("0000");
+            inv.GTaxable__IM_GTaxable = 200;
+            inv.GNetAmt__IM_GNetAmt = 238;
+            return dl.Save(inv);
+        }
+
+        /// <summary>
+        /// The e-way bill of a saved bill: its JSON (bill, parties, one line per HSN) goes to the
+        /// server with the stored token, and the bill number the server gives is kept on the bill.
+        /// </summary>
+        [Fact]
+        public void EwayBill_OfASavedBill_IsPostedAndItsNumberKept()
+        {
+            var posted = new List<string>();
+            long id = SavedBillForEway(7, "{\"status_cd\":\"1\",\"data\":{\"ewayBillNo\":391001234567,\"ewayBillDate\":\"2026-12-14 17:30:00\",\"validUpto\":\"2026-12-15 23:59:00\"}}", posted);
+
+            Assert.Equal(1, dl.Generate_EwayBill_Http(id.ToString()));
+
+            string post = posted.Single(p => p.StartsWith("/ewaybillapi1.php?"));
+            Assert.Contains("&token=tok1&", post);
+            string json = post.Substring(post.IndexOf("json1=") + 6);
+            json = json.Substring(0, json.IndexOf("&aspid="));
+            var bill = (Dictionary<string, object>)new System.Web.Script.Serialization.JavaScriptSerializer().DeserializeObject(json);
+            Assert.Equal("G0007", bill["docNo"]);
+            Assert.Equal("24BBBCB2222B1Z2", bill["toGstin"]);
+            Assert.Equal("395007", bill["toPincode"]);
+            Assert.Equal("24CCCCC3333C1Z3", bill["transporterId"]);
+            var line = (Dictionary<string, object>)((object[])bill["itemList"]).Single();
+            Assert.Equal(5208, Convert.ToInt32(line["hsnCode"]));
+            Assert.Equal(20, Convert.ToDouble(line["quantity"]));
+
+            Assert.Equal("391001234567", TestDb.Scalar("select IM_EwayBillNo from invoice_master where IM_Id = @p0", id).ToString());
+        }
+
+        /// <summary>
+        /// A rejected e-way bill keeps no number on the bill, and the user is told the error codes
+        /// the reply carries.
+        /// </summary>
+        [Fact]
+        public void EwayBill_Rejected_KeepsNoNumberAndTellsTheErrorCodes()
+        {
+            var posted = new List<string>();
+            long id = SavedBillForEway(8, "{\"status_cd\":\"0\",\"error\":\"{\\\"errorCodes\\\":\\\"238,312,\\\"}\"}", posted);
+
+            dl.Generate_EwayBill_Http(id.ToString());
+
+            Assert.Single(posted, p => p.StartsWith("/ewaybillapi1.php?"));
+            Assert.Equal("", TestDb.Scalar("select ifnull(IM_EwayBillNo, '') from invoice_master where IM_Id = @p0", id).ToString());
+            Assert.Contains(MessageBoxes.Texts, t => t.Contains("Invoice no :G0008 is not done.") && t.Contains("Error code : 238") && t.Contains("Error code : 312"));
+        }
+        /// <summary>
+        /// A raw-material bill (Note1 "T") takes its lines out of purchase rolls: each line is kept
+        /// as an "I" stock reference to its roll, and a roll issued in full is cleared; deleting the
+        /// bill opens the roll again and removes its references.
+        /// </summary>
+        [Fact]
+        public void RawMaterialBill_ClearsThePurchaseRollAndItsDeleteOpensItAgain()
+        {
+            const long Roll = 2410100001;
+            TestDb.Exec("delete from stock_reference where SR_ItemId = @p0", Item);
+            TestDb.Exec("insert into stock_reference (SR_Id, SR_Type, SR_ItemId, SR_SrNo, SR_Mtrs, SR_Clear) values (@p0, 'P', @p1, 1, 12, 'F')", Roll, Item);
+            Invoice inv = NewInvoice(9);
+            inv.Type__IM_Type = "I";
+            inv.Note1__IM_Note1 = "T";
+            inv.InvoiceItemDetail.RemoveAt(1);
+            inv.InvoiceItemDetail[0].OrderId__IT_OrderId = Roll;
+            inv.InvoiceItemDetail[0].Mtrs__IT_Mtrs = 12;
+            inv.InvoiceItemDetail[0].Cleard = "T";
+
+            long id = dl.Save_KNY(inv);
+
+            Assert.True(id > 0);
+            Assert.Equal("T", TestDb.Scalar("select SR_Clear from stock_reference where SR_Id = @p0 and SR_Type = 'P'", Roll));
+            Assert.Equal(Roll, Convert.ToInt64(TestDb.Scalar("select SR_RefId from stock_reference where SR_Id = @p0 and SR_Type = 'I' and SR_RefType = 'P'", id)));
+
+            dl.DeleteInvoice_BELSAREX(id);
+
+            Assert.Equal("F", TestDb.Scalar("select SR_Clear from stock_reference where SR_Id = @p0 and SR_Type = 'P'", Roll));
+            Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from stock_reference where SR_Id = @p0", id)));
+            Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from invoice_master where IM_Id = @p0", id)));
+        }
+
+        static List<string> Stock(long id)
+        {
+            var stock = new List<string>();
+            using (var cn = TestDb.Open())
+            using (var cmd = new MySql.Data.MySqlClient.MySqlCommand("select concat(S_QtySign, S_VoucherType, ' ', S_VchFlag, ' ', cast(S_Qty as double)) from stock_master where S_Id = @id order by S_SrNo", cn))
+            {
+                cmd.Parameters.AddWithValue("@id", id);
+                using (var r = cmd.ExecuteReader())
+                    while (r.Read())
+                        stock.Add(r.GetString(0));
+            }
+            return stock;
+        }
+
+        /// <summary>
+        /// An inventory bill takes each line out of stock under its prefix, and its return brings
+        /// the lines back in; an edit replaces the rows, and the delete removes them.
+        /// </summary>
+        [Fact]
+        public void InventoryBillAndReturn_MoveStockUnderTheirPrefix()
+        {
+            Invoice inv = NewInvoice(10);
+            inv.Type__IM_Type = "I";
+            long id = dl.Save_Inventory(inv);
+            Assert.Equal(new[] { "-I GST 12", "-I GST 7.5" }, Stock(id));
+
+            Invoice edit = NewInvoice(10);
+            edit.Type__IM_Type = "I";
+            edit.SaveFlag = "Edit";
+            edit.Id__IM_Id = id;
+            edit.Edit_Prefix = "GST";
+            edit.MacId__IM_MacId = 7;
+            edit.WhereCondition = "IM_Id = " + id;
+            edit.InvoiceItemDetail.RemoveAt(1);
+            dl.Save_Inventory(edit);
+            Assert.Equal(new[] { "-I GST 12" }, Stock(id));
+
+            dl.DeleteInvoice_Inventory(id);
+            Assert.Empty(Stock(id));
+
+            Invoice ret = NewInvoice(11);
+            ret.Type__IM_Type = "SR";
+            ret.Prefix__IM_Prefix = "SR";
+            long retId = dl.Save_Inventory_Return(ret);
+            Assert.Equal(new[] { "+SR SR 12", "+SR SR 7.5" }, Stock(retId));
+        }
+        /// <summary>
+        /// The e-invoice of a saved bill: its JSON (bill, buyer, lines) goes to the e-invoice server
+        /// with the stored token, and the IRN and acknowledgement the server gives are kept.
+        /// </summary>
+        [Fact]
+        public void EInvoice_OfASavedBill_IsPostedAndItsIrnKept()
+        {
+            var posted = new List<string>();
+            long id = SavedBillForEway(12, "{\"Status\":\"1\",\"Data\":\"{\\\"AckNo\\\":\\\"112010036563310\\\",\\\"AckDt\\\":\\\"2026-12-14 17:30:00\\\",\\\"Irn\\\":\\\"6b4f0c7e1d\\\",\\\"SignedInvoice\\\":\\\"x\\\"}\"}", posted);
+            TestDb.Exec("insert into z_einvoice_token (e_token, e_validity) values ('tok2', @p0)", DateTime.Now.AddDays(1));
+
+            Assert.Equal(1, dl.Generate_EInvoice_Http(id.ToString()));
+
+            string post = posted.Single(p => p.StartsWith("/einvbillapi1.php?"));
+            Assert.Contains("&token=tok2", post);
+            Assert.Contains("G0012", post);
+            Assert.Contains("24BBBCB2222B1Z2", post);
+            Assert.Equal("6b4f0c7e1d", TestDb.Scalar("select IM_EInvoiceIRN from invoice_master where IM_Id = @p0", id).ToString());
+            Assert.Equal("112010036563310", TestDb.Scalar("select IM_EInvoiceAckNo from invoice_master where IM_Id = @p0", id).ToString());
+        }
+        /// <summary>
+        /// A factory bill takes each line out of stock as "I", and a line with metres and flag 1
+        /// also takes its metres out of its second item as "B"; an edit replaces both.
+        /// </summary>
+        [Fact]
+        public void FactoryBill_TakesPiecesAndTheMetresOfTheSecondItemOutOfStock()
+        {
+            Invoice inv = NewInvoice(13);
+            inv.Type__IM_Type = "I";
+            inv.InvoiceItemDetail.RemoveAt(1);
+            inv.InvoiceItemDetail[0].ItemId1__IT_ItemId1 = Group;
+            inv.InvoiceItemDetail[0].Mtrs__IT_Mtrs = 30;
+            inv.InvoiceItemDetail[0].Flag__IT_Flag = 1;
+            long id = dl.Save_Factory(inv);
+
+            inv.SaveFlag = "Edit";
+            inv.WhereCondition = "IM_Id = " + id;
+            inv.InvoiceItemDetail[0].Mtrs__IT_Mtrs = 25;
+            dl.Save_Factory(inv);
+
+            var stock = new List<string>();
+            using (var cn = TestDb.Open())
+            using (var cmd = new MySql.Data.MySqlClient.MySqlCommand("select concat(S_QtySign, S_VoucherType, ' ', S_ItemId, ' ', cast(S_Qty as double)) from stock_master where S_Id = @id order by S_VoucherType desc", cn))
+            {
+                cmd.Parameters.AddWithValue("@id", id);
+                using (var r = cmd.ExecuteReader())
+                    while (r.Read())
+                        stock.Add(r.GetString(0));
+            }
+            Assert.Equal(new[] { "-I " + Item + " 12", "-B " + Group + " 25" }, stock);
         }
     }
 }

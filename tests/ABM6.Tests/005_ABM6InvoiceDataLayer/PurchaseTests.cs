@@ -325,12 +325,44 @@ namespace ABM6.Tests
             Assert.Equal(3, dl.GetInvNo("P", "A"));
             Assert.Equal(1, dl.GetInvNo("PR"));
             Assert.Equal("00007", dl.GetInvoiceNumber(7));
+            // The expense voucher's number: the date part of its NumberFormate before the number.
+            File.AppendAllText(AmiGridView.CmpIniPath, "[ExpenseGInvoiceNew]\r\nNumberFormate=yyMM0000\r\n");
+            Assert.Equal("24070007", dl.GetInvoiceNumber(7, "ExpenseGInvoiceNew", new DateTime(2024, 7, 1)));
+            Assert.Equal("00007", dl.GetInvoiceNumber(7, "OtherSection", new DateTime(2024, 7, 1)));
 
             Assert.True(dl.IsDuplicate_Record(Supp, "B-6", "P", 0, 10));
             Assert.False(dl.IsDuplicate_Record(Supp, "B-6", "P", id, 10));
             Assert.False(dl.IsDuplicate_Record(Agent, "B-6", "P", 0, 10));
             Assert.True(dl.IsDuplicateInvoiceNum_Record("P", "", 6, 0, 10, 0, 0));
             Assert.False(dl.IsDuplicateInvoiceNum_Record("P", "", 6, id, 10, 0, 0));
+        }
+        /// <summary>
+        /// The e-way bill of a saved purchase bill goes to the e-way server the settings name, and
+        /// the bill number the server gives is kept on the bill.
+        /// </summary>
+        [Fact]
+        public void EwayBillOfAPurchaseBillIsPostedAndItsNumberKept()
+        {
+            var posted = new List<string>();
+            oGlobal.WebURLWay = InvoiceTests.EwayServer("{\"status_cd\":\"1\",\"data\":{\"ewayBillNo\":391009876543,\"ewayBillDate\":\"2026-12-14 17:30:00\",\"validUpto\":\"2026-12-15 23:59:00\"}}", posted);
+            oGlobal.GSTNo = "24AAACA1111A1Z1";
+            oGlobal.FormPincode = "395003";
+            oGlobal.FormStateCode = "24";
+            oGlobal.EwayCounter = 1000;
+            TestDb.Exec("update account_detail set AD_CGSTNo = '24BBBCB2222B1Z2', AD_Pin = '395007', AD_GStateCode = '24', AD_Distance = 12 where AD_AccId = @p0", Supp);
+            TestDb.Exec("update account_detail set AD_CGSTNo = '24CCCCC3333C1Z3' where AD_AccId = @p0", Agent);
+            TestDb.Exec("insert into z_ewaybill_token (e_token, e_validity) values ('tok1', @p0)", DateTime.Now.AddDays(1));
+            Purchase bill = Bill("P", 8);
+            bill.TransportId__IM_TransportId = Agent;
+            bill.StrInvNo__IM_StrInvNo = "P00008";
+            long id = dl.Save(bill);
+
+            Assert.Equal(1, dl.Generate_EwayBill_Http(id.ToString()));
+
+            string post = posted.Single(p => p.StartsWith("/ewaybillapi1.php?"));
+            Assert.Contains("\"docNo\":\"P00008\"", post);
+            Assert.Contains("&token=tok1&", post);
+            Assert.Equal("391009876543", TestDb.Scalar("select IM_EwayBillNo from purchase_master where IM_Id = @p0", id).ToString());
         }
     }
 }

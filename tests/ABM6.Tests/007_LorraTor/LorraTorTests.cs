@@ -118,7 +118,7 @@ namespace ABM6.Tests
 
             string msg = "";
             Assert.False(MyString.Validate_Date_License(new DateTime(2026, 4, 1), ref msg));
-            Assert.Contains("31/03/2026", msg);
+            Assert.Contains(new DateTime(2026, 3, 31).ToShortDateString(), msg);
         }
 
         [Fact]

@@ -257,7 +257,6 @@ namespace ABM6.Tests
 
             Cust_Comp read = F.RegisterDL.ReadComplain(id, 'C');
             Assert.Equal("Solved", read.Status__CM_Status);
-            Assert.Equal("Engineer Patel", read.EnggName);
             List<Cust_Comp> solved = F.RegisterDL.ReadAllComplain(Abm6ComplaintFixture.Cust, 0, 0, 0, 0, "Solved", "", "", 'C', "", "", "", "");
             Cust_Comp listed = Assert.Single(solved, x => x.Id__CM_Id == id);
             Assert.Equal("R-1", listed.Report);

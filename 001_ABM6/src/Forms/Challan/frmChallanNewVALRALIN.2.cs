@@ -543,7 +543,7 @@ namespace ABM_6.Forms.Challan
                     
                 int TempIndex = 0;
 
-                List<Account> AccountList = new List<Account>();
+                List<ABM6_Account.Account> AccountList = new List<ABM6_Account.Account>();
                 AccountList = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.GrpSales.ToString(), "", "", "");
                 if (AccountList.Count > 0)
                 {

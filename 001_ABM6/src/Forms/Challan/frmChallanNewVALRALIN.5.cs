@@ -149,7 +149,7 @@ namespace ABM_6.Forms.Challan
 
                 for (int i = 0; i < LstTransport.Count; i++)
                 {
-                    items.Add(new Weldano.AmisysItem(LstTransport[i].KeyValue, (long)LstTransport[i].GrpNo));
+                    items.Add(new Weldano.AmisysItem(LstTransport[i].KeyValue__Z_KeyValue, (long)LstTransport[i].GrpNo__Z_GrpNo));
                 }
 
                 frm.Myitems = items;
@@ -188,7 +188,7 @@ namespace ABM_6.Forms.Challan
 
                 for (int i1 = 0; i1 < LstDelevery.Count; i1++)
                 {
-                    items1.Add(new Weldano.AmisysItem(LstDelevery[i1].KeyValue, (long)LstDelevery[i1].GrpNo));
+                    items1.Add(new Weldano.AmisysItem(LstDelevery[i1].KeyValue__Z_KeyValue, (long)LstDelevery[i1].GrpNo__Z_GrpNo));
                 }
 
                 frm1.Myitems = items1;
@@ -457,7 +457,7 @@ namespace ABM_6.Forms.Challan
 
                 for (int i = 0; i < LstTransport.Count; i++)
                 {
-                    items.Add(new Weldano.AmisysItem(LstTransport[i].KeyValue, (long)LstTransport[i].GrpNo));
+                    items.Add(new Weldano.AmisysItem(LstTransport[i].KeyValue__Z_KeyValue, (long)LstTransport[i].GrpNo__Z_GrpNo));
                 }
 
 
@@ -511,9 +511,9 @@ namespace ABM_6.Forms.Challan
 
                     // A SaleRate1 of 0 is read as "no rate set", so the rate the user typed is
                     // kept rather than overwritten with 0.
-                    if (objItem.SaleRate1 != 0)
+                    if (objItem.SaleRate1__IM_SRate1 != 0)
                     {
-                        txtRate.Text = objItem.SaleRate1.ToString();
+                        txtRate.Text = objItem.SaleRate1__IM_SRate1.ToString();
                     }
                     Fill_ListBox();
                     // Rate_calculation runs after the rate has been filled in, so it works with
@@ -633,7 +633,7 @@ namespace ABM_6.Forms.Challan
 
                 for (int i = 0; i < LstTransport.Count; i++)
                 {
-                    items.Add(new Weldano.AmisysItem(LstTransport[i].KeyValue, (long)LstTransport[i].GrpNo));
+                    items.Add(new Weldano.AmisysItem(LstTransport[i].KeyValue__Z_KeyValue, (long)LstTransport[i].GrpNo__Z_GrpNo));
                 }
 
                 frm.Myitems = items;
@@ -709,7 +709,7 @@ namespace ABM_6.Forms.Challan
 
                     for (int i = 0; i < LstTransport.Count; i++)
                     {
-                        items.Add(new Weldano.AmisysItem(LstTransport[i].KeyValue, (long)LstTransport[i].GrpNo));
+                        items.Add(new Weldano.AmisysItem(LstTransport[i].KeyValue__Z_KeyValue, (long)LstTransport[i].GrpNo__Z_GrpNo));
                     }
 
                     frm.Myitems = items;
@@ -764,7 +764,7 @@ namespace ABM_6.Forms.Challan
 
                     for (int i = 0; i < LstTransport.Count; i++)
                     {
-                        items.Add(new Weldano.AmisysItem(LstTransport[i].KeyValue, (long)LstTransport[i].GrpNo));
+                        items.Add(new Weldano.AmisysItem(LstTransport[i].KeyValue__Z_KeyValue, (long)LstTransport[i].GrpNo__Z_GrpNo));
                     }
 
                     frm.Myitems = items;

@@ -338,7 +338,7 @@ namespace ABM_6.Forms.Challan
                     // The customer box is reset from the order itself, so it always matches the
                     // loaded order.
                     alstCustomer.SelText = ObjOrder.CustName.ToString();
-                    alstCustomer.SelId = Convert.ToInt64(ObjOrder.CustomerId__IM_CustId);
+                    alstCustomer.SelId = Convert.ToInt32(ObjOrder.CustomerId__IM_CustId);
 
                     // Rewriting txtOrderNo from inside its own TextChanged handler runs this
                     // handler again.

@@ -194,7 +194,7 @@ namespace ABM_6.Forms.Challan
             this.alstAgent.Location = new System.Drawing.Point(117, 281);
             this.alstAgent.ModelNo = "41";
             this.alstAgent.Name = "alstAgent";
-            this.alstAgent.SelId = ((long)(0));
+            this.alstAgent.SelId = ((int)(0));
             this.alstAgent.SelText = null;
             this.alstAgent.Size = new System.Drawing.Size(241, 34);
             this.alstAgent.TabIndex = 65;
@@ -221,7 +221,7 @@ namespace ABM_6.Forms.Challan
             this.alstHaste.Location = new System.Drawing.Point(117, 305);
             this.alstHaste.ModelNo = "31";
             this.alstHaste.Name = "alstHaste";
-            this.alstHaste.SelId = ((long)(0));
+            this.alstHaste.SelId = ((int)(0));
             this.alstHaste.SelText = null;
             this.alstHaste.Size = new System.Drawing.Size(243, 38);
             this.alstHaste.TabIndex = 63;
@@ -799,7 +799,7 @@ namespace ABM_6.Forms.Challan
             this.alstItem.Location = new System.Drawing.Point(11, 73);
             this.alstItem.ModelNo = "31";
             this.alstItem.Name = "alstItem";
-            this.alstItem.SelId = ((long)(0));
+            this.alstItem.SelId = ((int)(0));
             this.alstItem.SelText = null;
             this.alstItem.Size = new System.Drawing.Size(357, 33);
             this.alstItem.TabIndex = 25;
@@ -817,7 +817,7 @@ namespace ABM_6.Forms.Challan
             this.alstCustomer.Location = new System.Drawing.Point(8, 37);
             this.alstCustomer.ModelNo = "31";
             this.alstCustomer.Name = "alstCustomer";
-            this.alstCustomer.SelId = ((long)(0));
+            this.alstCustomer.SelId = ((int)(0));
             this.alstCustomer.SelText = null;
             this.alstCustomer.Size = new System.Drawing.Size(357, 34);
             this.alstCustomer.TabIndex = 5;

@@ -26,182 +26,182 @@ namespace ABM_6.Forms.Challan
                 // already set.
                 if (dataGridView1[35, dataGridView1.Rows.Count - 33].Value == null)
                 {
-                    ObjChallan.TotalAmt01 = 0;
+                    ObjChallan.TotalAmt01__IM_TotalAmt01 = 0;
                 }
                 else
                 {
-                    ObjChallan.TotalAmt01 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 33].Value.ToString());
+                    ObjChallan.TotalAmt01__IM_TotalAmt01 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 33].Value.ToString());
                 }
                 // With a grid of 40 rows, this reads row 8, the row right after the first total at
                 // row 7.
-                ObjChallan.Charges01Desc = dataGridView1[3, dataGridView1.Rows.Count - 32].Value.ToString();
-                ObjChallan.Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
-                ObjChallan.Charges01Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 32].Value.ToString());
+                ObjChallan.Charges01Desc__IM_Charges01Desc = dataGridView1[3, dataGridView1.Rows.Count - 32].Value.ToString();
+                ObjChallan.Charges01Perc__IM_Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
+                ObjChallan.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 32].Value.ToString());
 
-                ObjChallan.Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();
-                ObjChallan.Charges02Perc = SetChargesPerc(dataGridView1.Rows.Count - 31);
+                ObjChallan.Charges02Desc__IM_Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();
+                ObjChallan.Charges02Perc__IM_Charges02Perc = SetChargesPerc(dataGridView1.Rows.Count - 31);
                 if (dataGridView1[35, dataGridView1.Rows.Count - 31].Value == null)
                 {
-                    ObjChallan.Charges02Amt = 0;
+                    ObjChallan.Charges02Amt__IM_Charges02Amt = 0;
                 }
                 else
                 {
-                    ObjChallan.Charges02Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 31].Value.ToString());
+                    ObjChallan.Charges02Amt__IM_Charges02Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 31].Value.ToString());
                 }
 
-                ObjChallan.Charges03Desc = dataGridView1[3, dataGridView1.Rows.Count - 30].Value.ToString();
-                ObjChallan.Charges03Perc = SetChargesPerc(dataGridView1.Rows.Count - 30);
+                ObjChallan.Charges03Desc__IM_Charges03Desc = dataGridView1[3, dataGridView1.Rows.Count - 30].Value.ToString();
+                ObjChallan.Charges03Perc__IM_Charges03Perc = SetChargesPerc(dataGridView1.Rows.Count - 30);
                 if (dataGridView1[35, dataGridView1.Rows.Count - 30].Value == null)
                 {
-                    ObjChallan.Charges03Amt = 0;
+                    ObjChallan.Charges03Amt__IM_Charges03Amt = 0;
                 }
                 else
                 {
-                    ObjChallan.Charges03Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 30].Value.ToString());
+                    ObjChallan.Charges03Amt__IM_Charges03Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 30].Value.ToString());
                 }
 
-                ObjChallan.Charges04Desc = dataGridView1[3, dataGridView1.Rows.Count - 29].Value.ToString();
-                ObjChallan.Charges04Perc = SetChargesPerc(dataGridView1.Rows.Count - 29);
+                ObjChallan.Charges04Desc__IM_Charges04Desc = dataGridView1[3, dataGridView1.Rows.Count - 29].Value.ToString();
+                ObjChallan.Charges04Perc__IM_Charges04Perc = SetChargesPerc(dataGridView1.Rows.Count - 29);
                 if (dataGridView1[35, dataGridView1.Rows.Count - 29].Value == null)
                 {
-                    ObjChallan.Charges04Amt = 0;
+                    ObjChallan.Charges04Amt__IM_Charges04Amt = 0;
                 }
                 else
                 {
-                    ObjChallan.Charges04Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 29].Value.ToString());
+                    ObjChallan.Charges04Amt__IM_Charges04Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 29].Value.ToString());
                 }
 
-                ObjChallan.Charges05Desc = dataGridView1[3, dataGridView1.Rows.Count - 28].Value.ToString();
-                ObjChallan.Charges05Perc = SetChargesPerc(dataGridView1.Rows.Count - 28);
+                ObjChallan.Charges05Desc__IM_Charges05Desc = dataGridView1[3, dataGridView1.Rows.Count - 28].Value.ToString();
+                ObjChallan.Charges05Perc__IM_Charges05Perc = SetChargesPerc(dataGridView1.Rows.Count - 28);
                 if (dataGridView1[35, dataGridView1.Rows.Count - 28].Value == null)
                 {
-                    ObjChallan.Charges05Amt = 0;
+                    ObjChallan.Charges05Amt__IM_Charges05Amt = 0;
                 }
                 else
                 {
-                    ObjChallan.Charges05Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 28].Value.ToString());
+                    ObjChallan.Charges05Amt__IM_Charges05Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 28].Value.ToString());
                 }
 
                 // Total 2 is the first total after charges 1 to 5, at offset 27.
-                ObjChallan.TotalAmt02 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 27].Value.ToString());
+                ObjChallan.TotalAmt02__IM_TotalAmt02 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 27].Value.ToString());
 
-                ObjChallan.Tax01Desc = dataGridView1[3, dataGridView1.Rows.Count - 26].Value.ToString();
-                ObjChallan.Tax01Perc = SetChargesPerc(dataGridView1.Rows.Count - 26);
+                ObjChallan.Tax01Desc__IM_Tax01Desc = dataGridView1[3, dataGridView1.Rows.Count - 26].Value.ToString();
+                ObjChallan.Tax01Perc__IM_Tax01Perc = SetChargesPerc(dataGridView1.Rows.Count - 26);
                 if (dataGridView1[35, dataGridView1.Rows.Count - 26].Value == null)
                 {
-                    ObjChallan.Tax01Amt = 0;
+                    ObjChallan.Tax01Amt__IM_Tax01Amt = 0;
                 }
                 else
                 {
-                    ObjChallan.Tax01Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 26].Value.ToString());
+                    ObjChallan.Tax01Amt__IM_Tax01Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 26].Value.ToString());
                 }
 
-                ObjChallan.Tax02Desc = dataGridView1[3, dataGridView1.Rows.Count - 25].Value.ToString();
-                ObjChallan.Tax02Perc = SetChargesPerc(dataGridView1.Rows.Count - 25);
+                ObjChallan.Tax02Desc__IM_Tax02Desc = dataGridView1[3, dataGridView1.Rows.Count - 25].Value.ToString();
+                ObjChallan.Tax02Perc__IM_Tax02Perc = SetChargesPerc(dataGridView1.Rows.Count - 25);
                 if (dataGridView1[35, dataGridView1.Rows.Count - 25].Value == null)
                 {
-                    ObjChallan.Tax02Amt = 0;
+                    ObjChallan.Tax02Amt__IM_Tax02Amt = 0;
                 }
                 else
                 {
-                    ObjChallan.Tax02Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 25].Value.ToString());
+                    ObjChallan.Tax02Amt__IM_Tax02Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 25].Value.ToString());
                 }
 
-                ObjChallan.Tax03Des = dataGridView1[3, dataGridView1.Rows.Count - 24].Value.ToString();
-                ObjChallan.Tax03Perc = SetChargesPerc(dataGridView1.Rows.Count - 24);
+                ObjChallan.Tax03Des__IM_Tax03Desc = dataGridView1[3, dataGridView1.Rows.Count - 24].Value.ToString();
+                ObjChallan.Tax03Perc__IM_Tax03Perc = SetChargesPerc(dataGridView1.Rows.Count - 24);
                 if (dataGridView1[35, dataGridView1.Rows.Count - 24].Value == null)
                 {
-                    ObjChallan.Tax03Amt = 0;
+                    ObjChallan.Tax03Amt__IM_Tax03Amt = 0;
                 }
                 else
                 {
-                    ObjChallan.Tax03Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 24].Value.ToString());
+                    ObjChallan.Tax03Amt__IM_Tax03Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 24].Value.ToString());
                 }
 
-                ObjChallan.Tax04Desc = dataGridView1[3, dataGridView1.Rows.Count - 23].Value.ToString();
-                ObjChallan.Tax04Perc = SetChargesPerc(dataGridView1.Rows.Count - 23);
-                ObjChallan.Tax04Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 23].Value.ToString());
+                ObjChallan.Tax04Desc__IM_Tax04Desc = dataGridView1[3, dataGridView1.Rows.Count - 23].Value.ToString();
+                ObjChallan.Tax04Perc__IM_Tax04Perc = SetChargesPerc(dataGridView1.Rows.Count - 23);
+                ObjChallan.Tax04Amt__IM_Tax04Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 23].Value.ToString());
 
-                ObjChallan.Tax05Desc = dataGridView1[3, dataGridView1.Rows.Count - 22].Value.ToString();
-                ObjChallan.Tax05Perc = SetChargesPerc(dataGridView1.Rows.Count - 22);
-                ObjChallan.Tax05Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 22].Value.ToString());
+                ObjChallan.Tax05Desc__IM_Tax05Desc = dataGridView1[3, dataGridView1.Rows.Count - 22].Value.ToString();
+                ObjChallan.Tax05Perc__IM_Tax05Perc = SetChargesPerc(dataGridView1.Rows.Count - 22);
+                ObjChallan.Tax05Amt__IM_Tax05Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 22].Value.ToString());
 
                 // Total 3 sits after taxes 1 to 5, at offset 21.
-                ObjChallan.TotalAmt03 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 21].Value.ToString());
+                ObjChallan.TotalAmt03__IM_TotalAmt03 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 21].Value.ToString());
 
-                ObjChallan.Charges06Desc = dataGridView1[3, dataGridView1.Rows.Count - 20].Value.ToString();
-                ObjChallan.Charges06Perc = SetChargesPerc(dataGridView1.Rows.Count - 20);
-                ObjChallan.Charges06Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 20].Value.ToString());
+                ObjChallan.Charges06Desc__IM_Charges06Desc = dataGridView1[3, dataGridView1.Rows.Count - 20].Value.ToString();
+                ObjChallan.Charges06Perc__IM_Charges06Perc = SetChargesPerc(dataGridView1.Rows.Count - 20);
+                ObjChallan.Charges06Amt__IM_Charges06Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 20].Value.ToString());
 
-                ObjChallan.Charges07Desc = dataGridView1[3, dataGridView1.Rows.Count - 19].Value.ToString();
-                ObjChallan.Charges07Perc = SetChargesPerc(dataGridView1.Rows.Count - 19);
-                ObjChallan.Charges07Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 19].Value.ToString());
+                ObjChallan.Charges07Desc__IM_Charges07Desc = dataGridView1[3, dataGridView1.Rows.Count - 19].Value.ToString();
+                ObjChallan.Charges07Perc__IM_Charges07Perc = SetChargesPerc(dataGridView1.Rows.Count - 19);
+                ObjChallan.Charges07Amt__IM_Charges07Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 19].Value.ToString());
 
-                ObjChallan.Charges08Desc = dataGridView1[3, dataGridView1.Rows.Count - 18].Value.ToString();
-                ObjChallan.Charges08Perc = SetChargesPerc(dataGridView1.Rows.Count - 18);
-                ObjChallan.Charges08Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 18].Value.ToString());
+                ObjChallan.Charges08Desc__IM_Charges08Desc = dataGridView1[3, dataGridView1.Rows.Count - 18].Value.ToString();
+                ObjChallan.Charges08Perc__IM_Charges08Perc = SetChargesPerc(dataGridView1.Rows.Count - 18);
+                ObjChallan.Charges08Amt__IM_Charges08Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 18].Value.ToString());
 
-                ObjChallan.Charges09Desc = dataGridView1[3, dataGridView1.Rows.Count - 17].Value.ToString();
-                ObjChallan.Charges09Perc = SetChargesPerc(dataGridView1.Rows.Count - 17);
-                ObjChallan.Charges09Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 17].Value.ToString());
+                ObjChallan.Charges09Desc__IM_Charges09Desc = dataGridView1[3, dataGridView1.Rows.Count - 17].Value.ToString();
+                ObjChallan.Charges09Perc__IM_Charges09Perc = SetChargesPerc(dataGridView1.Rows.Count - 17);
+                ObjChallan.Charges09Amt__IM_Charges09Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 17].Value.ToString());
 
-                ObjChallan.Charges10Desc = dataGridView1[3, dataGridView1.Rows.Count - 16].Value.ToString();
-                ObjChallan.Charges10Perc = SetChargesPerc(dataGridView1.Rows.Count - 16);
-                ObjChallan.Charges10Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 16].Value.ToString());
+                ObjChallan.Charges10Desc__IM_Charges10Desc = dataGridView1[3, dataGridView1.Rows.Count - 16].Value.ToString();
+                ObjChallan.Charges10Perc__IM_Charges10Perc = SetChargesPerc(dataGridView1.Rows.Count - 16);
+                ObjChallan.Charges10Amt__IM_Charges10Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 16].Value.ToString());
 
                 // Total 4 sits after charges 6 to 10, at offset 15.
-                ObjChallan.TotalAmt04 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 15].Value.ToString());
+                ObjChallan.TotalAmt04__IM_TotalAmt04 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 15].Value.ToString());
 
-                ObjChallan.tax06Desc = dataGridView1[3, dataGridView1.Rows.Count - 14].Value.ToString();
-                ObjChallan.Tax06Perc = SetChargesPerc(dataGridView1.Rows.Count - 14);
-                ObjChallan.Tax06Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 14].Value.ToString());
+                ObjChallan.tax06Desc__IM_Tax06Desc = dataGridView1[3, dataGridView1.Rows.Count - 14].Value.ToString();
+                ObjChallan.Tax06Perc__IM_Tax06Perc = SetChargesPerc(dataGridView1.Rows.Count - 14);
+                ObjChallan.Tax06Amt__IM_Tax06Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 14].Value.ToString());
 
-                ObjChallan.tax07Desc = dataGridView1[3, dataGridView1.Rows.Count - 13].Value.ToString();
-                ObjChallan.Tax07Perc = SetChargesPerc(dataGridView1.Rows.Count - 13);
-                ObjChallan.Tax07Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 13].Value.ToString());
+                ObjChallan.tax07Desc__IM_Tax07Desc = dataGridView1[3, dataGridView1.Rows.Count - 13].Value.ToString();
+                ObjChallan.Tax07Perc__IM_Tax07Perc = SetChargesPerc(dataGridView1.Rows.Count - 13);
+                ObjChallan.Tax07Amt__IM_Tax07Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 13].Value.ToString());
 
-                ObjChallan.tax08Desc = dataGridView1[3, dataGridView1.Rows.Count - 12].Value.ToString();
-                ObjChallan.Tax08Perc = SetChargesPerc(dataGridView1.Rows.Count - 12);
-                ObjChallan.Tax08Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 12].Value.ToString());
+                ObjChallan.tax08Desc__IM_Tax08Desc = dataGridView1[3, dataGridView1.Rows.Count - 12].Value.ToString();
+                ObjChallan.Tax08Perc__IM_Tax08Perc = SetChargesPerc(dataGridView1.Rows.Count - 12);
+                ObjChallan.Tax08Amt__IM_Tax08Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 12].Value.ToString());
 
-                ObjChallan.tax09Desc = dataGridView1[3, dataGridView1.Rows.Count - 11].Value.ToString();
-                ObjChallan.Tax09Perc = SetChargesPerc(dataGridView1.Rows.Count - 11);
-                ObjChallan.Tax09Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 11].Value.ToString());
+                ObjChallan.tax09Desc__IM_Tax09Desc = dataGridView1[3, dataGridView1.Rows.Count - 11].Value.ToString();
+                ObjChallan.Tax09Perc__IM_Tax09Perc = SetChargesPerc(dataGridView1.Rows.Count - 11);
+                ObjChallan.Tax09Amt__IM_Tax09Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 11].Value.ToString());
 
-                ObjChallan.tax10Desc = dataGridView1[3, dataGridView1.Rows.Count - 10].Value.ToString();
-                ObjChallan.Tax10Perc = SetChargesPerc(dataGridView1.Rows.Count - 10);
-                ObjChallan.Tax10Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 10].Value.ToString());
+                ObjChallan.tax10Desc__IM_Tax10Desc = dataGridView1[3, dataGridView1.Rows.Count - 10].Value.ToString();
+                ObjChallan.Tax10Perc__IM_Tax10Perc = SetChargesPerc(dataGridView1.Rows.Count - 10);
+                ObjChallan.Tax10Amt__IM_Tax10Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 10].Value.ToString());
 
                 // Total 5 sits after taxes 6 to 10, at offset 9.
-                ObjChallan.TotalAmt05 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 9].Value.ToString());
+                ObjChallan.TotalAmt05__IM_TotalAmt05 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 9].Value.ToString());
 
 
-                ObjChallan.Charges11Desc = dataGridView1[3, dataGridView1.Rows.Count - 8].Value.ToString();
-                ObjChallan.Charges11Perc = SetChargesPerc(dataGridView1.Rows.Count - 8);
-                ObjChallan.Charges11Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 8].Value.ToString());
+                ObjChallan.Charges11Desc__IM_Charges11Desc = dataGridView1[3, dataGridView1.Rows.Count - 8].Value.ToString();
+                ObjChallan.Charges11Perc__IM_Charges11Perc = SetChargesPerc(dataGridView1.Rows.Count - 8);
+                ObjChallan.Charges11Amt__IM_Charges11Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 8].Value.ToString());
 
-                ObjChallan.Charges12Desc = dataGridView1[3, dataGridView1.Rows.Count - 7].Value.ToString();
-                ObjChallan.Charges12Perc = SetChargesPerc(dataGridView1.Rows.Count - 7);
-                ObjChallan.Charges12Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 7].Value.ToString());
+                ObjChallan.Charges12Desc__IM_Charges12Desc = dataGridView1[3, dataGridView1.Rows.Count - 7].Value.ToString();
+                ObjChallan.Charges12Perc__IM_Charges12Perc = SetChargesPerc(dataGridView1.Rows.Count - 7);
+                ObjChallan.Charges12Amt__IM_Charges12Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 7].Value.ToString());
 
-                ObjChallan.Charges13Desc = dataGridView1[3, dataGridView1.Rows.Count - 6].Value.ToString();
-                ObjChallan.Charges13Perc = SetChargesPerc(dataGridView1.Rows.Count - 6);
-                ObjChallan.Charges13Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 6].Value.ToString());
+                ObjChallan.Charges13Desc__IM_Charges13Desc = dataGridView1[3, dataGridView1.Rows.Count - 6].Value.ToString();
+                ObjChallan.Charges13Perc__IM_Charges13Perc = SetChargesPerc(dataGridView1.Rows.Count - 6);
+                ObjChallan.Charges13Amt__IM_Charges13Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 6].Value.ToString());
 
-                ObjChallan.Charges14Desc = dataGridView1[3, dataGridView1.Rows.Count - 5].Value.ToString();
-                ObjChallan.Charges14Perc = SetChargesPerc(dataGridView1.Rows.Count - 5);
-                ObjChallan.Charges14Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 5].Value.ToString());
+                ObjChallan.Charges14Desc__IM_Charges14Desc = dataGridView1[3, dataGridView1.Rows.Count - 5].Value.ToString();
+                ObjChallan.Charges14Perc__IM_Charges14Perc = SetChargesPerc(dataGridView1.Rows.Count - 5);
+                ObjChallan.Charges14Amt__IM_Charges14Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 5].Value.ToString());
 
-                ObjChallan.Charges15Desc = dataGridView1[3, dataGridView1.Rows.Count - 4].Value.ToString();
-                ObjChallan.Charges15Perc = SetChargesPerc(dataGridView1.Rows.Count - 4);
-                ObjChallan.Charges15Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 4].Value.ToString());
+                ObjChallan.Charges15Desc__IM_Charges15Desc = dataGridView1[3, dataGridView1.Rows.Count - 4].Value.ToString();
+                ObjChallan.Charges15Perc__IM_Charges15Perc = SetChargesPerc(dataGridView1.Rows.Count - 4);
+                ObjChallan.Charges15Amt__IM_Charges15Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 4].Value.ToString());
 
                 // Total 6 sits after charges 11 to 15. Round off and bill amount take the last two
                 // rows, so the bill amount is always the grid's final row.
-                ObjChallan.TotalAmt06 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 3].Value.ToString());
+                ObjChallan.TotalAmt06__IM_TotalAmt06 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 3].Value.ToString());
 
-                ObjChallan.RoundOff = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 2].Value.ToString());
-                ObjChallan.BillAmt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 1].Value.ToString());
+                ObjChallan.RoundOff__IM_RndOff = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 2].Value.ToString());
+                ObjChallan.BillAmt__IM_BillAmt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 1].Value.ToString());
             }
             catch (Exception ex)
             {

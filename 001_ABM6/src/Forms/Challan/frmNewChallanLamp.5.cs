@@ -165,7 +165,7 @@ namespace ABM_6.Forms.Challan
 
                 for (int i = 0; i < lstValues.Count; i++)
                 {
-                    items.Add(new Weldano.AmisysItem(lstValues[i].KeyValue, lstValues[i].GrpNo));
+                    items.Add(new Weldano.AmisysItem(lstValues[i].KeyValue__Z_KeyValue, lstValues[i].GrpNo__Z_GrpNo));
                 }
 
                 frm.Myitems = items;
@@ -206,7 +206,7 @@ namespace ABM_6.Forms.Challan
 
                 for (int i = 0; i < lstValues.Count; i++)
                 {
-                    items.Add(new Weldano.AmisysItem(lstValues[i].KeyValue, lstValues[i].GrpNo));
+                    items.Add(new Weldano.AmisysItem(lstValues[i].KeyValue__Z_KeyValue, lstValues[i].GrpNo__Z_GrpNo));
                 }
 
                 frm.Myitems = items;
@@ -500,7 +500,7 @@ namespace ABM_6.Forms.Challan
 
                 for (int i = 0; i < lstValues.Count; i++)
                 {
-                    items.Add(new Weldano.AmisysItem(lstValues[i].KeyValue, lstValues[i].GrpNo));
+                    items.Add(new Weldano.AmisysItem(lstValues[i].KeyValue__Z_KeyValue, lstValues[i].GrpNo__Z_GrpNo));
                 }
 
                 frm.Myitems = items;
@@ -556,9 +556,9 @@ namespace ABM_6.Forms.Challan
                     ABM6_Item.Item objItem = new ABM6_Item.Item();
                     objItem = Program.ObjItemDL.ReadItem(Int64.Parse(alstItem.SelId.ToString()));
 
-                    if (!(objItem.SaleRate1 == 0))
+                    if (!(objItem.SaleRate1__IM_SRate1 == 0))
                     {
-                        txtRate.Text = objItem.SaleRate1.ToString();
+                        txtRate.Text = objItem.SaleRate1__IM_SRate1.ToString();
                     }
                 }
             }
@@ -631,7 +631,7 @@ namespace ABM_6.Forms.Challan
 
                 for (int i = 0; i < lstValues.Count; i++)
                 {
-                    items.Add(new Weldano.AmisysItem(lstValues[i].KeyValue, lstValues[i].GrpNo));
+                    items.Add(new Weldano.AmisysItem(lstValues[i].KeyValue__Z_KeyValue, lstValues[i].GrpNo__Z_GrpNo));
                 }
 
                 frm.Myitems = items;
@@ -755,7 +755,7 @@ namespace ABM_6.Forms.Challan
 
                 for (int i = 0; i < lstValues.Count; i++)
                 {
-                    items.Add(new Weldano.AmisysItem(lstValues[i].KeyValue, lstValues[i].GrpNo));
+                    items.Add(new Weldano.AmisysItem(lstValues[i].KeyValue__Z_KeyValue, lstValues[i].GrpNo__Z_GrpNo));
                 }
 
                 frm.Myitems = items;
@@ -834,7 +834,7 @@ namespace ABM_6.Forms.Challan
 
                     for (int i = 0; i < lstValues.Count; i++)
                     {
-                        items.Add(new Weldano.AmisysItem(lstValues[i].KeyValue, lstValues[i].GrpNo));
+                        items.Add(new Weldano.AmisysItem(lstValues[i].KeyValue__Z_KeyValue, lstValues[i].GrpNo__Z_GrpNo));
                     }
 
                     frm.Myitems = items;
@@ -895,7 +895,7 @@ namespace ABM_6.Forms.Challan
 
                     for (int i = 0; i < lstValues.Count; i++)
                     {
-                        items.Add(new Weldano.AmisysItem(lstValues[i].KeyValue, lstValues[i].GrpNo));
+                        items.Add(new Weldano.AmisysItem(lstValues[i].KeyValue__Z_KeyValue, lstValues[i].GrpNo__Z_GrpNo));
                     }
 
                     frm.Myitems = items;

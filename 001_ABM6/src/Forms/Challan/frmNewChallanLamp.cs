@@ -146,7 +146,7 @@ namespace ABM_6.Forms.Challan
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start." );
                 // Reset on every call so a previous run's value does not carry into this one.
                 ResultFlag = false;
-                Account CustomerObj = new Account();
+                ABM6_Account.Account CustomerObj = new ABM6_Account.Account();
 
                 //Set MasterObject
                 MasterLogString += "Master Set_DataObject Start : ";
@@ -557,7 +557,7 @@ namespace ABM_6.Forms.Challan
                 long SalesAccId = Convert.ToInt64(salesaccid.ToString());
                 int SalesAccIndex = 0;
 
-                List<Account> Saleslst = new List<Account>();
+                List<ABM6_Account.Account> Saleslst = new List<ABM6_Account.Account>();
                 Saleslst = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.GrpSales.ToString(), "", "", "");
                 if ((Saleslst.Count > 0))
                 {

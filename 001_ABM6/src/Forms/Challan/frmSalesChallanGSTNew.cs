@@ -50,7 +50,7 @@ namespace ABM_6.Forms.Challan
         ChallanDL ObjChallanPDL = new ChallanDL(Program.MyCmp2, Program.oGlobal);
         OrderDL ObjOrderDL = new OrderDL(Program.MyCmp2, Program.oGlobal);
         ABM6_Challan.Defination.Challan ObjOrder = new ABM6_Challan.Defination.Challan();
-        frmPendingGSTSalesOrderList frm = new frmPendingGSTSalesOrderList();
+        ABM_6.Forms.Order.frmPendingSalesOrderList frm = new ABM_6.Forms.Order.frmPendingSalesOrderList();
         public string SelectedOrderNo = "";
         public long SelectedOrderId = 0;
         public long EdityOrderId = 0;

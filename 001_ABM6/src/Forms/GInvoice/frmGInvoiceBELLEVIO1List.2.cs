@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Reflection;
 using ABM_6.Reports.Master;
-using ABM_6.Reports.Invoice;
-using ABM_6.BusinessLayer.Invoice;
 using ABM_6.Forms.Invoice;
 using ABM_6.Forms.Order;
 using System.Net.NetworkInformation;

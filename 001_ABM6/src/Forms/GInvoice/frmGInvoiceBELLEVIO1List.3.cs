@@ -7,8 +7,6 @@ using Weldano;
 using System.Data.SqlClient;
 using ABM6_Item;
 using ExpandableGridView;
-using ABM_6.Forms.Purchase;
-using ABM_6.Forms.SODOSP;
 using AmisysPeriodL;
 
 namespace ABM_6.Forms.GInvoice

@@ -7,7 +7,6 @@ using ABM6_Account;
 using ABM6_Invoice;
 using ObbeNix;
 using ClassLibrary1;
-using ABM_6.Attribute;
 using MySql.Data.MySqlClient;
 using System.IO;
 

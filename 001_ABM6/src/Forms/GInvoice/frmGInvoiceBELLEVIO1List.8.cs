@@ -12,9 +12,6 @@ using Weldano;
 using ClassLibrary1;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
-using KeepAutomation.Barcode;
-using KeepAutomation.Barcode.Bean;
-using KeepAutomation.Barcode.Symbology;
 
 namespace ABM_6.Forms.GInvoice
 {

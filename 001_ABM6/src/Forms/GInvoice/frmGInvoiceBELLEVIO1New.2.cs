@@ -1,7 +1,6 @@
 namespace ABM_6.Forms.GInvoice
 {
     using Weldano;
-    using ExpandableGridViewNS;
     using System;
     using System.Collections.Generic;
     using System.Data;
@@ -11,7 +10,6 @@ namespace ABM_6.Forms.GInvoice
     using ABM6_Item;
     using ABM6_Invoice;
     using ABM6_Invoice.Defination;
-    using Tools;
     using ClassLibrary1;
     using ObbeNix;
     using System.Linq;

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using Weldano;
 using ABM6_Voucher;
 using ClassLibrary1;
-using ABM_6.Forms.UserControls;
-using ABM_6.Forms.GSalesChallan;
 
 
 using Excel = Microsoft.Office.Interop.Excel;
@@ -20,7 +18,6 @@ using System.Xml.Serialization;
 using ABM6_Invoice.Defination;
 
 using System.Linq.Expressions;
-using KeepAutomation.Barcode.Windows;
 
 
 namespace ABM_6.Forms.GInvoice

@@ -7,8 +7,6 @@ using ObbeNix;
 using ShortFlagsCD = ABM_6.ABM6_Utilites.CommonClasses.Common;
 using ABM6_Invoice;
 using ABM6_Invoice.Defination;
-using ABM6;
-using WeldanoAccounting;
 namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoiceBELLEVIO1New : Form

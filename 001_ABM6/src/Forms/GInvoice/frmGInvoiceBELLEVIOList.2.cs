@@ -6,13 +6,11 @@ using Weldano;
 using System.Data;
 using System.Drawing;
 using System.Reflection;
-using ABM6_Invoice.Controls;
 using ABM_6.Forms.Invoice;
 using ABM6_Invoice.Defination;
 using ABM_6.Reports.Master;
 using CrystalDecisions.CrystalReports.Engine;
 using ABM6_Invoice;
-using IxveRix.Controls;
 using ABM_6.Forms.Order;
 using ClassLibrary1;
 

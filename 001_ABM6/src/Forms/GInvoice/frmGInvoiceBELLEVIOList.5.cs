@@ -7,7 +7,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using Weldano;
 using ABM_6.Reports.Master;
-using ABM_6.Utilites;
 using ABM_6.Forms.Invoice;
 using ClassLibrary1;
 

@@ -8,25 +8,15 @@ using ABM_6.Reports;
 using ABM_6.Reports.Master;
 
 using System.IO;
-using ABM_6.Class;
 using ABM_6.Forms.Invoice;
-using ABM_6.Forms.Challan;
 using ClassLibrary1;
-using ABM_6.Forms.Quotation;
 using ABM_6.Forms.Complaint;
 using System.Data.SqlClient;
-using ABM_6.Class.PDFSharp;
-using Weldano.Master;
-using Weldano.Master.Account;
-using ABM_6.SMSService;
-using ABM_6.Forms.PendingOrder;
 using System.Net.Sockets;
 using Newtonsoft.Json.Linq;
-using ABM_6.Forms.EwayBill;
 using Newtonsoft.Json;
 using EInvoice = ABM_6.Reports.EInvoice;
 using System.Drawing.Printing;
-using Bricks;
 
 
 

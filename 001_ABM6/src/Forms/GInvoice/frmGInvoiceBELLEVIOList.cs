@@ -34,7 +34,7 @@ namespace ABM_6.Forms.GInvoice
         public string InvoiceType = "";
         public string Originaldup = "";       
         public string UpdateFlag = "";
-        private Account objAcc = new Account();
+        private ABM6_Account.Account objAcc = new ABM6_Account.Account();
         public string UpdateAFlag = "T";
         public string MailId = "";
         InvoiceFilter ObjInvoiceFilter = new InvoiceFilter();

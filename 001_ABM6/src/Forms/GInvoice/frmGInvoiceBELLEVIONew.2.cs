@@ -16,15 +16,13 @@ using Excel = Microsoft.Office.Interop.Excel;
 using ABM6_Account;
 using ABM6_Reports;
 using ABM6_Invoice;
-using WhatsAppApi;
-using WhatsAppApi.Settings;
 
 
 namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoiceBELLEVIONew : Form
     {
-        public void Fillgv(Int64 Id, Invoice objI)
+        public void Fillgv(Int64 Id, ABM6_Invoice.Defination.Invoice objI)
         {
             try
             {

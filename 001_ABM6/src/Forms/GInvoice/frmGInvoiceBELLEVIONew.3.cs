@@ -9,11 +9,8 @@ using ObbeNix;
 using LorraTor;
 using ABM6_Invoice;
 using ABM6_Reports;
-using ABM_6.Forms.GRefrence;
-using ABM_6.Forms.GItem;
 using ABM_6.Reports.Master;
 using ClassLibrary1;
-using ABM_6.Defination.Base;
 
 namespace ABM_6.Forms.GInvoice {
     public partial class frmGInvoiceBELLEVIONew :Form {

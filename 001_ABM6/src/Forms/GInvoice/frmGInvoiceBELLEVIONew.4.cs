@@ -2,13 +2,11 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Amisys.BeltStd;
 
 using ABM6_Invoice;
 using ABM6_Challan;
 using ABM6_Invoice.Defination;
 using ABM6_Challan.Defination;
-using ABM6_Item.SelectionGirds.ListGrid;
 using ABM6_Account;
 using ABM6_Voucher.Defination;
 using ABM6_Reports.Defination;
@@ -18,17 +16,10 @@ using ObbeNix;
 using ClassLibrary1;
 
 using System.Data.Odbc;
-using ABM6_Account.SelectionGrids.ListGrid;
 using ABM6_Reports;
 using ABM6_Voucher;
 using ABM6_Reference.Defination;
-using ABM6_Reference.SelectionGrids.ListGrid;
-using ABM6_Item.SelectionGrids.ListGrid;
-using Amisys.Properties;
 
-using WhatsAppApi;
-using WhatsAppApi.Helper;
-using WhatsAppApi.Settings;
 using System.Reflection;
 using System.Reflection.Emit;
 using Newtonsoft.Json;

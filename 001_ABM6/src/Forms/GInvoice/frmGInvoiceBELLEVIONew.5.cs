@@ -3,8 +3,6 @@ using System.Data;
 using System.Reflection;
 using System.Windows.Forms;
 using Weldano;
-using ABM_6.DL;
-using ABM_6.BL;
 using ABM_6.MDI;
 using System.Linq;
 

@@ -1,7 +1,5 @@
 using Weldano;
 using CrystalDecisions.CrystalReports.Engine;
-using KeepAutomation.Barcode.Bean;
-using KeepAutomation.Barcode.Windows;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

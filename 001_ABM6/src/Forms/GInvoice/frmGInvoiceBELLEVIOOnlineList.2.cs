@@ -1,12 +1,9 @@
 using Weldano;
 using ABM6_Account.DataLayer;
-using ABM6_Account.Master;
 using ABM6_Invoice.Defination;
 using ABM6_Invoice.DataLayer;
 using IxveRix.Defination;
 using ABM6_Quote.Defination;
-using ABM6_Utilites.BusinessLayer;
-using ABM6_Utilites.DataLayer;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -14,16 +11,11 @@ using System.Windows.Forms;
 using ABM6_Item.DataLayer;
 using ABM6_Challan.Defination;
 using ABM6_Challan.DataLayer;
-using ABM6_Account.Reference;
-using ABM_6.Forms.Reports.Invoice;
 using ABM_6.Reports.Master;
 using ClassLibrary1;
 using Microsoft.Office.Interop.Excel;
 using ABM_6.Reports;
 using ABM6_Item.Defination;
-using LorraTor.Defination;
-using LorraTor.DataLayer;
-using ABM6_Item.Reference;
 namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoiceBELLEVIOOnlineList : Form

@@ -14,7 +14,6 @@ namespace ABM_6.Forms.GInvoice
 
 
     using Newtonsoft.Json;
-    using ABM6_Reports.Master;
     using ABM6_Utilites;
     using Weldano;
     using ABM6_Invoice.Defination;

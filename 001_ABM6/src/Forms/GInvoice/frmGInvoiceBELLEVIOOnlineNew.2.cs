@@ -16,7 +16,6 @@ using System.Reflection;
 
 using ClassLibrary1;
 
-using ABM6_Reports.Accounts;
 using System.Linq;
 using SyncModels;
 

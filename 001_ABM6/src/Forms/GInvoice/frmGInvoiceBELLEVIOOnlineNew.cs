@@ -23,7 +23,7 @@ namespace ABM_6.Forms.GInvoice
     public partial class frmGInvoiceBELLEVIOOnlineNew : Form
     {
         #region Fill_Grid
-        public void Fillgv(long Id, Invoice objI)
+        public void Fillgv(long Id, ABM6_Invoice.Defination.Invoice objI)
         {
             try
             {

@@ -7,7 +7,6 @@ using System.Reflection;
 using Weldano;
 
 using ABM6_Invoice.Defination;
-using ABM_6.Common;
 using System.Drawing;
 
 namespace ABM_6.Forms.GInvoice

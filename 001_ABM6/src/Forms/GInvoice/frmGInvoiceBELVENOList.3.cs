@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using ABM_6.Forms.Common;
 using ClassLibrary1;
 using Weldano;
 using ABM6_Item;

@@ -16,15 +16,12 @@ using System.IO;
 
 using System.Windows.Forms.DataVisualization.Charting;
 
-using ABM6_Report;
 
 using ABM6_Account;
 using ABM6_Utilites;
 using ClassLibrary1;
 using Microsoft.Office.Interop.Excel;
 using ABM_6.Forms.Voucher;
-using ABM_6.Forms.Customer;
-using ABM_6.Forms.STatement;
 using ABM6_Invoice;
 using Microsoft.VisualBasic;
 using System.Drawing.Imaging;

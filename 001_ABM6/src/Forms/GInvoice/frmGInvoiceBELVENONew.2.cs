@@ -20,7 +20,6 @@ using ABM6_Reference.Defination;
 using ABM6_Reference.DataLayer;
 using ABM6_Voucher.Defination;
 using ABM6_Voucher.DataLayer;
-using ABM6_Invoice.Parameter;
 using ABM6_Challan.DataLayer;
 using ABM6_Challan.Defination;
 using ABM6_Challan;
@@ -36,7 +35,7 @@ namespace ABM_6.Forms.GInvoice {
         /// AddColumns, so item i goes to grid row i + 1 and shows serial number i + 1. For example,
         /// three saved lines fill rows 1, 2 and 3.
         /// </summary>
-        public void Fillgv(long Id, Invoice objI)
+        public void Fillgv(long Id, ABM6_Invoice.Defination.Invoice objI)
         {
             try
             {

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using Weldano;
 using System.Data;
 using ABM6_Invoice.Defination;
-using ABM_6.CodeDll;
-using ABM_6.Forms.Common;
 
 namespace ABM_6.Forms.GInvoice
 {

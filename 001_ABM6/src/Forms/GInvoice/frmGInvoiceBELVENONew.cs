@@ -39,7 +39,7 @@ namespace ABM_6.Forms.GInvoice
 
         List<InvoiceTransaction> lstPendingInvoiceTran = new List<InvoiceTransaction>();
         List<InvoiceTransaction> TemplstPendingInvoiceTran = new List<InvoiceTransaction>();
-        Invoice ObjInvoice = new Invoice();
+        ABM6_Invoice.Defination.Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();
         public String stringKeyValue = "";
         private string PurchaseIds = "";
         private System.Windows.Forms.ComboBox cmbSales;

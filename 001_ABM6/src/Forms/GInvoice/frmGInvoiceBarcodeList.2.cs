@@ -6,14 +6,6 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using Weldano;
-using Amisys.Account;
-using Amisys.Challan;
-using Amisys.Complaint;
-using Amisys.Invoice;
-using Amisys.Order;
-using Amisys.Item;
-using Amisys.Reference;
-using Amisys.Voucher;
 using ClassLibrary1;
 
 #endregion

@@ -15,11 +15,9 @@ using ClassLibrary1;
 using System.Data.OleDb;
 using ABM6_Voucher.Defination;
 using ABM_6.Forms.Invoice;
-using ICSharpCode.SharpZipLib.Zip;
 using System.Net.Mail;
 using ABM6_Reports.Defination;
 using _Excel = Microsoft.Office.Interop.Excel;
-using ABM_6.WhatsApp_Api.Forms.WhatsApp;
 namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoiceBarcodeList : Form

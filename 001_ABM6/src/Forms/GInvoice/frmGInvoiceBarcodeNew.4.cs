@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using ABM6_Weldano;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using Weldano;
@@ -11,7 +10,6 @@ using System.Data.SqlClient;
 using System.Drawing.Imaging;
 using IxveRix;
 using ABM6_Item;
-using ABM6_Reference.Functions;
 using System.Reflection;
 
 namespace ABM_6.Forms.GInvoice

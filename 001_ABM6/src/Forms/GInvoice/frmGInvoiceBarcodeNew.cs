@@ -1,6 +1,5 @@
 using Weldano;
 using ObbeNix;
-using Weldano_SharedCode;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -17,7 +17,6 @@ using System.Resources;
 using ABM6_Item.Defination;
 using ABM_6.Forms.Invoice;
 using ABM_6.Forms.Voucher;
-using ABM_6.Forms.Challan;
 
 namespace ABM_6.Forms.GInvoice
 {

@@ -7,8 +7,6 @@ using System.Reflection;
 using System.Drawing.Printing;
 using CrystalDecisions.Shared;
 using CrystalDecisions.CrystalReports.Engine;
-using ABM_6.Utilities;
-using ABM_6.ConfigToolV6;
 #endregion
 
 

@@ -6,7 +6,6 @@ using Excel = Microsoft.Office.Interop.Excel;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
 using System.Reflection;
-using ABM_6.Reports.Account;
 using ABM_6.Reports.Master;
 using ABM_6.Reports;
 

@@ -7,7 +7,6 @@ using ABM_6.Reports.Master;
 using ABM6_Invoice.Defination;
 using AmisysPeriodL;
 using ObbeNix;
-using ABM_6.Forms.GInvoice.Utitlity;
 
 
 namespace ABM_6.Forms.GInvoice

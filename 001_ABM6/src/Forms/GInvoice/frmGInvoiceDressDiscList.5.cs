@@ -6,16 +6,12 @@ using ABM_6.MDI;
 using System.IO;
 
 using ABM_6.Reports;
-using ABM_6.Controls;
 using ABM6_Invoice.Defination;
 using System.Data.SqlClient;
 using ABM6_Account;
 using ClassLibrary1;
 using ABM_6.Reports.Master;
 using System.Reflection;
-using SimpleImporter;
-using ABM_6.Setting;
-using ABM6_Utilities;
 
 namespace ABM_6.Forms.GInvoice
 {

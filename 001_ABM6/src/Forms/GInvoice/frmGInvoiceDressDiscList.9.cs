@@ -8,23 +8,14 @@ using Weldano;
 using ABM6_Invoice;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
-using ABM6_Account.Reports;
 using ABM6_Account;
 using System.Reflection;
-using ABM6_BusinessLogic;
 using ABM6_Reference;
-using ABM6_ItemBL;
 
-using ABM6_Weldano_yarn;
-using ABM_6.CustomControls;
-using ABM_6.CustomClass;
 using ABM6_Voucher;
 using IxveRix;
-using CMS_Complaint.Defination;
-using CMS_Complaint;
 using LorraTor;
 using ABM6_Quote;
-using ABM_6.Forms.MSME;
 using Newtonsoft.Json;
 using ABM_6.Forms.GInvoice;
 namespace ABM_6.Forms.GInvoice

@@ -9,7 +9,6 @@ using System.Reflection;
 using MySql.Data.MySqlClient;
 using System.Data;
 using Excel = Microsoft.Office.Interop.Excel;
-using ABM6_Reports.Reports;
 using ObbeNix;
 using ClassLibrary1;
 using System.Globalization;
@@ -20,7 +19,7 @@ namespace ABM_6.Forms.GInvoice
     {
         public string UpdateAFlag = "T";
         public long InvoiceId;
-        private Account objAcc = new Account();
+        private ABM6_Account.Account objAcc = new ABM6_Account.Account();
         public long GvId;
         public int UpdateId;
         public int intRow;

@@ -5,20 +5,12 @@ using System.Data;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using ABM_6.Forms.Json;
-using ABM_6.Forms.Reports.BarCodeReports;
-using ABM_6.PrintingAndMenu;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Windows.Forms;
 
 using System.Xml.Serialization;
 using System.Reflection;
 using Weldano;
-using KeepAutomation.Barcode.Bean;
-using KeepAutomation.Barcode;
-using KeepAutomation.Barcode.Properties;
-using KeepAutomation.Barcode.Renderer;
-using KeepAutomation.Barcode.DataMatrix;
 using System.Runtime.Serialization.Json;
 using Newtonsoft.Json;
 using ABM6_Invoice;
@@ -33,7 +25,6 @@ using System.Windows.Forms.DataVisualization.Charting;
 using ABM6_Reports;
 using ABM_6;
 using ABM6_Reference;
-using ABM6_Report;
 using ClassLibrary1;
 
 namespace ABM_6.Forms.GInvoice

@@ -4,8 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using CrystalDecisions.Shared;
-using used_crystal_reports;
-using used_crystal_reports.assets.barcode_generator;
 using ExpandableGridView;
 using System.Drawing.Printing;
 using Excel = Microsoft.Office.Interop.Excel;
@@ -13,14 +11,12 @@ using Weldano;
 using ClassLibrary1;
 using System.Reflection;
 using System.Linq;
-using ABM6_Reports.GInvoice;
 using ABM6_Account;
 using ABM6_Utilites;
 using ABM6_Voucher;
 using ABM6_Invoice;
 using Microsoft.VisualBasic;
 using Newtonsoft.Json;
-using ExpandableGridView.Whidbeys.SystemWindows.Controls;
 namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoiceDressDiscNew : Form

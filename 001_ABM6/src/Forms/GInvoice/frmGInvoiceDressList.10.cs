@@ -1,6 +1,5 @@
 using ABM6_Account;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.DL;
 using ABM6_Reports;
 using Weldano;
 using ClassLibrary1;

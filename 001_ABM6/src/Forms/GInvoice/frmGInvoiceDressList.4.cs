@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using ABM_6.Forms.Account;
 using ABM_6.Forms.Invoice;
-using ABM_6.Forms.Remark;
 using ABM_6.MDI;
 using MySql.Data.MySqlClient;
 

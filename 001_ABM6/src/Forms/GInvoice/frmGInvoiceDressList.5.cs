@@ -8,7 +8,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Reflection;
-using ICSharpCode.SharpZipLib;
 using ABM6_Item;
 
 namespace ABM_6.Forms.GInvoice

@@ -4,7 +4,6 @@ using System.IO;
 using System.Windows.Forms;
 using ABM6_Account;
 using ABM6_Invoice.Defination;
-using ABM_6.DL.Defination;
 using ABM_6.Reports;
 using ABM_6.Reports.Master;
 using ObbeNix;

@@ -9,19 +9,15 @@ using System.IO;
 using System.Reflection;
 using System.Net.NetworkInformation;
 using System.Media;
-using LorraTor.Defination;
 using System.Data.OleDb;
 using System.Runtime.InteropServices;
 using ObbeNix;
 using ABM6_Invoice.Defination;
 using ABM6_Invoice;
-using ABM6_Utilities;
 using ABM6_Invoice.DataLayer;
 using System.ComponentModel.Design;
 using ABM6_Account;
 using ABM6_Item.Defination;
-using ABM6.Includes;
-using ABM_6.Forms.Export;
 using Weldano;
 
 namespace ABM_6.Forms.GInvoice

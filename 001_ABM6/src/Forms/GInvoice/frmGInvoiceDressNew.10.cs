@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using ABM6_Utilites.Common;
 using Weldano;
 using ABM_6.MDI;
 using System.Collections.Generic;
@@ -10,7 +9,6 @@ using IxveRix.DataLayer;
 using System.Data;
 using System.Reflection;
 using ABM6_Complaint.Defination;
-using ABM6_Complaint.CParameters;
 using System.Data.Odbc;
 namespace ABM_6.Forms.GInvoice
 {

@@ -7,7 +7,6 @@ using System.Drawing.Printing;
 using Microsoft.Office.Interop.Excel;
 using Weldano;
 using ClassLibrary1;
-using CMS_Complaint;
 using System.Threading;//For Thread
 using appSend = SyncModels.Application_Send;
 using orderSend = SyncModels.Order_Send;

@@ -9,9 +9,7 @@ using ABM6_Account;
 using ClassLibrary1;
 using ABM6_Voucher;
 using LorraTor;
-using ClassLibrary1.Runtime;
 using ABM6_Reference;
-using ABM5.Functions;
 using System.Windows.Forms;
 using System.Drawing;
 using ABM6_Challan;
@@ -22,8 +20,6 @@ using ABM6_Complaint;
 using ABM6_Quote;
 using IxveRix;
 using System.Reflection;
-using ABM6_Report;
-using ABM6_Reports.CrystalReport;
 
 namespace ABM_6.Forms.GInvoice
 {

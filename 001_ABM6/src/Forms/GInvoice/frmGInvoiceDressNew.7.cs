@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Microsoft.Office.Interop.Excel;
 using System.Reflection;
 using ABM_6.Forms.Invoice;
-using KeepAutomation.Barcode;
 namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoiceDressNew : Form

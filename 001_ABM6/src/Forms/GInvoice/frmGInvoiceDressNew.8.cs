@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using ObbeNix;
 using ABM6_Invoice.Defination;
 using ABM6_Account.Defination;
-using ICSharpCode.SharpZipLib.Zip;
 using Excel = Microsoft.Office.Interop.Excel;
 
 #endregion USING

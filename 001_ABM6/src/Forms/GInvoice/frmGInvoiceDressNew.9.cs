@@ -15,7 +15,6 @@ using ABM_6.MDI;
 using ABM6_Challan;
 using ABM6_Challan.Defination;
 
-using ABM_6.Forms.ClassControl;
 using ABM6_Account;
 using ABM6_Item;
 using ABM6_Reference;

@@ -9,20 +9,12 @@ using ABM6_Invoice;
 using Weldano;
 using CrystalDecisions.Shared;
 using Newtonsoft.Json.Linq;
-using WhatsAppApi;
 using LorraTor;
-using ABM6Util;
 using MySql.Data.MySqlClient;
-using ABM_6.Forms.Item;
 using ABM_6.Reports;
 using ABM_6.Reports.Master;
-using ABM_6.Forms.Dyeing;
-using ABM_6.Forms.GDyeing;
-using ABM_6.Forms.DressGInvoice;
 using System.Windows.Documents;
-using ABM_6.Forms.SalesOrder;
 
-using ABM6;
 namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoiceDressOrderList : Form

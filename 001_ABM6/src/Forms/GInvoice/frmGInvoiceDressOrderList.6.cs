@@ -7,7 +7,6 @@ using System.Data;
 using ABM_6.Reports.Master;
 using Weldano;
 using ABM_6.Forms.Invoice;
-using ABM_6.Forms.Commission;
 
 namespace ABM_6.Forms.GInvoice
 {

@@ -9,7 +9,6 @@ using ABM_6.Reports;
 using ABM_6.Forms.Invoice;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using ABM6.Utility;
 using System.Data.SqlClient;
 
 

@@ -8,7 +8,6 @@ using System.Net.Mail;
 using System.Reflection;
 using System.Windows.Forms;
 using ABM6_Invoice.Defination;
-using ABM_6_UploadDocument;
 
 namespace ABM_6.Forms.GInvoice
 {

@@ -14,7 +14,6 @@ using ABM6_Reports;
 using System.Drawing.Imaging;
 using ExpandableGridView;
 using CrystalDecisions.CrystalReports.Engine;
-using KeepAutomation.Barcode.Windows;
 using System.Web.Script.Serialization;
 using System.Security;
 
@@ -25,7 +24,7 @@ namespace ABM_6.Forms.GInvoice
         #region Declaration
 
 
-        private Account objAcc = new Account();
+        private ABM6_Account.Account objAcc = new ABM6_Account.Account();
         string AgentEmail = "";
         public string UpdateAFlag = "T";
         Weldano.InvoiceFilter ObjInvoiceFilter = new Weldano.InvoiceFilter();

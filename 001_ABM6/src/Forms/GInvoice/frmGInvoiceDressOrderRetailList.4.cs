@@ -7,22 +7,14 @@ using System.Reflection;
 using System.Net.Mail;
 using CrystalDecisions.CrystalReports.Engine;
 using System.Diagnostics;
-using ABM6_Challan.Classes;
 using ABM_6.Reports;
-using ABM_6.Reports.App;
 
-using ABM_6.Reports.Autho;
 using ABM_6.Reports.Master;
 
-using ABM_6.Reports.Sales;
-using ABM_6.Utilities;
 using ABM_6.Forms.Account;
 using ABM_6.Forms;
 using ABM_6.Forms.Invoice;
-using ABM_6.Forms.Reference;
-using ABM_6.Forms.Challan;
 using System.Xml.Serialization;
-using LorraTor.Defination;
 
 
 

@@ -8,13 +8,11 @@ using ABM6_Invoice;
 using ABM6_Invoice.Defination;
 using Weldano;
 using ABM_6.Reports.Master;
-using WeldanoGlobal;
 using ABM_6.Reports;
 using System.IO;
 using ExcelApp = Microsoft.Office.Interop.Excel;
 using ABM_6.Forms.Invoice;
 using Excel = Microsoft.Office.Interop.Excel;
-using ABM_6.Forms.GItem;
 
 namespace ABM_6.Forms.GInvoice
 {

@@ -3,10 +3,8 @@ using System.Windows.Forms;
 using System.Data;
 using ABM_6.Reports.Master;
 using System.Reflection;
-using AttributesL;
 using System.Collections.Generic;
 using Weldano;
-using Amisys.New;
 using System.Drawing;
 using ObbeNix;
 

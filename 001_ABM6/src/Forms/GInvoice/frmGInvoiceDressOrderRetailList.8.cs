@@ -7,20 +7,17 @@ using ABM6_Item;
 using ABM6_Account.Defination;
 using MySql.Data.MySqlClient;
 using System.Data.SqlClient;
-using ABM_6.Forms.Item;
 using ABM_6.Forms.Account;
 using ABM6_Invoice.Defination;
 using ClassLibrary1;
 using System.IO;
 using ABM_6.Forms;
 using Excel = Microsoft.Office.Interop.Excel;
-using Reports;
 using CrystalDecisions.Shared;
 using System.Net.Mail;
 using CrystalDecisions.CrystalReports.Engine;
 using System.Net.Mime;
 using ABM6_Account;
-using Utilities;
 using System.Reflection;
 
 namespace ABM_6.Forms.GInvoice

@@ -7,10 +7,7 @@ using System.Data;
 using System.Drawing;
 using ClassLibrary1;
 using MySql.Data.MySqlClient;
-using KeepAutomation.Barcode.Bean;
-using KeepAutomation.Barcode;
 using System.IO;
-using WhatsAppApi;
 
 namespace ABM_6.Forms.GInvoice
 {

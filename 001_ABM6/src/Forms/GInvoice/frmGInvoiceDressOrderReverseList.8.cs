@@ -7,7 +7,6 @@ using Weldano;
 using ABM6_Item;
 using ABM6_Reference;
 using ABM6_Account;
-using ABM_6.Forms.COM;
 using LorraTor;
 using ABM6_Invoice.Defination;
 using ABM_6.Reports.Master;

@@ -16,10 +16,7 @@ using ClassLibrary1;
 using SyncModels;
 using Newtonsoft.Json;
 using ExpandableGridView;
-using KeepAutomation.Barcode.Windows;
 using Microsoft.Office.Interop;
-using KeepAutomation.Barcode;
-using WhatsAppApi;
 using LorraTor;
 namespace ABM_6.Forms.GInvoice
 {

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 using Excel = Microsoft.Office.Interop.Excel;
-using ABM_6.Dialogs;
 using ABM_6.Reports;
 using ExpandableGridView;
 using System.Data.SqlClient;

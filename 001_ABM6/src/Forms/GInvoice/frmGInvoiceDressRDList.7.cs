@@ -4,11 +4,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.IO;
-using ABM_6.Reports.Accounts;
-using ABM_6.Forms.Master;
 using Weldano;
 using ClassLibrary1;
-using ABM_6.Forms.Compliants;
 
 namespace ABM_6.Forms.GInvoice
 {

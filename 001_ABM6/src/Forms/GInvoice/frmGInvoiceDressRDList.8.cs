@@ -4,12 +4,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Reflection;
 using Weldano;
-using KEYFIELD = ABM6_Reference.Defination.ReferenceType.ReferenceKeyFields;
 using AmisysPeriodL;
-using ABM6_Invoice.DataBase;
 using Microsoft.VisualBasic;
 using ABM6_Invoice.Defination;
-using CSKM_Code;
 
 namespace ABM_6.Forms.GInvoice
 {

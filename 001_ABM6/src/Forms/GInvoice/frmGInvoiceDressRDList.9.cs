@@ -3,8 +3,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using Microsoft.VisualBasic;
-using ABM_6.Help;
-using ABM_6.Report;
 using ABM6_Account;
 using ABM6_Invoice.Defination;
 using ClassLibrary1;

@@ -2,13 +2,8 @@ using System;
 using System.Windows.Forms;
 using Weldano;
 using System.Reflection;
-using ABM6_Invoice.Extension;
 using ObbeNix;
-using ABM6_Reference.Extension;
-using ABM6_Account.Extension;
-using ABM6_Challan.Extension;
 using ABM6_Challan.Defination;
-using ABM6_Item.Extension;
 using ABM6_Invoice;
 
 namespace ABM_6.Forms.GInvoice

@@ -7,12 +7,9 @@ using System.Windows.Forms;
 using ABM_6.Properties;
 using Weldano;
 using ABM_6.MDI;
-using ABM6_Reports.report;
 using ABM_6.Forms.Invoice;
 using System.Reflection;
-using ABM_6.Models;
 using static Weldano.AmiTheme2016;
-using ABM_6.Forms.Item;
 using ABM6_Item;
 using ClassLibrary1;
 

@@ -1,10 +1,8 @@
-using ABM_6.Defination;
 using ABM6_Invoice;
 using ABM6_Invoice.Defination;
 using Weldano;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
-using Misc;
 using MySql.Data.MySqlClient;
 using System;
 using System.Reflection;

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using WhatsAppApi;
 using System.Web;
 using System.Text.RegularExpressions;
 using System.Runtime.Serialization.Json;

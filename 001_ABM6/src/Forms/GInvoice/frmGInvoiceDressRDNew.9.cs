@@ -27,8 +27,8 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                List<Challan> ChallanB = new List<Challan>();
-                Challan Challans = new Challan();
+                List<ABM6_Challan.Defination.Challan> ChallanB = new List<ABM6_Challan.Defination.Challan>();
+                ABM6_Challan.Defination.Challan Challans = new ABM6_Challan.Defination.Challan();
 
                 ////////////////////////////////// Header ///////////////////////
 

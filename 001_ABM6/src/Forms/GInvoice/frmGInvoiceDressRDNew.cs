@@ -277,7 +277,7 @@ namespace ABM_6.Forms.GInvoice
                 // The account is read again by id, and the address and GST number below replace
                 // the ones taken from the selected item above. Because the later assignment wins,
                 // the stored account detail decides what is saved.
-                Account ACD = new Account();
+                ABM6_Account.Account ACD = new ABM6_Account.Account();
                 ACD = Program.ObjAccountDL.Readaccount_detail(Convert.ToInt64(alstcustomerNew.SelId)); //Read Account Deatil  
                 ObjInvoice.CustomerAdd__IM_CustAdd = ACD.AccDetails.PrintingAddress__AD_PrintingAddress;
                 ObjInvoice.GSTNo__IM_GSTNo = ACD.AccDetails.CGSTNo__AD_CGSTNo;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Reflection;
 using ABM_6.Forms;
-using ABM_6.MDI.ERPForms;
 
 namespace ABM_6.Forms.GInvoice
 {

@@ -15,18 +15,12 @@ using ClassLibrary1;
 using System.IO;
 using System.Reflection;
 using ABM6_Account;
-using ABM_6.Reference;
 using ABM6_Item.Defination;
 using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Data.OleDb;
 using ExpandableGridView;
-using ABM_6.Forms.Item.ItemDetails;
 using ABM6_Invoice.Defination;
-using ABM6_Item.BusinessLogic;
-using ABM_6.Forms.Reference;
-using WhatsApp.Api;
-using ABM_6.Forms.Challan;
 using ABM_6.MDI;
 
 namespace ABM_6.Forms.GInvoice

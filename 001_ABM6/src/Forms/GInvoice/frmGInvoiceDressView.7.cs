@@ -7,9 +7,7 @@ using System.Data;
 using CrystalDecisions.CrystalReports.Engine;
 using System.Drawing;
 using System.Reflection;
-using ABMInvoiceBL;
 using ABM_6.Forms.Account;
-using ABM_6.Forms.Reports;
 using ABM_6.Forms.Invoice;
 using ABM_6.Reports.Master;
 using ClassLibrary1;
@@ -17,7 +15,6 @@ using Newtonsoft.Json;
 using System.Web;
 using System.Dynamic;
 using System.Net.Security;
-using InvoiceBL;
 namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoiceDressView : Form

@@ -21,12 +21,9 @@ using ABM6_Invoice;
 using ABM6_Invoice.Defination;
 using Microsoft.Office.Interop.Excel;
 using System.Web.Script.Serialization;
-using Amisys.Web;
 
 using ABM6_Reference;
 using ABM6_Item;
-using ABM6_Item.AccountPay;
-using Amisys.Msg;
 
 using System.Data.OleDb;
 

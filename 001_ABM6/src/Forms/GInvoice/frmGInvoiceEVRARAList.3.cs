@@ -6,7 +6,6 @@ using System.IO;
 using ABM_6.MDI;
 using System.Reflection;
 using System.Linq;
-using ABM_6.Forms.MasterQuickEntry;
 namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoiceEVRARAList : Form

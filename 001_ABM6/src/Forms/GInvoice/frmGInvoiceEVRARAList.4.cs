@@ -6,28 +6,19 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
 using Weldano;
-using ABM_6.Reports.Order;
 using ABM_6.Forms.GInvoice;
-using ABM_6.Forms.Attendence;
 using ABM_6.Reports.Master;
 using ABM_6.Forms.Order;
 using ABM_6.Forms.Voucher;
 using ABM_6.Forms.Complaint;
-using ABM_6.Reports.Voucher;
-using ABM_6.Forms.MaterialIn;
-using ABM_6.Forms.Master;
-using AmisysVouchersItemWise;
 
 
 
 
-using ABM_6.Reports.Invoice;
 using ABM_6.Reports.Master;
-using ABM_6.Forms.Master;
 
 using ABM_6.Forms;
 
-using ABM_6.Forms.Reference;
 
 
 using ObbeNix;

@@ -12,8 +12,6 @@ using ABM_6.Forms.Voucher;
 using System.Web;
 using System.Web.Script.Serialization;
 using Newtonsoft.Json.Linq;
-using KeepAutomation.Barcode.Bean;
-using KeepAutomation.Barcode.Symbology;
 using System.Security.Policy;
 using System.Reflection;
 using System.Runtime.CompilerServices;

@@ -2,11 +2,9 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Data;
-using KeepAutomation.Barcode.Windows;
 using System.Reflection;
 using Weldano;
 using ClassLibrary1;
-using ABM_6.Forms.Reports.Sales_Reports;
 
 namespace ABM_6.Forms.GInvoice
 {

@@ -8,9 +8,7 @@ using Weldano;
 using ExpandableGridView;
 using System.Reflection;
 using ClassLibrary1;
-using ABM_6.Forms.OutStandingPayment;
 using System.Web;
-using ABM_6.Forms.AutoPushDataToMasters;
 using MySql.Data.MySqlClient;
 
 namespace ABM_6.Forms.GInvoice

@@ -8,15 +8,9 @@ using ABM6_Account;
 using ABM_6.Reports.Master;
 using ABM_6.Forms.Invoice;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.SearchData;
 using System.Reflection;
 using System.IO;
 using ABM6_Voucher.Defination;
-using HelperFunction;
-using LorraTor.SearchData;
-using LorraTor.Defination;
-using ABM_6.Reports.Challan_Reports;
-using ABM_6.Forms.Challan;
 using IxveRix.Defination;
 
 namespace ABM_6.Forms.GInvoice

@@ -1,7 +1,6 @@
 using ABM_6.Reports.Master;
 using Weldano;
 using ObbeNix;
-using Excel_Reports;
 using MySql.Data.MySqlClient;
 using System;
 using System.Collections.Generic;
@@ -15,7 +14,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using Encoding=System.Text.Encoding;
 using Excel=Microsoft.Office.Interop.Excel;
-using LicneseKeyGen;
 using System.Drawing.Printing;
 namespace ABM_6.Forms.GInvoice
 {

@@ -7,13 +7,8 @@ using System.Reflection;
 using System.Collections.Generic;
 using ClassLibrary1;
 using ExpandableGridView;
-using KeepAutomation.Barcode.Bean;
-using KeepAutomation.Barcode.Web;
-using KeepAutomation.Barcode;
 using ABM_6.Properties;
-using Weldano_Library;
 using ABM_6.Reports;
-using Weldano.Controls;
 using ABM6_Account;
 
 namespace ABM_6.Forms.GInvoice
@@ -28,7 +23,7 @@ namespace ABM_6.Forms.GInvoice
         public string UpdateAFlag = "T";
         public string DataField;
         public string DataValue;
-        Account objAcc = new Account();
+        ABM6_Account.Account objAcc = new ABM6_Account.Account();
         private Weldano.InvoiceFilter ObjInvoiceFilter = new InvoiceFilter();
         public string FilterFlag = "F";
         private ToolTip DescTip = new ToolTip();

@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 
 using ObbeNix;
-using AmisysUtilities;
 using LorraTor;
 using ABM6_Item;
 using ABM6_Account;

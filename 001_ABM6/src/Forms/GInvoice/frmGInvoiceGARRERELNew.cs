@@ -11,8 +11,6 @@ using ABM6_Challan.Defination;
 using ABM6_Item.Defination;
 using ABM6_Challan;
 using ABM6_Item;
-using LorraTor.Defination;
-using LorraTor.DataLayer;
 
 
 namespace ABM_6.Forms.GInvoice

@@ -12,7 +12,6 @@ using ABM6_Item;
 using ABM6_Reference;
 using ABM6_Utilites;
 using IxveRix;
-using CMS_Complaint;
 using ABM6_Account;
 using ABM6_Challan;
 using ABM6_Complaint;

@@ -12,9 +12,6 @@ using System.Linq;
 using System.IO;
 
 using System.Drawing.Imaging;
-using ABM_6.DataSource.Uploadfile;
-using ABM_6.DataSource.CatalogOrdering;
-using WhatsAppApi;
 using System.Reflection;
 
 namespace ABM_6.Forms.GInvoice

@@ -9,28 +9,16 @@ using System.Drawing;
 
 using LorraTor;
 using ABM6_Invoice;
-using ABM6_Log;
-using ABM6_Account.Definition.DL;
-using ABM6_Account.Definition;
 using ABM6_Account;
 using ABM6_Item;
-using ABM6_Item.Definition;
-using ABM6_Item.Definition.DL;
 using ABM6_Quote.Defination;
-using ABM6_Quote.Defination.DL;
 using IxveRix.Defination;
-using IxveRix.Defination.DL;
 
-using ABM_6.Forms.Master;
 
-using KeepAutomation.Barcode.Bean;
-using KeepAutomation.Barcode;
 using ABM6_Invoice.Defination;
 using Weldano;
 using System.Data.SqlClient;
 using ABM6_Challan.Defination;
-using ABM6_Document;
-using ABM_6_UploadDocument.ProductLicense;
 
 
 namespace ABM_6.Forms.GInvoice

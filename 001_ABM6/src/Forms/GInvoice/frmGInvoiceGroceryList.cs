@@ -119,7 +119,7 @@ namespace ABM_6.Forms.GInvoice
         private CheckBox chkEmail;
         private Button button1;
 
-        private Account objAcc = new Account();
+        private ABM6_Account.Account objAcc = new ABM6_Account.Account();
         string LogMessage;
         InvoiceFilter ObjInvoiceFilter = new InvoiceFilter();
         ToolTip DescTip = new ToolTip();

@@ -1009,7 +1009,7 @@ namespace ABM_6.Forms.GInvoice
                 List<AmisysItem> myitemsnot = new List<AmisysItem>();
                 for (int nRow = 0; nRow < oBrkList.Count; nRow++)
                 {
-                    myitemsnot.Add(new AmisysItem(oBrkList[nRow].KeyValue, oBrkList[nRow].GrpNo));
+                    myitemsnot.Add(new AmisysItem(oBrkList[nRow].KeyValue__Z_KeyValue, oBrkList[nRow].GrpNo__Z_GrpNo));
                 }
                 frmlist.Myitems = myitemsnot;
 

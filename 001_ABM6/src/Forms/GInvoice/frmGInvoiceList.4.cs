@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
-using ABM_6.Forms.Global;
 using ABM_6.Reports.Master;
 
 using ABM6_Account;
@@ -13,11 +12,9 @@ using ABM6_Account.DataLayer;
 using IxveRix;
 using IxveRix.Defination;
 using IxveRix.DataLayer;
-using IxveRix.Windows.Forms;
 
 using ABM6_Invoice;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.Windows.Forms;
 
 
 using ABM6_Item;
@@ -76,7 +73,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (BillType.ToString() == "T")
                     {
-                        Forms.Invoice.frmInvoiceMultiType obj1 = new Forms.Invoice.frmInvoiceMultiType();
+                        Forms.Invoice.frmInvoiceMultiTypeNew obj1 = new Forms.Invoice.frmInvoiceMultiTypeNew();
                         obj1.ShowDialog();
                         itemType = obj1.item;
                         ReportNameInvoice = obj1.ReportNameInvoice;
@@ -260,7 +257,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (BillType.ToString() == "T")
                     {
-                        Forms.Invoice.frmInvoiceMultiType obj1 = new Forms.Invoice.frmInvoiceMultiType();
+                        Forms.Invoice.frmInvoiceMultiTypeNew obj1 = new Forms.Invoice.frmInvoiceMultiTypeNew();
                         obj1.ShowDialog();
                         itemType = obj1.item;
                         ReportNameInvoice = obj1.ReportNameInvoice;
@@ -465,7 +462,7 @@ namespace ABM_6.Forms.GInvoice
                     Id = "";
                 }
 
-                List<Account> AccData = new List<Account>();
+                List<ABM6_Account.Account> AccData = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> InvData = new List<ABM6_Invoice.Defination.Invoice>();
                 // Nothing is read or written when no row is ticked, and the success message is not
                 // shown.

@@ -10,7 +10,6 @@ using ABM6_Invoice;
 using ExpandableGridView;
 using ABM6_Complaint;
 using ABM6_Quote;
-using CMS_Complaint;
 namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoiceList : Form
@@ -184,21 +183,21 @@ namespace ABM_6.Forms.GInvoice
                     int i = 0;
                     // One browser tab opens for each contact whose flag is 'T' and whose mobile is
                     // not empty, with 91 put before the stored number.
-                    if (objAcc.AccDetails.CtChk1 == 'T' && objAcc.AccDetails.CtMob1 != "")
+                    if (objAcc.AccDetails.CtChk1__AD_CtChk1 == 'T' && objAcc.AccDetails.CtMob1__AD_CtMob1 != "")
                     {
-                        pdfDoc = "https://web.whatsapp.com/send/?app_absent=1&phone=91" + objAcc.AccDetails.CtMob1 + "&text=" + mesg;
+                        pdfDoc = "https://web.whatsapp.com/send/?app_absent=1&phone=91" + objAcc.AccDetails.CtMob1__AD_CtMob1 + "&text=" + mesg;
                         System.Diagnostics.Process.Start(pdfDoc);
                         i++;
                     }
-                    if (objAcc.AccDetails.CtChk2 == 'T' && objAcc.AccDetails.CtMob2 != "")
+                    if (objAcc.AccDetails.CtChk2__AD_CtChk2 == 'T' && objAcc.AccDetails.CtMob2__AD_CtMob2 != "")
                     {
-                        pdfDoc = "https://web.whatsapp.com/send/?app_absent=1&phone=91" + objAcc.AccDetails.CtMob2 + "&text=" + mesg;
+                        pdfDoc = "https://web.whatsapp.com/send/?app_absent=1&phone=91" + objAcc.AccDetails.CtMob2__AD_CtMob2 + "&text=" + mesg;
                         System.Diagnostics.Process.Start(pdfDoc);
                         i++;
                     }
-                    if (objAcc.AccDetails.CtChk3 == 'T' && objAcc.AccDetails.CtMob3 != "")
+                    if (objAcc.AccDetails.CtChk3__AD_CtChk3 == 'T' && objAcc.AccDetails.CtMob3__AD_CtMob3 != "")
                     {
-                        pdfDoc = "https://web.whatsapp.com/send/?app_absent=1&phone=91" + objAcc.AccDetails.CtMob3 + "&text=" + mesg;
+                        pdfDoc = "https://web.whatsapp.com/send/?app_absent=1&phone=91" + objAcc.AccDetails.CtMob3__AD_CtMob3 + "&text=" + mesg;
                         System.Diagnostics.Process.Start(pdfDoc);
                         i++;
                     }

@@ -12,8 +12,6 @@ using ABM6_Item.Defination;
 using ClassLibrary1;
 using System.Reflection;
 using System.Web;
-using KeepAutomation.Barcode;
-using KeepAutomation.Barcode.Bean;
 using ABM_6.Reports;
 using ABM_6.Reports.Master;
 using Weldano;

@@ -19,7 +19,7 @@ namespace ABM_6.Forms.GInvoice
 
         private System.ComponentModel.IContainer components = null;
 
-        private Account objAcc = new Account();
+        private ABM6_Account.Account objAcc = new ABM6_Account.Account();
         public string MailId = "";
         public String Editchalanno = "";
         public String SaveFlag = "New";

@@ -6,7 +6,6 @@ using Weldano;
 using ABM6_Account;
 using ABM6_Invoice;
 using ABM6_Invoice.Defination;
-using Amisys.Permission;
 
 
 using System.IO;

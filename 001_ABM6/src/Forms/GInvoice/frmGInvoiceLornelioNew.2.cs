@@ -8,24 +8,16 @@ using System.Windows.Forms;
 using ABM6_Item.Defination;
 using Weldano;
 using ObbeNix;
-using ABM6_Reports.Master;
-using ABM_6.Code;
 
 using ABM6_Invoice.Defination;
 using LorraTor;
 using ABM6_Challan.Defination;
 
-using ABM_6.Forms.Master.Item_Master;
 using System.Security.Cryptography;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using ABM6_Invoice.DL;
 using ClassLibrary1;
 using System.Security.Permissions;
-using ABM_6.Forms.Item.PrintTemplate;
-using ABM_6.Forms.Reference;
-using ABM_6.Forms.Master.Customer_Master;
-using KeepAutomation.Barcode.Bean;
 
 
 #endregion

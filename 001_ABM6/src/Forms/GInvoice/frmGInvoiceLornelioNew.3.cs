@@ -2,14 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using ABM_6.Global;
 using ABM6_Invoice.Defination;
 using ABM6_Account;
 using Weldano;
 using ObbeNix;
 using System.Reflection;
 using Excel = Microsoft.Office.Interop.Excel;
-using ABM_6.Global.GInvoice;
 
 namespace ABM_6.Forms.GInvoice
 {

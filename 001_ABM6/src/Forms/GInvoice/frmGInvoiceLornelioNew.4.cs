@@ -6,14 +6,12 @@ using System.Reflection;
 using System.Windows.Forms;
 using Weldano;
 using ObbeNix;
-using ABMUtility;
 using ABM6_Item;
 using IxveRix;
 using ABM6_Reference;
 using ABM6_Invoice;
 using ABM6_Challan;
 using ABM6_Invoice.Defination;
-using LorraTor.BusinessLogic;
 
 namespace ABM_6.Forms.GInvoice
 {

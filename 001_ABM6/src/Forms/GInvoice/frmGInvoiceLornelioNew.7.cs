@@ -5,9 +5,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using ABM_6.Forms.Invoice;
 using Weldano;
-using Weldano.Family;
-using Weldano.Utilities;
-using Weldano.Utilities.Databases;
 using ABM6_Item;
 using ABM6_Invoice;
 using IxveRix;
@@ -21,7 +18,6 @@ using ABM6_Complaint.DataLayer;
 using ABM6_Utilites;
 using ABM6_Reports.DataLayer;
 using System.Linq;
-using ABM6_Challan.ChallanTransaction_DL;
 using ABM6_Challan.DataLayer;
 
 namespace ABM_6.Forms.GInvoice

@@ -17,16 +17,13 @@ using ABM6_Challan;
 using ABM6_Challan.Defination;
 using ExpandableGridView;
 using ABM6_Voucher.Defination;
-using ABM6_Voucher.Business;
 using ABM6_Voucher;
 using SyncModels;
 using Microsoft.Office.Interop.Excel;
 using ABM6_Reference;
 using ABM6_Reference.Defination;
-using CMS_Complaint;
 using System.Data.OleDb;
 using ABM6_Quote;
-using ABM6_Quote.Business;
 using ABM6_Quote.Defination;
 using Weldano;
 

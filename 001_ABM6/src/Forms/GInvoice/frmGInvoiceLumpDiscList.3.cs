@@ -15,8 +15,6 @@ using ABM_6.Reports.Master;
 using Microsoft.VisualBasic;
 using System.Data.Common;
 using ABM6_Invoice;
-using ABM_6.Reports.Sales;
-using ABM_6.Reports.Item;
 using ABM_6.Reports;
 using System.Drawing;
 using Microsoft.Office.Interop.Excel;
@@ -26,7 +24,6 @@ using System.Resources;
 using ABM_6.Forms.Invoice;
 using ABM6_Item.Defination;
 using System.Windows.Forms.DataVisualization.Charting;
-using ABM_6.Forms.Item;
 using ClassLibrary1;
 
 namespace ABM_6.Forms.GInvoice

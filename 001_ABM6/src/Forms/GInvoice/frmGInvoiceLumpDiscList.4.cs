@@ -7,11 +7,9 @@ using MySql.Data.MySqlClient;
 using Weldano;
 using ABM_6.Reports;
 using ABM_6.Forms.Invoice;
-using ABM6_Invoice.BL;
 using ABM6_Invoice.Defination;
 using ABM6_Item;
 using ABM6_Reference;
-using IxveRix.BL;
 using ClassLibrary1;
 using Excel = Microsoft.Office.Interop.Excel;
 

@@ -3,17 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using ABM6.Class.Transaction;
 using ABM6_Invoice.Defination;
-using ABM6_Reports.Properties;
 using Weldano;
 using ABM6_Account;
 using System.IO;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 using System.Data.Odbc;
-using ABM6_Reports.Class;
-using ABM6.Class.Accounts;
 
 namespace ABM_6.Forms.GInvoice
 {

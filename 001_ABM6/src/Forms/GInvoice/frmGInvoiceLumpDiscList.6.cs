@@ -5,30 +5,16 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using ABM_6.Forms.Order;
-using ABM_6.Forms.Challan;
 using ABM_6.Forms.Invoice;
-using ABM_6.Forms.Commission;
-using ABM_6.Forms.Comp;
 using ABM_6.Reports.Master;
-using ABM_6.Reports.CreditNote;
-using ABM_6.Reports.Order;
-using ABM_6.Reports.Challan;
-using ABM_6.Reports.Invoice;
 using MySql.Data.MySqlClient;
 using System.Data.OleDb;
 using ObbeNix;
 using System.Linq;
 using System.Data.SqlTypes;
-using ABM_6.PelneLia;
-using ABM_6.Reports.Taxation;
 using Weldano;
-using ABM_6.Utilites;
-using ABM_6.Forms.CreditNote;
 using ABM_6.Reports;
 using Microsoft.Office.Interop.Excel;
-using ABM_6.Forms.LabourBill;
-using ABM_6.Reports.LabourBill;
-using ABM_6.Forms.CMS_New;
 
 namespace ABM_6.Forms.GInvoice
 {

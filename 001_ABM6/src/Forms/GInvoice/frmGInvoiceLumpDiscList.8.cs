@@ -9,7 +9,6 @@ using Newtonsoft.Json.Linq;
 using ABM_6.Reports.Master;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
-using WhatsAppApi;
 using System.Linq;
 using System.Web.Script.Serialization;
 

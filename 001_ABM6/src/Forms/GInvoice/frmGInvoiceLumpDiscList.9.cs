@@ -7,8 +7,6 @@ using ABM6_Invoice;
 using ABM6_Invoice.Defination;
 using ABM6_Account.Defination;
 using ABM6_Item;
-using ABM6_Item.Definition;
-using ABM6_Utilities;
 using Weldano;
 using Newtonsoft.Json;
 

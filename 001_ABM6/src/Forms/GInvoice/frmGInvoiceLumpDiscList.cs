@@ -104,7 +104,7 @@ namespace ABM_6.Forms.GInvoice
 
         #region Local Variables
 
-        private Account objAcc = new Account();
+        private ABM6_Account.Account objAcc = new ABM6_Account.Account();
         public long InvoiceId;
         public long GvId;
         public int UpdateId;

@@ -8,17 +8,12 @@ using System.Drawing.Drawing2D;
 
 using Weldano;
 
-using ABM_6.Reports.Common;
 using ABM_6.Reports.Master;
 
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.BusinessLogic;
 
-using ABM6_Item.BusinessLogic;
 
-using IxveRix.BusinessLogic;
 
-using ABM6_Reference.BusinessLogic;
 using ABM6_Reference.Defination;
 
 using ABM_6.MDI;

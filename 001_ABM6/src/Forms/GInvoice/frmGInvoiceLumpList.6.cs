@@ -12,15 +12,8 @@ using System.IO;
 using ClassLibrary1;
 using System.Data.OleDb;
 using System.IO.Ports;
-using KeepAutomation.Barcode.Windows;
-using WhatsAppApi.Settings;
-using WhatsAppApi.Register;
-using WhatsAppApi.Response;
-using WhatsAppApi;
-using WhatsAppApi.Account;
 
 using ABM6_Invoice;
-using ABM6_Utilities;
 using ABM6_Reference;
 
 namespace ABM_6.Forms.GInvoice

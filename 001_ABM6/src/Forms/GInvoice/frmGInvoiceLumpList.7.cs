@@ -6,7 +6,6 @@ using System.Data;
 using System.Drawing;
 using Weldano;
 using System.Data.SqlClient;
-using ABM_6.Forms.Commission;
 
 namespace ABM_6.Forms.GInvoice
 {

@@ -1,11 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Weldano;
-using ABM_6.Forms.GEInvoice;
-using ABM_6_UploadDocuments.classes;
-using KeepAutomation.Barcode.Bean;
-using KeepAutomation.Barcode.Symbology;
-using ABM_6.UpdateFromAlstFilter;
 
 namespace ABM_6.Forms.GInvoice
 {

@@ -3,7 +3,6 @@ using Weldano;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Reflection;
-using ABM6_Invoice.NDefination;
 using LorraTor;
 using ObbeNix;
 using ABM_6.Forms;

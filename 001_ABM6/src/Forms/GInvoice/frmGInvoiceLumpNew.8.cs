@@ -13,7 +13,6 @@ using ABM6_Challan.DataLayer;
 
 using ABM6_Item;
 using LorraTor;
-using LorraTor.DataLayer;
 
 using IxveRix.DataLayer;
 using IxveRix;

@@ -15,7 +15,6 @@ using ABM6_Voucher;
 using ABM6_Reference;
 using ClassLibrary1;
 using ABM6_Challan;
-using ABM6_Reports.InvoiceAllReports;
 using ABM6_Reports;
 
 namespace ABM_6.Forms.GInvoice

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using ClassLibrary1;
 using Newtonsoft.Json;
-using ABM_6.Classes;
-using SyncModels.Models;
 
 namespace ABM_6.Forms.GInvoice
 {

@@ -8,8 +8,6 @@ using Weldano;
 using System.Drawing.Printing;
 using CrystalDecisions.CrystalReports.Engine;
 using ClassLibrary1;
-using IStandAlone;
-using ABM_6.CBackColorText;
 using ABM_6.Forms.Invoice;
 using ABM6_Reports;
 using ABM6_Account;

@@ -3,7 +3,6 @@ using SyncModels;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ABM_6.Code;
 using System.IO;
 using ABM_6.Forms.Invoice;
 

@@ -50,7 +50,7 @@ namespace ABM_6.Forms.GInvoice
 			try
 			{
 				this.cmbratelist.Items.Clear();
-				List<Account> objRateList = new List<Account>();
+				List<ABM6_Account.Account> objRateList = new List<ABM6_Account.Account>();
 				objRateList = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.RateListAcc.ToString(), "", "", "");
 				// Entry 0 ("------", value 0) is always present, so selecting Items[0] below never
 				// fails on an empty rate list.

@@ -10,7 +10,6 @@ using ABM6_Account.Defination;
 using ABM6_Quote.Defination;
 using ABM6_Item;
 using ABM6_Item.Defination;
-using CMS_Complaint.Defination;
 using ABM6_Invoice.Defination;
 using IxveRix.Defination;
 

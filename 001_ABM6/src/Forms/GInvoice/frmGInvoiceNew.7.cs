@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using ABM6_Invoice;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.Helper;
 using IxveRix.Defination;
 using System.Reflection;
 using System.Data.SqlClient;
@@ -11,14 +10,7 @@ using System.Data.OleDb;
 using Weldano;
 using System.Timers;
 using ABM6_Utilites;
-using ABM6_Utilites.Helpers;
-using ABM_6.Forms.Invoice.Account_Invoice;
-using ABM6_Application.Defination;
-using ABM6_Application;
 using ABM6_Attendence;
-using ABM6_Purchase.Helper;
-using ExpandableGridview;
-using ICSharpCode.SharpZipLib.Zip;
 using Newtonsoft.Json;
 
 namespace ABM_6.Forms.GInvoice

@@ -35,8 +35,8 @@ namespace ABM_6.Forms.GInvoice
 
 
         baseAccount ObjAccount = new baseAccount();
-        Invoice ObjInvoice = new Invoice();
-        Challan ObjOrder = new Challan();
+        ABM6_Invoice.Defination.Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();
+        ABM6_Challan.Defination.Challan ObjOrder = new ABM6_Challan.Defination.Challan();
 
         double Discount = 0;
         double ClosingBal = 0;
@@ -265,7 +265,7 @@ namespace ABM_6.Forms.GInvoice
                     ObjInvoice.GSTNo__IM_GSTNo = alstcustomerNew.SelectedItem.AccDetails.CGSTNo__AD_CGSTNo;
                 }
 
-                Account A = new Account();
+                ABM6_Account.Account A = new ABM6_Account.Account();
                 A = Program.ObjAccountDL.Readaccount_detail(Convert.ToInt64(alstcustomerNew.SelId));
 
                 ObjInvoice.CustomerAdd__IM_CustAdd = A.AccDetails.PrintingAddress__AD_PrintingAddress;
@@ -540,7 +540,7 @@ namespace ABM_6.Forms.GInvoice
         /// The saved lines are read for the given invoice id and written into the grid. The objI
         /// argument is not used by this code.
         /// </summary>
-        public void Fillgv(long Id, Invoice objI)
+        public void Fillgv(long Id, ABM6_Invoice.Defination.Invoice objI)
         {
             try
             {

@@ -7,12 +7,7 @@ using System.Drawing;
 using Weldano;
 using ClassLibrary1;
 using ABM_6.Reports.Master;
-using ABM6_Invoice.CollSalesInvoice;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.CollDispatchSummary;
-using ABM6_Invoice.CollInvoice;
-using ABM_6.Forms.Report;
-using LorraTor.DataLayer;
 
 namespace ABM_6.Forms.GInvoice
 {

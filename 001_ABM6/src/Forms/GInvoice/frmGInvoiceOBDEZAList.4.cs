@@ -9,12 +9,9 @@ using Weldano;
 using ClassLibrary1;
 using ObbeNix;
 using CrystalDecisions.Shared;
-using Source_Code;
 using System.IO;
 using ABM6_Complaint;
 using System.Web.Script.Serialization;
-using WhatsAppApi;
-using ABM6_UploadDocument_Library;
 using ABM6_Invoice.Defination;
 
 namespace ABM_6.Forms.GInvoice

@@ -15,7 +15,7 @@ namespace ABM_6.Forms.GInvoice
     public partial class frmGInvoiceOBDEZAList : Form
     {
         private System.ComponentModel.IContainer components = null;
-        Account objAcc = new Account(); 
+        ABM6_Account.Account objAcc = new ABM6_Account.Account(); 
         public string UpdateAFlag = "T";
         Weldano.InvoiceFilter  ObjInvoiceFilter = new Weldano.InvoiceFilter();
         ToolTip DescTip = new ToolTip();

@@ -43,7 +43,7 @@ namespace ABM_6.Forms.GInvoice
         public string[] itemType;
         public string[] ReportNameInvoice;
 
-        private Account objAcc = new Account();
+        private ABM6_Account.Account objAcc = new ABM6_Account.Account();
         private InvoiceFilter ObjInvoiceFilter = new InvoiceFilter();
         bool blnMailFlag = false;
 

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Reflection;
 using System.Drawing.Text;
 using System.Drawing.Printing;
-using LannoliaMailing;
 using System.Net.Mail;
 using Microsoft.Office.Interop.Excel;
 using _Excel = Microsoft.Office.Interop.Excel;

@@ -6,7 +6,6 @@ using System.Data.Common;
 using System.Reflection;
 using System.Diagnostics;
 
-using LorraTor.PelneLia;
 using ABM6_Reports;
 using CrystalDecisions.CrystalReports.Engine;
 using ABM6_Account;
@@ -20,17 +19,14 @@ using ABM6_Reference.Defination;
 using ABM6_Utilites;
 using ABM6_Item.Defination;
 using ABM6_Attendence.Defination;
-using SyncModels.Models;
 using MicrosoftExcel = Microsoft.Office.Interop.Excel;
 using Microsoft.Office.Interop.Excel;
 using Excel = Microsoft.Office.Interop.Excel;
 using Microsoft.VisualBasic;
-using LorraTor.Defination;
 using ClassLibrary1;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Serialization;
-using ABM6_UploadDocument.Defination;
 
 namespace ABM_6.Forms.GInvoice
 {

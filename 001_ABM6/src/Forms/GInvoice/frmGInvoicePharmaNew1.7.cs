@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ABM_6.Forms.Inventory.Sales;
 using ABM6_Account.Defination;
 using Weldano;
 
-using Amisys.Account;
 using ABM6_Item;
 using ABM6_Account;
 using System.Reflection;
@@ -13,16 +11,11 @@ using ABM6_Reference;
 using System.Data;
 using ObbeNix;
 
-using Amisys.Prints;
-using ABM_6.Reports.Printing;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using ABM6_Invoice;
 using ClassLibrary1;
 using IxveRix;
-using CMS_Complaint;
-using ABM_6.Forms.AttWages;
-using ABM_6.Forms.Item;
 namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoicePharmaNew1 : Form

@@ -10,16 +10,11 @@ using ABM6_Invoice;
 using ABM6_Invoice.Defination;
 using ABM6_Invoice.DataLayer;
 using ABM6_Challan.Defination;
-using ABM6_ItemDetail.DataLayer;
-using ABM6_ItemDetail.Defination;
 using IxveRix.Defination;
 using ABM6_Account;
-using InvoiceReportDalroTor;
 using CrystalDecisions.Shared;
 using CrystalDecisions.CrystalReports.Engine;
-using CrystalReport;
 using ABM6_Challan.DataLayer;
-using DirectPrinting;
 namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoicePharmaNew1 : Form
@@ -40,7 +35,7 @@ namespace ABM_6.Forms.GInvoice
         public string TransactionLogString = "";
         
         ABM6_Account.baseAccount ObjAccount = new ABM6_Account.baseAccount();
-        Invoice ObjInvoice = new Invoice();
+        ABM6_Invoice.Defination.Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();
         ChallanDL ObjChallanDL = new ChallanDL(Program.MyCmp2, Program.oGlobal);
 
         ABM6_Challan.Defination.Challan ObjOrder = new ABM6_Challan.Defination.Challan();
@@ -346,7 +341,7 @@ namespace ABM_6.Forms.GInvoice
         /// Loads the saved lines of invoice Id into the grid starting at row 1 and numbers them
         /// from 1; row 0 is left for whatever row the grid already holds first.
         /// </summary>
-        public void Fillgv(Int64 Id,Invoice objI)
+        public void Fillgv(Int64 Id,ABM6_Invoice.Defination.Invoice objI)
         {
             try
             {

@@ -10,7 +10,6 @@ using ABM6_Item;
 using MySql.Data.MySqlClient;
 using System.Collections.Generic;
 using ABM_6.Forms.Invoice;
-using ABM_6.Forms.Master.Customer;
 using ABM_6.MDI;
 using LorraTor;
 using ABM6_Account;

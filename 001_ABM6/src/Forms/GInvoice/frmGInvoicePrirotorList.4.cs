@@ -7,7 +7,6 @@ using Weldano;
 using ABM_6.Reports.Master;
 using ABM6_Invoice.Defination;
 using ClassLibrary1;
-using ABM_6.Forms.Challan;
 using ABM6_Challan;
 
 namespace ABM_6.Forms.GInvoice

@@ -19,14 +19,9 @@ using ClassLibrary1;
 using System.IO;
 using System.Web.UI;
 using ExpandableGridView;
-using SALESENGINE.COMMON;
-using ExpandableGridView.Code;
 using ABM6_Attendence;
 using IxveRix.Defination;
-using DBEngine.Base;
 using SyncModels;
-using ABM_6.Forms.Commission;
-using ABM6_UploadDocument.Forms;
 
 namespace ABM_6.Forms.GInvoice
 {

@@ -6,21 +6,14 @@ using System.Drawing;
 using System.Windows.Forms;
 using Weldano;
 using ABM_6.Reports.Master;
-using CMS_Complaint;
 using CrystalDecisions.Shared;
 using CrystalDecisions.Windows.Forms;
 using System.Data.OleDb;
-using ABM6_Attendence.Bal;
 using CrystalDecisions.CrystalReports.Engine;
-using ABM6_Reports.Bal;
 
 using System.Reflection;
-using ABM_6.Forms.Notify;
 using AmisysPeriodL;
 using ABM_6.Forms.Invoice;
-using ABM_6.Forms.Discount;
-using ABM_6.Reports.Invoice;
-using ABM_UploadDocument;
 
 
 namespace ABM_6.Forms.GInvoice

@@ -8,7 +8,6 @@ using Excel = Microsoft.Office.Interop.Excel;
 using ClassLibrary1;
 using Weldano;
 using ABM_6.Forms.Invoice;
-using ABM_6.User_Control;
 
 namespace ABM_6.Forms.GInvoice
 {

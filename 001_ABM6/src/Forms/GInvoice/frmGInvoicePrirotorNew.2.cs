@@ -11,7 +11,6 @@ using ABM6_Reports;
 using ABM6_Voucher;
 using Weldano;
 using ClassLibrary1;
-using KeepAutomation.Barcode;
 using Microsoft.Office.Interop.Excel;
 using ABM_6.Reports.Master;
 using ABM6_Reference;

@@ -1,19 +1,14 @@
 using System;
 using System.Windows.Forms;
 using ObbeNix;
-using ABM6_Invoice.DbOperations;
-using ABM6_Challan.DbOperations;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Drawing;
 using Weldano;
 using System.Reflection;
 using MySql.Data.MySqlClient;
 using ABM6_Challan;
-using Amisys.Common;
 using System.Drawing.Drawing2D;
-using ABM6_Voucher.DbOperations;
 using ABM6_Reports;
-using ABM6_Reports.Reports;
 
 namespace ABM_6.Forms.GInvoice
 {

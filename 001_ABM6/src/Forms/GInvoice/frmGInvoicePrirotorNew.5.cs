@@ -6,9 +6,7 @@ using ABM6_Item;
 using ABM6_Item.Item;
 using ABM6_Challan;
 using ABM6_Challan.Defination;
-using IxveRix.Order;
 using IxveRix.Defination;
-using ABM6_Quote.Quote;
 using ABM6_Quote.Defination;
 using ABM6_Reference.Defination;
 

@@ -16,7 +16,6 @@ using CrystalDecisions.Shared;
 using ABM6_Challan;
 using ABM6_Challan.Defination;
 using ABM6_Challan.DataLayer;
-using ABM_6.Forms.Reference;
 
 namespace ABM_6.Forms.GInvoice
 {

@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ABM6_Challan.Scripts;
 using ABM6_Invoice;
-using ABM6_Invoice.Scripts;
 using ABM6_Invoice.DataLayer;
 using ABM6_Invoice.Defination;
-using IxveRix.Scripts;
 using Weldano;
 using IxveRix.DataLayer;
 using IxveRix.Defination;

@@ -13,7 +13,6 @@ using System.Reflection;
 using ABM6_Account;
 using ABM_6.Properties;
 using System.Linq;
-using WhatsAppApi;
 using AmisysPeriodL;
 namespace ABM_6.Forms.GInvoice
 {

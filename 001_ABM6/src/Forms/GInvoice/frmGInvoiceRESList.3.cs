@@ -7,7 +7,6 @@ using Weldano;
 using ABM6_Item;
 using Newtonsoft.Json;
 using ABM6_Invoice;
-using ABM_6.Classes;
 using ABM_6.Reports.Master;
 using System.Data.SqlClient;
 using System.Data.OleDb;

@@ -11,7 +11,6 @@ namespace ABM_6.Forms.GInvoice
     using System.ComponentModel;
     using System.Linq;
     using ABM_6.Forms.Invoice;
-    using ABM_6.Forms.Commission;
     using ClassLibrary1;
     using ABM_6.Reports.Master;
 

@@ -1,20 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using DataMapping;
 using System.Data;
 using ClassLibrary1;
-using WhatsAppApi;
-using Amisys.Voucher;
 using ABM_6.Reports.Master;
 using Weldano;
-using Amisys.Account;
-using KeepAutomation.Barcode;
-using KeepAutomation.Barcode.Bean;
 using System.Drawing;
 using MySql.Data.MySqlClient;
 using System.Drawing.Imaging;
-using JsonResult;
 namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoiceRESList : Form

@@ -6,16 +6,7 @@ using CrystalDecisions.Shared;
 using Microsoft.Office.Interop.Excel;
 using MySql.Data.MySqlClient;
 using ABM_6.Forms.Order;
-using ABM_6.Forms.MasterFile;
-using ABM_6.Forms.Reference;
-using ABM_6.Forms.Item_Reference;
-using ABM_6.Forms.Customer;
 using System.Web.Script.Serialization;
-using ICSharpCode.SharpZipLib.Zip;
-using WhatsAppApi;
-using KeepAutomation.Barcode.Bean;
-using KeepAutomation.Barcode.Web;
-using KeepAutomation.Barcode;
 
 namespace ABM_6.Forms.GInvoice
 {

@@ -11,7 +11,6 @@ using Weldano;
 using ABM6_Invoice.Defination;
 
 using System.Data.SqlClient;
-using ABM6_Item.DI;
 
 namespace ABM_6.Forms.GInvoice
 {

@@ -1,19 +1,7 @@
 using System;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
-using AmisysData;
-using AmisysObject;
-using AmisysUtility;
-using AmisysValidation;
-using AmisysStartUp;
-using AmisysDatabaseOperation;
-using AmisysDatabaseOperationDelete;
-using AmisysDatabaseOperationUpdate;
-using AmisysDatabaseOperationInsert;
 using ABM_6.Properties;
-using AmisysAccountOperation;
-using ABM_6.Forms.PelneLia;
-using ABM_6.Forms.Reference;
 using ABM_6.Forms.Account;
   
 namespace ABM_6.Forms.GInvoice

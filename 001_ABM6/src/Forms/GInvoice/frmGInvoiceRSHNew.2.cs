@@ -13,12 +13,10 @@ using ClassLibrary1;
 using Microsoft.VisualBasic;
 using System.Drawing.Printing;
 using ABM6_Utilites;
-using ABM6_Reports.Gstr;
 using System.Data.Odbc;
 using MySql.Data.MySqlClient;
 using System.Data.SqlClient;
 using ABM6_Reference;
-using ABM6_Reference.DataLayer.DataBase;
 
 namespace ABM_6.Forms.GInvoice
 {

@@ -5,29 +5,17 @@ using System.Reflection;
 using System.Windows.Forms;
 using ABM6_Utilites;
 using SyncModels;
-using ABM_6.Forms.GAccounts;
 using ABM6_Invoice;
 using ObbeNix;
-using WeldanoMessageBox;
-using WhatsAppApi;
 using MySql.Data.MySqlClient;
-using ABM6_Account.StockJournal;
 using ABM6_Account;
 using ABM6_Account.Defination;
-using LorraTor.ItemGroupDefinition;
 using LorraTor;
-using LorraTor.TaxOnItem;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 
 using Weldano;
 
-using ABM_6.Forms.GPelneLia_Forms;
-using ABM_6.Forms.Amisyss_Forms;
-using ABM_6.Forms.GAccounts_Forms;
-using ABM_6.Forms.GInvoice_Forms;
-using AbmEngine.GAccounts;
-using ABM_6.Forms.GGuj;
 
 namespace ABM_6.Forms.GInvoice
 {

@@ -3,12 +3,9 @@ using System.Windows.Forms;
 using ObbeNix;
 using Utilities = ABMUtility.Utilities;
 using MesseageBox = ABMUtility.Utilities;
-using ABMUtility;
-using CamicsList;
 using Weldano;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using WhatsAppApi;
 
 namespace ABM_6.Forms.GInvoice
 {

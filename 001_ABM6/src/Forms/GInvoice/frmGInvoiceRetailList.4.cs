@@ -8,7 +8,6 @@ using System.Reflection;
 using System.Collections.Generic;
 using System.Diagnostics;
 
-using ABM_6.Usercontrol;
 using ABM_6.Forms.Invoice;
 using ABM_6.Reports.Master;
 using ObbeNix;

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data.Odbc;
 using Weldano;
-using GL_Report;
-using ABM_6.Forms.Attendance;
-using ABM_6.Forms.Master;
 
 namespace ABM_6.Forms.GInvoice
 {

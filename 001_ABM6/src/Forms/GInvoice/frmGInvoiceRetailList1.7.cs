@@ -9,7 +9,6 @@ using ABM_6.MDI;
 using CrystalDecisions.CrystalReports.Engine;
 using Excel=Microsoft.Office.Interop.Excel;
 using ABM_6.Reports.Master;
-using ABM_6.Reports.Master.Account;
 using ClassLibrary1;
 using ABM_6.Forms.Invoice;
 using ABM6_Account;

@@ -21,7 +21,7 @@ namespace ABM_6.Forms.GInvoice
         /// passing it to FillGV, so nothing from an earlier search should carry over unless a
         /// branch leaves a field unset.
         /// </summary>
-        private Account objAcc = new Account();
+        private ABM6_Account.Account objAcc = new ABM6_Account.Account();
         /// <summary>
         /// "T" means the next Activated event runs the full setup. Any other value skips setup
         /// once, only reloads the grid, and sets this back to "T".

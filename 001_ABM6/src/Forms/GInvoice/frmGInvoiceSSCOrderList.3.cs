@@ -6,7 +6,6 @@ using ABM6_Account;
 using ABM6_Invoice;
 using ABM6_Item;
 using ABM_6.MDI;
-using ABM_6.Reports.Account;
 using Weldano;
 using IxveRix;
 using System.Diagnostics;

@@ -16,8 +16,6 @@ using CompanyMasters = LorraTor.Master.ClassLibrary1.Master;
 using ReceiptMasters = ABM6_Voucher.Master.ClassLibrary1.Master;
 using IssueMasters = ABM6_Voucher.Master.ClassLibrary1.Master;
 using ABM6_Invoice.Defination;
-using LorraTor.Master.ClassLibrary1;
-using LorraTor.Defination;
 using CrystalDecisions.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;

@@ -3,17 +3,12 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using Weldano;
-using ABM_6.Forms.Reference;
-using ABM_6.Forms.Item;
 using ABM_6.Forms.Account;
 using ABM_6.Forms.Utilites;
 using ABM_6.Forms.Invoice;
-using ABM_6.Forms.Voucher.VoucherTemplate;
-using ABM_6.Forms.Common;
 using System.Data.SqlClient;
 using CrystalDecisions.CrystalReports.Engine;
 using ClassLibrary1;
-using ABM_6.Forms.Utilites.Automail;
 
 namespace ABM_6.Forms.GInvoice
 {

@@ -5,8 +5,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Weldano;
-using LorraTor.DataLayer;
-using LorraTor.Defination;
 using IxveRix.DataLayer;
 using IxveRix.Defination;
 using ABM6_Item.DataLayer;
@@ -28,7 +26,6 @@ using ABM6_Utilites;
 using SyncModels;
 using ABM6_Item;
 using ABM6_Attendence;
-using KeepAutomation.Barcode.Resources.Xsd;
 using ExpandableGridView;
 
 namespace ABM_6.Forms.GInvoice

@@ -8,7 +8,6 @@ using ABM6_Challan.DataLayer;
 using ABM6_Challan.Defination;
 using ABM6_Invoice.Defination;
 using IxveRix.Defination;
-using Crystal_Report;
 using ObbeNix;
 namespace ABM_6.Forms.GInvoice
 {

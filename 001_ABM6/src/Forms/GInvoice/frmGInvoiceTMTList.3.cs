@@ -5,28 +5,15 @@ using System.Drawing;
 using System.Windows.Forms;
 using ABM_6.Reports.Master;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.Interface;
 using ABM6_Voucher.Defination;
-using Weldano.Account;
 using System.Linq;
 using ClassLibrary1;
 using Excel = Microsoft.Office.Interop.Excel;
-using ABM_6.Forms.Import;
 using System.Data.OleDb;
-using ABM_6.Forms.AutoMail;
 using ABM6_Item.Defination;
-using ABM6.Defination;
 using Weldano;
-using ABM_6.Defination;
 using ABM6_Attendence.Defination;
-using ABM6_ICS.Defination;
-using ExpandableGridView.Core;
-using LorraTor.Defination;
-using Weldano.Master;
 using IxveRix;
-using ABM6.Interfaces;
-using ABM_6_UploadDocument;
-using KeepAutomation.Barcode;
 
 namespace ABM_6.Forms.GInvoice
 {

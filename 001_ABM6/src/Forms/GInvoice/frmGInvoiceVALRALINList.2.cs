@@ -7,12 +7,10 @@ using System.Windows.Forms;
 
 
 using Weldano;
-using Weldano.Modules.Utilities;
 
 
 
 using ABM6_Invoice.Defination;
-using ABM_6.Modules;
 
 using ABM_6.Reports.Master;
 

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Weldano;
 using System.Reflection;
 using MySql.Data.MySqlClient;
-using ABM_6.Forms.Master;
 using ClassLibrary1;
 using ABM_6.Reports;
 using ABM_6.Forms.Invoice;

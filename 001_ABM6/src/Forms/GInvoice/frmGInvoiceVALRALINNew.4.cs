@@ -12,7 +12,6 @@ using System.Windows;
 using ABM6_Item;
 using LorraTor;
 using Newtonsoft.Json;
-using ABM6_Reports.Reports.Invoice;
 using System.Linq;
 
 namespace ABM_6.Forms.GInvoice

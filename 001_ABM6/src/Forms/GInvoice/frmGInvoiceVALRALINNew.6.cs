@@ -1,26 +1,14 @@
 using System;
 using System.Windows.Forms;
 using System.Reflection;
-using ABM6_Reference.DBOperation;
 using IxveRix.Defination;
 using ABM6_Reports;
-using ABM6_1.Reference.Master;
-using ABM6_1.Reference.Item;
-using ABM6_1.Forms.Account;
 using System.Data.SqlClient;
 using ABM6_Reference;
-using ABM6_Invoice.DBOperation;
-using ABM6_Invoice.DocForms;
-using ABM6_Voucher.DBOperation;
-using ABM6_SMS;
 using ABM6_Voucher.Defination;
 using ABM6_Voucher;
-using ABM6_Invoice.Utility;
 using ABM6_Invoice.Defination;
 using ABM6_Invoice;
-using ABM6_Invoice.Voucher;
-using WELLADOR.Forms.GInvoice;
-using IxveRix.DBOperation;
 
 namespace ABM_6.Forms.GInvoice
 {

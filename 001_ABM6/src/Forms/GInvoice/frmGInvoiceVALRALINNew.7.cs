@@ -4,18 +4,10 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ABM6_Invoice.Defination;
-using ABM6_Account.BLL;
-using ABM6_Item.BLL;
-using ABM6_Challan.BLL;
 using ABM6_Item.Defination;
-using ABM6_Item.DAL;
-using ABM6_Account.DAL;
-using LorraTor.Defination;
 using ObbeNix;
 using ClassLibrary1;
-using IxveRix.BLL;
 using IxveRix.Defination;
-using ABM6_Invoice.DAL;
 namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoiceVALRALINNew : Form

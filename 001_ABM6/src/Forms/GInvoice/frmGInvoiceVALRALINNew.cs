@@ -5,12 +5,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data.SqlClient;
 
-using ABM_6.Classes;
 using ABM_6.Forms;
 using ABM6_Item;
 using ABM6_Item.Defination;
 using ObbeNix;
-using Commodities.Forms;
 using ABM6_Challan.Defination;
 using ABM6_Account;
 using ABM6_Account.Defination;

@@ -8,14 +8,9 @@ using System.IO;
 using System.Diagnostics;
 using ABM_6.Reports.Master;
 using ABM6_Account;
-using ABM6_Account.Master;
-using ABM6_Invoice.Invoice;
-using ABM6_Invoice.Master;
 using ABM6_Voucher.Voucher;
 using ClassLibrary1;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.Order;
-using ABM6_Voucher.Master;
 
 namespace ABM_6.Forms.GInvoice
 {

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using ABM_6.All_Reports.CR_6;
 using ABM_6.Properties;
 using ABM6_Account;
-using ABM6_Channel;
 
 using ABM6_Invoice;
 using LorraTor;
@@ -17,7 +15,6 @@ using ObbeNix;
 using ClassLibrary1;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
-using ExpandableGridView.Controls;
 
 
 namespace ABM_6.Forms.GInvoice
@@ -33,7 +30,7 @@ namespace ABM_6.Forms.GInvoice
         public string DataField, DataValue, InvoiceType, Originaldup;
         public string UpdateFlag;
         public string[] itemType, ReportNameInvoice;
-        Account objAcc = new Account();
+        ABM6_Account.Account objAcc = new ABM6_Account.Account();
         public string UpdateAFlag = "T";
         InvoiceFilter ObjInvoiceFilter = new InvoiceFilter();
         private ToolTip DescTip = new ToolTip();

@@ -7,7 +7,6 @@ using Weldano;
 using ABM6_Invoice.Defination;
 using ClassLibrary1;
 using ABM6_Account;
-using ABM6_Utilities;
 using ObbeNix;
 using System.Linq;
 using ABM6_Voucher.Defination;
@@ -15,7 +14,6 @@ using Excel = Microsoft.Office.Interop.Excel;
 
 using ABM6_Utilites;
 using System.Data.OleDb;
-using ABM6_Reports.ReportControls;
 
 namespace ABM_6.Forms.GInvoice
 {
@@ -47,7 +45,7 @@ namespace ABM_6.Forms.GInvoice
         public string TransactionLogString = "";
 
         private ABM6_Account.baseAccount ObjAccount = new ABM6_Account.baseAccount();
-        private Invoice ObjInvoice = new Invoice();
+        private ABM6_Invoice.Defination.Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();
 
         /// <summary>
         /// Copies the header controls and the item rows of the grid into ObjInvoice, and writes a
@@ -362,7 +360,7 @@ namespace ABM_6.Forms.GInvoice
         /// Loads the saved lines of invoice Id into the grid. Id is written in column 1 of every
         /// row and objI is not used.
         /// </summary>
-        public void Fillgv(Int64 Id, Invoice objI)
+        public void Fillgv(Int64 Id, ABM6_Invoice.Defination.Invoice objI)
         {
             try
             {

@@ -16,12 +16,6 @@ using LorraTor;
 using ABM6_Item;
 using System.IO.Ports;
 using System.Xml.Serialization;
-using KeepAutomation.Barcode;
-using KeepAutomation.Barcode.Bean;
-using KeepAutomation.Barcode.Drawing;
-using KeepAutomation.Barcode.DrawingManager;
-using KeepAutomation.Barcode.Browsing;
-using KeepAutomation.Barcode.Layouting;
 using ABM6_Challan;
 using ABM6_Challan.Defination;
 

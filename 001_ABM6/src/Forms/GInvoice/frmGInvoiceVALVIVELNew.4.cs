@@ -10,11 +10,7 @@ using ClassLibrary1;
 using ABM6_Item;
 using ABM6_Invoice;
 using ABM6_Invoice.Defination;
-using ABM_6.Forms.Reference;
-using ABM_6.Forms.AllMaster;
 using ABM6_Challan.Defination;
-using ABM6_Utilites.Message;
-using ABM6_Utilites.BL;
 using ABM6_Challan;
 using ABM6_Quote.Defination;
 

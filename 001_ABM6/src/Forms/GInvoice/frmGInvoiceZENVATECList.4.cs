@@ -5,11 +5,9 @@ using System.Linq;
 using System.Windows.Forms;
 using System.IO;
 using System.Runtime.InteropServices;
-using ABM_6.Classes.Extensions;
 using Excel = Microsoft.Office.Interop.Excel;
 using System.Drawing;
 using Weldano;
-using Weldano.Extensions;
 
 namespace ABM_6.Forms.GInvoice
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using ABM6_Invoice.Defination;
-using ABM6_Reference.Transport;
 
 namespace ABM_6.Forms.GInvoice
 {

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using ICSharpCode.SharpZipLib.Zip;
 using ABM_6.Reports.Master;
 
 namespace ABM_6.Forms.GInvoice

@@ -3,11 +3,8 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Weldano;
-using ABM_6.Invoice.Design;
 using System.Collections.Generic;
 using System.Reflection;
-using ABM_6.Forms.Item;
-using ABM_6.Utilities;
 using CrystalDecisions.Windows.Forms;
 
 namespace ABM_6.Forms.GInvoice

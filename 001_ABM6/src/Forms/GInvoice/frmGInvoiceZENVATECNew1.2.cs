@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using PelneLiaConfig;
 using MySql.Data;
 using MySql.Data.MySqlClient;
 using Weldano;

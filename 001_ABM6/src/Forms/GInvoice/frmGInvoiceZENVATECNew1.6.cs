@@ -5,37 +5,17 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Reflection;
-using ABM6_Invoice.Props;
 using IxveRix.Defination;
 using ABM_6.MDI;
 using IxveRix.DataLayer;
-using IxveRix.BAL;
 using ABM6_Invoice.Defination;
-using IxveRix.Props;
 using ABM6_Item.DataLayer;
-using ABM6_Item.Props;
 using ABM6_Item.Defination;
-using LorraTor.BAL;
-using LorraTor.DataLayer;
-using LorraTor.Props;
 using ObbeNix;
-using IxveRix.Forms;
-using IxveRix.Forms.Order;
-using IxveRix.Forms.Challan;
-using IxveRix.Forms.SalesOrder;
-using ABM_6.Forms.Item;
-using ABM6_ExpandableGridView;
-using ABM6_ExpandableGridView.Forms;
 using ABM6_Reference.Defination;
 using ABM6_Reference.DataLayer;
-using ABM6_Reference.Forms.BalanceReference;
-using ABM6_Reference.Props;
 using ABM6_Account.Defination;
 using ABM6_Account.DataLayer;
-using ABM6_UserPermission.BAL;
-using ABM6_UserPermission.Props;
-using IxveRix.Forms.EditBilti;
-using ABM6_Reference.BAL;
 
 namespace ABM_6.Forms.GInvoice
 {

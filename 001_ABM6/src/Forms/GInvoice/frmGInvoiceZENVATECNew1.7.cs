@@ -2,23 +2,11 @@ using System;
 using System.Windows.Forms;
 using ObbeNix;
 using Weldano;
-using ABM6_Invoice.Constants;
-using ABM6_Invoice.DAL;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.DFace;
-using ABM6_Invoice.Programmer;
 using ABM6_Challan;
 using ABM6_Challan.Defination;
-using ABM6_Challan.Constants;
-using ABM6_Challan.DAL;
-using ABM6_Challan.DFace;
-using LorraTor.Constants;
-using ABM6_Account.Constants;
 using ABM6_Utilites;
-using IxveRix.Constants;
 using IxveRix.Defination;
-using IxveRix.DAL;
-using ABM6_Voucher.Constants;
 using ABM6_Item.Defination;
 
 

@@ -2,15 +2,8 @@ using ObbeNix;
 
 using System.Windows.Forms;
 
-using ABM_6.Class;
-using ABM_6.CMS.Complaint;
 using ABM_6.Forms.Order;
 using ABM_6.Forms.Invoice;
-using ABM_6.Forms.Item;
-using Weldano.Account;
-using Weldano.Reference;
-using Weldano.Utility;
-using Weldano.Report.Accounts;
 
 namespace ABM_6.Forms.GInvoice
 {

@@ -20,7 +20,7 @@ namespace ABM_6.Forms.GInvoice
         public string[] ReportNameInvoice;
         public long GvId;
         private string LogMessage;
-        Invoice ObjInvoice = new Invoice();
+        ABM6_Invoice.Defination.Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();
         IxveRix.Defination.Order ObjOrder = new IxveRix.Defination.Order();
         /// <summary>
         /// This is built in a field initializer, so it runs before the constructor body.

@@ -9,7 +9,6 @@ using Weldano;
 
 
 using ABM6_Reference;
-using ABM6_Reference.Definition;
 using ABM6_Reports.Defination;
 using ABM6_Item.Defination;
 using ABM6_Item;
@@ -24,7 +23,6 @@ using IxveRix;
 using ABM6_Account;
 using ABM6_Invoice.Defination;
 using ABM6_Invoice;
-using ABM6_Invoice.SaleInvoice;
 using ABM6_Attendence;
 using ABM_6.Reports.Master;
 using ClassLibrary1;

@@ -8,7 +8,6 @@ using ABM_6.Reports.Master;
 using CrystalDecisions.CrystalReports.Engine;
 using Weldano;
 using ABM6_Invoice;
-using CMS_Complaint;
 using ABM6_Item;
 using LorraTor;
 using ObbeNix;
@@ -851,7 +850,7 @@ namespace ABM_6.Forms.GInvoiceR
                 ABM6_Invoice.Defination.Invoice invoice = new ABM6_Invoice.Defination.Invoice();
                 char withadd = 'T';
                 ItType = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesRGInvoiceList", "InvTypeOption", "");
-                ABM_6.Forms.Invoice.frmInvoiceMultiType frmType;
+                ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew frmType;
                 if (PrintFlag == "Invoice")
                 {
                     // When the INI option is "T", the user picks the copy types and the report
@@ -859,7 +858,7 @@ namespace ABM_6.Forms.GInvoiceR
                     // cleared.
                     if (ItType.ToString() == "T")
                     {
-                        frmType = new ABM_6.Forms.Invoice.frmInvoiceMultiType();
+                        frmType = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         frmType.ShowDialog();
                         itemType = frmType.item;
                         ReportNameInvoice = frmType.ReportNameInvoice;

@@ -7,17 +7,11 @@ using System.Linq;
 using System.Windows.Forms;
 using Weldano;
 using System.Reflection;
-using ABM_6._2;
-using ABM_6.Classes;
-using ABM_6.Sync;
 using ABM_6.Forms.Voucher;
-using ABM_6.Forms.Accounting.voucherForms;
 using System.IO;
-using ABM_6.Reports.Generic;
 using ABM6_Account;
 using ABM6_Invoice.Defination;
 using ABM6_Invoice;
-using ABM_6.Forms.GAccountsR;
 using ClassLibrary1;
 using ABM_6.Forms.Invoice;
 
@@ -78,7 +72,7 @@ namespace ABM_6.Forms.GInvoiceR
                             // The dialog supplies the copy types to print and the matching report
                             // names. Closing it with no type chosen leaves item empty, and the
                             // whole print is abandoned.
-                            frmInvoiceMultiType fMTPrint = new frmInvoiceMultiType();
+                            frmInvoiceMultiTypeNew fMTPrint = new frmInvoiceMultiTypeNew();
 
                             fMTPrint.ShowDialog();
                             itemType = fMTPrint.item;

@@ -8,16 +8,7 @@ using ABM_6.Reports.Master;
 
 using ClassLibrary1;
 using ABM_6.Reports;
-using ABM_6.Reports.InvoiceR;
-using ABM_6.Reports.Account;
-using ABM_6.Reports.Account1;
-using ABM_6.Reports.Invoice;
-using ABM_6.Reports.Challan;
-using ABM_6.Reports.JobWork;
-using ABM_6.Reports.Complaint;
 using AmisysPeriodL;
-using Amisys.Analytics;
-using ABM_6.Forms.Reference;
 
 using System.Windows.Forms.DataVisualization.Charting;
 using static ABM_6.mdl;

@@ -9,17 +9,10 @@ using ObbeNix;
 using IxveRix.Defination;
 using ABM6_Challan.Defination;
 using ABM6_Item;
-using ABM6_Item.Buisness;
-using ABM6_Invoice.Buisness;
-using ABM6_Account.Buisness;
 using ABM6_reference;
-using LorraTor.Defination;
 using System.Linq;
 using System.Reflection;
-using ABM6_UploadDocument.Buisness;
 using ABM6_Voucher.Defination;
-using IxveRix.Buisness;
-using ABM6_Voucher.Buisness;
 using ClassLibrary1;
 using Microsoft.Win32;
 

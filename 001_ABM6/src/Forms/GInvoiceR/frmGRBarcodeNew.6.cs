@@ -5,10 +5,7 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Reflection;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.Forms;
-using IxveRix.Forms;
 using IxveRix.Defination;
-using LorraTor.Defination;
 
 #endregion
 

@@ -5,19 +5,12 @@ using System.Windows.Forms;
 using ABM6_Invoice.Defination;
 using Weldano;
 using System.Reflection;
-using ABM6_Reports.Reports;
-using ABM6_Reports.forms;
 using IxveRix.Defination;
-using ABM_6.Forms.Barcode;
-using KeepAutomation.Barcode;
-using KeepAutomation.Barcode.Bean;
 using ABM6_Reference.Defination;
 using ABM6_Account.Defination;
-using ABM_6.Global_Function;
 using System.Runtime.InteropServices.ComTypes;
 using ABM6_Utilites.Defination;
 using ObbeNix;
-using ABM6_Item.Def;
 namespace ABM_6.Forms.GInvoiceR
 {
     public partial class frmGRBarcodeNew : Form

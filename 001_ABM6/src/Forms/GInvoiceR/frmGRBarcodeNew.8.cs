@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using ABM_6.Class;
 using Weldano;
 
 namespace ABM_6.Forms.GInvoiceR

@@ -1,5 +1,4 @@
 using Weldano;
-using Weldano.Utility;
 using ABM6_Challan;
 using Microsoft.VisualBasic;
 using MySql.Data.MySqlClient;
@@ -13,7 +12,6 @@ using System.Reflection;
 using ABM6_Account;
 using MySqlX.XDevAPI.Relational;
 using System.Linq;
-using Weldano.Cmp;
 using System.Web;
 using static Weldano.WeldanoFunction;
 namespace ABM_6.Forms.GInvoiceR

@@ -11,7 +11,6 @@ using ABM6_Item;
 using ABM6_Invoice.DataLayer;
 using Weldano;
 using ABM6_Account;
-using ABM6_Utilities;
 using LorraTor;
 using ABM6_Challan;
 using ABM6_Challan.Defination;
@@ -27,8 +26,6 @@ using ClassLibrary1;
 using CrystalDecisions.CrystalReports.Engine;
 using ABM6_Item.Defination;
 using ABM6_Item.DataLayer;
-using LorraTor.DataLayer;
-using ABM6_Invoice.Forms;
 #endregion
 namespace ABM_6.Forms.GInvoiceR
 {
@@ -758,7 +755,7 @@ namespace ABM_6.Forms.GInvoiceR
                 {
                     if (strOrderId.ToString() == "T")
                     {
-                        ABM_6.Forms.Invoice.frmInvoiceMultiType frm = new ABM_6.Forms.Invoice.frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew frm = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         frm.ShowDialog();
                         itemType = frm.item;
                         ReportNameInvoice = frm.ReportNameInvoice;

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using ABM_6.Common;
 using Weldano;
 using System.IO;
 using ClassLibrary1;

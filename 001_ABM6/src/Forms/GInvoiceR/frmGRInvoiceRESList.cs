@@ -1,15 +1,6 @@
 using System;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
-using Mysqlconnection;
-using ABM_6.CREDITNOTE;
-using ABM_6.Utilities;
-using ABM_6.Forms.IRVDailyR.report;
-using ABM_6.Forms.GInvoiceR.Report1;
-using ABM_6.Forms.GInvoiceR.AgentDueList.Reports;
-using ABM_6.Forms.DoNotMove.SMS;
-using ABM_6.Forms.GInvoiceR.PaymentReceipt.Reports;
-using ABM_6.Forms.DoNotMove.WhatsApp;
 
 namespace ABM_6.Forms.GInvoiceR
 {

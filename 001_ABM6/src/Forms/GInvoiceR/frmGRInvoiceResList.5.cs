@@ -90,7 +90,7 @@ namespace ABM_6.Forms.GInvoiceR
                 {
                     if (printtype.ToString() == "T")
                     {
-                        ABM_6.Forms.Invoice.frmInvoiceMultiType frmInvoiceMultiType = new ABM_6.Forms.Invoice.frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew frmInvoiceMultiType = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         frmInvoiceMultiType.ShowDialog();
                         itemType = frmInvoiceMultiType.item;
                         ReportNameInvoice = frmInvoiceMultiType.ReportNameInvoice;

@@ -9,7 +9,6 @@ using ABM6_Invoice.Defination;
 using ABM_6.Reports.Master;
 using ClassLibrary1;
 using ABM6_Item;
-using IxveRix.SyncModels;
 using Excel = Microsoft.Office.Interop.Excel;
 
 namespace ABM_6.Forms.GInvoiceR

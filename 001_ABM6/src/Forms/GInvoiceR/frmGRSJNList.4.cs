@@ -9,7 +9,6 @@ using ABM6_Challan.Defination;
 using ABM6_Invoice.Defination;
 using AmisysPeriodL;
 using ABM_6.Forms;
-using ABM6_Invoice.Data;
 
 namespace ABM_6.Forms.GInvoiceR
 {
@@ -837,8 +836,8 @@ namespace ABM_6.Forms.GInvoiceR
                     // in them.
                     if (strReportName1.ToString() == "T")
                     {
-                        ABM_6.Forms.Invoice.frmInvoiceMultiType frmMultiTypeInv;
-                        frmMultiTypeInv = new ABM_6.Forms.Invoice.frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew frmMultiTypeInv;
+                        frmMultiTypeInv = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         frmMultiTypeInv.ShowDialog();
                         itemType = frmMultiTypeInv.item;
                         ReportNameInvoice = frmMultiTypeInv.ReportNameInvoice;

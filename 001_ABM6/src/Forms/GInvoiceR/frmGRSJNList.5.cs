@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Weldano;
-using ABM_6.Library;
 using ABM6_Invoice.Defination;
-using ABM_6.LibraryUtilities;
 using ABM_6.Reports.Master;
 using System.Data;
 using ABM6_Account;
@@ -65,7 +63,7 @@ namespace ABM_6.Forms.GInvoiceR
                 {
                     if (SReportName.ToString() == "T")
                     {
-                        Forms.Invoice.frmInvoiceMultiType frmInvoiceMultiType = new Forms.Invoice.frmInvoiceMultiType();
+                        Forms.Invoice.frmInvoiceMultiTypeNew frmInvoiceMultiType = new Forms.Invoice.frmInvoiceMultiTypeNew();
 
                         frmInvoiceMultiType.ShowDialog();
 

@@ -8,7 +8,6 @@ using CrystalDecisions.Windows.Forms;
 using CrystalDecisions.Shared;
 using CrystalDecisions.CrystalReports.Engine;
 
-using ABM_6.Utilities;
 
 using Weldano;
 using System.Collections.Generic;

@@ -7,7 +7,6 @@ using System.IO;
 using System.Drawing.Printing;
 using ABM6_Account;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.BAL;
 using ABM6_Invoice;
 using Weldano;
 using ABM_6.Reports;

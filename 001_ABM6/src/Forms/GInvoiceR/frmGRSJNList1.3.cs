@@ -8,10 +8,7 @@ using Weldano;
 using ABM_6.Reports;
 using ABM_6.Reports.Master;
 using ClassLibrary1;
-using AmisysL;
-using amPeriodL;
 using ObbeNix;
-using ABM_6.Reports.Invoice;
 namespace ABM_6.Forms.GInvoiceR
 {
     public partial class frmGRSJNList1 : Form
@@ -775,8 +772,8 @@ namespace ABM_6.Forms.GInvoiceR
                 {
                     if (Strdup.ToString()  == "T")
                     {
-                     ABM_6.Forms.Invoice.frmInvoiceMultiType frminvtype;
-                     frminvtype = new ABM_6.Forms.Invoice.frmInvoiceMultiType();
+                     ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew frminvtype;
+                     frminvtype = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                      frminvtype.ShowDialog();
                      itemType = frminvtype.item;
                      ReportNameInvoice = frminvtype.ReportNameInvoice;

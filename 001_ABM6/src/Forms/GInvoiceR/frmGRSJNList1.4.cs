@@ -60,7 +60,7 @@ namespace ABM_6.Forms.GInvoiceR
                 {
                     if (Report.ToString() == "T")
                     {
-                        frmInvoiceMultiType frm = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew frm = new frmInvoiceMultiTypeNew();
                         frm.ShowDialog();
                         itemType = frm.item;
                         ReportNameInvoice = frm.ReportNameInvoice;

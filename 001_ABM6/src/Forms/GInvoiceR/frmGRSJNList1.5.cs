@@ -11,9 +11,6 @@ using ABM_6.Reports.Master;
 
 using Weldano;
 using ObbeNix;
-using ABM_Report;
-using WeldanoMainList;
-using PelneLiaSetting;
 
 
 

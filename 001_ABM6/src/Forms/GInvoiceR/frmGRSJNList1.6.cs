@@ -11,7 +11,6 @@ using System.Text.RegularExpressions;    // Used for Regular Expression
 
 using Weldano;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.DataLib;
 using ClassLibrary1;
 
 using System.Drawing;

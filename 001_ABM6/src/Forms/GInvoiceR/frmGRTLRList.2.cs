@@ -8,8 +8,6 @@ using Weldano;
 using ABM6_Invoice;
 using ClassLibrary1;
 using Microsoft.Office.Interop.Excel;
-using AccountMasterDL;
-using AmisysReport;
 using ABM_6.Reports.Master;
 
 namespace ABM_6.Forms.GInvoiceR

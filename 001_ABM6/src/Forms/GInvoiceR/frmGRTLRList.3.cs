@@ -9,7 +9,6 @@ using ObbeNix;
 using AmisysPeriodL;
 using ABM6_Item;
 using ABM6_Invoice.Defination;
-using ABM6_Reports.Report;
 using ClassLibrary1;
 
 namespace ABM_6.Forms.GInvoiceR

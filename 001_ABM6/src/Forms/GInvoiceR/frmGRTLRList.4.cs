@@ -823,7 +823,7 @@ namespace ABM_6.Forms.GInvoiceR
                 {
                     if (InvoideId.ToString() == "T")
                     {
-                           ABM_6.Forms.Invoice.frmInvoiceMultiType frm = new ABM_6.Forms.Invoice.frmInvoiceMultiType();
+                           ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew frm = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         frm.ShowDialog();
                         itemType = frm.item;
                         ReportNameInvoice = frm.ReportNameInvoice;

@@ -66,7 +66,7 @@ namespace ABM_6.Forms.GInvoiceR
                     // values the form already holds.
                     if (strIds.ToString() == "T")
                     {
-                        Invoice.frmInvoiceMultiType fit = new Invoice.frmInvoiceMultiType();
+                        Invoice.frmInvoiceMultiTypeNew fit = new Invoice.frmInvoiceMultiTypeNew();
                         fit.ShowDialog();
                         itemType = fit.item;
                         ReportNameInvoice = fit.ReportNameInvoice;

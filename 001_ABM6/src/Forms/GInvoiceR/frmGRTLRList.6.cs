@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using ABM_6.Forms.Invoice;
 using Weldano;
 using ClassLibrary1;
-using ABM6_DL.Invoice;
 using ObbeNix;
 using Excel=Microsoft.Office.Interop.Excel;
 

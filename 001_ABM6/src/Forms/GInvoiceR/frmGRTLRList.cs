@@ -5,12 +5,8 @@ using System.Drawing.Printing;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using CrystalDecisions.Windows.Forms;
-using ABMUtility;
-using AxDgDataGrid;
 using ObbeNix;
-using EDocument.Class;
 using MySql.Data.MySqlClient;
-using ABMInvoice;
 
 namespace ABM_6.Forms.GInvoiceR
 {

@@ -15,7 +15,6 @@ using ABM6_reference;
 using ABM6_Invoice;
 using ABM6_Invoice.Defination;
 using ABM6_Item;
-using ABM6_Item.Definition;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.Logging;
 using Excel = Microsoft.Office.Interop.Excel;

@@ -12,12 +12,9 @@ using ABM6_Complaint;
 using ABM6_Invoice;
 using ABM6_Invoice.Defination;
 using ABM6_Item.Defination;
-using LorraTor.mDefination;
 using ABM6_Quote;
-using ABM6_Account.Data;
 using ObbeNix;
 using ABM6_Item;
-using ABM_6.UTL;
 using Weldano;
 namespace ABM_6.Forms.GInvoiceR
 {

@@ -4,10 +4,6 @@ using System.Windows.Forms;
 using System.Web;
 using System.Web.Script.Serialization;
 using System.Data.SqlTypes;
-using ABM_6.Forms.Menu;
-using ABM_6.Basic;
-using ABM_6.Models;
-using ABM_6.Models.GInvoiceR;
 
 namespace ABM_6.Forms.GInvoiceR
 {

@@ -58,7 +58,7 @@ namespace ABM_6.Forms.GInvoiceR
                 {
                     if (reportpath.ToString() == "T")
                     {
-                        ABM_6.Forms.Invoice.frmInvoiceMultiType objinvoiceMultiType = new ABM_6.Forms.Invoice.frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew objinvoiceMultiType = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         objinvoiceMultiType.ShowDialog();
                         itemType = objinvoiceMultiType.item;
                         ReportNameInvoice = objinvoiceMultiType.ReportNameInvoice;
@@ -234,7 +234,7 @@ namespace ABM_6.Forms.GInvoiceR
                 {
                     if (reportpath.ToString() == "T")
                     {
-                        ABM_6.Forms.Invoice.frmInvoiceMultiType objinvoiceMultiType = new ABM_6.Forms.Invoice.frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew objinvoiceMultiType = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         objinvoiceMultiType.ShowDialog();
                         itemType = objinvoiceMultiType.item;
                         ReportNameInvoice = objinvoiceMultiType.ReportNameInvoice;

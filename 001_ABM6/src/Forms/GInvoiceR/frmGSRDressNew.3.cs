@@ -10,7 +10,6 @@ using ABM6_Invoice.Defination;
 using ABM_6.Reports.Master;
 using ABM_6.Forms.Invoice;
 using Microsoft.VisualBasic;
-using LorraTor.Utility;
 using ABM6_Reports;
 using System.Linq;
 using ABM6_Item;

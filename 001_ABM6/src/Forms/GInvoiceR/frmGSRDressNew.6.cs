@@ -6,10 +6,7 @@ using LorraTor;
 using ABM6_Account;
 using ABM6_Item;
 using IxveRix;
-using ABM6_Reports.Forms.Report;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.Forms.GInvoice.GInvoiceS.Forms.ExcelImport;
-using ABM6_Invoice.InvoiceBLL;
 namespace ABM_6.Forms.GInvoiceR
 {
     public partial class frmGSRDressNew : Form

@@ -10,7 +10,6 @@ using System.Data;
 using AmisysPeriodL;
 using ClassLibrary1;
 using ABM_6.MDI;
-using ABM_6.Forms.Quote;
 using ABM_6.Forms.Invoice;
 
 namespace ABM_6.Forms.GInvoiceR

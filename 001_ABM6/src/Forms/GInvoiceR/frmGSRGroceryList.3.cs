@@ -825,7 +825,7 @@ namespace ABM_6.Forms.GInvoiceR
                     // empty choice ends the method without printing.
                     if (sql1.ToString() == "T")
                     {
-                        Forms.Invoice.frmInvoiceMultiType objfrmInvoiceType = new Forms.Invoice.frmInvoiceMultiType();
+                        Forms.Invoice.frmInvoiceMultiTypeNew objfrmInvoiceType = new Forms.Invoice.frmInvoiceMultiTypeNew();
                         objfrmInvoiceType.ShowDialog();
                         itemType = objfrmInvoiceType.item;
                         // ReportNameInvoice and itemType are read as parallel arrays: layout i is

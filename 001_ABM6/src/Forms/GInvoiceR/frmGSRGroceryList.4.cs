@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using WeldanoDL;
 using AmisysPeriodL;
 using Weldano;
-using WeldanoApp;
 using CrystalDecisions.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 
@@ -61,7 +59,7 @@ namespace ABM_6.Forms.GInvoiceR
                 int NRows = Program.ObjInvoiceDL.Delete_rpt_invoice(0);
                 ABM6_Invoice.Defination.Invoice Objinv = new ABM6_Invoice.Defination.Invoice();
 
-                ABM_6.Forms.Invoice.frmInvoiceMultiType frm;
+                ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew frm;
                 char chkPrintwithaddress = 'T';
 
                 // When InvTypeOption is "T", the user picks copy types and the report name in a
@@ -72,7 +70,7 @@ namespace ABM_6.Forms.GInvoiceR
                 {
                     if (CompanyId.ToString() == "T")
                     {
-                        frm = new ABM_6.Forms.Invoice.frmInvoiceMultiType();
+                        frm = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         frm.ShowDialog();
                         itemType = frm.item;
                         ReportNameInvoice = frm.ReportNameInvoice;

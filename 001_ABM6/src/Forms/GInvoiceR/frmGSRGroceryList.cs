@@ -5,12 +5,9 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Weldano;
-using CustomControl;
 using ABM_6.Reports;
 using ABM_6.Reports.Master;
-using ABM_6.Class.SMS;
 using CrystalDecisions.CrystalReports.Engine;
-using ABM_6.Reports.Sale;
 using System.Diagnostics.Eventing.Reader;
 using ClassLibrary1;
 

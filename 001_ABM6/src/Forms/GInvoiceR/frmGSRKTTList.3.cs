@@ -668,7 +668,7 @@ namespace ABM_6.Forms.GInvoiceR
                 {
                     if (strInvTypeOption.ToString() == "T")
                     {
-                        ABM_6.Forms.Invoice.frmInvoiceMultiType frmInvmuti = new Invoice.frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew frmInvmuti = new Invoice.frmInvoiceMultiTypeNew();
                         frmInvmuti.ShowDialog();
                         this.itemType = frmInvmuti.item;
                         this.ReportNameInvoice = frmInvmuti.ReportNameInvoice;
@@ -891,7 +891,7 @@ namespace ABM_6.Forms.GInvoiceR
                 {
                     if (strInvTypeOption.ToString() == "T")
                     {
-                        ABM_6.Forms.Invoice.frmInvoiceMultiType frmInvmuti = new Invoice.frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew frmInvmuti = new Invoice.frmInvoiceMultiTypeNew();
                         // The section name tells the multi-type dialog which settings section to
                         // read its types from.
                         frmInvmuti.SectionName = "DBSalesRGInvoiceList";

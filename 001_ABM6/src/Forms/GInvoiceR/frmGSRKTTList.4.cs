@@ -7,15 +7,11 @@ using ABM6_Invoice.Defination;
 using ABM6_Account;
 using ABM6_Voucher.Defination;
 using System.IO;
-using ABM_6.Reports.Invoice;
 using ABM6_Reports;
 using ABM_6.Reports.Master;
-using ABM_6.DayBook;
 using ABM6_Item.Defination;
-using ABM_6.Reports.Voucher;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
-using ABM_6.Reports.Item;
 using ABM_6.Forms.GInvoiceR;
 
 namespace ABM_6.Forms.GInvoiceR

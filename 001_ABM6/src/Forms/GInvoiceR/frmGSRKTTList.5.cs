@@ -5,7 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using ABM_6.Columns;
 using ABM_6.Forms.Account;
 using Weldano;
 using ObbeNix;

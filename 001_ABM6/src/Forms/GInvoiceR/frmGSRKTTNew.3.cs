@@ -15,7 +15,6 @@ using ClassLibrary1;
 using CrystalDecisions.CrystalReports.Engine;
 using ABM6_Reports;
 using CrystalDecisions.Shared;
-using ABM_6.Reports.Voucher;
 using CrystalDecisions.Windows.Forms;
 
 #endregion

@@ -5,14 +5,8 @@ using System.Windows.Forms;
 using ABM6_Invoice.Defination;
 using ObbeNix;
 using ABM_6.Forms;
-using ABM_6.Forms.My_Forms.Add_New;
 using ClassLibrary1;
-using KeepAutomation.Barcode.Web;
-using KeepAutomation.Barcode.Bean;
-using KeepAutomation.Barcode.Renderer;
 using Weldano;
-using CMS_Complaint.Form_Complaint;
-using ABM_6.Forms.My_Forms.View;
 
 namespace ABM_6.Forms.GInvoiceR
 {

@@ -5,12 +5,9 @@ using System.Data.SqlClient;
 using System.Reflection;
 
 using Weldano;
-using Amido;
-using ABM6_Company.Defination;
 using ABM6_Invoice.Defination;
 
 using ObbeNix;
-using UploadDocument;
 namespace ABM_6.Forms.GInvoiceR
 {
     public partial class frmGSRKTTNew : Form

@@ -5,28 +5,18 @@ using System.Collections.Generic;
 using Weldano;
 
 using ABM_6.Reports.Master;
-using ABM_6.Reports.ReportCore;
 
-using ABM6_Reference.Transaction;
 using ABM6_Reference.Defination;
-using ABM6_Reference.Master;
 
-using ABM6_Voucher.Transaction;
 using ABM6_Voucher.Defination;
-using ABM6_Voucher.Master;
 
-using IxveRix.Transaction;
 using IxveRix.Defination;
-using IxveRix.Master;
 
-using ABM6_Invoice.Transaction;
-using ABM6_Invoice.Master;
 using ABM6_Invoice.Defination;
 
 using ClassLibrary1;
 using System.Reflection;
 using ABM6_Item;
-using ABM_6.GlobalData;
 using System.Net.NetworkInformation;
 
 namespace ABM_6.Forms.GInvoiceR
@@ -841,7 +831,7 @@ namespace ABM_6.Forms.GInvoiceR
                     // run.
                     if (ReportName.ToString() == "T")
                     {
-                        ABM_6.Forms.Invoice.frmInvoiceMultiType frmInvoiceTypeMulti = new ABM_6.Forms.Invoice.frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew frmInvoiceTypeMulti = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         frmInvoiceTypeMulti.ShowDialog();
                         itemType = frmInvoiceTypeMulti.item;
                         ReportNameInvoice = frmInvoiceTypeMulti.ReportNameInvoice;

@@ -45,7 +45,7 @@ namespace ABM_6.Forms.GInvoiceR
                 {
                     if (invTypeOption == "T")
                     {
-                        ABM_6.Forms.Invoice.frmInvoiceMultiType multiType = new ABM_6.Forms.Invoice.frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew multiType = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         multiType.ShowDialog();
                         this.itemType = multiType.item;
                         this.ReportNameInvoice = multiType.ReportNameInvoice;

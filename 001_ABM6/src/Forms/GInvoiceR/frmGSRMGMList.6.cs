@@ -9,7 +9,6 @@ using System.Drawing.Imaging;
 using Newtonsoft.Json;
 using ABM_6.Reports.Master;
 using System.Collections.Generic;
-using WhatsAppApi;
 
 
 namespace ABM_6.Forms.GInvoiceR

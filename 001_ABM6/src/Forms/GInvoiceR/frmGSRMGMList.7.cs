@@ -9,7 +9,6 @@ using System.Windows.Forms.DataVisualization.Charting;
 using System.Web;
 using System.Runtime.InteropServices;
 using Excel = Microsoft.Office.Interop.Excel;
-using KeepAutomation.Barcode;
 using MySql.Data;
 using MySql.Data.MySqlClient;
 using ABM6_Invoice;
@@ -420,7 +419,7 @@ namespace ABM_6.Forms.GInvoiceR
                     MessageBox.Show("Select any Record.... ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return true;
                 }
-                List<Account> LstA = new List<Account>();
+                List<ABM6_Account.Account> LstA = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> Lst = new List<ABM6_Invoice.Defination.Invoice>();
                 if (strIds1 != "")
                 {

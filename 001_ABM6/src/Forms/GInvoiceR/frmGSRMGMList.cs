@@ -95,7 +95,6 @@ namespace ABM_6.Forms.GInvoiceR
         private ComboBox cmbLocalOutStation;
         private Label label52;
         private ComboBox cmbRegisterd;
-        private IContainer components;
 
         /// <summary>
         /// Standard Windows Forms dispose pattern: managed components are released only on an

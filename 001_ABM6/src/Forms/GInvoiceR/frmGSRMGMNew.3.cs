@@ -10,21 +10,11 @@ using System.Diagnostics;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Windows.Forms;
 using ABM_6.MDI;
-using ABM6_Reports.Controllers;
 using System.Linq;
-using ABM6_Reports.ErrorLogReport;
 using System.Reflection;
 using MySql.Data.MySqlClient;
 using ObbeNix;
-using CMS_Complaint;
 using System.Windows.Forms.DataVisualization.Charting;
-using ABM6_Quote.Forms.QuoteMaster;
-using ABM6_Challan.Forms.Challan_Entry;
-using IxveRix.Forms.OrderMaster;
-using ABM6_Voucher.Forms.VoucherEntry;
-using ABM_6.ReportForms;
-using ABM_6.Forms.Export;
-using ABM6_Invoice.Masters;
 
 namespace ABM_6.Forms.GInvoiceR
 {

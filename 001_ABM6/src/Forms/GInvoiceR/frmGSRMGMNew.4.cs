@@ -572,7 +572,7 @@ namespace ABM_6.Forms.GInvoiceR
                 long AccId = alstAgent.SelId;
                 if (AccId > 0)
                 {
-                    Account baseACC = new Account();
+                    ABM6_Account.Account baseACC = new ABM6_Account.Account();
 
                     baseACC = Program.ObjAccountDL.ReadAccountNew(AccId);
                     if (baseACC.AccDetails.Comm__AD_Comm != null)

@@ -155,7 +155,7 @@ namespace ABM_6.Forms.GInvoiceR
         public string TransactionLogString = "";
 
         baseAccount ObjAccount = new baseAccount();
-        Invoice ObjInvoice = new Invoice();
+        ABM6_Invoice.Defination.Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();
         private List<referenceM> ObjreferenceMLst = new List<referenceM>();
         Challan ObjOrder = new Challan();
 
@@ -238,7 +238,7 @@ namespace ABM_6.Forms.GInvoiceR
 
                 // The address and GST number read fresh here replace the ones taken from the
                 // list's SelectedItem above. The fresh read is always what gets stored.
-                Account CustDet = new Account();
+                ABM6_Account.Account CustDet = new ABM6_Account.Account();
 
                 CustDet = Program.ObjAccountDL.Readaccount_detail(Convert.ToInt64(alstcustomerNew.SelId));
 

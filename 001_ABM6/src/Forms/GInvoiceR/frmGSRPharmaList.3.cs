@@ -777,7 +777,7 @@ namespace ABM_6.Forms.GInvoiceR
                 {
                     if (STR.ToString() == "T")
                     {
-                        ABM_6.Forms.Invoice.frmInvoiceMultiType pfrmGPurchase = new ABM_6.Forms.Invoice.frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew pfrmGPurchase = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         pfrmGPurchase.ShowDialog();
                         itemType = pfrmGPurchase.item;
                         ReportNameInvoice = pfrmGPurchase.ReportNameInvoice;

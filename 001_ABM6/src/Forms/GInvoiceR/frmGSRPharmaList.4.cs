@@ -56,7 +56,7 @@ namespace ABM_6.Forms.GInvoiceR
                 {
                     if (Header.ToString() == "T")
                     {
-                        ABM_6.Forms.Invoice.frmInvoiceMultiType frmInvTypeOption = new ABM_6.Forms.Invoice.frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew frmInvTypeOption = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         frmInvTypeOption.ShowDialog();
                         itemType = frmInvTypeOption.item;
                         ReportNameInvoice = frmInvTypeOption.ReportNameInvoice;

@@ -10,8 +10,6 @@ using System.Windows.Forms;
 
 using ABM6_Invoice.Defination;
 
-using ABM_6.Classes;
-using ABM_6.Common;
 
 using Weldano;
 using ClassLibrary1;

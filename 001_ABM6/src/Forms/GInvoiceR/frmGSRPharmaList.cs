@@ -5,8 +5,6 @@ using System;
 using ABM_6.Reports;
 using System.Collections.Generic;
 using ABM_6.Reports.Master;
-using ABM_6.Forms.Utilities.Common;
-using KeepAutomation.Barcode.Windows;
 using System.Drawing;
 using System.Reflection;
 using Excel = Microsoft.Office.Interop.Excel;

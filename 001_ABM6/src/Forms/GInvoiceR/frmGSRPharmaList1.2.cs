@@ -8,7 +8,6 @@ using ClassLibrary1;
 using Weldano;
 using ObbeNix;
 using ICSharpCode.SharpZipLib;
-using ABM_6.Function;
 using ABM_6.Reports.Master;
 
 namespace ABM_6.Forms.GInvoiceR {

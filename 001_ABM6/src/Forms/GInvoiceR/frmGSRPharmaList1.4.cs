@@ -898,7 +898,7 @@ namespace ABM_6.Forms.GInvoiceR
                     // supplies itemType and ReportNameInvoice; an empty itemType stops the print.
                     if (InvTypeOption.ToString() == "T")
                     {
-                        ABM_6.Forms.Invoice.frmInvoiceMultiType FrmMType = new ABM_6.Forms.Invoice.frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew FrmMType = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         FrmMType.ShowDialog();
                         itemType = FrmMType.item;
                         ReportNameInvoice = FrmMType.ReportNameInvoice;

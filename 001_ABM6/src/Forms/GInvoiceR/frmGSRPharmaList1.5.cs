@@ -59,7 +59,7 @@ namespace ABM_6.Forms.GInvoiceR
                 {
                     if (manualPrint.ToString() == "T")
                     {
-                        Forms.Invoice.frmInvoiceMultiType invoiceType = new Forms.Invoice.frmInvoiceMultiType();
+                        Forms.Invoice.frmInvoiceMultiTypeNew invoiceType = new Forms.Invoice.frmInvoiceMultiTypeNew();
                         invoiceType.ShowDialog();
                         itemType = invoiceType.item;
                         ReportNameInvoice = invoiceType.ReportNameInvoice;

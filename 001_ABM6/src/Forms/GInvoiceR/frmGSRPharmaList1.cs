@@ -4,13 +4,9 @@ using System.Data.SqlClient;
 using System.Data.OleDb;
 using System.Net.Mail;
 using Weldano;
-using ABMUtility.UploadFiles;
-using ABM_6.Forms.PelneLia;
-using ABM_6.Forms.FInvoice;
 using ObbeNix;
 using Microsoft.Office.Interop.Excel;
 using Excel = Microsoft.Office.Interop.Excel;
-using ABM_6.Forms.SMS;
 
 namespace ABM_6.Forms.GInvoiceR
 {

@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using Weldano;
 using CrystalDecisions.Shared;
 using ABM6_Account;
-using ABM6_Reports.BO;
-using ABM6_Reports.DL;
 using ABM6_Item;
 using ABM6_Invoice;
 using LorraTor;
@@ -21,7 +19,6 @@ using CrystalDecisions.CrystalReports.Engine;
 using ClassLibrary1;
 using System.Runtime.InteropServices;
 using ABM_6.Forms.Invoice;
-using ABM_6.Forms.Print;
 using CrystalDecisions.Windows.Forms;
 
 namespace ABM_6.Forms.GInvoiceR

@@ -2,8 +2,6 @@
 using System;
 using System.Windows.Forms;
 using Weldano;
-using Weldano.Utility;
-using PelneLia.DAL;
 using ABM_Item = ABM6_Item.Defination.Item;
 using ABM_Challan = ABM6_Challan.Defination.Challan;
 using ABM_Account = ABM6_Account.Defination.Account;

@@ -18,11 +18,8 @@ using ABM6_Voucher;
 using ClassLibrary1;
 using CrystalDecisions.Windows.Forms;
 using ABM6_Attendence;
-using ABM_6.Forms.Help;
 using ABM6_Challan;
 using IxveRix;
-using KeepAutomation.Barcode;
-using ABM_6.Forms.QR;
 using MySql.Data.MySqlClient;
 using ABM_6.Forms.Invoice;
 namespace ABM_6.Forms.GInvoiceR

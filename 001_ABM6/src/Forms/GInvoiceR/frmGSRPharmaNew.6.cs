@@ -3,9 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using ABM6_Invoice.Defination;
 using ABM6_Item.Defination;
-using ABM_6.Forms.GGeneralControls;
-using LorraTor.BusinessLayer;
-using LorraTor.Defination;
 using System.Data.SqlClient;
 
 namespace ABM_6.Forms.GInvoiceR

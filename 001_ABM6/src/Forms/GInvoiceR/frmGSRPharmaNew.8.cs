@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Reflection;
 
 
-using ABM_6.Forms.Item;
 using ABM6_Reference.DataLayer;
 using ABM6_Challan;
 using ABM6_Item;

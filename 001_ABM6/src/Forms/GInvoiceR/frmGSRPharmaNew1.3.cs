@@ -4,10 +4,8 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Reflection;
 using Excel = Microsoft.Office.Interop.Excel;
-using ABM_6.Reports.Common;
 using ClassLibrary1;
 using ObbeNix;
-using ABM_6.Forms.WhatsApp;
 using ABM_6.Reports.Master;
 
 namespace ABM_6.Forms.GInvoiceR

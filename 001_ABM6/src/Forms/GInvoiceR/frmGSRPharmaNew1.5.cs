@@ -14,8 +14,6 @@ using IxveRix;
 using ABM6_Reference;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
-using ABM6_Reports.Reports;
-using ABM_6.Classes;
 using LorraTor;
 
 

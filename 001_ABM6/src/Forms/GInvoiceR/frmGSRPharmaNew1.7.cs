@@ -1,6 +1,5 @@
 namespace ABM_6.Forms.GInvoiceR
 {
-    using ABM_6.Forms.Item;
     using ABM6_Challan.DataLayer;
     using ABM6_Challan.Defination;
     using ABM6_Item;

@@ -44,7 +44,7 @@ namespace ABM_6.Forms.GPurchase
         Purchase ObjInvoice = new Purchase();
         ABM6_Invoice.DataLayer.PurchaseDL ObjPurchaseDL = new ABM6_Invoice.DataLayer.PurchaseDL(Program.MyCmp2, Program.oGlobal);
         ABM6_Invoice.DataLayer.JobworkDL ObjJobworkDL = new ABM6_Invoice.DataLayer.JobworkDL(Program.MyCmp2, Program.oGlobal);
-        Challan ObjOrder = new Challan();
+        ABM6_Challan.Defination.Challan ObjOrder = new ABM6_Challan.Defination.Challan();
         public long GvId;
 
         public string strJobworkId = "";

@@ -271,8 +271,11 @@ namespace ABM_6.Forms.GPurchase
                         AmiGridView.BaleNo = int.Parse(txtNoOfBales.Text.ToString());
                     }
                     // The whole grid is recalculated, using the registration type and the
-                    // reverse-charge flag.
+                    // reverse-charge flag. The flag is off meanwhile, as the cell writes of the
+                    // calculation raise this event again (Mono raises it for unchanged values too).
+                    blnGridChanged = false;
                     AmiGridView.PurchaseGridCalculate_GST(ref dataGridView1, cmbRegisterd.Text,chkReverseCharge.Checked,"");
+                    blnGridChanged = true;
 
                     int rowCont = dataGridView1.Rows.Count;
 

@@ -8,7 +8,6 @@ using ABM6_Invoice.DataLayer;
 using ABM6_Invoice.Defination;
 using Weldano;
 using LorraTor;
-using ABM_6.Forms.GMaster;
 using CrystalDecisions.CrystalReports.Engine;
 
 

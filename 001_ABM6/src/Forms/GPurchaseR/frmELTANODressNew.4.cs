@@ -10,7 +10,6 @@ using ABM_6;
 using ABM6_Challan.Defination;
 using ABM6_Challan;
 using ABM6_Item;
-using ReportSetup;
 
 namespace ABM_6.Forms.GPurchaseR
 {

@@ -10,13 +10,10 @@ using System.Data.SqlClient;
 
 using Weldano;
 using ABM_6;
-using ABM_6.Forms.GPurchaseInvoice;
-using ABM_6.Forms.GLedgerAccount;
 using ABM6_Item.DataLayer;
 using ABM6_Item;
 using ABM6_Account;
 using ABM6_Utilites;
-using LorraTor.DataLayer;
 using IxveRix.DataLayer;
 using IxveRix;
 using ABM6_Reference;
@@ -27,8 +24,6 @@ using ABM6_Voucher;
 using LorraTor;
 using ABM6_Invoice.DataLayer;
 using ABM6_Challan.DataLayer;
-using ABM_6.Class;
-using ABM_6.Forms.Reports;
 using ABM6_Invoice;
 using ABM_6.Forms.GPurchaseR;
 

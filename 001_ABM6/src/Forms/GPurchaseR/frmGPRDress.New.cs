@@ -1,4 +1,3 @@
-using ABM_6.Classes;
 using ABM_6.Forms;
 using Weldano;
 using System;

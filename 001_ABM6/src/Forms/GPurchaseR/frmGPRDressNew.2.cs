@@ -19,8 +19,6 @@ using ClassLibrary1;
 using ABM6_Item;
 using DataTable = System.Data.DataTable;
 
-using CMS_Complaint.Defination;
-using CMS_Complaint;
 
 using ExpandableGridView;
 using ObbeNix;

@@ -1,31 +1,15 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing.Printing;
-using ABMUtilities.ABMControls;
 
-using AtrocitiesManagement;
 
-using ABMInvoiceControls;
-using WeldanoCommon.Controllers;
-using ABM6_Utilities;
-using ABM_6.Utility;
 using ABM_6.Forms;
-using ABM_6.Forms.Lists;
 using ABM_6.Forms.Complaint;
-using ABM_6.Forms.Invoices;
-using ABM_6.Forms.Employee;
-using ABM_6.Forms.Accounts;
 using ABM_6.Forms.Invoice;
-using ABM_6.Forms.Quote;
-using ABM_6.Forms.CallCenter;
-using ABM_6.Forms.Attendance;
-using KeepAutomation.Barcode.Bean;
-using KeepAutomation.Barcode;
 
 using CrystalDecisions.Shared;
 using CrystalDecisions.CrystalReports.Engine;
 using ABM6_Invoice.Defination;
-using ABM6_Reports.GrateStand;
 namespace ABM_6.Forms.GPurchaseR
 {
     public partial class frmGPRDressNew : Form

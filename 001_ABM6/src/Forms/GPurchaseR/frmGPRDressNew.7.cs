@@ -5,10 +5,7 @@ using System.Windows.Forms;
 using ABM6_Invoice.Defination;
 using ABM6_Invoice.DataLayer;
 using ClassLibrary1;
-using ABM_6.Forms.GCompany;
-using KeepAutomation.Barcode.Bean;
 using Weldano;
-using KeepAutomation.Barcode;
 using System.Data.SqlClient;
 using System.Media;
 

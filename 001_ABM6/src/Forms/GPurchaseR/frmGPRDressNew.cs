@@ -3,14 +3,11 @@ using ABM6_Invoice.DataLayer;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using ABM6_Invoice;
-using Write_LogFile;
 using System.Collections.Generic;
 using Weldano;
 using ABM6_reference;
-using ABM6_Project;
 using ABM6_Challan;
 using ObbeNix;
-using Log_File_Write;
 
 namespace ABM_6.Forms.GPurchaseR
 {

@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using LorraTor.Defination;
 
 namespace ABM_6.Forms.GPurchaseR
 {
@@ -265,7 +264,7 @@ namespace ABM_6.Forms.GPurchaseR
                 // unchanged.
                 if (ItemId > 0)
                 {
-                    Account ObjAcc = new Account();
+                    ABM6_Account.Account ObjAcc = new ABM6_Account.Account();
 
                     ObjAcc = Program.ObjAccountDL.ReadAccountNew(ItemId);
 

@@ -4,18 +4,11 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using Weldano;
-using ABM6_Challan.Data;
 using ABM6_Challan.Defination;
 using System.Linq;
 using ABM_6.MDI;
-using ABM6_Accounts.Defination;
-using ABM6_Accounts;
-using ABM6_Account.Data;
 using ObbeNix;
-using ABM6_Item.Data;
 using ABM6_Item.Defination;
-using Weldano.Defination;
-using Weldano.Data;
 using ABM6_Item;
 
 namespace ABM_6.Forms.GPurchaseR
@@ -136,8 +129,11 @@ namespace ABM_6.Forms.GPurchaseR
                 if (blnGridChanged == true)
                 {
                     // The shared GST routine rewrites the grid by reference, so the total must be
-                    // read only after it returns.
+                    // read only after it returns. The flag is off meanwhile, as the cell writes of
+                    // the calculation raise this event again (Mono raises it for unchanged values too).
+                    blnGridChanged = false;
                     Weldano.AmiGridView.InvoiceGridCalculate_GST(ref this.dataGridView1);
+                    blnGridChanged = true;
                     int intRowCount = dataGridView1.Rows.Count;
                     // The bill total is read from column 55 of the last row. A null cell value
                     // throws here, and the catch below reports it.

@@ -10,13 +10,9 @@ using ABM6_Challan.Defination;
 using ABM6_Account;
 using System.Reflection;
 using ABM6_Reports;
-using ABM6_Reports.Attendance;
-using Weldano.Class;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using WhatsAppApi;
 using System.Security.Cryptography;
-using ABM6_Utilities;
 
 namespace ABM_6.Forms.GPurchaseR
 {// namespace start
@@ -212,7 +208,7 @@ namespace ABM_6.Forms.GPurchaseR
                 // Address and GST number are read again from the account record. They overwrite
                 // whatever the block above copied from the selected list item, so the stored
                 // account data is what is saved.
-                Account c = new Account();
+                ABM6_Account.Account c = new ABM6_Account.Account();
                 c = Program.ObjAccountDL.Readaccount_detail(Convert.ToInt64(alstcustomerNew.SelId));
                 ObjInvoice.CustomerAdd__IM_CustAdd = c.AccDetails.PrintingAddress__AD_PrintingAddress;
                 ObjInvoice.GSTNo__IM_GSTNo = c.AccDetails.CGSTNo__AD_CGSTNo;

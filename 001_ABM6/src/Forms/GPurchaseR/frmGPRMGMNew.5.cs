@@ -3,7 +3,6 @@
 using System;
 using System.Windows.Forms;
 using ObbeNix;
-using LorraTor.Defination;
 using ABM6_Invoice.Defination;
 using ABM6_Challan.Defination;
 using ABM6_Account.Defination;
@@ -12,15 +11,10 @@ using ABM6_Item;
 using ABM6_Invoice;
 using ABM6_Challan;
 using ABM6_Reference.Defination;
-using ABM_6.Forms.Minor;
 using ABM6_Attendence;
 using IxveRix;
-using CMS_Complaint;
 using ABM6_Complaint.Defination;
-using SyncModel;
-using ABM_6.Upload.Code.UploadDocs;
 using Newtonsoft.Json;
-using WhatsAppApi;
 
 
 #endregion

@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using Weldano;
 using ObbeNix;
-using ABM_6.Forms.ABMLogin;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -1,10 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Data.OleDb;
-using ABM_6.Documents;
-using Weldano.Classes;
 using Weldano;
-using Weldano.Forms.MisReport;
 
 namespace ABM_6.Forms.GPurchaseR
 {

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using ObbeNix;
 using Weldano;
-using ABM6_Item.List;
 using MySql.Data.MySqlClient;
 using System.Reflection;
 using ABM6_Challan;

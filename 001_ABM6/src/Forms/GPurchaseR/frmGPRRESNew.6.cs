@@ -1,7 +1,6 @@
 #region NameSpaces
 
 using ABM_6.MDI;
-using ABM_6.Payment;
 using ObbeNix;
 using System;
 using System.Collections.Generic;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ABM6_Reports.Indian;
-using ABM6_Reference.Forms.GSalesR;
 using SyncModels;
 using ABM6_reference;
 using ABM6_Account;

@@ -5,7 +5,6 @@ using ABM6_Challan.DataLayer;
 using ABM6_Invoice.DataLayer;
 using Weldano;
 using ABM6_Account.DataLayer;
-using AmisysAPicList.DataLayer;
 using ABM6_reference;
 using ABM6_reference.DataLayer;
 using IxveRix.Defination;
@@ -13,7 +12,6 @@ using ABM6_Invoice.Defination;
 using ABM6_Account;
 using System.Windows.Forms;
 using IxveRix.DataLayer;
-using DGVPrinterHelper;
 using ObbeNix;
 namespace ABM_6.Forms.GPurchaseR
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using ABM_6.Classes;
 using System.Reflection;
 using ABM6_Invoice.Defination;
 namespace ABM_6.Forms.GPurchaseR

@@ -1,4 +1,3 @@
-using ABM_6.Classes;
 using ObbeNix;
 using MySql.Data.MySqlClient;
 using System.Windows.Forms;

@@ -2,13 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using Weldano;
-using Weldano.AmiTextBox;
-using Weldano.AmiButton;
-using Weldano.AmiOther;
-using Weldano.AmiLabel;
-using Weldano.AmiCombobox;
-using Weldano.AmiGridCombobox;
-using Weldano.AmiRadioButton;
 using ObbeNix;
 using ObbeNix.ObbeNix;
 using ABM6_Utilites;
@@ -17,8 +10,6 @@ using System.Data.SqlClient;
 using Microsoft.Office.Interop.Excel;
 using System.Reflection;
 using ABM6_Invoice;
-using EntityLayer_Pharma;
-using DataLogic_Pharma;
 
 namespace ABM_6.Forms.Invoice
 {

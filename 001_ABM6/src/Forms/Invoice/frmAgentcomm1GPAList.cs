@@ -1277,7 +1277,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (lEmailFile.ToString() == "T")
                     {
-                        frmInvoiceMultiType obj = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew obj = new frmInvoiceMultiTypeNew();
                         obj.SectionName = "AgentCommListAgency";
                         obj.ShowDialog();
                         this.itemType = obj.item;

@@ -1933,7 +1933,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (strids.ToString() == "T")
                     {
-                        frmInvoiceMultiType objfrm = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew objfrm = new frmInvoiceMultiTypeNew();
                         objfrm.SectionName = "AgentCommList";
 
                         objfrm.ShowDialog();

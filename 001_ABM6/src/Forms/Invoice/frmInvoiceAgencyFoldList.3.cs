@@ -13,8 +13,6 @@ namespace ABM_6.Forms.Invoice
     public partial class frmInvoiceAgencyFoldList : Form
     {
         //Variable Declaration
-        string LogMessage;
-        public long GvId = 0;
 
         #region Event
 

@@ -6,12 +6,8 @@ using ClassLibrary1;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Windows.Forms;
 using ABM_6.Forms.Invoice;
-using ABM_6.Combo.Order;
 using CrystalDecisions.Shared;
 using Microsoft.Office.Interop.Excel;
-using ABM_6.Combo;
-using KeepAutomation.Barcode;
-using KeepAutomation.Barcode.Bean;
 using System.Reflection;
 using Weldano;
 

@@ -7,7 +7,6 @@ using System.Data;
 using Weldano;
 
 using ABM6_Invoice;
-using ABM6_Invoice.Commands;
 using ABM6_Invoice.Defination;
 
 using ABM6_Item;
@@ -15,15 +14,11 @@ using ABM6_Item;
 using IxveRix;
 
 using ABM6_Voucher;
-using ABM6_Voucher.Commands;
 
 using ABM6_Reference;
-using ABM6_Reference.Commands;
 using ABM6_Reference.Defination;
 using ClassLibrary1;
 using System.Linq;
-using ABM6_Invoice.Reports;
-using ABM6_Invoice.Forms.Reports;
 
 namespace ABM_6.Forms.Invoice
 {

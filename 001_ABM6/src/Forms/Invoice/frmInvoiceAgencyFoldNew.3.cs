@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ABM6_Account.Modal;
 using ObbeNix;
 using ABM6_Invoice.Defination;
 

@@ -334,7 +334,7 @@ namespace ABM_6.Forms.Invoice
                 long iAccNo = oSelectItem.Value;
                 if (iAccNo > 0)
                 {
-                    Account oAccount = new Account();
+                    ABM6_Account.Account oAccount = new ABM6_Account.Account();
                     oAccount = Program.ObjAccountDL.ReadAccountNew(iAccNo);
                     if (oAccount.AccDetails.Comm__AD_Comm != null && oAccount.AccDetails.Comm__AD_Comm.ToString() != "")
                     {

@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using ABM_6.LibQueryExecute;
-using LibSync;
 namespace ABM_6.Forms.Invoice
 {
     public partial class frmInvoiceAgencyFoldNew : Form

@@ -15,7 +15,6 @@ using System.Reflection;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using Microsoft.VisualBasic;
-using ICSharpCode.SharpZipLib.Zip;
 using ClassLibrary1;
 
 
@@ -33,7 +32,6 @@ namespace ABM_6.Forms.Invoice
         
         private bool blnGridChanged = false;
         InvoiceTransaction ObjInvTran= new InvoiceTransaction();
-        private IContainer components = null;
         
 
         public frmInvoiceAgencyFoldNew()
@@ -166,7 +164,7 @@ namespace ABM_6.Forms.Invoice
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
                 ObjInvoice.UserId__IM_UserId = Program.UserId;
                 ObjInvoice.Year__IM_Year = Program.CurrentYear;
-                Account objacc = new Account();
+                ABM6_Account.Account objacc = new ABM6_Account.Account();
                 
                 // Without a customer, the method returns before anything else is set, so
                 // ObjInvoice keeps only the user and year set above. Callers get no signal back

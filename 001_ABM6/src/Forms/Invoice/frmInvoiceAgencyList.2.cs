@@ -2,17 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
-using ABM_6.ABM6_Common.Defination;
-using ABM_6.ABM6_Item.Defination;
-using ABM_6.Thread_ProgressBar.Forms;
 using ABM6_Invoice.Defination;
 using ABM6_Item.Defination;
 using Weldano;
-using AmisysDAL;
 using ObbeNix;
 using AmisysPeriodL;
 using ClassLibrary1;
-using Header;
 
 namespace ABM_6.Forms.Invoice
 {

@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data;
-using ABM_6.ERROR_LOG;
-using ABM_6.All_for_update;
 using ABM_6.Forms.Invoice;
-using Weldano.MobileSMS;
 using ABM6_Item;
 namespace ABM_6.Forms.Invoice
 {

@@ -11,13 +11,10 @@ using System.Collections.Generic;
 using ClassLibrary1;
 
 
-using ABM_6.Forms.Master;
 using Microsoft.Win32;
 
 using ABM_6.Forms.Voucher;
 
-using ABM_6.Forms.Reference;
-using ABM_6.Forms.Help;
 using Microsoft.Office.Interop.Excel;
 
 using Excel = Microsoft.Office.Interop.Excel;

@@ -2,13 +2,10 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using ABM6_Reference.Forms.Party;
 using Weldano;
 using System.Reflection;
-using Weldano.ComClass;
 
 using IxveRix;
-using IxveRix.Forms.Order;
 using IxveRix.Defination;
 using ABM6_Invoice;
 using ABM6_Invoice.Defination;

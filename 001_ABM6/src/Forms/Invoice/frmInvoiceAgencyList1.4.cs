@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using ABM_6.Forms.Agent;
-using ABM_6.Master;
 using Weldano;
 using ABM6_Invoice;
 using IxveRix;

@@ -9,7 +9,6 @@ using Weldano;
 using ABM6_Invoice.Defination;
 using System.Data.SqlClient;
 using ClassLibrary1;
-using LorraTor.Definations;
 using SyncModels;
 
 

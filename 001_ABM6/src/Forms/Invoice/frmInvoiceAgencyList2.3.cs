@@ -10,28 +10,16 @@ using CrystalDecisions.Shared;
 using CrystalDecisions.CrystalReports.Engine;
 using System.IO;
 using ABM_6.Reports.Master;
-using ABM_6.Forms.SMS;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.DB;
-using ABM6_Account.DB;
 using ClassLibrary1;
 using ABM6_Reference;
 using ABM6_Account;
 using LorraTor;
 
-using ABM6_Utilities;
 using ABM6_Reports;
 using ABM6_Voucher.Defination;
 
-using ABM6_Utility;
-using ABM6_Invoice.Reports;
-using ABM6_Voucher.DB;
-using LorraTor.Master.DB;
-using ABM6_Utilities.MySql_Propert;
-using ABM6_Utilities.Propert;
-using ABM6_Utilities.Model;
 using IxveRix.Defination;
-using IxveRix.DB;
 using System.Windows.Forms.DataVisualization.Charting;
 
 namespace ABM_6.Forms.Invoice

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using System.Reflection;
 using ABM_6.Reports.Master;
-using ABM_6.Billing.BL;
 using Weldano;
 
 namespace ABM_6.Forms.Invoice

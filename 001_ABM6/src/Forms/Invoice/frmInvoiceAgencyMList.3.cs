@@ -7,10 +7,7 @@ using System.Windows.Forms;
 using ABM_6.MDI;
 using ABM_6.Reports.Master;
 using AmisysPeriodL;
-using ABM_6.Reports.Accounts;
-using ABM_6.Reports.Challan;
 using ABM_6.Reports;
-using ABM_6.Reports.Invoice;
 namespace ABM_6.Forms.Invoice
 {
     public partial class frmInvoiceAgencyMList : Form

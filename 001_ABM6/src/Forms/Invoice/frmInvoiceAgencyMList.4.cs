@@ -7,7 +7,6 @@ using System.Data.Odbc;
 using System.Collections.Generic;
 using MySql.Data.MySqlClient;
 using ABM6_Utilites;
-using AmisysAlert;
 
 #endregion
 

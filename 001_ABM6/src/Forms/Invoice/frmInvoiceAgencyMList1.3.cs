@@ -10,13 +10,7 @@ using System.Net.Mail;
 using CrystalDecisions.Shared;
 using ABM_6.Reports.Master;
 using CrystalDecisions.CrystalReports.Engine;
-using ABM_6.Reports.Invoice;
-using ABM_6.Reports.PurchaseS;
-using ABM_6.Reports.PurchaseR;
-using ABM_6.Reports.Accounts;
 using ABM6_Invoice;
-using ABM_6.WhatappSummeryAPI;
-using ABM_6.PopUpChat;
 
 
 namespace ABM_6.Forms.Invoice

@@ -5,19 +5,13 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
 using Weldano;
-using ABM_6.RunTimeValues;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.Print;
-using ABM6_Invoice.BL;
 using ABM6_Invoice;
 using ExpandableGridView;
 using Microsoft.Win32;
 using ClassLibrary1;
 using ABM6_Account;
-using IxveRix.Print;
 using System.Security.Cryptography;
-using ABM_6.SMS;
-using ClassLibrary;
 
 namespace ABM_6.Forms.Invoice
 {

@@ -8,15 +8,11 @@ using ABM6_Account;
 using ABM6_Challan.Defination;
 using ABM6_Invoice;
 using IxveRix.Defination;
-using ABM6_Reports.New;
 using ABM6_Voucher;
 using ABM6_Voucher.Defination;
-using ABM6_Voucher.TaxVoucherEntry;
-using ABM6_Single_ControlPannel.Utilities;
 using Microsoft.VisualBasic.ApplicationServices;
 using Microsoft.Win32;
 
-using ABM6_UploadDocument.DataLayer;
 using System.Net.NetworkInformation;
 using Weldano;
 using ABM_6.MDI;

@@ -8,8 +8,6 @@ using Weldano;
 using ABM6_Invoice;
 using ABM6_Invoice.Defination;
 using ABM6_Reference;
-using KeepAutomation.Barcode;
-using KeepAutomation.Barcode.Bean;
 
 
  

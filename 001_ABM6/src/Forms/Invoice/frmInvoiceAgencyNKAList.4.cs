@@ -8,10 +8,8 @@ using System.Data.OleDb;
 using System.Collections.Generic;
 using CrystalDecisions.Windows.Forms;
 
-using ABM_6.Reports.SaleInvoice;
 using ABM_6.Reports.Master;
 using Weldano;
-using PelneLiaIO;
 using Excel = Microsoft.Office.Interop.Excel;
 
 namespace ABM_6.Forms.Invoice

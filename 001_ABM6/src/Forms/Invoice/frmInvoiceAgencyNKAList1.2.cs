@@ -7,12 +7,9 @@ using ClassLibrary1;
 using System.Reflection;
 using ABM6_Invoice.Defination;
 using IxveRix.Defination;
-using ABM6_Item.Models;
 using ABM_6.Forms.Voucher;
 using ABM6_Voucher.Defination;
 using ABM6_Reports.Defination;
-using LorraTor.Defination;
-using ABM_6.Forms.Communications;
 
 namespace ABM_6.Forms.Invoice
 {

@@ -6,7 +6,6 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using LorraTor.Definition;
 using DataTable = System.Data.DataTable;
 
 namespace ABM_6.Forms.Invoice

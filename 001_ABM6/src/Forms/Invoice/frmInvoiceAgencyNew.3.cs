@@ -5,10 +5,7 @@ using ABM_6;
 using System.Windows.Forms;
 using ABM_6.Reports.Master;
 using System.Net.NetworkInformation;
-using ABM_6.NumberToWordLibrary;
-using ABM_6.Reports.Others;
 
-using ABM_6.Reports.Invoice;
 namespace ABM_6.Forms.Invoice
 {
     public partial class frmInvoiceAgencyNew : Form

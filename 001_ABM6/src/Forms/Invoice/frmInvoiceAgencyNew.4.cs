@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using ABM6_Reference.Defination;
-using EPelneLia;
 using ABM6_Invoice.Defination;
 using ABM6_Item;
 

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Weldano;
 using ObbeNix;
 using Microsoft.VisualBasic;
-using ABMUtility;
 using CrystalDecisions.Windows.Forms;
 using CrystalDecisions.Shared;
 using CrystalDecisions.CrystalReports.Engine;

@@ -4,22 +4,12 @@ using ObbeNix;
 using ABM6_Invoice;
 using ABM6_Item.Defination;
 
-using Weldano.SALE_Order;
-using Weldano.SALE_AgentOrder;
-using LorraTor.Definition;
-using ABM6_Account.Definition;
-using ABM6_Reference.Definition;
-using ABM6_Voucher.Definition;
 
 using Weldano;
-using WeldanoSync;
-using Config;
 using Microsoft.VisualBasic;
 
 using System.Reflection;
-using ABM_6.Help;
 using System.Data.OleDb;
-using LorraTor.OpeingClosingStock;
 using ABM6_Challan.Defination;
 
 namespace ABM_6.Forms.Invoice

@@ -6,20 +6,12 @@ using System.Timers;
 using System.Windows.Forms;
 using Weldano;
 using ObbeNix;
-using KeepAutomation.Barcode.Bean;
-using KeepAutomation.Barcode.Web;
-using KeepAutomation.Barcode.Web.UI;
 using ABM6_Account;
-using ABM6_Company;
 using ABM6_Invoice;
 using IxveRix;
 using IxveRix.Defination;
 using ABM6_Reference;
 using ABM6_Reports;
-using ABM6_Reports.CustomReports;
-using ABM6_Reports.CustomReports.CustomFormat;
-using ABM6_Reports.Reports;
-using ABM6_Utilities;
 using ABM_6.MDI;
 
 namespace ABM_6.Forms.Invoice

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Weldano;
 using ABM6_Item;
 using System.Data.OleDb;
-using ABM6_ChallanBL;
 
 namespace ABM_6.Forms.Invoice
 {

@@ -840,7 +840,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (str.ToString() == "T")
                     {
-                        frmInvoiceMultiType Pm = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew Pm = new frmInvoiceMultiTypeNew();
                         Pm.ShowDialog();
                         itemType = Pm.item;
                         ReportNameInvoice = Pm.ReportNameInvoice;
@@ -1053,7 +1053,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (str.ToString() == "T")
                     {
-                        frmInvoiceMultiType Pm = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew Pm = new frmInvoiceMultiTypeNew();
                         // The multi-type dialog returns the copy types and report names. If it
                         // comes back with no type, nothing is printed, even though the table was
                         // already emptied above.

@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using ABM6_Account.Defination;
-using ABM6_Item.Definitions;
-using ABM_6.Class;
 using Weldano;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;

@@ -6,19 +6,12 @@ using System.Reflection;
 using System.Windows.Forms;
 
 using ClassLibrary1;
-using ABM6_Invoice.BL;
 using ABM6_Invoice.Defination;
 using Weldano;
-using IxveRix.DL;
 using IxveRix.Defination;
-using ABM6_Account.DL;
-using ABM_6.Forms.Account.Other_Opertions;
 using ABM6_Account.Defination;
-using ABM6_Utilities.QRCode;
 
 using ABM6_Reference.Defination;
-using ABM6_Reference.DL;
-using ABM6_Quote.DL;
 
 
 namespace ABM_6.Forms.Invoice

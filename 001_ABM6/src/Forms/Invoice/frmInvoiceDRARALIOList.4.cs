@@ -10,21 +10,12 @@ using CrystalDecisions.Shared;
 using CrystalDecisions.Windows.Forms;
 using System.IO;
 
-using ABM6_Invoice.DL;
 using ABM6_Invoice.Defination;
-using ABM6_InvoiceDL;
 using Weldano;
 using LorraTor;
-using ABM6_Library;
 using ABM6_Item;
-using LorraTorDL;
-using ABM6_SalesDONonGST.DL;
 using ClassLibrary1;
-using ABM6_ChallanDL;
-using ABM6_Challan.Dl;
 using ABM6_Challan.Defination;
-using ABM6_AccountDL;
-using ABM6_AccountLatestDL;
 
 namespace ABM_6.Forms.Invoice
 {
@@ -285,7 +276,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (Flag.ToString() == "T") ///Its for Original And duplicate
                     {
-                        frmInvoiceMultiType frm = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew frm = new frmInvoiceMultiTypeNew();
                         frm.ShowDialog();
                         itemType = frm.item;
                         ReportNameInvoice = frm.ReportNameInvoice;
@@ -486,7 +477,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (Flag.ToString() == "T") ///Its for Original And duplicate
                     {
-                        frmInvoiceMultiType frm = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew frm = new frmInvoiceMultiTypeNew();
                         frm.ShowDialog();
                         itemType = frm.item;
                         ReportNameInvoice = frm.ReportNameInvoice;

@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
-using ABM_6.Classes;
 using ABM_6.Reports.Master;
 using Weldano;
 using ObbeNix;

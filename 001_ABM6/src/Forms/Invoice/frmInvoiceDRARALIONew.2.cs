@@ -3,25 +3,16 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using ABM_6.Forms.Accounts;
-using ABM_6.ItemGroups;
-using ABM_6.Items;
 using ABM6_Challan.Defination;
-using ABM_6.Localisation;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Reflection;
 using ABM6_Challan.DataLayer;
-using WhatsAppApi;
-using ABM6.ADD_LICENSE;
 using Microsoft.Office.Interop.Excel;
 using ABM_6.Reports;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using System.Runtime.InteropServices.ComTypes;
-using ABM_6.Forms.Item;
-using ABM_6.Forms.Item.Groups;
 using ABM_6.Forms.Account;
-using ExpandableGridviewCtrl;
 using System.Xml.XPath;
 namespace ABM_6.Forms.Invoice
 {

@@ -1,32 +1,14 @@
-using WeldanoDL;
 using System;
 using System.Windows.Forms;
 using ABM6_Utilites.Defination;
-using ABM6_Invoice.Master;
 using ABM6_Invoice.Defination;
 using ABM6_Reports;
 using CrystalDecisions.CrystalReports.Engine;
-using ABM6_Quote.Master;
 using ABM6_Quote.Defination;
 using ExpandableGridView;
-using CMS_Complaint;
-using CMS_Complaint.Defination;
-using LorraTor.Master;
-using LorraTor.Defination;
-using ABM6_Account.Master;
 using ABM6_Reports.Defination;
 using ABM6_Voucher.Defination;
-using ABM6_Voucher.Master;
-using ABM6_DispatchAdvice.Defination;
-using ABM6_DispatchAdvice.Master;
-using ReportManagerAPI.Forms;
-using WeldanoAPI.Forms;
-using VendorPOAPI.Forms;
-using ABM6_VendorPO.Defination;
-using ABM6_VendorPO.Master;
 using ABM6_Challan.Defination;
-using ABM6_Challan.Master;
-using WeldanoMasterAPI.Forms;
 
 namespace ABM_6.Forms.Invoice
 {

@@ -122,7 +122,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (OriginalCopy.ToString() == "T")
                     {
-                        frmInvoiceMultiType oMulti = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew oMulti = new frmInvoiceMultiTypeNew();
                         oMulti.ShowDialog();
                         itemType = oMulti.item;
                         ReportNameInvoice = oMulti.ReportNameInvoice;
@@ -307,7 +307,7 @@ namespace ABM_6.Forms.Invoice
                     // Returning on an empty choice leaves the temp table cleared but unfilled.
                     if (OriginalCopy.ToString() == "T")
                     {
-                        frmInvoiceMultiType oMulti = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew oMulti = new frmInvoiceMultiTypeNew();
                         oMulti.ShowDialog();
                         itemType = oMulti.item;
                         ReportNameInvoice = oMulti.ReportNameInvoice;

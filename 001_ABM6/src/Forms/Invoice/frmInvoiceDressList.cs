@@ -2,11 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using ObbeNix;
-using ABMUtility;
-using ABMErrorLogger;
-using ABM.Class;
 using Weldano;
-using ABM_6.AmisysSMS;
 
 namespace ABM_6.Forms.Invoice
 {

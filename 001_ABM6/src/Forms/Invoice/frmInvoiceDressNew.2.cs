@@ -14,12 +14,10 @@ using ABM6_Account;
 using ABM6_Challan;
 using ABM6_Complaint;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.BusinessLayer;
 using ABM6_Item;
 using LorraTor;
 using IxveRix;
 using ABM6_Reports;
-using CMS_Complaint;
 using ABM6_Voucher;
 
 namespace ABM_6.Forms.Invoice

@@ -7,7 +7,6 @@ using System.Web;
 using ABM6_Invoice;
 using ABM6_Voucher;
 using ABM6_Reference;
-using ABM6_Reports.Forms;
 using ABM6_Reports.Defination;
 using LorraTor;
 using Microsoft.Office.Interop.Excel;

@@ -11,9 +11,6 @@ using IxveRix;
 using ABM6_Reference.Defination;
 using ABM6_Reference;
 using ClassLibrary1;
-using IxveRix.BDL;
-using ABM6_Invoice.BDL;
-using KeepAutomation.Barcode.Windows;
 
 namespace ABM_6.Forms.Invoice
 {

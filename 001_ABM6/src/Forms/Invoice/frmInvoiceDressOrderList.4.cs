@@ -4,19 +4,15 @@ using System.Windows.Forms;
 using System.Reflection;
 using System.Data.SqlClient;
 using ABM_6;
-using ABM_6.Class;
 using ABM_6.Forms;
 using ABM_6.MDI;
 using ClassLibrary1;
 using LorraTor;
-using ABM6_Controls.MastersInfoControl;
 using ObbeNix;
 using ABM6_Account.Defination;
 using ABM6_Account;
 using System.Drawing;
 using ABM6_Reference;
-using ABM6_Reports.Complaint;
-using ABM6_Reports.Master;
 using System.Data.OleDb;
 using System.Xml.Linq;
 using ABM6_Item.Defination;
@@ -28,7 +24,6 @@ using ABM_6.Forms.Order;
 using IxveRix;
 using Excel = Microsoft.Office.Interop.Excel;
 using ExpandableGridView;
-using ABM_6.Advanced;
 namespace ABM_6.Forms.Invoice
 {
     public partial class frmInvoiceDressOrderList : Form

@@ -14,7 +14,7 @@ namespace ABM_6.Forms.Invoice
         /// <summary>
         /// Collects the checked rows' IM_Id values, regardless of whether the row is visible, and
         /// fills the report staging table for this machine. It then prints or previews one report
-        /// per PrintFlag. For invoices it prints one report per type chosen in frmInvoiceMultiType.
+        /// per PrintFlag. For invoices it prints one report per type chosen in frmInvoiceMultiTypeNew.
         /// </summary>
         public void Read_InvoiceData_ToPrintNew1(string PrintFlag)
         {
@@ -64,7 +64,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (InvoiceFlag.ToString() == "T")
                     {
-                        frmInvoiceMultiType fm1 = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew fm1 = new frmInvoiceMultiTypeNew();
                         fm1.ShowDialog();
                         itemType = fm1.item;
                         ReportNameInvoice = fm1.ReportNameInvoice;
@@ -272,7 +272,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (InvoiceFlag.ToString() == "T")
                     {
-                        frmInvoiceMultiType fm1 = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew fm1 = new frmInvoiceMultiTypeNew();
                         fm1.ShowDialog();
                         itemType = fm1.item;
                         ReportNameInvoice = fm1.ReportNameInvoice;

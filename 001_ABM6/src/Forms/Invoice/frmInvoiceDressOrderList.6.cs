@@ -7,15 +7,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using Weldano;
 
-using AmisysConstant;
-using SalesConstant;
-using ABM_6.Forms.Common;
 using ABM_6.Forms.Account;
 using ABM_6.Reports.Master;
-using ABM_6.Forms.Common.CommonStrip;
-using ABM_6.Forms.Quote;
 using System.Web;
-using ABM_6.Forms.Common.OtherQuery;
 namespace ABM_6.Forms.Invoice
 {
     public partial class frmInvoiceDressOrderList : Form

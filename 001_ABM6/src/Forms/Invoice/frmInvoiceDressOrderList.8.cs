@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Data.SqlClient;
 using ABM_6.Forms;
-using ABM_6.Utilites;
 using ABM6_Account;
 using ABM6_Complaint;
 using ABM6_Challan;

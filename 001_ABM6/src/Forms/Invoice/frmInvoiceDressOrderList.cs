@@ -4,15 +4,11 @@ using System;
 using System.Windows.Forms;
 using ObbeNix;
 using MySql.Data.MySqlClient;
-using ABM_6.Forms.Common;
-using ABM_6.Forms.Orders;
 using CrystalDecisions.Shared;
 using CrystalDecisions.CrystalReports.Engine;
-using ABM_6.Forms.Livestock;
 using ABM_6.Forms;
 
 using LorraTor;
-using CMS_Complaint;
 
 #endregion
 

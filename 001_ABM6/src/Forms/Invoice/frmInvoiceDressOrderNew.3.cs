@@ -4,17 +4,13 @@ using System.Windows.Forms;
 using Weldano;
 using System.Reflection;
 using ClassLibrary1;
-using KeepAutomation.Barcode.Bean;
 using ABM6_Invoice.Defination;
 using System.Linq;
 using CrystalDecisions.CrystalReports.Engine;
 using ABM6_Reference.Defination;
-using ABM6_Report.Order;
 using ABM6_Reference;
 using ABM_6.Reports;
 using LorraTor;
-using Weldano.NewLicence;
-using ABM6_Reports.Master;
 
 
 

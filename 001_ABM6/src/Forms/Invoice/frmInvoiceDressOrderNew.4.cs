@@ -3,19 +3,11 @@ using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using ABM6_Voucher.Defination;
 using ABM6_Reference.Defination;
-using ABM_6.Forms.Common;
 using ABM6_Invoice.Defination;
-using ObbeNix.Defination;
 using Weldano;
 using ABM6_Item.Defination;
 using IxveRix.Defination;
-using LorraTor.Defination;
-using ABM6_Reports.Forms.Common;
-using IxveRix.Forms.Sales;
-using ABM_6.Forms.Invitation;
 using ABM6_Challan.Defination;
-using ABM6_Challan.Forms.Common;
-using ABM6_Complaint.Forms.SallerComplaint;
 
 namespace ABM_6.Forms.Invoice
 {

@@ -4,14 +4,10 @@ using System.Linq;
 using System.Windows.Forms;
 using ClassLibrary1;
 using System.Reflection;
-using Weldano.Utility;
 using Weldano;
-using Weldano.Enquiry;
 using System.Data.SqlClient;
 using ABM_6.Forms;
-using ABM6_Invoice.dbobjects.Defaults.Base;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.commonfunctions;
 
 #endregion
 

@@ -6,11 +6,9 @@ using MySql.Data.MySqlClient;
 using ObbeNix;
 using System.Reflection;
 using ABM6_Challan.Defination;
-using ABM6_Challan.Transaction;
 using ABM6_Item.Defination;
 using Weldano;
 using ABM_6.MDI;
-using Amisys.AmiDataGrids;
 
 
 namespace ABM_6.Forms.Invoice

@@ -8,19 +8,13 @@ using ABM6_Voucher;
 using ABM6_Invoice;
 using ClassLibrary1;
 using System.Data;
-using ABM6_ChalanAndPacking.DataLayer;
-using ABM6_ChalanAndPacking.Defination;
 using System.Collections.Generic;
 using LorraTor;
-using ExportToExcel;
 using System.ComponentModel;
 using ABM6_Quote.Defination;
 using IxveRix.Defination;
 using System.Reflection;
-using CMS_Companet;
 using ABM6_Voucher.Defination;
-using ABM_6.Report;
-using ABM6_Utilites.DataLayer;
 
 
 namespace ABM_6.Forms.Invoice

@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using ABM_6.Class;
-using ABM_6.Forms.PelneLia;
 using ObbeNix;
 using Newtonsoft.Json;
 

@@ -5,20 +5,13 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using ABM6_Account;
-using ABM6_Data;
-using ABM6_Data.Vouchers;
 using ABM6_Item;
-using ABM6_Utilities;
-using ABM6_ItemTax;             
 using ABM6_Reports;
-using ABM6_Company;
-using ABM6_User;
 using Weldano;
 using ABM6_Invoice;
 using ABM6_Invoice.Defination;
 using AmisysPeriodL;
 using ABM_6.MDI;
-using ABM_6.Forms.Item;  
 using ABM_6.Reports.Master;
 using System.Linq;
 using ClassLibrary1;
@@ -1762,7 +1755,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (InvoiceTypeOption.ToString() == "T")
                     {
-                        frmInvoiceMultiType ObjFrmInvoiceType = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew ObjFrmInvoiceType = new frmInvoiceMultiTypeNew();
                         ObjFrmInvoiceType.SectionName = "DBSalesReturnList";
                         ObjFrmInvoiceType.ShowDialog();
                         itemType = ObjFrmInvoiceType.item;

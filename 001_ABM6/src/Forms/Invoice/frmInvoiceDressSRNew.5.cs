@@ -1,10 +1,7 @@
 using System;
-using ABM_6.Classes.EventArgs;
 using System.Windows.Forms;
 using ABM6_Invoice;
 using System.Reflection;
-using ABM6_Invoice.GeneratePDF;
-using ABM6_Item.DressComponent;
 
 namespace ABM_6.Forms.Invoice
 {

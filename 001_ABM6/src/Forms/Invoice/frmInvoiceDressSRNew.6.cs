@@ -6,7 +6,6 @@ using Weldano;
 using ABM6_Utilites;
 using ABM6_Invoice;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.BusinessLogic;
 using ABM6_Reports;
 using ClassLibrary1;
 using CrystalDecisions.Shared;

@@ -7,17 +7,13 @@ using System.Data.SqlClient;
 using System.Drawing;
 using Weldano;
 using ClassLibrary1;
-using ABM_6.Forms.Validation;
-using ABM_6.Forms.Common;
 using ABM_6.Forms.Account;
 using ABM_6.Forms.Order;
-using ABM_6.Forms.Item;
 using ABM_6.Forms.Voucher;
 using ABM6_Reference;
 using ABM6_Reports;
 using IxveRix;
 using AmisysPeriodL;
-using ABM_6.Forms.Report;
 #endregion
 
 

@@ -22,17 +22,13 @@ using ABM6_Challan;
 using ABM6_Attendence;
 using ABM6_Quote;
 using ABM6_Complaint;
-using CMS_Complaint;
 using ExpandableGridView;
 using SyncModels;
-using ABM_6.Forms.Item;
 using ABM_6.Forms.Account;
-using ABM_6.Forms.Attendence;
 using ABM_6.Reports.Master;
 using ClassLibrary1;
 
 using ObbeNix;
-using ABM6_Reports.Account;
 using Tools = Microsoft.VisualBasic.Interaction;
 using Strings = Microsoft.VisualBasic.Strings;
 

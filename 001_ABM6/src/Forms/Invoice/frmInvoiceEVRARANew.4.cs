@@ -1,28 +1,14 @@
 using System.Windows.Forms;
-using ABM6_Invoice.BLL;
 using ABM6_Invoice.Defination;
-using LorraTor.Defination;
-using ABM6_Reference.Activities;
 using ABM6_Reference.Defination;
 using ABM6_Utilites;
 using Weldano;
-using Weldano_BLL;
-using ObbeNix.Activities;
-using ObbeNix.Defination;
 using MySql.Data.MySqlClient;
 using System;
 using System.Linq.Expressions;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Transactions;
-using ABM_6.Forms.t__Target_Price;
-using ABM_6.Modules.Qr_Code;
-using ABM_6.Forms.Quote;
-using ABM6_UploadDocument.Defination;
-using ABM6_UploadDocument.BLL;
-using ABM_6.Modules.WhatsApp;
-using WhatsAppApi.Helper;
-using WhatsAppApi;
 
 namespace ABM_6.Forms.Invoice
 {

@@ -1,14 +1,8 @@
 using System;
 using System.Windows.Forms;
-using Amisys.Window.Modal;
-using ABM6_Utilites.IO;
 using ABM6_Account;
 using Weldano;
-using Amisys.Controlz;
-using Amisys.Utility;
-using Amisys.Grid;
 using System.Data;
-using Amisys.Masters.Account;
 using System.Data.SqlClient;
 using IxveRix;
 using ObbeNix;

@@ -7,8 +7,6 @@ using Weldano;
 using ABM6_Challan;
 using ObbeNix;
 using System.Net.Mail;
-using ABM6_Reports.Forms.Invoice;
-using System.Xml.Linq;
 namespace ABM_6.Forms.Invoice
 {
     public partial class frmInvoiceEVRARANew : Form

@@ -12,10 +12,8 @@ using Microsoft.Office.Interop.Excel;
 using Excel = Microsoft.Office.Interop.Excel;
 
 using System.Linq;
-using KeepAutomation.Barcode.Windows;
 
 using System.Web;
-using WhatsAppApi;
 namespace ABM_6.Forms.Invoice
 {
     public partial class frmInvoiceGARRERELList : Form

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
-using Amisys.Misc;
-using ABM6_Service;
 using Weldano;
 using ClassLibrary1;
 using Excel = Microsoft.Office.Interop.Excel;

@@ -357,7 +357,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (strMax_MinInv.ToString() == "T")
                     {
-                        frmInvoiceMultiType fType = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew fType = new frmInvoiceMultiTypeNew();
                         fType.ShowDialog();
                         itemType = fType.item;
                         ReportNameInvoice = fType.ReportNameInvoice;
@@ -575,7 +575,7 @@ namespace ABM_6.Forms.Invoice
                     // anything is inserted.
                     if (strMax_MinInv.ToString() == "T")
                     {
-                        frmInvoiceMultiType fType = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew fType = new frmInvoiceMultiTypeNew();
                         fType.ShowDialog();
                         itemType = fType.item;
                         ReportNameInvoice = fType.ReportNameInvoice;

@@ -1,10 +1,7 @@
 using System;
 using System.Web;
 using System.Windows.Forms;
-using ABMControls;
 using Excel = Microsoft.Office.Interop.Excel;
-using ABM_6_UploadDocument;
-using WhatsAppApi;
 using System.Xml.Serialization;
 namespace ABM_6.Forms.Invoice
 {

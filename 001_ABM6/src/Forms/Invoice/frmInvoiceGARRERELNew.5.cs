@@ -5,11 +5,7 @@ using System.Data.OleDb;
 using System.Web.Script.Serialization;
 
 using Weldano;
-using Weldano.Account;
-using Weldano.Utility;
-using ABM_6.MasterPage;
 using ABM_6.Forms;
-using ABM_6.Forms.Utility;
 
 using ABM6_Utilites;
 using LorraTor;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using ABM_6.MDI;
 using IxveRix.Defination;
 using Weldano;
-using IxveRix.Defination.Detail;
 using ABM6_Challan.Defination;
 using ClassLibrary1;
 namespace ABM_6.Forms.Invoice

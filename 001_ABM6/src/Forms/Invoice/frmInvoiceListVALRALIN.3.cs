@@ -11,11 +11,8 @@ using System.Runtime.CompilerServices;
 using ABM_6.Reports.Master;
 using System.Runtime.Remoting.Contexts;
 using ABM_6.MDI;
-using ABM6_Item.Entities;
-using ABM_6.Reference;
 using ABM6_Invoice.Defination;
 using System.Reflection;
-using ABM6_UploadDocument;
 using ABM_6.Forms.Invoice;
 using ClassLibrary1;
 #endregion

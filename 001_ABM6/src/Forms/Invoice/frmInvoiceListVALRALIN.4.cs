@@ -14,7 +14,6 @@ using ABM6_Reference.Defination;
 
 using Application = System.Windows.Forms.Application;
 using System.Drawing.Printing;
-using ABM_6.Printing;
 
 namespace ABM_6.Forms.Invoice
 {

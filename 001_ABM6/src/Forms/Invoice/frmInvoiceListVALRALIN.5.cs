@@ -326,7 +326,7 @@ namespace ABM_6.Forms.Invoice
                     if (ReportType.ToString() == "T")
                     {
 
-                        frmInvoiceMultiType objfrmInvoiceMultiType = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew objfrmInvoiceMultiType = new frmInvoiceMultiTypeNew();
                         objfrmInvoiceMultiType.ShowDialog();
                         itemType = objfrmInvoiceMultiType.item;
                         ReportNameInvoice = objfrmInvoiceMultiType.ReportNameInvoice;
@@ -537,7 +537,7 @@ namespace ABM_6.Forms.Invoice
                     if (ReportType.ToString() == "T")
                     {
 
-                        frmInvoiceMultiType objfrmInvoiceMultiType = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew objfrmInvoiceMultiType = new frmInvoiceMultiTypeNew();
                         objfrmInvoiceMultiType.ShowDialog();
                         itemType = objfrmInvoiceMultiType.item;
                         ReportNameInvoice = objfrmInvoiceMultiType.ReportNameInvoice;

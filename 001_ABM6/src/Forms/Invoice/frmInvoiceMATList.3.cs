@@ -303,7 +303,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (RPTW1.ToString() == "T")
                     {                        
-                        frmInvoiceMultiType objType = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew objType = new frmInvoiceMultiTypeNew();
                         objType.ShowDialog();
                         itemType = objType.item;
                         ReportNameInvoice = objType.ReportNameInvoice;
@@ -509,7 +509,7 @@ namespace ABM_6.Forms.Invoice
                     // Otherwise one type comes from cmbInvoiceType.
                     if (RPTW1.ToString() == "T")
                     {                        
-                        frmInvoiceMultiType objType = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew objType = new frmInvoiceMultiTypeNew();
                         objType.ShowDialog();
                         itemType = objType.item;
                         ReportNameInvoice = objType.ReportNameInvoice;

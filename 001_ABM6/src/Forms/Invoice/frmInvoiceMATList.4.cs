@@ -8,7 +8,6 @@ using System.Reflection;
 using System.Data.SqlClient;
 using Weldano;
 using ABM_6.Forms;
-using ABM_6.Forms.Quotation;
 using ABM_6.Reports.Master;
 
 namespace ABM_6.Forms.Invoice

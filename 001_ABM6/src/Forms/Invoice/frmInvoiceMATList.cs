@@ -14,7 +14,6 @@ using System.Reflection;
 using CrystalDecisions.CrystalReports.Engine;
 
 using ABM6_Item;
-using ABM_6.Login;
 using ABM_6.Forms;
 using ABM_6.MDI;
 using ABM6_Invoice;
@@ -23,7 +22,6 @@ using System.Media; // SoundPlayer,..
 using System.Globalization; // Value of Local Properties,..
 using AmisysPeriodL;
 using System.CodeDom;
-using ABM_6.Forms.Resave;
 using ClassLibrary1;
 
 namespace ABM_6.Forms.Invoice

@@ -1,25 +1,18 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ABM6_Invoice.Forms;
-using ABM6_Invoice.Interface;
 using ABM6_Invoice.DataLayer;
 using System.Reflection;
 using ABM6_Invoice.Defination;
 using Weldano;
 using ABM6_Account;
-using ABM6_Account.Forms;
 using LorraTor;
-using LorraTor.DataLayer;
 using ABM6_Reports.DataLayer;
 using ClassLibrary1;
 using CrystalDecisions.Windows.Forms;
 using ObbeNix;
 using ABM6_Item;
-using KeepAutomation.Barcode.Bean;
-using KeepAutomation.Barcode.Winform;
 using ABM6_Reports;
-using ABM6_Challan.Forms;
 
 namespace ABM_6.Forms.Invoice
 {

@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Data.OleDb;
 using System.Diagnostics;
 using System.Reflection;
-using ABM_6.Forms.Reports;
 using Weldano;
 using IxveRix;
 using ABM6_Invoice;

@@ -3,11 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
-using ABM_6.DgLib;
 using ABM_6.Reports;
-using ABM_6.Forms.Account.CashBank;
-using ABM_6.Forms.Accounts;
-using ABM_6.Forms.Party;
 using ABM_6.Forms.Invoice;
 
 

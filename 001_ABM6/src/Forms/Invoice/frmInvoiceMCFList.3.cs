@@ -11,7 +11,6 @@ using ABM6_Item;
 using ABM_6.MDI;
 using System.Reflection;
 using ClassLibrary1;
-using ABM6_Invoice.UI;
 using ABM_6.Forms.Invoice;
 
 namespace ABM_6.Forms.Invoice
@@ -466,7 +465,7 @@ namespace ABM_6.Forms.Invoice
                     // layouts. Otherwise the invoice type combo supplies one label.
                     if (Iniopt.ToString() == "T")
                     {
-                        frmInvoiceMultiType frm2 = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew frm2 = new frmInvoiceMultiTypeNew();
                        
                         frm2.ShowDialog();
                         itemType = frm2.item;
@@ -656,7 +655,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (Iniopt.ToString() == "T")
                     {
-                        frmInvoiceMultiType frm2 = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew frm2 = new frmInvoiceMultiTypeNew();
                         // "Invoice-M" puts the dialog in "M" mode and points it at this form's INI
                         // section.
                         if (cmbPrintList.Text == "Invoice-M")

@@ -8,8 +8,6 @@ using ABM_6.Reports.Master;
 
 
 using Excel = Microsoft.Office.Interop.Excel;
-using ABM_6.Forms.TrackOrder;
-using System.Collections.Generic;
 using Weldano;
 
 

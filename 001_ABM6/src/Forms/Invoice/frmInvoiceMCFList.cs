@@ -8,7 +8,6 @@ using System.Drawing;
 using ABM6_Invoice.Defination;
 using ABM6_Invoice;
 using ClassLibrary1;
-using ABM6_Reports.Invoice;
 using ABM_6.Reports.Master;
 
 namespace ABM_6.Forms.Invoice

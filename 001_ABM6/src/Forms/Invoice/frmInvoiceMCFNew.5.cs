@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using ABM6_Reports;
 using ABM6_Invoice;
-using ABM6_Invoice.Models;
 using ABM6_Invoice.Defination;
 using ObbeNix;
 using Weldano;

@@ -19,12 +19,10 @@ using ABM6_Account;
 using ABM6_Voucher;
 using ABM6_Reference;
 using Microsoft.Office.Interop.Excel;
-using ABM_6.Forms.Report;
 using ABM_6.Forms.Account;
 using CrystalDecisions.Shared;
 using CrystalDecisions.CrystalReports.Engine;
 using ABM_6.Forms.Voucher;
-using ABM_6.ReportsAll;
 #endregion
 
 namespace ABM_6.Forms.Invoice

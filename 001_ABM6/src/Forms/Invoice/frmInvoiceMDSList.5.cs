@@ -312,7 +312,7 @@ namespace ABM_6.Forms.Invoice
               {
                   if (InvTypeOption.ToString() == "T")
                   {
-                      frmInvoiceMultiType frm = new frmInvoiceMultiType();
+                      frmInvoiceMultiTypeNew frm = new frmInvoiceMultiTypeNew();
                       frm.ShowDialog();
                       itemType = frm.item;
                       ReportNameInvoice = frm.ReportNameInvoice;
@@ -559,7 +559,7 @@ namespace ABM_6.Forms.Invoice
               {
                   if (InvTypeOption.ToString() == "T")
                   {
-                      frmInvoiceMultiType frm = new frmInvoiceMultiType();
+                      frmInvoiceMultiTypeNew frm = new frmInvoiceMultiTypeNew();
                       frm.ShowDialog();
                       // itemType and ReportNameInvoice are fields, so they still hold the last
                       // dialog result on later prints.

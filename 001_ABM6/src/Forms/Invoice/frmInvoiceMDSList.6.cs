@@ -15,12 +15,10 @@ using ABM6_Account;
 using ABM6_Reports;
 using Weldano;
 using ABM6_Reference;
-using ABM6_Utilites_UploadDocument;
 using ABM6_Item;
 using ABM6_Invoice;
 using ABM6_Invoice.Defination;
 using ABM6_Challan;
-using AmisysGrid;
 
 #endregion -------End
 

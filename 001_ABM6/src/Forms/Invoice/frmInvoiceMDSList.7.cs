@@ -5,14 +5,9 @@ using Weldano;
 using System.Drawing;
 using ABM_6.Reports.Master;
 using System.Reflection;
-using ABM_6.Classes;
 using Microsoft.Office.Interop.Excel;
-using ABM_6.Classes.Invoice;
 using ClassLibrary1;
 
-using Weldano.Classes;
-using ICSharpCode.SharpZipLib.Zip;
-using ABM_6.Classes.System;
 
 namespace ABM_6.Forms.Invoice
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ABM_6.Engine.Master;
 using Weldano;
 
 using ClassLibrary1;

@@ -5,10 +5,7 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using Weldano;
-using ABM_6.Classes;
 using ABM6_Challan.Defination;
-using ABM6_Challan.Business;
-using ABM6_Account.Business;
 using ABM6_Account.Defination;
 namespace ABM_6.Forms.Invoice
 {

@@ -8,17 +8,14 @@ using System.Windows.Forms;
 using System.IO.Ports;
 using System.Data.SqlClient;
 using Excel = Microsoft.Office.Interop.Excel;
-using WeldanoTable;
 using ABM_6.MDI;
 using ABM6_Item;
 using ABM6_Account;
 using ABM6_Account.Defination;
 using ClassLibrary1;
-using ABM6_Invoice.EFatura;
 using Newtonsoft.Json;
 using System.Web.Script.Serialization;
 using ABM6_Challan;
-using WeldanoTable.WeldanoConnection;
 
 namespace ABM_6.Forms.Invoice
 {

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using ABM6_Invoice.Defination;
 using ABM6_Account;
 using ABM6_Item.Defination;
-using ABM_6.Forms.CustomForms;
 
 namespace ABM_6.Forms.Invoice
 {

@@ -7,7 +7,6 @@ using ABM6_Attendence;
 using Weldano;
 using Microsoft.Office.Interop;
 using System.Data.SqlClient;
-using ABM_6.Forms.Reference;
 
 namespace ABM_6.Forms.Invoice
 {

@@ -17,9 +17,7 @@ using IxveRix.Defination;
 using ABM6_Quote.Defination;
 using ABM6_Item;
 using Microsoft.Office.Interop.Excel;
-using ExpandableGridView.GridControl;
 using ABM6_Item.Defination;
-using LorraTor.Defination;
 
 #endregion
 

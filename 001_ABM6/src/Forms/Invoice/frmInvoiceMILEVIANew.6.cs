@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using ABM6_Reference.Defination;
 using IxveRix.Defination;
-using ABM6_Reports.BAL;
-using ABM6_Reports.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 
 namespace ABM_6.Forms.Invoice

@@ -10,8 +10,6 @@ using ABM6_Invoice.DataLayer;
 using ABM6_Invoice.Defination;
 using ABM6_Item;
 using ABM6_Item.DataLayer;
-using LorraTor.DataLayer;
-using LorraTor.Defination;
 using ABM6_Reference;
 using System.Reflection;
 

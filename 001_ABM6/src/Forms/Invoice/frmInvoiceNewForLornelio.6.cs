@@ -2,19 +2,14 @@ using System;
 using System.Windows.Forms;
 using ObbeNix;
 using System.Reflection;
-using ABM_6.HelperClasses;
 
 using ABM6_Account.Defination;
 
-using LorraTor.Definition;
-using LorraTor.Transaction;
 
 using ABM6_Reference.Defination;
 
 using IxveRix.Defination;
 
-using ABM6_Item.Properties;
-using ABM6_Item.Deifnation;
 
 using ABM6_Invoice;
 using ABM6_Invoice.Defination;

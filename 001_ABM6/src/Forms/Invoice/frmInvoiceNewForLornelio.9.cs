@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Linq;
 using System.Data.SqlClient;
-using ABM_6.Forms.Reference;
-using ABM6_Reports.Report;
 using ABM6_Reports;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Windows.Forms;

@@ -11,7 +11,6 @@ using ABM6_Challan;
 using ABM6_Invoice;
 using ABM6_Item;
 using ABM6_Account;
-using ABM_6.Forms.Popup;
 
 namespace ABM_6.Forms.Invoice
 {

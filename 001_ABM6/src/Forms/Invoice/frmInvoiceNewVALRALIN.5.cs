@@ -2,22 +2,14 @@ using System;
 using System.Reflection;
 using System.Windows.Forms;
 using ABM_6.Forms.Account;
-using ABM_6.DBConnection;
 using ABM6_Account;
-using ABM6_Voucher.Business;
-using ABM6_Voucher.Model;
 using ABM6_Voucher.Defination;
 using ABM6_Account.Defination;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.Business;
-using IxveRix.Business;
 using ObbeNix;
 using ABM6_Voucher;
-using ABM6_Voucher.Reference;
-using ABM6_Account.Business;
 using ABM6_Invoice;
 using ExpandableGridView;
-using WeldanoToolStrip;
 namespace ABM_6.Forms.Invoice
 {
     public partial class frmInvoiceNewVALRALIN : Form

@@ -3,9 +3,7 @@ using System.Windows.Forms;
 using ObbeNix;
 using ABM6_Invoice;
 using ABM6_Invoice.Defination;
-using System.Reports.CSAmisysRecordSet;
 using CrystalDecisions.CrystalReports.Engine;
-using ABM6_Reports.Screens;
 using System.Linq;
 using ClassLibrary1;
 

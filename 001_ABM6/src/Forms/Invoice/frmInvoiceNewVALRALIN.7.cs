@@ -1,5 +1,4 @@
 using ABM6_Item.Defination;
-using ABM6_Item.Services;
 using ABM6_Item;
 using IxveRix;
 using ABM6_Reference;
@@ -11,11 +10,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using ABM6_Challan;
 using ABM6_Challan.Defination;
-using ABM6_Challan.Services;
-using ABM6_Challan.Reports;
-using ABM6_Invoice.Services;
 using System.Drawing.Drawing2D;
-using ABM6_Invoice.Rep;
 using ABM6_Invoice;
 using ClassLibrary1;
 

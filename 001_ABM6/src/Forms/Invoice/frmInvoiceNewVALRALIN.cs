@@ -1,23 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using ABM_6.BLL.Item;
-using ABM_6.BLL.Reference;
-using ABM_6.DAL.Item;
-using ABM_6.DAL.Reference;
-using ABM_6.BLL.PelneLia;
-using ABM_6.DAL.PelneLia;
-using ABM_6.DAL.Order;
-using ABM_6.BLL.Order;
-using ABM_6.DAL.Challan;
-using ABM_6.BLL.Challan;
-using ABM_6.DAL.Invoice;
-using ABM_6.BLL.Invoice;
 using Weldano;
-using Accounts;
-using ABM6_Invoice.DAL.Invoice;
-using ABM6_Invoice.BLL.Invoice;
-using IxveRix.DAL.Order;
-using IxveRix.BLL.Order;
 using MySql.Data.MySqlClient;
 
 namespace ABM_6.Forms.Invoice

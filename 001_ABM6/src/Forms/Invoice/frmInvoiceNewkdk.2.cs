@@ -11,7 +11,6 @@ using ABM6_Invoice.Defination;
 using ABM6_Invoice;
 using MySql.Data.MySqlClient;
 using Newtonsoft.Json;
-using ABM_6.Forms.Finishing_Process;
 using ObbeNix;
 
 namespace ABM_6.Forms.Invoice

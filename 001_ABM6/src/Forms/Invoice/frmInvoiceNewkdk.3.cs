@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 using System.Reflection;
-using ABM6_UploadDocument;
 
 namespace ABM_6.Forms.Invoice
 {

@@ -12,7 +12,6 @@ using IxveRix.Defination;
 using ABM6_Reference.Defination;
 using ABM6_Item.Defination;
 using ABM6_Account.Defination;
-using LorraTor.Defination;
 using ABM6_Challan.Defination;
 using ABM6_Challan;
 using ABM_6.Reports.Master;

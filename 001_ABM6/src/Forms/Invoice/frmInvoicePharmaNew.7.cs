@@ -7,9 +7,7 @@ using System.Windows.Forms;
 using Weldano;
 using ABM6_Account;
 using ABM6_Invoice;
-using ABM_Common;
 using ABM6_Item;
-using Weldano.MailEngine;
 
 
 namespace ABM_6.Forms.Invoice

@@ -28,7 +28,6 @@ using System.Security.Cryptography;
 using System.Dynamic;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using KeepAutomation.Barcode.Windows;
 
 
 

@@ -1,18 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using AmisysControl;
 using LorraTor;
-using LorraTor.Defination;
-using LorraTor.BusinessLogic;
-using ABM6_Account.Class;
 using Weldano;
-using ABM6_Reference.Class;
 using ABM6_Invoice;
 using ABM6_Invoice.Defination;
 using ABM6_Reference.Defination;
 using ClassLibrary1;
-using ABM_6.CustomLibrary;
 using ObbeNix;
 
 namespace ABM_6.Forms.Invoice

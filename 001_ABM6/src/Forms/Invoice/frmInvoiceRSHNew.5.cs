@@ -6,7 +6,6 @@ using System.Reflection;
 
 
 using System.Data.Odbc;
-using ABM6_Invoice.Data;
 using ClassLibrary1;
 namespace ABM_6.Forms.Invoice
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using LorraTor.Defination;
 using ABM6_Account.Defination;
 using System.Drawing.Printing;
 using ABM6_Reports;

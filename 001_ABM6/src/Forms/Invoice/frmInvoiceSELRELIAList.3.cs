@@ -5,24 +5,16 @@ using System.Linq;
 using System.Windows.Forms;
 
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.BusinessLayers;
-using ABM6_Invoice.Defination.Challan2Invoice;
 
 using Weldano;
 
-using LorraTor.Definations;
-using LorraTor.BusinessLayers;
 
 using ABM6_Account.Defination;
-using ABM6_Account.BusinessLayers;
 
-using ABM6_Reference.BusinessLayers;
 using ABM6_Reference.Defination;
 
 using ABM6_Reports;
 
-using ABM6_Item.BusinessLayers;
-using ABM6_Item.Definations;
 
 namespace ABM_6.Forms.Invoice
 {

@@ -4,12 +4,10 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 
-using ABM6_Invoice.Business;
 using ABM6_Invoice.Defination;
 
 using Weldano;
 using ABM6_Item.Defination;
-using ABM6_Item.Business;
 using ABM_6.Reports.Master;
 using ABM_6.MDI;
 using ObbeNix;

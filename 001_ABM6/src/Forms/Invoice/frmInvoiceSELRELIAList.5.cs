@@ -8,17 +8,12 @@ using ClassLibrary1;
 using Weldano;
 using ABM6_Item;
 using ABM6_Account;
-using ABM6_CMaster;
-using ABM_6.Propertys;
 using IxveRix;
 using ABM6_Invoice;
 using ABM6_Invoice.Defination;
-using ABM_6.Eventfunction;
-using ABM6_Account.Render;
 using ABM_6.Reports.Master;
 using ABM_6.MDI;
 using SyncModels;
-using WhatsAppApi;
 
 namespace ABM_6.Forms.Invoice
 {
@@ -198,7 +193,7 @@ namespace ABM_6.Forms.Invoice
                     // type comes from the combo box.
                     if (InvTypeOption.ToString() == "T")
                     {
-                        frmInvoiceMultiType frm = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew frm = new frmInvoiceMultiTypeNew();
                         frm.ShowDialog();
                         itemType = frm.item;
                         ReportNameInvoice = frm.ReportNameInvoice;
@@ -423,7 +418,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (InvTypeOption.ToString() == "T")
                     {
-                        frmInvoiceMultiType frm = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew frm = new frmInvoiceMultiTypeNew();
                         frm.ShowDialog();
                         itemType = frm.item;
                         ReportNameInvoice = frm.ReportNameInvoice;

@@ -16,7 +16,6 @@ using System.Web;
 using Newtonsoft.Json;
 using System.Security.Cryptography;
 using AmisysPeriodL;
-using ABM_6.Account;
 
 namespace ABM_6.Forms.Invoice
 {

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Excel = Microsoft.Office.Interop.Excel;
-using AmisysProvider;
 
 namespace ABM_6.Forms.Invoice
 {

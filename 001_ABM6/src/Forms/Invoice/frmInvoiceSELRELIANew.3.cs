@@ -7,7 +7,6 @@ using ObbeNix;
 using ABM6_Account;
 using ABM6_Invoice;
 using ABM6_Invoice.Defination;
-using ABM6_Utilites.BaseClasses;
 #endregion
 
 namespace ABM_6.Forms.Invoice

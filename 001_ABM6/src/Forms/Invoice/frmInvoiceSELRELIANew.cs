@@ -16,7 +16,6 @@ using ABM6_Item;
 using IxveRix;
 using ClassLibrary1;
 using CrystalDecisions.CrystalReports.Engine;
-using ABM6_Invoice.Data;
 
 namespace ABM_6.Forms.Invoice
 {

@@ -1862,8 +1862,8 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (id.ToString() == "T")
                     {
-                        frmInvoiceMultiType frmloadOption;
-                        frmloadOption = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew frmloadOption;
+                        frmloadOption = new frmInvoiceMultiTypeNew();
                         frmloadOption.SectionName = "DBSalesReturnList";
                         frmloadOption.ShowDialog();
                         itemType = frmloadOption.item;

@@ -4,16 +4,11 @@ using System.Windows.Forms;
 using Weldano;
 using ObbeNix;
 using ABM6_Invoice;
-using ABM6_Invoice.Data;
 using ABM6_Invoice.Defination;
 using LorraTor;
 using ClassLibrary1;
 using ABM_6.Reports.Master;
 
-using ABM_6.Entities.Quote;
-using ABM_6.Entities.Reference;
-using ABM_6.Entities.Challan;
-using ABM_6.Entities.Invoice;
 
 namespace ABM_6.Forms.Invoice
 {
@@ -433,7 +428,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (SelectionFormula.ToString() == "T")
                     {
-                        frmInvoiceMultiType f = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew f = new frmInvoiceMultiTypeNew();
                         f.SectionName = "SalesReturnList";
                         f.ShowDialog();
                         itemType = f.item;

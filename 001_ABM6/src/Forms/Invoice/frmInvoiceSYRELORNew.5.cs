@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
 using System.Reflection;
-using ABM_6.Forms.ReferenceData;
 using ABM6_Utilites;
 using ABM6_Reference;
 using ABM6_Voucher;
@@ -14,20 +13,8 @@ using ABM6_Reports;
 using ABM6_Challan;
 using ABM6_Complaint;
 using ABM6_Attendence;
-using ABM6_AttendenceData;
-using ABM6_Payroll;
-using ABM6_Others;
-using ABM6_Others.Controller;
-using ABM6_CRM.Controller;
-using ABM6_RefItem;
-using SyncModels.Commands;
-using SyncModels.Entities;
-using ICSharpCode.SharpZipLib.Zip;
 using Microsoft.VisualBasic;
-using ABM6_Settings;
-using ABM6_Maintenance;
 using CrystalDecisions.CrystalReports.Engine;
-using ABM6_Maintenance.Controller;
 
 namespace ABM_6.Forms.Invoice
 {

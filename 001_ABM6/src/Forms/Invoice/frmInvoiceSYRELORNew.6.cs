@@ -8,16 +8,12 @@ using ObbeNix;
 using ABM6_Invoice.Defination;
 using ABM6_Invoice.DataLayer;
 using ClassLibrary1;
-using LorraTor.DataLayer;
-using LorraTor.Defination;
 using ABM6_Reports.DataLayer;
 using Microsoft.VisualBasic;
 using System.Diagnostics;
 using IxveRix.DataLayer;
 using IxveRix.Defination;
 using System.Reflection;
-using ABM6_UploadDocument.DataLayer;
-using ABM6_UploadDocument.Defination;
 
 namespace ABM_6.Forms.Invoice
 {

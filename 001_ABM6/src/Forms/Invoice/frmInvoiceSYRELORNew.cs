@@ -4,7 +4,6 @@ using Weldano;
 using ABM6_Utilites;
 using LorraTor;
 using ABM6_Reports;
-using ABM_6.Classes;
 namespace ABM_6.Forms.Invoice
 {
     public partial class frmInvoiceSYRELORNew : System.Windows.Forms.Form

@@ -8,17 +8,12 @@ using System.Windows.Forms;
 using System.IO;
 using Weldano;
 using ABM6_Account;
-using ABM6_Agent;
 using ABM6_Invoice;
 using ABM6_Invoice.Defination;
 using IxveRix;
-using IxveRix.Entity;
 using ABM6_Challan;
-using ABM6_Challan.Entity;
-using DBHelper;
 using ABM6_Utilites;
 using Newtonsoft.Json;
-using WhatsAppApi;
 
 namespace ABM_6.Forms.Invoice
 {

@@ -6,7 +6,6 @@ using ClassLibrary1;
 using MySql.Data.MySqlClient;
 using ABM_6.Reports.Master;
 using Weldano;
-using IxveRix.LIB;
 
 namespace ABM_6.Forms.Invoice
 {

@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
-using ABM_6.DL;
-using ABM_6.Models;
 using Weldano;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;

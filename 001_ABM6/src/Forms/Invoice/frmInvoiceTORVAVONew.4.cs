@@ -3,7 +3,6 @@ using System;
 using System.Windows.Forms;
 using ABM6_Invoice;
 using ABM6_Item;
-using ABM_6.ClassCode;
 using Weldano;
 using LorraTor;
 using System.Web.UI.WebControls;

@@ -7,10 +7,7 @@ using System.Linq;
 using MySql.Data;
 using ObbeNix;
 using System.Windows.Forms.DataVisualization;
-using Amisys.Message;
 using CrystalDecisions.Shared;
-using ABM_6.Forms.Invoice.Report;
-using ABM_6.Forms.CommonControls;
 
 namespace ABM_6.Forms.Invoice
 {

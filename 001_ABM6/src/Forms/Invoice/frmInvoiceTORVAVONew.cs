@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Weldano;
-using Amisys.Utility;
 using System.Data.SqlClient;
 
 using System.Reflection;
@@ -12,7 +11,6 @@ using System.Xml.Linq;
 using System.Linq;
 using ABM6_Challan.Defination;
 using ABM6_Challan.DataLayer;
-using ABM6_Transport;
 
 namespace ABM_6.Forms.Invoice
 {

@@ -200,7 +200,7 @@ namespace ABM_6.Forms.Invoice
 
                     if (ExportFlag.ToString() == "T")
                     {
-                        frmInvoiceMultiType frminvss = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew frminvss = new frmInvoiceMultiTypeNew();
                         frminvss.ShowDialog();
                         itemType = frminvss.item;
                         ReportNameInvoice = frminvss.ReportNameInvoice;
@@ -421,7 +421,7 @@ namespace ABM_6.Forms.Invoice
                     // already run.
                     if (ExportFlag.ToString() == "T")
                     {
-                        frmInvoiceMultiType frminvss = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew frminvss = new frmInvoiceMultiTypeNew();
                         frminvss.ShowDialog();
                         itemType = frminvss.item;
                         ReportNameInvoice = frminvss.ReportNameInvoice;

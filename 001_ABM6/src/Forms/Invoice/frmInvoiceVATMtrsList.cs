@@ -5,10 +5,8 @@ using System.Windows.Forms;
 using System.Data.OleDb;
 using Weldano;
 using ObbeNix;
-using ABM_6.Forms.Reports;
 using CrystalDecisions.CrystalReports.Engine;
 using ABM_6.Forms.Voucher;
-using WhatsAppApi;
 using Microsoft.Office.Interop.Excel;
 
 using DataTable = System.Data.DataTable;

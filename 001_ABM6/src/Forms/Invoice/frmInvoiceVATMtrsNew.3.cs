@@ -11,8 +11,6 @@ using ClassLibrary1;
 using ABM6_Invoice;
 using ABM6_Item;
 using Excel = Microsoft.Office.Interop.Excel;
-using ABM6_Challan.BL;
-using System.Windows.Forms.DataVisualization.Charting;
 
 using Attribute = System.Attribute;
 using Font = System.Drawing.Font;

@@ -1,10 +1,8 @@
 #region : Import Namespaces
-using ExpandableGridView.View;
 using System;
 using System.Data.SqlClient;
 using System.Reflection;
 using System.Windows.Forms;
-using ABM6_Reference.Model;
 #endregion
 namespace ABM_6.Forms.Invoice
 {

@@ -2,23 +2,13 @@ using System;
 using System.Windows.Forms;
 using ABM6_Invoice;
 using ABM6_Reference.Defination;
-using ABM6_Reference.Generales;
 using ABM6_Reference;
-using ABM6_Utilites.Controls;
-using LorraTor.Defination;
-using LorraTor.Generales;
 using ABM6_Utilites;
-using ABM6_Item.Generales;
 using ABM6_Account.Defination;
-using ABM6_Account.Generales;
-using AccMaster;
 using ABM6_Item;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
-using WhatsAppApi.Register;
-using WhatsAppApi;
-using WhatsAppApi.Media;
 using System.Linq.Expressions;
 
 namespace ABM_6.Forms.Invoice

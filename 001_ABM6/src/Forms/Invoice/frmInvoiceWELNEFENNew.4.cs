@@ -4,13 +4,9 @@ using System.Reflection;
 using ABM6_Invoice;
 using ABM6_Invoice.Defination;
 using Weldano;
-using Amisys.Web.Services;
 using MySql.Data.MySqlClient;
-using ABM6_Invoice.List;
 using ABM6_Reports.Defination;
-using ABM6_Reports.List;
 using ObbeNix;
-using ZENTALIX.Solution;
 
 namespace ABM_6.Forms.Invoice
 {    

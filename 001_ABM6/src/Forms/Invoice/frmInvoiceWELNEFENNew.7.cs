@@ -7,7 +7,6 @@ using ABM6_Account;
 using ABM6_Challan;
 using ABM6_Challan.DataLayer;
 using ABM6_Challan.Defination;
-using ABM6_Invoice.Definations;
 using ABM6_Item;
 using Weldano;
 using ObbeNix;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using Weldano;
-using Amisys.Language_Conversion;
 using ObbeNix;
 using Microsoft.VisualBasic.FileIO;
 using CrystalDecisions;

@@ -8,7 +8,6 @@ using ABM6_Invoice.Defination;
 using System.Linq;
 using ABM6_Item;
 using ABM_6.Forms.Complaint;
-using LorraTor.Defination;
 using ABM6_Account;
 
 

@@ -12,8 +12,6 @@ using ABM6_Invoice;
 using LorraTor;
 using ABM6_Invoice.Defination;
 using ABM6_Item.Defination;
-using ABM6_UploadDocument;
-using System.Net.Mail;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using System.Xml.Serialization;
@@ -402,10 +400,10 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (MultiTypeFlag.ToString() == "T")
                     {
-                        frmInvoiceMultiType frmInvoiceMultiType = new frmInvoiceMultiType();
-                        frmInvoiceMultiType.ShowDialog();
-                        itemType = frmInvoiceMultiType.item;
-                        ReportNameInvoice = frmInvoiceMultiType.ReportNameInvoice;
+                        frmInvoiceMultiTypeNew frmInvoiceMultiTypeNew = new frmInvoiceMultiTypeNew();
+                        frmInvoiceMultiTypeNew.ShowDialog();
+                        itemType = frmInvoiceMultiTypeNew.item;
+                        ReportNameInvoice = frmInvoiceMultiTypeNew.ReportNameInvoice;
                         if (itemType.Length == 0)
                         {
                             return;
@@ -607,10 +605,10 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (MultiTypeFlag.ToString() == "T")
                     {
-                        frmInvoiceMultiType frmInvoiceMultiType = new frmInvoiceMultiType();
-                        frmInvoiceMultiType.ShowDialog();
-                        itemType = frmInvoiceMultiType.item;
-                        ReportNameInvoice = frmInvoiceMultiType.ReportNameInvoice;
+                        frmInvoiceMultiTypeNew frmInvoiceMultiTypeNew = new frmInvoiceMultiTypeNew();
+                        frmInvoiceMultiTypeNew.ShowDialog();
+                        itemType = frmInvoiceMultiTypeNew.item;
+                        ReportNameInvoice = frmInvoiceMultiTypeNew.ReportNameInvoice;
                         // An empty type list from the dialog ends the print with nothing staged.
                         if (itemType.Length == 0)
                         {

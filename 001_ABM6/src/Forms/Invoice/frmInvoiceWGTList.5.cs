@@ -7,9 +7,6 @@ using Weldano;
 using ClassLibrary1;
 using ABM_6.Reports.Master;
 using ObbeNix;
-using AmisysAPI.MISReference;
-using Amisys.Database;
-using Amisys.Model;
 
 namespace ABM_6.Forms.Invoice
 {

@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using MySql.Data.MySqlClient;
 using System.Drawing;
 using AmisysPeriodL;
-using ABM6_Voucher.Forms.Setupmain;
 
 namespace ABM_6.Forms.Invoice
 {

@@ -7,7 +7,6 @@ using Weldano;
 using ABM6_Reports;
 using System.Windows.Forms.DataVisualization.Charting;
 using MySql.Data.MySqlClient;
-using ABM_6.Forms.OutStanding;
 using ClassLibrary1;
 using System.Data.SqlTypes;
 namespace ABM_6.Forms.Invoice

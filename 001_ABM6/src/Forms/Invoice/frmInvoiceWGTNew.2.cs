@@ -10,7 +10,6 @@ using ABM6_Invoice.Defination;
 using IxveRix;
 using ObbeNix;
 using ABM6_Complaint;
-using ABM6_Utilities;
 
 namespace ABM_6.Forms.Invoice
 {

@@ -5,7 +5,6 @@ using ClassLibrary1;
 using Weldano;
 using SyncModels;
 using System.Reflection;
-using WhatsAppApi;
 namespace ABM_6.Forms.Invoice
 {
     public partial class frmInvoiceWGTNew : Form

@@ -1,11 +1,8 @@
-using ABM_6.BusinessRules;
-using Weldano.Forms;
 using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using System.Reflection;
-using ABM_6.Defination;
 
 namespace ABM_6.Forms.Invoice
 {

@@ -6,17 +6,12 @@ using ABM6_Reference;
 using ABM6_Complaint;
 using ABM6_Voucher;
 using IxveRix;
-using ABM6_Item.Reports;
 using ABM6_Reports;
 using ABM6_Challan;
-using ABM6_Complaint.Reports;
-using IxveRix.Reports;
 using System.Windows.Forms.DataVisualization.Charting;
 using ClassLibrary1;
 using Microsoft.VisualBasic;
 using ABM6_Account;
-using ExpandableGridRowSelectForm_SampleDemo2;
-using KeepAutomation.Barcode.Windows;
 
 namespace ABM_6.Forms.Invoice
 {

@@ -11,7 +11,6 @@ namespace ABM_6.Forms.Invoice
 {
     public partial class frmInvoiceZENVATECList : Form
     {
-        private static bool dgFocusFlag;
         #region [ Event ]
         private void btnEdit_Click(object sender, EventArgs e)
         {

@@ -3,18 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using KeepAutomation.Barcode;
-using KeepAutomation.Barcode.Bean;
-using KeepAutomation.Barcode.Dataprovider;
-using KeepAutomation.Barcode.QRCode;
 using Weldano;
 using ABM6_Item;
 using ABM6_Account;
 using ABM6_Invoice;
 using ABM6_Invoice.Defination;
 using ABM6_Quote;
-using ABM_6.Reports.Challan;
-using ABM_6.Reports.Invoice;
 using AmisysPeriodL;
 using ClassLibrary1;
 using ABM_6.Reports.Master;
@@ -23,8 +17,6 @@ namespace ABM_6.Forms.Invoice
 {
     public partial class frmInvoiceZENVATECList : Form
     {
-         public string Originaldup; 
-        private string LogMessage;
         /// <summary>
         /// Opens up to two report viewers for the ticked, visible rows. Rows whose column 5 reads
         /// "reference" go to the strRptName1 report. All other rows go to the strRptName report.

@@ -6,7 +6,6 @@ using Weldano;
 using ABM6_Invoice.Defination;
 using System.Reflection;
 using Microsoft.Office.Interop.Excel;
-using ABM_6.Lib;
 
 namespace ABM_6.Forms.Invoice
 {
@@ -50,16 +49,16 @@ namespace ABM_6.Forms.Invoice
             IDs = IDs.Substring(0, (IDs.Length) - 1);
             string inv = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "InvTypeOption", "");
 
-            frmInvoiceMultiTypeNew frmInvoiceMultiType = new frmInvoiceMultiTypeNew();
-            frmInvoiceMultiType.InvoiceFlag = "New";
-            frmInvoiceMultiType.SectionName = "DBSalesInvoiceList";
+            frmInvoiceMultiTypeNew frmInvoiceMultiTypeNew = new frmInvoiceMultiTypeNew();
+            frmInvoiceMultiTypeNew.InvoiceFlag = "New";
+            frmInvoiceMultiTypeNew.SectionName = "DBSalesInvoiceList";
             // The dialog is modal; its item, Ids and ReportNameInvoice fields are read only after
             // it closes.
-            frmInvoiceMultiType.ShowDialog();
-            itemType = frmInvoiceMultiType.item;
+            frmInvoiceMultiTypeNew.ShowDialog();
+            itemType = frmInvoiceMultiTypeNew.item;
 
-            IDsInv = frmInvoiceMultiType.Ids;
-            ReportNameInvoice = frmInvoiceMultiType.ReportNameInvoice;
+            IDsInv = frmInvoiceMultiTypeNew.Ids;
+            ReportNameInvoice = frmInvoiceMultiTypeNew.ReportNameInvoice;
             // An empty item array means the dialog was cancelled or nothing was chosen, so nothing
             // is printed. The mail flag is not reset on this path.
             if (itemType.Length == 0)

@@ -4,29 +4,19 @@ using System.Runtime.InteropServices.ComTypes;
 
 using System.Windows.Forms;
 
-using ABM_6.Utilities;
 
 
 
 using ObbeNix;
 
-using ObbeNix.Enums;
 
-using ObbeNix.List;
 
-using ObbeNix.List.General;
 
-using ObbeNix.List.General.SQ;
 
-using ObbeNix.List.IBKP;
 
-using ObbeNix.List.IFRM;
 
-using ObbeNix.List.Order;
 
-using ObbeNix.List.PBKP;
 
-using ObbeNix.List.PFRM;
 
 
 
@@ -36,7 +26,6 @@ using System.Data.SqlClient;
 
 
 
-using UploadDocu;
 
 
 

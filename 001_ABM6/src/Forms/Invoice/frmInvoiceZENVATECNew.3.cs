@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Weldano;
-using Amisys.Theme;
 using System.Collections.Generic;
 using System.Drawing;
 using ClassLibrary1;
@@ -12,15 +11,12 @@ using ABM6_Item;
 using ABM6_Account;
 using System.Net.Mail;
 using System.Windows.Forms.DataVisualization.Charting;
-using ProdAssist;
 using System.Linq;
-using ABM6_ExcelOperations;
 using ABM6_reference;
-using ABM6_UploadDocument;
 
 namespace ABM_6.Forms.Invoice
 {
-    public partial class frmInvoiceZENVATECNew : MyForm
+    public partial class frmInvoiceZENVATECNew : Form
     {
 
         #region User Defined Methods................

@@ -4,8 +4,6 @@ using System;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using Accounts = ABM6_Account.Defination;
-using AccountInformation = ABM6_Account.Information;
-using LorraTor.Defination;
 
 #endregion
 

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using ABM6_Account.Defination;
 using LorraTor;
-using ABM6_Reports.Reports;
 using Weldano;
 using System.Data.SqlClient;
 using ABM6_Item;

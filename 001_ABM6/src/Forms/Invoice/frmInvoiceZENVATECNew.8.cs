@@ -10,14 +10,12 @@ using MySql.Data.MySqlClient;
 
 using IxveRix;
 using IxveRix.Defination;
-using ABM6_Accounts.Defination;
 using ABM6_Invoice.Defination;
 using CrystalDecisions.Shared;
 using CrystalDecisions.CrystalReports.Engine;
 using System.Reflection;
 using ABM_6.MDI;
 using ObbeNix;
-using ABM6_Company.Defination;
 using ABM6_Reports.Defination;
 using ABM6_Invoice;
 using ABM6_Item.Defination;
@@ -26,7 +24,6 @@ using ABM6_Utilites;
 using System.Net.Mail;
 using ABM6_Attendence.Defination;
 using ABM6_Account;
-using ABM6_Permissions;
 
 #endregion
 

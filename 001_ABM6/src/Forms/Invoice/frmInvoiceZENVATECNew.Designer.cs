@@ -5,10 +5,6 @@ using System.Data.OleDb;
 using System.Data.Odbc;
 using MySql.Data;
 using MySql.Data.MySqlClient;
-using ABMInvoice6v2;
-using ABM_6.Structure;
-using ABMUtility;
-using ABMSyncModels;
 using System.ComponentModel.Design;
 using System.Drawing.Design;
 

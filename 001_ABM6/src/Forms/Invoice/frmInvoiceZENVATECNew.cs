@@ -10,7 +10,6 @@ using System.Dynamic;
 using ABM6_Invoice.Defination;
 using Weldano;
 using Excel = Microsoft.Office.Interop.Excel;
-using Function;
 
 namespace ABM_6.Forms.Invoice
 {

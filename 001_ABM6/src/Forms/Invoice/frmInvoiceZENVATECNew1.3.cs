@@ -4,16 +4,13 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Reflection;
 using System.Net.NetworkInformation;
-using Barcode;
 using ClassLibrary1;
 using System.Drawing.Drawing2D;
 using System.Resources;
 
 
-using Amisys.Utility;
 using ABM6_Utilites;
 using ABM6_Item;
-using ABM6_Barcode;
 using Weldano;
 using ObbeNix;
 using LorraTor;
@@ -27,13 +24,7 @@ using ABM6_Reference;
 using ABM6_Complaint;
 using ABM6_Attendence;
 using System.Linq;
-using CMS_Complaint;
-using ABM5.Forms.Item;
-using ABM_5.Forms.Invoice;
 using SyncModels;
-using WhatsAppApi;
-using WhatsAppApi.Response;
-using WhatsAppApi.Settings;
 using Microsoft.Win32;
 using ABM6_Invoice.Defination;
 

@@ -3,18 +3,11 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ABM_6.Forms.Component;
 using ABM_6.Reports.Master;
 using ClassLibrary1;
 using Weldano;
-using ABM6_Invoice.BusinessLayer;
 using ABM6_Reference.Defination;
-using ABM6_Company.BusinessLayer;
-using ABM6_Invoice.DataAccessLayer;
 using ABM6_Invoice.Defination;
-using ABM6_Reference.BusinessLayer;
-using ABM_6.Forms.Security;
-using ABM_Item.BusinessLayer;
 
 #endregion
 

@@ -5,7 +5,6 @@ using System.Runtime.Remoting;
 using System.Windows.Forms;
 using IxveRix.Defination;
 
-using ABM_6.Global;
 
 
 namespace ABM_6.Forms.Invoice

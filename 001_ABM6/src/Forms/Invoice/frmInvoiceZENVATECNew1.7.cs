@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using Weldano;
-using ABM6_Reports.Forms.Reports;
 using ABM6_Account.Defination;
 using ABM6_Invoice.Defination;
 using ABM6_Invoice.DataLayer;
@@ -14,22 +13,15 @@ using IxveRix.DataLayer;
 using IxveRix.Defination;
 using ABM6_Quote.Defination;
 using ABM6_Quote.DataLayer;
-using LorraTor.DataLayer;
-using LorraTor.Defination;
 using ABM6_Reference.Defination;
 using ABM6_Reference.DataLayer;
 using ABM_6.MDI;
-using ABM_6.Forms.Reports.FabricInvoices;
 using ABM_6.Forms.Order;
-using ABM_6.Forms.Report;
-using ABM_6.Forms.Reports;
-using ABM_6.Forms.Reports.Invoice;
 using ABM6_Item.DataLayer;
 using ABM6_Item.Defination;
 using ABM_6.Forms.Voucher;
 using System.Data.Sql;
 using ABM6_Challan.DataLayer;
-using ABM_6.Forms.Invoice.Reports;
 
 namespace ABM_6.Forms.Invoice
 {

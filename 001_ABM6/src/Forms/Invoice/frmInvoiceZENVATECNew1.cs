@@ -1,14 +1,7 @@
 namespace ABM_6.Forms.Invoice
 {
     using System.Windows.Forms;
-    using ABM6_ClassLibrary;
-    using ABM6_Utilites.ErrorLogging;
     using ObbeNix;
-    using ABM6_ClassLibrary.ORegionalService;
-    using ABMUtility;
-    using ABM6_Utilites.CommonFunctions;
-    using ABM_6.Modules;
-    using ABM_6.Forms.PrintDialouge;
 
     public partial class frmInvoiceZENVATECNew1 : System.Windows.Forms.Form
     {

@@ -13,21 +13,16 @@ using ObbeNix;
 using ABM6_Account.Defination;
 using ABM6_Voucher;
 using ABM6_Voucher.Defination;
-using ABM6_Voucher.BusinessLogic;
 using ABM_6.MDI;
 using ABM_6.Reports.Master;
 using ABM6_Invoice;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.BusinessLogic;
-using ABM_6.FromTender;
 using ABM6_Item;
-using ABM_6.Utilites;
 using ClassLibrary1;
 
 using CrystalDecisions.Shared;
 using CrystalDecisions.CrystalReports.Engine;
 using tlua = System.Linq;
-using a6tl = ABM_6.temp.Linq;
 using ABM6_Account;
 using LorraTor;
 using IxveRix.Defination;
@@ -35,8 +30,6 @@ using Microsoft.Office.Interop.Excel;
 
 using Window = System.Windows.Forms;
 using ew = Microsoft.Office.Interop.Excel;
-using excel = ABM_6.Utilites.ExcelImportCsharp;
-using fc = ABM_6.FromCam.frmCameraMob;
 using MySql.Data.MySqlClient;
 
 namespace ABM_6.Forms.Invoice
@@ -405,7 +398,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (PrintEdiInvoice.ToString() == "T")
                     {
-                        frmInvoiceMultiType frm = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew frm = new frmInvoiceMultiTypeNew();
                         frm.ShowDialog();
                         itemType = frm.item;
                         ReportNameInvoice = frm.ReportNameInvoice;
@@ -624,7 +617,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (PrintEdiInvoice.ToString() == "T")
                     {
-                        frmInvoiceMultiType frm = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew frm = new frmInvoiceMultiTypeNew();
                         frm.ShowDialog();
                         itemType = frm.item;
                         ReportNameInvoice = frm.ReportNameInvoice;

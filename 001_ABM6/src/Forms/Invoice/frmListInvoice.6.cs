@@ -8,8 +8,6 @@ using System.Resources;
 using Weldano;
 using MySql.Data.MySqlClient;
 using ABM_6.Forms.Order;
-using ABM_6.Forms.Master;
-using KeepAutomation.Barcode.Windows;
 using ObbeNix;
 
 namespace ABM_6.Forms.Invoice

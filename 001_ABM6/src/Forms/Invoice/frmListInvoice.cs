@@ -1,12 +1,9 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using ABM_6.Classes;
-using AmisysPrint;
 using ClassLibrary1;
 using System.Reflection;
 using ABM_6.Forms;
-using ABM_6.Forms.Reports;
 using Weldano;
 using ABM6_Account;
 using ABM6_Invoice;
@@ -14,7 +11,6 @@ using ABM6_Voucher;
 using ABM6_Reports;
 using CrystalDecisions.CrystalReports.Engine;
 using ABM6_Complaint;
-using ABM_6.Forms.Complain;
 
 namespace ABM_6.Forms.Invoice
 {
@@ -256,7 +252,7 @@ namespace ABM_6.Forms.Invoice
                 // Counts only the accounts actually added, so it lines up with combo positions
                 // after the "---All---" entry.
                 int _selItem = 0;
-                System.Collections.Generic.List<Account> x = new System.Collections.Generic.List<Account>();
+                System.Collections.Generic.List<ABM6_Account.Account> x = new System.Collections.Generic.List<ABM6_Account.Account>();
                 x = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.GrpSales.ToString(), "", "", "");
                 cmbsales.Items.Add(new AmisysItem("---All---", 0));
                 if (x.Count > 0)

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using System.Windows.Forms;
-using SyncModels.MasterSyncModels;
 
 using ABM_6.Reports.Master;
 using ABM6_Account;
@@ -65,7 +64,7 @@ namespace ABM_6.Forms.Invoice
                     // after the staging table was already cleared.
                     if (InvType.ToString() == "T")
                     {
-                        frmInvoiceMultiType objFrm = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew objFrm = new frmInvoiceMultiTypeNew();
                         objFrm.ShowDialog();
                         itemType = objFrm.item;
                         ReportNameInvoice = objFrm.ReportNameInvoice;
@@ -242,7 +241,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (InvType.ToString() == "T")
                     {
-                        ABM_6.Forms.Invoice.frmInvoiceMultiType objFrm = new frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew objFrm = new frmInvoiceMultiTypeNew();
                         objFrm.ShowDialog();
                         itemType = objFrm.item;
                         ReportNameInvoice = objFrm.ReportNameInvoice;

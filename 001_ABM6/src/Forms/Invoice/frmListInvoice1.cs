@@ -8,24 +8,16 @@ using System.Drawing;
 
 
 using Weldano;
-using AmisysMenu;
 using ObbeNix;
 using AmisysPeriodL;
 
-using ABM6_Reports.Forms.Accounts;
 using ClassLibrary1;
 using ABM_6.Forms.Order;
 
 
 using Excel = Microsoft.Office.Interop.Excel;
-using ABM_6.SMSSevice;
 using ABM_6.Forms.Voucher;
-using ABM_6.Forms.Voucher.newType;
-using ABM_6.SMSSevice.newType;
 using System.Collections.Generic;
-using ABM_6.Reports.Account;
-using ABM6_Reports.Reports.Account;
-using ABM_6.WhatsApp;
 
 namespace ABM_6.Forms.Invoice
 {

@@ -7,10 +7,8 @@ using ClassLibrary1;
 using ABM6_Invoice.Defination;
 using System.Data.SqlClient;
 using System.IO;
-using ABM_6.Global;
 using ObbeNix;
 using ABM6_Account;
-using ABM_6.CRUAccount;
 using System.Windows.Forms.DataVisualization.Charting;
 using ABM_6.Reports.Master;
 using ExpandableGridView;
@@ -67,12 +65,12 @@ namespace ABM_6.Forms.Invoice
                 // When the company INI sets InvTypeOption to "T", the copy types and report names
                 // come from a dialog. Otherwise they come from the invoice type combo box.
                 invokeType = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "InvTypeOption", "");
-                frmInvoiceMultiType frm;
+                frmInvoiceMultiTypeNew frm;
                 if (PrintFlag == "Invoice")
                 {
                     if (invokeType.ToString() == "T")
                     {
-                        frm = new frmInvoiceMultiType();
+                        frm = new frmInvoiceMultiTypeNew();
                         frm.ShowDialog();
 
                         this.itemType = frm.item;
@@ -270,12 +268,12 @@ namespace ABM_6.Forms.Invoice
 
                 char DupSeparate = 'T';
                 invokeType = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "InvTypeOption", "");
-                frmInvoiceMultiType frm;
+                frmInvoiceMultiTypeNew frm;
                 if (PrintFlag == "Invoice")
                 {
                     if (invokeType.ToString() == "T")
                     {
-                        frm = new frmInvoiceMultiType();
+                        frm = new frmInvoiceMultiTypeNew();
                         frm.ShowDialog();
 
                         this.itemType = frm.item;

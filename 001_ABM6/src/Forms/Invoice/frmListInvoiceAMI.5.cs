@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 using Weldano;
-using ABM_6.Classes.utilities;
 using MySql.Data.MySqlClient;
 
 namespace ABM_6.Forms.Invoice

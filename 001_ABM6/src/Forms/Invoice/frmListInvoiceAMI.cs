@@ -5,7 +5,6 @@ using ABM6_Invoice;
 using Excel = Microsoft.Office.Interop.Excel;
 using System.Reflection;
 using System.Drawing.Drawing2D;
-using ABM6ListVoucher;
 using Weldano;
 using System.Collections.Generic;
 using System.Linq;

@@ -294,7 +294,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (Invotype.ToString() == "T")
                     {
-                        frmInvoiceMultiType itemtype = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew itemtype = new frmInvoiceMultiTypeNew();
                         itemtype.ShowDialog();
                         itemType = itemtype.item;
                         ReportNameInvoice = itemtype.ReportNameInvoice;
@@ -525,7 +525,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (Invotype.ToString() == "T")
                     {
-                        frmInvoiceMultiType itemtype = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew itemtype = new frmInvoiceMultiTypeNew();
                         itemtype.ShowDialog();
                         itemType = itemtype.item;
                         ReportNameInvoice = itemtype.ReportNameInvoice;

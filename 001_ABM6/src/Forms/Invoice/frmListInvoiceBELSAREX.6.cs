@@ -7,7 +7,6 @@ using ABM6_Account;
 using ExpandableGridView;
 using ABM6_Invoice.Defination;
 using ABM_6.Reports.Master;
-using LorraTor.Details;
 
 
 namespace ABM_6.Forms.Invoice

@@ -8,7 +8,6 @@ using Weldano;
 using System.Data.OleDb;
 
 using ABM_6.Reports.Master;
-using ABM_6.Forms.Reports.Voucher;
 
 namespace ABM_6.Forms.Invoice
 {

@@ -1,7 +1,6 @@
 namespace ABM_6.Forms.Invoice
 {
     using ObbeNix;
-    using ABM6_Invoice.BusinessLogic;
     using ABM6_Invoice.Defination;
     using ABM_6.Reports.Master;
     using System;

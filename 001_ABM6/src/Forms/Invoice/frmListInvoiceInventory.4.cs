@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using ABM_6.Reports.Master;
-using ABM_6.Reports.Invoice;
 using System.IO;
 using System.Reflection;
 using CrystalDecisions.Windows.Forms;
@@ -257,7 +256,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (InvTypeName.ToString() == "T")
                     {
-                        frmInvoiceMultiType frm = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew frm = new frmInvoiceMultiTypeNew();
                         frm.ShowDialog();
                         itemType = frm.item;
                         ReportNameInvoice = frm.ReportNameInvoice;
@@ -467,7 +466,7 @@ namespace ABM_6.Forms.Invoice
                     // report names in a dialog; choosing no type cancels the print.
                     if (InvTypeName.ToString() == "T")
                     {
-                        frmInvoiceMultiType frm = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew frm = new frmInvoiceMultiTypeNew();
                         // For the "Invoice1" print choice the dialog reads its options from the
                         // SalesInvoiceListD section.
                         if (cmbPrintList.Text == "Invoice1")

@@ -6,15 +6,11 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using Weldano;
-using Common.Models.SyncStatus;
 using ABM6_Invoice;
 using ABM6_Item;
 using ABM_6.Forms.Order;
 using ABM6_Complaint;
-using ABM_6.Forms.Report;
-using ExpandableGrid;
 using ExpandableGridView;
-using test;
 using Newtonsoft.Json;
 using ObbeNix;
 

@@ -300,7 +300,7 @@ namespace ABM_6.Forms.Invoice
                 long lSalesman = Convert.ToInt64(sSalesman.ToString());
                 int iIndex = 0;
 
-                List<Account> olstNames = new List<Account>();
+                List<ABM6_Account.Account> olstNames = new List<ABM6_Account.Account>();
                 olstNames = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.GrpSales.ToString(), "", "", "");
                 cmbsales.Items.Add(new AmisysItem("---All---", 0L));
 

@@ -7,12 +7,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using ABM6_Account;
 using ABM_6.Forms.Invoice;
-using ABM6_Update_Rcvd;
 using ClassLibrary1;
 using Weldano;
-using ABM_6.Forms.Invoice.PrintUtilites;
-using ABM_6.Forms.Invoice.PrintUtilites.InvoiceLump;
-using ABM_6.Forms.Invoice.PrintUtilites.InvoiceSmallLump;
 
 namespace ABM_6.Forms.Invoice
 {
@@ -136,7 +132,7 @@ namespace ABM_6.Forms.Invoice
                 // the error and the combo holds only what was added before the failure.
                 long SelSales = Convert.ToInt64(strSales.ToString());
                 int pos = 0;
-                List<Account> ObjList = new List<Account>();
+                List<ABM6_Account.Account> ObjList = new List<ABM6_Account.Account>();
                 ObjList = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.GrpSales.ToString(), "", "", "");
 
                 cmbsales.Items.Add(new AmisysItem("---All---", 0));

@@ -11,7 +11,6 @@ using Weldano;
 using ClassLibrary1;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
-using WhatsAppApi;
 using Excel = Microsoft.Office.Interop.Excel;
 using ABM6_Reference = ABM6_Reference;
 using System.Reflection;

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using Weldano;
-using Amisys.Classes;
 
 namespace ABM_6.Forms.Invoice
 {

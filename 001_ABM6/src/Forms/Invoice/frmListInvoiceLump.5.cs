@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using ABM6_Invoice.Defination;
-using ABM_6.Forms.Utilities;
 using ABM6_Invoice;
-using ABM_6.Forms.Weldano;
 using System.Linq;
 using System.IO;
 using ABM6_Account;
@@ -90,14 +88,14 @@ namespace ABM_6.Forms.Invoice
                     return; 
                 }
                 int Delete_id = Program.ObjInvoiceDL.Delete_rpt_invoice(0);
-                Invoice objinvInvoice = new Invoice();
+                ABM6_Invoice.Defination.Invoice objinvInvoice = new ABM6_Invoice.Defination.Invoice();
                 var InvoiceType = 'T';
                 var a = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "InvTypeOption", "").ToString();
                 if (PrintFlag == "Invoice")
                 {
                     if (a.ToString() == "T")
                     {
-                        var frmInvoiceType = new frmInvoiceMultiType();
+                        var frmInvoiceType = new frmInvoiceMultiTypeNew();
                         frmInvoiceType.ShowDialog();
                         itemType = frmInvoiceType.item;
                         ReportNameInvoice = frmInvoiceType.ReportNameInvoice;
@@ -272,7 +270,7 @@ namespace ABM_6.Forms.Invoice
                 // presumably keyed per machine.
                 int Delete_id = Program.ObjInvoiceDL.Delete_rpt_invoice(0);
 
-                Invoice objinvInvoice = new Invoice();
+                ABM6_Invoice.Defination.Invoice objinvInvoice = new ABM6_Invoice.Defination.Invoice();
                 var InvoiceType = 'T';
                 var a = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "InvTypeOption", "").ToString();
                 // The copy-type dialog appears only when InvTypeOption is "T". Otherwise itemType
@@ -282,7 +280,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (a.ToString() == "T")
                     {
-                        var frmInvoiceType = new frmInvoiceMultiType();
+                        var frmInvoiceType = new frmInvoiceMultiTypeNew();
                         frmInvoiceType.ShowDialog();
                         itemType = frmInvoiceType.item;
                         ReportNameInvoice = frmInvoiceType.ReportNameInvoice;
@@ -566,8 +564,8 @@ namespace ABM_6.Forms.Invoice
                 string sIMID = "";
                 int iCount = 0;
                 long gvids = 0;
-                List<Account> cus = new List<Account>();
-                List<Invoice> inv = new List<Invoice>();
+                List<ABM6_Account.Account> cus = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> inv = new List<ABM6_Invoice.Defination.Invoice>();
                 #endregion
 
                 intRecCount = dataGridView1.Rows.Count;
@@ -593,8 +591,8 @@ namespace ABM_6.Forms.Invoice
                 {
                     sIMID = "";
                 }
-                cus = new List<Account>();
-                inv = new List<Invoice>();
+                cus = new List<ABM6_Account.Account>();
+                inv = new List<ABM6_Invoice.Defination.Invoice>();
                 if (sIMID != "")
                 {
                     inv = Program.ObjInvoiceDL.ReadAll_SelectedCustomerNum(ref cus, sIMID);
@@ -767,8 +765,8 @@ namespace ABM_6.Forms.Invoice
                 string sIMID = "";
                 int iCount = 0;
                 long gvids = 0;
-                List<Account> cus = new List<Account>();
-                List<Invoice> inv = new List<Invoice>();
+                List<ABM6_Account.Account> cus = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> inv = new List<ABM6_Invoice.Defination.Invoice>();
                 #endregion
 
                 intRecCount = dataGridView1.Rows.Count;
@@ -795,8 +793,8 @@ namespace ABM_6.Forms.Invoice
                     MessageBox.Show("Select any Record.... ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return true;
                 }
-                cus = new List<Account>();
-                inv = new List<Invoice>();
+                cus = new List<ABM6_Account.Account>();
+                inv = new List<ABM6_Invoice.Defination.Invoice>();
                 if (sIMID != "")
                 {
                     inv = Program.ObjInvoiceDL.ReadAll_SelectedCustomerNum(ref cus, sIMID);
@@ -902,8 +900,8 @@ namespace ABM_6.Forms.Invoice
                 string sIMID = "";
                 int iCount = 0;
                 long gvids = 0;
-                List<Account> cus = new List<Account>();
-                List<Invoice> inv = new List<Invoice>();
+                List<ABM6_Account.Account> cus = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> inv = new List<ABM6_Invoice.Defination.Invoice>();
                 #endregion
 
                 intRecCount = dataGridView1.Rows.Count;
@@ -930,8 +928,8 @@ namespace ABM_6.Forms.Invoice
                     MessageBox.Show("Select any Record.... ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return true;
                 }
-                cus = new List<Account>();
-                inv = new List<Invoice>();
+                cus = new List<ABM6_Account.Account>();
+                inv = new List<ABM6_Invoice.Defination.Invoice>();
                 if (sIMID != "")
                 {
                     inv = Program.ObjInvoiceDL.ReadAll_SelectedCustomerNum(ref cus, sIMID);

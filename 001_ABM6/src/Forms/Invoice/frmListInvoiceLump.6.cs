@@ -5,7 +5,6 @@ using System.Data;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
-using ABM_6.Forms.Master;
 
 using Weldano;
 using LorraTor;

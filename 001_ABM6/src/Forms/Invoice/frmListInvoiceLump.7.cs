@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using ABMUtility;
 using CrystalDecisions;
 using CrystalDecisions.CrystalReports;
 using CrystalDecisions.Shared;

@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using WeldanoFilter;
-using ABMUtility;
 using Microsoft.Office.Interop.Excel;
 using System.Data.Common;
 using System.Data.SqlClient;

@@ -4,13 +4,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Reflection;
 using Weldano;
-using ABM6_Account.Norms;
-using ABM6_Reference.Norms;
-using ABM6_Challan.Norms;
 using ABM6_Challan.Defination;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.DataAccess;
-using ABM6_Invoice.Norms;
 using ClassLibrary1;
 
 namespace ABM_6.Forms.Invoice

@@ -4,11 +4,8 @@ using System.Linq;
 using System.Windows.Forms;
 using ClassLibrary1;
 using ABM6_Invoice;
-using ABM6_Invoice.BLL;
 using ABM6_Invoice.Defination;
-using SyncModels.Models.InvoiceBLL;
 using ABM6_Account;
-using ABM6_Account.BLL;
 using Weldano;
 using ABM6_Item;
 using ObbeNix;
@@ -288,7 +285,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (sItemValue.ToString() == "T")
                     {
-                        frmInvoiceMultiType frmMulti = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew frmMulti = new frmInvoiceMultiTypeNew();
                         frmMulti.ShowDialog();
                         itemType = frmMulti.item;
                         ReportNameInvoice = frmMulti.ReportNameInvoice;
@@ -489,7 +486,7 @@ namespace ABM_6.Forms.Invoice
                     // table was already cleared.
                     if (sItemValue.ToString() == "T")
                     {
-                        frmInvoiceMultiType frmMulti = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew frmMulti = new frmInvoiceMultiTypeNew();
                         frmMulti.ShowDialog();
                         itemType = frmMulti.item;
                         ReportNameInvoice = frmMulti.ReportNameInvoice;

@@ -51,7 +51,7 @@ namespace ABM_6.Forms.Invoice
                     // Returning true makes the caller skip all remaining templates.
                     return true;
                 }
-                List<Account> ltrAccount;
+                List<ABM6_Account.Account> ltrAccount;
                 ltrAccount = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> oSms = new List<ABM6_Invoice.Defination.Invoice>();
                 if (strChallan != "")
@@ -188,7 +188,7 @@ namespace ABM_6.Forms.Invoice
                     MessageBox.Show("Select any Record.... ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return true;
                 }
-                List<Account> ltrAccount;
+                List<ABM6_Account.Account> ltrAccount;
                 ltrAccount = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> oSms = new List<ABM6_Invoice.Defination.Invoice>();
                 if (strChallan != "")
@@ -310,7 +310,7 @@ namespace ABM_6.Forms.Invoice
                     MessageBox.Show("Select any Record.... ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return true;
                 }
-                List<Account> ltrAccount;
+                List<ABM6_Account.Account> ltrAccount;
                 ltrAccount = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> oSms = new List<ABM6_Invoice.Defination.Invoice>();
                 if (strChallan != "")
@@ -435,7 +435,7 @@ namespace ABM_6.Forms.Invoice
                     MessageBox.Show("Select any Record.... ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return true;
                 }
-                List<Account> ltrAccount;
+                List<ABM6_Account.Account> ltrAccount;
                 ltrAccount = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> oSms = new List<ABM6_Invoice.Defination.Invoice>();
                 if (strChallan != "")

@@ -9,7 +9,6 @@ using System.Reflection;
 using System.Drawing;
 using AmisysPeriodL;
 using ObbeNix;
-using AmisysAddress;
 using ABM6_Utilites;
 
 
@@ -356,7 +355,7 @@ namespace ABM_6.Forms.Invoice
                 long GetsalseSelect = Convert.ToInt64(SalesAcc.ToString());
                 int count = 0;
                 int CountSale = 0;
-                List<Account> LstAccName = new List<Account>();
+                List<ABM6_Account.Account> LstAccName = new List<ABM6_Account.Account>();
                 LstAccName = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.GrpSales.ToString(), "", "", "");
                 cmbsales.Items.Add(new AmisysItem("---All---", 0));
 

@@ -10,10 +10,7 @@ using ABM6_Item;
 using ClassLibrary1;
 using ABM_6.Reports.Master;
 using Weldano;
-using CMS_Complaint.Forms;
-using ABM_6.Forms.Challan;
 using ABM_6.Reports;
-using ABM6_Item_MySql.DL;
 
 namespace ABM_6.Forms.Invoice
 {

@@ -335,7 +335,7 @@ namespace ABM_6.Forms.Invoice
 
                     if (strItemType.ToString() == "T")
                     {
-                        frmInvoiceMultiType frmtype = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew frmtype = new frmInvoiceMultiTypeNew();
                         frmtype.ShowDialog();
                         itemType = frmtype.item;
                         ReportNameInvoice = frmtype.ReportNameInvoice;
@@ -519,7 +519,7 @@ namespace ABM_6.Forms.Invoice
                     // dialog. Picking none cancels the print before anything is inserted.
                     if (strItemType.ToString() == "T")
                     {
-                        frmInvoiceMultiType frmtype = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew frmtype = new frmInvoiceMultiTypeNew();
                         frmtype.ShowDialog();
                         itemType = frmtype.item;
                         ReportNameInvoice = frmtype.ReportNameInvoice;

@@ -5,15 +5,10 @@ using System.Drawing;
 using ClassLibrary1;
 using ABM6_Item;
 using Weldano;
-using ABM6_Invoice.DataAccess;
 using ABM6_Invoice.Defination;
 using ABM6_Voucher.Defination;
 using ABM6_Account.Defination;
-using ABM6_Account.DataAccess;
-using LorraTor.Defination;
 using ABM6_Reference.Defination;
-using ABM6_Reference.DataAccess;
-using ABM6_Item.DataAcess;
 
 namespace ABM_6.Forms.Invoice
 {

@@ -322,7 +322,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (strSpecialOPrint.ToString() == "T")
                     {
-                        frmInvoiceMultiType obj = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew obj = new frmInvoiceMultiTypeNew();
                         obj.ShowDialog();
                         itemType = obj.item;
                         ReportNameInvoice = obj.ReportNameInvoice;
@@ -509,11 +509,11 @@ namespace ABM_6.Forms.Invoice
                 if (PrintFlag == "Invoice")
                 {
                     // When the company INI sets InvTypeOption to "T", the user picks copy types
-                    // and matching report names in frmInvoiceMultiType. Otherwise the copy label
+                    // and matching report names in frmInvoiceMultiTypeNew. Otherwise the copy label
                     // comes from the combo's Text and the report file from its Text2.
                     if (strSpecialOPrint.ToString() == "T")
                     {
-                        frmInvoiceMultiType obj = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew obj = new frmInvoiceMultiTypeNew();
                         obj.ShowDialog();
                         itemType = obj.item;
                         ReportNameInvoice = obj.ReportNameInvoice;

@@ -10,17 +10,12 @@ using ABM6_Invoice.Defination;
 using ABM6_Item.Defination;
 using LorraTor;
 using ABM_6.MDI;
-using ABM_6.Models;
 using ABM_6.Reports.Master;
 using ABM6_Reports;
 using SyncModels;
-using ABM_6.Invoice;
 using IxveRix;
 using ABM6_Item;
-using ABM6_Item.Service;
 using CrystalDecisions.CrystalReports.Engine;
-using ABM_6.Master;
-using CMS_Complaint.Defination;
 
 namespace ABM_6.Forms.Invoice
 {
@@ -348,7 +343,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (Withrate.ToString() == "T")
                     {
-                        frmInvoiceMultiType AmLstItem = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew AmLstItem = new frmInvoiceMultiTypeNew();
                         AmLstItem.ShowDialog();
                         itemType = AmLstItem.item;
                         ReportNameInvoice = AmLstItem.ReportNameInvoice;
@@ -537,7 +532,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (Withrate.ToString() == "T")
                     {
-                        frmInvoiceMultiType AmLstItem = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew AmLstItem = new frmInvoiceMultiTypeNew();
                         AmLstItem.ShowDialog();
                         itemType = AmLstItem.item;
                         ReportNameInvoice = AmLstItem.ReportNameInvoice;
@@ -834,7 +829,7 @@ namespace ABM_6.Forms.Invoice
                     s = "";
                 }
 
-                List<Account> Accs = new List<Account>();
+                List<ABM6_Account.Account> Accs = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> Invs = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (s != "")
@@ -852,7 +847,7 @@ namespace ABM_6.Forms.Invoice
                         // Accs and Invs are paired by index, so Accs[i] must hold the account for
                         // Invs[i] as returned by ReadAll_SelectedCustomerNum. The line starts with
                         // the mobile number and a comma, then the message.
-                        string Body = ((Account)(Accs[i])).AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
+                        string Body = ((ABM6_Account.Account)(Accs[i])).AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
 
                         bool loop = true;
                         int k = 0;

@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using ABM_6.Reports.Master;
 using ABM6_Invoice.Defination;
-using BusinessOperation = ABM6_Voucher.BusinessOperation;
-using Chart = ABM6_Account.Chart;
 using CrystalDecisions.CrystalReports.Engine;
 using ABM6_Account;
 
@@ -656,7 +654,7 @@ namespace ABM_6.Forms.Invoice
                     MessageBox.Show("Select any Record.... ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return true;
                 }
-                List<Account> lstAccount = new List<Account>();
+                List<ABM6_Account.Account> lstAccount = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> objInvoice = new List<ABM6_Invoice.Defination.Invoice>();
                 if (Invnofilter != "")
                 {
@@ -795,7 +793,7 @@ namespace ABM_6.Forms.Invoice
                     MessageBox.Show("Select any Record.... ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return true;
                 }
-                List<Account> lstAccount = new List<Account>();
+                List<ABM6_Account.Account> lstAccount = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> objInvoice = new List<ABM6_Invoice.Defination.Invoice>();
                 if (Invnofilter != "")
                 {
@@ -915,7 +913,7 @@ namespace ABM_6.Forms.Invoice
                     MessageBox.Show("Select any Record.... ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return true;
                 }
-                List<Account> lstAccount = new List<Account>();
+                List<ABM6_Account.Account> lstAccount = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> objInvoice = new List<ABM6_Invoice.Defination.Invoice>();
                 if (Invnofilter != "")
                 {

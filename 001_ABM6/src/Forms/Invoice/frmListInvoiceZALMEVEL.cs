@@ -326,7 +326,7 @@ namespace ABM_6.Forms.Invoice
                 // of the combo.
                 long findSalesId = System.Convert.ToInt64(SalesId.ToString());
                 int count = 0;
-                List<Account> AllAccountList = new List<Account>();
+                List<ABM6_Account.Account> AllAccountList = new List<ABM6_Account.Account>();
                 AllAccountList = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.GrpSales.ToString(), "", "",
                                                                               "");
                 cmbsales.Items.Add(new Weldano.AmisysItem("---All---", 0));

@@ -25,9 +25,6 @@ using Keyword = ABM6_Item.Keyword;
 using ObbeNix;
 using Weldano;
 
-using ICSharpCode.SharpZipLib;
-using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
 
 
 
@@ -89,7 +86,7 @@ namespace ABM_6.Forms.Invoice
                 SalesAccId = Program.oGlobal.ExportSalesAcc;
 
                 int x = 0;
-                List<Account> ObjlstSTRMaster = new List<Account>();
+                List<ABM6_Account.Account> ObjlstSTRMaster = new List<ABM6_Account.Account>();
                 ObjlstSTRMaster = Program.ObjAccountDL.ReadAccountSales(Program.oGlobal.GrpSales.ToString(), SalesId1, SalesId2);
                 if (ObjlstSTRMaster.Count > 0)
                 {
@@ -804,7 +801,7 @@ namespace ABM_6.Forms.Invoice
             {
                 if (SaveFlag == "New")
                 {
-                    Challan ObjChallan = new Challan();
+                    ABM6_Challan.Defination.Challan ObjChallan = new ABM6_Challan.Defination.Challan();
                     ChallanTransaction ObjlstChallanTran = new ChallanTransaction();
                     Item ObjItem = new Item();
 
@@ -851,7 +848,7 @@ namespace ABM_6.Forms.Invoice
         /// <summary>
         /// Rebuilds the grid and inserts one line per item detail from the given delivery notes.
         /// </summary>
-        public void Fill_TransactionINvoice(List<Challan> ObjlstChallanTran)
+        public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
             try
             {

@@ -17,7 +17,6 @@ using   LorraTor ;
 using   ABM6_Quote ; 
 
 using   ABM_6.Forms ; 
-using   ABM_6.Views ; 
 using   ABM_6.Forms.Voucher ; 
 using   ABM_6.Forms.Invoice ; 
 
@@ -25,9 +24,7 @@ using   ClassLibrary1;
 using   Weldano ; 
 using   ObbeNix ; 
 using   ExpandableGridView ; 
-using   system_tray_class ; 
 using   ABM_6.MDI;
-using   CodingSolution  ;
 
 
 namespace ABM_6.Forms.Invoice
@@ -618,7 +615,7 @@ namespace ABM_6.Forms.Invoice
 
                 // fill Tax Acc Code
                 int retInt = 0;
-                List<Account> TaxAccLst = new List<Account>();
+                List<ABM6_Account.Account> TaxAccLst = new List<ABM6_Account.Account>();
                 TaxAccLst = Program.ObjAccountDL.ReadTax1Acc(TaxTypeId, Per, VatType);
 
                 // "TaxFree" gets a single "---" entry with id 0, whatever accounts were read.
@@ -671,7 +668,7 @@ namespace ABM_6.Forms.Invoice
 
                 // fill Tax Acc Code
                 int retInt = 0;
-                List<Account> TaxAccLst = new List<Account>();
+                List<ABM6_Account.Account> TaxAccLst = new List<ABM6_Account.Account>();
                 TaxAccLst = Program.ObjAccountDL.ReadTax2Acc(TaxTypeId, VatType);
 
                 if (cmbtaxtype.Text == "VAT")

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using Weldano;
-using ABM_6.Controls;
 using ObbeNix;
 using ABM6_Invoice;
 

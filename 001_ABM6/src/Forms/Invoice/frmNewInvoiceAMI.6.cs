@@ -6,14 +6,9 @@ using ABM_6.MDI;
 using MySql.Data.MySqlClient;
 using Weldano;
 using ObbeNix;
-using ABM6_Data;
 using ABM6_Item;
-using About;
 using Excel = Microsoft.Office.Interop.Excel;
 using ClassLibrary1;
-using KeepAutomation.Barcode.Bean;
-using KeepAutomation.Barcode.Core;
-using KeepAutomation.Barcode;
 using Microsoft.Win32;
 using Microsoft.VisualBasic;
 

@@ -16,7 +16,6 @@ using ABM6_Reference;
 using ABM6_Invoice;
 using ABM6_Invoice.Defination;
 using ABM6_Item;
-using ABM6_Utilities;
 using ABM6_Challan.Defination;
 using ABM6_Challan.DataLayer;
 using ABM6_Reports.DataLayer;
@@ -38,7 +37,7 @@ namespace ABM_6.Forms.Invoice
         public string MasterLogString = "", TransactionLogString = "";
 
         baseAccount ObjAccount = new ABM6_Account.baseAccount();
-        Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();
+        ABM6_Invoice.Defination.Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();
         ChallanDL ObjChallanDL = new ChallanDL(Program.MyCmp2, Program.oGlobal);
         Challan ObjOrder = new Challan();
         public string stringKeyValue = "";

@@ -195,7 +195,7 @@ namespace ABM_6.Forms.Invoice
 
                 if (B > 0)
                 {
-                    Account Ac = new Account();
+                    ABM6_Account.Account Ac = new ABM6_Account.Account();
                     ABM6_Reports.DataLayer.LedgerDL ObjLedgerDL = new ABM6_Reports.DataLayer.LedgerDL(Program.MyCmp2, Program.oGlobal);
                     Ac = Program.ObjAccountDL.ReadAccountNew(B);
 

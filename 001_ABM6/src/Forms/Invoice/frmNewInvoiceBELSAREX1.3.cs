@@ -1,14 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ABM6_Reports.Cls;
-using ABM_6.Forms.General;
 using System.Data.OleDb;
 using System.Reflection;
 using Excel = Microsoft.Office.Interop.Excel;
-using ABM6_Account.Reference;
 using Weldano;
-using LorraTor.PelneLia;
 
 namespace ABM_6.Forms.Invoice
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using ABM6_Item.BusinessLogic;
-using ABM6_Item.ValueObject;
 
 using System.IO.Ports;
 using ClassLibrary1;

@@ -1,10 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Weldano;
-using ABMControls;
-using ABM_6.Forms.Reference;
 using System.IO.Ports;
-using ABM_6.BarCode;
 using System.Diagnostics.Eventing.Reader;
 using System.Reflection.Emit;
 using ExpandableGridView;

@@ -38,7 +38,7 @@ namespace ABM_6.Forms.Invoice
         List<InvoiceTransaction> lstPendingInvoiceTran = new List<InvoiceTransaction>();
         List<InvoiceTransaction> TemplstPendingInvoiceTran = new List<InvoiceTransaction>();
 
-        Challan ObjOrder = new Challan();
+        ABM6_Challan.Defination.Challan ObjOrder = new Challan();
         public string stringKeyValue = "";
 
         #endregion
@@ -63,7 +63,7 @@ namespace ABM_6.Forms.Invoice
             {
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "() ~   Start.");
 
-                Account ObjAcBO = new Account();
+                ABM6_Account.Account ObjAcBO = new ABM6_Account.Account();
                 // A customer is required. Without one the method returns before any invoice field
                 // is changed.
                 if (alstcustomerNew.SelText == "")

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ABM_6.RegClasses;
 using LorraTor;
 using ObbeNix;
 using Weldano;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ABM6_Attendence.Business;
 using ClassLibrary1;
 using ABM6_Challan.Defination;
 using Weldano;

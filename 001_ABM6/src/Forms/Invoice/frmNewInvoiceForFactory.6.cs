@@ -802,7 +802,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
 
-                Account objAcc = new Account();
+                ABM6_Account.Account objAcc = new ABM6_Account.Account();
 
                 if (alstAgent.SelId > 0)
                 {
@@ -868,7 +868,7 @@ namespace ABM_6.Forms.Invoice
 
                 if (acid > 0)
                 {
-                    Account objAcc = new Account();
+                    ABM6_Account.Account objAcc = new ABM6_Account.Account();
                     objAcc = Program.ObjAccountDL.ReadAccountNew(acid);
                     // The driver name is taken from the account's City field.
                     txtDriverName.Text = objAcc.AccDetails.City__AD_City;

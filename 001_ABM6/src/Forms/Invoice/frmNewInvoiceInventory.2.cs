@@ -440,7 +440,7 @@ namespace ABM_6.Forms.Invoice
             #endregion
 
             #region Fill_TransactionINvoice
-            public void Fill_TransactionINvoice(List<Challan> ObjlstChallanTran)
+            public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
             {
                 try
                 {

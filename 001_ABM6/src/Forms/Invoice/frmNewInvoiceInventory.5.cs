@@ -410,7 +410,7 @@ namespace ABM_6.Forms.Invoice
                 long ID = alstAgent.SelId;
                 if (ID > 0)
                 {
-                    Account oAcc = new Account();
+                    ABM6_Account.Account oAcc = new ABM6_Account.Account();
                     oAcc = Program.ObjAccountDL.ReadAccountNew(ID);
                     // The commission is copied only for a positive agent id and a non-null value.
                     // Otherwise the percent already typed is left as it is.

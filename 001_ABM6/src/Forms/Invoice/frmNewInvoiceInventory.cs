@@ -8,11 +8,9 @@ using ABM6_Invoice.DataLayer;
 using ABM6_Invoice.Defination;
 using Weldano;
 using ABM6_Invoice;
-using ABM_6.Forms.Reports;
 using ABM6_Challan.Defination;
 using ABM6_Challan.DataLayer;
 using ABM6_Challan;
-using ABM_6.Forms.Reports.Inventory.Invoice.FormNo__1;
 using ABM6_Account;
 
 #endregion Imports
@@ -44,7 +42,7 @@ namespace ABM_6.Forms.Invoice
         ABM6_Invoice.Defination.Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();
         List<InvoiceTransaction> lstPendingInvoiceTran = new List<InvoiceTransaction>();
         List<InvoiceTransaction> TemplstPendingInvoiceTran = new List<InvoiceTransaction>();
-        Challan ObjOrder = new Challan();
+        ABM6_Challan.Defination.Challan ObjOrder = new Challan();
 
         public string stringKeyValue = "";
 
@@ -70,7 +68,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
-                Account ObjAcc = new Account();
+                ABM6_Account.Account ObjAcc = new ABM6_Account.Account();
                 // An empty customer text is the only check made before the many Parse and Convert
                 // calls that follow.
                 if (alstcustomerNew.SelText == "")

@@ -21,7 +21,7 @@ namespace ABM_6.Forms.Invoice
 
                 if (SelId > 0)
                 {
-                    Account objAccount = new Account();
+                    ABM6_Account.Account objAccount = new ABM6_Account.Account();
                     LedgerDL ObjLedgerDL = new LedgerDL(Program.MyCmp2, Program.oGlobal);
                     objAccount = Program.ObjAccountDL.ReadAccountNew(SelId);
                     if (objAccount.AccDetails.AgentName1 != null)
@@ -123,7 +123,7 @@ namespace ABM_6.Forms.Invoice
                 Id = Program.oGlobal.SalesAcc.ToString();
                 long SalesId = Convert.ToInt64(Id.ToString());
                 int index = 0;
-                List<Account> FillList = new List<Account>();
+                List<ABM6_Account.Account> FillList = new List<ABM6_Account.Account>();
 
                 FillList = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.GrpSales.ToString(), "", "", "");
                 if (FillList.Count > 0)

@@ -556,7 +556,7 @@ namespace ABM_6.Forms.Invoice
             {
 
                 cmbratelist.Items.Clear();
-                List<Account> CollectionA = new List<Account>();
+                List<ABM6_Account.Account> CollectionA = new List<ABM6_Account.Account>();
                 // Accounts are listed from the group held in RateListAcc, and the other filters
                 // are passed empty.
                 CollectionA = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.RateListAcc.ToString(), "", "", "");

@@ -12,16 +12,11 @@ using System.Reflection;
 using ABM6_Challan;
 using ABM6_Challan.Defination;
 using ClassLibrary1;
-using ClassLibrary1.DataAccess;
-using ClassLibrary1.Master;
 using ABM6_Reports.DataLayer;
 using System.Drawing.Imaging;
 using Microsoft.Office.Interop.Excel;
 
-using WhatsAppApi.Helper;
-using WhatsAppApi;
 using System.Data.OleDb;
-using ABM_6.general;
 
 
 namespace ABM_6.Forms.Invoice
@@ -33,7 +28,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 cmbratelist.Items.Clear();
-                List<Account> lstAccount = new List<Account>();
+                List<ABM6_Account.Account> lstAccount = new List<ABM6_Account.Account>();
                 lstAccount = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.RateListAcc.ToString(), "", "", "");
                 // The "------" entry with id 0 stays first and is selected, so no rate list is
                 // chosen by default.
@@ -109,7 +104,7 @@ namespace ABM_6.Forms.Invoice
                 // A SelId of 0 or less means no customer is chosen, and nothing is filled in.
                 if (selId > 0)
                 {
-                    Account Obj_Account = new Account();
+                    ABM6_Account.Account Obj_Account = new ABM6_Account.Account();
                     LedgerDL ObjledgerDl = new LedgerDL(Program.MyCmp2, Program.oGlobal);
                     Obj_Account = Program.ObjAccountDL.ReadAccountNew(selId);
                     // The agent id is parsed from its text form. The agent name is copied only
@@ -216,7 +211,7 @@ namespace ABM_6.Forms.Invoice
                 strSalesAccId = Program.oGlobal.SalesAcc.ToString();
                 long lSalesAccId =  Convert.ToInt64(strSalesAccId.ToString());
                 int SalesDefaultInd = 0;
-                List<Account> lstAccount = new List<Account>();
+                List<ABM6_Account.Account> lstAccount = new List<ABM6_Account.Account>();
                  lstAccount = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.GrpSales.ToString(),"","","");
                 if (lstAccount.Count > 0)
                 {
@@ -753,7 +748,7 @@ namespace ABM_6.Forms.Invoice
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
-        public void Fill_TransactionINvoice(List<Challan> ObjlstChallanTran)
+        public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
             try
             {

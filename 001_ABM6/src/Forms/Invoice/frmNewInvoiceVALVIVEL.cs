@@ -9,35 +9,21 @@ using System.Reflection;
 using ABM6_Invoice;
 using ABM6_Invoice.Defination;
 using ABM6_Account;
-using ABM6_Store.Defination;
-using ABM6_Invoice.BusinessLayer;
 using IxveRix;
 using ABM6_Item.DataLayer;
-using LorraTor.BusinessLayer;
-using ABM6_Store;
 using LorraTor;
-using LorraTor.DataLayer;
 using ABM6_Item.Defination;
 using ABM6_Invoice.DataLayer;
-using ABM6_Account.BusinessLayer;
 using ABM6_Account.DataLayer;
-using ABM6_Store.BusinessLayer;
-using ABM6_Store.DataLayer;
 using ABM6_Challan.Defination;
-using ABM6_Challan.BusinessLayer;
 using ABM6_Challan.DataLayer;
 using ABM6_Challan;
-using ABM.Programs;
-using ABM6_Challan.Reports;
 using System.Drawing.Design;
 using ABM_6;
-using SyncAmisys;
 using SyncModels;
-using ABM6_UploadDocument;
 using ExpandableGridView;
 using Microsoft.VisualBasic;
 using ClassLibrary1;
-using WhatsAppApi;
 using CrystalDecisions.CrystalReports.Engine;
 
 namespace ABM_6.Forms.Invoice
@@ -157,7 +143,7 @@ namespace ABM_6.Forms.Invoice
         private ChallanDL ObjChallanDL = new ChallanDL(Program.MyCmp2, Program.oGlobal);
         private baseAccount ObjAccount = new baseAccount();
         private ABM6_Invoice.Defination.Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();
-        private Challan ObjOrder = new Challan();
+        private ABM6_Challan.Defination.Challan ObjOrder = new Challan();
 
         public int IntRow;
         public long GvId;
@@ -177,7 +163,7 @@ namespace ABM_6.Forms.Invoice
             {
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   Start.");
 
-                Account ObjAccount = new Account();
+                ABM6_Account.Account ObjAccount = new ABM6_Account.Account();
 
                 // The method stops before touching ObjInvoice when no customer is chosen. Every
                 // other failure is caught below, shown in a message box, and leaves ObjInvoice

@@ -18,9 +18,6 @@ using ABM6_Invoice;
 using ABM6_Invoice.Defination;
 using ABM6_Reference;
 using LorraTor;
-using KeepAutomation.Barcode.Bean;
-using KeepAutomation.Barcode.Crystal;
-using WhatsAppApi;
 
 namespace ABM_6.Forms.Invoice
 {

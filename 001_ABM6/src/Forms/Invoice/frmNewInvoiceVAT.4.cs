@@ -2,13 +2,11 @@ using System;
 using System.Windows.Forms;
 using ABM6_Utilites;
 using ABM6_Invoice;
-using ExpandableGridView.GridView;
 using ABM6_Item.Defination;
 using ABM6_Account.Defination;
 using ABM6_Voucher;
 using ABM6_Voucher.Defination;
 using ABM6_Reference.Defination;
-using ABM;
 
 using System.Web.Script.Serialization;
 using System.Security.AccessControl;

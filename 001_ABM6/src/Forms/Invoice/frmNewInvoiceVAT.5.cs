@@ -5,15 +5,11 @@ using CrystalDecisions.Shared;
 using MySql.Data.MySqlClient;
 using System.Linq;
 
-using ABM6_Reports.Forms;
 using ClassLibrary1;
 using Weldano;
-using WeldanoForm;
 using ObbeNix;
 
 using ABM6_Invoice.Defination;
-using ABM6_Model.Utilities;
-using ABM6_Challan.Forms.Defination;
 using System.Reflection;
 
 

@@ -8,7 +8,6 @@ using ABM6_Invoice.Defination;
 using ABM6_Item;
 using IxveRix;
 using IxveRix.Defination;
-using IxveRix.Defination.Interface;
 using ABM6_Reports;
 using ABM6_Reports.DataLayer;
 using Weldano;
@@ -28,7 +27,7 @@ namespace ABM_6.Forms.Invoice
                 Int64 Id = alstcustomerNew.SelId;
                 if (Id > 0)
                 {
-                    Account dAccount = new Account(); LedgerDL Ldgrdl = new LedgerDL(Program.MyCmp2, Program.oGlobal); 
+                    ABM6_Account.Account dAccount = new ABM6_Account.Account(); LedgerDL Ldgrdl = new LedgerDL(Program.MyCmp2, Program.oGlobal); 
                     
                     // The Account created above is replaced at once by the value read for this id.
                     dAccount = Program.ObjAccountDL.ReadAccountNew(Id);
@@ -145,7 +144,7 @@ namespace ABM_6.Forms.Invoice
                 cmbTax1.Items.Clear();
                 int i = new int();
                 i = 0;
-                List<Account> ACCLST = new List<Account>();
+                List<ABM6_Account.Account> ACCLST = new List<ABM6_Account.Account>();
                 ACCLST = Program.ObjAccountDL.ReadTax1Acc(TaxTypeId, Per, VatType);
 
 
@@ -186,7 +185,7 @@ namespace ABM_6.Forms.Invoice
                 cmbTax2.Items.Clear();
                 int i = new int();
                 i = 0;
-                List<Account> ACCLST = new List<Account>();
+                List<ABM6_Account.Account> ACCLST = new List<ABM6_Account.Account>();
                 ACCLST = Program.ObjAccountDL.ReadTax2Acc(TaxTypeId, VatType);
 
                 // Only "VAT" gets real tax-2 accounts; every other type gets a single "---"
@@ -219,7 +218,7 @@ namespace ABM_6.Forms.Invoice
                 cmbSales.Items.Clear();
                 int i = new int();
                 i = 0;
-                List<Account> ACCLST = new List<Account>();
+                List<ABM6_Account.Account> ACCLST = new List<ABM6_Account.Account>();
                 ACCLST = Program.ObjAccountDL.ReadAccountSales(Program.oGlobal.GrpSales.ToString(), SalesId1, SalesId2);
                 if (ACCLST.Count > 0)
                 {

@@ -12,7 +12,6 @@ using ClassLibrary1;
 using ObbeNix;
 using System.Reflection;
 using ABM6_Challan;
-using Amisys.Business.Logic;
 
 namespace ABM_6.Forms.Invoice
 {

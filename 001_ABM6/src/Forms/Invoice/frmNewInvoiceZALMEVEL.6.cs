@@ -873,7 +873,7 @@ namespace ABM_6.Forms.Invoice
                 long ItemId = alstAgent.SelId;
                 if (ItemId > 0)
                 {
-                    Account oitem = new Account();
+                    ABM6_Account.Account oitem = new ABM6_Account.Account();
                     oitem = Program.ObjAccountDL.ReadAccountNew(ItemId);
                     // Choosing an agent loads that agent's commission percent into the box,
                     // replacing any value typed there.

@@ -11,11 +11,7 @@ using LorraTor;
 using ABM6_Invoice.Defination;
 using ABM_6.Reports.Master;
 
-using ABM_6.Global;
-using ObbeNix.Classes;
 using ABM6_Account.Defination;
-using ABM_6.Reports.Transaction;
-using ABM_6.Reports.Transaction.Non_Gst;
 
 namespace ABM_6.Forms.Invoice
 {

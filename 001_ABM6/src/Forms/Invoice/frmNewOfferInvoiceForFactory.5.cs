@@ -549,7 +549,7 @@ namespace ABM_6.Forms.Invoice
                 int intter = 0;
 
 
-                List<ABM6_Account.Account> _Acc = new List<Account>();
+                List<ABM6_Account.Account> _Acc = new List<ABM6_Account.Account>();
                 _Acc = Program.ObjAccountDL.ReadTax1Acc(TaxTypeId, Per, VatType);
 
                 // For "TaxFree" a single "---" item with id 0 is added in place of the accounts
@@ -603,7 +603,7 @@ namespace ABM_6.Forms.Invoice
                 long _Id = Convert.ToInt64(_str.ToString());
                 int intter = 0;
 
-                List<ABM6_Account.Account> _Acc = new List<Account>();
+                List<ABM6_Account.Account> _Acc = new List<ABM6_Account.Account>();
                 _Acc = Program.ObjAccountDL.ReadTax2Acc(TaxTypeId, VatType);
                 // Second tax accounts are listed only for "VAT". Every other tax type gets the
                 // single "---" item.
@@ -764,7 +764,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                Account objAc = new Account();
+                ABM6_Account.Account objAc = new ABM6_Account.Account();
                 // Only a positive SelId loads the agent. If the commission is null, the existing
                 // commission text is kept.
                 if (alstAgent.SelId > 0)

@@ -1,7 +1,6 @@
 #region Using Derective
 
 using ABM6_Item;
-using ABM6_Reports.CustomCombo;
 using ClassLibrary1;
 using Weldano;
 using ABM6_Challan.Defination;
@@ -13,7 +12,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Reflection;
 using MySql.Data.MySqlClient;
-using ABM6_Voucher.BusinessLayer;
 using ABM6_Account;
 using ABM6_Invoice.Defination;
 using ABM6_Invoice.DataLayer;

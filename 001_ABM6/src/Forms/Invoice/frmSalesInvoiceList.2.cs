@@ -814,7 +814,7 @@ namespace ABM_6.Forms.Invoice
             {
                 string strAcc = Program.oGlobal.SalesAcc.ToString();
                 Int64 AccNo = System.Convert.ToInt64(strAcc.ToString());
-                List<Account> lstAccount = new List<Account>();
+                List<ABM6_Account.Account> lstAccount = new List<ABM6_Account.Account>();
                 lstAccount = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.GrpSales.ToString(), "", "", "");
                 cmbSales.Items.Clear();
                 cmbSales.Items.Add(new AmisysItem("---All---", 0));

@@ -7,7 +7,6 @@ using System.Windows.Forms.DataVisualization.Charting;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using Weldano;
-using Weldano.Account;
 
 namespace ABM_6.Forms.Invoice
 {

@@ -11,19 +11,13 @@ namespace ABM_6.Forms.Invoice
     using System.Drawing.Printing;
     using System.Collections.Generic;
     using System.Data.SqlClient;
-    using ABM6_Item.DAL;
     using ABM6_Item;
     using ABM6_Reference;
     using LorraTor;
-    using LorraTor.DAL;
-    using ObbeNix.Command;
     using System.Reflection;
     using ABM6_Item.Defination;
-    using IxveRix.Forms.OrderForms;
     using Microsoft.Office.Interop.Excel;
     using ABM6_Voucher;
-    using NumWords;
-    using ABM6_Account.DAL;
 
     public partial class frmSalesInvoiceNew : Form
     {

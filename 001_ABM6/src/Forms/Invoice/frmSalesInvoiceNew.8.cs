@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using Weldano;
-using ABM_6.Report.Sales.Invoice;
 using CrystalDecisions.CrystalReports.Engine;
 using System.Reflection;
 using ABM6_Item;

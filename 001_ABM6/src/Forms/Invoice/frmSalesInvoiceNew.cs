@@ -3,14 +3,9 @@ using System.Windows.Forms;
 using System.Data.OleDb;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
-using ABM_6.Forms.Import;
-using ABM_6.Forms.Master;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Microsoft.Office.Interop.Excel;
-using KeepAutomation.Barcode.Bean;
-using KeepAutomation.Barcode;
-using ABM_6.Forms.Master.WhatsAppIntegration;
 
 
 namespace ABM_6.Forms.Invoice

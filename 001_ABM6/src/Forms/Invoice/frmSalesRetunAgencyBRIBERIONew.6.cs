@@ -16,7 +16,6 @@ using ABM_6.MDI;
 using ObbeNix;
 using CrystalDecisions.CrystalReports.Engine;
 using System.Reflection;
-using WhatsAppApi;
 
 namespace ABM_6.Forms.Invoice
 {

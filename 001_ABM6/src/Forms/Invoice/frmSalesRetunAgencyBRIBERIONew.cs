@@ -3,11 +3,9 @@
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using Microsoft.VisualBasic;
-using ABM_6.Reports.Configuration;
 using ABM_6.Reports;
 using Excel = Microsoft.Office.Interop.Excel;
 using Weldano;
-using ABM_6.Reports.Forms;
 
 #endregion
 

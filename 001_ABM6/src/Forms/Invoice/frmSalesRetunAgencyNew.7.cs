@@ -3,15 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using CrystalDecisions.Windows.Forms;
-using ABM6_Accessibility;
 using CrystalDecisions.Shared;
-using ABM6_Accessibility.Menu;
 
 using ABM6_Reference.Defination;
 
 using Weldano;
-using ABM6_Reference.BusinessAcess;
-using ABM6_Accessibility.MDI;
 using System.Data;
 
 

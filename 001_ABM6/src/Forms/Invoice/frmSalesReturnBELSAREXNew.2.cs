@@ -25,9 +25,9 @@ namespace ABM_6.Forms.Invoice
             {
                 // Fill the Details From Chllan into Bill for converting into Direct Bill
 
-                List<Challan> challanList = new List<Challan>();
+                List<ABM6_Challan.Defination.Challan> challanList = new List<ABM6_Challan.Defination.Challan>();
 
-                Challan ChallanData = new Challan();
+                ABM6_Challan.Defination.Challan ChallanData = new ABM6_Challan.Defination.Challan();
                 // A company setting of "T" locks the customer picker so the customer copied from
                 // the challan cannot be changed. Any other value, including a missing key that
                 // falls back to "F", leaves it editable.
@@ -235,7 +235,7 @@ namespace ABM_6.Forms.Invoice
                 long cId = alstCustomer.SelId;
                 if (cId > 0)
                 {
-                    Account Account = new Account();
+                    ABM6_Account.Account Account = new ABM6_Account.Account();
                     LedgerDL LedgerDL = new LedgerDL(Program.MyCmp2, Program.oGlobal);
                     Account = Program.ObjAccountDL.ReadAccountNew(cId);
                     // The agent id is always copied, even when the agent name is null and the old
@@ -447,7 +447,7 @@ namespace ABM_6.Forms.Invoice
                 cmbTax1.Items.Clear();
                 int init_tax = 0;
 
-                List<Account> lstAccObj = new List<Account>();
+                List<ABM6_Account.Account> lstAccObj = new List<ABM6_Account.Account>();
                 lstAccObj = Program.ObjAccountDL.ReadTax1Acc(TaxTypeId, Per, VatType);
                 // For "TaxFree", a single "---" entry with id 0 replaces the accounts that were
                 // read, so tax 1 is always zero.
@@ -496,7 +496,7 @@ namespace ABM_6.Forms.Invoice
             {
                 cmbTax2.Items.Clear();
                 int init_tax = 0;
-                List<Account> lstAccObj = new List<Account>();
+                List<ABM6_Account.Account> lstAccObj = new List<ABM6_Account.Account>();
                 lstAccObj = Program.ObjAccountDL.ReadTax2Acc(TaxTypeId, VatType);
                 // Tax 2 accounts are listed only for "VAT". Every other tax type gets a single
                 // "---" entry with id 0.
@@ -536,7 +536,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 cmbSales.Items.Clear();
-                List<Account> lstAccObj = new List<Account>();
+                List<ABM6_Account.Account> lstAccObj = new List<ABM6_Account.Account>();
                 lstAccObj = Program.ObjAccountDL.ReadAccountSales(Program.oGlobal.GrpSales.ToString(), SalesId1, SalesId2);
 
                 if (lstAccObj.Count > 0)

@@ -59,7 +59,7 @@ namespace ABM_6.Forms.Invoice
                     return;
                 }
 
-                List<Invoice> ObjInvoiceLst = new List<Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> ObjInvoiceLst = new List<ABM6_Invoice.Defination.Invoice>();
 
                 // int.Parse throws on an empty or non-numeric bill number. The catch below then
                 // reports it and nothing is saved.

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.BusinessRule;
 using System.Data.SqlClient;
 using ABM_6;
 using Weldano;

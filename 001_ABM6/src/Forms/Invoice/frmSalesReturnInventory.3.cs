@@ -1,12 +1,8 @@
 using System;
 using System.Reflection;
 using System.Windows.Forms;
-using ABM_6.Code;
-using ABM6_Invoice.Business;
 using ABM6_Invoice.Defination;
-using ABM6_Reports.Releases;
 using ObbeNix;
-using ABM_6.Code.PlugIn;
 
 namespace ABM_6.Forms.Invoice
 {

@@ -1,10 +1,7 @@
 #region USING DIRECTIVES
 using System;
 using System.Windows.Forms;
-using DataControl.Class;
-using DataControl.Controller;
 using Weldano;
-using Amisys.Common;
 using ObbeNix;
 using ClassLibrary1;
 using CrystalDecisions.Windows.Forms;

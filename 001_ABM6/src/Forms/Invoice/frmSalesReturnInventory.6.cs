@@ -1,18 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ABM6_Invoice.MDL;
 using ABM6_Invoice;
 using ABM6_Item;
 using ClassLibrary1;
 using ABM6_Account;
 using Weldano;
-using Weldano.WUC;
 
 using ABM_6.MDI;
 using ABM_6.Forms;
 using ABM6_Reference;
-using ABM_6.Report;
 using ABM6_Reports;
 using LorraTor;
 using ABM6_Reference.Defination;
@@ -21,7 +18,6 @@ using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using ABM6_Quote;
 using System.Reflection;
-using Weldano.Classes.BaseClasses;
 
 namespace ABM_6.Forms.Invoice
 {
@@ -512,7 +508,7 @@ namespace ABM_6.Forms.Invoice
 
                 if (custid > 0)
                 {
-                    Account objAccount = new Account();
+                    ABM6_Account.Account objAccount = new ABM6_Account.Account();
                     objAccount = Program.ObjAccountDL.ReadAccountNew(custid);
                     if (objAccount.AccDetails.Comm__AD_Comm != null)
                     {

@@ -15,11 +15,9 @@ using ABM6_Account.DataLayer;
 using ABM6_Account;
 using ABM6_Challan;
 using ABM6_Challan.DataLayer;
-using ABM6_Challan.BusinessLogic;
 using ABM6_Challan.Defination;
 using ABM6_Invoice.Defination;
 using ABM6_Invoice.DataLayer;
-using ABM6_Invoice.BusinessLogic;
 
 namespace ABM_6.Forms.Invoice
 {
@@ -228,7 +226,7 @@ namespace ABM_6.Forms.Invoice
                 // current values.
                 if (CustId > 0)
                 {
-                    Account objAccount = new Account();
+                    ABM6_Account.Account objAccount = new ABM6_Account.Account();
                     ABM6_Reports.DataLayer.LedgerDL ObjLedgerDL = new ABM6_Reports.DataLayer.LedgerDL(Program.MyCmp2, Program.oGlobal);
 
                     objAccount = Program.ObjAccountDL.ReadAccountNew(CustId);
@@ -329,7 +327,7 @@ namespace ABM_6.Forms.Invoice
                 // If no account matches the sales account id, index stays 0 and the first account
                 // is shown.
                 int index=0;
-                List<Account> ObjlstAccount = new List<Account>();
+                List<ABM6_Account.Account> ObjlstAccount = new List<ABM6_Account.Account>();
                 ObjlstAccount = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.GrpSales.ToString(), "","","");
                 // With no accounts in the sales group, the combo stays empty and no text is set.
                 if (ObjlstAccount.Count > 0)
@@ -677,7 +675,7 @@ namespace ABM_6.Forms.Invoice
         /// Each item detail of each challan is written to grid row j + 1, using the same column
         /// positions as Fill_DirectData_FromChallan.
         /// </summary>
-        public void Fill_TransactionINvoice(List<Challan> ObjlstChallanTran)
+        public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
             try
             {

@@ -474,7 +474,7 @@ namespace ABM_6.Forms.Invoice
             this.alstHaste.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.alstHaste.Location = new System.Drawing.Point(565, 37);
             this.alstHaste.Name = "alstHaste";
-            this.alstHaste.SelId = ((long)(0));
+            this.alstHaste.SelId = ((int)(0));
             this.alstHaste.SelText = "";
             this.alstHaste.SelText2 = "";
             this.alstHaste.ShowDefault = false;
@@ -489,7 +489,7 @@ namespace ABM_6.Forms.Invoice
             this.alstAgent.Location = new System.Drawing.Point(406, 35);
             this.alstAgent.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
             this.alstAgent.Name = "alstAgent";
-            this.alstAgent.SelId = ((long)(0));
+            this.alstAgent.SelId = ((int)(0));
             this.alstAgent.SelText = "";
             this.alstAgent.SelText2 = "";
             this.alstAgent.ShowDefault = false;
@@ -513,7 +513,7 @@ namespace ABM_6.Forms.Invoice
             this.alstCustomer.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.alstCustomer.Location = new System.Drawing.Point(427, 13);
             this.alstCustomer.Name = "alstCustomer";
-            this.alstCustomer.SelId = ((long)(0));
+            this.alstCustomer.SelId = ((int)(0));
             this.alstCustomer.SelText = "";
             this.alstCustomer.Size = new System.Drawing.Size(164, 24);
             this.alstCustomer.TabIndex = 4;
@@ -2607,7 +2607,7 @@ namespace ABM_6.Forms.Invoice
                     // Print Invoice Type Option T -True  F - False
                     if (strSelected.ToString() == "T")
                     {
-                        frmInvoiceMultiType frmInvoiceType = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew frmInvoiceType = new frmInvoiceMultiTypeNew();
                         frmInvoiceType.SectionName = "DBSalesReturnList";
                         frmInvoiceType.ShowDialog();
                         // itemType holds one entry per chosen copy type. An empty array means the

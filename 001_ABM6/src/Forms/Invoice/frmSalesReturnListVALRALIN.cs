@@ -1726,7 +1726,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (TransString.ToString() == "T")
                     {
-                        frmInvoiceMultiType InvType = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew InvType = new frmInvoiceMultiTypeNew();
                         InvType.SectionName = "SalesReturnList";
                         InvType.ShowDialog();
                         itemType = InvType.item;

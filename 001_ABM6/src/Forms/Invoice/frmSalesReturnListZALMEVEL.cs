@@ -3,21 +3,14 @@ using System.Windows.Forms;
 using System.Data;
 using System.Linq;
 using Weldano;
-using ABM_6.Classes;
 using ABM_6.Reports.Master;
 using System.Collections.Generic;
 using ABM_6.MDI;
-using ABM6_PackSize;
 using ClassLibrary1;
-using ABM6_Tax;
 using System.Drawing;
 using ABM6_Invoice.Defination;
-using ABM6_CreditNote;
 using ABM6_Item;
-using ABM6_State;
 using System.Drawing.Printing;
-using ABM6_VehicalEntry;
-using ABM6_ExInv;
 
 namespace ABM_6.Forms.Invoice
 {
@@ -1906,7 +1899,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (SelectedPrintType.ToString() == "T")
                     {
-                        frmInvoiceMultiType getInvType = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew getInvType = new frmInvoiceMultiTypeNew();
                         getInvType.SectionName = "SalesReturnList";
                         getInvType.ShowDialog();
                         itemType = getInvType.item;

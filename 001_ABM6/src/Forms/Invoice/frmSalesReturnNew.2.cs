@@ -28,7 +28,7 @@ namespace ABM_6.Forms.Invoice
                 // the pending grid are then left untouched.
                 if (CityGrpId > 0)
                 {
-                    Account objAcc = new Account();
+                    ABM6_Account.Account objAcc = new ABM6_Account.Account();
                     objAcc = Program.ObjAccountDL.ReadAccountNew(CityGrpId);
                     // The agent id is parsed as int from its string form. An agent id that is not
                     // numeric throws, and the catch block reports it.
@@ -109,7 +109,7 @@ namespace ABM_6.Forms.Invoice
                 // from the sales group. The combo therefore holds at most one entry per matching
                 // id.
                 long GSrAc = Program.oGlobal.GoodsReturnAcc;
-                List<Account> lstSales = new List<Account>();
+                List<ABM6_Account.Account> lstSales = new List<ABM6_Account.Account>();
                 lstSales = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.GrpSales.ToString(), "", "", "");
                 if (lstSales.Count > 0)
                 {
@@ -809,7 +809,7 @@ namespace ABM_6.Forms.Invoice
             {
                 if (SaveFlag == "New")
                 {
-                        Challan objHeader = new Challan();
+                        ABM6_Challan.Defination.Challan objHeader = new ABM6_Challan.Defination.Challan();
                         ChallanTransaction objTran = new ChallanTransaction();
                         Item objItem = new Item();
                         string strItem = alstItem.SelText;

@@ -473,7 +473,7 @@ namespace ABM_6.Forms.Invoice
                     // the print.
                     if (itemtype.ToString() == "T")
                     {
-                        frmInvoiceMultiType FrmInvMulType = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew FrmInvMulType = new frmInvoiceMultiTypeNew();
                         FrmInvMulType.SectionName = "SalesReturnList";
                         FrmInvMulType.ShowDialog();
                         itemType = FrmInvMulType.item;

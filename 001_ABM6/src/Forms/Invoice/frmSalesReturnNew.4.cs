@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using ABM6_Invoice.Defination;
 using System.Reflection;
-using ABM_6.Data_Set;
 using ABM6_Invoice;
 using ABM6_Utilites;
 

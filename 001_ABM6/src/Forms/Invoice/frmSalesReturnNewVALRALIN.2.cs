@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using ABM6_Item;
 using Weldano;
 using LorraTor;
-using ABM6_Item.DL;
 using ABM6_Complaint;
 using ABM6_Utilites;
 using ABM6_Challan;
@@ -706,7 +705,7 @@ namespace ABM_6.Forms.Invoice
          /// Rebuilds the grid and fills it with the item lines of the given challans. Rows are
          /// inserted after the hidden row 0.
          /// </summary>
-         public void Fill_TransactionINvoice(List<Challan> ObjlstChallanTran)
+         public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
             try
             {

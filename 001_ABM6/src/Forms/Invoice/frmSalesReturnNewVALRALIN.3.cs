@@ -391,7 +391,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (strMacId.ToString() == "T")
                     {
-                        frmInvoiceMultiType ObjfrmInvoiceMultiType = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew ObjfrmInvoiceMultiType = new frmInvoiceMultiTypeNew();
                         ObjfrmInvoiceMultiType.SectionName = "SalesReturnList";
                         ObjfrmInvoiceMultiType.ShowDialog();
                         itemType =ObjfrmInvoiceMultiType.item;

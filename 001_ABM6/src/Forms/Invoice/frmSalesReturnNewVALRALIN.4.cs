@@ -8,7 +8,6 @@ using MySql.Data;
 using MySql.Data.MySqlClient;
 
 using ABM_6;
-using ABM_6.Forms.Public_Forms;
 using ABM6_Utilites;
 
 using ABM6_Account;

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using ABM6_Invoice;
 using ABM6_Invoice.Defination;
 using ABM6_Item;
-using ABM6_Masters;
-using ABM6_Report.Forms;
 using Weldano;
 using ABM6_Account;
 using ABM6_reference;
@@ -175,7 +173,7 @@ namespace ABM_6.Forms.Invoice
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
                 ObjInvoice.UserId__IM_UserId = Program.UserId;
                 ObjInvoice.Year__IM_Year = Program.CurrentYear;
-                baseAccount ObjAccount = new Account();
+                baseAccount ObjAccount = new ABM6_Account.Account();
 
                 // Without a customer the method returns here, before any lines or references are
                 // rebuilt.
@@ -565,7 +563,7 @@ namespace ABM_6.Forms.Invoice
                 Int64 SelId = alstCustomer.SelId;
                 if (SelId > 0)
                 {
-                    Account oAccount = new Account();
+                    ABM6_Account.Account oAccount = new ABM6_Account.Account();
                     oAccount = Program.ObjAccountDL.ReadAccountNew(SelId);
                     alstAgent.SelId = int.Parse(oAccount.AccDetails.AgentId1__AD_AgentId1.ToString());
                     alstAgent.SelText = oAccount.AccDetails.AgentName1;

@@ -458,7 +458,7 @@ namespace ABM_6.Forms.Invoice
 				{
 					if (typeoption.ToString() == "T")
 					{
-						frmInvoiceMultiType ObjfrmPrint = new frmInvoiceMultiType();
+						frmInvoiceMultiTypeNew ObjfrmPrint = new frmInvoiceMultiTypeNew();
 						ObjfrmPrint.SectionName = "SalesReturnList";
 						ObjfrmPrint.ShowDialog();
 						itemType = ObjfrmPrint.item;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ABM6_Account.Transaction;
 using ABM6_Account.Defination;
 using ABM6_Account;
 using Weldano;

@@ -1,15 +1,5 @@
 namespace ABM_6.Forms.Invoice
 {
-    using ABM_6.Forms.Pelnelia;
-    using ABM_6.Forms.Reference;
-    using ABM_6.Utility;
-    using AbmBusiness.Account;
-    using AbmBusiness.Invoice;
-    using AbmBusiness.Login;
-    using AbmBusiness.PelneLia;
-    using AbmBusiness.Order;
-    using AbmBusiness.Reference;
-    using DatabaseHelper;
     using System.Windows.Forms;
 
     public partial class frmSalesReturnNewZALMEVEL : Form

@@ -157,7 +157,7 @@ namespace ABM_6.Forms.Invoice
 
                 if (alstCustomerId > 0)
                 {
-                    Account objAccount = new Account();
+                    ABM6_Account.Account objAccount = new ABM6_Account.Account();
                     objAccount = Program.ObjAccountDL.ReadAccountNew(alstCustomerId);
                     alstAgent.SelId = int.Parse(objAccount.AccDetails.AgentId1__AD_AgentId1.ToString());
                     alstAgent.SelText = objAccount.AccDetails.AgentName1;
@@ -262,7 +262,7 @@ namespace ABM_6.Forms.Invoice
                 string strAccId = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesPharmaInvoiceNew", "SalesAccId", "");
                 long AccId = Program.oGlobal.GoodsReturnAcc;
                 int m = 0;
-                List<Account> lstAcc = new List<Account>();
+                List<ABM6_Account.Account> lstAcc = new List<ABM6_Account.Account>();
                 lstAcc = Program.ObjAccountDL.ReadAccountSales(Program.oGlobal.GrpSales.ToString(), SalesId1, SalesId2);
                 if (lstAcc.Count > 0)
                 {
@@ -305,7 +305,7 @@ namespace ABM_6.Forms.Invoice
                 // shows and logs the error, and cmbTax1 stays empty because it was cleared above.
                 long AccId = Convert.ToInt64(strAccId.ToString());
                 int m = 0;
-                List<Account> lstAcc = new List<Account>();
+                List<ABM6_Account.Account> lstAcc = new List<ABM6_Account.Account>();
                 lstAcc = Program.ObjAccountDL.ReadTax1Acc(TaxTypeId, Per, VatType);
                 // The match is on the displayed text. For "TaxFree", the only choice is a "---"
                 // placeholder with Id 0, and the accounts that were read are not used.
@@ -352,7 +352,7 @@ namespace ABM_6.Forms.Invoice
                 string strAccId = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesPharmaInvoiceNew", "SalesAccId", "");
                 long AccId = Convert.ToInt64(strAccId.ToString());
                 int m = 0;
-                List<Account> lstAcc = new List<Account>();
+                List<ABM6_Account.Account> lstAcc = new List<ABM6_Account.Account>();
                 lstAcc = Program.ObjAccountDL.ReadTax2Acc(TaxTypeId, VatType);
                 if (cmbtaxtype.Text == "VAT")
                 {

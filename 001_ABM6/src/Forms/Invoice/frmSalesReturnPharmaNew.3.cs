@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Weldano;
 using ObbeNix;
-using Weldano.Messages;
-using Weldano.Transactions;
 using ABM6_Invoice;
 using LorraTor;
 using ABM6_Reference;
@@ -562,7 +560,7 @@ namespace ABM_6.Forms.Invoice
         /// challans. An empty list makes ObjChallan[0] throw, and the error is only shown and
         /// logged. The list is passed by ref but is not reassigned here.
         /// </summary>
-        public void Fill_ControlsForInvoice(ref List<Challan> ObjChallan)
+        public void Fill_ControlsForInvoice(ref List<ABM6_Challan.Defination.Challan> ObjChallan)
         {
             int size = ObjChallan.Count;
             string ChallanNumber = "";
@@ -618,7 +616,7 @@ namespace ABM_6.Forms.Invoice
         /// each challan, so a second challan inserts at the same indexes as the first and pushes
         /// earlier rows down. AddColumns is called for every line, before each insert.
         /// </summary>
-        public void Fill_TransactionINvoice(List<Challan> ObjlstChallanTran)
+        public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
             try
             {

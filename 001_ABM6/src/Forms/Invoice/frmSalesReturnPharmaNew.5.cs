@@ -5,19 +5,10 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Reflection;
 using System.Linq;
-using ABM6.ABM6_Utilites;
 using Weldano;
-using Weldano.Istruments;
 using ObbeNix;
 using WELLADOR.Reports;
 using CrystalDecisions.Shared;
-using ABM6.ABM6_Invoice;
-using ABM6.LorraTor;
-using ABM6.ABM6_Account;
-using ABM6.ABM6_Item;
-using ABM6.IxveRix;
-using Option = ABM6.ABM6_Invoice.BaseInvoice.Option;
-using InvoiceForPharma = ABM6.ABM6_Invoice;
 
 namespace ABM_6.Forms.Invoice
 {

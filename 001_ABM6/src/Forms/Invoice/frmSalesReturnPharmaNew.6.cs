@@ -15,17 +15,12 @@ using ABM6_Item;
 using LorraTor;
 using ABM6_Voucher;
 using ABM_6.Forms.Voucher;
-using ABM_6.Forms.Setting;
-using ABM_6.Utilities;
 using ABM_6.Forms.Account;
-using ABM_6.Forms.Item;
 using ABM6_Reference;
-using ABM_6.Forms.Reference;
 using ABM_6.Forms;
 using System.Data.SqlClient;
 using ABM6_Invoice;
 using MySql.Data.MySqlClient;
-using ABM_6.Forms.Voucher.Sales;
 using ExpandableGridView;
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Weldano;
-using Weldano.Inventory.Transaction.Invoice;
 using ABM6_Item.Defination;
 using ABM6_Invoice.Defination;
 
@@ -11,11 +10,7 @@ using ABM6_Invoice.Defination;
 using System.Drawing.Drawing2D;
 using ObbeNix;
 using ABM6_reference;
-using ABM6_Report.Defination;
 
-using AuthenKey = Weldano.MySql.AuthenticationKey;
-using ABM_utilites;
-using ABM_6.Forms.Master;
 
 namespace ABM_6.Forms.Invoice
 {

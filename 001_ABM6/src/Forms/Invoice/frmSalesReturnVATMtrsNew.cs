@@ -39,7 +39,7 @@ namespace ABM_6.Forms.Invoice
         ABM6_Invoice.Defination.Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();
         ChallanDL ObjChallanDL = new ChallanDL(Program.MyCmp2, Program.oGlobal);
         List<referenceM> ObjreferenceMLst = new List<referenceM>();
-        Challan ObjOrder = new Challan();
+        ABM6_Challan.Defination.Challan ObjOrder = new Challan();
         private bool blnGridChanged = false;
         public string stringKeyValue = "";
         #endregion

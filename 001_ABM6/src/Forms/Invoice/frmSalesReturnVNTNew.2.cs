@@ -29,7 +29,7 @@ namespace ABM_6.Forms.Invoice
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "() ~   Start.");
                 ObjInvoice.UserId__IM_UserId = Program.UserId;
                 ObjInvoice.Year__IM_Year = Program.CurrentYear;
-                Account oAccount = new Account();
+                ABM6_Account.Account oAccount = new ABM6_Account.Account();
 
                 AmisysItem selId = (AmisysItem)cmbSales.SelectedItem;
 
@@ -463,7 +463,7 @@ namespace ABM_6.Forms.Invoice
 
                     //Fill City
 
-                    Account oAccount = new Account();
+                    ABM6_Account.Account oAccount = new ABM6_Account.Account();
                     oAccount = Program.ObjAccountDL.ReadAccountNew(SelID);
                     // int.Parse throws if the account's agent id is empty or not numeric; the
                     // catch below then handles it.

@@ -24,7 +24,6 @@ using ABM6_Account.Defination;
 using ObbeNix;
 using ABM6_Quote;
 using ABM6_Quote.Defination;
-using ABM6_UploadDocument;
 using CrystalDecisions.Shared;
 
 
@@ -757,7 +756,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (Tran.ToString() == "T")
                     {
-                        frmInvoiceMultiType obj = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew obj = new frmInvoiceMultiTypeNew();
                         obj.SectionName = "SalesReturnList";
                         obj.ShowDialog();
                         itemType = obj.item;

@@ -4,19 +4,14 @@ using System.Linq;
 using System.Windows.Forms;
 using CrystalDecisions.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
-using LorraTor.Forms.MaterialCoordinator.Coordinator;
 using Weldano;
 using ObbeNix;
 using ClassLibrary1;
 using System.Data.OleDb;
 using Microsoft.Office.Interop.Excel;
 using ABM6_Reports;
-using LorraTor.Forms.NewSaleOrder;
-using LorraTor.Forms.MaterialCoordinator.Inward;
-using ABM6_Item.Forms.NewItem;
 using ABM6_Item;
 using ABM6_Reference;
-using ABM6_Invoice.Forms.Invoice;
 using ABM6_Invoice;
 #endregion
 

@@ -1,20 +1,10 @@
 using System;
 using System.Windows.Forms;
-using ABM6_Global.Common;
 using ABM6_Invoice;
-using ABM6_Invoice.BLL;
-using ABM6_Invoice.DAL;
 using ABM6_Invoice.Defination;
 using ABM6_Utilites;
 using Weldano;
-using KeepAutomation.Barcode.Bean;
-using KeepAutomation.Barcode.Extended;
-using Supports = ABM6_Utilites.TableSupports;
-using KeepAutomation.Barcode.Extended.Phantome;
-using Config = ABM6_Utilites.CommandsExtended;
-using Amisys.BTS;
 using CrystalDecisions.CrystalReports.Engine;
-using ABM6_Reports.UI;
 using ExpandableGridView;
 
 namespace ABM_6.Forms.Invoice

@@ -6,27 +6,12 @@ using System.Windows.Forms;
 using ABM6_reference;
 using ABM6_Reports.DataLayer;
 using Weldano;
-using Weldano.Conversions;
-using Weldano.Error;
 using ABM6_Account.Defination;
 using ABM6_Account;
 using IxveRix;
-using ABM6_Splitting;
-using ABM6_Report_New;
 using ClassLibrary1;
 using ABM6_Item;
 using ABM6_Challan;
-using ABM6_Report_NewFifo;
-using Weldano.AccountSys.Formatted_Classes;
-using ABM6_FIFOLib;
-using ABM6_Report_F2;
-using ABM6_Report_F11;
-using ABM6_TransactionReport.Forms;
-using ABM6_Report_F10;
-using ABM6_Report_F4;
-using ABM6_Report_F3;
-using ABM6_ReportLibrary;
-using ABM6_SqlData_Layer;
 
 namespace ABM_6.Forms.Invoice
 {

@@ -1,36 +1,20 @@
 namespace ABM_6.Forms.Invoice
 {
-    using ABM6.Extensions.Settings;
-    using ABM6.ExtensionTools;
-    using WELLADOR.Forms;
     using ABM6_Invoice;
     using ABM6_Invoice.Defination;
     using LorraTor;
     using IxveRix;
-    using ABM6_ReportList;
     using ABM6_Voucher;
     using ABM6_Voucher.Defination;
-    using ABM6_Voucher.Operation;
-    using ABM6_WA;
     using ABM6_Reference.Defination;
-    using ABM6_Reference.Operation;
-    using ABM6_Thermal_Print;
     using ABM6_Utilites;
     using ABM6_Utilites.Defination;
-    using ABM6_Utilites.Operation;
-    using ABM6MyControl;
-    using LorraTor.DefinationDetail;
     using ObbeNix;
     using CrystalDecisions.Shared;
-    using DevComponents.DotNetBar.Rendering;
     using MySql.Data.MySqlClient;
     using System;
     using System.Reflection;
     using System.Windows.Forms;   
-    using static ABM_6.Forms.Withholding_Tax.frmWithholding_Tax;
-    using ABM6.Defination;
-    using ABM_6.printer;
-    using ABM_6.WhatsappForms;
 
 
     public partial class frmSalesReturnVatNew : Form

@@ -2,11 +2,9 @@ using System;
 using System.Windows.Forms;
 using ObbeNix;
 using CrystalDecisions.CrystalReports.Engine;
-using ABM_6.Common;
 using System.Linq;
 using System.Reflection;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.Business;
 using Weldano;
 
 namespace ABM_6.Forms.Invoice

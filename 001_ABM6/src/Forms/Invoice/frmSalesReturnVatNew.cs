@@ -7,9 +7,6 @@ using System.Drawing;
 using CrystalDecisions.Shared;
 using CrystalDecisions.CrystalReports.Engine;
 using MySql.Data.MySqlClient;
-using WhatsAppApi;
-using WhatsAppApi.Helper;
-using WhatsAppApi.Response;
 using ClassLibrary1;
 using System.Reflection;
 

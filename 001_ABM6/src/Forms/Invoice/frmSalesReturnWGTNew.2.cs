@@ -248,7 +248,7 @@ namespace ABM_6.Forms.Invoice
 
                 int Count = 0;
 
-                List<Account> objAccount = new List<Account>();
+                List<ABM6_Account.Account> objAccount = new List<ABM6_Account.Account>();
                 objAccount = Program.ObjAccountDL.ReadTax1Acc(TaxTypeId, Per, VatType);
 
                 // Tax-free documents get only a "---" entry with id 0 in place of real tax
@@ -292,7 +292,7 @@ namespace ABM_6.Forms.Invoice
                 cmbTax2.Items.Clear();
                 int Count = 0;
 
-                List<Account> objAccount1 = new List<Account>();
+                List<ABM6_Account.Account> objAccount1 = new List<ABM6_Account.Account>();
                 objAccount1 = Program.ObjAccountDL.ReadTax2Acc(TaxTypeId, VatType);
 
                 // Tax-2 accounts are offered only for the "VAT" tax type; any other type gets only
@@ -331,7 +331,7 @@ namespace ABM_6.Forms.Invoice
             {
                 cmbSales.Items.Clear();
 
-                List<Account> objAccount2 = new List<Account>();
+                List<ABM6_Account.Account> objAccount2 = new List<ABM6_Account.Account>();
                 objAccount2 = Program.ObjAccountDL.ReadAccountSales(Program.oGlobal.GrpSales.ToString(), SalesId1, SalesId2);
 
                 if (objAccount2.Count > 0)

@@ -10,11 +10,7 @@ using LorraTor;
 using IxveRix.Defination;
 using ABM6_reference;
 using Excel = Microsoft.Office.Interop.Excel;
-using ABM6_Invoice.Charges.Defination;
-using ABM6_Invoice.Container;
 using Newtonsoft.Json;
-using ABM6_UploadDocument.Defination;
-using ABM6_UploadDocument;
 using System.Web.UI;
 
 namespace ABM_6.Forms.Invoice
@@ -22,7 +18,7 @@ namespace ABM_6.Forms.Invoice
     public partial class frmSalesReturnWGTNew : System.Windows.Forms.Form
     {
         #region Data Base Related Codes
-        public void Fill_TransactionINvoice(List<Challan> ObjlstChallanTran)
+        public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
             try
             {

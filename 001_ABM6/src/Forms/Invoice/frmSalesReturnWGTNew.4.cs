@@ -1,12 +1,8 @@
 using System;
 using System.Windows.Forms;
 using System.Reflection;
-using ABM_6.MyClasses;
-using CMS_Complaint.Complaint_Entry;
 using System.Data.OleDb;
-using ABM6_Item.UI.ITEMMASTER;
 using System.Windows.Forms.DataVisualization.Charting;
-using ABM_6.SyncData.V2;
 using ABM6_Invoice.Defination;
 
 namespace ABM_6.Forms.Invoice

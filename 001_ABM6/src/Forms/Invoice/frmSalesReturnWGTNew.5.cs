@@ -1,15 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Weldano;
-using ABM_6.Defination;
-using Weldano.Account_Information;
-using ObbeNix.Forms;
-using ABM6_Invoice.Forms;
-using ABM6_Invoice.Data_Access_Layer;
-using ABM6_Voucher.Forms;
 using System.Reflection;
-using ABM_6.Common;
-using ABM6_Invoice.Reports;
 using ABM6_Invoice;
 
 using ClassLibrary1;

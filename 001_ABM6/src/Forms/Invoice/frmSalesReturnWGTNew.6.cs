@@ -16,7 +16,6 @@ using Weldano;
 using ABM6_Invoice;
 using ABM6_Invoice.Defination;
 using ABM6_Account.Defination;
-using LorraTor.Defination;
 using CrystalDecisions.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
@@ -25,7 +24,6 @@ using ABM6_Voucher.Defination;
 using ABM6_Reference.Defination;
 using ABM6_Reference;
 using ClassLibrary1;
-using KeepAutomation.Barcode;
 using Excel = Microsoft.Office.Interop.Excel; 
 using Newtonsoft.Json;
 #endregion

@@ -10,16 +10,12 @@ using ABM6_Invoice.Defination;
 using IxveRix.Defination;
 using ABM6_Challan.Defination;
 using ABM6_reference;
-using Defination.Clsaccount;
-using SOADefination;
 using ClassLibrary1;
 
 using ABM6_Account;
-using PlantDefination;
 using ABM6_Challan;
 using ABM6_Challan.DataLayer;
 
-using ObjAccDC = ABM6_Account.DataController;
 
 
 
@@ -52,7 +48,7 @@ namespace ABM_6.Forms.Invoice
         baseAccount ObjAccount = new baseAccount();
         ABM6_Invoice.Defination.Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();
         List<referenceM> ObjreferenceMLst = new List<referenceM>();
-        Challan ObjOrder = new Challan();
+        ABM6_Challan.Defination.Challan ObjOrder = new Challan();
         public string stringKeyValue = "";
 
         #endregion
@@ -62,7 +58,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
-                Account objAccount = new Account();
+                ABM6_Account.Account objAccount = new ABM6_Account.Account();
 
                 ///For Cehck validation
                 if (alstCustomer.SelText == "")

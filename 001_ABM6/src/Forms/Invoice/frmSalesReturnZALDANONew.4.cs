@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Weldano;
 using ABM6_Invoice;
 using System.Data.SqlClient;
-using ABM_6.Globals;
 using ABM6_Item;
 using ABM6_Reference;
 using ABM6_Reports;
@@ -12,21 +11,14 @@ using LorraTor;
 using Newtonsoft.Json;
 using System.Net.Mail;
 using ABM6_Account;
-using SlidingMessageBoxControl;
 using ABM6_Account.Defination;
-using KeepAutomation.Barcode.Bean;
-using KeepAutomation.Barcode.Winform;
 using ABM6_Challan.Defination;
 using System.IO.Compression;
 using ABM6_Challan;
 using Microsoft.VisualBasic;
 using MySql.Data.MySqlClient;
-using Pen = KeepAutomation.Barcode.Bean.Pen;
-using ABM6_ItemParts.Defination;
-using ABM6_ItemParts;
 using ABM6_Complaint.Defination;
 using ABM6_Complaint;
-using static ABM_6.Ui.Invoice.Print;
 
 namespace ABM_6.Forms.Invoice
 {

@@ -8,7 +8,6 @@ using ABM6_Invoice.Defination;
 using ABM6_Reference;
 using ABM6_Reference.Defination;
 using Weldano;
-using WeldanoCalculations;
 using ClassLibrary1;
 using System.Resources;
 using ObbeNix;

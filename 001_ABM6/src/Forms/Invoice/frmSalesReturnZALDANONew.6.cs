@@ -15,7 +15,6 @@ using ABM6_Challan;
 using ABM6_Invoice;
 using CrystalDecisions.CrystalReports.Engine;
 using ClassLibrary1;
-using WhatsAppApi;
 
 using ABM6_Complaint;
 using ABM6_Quote;
@@ -24,7 +23,6 @@ using System.Net.NetworkInformation;
 using System.Net.Mail;
 using System.Net.Security;
 using ABM_6.MDI;
-using ABM_6.Global;
 using Newtonsoft.Json;
 
 namespace ABM_6.Forms.Invoice

@@ -20,7 +20,6 @@ using System.Reflection;
 using ABM6_Quote;
 using ABM6_Account;
 using ABM6_Voucher;
-using Context = ABM6UploadDocument.DataForm.Context;
 
 namespace ABM_6.Forms.Invoice
 {

@@ -30,9 +30,6 @@ using IxveRix;
 using ABM6_Challan;
 using ABM6_Quote;
 using ABM6_Complaint;
-using ABM6_UploadDocument.UPLOAD.DEFINATION;
-using ABM6_UploadDocument.UPLOAD.DATALAYER;
-using ABM6_UploadDocument.UPLOAD.BUISSLOGIC;
 
 
 

@@ -1,9 +1,6 @@
-using ABM_6.Classes;
 using System;
 using System.Windows.Forms;
-using ABM_6.PelneLia;
 using System.IO;
-using ABM_6.Report;
 using ObbeNix;
 using System.Collections.Generic;
 using ABM6_Account;

@@ -11,7 +11,6 @@ using System.Reflection;
 using Newtonsoft.Json;
 using ObbeNix;
 using System.Web;
-using WhatsAppApi;
 
 namespace ABM_6.Forms.Invoice
 {

@@ -5,16 +5,12 @@ using ABM_6.MDI;
 using ABM_6.Reports.Master;
 using ABM6_Account.Defination;
 using ABM6_Account.DataLayer;
-using LorraTor.Defination;
-using LorraTor.DataLayer;
 using ABM6_Invoice.Defination;
 using ABM6_Invoice.DataLayer;
 using ABM6_Item;
 using ABM6_Item.Defination;
-using ABM6_Utilities;
 using ABM_6.Properties;
 using Weldano;
-using KeepAutomation.Barcode.Winform.WindowsForm;
 using Microsoft.CSharp;
 
 

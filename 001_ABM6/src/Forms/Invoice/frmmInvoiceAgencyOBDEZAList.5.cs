@@ -748,7 +748,7 @@ namespace ABM_6.Forms.Invoice
                     MessageBox.Show("Select any Record.... ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return (true);
                 }
-                List<Account> lstAccount = new List<Account>();
+                List<ABM6_Account.Account> lstAccount = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> lstInvoiceCust = new List<ABM6_Invoice.Defination.Invoice>();
                 if (InvIds != "")
                 {

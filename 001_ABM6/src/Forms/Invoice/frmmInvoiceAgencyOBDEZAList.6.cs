@@ -58,7 +58,7 @@ namespace ABM_6.Forms.Invoice
                         return true;
                     }
 
-                    var lstInv = new List<Account>();
+                    var lstInv = new List<ABM6_Account.Account>();
                     List<ABM6_Invoice.Defination.Invoice> objAccount = new List<ABM6_Invoice.Defination.Invoice>();
                     // lstInv and objAccount are read as parallel lists indexed by intRow, so the
                     // data layer has to return them the same length and in the same order.
@@ -257,7 +257,7 @@ namespace ABM_6.Forms.Invoice
                         return true;
                     }
 
-                    var lstInv = new List<Account>();
+                    var lstInv = new List<ABM6_Account.Account>();
                     List<ABM6_Invoice.Defination.Invoice> objAccount = new List<ABM6_Invoice.Defination.Invoice>();
                     if ((strInvoices ?? "") != "")
                     {
@@ -432,7 +432,7 @@ namespace ABM_6.Forms.Invoice
                         return true;
                     }
 
-                    var lstInv = new List<Account>();
+                    var lstInv = new List<ABM6_Account.Account>();
                     List<ABM6_Invoice.Defination.Invoice> objAccount = new List<ABM6_Invoice.Defination.Invoice>();
                     if ((strInvoices ?? "") != "")
                     {

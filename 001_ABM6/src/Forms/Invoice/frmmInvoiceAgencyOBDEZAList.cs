@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using ObbeNix;
 using ABM_6.Forms.Invoice;
-using ABM6_UploadDocument;
 
 namespace ABM_6.Forms.Invoice
 {

@@ -6,8 +6,6 @@ using System.Data.SqlClient;
 
 using ABM6_Utilites;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.DataAccess;
-using ABM6_Item.DataAccess;
 using ABM6_Item.Defination;
 
 using Weldano;

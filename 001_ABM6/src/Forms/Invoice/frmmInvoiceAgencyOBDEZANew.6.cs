@@ -9,17 +9,9 @@ using System.Windows.Forms;
 using ABM_6.Forms.Account;
 using ABM6_Reference;
 using ABM6_Account;
-using ABM6_Utilities.Batch;
-using ABM6_Utilities.city;
-using ABM6_Utilities.User;
-using ABM6_Utilities.Fin_Year;
-using ABM6_Utilities.ConfigurableSettings.GlobalSettings.Ledger_Controle;
-
-using ABM.ConfigurableSettings.GlobalSettings;
 
 
-using ABM6_Assets;
-using ABM6_Utilities;
+
 using ABM6_Item;
 using Weldano;
 using ObbeNix;
@@ -32,13 +24,10 @@ using IxveRix;
 using Weldano;
 using ABM6_Voucher;
 using ABM_6.MDI;
-using ABM6_Utilities.Units;
-using ABM6_Form;
 using ABM6_Reference;
 using ABM6_Account;
 using ABM6_Utilites;
 using ABM_6;
-using static ABM6_Form.__ZPAYMENT;
 namespace ABM_6.Forms.Invoice
 {
     public partial class frmmInvoiceAgencyOBDEZANew : Form
@@ -431,7 +420,7 @@ namespace ABM_6.Forms.Invoice
                 long intSelAgentId = selItem.Value;
                 if (intSelAgentId > 0)
                 {
-                    Account clsAccount = new Account();
+                    ABM6_Account.Account clsAccount = new ABM6_Account.Account();
                     clsAccount = Program.ObjAccountDL.ReadAccountNew(intSelAgentId);
                     // A commission that is null or empty clears the box, so the previous agent's
                     // rate does not carry over.

@@ -14,7 +14,7 @@ namespace ABM_6.Forms.Invoice
         public string SectionName = "SMS";
         public bool blnlrflag = false;
         public long CustId = 0;
-        public Account ObjAcc = new Account();
+        public ABM6_Account.Account ObjAcc = new ABM6_Account.Account();
         private string LogMessage;
         public string[] Item;
         public string[] ItemS;

@@ -10,8 +10,6 @@ using ABM6_Utilites;
 using ABM6_Invoice;
 using ABM6_reference;
 using LorraTor;
-using Amisys.PelneLia;
-using favaram;
 
 
 
@@ -360,7 +358,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 if (CId > 0)
                 {
-                    Account AccDet = new Account();
+                    ABM6_Account.Account AccDet = new ABM6_Account.Account();
                     AccDet = Program.ObjAccountDL.ReadAccountNew(CId);
                     // Int32.Parse throws if the stored agent id does not fit in an int. The catch
                     // then stops the remaining fill-in.

@@ -6,8 +6,6 @@ using ABM6_Invoice.DataLayer;
 using ABM6_Voucher.DataLayer;
 using ABM6_Account;
 using IxveRix;
-using ABM6_Invoice.Models;
-using ABM_6.Forms.Vouchers;
 using ABM_6.MDI;
 
 

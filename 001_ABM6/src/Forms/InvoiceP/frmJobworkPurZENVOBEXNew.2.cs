@@ -11,7 +11,6 @@ using ABM6_Challan.Defination;
 using ABM6_Invoice.DataLayer;
 using ABM6_Quote.Defination;
 
-using ABM6_Utilities;
 
 namespace ABM_6.Forms.InvoiceP
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using ABM_6.Data;
 using ABM6_Invoice.Defination;
 using LorraTor;
 using ABM6_Invoice;
@@ -14,7 +13,6 @@ using System.Data.SqlClient;
 using System.Data.Common;
 using ClassLibrary1;
 using Weldano;
-using ReportManagerCS;
 using System.Data.OleDb;
 
 namespace ABM_6.Forms.InvoiceP

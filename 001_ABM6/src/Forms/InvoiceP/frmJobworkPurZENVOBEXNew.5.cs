@@ -14,8 +14,6 @@ using ClassLibrary1;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using Newtonsoft.Json;
-using ABM_6.Classes;
-using ABM6_Quote.BusinessLayer;
 using ABM6_Quote.DataLayer;
 
 namespace ABM_6.Forms.InvoiceP

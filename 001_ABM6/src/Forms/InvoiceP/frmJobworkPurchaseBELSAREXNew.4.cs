@@ -6,7 +6,6 @@ using System.Drawing;
 
 using ABM6_Invoice;
 using ABM6_Invoice.Defination;
-using ABM6_Item.DataLayerBase;
 using LorraTor;
 
 using Weldano;

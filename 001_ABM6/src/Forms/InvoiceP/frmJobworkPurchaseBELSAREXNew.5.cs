@@ -9,13 +9,11 @@ using Weldano;
 using ABM6_Item;
 using ABM_6.MDI;
 using System.Reflection;
-using ABM6_Invoice.DataLayer.DBHIClasses;
 using IxveRix.DataLayer;
 using System.Xml.Serialization;
 using ABM6_Item.DataLayer;
 using System.Data.Common;
 using System.Data.SqlClient;
-using ABM6_Item.DataLayer.DBHIClasses;
 
 namespace ABM_6.Forms.InvoiceP
 {

@@ -8,7 +8,6 @@ using ABM6_Invoice;
 using ABM6_Item;
 using ABM6_Invoice.Defination;
 using ABM6_Invoice.DataLayer;
-using PelneLia = LorraTor.PelneLia;
 using ObbeNix;
 
 namespace ABM_6.Forms.InvoiceP

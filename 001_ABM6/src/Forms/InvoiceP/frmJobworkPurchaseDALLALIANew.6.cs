@@ -11,7 +11,6 @@ using CrystalDecisions.CrystalReports.Engine;
 
 using ABM6_Invoice;
 using Weldano;
-using Amisys.Models.MDI;
 using ClassLibrary1;
 
 namespace ABM_6.Forms.InvoiceP

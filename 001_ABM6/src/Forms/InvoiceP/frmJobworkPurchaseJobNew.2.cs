@@ -12,7 +12,6 @@ using LorraTor;
 using ABM6_Challan.Defination;
 using ABM6_Challan;
 using ABM_6.Forms.Order;
-using ABM6_Challan.ChallanP;
 
 namespace ABM_6.Forms.InvoiceP
 {

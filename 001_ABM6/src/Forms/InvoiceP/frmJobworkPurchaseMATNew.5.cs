@@ -282,7 +282,7 @@ namespace ABM_6.Forms.InvoiceP
                 }
 
 
-                List<Invoice> InvoiceLst = new List<Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> InvoiceLst = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (txtInvNo.Text == "")
                 {

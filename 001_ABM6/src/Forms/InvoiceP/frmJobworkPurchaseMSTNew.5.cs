@@ -8,7 +8,6 @@ using Weldano;
 using ObbeNix;
 using ABM6_Invoice.Defination;
 using ABM6_Item;
-using Accindex;
 
 #endregion
 

@@ -1,10 +1,7 @@
 using System;
 using System.Reflection;
 using System.Windows.Forms;
-using ABM_6.Utilites_app;
-using WeldanoGlobal;
 using ExpandableGridView;
-using WeldanoGlobal.Item;
 using ABM6_Invoice;
 using ObbeNix;
 using Weldano;

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using ABM6_Account;
-using ABM6_Reports.Forms.ReportViewer;
-using ABM6_Reports.Report;
 using ABM6_Voucher;
 using ObbeNix;
 using Weldano;
@@ -14,13 +12,8 @@ using ABM6_Invoice;
 using ABM6_Invoice.DataLayer;
 using ABM6_Invoice.Defination;
 using ClassLibrary1;
-using ABM6_Reports.Forms;
 using ABM6_Item;
 using System.Linq;
-using KeepAutomation.Barcode.Bean;
-using KeepAutomation.Barcode;
-using KeepAutomation.Barcode.Windows;
-using WhatsAppApi;
 
 namespace ABM_6.Forms.InvoiceP
 {

@@ -3,14 +3,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using ObbeNix;
 using CrystalDecisions.Windows.Forms;
-using ABM6_Invoice.common;
 using ABM6_Item.Defination;
-using AccountsReportingSystem;
-using ABM6Core;
 
 using Microsoft.Office.Interop.Excel;
-using WhatsAppApi;
-using ABM_6.Forms.ReportForm;
 using ABM6_Invoice.Defination;
 using System.Data.OleDb;
 

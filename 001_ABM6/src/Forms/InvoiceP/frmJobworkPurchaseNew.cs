@@ -1,11 +1,8 @@
 using System;
 using System.Windows.Forms;
 using ABM6_Invoice;
-using ABM6_Invoice.Controller;
 using ABM6_Invoice.Defination;
-using IxveRix.Controller;
 using IxveRix.Defination;
-using ABM6_Account.Controller;
 
 namespace ABM_6.Forms.InvoiceP
 {

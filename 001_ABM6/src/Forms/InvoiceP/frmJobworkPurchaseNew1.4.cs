@@ -10,15 +10,11 @@ using System.Xml.XPath;
 
 using ClassLibrary1;
 using Weldano;
-using Weldano.Transaction;
 using LorraTor;
 using ABM6_Voucher.DataLayer;
 using ABM6_Item.DataLayer;
 using ABM6_Invoice.DataLayer;
-using ABM6_Invoice.Business;
 using ABM6_Invoice.Defination;
-using ABM6_Stock.DataLayer;
-using ABM6_Stock.Business;
 
 #endregion
 

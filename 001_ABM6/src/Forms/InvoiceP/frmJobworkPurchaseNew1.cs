@@ -7,11 +7,7 @@ using ABM6_Complaint;
 using ABM6_Invoice;
 using ABM6_Item;
 using Weldano;
-using ABM_6.Forms.ItemP;
-using ABM_6.Forms.CommonP;
 
-using ABM6_UploadDocument;
-using ABM6.Utility;
 using ABM6_Reference;
 
 namespace ABM_6.Forms.InvoiceP

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Weldano;
 using System.Data.SqlClient;
-using ABM_6.Classes;
 using System.Reflection;
 using ABM6_Challan;
 using ABM6_Invoice;

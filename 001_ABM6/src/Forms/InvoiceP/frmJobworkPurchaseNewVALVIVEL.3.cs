@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using ClassLibrary1;
 using Weldano;
 using ObbeNix;
-using ICSharpCode.SharpZipLib.Zip;
 using System.Reflection;
 using System.Linq;
 using System.Data.OleDb;
@@ -11,16 +10,12 @@ using Microsoft.VisualBasic;
 using System.Data.SqlClient;
 using System.Reflection.Emit;
 
-using LorraTor.Defination;
 using ABM6_Account.Defination;
 using ABM6_Item.Defination;
 using ABM6_Voucher.Defination;
 using IxveRix.Defination;
 using ABM6_Invoice.Defination;
 using ABM6_Reports.Defination;
-using WhatsAppApi;
-using WhatsAppApi.Helper;
-using WhatsAppApi.Response;
 
 namespace ABM_6.Forms.InvoiceP
 {

@@ -1,15 +1,11 @@
 using System;
 using System.Windows.Forms;
 using ABM6_Invoice.Defination;
-using LorraTor.Defination;
 using System.Data.SqlClient;
-using ABM6_Account.Report;
 using Weldano;
 using CrystalDecisions.CrystalReports.Engine;
 using System.Reflection;
-using ABM_6.Forms.EMBInternal;
 using System.Linq;
-using ABM_6.Forms.AccountP;
 using System.Web;
 
 namespace ABM_6.Forms.InvoiceP

@@ -1,13 +1,9 @@
 using ABM6_Challan.DataLayer;
 using ABM6_Invoice.DataLayer;
-using ABM6_Invoice.Module;
 using IxveRix.DataLayer;
-using IxveRix.Module;
 using ABM6_Reference.DataLayer;
 using Weldano;
 using ObbeNix;
-using CMS_Complaint.DataLayer;
-using CMS_Complaint.Module;
 using ClassLibrary1;
 using System;
 using System.Collections.Generic;

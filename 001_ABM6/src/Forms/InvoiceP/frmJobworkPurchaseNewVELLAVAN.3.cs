@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using ABM6_Invoice;
-using ABM6_Invoice.BLL;
 using ABM6_Invoice.Defination;
 using Weldano;
 using ClassLibrary1;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using ABM6_Item;
 using ABM6_Invoice;
-using ABM6_Invoice.BaseBillWise;
 using LorraTor;
 using ABM6_Account;
 using Weldano;

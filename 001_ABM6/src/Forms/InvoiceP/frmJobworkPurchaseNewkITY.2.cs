@@ -18,10 +18,8 @@ using ABM6_Item;
 using ABM6_Complaint;
 using ABM6_Quote.Defination;
 using ABM6_Attendence.Defination;
-using ABM6_Reports.ReportForms;
 using ExpandableGridView;
 
-using CMS_Complaint.Defination;
 
 namespace ABM_6.Forms.InvoiceP
 {

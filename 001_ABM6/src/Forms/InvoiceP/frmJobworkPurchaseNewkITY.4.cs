@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 using Weldano;
-using Amisys.Utility;
 
 using LorraTor;
 

@@ -4,14 +4,10 @@ using System.Linq;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
-using ABM_6.Forms.UserControls;
-using ABM_6.View.Dialogs;
-using ABM_6.Forms.Dialogs;
 using System.Data.Common;
 using System.Data.Sql;
 using System.Data.SqlClient;
 using Weldano;
-using ABM_6.CommonTasks.Outlook;
 using ABM6_Challan.Defination;
 
 namespace ABM_6.Forms.InvoiceP

@@ -4,22 +4,18 @@ using System.Windows.Forms;
 using System.Reflection;
 
 using Weldano;
-using Ovi;
 using ABM6_Invoice;
 using ABM6_Invoice.Defination;
 using ABM6_Invoice.DataLayer;
 
-using ABM6_Item.Analysis;
 using ABM6_Item.Defination;
 
 using ABM6_Item;
 using ABM6_Item.DataLayer;
 
-using ABM6_Reference.Analysis;
 using ABM6_Reference.Defination;
 using ABM6_Reference.DataLayer;
 
-using ABM6_Account.Analysis;
 using ABM6_Account.DataLayer;
 
 
@@ -28,8 +24,6 @@ using MySql.Data.MySqlClient;
 using MySql.Data.Common;
 
 
-using ABM6_Transport.BLL;
-using ABM6_Transport.Domain;
 
 
 namespace ABM_6.Forms.InvoiceP

@@ -6,17 +6,8 @@ using Microsoft.Win32;
 using System.Linq;
 using Weldano;
 using ObbeNix;
-using IxveRix.UI;
 using ABM6_Invoice.DataLayer;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.Interface;
-using ABM6_Report.UI;
-using ABM6;
-using LorraTor.Defination;
-using LorraTor.DataLayer;
-using LorraTor.Logic;
-using ABM6_Utilites.UI;
-using ABM6_VOUCHER.DataLayer;
 namespace ABM_6.Forms.InvoiceP
 {
     public partial class frmJobworkPurchaseReturnNew : Form

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using ABM6_Reports;
-using ABM_6.Forms.Report;
 using Weldano;
 using ABM6_Item;
 using ABM6_Account;

@@ -5,7 +5,6 @@ namespace ABM_6.Forms.InvoiceP
     using ClassLibrary1;
     using CrystalDecisions.CrystalReports.Engine;
     using CrystalDecisions.Shared;
-    using KeepAutomation.Barcode.Windows;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

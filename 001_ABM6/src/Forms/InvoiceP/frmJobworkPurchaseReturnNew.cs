@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using Microsoft.Win32;
 using Weldano;
-using ABM6_Invoice.IT;
 using ABM6_Challan.Defination;
 using ABM6_Challan;
 using ABM6_Item;

@@ -14,7 +14,6 @@ using LorraTor;
 using ABM6_Voucher;
 using ABM6_Challan;
 using ObbeNix;
-using ABM6_Utilities;
 using Microsoft.VisualBasic.FileIO;
 
 namespace ABM_6.Forms.InvoiceP

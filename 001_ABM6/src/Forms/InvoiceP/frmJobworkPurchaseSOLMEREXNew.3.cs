@@ -1,4 +1,3 @@
-using LorraTor.Model;
 using ABM6_Reports;
 using ObbeNix;
 using ClassLibrary1;

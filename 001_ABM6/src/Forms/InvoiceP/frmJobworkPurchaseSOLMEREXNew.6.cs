@@ -12,7 +12,6 @@ using ABM6_Account;
 using ABM6_Account.DataLayer;
 using ABM6_Item.DataLayer;
 using ABM6_Item;
-using DGVPrinterHelper;
 using ABM_6.MDI;
 
 namespace ABM_6.Forms.InvoiceP

@@ -10,19 +10,13 @@ using ABM6_Challan.Defination;
 using ABM6_Invoice;
 using ABM6_Item;
 using LorraTor;
-using ABM6_Utility;
 using CrystalDecisions.Windows.Forms;
 using ExpandableGridView;
-using KeepAutomation.Barcode.Bean;
-using KeepAutomation.Barcode.Enums;
 using MySql.Data.MySqlClient;
 using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.ReportSource;
 using CrystalDecisions.Shared;
-using KeepAutomation.Barcode;
 using ABM6_Reference;
 using Weldano;
-using ICSharpCode.SharpZipLib.Zip;
 using Newtonsoft.Json;
 
 namespace ABM_6.Forms.InvoiceP

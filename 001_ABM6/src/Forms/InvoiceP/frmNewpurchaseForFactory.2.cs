@@ -49,7 +49,7 @@ namespace ABM_6.Forms.InvoiceP
             {
                 Program.oGlobal.objLog.WriteLog(Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
 
-                Account a = new Account();
+                ABM6_Account.Account a = new ABM6_Account.Account();
 
                 ObjInvoice.UserId__IM_UserId = Program.UserId;
                 ObjInvoice.Year__IM_Year = Program.CurrentYear;
@@ -635,7 +635,7 @@ namespace ABM_6.Forms.InvoiceP
                 // supplier is selected, meaning an id above 0.
                 if (b > 0)
                 {
-                    Account ObjAL = new Account();
+                    ABM6_Account.Account ObjAL = new ABM6_Account.Account();
 
                     ObjAL = Program.ObjAccountDL.ReadAccountNew(b);
 
@@ -701,7 +701,7 @@ namespace ABM_6.Forms.InvoiceP
 
 
                 int CmbIndex = 0;
-                List<Account> L = new List<Account>();
+                List<ABM6_Account.Account> L = new List<ABM6_Account.Account>();
 
                 L = Program.ObjAccountDL.ReadAccountSales(Program.oGlobal.GrpPurchase.ToString(), SalesId1, SalesId2);
 

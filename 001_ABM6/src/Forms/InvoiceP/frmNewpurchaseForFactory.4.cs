@@ -7,19 +7,13 @@ using System.Windows.Forms;
 using ABM_6;
 using ABM6_Account;
 using ABM6_Account.Defination;
-using ABM6_Account.Defination.Interface;
-using ABM6_Account.DataLayer.Interfaces;
-using ABM6_Account.Presentation;
-using ABM6_Inventory.Defination;
 using ABM6_Invoice;
 using ABM6_Invoice.Defination;
 using ABM6_Invoice.DataLayer;
 using ABM6_Item.Defination;
 using LorraTor;
 using Weldano;
-using Amisys.Salesman;
 using ClassLibrary1;
-using SetTools;
 
 #endregion
 

@@ -10,7 +10,6 @@ namespace ABM_6.Forms.InvoiceP
 {
     public partial class frmPurchase : Form
     {
-        private System.ComponentModel.IContainer components = null;
         private PurchaseDL ObjPurchaseDL = new PurchaseDL(Program.MyCmp2, Program.oGlobal); 
         private ABM6_Account.baseAccount ObjAccount = new ABM6_Account.baseAccount();
         private Purchase ObjInvoice = new Purchase();

@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
 using Weldano;
-using Amisys.DataLayer;
 using ABM6_Invoice;
 using ABM6_Item;
 using ABM6_Challan;
@@ -13,8 +12,6 @@ using ABM6_Challan.Defination;
 using ABM6_Reference.Defination;
 using ABM6_Reference.DataLayer;
 using ClassLibrary1;
-using LorraTor.DataLayer;
-using LorraTor.Defination;
 
 namespace ABM_6.Forms.InvoiceP
 {

@@ -3,10 +3,7 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using ABM6_Invoice.Defination;
 using ExpandableGridView;
-using ObbeNix.ListAndStructureOfDataForItem;
-using ObbeNix.ListAndStructureOfDataForEntry;
 using MySql.Data.MySqlClient;
-using ABM6_Challan.Admin;
 
 namespace ABM_6.Forms.InvoiceP
 {

@@ -6,7 +6,6 @@ using ABM6_Invoice.Defination;
 using ABM6_Invoice.DataLayer;
 using ABM6_Item;
 using Weldano;
-using ABM6_Reports.Presentation;
 using LorraTor;
 using ABM_6.MDI;
 

@@ -1,24 +1,12 @@
-using ABM_6.Defination;
 using System;
 using System.Reflection;
 using System.Windows.Forms;
-using ABM6_Account.Account_BLL;
 using ABM6_Invoice;
-using ABM6_Invoice._BLL.Invoice;
 using ABM6_Invoice.Defination;
 using ABM6_Item;
-using ABM6_Item._BLL.Item;
 using ABM6_Item.Defination;
 using IxveRix;
 using IxveRix.Defination;
-using ABM6_Reference.Reference_BLL;
-using ABM6_Reference.Reference_Defination;
-using ABM6_Voucher.Voucher_BLL.Ledger_BLL;
-using ABM6_Voucher.Voucher_BLL.TaxSlabGroup_BLL;
-using ABM6_Voucher.Voucher_Defination;
-using ABM6_Voucher.Voucher_Defination.Ledger_Defination;
-using ABM6_Voucher.Voucher_Defination.TaxSlabGroup_Defination;
-using ABM6_Voucher.Voucher_Defination.VoucherTypes_Defination;
 
 namespace ABM_6.Forms.InvoiceP
 {

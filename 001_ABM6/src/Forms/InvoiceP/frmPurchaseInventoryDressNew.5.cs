@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using LorraTor;
-using LorraTor.MyTelecall;
 using Weldano;
 using ABM6_Invoice;
 using ClassLibrary1;

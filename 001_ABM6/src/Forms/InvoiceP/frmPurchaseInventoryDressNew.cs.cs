@@ -5,11 +5,8 @@ using ABM6_Item;
 using ABM_6 ;
 using Weldano;
 using ABM_6.MDI;
-using WhatsAppApi;
-using ABM_6.Advertisment;
 using ABM6_Challan.DataLayer ;
 using ABM6_Challan.Defination;
-using ABM_6.WhatsAppApi;
 using ABM6_Challan;
 namespace ABM_6.Forms.InvoiceP
 {

@@ -15,11 +15,6 @@ using ABM6_Challan.DataLayer;
 using ABM6_Challan.Defination;
 using ABM6_Invoice;
 using ABM6_Utilites;
-using ABM6_Finance.DataLayer;
-using ABM6_Finance;
-using ABM6_AddInventory;
-using ABM6_Login;
-using ABM6_PrintInvoice.SLAB.DataLayer;
 
 
 namespace ABM_6.Forms.InvoiceP

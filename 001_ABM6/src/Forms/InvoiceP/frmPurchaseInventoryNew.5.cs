@@ -12,7 +12,6 @@ using ABM6_Invoice;
 using CrystalDecisions.Shared;
 using CrystalDecisions.Windows.Forms;
 using ABM6_Item;
-using ABM_6_UploadDocument;
 using ClassLibrary1;
 using MySql.Data.MySqlClient; 
 

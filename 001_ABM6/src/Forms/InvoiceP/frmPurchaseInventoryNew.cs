@@ -19,7 +19,6 @@ namespace ABM_6.Forms.InvoiceP
 {
     public partial class frmPurchaseInventoryNew : Form
     {
-        private System.ComponentModel.IContainer components = null;
         public string Flag = "N";
         public string SaveFlag = "New";
         PurchaseDL ObjPurchaseDL = new PurchaseDL(Program.MyCmp2, Program.oGlobal);

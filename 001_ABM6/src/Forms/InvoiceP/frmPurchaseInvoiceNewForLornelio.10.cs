@@ -1,4 +1,3 @@
-using PelneLia;
 using System;
 using System.Collections.Generic;
 using System.Reflection;

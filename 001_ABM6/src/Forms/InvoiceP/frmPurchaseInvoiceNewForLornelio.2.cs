@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using ABM_6.CommonClass;
 using ABM_6.MDI;
 using ClassLibrary1;
 
@@ -13,7 +12,6 @@ namespace ABM_6.Forms.InvoiceP
     public partial class frmPurchaseInvoiceNewForLornelio : Form
     {
         # region All Variable Declaration
-        private System.ComponentModel.IContainer components = null;
         public string stringKeyValue = "";
         bool blnGridChanged = false;
         public string SaveFlag = "New";

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using ABM6_Utilities;
 using Weldano;
 using ABM6_Invoice.Defination;
 using ABM6_Invoice.DataLayer;

@@ -1,15 +1,10 @@
 using ABM6_Account;
 using ABM6_Account.DataLayer;
-using ABM6_Common;
-using ABM6_Common.DataLayer;
 using ABM6_Invoice.DataLayer;
 using ABM6_Item;
 using ABM6_Item.DataLayer;
-using ABM6_Item.DataLayers;
-using ABMUtilites.DateTimeHelper;
 using Weldano;
 using ObbeNix;
-using WeldanoReports;
 using ClassLibrary1;
 using System;
 using System.Collections.Generic;

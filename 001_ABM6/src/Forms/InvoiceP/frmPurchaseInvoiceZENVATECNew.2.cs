@@ -6,7 +6,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
-using ABM6_UploadDocument;
 using ABM6_Invoice;
 
 using ABM6_Account;

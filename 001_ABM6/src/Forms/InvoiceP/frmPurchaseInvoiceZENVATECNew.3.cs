@@ -5,10 +5,7 @@ using System.Windows;
 using System.Windows.Forms;
 using System.Drawing;
 
-using CmpInfo = ABM6_Account.CompanyInfo;
 using Account = ABM6_Account.Account;
-using AccountDL = ABM6_Account.AccountDL;
-using AccountPrint = ABM6_Account.AccountPrint;
 using Weldano;
 
 namespace ABM_6.Forms.InvoiceP

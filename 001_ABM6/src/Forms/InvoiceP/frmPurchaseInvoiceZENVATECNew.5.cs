@@ -2,9 +2,7 @@ namespace ABM_6.Forms.InvoiceP
 {
     using System;
     using System.Windows.Forms;
-    using ABM6_Account.DefinationP;
     using MySql.Data.MySqlClient;
-    using ABM6_Account.ReportP;
     using Microsoft.Office.Interop.Excel;
     using System.Reflection;
     using System.Windows;

@@ -8,11 +8,9 @@ using System.Linq;
 using ABM6_Invoice.Defination;
 using ABM6_Item;
 using ABM_6.Forms;
-using ABM_6.Forms.Transactions;
 using ABM6_Voucher;
 using System.Reflection;
 using ABM6_Voucher.Defination;
-using ABM_6.Forms.Display;
 
 
 

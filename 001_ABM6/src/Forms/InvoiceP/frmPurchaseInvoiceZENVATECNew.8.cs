@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ABM_6.Defination.Complaint;
 using ABM_6.MDI;
 using Weldano;
 using ObbeNix;
@@ -10,7 +9,6 @@ using LorraTor;
 using IxveRix;
 using IxveRix.Defination;
 using ABM6_Account;
-using CMS_Complaint;
 namespace ABM_6.Forms.InvoiceP
 {
     public partial class frmPurchaseInvoiceZENVATECNew : Form

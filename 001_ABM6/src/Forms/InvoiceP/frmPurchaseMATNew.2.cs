@@ -8,9 +8,6 @@ using IxveRix.Defination;
 using ClassLibrary1;
 using Weldano;
 using System.Reflection;
-using ABM6_Item.Forms;
-using ABM6_Item.DefinitionClasses;
-using ABM6Utilities.Utilities;
 
 namespace ABM_6.Forms.InvoiceP
 {

@@ -15,7 +15,6 @@ using ABM6_Challan.DataLayer;
 using ABM6_Challan.Defination;
 using ABM6_Account;
 
-using ABM6_Utilites.DataLayer;
 
 namespace ABM_6.Forms.InvoiceP
 {

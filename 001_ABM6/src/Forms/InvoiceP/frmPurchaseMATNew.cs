@@ -2,10 +2,7 @@ using System;
 using System.Windows.Forms;
 using Weldano;
 using ClassLibrary1;
-using Weldano.Question;
-using Weldano.Common;
 using ABM6_Account;
-using Weldano.Header;
 
 namespace ABM_6.Forms.InvoiceP
 {

@@ -13,14 +13,10 @@ using ABM6_Item.DataLayer;
 using Weldano;
 using ABM_6.MDI;
 using ObbeNix;
-using ABM_6.Data;
 using Microsoft.Office;
 using Excel = Microsoft.Office.Interop.Excel;
 using System.Reflection;
 using System.Diagnostics;
-using KeepAutomation.Barcode;
-using KeepAutomation.Barcode.Bean;
-using KeepAutomation.Barcode.Symbol;
 namespace ABM_6.Forms.InvoiceP
 {
     public partial class frmPurchaseMDSNew : Form

@@ -1,8 +1,6 @@
 using ABM6_Account;
 using ABM6_Account.Defination;
 using ABM6_Item;
-using ABM6_Utilites.Global;
-using ABM6_Utilites.Item;
 using Weldano;
 using ClassLibrary1;
 using System;

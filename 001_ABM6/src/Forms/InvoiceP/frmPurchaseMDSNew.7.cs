@@ -1,15 +1,12 @@
 using System;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using ABMGlobal;
 using ObbeNix;
 using ClassLibrary1;
-using ABM_6.Classes;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using Excel = Microsoft.Office.Interop.Excel;
 using System.Reflection;
-using WeldanoUtilites;
 
 
 

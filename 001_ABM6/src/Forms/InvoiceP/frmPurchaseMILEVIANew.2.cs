@@ -7,7 +7,6 @@ using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using System;
 using System.Windows.Forms;
-using Reference = ABM6_Reference.Reference;
 
 namespace ABM_6.Forms.InvoiceP
 {

@@ -9,7 +9,6 @@ using ABM_6.MDI;
 using LorraTor;
 using ABM6_Reports;
 using ABM6_Account;
-using ABM6_Reference.Data;
 using ABM6_Item;
 using ABM6_Reference;
 using ABM6_Invoice;

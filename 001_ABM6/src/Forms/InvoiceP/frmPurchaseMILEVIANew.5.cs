@@ -7,16 +7,13 @@ using System.Drawing.Text;
 using System.Drawing.Printing;
 using ABM6_Account;
 using ABM6_Account.DataLayer;
-using ABM6_Settings;
 using ABM6_Item;
 using LorraTor;
 using Weldano;
 using ABM6_Challan;
 using System.Runtime.Remoting.Messaging;
-using Amisys.Utilities;
 using ABM6_Invoice.DataLayer;
 using ABM6_Invoice;
-using LorraTor.Defination;
 
 using ClassLibrary1;
 using ABM6_Challan.Defination;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Reflection;
-using ABM_6.SyncHandle;
 
 namespace ABM_6.Forms.InvoiceP
 {

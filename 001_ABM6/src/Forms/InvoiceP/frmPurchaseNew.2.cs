@@ -8,15 +8,12 @@ using System.Resources;
 using System.Data.SqlClient;
 using ABM6_Invoice.Defination;
 using ABM6_Invoice;
-using ABM6_Invoice.DefinationExt;
-using ABM6_Utilities;
 using ExpandableGridView;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using IxveRix.Defination;
 
 
-using CMS_Complaint;
 using MySql.Data.MySqlClient;
 
 #endregion // END : NameSpaces.

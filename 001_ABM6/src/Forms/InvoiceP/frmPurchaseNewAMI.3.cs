@@ -1,8 +1,6 @@
 using ABM6_Account;
 using ABM6_Invoice.DataLayer;
 using Weldano;
-using CMS_Complaint.DataLayer;
-using CMS_Complaint.Defination;
 using System;
 using System.Collections.Generic;
 using System.Reflection;

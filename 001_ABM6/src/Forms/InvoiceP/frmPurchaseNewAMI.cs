@@ -4,7 +4,6 @@ using System.Linq;
 using Weldano;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
-using ABM6;
 
 using ABM6_Invoice.Defination;
 using ABM6_Invoice.DataLayer;

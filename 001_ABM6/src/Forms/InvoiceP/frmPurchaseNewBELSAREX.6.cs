@@ -1,5 +1,4 @@
 using Weldano;
-using Weldano.Controls;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -24,7 +23,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             long ret;
             string strMessage;
-            List<Invoice> OldList = new List<Invoice>();
+            List<ABM6_Invoice.Defination.Invoice> OldList = new List<ABM6_Invoice.Defination.Invoice>();
             long SuppId;
             string PurchNo;
             int p;
@@ -61,7 +60,7 @@ namespace ABM_6.Forms.InvoiceP
                     dtpLrDate.Focus();
                     return;
                 }
-                OldList = new List<Invoice>();
+                OldList = new List<ABM6_Invoice.Defination.Invoice>();
                 if (txtInvNo.Text == "")
                 {
                     MessageBox.Show("Enter InvNO ", "Meassge", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);

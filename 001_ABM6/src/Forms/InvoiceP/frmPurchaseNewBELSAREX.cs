@@ -1,8 +1,5 @@
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
-using clsDataConn;
-using ClsReports;
-using ABM_6.Forms.Reference;
 using CrystalDecisions.CrystalReports.Engine;
 namespace ABM_6.Forms.InvoiceP
 {

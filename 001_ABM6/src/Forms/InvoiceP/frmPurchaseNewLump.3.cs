@@ -1,24 +1,14 @@
 using System;
 using System.Windows.Forms;
 using Weldano;
-using Amisys.Utility;
 using ObbeNix;
 using ABM6_Invoice;
 using ABM6_Invoice.Defination;
 using IxveRix;
-using ABM6.API.Abstract;
-using ABM6.API.Abstract.Model.Domain.Item;
-using ABM6.API.Abstract.Model.Domain.Ref;
-using ABM6.API.Abstract.Model.Domain.Entity;
-using ABM6.API.Abstract.Model.Domain.Inv;
-using ABM6.API;
 using System.Reflection;
-using ABM6.API.Abstract.Model.Domain.Challan;
 using System.Linq;
 using MySql.Data.MySqlClient;
 using ABM6_Reference.Defination;
-using Amisys.Core.BL;
-using Amisys.Service;
 
 namespace ABM_6.Forms.InvoiceP
 {

@@ -19,7 +19,6 @@ using ObbeNix;
 using ClassLibrary1;
 using ABM6_Reports;
 using ABM6_Reports.DataLayer;
-using ABM6_Reports.Presentation;
 using ABM6_Quote;
 using ABM6_Challan.DataLayer;
 using ABM6_Challan.Defination;
@@ -28,7 +27,6 @@ using ABM6_Challan;
 using ABM6_Account.DataLayer;
 using ABM6_Account.Defination;
 using ABM6_Account;
-using ABM_6.Forms.Reference;
 
 
 namespace ABM_6.Forms.InvoiceP

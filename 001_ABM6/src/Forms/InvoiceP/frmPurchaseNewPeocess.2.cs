@@ -26,7 +26,6 @@ namespace ABM_6.Forms.InvoiceP
 
         #region FIELDS
 
-        private System.ComponentModel.IContainer components = null;
 
         #region DATABASE_CONNECTION
 

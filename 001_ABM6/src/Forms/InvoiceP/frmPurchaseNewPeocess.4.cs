@@ -5,15 +5,9 @@ using System.Reflection;
 using System.Drawing.Printing;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Data.SqlClient;
-using Amisolution.CommonControls;
-using ABM6_Account.UserConrols;
 using Weldano;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.Finder;
 using IxveRix.Defination;
-using IxveRix.Finder;
-using ABM6_Account.Finder;
-using LorraTor.Defination;
 
 namespace ABM_6.Forms.InvoiceP
 		

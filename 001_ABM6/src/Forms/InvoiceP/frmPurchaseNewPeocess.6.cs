@@ -18,8 +18,6 @@ using ABM6_Quote;
 using ABM6_Challan;
 using System.Data.Sql;
 using System.Data.SqlClient;
-using ABM6_UploadDocument.DataLayer;
-using ABM6_UploadDocument.Defination;
 
 namespace ABM_6.Forms.InvoiceP
 {

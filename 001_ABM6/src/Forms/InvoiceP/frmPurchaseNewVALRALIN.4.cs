@@ -11,7 +11,6 @@ using Weldano;
 using ClassLibrary1;
 using System.Reflection.Emit;
 using ABM6_Invoice.Defination;
-using ABM_6.Forms.Master;
 
 namespace ABM_6.Forms.InvoiceP
 {

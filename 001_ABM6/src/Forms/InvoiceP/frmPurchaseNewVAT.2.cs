@@ -12,47 +12,33 @@ using ObbeNix;
 using MySql.Data.MySqlClient;
 using Weldano;
 using ABM6_Account.Defination;
-using ABM6_Account.Transaction;
 using ABM6_Account.DataLayer;
 using ABM6_Account;
 using ABM6_Item;
 using IxveRix;
 using IxveRix.Defination;
-using IxveRix.Transaction;
 using IxveRix.DataLayer;
 using LorraTor;
-using LorraTor.DataLayer;
-using LorraTor.Defination;
 
 using ABM6_Reports;
 using ABM6_Reports.Defination;
-using ABM6_Reports.Transaction;
 using ABM6_Reports.DataLayer;
 using ABM6_Reference;
 using ABM6_Item.DataLayer;
-using ABM6_Item.Transaction;
 using ABM6_Item.Defination;
 using ExpandableGridView;
 using SyncModels;
 
 using ABM6_Invoice.DataLayer;
-using ABM6_Invoice.Transaction;
 using ABM6_Invoice.Defination;
 
-using CMS_Complaint.DataLayer;
-using CMS_Complaint.Defination;
-using CMS_Complaint.Transaction;
 
 
-using IxveRix.Automation.BackgroundWorker;
 
-using CMS_Complaint.Automation.BackgroundWorker;
-using ABM6_Invoice.Automation.BackgroundWorker;
 using ABM6_Utilites;
 
 using ABM6_Challan.Defination;
 using ABM6_Challan.DataLayer;
-using ABM6_Challan.Transaction;
 using ABM6_Challan;
 
 
@@ -507,7 +493,7 @@ namespace ABM_6.Forms.InvoiceP
             {
                 if (SaveFlag == "New")
                 {
-                    Challan objChallan = new Challan();
+                    ABM6_Challan.Defination.Challan objChallan = new ABM6_Challan.Defination.Challan();
                     ChallanTransaction objTrans = new ChallanTransaction();
                     Item objitem = new Item();
 
@@ -562,7 +548,7 @@ namespace ABM_6.Forms.InvoiceP
         /// one comma-separated box. An empty list throws at index 0 and is reported by the catch
         /// block.
         /// </summary>
-        public void Fill_ControlsForInvoice(ref List<Challan> ObjChallan)
+        public void Fill_ControlsForInvoice(ref List<ABM6_Challan.Defination.Challan> ObjChallan)
         {
             try
             {   
@@ -611,7 +597,7 @@ namespace ABM_6.Forms.InvoiceP
         /// Adds one grid row per item line of every challan. Each row's item group is looked up
         /// through the item.
         /// </summary>
-        public void Fill_TransactionINvoice(List<Challan> ObjlstChallanTran)
+        public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
             try
             {

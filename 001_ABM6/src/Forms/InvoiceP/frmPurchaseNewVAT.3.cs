@@ -1,11 +1,9 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using ABM6_Item.AppCode;
 
 using crpt = CrystalDecisions.CrystalReports.Engine;
 using ObbeNix;
-using ABM6_Invoice.AppCode;
 using ABM6_Invoice.Defination;
 
 namespace ABM_6.Forms.InvoiceP
@@ -421,31 +419,6 @@ namespace ABM_6.Forms.InvoiceP
             }
         }
 
-        public int IntRow, GrpId;
-        public String Flag;
-        private String LogMessage;
-        private Boolean blnGridChanged;
-        ABM6_Invoice.Defination.Purchase ObjInvoice;
 
-        private System.Windows.Forms.TextBox txtDeliveryAt;
-        private System.Windows.Forms.TextBox txtBaleNo;
-        private System.Windows.Forms.DataGridView dataGridView1;
-        private System.Windows.Forms.TextBox txtPcs;
-        private System.Windows.Forms.TextBox txtRate;
-        private System.Windows.Forms.ComboBox cmbGroup;
-        private System.Windows.Forms.TextBox txtRemarks;
-        private System.Windows.Forms.TextBox txtChallanNo;
-        private System.Windows.Forms.TextBox txtLrNo;
-        private ObbeNix.ObbeNix alstAgent;
-        private System.Windows.Forms.TextBox txtPurchaseInvNo;
-        private System.Windows.Forms.TextBox txtMeterQty;
-        private System.Windows.Forms.ComboBox cmbCashCredit;
-        private System.Windows.Forms.TextBox txtTransport;
-        private System.Windows.Forms.ComboBox cmbPCSMtrs;
-        private ObbeNix.ObbeNixGrid alstCustomer;
-        private ObbeNix.WeldanoItemListGrid alstItem;
-        private System.Windows.Forms.TextBox txtTrnasBaleNo;
-        private System.Windows.Forms.TextBox txtColour;
-        private System.Windows.Forms.TextBox txtItemRemarks;
     }
 }

@@ -1,6 +1,5 @@
 #region
 
-using ABM_6.Classes;
 using ObbeNix;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -13,7 +12,6 @@ namespace ABM_6.Forms.InvoiceP
     {
         #region Variables
 
-        public int IntRow;
         public long GvId;
         public long ItemId;
         public int GrpId;
@@ -98,7 +96,6 @@ namespace ABM_6.Forms.InvoiceP
         private Label label1;
         private Panel pnlHeader;
         private Label lblHeader;
-        private string LogMessage;
         private TextBox txtPurchaseInvNo;
         private Label label23;
         private TextBox txtMeterQty;

@@ -11,7 +11,6 @@ using IxveRix.Defination;
 using ABM6_Quote.Defination;
 using ABM6_Reference.DataLayer;
 using ABM6_Challan.Defination;
-using ABM6;
 using ABM6_Challan.DataLayer;
 using System.Linq;
 using ClassLibrary1;

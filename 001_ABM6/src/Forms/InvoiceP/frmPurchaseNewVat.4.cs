@@ -10,13 +10,11 @@ using IxveRix;
 using LorraTor;
 using ABM6_Reference;
 using ABM6_Voucher;
-using CMS_Complaint;
 using SyncModels;
 using Weldano;
 
 using System.Reflection;
 using ClassLibrary1;
-using ABM_6.Forms.Create_Challan;
 namespace ABM_6.Forms.InvoiceP
 {
     public partial class frmPurchaseNewVAT : Form

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using ABM6_Invoice.Defination;
 using ABM6_Account;
 using System.Data.SqlClient;
-using ObbeNix.Businesslogic.Common;
 
 namespace ABM_6.Forms.InvoiceP
 {

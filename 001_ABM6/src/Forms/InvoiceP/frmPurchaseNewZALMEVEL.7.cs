@@ -11,14 +11,11 @@ using System.Collections.Generic;
 using System.Drawing;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Windows.Forms;
-using Amisys.Accessibility;
 using System.Reflection;
 using ABM6_Challan;
 using ABM6_Challan.Defination;
 using ABM6_Challan.DataLayer;
-using ABM6_UploadDocument;
 using ClassLibrary1;
-using ABM6_Company;
 using MySql.Data.MySqlClient;
 
 using Excel = Microsoft.Office.Interop.Excel;

@@ -13,7 +13,6 @@ using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.FileIO;
 using MySql.Data;
 using MySql.Data.MySqlClient;
-using Amisys.SessionMgr;
 namespace ABM_6.Forms.InvoiceP
 {
     public partial class frmPurchasePharmaNew : Form

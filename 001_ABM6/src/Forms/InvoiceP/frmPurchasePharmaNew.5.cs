@@ -1,32 +1,16 @@
 using System;
 using System.Windows.Forms;
 using System.Reflection;
-using ABM6_Invoice.DAL;
 using ABM6_Invoice.Defination;
 using ABM_6.Forms.Challan;
 using ABM_6.Forms.Order;
-using ABM_6.Forms.Common;
-using ClassLibrary1.Service;
-using ABM6_Utilites.Exception;
-using ABM6_Utilites.Utility;
-using ABM6_Account.DAL;
-using ABM6_Account.DAL.utility;
 using ABM6_Account.Defination;
-using ABM_6.Forms.Reports.Account;
-using ABM_6.Forms.Reports.Sale;
-using PrileRix_CrystalReportsManager;
 using MySql.Data.MySqlClient;
 using System.Data.SqlClient;
-using ABM_6.Forms.Reports;
 using ABM_6.Forms.Voucher;
 using ABM6_Voucher.Defination;
-using ABM6_Voucher.DAL;
-using ABM_6.Forms.Reference;
 using ABM6_Reference.Defination;
-using ABM6_Reference.DAL;
 using ClassLibrary1;
-using GridExtensions;
-using DataGridViewAutoFilter;
 
 namespace ABM_6.Forms.InvoiceP
 {

@@ -7,7 +7,6 @@ using ABM6_Item;
 using Weldano;
 using ABM6_Invoice;
 using ABM6_Account;
-using ABM_6.Forms.BuildReports;
 using LorraTor;
 using ABM6_Quote;
 
@@ -23,12 +22,9 @@ namespace ABM_6.Forms.InvoiceP
         /// <summary>
         /// One purchase data layer instance is shared by all handlers of this form.
         /// </summary>
-        ABM6_Invoice.DataLayer.PurchaseDL ObjPurchaseDL = new ABM6_Invoice.DataLayer.PurchaseDL();
-        public string PFlag;
         /// <summary>
         /// Holds the item id last chosen in the item list. The batch list is filled from it.
         /// </summary>
-        int SelectedItemId;
         #endregion
 
         #region [Function - Sequence No]

@@ -117,7 +117,6 @@ namespace ABM_6.Forms.InvoiceP
         /// <summary>
         /// LogMessage is private and is set only inside the form.
         /// </summary>
-        private string LogMessage;
         /// <summary>
         /// These public fields can be set from outside the form, so any code that reads them must
         /// allow for values changed by callers.

@@ -632,7 +632,7 @@ namespace ABM_6.Forms.InvoiceP
             {
                 if (SaveFlag == "New")
                 {
-                    Challan ObjChallan = new Challan();
+                    ABM6_Challan.Defination.Challan ObjChallan = new ABM6_Challan.Defination.Challan();
                     ChallanTransaction ObjChallanTran = new ChallanTransaction();
                     Item ObjItemM = new Item();
                     string item = alstItem.SelText;
@@ -677,7 +677,7 @@ namespace ABM_6.Forms.InvoiceP
         /// Fills the header from the first document in the list and the lines from the whole list.
         /// An empty list makes ObjChallan[0] throw, and the catch block reports it.
         /// </summary>
-        public void Fill_ControlsForInvoice(ref List<Challan> ObjChallan)
+        public void Fill_ControlsForInvoice(ref List<ABM6_Challan.Defination.Challan> ObjChallan)
         {
             try
             {

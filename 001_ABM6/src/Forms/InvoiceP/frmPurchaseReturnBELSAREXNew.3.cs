@@ -5,22 +5,17 @@ using Weldano;
 using ABM6_Item.DataLayer;
 using ABM6_Invoice.DataLayer;
 using ABM6_Invoice.Defination;
-using ABM6_Common;
 using ABM6_Voucher;
 using ABM6_Voucher.Defination;
 using ABM6_Voucher.DataLayer;
-using Amisys.Modules;
 using LorraTor;
 using ABM6_Challan.DataLayer;
 using ABM6_Reports;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using ABM6_Item;
-using ImportExcel.Common.EnumValues;
 using ObbeNix;
 using ABM6_Item.Defination;
-using ABM6_Report.Defination;
-using ABM6_Bank.DataLayer;
 using System.Linq;
 using System.Reflection;
 using ClassLibrary1;
@@ -38,7 +33,7 @@ namespace ABM_6.Forms.InvoiceP
         /// tell item rows apart. On the first failure the error is shown and logged, and rows
         /// already inserted stay in the grid.
         /// </summary>
-        public void Fill_TransactionINvoice(List<Challan> ObjlstChallanTran)
+        public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
             try
             {

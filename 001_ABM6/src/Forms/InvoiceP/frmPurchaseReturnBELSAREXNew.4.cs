@@ -3,29 +3,10 @@ using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
 
-using ABM6_Invoice.Data;
-using ABM6_Penal;
-using ABM6_Account.Data;
-using ABM6_Item.Data;
 using ABM6_Invoice;
-using ABM6_Report;
-using ABM6_Reference.Data;
 using ABM6_Quote;
-using ABM6;
-using ABM_6.Helper;
-using ABM_6.Forms.AccountForm;
-using ABM_6.Forms.ItemForm;
-using ABM_6.Forms.QuoteForm;
-using ABM_6.Forms.CustomerForm;
 using ABM_6.Forms.Invoice;
-using ABM_6.Forms.RefForm;
 using ObbeNix;
-using BELSAREX;
-using BELSAREX_Activity.Data;
-using ABM6_Challan.App;
-using ABM6_Voucher.Data;
-using ABM_6.Forms.VoucherForm;
-using ABM6_DorvaliaReport;
 using ABM6_Challan;
 namespace ABM_6.Forms.InvoiceP
 {

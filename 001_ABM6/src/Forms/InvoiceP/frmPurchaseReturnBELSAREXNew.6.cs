@@ -2,15 +2,11 @@ namespace ABM_6.Forms.InvoiceP
 {
     using ABM_6.MDI;
     using ABM6_Invoice;
-    using ABM6_Invoice.BussinessLayer;
     using ABM6_Invoice.Defination;
     using ABM6_Item;
-    using ABM6_Item.BussinessLayer;
     using LorraTor;
-    using ABM6_Reference.BussinessLayer;
     using ABM6_Reference.Defination;
     using ABM6_Reports;
-    using ABM6_Reports.BussinessLayer;
     using ABM6_Reports.Defination;
     using ABM6_Voucher.Defination;
     using Weldano;

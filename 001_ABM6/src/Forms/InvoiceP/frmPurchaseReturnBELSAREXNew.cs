@@ -11,7 +11,6 @@ using MySql.Data.MySqlClient;
 using System.Data.SqlClient;
 using System.Reflection;
 using CrystalDecisions.CrystalReports.Engine;
-using ABM6_Invoice.Printing.Forms;
 using ABM6_Invoice.Defination;
 using ABM6_Item;
 using ABM6_reference;
@@ -198,7 +197,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 ObjInvoice.UserId__IM_UserId = Program.UserId;
                 ObjInvoice.Year__IM_Year = Program.CurrentYear;
-                Account c = new global::ABM6_Account.Account();
+                ABM6_Account.Account c = new global::ABM6_Account.Account();
                 #region Master Data Mapping
 
                 // With no supplier chosen the method returns before anything is mapped, so

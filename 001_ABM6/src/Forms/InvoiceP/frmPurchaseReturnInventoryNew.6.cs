@@ -11,7 +11,6 @@ using ABM6_Item;
 using System.Reflection;
 using ABM_6.MDI;
 using LorraTor;
-using ABM_6.AppCode;
 using ABM6_Reports;
 
 namespace ABM_6.Forms.InvoiceP

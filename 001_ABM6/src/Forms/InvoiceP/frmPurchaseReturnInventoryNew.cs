@@ -28,7 +28,6 @@ namespace ABM_6.Forms.InvoiceP
             SaveFlag = "New";
         bool blnGridChanged = false;
        
-        private System.ComponentModel.IContainer components = null;
 
         private ABM6_Account.baseAccount ObjAccount = new ABM6_Account.baseAccount();
         private ABM6_Invoice.Defination.Purchase ObjInvoice = new ABM6_Invoice.Defination.Purchase();

@@ -4,15 +4,12 @@ using System.Windows.Forms;
 using Weldano;
 using ObbeNix;
 using ABM6_Invoice;
-using ABM6_Invoice.Connection;
 using ABM6_Invoice.Defination;
 using ABM6_Challan.Defination;
 using ABM6_Challan;
 using ABM6_Item;
 using IxveRix;      
 using ABM6_Reference;
-using ABM6_Utilities;
-using ABM6_Item.Construction;
 
 
 namespace ABM_6.Forms.InvoiceP
@@ -728,7 +725,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     // These objects, and sItem and sGrp, are created but never used. Only the
                     // three cell reads below change the form.
-                    Challan ObjChallan = new Challan();
+                    ABM6_Challan.Defination.Challan ObjChallan = new ABM6_Challan.Defination.Challan();
                     ChallanTransaction ObjChallanTran = new ChallanTransaction();
                     ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                     string sItem = alstItem.SelText;
@@ -769,7 +766,7 @@ namespace ABM_6.Forms.InvoiceP
         /// entry or indexing [0] throws. All challan numbers are joined with commas. For example,
         /// challans 12 and 15 give "12,15".
         /// </summary>
-        public void Fill_ControlsForInvoice(ref List<Challan> ObjChallan)
+        public void Fill_ControlsForInvoice(ref List<ABM6_Challan.Defination.Challan> ObjChallan)
         {
             try
             {
@@ -812,7 +809,7 @@ namespace ABM_6.Forms.InvoiceP
         /// challan are inserted at the same indexes and push the earlier ones down. Row 0 is never
         /// used for items.
         /// </summary>
-        public void Fill_TransactionINvoice(List<Challan> ObjlstChallanTran)
+        public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
             try
             {

@@ -2,19 +2,13 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Weldano;
-using Amisys.Print;
 using System.Reflection;
 using ABM6_Utilites;
 using System.Collections.Generic;
-using ABM6_Complaint.BusinessLayer;
-using ABM6_Item.BusinessLayer;
-using ABM6_Log.BusinessLayer;
 using ABM6_Invoice.DataLayer;
 using System.Windows.Forms.DataVisualization.Charting;
 using ABM6_Item.DataLayer;
 using CrystalDecisions.CrystalReports.Engine;
-using ABM6_Account.BusinessLayer;
-using ABM6_Invoice.BusinessLayer;
 
 namespace ABM_6.Forms.InvoiceP
 {

@@ -17,7 +17,6 @@ namespace ABM_6.Forms.InvoiceP
 {
     public partial class frmPurchaseReturnNew : Form
     {
-        private System.ComponentModel.IContainer components = null;
         public string Flag = "N";
         public string SaveFlag = "New";
         PurchaseDL ObjPurchaseDL = new PurchaseDL(Program.MyCmp2, Program.oGlobal);
@@ -53,7 +52,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 ObjInvoice.UserId__IM_UserId = Program.UserId;
                 ObjInvoice.Year__IM_Year = Program.CurrentYear;
-                Account ObjA = new Account();
+                ABM6_Account.Account ObjA = new ABM6_Account.Account();
                 if (alstCustomer.SelText == "")
                 {
                     MessageBox.Show("Please Select Supplier", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -592,7 +591,7 @@ namespace ABM_6.Forms.InvoiceP
                 cmbsales.Items.Clear();
                 string SLst = "0";
                 SLst = Program.oGlobal.PurchaseReturnedAcc.ToString();
-                List<Account> obj = new List<Account>();
+                List<ABM6_Account.Account> obj = new List<ABM6_Account.Account>();
                 obj = Program.ObjAccountDL.ReadAccountAll(SLst);
                 if (obj.Count > 0)
                 {

@@ -1,7 +1,6 @@
 using System;
 using System.Reflection;
 using System.Windows.Forms;
-using ABM6;
 using System.Drawing.Drawing2D;
 
 namespace ABM_6.Forms.InvoiceP

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using ABM6_Invoice.Defination;
 using ABM6_Invoice;
 using CrystalDecisions.CrystalReports.Engine;
-using ABM_6.Forms.Reports;
 using ABM6_Account;
 using Weldano;
 using ABM6_Item.Defination;

@@ -6,14 +6,7 @@ using ABM6_Invoice.Defination;
 using ABM6_Invoice;
 using Microsoft.Office.Interop.Excel;
 using ABM6_Utilites;
-using ABM6_Invoice.Controller;
-using ABM_6.Forms.ExactInterface;
-using IxveRix.Controller;
 using IxveRix.Defination;
-using ABM6_Item.Controller;
-using ABM6_Document.Logic;
-using ABM6_Document.Controller;
-using ABM6_Document.Defination;
 using System.Windows.Forms.DataVisualization.Charting;
 
 namespace ABM_6.Forms.InvoiceP {

@@ -8,20 +8,16 @@ using ObbeNix;
 using ClassLibrary1;
 using ABM6_Invoice.DataLayer;
 using ABM6_Invoice.Defination;
-using ABM6_Utilities;
 using ABM6_Item;
 using ABM6_Account;
 using ABM6_reference;
-using ExpandableGridView.ExpandableGridView;
 using System.Linq;
-using ABM_6.Report;
 using int32 = System.Int32;
 namespace ABM_6.Forms.InvoiceP
 {
     public partial class frmPurchaseReturnNewVALRALIN : Form
     {
         #region Form Veriables
-        private IContainer components = null;
         public string Flag = "N";
         public string SaveFlag = "New";
         bool blnGridChanged = false;

@@ -4,7 +4,6 @@ using Microsoft.VisualBasic;
 using ABM6_Invoice.Defination;
 using ABM6_Invoice.DataLayer;
 using MySql.Data.MySqlClient;
-using ABM6_Invoice.BusinessLayer;
 
 namespace ABM_6.Forms.InvoiceP
 {

@@ -12,7 +12,6 @@ using ABM6_Account;
 using ABM6_Invoice.DataLayer;
 using ABM6_Invoice.Defination;
 using ABM6_Item;
-using ABM_6.DataLayer;
 using ABM6_reference;
 using ABM_6.Forms.Account;
 using ABM_6.MDI;

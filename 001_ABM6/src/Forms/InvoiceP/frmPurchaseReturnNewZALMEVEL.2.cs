@@ -6,7 +6,6 @@ using ObbeNix;
 using ABM6_Challan;
 using ABM6_Challan.Defination;
 using ABM6_Item;
-using ABM6_Challan.Reports;
 using ABM6_Reference;
 using System.Reflection;
 using ClassLibrary1;

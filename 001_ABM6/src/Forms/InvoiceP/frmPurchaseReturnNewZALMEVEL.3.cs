@@ -7,24 +7,15 @@ using Excel = Microsoft.Office.Interop.Excel;
 using Weldano;
 using ObbeNix;
 using ABM6_Utilites;
-using ABM6_Reference.FormReference;
-using ABM6_Account.BLL;
 using ABM6_Item.Defination;
-using ABM6_Account.Forms;
-using ABM6_Invoice.FormInvoice;
 using ABM6_Invoice.Defination;
 using ABM6_Invoice.DataLayer;
 using ABM6_Invoice;
-using ABM6_Voucher.Forms;
-using ABM6_Reference.ItemDLL;
 using ABM6_Voucher;
 using ABM6_Reference;
 using ABM6_Item;
 using ClassLibrary1;
 using ABM6_Voucher.Defination;
-using InvoiceP;
-using BookinP;
-using ABM6_Upload_OperationControl;
 
 namespace ABM_6.Forms.InvoiceP
 

@@ -5,17 +5,13 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Weldano;
-using WELLADOR.Forms;
 using System.Reflection;
 
 using ABM6_Invoice.Defination;
-using Weldano.Defination;
 using System.Data.SqlClient;
 using ABM6_Invoice;
 using ABM6_Item;
 using ABM6_Account;
-using ABM6_Reports.Designs;
-using ABM6.RptList;
 using ObbeNix;
 
 namespace ABM_6.Forms.InvoiceP

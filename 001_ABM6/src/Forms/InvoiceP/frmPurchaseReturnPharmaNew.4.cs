@@ -7,11 +7,7 @@ using LorraTor;
 using ABM6_Invoice;
 using ABM6_Reference.DataLayer;
 using ABM6_Item;
-using ABM6_Account.Reference.Defination;
-using ABM6_Account.Reference.DataLayer;
-using ABM6_Account.Tran.Defination;
 
-using ABM6_Account.Tran.DataLayer;
 using IxveRix.DataLayer;
 using IxveRix.Defination;
 using IxveRix;

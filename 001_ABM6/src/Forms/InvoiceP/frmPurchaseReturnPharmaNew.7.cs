@@ -3,23 +3,17 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 using Weldano;
-using ABM6_Reports.Forms.frmCrystalSales;
 using ABM6_Invoice;
 using ABM6_Item;
 using ABM6_Account;
 using ABM_6.MDI;
-using ABM_6.Forms.Item;
 using CrystalDecisions.Shared;
 using Microsoft.VisualBasic;
 using System.IO.Ports;
 
 using System.Security.Cryptography;
-using ABM_6.Invoice;
 
 
-using ABM_6MySql;
-using ABM_6.Forms.Item.PharmaSoft;
-using ABM_6.Utilites;
 
 namespace ABM_6.Forms.InvoiceP
 {

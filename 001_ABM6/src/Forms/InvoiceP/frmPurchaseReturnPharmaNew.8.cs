@@ -8,7 +8,6 @@ using Weldano;
 using CrystalDecisions.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 using System.Net.Mail;
-using KeepAutomation.Barcode.Windows;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
 

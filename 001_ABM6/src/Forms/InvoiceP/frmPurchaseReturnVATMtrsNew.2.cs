@@ -8,9 +8,6 @@ using Excel = Microsoft.Office.Interop.Excel;
 using ObbeNix;
 using ClassLibrary1;
 using Weldano;
-using ABM6_Reports.ReportClass;
-using ABM6_Account.Forms.Voucher;
-using ABM6_UploadDocument.AdditionalInfo.Concrete;
 using System.Drawing.Printing;
 using System.Web.UI;
 

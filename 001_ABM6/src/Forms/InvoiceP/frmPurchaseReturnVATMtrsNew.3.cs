@@ -12,7 +12,6 @@ using ABM6_Account;
 using IxveRix;
 using MySql.Data.MySqlClient;
 using LorraTor;
-using ABM_6.Forms.Reference.ItemMaster;
 
 
 namespace ABM_6.Forms.InvoiceP

@@ -6,8 +6,6 @@ using ABM_6.MDI;
 using ABM6_Invoice;
 using System.Data.SqlClient;
 using ABM_6.Forms.Order;
-using ABM6_Reference.Forms.Reference;
-using WholeSaleInvoice.Properties;
 using Weldano;
 using ABM6_Challan;
 namespace ABM_6.Forms.InvoiceP

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Reflection;
 using System.Data.SqlClient;
-using ABM_6.Classess;
 using Weldano;
 using ObbeNix;
 using ABM6_Item;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 
-using ADL = Weldano.DataLink;
 using Weldano;
 using ABM6_Challan;
 using ABM6_Challan.Defination;
@@ -16,40 +15,8 @@ namespace ABM_6.Forms.InvoiceP
 {
     public partial class frmPurchaseReturnVATNew : Form
     {
-        private TextBox txtid;
-        private DataGridView dataGridView1;
-        private TextBox txtPcs;
-        private Button btnAdd;
-        private TextBox txtRate;
-        private ComboBox cmbGroup;
-        private ObbeNix.ObbeNix alstDesign;
-        private TextBox txtRemarks;
-        private DateTimePicker dtpChallanDate;
-        private DateTimePicker dtpLrDate;
-        private TextBox txtChallanNo;
-        private TextBox txtLrNo;
-        private TextBox txtInvNo;
-        private TextBox txtInvoiceNo;
-        private TextBox txtPrefix;
-        private ObbeNix.ObbeNix alstAgent;
-        private TextBox txtMeterQty;
-        private TextBox txtTotal;
-        private TextBox txtP;
-        private ComboBox cmbPCSMtrs;
-        private ObbeNix.ObbeNixGrid alstCustomer;
-        private ObbeNix.WeldanoItemListGrid alstItem;
-        private TextBox txtTrnasBaleNo;
-        private TextBox txtColour;
-        private TextBox txtItemRemarks;
-        private string LogMessage;
-        public int IntRow;
 
-        public long ItemId;
-        public int GrpId;
-        public int DesginId;
-        public string Flag;
 
-        public string SaveFlag;
 
 #region "Set Items Grid"
 
@@ -604,14 +571,14 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                Challan ObjChallan;
+                ABM6_Challan.Defination.Challan ObjChallan;
                 ChallanTransaction ObjChallanTran ;
                 Item  ObjItemP;
                 if (SaveFlag  == "New")
 	            {
                     //--- Widnow New ---//
 
-                    ObjChallan = new Challan();
+                    ObjChallan = new ABM6_Challan.Defination.Challan();
                     ObjChallanTran = new ChallanTransaction();
                     ObjItemP  = new Item ();
 
@@ -664,7 +631,7 @@ namespace ABM_6.Forms.InvoiceP
         /// Header fields are taken from the first delivery note only. An empty list fails on
         /// ObjChallan[0], and the catch block reports it.
         /// </summary>
-        public void Fill_ControlsForInvoice(ref List<Challan> ObjChallan)
+        public void Fill_ControlsForInvoice(ref List<ABM6_Challan.Defination.Challan> ObjChallan)
         {
             try
             {
@@ -726,7 +693,7 @@ namespace ABM_6.Forms.InvoiceP
         /// Fills the grid with item lines from the given delivery notes. Group names are looked up
         /// per item through the data layer.
         /// </summary>
-        public void Fill_TransactionINvoice(List<Challan> ObjlstChallanTran)
+        public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
             try
             {

@@ -11,10 +11,6 @@ using System.Web;
 using System.Data.SqlClient;
 using ABM6_Reports;
 using ABM6_Item;
-using ABM_6.PDFFolder;
-using ABM_6.Forms.InvoicS;
-using ABM6_Challan.Code;
-using WhatsAppApi;
 
 namespace ABM_6.Forms.InvoiceP
 {

@@ -5,8 +5,6 @@ using System.Drawing;
 using Weldano;
 using size = System.Drawing.Size;
 
-using LorraTor.DataLayer;
-using LorraTor.Defination;
 using ABM6_Reports.DataLayer;
 using ABM6_Reports.Defination;
 using ABM6_Account.DataLayer;
@@ -14,7 +12,6 @@ using System.Data.SqlClient;
 using ABM6_Account;
 using MySql.Data.MySqlClient;
 using ABM_6.MDI;
-using ABM_6.Classes;
 using ABM6_Item.DataLayer;
 using ABM6_Item;
 using ABM6_Invoice.DataLayer;
@@ -29,7 +26,6 @@ using ABM6_Voucher.DataLayer;
 using ABM6_Voucher;
 using ABM6_Voucher.Defination;
 
-using Amisys.Defination;
 
 
 
@@ -40,9 +36,7 @@ using LorraTor;
 
 using ABM6_Challan.DataLayer;
 using ExpandableGridView;
-using ABM_6.Forms.ItemSalesP;
 using Microsoft.Office.Interop.Excel;
-using Multiselect.Drag.Drop.DataGridViews;
 using Excel = Microsoft.Office.Interop.Excel;
 using ClassLibrary1;
 

@@ -198,7 +198,7 @@ namespace ABM_6.Forms.InvoiceP
                             Mst.MacId__R_MacId = Program.oGlobal.MacId;
                             // RecId counts bill rows from 1, so the first bill row (grid row 3)
                             // gets 1.
-                            Mst.RecId__R_RecId = Convert.ToInt64((i - 2));
+                            Mst.RecId__R_RecId = Convert.ToInt32((i - 2));
                             Mst.UserId__R_UserId = Program.UserId;
                             Mst.Year__R_Year = Program.CurrentYear;
                             Mst.InvoiceNo = this.DataGridView2[4, i].Value.ToString();

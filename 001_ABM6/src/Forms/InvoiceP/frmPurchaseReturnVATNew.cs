@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using ABM6_Lib.Forms.Account;
 using ABM6_Challan.Defination;
 using ABM6_Invoice.Defination;
 using ABM6_Account;
@@ -14,7 +13,6 @@ using ABM6_Complaint;
 using ABM6_reference;
 using ABM6_Complaint.DataLayer;
 using ABM6_Complaint.Defination;
-using ABM6_WaitingCustomer.Defination;
 using Weldano;
 using ABM6_Attendence.Defination;
 using ABM6_Invoice.DataLayer;
@@ -25,7 +23,6 @@ namespace ABM_6.Forms.InvoiceP
     {
         #region DataMembers
 
-        private System.ComponentModel.IContainer components = null;
 
         public string Flag = "N";
         public string SaveFlag = "New";

@@ -9,18 +9,12 @@ using ABM6_Reference.DataLayer;
 using ABM6_Reference.Defination;
 using ABM6_Invoice.DataLayer;
 using ABM6_Invoice.Defination;
-using Weldano.Location;
 using ABM_6.Forms.Voucher;
-using ABM6_Voucher.Common;
-using ABM_6.Utiliites;
-using ABM6_Utiliites;
 using ABM6_Item.Defination;
 using ABM6_Item.DataLayer;
 using System.Web.UI.WebControls;
 using ABM6_Voucher.DataLayer;
 using ABM6_Voucher.Defination;
-using LorraTor.DataLayer;
-using LorraTor.Defination;
 using ABM6_Account.DataLayer;
 using ABM6_Account.Defination;
 using ABM6_Invoice;
@@ -28,7 +22,6 @@ using Microsoft.Office.Interop;
 using Microsoft.Office.Interop.Excel;
 using ABM6_Complaint.Defination;
 using System.Resources;
-using ABM6_Reports.Billing;
 using SyncModels;
 #endregion
 

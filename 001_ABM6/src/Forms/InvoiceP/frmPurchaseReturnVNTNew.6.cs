@@ -10,18 +10,12 @@ using ABM6_Item;
 using ABM6_reference;
 using Weldano;
 using ClassLibrary1;
-using Keen.Printing;
-using Keyboard_Message;
 using System.Reflection;
-using CorShared.View;
 
 using ABM_6.MDI;
 using ABM_6.Forms;
 using ABM_6.Forms.InvoiceP;
-using ABM_6.Forms.InvoiceA;
 using ABM_6.Forms.Invoice;
-using ABM_6.Forms.Item;
-using ABM_6.Forms.Reference;
 namespace ABM_6.Forms.InvoiceP
 {
     public partial class frmPurchaseReturnVNTNew : Form

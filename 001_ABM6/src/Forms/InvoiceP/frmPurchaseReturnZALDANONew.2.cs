@@ -1,4 +1,3 @@
-using ABM_6.Forms.InvoiceS;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -19,8 +19,6 @@ using ABM6_Item;
 using ABM6_Account;
 using ABM6_Reference;
 using ABM6_Invoice;
-using WELLADOR.Forms.Challans;
-using ABM6_Reports.Invoice;
 using ABM6_Challan;
 
 namespace ABM_6.Forms.InvoiceP

@@ -20,7 +20,6 @@ namespace ABM_6.Forms.InvoiceP
 {
     public partial class frmPurchaseReturnZENVATECNew : Form
     {
-        private System.ComponentModel.IContainer components = null;
         public string Flag = "N";
         /// <summary>
         /// "New" makes Set_DataObject stamp the entry date. Any other value keeps the existing one.

@@ -5,10 +5,8 @@ using MySql.Data.MySqlClient;
 using Weldano;
 using System.Reflection;
 using System.Linq;
-using ABM_6.BaseForms;
 using ABM6_Invoice.Defination;
 using ABM6_Invoice.DataLayer;
-using ABM6_Invoice.BussinessLayer;
 using LorraTor; 
 using ABM6_Item.DataLayer;
 #endregion NameSpaces

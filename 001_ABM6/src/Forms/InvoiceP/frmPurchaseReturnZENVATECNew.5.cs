@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Data.Odbc;
-using ABM_6.Classes;
 
 namespace ABM_6.Forms.InvoiceP
 {

@@ -5,12 +5,10 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.BusinessLayer;
 using Weldano;
 using ABM_6.MDI;
 using ClassLibrary1;
 using ABM6_reference;
-using ABM6_Account.Forms.Account;
 using ABM6_Account;
 using LorraTor;
 

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using ABM6_Account;
 using Weldano;
 using ABM6_reference;
-using ABM6_CMPItemLink;
 using System.Drawing.Printing;
 using System.Drawing.Drawing2D;
 using System.Reflection; 

@@ -1,11 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ABM_6.Classes;
-using ABM_6.Classes.Reports;
 using MySql.Data.MySqlClient;
-using ABM_6.Forms.Masters.ItemP;
-using ABM_6.Forms.Reports;
 namespace ABM_6.Forms.InvoiceP
 {
     public partial class frmPurchaseReturnZENVATECNew : Form

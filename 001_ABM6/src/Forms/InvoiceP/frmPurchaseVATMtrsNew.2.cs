@@ -9,7 +9,6 @@ namespace ABM_6.Forms.InvoiceP
     {
         #region  Local Variables
 
-        private System.ComponentModel.IContainer components = null;
         public string Flag = "N";
         public string SaveFlag = "New";
         bool blnGridChanged = false;

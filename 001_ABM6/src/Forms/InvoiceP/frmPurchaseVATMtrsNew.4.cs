@@ -4,19 +4,10 @@ using System.Transactions;
 using System.Reflection;
 using System.Security.Cryptography;
 
-using ABM_6.Defination;
-using ABM_6.Forms.ChallanP;
-using ABM_6.Forms.PurchaseP;
-using ABM_6.Forms.DispatchP;
-using ABM_6.Forms.GeneralP;
-using ABM_6.Forms.OrderP;
-using ABM_6.Forms.PaymentP;
 using ABM_6.Forms.InvoiceP;
-using ABM_6.Forms.AccountExP;
 
 using ABM6_Reports;
 using ABM6_Reports.Defination;
-using ABM6_Account.Model;
 using LorraTor;
 using ABM6_Utilites;
 
@@ -24,21 +15,7 @@ using CrystalDecisions.Shared;
 using CrystalDecisions.CrystalReports.Engine;
 
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.Model;
 
-using ABM6_Reports.Model;
-using ABM_6.Reports.Defination;
-using ABM_6.Defination;
-using ABM_6.Model;
-using ABM_6.Model.Purchase;
-using ABM_6.Model.Purchase.ChallanP;
-using ABM_6.Model.Imports;
-using ABM_6.Model.Purchase.InvoiceP;
-using ABM_6.Model.Purchase.OrderP;
-using ABM_6.Forms.PelneLia;
-using ABM_6.Model.Purchase.PaymentP;
-using ABM_6.Model.AccountExP;
-using ABM_6.Forms.Import.ImportP;
 namespace ABM_6.Forms.InvoiceP
 {
     public partial class frmPurchaseVATMtrsNew : Form

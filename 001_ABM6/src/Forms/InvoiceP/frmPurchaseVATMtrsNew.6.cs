@@ -7,7 +7,6 @@ using Weldano;
 using LorraTor;
 using ABM6_Account;
 using ABM6_Invoice;
-using ABM_6.Forms.Reports;
 using ClassLibrary1;
 using ABM6_Item;
 

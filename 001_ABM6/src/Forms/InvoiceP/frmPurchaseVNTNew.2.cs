@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Resources;
 
 using LorraTor;
-using LorraTor.Defination;
 
 using ABM6_Invoice.Defination;
 using ABM6_Invoice;
@@ -15,8 +14,6 @@ using ABM6_Reference.Defination;
 using ABM6_Reports;
 using ABM6_Utilites;
 
-using Classes;
-using Classes.CustomEventArgs;
 
 using ABM6_Item.Defination;
 using Weldano;

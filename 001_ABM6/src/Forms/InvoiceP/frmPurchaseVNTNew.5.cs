@@ -3,21 +3,9 @@ using System.Windows.Forms;
 using ABM6_Invoice.Defination;
 using System.Reflection;
 using Weldano;
-using Weldano.Reference;
-using Weldano.Account;
-using Weldano.Item;
-using Weldano.Invoice;
-using LorraTor.Defination;
-using ABM_6.Forms.ReferenceP;
-using ABM_6.Forms.ItemP;
-using ABM_6.Forms.AccountP;
-using ABM6_Reports.Forms.ReportFilterP;
-using ABM6_Reports.Forms;
 using CrystalDecisions.CrystalReports.Engine;
-using ABM6_Quote.Forms.QuoteP;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
-using ABM6_Reference.Forms;
 namespace ABM_6.Forms.InvoiceP
 {
     public partial class frmPurchaseVNTNew : Form

@@ -44,7 +44,6 @@ namespace ABM_6.Forms.InvoiceP
 
         #endregion
 
-        private System.ComponentModel.IContainer components = null;
 
         #region Constructor
 

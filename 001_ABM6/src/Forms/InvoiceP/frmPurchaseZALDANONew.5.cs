@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using ABM_6.Forms;
 using Weldano;
 using ClassLibrary1;
-using DBManager;
 using System.Reflection;
 using System.Diagnostics;
 

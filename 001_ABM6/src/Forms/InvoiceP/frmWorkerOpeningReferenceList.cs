@@ -13,7 +13,6 @@ using ObbeNix;
 using ClassLibrary1;
 using ABM6_Invoice;
 using ABM6_Invoice.DataLayer;
-using ABM6_Invoice.BusinessLayer;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Windows.Forms;
 using ABM_6;

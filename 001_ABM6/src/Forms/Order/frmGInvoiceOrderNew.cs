@@ -33,7 +33,7 @@ namespace ABM_6.Forms.Order
 
 
         baseAccount ObjAccount = new baseAccount();
-        Invoice ObjInvoice = new Invoice();
+        ABM6_Invoice.Defination.Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();
 
         bool Resetrow = false;
         int currentrow = -1;

@@ -518,7 +518,7 @@ namespace ABM_6.Forms.Order
                 alstExpense.W_Width = 300;
                 alstExpense.H_Height = 350;
 
-                List<Account> aList = new List<Account>();
+                List<ABM6_Account.Account> aList = new List<ABM6_Account.Account>();
 
                 aList = Program.ObjAccountDL.ReadAllAccountByGroupNo(GrpNo, "", "", "");
 

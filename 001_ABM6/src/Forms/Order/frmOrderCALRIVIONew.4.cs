@@ -261,7 +261,7 @@ namespace ABM_6.Forms.Order
                     return;
                 }
 
-                bool deleted = objAVoucherDL.Delete_AdvancePayment(Id, AccId, "AP");
+                objAVoucherDL.Delete_AdvancePayment(Id, AccId, "AP");
                 MessageBox.Show("Record Deleted Successfully.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 // The grid is reloaded so the deleted row disappears.
                 FillGV_New();

@@ -188,7 +188,7 @@ namespace ABM_6.Forms.Order
             {
                 Program.oGlobal.objLog.WriteLog(Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   Start.");
 
-                Account OACCS = new Account();
+                ABM6_Account.Account OACCS = new ABM6_Account.Account();
                 // An empty selection text counts as no supplier chosen, and nothing else is
                 // validated before the assignments start.
                 if (alstcustomerNew.SelText == "")

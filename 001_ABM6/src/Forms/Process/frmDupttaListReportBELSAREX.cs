@@ -7,6 +7,7 @@ using ABM6_Invoice.DataLayer;
 using ABM6_Invoice.Defination;
 using ABM6_Challan;
 using ABM6_Challan.Defination;
+using ABM6_Quote.Defination;
 using ABM6_Invoice;
 
 using ABM_6.Reports.Master;

@@ -23,6 +23,7 @@ using ABM6_Item;
 namespace ABM_6.Forms.Process
 {
     using Account = ABM6_Account.Account;
+    using Invoice = ABM6_Invoice.Defination.Invoice;
     public partial class frmJobworkProcess1InNewVELLAVAN : Form
     {
         #region DECALRATION SECTION

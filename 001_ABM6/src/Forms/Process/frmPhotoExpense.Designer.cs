@@ -234,7 +234,7 @@ namespace ABM_6.Forms.Process
             this.alstManual.Name = "alstManual";
             this.alstManual.SelGroup = "";
             this.alstManual.SelGroupId = ((long)(0));
-            this.alstManual.SelId = ((long)(0));
+            this.alstManual.SelId = ((int)(0));
             this.alstManual.SelText = "";
             this.alstManual.Size = new System.Drawing.Size(182, 22);
             this.alstManual.TabIndex = 1;

@@ -19,6 +19,7 @@ using ClassLibrary1;
 namespace ABM_6.Forms.Process
 {
     using Account = ABM6_Account.Account;
+    using Invoice = ABM6_Invoice.Defination.Invoice;
     public partial class frmProcess1MSTInNew : Form
     {
         #region Defination

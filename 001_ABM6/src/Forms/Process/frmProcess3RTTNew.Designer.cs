@@ -172,7 +172,7 @@ namespace ABM_6.Forms.Process
             this.alstTrasport.Font = new System.Drawing.Font("Microsoft Sans Serif", 7F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.alstTrasport.Location = new System.Drawing.Point(659, 17);
             this.alstTrasport.Name = "alstTrasport";
-            this.alstTrasport.SelId = ((long)(0));
+            this.alstTrasport.SelId = ((int)(0));
             this.alstTrasport.SelText = "";
             this.alstTrasport.SelText2 = "";
             this.alstTrasport.ShowDefault = false;
@@ -264,7 +264,7 @@ namespace ABM_6.Forms.Process
             this.alstQuality.Name = "alstQuality";
             this.alstQuality.SelGroup = "";
             this.alstQuality.SelGroupId = ((long)(0));
-            this.alstQuality.SelId = ((long)(0));
+            this.alstQuality.SelId = ((int)(0));
             this.alstQuality.SelText = "";
             this.alstQuality.Size = new System.Drawing.Size(280, 22);
             this.alstQuality.TabIndex = 11;
@@ -451,7 +451,7 @@ namespace ABM_6.Forms.Process
             this.alstItem.Name = "alstItem";
             this.alstItem.SelGroup = "";
             this.alstItem.SelGroupId = ((long)(0));
-            this.alstItem.SelId = ((long)(0));
+            this.alstItem.SelId = ((int)(0));
             this.alstItem.SelText = "";
             this.alstItem.Size = new System.Drawing.Size(265, 22);
             this.alstItem.TabIndex = 1;
@@ -529,7 +529,7 @@ namespace ABM_6.Forms.Process
             this.alstCustParty.Enabled = false;
             this.alstCustParty.Location = new System.Drawing.Point(140, 44);
             this.alstCustParty.Name = "alstCustParty";
-            this.alstCustParty.SelId = ((long)(0));
+            this.alstCustParty.SelId = ((int)(0));
             this.alstCustParty.SelText = "";
             this.alstCustParty.Size = new System.Drawing.Size(352, 22);
             this.alstCustParty.TabIndex = 4;

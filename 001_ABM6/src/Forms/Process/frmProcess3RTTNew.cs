@@ -88,7 +88,7 @@ namespace ABM_6.Forms.Process
                 // by the user.
                 if (dtpEntryDate.Visible == true && dtpEntryDate.Enabled == true)
                 {
-                    if (!LorraTor.MyString.Validate_Date_License(dtpEntryDate.Value, out ouMessage))
+                    if (!LorraTor.MyString.Validate_Date_License(dtpEntryDate.Value, ref ouMessage))
                     {
                         MessageBox.Show(ouMessage, "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         dtpEntryDate.Focus();

@@ -14,6 +14,7 @@ using ABM6_Account.DataLayer;
 namespace ABM_6.Forms.Process
 {
     using Account = ABM6_Account.Account;
+    using Invoice = ABM6_Invoice.Defination.Invoice;
     public partial class frmjobworkInPackingNewImages : Form
     {
 

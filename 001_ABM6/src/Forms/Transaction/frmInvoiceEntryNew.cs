@@ -17,7 +17,6 @@ namespace ABM_6.Forms.Transaction
 {
     public partial class frmInvoiceEntryNew : Form
     {
-        private System.ComponentModel.IContainer components = null;
         public string Flag = "N";
         public string Flag2 = "N";
         public string SelectedOrderIds = "";

@@ -237,7 +237,7 @@ namespace ABM_6.Forms.Utilites
                 treeGridView1.Rows.Clear();
                 if (PartyId > 0)
                 {
-                    List<Invoice> objInvoice = new List<Invoice>();
+                    List<ABM6_Invoice.Defination.Invoice> objInvoice = new List<ABM6_Invoice.Defination.Invoice>();
                     string Flag = "";
                     int Type = Convert.ToInt32(((AmisysItem)cmbSales.SelectedItem).Value);
                     // The first combo item (value 1) means customer. That picks the sales bills

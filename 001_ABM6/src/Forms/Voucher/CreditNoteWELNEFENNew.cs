@@ -461,7 +461,7 @@ namespace ABM_6.Forms.Voucher
                 ObjCreditNote.Account5Amt = ObjCreditNote.RndAmt__V_RndAmt;
                 ObjCreditNote.CustomerAmount = Convert.ToDouble(txtAmt.Text);
                 ObjCreditNote.Remarks__V_Remarks = (txtRemarks.Text);
-                ObjCreditNote.HSNId__V_HSNId = alstHSNCode.SelId;
+                ObjCreditNote.HSNId__V_HSNId = (int)alstHSNCode.SelId;
                 if (txtGSTPer.Text.Trim() != "")
                 {
                     ObjCreditNote.GSTRate__V_GSTRate = Convert.ToDouble(txtGSTPer.Text.ToString());

@@ -338,7 +338,7 @@ namespace ABM_6.Forms.Voucher
             // 
             this.alstDebit.Location = new System.Drawing.Point(90, 32);
             this.alstDebit.Name = "alstDebit";
-            this.alstDebit.SelId = ((long)(0));
+            this.alstDebit.SelId = ((int)(0));
             this.alstDebit.SelText = "";
             this.alstDebit.SelText2 = "";
             this.alstDebit.ShowDefault = false;
@@ -359,7 +359,7 @@ namespace ABM_6.Forms.Voucher
             // 
             this.alstCredit.Location = new System.Drawing.Point(484, 7);
             this.alstCredit.Name = "alstCredit";
-            this.alstCredit.SelId = ((long)(0));
+            this.alstCredit.SelId = ((int)(0));
             this.alstCredit.SelText = "";
             this.alstCredit.SelText2 = "";
             this.alstCredit.ShowDefault = false;

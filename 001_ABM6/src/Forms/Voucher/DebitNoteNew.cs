@@ -351,7 +351,7 @@ namespace ABM_6.Forms.Voucher
                 }
                 ObjDebitNote.Remarks__V_Remarks = txtRemarks.Text;
 
-                ObjDebitNote.HSNId__V_HSNId = alstHSNCode.SelId;
+                ObjDebitNote.HSNId__V_HSNId = (int)alstHSNCode.SelId;
                 if (txtGSTPer.Text.Trim() != "")
                 {
                     ObjDebitNote.GSTRate__V_GSTRate = Convert.ToDouble(txtGSTPer.Text.ToString());

@@ -731,9 +731,9 @@ namespace ABM_6.Forms.Voucher {
                        
                         string m = lstInvID[Ich].ToString();
                         if (m.Length>0){ 
-                        Iretu = ObjPYMTAgencyDL.InsertData_rpt_vouchers(n, "PYMT", Visb);
+                        ObjPYMTAgencyDL.InsertData_rpt_vouchers(n, "PYMT", Visb);
                         } else {
-                        Iretu = ObjPYMTAgencyDL.InsertData_rpt_vouchersOnAcc(n, "PAYMENT", Visb);
+                        ObjPYMTAgencyDL.InsertData_rpt_vouchersOnAcc(n, "PAYMENT", Visb);
                         }
                     }
                     string rptName = "Payment.rpt";

@@ -2705,8 +2705,8 @@ namespace ABM_6.Forms.Voucher
         {
             try
             {
-                frmBankAmtNew FrmBankAmtNew;
-                FrmBankAmtNew = new frmBankAmtNew();
+                frmBankAmt FrmBankAmtNew;
+                FrmBankAmtNew = new frmBankAmt();
                 if (ObjreferenceDLst.Count > 0)
                 {
                     FrmBankAmtNew.lstRefD = ObjreferenceDLst;

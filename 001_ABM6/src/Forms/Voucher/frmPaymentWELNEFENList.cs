@@ -425,7 +425,7 @@ namespace ABM_6.Forms.Voucher
         }
 
         /// <summary>
-        /// Finds the single voucher to edit and opens it in frmPaymentWELNEFENNew. Leaving GvId set
+        /// Finds the single voucher to edit and opens it in frmPaymentWELNEFENNew1. Leaving GvId set
         /// means the Activated handler, which runs when the user comes back, refreshes just that
         /// row.
         /// </summary>
@@ -479,7 +479,7 @@ namespace ABM_6.Forms.Voucher
                     return;
                 }
 
-                var frmNew = new frmPaymentWELNEFENNew
+                var frmNew = new frmPaymentWELNEFENNew1
                 {
                     SaveFlag = "Edit",
                     ReceiptId = this.GvId,
@@ -1460,9 +1460,9 @@ namespace ABM_6.Forms.Voucher
             this.cmbmonth = new System.Windows.Forms.ComboBox();
             this.gbWork = new System.Windows.Forms.GroupBox();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.alstCustomer = new ObbeNix.ObbeNixGrid();
+            this.alstCustomer = new ObbeNixGrid();
             this.label6 = new System.Windows.Forms.Label();
-            this.alstSupp = new ObbeNix.ObbeNixGrid();
+            this.alstSupp = new ObbeNixGrid();
             this.txtInvNo = new System.Windows.Forms.TextBox();
             this.label9 = new System.Windows.Forms.Label();
             this.btnfilter = new System.Windows.Forms.Button();
@@ -1472,7 +1472,7 @@ namespace ABM_6.Forms.Voucher
             this.label4 = new System.Windows.Forms.Label();
             this.label7 = new System.Windows.Forms.Label();
             this.label5 = new System.Windows.Forms.Label();
-            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
+            this.amPeriod = new AmisysPeriodL();
             this.cmbCashBank = new System.Windows.Forms.ComboBox();
             this.CmbUser = new System.Windows.Forms.ComboBox();
             this.gbWork1 = new System.Windows.Forms.GroupBox();
@@ -1806,12 +1806,12 @@ namespace ABM_6.Forms.Voucher
             // 
             this.alstCustomer.Location = new System.Drawing.Point(484, 40);
             this.alstCustomer.Name = "alstCustomer";
-            this.alstCustomer.SelId = ((long) (0));
+            this.alstCustomer.SelId = ((int) (0));
             this.alstCustomer.SelText = "";
             this.alstCustomer.Size = new System.Drawing.Size(208, 22);
             this.alstCustomer.TabIndex = 9;
-            this.alstCustomer.SelIndexChanged += new ObbeNix.ObbeNixGrid.SelItemListHandler(this.alstCust_SelIndexChanged);
-            this.alstCustomer.ShowList += new ObbeNix.ObbeNixGrid.ShowListHandler(this.alstCust_ShowList);
+            this.alstCustomer.SelIndexChanged += new ObbeNixGrid.SelItemListHandler(this.alstCust_SelIndexChanged);
+            this.alstCustomer.ShowList += new ObbeNixGrid.ShowListHandler(this.alstCust_ShowList);
             // 
             // label6
             // 
@@ -1828,12 +1828,12 @@ namespace ABM_6.Forms.Voucher
             // 
             this.alstSupp.Location = new System.Drawing.Point(86, 40);
             this.alstSupp.Name = "alstSupp";
-            this.alstSupp.SelId = ((long) (0));
+            this.alstSupp.SelId = ((int) (0));
             this.alstSupp.SelText = "";
             this.alstSupp.Size = new System.Drawing.Size(276, 22);
             this.alstSupp.TabIndex = 7;
-            this.alstSupp.SelIndexChanged += new ObbeNix.ObbeNixGrid.SelItemListHandler(this.alstCustomer_SelIndexChanged);
-            this.alstSupp.ShowList += new ObbeNix.ObbeNixGrid.ShowListHandler(this.alstCustomer_ShowList);
+            this.alstSupp.SelIndexChanged += new ObbeNixGrid.SelItemListHandler(this.alstCustomer_SelIndexChanged);
+            this.alstSupp.ShowList += new ObbeNixGrid.ShowListHandler(this.alstCustomer_ShowList);
             // 
             // txtInvNo
             // 

@@ -2369,7 +2369,7 @@ namespace ABM_6.Forms.Voucher
         {
             try
             {
-                frmBankAmtNew frmpaymenttempcashbank = new frmBankAmtNew();
+                frmBankAmt frmpaymenttempcashbank = new frmBankAmt();
                 if (ObjreferenceDLst.Count > 0)
                 {
                     frmpaymenttempcashbank.lstRefD = ObjreferenceDLst;

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Drawing;
-using System.Windows;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.ComponentModel;

@@ -323,12 +323,12 @@ namespace ABM_6.Forms.Voucher
                 // The report tables are emptied and refilled with this one voucher before the
                 // report runs, so the report shows only the receipt just saved.
                 Returnvalue = ObjReceiptAgencyDL.Delete_Rpt_reference();
-                Returnvalue = ObjReceiptAgencyDL.Delete_Fromrpt_vouchers();
+                ObjReceiptAgencyDL.Delete_Fromrpt_vouchers();
                 //Now insert data into Report table
                 char IdFlag = 'Y';
                 // The voucher type passed here must match the type the receipt was saved under,
                 // "RCPT".
-                Returnvalue = ObjReceiptAgencyDL.InsertData_rpt_vouchers(Id, "RCPT", IdFlag);
+                ObjReceiptAgencyDL.InsertData_rpt_vouchers(Id, "RCPT", IdFlag);
 
                 string ReportName = "Receiptagency.Rpt";
 

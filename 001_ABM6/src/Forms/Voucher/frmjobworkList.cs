@@ -6,6 +6,7 @@ using System.Reflection;
 using Weldano;
 using ClassLibrary1;
 using ABM6_Challan.Defination;
+using ABM6_Quote.Defination;
 using ABM6_Challan;
 using ABM_6.MDI;
 

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using ABM6_Invoice;
 using Weldano;
 using ABM6_Challan.Defination;
+using ABM6_Quote.Defination;
 using ABM_6.Reports.Master;
 using ABM6_Account;
 using ABM6_Challan;

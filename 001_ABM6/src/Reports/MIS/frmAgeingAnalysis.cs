@@ -142,7 +142,7 @@ namespace ABM_6.Reports.MIS
                 MDI.frmList ObjFrmList = new MDI.frmList();
                 ObjFrmList.strKeyCode = "City";
                 ObjFrmList.Text = "City";
-                ObjFrmList.intKeyNo = (int)ABM_6.Utils.Keywords.City;
+                ObjFrmList.intKeyNo = (int)ABM_6.Keywords.City;
 
                 if (e.KeyValue >= 65 & e.KeyValue <= 90)
                 {
@@ -150,7 +150,7 @@ namespace ABM_6.Reports.MIS
                 }
 
                 List<ABM6_Item.Keyword> KeywordList = new List<ABM6_Item.Keyword>();
-                KeywordList = Program.ObjKeywordDL.FillList((int)ABM_6.Utils.Keywords.City);
+                KeywordList = Program.ObjKeywordDL.FillList((int)ABM_6.Keywords.City);
                 List<AmisysItem> MyItems = new List<AmisysItem>();
                 for (int i = 0; i < KeywordList.Count; i++)
                 {

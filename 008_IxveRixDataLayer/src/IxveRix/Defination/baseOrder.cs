@@ -15,10 +15,13 @@ namespace IxveRix.Defination
         public string AmtInWords__IM_AmtInWords { get; set; }
         public DateTime AODate__IM_AODate { get; set; }
         public string AONo__IM_AONo { get; set; }
+        public double CommAmt__IM_CommAmt { get; set; }
+        public string CommFlag__IM_CommFlag { get; set; }
         public long Customer2Id__IM_Cust2Id { get; set; }
         public string Customer2Name { get; set; }
         public DateTime CustRefDate__IM_CustRefDate { get; set; }
         public DateTime DeliverDate__IM_DeliverDate { get; set; }
+        public string DeliveryPaidFlag__IM_DeliveryPaidFlag { get; set; }
         public DateTime FormDate__IM_FormDate { get; set; }
         public string GSTNo__IM_GSTNo { get; set; }
         public double GTaxable__IM_GTaxable { get; set; }
@@ -36,14 +39,17 @@ namespace IxveRix.Defination
         public long PreviousOrderId { get; set; }
         public long RateListId__IM_RateListId { get; set; }
         public string RcvdChallan__IM_RcvdChallan { get; set; }
+        public string RClear__IM_RClear { get; set; }
         public double RefAmt__IM_RefAmt { get; set; }
         public string ReverseCharge__IM_ReverseCharge { get; set; }
+        public string RMClear__IM_RMClear { get; set; }
         public string RndFlag__IM_RndFlag { get; set; }
         public string StrInvNo__IM_StrInvNo { get; set; }
         public string SuppAdd__IM_SuppAdd { get; set; }
         public int Tax1AccId__IM_Tax1AccId { get; set; }
         public int Tax2AccId__IM_Tax2AccId { get; set; }
         public int TaxTypeId__IM_TaxTypeId { get; set; }
+        public DateTime Time__IM_Time { get; set; }
         public long TransportId__IM_TransportId { get; set; }
         public string vehicleType__IM_vehicleType { get; set; }
         public string Year__IM_Year { get; set; }

@@ -207,7 +207,7 @@ namespace ABM_6.Forms.GInvoice
         }
 
 
-        private Invoice ObjInvoice;
+        private ABM6_Invoice.Defination.Invoice ObjInvoice;
 
         /// <summary>
         /// Copies the footer of the grid into ObjInvoice. Every row is found by its distance from

@@ -8,7 +8,6 @@ namespace ABM_6.Forms.Invoice
     using System;
     using System.Collections.Generic;
     using System.IO;
-    using System.Reflection;
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
 

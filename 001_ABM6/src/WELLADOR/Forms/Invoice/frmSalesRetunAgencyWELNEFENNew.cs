@@ -1189,7 +1189,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 ABM6_Item.Keyword Objkeyword = new ABM6_Item.Keyword();
-                Objkeyword.GrpNo__Z_GrpNo = Convert.ToInt64(12);
+                Objkeyword.GrpNo__Z_GrpNo = Convert.ToInt32(12);
                 Objkeyword.KeyWord__Z_KeyWord = "Transport";
                 Objkeyword.Flag__Z_Flag = "I";
                 Weldano.AmisysItem itemType = (Weldano.AmisysItem)cmbTransport.SelectedItem;

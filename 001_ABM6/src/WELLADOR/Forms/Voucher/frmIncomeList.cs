@@ -19,6 +19,8 @@ using ABM6_Utilites;
 
 namespace ABM_6.Forms.Voucher
 {
+    using Account = ABM6_Account.Account;
+
     public class frmIncomeList : Form
     {
         string LogMessage;
