@@ -200,8 +200,8 @@ namespace ABM6_Reports.DataLayer
                             }
                         }
 
-                        objAc.Opening = open;
-                        objAc.OpeningSign = OpSing;
+                        objAc.Opening__AM_Opening = open;
+                        objAc.OpeningSign__AM_OpeningSign = OpSing;
                         // DebitAmt and CreditAmt are only assigned when an account lands on that
                         // side, so a group with no accounts on one side keeps that property at its
                         // initial value.

@@ -50,7 +50,7 @@ namespace ABM6.Tests
         }
 
         [Fact]
-        public void Balance_sheet_shows_a_group_closing_after_a_posted_receipt()
+        public void Balance_sheet_shows_a_group_and_its_ledger_closing_after_a_posted_receipt()
         {
             Program.Set_Company(TestDb.Name, "2033-2034");
             Weldano.AmiTheme2016.IniPath = AppDomain.CurrentDomain.BaseDirectory + "Colors.ini";
@@ -70,6 +70,8 @@ namespace ABM6.Tests
                 DataGridView grid = (DataGridView)form.Controls.Find("dataGridView1", true).Single();
                 int row = Enumerable.Range(0, grid.Rows.Count).Single(r => Convert.ToString(grid[1, r].Value) == "Sundry Debtors");
                 Assert.Equal("700", Convert.ToString(grid[4, row].Value));
+                int ledger = Enumerable.Range(0, grid.Rows.Count).Single(r => Convert.ToString(grid[1, r].Value).Trim() == "Mehta Traders");
+                Assert.Equal("700   D", Convert.ToString(grid[3, ledger].Value));
             }
             finally
             {
