@@ -9,6 +9,7 @@ need=""
 for c in mono:mono-complete Xvfb:xvfb mariadbd:mariadb-server xauth:xauth; do
   command -v "${c%%:*}" >/dev/null || need="$need ${c#*:}"
 done
+if [ "$mode" = start ] && ! command -v openbox >/dev/null; then need="$need openbox"; fi
 if [ -n "$need" ]; then
   apt-get update -qq
   DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $need >/dev/null
@@ -35,6 +36,9 @@ export DISPLAY="${DISPLAY:-:99}"
 if ! xdpyinfo >/dev/null 2>&1 && ! pgrep -f "Xvfb $DISPLAY" >/dev/null; then
   (setsid Xvfb "$DISPLAY" -screen 0 1280x1024x24 >/dev/null 2>&1 &)
   sleep 1
+  # The menu handlers close the open screen through Form.ActiveForm, which Mono knows only from a
+  # window manager: the program gets one on its own Xvfb.
+  if [ "$mode" = start ]; then (setsid openbox >/dev/null 2>&1 &); fi
 fi
 export MONO_IOMAP=all
 # The screens write and read dates dd/MM/yyyy, as the Indian regional settings do.
@@ -42,9 +46,10 @@ export LANG=en_IN.UTF-8
 
 dotnet build ABM6.sln -nologo -v:q -clp:ErrorsOnly
 
+# The company abm6, also the local database that Amisys.ini names ([Local] LocalDBName).
+mysql -e "CREATE DATABASE IF NOT EXISTS abm6;"
+[ -n "$(mysql -N -e "SHOW TABLES FROM abm6")" ] || make_db abm6
 if [ "$mode" = start ]; then
-  mysql -e "CREATE DATABASE IF NOT EXISTS abm6;"
-  [ -n "$(mysql -N -e "SHOW TABLES FROM abm6")" ] || make_db abm6
   exec mono 001_ABM6/bin/ABM6.exe
 fi
 

@@ -69,6 +69,7 @@ namespace IxveRix.DataLayer
                     Obj.BaleNo__IM_BaleNo = dt["IM_BaleNo"].ToString();
                     Obj.NoOFBale__IM_NoOfBale = Convert.ToInt32(dt["IM_NoOfBale"].ToString());
                     Obj.CashCredit__IM_CashCredit = dt["IM_CashCredit"].ToString();
+                    if (dt["IM_IsExportIGST"].ToString() != "") { Obj.IsExportIGST__IM_IsExportIGST = Convert.ToBoolean(dt["IM_IsExportIGST"]); }
                     Obj.PartyId__IM_CPartyId = Convert.ToInt32(dt["IM_CPartyId"].ToString());
                     Obj.Customer2Id__IM_Cust2Id = Convert.ToInt32(dt["IM_Cust2Id"].ToString());
                     Obj.CustomerId__IM_CustId = Convert.ToInt32(dt["IM_CustId"].ToString());

@@ -126,7 +126,7 @@ namespace ABM_6.MDI
             }
             // childFormNumber is incremented after use, so each window gets a distinct title such
             // as "Window 3", then "Window 4".
-            var frm = new frmjobworkPurchaseListDALLALIA { MdiParent = this, Text = "Window " + childFormNumber++, Suffix = "P3" };
+            var frm = new frmJobworkPurchaseMATList { MdiParent = this, Text = "Window " + childFormNumber++, Suffix = "P3" };
 
             frm.Show();
         }
@@ -414,7 +414,7 @@ namespace ABM_6.MDI
                 Form.ActiveForm.ActiveMdiChild.Close();
             }
             // This invoice list is built with Suffix P1, which ties it to the first process step.
-            var frm = new frmJobworkPurchaseListMILEVIA { MdiParent = this, Text = "Window " + childFormNumber++, Suffix = "P1" };
+            var frm = new frmJobworkPurchaseMATList { MdiParent = this, Text = "Window " + childFormNumber++, Suffix = "P1" };
 
             frm.Show();
         }
@@ -479,7 +479,7 @@ namespace ABM_6.MDI
             }
             // One list class serves steps 2, 3 and 4. Only the Suffix value, P2 here, sets which
             // step it shows.
-            var frm = new frmJobworkPurchaseSizeWiseListMILEVIA { MdiParent = this, Text = "Window " + childFormNumber++, Suffix = "P2" };
+            var frm = new frmJobworkPurchaseMATList { MdiParent = this, Text = "Window " + childFormNumber++, Suffix = "P2" };
 
             frm.Show();
         }
@@ -513,7 +513,7 @@ namespace ABM_6.MDI
                 Form.ActiveForm.ActiveMdiChild.Close();
             }
             // The same size-wise list class is used as for step 2, with Suffix P3 choosing step 3.
-            var frm = new frmJobworkPurchaseSizeWiseListMILEVIA { MdiParent = this, Text = "Window " + childFormNumber++, Suffix = "P3" };
+            var frm = new frmJobworkPurchaseMATList { MdiParent = this, Text = "Window " + childFormNumber++, Suffix = "P3" };
 
             frm.Show();
         }
@@ -545,7 +545,7 @@ namespace ABM_6.MDI
                 Form.ActiveForm.ActiveMdiChild.Close();
             }
             // Suffix P4 points the shared size-wise list at step 4.
-            var frm = new frmJobworkPurchaseSizeWiseListMILEVIA { MdiParent = this, Text = "Window " + childFormNumber++, Suffix = "P4" };
+            var frm = new frmJobworkPurchaseMATList { MdiParent = this, Text = "Window " + childFormNumber++, Suffix = "P4" };
 
             frm.Show();
         }
@@ -638,7 +638,7 @@ namespace ABM_6.MDI
             }
             // This list is not maximised and gets no numbered title, unlike most other windows.
             // Suffix P2 picks the step.
-            var frm1 = new frmjobworkPurchaseListQuadalio {MdiParent = this,Suffix = "P2"};
+            var frm1 = new frmJobworkPurchaseMATList {MdiParent = this,Suffix = "P2"};
             frm1.Show();
         }
 

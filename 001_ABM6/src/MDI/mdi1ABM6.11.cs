@@ -369,7 +369,7 @@ namespace ABM_6.MDI
                 childForm.Close();
             }
 
-            var frm = new ABM_6.Forms.Voucher.frmJournalMultiNew();
+            var frm = new ABM_6.Forms.Voucher.frmJournalZENVATECNew();
             frm.MdiParent = this;
             frm.WindowState = FormWindowState.Maximized;
             frm.Show();
@@ -628,7 +628,7 @@ namespace ABM_6.MDI
                 {
                     if (Program.FormTypeFlag == "C")
                     {
-                        var f1 = new ABM_6.Forms.Account.frmCustomerList();
+                        var f1 = new ABM_6.Forms.Account.frmCustomerListAMI();
                         f1.ShowDialog();
                     }
                     else if (Program.FormTypeFlag == "A")
@@ -643,12 +643,12 @@ namespace ABM_6.MDI
                     }
                     else if (Program.FormTypeFlag == "S")
                     {
-                        var f1 = new ABM_6.Forms.Account.frmSupplierList();
+                        var f1 = new ABM_6.Forms.Account.frmSupplierWELNEFENList();
                         f1.ShowDialog();
                     }
                     else if (Program.FormTypeFlag == "H")
                     {
-                        var f1 = new ABM_6.Forms.Account.frmHasteMasterList();
+                        var f1 = new ABM_6.Forms.Account.frmAgentList { GrpNo = Program.oGlobal.GrpHaste };
                         f1.ShowDialog();
                     }
                     else if (Program.FormTypeFlag == "T")

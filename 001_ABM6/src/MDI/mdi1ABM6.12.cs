@@ -77,7 +77,7 @@ namespace ABM_6.MDI
                     }
                     else if (Program.FormTypeFlag == "H")
                     {
-                        ABM_6.Forms.Account.frmHasteMasterNew obj = new ABM_6.Forms.Account.frmHasteMasterNew();
+                        ABM_6.Forms.Account.frmAgentNew obj = new ABM_6.Forms.Account.frmAgentNew { GrpNo = Program.oGlobal.GrpHaste };
                         obj.Text = "Window " + childFormNumber++;
                         obj.AllowDilogFlag = "T";
                         obj.ShowDialog();

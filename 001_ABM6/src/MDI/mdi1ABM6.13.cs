@@ -443,7 +443,7 @@ namespace ABM_6.MDI
             }
             // The version form is neither cached nor maximized, and a new one is made on each
             // click.
-            Forms.Complaint.frmVersionNew1 frm = new Forms.Complaint.frmVersionNew1();
+            Forms.Complaint.frmVersionNew frm = new Forms.Complaint.frmVersionNew();
             frm.MdiParent = this;
             frm.Show();
         }

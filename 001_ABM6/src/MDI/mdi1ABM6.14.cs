@@ -182,7 +182,7 @@ namespace ABM_6.MDI
         /// </summary>
         private void dashboardToolStripMenuItem_Click_1(object sender, EventArgs e)
         {
-            (new frmdashboard()
+            (new frmDashBoardDress()
             {
                 MdiParent = this,
                 WindowState = FormWindowState.Normal
@@ -397,7 +397,7 @@ namespace ABM_6.MDI
             {
                 frmMDIChild.Close();
             }
-            (new ABM_6.Forms.Account.frmStationMaster()
+            (new ABM_6.Forms.Account.frmCityMaster()
             {
                 MdiParent = this,
                 WindowState = FormWindowState.Maximized

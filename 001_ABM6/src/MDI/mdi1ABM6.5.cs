@@ -548,11 +548,11 @@ namespace ABM_6.MDI
             {
                 // The VYA branches create a fresh form on every click and bypass both the menu
                 // table and the Program cache. frmZInvoiceNew is left untouched for them.
-                new Forms.Invoice.frmInvoiceAgencyNew() { MdiParent = this, WindowState = FormWindowState.Maximized }.Show();
+                new Forms.Invoice.frmInvoiceAgencyFoldNew() { MdiParent = this, WindowState = FormWindowState.Maximized }.Show();
             }
             else if (Program.DBName == "VYA")
             {
-                new Forms.Invoice.frmInvoiceAgencyNew1() { MdiParent = this, WindowState = FormWindowState.Maximized }.Show();
+                new Forms.Invoice.frmInvoiceAgencyFoldNew() { MdiParent = this, WindowState = FormWindowState.Maximized }.Show();
             }
             else 
             if (Program.frmZInvoiceNew == null || Program.frmZInvoiceNew.Name == "")

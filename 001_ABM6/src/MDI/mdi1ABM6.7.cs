@@ -14,11 +14,11 @@ namespace ABM_6.MDI
             // any other open children stay behind the new one.
             if (Form.ActiveForm.ActiveMdiChild != null)
             { Form.ActiveForm.ActiveMdiChild.Close(); }
-            // Both "OrderAgency" and "Agency" get the BRIBERIO commission form. Any other company type,
+            // Both "OrderAgency" and "Agency" get the BRIBERIO commission form (frmCommission stands for it). Any other company type,
             // including null or an unexpected value, falls through to frmCommission.
             if (Program.CmpType == "OrderAgency" || Program.CmpType == "Agency")
             {
-                ABM_6.Reports.FinalAccounts.frmCommissionBRIBERIO frm = new ABM_6.Reports.FinalAccounts.frmCommissionBRIBERIO();
+                ABM_6.Reports.FinalAccounts.frmCommission frm = new ABM_6.Reports.FinalAccounts.frmCommission();
                 frm.MdiParent = this;
                 // The title takes the counter's current value before it is incremented. For
                 // example, with childFormNumber at 3 the title is "Window 3" and the counter
@@ -224,7 +224,7 @@ namespace ABM_6.MDI
         {
             if (Form.ActiveForm.ActiveMdiChild != null)
             { Form.ActiveForm.ActiveMdiChild.Close(); }
-            ABM_6.Setting.frmZTesting frm = new ABM_6.Setting.frmZTesting();
+            ABM_6.Setting.frmZTesting2 frm = new ABM_6.Setting.frmZTesting2();
             frm.MdiParent = this;
             frm.Text = "Window " + childFormNumber++;
             frm.Show();
@@ -349,7 +349,7 @@ namespace ABM_6.MDI
             // named in any branch gets the Quadalio list with suffix "P1".
             if (Program.CmpCode == "KNY" || Program.CmpCode == "JDR")
             {
-                ABM_6.Forms.InvoiceP.frmJobworkPurchaseBELSAREXList frm = new ABM_6.Forms.InvoiceP.frmJobworkPurchaseBELSAREXList();
+                ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATList frm = new ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATList();
                 frm.MdiParent = this;
                 frm.Text = "Window " + childFormNumber++;
                 // Suffix is set before Show so the list is configured with it when it first loads.
@@ -358,7 +358,7 @@ namespace ABM_6.MDI
             }
             else if (Program.CmpCode == "GSM")
             {
-                ABM_6.Forms.InvoiceP.frmJobworkPurchaseGSMList frm = new ABM_6.Forms.InvoiceP.frmJobworkPurchaseGSMList();
+                ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATList frm = new ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATList();
                 frm.MdiParent = this;
                 frm.Text = "Window " + childFormNumber++;
                 frm.Suffix = "P1";
@@ -366,7 +366,7 @@ namespace ABM_6.MDI
             }
             else if (Program.CmpCode == "KZC" || Program.CmpCode == "KNN" || Program.CmpCode == "JLN")
             {
-                ABM_6.Forms.InvoiceP.frmJobworkPurchaseMSTList frm = new ABM_6.Forms.InvoiceP.frmJobworkPurchaseMSTList();
+                ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATList frm = new ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATList();
                 frm.MdiParent = this;
                 frm.Text = "Window " + childFormNumber++;
                 frm.Suffix = "P1";
@@ -374,7 +374,7 @@ namespace ABM_6.MDI
             }
             else if (Program.CmpCode == "CCP")
             {
-                ABM_6.Forms.InvoiceP.frmJobworkPurchaseMSTList frm = new ABM_6.Forms.InvoiceP.frmJobworkPurchaseMSTList();
+                ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATList frm = new ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATList();
                 frm.MdiParent = this;
                 frm.Text = "Window " + childFormNumber++;
                 frm.Suffix = "P1";
@@ -382,7 +382,7 @@ namespace ABM_6.MDI
             }
             else if (Program.CmpCode == "AJC" || Program.CmpCode == "GARREREL" || Program.CmpCode == "KIC")
             {
-                ABM_6.Forms.InvoiceP.frmJobworkPurchaseMSTList frm = new ABM_6.Forms.InvoiceP.frmJobworkPurchaseMSTList();
+                ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATList frm = new ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATList();
                 frm.MdiParent = this;
                 frm.Text = "Window " + childFormNumber++;
                 frm.Suffix = "P1";
@@ -390,7 +390,7 @@ namespace ABM_6.MDI
             }
             else if (Program.CmpCode == "ZENVOBEX" || Program.CmpCode == "BELSAREX" || Program.CmpCode == "WGT")
             {
-                ABM_6.Forms.InvoiceP.frmJobworkPurchaseZENVOBEXList frm = new ABM_6.Forms.InvoiceP.frmJobworkPurchaseZENVOBEXList();
+                ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATList frm = new ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATList();
                 frm.MdiParent = this;
                 frm.Text = "Window " + childFormNumber++;
                 frm.Suffix = "P1";
@@ -398,7 +398,7 @@ namespace ABM_6.MDI
             }
             else if (Program.CmpCode == "ZALDANO" || Program.CmpCode == "RFT" || Program.CmpCode == "DALLALIA" || Program.CmpCode == "GRC" || Program.CmpCode == "ANC" || Program.CmpCode == "TORVAVO")
             {
-                ABM_6.Forms.InvoiceP.frmjobworkPurchaseListDALLALIA frm = new ABM_6.Forms.InvoiceP.frmjobworkPurchaseListDALLALIA();
+                ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATList frm = new ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATList();
                 frm.MdiParent = this;
                 frm.Text = "Window " + childFormNumber++;
                 frm.Suffix = "P1";
@@ -406,7 +406,7 @@ namespace ABM_6.MDI
             }
             else if (Program.CmpCode == "KVM" || Program.CmpCode == "KVP" || Program.CmpCode == "ZALMEVEL")
             {
-                ABM_6.Forms.InvoiceP.frmjobworkPurchaseList1 frm = new ABM_6.Forms.InvoiceP.frmjobworkPurchaseList1();
+                ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATList frm = new ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATList();
                 frm.MdiParent = this;
                 frm.Text = "Window " + childFormNumber++;
                 // The KVM, KVP, ZALMEVEL and AP1 to AP3 companies use suffix "P3" from this menu, while
@@ -416,7 +416,7 @@ namespace ABM_6.MDI
             }
             else if (Program.CmpCode == "AP1" || Program.CmpCode == "AP2" || Program.CmpCode == "AP3")
             {
-                ABM_6.Forms.InvoiceP.frmjobworkPurchaseList1 frm = new ABM_6.Forms.InvoiceP.frmjobworkPurchaseList1();
+                ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATList frm = new ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATList();
                 frm.MdiParent = this;
                 frm.Text = "Window " + childFormNumber++;
                 frm.Suffix = "P3";
@@ -432,7 +432,7 @@ namespace ABM_6.MDI
             }
             else if (Program.CmpCode == "MST")
             {
-                ABM_6.Forms.InvoiceP.frmJobworkPurchaseSOLMEREXList frm = new ABM_6.Forms.InvoiceP.frmJobworkPurchaseSOLMEREXList();
+                ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATList frm = new ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATList();
                 frm.MdiParent = this;
                 frm.Text = "Window " + childFormNumber++;
                 frm.Suffix = "P1";
@@ -441,7 +441,7 @@ namespace ABM_6.MDI
 
             else
             {
-                ABM_6.Forms.InvoiceP.frmjobworkPurchaseListQuadalio frm = new ABM_6.Forms.InvoiceP.frmjobworkPurchaseListQuadalio();
+                ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATList frm = new ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATList();
                 frm.MdiParent = this;
                 frm.Text = "Window " + childFormNumber++;
                 frm.Suffix = "P1";
@@ -458,7 +458,7 @@ namespace ABM_6.MDI
             if (Program.CmpCode == "ZENVOBEX" || Program.CmpCode == "BELSAREX" || Program.CmpCode == "WGT" ||
                 Program.CmpCode == "KZC" || Program.CmpCode == "KNN" || Program.CmpCode == "JLN")
             {
-                ABM_6.Forms.InvoiceP.frmJobworkPurchaseZENVOBEXList frm = new ABM_6.Forms.InvoiceP.frmJobworkPurchaseZENVOBEXList();
+                ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATList frm = new ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATList();
                 // The title is not set in this branch, so the form keeps its own text and the
                 // window counter does not advance.
                 frm.MdiParent = this;
@@ -467,7 +467,7 @@ namespace ABM_6.MDI
             }
             else if (Program.CmpCode == "AP1" || Program.CmpCode == "AP2" || Program.CmpCode == "AP3")
             {
-                ABM_6.Forms.InvoiceP.frmjobworkPurchaseList1 frm = new ABM_6.Forms.InvoiceP.frmjobworkPurchaseList1();
+                ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATList frm = new ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATList();
                 frm.MdiParent = this;
                 frm.Text = "Window " + childFormNumber++;
                 frm.Suffix = "P4";
@@ -475,7 +475,7 @@ namespace ABM_6.MDI
             }
             else if (Program.CmpCode == "MST")
             {
-                ABM_6.Forms.InvoiceP.frmJobworkPurchaseSOLMEREXList frm = new ABM_6.Forms.InvoiceP.frmJobworkPurchaseSOLMEREXList();
+                ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATList frm = new ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATList();
                 frm.MdiParent = this;
                 frm.Text = "Window " + childFormNumber++;
                 frm.Suffix = "P2";
@@ -486,7 +486,7 @@ namespace ABM_6.MDI
             {
                 // The title is not set in this branch either, so the designer text is shown and
                 // childFormNumber is left unchanged.
-                ABM_6.Forms.InvoiceP.frmjobworkPurchaseListQuadalio2 frm = new ABM_6.Forms.InvoiceP.frmjobworkPurchaseListQuadalio2();
+                ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATList frm = new ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATList();
                 frm.MdiParent = this;
                 frm.Suffix = "P2";
                 frm.Show();
@@ -588,7 +588,7 @@ namespace ABM_6.MDI
             }
             else
             {
-                ABM_6.Forms.InvoiceP.frmjobworkPurchaseListQuadalio frm = new ABM_6.Forms.InvoiceP.frmjobworkPurchaseListQuadalio();
+                ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATList frm = new ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATList();
                 frm.MdiParent = this;
                 frm.Text = "Window " + childFormNumber++;
                 frm.Suffix = "P3";

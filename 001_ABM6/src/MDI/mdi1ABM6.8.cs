@@ -619,7 +619,7 @@ namespace ABM_6.MDI
         }
 
         /// <summary>
-        /// The commission report is always a new instance of frmCommissionReportBRIBERIO.
+        /// The commission report is always a new instance of frmCommission (the BRIBERIO commission report).
         /// </summary>
         private void commissionToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -628,7 +628,7 @@ namespace ABM_6.MDI
                 System.Windows.Forms.Form.ActiveForm.ActiveMdiChild.Close();
             }
 
-            Reports.FinalAccounts.frmCommissionReportBRIBERIO form = new Reports.FinalAccounts.frmCommissionReportBRIBERIO();
+            Reports.FinalAccounts.frmCommission form = new Reports.FinalAccounts.frmCommission();
             form.MdiParent = this;
             form.Text = "Window " + childFormNumber++;
             form.Show();

@@ -228,7 +228,7 @@ namespace ABM_6.MDI
             // caches it in a Program field.
             if (Program.CmpCode == "VALVIVEL")
             {
-                ABM_6.Forms.InvoiceP.frmJobworkPurchaseListVALVIVEL sal = new ABM_6.Forms.InvoiceP.frmJobworkPurchaseListVALVIVEL();
+                ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATList sal = new ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATList();
                 sal.MdiParent = this;
                 // The post-increment puts the current count in the title and then advances it.
                 // With childFormNumber at 3, the title is "Window 3" and the next numbered screen

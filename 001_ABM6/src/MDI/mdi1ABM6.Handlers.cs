@@ -20,9 +20,9 @@ namespace ABM_6.MDI
         /// </summary>
         Form Show_MenuForm(string MenuName, string NameSpace, Form Cached)
         {
-            if (Form.ActiveForm.ActiveMdiChild != null)
+            if (ActiveMdiChild != null)
             {
-                Form.ActiveForm.ActiveMdiChild.Close();
+                ActiveMdiChild.Close();
             }
             Form frm = Cached;
             if (frm == null || frm.Name == "")
@@ -212,9 +212,9 @@ namespace ABM_6.MDI
 
         private void inquiryListToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            if (Form.ActiveForm.ActiveMdiChild != null)
+            if (ActiveMdiChild != null)
             {
-                Form.ActiveForm.ActiveMdiChild.Close();
+                ActiveMdiChild.Close();
             }
             ABM_6.Forms.InquiryNew.frmInquiryList frm = new ABM_6.Forms.InquiryNew.frmInquiryList();
             frm.MdiParent = this;
@@ -224,9 +224,9 @@ namespace ABM_6.MDI
 
         private void inquiryListToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (Form.ActiveForm.ActiveMdiChild != null)
+            if (ActiveMdiChild != null)
             {
-                Form.ActiveForm.ActiveMdiChild.Close();
+                ActiveMdiChild.Close();
             }
             ABM_6.Forms.InquiryNew.frmInquiryList frm = new ABM_6.Forms.InquiryNew.frmInquiryList();
             frm.MdiParent = this;
@@ -236,9 +236,9 @@ namespace ABM_6.MDI
 
         private void inquiryNewToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            if (Form.ActiveForm.ActiveMdiChild != null)
+            if (ActiveMdiChild != null)
             {
-                Form.ActiveForm.ActiveMdiChild.Close();
+                ActiveMdiChild.Close();
             }
             ABM_6.Forms.InquiryNew.frmInquiryNew frm = new ABM_6.Forms.InquiryNew.frmInquiryNew();
             frm.MdiParent = this;
@@ -248,9 +248,9 @@ namespace ABM_6.MDI
 
         private void inquiryNewToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (Form.ActiveForm.ActiveMdiChild != null)
+            if (ActiveMdiChild != null)
             {
-                Form.ActiveForm.ActiveMdiChild.Close();
+                ActiveMdiChild.Close();
             }
             ABM_6.Forms.InquiryNew.frmInquiryNew frm = new ABM_6.Forms.InquiryNew.frmInquiryNew();
             frm.MdiParent = this;
@@ -280,9 +280,9 @@ namespace ABM_6.MDI
 
         private void listToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            if (Form.ActiveForm.ActiveMdiChild != null)
+            if (ActiveMdiChild != null)
             {
-                Form.ActiveForm.ActiveMdiChild.Close();
+                ActiveMdiChild.Close();
             }
             ABM_6.Forms.Complaint.frmVersionUpdateList frm = new ABM_6.Forms.Complaint.frmVersionUpdateList();
             frm.MdiParent = this;
@@ -292,9 +292,9 @@ namespace ABM_6.MDI
 
         private void mnuAmisysTesting_Click(object sender, EventArgs e)
         {
-            if (Form.ActiveForm.ActiveMdiChild != null)
+            if (ActiveMdiChild != null)
             {
-                Form.ActiveForm.ActiveMdiChild.Close();
+                ActiveMdiChild.Close();
             }
             frmPatchHistory1617 frm = new frmPatchHistory1617();
             frm.MdiParent = this;
@@ -359,11 +359,11 @@ namespace ABM_6.MDI
 
         private void mnuHasteList_Click(object sender, EventArgs e)
         {
-            if (Form.ActiveForm.ActiveMdiChild != null)
+            if (ActiveMdiChild != null)
             {
-                Form.ActiveForm.ActiveMdiChild.Close();
+                ActiveMdiChild.Close();
             }
-            ABM_6.Forms.Account.frmHasteMasterList frm = new ABM_6.Forms.Account.frmHasteMasterList();
+            ABM_6.Forms.Account.frmAgentList frm = new ABM_6.Forms.Account.frmAgentList { GrpNo = Program.oGlobal.GrpHaste };
             frm.MdiParent = this;
             frm.Text = "Window " + childFormNumber++;
             frm.Show();
@@ -371,11 +371,11 @@ namespace ABM_6.MDI
 
         private void mnuHasteNew_Click(object sender, EventArgs e)
         {
-            if (Form.ActiveForm.ActiveMdiChild != null)
+            if (ActiveMdiChild != null)
             {
-                Form.ActiveForm.ActiveMdiChild.Close();
+                ActiveMdiChild.Close();
             }
-            ABM_6.Forms.Account.frmHasteMasterNew frm = new ABM_6.Forms.Account.frmHasteMasterNew();
+            ABM_6.Forms.Account.frmAgentNew frm = new ABM_6.Forms.Account.frmAgentNew { GrpNo = Program.oGlobal.GrpHaste };
             frm.MdiParent = this;
             frm.Text = "Window " + childFormNumber++;
             frm.Show();
@@ -573,9 +573,9 @@ namespace ABM_6.MDI
 
         private void mnuUserNew_Click(object sender, EventArgs e)
         {
-            if (Form.ActiveForm.ActiveMdiChild != null)
+            if (ActiveMdiChild != null)
             {
-                Form.ActiveForm.ActiveMdiChild.Close();
+                ActiveMdiChild.Close();
             }
             ABM_6.Forms.frmUserNew frm = new ABM_6.Forms.frmUserNew();
             frm.MdiParent = this;

@@ -1,25 +1,14 @@
 using System;
 using System.Windows.Forms;
-using ListPopUps;
-using VoucherNoGenaration2012;
 using System.IO;
-using ICSharpCode.SharpZipLib.Core;
-using ICSharpCode.SharpZipLib.Zip;
 using Excel = Microsoft.Office.Interop.Excel;
-using ABM_6.TransactionClasses;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
-using WhatsAppApi;
 using Newtonsoft.Json;
 using ABM_6.Setting;
-using ABM_6.Print;
 using MySql.Data;
-using ABM_6.General;
-using ABM_6.Print.TamilReports;
-using ABM_6.Print.EnglishReports;
 using CrystalDecisions.Windows.Forms;
 using ABM_6.Reports;
-using ABM_6.Reports.EnglishReports;
 using MySql.Data.MySqlClient;
 
  

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using Weldano;
-using ABM6_Setting;
 using ObbeNix;
 using LorraTor;
 

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Data.OleDb;
 using ABM6_reference;
 using LorraTor;
-using ABM6_account;
 using Weldano;
 using MySql.Data.MySqlClient;
 using System.IO;

@@ -839,7 +839,7 @@ namespace ABM_6.Setting
             this.btnTransferPurchaseVoucher.TabIndex = 0x5b;
             this.btnTransferPurchaseVoucher.Text = "Transfer Purchase\r\n Voucher";
             this.btnTransferPurchaseVoucher.UseVisualStyleBackColor = true;
-            this.btnTransferPurchaseVoucher.Click += new EventHandler(this.btnTransferPurchaseVoucher_Click);
+            this.btnTransferPurchaseVoucher.Click += new EventHandler(this.btnPurchaseToVocuherTransfr_Click);
             // 
             // btnTrsfrPurchaseRef
             // 
@@ -849,7 +849,7 @@ namespace ABM_6.Setting
             this.btnTrsfrPurchaseRef.TabIndex = 0x59;
             this.btnTrsfrPurchaseRef.Text = "Transfer Purchase references";
             this.btnTrsfrPurchaseRef.UseVisualStyleBackColor = true;
-            this.btnTrsfrPurchaseRef.Click += new EventHandler(this.btnTrsfrPurchaseRef_Click);
+            this.btnTrsfrPurchaseRef.Click += new EventHandler(this.btnPurchaseToReferenceTransfr_Click);
             // 
             // groupBox3
             // 
@@ -933,7 +933,7 @@ namespace ABM_6.Setting
             this.btnPayment.TabIndex = 0x65;
             this.btnPayment.Text = "Payment";
             this.btnPayment.UseVisualStyleBackColor = true;
-            this.btnPayment.Click += new EventHandler(this.btnPayment_Click);
+            this.btnPayment.Click += new EventHandler(this.BtnPaymentTr_Click);
             // 
             // btnReceipt
             // 

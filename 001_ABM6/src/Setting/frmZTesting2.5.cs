@@ -10,7 +10,6 @@ using ABM6_Account;
 using IxveRix;
 using ABM6_Challan;
 using ABM6_Invoice.DataLayer;
-using CMS_Complaint;
 using LorraTor;
 using System.Data.OleDb;
 using System.Windows;

@@ -4,7 +4,6 @@ using MySql.Data.MySqlClient;
 using LorraTor;
 using ObbeNix;
 using Excel = Microsoft.Office.Interop.Excel;
-using ICSharpCode.SharpZipLib.Zip;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Data.OleDb;
@@ -370,11 +369,10 @@ namespace ABM_6.Setting
                                 Order.Cleared__IM_Cleared = oledbdr["IM_Cleared"].ToString();
 
                                 Order.ManualCLeared__IM_ManualCLeared = "";
-                                Order.PackedBy__IM_PackedBy = "";
+                                // order_master has no packed-by, packing-paid or delivery-charges columns (invoice_master
+                                // has them), so only the packing charges and delivered-by are set.
                                 Order.PackinCharges__IM_PackingCharges = 0;
-                                Order.PackingPaidFlag__IM_PackingPaidFlag = "";
                                 Order.DeliverdBy__IM_DeliverdBy = "";
-                                Order.DeliveryCharges__IM_DeliveryCharges = 0;
                                 Order.DeliveryPaidFlag__IM_DeliveryPaidFlag = "";
                                 Order.NetPymtDays__IM_NetPymtDays = 0;
                                 // The delivery date is set to the transfer time, not taken from

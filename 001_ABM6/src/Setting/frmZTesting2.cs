@@ -84,85 +84,85 @@ namespace ABM_6.Setting
                             // same lookup is used for agent, transport and rate list ids below.
                             long recordID = Program.ObjAccountDL.GetId("A", RecID, "", Program.oGlobal.MacId);
 
-                            objAcc.EntryDate = System.DateTime.UtcNow;
-                            objAcc.ModifiedDate = System.DateTime.UtcNow;
-                            objAcc.Id = recordID;
-                            objAcc.MacId = (long)Program.oGlobal.MacId;
-                            objAcc.recordId = RecID;
+                            objAcc.EntryDate__AM_EntryDate = System.DateTime.UtcNow;
+                            objAcc.ModifiedDate__AM_ModifiedDate = System.DateTime.UtcNow;
+                            objAcc.Id__AM_AccId = recordID;
+                            objAcc.MacId__AM_MacId = (long)Program.oGlobal.MacId;
+                            objAcc.recordId__AM_RecId = RecID;
                             Str_Name = MyString.txtTb(Dt_ACC.Rows[i]["AM_AccName"].ToString());
-                            objAcc.Name = Str_Name.ToString(); 
+                            objAcc.Name__AM_AccName = Str_Name.ToString(); 
                             Str_Name = MyString.txtTb(Dt_ACC.Rows[i]["AM_Alias"].ToString());
-                            objAcc.Code = Str_Name.ToString();
-                            objAcc.DisplayName = Str_Name.ToString();
-                            objAcc.Year = Program.CurrentYear;
-                            objAcc.UserId = (long)Program.UserId;
+                            objAcc.Code__AM_AccCode = Str_Name.ToString();
+                            objAcc.DisplayName__AM_AccAlias = Str_Name.ToString();
+                            objAcc.Year__AM_Year = Program.CurrentYear;
+                            objAcc.UserId__AM_UserId = (long)Program.UserId;
                             // A duplicate name gets up to three dots appended, checked again each
                             // time. If the third try is also a duplicate, it is saved anyway.
                             // DisplayName is built from the already dotted Name plus one more dot,
                             // so "Shop" becomes Name "Shop." and DisplayName "Shop..".
-                            bool IsDuplicate = Program.ObjAccountDL.IsDuplicate_CustomerName(objAcc.Name, MDKID, (long)Convert.ToInt32(recordID));
+                            bool IsDuplicate = Program.ObjAccountDL.IsDuplicate_CustomerName(objAcc.Name__AM_AccName, MDKID, (long)Convert.ToInt32(recordID));
                             if (IsDuplicate)
                             {
-                                objAcc.Name = objAcc.Name + ".";
-                                objAcc.Code= objAcc.Code + ".";
-                                objAcc.DisplayName = objAcc.Name + ".";
-                                bool IsDuplicate1 = Program.ObjAccountDL.IsDuplicate_CustomerName(objAcc.Name, MDKID, (long)Convert.ToInt32(recordID));
+                                objAcc.Name__AM_AccName = objAcc.Name__AM_AccName + ".";
+                                objAcc.Code__AM_AccCode= objAcc.Code__AM_AccCode + ".";
+                                objAcc.DisplayName__AM_AccAlias = objAcc.Name__AM_AccName + ".";
+                                bool IsDuplicate1 = Program.ObjAccountDL.IsDuplicate_CustomerName(objAcc.Name__AM_AccName, MDKID, (long)Convert.ToInt32(recordID));
                                 if (IsDuplicate1)
                                 {
-                                    objAcc.Name = objAcc.Name + ".";
-                                    objAcc.Code = objAcc.Code + ".";
-                                    objAcc.DisplayName = objAcc.Name + ".";
-                                    bool IsDuplicate2 = Program.ObjAccountDL.IsDuplicate_CustomerName(objAcc.Name, MDKID, (long)Convert.ToInt32(recordID));
+                                    objAcc.Name__AM_AccName = objAcc.Name__AM_AccName + ".";
+                                    objAcc.Code__AM_AccCode = objAcc.Code__AM_AccCode + ".";
+                                    objAcc.DisplayName__AM_AccAlias = objAcc.Name__AM_AccName + ".";
+                                    bool IsDuplicate2 = Program.ObjAccountDL.IsDuplicate_CustomerName(objAcc.Name__AM_AccName, MDKID, (long)Convert.ToInt32(recordID));
                                     if (IsDuplicate2)
                                     {
-                                        objAcc.Name = objAcc.Name + ".";
-                                        objAcc.Code = objAcc.Code + ".";
-                                        objAcc.DisplayName = objAcc.Name + ".";
+                                        objAcc.Name__AM_AccName = objAcc.Name__AM_AccName + ".";
+                                        objAcc.Code__AM_AccCode = objAcc.Code__AM_AccCode + ".";
+                                        objAcc.DisplayName__AM_AccAlias = objAcc.Name__AM_AccName + ".";
                                     }
                                 }
                             }
-                            objAcc.Year = Program.CurrentYear;
-                            objAcc.AccType = Dt_ACC.Rows[i]["AM_AccType"].ToString();
+                            objAcc.Year__AM_Year = Program.CurrentYear;
+                            objAcc.AccType__AM_AccType = Dt_ACC.Rows[i]["AM_AccType"].ToString();
                             // A null or empty balance leaves Opening at its default instead of
                             // failing the conversion.
                             if(Dt_ACC.Rows[i]["AM_OpeningBal"]!=null && Dt_ACC.Rows[i]["AM_OpeningBal"].ToString()!="")
                             {
-                                objAcc.Opening = System.Convert.ToDouble(Dt_ACC.Rows[i]["AM_OpeningBal"].ToString());
+                                objAcc.Opening__AM_Opening = System.Convert.ToDouble(Dt_ACC.Rows[i]["AM_OpeningBal"].ToString());
                             }
-                            objAcc.OpeningSign = Dt_ACC.Rows[i]["AM_OpeningBalSign"].ToString();
-                            objAcc.GroupNo =MDKID ;
-                            objAcc.Flag = "A";
-                            objAcc.Level = 3;
+                            objAcc.OpeningSign__AM_OpeningSign = Dt_ACC.Rows[i]["AM_OpeningBalSign"].ToString();
+                            objAcc.GroupNo__AM_GrpNo =MDKID ;
+                            objAcc.Flag__AM_Flag = "A";
+                            objAcc.Level__AM_Level = 3;
                             if(Dt_ACC.Rows[i]["AM_ClosingBal"]!=null && Dt_ACC.Rows[i]["AM_ClosingBal"].ToString()!="")
                             {
-                                objAcc.Closing = System.Convert.ToDouble(Dt_ACC.Rows[i]["AM_ClosingBal"].ToString());
+                                objAcc.Closing__AM_Closing = System.Convert.ToDouble(Dt_ACC.Rows[i]["AM_ClosingBal"].ToString());
                             }
-                            objAcc.ClosingSign = Dt_ACC.Rows[i]["AM_ClosingBalSign"].ToString();
+                            objAcc.ClosingSign__AM_ClosingSign = Dt_ACC.Rows[i]["AM_ClosingBalSign"].ToString();
 
                             AmiData objAmiData = new AmiData();
                             objAcc.SaveFlag = "New";
                             objAmiData = objAcc;
                             // The master row is saved before the detail row, and the detail links
-                            // to it through objAcc.Id.
+                            // to it through objAcc.Id__AM_AccId.
                             ObjAmiDL.Save(objAmiData);
                                 
 
-                            objRef.AccID = objAcc.Id;
-                            objRef.ContactPerson1 = Dt_ACC.Rows[i]["AD_Ct_Person1"].ToString();
-                            objRef.ContactPerson2 = Dt_ACC.Rows[i]["AD_Ct_Person2"].ToString();
-                            objRef.Address1 = Dt_ACC.Rows[i]["AD_Address"].ToString();
-                            objRef.PrintingAddress = Dt_ACC.Rows[i]["AD_Address"].ToString();
-                            objRef.City = Dt_ACC.Rows[i]["AD_Extra2"].ToString();
+                            objRef.AccID__AD_AccId = objAcc.Id__AM_AccId;
+                            objRef.ContactPerson1__AD_CtPerson1 = Dt_ACC.Rows[i]["AD_Ct_Person1"].ToString();
+                            objRef.ContactPerson2__AD_CtPerson2 = Dt_ACC.Rows[i]["AD_Ct_Person2"].ToString();
+                            objRef.Address1__AD_Address1 = Dt_ACC.Rows[i]["AD_Address"].ToString();
+                            objRef.PrintingAddress__AD_PrintingAddress = Dt_ACC.Rows[i]["AD_Address"].ToString();
+                            objRef.City__AD_City = Dt_ACC.Rows[i]["AD_Extra2"].ToString();
                             if (Dt_ACC.Rows[i]["AD_R_Phone"] != null && Dt_ACC.Rows[i]["AD_R_Phone"].ToString() != "")
                             {
-                                objRef.PhoneR= Dt_ACC.Rows[i]["AD_R_Phone"].ToString();
+                                objRef.PhoneR__AD_Phone_R= Dt_ACC.Rows[i]["AD_R_Phone"].ToString();
                             }
                             if (Dt_ACC.Rows[i]["AD_S_Phone"] != null && Dt_ACC.Rows[i]["AD_S_Phone"].ToString() != "")
                             {
-                                objRef.Phone01 = Dt_ACC.Rows[i]["AD_S_Phone"].ToString();
+                                objRef.Phone01__AD_Phone_O1 = Dt_ACC.Rows[i]["AD_S_Phone"].ToString();
                             }
-                            objRef.Mobile1 = Dt_ACC.Rows[i]["AD_Mobile"].ToString();
-                            objRef.Fax = Dt_ACC.Rows[i]["AD_Fax"].ToString();
+                            objRef.Mobile1__AD_Mobile1 = Dt_ACC.Rows[i]["AD_Mobile"].ToString();
+                            objRef.Fax__AD_Fax = Dt_ACC.Rows[i]["AD_Fax"].ToString();
 
                             // For source group 14 the email column holds either an address or a
                             // discount number. A value with '@' is taken as the email. Any other
@@ -175,19 +175,19 @@ namespace ABM_6.Setting
                                     bool parseResult = double.TryParse(Dt_ACC.Rows[i]["AD_Email"].ToString(), out numberValue);
                                     String EmailVal = Dt_ACC.Rows[i]["AD_Email"].ToString();
                                     if (EmailVal.Contains('@')) {
-                                        objRef.Email = Dt_ACC.Rows[i]["AD_Email"].ToString(); 
+                                        objRef.Email__AD_Email = Dt_ACC.Rows[i]["AD_Email"].ToString(); 
                                     }
                                     else
                                     {
-                                        objRef.Discount = numberValue;
+                                        objRef.Discount__AD_Discount = numberValue;
                                     }
                                     
                                 }
 
                             }
-                            objRef.CstNo= "" + Dt_ACC.Rows[i]["AD_CST_No"].ToString() + "";
-                            objRef.TinNo = "" + Dt_ACC.Rows[i]["AD_GST_No"].ToString() + "";
-                            objRef.PanNo = "" + Dt_ACC.Rows[i]["AD_IT_No"].ToString() + "";
+                            objRef.CstNo__AD_CSTNo= "" + Dt_ACC.Rows[i]["AD_CST_No"].ToString() + "";
+                            objRef.TinNo__AD_TinNo = "" + Dt_ACC.Rows[i]["AD_GST_No"].ToString() + "";
+                            objRef.PanNo__AD_PANNo = "" + Dt_ACC.Rows[i]["AD_IT_No"].ToString() + "";
 
                             // DBNull.ToString() gives "", so a null id falls into the else branch.
                             // An id of 0 or less leaves AgentId1 unset.
@@ -196,12 +196,12 @@ namespace ABM_6.Setting
                                 long Agent1Id = long.Parse(Dt_ACC.Rows[i]["AD_AgentId"].ToString());
                                 if (Agent1Id > 0)
                                 {
-                                    objRef.AgentId1 = Program.ObjAccountDL.GetId("A", Agent1Id, "", Program.oGlobal.MacId);
+                                    objRef.AgentId1__AD_AgentId1 = Program.ObjAccountDL.GetId("A", Agent1Id, "", Program.oGlobal.MacId);
                                 }
                             }
                             else
                             {
-                                objRef.AgentId1 = 0;
+                                objRef.AgentId1__AD_AgentId1 = 0;
                             }
 
                             // AD_ECCNo is read as a transport id. TryParse leaves 0 for text that
@@ -213,58 +213,58 @@ namespace ABM_6.Setting
                                 bool parseResult = long.TryParse(Dt_ACC.Rows[i]["AD_ECCNo"].ToString(), out TransportRecId);
                                 if (TransportRecId > 0)
                                 {
-                                    objRef.TransportId = Program.ObjAccountDL.GetId("A", TransportRecId, "", Program.oGlobal.MacId);
+                                    objRef.TransportId__AD_TransportId = Program.ObjAccountDL.GetId("A", TransportRecId, "", Program.oGlobal.MacId);
                                 }
                             }
                             else
                             {
-                                objRef.TransportId = 0;
+                                objRef.TransportId__AD_TransportId = 0;
                             }
-                            objRef.Transport = Dt_ACC.Rows[i]["AD_Transport"].ToString();
+                            objRef.Transport__AD_Transport = Dt_ACC.Rows[i]["AD_Transport"].ToString();
                             // Only the exact text "False" gives 'N'. Empty or any other value
                             // gives 'Y'.
                             if (Dt_ACC.Rows[i]["AD_UsedInVat"].ToString() == "False")
                             {
-                                objRef.UsedInVat = 'N';
+                                objRef.UsedInVat__AD_UsedInVat = 'N';
                             }
                             else
                             {
-                                objRef.UsedInVat = 'Y';
+                                objRef.UsedInVat__AD_UsedInVat = 'Y';
                             }
 
                             if (Dt_ACC.Rows[i]["AD_TaxTypeId"].ToString() != "" && Dt_ACC.Rows[i]["AD_TaxTypeId"] != null)
                             {
-                                objRef.TaxTypeId = int.Parse(Dt_ACC.Rows[i]["AD_TaxTypeId"].ToString());
+                                objRef.TaxTypeId__AD_TaxTypeId = int.Parse(Dt_ACC.Rows[i]["AD_TaxTypeId"].ToString());
                                 // A positive tax type always forces UsedInVat to 'Y', whatever the
                                 // flag above said.
-                                if (objRef.TaxTypeId > 0)
+                                if (objRef.TaxTypeId__AD_TaxTypeId > 0)
                                 {
-                                    objRef.UsedInVat = 'Y';
+                                    objRef.UsedInVat__AD_UsedInVat = 'Y';
                                 }
                             }
                             else
                             {
-                                objRef.TaxTypeId = 0;
+                                objRef.TaxTypeId__AD_TaxTypeId = 0;
                             }
                             
                             if (Dt_ACC.Rows[i]["AD_TaxPerc"].ToString() != "" && Dt_ACC.Rows[i]["AD_TaxPerc"] != null)
                             {
-                                objRef.TaxPer= Convert.ToDouble(Dt_ACC.Rows[i]["AD_TaxPerc"].ToString());
+                                objRef.TaxPer__AD_TaxPer= Convert.ToDouble(Dt_ACC.Rows[i]["AD_TaxPerc"].ToString());
                             }
                             else
                             {
-                                objRef.TaxPer = 0;
+                                objRef.TaxPer__AD_TaxPer = 0;
                             }
 
-                            objRef.VatType = Dt_ACC.Rows[i]["AD_VatType"].ToString();
+                            objRef.VatType__AD_VatType = Dt_ACC.Rows[i]["AD_VatType"].ToString();
 
                             if (Dt_ACC.Rows[i]["AD_VatInvType"].ToString() != "" && Dt_ACC.Rows[i]["AD_VatInvType"] != null)
                             {
-                                objRef.InvTypeId = int.Parse(Dt_ACC.Rows[i]["AD_VatInvType"].ToString());
+                                objRef.InvTypeId__AD_InvTypeId = int.Parse(Dt_ACC.Rows[i]["AD_VatInvType"].ToString());
                             }
                             else
                             {
-                                objRef.InvTypeId = 0;
+                                objRef.InvTypeId__AD_InvTypeId = 0;
                             }
 
                             if (Dt_ACC.Rows[i]["AD_Extra1"].ToString() != "" && Dt_ACC.Rows[i]["AD_Extra1"] != null)
@@ -283,16 +283,16 @@ namespace ABM_6.Setting
                                 {
                                     if(Cred!=" " && !Cred.Contains("-"))
                                     {
-                                        objRef.creditDays = int.Parse(Cred.ToString());
+                                        objRef.creditDays__AD_CreditDays = int.Parse(Cred.ToString());
                                        
                                     }
                                 }
                             }
                             else
                             {
-                                objRef.creditDays =0;
+                                objRef.creditDays__AD_CreditDays =0;
                             }
-                            objRef.ShowAll = Dt_ACC.Rows[i]["AD_Extra3"].ToString();
+                            objRef.ShowAll__AD_ShowInAll = Dt_ACC.Rows[i]["AD_Extra3"].ToString();
                             if (Dt_ACC.Rows[i]["AD_Extra4"].ToString() != "" && Dt_ACC.Rows[i]["AD_Extra4"] != null)
                             {
                                 // long.Parse throws on non-numeric text here. A value of 0 or less
@@ -300,36 +300,36 @@ namespace ABM_6.Setting
                                 long RateListRecId = long.Parse(Dt_ACC.Rows[i]["AD_Extra4"].ToString());
                                 if (RateListRecId > 0)
                                 {
-                                    objRef.RateListId = Program.ObjAccountDL.GetId("A", RateListRecId, "", Program.oGlobal.MacId);
+                                    objRef.RateListId__AD_RateListId = Program.ObjAccountDL.GetId("A", RateListRecId, "", Program.oGlobal.MacId);
                                 }
                             }
                             else
                             {
-                                objRef.RateListId = 0;
+                                objRef.RateListId__AD_RateListId = 0;
                             }
 
-                            objRef.DlNo1 = Dt_ACC.Rows[i]["AD_ECCNo"].ToString();
-                            objRef.DlNo2 =  Dt_ACC.Rows[i]["AD_Range"].ToString();
-                            objRef.Division = Dt_ACC.Rows[i]["AD_Div"].ToString();
-                            objRef.Comm = Dt_ACC.Rows[i]["AD_Comm"].ToString();
+                            objRef.DlNo1__AD_DLNo1 = Dt_ACC.Rows[i]["AD_ECCNo"].ToString();
+                            objRef.DlNo2__AD_DLNo2 =  Dt_ACC.Rows[i]["AD_Range"].ToString();
+                            objRef.Division__AD_Division = Dt_ACC.Rows[i]["AD_Div"].ToString();
+                            objRef.Comm__AD_Comm = Dt_ACC.Rows[i]["AD_Comm"].ToString();
                             if (Dt_ACC.Rows[i]["AD_Limit"].ToString() != "" && Dt_ACC.Rows[i]["AD_Limit"] != null)
                             {
-                                objRef.Limit = Convert.ToDouble(Dt_ACC.Rows[i]["AD_Limit"].ToString());
+                                objRef.Limit__AD_CreditLimit = Convert.ToDouble(Dt_ACC.Rows[i]["AD_Limit"].ToString());
                             }
                             else
                             {
-                                objRef.Limit = 0;
+                                objRef.Limit__AD_CreditLimit = 0;
                             }
-                            objRef.Area = Dt_ACC.Rows[i]["AD_Area"].ToString();
-                            objRef.State = "" + Dt_ACC.Rows[i]["AD_State"].ToString() + "";
-                            objRef.PinCode = "" + Dt_ACC.Rows[i]["AD_Pincode"].ToString() + "";
+                            objRef.Area__AD_Area = Dt_ACC.Rows[i]["AD_Area"].ToString();
+                            objRef.State__AD_State = "" + Dt_ACC.Rows[i]["AD_State"].ToString() + "";
+                            objRef.PinCode__AD_Pin = "" + Dt_ACC.Rows[i]["AD_Pincode"].ToString() + "";
                             if (Dt_ACC.Rows[i]["AD_TDS_Perc"].ToString() != "" && Dt_ACC.Rows[i]["AD_TDS_Perc"] != null)
                             {
-                                objRef.TDSPer = Convert.ToDouble(Dt_ACC.Rows[i]["AD_TDS_Perc"].ToString());
+                                objRef.TDSPer__AD_TDSPer = Convert.ToDouble(Dt_ACC.Rows[i]["AD_TDS_Perc"].ToString());
                             }
                             else
                             {
-                                objRef.TDSPer = 0;
+                                objRef.TDSPer__AD_TDSPer = 0;
                             }
 
                             // Distance is taken from AD_ECCNo, not AD_Range; AD_Range only decides
@@ -338,41 +338,41 @@ namespace ABM_6.Setting
                             {
                                   double numberValue = 0.0;
                                   bool parseResult = double.TryParse(Dt_ACC.Rows[i]["AD_ECCNo"].ToString(), out numberValue);
-                                objRef.Distance = numberValue;
+                                objRef.Distance__AD_Distance = numberValue;
                             }
                             else
                             {
-                                objRef.Distance = 0;
+                                objRef.Distance__AD_Distance = 0;
                             }
                             // Same mapping as UsedInVat: only "False" gives 'N'.
                             if (Dt_ACC.Rows[i]["AD_TDS"].ToString() == "False")
                             {
-                                objRef.TDSFlag = 'N';
+                                objRef.TDSFlag__AD_TDSFlag = 'N';
                             }
                             else
                             {
-                                objRef.TDSFlag = 'Y';
+                                objRef.TDSFlag__AD_TDSFlag = 'Y';
                             }
                              
                             // SM_ columns come from the state join. They are empty when no state
                             // matched, and then the AD_State value set above stays.
                             if (Dt_ACC.Rows[i]["SM_Desc"].ToString() != "" && Dt_ACC.Rows[i]["SM_Desc"] != null)
                             { 
-                                objRef.GStateCode = Dt_ACC.Rows[i]["SM_Desc"].ToString();
+                                objRef.GStateCode__AD_GStateCode = Dt_ACC.Rows[i]["SM_Desc"].ToString();
                             }
                             if (Dt_ACC.Rows[i]["SM_State"].ToString() != "" && Dt_ACC.Rows[i]["SM_State"] != null)
                             {
                                 // A matched state name overrides the AD_State value taken from the
                                 // detail row.
-                                objRef.State = Dt_ACC.Rows[i]["SM_State"].ToString();
-                                objRef.GState = Dt_ACC.Rows[i]["SM_State"].ToString();
+                                objRef.State__AD_State = Dt_ACC.Rows[i]["SM_State"].ToString();
+                                objRef.GState__AD_GState = Dt_ACC.Rows[i]["SM_State"].ToString();
                             }
                             // Any non-empty GST number marks the account as Registered. Otherwise
                             // GSTType keeps its default.
                             if (Dt_ACC.Rows[i]["AD_Extra15"].ToString() != "" && Dt_ACC.Rows[i]["AD_Extra15"] != null)
                             {
-                                objRef.CGSTNo = Dt_ACC.Rows[i]["AD_Extra15"].ToString();
-                                objRef.GSTType = "Registered";
+                                objRef.CGSTNo__AD_CGSTNo = Dt_ACC.Rows[i]["AD_Extra15"].ToString();
+                                objRef.GSTType__AD_GSTType = "Registered";
                             }                           
                             
                             
@@ -468,17 +468,17 @@ namespace ABM_6.Setting
                                 long RateListRecId = long.Parse(Dr_Acc["AD_Extra4"].ToString());
                                 if (RateListRecId > 0)
                                 {
-                                    objRef.RateListId = Program.ObjAccountDL.GetId("A", RateListRecId, "", Program.oGlobal.MacId);
+                                    objRef.RateListId__AD_RateListId = Program.ObjAccountDL.GetId("A", RateListRecId, "", Program.oGlobal.MacId);
                                 }
                             }
                             else
                             {
-                                objRef.RateListId = 0;
+                                objRef.RateListId__AD_RateListId = 0;
                             }
 
                             // The update is keyed on the mapped id, so only accounts already
                             // transferred are changed. An id with no match updates no rows.
-                            string Str_Query = "Update account_detail set AD_RateListId=" + objRef.RateListId + " where AD_AccId = "+recordID+"";
+                            string Str_Query = "Update account_detail set AD_RateListId=" + objRef.RateListId__AD_RateListId + " where AD_AccId = "+recordID+"";
                              // Opens a MySQL connection through objCmp for each row.
                              cn = objCmp.ConnectForReader(0);
                             MySqlCommand cmd1 = new MySqlCommand(Str_Query, cn);

@@ -507,6 +507,10 @@ namespace ABM6_Utilites.DateLayer
             str = "Delete from vouchers where V_RefNo=" + Id + " and V_RefType='BANKRCPT'";
             cmd = new MySqlCommand(str, cn);
             cmd.ExecuteNonQuery();
+            // The cheque lines go with their slip: a later slip that gets the same id starts empty.
+            cmd = new MySqlCommand("Delete from u_reciept_transaction where RT_Id=@Id", cn);
+            cmd.Parameters.AddWithValue("@Id", Id);
+            cmd.ExecuteNonQuery();
             return 1;
         }
         //---------------------------------------------------------------------------

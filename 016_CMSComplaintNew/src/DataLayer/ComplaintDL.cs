@@ -306,6 +306,7 @@ namespace CMS_ComplaintNew.DataLayer
 
                     ObjList.Report = dr["cm_compreport"].ToString();
                     ObjList.ProductName = dr["ItemName"].ToString();
+                    ObjList.productiid__cm_productiid = Convert.ToInt32(dr["cm_productiid"].ToString());
                     ObjList.ReportBy__cm_reportby = dr["cm_reportby"].ToString();
                     ObjList.ReportBy2__cm_reportby2 = dr["cm_reportby2"].ToString();
                     ObjList.ReportBy3__cm_reportby3 = dr["cm_reportby3"].ToString();

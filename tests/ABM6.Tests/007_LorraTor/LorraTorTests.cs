@@ -93,8 +93,8 @@ namespace ABM6.Tests
             Company cmp = NewCompany();
             ABM6_Global g = new ABM6_Global();
             g.MacId = 4;
-            TestDb.Exec("delete from z_patch_history_1617");
-            TestDb.Exec("delete from z_patch_history");
+            TestDb.Exec("delete from z_patch_history_1617 where P_Id = 501");
+            TestDb.Exec("delete from z_patch_history where P_Id = 501");
             TestDb.Exec("insert into z_patch_history (P_Id, P_Extra3) values (501, 'other')");
 
             PatchHistory ph = new PatchHistory(cmp, g);
@@ -107,6 +107,8 @@ namespace ABM6.Tests
             Assert.Equal("A,B", TestDb.Scalar("select P_Extra3 from z_patch_history_1617 where P_Id = 501 and P_MacId = 4"));
             Assert.Equal("other", TestDb.Scalar("select P_Extra3 from z_patch_history where P_Id = 501"));
             Assert.Equal(501, ph.MaxCount_1617());
+            TestDb.Exec("delete from z_patch_history_1617 where P_Id = 501");
+            TestDb.Exec("delete from z_patch_history where P_Id = 501");
         }
 
         [Fact]
@@ -117,8 +119,16 @@ namespace ABM6.Tests
             TestDb.Exec("insert into cmp_master (cm_id, cm_clientname, cm_license, cm_licensedate) values (1, 'Test', @p0, @p1)", "PADR3MSARGW31", new DateTime(2099, 12, 31));
 
             string msg = "";
-            Assert.False(MyString.Validate_Date_License(new DateTime(2026, 4, 1), ref msg));
-            Assert.Contains(new DateTime(2026, 3, 31).ToShortDateString(), msg);
+            try
+            {
+                Assert.False(MyString.Validate_Date_License(new DateTime(2026, 4, 1), ref msg));
+                Assert.Contains(new DateTime(2026, 3, 31).ToShortDateString(), msg);
+            }
+            finally
+            {
+                // The other tests run behind the licence check, with no code stored.
+                TestDb.Exec("delete from cmp_master");
+            }
         }
 
         [Fact]
@@ -134,6 +144,7 @@ namespace ABM6.Tests
             msg = "";
             Assert.False(MyString.Validate_Date_License(new DateTime(2024, 4, 1), ref msg));
             Assert.NotEqual("", msg);
+            TestDb.Exec("delete from cmp_master");
         }
     }
 }

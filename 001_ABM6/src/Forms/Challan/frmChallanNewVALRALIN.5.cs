@@ -505,7 +505,7 @@ namespace ABM_6.Forms.Challan
                 Program.oGlobal.SelectedItemId = alstItem.SelId;
                 if (alstItem.SelId > 0)
                 {
-                    Item objItem = new Item();
+                    ABM6_Item.Item objItem = new ABM6_Item.Item();
                     objItem = Program.ObjItemDL.ReadItem(long.Parse(alstItem.SelId.ToString()));
 
 

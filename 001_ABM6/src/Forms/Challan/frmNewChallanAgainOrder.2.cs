@@ -266,7 +266,7 @@ namespace ABM_6.Forms.Challan
                 int P;
                 int I;
                 ItemGroup ObjGroup = new ItemGroup();
-                Item objItem = new Item();
+                ABM6_Item.Item objItem = new ABM6_Item.Item();
                 List<ABM6_Challan.ChallanTransaction> lstChallanT = new List<ABM6_Challan.ChallanTransaction>();
                 lstChallanT = objI.ItemDetail;
                 // blnGridChanged stays false while the rows are written and is set to true only

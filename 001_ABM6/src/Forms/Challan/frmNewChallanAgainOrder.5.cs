@@ -388,12 +388,12 @@ namespace ABM_6.Forms.Challan
                 this.alstItem.Y_Axis = txtTransport.Location.Y + 80;
                 this.alstItem.W_Width = 300;
                 this.alstItem.H_Height = 400;
-                Item oItem = new Item();
+                ABM6_Item.Item oItem = new ABM6_Item.Item();
                 // cmbGroup must have a selected AmisysItem whose Value converts to an int group
                 // number.
                 AmisysItem SelGroup = (AmisysItem)cmbGroup.SelectedItem;
                 oItem.GroupNo__IM_GrpNo = Convert.ToInt32(SelGroup.Value);
-                List<Item> oLstItem = new List<Item>();
+                List<ABM6_Item.Item> oLstItem = new List<ABM6_Item.Item>();
                 oLstItem = Program.ObjItemDL.comboItem(oItem.GroupNo__IM_GrpNo, "I");
                 List<AmisysItem> LstWeldanoItem = new List<AmisysItem>();
                 if (oLstItem.Count == 0)
@@ -534,7 +534,7 @@ namespace ABM_6.Forms.Challan
                 // SelectedItemId is updated and the fields are left alone.
                 if (this.alstItem.SelId > 0)
                 {
-                    Item oItem = new Item();
+                    ABM6_Item.Item oItem = new ABM6_Item.Item();
                     // Cut is reset to 4.5 on every item pick, overwriting whatever was typed for
                     // the previous item.
                     txtCut.Text = "4.5";

@@ -353,10 +353,10 @@ namespace ABM_6.Forms.Challan
                 alstItem.W_Width = 300;
                 alstItem.H_Height = 350;
 
-                Item objItem = new Item();
+                ABM6_Item.Item objItem = new ABM6_Item.Item();
                 AmisysItem qselitem = (AmisysItem)cmbGroup.SelectedItem;
                 objItem.GroupNo__IM_GrpNo = Convert.ToInt32(qselitem.Value);
-                List<Item> chalanItemList = new List<Item>();
+                List<ABM6_Item.Item> chalanItemList = new List<ABM6_Item.Item>();
 
                 chalanItemList = Program.ObjItemDL.comboItem(objItem.GroupNo__IM_GrpNo, "I");
 
@@ -504,7 +504,7 @@ namespace ABM_6.Forms.Challan
                 // read only for a positive id.
                 if (alstItem.SelId > 0)
                 {
-                    Item objItem = new Item();
+                    ABM6_Item.Item objItem = new ABM6_Item.Item();
                     txtCut.Text = "4.5";
                     objItem = Program.ObjItemDL.ReadItem(Int64.Parse(alstItem.SelId.ToString()));
                     if (objItem.SaleRate1__IM_SRate1 != 0)

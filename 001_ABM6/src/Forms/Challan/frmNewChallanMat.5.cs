@@ -244,7 +244,7 @@ namespace ABM_6.Forms.Challan
                 }
 
                 int r = 0;
-                Item objItems = new Item();
+                ABM6_Item.Item objItems = new ABM6_Item.Item();
                 blnGridChanged = false;
                 for (int i = 0; i < lstOrderTransaction.Count; i++)
                 {

@@ -264,7 +264,7 @@ namespace ABM_6.Forms.Challan
                 int GrpNo;
                 int ItemId;
                 ItemGroup ObjGroup = new ItemGroup();
-                Item ObjItem = new Item();
+                ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                 List<ChallanTransaction> LstobjI = new List<ChallanTransaction>();
                 LstobjI = objI.ItemDetail;
                 // blnGridChanged is false while the rows are written and turns true only after the

@@ -98,7 +98,7 @@ namespace ABM_6.Forms.GInvoice
                 ////////////////// Details /////////////////
 
                 ItemGroup objItemGroup = new ItemGroup();
-                Item objItem = new Item();
+                ABM6_Item.Item objItem = new ABM6_Item.Item();
                 List<ChallanTransaction> List = new List<ChallanTransaction>();
                 // Details are read by strChallanId, not by the Id passed in, so the lines come
                 // from whatever strChallanId holds when this runs.

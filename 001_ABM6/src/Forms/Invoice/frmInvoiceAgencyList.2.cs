@@ -56,7 +56,7 @@ namespace ABM_6.Forms.Invoice
                 }
                 #endregion
                 //-----------
-                frmInvoiceAgencyNew frm1 = new frmInvoiceAgencyNew();
+                frmInvoiceAgencyFoldNew frm1 = new frmInvoiceAgencyFoldNew();
                 frm1.SaveFlag = "View";
                 frm1.Flag = "N";
                 frm1.ItemId = Convert.ToInt64(GvId.ToString());

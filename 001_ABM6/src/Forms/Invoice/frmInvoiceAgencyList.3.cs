@@ -825,7 +825,7 @@ namespace ABM_6.Forms.Invoice
                     for (ixix = 0; ixix < counter; ixix++)
                     {
                         Int64 invoiceId = Convert.ToInt64(Selected_List_Index[ixix].ToString());
-                        pk = Program.ObjInvoiceDL.InsertData_FromInvoice_Torpt_invoiceAgency(invoiceId, whAddType);
+                        Program.ObjInvoiceDL.InsertData_FromInvoice_Torpt_invoiceAgency(invoiceId, whAddType);
                     }
                     ReportName = "InvoiceD.Rpt";
                     ABM_6.Reports.Master.rptViewerCustomer cpt = new ABM_6.Reports.Master.rptViewerCustomer();

@@ -63,7 +63,7 @@ namespace ABM_6.Forms.Invoice
                     return true;
                 }
 
-                List<Account> li = new List<Account>();
+                List<ABM6_Account.Account> li = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> l = new List<ABM6_Invoice.Defination.Invoice>();
                 if (SelIM_Id != "")
                 {
@@ -265,7 +265,7 @@ namespace ABM_6.Forms.Invoice
                     return true;
                 }
 
-                List<Account> li = new List<Account>();
+                List<ABM6_Account.Account> li = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> l = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (SelIM_Id != "")
@@ -449,7 +449,7 @@ namespace ABM_6.Forms.Invoice
                     return true;
                 }
 
-                List<Account> li = new List<Account>();
+                List<ABM6_Account.Account> li = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> l = new List<ABM6_Invoice.Defination.Invoice>();
                 if (SelIM_Id != "")
                 {
@@ -620,7 +620,7 @@ namespace ABM_6.Forms.Invoice
                     return true;
                 }
 
-                List<Account> li = new List<Account>();
+                List<ABM6_Account.Account> li = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> l = new List<ABM6_Invoice.Defination.Invoice>();
                 if (SelIM_Id != "")
                 {

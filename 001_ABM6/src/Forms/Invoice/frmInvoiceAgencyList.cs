@@ -914,7 +914,7 @@ namespace ABM_6.Forms.Invoice
                
                 // The edit form gets the id both as ItemId and GvEditId. It is filled after Show,
                 // so its own load has already run before the data is placed.
-                frmInvoiceAgencyNew frm = new frmInvoiceAgencyNew();
+                frmInvoiceAgencyFoldNew frm = new frmInvoiceAgencyFoldNew();
                 frm.SaveFlag = "Edit";
                 frm.Flag = "N";
                 frm.ItemId = Convert.ToInt64(GvId.ToString());

@@ -58,7 +58,7 @@ namespace ABM_6.Forms.Invoice
                     MessageBox.Show("Select any Record.... ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return true;
                 }
-                List<Account> acclist = new List<Account>();
+                List<ABM6_Account.Account> acclist = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice>  Invlist= new List<ABM6_Invoice.Defination.Invoice>();
                 if (selids != "")
                 {
@@ -217,7 +217,7 @@ namespace ABM_6.Forms.Invoice
                     MessageBox.Show("Select any Record.... ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return true;
                 }
-                List<Account> acclist = new List<Account>();
+                List<ABM6_Account.Account> acclist = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> Invlist = new List<ABM6_Invoice.Defination.Invoice>();
                 if (selids != "")
                 {
@@ -353,7 +353,7 @@ namespace ABM_6.Forms.Invoice
                     MessageBox.Show("Select any Record.... ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return true;
                 }
-                List<Account> acclist = new List<Account>();
+                List<ABM6_Account.Account> acclist = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> Invlist = new List<ABM6_Invoice.Defination.Invoice>();
                 if (selids != "")
                 {

@@ -798,7 +798,7 @@ namespace ABM_6.Forms.Invoice
 
                     // The same entry form opens in edit mode. ItemId and GvEditId both carry the
                     // invoice id, and the controls are filled after Show.
-                    frmInvoiceAgencyNew1 objFrm = new frmInvoiceAgencyNew1();
+                    frmInvoiceAgencyFoldNew objFrm = new frmInvoiceAgencyFoldNew();
                     objFrm.SaveFlag = "Edit";
                     objFrm.Flag = "N";
                     objFrm.ItemId = Convert.ToInt64(GvId.ToString());
@@ -855,7 +855,7 @@ namespace ABM_6.Forms.Invoice
                 }
                 // The entry form opens in view mode for the chosen invoice. Unlike edit, this
                 // skips the year and Validate_AgencyInvoice checks.
-                frmInvoiceAgencyNew1 objFrm = new frmInvoiceAgencyNew1();
+                frmInvoiceAgencyFoldNew objFrm = new frmInvoiceAgencyFoldNew();
                 objFrm.SaveFlag = "View";
                 objFrm.Flag = "N";
                 objFrm.ItemId = Convert.ToInt64(GvId.ToString());

@@ -803,7 +803,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     ABM6_Challan.Defination.Challan ObjChallan = new ABM6_Challan.Defination.Challan();
                     ChallanTransaction ObjlstChallanTran = new ChallanTransaction();
-                    Item ObjItem = new Item();
+                    ABM6_Item.Item ObjItem = new ABM6_Item.Item();
 
                     string ItemName = alstItem.SelText;
                     string GName = cmbGroup.Text;
@@ -817,7 +817,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     PChallan ObjlstChallanTran = new PChallan();
                     ChallanTransaction ObjChallanTran = new ChallanTransaction();
-                    Item ObjItem = new Item();
+                    ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                     // In other modes, the item is read by ItemId and the group by Id, so the
                     // caller must pass the group id as Id.
                     ObjItem = Program.ObjItemDL.ReadItem(ItemId);
@@ -854,7 +854,7 @@ namespace ABM_6.Forms.Invoice
             {
                 Int32 it, Id;
                 ItemGroup ObjItemGroup = new ItemGroup();
-                Item ObjItem = new Item();
+                ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                 int num = ObjlstChallanTran.Count;
                 bool blnColumnsAdded = false;
 

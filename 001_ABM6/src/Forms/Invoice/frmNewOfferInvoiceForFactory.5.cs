@@ -26,11 +26,11 @@ namespace ABM_6.Forms.Invoice
                 alstItem.W_Width = 250;
                 alstItem.H_Height = 300;
 
-                Item objItem = new Item();
+                ABM6_Item.Item objItem = new ABM6_Item.Item();
                 Weldano.AmisysItem weldaNoItem = (Weldano.AmisysItem)cmbGroup.SelectedItem;
-                objItem.GroupNo = Convert.ToInt32(weldaNoItem.Value);
-                List<Item> lstItems = new List<Item>();
-                lstItems = Program.ObjItemDL.comboItem(objItem.GroupNo, "I");
+                objItem.GroupNo__IM_GrpNo = Convert.ToInt32(weldaNoItem.Value);
+                List<ABM6_Item.Item> lstItems = new List<ABM6_Item.Item>();
+                lstItems = Program.ObjItemDL.comboItem(objItem.GroupNo__IM_GrpNo, "I");
                 List<AmisysItem> lstWeldaNoItem = new List<AmisysItem>();
                 // With no items, the list is cleared and focus goes back to the group combo so
                 // another group can be picked.
@@ -45,7 +45,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     // Item ids are narrowed to int with Convert.ToInt32, which throws for ids
                     // above Int32.MaxValue.
-                    lstWeldaNoItem.Add(new AmisysItem(lstItems[i].Name, Convert.ToInt32(lstItems[i].Id)));
+                    lstWeldaNoItem.Add(new AmisysItem(lstItems[i].Name__IM_ItemName, Convert.ToInt32(lstItems[i].Id__IM_ItemId)));
                 }
                 alstItem.Items = lstWeldaNoItem;
             }
@@ -106,15 +106,15 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                Item objItem = new Item();
+                ABM6_Item.Item objItem = new ABM6_Item.Item();
                 // SelId 0 means nothing is selected, and then the rate is cleared. A SaleRate1 of
                 // 0 leaves the rate already typed in place.
                 if (alstItem.SelId != 0)
                 {
 
                     objItem = Program.ObjItemDL.ReadItem(long.Parse(alstItem.SelId.ToString()));
-                    if (objItem.SaleRate1 != 0)
-                        txtRate.Text = objItem.SaleRate1.ToString();
+                    if (objItem.SaleRate1__IM_SRate1 != 0)
+                        txtRate.Text = objItem.SaleRate1__IM_SRate1.ToString();
 
                 }
                 else
@@ -158,7 +158,7 @@ namespace ABM_6.Forms.Invoice
                 AccountDetail oAccDetail = new AccountDetail();
                 oAccDetail = Program.ObjInvoiceDL.Read(AccId);
                 // ContactPerson1 of the chosen sales account is used as the invoice prefix.
-                txtPrefix.Text = oAccDetail.ContactPerson1;
+                txtPrefix.Text = oAccDetail.ContactPerson1__AD_CtPerson1;
                 string Prefix = txtPrefix.Text;
                 // The number comes from GetInvNoTypeWise(Prefix), and txtInvoiceNo is then built
                 // from it. If that value is not numeric, Convert.ToInt32 throws and txtInvoiceNo
@@ -202,7 +202,7 @@ namespace ABM_6.Forms.Invoice
                 List<AmisysItem> _lstitems = new List<AmisysItem>();
                 for (int i = 0; i < _KeywordList.Count; i++)
                 {
-                    _lstitems.Add(new Weldano.AmisysItem(_KeywordList[i].KeyValue, _KeywordList[i].GrpNo));
+                    _lstitems.Add(new Weldano.AmisysItem(_KeywordList[i].KeyValue__Z_KeyValue, _KeywordList[i].GrpNo__Z_GrpNo));
                 }
 
                 frmL.Myitems = _lstitems;
@@ -280,7 +280,7 @@ namespace ABM_6.Forms.Invoice
                     List<AmisysItem> _lstitems = new List<AmisysItem>();
                     for (int i = 0; i < _KeywordList.Count; i++)
                     {
-                        _lstitems.Add(new Weldano.AmisysItem(_KeywordList[i].KeyValue, _KeywordList[i].GrpNo));
+                        _lstitems.Add(new Weldano.AmisysItem(_KeywordList[i].KeyValue__Z_KeyValue, _KeywordList[i].GrpNo__Z_GrpNo));
                     }
 
                     frmL.Myitems = _lstitems;
@@ -441,7 +441,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     for (int i = 0; i < oInvTypeList.Count; i++)
                     {
-                        cmbInvType.Items.Add(new Weldano.AmisysItem(oInvTypeList[i].InvType.ToString(), oInvTypeList[i].Id));
+                        cmbInvType.Items.Add(new Weldano.AmisysItem(oInvTypeList[i].InvType__Z_InvType.ToString(), oInvTypeList[i].Id__Z_Id));
                     }
                     if (cmbInvType.Items.Count > 0)
                     {
@@ -501,7 +501,7 @@ namespace ABM_6.Forms.Invoice
                 int AccId = int.Parse(((Weldano.AmisysItem)cmbSales.SelectedItem).Value.ToString());
                 AccountDetail oAccDetail = new AccountDetail();
                 oAccDetail = Program.ObjInvoiceDL.Read(AccId);
-                txtPrefix.Text = oAccDetail.ContactPerson1;
+                txtPrefix.Text = oAccDetail.ContactPerson1__AD_CtPerson1;
                 string Prefix = txtPrefix.Text;
                 txtInvNo.Text = Convert.ToString(Program.ObjInvoiceDL.GetInvNoTypeWise(Prefix));
                 int InvNO = Convert.ToInt32(txtInvNo.Text.ToString());
@@ -566,12 +566,12 @@ namespace ABM_6.Forms.Invoice
                         {
                             // intter stays 0 when no account matches the INI id, so the first item
                             // gets selected. Under TaxFree it is also 0, which points at "---".
-                            if (_Id == _Acc[i].Id)
+                            if (_Id == _Acc[i].Id__AM_AccId)
                             {
                                 intter = i;
                             }
 
-                            cmbTax1.Items.Add(new Weldano.AmisysItem(_Acc[i].Name.ToString(), _Acc[i].Id, "0", _Acc[i].AccDetails.TaxPer));
+                            cmbTax1.Items.Add(new Weldano.AmisysItem(_Acc[i].Name__AM_AccName.ToString(), _Acc[i].Id__AM_AccId, "0", _Acc[i].AccDetails.TaxPer__AD_TaxPer));
 
 
                         }
@@ -613,11 +613,11 @@ namespace ABM_6.Forms.Invoice
                     {
                         for (int i = 0; i < _Acc.Count; i++)
                         {
-                            if (_Id == _Acc[i].Id)
+                            if (_Id == _Acc[i].Id__AM_AccId)
                             {
                                 intter = i;
                             }
-                            cmbTax2.Items.Add(new Weldano.AmisysItem(_Acc[i].Name.ToString(), _Acc[i].Id, "", _Acc[i].AccDetails.TaxPer));
+                            cmbTax2.Items.Add(new Weldano.AmisysItem(_Acc[i].Name__AM_AccName.ToString(), _Acc[i].Id__AM_AccId, "", _Acc[i].AccDetails.TaxPer__AD_TaxPer));
 
                         }
                     }
@@ -730,10 +730,10 @@ namespace ABM_6.Forms.Invoice
                 alstBags.W_Width = 300;
                 alstBags.H_Height = 400;
 
-                Item objItem = new Item();
+                ABM6_Item.Item objItem = new ABM6_Item.Item();
                 Weldano.AmisysItem weldaNoItem = (Weldano.AmisysItem)cmbGroup.SelectedItem;
-                objItem.GroupNo = Convert.ToInt32(weldaNoItem.Value);
-                List<Item> lstItems = new List<Item>();
+                objItem.GroupNo__IM_GrpNo = Convert.ToInt32(weldaNoItem.Value);
+                List<ABM6_Item.Item> lstItems = new List<ABM6_Item.Item>();
                 // The bag list always comes from BagGroup. The group read from cmbGroup just above
                 // is never used, but a null selection there still throws.
                 lstItems = Program.ObjItemDL.comboItem(long.Parse(Program.oGlobal.BagGroup.ToString()), "I");
@@ -747,7 +747,7 @@ namespace ABM_6.Forms.Invoice
                 }
                 for (int i = 0; i < lstItems.Count; i++)
                 {
-                    lstWeldaNoItem.Add(new AmisysItem(lstItems[i].Name, Convert.ToInt32(lstItems[i].Id)));
+                    lstWeldaNoItem.Add(new AmisysItem(lstItems[i].Name__IM_ItemName, Convert.ToInt32(lstItems[i].Id__IM_ItemId)));
                 }
                 alstBags.Items = lstWeldaNoItem;
             }
@@ -770,9 +770,9 @@ namespace ABM_6.Forms.Invoice
                 if (alstAgent.SelId > 0)
                 {
                     objAc = Program.ObjAccountDL.ReadAccountNew((long)alstAgent.SelId);
-                    if (objAc.AccDetails.Comm != null)
+                    if (objAc.AccDetails.Comm__AD_Comm != null)
                     {
-                        txtAgentComPer.Text = objAc.AccDetails.Comm.ToString();
+                        txtAgentComPer.Text = objAc.AccDetails.Comm__AD_Comm.ToString();
                     }
 
                 }

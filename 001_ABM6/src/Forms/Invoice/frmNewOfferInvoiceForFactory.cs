@@ -600,6 +600,8 @@ namespace ABM_6.Forms.Invoice
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~" + "   Start.");
                 AmiTheme.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
+                AddColumns();
+                Clear_Controls();
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~" + "   End.");
 
             }

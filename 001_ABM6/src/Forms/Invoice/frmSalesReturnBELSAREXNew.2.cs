@@ -96,7 +96,7 @@ namespace ABM_6.Forms.Invoice
                 txtTranRemarks.Text = ChallanData.Remarks2__IM_Remarks2;
 
                 ItemGroup itemGroup = new ItemGroup();
-                Item Itemdata = new Item();
+                ABM6_Item.Item Itemdata = new ABM6_Item.Item();
                 List<ChallanTransaction> challanTransactionList = new List<ChallanTransaction>();
 
                 // The lines are loaded with strChallanId, not with the Id parameter used for the

@@ -811,7 +811,7 @@ namespace ABM_6.Forms.Invoice
                 {
                         ABM6_Challan.Defination.Challan objHeader = new ABM6_Challan.Defination.Challan();
                         ChallanTransaction objTran = new ChallanTransaction();
-                        Item objItem = new Item();
+                        ABM6_Item.Item objItem = new ABM6_Item.Item();
                         string strItem = alstItem.SelText;
                         string Group = cmbGroup.Text;
                         // Pieces, rate and remarks are read back from the current row using the
@@ -824,7 +824,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     PChallan objHeader = new PChallan();
                     ChallanTransaction objTran = new ChallanTransaction();
-                    Item objItem = new Item();                    
+                    ABM6_Item.Item objItem = new ABM6_Item.Item();                    
                     objItem = Program.ObjItemDL.ReadItem(ItemId);
                     alstItem.SelText = objItem.Name__IM_ItemName;
                     alstItem.SelId = Convert.ToInt32(objItem.Id__IM_ItemId);

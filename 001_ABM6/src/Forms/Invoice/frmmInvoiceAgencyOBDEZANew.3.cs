@@ -284,12 +284,12 @@ namespace ABM_6.Forms.Invoice
                 alstItem.W_Width = 300;         // new width of the list
                 alstItem.H_Height = 320;
 
-                Item Item = new Item();
+                ABM6_Item.Item Item = new ABM6_Item.Item();
                 // With no group selected SelectedItem is null and reading Value throws, leaving
                 // the item list unfilled.
                 AmisysItem SelectedGroup = (AmisysItem)cmbGroup.SelectedItem;
                 Item.GroupNo__IM_GrpNo = Convert.ToInt32(SelectedGroup.Value);
-                List<Item> lstItem = new List<Item>();
+                List<ABM6_Item.Item> lstItem = new List<ABM6_Item.Item>();
                 lstItem = Program.ObjItemDL.comboItem(Convert.ToInt64(Item.GroupNo__IM_GrpNo), "I");
                 List<AmisysItem> Items = new List<AmisysItem>();
                 for (int i=0;i<lstItem.Count;i++)

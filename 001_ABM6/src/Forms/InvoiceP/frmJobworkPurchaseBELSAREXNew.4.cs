@@ -112,7 +112,7 @@ namespace ABM_6.Forms.InvoiceP
                     this.dtpLrDate.Focus();
                     return;
                 }
-                List<Invoice> LstPurchase = new List<Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> LstPurchase = new List<ABM6_Invoice.Defination.Invoice>();
                 if (txtInvNo.Text == "")
                 {
                     MessageBox.Show("Enter InvNO ", "Meassge", MessageBoxButtons.OK, MessageBoxIcon.Warning);

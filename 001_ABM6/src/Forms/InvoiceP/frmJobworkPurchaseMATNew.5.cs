@@ -75,7 +75,7 @@ namespace ABM_6.Forms.InvoiceP
                 txtRemarks.Text = objJob.Remarks1__IM_Remarks1;
 
                 ItemGroup objitemgroup = new ItemGroup();
-                Item oItem = new Item();
+                ABM6_Item.Item oItem = new ABM6_Item.Item();
                 List<JobworkTransaction> oJobworkTransaction_DirectInvoice = new List<JobworkTransaction>();
                 // The item lines are read by strJobworkId, not by the Id argument used for the
                 // header.
@@ -181,7 +181,7 @@ namespace ABM_6.Forms.InvoiceP
                 txtRemarks.Text = objJob.Remarks1__IM_Remarks1;
 
                 ItemGroup objitemgroup = new ItemGroup();
-                Item oItem = new Item();
+                ABM6_Item.Item oItem = new ABM6_Item.Item();
                 List<JobworkTransaction> oJobworkTransaction_DirectInvoice = new List<JobworkTransaction>();
                 // Unlike the first fill, the item lines here are read with the same Id and JID as
                 // the header.

@@ -648,12 +648,12 @@ namespace ABM_6.Forms.InvoiceP
                 alstItem.W_Width = 250;
                 alstItem.H_Height = 300;
 
-                Item ObjItem = new Item();
+                ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                 // If no group is selected, ObjGrp is null and reading its Value throws. The catch
                 // below then shows and logs the error.
                 AmisysItem ObjGrp = (AmisysItem)cmbGroup.SelectedItem;
                 ObjItem.GroupNo__IM_GrpNo = Convert.ToInt32(ObjGrp.Value);
-                List<Item> LstItem = new List<Item>();
+                List<ABM6_Item.Item> LstItem = new List<ABM6_Item.Item>();
 
                 // The "I" argument matches the "I" item marker used in column 10 of the grid.
                 LstItem = Program.ObjItemDL.comboItem(ObjItem.GroupNo__IM_GrpNo, "I");

@@ -723,7 +723,7 @@ namespace ABM_6.Forms.InvoiceP
                     strItemrateFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "PurchaseInvoiceNew", "ItemRateFlag", "F");
                     if (strItemrateFlag == "T")
                     {
-                        Item o = new Item();
+                        ABM6_Item.Item o = new ABM6_Item.Item();
                         o = Program.ObjItemDL.ReadItem(long.Parse(alstItem.SelId.ToString()));
                         if (o.PurchaseRate1__IM_PRate1 != 0.0)
                         {

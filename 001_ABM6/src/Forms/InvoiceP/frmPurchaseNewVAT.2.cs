@@ -495,7 +495,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     ABM6_Challan.Defination.Challan objChallan = new ABM6_Challan.Defination.Challan();
                     ChallanTransaction objTrans = new ChallanTransaction();
-                    Item objitem = new Item();
+                    ABM6_Item.Item objitem = new ABM6_Item.Item();
 
                     string ItemName = alstItem.SelText;
                     string GrpName = cmbGroup.Text;
@@ -511,7 +511,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     PChallan objChallan = new PChallan();
                     ChallanTransaction objTrans = new ChallanTransaction();
-                    Item objitem = new Item();
+                    ABM6_Item.Item objitem = new ABM6_Item.Item();
 
                     objitem = Program.ObjItemDL.ReadItem(ItemId);
 
@@ -605,7 +605,7 @@ namespace ABM_6.Forms.InvoiceP
                 int intGRPId;
 
                 ItemGroup objItemGrp = new ItemGroup();
-                Item objItem = new Item();
+                ABM6_Item.Item objItem = new ABM6_Item.Item();
 
 
                 int intChallanCount = ObjlstChallanTran.Count;

@@ -634,7 +634,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     ABM6_Challan.Defination.Challan ObjChallan = new ABM6_Challan.Defination.Challan();
                     ChallanTransaction ObjChallanTran = new ChallanTransaction();
-                    Item ObjItemM = new Item();
+                    ABM6_Item.Item ObjItemM = new ABM6_Item.Item();
                     string item = alstItem.SelText;
                     string cmbGrp = cmbGroup.Text;
                     // CurrentRow must not be null, and columns 6, 7, 28 and 34 must hold values,
@@ -648,7 +648,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     PChallan ObjChallan = new PChallan();
                     ChallanTransaction ObjChallanTran = new ChallanTransaction();
-                    Item ObjItemM = new Item();
+                    ABM6_Item.Item ObjItemM = new ABM6_Item.Item();
                     ObjItemM = Program.ObjItemDL.ReadItem((long)ItemId);
                     alstItem.SelText = ObjItemM.Name__IM_ItemName;
                     alstItem.SelId = Convert.ToInt32(ObjItemM.Id__IM_ItemId);

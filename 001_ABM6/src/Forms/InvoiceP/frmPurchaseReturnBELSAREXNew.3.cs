@@ -38,7 +38,7 @@ namespace ABM_6.Forms.InvoiceP
             try
             {
                 ItemGroup ObjItemGroup = new ItemGroup();
-                Item ObjItem = new Item();
+                ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                 int ItemId;
                 int intCount = ObjlstChallanTran.Count;
                 for (int intRow = 0; intRow < intCount; intRow++)

@@ -407,7 +407,7 @@ namespace ABM_6.Forms.InvoiceP
                 //************************************ Item Rows************************************
 
                 ItemGroup og = new ItemGroup();
-                Item oitem = new Item();
+                ABM6_Item.Item oitem = new ABM6_Item.Item();
                 List<ABM6_Challan.PChallanTransaction> ListDC = new List<ABM6_Challan.PChallanTransaction>();
                 ListDC = ObjChallanPDL.Read_Transaction_Data_ForInvoice(strChallanId);
                 int i1;

@@ -573,14 +573,14 @@ namespace ABM_6.Forms.InvoiceP
             {
                 ABM6_Challan.Defination.Challan ObjChallan;
                 ChallanTransaction ObjChallanTran ;
-                Item  ObjItemP;
+                ABM6_Item.Item  ObjItemP;
                 if (SaveFlag  == "New")
 	            {
                     //--- Widnow New ---//
 
                     ObjChallan = new ABM6_Challan.Defination.Challan();
                     ObjChallanTran = new ChallanTransaction();
-                    ObjItemP  = new Item ();
+                    ObjItemP  = new ABM6_Item.Item ();
 
                     string ItemName = alstItem.SelText;
                     string GrpName = cmbGroup.Text;
@@ -597,7 +597,7 @@ namespace ABM_6.Forms.InvoiceP
 
                     PChallan ObjPChallan = new PChallan();
                     ObjChallanTran = new ChallanTransaction();
-                    ObjItemP = new Item();
+                    ObjItemP = new ABM6_Item.Item();
                     ObjItemP = Program.ObjItemDL.ReadItem(ItemId);
                     alstItem.SelText = ObjItemP.Name__IM_ItemName;
                     alstItem.SelId = Convert.ToInt32(ObjItemP.Id__IM_ItemId);
@@ -703,7 +703,7 @@ namespace ABM_6.Forms.InvoiceP
                     int GrpId;
 
                     ItemGroup  ObjItemGp = new ItemGroup();
-                    Item  ObjItem = new Item();
+                    ABM6_Item.Item  ObjItem = new ABM6_Item.Item();
 
                     for (int cnt2 = 0; cnt2 < ObjlstChallanTran[i].ItemDetail.Count; cnt2++)
                     {

@@ -794,7 +794,7 @@ namespace ABM_6.Forms.InvoiceP
                     RateFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "PurchaseInvoiceNew", "ItemRateFlag", "F");
                     if (RateFlag == "T")
                     {
-                        Item oItem = new Item();
+                        ABM6_Item.Item oItem = new ABM6_Item.Item();
                         oItem = Program.ObjItemDL.ReadItem(long.Parse(alstItem.SelId.ToString()));
                         // A zero purchase rate leaves the typed rate as it is, so items with no
                         // rate stored do not clear it.

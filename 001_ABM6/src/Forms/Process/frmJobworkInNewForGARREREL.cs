@@ -2147,9 +2147,9 @@ namespace ABM_6.Forms.Process
                 alstItem.Y_Axis = gbContainer.Location.Y + 5;
                 alstItem.W_Width = 300;
                 alstItem.H_Height = 400;
-                Item Item1 = new Item();
+                ABM6_Item.Item Item1 = new ABM6_Item.Item();
                 string GrpId = ((Weldano.AmisysItem)cmbgrp.SelectedItem).Value.ToString();
-                List<Item> Lst1 = new List<Item>();
+                List<ABM6_Item.Item> Lst1 = new List<ABM6_Item.Item>();
                 Lst1 = Program.ObjItemDL.comboItemNew(GrpId,"I");
                 List<AmisysItem> values = new List<AmisysItem>();
                 if (Lst1.Count == 0)

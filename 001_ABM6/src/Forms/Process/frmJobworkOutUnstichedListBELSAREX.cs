@@ -1882,7 +1882,7 @@ namespace ABM_6.Forms.Process
                 for (num1 = 0; num1 < num3; num1++)
                 {
                     long num5 = long.Parse(list[num1].ToString());
-                    num4 = this.ObjJobworkDL.InsertData_FromJobwork_Torpt_invoice_BELSAREX(num5, InvSuffix, Lrcharges, InvType);
+                    this.ObjJobworkDL.InsertData_FromJobwork_Torpt_invoice_BELSAREX(num5, InvSuffix, Lrcharges, InvType);
                 }
 
                 // This check comes after the table has been cleared, so an empty selection still

@@ -11,7 +11,7 @@ namespace ABM_6.Forms.Transaction
             this.alstHSNCode = new ObbeNix.ObbeNixHSN();
             this.alstHaste = new ObbeNix.ObbeNixGrid();
             this.alstItem = new ObbeNix.WeldanoItemListGrid();
-            this.alstTruck = new ObbeNix.ObbeNixGrid();
+            this.alstTruck = new TeldeRia.TeldeRia();
             this.alstconsignor = new ObbeNix.ObbeNixGrid();
             this.alstcustomerNew = new ObbeNix.ObbeNixGrid();
             this.btnAdd = new System.Windows.Forms.Button();

@@ -48,7 +48,7 @@ namespace ABM_6.Forms.Transaction
 
                 for (int i = 0; i < (ObjKeywordLIst.Count); i++)
                 {
-                    Myitems.Add(new Weldano.AmisysItem(ObjKeywordLIst[i].KeyValue, ObjKeywordLIst[i].GrpNo));
+                    Myitems.Add(new Weldano.AmisysItem(ObjKeywordLIst[i].KeyValue__Z_KeyValue, ObjKeywordLIst[i].GrpNo__Z_GrpNo));
                 }
                 objResult.Myitems = Myitems;
                 // The pop-up is placed relative to gbWork: 710 px right of it and 30 px above it,
@@ -141,7 +141,7 @@ namespace ABM_6.Forms.Transaction
                 {
                     if (strInvTypeOption.ToString() == "T")
                     {
-                        ABM_6.Forms.Invoice.frmInvoiceMultiType itemType_form = new ABM_6.Forms.Invoice.frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew itemType_form = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         itemType_form.ShowDialog();
                         itemType = itemType_form.item;
                         ReportNameInvoice = itemType_form.ReportNameInvoice;
@@ -354,7 +354,7 @@ namespace ABM_6.Forms.Transaction
                         StrSMS = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "SMS1", StrSMS);
                         // Each line starts with the account's mobile number and a comma, followed
                         // by the message text.
-                        string raw = GetAccount[i].AccDetails.Mobile1.ToString() + ",";
+                        string raw = GetAccount[i].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
                         bool flag = true;
                         // Each pass copies the text before the next "@" into the message, then
                         // replaces the token up to the following space. For example, "bill no
@@ -372,17 +372,17 @@ namespace ABM_6.Forms.Transaction
                                 Newphar = StrSMS.Substring(0, j1).ToString();
                                 if (Newphar == "@Invno")
                                 {
-                                    raw = raw + INVLIST[i].InvoiceNumber.ToString() + " ";
+                                    raw = raw + INVLIST[i].InvoiceNumber__IM_InvoiceNo.ToString() + " ";
                                     StrSMS = StrSMS.Substring(j1);
                                 }
                                 else if (Newphar == "@Invdate")
                                 {
-                                    raw = raw + INVLIST[i].Date.ToShortDateString() + " ";
+                                    raw = raw + INVLIST[i].Date__IM_Date.ToShortDateString() + " ";
                                     StrSMS = StrSMS.Substring(j1);
                                 }
                                 else if (Newphar == "@invamt")
                                 {
-                                    raw = raw + INVLIST[i].BillAmt.ToString() + " ";
+                                    raw = raw + INVLIST[i].BillAmt__IM_BillAmt.ToString() + " ";
                                     StrSMS = StrSMS.Substring(j1);
                                 }
                                 // @Cmpname is matched only when it is the whole remaining
@@ -422,7 +422,7 @@ namespace ABM_6.Forms.Transaction
                         // The file name is the company code, timestamp and invoice number.
                         // FileMode.Create overwrites any file of the same name made within the
                         // same second.
-                        string filePath = appPath + "SMS\\" + Program.CmpCode.ToString() + "_" + DateTim + "_" + INVLIST[i].InvNo.ToString() + ".csv";
+                        string filePath = appPath + "SMS\\" + Program.CmpCode.ToString() + "_" + DateTim + "_" + INVLIST[i].InvNo__IM_InvNo.ToString() + ".csv";
 
 
                         FileStream fl = new FileStream(filePath, FileMode.Create, FileAccess.Write);

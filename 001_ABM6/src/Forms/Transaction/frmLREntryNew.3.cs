@@ -290,7 +290,7 @@ namespace ABM_6.Forms.Transaction
 
 
 
-                List<Invoice> ObjLInvoice = new List<Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> ObjLInvoice = new List<ABM6_Invoice.Defination.Invoice>();
 
                 // Is unique Validation Start
                 bool IsDuplicate = ObjChallanDL.IsDuplicate_InvoiceNo(txtPrefix.Text, txtSuffix.Text, InvNo, GvId);

@@ -143,9 +143,9 @@ namespace ABM_6.Forms.Transaction
                 // from the consignor or consignee.
                 ABM6_Account.Account CustAdd = new ABM6_Account.Account();
                 CustAdd = Program.ObjAccountDL.Readaccount_detail(Convert.ToInt64(alstcustomerNew.SelId));
-                ObjInvoice.CustomerAdd__IM_CustAdd = CustAdd.AccDetails.PrintingAddress;
-                ObjInvoice.GSTNo__IM_GSTNo = CustAdd.AccDetails.CGSTNo;
-                ObjInvoice.Distance = CustAdd.AccDetails.Distance;
+                ObjInvoice.CustomerAdd__IM_CustAdd = CustAdd.AccDetails.PrintingAddress__AD_PrintingAddress;
+                ObjInvoice.GSTNo__IM_GSTNo = CustAdd.AccDetails.CGSTNo__AD_CGSTNo;
+                ObjInvoice.Distance__IM_Distance = CustAdd.AccDetails.Distance__AD_Distance;
                 MasterLogString = MasterLogString + ObjInvoice.CustomerAdd__IM_CustAdd + " ,";
                
                 if (SaveFlag == "New")
@@ -175,8 +175,8 @@ namespace ABM_6.Forms.Transaction
                 ObjInvoice.OrderId__IM_OrderId = SelectedOrderId;
                 ObjInvoice.Remarks1__IM_Remarks1 = txtRemarks.Text;
                 ObjInvoice.Remarks3__IM_Remarks3 = cmbRegisterd.Text.ToString();
-                ObjInvoice.IsExportIGST = chkIsIGST.Checked;
-                ObjInvoice.TransMode = "Road";
+                ObjInvoice.IsExportIGST__IM_IsExportIGST = chkIsIGST.Checked;
+                ObjInvoice.TransMode__IM_TransMode = "Road";
                 ObjInvoice.vehicleType__IM_vehicleType = txtTruckType.Text.ToString();
                 ObjInvoice.Note1__IM_Note1 = cmbLRType.Text.ToString();
                 ObjInvoice.Note2__IM_Note2 = cmbServiceTaxBy.Text.ToString();
@@ -404,99 +404,99 @@ namespace ABM_6.Forms.Transaction
                     if (dataGridView1[10, i].Value.ToString() == "I")
                     {
                         ABM6_Challan.ChallanTransaction Invtrans = new ABM6_Challan.ChallanTransaction();
-                        Invtrans.OrderId = SelectedOrderId;
-                        Invtrans.SrNo = Convert.ToInt32(dataGridView1[0, i].Value.ToString());
-                        Invtrans.Id = Convert.ToInt64(dataGridView1[1, i].Value.ToString());
-                        Invtrans.ItemId = Convert.ToInt32(dataGridView1[4, i].Value.ToString());
+                        Invtrans.OrderId__IT_OrderId = SelectedOrderId;
+                        Invtrans.SrNo__IT_SrNo = Convert.ToInt32(dataGridView1[0, i].Value.ToString());
+                        Invtrans.Id__IT_Id = Convert.ToInt64(dataGridView1[1, i].Value.ToString());
+                        Invtrans.ItemId__IT_ItemId = Convert.ToInt32(dataGridView1[4, i].Value.ToString());
                         Invtrans.ItemName = dataGridView1[5, i].Value.ToString();
-                        Invtrans.UnitId = Convert.ToInt32(dataGridView1[6, i].Value.ToString());
+                        Invtrans.UnitId__IT_UnitId = Convert.ToInt32(dataGridView1[6, i].Value.ToString());
                         Invtrans.Unit = dataGridView1[7, i].Value.ToString();
-                        Invtrans.Desc3 = dataGridView1[36, i].Value.ToString();
+                        Invtrans.Desc3__IT_Desc3 = dataGridView1[36, i].Value.ToString();
                         if (dataGridView1[30, i].Value != null && dataGridView1[30, i].Value.ToString() != "")
                         {
-                            Invtrans.Extra1 = dataGridView1[30, i].Value.ToString();
+                            Invtrans.Extra1__IT_Extra1 = dataGridView1[30, i].Value.ToString();
                         }
                         if (dataGridView1[28, i].Value != null && dataGridView1[28, i].Value.ToString() != "")
                         {
-                            Invtrans.Pcs = System.Convert.ToDouble(dataGridView1[28, i].Value.ToString());
+                            Invtrans.Pcs__IT_Pcs = System.Convert.ToDouble(dataGridView1[28, i].Value.ToString());
                         }
                         if (dataGridView1[29, i].Value != null && dataGridView1[29, i].Value.ToString() != "")
                         {
-                            Invtrans.Mtrs = System.Convert.ToDouble(dataGridView1[29, i].Value.ToString());
+                            Invtrans.Mtrs__IT_Mtrs = System.Convert.ToDouble(dataGridView1[29, i].Value.ToString());
                         }
-                        Invtrans.RateType = dataGridView1[31, i].Value.ToString();
+                        Invtrans.RateType__IT_RateType = dataGridView1[31, i].Value.ToString();
                         if (dataGridView1[34, i].Value != null && dataGridView1[34, i].Value.ToString() != "")
                         {
-                            Invtrans.Rate = System.Convert.ToDouble(dataGridView1[34, i].Value.ToString());
+                            Invtrans.Rate__IT_Rate = System.Convert.ToDouble(dataGridView1[34, i].Value.ToString());
                         }
                         // Total1 and SubTotal both come from column 35. Total1 is parsed without a
                         // null check, so a blank cell there throws.
-                        Invtrans.Total1 = System.Convert.ToDouble(dataGridView1[35, i].Value.ToString());
+                        Invtrans.Total1__IT_Total1 = System.Convert.ToDouble(dataGridView1[35, i].Value.ToString());
                         if (dataGridView1[12, i].Value != null && dataGridView1[12, i].Value.ToString() != "")
                         {
-                            Invtrans.HSNId = long.Parse(dataGridView1[12, i].Value.ToString());
+                            Invtrans.HSNId__IT_HSNId = long.Parse(dataGridView1[12, i].Value.ToString());
                         }
                         if (dataGridView1[40, i].Value != null && dataGridView1[40, i].Value.ToString() != "")
                         {
-                            Invtrans.Remark4 = dataGridView1[40, i].Value.ToString();
+                            Invtrans.Remark4__IT_Remark4 = dataGridView1[40, i].Value.ToString();
                         }
                         if (dataGridView1[41, i].Value != null && dataGridView1[41, i].Value.ToString() != "")
                         {
-                            Invtrans.DiscPer = System.Convert.ToDouble(dataGridView1[41, i].Value.ToString());
+                            Invtrans.DiscPer__IT_DisPer = System.Convert.ToDouble(dataGridView1[41, i].Value.ToString());
                         }
-                        if (Invtrans.DiscPer > 0)
+                        if (Invtrans.DiscPer__IT_DisPer > 0)
                         {
-                            ObjInvoice.DiscPer__IM_DiscPer = Invtrans.DiscPer;
+                            ObjInvoice.DiscPer__IM_DiscPer = Invtrans.DiscPer__IT_DisPer;
                         }
                         if (dataGridView1[42, i].Value != null && dataGridView1[42, i].Value.ToString() != "")
                         {
-                            Invtrans.DisAmt = System.Convert.ToDouble(dataGridView1[42, i].Value.ToString());
+                            Invtrans.DisAmt__IT_DisAmt = System.Convert.ToDouble(dataGridView1[42, i].Value.ToString());
                         }
                         if (dataGridView1[45, i].Value != null && dataGridView1[45, i].Value.ToString() != "")
                         {
-                            Invtrans.TaxablAmt = System.Convert.ToDouble(dataGridView1[45, i].Value.ToString());
+                            Invtrans.TaxablAmt__IT_TaxablAmt = System.Convert.ToDouble(dataGridView1[45, i].Value.ToString());
                         }
                         if (dataGridView1[46, i].Value != null && dataGridView1[46, i].Value.ToString() != "")
                         {
-                            Invtrans.CGSTPer = System.Convert.ToDouble(dataGridView1[46, i].Value.ToString());
+                            Invtrans.CGSTPer__IT_CGSTPer = System.Convert.ToDouble(dataGridView1[46, i].Value.ToString());
                         }
                         if (dataGridView1[47, i].Value != null && dataGridView1[47, i].Value.ToString() != "")
                         {
-                            Invtrans.CGSTAmt = System.Convert.ToDouble(dataGridView1[47, i].Value.ToString());
+                            Invtrans.CGSTAmt__IT_CGSTAmt = System.Convert.ToDouble(dataGridView1[47, i].Value.ToString());
                         }
                         if (dataGridView1[48, i].Value != null && dataGridView1[48, i].Value.ToString() != "")
                         {
-                            Invtrans.SGSTPer = System.Convert.ToDouble(dataGridView1[48, i].Value.ToString());
+                            Invtrans.SGSTPer__IT_SGSTPer = System.Convert.ToDouble(dataGridView1[48, i].Value.ToString());
                         }
                         if (dataGridView1[49, i].Value != null && dataGridView1[49, i].Value.ToString() != "")
                         {
-                            Invtrans.SGSTAmt = System.Convert.ToDouble(dataGridView1[49, i].Value.ToString());
+                            Invtrans.SGSTAmt__IT_SGSTAmt = System.Convert.ToDouble(dataGridView1[49, i].Value.ToString());
                         }
                         if (dataGridView1[50, i].Value != null && dataGridView1[50, i].Value.ToString() != "")
                         {
-                            Invtrans.IGSTPer = System.Convert.ToDouble(dataGridView1[50, i].Value.ToString());
+                            Invtrans.IGSTPer__IT_IGSTPer = System.Convert.ToDouble(dataGridView1[50, i].Value.ToString());
                         }
                         if (dataGridView1[51, i].Value != null && dataGridView1[51, i].Value.ToString() != "")
                         {
-                            Invtrans.IGSTAmt = System.Convert.ToDouble(dataGridView1[51, i].Value.ToString());
+                            Invtrans.IGSTAmt__IT_IGSTAmt = System.Convert.ToDouble(dataGridView1[51, i].Value.ToString());
                         }
                         if (dataGridView1[52, i].Value != null && dataGridView1[52, i].Value.ToString() != "")
                         {
-                            Invtrans.TotalGST = System.Convert.ToDouble(dataGridView1[52, i].Value.ToString());
+                            Invtrans.TotalGST__IT_TotalGST = System.Convert.ToDouble(dataGridView1[52, i].Value.ToString());
                         }
                         // A line is inter-state when IGST is positive. Otherwise its rate is CGST
                         // plus SGST, for example 9 + 9 = 18, while IGST 18 alone also gives 18.
-                        if (Invtrans.IGSTPer > 0)
+                        if (Invtrans.IGSTPer__IT_IGSTPer > 0)
                         {
-                            Invtrans.GSTPer = Invtrans.IGSTPer;
+                            Invtrans.GSTPer__IT_GSTPer = Invtrans.IGSTPer__IT_IGSTPer;
                         }
                         else
                         {
-                            Invtrans.GSTPer = Invtrans.SGSTPer + Invtrans.CGSTPer;
+                            Invtrans.GSTPer__IT_GSTPer = Invtrans.SGSTPer__IT_SGSTPer + Invtrans.CGSTPer__IT_CGSTPer;
                         }
                         if (dataGridView1[35, i].Value != null && dataGridView1[35, i].Value.ToString() != "")
                         {
-                            Invtrans.SubTotal = System.Convert.ToDouble(dataGridView1[35, i].Value.ToString());
+                            Invtrans.SubTotal__IT_SubTotal = System.Convert.ToDouble(dataGridView1[35, i].Value.ToString());
                         }
 
                         ObjInvoice.ItemDetail.Add(Invtrans);
@@ -517,27 +517,27 @@ namespace ABM_6.Forms.Transaction
                 for (int i = 0; i < dataGridView2.Rows.Count - 1; i++)
                 {
                     ABM6_Challan.ChallanTransaction1 Invtrans = new ABM6_Challan.ChallanTransaction1();
-                    Invtrans.SrNo = Convert.ToInt32(dataGridView2[0, i].Value.ToString());
-                    Invtrans.Id = Convert.ToInt64(dataGridView2[1, i].Value.ToString());
-                    Invtrans.BillNo = dataGridView2[5, i].Value.ToString();
+                    Invtrans.SrNo__IT_SrNo = Convert.ToInt32(dataGridView2[0, i].Value.ToString());
+                    Invtrans.Id__IT_Id = Convert.ToInt64(dataGridView2[1, i].Value.ToString());
+                    Invtrans.BillNo__IT_BillNo = dataGridView2[5, i].Value.ToString();
                     if (dataGridView2[6, i].Value != null && dataGridView2[6, i].Value.ToString() != "")
                     {
                         // Convert.ToDateTime parses with the current culture, like the header
                         // dates.
-                        Invtrans.BillDate = Convert.ToDateTime(dataGridView2[6, i].Value.ToString());
+                        Invtrans.BillDate__IT_BillDate = Convert.ToDateTime(dataGridView2[6, i].Value.ToString());
                     }
                     if (dataGridView2[7, i].Value != null && dataGridView2[7, i].Value.ToString() != "")
                     {
-                        Invtrans.Amount = Convert.ToDouble(dataGridView2[7, i].Value.ToString());
+                        Invtrans.Amount__IT_Amount = Convert.ToDouble(dataGridView2[7, i].Value.ToString());
                     }
-                    Invtrans.EwayBillNo = dataGridView2[11, i].Value.ToString();
+                    Invtrans.EwayBillNo__IT_EwayBillNo = dataGridView2[11, i].Value.ToString();
                     if (dataGridView2[12, i].Value != null && dataGridView2[12, i].Value.ToString() != "")
                     {
-                        Invtrans.EwayBillDate = Convert.ToDateTime(dataGridView2[12, i].Value.ToString());
+                        Invtrans.EwayBillDate__IT_EwayBillDate = Convert.ToDateTime(dataGridView2[12, i].Value.ToString());
                     }
                     if (dataGridView2[13, i].Value != null && dataGridView2[13, i].Value.ToString() != "")
                     {
-                        Invtrans.EwayBillValidateDate = Convert.ToDateTime(dataGridView2[13, i].Value.ToString());
+                        Invtrans.EwayBillValidateDate__IT_EwayBillValidateDate = Convert.ToDateTime(dataGridView2[13, i].Value.ToString());
                     }
 
                     ObjInvoice.ItemDetail1.Add(Invtrans);

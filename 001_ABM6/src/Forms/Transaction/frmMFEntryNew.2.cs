@@ -145,9 +145,9 @@ namespace ABM_6.Forms.Transaction
                 // distance come from the selected owner/broker's account.
                 ObjAccount = Program.ObjAccountDL.Readaccount_detail(Convert.ToInt64(alstcustomerNew.SelId));
 
-                ObjInvoice.CustomerAdd__IM_CustAdd = ObjAccount.AccDetails.PrintingAddress;
-                ObjInvoice.GSTNo__IM_GSTNo = ObjAccount.AccDetails.CGSTNo;
-                ObjInvoice.Distance = ObjAccount.AccDetails.Distance;
+                ObjInvoice.CustomerAdd__IM_CustAdd = ObjAccount.AccDetails.PrintingAddress__AD_PrintingAddress;
+                ObjInvoice.GSTNo__IM_GSTNo = ObjAccount.AccDetails.CGSTNo__AD_CGSTNo;
+                ObjInvoice.Distance__IM_Distance = ObjAccount.AccDetails.Distance__AD_Distance;
 
                 MasterLogString = MasterLogString + ObjInvoice.CustomerAdd__IM_CustAdd + " ,";
 
@@ -179,7 +179,7 @@ namespace ABM_6.Forms.Transaction
                 // ChallanId stores the whole SelectedOrderIds string as it was set on the form.
                 ObjInvoice.ChallanId__IM_ChallanIds = SelectedOrderIds;
                 ObjInvoice.Remarks1__IM_Remarks1 = txtRemarks.Text;
-                ObjInvoice.TransMode = "Road";
+                ObjInvoice.TransMode__IM_TransMode = "Road";
 
                 ObjInvoice.vehicleType__IM_vehicleType = txtTruckType.Text.ToString();
                 ObjInvoice.Note1__IM_Note1 = txtChasisNo.Text;
@@ -421,137 +421,137 @@ namespace ABM_6.Forms.Transaction
                         ABM6_Challan.PChallanTransaction ObjTran = new ABM6_Challan.PChallanTransaction();
                         // Each item copies PackingPaidFlag, which was taken from cmbAutoCalculate
                         // above. That assignment must stay before this loop.
-                        ObjTran.Desc4 = ObjInvoice.PackingPaidFlag__IM_PackingPaidFlag;
+                        ObjTran.Desc4__IT_Desc4 = ObjInvoice.PackingPaidFlag__IM_PackingPaidFlag;
 
                         // Columns 0, 2, 4, 5, 6, 7, 3, 8, 9, 31, 35 and 36 are read without a null
                         // check. An empty cell in any of them throws and aborts the whole fill.
-                        ObjTran.SrNo = Convert.ToInt32(dataGridView1[0, i].Value.ToString());
-                        ObjTran.ChallanId = Convert.ToInt64(dataGridView1[2, i].Value.ToString());
-                        ObjTran.OrderId = (Convert.ToInt64(dataGridView1[4, i].Value.ToString()));
-                        ObjTran.MfgDate = (Convert.ToDateTime(dataGridView1[5, i].Value.ToString()));
+                        ObjTran.SrNo__IT_SrNo = Convert.ToInt32(dataGridView1[0, i].Value.ToString());
+                        ObjTran.ChallanId__IT_ChallanId = Convert.ToInt64(dataGridView1[2, i].Value.ToString());
+                        ObjTran.OrderId__IT_OrderId = (Convert.ToInt64(dataGridView1[4, i].Value.ToString()));
+                        ObjTran.MfgDate__IT_MfgDate = (Convert.ToDateTime(dataGridView1[5, i].Value.ToString()));
 
-                        ObjTran.Godown = dataGridView1[3, i].Value.ToString();
+                        ObjTran.Godown__IT_Godown = dataGridView1[3, i].Value.ToString();
 
-                        ObjTran.Extra3 = dataGridView1[8, i].Value.ToString();
-                        ObjTran.Extra4 = dataGridView1[9, i].Value.ToString();
+                        ObjTran.Extra3__IT_Extra3 = dataGridView1[8, i].Value.ToString();
+                        ObjTran.Extra4__IT_Extra4 = dataGridView1[9, i].Value.ToString();
 
-                        ObjTran.UnitId = Convert.ToInt32(dataGridView1[6, i].Value.ToString());
+                        ObjTran.UnitId__IT_UnitId = Convert.ToInt32(dataGridView1[6, i].Value.ToString());
                         ObjTran.Unit = dataGridView1[7, i].Value.ToString();
-                        ObjTran.Desc3 = dataGridView1[36, i].Value.ToString();
+                        ObjTran.Desc3__IT_Desc3 = dataGridView1[36, i].Value.ToString();
                         if (dataGridView1[30, i].Value != null)
                         {
                             if (dataGridView1[30, i].Value.ToString() != "")
 
-                                ObjTran.Extra1 = dataGridView1[30, i].Value.ToString();
+                                ObjTran.Extra1__IT_Extra1 = dataGridView1[30, i].Value.ToString();
                         }
                         if (dataGridView1[28, i].Value != null)
                         {
                             if (dataGridView1[28, i].Value.ToString() != "")
 
-                                ObjTran.Pcs = Convert.ToDouble(dataGridView1[28, i].Value.ToString());
+                                ObjTran.Pcs__IT_Pcs = Convert.ToDouble(dataGridView1[28, i].Value.ToString());
                         }
                         if (dataGridView1[29, i].Value != null)
                         {
                             if (dataGridView1[29, i].Value.ToString() != "")
-                                ObjTran.Mtrs = Convert.ToDouble(dataGridView1[29, i].Value.ToString());
+                                ObjTran.Mtrs__IT_Mtrs = Convert.ToDouble(dataGridView1[29, i].Value.ToString());
                         }
-                        ObjTran.RateType = dataGridView1[31, i].Value.ToString();
+                        ObjTran.RateType__IT_RateType = dataGridView1[31, i].Value.ToString();
                         if (dataGridView1[34, i].Value != null)
                         {
                             if (dataGridView1[34, i].Value.ToString() != "")
-                                ObjTran.Rate = Convert.ToDouble(dataGridView1[34, i].Value.ToString());
+                                ObjTran.Rate__IT_Rate = Convert.ToDouble(dataGridView1[34, i].Value.ToString());
                         }
 
                         // Column 35 feeds Total1, TaxablAmt and SubTotal, so all three always hold
                         // the same amount.
-                        ObjTran.Total1 = Convert.ToDouble(dataGridView1[35, i].Value.ToString());
+                        ObjTran.Total1__IT_Total1 = Convert.ToDouble(dataGridView1[35, i].Value.ToString());
                         if (dataGridView1[12, i].Value != null)
                         {
                             if (dataGridView1[12, i].Value.ToString() != "")
-                            ObjTran.HSNId = long.Parse(dataGridView1[12, i].Value.ToString());
+                            ObjTran.HSNId__IT_HSNId = long.Parse(dataGridView1[12, i].Value.ToString());
                         }
 
                         if (dataGridView1[37, i].Value != null)
                         {
                             if (dataGridView1[37, i].Value.ToString() != "")
-                                ObjTran.XS = Convert.ToDouble(dataGridView1[37, i].Value.ToString());
+                                ObjTran.XS__IT_XS = Convert.ToDouble(dataGridView1[37, i].Value.ToString());
                         }
                         if (dataGridView1[38, i].Value != null)
                         {
                             if (dataGridView1[38, i].Value.ToString() != "")
-                                ObjTran.S = Convert.ToDouble(dataGridView1[38, i].Value.ToString());
+                                ObjTran.S__IT_S = Convert.ToDouble(dataGridView1[38, i].Value.ToString());
                         }
                         if (dataGridView1[39, i].Value != null)
                         {
                             if (dataGridView1[39, i].Value.ToString() != "")
-                                ObjTran.M = Convert.ToDouble(dataGridView1[39, i].Value.ToString());
+                                ObjTran.M__IT_M = Convert.ToDouble(dataGridView1[39, i].Value.ToString());
                         }
                         if (dataGridView1[40, i].Value != null)
                         {
                             if (dataGridView1[40, i].Value.ToString() != "")
-                                ObjTran.L = Convert.ToDouble(dataGridView1[40, i].Value.ToString());
+                                ObjTran.L__IT_L = Convert.ToDouble(dataGridView1[40, i].Value.ToString());
                         }
                         if (dataGridView1[41, i].Value != null)
                         {
                             if (dataGridView1[41, i].Value.ToString() != "")
-                                ObjTran.XL = Convert.ToDouble(dataGridView1[41, i].Value.ToString());
+                                ObjTran.XL__IT_XL = Convert.ToDouble(dataGridView1[41, i].Value.ToString());
                         }
                         if (dataGridView1[42, i].Value != null)
                         {
                             if (dataGridView1[42, i].Value.ToString() != "")
-                                ObjTran.TwoXL = Convert.ToDouble(dataGridView1[42, i].Value.ToString());
+                                ObjTran.TwoXL__IT_2XL = Convert.ToDouble(dataGridView1[42, i].Value.ToString());
                         }
                         if (dataGridView1[43, i].Value != null)
                         {
                             if (dataGridView1[43, i].Value.ToString() != "")
-                                ObjTran.ThreeXL = Convert.ToDouble(dataGridView1[43, i].Value.ToString());
+                                ObjTran.ThreeXL__IT_3XL = Convert.ToDouble(dataGridView1[43, i].Value.ToString());
                         }
                         if (dataGridView1[44, i].Value != null)
                         {
                             if (dataGridView1[44, i].Value.ToString() != "")
-                                ObjTran.FourXL = Convert.ToDouble(dataGridView1[44, i].Value.ToString());
+                                ObjTran.FourXL__IT_4XL = Convert.ToDouble(dataGridView1[44, i].Value.ToString());
                         }
                         if (dataGridView1[45, i].Value != null)
                         {
                             if (dataGridView1[45, i].Value.ToString() != "")
-                                ObjTran.FiveXL = Convert.ToDouble(dataGridView1[45, i].Value.ToString());
+                                ObjTran.FiveXL__IT_5XL = Convert.ToDouble(dataGridView1[45, i].Value.ToString());
                         }
                         if (dataGridView1[46, i].Value != null)
                         {
                             if (dataGridView1[46, i].Value.ToString() != "")
-                                ObjTran.SixXL = Convert.ToDouble(dataGridView1[46, i].Value.ToString());
+                                ObjTran.SixXL__IT_6XL = Convert.ToDouble(dataGridView1[46, i].Value.ToString());
                         }
                         if (dataGridView1[35, i].Value != null)
                         {
                             if (dataGridView1[35, i].Value.ToString() != "")
-                                ObjTran.TaxablAmt = Convert.ToDouble(dataGridView1[35, i].Value.ToString());
+                                ObjTran.TaxablAmt__IT_TaxablAmt = Convert.ToDouble(dataGridView1[35, i].Value.ToString());
                         }
                         if (dataGridView1[51, i].Value != null)
                         {
                             // Columns 51, 53 and 54 also skip the text "NaN", so an uncomputed
                             // value in those cells leaves the field unset and does not throw.
                             if (dataGridView1[51, i].Value.ToString() != "" && dataGridView1[51, i].Value.ToString() != "NaN")
-                                ObjTran.PTR = Convert.ToDouble(dataGridView1[51, i].Value.ToString());
+                                ObjTran.PTR__IT_PTR = Convert.ToDouble(dataGridView1[51, i].Value.ToString());
                         }
                         if (dataGridView1[52, i].Value != null)
                         {
                             if (dataGridView1[52, i].Value.ToString() != "")
-                                ObjTran.PTS = Convert.ToDouble(dataGridView1[52, i].Value.ToString());
+                                ObjTran.PTS__IT_PTS = Convert.ToDouble(dataGridView1[52, i].Value.ToString());
                         }
                         if (dataGridView1[53, i].Value != null)
                         {
                             if (dataGridView1[53, i].Value.ToString() != "" && dataGridView1[53, i].Value.ToString() != "NaN")
-                                ObjTran.Cut = Convert.ToDouble(dataGridView1[53, i].Value.ToString());
+                                ObjTran.Cut__IT_Cut = Convert.ToDouble(dataGridView1[53, i].Value.ToString());
                         }
                         if (dataGridView1[54, i].Value != null)
                         {
                             if (dataGridView1[54, i].Value.ToString() != "" && dataGridView1[54, i].Value.ToString() != "NaN")
-                                ObjTran.MRP = Convert.ToDouble(dataGridView1[54, i].Value.ToString());
+                                ObjTran.MRP__IT_MRP = Convert.ToDouble(dataGridView1[54, i].Value.ToString());
                         }
                         if (dataGridView1[35, i].Value != null)
                         {
                             if (dataGridView1[35, i].Value.ToString() != "" && dataGridView1[35, i].Value.ToString() != "NaN")
-                                ObjTran.SubTotal = Convert.ToDouble(dataGridView1[35, i].Value.ToString());
+                                ObjTran.SubTotal__IT_SubTotal = Convert.ToDouble(dataGridView1[35, i].Value.ToString());
                         }
                        
 
@@ -588,29 +588,29 @@ namespace ABM_6.Forms.Transaction
 
 
                     ABM6_Challan.PChallanTransaction1 ObjTran = new ABM6_Challan.PChallanTransaction1();
-                    ObjTran.SrNo = Convert.ToInt32(dataGridView2[0, i].Value.ToString());
+                    ObjTran.SrNo__IT_SrNo = Convert.ToInt32(dataGridView2[0, i].Value.ToString());
                     // Id and ChallanId come from columns 1 and 4, and both must be whole numbers.
                     // BillNo and the remarks in columns 5, 14 and 15 must be non-null or the fill
                     // throws.
-                    ObjTran.Id = Convert.ToInt64(dataGridView2[1, i].Value.ToString());
-                    ObjTran.ChallanId = Convert.ToInt64(dataGridView2[4, i].Value.ToString());
-                    ObjTran.BillNo = dataGridView2[5, i].Value.ToString();
-                    ObjTran.Remarks = dataGridView2[15, i].Value.ToString();
-                    ObjTran.Remarks1 = dataGridView2[14, i].Value.ToString();
+                    ObjTran.Id__IT_Id = Convert.ToInt64(dataGridView2[1, i].Value.ToString());
+                    ObjTran.ChallanId__IT_ChallanId = Convert.ToInt64(dataGridView2[4, i].Value.ToString());
+                    ObjTran.BillNo__IT_BillNo = dataGridView2[5, i].Value.ToString();
+                    ObjTran.Remarks__IT_Remarks = dataGridView2[15, i].Value.ToString();
+                    ObjTran.Remarks1__IT_Remarks1 = dataGridView2[14, i].Value.ToString();
                     if (dataGridView2[11, i].Value != null)
                     {
                         if (dataGridView2[11, i].Value.ToString() != "")
-                            ObjTran.Amount = Convert.ToDouble(dataGridView2[11, i].Value.ToString());
+                            ObjTran.Amount__IT_Amount = Convert.ToDouble(dataGridView2[11, i].Value.ToString());
                     }
                     if (dataGridView2[12, i].Value != null)
                     {
                         if (dataGridView2[12, i].Value.ToString() != "")
-                            ObjTran.Amount1 = Convert.ToDouble(dataGridView2[12, i].Value.ToString());
+                            ObjTran.Amount1__IT_Amount1 = Convert.ToDouble(dataGridView2[12, i].Value.ToString());
                     }
                     if (dataGridView2[13, i].Value != null)
                     {
                         if (dataGridView2[13, i].Value.ToString() != "")
-                            ObjTran.Amount2 = Convert.ToDouble(dataGridView2[13, i].Value.ToString());
+                            ObjTran.Amount2__IT_Amount2 = Convert.ToDouble(dataGridView2[13, i].Value.ToString());
                     }
 
                     ObjInvoice.InvoiceItemDetail1.Add(ObjTran);

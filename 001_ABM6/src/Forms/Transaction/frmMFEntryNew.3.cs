@@ -393,7 +393,7 @@ namespace ABM_6.Forms.Transaction
             try
             {
                 ChallanDL ObjChallanPDLdl = new ChallanDL(Program.MyCmp2, Program.oGlobal);
-                List<Challan> ltc = new List<Challan>();
+                List<ABM6_Challan.Defination.Challan> ltc = new List<ABM6_Challan.Defination.Challan>();
                 ltc = ObjChallanPDLdl.Read_TransactionNew_LR_ForMF(Ids.ToString(), 0);
                 // k starts at 1 to step past the hidden row 0.
                 int j, k = 1;

@@ -425,7 +425,7 @@ namespace ABM_6.Forms.Transaction
             List<AmisysItem> items = new List<AmisysItem>();
             for (int i = 0; i < mylist.Count; i++)
             {
-                items.Add(new AmisysItem(mylist[i].KeyValue, mylist[i].GrpNo));
+                items.Add(new AmisysItem(mylist[i].KeyValue__Z_KeyValue, mylist[i].GrpNo__Z_GrpNo));
             }
             frmL.Myitems = items;
             frmL.X_Axis = txtItemRemarks.Location.X + 130;
@@ -460,7 +460,7 @@ namespace ABM_6.Forms.Transaction
                 List<AmisysItem> items = new List<AmisysItem>();
                 for (int i = 0; i < mylist.Count; i++)
                 {
-                    items.Add(new AmisysItem(mylist[i].KeyValue, mylist[i].GrpNo));
+                    items.Add(new AmisysItem(mylist[i].KeyValue__Z_KeyValue, mylist[i].GrpNo__Z_GrpNo));
                 }
                 frmL.Myitems = items;
                 frmL.X_Axis = gbWork.Location.X + 180;

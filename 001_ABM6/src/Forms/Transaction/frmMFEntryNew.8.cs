@@ -288,7 +288,7 @@ namespace ABM_6.Forms.Transaction
 
         private void btnAdvancePaid_Click(object sender, EventArgs e)
         {
-            Order.frmMFAdvancePayment frmAdvance = new Order.frmMFAdvancePayment();
+            Voucher.frmCashAmt frmAdvance = new Voucher.frmCashAmt();
             
             // Earlier advance references are handed to the dialog only when the list has entries.
             if (ObjInvoice.RefD != null)

@@ -59,6 +59,7 @@ namespace ABM_6.Forms.Transaction
             this.txtBillAmt = new System.Windows.Forms.TextBox();
             this.dtpBillDate = new System.Windows.Forms.DateTimePicker();
             this.alstDriver = new ObbeNix.ObbeNixGrid();
+            this.alstTruck = new TeldeRia.TeldeRia();
             this.txtCtNo = new System.Windows.Forms.TextBox();
             this.txtEngineNo = new System.Windows.Forms.TextBox();
             this.txtChasisNo = new System.Windows.Forms.TextBox();
@@ -254,6 +255,9 @@ namespace ABM_6.Forms.Transaction
             this.alstDriver.Name = "alstDriver";
             this.alstDriver.Location = new System.Drawing.Point(490, 234);
             this.alstDriver.Size = new System.Drawing.Size(150, 24);
+            this.alstTruck.Name = "alstTruck";
+            this.alstTruck.Location = new System.Drawing.Point(10, 262);
+            this.alstTruck.Size = new System.Drawing.Size(150, 24);
             this.txtCtNo.Name = "txtCtNo";
             this.txtCtNo.Location = new System.Drawing.Point(650, 234);
             this.txtCtNo.Size = new System.Drawing.Size(150, 24);
@@ -365,6 +369,8 @@ namespace ABM_6.Forms.Transaction
             this.txtBillAmt.KeyPress += this.txtBillAmt_KeyPress;
             this.alstDriver.ShowList += this.alstDriver_ShowList;
             this.alstDriver.SelIndexChanged += this.alstDriver_SelIndexChanged;
+            this.alstTruck.ShowList += this.alstTruck_ShowList;
+            this.alstTruck.SelIndexChanged += this.alstTruck_SelIndexChanged;
             this.label56.Click += this.label56_Click;
             this.txtTruckHireChange.TextChanged += this.txtTruckHireChange_TextChanged;
             this.txtTDSPer.TextChanged += this.txtTDSPer_TextChanged;
@@ -449,6 +455,7 @@ namespace ABM_6.Forms.Transaction
             this.Controls.Add(this.txtBillAmt);
             this.Controls.Add(this.dtpBillDate);
             this.Controls.Add(this.alstDriver);
+            this.Controls.Add(this.alstTruck);
             this.Controls.Add(this.txtCtNo);
             this.Controls.Add(this.txtEngineNo);
             this.Controls.Add(this.txtChasisNo);

@@ -21,9 +21,11 @@ namespace IxveRix.Defination
         public string Customer2Name { get; set; }
         public DateTime CustRefDate__IM_CustRefDate { get; set; }
         public DateTime DeliverDate__IM_DeliverDate { get; set; }
+        public string DeliverdBy__IM_DeliverdBy { get; set; }
         public string DeliveryPaidFlag__IM_DeliveryPaidFlag { get; set; }
         public DateTime FormDate__IM_FormDate { get; set; }
         public string GSTNo__IM_GSTNo { get; set; }
+        public bool IsExportIGST__IM_IsExportIGST { get; set; }
         public double GTaxable__IM_GTaxable { get; set; }
         public int InvoiceTypeId__IM_InvoiceTypeId { get; set; }
         public string ManualCLeared__IM_ManualCLeared { get; set; }

@@ -87,14 +87,14 @@ namespace ABM_6.Forms.Invoice
                 alstItem.W_Width = 300;
                 alstItem.H_Height = 320;
 
-                Item objItem = new Item();
+                ABM6_Item.Item objItem = new ABM6_Item.Item();
                 AmisysItem SelGroup = new AmisysItem();
                 SelGroup = (AmisysItem)cmbGroup.SelectedItem;
                 // The item list is filtered by the selected group's value, so "--ALL--" passes 0.
                 // This throws, and gets logged, if no group is selected.
                 objItem.GroupNo__IM_GrpNo = Convert.ToInt32(SelGroup.Value);
 
-                List<Item> listItem = new List<Item>();
+                List<ABM6_Item.Item> listItem = new List<ABM6_Item.Item>();
                 listItem = Program.ObjItemDL.comboItem(objItem.GroupNo__IM_GrpNo, "I");
 
                 List<AmisysItem> AmisysCollection = new List<AmisysItem>();

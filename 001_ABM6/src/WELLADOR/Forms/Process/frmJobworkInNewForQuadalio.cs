@@ -2057,9 +2057,9 @@ namespace ABM_6.Forms.Process
                 alstItem.Y_Axis = gbContainer.Location.Y + 5;
                 alstItem.W_Width = 300;
                 alstItem.H_Height = 400;
-                Item obj = new Item();
+                ABM6_Item.Item obj = new ABM6_Item.Item();
                 string Group = ((AmisysItem)cmbgrp.SelectedItem).Value.ToString();
-                List<Item> LstItem = new List<Item>();
+                List<ABM6_Item.Item> LstItem = new List<ABM6_Item.Item>();
                 LstItem = Program.ObjItemDL.comboItemNew(Group, "I");
                 List<AmisysItem> LstItemName = new List<AmisysItem>();
                 if (LstItem.Count == 0)

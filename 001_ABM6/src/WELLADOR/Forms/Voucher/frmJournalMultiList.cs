@@ -206,7 +206,7 @@ namespace ABM_6.Forms.Voucher
                 string Vno = dataGridView1["V_VchNo", intRow].Value.ToString();
 
                 Program.oGlobal.objLog.WriteLog("Edit Id : " + GvId + " and  VchNo : " + Vno);
-                frmJournalMultiNew Obj = new frmJournalMultiNew();
+                frmJournalZENVATECNew Obj = new frmJournalZENVATECNew();
                 Obj.SaveFlag = "Edit";
                 Obj.JournalId = GvId;
                 Obj.MdiParent = this.MdiParent;

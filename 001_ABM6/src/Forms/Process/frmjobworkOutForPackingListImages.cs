@@ -1,0 +1,119 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Windows.Forms;
+using ABM6_Invoice.DataLayer;
+using ABM6_Invoice.Defination;
+using Weldano;
+
+namespace ABM_6.Forms.Process
+{
+    /// <summary>
+    /// Jobwork verification: lists the packing jobwork out challans (prefix JO-P) of the period with the
+    /// pieces received back, through JobworkDL.ReadAll_Jobwork_Packing_Out; Receive opens the packing
+    /// jobwork in screen with images (frmjobworkInPackingNewImages) on the selected challan, where the
+    /// returned pieces are checked against their pictures.
+    /// </summary>
+    public partial class frmjobworkOutForPackingListImages : Form
+    {
+        string LogMessage;
+        public long GvId = 0;
+        JobworkDL ObjJobworkDL = new JobworkDL(Program.MyCmp2, Program.oGlobal);
+        InvoiceFilter ObjInvoiceFilter = new InvoiceFilter();
+
+        public frmjobworkOutForPackingListImages()
+        {
+            InitializeComponent();
+        }
+
+        private void frmjobworkOutForPackingListImages_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                AmiTheme2016.ApplyTheme(this);
+                this.CancelButton = btnCancel;
+                Program.oGlobal.UserStatus(this, Program.LstUserRights);
+                // The period starts on the first of the current month and ends today.
+                dtpFromDate.Value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
+                dtpToDate.Value = DateTime.Now;
+                AddColumns();
+                Fill_GridView();
+            }
+            catch (Exception ex)
+            {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+        }
+
+        public void AddColumns()
+        {
+            dataGridView1.AutoGenerateColumns = false;
+            dataGridView1.Columns.Clear();
+            AddColumn("Id__IM_Id", "Id", 50, false);
+            AddColumn("InvoiceNumber__IM_InvoiceNo", "Challan No", 90, true);
+            AddColumn("Date__IM_Date", "Date", 90, true);
+            AddColumn("CustName", "Worker", 220, true);
+            AddColumn("HasteName", "Item", 180, true);
+            AddColumn("TotalQty", "Pcs", 80, true);
+            AddColumn("RcvdQty", "Rcvd Pcs", 80, true);
+        }
+
+        void AddColumn(string Name, string Header, int Width, bool Visible)
+        {
+            DataGridViewTextBoxColumn col = new DataGridViewTextBoxColumn();
+            col.Name = Name;
+            col.DataPropertyName = Name;
+            col.HeaderText = Header;
+            col.Width = Width;
+            col.Visible = Visible;
+            dataGridView1.Columns.Add(col);
+        }
+
+        public void Fill_GridView()
+        {
+            try
+            {
+                ObjInvoiceFilter = new InvoiceFilter();
+                ObjInvoiceFilter.FromDate = dtpFromDate.Value.Date;
+                ObjInvoiceFilter.ToDate = dtpToDate.Value.Date;
+                ObjInvoiceFilter.InvType = "JO-P";
+                ObjInvoiceFilter.AmountFrom = -1;
+                ObjInvoiceFilter.AmountTo = -1;
+                List<Jobwork> lst = ObjJobworkDL.ReadAll_Jobwork_Packing_Out(ObjInvoiceFilter);
+                dataGridView1.DataSource = lst;
+            }
+            catch (Exception ex)
+            {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+        }
+
+        private void btnRefresh_Click(object sender, EventArgs e)
+        {
+            Fill_GridView();
+        }
+
+        private void btnNew_Click(object sender, EventArgs e)
+        {
+            if (dataGridView1.CurrentRow == null)
+                return;
+            GvId = Convert.ToInt64(dataGridView1.CurrentRow.Cells["Id__IM_Id"].Value.ToString());
+            frmjobworkInPackingNewImages frm = new frmjobworkInPackingNewImages();
+            frm.SaveFlag = "New";
+            frm.SelectedId = GvId;
+            frm.DirectFlag = "T";
+            frm.MdiParent = this.MdiParent;
+            frm.Show();
+            frm.Fill_DirectData_FromJobworkOut(GvId);
+        }
+
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+    }
+}
