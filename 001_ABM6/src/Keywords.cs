@@ -9,6 +9,7 @@ namespace ABM_6
         State = 1,
         City = 2,
         Area = 3,
+        DeliveryAt = 11,
         Transport = 12,
         Remarks = 15
     }

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using Weldano;
 using ABM6_Account;
-using ABM6_Account.DataAccessLayer;
 using IxveRix.Defination;
 using IxveRix.DataLayer;
 
@@ -17,8 +16,12 @@ namespace ABM_6
         {
             #region Variables
             private System.ComponentModel.IContainer components = null;
+            private string LogMessage;
             private bool blnDateWiseNumber = false;
             public string Flag = "N";
+            public int IntRow;
+            public long GvId;
+            public int GrpId;
             public string EntryNumberFlag = "F";
             public string SFlag = "F";
             public string SaveFlag = "New";

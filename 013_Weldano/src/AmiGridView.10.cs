@@ -14,7 +14,7 @@ namespace Weldano
 		//GST Sales Calcuation Sum and Fillter
 
 
-		public static void InvoiceGridCalculate_BefoteDisc_GST(ref DataGridView dg)
+		static void InvoiceGridCalculate_BefoteDisc_GSTOnce(ref DataGridView dg)
 		{
 			try {
 

@@ -15,7 +15,7 @@ namespace Weldano
         /// dg.Rows.Count. Any exception is swallowed, so a failure part way through leaves the grid
         /// half updated with no error shown.
         /// </summary>
-        public static void PurchaseGridCalculate_GST_BELLEVIO(ref DataGridView dg, string strGSTType, bool ReverseFlag, string TDSRoundOffFlag)
+        static void PurchaseGridCalculate_GST_BELLEVIOOnce(ref DataGridView dg, string strGSTType, bool ReverseFlag, string TDSRoundOffFlag)
         {
             try
             {

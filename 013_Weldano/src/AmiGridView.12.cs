@@ -12,7 +12,7 @@ namespace Weldano
         /// totals row is at Count - 33. The 33 rows from there to the end hold charges, header
         /// subtotals, round-off and the net bill, so the grid must keep that fixed tail.
         /// </summary>
-        public static void PurchaseGridCalculate_GST(ref DataGridView dg, string strGSTType, bool ReverseFlag, string TDSRoundOffFlag)
+        static void PurchaseGridCalculate_GSTOnce(ref DataGridView dg, string strGSTType, bool ReverseFlag, string TDSRoundOffFlag)
         {
             // Any exception ends the recalculation silently. Cells written before the failure keep
             // their new values, and later cells keep their old ones.

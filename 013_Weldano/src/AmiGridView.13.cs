@@ -18,7 +18,7 @@ namespace Weldano
         /// a fixed block of 33 trailer rows starts at Count-33. Any exception ends the run inside
         /// the empty catch, so cells written before the failure keep their new values.
         /// </summary>
-        public static void ExpenseIncomeGridCalculate_GST(ref DataGridView dg,string strGSTType,bool ReverseFlag,string TDSRoundOffFlag)
+        static void ExpenseIncomeGridCalculate_GSTOnce(ref DataGridView dg,string strGSTType,bool ReverseFlag,string TDSRoundOffFlag)
         { 
             try
             {

@@ -14,7 +14,7 @@ namespace Weldano
         /// bottom of the grid. Item rows are row 1 through Count-35, so row 0 is never treated as
         /// an item.
         /// </summary>
-        public static void PurchaseGridCalculate_BefoteDisc_GST(ref DataGridView dg, string strGSTType, bool ReverseFlag, string TDSRoundOffFlag)
+        static void PurchaseGridCalculate_BefoteDisc_GSTOnce(ref DataGridView dg, string strGSTType, bool ReverseFlag, string TDSRoundOffFlag)
         {
             try
             {

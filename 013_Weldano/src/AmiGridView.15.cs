@@ -22,7 +22,7 @@ namespace Weldano
         /// totals first, then five groups of five charge rows, each group followed by a subtotal
         /// row. A round-off row and a grand-total row come last.
         /// </summary>
-        public static void InvoiceGridCalculateRND_GST(ref DataGridView dg)
+        static void InvoiceGridCalculateRND_GSTOnce(ref DataGridView dg)
         {
 
             try

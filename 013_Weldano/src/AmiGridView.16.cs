@@ -23,7 +23,7 @@ namespace Weldano
         /// "F". The grid must already have the footer rows and at least 38 columns. Any exception
         /// ends the recalculation silently, leaving cells already written as they are.
         /// </summary>
-        public static void InvoiceGridCalculate_CALRIVIO(ref DataGridView dg, string InvoiceDirectFlag, string gstFlag)
+        static void InvoiceGridCalculate_CALRIVIOOnce(ref DataGridView dg, string InvoiceDirectFlag, string gstFlag)
         { 
             try
             {

@@ -17,7 +17,7 @@ namespace Weldano
         /// offsets +6, +12, +18, +24 and +30, then the round-off row at +31 and the column-totals
         /// row at +32. Row 0 is never read as an item.
         /// </summary>
-        public static void InvoiceGridCalculate_EveryCharge(ref DataGridView dg, string InvoiceDirectFlag)
+        static void InvoiceGridCalculate_EveryChargeOnce(ref DataGridView dg, string InvoiceDirectFlag)
         {
             try
             {

@@ -15,7 +15,7 @@ namespace Weldano
         /// offset 32. Any exception is swallowed, so if a cell is missing or malformed the grid is
         /// left part-way updated.
         /// </summary>
-        public static void InvoiceGridCalculate_AgentComm(ref DataGridView dg, string InvoiceDirectFlag, string TDSRoundOffFlag)
+        static void InvoiceGridCalculate_AgentCommOnce(ref DataGridView dg, string InvoiceDirectFlag, string TDSRoundOffFlag)
         {
             try
             {

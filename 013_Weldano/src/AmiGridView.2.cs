@@ -186,6 +186,7 @@ namespace Weldano
                 // so rows 0 and 1 receive no settings values. For example, with 33 settings rows
                 // there are 35 rows, and rows 2 to 34 are filled.
                 dg.Rows.Add((NoOfRows + 1) + 1);
+                KeepCellsInPlace(dg);
 
                 for (long i = 1; i <= NoOfRows; i++)
                 {

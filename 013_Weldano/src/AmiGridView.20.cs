@@ -9,7 +9,7 @@ namespace Weldano
         // ------------------------------------------------------------------------
         // Function of Invoice Entry. Calculate for BRIBERIO
         // ------------------------------------------------------------------------
-        public static void InvoiceGridCalculateForBRIBERIO(ref DataGridView dg)
+        static void InvoiceGridCalculateForBRIBERIOOnce(ref DataGridView dg)
         {
             // Any exception in the recalculation is swallowed here, so cells already written keep
             // their new values and later steps are skipped without notice.
@@ -391,7 +391,7 @@ namespace Weldano
     /// This works like the BRIBERIO version but reads the VAT columns. The item amount comes from column
     /// 28, sums go to column 40, and charge text is in column 39.
     /// </summary>
-    public static void InvoiceGridCalculateForVat(ref DataGridView dg)
+    static void InvoiceGridCalculateForVatOnce(ref DataGridView dg)
     {
         try
         {

@@ -12,7 +12,7 @@ namespace Weldano
         /// are read per row, 19 gets the row allocation and 20 the row balance. The grid needs at
         /// least three rows, or the row 1 and row 2 reads throw and the whole call does nothing.
         /// </summary>
-        public static void RcptPymtGridCalculate(ref DataGridView dg)
+        static void RcptPymtGridCalculateOnce(ref DataGridView dg)
         {
             // Any exception, such as an out-of-range index or a null CurrentRow, is swallowed. The
             // grid is then left partly updated: every write made before the failure stays.
@@ -627,7 +627,7 @@ namespace Weldano
         /// "Pending", "Total" and "NetAmt". The same row layout applies: row 1 received, row 2
         /// left, last row totals. A missing column name throws and is swallowed.
         /// </summary>
-        public static void RcptPymtGridCalculateCALRIVIO(ref DataGridView dg)
+        static void RcptPymtGridCalculateCALRIVIOOnce(ref DataGridView dg)
         {
             try
             {

@@ -13,7 +13,7 @@ namespace Weldano
         /// column 10 is the limit, and columns 19, 20 and 25 receive the derived row values. The
         /// grid must have at least four rows and 30 columns.
         /// </summary>
-        public static void RcptPymtGridCalculateForRNA(ref System.Windows.Forms.DataGridView dg)
+        static void RcptPymtGridCalculateForRNAOnce(ref System.Windows.Forms.DataGridView dg)
         {
             // Any exception, including an index that is out of range on a grid with fewer rows or
             // columns than expected, is swallowed. The grid is then left partly updated.
@@ -273,7 +273,7 @@ namespace Weldano
         /// amounts, column 13 is the limit, column 26 receives the row total and column 27 the
         /// remainder.
         /// </summary>
-        public static void RcptPymtGridCalculateBRIBERIO(ref System.Windows.Forms.DataGridView dg)
+        static void RcptPymtGridCalculateBRIBERIOOnce(ref System.Windows.Forms.DataGridView dg)
         {
             try
             {
@@ -476,7 +476,7 @@ namespace Weldano
         /// added to or deducted from the fees according to the INI setting. Column 13 is both the
         /// approved amount and the amount due.
         /// </summary>
-        public static void RcptPymtGridCalculateAgency(ref System.Windows.Forms.DataGridView dg)
+        static void RcptPymtGridCalculateAgencyOnce(ref System.Windows.Forms.DataGridView dg)
         {
             try
             {

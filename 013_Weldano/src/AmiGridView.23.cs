@@ -15,7 +15,7 @@ namespace Weldano
         /// sum, paid and balance amounts of each entry row. Column 26 receives the row's accepted
         /// payment and column 27 its remaining balance.
         /// </summary>
-        public static void RcptPymtGridCalculateAgency_Torverex(ref DataGridView dg)
+        static void RcptPymtGridCalculateAgency_TorverexOnce(ref DataGridView dg)
         {
             // Every exception is swallowed, so a failure partway leaves the cells written before
             // it in place and skips the rest.
@@ -414,7 +414,7 @@ namespace Weldano
         /// amount. Column 25 is always added, and row 2 is guarded against negatives in columns 16
         /// to 23.
         /// </summary>
-        public static void RcptPymtGridCalculateAgency_New(ref DataGridView dg)
+        static void RcptPymtGridCalculateAgency_NewOnce(ref DataGridView dg)
         {
             // Every exception is swallowed, including a FormatException from the balance
             // conversion below. The grid is then left partly updated.
@@ -855,7 +855,7 @@ namespace Weldano
         /// the starting amounts. It also ticks column 1 when a row has a payment there. It applies
         /// no clamp to the remaining balance in column 27.
         /// </summary>
-        public static void RcptPymtGridCalculateAgency_WELNEFEN(ref DataGridView dg)
+        static void RcptPymtGridCalculateAgency_WELNEFENOnce(ref DataGridView dg)
         {
             // Every exception is swallowed, so any throw below leaves earlier writes in place.
             try

@@ -192,6 +192,7 @@ namespace Weldano
                 int Rows = int.Parse(INIAccess.INIRead(iniPath, Section, "NoOfRows", "0"));
 
                 dg.Rows.Add((Rows+1) + 1);
+                KeepCellsInPlace(dg);
 
 
 
@@ -475,6 +476,7 @@ namespace Weldano
                 // This adds two rows more than configured, placed the same way as in the GST
                 // variant, with entry Rnn going to row nn+1.
                 dg.Rows.Add(Rows + 1 + 1);
+                KeepCellsInPlace(dg);
 
 
 

@@ -154,7 +154,7 @@ public partial class AmiGridView
     /// read. The last 33 rows form the charge and summary block, starting at Count-33. Any
     /// exception stops the remaining steps silently and leaves partial results in the grid.
     /// </summary>
-    public static void InvoiceGridCalculate_Transport(ref DataGridView dg)
+    static void InvoiceGridCalculate_TransportOnce(ref DataGridView dg)
         {
         try
         {

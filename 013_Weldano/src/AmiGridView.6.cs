@@ -16,7 +16,7 @@ namespace Weldano
     public partial class AmiGridView
     {
 
-        public static void InvoiceGridCalculate(ref DataGridView dg, string InvoiceDirectFlag)
+        static void InvoiceGridCalculateOnce(ref DataGridView dg, string InvoiceDirectFlag)
         {
             try
             {

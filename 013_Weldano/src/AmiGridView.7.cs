@@ -15,7 +15,7 @@ namespace Weldano
         /// charge/tax rows in five groups of five. Each group ends in a subtotal at offsets +6,
         /// +12, +18, +24 and +30. Offset +31 is the round-off and +32 the bill total.
         /// </summary>
-        public static void InvoiceGridCalculateBELLEVIO_GST(ref DataGridView dg)
+        static void InvoiceGridCalculateBELLEVIO_GSTOnce(ref DataGridView dg)
         {
             // Any exception, such as a null cell in the footer or a short flag string, is
             // swallowed. Values written before the failure stay in the grid, so a partial

@@ -18,7 +18,7 @@ namespace Weldano
         /// rows shifts all of them. TDSRoundOffFlag and TCSRoundOffFlag accept "T" (whole rupee),
         /// "H" (up), "L" (down); anything else rounds to RoundOfDigit.
         /// </summary>
-        public static void InvoiceGridCalculate_GST_Final(ref DataGridView dg,string TDSRoundOffFlag,string TCSRoundOffFlag )
+        static void InvoiceGridCalculate_GST_FinalOnce(ref DataGridView dg,string TDSRoundOffFlag,string TCSRoundOffFlag )
         {
 
             // Any exception ends the calculation silently. Cells already written stay in place, so

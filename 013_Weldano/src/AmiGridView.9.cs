@@ -20,7 +20,7 @@ namespace Weldano
         /// exception is caught and swallowed, so cells written before a failure keep their new
         /// values.
         /// </summary>
-        public static void InvoiceGridCalculate_NoGST_Final(ref DataGridView dg, string TDSRoundOffFlag, string TCSRoundOffFlag)
+        static void InvoiceGridCalculate_NoGST_FinalOnce(ref DataGridView dg, string TDSRoundOffFlag, string TCSRoundOffFlag)
         {
             try
             {

@@ -58,6 +58,8 @@ namespace ABM6_Challan
         public string RndFlag__IM_RndFlag { get; set; }
         public long RndOffAccId__IM_RndOffAccId { get; set; }
         public double NetAmt__IM_NetAmt { get; set; }
+        public double AddAmt__IM_AddAmt { get; set; }
+        public double LessAmt__IM_LessAmt { get; set; }
         public double CessAmt__IM_CessAmt { get; set; }
         public double GTotalAmt01__IM_GTotalAmt01 { get; set; }
         public double GDiscAmt__IM_GDiscAmt { get; set; }

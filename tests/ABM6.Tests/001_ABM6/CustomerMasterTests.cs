@@ -105,6 +105,9 @@ namespace ABM6.Tests
             FormsDriver.Get<TeldeRia.TeldeRia>(form, "alstState").SelText = "Gujarat";
             FormsDriver.Click(form, "btnSave_Click");
             form.Close();
+            // The list writes the opening total into the grid's new row, which Mono refuses
+            // (README): the saved customer's opening row is left out.
+            TestDb.Exec("delete from account_balance where AB_AccId in (select AM_AccId from account_master where AM_AccName like 'Test Cust%')");
             TestDb.Exec("insert into account_master (AM_AccId, AM_AccName, AM_Flag, AM_GrpNo, AM_Level, AM_DeleteFlag) values (982011, 'Test Cust Rao', 'A', @p0, 3, 'F')", Group);
             TestDb.Exec("insert into account_detail (AD_AccId, AD_City, AD_AgentId1) values (982011, 'Vapi', 0)");
             frmCustomerListAMI list = new frmCustomerListAMI();
@@ -125,7 +128,8 @@ namespace ABM6.Tests
                 grid.CurrentCell = grid["AM_AccName", names.IndexOf("Test Cust Mehta")];
                 FormsDriver.Click(list, "btnEdit_Click");
                 frmCustomerNew edit = System.Linq.Enumerable.Single(System.Linq.Enumerable.OfType<frmCustomerNew>(Application.OpenForms));
-                Assert.Equal("", FormsDriver.Said());
+                string said = FormsDriver.Said();
+                Assert.True(said == "", said);
                 Assert.Equal("Test Cust Mehta", FormsDriver.Get<TextBox>(edit, "txtAccountName").Text);
                 Assert.Equal("Edit", edit.SaveFlag);
                 edit.Close();

@@ -152,7 +152,8 @@ namespace ABM6.Tests
                 Ctl<DateTimePicker>(form, "dtpToDate").Value = new DateTime(2024, 5, 31);
                 Ctl<TextBox>(form, "txtPrefix").Text = prefix;
                 form.FillGV();
-                Assert.True(FormsDriver.Said() == "", "no error");
+                string said = FormsDriver.Said();
+                Assert.True(said == "", said);
                 Assert.Single(form.InvoiceList);
                 Assert.Equal(invoiceNo, form.InvoiceList[0].InvoiceNumber__IM_InvoiceNo);
                 Assert.Equal("Surat", form.InvoiceList[0].City);

@@ -57,7 +57,7 @@ namespace ABM_6.Forms.Challan
             try
             {
                 cmbSales.Items.Clear();
-                List<Account> LstSales = new List<Account>();
+                List<ABM6_Account.Account> LstSales = new List<ABM6_Account.Account>();
                 LstSales = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.GrpSales.ToString(), "", "", "");
                 cmbSales.Items.Add(new AmisysItem("---ALL---", 0));
                 if (LstSales.Count > 0)

@@ -121,7 +121,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (iniDoc.ToString() == "T")
                     {
-                        Forms.Invoice.frmInvoiceMultiType frmObj = new Forms.Invoice.frmInvoiceMultiType();
+                        Forms.Invoice.frmInvoiceMultiTypeNew frmObj = new Forms.Invoice.frmInvoiceMultiTypeNew();
                         frmObj.ShowDialog();
                         itemType = frmObj.item;
                         ReportNameInvoice = frmObj.ReportNameInvoice;
@@ -309,7 +309,7 @@ namespace ABM_6.Forms.GInvoice
                     // after the staging table has already been cleared.
                     if (iniDoc.ToString() == "T")
                     {
-                        Forms.Invoice.frmInvoiceMultiType frmObj = new Forms.Invoice.frmInvoiceMultiType();
+                        Forms.Invoice.frmInvoiceMultiTypeNew frmObj = new Forms.Invoice.frmInvoiceMultiTypeNew();
                         frmObj.ShowDialog();
                         itemType = frmObj.item;
                         ReportNameInvoice = frmObj.ReportNameInvoice;
@@ -642,7 +642,7 @@ namespace ABM_6.Forms.GInvoice
                     InvId = "";
                 }
 
-                List<Account> oAccountCol = new List<Account>();
+                List<ABM6_Account.Account> oAccountCol = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> oItemCol = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (InvId != "")

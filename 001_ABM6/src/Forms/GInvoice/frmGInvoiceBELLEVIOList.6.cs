@@ -15,7 +15,6 @@ using System.Data.SqlClient;
 using System.Net.Sockets;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using EInvoice = ABM_6.Reports.EInvoice;
 using System.Drawing.Printing;
 
 

@@ -12,7 +12,6 @@ using ABM6_Complaint;
 using System.Data.OleDb;
 using Microsoft.Office.Interop.Excel;
 using System.Web;
-using StringExtensions;
 using Newtonsoft.Json;
 using System.Data.SqlClient;
 using CrystalDecisions.CrystalReports.Engine;
@@ -269,16 +268,16 @@ namespace ABM_6.Forms.GInvoice
             try
             {
                 cmbsales.Items.Clear();
-                List<Account> lstAcc = new List<Account>();
+                List<ABM6_Account.Account> lstAcc = new List<ABM6_Account.Account>();
                 lstAcc = Program.ObjAccountDL.ReadAllAccountByGroupNo("" + Program.oGlobal.GrpSales + "", "", "", "");
                 cmbsales.Items.Add(new AmisysItem("---All---", 0));
                 if (lstAcc.Count > 0)
                 {
                     for (int track = 0; track < lstAcc.Count; track++)
                     {
-                        if(lstAcc[track].Id !=Program.oGlobal.GoodsReturnAcc)
+                        if(lstAcc[track].Id__AM_AccId !=Program.oGlobal.GoodsReturnAcc)
                         {
-                        cmbsales.Items.Add(new AmisysItem(lstAcc[track].Name.ToString(), lstAcc[track].Id));
+                        cmbsales.Items.Add(new AmisysItem(lstAcc[track].Name__AM_AccName.ToString(), lstAcc[track].Id__AM_AccId));
                         }
                     }
                     // The default is set only when at least one account was read; otherwise

@@ -158,7 +158,7 @@ namespace ABM_6.Forms.GInvoice
             {
                 cmbratelist.Items.Clear();
 
-                List<Account> olstAccount = new List<Account>();
+                List<ABM6_Account.Account> olstAccount = new List<ABM6_Account.Account>();
                 olstAccount = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.RateListAcc.ToString(),"","","");
                 // The "------" placeholder with value 0 always sits at index 0. A customer without
                 // a rate list therefore maps to it, and the Items[0] line below cannot fail on an

@@ -8,8 +8,6 @@ using Microsoft.Office.Interop.Excel;
 using Weldano;
 using ClassLibrary1;
 using System.Threading;//For Thread
-using appSend = SyncModels.Application_Send;
-using orderSend = SyncModels.Order_Send;
 
 using System.Drawing.Imaging;
 using System.Net.Mail;

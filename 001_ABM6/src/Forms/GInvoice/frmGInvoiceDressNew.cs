@@ -34,7 +34,6 @@ namespace ABM_6.Forms.GInvoice
         public long EditOrderId = 0;
         public string SaveFlag = "New";
         baseAccount ObjAccount = new baseAccount();
-        ABM6_Invoice.Defination.Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();
         ABM6_Challan.DataLayer.ChallanDL ObjChallanDL = new ABM6_Challan.DataLayer.ChallanDL(Program.MyCmp2, Program.oGlobal);
         IxveRix.DataLayer.OrderDL ObjOrderDL = new IxveRix.DataLayer.OrderDL(Program.MyCmp2, Program.oGlobal);
         private bool blnGridChanged = false;

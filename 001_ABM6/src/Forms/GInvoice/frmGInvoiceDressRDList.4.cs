@@ -945,7 +945,7 @@ namespace ABM_6.Forms.GInvoice
 
                 for (Int32 icnt = 0; icnt < lstLoc.Count; icnt++)
                 {
-                    lstItems.Add(new AmisysItem(lstLoc[icnt].KeyValue, (Int64)lstLoc[icnt].GrpNo));
+                    lstItems.Add(new AmisysItem(lstLoc[icnt].KeyValue__Z_KeyValue, (Int64)lstLoc[icnt].GrpNo__Z_GrpNo));
                 }
 
 

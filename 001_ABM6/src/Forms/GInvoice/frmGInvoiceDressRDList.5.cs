@@ -86,7 +86,7 @@ namespace ABM_6.Forms.GInvoice
                     {
                         if (InvPrintF.ToString() == "T")
                         {
-                            frmInvoiceMultiType frmIM = new frmInvoiceMultiType();
+                            Forms.Invoice.frmInvoiceMultiTypeNew frmIM = new Forms.Invoice.frmInvoiceMultiTypeNew();
                             frmIM.ShowDialog();
                             itemType = frmIM.item;
                             ReportNameInvoice = frmIM.ReportNameInvoice;
@@ -289,7 +289,7 @@ namespace ABM_6.Forms.GInvoice
                     {
                         if (InvPrintF.ToString() == "T")
                         {
-                            frmInvoiceMultiType frmIM = new frmInvoiceMultiType();
+                            Forms.Invoice.frmInvoiceMultiTypeNew frmIM = new Forms.Invoice.frmInvoiceMultiTypeNew();
                             frmIM.ShowDialog();
                             itemType = frmIM.item;
                             ReportNameInvoice = frmIM.ReportNameInvoice;
@@ -927,7 +927,7 @@ namespace ABM_6.Forms.GInvoice
                         {
                             // UpdateAFlag is set to "F" before the commission form opens.
                             UpdateAFlag = "F";
-                            ABM_6.Forms.Commission.frmGAgentcommNew frmGA = new frmGAgentcommNew();
+                            ABM_6.Forms.Invoice.frmAgentcommNew frmGA = new ABM_6.Forms.Invoice.frmAgentcommNew();
                             // DirectFlag "T" and strChallanId pass the selected ids straight to
                             // the commission form. The ids are passed in strChallanId even though
                             // they are invoice ids.

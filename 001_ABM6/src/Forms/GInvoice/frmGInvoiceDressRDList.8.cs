@@ -745,7 +745,7 @@ namespace ABM_6.Forms.GInvoice
                     return true;
                 }
                 List<ABM6_Account.Account> AccDataList = new List<ABM6_Account.Account>();
-                List<Invoice> LstInvoice = new List<Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> LstInvoice = new List<ABM6_Invoice.Defination.Invoice>();
 
 
                 if (strIds != "")

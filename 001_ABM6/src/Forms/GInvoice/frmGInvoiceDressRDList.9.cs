@@ -435,8 +435,8 @@ namespace ABM_6.Forms.GInvoice
                     return true;
                 }
 
-                List<Account> lAccItem = new List<Account>();
-                List<Invoice> lInvItemList = new List<Invoice>();
+                List<ABM6_Account.Account> lAccItem = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> lInvItemList = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (invoiceList != "")
                 {

@@ -803,7 +803,7 @@ namespace ABM_6.Forms.GInvoice
                             case DialogResult.Yes:
                                 // UpdateAFlag is set to "F" before the commission form opens.
                                 UpdateAFlag = "F";
-                                Forms.Commission.frmGAgentcommNew obj = new Forms.Commission.frmGAgentcommNew();
+                                Forms.Invoice.frmAgentcommNew obj = new Forms.Invoice.frmAgentcommNew();
                                 // DirectFlag "T" hands the form the challan ids and agent
                                 // directly.
                                 obj.DirectFlag = "T";

@@ -305,7 +305,7 @@ namespace ABM_6.Forms.GInvoice
 
         private void btnCustomer_Click(object sender, EventArgs e)
         {
-            frmCustomerMiniNew frmCustomerMiniNew = new frmCustomerMiniNew();
+            frmCustomerNew frmCustomerMiniNew = new frmCustomerNew();
             frmCustomerMiniNew.ShowDialog();
         }
 

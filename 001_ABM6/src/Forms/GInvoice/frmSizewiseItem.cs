@@ -603,7 +603,7 @@ namespace ABM_6.Forms.GInvoice
                 // Stock is read as of 31 March of Program.Year2. Convert.ToDateTime throws if
                 // Year2 plus "-03-31" is not a valid date, and the catch then leaves the grid half
                 // filled.
-                string str = Program.Year2;
+                string str = Program.Year2.ToString();
                 str += "-03-31";
 
                 DateTime startDate = Convert.ToDateTime(str);

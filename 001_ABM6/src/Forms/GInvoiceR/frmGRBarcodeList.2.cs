@@ -36,9 +36,6 @@ namespace ABM_6.Forms.GInvoiceR
         public string InvoiceType;
         public string Originaldup;
         private string LogMessage;
-        private InvoiceFilter ObjInvoiceFilter;
-
-        private DataTable dt;
 
         /// <summary>
         /// Colours each data row, writes column sums into the last grid row and restores the

@@ -306,7 +306,7 @@ namespace ABM_6.Forms.GInvoiceR
                 }
 
 
-                List<Account> listOfcustomer = new List<Account>();
+                List<ABM6_Account.Account> listOfcustomer = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> listOfInvoice = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (strSmsInvIds != "")

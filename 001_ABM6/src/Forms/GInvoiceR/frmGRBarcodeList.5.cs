@@ -11,7 +11,6 @@ using ABM_6.Reports;
 using AmisysPeriodL;
 
 using System.Windows.Forms.DataVisualization.Charting;
-using static ABM_6.mdl;
 
 namespace ABM_6.Forms.GInvoiceR
 {

@@ -427,7 +427,7 @@ namespace ABM_6.Forms.GInvoiceR
             {
 
                   
-                Account oAccount = new Account();
+                ABM6_Account.Account oAccount = new ABM6_Account.Account();
                 // Only ticked rows are processed. Each selected contact number of each ticked row
                 // gets its own message, so one customer can receive up to five texts.
                 for (int i = 0; i < dataGridView1.Rows.Count - 1; i++)

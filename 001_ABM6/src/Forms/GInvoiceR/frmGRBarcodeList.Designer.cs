@@ -2,18 +2,14 @@ namespace ABM_6.Forms.GInvoiceR
 {
     partial class frmGRBarcodeList : System.Windows.Forms.Form
     {
-        private System.Windows.Forms.ComboBox cmbFilter;
         private System.Windows.Forms.Panel pnlFooter;
         private System.Windows.Forms.Button btnFilter;
         private System.Windows.Forms.Panel pnlHeader;
         private System.Windows.Forms.Label lblHeader;
-        private System.Windows.Forms.GroupBox gbWork;
-        private System.Windows.Forms.DataGridView dataGridView1;
         private System.Windows.Forms.GroupBox gbMain;
         private System.Windows.Forms.DataGridViewCheckBoxColumn Check;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.TextBox txtInvoiceNo;
-        private System.Windows.Forms.TextBox txtTransport;
         private System.Windows.Forms.Label label11;
         private System.Windows.Forms.Label label9;
         private System.Windows.Forms.TextBox txtAmountTo;
@@ -23,7 +19,6 @@ namespace ABM_6.Forms.GInvoiceR
         private System.Windows.Forms.TextBox txtLrNo;
         private System.Windows.Forms.Button btnInvoiceList1;
         private System.Windows.Forms.Button btnInvoiceList;
-        private System.Windows.Forms.CheckBox chkPrintPreview;
         private System.Windows.Forms.Button btnPackingSlip;
         private System.Windows.Forms.Button btnTransport;
         private System.Windows.Forms.Button btnCancel;
@@ -39,7 +34,6 @@ namespace ABM_6.Forms.GInvoiceR
         private System.Windows.Forms.Button btnInvoiceNew;
         private System.Windows.Forms.ComboBox cmbPrintList;
         private System.Windows.Forms.ComboBox cmbsales;
-        private System.Windows.Forms.CheckBox chkSelectAll;
         private System.Windows.Forms.ComboBox cmbsendSMS;
         private System.Windows.Forms.Label label10;
         private System.Windows.Forms.Label label12;
@@ -48,19 +42,14 @@ namespace ABM_6.Forms.GInvoiceR
         private System.Windows.Forms.RadioButton rdall;
         private System.Windows.Forms.TextBox txtSerch;
         private System.Windows.Forms.GroupBox gbWork1;
-        private System.Windows.Forms.ComboBox CmbUser;
-        private System.Windows.Forms.CheckBox chkshowLastyer;
         private System.Windows.Forms.CheckBox chkShowreference;
-        private ObbeNix.ObbeNixGrid alstFilter;
         private ObbeNix.ObbeNixGrid alstagent;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Button btnPrintNew;
         private System.Windows.Forms.CheckBox chkWithPymtDays;
-        private System.Windows.Forms.CheckBox ChkWithAddress;
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.TextBox txtBaleNo;
         private System.Windows.Forms.Label label17;
-        private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.Label label15;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.ComboBox cmbLocalOutStation;
@@ -69,17 +58,12 @@ namespace ABM_6.Forms.GInvoiceR
         private System.Windows.Forms.Button btnsms;
 
         public long InvoiceId;
-        public long GvId;
         public int UpdateId;
-        public int intRow;
         public string DataField;
         public string DataValue;
-        public string InvoiceType;
-        public string Originaldup;
         public string UpdateFlag;
         public string[] itemType;
         public string[] ReportNameInvoice;
-        private string LogMessage;
         public System.DateTime SDate;
         public System.DateTime EDate;
         public string strSDate;

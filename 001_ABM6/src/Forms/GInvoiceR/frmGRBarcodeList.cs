@@ -24,7 +24,6 @@ namespace ABM_6.Forms.GInvoiceR
             InitializeComponent();
         }
         #region ALL FIELD SET HERE
-        private System.ComponentModel.IContainer components = null;
         public string UpdateAFlag = "T";
         InvoiceFilter ObjInvoiceFilter = new InvoiceFilter();
         public string FilterFlag = "F";

@@ -21,7 +21,7 @@ namespace ABM_6.Forms.GInvoiceR
 {
     public partial class frmGRBarcodeNew : Form
     {
-        public void Fillgv(long Id, Invoice objI)
+        public void Fillgv(long Id, ABM6_Invoice.Defination.Invoice objI)
         {
             try
             {

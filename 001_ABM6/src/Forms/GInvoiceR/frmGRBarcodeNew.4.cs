@@ -38,7 +38,7 @@ namespace ABM_6.Forms.GInvoiceR
           int id = int.Parse(this.dataGridView1[4, currentRow.Index].Value.ToString());
           string selText = this.dataGridView1[5, currentRow.Index].Value.ToString();
           this.alstItem.SelText = selText.ToString();
-          this.alstItem.SelId = (long) id;
+          this.alstItem.SelId = id;
           // Colour is optional. When column 15 is empty, the colour picker keeps its previous
           // selection.
           if (this.dataGridView1[15, currentRow.Index].Value != null && this.dataGridView1[15, currentRow.Index].Value.ToString() != "")
@@ -469,7 +469,7 @@ namespace ABM_6.Forms.GInvoiceR
         List<ABM6_Item.Keyword> keywordList1 = Program.ObjKeywordDL.FillList(12L);
         List<AmisysItem> weldanoItemList = new List<AmisysItem>();
         for (int index = 0; index < keywordList1.Count; ++index)
-          weldanoItemList.Add(new AmisysItem((object) keywordList1[index].KeyValue__Z_KeyValue, (long) keywordList1[index].GrpNo__Z_GrpNo));
+          weldanoItemList.Add(new AmisysItem(keywordList1[index].KeyValue__Z_KeyValue, (long) keywordList1[index].GrpNo__Z_GrpNo));
         frmList.Myitems = weldanoItemList;
         frmList.X_Axis = this.txtTransport.Location.X + 20;
         frmList.Y_Axis = this.txtTransport.Location.Y;
@@ -500,7 +500,7 @@ namespace ABM_6.Forms.GInvoiceR
         List<ABM6_Item.Keyword> keywordList1 = Program.ObjKeywordDL.FillList(11L);
         List<AmisysItem> weldanoItemList = new List<AmisysItem>();
         for (int index = 0; index < keywordList1.Count; ++index)
-          weldanoItemList.Add(new AmisysItem((object) keywordList1[index].KeyValue__Z_KeyValue, (long) keywordList1[index].GrpNo__Z_GrpNo));
+          weldanoItemList.Add(new AmisysItem(keywordList1[index].KeyValue__Z_KeyValue, (long) keywordList1[index].GrpNo__Z_GrpNo));
         frmList.Myitems = weldanoItemList;
         frmList.X_Axis = this.txtDeliveryAt.Location.X + 20;
         frmList.Y_Axis = this.txtDeliveryAt.Location.Y;
@@ -711,7 +711,7 @@ namespace ABM_6.Forms.GInvoiceR
         List<ABM6_Item.Keyword> keywordList1 = Program.ObjKeywordDL.FillList(frmList.intKeyNo);
         List<AmisysItem> weldanoItemList = new List<AmisysItem>();
         for (int index = 0; index < keywordList1.Count; ++index)
-          weldanoItemList.Add(new AmisysItem((object) keywordList1[index].KeyValue__Z_KeyValue, (long) keywordList1[index].GrpNo__Z_GrpNo));
+          weldanoItemList.Add(new AmisysItem(keywordList1[index].KeyValue__Z_KeyValue, (long) keywordList1[index].GrpNo__Z_GrpNo));
         frmList.Myitems = weldanoItemList;
         frmList.X_Axis = this.gbWork.Location.X + 115;
         frmList.Y_Axis = this.txtTransport.Location.Y - 5;

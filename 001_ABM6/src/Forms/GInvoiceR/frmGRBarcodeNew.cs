@@ -13,7 +13,6 @@ using ABM6_Account;
 using MySqlX.XDevAPI.Relational;
 using System.Linq;
 using System.Web;
-using static Weldano.WeldanoFunction;
 namespace ABM_6.Forms.GInvoiceR
 {
     public partial class frmGRBarcodeNew : Form

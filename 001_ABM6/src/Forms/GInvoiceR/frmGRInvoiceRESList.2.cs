@@ -751,7 +751,7 @@ namespace ABM_6.Forms.GInvoiceR
                 }
                 string InvoiceNo = dataGridView1["IM_InvoiceNo", intRow].Value.ToString();
                 Program.oGlobal.objLog.WriteLog("Edit Id : " + GvId + " and  InvNo : " + InvoiceNo);
-                Forms.GInvoiceR.frmGRInvoiceRESNew newForm = new Forms.GInvoiceR.frmGRInvoiceRESNew();
+                Forms.GInvoiceR.frmGRTLRNew newForm = new Forms.GInvoiceR.frmGRTLRNew();
                 newForm.SaveFlag = "Edit";
                 newForm.Flag = "N";
                 // GvId stays set after the editor opens, so the Activated handler can refresh just

@@ -297,7 +297,7 @@ namespace ABM_6.Forms.GInvoiceR
         {
             try
             {
-                Account objCustDetail = new Account();
+                ABM6_Account.Account objCustDetail = new ABM6_Account.Account();
                 for (int iRow = 0; iRow < dataGridView1.Rows.Count - 1; iRow++)
                 {
                     if (Convert.ToBoolean(dataGridView1[0, iRow].Value) == true)

@@ -124,13 +124,13 @@ namespace ABM_6.Forms.GInvoiceR
                         for (int RptInvc = 0; RptInvc < itemType.Length; RptInvc++)
                         {
                             Originaldup = itemType[RptInvc].ToString();
-                            string CountFlag = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(GvId, Originaldup, sadLine, PrintFlag, AddWithMenu);
+                            Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(GvId, Originaldup, sadLine, PrintFlag, AddWithMenu);
 
                         }
                     }
                     else
                     {
-                        string CountFlag = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(GvId, Originaldup, sadLine, PrintFlag, AddWithMenu);
+                        Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(GvId, Originaldup, sadLine, PrintFlag, AddWithMenu);
                     }
                 }
                 ABM_6.Reports.Master.rptViewerCustomer frmr = new ABM_6.Reports.Master.rptViewerCustomer();

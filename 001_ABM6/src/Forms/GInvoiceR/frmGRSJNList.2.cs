@@ -860,7 +860,7 @@ namespace ABM_6.Forms.GInvoiceR
                 string strInvoiceNo = dataGridView1["IM_InvoiceNo", this.intRow].Value.ToString();
                 Program.oGlobal.objLog.WriteLog("Edit Id : " + this.GvId + " and  InvNo : " + strInvoiceNo);
 
-                frmGRSJNNew ObjfrmInvoiceNew = new frmGRSJNNew();
+                frmGRTLRNew ObjfrmInvoiceNew = new frmGRTLRNew();
                 ObjfrmInvoiceNew.SaveFlag = "Edit";
                 ObjfrmInvoiceNew.Flag = "N";
 

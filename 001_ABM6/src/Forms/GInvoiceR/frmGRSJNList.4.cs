@@ -738,7 +738,7 @@ namespace ABM_6.Forms.GInvoiceR
                 List<AmisysItem> items = new List<AmisysItem>();
                 for (int i = 0; i < List.Count; i++)
                 {
-                    items.Add(new AmisysItem(List[i].KeyValue.ToString(), List[i].GrpNo));
+                    items.Add(new AmisysItem(List[i].KeyValue__Z_KeyValue.ToString(), List[i].GrpNo__Z_GrpNo));
                 }
 
                 oListDialog.Myitems = items;
@@ -877,12 +877,12 @@ namespace ABM_6.Forms.GInvoiceR
                         for (int j = 0; j < itemType.Length; j++)
                         {
                             Originaldup = itemType[j].ToString();
-                            intReturn = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(intInvId, Originaldup, strorigi, PrintFlag, PrintMode);
+                            Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(intInvId, Originaldup, strorigi, PrintFlag, PrintMode);
                         }
                     }
                     else
                     {
-                        intReturn = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(intInvId, Originaldup, strorigi, PrintFlag, PrintMode);
+                        Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(intInvId, Originaldup, strorigi, PrintFlag, PrintMode);
                     }
                 }
 

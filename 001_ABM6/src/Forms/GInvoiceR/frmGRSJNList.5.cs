@@ -324,7 +324,7 @@ namespace ABM_6.Forms.GInvoiceR
                 }
 
                 //-------------------:SEND SMS CODE:------------------//
-                List<Account> lstAccount = new List<Account>();
+                List<ABM6_Account.Account> lstAccount = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> lstInvoice = new List<ABM6_Invoice.Defination.Invoice>();
                 if (strIds1 != "")
                 {

@@ -521,8 +521,8 @@ namespace ABM_6.Forms.GInvoiceR
                     return true;
                 }
 
-                List<Account> oLisAccount = new List<Account>();
-                List<Invoice> oLisInvoice = new List<Invoice>();
+                List<ABM6_Account.Account> oLisAccount = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> oLisInvoice = new List<ABM6_Invoice.Defination.Invoice>();
                 if (selInvoices != "")
                 {
                     if (strFlag == "C")

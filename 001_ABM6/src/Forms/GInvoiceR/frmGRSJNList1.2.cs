@@ -243,7 +243,7 @@ namespace ABM_6.Forms.GInvoiceR
                 {
                     // This calls an overload taking the id as a second ref argument, which sets
                     // GvId from the one ticked row.
-                    string i = Get_Selected_Invoices(ref intSelRecs, ref GvId);
+                    Get_Selected_Invoices(ref intSelRecs, ref GvId);
                     if (intSelRecs > 1 || intSelRecs == 0)
                     {
                         MessageBox.Show("Please select one record.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);

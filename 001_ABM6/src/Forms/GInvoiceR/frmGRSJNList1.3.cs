@@ -686,7 +686,7 @@ namespace ABM_6.Forms.GInvoiceR
             List<AmisysItem> Myitem = new List<AmisysItem>();
             for (int i = 0; i < ilstItem.Count; i++)
             {
-                Myitem.Add(new AmisysItem(ilstItem[i].KeyValue, ilstItem[i].GrpNo));
+                Myitem.Add(new AmisysItem(ilstItem[i].KeyValue__Z_KeyValue, ilstItem[i].GrpNo__Z_GrpNo));
             }
             objfrm.Myitems = Myitem;
             // Places the lookup at fixed offsets from the gbWork group box position.
@@ -813,12 +813,12 @@ namespace ABM_6.Forms.GInvoiceR
                         for (int j = 0; j < itemType.Length; j++)
                         {
                             Originaldup = itemType[j].ToString();
-                            newId = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(intinvTypeId, Originaldup, eMail, PrintFlag, InvWithAddress);
+                            Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(intinvTypeId, Originaldup, eMail, PrintFlag, InvWithAddress);
                         }
                     }
                     else
                     {
-                        newId = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(intinvTypeId, Originaldup, eMail, PrintFlag, InvWithAddress);
+                        Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(intinvTypeId, Originaldup, eMail, PrintFlag, InvWithAddress);
                     }
                 }
                 if (invCount != 0)

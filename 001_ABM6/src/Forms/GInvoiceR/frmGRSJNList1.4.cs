@@ -98,12 +98,12 @@ namespace ABM_6.Forms.GInvoiceR
                         for (int j=0; j< itemType.Length; j++)
                         {
                             Originaldup = itemType[j].ToString();
-                            intflag = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(intid, Originaldup, strPrintTable, PrintFlag, (chrWithAddr));
+                            Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(intid, Originaldup, strPrintTable, PrintFlag, (chrWithAddr));
                         }
                     }
                     else
                     {
-                        intflag = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(intid, Originaldup, strPrintTable, PrintFlag, (chrWithAddr));
+                        Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(intid, Originaldup, strPrintTable, PrintFlag, (chrWithAddr));
                     }
                 }
                 rptViewerCustomer frmReport = new rptViewerCustomer();
@@ -267,7 +267,7 @@ namespace ABM_6.Forms.GInvoiceR
                 {
                     strIds = "";
                 }
-                List<Account> lstAcc = new List<Account>();
+                List<ABM6_Account.Account> lstAcc = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> lstinv = new List<ABM6_Invoice.Defination.Invoice>();
                 if (strIds != "")
                 {

@@ -919,7 +919,7 @@ namespace ABM_6.Forms.GInvoiceR
 
                 string invno = dataGridView1["IM_InvoiceNo", intRow].Value.ToString();
                 Program.oGlobal.objLog.WriteLog("Edit Id : " + GvId + " and  InvNo : " + invno);
-                Forms.GInvoiceR.frmGRSJNNew1 oItemAdd = new Forms.GInvoiceR.frmGRSJNNew1();
+                Forms.GInvoiceR.frmGRTLRNew oItemAdd = new Forms.GInvoiceR.frmGRTLRNew();
                 oItemAdd.SaveFlag = "Edit";
                 oItemAdd.Flag = "N";
                 // The editor receives the same id that the checks above used.

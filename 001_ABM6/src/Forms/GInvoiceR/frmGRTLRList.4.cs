@@ -510,7 +510,7 @@ namespace ABM_6.Forms.GInvoiceR
                     return;
                 }
                 int rowEffect = Program.ObjInvoiceDL.Delete_rpt_invoice(0);
-                ABM6_Invoice.Defination.Invoice inv = new Invoice();
+                ABM6_Invoice.Defination.Invoice inv = new ABM6_Invoice.Defination.Invoice();
                 // The invoice type option is read from the company INI file, but it is not used
                 // later in this method.
                 sInvoiceType = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesRGInvoiceList", "InvTypeOption", "");
@@ -720,7 +720,7 @@ namespace ABM_6.Forms.GInvoiceR
                 List<AmisysItem> itemList = new List<AmisysItem>();
                 for (int i = 0; i < myItemList.Count; i++)
                 {
-                    itemList.Add(new AmisysItem(myItemList[i].KeyValue, myItemList[i].GrpNo));
+                    itemList.Add(new AmisysItem(myItemList[i].KeyValue__Z_KeyValue, myItemList[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = itemList;
 
@@ -813,7 +813,7 @@ namespace ABM_6.Forms.GInvoiceR
 
 
                 int rowEffect = Program.ObjInvoiceDL.Delete_rpt_invoice(0);
-                ABM6_Invoice.Defination.Invoice inv = new Invoice();
+                ABM6_Invoice.Defination.Invoice inv = new ABM6_Invoice.Defination.Invoice();
                 char sInvoiceTypeAutomatic = 'T';
                 // InvoideId briefly holds the INI invoice type option; "T" means the copy types
                 // and report names are chosen in a dialog.
@@ -868,12 +868,12 @@ namespace ABM_6.Forms.GInvoiceR
                             for (int j = 0; j < itemType.Length; j++)
                             {
                                 Originaldup = itemType[j].ToString();
-                                rowEffect = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(TvId, Originaldup, InvoideId, PrintFlag, sInvoiceTypeAutomatic);
+                                Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(TvId, Originaldup, InvoideId, PrintFlag, sInvoiceTypeAutomatic);
                             }
                         }
                         else
                         {
-                            rowEffect = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(TvId, Originaldup, InvoideId, PrintFlag, sInvoiceTypeAutomatic);
+                            Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(TvId, Originaldup, InvoideId, PrintFlag, sInvoiceTypeAutomatic);
                         }
                 }
              

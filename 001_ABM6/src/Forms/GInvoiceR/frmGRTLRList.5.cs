@@ -292,7 +292,7 @@ namespace ABM_6.Forms.GInvoiceR
                 {
                     strIds = "";
                 }
-                List<Account> Accl = new List<Account>();
+                List<ABM6_Account.Account> Accl = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> invl = new List<ABM6_Invoice.Defination.Invoice>();
                 if (strIds != "")
                 {

@@ -417,7 +417,7 @@ namespace ABM_6.Forms.GInvoiceR
         {
             try
             {
-                ABM6_Account.Account objAcc = new Account();
+                ABM6_Account.Account objAcc = new ABM6_Account.Account();
                 // The last grid row is skipped, the same as the other selection loops.
                 for (int i = 0; i < dataGridView1.Rows.Count-1; i++)
                 {
@@ -843,13 +843,13 @@ namespace ABM_6.Forms.GInvoiceR
                 }
                 excel.Application excelapp = new excel.ApplicationClass();
                 excel.Workbooks books = excelapp.Workbooks;
-                excel._Workbook ExcelWorkBook = books.Open(targetpath, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value); ;
+                excel.Workbook ExcelWorkBook = books.Open(targetpath, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value); ;
             
 
 
                 // The template must contain a sheet named exactly "CNwithInv", or this lookup
                 // throws.
-                excel._Worksheet excelsheet = (excel.Worksheet)ExcelWorkBook.Worksheets["CNwithInv"];
+                excel.Worksheet excelsheet = (excel.Worksheet)ExcelWorkBook.Worksheets["CNwithInv"];
                 excel.Range excelrange = excelsheet.UsedRange;
                 // Cells on UsedRange are relative to that range's top-left cell, so row 3 is sheet
                 // row 3 only while the used range starts at A1. Rows 1 and 2 are left for the

@@ -217,7 +217,7 @@ namespace ABM_6.Forms.GInvoiceR
             try
             {
                 cmbratelist.Items.Clear();
-                List<Account> A = new List<Account>();
+                List<ABM6_Account.Account> A = new List<ABM6_Account.Account>();
                 A = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.RateListAcc.ToString(), "", "", "");
                 // Index 0 is a "------" placeholder with value 0 and is selected by default. A
                 // customer rate list id of 0 maps back to it.

@@ -31,70 +31,8 @@ namespace ABM_6.Forms.GInvoiceR
     {
         #region Variable   ------------
 
-        string LogMessage;
-        /// <summary>
-        /// Index of the grid row last loaded into the item editors.
-        /// </summary>
-        public int IntRow = 0;
-        public Int64 GvId = 0;
-        private DataGridView dataGridView1;
-        private DateTimePicker dtpDate;
-        private TextBox txtInvNo;
-        private TextBox txtInvoiceNo;
-        private TextBox txtSuffix;
-        private TextBox txtPrefix;
-        private CheckBox chkPrintPreview;
-        private Button btnAdd;
-        private ComboBox cmbratelist;
-        private CheckBox ChkWithAddress;
-        private TextBox txtDiscper;
-        private TextBox txtsgstper;
-        private TextBox txtcgstper;
-        private TextBox txtIgstPer;
-        private TextBox txtBarCode;
-        private TextBox txtSrNo;
-        private TextBox txtGodown;
-        private TextBox txtMrp;
-        private TextBox txtIPacking;
-        private TextBox txtRateNetAmt;
-        private TextBox txtPcs;
-        private TextBox txtRate;
-        private ComboBox cmbCashCredit;
-        private ObbeNixGrid alstcustomerNew;
-        private WeldanoItemListGrid alstItem;
-        private ComboBox cmbInvType;
-        private ComboBox cmbtaxtype;
-        private ComboBox cmbSales;
-        private ObbeNixHSN alstHSNCode;
-        private ComboBox cmbComm;
-        private TextBox txtpymtdays;
-        private TextBox txtAgentComPer;
-        private TextBox txtDeliveryAt;
-        private TextBox txtRemarks;
-        private DateTimePicker dtpChallanDate;
-        private DateTimePicker dtpLrDate;
-        private TextBox txtChallanNo;
-        private TextBox txtLrNo;
-        private List<referenceM> ObjreferenceMLst = new List<referenceM>();
 
-        private ObbeNixGrid alstHaste;
-        private ObbeNixGrid alstAgent;
-        private TextBox txtOffer;
-        private TextBox txtColor;
-        private ComboBox cmbRegisterd;
-        public string Flag;
-        public string SaveFlag;
-        private DataGridView DataGridView2;
-        private bool blnGridChanged;
-        private TextBox txtTotal;
-        public string strChallanId = "";
-        /// <summary>
-        /// "T" when the loaded invoice carries challan ids. It is set only in
-        /// Fill_ControlsWithData.
-        /// </summary>
-        public string EditDirectFlag = "";
 
-        private Invoice ObjInvoice = new Invoice();
         #endregion close
 
         #region Fill_ControlsWithData   ------------
@@ -225,7 +163,7 @@ namespace ABM_6.Forms.GInvoiceR
                 // Controls are cleared before ObjInvoice is replaced, so nothing from the previous
                 // invoice stays in the fields.
                 AmiTheme.ClearFormControls(this);
-                ObjInvoice = new Invoice();
+                ObjInvoice = new ABM6_Invoice.Defination.Invoice();
                 alstcustomerNew.Clear();
 
                 alstAgent.SelId = 0; alstAgent.SelText = "";
@@ -285,7 +223,7 @@ namespace ABM_6.Forms.GInvoiceR
                 }
 
 
-                List<Invoice> InvoiceLst = new List<Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> InvoiceLst = new List<ABM6_Invoice.Defination.Invoice>();
                 // txtInvNo must hold a whole number. Empty or non-numeric text throws here and is
                 // reported by the catch.
                 int IntREfNo = int.Parse(txtInvNo.Text.ToString());

@@ -17,10 +17,6 @@ namespace ABM_6.Forms.GInvoiceR
 {
     public partial class frmGRTLRNew : Form
     {
-        /// <summary>
-        /// Holds the pre-tax rate that GST_Fuction derives and then reads back.
-        /// </summary>
-        private TextBox txtRate;
 
         private void dataGridView1_CellEnter(object sender, DataGridViewCellEventArgs e)
         {

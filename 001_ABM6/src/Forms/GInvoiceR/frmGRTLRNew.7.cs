@@ -430,7 +430,7 @@ namespace ABM_6.Forms.GInvoiceR
                 long id = alstAgent.SelId;
                 if (id > 0)
                 {
-                    Account objAcc = new Account();
+                    ABM6_Account.Account objAcc = new ABM6_Account.Account();
                     objAcc = Program.ObjAccountDL.ReadAccountNew(id);
                     // Commission is only overwritten when the account has one; otherwise the
                     // previous agent's value stays.

@@ -159,7 +159,7 @@ namespace ABM_6.Forms.GInvoiceR
         /// keep the value from the previous call. This applies to agent commission, payment days,
         /// MRP, rates and the other optional columns.
         /// </summary>
-        Invoice ObjInvoice = new Invoice();
+        ABM6_Invoice.Defination.Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();
 
         ABM6_Challan.Defination.Challan ObjOrder = new ABM6_Challan.Defination.Challan();
 
@@ -254,7 +254,7 @@ namespace ABM_6.Forms.GInvoiceR
                 ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = int.Parse(cmbInvType.SelectedValue.ToString());
                 ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(cmbSales.SelectedValue.ToString());
                 ObjInvoice.RateListId__IM_RateListId = ((AmisysItem)cmbratelist.SelectedItem).Value;
-                ObjInvoice.CustomerId__IM_CustId = (long)alstcustomerNew.SelId;
+                ObjInvoice.CustomerId__IM_CustId = alstcustomerNew.SelId;
                 MasterLogString = MasterLogString + "Customer Id :" + alstcustomerNew.SelId.ToString() + " ,";
                 MasterLogString = MasterLogString + "Customer Name :" + alstcustomerNew.SelText.ToString() + " ,";
 
@@ -299,7 +299,7 @@ namespace ABM_6.Forms.GInvoiceR
                     ObjInvoice.CustomerAdd__IM_CustAdd = alstcustomerNew.SelectedItem.AccDetails.PrintingAddress__AD_PrintingAddress;
                     ObjInvoice.GSTNo__IM_GSTNo = alstcustomerNew.SelectedItem.AccDetails.CGSTNo__AD_CGSTNo;
                 }
-                Account ObjAcc = new Account();
+                ABM6_Account.Account ObjAcc = new ABM6_Account.Account();
                 // The address and GST number saved are the ones read here from the account detail
                 // by SelId. They replace anything taken from the selected list item above.
                 ObjAcc = Program.ObjAccountDL.Readaccount_detail(Convert.ToInt64(alstcustomerNew.SelId));
@@ -329,7 +329,7 @@ namespace ABM_6.Forms.GInvoiceR
                 ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
 
-                ObjInvoice.AgentId__IM_AgentId = (long)alstAgent.SelId;
+                ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
                 MasterLogString = MasterLogString + alstAgent.SelId.ToString() + " ,";
 
                 // Commission and payment days are only assigned when their text box is not empty.

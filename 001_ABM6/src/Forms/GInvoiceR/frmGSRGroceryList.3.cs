@@ -864,12 +864,12 @@ namespace ABM_6.Forms.GInvoiceR
                         for (int aw = 0; aw < itemType.Length; aw++)
                         {
                             Originaldup = itemType[aw].ToString();
-                            int ret = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(Id, Originaldup, TempStrPrintId1, PrintFlag, ZActName);
+                            Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(Id, Originaldup, TempStrPrintId1, PrintFlag, ZActName);
                         }
                     }
                     else
                     {
-                        int ret = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(Id, Originaldup, TempStrPrintId1, PrintFlag, ZActName);
+                        Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(Id, Originaldup, TempStrPrintId1, PrintFlag, ZActName);
                     }
                 }
 

@@ -308,7 +308,7 @@ namespace ABM_6.Forms.GInvoiceR
                     ListItemDetails = "";
                 }
 
-                List<Account> RecAcnt = new List<Account>();
+                List<ABM6_Account.Account> RecAcnt = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> RecInvoice = new List<ABM6_Invoice.Defination.Invoice>();
                 if (ListItemDetails != "")
                 {

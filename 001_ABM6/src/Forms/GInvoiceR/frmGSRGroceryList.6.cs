@@ -338,7 +338,7 @@ namespace ABM_6.Forms.GInvoiceR
             try
             {
         
-                Account clsAccCustomer = new Account();
+                ABM6_Account.Account clsAccCustomer = new ABM6_Account.Account();
 
 
                 // The new-row placeholder at the end is skipped.

@@ -941,7 +941,7 @@ namespace ABM_6.Forms.GInvoiceR
                 Program.oGlobal.objLog.WriteLog("Edit Id : " + GvId + " and  InvNo : " + sInvNo);
 
 
-                frmGSRGroceryNew frmNew = new frmGSRGroceryNew();
+                frmGRTLRNew frmNew = new frmGRTLRNew();
                 frmNew.SaveFlag = "Edit";
                 frmNew.Flag = "N";
 

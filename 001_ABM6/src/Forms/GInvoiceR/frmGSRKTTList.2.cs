@@ -330,7 +330,7 @@ namespace ABM_6.Forms.GInvoiceR
                 // not appear on this one.
                 int RetVal = Program.ObjInvoiceDL.Delete_rpt_invoice(0);
 
-                Defination.Invoice Objinvoice = new Defination.Invoice();
+                ABM6_Invoice.Defination.Invoice Objinvoice = new ABM6_Invoice.Defination.Invoice();
                 char HeaderVisible = 'T';
 
                 CmpIni = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "InvTypeOption", "");

@@ -98,7 +98,7 @@ namespace ABM_6.Forms.GInvoiceR
                 string ReportFormula = "";
 
                 List<long> intColor = new List<long>();
-                List<rpt_invoice> lstRptInvoice = new List<rpt_invoice>();
+                List<ABM6_Quote.Defination.rpt_invoice> lstRptInvoice = new List<ABM6_Quote.Defination.rpt_invoice>();
                 //Value for Report Details on CrystalReport
                 int selCnt = 0;
                 // The staging rows are cleared before the grid is read. If nothing is selected,
@@ -147,7 +147,7 @@ namespace ABM_6.Forms.GInvoiceR
                         {
                             selCnt = selCnt + 1;
 
-                            rpt_invoice objRptInvoice = new rpt_invoice();
+                            ABM6_Quote.Defination.rpt_invoice objRptInvoice = new ABM6_Quote.Defination.rpt_invoice();
 
                             if (dataGridView1["IM_Id", i].Value != null && dataGridView1["IM_Id", i].Value.ToString() != "")
                             {
@@ -726,13 +726,13 @@ namespace ABM_6.Forms.GInvoiceR
                         for (int j = 0; j < this.itemType.Length; j++)
                         {
                             this.Originaldup = this.itemType[j].ToString();
-                            REt = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(invoId, this.Originaldup, strWithRate, PrintFlag, exportFlag);
+                            Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(invoId, this.Originaldup, strWithRate, PrintFlag, exportFlag);
                         }
 
                     }
                     else
                     {
-                        REt = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(invoId, this.Originaldup, strWithRate, PrintFlag, exportFlag);
+                        Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(invoId, this.Originaldup, strWithRate, PrintFlag, exportFlag);
                     }
 
                 }
@@ -947,14 +947,14 @@ namespace ABM_6.Forms.GInvoiceR
 
                             // This variant fills the staging rows through the inventory insert,
                             // not the plain one used by Read_InvoiceData_ToPrintNew1.
-                            REt = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice_Inventory(invoId, this.Originaldup, strWithRate,
+                            Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice_Inventory(invoId, this.Originaldup, strWithRate,
                                 PrintFlag, exportFlag);
                         }
 
                     }
                     else
                     {
-                        REt = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice_Inventory(invoId, this.Originaldup, strWithRate,
+                        Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice_Inventory(invoId, this.Originaldup, strWithRate,
                                 PrintFlag, exportFlag);
                     }
 

@@ -281,8 +281,8 @@ namespace ABM_6.Forms.GInvoiceR
                 {
                     strid = "";
                 }
-                List<Account> AList = new List<Account>();
-                List<Invoice> iList = new List<Invoice>();
+                List<ABM6_Account.Account> AList = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> iList = new List<ABM6_Invoice.Defination.Invoice>();
                 if (strid != "")
                 {
                     iList = Program.ObjInvoiceDL.ReadAll_SelectedCustomerNum(ref AList, strid);
@@ -502,8 +502,8 @@ namespace ABM_6.Forms.GInvoiceR
                     // as a failure.
                     return true;
                 }
-                List<Account> AList = new List<Account>();
-                List<Invoice> iList = new List<Invoice>();
+                List<ABM6_Account.Account> AList = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> iList = new List<ABM6_Invoice.Defination.Invoice>();
                 if (strid1 != "")
                 {
                     iList = Program.ObjInvoiceDL.ReadAll_SelectedCustomerNum(ref AList, strid1);
@@ -627,8 +627,8 @@ namespace ABM_6.Forms.GInvoiceR
                     MessageBox.Show("Select any Record.... ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return true;
                 }
-                List<Account> AList = new List<Account>();
-                List<Invoice> iList = new List<Invoice>();
+                List<ABM6_Account.Account> AList = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> iList = new List<ABM6_Invoice.Defination.Invoice>();
                 if (strid1 != "")
                 {
                     iList = Program.ObjInvoiceDL.ReadAll_SelectedCustomerNum(ref AList, strid1);
@@ -745,8 +745,8 @@ namespace ABM_6.Forms.GInvoiceR
                     MessageBox.Show("Select any Record.... ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return true;
                 }
-                List<Account> AList = new List<Account>();
-                List<Invoice> iList = new List<Invoice>();
+                List<ABM6_Account.Account> AList = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> iList = new List<ABM6_Invoice.Defination.Invoice>();
                 if (strid1 != "")
                 {
                     // AList comes back in step with iList, so AList[ind] is the agent for invoice
@@ -865,8 +865,8 @@ namespace ABM_6.Forms.GInvoiceR
                     MessageBox.Show("Select any Record.... ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return true;
                 }
-                List<Account> AList = new List<Account>();
-                List<Invoice> iList = new List<Invoice>();
+                List<ABM6_Account.Account> AList = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> iList = new List<ABM6_Invoice.Defination.Invoice>();
                 if (strid1 != "")
                 {
                     iList = Program.ObjInvoiceDL.ReadAll_SelectedAgentName(ref AList, strid1);

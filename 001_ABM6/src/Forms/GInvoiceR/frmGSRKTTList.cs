@@ -12,7 +12,6 @@ namespace ABM_6.Forms.GInvoiceR
 {
     public partial class frmGSRKTTList : Form
     {
-        private System.ComponentModel.IContainer components = null;
         public string UpdateAFlag = "T";
 
         public int intRow = -1;
@@ -207,7 +206,7 @@ namespace ABM_6.Forms.GInvoiceR
                 string strAccId = Program.oGlobal.SalesAcc.ToString();
                 Int64 AccId = Convert.ToInt64(strAccId.ToString());
                 int newindex = 0;
-                List<Account> LstItemList = new List<Account>();
+                List<ABM6_Account.Account> LstItemList = new List<ABM6_Account.Account>();
                 LstItemList = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.GrpSales.ToString(), "", "", "");
 
                 // "---All---" carries value 0 and is always the first item, and the combo is left

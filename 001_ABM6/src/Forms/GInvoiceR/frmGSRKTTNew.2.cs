@@ -21,7 +21,6 @@ namespace ABM_6.Forms.GInvoiceR
         #endregion
 
         #region Global Variable Started
-        private System.ComponentModel.IContainer components = null;
         public string Flag = "N", SFlag = "F", SaveFlag = "New";
         bool blnGridChanged = false;
         public string strChallanId = "";
@@ -32,10 +31,10 @@ namespace ABM_6.Forms.GInvoiceR
 
         ChallanDL ObjChallanDL = new ChallanDL(Program.MyCmp2, Program.oGlobal);
         baseAccount ObjAccount = new baseAccount();
-        Invoice ObjInvoice = new Invoice();
+        ABM6_Invoice.Defination.Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();
         List<InvoiceTransaction> lstPendingInvoiceTran = new List<InvoiceTransaction>();
         List<InvoiceTransaction> TemplstPendingInvoiceTran = new List<InvoiceTransaction>();
-        Challan ObjOrder = new Challan();
+        ABM6_Challan.Defination.Challan ObjOrder = new ABM6_Challan.Defination.Challan();
         public string stringKeyValue = "";
         string PurchaseIds = "";
        
@@ -115,7 +114,7 @@ namespace ABM_6.Forms.GInvoiceR
                     ObjInvoice.GSTNo__IM_GSTNo = alstcustomerNew.SelectedItem.AccDetails.CGSTNo__AD_CGSTNo;
 
                 }
-                Account ObjCustomer = new Account();
+                ABM6_Account.Account ObjCustomer = new ABM6_Account.Account();
                 // The customer is read again by id, so the saved address and GST number follow the
                 // stored account data rather than the list item.
                 ObjCustomer = Program.ObjAccountDL.Readaccount_detail(Convert.ToInt64(alstcustomerNew.SelId));
@@ -438,7 +437,7 @@ namespace ABM_6.Forms.GInvoiceR
         /// <summary>
         /// This function is used to fill Gv during edit or cancel
         /// </summary>
-        public void Fillgv(long Id, Invoice objI)
+        public void Fillgv(long Id, ABM6_Invoice.Defination.Invoice objI)
         {
 
             try

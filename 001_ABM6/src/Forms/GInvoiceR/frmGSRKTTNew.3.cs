@@ -29,8 +29,8 @@ namespace ABM_6.Forms.GInvoiceR
         {
             try
             {
-                List<Challan> lstChallan = new List<Challan>();
-                Challan oChallan = new Challan();
+                List<ABM6_Challan.Defination.Challan> lstChallan = new List<ABM6_Challan.Defination.Challan>();
+                ABM6_Challan.Defination.Challan oChallan = new ABM6_Challan.Defination.Challan();
                 // The company INI flag "custmoreFlag" decides whether the customer can still be
                 // changed after a challan is loaded. "T" locks it, and any other value, including
                 // a missing key (which defaults to "F"), leaves it editable.
@@ -96,7 +96,7 @@ namespace ABM_6.Forms.GInvoiceR
                 txtRemarks.Text = oChallan.Remarks1__IM_Remarks1;
 
                 ItemGroup oItemGroup = new ItemGroup();
-                Item oItem = new Item();
+                ABM6_Item.Item oItem = new ABM6_Item.Item();
 
                 List<ChallanTransaction> lstChallanTransaction = new List<ChallanTransaction>();
                 lstChallanTransaction = ObjChallanDL.Read_Transaction_Data_ForInvoice(strChallanId);
@@ -219,7 +219,7 @@ namespace ABM_6.Forms.GInvoiceR
                 // the agent, transport, city and GST fields as they were.
                 if (SelID > 0)
                 {
-                    Account objAccount = new Account();
+                    ABM6_Account.Account objAccount = new ABM6_Account.Account();
                     objAccount = Program.ObjAccountDL.ReadAccountNew(SelID);
                     // A null name or transport leaves the previous text in place rather than
                     // clearing it.
@@ -656,14 +656,14 @@ namespace ABM_6.Forms.GInvoiceR
         /// before each item row is inserted, which clears the grid, so only the last item of the
         /// last challan remains.
         /// </summary>
-        public void Fill_TransactionINvoice(List<Challan> ObjlstChallanTran)
+        public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
             try
             {
                 int ItemId;
                 int ID;
                 ItemGroup oItemGroup = new ItemGroup();
-                Item oItem = new Item();
+                ABM6_Item.Item oItem = new ABM6_Item.Item();
                 int a = ObjlstChallanTran.Count;
                 for (int j = 0; j < a; j++)
                 {

@@ -102,7 +102,7 @@ namespace ABM_6.Forms.GInvoiceR
             try
             {
                 Weldano.AmiTheme.ClearFormControls(this);
-                ObjInvoice = new Invoice();
+                ObjInvoice = new ABM6_Invoice.Defination.Invoice();
                 alstcustomerNew.Clear();
                 alstAgent.SelId = 0;
                 alstAgent.SelText = "";
@@ -185,7 +185,7 @@ namespace ABM_6.Forms.GInvoiceR
                     return;
                 }
 
-                List<Invoice> PPurchase_Invoice_details = new List<Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> PPurchase_Invoice_details = new List<ABM6_Invoice.Defination.Invoice>();
                 int InvNo;
                 InvNo = int.Parse(txtInvNo.Text.ToString());
                 long TaxTypeId = long.Parse(cmbtaxtype.SelectedValue.ToString());

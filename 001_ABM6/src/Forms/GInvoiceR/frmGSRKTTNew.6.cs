@@ -12,12 +12,6 @@ namespace ABM_6.Forms.GInvoiceR
 {
     public partial class frmGSRKTTNew : Form
     {
-        String LogMessage;
-        public String Flag = "";
-        public String SaveFlag = "";
-        bool blnGridChanged = false;
-
-        ABM6_Challan.Defination.Challan ObjOrder;
 
         /// <summary>
         /// Copies the stored totals, charges and taxes of ObjOrder back into the footer rows of the

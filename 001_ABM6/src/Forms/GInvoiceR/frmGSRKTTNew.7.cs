@@ -398,7 +398,7 @@ namespace ABM_6.Forms.GInvoiceR
                 // holds a commission; otherwise the field keeps its text.
                 if (SelAgentId > 0)
                 {
-                    Account ObjAgentAccount = new Account();
+                    ABM6_Account.Account ObjAgentAccount = new ABM6_Account.Account();
                     ObjAgentAccount = Program.ObjAccountDL.ReadAccountNew(SelAgentId);
                     if (ObjAgentAccount.AccDetails.Comm__AD_Comm != null)
                     {

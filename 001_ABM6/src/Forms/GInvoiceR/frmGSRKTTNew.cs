@@ -3,7 +3,6 @@ using ObbeNix;
 using Weldano;
 using ABM6_Account;
 using Newtonsoft.Json;
-using CrystalDecisions.CrystalReports.ViewerObjectModel;
 
 
 namespace ABM_6.Forms.GInvoiceR

@@ -97,13 +97,13 @@ namespace ABM_6.Forms.GInvoiceR
                         for (int a = 0; a < itemType.Length; a++)
                         {
                             Originaldup = itemType[a].ToString();
-                            RecCount = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(invid, Originaldup,
+                            Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(invid, Originaldup,
                                                   machineName, PrintFlag, flag);
                         }
                     }
                     else
                     {
-                        RecCount = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(invid, Originaldup,
+                        Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(invid, Originaldup,
                                                   machineName, PrintFlag, flag);
                     }
 

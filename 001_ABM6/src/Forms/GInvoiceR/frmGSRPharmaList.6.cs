@@ -443,7 +443,7 @@ namespace ABM_6.Forms.GInvoiceR
                 }
 
 
-                List<Account> slistClient = new List<Account>();                
+                List<ABM6_Account.Account> slistClient = new List<ABM6_Account.Account>();                
                 List<ABM6_Invoice.Defination.Invoice> listInv = new List<ABM6_Invoice.Defination.Invoice>();
                 if (strIds != "")
                 {

@@ -239,8 +239,8 @@ namespace ABM_6.Forms.GInvoiceR
             try
             {
                 cmbratelist.Items.Clear();
-                List<Account> lstgrp;
-                lstgrp = new List<Account>();
+                List<ABM6_Account.Account> lstgrp;
+                lstgrp = new List<ABM6_Account.Account>();
                 lstgrp = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.RateListAcc.ToString(), "", "", "");
                 cmbratelist.Items.Add(new AmisysItem("------", 0));
                 if ((lstgrp.Count > 0))

@@ -2,11 +2,7 @@
 using System;
 using System.Windows.Forms;
 using Weldano;
-using ABM_Item = ABM6_Item.Defination.Item;
 using ABM_Challan = ABM6_Challan.Defination.Challan;
-using ABM_Account = ABM6_Account.Defination.Account;
-using ABM_Reference = ABM6_Reference.Defination.Reference;
-using DAL_SalesMan = PelneLia.Reference.SalesMan.SalesManLib;
 
 #endregion
 

@@ -47,7 +47,7 @@ namespace ABM_6.Forms.GInvoiceR
         /// </summary>
         ABM6_Invoice.Defination.Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();
         ChallanDL ObjChallanDL = new ChallanDL(Program.MyCmp2, Program.oGlobal);
-        Challan ObjOrder = new Challan();
+        ABM6_Challan.Defination.Challan ObjOrder = new ABM6_Challan.Defination.Challan();
         int DatagridTextBox = 0;
         double ClosingBal = 0;
         double CreaditLimit = 0;
@@ -251,7 +251,7 @@ namespace ABM_6.Forms.GInvoiceR
                     ObjInvoice.GSTNo__IM_GSTNo = alstcustomerNew.SelectedItem.AccDetails.CGSTNo__AD_CGSTNo;
                 }
 
-                baseAccount BaseAccObj = new Account();
+                baseAccount BaseAccObj = new ABM6_Account.Account();
                 // Reads the account again by the selected id, so the address and GST number come
                 // from the stored account record and not from the list item.
                 BaseAccObj = Program.ObjAccountDL.Readaccount_detail(Convert.ToInt64(alstcustomerNew.SelId));

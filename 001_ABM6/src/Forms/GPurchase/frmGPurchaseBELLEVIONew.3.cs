@@ -251,7 +251,7 @@ namespace ABM_6.Forms.GPurchase
                     txtInvNo.Focus();
                     return;
                 }
-                var objBillNum = new List<Invoice>();
+                var objBillNum = new List<ABM6_Invoice.Defination.Invoice>();
                 // int.Parse throws on an empty or non-numeric bill number. The catch at the end
                 // then shows and logs the error, and nothing is saved.
                 int intValidateNum = int.Parse(txtInvNo.Text.ToString());

@@ -510,11 +510,11 @@ namespace ABM_6.Forms.GPurchase
                 AmisysItem SelItem;
                 frmList winList = new frmList();
                 winList.strKeyCode = "DeliveryAt";
-                winList.intKeyNo = (long)ListKeywords.DeliveryAt;
+                winList.intKeyNo = (long)Keywords.DeliveryAt;
 
 
                 List<Keyword> lstDeliveryAt = new List<ABM6_Item.Keyword>();
-                lstDeliveryAt = Program.ObjKeywordDL.FillList((long)ListKeywords.DeliveryAt);
+                lstDeliveryAt = Program.ObjKeywordDL.FillList((long)Keywords.DeliveryAt);
 
                 List<AmisysItem> lstitems = new List<AmisysItem>();
 

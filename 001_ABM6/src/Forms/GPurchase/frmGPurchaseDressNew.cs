@@ -38,7 +38,7 @@ namespace ABM_6.Forms.GPurchase
         private ABM6_Invoice.Defination.Purchase ObjInvoice = new ABM6_Invoice.Defination.Purchase();
         private PurchaseDL ObjPurchaseDL = new PurchaseDL(Program.MyCmp2, Program.oGlobal);
         private PChallanDL ObjChallanPDL = new PChallanDL(Program.MyCmp2, Program.oGlobal);
-        private Challan ObjOrder = new Challan();
+        private ABM6_Challan.Defination.Challan ObjOrder = new ABM6_Challan.Defination.Challan();
 
         private bool blnGridChanged = false;
         public string strChallanId = "";

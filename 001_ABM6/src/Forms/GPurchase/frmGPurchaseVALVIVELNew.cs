@@ -61,7 +61,7 @@ namespace ABM_6.Forms.GPurchase
         Purchase ObjInvoice = new Purchase();
         PurchaseDL ObjPurchaseDL = new PurchaseDL(Program.MyCmp2, Program.oGlobal);
         PChallanDL ObjChallanPDL = new PChallanDL(Program.MyCmp2, Program.oGlobal);
-        Challan ObjOrder = new Challan();
+        ABM6_Challan.Defination.Challan ObjOrder = new ABM6_Challan.Defination.Challan();
 
         #endregion
 

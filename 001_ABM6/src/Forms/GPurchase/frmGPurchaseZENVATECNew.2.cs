@@ -381,10 +381,6 @@ namespace ABM_6.Forms.GPurchase
                 dataGridView1.Rows[0].Visible = false;
                 DataGridViewCheckBoxCell ch = new DataGridViewCheckBoxCell();
                 dataGridView1.Rows[dataGridView1.Rows.Count - 2].Cells[0] = ch;
-                // Mono's cell collection inserts on this assignment instead of replacing: the old
-                // first cell is then dropped so the row's cells stay under their columns.
-                if (dataGridView1.Rows[dataGridView1.Rows.Count - 2].Cells.Count > dataGridView1.Columns.Count)
-                    dataGridView1.Rows[dataGridView1.Rows.Count - 2].Cells.RemoveAt(1);
                 dataGridView1[0, dataGridView1.Rows.Count - 2].Value = true;
                 blnGridChanged = true;
             }

@@ -316,6 +316,9 @@ namespace ABM_6.Forms.GPurchase
             this.lblCustomerTurnover.Size = new System.Drawing.Size(150, 24);
             this.lblCustomerTurnover.Text = "lblCustomerTurnover";
             this.Load += this.frmGPurchasediscountBELLEVIONew_Load;
+            this.cmbtcs.SelectedIndexChanged += this.cmbtcs_SelectedIndexChanged;
+            this.dataGridView1.DataError += this.dataGridView1_DataError;
+            this.txtDiscper.TextChanged += this.txtDiscper_TextChanged;
             this.alstcustomerNew.ShowList += this.alstcustomerNew_ShowList;
             this.alstcustomerNew.SelIndexChanged += this.alstcustomerNew_SelIndexChanged;
             this.btnSave.Click += this.btnSave_Click;

@@ -443,6 +443,14 @@ namespace ABM_6.Forms.GPurchaseR
             this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
             this.Load += new System.EventHandler(this.frmGPRKTTNew_Load);
             this.btnAdd.Click += new System.EventHandler(this.btnAdd_Click);
+            this.alstcustomerNew.ShowList += this.alstcustomerNew_ShowList;
+            this.alstcustomerNew.SelIndexChanged += this.alstcustomerNew_SelIndexChanged;
+            this.alstDelivery.ShowList += this.alstDelivery_ShowList;
+            this.alstAgent.ShowList += this.alstAgent_ShowList;
+            this.alstTrasport.ShowList += this.alstTrasport_ShowList;
+            this.alstItem.ShowList += this.alstItem_ShowList;
+            this.alstHaste.ShowList += this.alstHaste_ShowList;
+            this.alstAgent.SelIndexChanged += this.alstAgent_SelIndexChanged;
             this.ClientSize = new System.Drawing.Size(1340, 720);
             this.Controls.Add(this.gbMain);
             this.Controls.Add(this.pnlFooter);

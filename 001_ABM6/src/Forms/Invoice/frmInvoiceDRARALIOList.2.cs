@@ -555,7 +555,7 @@ namespace ABM_6.Forms.Invoice
                 // Report rows are cleared before the selected invoices are written again, so the
                 // viewer only shows this run.
                 long x = Program.ObjInvoiceDL.Delete_rpt_invoice(0);
-                Invoice oInv = new Invoice();
+                ABM6_Invoice.Defination.Invoice oInv = new ABM6_Invoice.Defination.Invoice();
                 char Print = 'T';
                 // The company ini decides whether the copy type and report come from a dialog
                 // ("T") or from the combo box.

@@ -11,7 +11,6 @@ using ickm = ICSharpCode.SharpZipLib.Zip;
 using DrawingImage = System.Drawing.Image;
 using ABM6_Account;
 using System.Drawing;
-using Model;
 using IxveRix;
 using ABM6_Reference;
 using System.Linq;
@@ -135,7 +134,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 cmbsales.Items.Clear();
-                List<Account> Agentlst = new List<Account>();
+                List<ABM6_Account.Account> Agentlst = new List<ABM6_Account.Account>();
                 Agentlst = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.GrpSales.ToString(), "", "", "");
                 // "---All---" carries id 0 and is always the first item.
                 cmbsales.Items.Add(new AmisysItem("---All---", 0L));

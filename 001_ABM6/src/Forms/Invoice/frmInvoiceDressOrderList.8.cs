@@ -71,7 +71,7 @@ namespace ABM_6.Forms.Invoice
                 }
 
 
-                List<Account> lstCustomer = new List<Account>();
+                List<ABM6_Account.Account> lstCustomer = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> lstInvoice = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (strInClause != "")

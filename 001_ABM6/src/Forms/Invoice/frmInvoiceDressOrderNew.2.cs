@@ -62,7 +62,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 Program.oGlobal.objLog.WriteLog(Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   Start.");
-                Account Ac = new Account();
+                ABM6_Account.Account Ac = new ABM6_Account.Account();
 
                 // With no customer selected, the method returns before any field or item line is
                 // written, so ObjInvoice keeps whatever it held before.

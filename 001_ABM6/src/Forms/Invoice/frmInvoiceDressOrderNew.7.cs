@@ -227,7 +227,7 @@ namespace ABM_6.Forms.Invoice
                 {
                   
 
-                    Item ObjItem = new Item();
+                    ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                     RateList ObjRateList = new RateList();
 
                     string ItemRateType = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "ItemRateType", "1");

@@ -15,7 +15,6 @@ namespace ABM_6.Forms.Invoice
 {
     public partial class frmInvoiceDressSRNew : Form
     {
-        private System.ComponentModel.IContainer components = null;
 
         #region public variable
         public string Flag = "N";

@@ -909,7 +909,7 @@ namespace ABM_6.Forms.Invoice
 
         #region Fill_Controls
 
-        public void Fill_ControlsForInvoice(ref List<Challan> ObjChallan)
+        public void Fill_ControlsForInvoice(ref List<ABM6_Challan.Defination.Challan> ObjChallan)
         {
             // The count is read outside the try, so ObjChallan must not be null. An empty list
             // fails on ObjChallan[0] inside the try and is reported.

@@ -6,10 +6,6 @@ namespace ABM_6.Forms.Invoice
 {
     public partial class frmInvoiceDressSRNew : Form
     {
-        DateTimePicker dtpChallanDate;
-        DateTimePicker dtpLrDate;
-        DateTimePicker dtpDate;
-        DataGridView DataGridView2;
         private void DataGridView2_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             try
@@ -152,7 +148,5 @@ namespace ABM_6.Forms.Invoice
             Program.frmZSalesReturnNew = new frmInvoiceDressSRNew();
         }
 
-        string LogMessage;
-        bool blnGridChanged   ;
     }
 }

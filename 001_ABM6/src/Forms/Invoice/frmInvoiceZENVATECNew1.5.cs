@@ -437,7 +437,7 @@ namespace ABM_6.Forms.Invoice
                                 this.OldItemId = Convert.ToInt32(this.dataGridView1[4, oRow.Index].Value.ToString());
                                 string itemname = this.dataGridView1[5, oRow.Index].Value.ToString();
                                 alstItem.SelText = itemname.ToString();
-                                alstItem.SelId = ItemId;
+                                alstItem.SelId = (int)ItemId;
                                 // A null design number leaves txtDesignNo holding whatever was
                                 // there before.
                                 if (this.dataGridView1[7, oRow.Index].Value != null)

@@ -107,12 +107,12 @@ namespace ABM_6.Forms.Invoice
                         {
                             Originaldup = itemType[j].ToString();
 
-                            cnt = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(IM_Id, Originaldup, rtn, PrintFlag, printCP);
+                            Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(IM_Id, Originaldup, rtn, PrintFlag, printCP);
 
                         }
                     }
                     else
-                        cnt = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(IM_Id, Originaldup, rtn, PrintFlag, printCP);
+                        Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(IM_Id, Originaldup, rtn, PrintFlag, printCP);
 
                         #endregion
                 }
@@ -278,12 +278,12 @@ namespace ABM_6.Forms.Invoice
                         {
                             Originaldup = itemType[j].ToString();
 
-                            cnt = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(IM_Id, Originaldup, rtn, PrintFlag, printCP);
+                            Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(IM_Id, Originaldup, rtn, PrintFlag, printCP);
 
                         }
                     }
                     else
-                        cnt = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(IM_Id, Originaldup, rtn, PrintFlag, printCP);
+                        Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(IM_Id, Originaldup, rtn, PrintFlag, printCP);
 
                 }
                 #endregion

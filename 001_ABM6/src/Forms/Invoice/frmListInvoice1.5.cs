@@ -400,7 +400,7 @@ namespace ABM_6.Forms.Invoice
                 string[] ItemV;
                 string[] strSMSDesc;
                 string[] StrSMSAgentDesc;
-                Forms.frmsms obj = new Forms.frmsms();
+                frmsms obj = new frmsms();
                 bool Bln = false;
                 obj.ShowDialog();
                 Item = obj.Item;

@@ -49,6 +49,7 @@ namespace ABM_6.Forms.Invoice
             this.CmbUser = new System.Windows.Forms.ComboBox();
             this.alstFilter = new ObbeNix.ObbeNixGrid();
             this.alstagent = new ObbeNix.ObbeNixGrid();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.label2 = new System.Windows.Forms.Label();
             this.btnPrintNew = new System.Windows.Forms.Button();
             this.gbWork = new System.Windows.Forms.GroupBox();
@@ -384,6 +385,16 @@ namespace ABM_6.Forms.Invoice
             this.alstagent.Name = "alstagent";
             this.alstagent.TabIndex = 44;
             // 
+            // amPeriod
+            // 
+            this.amPeriod.Location = new System.Drawing.Point(10, 280);
+            this.amPeriod.Month = "0";
+            this.amPeriod.Name = "amPeriod";
+            this.amPeriod.Period = "MONTHWISE";
+            this.amPeriod.Size = new System.Drawing.Size(328, 26);
+            this.amPeriod.PeriodChanged += new AmisysPeriodL.AmisysPeriodL.PeriodChangedHandler(this.amPeriod_PeriodChanged);
+            this.amPeriod.Load += new System.EventHandler(this.amPeriod_Load);
+            // 
             // label2
             // 
             this.label2.Location = new System.Drawing.Point(430, 190);
@@ -495,6 +506,9 @@ namespace ABM_6.Forms.Invoice
             this.cmbComm.Size = new System.Drawing.Size(130, 24);
             this.cmbComm.Name = "cmbComm";
             this.cmbComm.TabIndex = 60;
+            this.cmbComm.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbComm.Items.AddRange(new object[] { "----All---", "Rate", "Qty" });
+            this.cmbComm.SelectedIndex = 0;
             // 
             // chkWithPymtDays
             // 
@@ -610,6 +624,7 @@ namespace ABM_6.Forms.Invoice
             this.Controls.Add(this.CmbUser);
             this.Controls.Add(this.alstFilter);
             this.Controls.Add(this.alstagent);
+            this.Controls.Add(this.amPeriod);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.btnPrintNew);
             this.Controls.Add(this.gbWork);

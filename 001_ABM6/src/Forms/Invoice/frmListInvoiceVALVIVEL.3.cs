@@ -672,7 +672,7 @@ namespace ABM_6.Forms.Invoice
                         GvId = Int64.Parse(dataGridView1[2, intRow].Value.ToString());
                     }
                 }
-                frmUpdateLRNoVALVIVEL frmChallan = new frmUpdateLRNoVALVIVEL();
+                frmUpdateLRNo frmChallan = new frmUpdateLRNo();
                 frmChallan.SaveFlag = "Edit";
                 frmChallan.Flag = "N";
                 frmChallan.ItemId = Convert.ToInt64(GvId.ToString());

@@ -24,7 +24,6 @@ namespace ABM_6.Forms.Invoice
     public partial class frmNewInvoiceVAT : Form
     {
         #region Declaration
-        private System.ComponentModel.IContainer components = null;
 
         public string Flag = "N";
         public string SFlag = "F";

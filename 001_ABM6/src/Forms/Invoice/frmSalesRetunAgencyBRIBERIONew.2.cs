@@ -17,7 +17,6 @@ namespace ABM_6.Forms.Invoice
 
         #region  Variable Declaration ...
 
-        System.ComponentModel.IContainer components = null;
 
         public string MasterString = "";
         public string TransactionString = "";

@@ -11,7 +11,6 @@ namespace ABM_6.Forms.Invoice
     public partial class frmSalesRetunAgencyNew : Form
     {
         #region Declarations
-        private System.ComponentModel.IContainer components = null;
 
         public string MasterString = "";
         public string TransactionString = "";

@@ -38,7 +38,6 @@ namespace ABM_6.Forms.Invoice
 
         string LogMessage;
 
-        public string stringKeyValue;
        
 
         private void cmbGroup_KeyPress(object sender, KeyPressEventArgs e)

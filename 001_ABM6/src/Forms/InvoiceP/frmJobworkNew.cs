@@ -326,7 +326,7 @@ namespace ABM_6.Forms.InvoiceP
             }
         }
 
-        public void Fill_ControlsForInvoice(ref List<Challan> ObjChallan)
+        public void Fill_ControlsForInvoice(ref List<ABM6_Challan.Defination.Challan> ObjChallan)
         {
             try
             {
@@ -374,7 +374,7 @@ namespace ABM_6.Forms.InvoiceP
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
-        public void Fill_TransactionINvoice(List<Challan> ObjlstChallanTran)
+        public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
 
             try

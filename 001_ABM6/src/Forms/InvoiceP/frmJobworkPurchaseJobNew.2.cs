@@ -432,7 +432,7 @@ namespace ABM_6.Forms.InvoiceP
     #endregion
         #region Function to Fill Controls for View, Edit and Delete
         //Function to Fill Controls for View, Edit and Delete
-        public void Fill_ControlsForInvoice(ref List<Challan> ObjChallan)
+        public void Fill_ControlsForInvoice(ref List<ABM6_Challan.Defination.Challan> ObjChallan)
         {
             try
             {
@@ -480,7 +480,7 @@ namespace ABM_6.Forms.InvoiceP
 
         }
         //Function to fill the grid from the challan item details
-        public void Fill_TransactionINvoice(List<Challan> ObjlstChallanTran)
+        public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
             try
             {

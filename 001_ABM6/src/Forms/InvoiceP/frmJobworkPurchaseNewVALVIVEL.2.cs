@@ -627,7 +627,7 @@ namespace ABM_6.Forms.InvoiceP
         /// customer, numbers, dates, agent and remarks. An empty list throws on ObjChallan[0],
         /// which the catch block reports.
         /// </summary>
-        public void Fill_ControlsForInvoice(ref List<Challan> ObjChallan)
+        public void Fill_ControlsForInvoice(ref List<ABM6_Challan.Defination.Challan> ObjChallan)
         {
             try
             {
@@ -678,7 +678,7 @@ namespace ABM_6.Forms.InvoiceP
         /// Inserts one grid row for each item detail of each challan and looks up the item's group
         /// through Program.ObjItemDL.
         /// </summary>
-        public void Fill_TransactionINvoice(List<Challan> ObjlstChallanTran)
+        public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
             try
             {

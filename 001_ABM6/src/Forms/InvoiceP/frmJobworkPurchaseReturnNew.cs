@@ -752,7 +752,7 @@ namespace ABM_6.Forms.InvoiceP
         /// The header fields come from the first challan only. An empty list throws at index 0 and
         /// is reported by the catch.
         /// </summary>
-        public void Fill_ControlsForInvoice(ref List<Challan> ObjChallan)
+        public void Fill_ControlsForInvoice(ref List<ABM6_Challan.Defination.Challan> ObjChallan)
         {
             try
             {
@@ -804,7 +804,7 @@ namespace ABM_6.Forms.InvoiceP
         /// Adds one grid line per item of every challan. Each line is marked "I" so the add and
         /// duplicate checks treat it as an item row.
         /// </summary>
-        public void Fill_TransactionINvoice(List<Challan> ObjlstChallanTran)
+        public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
             try
             {

@@ -460,7 +460,7 @@ namespace ABM_6.Forms.InvoiceP
         }
         #endregion Fill_Trandata(Int64 Id,int ItemId,int GrpId,int DesginId)
 
-        public void Fill_ControlsForInvoice(ref List<Challan> ObjChallan)
+        public void Fill_ControlsForInvoice(ref List<ABM6_Challan.Defination.Challan> ObjChallan)
         {
             try
             {

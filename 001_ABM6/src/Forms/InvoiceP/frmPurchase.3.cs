@@ -269,7 +269,7 @@ namespace ABM_6.Forms.InvoiceP
 
             if (SaveFlag == "New")
             {
-                Challan ObjChallan = new Challan();
+                ABM6_Challan.Defination.Challan ObjChallan = new ABM6_Challan.Defination.Challan();
                 ABM6_Challan.ChallanTransaction ObjChallanTran = new ABM6_Challan.ChallanTransaction();
                 ABM6_Item.Item ObjaItem = new ABM6_Item.Item();
 
@@ -318,7 +318,7 @@ namespace ABM_6.Forms.InvoiceP
         /// The header fields come from the first challan only. An empty list throws at index 0, and
         /// the catch reports it.
         /// </summary>
-        public void Fill_ControlsForInvoice(ref List<Challan> ObjChallan)
+        public void Fill_ControlsForInvoice(ref List<ABM6_Challan.Defination.Challan> ObjChallan)
         {
             try
             {
@@ -373,13 +373,13 @@ namespace ABM_6.Forms.InvoiceP
         /// Adds one grid row for each item line of each challan. Column 10 is set to "I" so the
         /// rest of the form treats the row as an item row.
         /// </summary>
-        public void Fill_TransactionINvoice(List<Challan> ObjlstChallanTran)
+        public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
             try
             {
                 int Itemid, Grpid;
                 ItemGroup ObjItemGroup = new ItemGroup();
-                Item ObjaItem = new Item();
+                ABM6_Item.Item ObjaItem = new ABM6_Item.Item();
 
                 int j = ObjlstChallanTran.Count;
 

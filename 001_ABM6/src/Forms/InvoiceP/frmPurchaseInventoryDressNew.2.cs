@@ -250,7 +250,7 @@ namespace ABM_6.Forms.InvoiceP
         /// Header fields come from the first note only; challan numbers from all notes are joined
         /// as "12,15,18". An empty list throws on index 0 and goes to the catch.
         /// </summary>
-        public void Fill_ControlsForInvoice(ref List<Challan> ObjChallan)
+        public void Fill_ControlsForInvoice(ref List<ABM6_Challan.Defination.Challan> ObjChallan)
         {
             try
             {
@@ -293,7 +293,7 @@ namespace ABM_6.Forms.InvoiceP
         /// later note are inserted above those of earlier notes and reuse the same sequence
         /// numbers.
         /// </summary>
-        public void Fill_TransactionINvoice(List<Challan> ObjlstChallanTran)
+        public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
             Int32 ItemId;
             Int32 ItemGrpId;

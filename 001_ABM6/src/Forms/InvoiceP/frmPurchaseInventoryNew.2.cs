@@ -161,7 +161,7 @@ namespace ABM_6.Forms.InvoiceP
             }
         }       
 
-        public void Fill_ControlsForInvoice(ref List<Challan> ObjChallan)
+        public void Fill_ControlsForInvoice(ref List<ABM6_Challan.Defination.Challan> ObjChallan)
         {
             try
             {
@@ -205,7 +205,7 @@ namespace ABM_6.Forms.InvoiceP
             }
         }
         
-        public void Fill_TransactionINvoice(List<Challan> ObjlstChallanTran)
+        public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
             try
             {

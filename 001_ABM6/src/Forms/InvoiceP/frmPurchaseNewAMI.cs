@@ -450,7 +450,7 @@ namespace ABM_6.Forms.InvoiceP
             }
         }
 
-        public void Fill_ControlsForInvoice(ref List<Challan> ObjChallan)
+        public void Fill_ControlsForInvoice(ref List<ABM6_Challan.Defination.Challan> ObjChallan)
         {
             try
             {
@@ -504,7 +504,7 @@ namespace ABM_6.Forms.InvoiceP
 
         }
 
-        public void Fill_TransactionINvoice(List<Challan> ObjlstChallanTran)
+        public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
             try
             {

@@ -27,7 +27,7 @@ namespace ABM_6.Forms.InvoiceP
         /// fill the group id and name columns. On any exception the remaining lines are skipped and
         /// the message is shown and logged.
         /// </summary>
-        public void Fill_TransactionINvoice(List<Challan> ObjlstChallanTran)
+        public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
             try
             {

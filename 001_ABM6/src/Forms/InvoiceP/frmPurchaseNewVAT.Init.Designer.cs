@@ -15,6 +15,8 @@ namespace ABM_6.Forms.InvoiceP
             this.txtDeliveryAt = new System.Windows.Forms.TextBox();
             this.label21 = new System.Windows.Forms.Label();
             this.alstHaste = new ObbeNix.ObbeNix();
+            this.alstCustomer = new ObbeNix.ObbeNixGrid();
+            this.alstItem = new ObbeNix.WeldanoItemListGrid();
             this.label20 = new System.Windows.Forms.Label();
             this.label19 = new System.Windows.Forms.Label();
             this.txtBaleNo = new System.Windows.Forms.TextBox();
@@ -121,6 +123,12 @@ namespace ABM_6.Forms.InvoiceP
             this.alstHaste.Name = "alstHaste";
             this.alstHaste.Location = new System.Drawing.Point(330, 44);
             this.alstHaste.Size = new System.Drawing.Size(150, 24);
+            this.alstCustomer.Name = "alstCustomer";
+            this.alstCustomer.Location = new System.Drawing.Point(10, 10);
+            this.alstCustomer.Size = new System.Drawing.Size(310, 24);
+            this.alstItem.Name = "alstItem";
+            this.alstItem.Location = new System.Drawing.Point(490, 10);
+            this.alstItem.Size = new System.Drawing.Size(150, 24);
             this.label20.Name = "label20";
             this.label20.Location = new System.Drawing.Point(490, 44);
             this.label20.Size = new System.Drawing.Size(150, 24);
@@ -373,6 +381,12 @@ namespace ABM_6.Forms.InvoiceP
             this.txtItemRemarks.Location = new System.Drawing.Point(170, 452);
             this.txtItemRemarks.Size = new System.Drawing.Size(150, 24);
             this.alstAgent.ShowList += this.alstAgent_ShowList;
+            this.alstCustomer.Enter += this.alstCustomer_Enter;
+            this.alstCustomer.KeyPress += this.alstCustomer_KeyPress;
+            this.alstCustomer.Load += this.alstCustomer_Load;
+            this.alstItem.Enter += this.alstItem_Enter;
+            this.alstItem.SelIndexChanged += this.alstItem_SelIndexChanged;
+            this.alstItem.ShowList += this.alstItem_ShowList;
             this.alstDesign.ShowList += this.alstDesign_ShowList;
             this.btnAdd.Click += this.btnAdd_Click;
             this.cmbInvType.SelectedIndexChanged += this.cmbInvType_SelectedIndexChanged;
@@ -404,6 +418,8 @@ namespace ABM_6.Forms.InvoiceP
             this.Controls.Add(this.txtDeliveryAt);
             this.Controls.Add(this.label21);
             this.Controls.Add(this.alstHaste);
+            this.Controls.Add(this.alstCustomer);
+            this.Controls.Add(this.alstItem);
             this.Controls.Add(this.label20);
             this.Controls.Add(this.label19);
             this.Controls.Add(this.txtBaleNo);

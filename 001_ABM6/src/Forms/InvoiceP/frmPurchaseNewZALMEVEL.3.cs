@@ -25,7 +25,7 @@ namespace ABM_6.Forms.InvoiceP
         /// This function fill controls with transaction invoice
         /// </summary>
         /// <param name="ObjlstChallanTran"></param>
-        public void Fill_TransactionINvoice(List<Challan> ObjlstChallanTran)
+        public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
             try
             {

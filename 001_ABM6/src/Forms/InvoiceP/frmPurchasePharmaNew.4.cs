@@ -226,7 +226,7 @@ namespace ABM_6.Forms.InvoiceP
         /// commas, e.g. challans 12, 15 and 19 give "12,15,19". An empty list fails at index 0 and
         /// is reported through the catch block.
         /// </summary>
-        public void Fill_ControlsForInvoice(ref List<Challan> ObjChallan)
+        public void Fill_ControlsForInvoice(ref List<ABM6_Challan.Defination.Challan> ObjChallan)
         {
             int cnt = ObjChallan.Count;
             string Challan = "";
@@ -274,7 +274,7 @@ namespace ABM_6.Forms.InvoiceP
         /// the first. The result is grid rows for the last challan only, plus any extra rows left
         /// from longer earlier challans.
         /// </summary>
-        public void Fill_TransactionINvoice(List<Challan> ObjlstChallanTran)
+        public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
             try
             {

@@ -23,7 +23,7 @@ namespace ABM_6.Forms.InvoiceP
     {
         #region Fill_Combo
         #region  Fill_ChallanNo
-        public void Fill_ControlsForInvoice(ref List<Challan> ObjChallan)
+        public void Fill_ControlsForInvoice(ref List<ABM6_Challan.Defination.Challan> ObjChallan)
         {
             try
             {
@@ -73,7 +73,7 @@ namespace ABM_6.Forms.InvoiceP
         }
         #endregion
         #region Fill_TransactionInvoice
-        public void Fill_TransactionINvoice(List<Challan> ObjlstChallanTran)
+        public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
             try
             {

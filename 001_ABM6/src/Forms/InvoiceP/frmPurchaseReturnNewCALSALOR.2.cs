@@ -18,7 +18,7 @@ namespace ABM_6.Forms.InvoiceP
         /// <summary>
         /// This Function is Used To fill The Transaction Invoices to Current Invoice
         /// </summary>
-        public void Fill_TransactionINvoice(List<Challan> ObjlstChallanTran)
+        public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
             // Exceptions are shown, logged and not rethrown, so rows inserted before a failure
             // stay in the grid.

@@ -604,7 +604,7 @@ namespace ABM_6.Forms.InvoiceP
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
-        public void Fill_ControlsForInvoice(ref List<Challan> ObjChallan)
+        public void Fill_ControlsForInvoice(ref List<ABM6_Challan.Defination.Challan> ObjChallan)
         {
             try
             {

@@ -268,7 +268,7 @@ namespace ABM_6.Forms.InvoiceP
         /// an empty list throws on index 0. Challan numbers from every entry are joined with
         /// commas, for example "12,15,18". TrimEnd drops the trailing comma.
         /// </summary>
-        public void Fill_ControlsForInvoice(ref List<Challan> ObjChallan)
+        public void Fill_ControlsForInvoice(ref List<ABM6_Challan.Defination.Challan> ObjChallan)
         {
             try
             {
@@ -318,7 +318,7 @@ namespace ABM_6.Forms.InvoiceP
         /// Each detail line is inserted at index i + 1. i restarts at 0 for every challan, so each
         /// later challan's lines are inserted above the lines already added.
         /// </summary>
-        public void Fill_TransactionINvoice(List<Challan> ObjlstChallanTran)
+        public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
             try
             {

@@ -750,7 +750,7 @@ namespace ABM_6.Forms.InvoiceP
         /// challan numbers and their lines. The list must hold at least one challan, or the first
         /// index throws and is logged.
         /// </summary>
-        public void Fill_ControlsForInvoice(ref List<Challan> ObjChallan)
+        public void Fill_ControlsForInvoice(ref List<ABM6_Challan.Defination.Challan> ObjChallan)
         {
             try
             {
@@ -799,7 +799,7 @@ namespace ABM_6.Forms.InvoiceP
         /// <summary>
         /// Each item line of each challan becomes one grid row marked "I" in column 10.
         /// </summary>
-        public void Fill_TransactionINvoice(List<Challan> ObjlstChallanTran)
+        public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
             try
             {

@@ -708,7 +708,7 @@ namespace ABM_6.Forms.InvoiceP
         /// Fills the header from the linked delivery notes. Every header value comes from the first
         /// entry. Only the challan numbers are taken from all entries.
         /// </summary>
-        public void Fill_ControlsForInvoice(ref List<Challan> ObjChallan)
+        public void Fill_ControlsForInvoice(ref List<ABM6_Challan.Defination.Challan> ObjChallan)
         {
             // The count is read before the try, so a null list throws to the caller. An empty list
             // fails at index 0 inside the try and ends in the catch with nothing filled.

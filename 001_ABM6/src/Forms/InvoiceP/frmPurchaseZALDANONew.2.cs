@@ -249,7 +249,7 @@ namespace ABM_6.Forms.InvoiceP
         ///This function is used to fill the invoice controls and gridview from the selected Challans.
         /// </summary>
         /// <param name="ObjChallan">List of selected Challans.</param>
-        public void Fill_ControlsForInvoice(ref List<Challan> ObjChallan)
+        public void Fill_ControlsForInvoice(ref List<ABM6_Challan.Defination.Challan> ObjChallan)
         {
             // Header fields come from the first challan only. An empty list throws at index 0 and
             // ends in the catch.
@@ -299,7 +299,7 @@ namespace ABM_6.Forms.InvoiceP
         /// Inserts one grid row per challan item, with group details looked up through the item's
         /// group number.
         /// </summary>
-        public void Fill_TransactionINvoice(List<Challan> ObjlstChallanTran)
+        public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
             try
             {

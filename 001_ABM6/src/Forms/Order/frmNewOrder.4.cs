@@ -24,207 +24,207 @@ namespace ABM_6.Forms.Order
                 //CHARGES-0 , 1 , 2 , 3 , 4 , TOTAL-5
                 if (dataGridView1[35, dataGridView1.Rows.Count - 33].Value == null)
                 {
-                    ObjOrder.TotalAmt01 = 0;
+                    ObjOrder.TotalAmt01__IM_TotalAmt01 = 0;
                 }
                 else
                 {
-                    ObjOrder.TotalAmt01 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 33].Value.ToString());
+                    ObjOrder.TotalAmt01__IM_TotalAmt01 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 33].Value.ToString());
                 }
 
                 //CHARGES-1
-                ObjOrder.Charges01Desc = dataGridView1[3, dataGridView1.Rows.Count - 32].Value.ToString();
+                ObjOrder.Charges01Desc__IM_Charges01Desc = dataGridView1[3, dataGridView1.Rows.Count - 32].Value.ToString();
                 // The percentage field gets the packed string from SetChargesPerc, not a number.
                 // It is null if that row could not be parsed.
-                ObjOrder.Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
-                ObjOrder.Charges01Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 32].Value.ToString());
+                ObjOrder.Charges01Perc__IM_Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
+                ObjOrder.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 32].Value.ToString());
 
                 //CHARGES-2
-                ObjOrder.Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();
-                ObjOrder.Charges02Perc = SetChargesPerc(dataGridView1.Rows.Count - 31);
+                ObjOrder.Charges02Desc__IM_Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();
+                ObjOrder.Charges02Perc__IM_Charges02Perc = SetChargesPerc(dataGridView1.Rows.Count - 31);
                 if (dataGridView1[35, dataGridView1.Rows.Count - 31].Value == null)
                 {
-                    ObjOrder.Charges02Amt = 0;
+                    ObjOrder.Charges02Amt__IM_Charges02Amt = 0;
                 }
                 else
                 {
-                    ObjOrder.Charges02Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 31].Value.ToString());
+                    ObjOrder.Charges02Amt__IM_Charges02Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 31].Value.ToString());
                 }
 
                 //CHARGES-3
-                ObjOrder.Charges03Desc = dataGridView1[3, dataGridView1.Rows.Count - 30].Value.ToString();
-                ObjOrder.Charges03Perc = SetChargesPerc(dataGridView1.Rows.Count - 30);
+                ObjOrder.Charges03Desc__IM_Charges03Desc = dataGridView1[3, dataGridView1.Rows.Count - 30].Value.ToString();
+                ObjOrder.Charges03Perc__IM_Charges03Perc = SetChargesPerc(dataGridView1.Rows.Count - 30);
                 if (dataGridView1[35, dataGridView1.Rows.Count - 30].Value == null)
                 {
-                    ObjOrder.Charges03Amt = 0;
+                    ObjOrder.Charges03Amt__IM_Charges03Amt = 0;
                 }
                 else
                 {
-                    ObjOrder.Charges03Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 30].Value.ToString());
+                    ObjOrder.Charges03Amt__IM_Charges03Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 30].Value.ToString());
                 }
 
                 //CHARGES-4
-                ObjOrder.Charges04Desc = dataGridView1[3, dataGridView1.Rows.Count - 29].Value.ToString();
-                ObjOrder.Charges04Perc = SetChargesPerc(dataGridView1.Rows.Count - 29);
+                ObjOrder.Charges04Desc__IM_Charges04Desc = dataGridView1[3, dataGridView1.Rows.Count - 29].Value.ToString();
+                ObjOrder.Charges04Perc__IM_Charges04Perc = SetChargesPerc(dataGridView1.Rows.Count - 29);
                 if (dataGridView1[35, dataGridView1.Rows.Count - 29].Value == null)
                 {
-                    ObjOrder.Charges04Amt = 0;
+                    ObjOrder.Charges04Amt__IM_Charges04Amt = 0;
                 }
                 else
                 {
-                    ObjOrder.Charges04Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 29].Value.ToString());
+                    ObjOrder.Charges04Amt__IM_Charges04Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 29].Value.ToString());
                 }
                 //CHARGES-5
-                ObjOrder.Charges05Desc = dataGridView1[3, dataGridView1.Rows.Count - 28].Value.ToString();
-                ObjOrder.Charges05Perc = SetChargesPerc(dataGridView1.Rows.Count - 28);
+                ObjOrder.Charges05Desc__IM_Charges05Desc = dataGridView1[3, dataGridView1.Rows.Count - 28].Value.ToString();
+                ObjOrder.Charges05Perc__IM_Charges05Perc = SetChargesPerc(dataGridView1.Rows.Count - 28);
                 if (dataGridView1[35, dataGridView1.Rows.Count - 28].Value == null)
                 {
-                    ObjOrder.Charges05Amt = 0;
+                    ObjOrder.Charges05Amt__IM_Charges05Amt = 0;
                 }
                 else
                 {
-                    ObjOrder.Charges05Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 28].Value.ToString());
+                    ObjOrder.Charges05Amt__IM_Charges05Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 28].Value.ToString());
                 }
 
 
                 //TOTAL-6
-                ObjOrder.TotalAmt02 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 27].Value.ToString());
+                ObjOrder.TotalAmt02__IM_TotalAmt02 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 27].Value.ToString());
 
                 //TAX-1
-                ObjOrder.Tax01Desc = dataGridView1[3, dataGridView1.Rows.Count - 26].Value.ToString();
-                ObjOrder.Tax01Perc = SetChargesPerc(dataGridView1.Rows.Count - 26);
+                ObjOrder.Tax01Desc__IM_Tax01Desc = dataGridView1[3, dataGridView1.Rows.Count - 26].Value.ToString();
+                ObjOrder.Tax01Perc__IM_Tax01Perc = SetChargesPerc(dataGridView1.Rows.Count - 26);
                 if (dataGridView1[35, dataGridView1.Rows.Count - 26].Value == null)
                 {
-                    ObjOrder.Tax01Amt = 0;
+                    ObjOrder.Tax01Amt__IM_Tax01Amt = 0;
                 }
                 else
                 {
-                    ObjOrder.Tax01Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 26].Value.ToString());
+                    ObjOrder.Tax01Amt__IM_Tax01Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 26].Value.ToString());
                 }
 
                 //TAX-2
-                ObjOrder.Tax02Desc = dataGridView1[3, dataGridView1.Rows.Count - 25].Value.ToString();
-                ObjOrder.Tax02Perc = SetChargesPerc(dataGridView1.Rows.Count - 25);
+                ObjOrder.Tax02Desc__IM_Tax02Desc = dataGridView1[3, dataGridView1.Rows.Count - 25].Value.ToString();
+                ObjOrder.Tax02Perc__IM_Tax02Perc = SetChargesPerc(dataGridView1.Rows.Count - 25);
                 if (dataGridView1[35, dataGridView1.Rows.Count - 25].Value == null)
                 {
-                    ObjOrder.Tax02Amt = 0;
+                    ObjOrder.Tax02Amt__IM_Tax02Amt = 0;
                 }
                 else
                 {
-                    ObjOrder.Tax02Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 25].Value.ToString());
+                    ObjOrder.Tax02Amt__IM_Tax02Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 25].Value.ToString());
                 }
 
                 //TAX-3
-                ObjOrder.Tax03Des = dataGridView1[3, dataGridView1.Rows.Count - 24].Value.ToString();
-                ObjOrder.Tax03Perc = SetChargesPerc(dataGridView1.Rows.Count - 24);
+                ObjOrder.Tax03Des__IM_Tax03Desc = dataGridView1[3, dataGridView1.Rows.Count - 24].Value.ToString();
+                ObjOrder.Tax03Perc__IM_Tax03Perc = SetChargesPerc(dataGridView1.Rows.Count - 24);
                 if (dataGridView1[35, dataGridView1.Rows.Count - 24].Value == null)
                 {
-                    ObjOrder.Tax03Amt = 0;
+                    ObjOrder.Tax03Amt__IM_Tax03Amt = 0;
                 }
                 else
                 {
-                    ObjOrder.Tax03Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 24].Value.ToString());
+                    ObjOrder.Tax03Amt__IM_Tax03Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 24].Value.ToString());
                 }
 
                 //TAX-4
-                ObjOrder.Tax04Desc = dataGridView1[3, dataGridView1.Rows.Count - 23].Value.ToString();
-                ObjOrder.Tax04Perc = SetChargesPerc(dataGridView1.Rows.Count - 23);
-                ObjOrder.Tax04Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 23].Value.ToString());
+                ObjOrder.Tax04Desc__IM_Tax04Desc = dataGridView1[3, dataGridView1.Rows.Count - 23].Value.ToString();
+                ObjOrder.Tax04Perc__IM_Tax04Perc = SetChargesPerc(dataGridView1.Rows.Count - 23);
+                ObjOrder.Tax04Amt__IM_Tax04Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 23].Value.ToString());
 
                 //TAX-5
-                ObjOrder.Tax05Desc = dataGridView1[3, dataGridView1.Rows.Count - 22].Value.ToString();
-                ObjOrder.Tax05Perc = SetChargesPerc(dataGridView1.Rows.Count - 22);
-                ObjOrder.Tax05Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 22].Value.ToString());
+                ObjOrder.Tax05Desc__IM_Tax05Desc = dataGridView1[3, dataGridView1.Rows.Count - 22].Value.ToString();
+                ObjOrder.Tax05Perc__IM_Tax05Perc = SetChargesPerc(dataGridView1.Rows.Count - 22);
+                ObjOrder.Tax05Amt__IM_Tax05Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 22].Value.ToString());
 
                 //TOTAL-7
-                ObjOrder.TotalAmt03 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 21].Value.ToString());
+                ObjOrder.TotalAmt03__IM_TotalAmt03 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 21].Value.ToString());
 
                 //CHARGES-06
-                ObjOrder.Charges06Desc = dataGridView1[3, dataGridView1.Rows.Count - 20].Value.ToString();
-                ObjOrder.Charges06Perc = SetChargesPerc(dataGridView1.Rows.Count - 20);
-                ObjOrder.Charges06Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 20].Value.ToString());
+                ObjOrder.Charges06Desc__IM_Charges06Desc = dataGridView1[3, dataGridView1.Rows.Count - 20].Value.ToString();
+                ObjOrder.Charges06Perc__IM_Charges06Perc = SetChargesPerc(dataGridView1.Rows.Count - 20);
+                ObjOrder.Charges06Amt__IM_Charges06Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 20].Value.ToString());
 
                 //CHARGES-07
-                ObjOrder.Charges07Desc = dataGridView1[3, dataGridView1.Rows.Count - 19].Value.ToString();
-                ObjOrder.Charges07Perc = SetChargesPerc(dataGridView1.Rows.Count - 19);
-                ObjOrder.Charges07Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 19].Value.ToString());
+                ObjOrder.Charges07Desc__IM_Charges07Desc = dataGridView1[3, dataGridView1.Rows.Count - 19].Value.ToString();
+                ObjOrder.Charges07Perc__IM_Charges07Perc = SetChargesPerc(dataGridView1.Rows.Count - 19);
+                ObjOrder.Charges07Amt__IM_Charges07Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 19].Value.ToString());
 
                 //CHARGES-08
-                ObjOrder.Charges08Desc = dataGridView1[3, dataGridView1.Rows.Count - 18].Value.ToString();
-                ObjOrder.Charges08Perc = SetChargesPerc(dataGridView1.Rows.Count - 18);
-                ObjOrder.Charges08Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 18].Value.ToString());
+                ObjOrder.Charges08Desc__IM_Charges08Desc = dataGridView1[3, dataGridView1.Rows.Count - 18].Value.ToString();
+                ObjOrder.Charges08Perc__IM_Charges08Perc = SetChargesPerc(dataGridView1.Rows.Count - 18);
+                ObjOrder.Charges08Amt__IM_Charges08Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 18].Value.ToString());
 
                 //CHARGES-09
-                ObjOrder.Charges09Desc = dataGridView1[3, dataGridView1.Rows.Count - 17].Value.ToString();
-                ObjOrder.Charges09Perc = SetChargesPerc(dataGridView1.Rows.Count - 17);
-                ObjOrder.Charges09Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 17].Value.ToString());
+                ObjOrder.Charges09Desc__IM_Charges09Desc = dataGridView1[3, dataGridView1.Rows.Count - 17].Value.ToString();
+                ObjOrder.Charges09Perc__IM_Charges09Perc = SetChargesPerc(dataGridView1.Rows.Count - 17);
+                ObjOrder.Charges09Amt__IM_Charges09Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 17].Value.ToString());
 
                 //CHARGES-10
-                ObjOrder.Charges10Desc = dataGridView1[3, dataGridView1.Rows.Count - 16].Value.ToString();
-                ObjOrder.Charges10Perc = SetChargesPerc(dataGridView1.Rows.Count - 16);
-                ObjOrder.Charges10Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 16].Value.ToString());
+                ObjOrder.Charges10Desc__IM_Charges10Desc = dataGridView1[3, dataGridView1.Rows.Count - 16].Value.ToString();
+                ObjOrder.Charges10Perc__IM_Charges10Perc = SetChargesPerc(dataGridView1.Rows.Count - 16);
+                ObjOrder.Charges10Amt__IM_Charges10Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 16].Value.ToString());
 
                 //TOTAL-8
-                ObjOrder.TotalAmt04 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 15].Value.ToString());
+                ObjOrder.TotalAmt04__IM_TotalAmt04 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 15].Value.ToString());
 
                 //TAX-6
-                ObjOrder.tax06Desc = dataGridView1[3, dataGridView1.Rows.Count - 14].Value.ToString();
-                ObjOrder.Tax06Perc = SetChargesPerc(dataGridView1.Rows.Count - 14);
-                ObjOrder.Tax06Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 14].Value.ToString());
+                ObjOrder.tax06Desc__IM_Tax06Desc = dataGridView1[3, dataGridView1.Rows.Count - 14].Value.ToString();
+                ObjOrder.Tax06Perc__IM_Tax06Perc = SetChargesPerc(dataGridView1.Rows.Count - 14);
+                ObjOrder.Tax06Amt__IM_Tax06Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 14].Value.ToString());
 
                 //TAX-7
-                ObjOrder.tax07Desc = dataGridView1[3, dataGridView1.Rows.Count - 13].Value.ToString();
-                ObjOrder.Tax07Perc = SetChargesPerc(dataGridView1.Rows.Count - 13);
-                ObjOrder.Tax07Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 13].Value.ToString());
+                ObjOrder.tax07Desc__IM_Tax07Desc = dataGridView1[3, dataGridView1.Rows.Count - 13].Value.ToString();
+                ObjOrder.Tax07Perc__IM_Tax07Perc = SetChargesPerc(dataGridView1.Rows.Count - 13);
+                ObjOrder.Tax07Amt__IM_Tax07Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 13].Value.ToString());
 
                 //TAX-8
-                ObjOrder.tax08Desc = dataGridView1[3, dataGridView1.Rows.Count - 12].Value.ToString();
-                ObjOrder.Tax08Perc = SetChargesPerc(dataGridView1.Rows.Count - 12);
-                ObjOrder.Tax08Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 12].Value.ToString());
+                ObjOrder.tax08Desc__IM_Tax08Desc = dataGridView1[3, dataGridView1.Rows.Count - 12].Value.ToString();
+                ObjOrder.Tax08Perc__IM_Tax08Perc = SetChargesPerc(dataGridView1.Rows.Count - 12);
+                ObjOrder.Tax08Amt__IM_Tax08Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 12].Value.ToString());
 
                 //TAX-9
-                ObjOrder.tax09Desc = dataGridView1[3, dataGridView1.Rows.Count - 11].Value.ToString();
-                ObjOrder.Tax09Perc = SetChargesPerc(dataGridView1.Rows.Count - 11);
-                ObjOrder.Tax09Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 11].Value.ToString());
+                ObjOrder.tax09Desc__IM_Tax09Desc = dataGridView1[3, dataGridView1.Rows.Count - 11].Value.ToString();
+                ObjOrder.Tax09Perc__IM_Tax09Perc = SetChargesPerc(dataGridView1.Rows.Count - 11);
+                ObjOrder.Tax09Amt__IM_Tax09Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 11].Value.ToString());
 
                 //TAX-10
-                ObjOrder.tax10Desc = dataGridView1[3, dataGridView1.Rows.Count - 10].Value.ToString();
-                ObjOrder.Tax10Perc = SetChargesPerc(dataGridView1.Rows.Count - 10);
-                ObjOrder.Tax10Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 10].Value.ToString());
+                ObjOrder.tax10Desc__IM_Tax10Desc = dataGridView1[3, dataGridView1.Rows.Count - 10].Value.ToString();
+                ObjOrder.Tax10Perc__IM_Tax10Perc = SetChargesPerc(dataGridView1.Rows.Count - 10);
+                ObjOrder.Tax10Amt__IM_Tax10Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 10].Value.ToString());
 
                 //TOTAL-9
-                ObjOrder.TotalAmt05 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 9].Value.ToString());
+                ObjOrder.TotalAmt05__IM_TotalAmt05 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 9].Value.ToString());
 
                 //CHARGES-11
-                ObjOrder.Charges11Desc = dataGridView1[3, dataGridView1.Rows.Count - 8].Value.ToString();
-                ObjOrder.Charges11Perc = SetChargesPerc(dataGridView1.Rows.Count - 8);
-                ObjOrder.Charges11Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 8].Value.ToString());
+                ObjOrder.Charges11Desc__IM_Charges11Desc = dataGridView1[3, dataGridView1.Rows.Count - 8].Value.ToString();
+                ObjOrder.Charges11Perc__IM_Charges11Perc = SetChargesPerc(dataGridView1.Rows.Count - 8);
+                ObjOrder.Charges11Amt__IM_Charges11Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 8].Value.ToString());
 
                 //CHARGES-12
-                ObjOrder.Charges12Desc = dataGridView1[3, dataGridView1.Rows.Count - 7].Value.ToString();
-                ObjOrder.Charges12Perc = SetChargesPerc(dataGridView1.Rows.Count - 7);
-                ObjOrder.Charges12Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 7].Value.ToString());
+                ObjOrder.Charges12Desc__IM_Charges12Desc = dataGridView1[3, dataGridView1.Rows.Count - 7].Value.ToString();
+                ObjOrder.Charges12Perc__IM_Charges12Perc = SetChargesPerc(dataGridView1.Rows.Count - 7);
+                ObjOrder.Charges12Amt__IM_Charges12Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 7].Value.ToString());
 
                 //CHARGES-13
-                ObjOrder.Charges13Desc = dataGridView1[3, dataGridView1.Rows.Count - 6].Value.ToString();
-                ObjOrder.Charges13Perc = SetChargesPerc(dataGridView1.Rows.Count - 6);
-                ObjOrder.Charges13Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 6].Value.ToString());
+                ObjOrder.Charges13Desc__IM_Charges13Desc = dataGridView1[3, dataGridView1.Rows.Count - 6].Value.ToString();
+                ObjOrder.Charges13Perc__IM_Charges13Perc = SetChargesPerc(dataGridView1.Rows.Count - 6);
+                ObjOrder.Charges13Amt__IM_Charges13Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 6].Value.ToString());
 
                 //CHARGES-14
-                ObjOrder.Charges14Desc = dataGridView1[3, dataGridView1.Rows.Count - 5].Value.ToString();
-                ObjOrder.Charges14Perc = SetChargesPerc(dataGridView1.Rows.Count - 5);
-                ObjOrder.Charges14Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 5].Value.ToString());
+                ObjOrder.Charges14Desc__IM_Charges14Desc = dataGridView1[3, dataGridView1.Rows.Count - 5].Value.ToString();
+                ObjOrder.Charges14Perc__IM_Charges14Perc = SetChargesPerc(dataGridView1.Rows.Count - 5);
+                ObjOrder.Charges14Amt__IM_Charges14Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 5].Value.ToString());
 
                 //CHARGES-15
-                ObjOrder.Charges15Desc = dataGridView1[3, dataGridView1.Rows.Count - 4].Value.ToString();
-                ObjOrder.Charges15Perc = SetChargesPerc(dataGridView1.Rows.Count - 4);
-                ObjOrder.Charges15Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 4].Value.ToString());
+                ObjOrder.Charges15Desc__IM_Charges15Desc = dataGridView1[3, dataGridView1.Rows.Count - 4].Value.ToString();
+                ObjOrder.Charges15Perc__IM_Charges15Perc = SetChargesPerc(dataGridView1.Rows.Count - 4);
+                ObjOrder.Charges15Amt__IM_Charges15Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 4].Value.ToString());
 
                 //TOTAL-10
-                ObjOrder.TotalAmt06 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 3].Value.ToString());
+                ObjOrder.TotalAmt06__IM_TotalAmt06 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 3].Value.ToString());
 
                 //ROUND OF AND TOTAL BILL AMT
-                ObjOrder.RoundOff = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 2].Value.ToString());
-                ObjOrder.BillAmt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 1].Value.ToString());
+                ObjOrder.RoundOff__IM_RndOff = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 2].Value.ToString());
+                ObjOrder.BillAmt__IM_BillAmt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 1].Value.ToString());
             }
             catch (Exception Ex)
             {

@@ -23,6 +23,11 @@ namespace ABM_6.Forms.Order
         public string MasterLogString = "";
         public string TransactionLogString = "";        
         bool blnGridChanged = false;
+        string LogMessage;
+        public int IntRow;
+        public long GvId;
+        public long ItemId;
+        public int GrpId;
         ABM6_Account.baseAccount ObjAccount=new baseAccount();
         IxveRix.Defination.Order ObjOrder = new IxveRix.Defination.Order();
         IxveRix.DataLayer.OrderDL ObjOrderDL = new IxveRix.DataLayer.OrderDL(Program.MyCmp2,Program.oGlobal);
@@ -49,7 +54,7 @@ namespace ABM_6.Forms.Order
                 ObjOrder.UserId__IM_UserId = Program.UserId;
                 ObjOrder.Year__IM_Year = Program.CurrentYear;
 
-                ABM6_Account.Account ObjAcc = new Account(); 
+                ABM6_Account.Account ObjAcc = new ABM6_Account.Account(); 
                 OrderTransaction OrderTran;
 
                 // A blank customer stops the method here, before anything from the grid is copied.
@@ -212,7 +217,7 @@ namespace ABM_6.Forms.Order
                 int SrNo; 
                 int GrpNo;
                 ItemGroup ItemGrp = new ItemGroup();
-                Item ObjItem  = new Item();
+                ABM6_Item.Item ObjItem  = new ABM6_Item.Item();
                 List<OrderTransaction> W = new List<OrderTransaction>();
 
                 W = objI.InvoiceItemDetail;

@@ -762,7 +762,7 @@ namespace ABM_6.Forms.Order
                 // reads it back. Passing 0 presumably clears it for this machine, since only the
                 // MacId is given to the report as its first parameter.
                 int del = ObjOrderDL.Delete_rpt_invoice(0);
-                int Print = ObjOrderDL.InsertData_FromOrder_Torpt_invoice_BRIBERIO(InvoiceId);
+                string Print = ObjOrderDL.InsertData_FromOrder_Torpt_invoice_BRIBERIO(InvoiceId);
 
                 string RptName = "";
                 RptName = "OrderD.Rpt";

@@ -354,7 +354,7 @@ namespace ABM_6.Forms.Order
                 // otherwise the button does nothing besides logging.
                 if (txtBank.Text == "ADVANCE")
                 {
-                    frmadvancepayment frm = new frmadvancepayment();
+                    Voucher.frmCashAmt frm = new Voucher.frmCashAmt();
                     // Existing advance lines are handed to the payment screen only when the list
                     // is present and not empty, so it starts blank otherwise.
                     if (ObjInvoice.RefD != null)

@@ -31,6 +31,10 @@ namespace ABM_6.Forms.Order
         private IxveRix.Defination.OrderTransaction ObjInvTran = new IxveRix.Defination.OrderTransaction();
         private string InvFlag = "";
         public double AdavncePymt = 0;
+        public long GvId;
+        public long GvEditId;
+        public long GroupId;
+        public int Introw;
         #endregion
 
         #region Constructor
@@ -316,12 +320,12 @@ namespace ABM_6.Forms.Order
                 // The customer's printing address is read fresh from its account on every call, so
                 // the order keeps the address as it is at save time.
                 acunt = Program.ObjAccountDL.ReadAccountNew(Convert.ToInt64(this.alstCustomer1.SelId));
-                ObjInvoice.CustomerAdd__IM_CustAdd = acunt.AccDetails.AD_PrintingAddress.ToString();
+                ObjInvoice.CustomerAdd__IM_CustAdd = acunt.AccDetails.PrintingAddress__AD_PrintingAddress.ToString();
                 MasterString = MasterString + "IM_CustAdd: " + ObjInvoice.CustomerAdd__IM_CustAdd + " , ";
 
                 // The supplier address is looked up the same way, from the supplier's account.
                 acunt = Program.ObjAccountDL.ReadAccountNew(Convert.ToInt64(this.alstSupplier1.SelId));
-                ObjInvoice.SuppAdd__IM_SuppAdd = acunt.AccDetails.AD_PrintingAddress.ToString();
+                ObjInvoice.SuppAdd__IM_SuppAdd = acunt.AccDetails.PrintingAddress__AD_PrintingAddress.ToString();
                 ObjInvoice.Remarks2__IM_Remarks2= this.cmbStation.Text.ToString();
                 MasterString = MasterString + "IM_Remarks2: " + ObjInvoice.Remarks2__IM_Remarks2;
                 ObjInvoice.Remarks3__IM_Remarks3 = this.txtParty.Text.ToString();
@@ -364,57 +368,57 @@ namespace ABM_6.Forms.Order
                         MasterString = "frmInvoiceAgencyNew ~ Set_DataObject ~";
                         IxveRix.Defination.OrderTransaction objInvTran = new IxveRix.Defination.OrderTransaction();
 
-                        objInvTran.IT_SrNo = Convert.ToInt32(dataGridView1.Rows[j].Cells[0].Value);
-                        MasterString = MasterString + "IT_SrNo: " + objInvTran.IT_SrNo + " , ";
-                        objInvTran.IT_Id = long.Parse(dataGridView1.Rows[j].Cells[1].Value.ToString());
-                        MasterString = MasterString + "IT_Id: " + objInvTran.IT_Id + " , ";
+                        objInvTran.SrNo__IT_SrNo = Convert.ToInt32(dataGridView1.Rows[j].Cells[0].Value);
+                        MasterString = MasterString + "IT_SrNo: " + objInvTran.SrNo__IT_SrNo + " , ";
+                        objInvTran.Id__IT_Id = long.Parse(dataGridView1.Rows[j].Cells[1].Value.ToString());
+                        MasterString = MasterString + "IT_Id: " + objInvTran.Id__IT_Id + " , ";
                         objInvTran.GrpName = dataGridView1.Rows[j].Cells[3].Value.ToString();
                         MasterString = MasterString + "GrpName: " + objInvTran.GrpName + " , ";
                         // Column 4 holds the item id and column 5 its name. AddItem fills them
                         // from alstItem in that order.
-                        objInvTran.IT_ItemId = Convert.ToInt32((dataGridView1.Rows[j].Cells[4].Value.ToString()));
-                        MasterString = MasterString + "IT_ItemId: " + objInvTran.IT_ItemId + " , ";
+                        objInvTran.ItemId__IT_ItemId = Convert.ToInt32((dataGridView1.Rows[j].Cells[4].Value.ToString()));
+                        MasterString = MasterString + "IT_ItemId: " + objInvTran.ItemId__IT_ItemId + " , ";
                         objInvTran.ItemName = dataGridView1.Rows[j].Cells[5].Value.ToString();
                         MasterString = MasterString + "ItemName: " + objInvTran.ItemName + " , ";
                         if (dataGridView1.Rows[j].Cells[6].Value != null)
                         {
-                            objInvTran.IT_UnitId = Convert.ToInt32(dataGridView1.Rows[j].Cells[6].Value.ToString());
+                            objInvTran.UnitId__IT_UnitId = Convert.ToInt32(dataGridView1.Rows[j].Cells[6].Value.ToString());
                         }
                         // Column 28 holds the quantity text as typed. Columns 32 and 33 hold the
                         // same quantity parsed as a number.
-                        objInvTran.IT_Pcs = Convert.ToDouble(dataGridView1.Rows[j].Cells[28].Value.ToString());
-                        MasterString = MasterString + "IT_Pcs: " + objInvTran.IT_Pcs + " , ";
-                        objInvTran.IT_StockQty = Convert.ToDouble(dataGridView1.Rows[j].Cells[32].Value.ToString());
-                        MasterString = MasterString + "IT_StockQty: " + objInvTran.IT_StockQty + " , ";
-                        objInvTran.IT_InvQty = Convert.ToDouble(dataGridView1.Rows[j].Cells[33].Value.ToString());
-                        MasterString = MasterString + "IT_InvQty: " + objInvTran.IT_InvQty + " , ";
+                        objInvTran.Pcs__IT_Pcs = Convert.ToDouble(dataGridView1.Rows[j].Cells[28].Value.ToString());
+                        MasterString = MasterString + "IT_Pcs: " + objInvTran.Pcs__IT_Pcs + " , ";
+                        objInvTran.StockQty__IT_StockQty = Convert.ToDouble(dataGridView1.Rows[j].Cells[32].Value.ToString());
+                        MasterString = MasterString + "IT_StockQty: " + objInvTran.StockQty__IT_StockQty + " , ";
+                        objInvTran.InvQty__IT_InvQty = Convert.ToDouble(dataGridView1.Rows[j].Cells[33].Value.ToString());
+                        MasterString = MasterString + "IT_InvQty: " + objInvTran.InvQty__IT_InvQty + " , ";
                         // Column 35 holds quantity times rate, as computed in AddItem.
-                        objInvTran.IT_Rate = Convert.ToDouble(dataGridView1.Rows[j].Cells[34].Value.ToString());
-                        MasterString = MasterString + "IT_Rate: " + objInvTran.IT_Rate + " , ";
-                        objInvTran.IT_SubTotal = Convert.ToDouble(dataGridView1.Rows[j].Cells[35].Value.ToString());
-                        MasterString = MasterString + "IT_SubTotal: " + objInvTran.IT_SubTotal + " , ";
+                        objInvTran.Rate__IT_Rate = Convert.ToDouble(dataGridView1.Rows[j].Cells[34].Value.ToString());
+                        MasterString = MasterString + "IT_Rate: " + objInvTran.Rate__IT_Rate + " , ";
+                        objInvTran.SubTotal__IT_SubTotal = Convert.ToDouble(dataGridView1.Rows[j].Cells[35].Value.ToString());
+                        MasterString = MasterString + "IT_SubTotal: " + objInvTran.SubTotal__IT_SubTotal + " , ";
 
                         if (dataGridView1.Rows[j].Cells[12].Value != null)
                         {
-                            objInvTran.IT_Desc2 = dataGridView1.Rows[j].Cells[12].Value.ToString();
+                            objInvTran.Desc2__IT_Desc2 = dataGridView1.Rows[j].Cells[12].Value.ToString();
                         }
                         if (dataGridView1.Rows[j].Cells[13].Value != null && dataGridView1.Rows[j].Cells[13].Value.ToString() != "")
                         {
-                            objInvTran.IT_Desc4 = dataGridView1.Rows[j].Cells[13].Value.ToString();
+                            objInvTran.Desc4__IT_Desc4 = dataGridView1.Rows[j].Cells[13].Value.ToString();
                         }
                         if (dataGridView1.Rows[j].Cells[25].Value != null && dataGridView1.Rows[j].Cells[25].Value.ToString() != "")
                         {
-                            objInvTran.IT_Desc3 = dataGridView1.Rows[j].Cells[25].Value.ToString();
+                            objInvTran.Desc3__IT_Desc3 = dataGridView1.Rows[j].Cells[25].Value.ToString();
                         }
                         if (dataGridView1.Rows[j].Cells[26].Value != null && dataGridView1.Rows[j].Cells[26].Value.ToString() != "")
                         {
-                            objInvTran.IT_Cut = Convert.ToDouble(dataGridView1.Rows[j].Cells[26].Value.ToString());
+                            objInvTran.Cut__IT_Cut = Convert.ToDouble(dataGridView1.Rows[j].Cells[26].Value.ToString());
                         }
                         // Column 11 holds the number that AddItem stores from
                         // GetMaxNo_GroupBy_ItemId. It is read back here as IT_Flag.
                         if (dataGridView1.Rows[j].Cells[11].Value != null && dataGridView1.Rows[j].Cells[11].Value.ToString() != "")
                         {
-                            objInvTran.IT_Flag = int.Parse(dataGridView1.Rows[j].Cells[11].Value.ToString());
+                            objInvTran.Flag__IT_Flag = int.Parse(dataGridView1.Rows[j].Cells[11].Value.ToString());
                         }
 
                         ObjInvoice.InvoiceItemDetail.Add(objInvTran);

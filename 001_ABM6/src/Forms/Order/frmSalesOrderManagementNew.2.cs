@@ -427,7 +427,7 @@ namespace ABM_6.Forms.Order
 
         #region Set_DataObject_Invoice
         //Set Data To Object class
-        public void Set_DataObject_Invoice_1(ref Invoice ObjInvoice1, int i)
+        public void Set_DataObject_Invoice_1(ref ABM6_Invoice.Defination.Invoice ObjInvoice1, int i)
         {
             try
             {

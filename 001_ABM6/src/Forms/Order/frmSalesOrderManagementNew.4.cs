@@ -18,7 +18,7 @@ namespace ABM_6.Forms.Order
         /// each stage's total seeding the next. tcsper is a percentage (0.1 means 0.1%), applied
         /// only to charge slot 11.
         /// </summary>
-        private void SetChargesAndTotal(double tcsper, ref Invoice ObjInvoice)
+        private void SetChargesAndTotal(double tcsper, ref ABM6_Invoice.Defination.Invoice ObjInvoice)
         {
             try
             {

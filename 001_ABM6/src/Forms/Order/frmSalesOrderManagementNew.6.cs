@@ -10,7 +10,7 @@ namespace ABM_6.Forms.Order
 {
     public partial class frmSalesOrderManagementNew : Form
     {
-        public void Fillgv(long Id, Invoice objI)
+        public void Fillgv(long Id, ABM6_Invoice.Defination.Invoice objI)
         {
 
             try

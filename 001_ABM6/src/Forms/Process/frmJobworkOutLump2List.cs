@@ -1472,7 +1472,7 @@ namespace ABM_6.Forms.Process
                 if (optWithoutAdd.Checked == true)
                 { tag = 'N'; }
 
-                intMyMachNo = ObjJobworkDL.Insert_Data_In_RptInvoice(iMName, tag);
+                intMyMachNo = ObjJobworkDL.Insert_Data_In_RptInvoiceProcess(iMName, tag);
 
 
                 ABM_6.Reports.Master.rptViewerCustomer ObjForm = new rptViewerCustomer();

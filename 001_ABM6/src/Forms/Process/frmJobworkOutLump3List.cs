@@ -1430,7 +1430,7 @@ namespace ABM_6.Forms.Process
                 {
                     OriginalDup = 'N';
                 }
-                result = ObjJobworkDL.Insert_Data_In_RptInvoice(strInvoiceIds, OriginalDup);
+                result = ObjJobworkDL.Insert_Data_In_RptInvoiceProcess(strInvoiceIds, OriginalDup);
                 // Start  For Call PrintSetup
                 ABM_6.Reports.Master.rptViewerCustomer _rptViewerCustomer = new ABM_6.Reports.Master.rptViewerCustomer();
                 _rptViewerCustomer.ReportName = "ProcessjobList.rpt";

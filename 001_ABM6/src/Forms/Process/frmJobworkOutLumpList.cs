@@ -1451,7 +1451,7 @@ namespace ABM_6.Forms.Process
                     chrheaderflag = 'N';
                 }
 
-                d = ObjJobworkDL.Insert_Data_In_RptInvoice(Inv, chrheaderflag);
+                d = ObjJobworkDL.Insert_Data_In_RptInvoiceProcess(Inv, chrheaderflag);
                 rptViewerCustomer obj = new rptViewerCustomer();
                 obj.ReportName = "ProcessjobList.rpt" ;
                 strItemNo = "ProcessjobList.rpt"   ;

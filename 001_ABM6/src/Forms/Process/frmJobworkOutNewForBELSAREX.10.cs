@@ -499,7 +499,7 @@ namespace ABM_6.Forms.Process
                 } //end I
                 else // else I
                 {
-                    frmPendinMaterial objForm = new frmPendinMaterial();
+                    frmPendinMaterialBELSAREX objForm = new frmPendinMaterialBELSAREX();
                     objForm.ItemId = alstGrpItem.SelId;
                     // Only when editing is the dialog given the ids of the invoices already saved.
                     // They are joined with commas, in this fixed order.
@@ -600,7 +600,7 @@ namespace ABM_6.Forms.Process
                 } //end I
                 else // else I
                 {
-                    frmPendinMaterial objForm = new frmPendinMaterial();
+                    frmPendinMaterialBELSAREX objForm = new frmPendinMaterialBELSAREX();
                     objForm.ItemId = alstGrpItem1.SelId;
                     if (SaveFlag == "Edit")
                     {
@@ -691,7 +691,7 @@ namespace ABM_6.Forms.Process
                 } //end I
                 else // else I
                 {
-                    frmPendinMaterial objForm = new frmPendinMaterial();
+                    frmPendinMaterialBELSAREX objForm = new frmPendinMaterialBELSAREX();
                     objForm.ItemId = alstGrpItem2.SelId;
                     if (SaveFlag == "Edit")
                     {
@@ -782,7 +782,7 @@ namespace ABM_6.Forms.Process
                 } //end I
                 else // else I
                 {
-                    frmPendinMaterial objForm = new frmPendinMaterial();
+                    frmPendinMaterialBELSAREX objForm = new frmPendinMaterialBELSAREX();
                     objForm.ItemId = alstGrpItem4.SelId;
                     if (SaveFlag == "Edit")
                     {

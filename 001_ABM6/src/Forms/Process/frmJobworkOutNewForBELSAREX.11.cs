@@ -107,7 +107,7 @@ namespace ABM_6.Forms.Process
                 }
                 else
                 {
-                    frmPendinMaterial frmPendin = new frmPendinMaterial();
+                    frmPendinMaterialBELSAREX frmPendin = new frmPendinMaterialBELSAREX();
                     frmPendin.ItemId = alstGrpItem5.SelId;
                     // In Edit mode the dialog gets the ids of all six invoice objects, joined with
                     // commas. For example, ids 11, 12, 13, 14, 15 and 16 become
@@ -216,7 +216,7 @@ namespace ABM_6.Forms.Process
                 }
                 else
                 {
-                    frmPendinMaterial frmPendin = new frmPendinMaterial();
+                    frmPendinMaterialBELSAREX frmPendin = new frmPendinMaterialBELSAREX();
                     frmPendin.ItemId = alstGrpItem6.SelId;
                     if (SaveFlag == "Edit")
                     {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using Weldano;
 using System.Reflection;
 
 using ABM6_Invoice.Defination;

@@ -123,7 +123,7 @@ namespace ABM_6.Forms.Process {
         /// challan into the first grid. An empty list makes index 0 throw, and the catch below logs
         /// and shows that error.
         /// </summary>
-        public void Fill_ControlsForInvoice(ref List<Challan> ObjChallan) {
+        public void Fill_ControlsForInvoice(ref List<ABM6_Challan.Defination.Challan> ObjChallan) {
             try {
                 int count = ObjChallan.Count;
                 string ChallanNo = "";
@@ -155,12 +155,12 @@ namespace ABM_6.Forms.Process {
         /// Writes challan item lines into dataGridView1. Each item goes to row i + 1, where i is
         /// its position within its own challan, and column 0 holds that 1-based serial.
         /// </summary>
-        public void Fill_TransactionINvoice(List<Challan> ObjlstChallanTran) {
+        public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran) {
             try {
                 int count = ObjlstChallanTran.Count;
                 int itemid, GroupId;
                 ItemGroup objItemGroup = new ItemGroup();
-                Item objItem = new Item();
+                ABM6_Item.Item objItem = new ABM6_Item.Item();
                 for (int j = 0; j < count; j++)                 
                 {
                     for (int i = 0; i < ObjlstChallanTran[j].ItemDetail.Count; i++)

@@ -214,7 +214,7 @@ namespace ABM_6.Forms.Process
                 dbflag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "InvTypeOption", "");
                 Originaldup = "Original";
 
-                Invoice InvoiceDL = new Invoice();
+                ABM6_Invoice.Defination.Invoice InvoiceDL = new ABM6_Invoice.Defination.Invoice();
                 char DUP = 'T'; DUP = 'Y';
                 PrintFlag = "Jobwork Out";
                 String Challan_Type = txtPrefix.Text;

@@ -507,7 +507,7 @@ namespace ABM_6.Forms.Process
                     // Column 16 must hold an integer, and columns 12, 4, 9 and 11 must be
                     // non-null. Otherwise ToString or Convert throws and the whole collection
                     // stops partway.
-                    objITran.SrNo = Convert.ToInt32(dataGridView1[16, i].Value.ToString());
+                    objITran.SrNo__IT_SrNo = Convert.ToInt32(dataGridView1[16, i].Value.ToString());
                     objITran.Id__IT_Id = Convert.ToInt64(dataGridView1[1, i].Value.ToString());
                     // An empty or null column 5 leaves MfgDate at the object's default instead of
                     // failing.
@@ -557,7 +557,7 @@ namespace ABM_6.Forms.Process
                 if (dataGridView2[10, i].Value.ToString() == "I")
                 {
                     ABM6_Invoice.Defination.InvoiceTransaction objITran = new ABM6_Invoice.Defination.InvoiceTransaction();
-                    objITran.SrNo = Convert.ToInt32(dataGridView2[16, i].Value.ToString());
+                    objITran.SrNo__IT_SrNo = Convert.ToInt32(dataGridView2[16, i].Value.ToString());
                     objITran.Id__IT_Id = Convert.ToInt64(dataGridView2[1, i].Value.ToString());
                     if (dataGridView2[5, i].Value != null && dataGridView2[5, i].Value.ToString() != "")
                     {
@@ -593,7 +593,7 @@ namespace ABM_6.Forms.Process
                 if (dataGridView3[10, i].Value.ToString() == "I")
                 {
                     ABM6_Invoice.Defination.InvoiceTransaction objITran = new ABM6_Invoice.Defination.InvoiceTransaction();
-                    objITran.SrNo = Convert.ToInt32(dataGridView3[16, i].Value.ToString());
+                    objITran.SrNo__IT_SrNo = Convert.ToInt32(dataGridView3[16, i].Value.ToString());
                     objITran.Id__IT_Id = Convert.ToInt64(dataGridView3[1, i].Value.ToString());
                     if (dataGridView3[5, i].Value != null && dataGridView3[5, i].Value.ToString() != "")
                     {
@@ -627,7 +627,7 @@ namespace ABM_6.Forms.Process
                 if (dataGridView4[10, i].Value.ToString() == "I")
                 {
                     ABM6_Invoice.Defination.InvoiceTransaction objITran = new ABM6_Invoice.Defination.InvoiceTransaction();
-                    objITran.SrNo = Convert.ToInt32(dataGridView4[16, i].Value.ToString());
+                    objITran.SrNo__IT_SrNo = Convert.ToInt32(dataGridView4[16, i].Value.ToString());
                     objITran.Id__IT_Id = Convert.ToInt64(dataGridView4[1, i].Value.ToString());
                     if (dataGridView4[5, i].Value != null && dataGridView4[5, i].Value.ToString() != "")
                     {
@@ -662,7 +662,7 @@ namespace ABM_6.Forms.Process
                 if (dataGridView5[10, i].Value.ToString() == "I")
                 {
                     ABM6_Invoice.Defination.InvoiceTransaction objITran = new ABM6_Invoice.Defination.InvoiceTransaction();
-                    objITran.SrNo = Convert.ToInt32(dataGridView5[16, i].Value.ToString());
+                    objITran.SrNo__IT_SrNo = Convert.ToInt32(dataGridView5[16, i].Value.ToString());
                     objITran.Id__IT_Id = Convert.ToInt64(dataGridView5[1, i].Value.ToString());
                     if (dataGridView5[5, i].Value != null && dataGridView5[5, i].Value.ToString() != "")
                     {

@@ -713,9 +713,9 @@ namespace ABM_6.Forms.Process
             {
                 if (SaveFlag == "New")
                 {
-                    Challan oChallan = new Challan();
+                    ABM6_Challan.Defination.Challan oChallan = new ABM6_Challan.Defination.Challan();
                     ChallanTransaction oChallanTransaction = new ChallanTransaction();
-                    Item oItem = new Item();
+                    ABM6_Item.Item oItem = new ABM6_Item.Item();
                     string str = alstItem.SelText;
                     string Str = alstGrpItem.SelText;
 
@@ -732,7 +732,7 @@ namespace ABM_6.Forms.Process
                 {
                     PChallan oChallan = new PChallan();
                     ChallanTransaction oChallanTransaction = new ChallanTransaction();
-                    Item oItem = new Item();
+                    ABM6_Item.Item oItem = new ABM6_Item.Item();
 
                     oItem = Program.ObjItemDL.ReadItem(ItemId);
                     alstItem.SelText = oItem.Name__IM_ItemName;
@@ -765,7 +765,7 @@ namespace ABM_6.Forms.Process
         /// Fills the header controls from the first challan in the list, then fills the lines
         /// through Fill_TransactionINvoice. An empty list throws at index 0 and is only logged.
         /// </summary>
-        public void Fill_ControlsForInvoice(ref List<Challan> ObjChallan)
+        public void Fill_ControlsForInvoice(ref List<ABM6_Challan.Defination.Challan> ObjChallan)
         {
             try
             {

@@ -17,13 +17,13 @@ namespace ABM_6.Forms.Process
     public partial class frmjobworkOutForPackingNew : Form
     {
         // To Fill grid with Sales Transaction data
-        public void Fill_TransactionINvoice(List<Challan> ObjlstChallanTran)
+        public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
             try
             {
                 int itemId, grpId;
                 ItemGroup objGroupItem = new ItemGroup();
-                Item objItem = new Item();
+                ABM6_Item.Item objItem = new ABM6_Item.Item();
                 // Items from every challan are added in order, one grid row per item detail.
                 for (int i = 0; i < ObjlstChallanTran.Count; i++)
                 {

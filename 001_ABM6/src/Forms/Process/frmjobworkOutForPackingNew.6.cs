@@ -38,7 +38,7 @@ namespace ABM_6.Forms.Process
                     dtpDate.Focus();
                     return;
                 }
-                List<Invoice> listinvoice = new List<Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> listinvoice = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (txtInvNo.Text == "")
                 {
@@ -113,7 +113,7 @@ namespace ABM_6.Forms.Process
                     ObjInvoice.SaveFlag = "New";
                     // An empty WhereCondition tells the save routine to insert rather than update.
                     ObjInvoice.WhereCondition = "";
-                    TmpMaxId = ObjJobworkDL.SaveJobOutForPackingProcess3(ObjInvoice);
+                    TmpMaxId = ObjJobworkDL.Save_PackingOut(ObjInvoice);
 
                     if (TmpMaxId > 0)
                     {
@@ -139,7 +139,7 @@ namespace ABM_6.Forms.Process
                     // The update is keyed on the header id. For example, an Id__IM_Id of 57 gives
                     // "IM_Id=57".
                     ObjInvoice.WhereCondition = "IM_Id=" + ObjInvoice.Id__IM_Id;
-                    TmpMaxId = ObjJobworkDL.SaveJobOutForPackingProcess3(ObjInvoice);
+                    TmpMaxId = ObjJobworkDL.Save_PackingOut(ObjInvoice);
 
                     if (TmpMaxId > 1)
                     {
@@ -231,7 +231,7 @@ namespace ABM_6.Forms.Process
                 Originaldup = "Original";
 
                
-                BaseInvoice ObjInvoice = new Invoice();
+                BaseInvoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();
                 char Excise = 'T';
 
               

@@ -558,10 +558,10 @@ namespace ABM_6.Forms.Process
                     alstItem1.SelId = int.Parse(Obj.Item.ItemId__IT_ItemId.ToString());
                     alstItem1.SelText = Obj.Item.ItemName;
                     txtTotalQty1.Text = Obj.Item.StockQty__IT_StockQty.ToString();
-                    txtRcvdQty1.Text = Obj.Item.RcvdPcs__IT_RcvdPcs.ToString();
+                    txtRcvdQty1.Text = Obj.Item.RcvdPcs.ToString();
                     // Pending quantity = stock − received. This is the upper bound checked when
                     // pieces are added.
-                    txtPendingQty1.Text = (Obj.Item.StockQty__IT_StockQty - Obj.Item.RcvdPcs__IT_RcvdPcs).ToString();
+                    txtPendingQty1.Text = (Obj.Item.StockQty__IT_StockQty - Obj.Item.RcvdPcs).ToString();
 
                     txtRate1.Text = Obj.Item.Rate__IT_Rate.ToString();
                 }

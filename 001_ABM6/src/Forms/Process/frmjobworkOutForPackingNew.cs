@@ -165,7 +165,7 @@ namespace ABM_6.Forms.Process
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
 
-                Account ObjActMaster = new Account();
+                ABM6_Account.Account ObjActMaster = new ABM6_Account.Account();
                 MasterLogString = MasterLogString + "Master Set_DataObject Start : ";
                 ObjInvoice.CustomerId__IM_CustId = alstWorker.SelId;
                 ObjInvoice.Prefix__IM_Prefix = txtPrefix.Text;
@@ -301,7 +301,7 @@ namespace ABM_6.Forms.Process
                 int IntitemDesgin;
                
                 ItemGroup ObjItemGroupMaster=new ItemGroup();
-                Item ObjItemMaster=new Item();
+                ABM6_Item.Item ObjItemMaster=new ABM6_Item.Item();
                 List<ABM6_Invoice.Defination.Jobwork> LstJobworkData = new List<ABM6_Invoice.Defination.Jobwork>();
 
                 LstJobworkData = ObjJobworkDL.Read_Transaction_ItemJobwork_PackingNew(ObjInvoice.Note3__IM_Note3, Id);
@@ -527,7 +527,7 @@ namespace ABM_6.Forms.Process
                 string strAcc = "0";
             
                 strAcc = Program.oGlobal.Process3OutAcc.ToString();
-                List<Account> lstAccList = new List<Account>();
+                List<ABM6_Account.Account> lstAccList = new List<ABM6_Account.Account>();
                 lstAccList = Program.ObjAccountDL.ReadAccountAll(strAcc.ToString());
                 if (lstAccList.Count > 0)
                 {

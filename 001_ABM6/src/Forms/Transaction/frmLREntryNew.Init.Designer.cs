@@ -304,6 +304,13 @@ namespace ABM_6.Forms.Transaction
             this.dataGridView3.Location = new System.Drawing.Point(10, 356);
             this.dataGridView3.Size = new System.Drawing.Size(960, 250);
             this.Load += this.frmLREntryNew_Load;
+            this.Activated += this.frmLREntryNew_Activated;
+            this.FormClosed += this.frmLREntryNew_FormClosed;
+            this.txtFromStation.KeyDown += this.txtFromStation_KeyDown;
+            this.txtToStation.KeyDown += this.txtToStation_KeyDown;
+            this.txtPcs.KeyPress += this.txtPcs_KeyPress;
+            this.txtRate.KeyPress += this.txtRate_KeyPress;
+            this.txtMtrs.KeyPress += this.txtMtrs_KeyPress;
             this.alstcustomerNew.ShowList += this.alstcustomerNew_ShowList;
             this.alstcustomerNew.SelIndexChanged += this.alstcustomerNew_SelIndexChanged;
             this.btnAdd.Click += this.btnAdd_Click;

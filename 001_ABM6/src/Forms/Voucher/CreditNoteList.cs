@@ -491,7 +491,7 @@ namespace ABM_6.Forms.Voucher
                 string strVchNo = dataGridView1["V_VchNo", intRow].Value.ToString();
                 Program.oGlobal.objLog.WriteLog("Edit Id : " + GvId + " and  VchNo : " + strVchNo);
 
-                CreditNoteNew SaleQuoteNew = new CreditNoteNew();
+                frmCreditNoteNew SaleQuoteNew = new frmCreditNoteNew();
                 SaleQuoteNew.SaveFlag = "Edit";
                 SaleQuoteNew.CreditId = GvId;
                 SaleQuoteNew.MdiParent = MdiParent;

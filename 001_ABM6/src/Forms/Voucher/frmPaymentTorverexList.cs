@@ -511,7 +511,7 @@ namespace ABM_6.Forms.Voucher
                 // uses it to refresh that row when this form regains focus.
                 string sVchNo = dataGridView1[4, intRow].Value.ToString();
                 Program.oGlobal.objLog.WriteLog("Edit Id : " + GvId + " and " + " VchNo : " + sVchNo);
-                frmPaymentTorverexNew frmLoad = new frmPaymentTorverexNew();
+                frmPaymentBRIBERIONew frmLoad = new frmPaymentBRIBERIONew();
                 frmLoad.SaveFlag = "Edit";
                 frmLoad.ReceiptId = GvId;
                 // Column 29 holds the order id. It is passed along so the edit form knows whether

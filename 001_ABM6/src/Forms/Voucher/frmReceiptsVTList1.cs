@@ -379,7 +379,7 @@ namespace ABM_6.Forms.Voucher
                 // number belongs to the same row as GvId.
                 string Vno = dataGridView1[4, intRow].Value.ToString();
                 Program.oGlobal.objLog.WriteLog("Edit Id : " + GvId + " and  VchNo : " + Vno);
-                frmReceiptBRIBERIONew1 frm = new frmReceiptBRIBERIONew1();
+                frmReceiptBRIBERIONew frm = new frmReceiptBRIBERIONew();
                 frm.SaveFlag = "Edit";
                 frm.ReceiptId = GvId;
                 frm.MdiParent = this.MdiParent;

@@ -164,7 +164,7 @@ namespace ABM_6.Forms.Voucher
 
                 // The child form is shown before it is filled, and it gets GvId both as a property
                 // and as the fill argument.
-                frmStockVoucheZALDANONew stockVoucheNew = new frmStockVoucheZALDANONew();
+                frmStockVoucheNew stockVoucheNew = new frmStockVoucheNew();
                 stockVoucheNew.SaveFlag = "View";
                 SaveFlag = "View";
                 stockVoucheNew.Flag  ="N";
@@ -232,7 +232,7 @@ namespace ABM_6.Forms.Voucher
 
                 Program.oGlobal.objLog.WriteLog("Edit Id : " + GvId + " and  VchNo : " + VchEntryNo);
      
-                frmStockVoucheZALDANONew stockVoucheNew = new frmStockVoucheZALDANONew();
+                frmStockVoucheNew stockVoucheNew = new frmStockVoucheNew();
                 stockVoucheNew.SaveFlag = "Edit";
                 SaveFlag = "Edit";
                 stockVoucheNew.Flag = "N";

@@ -730,11 +730,11 @@ namespace ABM_6.Reports.FinalAccounts
                 // Each sheet method changes InvType and OtherRefNo on the same filter before it
                 // reads. This call order decides which values any method that does not set its own
                 // will see.
-                Invoice_b2cl_Excel_OCT_20(ref myExcelWorkbook, ObjInvoiceFilter);             
-                Invoice_b2cs_Excel_OCT_20(ref myExcelWorkbook, ObjInvoiceFilter);
-                Invoice_hsn_Excel_OCT_20(ref myExcelWorkbook, ObjInvoiceFilter);
-                Invoice_cdnr_Excel_OCT_20(ref myExcelWorkbook, ObjInvoiceFilter); 
-                Invoice_cdnur_Excel_OCT_20(ref myExcelWorkbook, ObjInvoiceFilter); 
+                Invoice_b2cl_Excel_Feb_18(ref myExcelWorkbook, ObjInvoiceFilter);             
+                Invoice_b2cs_Excel_Feb_18(ref myExcelWorkbook, ObjInvoiceFilter);
+                Invoice_hsn_Excel_Feb_18(ref myExcelWorkbook, ObjInvoiceFilter);
+                Invoice_cdnr_Excel_Feb_18(ref myExcelWorkbook, ObjInvoiceFilter); 
+                Invoice_cdnur_Excel_Feb_18(ref myExcelWorkbook, ObjInvoiceFilter); 
                 Invoice_b2b_Excel_OCT_20(ref myExcelWorkbook, ObjInvoiceFilter); 
                 // Closing the Workbooks collection closes the workbook. Each sheet method saves on
                 // its own, so unsaved changes are lost only if a method returns early.

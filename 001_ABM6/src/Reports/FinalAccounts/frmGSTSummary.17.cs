@@ -213,7 +213,7 @@ namespace ABM_6.Reports.FinalAccounts
                 Purchase_b2b_CSV_jun_21(ObjInvoiceFilter, FromPath, TargetZip);
                 Purchase_b2bur_CSV_jun_21(ObjInvoiceFilter, FromPath, TargetZip);
                 Purchase_cdnr_CSV_jun_21(ObjInvoiceFilter, FromPath, TargetZip);
-                Purchase_cdnur_CSV_jun_21(ObjInvoiceFilter, FromPath, TargetZip);
+                Purchase_cdnur_CSV_Oct_20(ObjInvoiceFilter, FromPath, TargetZip);
                 Purchase_hsnsum_CSV_jun_21(ObjInvoiceFilter, FromPath, TargetZip);
 
                 if (chkEmail.Checked)

@@ -724,14 +724,14 @@ namespace ABM_6.Reports.FinalAccounts
 
         private void btnShowLedger_Click(object sender, EventArgs e)
         {
-            Reports.Ledger.frmItemLedgerReport objItemLedger;
+            Reports.Ledger.frmItemLedgerReport1 objItemLedger;
             int i = dataGridView1.CurrentRow.Index;
             // A row with an empty column 1, such as the totals row, opens no ledger.
             if (dataGridView1[1, i].Value == null || dataGridView1[1, i].Value.ToString() == "")
             {
                 return;
             }
-            objItemLedger = new Reports.Ledger.frmItemLedgerReport();
+            objItemLedger = new Reports.Ledger.frmItemLedgerReport1();
             // The serial value in column 1 is passed as AccountId.
             objItemLedger.AccountId = Convert.ToInt32(dataGridView1[1, i].Value.ToString());
             objItemLedger.AccuntName = dataGridView1[3, i].Value.ToString();

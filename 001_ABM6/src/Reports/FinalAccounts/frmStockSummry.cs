@@ -506,7 +506,7 @@ namespace ABM_6.Reports.FinalAccounts
                     }
                 }
 
-                int i = ObjLedgerDL.SaveIntoRptItemLedger(Lstobj_rpt_itemledger);
+                ObjLedgerDL.SaveIntoRptItemLedger(Lstobj_rpt_itemledger);
                 string ReportName = "";
                 ReportName = "StockSummry.rpt";
 
@@ -815,7 +815,7 @@ namespace ABM_6.Reports.FinalAccounts
             }
             else
             {
-                ABM_6.Reports.Ledger.frmItemLedgerReport zledg = new ABM_6.Reports.Ledger.frmItemLedgerReport();
+                ABM_6.Reports.Ledger.frmItemLedgerReport1 zledg = new ABM_6.Reports.Ledger.frmItemLedgerReport1();
                 // Convert.ToInt32 narrows the Int64 item id, so an id above Int32.MaxValue throws.
                 zledg.AccountId = Convert.ToInt32(dataGridView1[1, rowNo].Value.ToString());
                 zledg.AccuntName = dataGridView1[3, rowNo].Value.ToString();

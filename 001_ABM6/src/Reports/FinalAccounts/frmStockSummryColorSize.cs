@@ -181,7 +181,7 @@ namespace ABM_6.Reports.FinalAccounts
                 {
                     GrpNo = Convert.ToInt64(((AmisysItem)cmbGroup.SelectedItem).Value.ToString());
                 }
-                Program.ObjItemDL.ReadAll_Item_StockSummary_DNX(ref dtList,Date1,alstItem.SelId,GrpNo,alstColorNew.SelId,txtsize.Text.ToString(),txtBranch.Text.ToString());
+                Program.ObjItemDL.ReadAll_Item_StockSummary_ZENMELIN(ref dtList,Date1,alstItem.SelId,GrpNo,alstColorNew.SelId,txtsize.Text.ToString(),txtBranch.Text.ToString());
                 int j = 0;
 
                 double dblDbQty = 0;
@@ -432,8 +432,7 @@ namespace ABM_6.Reports.FinalAccounts
                     obj.Extra2__L_Extra2 = "Y";
                     lstItemLedger.Add(obj);
                 }
-                int intResult;
-                intResult = ObjLedgerDL.SaveIntoRptItemLedger(lstItemLedger);
+                ObjLedgerDL.SaveIntoRptItemLedger(lstItemLedger);
                 string query = "";
                 query = "StockSummry.rpt";
                 rptViewerCustomer frm = new rptViewerCustomer();

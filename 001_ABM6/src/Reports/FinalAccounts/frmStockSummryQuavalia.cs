@@ -881,7 +881,7 @@ namespace ABM_6.Reports.FinalAccounts
                 return;
             var AccId = Convert.ToInt32(dataGridView1[1, RwI].Value.ToString());
             var AccNAme = dataGridView1[3, RwI].Value.ToString();
-            var frm1 = new frmItemLedgerReport
+            var frm1 = new frmItemLedgerReport1
             {
                 AccountId = AccId,
                 AccuntName = AccNAme,

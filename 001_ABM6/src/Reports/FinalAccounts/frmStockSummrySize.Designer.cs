@@ -303,7 +303,7 @@ namespace ABM_6.Reports.FinalAccounts
             this.alstItem.Name = "alstItem";
             this.alstItem.SelGroup = "";
             this.alstItem.SelGroupId = ((long)(0));
-            this.alstItem.SelId = ((long)(0));
+            this.alstItem.SelId = ((int)(0));
             this.alstItem.SelStrIds = "";
             this.alstItem.SelStrNames = "";
             this.alstItem.SelText = "";

@@ -202,7 +202,7 @@ namespace ABM_6.Reports.Ledger {
             this.alstItem.Name = "alstItem";
             this.alstItem.SelGroup = "";
             this.alstItem.SelGroupId = ((long)(0));
-            this.alstItem.SelId = ((long)(0));
+            this.alstItem.SelId = ((int)(0));
             this.alstItem.SelText = "";
             this.alstItem.Size = new System.Drawing.Size(144, 22);
             this.alstItem.TabIndex = 5;

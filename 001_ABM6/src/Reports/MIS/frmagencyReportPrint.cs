@@ -1355,23 +1355,23 @@ namespace ABM_6.Reports.MIS
                 oView.ReportPath = Program.oGlobal.RptPath;
                 if (this.alstSupplierParty.SelText == "")
                 {
-                    this.alstSupplierParty.SelId = 0L;
+                    this.alstSupplierParty.SelId = 0;
                 }
                 if (this.alstCustParty.SelText == "")
                 {
-                    this.alstCustParty.SelId = 0L;
+                    this.alstCustParty.SelId = 0;
                 }
                 if (this.alstCustomer.SelText == "")
                 {
-                    this.alstCustomer.SelId = 0L;
+                    this.alstCustomer.SelId = 0;
                 }
                 if (this.alstSupplier.SelText == "")
                 {
-                    this.alstSupplier.SelId = 0L;
+                    this.alstSupplier.SelId = 0;
                 }
                 if (this.alstAgent.SelText == "")
                 {
-                    this.alstAgent.SelId = 0L;
+                    this.alstAgent.SelId = 0;
                 }
                 _PList.Add(new AmisysItem("HeaderVisible", 0, HeaderVisible, 0));
                 _PList.Add(new AmisysItem("FromDate", 0, strfrom, 0));
@@ -1474,23 +1474,23 @@ namespace ABM_6.Reports.MIS
                 _PList.Add(new AmisysItem("ToDate", 0, strto, 0));
                 if (this.alstSupplierParty.SelText == "")
                 {
-                    this.alstSupplierParty.SelId = 0L;
+                    this.alstSupplierParty.SelId = 0;
                 }
                 if (this.alstCustParty.SelText == "")
                 {
-                    this.alstCustParty.SelId = 0L;
+                    this.alstCustParty.SelId = 0;
                 }
                 if (this.alstCustomer.SelText == "")
                 {
-                    this.alstCustomer.SelId = 0L;
+                    this.alstCustomer.SelId = 0;
                 }
                 if (this.alstSupplier.SelText == "")
                 {
-                    this.alstSupplier.SelId = 0L;
+                    this.alstSupplier.SelId = 0;
                 }
                 if (this.alstAgent.SelText == "")
                 {
-                    this.alstAgent.SelId = 0L;
+                    this.alstAgent.SelId = 0;
                 }
 
                 string YearFilter = "";

@@ -164,7 +164,7 @@ namespace ABM_6.Reports.MISAccount
                 List<AmisysItem> oItems = new List<AmisysItem>();
                 for (int i = 0; i < PartyKeywordItem.Count; i++)
                 {
-                    oItems.Add(new AmisysItem(PartyKeywordItem[i].KeyValue, (long)PartyKeywordItem[i].GrpNo));
+                    oItems.Add(new AmisysItem(PartyKeywordItem[i].KeyValue__Z_KeyValue, (long)PartyKeywordItem[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = oItems;
 
@@ -222,7 +222,7 @@ namespace ABM_6.Reports.MISAccount
                     for (int i = 0; i < oAccGrp.Count; i = i + 1)
                     {
 
-                        cmbSubUnderGroup.Items.Add(new AmisysItem(oAccGrp[i].Name, oAccGrp[i].Id, ((ABM6_Account.baseAccount)oAccGrp[i]).AccType));
+                        cmbSubUnderGroup.Items.Add(new AmisysItem(oAccGrp[i].Name__AM_AccName, oAccGrp[i].Id__AM_AccId, ((ABM6_Account.baseAccount)oAccGrp[i]).AccType__AM_AccType));
                     }
                 }
 

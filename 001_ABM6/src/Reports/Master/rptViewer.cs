@@ -118,7 +118,9 @@ namespace ABM_6.Reports.Master
                 foreach (AmisysItem parameter in ParameterList)
                 {
                     report.SetParameterValue(parameter.Text, parameter.Text2 ?? "");
-                    if (parameter.Text == "StrQuery" || parameter.Text == "StrQuery1")
+                    // A query parameter left empty (the customer outstanding has no second
+                    // query) gives the report no table.
+                    if ((parameter.Text == "StrQuery" || parameter.Text == "StrQuery1") && !string.IsNullOrEmpty(parameter.Text2))
                     {
                         data.Tables.Add(Run_Query(parameter.Text, parameter.Text2));
                     }

@@ -32,6 +32,20 @@ namespace IxveRix.Defination
         public DateTime ModifiedDate__IM_ModifiedDate { get; set; }
         public double Mtrs__IM_Mtrs { get; set; }
         public double NetAmt__IM_NetAmt { get; set; }
+        public double AddAmt__IM_AddAmt { get; set; }
+        public double LessAmt__IM_LessAmt { get; set; }
+        public double GTotalAmt01__IM_GTotalAmt01 { get; set; }
+        public double GDiscAmt__IM_GDiscAmt { get; set; }
+        public double GCGST__IM_GCGST { get; set; }
+        public double GSGST__IM_GSGST { get; set; }
+        public double GIGST__IM_GIGST { get; set; }
+        public double GST__IM_GST { get; set; }
+        public double GNetAmt__IM_GNetAmt { get; set; }
+        public long Tax07AccId__IM_Tax07AccId { get; set; }
+        public long Tax08AccId__IM_Tax08AccId { get; set; }
+        public long Tax09AccId__IM_Tax09AccId { get; set; }
+        public long Tax10AccId__IM_Tax10AccId { get; set; }
+        public long RndOffAccId__IM_RndOffAccId { get; set; }
         public string Next__IM_Next { get; set; }
         public long OrderId__IM_OrderId { get; set; }
         public string OrderStatus { get; set; }
