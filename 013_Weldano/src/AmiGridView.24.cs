@@ -912,14 +912,15 @@ namespace Weldano
 
         /// <summary>
         /// Draws the 1-based row number at the left of each painted row, offset 10 pixels right and
-        /// 4 pixels down.
+        /// 4 pixels down. Mono can leave the inherited row font unset (.NET never does): the
+        /// grid's font stands in.
         /// </summary>
         static void control_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
             DataGridView grid = (DataGridView)sender;
             using (SolidBrush b = new SolidBrush(grid.RowHeadersDefaultCellStyle.ForeColor))
             {
-                e.Graphics.DrawString((e.RowIndex + 1).ToString(), e.InheritedRowStyle.Font, b, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 4);
+                e.Graphics.DrawString((e.RowIndex + 1).ToString(), e.InheritedRowStyle.Font ?? grid.Font, b, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 4);
                 grid.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.AutoSizeToAllHeaders;
             }
         }

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace Weldano
@@ -32,6 +33,24 @@ namespace Weldano
                     if (e.Action == CollectionChangeAction.Add && cells.Count > dg.Columns.Count)
                         cells.RemoveAt(cells.IndexOf((DataGridViewCell)e.Element) + 1);
                 };
+        }
+
+        // Mono takes the current cell landing on a grid's new-row placeholder (as it does while a
+        // screen opens) for the user starting a new row (.NET: only once the user types into it), and
+        // clearing the columns does not end that state: the rows bound next then come without a
+        // placeholder, the last of them is taken for it and reads blank, so a list filled from its
+        // Activated handler showed no rows until filled again. A grid whose columns have just been
+        // laid out has no row being added: that state is ended and the placeholder put back, as
+        // .NET has it (its DataGridView has no such field, so nothing is done there).
+        static readonly FieldInfo MonoNewRowEditing = typeof(DataGridView).GetField("new_row_editing", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        static void EndNewRowOnLayout(DataGridView dg)
+        {
+            if (MonoNewRowEditing == null || dg.CurrentCell != null || !(bool)MonoNewRowEditing.GetValue(dg)) return;
+            MonoNewRowEditing.SetValue(dg, false);
+            if (!dg.AllowUserToAddRows) return;
+            dg.AllowUserToAddRows = false;
+            dg.AllowUserToAddRows = true;
         }
 
         public static void InvoiceGridCalculate(ref DataGridView dg, string InvoiceDirectFlag) { DataGridView g = dg; CalculateOnce(() => InvoiceGridCalculateOnce(ref g, InvoiceDirectFlag)); }

@@ -235,6 +235,7 @@ namespace Weldano
                 }
                 dg.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.AutoSizeToAllHeaders;
                 dg.MultiSelect = true;
+                EndNewRowOnLayout(dg);
             }
             catch (Exception)
             {
@@ -380,6 +381,7 @@ namespace Weldano
                 }
                 dg.AllowUserToAddRows = true;
                 dg.MultiSelect = true;
+                EndNewRowOnLayout(dg);
             }
             catch (Exception)
             {
@@ -524,6 +526,7 @@ namespace Weldano
                 }
                 dg.AllowUserToAddRows = true;
                 dg.MultiSelect = true;
+                EndNewRowOnLayout(dg);
             }
             catch (Exception)
             {

@@ -48,6 +48,7 @@ namespace ABM6.Tests
             finally
             {
                 form.Close();
+                foreach (var viewer in Application.OpenForms.OfType<ABM_6.Reports.Master.rptViewerCustomer>().ToList()) viewer.Close();
             }
         }
 

@@ -423,8 +423,8 @@ namespace ABM_6.Forms.GInvoice
                 }
                 string StrInw = dataGridView1["IM_StrInvNo", intRow].Value.ToString();
                 Program.oGlobal.objLog.WriteLog("Edit Id : " + GvId + " and  InvNo : " + StrInw);
-                frmGInvoiceCALRIVIONew myfrm;
-                myfrm = new frmGInvoiceCALRIVIONew();
+                ABM_6.Forms.Invoice.frmInvoiceCALRIVIONew myfrm;
+                myfrm = new ABM_6.Forms.Invoice.frmInvoiceCALRIVIONew();
                 myfrm.SaveFlag = "Edit";
                 myfrm.EditId = Convert.ToInt64(GvId.ToString());
                 myfrm.MdiParent = this.MdiParent;
@@ -3056,7 +3056,7 @@ namespace ABM_6.Forms.GInvoice
                 }
                 else
                 {
-                    Process.Start(strMailFileName);
+                    System.Diagnostics.Process.Start(strMailFileName);
                 }
             }
             catch (Exception)

@@ -16,21 +16,6 @@ namespace ABM_6.Forms.GInvoiceR
 {
     public partial class frmGSRPharmaList1 : Form
     {
-        private GroupBox gbWork;
-        private DataGridView dataGridView1;
-        private CheckBox chkPrintPreview;
-        private ComboBox cmbPrintList;
-        private CheckBox chkSelectAll;
-        private CheckBox chkShowreference;
-        private ObbeNix.ObbeNixGrid alstagent;
-        private CheckBox ChkWithAddress;
-        private AmisysPeriodL.AmisysPeriodL amPeriod;
-
-        public string[] itemType;
-        public string[] ReportNameInvoice;
-
-        private string LogMessage;
-
         /// <summary>
         /// Prints the agent-wise due list for the ticked rows. Rows whose column 1 is painted
         /// LightYellow are left out, as are hidden rows. The ids go to the report as one

@@ -255,7 +255,7 @@ namespace ABM_6.Forms.GInvoiceR
         }
         private void btnaddnewBatch_Click(object sender, EventArgs e)
         {
-            BatchNew ofrmBatchNew = new BatchNew();
+            ABM_6.Forms.Item.BatchNew ofrmBatchNew = new ABM_6.Forms.Item.BatchNew();
             ofrmBatchNew.PItemId = alstItem.SelId;
             ofrmBatchNew.PFlag = "T";
             ofrmBatchNew.ShowDialog();

@@ -53,11 +53,6 @@ namespace ABM_6.Forms.GInvoiceR
         private TextBox txtTotal;
         private DataGridView DataGridView2;
         private string LogMessage;
-        private bool blnGridChanged;
-        public string strChallanId;
-        public int SelectedChallanNo;
-        private double Discount;
-        private ChallanDL ObjChallanDL;
 
         /// <summary>
         /// Fills the invoice header and item grid from one or more delivery notes. The first note

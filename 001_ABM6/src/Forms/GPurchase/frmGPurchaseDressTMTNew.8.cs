@@ -112,7 +112,7 @@ namespace ABM_6.Forms.GPurchase
                 }
 
                 ItemGroup AItemGroup = new ItemGroup();
-                Item AItem = new Item();
+                ABM6_Item.Item AItem = new ABM6_Item.Item();
                 List<PChallanTransaction> OPurchaseChallanTransaction = new List<PChallanTransaction>();
                 // Lines are read by the form's stored challan id, not by the Id argument, so the
                 // two must name the same selection.

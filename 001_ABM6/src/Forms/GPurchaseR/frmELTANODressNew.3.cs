@@ -370,7 +370,7 @@ namespace ABM_6.Forms.GPurchaseR
                     return;
                 }
 
-                List<Invoice> ObjInvoiceList = new List<Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> ObjInvoiceList = new List<ABM6_Invoice.Defination.Invoice>();
                 if (txtInvNo.Text=="")
                 {
                     MessageBox.Show("Enter InvNO ","Meassge",MessageBoxButtons.OK,MessageBoxIcon.Warning);

@@ -31,7 +31,6 @@ namespace ABM_6.Forms.GPurchaseR
 {
     public partial class frmELTANODressNew : Form
     {
-        private System.Windows.Forms.TextBox txtPcs;
 
         private void txtRate_Enter(object sender, EventArgs e)
         {

@@ -116,276 +116,276 @@ namespace ABM_6.Forms.GPurchaseR
 
             // Zero amounts are skipped entirely, so their Perc strings are never read and may be
             // empty.
-            if (ObjInvoice.Charges01Amt != 0)
+            if (ObjInvoice.Charges01Amt__IM_Charges01Amt != 0)
             {
                 // Only the first character of the paired Perc string is read as a sign marker.
                 // Exactly "+" adds; any other first character sends the amount to LessAmt. An
                 // empty Perc string with a nonzero amount makes Substring throw, and this method
                 // has no catch.
-                _ChargesPerc = ObjInvoice.Charges01Perc.Substring(0, 1);
+                _ChargesPerc = ObjInvoice.Charges01Perc__IM_Charges01Perc.Substring(0, 1);
 
-                if (_ChargesPerc == "+" && ObjInvoice.Charges01Amt != 0)
-                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges01Amt;
+                if (_ChargesPerc == "+" && ObjInvoice.Charges01Amt__IM_Charges01Amt != 0)
+                    ObjInvoice.AddAmt__IM_AddAmt = ObjInvoice.AddAmt__IM_AddAmt + ObjInvoice.Charges01Amt__IM_Charges01Amt;
                 else
-                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges01Amt;
+                    ObjInvoice.LessAmt__IM_LessAmt = ObjInvoice.LessAmt__IM_LessAmt + ObjInvoice.Charges01Amt__IM_Charges01Amt;
             }
 
-            if (ObjInvoice.Charges02Amt != 0)
+            if (ObjInvoice.Charges02Amt__IM_Charges02Amt != 0)
             {
-                _ChargesPerc = ObjInvoice.Charges02Perc.Substring(0, 1);
+                _ChargesPerc = ObjInvoice.Charges02Perc__IM_Charges02Perc.Substring(0, 1);
 
-                if (_ChargesPerc == "+" && ObjInvoice.Charges02Amt != 0)
-                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges02Amt;
+                if (_ChargesPerc == "+" && ObjInvoice.Charges02Amt__IM_Charges02Amt != 0)
+                    ObjInvoice.AddAmt__IM_AddAmt = ObjInvoice.AddAmt__IM_AddAmt + ObjInvoice.Charges02Amt__IM_Charges02Amt;
                 else
-                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges02Amt;
+                    ObjInvoice.LessAmt__IM_LessAmt = ObjInvoice.LessAmt__IM_LessAmt + ObjInvoice.Charges02Amt__IM_Charges02Amt;
             }
 
-            if (ObjInvoice.Charges03Amt != 0)
+            if (ObjInvoice.Charges03Amt__IM_Charges03Amt != 0)
             {
-                _ChargesPerc = ObjInvoice.Charges03Perc.Substring(0, 1);
+                _ChargesPerc = ObjInvoice.Charges03Perc__IM_Charges03Perc.Substring(0, 1);
 
-                if (_ChargesPerc == "+" && ObjInvoice.Charges03Amt != 0)
-                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges03Amt;
+                if (_ChargesPerc == "+" && ObjInvoice.Charges03Amt__IM_Charges03Amt != 0)
+                    ObjInvoice.AddAmt__IM_AddAmt = ObjInvoice.AddAmt__IM_AddAmt + ObjInvoice.Charges03Amt__IM_Charges03Amt;
                 else
-                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges03Amt;
+                    ObjInvoice.LessAmt__IM_LessAmt = ObjInvoice.LessAmt__IM_LessAmt + ObjInvoice.Charges03Amt__IM_Charges03Amt;
             }
 
-            if (ObjInvoice.Charges04Amt != 0)
+            if (ObjInvoice.Charges04Amt__IM_Charges04Amt != 0)
             {
-                _ChargesPerc = ObjInvoice.Charges04Perc.Substring(0, 1);
+                _ChargesPerc = ObjInvoice.Charges04Perc__IM_Charges04Perc.Substring(0, 1);
 
-                if (_ChargesPerc == "+" && ObjInvoice.Charges04Amt != 0)
-                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges04Amt;
+                if (_ChargesPerc == "+" && ObjInvoice.Charges04Amt__IM_Charges04Amt != 0)
+                    ObjInvoice.AddAmt__IM_AddAmt = ObjInvoice.AddAmt__IM_AddAmt + ObjInvoice.Charges04Amt__IM_Charges04Amt;
                 else
-                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges04Amt;
+                    ObjInvoice.LessAmt__IM_LessAmt = ObjInvoice.LessAmt__IM_LessAmt + ObjInvoice.Charges04Amt__IM_Charges04Amt;
             }
 
-            if (ObjInvoice.Charges05Amt != 0)
+            if (ObjInvoice.Charges05Amt__IM_Charges05Amt != 0)
             {
-                _ChargesPerc = ObjInvoice.Charges05Perc.Substring(0, 1);
+                _ChargesPerc = ObjInvoice.Charges05Perc__IM_Charges05Perc.Substring(0, 1);
 
-                if (_ChargesPerc == "+" && ObjInvoice.Charges05Amt != 0)
-                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges05Amt;
+                if (_ChargesPerc == "+" && ObjInvoice.Charges05Amt__IM_Charges05Amt != 0)
+                    ObjInvoice.AddAmt__IM_AddAmt = ObjInvoice.AddAmt__IM_AddAmt + ObjInvoice.Charges05Amt__IM_Charges05Amt;
                 else
-                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges05Amt;
+                    ObjInvoice.LessAmt__IM_LessAmt = ObjInvoice.LessAmt__IM_LessAmt + ObjInvoice.Charges05Amt__IM_Charges05Amt;
             }
 
-            if (ObjInvoice.Tax01Amt != 0)
+            if (ObjInvoice.Tax01Amt__IM_Tax01Amt != 0)
             {
-                _ChargesPerc = ObjInvoice.Tax01Perc.Substring(0, 1);
+                _ChargesPerc = ObjInvoice.Tax01Perc__IM_Tax01Perc.Substring(0, 1);
 
-                if (_ChargesPerc == "+" && ObjInvoice.Tax01Amt != 0)
-                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax01Amt;
+                if (_ChargesPerc == "+" && ObjInvoice.Tax01Amt__IM_Tax01Amt != 0)
+                    ObjInvoice.AddAmt__IM_AddAmt = ObjInvoice.AddAmt__IM_AddAmt + ObjInvoice.Tax01Amt__IM_Tax01Amt;
                 else
-                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax01Amt;
+                    ObjInvoice.LessAmt__IM_LessAmt = ObjInvoice.LessAmt__IM_LessAmt + ObjInvoice.Tax01Amt__IM_Tax01Amt;
             }
 
-            if (ObjInvoice.Tax02Amt != 0)
+            if (ObjInvoice.Tax02Amt__IM_Tax02Amt != 0)
             {
-                _ChargesPerc = ObjInvoice.Tax02Perc.Substring(0, 1);
+                _ChargesPerc = ObjInvoice.Tax02Perc__IM_Tax02Perc.Substring(0, 1);
 
-                if (_ChargesPerc == "+" && ObjInvoice.Tax02Amt != 0)
-                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax02Amt;
+                if (_ChargesPerc == "+" && ObjInvoice.Tax02Amt__IM_Tax02Amt != 0)
+                    ObjInvoice.AddAmt__IM_AddAmt = ObjInvoice.AddAmt__IM_AddAmt + ObjInvoice.Tax02Amt__IM_Tax02Amt;
                 else
-                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax02Amt;
+                    ObjInvoice.LessAmt__IM_LessAmt = ObjInvoice.LessAmt__IM_LessAmt + ObjInvoice.Tax02Amt__IM_Tax02Amt;
             }
 
-            if (ObjInvoice.Tax03Amt != 0)
+            if (ObjInvoice.Tax03Amt__IM_Tax03Amt != 0)
             {
                 _ChargesPerc = ObjInvoice.Tax03Perc.Substring(0, 1);
 
-                if (_ChargesPerc == "+" && ObjInvoice.Tax03Amt != 0)
-                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax03Amt;
+                if (_ChargesPerc == "+" && ObjInvoice.Tax03Amt__IM_Tax03Amt != 0)
+                    ObjInvoice.AddAmt__IM_AddAmt = ObjInvoice.AddAmt__IM_AddAmt + ObjInvoice.Tax03Amt__IM_Tax03Amt;
                 else
-                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax03Amt;
+                    ObjInvoice.LessAmt__IM_LessAmt = ObjInvoice.LessAmt__IM_LessAmt + ObjInvoice.Tax03Amt__IM_Tax03Amt;
             }
 
-            if (ObjInvoice.Tax04Amt != 0)
+            if (ObjInvoice.Tax04Amt__IM_Tax04Amt != 0)
             {
-                _ChargesPerc = ObjInvoice.Tax04Perc.Substring(0, 1);
+                _ChargesPerc = ObjInvoice.Tax04Perc__IM_Tax04Perc.Substring(0, 1);
 
-                if (_ChargesPerc == "+" && ObjInvoice.Tax04Amt != 0)
-                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax04Amt;
+                if (_ChargesPerc == "+" && ObjInvoice.Tax04Amt__IM_Tax04Amt != 0)
+                    ObjInvoice.AddAmt__IM_AddAmt = ObjInvoice.AddAmt__IM_AddAmt + ObjInvoice.Tax04Amt__IM_Tax04Amt;
                 else
-                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax04Amt;
+                    ObjInvoice.LessAmt__IM_LessAmt = ObjInvoice.LessAmt__IM_LessAmt + ObjInvoice.Tax04Amt__IM_Tax04Amt;
             }
 
-            if (ObjInvoice.Tax05Amt != 0)
+            if (ObjInvoice.Tax05Amt__IM_Tax05Amt != 0)
             {
-                _ChargesPerc = ObjInvoice.Tax05Perc.Substring(0, 1);
+                _ChargesPerc = ObjInvoice.Tax05Perc__IM_Tax05Perc.Substring(0, 1);
 
-                if (_ChargesPerc == "+" && ObjInvoice.Tax05Amt != 0)
-                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax05Amt;
+                if (_ChargesPerc == "+" && ObjInvoice.Tax05Amt__IM_Tax05Amt != 0)
+                    ObjInvoice.AddAmt__IM_AddAmt = ObjInvoice.AddAmt__IM_AddAmt + ObjInvoice.Tax05Amt__IM_Tax05Amt;
                 else
-                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax05Amt;
+                    ObjInvoice.LessAmt__IM_LessAmt = ObjInvoice.LessAmt__IM_LessAmt + ObjInvoice.Tax05Amt__IM_Tax05Amt;
             }
 
-            if (ObjInvoice.Charges06Amt != 0)
+            if (ObjInvoice.Charges06Amt__IM_Charges06Amt != 0)
             {
-                _ChargesPerc = ObjInvoice.Charges06Perc.Substring(0, 1);
+                _ChargesPerc = ObjInvoice.Charges06Perc__IM_Charges06Perc.Substring(0, 1);
 
-                if (_ChargesPerc == "+" && ObjInvoice.Charges06Amt != 0)
-                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges06Amt;
+                if (_ChargesPerc == "+" && ObjInvoice.Charges06Amt__IM_Charges06Amt != 0)
+                    ObjInvoice.AddAmt__IM_AddAmt = ObjInvoice.AddAmt__IM_AddAmt + ObjInvoice.Charges06Amt__IM_Charges06Amt;
                 else
-                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges06Amt;
+                    ObjInvoice.LessAmt__IM_LessAmt = ObjInvoice.LessAmt__IM_LessAmt + ObjInvoice.Charges06Amt__IM_Charges06Amt;
             }
 
-            if (ObjInvoice.Charges07Amt != 0)
+            if (ObjInvoice.Charges07Amt__IM_Charges07Amt != 0)
             {
-                _ChargesPerc = ObjInvoice.Charges07Perc.Substring(0, 1);
+                _ChargesPerc = ObjInvoice.Charges07Perc__IM_Charges07Perc.Substring(0, 1);
 
-                if (_ChargesPerc == "+" && ObjInvoice.Charges07Amt != 0)
-                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges07Amt;
+                if (_ChargesPerc == "+" && ObjInvoice.Charges07Amt__IM_Charges07Amt != 0)
+                    ObjInvoice.AddAmt__IM_AddAmt = ObjInvoice.AddAmt__IM_AddAmt + ObjInvoice.Charges07Amt__IM_Charges07Amt;
                 else
-                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges07Amt;
+                    ObjInvoice.LessAmt__IM_LessAmt = ObjInvoice.LessAmt__IM_LessAmt + ObjInvoice.Charges07Amt__IM_Charges07Amt;
             }
 
-            if (ObjInvoice.Charges08Amt != 0)
+            if (ObjInvoice.Charges08Amt__IM_Charges08Amt != 0)
             {
-                _ChargesPerc = ObjInvoice.Charges08Perc.Substring(0, 1);
+                _ChargesPerc = ObjInvoice.Charges08Perc__IM_Charges08Perc.Substring(0, 1);
 
-                if (_ChargesPerc == "+" && ObjInvoice.Charges08Amt != 0)
-                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges08Amt;
+                if (_ChargesPerc == "+" && ObjInvoice.Charges08Amt__IM_Charges08Amt != 0)
+                    ObjInvoice.AddAmt__IM_AddAmt = ObjInvoice.AddAmt__IM_AddAmt + ObjInvoice.Charges08Amt__IM_Charges08Amt;
                 else
-                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges08Amt;
+                    ObjInvoice.LessAmt__IM_LessAmt = ObjInvoice.LessAmt__IM_LessAmt + ObjInvoice.Charges08Amt__IM_Charges08Amt;
             }
 
-            if (ObjInvoice.Charges09Amt != 0)
+            if (ObjInvoice.Charges09Amt__IM_Charges09Amt != 0)
             {
-                _ChargesPerc = ObjInvoice.Charges09Perc.Substring(0, 1);
+                _ChargesPerc = ObjInvoice.Charges09Perc__IM_Charges09Perc.Substring(0, 1);
 
-                if (_ChargesPerc == "+" && ObjInvoice.Charges09Amt != 0)
-                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges09Amt;
+                if (_ChargesPerc == "+" && ObjInvoice.Charges09Amt__IM_Charges09Amt != 0)
+                    ObjInvoice.AddAmt__IM_AddAmt = ObjInvoice.AddAmt__IM_AddAmt + ObjInvoice.Charges09Amt__IM_Charges09Amt;
                 else
-                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges09Amt;
+                    ObjInvoice.LessAmt__IM_LessAmt = ObjInvoice.LessAmt__IM_LessAmt + ObjInvoice.Charges09Amt__IM_Charges09Amt;
             }
 
-            if (ObjInvoice.Charges10Amt != 0)
+            if (ObjInvoice.Charges10Amt__IM_Charges10Amt != 0)
             {
-                _ChargesPerc = ObjInvoice.Charges10Perc.Substring(0, 1);
+                _ChargesPerc = ObjInvoice.Charges10Perc__IM_Charges10Perc.Substring(0, 1);
 
-                if (_ChargesPerc == "+" && ObjInvoice.Charges10Amt != 0)
-                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges10Amt;
+                if (_ChargesPerc == "+" && ObjInvoice.Charges10Amt__IM_Charges10Amt != 0)
+                    ObjInvoice.AddAmt__IM_AddAmt = ObjInvoice.AddAmt__IM_AddAmt + ObjInvoice.Charges10Amt__IM_Charges10Amt;
                 else
-                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges10Amt;
+                    ObjInvoice.LessAmt__IM_LessAmt = ObjInvoice.LessAmt__IM_LessAmt + ObjInvoice.Charges10Amt__IM_Charges10Amt;
             }
 
-            if (ObjInvoice.Tax06Amt != 0)
+            if (ObjInvoice.Tax06Amt__IM_Tax06Amt != 0)
             {
-                _ChargesPerc = ObjInvoice.Tax06Perc.Substring(0, 1);
+                _ChargesPerc = ObjInvoice.Tax06Perc__IM_Tax06Perc.Substring(0, 1);
 
-                if (_ChargesPerc == "+" && ObjInvoice.Tax06Amt != 0)
-                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax06Amt;
+                if (_ChargesPerc == "+" && ObjInvoice.Tax06Amt__IM_Tax06Amt != 0)
+                    ObjInvoice.AddAmt__IM_AddAmt = ObjInvoice.AddAmt__IM_AddAmt + ObjInvoice.Tax06Amt__IM_Tax06Amt;
                 else
-                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax06Amt;
+                    ObjInvoice.LessAmt__IM_LessAmt = ObjInvoice.LessAmt__IM_LessAmt + ObjInvoice.Tax06Amt__IM_Tax06Amt;
             }
 
-            if (ObjInvoice.Tax07Amt != 0)
+            if (ObjInvoice.Tax07Amt__IM_Tax07Amt != 0)
             {
-                _ChargesPerc = ObjInvoice.Tax07Perc.Substring(0, 1);
+                _ChargesPerc = ObjInvoice.Tax07Perc__IM_Tax07Perc.Substring(0, 1);
 
-                if (_ChargesPerc == "+" && ObjInvoice.Tax07Amt != 0)
-                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax07Amt;
+                if (_ChargesPerc == "+" && ObjInvoice.Tax07Amt__IM_Tax07Amt != 0)
+                    ObjInvoice.AddAmt__IM_AddAmt = ObjInvoice.AddAmt__IM_AddAmt + ObjInvoice.Tax07Amt__IM_Tax07Amt;
                 else
-                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax07Amt;
+                    ObjInvoice.LessAmt__IM_LessAmt = ObjInvoice.LessAmt__IM_LessAmt + ObjInvoice.Tax07Amt__IM_Tax07Amt;
             }
 
-            if (ObjInvoice.Tax08Amt != 0)
+            if (ObjInvoice.Tax08Amt__IM_Tax08Amt != 0)
             {
-                _ChargesPerc = ObjInvoice.Tax08Perc.Substring(0, 1);
+                _ChargesPerc = ObjInvoice.Tax08Perc__IM_Tax08Perc.Substring(0, 1);
 
-                if (_ChargesPerc == "+" && ObjInvoice.Tax08Amt != 0)
-                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax08Amt;
+                if (_ChargesPerc == "+" && ObjInvoice.Tax08Amt__IM_Tax08Amt != 0)
+                    ObjInvoice.AddAmt__IM_AddAmt = ObjInvoice.AddAmt__IM_AddAmt + ObjInvoice.Tax08Amt__IM_Tax08Amt;
                 else
-                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax08Amt;
+                    ObjInvoice.LessAmt__IM_LessAmt = ObjInvoice.LessAmt__IM_LessAmt + ObjInvoice.Tax08Amt__IM_Tax08Amt;
             }
 
-            if (ObjInvoice.Tax09Amt != 0)
+            if (ObjInvoice.Tax09Amt__IM_Tax09Amt != 0)
             {
-                _ChargesPerc = ObjInvoice.Tax09Perc.Substring(0, 1);
+                _ChargesPerc = ObjInvoice.Tax09Perc__IM_Tax09Perc.Substring(0, 1);
 
-                if (_ChargesPerc == "+" && ObjInvoice.Tax09Amt != 0)
-                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax09Amt;
+                if (_ChargesPerc == "+" && ObjInvoice.Tax09Amt__IM_Tax09Amt != 0)
+                    ObjInvoice.AddAmt__IM_AddAmt = ObjInvoice.AddAmt__IM_AddAmt + ObjInvoice.Tax09Amt__IM_Tax09Amt;
                 else
-                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax09Amt;
+                    ObjInvoice.LessAmt__IM_LessAmt = ObjInvoice.LessAmt__IM_LessAmt + ObjInvoice.Tax09Amt__IM_Tax09Amt;
             }
 
-            if (ObjInvoice.Tax10Amt != 0)
+            if (ObjInvoice.Tax10Amt__IM_Tax10Amt != 0)
             {
-                _ChargesPerc = ObjInvoice.Tax10Perc.Substring(0, 1);
+                _ChargesPerc = ObjInvoice.Tax10Perc__IM_Tax10Perc.Substring(0, 1);
 
-                if (_ChargesPerc == "+" && ObjInvoice.Tax10Amt != 0)
-                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Tax10Amt;
+                if (_ChargesPerc == "+" && ObjInvoice.Tax10Amt__IM_Tax10Amt != 0)
+                    ObjInvoice.AddAmt__IM_AddAmt = ObjInvoice.AddAmt__IM_AddAmt + ObjInvoice.Tax10Amt__IM_Tax10Amt;
                 else
-                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Tax10Amt;
+                    ObjInvoice.LessAmt__IM_LessAmt = ObjInvoice.LessAmt__IM_LessAmt + ObjInvoice.Tax10Amt__IM_Tax10Amt;
             }
 
-            if (ObjInvoice.Charges11Amt != 0)
+            if (ObjInvoice.Charges11Amt__IM_Charges11Amt != 0)
             {
-                _ChargesPerc = ObjInvoice.Charges11Perc.Substring(0, 1);
+                _ChargesPerc = ObjInvoice.Charges11Perc__IM_Charges11Perc.Substring(0, 1);
 
-                if (_ChargesPerc == "+" && ObjInvoice.Charges11Amt != 0)
-                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges11Amt;
+                if (_ChargesPerc == "+" && ObjInvoice.Charges11Amt__IM_Charges11Amt != 0)
+                    ObjInvoice.AddAmt__IM_AddAmt = ObjInvoice.AddAmt__IM_AddAmt + ObjInvoice.Charges11Amt__IM_Charges11Amt;
                 else
-                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + (ObjInvoice.Charges11Amt * -1);
+                    ObjInvoice.LessAmt__IM_LessAmt = ObjInvoice.LessAmt__IM_LessAmt + (ObjInvoice.Charges11Amt__IM_Charges11Amt * -1);
             }
 
-            if (ObjInvoice.Charges12Amt != 0)
+            if (ObjInvoice.Charges12Amt__IM_Charges12Amt != 0)
             {
-                _ChargesPerc = ObjInvoice.Charges12Perc.Substring(0, 1);
+                _ChargesPerc = ObjInvoice.Charges12Perc__IM_Charges12Perc.Substring(0, 1);
 
-                if (_ChargesPerc == "+" && ObjInvoice.Charges12Amt != 0)
-                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges12Amt;
+                if (_ChargesPerc == "+" && ObjInvoice.Charges12Amt__IM_Charges12Amt != 0)
+                    ObjInvoice.AddAmt__IM_AddAmt = ObjInvoice.AddAmt__IM_AddAmt + ObjInvoice.Charges12Amt__IM_Charges12Amt;
                 else
-                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges12Amt;
+                    ObjInvoice.LessAmt__IM_LessAmt = ObjInvoice.LessAmt__IM_LessAmt + ObjInvoice.Charges12Amt__IM_Charges12Amt;
             }
 
-            if (ObjInvoice.Charges13Amt != 0)
+            if (ObjInvoice.Charges13Amt__IM_Charges13Amt != 0)
             {
-                _ChargesPerc = ObjInvoice.Charges13Perc.Substring(0, 1);
+                _ChargesPerc = ObjInvoice.Charges13Perc__IM_Charges13Perc.Substring(0, 1);
 
-                if (_ChargesPerc == "+" && ObjInvoice.Charges13Amt != 0)
-                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges13Amt;
+                if (_ChargesPerc == "+" && ObjInvoice.Charges13Amt__IM_Charges13Amt != 0)
+                    ObjInvoice.AddAmt__IM_AddAmt = ObjInvoice.AddAmt__IM_AddAmt + ObjInvoice.Charges13Amt__IM_Charges13Amt;
                 else
-                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges13Amt;
+                    ObjInvoice.LessAmt__IM_LessAmt = ObjInvoice.LessAmt__IM_LessAmt + ObjInvoice.Charges13Amt__IM_Charges13Amt;
             }
 
-            if (ObjInvoice.Charges14Amt != 0)
+            if (ObjInvoice.Charges14Amt__IM_Charges14Amt != 0)
             {
-                _ChargesPerc = ObjInvoice.Charges14Perc.Substring(0, 1);
+                _ChargesPerc = ObjInvoice.Charges14Perc__IM_Charges14Perc.Substring(0, 1);
 
-                if (_ChargesPerc == "+" && ObjInvoice.Charges14Amt != 0)
-                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges14Amt;
+                if (_ChargesPerc == "+" && ObjInvoice.Charges14Amt__IM_Charges14Amt != 0)
+                    ObjInvoice.AddAmt__IM_AddAmt = ObjInvoice.AddAmt__IM_AddAmt + ObjInvoice.Charges14Amt__IM_Charges14Amt;
                 else
-                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges14Amt;
+                    ObjInvoice.LessAmt__IM_LessAmt = ObjInvoice.LessAmt__IM_LessAmt + ObjInvoice.Charges14Amt__IM_Charges14Amt;
             }
 
-            if (ObjInvoice.Charges15Amt != 0)
+            if (ObjInvoice.Charges15Amt__IM_Charges15Amt != 0)
             {
-                _ChargesPerc = ObjInvoice.Charges15Perc.Substring(0, 1);
+                _ChargesPerc = ObjInvoice.Charges15Perc__IM_Charges15Perc.Substring(0, 1);
 
-                if (_ChargesPerc == "+" && ObjInvoice.Charges15Amt != 0)
-                    ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.Charges15Amt;
+                if (_ChargesPerc == "+" && ObjInvoice.Charges15Amt__IM_Charges15Amt != 0)
+                    ObjInvoice.AddAmt__IM_AddAmt = ObjInvoice.AddAmt__IM_AddAmt + ObjInvoice.Charges15Amt__IM_Charges15Amt;
                 else
-                    ObjInvoice.LessAmt = ObjInvoice.LessAmt + ObjInvoice.Charges15Amt;
+                    ObjInvoice.LessAmt__IM_LessAmt = ObjInvoice.LessAmt__IM_LessAmt + ObjInvoice.Charges15Amt__IM_Charges15Amt;
             }
 
             // The sign of RoundOff picks the bucket. A negative value is subtracted, so LessAmt
             // grows by its size: -0.40 adds 0.40 to LessAmt, while +0.30 adds 0.30 to AddAmt. Zero
             // takes the AddAmt branch and changes nothing.
-            if (ObjInvoice.RoundOff < 0)
+            if (ObjInvoice.RoundOff__IM_RndOff < 0)
             {
-                ObjInvoice.LessAmt = ObjInvoice.LessAmt - ObjInvoice.RoundOff;
+                ObjInvoice.LessAmt__IM_LessAmt = ObjInvoice.LessAmt__IM_LessAmt - ObjInvoice.RoundOff__IM_RndOff;
             }
             else
             {
-                ObjInvoice.AddAmt = ObjInvoice.AddAmt + ObjInvoice.RoundOff;    
+                ObjInvoice.AddAmt__IM_AddAmt = ObjInvoice.AddAmt__IM_AddAmt + ObjInvoice.RoundOff__IM_RndOff;    
             }
 
             // This uses the default midpoint rule (to even), unlike the AwayFromZero rounding of
             // the row taxes, so an exact half cent can land differently here than in the grid.
-            ObjInvoice.AddAmt = Math.Round(ObjInvoice.AddAmt, 2);
-            ObjInvoice.LessAmt = Math.Round(ObjInvoice.LessAmt, 2);
+            ObjInvoice.AddAmt__IM_AddAmt = Math.Round(ObjInvoice.AddAmt__IM_AddAmt, 2);
+            ObjInvoice.LessAmt__IM_LessAmt = Math.Round(ObjInvoice.LessAmt__IM_LessAmt, 2);
         }
     }
 }

@@ -53,7 +53,7 @@ namespace ABM_6.Forms.GPurchaseR
         public string strChallanId = "";
         public string DirectFlag = "F";
 
-        Challan ObjOrder = new Challan();
+        ABM6_Challan.Defination.Challan ObjOrder = new ABM6_Challan.Defination.Challan();
         public int SelectedChallanNo = 0;
         public string EditDirectFlag = "F";
 
@@ -295,7 +295,7 @@ namespace ABM_6.Forms.GPurchaseR
                     ObjInvoice.GSTNo__IM_GSTNo = alstcustomerNew.SelectedItem.AccDetails.CGSTNo__AD_CGSTNo;
                 }
 
-                Account ObjAcc = new Account();
+                ABM6_Account.Account ObjAcc = new ABM6_Account.Account();
                 // The account is read again from the data layer, and its address and GST number
                 // overwrite the values just taken from SelectedItem. The stored values therefore
                 // always come from this read.

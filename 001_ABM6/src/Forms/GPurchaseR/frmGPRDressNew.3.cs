@@ -465,7 +465,7 @@ namespace ABM_6.Forms.GPurchaseR
             long Invoice_Id;
             string strLicenseMsg;
 
-            List<Invoice> LstInvoiceAll;
+            List<ABM6_Invoice.Defination.Invoice> LstInvoiceAll;
             try
             {
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   Start.  SaveFlag : " + SaveFlag);
@@ -514,7 +514,7 @@ namespace ABM_6.Forms.GPurchaseR
                     return;
                 }
 
-                LstInvoiceAll = new List<Invoice>(); ;
+                LstInvoiceAll = new List<ABM6_Invoice.Defination.Invoice>(); ;
 
 
                 if (txtInvNo.Text == "")

@@ -14,7 +14,6 @@ namespace ABM_6.Forms.GPurchaseR
 {
     public partial class frmGPRDressNew : Form
     {
-        ABM6_Invoice.Defination.Purchase ObjInvoice = null;
 
         /// <summary>
         /// Adds each nonzero charge and tax amount, then the round-off, onto the running AddAmt and

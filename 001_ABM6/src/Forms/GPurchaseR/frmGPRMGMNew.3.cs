@@ -27,7 +27,7 @@ namespace ABM_6.Forms.GPurchaseR
         /// Loads the items of the transaction challans into the grid
         /// </summary>
         /// <param name="ObjlstChallanTran"></param>
-        public void Fill_TransactionINvoice(List<Challan> ObjlstChallanTran)
+        public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
             try
             {

@@ -42,12 +42,8 @@ namespace ABM_6.Forms.GPurchaseR
 
         string LogMessage = "";
         public long ItemId = 0;
-        public string Flag;
-        bool blnGridChanged = false;
         #endregion
         #region Defination Object
-        ABM6_Invoice.Defination.Purchase ObjInvoice;
-        ABM6_Invoice.DataLayer.PurchaseDL ObjPurchaseDL;
         #endregion
         #region Funs...
         #region Private Funs..

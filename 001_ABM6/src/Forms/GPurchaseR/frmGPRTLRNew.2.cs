@@ -126,7 +126,7 @@ namespace ABM_6.Forms.GPurchaseR
                 // The address and GST number read from the saved account overwrite the ones taken
                 // from the selected list item just above, so the stored values always come from
                 // this read.
-                Account objAccount1 = new Account();
+                ABM6_Account.Account objAccount1 = new ABM6_Account.Account();
                 objAccount1 = Program.ObjAccountDL.Readaccount_detail(Convert.ToInt64(alstcustomerNew.SelId));
                 ObjInvoice.CustomerAdd__IM_CustAdd = objAccount1.AccDetails.PrintingAddress__AD_PrintingAddress;
                 ObjInvoice.GSTNo__IM_GSTNo = objAccount1.AccDetails.CGSTNo__AD_CGSTNo;

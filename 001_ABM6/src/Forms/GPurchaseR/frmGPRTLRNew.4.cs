@@ -53,7 +53,7 @@ namespace ABM_6.Forms.GPurchaseR
                     txtInvNo.Focus();
                     return;
                 }
-                List<Invoice> ObjInvoicelst = new List<Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> ObjInvoicelst = new List<ABM6_Invoice.Defination.Invoice>();
                 // Parsed before the save so the duplicate message can show the number tried and
                 // the next one. Empty or non-numeric text throws a FormatException, handled by the
                 // catch.

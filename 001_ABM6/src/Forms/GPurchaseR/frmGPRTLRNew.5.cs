@@ -12,7 +12,6 @@ using ABM_6.Forms.Account;
 using ABM6_Challan;
 using Item = ABM6_Item.Item;
 using Keyword = ABM6_Item.Keyword;
-using ContactDelivery = ABM6_Reference.ContactDelivery;
 
 namespace ABM_6.Forms.GPurchaseR
 {
@@ -43,13 +42,11 @@ namespace ABM_6.Forms.GPurchaseR
         /// <summary>
         /// When this is "E", UserDeletingRow refuses every row deletion.
         /// </summary>
-        public string Flag;
         /// <summary>
         /// Gate for the grid's recalculation. Calculate clears it while writing cells, so
         /// CellValueChanged doesn't run the GST pass in the middle of an update. It is set again
         /// once the row is done and after a row deletion.
         /// </summary>
-        private bool blnGridChanged;
       
 
         #region create object
@@ -57,7 +54,6 @@ namespace ABM_6.Forms.GPurchaseR
         /// Holds the charge, tax and total values that FillSetChargesAndTotalNew copies into the
         /// summary rows.
         /// </summary>
-        ABM6_Challan.Defination.Challan ObjOrder = new ABM6_Challan.Defination.Challan();
 
 
         #endregion

@@ -6,12 +6,10 @@ namespace ABM_6.Forms.GPurchaseR
 {
     public partial class frmGPRTLRNew : Form
     {
-		private Button btnCancel;
 		private Button btnSave;
 		private Panel pnlHeader;
 		private Label lblHeader;
 		private GroupBox gbWork;
-		private DataGridView dataGridView1;
         private DateTimePicker dtpDate;
         private TextBox txtInvNo;
         private TextBox txtInvoiceNo;
@@ -27,7 +25,6 @@ namespace ABM_6.Forms.GPurchaseR
         private Label label22;
         private Label label12;
         private Button btnAdd;
-        private ComboBox cmbGroup;
         private ComboBox cmbratelist;
         private Label label26;
         private Label label37;
@@ -66,14 +63,10 @@ namespace ABM_6.Forms.GPurchaseR
         private Label label36;
         private TextBox txtRateNetAmt;
         private Label lblLabel;
-        private TextBox txtPcs;
         private Label label15;
         private Label label47;
-        private TextBox txtRate;
         private Label label40;
         private Label label24;
-        private ComboBox cmbCashCredit;
-        private ObbeNixGrid alstcustomerNew;
         private WeldanoItemListGrid alstItem;
         private Label label38;
         private Label label21;
@@ -90,7 +83,6 @@ namespace ABM_6.Forms.GPurchaseR
         private Label label13;
         private Label label23;
         private TextBox txtAgentComPer;
-        private TextBox txtDeliveryAt;
         private Label label8;
         private Label label10;
         private TextBox txtDisplayName;
@@ -98,8 +90,6 @@ namespace ABM_6.Forms.GPurchaseR
         private TextBox txtRemarks;
         private DateTimePicker dtpChallanDate;
         private DateTimePicker dtpLrDate;
-        private TextBox txtChallanNo;
-        private TextBox txtLrNo;
         private Label label9;
         private Label label11;
         private Label label17;
@@ -122,22 +112,17 @@ namespace ABM_6.Forms.GPurchaseR
         private RadioButton rdTotal;
         private RadioButton rdGSTRate;
         private RadioButton rdRate;
-        private RadioButton rdNetAmt;
         private Label label48;
         private TextBox txtBarCode1;
         private Label label52;
-        private ComboBox cmbRegisterd;
         private Label label16;
         private TextBox txtGstRate;
-        private CheckBox chkReverseCharge;
         private Label label49;
         private Label label50;
         private TextBox txtCessAmt;
         private TextBox txtCessPer;
         private DataGridView DataGridView2;
         private TextBox txtRecAmt;
-        private TextBox txtP;
-        private TextBox txtTotal;
         /// <summary>
         /// These working-state fields are public so code outside the form can read or set them on
         /// the instance. They have no initialisers, so until assigned the arrays are null and the
@@ -145,7 +130,6 @@ namespace ABM_6.Forms.GPurchaseR
         /// </summary>
         public string[] itemType;
         public string[] ReportNameInvoice;
-        private string LogMessage;
         public int IntRow;
         public long GvId;
         public int GrpId;
@@ -154,7 +138,6 @@ namespace ABM_6.Forms.GPurchaseR
 		/// Holds components that are not controls and need disposing. It can be null, which Dispose
 		/// allows for.
 		/// </summary>
-		private System.ComponentModel.IContainer components;
 		
 		/// <summary>
 		/// Overrides the form's disposal so that its component container is released along with the

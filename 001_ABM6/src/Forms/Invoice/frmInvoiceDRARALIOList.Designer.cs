@@ -87,6 +87,8 @@ namespace ABM_6.Forms.Invoice
             this.amisysPeriod1 = new AmisysPeriodL.AmisysPeriodL();
             this.checkBox1 = new System.Windows.Forms.CheckBox();
             this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
+            this.alstFilter = new ObbeNix.ObbeNixGrid();
+            this.alstagent = new ObbeNix.ObbeNixGrid();
             this.cmbCommission = new System.Windows.Forms.ComboBox();
             this.label13 = new System.Windows.Forms.Label();
             this.cmbOrderBy = new System.Windows.Forms.ComboBox();
@@ -590,6 +592,24 @@ namespace ABM_6.Forms.Invoice
             this.amPeriod.Size = new System.Drawing.Size(190, 22);
             this.amPeriod.Load += new System.EventHandler(this.amPeriod_Load);
             this.Controls.Add(this.amPeriod);
+            // alstFilter
+            this.alstFilter.Name = "alstFilter";
+            this.alstFilter.Location = new System.Drawing.Point(406, 40);
+            this.alstFilter.Size = new System.Drawing.Size(190, 22);
+            this.alstFilter.SelText = "";
+            this.alstFilter.SelIndexChanged += new ObbeNix.ObbeNixGrid.SelItemListHandler(this.alstFilter_SelIndexChanged);
+            this.alstFilter.ShowList += new ObbeNix.ObbeNixGrid.ShowListHandler(this.alstFilter_ShowList);
+            this.alstFilter.Load += new System.EventHandler(this.alstFilter_Load);
+            this.alstFilter.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.alstFilter_KeyPress);
+            this.Controls.Add(this.alstFilter);
+            // alstagent
+            this.alstagent.Name = "alstagent";
+            this.alstagent.Location = new System.Drawing.Point(604, 40);
+            this.alstagent.Size = new System.Drawing.Size(190, 22);
+            this.alstagent.SelText = "";
+            this.alstagent.SelIndexChanged += new ObbeNix.ObbeNixGrid.SelItemListHandler(this.alstagent_SelIndexChanged);
+            this.alstagent.ShowList += new ObbeNix.ObbeNixGrid.ShowListHandler(this.alstagent_ShowList);
+            this.Controls.Add(this.alstagent);
             // cmbCommission
             this.cmbCommission.Name = "cmbCommission";
             this.cmbCommission.Location = new System.Drawing.Point(1000, 322);

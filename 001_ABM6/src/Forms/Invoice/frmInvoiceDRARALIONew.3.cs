@@ -28,7 +28,7 @@ namespace ABM_6.Forms.Invoice
 
                 if (Custid > 0)
                 {
-                    Account objAccount = new Account();
+                    ABM6_Account.Account objAccount = new ABM6_Account.Account();
                     LedgerDL ObjLedgerDL = new LedgerDL(Program.MyCmp2, Program.oGlobal);
 
                     objAccount = Program.ObjAccountDL.ReadAccountNew(Custid);
@@ -133,7 +133,7 @@ namespace ABM_6.Forms.Invoice
                 // selected. If the group has no accounts, the combo is left empty.
                 long salesId = Convert.ToInt64(strValue.ToString());
                 int j = 0;
-                List<Account> lstAccount = new List<Account>();
+                List<ABM6_Account.Account> lstAccount = new List<ABM6_Account.Account>();
                 lstAccount = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.GrpSales.ToString(), "", "", "");
                 if (lstAccount.Count > 0)
                 {

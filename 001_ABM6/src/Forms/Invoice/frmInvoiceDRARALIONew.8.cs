@@ -175,7 +175,7 @@ namespace ABM_6.Forms.Invoice
                 List<AmisysItem> OrdItems = new List<AmisysItem>();
                 for (int i = 0; i < MyColl.Count; i++)
                 {
-                    OrdItems.Add(new Weldano.AmisysItem(MyColl[i].KeyValue, MyColl[i].GrpNo));
+                    OrdItems.Add(new Weldano.AmisysItem(MyColl[i].KeyValue__Z_KeyValue, MyColl[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = OrdItems;
                 frm.X_Axis = (this.gbWork.Location.X + 115);
@@ -228,7 +228,7 @@ namespace ABM_6.Forms.Invoice
 
                 if (alstItem.SelId > 0)
                 {
-                    Item MyItem = new Item();
+                    ABM6_Item.Item MyItem = new ABM6_Item.Item();
                     RateList oRate = new RateList();
 
                     string ItemRateType = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "ItemRateType", "1");
@@ -243,24 +243,24 @@ namespace ABM_6.Forms.Invoice
                         // rate is used in its place. So an explicit zero rate cannot be stored
                         // this way.
                         oRate = Program.ObjRateListDL.ReadItemInvoice(SelAccId, alstItem.SelId);
-                        if (oRate.Rate != 0) { txtRate.Text = oRate.Rate.ToString(); }
-                        if (oRate.Rate == 0) { txtRate.Text = oRate.MasterRate.ToString(); }
+                        if (oRate.Rate__R_Rate != 0) { txtRate.Text = oRate.Rate__R_Rate.ToString(); }
+                        if (oRate.Rate__R_Rate == 0) { txtRate.Text = oRate.MasterRate.ToString(); }
                     }
 
                     if (ItemRateType == "2")
                     {
                         long SelAccId = alstcustomerNew.SelId;
                         oRate = Program.ObjRateListDL.ReadItemInvoice(SelAccId, alstItem.SelId);
-                        if (oRate.Rate != 0) { txtRate.Text = oRate.Rate.ToString(); }
-                        if (oRate.Rate == 0) { txtRate.Text = oRate.MasterRate.ToString(); }
+                        if (oRate.Rate__R_Rate != 0) { txtRate.Text = oRate.Rate__R_Rate.ToString(); }
+                        if (oRate.Rate__R_Rate == 0) { txtRate.Text = oRate.MasterRate.ToString(); }
                     }
 
                     if (ItemRateType == "4")
                     {
                         long SelAccId = alstAgent.SelId;
                         oRate = Program.ObjRateListDL.ReadItemInvoice(SelAccId, alstItem.SelId);
-                        if (oRate.Rate != 0) { txtRate.Text = oRate.Rate.ToString(); }
-                        if (oRate.Rate == 0) { txtRate.Text = oRate.MasterRate.ToString(); }
+                        if (oRate.Rate__R_Rate != 0) { txtRate.Text = oRate.Rate__R_Rate.ToString(); }
+                        if (oRate.Rate__R_Rate == 0) { txtRate.Text = oRate.MasterRate.ToString(); }
                     }
 
                     if (ItemRateType == "1")
@@ -268,7 +268,7 @@ namespace ABM_6.Forms.Invoice
                         MyItem = Program.ObjItemDL.ReadItem(long.Parse(alstItem.SelId.ToString()));
 
                         // A SaleRate1 of zero leaves whatever rate was already in the box.
-                        if (MyItem.SaleRate1 != 0) { txtRate.Text = MyItem.SaleRate1.ToString(); }
+                        if (MyItem.SaleRate1__IM_SRate1 != 0) { txtRate.Text = MyItem.SaleRate1__IM_SRate1.ToString(); }
                     }
                 }
             }
@@ -344,7 +344,7 @@ namespace ABM_6.Forms.Invoice
                 List<AmisysItem> OrdItems = new List<AmisysItem>();
                 for (int i = 0; i < MyColl.Count; i++)
                 {
-                    OrdItems.Add(new Weldano.AmisysItem(MyColl[i].KeyValue, MyColl[i].GrpNo));
+                    OrdItems.Add(new Weldano.AmisysItem(MyColl[i].KeyValue__Z_KeyValue, MyColl[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = OrdItems;
                 frm.X_Axis = (this.gbWork.Location.X +275);
@@ -428,7 +428,7 @@ namespace ABM_6.Forms.Invoice
                 List<AmisysItem> OrdItems = new List<AmisysItem>();
                 for (int i = 0; i < MyColl.Count; i++)
                 {
-                    OrdItems.Add(new Weldano.AmisysItem(MyColl[i].KeyValue, MyColl[i].GrpNo));
+                    OrdItems.Add(new Weldano.AmisysItem(MyColl[i].KeyValue__Z_KeyValue, MyColl[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = OrdItems;
                 frm.X_Axis = (this.gbWork.Location.X + 650);
@@ -498,7 +498,7 @@ namespace ABM_6.Forms.Invoice
                     List<AmisysItem> OrdItems = new List<AmisysItem>();
                     for (int i = 0; i < MyColl.Count; i++)
                     {
-                        OrdItems.Add(new Weldano.AmisysItem(MyColl[i].KeyValue, MyColl[i].GrpNo));
+                        OrdItems.Add(new Weldano.AmisysItem(MyColl[i].KeyValue__Z_KeyValue, MyColl[i].GrpNo__Z_GrpNo));
                     }
                     frm.Myitems = OrdItems;                
                     frm.X_Axis = 195;
@@ -547,7 +547,7 @@ namespace ABM_6.Forms.Invoice
                     List<AmisysItem> OrdItems = new List<AmisysItem>();
                     for (int i = 0; i < MyColl.Count; i++)
                     {
-                        OrdItems.Add(new Weldano.AmisysItem(MyColl[i].KeyValue, MyColl[i].GrpNo));
+                        OrdItems.Add(new Weldano.AmisysItem(MyColl[i].KeyValue__Z_KeyValue, MyColl[i].GrpNo__Z_GrpNo));
                     }
                     frm.Myitems = OrdItems;
                      frm.X_Axis = 195;

@@ -689,6 +689,15 @@ namespace ABM_6.Forms.Invoice
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmInvoiceDRARALIONew_KeyDown);
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.frmInvoiceDRARALIONew_KeyPress);
             this.Load += new System.EventHandler(this.frmInvoiceDRARALIONew_Load);
+            this.alstcustomerNew.ShowList += this.alstcustomerNew_ShowList;
+            this.alstcustomerNew.SelIndexChanged += this.alstcustomerNew_SelIndexChanged;
+            this.alstDelivery.ShowList += this.alstDelivery_ShowList;
+            this.alstAgent.ShowList += this.alstAgent_ShowList;
+            this.alstTrasport.ShowList += this.alstTrasport_ShowList;
+            this.alstItem.ShowList += this.alstItem_ShowList;
+            this.alstItem.SelIndexChanged += this.alstItem_SelIndexChanged;
+            this.alstHaste.ShowList += this.alstHaste_ShowList;
+            this.alstAgent.SelIndexChanged += this.alstAgent_SelIndexChanged;
             this.ResumeLayout(false);
         }
     }

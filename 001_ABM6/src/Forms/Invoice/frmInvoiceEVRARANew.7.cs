@@ -178,7 +178,7 @@ namespace ABM_6.Forms.Invoice
                 List<AmisysItem> myitems = new List<AmisysItem>();
                 for (int x = 0; x < kwList.Count; x++)
                 {
-                    myitems.Add(new AmisysItem(kwList[x].KeyValue, kwList[x].GrpNo));
+                    myitems.Add(new AmisysItem(kwList[x].KeyValue__Z_KeyValue, kwList[x].GrpNo__Z_GrpNo));
                 }
                 list.Myitems = myitems;
                 list.X_Axis = this.gbWork.Location.X + 0x73;
@@ -234,7 +234,7 @@ namespace ABM_6.Forms.Invoice
                 // is still stored globally first.
                 if (this.alstItem.SelId > 0)
                 {
-                    Item item = new Item();
+                    ABM6_Item.Item item = new ABM6_Item.Item();
                     RateList rtItem = new RateList();
                     string sRateType = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "ItemRateType", "1");
                     if (sRateType == "5")
@@ -245,11 +245,11 @@ namespace ABM_6.Forms.Invoice
                         // a rate of 0 falls back to the master rate.
                         rateId = ((AmisysItem)cmbratelist.SelectedItem).Value;
                         rtItem = Program.ObjRateListDL.ReadItemInvoice(rateId, alstItem.SelId);
-                        if (rtItem.Rate != 0)
+                        if (rtItem.Rate__R_Rate != 0)
                         {
-                            this.txtRate.Text = rtItem.Rate.ToString();
+                            this.txtRate.Text = rtItem.Rate__R_Rate.ToString();
                         }
-                        if (rtItem.Rate == 0)
+                        if (rtItem.Rate__R_Rate == 0)
                         {
                             this.txtRate.Text = rtItem.MasterRate.ToString();
                         }
@@ -258,11 +258,11 @@ namespace ABM_6.Forms.Invoice
                     {
                         long rateId = this.alstcustomerNew.SelId;
                         rtItem = Program.ObjRateListDL.ReadItemInvoice(rateId, alstItem.SelId);
-                        if (rtItem.Rate != 0)
+                        if (rtItem.Rate__R_Rate != 0)
                         {
-                            this.txtRate.Text = rtItem.Rate.ToString();
+                            this.txtRate.Text = rtItem.Rate__R_Rate.ToString();
                         }
-                        if (rtItem.Rate == 0)
+                        if (rtItem.Rate__R_Rate == 0)
                         {
                             this.txtRate.Text = rtItem.MasterRate.ToString();
                         }
@@ -271,11 +271,11 @@ namespace ABM_6.Forms.Invoice
                     {
                         long rateId = this.alstAgent.SelId;
                         rtItem = Program.ObjRateListDL.ReadItemInvoice(rateId, alstItem.SelId);
-                        if (rtItem.Rate != 0)
+                        if (rtItem.Rate__R_Rate != 0)
                         {
-                            this.txtRate.Text = rtItem.Rate.ToString();
+                            this.txtRate.Text = rtItem.Rate__R_Rate.ToString();
                         }
-                        if (rtItem.Rate == 0)
+                        if (rtItem.Rate__R_Rate == 0)
                         {
                             this.txtRate.Text = rtItem.MasterRate.ToString();
                         }
@@ -286,9 +286,9 @@ namespace ABM_6.Forms.Invoice
                         // when that rate is 0; any type other than 1, 2, 4 or 5 leaves txtRate
                         // unchanged as well.
                         item = Program.ObjItemDL.ReadItem(long.Parse(this.alstItem.SelId.ToString()));
-                        if (item.SaleRate1 != 0)
+                        if (item.SaleRate1__IM_SRate1 != 0)
                         {
-                            this.txtRate.Text = item.SaleRate1.ToString();
+                            this.txtRate.Text = item.SaleRate1__IM_SRate1.ToString();
                         }
                     }
                 }
@@ -351,7 +351,7 @@ namespace ABM_6.Forms.Invoice
                 List<AmisysItem> myitems = new List<AmisysItem>();
                 for (int x = 0; x < kwList.Count; x++)
                 {
-                    myitems.Add(new AmisysItem(kwList[x].KeyValue, kwList[x].GrpNo));
+                    myitems.Add(new AmisysItem(kwList[x].KeyValue__Z_KeyValue, kwList[x].GrpNo__Z_GrpNo));
                 }
                 list.Myitems = myitems;
                 list.X_Axis = this.gbWork.Location.X + 0x113;
@@ -433,7 +433,7 @@ namespace ABM_6.Forms.Invoice
                 List<AmisysItem> myitems = new List<AmisysItem>();
                 for (int x = 0; x < kwList.Count; x++)
                 {
-                    myitems.Add(new AmisysItem(kwList[x].KeyValue, kwList[x].GrpNo));
+                    myitems.Add(new AmisysItem(kwList[x].KeyValue__Z_KeyValue, kwList[x].GrpNo__Z_GrpNo));
                 }
                 list.Myitems = myitems;
                 list.X_Axis = this.gbWork.Location.X + 650;
@@ -486,7 +486,7 @@ namespace ABM_6.Forms.Invoice
                     List<AmisysItem> myitems = new List<AmisysItem>();
                     for (int x = 0; x < kwList.Count; x++)
                     {
-                        myitems.Add(new AmisysItem(kwList[x].KeyValue, kwList[x].GrpNo));
+                        myitems.Add(new AmisysItem(kwList[x].KeyValue__Z_KeyValue, kwList[x].GrpNo__Z_GrpNo));
                     }
                     list.Myitems = myitems;
                     // Fixed screen coordinates are used here rather than positions relative to
@@ -814,7 +814,7 @@ namespace ABM_6.Forms.Invoice
                     List<AmisysItem> myitems = new List<AmisysItem>();
                     for (int x = 0; x < kwList.Count; x++)
                     {
-                        myitems.Add(new AmisysItem(kwList[x].KeyValue, kwList[x].GrpNo));
+                        myitems.Add(new AmisysItem(kwList[x].KeyValue__Z_KeyValue, kwList[x].GrpNo__Z_GrpNo));
                     }
                     list.Myitems = myitems;
                     list.X_Axis = 0xc3;

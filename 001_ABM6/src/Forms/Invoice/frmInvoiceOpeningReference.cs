@@ -1249,6 +1249,9 @@ namespace ABM_6.Forms.Invoice
                 // no customer or agent having been picked.
                 ObjInvoiceFilter.CustId = alstFilter.SelId;
                 ObjInvoiceFilter.AgentId = alstagent.SelId;
+                // This screen has no amount bounds: -1 tells ReadAll_OpeningReferenceList to skip them.
+                ObjInvoiceFilter.AmountFrom = -1;
+                ObjInvoiceFilter.AmountTo = -1;
 
                 FillGV(ObjInvoiceFilter);
             }

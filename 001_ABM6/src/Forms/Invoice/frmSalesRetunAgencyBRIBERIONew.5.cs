@@ -20,7 +20,7 @@ namespace ABM_6.Forms.Invoice
                 int obj;
                 int op;
                 ItemGroup objGrp = new ItemGroup();
-                Item objItem = new Item();
+                ABM6_Item.Item objItem = new ABM6_Item.Item();
                 List<InvoiceTransaction> objTItem = new List<InvoiceTransaction>();
                 objTItem = Program.ObjInvoiceDL.ReadInvoiceItem(Id, 0);
                 // blnGridChanged stays false while rows are written and is set back only after the

@@ -17,7 +17,7 @@ namespace ABM_6.Forms.Invoice
                 long i = alstSupplierParty.SelId;
                 if (alstSupplierParty.SelId > 0)
                 {
-                    Account supObj = new Account();
+                    ABM6_Account.Account supObj = new ABM6_Account.Account();
                     supObj = Program.ObjAccountDL.ReadAccountNew(alstSupplierParty.SelId);
                     txtfrom.Text = supObj.AccDetails.City__AD_City;
                     // A missing or empty commission blanks txtCommPer. An id of 0 or less leaves
@@ -421,7 +421,7 @@ namespace ABM_6.Forms.Invoice
                 long i = myAgent.Value;
                 if (i > 0)
                 {
-                    Account supObj = new Account();
+                    ABM6_Account.Account supObj = new ABM6_Account.Account();
                     supObj = Program.ObjAccountDL.ReadAccountNew(i);
                     // A missing or empty commission blanks txtAgentComPer.
                     if (supObj.AccDetails.Comm__AD_Comm != null && supObj.AccDetails.Comm__AD_Comm.ToString() != "")

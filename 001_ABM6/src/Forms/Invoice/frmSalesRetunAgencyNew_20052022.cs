@@ -400,7 +400,7 @@ namespace ABM_6.Forms.Invoice
                 long lngAccId = item.Value;
                 if (lngAccId > 0)
                 {
-                    Account account = new Account();
+                    ABM6_Account.Account account = new ABM6_Account.Account();
                     account = Program.ObjAccountDL.ReadAccountNew(lngAccId);
                     if (account.AccDetails.Comm__AD_Comm != null && account.AccDetails.Comm__AD_Comm.ToString() != "")
                     {

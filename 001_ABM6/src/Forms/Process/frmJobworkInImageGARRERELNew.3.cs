@@ -325,7 +325,7 @@ namespace ABM_6.Forms.Process
 
                 }
 
-                List<Invoice> lst = new List<Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> lst = new List<ABM6_Invoice.Defination.Invoice>();
                 if (txtInvNo.Text == "")
                 {
                     MessageBox.Show("Enter InvNO ", "Meassge", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -469,7 +469,7 @@ namespace ABM_6.Forms.Process
                 RptNm = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "InvTypeOption", "");
 
                 Originaldup = "Original";
-                Invoice objInv = new Invoice();
+                ABM6_Invoice.Defination.Invoice objInv = new ABM6_Invoice.Defination.Invoice();
                 char NetAmtinWords = ('Y');
 
                 // The caller's PrintFlag is replaced, so the data is always inserted as "Jobwork

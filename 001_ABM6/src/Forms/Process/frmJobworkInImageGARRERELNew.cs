@@ -58,40 +58,40 @@ namespace ABM_6.Forms.Process
             {
                 ObjInvoice = ObjJobworkDL.Read_JobworkInNew(Id);
 
-                txtInvSuffix.Text = ObjInvoice.To;
+                txtInvSuffix.Text = ObjInvoice.To__IM_To;
                 
                 // SelId is an int, so a CustomerId beyond the Int32 range makes Parse throw, and
                 // the outer catch reports it.
-                alstWorker.SelId = (Int32.Parse(ObjInvoice.CustomerId.ToString()));
+                alstWorker.SelId = (Int32.Parse(ObjInvoice.CustomerId__IM_CustId.ToString()));
                 alstWorker.SelText = (ObjInvoice.CustName.ToString());
 
                 if (SaveFlag == "New")
                 {
-                    ObjInvoice.EntryDate = System.DateTime.Now;
+                    ObjInvoice.EntryDate__IM_EntryDate = System.DateTime.Now;
                 }
-                ObjInvoice.ModifiedDate = System.DateTime.Now;
-                dtpDate.Value = (DateTime)(ObjInvoice.Date);
-                txtSuffix.Text = (ObjInvoice.Suffix.ToString());
-                txtInvoiceNo.Text = (ObjInvoice.InvoiceNumber.ToString());
-                txtInvNo.Text = (ObjInvoice.InvNo.ToString());
-                txtPrefix.Text = (ObjInvoice.Prefix.ToString());
+                ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
+                dtpDate.Value = (DateTime)(ObjInvoice.Date__IM_Date);
+                txtSuffix.Text = (ObjInvoice.Suffix__IM_Suffix.ToString());
+                txtInvoiceNo.Text = (ObjInvoice.InvoiceNumber__IM_InvoiceNo.ToString());
+                txtInvNo.Text = (ObjInvoice.InvNo__IM_InvNo.ToString());
+                txtPrefix.Text = (ObjInvoice.Prefix__IM_Prefix.ToString());
 
-                txtprefixji.Text = (ObjInvoice.From.ToString());
-                txtInvNojo.Text = (ObjInvoice.BaleNo.ToString());
-                txtInvoiceNumJo.Text = (ObjInvoice.ChallanNo.ToString());
-                dtpjobworkOut.Value = (DateTime)(ObjInvoice.ChallanDate);
+                txtprefixji.Text = (ObjInvoice.From__IM_From.ToString());
+                txtInvNojo.Text = (ObjInvoice.BaleNo__IM_BaleNo.ToString());
+                txtInvoiceNumJo.Text = (ObjInvoice.ChallanNo__IM_ChallanNo.ToString());
+                dtpjobworkOut.Value = (DateTime)(ObjInvoice.ChallanDate__IM_ChallanDate);
 
-                cmbItemCategory.SelectedValue = ObjInvoice.SubSalesManId;
+                cmbItemCategory.SelectedValue = ObjInvoice.SubSalesManId__IM_SubSalesManId;
 
-                alstSupp.SelId = (Int32.Parse(ObjInvoice.SuppId.ToString()));
+                alstSupp.SelId = (Int32.Parse(ObjInvoice.SuppId__IM_SuppId.ToString()));
                 alstSupp.SelText = (ObjInvoice.SuppName.ToString());
 
-                txtRemarks.Text = (ObjInvoice.Remarks1.ToString());
+                txtRemarks.Text = (ObjInvoice.Remarks1__IM_Remarks1.ToString());
 
                 chkFlag.Enabled = false;
                 // Note3 "T" keeps the checkbox ticked and locks txtCut. Below, this makes the
                 // totals count pieces; otherwise they count metres.
-                if (ObjInvoice.Note3 == "T")
+                if (ObjInvoice.Note3__IM_Note3 == "T")
                 {
                     chkFlag.Checked = true;
                     txtCut.ReadOnly = true;
@@ -104,7 +104,7 @@ namespace ABM_6.Forms.Process
 
                 // SelectedId is the referenced dispatch. It drives the dispatch-line read,
                 // Fill_AgainJobwork and RefId when saving.
-                SelectedId = (ObjInvoice.RefId);
+                SelectedId = (ObjInvoice.RefId__IM_RefId);
                 List<Jobwork> ListItemDetailInvInEdit = new List<Jobwork>();
                 ListItemDetailInvInEdit = ObjJobworkDL.Read_Transaction_JobworkInProcess1InEdit(Id);
                 double RecivedPcs = 0;
@@ -127,14 +127,14 @@ namespace ABM_6.Forms.Process
                 {
                     DataGridView2.Rows.Add();
 
-                    DataGridView2[0 , i].Value = (ListItemDetailInvInEdit[i].Item.RefSrNo.ToString());
+                    DataGridView2[0 , i].Value = (ListItemDetailInvInEdit[i].Item.RefSrNo__IT_RefSrNo.ToString());
                     DataGridView2[1 , i].Value = (Id);
                     // Column 10 "I" marks an item row. Set_DataObject only saves rows carrying
                     // this marker.
                     DataGridView2[10 , i].Value = "I";
-                    DataGridView2[23 , i].Value = (ListItemDetailInvInEdit[i].Item.ItemId.ToString());
+                    DataGridView2[23 , i].Value = (ListItemDetailInvInEdit[i].Item.ItemId__IT_ItemId.ToString());
                     DataGridView2[24 , i].Value = (ListItemDetailInvInEdit[i].Item.ItemName.ToString());
-                    DataGridView2[25 , i].Value = (ListItemDetailInvInEdit[i].Item.Godown.ToString());
+                    DataGridView2[25 , i].Value = (ListItemDetailInvInEdit[i].Item.Godown__IT_Godown.ToString());
                     // A zero or negative Cut leaves the cell empty. On save, an empty cell falls
                     // back to the Cut in the dispatch totals row.
                     if (ListItemDetailInvInEdit[i].Item.Cut > 0)
@@ -145,38 +145,38 @@ namespace ABM_6.Forms.Process
                     // the loop they hold only the last line's figures.
                     if (chkFlag.Checked == true)
                     {
-                        TotalPcs2 = Convert.ToDouble(ListItemDetailInvInEdit[i].Item.Mtrs.ToString());
+                        TotalPcs2 = Convert.ToDouble(ListItemDetailInvInEdit[i].Item.Mtrs__IT_Mtrs.ToString());
                         RecivedPcs2 = Convert.ToDouble(ListItemDetailInvInEdit[i].Item.Cut.ToString());
                     }
                     else
                     {
-                        TotalPcs2 = Convert.ToDouble(ListItemDetailInvInEdit[i].Item.Pcs.ToString());
+                        TotalPcs2 = Convert.ToDouble(ListItemDetailInvInEdit[i].Item.Pcs__IT_Pcs.ToString());
                         RecivedPcs2 = Convert.ToDouble(ListItemDetailInvInEdit[i].Item.Cut.ToString());
                     }
 
                     DataGridView2[28 , i].Value = (Convert.ToDouble(ListItemDetailInvInEdit[i].Item.RcvdPcs.ToString()));
                     RecivedPcs = RecivedPcs + Convert.ToDouble(ListItemDetailInvInEdit[i].Item.RcvdPcs.ToString());
-                    DataGridView2[29 , i].Value = (Convert.ToDouble(ListItemDetailInvInEdit[i].Item.DamagedPCS.ToString()));
-                    Damagepcs = Damagepcs + Convert.ToDouble(ListItemDetailInvInEdit[i].Item.DamagedPCS.ToString());
-                    DataGridView2[30 , i].Value = (Convert.ToDouble(ListItemDetailInvInEdit[i].Item.SortedPcs.ToString()));
-                    Sortpcs = Sortpcs + Convert.ToDouble(ListItemDetailInvInEdit[i].Item.SortedPcs.ToString());
-                    DataGridView2[31 , i].Value = (Convert.ToDouble(ListItemDetailInvInEdit[i].Item.Mtrs.ToString()));
-                    TotalMtrs = TotalMtrs + Convert.ToDouble(ListItemDetailInvInEdit[i].Item.Mtrs.ToString());
-                    DataGridView2[32 , i].Value = (Convert.ToDouble(ListItemDetailInvInEdit[i].Item.MRP.ToString()));
-                    Mrp = Mrp + Convert.ToDouble(ListItemDetailInvInEdit[i].Item.MRP.ToString());
-                    DataGridView2[33 , i].Value = (Convert.ToDouble(ListItemDetailInvInEdit[i].Item.TotalPCS.ToString()));
-                    TotalPcs1 = TotalPcs1 + Convert.ToDouble(ListItemDetailInvInEdit[i].Item.TotalPCS.ToString());
-                    DataGridView2[34 , i].Value = (Convert.ToDouble(ListItemDetailInvInEdit[i].Item.Rate.ToString()));
-                    Rate = Rate + Convert.ToDouble(ListItemDetailInvInEdit[i].Item.Rate.ToString());
-                    DataGridView2[35 , i].Value = (Convert.ToDouble(ListItemDetailInvInEdit[i].Item.SubTotal.ToString()));
-                    SubTotal = SubTotal + Convert.ToDouble(ListItemDetailInvInEdit[i].Item.SubTotal.ToString());
+                    DataGridView2[29 , i].Value = (Convert.ToDouble(ListItemDetailInvInEdit[i].Item.DamagedPCS__IT_DamagedPCS.ToString()));
+                    Damagepcs = Damagepcs + Convert.ToDouble(ListItemDetailInvInEdit[i].Item.DamagedPCS__IT_DamagedPCS.ToString());
+                    DataGridView2[30 , i].Value = (Convert.ToDouble(ListItemDetailInvInEdit[i].Item.SortedPcs__IT_SortedPcs.ToString()));
+                    Sortpcs = Sortpcs + Convert.ToDouble(ListItemDetailInvInEdit[i].Item.SortedPcs__IT_SortedPcs.ToString());
+                    DataGridView2[31 , i].Value = (Convert.ToDouble(ListItemDetailInvInEdit[i].Item.Mtrs__IT_Mtrs.ToString()));
+                    TotalMtrs = TotalMtrs + Convert.ToDouble(ListItemDetailInvInEdit[i].Item.Mtrs__IT_Mtrs.ToString());
+                    DataGridView2[32 , i].Value = (Convert.ToDouble(ListItemDetailInvInEdit[i].Item.MRP__IT_MRP.ToString()));
+                    Mrp = Mrp + Convert.ToDouble(ListItemDetailInvInEdit[i].Item.MRP__IT_MRP.ToString());
+                    DataGridView2[33 , i].Value = (Convert.ToDouble(ListItemDetailInvInEdit[i].Item.TotalPCS__IT_TotalPCS.ToString()));
+                    TotalPcs1 = TotalPcs1 + Convert.ToDouble(ListItemDetailInvInEdit[i].Item.TotalPCS__IT_TotalPCS.ToString());
+                    DataGridView2[34 , i].Value = (Convert.ToDouble(ListItemDetailInvInEdit[i].Item.Rate__IT_Rate.ToString()));
+                    Rate = Rate + Convert.ToDouble(ListItemDetailInvInEdit[i].Item.Rate__IT_Rate.ToString());
+                    DataGridView2[35 , i].Value = (Convert.ToDouble(ListItemDetailInvInEdit[i].Item.SubTotal__IT_SubTotal.ToString()));
+                    SubTotal = SubTotal + Convert.ToDouble(ListItemDetailInvInEdit[i].Item.SubTotal__IT_SubTotal.ToString());
 
                     // Photo path is ItemImagesPath + CmpCode + \Process1In\<line Id>\<SrNo>.jpeg,
                     // so each line's photo sits in a folder named by its Id.
                     string imagepath = Program.oGlobal.ItemImagesPath + Program.oGlobal.CmpCode;
                     imagepath = imagepath + @"\Process1In\";
-                    imagepath = imagepath + ListItemDetailInvInEdit[i].Item.Id.ToString() + @"\";
-                    imagepath = imagepath + ListItemDetailInvInEdit[i].Item.SrNo.ToString() + ".jpeg";
+                    imagepath = imagepath + ListItemDetailInvInEdit[i].Item.Id__IT_Id.ToString() + @"\";
+                    imagepath = imagepath + ListItemDetailInvInEdit[i].Item.SrNo__IT_SrNo.ToString() + ".jpeg";
 
                     if (System.IO.File.Exists(imagepath))
                     {
@@ -268,21 +268,21 @@ namespace ABM_6.Forms.Process
                     dataGridView1.Rows.Add();
 
                     dataGridView1[0 , i].Value = (i + 1);
-                    dataGridView1[1 , i].Value = (ListDirInvInEdit[i].RefId.ToString());
-                    dataGridView1[2 , i].Value = (ListDirInvInEdit[i].SrNo.ToString());
-                    dataGridView1[3 , i].Value = (ListDirInvInEdit[i].Type.ToString());
+                    dataGridView1[1 , i].Value = (ListDirInvInEdit[i].RefId__SR_RefId.ToString());
+                    dataGridView1[2 , i].Value = (ListDirInvInEdit[i].SrNo__SR_SRNo.ToString());
+                    dataGridView1[3 , i].Value = (ListDirInvInEdit[i].Type__SR_Type.ToString());
                     // InvNo may be null on a dispatch line, and then the cell stays empty.
-                    if (ListDirInvInEdit[i].InvNo != null)
+                    if (ListDirInvInEdit[i].InvNo__SR_InvNo != null)
                     {
-                        dataGridView1[4 , i].Value = (ListDirInvInEdit[i].InvNo.ToString());
+                        dataGridView1[4 , i].Value = (ListDirInvInEdit[i].InvNo__SR_InvNo.ToString());
                     }
 
-                    dataGridView1[5 , i].Value = (ListDirInvInEdit[i].Date.ToShortDateString());
-                    dataGridView1[6 , i].Value = (ListDirInvInEdit[i].ItemId.ToString());
+                    dataGridView1[5 , i].Value = (ListDirInvInEdit[i].Date__SR_Date.ToShortDateString());
+                    dataGridView1[6 , i].Value = (ListDirInvInEdit[i].ItemId__SR_ItemId.ToString());
                     dataGridView1[7 , i].Value = (ListDirInvInEdit[i].ItemName.ToString());
                     dataGridView1[10 , i].Value = "I";
-                    dataGridView1[17 , i].Value = (ListDirInvInEdit[i].Mtrs.ToString());
-                    mtrs = mtrs + ListDirInvInEdit[i].Mtrs;
+                    dataGridView1[17 , i].Value = (ListDirInvInEdit[i].Mtrs__SR_Mtrs.ToString());
+                    mtrs = mtrs + ListDirInvInEdit[i].Mtrs__SR_Mtrs;
                 }
 
                 // Totals row for the dispatch grid. Column 17 sums the metres, while Cut and Pcs
@@ -453,57 +453,57 @@ namespace ABM_6.Forms.Process
             {
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   Start.");
 
-                ObjInvoice.UserId = (Program.UserId);
-                ObjInvoice.Year = (Program.CurrentYear);
+                ObjInvoice.UserId__IM_UserId = (Program.UserId);
+                ObjInvoice.Year__IM_Year = (Program.CurrentYear);
                 // EntryDate is stamped only for a new record, while ModifiedDate is stamped on
                 // every save.
                 if (SaveFlag == "New")
                 {
-                    ObjInvoice.EntryDate = System.DateTime.Now;
+                    ObjInvoice.EntryDate__IM_EntryDate = System.DateTime.Now;
                 }
-                ObjInvoice.ModifiedDate = System.DateTime.Now;
-                ObjInvoice.CustomerId = alstWorker.SelId;
-                ObjInvoice.SuppId = alstSupp.SelId;
-                ObjInvoice.Prefix = txtPrefix.Text;
+                ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
+                ObjInvoice.CustomerId__IM_CustId = alstWorker.SelId;
+                ObjInvoice.SuppId__IM_SuppId = alstSupp.SelId;
+                ObjInvoice.Prefix__IM_Prefix = txtPrefix.Text;
                 // txtInvNo must hold an integer, or Parse throws and the method returns true.
-                ObjInvoice.InvNo = Int32.Parse(txtInvNo.Text);
-                ObjInvoice.Suffix = txtSuffix.Text.ToString();
-                ObjInvoice.RefId = SelectedId;
+                ObjInvoice.InvNo__IM_InvNo = Int32.Parse(txtInvNo.Text);
+                ObjInvoice.Suffix__IM_Suffix = txtSuffix.Text.ToString();
+                ObjInvoice.RefId__IM_RefId = SelectedId;
 
-                ObjInvoice.InvoiceNumber = txtInvoiceNo.Text;
+                ObjInvoice.InvoiceNumber__IM_InvoiceNo = txtInvoiceNo.Text;
 
                 if (SaveFlag == "New")
                 {
-                    ObjInvoice.EntryDate = System.DateTime.Now;
+                    ObjInvoice.EntryDate__IM_EntryDate = System.DateTime.Now;
                 }
-                ObjInvoice.ModifiedDate = System.DateTime.Now;
+                ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
                 // Formatting as dd/MM/yyyy and parsing back drops the time of day. The parse uses
                 // the current culture, so it depends on that culture reading day before month.
-                ObjInvoice.Date = System.DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.Date__IM_Date = System.DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
 
-                ObjInvoice.From = txtprefixji.Text.ToString();
-                ObjInvoice.BaleNo = txtInvNojo.Text.ToString();
-                ObjInvoice.ChallanNo = txtInvoiceNumJo.Text.ToString();
-                ObjInvoice.ChallanDate = System.DateTime.Parse(dtpjobworkOut.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.From__IM_From = txtprefixji.Text.ToString();
+                ObjInvoice.BaleNo__IM_BaleNo = txtInvNojo.Text.ToString();
+                ObjInvoice.ChallanNo__IM_ChallanNo = txtInvoiceNumJo.Text.ToString();
+                ObjInvoice.ChallanDate__IM_ChallanDate = System.DateTime.Parse(dtpjobworkOut.Value.ToString("dd/MM/yyyy"));
 
-                ObjInvoice.To = (txtInvSuffix.Text);
+                ObjInvoice.To__IM_To = (txtInvSuffix.Text);
 
                 // cmbsales must have a selected item, or the cast/Value access throws.
-                ObjInvoice.SalesAccId = Int32.Parse(((Weldano.AmisysItem)cmbsales.SelectedItem).Value.ToString());
+                ObjInvoice.SalesAccId__IM_SalesAccId = Int32.Parse(((Weldano.AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 // Without a category selection, SubSalesManId keeps the value loaded earlier.
                 if (cmbItemCategory.SelectedValue != null)
                 {
-                    ObjInvoice.SubSalesManId = Int32.Parse(cmbItemCategory.SelectedValue.ToString());
+                    ObjInvoice.SubSalesManId__IM_SubSalesManId = Int32.Parse(cmbItemCategory.SelectedValue.ToString());
                 }
-                ObjInvoice.Remarks1 = txtRemarks.Text;
+                ObjInvoice.Remarks1__IM_Remarks1 = txtRemarks.Text;
 
                 if (chkFlag.Checked == true)
                 {
-                    ObjInvoice.Note3 = "T";
+                    ObjInvoice.Note3__IM_Note3 = "T";
                 }
                 else
                 {
-                    ObjInvoice.Note3 = "F";
+                    ObjInvoice.Note3__IM_Note3 = "F";
                 }
 
                 {
@@ -534,28 +534,28 @@ namespace ABM_6.Forms.Process
                     {
                         JobworkTransaction TempItemDetail = new JobworkTransaction();
 
-                        TempItemDetail.SrNo = (Convert.ToInt32(DataGridView2[0 , i].Value.ToString()));
-                        TempItemDetail.Id = (Convert.ToInt64(DataGridView2[1 , i].Value.ToString()));
-                        TempItemDetail.ItemId = (Convert.ToInt64(DataGridView2[23 , i].Value.ToString()));
+                        TempItemDetail.SrNo__IT_SrNo = (Convert.ToInt32(DataGridView2[0 , i].Value.ToString()));
+                        TempItemDetail.Id__IT_Id = (Convert.ToInt64(DataGridView2[1 , i].Value.ToString()));
+                        TempItemDetail.ItemId__IT_ItemId = (Convert.ToInt64(DataGridView2[23 , i].Value.ToString()));
                         // Every line saves the same Pcs, taken from the master total box.
-                        TempItemDetail.Pcs = (Convert.ToDouble(txtMasterTotal.Text.ToString()));
+                        TempItemDetail.Pcs__IT_Pcs = (Convert.ToDouble(txtMasterTotal.Text.ToString()));
                         if (DataGridView2[28 , i].Value != null && DataGridView2[28 , i].Value.ToString() != "")
                         {
                             TempItemDetail.RcvdPcs = (Convert.ToDouble(DataGridView2[28 , i].Value.ToString()));
                             // StockQty follows the received pieces.
-                            TempItemDetail.StockQty = (Convert.ToDouble(DataGridView2[28 , i].Value.ToString()));
+                            TempItemDetail.StockQty__IT_StockQty = (Convert.ToDouble(DataGridView2[28 , i].Value.ToString()));
                         }
                         if (DataGridView2[25 , i].Value != null && DataGridView2[25 , i].Value.ToString() != "")
                         {
-                            TempItemDetail.Godown = (DataGridView2[25 , i].Value.ToString());
+                            TempItemDetail.Godown__IT_Godown = (DataGridView2[25 , i].Value.ToString());
                         }
                         if (DataGridView2[29 , i].Value != null && DataGridView2[29 , i].Value.ToString() != "")
                         {
-                            TempItemDetail.DamagedPCS = (Convert.ToDouble(DataGridView2[29 , i].Value.ToString()));
+                            TempItemDetail.DamagedPCS__IT_DamagedPCS = (Convert.ToDouble(DataGridView2[29 , i].Value.ToString()));
                         }
                         if (DataGridView2[30 , i].Value != null && DataGridView2[30 , i].Value.ToString() != "")
                         {
-                            TempItemDetail.SortedPcs = (Convert.ToDouble(DataGridView2[30 , i].Value.ToString()));
+                            TempItemDetail.SortedPcs__IT_SortedPcs = (Convert.ToDouble(DataGridView2[30 , i].Value.ToString()));
                         }
                         if (DataGridView2[26 , i].Value != null && DataGridView2[26 , i].Value.ToString() != "")
                         {
@@ -569,30 +569,30 @@ namespace ABM_6.Forms.Process
                         }
                         // Column 31 must hold a number on every saved row; no empty check is made
                         // here.
-                        TempItemDetail.Mtrs = (Convert.ToDouble(DataGridView2[31 , i].Value.ToString()));
-                        TempItemDetail.RateType = ("P");
+                        TempItemDetail.Mtrs__IT_Mtrs = (Convert.ToDouble(DataGridView2[31 , i].Value.ToString()));
+                        TempItemDetail.RateType__IT_RateType = ("P");
                         if (DataGridView2[32 , i].Value != null && DataGridView2[32 , i].Value.ToString() != "")
                         {
-                            TempItemDetail.PTS = (Convert.ToDouble(DataGridView2[32 , i].Value.ToString()));
+                            TempItemDetail.PTS__IT_PTS = (Convert.ToDouble(DataGridView2[32 , i].Value.ToString()));
                         }
                         if (DataGridView2[34 , i].Value != null && DataGridView2[34 , i].Value.ToString() != "")
                         {
-                            TempItemDetail.Rate = (Convert.ToDouble(DataGridView2[34 , i].Value.ToString()));
+                            TempItemDetail.Rate__IT_Rate = (Convert.ToDouble(DataGridView2[34 , i].Value.ToString()));
                         }
                         if (DataGridView2[35 , i].Value != null && DataGridView2[35 , i].Value.ToString() != "")
                         {
-                            TempItemDetail.SubTotal = (Convert.ToDouble(DataGridView2[35 , i].Value.ToString()));
+                            TempItemDetail.SubTotal__IT_SubTotal = (Convert.ToDouble(DataGridView2[35 , i].Value.ToString()));
                         }
                         // Only the text "0" is filtered out, and each line's TotalPCS adds onto
                         // the InvQty ObjInvoice already holds.
                         if (DataGridView2[33 , i].Value != null && DataGridView2[33 , i].Value.ToString() != "0")
                         {
-                            TempItemDetail.TotalPCS = (Convert.ToDouble(DataGridView2[33 , i].Value.ToString()));
-                            ObjInvoice.InvQty = ObjInvoice.InvQty + TempItemDetail.TotalPCS;
+                            TempItemDetail.TotalPCS__IT_TotalPCS = (Convert.ToDouble(DataGridView2[33 , i].Value.ToString()));
+                            ObjInvoice.InvQty = ObjInvoice.InvQty + TempItemDetail.TotalPCS__IT_TotalPCS;
                         }
                         
-                        TempItemDetail.RefId = (SelectedId);
-                        TempItemDetail.RefSrNo = Convert.ToInt32(DataGridView2[0 , i].Value.ToString());
+                        TempItemDetail.RefId__IT_refId = (SelectedId);
+                        TempItemDetail.RefSrNo__IT_RefSrNo = Convert.ToInt32(DataGridView2[0 , i].Value.ToString());
                         if (DataGridView2[DataGridView2.Columns.Count - 1, i].Value != null)
                         {
                             // The last column holds the Bitmap put there on load, so the cast to
@@ -632,24 +632,24 @@ namespace ABM_6.Forms.Process
 
                     dataGridView1[0, i + 1].Value = (i + 1);
                     dataGridView1[1, i + 1].Value = (Id);
-                    dataGridView1[2, i + 1].Value = (ListItemDetailInvIN[i].Item.RMItemId.ToString());
+                    dataGridView1[2, i + 1].Value = (ListItemDetailInvIN[i].Item.RMItemId__IT_RMItemId.ToString());
                     dataGridView1[3, i + 1].Value = (ListItemDetailInvIN[i].Item.RMName.ToString());
                     dataGridView1[10, i + 1].Value = "I";
-                    dataGridView1[6, i + 1].Value = (ListItemDetailInvIN[i].Item.RMPcs);
-                    dataGridView1[7, i + 1].Value = (ListItemDetailInvIN[i].Item.RMMtrs);
-                    dataGridView1[8, i + 1].Value = (ListItemDetailInvIN[i].Item.RMExtra1);
-                    dataGridView1[24, i + 1].Value = (ListItemDetailInvIN[i].Item.ItemId.ToString());
+                    dataGridView1[6, i + 1].Value = (ListItemDetailInvIN[i].Item.RMPcs__IT_RMPcs);
+                    dataGridView1[7, i + 1].Value = (ListItemDetailInvIN[i].Item.RMMtrs__IT_RMMtrs);
+                    dataGridView1[8, i + 1].Value = (ListItemDetailInvIN[i].Item.RMExtra1__IT_RMExtra1);
+                    dataGridView1[24, i + 1].Value = (ListItemDetailInvIN[i].Item.ItemId__IT_ItemId.ToString());
                     dataGridView1[25, i + 1].Value = (ListItemDetailInvIN[i].Item.ItemName.ToString());
 
                     dataGridView1[26, i + 1].Value = (Convert.ToDouble(ListItemDetailInvIN[i].Item.Cut.ToString()));
-                    dataGridView1[28, i + 1].Value = (Convert.ToDouble(ListItemDetailInvIN[i].Item.Pcs.ToString()));
+                    dataGridView1[28, i + 1].Value = (Convert.ToDouble(ListItemDetailInvIN[i].Item.Pcs__IT_Pcs.ToString()));
 
-                    dataGridView1[29, i + 1].Value = (Convert.ToDouble(ListItemDetailInvIN[i].Item.Mtrs.ToString()));
+                    dataGridView1[29, i + 1].Value = (Convert.ToDouble(ListItemDetailInvIN[i].Item.Mtrs__IT_Mtrs.ToString()));
                     dataGridView1[31, i + 1].Value = "P";
-                    dataGridView1[32, i + 1].Value = (ListItemDetailInvIN[i].Item.PTS.ToString());
+                    dataGridView1[32, i + 1].Value = (ListItemDetailInvIN[i].Item.PTS__IT_PTS.ToString());
                     dataGridView1[33, i + 1].Value = (Convert.ToDouble(ListItemDetailInvIN[i].Item.InvQty.ToString()));
-                    dataGridView1[34, i + 1].Value = (ListItemDetailInvIN[i].Item.Rate.ToString());
-                    dataGridView1[35, i + 1].Value = (ListItemDetailInvIN[i].Item.SubTotal.ToString());
+                    dataGridView1[34, i + 1].Value = (ListItemDetailInvIN[i].Item.Rate__IT_Rate.ToString());
+                    dataGridView1[35, i + 1].Value = (ListItemDetailInvIN[i].Item.SubTotal__IT_SubTotal.ToString());
                 }
 
             }
@@ -702,15 +702,15 @@ namespace ABM_6.Forms.Process
                 string AccId = "0";
                 AccId = Program.oGlobal.Process1InAcc.ToString();
 
-                List<Account> ListAccount = new List<Account>();
+                List<ABM6_Account.Account> ListAccount = new List<ABM6_Account.Account>();
                 ListAccount = Program.ObjAccountDL.ReadAccountAll(AccId.ToString());
 
                 if (ListAccount.Count > 0)
                 {
                     for (int i = 0 ; i < ListAccount.Count ; i++)
                     {
-                        cmbsales.Items.Add(new AmisysItem(ListAccount[i].Name.ToString() , ListAccount[i].Id));
-                        if (ListAccount[i].Id.ToString() == AccId)
+                        cmbsales.Items.Add(new AmisysItem(ListAccount[i].Name__AM_AccName.ToString() , ListAccount[i].Id__AM_AccId));
+                        if (ListAccount[i].Id__AM_AccId.ToString() == AccId)
                         {
                             // Items[i] is the entry added on this pass, because items are added in
                             // list order after the Clear.
