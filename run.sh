@@ -57,8 +57,17 @@ make_db abm6test
 # The runner sits beside the tests and runs them in its own domain, so that BaseDirectory ends
 # with '/' as the program's does (the code reads BaseDirectory + "Amisys.ini").
 cp "$HOME"/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/*.{exe,dll,config} tests/ABM6.Tests/bin/
-rc=0
-mono tests/ABM6.Tests/bin/xunit.console.exe tests/ABM6.Tests/bin/ABM6.Tests.dll -appdomains denied -xml /tmp/abm6-tests.xml ${XUNIT_ARGS:-} || rc=$?
+# libgdiplus 6.1 now and then frees a font twice while the finalizer thread deletes fonts, and Mono,
+# aborting, can hang in its crash report: a run that Mono aborts or that hangs is run once more.
+for try in 1 2; do
+  rc=0
+  rm -f /tmp/abm6-tests.xml
+  timeout -k 20 2400 mono tests/ABM6.Tests/bin/xunit.console.exe tests/ABM6.Tests/bin/ABM6.Tests.dll -appdomains denied -xml /tmp/abm6-tests.xml ${XUNIT_ARGS:-} || rc=$?
+  [ "$rc" -ge 124 ] && [ "$try" = 1 ] || break
+  echo "Mono ended the test run (exit $rc): running it again on a new test database"
+  make_db abm6test
+  rm -rf tests/ABM6.Tests/bin/abm6test
+done
 python3 - <<'PY'
 import xml.etree.ElementTree as E
 a = E.parse("/tmp/abm6-tests.xml").getroot().find("assembly")

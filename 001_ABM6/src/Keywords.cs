@@ -11,6 +11,8 @@ namespace ABM_6
         Area = 3,
         DeliveryAt = 11,
         Transport = 12,
-        Remarks = 15
+        Remarks = 15,
+        DesignNo = 15,
+        Remarks_2 = 16
     }
 }

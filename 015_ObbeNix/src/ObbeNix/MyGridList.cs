@@ -51,6 +51,11 @@ namespace ObbeNix
         /// </summary>
         public string MainPartyId = "0";
 
+        /// <summary>
+        /// The customer whose haste (AD_HasteId) is the only account listed; 0 lists them all.
+        /// </summary>
+        public long CustomerId = 0;
+
         public int X_Axis;
         public int Y_Axis;
         public int W_Width;
@@ -289,10 +294,13 @@ namespace ObbeNix
             DataTable dt = new DataTable();
             AccountDL objAccountDL = new AccountDL(objCmp, new ABM6_Global());
             objAccountDL.ReadAllAccountByGroupNo_Datatable(0, GrpNo ?? "", MainPartyFlag ?? "", MainPartyId ?? "", ref dt);
+            long CustHasteId = CustomerId > 0 ? objAccountDL.Readaccount_detail(CustomerId).AccDetails.HasteId__AD_HasteId : 0;
 
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 DataRow row = dt.Rows[i];
+                if (CustomerId > 0 && Convert.ToInt64(row["AM_AccId"]) != CustHasteId)
+                    continue;
                 Account objAccount = new Account();
                 objAccount.Id__AM_AccId = Convert.ToInt64(row["AM_AccId"]);
                 objAccount.Name__AM_AccName = row["AM_AccName"].ToString();

@@ -41,6 +41,11 @@ namespace ObbeNix
         public long MainPartyId = 0;
 
         /// <summary>
+        /// The customer whose haste alone is listed; 0 lists them all.
+        /// </summary>
+        public long CustomerId = 0;
+
+        /// <summary>
         /// "T" lists the accounts of every group instead of those of GrpNo.
         /// </summary>
         public string ShownAll = "";
@@ -131,6 +136,7 @@ namespace ObbeNix
             }
             MyGridList objList = new MyGridList(objCmp, strGrpNo, strSectionName, MainPartyFlag, MainPartyId.ToString());
             objList.Myitems = Items;
+            objList.CustomerId = CustomerId;
             objList.X_Axis = X_Axis;
             objList.Y_Axis = Y_Axis;
             objList.W_Width = W_Width;

@@ -195,6 +195,7 @@ namespace ABM6.Tests
             TestDb.Exec("insert into account_detail (AD_AccId, AD_City) values (9011, 'Pune'), (9012, 'Nashik'), (9021, '')");
             TestDb.Exec("delete from branch_master");
             TestDb.Exec("insert into branch_master (BM_AccId, BM_AccName) values (9031, 'Test Branch')");
+            TestDb.Exec("delete from order_transaction");
             TestDb.Exec("delete from order_master");
             TestDb.Exec("delete from challan_master where IM_Id in (9101, 9102, 9103)");
             foreach (long lr in new long[] { 9101, 9102, 9103 })

@@ -48,13 +48,14 @@ namespace ABM6.Tests
         static string[] RunReport()
         {
             // The company INI goes where the program reads it, by the very path it reads, and only
-            // while the report runs: the other tests read the company without it.
+            // while the report runs: the other tests read the company without it. Both groups it
+            // lists are the test's own, so other tests' customers stay out.
             var cmp = new LorraTor.Company(TestDb.Name, TestDb.Host);
             GC.SuppressFinalize(cmp);
             string companyIni = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, cmp.CompanyINI.Replace('\\', '/'));
             Directory.CreateDirectory(Path.GetDirectoryName(companyIni));
             File.WriteAllText(companyIni,
-                "[Common]\nYear=1\nYear1=" + Year + "\n[Global]\nGrpCustomer=" + Grp + "\nGrpHaste=0\n" +
+                "[Common]\nYear=1\nYear1=" + Year + "\n[Global]\nGrpCustomer=" + Grp + "\nGrpHaste=" + Grp + "\n" +
                 "[AgeingDays]\nT1=30\nT2=60\nT3=90\nT4=0\nT5=0\nT6=0\nF1=0\nF2=31\nF3=61\nF4=91\nF5=0\nF6=0\n");
             try
             {

@@ -29,7 +29,7 @@ namespace ABM_6.Forms.Challan
 
                 long IntSaveId = Convert.ToInt64(saveId.ToString());
                 int i = 0;
-                List<Account> Objcls = new List<Account>();
+                List<ABM6_Account.Account> Objcls = new List<ABM6_Account.Account>();
                 Objcls = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.GrpSales.ToString(), "", "", "");
                 if (Objcls.Count > 0)
                 {
@@ -616,7 +616,7 @@ namespace ABM_6.Forms.Challan
                 {
                     ABM6_Challan.Defination.Challan Obj = new ABM6_Challan.Defination.Challan();
                     ABM6_Challan.ChallanTransaction Objtran = new ABM6_Challan.ChallanTransaction();
-                    Item Objit = new Item();
+                    ABM6_Item.Item Objit = new ABM6_Item.Item();
 
                     string selItem = alstItem.SelText;
                     string selGrp = cmbGroup.Text;
@@ -633,7 +633,7 @@ namespace ABM_6.Forms.Challan
                     // rate still come from the current grid row.
                     PChallan Objtran = new PChallan();
                     ChallanTransaction Objit = new ChallanTransaction();
-                    Item OItem = new Item();
+                    ABM6_Item.Item OItem = new ABM6_Item.Item();
                     OItem = Program.ObjItemDL.ReadItem((long)ItemId);
 
                     alstItem.SelText = ((baseItem)OItem).Name__IM_ItemName;

@@ -149,7 +149,7 @@ namespace ABM_6.Forms.Challan
                 List<Weldano.AmisysItem> list = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < keyList.Count; i++)
                 {
-                    list.Add(new AmisysItem(keyList[i].KeyValue, keyList[i].GrpNo));
+                    list.Add(new AmisysItem(keyList[i].KeyValue__Z_KeyValue, keyList[i].GrpNo__Z_GrpNo));
                 }
 
                 frmlistObj.Myitems = list;
@@ -188,7 +188,7 @@ namespace ABM_6.Forms.Challan
                 List<Weldano.AmisysItem> list = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < keyList.Count; i++)
                 {
-                    list.Add(new AmisysItem(keyList[i].KeyValue, keyList[i].GrpNo));
+                    list.Add(new AmisysItem(keyList[i].KeyValue__Z_KeyValue, keyList[i].GrpNo__Z_GrpNo));
                 }
 
                 frmlistObj.Myitems = list;
@@ -489,7 +489,7 @@ namespace ABM_6.Forms.Challan
                 List<Weldano.AmisysItem> list = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < keyList.Count; i++)
                 {
-                    list.Add(new AmisysItem(keyList[i].KeyValue, keyList[i].GrpNo));
+                    list.Add(new AmisysItem(keyList[i].KeyValue__Z_KeyValue, keyList[i].GrpNo__Z_GrpNo));
                 }
 
                 frmlistObj.Myitems = list;
@@ -710,7 +710,7 @@ namespace ABM_6.Forms.Challan
                 List<AmisysItem> list = new List<AmisysItem>();
                 for (int i = 0; i < keyList.Count; i++)
                 {
-                    list.Add(new AmisysItem(keyList[i].KeyValue, keyList[i].GrpNo));
+                    list.Add(new AmisysItem(keyList[i].KeyValue__Z_KeyValue, keyList[i].GrpNo__Z_GrpNo));
                 }
 
                 frmlistObj.Myitems = list;
@@ -830,7 +830,7 @@ namespace ABM_6.Forms.Challan
                 List<AmisysItem> list = new List<AmisysItem>();
                 for (int i = 0; i < keyList.Count; i++)
                 {
-                    list.Add(new AmisysItem(keyList[i].KeyValue, keyList[i].GrpNo));
+                    list.Add(new AmisysItem(keyList[i].KeyValue__Z_KeyValue, keyList[i].GrpNo__Z_GrpNo));
                 }
 
                 frmlistObj.Myitems = list;
@@ -904,7 +904,7 @@ namespace ABM_6.Forms.Challan
                     List<Weldano.AmisysItem> list = new List<Weldano.AmisysItem>();
                     for (int i = 0; i < keyList.Count; i++)
                     {
-                        list.Add(new AmisysItem(keyList[i].KeyValue, keyList[i].GrpNo));
+                        list.Add(new AmisysItem(keyList[i].KeyValue__Z_KeyValue, keyList[i].GrpNo__Z_GrpNo));
                     }
 
                     frmlistObj.Myitems = list;
@@ -957,7 +957,7 @@ namespace ABM_6.Forms.Challan
                 List<Weldano.AmisysItem> list = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < keyList.Count; i++)
                 {
-                    list.Add(new AmisysItem(keyList[i].KeyValue, keyList[i].GrpNo));
+                    list.Add(new AmisysItem(keyList[i].KeyValue__Z_KeyValue, keyList[i].GrpNo__Z_GrpNo));
                 }
 
                 frmlistObj.Myitems = list;

@@ -244,7 +244,7 @@ namespace ABM_6.Forms.Challan
                 if (CmbOrder.Text != "----")
                 {
 
-                    frmpendingOrderForQuadalio frmO = new frmpendingOrderForQuadalio();
+                    frmpendingOrder frmO = new frmpendingOrder();
                     frmO.CustId = alstCustomer.SelId;
                     frmO.SaveFlag = this.SaveFlag;
                     frmO.OrderId = ((AmisysItem)(CmbOrder.SelectedItem)).Value;
@@ -320,7 +320,7 @@ namespace ABM_6.Forms.Challan
                 // Rows are inserted from index 1, so the row at index 0 stays first and the loaded
                 // lines follow it in order.
                 int Row = 0;
-                Item item = new Item();
+                ABM6_Item.Item item = new ABM6_Item.Item();
                 for (int i = 0; i < ReadTransactionRecords.Count; i++)
                 {
                     #region grid

@@ -149,7 +149,7 @@ namespace ABM_6.Forms.Challan
                     ObjChallan.SubSalesManId__IM_SubSalesManId = int.Parse(cmbItemCategory.SelectedValue.ToString());
                 }
 
-                ObjChallan.RateListId__IM_RateListId = ((Weldano.AmisysItem)cmbratelist.SelectedItem).Value;
+                ObjChallan.RateListId__IM_RateListId = (int)((Weldano.AmisysItem)cmbratelist.SelectedItem).Value;
 
                 // "----" is the no-order entry of the order combo and is saved as order id 0.
                 if (CmbOrder.Text != "----")
@@ -424,7 +424,7 @@ namespace ABM_6.Forms.Challan
             {
                 cmbratelist.Items.Clear();
                 List<ABM6_Account.Account> ratelistLst = new List<ABM6_Account.Account>();
-                ratelistLst = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.RateListAcc.ToString());
+                ratelistLst = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.RateListAcc.ToString(), "", "", "");
                 // The placeholder's value 0 matches a customer whose rate-list id is blank,
                 // because that id falls back to 0 in customer selection.
                 cmbratelist.Items.Add(new Weldano.AmisysItem("------", 0));

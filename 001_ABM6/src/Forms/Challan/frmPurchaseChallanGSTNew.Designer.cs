@@ -244,6 +244,7 @@ namespace ABM_6.Forms.Challan
             this.btnAdd.Location = new System.Drawing.Point(330, 150);
             this.btnAdd.Size = new System.Drawing.Size(150, 24);
             this.btnAdd.Text = "btnAdd";
+            this.btnAdd.Click += this.btnAdd_Click;
             this.cmbGroup.Name = "cmbGroup";
             this.cmbGroup.Location = new System.Drawing.Point(490, 150);
             this.cmbGroup.Size = new System.Drawing.Size(150, 24);

@@ -11,7 +11,6 @@ namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoiceBELLEVIO1New : Form
     {
-        string LogMessage;
 
 
         #region KeyPress_Event

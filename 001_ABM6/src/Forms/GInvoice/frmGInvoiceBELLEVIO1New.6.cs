@@ -4,7 +4,6 @@ using System.Reflection;
 
 using Weldano;
 using ObbeNix;
-using ShortFlagsCD = ABM_6.ABM6_Utilites.CommonClasses.Common;
 using ABM6_Invoice;
 using ABM6_Invoice.Defination;
 namespace ABM_6.Forms.GInvoice

@@ -27,7 +27,6 @@ using Microsoft.VisualBasic;
 using System.Drawing.Imaging;
 using System.Linq;
 using System.IO.Compression;
-using static ABM_6.Forms.Commission.frmGAgentcommNew;
 
 namespace ABM_6.Forms.GInvoice
 {

@@ -23,11 +23,8 @@ namespace ABM_6.Forms.GInvoice
     using System.Web.Script.Serialization;
     using System.Windows.Forms;
 
-    public class frmGInvoiceBELVENONew : Form
+    public partial class frmGInvoiceBELVENONew : Form
     {
-        private string LogMessage;
-        private DataGridView dataGridView1;
-        private ABM6_Invoice.Defination.Invoice ObjInvoice;
 
         /// <summary>
         /// Copies the summary block at the foot of the grid onto ObjInvoice. Every row is located

@@ -347,8 +347,8 @@ namespace ABM_6.Forms.GInvoice
                     return true;
                 }
 
-                List<Account> objAccount = new List<Account>();
-                List<Invoice> _objInvoice = new List<Invoice>();
+                List<ABM6_Account.Account> objAccount = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> _objInvoice = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (num1 != "")
                 {
@@ -554,8 +554,8 @@ namespace ABM_6.Forms.GInvoice
                     return true;
                 }
 
-                List<Account> objAccount = new List<Account>();
-                List<Invoice> _objInvoice = new List<Invoice>();
+                List<ABM6_Account.Account> objAccount = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> _objInvoice = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (num1 != "")
                 {

@@ -388,7 +388,7 @@ namespace ABM_6.Forms.GInvoice
                     // passed to the filter as RFromDate and RToDate.
                     rdall.Checked = true;
                     amPeriod.Focus();
-                    weldanoPeriod1.Visible = false;
+                    amisysPeriod1.Visible = false;
 
 
                     // The context menu is a shared global strip. It is cleared and refilled on
@@ -775,8 +775,8 @@ namespace ABM_6.Forms.GInvoice
 
                 // DateWise and AmiMonthId pass the period control's month choice along, whatever
                 // the period mode.
-                ObjInvoiceFilter.RFromDate = weldanoPeriod1.FromDate;
-                ObjInvoiceFilter.RToDate = weldanoPeriod1.ToDate;
+                ObjInvoiceFilter.RFromDate = amisysPeriod1.FromDate;
+                ObjInvoiceFilter.RToDate = amisysPeriod1.ToDate;
                 ObjInvoiceFilter.DateWise = amPeriod.MonthName;
                 ObjInvoiceFilter.AmiMonthId = amPeriod.MonthId;
                 ObjInvoiceFilter.CommAccId = Program.oGlobal.CommissionAcc;

@@ -573,7 +573,7 @@ namespace ABM_6.Forms.GInvoice
                         {
                             if (File.Exists(temppath))
                             {
-                                Process.Start(temppath);
+                                System.Diagnostics.Process.Start(temppath);
                             }
                             else
                             {

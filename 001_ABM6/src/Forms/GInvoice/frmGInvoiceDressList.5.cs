@@ -875,7 +875,7 @@ namespace ABM_6.Forms.GInvoice
                 List<AmisysItem> l_lstItem = new List<AmisysItem>();
                 for (int i = 0; i < lstKeyword.Count; i++)
                 {
-                    l_lstItem.Add(new AmisysItem(lstKeyword[i].KeyValue, lstKeyword[i].GrpNo));
+                    l_lstItem.Add(new AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
                 }
 
                 frlist.Myitems = l_lstItem;

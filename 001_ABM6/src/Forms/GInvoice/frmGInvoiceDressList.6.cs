@@ -61,8 +61,8 @@ namespace ABM_6.Forms.GInvoice
                 {
                     strIds = "";
                 }
-                List<Account> lstAccount = new List<Account>();
-                List<Invoice> lstobj_Invoice = new List<Invoice>();
+                List<ABM6_Account.Account> lstAccount = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> lstobj_Invoice = new List<ABM6_Invoice.Defination.Invoice>();
                 // With nothing ticked the method ends silently, showing no message and writing no
                 // file.
                 if (strIds != "")
@@ -508,8 +508,8 @@ namespace ABM_6.Forms.GInvoice
                         // DirectFlag "T" tells the commission form it was opened from this list
                         // with the challan ids and agent already chosen. It opens as a child of
                         // the same MDI parent.
-                        Forms.Commission.frmGAgentcommNew ObjAgentComm =
-                            new Forms.Commission.frmGAgentcommNew
+                        Forms.Invoice.frmAgentcommNew ObjAgentComm =
+                            new Forms.Invoice.frmAgentcommNew
                             {
                                 DirectFlag="T",
                                 strChallanId=strChallaneids,

@@ -38,7 +38,7 @@ namespace ABM_6.Forms.GInvoice
 
         string LogMessage;
 
-        ABM6_Invoice.Defination.Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice(Program.MyCmp2);
+        ABM6_Invoice.Defination.Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();
 
         /// <summary>
         /// Method to Fill Charges and Charges Percentage in DGV 

@@ -37,8 +37,8 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                List<Challan> ObjChallanList = new List<Challan>();
-                Challan objChallan = new Challan();
+                List<ABM6_Challan.Defination.Challan> ObjChallanList = new List<ABM6_Challan.Defination.Challan>();
+                ABM6_Challan.Defination.Challan objChallan = new ABM6_Challan.Defination.Challan();
 
                 // When set to "T", customer and challan number are locked to the values taken from
                 // the challan.
@@ -103,7 +103,7 @@ namespace ABM_6.Forms.GInvoice
                 txtTransport.Text = objChallan.TransportName__IM_Transport.ToString();
 
                 ItemGroup objgrp = new ItemGroup();
-                Item objitem = new Item();
+                ABM6_Item.Item objitem = new ABM6_Item.Item();
                 List<ChallanTransaction> TransactionList = new List<ChallanTransaction>();
                 TransactionList = ObjChallanDL.Read_Transaction_Data_ForInvoice(strChallanId);
                 int iGrpNo, iItemId;
@@ -352,8 +352,8 @@ namespace ABM_6.Forms.GInvoice
             try
             {
                 bool ReturnFlag = false;
-                List<Account> accountList = new List<Account>();
-                List<Invoice> InvoiceList = new List<Invoice>();
+                List<ABM6_Account.Account> accountList = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> InvoiceList = new List<ABM6_Invoice.Defination.Invoice>();
                 if (strInvoicesList != "")
                 {
                     if (strFlag == "C") { InvoiceList = Program.ObjInvoiceDL.ReadAll_SelectedCustomerNum(ref accountList, strInvoicesList); }

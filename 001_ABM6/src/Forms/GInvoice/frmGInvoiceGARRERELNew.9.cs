@@ -73,8 +73,8 @@ namespace ABM_6.Forms.GInvoice
                 /* cmbratelist access */
                 for (int idx = 0; idx < cmbratelist.Items.Count; ++idx)
                 {
-                    Amisys.AmisysItem objAmisysItemClass = new Amisys.AmisysItem();
-                    objAmisysItemClass = (Amisys.AmisysItem)cmbratelist.Items[idx];
+                    Weldano.AmisysItem objAmisysItemClass = new Weldano.AmisysItem();
+                    objAmisysItemClass = (Weldano.AmisysItem)cmbratelist.Items[idx];
                     if (objAmisysItemClass.Value == ObjChallan.RateListId__IM_RateListId)
                     {
                         cmbratelist.Text = objAmisysItemClass.Text;
@@ -443,7 +443,7 @@ namespace ABM_6.Forms.GInvoice
                             return true;
                         }
 
-                        Amisys.SmsVariable variable = new Amisys.SmsVariable();
+                        Weldano.SmsVariable variable = new Weldano.SmsVariable();
 
                         variable.Prefix = ListInv[i].Prefix__IM_Prefix;
                         variable.InvNo = ListInv[i].InvNo__IM_InvNo;
@@ -494,12 +494,12 @@ namespace ABM_6.Forms.GInvoice
             }
         }
 
-        public void Send_Message(string Desc, string Number, string InvNo, Amisys.SmsVariable clsVariable)
+        public void Send_Message(string Desc, string Number, string InvNo, Weldano.SmsVariable clsVariable)
         {
-            string Message = Amisys.sms.Create_Message_Invoice(Desc, Program.CmpName, clsVariable);
+            string Message = Weldano.sms.Create_Message_Invoice(Desc, Program.CmpName, clsVariable);
             string strResult = "";
 
-            strResult = Amisys.sms.SendSMS_GateWay_New(Number, Message, Program.oGlobal.smsUserId, Program.oGlobal.smsPassword);
+            strResult = Weldano.sms.SendSMS_GateWay_New(Number, Message, Program.oGlobal.smsUserId, Program.oGlobal.smsPassword);
 
             // Only a gateway reply of exactly "OK" is logged to the outbox.
             if (strResult == "OK")

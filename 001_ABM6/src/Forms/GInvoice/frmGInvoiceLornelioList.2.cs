@@ -17,7 +17,6 @@ namespace ABM_6.Forms.GInvoice
     public partial class frmGInvoiceLornelioList : Form
     {
 
-        private System.ComponentModel.IContainer components = null;
 
         private ABM6_Account.Account objAcc = new ABM6_Account.Account();
         public string MailId = "";

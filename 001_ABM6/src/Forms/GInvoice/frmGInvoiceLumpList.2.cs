@@ -23,7 +23,6 @@ namespace ABM_6.Forms.GInvoice
         string WhatsAppNo = "";
         DataGridViewCheckBoxColumn Ochk = new DataGridViewCheckBoxColumn();
         DataTable dt = new DataTable();
-        private System.ComponentModel.IContainer components = null;
 
         #endregion Variable Declartion
 

@@ -10,7 +10,6 @@ using Microsoft.Office.Interop.Excel;
 using _Excel = Microsoft.Office.Interop.Excel;
 
 
-using Word = Microsoft.Office.Interop.Word;
 using System.Data.SqlClient;
 using System.Xml.Xsl;
 

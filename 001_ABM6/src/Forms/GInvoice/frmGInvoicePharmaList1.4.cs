@@ -153,7 +153,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (strFilt.ToString() == "T")
                     {
-                        frmInvoiceMultiType IF = new frmInvoiceMultiType();
+                        Forms.Invoice.frmInvoiceMultiTypeNew IF = new Forms.Invoice.frmInvoiceMultiTypeNew();
 
                         IF.ShowDialog();
 
@@ -353,7 +353,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (strFilt.ToString() == "T")
                     {
-                        frmInvoiceMultiType IF = new frmInvoiceMultiType();
+                        Forms.Invoice.frmInvoiceMultiTypeNew IF = new Forms.Invoice.frmInvoiceMultiTypeNew();
 
                         IF.ShowDialog();
 

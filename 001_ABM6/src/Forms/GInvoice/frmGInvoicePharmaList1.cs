@@ -13,7 +13,6 @@ namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoicePharmaList1 : Form
     {
-        private System.ComponentModel.IContainer components = null;
         ABM6_Account.Account objAcc = new ABM6_Account.Account();
         bool blnMailFlag = false;
         public string MailId = "";

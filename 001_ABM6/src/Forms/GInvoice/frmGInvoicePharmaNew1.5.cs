@@ -20,37 +20,6 @@ namespace ABM_6.Forms.GInvoice
     public partial class frmGInvoicePharmaNew1 : Form
     {
        
-        private ComboBox cmbSales;
-        private GroupBox gbWork;
-        private DataGridView dataGridView1;
-        private TextBox txtInvNo;
-        private TextBox txtInvoiceNo;
-        private TextBox txtPrefix;
-        private TextBox txtNoOfBales;
-        private TextBox txtDeliveryAt;
-        private TextBox txtTransport;
-        private TextBox txtRate;
-        private TextBox txtPcs;
-        private ComboBox cmbGroup;
-        private ComboBox cmbratelist;
-        private ObbeNixGrid alstcustomerNew;
-        private WeldanoItemListGrid alstItem;
-        private TextBox txtDeliveryBy;
-        private TextBox txtTaxableAmt;
-        private TextBox txtDiscAmt;
-        private TextBox txtDiscper;
-        private TextBox txtsgstAmt;
-        private TextBox txtcgstAmt;
-        private TextBox txtsgstper;
-        private TextBox txtcgstper;
-        private TextBox txtigstAmt;
-        private TextBox txtIgstPer;
-        private TextBox txtNetAmt;
-        private TextBox txtTotal1;
-        private TextBox txtTotalGST;
-        private ComboBox cmbUnit;
-        private ObbeNixHSN alstHSNCode;
-        string LogMessage;
         /// <summary>
         /// Selecting all on entry lets typing replace the old value instead of appending to it.
         /// </summary>
@@ -249,7 +218,7 @@ namespace ABM_6.Forms.GInvoice
                 List<AmisysItem> alstitems = new List<AmisysItem>();
                 for (int i = 0; i < alstKeyValue.Count; i++)
                 {
-                    alstitems.Add(new AmisysItem(alstKeyValue[i].KeyValue, alstKeyValue[i].GrpNo));
+                    alstitems.Add(new AmisysItem(alstKeyValue[i].KeyValue__Z_KeyValue, alstKeyValue[i].GrpNo__Z_GrpNo));
                 }
                 ofrm.Myitems = alstitems;
                 ofrm.X_Axis = gbWork.Location.X + 500;
@@ -445,7 +414,7 @@ namespace ABM_6.Forms.GInvoice
                 List<AmisysItem> alstitems = new List<AmisysItem>();
                 for (int i = 0; i < alstKeyValue.Count; i++)
                 {
-                    alstitems.Add(new AmisysItem(alstKeyValue[i].KeyValue, alstKeyValue[i].GrpNo));
+                    alstitems.Add(new AmisysItem(alstKeyValue[i].KeyValue__Z_KeyValue, alstKeyValue[i].GrpNo__Z_GrpNo));
                 }
                 ofrm.Myitems = alstitems;
                 
@@ -616,7 +585,7 @@ namespace ABM_6.Forms.GInvoice
                 List<AmisysItem> alstitems = new List<AmisysItem>();
                 for (int i = 0; i < alstKeyValue.Count; i++)
                 {
-                    alstitems.Add(new AmisysItem(alstKeyValue[i].KeyValue, alstKeyValue[i].GrpNo));
+                    alstitems.Add(new AmisysItem(alstKeyValue[i].KeyValue__Z_KeyValue, alstKeyValue[i].GrpNo__Z_GrpNo));
                 }
                 ofrm.Myitems = alstitems;
                 ofrm.X_Axis = gbWork.Location.X + 500;

@@ -502,7 +502,7 @@ namespace ABM_6.Forms.GInvoice
 
         private void btnaddnewBatch_Click(object sender, EventArgs e)
         {
-            BatchNew frmBatch = new BatchNew();
+            Forms.Item.BatchNew frmBatch = new Forms.Item.BatchNew();
             frmBatch.PItemId = alstItem.SelId;
             frmBatch.PFlag = "T";
             frmBatch.ShowDialog();

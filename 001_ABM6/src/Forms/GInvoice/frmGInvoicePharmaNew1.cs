@@ -19,7 +19,6 @@ namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoicePharmaNew1 : Form
     {
-        private System.ComponentModel.IContainer components = null;
         public string Flag = "N";
         public string SFlag = "F";
         public string SaveFlag = "New";
@@ -105,7 +104,7 @@ namespace ABM_6.Forms.GInvoice
                 }
                 // The address and GST number read from the account record replace any values taken
                 // from the selected list item above, so the account record is the one stored.
-                Account objacc = new Account();
+                ABM6_Account.Account objacc = new ABM6_Account.Account();
                 objacc = Program.ObjAccountDL.Readaccount_detail(Convert.ToInt64(alstcustomerNew.SelId));
                 ObjInvoice.CustomerAdd__IM_CustAdd = objacc.AccDetails.PrintingAddress__AD_PrintingAddress;
                 ObjInvoice.GSTNo__IM_GSTNo       = objacc.AccDetails.CGSTNo__AD_CGSTNo;
@@ -482,7 +481,7 @@ namespace ABM_6.Forms.GInvoice
             try
             {
                 cmbratelist.Items.Clear();
-                List<Account> Ac = new List<Account>();
+                List<ABM6_Account.Account> Ac = new List<ABM6_Account.Account>();
                 Ac = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.RateListAcc.ToString(), "", "", "");
                 cmbratelist.Items.Add(new AmisysItem("------", 0));                
                 if (Ac.Count > 0)

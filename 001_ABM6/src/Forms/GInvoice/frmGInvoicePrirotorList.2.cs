@@ -688,7 +688,7 @@ namespace ABM_6.Forms.GInvoice
                         // challans and packing slips leave rates out.
                         if (!chkwithRate.Checked)
                         {
-                            ObjInvoice.Remarks3 = "False";
+                            ObjInvoice.Remarks3__IM_Remarks3 = "False";
                         }
                     }
 

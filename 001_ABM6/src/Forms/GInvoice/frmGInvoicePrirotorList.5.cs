@@ -79,7 +79,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (strInviceType.ToString() == "T")
                     {
-                        frmInvoiceMultiType objN = new frmInvoiceMultiType();
+                        Forms.Invoice.frmInvoiceMultiTypeNew objN = new Forms.Invoice.frmInvoiceMultiTypeNew();
                         objN.ShowDialog();
                         itemType = objN.item;
                         ReportNameInvoice = objN.ReportNameInvoice;
@@ -130,12 +130,12 @@ namespace ABM_6.Forms.GInvoice
                         for (int j = 0; j < itemType.Length; j++)
                         {
                             Originaldup = itemType[j].ToString();
-                            int b = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(g_IMid, Originaldup, strChallanRate, PrintFlag, cChallanAddress);
+                            Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(g_IMid, Originaldup, strChallanRate, PrintFlag, cChallanAddress);
                         }
                     }
                     else
                     {
-                        int b = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(g_IMid, Originaldup, strChallanRate, PrintFlag, cChallanAddress);
+                        Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(g_IMid, Originaldup, strChallanRate, PrintFlag, cChallanAddress);
                     }
 
                     
@@ -282,7 +282,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (strInviceType.ToString() == "T")
                     {
-                        frmInvoiceMultiType objN = new frmInvoiceMultiType();
+                        Forms.Invoice.frmInvoiceMultiTypeNew objN = new Forms.Invoice.frmInvoiceMultiTypeNew();
                         objN.ShowDialog();
                         itemType = objN.item;
                         ReportNameInvoice = objN.ReportNameInvoice;
@@ -330,12 +330,12 @@ namespace ABM_6.Forms.GInvoice
                         for (int j = 0; j < itemType.Length; j++)
                         {
                             Originaldup = itemType[j].ToString();
-                            int b = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(g_IMid, Originaldup, strChallanRate, PrintFlag, cChallanAddress);
+                            Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(g_IMid, Originaldup, strChallanRate, PrintFlag, cChallanAddress);
                         }
                     }
                     else
                     {
-                        int b = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(g_IMid, Originaldup, strChallanRate, PrintFlag, cChallanAddress);
+                        Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(g_IMid, Originaldup, strChallanRate, PrintFlag, cChallanAddress);
                     }
                 }
                 if (Cnt != 0)
@@ -758,7 +758,7 @@ namespace ABM_6.Forms.GInvoice
 
 
 
-                int res = Program.ObjInvoiceDL.Update_challan_RcvdFlag(GvId, strRcvd);
+                Program.ObjInvoiceDL.Update_challan_RcvdFlag(GvId, strRcvd);
                 MessageBox.Show("Record Update Successfully");
                 // The grid is reloaded so the flag shown matches the database. GvId is then reset
                 // so that a later action does not reuse it.
@@ -983,7 +983,7 @@ namespace ABM_6.Forms.GInvoice
                             // under the same MDI parent.
                             UpdateAFlag = "F";
 
-                            frmGAgentcommNew ObjGInv = new frmGAgentcommNew();
+                            ABM_6.Forms.Invoice.frmAgentcommNew ObjGInv = new ABM_6.Forms.Invoice.frmAgentcommNew();
                             ObjGInv.DirectFlag = "T";
                             ObjGInv.strChallanId = strDLCNo;
                             ObjGInv.AgentId = alstagent.SelId;

@@ -107,7 +107,7 @@ namespace ABM_6.Forms.GInvoice
         private TextBox txtBaleNo;
         private Label label17;
         private Button btnManualClear;
-        private AmisysPeriodL.AmisysPeriodL weldanoPeriod1;
+        private AmisysPeriodL.AmisysPeriodL amisysPeriod1;
         private CheckBox checkBox1;
         private AmisysPeriodL.AmisysPeriodL amPeriod;
         private ComboBox cmbCommission;
@@ -120,7 +120,6 @@ namespace ABM_6.Forms.GInvoice
         private ComboBox cmbRegisterd;
         private CheckBox chkEmail;
         private CheckBox chkWhatsapp;
-        private System.ComponentModel.IContainer components = null;
 
         public frmGInvoicePrirotorList()
         {
@@ -435,7 +434,7 @@ namespace ABM_6.Forms.GInvoice
                 }
                 rdall.Checked = true;
                 amPeriod.Focus();
-                weldanoPeriod1.Visible = false;
+                amisysPeriod1.Visible = false;
 
                 // The context menu is shared through Program.oGlobal. It is cleared first so that
                 // repeated activations do not stack duplicate items, and so it only holds this
@@ -770,10 +769,10 @@ namespace ABM_6.Forms.GInvoice
                     ObjInvoiceFilter.LastYearFlagRcvdDate = "F";
                 }
 
-                // The received-date range is always taken from weldanoPeriod1, even though
+                // The received-date range is always taken from amisysPeriod1, even though
                 // Activated hides that control.
-                ObjInvoiceFilter.RFromDate = weldanoPeriod1.FromDate;
-                ObjInvoiceFilter.RToDate = weldanoPeriod1.ToDate;
+                ObjInvoiceFilter.RFromDate = amisysPeriod1.FromDate;
+                ObjInvoiceFilter.RToDate = amisysPeriod1.ToDate;
 
                 ObjInvoiceFilter.DateWise = amPeriod.MonthName;
                 ObjInvoiceFilter.AmiMonthId = amPeriod.MonthId;

@@ -38,7 +38,7 @@ namespace ABM_6.Forms.GInvoice
       int selId = int.Parse(this.dataGridView1[4, dataGridViewRow.Index].Value.ToString());
       string value2 = this.dataGridView1[5, dataGridViewRow.Index].Value.ToString();
       this.alstItem.SelText = value2.ToString();
-      this.alstItem.SelId = (long)selId;
+      this.alstItem.SelId = selId;
       this.cmbLotNo.Text = this.dataGridView1[7, dataGridViewRow.Index].Value.ToString();
       this.txtItemRemarks.Text = this.dataGridView1[21, dataGridViewRow.Index].Value.ToString();
       this.txtTrnasBaleNo.Text = this.dataGridView1[23, dataGridViewRow.Index].Value.ToString();

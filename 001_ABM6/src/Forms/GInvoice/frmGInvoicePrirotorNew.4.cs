@@ -59,7 +59,7 @@ namespace ABM_6.Forms.GInvoice
                 List<Weldano.AmisysItem> items = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < akeyword.Count; i++)
                 {
-                    items.Add(new Weldano.AmisysItem(akeyword[i].KeyValue, akeyword[i].GrpNo));
+                    items.Add(new Weldano.AmisysItem(akeyword[i].KeyValue__Z_KeyValue, akeyword[i].GrpNo__Z_GrpNo));
                 }
                 frmlist.Myitems = items;
                 frmlist.X_Axis = (this.txtTransport.Location.X + 20);
@@ -96,7 +96,7 @@ namespace ABM_6.Forms.GInvoice
                 List<Weldano.AmisysItem> items = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < akeyword.Count; i++)
                 {
-                    items.Add(new Weldano.AmisysItem(akeyword[i].KeyValue, akeyword[i].GrpNo));
+                    items.Add(new Weldano.AmisysItem(akeyword[i].KeyValue__Z_KeyValue, akeyword[i].GrpNo__Z_GrpNo));
                 }
                 frmlist.Myitems = items;
                 frmlist.X_Axis = (this.txtDeliveryAt.Location.X + 20);
@@ -363,7 +363,7 @@ namespace ABM_6.Forms.GInvoice
                 List<Weldano.AmisysItem> items = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < akeyword.Count; i++)
                 {
-                    items.Add(new Weldano.AmisysItem(akeyword[i].KeyValue, akeyword[i].GrpNo));
+                    items.Add(new Weldano.AmisysItem(akeyword[i].KeyValue__Z_KeyValue, akeyword[i].GrpNo__Z_GrpNo));
                 }
                 frmlist.Myitems = items;
                 frmlist.X_Axis = (this.gbWork.Location.X + 115);
@@ -616,7 +616,7 @@ namespace ABM_6.Forms.GInvoice
                 List<Weldano.AmisysItem> items = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < akeyword.Count; i++)
                 {
-                    items.Add(new Weldano.AmisysItem(akeyword[i].KeyValue, akeyword[i].GrpNo));
+                    items.Add(new Weldano.AmisysItem(akeyword[i].KeyValue__Z_KeyValue, akeyword[i].GrpNo__Z_GrpNo));
                 }
                 frmlist.Myitems = items;
                 frmlist.X_Axis = (this.gbWork.Location.X + 650);
@@ -871,7 +871,7 @@ namespace ABM_6.Forms.GInvoice
                 List<Weldano.AmisysItem> items = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < akeyword.Count; i++)
                 {
-                    items.Add(new Weldano.AmisysItem(akeyword[i].KeyValue, akeyword[i].GrpNo));
+                    items.Add(new Weldano.AmisysItem(akeyword[i].KeyValue__Z_KeyValue, akeyword[i].GrpNo__Z_GrpNo));
                 }
                 frmlist.Myitems = items;
                 frmlist.X_Axis = (this.gbWork.Location.X + 115);

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using ABM6_Invoice;
 using ABM6_Invoice.Defination;
 using ABM6_Item;
-using ABM6_Item.Item;
 using ABM6_Challan;
 using ABM6_Challan.Defination;
 using IxveRix.Defination;

@@ -25,8 +25,8 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                List<Challan> ar = new List<Challan>();
-                Challan Challan1 = new Challan();
+                List<ABM6_Challan.Defination.Challan> ar = new List<ABM6_Challan.Defination.Challan>();
+                ABM6_Challan.Defination.Challan Challan1 = new ABM6_Challan.Defination.Challan();
 
                 // When the INI flag is "T", the customer and challan number are fixed to the
                 // challan's values and cannot be edited. Any other value, or a missing key
@@ -91,7 +91,7 @@ namespace ABM_6.Forms.GInvoice
                 txtTransport.Text = Challan1.TransportName__IM_Transport.ToString();
 
                 ItemGroup IG = new ItemGroup();
-                Item Item1 = new Item();
+                ABM6_Item.Item Item1 = new ABM6_Item.Item();
                 List<ChallanTransaction> ar1 = new List<ChallanTransaction>();
                 ar1 = ObjChallanDL.Read_Transaction_Data_ForInvoice(strChallanId);
 

@@ -25,7 +25,6 @@ namespace ABM_6.Forms.GInvoice
         public string Flag = "N";
         public string SFlag = "F";
 
-        private System.ComponentModel.IContainer components = null;
         public string SaveFlag = "New";
         private bool blnGridChanged = false;
         public string strChallanId = "";
@@ -128,7 +127,7 @@ namespace ABM_6.Forms.GInvoice
                     ObjInvoice.CustomerAdd__IM_CustAdd = alstcustomerNew.SelectedItem.AccDetails.PrintingAddress__AD_PrintingAddress;
                     ObjInvoice.GSTNo__IM_GSTNo = alstcustomerNew.SelectedItem.AccDetails.CGSTNo__AD_CGSTNo;
                 }
-                Account objA = new Account();
+                ABM6_Account.Account objA = new ABM6_Account.Account();
                 objA = Program.ObjAccountDL.Readaccount_detail(Convert.ToInt64(alstcustomerNew.SelId));
                  // This overwrites the address and GST number taken from the selected item just
                  // above, so the values stored are always those read fresh for the customer id,

@@ -248,7 +248,7 @@ namespace ABM_6.Forms.GInvoice
                     return;
                 }
                 //for Duplicate Invoiceno
-                List<Invoice> oDataList = new List<Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> oDataList = new List<ABM6_Invoice.Defination.Invoice>();
                 // This throws if the invoice number is empty or not numeric. The catch below then
                 // shows and logs the error, and nothing is saved.
                 int InNo = int.Parse(this.txtInvNo.Text.ToString());

@@ -769,7 +769,7 @@ namespace ABM_6.Forms.GInvoice
                 long AccId = alstAgent.SelId;
                 if (AccId > 0)
                 {
-                    Account objAcc = new Account();
+                    ABM6_Account.Account objAcc = new ABM6_Account.Account();
                     objAcc = Program.ObjAccountDL.ReadAccountNew(AccId);
                     // The commission is filled in only when the agent's account holds one, so a
                     // previous value is kept otherwise.
@@ -847,7 +847,7 @@ namespace ABM_6.Forms.GInvoice
         /// </summary>
         private void alstQuality_SelIndexChanged()
         {
-            ABM6_Item.Item IM = new Item();
+            ABM6_Item.Item IM = new ABM6_Item.Item();
             IM = Program.ObjItemDL.ReadItem(long.Parse(alstQuality.SelId.ToString()));
             // DirectFlag "T" maps the product group to SalesCompany4 and the bag group to
             // SalesCompany3. Any other value maps them to SalesCompany2 and SalesCompany1. An item

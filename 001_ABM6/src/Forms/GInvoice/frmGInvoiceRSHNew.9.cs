@@ -7,16 +7,6 @@ namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoiceRSHNew : Form
     {
-        DataGridView dataGridView1;
-        TextBox txtInvNo;
-        TextBox txtInvoiceNo;
-        TextBox txtSuffix;
-        TextBox txtPrefix;
-        TextBox txtStrInvNo;
-        string LogMessage;
-
-        ABM6_Invoice.Defination.Invoice ObjInvoice;
-
         void FillSetChargesAndTotal()
         {
             try

@@ -1,8 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using ObbeNix;
-using Utilities = ABMUtility.Utilities;
-using MesseageBox = ABMUtility.Utilities;
 using Weldano;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

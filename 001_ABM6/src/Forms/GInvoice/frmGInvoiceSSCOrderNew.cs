@@ -31,7 +31,7 @@ namespace ABM_6.Forms.GInvoice
         public string EditDirectFlag = "F";
         public string strChallanId = "";
         public int SelectedChallanNo = 0;
-        Challan ObjOrder = new Challan();
+        ABM6_Challan.Defination.Challan ObjOrder = new ABM6_Challan.Defination.Challan();
         public string EntryNumberFlag = "F";
         private baseAccount ObjAccount = new baseAccount();
         private ABM6_Invoice.Defination.Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();

@@ -309,7 +309,7 @@ namespace ABM_6.Forms.GInvoice
 
                 // ShowDialog blocks until the editor closes. Only then does Update_FillGV reload
                 // the grid, so the new LR number shows at once.
-                Invoice.frmUpdateLRNoVALVIVEL oForm = new Invoice.frmUpdateLRNoVALVIVEL();
+                Invoice.frmUpdateLRNo oForm = new Invoice.frmUpdateLRNo();
                 oForm.SaveFlag = "Edit";
                 oForm.Flag = "N";
                 oForm.ItemId = Convert.ToInt64(GvId.ToString());

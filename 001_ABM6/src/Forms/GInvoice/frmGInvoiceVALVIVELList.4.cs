@@ -79,7 +79,7 @@ namespace ABM_6.Forms.GInvoice
                         // ReportNameInvoice keep whatever an earlier call left in them.
                         if (strInvTypeOption.ToString() == "T")
                         {
-                            ABM_6.Forms.Invoice.frmInvoiceMultiType obj = new ABM_6.Forms.Invoice.frmInvoiceMultiType();
+                            ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew obj = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                             obj.ShowDialog();
 
                             itemType = obj.item;
@@ -323,7 +323,7 @@ namespace ABM_6.Forms.GInvoice
                     {
                         if (strInvTypeOption.ToString() == "T")
                         {
-                            ABM_6.Forms.Invoice.frmInvoiceMultiType obj = new ABM_6.Forms.Invoice.frmInvoiceMultiType();
+                            ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew obj = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                             obj.ShowDialog();
 
                             itemType = obj.item;

@@ -8,7 +8,6 @@ using System.IO;
 using System.Diagnostics;
 using ABM_6.Reports.Master;
 using ABM6_Account;
-using ABM6_Voucher.Voucher;
 using ClassLibrary1;
 using ABM6_Invoice.Defination;
 
@@ -619,7 +618,7 @@ namespace ABM_6.Forms.GInvoice
                         // modeless and takes the selection SQL and the agent id, and DirectFlag
                         // "T" marks it as opened from this list.
                         UpdateAFlag = "F";
-                        ABM_6.Forms.Commission.frmGAgentcommNew fAcom = new ABM_6.Forms.Commission.frmGAgentcommNew();
+                        ABM_6.Forms.Invoice.frmAgentcommNew fAcom = new ABM_6.Forms.Invoice.frmAgentcommNew();
                         fAcom.DirectFlag = "T";
                         fAcom.strChallanId = Sql;
                         fAcom.AgentId = alstagent.SelId;

@@ -510,6 +510,11 @@ namespace ABM_6.Forms.GInvoice
         /// configured port, "G" uses the gateway and "W" uses the WayToSMS service. Any other flag
         /// sends nothing and writes no record.
         /// </summary>
+        public void Send_Message(string Desc, string Number, string InvNo, Weldano.SmsVariable clsVariable)
+        {
+            Send_Message(Weldano.sms.Create_Message_Invoice(Desc, Program.CmpName, clsVariable), Number, InvNo);
+        }
+
         public void Send_Message(string Desc, string Number, string InvNo)
         {
             string str1 = "";

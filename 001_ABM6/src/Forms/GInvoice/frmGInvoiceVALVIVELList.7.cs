@@ -14,30 +14,6 @@ namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoiceVALVIVELList : Form
     {
-        #region Global Constant
-        public string[] itemType;
-        private string LogMessage;
-        #endregion
-
-        #region UserControls
-        private System.Windows.Forms.DataGridView dataGridView1;
-        private System.Windows.Forms.CheckBox chkPrintPreview;
-        private System.Windows.Forms.ComboBox cmbPrintList;
-        private System.Windows.Forms.TextBox txtSerch;
-        private System.Windows.Forms.CheckBox chkWithAddress;
-        private ObbeNixGrid alstAgentBill;
-        private System.Windows.Forms.CheckBox chkWithPymtDays;
-        #endregion
-
-        #region Object Declaration
-        private ABM6_Account.Account objAcc;
-        private Weldano.InvoiceFilter ObjInvoiceFilter;
-        #endregion
-
-        #region Global Variable
-        public string FilterFlag;
-        private DataTable dt;
-        #endregion
 
         /// <summary>
         /// Assigns the chosen agent to every ticked bill. Both an agent and at least one ticked

@@ -654,15 +654,15 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                Challan ObjChallan;
+                ABM6_Challan.Defination.Challan ObjChallan;
                 ChallanTransaction ObjChallanTransaction;
-                Item Objitem;
+                ABM6_Item.Item Objitem;
 
                 if (SaveFlag == "New")
                 {
-                    ObjChallan = new Challan();
+                    ObjChallan = new ABM6_Challan.Defination.Challan();
                     ObjChallanTransaction = new ChallanTransaction();
-                    Objitem = new Item();
+                    Objitem = new ABM6_Item.Item();
                     string ItemTxt = alstItem.SelText;
                     string ItmGrp = cmbGroup.Text;
 
@@ -676,7 +676,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     PChallan ObjPChallan = new PChallan();
                     ObjChallanTransaction = new ChallanTransaction();
-                    Objitem = new Item();
+                    Objitem = new ABM6_Item.Item();
 
                     Objitem = Program.ObjItemDL.ReadItem(Convert.ToInt64(ItemId));
                     alstItem.SelText = Objitem.Name__IM_ItemName;
@@ -702,12 +702,12 @@ namespace ABM_6.Forms.GInvoice
 
 
 
-        public void Fill_TransactionINvoice(List<Challan> ObjlstChallanTran)
+        public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
             try
             {
                 ItemGroup ItemGrp;
-                Item Objitem;
+                ABM6_Item.Item Objitem;
                 // Clears the grid before the challan lines are loaded, so any typed lines are
                 // lost.
                 AddColumns();

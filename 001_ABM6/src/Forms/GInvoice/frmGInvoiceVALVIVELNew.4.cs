@@ -101,7 +101,7 @@ namespace ABM_6.Forms.GInvoice
             try
             {
                 Weldano.AmiTheme.ClearFormControls(this);
-                ObjInvoice = new Invoice();
+                ObjInvoice = new ABM6_Invoice.Defination.Invoice();
                 alstcustomerNew.Clear();
                 alstAgent.SelId = 0;
                 alstAgent.SelText = "";
@@ -203,7 +203,7 @@ namespace ABM_6.Forms.GInvoice
                     return;
                 }
 
-                List<Invoice> inv = new List<Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> inv = new List<ABM6_Invoice.Defination.Invoice>();
                 // int.Parse throws on an empty or non-numeric invoice number. The catch below
                 // shows and logs that error, and nothing is saved.
                 int OldBillNo = int.Parse(txtInvNo.Text.ToString());

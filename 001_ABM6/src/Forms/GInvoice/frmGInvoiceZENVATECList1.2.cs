@@ -8,7 +8,6 @@ namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoiceZENVATECList1 : Form
     {
-        static bool dgFocusFlag = false;
 
         private void btnEdit_Click(object sender, EventArgs e)
         {

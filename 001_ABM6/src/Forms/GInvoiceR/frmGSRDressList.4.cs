@@ -465,7 +465,7 @@ namespace ABM_6.Forms.GInvoiceR
                         // lstAccount is read by the same index as lstInvoice, so the data layer is
                         // expected to fill both lists in matching order and with at least as many
                         // accounts as invoices.
-                        String s = lstAccount[i].AccDetails.Mobile1.ToString() + ",";
+                        String s = lstAccount[i].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
                         Boolean flag = true;
                         // Placeholders are matched only when followed by a space, so "@Invno," or
                         // "@Invdate." is not recognised and the loop keeps the same text; only
@@ -490,17 +490,17 @@ namespace ABM_6.Forms.GInvoiceR
                                 temp = SMS.Substring(0, second);
                                 if (temp == "@Invno")
                                 {
-                                    s = s + lstInvoice[i].InvoiceNumber.ToString() + " ";
+                                    s = s + lstInvoice[i].InvoiceNumber__IM_InvoiceNo.ToString() + " ";
                                     SMS = SMS.Substring(second);
                                 }
                                 else if (temp == "@Invdate")
                                 {
-                                    s = s + lstInvoice[i].Date.ToShortDateString() + " ";
+                                    s = s + lstInvoice[i].Date__IM_Date.ToShortDateString() + " ";
                                     SMS = SMS.Substring(second);
                                 }
                                 else if (temp == "@invamt")
                                 {
-                                    s = s + lstInvoice[i].BillAmt + " ";
+                                    s = s + lstInvoice[i].BillAmt__IM_BillAmt + " ";
                                     SMS = SMS.Substring(second);
                                 }
                                 // After a replacement the remainder starts with the space, so this
@@ -548,7 +548,7 @@ namespace ABM_6.Forms.GInvoiceR
                         D[6] = DateTime.Now.Second.ToString("00");
                         string TempTime = string.Concat(D);
 
-                        String TempFileName = folderZip + "SMS\\" + Program.CmpCode.ToString() + "_" + TempTime + "_" + lstInvoice[i].InvNo.ToString()+ ".csv";
+                        String TempFileName = folderZip + "SMS\\" + Program.CmpCode.ToString() + "_" + TempTime + "_" + lstInvoice[i].InvNo__IM_InvNo.ToString()+ ".csv";
 
                         // FileMode.Create overwrites a file of the same name, so two runs in the
                         // same second for the same invoice keep only the last text.

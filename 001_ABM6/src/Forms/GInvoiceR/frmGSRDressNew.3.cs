@@ -239,7 +239,7 @@ namespace ABM_6.Forms.GInvoiceR
                 // The generic theme clear runs first, and the fields below then get their
                 // return-specific defaults, such as suffix "SR" and one bale.
                 AmiTheme.ClearFormControls(this);
-				ObjInvoice = new Invoice();
+				ObjInvoice = new ABM6_Invoice.Defination.Invoice();
 				alstcustomerNew.Clear();
 				alstAgent.SelId = 0;
 				alstAgent.SelText = "";

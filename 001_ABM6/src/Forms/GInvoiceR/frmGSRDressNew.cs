@@ -38,8 +38,8 @@ namespace ABM_6.Forms.GInvoiceR
         public string MasterLogString = "";
         public string TransactionLogString = "";
         baseAccount ObjAccount = new baseAccount();
-        Invoice ObjInvoice = new Invoice();
-        Challan ObjOrder = new Challan();
+        ABM6_Invoice.Defination.Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();
+        ABM6_Challan.Defination.Challan ObjOrder = new ABM6_Challan.Defination.Challan();
 
 
         public frmGSRDressNew()
@@ -145,7 +145,7 @@ namespace ABM_6.Forms.GInvoiceR
                 }
                 // The account is read again by its id. The address and GST number from it replace
                 // the values just taken from the selected list item.
-                Account ObjAccount = new Account();
+                ABM6_Account.Account ObjAccount = new ABM6_Account.Account();
                 ObjAccount = Program.ObjAccountDL.Readaccount_detail(Convert.ToInt64(alstcustomerNew.SelId));
                 ObjInvoice.CustomerAdd__IM_CustAdd = ObjAccount.AccDetails.PrintingAddress__AD_PrintingAddress;
                 ObjInvoice.GSTNo__IM_GSTNo = ObjAccount.AccDetails.CGSTNo__AD_CGSTNo;
@@ -542,7 +542,7 @@ namespace ABM_6.Forms.GInvoiceR
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
-        public void Fillgv(long Id, Invoice objI)
+        public void Fillgv(long Id, ABM6_Invoice.Defination.Invoice objI)
         {
             try
             {

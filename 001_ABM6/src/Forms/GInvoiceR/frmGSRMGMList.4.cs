@@ -885,13 +885,13 @@ namespace ABM_6.Forms.GInvoiceR
                             // holding the last copy type from this loop, which later calls can
                             // see.
                             Originaldup = itemType[ii].ToString();
-                            RetVal = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(InvId, Originaldup, strIds, PrintFlag, PrintWithAddress);
+                            Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(InvId, Originaldup, strIds, PrintFlag, PrintWithAddress);
                         }
                     }
                     else
                     {
 
-                        RetVal = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(InvId, Originaldup, strIds, PrintFlag, PrintWithAddress);
+                        Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(InvId, Originaldup, strIds, PrintFlag, PrintWithAddress);
                     }
 
 

@@ -157,7 +157,7 @@ namespace ABM_6.Forms.GInvoiceR
         baseAccount ObjAccount = new baseAccount();
         ABM6_Invoice.Defination.Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();
         private List<referenceM> ObjreferenceMLst = new List<referenceM>();
-        Challan ObjOrder = new Challan();
+        ABM6_Challan.Defination.Challan ObjOrder = new ABM6_Challan.Defination.Challan();
 
         public string stringKeyValue = "";
 

@@ -8,6 +8,7 @@ namespace ABM_6.Forms.GPurchase
         private ObbeNix.ObbeNixGrid alstcustomerNew;
         private System.Windows.Forms.Button btnAdd;
         private System.Windows.Forms.Button btnCancel;
+        private System.Windows.Forms.Button btnSave;
         private System.Windows.Forms.CheckBox chkReverseCharge;
         private System.Windows.Forms.ComboBox cmbCashCredit;
         private System.Windows.Forms.ComboBox cmbComm;
@@ -73,6 +74,7 @@ namespace ABM_6.Forms.GPurchase
             this.alstcustomerNew = new ObbeNix.ObbeNixGrid();
             this.btnAdd = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
+            this.btnSave = new System.Windows.Forms.Button();
             this.chkReverseCharge = new System.Windows.Forms.CheckBox();
             this.cmbCashCredit = new System.Windows.Forms.ComboBox();
             this.cmbComm = new System.Windows.Forms.ComboBox();
@@ -308,6 +310,11 @@ namespace ABM_6.Forms.GPurchase
             this.txtsgstAmt.Name = "txtsgstAmt";
             this.txtsgstAmt.Location = new System.Drawing.Point(10, 290);
             this.txtsgstAmt.Size = new System.Drawing.Size(150, 24);
+            this.btnSave.Name = "btnSave";
+            this.btnSave.Location = new System.Drawing.Point(170, 290);
+            this.btnSave.Size = new System.Drawing.Size(150, 24);
+            this.btnSave.Text = "btnSave";
+            this.btnSave.Click += this.btnSave_Click;
             this.btnCancel.Click += this.btnCancel_Click;
             this.txtInvNo.TextChanged += this.txtInvNo_TextChanged;
             this.dataGridView1.DoubleClick += this.dataGridView1_DoubleClick;
@@ -398,6 +405,7 @@ namespace ABM_6.Forms.GPurchase
             this.Controls.Add(this.alstcustomerNew);
             this.Controls.Add(this.btnAdd);
             this.Controls.Add(this.btnCancel);
+            this.Controls.Add(this.btnSave);
             this.Controls.Add(this.chkReverseCharge);
             this.Controls.Add(this.cmbCashCredit);
             this.Controls.Add(this.cmbComm);

@@ -204,8 +204,8 @@ namespace ABM_6.Forms.GPurchase
                 // written both to TDSAccId and to OrderId.
                 if (cmbTDS.Items.Count > 0)
                 {
-                    ObjInvoice.TDSAccId = ((Amisys.AmisysItem)(this.cmbTDS.SelectedItem)).Value;
-                    ObjInvoice.OrderId__IM_OrderId = ((Amisys.AmisysItem)(this.cmbTDS.SelectedItem)).Value;
+                    ObjInvoice.TDSAccId = ((Weldano.AmisysItem)(this.cmbTDS.SelectedItem)).Value;
+                    ObjInvoice.OrderId__IM_OrderId = ((Weldano.AmisysItem)(this.cmbTDS.SelectedItem)).Value;
                 }
 
                 // Commission is by rate ('R') only for the exact text "Rate"; anything else is by
@@ -581,7 +581,7 @@ namespace ABM_6.Forms.GPurchase
             {
                 Program.oGlobal.objLog.WriteFormLog(Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()" + " ~   Start.");
 
-                Amisys.AmiTheme2016.ApplyTheme(this);
+                Weldano.AmiTheme2016.ApplyTheme(this);
                 alstcustomerNew.Focus();
 
                 Program.oGlobal.objLog.WriteLog(Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()" + " ~   End.");
@@ -617,7 +617,7 @@ namespace ABM_6.Forms.GPurchase
                 {
                     for (int j = 0; j < lstGroup.Count; j++)
                     {
-                        cmbTDS.Items.Add(new Amisys.AmisysItem(lstGroup[j].Name__AM_AccName.ToString(), lstGroup[j].Id__AM_AccId, lstGroup[j].AccDetails.ContactPerson1__AD_CtPerson1, 0));
+                        cmbTDS.Items.Add(new Weldano.AmisysItem(lstGroup[j].Name__AM_AccName.ToString(), lstGroup[j].Id__AM_AccId, lstGroup[j].AccDetails.ContactPerson1__AD_CtPerson1, 0));
 
                         // When no account matches the default TDS account, index 0 is kept, so the
                         // first account is shown. If several accounts match, the last one wins.

@@ -65,7 +65,7 @@ namespace ABM_6.Forms.GPurchaseR
             {
                 cmbratelist.Items.Clear();
 
-                List<Account> RatelistAcc = new List<Account>();
+                List<ABM6_Account.Account> RatelistAcc = new List<ABM6_Account.Account>();
                 RatelistAcc = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.RateListAcc.ToString(),"","","");
                 cmbratelist.Items.Add(new AmisysItem("------", 0));
                 if (RatelistAcc.Count > 0)

@@ -33,7 +33,7 @@ namespace ABM_6.Forms.GPurchaseR
             {
                 int ItemId1,itemGpId;
                 ItemGroup ObjItemGroup = new ItemGroup();
-                Item ObjItem = new Item();
+                ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                 for (int i = 0; i < ObjlstChallanTran.Count; i++)
                 {
                     for (int j = 0; j < ObjlstChallanTran[i].ItemDetail.Count; j++)

@@ -105,7 +105,7 @@ namespace ABM_6.Forms.GPurchaseR
                     ObjInvoice.CustomerAdd__IM_CustAdd = alstcustomerNew.SelectedItem.AccDetails.PrintingAddress__AD_PrintingAddress;
                     ObjInvoice.GSTNo__IM_GSTNo = alstcustomerNew.SelectedItem.AccDetails.CGSTNo__AD_CGSTNo;
                 }
-                Account c = new Account();
+                ABM6_Account.Account c = new ABM6_Account.Account();
                 // The account is read again by its id, so the address and GST number read here
                 // replace the ones taken from the selected item above.
                 c = Program.ObjAccountDL.Readaccount_detail(Convert.ToInt64(alstcustomerNew.SelId));

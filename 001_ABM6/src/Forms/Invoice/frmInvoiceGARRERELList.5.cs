@@ -872,7 +872,7 @@ namespace ABM_6.Forms.Invoice
 
         private void btnSendSMS_Click(object sender, EventArgs e)
         {
-            int rowCount; string Inv_ids; int j; int i; long InvId; List<Account> account__List; List<ABM6_Invoice.Defination.Invoice> binvoice_List;
+            int rowCount; string Inv_ids; int j; int i; long InvId; List<ABM6_Account.Account> account__List; List<ABM6_Invoice.Defination.Invoice> binvoice_List;
             string Msg; string CompleteSms; bool CheckFlag; int searchFlag;
             string BaseAppPath; string SMSDayFolder; string Filename;
             string Str="";
@@ -904,7 +904,7 @@ namespace ABM_6.Forms.Invoice
                     Inv_ids = "";
                 }
 
-                account__List = new List<Account>();
+                account__List = new List<ABM6_Account.Account>();
                 binvoice_List = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (Inv_ids != "")

@@ -4,7 +4,6 @@ namespace ABM_6.Forms.Invoice
 {
     partial class frmInvoiceGARRERELList
     {
-        private System.Windows.Forms.Button btnPrintNew_Click;
 
         private void InitializeComponent()
         {
@@ -95,7 +94,6 @@ namespace ABM_6.Forms.Invoice
             this.cmbOrderBy = new System.Windows.Forms.ComboBox();
             this.txtLotNo = new System.Windows.Forms.TextBox();
             this.label15 = new System.Windows.Forms.Label();
-            this.btnPrintNew_Click = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // label6
             this.label6.Name = "label6";
@@ -629,12 +627,6 @@ namespace ABM_6.Forms.Invoice
             this.label15.Size = new System.Drawing.Size(190, 22);
             this.label15.Text = "15";
             this.Controls.Add(this.label15);
-            // btnPrintNew_Click
-            this.btnPrintNew_Click.Name = "btnPrintNew_Click";
-            this.btnPrintNew_Click.Location = new System.Drawing.Point(10, 374);
-            this.btnPrintNew_Click.Size = new System.Drawing.Size(190, 22);
-            this.btnPrintNew_Click.Text = "PrintNew_Click";
-            this.Controls.Add(this.btnPrintNew_Click);
             // dataGridView1
             this.dataGridView1.Name = "dataGridView1";
             this.dataGridView1.Location = new System.Drawing.Point(10, 414);

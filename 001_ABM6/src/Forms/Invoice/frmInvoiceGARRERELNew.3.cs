@@ -130,7 +130,7 @@ namespace ABM_6.Forms.Invoice
                 // If no account matches, sel stays 0 and the first sales account is shown. An
                 // empty list leaves the combo empty.
                 int sel = 0;
-                List<Account> obList = new List<Account>();
+                List<ABM6_Account.Account> obList = new List<ABM6_Account.Account>();
                 obList = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.GrpSales.ToString(), "", "", "");
                 if (obList.Count > 0)
                 {

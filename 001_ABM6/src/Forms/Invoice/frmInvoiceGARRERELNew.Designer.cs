@@ -85,8 +85,11 @@ namespace ABM_6.Forms.Invoice
             this.cmbPCSMtrs = new System.Windows.Forms.ComboBox();
             this.label26 = new System.Windows.Forms.Label();
             this.label27 = new System.Windows.Forms.Label();
-            this.amisysItemListGrid1 = new WeldanoItemListGrid();
-            this.alstItem = new WeldanoItemListGrid();
+            this.amisysItemListGrid1 = new ObbeNix.WeldanoItemListGrid();
+            this.alstItem = new ObbeNix.WeldanoItemListGrid();
+            this.alstcustomerNew = new ObbeNix.ObbeNixGrid();
+            this.alstAgent = new ObbeNix.ObbeNixGrid();
+            this.alstHaste = new ObbeNix.ObbeNixGrid();
             this.lblRcvd = new System.Windows.Forms.Label();
             this.txtRcvdAmt = new System.Windows.Forms.TextBox();
             this.label43 = new System.Windows.Forms.Label();
@@ -673,6 +676,37 @@ namespace ABM_6.Forms.Invoice
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmInvoiceGARRERELNew_FormClosed);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmInvoiceGARRERELNew_KeyDown);
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.frmInvoiceGARRERELNew_KeyPress);
+            // alstcustomerNew
+            this.alstcustomerNew.Name = "alstcustomerNew";
+            this.alstcustomerNew.Location = new System.Drawing.Point(10, 400);
+            this.alstcustomerNew.Size = new System.Drawing.Size(190, 22);
+            this.alstcustomerNew.SelText = "";
+            this.alstcustomerNew.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.alstcustomerNew_KeyPress);
+            this.alstcustomerNew.Load += new System.EventHandler(this.alstcustomerNew_Load);
+            this.Controls.Add(this.alstcustomerNew);
+            // alstAgent
+            this.alstAgent.Name = "alstAgent";
+            this.alstAgent.Location = new System.Drawing.Point(208, 400);
+            this.alstAgent.Size = new System.Drawing.Size(190, 22);
+            this.alstAgent.SelText = "";
+            this.alstAgent.Load += new System.EventHandler(this.alstAgent_Load);
+            this.Controls.Add(this.alstAgent);
+            // alstHaste
+            this.alstHaste.Name = "alstHaste";
+            this.alstHaste.Location = new System.Drawing.Point(406, 400);
+            this.alstHaste.Size = new System.Drawing.Size(190, 22);
+            this.alstHaste.SelText = "";
+            this.alstHaste.Load += new System.EventHandler(this.alstHaste_Load);
+            this.Controls.Add(this.alstHaste);
+            this.alstcustomerNew.ShowList += this.alstcustomerNew_ShowList;
+            this.alstcustomerNew.SelIndexChanged += this.alstcustomerNew_SelIndexChanged;
+            this.alstAgent.ShowList += this.alstAgent_ShowList;
+            this.alstAgent.SelIndexChanged += this.alstAgent_SelIndexChanged;
+            this.alstHaste.ShowList += this.alstHaste_ShowList;
+            this.alstItem.ShowList += this.alstItem_ShowList;
+            this.alstItem.SelIndexChanged += this.alstItem_SelIndexChanged;
+            this.alstDelivery.ShowList += this.alstDelivery_ShowList;
+            this.alstTrasport.ShowList += this.alstTrasport_ShowList;
             this.Load += new System.EventHandler(this.frmInvoiceGARRERELNew_Load);
             this.ResumeLayout(false);
         }

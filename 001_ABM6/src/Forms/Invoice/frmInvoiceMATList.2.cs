@@ -22,7 +22,7 @@ namespace ABM_6.Forms.Invoice
 
                 List<long> selId = new List<long>();
 
-                List<ABM6_Challan.Defination.rpt_invoice> ActivityList = new List<ABM6_Challan.Defination.rpt_invoice>();
+                List<ABM6_Quote.Defination.rpt_invoice> ActivityList = new List<ABM6_Quote.Defination.rpt_invoice>();
 
                 int rowCount = 0;
 
@@ -39,7 +39,7 @@ namespace ABM_6.Forms.Invoice
                         {
                             rowCount = rowCount + 1;
 
-                            ABM6_Challan.Defination.rpt_invoice def = new ABM6_Challan.Defination.rpt_invoice();
+                            ABM6_Quote.Defination.rpt_invoice def = new ABM6_Quote.Defination.rpt_invoice();
 
                             if (dataGridView1[2, i].Value != null && dataGridView1[2, i].Value.ToString() != "")
                             {

@@ -6,8 +6,8 @@ namespace ABM_6.Forms.Invoice
     {
         private System.Windows.Forms.CheckBox ChkWithAddress;
         private System.Windows.Forms.ComboBox CmbUser;
-        private ObbeNix.ObbeNix alstFilter;
-        private ObbeNix.ObbeNix alstagent;
+        private ObbeNix.ObbeNixGrid alstFilter;
+        private ObbeNix.ObbeNixGrid alstagent;
         private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.CheckBox chkPrintPreview;
         private System.Windows.Forms.CheckBox chkSelectAll;
@@ -26,6 +26,22 @@ namespace ABM_6.Forms.Invoice
         private System.Windows.Forms.TextBox txtCity;
         private System.Windows.Forms.TextBox txtSerch;
         private System.Windows.Forms.TextBox txtTransport;
+        private System.Windows.Forms.ComboBox cmbyesno;
+        private System.Windows.Forms.ComboBox cmbCashCredit;
+        private System.Windows.Forms.ComboBox cmbsendSMS;
+        private System.Windows.Forms.ComboBox cmbsales;
+        private System.Windows.Forms.TextBox txtInvoiceNo;
+        private System.Windows.Forms.TextBox txtAgnetCommPer;
+        private System.Windows.Forms.TextBox txtPaymentDays;
+        private System.Windows.Forms.TextBox txtLrNo;
+        private System.Windows.Forms.DateTimePicker dtpDueDate;
+        private System.Windows.Forms.Label lblInvoiceType;
+        private System.Windows.Forms.RadioButton rdall;
+        private System.Windows.Forms.RadioButton rdgeneomm;
+        private System.Windows.Forms.RadioButton rdwogeneomm;
+        private System.Windows.Forms.Button BtnUpAComm;
+        private System.Windows.Forms.Button btnPrintNew;
+        private System.Windows.Forms.Button btnCancel;
         private System.ComponentModel.IContainer components = null;
 
         private void InitializeComponent()
@@ -33,8 +49,8 @@ namespace ABM_6.Forms.Invoice
             this.components = new System.ComponentModel.Container();
             this.ChkWithAddress = new System.Windows.Forms.CheckBox();
             this.CmbUser = new System.Windows.Forms.ComboBox();
-            this.alstFilter = new ObbeNix.ObbeNix();
-            this.alstagent = new ObbeNix.ObbeNix();
+            this.alstFilter = new ObbeNix.ObbeNixGrid();
+            this.alstagent = new ObbeNix.ObbeNixGrid();
             this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.chkPrintPreview = new System.Windows.Forms.CheckBox();
             this.chkSelectAll = new System.Windows.Forms.CheckBox();
@@ -53,6 +69,22 @@ namespace ABM_6.Forms.Invoice
             this.txtCity = new System.Windows.Forms.TextBox();
             this.txtSerch = new System.Windows.Forms.TextBox();
             this.txtTransport = new System.Windows.Forms.TextBox();
+            this.cmbyesno = new System.Windows.Forms.ComboBox();
+            this.cmbCashCredit = new System.Windows.Forms.ComboBox();
+            this.cmbsendSMS = new System.Windows.Forms.ComboBox();
+            this.cmbsales = new System.Windows.Forms.ComboBox();
+            this.txtInvoiceNo = new System.Windows.Forms.TextBox();
+            this.txtAgnetCommPer = new System.Windows.Forms.TextBox();
+            this.txtPaymentDays = new System.Windows.Forms.TextBox();
+            this.txtLrNo = new System.Windows.Forms.TextBox();
+            this.dtpDueDate = new System.Windows.Forms.DateTimePicker();
+            this.lblInvoiceType = new System.Windows.Forms.Label();
+            this.rdall = new System.Windows.Forms.RadioButton();
+            this.rdgeneomm = new System.Windows.Forms.RadioButton();
+            this.rdwogeneomm = new System.Windows.Forms.RadioButton();
+            this.BtnUpAComm = new System.Windows.Forms.Button();
+            this.btnPrintNew = new System.Windows.Forms.Button();
+            this.btnCancel = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // ChkWithAddress
             this.ChkWithAddress.Name = "ChkWithAddress";
@@ -202,12 +234,123 @@ namespace ABM_6.Forms.Invoice
             this.dataGridView1.DoubleClick += new System.EventHandler(this.dataGridView1_DoubleClick);
             this.dataGridView1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dataGridView1_KeyDown);
             this.Controls.Add(this.dataGridView1);
+            // cmbyesno
+            this.cmbyesno.Name = "cmbyesno";
+            this.cmbyesno.Location = new System.Drawing.Point(10, 400);
+            this.cmbyesno.Size = new System.Drawing.Size(140, 22);
+            this.cmbyesno.SelectedIndexChanged += new System.EventHandler(this.cmbyesno_SelectedIndexChanged);
+            this.Controls.Add(this.cmbyesno);
+            // cmbCashCredit
+            this.cmbCashCredit.Name = "cmbCashCredit";
+            this.cmbCashCredit.Location = new System.Drawing.Point(160, 400);
+            this.cmbCashCredit.Size = new System.Drawing.Size(140, 22);
+            this.cmbCashCredit.SelectedIndexChanged += new System.EventHandler(this.cmbCashCredit_SelectedIndexChanged);
+            this.Controls.Add(this.cmbCashCredit);
+            // cmbsendSMS
+            this.cmbsendSMS.Name = "cmbsendSMS";
+            this.cmbsendSMS.Location = new System.Drawing.Point(310, 400);
+            this.cmbsendSMS.Size = new System.Drawing.Size(140, 22);
+            this.Controls.Add(this.cmbsendSMS);
+            // cmbsales
+            this.cmbsales.Name = "cmbsales";
+            this.cmbsales.Location = new System.Drawing.Point(460, 400);
+            this.cmbsales.Size = new System.Drawing.Size(140, 22);
+            this.cmbsales.SelectedIndexChanged += new System.EventHandler(this.cmbSales_SelectedIndexChanged);
+            this.Controls.Add(this.cmbsales);
+            // txtInvoiceNo
+            this.txtInvoiceNo.Name = "txtInvoiceNo";
+            this.txtInvoiceNo.Location = new System.Drawing.Point(610, 400);
+            this.txtInvoiceNo.Size = new System.Drawing.Size(140, 22);
+            this.txtInvoiceNo.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtInvoiceNo_KeyPress);
+            this.txtInvoiceNo.Leave += new System.EventHandler(this.txtInvoiceNo_Leave);
+            this.txtInvoiceNo.TextChanged += new System.EventHandler(this.txtInvoiceNo_TextChanged);
+            this.Controls.Add(this.txtInvoiceNo);
+            // txtAgnetCommPer
+            this.txtAgnetCommPer.Name = "txtAgnetCommPer";
+            this.txtAgnetCommPer.Location = new System.Drawing.Point(760, 400);
+            this.txtAgnetCommPer.Size = new System.Drawing.Size(140, 22);
+            this.txtAgnetCommPer.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtAgnetCommPer_KeyPress);
+            this.Controls.Add(this.txtAgnetCommPer);
+            // txtPaymentDays
+            this.txtPaymentDays.Name = "txtPaymentDays";
+            this.txtPaymentDays.Location = new System.Drawing.Point(910, 400);
+            this.txtPaymentDays.Size = new System.Drawing.Size(140, 22);
+            this.txtPaymentDays.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtPaymentDays_KeyPress);
+            this.txtPaymentDays.TextChanged += new System.EventHandler(this.txtPaymentDays_TextChanged);
+            this.Controls.Add(this.txtPaymentDays);
+            // txtLrNo
+            this.txtLrNo.Name = "txtLrNo";
+            this.txtLrNo.Location = new System.Drawing.Point(1060, 400);
+            this.txtLrNo.Size = new System.Drawing.Size(140, 22);
+            this.Controls.Add(this.txtLrNo);
+            // dtpDueDate
+            this.dtpDueDate.Name = "dtpDueDate";
+            this.dtpDueDate.Location = new System.Drawing.Point(10, 432);
+            this.dtpDueDate.Size = new System.Drawing.Size(140, 22);
+            this.Controls.Add(this.dtpDueDate);
+            // lblInvoiceType
+            this.lblInvoiceType.Name = "lblInvoiceType";
+            this.lblInvoiceType.Location = new System.Drawing.Point(160, 432);
+            this.lblInvoiceType.Size = new System.Drawing.Size(140, 22);
+            this.lblInvoiceType.Text = "Invoice Type";
+            this.Controls.Add(this.lblInvoiceType);
+            // rdall
+            this.rdall.Name = "rdall";
+            this.rdall.Location = new System.Drawing.Point(310, 432);
+            this.rdall.Size = new System.Drawing.Size(140, 22);
+            this.rdall.Text = "All";
+            this.rdall.Click += new System.EventHandler(this.rdall_Click);
+            this.Controls.Add(this.rdall);
+            // rdgeneomm
+            this.rdgeneomm.Name = "rdgeneomm";
+            this.rdgeneomm.Location = new System.Drawing.Point(460, 432);
+            this.rdgeneomm.Size = new System.Drawing.Size(140, 22);
+            this.rdgeneomm.Text = "Generated Comm.";
+            this.rdgeneomm.Click += new System.EventHandler(this.rdgeneomm_Click);
+            this.Controls.Add(this.rdgeneomm);
+            // rdwogeneomm
+            this.rdwogeneomm.Name = "rdwogeneomm";
+            this.rdwogeneomm.Location = new System.Drawing.Point(610, 432);
+            this.rdwogeneomm.Size = new System.Drawing.Size(140, 22);
+            this.rdwogeneomm.Text = "Without Comm.";
+            this.rdwogeneomm.Click += new System.EventHandler(this.rdwogeneomm_Click);
+            this.rdwogeneomm.CheckedChanged += new System.EventHandler(this.rdwogeneomm_CheckedChanged);
+            this.Controls.Add(this.rdwogeneomm);
+            // BtnUpAComm
+            this.BtnUpAComm.Name = "BtnUpAComm";
+            this.BtnUpAComm.Location = new System.Drawing.Point(760, 432);
+            this.BtnUpAComm.Size = new System.Drawing.Size(120, 26);
+            this.BtnUpAComm.Text = "Update Comm.";
+            this.BtnUpAComm.Click += new System.EventHandler(this.BtnUpAComm_Click);
+            this.BtnUpAComm.MouseHover += new System.EventHandler(this.BtnUpAComm_MouseHover);
+            this.Controls.Add(this.BtnUpAComm);
+            // btnPrintNew
+            this.btnPrintNew.Name = "btnPrintNew";
+            this.btnPrintNew.Location = new System.Drawing.Point(910, 432);
+            this.btnPrintNew.Size = new System.Drawing.Size(120, 26);
+            this.btnPrintNew.Text = "&Print";
+            this.btnPrintNew.Click += new System.EventHandler(this.btnPrintNew_Click);
+            this.Controls.Add(this.btnPrintNew);
+            // btnCancel
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Location = new System.Drawing.Point(1060, 432);
+            this.btnCancel.Size = new System.Drawing.Size(120, 26);
+            this.btnCancel.Text = "&Cancel";
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
+            this.Controls.Add(this.btnCancel);
+            this.alstFilter.ShowList += new ObbeNix.ObbeNixGrid.ShowListHandler(this.alstFilter_ShowList);
+            this.alstFilter.SelIndexChanged += new ObbeNix.ObbeNixGrid.SelItemListHandler(this.alstFilter_SelIndexChanged);
+            this.alstagent.ShowList += new ObbeNix.ObbeNixGrid.ShowListHandler(this.alstagent_ShowList);
+            this.alstagent.SelIndexChanged += new ObbeNix.ObbeNixGrid.SelItemListHandler(this.alstagent_SelIndexChanged);
+            this.amPeriod.PeriodChanged += this.amPeriod_PeriodChanged;
             // frmInvoiceMATList
             this.ClientSize = new System.Drawing.Size(1200, 700);
             this.KeyPreview = true;
             this.Name = "frmInvoiceMATList";
             this.Text = "Invoice";
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmInvoiceMATList_FormClosed);
+            this.Load += new System.EventHandler(this.frmInvoiceMATList_Load);
+            this.Activated += new System.EventHandler(this.frmInvoiceMATList_Activated);
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.frmInvoiceMATList_KeyPress);
             this.ResumeLayout(false);
         }

@@ -41,7 +41,7 @@ public partial class frmInvoiceMATList : Form
                 // ticked.
                 if (Program.oGlobal.CurrentRowFlag == "T")
                 {
-                    string Result = Get_Selected_Invoices(ref intSelRecs, ref GvId);
+                    Get_Selected_Invoices(ref intSelRecs, ref GvId);
                     if (intSelRecs > 1 || intSelRecs == 0)
                     {
                         MessageBox.Show("Please select one record.", "Information",

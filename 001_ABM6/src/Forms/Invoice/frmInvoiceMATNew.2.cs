@@ -26,7 +26,7 @@ namespace ABM_6.Forms.Invoice
                 long cid = alstcustomerNew.SelId;
                 if (cid > 0)
                 {
-                    Account objAccount = new Account();
+                    ABM6_Account.Account objAccount = new ABM6_Account.Account();
                     #region OutStanding of Customer
                     ABM6_Reports.DataLayer.LedgerDL ObjLedgerDL = new ABM6_Reports.DataLayer.LedgerDL(Program.MyCmp2, Program.oGlobal);
                     objAccount = Program.ObjAccountDL.ReadAccountNew(cid);
@@ -134,7 +134,7 @@ namespace ABM_6.Forms.Invoice
                 SalesAccId = Program.oGlobal.SalesAcc .ToString();
                 long Id = Convert.ToInt64(SalesAccId.ToString());
                 int counter = 0;
-                List<Account> oAList = new List<Account>();
+                List<ABM6_Account.Account> oAList = new List<ABM6_Account.Account>();
                 oAList = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.GrpSales.ToString(), "", "", "");
                 if (oAList.Count > 0)
                 {

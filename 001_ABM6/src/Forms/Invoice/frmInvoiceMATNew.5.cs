@@ -216,7 +216,7 @@ namespace ABM_6.Forms.Invoice
                 // that no item is selected.
                 if (alstItem.SelId > 0)
                 {
-                    ABM6_Item.Item dtItem = new Item();
+                    ABM6_Item.Item dtItem = new ABM6_Item.Item();
                     ABM6_Item.RateList LRate = new ABM6_Item.RateList();
                     // The rate source is chosen by the ItemRateType setting. "1" uses the item's
                     // own sale rate. "2" uses the selected customer's rate list, "4" the selected
@@ -845,7 +845,7 @@ namespace ABM_6.Forms.Invoice
                 long lAccountType = alstAgent.SelId;
                 if (lAccountType > 0)
                 {
-                    Account o = new Account();
+                    ABM6_Account.Account o = new ABM6_Account.Account();
                     o = Program.ObjAccountDL.ReadAccountNew(lAccountType);
                     // Commission is copied only when the agent's account holds a value. Otherwise
                     // the percentage already in the box stays.

@@ -50,7 +50,7 @@ namespace ABM_6.Forms.Invoice
                 // An id of 0 or less means no customer is selected, and nothing is filled.
                 if (alstcustomerNew.SelId > 0)
                 {
-                    Account Obj = new Account();
+                    ABM6_Account.Account Obj = new ABM6_Account.Account();
                     Obj = Program.ObjAccountDL.ReadAccountNew(alstcustomerNew.SelId);
                     if (Obj.AccDetails.AgentName1 != null)
                     {
@@ -108,7 +108,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 cmbSales.Items.Clear();
-                List<Account> ObjList = new List<Account>();
+                List<ABM6_Account.Account> ObjList = new List<ABM6_Account.Account>();
                 ObjList = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.GrpSales.ToString(), "", "","");
                 if (ObjList.Count > 0)
                 {

@@ -71,7 +71,7 @@ namespace ABM_6.Forms.Invoice
                     alstQuality.Focus();
                     return;
                 }
-                List<Invoice> Obj_InvoiceList = new List<Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> Obj_InvoiceList = new List<ABM6_Invoice.Defination.Invoice>();
                 // int.Parse throws on empty or non-numeric text. The outer catch then shows and
                 // logs the error instead of saving.
                 int CurBillNo = int.Parse(txtInvNo.Text.ToString());

@@ -238,7 +238,7 @@ namespace ABM_6.Forms.Invoice
                 // so 0 is stored when the list is cleared.
                 if (alstItem.SelId > 0)
                 {
-                    Item item = new Item();
+                    ABM6_Item.Item item = new ABM6_Item.Item();
                     RateList ratelist = new RateList();
 
                     // ItemRateType picks where the default rate comes from: "1" is the item
@@ -664,7 +664,7 @@ namespace ABM_6.Forms.Invoice
                 long AgentId = alstAgent.SelId;
                 if (AgentId > 0)
                 {
-                    Account agent = new Account();
+                    ABM6_Account.Account agent = new ABM6_Account.Account();
                     agent = Program.ObjAccountDL.ReadAccountNew(AgentId);
 
                     if (agent.AccDetails.Comm__AD_Comm != null)
@@ -738,7 +738,7 @@ namespace ABM_6.Forms.Invoice
         void alstQuality_SelIndexChanged()
         {
 
-            Item item = new Item();
+            ABM6_Item.Item item = new ABM6_Item.Item();
             // SelId is a long already; the round trip through a string yields the same id for
             // ReadItem.
             item = Program.ObjItemDL.ReadItem(long.Parse(alstQuality.SelId.ToString()));

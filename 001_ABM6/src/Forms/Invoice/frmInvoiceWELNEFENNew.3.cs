@@ -489,7 +489,7 @@ namespace ABM_6.Forms.Invoice
                 String  Acc = "0";
                 Acc = Program.oGlobal.SalesAcc.ToString();
 
-                List<Account> Ob = new List<Account>();
+                List<ABM6_Account.Account> Ob = new List<ABM6_Account.Account>();
                 Ob = Program.ObjAccountDL.ReadAccountAll(Acc);
                 if (Ob.Count > 0)
                 {

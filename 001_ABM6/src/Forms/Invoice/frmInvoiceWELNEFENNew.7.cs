@@ -301,8 +301,8 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                List<Challan> _Return = new List<Challan>();
-                Challan _item = new Challan();
+                List<ABM6_Challan.Defination.Challan> _Return = new List<ABM6_Challan.Defination.Challan>();
+                ABM6_Challan.Defination.Challan _item = new ABM6_Challan.Defination.Challan();
 
                 // "custmoreFlag" = "T" in the company INI locks the customer to the challan's
                 // customer. A missing key reads as "F", which leaves it editable.
@@ -377,7 +377,7 @@ namespace ABM_6.Forms.Invoice
                 dataGridView1[35, dataGridView1.Rows.Count - 16].Value = _item.Charges10Amt__IM_Charges10Amt.ToString();
 
                 ItemGroup _ITemGroup = new ItemGroup();
-                Item _Item = new Item();
+                ABM6_Item.Item _Item = new ABM6_Item.Item();
                 List<ChallanTransaction> _Result = new List<ChallanTransaction>();
 
                 _Result = ObjChallanDL.Read_Transaction_Data_ForInvoice_TALMERA(strChallanId);

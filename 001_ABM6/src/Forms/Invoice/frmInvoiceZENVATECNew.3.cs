@@ -249,7 +249,7 @@ namespace ABM_6.Forms.Invoice
                 }
                
 
-                List<Invoice> lstInv = new List<Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> lstInv = new List<ABM6_Invoice.Defination.Invoice>();
             
                 //-------------------  Invoice No
                 if (txtInvNo.Text == "")

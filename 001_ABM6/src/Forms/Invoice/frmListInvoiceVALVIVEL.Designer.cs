@@ -5,6 +5,7 @@ namespace ABM_6.Forms.Invoice
         private void InitializeComponent()
         {
             this.label6 = new System.Windows.Forms.Label();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.cmbFilter = new System.Windows.Forms.ComboBox();
             this.pnlFooter = new System.Windows.Forms.Panel();
             this.btnFilter = new System.Windows.Forms.Button();
@@ -85,6 +86,12 @@ namespace ABM_6.Forms.Invoice
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
             this.SuspendLayout();
+            // 
+            // amPeriod
+            // 
+            this.amPeriod.Location = new System.Drawing.Point(10, 340);
+            this.amPeriod.Size = new System.Drawing.Size(328, 26);
+            this.amPeriod.Name = "amPeriod";
             // 
             // label6
             // 
@@ -784,6 +791,7 @@ namespace ABM_6.Forms.Invoice
             this.Controls.Add(this.btnUpdateBill);
             this.Controls.Add(this.chkWithPymtDays);
             this.Controls.Add(this.groupBox1);
+            this.Controls.Add(this.amPeriod);
             this.KeyPreview = true;
             this.Name = "frmListInvoiceVALVIVEL";
             this.Text = "frmListInvoiceVALVIVEL";

@@ -711,9 +711,9 @@ namespace ABM_6.Forms.Invoice
                 // are. Otherwise the item and its group are loaded again by id.
                 if (SaveFlag == "New")
                 {
-                    Challan objChal = new Challan();
+                    ABM6_Challan.Defination.Challan objChal = new ABM6_Challan.Defination.Challan();
                     ChallanTransaction objChalTran = new ChallanTransaction();
-                    Item objItem = new Item();
+                    ABM6_Item.Item objItem = new ABM6_Item.Item();
                     string itemName = alstItem.SelText;
                     string itemgroupname = cmbGroup.Text;
                     // Grid values are turned into text with ToString, so an empty cell in these
@@ -727,7 +727,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     PChallan objChal = new PChallan();
                     ChallanTransaction objChalTran = new ChallanTransaction();
-                    Item objItem = new Item();
+                    ABM6_Item.Item objItem = new ABM6_Item.Item();
                     objItem = Program.ObjItemDL.ReadItem(ItemId);
                     alstItem.SelText = objItem.Name__IM_ItemName;
                     alstItem.SelId = Convert.ToInt32(objItem.Id__IM_ItemId);
@@ -756,7 +756,7 @@ namespace ABM_6.Forms.Invoice
                 int iItemId;
                 int iItemGrpId;
                 ItemGroup objItemGroup = new ItemGroup();
-                Item objItem = new Item();
+                ABM6_Item.Item objItem = new ABM6_Item.Item();
                 int row = ObjlstChallanTran.Count;
                 for (int i = 0; i < row; i++)
                 {

@@ -35,7 +35,7 @@ namespace ABM_6.Forms.Invoice
                     AmisysItem AccountId;
                     frmList frmList = new frmList();
                     frmList.strKeyCode = "Remarks2";
-                    frmList.intKeyNo = Keyword.Remarks_2;
+                    frmList.intKeyNo = (long)Keywords.Remarks_2;
                     // Key values 65 to 90 are the letter keys A to Z. The pressed letter seeds the
                     // list's search text.
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)
@@ -44,7 +44,7 @@ namespace ABM_6.Forms.Invoice
                     }
 
                     List<ABM6_Item.Keyword> KeywordL = new List<ABM6_Item.Keyword>();
-                    KeywordL = Program.ObjKeywordDL.FillList(Keyword.Remarks_2);
+                    KeywordL = Program.ObjKeywordDL.FillList((long)Keywords.Remarks_2);
 
                     List<AmisysItem> myItem = new List<AmisysItem>();
                     for (int i = 0; i < KeywordL.Count; i++)
@@ -90,7 +90,7 @@ namespace ABM_6.Forms.Invoice
                     AmisysItem AccountId;
                     frmList frmList = new frmList();
                     frmList.strKeyCode = "Remarks";
-                    frmList.intKeyNo = Keyword.DesignNo;
+                    frmList.intKeyNo = (long)Keywords.DesignNo;
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)
                     {
                         frmList.InputText = e.KeyCode.ToString();
@@ -98,7 +98,7 @@ namespace ABM_6.Forms.Invoice
 
 
                     List<ABM6_Item.Keyword> KeywordL = new List<ABM6_Item.Keyword>();
-                    KeywordL = Program.ObjKeywordDL.FillList(Keyword.Remarks_2);
+                    KeywordL = Program.ObjKeywordDL.FillList((long)Keywords.Remarks_2);
 
                     List<AmisysItem> myItem = new List<AmisysItem>();
                     for (int i = 0; i < KeywordL.Count; i++)
@@ -185,7 +185,7 @@ namespace ABM_6.Forms.Invoice
                 frmList.strKeyCode = "Transport";
                 frmList.Text = "Transport";
 
-                frmList.intKeyNo = Keyword.Transport;
+                frmList.intKeyNo = (long)Keywords.Transport;
                 if (e.KeyValue >= 65 && e.KeyValue <= 90)
                 {
                     frmList.InputText = e.KeyCode.ToString();
@@ -204,7 +204,7 @@ namespace ABM_6.Forms.Invoice
 
                 List<ABM6_Item.Keyword> KeywordL = new List<ABM6_Item.Keyword>();
 
-                KeywordL = Program.ObjKeywordDL.FillList(Keyword.Transport);
+                KeywordL = Program.ObjKeywordDL.FillList((long)Keywords.Transport);
 
                 List<AmisysItem> myItem = new List<AmisysItem>();
                 for (int i = 0; i < KeywordL.Count; i++)
@@ -255,7 +255,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                Item ItemFill = new Item();
+                ABM6_Item.Item ItemFill = new ABM6_Item.Item();
 
 
                 // SelId goes through ToString and long.Parse. The unit loop below keeps the last
@@ -351,7 +351,7 @@ namespace ABM_6.Forms.Invoice
 
                     if (Ss == "1")
                     {
-                        Item ItemFill2 = new Item();
+                        ABM6_Item.Item ItemFill2 = new ABM6_Item.Item();
                         ItemFill2 = Program.ObjItemDL.ReadItem(long.Parse(alstItem.SelId.ToString()));
                         // With type "1", a zero sale rate leaves whatever rate is already in
                         // txtRate.
@@ -415,14 +415,14 @@ namespace ABM_6.Forms.Invoice
                 AmisysItem AccountId;
                 frmList frmList = new frmList();
                 frmList.strKeyCode = "Design No";
-                frmList.intKeyNo = Keyword.DesignNo;
+                frmList.intKeyNo = (long)Keywords.DesignNo;
                 if (e.KeyValue >= 65 && e.KeyValue <= 90)
                 {
                     frmList.InputText = e.KeyCode.ToString();
                 }
 
                 List<ABM6_Item.Keyword> KeywordL = new List<ABM6_Item.Keyword>();
-                KeywordL = Program.ObjKeywordDL.FillList(Keyword.DesignNo);
+                KeywordL = Program.ObjKeywordDL.FillList((long)Keywords.DesignNo);
 
                 List<AmisysItem> myItem = new List<AmisysItem>();
                 for (int i = 0; i < KeywordL.Count; i++)
@@ -492,7 +492,7 @@ namespace ABM_6.Forms.Invoice
 
                 frmList.strKeyCode = "DeliveryAt";
 
-                frmList.intKeyNo = Keyword.DeliveryAt;
+                frmList.intKeyNo = (long)Keywords.DeliveryAt;
                 if (e.KeyValue >= 65 && e.KeyValue <= 90)
                 {
                     frmList.InputText = e.KeyCode.ToString();
@@ -500,7 +500,7 @@ namespace ABM_6.Forms.Invoice
 
 
                 List<ABM6_Item.Keyword> KeywordL = new List<ABM6_Item.Keyword>();
-                KeywordL = Program.ObjKeywordDL.FillList(Keyword.DeliveryAt);
+                KeywordL = Program.ObjKeywordDL.FillList((long)Keywords.DeliveryAt);
 
                 List<AmisysItem> myItem = new List<AmisysItem>();
                 for (int i = 0; i < KeywordL.Count; i++)

@@ -143,7 +143,7 @@ namespace ABM_6.Forms.Invoice
         private ChallanDL ObjChallanDL = new ChallanDL(Program.MyCmp2, Program.oGlobal);
         private baseAccount ObjAccount = new baseAccount();
         private ABM6_Invoice.Defination.Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();
-        private ABM6_Challan.Defination.Challan ObjOrder = new Challan();
+        private ABM6_Challan.Defination.Challan ObjOrder = new ABM6_Challan.Defination.Challan();
 
         public int IntRow;
         public long GvId;
@@ -514,8 +514,8 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                List<Challan> objChallan = new List<Challan>();
-                Challan ObjChallan = new Challan();
+                List<ABM6_Challan.Defination.Challan> objChallan = new List<ABM6_Challan.Defination.Challan>();
+                ABM6_Challan.Defination.Challan ObjChallan = new ABM6_Challan.Defination.Challan();
            
                 // Setting custmoreFlag to "T" locks the customer picker so the customer taken from
                 // the challan cannot be changed. The key is read exactly as spelled.
@@ -538,8 +538,8 @@ namespace ABM_6.Forms.Invoice
                 // example, challans 12 and 15 give "12,15"; the trailing comma is cut off below.
                 for (int i = 0; i < objChallan.Count;i++)
                 {
-                    challanNo=challanNo+((Challan)objChallan[i]).InvoiceNumber__IM_InvoiceNo+","; 
-                    baleNo = baleNo + ((Challan)objChallan[i]).BaleNo__IM_BaleNo+",";
+                    challanNo=challanNo+((ABM6_Challan.Defination.Challan)objChallan[i]).InvoiceNumber__IM_InvoiceNo+","; 
+                    baleNo = baleNo + ((ABM6_Challan.Defination.Challan)objChallan[i]).BaleNo__IM_BaleNo+",";
                 }
                 if (challanNo.Length > 0)
                 { 
@@ -571,7 +571,7 @@ namespace ABM_6.Forms.Invoice
                 txtRemarks.Text = ObjChallan.Remarks1__IM_Remarks1;
                 txtTranRemarks.Text = ObjChallan.Remarks2__IM_Remarks2;
                 ItemGroup ObjItemgrp = new ItemGroup();
-                Item objItem = new Item();
+                ABM6_Item.Item objItem = new ABM6_Item.Item();
                 List<ChallanTransaction> LstTransdetail = new List<ChallanTransaction>();
                 // The lines are read using the strChallanId field, not the Id parameter, so
                 // strChallanId must be set before this method is called.

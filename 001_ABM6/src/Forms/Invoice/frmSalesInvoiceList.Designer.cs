@@ -57,6 +57,7 @@ namespace ABM_6.Forms.Invoice
             this.txtSerch = new System.Windows.Forms.TextBox();
             this.imgSerch = new System.Windows.Forms.PictureBox();
             this.CmbUser = new System.Windows.Forms.ComboBox();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.gbWork1 = new System.Windows.Forms.GroupBox();
             this.alstCustomer = new ObbeNix.ObbeNixGrid();
             this.btnPrintNew = new System.Windows.Forms.Button();
@@ -449,6 +450,12 @@ namespace ABM_6.Forms.Invoice
             this.CmbUser.Name = "CmbUser";
             this.CmbUser.TabIndex = 52;
             // 
+            // amPeriod
+            // 
+            this.amPeriod.Location = new System.Drawing.Point(10, 310);
+            this.amPeriod.Size = new System.Drawing.Size(328, 26);
+            this.amPeriod.Name = "amPeriod";
+            // 
             // gbWork1
             // 
             this.gbWork1.Location = new System.Drawing.Point(430, 220);
@@ -652,6 +659,7 @@ namespace ABM_6.Forms.Invoice
             this.Controls.Add(this.txtSerch);
             this.Controls.Add(this.imgSerch);
             this.Controls.Add(this.CmbUser);
+            this.Controls.Add(this.amPeriod);
             this.Controls.Add(this.gbWork1);
             this.Controls.Add(this.alstCustomer);
             this.Controls.Add(this.btnPrintNew);

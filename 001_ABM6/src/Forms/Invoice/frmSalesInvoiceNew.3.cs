@@ -55,82 +55,82 @@ namespace ABM_6.Forms.Invoice
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
                 Result = false;
                 ABM6_Account.Account ObjAccount = new ABM6_Account.Account();
-                ObjInvoice.UserId = Program.UserId;
-                ObjInvoice.Year = Program.CurrentYear;
-                ObjInvoice.CustomerId = alstCustomer.SelId;
+                ObjInvoice.UserId__IM_UserId = Program.UserId;
+                ObjInvoice.Year__IM_Year = Program.CurrentYear;
+                ObjInvoice.CustomerId__IM_CustId = alstCustomer.SelId;
                 
-                ObjInvoice.Prefix = txtPrefix.Text;
+                ObjInvoice.Prefix__IM_Prefix = txtPrefix.Text;
                 // int.Parse throws on an empty or non-numeric invoice number. That sends control
                 // to the catch block, which returns true.
-                ObjInvoice.InvNo = int.Parse(txtInvNo.Text);
-                ObjInvoice.Suffix = txtSuffix.Text;
-                ObjInvoice.InvoiceNumber = txtInvoiceNo.Text;
+                ObjInvoice.InvNo__IM_InvNo = int.Parse(txtInvNo.Text);
+                ObjInvoice.Suffix__IM_Suffix = txtSuffix.Text;
+                ObjInvoice.InvoiceNumber__IM_InvoiceNo = txtInvoiceNo.Text;
                 // Reads the customer's account to take its printing address. This depends on a
                 // customer already being selected in alstCustomer.
                 ObjAccount = Program.ObjAccountDL.ReadAccountNew(Convert.ToInt64(alstCustomer.SelId));
-                ObjInvoice.CustomerAdd = ObjAccount.AccDetails.PrintingAddress;
+                ObjInvoice.CustomerAdd__IM_CustAdd = ObjAccount.AccDetails.PrintingAddress__AD_PrintingAddress;
                 // Each combo must hold a selected AmisysItem whose Value parses as an int. A null
                 // selection throws here.
-                ObjInvoice.TaxTypeId = int.Parse(((Weldano.AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
-                ObjInvoice.InvoiceTypeId = int.Parse(((Weldano.AmisysItem)cmbInvType.SelectedItem).Value.ToString());
-                ObjInvoice.SalesAccId = int.Parse(((Weldano.AmisysItem)cmbSales.SelectedItem).Value.ToString());
-                ObjInvoice.Tax1AccId = int.Parse(((Weldano.AmisysItem)cmbTax1.SelectedItem).Value.ToString());
-                ObjInvoice.Tax2AccId = int.Parse(((Weldano.AmisysItem)cmbTax2.SelectedItem).Value.ToString());
-                ObjInvoice.Tax3AccId = int.Parse(((Weldano.AmisysItem)cmbTax3.SelectedItem).Value.ToString());
-                ObjInvoice.Prefix = txtPrefix.Text;
-                ObjInvoice.Suffix = txtSuffix.Text;
+                ObjInvoice.TaxTypeId__IM_TaxTypeId = int.Parse(((Weldano.AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
+                ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId = int.Parse(((Weldano.AmisysItem)cmbInvType.SelectedItem).Value.ToString());
+                ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((Weldano.AmisysItem)cmbSales.SelectedItem).Value.ToString());
+                ObjInvoice.Tax1AccId__IM_Tax1AccId = int.Parse(((Weldano.AmisysItem)cmbTax1.SelectedItem).Value.ToString());
+                ObjInvoice.Tax2AccId__IM_Tax2AccId = int.Parse(((Weldano.AmisysItem)cmbTax2.SelectedItem).Value.ToString());
+                ObjInvoice.Tax3AccId__IM_Tax3AccId = int.Parse(((Weldano.AmisysItem)cmbTax3.SelectedItem).Value.ToString());
+                ObjInvoice.Prefix__IM_Prefix = txtPrefix.Text;
+                ObjInvoice.Suffix__IM_Suffix = txtSuffix.Text;
                 ObjInvoice.TransportName = txtTransport.Text.ToString();
-                ObjInvoice.DeliveryAt = txtDeliveryAt.Text;
-                ObjInvoice.Remarks1 = txtremarks.Text;
-                ObjInvoice.HasteId = alstHaste.SelId;
-                ObjInvoice.AgentId = alstAgent.SelId;
-                ObjInvoice.BaleNo = txtBaleNo.Text.ToString();
+                ObjInvoice.DeliveryAt__IM_DeliveryAt = txtDeliveryAt.Text;
+                ObjInvoice.Remarks1__IM_Remarks1 = txtremarks.Text;
+                ObjInvoice.HasteId__IM_HasteId = alstHaste.SelId;
+                ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
+                ObjInvoice.BaleNo__IM_BaleNo = txtBaleNo.Text.ToString();
                 if (txtNoOfBales.Text.ToString() != "")
                 {
                     // Convert.ToInt16 only accepts values from -32768 to 32767. A larger bale
                     // count throws before the value is widened to long.
-                    ObjInvoice.NoOFBale =(long)Convert.ToInt16(txtNoOfBales.Text.ToString());
+                    ObjInvoice.NoOFBale__IM_NoOfBale =(long)Convert.ToInt16(txtNoOfBales.Text.ToString());
                 }
                 if (cmbcash.Text == "Cash Sale")
                 {
-                    ObjInvoice.CashCredit = "Cash";
+                    ObjInvoice.CashCredit__IM_CashCredit = "Cash";
                 }
                 else
                 {
-                    ObjInvoice.CashCredit = "Credit";
+                    ObjInvoice.CashCredit__IM_CashCredit = "Credit";
                 }
                 // NetAmt is taken from ReceivedAmount before SetChargesAndTotal runs. It therefore
                 // holds whatever ReceivedAmount was at this point.
-                ObjInvoice.NetAmt = ObjInvoice.ReceivedAmount;
-                ObjInvoice.InvNo = int.Parse(txtInvNo.Text);
-                ObjInvoice.InvoiceNumber =txtInvoiceNo.Text;
+                ObjInvoice.NetAmt__IM_NetAmt = ObjInvoice.ReceivedAmount;
+                ObjInvoice.InvNo__IM_InvNo = int.Parse(txtInvNo.Text);
+                ObjInvoice.InvoiceNumber__IM_InvoiceNo =txtInvoiceNo.Text;
                 if (SaveFlag == "New")
                 {
                     // EntryDate is stamped only for new invoices, so an edit keeps the original
                     // entry date. ModifiedDate is refreshed on every save.
-                    ObjInvoice.EntryDate = System.DateTime.Now;
+                    ObjInvoice.EntryDate__IM_EntryDate = System.DateTime.Now;
                 }
-                ObjInvoice.ModifiedDate = System.DateTime.Now;
+                ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
                
-                ObjInvoice.Date =Convert.ToDateTime(dtpInvoiceDate.Text);
-                ObjInvoice.ChallanNo = txtchallanno.Text;
+                ObjInvoice.Date__IM_Date =Convert.ToDateTime(dtpInvoiceDate.Text);
+                ObjInvoice.ChallanNo__IM_ChallanNo = txtchallanno.Text;
                 // Formatting as dd/MM/yyyy and parsing back drops the time part. The parse uses
                 // the current culture, so the round trip relies on a day-first date format.
-                ObjInvoice.ChallanDate = System.DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = System.DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
                
-                ObjInvoice.LRNo = txtLRno.Text;
-                ObjInvoice.LRDate = System.DateTime.Parse(dtpLRDate.Value.ToString("dd/MM/yyyy"));
-                ObjInvoice.OrderNo = txtorderno.Text;
-                ObjInvoice.OrderDate =System.DateTime.Parse( dtporderdate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRNo__IM_LRNo = txtLRno.Text;
+                ObjInvoice.LRDate__IM_LRDate = System.DateTime.Parse(dtpLRDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.OrderNo__IM_OrderNo = txtorderno.Text;
+                ObjInvoice.OrderDate__IM_OrderDate =System.DateTime.Parse( dtporderdate.Value.ToString("dd/MM/yyyy"));
                 if (cmbOANo.Text != "----")
                 {
-                    ObjInvoice.Rno = cmbOANo.Text;
+                    ObjInvoice.Rno__IM_RNo = cmbOANo.Text;
                 }
                 if (txtpymtdays.Text != "")
                 {
-                    ObjInvoice.PymtDays = int.Parse(txtpymtdays.Text);
+                    ObjInvoice.PymtDays__IM_PymtDays = int.Parse(txtpymtdays.Text);
                 }   
-                ObjInvoice.OrderId =((Weldano.AmisysItem)cmbOANo.SelectedItem ).Value;
+                ObjInvoice.OrderId__IM_OrderId =((Weldano.AmisysItem)cmbOANo.SelectedItem ).Value;
                 // Challan ids are collected only when the invoice is not a direct one ("F").
                 if (DirectFlag == "F")
                 {
@@ -168,17 +168,17 @@ namespace ABM_6.Forms.Invoice
                     }
                     DirectInvoicechallanid = strchallanid.ToString();
                 }
-                ObjInvoice.Type = "I";
+                ObjInvoice.Type__IM_Type = "I";
                 SetChargesAndTotal();
                 // The whole invoice counts as cleared ("T") only when the received amount covers
                 // the bill amount.
-                if (ObjInvoice.BillAmt > ObjInvoice.ReceivedAmount)
+                if (ObjInvoice.BillAmt__IM_BillAmt > ObjInvoice.ReceivedAmount)
                 {
-                    ObjInvoice.Cleared = "F";
+                    ObjInvoice.Cleared__IM_Cleared = "F";
                 }
                 else
                 {
-                    ObjInvoice.Cleared = "T";
+                    ObjInvoice.Cleared__IM_Cleared = "T";
                 }
 
                 //For delete Invoice Items detail if any
@@ -260,8 +260,8 @@ namespace ABM_6.Forms.Invoice
                           
                             //For Items Calculation
                             ABM6_Invoice.Defination.InvoiceTransaction InvoiceItems = new ABM6_Invoice.Defination.InvoiceTransaction();
-                            InvoiceItems.SrNo = Convert.ToInt32(dataGridView1[6, i].Value.ToString());
-                            InvoiceItems.Id = Convert.ToInt64(dataGridView1[1, i].Value.ToString());
+                            InvoiceItems.SrNo__IT_SrNo = Convert.ToInt32(dataGridView1[6, i].Value.ToString());
+                            InvoiceItems.Id__IT_Id = Convert.ToInt64(dataGridView1[1, i].Value.ToString());
 
                             if (DirectFlag == "F")
                             {
@@ -270,14 +270,14 @@ namespace ABM_6.Forms.Invoice
                             {
                                 // A direct invoice leaves ChallanId at its default. Rows on a
                                 // direct invoice therefore take the order-only branch below.
-                                InvoiceItems.ChallanId = Convert.ToInt64(dataGridView1[8, i].Value.ToString());
+                                InvoiceItems.ChallanId__IT_ChallanId = Convert.ToInt64(dataGridView1[8, i].Value.ToString());
                             }
-                            InvoiceItems.OrderId = ((Weldano.AmisysItem)cmbOANo.SelectedItem).Value;
-                            InvoiceItems.ItemId = Convert.ToInt32(dataGridView1[4, i].Value.ToString());
+                            InvoiceItems.OrderId__IT_OrderId = ((Weldano.AmisysItem)cmbOANo.SelectedItem).Value;
+                            InvoiceItems.ItemId__IT_ItemId = Convert.ToInt32(dataGridView1[4, i].Value.ToString());
 
-                            if (InvoiceItems.OrderId != 0)
+                            if (InvoiceItems.OrderId__IT_OrderId != 0)
                             {
-                                if (InvoiceItems.ChallanId != 0)
+                                if (InvoiceItems.ChallanId__IT_ChallanId != 0)
                                 {
                                     // Order plus challan: the row is cleared when the challan
                                     // quantity is covered. For example, column 19 = 10, column 20
@@ -294,12 +294,12 @@ namespace ABM_6.Forms.Invoice
                                         if (Dalreadybill <= Dfbill)
                                         {
                                             InvoiceItems.Cleard = "T";
-                                            InvoiceItems.Extra3 = "T";
+                                            InvoiceItems.Extra3__IT_Extra3 = "T";
                                         }
                                         else
                                         {
                                             InvoiceItems.Cleard = "F";
-                                            InvoiceItems.Extra3 = "F";
+                                            InvoiceItems.Extra3__IT_Extra3 = "F";
                                         }
                                     }
                                 }
@@ -318,18 +318,18 @@ namespace ABM_6.Forms.Invoice
                                     if (orderqty <= Dfcltiveval)
                                     {
                                         InvoiceItems.Cleard = "T";
-                                        InvoiceItems.Extra3 = "T";
+                                        InvoiceItems.Extra3__IT_Extra3 = "T";
                                     }
                                     else
                                     {
                                         InvoiceItems.Cleard = "F";
-                                        InvoiceItems.Extra3 = "F";
+                                        InvoiceItems.Extra3__IT_Extra3 = "F";
                                     }
                                 }
                             }
                             // Challan without order: this sets only Cleard. Extra3 keeps its
                             // default.
-                            if (InvoiceItems.OrderId == 0 && InvoiceItems.ChallanId != 0)
+                            if (InvoiceItems.OrderId__IT_OrderId == 0 && InvoiceItems.ChallanId__IT_ChallanId != 0)
                             {
                                 double Dalreadybill1 = 0, Dprsntbill1 = 0, Dord1 = 0, Dfbill1 = 0;
                                 Dalreadybill1 = Convert.ToDouble(dataGridView1[19, i].Value.ToString());
@@ -348,38 +348,38 @@ namespace ABM_6.Forms.Invoice
                             InvoiceItems.ItemName = dataGridView1[5, i].Value.ToString();
                             if (dataGridView1[7, i].Value != null && dataGridView1[7, i].Value.ToString() != "")
                             {
-                                InvoiceItems.Desc2= dataGridView1[7, i].Value.ToString();
+                                InvoiceItems.Desc2__IT_Desc2= dataGridView1[7, i].Value.ToString();
                             }
 
                             if (dataGridView1[9, i].Value != null && dataGridView1[9, i].Value.ToString() != "")
                             {
-                                InvoiceItems.Extra4 =dataGridView1[9, i].Value.ToString();
+                                InvoiceItems.Extra4__IT_Extra4 =dataGridView1[9, i].Value.ToString();
                             }
                             if (dataGridView1[16, i].Value != null && dataGridView1[16, i].Value.ToString() != "")
                             {
-                                InvoiceItems.Desc3= dataGridView1[16, i].Value.ToString();
+                                InvoiceItems.Desc3__IT_Desc3= dataGridView1[16, i].Value.ToString();
                             }
                             // Pcs is the same quantity (column 28) that drives the cleared tests
                             // above.
                             if (dataGridView1[28, i].Value != null && dataGridView1[28, i].Value.ToString() != "")
                             {
-                                InvoiceItems.Pcs= Convert.ToDouble(dataGridView1[28, i].Value.ToString());
+                                InvoiceItems.Pcs__IT_Pcs= Convert.ToDouble(dataGridView1[28, i].Value.ToString());
                             }
 
                             if (dataGridView1[30, i].Value != null && dataGridView1[30, i].Value.ToString() != "")
                             {
-                                InvoiceItems.Flag = int.Parse(dataGridView1[30, i].Value.ToString());
+                                InvoiceItems.Flag__IT_Flag = int.Parse(dataGridView1[30, i].Value.ToString());
                             }
                             if (dataGridView1[29, i].Value != null && dataGridView1[29, i].Value.ToString() != "")
                             {
-                                InvoiceItems.Extra2 = dataGridView1[29, i].Value.ToString();
+                                InvoiceItems.Extra2__IT_Extra2 = dataGridView1[29, i].Value.ToString();
                             }
                             
                             // Columns 31, 34 and 35 are read without null checks. An empty cell in
                             // any of them throws.
-                            InvoiceItems.RateType = dataGridView1[31, i].Value.ToString();
-                            InvoiceItems.Rate =Convert.ToDouble(dataGridView1[34, i].Value.ToString());
-                            InvoiceItems.SubTotal = Convert.ToDouble(dataGridView1[35, i].Value.ToString());
+                            InvoiceItems.RateType__IT_RateType = dataGridView1[31, i].Value.ToString();
+                            InvoiceItems.Rate__IT_Rate =Convert.ToDouble(dataGridView1[34, i].Value.ToString());
+                            InvoiceItems.SubTotal__IT_SubTotal = Convert.ToDouble(dataGridView1[35, i].Value.ToString());
 
                             if (dataGridView1[36, i].Value != null && dataGridView1[36, i].Value.ToString() != "")
                             {
@@ -395,18 +395,18 @@ namespace ABM_6.Forms.Invoice
                                     if (!((remval.Contains('T'))))
                                     {
                                         InvoiceItems.ManualCleared = "T";
-                                        InvoiceItems.Extra1 = "T";
+                                        InvoiceItems.Extra1__IT_Extra1 = "T";
                                     }
                                     else
                                     {
                                         InvoiceItems.ManualCleared = "F";
-                                        InvoiceItems.Extra1 = " F ";
+                                        InvoiceItems.Extra1__IT_Extra1 = " F ";
                                     }
                                 }
                                 else
                                 {
                                     InvoiceItems.ManualCleared = "F";
-                                    InvoiceItems.Extra1 = "F";
+                                    InvoiceItems.Extra1__IT_Extra1 = "F";
                                 }
                             }
                             ObjInvoice.InvoiceItemDetail.Add(InvoiceItems);
@@ -585,7 +585,7 @@ namespace ABM_6.Forms.Invoice
                     CustomerId = ((Weldano.AmisysItem)cmbOANo.SelectedItem).Value;
 
                     obj1 = Program.ObjInvoiceDL.ReadOANoWithDataforLornelio(alstCustomer.SelId, Convert.ToInt64(CustomerId));
-                    txtpymtdays.Text = obj1.PymtDays.ToString();
+                    txtpymtdays.Text = obj1.PymtDays__IM_PymtDays.ToString();
                     txtTransport.Text = obj1.TransportName;
                     txtorderno.Text = ((Weldano.AmisysItem)cmbOANo.SelectedItem).Text;
                     dtpOADate.Text = ((Weldano.AmisysItem)cmbOANo.SelectedItem).Text3;

@@ -58,7 +58,7 @@ namespace ABM_6.Forms.Invoice
                             }
                         }
                         txtchallanno.Text = custrefno;
-                        Item oItem = new Item();
+                        ABM6_Item.Item oItem = new ABM6_Item.Item();
                         List<ABM6_Challan.ChallanTransaction> LTransaction = new List<ABM6_Challan.ChallanTransaction>();
                         LTransaction = ObjChallanDL.Read_Transaction_Data_ForDirectInvoiceForLornelio(strChallanId);
 
@@ -297,7 +297,7 @@ namespace ABM_6.Forms.Invoice
             string strIds1 = Id.ToString();
             string strIds2 = "";
 
-            ABM_6.Report.Sales.Invoice.frmInvoiceMultiTypeNew newMultType = new ABM_6.Report.Sales.Invoice.frmInvoiceMultiTypeNew();
+            frmInvoiceMultiTypeNew newMultType = new frmInvoiceMultiTypeNew();
             newMultType.SectionName = "SalesInvoiceListZALDANO";
             newMultType.ShowDialog();
             itemType = newMultType.item;
@@ -421,7 +421,7 @@ namespace ABM_6.Forms.Invoice
                     ItemBarCode = BarCode.Substring(0, idx1);
                     RateBarCode = BarCode.Substring(idx1 + 1, BarCode.Length - (idx1 + 1));
                     DataTable dt = new DataTable();
-                    bool flag = Program.ObjItemDL.ReadAllItemNew_DataTable(ref dt, ItemBarCode, "I", "", 0, "", "", 0);
+                    Program.ObjItemDL.ReadAllItemNew_DataTable(ref dt, ItemBarCode, "I", "", 0, "", "", 0);
                     if (dt.Rows.Count == 0)
                     {
                         MessageBox.Show("Item is not available for this barcode");

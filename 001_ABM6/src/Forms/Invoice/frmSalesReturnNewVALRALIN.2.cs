@@ -669,9 +669,9 @@ namespace ABM_6.Forms.Invoice
             {
                 if (SaveFlag == "New")
                 {
-                    Challan ObjCh = new Challan();
+                    ABM6_Challan.Defination.Challan ObjCh = new ABM6_Challan.Defination.Challan();
                     ChallanTransaction objChTR = new ChallanTransaction();
-                    Item objItM = new Item();
+                    ABM6_Item.Item objItM = new ABM6_Item.Item();
                     string par4 = alstItem.SelText;
                     string par5 = cmbGroup.Text;
                     txtMeterQty.Text = dataGridView1[28, dataGridView1.CurrentRow.Index].Value.ToString();
@@ -681,7 +681,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     PChallan ObjCh = new PChallan();
                     ChallanTransaction objChTR = new ChallanTransaction();
-                    Item objItM = new Item();
+                    ABM6_Item.Item objItM = new ABM6_Item.Item();
                     objItM = Program.ObjItemDL.ReadItem((long )ItemId);
                     alstItem.SelText = objItM.Name__IM_ItemName;
                     alstItem.SelId = Convert.ToInt32(objItM.Id__IM_ItemId);
@@ -711,7 +711,7 @@ namespace ABM_6.Forms.Invoice
             {
                 int ItemId, GrpId;
                 ItemGroup objItemGroup = new ItemGroup();
-                Item objItem = new Item();
+                ABM6_Item.Item objItem = new ABM6_Item.Item();
                 int totalC = ObjlstChallanTran.Count;
                 // AddColumns clears every existing row, so lines already in the grid are replaced,
                 // not merged.

@@ -496,7 +496,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 // GvId and intRow stay set after this point. The next Activated uses them to
                 // refresh only this invoice when the user comes back from the edit form.
-                frmPurchaseCALRIVIONew frmNew = new frmPurchaseCALRIVIONew();
+                frmPurchaseNew frmNew = new frmPurchaseNew();
                 frmNew.SaveFlag = "Edit";
                 frmNew.EditId = System.Convert.ToInt64(GvId.ToString());
                 frmNew.MdiParent = this.MdiParent;
@@ -536,7 +536,7 @@ namespace ABM_6.Forms.InvoiceP
             try
             {
                 dt = new DataTable();
-                ObjPurchaseDL.ReadAll_InvoiceList_RKTS(ref dt, ObjInvoiceFilter, 0);
+                ObjPurchaseDL.ReadAll_InvoiceList_ZENRALOR(ref dt, ObjInvoiceFilter, 0);
                 dataGridView1.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.EnableResizing;
                 dataGridView1.DataSource = dt;
 
@@ -638,7 +638,7 @@ namespace ABM_6.Forms.InvoiceP
             try
             {
                 Program.oGlobal.objLog.WriteLog("DeleteId : " + GvId);
-                ObjPurchaseDL.DeleteInvoice_RKTS(GvId);
+                ObjPurchaseDL.DeleteInvoice_ZENRALOR(GvId);
 
                 LogMessage = "Record Deleted Successfully.";
                 MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -1904,7 +1904,7 @@ namespace ABM_6.Forms.InvoiceP
         public void Update_FillGV()
         {
             DataTable dt1 = new DataTable();
-            ObjPurchaseDL.ReadAll_InvoiceList_RKTS(ref dt1, ObjInvoiceFilter, GvId);
+            ObjPurchaseDL.ReadAll_InvoiceList_ZENRALOR(ref dt1, ObjInvoiceFilter, GvId);
             if (dt1.Rows.Count > 0)
             {
                 DataRow[] foundRows = dt.Select("IM_Id='" + GvId + "'");

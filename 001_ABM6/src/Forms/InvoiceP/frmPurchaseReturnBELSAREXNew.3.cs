@@ -192,7 +192,7 @@ namespace ABM_6.Forms.InvoiceP
                     alstCustomer.Enabled = false;
                 }
 
-                txtTransport.Text = ObjInvoice.TransportName__IM_Transport.ToString();
+                txtTransport.Text = ObjInvoice.TransportName.ToString();
                 txtDeliveryAt.Text = ObjInvoice.DeliveryAt__IM_DeliveryAt.ToString();
                 txtRemarks.Text = ObjInvoice.Remarks1__IM_Remarks1;
                 // The grid has to be filled before FillSetChargesAndTotal runs, because that step

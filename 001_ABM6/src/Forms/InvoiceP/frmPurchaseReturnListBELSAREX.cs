@@ -533,7 +533,7 @@ namespace ABM_6.Forms.InvoiceP
                 string Invno = dataGridView1["IM_InvoiceNo", intRow].Value.ToString();
                 Program.oGlobal.objLog.WriteLog("Edit Id : " + GvId + " and  InvNo : " + Invno);
 
-                var frmPurchaseReturnNew1 = new frmPurchaseReturnNewBELSAREX();
+                var frmPurchaseReturnNew1 = new frmPurchaseReturnBELSAREXNew();
                 frmPurchaseReturnNew1.SaveFlag ="Edit";
                 frmPurchaseReturnNew1.Flag = "N" ;
                 frmPurchaseReturnNew1.ItemId = Convert.ToInt64(GvId.ToString());
@@ -703,7 +703,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     if (SelectInv.ToString() == "T")
                     {
-                        frmInvoiceMultiType Frm = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew Frm = new frmInvoiceMultiTypeNew();
                         Frm.SectionName = "PurchaseReturnList";
                         Frm.ShowDialog();
                         itemType = Frm.item;
@@ -1176,7 +1176,7 @@ namespace ABM_6.Forms.InvoiceP
                     intRow = dataGridView1.CurrentRow.Index;
                     GvId = long.Parse(dataGridView1["IM_Id", intRow].Value.ToString());
                 }
-                var frmPurchaseReturnNew1 = new frmPurchaseReturnNewBELSAREX();
+                var frmPurchaseReturnNew1 = new frmPurchaseReturnBELSAREXNew();
                 frmPurchaseReturnNew1.SaveFlag = "View";
                 frmPurchaseReturnNew1.Flag = "N";
                 frmPurchaseReturnNew1.ItemId = Convert.ToInt64(GvId.ToString());

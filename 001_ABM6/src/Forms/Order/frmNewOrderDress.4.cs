@@ -494,7 +494,7 @@ namespace ABM_6.Forms.Order
                 // for fetching Rate
                 if (alstItem.SelId > 0)
                 {
-                    Item objRate = new Item();
+                    ABM6_Item.Item objRate = new ABM6_Item.Item();
                     // Choosing an item always resets the cut to 4.5, even when no rate is found.
                     txtCut.Text = "4.5";
                     objRate = Program.ObjItemDL.ReadItem(long.Parse(alstItem.SelId.ToString()));

@@ -1216,7 +1216,7 @@ namespace ABM_6.Forms.Voucher
                     blnGridChanged = true;
                     if (blnGridChanged)
                     {
-                        Weldano.JalbevioGridView.RcptPymtGridCalculate(ref dataGridView1);
+                        Weldano.AmiGridView.RcptPymtGridCalculate(ref dataGridView1);
 
                         if (TFlag == "T")
                         {
@@ -1279,7 +1279,7 @@ namespace ABM_6.Forms.Voucher
         {
             try
             {
-                Weldano.JalbevioTheme.ClearFormControls(this);
+                Weldano.AmiTheme.ClearFormControls(this);
 
                 Set_DataGridView();
                 Fill_CashBankCombo();
@@ -1382,7 +1382,7 @@ namespace ABM_6.Forms.Voucher
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "() ~   Start.");
-                Weldano.JalbevioTheme2016.ApplyTheme(this);
+                Weldano.AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "() ~   End.");
             }
@@ -1401,7 +1401,7 @@ namespace ABM_6.Forms.Voucher
                 blnGridChanged = false;
                 dataGridView1.Rows.Clear();
                 dataGridView1.Columns.Clear();
-                Weldano.JalbevioGridView.SetGridViewList("ReceiptNewGrid", ref dataGridView1);
+                Weldano.AmiGridView.SetGridViewList("ReceiptNewGrid", ref dataGridView1);
                 blnGridChanged = true;
             }
             catch (Exception ex)
@@ -1416,7 +1416,7 @@ namespace ABM_6.Forms.Voucher
         {
             try
             {
-                Weldano.JalbevioTheme2016.ApplyTheme(this);
+                Weldano.AmiTheme2016.ApplyTheme(this);
                 this.CancelButton = btnCancel;
                 dtpDate.Value = DateTime.Now;
                 Clear_Controls();
@@ -1654,7 +1654,7 @@ namespace ABM_6.Forms.Voucher
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "() ~   Start.");
-                Weldano.JalbevioTheme2016.ApplyTheme(this);
+                Weldano.AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
 
@@ -1759,7 +1759,7 @@ namespace ABM_6.Forms.Voucher
                 dataGridView1.Rows.Clear();
                 dataGridView1.Columns.Clear();
                 dataGridView1.AllowUserToAddRows = false;
-                Weldano.JalbevioGridView.SetGridViewRcptPymt("ReceiptNewForComm", ref dataGridView1);
+                Weldano.AmiGridView.SetGridViewRcptPymt("ReceiptNewForComm", ref dataGridView1);
 
                 dataGridView1.Rows[0].Visible = false;
                 dataGridView1[0, 0].Value = 0;
@@ -2140,7 +2140,7 @@ namespace ABM_6.Forms.Voucher
             {
                 if (blnGridChanged)
                 {
-                    Weldano.JalbevioGridView.RcptPymtGridCalculate(ref dataGridView1);
+                    Weldano.AmiGridView.RcptPymtGridCalculate(ref dataGridView1);
 
 
                     if (TFlag == "T")
@@ -2493,7 +2493,7 @@ namespace ABM_6.Forms.Voucher
         {
             try
             {
-                e.Control.KeyPress += new KeyPressEventHandler(Weldano.JalbevioGridView.CheckKeyDigitForRCPT);
+                e.Control.KeyPress += new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForRCPT);
             }
             catch (Exception ex)
             {

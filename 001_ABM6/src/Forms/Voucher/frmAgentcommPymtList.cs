@@ -1172,7 +1172,7 @@ namespace ABM_6.Forms.Voucher
                 {
                     if (strInvTypeOption.ToString() == "T")
                     {
-                        ABM_6.Forms.Invoice.frmInvoiceMultiType frmType = new ABM_6.Forms.Invoice.frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew frmType = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         frmType.SectionName = "AgentCommListAgency";
                         frmType.ShowDialog();
                         itemType = frmType.item;

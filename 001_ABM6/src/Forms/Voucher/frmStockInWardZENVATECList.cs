@@ -196,7 +196,7 @@ namespace ABM_6.Forms.Voucher
                 }
                 // Show comes before Fill_ControlsWithData, so the form is already on screen when
                 // its controls are filled.
-                frmStockInwardZENVATECNew ObjfrmCashPayment = new frmStockInwardZENVATECNew();
+                frmStockVoucheNew ObjfrmCashPayment = new frmStockVoucheNew();
                 ObjfrmCashPayment.SaveFlag = "View";
                 // A "View" flag keeps Activated from reloading this list when the user comes back.
                 SaveFlag = "View";
@@ -246,7 +246,7 @@ namespace ABM_6.Forms.Voucher
                 // by Get_Selected_Invoices.
                 string VchNo = dataGridView1["S_EntryNo", intRow].Value.ToString();
                 Program.oGlobal.objLog.WriteLog("Edit Id : " + GvId + " and  VchNo : " + VchNo);
-                frmStockInwardZENVATECNew ObjfrmCashPayment = new frmStockInwardZENVATECNew();
+                frmStockVoucheNew ObjfrmCashPayment = new frmStockVoucheNew();
 
                 ObjfrmCashPayment.SaveFlag = "Edit";
                 // An "Edit" flag makes Activated reload the grid when this form gets focus again,

@@ -149,7 +149,7 @@ namespace ABM_6.Forms.Voucher
                     }
                 }
 
-                frmStockInwardMILEVIA objfrm = new frmStockInwardMILEVIA();
+                frmStockVoucheNew objfrm = new frmStockVoucheNew();
                 objfrm.SaveFlag = "View";
                 // SaveFlag is kept on this list as well. Activated reads it to decide whether to
                 // only refill the grid.
@@ -215,7 +215,7 @@ namespace ABM_6.Forms.Voucher
                 // same row as GvId.
                 String VchNo = dataGridView1["S_EntryNo", intRow].Value.ToString();
                 Program.oGlobal.objLog.WriteLog("Edit Id : " + GvId + " and  VchNo : " + VchNo);
-                frmStockInwardMILEVIA objfrm = new frmStockInwardMILEVIA();
+                frmStockVoucheNew objfrm = new frmStockVoucheNew();
                 objfrm.SaveFlag = "Edit";
                 // Setting "Edit" here makes the next Activated refill the grid, so saved changes
                 // appear in the list.

@@ -7,8 +7,9 @@ using Weldano;
 namespace ABM_6.Forms.Voucher
 {
     /// <summary>
-    /// The stock voucher entry (voucher type "S") that frmStockVoucherList opens to view or edit a
-    /// voucher and the Voucher menu opens for a new one: a date, an account, a bill number, a flag
+    /// The stock voucher entry (voucher type "S") that frmStockVoucherList and the stock inward
+    /// lists of the same vouchers (frmStockInwardZENVATECList, frmStockInwardMILEVIAList) open to
+    /// view or edit a voucher and the Voucher menu opens for a new one: a date, an account, a bill number, a flag
     /// and remarks, and item lines each taking stock in (sign '+') or out (sign '-'). The lines are
     /// saved through StockMaster.SaveFor_StockVoucher, which also works the items' stock out again.
     /// </summary>

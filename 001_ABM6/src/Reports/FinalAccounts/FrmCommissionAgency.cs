@@ -10,6 +10,7 @@ using Weldano;
 using ABM_6.Forms.Invoice;
 using ABM6_reference;
 using ABM6_Challan.Defination;
+using ABM6_Quote.Defination;
 using ClassLibrary1;
 
 #endregion

@@ -7,6 +7,7 @@ using System.Drawing;
 using Weldano;
 using ObbeNix;
 using ABM6_Challan.Defination;
+using ABM6_Quote.Defination;
 using ABM6_Item;
 using ABM_6.MDI;
 

@@ -7,6 +7,7 @@ using ABM6_Item;
 using ClassLibrary1;
 using ABM6_Challan;
 using ABM6_Challan.Defination;
+using ABM6_Quote.Defination;
 using Weldano;
 
 

@@ -349,11 +349,11 @@ namespace ABM_6.Forms.Invoice
         {
             if (checkBox1.Checked)
             {
-                amisysPeriod1.Visible = true;
+                weldanoPeriod1.Visible = true;
             }
             else
             {
-                amisysPeriod1.Visible = false;
+                weldanoPeriod1.Visible = false;
             }
 
         }

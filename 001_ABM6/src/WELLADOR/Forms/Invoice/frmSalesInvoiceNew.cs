@@ -16,7 +16,7 @@ namespace ABM_6.Forms.Invoice {
 
                 // This throws if no order item is selected. The catch block then reports the
                 // error, and the grid stays as AddColumns last left it.
-                lngOrderId = Int64.Parse(((Weldano.AmisysItem)(cmbOANo.SelectedItem)).Value.ToString());
+                lngOrderId = System.Int64.Parse(((Weldano.AmisysItem)(cmbOANo.SelectedItem)).Value.ToString());
 
                 // An order id of 0 means no order is chosen. Only the else-if branch or the final
                 // reset branch can follow, and with no id the grid is reset to empty columns.
@@ -32,7 +32,7 @@ namespace ABM_6.Forms.Invoice {
                             // Each branch sets SRFlag from the order before it reads the lines.
                             // This keeps SRFlag matched to the order whose lines are being loaded.
                             SRFlag = Program.ObjInvoiceDL.GetTotalSRFlagForLornelio(lngOrderId);
-                            InvTransaction = Program.ObjInvoiceDL.Read_GatePassTransactionForBallagee(lngOrderId, lngGpId);
+                            InvTransaction = Program.ObjInvoiceDL.Read_GatePassTransactionForBelnodex(lngOrderId, lngGpId);
                         } else {
                             // This branch is for editing an invoice that is already tied to this
                             // same gate pass. The Edit read takes InvoiceId so the lines can
@@ -42,18 +42,18 @@ namespace ABM_6.Forms.Invoice {
                                 SRFlag = 0;
                                 SRFlag = Program.ObjInvoiceDL.GetTotalSRFlagForLornelio(lngOrderId);
 
-                                InvTransaction = Program.ObjInvoiceDL.Read_GatePassTransactionForBallageeEdit(lngOrderId, lngGpId, InvoiceId);
+                                InvTransaction = Program.ObjInvoiceDL.Read_GatePassTransactionForBelnodexEdit(lngOrderId, lngGpId, InvoiceId);
                             } else {
                                 SRFlag = 0;
                                 SRFlag = Program.ObjInvoiceDL.GetTotalSRFlagForLornelio(lngOrderId);
-                                InvTransaction = Program.ObjInvoiceDL.Read_GatePassTransactionForBallagee(lngOrderId, lngGpId);
+                                InvTransaction = Program.ObjInvoiceDL.Read_GatePassTransactionForBelnodex(lngOrderId, lngGpId);
                             }
                         }
                     } else {
                         if (SaveFlag == "New") {
                             SRFlag = 0;
                             SRFlag = Program.ObjInvoiceDL.GetTotalSRFlagForLornelio(lngOrderId);
-                            InvTransaction = Program.ObjInvoiceDL.Read_OrderTransactionForBallagee(lngOrderId);
+                            InvTransaction = Program.ObjInvoiceDL.Read_OrderTransactionForBelnodex(lngOrderId);
                         } else {
                             // The Edit read is used only when the invoice being edited was raised
                             // from an order alone, with no gate pass, and that order is the one
@@ -63,16 +63,16 @@ namespace ABM_6.Forms.Invoice {
                                 if (EDITOrderId == lngOrderId) {
                                     SRFlag = 0;
                                     SRFlag = Program.ObjInvoiceDL.GetTotalSRFlagForLornelio(lngOrderId);
-                                    InvTransaction = Program.ObjInvoiceDL.Read_OrderTransactionForBallageeEdit(lngOrderId, InvoiceId);
+                                    InvTransaction = Program.ObjInvoiceDL.Read_OrderTransactionForBelnodexEdit(lngOrderId, InvoiceId);
                                 } else {
                                     SRFlag = 0;
                                     SRFlag = Program.ObjInvoiceDL.GetTotalSRFlagForLornelio(lngOrderId);
-                                    InvTransaction = Program.ObjInvoiceDL.Read_OrderTransactionForBallagee(lngOrderId);
+                                    InvTransaction = Program.ObjInvoiceDL.Read_OrderTransactionForBelnodex(lngOrderId);
                                 }
                             } else {
                                 SRFlag = 0;
                                 SRFlag = Program.ObjInvoiceDL.GetTotalSRFlagForLornelio(lngOrderId);
-                                InvTransaction = Program.ObjInvoiceDL.Read_OrderTransactionForBallagee(lngOrderId);
+                                InvTransaction = Program.ObjInvoiceDL.Read_OrderTransactionForBelnodex(lngOrderId);
                             }
                         }
                     }
@@ -85,17 +85,17 @@ namespace ABM_6.Forms.Invoice {
                         SRFlag = 0;
                         SRFlag = Program.ObjInvoiceDL.GetTotalSRFlagForLornelio(lngOrderId);
 
-                        InvTransaction = Program.ObjInvoiceDL.Read_GatePassTransactionForBallagee(lngOrderId, lngGpId);
+                        InvTransaction = Program.ObjInvoiceDL.Read_GatePassTransactionForBelnodex(lngOrderId, lngGpId);
                     } else {
                         if (EDITGpId == lngGpId) {
                             SRFlag = 0;
                             SRFlag = Program.ObjInvoiceDL.GetTotalSRFlagForLornelio(lngOrderId);
-                            InvTransaction = Program.ObjInvoiceDL.Read_GatePassTransactionForBallageeEdit(lngOrderId, lngGpId, InvoiceId);
+                            InvTransaction = Program.ObjInvoiceDL.Read_GatePassTransactionForBelnodexEdit(lngOrderId, lngGpId, InvoiceId);
                         } else {
                             SRFlag = 0;
                             SRFlag = Program.ObjInvoiceDL.GetTotalSRFlagForLornelio(lngOrderId);
 
-                            InvTransaction = Program.ObjInvoiceDL.Read_GatePassTransactionForBallagee(lngOrderId, lngGpId);
+                            InvTransaction = Program.ObjInvoiceDL.Read_GatePassTransactionForBelnodex(lngOrderId, lngGpId);
                         }
                     }
                 } else {
