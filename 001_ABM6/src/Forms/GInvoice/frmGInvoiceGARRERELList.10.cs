@@ -362,12 +362,12 @@ namespace ABM_6.Forms.GInvoice
 
                 objfrmList.intKeyNo = 68;
                 /*To show only values*/
-                if (e.KeyValue >= (char)KeyValueList.KEY_A)
-                    if (e.KeyValue <= (char)KeyValueList.KEY_Z)
+                if (e.KeyValue >= (char)Keys.A)
+                    if (e.KeyValue <= (char)Keys.Z)
                         objfrmList.InputText = e.KeyCode.ToString();
                 // This block overrides the nested test above it. A non-letter key now resets
                 // InputText to "" instead of leaving it at the default.
-                if ((Convert.ToInt32(e.KeyCode) >= (char)KeyValueList.KEY_A) && (Convert.ToInt32(e.KeyCode) <= (char)KeyValueList.KEY_Z))
+                if ((Convert.ToInt32(e.KeyCode) >= (char)Keys.A) && (Convert.ToInt32(e.KeyCode) <= (char)Keys.Z))
                 {
                     objfrmList.InputText = Convert.ToString(e.KeyCode);
                 }
@@ -434,8 +434,8 @@ namespace ABM_6.Forms.GInvoice
                 // list's default input unchanged.
                 objfrmList.intKeyNo = 1;
                 /*To show only values*/
-                if (e.KeyValue >= (char)KeyValueList.KEY_A)
-                    if (e.KeyValue <= (char)KeyValueList.KEY_Z)
+                if (e.KeyValue >= (char)Keys.A)
+                    if (e.KeyValue <= (char)Keys.Z)
                         objfrmList.InputText = e.KeyCode.ToString();
 
                 /*fill in keyword list*/

@@ -660,7 +660,7 @@ namespace ABM_6.Forms.GInvoice
                         // and the row is not added to the request list.
                         if (File.Exists(EwayPath))
                         {
-                            Process.Start(EwayPath);
+                            System.Diagnostics.Process.Start(EwayPath);
                         }
                         else
                         {

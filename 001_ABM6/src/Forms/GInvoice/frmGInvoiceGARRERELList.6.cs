@@ -80,7 +80,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (invType1.ToString() == "T")
                     {
-                        ABM_6.Forms.Invoice.frmInvoiceMultiType InvoiceMul = new ABM_6.Forms.Invoice.frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew InvoiceMul = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         InvoiceMul.ShowDialog();
                         this.itemType = InvoiceMul.item;
                         this.ReportNameInvoice = InvoiceMul.ReportNameInvoice;
@@ -309,7 +309,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (invType1.ToString() == "T")
                     {
-                        ABM_6.Forms.Invoice.frmInvoiceMultiType InvoiceMul = new ABM_6.Forms.Invoice.frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew InvoiceMul = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         InvoiceMul.ShowDialog();
                         this.itemType = InvoiceMul.item;
                         this.ReportNameInvoice = InvoiceMul.ReportNameInvoice;
@@ -1059,7 +1059,7 @@ namespace ABM_6.Forms.GInvoice
                         // Setting UpdateAFlag to "F" before the commission form opens is part of
                         // the handoff to that form.
                         UpdateAFlag = "F";
-                        ABM_6.Forms.Commission.frmGAgentcommNew Acomm = new ABM_6.Forms.Commission.frmGAgentcommNew();
+                        ABM_6.Forms.Invoice.frmAgentcommNew Acomm = new ABM_6.Forms.Invoice.frmAgentcommNew();
                         // DirectFlag "T" with strChallanId passes the selected ids and the agent
                         // directly, so the commission form does not ask for them again.
                         Acomm.DirectFlag = "T";

@@ -119,7 +119,7 @@ namespace ABM_6.Forms.GInvoice
         private TextBox txtBaleNo;
         private Label label17;
         private Button btnManualClear;
-        private AmisysPeriodL.AmisysPeriodL weldanoPeriod1;
+        private AmisysPeriodL.AmisysPeriodL amisysPeriod1;
         private CheckBox checkBox1;
         private AmisysPeriodL.AmisysPeriodL amPeriod;
         private ComboBox cmbCommission;
@@ -642,7 +642,7 @@ namespace ABM_6.Forms.GInvoice
                     rdall.Checked = true;
                     amPeriod.Focus();
                     // Only amPeriod is used for the range; the second period control stays hidden.
-                    weldanoPeriod1.Visible = false;
+                    amisysPeriod1.Visible = false;
 
                     #region right click menu
                     // The context menu is shared through Program.oGlobal. Clearing it first

@@ -417,103 +417,103 @@ namespace ABM_6.Forms.GInvoice
         {
             // First subtotal row sits directly above the first charge block. It takes no
             // description or percentage.
-            dataGridView1[35, dataGridView1.Rows.Count - 33].Value = ObjOrder.TotalAmt01.ToString();
+            dataGridView1[35, dataGridView1.Rows.Count - 33].Value = ObjOrder.TotalAmt01__IM_TotalAmt01.ToString();
 
-            dataGridView1[3, dataGridView1.Rows.Count - 32].Value = ObjOrder.Charges01Desc.ToString();
+            dataGridView1[3, dataGridView1.Rows.Count - 32].Value = ObjOrder.Charges01Desc__IM_Charges01Desc.ToString();
             // Each charge or tax row gets its percentage through ReversSetChargesPerc between
             // writing its description and its amount. The row index passed must match the one used
             // for columns 3 and 35.
-            ReversSetChargesPerc(dataGridView1.Rows.Count - 32, ObjOrder.Charges01Perc);
-            dataGridView1[35, dataGridView1.Rows.Count - 32].Value = ObjOrder.Charges01Amt.ToString();
-            dataGridView1[3, dataGridView1.Rows.Count - 31].Value = ObjOrder.Charges02Desc.ToString();
-            ReversSetChargesPerc(dataGridView1.Rows.Count - 31, ObjOrder.Charges02Perc);
-            dataGridView1[35, dataGridView1.Rows.Count - 31].Value = ObjOrder.Charges02Amt.ToString();
-            dataGridView1[3, dataGridView1.Rows.Count - 30].Value = ObjOrder.Charges03Desc.ToString();
-            ReversSetChargesPerc(dataGridView1.Rows.Count - 30, ObjOrder.Charges03Perc);
-            dataGridView1[35, dataGridView1.Rows.Count - 30].Value = ObjOrder.Charges03Amt.ToString();
-            dataGridView1[3, dataGridView1.Rows.Count - 29].Value = ObjOrder.Charges04Desc.ToString();
-            ReversSetChargesPerc(dataGridView1.Rows.Count - 29, ObjOrder.Charges04Perc);
-            dataGridView1[35, dataGridView1.Rows.Count - 29].Value = ObjOrder.Charges04Amt.ToString();
-            dataGridView1[3, dataGridView1.Rows.Count - 28].Value = ObjOrder.Charges05Desc.ToString();
-            ReversSetChargesPerc(dataGridView1.Rows.Count - 28, ObjOrder.Charges05Perc);
-            dataGridView1[35, dataGridView1.Rows.Count - 28].Value = ObjOrder.Charges05Amt.ToString();
+            ReversSetChargesPerc(dataGridView1.Rows.Count - 32, ObjOrder.Charges01Perc__IM_Charges01Perc);
+            dataGridView1[35, dataGridView1.Rows.Count - 32].Value = ObjOrder.Charges01Amt__IM_Charges01Amt.ToString();
+            dataGridView1[3, dataGridView1.Rows.Count - 31].Value = ObjOrder.Charges02Desc__IM_Charges02Desc.ToString();
+            ReversSetChargesPerc(dataGridView1.Rows.Count - 31, ObjOrder.Charges02Perc__IM_Charges02Perc);
+            dataGridView1[35, dataGridView1.Rows.Count - 31].Value = ObjOrder.Charges02Amt__IM_Charges02Amt.ToString();
+            dataGridView1[3, dataGridView1.Rows.Count - 30].Value = ObjOrder.Charges03Desc__IM_Charges03Desc.ToString();
+            ReversSetChargesPerc(dataGridView1.Rows.Count - 30, ObjOrder.Charges03Perc__IM_Charges03Perc);
+            dataGridView1[35, dataGridView1.Rows.Count - 30].Value = ObjOrder.Charges03Amt__IM_Charges03Amt.ToString();
+            dataGridView1[3, dataGridView1.Rows.Count - 29].Value = ObjOrder.Charges04Desc__IM_Charges04Desc.ToString();
+            ReversSetChargesPerc(dataGridView1.Rows.Count - 29, ObjOrder.Charges04Perc__IM_Charges04Perc);
+            dataGridView1[35, dataGridView1.Rows.Count - 29].Value = ObjOrder.Charges04Amt__IM_Charges04Amt.ToString();
+            dataGridView1[3, dataGridView1.Rows.Count - 28].Value = ObjOrder.Charges05Desc__IM_Charges05Desc.ToString();
+            ReversSetChargesPerc(dataGridView1.Rows.Count - 28, ObjOrder.Charges05Perc__IM_Charges05Perc);
+            dataGridView1[35, dataGridView1.Rows.Count - 28].Value = ObjOrder.Charges05Amt__IM_Charges05Amt.ToString();
             // Subtotal after the first five charges. It sits at Count-27, so the five charges fill
             // Count-32 to Count-28.
-            dataGridView1[35, dataGridView1.Rows.Count - 27].Value = ObjOrder.TotalAmt02.ToString();
-            dataGridView1[3, dataGridView1.Rows.Count - 26].Value = ObjOrder.Tax01Desc.ToString();
-            ReversSetChargesPerc(dataGridView1.Rows.Count - 26, ObjOrder.Tax01Perc);
-            dataGridView1[35, dataGridView1.Rows.Count - 26].Value = ObjOrder.Tax01Amt.ToString();
-            dataGridView1[3, dataGridView1.Rows.Count - 25].Value = ObjOrder.Tax02Desc.ToString();
-            ReversSetChargesPerc(dataGridView1.Rows.Count - 25, ObjOrder.Tax02Perc);
-            dataGridView1[35, dataGridView1.Rows.Count - 25].Value = ObjOrder.Tax02Amt.ToString();
+            dataGridView1[35, dataGridView1.Rows.Count - 27].Value = ObjOrder.TotalAmt02__IM_TotalAmt02.ToString();
+            dataGridView1[3, dataGridView1.Rows.Count - 26].Value = ObjOrder.Tax01Desc__IM_Tax01Desc.ToString();
+            ReversSetChargesPerc(dataGridView1.Rows.Count - 26, ObjOrder.Tax01Perc__IM_Tax01Perc);
+            dataGridView1[35, dataGridView1.Rows.Count - 26].Value = ObjOrder.Tax01Amt__IM_Tax01Amt.ToString();
+            dataGridView1[3, dataGridView1.Rows.Count - 25].Value = ObjOrder.Tax02Desc__IM_Tax02Desc.ToString();
+            ReversSetChargesPerc(dataGridView1.Rows.Count - 25, ObjOrder.Tax02Perc__IM_Tax02Perc);
+            dataGridView1[35, dataGridView1.Rows.Count - 25].Value = ObjOrder.Tax02Amt__IM_Tax02Amt.ToString();
             // This member is spelled Tax03Des, unlike the other tax descriptions.
-            dataGridView1[3, dataGridView1.Rows.Count - 24].Value = ObjOrder.Tax03Des.ToString();
-            ReversSetChargesPerc(dataGridView1.Rows.Count - 24, ObjOrder.Tax03Perc);
-            dataGridView1[35, dataGridView1.Rows.Count - 24].Value = ObjOrder.Tax03Amt.ToString();
-            dataGridView1[3, dataGridView1.Rows.Count - 23].Value = ObjOrder.Tax04Desc.ToString();
-            ReversSetChargesPerc(dataGridView1.Rows.Count - 23, ObjOrder.Tax04Perc);
-            dataGridView1[35, dataGridView1.Rows.Count - 23].Value = ObjOrder.Tax04Amt.ToString();
-            dataGridView1[3, dataGridView1.Rows.Count - 22].Value = ObjOrder.Tax05Desc.ToString();
-            ReversSetChargesPerc(dataGridView1.Rows.Count - 22, ObjOrder.Tax05Perc);
-            dataGridView1[35, dataGridView1.Rows.Count - 22].Value = ObjOrder.Tax05Amt.ToString();
+            dataGridView1[3, dataGridView1.Rows.Count - 24].Value = ObjOrder.Tax03Des__IM_Tax03Desc.ToString();
+            ReversSetChargesPerc(dataGridView1.Rows.Count - 24, ObjOrder.Tax03Perc__IM_Tax03Perc);
+            dataGridView1[35, dataGridView1.Rows.Count - 24].Value = ObjOrder.Tax03Amt__IM_Tax03Amt.ToString();
+            dataGridView1[3, dataGridView1.Rows.Count - 23].Value = ObjOrder.Tax04Desc__IM_Tax04Desc.ToString();
+            ReversSetChargesPerc(dataGridView1.Rows.Count - 23, ObjOrder.Tax04Perc__IM_Tax04Perc);
+            dataGridView1[35, dataGridView1.Rows.Count - 23].Value = ObjOrder.Tax04Amt__IM_Tax04Amt.ToString();
+            dataGridView1[3, dataGridView1.Rows.Count - 22].Value = ObjOrder.Tax05Desc__IM_Tax05Desc.ToString();
+            ReversSetChargesPerc(dataGridView1.Rows.Count - 22, ObjOrder.Tax05Perc__IM_Tax05Perc);
+            dataGridView1[35, dataGridView1.Rows.Count - 22].Value = ObjOrder.Tax05Amt__IM_Tax05Amt.ToString();
             // Subtotal after the first tax block, Count-26 to Count-22.
-            dataGridView1[35, dataGridView1.Rows.Count - 21].Value = ObjOrder.TotalAmt03.ToString();
-            dataGridView1[3, dataGridView1.Rows.Count - 20].Value = ObjOrder.Charges06Desc.ToString();
-            ReversSetChargesPerc(dataGridView1.Rows.Count - 20, ObjOrder.Charges06Perc);
-            dataGridView1[35, dataGridView1.Rows.Count - 20].Value = ObjOrder.Charges06Amt.ToString();
-            dataGridView1[3, dataGridView1.Rows.Count - 19].Value = ObjOrder.Charges07Desc.ToString();
-            ReversSetChargesPerc(dataGridView1.Rows.Count - 19, ObjOrder.Charges07Perc);
-            dataGridView1[35, dataGridView1.Rows.Count - 19].Value = ObjOrder.Charges07Amt.ToString();
-            dataGridView1[3, dataGridView1.Rows.Count - 18].Value = ObjOrder.Charges08Desc.ToString();
-            ReversSetChargesPerc(dataGridView1.Rows.Count - 18, ObjOrder.Charges08Perc);
-            dataGridView1[35, dataGridView1.Rows.Count - 18].Value = ObjOrder.Charges08Amt.ToString();
-            dataGridView1[3, dataGridView1.Rows.Count - 17].Value = ObjOrder.Charges09Desc.ToString();
-            ReversSetChargesPerc(dataGridView1.Rows.Count - 17, ObjOrder.Charges09Perc);
-            dataGridView1[35, dataGridView1.Rows.Count - 17].Value = ObjOrder.Charges09Amt.ToString();
-            dataGridView1[3, dataGridView1.Rows.Count - 16].Value = ObjOrder.Charges10Desc.ToString();
-            ReversSetChargesPerc(dataGridView1.Rows.Count - 16, ObjOrder.Charges10Perc);
-            dataGridView1[35, dataGridView1.Rows.Count - 16].Value = ObjOrder.Charges10Amt.ToString();
+            dataGridView1[35, dataGridView1.Rows.Count - 21].Value = ObjOrder.TotalAmt03__IM_TotalAmt03.ToString();
+            dataGridView1[3, dataGridView1.Rows.Count - 20].Value = ObjOrder.Charges06Desc__IM_Charges06Desc.ToString();
+            ReversSetChargesPerc(dataGridView1.Rows.Count - 20, ObjOrder.Charges06Perc__IM_Charges06Perc);
+            dataGridView1[35, dataGridView1.Rows.Count - 20].Value = ObjOrder.Charges06Amt__IM_Charges06Amt.ToString();
+            dataGridView1[3, dataGridView1.Rows.Count - 19].Value = ObjOrder.Charges07Desc__IM_Charges07Desc.ToString();
+            ReversSetChargesPerc(dataGridView1.Rows.Count - 19, ObjOrder.Charges07Perc__IM_Charges07Perc);
+            dataGridView1[35, dataGridView1.Rows.Count - 19].Value = ObjOrder.Charges07Amt__IM_Charges07Amt.ToString();
+            dataGridView1[3, dataGridView1.Rows.Count - 18].Value = ObjOrder.Charges08Desc__IM_Charges08Desc.ToString();
+            ReversSetChargesPerc(dataGridView1.Rows.Count - 18, ObjOrder.Charges08Perc__IM_Charges08Perc);
+            dataGridView1[35, dataGridView1.Rows.Count - 18].Value = ObjOrder.Charges08Amt__IM_Charges08Amt.ToString();
+            dataGridView1[3, dataGridView1.Rows.Count - 17].Value = ObjOrder.Charges09Desc__IM_Charges09Desc.ToString();
+            ReversSetChargesPerc(dataGridView1.Rows.Count - 17, ObjOrder.Charges09Perc__IM_Charges09Perc);
+            dataGridView1[35, dataGridView1.Rows.Count - 17].Value = ObjOrder.Charges09Amt__IM_Charges09Amt.ToString();
+            dataGridView1[3, dataGridView1.Rows.Count - 16].Value = ObjOrder.Charges10Desc__IM_Charges10Desc.ToString();
+            ReversSetChargesPerc(dataGridView1.Rows.Count - 16, ObjOrder.Charges10Perc__IM_Charges10Perc);
+            dataGridView1[35, dataGridView1.Rows.Count - 16].Value = ObjOrder.Charges10Amt__IM_Charges10Amt.ToString();
             // Subtotal after the second charge block, Count-20 to Count-16.
-            dataGridView1[35, dataGridView1.Rows.Count - 15].Value = ObjOrder.TotalAmt04.ToString();
+            dataGridView1[35, dataGridView1.Rows.Count - 15].Value = ObjOrder.TotalAmt04__IM_TotalAmt04.ToString();
             // The second tax block reads lowercase tax06Desc to tax10Desc for descriptions but
             // Tax06Perc and Tax06Amt for the other values.
-            dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ObjOrder.tax06Desc.ToString();
-            ReversSetChargesPerc(dataGridView1.Rows.Count - 14, ObjOrder.Tax06Perc);
-            dataGridView1[35, dataGridView1.Rows.Count - 14].Value = ObjOrder.Tax06Amt.ToString();
-            dataGridView1[3, dataGridView1.Rows.Count - 13].Value = ObjOrder.tax07Desc.ToString();
-            ReversSetChargesPerc(dataGridView1.Rows.Count - 13, ObjOrder.Tax07Perc);
-            dataGridView1[35, dataGridView1.Rows.Count - 13].Value = ObjOrder.Tax07Amt.ToString();
-            dataGridView1[3, dataGridView1.Rows.Count - 12].Value = ObjOrder.tax08Desc.ToString();
-            ReversSetChargesPerc(dataGridView1.Rows.Count - 12, ObjOrder.Tax08Perc);
-            dataGridView1[35, dataGridView1.Rows.Count - 12].Value = ObjOrder.Tax08Amt.ToString();
-            dataGridView1[3, dataGridView1.Rows.Count - 11].Value = ObjOrder.tax09Desc.ToString();
-            ReversSetChargesPerc(dataGridView1.Rows.Count - 11, ObjOrder.Tax09Perc);
-            dataGridView1[35, dataGridView1.Rows.Count - 11].Value = ObjOrder.Tax09Amt.ToString();
-            dataGridView1[3, dataGridView1.Rows.Count - 10].Value = ObjOrder.tax10Desc.ToString();
-            ReversSetChargesPerc(dataGridView1.Rows.Count - 10, ObjOrder.Tax10Perc);
-            dataGridView1[35, dataGridView1.Rows.Count - 10].Value = ObjOrder.Tax10Amt.ToString();
+            dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ObjOrder.tax06Desc__IM_Tax06Desc.ToString();
+            ReversSetChargesPerc(dataGridView1.Rows.Count - 14, ObjOrder.Tax06Perc__IM_Tax06Perc);
+            dataGridView1[35, dataGridView1.Rows.Count - 14].Value = ObjOrder.Tax06Amt__IM_Tax06Amt.ToString();
+            dataGridView1[3, dataGridView1.Rows.Count - 13].Value = ObjOrder.tax07Desc__IM_Tax07Desc.ToString();
+            ReversSetChargesPerc(dataGridView1.Rows.Count - 13, ObjOrder.Tax07Perc__IM_Tax07Perc);
+            dataGridView1[35, dataGridView1.Rows.Count - 13].Value = ObjOrder.Tax07Amt__IM_Tax07Amt.ToString();
+            dataGridView1[3, dataGridView1.Rows.Count - 12].Value = ObjOrder.tax08Desc__IM_Tax08Desc.ToString();
+            ReversSetChargesPerc(dataGridView1.Rows.Count - 12, ObjOrder.Tax08Perc__IM_Tax08Perc);
+            dataGridView1[35, dataGridView1.Rows.Count - 12].Value = ObjOrder.Tax08Amt__IM_Tax08Amt.ToString();
+            dataGridView1[3, dataGridView1.Rows.Count - 11].Value = ObjOrder.tax09Desc__IM_Tax09Desc.ToString();
+            ReversSetChargesPerc(dataGridView1.Rows.Count - 11, ObjOrder.Tax09Perc__IM_Tax09Perc);
+            dataGridView1[35, dataGridView1.Rows.Count - 11].Value = ObjOrder.Tax09Amt__IM_Tax09Amt.ToString();
+            dataGridView1[3, dataGridView1.Rows.Count - 10].Value = ObjOrder.tax10Desc__IM_Tax10Desc.ToString();
+            ReversSetChargesPerc(dataGridView1.Rows.Count - 10, ObjOrder.Tax10Perc__IM_Tax10Perc);
+            dataGridView1[35, dataGridView1.Rows.Count - 10].Value = ObjOrder.Tax10Amt__IM_Tax10Amt.ToString();
             // Subtotal after the second tax block, Count-14 to Count-10.
-            dataGridView1[35, dataGridView1.Rows.Count - 9].Value = ObjOrder.TotalAmt05.ToString();
-            dataGridView1[3, dataGridView1.Rows.Count - 8].Value = ObjOrder.Charges11Desc.ToString();
-            ReversSetChargesPerc(dataGridView1.Rows.Count - 8, ObjOrder.Charges11Perc);
-            dataGridView1[35, dataGridView1.Rows.Count - 8].Value = ObjOrder.Charges11Amt.ToString();
-            dataGridView1[3, dataGridView1.Rows.Count - 7].Value = ObjOrder.Charges12Desc.ToString();
-            ReversSetChargesPerc(dataGridView1.Rows.Count - 7, ObjOrder.Charges12Perc);
-            dataGridView1[35, dataGridView1.Rows.Count - 7].Value = ObjOrder.Charges12Amt.ToString();
-            dataGridView1[3, dataGridView1.Rows.Count - 6].Value = ObjOrder.Charges13Desc.ToString();
-            ReversSetChargesPerc(dataGridView1.Rows.Count - 6, ObjOrder.Charges13Perc);
-            dataGridView1[35, dataGridView1.Rows.Count - 6].Value = ObjOrder.Charges13Amt.ToString();
-            dataGridView1[3, dataGridView1.Rows.Count - 5].Value = ObjOrder.Charges14Desc.ToString();
-            ReversSetChargesPerc(dataGridView1.Rows.Count - 5, ObjOrder.Charges14Perc);
-            dataGridView1[35, dataGridView1.Rows.Count - 5].Value = ObjOrder.Charges14Amt.ToString();
-            dataGridView1[3, dataGridView1.Rows.Count - 4].Value = ObjOrder.Charges15Desc.ToString();
-            ReversSetChargesPerc(dataGridView1.Rows.Count - 4, ObjOrder.Charges15Perc);
-            dataGridView1[35, dataGridView1.Rows.Count - 4].Value = ObjOrder.Charges15Amt.ToString();
+            dataGridView1[35, dataGridView1.Rows.Count - 9].Value = ObjOrder.TotalAmt05__IM_TotalAmt05.ToString();
+            dataGridView1[3, dataGridView1.Rows.Count - 8].Value = ObjOrder.Charges11Desc__IM_Charges11Desc.ToString();
+            ReversSetChargesPerc(dataGridView1.Rows.Count - 8, ObjOrder.Charges11Perc__IM_Charges11Perc);
+            dataGridView1[35, dataGridView1.Rows.Count - 8].Value = ObjOrder.Charges11Amt__IM_Charges11Amt.ToString();
+            dataGridView1[3, dataGridView1.Rows.Count - 7].Value = ObjOrder.Charges12Desc__IM_Charges12Desc.ToString();
+            ReversSetChargesPerc(dataGridView1.Rows.Count - 7, ObjOrder.Charges12Perc__IM_Charges12Perc);
+            dataGridView1[35, dataGridView1.Rows.Count - 7].Value = ObjOrder.Charges12Amt__IM_Charges12Amt.ToString();
+            dataGridView1[3, dataGridView1.Rows.Count - 6].Value = ObjOrder.Charges13Desc__IM_Charges13Desc.ToString();
+            ReversSetChargesPerc(dataGridView1.Rows.Count - 6, ObjOrder.Charges13Perc__IM_Charges13Perc);
+            dataGridView1[35, dataGridView1.Rows.Count - 6].Value = ObjOrder.Charges13Amt__IM_Charges13Amt.ToString();
+            dataGridView1[3, dataGridView1.Rows.Count - 5].Value = ObjOrder.Charges14Desc__IM_Charges14Desc.ToString();
+            ReversSetChargesPerc(dataGridView1.Rows.Count - 5, ObjOrder.Charges14Perc__IM_Charges14Perc);
+            dataGridView1[35, dataGridView1.Rows.Count - 5].Value = ObjOrder.Charges14Amt__IM_Charges14Amt.ToString();
+            dataGridView1[3, dataGridView1.Rows.Count - 4].Value = ObjOrder.Charges15Desc__IM_Charges15Desc.ToString();
+            ReversSetChargesPerc(dataGridView1.Rows.Count - 4, ObjOrder.Charges15Perc__IM_Charges15Perc);
+            dataGridView1[35, dataGridView1.Rows.Count - 4].Value = ObjOrder.Charges15Amt__IM_Charges15Amt.ToString();
             // The last three rows are the final subtotal, round-off and bill amount, always in
             // that order at Count-3, Count-2 and Count-1.
-            dataGridView1[35, dataGridView1.Rows.Count - 3].Value = ObjOrder.TotalAmt06.ToString();
-            dataGridView1[35, dataGridView1.Rows.Count - 2].Value = ObjOrder.RoundOff.ToString();
-            dataGridView1[35, dataGridView1.Rows.Count - 1].Value = ObjOrder.BillAmt.ToString();
+            dataGridView1[35, dataGridView1.Rows.Count - 3].Value = ObjOrder.TotalAmt06__IM_TotalAmt06.ToString();
+            dataGridView1[35, dataGridView1.Rows.Count - 2].Value = ObjOrder.RoundOff__IM_RndOff.ToString();
+            dataGridView1[35, dataGridView1.Rows.Count - 1].Value = ObjOrder.BillAmt__IM_BillAmt.ToString();
 
 
 

@@ -283,7 +283,7 @@ namespace ABM_6.Forms.GInvoice
                 // Grid totals are recalculated once after all lines are in; blnGridChanged stays
                 // false while filling so per-cell change handling does not recompute for each
                 // value.
-                Amisys.AmiGridView.InvoiceGridCalculate_GST(ref dataGridView1);
+                Weldano.AmiGridView.InvoiceGridCalculate_GST(ref dataGridView1);
                 blnGridChanged = true;
                 int rCount = dataGridView1.Rows.Count;
                 // The last grid row holds the totals: column 28 is total pieces and column 55 the

@@ -281,7 +281,7 @@ namespace ABM_6.Forms.GInvoice
                 // The account is read again by id, and its printing address and GST number replace
                 // the values taken from the selected list item above. The stored value is
                 // therefore always the one from this read.
-                Account obj1 = new Account();
+                ABM6_Account.Account obj1 = new ABM6_Account.Account();
                 obj1 = Program.ObjAccountDL.Readaccount_detail(System.Convert.ToInt64(alstcustomerNew.SelId));
 
                 ((ABM6_Invoice.BaseInvoice)ObjInvoice).CustomerAdd__IM_CustAdd = obj1.AccDetails.PrintingAddress__AD_PrintingAddress;

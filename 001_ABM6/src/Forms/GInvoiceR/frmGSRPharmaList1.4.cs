@@ -793,7 +793,7 @@ namespace ABM_6.Forms.GInvoiceR
                 List<AmisysItem> lstAMItem = new List<AmisysItem>();
                 for (int i = 0; i < lstKeyword.Count; i++)
                 {
-                    lstAMItem.Add(new AmisysItem(lstKeyword[i].KeyValue, lstKeyword[i].GrpNo));
+                    lstAMItem.Add(new AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
                 }
 
                 f1.Myitems = lstAMItem;

@@ -154,7 +154,7 @@ namespace ABM_6.Forms.GInvoiceR
             try
             {
                 cmbratelist.Items.Clear();
-                List<Account> lstRatelist = new List<Account>();
+                List<ABM6_Account.Account> lstRatelist = new List<ABM6_Account.Account>();
                 lstRatelist = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.RateListAcc.ToString(), "", "", "");
                 // The "------" placeholder with value 0 keeps Items[0] valid even when no
                 // rate-list accounts exist, and it stands for "no rate list".

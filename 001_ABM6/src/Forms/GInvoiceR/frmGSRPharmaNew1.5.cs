@@ -882,7 +882,7 @@ namespace ABM_6.Forms.GInvoiceR
                 if (intAcId > 0)
                 {
                     DataTable dtAgentDetails = new DataTable();
-                    Program.ObjAccountDL.ReadAccountNew_DataTable(intAcId, out dtAgentDetails);
+                    Program.ObjAccountDL.ReadAccountNew_DataTable(intAcId, ref dtAgentDetails);
 
                     // Rows[0] throws when the account query returns no rows; the catch below
                     // reports it.
@@ -1016,7 +1016,7 @@ namespace ABM_6.Forms.GInvoiceR
                 if (intAcId > 0)
                 {
                     DataTable dtAccountDetails = new DataTable();
-                    Program.ObjAccountDL.ReadAccountNew_DataTable((long)alstHaste.SelId, out dtAccountDetails);
+                    Program.ObjAccountDL.ReadAccountNew_DataTable((long)alstHaste.SelId, ref dtAccountDetails);
                     if (dtAccountDetails.Rows.Count > 0)
                     {
                         txtDeliveryBy.Text = dtAccountDetails.Rows[0]["AD_Transport"].ToString();

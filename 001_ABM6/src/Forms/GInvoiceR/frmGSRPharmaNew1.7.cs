@@ -268,7 +268,7 @@ namespace ABM_6.Forms.GInvoiceR
         /// </summary>
         private void btnaddnewBatch_Click(object sender, EventArgs e)
         {
-            new BatchNew { PItemId = this.alstItem.SelId, PFlag = "T" }.ShowDialog();
+            new ABM_6.Forms.Item.BatchNew { PItemId = this.alstItem.SelId, PFlag = "T" }.ShowDialog();
             this.Fill_ComboBatch(this.alstItem.SelId);
         }
 

@@ -123,20 +123,20 @@ namespace ABM_6.Forms.InvoiceP
             // 
             this.gbWork.Name = "gbWork";
             this.gbWork.Location = new System.Drawing.Point(8, 34);
-            this.gbWork.Size = new System.Drawing.Size(990, 580);
+            this.gbWork.Size = new System.Drawing.Size(990, 650);
             this.gbWork.Text = "";
             // 
             // label1
             // 
             this.label1.Name = "label1";
-            this.label1.Location = new System.Drawing.Point(8, 21);
+            this.label1.Location = new System.Drawing.Point(8, 51);
             this.label1.Size = new System.Drawing.Size(90, 18);
             this.label1.Text = "Date";
             // 
             // dtpDate
             // 
             this.dtpDate.Name = "dtpDate";
-            this.dtpDate.Location = new System.Drawing.Point(100, 18);
+            this.dtpDate.Location = new System.Drawing.Point(100, 48);
             this.dtpDate.Size = new System.Drawing.Size(110, 22);
             this.dtpDate.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dtpDate.CustomFormat = "dd/MM/yyyy";
@@ -144,185 +144,185 @@ namespace ABM_6.Forms.InvoiceP
             // label2
             // 
             this.label2.Name = "label2";
-            this.label2.Location = new System.Drawing.Point(218, 21);
+            this.label2.Location = new System.Drawing.Point(218, 51);
             this.label2.Size = new System.Drawing.Size(90, 18);
             this.label2.Text = "Bill No";
             // 
             // txtPrefix
             // 
             this.txtPrefix.Name = "txtPrefix";
-            this.txtPrefix.Location = new System.Drawing.Point(310, 18);
+            this.txtPrefix.Location = new System.Drawing.Point(310, 48);
             this.txtPrefix.Size = new System.Drawing.Size(40, 22);
             // 
             // txtInvNo
             // 
             this.txtInvNo.Name = "txtInvNo";
-            this.txtInvNo.Location = new System.Drawing.Point(358, 18);
+            this.txtInvNo.Location = new System.Drawing.Point(358, 48);
             this.txtInvNo.Size = new System.Drawing.Size(60, 22);
             // 
             // txtSuffix
             // 
             this.txtSuffix.Name = "txtSuffix";
-            this.txtSuffix.Location = new System.Drawing.Point(426, 18);
+            this.txtSuffix.Location = new System.Drawing.Point(426, 48);
             this.txtSuffix.Size = new System.Drawing.Size(40, 22);
             // 
             // label3
             // 
             this.label3.Name = "label3";
-            this.label3.Location = new System.Drawing.Point(474, 21);
+            this.label3.Location = new System.Drawing.Point(474, 51);
             this.label3.Size = new System.Drawing.Size(90, 18);
             this.label3.Text = "Invoice No";
             // 
             // txtInvoiceNo
             // 
             this.txtInvoiceNo.Name = "txtInvoiceNo";
-            this.txtInvoiceNo.Location = new System.Drawing.Point(566, 18);
+            this.txtInvoiceNo.Location = new System.Drawing.Point(566, 48);
             this.txtInvoiceNo.Size = new System.Drawing.Size(110, 22);
             // 
             // label4
             // 
             this.label4.Name = "label4";
-            this.label4.Location = new System.Drawing.Point(684, 21);
+            this.label4.Location = new System.Drawing.Point(684, 51);
             this.label4.Size = new System.Drawing.Size(90, 18);
             this.label4.Text = "Purchase A/c";
             // 
             // cmbsales
             // 
             this.cmbsales.Name = "cmbsales";
-            this.cmbsales.Location = new System.Drawing.Point(776, 18);
+            this.cmbsales.Location = new System.Drawing.Point(776, 48);
             this.cmbsales.Size = new System.Drawing.Size(170, 22);
             this.cmbsales.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             // 
             // label5
             // 
             this.label5.Name = "label5";
-            this.label5.Location = new System.Drawing.Point(8, 49);
+            this.label5.Location = new System.Drawing.Point(8, 79);
             this.label5.Size = new System.Drawing.Size(90, 18);
             this.label5.Text = "Supplier";
             // 
             // alstCustomer
             // 
             this.alstCustomer.Name = "alstCustomer";
-            this.alstCustomer.Location = new System.Drawing.Point(100, 46);
+            this.alstCustomer.Location = new System.Drawing.Point(100, 76);
             this.alstCustomer.Size = new System.Drawing.Size(250, 22);
             // 
             // label6
             // 
             this.label6.Name = "label6";
-            this.label6.Location = new System.Drawing.Point(358, 49);
+            this.label6.Location = new System.Drawing.Point(358, 79);
             this.label6.Size = new System.Drawing.Size(90, 18);
             this.label6.Text = "City";
             // 
             // txtCity
             // 
             this.txtCity.Name = "txtCity";
-            this.txtCity.Location = new System.Drawing.Point(450, 46);
+            this.txtCity.Location = new System.Drawing.Point(450, 76);
             this.txtCity.Size = new System.Drawing.Size(110, 22);
             // 
             // label7
             // 
             this.label7.Name = "label7";
-            this.label7.Location = new System.Drawing.Point(568, 49);
+            this.label7.Location = new System.Drawing.Point(568, 79);
             this.label7.Size = new System.Drawing.Size(90, 18);
             this.label7.Text = "Supp. Bill No";
             // 
             // txtPurchaseInvNo
             // 
             this.txtPurchaseInvNo.Name = "txtPurchaseInvNo";
-            this.txtPurchaseInvNo.Location = new System.Drawing.Point(660, 46);
+            this.txtPurchaseInvNo.Location = new System.Drawing.Point(660, 76);
             this.txtPurchaseInvNo.Size = new System.Drawing.Size(110, 22);
             // 
             // label8
             // 
             this.label8.Name = "label8";
-            this.label8.Location = new System.Drawing.Point(778, 49);
+            this.label8.Location = new System.Drawing.Point(778, 79);
             this.label8.Size = new System.Drawing.Size(90, 18);
             this.label8.Text = "Cash / Credit";
             // 
             // cmbCashCredit
             // 
             this.cmbCashCredit.Name = "cmbCashCredit";
-            this.cmbCashCredit.Location = new System.Drawing.Point(870, 46);
+            this.cmbCashCredit.Location = new System.Drawing.Point(870, 76);
             this.cmbCashCredit.Size = new System.Drawing.Size(170, 22);
             this.cmbCashCredit.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             // 
             // label9
             // 
             this.label9.Name = "label9";
-            this.label9.Location = new System.Drawing.Point(8, 77);
+            this.label9.Location = new System.Drawing.Point(8, 107);
             this.label9.Size = new System.Drawing.Size(90, 18);
             this.label9.Text = "Agent";
             // 
             // alstAgent
             // 
             this.alstAgent.Name = "alstAgent";
-            this.alstAgent.Location = new System.Drawing.Point(100, 74);
+            this.alstAgent.Location = new System.Drawing.Point(100, 104);
             this.alstAgent.Size = new System.Drawing.Size(250, 22);
             // 
             // label10
             // 
             this.label10.Name = "label10";
-            this.label10.Location = new System.Drawing.Point(358, 77);
+            this.label10.Location = new System.Drawing.Point(358, 107);
             this.label10.Size = new System.Drawing.Size(90, 18);
             this.label10.Text = "Comm. %";
             // 
             // txtAgentComPer
             // 
             this.txtAgentComPer.Name = "txtAgentComPer";
-            this.txtAgentComPer.Location = new System.Drawing.Point(450, 74);
+            this.txtAgentComPer.Location = new System.Drawing.Point(450, 104);
             this.txtAgentComPer.Size = new System.Drawing.Size(110, 22);
             // 
             // label11
             // 
             this.label11.Name = "label11";
-            this.label11.Location = new System.Drawing.Point(568, 77);
+            this.label11.Location = new System.Drawing.Point(568, 107);
             this.label11.Size = new System.Drawing.Size(90, 18);
             this.label11.Text = "Comm. On";
             // 
             // cmbComm
             // 
             this.cmbComm.Name = "cmbComm";
-            this.cmbComm.Location = new System.Drawing.Point(660, 74);
+            this.cmbComm.Location = new System.Drawing.Point(660, 104);
             this.cmbComm.Size = new System.Drawing.Size(110, 22);
             this.cmbComm.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             // 
             // label12
             // 
             this.label12.Name = "label12";
-            this.label12.Location = new System.Drawing.Point(778, 77);
+            this.label12.Location = new System.Drawing.Point(778, 107);
             this.label12.Size = new System.Drawing.Size(90, 18);
             this.label12.Text = "Pymt Days";
             // 
             // txtpymtdays
             // 
             this.txtpymtdays.Name = "txtpymtdays";
-            this.txtpymtdays.Location = new System.Drawing.Point(870, 74);
+            this.txtpymtdays.Location = new System.Drawing.Point(870, 104);
             this.txtpymtdays.Size = new System.Drawing.Size(170, 22);
             // 
             // label13
             // 
             this.label13.Name = "label13";
-            this.label13.Location = new System.Drawing.Point(8, 105);
+            this.label13.Location = new System.Drawing.Point(8, 135);
             this.label13.Size = new System.Drawing.Size(90, 18);
             this.label13.Text = "Challan No";
             // 
             // txtChallanNo
             // 
             this.txtChallanNo.Name = "txtChallanNo";
-            this.txtChallanNo.Location = new System.Drawing.Point(100, 102);
+            this.txtChallanNo.Location = new System.Drawing.Point(100, 132);
             this.txtChallanNo.Size = new System.Drawing.Size(250, 22);
             // 
             // label14
             // 
             this.label14.Name = "label14";
-            this.label14.Location = new System.Drawing.Point(358, 105);
+            this.label14.Location = new System.Drawing.Point(358, 135);
             this.label14.Size = new System.Drawing.Size(90, 18);
             this.label14.Text = "Challan Date";
             // 
             // dtpChallanDate
             // 
             this.dtpChallanDate.Name = "dtpChallanDate";
-            this.dtpChallanDate.Location = new System.Drawing.Point(450, 102);
+            this.dtpChallanDate.Location = new System.Drawing.Point(450, 132);
             this.dtpChallanDate.Size = new System.Drawing.Size(110, 22);
             this.dtpChallanDate.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dtpChallanDate.CustomFormat = "dd/MM/yyyy";
@@ -330,27 +330,27 @@ namespace ABM_6.Forms.InvoiceP
             // label15
             // 
             this.label15.Name = "label15";
-            this.label15.Location = new System.Drawing.Point(568, 105);
+            this.label15.Location = new System.Drawing.Point(568, 135);
             this.label15.Size = new System.Drawing.Size(90, 18);
             this.label15.Text = "LR No";
             // 
             // txtLrNo
             // 
             this.txtLrNo.Name = "txtLrNo";
-            this.txtLrNo.Location = new System.Drawing.Point(660, 102);
+            this.txtLrNo.Location = new System.Drawing.Point(660, 132);
             this.txtLrNo.Size = new System.Drawing.Size(110, 22);
             // 
             // label16
             // 
             this.label16.Name = "label16";
-            this.label16.Location = new System.Drawing.Point(778, 105);
+            this.label16.Location = new System.Drawing.Point(778, 135);
             this.label16.Size = new System.Drawing.Size(90, 18);
             this.label16.Text = "LR Date";
             // 
             // dtpLrDate
             // 
             this.dtpLrDate.Name = "dtpLrDate";
-            this.dtpLrDate.Location = new System.Drawing.Point(870, 102);
+            this.dtpLrDate.Location = new System.Drawing.Point(870, 132);
             this.dtpLrDate.Size = new System.Drawing.Size(170, 22);
             this.dtpLrDate.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dtpLrDate.CustomFormat = "dd/MM/yyyy";
@@ -358,72 +358,72 @@ namespace ABM_6.Forms.InvoiceP
             // label17
             // 
             this.label17.Name = "label17";
-            this.label17.Location = new System.Drawing.Point(8, 133);
+            this.label17.Location = new System.Drawing.Point(8, 163);
             this.label17.Size = new System.Drawing.Size(90, 18);
             this.label17.Text = "Transport";
             // 
             // txtTransport
             // 
             this.txtTransport.Name = "txtTransport";
-            this.txtTransport.Location = new System.Drawing.Point(100, 130);
+            this.txtTransport.Location = new System.Drawing.Point(100, 160);
             this.txtTransport.Size = new System.Drawing.Size(250, 22);
             // 
             // label18
             // 
             this.label18.Name = "label18";
-            this.label18.Location = new System.Drawing.Point(358, 133);
+            this.label18.Location = new System.Drawing.Point(358, 163);
             this.label18.Size = new System.Drawing.Size(90, 18);
             this.label18.Text = "Bale No";
             // 
             // txtBaleNo
             // 
             this.txtBaleNo.Name = "txtBaleNo";
-            this.txtBaleNo.Location = new System.Drawing.Point(450, 130);
+            this.txtBaleNo.Location = new System.Drawing.Point(450, 160);
             this.txtBaleNo.Size = new System.Drawing.Size(110, 22);
             // 
             // label19
             // 
             this.label19.Name = "label19";
-            this.label19.Location = new System.Drawing.Point(568, 133);
+            this.label19.Location = new System.Drawing.Point(568, 163);
             this.label19.Size = new System.Drawing.Size(90, 18);
             this.label19.Text = "Lot No";
             // 
             // txtLotNo
             // 
             this.txtLotNo.Name = "txtLotNo";
-            this.txtLotNo.Location = new System.Drawing.Point(660, 130);
+            this.txtLotNo.Location = new System.Drawing.Point(660, 160);
             this.txtLotNo.Size = new System.Drawing.Size(110, 22);
             // 
             // label20
             // 
             this.label20.Name = "label20";
-            this.label20.Location = new System.Drawing.Point(778, 133);
+            this.label20.Location = new System.Drawing.Point(778, 163);
             this.label20.Size = new System.Drawing.Size(90, 18);
             this.label20.Text = "Delivery At";
             // 
             // txtDeliveryAt
             // 
             this.txtDeliveryAt.Name = "txtDeliveryAt";
-            this.txtDeliveryAt.Location = new System.Drawing.Point(870, 130);
+            this.txtDeliveryAt.Location = new System.Drawing.Point(870, 160);
             this.txtDeliveryAt.Size = new System.Drawing.Size(170, 22);
             // 
             // label21
             // 
             this.label21.Name = "label21";
-            this.label21.Location = new System.Drawing.Point(8, 161);
+            this.label21.Location = new System.Drawing.Point(8, 191);
             this.label21.Size = new System.Drawing.Size(90, 18);
             this.label21.Text = "Remarks";
             // 
             // txtRemarks
             // 
             this.txtRemarks.Name = "txtRemarks";
-            this.txtRemarks.Location = new System.Drawing.Point(100, 158);
+            this.txtRemarks.Location = new System.Drawing.Point(100, 188);
             this.txtRemarks.Size = new System.Drawing.Size(490, 22);
             // 
             // lblRcvd
             // 
             this.lblRcvd.Name = "lblRcvd";
-            this.lblRcvd.Location = new System.Drawing.Point(598, 161);
+            this.lblRcvd.Location = new System.Drawing.Point(598, 191);
             this.lblRcvd.Size = new System.Drawing.Size(90, 18);
             this.lblRcvd.Text = "Received";
             this.lblRcvd.Visible = false;
@@ -431,175 +431,175 @@ namespace ABM_6.Forms.InvoiceP
             // txtRcvdAmt
             // 
             this.txtRcvdAmt.Name = "txtRcvdAmt";
-            this.txtRcvdAmt.Location = new System.Drawing.Point(690, 158);
+            this.txtRcvdAmt.Location = new System.Drawing.Point(690, 188);
             this.txtRcvdAmt.Size = new System.Drawing.Size(170, 22);
             this.txtRcvdAmt.Visible = false;
             // 
             // txtid
             // 
             this.txtid.Name = "txtid";
-            this.txtid.Location = new System.Drawing.Point(900, 18);
+            this.txtid.Location = new System.Drawing.Point(900, 48);
             this.txtid.Size = new System.Drawing.Size(60, 22);
             this.txtid.Visible = false;
             // 
             // label22
             // 
             this.label22.Name = "label22";
-            this.label22.Location = new System.Drawing.Point(8, 190);
+            this.label22.Location = new System.Drawing.Point(8, 220);
             this.label22.Size = new System.Drawing.Size(110, 18);
             this.label22.Text = "Group";
             // 
             // cmbGroup
             // 
             this.cmbGroup.Name = "cmbGroup";
-            this.cmbGroup.Location = new System.Drawing.Point(8, 206);
+            this.cmbGroup.Location = new System.Drawing.Point(8, 236);
             this.cmbGroup.Size = new System.Drawing.Size(110, 22);
             this.cmbGroup.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             // 
             // label23
             // 
             this.label23.Name = "label23";
-            this.label23.Location = new System.Drawing.Point(122, 190);
+            this.label23.Location = new System.Drawing.Point(122, 220);
             this.label23.Size = new System.Drawing.Size(160, 18);
             this.label23.Text = "Item";
             // 
             // alstItem
             // 
             this.alstItem.Name = "alstItem";
-            this.alstItem.Location = new System.Drawing.Point(122, 206);
+            this.alstItem.Location = new System.Drawing.Point(122, 236);
             this.alstItem.Size = new System.Drawing.Size(160, 22);
             // 
             // label24
             // 
             this.label24.Name = "label24";
-            this.label24.Location = new System.Drawing.Point(286, 190);
+            this.label24.Location = new System.Drawing.Point(286, 220);
             this.label24.Size = new System.Drawing.Size(90, 18);
             this.label24.Text = "Design";
             // 
             // alstDesign
             // 
             this.alstDesign.Name = "alstDesign";
-            this.alstDesign.Location = new System.Drawing.Point(286, 206);
+            this.alstDesign.Location = new System.Drawing.Point(286, 236);
             this.alstDesign.Size = new System.Drawing.Size(90, 22);
             // 
             // label25
             // 
             this.label25.Name = "label25";
-            this.label25.Location = new System.Drawing.Point(380, 190);
+            this.label25.Location = new System.Drawing.Point(380, 220);
             this.label25.Size = new System.Drawing.Size(50, 18);
             this.label25.Text = "Bale";
             // 
             // txtTrnasBaleNo
             // 
             this.txtTrnasBaleNo.Name = "txtTrnasBaleNo";
-            this.txtTrnasBaleNo.Location = new System.Drawing.Point(380, 206);
+            this.txtTrnasBaleNo.Location = new System.Drawing.Point(380, 236);
             this.txtTrnasBaleNo.Size = new System.Drawing.Size(50, 22);
             // 
             // label26
             // 
             this.label26.Name = "label26";
-            this.label26.Location = new System.Drawing.Point(434, 190);
+            this.label26.Location = new System.Drawing.Point(434, 220);
             this.label26.Size = new System.Drawing.Size(80, 18);
             this.label26.Text = "Godown";
             // 
             // cmbGoDown
             // 
             this.cmbGoDown.Name = "cmbGoDown";
-            this.cmbGoDown.Location = new System.Drawing.Point(434, 206);
+            this.cmbGoDown.Location = new System.Drawing.Point(434, 236);
             this.cmbGoDown.Size = new System.Drawing.Size(80, 22);
             this.cmbGoDown.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             // 
             // label27
             // 
             this.label27.Name = "label27";
-            this.label27.Location = new System.Drawing.Point(518, 190);
+            this.label27.Location = new System.Drawing.Point(518, 220);
             this.label27.Size = new System.Drawing.Size(60, 18);
             this.label27.Text = "Pcs/Mtrs";
             // 
             // cmbPCSMtrs
             // 
             this.cmbPCSMtrs.Name = "cmbPCSMtrs";
-            this.cmbPCSMtrs.Location = new System.Drawing.Point(518, 206);
+            this.cmbPCSMtrs.Location = new System.Drawing.Point(518, 236);
             this.cmbPCSMtrs.Size = new System.Drawing.Size(60, 22);
             this.cmbPCSMtrs.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             // 
             // label28
             // 
             this.label28.Name = "label28";
-            this.label28.Location = new System.Drawing.Point(582, 190);
+            this.label28.Location = new System.Drawing.Point(582, 220);
             this.label28.Size = new System.Drawing.Size(50, 18);
             this.label28.Text = "Pcs";
             // 
             // txtPcs
             // 
             this.txtPcs.Name = "txtPcs";
-            this.txtPcs.Location = new System.Drawing.Point(582, 206);
+            this.txtPcs.Location = new System.Drawing.Point(582, 236);
             this.txtPcs.Size = new System.Drawing.Size(50, 22);
             // 
             // label29
             // 
             this.label29.Name = "label29";
-            this.label29.Location = new System.Drawing.Point(636, 190);
+            this.label29.Location = new System.Drawing.Point(636, 220);
             this.label29.Size = new System.Drawing.Size(60, 18);
             this.label29.Text = "Mtrs";
             // 
             // txtMeterQty
             // 
             this.txtMeterQty.Name = "txtMeterQty";
-            this.txtMeterQty.Location = new System.Drawing.Point(636, 206);
+            this.txtMeterQty.Location = new System.Drawing.Point(636, 236);
             this.txtMeterQty.Size = new System.Drawing.Size(60, 22);
             // 
             // label30
             // 
             this.label30.Name = "label30";
-            this.label30.Location = new System.Drawing.Point(700, 190);
+            this.label30.Location = new System.Drawing.Point(700, 220);
             this.label30.Size = new System.Drawing.Size(60, 18);
             this.label30.Text = "Unit";
             // 
             // cmbUnit
             // 
             this.cmbUnit.Name = "cmbUnit";
-            this.cmbUnit.Location = new System.Drawing.Point(700, 206);
+            this.cmbUnit.Location = new System.Drawing.Point(700, 236);
             this.cmbUnit.Size = new System.Drawing.Size(60, 22);
             this.cmbUnit.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             // 
             // label31
             // 
             this.label31.Name = "label31";
-            this.label31.Location = new System.Drawing.Point(764, 190);
+            this.label31.Location = new System.Drawing.Point(764, 220);
             this.label31.Size = new System.Drawing.Size(60, 18);
             this.label31.Text = "Rate";
             // 
             // txtRate
             // 
             this.txtRate.Name = "txtRate";
-            this.txtRate.Location = new System.Drawing.Point(764, 206);
+            this.txtRate.Location = new System.Drawing.Point(764, 236);
             this.txtRate.Size = new System.Drawing.Size(60, 22);
             // 
             // label32
             // 
             this.label32.Name = "label32";
-            this.label32.Location = new System.Drawing.Point(828, 190);
+            this.label32.Location = new System.Drawing.Point(828, 220);
             this.label32.Size = new System.Drawing.Size(90, 18);
             this.label32.Text = "Remarks";
             // 
             // txtItemRemarks
             // 
             this.txtItemRemarks.Name = "txtItemRemarks";
-            this.txtItemRemarks.Location = new System.Drawing.Point(828, 206);
+            this.txtItemRemarks.Location = new System.Drawing.Point(828, 236);
             this.txtItemRemarks.Size = new System.Drawing.Size(90, 22);
             // 
             // btnAdd
             // 
             this.btnAdd.Name = "btnAdd";
-            this.btnAdd.Location = new System.Drawing.Point(922, 205);
+            this.btnAdd.Location = new System.Drawing.Point(922, 235);
             this.btnAdd.Size = new System.Drawing.Size(60, 24);
             this.btnAdd.Text = "&Add";
             // 
             // dataGridView1
             // 
             this.dataGridView1.Name = "dataGridView1";
-            this.dataGridView1.Location = new System.Drawing.Point(8, 236);
+            this.dataGridView1.Location = new System.Drawing.Point(8, 266);
             this.dataGridView1.Size = new System.Drawing.Size(972, 300);
             this.dataGridView1.AllowUserToAddRows = false;
             this.dataGridView1.RowHeadersWidth = 30;
@@ -607,28 +607,28 @@ namespace ABM_6.Forms.InvoiceP
             // label33
             // 
             this.label33.Name = "label33";
-            this.label33.Location = new System.Drawing.Point(640, 545);
+            this.label33.Location = new System.Drawing.Point(640, 575);
             this.label33.Size = new System.Drawing.Size(70, 18);
             this.label33.Text = "Total Qty";
             // 
             // txtP
             // 
             this.txtP.Name = "txtP";
-            this.txtP.Location = new System.Drawing.Point(712, 542);
+            this.txtP.Location = new System.Drawing.Point(712, 572);
             this.txtP.Size = new System.Drawing.Size(90, 22);
             this.txtP.ReadOnly = true;
             // 
             // label34
             // 
             this.label34.Name = "label34";
-            this.label34.Location = new System.Drawing.Point(808, 545);
+            this.label34.Location = new System.Drawing.Point(808, 575);
             this.label34.Size = new System.Drawing.Size(50, 18);
             this.label34.Text = "Total";
             // 
             // txtTotal
             // 
             this.txtTotal.Name = "txtTotal";
-            this.txtTotal.Location = new System.Drawing.Point(860, 542);
+            this.txtTotal.Location = new System.Drawing.Point(860, 572);
             this.txtTotal.Size = new System.Drawing.Size(120, 22);
             this.txtTotal.ReadOnly = true;
             this.txtTotal.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -636,14 +636,14 @@ namespace ABM_6.Forms.InvoiceP
             // btnSave
             // 
             this.btnSave.Name = "btnSave";
-            this.btnSave.Location = new System.Drawing.Point(790, 620);
+            this.btnSave.Location = new System.Drawing.Point(772, 606);
             this.btnSave.Size = new System.Drawing.Size(100, 30);
             this.btnSave.Text = "&Save";
             // 
             // btnCancel
             // 
             this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Location = new System.Drawing.Point(898, 620);
+            this.btnCancel.Location = new System.Drawing.Point(880, 606);
             this.btnCancel.Size = new System.Drawing.Size(100, 30);
             this.btnCancel.Text = "&Cancel";
             this.Load += new System.EventHandler(this.frmPurchaseNew_Load);
@@ -741,11 +741,11 @@ namespace ABM_6.Forms.InvoiceP
             // 
             // frmPurchaseNew
             // 
-            this.ClientSize = new System.Drawing.Size(1006, 660);
+            this.ClientSize = new System.Drawing.Size(1006, 700);
+            this.gbWork.Controls.Add(this.btnSave);
+            this.gbWork.Controls.Add(this.btnCancel);
             this.Controls.Add(this.pnlHeader);
             this.Controls.Add(this.gbWork);
-            this.Controls.Add(this.btnSave);
-            this.Controls.Add(this.btnCancel);
             this.KeyPreview = true;
             this.Name = "frmPurchaseNew";
             this.Text = "Purchase Invoice";
