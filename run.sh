@@ -57,6 +57,8 @@ make_db abm6test
 # The runner sits beside the tests and runs them in its own domain, so that BaseDirectory ends
 # with '/' as the program's does (the code reads BaseDirectory + "Amisys.ini").
 cp "$HOME"/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/*.{exe,dll,config} tests/ABM6.Tests/bin/
+# The program's settings (App.config) are read in its domain, which is the runner's: they join its config.
+sed -n '/<appSettings>/,/<\/appSettings>/p' 001_ABM6/App.config | sed -i '/<configuration>/r /dev/stdin' tests/ABM6.Tests/bin/xunit.console.exe.config
 # libgdiplus 6.1 now and then frees a font twice while the finalizer thread deletes fonts, and Mono,
 # aborting, can hang in its crash report: a run that Mono aborts or that hangs is run once more.
 for try in 1 2; do

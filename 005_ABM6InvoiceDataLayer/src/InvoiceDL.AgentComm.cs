@@ -12,7 +12,8 @@ namespace ABM6_Invoice.DataLayer
     {
         /// <summary>
         /// Reads the header of agent commission bill Id (the agent is IM_CustId, the commission
-        /// account IM_SalesAccId, the TDS account IM_OrderId). Returns null after logging if
+        /// account IM_SalesAccId, the TDS account IM_OrderId; an agency bill's supplier IM_SuppId
+        /// and its TDS charge text IM_Charges05Perc). Returns null after logging if
         /// anything throws; an Id that matches no row gives an Invoice with Id 0.
         /// </summary>
         public ABM6_Invoice.Defination.Invoice Read_AgentComm(long Id)
@@ -45,6 +46,9 @@ namespace ABM6_Invoice.DataLayer
                     ObjInv.OrderId__IM_OrderId = Convert.ToInt64(rd["IM_OrderId"].ToString());
                     ObjInv.Remarks1__IM_Remarks1 = rd["IM_Remarks1"].ToString();
                     ObjInv.BillAmt__IM_BillAmt = Convert.ToDouble(rd["IM_BillAmt"].ToString());
+                    if (rd["IM_SuppId"].ToString() != "")
+                        ObjInv.SuppId__IM_SuppId = Convert.ToInt32(rd["IM_SuppId"].ToString());
+                    ObjInv.Charges05Perc__IM_Charges05Perc = rd["IM_Charges05Perc"].ToString();
                 }
                 rd.Close();
                 return ObjInv;

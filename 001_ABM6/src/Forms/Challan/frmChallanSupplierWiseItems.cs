@@ -637,10 +637,10 @@ namespace ABM_6.Forms.Challan
 
                 Program.oGlobal.objLog.WriteLog("Edit Id : " + GvId + " and  InvNo : " + InvNo);
 
-                frmPurchaseChallanNew InvForm = new frmPurchaseChallanNew();
+                frmPurchaseChallanGSTNew InvForm = new frmPurchaseChallanGSTNew();
                 // GvId is not reset here. It stays set so that the Activated handler refreshes
                 // just this row when the user comes back.
-                InvForm.SaveFlag = "Edit"; InvForm.Flag = "N"; InvForm.GvEditId = Convert.ToInt64(GvId.ToString());
+                InvForm.SaveFlag = "Edit"; InvForm.Flag = "N"; InvForm.GvId = Convert.ToInt64(GvId.ToString());
                 InvForm.MdiParent = this.MdiParent;
                 InvForm.Show();
 
@@ -1546,7 +1546,7 @@ namespace ABM_6.Forms.Challan
                 // in the same print job.
                 int temp = ObjChallanPDL.Delete_rpt_invoice(0);
 
-                Invoice StaticInv = new Invoice();
+                ABM6_Invoice.Defination.Invoice StaticInv = new ABM6_Invoice.Defination.Invoice();
 
                 char Flag = 'T';
 
@@ -1604,7 +1604,7 @@ namespace ABM_6.Forms.Challan
                         Flag = 'N';
                     }
 
-                    temp = ObjChallanPDL.InsertData_FromChallan_ToRptInvoice(ParentId, Originaldup, Rate, PrintFlag, Flag);
+                    ObjChallanPDL.InsertData_FromChallan_ToRptInvoice(ParentId, Originaldup, Rate, PrintFlag, Flag);
                 }
 
                 if (selectedCount == 0)
@@ -1775,7 +1775,7 @@ namespace ABM_6.Forms.Challan
                     return;
                 }
 
-                ABM_6.Forms.InvoiceP.frmPurchaseNew InvForm = new ABM_6.Forms.InvoiceP.frmPurchaseNew();
+                ABM_6.Forms.InvoiceP.frmPurchaseNewVAT InvForm = new ABM_6.Forms.InvoiceP.frmPurchaseNewVAT();
                 InvForm.SaveFlag = "New"; InvForm.Flag = "N";
                 InvForm.strChallanId = strInvoicesList;
                 InvForm.SelectedChallanNo = intCountSelRecs;
@@ -1837,8 +1837,8 @@ namespace ABM_6.Forms.Challan
                     }
                 }
 
-                frmPurchaseChallanNew InvForm = new frmPurchaseChallanNew();
-                InvForm.SaveFlag = "View"; InvForm.Flag = "N"; InvForm.GvEditId = Convert.ToInt64(GvId.ToString());
+                frmPurchaseChallanGSTNew InvForm = new frmPurchaseChallanGSTNew();
+                InvForm.SaveFlag = "View"; InvForm.Flag = "N"; InvForm.GvId = Convert.ToInt64(GvId.ToString());
                 InvForm.MdiParent = this.MdiParent;
                 InvForm.Show();
 

@@ -617,10 +617,10 @@ namespace ABM_6.Forms.Challan
                     Program.oGlobal.objLog.WriteLog(LogMessage);
                     string invoiceNo = dataGridView1["IM_InvoiceNo", intRow].Value.ToString();
                     Program.oGlobal.objLog.WriteLog("Edit Id : " + GvId + " and  InvNo : " + invoiceNo);
-                    frmPurchaseChallanNew frm = new frmPurchaseChallanNew();
+                    frmPurchaseChallanGSTNew frm = new frmPurchaseChallanGSTNew();
                     frm.SaveFlag = "View";
                     frm.Flag = "N";
-                    frm.GvEditId = Convert.ToInt64(GvId.ToString());
+                    frm.GvId = Convert.ToInt64(GvId.ToString());
                     frm.MdiParent = this.MdiParent;
                     frm.Show();
                     // The form is shown before being filled; both calls use GvId, which is the id
@@ -632,10 +632,10 @@ namespace ABM_6.Forms.Challan
                 {
                     string invoiceNo = dataGridView1["IM_InvoiceNo", intRow].Value.ToString();
                     Program.oGlobal.objLog.WriteLog("Edit Id : " + GvId + " and  InvNo : " + invoiceNo);
-                    frmPurchaseChallanNew frm = new frmPurchaseChallanNew();
+                    frmPurchaseChallanGSTNew frm = new frmPurchaseChallanGSTNew();
                     frm.SaveFlag = "Edit";
                     frm.Flag = "N";
-                    frm.GvEditId = Convert.ToInt64(GvId.ToString());
+                    frm.GvId = Convert.ToInt64(GvId.ToString());
                     frm.MdiParent = this.MdiParent;
                     frm.Show();
                     frm.Fill_ControlsWithData(GvId);
@@ -1558,7 +1558,7 @@ namespace ABM_6.Forms.Challan
                     }
                     // Rows are staged one challan at a time with the same copy label and address
                     // flag.
-                    result = ObjChallanPDL.InsertData_FromChallan_ToRptInvoice(gvCustomerid, Originaldup, chkWithRate, PrintFlag, WithAddress);
+                    ObjChallanPDL.InsertData_FromChallan_ToRptInvoice(gvCustomerid, Originaldup, chkWithRate, PrintFlag, WithAddress);
 
 
 
@@ -1753,7 +1753,7 @@ namespace ABM_6.Forms.Challan
                     return;
 
                 }
-                ABM_6.Forms.InvoiceP.frmPurchaseNew frmInvoice = new ABM_6.Forms.InvoiceP.frmPurchaseNew();
+                ABM_6.Forms.InvoiceP.frmPurchaseNewVAT frmInvoice = new ABM_6.Forms.InvoiceP.frmPurchaseNewVAT();
                 frmInvoice.SaveFlag = "New";
                 frmInvoice.Flag = "N";
                 // The challan ids travel as the comma list, both on the form and in the fill call.
@@ -1810,10 +1810,10 @@ namespace ABM_6.Forms.Challan
                         return;
                     }
                 }
-                frmPurchaseChallanNew frm = new frmPurchaseChallanNew();
+                frmPurchaseChallanGSTNew frm = new frmPurchaseChallanGSTNew();
                 frm.SaveFlag = "View";
                 frm.Flag = "N";
-                frm.GvEditId = Convert.ToInt64(GvId.ToString());
+                frm.GvId = Convert.ToInt64(GvId.ToString());
                 frm.MdiParent = this.MdiParent;
                 frm.Show();
                 frm.Fill_ControlsWithData(GvId);
@@ -2018,7 +2018,7 @@ namespace ABM_6.Forms.Challan
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
 
-                        this.CmbUser.Items.Add(new Weldano.AmisysItem(Program.lstUser[i].User, Program.lstUser[i].ID));
+                        this.CmbUser.Items.Add(new Weldano.AmisysItem(Program.lstUser[i].User__UM_User, Program.lstUser[i].ID__UM_Id));
 
                     }
                 }

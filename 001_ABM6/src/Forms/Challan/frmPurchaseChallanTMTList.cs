@@ -644,10 +644,10 @@ namespace ABM_6.Forms.Challan
                     string s01 = dataGridView1["IM_InvoiceNo", intRow].Value.ToString();
                     Program.oGlobal.objLog.WriteLog("Edit Id : " + GvId + " and  InvNo : " + s01);
 
-                    frmPurchaseChallanTMTNew ff = new frmPurchaseChallanTMTNew();
+                    frmPurchaseChallanGSTNew ff = new frmPurchaseChallanGSTNew();
                     ff.SaveFlag = "View";
                     ff.Flag = "N";
-                    ff.GvEditId = Convert.ToInt64(GvId.ToString());
+                    ff.GvId = Convert.ToInt64(GvId.ToString());
                     ff.MdiParent = this.MdiParent;
                     ff.Show();
                     ff.Fill_ControlsWithData(GvId);
@@ -657,10 +657,10 @@ namespace ABM_6.Forms.Challan
                     string s1 = dataGridView1["IM_InvoiceNo", intRow].Value.ToString();
                     Program.oGlobal.objLog.WriteLog("Edit Id : " + GvId + " and  InvNo : " + s1);
 
-                    frmPurchaseChallanTMTNew f = new frmPurchaseChallanTMTNew();
+                    frmPurchaseChallanGSTNew f = new frmPurchaseChallanGSTNew();
                     f.SaveFlag = "Edit";
                     f.Flag = "N";
-                    f.GvEditId = Convert.ToInt64(GvId.ToString());
+                    f.GvId = Convert.ToInt64(GvId.ToString());
                     f.MdiParent = this.MdiParent;
                     f.Show();
                     f.Fill_ControlsWithData(GvId);
@@ -1756,7 +1756,7 @@ namespace ABM_6.Forms.Challan
                     return;
                 }
 
-                frmPurchaseNew frm = new frmPurchaseNew();
+                frmPurchaseNewVAT frm = new frmPurchaseNewVAT();
                 frm.SaveFlag = "New";
                 frm.Flag = "N";
                 frm.strChallanId = strInvoicesList;
@@ -1809,10 +1809,10 @@ namespace ABM_6.Forms.Challan
                         return;
                     }
                 }
-                frmPurchaseChallanTMTNew f = new frmPurchaseChallanTMTNew();
+                frmPurchaseChallanGSTNew f = new frmPurchaseChallanGSTNew();
                 f.SaveFlag = "View";
                 f.Flag = "N";
-                f.GvEditId = Convert.ToInt64(GvId.ToString());
+                f.GvId = Convert.ToInt64(GvId.ToString());
                 f.MdiParent = this.MdiParent;
                 f.Show();
                 f.Fill_ControlsWithData(GvId);

@@ -104,7 +104,7 @@ namespace ABM_6.Forms.GInvoice
 
                 for (int i = 0; i < temp.Count; i++)
                 {
-                    items.Add(new Weldano.AmisysItem(temp[i].KeyValue, temp[i].GrpNo));
+                    items.Add(new Weldano.AmisysItem(temp[i].KeyValue__Z_KeyValue, temp[i].GrpNo__Z_GrpNo));
                 }
                 ObjList.Myitems = items;
                 //--------------------

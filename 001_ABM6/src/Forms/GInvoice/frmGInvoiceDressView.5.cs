@@ -1020,7 +1020,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     // UpdateAFlag is set to "F" before the commission form opens.
                     UpdateAFlag = "F";
-                    Forms.Commission.frmGAgentcommNew f = new Forms.Commission.frmGAgentcommNew();
+                    Forms.Invoice.frmAgentcommNew f = new Forms.Invoice.frmAgentcommNew();
                     f.DirectFlag = "T";
                     // The comma-separated invoice ids and the agent are passed on, and DirectFlag
                     // "T" is set. The form opens as a sibling MDI child, not as a dialog, so this

@@ -276,7 +276,7 @@ namespace ABM_6.Forms.GInvoice
             }
 
 
-            List<Account> objacc = new List<Account>();
+            List<ABM6_Account.Account> objacc = new List<ABM6_Account.Account>();
             List<ABM6_Invoice.Defination.Invoice> tmpOM = new List<ABM6_Invoice.Defination.Invoice>();
 
          

@@ -108,7 +108,7 @@ namespace ABM_6.Forms.GInvoice
         private TextBox txtBaleNo;
         private Label label17;
         private Button btnManualClear;
-        private AmisysPeriodL.AmisysPeriodL weldanoPeriod1;
+        private AmisysPeriodL.AmisysPeriodL amisysPeriod1;
         private CheckBox checkBox1;
         private AmisysPeriodL.AmisysPeriodL amPeriod;
         private ComboBox cmbCommission;
@@ -435,7 +435,7 @@ namespace ABM_6.Forms.GInvoice
 
                     rdall.Checked = true;
                     amPeriod.Focus();
-                    weldanoPeriod1.Visible = false;
+                    amisysPeriod1.Visible = false;
                     
 
                     Program.oGlobal.CMenuStrip.Items.Clear();

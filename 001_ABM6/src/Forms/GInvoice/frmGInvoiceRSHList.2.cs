@@ -127,7 +127,7 @@ namespace ABM_6.Forms.GInvoice
             try
             {
                 cmbsales.Items.Clear();
-                List<Account> listAccount = new List<Account>();
+                List<ABM6_Account.Account> listAccount = new List<ABM6_Account.Account>();
                 listAccount = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.GrpSales.ToString(), "", "", "");
                 // "---All---" carries value 0, which is passed as SalesId when no specific account
                 // is chosen.

@@ -165,7 +165,7 @@ namespace ABM_6.Forms.GInvoice
                 // The staging table is cleared before it is filled, so rows from an earlier print
                 // do not appear in this report.
                 int intRet = Program.ObjInvoiceDL.Delete_rpt_invoice(0);
-                Invoice ObjInvoice = new Invoice();
+                ABM6_Invoice.Defination.Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();
 
                 strParameter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "InvTypeOption", "");
                 Originaldup = "Original";

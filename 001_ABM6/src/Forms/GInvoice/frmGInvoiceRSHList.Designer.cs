@@ -44,7 +44,7 @@ namespace ABM_6.Forms.GInvoice
             gbWork = new GroupBox();
 
             groupBox1 = new GroupBox();
-            weldanoPeriodL1 = new AmisysPeriodL.AmisysPeriodL();
+            amisysPeriodL1 = new AmisysPeriodL.AmisysPeriodL();
             label17 = new Label();
             cmbGroup = new ComboBox();
             txtLotNo = new TextBox();
@@ -448,7 +448,7 @@ namespace ABM_6.Forms.GInvoice
             // 
             // groupBox1
             // 
-            groupBox1.Controls.Add(weldanoPeriodL1);
+            groupBox1.Controls.Add(amisysPeriodL1);
             groupBox1.Controls.Add(label17);
             groupBox1.Controls.Add(cmbGroup);
             groupBox1.Controls.Add(txtLotNo);
@@ -488,17 +488,17 @@ namespace ABM_6.Forms.GInvoice
             groupBox1.TabIndex = 0;
             groupBox1.TabStop = false;
             // 
-            // weldanoPeriodL1
+            // amisysPeriodL1
             // 
-            weldanoPeriodL1.Font = new Font("Microsoft Sans Serif", 8F);
-            weldanoPeriodL1.FromDate = new DateTime(2000, 4, 1, 0, 0, 0, 0);
-            weldanoPeriodL1.Location = new Point(17, 8);
-            weldanoPeriodL1.Month = "1";
-            weldanoPeriodL1.Name = "weldanoPeriodL1";
-            weldanoPeriodL1.Period = "MONTHWISE";
-            weldanoPeriodL1.Size = new Size(328, 26);
-            weldanoPeriodL1.TabIndex = 36;
-            weldanoPeriodL1.ToDate = new DateTime(2000, 3, 31, 0, 0, 0, 0);
+            amisysPeriodL1.Font = new Font("Microsoft Sans Serif", 8F);
+            amisysPeriodL1.FromDate = new DateTime(2000, 4, 1, 0, 0, 0, 0);
+            amisysPeriodL1.Location = new Point(17, 8);
+            amisysPeriodL1.Month = "1";
+            amisysPeriodL1.Name = "amisysPeriodL1";
+            amisysPeriodL1.Period = "MONTHWISE";
+            amisysPeriodL1.Size = new Size(328, 26);
+            amisysPeriodL1.TabIndex = 36;
+            amisysPeriodL1.ToDate = new DateTime(2000, 3, 31, 0, 0, 0, 0);
             // 
             // label17
             // 

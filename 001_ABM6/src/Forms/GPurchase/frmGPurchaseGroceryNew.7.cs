@@ -119,7 +119,7 @@ namespace ABM_6.Forms.GPurchase
                 #region Transactions
 
                 ItemGroup objItemGroup = new ItemGroup();
-                Item objItem = new Item();
+                ABM6_Item.Item objItem = new ABM6_Item.Item();
 
                 int _groupId;
                 int _ItemId;

@@ -757,7 +757,7 @@ namespace ABM_6.Forms.GPurchase
                 List<Weldano.AmisysItem> plstvalue = new List<AmisysItem>();
                 for (int i = 0; i < pLstKeyWordModel.Count; i++)
                 {
-                    plstvalue.Add(new Weldano.AmisysItem(pLstKeyWordModel[i].KeyValue, (long)pLstKeyWordModel[i].GrpNo));
+                    plstvalue.Add(new Weldano.AmisysItem(pLstKeyWordModel[i].KeyValue__Z_KeyValue, (long)pLstKeyWordModel[i].GrpNo__Z_GrpNo));
                 }
 
                 objfrm.Myitems = plstvalue;
@@ -798,7 +798,7 @@ namespace ABM_6.Forms.GPurchase
                 List<Weldano.AmisysItem> plstvalue = new List<AmisysItem>();
                 for (int i = 0; i < pLstKeyWordModel.Count; i++)
                 {
-                    plstvalue.Add(new Weldano.AmisysItem(pLstKeyWordModel[i].KeyValue, (long)pLstKeyWordModel[i].GrpNo));
+                    plstvalue.Add(new Weldano.AmisysItem(pLstKeyWordModel[i].KeyValue__Z_KeyValue, (long)pLstKeyWordModel[i].GrpNo__Z_GrpNo));
                 }
 
                 objfrm.Myitems = plstvalue;

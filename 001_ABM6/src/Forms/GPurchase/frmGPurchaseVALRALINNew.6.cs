@@ -19,7 +19,6 @@ using System.Drawing.Printing;
 using System.Resources;
 using DataTable = System.Data.DataTable;
 using Newtonsoft.Json;
-using static ABM_6.Forms.Challan.frmEInvoiceEwaybillsView;
 using System.Net.Mail;
 using CrystalDecisions.Shared;
 

@@ -355,6 +355,11 @@ namespace ABM_6.Forms.GPurchase
             this.cmbRegisterd.SelectedIndexChanged += this.cmbRegisterd_SelectedIndexChanged;
             this.chkReverseCharge.CheckedChanged += this.chkReverseCharge_CheckedChanged;
             this.dataGridView1.DataError += this.dataGridView1_DataError;
+            this.Load += this.frmGInvoiceVALRALINNew_Load;
+            this.Activated += this.frmGInvoiceVALRALINNew_Activated;
+            this.FormClosed += this.frmGInvoiceVALRALINNew_FormClosed;
+            this.KeyDown += this.frmGInvoiceVALRALINNew_KeyDown;
+            this.KeyPress += this.frmGInvoiceVALRALINNew_KeyPress;
             this.AutoScroll = true;
             this.ClientSize = new System.Drawing.Size(1000, 680);
             this.Controls.Add(this.btnCancel);

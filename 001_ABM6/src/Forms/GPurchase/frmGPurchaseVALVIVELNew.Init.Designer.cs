@@ -347,6 +347,9 @@ namespace ABM_6.Forms.GPurchase
             this.chkReverseCharge.CheckedChanged += this.chkReverseCharge_CheckedChanged;
             this.dataGridView1.DataError += this.dataGridView1_DataError;
             this.cmbtcs.SelectedIndexChanged += this.cmbtcs_SelectedIndexChanged;
+            this.cmbtaxtype.SelectedIndexChanged += this.cmbtaxtype_SelectedIndexChanged;
+            this.cmbInvType.SelectedIndexChanged += this.cmbInvType_SelectedIndexChanged;
+            this.cmbSales.SelectedIndexChanged += this.cmbSales_SelectedIndexChanged;
             this.txtItemRemarks.TextChanged += this.txtItemRemarks_TextChanged;
             this.AutoScroll = true;
             this.ClientSize = new System.Drawing.Size(1000, 680);

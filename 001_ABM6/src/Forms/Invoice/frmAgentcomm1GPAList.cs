@@ -608,7 +608,7 @@ namespace ABM_6.Forms.Invoice
                 string lStr = this.dataGridView1["IM_InvoiceNo", this.intRow].Value.ToString();
                 Program.oGlobal.objLog.WriteLog("Edit Id : " + this.GvId.ToString() + " and  InvNo : " + lStr);
                 // The new form must be shown before Fill_ControlsWithData loads the entry into it.
-                frmAgentcomm1GPANew obj = new frmAgentcomm1GPANew();
+                frmAgentcommNewAgency obj = new frmAgentcommNewAgency();
                 obj.SaveFlag = "Edit";
                 obj.Flag = "N";
                 obj.ItemId = Convert.ToInt64(this.GvId.ToString());
@@ -1305,7 +1305,7 @@ namespace ABM_6.Forms.Invoice
                         for (int i = 0; i < this.itemType.Length; i++)
                         {
                             Originaldup = this.itemType[i].ToString();
-                            lRetvalue = Program.ObjInvoiceDL.InsertData_FromInvoiceAgent_ToRptInvoice_Agency(lId, Originaldup, strRptName, PrintFlag, lChar);
+                            Program.ObjInvoiceDL.InsertData_FromInvoiceAgent_ToRptInvoice_Agency(lId, Originaldup, strRptName, PrintFlag, lChar);
                         }
                     }
                 }
@@ -2038,7 +2038,7 @@ namespace ABM_6.Forms.Invoice
 
                 string lStr = this.dataGridView1["IM_InvoiceNo", this.intRow].Value.ToString();
                 Program.oGlobal.objLog.WriteLog("View Id : " + this.GvId.ToString() + " and  InvNo : " + lStr);
-                frmAgentcomm1GPANew obj = new frmAgentcomm1GPANew();
+                frmAgentcommNewAgency obj = new frmAgentcommNewAgency();
                 obj.SaveFlag = "View";
                 obj.Flag = "N";
                 obj.ItemId = Convert.ToInt64(this.GvId.ToString());

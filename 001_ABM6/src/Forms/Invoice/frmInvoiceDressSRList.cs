@@ -102,7 +102,7 @@ namespace ABM_6.Forms.Invoice
 
                 long Id = Convert.ToInt64(salesAccIdSt.ToString());
                 int i = 0;
-                List<Account> LstCampany = new List<Account>();
+                List<ABM6_Account.Account> LstCampany = new List<ABM6_Account.Account>();
                 LstCampany = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.GrpSales.ToString(),"","","");
 
                 if (LstCampany.Count > 0)

@@ -226,7 +226,7 @@ namespace ABM_6.Forms.Invoice
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
                 ObjInvoice.UserId__IM_UserId = Program.UserId;
                 ObjInvoice.Year__IM_Year = Program.CurrentYear;
-                Account objAccount = new Account();
+                ABM6_Account.Account objAccount = new ABM6_Account.Account();
                 // cmbSales must have a selected item. fill_comboSales only adds the goods-return
                 // account, and it warns instead of adding anything when that account is missing
                 // from the sales group.
@@ -409,7 +409,7 @@ namespace ABM_6.Forms.Invoice
                 long CustomerId = alstCustomer.SelId;
                 if (CustomerId > 0)
                 {
-                    Account objAccount = new Account();
+                    ABM6_Account.Account objAccount = new ABM6_Account.Account();
                     objAccount = Program.ObjAccountDL.ReadAccountNew(CustomerId);
                     // int.Parse throws when the account has no agent id that can be read as a
                     // number, and the pending bills are then not loaded.
@@ -499,7 +499,7 @@ namespace ABM_6.Forms.Invoice
             {
                 cmbSales.Items.Clear();
                 long GoodsReturnAcc = Program.oGlobal.GoodsReturnAcc;
-                List<Account> lstaccount = new List<Account>();
+                List<ABM6_Account.Account> lstaccount = new List<ABM6_Account.Account>();
                 lstaccount = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.GrpSales.ToString(), "", "", "");
                 if (lstaccount.Count > 0)
                 {
@@ -545,7 +545,7 @@ namespace ABM_6.Forms.Invoice
                 int ItemId;
                 int GroupNo;
                 ItemGroup ObjIGroup = new ItemGroup();
-                Item ObjIItem = new Item();
+                ABM6_Item.Item ObjIItem = new ABM6_Item.Item();
                 List<ABM6_Invoice.Defination.InvoiceTransaction> objIT = new List<ABM6_Invoice.Defination.InvoiceTransaction>();
                 objIT = objI.InvoiceItemDetail;
                 // blnGridChanged is held false while rows are filled and recalculated, and is set

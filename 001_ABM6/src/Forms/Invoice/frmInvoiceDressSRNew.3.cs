@@ -862,9 +862,9 @@ namespace ABM_6.Forms.Invoice
                 // ItemId and the group by Id.
                 if (this.SaveFlag == "New")
                 {
-                    Challan objchallan = new Challan();
+                    ABM6_Challan.Defination.Challan objchallan = new ABM6_Challan.Defination.Challan();
                     ChallanTransaction objTran = new ChallanTransaction();
-                    Item objItem = new Item();
+                    ABM6_Item.Item objItem = new ABM6_Item.Item();
 
                     string strItem = alstItem.SelText;
                     string strGrp = cmbGroup.Text;
@@ -881,7 +881,7 @@ namespace ABM_6.Forms.Invoice
                     PChallan objPchallan = new PChallan();
 
                     ChallanTransaction objTran = new ChallanTransaction();
-                    Item objItem = new Item();
+                    ABM6_Item.Item objItem = new ABM6_Item.Item();
 
                     objItem = Program.ObjItemDL.ReadItem(ItemId);
 

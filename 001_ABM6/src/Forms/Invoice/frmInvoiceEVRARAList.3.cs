@@ -11,23 +11,6 @@ namespace ABM_6.Forms.Invoice
 {
     public partial class frmInvoiceEVRARAList : Form
     {
-        private ComboBox cmbFilter;
-        private GroupBox gbWork;
-        private DataGridView dataGridView1;
-        private TextBox txtTransport;
-        private CheckBox chkSelectAll;
-        private ComboBox CmbUser;
-        private ObbeNix.ObbeNixGrid alstFilter;
-        private CheckBox chkWithPymtDays;
-
-        private AmisysPeriodL.AmisysPeriodL amPeriod;
-        private CheckBox chkshowLastyer;
-        public long GvId = 0;
-        public int intRow;
-        string  LogMessage;
-
-        System.Data.DataTable dt;
-
         /// <summary>
         /// Colours each invoice row by payment state, fills DueDays and writes column totals into
         /// the last grid row, which serves as the totals footer and is never treated as an invoice.

@@ -893,7 +893,7 @@ namespace ABM_6.Forms.Invoice
                 List<AmisysItem> items = new List<AmisysItem>();
                 for (int i = 0; i < keyWords.Count; i++)
                 {
-                    items.Add(new AmisysItem(keyWords[i].KeyValue, keyWords[i].GrpNo));
+                    items.Add(new AmisysItem(keyWords[i].KeyValue__Z_KeyValue, keyWords[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = items;
                 // The picker is placed relative to gbWork, offset 710 to the right and 30 up.

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ABM_6.Forms.Challan.OutwardEntry;
 using ABM6_Account;
 using ABM6_Invoice;
 using ABM6_Invoice.Defination;
@@ -8,18 +7,13 @@ using ABM6_Invoice.Defination;
 using ClassLibrary1;
 using System.Linq;
 using System.Windows.Forms;
-using ABM6_Utilities;
+using ABM6_Utilites;
 using System.IO;
 using System.Reflection;
 using Weldano;
 using System.Data.SqlClient;
  using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
- using KeepAutomation.Barcode.Bean;
-using KeepAutomation.Barcode.Crystal;
-using KeepAutomation.Barcode;
-using ABM_6.Defination;
-using Utilities = ABM6_Utilities.Utilities;
 namespace ABM_6.Forms.Invoice
 {
 public partial class frmInvoiceEVRARAList : Form
@@ -60,7 +54,7 @@ public partial class frmInvoiceEVRARAList : Form
 
 
 
-                List<Account> AccountList = new List<Account>();
+                List<ABM6_Account.Account> AccountList = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> InvoiceList = new List<ABM6_Invoice.Defination.Invoice>();
                 if (InvoiceIds != "")
                 {
@@ -318,7 +312,7 @@ public partial class frmInvoiceEVRARAList : Form
                     // one message.
                     return true;
                 }
-                List<Account> AccountList = new List<Account>();
+                List<ABM6_Account.Account> AccountList = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> InvoiceList = new List<ABM6_Invoice.Defination.Invoice>();
                 if (InvoiceIds != "")
                 {

@@ -22,7 +22,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 cmbratelist.Items.Clear();
-                List<Account> lstAcctDetail = new List<Account>();
+                List<ABM6_Account.Account> lstAcctDetail = new List<ABM6_Account.Account>();
                 // The rate list holds the accounts in the group set by RateListAcc.
                 lstAcctDetail = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.RateListAcc.ToString(), "", "", "");
                 // The "------" entry with id 0 always sits at index 0 and is selected by default,
@@ -516,13 +516,13 @@ namespace ABM_6.Forms.Invoice
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
-        public void Fill_TransactionINvoice(List<Challan> ObjlstChallanTran)
+        public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
             try
             {
                 int ItemGrp, Itemid;
                 ItemGroup objGrp = new ItemGroup();
-                Item objitem = new Item();
+                ABM6_Item.Item objitem = new ABM6_Item.Item();
 
                 int Count = ObjlstChallanTran.Count;
                 for (int i = 0; i < Count; i++)

@@ -585,8 +585,8 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                List<Challan> myChallanL = new List<Challan>();
-                Challan myChallan = new Challan();
+                List<ABM6_Challan.Defination.Challan> myChallanL = new List<ABM6_Challan.Defination.Challan>();
+                ABM6_Challan.Defination.Challan myChallan = new ABM6_Challan.Defination.Challan();
 
                 // When the INI key is "T", the customer cannot be changed from the one taken from
                 // the delivery note.

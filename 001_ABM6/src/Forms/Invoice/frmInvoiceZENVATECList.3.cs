@@ -654,7 +654,7 @@ namespace ABM_6.Forms.Invoice
                 List<AmisysItem> Item = new List<AmisysItem>();
                 for (int i = 0; i < List.Count; i++)
                 {
-                    Item.Add(new AmisysItem(List[i].KeyValue, List[i].GrpNo));
+                    Item.Add(new AmisysItem(List[i].KeyValue__Z_KeyValue, List[i].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = Item;
                 // The picker is placed relative to the gbWork group box, 710 pixels right and 30
@@ -795,7 +795,7 @@ namespace ABM_6.Forms.Invoice
                     return true;
                 }
 
-                List<Account> AccList = new List<Account>();
+                List<ABM6_Account.Account> AccList = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> InvoiceList = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (strIds != "")
@@ -823,39 +823,39 @@ namespace ABM_6.Forms.Invoice
                         string strMobileNo = Program.oGlobal.SelfMobileNo;
                         if (strFlag != "S")
                         {
-                            if (AccList[k].AccDetails.CtMob1 != null)
+                            if (AccList[k].AccDetails.CtMob1__AD_CtMob1 != null)
                             {
-                                if (AccList[k].AccDetails.CtMob1.ToString() != "")
+                                if (AccList[k].AccDetails.CtMob1__AD_CtMob1.ToString() != "")
                                 {
-                                    strMobileNo = AccList[k].AccDetails.CtMob1.ToString();
+                                    strMobileNo = AccList[k].AccDetails.CtMob1__AD_CtMob1.ToString();
                                 }
                             }
-                            if (AccList[k].AccDetails.CtMob2 != null)
+                            if (AccList[k].AccDetails.CtMob2__AD_CtMob2 != null)
                             {
-                                if (AccList[k].AccDetails.CtMob2.ToString() != "")
+                                if (AccList[k].AccDetails.CtMob2__AD_CtMob2.ToString() != "")
                                 {
-                                    strMobileNo = strMobileNo + AccList[k].AccDetails.CtMob2.ToString();
+                                    strMobileNo = strMobileNo + AccList[k].AccDetails.CtMob2__AD_CtMob2.ToString();
                                 }
                             }
-                            if (AccList[k].AccDetails.CtMob3 != null)
+                            if (AccList[k].AccDetails.CtMob3__AD_CtMob3 != null)
                             {
-                                if (AccList[k].AccDetails.CtMob3.ToString() != "")
+                                if (AccList[k].AccDetails.CtMob3__AD_CtMob3.ToString() != "")
                                 {
-                                    strMobileNo = strMobileNo + AccList[k].AccDetails.CtMob3.ToString();
+                                    strMobileNo = strMobileNo + AccList[k].AccDetails.CtMob3__AD_CtMob3.ToString();
                                 }
                             }
-                            if (AccList[k].AccDetails.CtMob4 != null)
+                            if (AccList[k].AccDetails.CtMob4__AD_CtMob4 != null)
                             {
-                                if (AccList[k].AccDetails.CtMob4.ToString() != "")
+                                if (AccList[k].AccDetails.CtMob4__AD_CtMob4.ToString() != "")
                                 {
-                                    strMobileNo = strMobileNo + AccList[k].AccDetails.CtMob4.ToString();
+                                    strMobileNo = strMobileNo + AccList[k].AccDetails.CtMob4__AD_CtMob4.ToString();
                                 }
                             }
-                            if (AccList[k].AccDetails.CtMob5 != null)
+                            if (AccList[k].AccDetails.CtMob5__AD_CtMob5 != null)
                             {
-                                if (AccList[k].AccDetails.CtMob5.ToString() != "")
+                                if (AccList[k].AccDetails.CtMob5__AD_CtMob5.ToString() != "")
                                 {
-                                    strMobileNo = strMobileNo + AccList[k].AccDetails.CtMob5.ToString();
+                                    strMobileNo = strMobileNo + AccList[k].AccDetails.CtMob5__AD_CtMob5.ToString();
                                 }
                             }
                         }
@@ -869,13 +869,13 @@ namespace ABM_6.Forms.Invoice
                         Weldano.SmsVariable sms = new Weldano.SmsVariable();
 
 
-                        sms.Prefix = InvoiceList[k].Prefix;
-                        sms.InvNo = InvoiceList[k].InvNo;
-                        sms.InvoiceNo = InvoiceList[k].InvoiceNumber;
-                        sms.InvDate = InvoiceList[k].Date;
-                        sms.LrNo = InvoiceList[k].LRNo;
-                        sms.LrDate = InvoiceList[k].LRDate;
-                        sms.Amount = InvoiceList[k].BillAmt;
+                        sms.Prefix = InvoiceList[k].Prefix__IM_Prefix;
+                        sms.InvNo = InvoiceList[k].InvNo__IM_InvNo;
+                        sms.InvoiceNo = InvoiceList[k].InvoiceNumber__IM_InvoiceNo;
+                        sms.InvDate = InvoiceList[k].Date__IM_Date;
+                        sms.LrNo = InvoiceList[k].LRNo__IM_LRNo;
+                        sms.LrDate = InvoiceList[k].LRDate__IM_LRDate;
+                        sms.Amount = InvoiceList[k].BillAmt__IM_BillAmt;
 
                         sms.TransportName = InvoiceList[k].TransportName;
                         sms.CustName = InvoiceList[k].CustName;
@@ -884,49 +884,49 @@ namespace ABM_6.Forms.Invoice
                         // An account with three numbers receives three copies.
                         if (strFlag != "S")
                         {
-                            if (AccList[k].AccDetails.CtMob1 != null)
+                            if (AccList[k].AccDetails.CtMob1__AD_CtMob1 != null)
                             {
-                                if (AccList[k].AccDetails.CtMob1.ToString() != "")
+                                if (AccList[k].AccDetails.CtMob1__AD_CtMob1.ToString() != "")
                                 {
-                                    strMobileNo = AccList[k].AccDetails.CtMob1.ToString();
-                                    Send_Message(SMSDesc, strMobileNo, InvoiceList[k].InvNo.ToString(), sms);
+                                    strMobileNo = AccList[k].AccDetails.CtMob1__AD_CtMob1.ToString();
+                                    Send_Message(SMSDesc, strMobileNo, InvoiceList[k].InvNo__IM_InvNo.ToString(), sms);
                                 }
                             }
-                            if (AccList[k].AccDetails.CtMob2 != null)
+                            if (AccList[k].AccDetails.CtMob2__AD_CtMob2 != null)
                             {
-                                if (AccList[k].AccDetails.CtMob2.ToString() != "")
+                                if (AccList[k].AccDetails.CtMob2__AD_CtMob2.ToString() != "")
                                 {
-                                    strMobileNo = AccList[k].AccDetails.CtMob2.ToString();
-                                    Send_Message(SMSDesc, strMobileNo, InvoiceList[k].InvNo.ToString(), sms);
+                                    strMobileNo = AccList[k].AccDetails.CtMob2__AD_CtMob2.ToString();
+                                    Send_Message(SMSDesc, strMobileNo, InvoiceList[k].InvNo__IM_InvNo.ToString(), sms);
                                 }
                             }
-                            if (AccList[k].AccDetails.CtMob3 != null)
+                            if (AccList[k].AccDetails.CtMob3__AD_CtMob3 != null)
                             {
-                                if (AccList[k].AccDetails.CtMob3.ToString() != "")
+                                if (AccList[k].AccDetails.CtMob3__AD_CtMob3.ToString() != "")
                                 {
-                                    strMobileNo = AccList[k].AccDetails.CtMob3.ToString();
-                                    Send_Message(SMSDesc, strMobileNo, InvoiceList[k].InvNo.ToString(), sms);
+                                    strMobileNo = AccList[k].AccDetails.CtMob3__AD_CtMob3.ToString();
+                                    Send_Message(SMSDesc, strMobileNo, InvoiceList[k].InvNo__IM_InvNo.ToString(), sms);
                                 }
                             }
-                            if (AccList[k].AccDetails.CtMob4 != null)
+                            if (AccList[k].AccDetails.CtMob4__AD_CtMob4 != null)
                             {
-                                if (AccList[k].AccDetails.CtMob4.ToString() != "")
+                                if (AccList[k].AccDetails.CtMob4__AD_CtMob4.ToString() != "")
                                 {
-                                    strMobileNo = AccList[k].AccDetails.CtMob4.ToString();
-                                    Send_Message(SMSDesc, strMobileNo, InvoiceList[k].InvNo.ToString(), sms);
+                                    strMobileNo = AccList[k].AccDetails.CtMob4__AD_CtMob4.ToString();
+                                    Send_Message(SMSDesc, strMobileNo, InvoiceList[k].InvNo__IM_InvNo.ToString(), sms);
                                 }
                             }
-                            if (AccList[k].AccDetails.CtMob5 != null)
+                            if (AccList[k].AccDetails.CtMob5__AD_CtMob5 != null)
                             {
-                                if (AccList[k].AccDetails.CtMob5.ToString() != "")
+                                if (AccList[k].AccDetails.CtMob5__AD_CtMob5.ToString() != "")
                                 {
-                                    strMobileNo=AccList[k].AccDetails.CtMob5.ToString();
-                                    Send_Message(SMSDesc, strMobileNo, InvoiceList[k].InvNo.ToString(), sms);
+                                    strMobileNo=AccList[k].AccDetails.CtMob5__AD_CtMob5.ToString();
+                                    Send_Message(SMSDesc, strMobileNo, InvoiceList[k].InvNo__IM_InvNo.ToString(), sms);
                                 }
                             }
                         }
                         else
-                            Send_Message(SMSDesc, strMobileNo, InvoiceList[k].InvNo.ToString(), sms);
+                            Send_Message(SMSDesc, strMobileNo, InvoiceList[k].InvNo__IM_InvNo.ToString(), sms);
 
 
                     }

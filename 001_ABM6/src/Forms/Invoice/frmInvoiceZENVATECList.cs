@@ -239,7 +239,7 @@ namespace ABM_6.Forms.Invoice
         /// </summary>
         public void fill_comboSales()
         {
-            List<Account> lstSales = new List<Account>();
+            List<ABM6_Account.Account> lstSales = new List<ABM6_Account.Account>();
 
             try
             {

@@ -312,7 +312,7 @@ namespace ABM_6.Forms.Invoice
 
                     // The address choice is the same for every invoice in the batch. It is
                     // recomputed each pass only because it sits inside the loop.
-                    if (chkWithAddress.Checked)
+                    if (ChkWithAddress.Checked)
                     {
                         charAddress = 'Y';
                     }

@@ -23,7 +23,7 @@ namespace ABM_6.Forms.Invoice
                 int TotRows = this.dataGridView1.Rows.Count;
                 string strId = "";
                 List<long> ids = new List<long>();
-                List<ABM6_Challan.Defination.rpt_invoice> lstinvoice = new List<ABM6_Challan.Defination.rpt_invoice>();
+                List<ABM6_Quote.Defination.rpt_invoice> lstinvoice = new List<ABM6_Quote.Defination.rpt_invoice>();
                 int j = 0;
                 int intdel;
                 // Empties the rpt_invoice staging rows before this run adds its own, so the
@@ -37,7 +37,7 @@ namespace ABM_6.Forms.Invoice
                         if (this.dataGridView1.Rows[i].Visible == true)
                         {
                             j = j + 1;
-                            ABM6_Challan.Defination.rpt_invoice objinvoice = new ABM6_Challan.Defination.rpt_invoice();
+                            ABM6_Quote.Defination.rpt_invoice objinvoice = new ABM6_Quote.Defination.rpt_invoice();
                             if (dataGridView1[2, i].Value != null && dataGridView1[2, i].Value.ToString() != "")
                             {
                                 objinvoice.Id__IM_Id = Convert.ToInt64(dataGridView1[2, i].Value.ToString());
@@ -202,7 +202,7 @@ namespace ABM_6.Forms.Invoice
 
                 // The staging rows are written before the viewer is created, because the report
                 // reads them rather than the grid.
-                intdel = Program.ObjInvoiceDL.inset_data_into_rpt_invoice(lstinvoice);
+                Program.ObjInvoiceDL.inset_data_into_rpt_invoice(lstinvoice);
                 ABM_6.Reports.Master.rptViewerCustomer objReport = new Reports.Master.rptViewerCustomer();
                 objReport.ReportName = "InvoiceListNew.rpt";
                 if (cmbPrintList.Text == "CustomerWiseSummary")

@@ -160,11 +160,11 @@ namespace ABM_6.Forms.Invoice
         {
             if (checkBox1.Checked == true)
             {
-                weldanoPeriod1.Visible = true;
+                amisysPeriod1.Visible = true;
             }
             else
             {
-                weldanoPeriod1.Visible = false;
+                amisysPeriod1.Visible = false;
             }
         }
         private void weldanoPeriod1_PeriodChanged()

@@ -346,7 +346,7 @@ namespace ABM_6.Forms.Invoice
 
                 int GrpNo, ItemId;
                 ItemGroup Objitemgrp = new ItemGroup();
-                Item o = new Item();
+                ABM6_Item.Item o = new ABM6_Item.Item();
                 List<InvoiceTransaction> JList = new List<InvoiceTransaction>();
                 JList = objI.InvoiceItemDetail;
                 // Kept false while rows are filled and set to true only after the grid has been

@@ -340,7 +340,7 @@ namespace ABM_6.Forms.Invoice
                 // storage.
                 string ReceivedFlag = dataGridView1[35, intRow].Value.ToString();
                 int iResult = 0;
-                iResult = Program.ObjInvoiceDL.Update_challan_RcvdFlag(GvId, ReceivedFlag);
+                Program.ObjInvoiceDL.Update_challan_RcvdFlag(GvId, ReceivedFlag);
                 MessageBox.Show("Record Update Successfully");
                 Update_Fill_GridView(GvId, intRow);
             }
@@ -435,7 +435,7 @@ namespace ABM_6.Forms.Invoice
                         // The database is updated for every id returned by Get_Selected_Invoices.
                         // The grid loop below only mirrors the new value into column 12 for
                         // checked rows that are visible, and it skips the last entry row.
-                        iResult = Program.ObjInvoiceDL.Update_AgentComm(strChallanId, AgentComm);
+                        Program.ObjInvoiceDL.Update_AgentComm(strChallanId, AgentComm);
                         MessageBox.Show("Update Record Saved Successfully .");
                         for (int iCnt = 0; iCnt < this.dataGridView1.Rows.Count - 1; iCnt++)
                         {

@@ -350,7 +350,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 if (AccId > 0)
                 {
-                    Account objAccount = new Account();
+                    ABM6_Account.Account objAccount = new ABM6_Account.Account();
                     objAccount = Program.ObjAccountDL.ReadAccountNew(AccId);
                     // The first agent id goes through int.Parse. A value outside the int range
                     // raises, and the catch stops before transport, city and days are filled.

@@ -70,7 +70,7 @@ namespace ABM_6.Forms.InvoiceP
                     txtRemarks.Text = ObjSDl.Remarks1__IM_Remarks1;
 
                 ItemGroup ObjIGDL = new ItemGroup();
-                Item ObjItemDl = new Item();
+                ABM6_Item.Item ObjItemDl = new ABM6_Item.Item();
 
                 List<JobworkTransaction> ObjLstDl = new List<JobworkTransaction>();
                 ObjLstDl = ObjJobworkDL.Read_Transaction_ItemForDirectToInvocie(strJobworkId, "");
@@ -191,7 +191,7 @@ namespace ABM_6.Forms.InvoiceP
                 txtRemarks.Text = ObjSDl.Remarks1__IM_Remarks1;
 
                 ItemGroup ObjIGDL = new ItemGroup();
-                Item ObjItemDl = new Item();
+                ABM6_Item.Item ObjItemDl = new ABM6_Item.Item();
 
                 List<JobworkTransaction> ObjLstDl = new List<JobworkTransaction>();
                 ObjLstDl = ObjJobworkDL.Read_Transaction_ItemForDirectToInvocie(Id, JID);

@@ -693,14 +693,14 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                Challan ObjGodown;
+                ABM6_Challan.Defination.Challan ObjGodown;
                 ChallanTransaction ObjPur;
-                Item ObjItem;
+                ABM6_Item.Item ObjItem;
                 if (SaveFlag == "New")
                 {
-                    ObjGodown = new Challan();
+                    ObjGodown = new ABM6_Challan.Defination.Challan();
                     ObjPur = new ChallanTransaction();
-                    ObjItem = new Item();
+                    ObjItem = new ABM6_Item.Item();
                     string ItName = alstItem.SelText;
                     string GrpName = cmbGroup.Text;
 
@@ -718,7 +718,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     PChallan ObjPGodown = new PChallan();
                     ObjPur = new ChallanTransaction();
-                    ObjItem = new Item();
+                    ObjItem = new ABM6_Item.Item();
                     ObjItem = Program.ObjItemDL.ReadItem(ItemId);
                     alstItem.SelText = ObjItem.Name__IM_ItemName;
                     alstItem.SelId =Convert.ToInt32(ObjItem.Id__IM_ItemId);
@@ -813,7 +813,7 @@ namespace ABM_6.Forms.InvoiceP
                 int GrpId;
 
                 ItemGroup ObjItemGroup = new ItemGroup();
-                Item ObjItem = new Item();
+                ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                 int Count1 = ObjlstChallanTran.Count;
                 for (int i = 0; i < Count1; i++)
                 {

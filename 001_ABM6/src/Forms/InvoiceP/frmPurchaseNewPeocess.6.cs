@@ -33,7 +33,7 @@ namespace ABM_6.Forms.InvoiceP
         private void btnSave_Click(object sender, EventArgs e)
         {
             long lngSavedId = 0;
-            List<Invoice> lstInvoice = new List<Invoice>();
+            List<ABM6_Invoice.Defination.Invoice> lstInvoice = new List<ABM6_Invoice.Defination.Invoice>();
             string Msg = "";
             try
             {
@@ -85,7 +85,7 @@ namespace ABM_6.Forms.InvoiceP
                 // bill object.
                 long lngSelId = alstCustomer.SelId;
                 String PI = txtPurchaseInvNo.Text.ToString();
-                ItemId = Convert.ToInt64(ObjInvoice.Id.ToString());
+                ItemId = Convert.ToInt64(ObjInvoice.Id__IM_Id.ToString());
                 int lnginvoiceno = Convert.ToInt32(txtInvNo.Text.ToString());
                 // This rejects a bill number that another record already uses in the same prefix
                 // and suffix series. GvId is passed so the record being edited does not count as
@@ -121,12 +121,12 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 // A bill must have a positive total, and the amount already paid may not exceed
                 // it. For example, a bill of 1000 with 1200 received is rejected.
-                if (ObjInvoice.BillAmt <= 0)
+                if (ObjInvoice.BillAmt__IM_BillAmt <= 0)
                 {
                     MessageBox.Show("You Can Not Save Zero Amount Bill ");
                     return;
                 }
-                if (ObjInvoice.BillAmt < ObjInvoice.ReceivedAmount)
+                if (ObjInvoice.BillAmt__IM_BillAmt < ObjInvoice.ReceivedAmount)
                 {
                     MessageBox.Show("You Can Not Save this Record... " + Environment.NewLine + " Payment Amount is greter then Bill Amount.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
@@ -178,9 +178,9 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     // The Id, flag and where condition are set before Set_DataObject runs again.
                     // The update targets only the row IM_Id equal to this bill's Id.
-                    ItemId = Convert.ToInt64(ObjInvoice.Id.ToString());
+                    ItemId = Convert.ToInt64(ObjInvoice.Id__IM_Id.ToString());
                     ObjInvoice.SaveFlag = "Edit";
-                    ObjInvoice.WhereCondition = "IM_Id=" + ObjInvoice.Id;
+                    ObjInvoice.WhereCondition = "IM_Id=" + ObjInvoice.Id__IM_Id;
                     Set_DataObject();
                     lngSavedId = ObjPurchaseDL.Save(ObjInvoice);
                     // In edit mode a bill number clash is only reported. There is no offer to move
@@ -713,7 +713,7 @@ namespace ABM_6.Forms.InvoiceP
                 List<AmisysItem> lstMyBank = new List<AmisysItem>();
                 for (int i = 0; i < lstKeyword.Count; i++)
                 {
-                    lstMyBank.Add(new AmisysItem(lstKeyword[i].KeyValue, lstKeyword[i].GrpNo));
+                    lstMyBank.Add(new AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
                 }
                 objList.Myitems = lstMyBank;
                 objList.X_Axis = txtTransport.Location.X + 20;
@@ -759,7 +759,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     for (int i = 0; i < Program.lstUnitMaster.Count; i++)
                     {
-                        cmbUnit.Items.Add(new AmisysItem(Program.lstUnitMaster[i].UnitCode.ToString()   , Program.lstUnitMaster[i].UnitID));
+                        cmbUnit.Items.Add(new AmisysItem(Program.lstUnitMaster[i].UnitCode__UM_UnitCode.ToString()   , Program.lstUnitMaster[i].UnitID__UM_Id));
                     }
                     cmbUnit.Text = cmbUnit.Items[1].ToString();
                 }
@@ -785,11 +785,11 @@ namespace ABM_6.Forms.InvoiceP
             {
                 if (alstItem.SelId > 0)
                 {
-                    Item item = new Item();
+                    ABM6_Item.Item item = new ABM6_Item.Item();
                     item = Program.ObjItemDL.ReadItem(long.Parse(alstItem.SelId.ToString()));
-                    if (item.PurchaseRate1 != 0)
+                    if (item.PurchaseRate1__IM_PRate1 != 0)
                     {
-                        txtRate.Text = item.PurchaseRate1.ToString();
+                        txtRate.Text = item.PurchaseRate1__IM_PRate1.ToString();
                     }
                     // Every unit is compared with the item's unit id. If more than one matches,
                     // the last match decides the text.
@@ -797,7 +797,7 @@ namespace ABM_6.Forms.InvoiceP
                     {
                         AmisysItem objItem = new AmisysItem();
                         objItem = (AmisysItem)cmbUnit.Items[i];
-                        if (objItem.Value == item.UnitId)
+                        if (objItem.Value == item.UnitId__IM_UnitId)
                         {
                             cmbUnit.Text = objItem.Text;
                         }
@@ -911,7 +911,7 @@ namespace ABM_6.Forms.InvoiceP
                 int salesid = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 AccountDetail ObjAccount = new AccountDetail();
                 ObjAccount = ObjPurchaseDL.Read(salesid);
-                txtPrefix.Text = ObjAccount.ContactPerson1;
+                txtPrefix.Text = ObjAccount.ContactPerson1__AD_CtPerson1;
 
 
                 string prefix = txtPrefix.Text;

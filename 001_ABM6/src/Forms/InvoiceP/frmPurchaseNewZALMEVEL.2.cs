@@ -710,9 +710,9 @@ namespace ABM_6.Forms.InvoiceP
             {
                 if (SaveFlag == "New")
                 {
-                    Challan ObjChallan = new Challan();
+                    ABM6_Challan.Defination.Challan ObjChallan = new ABM6_Challan.Defination.Challan();
                     ChallanTransaction ObjChallanTrans = new ChallanTransaction();
-                    Item ObjItem = new Item();
+                    ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                     string tItem = alstItem.SelText;
                     string tGrp = cmbGroup.Text;                   
                         // CurrentRow must be set. A null current row throws, and the catch block
@@ -727,7 +727,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     PChallan ObjChallan = new PChallan();
                     ChallanTransaction ObjChallanTrans = new ChallanTransaction();
-                    Item ObjItem = new Item();
+                    ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                     // Outside New mode the item name and id are read again from the item store by
                     // ItemId. The group name is looked up by Id, not by GrpId.
                     ObjItem = Program.ObjItemDL.ReadItem(ItemId);

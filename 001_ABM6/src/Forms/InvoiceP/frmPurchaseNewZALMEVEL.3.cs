@@ -33,7 +33,7 @@ namespace ABM_6.Forms.InvoiceP
                 int ItemGrpId;
 
                 ItemGroup ObjItemGroup = new ItemGroup();
-                Item ObjItem = new Item();
+                ABM6_Item.Item ObjItem = new ABM6_Item.Item();
 
                 int LoopCount = ObjlstChallanTran.Count;
                 for (int transInvoiceCount = 0; transInvoiceCount < LoopCount; transInvoiceCount++)

@@ -72,7 +72,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 long AcCode = alstCustomer.SelId;
                 string InvNo = txtPurchaseInvNo.Text.ToString();
-                ItemId = Convert.ToInt64(ObjInvoice.Id.ToString());
+                ItemId = Convert.ToInt64(ObjInvoice.Id__IM_Id.ToString());
 
                 // Convert.ToInt32 throws on text that is not a whole number or does not fit in an
                 // int. The catch below then shows the error and nothing is saved.
@@ -125,7 +125,7 @@ namespace ABM_6.Forms.InvoiceP
                 }
 
                 // A bill of zero or a negative amount is never saved.
-                if (ObjInvoice.BillAmt <= 0)
+                if (ObjInvoice.BillAmt__IM_BillAmt <= 0)
                 {
                     MessageBox.Show("You Can Not Save Zero Amount Bill ");
                     return;
@@ -133,7 +133,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 // The amount received may equal the bill amount but must not exceed it; for
                 // example a bill of 1000 with 1200 received is refused.
-                if (ObjInvoice.BillAmt < Convert.ToDouble(ObjInvoice.ReceivedAmount))
+                if (ObjInvoice.BillAmt__IM_BillAmt < Convert.ToDouble(ObjInvoice.ReceivedAmount))
                 {
                     MessageBox.Show("You Can Not Save this Record... " + Environment.NewLine + " Payment Amount is greter then Bill Amount.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
@@ -183,12 +183,12 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 else if (SaveFlag == "Edit")
                 {
-                    ItemId = Convert.ToInt64(ObjInvoice.Id.ToString());
+                    ItemId = Convert.ToInt64(ObjInvoice.Id__IM_Id.ToString());
                     ObjInvoice.SaveFlag = "Edit";
                     // The update is limited to the row whose IM_Id equals the invoice being
                     // edited. Set_DataObject runs again after this so the object carries the
                     // current screen values together with the edit flag and the where condition.
-                    ObjInvoice.WhereCondition = "IM_Id=" + ObjInvoice.Id;
+                    ObjInvoice.WhereCondition = "IM_Id=" + ObjInvoice.Id__IM_Id;
                     Set_DataObject();
 
                     LastInsertedRow_Id = ObjPurchaseDL.Save(ObjInvoice);
@@ -482,7 +482,7 @@ namespace ABM_6.Forms.InvoiceP
                 myitems = Program.ObjKeywordDL.FillList(12);
                 List<AmisysItem> my_item_list = new List<AmisysItem>();
                 for (int i = 0; i < myitems.Count; i++)
-                    my_item_list.Add(new AmisysItem(myitems[i].KeyValue, myitems[i].GrpNo));
+                    my_item_list.Add(new AmisysItem(myitems[i].KeyValue__Z_KeyValue, myitems[i].GrpNo__Z_GrpNo));
 
                 frm.Myitems = my_item_list;
                 frm.X_Axis = txtTransport.Location.X + 20;
@@ -515,7 +515,7 @@ namespace ABM_6.Forms.InvoiceP
                 myitems = Program.ObjKeywordDL.FillList(11);
                 List<AmisysItem> my_item_list = new List<AmisysItem>();
                 for (int i = 0; i < myitems.Count; i++)
-                    my_item_list.Add(new AmisysItem(myitems[i].KeyValue, myitems[i].GrpNo));
+                    my_item_list.Add(new AmisysItem(myitems[i].KeyValue__Z_KeyValue, myitems[i].GrpNo__Z_GrpNo));
 
                 frm.Myitems = my_item_list;
                 frm.X_Axis = txtDeliveryAt.Location.X + 20;
@@ -705,7 +705,7 @@ namespace ABM_6.Forms.InvoiceP
                 myitems = Program.ObjKeywordDL.FillList(12);
                 List<AmisysItem> my_item_list = new List<AmisysItem>();
                 for (int i = 0; i < myitems.Count; i++)
-                    my_item_list.Add(new AmisysItem(myitems[i].KeyValue, myitems[i].GrpNo));
+                    my_item_list.Add(new AmisysItem(myitems[i].KeyValue__Z_KeyValue, myitems[i].GrpNo__Z_GrpNo));
 
                 frm.Myitems = my_item_list;
                 frm.X_Axis = gbWork.Location.X + 650;
@@ -760,9 +760,9 @@ namespace ABM_6.Forms.InvoiceP
                         ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                         ObjItem = Program.ObjItemDL.ReadItem(long.Parse(alstItem.SelId.ToString()));
 
-                        if (ObjItem.PurchaseRate1 != 0)
+                        if (ObjItem.PurchaseRate1__IM_PRate1 != 0)
                         {
-                            txtRate.Text = ObjItem.PurchaseRate1.ToString();
+                            txtRate.Text = ObjItem.PurchaseRate1__IM_PRate1.ToString();
                         }
 
                         UnitType = ObjItem.UnitName;

@@ -402,7 +402,7 @@ namespace ABM_6.Forms.InvoiceP
                 txtRemarks.Text = objPrchallan.Remarks1__IM_Remarks1;
 
                 ItemGroup Group = new ItemGroup();
-                Item Itm = new Item();
+                ABM6_Item.Item Itm = new ABM6_Item.Item();
 
                 List<PChallanTransaction> transaction = new List<PChallanTransaction>();
 

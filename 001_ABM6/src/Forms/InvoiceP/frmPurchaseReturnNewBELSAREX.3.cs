@@ -554,7 +554,7 @@ namespace ABM_6.Forms.InvoiceP
                     return;
                 }
 
-                ABM_6.Forms.Process.frmPendinMaterial frmbatch = new ABM_6.Forms.Process.frmPendinMaterial();
+                ABM_6.Forms.Process.frmPendinMaterialBELSAREX frmbatch = new ABM_6.Forms.Process.frmPendinMaterialBELSAREX();
                 frmbatch.ItemId = alstGrpItem.SelId;
 
                 // Only in Edit mode does the picker get the invoice id, so it can relate stock to

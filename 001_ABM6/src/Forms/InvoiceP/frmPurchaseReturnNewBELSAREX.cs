@@ -80,7 +80,7 @@ namespace ABM_6.Forms.InvoiceP
                 int intTotalChallanRecord = ObjlstChallanTran.Count;
 
                 ItemGroup ObjItemGrp = new ItemGroup();
-                Item ObjItem = new Item();
+                ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                 for (int intRecord = 0; intRecord < intTotalChallanRecord; intRecord++)
                 {
                     for (int intRow = 0; intRow < ObjlstChallanTran[intRecord].ItemDetail.Count; intRow++)

@@ -388,7 +388,7 @@ namespace ABM_6.Forms.InvoiceP
                 long Id = alstCustomer.SelId;
                 if (Id > 0)
                 {
-                    Account ObjaccMNew = new Account();
+                    ABM6_Account.Account ObjaccMNew = new ABM6_Account.Account();
                     ObjaccMNew = Program.ObjAccountDL.ReadAccountNew(Id);
                     // The agent id is converted through its string form into an int, so a value
                     // outside the int range throws here.
@@ -544,7 +544,7 @@ namespace ABM_6.Forms.InvoiceP
                     return;
                 }
 
-                ABM_6.Forms.Process.frmPendinMaterial ObjfrmPendinMaterial = new ABM_6.Forms.Process.frmPendinMaterial();
+                ABM_6.Forms.Process.frmPendinMaterialBELSAREX ObjfrmPendinMaterial = new ABM_6.Forms.Process.frmPendinMaterialBELSAREX();
                 ObjfrmPendinMaterial.ItemId = alstGrpItem.SelId;
                 // When editing, the invoice id is passed as GvId, so the dialog can take account
                 // of this document's own lines.

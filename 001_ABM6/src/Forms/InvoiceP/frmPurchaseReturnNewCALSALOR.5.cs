@@ -337,7 +337,7 @@ namespace ABM_6.Forms.InvoiceP
                 txtTransport.Text = ObjChallanM.TransportName__IM_Transport.ToString();
                 txtDeliveryAt.Text = ObjChallanM.DeliveryAt__IM_DeliveryAt.ToString();
                 txtRemarks.Text = ObjChallanM.Remarks1__IM_Remarks1;
-                ItemGroup objItM = new ItemGroup(); Item ObjItem = new Item();
+                ItemGroup objItM = new ItemGroup(); ABM6_Item.Item ObjItem = new ABM6_Item.Item();
 
                 List<PChallanTransaction> ObjTransactionLst = new List<PChallanTransaction>();
                 ObjTransactionLst = ObjChallanPDL.Read_Transaction_Data_ForInvoice(strChallanId);
@@ -423,7 +423,7 @@ namespace ABM_6.Forms.InvoiceP
                 string Ledger_G = "0";
                 Ledger_G = Program.oGlobal.PurchaseReturnedAcc.ToString();
 
-                List<Account> ObjAccountLst = new List<Account>();
+                List<ABM6_Account.Account> ObjAccountLst = new List<ABM6_Account.Account>();
                 ObjAccountLst = Program.ObjAccountDL.ReadAccountAll(Ledger_G);
                 if (ObjAccountLst.Count > 0)
                 {

@@ -128,7 +128,7 @@ namespace ABM_6.Forms.InvoiceP
                 ObjInvoice.UserId__IM_UserId = Program.UserId;
                 ObjInvoice.Year__IM_Year = Program.CurrentYear;
 
-                ABM6_Account.Account ObjAccountSet = new Account();
+                ABM6_Account.Account ObjAccountSet = new ABM6_Account.Account();
 
                 // Without a supplier nothing further is set. UserId and Year have already been
                 // written, and the rest of ObjInvoice keeps its previous values.

@@ -229,8 +229,8 @@ namespace ABM_6.Forms.Process
 
         /// <summary>
         /// Copies the filter controls into ObjInvoiceFilter and reloads the grid. The filter object
-        /// is a field, so values not set here, such as Id, AmountFrom and AmountTo, keep whatever
-        /// an earlier call left.
+        /// is a field, so values not set here, such as Id, keep whatever an earlier call left. The
+        /// amount range is opened (-1) as in the other jobwork lists, so every challan is listed.
         /// </summary>
         public void Fill_InvoiceGridView()
         {
@@ -322,6 +322,8 @@ namespace ABM_6.Forms.Process
                  
 
                 ObjInvoiceFilter.SalesAccIds =Program.oGlobal.Process2OutAcc.ToString();
+                ObjInvoiceFilter.AmountFrom = -1;
+                ObjInvoiceFilter.AmountTo = -1;
                 ObjInvoiceFilter.CustRefNo = txtCuseRefNo.Text.ToString();
                 ObjInvoiceFilter.OtherRefNo = txtOtherRefNo.Text.ToString();
 
@@ -1352,7 +1354,7 @@ namespace ABM_6.Forms.Process
 
                 Originaldup = "Original";
 
-                Invoice objInv = new Invoice();
+                ABM6_Invoice.Defination.Invoice objInv = new ABM6_Invoice.Defination.Invoice();
                 char HeaderVisibleFlag = 'T';
                 if (OptWithAddress.Checked)
                 {
@@ -1599,7 +1601,7 @@ namespace ABM_6.Forms.Process
                     MessageBox.Show("Please select only clear Record", "warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
-                frmJobworkPurchaseNewkITY frm = new frmJobworkPurchaseNewkITY();
+                frmJobworkPurchaseMATNew frm = new frmJobworkPurchaseMATNew();
                 frm.SaveFlag = "New";
                 frm.Flag = "N";
                 frm.SelectedJobworkNo = SelectedJobworkNo;

@@ -296,6 +296,9 @@ namespace ABM_6.Forms.Process
                 ObjInvoiceFilter.DateWise = amPeriod.MonthName;
                 ObjInvoiceFilter.AmiMonthId = amPeriod.MonthId;
                 ObjInvoiceFilter.SalesAccIds = Program.oGlobal.Process1OutAcc.ToString();
+                // The amount range is opened (-1) as in the other jobwork lists, so every challan is listed.
+                ObjInvoiceFilter.AmountFrom = -1;
+                ObjInvoiceFilter.AmountTo = -1;
                 ObjInvoiceFilter.ChallanNo = txtCuseRefNo.Text.ToString();
                 ObjInvoiceFilter.OtherRefNo = txtOtherRefNo.Text.ToString();
 
@@ -1663,7 +1666,7 @@ namespace ABM_6.Forms.Process
                     return;
                 }
                 #endregion
-                ABM_6.Forms.InvoiceP.frmJobworkPurchaseNewkITY fo = new InvoiceP.frmJobworkPurchaseNewkITY();
+                ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATNew fo = new InvoiceP.frmJobworkPurchaseMATNew();
                 fo.SaveFlag = "New";
                 fo.Flag = "N";
                 // n is still 0 here. The selected entry is passed as the Id list in

@@ -33,6 +33,8 @@ namespace ABM_6.Forms.Process
         public string DirectFlag = "F";
         public string ClearFlag = "F";
         public long ProcessId = 0;
+        // frmProcess1SOLMEREXInList sets it, as EditId, to the id of the entry it opens.
+        public long ItemId = 0;
 
         private string LogMessage;
         public int IntRow;

@@ -486,7 +486,7 @@ namespace ABM_6.Forms.Process
                 Program.oGlobal.objLog.WriteLog("Edit Id : " + GvId + " and  InvNo : " + invonumber);
 
 
-                frmProcess1SOLMEREXInNew frmPOSQutn = new frmProcess1SOLMEREXInNew();
+                frmProcess1MSTInNew frmPOSQutn = new frmProcess1MSTInNew();
                 frmPOSQutn.SaveFlag = "Edit";
                 frmPOSQutn.Flag = "N";
                 frmPOSQutn.ItemId = Convert.ToInt64(GvId.ToString());
@@ -849,7 +849,7 @@ namespace ABM_6.Forms.Process
                 intRow = DgRow.Index;
                 GvId = Convert.ToInt64(dataGridView1["IM_Id", intRow].Value.ToString());
                
-                frmProcess1SOLMEREXInNew frmPOSQutn = new frmProcess1SOLMEREXInNew();
+                frmProcess1MSTInNew frmPOSQutn = new frmProcess1MSTInNew();
                 frmPOSQutn.SaveFlag = "View";
                 frmPOSQutn.Flag = "N";
                 frmPOSQutn.ItemId = Convert.ToInt64(GvId.ToString());
@@ -1061,7 +1061,7 @@ namespace ABM_6.Forms.Process
                     return;
                 }
                 
-                Forms.InvoiceP.frmJobworkPurchaseNewkITY frmInv = new Forms.InvoiceP.frmJobworkPurchaseNewkITY();
+                Forms.InvoiceP.frmJobworkPurchaseMATNew frmInv = new Forms.InvoiceP.frmJobworkPurchaseMATNew();
                 frmInv.SaveFlag = "New";
                 frmInv.Flag = "N";
                 frmInv.strJobworkId = strInvoicesList;

@@ -242,6 +242,9 @@ namespace ABM_6.Forms.Process
                     ObjItem.Extra4__IT_Extra4 = Convert.ToString(dataGridView1["Lot", i].Value);
                     ObjItem.Pcs__IT_Pcs = Convert.ToDouble(dataGridView1["Pcs", i].Value);
                     ObjItem.Mtrs__IT_Mtrs = Convert.ToDouble(dataGridView1["Mtrs", i].Value);
+                    // The metres sent to cut: the cutting in entries clear the line when the
+                    // metres they return (IT_RMMtrs) reach IT_Cut (JobworkDL.update_JobIN_Clear_Cutting).
+                    ObjItem.Cut__IT_Cut = ObjItem.Mtrs__IT_Mtrs;
                     ObjItem.StockQty__IT_StockQty = ObjItem.Pcs__IT_Pcs;
                     ObjItem.Rate__IT_Rate = Convert.ToDouble(dataGridView1["Rate", i].Value);
                     ObjItem.SubTotal__IT_SubTotal = Convert.ToDouble(dataGridView1["Amount", i].Value);

@@ -1457,11 +1457,12 @@ namespace ABM_6.Reports.FinalAccounts
                 switch (MessageBox.Show("Are You sure want to Generate Agent Commission", "Message", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                 {
                     case DialogResult.Yes:
-                        // These company codes open the alternative agent-commission form. Every
-                        // other code opens the standard one. Both get the same ids and supplier.
+                        // These company codes had an agent-commission form of their own
+                        // (frmAgentcommNewAgencyM, written nowhere); both branches open the agency
+                        // commission bill with the same ids and supplier.
                         if (Program.CmpCode == "MHA"|| Program.CmpCode == "MTA")
                         {
-                            frmAgentcommNewAgencyM frm1 = new frmAgentcommNewAgencyM();
+                            frmAgentcommNewAgency frm1 = new frmAgentcommNewAgency();
                             frm1.DirectFlag = "T";
                             frm1.strChallanId = strchallanId;
                             // Received dates are both set to today because the ids in

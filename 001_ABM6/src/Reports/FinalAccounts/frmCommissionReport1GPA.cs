@@ -1434,7 +1434,7 @@ namespace ABM_6.Reports.FinalAccounts
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                 {
                     case System.Windows.Forms.DialogResult.Yes:
-                        ABM_6.Forms.Invoice.frmAgentcomm1GPANew FCOM = new ABM_6.Forms.Invoice.frmAgentcomm1GPANew();
+                        ABM_6.Forms.Invoice.frmAgentcommNewAgency FCOM = new ABM_6.Forms.Invoice.frmAgentcommNewAgency();
                         FCOM.DirectFlag = "T";
                         FCOM.strChallanId = _Challan_Id;
                         FCOM.FromDate_Rcvd = DateTime.Now;

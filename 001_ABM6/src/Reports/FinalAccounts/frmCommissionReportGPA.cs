@@ -1488,7 +1488,7 @@ namespace ABM_6.Reports.FinalAccounts
                 switch (MessageBox.Show("Are You sure want to Generate Agent Commission", "Message", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                 {
                     case DialogResult.Yes:
-                        ABM_6.Forms.Invoice.frmAgentcommGPANew frm = new ABM_6.Forms.Invoice.frmAgentcommGPANew();
+                        ABM_6.Forms.Invoice.frmAgentcommNewAgency frm = new ABM_6.Forms.Invoice.frmAgentcommNewAgency();
                         frm.DirectFlag = "T";
                         frm.strChallanId = ChlIds;
                         frm.FromDate_Rcvd = DateTime.Now;

@@ -38,24 +38,6 @@ namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoiceDravinixNew : Form
     {
-        string LogMessage;
-        DataGridView dataGridView1;
-        private TextBox txtRate;
-        private TextBox txtPcs;
-        private TextBox txtTaxableAmt;
-        private TextBox txtDiscAmt;
-        private TextBox txtDiscper;
-        private TextBox txtsgstAmt;
-        private TextBox txtcgstAmt;
-        private TextBox txtsgstper;
-        private TextBox txtcgstper;
-        private TextBox txtigstAmt;
-        private TextBox txtIgstPer;
-        private TextBox txtNetAmt;
-        private TextBox txtTotal1;
-        private TextBox txtTotalGST;
-        private ComboBox cmbPCSMtrs;
-        private TextBox txtMtrs;
 
         /// <summary>
         /// Recalculates one item line from the entry boxes and writes each step back to its box.
@@ -207,7 +189,6 @@ namespace ABM_6.Forms.GInvoice
         }
 
 
-        private ABM6_Invoice.Defination.Invoice ObjInvoice;
 
         /// <summary>
         /// Copies the footer of the grid into ObjInvoice. Every row is found by its distance from

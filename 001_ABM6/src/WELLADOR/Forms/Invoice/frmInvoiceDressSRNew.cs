@@ -6,8 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Office.Interop.Excel;
 using Application = Microsoft.Office.Interop.Excel.Application;
-using Style = Microsoft.Office.Interop.Excel.Style;
-using Font = Microsoft.Office.Interop.Excel.Font;
 using Weldano;
 namespace ABM_6.Forms.Invoice
 {

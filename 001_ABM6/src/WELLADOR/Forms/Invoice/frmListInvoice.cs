@@ -8,7 +8,6 @@ using ABM6_Invoice;
 using ABM6_Invoice.Defination;
 using Weldano;
 
-using static Weldano.cls_GenericMethod;
 using ABM6_Item.Defination;
 
 namespace ABM_6.Forms.Invoice

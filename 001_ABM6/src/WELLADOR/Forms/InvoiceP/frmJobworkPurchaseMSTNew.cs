@@ -271,9 +271,9 @@ namespace ABM_6.Forms.InvoiceP
             {
                 if (SaveFlag == "New")
                 {
-                    Challan ObjChallan = new Challan();
+                    ABM6_Challan.Defination.Challan ObjChallan = new ABM6_Challan.Defination.Challan();
                     ChallanTransaction ObjTransaction = new ChallanTransaction();
-                    Item ObjItem = new Item();
+                    ABM6_Item.Item ObjItem = new ABM6_Item.Item();
 
                     alstDesign.SelId = int.Parse(dataGridView1[6, dataGridView1.CurrentRow.Index].Value.ToString());
                     alstDesign.SelText = dataGridView1[7, dataGridView1.CurrentRow.Index].Value.ToString();
@@ -286,7 +286,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     PChallan ObjChallan = new PChallan();
                     ChallanTransaction ObjTransaction = new ChallanTransaction();
-                    Item ObjItem = new Item();
+                    ABM6_Item.Item ObjItem = new ABM6_Item.Item();
 
                     ObjItem = Program.ObjItemDL.ReadItem(ItemId);
                     alstItem.SelText = ObjItem.Name__IM_ItemName;
@@ -309,7 +309,7 @@ namespace ABM_6.Forms.InvoiceP
 
         }
 
-        public void Fill_ControlsForInvoice(ref List<Challan> ObjChallan)
+        public void Fill_ControlsForInvoice(ref List<ABM6_Challan.Defination.Challan> ObjChallan)
         {
             try
             {
@@ -352,13 +352,13 @@ namespace ABM_6.Forms.InvoiceP
 
         }
 
-        public void Fill_TransactionINvoice(List<Challan> ObjlstChallanTran)
+        public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
             try
             {
                 int itemId = 0;
                 ItemGroup ObjGroupItem = new ItemGroup();
-                Item ObjItem = new Item();
+                ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                 int Count = ObjlstChallanTran.Count;
                 for (int P = 0; P < Count; P++)
                 {
@@ -551,7 +551,7 @@ namespace ABM_6.Forms.InvoiceP
                 cmbTDS.Items.Clear();
                 string GrpNo = "0";                
                 GrpNo = Program.oGlobal.GrpTdsGroup.ToString();                
-                List<Account> lstAccType = new List<Account>();
+                List<ABM6_Account.Account> lstAccType = new List<ABM6_Account.Account>();
                 lstAccType = Program.ObjAccountDL.ReadAllAccountByGroupNo(GrpNo.ToString(), "", "", "");
                 if (lstAccType.Count > 0)
                 {
