@@ -1775,7 +1775,7 @@ namespace ABM_6.Forms.Challan
                     return;
                 }
 
-                ABM_6.Forms.InvoiceP.frmPurchaseNewVAT InvForm = new ABM_6.Forms.InvoiceP.frmPurchaseNewVAT();
+                ABM_6.Forms.InvoiceP.frmPurchaseNew InvForm = new ABM_6.Forms.InvoiceP.frmPurchaseNew();
                 InvForm.SaveFlag = "New"; InvForm.Flag = "N";
                 InvForm.strChallanId = strInvoicesList;
                 InvForm.SelectedChallanNo = intCountSelRecs;

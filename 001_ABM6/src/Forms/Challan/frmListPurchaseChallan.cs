@@ -1753,7 +1753,7 @@ namespace ABM_6.Forms.Challan
                     return;
 
                 }
-                ABM_6.Forms.InvoiceP.frmPurchaseNewVAT frmInvoice = new ABM_6.Forms.InvoiceP.frmPurchaseNewVAT();
+                ABM_6.Forms.InvoiceP.frmPurchaseNew frmInvoice = new ABM_6.Forms.InvoiceP.frmPurchaseNew();
                 frmInvoice.SaveFlag = "New";
                 frmInvoice.Flag = "N";
                 // The challan ids travel as the comma list, both on the form and in the fill call.

@@ -1756,7 +1756,7 @@ namespace ABM_6.Forms.Challan
                     return;
                 }
 
-                frmPurchaseNewVAT frm = new frmPurchaseNewVAT();
+                frmPurchaseNew frm = new frmPurchaseNew();
                 frm.SaveFlag = "New";
                 frm.Flag = "N";
                 frm.strChallanId = strInvoicesList;

@@ -1505,7 +1505,7 @@ namespace ABM_6.Forms.Challan
                     MessageBox.Show("Please Select Any Record.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
-                ABM_6.Forms.InvoiceP.frmPurchaseNewVAT objSales = new ABM_6.Forms.InvoiceP.frmPurchaseNewVAT();
+                ABM_6.Forms.InvoiceP.frmPurchaseNew objSales = new ABM_6.Forms.InvoiceP.frmPurchaseNew();
                 objSales.SaveFlag = "New";
                 objSales.Flag = "N";
                 objSales.strChallanId = strInvoicesList;

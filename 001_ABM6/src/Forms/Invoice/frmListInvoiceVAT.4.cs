@@ -366,13 +366,13 @@ namespace ABM_6.Forms.Invoice
                         for (int p = 0; p < itemType.Length; p++)
                         {
                             Originaldup = itemType[p].ToString();
-                            intResult = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(invNo, Originaldup, withratechallan, PrintFlag, PrintAddress);
+                            Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(invNo, Originaldup, withratechallan, PrintFlag, PrintAddress);
 
                         }
                     }
                     else
                     {
-                        intResult = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(invNo, Originaldup, withratechallan, PrintFlag, PrintAddress);
+                        Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(invNo, Originaldup, withratechallan, PrintFlag, PrintAddress);
                     }
 
                 }
@@ -562,13 +562,13 @@ namespace ABM_6.Forms.Invoice
                         for (int p = 0; p < itemType.Length; p++)
                         {
                             Originaldup = itemType[p].ToString();
-                            intRow = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(invNo, Originaldup, withratechallan, PrintFlag, PrintAddress);
+                            Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(invNo, Originaldup, withratechallan, PrintFlag, PrintAddress);
 
                         }
                     }
                     else
                     {
-                        intRow = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(invNo, Originaldup, withratechallan, PrintFlag, PrintAddress);
+                        Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(invNo, Originaldup, withratechallan, PrintFlag, PrintAddress);
                     }
 
                 }

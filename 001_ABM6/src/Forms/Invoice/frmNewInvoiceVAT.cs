@@ -58,7 +58,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "() ~   Start.");
-                Account objAc = new Account();
+                ABM6_Account.Account objAc = new ABM6_Account.Account();
                 // Nothing is collected until a customer is chosen; on an empty selection the
                 // method returns early and leaves ObjInvoice partly filled from any earlier call.
                 if (alstcustomerNew.SelText == "")
@@ -402,8 +402,8 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                List<Challan> lstT = new List<Challan>();
-                Challan objCh = new Challan();
+                List<ABM6_Challan.Defination.Challan> lstT = new List<ABM6_Challan.Defination.Challan>();
+                ABM6_Challan.Defination.Challan objCh = new ABM6_Challan.Defination.Challan();
                 // When the setting is "T", the customer box is locked so the invoice keeps the
                 // customer of the delivery note.
                 string strAddFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "custmoreFlag", "F");
@@ -462,7 +462,7 @@ namespace ABM_6.Forms.Invoice
                 txtRemarks.Text = objCh.Remarks1__IM_Remarks1;
                 txtTranRemarks.Text = objCh.Remarks2__IM_Remarks2;
                 ItemGroup objIgrp = new ItemGroup();
-                Item objItem = new Item();
+                ABM6_Item.Item objItem = new ABM6_Item.Item();
 
                 List<ChallanTransaction> lstIT = new List<ChallanTransaction>();
                 // The item lines are read using strChallanId, not the Id argument, so strChallanId
@@ -523,7 +523,7 @@ namespace ABM_6.Forms.Invoice
                 // The list is rebuilt from scratch, so calling it again does not duplicate
                 // entries.
                 cmbratelist.Items.Clear();
-                List<Account> lstobjAccount = new List<Account>();
+                List<ABM6_Account.Account> lstobjAccount = new List<ABM6_Account.Account>();
                 lstobjAccount = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.RateListAcc.ToString(), "", "", "");
                 // A "------" placeholder with id 0 always sits at index 0 and is selected at the
                 // end, so an empty account list still leaves one entry.
