@@ -41,8 +41,9 @@ if ! xdpyinfo >/dev/null 2>&1 && ! pgrep -f "Xvfb $DISPLAY" >/dev/null; then
   if [ "$mode" = start ]; then (setsid openbox >/dev/null 2>&1 &); fi
 fi
 export MONO_IOMAP=all
-# The screens write and read dates dd/MM/yyyy, as the Indian regional settings do.
-export LANG=en_IN.UTF-8
+# The screens write and read dates dd/MM/yyyy and test an unset date against "01/01/0001": the
+# en-GB short date (en-IN's is dd-MM-yyyy under Mono).
+export LANG=en_GB.UTF-8
 
 dotnet build ABM6.sln -nologo -v:q -clp:ErrorsOnly
 

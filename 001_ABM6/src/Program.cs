@@ -145,6 +145,7 @@ namespace ABM_6
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            Weldano.MonoListControl.Install();
 
             OSFlag = (Environment.OSVersion.Platform == PlatformID.Win32NT && Environment.OSVersion.Version.Major == 5) ? "XP" : "";
 

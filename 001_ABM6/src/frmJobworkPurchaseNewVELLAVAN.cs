@@ -15,7 +15,6 @@ using ABM6_Invoice;
 using ExpandableGridView;
 using SyncModels;
 using System.Reflection;
-using CMS_Complaint;
 using ABM6_Voucher;
 using System.Windows.Forms.DataVisualization.Charting;
 using ABM6_Quote;

@@ -97,6 +97,12 @@ namespace Microsoft.Office.Interop.Excel
             get { return new Sheets(this); }
         }
 
+        /// <summary>The first sheet (the file keeps no other active sheet here).</summary>
+        public object ActiveSheet
+        {
+            get { return new Worksheet(Package.Workbook.Worksheets[1]); }
+        }
+
         /// <summary>Writes the workbook back to the file it was opened from.</summary>
         public void Save()
         {
@@ -158,7 +164,7 @@ namespace Microsoft.Office.Interop.Excel
             get
             {
                 ExcelAddressBase used = Sheet.Dimension;
-                return used == null ? new Range(Sheet, 1, 1) : new Range(Sheet, used.Start.Row, used.Start.Column);
+                return used == null ? new Range(Sheet, 1, 1) : new Range(Sheet, used.Start.Row, used.Start.Column, used.Rows, used.Columns);
             }
         }
     }
@@ -170,11 +176,38 @@ namespace Microsoft.Office.Interop.Excel
         private readonly int row;
         private readonly int column;
 
+        private readonly int rows = 1;
+        private readonly int columns = 1;
+
         internal Range(ExcelWorksheet sheet, int row, int column)
         {
             this.sheet = sheet;
             this.row = row;
             this.column = column;
+        }
+
+        internal Range(ExcelWorksheet sheet, int row, int column, int rows, int columns) : this(sheet, row, column)
+        {
+            this.rows = rows;
+            this.columns = columns;
+        }
+
+        /// <summary>The range's rows (their Count is the number of rows).</summary>
+        public Range Rows
+        {
+            get { return new Range(sheet, row, column, rows, 1); }
+        }
+
+        /// <summary>The range's columns (their Count is the number of columns).</summary>
+        public Range Columns
+        {
+            get { return new Range(sheet, row, column, 1, columns); }
+        }
+
+        /// <summary>The number of cells in the range.</summary>
+        public int Count
+        {
+            get { return rows * columns; }
         }
 
         public Range Cells

@@ -20,9 +20,10 @@ namespace ABM6.Tests
 
         public static void Open_Company()
         {
-            // The screens parse "dd-MM-yyyy" texts (e.g. the list periods "01-04-" + Year1) as the
-            // Indian regional settings they were written for do.
-            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-IN");
+            // The culture run.sh gives the program: dd/MM/yyyy dates (the screens also parse
+            // "dd-MM-yyyy" texts such as the list periods "01-04-" + Year1).
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-GB");
+            Weldano.MonoListControl.Install();
             // A company keeps its connections open; those of the one opened for the test before
             // go back to the pool, which would run dry after a hundred.
             if (Program.MyCmp2 != null)

@@ -17,8 +17,8 @@ namespace ABM6.Tests
         public VoucherJournalTests()
         {
             // The screen writes dates as dd/MM/yyyy and parses them back with the current
-            // culture, as on the Indian-locale machines it was written for.
-            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-IN");
+            // culture, the one run.sh gives the program.
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-GB");
             FormsDriver.Open_Company();
             TestDb.Exec("delete from vouchers where V_AccId in (@p0, @p1)", Debit, Credit);
         }

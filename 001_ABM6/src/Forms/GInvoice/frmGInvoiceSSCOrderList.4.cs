@@ -9,12 +9,6 @@ using Weldano;
 using ABM_6.Reports.Master;
 using Microsoft.Office.Interop;
 using Microsoft.Office.Interop.Excel;
-using AccountMaster = ABM6_Account.Defination.Account;
-using AccountGroup = ABM6_Account.Defination.AccountGroup;
-using AccountTable = ABM6_Account.BAL.Account;
-using CompanyMasters = LorraTor.Master.ClassLibrary1.Master;
-using ReceiptMasters = ABM6_Voucher.Master.ClassLibrary1.Master;
-using IssueMasters = ABM6_Voucher.Master.ClassLibrary1.Master;
 using ABM6_Invoice.Defination;
 using CrystalDecisions.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
@@ -1037,7 +1031,7 @@ namespace ABM_6.Forms.GInvoice
                     // choose several copy types and a report per type.
                     if (ReportName.ToString() == "T")
                     {
-                        ABM_6.Forms.Invoice.frmInvoiceMultiType objInvType = new ABM_6.Forms.Invoice.frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew objInvType = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         objInvType.ShowDialog();
                         itemType = objInvType.item;
                         ReportNameInvoice = objInvType.ReportNameInvoice;

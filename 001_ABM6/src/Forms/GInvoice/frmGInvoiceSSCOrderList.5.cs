@@ -63,7 +63,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (Name.ToString() == "T")
                     {
-                        ABM_6.Forms.Invoice.frmInvoiceMultiType objInvoiceType = new ABM_6.Forms.Invoice.frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew objInvoiceType = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         objInvoiceType.ShowDialog();
                         itemType = objInvoiceType.item;
                         ReportNameInvoice = objInvoiceType.ReportNameInvoice;

@@ -88,7 +88,7 @@ namespace ABM_6.Forms.GInvoice
             try
             {
                 cmbratelist.Items.Clear();
-                List<Account> obj = new List<Account>();
+                List<ABM6_Account.Account> obj = new List<ABM6_Account.Account>();
                 obj = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.RateListAcc.ToString(), "", "", "");
                 // The placeholder with value 0 stands for "no rate list" and is selected by
                 // default.
@@ -750,7 +750,7 @@ namespace ABM_6.Forms.GInvoice
                 // A generic clear runs first, then combos and lists are refilled with their
                 // defaults, so the form starts a new invoice with "Credit Sale" and "Registered".
                 AmiTheme.ClearFormControls(this);
-                ObjInvoice = new Invoice();
+                ObjInvoice = new ABM6_Invoice.Defination.Invoice();
 
                 alstcustomerNew.Clear();
                 alstAgent.SelId = 0;

@@ -37,8 +37,8 @@ namespace ABM_6.Forms.GInvoice
             try
             {
                 //-----------------------Read data from challan Defination-----------------------
-                List<Challan> ObjBEItemChallan = new List<Challan>();
-                Challan ObjChallanTransaction = new Challan();
+                List<ABM6_Challan.Defination.Challan> ObjBEItemChallan = new List<ABM6_Challan.Defination.Challan>();
+                ABM6_Challan.Defination.Challan ObjChallanTransaction = new ABM6_Challan.Defination.Challan();
 
                 // The company INI setting "custmoreFlag" decides whether the customer and challan
                 // number can be edited. Only "T" locks them, and a missing key defaults to "F",
@@ -100,7 +100,7 @@ namespace ABM_6.Forms.GInvoice
                 txtpymtdays.Text = ObjChallanTransaction.PymtDays__IM_PymtDays.ToString();
 
                 ItemGroup ObjItemGroup = new ItemGroup();
-                Item ObjItem = new Item();
+                ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                 List<ChallanTransaction> ObjBEItemChallanTransactions = new List<ChallanTransaction>();
                 ObjBEItemChallanTransactions = ObjChallanDL.Read_Transaction_Data_ForInvoice(strChallanId);
 

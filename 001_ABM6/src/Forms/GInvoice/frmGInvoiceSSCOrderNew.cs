@@ -251,7 +251,7 @@ namespace ABM_6.Forms.GInvoice
             // The account is re-read by its Id, and the result overwrites the address and GST
             // number just taken from the selected list item. The value read from the stored
             // account is the one that is kept.
-            Account account = new Account();
+            ABM6_Account.Account account = new ABM6_Account.Account();
             account = Program.ObjAccountDL.Readaccount_detail(Convert.ToInt64(alstcustomerNew.SelId));
             ObjInvoice.CustomerAdd__IM_CustAdd = account.AccDetails.PrintingAddress__AD_PrintingAddress;
             ObjInvoice.GSTNo__IM_GSTNo = account.AccDetails.CGSTNo__AD_CGSTNo;

@@ -883,8 +883,8 @@ namespace ABM_6.Forms.GInvoice
                     strIds = "";
                 }
 
-                List<Account> lstacc = new List<Account>();
-                List<Invoice> lstinvs = new List<Invoice>();
+                List<ABM6_Account.Account> lstacc = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> lstinvs = new List<ABM6_Invoice.Defination.Invoice>();
 
 
                 if (strIds != "")

@@ -177,8 +177,8 @@ namespace ABM_6.Forms.GInvoice
                     
                     
                 }
-                var AccList = new List<Account>();
-                var InvList = new List<Invoice>();
+                var AccList = new List<ABM6_Account.Account>();
+                var InvList = new List<ABM6_Invoice.Defination.Invoice>();
                 if (strInvNo != "")
                 {
                     if (strFlag == "C")

@@ -286,7 +286,7 @@ namespace ABM_6.Forms.GInvoice
                 int ID;
                 int GroupNo;
                 ItemGroup oItemGrp = new ItemGroup();
-                Item oItem = new Item();
+                ABM6_Item.Item oItem = new ABM6_Item.Item();
                 int Count = ObjlstChallanTran.Count;
                 for (int i = 0; i < Count; i++)
                 {

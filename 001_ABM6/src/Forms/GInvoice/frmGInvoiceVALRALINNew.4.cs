@@ -8,7 +8,6 @@ using System.Drawing;
 using System.Collections.Generic;
 using System.Reflection;
 using ABM6_Invoice;
-using System.Windows;
 using ABM6_Item;
 using LorraTor;
 using Newtonsoft.Json;

@@ -480,7 +480,7 @@ namespace ABM_6.Forms.GInvoice
                 long partyid = alstAgent.SelId;
                 if (partyid > 0)
                 {
-                    Account acc = new Account();
+                    ABM6_Account.Account acc = new ABM6_Account.Account();
                     acc = Program.ObjAccountDL.ReadAccountNew(partyid);
                     if (acc.AccDetails.Comm__AD_Comm != null)
                     {

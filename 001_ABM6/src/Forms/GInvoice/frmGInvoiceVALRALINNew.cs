@@ -124,7 +124,7 @@ namespace ABM_6.Forms.GInvoice
                 // The account read from the data layer always overwrites the address and GST
                 // number taken from the list selection above, so the stored record decides the
                 // values.
-                Account oAccount = new Account();
+                ABM6_Account.Account oAccount = new ABM6_Account.Account();
                 oAccount = Program.ObjAccountDL.Readaccount_detail(Convert.ToInt64(alstcustomerNew.SelId));
 
                 ObjInvoice.CustomerAdd__IM_CustAdd = oAccount.AccDetails.PrintingAddress__AD_PrintingAddress;

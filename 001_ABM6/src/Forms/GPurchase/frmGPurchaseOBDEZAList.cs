@@ -1001,7 +1001,7 @@ namespace ABM_6.Forms.GPurchase
                         Program.oGlobal.objLog.WriteLog("Edit Id : " + this.GvId + " and  InvNo : " + str2);
                         // SaveFlag "Edit" opens the entry form in edit mode. The form is shown
                         // before Fill_ControlsWithData loads the invoice into its controls.
-                        frmGPurchaseOBDEZANew new2 = new frmGPurchaseOBDEZANew {
+                        frmGPurchasediscountBELLEVIONew new2 = new frmGPurchasediscountBELLEVIONew {
                             SaveFlag = "Edit",
                             Flag = "N",
                             GvId = Convert.ToInt64(this.GvId.ToString()),
@@ -1280,7 +1280,7 @@ namespace ABM_6.Forms.GPurchase
                 }
                 // Same entry form as Edit, but with SaveFlag "View". There is no year or GST check
                 // here, so View works on any invoice row, including other-year ones.
-                frmGPurchaseOBDEZANew new2 = new frmGPurchaseOBDEZANew {
+                frmGPurchasediscountBELLEVIONew new2 = new frmGPurchasediscountBELLEVIONew {
                     SaveFlag = "View",
                     Flag = "N",
                     GvId = Convert.ToInt64(this.GvId.ToString()),

@@ -553,6 +553,30 @@ namespace ABM_6.Forms.GPurchase
             }
         }
         #endregion
+        /// <summary>
+        /// Lays out the item grid and clears the entry on each activation, as the other GST
+        /// purchase entries do; Edit and View fill the bill in after Show.
+        /// </summary>
+        private void frmGPurchasediscountBELLEVIONew_Activated(object sender, EventArgs e)
+        {
+            try
+            {
+                Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                Weldano.AmiTheme2016.ApplyTheme(this);
+                Program.oGlobal.UserStatus(this, Program.LstUserRights);
+                this.CancelButton = btnCancel;
+                AddColumns();
+                Clear_Controls();
+                alstcustomerNew.Focus();
+                Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   End.");
+            }
+            catch (Exception ex)
+            {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+        }
         private void frmGPurchasediscountBELLEVIONew_Load(object sender, EventArgs e)
         {
             try

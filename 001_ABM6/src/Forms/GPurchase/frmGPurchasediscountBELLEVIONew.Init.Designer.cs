@@ -316,6 +316,7 @@ namespace ABM_6.Forms.GPurchase
             this.lblCustomerTurnover.Size = new System.Drawing.Size(150, 24);
             this.lblCustomerTurnover.Text = "lblCustomerTurnover";
             this.Load += this.frmGPurchasediscountBELLEVIONew_Load;
+            this.Activated += this.frmGPurchasediscountBELLEVIONew_Activated;
             this.cmbtcs.SelectedIndexChanged += this.cmbtcs_SelectedIndexChanged;
             this.dataGridView1.DataError += this.dataGridView1_DataError;
             this.txtDiscper.TextChanged += this.txtDiscper_TextChanged;
@@ -332,6 +333,8 @@ namespace ABM_6.Forms.GPurchase
             this.dataGridView1.CellEnter += this.dataGridView1_CellEnter;
             this.alstItem.SelIndexChanged += this.alstItem_SelIndexChanged;
             this.groupBox1.Enter += this.groupBox1_Enter;
+            this.cmbtaxtype.SelectedIndexChanged += this.cmbtaxtype_SelectedIndexChanged_1;
+            this.cmbInvType.SelectedIndexChanged += this.cmbInvType_SelectedIndexChanged_1;
             this.cmbSales.SelectedIndexChanged += this.cmbSales_SelectedIndexChanged;
             this.txtDeliveryAt.KeyDown += this.txtDeliveryAt_KeyDown;
             this.txtpymtdays.KeyPress += this.txtpymtdays_KeyPress;

@@ -57,7 +57,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     strId = "";
                 }
-                List<Account> ObjCustomerList = new List<Account>();
+                List<ABM6_Account.Account> ObjCustomerList = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> ObjInvoiceList = new List<ABM6_Invoice.Defination.Invoice>();
                 if (strId != "")
                 {
@@ -235,7 +235,7 @@ namespace ABM_6.Forms.Invoice
 
                 // Opens the SMS chooser modally. Item and ItemA list the message kinds, and the
                 // description arrays give the template text at the same index.
-                ABM6_Complaint.frmsms frmSms1 = new ABM6_Complaint.frmsms();
+                frmsms frmSms1 = new frmsms();
                 bool lrFlag = false;
                 frmSms1.ShowDialog();
 
@@ -733,7 +733,7 @@ namespace ABM_6.Forms.Invoice
                     // kinds.
                     return true;
                 }
-                List<Account> ObjCustomerList = new List<Account>();
+                List<ABM6_Account.Account> ObjCustomerList = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> ObjInvoiceList = new List<ABM6_Invoice.Defination.Invoice>();
                 if (strId != "")
                 {
@@ -858,7 +858,7 @@ namespace ABM_6.Forms.Invoice
                     MessageBox.Show("Select any Record.... ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return true;
                 }
-                List<Account> ObjCustomerList = new List<Account>();
+                List<ABM6_Account.Account> ObjCustomerList = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> ObjInvoiceList = new List<ABM6_Invoice.Defination.Invoice>();
                 if (strId != "")
                 {

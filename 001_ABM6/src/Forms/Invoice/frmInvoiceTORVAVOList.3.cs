@@ -54,8 +54,8 @@ namespace ABM_6.Forms.Invoice
                     MessageBox.Show("Select any Record.... ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return true;
                 }
-                List<Account> LSTCadAccList;
-                LSTCadAccList = new List<Account>();
+                List<ABM6_Account.Account> LSTCadAccList;
+                LSTCadAccList = new List<ABM6_Account.Account>();
 
                 List<ABM6_Invoice.Defination.Invoice> LSTCadInvoice = new List<ABM6_Invoice.Defination.Invoice>();
                 if (strIDList != "")
@@ -204,8 +204,8 @@ namespace ABM_6.Forms.Invoice
                     MessageBox.Show("Select any Record.... ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return true;
                 }
-                List<Account> LSTCadAccList;
-                LSTCadAccList = new List<Account>();
+                List<ABM6_Account.Account> LSTCadAccList;
+                LSTCadAccList = new List<ABM6_Account.Account>();
 
                 List<ABM6_Invoice.Defination.Invoice> LSTCadInvoice = new List<ABM6_Invoice.Defination.Invoice>();
                 if (strIDList != "")

@@ -647,7 +647,7 @@ namespace ABM_6.Forms.Invoice
                 long InvntryNo = 0;
 
 
-                List<ABM6_Challan.Defination.rpt_invoice> Clist = new List<ABM6_Challan.Defination.rpt_invoice>();
+                List<ABM6_Quote.Defination.rpt_invoice> Clist = new List<ABM6_Quote.Defination.rpt_invoice>();
 
                 DateTime FromDate;
                 DateTime ToDate;

@@ -54,7 +54,7 @@ namespace ABM_6.Forms.Invoice
                     return;
                 }
 
-                List<Invoice> objInv = new List<Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> objInv = new List<ABM6_Invoice.Defination.Invoice>();
 
                 // The invoice number must be numeric. A non-numeric or empty value throws here,
                 // and the catch reports it as an error rather than a warning.

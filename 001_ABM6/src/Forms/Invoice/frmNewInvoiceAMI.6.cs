@@ -108,7 +108,7 @@ namespace ABM_6.Forms.Invoice
                 List<AmisysItem> myitems = new List<AmisysItem>();
                 for (int i = 0; i < mylist.Count; i++)
                 {
-                    myitems.Add(new AmisysItem(mylist[i].KeyValue, mylist[i].GrpNo));
+                    myitems.Add(new AmisysItem(mylist[i].KeyValue__Z_KeyValue, mylist[i].GrpNo__Z_GrpNo));
                 }
 
                 myform.Myitems = myitems;
@@ -151,7 +151,7 @@ namespace ABM_6.Forms.Invoice
                 // A SelId of zero or less means nothing was picked, so no rate is filled.
                 if (alstItem.SelId > 0)
                 {
-                    Item objItem = new Item();
+                    ABM6_Item.Item objItem = new ABM6_Item.Item();
                     // The cut value is reset to 4.5 each time an item with a positive id is
                     // selected, overwriting any manual entry.
                     txtCut.Text = "4.5";
@@ -171,11 +171,11 @@ namespace ABM_6.Forms.Invoice
                         objRate = Program.ObjRateListDL.ReadItemInvoice(GrpNo, alstItem.SelId);
                         // A zero list rate counts as "no entry", and the item's master rate is
                         // used instead. The master rate can itself be zero, giving a rate of 0.
-                        if (objRate.Rate != 0)
+                        if (objRate.Rate__R_Rate != 0)
                         {
-                            txtRate.Text = objRate.Rate.ToString();
+                            txtRate.Text = objRate.Rate__R_Rate.ToString();
                         }
-                        if (objRate.Rate == 0)
+                        if (objRate.Rate__R_Rate == 0)
                         {
                             txtRate.Text = objRate.MasterRate.ToString();
                         }
@@ -186,11 +186,11 @@ namespace ABM_6.Forms.Invoice
                         // picked, whatever SelId holds is used as-is.
                         long CusId = alstcustomerNew.SelId;
                         objRate = Program.ObjRateListDL.ReadItemInvoice(CusId, alstItem.SelId);
-                        if (objRate.Rate != 0)
+                        if (objRate.Rate__R_Rate != 0)
                         {
-                            txtRate.Text = objRate.Rate.ToString();
+                            txtRate.Text = objRate.Rate__R_Rate.ToString();
                         }
-                        if (objRate.Rate == 0)
+                        if (objRate.Rate__R_Rate == 0)
                         {
                             txtRate.Text = objRate.MasterRate.ToString();
                         }
@@ -201,11 +201,11 @@ namespace ABM_6.Forms.Invoice
                         // the customer-wise lookup.
                         long AgentId = alstAgent.SelId;
                         objRate = Program.ObjRateListDL.ReadItemInvoice(AgentId, alstItem.SelId);
-                        if (objRate.Rate != 0)
+                        if (objRate.Rate__R_Rate != 0)
                         {
-                            txtRate.Text = objRate.Rate.ToString();
+                            txtRate.Text = objRate.Rate__R_Rate.ToString();
                         }
-                        if (objRate.Rate == 0)
+                        if (objRate.Rate__R_Rate == 0)
                         {
                             txtRate.Text = objRate.MasterRate.ToString();
                         }
@@ -216,9 +216,9 @@ namespace ABM_6.Forms.Invoice
                     if (RateType == "1")
                     {
                         objItem = Program.ObjItemDL.ReadItem(long.Parse(alstItem.SelId.ToString()));
-                        if (objItem.SaleRate1 != 0)
+                        if (objItem.SaleRate1__IM_SRate1 != 0)
                         {
-                            txtRate.Text = objItem.SaleRate1.ToString();
+                            txtRate.Text = objItem.SaleRate1__IM_SRate1.ToString();
                         }
                     }
 
@@ -262,7 +262,7 @@ namespace ABM_6.Forms.Invoice
                 List<AmisysItem> myitems = new List<AmisysItem>();
                 for (int i = 0; i < mylist.Count; i++)
                 {
-                    myitems.Add(new AmisysItem(mylist[i].KeyValue, mylist[i].GrpNo));
+                    myitems.Add(new AmisysItem(mylist[i].KeyValue__Z_KeyValue, mylist[i].GrpNo__Z_GrpNo));
                 }
 
                 myform.Myitems = myitems;
@@ -428,7 +428,7 @@ namespace ABM_6.Forms.Invoice
                 List<AmisysItem> myitems = new List<AmisysItem>();
                 for (int i = 0; i < mylist.Count; i++)
                 {
-                    myitems.Add(new AmisysItem(mylist[i].KeyValue, mylist[i].GrpNo));
+                    myitems.Add(new AmisysItem(mylist[i].KeyValue__Z_KeyValue, mylist[i].GrpNo__Z_GrpNo));
                 }
 
                 myform.Myitems = myitems;
@@ -497,7 +497,7 @@ namespace ABM_6.Forms.Invoice
                         List<AmisysItem> myitems = new List<AmisysItem>();
                         for (int i = 0; i < mylist.Count; i++)
                         {
-                            myitems.Add(new AmisysItem(mylist[i].KeyValue, mylist[i].GrpNo));
+                            myitems.Add(new AmisysItem(mylist[i].KeyValue__Z_KeyValue, mylist[i].GrpNo__Z_GrpNo));
                         }
 
                         myform.Myitems = myitems;
@@ -543,7 +543,7 @@ namespace ABM_6.Forms.Invoice
                         List<AmisysItem> myitems = new List<AmisysItem>();
                         for (int i = 0; i < mylist.Count; i++)
                         {
-                            myitems.Add(new AmisysItem(mylist[i].KeyValue, mylist[i].GrpNo));
+                            myitems.Add(new AmisysItem(mylist[i].KeyValue__Z_KeyValue, mylist[i].GrpNo__Z_GrpNo));
                         }
 
                         myform.Myitems = myitems;
@@ -834,7 +834,7 @@ namespace ABM_6.Forms.Invoice
                     {
                         // Each tax type is stored with its id as Value, which Fill_CmbInvType
                         // later parses.
-                        cmbtaxtype.Items.Add(new AmisysItem(objTaxTypeList[i].TaxType.ToString(), objTaxTypeList[i].Id));
+                        cmbtaxtype.Items.Add(new AmisysItem(objTaxTypeList[i].TaxType__z_taxtype.ToString(), objTaxTypeList[i].Id__Z_Id));
 
                     }
                     if (cmbtaxtype.Items.Count > 0)
@@ -866,7 +866,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     for (int i = 0; i < objInvTList.Count; i++)
                     {
-                        cmbInvType.Items.Add(new AmisysItem(objInvTList[i].InvType.ToString(), objInvTList[i].Id));
+                        cmbInvType.Items.Add(new AmisysItem(objInvTList[i].InvType__Z_InvType.ToString(), objInvTList[i].Id__Z_Id));
 
                     }
                     if (cmbInvType.Items.Count > 0)
@@ -904,7 +904,7 @@ namespace ABM_6.Forms.Invoice
                         {
                             // The account's tax percentage is kept in the item so the grid
                             // recalculation can read it as Value2.
-                            cmbTax1.Items.Add(new AmisysItem(objAcc[i].Name.ToString(), objAcc[i].Id, "0", objAcc[i].AccDetails.TaxPer));
+                            cmbTax1.Items.Add(new AmisysItem(objAcc[i].Name__AM_AccName.ToString(), objAcc[i].Id__AM_AccId, "0", objAcc[i].AccDetails.TaxPer__AD_TaxPer));
                         }
                     }
                 }
@@ -941,7 +941,7 @@ namespace ABM_6.Forms.Invoice
                     {
                         for (int i = 0; i < objAcc.Count; i++)
                         {
-                            cmbTax2.Items.Add(new AmisysItem(objAcc[i].Name.ToString(), objAcc[i].Id, "", objAcc[i].AccDetails.TaxPer));
+                            cmbTax2.Items.Add(new AmisysItem(objAcc[i].Name__AM_AccName.ToString(), objAcc[i].Id__AM_AccId, "", objAcc[i].AccDetails.TaxPer__AD_TaxPer));
                         }
                     }
                 }

@@ -22,7 +22,7 @@ namespace ABM_6.Forms.Invoice
             {
                 this.cmbSales.Items.Clear();
                 int num = 0;
-                List<Account> list = new List<Account>();
+                List<ABM6_Account.Account> list = new List<ABM6_Account.Account>();
                 // Sales accounts are read for the sales group filtered by tax type and invoice
                 // type; an empty result leaves cmbSales cleared and clears cmbTax1 as well.
                 list = Program.ObjAccountDL.ReadAccountSales(Program.oGlobal.GrpSales.ToString(), SalesId1, (long)SalesId2);

@@ -39,7 +39,7 @@ namespace ABM_6.Forms.Invoice
         baseAccount ObjAccount = new ABM6_Account.baseAccount();
         ABM6_Invoice.Defination.Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();
         ChallanDL ObjChallanDL = new ChallanDL(Program.MyCmp2, Program.oGlobal);
-        Challan ObjOrder = new Challan();
+        ABM6_Challan.Defination.Challan ObjOrder = new ABM6_Challan.Defination.Challan();
         public string stringKeyValue = "";
 
         #endregion    
@@ -433,8 +433,8 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                List<Challan> LstChallan = new List<Challan>();
-                Challan ObjChallan = new Challan();
+                List<ABM6_Challan.Defination.Challan> LstChallan = new List<ABM6_Challan.Defination.Challan>();
+                ABM6_Challan.Defination.Challan ObjChallan = new ABM6_Challan.Defination.Challan();
                 string CusmoreFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "custmoreFlag", "F");
                 // With this setting on, the customer list is locked so the customer taken from the
                 // challan cannot be changed.

@@ -731,9 +731,9 @@ namespace ABM_6.Forms.Invoice
 
                 if (SaveFlag == "New")
                 {
-                    Challan Crec = new Challan();
+                    ABM6_Challan.Defination.Challan Crec = new ABM6_Challan.Defination.Challan();
                     ChallanTransaction crect = new ChallanTransaction();
-                    Item irec = new Item();
+                    ABM6_Item.Item irec = new ABM6_Item.Item();
 
 
                     string name = alstItem.SelText;
@@ -753,7 +753,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     PChallan Crec = new PChallan();
                     ChallanTransaction crect = new ChallanTransaction();
-                    Item irec = new Item();
+                    ABM6_Item.Item irec = new ABM6_Item.Item();
 
                     irec = Program.ObjItemDL.ReadItem((long)ItemId);
                     alstItem.SelText = irec.Name__IM_ItemName;

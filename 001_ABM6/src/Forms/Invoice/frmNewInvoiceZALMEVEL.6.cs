@@ -274,7 +274,7 @@ namespace ABM_6.Forms.Invoice
                 if (alstItem.SelId > 0)
                 {
 
-                    Item oItem = new Item();
+                    ABM6_Item.Item oItem = new ABM6_Item.Item();
                     RateList oRateList = new RateList();
                     string strItem = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "ItemRateType", "1");
 

@@ -39,7 +39,7 @@ namespace ABM_6.Forms.Invoice
         ABM6_Invoice.Defination.Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();
         ChallanDL ObjChallanDL = new ChallanDL(Program.MyCmp2, Program.oGlobal);
         List<referenceM> ObjreferenceMLst = new List<referenceM>();
-        ABM6_Challan.Defination.Challan ObjOrder = new Challan();
+        ABM6_Challan.Defination.Challan ObjOrder = new ABM6_Challan.Defination.Challan();
         private bool blnGridChanged = false;
         public string stringKeyValue = "";
         #endregion
@@ -274,7 +274,7 @@ namespace ABM_6.Forms.Invoice
             {
                 int val; int GN;
                 ItemGroup ObjItemGroup = new ItemGroup();
-                Item ObjItem = new Item();
+                ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                 List<ABM6_Invoice.Defination.InvoiceTransaction> FillTransGrid = new List<ABM6_Invoice.Defination.InvoiceTransaction>();
                 FillTransGrid = objI.InvoiceItemDetail;
                 blnGridChanged = false;
@@ -453,8 +453,8 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                List<Challan> LstOrd = new List<Challan>();
-                Challan objOrd = new Challan();
+                List<ABM6_Challan.Defination.Challan> LstOrd = new List<ABM6_Challan.Defination.Challan>();
+                ABM6_Challan.Defination.Challan objOrd = new ABM6_Challan.Defination.Challan();
                 // When the custmoreFlag setting is "T", the customer box is locked, because the
                 // customer comes from the delivery notes.
                 string strRefNoNew = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "custmoreFlag", "F");
@@ -513,7 +513,7 @@ namespace ABM_6.Forms.Invoice
                 txtTranRemarks.Text = objOrd.Remarks2__IM_Remarks2;
 
                 ItemGroup ObjItemGroup = new ItemGroup();
-                Item ObjItem = new Item();
+                ABM6_Item.Item ObjItem = new ABM6_Item.Item();
 
                 List<ChallanTransaction> LstOrdTrn = new List<ChallanTransaction>();
                 LstOrdTrn = ObjChallanDL.Read_Transaction_Data_ForInvoice(strChallanId);

@@ -219,7 +219,7 @@ namespace ABM_6.Forms.Invoice
                 int ItemId;
                 int GrpId;
                 ItemGroup oItemGroup, objGrp = new ItemGroup();
-                Item oItem, objItem = new Item();
+                ABM6_Item.Item oItem, objItem = new ABM6_Item.Item();
                 List<ABM6_Invoice.Defination.InvoiceTransaction> lstInvoiceTransactions = new List<ABM6_Invoice.Defination.InvoiceTransaction>();
                 lstInvoiceTransactions = objI.InvoiceItemDetail;
                 // The flag is cleared while rows are written and set again only after the grid

@@ -509,7 +509,7 @@ namespace ABM_6.Forms.Invoice
                 // rate is not zero. Otherwise any rate typed by hand is kept.
                 if (alstItem.SelId > 0)
                 {
-                    Item objItem = new Item();
+                    ABM6_Item.Item objItem = new ABM6_Item.Item();
                     // SelId is parsed again as a long, so it has to convert to a valid whole
                     // number.
                     objItem = Program.ObjItemDL.ReadItem(long.Parse(alstItem.SelId.ToString()));

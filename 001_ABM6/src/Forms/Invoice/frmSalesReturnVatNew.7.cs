@@ -253,7 +253,7 @@ namespace ABM_6.Forms.Invoice
                 // are.
                 if (alstItem.SelId > 0)
                 {
-                    Item items = new Item();
+                    ABM6_Item.Item items = new ABM6_Item.Item();
                     RateList rts = new RateList();
                     string MySR = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "ItemRateType", "1");
                     

@@ -853,9 +853,9 @@ namespace ABM_6.Forms.Invoice
             {
                 if (SaveFlag == "New")
                 {
-                    Challan objChallan = new Challan();
+                    ABM6_Challan.Defination.Challan objChallan = new ABM6_Challan.Defination.Challan();
                     ChallanTransaction objChallanTrans = new ChallanTransaction();
-                    Item objItem = new Item();
+                    ABM6_Item.Item objItem = new ABM6_Item.Item();
 
                     string ItemName, GroupName;
 
@@ -873,7 +873,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     PChallan objPChallan = new PChallan();
                     ChallanTransaction objChallanTrans = new ChallanTransaction();
-                    Item objItem = new Item();
+                    ABM6_Item.Item objItem = new ABM6_Item.Item();
 
                     objItem = Program.ObjItemDL.ReadItem(ItemId);
                     alstItem.SelText = objItem.Name__IM_ItemName;

@@ -24,7 +24,7 @@ namespace ABM_6.Forms.Invoice
             {
                 int itemid, groupid;
                 ItemGroup Grp = new ItemGroup();
-                Item objItem = new Item();
+                ABM6_Item.Item objItem = new ABM6_Item.Item();
 
                 for (int loopchal = ObjlstChallanTran.Count, i = 0; i < loopchal; i++)
                 {

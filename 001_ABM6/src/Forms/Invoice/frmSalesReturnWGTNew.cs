@@ -48,7 +48,7 @@ namespace ABM_6.Forms.Invoice
         baseAccount ObjAccount = new baseAccount();
         ABM6_Invoice.Defination.Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();
         List<referenceM> ObjreferenceMLst = new List<referenceM>();
-        ABM6_Challan.Defination.Challan ObjOrder = new Challan();
+        ABM6_Challan.Defination.Challan ObjOrder = new ABM6_Challan.Defination.Challan();
         public string stringKeyValue = "";
 
         #endregion
@@ -339,7 +339,7 @@ namespace ABM_6.Forms.Invoice
                 int gno;
 
                 ItemGroup objitemgr = new ItemGroup();
-                Item objitem = new Item();
+                ABM6_Item.Item objitem = new ABM6_Item.Item();
                 List<InvoiceTransaction> lstSalesT = new List<InvoiceTransaction>();
                 lstSalesT = objI.InvoiceItemDetail;
                 // The flag is cleared while rows are written and set again after the
@@ -548,8 +548,8 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                List<Challan> objChallanLst = new List<Challan>();
-                Challan objChallan = new Challan();
+                List<ABM6_Challan.Defination.Challan> objChallanLst = new List<ABM6_Challan.Defination.Challan>();
+                ABM6_Challan.Defination.Challan objChallan = new ABM6_Challan.Defination.Challan();
                 // When the ini flag is "T" the customer cannot be changed, so the invoice keeps
                 // the challan's customer.
                 string custmoreFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "custmoreFlag", "F");
@@ -617,7 +617,7 @@ namespace ABM_6.Forms.Invoice
                 // Transaction Fill
 
                 ItemGroup objitemgr = new ItemGroup();
-                Item objitem = new Item();
+                ABM6_Item.Item objitem = new ABM6_Item.Item();
 
                 List<ChallanTransaction> lstChallan = new List<ChallanTransaction>();
                 // Item rows are read by strChallanId, not by the Id argument used for the header.

@@ -265,7 +265,7 @@ namespace ABM_6.Forms.Invoice
             if (alstItem.SelId > 0)
             {
                 
-                Item oItem = new Item();
+                ABM6_Item.Item oItem = new ABM6_Item.Item();
                 RateList oRateList = new RateList();
                 // The rate is filled only when the [SalesInvoiceNew] setting ItemRateType is "1",
                 // which is also the value when the key is missing.

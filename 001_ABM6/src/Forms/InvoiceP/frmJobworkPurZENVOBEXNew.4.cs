@@ -83,7 +83,7 @@ namespace ABM_6.Forms.InvoiceP
                 // left as they are.
                 if (LedgerId > 0)
                 {
-                    Account objSelCust = new Account();
+                    ABM6_Account.Account objSelCust = new ABM6_Account.Account();
                     objSelCust = Program.ObjAccountDL.ReadAccountNew(LedgerId);
                     // The agent id goes through ToString and Int32.Parse. An id that does not fit
                     // in Int32 throws, and the catch below reports it.
@@ -259,7 +259,7 @@ namespace ABM_6.Forms.InvoiceP
                       }
 
                 
-                List<Invoice> List = new List<Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> List = new List<ABM6_Invoice.Defination.Invoice>();
                 if (txtInvNo.Text == "")
                 {
                     MessageBox.Show("Enter InvNO ", "Meassge", MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -27,7 +27,7 @@ namespace ABM_6.Forms.InvoiceP
                 // Ids of 0 or below mean nothing is selected and the rates stay as they are.
                 if (alstItem.SelId > 0)
                 {
-                    ABM6_Item.Item ObjItem = new Item();
+                    ABM6_Item.Item ObjItem = new ABM6_Item.Item();
 
                     ObjItem = Program.ObjItemDL.ReadItem(long.Parse(alstItem.SelId.ToString()));
                     txtSrate.Text = ObjItem.SaleRate1__IM_SRate1.ToString();

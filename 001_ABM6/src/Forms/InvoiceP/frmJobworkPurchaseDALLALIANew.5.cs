@@ -92,7 +92,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 // Read Transaction Table
                 ItemGroup ObjItemGroup = new ItemGroup();
-                Item ObjItem = new Item();
+                ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                 List<JobworkTransaction> lstTrans = new List<JobworkTransaction>();
 
                 lstTrans = ObjJobworkDL.Read_Transaction_ItemForDirectToInvocie(strJobworkId, "");
@@ -231,7 +231,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 // Read Transaction Table
                 ItemGroup ObjItemGroup = new ItemGroup();
-                Item ObjItem = new Item();
+                ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                 List<JobworkTransaction> lstTrans = new List<JobworkTransaction>();
                
                 // The transaction rows come from the same Id and JID pair, so the grid lines match
@@ -306,7 +306,7 @@ namespace ABM_6.Forms.InvoiceP
             long n;
             string stren;
 
-            List<Invoice> lstInvoice;
+            List<ABM6_Invoice.Defination.Invoice> lstInvoice;
             long saveId;
             int strInvoiceNumber;
             try
@@ -348,7 +348,7 @@ namespace ABM_6.Forms.InvoiceP
                     return;
                 }
 
-                lstInvoice = new List<Invoice>();
+                lstInvoice = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (txtInvNo.Text == "")
                 {

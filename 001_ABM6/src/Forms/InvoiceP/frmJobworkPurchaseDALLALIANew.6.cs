@@ -138,7 +138,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                Item oItem = new Item();
+                ABM6_Item.Item oItem = new ABM6_Item.Item();
                 // SelId must parse as Int64, or the catch reports it.
                 oItem = Program.ObjItemDL.ReadItem(Int64.Parse(alstItem.SelId.ToString()));
                 // A zero sale rate leaves whatever rate is already typed.

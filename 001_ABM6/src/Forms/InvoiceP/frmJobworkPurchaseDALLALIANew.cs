@@ -153,7 +153,7 @@ namespace ABM_6.Forms.InvoiceP
             {
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "() ~   Start.");
 
-                Account Accounts = new Account();
+                ABM6_Account.Account Accounts = new ABM6_Account.Account();
 
                 //Master
 
@@ -516,7 +516,7 @@ namespace ABM_6.Forms.InvoiceP
                 string strAccountno = "0";
                 strAccountno = Program.oGlobal.jobworkpurchaseAcc.ToString();
 
-                List<Account> terms = new List<Account>();
+                List<ABM6_Account.Account> terms = new List<ABM6_Account.Account>();
 
                 string strsingleaccount = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "PurchaseJobworkNewProcess", "SingleSalesAcc", "T");
 

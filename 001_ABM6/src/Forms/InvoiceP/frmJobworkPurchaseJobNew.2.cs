@@ -386,9 +386,9 @@ namespace ABM_6.Forms.InvoiceP
             try {
                 if (SaveFlag == "New")
                 {
-                    Challan objChallanSelItem = new Challan();
+                    ABM6_Challan.Defination.Challan objChallanSelItem = new ABM6_Challan.Defination.Challan();
                     ChallanTransaction objTranChallanSelItem = new ChallanTransaction();
-                    Item item = new Item();
+                    ABM6_Item.Item item = new ABM6_Item.Item();
                     string Itmnm = alstItem.SelText;
                     string aa = cmbGroup.Text;                    
                     // Design id and name come from columns 6 and 7 of the current row, pieces from
@@ -404,7 +404,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     PChallan objPChallanSelItem = new PChallan();
                     ChallanTransaction objTranChallanSelItem = new ChallanTransaction();
-                    Item item = new Item();
+                    ABM6_Item.Item item = new ABM6_Item.Item();
                     // Outside New mode, the item and group names are read again from the item
                     // store, not taken from the grid.
                     item = Program.ObjItemDL.ReadItem(ItemId);
@@ -488,7 +488,7 @@ namespace ABM_6.Forms.InvoiceP
                 int Grpitem;
                 int Tcount = ObjlstChallanTran.Count;
                 ItemGroup itmgrp = new ItemGroup();
-                Item itm = new Item();
+                ABM6_Item.Item itm = new ABM6_Item.Item();
 
                 // Row positions restart at 1 for each note, so the items of a later note are
                 // inserted at the same positions, ahead of those already added.
@@ -723,7 +723,7 @@ namespace ABM_6.Forms.InvoiceP
 
                lType = Program.oGlobal.GrpTdsGroup.ToString();
            
-               List<Account> ObjAccountlst = new List<Account>();
+               List<ABM6_Account.Account> ObjAccountlst = new List<ABM6_Account.Account>();
 
                ObjAccountlst = Program.ObjAccountDL.ReadAllAccountByGroupNo(lType.ToString(), "", "", "");
                // The "----" entry with value 0 is always first, so a bill with no deduction

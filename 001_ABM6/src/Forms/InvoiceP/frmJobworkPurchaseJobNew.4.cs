@@ -374,7 +374,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 if (lngAccid > 0)
                 {
-                    Account objacc = new Account();
+                    ABM6_Account.Account objacc = new ABM6_Account.Account();
                     objacc = Program.ObjAccountDL.ReadAccountNew(lngAccid);
 
 

@@ -138,7 +138,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                Item itm = new Item();
+                ABM6_Item.Item itm = new ABM6_Item.Item();
                 itm = Program.ObjItemDL.ReadItem(long.Parse(alstItem.SelId.ToString()));
                 // A zero rate leaves txtRate unchanged, so an item with no master rate keeps
                 // whatever rate was typed.

@@ -53,7 +53,7 @@ namespace ABM_6.Forms.InvoiceP
             try
             {
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
-                Account AccountMast = new ABM6_Account.Account();
+                ABM6_Account.Account AccountMast = new ABM6_Account.Account();
 
                 MasterLogString += "Master Set_DataObject Start : ";
 
@@ -378,7 +378,7 @@ namespace ABM_6.Forms.InvoiceP
                 cmbsales.Items.Clear();
                 String AccId1 = "0";
                 AccId1 = Program.oGlobal.jobworkpurchaseAcc.ToString();
-                List<Account> ListSA = new List<Account>();
+                List<ABM6_Account.Account> ListSA = new List<ABM6_Account.Account>();
 
                 string Confiquration = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "PurchaseJobworkNewProcess", "SingleSalesAcc", "T");
 

@@ -578,9 +578,9 @@ namespace ABM_6.Forms.InvoiceP
             {
                 if (SaveFlag == "New")
                 {
-                    Challan ObjChallan = new Challan();
+                    ABM6_Challan.Defination.Challan ObjChallan = new ABM6_Challan.Defination.Challan();
                     ChallanTransaction ObjChallanTranDL = new ChallanTransaction();
-                    Item ObjItemDL = new Item();
+                    ABM6_Item.Item ObjItemDL = new ABM6_Item.Item();
                     string txtItemText = alstItem.SelText;
                     string ItemGrpText = cmbGroup.Text;
                     // Reads columns 6, 7, 28, 34 and 21, which is the layout written by the
@@ -595,8 +595,8 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     PChallan ObjChallan = new PChallan();
                     ChallanTransaction ObjChallanTranDL = new ChallanTransaction();
-                    Item ObjItemDL = new Item();
-                    ObjItemDL = (Item)Program.ObjItemDL.ReadItem(ItemId);
+                    ABM6_Item.Item ObjItemDL = new ABM6_Item.Item();
+                    ObjItemDL = (ABM6_Item.Item)Program.ObjItemDL.ReadItem(ItemId);
                     alstItem.SelText = ((baseItem)ObjItemDL).Name__IM_ItemName;
                     this.alstItem.SelId = Convert.ToInt32(((baseItem)ObjItemDL).Id__IM_ItemId);
 
@@ -683,7 +683,7 @@ namespace ABM_6.Forms.InvoiceP
             try
             {
                 ItemGroup ObjItemGrp = new ItemGroup();
-                Item ObjItem = new Item();
+                ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                 int DataCOunt = ObjlstChallanTran.Count;
                 int DataCoutTran;
                 int ValueId, GRPID;

@@ -52,7 +52,7 @@ public partial class frmJobworkPurchaseNewVALVIVEL : Form
             txtRemarks.Text = Job.Remarks1__IM_Remarks1;
 
 
-            Item Itm = new Item();
+            ABM6_Item.Item Itm = new ABM6_Item.Item();
             List<JobworkTransaction> JTList = new List<JobworkTransaction>();
             // Transactions are read with the field strJobworkId, not the Id parameter used for the
             // header above. The header and the items therefore match only when both hold the same

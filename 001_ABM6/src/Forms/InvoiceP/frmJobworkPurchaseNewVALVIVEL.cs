@@ -45,7 +45,7 @@ namespace ABM_6.Forms.InvoiceP
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   Start.");
                 ObjInvoice.UserId__IM_UserId = Program.UserId;
                 ObjInvoice.Year__IM_Year = Program.CurrentYear;
-                Account ObjAccount = new Account();
+                ABM6_Account.Account ObjAccount = new ABM6_Account.Account();
 
                 // Saving stops early when no worker is chosen. All later fields keep whatever
                 // values they held from before.
@@ -369,7 +369,7 @@ namespace ABM_6.Forms.InvoiceP
                 cmbsales.Items.Clear();
                 string lstaccid = "0";
                 lstaccid = Program.oGlobal.jobworkpurchaseAcc.ToString();
-                List<Account> ObjAcc = new List<Account>();
+                List<ABM6_Account.Account> ObjAcc = new List<ABM6_Account.Account>();
                 // The group numbers are joined with a comma into one list for
                 // ReadAllAccountByGroupNo.
                 string g = Program.oGlobal.GrpPurchase.ToString() + "," + Program.oGlobal.GrpDirectExp.ToString();
@@ -421,7 +421,7 @@ namespace ABM_6.Forms.InvoiceP
                 cmbTDS.Items.Clear();
                 string lstaccid = "0";
                 lstaccid = Program.oGlobal.GrpTdsGroup.ToString();
-                List<Account> ObjAcc = new List<Account>();
+                List<ABM6_Account.Account> ObjAcc = new List<ABM6_Account.Account>();
 
                 ObjAcc = Program.ObjAccountDL.ReadAllAccountByGroupNo(lstaccid.ToString(), "", "", "");
                 int j = 0;

@@ -64,7 +64,7 @@ namespace ABM_6.Forms.InvoiceP
 
 
                 ItemGroup Iobj = new ItemGroup();
-                Item Iobj2 = new Item();
+                ABM6_Item.Item Iobj2 = new ABM6_Item.Item();
 
                 List<JobworkTransaction> Jobj_Rows = new List<JobworkTransaction>();
                 Jobj_Rows = ObjJobworkDL.Read_Transaction_ItemForDirectToJobwork(strJobworkId);
@@ -182,7 +182,7 @@ namespace ABM_6.Forms.InvoiceP
                 // transport, city and credit days keep whatever they showed before.
                 if (intId > 0)
                 {
-                    Account aobj = new Account();
+                    ABM6_Account.Account aobj = new ABM6_Account.Account();
                     aobj = Program.ObjAccountDL.ReadAccountNew(intId);
 
                     // int.Parse throws if the account has no numeric agent id, and the catch block
@@ -389,7 +389,7 @@ namespace ABM_6.Forms.InvoiceP
                 }
 
 
-                List<Invoice> Jrows = new List<Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> Jrows = new List<ABM6_Invoice.Defination.Invoice>();
                 if (txtInvNo.Text == "")
                 {
                     MessageBox.Show("Enter InvNO ", "Meassge", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);

@@ -441,7 +441,7 @@ namespace ABM_6.Forms.InvoiceP
                 string GrpStr = "0";
                 GrpStr = Program.oGlobal.jobworkpurchaseAcc.ToString();
 
-                List<Account> ObjAccount = new List<Account>();
+                List<ABM6_Account.Account> ObjAccount = new List<ABM6_Account.Account>();
 
                 // Both the purchase group and the direct expense group are searched, but only the
                 // two configured account ids are kept.
@@ -493,7 +493,7 @@ namespace ABM_6.Forms.InvoiceP
                 string GrpStr = "0";
                 GrpStr = Program.oGlobal.GrpTdsGroup.ToString();
 
-                List<Account> ObjAccount = new List<Account>();
+                List<ABM6_Account.Account> ObjAccount = new List<ABM6_Account.Account>();
                 ObjAccount = Program.ObjAccountDL.ReadAllAccountByGroupNo(GrpStr.ToString(), "", "", "");
 
                 if (ObjAccount.Count > 0)

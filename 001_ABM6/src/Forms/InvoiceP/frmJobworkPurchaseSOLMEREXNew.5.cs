@@ -67,7 +67,7 @@ namespace ABM_6.Forms.InvoiceP
                 txtRemarks.Text = objJobwork.Remarks1__IM_Remarks1;
 
                 ItemGroup objItemGroup = new ItemGroup();
-                Item objItem = new Item();
+                ABM6_Item.Item objItem = new ABM6_Item.Item();
                 List<JobworkTransaction> lstTransaction = new List<JobworkTransaction>();
                 lstTransaction = ObjJobworkDL.Read_Transaction_ItemForDirectToInvocie(strJobworkId, "");
                 for (int i = 0; i < lstTransaction.Count; i++)
@@ -178,7 +178,7 @@ namespace ABM_6.Forms.InvoiceP
                 txtRemarks.Text = objJobwork.Remarks1__IM_Remarks1;
 
                 ItemGroup objItemGroup = new ItemGroup();
-                Item objItem = new Item();
+                ABM6_Item.Item objItem = new ABM6_Item.Item();
                 List<JobworkTransaction> lstTransaction = new List<JobworkTransaction>();
                 lstTransaction = ObjJobworkDL.Read_Transaction_ItemForDirectToInvocie(Id, JID);
                 for (int i = 0; i < lstTransaction.Count; i++)
@@ -239,7 +239,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             long ItemResult = 0;
             string strMsg = "";
-            List<Invoice> lstInvoiceMaster = new List<Invoice>();
+            List<ABM6_Invoice.Defination.Invoice> lstInvoiceMaster = new List<ABM6_Invoice.Defination.Invoice>();
             try
             {
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.  SaveFlag : " + SaveFlag);
@@ -278,7 +278,7 @@ namespace ABM_6.Forms.InvoiceP
 
 
 
-                lstInvoiceMaster = new List<Invoice>();
+                lstInvoiceMaster = new List<ABM6_Invoice.Defination.Invoice>();
                 if (txtInvNo.Text == "")
                 {
                     MessageBox.Show("Enter InvNO ", "Meassge", MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -368,7 +368,7 @@ namespace ABM_6.Forms.InvoiceP
                 cmbsales.Items.Clear();
                 string TmpName = "0";
                 TmpName = Program.oGlobal.jobworkpurchaseAcc.ToString();
-                List<Account> objGroup = new List<Account>();
+                List<ABM6_Account.Account> objGroup = new List<ABM6_Account.Account>();
 
                 objGroup = Program.ObjAccountDL.ReadAccountAll(TmpName.ToString());
 

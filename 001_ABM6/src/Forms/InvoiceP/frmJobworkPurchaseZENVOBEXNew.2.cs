@@ -418,7 +418,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 if (SaveFlag == "New")
                 {
-                    oChallan = new Challan();
+                    oChallan = new ABM6_Challan.Defination.Challan();
                     oChlTran = new ABM6_Challan.ChallanTransaction();
                     oItem = new ABM6_Item.Item();
                     string O = alstItem.SelText;
@@ -514,7 +514,7 @@ namespace ABM_6.Forms.InvoiceP
             {
                 int ItemId, GrpId;
                 ItemGroup oItemGroup = new ItemGroup();
-                Item oItem = new Item();
+                ABM6_Item.Item oItem = new ABM6_Item.Item();
                 int TotCount = ObjlstChallanTran.Count;
                 for (int a = 0; a < TotCount; a++)
                 {
@@ -771,7 +771,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 // Only accounts under the configured TDS group are listed.
                 grpNo = Program.oGlobal.GrpTdsGroup.ToString();
-                List<Account> ObjCmbList = new List<Account>();
+                List<ABM6_Account.Account> ObjCmbList = new List<ABM6_Account.Account>();
                 ObjCmbList = Program.ObjAccountDL.ReadAllAccountByGroupNo(grpNo.ToString(), "", "", "");
 
                 // With no accounts in that group the combo stays empty and no default text is set,

@@ -67,7 +67,7 @@ namespace ABM_6.Forms.InvoiceP
                 txtRemarks.Text = ObjJB.Remarks1__IM_Remarks1;
 
                 ItemGroup ItemGroupObj = new ItemGroup();
-                Item ItemObj = new Item();
+                ABM6_Item.Item ItemObj = new ABM6_Item.Item();
                 
                 List<ABM6_Invoice.Defination.JobworkTransaction> lstItemTransaction = new List<ABM6_Invoice.Defination.JobworkTransaction>();
                 lstItemTransaction = ObjJobworkDL.Read_Transaction_ItemForDirectToInvocie_ZENVOBEX(Id, JID);

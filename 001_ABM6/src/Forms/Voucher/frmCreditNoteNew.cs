@@ -354,6 +354,7 @@ namespace ABM_6.Forms.Voucher
                 }
 
                 ObjCreditNote.CustomerAmount = Convert.ToDouble(txtAmt.Text);
+                ObjCreditNote.CashBankAmount = ObjCreditNote.CustomerAmount - ObjCreditNote.Account2Amt - ObjCreditNote.Account3Amt - ObjCreditNote.Account4Amt - ObjCreditNote.Account5Amt;
                 ObjCreditNote.Remarks__V_Remarks = txtRemarks.Text;
 
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   End.");

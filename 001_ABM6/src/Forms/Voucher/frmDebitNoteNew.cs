@@ -379,6 +379,7 @@ namespace ABM_6.Forms.Voucher
                 // txtAmt is not blank-checked here. ValidateNew has already required it to be
                 // non-empty.
                 ObjDebit.CustomerAmount = Convert.ToDouble(txtAmt.Text);
+                ObjDebit.CashBankAmount = ObjDebit.CustomerAmount - ObjDebit.Account2Amt - ObjDebit.Account3Amt - ObjDebit.Account4Amt - ObjDebit.Account5Amt;
                 ObjDebit.Remarks__V_Remarks = txtRemarks.Text;
                 ObjDebit.RefNo__V_RefNo =txtRefNo.Text;
                 Program.oGlobal.objLog.WriteLog(Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   End.");

@@ -1661,7 +1661,7 @@ namespace ABM_6.Forms.Voucher
             {
                 String GroupNo = "";
                 GroupNo = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "PaymentAgencyNew", "Group2", "");
-                long acc2 = long.Parse(ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "PaymentAgencyNew", "Account2", "").ToString());
+                long acc2 = long.Parse(ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "PaymentAgencyNew", "Account2", "0").ToString());
                 alstAccount2.X_Axis = gbWork.Location.X + 355;
                 alstAccount2.Y_Axis = gbWork.Location.Y + 140;
                 alstAccount2.W_Width = 300;
@@ -1715,7 +1715,7 @@ namespace ABM_6.Forms.Voucher
             {
                 String GroupNo = "";
                 GroupNo = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "PaymentAgencyNew", "Group3", "");
-                    long acc3 = long.Parse(ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "PaymentAgencyNew", "Account3", "").ToString());
+                    long acc3 = long.Parse(ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "PaymentAgencyNew", "Account3", "0").ToString());
                     alstAccount3.X_Axis = gbWork.Location.X + 355;
                     alstAccount3.Y_Axis = gbWork.Location.Y + 165;
                     alstAccount3.W_Width = 300;

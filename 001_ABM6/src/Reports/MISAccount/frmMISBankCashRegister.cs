@@ -200,8 +200,9 @@ namespace ABM_6.Reports.MISAccount
             if (ObjFilter.AgentId > 0)
                 StrQuery += "  AND IM.IM_AgentId = " + ObjFilter.AgentId + "  " + System.Environment.NewLine;
 
-            // The city is escaped because it is placed inside single quotes in the SQL text.
-            if (ObjFilter.City != "")
+            // The city is escaped because it is placed inside single quotes in the SQL text. This
+            // screen has no city box, so the city is unset and the filter stays out.
+            if (!string.IsNullOrEmpty(ObjFilter.City))
                 StrQuery += " and  AD.AD_City ='" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(ObjFilter.City ?? "") + "' " + System.Environment.NewLine;
 
 

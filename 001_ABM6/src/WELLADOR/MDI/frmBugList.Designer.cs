@@ -502,7 +502,7 @@ namespace ABM_6.MDI
             cmd1.ExecuteNonQuery();
 
            
-            Insert_reference_transaction();
+            ObjReceiptDL.GetBankAmount();
         }
     }
 }

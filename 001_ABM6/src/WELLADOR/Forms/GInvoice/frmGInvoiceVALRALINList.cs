@@ -132,8 +132,8 @@ namespace ABM_6.Forms.GInvoice
                     return true;
                 }
 
-                List<Account> oAccount = new List<Account>();
-                List<Invoice> oInvoice = new List<Invoice>();
+                List<ABM6_Account.Account> oAccount = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> oInvoice = new List<ABM6_Invoice.Defination.Invoice>();
                 if (SelInvNo != "")
                 {
                     // oAccount is filled alongside the returned invoices and read by the same
@@ -275,8 +275,8 @@ namespace ABM_6.Forms.GInvoice
                     return true;
                 }
 
-                List<Account> oAccount = new List<Account>();
-                List<Invoice> oInvoice = new List<Invoice>();
+                List<ABM6_Account.Account> oAccount = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> oInvoice = new List<ABM6_Invoice.Defination.Invoice>();
                 if (SelInvNo != "")
                 {
                     oInvoice = Program.ObjInvoiceDL.ReadAll_SelectedCustomerNum(ref oAccount, SelInvNo);
@@ -401,8 +401,8 @@ namespace ABM_6.Forms.GInvoice
                     MessageBox.Show("Select any Record.... ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return true;
                 }
-                List<Account> oAccount = new List<Account>();
-                List<Invoice> oInvoice = new List<Invoice>();
+                List<ABM6_Account.Account> oAccount = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> oInvoice = new List<ABM6_Invoice.Defination.Invoice>();
                 if (SelInvNo != "")
                 {
                     oInvoice = Program.ObjInvoiceDL.ReadAll_SelectedAgentName(ref oAccount, SelInvNo);
@@ -531,8 +531,8 @@ namespace ABM_6.Forms.GInvoice
                     return true;
                 }
 
-                List<Account> oAccount = new List<Account>();
-                List<Invoice> oInvoice = new List<Invoice>();
+                List<ABM6_Account.Account> oAccount = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> oInvoice = new List<ABM6_Invoice.Defination.Invoice>();
                 if (SelInvNo != "")
                 {
                     oInvoice = Program.ObjInvoiceDL.ReadAll_SelectedAgentName(ref oAccount, SelInvNo);
