@@ -36,6 +36,9 @@ namespace ABM6.Tests
                 new LorraTor.DatabaseField(Program.MyCmp2).WriteDBStructIni();
                 structWritten = true;
             }
+            // Report viewers another test left open would be taken for the ones a test opens.
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Namespace == "ABM_6.Reports.Master").ToList())
+                f.Close();
             MessageBoxes.CloseAll();
             string ignored;
             while (MessageBoxes.Texts.TryDequeue(out ignored)) { }

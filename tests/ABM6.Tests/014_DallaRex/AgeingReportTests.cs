@@ -34,7 +34,7 @@ namespace ABM6.Tests
             TestDb.Exec("insert into account_master (AM_AccId, AM_AccName, AM_GrpNo, AM_DeleteFlag) values (@p0, @p1, @p2, 'F')", id, name, Grp);
             TestDb.Exec("insert into account_detail (AD_AccId) values (@p0)", id);
             TestDb.Exec("insert into account_balance (AB_AccId, AB_Year, AB_Closing, AB_ClosingSign) values (@p0, @p1, @p2, 'D')", id, Year, closing);
-            TestDb.Exec("insert into reference (R_AccId, R_Type, R_Clear) values (@p0, 'I', 'F')", id);
+            TestDb.Exec("insert into reference (R_Id, R_AccId, R_Type, R_Clear) values (@p0, @p0, 'I', 'F')", id);
             // 10, 45 and 120 days past due: bands 1 (<=30), 2 (31-60) and 4 (past 90, the band
             // after the last limit).
             int n = 0;
