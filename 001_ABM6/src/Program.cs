@@ -146,6 +146,7 @@ namespace ABM_6
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Weldano.MonoListControl.Install();
+            Weldano.MonoDataGridView.Install();
 
             OSFlag = (Environment.OSVersion.Platform == PlatformID.Win32NT && Environment.OSVersion.Version.Major == 5) ? "XP" : "";
 

@@ -2719,7 +2719,7 @@ namespace ABM_6.Forms.Challan
                     {
                         ch = 'N';
                     }
-                    Delete = ObjChallanDL.InsertData_FromChallan_ToRptInvoice(Id, Originaldup, p, PrintFlag,ch);
+                    ObjChallanDL.InsertData_FromChallan_ToRptInvoice(Id, Originaldup, p, PrintFlag,ch);
                 }
                 if (Counter == 0)
                 {

@@ -753,7 +753,7 @@ namespace ABM_6.Forms.GInvoice
                                 // on disk are collected so their PDF can be produced.
                                 if (File.Exists(strpath))
                                 {
-                                    Process.Start(strpath);
+                                    System.Diagnostics.Process.Start(strpath);
                                 }
                                 else
                                 {

@@ -1084,13 +1084,13 @@ namespace ABM_6.Forms.GInvoice
                             for (int j = 0; j < itemType.Length; j++)
                             {
                                 Originaldup = itemType[j].ToString();
-                                rtn = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(intTemp, Originaldup, Rate, PrintFlag,ChkRef);
+                                Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(intTemp, Originaldup, Rate, PrintFlag,ChkRef);
 
                             }
                     }
                     else
                     {
-                        rtn = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(intTemp, Originaldup, Rate, PrintFlag,ChkRef);
+                        Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(intTemp, Originaldup, Rate, PrintFlag,ChkRef);
                     }
                 }
 

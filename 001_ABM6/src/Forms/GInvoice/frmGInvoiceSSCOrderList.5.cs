@@ -396,7 +396,7 @@ namespace ABM_6.Forms.GInvoice
                 }
 
 
-                List<Account> l = new List<Account>();
+                List<ABM6_Account.Account> l = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> l1 = new List<ABM6_Invoice.Defination.Invoice>();
                 if (ids != "")
                 {
@@ -820,7 +820,7 @@ namespace ABM_6.Forms.GInvoice
                     case DialogResult.Yes:
                         // UpdateAFlag is set to "F" before the commission form opens.
                         UpdateAFlag = "F";
-                        ABM_6.Forms.Commission.frmGAgentcommNew frm = new ABM_6.Forms.Commission.frmGAgentcommNew();
+                        ABM_6.Forms.Invoice.frmAgentcommNew frm = new ABM_6.Forms.Invoice.frmAgentcommNew();
                         // DirectFlag "T" together with strChallanId hands the already-chosen
                         // invoices to the commission form.
                         frm.DirectFlag = "T";

@@ -212,7 +212,7 @@ namespace ABM_6.Forms.GInvoice
                     return true;
                 }
 
-                List<Account> ac = new List<Account>();
+                List<ABM6_Account.Account> ac = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> ai = new List<ABM6_Invoice.Defination.Invoice>();
                 if (str != "")
                 {

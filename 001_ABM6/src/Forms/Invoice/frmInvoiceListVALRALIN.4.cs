@@ -32,7 +32,7 @@ namespace ABM_6.Forms.Invoice
                 int rowCount = dataGridView1.Rows.Count;
                 string strIds = "", strIds1 = "";
                 List<long> InvoiceId = new List<long>();
-                List<ABM6_Challan.Defination.rpt_invoice> Rpt_invoice_list = new List<ABM6_Challan.Defination.rpt_invoice>();
+                List<ABM6_Quote.Defination.rpt_invoice> Rpt_invoice_list = new List<ABM6_Quote.Defination.rpt_invoice>();
                 int flag = 0;
                 // The report table is cleared before this run's rows are inserted, so the report
                 // shows only the current selection.
@@ -48,7 +48,7 @@ namespace ABM_6.Forms.Invoice
                             // Counts the rows added. Zero means nothing is saved or shown, and the
                             // warning is raised instead.
                             flag++;
-                            ABM6_Challan.Defination.rpt_invoice objinvRptinvoice = new ABM6_Challan.Defination.rpt_invoice();
+                            ABM6_Quote.Defination.rpt_invoice objinvRptinvoice = new ABM6_Quote.Defination.rpt_invoice();
                             // Blank cells are skipped throughout, so the matching field keeps its
                             // default value.
                             if (dataGridView1[2, i].Value != null && dataGridView1[2, i].Value.ToString() != "")

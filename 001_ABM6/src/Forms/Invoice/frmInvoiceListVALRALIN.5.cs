@@ -27,7 +27,6 @@ namespace ABM_6.Forms.Invoice
         private TextBox txtAmountTo;
         private TextBox txtAmountFrom;
         private string LogMessage;
-        public string FilterFlag;
         public string Originaldup;
         public string[] itemType;
         public string[] ReportNameInvoice;
@@ -832,7 +831,7 @@ namespace ABM_6.Forms.Invoice
                 long BillNo;
                 string BillNos = "", FileName;
 
-                List<Account> lstAcc = new List<Account>();
+                List<ABM6_Account.Account> lstAcc = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> lstInv = new List<ABM6_Invoice.Defination.Invoice>();
                 string SMSText1, SMSText2, MobNo;
                 bool flag = false;
@@ -861,7 +860,7 @@ namespace ABM_6.Forms.Invoice
                     BillNos = "";
                 }
 
-                lstAcc = new List<Account>();
+                lstAcc = new List<ABM6_Account.Account>();
                 lstInv = new List<ABM6_Invoice.Defination.Invoice>();
                 if (BillNos != "")
                 {

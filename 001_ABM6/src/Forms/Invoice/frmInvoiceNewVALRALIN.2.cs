@@ -51,7 +51,7 @@ namespace ABM_6.Forms.Invoice
                  // ObjInvoice is changed. Any exception is caught, shown and logged, so the caller
                  // gets no signal of failure and ObjInvoice may be left partly filled.
                  Program.oGlobal.objLog.WriteLog("" + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   " + "Start.");
-                Account Acc = new Account();
+                ABM6_Account.Account Acc = new ABM6_Account.Account();
                 if (alstcustomerNew.SelText == "")
                 {
                     MessageBox.Show("Please Select customer", "Message", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);

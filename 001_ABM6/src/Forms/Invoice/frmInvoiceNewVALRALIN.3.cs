@@ -15,10 +15,6 @@ namespace ABM_6.Forms.Invoice
 {
     public partial class frmInvoiceNewVALRALIN : Form
     {
-        public frmInvoiceNewVALRALIN()
-        {
-            InitializeComponent();
-        }
         #region Events
 
         #region alstCustomerNew_SelIndexChanged
@@ -35,7 +31,7 @@ namespace ABM_6.Forms.Invoice
                 // leaves every field as it is.
                 if (id > 0)
                 {
-                    Account ObjAccount = new Account();
+                    ABM6_Account.Account ObjAccount = new ABM6_Account.Account();
                     LedgerDL ObjLDL = new LedgerDL(Program.MyCmp2, Program.oGlobal);
                     ObjAccount = Program.ObjAccountDL.ReadAccountNew(id);
 
@@ -174,7 +170,7 @@ namespace ABM_6.Forms.Invoice
 
 
                 int index = 0;
-                List<Account> lstSalesAcc = new List<Account>();
+                List<ABM6_Account.Account> lstSalesAcc = new List<ABM6_Account.Account>();
 
                 lstSalesAcc = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.GrpSales.ToString(), "", "", "");
                 //Fill Combo with List
@@ -670,7 +666,7 @@ namespace ABM_6.Forms.Invoice
         }
         #endregion
         #region Fill Challan Transaction
-        public void Fill_TransactionINvoice(List<Challan> ObjlstChallanTran)
+        public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
             try
             {

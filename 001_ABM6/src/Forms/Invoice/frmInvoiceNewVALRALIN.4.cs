@@ -12,37 +12,6 @@ namespace ABM_6.Forms.Invoice
 {
     public partial class frmInvoiceNewVALRALIN : Form
         {
-        #region Fields
-        private ABM6_Invoice.Defination.Invoice ObjInvoice;
-        private string LogMessage;
-        public long GvId = 0, ItemId = 0;
-        public string SaveFlag;
-        private bool blnGridChanged = false;
-        private ComboBox cmbSales;
-        private TextBox txtCity;
-        private DataGridView dataGridView1;
-        private TextBox txtRemarks;
-        private DateTimePicker dtpLrDate;
-        private DateTimePicker dtpDate;
-        private TextBox txtChallanNo;
-        private TextBox txtInvNo;
-        private TextBox txtSuffix;
-        private TextBox txtPrefix;
-        private ObbeNix.ObbeNix alstAgent;
-        private ObbeNix.ObbeNix alstTrasport;
-        private ObbeNix.ObbeNix alstDelivery;
-        private TextBox txtNoOfBales;
-        private TextBox txtBaleNo;
-        private ObbeNix.ObbeNix alstHaste;
-        private TextBox txtTransport;
-        private CheckBox chkPrintPreview;
-        private ComboBox cmbCashCredit;
-        private ComboBox cmbGroup;
-        private ObbeNix.ObbeNixGrid alstcustomerNew;
-        private DateTimePicker dtpOrderDate;
-        private ComboBox cmbGodwon;
-        public string DirectFlag;
-        #endregion
 
         /// <summary>
         /// Resets the form for a new invoice. The cash/credit and shop/godown lists are rebuilt on

@@ -247,7 +247,7 @@ namespace ABM_6.Forms.Invoice
                 
                 if (alstItem.SelId > 0)
                 {
-                    Item MyItem=new Item ();
+                    ABM6_Item.Item MyItem=new ABM6_Item.Item ();
                     RateList Rate= new RateList();
                     
                     // The INI key ItemRateType picks the rate source: "5" rate list from
@@ -728,7 +728,7 @@ namespace ABM_6.Forms.Invoice
                 if (SelectedAgentId > 0)
                 {
 
-                    Account MyAgent = new Account();
+                    ABM6_Account.Account MyAgent = new ABM6_Account.Account();
                     MyAgent = Program.ObjAccountDL.ReadAccountNew(SelectedAgentId);
                     // The commission box is only overwritten when the agent has a commission;
                     // otherwise the earlier value stays.

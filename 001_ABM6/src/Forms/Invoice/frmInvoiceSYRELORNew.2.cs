@@ -19,7 +19,6 @@ namespace ABM_6.Forms.Invoice
 
         #region "Variables"
 
-        private IContainer components = null;
         public string MasterLogString = "", TransactionLogString = "";
         private baseAccount ObjAccount = new baseAccount();
         private ABM6_Invoice.Defination.Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();
@@ -191,7 +190,7 @@ namespace ABM_6.Forms.Invoice
                 Program.oGlobal.objLog.WriteLog(Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
                 ObjInvoice.UserId__IM_UserId = Program.UserId;
                 ObjInvoice.Year__IM_Year = Program.CurrentYear;
-                Account ObjCustomer = new Account();
+                ABM6_Account.Account ObjCustomer = new ABM6_Account.Account();
                 AmisysItem ObjSales = (AmisysItem)cmbSales.SelectedItem;
                 var SalesAcc = ObjSales.Value;
                 // An exception is thrown here if no sales account is selected in cmbSales.
@@ -559,7 +558,7 @@ namespace ABM_6.Forms.Invoice
                 // pending-invoice grid unchanged.
                 if (idd > 0)
                 {
-                    Account ObjAccount = new Account();
+                    ABM6_Account.Account ObjAccount = new ABM6_Account.Account();
                     ObjAccount = Program.ObjAccountDL.ReadAccountNew(idd);
                     // Selecting a customer overwrites the agent, transport and city with the
                     // customer's saved defaults.
@@ -644,7 +643,7 @@ namespace ABM_6.Forms.Invoice
             {
                  cmbSales.Items.Clear();
                 long GoodsReturnAcc =Program.oGlobal.GoodsReturnAcc ;
-                List<Account> LstSales = new List<Account>();
+                List<ABM6_Account.Account> LstSales = new List<ABM6_Account.Account>();
                 LstSales = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.GrpSales.ToString(), "", "","");
                 if (LstSales.Count > 0)
                 {

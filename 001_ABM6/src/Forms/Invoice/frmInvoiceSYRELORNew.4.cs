@@ -16,42 +16,7 @@ namespace ABM_6.Forms.Invoice
     {
         #region properties
 
-        private ComboBox cmbSales;
-        private TextBox txtid;
-        private DataGridView dataGridView1;
-        private ComboBox cmbGroup;
-        private TextBox txtRemarks;
-        private DateTimePicker dtpChallanDate;
-        private DateTimePicker dtpLrDate;
-        private DateTimePicker dtpDate;
-        private TextBox txtChallanNo;
-        private TextBox txtLrNo;
-        private TextBox txtInvNo;
-        private TextBox txtInvoiceNo;
-        private TextBox txtSuffix;
-        private TextBox txtPrefix;
-        private ObbeNix.ObbeNix alstAgent;
-        private ObbeNix.ObbeNix alstTrasport;
-        private ObbeNix.ObbeNix alstDelivery;
-        private TextBox txtBaleNo;
-        private ObbeNix.ObbeNix alstHaste;
-        private TextBox txtDeliveryAt;
-        private TextBox txtTransport;
-        private CheckBox chkPrintPreview;
-        private TextBox txtTotal = null;
-        private ComboBox cmbCashCredit;
-        private DataGridView DataGridView2;
-        ObbeNix.ObbeNixGrid alstCustomer;
-        string LogMessage;
-        public long GvId = 0;
-        public long ItemId = 0;
         public string Originaldup = "Origional";
-        public string[] itemType;
-        public string[] ReportNameInvoice;
-        public string SaveFlag = "";
-        Boolean blnGridChanged = false;
-        private ABM6_Invoice.Defination.Invoice ObjInvoice;
-        List<ABM6_reference.referenceM> ObjreferenceMLst;
         #endregion
         #region functions
         public void Fill_ControlsWithData(long Id)

@@ -122,7 +122,6 @@ namespace ABM_6.Forms.Invoice
         public long ItemId;
         public int GrpId;
         public int DesginId;
-        public string Originaldup;
         /// <summary>
         /// The array fields below start out null until something assigns them, so code reading them
         /// must handle null first.

@@ -27,7 +27,6 @@ namespace ABM_6.Forms.Invoice
     public partial class frmInvoiceVATMtrsNew : Form
     {
 
-        private IContainer components = null;
 
         public string Flag = "N";
         public string SFlag = "F";
@@ -77,7 +76,7 @@ namespace ABM_6.Forms.Invoice
                 // cmbSales, cmbtaxtype and cmbInvType must have a selection. A null SelectedValue
                 // throws and is caught below.
                 ObjInvoice.SalesAccId__IM_SalesAccId = Int32.Parse(cmbSales.SelectedValue.ToString());
-                ObjInvoice.CustomerId__IM_CustId = (long)alstcustomerNew.SelId;
+                ObjInvoice.CustomerId__IM_CustId = (int)alstcustomerNew.SelId;
                 MasterLogString = MasterLogString + "Customer Id :" + alstcustomerNew.SelId.ToString() + " ,";
                 MasterLogString = MasterLogString + "Customer Name :" + alstcustomerNew.SelText.ToString() + " ,";
 

@@ -11,9 +11,6 @@ namespace ABM_6.Forms.Invoice
 
         #region Variables
 
-        private DataGridView dataGridView1;
-        string LogMessage;
-        private ABM6_Invoice.Defination.Invoice ObjInvoice;
               #endregion
         #region Functions
 

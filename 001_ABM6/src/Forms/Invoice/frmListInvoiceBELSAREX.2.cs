@@ -18,7 +18,6 @@ namespace ABM_6.Forms.Invoice
     {
           #region Variables
         public string UpdateAFlag = "T";
-        private System.ComponentModel.IContainer components = null;
 
         Weldano.InvoiceFilter ObjInvoiceFilter = new Weldano.InvoiceFilter();
         ToolTip DescTip = new ToolTip();

@@ -11,28 +11,6 @@ namespace ABM_6.Forms.Invoice
 {
     public partial class frmListInvoiceBELSAREX : System.Windows.Forms.Form
     {
-        private System.Windows.Forms.ComboBox cmbFilter;
-        private System.Windows.Forms.GroupBox gbWork;
-        private System.Windows.Forms.DataGridView dataGridView1;
-        private System.Windows.Forms.TextBox txtTransport;
-        private System.Windows.Forms.CheckBox chkPrintPreview;
-        private System.Windows.Forms.RadioButton optWithoutAdd;
-        private System.Windows.Forms.RadioButton OptWithAddress;
-        private System.Windows.Forms.CheckBox chkwithRate;
-        private System.Windows.Forms.ComboBox cmbInvoiceType;
-        private System.Windows.Forms.ComboBox cmbPrintList;
-        private System.Windows.Forms.CheckBox chkSelectAll;
-        private AmisysPeriodL.AmisysPeriodL amPeriod;
-        private System.Windows.Forms.ComboBox CmbUser;
-        private System.Windows.Forms.CheckBox chkshowLastyer;
-        private ObbeNix.ObbeNixGrid alstFilter;
-        private ObbeNix.ObbeNixGrid alstagent;
-        public long GvId;
-        public int intRow;
-        public string InvoiceType;
-        public string Originaldup;
-        private string LogMessage;
-        public string FilterFlag;
 
         /// <summary>
         /// Builds one print job from the ticked rows. Every picked invoice is written through the

@@ -613,7 +613,7 @@ namespace ABM_6.Forms.Invoice
                     // cannot tell "nothing selected" apart from a failure.
                     return true;
                 }
-                List<Account> lstCustomerNum = new List<Account>();
+                List<ABM6_Account.Account> lstCustomerNum = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> lstInvNum = new List<ABM6_Invoice.Defination.Invoice>();
                 if (strIds != "")
                 {
@@ -749,7 +749,7 @@ namespace ABM_6.Forms.Invoice
                     MessageBox.Show("Select any Record.... ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return true;
                 }
-                List<Account> lstCustomerNum = new List<Account>();
+                List<ABM6_Account.Account> lstCustomerNum = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> lstInvNum = new List<ABM6_Invoice.Defination.Invoice>();
                 if (strIds != "")
                 {
@@ -871,7 +871,7 @@ namespace ABM_6.Forms.Invoice
                     MessageBox.Show("Select any Record.... ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return true;
                 }
-                List<Account> lstCustomerNum = new List<Account>();
+                List<ABM6_Account.Account> lstCustomerNum = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> lstInvNum = new List<ABM6_Invoice.Defination.Invoice>();
                 if (strIds != "")
                 {

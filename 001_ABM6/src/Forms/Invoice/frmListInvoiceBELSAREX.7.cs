@@ -54,8 +54,8 @@ namespace ABM_6.Forms.Invoice
                     return true;
                 }
 
-                List<Account> account = new List<Account>();
-                List<Invoice> myInvoice = new List<Invoice>();
+                List<ABM6_Account.Account> account = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> myInvoice = new List<ABM6_Invoice.Defination.Invoice>();
                 if (strIds != "")
                 {
                     myInvoice = Program.ObjInvoiceDL.ReadAll_SelectedAgentName(ref account, strIds);
@@ -69,9 +69,9 @@ namespace ABM_6.Forms.Invoice
                         // account and myInvoice are read by the same index. This only holds if
                         // ReadAll_SelectedAgentName fills both lists in the same order and with
                         // the same count.
-                        if (account[i].AccDetails.CtMob1 != null && account[i].AccDetails.CtMob1.ToString() != "")
+                        if (account[i].AccDetails.CtMob1__AD_CtMob1 != null && account[i].AccDetails.CtMob1__AD_CtMob1.ToString() != "")
                         {
-                            ph1 = account[i].AccDetails.CtMob1.ToString();
+                            ph1 = account[i].AccDetails.CtMob1__AD_CtMob1.ToString();
                         }
                         // One agent without a mobile number stops the whole batch. Messages
                         // already sent to earlier agents stay sent, and the later ones are
@@ -109,12 +109,12 @@ namespace ABM_6.Forms.Invoice
                                 // prefix + "-" + number + " " + " due".
                                 if (tempstr == "@Invno")
                                 {
-                                    actdesc = actdesc + myInvoice[i].Prefix + "-" + myInvoice[i].InvNo + " ";
+                                    actdesc = actdesc + myInvoice[i].Prefix__IM_Prefix + "-" + myInvoice[i].InvNo__IM_InvNo + " ";
                                     msgToSent = msgToSent.Substring(space);
                                 }
                                 else if (tempstr == "@Invdate")
                                 {
-                                    actdesc = actdesc + myInvoice[i].Date.ToString("dd-MM-yy") + " ";
+                                    actdesc = actdesc + myInvoice[i].Date__IM_Date.ToString("dd-MM-yy") + " ";
                                     msgToSent = msgToSent.Substring(space);
                                 }
                                 else if (tempstr == "@CustName")
@@ -124,7 +124,7 @@ namespace ABM_6.Forms.Invoice
                                 }
                                 else if (tempstr == "@invamt")
                                 {
-                                    actdesc = actdesc + myInvoice[i].BillAmt + " ";
+                                    actdesc = actdesc + myInvoice[i].BillAmt__IM_BillAmt + " ";
                                     msgToSent = msgToSent.Substring(space);
                                 }
 
@@ -153,7 +153,7 @@ namespace ABM_6.Forms.Invoice
                             chk = msgToSent.Contains("@");
                             j++;
                         }
-                        Send_Message(actdesc, ph1, myInvoice[i].InvNo.ToString()); 
+                        Send_Message(actdesc, ph1, myInvoice[i].InvNo__IM_InvNo.ToString()); 
                     }
                 }
 

@@ -83,7 +83,7 @@ namespace ABM_6.Forms.Invoice
                 txtTranRemarks.Text = ObjChallan.Remarks2__IM_Remarks2;
 
                 ItemGroup Grp = new ItemGroup();
-                Item ObjItem = new Item();
+                ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                 List<ChallanTransaction> lstTran = new List<ChallanTransaction>();
                 lstTran = ObjChallanDL.Read_Transaction_Data_ForInvoice(strChallanId);
                 for (int i = 0; i < lstTran.Count; i++)

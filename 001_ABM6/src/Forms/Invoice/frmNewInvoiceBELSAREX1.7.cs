@@ -269,7 +269,7 @@ namespace ABM_6.Forms.Invoice
             {
                 if (alstItem.SelId > 0)
                 {
-                    Item item = new Item();
+                    ABM6_Item.Item item = new ABM6_Item.Item();
                     RateList Rate = new RateList();
 
                     // ItemRateType picks where the rate comes from. "1" uses the item master sale

@@ -38,7 +38,7 @@ namespace ABM_6.Forms.Invoice
         List<InvoiceTransaction> lstPendingInvoiceTran = new List<InvoiceTransaction>();
         List<InvoiceTransaction> TemplstPendingInvoiceTran = new List<InvoiceTransaction>();
 
-        ABM6_Challan.Defination.Challan ObjOrder = new Challan();
+        ABM6_Challan.Defination.Challan ObjOrder = new ABM6_Challan.Defination.Challan();
         public string stringKeyValue = "";
 
         #endregion
@@ -457,7 +457,7 @@ namespace ABM_6.Forms.Invoice
                 int itemgroupid;
 
                 ItemGroup ObjGroup = new ItemGroup();
-                Item ObjItem = new Item();
+                ABM6_Item.Item ObjItem = new ABM6_Item.Item();
 
                 List<InvoiceTransaction> lstinvoicetrans = new List<InvoiceTransaction>();
 

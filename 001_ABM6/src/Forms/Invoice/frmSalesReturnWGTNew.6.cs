@@ -553,9 +553,9 @@ namespace ABM_6.Forms.Invoice
                 ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
                 frm.strKeyCode = "Transport";
                 frm.Text = "Transport";
-                frm.intKeyNo = Convert.ToInt64(KeyWord_Property.Keyword.Transport);
+                frm.intKeyNo = Convert.ToInt64(Keywords.Transport);
                 List<Keyword> lst = new List<Keyword>();
-                lst = Program.ObjKeywordDL.FillList(Convert.ToInt64(KeyWord_Property.Keyword.Transport));
+                lst = Program.ObjKeywordDL.FillList(Convert.ToInt64(Keywords.Transport));
                 List<AmisysItem> d = new List<AmisysItem>();
                 for (int k = 0; k < lst.Count; k++)
                 {
@@ -592,9 +592,9 @@ namespace ABM_6.Forms.Invoice
                 AmisysItem obj11;
                 ABM_6.MDI.frmList frm = new ABM_6.MDI.frmList();
                 frm.strKeyCode = "DeliveryAt";
-                frm.intKeyNo = Convert.ToInt64(KeyWord_Property.Keyword.DeliveryAt);
+                frm.intKeyNo = Convert.ToInt64(Keywords.DeliveryAt);
                 List<Keyword> lst = new List<Keyword>();
-                lst = Program.ObjKeywordDL.FillList(Convert.ToInt64(KeyWord_Property.Keyword.DeliveryAt));
+                lst = Program.ObjKeywordDL.FillList(Convert.ToInt64(Keywords.DeliveryAt));
                 List<AmisysItem> d = new List<AmisysItem>();
                 for (int k = 0; k < lst.Count; k++)
                 {

@@ -32,7 +32,7 @@ namespace ABM_6.Forms.InvoiceP
                 string Find = Program.oGlobal.GrpPurchase.ToString();
                 long PurchaseAccId = Convert.ToInt64(Find.ToString());
                 int Index = 0;
-                List<Account> sdl = new List<Account>();
+                List<ABM6_Account.Account> sdl = new List<ABM6_Account.Account>();
                 sdl = Program.ObjAccountDL.ReadAccountSales(Program.oGlobal.GrpPurchase.ToString(), SalesId1,SalesId2);
                 if (sdl.Count > 0)
                 {
@@ -75,7 +75,7 @@ namespace ABM_6.Forms.InvoiceP
                 // non-numeric value throws here, so the catch runs and the combo stays cleared.
                 string Find = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesPharmaInvoiceNew", "SalesAccId", ""); long PurchaseAccId = Convert.ToInt64(Find.ToString());
                 int Index = 0;
-                List<Account> taxlist = new List<Account>();
+                List<ABM6_Account.Account> taxlist = new List<ABM6_Account.Account>();
                 taxlist = Program.ObjAccountDL.ReadTax1Acc(TaxTypeId, Per, VatType);
                 if (cmbtaxtype.Text == "TaxFree")
                 {
@@ -120,7 +120,7 @@ namespace ABM_6.Forms.InvoiceP
                 cmbTax2.Items.Clear();
                 string Find = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesPharmaInvoiceNew", "SalesAccId", ""); long PurchaseAccId = Convert.ToInt64(Find.ToString());
                 int Index = 0;
-                List<Account> taxlist = new List<Account>();
+                List<ABM6_Account.Account> taxlist = new List<ABM6_Account.Account>();
                 taxlist = Program.ObjAccountDL.ReadTax2Acc(TaxTypeId, VatType);
                 if (cmbtaxtype.Text == "VAT")
                 {
@@ -222,7 +222,7 @@ namespace ABM_6.Forms.InvoiceP
             try
             {
                 cmbbatch.Items.Clear();
-                List<Item> Mlist = new List<Item>();
+                List<ABM6_Item.Item> Mlist = new List<ABM6_Item.Item>();
                 Mlist = Program.ObjItemDL.comboItem(Id, "P");
                 if (Mlist.Count > 0)
                 {

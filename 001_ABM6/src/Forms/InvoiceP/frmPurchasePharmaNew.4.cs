@@ -232,25 +232,25 @@ namespace ABM_6.Forms.InvoiceP
             string Challan = "";
             try
             {
-                txtid.Text = ObjChallan[0].Id.ToString();
-                alstCustomer.SelId = int.Parse(ObjChallan[0].CustomerId.ToString());
+                txtid.Text = ObjChallan[0].Id__IM_Id.ToString();
+                alstCustomer.SelId = int.Parse(ObjChallan[0].CustomerId__IM_CustId.ToString());
                 alstCustomer.SelText = ObjChallan[0].CustName.ToString();
-                txtPrefix.Text = ObjChallan[0].Prefix.ToString();
-                txtInvNo.Text = ObjChallan[0].InvNo.ToString();
-                txtInvoiceNo.Text = ObjChallan[0].InvoiceNumber.ToString();
+                txtPrefix.Text = ObjChallan[0].Prefix__IM_Prefix.ToString();
+                txtInvNo.Text = ObjChallan[0].InvNo__IM_InvNo.ToString();
+                txtInvoiceNo.Text = ObjChallan[0].InvoiceNumber__IM_InvoiceNo.ToString();
                 int i = 0;
                 for (i = 0; i < cnt; i++)
-                { Challan = Challan + ObjChallan[i].ChallanNo.ToString() + ","; }
+                { Challan = Challan + ObjChallan[i].ChallanNo__IM_ChallanNo.ToString() + ","; }
                 txtChallanNo.Text = Challan.TrimEnd(',');
-                txtLrNo.Text = ObjChallan[0].LRNo.ToString();
-                dtpChallanDate.Value = ObjChallan[0].ChallanDate;
-                dtpLrDate.Value = ObjChallan[0].LRDate;
-                alstAgent.SelId =int.Parse (ObjChallan[0].AgentId.ToString());
+                txtLrNo.Text = ObjChallan[0].LRNo__IM_LRNo.ToString();
+                dtpChallanDate.Value = ObjChallan[0].ChallanDate__IM_ChallanDate;
+                dtpLrDate.Value = ObjChallan[0].LRDate__IM_LRDate;
+                alstAgent.SelId =int.Parse (ObjChallan[0].AgentId__IM_AgentId.ToString());
                 alstAgent.SelText = ObjChallan[0].AgentName.ToString();
-                alstTrasport.SelText = ObjChallan[0].TransportName.ToString();
-                alstDelivery.SelText = ObjChallan[0].DeliveryAt.ToString();
-                txtRemarks.Text = ObjChallan[0].Remarks1;
-                txtTranRemarks.Text = ObjChallan[0].Remarks2;
+                alstTrasport.SelText = ObjChallan[0].TransportName__IM_Transport.ToString();
+                alstDelivery.SelText = ObjChallan[0].DeliveryAt__IM_DeliveryAt.ToString();
+                txtRemarks.Text = ObjChallan[0].Remarks1__IM_Remarks1;
+                txtTranRemarks.Text = ObjChallan[0].Remarks2__IM_Remarks2;
                 Fill_TransactionINvoice(ObjChallan);
 
 
@@ -294,32 +294,32 @@ namespace ABM_6.Forms.InvoiceP
                         // total.
                         dataGridView1.Rows.Insert(i + 1, 1);
                         dataGridView1[0, i + 1].Value = i + 1;
-                        ItemId =Convert.ToInt32(ObjlstChallanTran[cntr].ItemDetail[i].ItemId.ToString());
+                        ItemId =Convert.ToInt32(ObjlstChallanTran[cntr].ItemDetail[i].ItemId__IT_ItemId.ToString());
                         ObjTyreMatCode = Program.ObjItemDL.ReadItem(ItemId);
-                        ItemGroupId = Convert.ToInt32(ObjTyreMatCode.GroupNo.ToString());
+                        ItemGroupId = Convert.ToInt32(ObjTyreMatCode.GroupNo__IM_GrpNo.ToString());
                         ObjMatcode = Program.ObjItemDL.ReadGrpItem(ItemGroupId);
                         dataGridView1[1, i + 1].Value = "1";
                         dataGridView1[2, i + 1].Value = ItemGroupId;
-                        dataGridView1[3, i + 1].Value = ObjMatcode.Name;
+                        dataGridView1[3, i + 1].Value = ObjMatcode.Name__IM_ItemName;
 
-                        dataGridView1[4, i + 1].Value = ObjlstChallanTran[cntr].ItemDetail[i].ItemId.ToString ();
+                        dataGridView1[4, i + 1].Value = ObjlstChallanTran[cntr].ItemDetail[i].ItemId__IT_ItemId.ToString ();
                         dataGridView1[5, i + 1].Value = ObjlstChallanTran[cntr].ItemDetail[i].ItemName.ToString();     
                            dataGridView1[10, i + 1].Value = "I";
-                        dataGridView1[6, i + 1].Value = ObjlstChallanTran[cntr].ItemDetail[i].Desc1;
-                        dataGridView1[7, i + 1].Value = ObjlstChallanTran[cntr].ItemDetail[i].Desc2;
-                        dataGridView1[32, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[cntr].ItemDetail[i].StockQty.ToString());
-                        dataGridView1[33, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[cntr].ItemDetail[i].InvQty.ToString());
-                        dataGridView1[28, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[cntr].ItemDetail[i].Pcs.ToString ());
+                        dataGridView1[6, i + 1].Value = ObjlstChallanTran[cntr].ItemDetail[i].Desc1__IT_Desc1;
+                        dataGridView1[7, i + 1].Value = ObjlstChallanTran[cntr].ItemDetail[i].Desc2__IT_Desc2;
+                        dataGridView1[32, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[cntr].ItemDetail[i].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[cntr].ItemDetail[i].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[cntr].ItemDetail[i].Pcs__IT_Pcs.ToString ());
 
                         // Column 29 first gets the metres value and is then overwritten with the
                         // literal unit text on the next line. Only the text remains in the cell,
                         // but the Convert.ToInt32 call still runs and throws on a non-integer
                         // metres value.
-                        dataGridView1[29, i + 1].Value =Convert.ToInt32 (ObjlstChallanTran[cntr].ItemDetail[i].Mtrs.ToString ());
+                        dataGridView1[29, i + 1].Value =Convert.ToInt32 (ObjlstChallanTran[cntr].ItemDetail[i].Mtrs__IT_Mtrs.ToString ());
                         dataGridView1[29, i + 1].Value ="Mtrs.";
 
-                        dataGridView1[34, i + 1].Value = ObjlstChallanTran[cntr].ItemDetail[i].Rate.ToString();
-                        dataGridView1[35, i + 1].Value = ObjlstChallanTran[cntr].ItemDetail[i].SubTotal.ToString();
+                        dataGridView1[34, i + 1].Value = ObjlstChallanTran[cntr].ItemDetail[i].Rate__IT_Rate.ToString();
+                        dataGridView1[35, i + 1].Value = ObjlstChallanTran[cntr].ItemDetail[i].SubTotal__IT_SubTotal.ToString();
                     }//InnyerLoop End
                 }//OUTERLOOP END
             }
@@ -340,22 +340,22 @@ namespace ABM_6.Forms.InvoiceP
             try
             {
                 ObjInvoice = ObjPurchaseDL.Read_InvoiceVatType(Id);
-                txtid.Text = Convert.ToInt64(ObjInvoice.Id).ToString ();
-                alstCustomer.SelId = int.Parse(ObjInvoice.CustomerId.ToString());
+                txtid.Text = Convert.ToInt64(ObjInvoice.Id__IM_Id).ToString ();
+                alstCustomer.SelId = int.Parse(ObjInvoice.CustomerId__IM_CustId.ToString());
                 alstCustomer.SelText = ObjInvoice.CustName.ToString();
-                txtSuffix.Text = ObjInvoice.Suffix;
+                txtSuffix.Text = ObjInvoice.Suffix__IM_Suffix;
                 cmbtaxtype.Text = ObjInvoice.TaxTypeName.ToString();
                 cmbInvType.Text = ObjInvoice.InvoiceTypeName.ToString();
-                txtPurchaseNo.Text = ObjInvoice.CustRefNo.ToString();
-                dtpDate.Value = ObjInvoice.Date;
-                txtPrefix.Text = ObjInvoice.Prefix.ToString();
-                txtInvNo.Text = ObjInvoice.InvNo.ToString();
-                txtInvoiceNo.Text = ObjInvoice.InvoiceNumber.ToString();
-                txtChallanNo.Text = ObjInvoice.ChallanNo.ToString();
-                txtLrNo.Text = ObjInvoice.LRNo.ToString();
-                dtpChallanDate.Value = ObjInvoice.ChallanDate;
-                dtpLrDate.Value = ObjInvoice.LRDate;
-                alstAgent.SelId = int.Parse(ObjInvoice.AgentId.ToString());
+                txtPurchaseNo.Text = ObjInvoice.CustRefNo__IM_CustRefNo.ToString();
+                dtpDate.Value = ObjInvoice.Date__IM_Date;
+                txtPrefix.Text = ObjInvoice.Prefix__IM_Prefix.ToString();
+                txtInvNo.Text = ObjInvoice.InvNo__IM_InvNo.ToString();
+                txtInvoiceNo.Text = ObjInvoice.InvoiceNumber__IM_InvoiceNo.ToString();
+                txtChallanNo.Text = ObjInvoice.ChallanNo__IM_ChallanNo.ToString();
+                txtLrNo.Text = ObjInvoice.LRNo__IM_LRNo.ToString();
+                dtpChallanDate.Value = ObjInvoice.ChallanDate__IM_ChallanDate;
+                dtpLrDate.Value = ObjInvoice.LRDate__IM_LRDate;
+                alstAgent.SelId = int.Parse(ObjInvoice.AgentId__IM_AgentId.ToString());
                 alstAgent.SelText = ObjInvoice.AgentName.ToString();
                 int i = 0;
                 Weldano.AmisysItem oItem;
@@ -365,7 +365,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     oItem = new Weldano.AmisysItem();
                     oItem = (Weldano.AmisysItem)cmbSales.Items[i];
-                    if (oItem.Value == ObjInvoice.SalesAccId)
+                    if (oItem.Value == ObjInvoice.SalesAccId__IM_SalesAccId)
                     {
                         this.cmbSales.Text = oItem.Text;
                     }
@@ -373,14 +373,14 @@ namespace ABM_6.Forms.InvoiceP
 
                 cmbTax1.Text = ObjInvoice.Tax1AccName.ToString();
                 cmbTax2.Text = ObjInvoice.Tax2AccName.ToString();
-                alstHaste.SelId = ObjInvoice.HasteId;
-                alstTrasport.SelText = ObjInvoice.TransportName.ToString();
-                alstDelivery.SelText = ObjInvoice.DeliveryAt.ToString();
-                txtDeliveryAt.Text = ObjInvoice.DeliveryAt.ToString();
-                txtRemarks.Text = ObjInvoice.Remarks1;
-                txtTranRemarks.Text = ObjInvoice.Remarks2;
+                alstHaste.SelId = ObjInvoice.HasteId__IM_HasteId;
+                alstTrasport.SelText = ObjInvoice.TransportName__IM_Transport.ToString();
+                alstDelivery.SelText = ObjInvoice.DeliveryAt__IM_DeliveryAt.ToString();
+                txtDeliveryAt.Text = ObjInvoice.DeliveryAt__IM_DeliveryAt.ToString();
+                txtRemarks.Text = ObjInvoice.Remarks1__IM_Remarks1;
+                txtTranRemarks.Text = ObjInvoice.Remarks2__IM_Remarks2;
                 // Any value other than "Cash" is shown as a credit purchase.
-                if (ObjInvoice.CashCredit == "Cash") {
+                if (ObjInvoice.CashCredit__IM_CashCredit == "Cash") {
                     this.cmbCashCredit.Text = "Cash Purchase";
                 }
                 else
@@ -528,7 +528,7 @@ namespace ABM_6.Forms.InvoiceP
                 // Set_DataObject must run before the amount check, because BillAmt comes from the
                 // object it fills.
                 Set_DataObject();
-                if (ObjInvoice.BillAmt <= 0)
+                if (ObjInvoice.BillAmt__IM_BillAmt <= 0)
                 {
                     MessageBox.Show("You Can Not Save Zero Amount Bill ");
                     return;
@@ -568,11 +568,11 @@ namespace ABM_6.Forms.InvoiceP
                         alstCustomer.Focus();
                         return;
                     }
-                    ItemId = Convert.ToInt64(ObjInvoice.Id.ToString ());
+                    ItemId = Convert.ToInt64(ObjInvoice.Id__IM_Id.ToString ());
                     ObjInvoice.SaveFlag = "Edit";
                     // The update is limited to this purchase's row through the WhereCondition
                     // built from its id.
-                    ObjInvoice.WhereCondition = "IM_Id=" + ObjInvoice.Id;
+                    ObjInvoice.WhereCondition = "IM_Id=" + ObjInvoice.Id__IM_Id;
                     nCompId = ObjPurchaseDL.Save(ObjInvoice);
                     if (nCompId > 1)
                     {

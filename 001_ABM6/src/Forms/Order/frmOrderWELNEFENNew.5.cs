@@ -21,7 +21,7 @@ namespace ABM_6.Forms.Order
         {
             try
             {
-                Invoice ObjInvoice = new Invoice();      //--New Object of Defination .cs
+                ABM6_Invoice.Defination.Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();      //--New Object of Defination .cs
                 DataGridViewRow row = new DataGridViewRow();
                 // The "New" branch also fills column 27 (number of bales) and column 13 (second
                 // item remark), which the other branch leaves untouched.
@@ -67,7 +67,7 @@ namespace ABM_6.Forms.Order
                 }
                 else      //---when click on DataGridView the records Show at Respective Fields
                 {
-                    ObjInvoice = new Invoice();           //--New Object of Defination .cs
+                    ObjInvoice = new ABM6_Invoice.Defination.Invoice();           //--New Object of Defination .cs
                     row = new DataGridViewRow();
                     row = dataGridView1.CurrentRow;    //----Create Current Row from DataGridView
                     int i = row.Index;                 //---Create Current Index from DataGridView

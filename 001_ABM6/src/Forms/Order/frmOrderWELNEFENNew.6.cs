@@ -24,7 +24,7 @@ namespace ABM_6.Forms.Order
                 int GroupId;
 
                 ItemGroup ItemGrp = new ItemGroup();
-                Item obj = new Item();
+                ABM6_Item.Item obj = new ABM6_Item.Item();
 
                 System.Collections.Generic.List<OrderTransaction> lst = new System.Collections.Generic.List<OrderTransaction>();
                 lst = ObjOrderDL.ReadInvoiceItem(Id, 0);
@@ -196,7 +196,7 @@ namespace ABM_6.Forms.Order
                 {
                     int id = Convert.ToInt32(this.alstItem.SelId.ToString());
 
-                    Item obj = new Item();
+                    ABM6_Item.Item obj = new ABM6_Item.Item();
                     obj = Program.ObjItemDL.ReadItem(id);
 
                     this.cmbUnit.Text = obj.UnitName;
@@ -221,7 +221,7 @@ namespace ABM_6.Forms.Order
                 // mirror too.
                 if (this.alstSupplierParty.SelId > 0)
                 {
-                    Account obj = new Account();
+                    ABM6_Account.Account obj = new ABM6_Account.Account();
 
                     obj = Program.ObjAccountDL.ReadAccountNew(this.alstSupplierParty.SelId);
 
@@ -413,7 +413,7 @@ namespace ABM_6.Forms.Order
                 // goes through int.Parse, so a non-integer value throws and is reported.
                 if (alstCustomer1.SelId != 0)
                 {
-                    Account Ac = new Account();
+                    ABM6_Account.Account Ac = new ABM6_Account.Account();
                     Ac = Program.ObjAccountDL.ReadAccountNew(alstCustomer1.SelId);
                     alstAgent.SelId = int.Parse(Ac.AccDetails.AgentId1__AD_AgentId1.ToString());
                     alstAgent.SelText = Ac.AccDetails.AgentName1;
@@ -622,7 +622,7 @@ namespace ABM_6.Forms.Order
                 // from the same account.
                 if (this.alstCustParty.SelId > 0)
                 {
-                    Account Ac = new Account();
+                    ABM6_Account.Account Ac = new ABM6_Account.Account();
                     Ac = Program.ObjAccountDL.ReadAccountNew(alstCustParty.SelId);
                     this.alstAgent.SelId = int.Parse(Ac.AccDetails.AgentId1__AD_AgentId1.ToString());
                     this.alstAgent.SelText = Ac.AccDetails.AgentName1;

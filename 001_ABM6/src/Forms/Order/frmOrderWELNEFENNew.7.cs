@@ -114,7 +114,7 @@ namespace ABM_6.Forms.Order
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   Start.");
                 if (txtBank.Text == "ADVANCE")
                 {
-                    frmadvancepayment oadvance = new frmadvancepayment();
+                    Voucher.frmCashAmt oadvance = new Voucher.frmCashAmt();
 
                     if (ObjInvoice.RefD != null)
                     {

@@ -235,6 +235,7 @@ namespace ABM_6.Forms.Voucher
             this.Name = "frmStockVoucheNew";
             this.Text = "Stock Voucher";
             this.Load += new System.EventHandler(this.frmStockVoucheNew_Load);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmStockVoucheNew_FormClosed);
             this.pnlHeader.ResumeLayout(false);
             this.gbWork.ResumeLayout(false);
             this.gbWork.PerformLayout();

@@ -232,5 +232,12 @@ namespace ABM_6.Forms.Voucher
         {
             this.Close();
         }
+
+        private void frmStockVoucheNew_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            // The Voucher menu shows the form kept in Program.frmZStockVoucherNew again: a new
+            // instance is made on close so it never shows a disposed form.
+            Program.frmZStockVoucherNew = new frmStockVoucheNew();
+        }
     }
 }

@@ -1,0 +1,80 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using HarmonyLib;
+
+namespace Weldano
+{
+    // The row for new records (the placeholder row a grid shows while AllowUserToAddRows is true):
+    // .NET keeps a value written into one of its cells in the cell and hands it back (the row starts
+    // with each cell's DefaultNewRowValue), also in a bound grid, whose placeholder has no data item
+    // yet. Mono's DataGridViewCell.GetValue answers every cell of that row with its DefaultNewRowValue
+    // whatever was written, and its SetValue in a bound grid writes through to the row's data item,
+    // which that row does not have (a NullReferenceException). The screens write their total rows into
+    // that row (final accounts, lists' totals) and read them back to print: under Mono the cell keeps
+    // and returns the value the same way. And as that row now keeps its values: .NET's Rows.Clear()
+    // makes the row for new records afresh, Mono's keeps the one it had (with what was written into
+    // it), so after Mono's Clear that row is made afresh too.
+    public static class MonoDataGridView
+    {
+        static bool installed;
+        static readonly FieldInfo CellValue = AccessTools.Field(typeof(DataGridViewCell), "valuex");
+        static readonly PropertyInfo DataProperty = AccessTools.Property(typeof(DataGridViewCell), "DataProperty");
+        static readonly MethodInfo RaiseCellValueChanged = AccessTools.Method(typeof(DataGridViewElement), "RaiseCellValueChanged");
+        static readonly MethodInfo RemoveEditingRow = AccessTools.Method(typeof(DataGridView), "RemoveEditingRow");
+        static readonly MethodInfo PrepareEditingRow = AccessTools.Method(typeof(DataGridView), "PrepareEditingRow");
+
+        public static void Install()
+        {
+            if (installed || Type.GetType("Mono.Runtime") == null || CellValue == null || DataProperty == null || RaiseCellValueChanged == null) return;
+            installed = true;
+            var harmony = new Harmony("Weldano.MonoDataGridView");
+            harmony.Patch(AccessTools.Method(typeof(DataGridViewCell), "GetValue", new[] { typeof(int) }),
+                prefix: new HarmonyMethod(typeof(MonoDataGridView), nameof(NewRowValueKept)));
+            harmony.Patch(AccessTools.Method(typeof(DataGridViewCell), "SetValue", new[] { typeof(int), typeof(object) }),
+                prefix: new HarmonyMethod(typeof(MonoDataGridView), nameof(NewRowValueKeptWhenBound)));
+            if (RemoveEditingRow != null && PrepareEditingRow != null)
+                harmony.Patch(AccessTools.Method(typeof(DataGridViewRowCollection), "Clear"),
+                    postfix: new HarmonyMethod(typeof(MonoDataGridView), nameof(NewRowMadeAfresh)));
+        }
+
+        static bool IsNewRow(DataGridViewCell cell, int rowIndex)
+        {
+            DataGridView dg = cell.DataGridView;
+            return dg != null && cell.OwningRow != null && rowIndex >= 0 && rowIndex < dg.Rows.Count && cell.OwningRow.Index == dg.NewRowIndex;
+        }
+
+        static bool NewRowValueKept(DataGridViewCell __instance, int rowIndex, ref object __result)
+        {
+            if (!IsNewRow(__instance, rowIndex)) return true;
+            __result = CellValue.GetValue(__instance) ?? __instance.DefaultNewRowValue;
+            return false;
+        }
+
+        static void NewRowMadeAfresh(DataGridViewRowCollection __instance)
+        {
+            DataGridView dg = __instance.Count == 1 ? __instance[0].DataGridView : null;
+            if (dg == null || !__instance[0].IsNewRow || dg.CurrentCell != null) return;
+            RemoveEditingRow.Invoke(dg, null);
+            PrepareEditingRow.Invoke(dg, new object[] { true, false });
+        }
+
+        static bool NewRowValueKeptWhenBound(DataGridViewCell __instance, int rowIndex, object value, ref bool __result)
+        {
+            if (!IsNewRow(__instance, rowIndex) || DataProperty.GetValue(__instance, null) == null || __instance.OwningRow.DataBoundItem != null) return true;
+            // The rest of SetValue, as for an unbound cell.
+            object old = __instance.Value;
+            CellValue.SetValue(__instance, value);
+            __result = !(ReferenceEquals(old, value) && Equals(old, value));
+            if (__result)
+            {
+                RaiseCellValueChanged.Invoke(__instance, new object[] { new DataGridViewCellEventArgs(__instance.ColumnIndex, __instance.RowIndex) });
+                if (__instance is IDataGridViewEditingCell)
+                    ((IDataGridViewEditingCell)__instance).EditingCellValueChanged = false;
+                if (__instance.DataGridView != null)
+                    __instance.DataGridView.InvalidateCell(__instance);
+            }
+            return false;
+        }
+    }
+}
