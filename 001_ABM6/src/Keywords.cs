@@ -13,6 +13,7 @@ namespace ABM_6
         Transport = 12,
         Remarks = 15,
         DesignNo = 15,
-        Remarks_2 = 16
+        Remarks_2 = 16,
+        Remarks1 = 16
     }
 }

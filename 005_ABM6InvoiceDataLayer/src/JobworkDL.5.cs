@@ -137,12 +137,14 @@ namespace ABM6_Invoice.DataLayer
         /// <summary>
         /// Writes the photo as
         /// &lt;ItemImagesPath&gt;&lt;CmpCode&gt;\ProcessIn\&lt;TId&gt;\&lt;Id&gt;.Jpeg and replaces
-        /// any existing file of that name. Any failure is ignored.
+        /// any existing file of that name. A line without a photo writes no file. Any failure is ignored.
         /// </summary>
         public void Save_ImagesJonIn(string Id, Image ObjImage, Int64 TId)
         {
             try
             {
+                if (ObjImage == null)
+                    return;
                 string strDirectory = oGlobal.ItemImagesPath + oGlobal.CmpCode + "\\ProcessIn\\" + TId.ToString() + "\\";
                 if (!System.IO.Directory.Exists(strDirectory))
                 {

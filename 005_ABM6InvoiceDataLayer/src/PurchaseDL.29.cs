@@ -149,6 +149,7 @@ namespace ABM6_Invoice.DataLayer
                     objPurCmp.SubAgentId__IM_SubAgentId = System.Convert.ToInt32(dr["IM_SubAgentId"].ToString());
                     objPurCmp.HasteId__IM_HasteId = System.Convert.ToInt32(dr["IM_HasteId"].ToString());
                     objPurCmp.TransportName = dr["IM_Transport"].ToString();
+                    objPurCmp.TransportName__IM_Transport = dr["IM_Transport"].ToString();
                     objPurCmp.From__IM_From = dr["IM_From"].ToString();
                     objPurCmp.To__IM_To = dr["IM_To"].ToString();
                     objPurCmp.DeliveryAt__IM_DeliveryAt = dr["IM_DeliveryAt"].ToString();

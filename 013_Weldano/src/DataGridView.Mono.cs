@@ -61,7 +61,8 @@ namespace Weldano
 
         static bool NewRowValueKeptWhenBound(DataGridViewCell __instance, int rowIndex, object value, ref bool __result)
         {
-            if (!IsNewRow(__instance, rowIndex) || DataProperty.GetValue(__instance, null) == null || __instance.OwningRow.DataBoundItem != null) return true;
+            if (DataProperty.GetValue(__instance, null) == null) return EqualValueUnraised(__instance, value, ref __result);
+            if (!IsNewRow(__instance, rowIndex) || __instance.OwningRow.DataBoundItem != null) return true;
             // The rest of SetValue, as for an unbound cell.
             object old = __instance.Value;
             CellValue.SetValue(__instance, value);
@@ -74,6 +75,21 @@ namespace Weldano
                 if (__instance.DataGridView != null)
                     __instance.DataGridView.InvalidateCell(__instance);
             }
+            return false;
+        }
+
+        // .NET raises CellValueChanged only for a value that differs (by Equals) from the cell's;
+        // Mono for every value that is not the very same object, so a screen that writes a cell from
+        // its own CellValueChanged handler (the same figure again, as the WELNEFEN challan entry's
+        // pieces per metre) re-entered it until the stack overflowed. An unbound cell given a value
+        // equal to its own keeps it and raises nothing, as .NET does.
+        static bool EqualValueUnraised(DataGridViewCell cell, object value, ref bool result)
+        {
+            if (cell.DataGridView == null || cell.DataGridView.VirtualMode) return true;
+            object old = CellValue.GetValue(cell);
+            if (old == null || !old.Equals(value)) return true;
+            CellValue.SetValue(cell, value);
+            result = false;
             return false;
         }
     }

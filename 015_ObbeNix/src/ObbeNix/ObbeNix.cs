@@ -23,6 +23,22 @@ namespace ObbeNix
         /// </summary>
         public bool ShowDefault = false;
 
+        /// <summary>
+        /// The designers' name for ShowDefault.
+        /// </summary>
+        public bool FlagSetDefault
+        {
+            get { return ShowDefault; }
+            set { ShowDefault = value; }
+        }
+
+        // Settings the designers give the control (list model, group, widths and flags); kept as
+        // given.
+        public string ModelNo = "";
+        public string GrpNo = "";
+        public int DescriptionWidth;
+        public bool FlagValueMember, FlagShow, FlagEscape;
+
         public bool SFlag = false;
 
         public List<AmisysItem> Items = new List<AmisysItem>();

@@ -50,6 +50,11 @@ namespace ObbeNix
         /// </summary>
         public string ShownAll = "";
 
+        // Settings the designers give the control (list model, widths and flags); kept as given.
+        public string ModelNo = "";
+        public int DescriptionWidth;
+        public bool FlagValueMember, FlagShow, FlagSetDefault, FlagEscape;
+
         public bool SFlag = false;
 
         public List<Account> Items = new List<Account>();

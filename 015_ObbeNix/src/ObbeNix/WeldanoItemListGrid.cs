@@ -23,6 +23,14 @@ namespace ObbeNix
 
         public string SetDisplayName = "Name";
 
+        // Settings the designers give the control (list model, column header, widths and flags);
+        // kept as given.
+        public string ModelNo = "";
+        public string ColumnHeader = "";
+        public int DescriptionWidth;
+        public int ItemNameWidth;
+        public bool FlagValueMember, FlagShow, FlagSetDefault, FlagEscape;
+
         public delegate void ShowListHandler();
 
         private ShowListHandler ShowListEvent;

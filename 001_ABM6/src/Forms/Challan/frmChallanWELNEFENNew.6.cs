@@ -425,5 +425,47 @@ namespace ABM_6.Forms.Challan
             Program.oGlobal.SelectedAgentId = alstAgent.SelId;
 
         }
+
+        // Events the designer wires that ask nothing of the screen, as in its twins
+        // (frmInvoiceWELNEFENNew, frmOrderWELNEFENNew, frmNewChallanMat).
+        private void lstBaleNo_MouseDown(object sender, MouseEventArgs e)
+        {
+        }
+
+        private void dataGridView1_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+        {
+        }
+
+        private void dataGridView1_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+        {
+        }
+
+        private void dataGridView1_KeyDown(object sender, KeyEventArgs e)
+        {
+        }
+
+        private void frmChallanWELNEFENNew_KeyDown(object sender, KeyEventArgs e)
+        {
+        }
+
+        private void cmbGroup_SelectedIndexChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void cmbGroup_Leave(object sender, EventArgs e)
+        {
+        }
+
+        private void cmbGroup_KeyDown(object sender, KeyEventArgs e)
+        {
+        }
+
+        private void chkPrintPreview_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void dtpChallanDate_Leave(object sender, EventArgs e)
+        {
+        }
     }
 }

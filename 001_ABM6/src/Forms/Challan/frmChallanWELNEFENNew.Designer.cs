@@ -198,6 +198,8 @@ namespace ABM_6.Forms.Challan
             this.alstAgent.SelText = null;
             this.alstAgent.Size = new System.Drawing.Size(241, 34);
             this.alstAgent.TabIndex = 65;
+            this.alstAgent.ShowList += new ObbeNix.ObbeNix.ShowListHandler(this.alstAgent_ShowList);
+            this.alstAgent.SelIndexChanged += new ObbeNix.ObbeNix.SelItemListHandler(this.alstAgent_SelIndexChanged);
             // 
             // label35
             // 
@@ -225,6 +227,7 @@ namespace ABM_6.Forms.Challan
             this.alstHaste.SelText = null;
             this.alstHaste.Size = new System.Drawing.Size(243, 38);
             this.alstHaste.TabIndex = 63;
+            this.alstHaste.ShowList += new ObbeNix.ObbeNix.ShowListHandler(this.alstHaste_ShowList);
             // 
             // label34
             // 
@@ -803,7 +806,8 @@ namespace ABM_6.Forms.Challan
             this.alstItem.SelText = null;
             this.alstItem.Size = new System.Drawing.Size(357, 33);
             this.alstItem.TabIndex = 25;
-            this.alstItem.SelValueChange += new ObbeNix.WeldanoItemListGrid.SelIndexChanged(this.alstItem_SelValueChange);
+            this.alstItem.SelIndexChanged += new ObbeNix.WeldanoItemListGrid.SelItemListHandler(this.alstItem_SelIndexChanged);
+            this.alstItem.ShowList += new ObbeNix.WeldanoItemListGrid.ShowListHandler(this.alstItem_ShowList);
             // 
             // alstCustomer
             // 
@@ -821,8 +825,8 @@ namespace ABM_6.Forms.Challan
             this.alstCustomer.SelText = null;
             this.alstCustomer.Size = new System.Drawing.Size(357, 34);
             this.alstCustomer.TabIndex = 5;
-            this.alstCustomer.ListShow += new ObbeNix.ObbeNixGrid.ShowList(this.alstCustomer_ShowList);
-            this.alstCustomer.SelValueChange += new ObbeNix.ObbeNixGrid.SelIndexChanged(this.alstCustomer_SelValueChange);
+            this.alstCustomer.ShowList += new ObbeNix.ObbeNixGrid.ShowListHandler(this.alstCustomer_ShowList);
+            this.alstCustomer.SelIndexChanged += new ObbeNix.ObbeNixGrid.SelItemListHandler(this.alstCustomer_SelIndexChanged);
             // 
             // txtTransport
             // 
@@ -1097,6 +1101,25 @@ namespace ABM_6.Forms.Challan
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.Load += new System.EventHandler(this.frmChallanWELNEFENNew_Load);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmChallanWELNEFENNew_KeyDown);
+            // The handlers of its pieces that the twin entries (frmInvoiceWELNEFENNew,
+            // frmOrderWELNEFENNew) wire as well.
+            this.Activated += new System.EventHandler(this.frmChallanWELNEFENNew_Activated);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmChallanWELNEFENNew_FormClosed);
+            this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.frmChallanWELNEFENNew_KeyPress);
+            this.dataGridView1.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellDoubleClick);
+            this.dataGridView1.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellValueChanged);
+            this.dataGridView1.CurrentCellChanged += new System.EventHandler(this.dataGridView1_CurrentCellChanged);
+            this.dataGridView1.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.dataGridView1_EditingControlShowing);
+            this.dataGridView1.UserDeletedRow += new System.Windows.Forms.DataGridViewRowEventHandler(this.dataGridView1_UserDeletedRow);
+            this.dataGridView1.UserDeletingRow += new System.Windows.Forms.DataGridViewRowCancelEventHandler(this.dataGridView1_UserDeletingRow);
+            this.dtpDate.ValueChanged += new System.EventHandler(this.dtpDate_ValueChanged);
+            this.lstBaleNo.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.lstBaleNo_KeyPress);
+            this.txtTransport.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtTransport_KeyDown);
+            this.txtDeliveryAt.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtDeliveryAt_KeyDown);
+            this.txtNoOfBale.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtNoOfBale_KeyPress);
+            this.txtRate.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtRate_KeyPress);
+            this.txtTotal.TextChanged += new System.EventHandler(this.txtTotal_TextChanged);
+            this.alstCustomer.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.alstCustomer_KeyPress);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             this.gbMain.ResumeLayout(false);

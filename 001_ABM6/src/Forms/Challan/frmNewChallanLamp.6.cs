@@ -109,7 +109,7 @@ namespace ABM_6.Forms.Challan
        {
             if (this.CmbOrder.Text != "----")
             {
-                frmpendingOrderForQuadalio frmQuadalio = new frmpendingOrderForQuadalio();
+                frmpendingOrder frmQuadalio = new frmpendingOrder();
                 frmQuadalio.CustId = alstCustomer.SelId;
                 frmQuadalio.SaveFlag = this.SaveFlag;
            

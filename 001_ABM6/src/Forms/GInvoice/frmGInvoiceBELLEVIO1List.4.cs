@@ -259,7 +259,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (option.ToString() == "T")
                     {
-                        ABM_6.Forms.Invoice.frmInvoiceMultiType f1 = new ABM_6.Forms.Invoice.frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew f1 = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         f1.ShowDialog();
                         itemType = f1.item;
                         ReportNameInvoice = f1.ReportNameInvoice;
@@ -458,7 +458,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (option.ToString() == "T")
                     {
-                        ABM_6.Forms.Invoice.frmInvoiceMultiType f1 = new ABM_6.Forms.Invoice.frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew f1 = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         f1.ShowDialog();
                         itemType = f1.item;
                         ReportNameInvoice = f1.ReportNameInvoice;
@@ -816,7 +816,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     invid1 = "";
                 }
-                List<Account> Items = new List<Account>();
+                List<ABM6_Account.Account> Items = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> Invoice = new List<ABM6_Invoice.Defination.Invoice>();
                 if (invid1 != "")
                 {

@@ -142,11 +142,11 @@ namespace ABM_6.Forms.GInvoice
         {
             if (checkBox1.Checked == true)
             {
-                weldanoPeriod1.Visible = true;
+                amisysPeriod1.Visible = true;
             }
             else
             {
-                weldanoPeriod1.Visible = false;
+                amisysPeriod1.Visible = false;
             }
         }
         #endregion
@@ -492,7 +492,7 @@ namespace ABM_6.Forms.GInvoice
                     return true;
                 }
 
-                List<Account> accList = new List<Account>();
+                List<ABM6_Account.Account> accList = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> invList = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (Itm != "")

@@ -124,14 +124,14 @@ namespace ABM_6.Forms.GInvoice
                     if (objAcc.AccDetails.CtChk1__AD_CtChk1 == 'T' & objAcc.AccDetails.CtMob1__AD_CtMob1 != "")
                     {
                         url1 = "https://web.whatsapp.com/send/?app_absent=1&phone=91" + objAcc.AccDetails.CtMob1__AD_CtMob1 + "&text=" + SMSHeader;
-                        Process.Start(url1);
+                        System.Diagnostics.Process.Start(url1);
                         urlcount += 1;
                     }
 
                     if (objAcc.AccDetails.CtChk2__AD_CtChk2 == 'T' & objAcc.AccDetails.CtMob2__AD_CtMob2 != "")
                     {
                         url1 = "https://web.whatsapp.com/send/?app_absent=1&phone=91" + objAcc.AccDetails.CtMob2__AD_CtMob2 + "&text=" + SMSHeader;
-                        Process.Start(url1);
+                        System.Diagnostics.Process.Start(url1);
                         urlcount += 1;
                     }
 
@@ -139,7 +139,7 @@ namespace ABM_6.Forms.GInvoice
                     if (objAcc.AccDetails.CtChk3__AD_CtChk3 == 'T' & objAcc.AccDetails.CtMob3__AD_CtMob3 != "")
                     {
                         url1 = "https://web.whatsapp.com/send/?app_absent=1&phone=91" + objAcc.AccDetails.CtMob3__AD_CtMob3 + "&text=" + SMSHeader;
-                        Process.Start(url1);
+                        System.Diagnostics.Process.Start(url1);
                         urlcount += 1;
                     }
 
@@ -149,7 +149,7 @@ namespace ABM_6.Forms.GInvoice
                     if (urlcount == 0)
                     {
                         url1 = "https://web.whatsapp.com/send/?app_absent=1&text=" + SMSHeader;
-                        Process.Start(url1);
+                        System.Diagnostics.Process.Start(url1);
                     }
                 }
                 else

@@ -35,7 +35,7 @@ namespace ABM_6.Forms.GInvoice
             string blnSaveFlag = "T";
             string strMessage = "";
 
-            List<Invoice> lst = null;
+            List<ABM6_Invoice.Defination.Invoice> lst = null;
             int NewInvNo;
             bool dupInvno;
             long dd;
@@ -56,7 +56,7 @@ namespace ABM_6.Forms.GInvoice
                 }
 
 
-                lst = new List<Invoice>();
+                lst = new List<ABM6_Invoice.Defination.Invoice>();
                 // int.Parse throws on empty, non-numeric or out-of-range text. The catch below
                 // reports this, so a bad number never reaches the duplicate check.
                 NewInvNo = int.Parse(txtInvNo.Text.ToString());
@@ -512,7 +512,7 @@ namespace ABM_6.Forms.GInvoice
                             string ItemName = dataGridView1[5, drow.Index].Value.ToString();
 
                             alstItem.SelText = ItemName.ToString();
-                            alstItem.SelId = ItemID;
+                            alstItem.SelId = (int)ItemID;
 
                             // The serial number, HSN code and discount fields are overwritten only
                             // when their cells hold a value. Otherwise they keep what was there

@@ -244,7 +244,7 @@ namespace ABM_6.Forms.GInvoice
                 List<AmisysItem> lstItems = new List<AmisysItem>();
                 for (int i = 0; i < lstKeyword.Count; i++)
                 {
-                    lstItems.Add(new AmisysItem(lstKeyword[i].KeyValue, lstKeyword[i].GrpNo));
+                    lstItems.Add(new AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
                 }
                 objList.Myitems = lstItems;
 

@@ -166,6 +166,26 @@ namespace ABM_6.Forms.GInvoice
         private TextBox txtStock;
         private TextBox txtStrInvNo;
 
+        /// <summary>
+        /// Grid columns the cell checks name, at the places of the "SalesGInvoiceNew" layout where
+        /// SetAddItemNew writes them (3 bar code, 6 cut sr no, 10 the "I" edit mark). The layout
+        /// has no Hindi name column: the item name column stands for it.
+        /// </summary>
+        enum CellIndex
+        {
+            colSrNo = 0,
+            colBarCode = 3,
+            colItemName = 5,
+            colCutSrtNo = 6,
+            colEditMode = 10,
+            colHSNCode = 11,
+            colHindiName = 5,
+            colPcs = 28,
+            colMtrs = 29,
+            colRate = 34,
+            colAmount = 35
+        }
+
         public frmGInvoiceBELLEVIO1New()
         {
             InitializeComponent();
@@ -243,7 +263,7 @@ namespace ABM_6.Forms.GInvoice
                 // The address and GST number read from the account record here replace the ones
                 // taken from the list selection just above. After a successful read, the list
                 // values never reach the invoice.
-                Account objaccount = new Account();
+                ABM6_Account.Account objaccount = new ABM6_Account.Account();
                 objaccount = Program.ObjAccountDL.Readaccount_detail(Convert.ToInt64(alstcustomerNew.SelId));
                 ObjInvoice.CustomerAdd__IM_CustAdd = objaccount.AccDetails.PrintingAddress__AD_PrintingAddress;
                 ObjInvoice.GSTNo__IM_GSTNo = objaccount.AccDetails.CGSTNo__AD_CGSTNo;

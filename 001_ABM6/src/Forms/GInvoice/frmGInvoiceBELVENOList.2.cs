@@ -332,7 +332,7 @@ namespace ABM_6.Forms.GInvoice
                 // 0. Otherwise it comes from the current row.
                 if (Program.oGlobal.CurrentRowFlag == "T")
                 {
-                    string s = Get_Selected_Invoices(ref intSelRecs, ref GvId);
+                    Get_Selected_Invoices(ref intSelRecs, ref GvId);
                     // Zero or several ticks are rejected, and all ticks are cleared so the user
                     // starts the selection again.
                     if (intSelRecs > 1 || intSelRecs == 0)

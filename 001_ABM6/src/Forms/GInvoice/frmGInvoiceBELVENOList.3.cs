@@ -810,8 +810,8 @@ namespace ABM_6.Forms.GInvoice
                     // names in a dialog. An empty choice cancels the print.
                     if (invtype.ToString() == "T")
                     {
-                        ABM_6.Forms.Invoice.frmInvoiceMultiType MultiInv;
-                        MultiInv = new ABM_6.Forms.Invoice.frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew MultiInv;
+                        MultiInv = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         MultiInv.ShowDialog();
                         itemType = MultiInv.item;
                         ReportNameInvoice = MultiInv.ReportNameInvoice;
@@ -867,13 +867,13 @@ namespace ABM_6.Forms.GInvoice
                         {
                             Originaldup = itemType[j].ToString();
 
-                            rowcount = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(Imid, Originaldup, Withrate, PrintFlag, printPrev);
+                            Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(Imid, Originaldup, Withrate, PrintFlag, printPrev);
                         }
                     }
                     else
                     {
 
-                        rowcount = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(Imid, Originaldup, Withrate, PrintFlag, printPrev);
+                        Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(Imid, Originaldup, Withrate, PrintFlag, printPrev);
                     }
 
                 }

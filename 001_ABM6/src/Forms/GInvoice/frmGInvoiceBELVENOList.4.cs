@@ -71,7 +71,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (InvTypeOption.ToString() == "T")
                     {
-                        ABM_6.Forms.Invoice.frmInvoiceMultiType obj1 = new Invoice.frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew obj1 = new Invoice.frmInvoiceMultiTypeNew();
                         if (this.cmbPrintList.Text == "Invoice1")
                         {
                             obj1.SectionName = "SalesInvoiceListD";

@@ -605,8 +605,8 @@ namespace ABM_6.Forms.GInvoice
                     StrInvoiceIds = "";
                 }
 
-                List<Account> oAccList = new List<Account>();
-                List<Invoice> oInvoiceList = new List<Invoice>();
+                List<ABM6_Account.Account> oAccList = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> oInvoiceList = new List<ABM6_Invoice.Defination.Invoice>();
                 if (StrInvoiceIds != "")
                 {
                     // oAccList is filled alongside the invoice list, and entry i of each is used
@@ -816,8 +816,8 @@ namespace ABM_6.Forms.GInvoice
                 }
 
                 
-                List<Account> oAccList = new List<Account>();
-                List<Invoice> oInvoiceList = new List<Invoice>();
+                List<ABM6_Account.Account> oAccList = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> oInvoiceList = new List<ABM6_Invoice.Defination.Invoice>();
                 
 
                 

@@ -62,8 +62,8 @@ namespace ABM_6.Forms.GInvoice
                     // True here tells the caller to stop sending further templates.
                     return true;
                 }
-                List<Account> lstAcc = new List<Account>();
-                List<Invoice> lstInv = new List<Invoice>();
+                List<ABM6_Account.Account> lstAcc = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> lstInv = new List<ABM6_Invoice.Defination.Invoice>();
                 if (Ids != "")
                 {
                     // lstAcc is filled through the ref argument and read by the same index as
@@ -202,8 +202,8 @@ namespace ABM_6.Forms.GInvoice
                     return true;
                 }
 
-                List<Account> lstAcc = new List<Account>();
-                List<Invoice> lstInv = new List<Invoice>();
+                List<ABM6_Account.Account> lstAcc = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> lstInv = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (Ids != "")
                 {
@@ -342,8 +342,8 @@ namespace ABM_6.Forms.GInvoice
                     MessageBox.Show("Select any Record.... ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return true;
                 }
-                List<Account> lstAcc = new List<Account>();
-                List<Invoice> lstInv = new List<Invoice>();
+                List<ABM6_Account.Account> lstAcc = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> lstInv = new List<ABM6_Invoice.Defination.Invoice>();
                 if (Ids != "")
                 {
                     lstInv = Program.ObjInvoiceDL.ReadAll_SelectedAgentName(ref lstAcc, Ids);

@@ -285,7 +285,7 @@ namespace ABM_6.Forms.GInvoice
                         // Cleared before the commission form opens, which is shown modeless and
                         // receives the chosen ids as a single string.
                         UpdateAFlag = "F";
-                        Forms.Commission.frmGAgentcommNew fr = new Forms.Commission.frmGAgentcommNew();
+                        Forms.Invoice.frmAgentcommNew fr = new Forms.Invoice.frmAgentcommNew();
                         fr.DirectFlag = "T";
                         fr.strChallanId = SelInvIds;
                         fr.AgentId = alstagent.SelId;
@@ -488,19 +488,19 @@ namespace ABM_6.Forms.GInvoice
                     if (objAcc.AccDetails.CtChk1__AD_CtChk1 == 'T' && objAcc.AccDetails.CtMob1__AD_CtMob1 != "")
                     {
                         whatsappwebURL = "https://web.whatsapp.com/send/?app_absent=1&phone=91" + objAcc.AccDetails.CtMob1__AD_CtMob1 + "&text=" + TxtMsg;
-                        Process.Start(whatsappwebURL);
+                        System.Diagnostics.Process.Start(whatsappwebURL);
                         valrespallacc++;
                     }
                     if (objAcc.AccDetails.CtChk2__AD_CtChk2 == 'T' && objAcc.AccDetails.CtMob2__AD_CtMob2 != "")
                     {
                         whatsappwebURL = "https://web.whatsapp.com/send/?app_absent=1&phone=91" + objAcc.AccDetails.CtMob2__AD_CtMob2 + "&text=" + TxtMsg;
-                        Process.Start(whatsappwebURL);
+                        System.Diagnostics.Process.Start(whatsappwebURL);
                         valrespallacc++;
                     }
                     if (objAcc.AccDetails.CtChk3__AD_CtChk3 == 'T' && objAcc.AccDetails.CtMob3__AD_CtMob3 != "")
                     {
                         whatsappwebURL = "https://web.whatsapp.com/send/?app_absent=1&phone=91" + objAcc.AccDetails.CtMob3__AD_CtMob3 + "&text=" + TxtMsg;
-                        Process.Start(whatsappwebURL);
+                        System.Diagnostics.Process.Start(whatsappwebURL);
                         valrespallacc++;
                     }
                     // With no enabled number, the link carries only the text and WhatsApp Web asks
@@ -509,7 +509,7 @@ namespace ABM_6.Forms.GInvoice
                     {
                         whatsappwebURL = "https://web.whatsapp.com/send/?app_absent=1&text=" + TxtMsg;
 
-                        Process.Start(whatsappwebURL);
+                        System.Diagnostics.Process.Start(whatsappwebURL);
                     }
                 }
                 else
@@ -565,7 +565,7 @@ namespace ABM_6.Forms.GInvoice
                     MessageBox.Show("Select any Record.... ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return true;
                 }
-                List<Account> objAccount = new List<Account>();
+                List<ABM6_Account.Account> objAccount = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> objInvList = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (iDS != "")

@@ -529,7 +529,7 @@ namespace ABM_6.Forms.GInvoice {
             {
                 List<ABM6_Item.Keyword> lstRef = new List<ABM6_Item.Keyword>();
                 // The delivery list is rebuilt from the DeliveryType keywords each time it opens.
-                lstRef = Program.ObjKeywordDL.FillList((long)KeywordStatus.eKeywordType.DeliveryType);
+                lstRef = Program.ObjKeywordDL.FillList((long)Keywords.DeliveryAt);
                 List<AmisysItem> lst = new List<AmisysItem>();
                 for (int i = 0; i < lstRef.Count; i++)
                 {

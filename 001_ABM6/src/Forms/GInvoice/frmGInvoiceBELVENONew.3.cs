@@ -317,7 +317,7 @@ namespace ABM_6.Forms.GInvoice
                     alstcustomerNew.Focus();
                     return;
                 }
-                List<Invoice> lstinvoice = new List<Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> lstinvoice = new List<ABM6_Invoice.Defination.Invoice>();
                 // int.Parse throws on an empty or non-numeric invoice number. The catch below then
                 // shows the raw exception text and nothing is saved.
                 int InvNo = int.Parse(txtInvNo.Text.ToString());

@@ -214,7 +214,7 @@ namespace ABM_6.Forms.GInvoice
                 // The customer's address and GST number are read again from the account record by
                 // id. These overwrite whatever the selected list item supplied above, so the
                 // stored record wins.
-                Account ObjCust = new Account();
+                ABM6_Account.Account ObjCust = new ABM6_Account.Account();
                 ObjCust = Program.ObjAccountDL.Readaccount_detail(Convert.ToInt64(alstcustomerNew.SelId));
                 ObjInvoice.CustomerAdd__IM_CustAdd = ObjCust.AccDetails.PrintingAddress__AD_PrintingAddress;
                 ObjInvoice.GSTNo__IM_GSTNo = ObjCust.AccDetails.CGSTNo__AD_CGSTNo;

@@ -310,7 +310,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (strDNANewTemplate.ToString() == "T")
                     {
-                        Forms.Invoice.frmInvoiceMultiType frmMulti = new Forms.Invoice.frmInvoiceMultiType();
+                        Forms.Invoice.frmInvoiceMultiTypeNew frmMulti = new Forms.Invoice.frmInvoiceMultiTypeNew();
                         frmMulti.ShowDialog();
                         itemType = frmMulti.item;
                         ReportNameInvoice = frmMulti.ReportNameInvoice;
@@ -505,7 +505,7 @@ namespace ABM_6.Forms.GInvoice
                     // were already cleared.
                     if (strDNANewTemplate.ToString() == "T")
                     {
-                        Forms.Invoice.frmInvoiceMultiType frmMulti = new Forms.Invoice.frmInvoiceMultiType();
+                        Forms.Invoice.frmInvoiceMultiTypeNew frmMulti = new Forms.Invoice.frmInvoiceMultiTypeNew();
                         frmMulti.ShowDialog();
                         itemType = frmMulti.item;
                         ReportNameInvoice = frmMulti.ReportNameInvoice;
@@ -797,7 +797,7 @@ namespace ABM_6.Forms.GInvoice
                     strailInvoiceIds = "";
                 }
 
-                List<Account> lstAccount = new List<Account>();
+                List<ABM6_Account.Account> lstAccount = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> lstinvoice = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (strailInvoiceIds != "")

@@ -333,8 +333,8 @@ namespace ABM_6.Forms.GInvoice
 
                 // clsInv and clsAcc are read together and are indexed with the same i, so they are
                 // taken to be the same length and in the same order.
-                List<Account> clsAcc = new List<Account>();
-                List<Invoice> clsInv = new List<Invoice>();
+                List<ABM6_Account.Account> clsAcc = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> clsInv = new List<ABM6_Invoice.Defination.Invoice>();
                 if (str_Ids != "")
                 {
                     if (strFlag == "C") { clsInv = Program.ObjInvoiceDL.ReadAll_SelectedCustomerNum(ref clsAcc, str_Ids); } else { clsInv = Program.ObjInvoiceDL.ReadAll_SelectedAgentName(ref clsAcc, str_Ids); }
@@ -761,19 +761,19 @@ namespace ABM_6.Forms.GInvoice
                     if (((objAcc.AccDetails.CtChk1__AD_CtChk1 == 'T') && (objAcc.AccDetails.CtMob1__AD_CtMob1 != "")))
                     {
                         url = "https://web.whatsapp.com/send/?app_absent=1&phone=91" + objAcc.AccDetails.CtMob1__AD_CtMob1 + "&text=" + Itemt;
-                        Process.Start(url);
+                        System.Diagnostics.Process.Start(url);
                         i++;
                     }
                     if (((objAcc.AccDetails.CtChk2__AD_CtChk2 == 'T') && (objAcc.AccDetails.CtMob2__AD_CtMob2 != "")))
                     {
                         url = "https://web.whatsapp.com/send/?app_absent=1&phone=91" + objAcc.AccDetails.CtMob2__AD_CtMob2 + "&text=" + Itemt;
-                        Process.Start(url);
+                        System.Diagnostics.Process.Start(url);
                         i++;
                     }
                     if (((objAcc.AccDetails.CtChk3__AD_CtChk3 == 'T') && (objAcc.AccDetails.CtMob3__AD_CtMob3 != "")))
                     {
                         url = "https://web.whatsapp.com/send/?app_absent=1&phone=91" + objAcc.AccDetails.CtMob3__AD_CtMob3 + "&text=" + Itemt;
-                        Process.Start(url);
+                        System.Diagnostics.Process.Start(url);
                         i++;
                     }
                     // With no ticked contact, WhatsApp Web opens with the text and no phone
@@ -781,7 +781,7 @@ namespace ABM_6.Forms.GInvoice
                     if (i == 0)
                     {
                         url = "https://web.whatsapp.com/send/?app_absent=1&text=" + Itemt;
-                        Process.Start(url);
+                        System.Diagnostics.Process.Start(url);
                     }
 
                 }

@@ -57,7 +57,7 @@ namespace ABM_6.Forms.GInvoice
             label13 = new Label();
             cmbCommission = new ComboBox();
             amPeriod = new AmisysPeriodL.AmisysPeriodL();
-            weldanoPeriod1 = new AmisysPeriodL.AmisysPeriodL();
+            amisysPeriod1 = new AmisysPeriodL.AmisysPeriodL();
             checkBox1 = new CheckBox();
             txtBaleNo = new TextBox();
             label17 = new Label();
@@ -584,7 +584,7 @@ namespace ABM_6.Forms.GInvoice
             groupBox1.Controls.Add(label13);
             groupBox1.Controls.Add(cmbCommission);
             groupBox1.Controls.Add(amPeriod);
-            groupBox1.Controls.Add(weldanoPeriod1);
+            groupBox1.Controls.Add(amisysPeriod1);
             groupBox1.Controls.Add(checkBox1);
             groupBox1.Controls.Add(txtBaleNo);
             groupBox1.Controls.Add(label17);
@@ -654,17 +654,17 @@ namespace ABM_6.Forms.GInvoice
             amPeriod.TabIndex = 1;
             amPeriod.ToDate = new System.DateTime(2000, 3, 31, 0, 0, 0, 0);
             // 
-            // weldanoPeriod1
+            // amisysPeriod1
             // 
-            weldanoPeriod1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
-            weldanoPeriod1.FromDate = new System.DateTime(2000, 4, 1, 0, 0, 0, 0);
-            weldanoPeriod1.Location = new System.Drawing.Point(669, 62);
-            weldanoPeriod1.Month = "0";
-            weldanoPeriod1.Name = "weldanoPeriod1";
-            weldanoPeriod1.Period = "MONTHWISE";
-            weldanoPeriod1.Size = new System.Drawing.Size(328, 26);
-            weldanoPeriod1.TabIndex = 31;
-            weldanoPeriod1.ToDate = new System.DateTime(2000, 3, 31, 0, 0, 0, 0);
+            amisysPeriod1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
+            amisysPeriod1.FromDate = new System.DateTime(2000, 4, 1, 0, 0, 0, 0);
+            amisysPeriod1.Location = new System.Drawing.Point(669, 62);
+            amisysPeriod1.Month = "0";
+            amisysPeriod1.Name = "amisysPeriod1";
+            amisysPeriod1.Period = "MONTHWISE";
+            amisysPeriod1.Size = new System.Drawing.Size(328, 26);
+            amisysPeriod1.TabIndex = 31;
+            amisysPeriod1.ToDate = new System.DateTime(2000, 3, 31, 0, 0, 0, 0);
             // 
             // checkBox1
             // 

@@ -815,8 +815,8 @@ namespace ABM_6.Forms.Invoice
                     return true;
                 }
 
-                List<Account> lstCustomer = new List<Account>();
-                List<Invoice> InviceList = new List<Invoice>();
+                List<ABM6_Account.Account> lstCustomer = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> InviceList = new List<ABM6_Invoice.Defination.Invoice>();
                 if (selInv != "")
                 {
                     // lstCustomer is filled alongside the invoice list. Index i in both lists is
@@ -942,8 +942,8 @@ namespace ABM_6.Forms.Invoice
                     return true;
                 }
 
-                List<Account> lstCustomer = new List<Account>();
-                List<Invoice> InviceList = new List<Invoice>();
+                List<ABM6_Account.Account> lstCustomer = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> InviceList = new List<ABM6_Invoice.Defination.Invoice>();
                 if (selInv != "")
                 {
                     InviceList = Program.ObjInvoiceDL.ReadAll_SelectedCustomerNum(ref lstCustomer, selInv);

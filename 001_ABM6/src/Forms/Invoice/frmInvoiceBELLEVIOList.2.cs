@@ -4,17 +4,11 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Weldano;
-using AmisysGridSetting;
 using ABM_6.Reports;
 using ABM_6.Reports.Master;
 using ObbeNix;
-using ABM6_Invoice.GRNEntry;
-using ABM_6.Export;
-using ABM_6.Forms.Reference;
 using ABM_6.Forms.Challan;
-using ABM_6.Invoice;
 using ClassLibrary1;
-using Amisys.Export;
 
 namespace ABM_6.Forms.Invoice
 {

@@ -1,20 +1,12 @@
 using ABM6_Account.Defination;
-using ABM6_EmailService;
-using ABM6_EmailService.Defination;
 using ABM6_Invoice.Defination;
-using ABM6_Invoice.Forms;
-using ABM6_Invoice.Reports;
 using ABM6_Item.Defination;
 using IxveRix.Defination;
 using ABM6_Reports;
 using ABM6_Voucher.Defination;
-using ABM6Utility;
 using System;
 using System.Security.Policy;
 using System.Windows.Forms;
-using ValueType = Weldano.Base.ValueType;
-using LorraTor.Defination;
-using ABM6_Model.Observer.Helper;
 
 namespace ABM_6.Forms.Invoice
 {

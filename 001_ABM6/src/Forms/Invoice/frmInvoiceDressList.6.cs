@@ -74,7 +74,7 @@ namespace ABM_6.Forms.Invoice
 
                 }
 
-                List<Account> lstbaseAccount = new List<Account>();
+                List<ABM6_Account.Account> lstbaseAccount = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> listBaseInvoice = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (strId != "")

@@ -1,11 +1,10 @@
-// No piece of frmInvoiceDressList holds InitializeComponent: this one creates the controls its code uses,
-// laid out plainly, with the handlers its code holds.
+// No piece of frmInvoiceDressList holds InitializeComponent: this one lays its controls out as its twin
+// frmInvoiceDressOrderList's, with the handlers its code holds.
 namespace ABM_6.Forms.Invoice
 {
     partial class frmInvoiceDressList
     {
-        private System.Windows.Forms.Button btnAgenDuelist_Click;
-        private System.Windows.Forms.Button btnInvoiceList1_Click;
+        private AmisysPeriodL.AmisysPeriodL weldanoPeriod1;
 
         private void InitializeComponent()
         {
@@ -94,8 +93,7 @@ namespace ABM_6.Forms.Invoice
             this.label13 = new System.Windows.Forms.Label();
             this.cmbOrderBy = new System.Windows.Forms.ComboBox();
             this.label15 = new System.Windows.Forms.Label();
-            this.btnAgenDuelist_Click = new System.Windows.Forms.Button();
-            this.btnInvoiceList1_Click = new System.Windows.Forms.Button();
+            this.weldanoPeriod1 = new AmisysPeriodL.AmisysPeriodL();
             this.SuspendLayout();
             // label6
             this.label6.Name = "label6";
@@ -178,6 +176,7 @@ namespace ABM_6.Forms.Invoice
             this.txtTransport.Name = "txtTransport";
             this.txtTransport.Location = new System.Drawing.Point(10, 62);
             this.txtTransport.Size = new System.Drawing.Size(190, 22);
+            this.txtTransport.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtTransport_KeyDown);
             this.txtTransport.TextChanged += new System.EventHandler(this.txtTransport_TextChanged);
             this.Controls.Add(this.txtTransport);
             // label11
@@ -227,12 +226,14 @@ namespace ABM_6.Forms.Invoice
             this.btnInvoiceList1.Location = new System.Drawing.Point(406, 88);
             this.btnInvoiceList1.Size = new System.Drawing.Size(190, 22);
             this.btnInvoiceList1.Text = "InvoiceList1";
+            this.btnInvoiceList1.Click += new System.EventHandler(this.btnInvoiceList1_Click);
             this.Controls.Add(this.btnInvoiceList1);
             // btnInvoiceList
             this.btnInvoiceList.Name = "btnInvoiceList";
             this.btnInvoiceList.Location = new System.Drawing.Point(604, 88);
             this.btnInvoiceList.Size = new System.Drawing.Size(190, 22);
             this.btnInvoiceList.Text = "InvoiceList";
+            this.btnInvoiceList.Click += new System.EventHandler(this.btnInvoiceList_Click);
             this.Controls.Add(this.btnInvoiceList);
             // chkPrintPreview
             this.chkPrintPreview.Name = "chkPrintPreview";
@@ -272,6 +273,7 @@ namespace ABM_6.Forms.Invoice
             this.btnEdit.Location = new System.Drawing.Point(604, 114);
             this.btnEdit.Size = new System.Drawing.Size(190, 22);
             this.btnEdit.Text = "Edit";
+            this.btnEdit.Click += new System.EventHandler(this.btnEdit_Click);
             this.Controls.Add(this.btnEdit);
             // btnDelete
             this.btnDelete.Name = "btnDelete";
@@ -285,6 +287,7 @@ namespace ABM_6.Forms.Invoice
             this.btnsalesRegister.Location = new System.Drawing.Point(1000, 114);
             this.btnsalesRegister.Size = new System.Drawing.Size(190, 22);
             this.btnsalesRegister.Text = "salesRegister";
+            this.btnsalesRegister.Click += new System.EventHandler(this.btnsalesRegister_Click);
             this.Controls.Add(this.btnsalesRegister);
             // cmbCashCredit
             this.cmbCashCredit.Name = "cmbCashCredit";
@@ -297,29 +300,34 @@ namespace ABM_6.Forms.Invoice
             this.btnDueList.Location = new System.Drawing.Point(208, 140);
             this.btnDueList.Size = new System.Drawing.Size(190, 22);
             this.btnDueList.Text = "DueList";
+            this.btnDueList.Click += new System.EventHandler(this.btnDueList_Click);
             this.Controls.Add(this.btnDueList);
             // cmbPaidType
             this.cmbPaidType.Name = "cmbPaidType";
             this.cmbPaidType.Location = new System.Drawing.Point(406, 140);
             this.cmbPaidType.Size = new System.Drawing.Size(190, 22);
+            this.cmbPaidType.SelectedIndexChanged += new System.EventHandler(this.cmbPaidType_SelectedIndexChanged);
             this.Controls.Add(this.cmbPaidType);
             // btnAgenDuelist
             this.btnAgenDuelist.Name = "btnAgenDuelist";
             this.btnAgenDuelist.Location = new System.Drawing.Point(604, 140);
             this.btnAgenDuelist.Size = new System.Drawing.Size(190, 22);
             this.btnAgenDuelist.Text = "AgenDuelist";
+            this.btnAgenDuelist.Click += new System.EventHandler(this.btnAgenDuelist_Click);
             this.Controls.Add(this.btnAgenDuelist);
             // txtCity
             this.txtCity.Name = "txtCity";
             this.txtCity.Location = new System.Drawing.Point(802, 140);
             this.txtCity.Size = new System.Drawing.Size(190, 22);
             this.txtCity.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtCity_KeyDown);
+            this.txtCity.TextChanged += new System.EventHandler(this.txtCity_TextChanged);
             this.Controls.Add(this.txtCity);
             // label14
             this.label14.Name = "label14";
             this.label14.Location = new System.Drawing.Point(1000, 140);
             this.label14.Size = new System.Drawing.Size(190, 22);
             this.label14.Text = "14";
+            this.label14.Click += new System.EventHandler(this.label14_Click);
             this.Controls.Add(this.label14);
             // chkwithRate
             this.chkwithRate.Name = "chkwithRate";
@@ -382,6 +390,7 @@ namespace ABM_6.Forms.Invoice
             this.btnSMSSeviceNew.Location = new System.Drawing.Point(604, 192);
             this.btnSMSSeviceNew.Size = new System.Drawing.Size(190, 22);
             this.btnSMSSeviceNew.Text = "SMSSeviceNew";
+            this.btnSMSSeviceNew.Click += new System.EventHandler(this.btnSMSSeviceNew_Click);
             this.Controls.Add(this.btnSMSSeviceNew);
             // chkSelectAll
             this.chkSelectAll.Name = "chkSelectAll";
@@ -389,6 +398,7 @@ namespace ABM_6.Forms.Invoice
             this.chkSelectAll.Size = new System.Drawing.Size(190, 22);
             this.chkSelectAll.Text = "SelectAll";
             this.chkSelectAll.CheckedChanged += new System.EventHandler(this.chkSelectAll_CheckedChanged);
+            this.chkSelectAll.Click += new System.EventHandler(this.chkSelectAll_Click);
             this.Controls.Add(this.chkSelectAll);
             // cmbsendSMS
             this.cmbsendSMS.Name = "cmbsendSMS";
@@ -419,6 +429,7 @@ namespace ABM_6.Forms.Invoice
             this.btnUpdateLRNo.Location = new System.Drawing.Point(604, 218);
             this.btnUpdateLRNo.Size = new System.Drawing.Size(190, 22);
             this.btnUpdateLRNo.Text = "UpdateLRNo";
+            this.btnUpdateLRNo.Click += new System.EventHandler(this.btnUpdateLRNo_Click);
             this.Controls.Add(this.btnUpdateLRNo);
             // cmbyesno
             this.cmbyesno.Name = "cmbyesno";
@@ -512,6 +523,7 @@ namespace ABM_6.Forms.Invoice
             this.alstFilter.Location = new System.Drawing.Point(1000, 270);
             this.alstFilter.Size = new System.Drawing.Size(190, 22);
             this.alstFilter.SelText = "";
+            this.alstFilter.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.alstFilter_KeyPress);
             this.alstFilter.Load += new System.EventHandler(this.alstFilter_Load);
             this.Controls.Add(this.alstFilter);
             // alstagent
@@ -612,21 +624,14 @@ namespace ABM_6.Forms.Invoice
             this.label15.Size = new System.Drawing.Size(190, 22);
             this.label15.Text = "15";
             this.Controls.Add(this.label15);
-            // btnAgenDuelist_Click
-            this.btnAgenDuelist_Click.Name = "btnAgenDuelist_Click";
-            this.btnAgenDuelist_Click.Location = new System.Drawing.Point(802, 348);
-            this.btnAgenDuelist_Click.Size = new System.Drawing.Size(190, 22);
-            this.btnAgenDuelist_Click.Text = "AgenDuelist_Click";
-            this.Controls.Add(this.btnAgenDuelist_Click);
-            // btnInvoiceList1_Click
-            this.btnInvoiceList1_Click.Name = "btnInvoiceList1_Click";
-            this.btnInvoiceList1_Click.Location = new System.Drawing.Point(1000, 348);
-            this.btnInvoiceList1_Click.Size = new System.Drawing.Size(190, 22);
-            this.btnInvoiceList1_Click.Text = "InvoiceList1_Click";
-            this.Controls.Add(this.btnInvoiceList1_Click);
+            // weldanoPeriod1
+            this.weldanoPeriod1.Name = "weldanoPeriod1";
+            this.weldanoPeriod1.Location = new System.Drawing.Point(802, 348);
+            this.weldanoPeriod1.Size = new System.Drawing.Size(190, 22);
+            this.Controls.Add(this.weldanoPeriod1);
             // dataGridView1
             this.dataGridView1.Name = "dataGridView1";
-            this.dataGridView1.Location = new System.Drawing.Point(10, 414);
+            this.dataGridView1.Location = new System.Drawing.Point(10, 388);
             this.dataGridView1.Size = new System.Drawing.Size(1180, 260);
             this.dataGridView1.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellClick);
             this.dataGridView1.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellContentClick);
@@ -641,7 +646,10 @@ namespace ABM_6.Forms.Invoice
             this.KeyPreview = true;
             this.Name = "frmInvoiceDressList";
             this.Text = "Invoice";
+            this.Activated += new System.EventHandler(this.frmInvoiceDressList_Activated);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmInvoiceDressList_FormClosed);
+            this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.frmInvoiceDressList_KeyPress);
+            this.Load += new System.EventHandler(this.frmInvoiceDressList_Load);
             this.ResumeLayout(false);
         }
     }

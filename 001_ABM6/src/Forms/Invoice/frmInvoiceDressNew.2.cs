@@ -39,7 +39,7 @@ namespace ABM_6.Forms.Invoice
                 long SalesAccIdSelId = Convert.ToInt64(SalesAccIdValue.ToString());
 
                 int SalesAccSelectedLocation = 0;
-                List<Account> LstAccount = new List<Account>();
+                List<ABM6_Account.Account> LstAccount = new List<ABM6_Account.Account>();
                 LstAccount = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.GrpSales.ToString(), "", "", "");
                 if (LstAccount.Count > 0)
                 {

@@ -15,9 +15,7 @@ namespace ABM_6.Forms.Invoice
 {
     public partial class frmInvoiceDressNew : Form
     {
-        string LogMessage = "";
         #region Private Variable and Methods
-        ABM6_Invoice.Defination.Invoice ObjInvoice;
 
         /// <summary>
         /// The summary block is the last 33 rows of the grid, addressed by offset from Rows.Count,
@@ -154,7 +152,6 @@ namespace ABM_6.Forms.Invoice
         }
 
         #region Grid View
-        DataGridView dataGridView1;
 
 
         #endregion

@@ -125,6 +125,9 @@ namespace ABM_6.Forms.Invoice
         private ABM6_Challan.Defination.Challan ObjOrder = new ABM6_Challan.Defination.Challan();
         private System.ComponentModel.IContainer components = null;
 
+        // Grid columns the charges and totals rows are written to (description, amount).
+        private enum GridColNo { Desp = 3, Amount = 35 }
+
         public frmInvoiceDressNew()
         {
             InitializeComponent();

@@ -518,12 +518,12 @@ namespace ABM_6.Forms.Invoice
                         for (int v = 0; v < itemType.Length; v++)
                         {
                             Originaldup = itemType[v].ToString();
-                            int intRpt = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(IntInvId, Originaldup, strwithrate, PrintFlag, intwithAddress);
+                            Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(IntInvId, Originaldup, strwithrate, PrintFlag, intwithAddress);
                         }
                     }
                     else
                     {
-                        int intRpt = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(IntInvId, Originaldup, strwithrate, PrintFlag, intwithAddress);
+                        Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(IntInvId, Originaldup, strwithrate, PrintFlag, intwithAddress);
                     }
                 }
                 if (intInvCount != 0)
@@ -708,12 +708,12 @@ namespace ABM_6.Forms.Invoice
                         for (int v = 0; v < itemType.Length; v++)
                         {
                             Originaldup = itemType[v].ToString();
-                            int intRpt = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(IntInvId, Originaldup, strwithrate, PrintFlag, intwithAddress);
+                            Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(IntInvId, Originaldup, strwithrate, PrintFlag, intwithAddress);
                         }
                     }
                     else
                     {
-                        int intRpt = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(IntInvId, Originaldup, strwithrate, PrintFlag, intwithAddress);
+                        Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(IntInvId, Originaldup, strwithrate, PrintFlag, intwithAddress);
                     }
                 }
 

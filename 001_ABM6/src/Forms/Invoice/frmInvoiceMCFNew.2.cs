@@ -23,10 +23,6 @@ namespace ABM_6.Forms.Invoice
     public partial class frmInvoiceMCFNew : Form
     {
         public int IntRow = -1;
-        public string Flag = "";
-        bool blnGridChanged = false;
-        public string strChallanId = "";
-        public string EditDirectFlag = "";
         private void alstcustomerNew_SelIndexChanged()
         {
             try
@@ -667,7 +663,6 @@ namespace ABM_6.Forms.Invoice
             }
         }
         private string LogMessage;
-        private ABM6_Invoice.Defination.Invoice ObjInvoice;
 
         #region System Region
         private System.Windows.Forms.ComboBox cmbSales;

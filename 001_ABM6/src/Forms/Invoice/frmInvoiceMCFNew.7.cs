@@ -165,7 +165,7 @@ namespace ABM_6.Forms.Invoice
                 frmList frmcust1 = new frmList();
                 frmcust1.strKeyCode = "Transport";
                 frmcust1.Text = "Transport";
-                frmcust1.intKeyNo = Convert.ToInt64(GlobalVariables.KeywordMasterEnums.Transport);
+                frmcust1.intKeyNo = Convert.ToInt64(Keywords.Transport);
                 if (e.KeyValue >= 65 && e.KeyValue <= 90)
                 {
                     frmcust1.InputText = e.KeyCode.ToString();
@@ -181,7 +181,7 @@ namespace ABM_6.Forms.Invoice
                     frmcust1.InputText = "";
                 }
                 List<ABM6_Item.Keyword> ICustomerList = new List<ABM6_Item.Keyword>();
-                ICustomerList = Program.ObjKeywordDL.FillList((long)GlobalVariables.KeywordMasterEnums.Transport);
+                ICustomerList = Program.ObjKeywordDL.FillList((long)Keywords.Transport);
                 List<AmisysItem> Items = new List<AmisysItem>();
                 for (int i = 0; i < ICustomerList.Count; i++)
                 {
@@ -367,13 +367,13 @@ namespace ABM_6.Forms.Invoice
                 AmisysItem MyItem;
                 frmList frmcust1 = new frmList();
                 frmcust1.strKeyCode = "Design No";
-                frmcust1.intKeyNo = Convert.ToInt64(GlobalVariables.KeywordMasterEnums.DesignNo);
+                frmcust1.intKeyNo = Convert.ToInt64(Keywords.DesignNo);
                 if (e.KeyValue >= 65 && e.KeyValue <= 90)
                 {
                     frmcust1.InputText = e.KeyCode.ToString();
                 }
                 List<ABM6_Item.Keyword> ICustomerList = new List<ABM6_Item.Keyword>();
-                ICustomerList = Program.ObjKeywordDL.FillList((long)GlobalVariables.KeywordMasterEnums.DesignNo);
+                ICustomerList = Program.ObjKeywordDL.FillList((long)Keywords.DesignNo);
                 List<AmisysItem> Items = new List<AmisysItem>();
                 for (int i = 0; i < ICustomerList.Count; i++)
                 {
@@ -459,13 +459,13 @@ namespace ABM_6.Forms.Invoice
                 AmisysItem MyItem;
                 frmList frmcust1 = new frmList();
                 frmcust1.strKeyCode = "DeliveryAt";
-                frmcust1.intKeyNo = Convert.ToInt64(GlobalVariables.KeywordMasterEnums.DeliveryAt);
+                frmcust1.intKeyNo = Convert.ToInt64(Keywords.DeliveryAt);
                 if (e.KeyValue >= 65 && e.KeyValue <= 90)
                 {
                     frmcust1.InputText = e.KeyCode.ToString();
                 }
                 List<ABM6_Item.Keyword> ICustomerList = new List<ABM6_Item.Keyword>();
-                ICustomerList = Program.ObjKeywordDL.FillList((long)GlobalVariables.KeywordMasterEnums.DeliveryAt);
+                ICustomerList = Program.ObjKeywordDL.FillList((long)Keywords.DeliveryAt);
                 List<AmisysItem> Items = new List<AmisysItem>();
                 for (int i = 0; i < ICustomerList.Count; i++)
                 {
@@ -525,13 +525,13 @@ namespace ABM_6.Forms.Invoice
                     AmisysItem MyItem;
                     frmList frmcust1 = new frmList();
                     frmcust1.strKeyCode = "Remarks2";
-                    frmcust1.intKeyNo = Convert.ToInt64(GlobalVariables.KeywordMasterEnums.Remarks1);
+                    frmcust1.intKeyNo = Convert.ToInt64(Keywords.Remarks1);
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)
                     {
                         frmcust1.InputText = e.KeyCode.ToString();
                     }
                     List<ABM6_Item.Keyword> ICustomerList = new List<ABM6_Item.Keyword>();
-                    ICustomerList = Program.ObjKeywordDL.FillList((long)GlobalVariables.KeywordMasterEnums.Remarks1);
+                    ICustomerList = Program.ObjKeywordDL.FillList((long)Keywords.Remarks1);
                     List<AmisysItem> Items = new List<AmisysItem>();
                     for (int i = 0; i < ICustomerList.Count; i++)
                     {
@@ -573,13 +573,13 @@ namespace ABM_6.Forms.Invoice
                     AmisysItem MyItem;
                     frmList frmcust1 = new frmList();
                     frmcust1.strKeyCode = "Remarks";
-                    frmcust1.intKeyNo = Convert.ToInt64(GlobalVariables.KeywordMasterEnums.DesignNo);
+                    frmcust1.intKeyNo = Convert.ToInt64(Keywords.DesignNo);
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)
                     {
                         frmcust1.InputText = e.KeyCode.ToString();
                     }
                     List<ABM6_Item.Keyword> ICustomerList = new List<ABM6_Item.Keyword>();
-                    ICustomerList = Program.ObjKeywordDL.FillList((long)GlobalVariables.KeywordMasterEnums.Remarks1);
+                    ICustomerList = Program.ObjKeywordDL.FillList((long)Keywords.Remarks1);
                     List<AmisysItem> Items = new List<AmisysItem>();
                     for (int i = 0; i < ICustomerList.Count; i++)
                     {

@@ -246,7 +246,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 List<ABM6_Invoice.Defination.InvoiceTransaction> Obj = new List<ABM6_Invoice.Defination.InvoiceTransaction>();
-                Obj = Program.ObjInvoiceDL.Read_TransactionNew(Id, (long)0);
+                Obj = Program.ObjInvoiceDL.Read_TransactionNew(Id, 0);
                 // blnGridChanged stays false while rows are being written and is set to true only
                 // after recalculation, so other code can tell a bulk load apart from user edits.
                 blnGridChanged = false;

@@ -253,6 +253,8 @@ namespace ABM_6.Forms.Invoice
         public string[] ReportNameInvoice;
         public string SectionName = "SalesInvoiceList";
         public string InvoiceFlag = "";
+        // Set by the MCF invoice list for its "Invoice-M" print; nothing here reads it.
+        public string StrFlag = "";
         public string Ids = "";
 
         /// <summary>

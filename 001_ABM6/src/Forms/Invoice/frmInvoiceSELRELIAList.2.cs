@@ -10,7 +10,6 @@ namespace ABM_6.Forms.Invoice
     public partial class frmInvoiceSELRELIAList : Form
     {
         #region "Declaration Part"
-        private System.ComponentModel.IContainer components = null;
         public string UpdateAFlag = "T";
 
         InvoiceFilter ObjInvoiceFilter = new InvoiceFilter();

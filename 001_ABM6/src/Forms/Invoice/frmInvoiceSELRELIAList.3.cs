@@ -32,7 +32,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                Defination.Invoice oInvoice = new Defination.Invoice();
+                ABM6_Invoice.Defination.Invoice oInvoice = new ABM6_Invoice.Defination.Invoice();
                 oInvoice = Program.ObjInvoiceDL.Read_Invoice_ForVat(Id, "");
 
                 string InvoiceNumber = "";
@@ -174,7 +174,7 @@ namespace ABM_6.Forms.Invoice
                 // before the bill-wise fill and the totals run, so those are not recomputed for an
                 // empty result.
                 dataGridView1.Rows.Clear();
-                List<Defination.Invoice> Invoice = new List<Defination.Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> Invoice = new List<ABM6_Invoice.Defination.Invoice>();
 
                 Program.ObjInvoiceDL.ReadAll_InvoiceList_ForVat(ref Invoice, ObjInvoiceFilter);
 

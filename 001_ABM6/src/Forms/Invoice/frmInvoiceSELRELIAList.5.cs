@@ -19,33 +19,6 @@ namespace ABM_6.Forms.Invoice
 {
     public partial class frmInvoiceSELRELIAList : Form
     {
-        private GroupBox gbWork;
-        private DataGridView dataGridView1;
-        private TextBox txtInvoiceNo;
-
-        private TextBox txtAmountTo;
-        private TextBox txtAmountFrom;
-
-        private CheckBox chkPrintPreview;
-        private RadioButton optWithoutAdd;
-        private RadioButton OptWithAddress;
-        private TextBox txtCity;
-
-        public string FilterFlag;
-        public long GvId = 0;
-        public int intRow = 0;
-        // Invoice print popup.
-        public string Originaldup = "";
-        public string[] itemType;
-        public string[] ReportNameInvoice;
-        private string LogMessage;
-
-        private CheckBox chkwithRate;
-        private ComboBox cmbInvoiceType;
-        private ComboBox cmbPrintList;
-        private CheckBox chkSelectAll;
-        private Button BtnUpAComm;
-
         private void label14_Click(object sender, EventArgs e)
         {
 
@@ -732,7 +705,7 @@ namespace ABM_6.Forms.Invoice
                     str = "";
                 }
 
-                List<Account> lstacc = new List<Account>();
+                List<ABM6_Account.Account> lstacc = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> lstItem_a = new List<ABM6_Invoice.Defination.Invoice>();
 
 
@@ -1114,7 +1087,6 @@ namespace ABM_6.Forms.Invoice
             }
         }
 
-        private ToolTip DescTip;
 
         private void BtnUpAComm_MouseHover(object sender, EventArgs e)
         {

@@ -243,7 +243,7 @@ namespace ABM_6.Forms.Invoice
 
 
                 ItemGroup objGrp = new ItemGroup();
-                Item objItemRecord = new Item();
+                ABM6_Item.Item objItemRecord = new ABM6_Item.Item();
 
                 for (int a = 0; a < cnt; a++)
                 {

@@ -14,16 +14,6 @@ namespace ABM_6.Forms.Invoice
     public partial class frmInvoiceSELRELIANew : Form
     {
         /// <summary>
-        /// Holds the last error text built in FillSetChargesAndTotal. It is the same string shown
-        /// to the user and passed to the exception log.
-        /// </summary>
-        private string LogMessage;
-
-        private DataGridView dataGridView1;
-
-        private ABM6_Invoice.Defination.Invoice ObjInvoice;
-
-        /// <summary>
         /// Copies the stored totals of ObjInvoice into the fixed summary rows. Nothing is
         /// recalculated here, so the grid shows exactly what the invoice object holds. The layout
         /// from top to bottom is: subtotal, 5 charges, subtotal, 5 taxes, subtotal, 5 reversible

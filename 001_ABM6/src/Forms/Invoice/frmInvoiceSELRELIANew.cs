@@ -154,7 +154,7 @@ namespace ABM_6.Forms.Invoice
             {
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   Start.");
 
-                Account objAccount = new Account();
+                ABM6_Account.Account objAccount = new ABM6_Account.Account();
 
                 #region Assignments.. & Validation
 

@@ -204,7 +204,7 @@ namespace ABM_6.Forms.Invoice
                 // accounts can be found.
                 long accNo=Convert.ToInt64(vSalesAcc.ToString());
                 int indexPos = 0;
-                List<Account> lstAccount = new List<Account>();
+                List<ABM6_Account.Account> lstAccount = new List<ABM6_Account.Account>();
                 lstAccount = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.GrpSales.ToString(),"","","");
                 cmbsales.Items.Add(new AmisysItem("---All---", 0));
                 if (lstAccount.Count > 0)

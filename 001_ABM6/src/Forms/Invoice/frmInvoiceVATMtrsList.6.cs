@@ -594,7 +594,7 @@ namespace ABM_6.Forms.Invoice
                     return true;
                 }
 
-                List<Account> Acc1 = new List<Account>();
+                List<ABM6_Account.Account> Acc1 = new List<ABM6_Account.Account>();
 
                 List<ABM6_Invoice.Defination.Invoice> SelectedList = new List<ABM6_Invoice.Defination.Invoice>();
 
@@ -736,7 +736,7 @@ namespace ABM_6.Forms.Invoice
                     return true;
                 }
 
-                List<Account> Acc1 = new List<Account>();
+                List<ABM6_Account.Account> Acc1 = new List<ABM6_Account.Account>();
 
                 List<ABM6_Invoice.Defination.Invoice> SelectedList = new List<ABM6_Invoice.Defination.Invoice>();
 
@@ -869,7 +869,7 @@ namespace ABM_6.Forms.Invoice
                     return true;
                 }
 
-                List<Account> Acc1 = new List<Account>();
+                List<ABM6_Account.Account> Acc1 = new List<ABM6_Account.Account>();
 
                 List<ABM6_Invoice.Defination.Invoice> SelectedList = new List<ABM6_Invoice.Defination.Invoice>();
 

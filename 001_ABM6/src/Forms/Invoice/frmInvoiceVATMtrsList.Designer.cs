@@ -4,8 +4,6 @@ namespace ABM_6.Forms.Invoice
 {
     partial class frmInvoiceVATMtrsList
     {
-        private System.Windows.Forms.Button btnPrintNew_Click;
-
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
@@ -90,7 +88,6 @@ namespace ABM_6.Forms.Invoice
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.label15 = new System.Windows.Forms.Label();
             this.label16 = new System.Windows.Forms.Label();
-            this.btnPrintNew_Click = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // label6
             this.label6.Name = "label6";
@@ -563,6 +560,7 @@ namespace ABM_6.Forms.Invoice
             this.btnPrintNew.Location = new System.Drawing.Point(10, 322);
             this.btnPrintNew.Size = new System.Drawing.Size(190, 22);
             this.btnPrintNew.Text = "PrintNew";
+            this.btnPrintNew.Click += new System.EventHandler(this.btnPrintNew_Click);
             this.Controls.Add(this.btnPrintNew);
             // alstagent
             this.alstagent.Name = "alstagent";
@@ -602,12 +600,6 @@ namespace ABM_6.Forms.Invoice
             this.label16.Size = new System.Drawing.Size(190, 22);
             this.label16.Text = "16";
             this.Controls.Add(this.label16);
-            // btnPrintNew_Click
-            this.btnPrintNew_Click.Name = "btnPrintNew_Click";
-            this.btnPrintNew_Click.Location = new System.Drawing.Point(208, 348);
-            this.btnPrintNew_Click.Size = new System.Drawing.Size(190, 22);
-            this.btnPrintNew_Click.Text = "PrintNew_Click";
-            this.Controls.Add(this.btnPrintNew_Click);
             // dataGridView1
             this.dataGridView1.Name = "dataGridView1";
             this.dataGridView1.Location = new System.Drawing.Point(10, 388);

@@ -922,7 +922,7 @@ namespace ABM_6.Forms.Invoice
                     InvNolist = "";
                 }
 
-                List<Account> myAc = new List<Account>();
+                List<ABM6_Account.Account> myAc = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> objInvoice = new List<ABM6_Invoice.Defination.Invoice>();
                 if (InvNolist != "")
                 {

@@ -315,7 +315,7 @@ namespace ABM_6.Forms.Invoice
                 // fill txtRate
                 if (alstItem.SelId > 0)
                 {
-                    baseItem oItem = new Item();
+                    baseItem oItem = new ABM6_Item.Item();
                     ABM6_Item.RateList oRateList = new ABM6_Item.RateList();
 
                     // ItemRateType picks the rate source, and "1" is the default. "5" reads with

@@ -21,10 +21,10 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                List<Challan> ListHeader = new List<Challan>();
+                List<ABM6_Challan.Defination.Challan> ListHeader = new List<ABM6_Challan.Defination.Challan>();
                 // Row 0 of the grid is a hidden header row set up in AddColumns, so copied lines
                 // start at row 1 and every grid index below is i + 1.
-                Challan BKHeader = new Challan();
+                ABM6_Challan.Defination.Challan BKHeader = new ABM6_Challan.Defination.Challan();
                 string flag2 = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "custmoreFlag", "F");
                 if (flag2 == "T")
                 {
@@ -80,7 +80,7 @@ namespace ABM_6.Forms.Invoice
                 txtRemarks.Text = BKHeader.Remarks1__IM_Remarks1;
                 txtTranRemarks.Text = BKHeader.Remarks2__IM_Remarks2;
                 ItemGroup SaleModeAdd = new ItemGroup();
-                Item ObjItem = new Item();
+                ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                 List<ABM6_Challan.ChallanTransaction> ListTran = new List<ABM6_Challan.ChallanTransaction>();
                 // Transaction lines are read by the form field strChallanId, not by the Id
                 // parameter used for the header, so both must refer to the same challans.
@@ -200,7 +200,7 @@ namespace ABM_6.Forms.Invoice
                 long AccId = alstcustomerNew.SelId;
                 if (AccId > 0)
                 {
-                    Account ObjAcc = new Account();
+                    ABM6_Account.Account ObjAcc = new ABM6_Account.Account();
                     ABM6_Reports.DataLayer.LedgerDL ObjReport = new ABM6_Reports.DataLayer.LedgerDL(Program.MyCmp2, Program.oGlobal);
                     ObjAcc = Program.ObjAccountDL.ReadAccountNew(AccId);                
                     // The agent id is always overwritten, but the agent name only when it is not
@@ -362,7 +362,7 @@ namespace ABM_6.Forms.Invoice
             {
                 cmbTax1.Items.Clear();
                 int VatPos = 0;
-                List<Account> ListAcc = new List<Account>();
+                List<ABM6_Account.Account> ListAcc = new List<ABM6_Account.Account>();
                 ListAcc = Program.ObjAccountDL.ReadTax1Acc(TaxTypeId, Per, VatType);
                 // The match is against the exact display text, so a tax type renamed in the data
                 // no longer takes this branch.
@@ -403,7 +403,7 @@ namespace ABM_6.Forms.Invoice
             {
                 cmbTax2.Items.Clear();
                 int VatPos = 0;
-                List<Account> ListAcc = new List<Account>();
+                List<ABM6_Account.Account> ListAcc = new List<ABM6_Account.Account>();
                 ListAcc = Program.ObjAccountDL.ReadTax2Acc(TaxTypeId, VatType);
                 // Second tax accounts are offered only for the "VAT" tax type; every other type
                 // gets a single "---" entry with id 0. An empty VAT list leaves the combo empty.
@@ -444,7 +444,7 @@ namespace ABM_6.Forms.Invoice
             {
                 cmbSales.Items.Clear();
                 int SalesPos = 0;
-                List<Account> ListAcc = new List<Account>();
+                List<ABM6_Account.Account> ListAcc = new List<ABM6_Account.Account>();
                 ListAcc = Program.ObjAccountDL.ReadAccountSales(Program.oGlobal.GrpSales.ToString(), SalesId1, SalesId2);
                 if (ListAcc.Count > 0)
                 {

@@ -62,7 +62,7 @@ namespace ABM_6.Forms.Invoice
                 this.dataGridView1[16, i].Value = ObjInvoice.TransportName__IM_Transport;
                 this.dataGridView1[17, i].Value = ObjInvoice.BillAmt__IM_BillAmt;
                 this.dataGridView1[18, i].Value = ObjInvoice.TotalQty;
-                this.dataGridView1[19, i].Value = ObjInvoice.Mtrs;
+                this.dataGridView1[19, i].Value = ObjInvoice.Mtrs__IM_Mtrs;
                 this.dataGridView1[20, i].Value = ObjInvoice.Chrg2Amt__IM_Chrg2Amt;
                 this.dataGridView1[21, i].Value = ObjInvoice.Chrg3Amt__IM_Chrg3Amt;
                 this.dataGridView1[22, i].Value = ObjInvoice.Chrg4Amt__IM_Chrg4Amt;
@@ -220,7 +220,7 @@ namespace ABM_6.Forms.Invoice
                     dblTotalAmt += System.Convert.ToDouble(ObjInvoiceList[i].BillAmt__IM_BillAmt.ToString());
 
                     this.dataGridView1[18, i].Value = ObjInvoiceList[i].TotalQty;
-                    this.dataGridView1[19, i].Value = ObjInvoiceList[i].Mtrs;
+                    this.dataGridView1[19, i].Value = ObjInvoiceList[i].Mtrs__IM_Mtrs;
                     this.dataGridView1[20, i].Value = ObjInvoiceList[i].RcvdQty;
                     this.dataGridView1[21, i].Value = ObjInvoiceList[i].Chrg3Amt__IM_Chrg3Amt;
                     this.dataGridView1[22, i].Value = ObjInvoiceList[i].Chrg4Amt__IM_Chrg4Amt;
@@ -229,7 +229,7 @@ namespace ABM_6.Forms.Invoice
                     // green on light blue, so 100 of 100, and also 0 of 0, counts as complete. Any
                     // other positive amount, such as 40 of 100, shows black on light blue. Rows
                     // with nothing received keep the default style.
-                    if (ObjInvoiceList[i].RcvdQty == ObjInvoiceList[i].Mtrs)
+                    if (ObjInvoiceList[i].RcvdQty == ObjInvoiceList[i].Mtrs__IM_Mtrs)
                     {
                         this.dataGridView1.Rows[i].Cells[3].Style.ForeColor = Color.Green;
                         this.dataGridView1.Rows[i].Cells[3].Style.BackColor = Color.LightSkyBlue;

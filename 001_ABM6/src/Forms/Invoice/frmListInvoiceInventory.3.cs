@@ -473,7 +473,7 @@ namespace ABM_6.Forms.Invoice
                 int iRow = dataGridView1.Rows.Count;
                 String strReportName = "";
                 List<Int64> lstId = new List<Int64>();
-                List<ABM6_Challan.Defination.rpt_invoice> rptInvs = new List<ABM6_Challan.Defination.rpt_invoice>();
+                List<ABM6_Quote.Defination.rpt_invoice> rptInvs = new List<ABM6_Quote.Defination.rpt_invoice>();
                 int selcnt = 0;
 
                 // Delete_rpt_invoice(0) runs before each report fill, so the report only shows
@@ -538,7 +538,7 @@ namespace ABM_6.Forms.Invoice
                         if (dataGridView1.Rows[i].Visible)
                         {
                             selcnt = selcnt + 1;
-                            ABM6_Challan.Defination.rpt_invoice rptInv = new ABM6_Challan.Defination.rpt_invoice();
+                            ABM6_Quote.Defination.rpt_invoice rptInv = new ABM6_Quote.Defination.rpt_invoice();
                             // When column 2 is empty the id stays at its default, so the
                             // five-digit slice below works on that default text.
                             if (dataGridView1[2, i].Value != null && dataGridView1[2, i].Value.ToString() != "")

@@ -399,7 +399,7 @@ namespace ABM_6.Forms.Invoice
 
                 string strInvoiceSettingLocation = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni,
                     "SalesInvoiceList", "InvTypeOption", "");
-                Forms.Report.frmInvoiceMultiTypeNew frm = new Forms.Report.frmInvoiceMultiTypeNew();
+                frmInvoiceMultiTypeNew frm = new frmInvoiceMultiTypeNew();
                 frm.ShowDialog();
                 itemType = frm.item;
                 ReportNameInvoice = frm.ReportNameInvoice;

@@ -699,6 +699,11 @@ namespace ABM_6.Forms.Invoice
 
                 dataGridView1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
                 AmiGridView.SetGridViewList("SalesInvoiceList", ref dataGridView1);
+                // The shared layout ends at column 38 (the other lists append theirs after it);
+                // this list writes Freight, Weight and Note1 into columns 37-39.
+                dataGridView1.Columns[37].HeaderText = "Freight";
+                dataGridView1.Columns[38].HeaderText = "Weight";
+                dataGridView1.Columns.Add("Note1", "Note1");
 
                 dataGridView1.AllowUserToDeleteRows = false;
             }

@@ -326,7 +326,7 @@ namespace ABM_6.Forms.Invoice
                 Program.oGlobal.CMenuStrip.Items.Add("&Update LRNo", null, this.btnUpdateLRNo_Click);
                 Program.oGlobal.CMenuStrip.Items.Add("&Edit", Properties.Resources.Edit, this.btnEdit_Click);
                 Program.oGlobal.CMenuStrip.Items.Add("&Delete", Properties.Resources.Delete, this.btnDelete_Click);
-                Program.oGlobal.CMenuStrip.Items.Add("&Print", Properties.Resources.Print, this.btnPrintNew_Click);
+                Program.oGlobal.CMenuStrip.Items.Add("&Print", Properties.Resources.Print, this.btnPrint_Click);
                 dataGridView1.ContextMenuStrip = Program.oGlobal.CMenuStrip;
 
 

@@ -952,7 +952,7 @@ namespace ABM_6.Forms.Invoice
                 List<AmisysItem> lstKeyword1 = new List<AmisysItem>();
                 for (int i = 0; i < lstKeyword.Count; i++)
                 {
-                    lstKeyword1.Add(new AmisysItem(lstKeyword[i].KeyValue, lstKeyword[i].GrpNo));
+                    lstKeyword1.Add(new AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
                 }
                 oList.Myitems = lstKeyword1;
                 // Places the picker relative to the gbWork group box.

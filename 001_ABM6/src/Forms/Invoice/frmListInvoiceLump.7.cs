@@ -200,6 +200,266 @@ namespace ABM_6.Forms.Invoice
         {
 
         }
+        /// <summary>
+        /// Counts the ticked rows (the totals row at the end left out) and hands back the id of
+        /// the ticked one in intID; callers accept exactly one.
+        /// </summary>
+        public void Get_Selected_Invoices(ref int intSelRecs, ref long intID)
+        {
+            try
+            {
+                int intAllRecs = dataGridView1.Rows.Count;
+                intSelRecs = 0;
+                for (int iRow = 0; iRow < intAllRecs - 1; iRow++)
+                {
+                    if (Convert.ToBoolean(dataGridView1[0, iRow].Value) == true)
+                    {
+                        intID = long.Parse(dataGridView1["IM_Id", iRow].Value.ToString());
+                        intSelRecs = intSelRecs + 1;
+                        intRow = iRow;
+                        if (intSelRecs > 1)
+                            break;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+        }
+        private void Print_AgentWiseOutstanding()
+        {
+            try
+            {
+                string strIds = "";
+                int count = 0;
+                long id = 0;
+                // The staging table is cleared first so rows from an earlier print do not appear
+                // in this report.
+                Program.ObjInvoiceDL.Delete_rpt_invoice(0);
+                strIds = "";
+                // Rows whose column 1 back colour is LightYellow are reference rows. When
+                // reference rows are shown, their ids go through a separate insert before the
+                // normal rows are processed.
+                if (chkShowreference.Checked == true)
+                {
+
+                    for (int i = 0; i < dataGridView1.Rows.Count; i++)
+                    {
+                        if (Convert.ToBoolean(dataGridView1[0, i].Value) == true)
+                        {
+                            id = 0;
+                            // The check compares colour names as strings, so it matches only when
+                            // the cell style was set to exactly System.Drawing.Color.LightYellow.
+                            if (dataGridView1[1, i].Style.BackColor.ToString() == System.Drawing.Color.LightYellow.ToString())
+                            {
+                                if (dataGridView1.Rows[i].Visible == true)
+                                {
+                                    id = long.Parse(dataGridView1["IM_Id", i].Value.ToString());
+                                    strIds = strIds + id.ToString() + ",";
+                                    count++;
+                                }
+                            }
+                        }
+                    }
+                    if (count > 0)
+                    {
+                        // Drops the trailing comma, so "12,15," becomes "12,15" before the list is
+                        // passed as an id list.
+                        strIds = strIds.Substring(0, strIds.Length - 1);
+                        Program.ObjInvoiceDL.Insert_DataFromReference_In_RptInvoice(strIds);
+                    }
+                    else
+                    {
+                        strIds = "";
+                    }
+                }
+
+                // count is not reset here, so it still includes the reference rows from the first
+                // pass. The warning below appears only when neither pass picked up a row.
+                strIds = "";
+                for (int i = 0; i < dataGridView1.Rows.Count; i++)
+                {
+                    if (Convert.ToBoolean(dataGridView1[0, i].Value) == true)
+                    {
+                        id = 0;
+                        if (dataGridView1[1, i].Style.BackColor.ToString() != System.Drawing.Color.LightYellow.ToString())
+                        {
+                            if (dataGridView1.Rows[i].Visible == true)
+                            {
+                                id = long.Parse(dataGridView1["IM_Id", i].Value.ToString());
+                                strIds = strIds + id.ToString() + ",";
+                                count++;
+                            }
+                        }
+                    }
+                }
+                if (count <= 0)
+                {
+                    MessageBox.Show("Please Select Any Record.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                }
+                // If only reference rows were ticked, strIds is empty and the agent insert is
+                // skipped. The report is still opened over whatever the reference insert staged.
+                if (strIds.Length > 0)
+                {
+                    strIds = strIds.Substring(0, strIds.Length - 1);
+
+                    Program.ObjInvoiceDL.Insert_AgentOutsatnding_In_RptInvoiceNew(strIds, "");                    
+                }
+                else
+                {
+                    strIds = "";
+                }
+                ABM_6.Reports.Master.rptViewerCustomer Form = new ABM_6.Reports.Master.rptViewerCustomer();
+                Form.ReportName = "AgentWiseOutstanding.rpt";
+                Form.ReportPath = Program.oGlobal.RptPath;
+                Form.ParameterFieldCount = 3;
+                // Only item[0] is filled, with the MacId that identifies this machine's staged
+                // rows, even though ParameterFieldCount is 3.
+                Form.item[0] = Program.oGlobal.MacId.ToString();
+                Form.Show();
+            }
+            catch (Exception ex)
+            {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name.ToString() + "()" +
+                    "  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+        }
+        private void Print_AgentWiseCustSumary()
+        {
+            try
+            {
+                string strPrintType = cmbPrintList.Text.ToString();
+
+                string strIds = "";
+                int count = 0;
+                long id = 0;
+
+                Program.ObjInvoiceDL.Delete_rpt_invoice(0);
+
+                strIds = "";
+                // The loops stop one short of Rows.Count, so the last grid row is never read.
+                int rowcount = dataGridView1.Rows.Count - 1;
+                if (chkShowreference.Checked == true)
+                {
+                    for (int i = 0; i < rowcount; i++)
+                    {
+
+                        if (Convert.ToBoolean(dataGridView1[0, i].Value) == true)
+                        {
+                            id = 0;
+                            if (dataGridView1[1, i].Style.BackColor.ToString() == System.Drawing.Color.LightYellow.ToString())
+                            {
+                                if (dataGridView1.Rows[i].Visible == true)
+                                {
+                                    // When printing "Agent Summary", a ticked reference row whose
+                                    // column 5 reads "reference" stops the whole print, before
+                                    // anything is staged for that row.
+                                    if (strPrintType == "Agent Summary" && dataGridView1[5, i].Value != null && dataGridView1[5, i].Value.ToString() == "reference")
+                                    {
+                                        MessageBox.Show("You Can not Print This Record", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                        return;
+                                    }
+                                    id = long.Parse(dataGridView1["IM_Id", i].Value.ToString());
+                                    strIds = strIds + id.ToString() + ",";
+                                    count++;
+                                }
+                            }
+                        }
+                    }
+
+                    // A reference row that was staged here still counts toward count in the second
+                    // pass below.
+                    if (count > 0)
+                    {
+                        strIds = strIds.Substring(0, strIds.Length - 1);
+                        Program.ObjInvoiceDL.Insert_DataFromReference_In_RptInvoice(strIds);
+                    }
+                    else
+                    {
+                        strIds = "";
+                    }
+
+                }
+
+                // count keeps its value from the reference pass. With only reference rows ticked,
+                // the print continues and the non-reference insert is skipped.
+                strIds = "";
+                for (int i = 0; i < rowcount; i++)
+                {
+
+                    if (Convert.ToBoolean(dataGridView1[0, i].Value) == true)
+                    {
+                        id = 0;
+                        if (dataGridView1[1, i].Style.BackColor.ToString() != System.Drawing.Color.LightYellow.ToString())
+                        {
+                            if (dataGridView1.Rows[i].Visible == true)
+                            {
+                                id = long.Parse(dataGridView1["IM_Id", i].Value.ToString());
+                                strIds = strIds + id.ToString() + ",";
+                                count++;
+                            }
+                        }
+                    }
+                }
+
+                if (count <= 0)
+                {
+                    MessageBox.Show("Please Select Any Record.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                }
+
+                if (strIds.Length > 0)
+                {
+                    strIds = strIds.Substring(0, strIds.Length - 1);
+
+
+                    // "AgentWise CustList" passes flag "C" to the insert. Every other choice
+                    // passes an empty flag, and the two must stay paired with the report names
+                    // chosen below.
+                    if (cmbPrintList.Text == "AgentWise CustList")
+                    {
+                        Program.ObjInvoiceDL.Insert_AgentCustList_In_RptInvoiceNew(strIds, "C");
+                    }
+                    else
+                    {
+                        Program.ObjInvoiceDL.Insert_AgentCustList_In_RptInvoiceNew(strIds, "");
+                    }
+                }
+                else
+                {
+                    strIds = "";
+                }
+                ABM_6.Reports.Master.rptViewerCustomer Form = new ABM_6.Reports.Master.rptViewerCustomer();
+                // This combo text comparison must match the one used for the insert above, or the
+                // report would read rows staged for the other layout.
+                if (cmbPrintList.Text == "AgentWise CustList")
+                {
+                    Form.ReportName = "AgentCustSummary.rpt";
+                }
+                else
+                {
+                    Form.ReportName = "AgentSummary.rpt";
+                }
+                Form.ReportPath = Program.oGlobal.RptPath;
+                Form.ParameterFieldCount = 3;
+                Form.item[0] = Program.oGlobal.MacId.ToString();
+                Form.Show();
+            }
+            catch (Exception ex)
+            {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name.ToString() + "()" +
+                    "  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+
+        }
 
     }
 

@@ -208,7 +208,7 @@ namespace ABM_6.Forms.Invoice
                 // The first formatted string is overwritten at once. Column 15 receives the metres
                 // formatted to two decimals, e.g. 12.5 becomes "12.50".
                 mystring = string.Format("{0:0.00}", ObjInvoice.TotalQty);
-                mystring = string.Format("{0:0.00}", ObjInvoice.Mtrs);
+                mystring = string.Format("{0:0.00}", ObjInvoice.Mtrs__IM_Mtrs);
                 dataGridView1[15, i].Value = mystring;
 
                 dataGridView1[16, i].Value = ObjInvoice.TransportName__IM_Transport;
@@ -485,7 +485,7 @@ namespace ABM_6.Forms.Invoice
                         string mystring;
 
                         mystring = string.Format("{0:0.00}", InvoiceList[i].TotalQty);
-                        mystring = string.Format("{0:0.00}", InvoiceList[i].Mtrs);
+                        mystring = string.Format("{0:0.00}", InvoiceList[i].Mtrs__IM_Mtrs);
                         dataGridView1[15, i].Value = mystring;
 
                         if (InvoiceList[i].TransportName__IM_Transport != null)

@@ -22,7 +22,7 @@ namespace ABM_6.Forms.Invoice
                 string strInvoiceIds = "";
                 List<long> proIds = new List<long>();
                 #region List
-                List<ABM6_Challan.Defination.rpt_invoice> newList = new List<ABM6_Challan.Defination.rpt_invoice>();
+                List<ABM6_Quote.Defination.rpt_invoice> newList = new List<ABM6_Quote.Defination.rpt_invoice>();
                 int inTotalselect = 0;
                 // Empties the rpt_invoice staging table first, so the report reads only the rows
                 // added by this run.
@@ -38,7 +38,7 @@ namespace ABM_6.Forms.Invoice
                         {
                             inTotalselect = inTotalselect + 1;
 
-                            ABM6_Challan.Defination.rpt_invoice newProduct1 = new ABM6_Challan.Defination.rpt_invoice();
+                            ABM6_Quote.Defination.rpt_invoice newProduct1 = new ABM6_Quote.Defination.rpt_invoice();
 
                             #region Selecete from data
                             // Every cell is copied only when it is non-null and non-empty. An

@@ -608,7 +608,7 @@ namespace ABM_6.Forms.Invoice
                 string[] ItemA;
                 string[] SMSDescription;
                 string[] SMSAgentDescriptionAgent;
-                var SMSF = new ABM_6.frmsms();
+                var SMSF = new ABM_6.Forms.Invoice.frmsms();
                 bool BR = false;
                 SMSF.ShowDialog();
 

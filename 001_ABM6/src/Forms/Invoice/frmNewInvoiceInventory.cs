@@ -42,9 +42,16 @@ namespace ABM_6.Forms.Invoice
         ABM6_Invoice.Defination.Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();
         List<InvoiceTransaction> lstPendingInvoiceTran = new List<InvoiceTransaction>();
         List<InvoiceTransaction> TemplstPendingInvoiceTran = new List<InvoiceTransaction>();
-        ABM6_Challan.Defination.Challan ObjOrder = new Challan();
+        ABM6_Challan.Defination.Challan ObjOrder = new ABM6_Challan.Defination.Challan();
 
         public string stringKeyValue = "";
+        string LogMessage;
+        public int IntRow;
+        public long GvId;
+        public int GrpId;
+        public long ItemId;
+        /// <summary>Grid columns of the charge rows (as frmNewInvoice addresses them).</summary>
+        enum GvInvoiceEditOrder { Acid = 2, AcName = 3, ChargesPerc = 5, AcPercFlag = 31, ChargesFlagAddLess = 34, Amount = 35 }
 
         string PurchaseIds = "";
 
@@ -499,8 +506,8 @@ namespace ABM_6.Forms.Invoice
                 {
                     alstcustomerNew.Enabled = true;
                 }
-                List<Challan> ObjChallan = new List<Challan>();
-                Challan MasterRow = new Challan();
+                List<ABM6_Challan.Defination.Challan> ObjChallan = new List<ABM6_Challan.Defination.Challan>();
+                ABM6_Challan.Defination.Challan MasterRow = new ABM6_Challan.Defination.Challan();
                 // The first row returned supplies all header values, so the read must return at
                 // least one challan. With none, indexing [0] throws and the catch reports it.
                 ObjChallan = ObjChallanDL.Read_ChallanForInvoice(Id);

@@ -676,5 +676,56 @@ namespace ABM_6.Forms.Invoice
 
             }
         }
+        public void Get_InvNo()
+        {
+            // The series prefix is carried in Text2 of the selected sales item. It drives which
+            // running number is fetched. This cast throws if nothing is selected, and the
+            // exception then goes to the caller's catch.
+            string strPrefix = ((Weldano.AmisysItem)(cmbSales.SelectedItem)).Text2.ToString();
+            txtPrefix.Text = strPrefix;
+            string Prefix = txtPrefix.Text;
+            // The next number is taken per prefix, so each series counts on its own. It is parsed
+            // back to an int, so a non-numeric result throws here.
+            txtInvNo.Text = Convert.ToString(Program.ObjInvoiceDL.GetInvNoTypeWise(Prefix));
+            int InvNo = Convert.ToInt32(txtInvNo.Text.ToString());
+            // The formatted invoice number also seeds the bale number, so a later change of series
+            // overwrites any bale number typed earlier.
+            txtInvoiceNo.Text = Program.ObjInvoiceDL.GetInvoiceNumber(InvNo);
+            txtBaleNo.Text = txtInvoiceNo.Text.ToString();
+        }
+        private void cmbSales_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                Get_InvNo();                
+            }
+            catch (Exception ex)
+            {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+        }
+        private void alstItem_ShowList()
+        {
+            try
+            {
+                // The list is positioned relative to the work group box. It is filtered by the
+                // selected item group, and this cast throws if no group is selected.
+                alstItem.X_Axis = this.gbWork.Location.X + 125;
+                alstItem.Y_Axis = this.gbWork.Location.Y + 630;
+                alstItem.GrpNo = ((Weldano.AmisysItem)(cmbGroup.SelectedItem)).Value.ToString();
+
+                alstItem.objCmp = Program.MyCmp2;
+                // ItemFilter defaults to "false" when the setting is absent.
+                alstItem.SearchFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
+            }
+            catch (Exception ex)
+            {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+        }
     }
 }

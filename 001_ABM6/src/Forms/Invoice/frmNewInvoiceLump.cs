@@ -36,6 +36,10 @@ namespace ABM_6.Forms.Invoice
         private ABM6_Invoice.Defination.Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();
         private ABM6_Challan.Defination.Challan ObjOrder = new ABM6_Challan.Defination.Challan();
         public string stringKeyValue = "";
+        string LogMessage;
+        public int IntRow;
+        public long GvId;
+        public int GrpId;
 
         #endregion  Declaration
 
@@ -491,7 +495,7 @@ namespace ABM_6.Forms.Invoice
                 
 
                 ItemGroup objIG = new ItemGroup();
-                Item objI = new Item();
+                ABM6_Item.Item objI = new ABM6_Item.Item();
                 List<ChallanTransaction> TdetailA = new List<ChallanTransaction>();
                 // Item rows are read for the ids held in strChallanId, not for the Id parameter,
                 // so strChallanId must be set before this is called.

@@ -256,24 +256,24 @@ namespace ABM_6.Forms.InvoiceP
             {
                 int cnt = ObjChallan.Count;
                 string strChallan = "";
-                txtid.Text = ObjChallan[0].Id.ToString();
-                alstCustomer.SelId = int.Parse(ObjChallan[0].CustomerId.ToString());
+                txtid.Text = ObjChallan[0].Id__IM_Id.ToString();
+                alstCustomer.SelId = int.Parse(ObjChallan[0].CustomerId__IM_CustId.ToString());
                 alstCustomer.SelText = ObjChallan[0].CustName.ToString();
 
-                txtPrefix.Text = ObjChallan[0].Prefix.ToString();
-                txtInvNo.Text = ObjChallan[0].InvNo.ToString();
-                txtInvoiceNo.Text = ObjChallan[0].InvoiceNumber.ToString();
+                txtPrefix.Text = ObjChallan[0].Prefix__IM_Prefix.ToString();
+                txtInvNo.Text = ObjChallan[0].InvNo__IM_InvNo.ToString();
+                txtInvoiceNo.Text = ObjChallan[0].InvoiceNumber__IM_InvoiceNo.ToString();
                 for (int i = 0; i < cnt; i++)
                 {
-                    strChallan = strChallan + ObjChallan[i].ChallanNo.ToString() + ",";
+                    strChallan = strChallan + ObjChallan[i].ChallanNo__IM_ChallanNo.ToString() + ",";
                 }
                 txtChallanNo.Text = strChallan.TrimEnd(',');
-                txtLrNo.Text = ObjChallan[0].LRNo.ToString();
-                dtpChallanDate.Value = ObjChallan[0].ChallanDate;
-                dtpLrDate.Value = ObjChallan[0].LRDate;
-                alstAgent.SelId = int.Parse(ObjChallan[0].AgentId.ToString());
+                txtLrNo.Text = ObjChallan[0].LRNo__IM_LRNo.ToString();
+                dtpChallanDate.Value = ObjChallan[0].ChallanDate__IM_ChallanDate;
+                dtpLrDate.Value = ObjChallan[0].LRDate__IM_LRDate;
+                alstAgent.SelId = int.Parse(ObjChallan[0].AgentId__IM_AgentId.ToString());
                 alstAgent.SelText = ObjChallan[0].AgentName.ToString();
-                txtRemarks.Text = ObjChallan[0].Remarks1;
+                txtRemarks.Text = ObjChallan[0].Remarks1__IM_Remarks1;
                 Fill_TransactionINvoice(ObjChallan);
                 Int32 RwCount = dataGridView1.Rows.Count;
                 txtP.Text = dataGridView1[28, RwCount - 1].Value.ToString();
@@ -301,7 +301,7 @@ namespace ABM_6.Forms.InvoiceP
             {
                 Int32 cnt = ObjlstChallanTran.Count;
                 ItemGroup itmGrp = new ItemGroup();
-                Item itm = new Item();
+                ABM6_Item.Item itm = new ABM6_Item.Item();
 
                 for (int j = 0; j < cnt; j++)
                 {
@@ -314,33 +314,33 @@ namespace ABM_6.Forms.InvoiceP
                         dataGridView1[24,i + 1].Value = i + 1;
                         // Fetches the item and then its group for every line, which is two reads
                         // per line.
-                        ItemId = Convert.ToInt32(ObjlstChallanTran[j].ItemDetail[i].ItemId.ToString());
+                        ItemId = Convert.ToInt32(ObjlstChallanTran[j].ItemDetail[i].ItemId__IT_ItemId.ToString());
                         itm = Program.ObjItemDL.ReadItem(ItemId);
-                        ItemGrpId = Convert.ToInt32(itm.GroupNo.ToString());
+                        ItemGrpId = Convert.ToInt32(itm.GroupNo__IM_GrpNo.ToString());
                         itmGrp = Program.ObjItemDL.ReadGrpItem(ItemGrpId);
                         //For Grp Id
                         dataGridView1[1, i + 1].Value = "1";
                         //For Item Grp Id
                         dataGridView1[2, i + 1].Value = ItemGrpId;
                         //For Item Grp Name
-                        dataGridView1[3, i + 1].Value =itmGrp.Name;
+                        dataGridView1[3, i + 1].Value =itmGrp.Name__IM_ItemName;
                         //For Item Id
-                        dataGridView1[4, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].ItemId.ToString();
+                        dataGridView1[4, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].ItemId__IT_ItemId.ToString();
                         //For Item Name
                         dataGridView1[5, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].ItemName.ToString();
                         dataGridView1[10, i + 1].Value = "I";
-                        dataGridView1[6, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].Desc1;
-                        dataGridView1[7, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].Desc2;
-                        dataGridView1[32, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].StockQty.ToString());
-                        dataGridView1[33, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].InvQty.ToString());
-                        dataGridView1[28, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].Pcs.ToString());
+                        dataGridView1[6, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].Desc1__IT_Desc1;
+                        dataGridView1[7, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].Desc2__IT_Desc2;
+                        dataGridView1[32, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].Pcs__IT_Pcs.ToString());
                         // Column 29 is assigned the metres and then overwritten by the text
                         // "Mtrs.". Mtrs must still convert to an integer, or the loop stops at
                         // this line.
-                        dataGridView1[29, i + 1].Value = Convert.ToInt32(ObjlstChallanTran[j].ItemDetail[i].Mtrs.ToString());
+                        dataGridView1[29, i + 1].Value = Convert.ToInt32(ObjlstChallanTran[j].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
                         dataGridView1[29, i + 1].Value = "Mtrs.";
-                        dataGridView1[34, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].Rate.ToString();
-                        dataGridView1[35, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].SubTotal.ToString();
+                        dataGridView1[34, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].Rate__IT_Rate.ToString();
+                        dataGridView1[35, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].SubTotal__IT_SubTotal.ToString();
                     }
                 }
 
@@ -361,21 +361,21 @@ namespace ABM_6.Forms.InvoiceP
                 // Edit_Prefix rely on.
                 ObjInvoice = ObjPurchaseDL.Read_Purchase(Id);
 
-                txtid.Text = Convert.ToInt64(ObjInvoice.Id).ToString();
+                txtid.Text = Convert.ToInt64(ObjInvoice.Id__IM_Id).ToString();
 
-                alstCustomer.SelId = int.Parse(ObjInvoice.CustomerId.ToString());
+                alstCustomer.SelId = int.Parse(ObjInvoice.CustomerId__IM_CustId.ToString());
                 alstCustomer.SelText = ObjInvoice.CustName.ToString();
-                dtpDate.Value = ObjInvoice.Date;
-                txtPurchaseInvNo.Text = ObjInvoice.CustRefNo;
-                txtChallanNo.Text = ObjInvoice.ChallanNo.ToString();
-                txtLrNo.Text = ObjInvoice.LRNo.ToString();
-                txtBaleNo.Text= ObjInvoice.BaleNo.ToString();
-                dtpDate.Value = ObjInvoice.Date;
-                dtpChallanDate.Value = ObjInvoice.ChallanDate;
-                dtpLrDate.Value = ObjInvoice.LRDate;
-                alstAgent.SelId = int.Parse(ObjInvoice.AgentId.ToString());
+                dtpDate.Value = ObjInvoice.Date__IM_Date;
+                txtPurchaseInvNo.Text = ObjInvoice.CustRefNo__IM_CustRefNo;
+                txtChallanNo.Text = ObjInvoice.ChallanNo__IM_ChallanNo.ToString();
+                txtLrNo.Text = ObjInvoice.LRNo__IM_LRNo.ToString();
+                txtBaleNo.Text= ObjInvoice.BaleNo__IM_BaleNo.ToString();
+                dtpDate.Value = ObjInvoice.Date__IM_Date;
+                dtpChallanDate.Value = ObjInvoice.ChallanDate__IM_ChallanDate;
+                dtpLrDate.Value = ObjInvoice.LRDate__IM_LRDate;
+                alstAgent.SelId = int.Parse(ObjInvoice.AgentId__IM_AgentId.ToString());
                 alstAgent.SelText = ObjInvoice.AgentName.ToString();
-                txtpymtdays.Text = ObjInvoice.PymtDays.ToString();
+                txtpymtdays.Text = ObjInvoice.PymtDays__IM_PymtDays.ToString();
 
 
                 // Selects the sales account whose value matches SalesAccId. If none matches, the
@@ -386,18 +386,18 @@ namespace ABM_6.Forms.InvoiceP
 
                     item = (AmisysItem)cmbsales.Items[i];
 
-                    if (item.Value == ObjInvoice.SalesAccId)
+                    if (item.Value == ObjInvoice.SalesAccId__IM_SalesAccId)
                     {
                         cmbsales.Text = item.Text;
                     }
                 }
-                txtPrefix.Text = ObjInvoice.Prefix.ToString();
-                ObjInvoice.Edit_Prefix = ObjInvoice.Prefix.ToString();
-                txtInvNo.Text = ObjInvoice.InvNo.ToString();
-                txtSuffix.Text = ObjInvoice.Suffix;
-                txtInvoiceNo.Text = ObjInvoice.InvoiceNumber.ToString();
-                strChallanId = ObjInvoice.ChallanId;
-                if (ObjInvoice.CashCredit == "Cash")
+                txtPrefix.Text = ObjInvoice.Prefix__IM_Prefix.ToString();
+                ObjInvoice.Edit_Prefix = ObjInvoice.Prefix__IM_Prefix.ToString();
+                txtInvNo.Text = ObjInvoice.InvNo__IM_InvNo.ToString();
+                txtSuffix.Text = ObjInvoice.Suffix__IM_Suffix;
+                txtInvoiceNo.Text = ObjInvoice.InvoiceNumber__IM_InvoiceNo.ToString();
+                strChallanId = ObjInvoice.ChallanId__IM_ChallanIds;
+                if (ObjInvoice.CashCredit__IM_CashCredit == "Cash")
                 {
                     cmbCashCredit.Text = "Cash Purchase";
                 }
@@ -413,9 +413,9 @@ namespace ABM_6.Forms.InvoiceP
                     alstCustomer.Enabled = false;
                 }
                 txtTransport.Text = ObjInvoice.TransportName.ToString();
-                txtRemarks.Text = ObjInvoice.Remarks1;
-                txtweight.Text = ObjInvoice.Weight;
-                txtwidth.Text = ObjInvoice.Freight;
+                txtRemarks.Text = ObjInvoice.Remarks1__IM_Remarks1;
+                txtweight.Text = ObjInvoice.Weight__IM_Weight;
+                txtwidth.Text = ObjInvoice.Freight__IM_Freight;
                 // The grid and charges are filled first. txtTotal is then set to the saved bill
                 // amount, which overrides any total computed from the grid.
                 Fillgv(Id);
@@ -436,7 +436,7 @@ namespace ABM_6.Forms.InvoiceP
                     txtRcvdAmt.Visible = true;
                     txtRcvdAmt.Text = ObjInvoice.ReceivedAmount.ToString();
                 }
-                txtTotal.Text = ObjInvoice.BillAmt.ToString();
+                txtTotal.Text = ObjInvoice.BillAmt__IM_BillAmt.ToString();
                 // Resets the rate so the next line starts at 0, which SetAddItemNew can convert.
                 txtRate.Text = "0";
             }

@@ -270,7 +270,7 @@ namespace ABM_6.Forms.InvoiceP
                 long lngAccId = alstCustomer.SelId;
                 if (lngAccId > 0)
                 {
-                    Account ObjAcc = new Account();
+                    ABM6_Account.Account ObjAcc = new ABM6_Account.Account();
                     ObjAcc = Program.ObjAccountDL.ReadAccountNew(lngAccId);
                     // The agent id is rendered to text and parsed back to int. An id too large for
                     // int throws and is caught below.

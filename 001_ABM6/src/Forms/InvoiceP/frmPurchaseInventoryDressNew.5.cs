@@ -60,7 +60,7 @@ namespace ABM_6.Forms.InvoiceP
                     return;
                 }
 
-                List<Defination.Invoice> oList = new List<Defination.Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> oList = new List<ABM6_Invoice.Defination.Invoice>();
 
 
                 if (txtInvNo.Text == "")

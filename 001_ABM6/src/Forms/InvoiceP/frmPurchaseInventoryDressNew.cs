@@ -166,7 +166,7 @@ namespace ABM_6.Forms.InvoiceP
                 #region Master
                 ObjInvoice.UserId__IM_UserId = Program.UserId;
                 ObjInvoice.Year__IM_Year = Program.CurrentYear;
-                Account AccObj = new Account();
+                ABM6_Account.Account AccObj = new ABM6_Account.Account();
                 // A missing supplier stops the save with a message. Only UserId and Year have been
                 // set on the invoice at this point, and MasterLogString is replaced by the warning
                 // text.
@@ -416,7 +416,7 @@ namespace ABM_6.Forms.InvoiceP
                 int ItemIds;
                 int ItemNo;
                 ItemGroup ItemGrpObj = new ItemGroup();
-                Item ItemObj = new Item();
+                ABM6_Item.Item ItemObj = new ABM6_Item.Item();
                 List<PurchaseTransaction> mylist = new List<PurchaseTransaction>();
 
                 mylist = ObjPurchaseDL.ReadPurchaseItem_ForGalletix(Id, 0, "Galletix");
@@ -592,7 +592,7 @@ namespace ABM_6.Forms.InvoiceP
                 cmbsales.Items.Clear();
                 string newItemGroupP = "0";
                 newItemGroupP = Program.oGlobal.GrpPurchase.ToString();
-                List<Account> mylist = new List<Account>();
+                List<ABM6_Account.Account> mylist = new List<ABM6_Account.Account>();
                 mylist = Program.ObjAccountDL.ReadAllAccountByGroupNo(newItemGroupP, "", "", "");
                 if (mylist.Count > 0)
                 {

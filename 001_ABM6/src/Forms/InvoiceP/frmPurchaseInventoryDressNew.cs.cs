@@ -192,7 +192,7 @@ namespace ABM_6.Forms.InvoiceP
 
 
                 ItemGroup obj = new ItemGroup();
-                Item objItem = new Item();
+                ABM6_Item.Item objItem = new ABM6_Item.Item();
                 List<PChallanTransaction> ObjDL = new List<PChallanTransaction>();
                 ObjDL = this.ObjChallanPDL.Read_Transaction_Data_ForInvoice(strChallanId);
                 for (int j = 0; j < ObjDL.Count; j++)

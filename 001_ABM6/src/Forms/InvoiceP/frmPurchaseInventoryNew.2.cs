@@ -213,7 +213,7 @@ namespace ABM_6.Forms.InvoiceP
                 int ItemId;
                 int GrpId;
                 ItemGroup ObjGroup = new ItemGroup();
-                Item ObjItem = new Item();
+                ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                 for (int i = 0; i < intCount; i++)
                 {
                     for (int j = 0; j < ObjlstChallanTran[i].ItemDetail.Count; j++)

@@ -496,9 +496,9 @@ namespace ABM_6.Forms.InvoiceP
                 AmisysItem itm;
                 MDI.frmList FrmLst = new MDI.frmList();
                 FrmLst.strKeyCode = "Transport";
-                FrmLst.intKeyNo = Convert.ToInt64(EnumMyUserRights.EnumRights.Transport);
+                FrmLst.intKeyNo = Convert.ToInt64(Keywords.Transport);
                 List<Keyword> objlst = new List<Keyword>();
-                objlst = Program.ObjKeywordDL.FillList(Convert.ToInt64(EnumMyUserRights.EnumRights.Transport));
+                objlst = Program.ObjKeywordDL.FillList(Convert.ToInt64(Keywords.Transport));
                 List<AmisysItem> lstitm = new List<AmisysItem>();
                 for (int i = 0; i < objlst.Count; i++)
                 {
@@ -721,7 +721,7 @@ namespace ABM_6.Forms.InvoiceP
                 AmisysItem itm;
                 MDI.frmList FrmLst = new MDI.frmList();
                 FrmLst.strKeyCode = "Transport";
-                FrmLst.intKeyNo = Convert.ToInt64(EnumMyUserRights.EnumRights.Transport);
+                FrmLst.intKeyNo = Convert.ToInt64(Keywords.Transport);
                 // Key codes 65 to 90 are the letters A to Z. The letter typed is passed to the
                 // list as its starting filter text.
                 if (e.KeyValue >= 65 && e.KeyValue <= 90)
@@ -729,7 +729,7 @@ namespace ABM_6.Forms.InvoiceP
                     FrmLst.InputText = e.KeyCode.ToString();
                 }
                 List<Keyword> objlst = new List<Keyword>();
-                objlst = Program.ObjKeywordDL.FillList(Convert.ToInt64(EnumMyUserRights.EnumRights.Transport));
+                objlst = Program.ObjKeywordDL.FillList(Convert.ToInt64(Keywords.Transport));
                 List<AmisysItem> lstitm = new List<AmisysItem>();
                 for (int i = 0; i < objlst.Count; i++)
                 {
@@ -777,7 +777,7 @@ namespace ABM_6.Forms.InvoiceP
                     SettingITem = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "PurchaseInvoiceNew", "ItemRateFlag", "T");
                     if (SettingITem == "T")
                     {
-                        Item Itm = new Item();
+                        ABM6_Item.Item Itm = new ABM6_Item.Item();
                         Itm = Program.ObjItemDL.ReadItem(Int64.Parse(alstItem.SelId.ToString()));
                         txtRate.Text = Itm.PurchaseRate1__IM_PRate1.ToString();
                         UnitType = Itm.UnitName;

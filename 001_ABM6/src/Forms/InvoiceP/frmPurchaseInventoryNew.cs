@@ -49,7 +49,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 ObjInvoice.UserId__IM_UserId = Program.UserId;
                 ObjInvoice.Year__IM_Year = Program.CurrentYear;
-                Account objcust = new Account();
+                ABM6_Account.Account objcust = new ABM6_Account.Account();
 
                 // Stops before anything is copied when no supplier is chosen; MasterLogString then
                 // holds only this message.
@@ -290,7 +290,7 @@ namespace ABM_6.Forms.InvoiceP
                 Int32 ItemId, ItemGroupId;
 
                 ItemGroup ItemGroup = new ItemGroup();
-                Item objItem = new Item();
+                ABM6_Item.Item objItem = new ABM6_Item.Item();
                 List<PurchaseTransaction> Transaction = new List<PurchaseTransaction>();
                 // The grid's footer totals are recalculated only once, after all rows are in.
                 Transaction = ObjPurchaseDL.ReadPurchaseItem_ForGalletix(Id, 0, "Galletix");
@@ -435,7 +435,7 @@ namespace ABM_6.Forms.InvoiceP
                 // default and the box stays empty when there are none.
                 string stDistrict = "0";
                 stDistrict = Program.oGlobal.GrpPurchase.ToString();
-                List<Account> Account = new List<Account>();
+                List<ABM6_Account.Account> Account = new List<ABM6_Account.Account>();
                 Account = Program.ObjAccountDL.ReadAllAccountByGroupNo(stDistrict, "", "", "");
                 if (Account.Count > 0)
                 {

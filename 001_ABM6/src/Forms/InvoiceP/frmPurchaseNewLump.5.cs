@@ -73,7 +73,7 @@ namespace ABM_6.Forms.InvoiceP
                 #endregion
                 // The earlier strSaveResult is cleared before each check, so a message is never
                 // carried over from the previous date.
-                List<Invoice> lstData = new List<Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> lstData = new List<ABM6_Invoice.Defination.Invoice>();
                 #region Validation
                 // Only empty text is rejected here. Text that is not a number passes this check
                 // and then throws at the Convert.ToInt32 call below; the outer catch reports it.
@@ -866,7 +866,7 @@ namespace ABM_6.Forms.InvoiceP
                     // Otherwise the piece and meter quantities are reset to 0.
                     if (ItemRateFlag == "T")
                     {
-                        Item ItemObj = new Item();
+                        ABM6_Item.Item ItemObj = new ABM6_Item.Item();
 
                         ItemObj = Program.ObjItemDL.ReadItem(Int64.Parse(alstItem.SelId.ToString()));
                         if (ItemObj.PurchaseRate1__IM_PRate1 != 0)

@@ -335,7 +335,7 @@ namespace ABM_6.Forms.InvoiceP
 
 
                 ItemGroup og1 = new ItemGroup();
-                Item item = new Item();
+                ABM6_Item.Item item = new ABM6_Item.Item();
 
                 List<PChallanTransaction> odtlst = new List<PChallanTransaction>();
                 odtlst = ObjChallanPDL.Read_Transaction_Data_ForInvoice(strChallanId);

@@ -371,7 +371,7 @@ namespace ABM_6.Forms.InvoiceP
                 cmbsales.Items.Clear();
                 string l_saleacc = "0";
                 l_saleacc = Program.oGlobal.PurchaseAcc.ToString();
-                List<Account> acclist = new List<Account>();
+                List<ABM6_Account.Account> acclist = new List<ABM6_Account.Account>();
                 acclist = Program.ObjAccountDL.ReadAccountAll(l_saleacc);
 
                 if (acclist.Count > 0)

@@ -54,7 +54,7 @@ namespace ABM_6.Forms.InvoiceP
                 List<AmisysItem> _ObjList = new List<AmisysItem>();
                 for (int i = 0; i < _ObjKeywordList.Count; i++)
                 {
-                    _ObjList.Add(new AmisysItem(_ObjKeywordList[i].KeyValue, _ObjKeywordList[i].GrpNo));
+                    _ObjList.Add(new AmisysItem(_ObjKeywordList[i].KeyValue__Z_KeyValue, _ObjKeywordList[i].GrpNo__Z_GrpNo));
                 }
                 F1.Myitems = _ObjList;
                 F1.X_Axis = gbWork.Location.X + 650;
@@ -204,7 +204,7 @@ namespace ABM_6.Forms.InvoiceP
                     List<AmisysItem> _ObjList = new List<AmisysItem>();
                     for (int i = 0; i < _ObjKeywordList.Count; i++)
                     {
-                        _ObjList.Add(new AmisysItem(_ObjKeywordList[i].KeyValue, _ObjKeywordList[i].GrpNo));
+                        _ObjList.Add(new AmisysItem(_ObjKeywordList[i].KeyValue__Z_KeyValue, _ObjKeywordList[i].GrpNo__Z_GrpNo));
                     }
                     F1.Myitems = _ObjList;
                     F1.X_Axis = 195;
@@ -437,12 +437,12 @@ namespace ABM_6.Forms.InvoiceP
                 // no commission, the current percentage is left as it was.
                 if (SelId > 0)
                 {
-                    Account o = new Account();
+                    ABM6_Account.Account o = new ABM6_Account.Account();
                     o = Program.ObjAccountDL.ReadAccountNew(SelId);
 
-                    if (o.AccDetails.Comm != null)
+                    if (o.AccDetails.Comm__AD_Comm != null)
                     {
-                        txtAgentComPer.Text = o.AccDetails.Comm.ToString();
+                        txtAgentComPer.Text = o.AccDetails.Comm__AD_Comm.ToString();
                     }                   
                 }
             }
@@ -510,13 +510,13 @@ namespace ABM_6.Forms.InvoiceP
                     // Every Id is followed by a comma, and the trailing comma is cut off after the
                     // loop. Three lines with ids 5, 9 and 12 give "5,9,12". PurchaseIds is reset
                     // at the start of each call, so it only covers the current batch.
-                    PurchaseIds = PurchaseIds + ObjlstInvoiceTran[j].Id + ",";
+                    PurchaseIds = PurchaseIds + ObjlstInvoiceTran[j].Id__IT_Id + ",";
                     // Row i + 1 is filled and i then advances, so the batch keeps its incoming
                     // order. For example, with 2 item rows already present, the first pending line
                     // goes to index 3 with serial 3 and the next to index 4 with serial 4.
                     dataGridView1.Rows.Insert(i + 1, 1);
                     dataGridView1[0, i + 1].Value = i + 1;
-                    dataGridView1[1, i + 1].Value = ObjlstInvoiceTran[j].Id.ToString();
+                    dataGridView1[1, i + 1].Value = ObjlstInvoiceTran[j].Id__IT_Id.ToString();
 
                     dataGridView1[2, i + 1].Value = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                     dataGridView1[3, i + 1].Value = cmbGroup.Text;
@@ -524,56 +524,56 @@ namespace ABM_6.Forms.InvoiceP
                     dataGridView1[5, i + 1].Value = alstItem.SelText;
                     dataGridView1[10, i + 1].Value = "I";
                   
-                    dataGridView1[7, (i + 1)].Value = ObjlstInvoiceTran[j].Desc1;
-                    dataGridView1[8, i + 1].Value = ObjlstInvoiceTran[j].Desc3;
-                    dataGridView1[9, i + 1].Value = Convert.ToDouble(ObjlstInvoiceTran[j].Mtrs.ToString());
-                    dataGridView1[11, i + 1].Value = ObjlstInvoiceTran[j].Desc4;
-                    dataGridView1[12, i + 1].Value = Convert.ToDouble(ObjlstInvoiceTran[j].Pcs.ToString());
+                    dataGridView1[7, (i + 1)].Value = ObjlstInvoiceTran[j].Desc1__IT_Desc1;
+                    dataGridView1[8, i + 1].Value = ObjlstInvoiceTran[j].Desc3__IT_Desc3;
+                    dataGridView1[9, i + 1].Value = Convert.ToDouble(ObjlstInvoiceTran[j].Mtrs__IT_Mtrs.ToString());
+                    dataGridView1[11, i + 1].Value = ObjlstInvoiceTran[j].Desc4__IT_Desc4;
+                    dataGridView1[12, i + 1].Value = Convert.ToDouble(ObjlstInvoiceTran[j].Pcs__IT_Pcs.ToString());
                
                     // Columns 13 and 14 are written only when the extra value is non-empty.
                     // Otherwise the newly inserted cell keeps its default.
-                    if (ObjlstInvoiceTran[j].Extra3 != null)
+                    if (ObjlstInvoiceTran[j].Extra3__IT_Extra3 != null)
                     {
-                        if (ObjlstInvoiceTran[j].Extra3.ToString() != "")
+                        if (ObjlstInvoiceTran[j].Extra3__IT_Extra3.ToString() != "")
                         {
-                            dataGridView1[13, i + 1].Value = ObjlstInvoiceTran[j].Extra3.ToString();
+                            dataGridView1[13, i + 1].Value = ObjlstInvoiceTran[j].Extra3__IT_Extra3.ToString();
                         }
                     }
 
-                    if (ObjlstInvoiceTran[j].Extra4 != null)
+                    if (ObjlstInvoiceTran[j].Extra4__IT_Extra4 != null)
                     {
-                        if (ObjlstInvoiceTran[j].Extra4.ToString() != "")
+                        if (ObjlstInvoiceTran[j].Extra4__IT_Extra4.ToString() != "")
                         {
-                            dataGridView1[14, i + 1].Value = ObjlstInvoiceTran[j].Extra4.ToString();
+                            dataGridView1[14, i + 1].Value = ObjlstInvoiceTran[j].Extra4__IT_Extra4.ToString();
                         }
                     }
 
-                    dataGridView1[16, i + 1].Value = Convert.ToDouble(ObjlstInvoiceTran[j].PTS.ToString());
-                    dataGridView1[17, i + 1].Value = Convert.ToDouble(ObjlstInvoiceTran[j].PTR.ToString());
-                    dataGridView1[18, i + 1].Value = Convert.ToDouble(ObjlstInvoiceTran[j].Packing.ToString());
+                    dataGridView1[16, i + 1].Value = Convert.ToDouble(ObjlstInvoiceTran[j].PTS__IT_PTS.ToString());
+                    dataGridView1[17, i + 1].Value = Convert.ToDouble(ObjlstInvoiceTran[j].PTR__IT_PTR.ToString());
+                    dataGridView1[18, i + 1].Value = Convert.ToDouble(ObjlstInvoiceTran[j].Packing__IT_Packing.ToString());
                     // The round trip through ToShortDateString drops the time part of MfgDate. It
                     // depends on the current culture being able to parse its own short date
                     // format.
-                    dataGridView1[19, i + 1].Value = Convert.ToDateTime(ObjlstInvoiceTran[j].MfgDate.ToShortDateString());
+                    dataGridView1[19, i + 1].Value = Convert.ToDateTime(ObjlstInvoiceTran[j].MfgDate__IT_MfgDate.ToShortDateString());
 
-                    dataGridView1[20, i + 1].Value = ObjlstInvoiceTran[j].Extra1;
-                    dataGridView1[21, i + 1].Value = ObjlstInvoiceTran[j].SrNo;
-                    dataGridView1[22, i + 1].Value = ObjlstInvoiceTran[j].Id;
+                    dataGridView1[20, i + 1].Value = ObjlstInvoiceTran[j].Extra1__IT_Extra1;
+                    dataGridView1[21, i + 1].Value = ObjlstInvoiceTran[j].SrNo__IT_SrNo;
+                    dataGridView1[22, i + 1].Value = ObjlstInvoiceTran[j].Id__IT_Id;
                   
-                    dataGridView1[25, i + 1].Value = ObjlstInvoiceTran[j].RefType;
+                    dataGridView1[25, i + 1].Value = ObjlstInvoiceTran[j].RefType__IT_RefType;
                    
-                    dataGridView1[33, i + 1].Value = Convert.ToDouble(ObjlstInvoiceTran[j].InvQty.ToString());
-                    dataGridView1[28, i + 1].Value = Convert.ToDouble(ObjlstInvoiceTran[j].Pcs.ToString());
-                    dataGridView1[29, i + 1].Value = Convert.ToDouble(ObjlstInvoiceTran[j].Mtrs.ToString());
+                    dataGridView1[33, i + 1].Value = Convert.ToDouble(ObjlstInvoiceTran[j].InvQty__IT_InvQty.ToString());
+                    dataGridView1[28, i + 1].Value = Convert.ToDouble(ObjlstInvoiceTran[j].Pcs__IT_Pcs.ToString());
+                    dataGridView1[29, i + 1].Value = Convert.ToDouble(ObjlstInvoiceTran[j].Mtrs__IT_Mtrs.ToString());
                     
-                    dataGridView1[31, i + 1].Value = ObjlstInvoiceTran[j].RateType.ToString();
+                    dataGridView1[31, i + 1].Value = ObjlstInvoiceTran[j].RateType__IT_RateType.ToString();
 
-                    dataGridView1[32, i + 1].Value = ObjlstInvoiceTran[j].InvQty.ToString();
+                    dataGridView1[32, i + 1].Value = ObjlstInvoiceTran[j].InvQty__IT_InvQty.ToString();
                     // Column 32 is written twice, so only StockQty remains in it.
-                    dataGridView1[32, i + 1].Value = ObjlstInvoiceTran[j].StockQty.ToString();
+                    dataGridView1[32, i + 1].Value = ObjlstInvoiceTran[j].StockQty__IT_StockQty.ToString();
 
-                    dataGridView1[34, i + 1].Value = ObjlstInvoiceTran[j].Rate.ToString();
-                    dataGridView1[35, i + 1].Value = ObjlstInvoiceTran[j].SubTotal.ToString();
+                    dataGridView1[34, i + 1].Value = ObjlstInvoiceTran[j].Rate__IT_Rate.ToString();
+                    dataGridView1[35, i + 1].Value = ObjlstInvoiceTran[j].SubTotal__IT_SubTotal.ToString();
 
                     i++;
 
@@ -661,7 +661,7 @@ namespace ABM_6.Forms.InvoiceP
                 List<AmisysItem> _ObjList = new List<AmisysItem>();
                 for (int i = 0; i < _ObjKeywordList.Count; i++)
                 {
-                    _ObjList.Add(new AmisysItem(_ObjKeywordList[i].KeyValue, _ObjKeywordList[i].GrpNo));
+                    _ObjList.Add(new AmisysItem(_ObjKeywordList[i].KeyValue__Z_KeyValue, _ObjKeywordList[i].GrpNo__Z_GrpNo));
                 }
                 F1.Myitems = _ObjList;
                 F1.X_Axis = gbWork.Location.X + 650;

@@ -12,6 +12,8 @@ using ClassLibrary1;
 
 namespace ABM_6.Forms.InvoiceP
 {
+    using Challan = ABM6_Challan.Defination.Challan;
+    using Item = ABM6_Item.Item;
     public partial class frmPurchaseReturnNewZALMEVEL : Form
     {
         /// <summary>

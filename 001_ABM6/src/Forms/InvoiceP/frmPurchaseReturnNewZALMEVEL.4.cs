@@ -13,6 +13,8 @@ using ClassLibrary1;
 
 namespace ABM_6.Forms.InvoiceP
 {
+    using Invoice = ABM6_Invoice.Defination.Invoice;
+    using Item = ABM6_Item.Item;
     public partial class frmPurchaseReturnNewZALMEVEL : Form
     {
         #region ............Butoon Controls...............

@@ -11,6 +11,7 @@ using ABM6_Item;
 
 namespace ABM_6.Forms.InvoiceP
 {
+    using Account = ABM6_Account.Account;
     public partial class frmPurchaseReturnNewZALMEVEL : Form
     {
         private void txtTotal_TextChanged(object sender, EventArgs e)

@@ -12,6 +12,7 @@ using ABM6_Item;
 
 namespace ABM_6.Forms.InvoiceP
 {
+    using Account = ABM6_Account.Account;
     public partial class frmPurchaseReturnNewZALMEVEL : Form
     {
         #region Class Objects

@@ -31,7 +31,7 @@ namespace ABM_6.Forms.InvoiceP
                 int ItemId, BrandId;
 
                 ItemGroup _ItemGroup = new ItemGroup();
-                Item _Item = new Item();
+                ABM6_Item.Item _Item = new ABM6_Item.Item();
 
                 List<PurchaseTransaction> ObjPurchaseTransactionList = new List<PurchaseTransaction>();
                 ObjPurchaseTransactionList = ObjPurchaseDL.ReadInvoiceItem(Id, 0);
@@ -416,7 +416,7 @@ namespace ABM_6.Forms.InvoiceP
                 long intitemg = alstCustomer.SelId;
                 if (intitemg > 0)
                 {
-                    Account _Account = new Account();
+                    ABM6_Account.Account _Account = new ABM6_Account.Account();
                     _Account = Program.ObjAccountDL.ReadAccountNew(intitemg);
 
                     // AgentId1 goes through int.Parse, so it must fit in an int.
@@ -545,7 +545,7 @@ namespace ABM_6.Forms.InvoiceP
                 int MyIndex = 0;
 
 
-                List<Account> MyAccList = new List<Account>();
+                List<ABM6_Account.Account> MyAccList = new List<ABM6_Account.Account>();
                 MyAccList = Program.ObjAccountDL.ReadAccountSales(Program.oGlobal.GrpPurchase.ToString(), SalesId1, SalesId2);
                 if (MyAccList.Count > 0)
                 {
@@ -595,7 +595,7 @@ namespace ABM_6.Forms.InvoiceP
                 Int64 DefaultTax1 = Convert.ToInt64(DefaultTax1Str.ToString());
                 int MyIndex = 0;
 
-                List<Account> MyTax1List = new List<Account>();
+                List<ABM6_Account.Account> MyTax1List = new List<ABM6_Account.Account>();
                 MyTax1List = Program.ObjAccountDL.ReadTax1Acc(TaxTypeId, Per, VatType);
                 // For "TaxFree" the list read above is not used. A single "---" item with value 0
                 // is shown, and MyIndex stays 0.
@@ -651,7 +651,7 @@ namespace ABM_6.Forms.InvoiceP
                 int MyIndex = 0;
 
 
-                List<Account> MyTax2List = new List<Account>();
+                List<ABM6_Account.Account> MyTax2List = new List<ABM6_Account.Account>();
                 MyTax2List = Program.ObjAccountDL.ReadTax2Acc(TaxTypeId, VatType);
                 if (cmbtaxtype.Text == "VAT")
                 {
@@ -741,7 +741,7 @@ namespace ABM_6.Forms.InvoiceP
             {
                 cmbbatch.Items.Clear();
 
-                List<Item> ObjItemList = new List<Item>();
+                List<ABM6_Item.Item> ObjItemList = new List<ABM6_Item.Item>();
         
                 ObjItemList = Program.ObjItemDL.comboItem(Id , "P");
         

@@ -176,7 +176,7 @@ namespace ABM_6.Forms.InvoiceP
                 blnGridChanged = false;
                 Weldano.AmiTheme.ClearFormControls(this);
                 alstCustomer.Clear();
-                alstAgent.SelId = (long)(0);
+                alstAgent.SelId = 0;
                 alstAgent.SelText = "";
                 alstTrasport.Clear();
                 alstDelivery.Clear();

@@ -230,13 +230,13 @@ namespace ABM_6.Forms.InvoiceP
                 alstItem.X_Axis = gbContainer.Location.X + 80; alstItem.Y_Axis = gbContainer.Location.Y + 150;
                 alstItem.W_Width = 300; alstItem.H_Height = 350;
 
-                Item clsModelMaster = new Item();
+                ABM6_Item.Item clsModelMaster = new ABM6_Item.Item();
                 // Assumes a group is selected. With no group, the cast result is null and reading
                 // Value throws into the catch.
                 AmisysItem myWeldanoItem = (AmisysItem)cmbGroup.SelectedItem;
                 clsModelMaster.GroupNo__IM_GrpNo = Convert.ToInt32(myWeldanoItem.Value);
 
-                List<Item> Itemlst = new List<Item>();
+                List<ABM6_Item.Item> Itemlst = new List<ABM6_Item.Item>();
                 Itemlst = Program.ObjItemDL.comboItem((long)clsModelMaster.GroupNo__IM_GrpNo, "I");
 
                 List<AmisysItem> myitems = new List<AmisysItem>();
@@ -300,7 +300,7 @@ namespace ABM_6.Forms.InvoiceP
                 // that case no fields are filled.
                 if (alstItem.SelId > 0)
                 {
-                    Item SelectedItem = new Item();
+                    ABM6_Item.Item SelectedItem = new ABM6_Item.Item();
                     SelectedItem = Program.ObjItemDL.ReadItem(long.Parse(alstItem.SelId.ToString()));
                     // A zero sale rate leaves the rate box as it was rather than writing 0. The
                     // tax rates are always overwritten.
@@ -447,7 +447,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 // Value holds the account id used to read the series prefix. Value2 and Value3 are
                 // passed on to fill the first tax list.
-                int pintSelectedId = int.Parse(cmbSales.SelectedItem.Value.ToString());
+                int pintSelectedId = int.Parse(((AmisysItem)cmbSales.SelectedItem).Value.ToString());
 
                 ABM6_Account.AccountDetail clsmodelAccountDetail = new ABM6_Account.AccountDetail();
 
@@ -471,11 +471,11 @@ namespace ABM_6.Forms.InvoiceP
 
 
 
-                int SelectedID2 = int.Parse(cmbSales.SelectedItem.Value2.ToString());
+                int SelectedID2 = int.Parse(((AmisysItem)cmbSales.SelectedItem).Value2.ToString());
 
 
                 double selValue3;
-                selValue3 = cmbSales.SelectedItem.Value3;
+                selValue3 = ((AmisysItem)cmbSales.SelectedItem).Value3;
 
                 string strstatus;
 
@@ -507,8 +507,8 @@ namespace ABM_6.Forms.InvoiceP
             {
                 // Both combos must have a selection. int.Parse on a missing item throws and leaves
                 // the sales list unfilled.
-                int SelectedID1 = int.Parse(cmbtaxtype.SelectedItem.Value.ToString());
-                int SelectedID2 = int.Parse(cmbInvType.SelectedItem.Value.ToString());
+                int SelectedID1 = int.Parse(((AmisysItem)cmbtaxtype.SelectedItem).Value.ToString());
+                int SelectedID2 = int.Parse(((AmisysItem)cmbInvType.SelectedItem).Value.ToString());
                 fill_comboSales(SelectedID1, SelectedID2);
             }
             catch (Exception ex)
@@ -527,7 +527,7 @@ namespace ABM_6.Forms.InvoiceP
                 // The second tax list is always filled with status "I", whatever tax type is
                 // chosen. SelectedItem is read before the Text check, so a cleared selection
                 // throws here first.
-                int SelectedID2 = int.Parse(cmbTax1.SelectedItem.Value.ToString());
+                int SelectedID2 = int.Parse(((AmisysItem)cmbTax1.SelectedItem).Value.ToString());
 
                 string lstatus = "I";
                 Fill_CmbTax2(SelectedID2, lstatus);
@@ -537,7 +537,7 @@ namespace ABM_6.Forms.InvoiceP
                     // in column 3 of the 14th row from the end, so with 20 rows that is row 6.
                     // This assumes the grid always ends with at least 14 fixed rows. With fewer,
                     // the index is negative and the write throws into the catch.
-                    dataGridView1[3, dataGridView1.Rows.Count - 14].Value = cmbTax1.SelectedItem.Text.ToString();
+                    dataGridView1[3, dataGridView1.Rows.Count - 14].Value = ((AmisysItem)cmbTax1.SelectedItem).Text.ToString();
                 }
             }
             catch (Exception ex)
@@ -556,7 +556,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     // Tax 2 goes one row below tax 1: column 3 of the 13th row from the end, so
                     // row 7 when there are 20 rows.
-                    dataGridView1[3, dataGridView1.Rows.Count - 13].Value = cmbTax2.SelectedItem.Text.ToString();
+                    dataGridView1[3, dataGridView1.Rows.Count - 13].Value = ((AmisysItem)cmbTax2.SelectedItem).Text.ToString();
                 }
             }
             catch (Exception ex)
@@ -768,7 +768,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                BatchNew frmbatchnew = new BatchNew();
+                ABM_6.Forms.Item.BatchNew frmbatchnew = new ABM_6.Forms.Item.BatchNew();
                 frmbatchnew.PItemId = alstItem.SelId;
                 frmbatchnew.PFlag = "T";
                 frmbatchnew.ShowDialog();
@@ -795,10 +795,10 @@ namespace ABM_6.Forms.InvoiceP
             try
             {
 
-                Item selecteditem = new Item();
+                ABM6_Item.Item selecteditem = new ABM6_Item.Item();
 
                 // Assumes a batch is selected. A null SelectedItem throws into the catch.
-                long batchid = cmbbatch.SelectedItem.Value;
+                long batchid = ((AmisysItem)cmbbatch.SelectedItem).Value;
                 selecteditem = Program.ObjItemDL.ReadItemNew(long.Parse(batchid.ToString()), "P");
 
                 // Stock shown is the opening stock summary for this batch id.

@@ -357,7 +357,7 @@ namespace ABM_6.Forms.InvoiceP
                 cmbsales.Items.Clear();
                 String k = "0";
                 k = Program.oGlobal.PurchaseReturnedAcc.ToString();
-                List<Account> ObjAccountList = new List<Account>();
+                List<ABM6_Account.Account> ObjAccountList = new List<ABM6_Account.Account>();
                 ObjAccountList = Program.ObjAccountDL.ReadAccountAll(k);
 
                 if (ObjAccountList.Count > 0)

@@ -508,7 +508,7 @@ namespace ABM_6.Forms.InvoiceP
             {
                 if (alstItem.SelId > 0)
                 {
-                    Item objItem = new Item();
+                    ABM6_Item.Item objItem = new ABM6_Item.Item();
                     objItem = Program.ObjItemDL.ReadItem(long.Parse(alstItem.SelId.ToString()));
                     // A sale rate of zero leaves any rate the user already entered unchanged.
                     if (objItem.SaleRate1__IM_SRate1 != 0)
@@ -825,7 +825,7 @@ namespace ABM_6.Forms.InvoiceP
                 // total is still copied to rows 1 and 2 either way.
                 if (sAccountId > 0)
                 {
-                    Account ma = new Account();
+                    ABM6_Account.Account ma = new ABM6_Account.Account();
                     ma = Program.ObjAccountDL.ReadAccountNew(sAccountId);
                     // int.Parse on the stored agent and transport ids throws if a value is not
                     // numeric. The catch then reports the error and the bill rows are not loaded.

@@ -324,7 +324,7 @@ namespace ABM_6.Forms.Process
                 }
                 string strinvoiceno = dataGridView1[3, intRow].Value.ToString();   // for getting number
                 Program.oGlobal.objLog.WriteLog("Edit Id : " + GvId + " and  InvNo : " + strinvoiceno);
-                frmjobworkInNew1 Ojinv = new frmjobworkInNew1();
+                frmjobworkInNewDALLALIA Ojinv = new frmjobworkInNewDALLALIA();
                 Ojinv.SaveFlag = "Edit";
                 Ojinv.Flag = "N";
                 // GvId stays set after this, so the next Activated refreshes only that row.
@@ -855,7 +855,7 @@ namespace ABM_6.Forms.Process
                 n = dataGridView1.Rows.Count;
                 intRow = dr.Index;
                 GvId = Convert.ToInt64(dataGridView1[2, intRow].Value.ToString()); // for getting id
-                frmjobworkInNew1 Ojinv = new frmjobworkInNew1();
+                frmjobworkInNewDALLALIA Ojinv = new frmjobworkInNewDALLALIA();
                 Ojinv.SaveFlag = "View";
                 Ojinv.Flag = "N";
                 Ojinv.ItemId = Convert.ToInt64(GvId.ToString());

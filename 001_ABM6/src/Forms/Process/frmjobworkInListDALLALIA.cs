@@ -1222,7 +1222,7 @@ namespace ABM_6.Forms.Process
         {
             try
             {
-                frmjobworkInNewForPacking ObjJIn = new frmjobworkInNewForPacking();
+                frmjobworkInNewForPacking1 ObjJIn = new frmjobworkInNewForPacking1();
 
                 DataGridViewRow dataGridViewRow = new DataGridViewRow();
                 dataGridViewRow = dataGridView1.CurrentRow;

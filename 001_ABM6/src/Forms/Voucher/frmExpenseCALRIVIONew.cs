@@ -386,7 +386,8 @@ namespace ABM_6.Forms.Voucher
                 txtAmt.Text = "";
              
                 txtRemarks.Text = "";
-                cmbPymtType.Text = cmbPymtType.Items[0].ToString();
+                // Filled here as its twin frmExpenseNew does: on the first activation the combo is still empty.
+                fill_comboPaymentType();
                 alstExpense.Clear();
                 alstExpense.SelId = 0;
                 alstExpense.SelText = "";

@@ -479,9 +479,7 @@ namespace ABM_6.Forms.Voucher
             try
             {
                 Program.oGlobal.objLog.WriteLog("DeleteId : " + GvId);
-                // The value passed as the delete flag comes from the cell's ToString, not from the
-                // cell's Value.
-                string Flag = dataGridView1["V_Extra3", intRow].ToString();
+                string Flag = Convert.ToString(dataGridView1["V_Extra3", intRow].Value);
                 objAVoucherDL.Delete_Payment(GvId, Flag);
                 LogMessage = "Record Deleted Successfully.";
                 MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);

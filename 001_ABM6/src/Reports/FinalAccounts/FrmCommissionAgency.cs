@@ -1099,7 +1099,7 @@ namespace ABM_6.Reports.FinalAccounts
                     {
                         if (Convert.ToBoolean(dataGridView1[0, i].Value))
                         {
-                            if (dataGridView1["CommFlag", i].Value.ToString() != "F" || dataGridView1["CommFlag", i].Value.ToString() != "C" || dataGridView1[42, i].Value.ToString() == "0")
+                            if ((dataGridView1["CommFlag", i].Value.ToString() != "F" && dataGridView1["CommFlag", i].Value.ToString() != "C") || dataGridView1[42, i].Value.ToString() == "0")
                             {
                                 UnSelectCount++;
                             }

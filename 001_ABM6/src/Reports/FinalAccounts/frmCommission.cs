@@ -1669,6 +1669,9 @@ namespace ABM_6.Reports.FinalAccounts
                     }
                     dataGridView1[45, i].Value = ObjInvList[i].VoucherNo;
                 }
+                // The spare row Calculate_BillTotal writes the totals into (FillGV_Old adds it too),
+                // once its first call has turned the grid's own new row off.
+                if (!dataGridView1.AllowUserToAddRows) dataGridView1.Rows.Add();
                 // The paid filter runs before the totals, so the totals count only rows left
                 // visible.
                 FiiGV_ByBills();

@@ -99,7 +99,7 @@ namespace ABM_6.Forms.GInvoice
 
                 Program.oGlobal.objLog.WriteLog("Edit Id : " + GvId + " and  InvNo : " + IM_StrInvNo);
 
-                frmGInvoicePharmaNew frm = new frmGInvoicePharmaNew();
+                frmGInvoicePharmaNew1 frm = new frmGInvoicePharmaNew1();
                 frm.SaveFlag = "Edit"; frm.Flag = "N";
                 frm.GvId = Convert.ToInt64(GvId.ToString());
                 frm.MdiParent = this.MdiParent;

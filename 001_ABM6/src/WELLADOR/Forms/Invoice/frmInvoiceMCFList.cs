@@ -10,6 +10,7 @@ namespace ABM_6.Forms.Invoice
     using System.IO;
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
+    using System.Reflection;
 
     public partial class frmInvoiceMCFList : Form
     {

@@ -250,7 +250,7 @@ namespace ABM_6.Forms.Invoice
                 // invoice.
                 int del = Program.ObjInvoiceDL.Delete_rpt_invoice(0);
                 string str = "";
-                int t = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice_Inventory(Id, "Duplicate", "", PrintFlag, 'Y');
+                Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice_Inventory(Id, "Duplicate", "", PrintFlag, 'Y');
                 rptViewerCustomer frm = new rptViewerCustomer();
                 // Only these four flag values pick a report. Any other value leaves the report
                 // name empty.
