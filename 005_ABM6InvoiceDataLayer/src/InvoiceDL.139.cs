@@ -267,7 +267,7 @@ namespace ABM6_Invoice.DataLayer
                     {
                         myObject.SrNo = rs["SrNo"].ToString();
                     }
-                    if ((rs["IT_MfgDate"].ToString() != "") || (rs["IT_MfgDate"] != null))
+                    if ((rs["IT_MfgDate"].ToString() != "") && (rs["IT_MfgDate"] != null))
                     {
                         myObject.MfgDate__IT_MfgDate = Convert.ToDateTime(rs["IT_MfgDate"].ToString());
                     }

@@ -38,7 +38,7 @@ namespace ABM6_Invoice.DataLayer
                 // and R_date then come back as DBNull and are handled below. The aggregate
                 // subquery has no GROUP BY, so it yields at most one row, and R_date is whichever
                 // row MySQL picks, not necessarily the latest.
-                Query += " ) A left join (select sum(R_Amt) RcvdAmt,R_date,R_RefId from reference where  R_RefType in ('I','IO')and R_RefId=" + Id + " ) B on B.R_RefId = A.IM_Id; ";
+                Query += " ) A left join (select sum(R_Amt) RcvdAmt,R_date,R_RefId,R_Clear,R_ManualClear from reference where  R_RefType in ('I','IO')and R_RefId=" + Id + " ) B on B.R_RefId = A.IM_Id; ";
 
 
                 MySqlCommand cmd = new MySqlCommand(Query, cn);
@@ -259,9 +259,8 @@ namespace ABM6_Invoice.DataLayer
                     // ReceivedAmount 1000 give "T", while 999.99 gives "F". Tiny rounding
                     // differences also give "F".
                     if (Result.BillAmt__IM_BillAmt == Result.ReceivedAmount) { Result.ReceivedClear = "T"; } else { Result.ReceivedClear = "F"; }
-                    // R_Clear and R_ManualClear are read by name with ToString, so DBNull becomes
-                    // an empty string. The columns must be present in the result set, or the
-                    // indexer throws and the method returns null.
+                    // R_Clear and R_ManualClear come from the reference join; with no reference row
+                    // they are DBNull, which ToString turns into an empty string.
                     Result.Clear = rdr["R_Clear"].ToString();
                     Result.ManualClear = rdr["R_ManualClear"].ToString();
 

@@ -352,7 +352,8 @@ namespace ABM6_Invoice.DataLayer
 
         /// <summary>
         /// A bale number counts as a duplicate when another line for the same item in the current
-        /// year already uses it. Passing the line's own Id leaves that line out of the count.
+        /// year already uses it. Passing the bill's Id (IT_Id, which joins the lines to their
+        /// bill) leaves its own lines out of the count.
         /// </summary>
         public bool IsDuplicateBaleNo_VNT(string BaleNo, long ItemId, long Id)
         {
@@ -361,7 +362,7 @@ namespace ABM6_Invoice.DataLayer
                 cn = objCmp.ConnectForReader(0);
                 string Cmd = "";
                 Cmd = " select Count(*) from purchase_transaction IT,purchase_master IM ";
-                Cmd = Cmd + " where IM.IM_Id = IT.IT_RefId and IM.IM_Year = '" + objCmp.CurrentYear + "' ";
+                Cmd = Cmd + " where IM.IM_Id = IT.IT_Id and IM.IM_Year = '" + objCmp.CurrentYear + "' ";
                 Cmd = Cmd + "  and IT_Remark1 = @BaleNo " ;
                 Cmd = Cmd + "  and IT_ItemId = " + ItemId + " and IT_Id != " + Id + " " ;
                 MySqlCommand oCmd = new MySqlCommand(Cmd, cn);

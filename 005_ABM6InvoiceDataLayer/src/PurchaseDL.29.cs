@@ -188,7 +188,7 @@ namespace ABM6_Invoice.DataLayer
                     objPurCmp.Tax02Perc__IM_Tax02Perc = dr["IM_Tax02Perc"].ToString();
                     objPurCmp.Tax02Amt__IM_Tax02Amt = System.Convert.ToDouble(dr["IM_Tax02Amt"].ToString());
                     objPurCmp.Tax03Des__IM_Tax03Desc = dr["IM_Tax03Desc"].ToString();
-                    objPurCmp.Tax03Perc = dr["IM_Tax03Perc"].ToString();
+                    objPurCmp.Tax03Perc__IM_Tax03Perc = dr["IM_Tax03Perc"].ToString();
                     objPurCmp.Tax03Amt__IM_Tax03Amt = System.Convert.ToDouble(dr["IM_Tax03Amt"].ToString());
                     objPurCmp.Tax04Desc__IM_Tax04Desc = dr["IM_Tax04Desc"].ToString();
                     objPurCmp.Tax04Perc__IM_Tax04Perc = dr["IM_Tax04Perc"].ToString();

@@ -171,6 +171,8 @@ namespace ABM6_Invoice.DataLayer
                     if (!(myReader["TransportName"] == null || myReader["TransportName"].ToString() == ""))
                     {
                         read_info.TransportName__IM_Transport = myReader["TransportName"].ToString();
+                        // Also under the name the ZENVATEC screens read it.
+                        read_info.TransportName = myReader["TransportName"].ToString();
                     }
 
                     read_info.From__IM_From = myReader["IM_From"].ToString();

@@ -322,7 +322,7 @@ namespace ABM6_Invoice
         public string SuppName { get; set; }
         public string Tax1AccName { get; set; }
         public string Tax2AccName { get; set; }
-        public string Tax03Perc { get; set; }
+        public string Tax03Perc { get { return Tax03Perc__IM_Tax03Perc; } set { Tax03Perc__IM_Tax03Perc = value; } }
         public string TaxTypeName { get; set; }
         public long TDSAccId { get; set; }
         public string TDSName { get; set; }

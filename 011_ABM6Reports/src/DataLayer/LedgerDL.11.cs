@@ -377,25 +377,25 @@ namespace ABM6_Reports.DataLayer
 
                         if (dr1["AB_Opening"] != null && dr1["AB_Opening"].ToString() != "")
                         {
-                            objAc.Opening = Convert.ToDouble(dr1["AB_Opening"].ToString());
+                            objAc.Opening__AM_Opening = Convert.ToDouble(dr1["AB_Opening"].ToString());
                         }
                         if (dr1["AB_OpeningSign"] != null && dr1["AB_OpeningSign"].ToString() != "")
                         {
-                            objAc.OpeningSign = dr1["AB_OpeningSign"].ToString();
+                            objAc.OpeningSign__AM_OpeningSign = dr1["AB_OpeningSign"].ToString();
                         }
                         else
                         {
-                            objAc.OpeningSign = "";
+                            objAc.OpeningSign__AM_OpeningSign = "";
                         }
                         // Any sign other than "D", including an empty one, adds the opening to the
                         // credit total.
-                        if (objAc.OpeningSign =="D")
+                        if (objAc.OpeningSign__AM_OpeningSign =="D")
                         {
-                            DAmt = DAmt + objAc.Opening;
+                            DAmt = DAmt + objAc.Opening__AM_Opening;
                         }
                         else
                         {
-                            CAmt = CAmt + objAc.Opening;
+                            CAmt = CAmt + objAc.Opening__AM_Opening;
                         }
 
                         objsf.Account.Add(objAc);

@@ -613,13 +613,11 @@ namespace ABM_6.Forms.Challan
                 string inv = dataGridView1[3, intRow].Value.ToString();
 
                 Program.oGlobal.objLog.WriteLog("Edit Id : " + GvId + " and  InvNo : " + inv);
-                frmPurchaseChallanNewVALRALIN frm = new frmPurchaseChallanNewVALRALIN();
+                frmPurchaseChallanGSTNew frm = new frmPurchaseChallanGSTNew();
 
                 frm.SaveFlag = "Edit";
                 frm.Flag = "N";
-                frm.ItemId = Convert.ToInt64(GvId.ToString());
                 frm.GvId = Convert.ToInt64(GvId.ToString());
-                frm.GvEditId = Convert.ToInt64(GvId.ToString());
                 frm.MdiParent = MdiParent;
                 frm.Show();
                 // The edit form is shown before it is filled with data.
@@ -658,35 +656,35 @@ namespace ABM_6.Forms.Challan
 
                 // Only the columns that can change are rewritten. Column 10 and columns 19 and 22
                 // to 29 keep their old values.
-                dataGridView1[3, i].Value = Objinvoice.Prefix + "-" + Objinvoice.InvoiceNumber.ToString();
-                dataGridView1[4, i].Value = Objinvoice.Date;
-                dataGridView1[5, i].Value = Objinvoice.LRNo;
-                dataGridView1[6, i].Value = Objinvoice.CustRefNo;
-                dataGridView1[7, i].Value = Objinvoice.CustomerId;
+                dataGridView1[3, i].Value = Objinvoice.Prefix__IM_Prefix + "-" + Objinvoice.InvoiceNumber__IM_InvoiceNo.ToString();
+                dataGridView1[4, i].Value = Objinvoice.Date__IM_Date;
+                dataGridView1[5, i].Value = Objinvoice.LRNo__IM_LRNo;
+                dataGridView1[6, i].Value = Objinvoice.CustRefNo__IM_CustRefNo;
+                dataGridView1[7, i].Value = Objinvoice.CustomerId__IM_CustId;
                 dataGridView1[8, i].Value = Objinvoice.CustName;
                 dataGridView1[9, i].Value = Objinvoice.City;
                 dataGridView1[11, i].Value = Objinvoice.AgentName;
-                dataGridView1[12, i].Value = Objinvoice.HasteId;
+                dataGridView1[12, i].Value = Objinvoice.HasteId__IM_HasteId;
                 if (Objinvoice.HasteName != null)
                 {
                     dataGridView1[13, i].Value = Objinvoice.HasteName;
                 }
-                dataGridView1[14, i].Value = Objinvoice.ChallanNo;
-                dataGridView1[15, i].Value = Objinvoice.ChallanDate;
-                dataGridView1[16, i].Value = Objinvoice.TransportName;
-                if (Objinvoice.BillAmt != 0)
+                dataGridView1[14, i].Value = Objinvoice.ChallanNo__IM_ChallanNo;
+                dataGridView1[15, i].Value = Objinvoice.ChallanDate__IM_ChallanDate;
+                dataGridView1[16, i].Value = Objinvoice.TransportName__IM_Transport;
+                if (Objinvoice.BillAmt__IM_BillAmt != 0)
                 {
-                    dataGridView1[17, i].Value = Objinvoice.BillAmt;
+                    dataGridView1[17, i].Value = Objinvoice.BillAmt__IM_BillAmt;
                 }
-                dataGridView1[18, i].Value = Objinvoice.CashCredit;                
-                dataGridView1[30, i].Value = Objinvoice.BaleNo;
-                dataGridView1[31, i].Value = Objinvoice.NoOFBale;
+                dataGridView1[18, i].Value = Objinvoice.CashCredit__IM_CashCredit;                
+                dataGridView1[30, i].Value = Objinvoice.BaleNo__IM_BaleNo;
+                dataGridView1[31, i].Value = Objinvoice.NoOFBale__IM_NoOfBale;
                 dataGridView1[20, i].Value = Objinvoice.Mtrs;
                 dataGridView1[21, i].Value = Objinvoice.RcvdQty;
-                dataGridView1[32, i].Value = Objinvoice.DeliveryAt;
-                dataGridView1[33, i].Value = Objinvoice.Remarks1;
-                dataGridView1[34, i].Value = Objinvoice.Remarks2;
-                dataGridView1[36, i].Value = Objinvoice.Cleared;
+                dataGridView1[32, i].Value = Objinvoice.DeliveryAt__IM_DeliveryAt;
+                dataGridView1[33, i].Value = Objinvoice.Remarks1__IM_Remarks1;
+                dataGridView1[34, i].Value = Objinvoice.Remarks2__IM_Remarks2;
+                dataGridView1[36, i].Value = Objinvoice.Cleared__IM_Cleared;
                 if (dataGridView1[36, i].Value.ToString() == "T")
                 {
                     // This sets the default back colour for the whole grid, not just row i.
@@ -730,30 +728,30 @@ namespace ABM_6.Forms.Challan
                     dataGridView1.Rows.Add();
                     dataGridView1[0, i].Value = 0;
                     dataGridView1[1, i].Value = (i + 1);
-                    dataGridView1.Rows[i].Cells[1].ToolTipText = LstChallan[i].Id.ToString();
-                    dataGridView1[2, i].Value = LstChallan[i].Id;
-                    dataGridView1[3, i].Value = LstChallan[i].Prefix + "-" + LstChallan[i].InvoiceNumber;
-                    dataGridView1[4, i].Value = LstChallan[i].Date;
-                    dataGridView1[5, i].Value = LstChallan[i].LRNo;
-                    dataGridView1[6, i].Value = LstChallan[i].CustRefNo;
-                    dataGridView1[7, i].Value = LstChallan[i].CustomerId;
+                    dataGridView1.Rows[i].Cells[1].ToolTipText = LstChallan[i].Id__IM_Id.ToString();
+                    dataGridView1[2, i].Value = LstChallan[i].Id__IM_Id;
+                    dataGridView1[3, i].Value = LstChallan[i].Prefix__IM_Prefix + "-" + LstChallan[i].InvoiceNumber__IM_InvoiceNo;
+                    dataGridView1[4, i].Value = LstChallan[i].Date__IM_Date;
+                    dataGridView1[5, i].Value = LstChallan[i].LRNo__IM_LRNo;
+                    dataGridView1[6, i].Value = LstChallan[i].CustRefNo__IM_CustRefNo;
+                    dataGridView1[7, i].Value = LstChallan[i].CustomerId__IM_CustId;
                     dataGridView1[8, i].Value = LstChallan[i].CustName;
-                    dataGridView1.Rows[i].Cells[8].ToolTipText = LstChallan[i].CustomerId.ToString();
+                    dataGridView1.Rows[i].Cells[8].ToolTipText = LstChallan[i].CustomerId__IM_CustId.ToString();
                     dataGridView1[9, i].Value = LstChallan[i].City;
                     dataGridView1[11, i].Value = LstChallan[i].AgentName;
-                    dataGridView1[12, i].Value = LstChallan[i].HasteId;
+                    dataGridView1[12, i].Value = LstChallan[i].HasteId__IM_HasteId;
                     dataGridView1[13, i].Value = LstChallan[i].HasteName;
 
-                    dataGridView1[14, i].Value = LstChallan[i].ChallanNo;
-                    dataGridView1[15, i].Value = LstChallan[i].ChallanDate;
-                    dataGridView1[16, i].Value = LstChallan[i].TransportName;
+                    dataGridView1[14, i].Value = LstChallan[i].ChallanNo__IM_ChallanNo;
+                    dataGridView1[15, i].Value = LstChallan[i].ChallanDate__IM_ChallanDate;
+                    dataGridView1[16, i].Value = LstChallan[i].TransportName__IM_Transport;
                     // A zero bill amount leaves column 17 empty instead of showing 0.
-                    if (LstChallan[i].BillAmt != 0)
+                    if (LstChallan[i].BillAmt__IM_BillAmt != 0)
                     {
-                        dataGridView1[17, i].Value = LstChallan[i].BillAmt;
-                        dblBillAmt = dblBillAmt + Convert.ToDouble(LstChallan[i].BillAmt.ToString());
+                        dataGridView1[17, i].Value = LstChallan[i].BillAmt__IM_BillAmt;
+                        dblBillAmt = dblBillAmt + Convert.ToDouble(LstChallan[i].BillAmt__IM_BillAmt.ToString());
                     }
-                    dataGridView1[18, i].Value = LstChallan[i].CashCredit;
+                    dataGridView1[18, i].Value = LstChallan[i].CashCredit__IM_CashCredit;
                     dataGridView1[20, i].Value = LstChallan[i].TotalQty;
                     dataGridView1[21, i].Value = LstChallan[i].RcvdQty;
                     // A received quantity above zero colours only the check box, serial and number
@@ -765,17 +763,17 @@ namespace ABM_6.Forms.Challan
                         dataGridView1.Rows[i].Cells[0].Style.BackColor = Color.LightSeaGreen;
                     }
 
-                    dataGridView1[30, i].Value = LstChallan[i].BaleNo;
-                    dataGridView1[31, i].Value = LstChallan[i].NoOFBale;
-                    dataGridView1[32, i].Value = LstChallan[i].DeliveryAt;
-                    dataGridView1[33, i].Value = LstChallan[i].Remarks1;
-                    dataGridView1[34, i].Value = LstChallan[i].Remarks2;
+                    dataGridView1[30, i].Value = LstChallan[i].BaleNo__IM_BaleNo;
+                    dataGridView1[31, i].Value = LstChallan[i].NoOFBale__IM_NoOfBale;
+                    dataGridView1[32, i].Value = LstChallan[i].DeliveryAt__IM_DeliveryAt;
+                    dataGridView1[33, i].Value = LstChallan[i].Remarks1__IM_Remarks1;
+                    dataGridView1[34, i].Value = LstChallan[i].Remarks2__IM_Remarks2;
                     // Column 35 is filled from Remarks1, the same source as column 33.
-                    dataGridView1[35, i].Value = LstChallan[i].Remarks1;
-                    dataGridView1[36, i].Value = LstChallan[i].Cleared;
+                    dataGridView1[35, i].Value = LstChallan[i].Remarks1__IM_Remarks1;
+                    dataGridView1[36, i].Value = LstChallan[i].Cleared__IM_Cleared;
                     // "T" in Cleared marks a cleared challan. Edit, delete, supplier change and
                     // bill generation all refuse such rows.
-                    if (LstChallan[i].Cleared == "T")
+                    if (LstChallan[i].Cleared__IM_Cleared == "T")
                     {
                         dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightGreen;
 
@@ -1047,7 +1045,7 @@ namespace ABM_6.Forms.Challan
                     {
                         if (chkwithRate.Checked == false)
                         {
-                            objInvoice.Remarks3 = "False";
+                            objInvoice.Remarks3__IM_Remarks3 = "False";
                         }
                     }
                 }
@@ -2167,7 +2165,7 @@ namespace ABM_6.Forms.Challan
                     return;
                 }
 
-                ABM_6.Forms.InvoiceP.frmPurchaseNewVALRALIN frm = new ABM_6.Forms.InvoiceP.frmPurchaseNewVALRALIN();
+                ABM_6.Forms.InvoiceP.frmPurchaseNew frm = new ABM_6.Forms.InvoiceP.frmPurchaseNew();
                  frm.SaveFlag = "New";
                 frm.Flag = "N";
                 frm.strChallanId = strInvoicesList;
@@ -2236,11 +2234,11 @@ namespace ABM_6.Forms.Challan
                 }
 
 
-                frmPurchaseChallanNewVALRALIN frm = new frmPurchaseChallanNewVALRALIN();
+                frmPurchaseChallanGSTNew frm = new frmPurchaseChallanGSTNew();
 
                 frm.SaveFlag = "View";
                 frm.Flag = "N";
-                frm.ItemId = Convert.ToInt64(GvId.ToString());
+                frm.GvId = Convert.ToInt64(GvId.ToString());
                 frm.MdiParent = MdiParent;
                 frm.Show();
                 frm.Fill_ControlsWithData(GvId);
@@ -2448,7 +2446,7 @@ namespace ABM_6.Forms.Challan
                 {
                     for (int i = 0; i < Program.lstUser.Count; i++)
                     {
-                        CmbUser.Items.Add(new Weldano.AmisysItem(Program.lstUser[i].User.ToString(),Program.lstUser[i].ID));
+                        CmbUser.Items.Add(new Weldano.AmisysItem(Program.lstUser[i].User__UM_User.ToString(),Program.lstUser[i].ID__UM_Id));
                     }
                 }
                 CmbUser.Text = CmbUser.Items[0].ToString();

@@ -125,7 +125,7 @@ namespace ABM_6.Forms.GInvoice
                 // The form is shown before Fill_ControlsWithData is called, so it loads the saved
                 // invoice after it is visible. EditId and SaveFlag tell it to update rather than
                 // insert.
-                frmGInvoiceDressOrderNew ObjNew = new frmGInvoiceDressOrderNew();
+                frmGInvoiceSSCOrderNew ObjNew = new frmGInvoiceSSCOrderNew();
                 ObjNew.SaveFlag = "Edit";
                 ObjNew.Flag = "N";
                 ObjNew.EditId = Convert.ToInt64(GvId.ToString());
@@ -581,7 +581,7 @@ namespace ABM_6.Forms.GInvoice
             try
             {
                 Program.oGlobal.objLog.WriteLog("DeleteId : " + GvId);
-                string strResult = Program.ObjInvoiceDL.DeleteInvoice(GvId, false);
+                Program.ObjInvoiceDL.DeleteInvoice(GvId, false);
                 LogMessage = "Record Deleted Successfully.";
                 MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 Program.oGlobal.objLog.WriteLog(LogMessage);

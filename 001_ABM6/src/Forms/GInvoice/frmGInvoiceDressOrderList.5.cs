@@ -142,7 +142,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (strInvoiceType.ToString() == "T")
                     {
-                        ABM_6.Forms.Invoice.frmInvoiceMultiType obj = new Invoice.frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew obj = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         obj.ShowDialog();
                         itemType = obj.item;
                         ReportNameInvoice = obj.ReportNameInvoice;
@@ -334,7 +334,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (strInvoiceType.ToString() == "T")
                     {
-                        ABM_6.Forms.Invoice.frmInvoiceMultiType obj = new Invoice.frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew obj = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         obj.ShowDialog();
                         itemType = obj.item;
                         ReportNameInvoice = obj.ReportNameInvoice;

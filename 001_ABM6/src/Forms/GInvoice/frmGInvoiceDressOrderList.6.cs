@@ -147,7 +147,7 @@ namespace ABM_6.Forms.GInvoice
                         {
                             UpdateAFlag = "F";
 
-                            Commission.frmGAgentcommNew ifrmGAgentcomm = new Commission.frmGAgentcommNew();
+                            Invoice.frmAgentcommNew ifrmGAgentcomm = new Invoice.frmAgentcommNew();
                             ifrmGAgentcomm.DirectFlag = "T";
                             // The comma-joined invoice ids go to the commission form through
                             // strChallanId.

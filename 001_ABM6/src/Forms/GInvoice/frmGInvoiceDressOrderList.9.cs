@@ -26,7 +26,7 @@ namespace ABM_6.Forms.GInvoice
                 }
                 #region Invoice
 
-                Invoice ObjInvoice = new Invoice();
+                ABM6_Invoice.Defination.Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();
 
                 //===========================================
                 // prepare JSON for selected records and export it and show message
@@ -440,7 +440,7 @@ namespace ABM_6.Forms.GInvoice
                                     String CheckFile = FromFileName;
                                     // The uploaded location replaces the local path. That location
                                     // is what gets passed to WhatsApp.
-                                    CheckFile = UploadDocuments.UpLoad_BackUp(CheckFile, Fname, Program.ClientId);
+                                    CheckFile = Program.ObjAccountDL.UpLoad_BackUp1(ref CheckFile, ref Fname);
                                     Program.ObjAccountDL.callWhatsAPP_api(WhatsAppNo, "", CheckFile, Fname);
                                 }
                             }
@@ -642,7 +642,7 @@ namespace ABM_6.Forms.GInvoice
                     return true;
                 }
                 List<ABM6_Account.Account> lstAccount = new List<ABM6_Account.Account>();
-                List<Invoice> ListofInvoices = new List<Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> ListofInvoices = new List<ABM6_Invoice.Defination.Invoice>();
                 if (Ids != "")
                 {
                     ListofInvoices = Program.ObjInvoiceDL. ReadAll_SelectedCustomerNum(ref lstAccount, Ids);

@@ -85,6 +85,7 @@ namespace ABM_6.Forms.GInvoice
         private AmisysPeriodL.AmisysPeriodL weldanoPeriod1;
         private System.Windows.Forms.CheckBox checkBox1;
         private AmisysPeriodL.AmisysPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amisysPeriod1;
         private System.Windows.Forms.ComboBox cmbCommission;
         private System.Windows.Forms.Label label13;
         private System.Windows.Forms.ComboBox cmbOrderBy;

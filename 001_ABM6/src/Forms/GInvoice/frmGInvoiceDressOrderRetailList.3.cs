@@ -101,7 +101,7 @@ namespace ABM_6.Forms.GInvoice
                 #endregion
                 string InNo = dataGridView1["IM_StrInvNo", intRow].Value.ToString();
                 Program.oGlobal.objLog.WriteLog("Edit Id : " + GvId + " and  InvNo : " + InNo);
-                frmGInvoiceDressOrderRetailNew objNewInv = new frmGInvoiceDressOrderRetailNew();
+                frmGInvoiceSSCOrderNew objNewInv = new frmGInvoiceSSCOrderNew();
                 // The edit form is shown before it is filled, so the controls exist when
                 // Fill_ControlsWithData loads invoice GvId into them.
                 objNewInv.SaveFlag = "Edit";

@@ -136,7 +136,7 @@ namespace ABM_6.Forms.GInvoice
                 // rpt_invoice is cleared and refilled on each print. Every report printed below
                 // reads that table, so the rows must be inserted before any report is opened.
                 int cnt = Program.ObjInvoiceDL.Delete_rpt_invoice(0);
-                Invoice objInvoice = new Invoice();
+                ABM6_Invoice.Defination.Invoice objInvoice = new ABM6_Invoice.Defination.Invoice();
                 char NewFlag = 'T';
                 // When InvTypeOption is "T", the user picks several copy types and reports in a
                 // dialog. Otherwise one type and one report come from cmbInvoiceType.
@@ -145,7 +145,7 @@ namespace ABM_6.Forms.GInvoice
                 {                  
                     if (multiinvoice.ToString() == "T")
                     {
-                        frmInvoiceMultiType Obj = new frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew Obj = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         Obj.ShowDialog();
                         itemType = Obj.item;
                         ReportNameInvoice = Obj.ReportNameInvoice;
@@ -326,14 +326,14 @@ namespace ABM_6.Forms.GInvoice
                 }
                 // Clearing the table first keeps rows from an earlier print out of this one.
                 int cnt = Program.ObjInvoiceDL.Delete_rpt_invoice(0);//Delete for re-use rpt_invoice table
-                Invoice objInvoice = new Invoice();
+                ABM6_Invoice.Defination.Invoice objInvoice = new ABM6_Invoice.Defination.Invoice();
                 char NewFlag = 'T';
                 multiinvoice = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "InvTypeOption", "");
                 if (PrintFlag == "Invoice")
                 {
                     if (multiinvoice.ToString() == "T")
                     {
-                        frmInvoiceMultiType Obj = new frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew Obj = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         Obj.ShowDialog();
                         itemType = Obj.item;
                         ReportNameInvoice = Obj.ReportNameInvoice;
@@ -668,7 +668,7 @@ namespace ABM_6.Forms.GInvoice
                     SelImIds = "";
                 }
 
-                List<ABM6_Account.Account> AccList = new List<Account>();
+                List<ABM6_Account.Account> AccList = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> InvList = new List<ABM6_Invoice.Defination.Invoice>();
                 if (SelImIds != "")
                 {

@@ -171,7 +171,7 @@ namespace ABM_6.Forms.GInvoice
                     case DialogResult.Yes:
                         // Call popup form update
                         UpdateAFlag = "F";
-                        ABM_6.Forms.Commission.frmGAgentcommNew frm = new ABM_6.Forms.Commission.frmGAgentcommNew();
+                        ABM_6.Forms.Invoice.frmAgentcommNew frm = new ABM_6.Forms.Invoice.frmAgentcommNew();
                         // Show() does not wait, so this handler returns at once and the grid is
                         // not reloaded after commission is generated.
                         frm.DirectFlag = "T";

@@ -183,7 +183,7 @@ namespace ABM_6.Forms.GInvoice
                 string InvoiceNo = this.dataGridView1["IM_StrInvNo", intRow].Value.ToString();
                 Program.oGlobal.objLog.WriteLog("Edit Id : " + GvId + " and  InvNo : " + InvoiceNo);
 
-                frmGInvoiceDressOrderReverseNew frmGInvoiceEdit = new frmGInvoiceDressOrderReverseNew();
+                frmGInvoiceSSCOrderNew frmGInvoiceEdit = new frmGInvoiceSSCOrderNew();
                 
                 frmGInvoiceEdit.SaveFlag = "Edit";
                 frmGInvoiceEdit.Flag = "N";

@@ -129,7 +129,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (invoicetype.ToString() == "T")
                     {
-                        frmInvoiceMultiType f1 = new frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew f1 = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         f1.ShowDialog();
                         itemType = f1.item;
                         ReportNameInvoice = f1.ReportNameInvoice;
@@ -305,7 +305,7 @@ namespace ABM_6.Forms.GInvoice
                     // cmbInvoiceType.
                     if (invoicetype.ToString() == "T")
                     {
-                        frmInvoiceMultiType f1 = new frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew f1 = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         f1.ShowDialog();
                         itemType = f1.item;
                         ReportNameInvoice = f1.ReportNameInvoice;
@@ -608,7 +608,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     Autoid = "";
                 }
-                List<Account> AccInforeturn = new List<Account>();
+                List<ABM6_Account.Account> AccInforeturn = new List<ABM6_Account.Account>();
 
                 List<ABM6_Invoice.Defination.Invoice> FillObj = new List<ABM6_Invoice.Defination.Invoice>();
                 // With nothing ticked, no files are written and no message is shown.

@@ -146,7 +146,7 @@ namespace ABM_6.Forms.GInvoice
 
                         // UpdateAFlag is set to "F" before the commission form opens.
                         UpdateAFlag = "F";
-                        Commission.frmGAgentcommNew oSPK = new Commission.frmGAgentcommNew();
+                        Invoice.frmAgentcommNew oSPK = new Invoice.frmAgentcommNew();
                         // DirectFlag "T" together with strChallanId hands the selected invoice ids
                         // and agent straight to the commission form.
                         oSPK.DirectFlag = "T";

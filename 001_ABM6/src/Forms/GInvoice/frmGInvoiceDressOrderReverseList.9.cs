@@ -35,7 +35,7 @@ namespace ABM_6.Forms.GInvoice
                     return;
                 }
 
-                Invoice Invoice = new Invoice();
+                ABM6_Invoice.Defination.Invoice Invoice = new ABM6_Invoice.Defination.Invoice();
                 // The grid's last row is the blank new-row placeholder, so it is left out of the
                 // count.
                 int Rows = dataGridView1.Rows.Count - 1;
@@ -676,8 +676,8 @@ namespace ABM_6.Forms.GInvoice
                     return true;
                 }
 
-                List<Account> AccountList = new List<Account>();
-                List<Invoice> Invoice = new List<Invoice>();
+                List<ABM6_Account.Account> AccountList = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> Invoice = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (ids != "")
                 {
@@ -806,7 +806,7 @@ namespace ABM_6.Forms.GInvoice
                             // item and the serial number of the line they replace.
                             Program.ObjInvoiceDL.SaveInvoiceTransaction(ObjTransactionList1, IMId, ObjInvoiceTran.ItemId__IT_ItemId, SrNo);
                         }
-                        Invoice ObjInvoiceHead = new Invoice();
+                        ABM6_Invoice.Defination.Invoice ObjInvoiceHead = new ABM6_Invoice.Defination.Invoice();
                         // The header is read again only after every line has been saved. Its GST
                         // totals are then rebuilt from the stored lines, so they match the split
                         // lines rather than the old ones.

@@ -116,8 +116,8 @@ namespace ABM_6.Forms.GInvoice
                 string strInvNo = dataGridView1["IM_StrInvNo", intRow].Value.ToString();
                 Program.oGlobal.objLog.WriteLog("Edit Id : " + GvId + " and  InvNo : " + strInvNo);
 
-                frmGInvoiceGroceryNew objInvoice;
-                objInvoice = new frmGInvoiceGroceryNew();
+                frmGInvoiceNew objInvoice;
+                objInvoice = new frmGInvoiceNew();
                 objInvoice.SaveFlag = str;
                 objInvoice.Flag = "N";
                 objInvoice.GvId =Convert.ToInt64(GvId.ToString());

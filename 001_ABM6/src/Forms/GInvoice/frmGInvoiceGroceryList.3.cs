@@ -851,7 +851,7 @@ namespace ABM_6.Forms.GInvoice
                             // with a message.
                             if (System.IO.File.Exists(strFilePath))
                             {
-                                Process.Start(strFilePath);
+                                System.Diagnostics.Process.Start(strFilePath);
                             }
                             else
                             {

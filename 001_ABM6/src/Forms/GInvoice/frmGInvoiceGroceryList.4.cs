@@ -831,7 +831,7 @@ namespace ABM_6.Forms.GInvoice
                 List<AmisysItem> Myitems = new List<AmisysItem>();
                 for (int i = 0; i < MyItems.Count; i++)
                 {
-                    Myitems.Add(new AmisysItem(MyItems[i].KeyValue, MyItems[i].GrpNo));
+                    Myitems.Add(new AmisysItem(MyItems[i].KeyValue__Z_KeyValue, MyItems[i].GrpNo__Z_GrpNo));
                 }
                 F1.Myitems = Myitems;
                 F1.X_Axis = gbWork.Location.X + 710;
@@ -926,7 +926,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (s.ToString() == "T")
                     {
-                        Forms.Invoice.frmInvoiceMultiType frm = new Forms.Invoice.frmInvoiceMultiType();
+                        Forms.Invoice.frmInvoiceMultiTypeNew frm = new Forms.Invoice.frmInvoiceMultiTypeNew();
                         frm.ShowDialog();
                         itemType = frm.item;
                         ReportNameInvoice = frm.ReportNameInvoice;
@@ -966,14 +966,14 @@ namespace ABM_6.Forms.GInvoice
                         for (int j = 0; j < itemType.Length; j++)
                         {
                             Originaldup = itemType[j].ToString();
-                            intRid = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(intId, Originaldup,
+                            Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(intId, Originaldup,
                                                                                           reference, PrintFlag,
                                                                                           strDupInv);
                         }
                     }
                     else
                     {
-                        intRid = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(intId, Originaldup,
+                        Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(intId, Originaldup,
                                                                                           reference, PrintFlag,
                                                                                           strDupInv);
                     }

@@ -70,7 +70,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (itemname.ToString() == "T")
                     {
-                        Forms.Invoice.frmInvoiceMultiType oInvType = new ABM_6.Forms.Invoice.frmInvoiceMultiType();
+                        Forms.Invoice.frmInvoiceMultiTypeNew oInvType = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         // The dialog returns the copy types in item, one character per copy, and
                         // the report names in ReportNameInvoice. An empty item means the user
                         // chose nothing, so printing stops before any staging row is written.
@@ -786,7 +786,7 @@ namespace ABM_6.Forms.GInvoice
                         // "T" together with the challan id list tells that form which invoices to
                         // work on.
                         UpdateAFlag = "F";
-                        Forms.Commission.frmGAgentcommNew objfrm = new ABM_6.Forms.Commission.frmGAgentcommNew();
+                        Forms.Invoice.frmAgentcommNew objfrm = new ABM_6.Forms.Invoice.frmAgentcommNew();
                         objfrm.DirectFlag = "T";
                         objfrm.strChallanId = challanIds;
                         objfrm.AgentId = alstagent.SelId;

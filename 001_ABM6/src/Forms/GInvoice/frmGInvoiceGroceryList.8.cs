@@ -65,7 +65,7 @@ namespace ABM_6.Forms.GInvoice
                     return true;
                 }
 
-                List<Account> objColAcc = new List<Account>();
+                List<ABM6_Account.Account> objColAcc = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> objColInvce = new List<ABM6_Invoice.Defination.Invoice>();
 
                 // "C" reads customer accounts. Any other flag, including "S", goes through the
@@ -622,13 +622,13 @@ namespace ABM_6.Forms.GInvoice
                     if (objAcc.AccDetails.CtChk1__AD_CtChk1 == 'T' && objAcc.AccDetails.CtMob1__AD_CtMob1 != "")
                     {
                         url = "https://web.whatsapp.com/send/?app_absent=1&phone=91" + objAcc.AccDetails.CtMob1__AD_CtMob1 + "&text=" + FnName;
-                        Process.Start(url);
+                        System.Diagnostics.Process.Start(url);
                         i++;
                     }
                     if (objAcc.AccDetails.CtChk2__AD_CtChk2 == 'T' && objAcc.AccDetails.CtMob2__AD_CtMob2 != "")
                     {
                         url = "https://web.whatsapp.com/send/?app_absent=1&phone=91" + objAcc.AccDetails.CtMob2__AD_CtMob2 + "&text=" + FnName;
-                        Process.Start(url);
+                        System.Diagnostics.Process.Start(url);
                         i++;
                     }
 
@@ -636,7 +636,7 @@ namespace ABM_6.Forms.GInvoice
                     if (objAcc.AccDetails.CtChk3__AD_CtChk3 == 'T' && objAcc.AccDetails.CtMob3__AD_CtMob3 != "")
                     {
                         url = "https://web.whatsapp.com/send/?app_absent=1&phone=91" + objAcc.AccDetails.CtMob3__AD_CtMob3 + "&text=" + FnName;
-                        Process.Start(url);
+                        System.Diagnostics.Process.Start(url);
                         i++;
                     }
 
@@ -645,7 +645,7 @@ namespace ABM_6.Forms.GInvoice
                     if (i == 0)
                     {
                         url = "https://web.whatsapp.com/send/?app_absent=1&text=" + FnName;
-                        Process.Start(url);
+                        System.Diagnostics.Process.Start(url);
                     }
 
 

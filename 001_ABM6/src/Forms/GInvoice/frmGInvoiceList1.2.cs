@@ -108,7 +108,7 @@ namespace ABM_6.Forms.GInvoice
                 string InvoiceNo = dataGridView1["IM_StrInvNo", intRow].Value.ToString();
                 Program.oGlobal.objLog.WriteLog("Edit Id : " + GvId + " and  InvNo : " + InvoiceNo);
 
-                frmGInvoiceNew1 frmDO = new frmGInvoiceNew1();
+                frmGInvoiceNew frmDO = new frmGInvoiceNew();
                 frmDO.SaveFlag = "Edit";
                 frmDO.Flag = "N";
                 frmDO.GvId = Convert.ToInt64(GvId.ToString());

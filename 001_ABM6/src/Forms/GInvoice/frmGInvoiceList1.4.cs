@@ -874,7 +874,7 @@ namespace ABM_6.Forms.GInvoice
                 ABM_6.MDI.frmList oFrmList = new ABM_6.MDI.frmList();
                 oFrmList.strKeyCode = "City";
                 oFrmList.Text = "City";
-                oFrmList.intKeyNo = (Int64)ABM6_Item.Enum.EnumKeywords.Keyword.City;
+                oFrmList.intKeyNo = (Int64)Keywords.City;
                 // Only the letter keys A to Z are passed on as starting text for the list's
                 // search. Any other key still opens the list, but with an empty filter.
                 if (e.KeyValue >= (int)Keys.A && e.KeyValue <= (int)Keys.Z)//to consider alphabets entered
@@ -883,11 +883,11 @@ namespace ABM_6.Forms.GInvoice
                 }
 
                 List<ABM6_Item.Keyword> lstItemKeyword = new List<ABM6_Item.Keyword>();
-                lstItemKeyword = Program.ObjKeywordDL.FillList((Int64)ABM6_Item.Enum.EnumKeywords.Keyword.City);
+                lstItemKeyword = Program.ObjKeywordDL.FillList((Int64)Keywords.City);
                 List<AmisysItem> lstAmisys = new List<AmisysItem>();
                 for (int i = 0; i < lstItemKeyword.Count; i++)
                 {
-                    lstAmisys.Add(new AmisysItem(lstItemKeyword[i].KeyValue, lstItemKeyword[i].GrpNo));
+                    lstAmisys.Add(new AmisysItem(lstItemKeyword[i].KeyValue__Z_KeyValue, lstItemKeyword[i].GrpNo__Z_GrpNo));
                 }
                 oFrmList.Myitems = lstAmisys;
 

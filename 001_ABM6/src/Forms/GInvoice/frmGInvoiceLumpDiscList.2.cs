@@ -132,7 +132,7 @@ namespace ABM_6.Forms.GInvoice
                 }
                 string invoiceNo = dataGridView1["IM_StrInvNo", intRow].Value.ToString();
                 Program.oGlobal.objLog.WriteLog("Edit Id : " + GvId + " and  InvNo : " + invoiceNo);
-                frmGInvoiceLumpDiscNew frmNew = new frmGInvoiceLumpDiscNew();
+                frmGInvoiceNew frmNew = new frmGInvoiceNew();
                 frmNew.SaveFlag = "Edit";
                 frmNew.Flag = "N";
                 // The edit form is shown before Fill_ControlsWithData runs, so its controls

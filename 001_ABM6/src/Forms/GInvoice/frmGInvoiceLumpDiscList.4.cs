@@ -722,7 +722,7 @@ namespace ABM_6.Forms.GInvoice
 
                     if (Reportname.ToString() == "T")
                     {
-                        frmInvoiceMultiType Objrpt = new frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew Objrpt = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         Objrpt.ShowDialog();
                         itemType = Objrpt.item;
                         ReportNameInvoice = Objrpt.ReportNameInvoice;
@@ -915,7 +915,7 @@ namespace ABM_6.Forms.GInvoice
 
                     if (Reportname.ToString() == "T")
                     {
-                        frmInvoiceMultiType Objrpt = new frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew Objrpt = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         Objrpt.ShowDialog();
                         itemType = Objrpt.item;
                         ReportNameInvoice = Objrpt.ReportNameInvoice;

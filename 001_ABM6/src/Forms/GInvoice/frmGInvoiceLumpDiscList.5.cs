@@ -141,8 +141,8 @@ namespace ABM_6.Forms.GInvoice
                     strBxFlg = "";
                 }
 
-                List<Account> lstAccount = new List<Account>();
-                List<Invoice> lstInvoice = new List<Invoice>();
+                List<ABM6_Account.Account> lstAccount = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> lstInvoice = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (strBxFlg != "")
                 {
@@ -349,8 +349,8 @@ namespace ABM_6.Forms.GInvoice
                     return true;
                 }
 
-                List<Account> lstAccount = new List<Account>();
-                List<Invoice> lstInvoice = new List<Invoice>();
+                List<ABM6_Account.Account> lstAccount = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> lstInvoice = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (strBxFlg != "")
                 {
@@ -488,8 +488,8 @@ namespace ABM_6.Forms.GInvoice
                     return true;
                 }
 
-                List<Account> lstAccount = new List<Account>();
-                List<Invoice> lstInvoice = new List<Invoice>();
+                List<ABM6_Account.Account> lstAccount = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> lstInvoice = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (strBxFlg != "")
                 {
@@ -609,8 +609,8 @@ namespace ABM_6.Forms.GInvoice
                     return true;
                 }
 
-                List<Account> lstAccount = new List<Account>();
-                List<Invoice> lstInvoice = new List<Invoice>();
+                List<ABM6_Account.Account> lstAccount = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> lstInvoice = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (strBxFlg != "")
                 {
@@ -736,8 +736,8 @@ namespace ABM_6.Forms.GInvoice
                     return true;
                 }
 
-                List<Account> lstAccount = new List<Account>();
-                List<Invoice> lstInvoice = new List<Invoice>();
+                List<ABM6_Account.Account> lstAccount = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> lstInvoice = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (strBxFlg != "")
                 {

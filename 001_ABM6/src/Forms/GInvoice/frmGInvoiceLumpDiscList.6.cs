@@ -440,7 +440,7 @@ namespace ABM_6.Forms.GInvoice
                     case DialogResult.Yes:
                         // UpdateAFlag is set to "F" before the commission form opens.
                         UpdateAFlag = "F";
-                        frmGAgentcommNew ObjFRMAgentcomm = new frmGAgentcommNew();
+                        ABM_6.Forms.Invoice.frmAgentcommNew ObjFRMAgentcomm = new ABM_6.Forms.Invoice.frmAgentcommNew();
                         // DirectFlag "T" and strChallanId pass the ticked invoice ids straight
                         // into the commission form.
                         ObjFRMAgentcomm.DirectFlag = "T";

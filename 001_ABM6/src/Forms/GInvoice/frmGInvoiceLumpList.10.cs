@@ -299,7 +299,7 @@ namespace ABM_6.Forms.GInvoice
                     FUNC_RETURN_TYPE = true;
                     return FUNC_RETURN_TYPE;
                 }
-                List<Account> objAccount = new List<Account>();
+                List<ABM6_Account.Account> objAccount = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> objInvoiceCollection = new List<ABM6_Invoice.Defination.Invoice>();
                 if (RecordIds != "")
                 {

@@ -518,7 +518,7 @@ namespace ABM_6.Forms.GInvoice
 
                 // The result of DeleteInvoice is not checked, so the row is removed from the grid
                 // even if the delete did not succeed.
-                bool vRet = Program.ObjInvoiceDL.DeleteInvoice(GvId, false);
+                Program.ObjInvoiceDL.DeleteInvoice(GvId, false);
 
                 DataRow[] row = dt.Select("IM_Id='" + GvId + "'");
                 int intRow = dt.Rows.IndexOf(row[0]);

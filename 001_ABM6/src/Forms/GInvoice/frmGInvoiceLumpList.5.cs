@@ -645,7 +645,7 @@ namespace ABM_6.Forms.GInvoice
                     // only after the report table has been cleared above.
                     if (RptName.ToString() == "T")
                     {
-                        Forms.Invoice.frmInvoiceMultiType frm = new Forms.Invoice.frmInvoiceMultiType();
+                        Forms.Invoice.frmInvoiceMultiTypeNew frm = new Forms.Invoice.frmInvoiceMultiTypeNew();
                         frm.ShowDialog();
                         itemType = frm.item;
                         ReportNameInvoice = frm.ReportNameInvoice;
@@ -846,7 +846,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (RptName.ToString() == "T")
                     {
-                        Forms.Invoice.frmInvoiceMultiType frm = new Forms.Invoice.frmInvoiceMultiType();
+                        Forms.Invoice.frmInvoiceMultiTypeNew frm = new Forms.Invoice.frmInvoiceMultiTypeNew();
                         frm.ShowDialog();
                         itemType = frm.item;
                         ReportNameInvoice = frm.ReportNameInvoice;

@@ -51,8 +51,8 @@ namespace ABM_6.Forms.GInvoice
                 {
                     invID = "";
                 }
-                List<Account> lstAcc = new List<Account>();
-                List<Invoice> lstInv = new List<Invoice>();
+                List<ABM6_Account.Account> lstAcc = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> lstInv = new List<ABM6_Invoice.Defination.Invoice>();
                 if (invID != "")
                 {
                     // lstAcc is filled through ref and read by the same index as lstInv, so both
@@ -258,8 +258,8 @@ namespace ABM_6.Forms.GInvoice
                     MessageBox.Show("Select any Record.... ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return true;
                 }
-                List<Account> lstAcc = new List<Account>();
-                List<Invoice> lstInv = new List<Invoice>();
+                List<ABM6_Account.Account> lstAcc = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> lstInv = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (invID != "")
                 {
@@ -397,8 +397,8 @@ namespace ABM_6.Forms.GInvoice
                     MessageBox.Show("Select any Record.... ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return true;
                 }
-                List<Account> lstAcc = new List<Account>();
-                List<Invoice> lstInv = new List<Invoice>();
+                List<ABM6_Account.Account> lstAcc = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> lstInv = new List<ABM6_Invoice.Defination.Invoice>();
                 if (invID != "")
                 {
                     lstInv = Program.ObjInvoiceDL.ReadAll_SelectedCustomerNum(ref lstAcc, invID);
@@ -526,8 +526,8 @@ namespace ABM_6.Forms.GInvoice
                     MessageBox.Show("Select any Record.... ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return true;
                 }
-                List<Account> lstAcc = new List<Account>();
-                List<Invoice> lstInv = new List<Invoice>();
+                List<ABM6_Account.Account> lstAcc = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> lstInv = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (invID != "")
                 {
@@ -652,8 +652,8 @@ namespace ABM_6.Forms.GInvoice
                     MessageBox.Show("Select any Record.... ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return true;
                 }
-                List<Account> lstAcc = new List<Account>();
-                List<Invoice> lstInv = new List<Invoice>();
+                List<ABM6_Account.Account> lstAcc = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> lstInv = new List<ABM6_Invoice.Defination.Invoice>();
                 if (invID != "")
                 {
                     lstInv = Program.ObjInvoiceDL.ReadAll_SelectedAgentName(ref lstAcc, invID);

@@ -302,7 +302,7 @@ namespace ABM_6.Forms.GInvoice
                         UpdateAFlag = "F";
                         // DirectFlag "T" passes the chosen invoice ids and the agent directly to
                         // the commission form, which opens as a sibling MDI child.
-                        frmGAgentcommNew ofrmGAgentcommNew = new frmGAgentcommNew() { DirectFlag = "T", strChallanId = strChallanId, AgentId = alstagent.SelId, MdiParent = this.MdiParent };
+                        ABM_6.Forms.Invoice.frmAgentcommNew ofrmGAgentcommNew = new ABM_6.Forms.Invoice.frmAgentcommNew() { DirectFlag = "T", strChallanId = strChallanId, AgentId = alstagent.SelId, MdiParent = this.MdiParent };
                         ofrmGAgentcommNew.Show();
                         break;
                     case DialogResult.No:

@@ -585,7 +585,7 @@ namespace ABM_6.Forms.GInvoice
                             // that is fetched.
                             if (File.Exists(PdfPath))
                             {
-                                Process.Start(PdfPath);
+                                System.Diagnostics.Process.Start(PdfPath);
                             }
                             else
                             {

@@ -100,7 +100,7 @@ namespace ABM_6.Forms.GInvoice
                 txtTranRemarks.Text = objchalan.Remarks2__IM_Remarks2; 
                 txtTransport.Text = objchalan.TransportName__IM_Transport.ToString();
                 ItemGroup objGpr = new ItemGroup();
-                Item objItem = new Item();
+                ABM6_Item.Item objItem = new ABM6_Item.Item();
                 List<ABM6_Challan.ChallanTransaction> trans = new List<ABM6_Challan.ChallanTransaction>();
                 // The item lines are read using strChallanId, not the Id parameter used for the
                 // header. The two must refer to the same delivery notes.

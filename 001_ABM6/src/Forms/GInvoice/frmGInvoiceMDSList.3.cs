@@ -92,7 +92,7 @@ namespace ABM_6.Forms.GInvoice
                 #region Edit \ New Invoice
                 // Fill_ControlsWithData is called after Show, so the new form's load runs before
                 // its controls are filled.
-                frmGInvoiceMDSNew Form = new frmGInvoiceMDSNew();
+                frmGInvoiceNew Form = new frmGInvoiceNew();
                 Form.SaveFlag = "Edit";
                 Form.Flag = "N";
                 Form.GvId = Convert.ToInt64(GvId.ToString());

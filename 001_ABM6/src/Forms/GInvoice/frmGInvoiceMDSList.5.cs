@@ -279,7 +279,7 @@ namespace ABM_6.Forms.GInvoice
 
                     if (SelSpecialBarcode.ToString() == "T")
                     {
-                        ABM_6.Forms.Invoice.frmInvoiceMultiType objFrmInvoiceMultiType = new ABM_6.Forms.Invoice.frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew objFrmInvoiceMultiType = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         objFrmInvoiceMultiType.ShowDialog();
                         itemType = objFrmInvoiceMultiType.item;
                         ReportNameInvoice = objFrmInvoiceMultiType.ReportNameInvoice;
@@ -481,7 +481,7 @@ namespace ABM_6.Forms.GInvoice
                     // ReportNameInvoice keep whatever an earlier dialog stored in them.
                     if (SelSpecialBarcode.ToString() == "T")
                     {
-                        ABM_6.Forms.Invoice.frmInvoiceMultiType objFrmInvoiceMultiType = new ABM_6.Forms.Invoice.frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew objFrmInvoiceMultiType = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         objFrmInvoiceMultiType.ShowDialog();
                         itemType = objFrmInvoiceMultiType.item;
                         ReportNameInvoice = objFrmInvoiceMultiType.ReportNameInvoice;

@@ -86,7 +86,6 @@ namespace ABM_6.Forms.GInvoice
         private Label label7;
         private Button btnSMSSeviceNew;
         private CheckBox chkSelectAll;
-        private System.ComponentModel.IContainer components;
         private ComboBox cmbsendSMS;
         private Label label10;
         private Label label12;
@@ -119,6 +118,7 @@ namespace ABM_6.Forms.GInvoice
         private AmisysPeriodL.AmisysPeriodL weldanoPeriod1;
         private CheckBox checkBox1;
         private AmisysPeriodL.AmisysPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amisysPeriod1;
         private ComboBox cmbCommission;
         private Label label13;
         private ComboBox cmbOrderBy;

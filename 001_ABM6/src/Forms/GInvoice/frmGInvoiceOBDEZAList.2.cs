@@ -339,7 +339,7 @@ namespace ABM_6.Forms.GInvoice
             try
             {
                 Program.oGlobal.objLog.WriteLog("DeleteId : " + GvId);
-                bool Result = Program.ObjInvoiceDL.DeleteInvoice(GvId, false);
+                Program.ObjInvoiceDL.DeleteInvoice(GvId, false);
                 LogMessage = "Record Deleted Successfully.";
                 MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 Program.oGlobal.objLog.WriteLog(LogMessage);

@@ -126,7 +126,7 @@ namespace ABM_6.Forms.GInvoice
                     //Open frmMultiInvoive Type 
                     if ( InviceTypeOption.ToString() == "T")
                     {
-                        ABM_6.Forms.Invoice.frmInvoiceMultiType frmInvoiceType = new ABM_6.Forms.Invoice.frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew frmInvoiceType = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         frmInvoiceType.ShowDialog();
                         itemType = frmInvoiceType.item;
                         ReportNameInvoice = frmInvoiceType.ReportNameInvoice;
@@ -164,14 +164,14 @@ namespace ABM_6.Forms.GInvoice
                         for (int j = 0; j < itemType.Length; j++)
                         {
                             Originaldup = itemType[j].ToString();
-                            int ie = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(IMId, Originaldup, WithRate, PrintFlag, ChkAddress);
+                            Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(IMId, Originaldup, WithRate, PrintFlag, ChkAddress);
 
                         }
                     }
 
                     else
                     {
-                        int ie = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(IMId, Originaldup, WithRate, PrintFlag, ChkAddress);
+                        Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(IMId, Originaldup, WithRate, PrintFlag, ChkAddress);
                     }
                 }
                 if (itotalselect != 0)
@@ -305,7 +305,7 @@ namespace ABM_6.Forms.GInvoice
                     //Open frmMultiInvoive Type 
                     if (InviceTypeOption.ToString() == "T")
                     {
-                        ABM_6.Forms.Invoice.frmInvoiceMultiType frmInvoiceType = new ABM_6.Forms.Invoice.frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew frmInvoiceType = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         frmInvoiceType.ShowDialog();
                         itemType = frmInvoiceType.item;
                         ReportNameInvoice = frmInvoiceType.ReportNameInvoice;
@@ -352,14 +352,14 @@ namespace ABM_6.Forms.GInvoice
                         for (int j = 0; j < itemType.Length; j++)
                         {
                             Originaldup = itemType[j].ToString();
-                            int ie = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(IMId, Originaldup, WithRate, PrintFlag, ChkAddress);
+                            Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(IMId, Originaldup, WithRate, PrintFlag, ChkAddress);
 
                         }
                     }
 
                     else
                     {
-                        int ie = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(IMId, Originaldup, WithRate, PrintFlag, ChkAddress);
+                        Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(IMId, Originaldup, WithRate, PrintFlag, ChkAddress);
                     }
                 }
                 ABM_6.Reports.Master.rptViewerCustomer crview = new ABM_6.Reports.Master.rptViewerCustomer();

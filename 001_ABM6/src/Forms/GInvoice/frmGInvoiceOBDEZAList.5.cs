@@ -62,7 +62,7 @@ namespace ABM_6.Forms.GInvoice
                             UpdateAFlag = "F";
                             // The commission form receives the id list and the agent and opens as
                             // a sibling MDI child, so this list stays open behind it.
-                            ABM_6.Forms.Commission.frmGAgentcommNew objTest = new ABM_6.Forms.Commission.frmGAgentcommNew();
+                            ABM_6.Forms.Invoice.frmAgentcommNew objTest = new ABM_6.Forms.Invoice.frmAgentcommNew();
                             objTest.DirectFlag = "T";
                             objTest.strChallanId = strChallanId;
                             objTest.AgentId = alstagent.SelId;

@@ -122,6 +122,7 @@ namespace ABM_6.Forms.GInvoice
         public string strEDate;
         private CheckBox checkBox1;
         private AmisysPeriodL.AmisysPeriodL amPeriod;
+        private AmisysPeriodL.AmisysPeriodL amisysPeriod1;
         private ComboBox cmbCommission;
         private Label label13;
         private ComboBox cmbOrderBy;

@@ -14,7 +14,6 @@ namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoiceOBDEZAList : Form
     {
-        private System.ComponentModel.IContainer components = null;
         ABM6_Account.Account objAcc = new ABM6_Account.Account(); 
         public string UpdateAFlag = "T";
         Weldano.InvoiceFilter  ObjInvoiceFilter = new Weldano.InvoiceFilter();
@@ -948,7 +947,7 @@ namespace ABM_6.Forms.GInvoice
 
                 Program.oGlobal.objLog.WriteLog("Edit Id : " + GvId + " and  InvNo : " + strInvNum);
 
-                frmGInvoiceOBDEZANew objNewForm = new frmGInvoiceOBDEZANew();
+                frmGInvoiceNew objNewForm = new frmGInvoiceNew();
                 objNewForm.SaveFlag = "Edit";
                 objNewForm.Flag = "N";
                 objNewForm.GvId = Convert.ToInt64(GvId.ToString());

@@ -82,7 +82,7 @@ namespace ABM_6.Forms.GInvoice
                 }
                 string strInvNo = dataGridView1["IM_StrInvNo", intRow].Value.ToString();
                 Program.oGlobal.objLog.WriteLog("Edit Id : " + GvId + " and  InvNo : " + strInvNo);
-                frmGInvoiceRetailNew1 fm = new frmGInvoiceRetailNew1();
+                frmGInvoiceNew fm = new frmGInvoiceNew();
                 fm.SaveFlag = "Edit";
                 fm.Flag = "N";
                 fm.GvId = Convert.ToInt64(GvId.ToString());

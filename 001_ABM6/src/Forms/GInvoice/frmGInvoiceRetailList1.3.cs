@@ -319,7 +319,7 @@ namespace ABM_6.Forms.GInvoice
                 List<AmisysItem> aList = new List<AmisysItem>();
                 for (int i = 0; i < lst.Count; i++)
                 {
-                    aList.Add(new AmisysItem(lst[i].KeyValue, lst[i].GrpNo));
+                    aList.Add(new AmisysItem(lst[i].KeyValue__Z_KeyValue, lst[i].GrpNo__Z_GrpNo));
 
                 }
 

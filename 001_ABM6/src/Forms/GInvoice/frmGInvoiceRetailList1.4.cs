@@ -270,7 +270,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (reportname.ToString() == "T")
                     {
-                        Forms.Invoice.frmInvoiceMultiType objInv1 = new Forms.Invoice.frmInvoiceMultiType();
+                        Forms.Invoice.frmInvoiceMultiTypeNew objInv1 = new Forms.Invoice.frmInvoiceMultiTypeNew();
                         objInv1.ShowDialog();
                         itemType = objInv1.item;
                         ReportNameInvoice = objInv1.ReportNameInvoice;
@@ -461,7 +461,7 @@ namespace ABM_6.Forms.GInvoice
                     // come from a dialog. Otherwise they come from the invoice type combo.
                     if (reportname.ToString() == "T")
                     {
-                        Forms.Invoice.frmInvoiceMultiType objInv1 = new Forms.Invoice.frmInvoiceMultiType();
+                        Forms.Invoice.frmInvoiceMultiTypeNew objInv1 = new Forms.Invoice.frmInvoiceMultiTypeNew();
                         objInv1.ShowDialog();
                         itemType = objInv1.item;
                         ReportNameInvoice = objInv1.ReportNameInvoice;
@@ -784,7 +784,7 @@ namespace ABM_6.Forms.GInvoice
                     strInvList = "";
                 }
 
-                List<Account> lstinfo = new List<Account>(); ;
+                List<ABM6_Account.Account> lstinfo = new List<ABM6_Account.Account>(); ;
                 List<ABM6_Invoice.Defination.Invoice> objinvoiceL = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if(strInvList != "")

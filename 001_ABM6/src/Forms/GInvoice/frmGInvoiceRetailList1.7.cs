@@ -348,7 +348,7 @@ namespace ABM_6.Forms.GInvoice
 
 
 
-                List<Account> oAL = new List<Account>();
+                List<ABM6_Account.Account> oAL = new List<ABM6_Account.Account>();
 
                 List<ABM6_Invoice.Defination.Invoice> oIL = new List<ABM6_Invoice.Defination.Invoice>();
                 if (SelItems != "")
@@ -777,19 +777,19 @@ namespace ABM_6.Forms.GInvoice
                     if (objAcc.AccDetails.CtChk1__AD_CtChk1 == 'T' && objAcc.AccDetails.CtMob1__AD_CtMob1 != "")
                     {
                         strSMSWhatAspp = "https://web.whatsapp.com/send/?app_absent=1&phone=91" + objAcc.AccDetails.CtMob1__AD_CtMob1 + "&text=" + strMsg2;
-                        Process.Start(strSMSWhatAspp);
+                        System.Diagnostics.Process.Start(strSMSWhatAspp);
                         cntm++;
                     }
                     if (objAcc.AccDetails.CtChk2__AD_CtChk2 == 'T' && objAcc.AccDetails.CtMob2__AD_CtMob2 != "")
                     {
                         strSMSWhatAspp = "https://web.whatsapp.com/send/?app_absent=1&phone=91" + objAcc.AccDetails.CtMob2__AD_CtMob2 + "&text=" + strMsg2;
-                        Process.Start(strSMSWhatAspp);
+                        System.Diagnostics.Process.Start(strSMSWhatAspp);
                         cntm++;
                     }
                     if (objAcc.AccDetails.CtChk3__AD_CtChk3 == 'T' && objAcc.AccDetails.CtMob3__AD_CtMob3 != "")
                     {
                         strSMSWhatAspp = "https://web.whatsapp.com/send/?app_absent=1&phone=91" + objAcc.AccDetails.CtMob3__AD_CtMob3 + "&text=" + strMsg2;
-                        Process.Start(strSMSWhatAspp);
+                        System.Diagnostics.Process.Start(strSMSWhatAspp);
                         cntm++;
                     }
                     // With no flagged number, the chat opens without a recipient so the user can
@@ -797,7 +797,7 @@ namespace ABM_6.Forms.GInvoice
                     if (cntm == 0)
                     {
                         strSMSWhatAspp = "https://web.whatsapp.com/send/?app_absent=1&text=" + strMsg2;
-                        Process.Start(strSMSWhatAspp);
+                        System.Diagnostics.Process.Start(strSMSWhatAspp);
                     }
 
                 }

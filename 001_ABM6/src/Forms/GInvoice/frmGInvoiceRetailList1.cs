@@ -29,7 +29,6 @@ namespace ABM_6.Forms.GInvoice
         public string UpdateAFlag = "T";
         private InvoiceFilter ObjInvoiceFilter = new InvoiceFilter();
         private ToolTip DescTip = new ToolTip();
-        private IContainer components = null;
         /// <summary>
         /// "F" while Activated is resetting the filter controls, "T" once they are filled. Code
         /// that reacts to control changes can check this to avoid reloading the grid halfway
@@ -164,7 +163,7 @@ namespace ABM_6.Forms.GInvoice
             try
             {
                 cmbsales.Items.Clear();
-                List<Account> lst = new List<Account>();
+                List<ABM6_Account.Account> lst = new List<ABM6_Account.Account>();
                 lst = Program.ObjAccountDL.ReadAllAccountByGroupNo(Program.oGlobal.GrpSales.ToString(), "", "", "");
 
                 cmbsales.Items.Add(new AmisysItem("---All---", 0));

@@ -240,7 +240,7 @@ namespace ABM_6.Forms.GInvoice
                 // The print table is emptied before any invoice is written, so the report only
                 // holds the current selection.
                 int val1 = Program.ObjInvoiceDL.Delete_rpt_invoice(0);
-                Invoice Oinvoice = new Invoice();
+                ABM6_Invoice.Defination.Invoice Oinvoice = new ABM6_Invoice.Defination.Invoice();
                 char WithAddress = 'T';
         
 
@@ -635,7 +635,7 @@ namespace ABM_6.Forms.GInvoice
                     case DialogResult.Yes:
                         double dblCommper = 0;
                         dblCommper = Convert.ToDouble(txtAgnetCommPer.Text.ToString());
-                        int k = Program.ObjInvoiceDL.Update_AgentComm(arrSelInvoiceNo, dblCommper);
+                        Program.ObjInvoiceDL.Update_AgentComm(arrSelInvoiceNo, dblCommper);
 
                         MessageBox.Show("Update Record Saved Successfully .");
 

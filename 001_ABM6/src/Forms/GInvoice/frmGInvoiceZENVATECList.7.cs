@@ -339,7 +339,7 @@ namespace ABM_6.Forms.GInvoice
                             // row is not sent to the portal again.
                             if (File.Exists(EwayPath))
                             {
-                                Process.Start(EwayPath);
+                                System.Diagnostics.Process.Start(EwayPath);
                             }
                             else
                             {

@@ -813,7 +813,7 @@ namespace ABM_6.Forms.GInvoice
                 }
                 string strInvNo = dataGridView1["IM_StrInvNo", intRow].Value.ToString();
                 Program.oGlobal.objLog.WriteLog("Edit Id : " + GvId + " and  InvNo : " + strInvNo);
-                frmGInvoiceZENVATECNew frm = new frmGInvoiceZENVATECNew();
+                frmGInvoiceNew frm = new frmGInvoiceNew();
                 frm.SaveFlag = "Edit";
                 frm.Flag = "N";
                 frm.GvId = Convert.ToInt64(GvId.ToString());

@@ -552,7 +552,7 @@ namespace ABM_6.Forms.GInvoice
                 // The delete must run before Insert_Data_In_RptInvoice. If it did not, rows from
                 // an earlier run would be mixed into this register.
                 int ret = Program.ObjInvoiceDL.Delete_rpt_invoice(0);
-                Invoice abs = new Invoice();
+                ABM6_Invoice.Defination.Invoice abs = new ABM6_Invoice.Defination.Invoice();
                 ObjIndClmIds = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "InvTypeOption", "");
                 Originaldup = "Original";
                 ret = Program.ObjInvoiceDL.Insert_Data_In_RptInvoice(strId);
@@ -792,7 +792,7 @@ namespace ABM_6.Forms.GInvoice
                     return true;
                 }
 
-                List<Account> cC = new List<Account>();
+                List<ABM6_Account.Account> cC = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> bC = new List<ABM6_Invoice.Defination.Invoice>();
                 if (strIds != "")
                 {

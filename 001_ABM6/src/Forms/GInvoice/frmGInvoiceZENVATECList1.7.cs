@@ -220,7 +220,7 @@ namespace ABM_6.Forms.GInvoice
                                 // gathered for the data layer to fetch.
                                 if (File.Exists(str5))
                                 {
-                                    Process.Start(str5);
+                                    System.Diagnostics.Process.Start(str5);
                                 }
                                 else
                                 {
@@ -473,19 +473,19 @@ namespace ABM_6.Forms.GInvoice
                     if (((ABM6_Account.baseAccount)objAcc).AccDetails.CtChk1__AD_CtChk1 == 'T' && ((ABM6_Account.baseAccount)objAcc).AccDetails.CtMob1__AD_CtMob1 != "")
                     {
                         url = "https://web.whatsapp.com/send/?app_absent=1&phone=91" + ((ABM6_Account.baseAccount)objAcc).AccDetails.CtMob1__AD_CtMob1 + "&text=" + textMessage;
-                        Process.Start(url);
+                        System.Diagnostics.Process.Start(url);
                         urlCount++;
                     }
                     if (((ABM6_Account.baseAccount)objAcc).AccDetails.CtChk2__AD_CtChk2 == 'T' && ((ABM6_Account.baseAccount)objAcc).AccDetails.CtMob2__AD_CtMob2 != "")
                     {
                         url = "https://web.whatsapp.com/send/?app_absent=1&phone=91" + ((ABM6_Account.baseAccount)objAcc).AccDetails.CtMob2__AD_CtMob2 + "&text=" + textMessage;
-                        Process.Start(url);
+                        System.Diagnostics.Process.Start(url);
                         urlCount++;
                     }
                     if (((ABM6_Account.baseAccount)objAcc).AccDetails.CtChk3__AD_CtChk3 == 'T' && ((ABM6_Account.baseAccount)objAcc).AccDetails.CtMob3__AD_CtMob3 != "")
                     {
                         url = "https://web.whatsapp.com/send/?app_absent=1&phone=91" + ((ABM6_Account.baseAccount)objAcc).AccDetails.CtMob3__AD_CtMob3 + "&text=" + textMessage;
-                        Process.Start(url);
+                        System.Diagnostics.Process.Start(url);
                         urlCount++;
                     }
                     // With no enabled contact, the chat opens with the text but no phone, so the
@@ -493,7 +493,7 @@ namespace ABM_6.Forms.GInvoice
                     if (urlCount == 0)
                     {
                         url = "https://web.whatsapp.com/send/?app_absent=1&text=" + textMessage;
-                        Process.Start(url);
+                        System.Diagnostics.Process.Start(url);
                     }
                 }
                 else

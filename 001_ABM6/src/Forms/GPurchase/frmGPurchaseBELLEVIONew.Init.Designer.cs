@@ -352,6 +352,8 @@ namespace ABM_6.Forms.GPurchase
             this.dataGridView1.CellEnter += this.dataGridView1_CellEnter;
             this.alstItem.SelIndexChanged += this.alstItem_SelIndexChanged;
             this.groupBox1.Enter += this.groupBox1_Enter;
+            this.cmbtaxtype.SelectedIndexChanged += this.cmbtaxtype_SelectedIndexChanged_1;
+            this.cmbInvType.SelectedIndexChanged += this.cmbInvType_SelectedIndexChanged_1;
             this.cmbSales.SelectedIndexChanged += this.cmbSales_SelectedIndexChanged;
             this.txtDeliveryAt.KeyDown += this.txtDeliveryAt_KeyDown;
             this.txtpymtdays.KeyPress += this.txtpymtdays_KeyPress;

@@ -311,8 +311,8 @@ namespace ABM_6.Forms.Invoice
 
                     int cnt = 0;
 
-                    List<rpt_invoice> lt_rpt = new List<rpt_invoice>();
-                    rpt_invoice rptinv;
+                    List<ABM6_Quote.Defination.rpt_invoice> lt_rpt = new List<ABM6_Quote.Defination.rpt_invoice>();
+                    ABM6_Quote.Defination.rpt_invoice rptinv;
                     // Clearing happens before the empty-selection check, so a run with nothing
                     // ticked still empties the table.
                     int No = Program.ObjInvoiceDL.Delete_rpt_invoice(0);
@@ -324,7 +324,7 @@ namespace ABM_6.Forms.Invoice
                             if (dataGridView1.Rows[i].Visible)
                             {   
                                 cnt = cnt + 1;
-                                rptinv = new rpt_invoice();
+                                rptinv = new ABM6_Quote.Defination.rpt_invoice();
                                 // Each optional column is copied only when it is non-null and
                                 // non-empty. Otherwise the record keeps its default value.
                                 if (dataGridView1[2, i].Value != null && dataGridView1[2, i].Value.ToString() != "")

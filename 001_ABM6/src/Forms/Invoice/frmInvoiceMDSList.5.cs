@@ -368,13 +368,13 @@ namespace ABM_6.Forms.Invoice
                           Originaldup = itemType[j].ToString();
                           
 
-                          long result = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(InvNo, Originaldup, AD, PrintFlag, blankAdd);
+                          Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(InvNo, Originaldup, AD, PrintFlag, blankAdd);
 
                       }
                   }
                   else
                   {
-                      long result = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(InvNo, Originaldup, AD, PrintFlag, blankAdd);
+                      Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(InvNo, Originaldup, AD, PrintFlag, blankAdd);
                   }
 
 
@@ -611,13 +611,13 @@ namespace ABM_6.Forms.Invoice
                       {
                           Originaldup = itemType[j].ToString();
 
-                          long result = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(InvNo, Originaldup, AD, PrintFlag, blankAdd);
+                          Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(InvNo, Originaldup, AD, PrintFlag, blankAdd);
 
                       }
                   }
                   else
                   {
-                      long result = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(InvNo, Originaldup, AD, PrintFlag, blankAdd);
+                      Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(InvNo, Originaldup, AD, PrintFlag, blankAdd);
                   }
 
               }
@@ -893,7 +893,7 @@ namespace ABM_6.Forms.Invoice
                 else
                 { invnumb = ""; }
 
-                List<Account> custlist = new List<Account>();
+                List<ABM6_Account.Account> custlist = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> lstinv = new List<ABM6_Invoice.Defination.Invoice>();
 
 

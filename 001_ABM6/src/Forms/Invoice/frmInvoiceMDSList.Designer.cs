@@ -7,8 +7,11 @@ namespace ABM_6.Forms.Invoice
         private System.Windows.Forms.Button BtnUpAComm;
         private System.Windows.Forms.CheckBox ChkWithAddress;
         private System.Windows.Forms.ComboBox CmbUser;
-        private ObbeNix.ObbeNix alstFilter;
-        private ObbeNix.ObbeNix alstagent;
+        private System.Windows.Forms.RadioButton rdall;
+        private System.Windows.Forms.RadioButton rdgeneomm;
+        private System.Windows.Forms.RadioButton rdwogeneomm;
+        private ObbeNix.ObbeNixGrid alstFilter;
+        private ObbeNix.ObbeNixGrid alstagent;
         private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.Button btnCancel;
         private System.Windows.Forms.Button btnPrintNew;
@@ -46,8 +49,8 @@ namespace ABM_6.Forms.Invoice
             this.BtnUpAComm = new System.Windows.Forms.Button();
             this.ChkWithAddress = new System.Windows.Forms.CheckBox();
             this.CmbUser = new System.Windows.Forms.ComboBox();
-            this.alstFilter = new ObbeNix.ObbeNix();
-            this.alstagent = new ObbeNix.ObbeNix();
+            this.alstFilter = new ObbeNix.ObbeNixGrid();
+            this.alstagent = new ObbeNix.ObbeNixGrid();
             this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.btnCancel = new System.Windows.Forms.Button();
             this.btnPrintNew = new System.Windows.Forms.Button();
@@ -78,6 +81,9 @@ namespace ABM_6.Forms.Invoice
             this.txtPaymentDays = new System.Windows.Forms.TextBox();
             this.txtSerch = new System.Windows.Forms.TextBox();
             this.txtTransport = new System.Windows.Forms.TextBox();
+            this.rdall = new System.Windows.Forms.RadioButton();
+            this.rdgeneomm = new System.Windows.Forms.RadioButton();
+            this.rdwogeneomm = new System.Windows.Forms.RadioButton();
             this.SuspendLayout();
             // BtnUpAComm
             this.BtnUpAComm.Name = "BtnUpAComm";
@@ -308,6 +314,32 @@ namespace ABM_6.Forms.Invoice
             this.dataGridView1.DoubleClick += new System.EventHandler(this.dataGridView1_DoubleClick);
             this.dataGridView1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dataGridView1_KeyDown);
             this.Controls.Add(this.dataGridView1);
+            // rdall
+            this.rdall.Name = "rdall";
+            this.rdall.Text = "All";
+            this.rdall.Location = new System.Drawing.Point(10, 150);
+            this.rdall.Size = new System.Drawing.Size(110, 22);
+            this.rdall.Click += new System.EventHandler(this.rdall_Click);
+            this.Controls.Add(this.rdall);
+            // rdgeneomm
+            this.rdgeneomm.Name = "rdgeneomm";
+            this.rdgeneomm.Text = "Generated";
+            this.rdgeneomm.Location = new System.Drawing.Point(125, 150);
+            this.rdgeneomm.Size = new System.Drawing.Size(110, 22);
+            this.rdgeneomm.Click += new System.EventHandler(this.rdgeneomm_Click);
+            this.Controls.Add(this.rdgeneomm);
+            // rdwogeneomm
+            this.rdwogeneomm.Name = "rdwogeneomm";
+            this.rdwogeneomm.Text = "Not Generated";
+            this.rdwogeneomm.Location = new System.Drawing.Point(240, 150);
+            this.rdwogeneomm.Size = new System.Drawing.Size(110, 22);
+            this.rdwogeneomm.Click += new System.EventHandler(this.rdwogeneomm_Click);
+            this.Controls.Add(this.rdwogeneomm);
+            this.rdwogeneomm.CheckedChanged += new System.EventHandler(this.rdwogeneomm_CheckedChanged);
+            this.alstFilter.ShowList += this.alstFilter_ShowList;
+            this.alstFilter.SelIndexChanged += this.alstFilter_SelIndexChanged;
+            this.alstagent.ShowList += this.alstagent_ShowList;
+            this.alstagent.SelIndexChanged += this.alstagent_SelIndexChanged;
             // frmInvoiceMDSList
             this.ClientSize = new System.Drawing.Size(1200, 700);
             this.KeyPreview = true;

@@ -6,8 +6,8 @@ namespace ABM_6.Forms.Invoice
     {
         private ObbeNix.ObbeNix alstAgent;
         private ObbeNix.ObbeNix alstHaste;
-        private ObbeNix.ObbeNix alstItem;
-        private ObbeNix.ObbeNix alstcustomerNew;
+        private ObbeNix.WeldanoItemListGrid alstItem;
+        private ObbeNix.ObbeNixGrid alstcustomerNew;
         private System.Windows.Forms.Button btnCancel;
         private System.Windows.Forms.CheckBox chkPrintPreview;
         private System.Windows.Forms.ComboBox cmbComm;
@@ -51,6 +51,17 @@ namespace ABM_6.Forms.Invoice
         private System.Windows.Forms.TextBox txtTransport;
         private System.Windows.Forms.TextBox txtVatAmt;
         private System.Windows.Forms.TextBox txtVatPer;
+        private System.Windows.Forms.Button btnSave;
+        private System.Windows.Forms.Button btnAdd;
+        private System.Windows.Forms.ComboBox cmbCashCredit;
+        private System.Windows.Forms.TextBox txtSuffix;
+        private System.Windows.Forms.TextBox txtCity;
+        private System.Windows.Forms.TextBox txtid;
+        private System.Windows.Forms.TextBox txtCustClosing;
+        private System.Windows.Forms.TextBox txtpymtdays;
+        private System.Windows.Forms.TextBox txtRcvdAmt;
+        private System.Windows.Forms.TextBox txtOrderNo;
+        private System.Windows.Forms.Label lblRcvd;
         private System.ComponentModel.IContainer components = null;
 
         private void InitializeComponent()
@@ -58,8 +69,8 @@ namespace ABM_6.Forms.Invoice
             this.components = new System.ComponentModel.Container();
             this.alstAgent = new ObbeNix.ObbeNix();
             this.alstHaste = new ObbeNix.ObbeNix();
-            this.alstItem = new ObbeNix.ObbeNix();
-            this.alstcustomerNew = new ObbeNix.ObbeNix();
+            this.alstItem = new ObbeNix.WeldanoItemListGrid();
+            this.alstcustomerNew = new ObbeNix.ObbeNixGrid();
             this.btnCancel = new System.Windows.Forms.Button();
             this.chkPrintPreview = new System.Windows.Forms.CheckBox();
             this.cmbComm = new System.Windows.Forms.ComboBox();
@@ -103,6 +114,17 @@ namespace ABM_6.Forms.Invoice
             this.txtTransport = new System.Windows.Forms.TextBox();
             this.txtVatAmt = new System.Windows.Forms.TextBox();
             this.txtVatPer = new System.Windows.Forms.TextBox();
+            this.btnSave = new System.Windows.Forms.Button();
+            this.btnAdd = new System.Windows.Forms.Button();
+            this.cmbCashCredit = new System.Windows.Forms.ComboBox();
+            this.txtSuffix = new System.Windows.Forms.TextBox();
+            this.txtCity = new System.Windows.Forms.TextBox();
+            this.txtid = new System.Windows.Forms.TextBox();
+            this.txtCustClosing = new System.Windows.Forms.TextBox();
+            this.txtpymtdays = new System.Windows.Forms.TextBox();
+            this.txtRcvdAmt = new System.Windows.Forms.TextBox();
+            this.txtOrderNo = new System.Windows.Forms.TextBox();
+            this.lblRcvd = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // alstAgent
             this.alstAgent.Name = "alstAgent";
@@ -408,11 +430,79 @@ namespace ABM_6.Forms.Invoice
             this.dataGridView1.UserDeletedRow += new System.Windows.Forms.DataGridViewRowEventHandler(this.dataGridView1_UserDeletedRow);
             this.dataGridView1.UserDeletingRow += new System.Windows.Forms.DataGridViewRowCancelEventHandler(this.dataGridView1_UserDeletingRow);
             this.Controls.Add(this.dataGridView1);
+            // btnSave
+            this.btnSave.Name = "btnSave";
+            this.btnSave.Location = new System.Drawing.Point(10, 500);
+            this.btnSave.Size = new System.Drawing.Size(100, 22);
+            this.btnSave.Text = "Save";
+            this.Controls.Add(this.btnSave);
+            // btnAdd
+            this.btnAdd.Name = "btnAdd";
+            this.btnAdd.Location = new System.Drawing.Point(115, 500);
+            this.btnAdd.Size = new System.Drawing.Size(100, 22);
+            this.btnAdd.Text = "Add";
+            this.Controls.Add(this.btnAdd);
+            // cmbCashCredit
+            this.cmbCashCredit.Name = "cmbCashCredit";
+            this.cmbCashCredit.Location = new System.Drawing.Point(220, 500);
+            this.cmbCashCredit.Size = new System.Drawing.Size(100, 22);
+            this.Controls.Add(this.cmbCashCredit);
+            // txtSuffix
+            this.txtSuffix.Name = "txtSuffix";
+            this.txtSuffix.Location = new System.Drawing.Point(325, 500);
+            this.txtSuffix.Size = new System.Drawing.Size(100, 22);
+            this.Controls.Add(this.txtSuffix);
+            // txtCity
+            this.txtCity.Name = "txtCity";
+            this.txtCity.Location = new System.Drawing.Point(430, 500);
+            this.txtCity.Size = new System.Drawing.Size(100, 22);
+            this.Controls.Add(this.txtCity);
+            // txtid
+            this.txtid.Name = "txtid";
+            this.txtid.Location = new System.Drawing.Point(535, 500);
+            this.txtid.Size = new System.Drawing.Size(100, 22);
+            this.Controls.Add(this.txtid);
+            // txtCustClosing
+            this.txtCustClosing.Name = "txtCustClosing";
+            this.txtCustClosing.Location = new System.Drawing.Point(640, 500);
+            this.txtCustClosing.Size = new System.Drawing.Size(100, 22);
+            this.Controls.Add(this.txtCustClosing);
+            // txtpymtdays
+            this.txtpymtdays.Name = "txtpymtdays";
+            this.txtpymtdays.Location = new System.Drawing.Point(745, 500);
+            this.txtpymtdays.Size = new System.Drawing.Size(100, 22);
+            this.Controls.Add(this.txtpymtdays);
+            // txtRcvdAmt
+            this.txtRcvdAmt.Name = "txtRcvdAmt";
+            this.txtRcvdAmt.Location = new System.Drawing.Point(850, 500);
+            this.txtRcvdAmt.Size = new System.Drawing.Size(100, 22);
+            this.Controls.Add(this.txtRcvdAmt);
+            // txtOrderNo
+            this.txtOrderNo.Name = "txtOrderNo";
+            this.txtOrderNo.Location = new System.Drawing.Point(955, 500);
+            this.txtOrderNo.Size = new System.Drawing.Size(100, 22);
+            this.Controls.Add(this.txtOrderNo);
+            // lblRcvd
+            this.lblRcvd.Name = "lblRcvd";
+            this.lblRcvd.Location = new System.Drawing.Point(1060, 500);
+            this.lblRcvd.Size = new System.Drawing.Size(100, 22);
+            this.lblRcvd.Text = "Received";
+            this.Controls.Add(this.lblRcvd);
+            this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
+            this.btnAdd.Click += new System.EventHandler(this.btnAdd_Click);
+            this.alstcustomerNew.ShowList += this.alstcustomerNew_ShowList;
+            this.alstcustomerNew.SelIndexChanged += this.alstcustomerNew_SelIndexChanged;
+            this.alstAgent.ShowList += this.alstAgent_ShowList;
+            this.alstAgent.SelIndexChanged += this.alstAgent_SelIndexChanged;
+            this.alstHaste.ShowList += this.alstHaste_ShowList;
+            this.alstItem.ShowList += this.alstItem_ShowList;
+            this.alstItem.SelIndexChanged += this.alstItem_SelIndexChanged;
             // frmInvoiceMDSNew
             this.ClientSize = new System.Drawing.Size(1200, 700);
             this.KeyPreview = true;
             this.Name = "frmInvoiceMDSNew";
             this.Text = "Invoice";
+            this.Load += new System.EventHandler(this.frmInvoiceMDSNew_Load);
             this.Activated += new System.EventHandler(this.frmInvoiceMDSNew_Activated);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmInvoiceMDSNew_FormClosed);
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.frmInvoiceMDSNew_KeyPress);

@@ -161,7 +161,7 @@ namespace ABM_6.Forms.Invoice
                 // linked, the decision comes from resultFlag1 instead.
                 if (txtOrderNo.Text == "")  ////////////If InvoiceNote
                 {
-                    if (ObjInvoice.BillAmt <= 0)
+                    if (ObjInvoice.BillAmt__IM_BillAmt <= 0)
                     {
                         MessageBox.Show("You Can Not Save Zero Amount Bill ");
                         return;
@@ -179,7 +179,7 @@ namespace ABM_6.Forms.Invoice
 
                 // The bill may not be smaller than what has already been received. For example, a
                 // bill of 500 with 600 received is refused.
-                if (ObjInvoice.BillAmt < ObjInvoice.ReceivedAmount)
+                if (ObjInvoice.BillAmt__IM_BillAmt < ObjInvoice.ReceivedAmount)
                 {
                     MessageBox.Show("You Can Not Save this Record... " + Environment.NewLine + " Payment Amount is greter then Bill Amount.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
@@ -238,11 +238,11 @@ namespace ABM_6.Forms.Invoice
                 {
                     // ItemId is taken from the invoice's own Id here. This is separate from any
                     // item selected in the grid.
-                    ItemId = System.Convert.ToInt64(ObjInvoice.Id.ToString());
+                    ItemId = System.Convert.ToInt64(ObjInvoice.Id__IM_Id.ToString());
                     ObjInvoice.SaveFlag = "Edit";
                     // The update is aimed at this invoice only through its IM_Id, and
                     // Set_DataObject runs again after the flag and condition are set.
-                    ObjInvoice.WhereCondition = "IM_Id=" + ObjInvoice.Id;
+                    ObjInvoice.WhereCondition = "IM_Id=" + ObjInvoice.Id__IM_Id;
                     Set_DataObject();
 
                     Result = Program.ObjInvoiceDL.Save_MILEVIA(ObjInvoice, OldSelectedOrderId, DeleteFlag);
@@ -579,7 +579,7 @@ namespace ABM_6.Forms.Invoice
                 List<AmisysItem> MyList = new List<AmisysItem>();
                 for (int i = 0; i < KeyList.Count; i++)
                 {
-                    MyList.Add(new AmisysItem(KeyList[i].KeyValue, KeyList[i].GrpNo));
+                    MyList.Add(new AmisysItem(KeyList[i].KeyValue__Z_KeyValue, KeyList[i].GrpNo__Z_GrpNo));
                 }
                 fList.Myitems = MyList;
                 fList.X_Axis = txtTransport.Location.X + 20;
@@ -620,7 +620,7 @@ namespace ABM_6.Forms.Invoice
                 List<AmisysItem> MyList = new List<AmisysItem>();
                 for (int i = 0; i < KeyList.Count; i++)
                 {
-                    MyList.Add(new AmisysItem(KeyList[i].KeyValue, KeyList[i].GrpNo));
+                    MyList.Add(new AmisysItem(KeyList[i].KeyValue__Z_KeyValue, KeyList[i].GrpNo__Z_GrpNo));
                 }
                 fList.Myitems = MyList;
                 fList.X_Axis = txtDeliveryAt.Location.X + 20;
@@ -841,7 +841,7 @@ namespace ABM_6.Forms.Invoice
                 List<AmisysItem> MyList = new List<AmisysItem>();
                 for (int i = 0; i < KeyList.Count; i++)
                 {
-                    MyList.Add(new AmisysItem(KeyList[i].KeyValue, KeyList[i].GrpNo));
+                    MyList.Add(new AmisysItem(KeyList[i].KeyValue__Z_KeyValue, KeyList[i].GrpNo__Z_GrpNo));
                 }
                 fList.Myitems = MyList;
                 // This list is placed relative to gbWork, while the button version places it next
@@ -894,11 +894,11 @@ namespace ABM_6.Forms.Invoice
 
               if (ItemRateFlag == "T")
                {
-                Item Itm = new Item();
+                ABM6_Item.Item Itm = new ABM6_Item.Item();
                 Itm = Program.ObjItemDL.ReadItem(Int64.Parse(alstItem.SelId.ToString()));
                 // A purchase rate of 0 leaves the rate the user typed unchanged. Any other value
                 // replaces it.
-                if (Itm.PurchaseRate1 != 0) txtRate.Text = Itm.PurchaseRate1.ToString();
+                if (Itm.PurchaseRate1__IM_PRate1 != 0) txtRate.Text = Itm.PurchaseRate1__IM_PRate1.ToString();
 
                  UnitType = Itm.UnitName;
                }

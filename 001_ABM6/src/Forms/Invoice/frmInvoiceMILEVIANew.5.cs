@@ -298,8 +298,8 @@ namespace ABM_6.Forms.Invoice
             try
             {
 
-                List<Challan> ObjTempChallan = new List<Challan>();
-                Challan ObjChallan = new Challan();
+                List<ABM6_Challan.Defination.Challan> ObjTempChallan = new List<ABM6_Challan.Defination.Challan>();
+                ABM6_Challan.Defination.Challan ObjChallan = new ABM6_Challan.Defination.Challan();
                 String CustRefNoFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "custmoreFlag", "F");
                 if (CustRefNoFlag == "T")
                 {
@@ -348,7 +348,7 @@ namespace ABM_6.Forms.Invoice
                 txtDeliveryAt.Text = ObjChallan.DeliveryAt__IM_DeliveryAt.ToString();
                 txtRemarks.Text = ObjChallan.Remarks1__IM_Remarks1;
                 ItemGroup ObjGroup = new ItemGroup();
-                Item ObjItem = new Item();
+                ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                 List<ChallanTransaction> Tempitem = new List<ChallanTransaction>();
                 // The transactions are read by strChallanId, not by the Id parameter used for the
                 // header. Header fields and grid rows match only when the two refer to the same
@@ -636,7 +636,7 @@ namespace ABM_6.Forms.Invoice
                     txtOrefNo.Text = ObjOrder.CustRefNo__IM_CustRefNo.ToString();
 
                 }
-                Item ObjItem = new Item();
+                ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                 blnGridChanged = false;
                 for (int i = 0; i < TempGroup.Count; i++)
                 {

@@ -4,59 +4,15 @@ namespace ABM_6.Forms.Invoice
 {
     partial class frmInvoiceMILEVIANew
     {
-        private ObbeNix.ObbeNix alstAgent;
-        private ObbeNix.ObbeNix alstCustomer;
-        private ObbeNix.ObbeNix alstDesign;
-        private ObbeNix.ObbeNix alstHaste;
-        private ObbeNix.ObbeNix alstItem;
-        private System.Windows.Forms.Button btnAdd;
-        private System.Windows.Forms.Button btnCancel;
-        private System.Windows.Forms.Button btnSave;
-        private System.Windows.Forms.CheckBox chkDirectDyeingsale;
-        private System.Windows.Forms.CheckBox chkPrintPreview;
-        private System.Windows.Forms.ComboBox cmbCashCredit;
-        private System.Windows.Forms.ComboBox cmbGroup;
-        private System.Windows.Forms.ComboBox cmbPCSMtrs;
-        private System.Windows.Forms.ComboBox cmbSize;
-        private System.Windows.Forms.ComboBox cmbsales;
-        private System.Windows.Forms.DataGridView dataGridView1;
-        private System.Windows.Forms.DateTimePicker dtpChallanDate;
-        private System.Windows.Forms.DateTimePicker dtpDate;
-        private System.Windows.Forms.DateTimePicker dtpLrDate;
-        private System.Windows.Forms.GroupBox gbWork;
-        private System.Windows.Forms.TextBox txtBaleNo;
-        private System.Windows.Forms.TextBox txtChallanNo;
-        private System.Windows.Forms.TextBox txtCity;
-        private System.Windows.Forms.TextBox txtColor;
-        private System.Windows.Forms.TextBox txtDeliveryAt;
-        private System.Windows.Forms.TextBox txtInvNo;
-        private System.Windows.Forms.TextBox txtInvoiceNo;
-        private System.Windows.Forms.TextBox txtItemRemarks;
-        private System.Windows.Forms.TextBox txtLrNo;
-        private System.Windows.Forms.TextBox txtMeterQty;
-        private System.Windows.Forms.TextBox txtOrderNo;
-        private System.Windows.Forms.TextBox txtOrefNo;
-        private System.Windows.Forms.TextBox txtP;
-        private System.Windows.Forms.TextBox txtPcs;
-        private System.Windows.Forms.TextBox txtPrefix;
-        private System.Windows.Forms.TextBox txtPurchaseInvNo;
-        private System.Windows.Forms.TextBox txtRate;
-        private System.Windows.Forms.TextBox txtRemarks;
-        private System.Windows.Forms.TextBox txtSuffix;
-        private System.Windows.Forms.TextBox txtTotal;
-        private System.Windows.Forms.TextBox txtTransport;
-        private System.Windows.Forms.TextBox txteditOrderId;
-        private System.Windows.Forms.TextBox txtid;
-        private System.Windows.Forms.TextBox txtpymtdays;
 
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
             this.alstAgent = new ObbeNix.ObbeNix();
-            this.alstCustomer = new ObbeNix.ObbeNix();
+            this.alstCustomer = new ObbeNix.ObbeNixGrid();
             this.alstDesign = new ObbeNix.ObbeNix();
             this.alstHaste = new ObbeNix.ObbeNix();
-            this.alstItem = new ObbeNix.ObbeNix();
+            this.alstItem = new ObbeNix.WeldanoItemListGrid();
             this.btnAdd = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
             this.btnSave = new System.Windows.Forms.Button();
@@ -110,6 +66,8 @@ namespace ABM_6.Forms.Invoice
             this.alstCustomer.SelText = "";
             this.alstCustomer.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.alstCustomer_KeyPress);
             this.alstCustomer.Load += new System.EventHandler(this.alstCustomer_Load);
+            this.alstItem.ShowList += this.alstItem_ShowList;
+            this.alstItem.SelIndexChanged += this.alstItem_SelIndexChanged;
             this.Controls.Add(this.alstCustomer);
             // alstDesign
             this.alstDesign.Name = "alstDesign";

@@ -30,7 +30,7 @@ namespace ABM_6.Forms.Invoice
                 // false.
                 blnGridChanged = false;
                 List<ABM6_Invoice.Defination.InvoiceTransaction> _Trans = new List<ABM6_Invoice.Defination.InvoiceTransaction>();
-                ABM6_Item.Item objItem = new Item();
+                ABM6_Item.Item objItem = new ABM6_Item.Item();
                 // Throws if nothing is selected in cmbOANo; the catch below reports and logs the
                 // error.
                 OAId = Int64.Parse(((AmisysItem)cmbOANo.SelectedItem).Value.ToString());
@@ -641,7 +641,7 @@ namespace ABM_6.Forms.Invoice
                 SRFlag = 1;
                 if (cmbtaxtype.Text == "Service Tax")
                 {
-                    List<Account> _List = new List<Account>();
+                    List<ABM6_Account.Account> _List = new List<ABM6_Account.Account>();
 
                     _List = Program.ObjAccountDL.ReadTax1Acc(5, 0, "-");
                     cmbTax1.Items.Clear();
@@ -743,7 +743,7 @@ namespace ABM_6.Forms.Invoice
 
                 Int32 _Post = 0;
 
-                List<Account> _List = new List<Account>();
+                List<ABM6_Account.Account> _List = new List<ABM6_Account.Account>();
 
                 _List = Program.ObjAccountDL.ReadAccountSales(Program.oGlobal.GrpSales.ToString(), SalesId1, SalesId2);
 
@@ -793,7 +793,7 @@ namespace ABM_6.Forms.Invoice
                 Int64 _SalesId = Convert.ToInt64(_TempSAC.ToString());
 
                 Int32 Post = 0;
-                List<Account> _List = new List<Account>();
+                List<ABM6_Account.Account> _List = new List<ABM6_Account.Account>();
 
                 _List = Program.ObjAccountDL.ReadTax1Acc(TaxTypeId, Per, VatType);
 
@@ -848,7 +848,7 @@ namespace ABM_6.Forms.Invoice
 
                 Int32 Post = 0;
 
-                List<Account> _List = new List<Account>();
+                List<ABM6_Account.Account> _List = new List<ABM6_Account.Account>();
 
                 _List = Program.ObjAccountDL.ReadTax2Acc(TaxTypeId, VatType);
 

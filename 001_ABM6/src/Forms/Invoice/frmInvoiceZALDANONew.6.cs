@@ -318,7 +318,7 @@ namespace ABM_6.Forms.Invoice
                     if (Flag == "N") { SetAddItem(); }
                     else if (Flag == "E")
                     {
-                        Item oItem = new Item();
+                        ABM6_Item.Item oItem = new ABM6_Item.Item();
                         int r = Introw;
                         // Edits are refused for row indexes above 22.
                         if (r > 22)

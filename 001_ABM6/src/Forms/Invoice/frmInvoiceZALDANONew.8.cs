@@ -203,7 +203,7 @@ namespace ABM_6.Forms.Invoice
 
                 // Rows are read with EDITOrderId, which is set above only when the invoice has a
                 // non-zero order. With no order, it keeps whatever value the form already held.
-                oDetailsList = Program.ObjInvoiceDL.Read_GatePassTransactionForDirectInvoiceBelnodexEdit(EDITOrderId, Id);
+                oDetailsList = Program.ObjInvoiceDL.Read_GatePassTransactionForDirectInvoiceBallageeEdit(EDITOrderId, Id);
 
                 for (int i = 0; i < oDetailsList.Count; i++)
                 {
@@ -569,7 +569,7 @@ namespace ABM_6.Forms.Invoice
                 ABM6_Invoice.Defination.Invoice vOblectmain = new ABM6_Invoice.Defination.Invoice();
                 List<InvoiceTransaction> oDetailsList = new List<InvoiceTransaction> { };
                 ABM6_Item.Item ObjItem = new ABM6_Item.Item();
-                oDetailsList = Program.ObjInvoiceDL.Read_InvoiceTransactionForBelnodexEdit(Id);
+                oDetailsList = Program.ObjInvoiceDL.Read_InvoiceTransactionForBallageeEdit(Id);
 
                 AddColumns();
                 blnGridChanged = false;

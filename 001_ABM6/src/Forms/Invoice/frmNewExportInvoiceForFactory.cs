@@ -299,7 +299,8 @@ namespace ABM_6.Forms.Invoice
                         objDetail.Id__IT_Id = Convert.ToInt64(dataGridView1[1, i].Value.ToString());
                         TransactionLogString = TransactionLogString + " Id : " + dataGridView1[1, i].Value.ToString() + " ,";
                         objDetail.ItemId__IT_ItemId = Convert.ToInt32(dataGridView1[4, i].Value.ToString());
-                        objDetail.Desc2__IT_Desc2 = dataGridView1[6, i].Value.ToString();
+                        objDetail.ItemId1__IT_ItemId1 = Convert.ToInt64(dataGridView1[6, i].Value.ToString());
+                        objDetail.Desc2__IT_Desc2 = dataGridView1[7, i].Value.ToString();
                         objDetail.ItemName = dataGridView1[5, i].Value.ToString();
                         TransactionLogString = TransactionLogString + " Item Name : " + dataGridView1[5, i].Value.ToString() + " ,";
                         objDetail.Mtrs__IT_Mtrs = Convert.ToDouble(dataGridView1[8, i].Value.ToString());
@@ -368,9 +369,7 @@ namespace ABM_6.Forms.Invoice
                     dataGridView1[4, j + 1].Value = lstD[j].ItemId__IT_ItemId.ToString();
                     dataGridView1[5, j + 1].Value = lstD[j].ItemName.ToString();
                     dataGridView1[10, j + 1].Value = "I";
-                    // Column 6 gets ItemId1 when an invoice is loaded. Set_DataObject reads column
-                    // 6 back into Desc2 and ignores column 7, so a load followed by a save does
-                    // not hand the same values back to the same fields.
+                    // Column 6 holds the bags (ItemId1), column 7 their remark (Desc2), as Set_DataObject reads them.
                     dataGridView1[6, j + 1].Value = lstD[j].ItemId1__IT_ItemId1.ToString();
                     dataGridView1[7, j + 1].Value = lstD[j].Desc2__IT_Desc2.ToString();
                     dataGridView1[21, j + 1].Value = lstD[j].Remark1__IT_Remark1;

@@ -19,7 +19,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                Item objItem = new Item();
+                ABM6_Item.Item objItem = new ABM6_Item.Item();
 
                 if (alstItem.SelId != 0)
                 {
@@ -753,11 +753,11 @@ namespace ABM_6.Forms.Invoice
                 alstBags.W_Width = 300;
                 alstBags.H_Height = 350;
 
-                Item objItem = new Item();
+                ABM6_Item.Item objItem = new ABM6_Item.Item();
 
                 Weldano.AmisysItem objAmiItem = (Weldano.AmisysItem)cmbGroup.SelectedItem;
                 objItem.GroupNo__IM_GrpNo = Convert.ToInt32(objAmiItem.Value);
-                List<Item> ItemList = new List<Item>();
+                List<ABM6_Item.Item> ItemList = new List<ABM6_Item.Item>();
 
                 // Bags always come from the configured bag group with type "I". The group combo
                 // value is read into objItem, but the query does not use it.

@@ -287,6 +287,7 @@ namespace ABM_6.Forms.Invoice
                       
                         TransactionLogString = TransactionLogString + " Id : " + dataGridView1[1, i].Value.ToString() + " ,";
                         InvoiceTrans.ItemId__IT_ItemId = Convert.ToInt32(dataGridView1[4, i].Value.ToString());
+                        InvoiceTrans.ItemId1__IT_ItemId1 = Convert.ToInt64(dataGridView1[6, i].Value.ToString());
                         InvoiceTrans.Desc2__IT_Desc2 = dataGridView1[7, i].Value.ToString();  
                         InvoiceTrans.ItemName = dataGridView1[5, i].Value.ToString();
                         TransactionLogString = TransactionLogString + " Item Name : " + dataGridView1[5, i].Value.ToString() + " ,";

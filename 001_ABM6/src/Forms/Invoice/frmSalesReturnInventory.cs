@@ -30,8 +30,8 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                List<Challan> lstc = new List<Challan>();
-                Challan Objc = new Challan();
+                List<ABM6_Challan.Defination.Challan> lstc = new List<ABM6_Challan.Defination.Challan>();
+                ABM6_Challan.Defination.Challan Objc = new ABM6_Challan.Defination.Challan();
 
                 // When the company setting is "T", the customer picker is locked to the customer
                 // taken from the challan. Any other value, including a missing key that defaults
@@ -99,7 +99,7 @@ namespace ABM_6.Forms.Invoice
                 txtRemarks.Text = Objc.Remarks1__IM_Remarks1;
 
                 ItemGroup ObjItemGrp = new ItemGroup();
-                Item ObjItem = new Item();
+                ABM6_Item.Item ObjItem = new ABM6_Item.Item();
 
                 List<ChallanTransaction> lstChallantran = new List<ChallanTransaction>();
                 lstChallantran = ObjChallanDL.Read_Transaction_Data_ForInvoice(strChallanId);
@@ -681,7 +681,7 @@ namespace ABM_6.Forms.Invoice
             {
                 int ItemId, ItemGrpId;
                 ItemGroup ObjItemGrp = new ItemGroup();
-                Item ObjItem = new Item();
+                ABM6_Item.Item ObjItem = new ABM6_Item.Item();
 
                 int Count = ObjlstChallanTran.Count;
                 for (int i = 0; i < Count; i++)

@@ -434,7 +434,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 cmbbatch.Items.Clear();
-                List<Item> lstitem = new List<Item>();
+                List<ABM6_Item.Item> lstitem = new List<ABM6_Item.Item>();
                 lstitem = Program.ObjItemDL.comboItem(Id, "P");
                 if (lstitem.Count > 0)
                 {

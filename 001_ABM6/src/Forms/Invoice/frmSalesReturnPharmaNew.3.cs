@@ -623,7 +623,7 @@ namespace ABM_6.Forms.Invoice
                 int myItemId;
                 int myItemGroupId;
                 ItemGroup ObjItemGroup = new ItemGroup();
-                Item ObjItem = new Item();
+                ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                 int size = ObjlstChallanTran.Count;
 
                 for (int Cnt = 0; Cnt < size; Cnt++)

@@ -853,7 +853,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                BatchNew objsizenew = new BatchNew();
+                ABM_6.Forms.Item.BatchNew objsizenew = new ABM_6.Forms.Item.BatchNew();
                 // The new batch is tied to whatever item is selected at this moment; with no
                 // selection this id is 0.
                 objsizenew.PItemId = alstItem.SelId;

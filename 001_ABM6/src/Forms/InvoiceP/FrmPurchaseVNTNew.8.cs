@@ -357,7 +357,7 @@ namespace ABM_6.Forms.InvoiceP
                 txtDeliveryAt.Text = ObjChallan.DeliveryAt__IM_DeliveryAt.ToString();
                 txtRemarks.Text = ObjChallan.Remarks1__IM_Remarks1;
                 ItemGroup ObjItemGroup = new ItemGroup();
-                Item ItemObj = new ABM6_Item.Item();
+                ABM6_Item.Item ItemObj = new ABM6_Item.Item();
                 List<PChallanTransaction> lstTrans = new List<PChallanTransaction>();
                 // Lines are read with the field strChallanId, not the Id parameter used for the
                 // header above, so the two reads can refer to different delivery notes if they are
@@ -479,7 +479,7 @@ namespace ABM_6.Forms.InvoiceP
             Id = alstAgent.SelId;
             if (Id > 0)
             {
-                Account obj = new Account();
+                ABM6_Account.Account obj = new ABM6_Account.Account();
 
                 obj = Program.ObjAccountDL.ReadAccountNew(Id);
                 // The commission field is changed only when the agent has a commission value;

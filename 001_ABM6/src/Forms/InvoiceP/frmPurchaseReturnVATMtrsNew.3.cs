@@ -394,7 +394,7 @@ namespace ABM_6.Forms.InvoiceP
                 // written.
                 if (custid > 0)
                 {
-                    Account objaccount = new Account();
+                    ABM6_Account.Account objaccount = new ABM6_Account.Account();
                     objaccount = Program.ObjAccountDL.ReadAccountNew(custid);
                     // The agent id is converted through int. An id that does not fit in an int
                     // throws and stops the rest of the fill.

@@ -41,7 +41,7 @@ namespace ABM_6.Forms.InvoiceP
                 if (MyString.Validate_Date_License(dtpChallanDate.Value, ref ErrMess) == false) { MessageBox.Show(ErrMess, "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning); dtpChallanDate.Focus(); return; }
                 ErrMess = "";
                 if (MyString.Validate_Date_License(dtpLrDate.Value, ref ErrMess) == false) { MessageBox.Show(ErrMess, "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning); dtpLrDate.Focus(); return; }
-                List<Invoice> lstCustomer = new List<Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> lstCustomer = new List<ABM6_Invoice.Defination.Invoice>();
                 if (txtInvNo.Text == "") { MessageBox.Show("Enter InvNO ", "Meassge", MessageBoxButtons.OK, MessageBoxIcon.Warning); txtInvNo.Focus(); return; }
                 if (alstCustomer.SelText == "") { MessageBox.Show("Please Select Supplier", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning); alstCustomer.Focus(); return; }
                 if (txtPurchaseInvNo.Text == "") { MessageBox.Show("Please Enter PurchaseInvoice Number", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning); txtPurchaseInvNo.Focus(); return; }
@@ -747,7 +747,7 @@ namespace ABM_6.Forms.InvoiceP
                         value = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "PurchaseInvoiceNew", "ItemRateFlag", "F");
                         if (value == "T")
                         {
-                            Item ObjItem = new Item();
+                            ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                             ObjItem = Program.ObjItemDL.ReadItem(long.Parse((alstItem.SelId).ToString()));
                             // A zero purchase rate leaves txtRate as it was rather than
                             // overwriting it with 0.

@@ -122,7 +122,7 @@ namespace ABM_6.Forms.InvoiceP
                 int ID = int.Parse(((Weldano.AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 ABM6_Account.AccountDetail oAccountDetail = new ABM6_Account.AccountDetail();
                 oAccountDetail = ObjPurchaseDL.Read(ID);
-                txtPrefix.Text = oAccountDetail.ContactPerson1;
+                txtPrefix.Text = oAccountDetail.ContactPerson1__AD_CtPerson1;
                 string Prefix = txtPrefix.Text;
                 txtInvNo.Text = Convert.ToString((ObjPurchaseDL.GetInvNo(Prefix)));
                 // txtInvNo must hold an integer here, or Convert.ToInt32 throws and the handler
@@ -173,7 +173,7 @@ namespace ABM_6.Forms.InvoiceP
                 List<Weldano.AmisysItem> myitems = new List<Weldano.AmisysItem>();
                 for (int i = 0; i < keyword.Count; i++)
                 {
-                    myitems.Add(new Weldano.AmisysItem(keyword[i].KeyValue, (long)keyword[i].GrpNo));
+                    myitems.Add(new Weldano.AmisysItem(keyword[i].KeyValue__Z_KeyValue, (long)keyword[i].GrpNo__Z_GrpNo));
                 }
                 myforms.Myitems = myitems;
                 myforms.X_Axis = gbWork.Location.X + 650;
@@ -324,8 +324,8 @@ namespace ABM_6.Forms.InvoiceP
                 // trailing comma is cut off. For example, "A1", "A2" becomes "A1,A2".
                 for (int i = 0; i < oChalan.Count; i++)
                 {
-                    strCustRefNo = strCustRefNo + oChalan[i].CustRefNo + ",";
-                    strBaleNo = strBaleNo + oChalan[i].BaleNo + ",";
+                    strCustRefNo = strCustRefNo + oChalan[i].CustRefNo__IM_CustRefNo + ",";
+                    strBaleNo = strBaleNo + oChalan[i].BaleNo__IM_BaleNo + ",";
                 }
                 if (strCustRefNo.Length > 0)
                 {
@@ -337,21 +337,21 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 txtChallanNo.Text = strCustRefNo;
                 txtBaleNo.Text = strBaleNo.ToString();
-                alstCustomer.SelId = int.Parse(oPh.CustomerId.ToString());
+                alstCustomer.SelId = int.Parse(oPh.CustomerId__IM_CustId.ToString());
                 alstCustomer.SelText = oPh.CustName.ToString();
-                txtLrNo.Text = oPh.LRNo.ToString();
-                dtpDate.Value = oPh.Date;
-                dtpChallanDate.Value = oPh.Date;
-                dtpLrDate.Value = oPh.LRDate;
-                alstAgent.SelId = int.Parse(oPh.AgentId.ToString());
+                txtLrNo.Text = oPh.LRNo__IM_LRNo.ToString();
+                dtpDate.Value = oPh.Date__IM_Date;
+                dtpChallanDate.Value = oPh.Date__IM_Date;
+                dtpLrDate.Value = oPh.LRDate__IM_LRDate;
+                alstAgent.SelId = int.Parse(oPh.AgentId__IM_AgentId.ToString());
                 alstAgent.SelText = oPh.AgentName.ToString();
-                alstHaste.SelId = oPh.HasteId;
+                alstHaste.SelId = oPh.HasteId__IM_HasteId;
                 alstHaste.SelText = oPh.HasteName;
-                txtTransport.Text = oPh.TransportName.ToString();
-                txtDeliveryAt.Text = oPh.DeliveryAt.ToString();
-                txtRemarks.Text = oPh.Remarks1;
+                txtTransport.Text = oPh.TransportName__IM_Transport.ToString();
+                txtDeliveryAt.Text = oPh.DeliveryAt__IM_DeliveryAt.ToString();
+                txtRemarks.Text = oPh.Remarks1__IM_Remarks1;
                 ItemGroup oGrp = new ItemGroup();
-                Item ItemDetails = new Item();
+                ABM6_Item.Item ItemDetails = new ABM6_Item.Item();
                 List<ABM6_Challan.PChallanTransaction> tPp = new List<ABM6_Challan.PChallanTransaction>();
                 tPp = ObjChallanPDL.Read_Transaction_Data_ForInvoice(strChallanId);
                 for (int i = 0; i < tPp.Count; i++)
@@ -360,46 +360,46 @@ namespace ABM_6.Forms.InvoiceP
                     // 0 holds a serial number that starts at 1.
                     dataGridView1.Rows.Insert(i + 1, 1);
                     dataGridView1[0, i + 1].Value = i + 1;
-                    int ItemNo = Convert.ToInt32(tPp[i].ItemId.ToString());
+                    int ItemNo = Convert.ToInt32(tPp[i].ItemId__IT_ItemId.ToString());
                     ItemDetails = Program.ObjItemDL.ReadItem(ItemNo);
-                    int GroupNo = Convert.ToInt32(ItemDetails.GroupNo.ToString());
+                    int GroupNo = Convert.ToInt32(ItemDetails.GroupNo__IM_GrpNo.ToString());
 
                     dataGridView1[1, i + 1].Value = alstCustomer.SelId;
                     dataGridView1[2, i + 1].Value = GroupNo;
                     dataGridView1[3, i + 1].Value = ItemDetails.GroupName;
-                    dataGridView1[4, i + 1].Value = tPp[i].ItemId.ToString();
+                    dataGridView1[4, i + 1].Value = tPp[i].ItemId__IT_ItemId.ToString();
                     dataGridView1[5, i + 1].Value = tPp[i].ItemName.ToString();
                     // The "I" marker in column 10 flags rows loaded from the delivery note.
                     // dataGridView1_EditingControlShowing checks this marker.
                     dataGridView1[10, i + 1].Value = "I";
-                    dataGridView1[6, i + 1].Value = tPp[i].Desc1;
-                    dataGridView1[7, i + 1].Value = tPp[i].Desc2;
-                    dataGridView1[11, i + 1].Value = tPp[i].Desc1;
-                    dataGridView1[23, i + 1].Value = tPp[i].Desc3;
-                    dataGridView1[24, i + 1].Value = tPp[i].Desc4;
-                    dataGridView1[31, i + 1].Value = tPp[i].RateType.ToString(); ;
-                    dataGridView1[22, i + 1].Value = tPp[i].Remark2.ToString(); ;
-                    dataGridView1[23, i + 1].Value = tPp[i].Desc3.ToString(); ;
-                    dataGridView1[24, i + 1].Value = tPp[i].Desc4.ToString(); ;
-                    dataGridView1[33, i + 1].Value = Convert.ToDouble(tPp[i].Pcs.ToString());
-                    dataGridView1[28, i + 1].Value = Convert.ToDouble(tPp[i].Pcs.ToString());
-                    dataGridView1[29, i + 1].Value = Convert.ToDouble(tPp[i].Mtrs.ToString());
-                    if (tPp[i].RateType == "M")
+                    dataGridView1[6, i + 1].Value = tPp[i].Desc1__IT_Desc1;
+                    dataGridView1[7, i + 1].Value = tPp[i].Desc2__IT_Desc2;
+                    dataGridView1[11, i + 1].Value = tPp[i].Desc1__IT_Desc1;
+                    dataGridView1[23, i + 1].Value = tPp[i].Desc3__IT_Desc3;
+                    dataGridView1[24, i + 1].Value = tPp[i].Desc4__IT_Desc4;
+                    dataGridView1[31, i + 1].Value = tPp[i].RateType__IT_RateType.ToString(); ;
+                    dataGridView1[22, i + 1].Value = tPp[i].Remark2__IT_Remark2.ToString(); ;
+                    dataGridView1[23, i + 1].Value = tPp[i].Desc3__IT_Desc3.ToString(); ;
+                    dataGridView1[24, i + 1].Value = tPp[i].Desc4__IT_Desc4.ToString(); ;
+                    dataGridView1[33, i + 1].Value = Convert.ToDouble(tPp[i].Pcs__IT_Pcs.ToString());
+                    dataGridView1[28, i + 1].Value = Convert.ToDouble(tPp[i].Pcs__IT_Pcs.ToString());
+                    dataGridView1[29, i + 1].Value = Convert.ToDouble(tPp[i].Mtrs__IT_Mtrs.ToString());
+                    if (tPp[i].RateType__IT_RateType == "M")
                     {
-                        dataGridView1[32, i + 1].Value = Convert.ToDouble(tPp[i].Mtrs.ToString());
+                        dataGridView1[32, i + 1].Value = Convert.ToDouble(tPp[i].Mtrs__IT_Mtrs.ToString());
                     }
                     else
                     {
-                        dataGridView1[32, i + 1].Value = Convert.ToDouble(tPp[i].Pcs.ToString());
+                        dataGridView1[32, i + 1].Value = Convert.ToDouble(tPp[i].Pcs__IT_Pcs.ToString());
                     }
-                    dataGridView1[32, i + 1].Value = tPp[i].StockQty.ToString();
-                    dataGridView1[33, i + 1].Value = tPp[i].Pcs.ToString();
-                    dataGridView1[34, i + 1].Value = tPp[i].Rate.ToString();
-                    dataGridView1[35, i + 1].Value = tPp[i].SubTotal.ToString();
+                    dataGridView1[32, i + 1].Value = tPp[i].StockQty__IT_StockQty.ToString();
+                    dataGridView1[33, i + 1].Value = tPp[i].Pcs__IT_Pcs.ToString();
+                    dataGridView1[34, i + 1].Value = tPp[i].Rate__IT_Rate.ToString();
+                    dataGridView1[35, i + 1].Value = tPp[i].SubTotal__IT_SubTotal.ToString();
                 }
                 // Setting the total last fires txtTotal_TextChanged, which balances the payment
                 // grid against the loaded bill amount.
-                txtTotal.Text = oPh.BillAmt.ToString();
+                txtTotal.Text = oPh.BillAmt__IM_BillAmt.ToString();
             }
             catch (Exception Ex)
             {
@@ -447,7 +447,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     for (int i = 0; i < oTaxData.Count; i++)
                     {
-                        cmbtaxtype.Items.Add(new Weldano.AmisysItem(oTaxData[i].TaxType.ToString(), (long)oTaxData[i].Id));
+                        cmbtaxtype.Items.Add(new Weldano.AmisysItem(oTaxData[i].TaxType__z_taxtype.ToString(), (long)oTaxData[i].Id__Z_Id));
                     }
                     if (cmbtaxtype.Items.Count > 0)
                     {
@@ -479,7 +479,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     for (int i = 0; i < oInvType.Count; i++)
                     {
-                        cmbInvType.Items.Add(new Weldano.AmisysItem(oInvType[i].InvType.ToString(), (long)oInvType[i].Id));
+                        cmbInvType.Items.Add(new Weldano.AmisysItem(oInvType[i].InvType__Z_InvType.ToString(), (long)oInvType[i].Id__Z_Id));
                     }
                     if (cmbInvType.Items.Count > 0)
                     {
@@ -541,14 +541,14 @@ namespace ABM_6.Forms.InvoiceP
                         // Every other tax type lists every account that ReadAccountSales returns.
                         if (cmbtaxtype.Text == "TaxFree")
                         {
-                            if (oAccMaster[i].Id == Program.oGlobal.PurchaseReturnedAcc)
+                            if (oAccMaster[i].Id__AM_AccId == Program.oGlobal.PurchaseReturnedAcc)
                             {
-                             cmbsales.Items.Add(new Weldano.AmisysItem(oAccMaster[i].Name.ToString(), oAccMaster[i].Id, oAccMaster[i].AccDetails.ContactPerson1, oAccMaster[i].AccDetails.TaxTypeId, "0", oAccMaster[i].AccDetails.TaxPer));
+                             cmbsales.Items.Add(new Weldano.AmisysItem(oAccMaster[i].Name__AM_AccName.ToString(), oAccMaster[i].Id__AM_AccId, oAccMaster[i].AccDetails.ContactPerson1__AD_CtPerson1, oAccMaster[i].AccDetails.TaxTypeId__AD_TaxTypeId, "0", oAccMaster[i].AccDetails.TaxPer__AD_TaxPer));
                             }
                         }
                         else
                         {
-                            cmbsales.Items.Add(new Weldano.AmisysItem(oAccMaster[i].Name.ToString(), oAccMaster[i].Id, oAccMaster[i].AccDetails.ContactPerson1, oAccMaster[i].AccDetails.TaxTypeId, "0", oAccMaster[i].AccDetails.TaxPer));
+                            cmbsales.Items.Add(new Weldano.AmisysItem(oAccMaster[i].Name__AM_AccName.ToString(), oAccMaster[i].Id__AM_AccId, oAccMaster[i].AccDetails.ContactPerson1__AD_CtPerson1, oAccMaster[i].AccDetails.TaxTypeId__AD_TaxTypeId, "0", oAccMaster[i].AccDetails.TaxPer__AD_TaxPer));
                         }
                     }
                 }
@@ -593,11 +593,11 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     for (int i = 0; i < oTax1.Count; i++)
                     {
-                        if (IntAccNo == oTax1[i].Id)
+                        if (IntAccNo == oTax1[i].Id__AM_AccId)
                         {
                             Index = i;
                         }
-                        cmbTax1.Items.Add(new Weldano.AmisysItem(oTax1[i].Name.ToString(), oTax1[i].Id, "0", oTax1[i].AccDetails.TaxPer));
+                        cmbTax1.Items.Add(new Weldano.AmisysItem(oTax1[i].Name__AM_AccName.ToString(), oTax1[i].Id__AM_AccId, "0", oTax1[i].AccDetails.TaxPer__AD_TaxPer));
                     }
                     if (cmbTax1.Items.Count > 0)
                     {
@@ -638,11 +638,11 @@ namespace ABM_6.Forms.InvoiceP
                         {
                             for (int i = 0; i < oTax2.Count; i++)
                             {
-                                if (IntAccNo == oTax2[i].Id)
+                                if (IntAccNo == oTax2[i].Id__AM_AccId)
                                 {
                                     Index = i;
                                 }
-                                cmbTax2.Items.Add(new Weldano.AmisysItem(oTax2[i].Name.ToString(), oTax2[i].Id, "", oTax2[i].AccDetails.TaxPer));
+                                cmbTax2.Items.Add(new Weldano.AmisysItem(oTax2[i].Name__AM_AccName.ToString(), oTax2[i].Id__AM_AccId, "", oTax2[i].AccDetails.TaxPer__AD_TaxPer));
                             }
                         }
                         // If ReadTax2Acc returns nothing under VAT, cmbTax2 stays empty with no

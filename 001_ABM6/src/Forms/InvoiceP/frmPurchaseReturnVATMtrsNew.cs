@@ -52,7 +52,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 ObjInvoice.UserId__IM_UserId = Program.UserId;
                 ObjInvoice.Year__IM_Year = Program.CurrentYear;
-                Account c = new Account();
+                ABM6_Account.Account c = new ABM6_Account.Account();
 
                 // Without a supplier nothing is copied into the invoice; MasterLogString is
                 // replaced by the message so the caller can see why.
@@ -190,13 +190,14 @@ namespace ABM_6.Forms.InvoiceP
                         TransactionLogString = TransactionLogString + " Item Name : " + dataGridView1[5, j].Value.ToString() + " ,";
 
                         // Column 11 carries Desc1; Fillgv writes the same value to columns 6 and
-                        // 11, so either one reloads it.
-                        t.Desc1__IT_Desc1 = dataGridView1[11, j].Value.ToString();
+                        // 11, so either one reloads it. Add fills neither 11 nor 23 (this screen
+                        // has no colour or bale box): they are read as empty then.
+                        t.Desc1__IT_Desc1 = Convert.ToString(dataGridView1[11, j].Value);
 
                         TransactionLogString = TransactionLogString + " Item Description : " + dataGridView1[6, j].Value.ToString() + " ,";
 
                         t.Desc2__IT_Desc2 = dataGridView1[7, j].Value.ToString();
-                        t.Desc3__IT_Desc3 = dataGridView1[23, j].Value.ToString();
+                        t.Desc3__IT_Desc3 = Convert.ToString(dataGridView1[23, j].Value);
                         t.Desc4__IT_Desc4 = dataGridView1[24, j].Value.ToString();
 
 

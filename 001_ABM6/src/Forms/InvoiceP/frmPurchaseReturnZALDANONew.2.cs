@@ -645,7 +645,7 @@ namespace ABM_6.Forms.InvoiceP
             {
                 int intItemId, k, intGroupNo;
                 ItemGroup objItemGroup = new ItemGroup();
-                Item objItem = new Item();
+                ABM6_Item.Item objItem = new ABM6_Item.Item();
                 for (k = 0; k < ObjlstChallanTran.Count; k++)
                 {
                     for (int i = 0; i < ObjlstChallanTran[k].ItemDetail.Count; i++)

@@ -62,7 +62,7 @@ namespace ABM_6.Forms.InvoiceP
                 }
               
 
-                List<Invoice> ObjInvoiceLst = new List<Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> ObjInvoiceLst = new List<ABM6_Invoice.Defination.Invoice>();
                 if (txtInvNo.Text == "")
                 {
                     MessageBox.Show("Enter InvNO ", "Meassge", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -825,7 +825,7 @@ namespace ABM_6.Forms.InvoiceP
                     rateflag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "PurchaseInvoiceNew", "ItemRateFlag", "F");
                     if (rateflag == "T")
                     {
-                        Item ObjItem = new Item();
+                        ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                         ObjItem = Program.ObjItemDL.ReadItem(long.Parse(alstItem.SelId.ToString()));
                         // A zero purchase rate leaves any rate already typed in place.
                         if (!(ObjItem.PurchaseRate1__IM_PRate1 == 0))

@@ -400,7 +400,7 @@ namespace ABM_6.Forms.InvoiceP
                 txtRemarks.Text = objChallan.Remarks1__IM_Remarks1;
 
                 ItemGroup objRes = new ItemGroup();
-                Item objResItem = new Item();
+                ABM6_Item.Item objResItem = new ABM6_Item.Item();
                 List<PChallanTransaction> lstChallanTransaction = new List<PChallanTransaction>();
                 // The item lines are read with strChallanId, not with the Id parameter used for
                 // the header.
@@ -651,7 +651,7 @@ namespace ABM_6.Forms.InvoiceP
             try
             {
                 cmbsales.Items.Clear();
-                List<Account> lstAcData = new List<Account>();
+                List<ABM6_Account.Account> lstAcData = new List<ABM6_Account.Account>();
                 lstAcData = Program.ObjAccountDL.ReadAccountSales(Program.oGlobal.GrpPurchase.ToString(), SalesId1, SalesId2);
                 if (lstAcData.Count > 0)
                 {
@@ -713,7 +713,7 @@ namespace ABM_6.Forms.InvoiceP
                 int accoundid = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 accid = Convert.ToInt64(accoundid.ToString());
                 int SelIndex = 0;
-                List<Account> lstTax1Acc = new List<Account>();
+                List<ABM6_Account.Account> lstTax1Acc = new List<ABM6_Account.Account>();
                 lstTax1Acc = Program.ObjAccountDL.ReadTax1Acc(TaxTypeId, Per, VatType);
                 if (lstTax1Acc.Count > 0)
                 {
@@ -764,7 +764,7 @@ namespace ABM_6.Forms.InvoiceP
                 int accoundid = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 accid = Convert.ToInt64(accoundid.ToString());
                 int SelIndex = 0;
-                List<Account> lstTax2Acc = new List<Account>();
+                List<ABM6_Account.Account> lstTax2Acc = new List<ABM6_Account.Account>();
                 lstTax2Acc = Program.ObjAccountDL.ReadTax2Acc(TaxTypeId, VatType);
                 if (TaxTypeId > 0)
                 {

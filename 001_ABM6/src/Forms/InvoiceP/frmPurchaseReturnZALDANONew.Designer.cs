@@ -123,7 +123,7 @@ namespace ABM_6.Forms.InvoiceP
             this.gbMain.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
             this.gbMain.Location = new System.Drawing.Point(0, 0);
             this.gbMain.Name = "gbMain";
-            this.gbMain.Size = new System.Drawing.Size(778, 496);
+            this.gbMain.Size = new System.Drawing.Size(1000, 640);
             this.gbMain.TabIndex = 9;
             this.gbMain.TabStop = false;
             // 
@@ -151,7 +151,7 @@ namespace ABM_6.Forms.InvoiceP
             // pnlFooter
             // 
             this.pnlFooter.BackColor = System.Drawing.Color.Transparent;
-            this.pnlFooter.BackgroundImage = global::ABM6.Properties.Resources.footer;
+            this.pnlFooter.BackgroundImage = global::ABM_6.Properties.Resources.footer;
             this.pnlFooter.Controls.Add(this.chkPrintPreview);
             this.pnlFooter.Controls.Add(this.btnCancel);
             this.pnlFooter.Controls.Add(this.btnSave);
@@ -175,7 +175,7 @@ namespace ABM_6.Forms.InvoiceP
             // 
             // btnCancel
             // 
-            this.btnCancel.BackgroundImage = global::ABM6.Properties.Resources.closebutton;
+            this.btnCancel.BackgroundImage = global::ABM_6.Properties.Resources.closebutton;
             this.btnCancel.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.btnCancel.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnCancel.ForeColor = System.Drawing.SystemColors.ControlLightLight;
@@ -188,7 +188,7 @@ namespace ABM_6.Forms.InvoiceP
             // 
             // btnSave
             // 
-            this.btnSave.BackgroundImage = global::ABM6.Properties.Resources.savebutton;
+            this.btnSave.BackgroundImage = global::ABM_6.Properties.Resources.savebutton;
             this.btnSave.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.btnSave.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnSave.ForeColor = System.Drawing.SystemColors.ControlLightLight;
@@ -202,12 +202,12 @@ namespace ABM_6.Forms.InvoiceP
             // groupBox2
             // 
             this.groupBox2.Controls.Add(this.dataGridView1);
-            this.groupBox2.Location = new System.Drawing.Point(512, 16);
+            this.groupBox2.Location = new System.Drawing.Point(1, 356);
             this.groupBox2.Name = "groupBox2";
-            this.groupBox2.Size = new System.Drawing.Size(242, 319);
+            this.groupBox2.Size = new System.Drawing.Size(990, 194);
             this.groupBox2.TabIndex = 16;
             this.groupBox2.TabStop = false;
-            this.groupBox2.Text = "Receipt";
+            this.groupBox2.Text = "Items";
             // 
             // dataGridView1
             // 
@@ -215,9 +215,8 @@ namespace ABM_6.Forms.InvoiceP
             this.dataGridView1.Location = new System.Drawing.Point(6, 19);
             this.dataGridView1.Name = "dataGridView1";
             this.dataGridView1.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            this.dataGridView1.Size = new System.Drawing.Size(229, 294);
+            this.dataGridView1.Size = new System.Drawing.Size(978, 169);
             this.dataGridView1.TabIndex = 15;
-            this.dataGridView1.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dgvTransaction_DataError);
             // 
             // groupBox1
             // 
@@ -502,9 +501,9 @@ namespace ABM_6.Forms.InvoiceP
             this.pnlHeader.BackColor = System.Drawing.Color.Transparent;
             this.pnlHeader.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.pnlHeader.Controls.Add(this.lblHeader);
-            this.pnlHeader.Location = new System.Drawing.Point(0, 292);
+            this.pnlHeader.Location = new System.Drawing.Point(0, 0);
             this.pnlHeader.Name = "pnlHeader";
-            this.pnlHeader.Size = new System.Drawing.Size(772, 140);
+            this.pnlHeader.Size = new System.Drawing.Size(994, 14);
             this.pnlHeader.TabIndex = 0;
             // 
             // txtSuffix
@@ -526,14 +525,7 @@ namespace ABM_6.Forms.InvoiceP
             // alstAgent
             // 
             this.alstAgent.Location = new System.Drawing.Point(66, 194);
-            this.alstAgent.m_bResetTextOnLeave = ((byte)(1));
-            this.alstAgent.m_blnMouseSelection = false;
-            this.alstAgent.m_intSelectedID = 0;
-            this.alstAgent.m_objDataColumn = null;
-            this.alstAgent.m_objDataRow = null;
-            this.alstAgent.m_strSelectedData = null;
             this.alstAgent.Name = "alstAgent";
-            this.alstAgent.selectedID = 0;
             this.alstAgent.Size = new System.Drawing.Size(348, 21);
             this.alstAgent.TabIndex = 14;
             // 
@@ -704,16 +696,8 @@ namespace ABM_6.Forms.InvoiceP
             // 
             // alstCustomer
             // 
-            this.alstCustomer.DropDownWidth = 300;
             this.alstCustomer.Location = new System.Drawing.Point(66, 172);
-            this.alstCustomer.m_bResetTextOnLeave = ((byte)(1));
-            this.alstCustomer.m_blnMouseSelection = false;
-            this.alstCustomer.m_intSelectedID = 0;
-            this.alstCustomer.m_objDataColumn = null;
-            this.alstCustomer.m_objDataRow = null;
-            this.alstCustomer.m_strSelectedData = "";
             this.alstCustomer.Name = "alstCustomer";
-            this.alstCustomer.selectedID = 0;
             this.alstCustomer.Size = new System.Drawing.Size(348, 21);
             this.alstCustomer.TabIndex = 11;
             // 
@@ -747,14 +731,7 @@ namespace ABM_6.Forms.InvoiceP
             // 
             // alstDesign
             // 
-            this.alstDesign.m_bResetTextOnLeave = ((byte)(1));
-            this.alstDesign.m_blnMouseSelection = false;
-            this.alstDesign.m_intSelectedID = 0;
-            this.alstDesign.m_objDataColumn = null;
-            this.alstDesign.m_objDataRow = null;
-            this.alstDesign.m_strSelectedData = "";
             this.alstDesign.Name = "alstDesign";
-            this.alstDesign.selectedID = 0;
             this.alstDesign.Size = new System.Drawing.Size(213, 21);
             this.alstDesign.TabIndex = 3;
             // 
@@ -767,12 +744,11 @@ namespace ABM_6.Forms.InvoiceP
             this.cmbGroup.Size = new System.Drawing.Size(222, 21);
             this.cmbGroup.TabIndex = 22;
             this.cmbGroup.Visible = false;
-            this.cmbGroup.SelectedIndexChanged += new System.EventHandler(this.cmbGroup_SelectedIndexChanged);
             // 
             // btnAdd
             // 
             this.btnAdd.BackColor = System.Drawing.SystemColors.Control;
-            this.btnAdd.BackgroundImage = global::ABM6.Properties.Resources.adddd;
+            this.btnAdd.BackgroundImage = global::ABM_6.Properties.Resources.adddd;
             this.btnAdd.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.btnAdd.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnAdd.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
@@ -792,11 +768,8 @@ namespace ABM_6.Forms.InvoiceP
             this.txtRate.Size = new System.Drawing.Size(84, 20);
             this.txtRate.TabIndex = 28;
             this.txtRate.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.txtRate.TextChanged += new System.EventHandler(this.txtRate_TextChanged);
             this.txtRate.Enter += new System.EventHandler(this.txtRate_Enter);
-            this.txtRate.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtRate_KeyDown);
             this.txtRate.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtRate_KeyPress);
-            this.txtRate.Leave += new System.EventHandler(this.txtRate_Leave);
             // 
             // label15
             // 
@@ -828,9 +801,7 @@ namespace ABM_6.Forms.InvoiceP
             this.txtPcs.TabIndex = 26;
             this.txtPcs.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtPcs.Enter += new System.EventHandler(this.txtPcs_Enter);
-            this.txtPcs.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtPcs_KeyDown);
             this.txtPcs.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtPcs_KeyPress);
-            this.txtPcs.Leave += new System.EventHandler(this.txtPcs_Leave);
             // 
             // label22
             // 
@@ -895,32 +866,13 @@ namespace ABM_6.Forms.InvoiceP
             // 
             // alstItem
             // 
-            this.alstItem.m_bResetTextOnLeave = ((byte)(1));
-            this.alstItem.m_blnMouseSelection = false;
-            this.alstItem.m_intSelectedID = 0;
-            this.alstItem.m_objDataColumn = null;
-            this.alstItem.m_objDataRow = null;
-            this.alstItem.m_strSelectedData = "";
             this.alstItem.Name = "alstItem";
-            this.alstItem.selectedID = 0;
             this.alstItem.Size = new System.Drawing.Size(213, 21);
             this.alstItem.TabIndex = 19;
-            this.alstItem.GridBindingCompleted += new ObbeNix.WeldanoItemListGrid.GridBinding(this.alstItem_GridBindingCompleted);
-            this.alstItem.SelectionChanged += new ObbeNix.WeldanoItemListGrid.LIstGridSelectionChanged(this.alstItem_SelectionChanged);
-            this.alstItem.KeyDown += new System.Windows.Forms.KeyEventHandler(this.alstItem_KeyDown);
-            this.alstItem.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.alstItem_KeyPress);
-            this.alstItem.Validating += new System.ComponentModel.CancelEventHandler(this.alstItem_Validating);
             // 
             // alstHaste
             // 
-            this.alstHaste.m_bResetTextOnLeave = ((byte)(1));
-            this.alstHaste.m_blnMouseSelection = false;
-            this.alstHaste.m_intSelectedID = 0;
-            this.alstHaste.m_objDataColumn = null;
-            this.alstHaste.m_objDataRow = null;
-            this.alstHaste.m_strSelectedData = "";
             this.alstHaste.Name = "alstHaste";
-            this.alstHaste.selectedID = 0;
             this.alstHaste.Size = new System.Drawing.Size(257, 21);
             this.alstHaste.TabIndex = 20;
             // 
@@ -941,12 +893,128 @@ namespace ABM_6.Forms.InvoiceP
             this.txtDeliveryAt.Size = new System.Drawing.Size(123, 20);
             this.txtDeliveryAt.TabIndex = 54;
             // 
+            // The controls its pieces use that the layout above created or placed nowhere: the
+            // item entry row under the header, the settlement grid DataGridView2 beside it, the
+            // tax type and tax accounts under the item grid; and the handlers its pieces hold.
+            // 
+            this.label26 = new System.Windows.Forms.Label();
+            this.txtColour = new System.Windows.Forms.TextBox();
+            this.cmbTax2 = new System.Windows.Forms.ComboBox();
+            this.cmbTax1 = new System.Windows.Forms.ComboBox();
+            this.cmbtaxtype = new System.Windows.Forms.ComboBox();
+            this.label29 = new System.Windows.Forms.Label();
+            this.txtItemRemarks = new System.Windows.Forms.TextBox();
+            this.DataGridView2 = new System.Windows.Forms.DataGridView();
+            this.gbWork.Controls.AddRange(new System.Windows.Forms.Control[] {
+            this.label14, this.cmbGroup, this.label12, this.alstItem, this.label20, this.alstDesign, this.label26, this.txtColour,
+            this.label13, this.txtPcs, this.label15, this.txtRate, this.label22, this.txtItemRemarks, this.btnAdd,
+            this.DataGridView2, this.label29, this.cmbtaxtype, this.cmbTax1, this.cmbTax2, this.label21});
+            this.gbWork.Controls.Add(this.alstHaste);
+            this.label14.Location = new System.Drawing.Point(5, 314);
+            this.cmbGroup.Location = new System.Drawing.Point(5, 330);
+            this.cmbGroup.Size = new System.Drawing.Size(200, 21);
+            this.label12.Location = new System.Drawing.Point(5, 314);
+            this.label12.Size = new System.Drawing.Size(200, 15);
+            this.label12.Text = "Item(F3)";
+            this.alstItem.Location = new System.Drawing.Point(5, 330);
+            this.alstItem.Size = new System.Drawing.Size(200, 21);
+            this.label20.Location = new System.Drawing.Point(210, 314);
+            this.alstDesign.Location = new System.Drawing.Point(210, 330);
+            this.alstDesign.Size = new System.Drawing.Size(120, 21);
+            this.label26.Location = new System.Drawing.Point(335, 314);
+            this.label26.Name = "label26";
+            this.label26.Size = new System.Drawing.Size(80, 15);
+            this.label26.Text = "Colour";
+            this.txtColour.Location = new System.Drawing.Point(335, 330);
+            this.txtColour.Name = "txtColour";
+            this.txtColour.Size = new System.Drawing.Size(80, 20);
+            this.label13.Location = new System.Drawing.Point(420, 314);
+            this.txtPcs.Location = new System.Drawing.Point(420, 330);
+            this.txtPcs.Size = new System.Drawing.Size(60, 20);
+            this.label15.Location = new System.Drawing.Point(485, 314);
+            this.txtRate.Location = new System.Drawing.Point(485, 330);
+            this.txtRate.Size = new System.Drawing.Size(70, 20);
+            this.label22.Location = new System.Drawing.Point(560, 314);
+            this.label22.Size = new System.Drawing.Size(150, 15);
+            this.label22.Text = "Remarks";
+            this.label22.Visible = true;
+            this.txtItemRemarks.Location = new System.Drawing.Point(560, 330);
+            this.txtItemRemarks.Name = "txtItemRemarks";
+            this.txtItemRemarks.Size = new System.Drawing.Size(150, 20);
+            this.btnAdd.Location = new System.Drawing.Point(715, 326);
+            this.btnAdd.Size = new System.Drawing.Size(80, 27);
+            this.DataGridView2.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.DataGridView2.Location = new System.Drawing.Point(515, 22);
+            this.DataGridView2.Name = "DataGridView2";
+            this.DataGridView2.Size = new System.Drawing.Size(475, 288);
+            this.label29.Location = new System.Drawing.Point(5, 559);
+            this.label29.Name = "label29";
+            this.label29.Size = new System.Drawing.Size(60, 15);
+            this.label29.Text = "Tax Type";
+            this.cmbtaxtype.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbtaxtype.Location = new System.Drawing.Point(70, 556);
+            this.cmbtaxtype.Name = "cmbtaxtype";
+            this.cmbtaxtype.Size = new System.Drawing.Size(120, 21);
+            this.cmbTax1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbTax1.Location = new System.Drawing.Point(200, 556);
+            this.cmbTax1.Name = "cmbTax1";
+            this.cmbTax1.Size = new System.Drawing.Size(150, 21);
+            this.cmbTax2.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbTax2.Location = new System.Drawing.Point(360, 556);
+            this.cmbTax2.Name = "cmbTax2";
+            this.cmbTax2.Size = new System.Drawing.Size(150, 21);
+            this.label21.Location = new System.Drawing.Point(520, 559);
+            this.alstHaste.Location = new System.Drawing.Point(630, 556);
+            this.Load += new System.EventHandler(this.frmPurchaseReturnZALDANONew_Load);
+            this.Activated += new System.EventHandler(this.frmPurchaseReturnZALDANONew_Activated);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmPurchaseReturnZALDANONew_FormClosed);
+            this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.frmPurchaseReturnZALDANONew_KeyPress);
+            this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
+            this.alstCustomer.ShowList += this.alstCustomer_ShowList;
+            this.alstCustomer.SelIndexChanged += this.alstCustomer_SelIndexChanged;
+            this.alstCustomer.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.alstCustomer_KeyPress);
+            this.alstAgent.ShowList += this.alstAgent_ShowList;
+            this.alstDesign.ShowList += this.alstDesign_ShowList;
+            this.alstItem.ShowList += this.alstItem_ShowList;
+            this.alstItem.SelIndexChanged += this.alstItem_SelIndexChanged;
+            this.cmbsales.SelectedIndexChanged += new System.EventHandler(this.cmbsales_SelectedIndexChanged);
+            this.cmbtaxtype.SelectedIndexChanged += new System.EventHandler(this.cmbtaxtype_SelectedIndexChanged);
+            this.cmbInvType.SelectedIndexChanged += new System.EventHandler(this.cmbInvType_SelectedIndexChanged);
+            this.cmbTax1.SelectedIndexChanged += new System.EventHandler(this.cmbTax1_SelectedIndexChanged);
+            this.cmbTax2.SelectedIndexChanged += new System.EventHandler(this.cmbTax2_SelectedIndexChanged);
+            this.cmbPCSMtrs.SelectedIndexChanged += new System.EventHandler(this.cmbPCSMtrs_SelectedIndexChanged);
+            this.dataGridView1.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellEnter);
+            this.dataGridView1.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellValueChanged);
+            this.dataGridView1.CurrentCellChanged += new System.EventHandler(this.dataGridView1_CurrentCellChanged);
+            this.dataGridView1.DoubleClick += new System.EventHandler(this.dataGridView1_DoubleClick);
+            this.dataGridView1.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.dataGridView1_EditingControlShowing);
+            this.dataGridView1.UserDeletedRow += new System.Windows.Forms.DataGridViewRowEventHandler(this.dataGridView1_UserDeletedRow);
+            this.dataGridView1.UserDeletingRow += new System.Windows.Forms.DataGridViewRowCancelEventHandler(this.dataGridView1_UserDeletingRow);
+            this.DataGridView2.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.DataGridView2_CellClick);
+            this.DataGridView2.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.DataGridView2_CellEnter);
+            this.DataGridView2.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.DataGridView2_CellValueChanged);
+            this.dtpDate.ValueChanged += new System.EventHandler(this.dtpDate_ValueChanged);
+            this.txtBarCode.Leave += new System.EventHandler(this.txtBarCode_Leave);
+            this.txtColour.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtColour_KeyDown);
+            this.txtDeliveryAt.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtDeliveryAt_KeyDown);
+            this.txtDeliveryAt.TextChanged += new System.EventHandler(this.txtDeliveryAt_TextChanged);
+            this.txtInvNo.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtInvNo_KeyPress);
+            this.txtInvNo.TextChanged += new System.EventHandler(this.txtInvNo_TextChanged);
+            this.txtLrNo.Enter += new System.EventHandler(this.txtLrNo_Enter);
+            this.txtMeterQty.Enter += new System.EventHandler(this.txtMeterQty_Enter);
+            this.txtMeterQty.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtMeterQty_KeyPress);
+            this.txtPcs.TextChanged += new System.EventHandler(this.txtPcs_TextChanged);
+            this.txtTotal.TextChanged += new System.EventHandler(this.txtTotal_TextChanged);
+            this.txtTransport.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtTransport_KeyDown);
+            this.txtpymtdays.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtpymtdays_KeyPress);
+            // 
             // frmPurchaseReturnZALDANONew
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.BackColor = System.Drawing.Color.White;
-            this.ClientSize = new System.Drawing.Size(778, 496);
+            this.ClientSize = new System.Drawing.Size(1000, 640);
             this.Controls.Add(this.gbMain);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;

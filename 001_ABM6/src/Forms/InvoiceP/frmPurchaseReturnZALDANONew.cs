@@ -76,7 +76,7 @@ namespace ABM_6.Forms.InvoiceP
                 ObjInvoice.UserId__IM_UserId = Program.UserId;
                 ObjInvoice.Year__IM_Year = Program.CurrentYear;
 
-                Account ObjAccount = new Account();
+                ABM6_Account.Account ObjAccount = new ABM6_Account.Account();
 
                 // An empty supplier stops the build with nothing filled in beyond user and year,
                 // so callers cannot tell from this method alone whether the object is complete.

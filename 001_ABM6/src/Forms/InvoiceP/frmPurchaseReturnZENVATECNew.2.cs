@@ -510,7 +510,7 @@ namespace ABM_6.Forms.InvoiceP
                 cmbsales.Items.Clear();
                 string AccountId = "0";
                 AccountId = Program.oGlobal.PurchaseReturnedAcc.ToString();
-                List<Account> LstAccount = new List<Account>();
+                List<ABM6_Account.Account> LstAccount = new List<ABM6_Account.Account>();
                 LstAccount = Program.ObjAccountDL.ReadAccountAll(AccountId);
                 if (LstAccount.Count > 0)
                 {

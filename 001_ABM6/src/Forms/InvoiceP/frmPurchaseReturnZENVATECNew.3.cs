@@ -587,9 +587,9 @@ namespace ABM_6.Forms.InvoiceP
                 if (this.SaveFlag == "New")
                 {
                     // The objects created here and the locals selText and text are not used later.
-                    Challan challan = new Challan();
+                    ABM6_Challan.Defination.Challan challan = new ABM6_Challan.Defination.Challan();
                     ChallanTransaction challanTransaction = new ChallanTransaction();
-                    Item item = new Item();
+                    ABM6_Item.Item item = new ABM6_Item.Item();
                     string selText = this.alstItem.SelText;
                     string text = this.cmbGroup.Text;
                     // CurrentRow must not be null. If no row is selected, the indexer throws and
@@ -602,8 +602,8 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     PChallan pchallan = new PChallan();
                     ChallanTransaction challanTransaction = new ChallanTransaction();
-                    Item itemObj = new Item();
-                    Item objItem = Program.ObjItemDL.ReadItem((long)ItemId);
+                    ABM6_Item.Item itemObj = new ABM6_Item.Item();
+                    ABM6_Item.Item objItem = Program.ObjItemDL.ReadItem((long)ItemId);
                     this.alstItem.SelText = ((baseItem)objItem).Name__IM_ItemName;
                     this.alstItem.SelId = Convert.ToInt32(((baseItem)objItem).Id__IM_ItemId);
                     ItemGroup itemGroup = new ItemGroup();
@@ -677,7 +677,7 @@ namespace ABM_6.Forms.InvoiceP
             try
             {
                 ItemGroup objItemGrp = new ItemGroup();
-                Item objItem = new Item();
+                ABM6_Item.Item objItem = new ABM6_Item.Item();
                 int count = ObjlstChallanTran.Count;
                 for (int index1 = 0; index1 < count; ++index1)
                 {
@@ -692,7 +692,7 @@ namespace ABM_6.Forms.InvoiceP
                         int num1 = Convert.ToInt32(((baseChallan)ObjlstChallanTran[index1]).ItemDetail[num].ItemId__IT_ItemId.ToString());
                         // The group is resolved through the item's group number. This costs two
                         // reads per line.
-                        Item objItem1 = Program.ObjItemDL.ReadItem((long)num1);
+                        ABM6_Item.Item objItem1 = Program.ObjItemDL.ReadItem((long)num1);
                         int num2 = Convert.ToInt32(((baseItem)objItem1).GroupNo__IM_GrpNo.ToString());
                         ItemGroup objItemGrp1 = Program.ObjItemDL.ReadGrpItem((long)num2);
                         this.dataGridView1[1, num + 1].Value = (object)"1";

@@ -63,7 +63,7 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 //-------------------------------------
                 #endregion
-                List<Invoice> lstInvoice = new List<Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> lstInvoice = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (this.txtInvNo.Text == "")
                 {
@@ -655,7 +655,7 @@ namespace ABM_6.Forms.InvoiceP
             {
                 if (alstItem.SelId > 0)
                 {
-                    Item obj = new Item();
+                    ABM6_Item.Item obj = new ABM6_Item.Item();
 
                     // The selected item is read again so its current sale rate is used.
                     obj = Program.ObjItemDL.ReadItem((long.Parse(alstItem.SelId.ToString())));

@@ -89,7 +89,7 @@ namespace ABM_6.Forms.InvoiceP
                 // is, but rows 1 and 2 are still refreshed from txtTotal below.
                 if (plngAccount > 0)
                 {
-                    Account objAcc = new Account();
+                    ABM6_Account.Account objAcc = new ABM6_Account.Account();
                     objAcc = Program.ObjAccountDL.ReadAccountNew(plngAccount);
 
                     // int.Parse of the ToString() value throws if the agent id is not a whole

@@ -82,6 +82,10 @@ namespace ABM_6.Forms.InvoiceP
         private ObbeNix.WeldanoItemListGrid alstItem;
         private ObbeNix.ObbeNixGrid alstTransport;
 
+        // Columns by position: of the settlement grid DataGridView2, and col10, the line mark
+        // ("I") of the item grid.
+        enum CmpItemLinkenum { col0, col1, col2, col3, col4, col5, col6, col7, col8, col9, col10, col11 }
+
         private string LogMessage;
       /// <summary>
       /// These public fields can be set from outside the form, so their values can change without

@@ -150,7 +150,7 @@ namespace ABM_6.Forms.InvoiceP
                 cmbsales.Items.Clear();
                 string accid = "0";
                 accid = Program.oGlobal.PurchaseAcc.ToString();
-                List<Account> SalesAccountlist = new List<Account>();
+                List<ABM6_Account.Account> SalesAccountlist = new List<ABM6_Account.Account>();
                 SalesAccountlist = Program.ObjAccountDL.ReadAccountAll(accid);
                 if (SalesAccountlist.Count > 0)
                 {

@@ -308,7 +308,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 int cnt = ObjlstChallanTran.Count;
                 ItemGroup ObjItemGroup = new ItemGroup();
-                Item ItmList = new Item();
+                ABM6_Item.Item ItmList = new ABM6_Item.Item();
 
                 for (int i = 0; i < cnt; i++)
                 {

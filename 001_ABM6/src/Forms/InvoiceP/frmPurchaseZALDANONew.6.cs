@@ -284,7 +284,7 @@ namespace ABM_6.Forms.InvoiceP
                 txtRemarks.Text = ssChallan.Remarks1__IM_Remarks1;
 
                 ItemGroup objItemGroup = new ItemGroup();
-                Item objItem = new Item();
+                ABM6_Item.Item objItem = new ABM6_Item.Item();
                 
                 List<PChallanTransaction> lstInvChallanTran = new List<PChallanTransaction>();
                 // Transactions are read by strChallanId, not by the Id parameter.
@@ -534,7 +534,7 @@ namespace ABM_6.Forms.InvoiceP
             try
             {
                 cmbsales.Items.Clear();
-                List<Account> lst = new List<Account>();
+                List<ABM6_Account.Account> lst = new List<ABM6_Account.Account>();
 
                 lst = Program.ObjAccountDL.ReadAccountSales(Program.oGlobal.GrpPurchase.ToString(), SalesId1, SalesId2);
 
@@ -578,7 +578,7 @@ namespace ABM_6.Forms.InvoiceP
                 long Id = Convert.ToInt64(SalesAccId.ToString());
                 int indexacc = 0;
 
-                List<Account> ObjLst = new List<Account>();
+                List<ABM6_Account.Account> ObjLst = new List<ABM6_Account.Account>();
 
                 ObjLst = Program.ObjAccountDL.ReadTax1Acc(TaxTypeId, Per, VatType);
 
@@ -628,7 +628,7 @@ namespace ABM_6.Forms.InvoiceP
                 long Id = Convert.ToInt64(SalesAccId.ToString());
                 int indexacc = 0;
 
-                List<Account> ObjLst = new List<Account>();
+                List<ABM6_Account.Account> ObjLst = new List<ABM6_Account.Account>();
 
                 ObjLst = Program.ObjAccountDL.ReadTax2Acc(TaxTypeId, VatType);
 

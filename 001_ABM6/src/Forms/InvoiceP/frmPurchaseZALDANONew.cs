@@ -23,6 +23,11 @@ namespace ABM_6.Forms.InvoiceP
         public string strChallanId = "";
         public string DirectFlag = "F";
         public int SelectedChallanNo = 0;
+        private string LogMessage;
+        public int IntRow;
+        public long GvId;
+        public long ItemId;
+        public int GrpId;
         baseAccount ObjAccount = new baseAccount();
         Purchase ObjInvoice = new Purchase();
         PurchaseDL ObjPurchaseDL = new PurchaseDL(Program.MyCmp2, Program.oGlobal);

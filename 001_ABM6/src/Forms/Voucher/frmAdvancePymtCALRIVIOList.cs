@@ -78,6 +78,8 @@ namespace ABM_6.Forms.Voucher
                             strEDate = objToDateReceived.ToString("yyyy-MM-dd");
                             ObjInvoiceFilter.ToDate = objToDateReceived;
                         ObjInvoiceFilter.TransportId = alstvehicleNo.SelId;
+                        // 1 reads the advances of every order (ReadALL_Advance); the entry books each against one.
+                        ObjInvoiceFilter.OrderId = 1;
 
 
                     // A leading "0" marks the ALL entry of Fill_ComboTypeOfAdvance; it becomes an

@@ -365,6 +365,8 @@ namespace ABM_6.Forms.Voucher
 
                 Filter ObjFilter = new Filter();
                 ObjFilter.EditId = ExpenseId;
+                // The voucher is booked against an order: 1 reads it whatever its order (ReadALL_Advance).
+                ObjFilter.OrderId = 1;
 
                 objAVoucherDL.ReadALL_Advance(ObjFilter, ref dt);
                 // Row 0 is assumed to exist. An ExpenseId with no matching voucher throws here,

@@ -2059,7 +2059,7 @@ namespace ABM_6.Forms.Voucher
             {
                 string CAcc = "";
                 CAcc = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "ReceiptNew", "Group4", "");
-                long AccId = long.Parse(ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "ReceiptNew", "Account4", "").ToString());
+                long AccId = long.Parse(ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "ReceiptNew", "Account4", "0").ToString());
 
                 alstAccount4.X_Axis = gbWork.Location.X + 360;
                 alstAccount4.Y_Axis = gbWork.Location.Y + 125;

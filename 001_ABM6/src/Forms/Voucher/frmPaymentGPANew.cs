@@ -1909,9 +1909,8 @@ namespace ABM_6.Forms.Voucher
               
                 Str = INIAccess.INIRead(Program.oGlobal.CompanyIni, "PaymentAgencyNew", "Group2", "");
 
-                // long.Parse throws on an empty INI value. When that happens the list setup below
-                // this line is skipped.
-                Id = long.Parse(INIAccess.INIRead(Program.oGlobal.CompanyIni, "PaymentAgencyNew", "Account2", "").ToString());
+                // A missing INI value reads as 0: no default account.
+                Id = long.Parse(INIAccess.INIRead(Program.oGlobal.CompanyIni, "PaymentAgencyNew", "Account2", "0").ToString());
                 alstAccount2.X_Axis = gbWork.Location.X + 355;
                 alstAccount2.Y_Axis = gbWork.Location.Y + 140;
                 alstAccount2.W_Width = 300;
@@ -1967,7 +1966,7 @@ namespace ABM_6.Forms.Voucher
                 long Id;
 
                 Str = INIAccess.INIRead(Program.oGlobal.CompanyIni, "PaymentAgencyNew", "Group3", "");
-                Id = long.Parse(INIAccess.INIRead(Program.oGlobal.CompanyIni, "PaymentAgencyNew", "Account3", "").ToString());
+                Id = long.Parse(INIAccess.INIRead(Program.oGlobal.CompanyIni, "PaymentAgencyNew", "Account3", "0").ToString());
 
                 alstAccount3.X_Axis = gbWork.Location.X + 355;
                 alstAccount3.Y_Axis = gbWork.Location.Y + 165;

@@ -238,7 +238,7 @@ namespace ABM_6.Reports.MISAccount
             string mquery = "";
            
                 mquery = mquery + " select AM.AM_AccName CustName ,S.AM_AccName SalesAccName ,sum(IT_Pcs) Pcs,sum(IT_Mtrs) Mtrs,IM.*,if(IM_Suffix='SR','Sales Return','Sales') VType " + System.Environment.NewLine +
-                                           "  from invoice_master IM ,invoice_transaction  IT,account_master AM,account_master S  " + System.Environment.NewLine +
+                                           "  from invoice_master IM ,invoice_transaction  IT,account_master AM left join account_detail AD on AD.AD_AccId = AM.AM_AccId,account_master S  " + System.Environment.NewLine +
                                            " where IM.IM_Id = IT.IT_Id and AM.AM_AccId = IM.IM_CustId and IM.IM_Prefix != 'AC' and S.AM_AccId = IM.IM_SalesAccId " + System.Environment.NewLine;
                 if (rdSR.Checked)
                 {
@@ -348,7 +348,7 @@ namespace ABM_6.Reports.MISAccount
             string mquery = "";
 
             mquery = mquery + " select AM.AM_AccName CustName,S.AM_AccName SalesAccName ,sum(IT_Pcs) Pcs,sum(IT_Mtrs) Mtrs,IM.*,if(IM_Suffix='PR','Purchase Return','Purchase') VType " + System.Environment.NewLine +
-                                       "  from purchase_master IM ,purchase_transaction  IT,account_master AM,account_master S  " + System.Environment.NewLine +
+                                       "  from purchase_master IM ,purchase_transaction  IT,account_master AM left join account_detail AD on AD.AD_AccId = AM.AM_AccId,account_master S  " + System.Environment.NewLine +
                                        " where IM.IM_Id = IT.IT_Id and AM.AM_AccId = IM.IM_CustId  and S.AM_AccId = IM.IM_SalesAccId " + System.Environment.NewLine;
                 if (rdPR.Checked)
                 {

@@ -61,7 +61,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (Str1.ToString() == "T")
                     {
-                        Forms.Invoice.frmInvoiceMultiType frm = new Forms.Invoice.frmInvoiceMultiType();
+                        Forms.Invoice.frmInvoiceMultiTypeNew frm = new Forms.Invoice.frmInvoiceMultiTypeNew();
                         frm.ShowDialog();
                         itemType = frm.item;
                         ReportNameInvoice = frm.ReportNameInvoice;
@@ -260,7 +260,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (Str1.ToString() == "T")
                     {
-                        Forms.Invoice.frmInvoiceMultiType frm = new Forms.Invoice.frmInvoiceMultiType();
+                        Forms.Invoice.frmInvoiceMultiTypeNew frm = new Forms.Invoice.frmInvoiceMultiTypeNew();
                         frm.ShowDialog();
                         itemType = frm.item;
                         ReportNameInvoice = frm.ReportNameInvoice;
@@ -967,7 +967,7 @@ namespace ABM_6.Forms.GInvoice
                                 // UpdateAFlag is set to "F" before the commission form opens.
                                 UpdateAFlag = "F";
 
-                                Forms.Commission.frmGAgentcommNew FRM = new Forms.Commission.frmGAgentcommNew();
+                                Forms.Invoice.frmAgentcommNew FRM = new Forms.Invoice.frmAgentcommNew();
                                 FRM.DirectFlag = "T";
                                 FRM.strChallanId = strgroupId;
                                 FRM.AgentId = alstagent.SelId;
