@@ -144,7 +144,7 @@ namespace IxveRix.DataLayer
 
                     }
                     // An HSN id stored on the order line has priority. The item's HSN master id
-                    // and code are used only when the line has none.
+                    // is used only when the line has none; the code shown is the item's.
                     if (oInvTr.HSNId__IT_HSNId == 0)
                     {
                         if ((dt["HM_Id"] != null) && (dt["HM_Id"].ToString() != ""))
@@ -152,12 +152,8 @@ namespace IxveRix.DataLayer
                             oInvTr.HSNId__IT_HSNId = long.Parse(dt["HM_Id"].ToString());
 
                         }
-                        oInvTr.HSNCode = dt["HM_HSNCode"].ToString();
                     }
-                    else
-                    {
-                        oInvTr.HSNId__IT_HSNId = 0;
-                    }
+                    oInvTr.HSNCode = dt["HM_HSNCode"].ToString();
                     oInvTr.Packing__IT_Packing = Convert.ToDouble(dt["IT_Packing"].ToString());
                     oInvTr.Cut__IT_Cut = Convert.ToDouble(dt["IT_Cut"].ToString());
                     oInvTr.InvRemarks = dt["InvRemarks"].ToString();

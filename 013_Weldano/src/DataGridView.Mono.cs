@@ -36,6 +36,40 @@ namespace Weldano
             if (RemoveEditingRow != null && PrepareEditingRow != null)
                 harmony.Patch(AccessTools.Method(typeof(DataGridViewRowCollection), "Clear"),
                     postfix: new HarmonyMethod(typeof(MonoDataGridView), nameof(NewRowMadeAfresh)));
+            harmony.Patch(AccessTools.Method(typeof(DataGridViewColumnCollection), "get_Item", new[] { typeof(string) }),
+                prefix: new HarmonyMethod(typeof(MonoDataGridView), nameof(ColumnByNameAnyCase)));
+            harmony.Patch(AccessTools.Method(typeof(DataGridViewColumnCollection), "Contains", new[] { typeof(string) }),
+                prefix: new HarmonyMethod(typeof(MonoDataGridView), nameof(ContainsNameAnyCase)));
+            harmony.Patch(AccessTools.Method(typeof(DataGridView), "get_Item", new[] { typeof(string), typeof(int) }),
+                prefix: new HarmonyMethod(typeof(MonoDataGridView), nameof(CellByColumnNameAnyCase)));
+        }
+
+        // .NET finds a column by its name in any case (a screen writes grid["IM_ItemiD", row] into
+        // the column IM_ItemId); Mono only by the very same spelling, and the cell asked for so was
+        // out of range. Under Mono a column is found by its name in any case too.
+        static bool ColumnByNameAnyCase(DataGridViewColumnCollection __instance, string columnName, ref DataGridViewColumn __result)
+        {
+            __result = null;
+            foreach (DataGridViewColumn col in __instance)
+                if (string.Compare(col.Name, columnName, true, System.Globalization.CultureInfo.InvariantCulture) == 0)
+                {
+                    __result = col;
+                    break;
+                }
+            return false;
+        }
+
+        static bool ContainsNameAnyCase(DataGridViewColumnCollection __instance, string columnName, ref bool __result)
+        {
+            __result = __instance[columnName] != null;
+            return false;
+        }
+
+        static bool CellByColumnNameAnyCase(DataGridView __instance, string columnName, int rowIndex, ref DataGridViewCell __result)
+        {
+            DataGridViewColumn col = __instance.Columns[columnName];
+            __result = __instance[col == null ? -1 : col.Index, rowIndex];
+            return false;
         }
 
         static bool IsNewRow(DataGridViewCell cell, int rowIndex)
@@ -66,7 +100,8 @@ namespace Weldano
             // The rest of SetValue, as for an unbound cell.
             object old = __instance.Value;
             CellValue.SetValue(__instance, value);
-            __result = !(ReferenceEquals(old, value) && Equals(old, value));
+            // As .NET: only a value that differs (by Equals) raises CellValueChanged.
+            __result = !Equals(old, value);
             if (__result)
             {
                 RaiseCellValueChanged.Invoke(__instance, new object[] { new DataGridViewCellEventArgs(__instance.ColumnIndex, __instance.RowIndex) });

@@ -60,9 +60,9 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         /// <summary>Opens the workbook file Filename; Save writes back to it. The other arguments are not used.</summary>
-        public Workbook Open(string Filename, object UpdateLinks, object ReadOnly, object Format, object Password,
-            object WriteResPassword, object IgnoreReadOnlyRecommended, object Origin, object Delimiter, object Editable,
-            object Notify, object Converter, object AddToMru, object Local, object CorruptLoad)
+        public Workbook Open(string Filename, object UpdateLinks = null, object ReadOnly = null, object Format = null, object Password = null,
+            object WriteResPassword = null, object IgnoreReadOnlyRecommended = null, object Origin = null, object Delimiter = null, object Editable = null,
+            object Notify = null, object Converter = null, object AddToMru = null, object Local = null, object CorruptLoad = null)
         {
             Workbook book = new Workbook(new ExcelPackage(new FileInfo(Filename)));
             open.Add(book);
@@ -137,7 +137,10 @@ namespace Microsoft.Office.Interop.Excel
             this.book = book;
         }
 
-        /// <summary>The sheet at a 1-based position, or with the given name.</summary>
+        /// <summary>The sheet at a 1-based position, or with the given name (also as get_Item, as callers name it).</summary>
+        public object get_Item(object Index) { return this[Index]; }
+
+        [System.Runtime.CompilerServices.IndexerName("Sheet")]
         public object this[object Index]
         {
             get

@@ -78,7 +78,7 @@ namespace ABM6_Account.DataLayer
         /// </summary>
         public void ReadAllAccountByGroupNo_Datatable_MIS(Int64 AccId, string GrpIds,
             string MainParty, string PartyId, ref DataTable dt,
-            string City, string State, string Brand, string Area, string AgentId)
+            string City = "", string State = "", string Brand = "", string Area = "", string AgentId = "")
         {
             try
             {

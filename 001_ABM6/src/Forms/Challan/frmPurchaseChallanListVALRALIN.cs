@@ -2165,7 +2165,7 @@ namespace ABM_6.Forms.Challan
                     return;
                 }
 
-                ABM_6.Forms.InvoiceP.frmPurchaseNew frm = new ABM_6.Forms.InvoiceP.frmPurchaseNew();
+                ABM_6.Forms.InvoiceP.frmPurchaseNewVALRALIN frm = new ABM_6.Forms.InvoiceP.frmPurchaseNewVALRALIN();
                  frm.SaveFlag = "New";
                 frm.Flag = "N";
                 frm.strChallanId = strInvoicesList;

@@ -551,7 +551,7 @@ namespace ABM_6.Forms.GInvoice
                 List<AmisysItem> items = new List<AmisysItem>();
                 for (int i = 0; i < KWList.Count; i++)
                 {
-                    items.Add(new AmisysItem(KWList[i].KeyValue, KWList[i].GrpNo));
+                    items.Add(new AmisysItem(KWList[i].KeyValue__Z_KeyValue, KWList[i].GrpNo__Z_GrpNo));
                 }
 
                 oFrmList.Myitems = items;
@@ -643,7 +643,7 @@ namespace ABM_6.Forms.GInvoice
                     {
                         if (WINAppExe.ToString() == "T")
                         {
-                            frmInvoiceMultiType frm = new frmInvoiceMultiType();
+                            Forms.Invoice.frmInvoiceMultiTypeNew frm = new Forms.Invoice.frmInvoiceMultiTypeNew();
                             frm.ShowDialog();
                             itemType = frm.item;
                             ReportNameInvoice = frm.ReportNameInvoice;
@@ -690,13 +690,13 @@ namespace ABM_6.Forms.GInvoice
                            
                                 Originaldup = itemType[m].ToString();
                                 
-                                Success = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(SelID, Originaldup, combotext, PrintFlag, WITHRATE);
+                                Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(SelID, Originaldup, combotext, PrintFlag, WITHRATE);
                             
                         }
                     }
                     else
                     {
-                        Success = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(SelID, Originaldup, combotext, PrintFlag, WITHRATE);
+                        Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(SelID, Originaldup, combotext, PrintFlag, WITHRATE);
                     }
                 }
 
@@ -854,7 +854,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (WINAppExe.ToString() == "T")
                     {
-                        frmInvoiceMultiType frm = new frmInvoiceMultiType();
+                        Forms.Invoice.frmInvoiceMultiTypeNew frm = new Forms.Invoice.frmInvoiceMultiTypeNew();
                         frm.ShowDialog();
                         itemType = frm.item;
                         ReportNameInvoice = frm.ReportNameInvoice;
@@ -910,13 +910,13 @@ namespace ABM_6.Forms.GInvoice
                            
                                 Originaldup = itemType[m].ToString();
                                 
-                                Success = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(SelID, Originaldup, combotext, PrintFlag, WITHRATE);
+                                Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(SelID, Originaldup, combotext, PrintFlag, WITHRATE);
                             
                         }
                     }
                     else
                     {
-                        Success = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(SelID, Originaldup, combotext, PrintFlag, WITHRATE);
+                        Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(SelID, Originaldup, combotext, PrintFlag, WITHRATE);
                     }
                 }
 

@@ -16,49 +16,6 @@ namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoiceBarcodeList : Form
     {
-        public long GvId;
-
-        public int intRow;
-
-        private string LogMessage;
-
-        private DataGridView dataGridView1;
-
-        private TextBox txtInvoiceNo;
-
-        private CheckBox chkPrintPreview;
-
-        private ComboBox cmbPrintList;
-
-        private CheckBox chkSelectAll;
-
-        private Button BtnUpAComm;
-
-        private TextBox txtAgnetCommPer;
-
-        private TextBox txtSerch;
-
-        private CheckBox chkShowreference;
-
-        private ObbeNixGrid alstagent;
-
-        private CheckBox chkWithPymtDays;
-
-        private CheckBox ChkWithAddress;
-
-        private AmisysPeriodL.AmisysPeriodL amPeriod;
-
-        private CheckBox chkEmail;
-
-        public string UpdateAFlag;
-
-        private ToolTip DescTip;
-
-        public string FilterFlag;
-
-        private string MailId;
-
-        private DataTable dt;
 
         private void btnPrint_Click(object sender, EventArgs e)
         {
@@ -179,8 +136,8 @@ namespace ABM_6.Forms.GInvoice
                     // Drops the trailing comma that the loop above adds after every id.
                     str = str.Substring(0, str.Length - 1);
                 }
-                List<Account> accounts = new List<Account>();
-                List<Invoice> invoices = new List<Invoice>();
+                List<ABM6_Account.Account> accounts = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> invoices = new List<ABM6_Invoice.Defination.Invoice>();
                 if (str != "")
                 {
                     invoices = Program.ObjInvoiceDL.ReadAll_SelectedCustomerNum(ref accounts, str);
@@ -600,7 +557,7 @@ namespace ABM_6.Forms.GInvoice
                             // is shown modeless under the same MDI parent, so this screen stays
                             // usable.
                             this.UpdateAFlag = "F";
-                            Commission.frmGAgentcommNew frmGAgentcommNew = new Commission.frmGAgentcommNew()
+                            ABM_6.Forms.Invoice.frmAgentcommNew frmGAgentcommNew = new ABM_6.Forms.Invoice.frmAgentcommNew()
                             {
                                 DirectFlag = "T",
                                 strChallanId = selectedPaidInvoices,

@@ -853,7 +853,7 @@ namespace ABM_6.Forms.GInvoice
                 // The staging table is cleared and then refilled with the selected ids, in that
                 // order, before the report reads it.
                 hh = Program.ObjInvoiceDL.Delete_rpt_invoice(0);
-                Invoice Inv1 = new Invoice();
+                ABM6_Invoice.Defination.Invoice Inv1 = new ABM6_Invoice.Defination.Invoice();
                 // An InvTypeOption missing from the company INI file comes back as an empty
                 // string.
                 InvTypeOption = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "InvTypeOption", "");

@@ -169,7 +169,7 @@ namespace ABM_6.Forms.GInvoice
                         // invoice id list, the agent and DirectFlag "T", and opens as a non-modal
                         // MDI child.
                         UpdateAFlag = "F";
-                        new ABM_6.Forms.Commission.frmGAgentcommNew()
+                        new ABM_6.Forms.Invoice.frmAgentcommNew()
                         {
                             DirectFlag = "T",
                             strChallanId = invids,

@@ -441,7 +441,7 @@ namespace ABM_6.Forms.GInvoice
                             // e-way bill number are sent for PDF generation.
                             if (File.Exists(PDFPath))
                             {
-                                Process.Start(PDFPath);
+                                System.Diagnostics.Process.Start(PDFPath);
                             }
                             else
                             {
@@ -618,7 +618,7 @@ namespace ABM_6.Forms.GInvoice
                     MessageBox.Show("Please Select Agent", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning); alstagent.Focus(); return;
                 }
 
-                Invoice ObjInv = new Invoice();
+                ABM6_Invoice.Defination.Invoice ObjInv = new ABM6_Invoice.Defination.Invoice();
                 int dataGridViewRowscount = dataGridView1.Rows.Count - 1;
                 int Selected = 0;
                 string strRefIds = ""; Int64 StrRefId = 0;
@@ -850,28 +850,28 @@ namespace ABM_6.Forms.GInvoice
                     if (objAcc.AccDetails.CtChk1__AD_CtChk1 == 'T' && objAcc.AccDetails.CtMob1__AD_CtMob1 != "")
                     {
                         whatsupUrl = "https://web.whatsapp.com/send/?app_absent=1&phone=91" + objAcc.AccDetails.CtMob1__AD_CtMob1 + "&text=" + MessageText1;
-                        Process.Start(whatsupUrl);
+                        System.Diagnostics.Process.Start(whatsupUrl);
                         CustCont = CustCont + 1;
                     }
 
                     if (objAcc.AccDetails.CtChk2__AD_CtChk2 == 'T' && objAcc.AccDetails.CtMob2__AD_CtMob2 != "")
                     {
                         whatsupUrl = "https://web.whatsapp.com/send/?app_absent=1&phone=91" + objAcc.AccDetails.CtMob2__AD_CtMob2 + "&text=" + MessageText1;
-                        Process.Start(whatsupUrl);
+                        System.Diagnostics.Process.Start(whatsupUrl);
                         CustCont = CustCont + 1;
                     }
 
                     if (objAcc.AccDetails.CtChk3__AD_CtChk3 == 'T' && objAcc.AccDetails.CtMob3__AD_CtMob3 != "")
                     {
                         whatsupUrl = "https://web.whatsapp.com/send/?app_absent=1&phone=91" + objAcc.AccDetails.CtMob3__AD_CtMob3 + "&text=" + MessageText1;
-                        Process.Start(whatsupUrl);
+                        System.Diagnostics.Process.Start(whatsupUrl);
                         CustCont = CustCont + 1;
                     }
                     // When no contact qualifies, the chat opens without a phone number.
                     if (CustCont == 0)
                     {
                         whatsupUrl = "https://web.whatsapp.com/send/?app_absent=1&text=" + MessageText1;
-                        Process.Start(whatsupUrl);
+                        System.Diagnostics.Process.Start(whatsupUrl);
                     }
                 }
                 else

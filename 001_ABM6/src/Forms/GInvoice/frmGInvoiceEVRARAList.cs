@@ -159,7 +159,7 @@ namespace ABM_6.Forms.GInvoice
                     return;
                 }
                 // An invoice with a commission id above zero can't be edited here.
-                if (Convert.ToInt64(dataGridView1["IM_CommId", intRow].Value.ToString()) > 0)
+                if (Convert.ToInt64(dataGridView1["AgentCommId", intRow].Value.ToString()) > 0)
                 {
                     MessageBox.Show(" You can not  Edit This Record", "Message", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
@@ -186,7 +186,7 @@ namespace ABM_6.Forms.GInvoice
                 }
                 string InvNo = dataGridView1["IM_StrInvNo", intRow].Value.ToString();
                 Program.oGlobal.objLog.WriteLog("Edit Id : " + GvId + " and  InvNo : " + InvNo + "");
-                frmGInvoiceEVRARANew frmInvoiceNew = new frmGInvoiceEVRARANew();
+                frmGInvoiceNew frmInvoiceNew = new frmGInvoiceNew();
                 frmInvoiceNew.SaveFlag = "Edit";
                 frmInvoiceNew.Flag = "N";
                 frmInvoiceNew.GvId = Convert.ToInt64(GvId.ToString());

@@ -195,7 +195,7 @@ namespace ABM_6.Forms.GInvoice
                 List<AmisysItem> itms = new List<AmisysItem>();
                 for (int i = 0; i < items.Count; i++)
                 {
-                    itms.Add(new AmisysItem(items[i].KeyValue, items[i].GrpNo));
+                    itms.Add(new AmisysItem(items[i].KeyValue__Z_KeyValue, items[i].GrpNo__Z_GrpNo));
 
                 }
                 oFrm.Myitems = itms;
@@ -292,7 +292,7 @@ namespace ABM_6.Forms.GInvoice
                     // and report names in a dialog. An empty pick cancels the print.
                     if (Ischkrpttypeoption.ToString() == "T")
                     {
-                        frmInvoiceMultiType fmrtype = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew fmrtype = new frmInvoiceMultiTypeNew();
                         fmrtype.ShowDialog();
                         this.itemType = fmrtype.item;
                         this.ReportNameInvoice = fmrtype.ReportNameInvoice;
@@ -491,7 +491,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (Ischkrpttypeoption.ToString() == "T")
                     {
-                        frmInvoiceMultiType fmrtype = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew fmrtype = new frmInvoiceMultiTypeNew();
                         fmrtype.ShowDialog();
                         this.itemType = fmrtype.item;
                         this.ReportNameInvoice = fmrtype.ReportNameInvoice;
@@ -853,7 +853,7 @@ namespace ABM_6.Forms.GInvoice
 
                         // The output line starts with the mobile number and a comma, followed by
                         // the message text.
-                        Smsnumber = oclList[k].AccDetails.Mobile1.ToString() + ",";
+                        Smsnumber = oclList[k].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
                         start = true;
                         // Each pass copies the text before the next '@', then swaps in the value
                         // for the placeholder that runs up to the next space. For example, "Bill
@@ -873,17 +873,17 @@ namespace ABM_6.Forms.GInvoice
                                 SMS_Word = SMS_Tamplate2.Substring(0, ifound);
                                 if (SMS_Word == "@Invno")
                                 {
-                                    Smsnumber = Smsnumber + oInvoicelist[k].InvoiceNumber.ToString() + " ";
+                                    Smsnumber = Smsnumber + oInvoicelist[k].InvoiceNumber__IM_InvoiceNo.ToString() + " ";
                                     SMS_Tamplate2 = SMS_Tamplate2.Substring(ifound);
                                 }
                                 else if (SMS_Word == "@Invdate")
                                 {
-                                    Smsnumber = Smsnumber + oInvoicelist[k].Date.ToShortDateString() + " ";
+                                    Smsnumber = Smsnumber + oInvoicelist[k].Date__IM_Date.ToShortDateString() + " ";
                                     SMS_Tamplate2 = SMS_Tamplate2.Substring(ifound);
                                 }
                                 else if (SMS_Word == "@invamt")
                                 {
-                                    Smsnumber = Smsnumber + oInvoicelist[k].BillAmt.ToString() + " ";
+                                    Smsnumber = Smsnumber + oInvoicelist[k].BillAmt__IM_BillAmt.ToString() + " ";
                                     SMS_Tamplate2 = SMS_Tamplate2.Substring(ifound);
                                 }
                                 // @Cmpname is filled only when it is the whole remaining template,
@@ -925,7 +925,7 @@ namespace ABM_6.Forms.GInvoice
 
                         // The file name is company code, timestamp and invoice number, for example
                         // "C1_<timestamp>_45.csv".
-                        string Myfilepath = strPath + "SMS\\" + Program.CmpCode.ToString() + "_" + csvLog + "_" + oInvoicelist[k].InvNo.ToString() + ".csv";
+                        string Myfilepath = strPath + "SMS\\" + Program.CmpCode.ToString() + "_" + csvLog + "_" + oInvoicelist[k].InvNo__IM_InvNo.ToString() + ".csv";
 
                         // FileMode.Create overwrites a file of the same name.
                         FileStream fileStream = new FileStream(Myfilepath, FileMode.Create, FileAccess.Write);

@@ -340,7 +340,7 @@ namespace ABM_6.Forms.GInvoice
                 #endregion
                 #region SectonB Editting for check box
 
-                List<Account> lstAccount = new List<Account>();
+                List<ABM6_Account.Account> lstAccount = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> lstInvoice = new List<ABM6_Invoice.Defination.Invoice>();
                 if (strIds1 != "")
                 {
@@ -362,29 +362,29 @@ namespace ABM_6.Forms.GInvoice
                         // These checks only test whether the account has any mobile number at all;
                         // the joined string is never dialled. Each number is sent to separately
                         // below.
-                        if (lstAccount[i].AccDetails.CtMob1 != null && lstAccount[i].AccDetails.CtMob1.ToString() != "")
+                        if (lstAccount[i].AccDetails.CtMob1__AD_CtMob1 != null && lstAccount[i].AccDetails.CtMob1__AD_CtMob1.ToString() != "")
                         {
-                            sMobile = lstAccount[i].AccDetails.CtMob1.ToString();
+                            sMobile = lstAccount[i].AccDetails.CtMob1__AD_CtMob1.ToString();
 
                         }
-                        if (lstAccount[i].AccDetails.CtMob2 != null && lstAccount[i].AccDetails.CtMob2.ToString() != "")
+                        if (lstAccount[i].AccDetails.CtMob2__AD_CtMob2 != null && lstAccount[i].AccDetails.CtMob2__AD_CtMob2.ToString() != "")
                         {
-                            sMobile = sMobile + lstAccount[i].AccDetails.CtMob2.ToString();
+                            sMobile = sMobile + lstAccount[i].AccDetails.CtMob2__AD_CtMob2.ToString();
 
                         }
-                        if (lstAccount[i].AccDetails.CtMob3 != null && lstAccount[i].AccDetails.CtMob3.ToString() != "")
+                        if (lstAccount[i].AccDetails.CtMob3__AD_CtMob3 != null && lstAccount[i].AccDetails.CtMob3__AD_CtMob3.ToString() != "")
                         {
-                            sMobile = sMobile + lstAccount[i].AccDetails.CtMob3.ToString();
+                            sMobile = sMobile + lstAccount[i].AccDetails.CtMob3__AD_CtMob3.ToString();
 
                         }
-                        if (lstAccount[i].AccDetails.CtMob4 != null && lstAccount[i].AccDetails.CtMob4.ToString() != "")
+                        if (lstAccount[i].AccDetails.CtMob4__AD_CtMob4 != null && lstAccount[i].AccDetails.CtMob4__AD_CtMob4.ToString() != "")
                         {
-                            sMobile = sMobile + lstAccount[i].AccDetails.CtMob4.ToString();
+                            sMobile = sMobile + lstAccount[i].AccDetails.CtMob4__AD_CtMob4.ToString();
 
                         }
-                        if (lstAccount[i].AccDetails.CtMob5 != null && lstAccount[i].AccDetails.CtMob5.ToString() != "")
+                        if (lstAccount[i].AccDetails.CtMob5__AD_CtMob5 != null && lstAccount[i].AccDetails.CtMob5__AD_CtMob5.ToString() != "")
                         {
-                            sMobile = sMobile + lstAccount[i].AccDetails.CtMob5.ToString();
+                            sMobile = sMobile + lstAccount[i].AccDetails.CtMob5__AD_CtMob5.ToString();
 
                         }
 
@@ -398,40 +398,40 @@ namespace ABM_6.Forms.GInvoice
                         }
 
                         SmsVariable SmsVarible = new SmsVariable();
-                        SmsVarible.Prefix = lstInvoice[i].Prefix;
-                        SmsVarible.InvNo = lstInvoice[i].InvNo;
-                        SmsVarible.InvoiceNo = lstInvoice[i].InvoiceNumber;
-                        SmsVarible.InvDate = lstInvoice[i].Date;
-                        SmsVarible.LrNo = lstInvoice[i].LRNo;
-                        SmsVarible.LrDate = lstInvoice[i].LRDate;
-                        SmsVarible.Amount = lstInvoice[i].BillAmt;
+                        SmsVarible.Prefix = lstInvoice[i].Prefix__IM_Prefix;
+                        SmsVarible.InvNo = lstInvoice[i].InvNo__IM_InvNo;
+                        SmsVarible.InvoiceNo = lstInvoice[i].InvoiceNumber__IM_InvoiceNo;
+                        SmsVarible.InvDate = lstInvoice[i].Date__IM_Date;
+                        SmsVarible.LrNo = lstInvoice[i].LRNo__IM_LRNo;
+                        SmsVarible.LrDate = lstInvoice[i].LRDate__IM_LRDate;
+                        SmsVarible.Amount = lstInvoice[i].BillAmt__IM_BillAmt;
                         SmsVarible.TransportName = lstInvoice[i].TransportName;
                         SmsVarible.CustName = lstInvoice[i].CustName;
                         SmsVarible.AgentName = lstInvoice[i].AgentName;
-                        if (lstAccount[i].AccDetails.CtMob1 != null && lstAccount[i].AccDetails.CtMob1.ToString() != "")
+                        if (lstAccount[i].AccDetails.CtMob1__AD_CtMob1 != null && lstAccount[i].AccDetails.CtMob1__AD_CtMob1.ToString() != "")
                         {
-                            sMobile = lstAccount[i].AccDetails.CtMob1.ToString();
-                            Send_Message(SMSDesc, sMobile, lstInvoice[i].InvNo.ToString(), SmsVarible);
+                            sMobile = lstAccount[i].AccDetails.CtMob1__AD_CtMob1.ToString();
+                            Send_Message(SMSDesc, sMobile, lstInvoice[i].InvNo__IM_InvNo.ToString(), SmsVarible);
                         }
-                        if (lstAccount[i].AccDetails.CtMob2 != null && lstAccount[i].AccDetails.CtMob2.ToString() != "")
+                        if (lstAccount[i].AccDetails.CtMob2__AD_CtMob2 != null && lstAccount[i].AccDetails.CtMob2__AD_CtMob2.ToString() != "")
                         {
-                            sMobile = lstAccount[i].AccDetails.CtMob2.ToString();
-                            Send_Message(SMSDesc, sMobile, lstInvoice[i].InvNo.ToString(), SmsVarible);
+                            sMobile = lstAccount[i].AccDetails.CtMob2__AD_CtMob2.ToString();
+                            Send_Message(SMSDesc, sMobile, lstInvoice[i].InvNo__IM_InvNo.ToString(), SmsVarible);
                         }
-                        if (lstAccount[i].AccDetails.CtMob3 != null && lstAccount[i].AccDetails.CtMob3.ToString() != "")
+                        if (lstAccount[i].AccDetails.CtMob3__AD_CtMob3 != null && lstAccount[i].AccDetails.CtMob3__AD_CtMob3.ToString() != "")
                         {
-                            sMobile = lstAccount[i].AccDetails.CtMob3.ToString();
-                            Send_Message(SMSDesc, sMobile, lstInvoice[i].InvNo.ToString(), SmsVarible);
+                            sMobile = lstAccount[i].AccDetails.CtMob3__AD_CtMob3.ToString();
+                            Send_Message(SMSDesc, sMobile, lstInvoice[i].InvNo__IM_InvNo.ToString(), SmsVarible);
                         }
-                        if (lstAccount[i].AccDetails.CtMob4 != null && lstAccount[i].AccDetails.CtMob4.ToString() != "")
+                        if (lstAccount[i].AccDetails.CtMob4__AD_CtMob4 != null && lstAccount[i].AccDetails.CtMob4__AD_CtMob4.ToString() != "")
                         {
-                            sMobile = lstAccount[i].AccDetails.CtMob4.ToString();
-                            Send_Message(SMSDesc, sMobile, lstInvoice[i].InvNo.ToString(), SmsVarible);
+                            sMobile = lstAccount[i].AccDetails.CtMob4__AD_CtMob4.ToString();
+                            Send_Message(SMSDesc, sMobile, lstInvoice[i].InvNo__IM_InvNo.ToString(), SmsVarible);
                         }
-                        if (lstAccount[i].AccDetails.CtMob5 != null && lstAccount[i].AccDetails.CtMob5.ToString() != "")
+                        if (lstAccount[i].AccDetails.CtMob5__AD_CtMob5 != null && lstAccount[i].AccDetails.CtMob5__AD_CtMob5.ToString() != "")
                         {
-                            sMobile = lstAccount[i].AccDetails.CtMob5.ToString();
-                            Send_Message(SMSDesc, sMobile, lstInvoice[i].InvNo.ToString(), SmsVarible);
+                            sMobile = lstAccount[i].AccDetails.CtMob5__AD_CtMob5.ToString();
+                            Send_Message(SMSDesc, sMobile, lstInvoice[i].InvNo__IM_InvNo.ToString(), SmsVarible);
                         }
                     }
                 }
@@ -729,32 +729,32 @@ namespace ABM_6.Forms.GInvoice
 
                     string Url = "";
                     int intSendWatsupCount = 0;
-                    if (objAcc.AccDetails.CtChk1 == 'T')
+                    if (objAcc.AccDetails.CtChk1__AD_CtChk1 == 'T')
                     {
-                        if (objAcc.AccDetails.CtMob1 != "")
+                        if (objAcc.AccDetails.CtMob1__AD_CtMob1 != "")
                         {
                             // Prefixes 91 to the stored number, so stored numbers are expected to
                             // have no country code.
-                            Url = "https://web.whatsapp.com/send/?app_absent=1&phone=91" + objAcc.AccDetails.CtMob1 + "&text=" + sAllData ;
-                            Process.Start(Url);
+                            Url = "https://web.whatsapp.com/send/?app_absent=1&phone=91" + objAcc.AccDetails.CtMob1__AD_CtMob1 + "&text=" + sAllData ;
+                            System.Diagnostics.Process.Start(Url);
                             intSendWatsupCount++;
                         }
                     }
-                    if (objAcc.AccDetails.CtChk2 == 'T')
+                    if (objAcc.AccDetails.CtChk2__AD_CtChk2 == 'T')
                     {
-                        if (objAcc.AccDetails.CtMob2 != "")
+                        if (objAcc.AccDetails.CtMob2__AD_CtMob2 != "")
                         {
-                            Url = "https://web.whatsapp.com/send/?app_absent=1&phone=91" + objAcc.AccDetails.CtMob2 + "&text=" + sAllData ;
-                            Process.Start(Url);
+                            Url = "https://web.whatsapp.com/send/?app_absent=1&phone=91" + objAcc.AccDetails.CtMob2__AD_CtMob2 + "&text=" + sAllData ;
+                            System.Diagnostics.Process.Start(Url);
                             intSendWatsupCount++;
                         }
                     }
-                    if (objAcc.AccDetails.CtChk3 == 'T')
+                    if (objAcc.AccDetails.CtChk3__AD_CtChk3 == 'T')
                     {
-                        if (objAcc.AccDetails.CtMob3 != "")
+                        if (objAcc.AccDetails.CtMob3__AD_CtMob3 != "")
                         {
-                            Url = "https://web.whatsapp.com/send/?app_absent=1&phone=91" + objAcc.AccDetails.CtMob3 + "&text=" + sAllData ;
-                            Process.Start(Url);
+                            Url = "https://web.whatsapp.com/send/?app_absent=1&phone=91" + objAcc.AccDetails.CtMob3__AD_CtMob3 + "&text=" + sAllData ;
+                            System.Diagnostics.Process.Start(Url);
                             intSendWatsupCount++;
                         }
                     }
@@ -764,7 +764,7 @@ namespace ABM_6.Forms.GInvoice
                     if (intSendWatsupCount == 0)
                     {
                         Url = "https://web.whatsapp.com/send/?app_absent=1&text=" + sAllData ;
-                        Process.Start(Url);
+                        System.Diagnostics.Process.Start(Url);
                     }
 
                 }

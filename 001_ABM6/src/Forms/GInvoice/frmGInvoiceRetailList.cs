@@ -120,7 +120,7 @@ namespace ABM_6.Forms.GInvoice
 
                 // The edit form is opened as a sibling MDI child. It must be shown before
                 // Fill_ControlsWithData loads invoice GvId into its controls.
-                frmGInvoiceRetailNew childForm = new frmGInvoiceRetailNew();
+                frmGInvoiceNew childForm = new frmGInvoiceNew();
                 childForm.SaveFlag = "Edit";
                 childForm.Flag = "N";
                 childForm.GvId =  Convert.ToInt64( GvId.ToString());

@@ -879,7 +879,7 @@ namespace ABM_6.Forms.GInvoice
 
                 // The form is shown before its controls are filled so that they belong to a
                 // displayed MDI child.
-                frmGInvoiceTMTNew frmInv = new frmGInvoiceTMTNew();
+                frmGInvoiceNew frmInv = new frmGInvoiceNew();
                 frmInv.SaveFlag = Flag;
                 frmInv.Flag = "N";
                 // GvId and intRow stay set, so on returning Activated refreshes just this row.

@@ -225,7 +225,7 @@ namespace ABM_6.Forms.GInvoice
                     // message types; false means carry on.
                     return true;
                 }
-                List<Account> Oaclist = new List<Account>();
+                List<ABM6_Account.Account> Oaclist = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> Oinclist = new List<ABM6_Invoice.Defination.Invoice>();
                 // Always true here, since the empty selection returned above.
                 if (strItem != "")

@@ -178,16 +178,16 @@ namespace ABM_6.Forms.GInvoiceR
         }
 
         /// <summary>
-        /// Unpacks a comma-separated string of at least six fields (five commas) into the cells of
-        /// row intRow. For example "A,18.50,%,x,7,#" gives Field1 "A", Field2 "18.50", Field3 "%",
-        /// Field4 "x", Field6 "7" and Field5 "#". Everything after the fifth comma, extra commas
-        /// included, becomes Field5.
+        /// Unpacks the five comma-separated fields SetChargesPerc writes into the cells of row
+        /// intRow. For example "A,18.50,%,7,#" gives Field1 "A", Field2 "18.50", Field3 "%",
+        /// Field6 "7" and Field5 "#". Everything after the fourth comma, extra commas included,
+        /// becomes Field5.
         /// </summary>
         private void ReversSetChargesPerc(int intRow, string strPerc)
         {
             try
             {
-                string STRTemp, Field1, Field2, Field3, Field4;
+                string STRTemp, Field1, Field2, Field3;
 
                 STRTemp = strPerc;
 
@@ -207,9 +207,6 @@ namespace ABM_6.Forms.GInvoiceR
                 Field3 = STRTemp.Substring(0, STRTemp.IndexOf(','));
                 STRTemp = STRTemp.Substring(STRTemp.IndexOf(',') + 1, STRTemp.Length - Field3.Length - 1);
 
-                Field4 = STRTemp.Substring(0, STRTemp.IndexOf(','));
-                STRTemp = STRTemp.Substring(STRTemp.IndexOf(',') + 1, STRTemp.Length - Field4.Length - 1);
-
                 string Field5;
                 string Field6 = STRTemp.Substring(0, STRTemp.IndexOf(','));
                 STRTemp = STRTemp.Substring(STRTemp.IndexOf(',') + 1, STRTemp.Length - Field6.Length - 1);
@@ -218,7 +215,7 @@ namespace ABM_6.Forms.GInvoiceR
 
 
                 // Column 31 takes the first field, column 5 the parsed number, and column 2 the
-                // fifth field.
+                // fourth field.
                 dataGridView1[31, intRow].Value = Field1;
                 dataGridView1[5, intRow].Value = Amt.ToString();
 

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Weldano;
 using ObbeNix;
-using ObbeNix.ObbeNix;
 using ABM6_Utilites;
 using System.Windows.Forms.VisualStyles;
 using System.Data.SqlClient;

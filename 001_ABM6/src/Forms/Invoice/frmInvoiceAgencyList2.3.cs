@@ -12,6 +12,7 @@ using System.IO;
 using ABM_6.Reports.Master;
 using ABM6_Invoice.Defination;
 using ClassLibrary1;
+using Weldano;
 using ABM6_Reference;
 using ABM6_Account;
 using LorraTor;
@@ -156,8 +157,8 @@ namespace ABM_6.Forms.Invoice
                    // true here tells btnSMSSeviceNew_Click to skip the remaining templates.
                    return true;
                }
-               List<Account> oList = new List<Account>();
-               List<Invoice> oListInv = new List<Invoice>();
+               List<ABM6_Account.Account> oList = new List<ABM6_Account.Account>();
+               List<ABM6_Invoice.Defination.Invoice> oListInv = new List<ABM6_Invoice.Defination.Invoice>();
 
                if (strQuery != "")
                {
@@ -302,8 +303,8 @@ namespace ABM_6.Forms.Invoice
                    MessageBox.Show("Select any Record.... ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                    return true;
                }
-               List<Account> oList = new List<Account>();
-               List<Invoice> oListInv = new List<Invoice>();
+               List<ABM6_Account.Account> oList = new List<ABM6_Account.Account>();
+               List<ABM6_Invoice.Defination.Invoice> oListInv = new List<ABM6_Invoice.Defination.Invoice>();
 
                if (strQuery != "")
                {
@@ -432,8 +433,8 @@ namespace ABM_6.Forms.Invoice
                    MessageBox.Show("Select any Record.... ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                    return true;
                }
-               List<Account> oList = new List<Account>();
-               List<Invoice> oListInv = new List<Invoice>();
+               List<ABM6_Account.Account> oList = new List<ABM6_Account.Account>();
+               List<ABM6_Invoice.Defination.Invoice> oListInv = new List<ABM6_Invoice.Defination.Invoice>();
 
                if (strQuery != "")
                {
@@ -555,8 +556,8 @@ namespace ABM_6.Forms.Invoice
                    MessageBox.Show("Select any Record.... ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                    return true;
                }
-               List<Account> oList = new List<Account>();
-               List<Invoice> oListInv = new List<Invoice>();
+               List<ABM6_Account.Account> oList = new List<ABM6_Account.Account>();
+               List<ABM6_Invoice.Defination.Invoice> oListInv = new List<ABM6_Invoice.Defination.Invoice>();
 
                if (strQuery != "")
                {

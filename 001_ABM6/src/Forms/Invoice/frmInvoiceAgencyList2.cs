@@ -198,7 +198,7 @@ namespace ABM_6.Forms.Invoice
                 // The edit form is shown before Fill_ControlsWithData is called. Its controls
                 // therefore exist when they are filled. ItemId and GvEditId both carry the invoice
                 // id.
-                frmInvoiceAgencyNew2 objfrm = new frmInvoiceAgencyNew2();
+                frmInvoiceAgencyFoldNew objfrm = new frmInvoiceAgencyFoldNew();
                 objfrm.SaveFlag = "Edit";
                 objfrm.Flag = "N";
                 objfrm.ItemId = Convert.ToInt64(GvId.ToString());
@@ -262,7 +262,7 @@ namespace ABM_6.Forms.Invoice
 
                 // View opens the same form as edit, with SaveFlag set to "View" and without
                 // GvEditId.
-                frmInvoiceAgencyNew2 objfrm = new frmInvoiceAgencyNew2();
+                frmInvoiceAgencyFoldNew objfrm = new frmInvoiceAgencyFoldNew();
                 objfrm.SaveFlag = "View";
                 objfrm.Flag = "N";
                 objfrm.ItemId = Convert.ToInt64(GvId.ToString());

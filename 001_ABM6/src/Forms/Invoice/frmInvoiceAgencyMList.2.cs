@@ -525,8 +525,7 @@ namespace ABM_6.Forms.Invoice
 
                 int MacId = Program.oGlobal.MacId;
                 // The report rows for this machine id are deleted first, so the print does not
-                // carry rows from an earlier run. The InvIds loop below reads the invoice by
-                // MacId, not by InvId.
+                // carry rows from an earlier run.
                 int r1 = Program.ObjInvoiceDL.Delete_rpt_invoice(MacId);
 
                 ABM6_Invoice.Defination.Invoice inv = new ABM6_Invoice.Defination.Invoice();
@@ -537,7 +536,7 @@ namespace ABM_6.Forms.Invoice
 
 
                     long InvId = Convert.ToInt64(InvIds[i].ToString());
-                    inv = Program.ObjInvoiceDL.Read_Invoice_Agency(MacId);
+                    inv = Program.ObjInvoiceDL.Read_Invoice_Agency(InvId);
 
 
                     Program.ObjInvoiceDL.Print_InvoiceList(inv, "", 'Y', "");

@@ -14,6 +14,7 @@ using ABM6_Invoice;
 
 namespace ABM_6.Forms.Invoice
 {
+    using Account = ABM6_Account.Account;
     public partial class frmInvoiceAgencyMList : Form
     {
 

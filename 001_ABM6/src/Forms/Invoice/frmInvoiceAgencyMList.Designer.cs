@@ -7,10 +7,10 @@ namespace ABM_6.Forms.Invoice
         private System.Windows.Forms.ComboBox CmbPaidType;
         private System.Windows.Forms.ComboBox CmbUser;
         private ObbeNix.ObbeNix alstAgent;
-        private ObbeNix.ObbeNix alstCustParty;
-        private ObbeNix.ObbeNix alstCustomer;
-        private ObbeNix.ObbeNix alstSupplier1;
-        private ObbeNix.ObbeNix alstSupplierParty;
+        private ObbeNix.ObbeNixGrid alstCustParty;
+        private ObbeNix.ObbeNixGrid alstCustomer;
+        private ObbeNix.ObbeNixGrid alstSupplier1;
+        private ObbeNix.ObbeNixGrid alstSupplierParty;
         private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.Button btnCancel;
         private System.Windows.Forms.Button btnFilter;
@@ -37,16 +37,20 @@ namespace ABM_6.Forms.Invoice
         private System.Windows.Forms.TextBox txtSuppCity;
         private System.Windows.Forms.TextBox txtTransport;
 
+        private System.Windows.Forms.Button btnEdit;
+        private System.Windows.Forms.Button btnView;
+        private System.Windows.Forms.Button btnDelete;
+
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
             this.CmbPaidType = new System.Windows.Forms.ComboBox();
             this.CmbUser = new System.Windows.Forms.ComboBox();
             this.alstAgent = new ObbeNix.ObbeNix();
-            this.alstCustParty = new ObbeNix.ObbeNix();
-            this.alstCustomer = new ObbeNix.ObbeNix();
-            this.alstSupplier1 = new ObbeNix.ObbeNix();
-            this.alstSupplierParty = new ObbeNix.ObbeNix();
+            this.alstCustParty = new ObbeNix.ObbeNixGrid();
+            this.alstCustomer = new ObbeNix.ObbeNixGrid();
+            this.alstSupplier1 = new ObbeNix.ObbeNixGrid();
+            this.alstSupplierParty = new ObbeNix.ObbeNixGrid();
             this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.btnCancel = new System.Windows.Forms.Button();
             this.btnFilter = new System.Windows.Forms.Button();
@@ -72,6 +76,9 @@ namespace ABM_6.Forms.Invoice
             this.txtSerch = new System.Windows.Forms.TextBox();
             this.txtSuppCity = new System.Windows.Forms.TextBox();
             this.txtTransport = new System.Windows.Forms.TextBox();
+            this.btnEdit = new System.Windows.Forms.Button();
+            this.btnView = new System.Windows.Forms.Button();
+            this.btnDelete = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // CmbPaidType
             this.CmbPaidType.Name = "CmbPaidType";
@@ -266,6 +273,27 @@ namespace ABM_6.Forms.Invoice
             this.txtTransport.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtTransport_KeyDown);
             this.txtTransport.TextChanged += new System.EventHandler(this.txtTransport_TextChanged);
             this.Controls.Add(this.txtTransport);
+            // btnEdit
+            this.btnEdit.Name = "btnEdit";
+            this.btnEdit.Location = new System.Drawing.Point(10, 420);
+            this.btnEdit.Size = new System.Drawing.Size(190, 22);
+            this.btnEdit.Text = "Edit";
+            this.btnEdit.Click += new System.EventHandler(this.btnEdit_Click);
+            this.Controls.Add(this.btnEdit);
+            // btnView
+            this.btnView.Name = "btnView";
+            this.btnView.Location = new System.Drawing.Point(208, 420);
+            this.btnView.Size = new System.Drawing.Size(190, 22);
+            this.btnView.Text = "View";
+            this.btnView.Click += new System.EventHandler(this.btnView_Click);
+            this.Controls.Add(this.btnView);
+            // btnDelete
+            this.btnDelete.Name = "btnDelete";
+            this.btnDelete.Location = new System.Drawing.Point(406, 420);
+            this.btnDelete.Size = new System.Drawing.Size(190, 22);
+            this.btnDelete.Text = "Delete";
+            this.btnDelete.Click += new System.EventHandler(this.btnDelete_Click);
+            this.Controls.Add(this.btnDelete);
             // dataGridView1
             this.dataGridView1.Name = "dataGridView1";
             this.dataGridView1.Location = new System.Drawing.Point(10, 180);

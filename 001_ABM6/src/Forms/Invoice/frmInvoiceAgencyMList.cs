@@ -744,7 +744,7 @@ namespace ABM_6.Forms.Invoice
 
                     // The edit form is shown before it is filled, so its controls exist when
                     // Fill_ControlsWithData runs.
-                    frmInvoiceAgencyMNew objInvoiceAMItem = new frmInvoiceAgencyMNew();
+                    frmInvoiceAgencyFoldNew objInvoiceAMItem = new frmInvoiceAgencyFoldNew();
                     objInvoiceAMItem.SaveFlag = "Edit";
                     objInvoiceAMItem.Flag = "N";
                     objInvoiceAMItem.ItemId = System.Convert.ToInt64(GvId.ToString());
@@ -807,7 +807,7 @@ namespace ABM_6.Forms.Invoice
                 #region
                 // View opens the same form with SaveFlag "View". Unlike Edit, it skips the year
                 // and in-use checks.
-                frmInvoiceAgencyMNew objInvoiceAMItem = new frmInvoiceAgencyMNew();
+                frmInvoiceAgencyFoldNew objInvoiceAMItem = new frmInvoiceAgencyFoldNew();
                 objInvoiceAMItem.SaveFlag = "View";
                 objInvoiceAMItem.Flag = "N";
                 objInvoiceAMItem.ItemId = System.Convert.ToInt64(GvId.ToString());

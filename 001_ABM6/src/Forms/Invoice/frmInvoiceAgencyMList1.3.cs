@@ -640,7 +640,7 @@ namespace ABM_6.Forms.Invoice
                     for (int i = 0; i < cnt; i++)
                     {
                         Int64 print = Convert.ToInt64(rec[i].ToString());
-                        Success = Program.ObjInvoiceDL.InsertData_FromInvoice_Torpt_invoiceAgency(print, IsPrintAdd);
+                        Program.ObjInvoiceDL.InsertData_FromInvoice_Torpt_invoiceAgency(print, IsPrintAdd);
                     }
                     ReportName = "InvoiceD.Rpt";
                     rptViewerCustomer frmrptViewerCustomer = new rptViewerCustomer();

@@ -15,6 +15,7 @@ using System.Security.Cryptography;
 
 namespace ABM_6.Forms.Invoice
 {
+    using Account = ABM6_Account.Account;
     public partial class frmInvoiceAgencyMList1 : Form
     {
         #region functions
@@ -832,7 +833,7 @@ namespace ABM_6.Forms.Invoice
                 string[] SelectItemAgent = null;
                 string[] SMSItemDescriptionAgent = null;
 
-                ABM_6.SMS.frmsms p = new ABM_6.SMS.frmsms();
+                frmsms p = new frmsms();
                 bool SMSsend = false;
                 // The modal dialog returns parallel arrays. Item[i] names the kind of message
                 // ("L.R." or "Due"), and SMSDescription[i] is its template.

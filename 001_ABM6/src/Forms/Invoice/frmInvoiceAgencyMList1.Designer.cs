@@ -7,10 +7,10 @@ namespace ABM_6.Forms.Invoice
         private System.Windows.Forms.ComboBox CmbPaidType;
         private System.Windows.Forms.ComboBox CmbUser;
         private ObbeNix.ObbeNix alstAgent;
-        private ObbeNix.ObbeNix alstCustParty;
-        private ObbeNix.ObbeNix alstCustomer;
-        private ObbeNix.ObbeNix alstSupplier1;
-        private ObbeNix.ObbeNix alstSupplierParty;
+        private ObbeNix.ObbeNixGrid alstCustParty;
+        private ObbeNix.ObbeNixGrid alstCustomer;
+        private ObbeNix.ObbeNixGrid alstSupplier1;
+        private ObbeNix.ObbeNixGrid alstSupplierParty;
         private AmisysPeriodL.AmisysPeriodL amPeriod;
         private System.Windows.Forms.Button btnCancel;
         private System.Windows.Forms.Button btnFilter;
@@ -30,16 +30,28 @@ namespace ABM_6.Forms.Invoice
         private System.Windows.Forms.TextBox txtSuppCity;
         private System.Windows.Forms.TextBox txtTransport;
 
+        private System.Windows.Forms.TextBox txtAmountFrom;
+        private System.Windows.Forms.TextBox txtAmountTo;
+        private System.Windows.Forms.TextBox txtPaymentDays;
+        private System.Windows.Forms.TextBox txtLrNo;
+        private System.Windows.Forms.TextBox txtInvoiceNo;
+        private System.Windows.Forms.TextBox txtCustRefNo;
+        private System.Windows.Forms.DateTimePicker dtpDueDate;
+        private System.Windows.Forms.TextBox txtBaleNoTran;
+        private System.Windows.Forms.Button btnEdit;
+        private System.Windows.Forms.Button btnView;
+        private System.Windows.Forms.Button btnDelete;
+
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
             this.CmbPaidType = new System.Windows.Forms.ComboBox();
             this.CmbUser = new System.Windows.Forms.ComboBox();
             this.alstAgent = new ObbeNix.ObbeNix();
-            this.alstCustParty = new ObbeNix.ObbeNix();
-            this.alstCustomer = new ObbeNix.ObbeNix();
-            this.alstSupplier1 = new ObbeNix.ObbeNix();
-            this.alstSupplierParty = new ObbeNix.ObbeNix();
+            this.alstCustParty = new ObbeNix.ObbeNixGrid();
+            this.alstCustomer = new ObbeNix.ObbeNixGrid();
+            this.alstSupplier1 = new ObbeNix.ObbeNixGrid();
+            this.alstSupplierParty = new ObbeNix.ObbeNixGrid();
             this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
             this.btnCancel = new System.Windows.Forms.Button();
             this.btnFilter = new System.Windows.Forms.Button();
@@ -58,6 +70,17 @@ namespace ABM_6.Forms.Invoice
             this.txtSerch = new System.Windows.Forms.TextBox();
             this.txtSuppCity = new System.Windows.Forms.TextBox();
             this.txtTransport = new System.Windows.Forms.TextBox();
+            this.txtAmountFrom = new System.Windows.Forms.TextBox();
+            this.txtAmountTo = new System.Windows.Forms.TextBox();
+            this.txtPaymentDays = new System.Windows.Forms.TextBox();
+            this.txtLrNo = new System.Windows.Forms.TextBox();
+            this.txtInvoiceNo = new System.Windows.Forms.TextBox();
+            this.txtCustRefNo = new System.Windows.Forms.TextBox();
+            this.dtpDueDate = new System.Windows.Forms.DateTimePicker();
+            this.txtBaleNoTran = new System.Windows.Forms.TextBox();
+            this.btnEdit = new System.Windows.Forms.Button();
+            this.btnView = new System.Windows.Forms.Button();
+            this.btnDelete = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // CmbPaidType
             this.CmbPaidType.Name = "CmbPaidType";
@@ -213,6 +236,71 @@ namespace ABM_6.Forms.Invoice
             this.txtTransport.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtTransport_KeyDown);
             this.txtTransport.TextChanged += new System.EventHandler(this.txtTransport_TextChanged);
             this.Controls.Add(this.txtTransport);
+            // txtAmountFrom
+            this.txtAmountFrom.Name = "txtAmountFrom";
+            this.txtAmountFrom.Location = new System.Drawing.Point(10, 114);
+            this.txtAmountFrom.Size = new System.Drawing.Size(190, 22);
+            this.txtAmountFrom.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtAmountFrom_KeyPress);
+            this.Controls.Add(this.txtAmountFrom);
+            // txtAmountTo
+            this.txtAmountTo.Name = "txtAmountTo";
+            this.txtAmountTo.Location = new System.Drawing.Point(208, 114);
+            this.txtAmountTo.Size = new System.Drawing.Size(190, 22);
+            this.txtAmountTo.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtAmountTo_KeyPress);
+            this.Controls.Add(this.txtAmountTo);
+            // txtPaymentDays
+            this.txtPaymentDays.Name = "txtPaymentDays";
+            this.txtPaymentDays.Location = new System.Drawing.Point(406, 114);
+            this.txtPaymentDays.Size = new System.Drawing.Size(190, 22);
+            this.txtPaymentDays.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtPaymentDays_KeyPress);
+            this.Controls.Add(this.txtPaymentDays);
+            // txtLrNo
+            this.txtLrNo.Name = "txtLrNo";
+            this.txtLrNo.Location = new System.Drawing.Point(604, 114);
+            this.txtLrNo.Size = new System.Drawing.Size(190, 22);
+            this.Controls.Add(this.txtLrNo);
+            // txtInvoiceNo
+            this.txtInvoiceNo.Name = "txtInvoiceNo";
+            this.txtInvoiceNo.Location = new System.Drawing.Point(802, 114);
+            this.txtInvoiceNo.Size = new System.Drawing.Size(190, 22);
+            this.Controls.Add(this.txtInvoiceNo);
+            // txtCustRefNo
+            this.txtCustRefNo.Name = "txtCustRefNo";
+            this.txtCustRefNo.Location = new System.Drawing.Point(1000, 114);
+            this.txtCustRefNo.Size = new System.Drawing.Size(190, 22);
+            this.txtCustRefNo.TextChanged += new System.EventHandler(this.txtCustRefNo_TextChanged);
+            this.Controls.Add(this.txtCustRefNo);
+            // dtpDueDate
+            this.dtpDueDate.Name = "dtpDueDate";
+            this.dtpDueDate.Location = new System.Drawing.Point(10, 446);
+            this.dtpDueDate.Size = new System.Drawing.Size(190, 22);
+            this.Controls.Add(this.dtpDueDate);
+            // txtBaleNoTran
+            this.txtBaleNoTran.Name = "txtBaleNoTran";
+            this.txtBaleNoTran.Location = new System.Drawing.Point(208, 446);
+            this.txtBaleNoTran.Size = new System.Drawing.Size(190, 22);
+            this.Controls.Add(this.txtBaleNoTran);
+            // btnEdit
+            this.btnEdit.Name = "btnEdit";
+            this.btnEdit.Location = new System.Drawing.Point(10, 420);
+            this.btnEdit.Size = new System.Drawing.Size(190, 22);
+            this.btnEdit.Text = "Edit";
+            this.btnEdit.Click += new System.EventHandler(this.btnEdit_Click);
+            this.Controls.Add(this.btnEdit);
+            // btnView
+            this.btnView.Name = "btnView";
+            this.btnView.Location = new System.Drawing.Point(208, 420);
+            this.btnView.Size = new System.Drawing.Size(190, 22);
+            this.btnView.Text = "View";
+            this.btnView.Click += new System.EventHandler(this.btnView_Click);
+            this.Controls.Add(this.btnView);
+            // btnDelete
+            this.btnDelete.Name = "btnDelete";
+            this.btnDelete.Location = new System.Drawing.Point(406, 420);
+            this.btnDelete.Size = new System.Drawing.Size(190, 22);
+            this.btnDelete.Text = "Delete";
+            this.btnDelete.Click += new System.EventHandler(this.btnDelete_Click);
+            this.Controls.Add(this.btnDelete);
             // dataGridView1
             this.dataGridView1.Name = "dataGridView1";
             this.dataGridView1.Location = new System.Drawing.Point(10, 154);
@@ -228,6 +316,10 @@ namespace ABM_6.Forms.Invoice
             this.KeyPreview = true;
             this.Name = "frmInvoiceAgencyMList1";
             this.Text = "Invoice";
+            this.Activated += new System.EventHandler(this.frmInvoiceAgencyMList_Activated);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmInvoiceAgencyMList_FormClosed);
+            this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.frmInvoiceAgencyMList_KeyPress);
+            this.Load += new System.EventHandler(this.frmInvoiceAgencyMList_Load);
             this.ResumeLayout(false);
         }
     }

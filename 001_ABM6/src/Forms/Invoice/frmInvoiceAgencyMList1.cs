@@ -770,7 +770,7 @@ namespace ABM_6.Forms.Invoice
 
                 Program.oGlobal.objLog.WriteLog("Edit Id : " + GvId + " and  InvNo : " + strInvoiceNo);
 
-                frmInvoiceAgencyMNew frmEdit = new frmInvoiceAgencyMNew();
+                frmInvoiceAgencyFoldNew frmEdit = new frmInvoiceAgencyFoldNew();
 
                 frmEdit.SaveFlag = "Edit";
                 frmEdit.Flag = "N";
@@ -837,7 +837,7 @@ namespace ABM_6.Forms.Invoice
                     }
                 }
 
-                frmInvoiceAgencyMNew frmView = new frmInvoiceAgencyMNew();
+                frmInvoiceAgencyFoldNew frmView = new frmInvoiceAgencyFoldNew();
 
                 frmView.SaveFlag = "View";
                 frmView.Flag = "N";

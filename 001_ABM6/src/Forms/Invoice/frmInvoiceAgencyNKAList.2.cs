@@ -111,7 +111,7 @@ namespace ABM_6.Forms.Invoice
 
                 Program.oGlobal.objLog.WriteLog("Edit Id : " + GvId + " and  InvNo : " +InvNo);
                 
-                   var frmNew = new frmInvoiceAgencyNKANew();
+                   var frmNew = new frmInvoiceAgencyFoldNew();
                 // SaveFlag "Edit" together with GvEditId tells the new-invoice window to work on
                 // this existing record. The View handler sets only ItemId with SaveFlag "View".
                 frmNew.SaveFlag = "Edit";
@@ -171,7 +171,7 @@ namespace ABM_6.Forms.Invoice
                 }
 
 
-                var frmNew = new frmInvoiceAgencyNKANew();
+                var frmNew = new frmInvoiceAgencyFoldNew();
                 frmNew.SaveFlag = "View";
                 frmNew.Flag = "N";
                 frmNew.ItemId = Convert.ToInt64(GvId.ToString());   
@@ -604,13 +604,13 @@ namespace ABM_6.Forms.Invoice
                 // keeps earlier print runs from the same machine out of the new report.
                 Program.ObjInvoiceDL.Delete_rpt_invoice(intRcount);
 
-                var itemInvoice = new ABM6_Invoice.Invoice();
+                var itemInvoice = new ABM6_Invoice.Defination.Invoice();
                 
                 for (int i = 0; i < myid.Count; i++)
                 {
                     Int64 intInvNo = Convert.ToInt64(myid[i].ToString());
 
-                    itemInvoice = Program.ObjInvoiceDL.Read_Invoice_Agency(intRcount);                    
+                    itemInvoice = Program.ObjInvoiceDL.Read_Invoice_Agency(intInvNo);                  
                     Program.ObjInvoiceDL.Print_InvoiceList(itemInvoice, "", 'Y', "");
                 }
                 ReportName = "InvoiceListAgency.rpt";

@@ -10,6 +10,7 @@ using SyncModels;
 
 namespace ABM_6.Forms.Invoice
 {
+    using Account = ABM6_Account.Account;
     public partial class frmInvoiceAgencyNKAList : Form
     {
         #region Method

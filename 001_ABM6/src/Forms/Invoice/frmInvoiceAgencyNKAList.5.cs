@@ -573,7 +573,7 @@ namespace ABM_6.Forms.Invoice
                             // stay in the message as literal separators.
                             string message = "Supplier : @suppname _ Bill No : @custrefno _ Bill Date : @invdate _ LR No : @lrno _ LR Date : @lrdate _ Transport : @trana _ Bill Amt : @invamt ~ @cmpname";
                             string msgno = acc[i].WhatsappNo__AM_WhatsappNo.ToString();
-                            string mege = Amisys.sms.Create_Message_Invoice_Whatsapp(message, Program.CmpName, sms);
+                            string mege = Weldano.sms.Create_Message_Invoice_Whatsapp(message, Program.CmpName, sms);
                             // One message is sent per invoice, so a customer with several ticked
                             // invoices receives several messages.
                             Program.ObjAccountDL.callWhatsAPP_api(msgno, mege, "", "");

@@ -4,7 +4,6 @@ namespace ABM_6.Forms.Invoice
 {
     partial class frmInvoiceAgencyNKAList
     {
-        private System.Windows.Forms.Button btnUpdateComm_Click;
 
         private void InitializeComponent()
         {
@@ -96,8 +95,23 @@ namespace ABM_6.Forms.Invoice
             this.lblRefNo = new System.Windows.Forms.Label();
             this.txtRefNo = new System.Windows.Forms.TextBox();
             this.button3 = new System.Windows.Forms.Button();
-            this.btnUpdateComm_Click = new System.Windows.Forms.Button();
             this.SuspendLayout();
+            // the handlers its WELLADOR piece holds
+            this.txtAmountFrom.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtAmountFrom_KeyPress);
+            this.txtAmountTo.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtAmountTo_KeyPress);
+            this.chkSelectAll.Click += new System.EventHandler(this.chkSelectAll_Click);
+            this.txtTransport.TextChanged += new System.EventHandler(this.txtTransport_TextChanged);
+            this.btnPrint.Click += new System.EventHandler(this.btnPrint_Click);
+            this.cmbPrintList.SelectedIndexChanged += new System.EventHandler(this.cmbPrintList_SelectedIndexChanged);
+            this.CmbPaidType.SelectedIndexChanged += new System.EventHandler(this.CmbPaidType_SelectedIndexChanged);
+            this.txtSerch.TextChanged += new System.EventHandler(this.txtSerch_TextChanged);
+            this.txtSerch.Leave += new System.EventHandler(this.txtSerch_Leave);
+            this.txtPaymentDays.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtPaymentDays_KeyPress);
+            this.CmbUser.SelectedIndexChanged += new System.EventHandler(this.CmbUser_SelectedIndexChanged);
+            this.btnUpdateComm.Click += new System.EventHandler(this.btnUpdateComm_Click);
+            this.dataGridView1.DoubleClick += new System.EventHandler(this.dataGridView1_DoubleClick);
+            this.txtCity.TextChanged += new System.EventHandler(this.txtCity_TextChanged);
+            this.chkshowLastyer.CheckedChanged += new System.EventHandler(this.chkshowLastyer_CheckedChanged);
             // btnCancel
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Location = new System.Drawing.Point(10, 10);
@@ -605,12 +619,6 @@ namespace ABM_6.Forms.Invoice
             this.button3.Text = "button3";
             this.button3.Click += new System.EventHandler(this.button3_Click);
             this.Controls.Add(this.button3);
-            // btnUpdateComm_Click
-            this.btnUpdateComm_Click.Name = "btnUpdateComm_Click";
-            this.btnUpdateComm_Click.Location = new System.Drawing.Point(406, 374);
-            this.btnUpdateComm_Click.Size = new System.Drawing.Size(190, 22);
-            this.btnUpdateComm_Click.Text = "UpdateComm_Click";
-            this.Controls.Add(this.btnUpdateComm_Click);
             // dataGridView1
             this.dataGridView1.Name = "dataGridView1";
             this.dataGridView1.Location = new System.Drawing.Point(10, 414);

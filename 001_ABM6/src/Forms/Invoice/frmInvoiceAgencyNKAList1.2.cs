@@ -68,7 +68,7 @@ namespace ABM_6.Forms.Invoice
                     }
                     else { return; }
                 }
-                frmInvoiceAgencyNKANew1 frm = new frmInvoiceAgencyNKANew1();
+                frmInvoiceAgencyFoldNew frm = new frmInvoiceAgencyFoldNew();
                 frm.SaveFlag = "View";
                 frm.Flag = "N";
                 frm.ItemId = System.Convert.ToInt64(GvId.ToString()) ;

@@ -4,8 +4,6 @@ namespace ABM_6.Forms.Invoice
 {
     partial class frmInvoiceAgencyNKAList1
     {
-        private System.Windows.Forms.Button btnUpdateComm_Click;
-
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
@@ -95,8 +93,18 @@ namespace ABM_6.Forms.Invoice
             this.btnCreateRefNo = new System.Windows.Forms.Button();
             this.lblRefNo = new System.Windows.Forms.Label();
             this.txtRefNo = new System.Windows.Forms.TextBox();
-            this.btnUpdateComm_Click = new System.Windows.Forms.Button();
             this.SuspendLayout();
+            // the handlers its WELLADOR piece holds
+            this.btnPrint.Click += new System.EventHandler(this.btnPrint_Click);
+            this.cmbPrintList.SelectedIndexChanged += new System.EventHandler(this.cmbPrintList_SelectedIndexChanged);
+            this.CmbPaidType.SelectedIndexChanged += new System.EventHandler(this.CmbPaidType_SelectedIndexChanged);
+            this.txtSerch.TextChanged += new System.EventHandler(this.txtSerch_TextChanged);
+            this.txtSerch.Leave += new System.EventHandler(this.txtSerch_Leave);
+            this.txtPaymentDays.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtPaymentDays_KeyPress);
+            this.CmbUser.SelectedIndexChanged += new System.EventHandler(this.CmbUser_SelectedIndexChanged);
+            this.dataGridView1.DoubleClick += new System.EventHandler(this.dataGridView1_DoubleClick);
+            this.txtCity.TextChanged += new System.EventHandler(this.txtCity_TextChanged);
+            this.chkshowLastyer.CheckedChanged += new System.EventHandler(this.chkshowLastyer_CheckedChanged);
             // btnCancel
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Location = new System.Drawing.Point(10, 10);
@@ -475,6 +483,7 @@ namespace ABM_6.Forms.Invoice
             this.btnUpdateComm.Location = new System.Drawing.Point(604, 270);
             this.btnUpdateComm.Size = new System.Drawing.Size(190, 22);
             this.btnUpdateComm.Text = "UpdateComm";
+            this.btnUpdateComm.Click += new System.EventHandler(this.btnUpdateComm_Click);
             this.Controls.Add(this.btnUpdateComm);
             // label21
             this.label21.Name = "label21";
@@ -601,12 +610,6 @@ namespace ABM_6.Forms.Invoice
             this.txtRefNo.Location = new System.Drawing.Point(10, 374);
             this.txtRefNo.Size = new System.Drawing.Size(190, 22);
             this.Controls.Add(this.txtRefNo);
-            // btnUpdateComm_Click
-            this.btnUpdateComm_Click.Name = "btnUpdateComm_Click";
-            this.btnUpdateComm_Click.Location = new System.Drawing.Point(208, 374);
-            this.btnUpdateComm_Click.Size = new System.Drawing.Size(190, 22);
-            this.btnUpdateComm_Click.Text = "UpdateComm_Click";
-            this.Controls.Add(this.btnUpdateComm_Click);
             // dataGridView1
             this.dataGridView1.Name = "dataGridView1";
             this.dataGridView1.Location = new System.Drawing.Point(10, 414);

@@ -783,7 +783,7 @@ namespace ABM_6.Forms.Invoice
                 }
                 string InvNo = dataGridView1["IM_InvoiceNo", intRow].Value.ToString();
                 Program.oGlobal.objLog.WriteLog("Edit Id : " + GvId + " and  InvNo : " + InvNo);
-                frmInvoiceAgencyNKANew1 objfrmInvoiceAgencyNewE = new frmInvoiceAgencyNKANew1();
+                frmInvoiceAgencyFoldNew objfrmInvoiceAgencyNewE = new frmInvoiceAgencyFoldNew();
                 objfrmInvoiceAgencyNewE.SaveFlag = "Edit";
                 objfrmInvoiceAgencyNewE.Flag = "N";
                 objfrmInvoiceAgencyNewE.ItemId = Convert.ToInt64(GvId.ToString());

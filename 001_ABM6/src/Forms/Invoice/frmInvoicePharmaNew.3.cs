@@ -53,7 +53,7 @@ namespace ABM_6.Forms.Invoice
                 string Id = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesPharmaInvoiceNew", "SalesAccId", "");
                 Int64 LedgerId = Convert.ToInt64(Id.ToString());
                 int Index = 0;
-                List<Account> objResult = new List<Account>();
+                List<ABM6_Account.Account> objResult = new List<ABM6_Account.Account>();
 
                 objResult = Program.ObjAccountDL.ReadAccountSales(Program.oGlobal.GrpSales.ToString(), SalesId1, SalesId2);
                 if ((objResult.Count > 0))
@@ -98,7 +98,7 @@ namespace ABM_6.Forms.Invoice
                 string Id = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesPharmaInvoiceNew", "SalesAccId", "");
                 Int64 LedgerId = Convert.ToInt64(Id.ToString());
                 int Index = 0;
-                List<Account> objResult = new List<Account>();
+                List<ABM6_Account.Account> objResult = new List<ABM6_Account.Account>();
                 objResult = Program.ObjAccountDL.ReadTax1Acc(TaxTypeId, Per, VatType);
                 // TaxFree offers a single "---" entry with value 0, and Index 0 selects it.
                 if (cmbtaxtype.Text == "TaxFree")
@@ -148,7 +148,7 @@ namespace ABM_6.Forms.Invoice
                 string Id = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesPharmaInvoiceNew", "SalesAccId", "");
                 Int64 LedgerId = Convert.ToInt64(Id.ToString());
                 int Index = 0;
-                List<Account> objResult = new List<Account>();
+                List<ABM6_Account.Account> objResult = new List<ABM6_Account.Account>();
                 objResult = Program.ObjAccountDL.ReadTax2Acc(TaxTypeId, VatType);
 
                 if (cmbtaxtype.Text == "VAT")
@@ -240,7 +240,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 cmbbatch.Items.Clear();
-                List<Item> objExpr = new List<Item>();
+                List<ABM6_Item.Item> objExpr = new List<ABM6_Item.Item>();
                 objExpr = Program.ObjItemDL.comboItem(Id, "P");
                 if ((objExpr.Count > 0))
                 {

@@ -339,7 +339,7 @@ namespace ABM_6.Forms.Invoice
                 int Itm;
                 int Grp;
                 ItemGroup ObjItmGrpPkg = new ItemGroup();
-                Item ObjItm = new Item();
+                ABM6_Item.Item ObjItm = new ABM6_Item.Item();
                 int ChallanCount = ObjlstChallanTran.Count;
 
                 for (int k = 0; k < ChallanCount; k++)

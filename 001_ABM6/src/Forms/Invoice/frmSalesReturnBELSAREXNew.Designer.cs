@@ -828,6 +828,8 @@ namespace ABM_6.Forms.Invoice
             this.cmbSales.KeyDown += this.cmbSales_KeyDown;
             this.txtpymtdays.TextChanged += this.txtpymtdays_TextChanged;
             this.alstAgent.SelIndexChanged += this.alstAgent_SelIndexChanged;
+            this.alstCustomer.ShowList += this.obbeNixGrid1_ShowList;
+            this.alstCustomer.SelIndexChanged += this.alstcustomerNew_SelIndexChanged;
             this.dtpChallanDate.ValueChanged += this.dtpChallanDate_ValueChanged;
             this.dtpDate.ValueChanged += this.dtpDate_ValueChanged;
             this.label1.Click += this.label1_Click;

@@ -5,6 +5,11 @@ namespace ABM_6.Forms.Invoice
         private void InitializeComponent()
         {
             this.btnCancel = new System.Windows.Forms.Button();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
+            this.alstCustomer = new ObbeNix.ObbeNixGrid();
+            this.alstCustParty = new ObbeNix.ObbeNixGrid();
+            this.alstSupplier1 = new ObbeNix.ObbeNixGrid();
+            this.alstSupplierParty = new ObbeNix.ObbeNixGrid();
             this.gbWork = new System.Windows.Forms.GroupBox();
             this.dataGridView1 = new System.Windows.Forms.DataGridView();
             this.btnEdit = new System.Windows.Forms.Button();
@@ -582,6 +587,39 @@ namespace ABM_6.Forms.Invoice
             this.CmbPaidType.Size = new System.Drawing.Size(130, 24);
             this.CmbPaidType.Name = "CmbPaidType";
             this.CmbPaidType.TabIndex = 71;
+            // 
+            // amPeriod, alstCustomer, alstCustParty, alstSupplierParty, alstSupplier1
+            // 
+            this.amPeriod.Location = new System.Drawing.Point(10, 340);
+            this.amPeriod.Size = new System.Drawing.Size(250, 24);
+            this.amPeriod.Name = "amPeriod";
+            this.amPeriod.TabIndex = 72;
+            this.alstCustomer.Location = new System.Drawing.Point(270, 340);
+            this.alstCustomer.Size = new System.Drawing.Size(150, 24);
+            this.alstCustomer.Name = "alstCustomer";
+            this.alstCustomer.TabIndex = 73;
+            this.alstCustParty.Location = new System.Drawing.Point(430, 340);
+            this.alstCustParty.Size = new System.Drawing.Size(150, 24);
+            this.alstCustParty.Name = "alstCustParty";
+            this.alstCustParty.TabIndex = 74;
+            this.alstSupplierParty.Location = new System.Drawing.Point(590, 340);
+            this.alstSupplierParty.Size = new System.Drawing.Size(150, 24);
+            this.alstSupplierParty.Name = "alstSupplierParty";
+            this.alstSupplierParty.TabIndex = 75;
+            this.alstSupplier1.Location = new System.Drawing.Point(750, 340);
+            this.alstSupplier1.Size = new System.Drawing.Size(150, 24);
+            this.alstSupplier1.Name = "alstSupplier1";
+            this.alstSupplier1.TabIndex = 76;
+            this.amPeriod.Load += this.amPeriod_Load;
+            this.amPeriod.PeriodChanged += this.amPeriod_PeriodChanged;
+            this.alstCustomer.ShowList += this.alstCustomer_ShowList;
+            this.alstCustomer.SelIndexChanged += this.alstCustomer_SelIndexChanged;
+            this.alstCustParty.ShowList += this.alstCustParty_ShowList;
+            this.alstCustParty.SelIndexChanged += this.alstCustParty_SelIndexChanged;
+            this.alstSupplierParty.ShowList += this.alstSupplierParty_ShowList;
+            this.alstSupplierParty.SelIndexChanged += this.alstSupplierParty_SelIndexChanged;
+            this.alstSupplier1.ShowList += this.alstSupplier1_ShowList;
+            this.alstSupplier1.SelIndexChanged += this.alstSupplier1_SelIndexChanged;
             this.Load += this.frmmInvoiceAgencyOBDEZAList_Load;
             this.btnDelete.Click += this.btnDelete_Click;
             this.btnEdit.Click += this.btnEdit_Click;
@@ -706,6 +744,11 @@ namespace ABM_6.Forms.Invoice
             this.Controls.Add(this.chkWithPymtDays);
             this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.CmbPaidType);
+            this.Controls.Add(this.amPeriod);
+            this.Controls.Add(this.alstCustomer);
+            this.Controls.Add(this.alstCustParty);
+            this.Controls.Add(this.alstSupplierParty);
+            this.Controls.Add(this.alstSupplier1);
             this.KeyPreview = true;
             this.Name = "frmmInvoiceAgencyOBDEZAList";
             this.Text = "frmmInvoiceAgencyOBDEZAList";

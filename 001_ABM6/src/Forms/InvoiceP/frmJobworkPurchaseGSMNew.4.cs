@@ -18,6 +18,7 @@ using Newtonsoft.Json;
 
 namespace ABM_6.Forms.InvoiceP
 {
+    using Item = ABM6_Item.Item;
     public partial class frmJobworkPurchaseGSMNew : Form
     {
         private void alstItem_ShowList()

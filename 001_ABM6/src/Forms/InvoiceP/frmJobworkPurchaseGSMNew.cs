@@ -25,6 +25,8 @@ using Timer = System.Windows.Forms.Timer;
 
 namespace ABM_6.Forms.InvoiceP
 {
+    using Challan = ABM6_Challan.Defination.Challan;
+    using Item = ABM6_Item.Item;
 
 
     public partial class frmJobworkPurchaseGSMNew : Form

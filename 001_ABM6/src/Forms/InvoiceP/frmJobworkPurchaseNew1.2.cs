@@ -22,7 +22,7 @@ namespace ABM_6.Forms.InvoiceP
         /// <summary>
         /// Set to "E" while a row is loaded for editing.
         /// </summary>
-        public string Flag= "";
+        public string Flag= "N";
         /// <summary>
         /// Controls whether a confirmed row delete recalculates the grid totals.
         /// </summary>

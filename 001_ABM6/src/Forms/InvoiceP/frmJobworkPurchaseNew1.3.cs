@@ -10,6 +10,7 @@ using Weldano;
 
 namespace ABM_6.Forms.InvoiceP
 {
+    using Account = ABM6_Account.Account;
     public partial class frmJobworkPurchaseNew1 : Form
     {
         /// <summary>

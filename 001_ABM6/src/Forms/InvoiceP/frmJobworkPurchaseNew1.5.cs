@@ -11,6 +11,7 @@ using ABM_6.MDI;
 
 namespace ABM_6.Forms.InvoiceP
 {
+    using Item = ABM6_Item.Item;
     public partial class frmJobworkPurchaseNew1 : Form
     {
 
@@ -71,7 +72,7 @@ namespace ABM_6.Forms.InvoiceP
                 List<AmisysItem> lstItems = new List<AmisysItem>();
                 for (int i = 0; i < lstKeyword.Count; i++)
                 {
-                    lstItems.Add(new AmisysItem(lstKeyword[i].KeyValue, lstKeyword[i].GrpNo));
+                    lstItems.Add(new AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
                 }
                 objList.Myitems = lstItems;
                 objList.X_Axis = txtTransport.Location.X + 20;
@@ -111,9 +112,9 @@ namespace ABM_6.Forms.InvoiceP
                 // is logged.
                 objItem = Program.ObjItemDL.ReadItem(long.Parse(alstItem.SelId.ToString()));
                 // A zero SaleRate1 leaves the rate already typed unchanged.
-                if (objItem.SaleRate1 != 0)
+                if (objItem.SaleRate1__IM_SRate1 != 0)
                 {
-                    txtRate.Text = objItem.SaleRate1.ToString();
+                    txtRate.Text = objItem.SaleRate1__IM_SRate1.ToString();
                 }
             }
             catch (Exception ex)
@@ -205,7 +206,7 @@ namespace ABM_6.Forms.InvoiceP
                 objAccountDetail = ObjPurchaseDL.Read(intAccountNo);
                 // The series prefix comes from the account's ContactPerson1 field. Prefix and
                 // Suffix together pick the next number.
-                txtPrefix.Text = objAccountDetail.ContactPerson1;
+                txtPrefix.Text = objAccountDetail.ContactPerson1__AD_CtPerson1;
                 string strPrefix = txtPrefix.Text;
                 txtInvNo.Text = Convert.ToString(ObjPurchaseDL.GetInvNo(strPrefix, Suffix.ToString()));
                 // The new number round-trips through the text box, so anything non-numeric from
@@ -240,7 +241,7 @@ namespace ABM_6.Forms.InvoiceP
                 List<AmisysItem> lstItems = new List<AmisysItem>();
                 for (int i = 0; i < lstKeyword.Count; i++)
                 {
-                    lstItems.Add(new AmisysItem(lstKeyword[i].KeyValue, lstKeyword[i].GrpNo));
+                    lstItems.Add(new AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
                 }
                 objList.Myitems = lstItems;
                 objList.X_Axis = gbWork.Location.X + 650;

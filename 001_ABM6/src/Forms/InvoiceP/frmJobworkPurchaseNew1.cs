@@ -12,6 +12,7 @@ using ABM6_Reference;
 
 namespace ABM_6.Forms.InvoiceP
 {
+    using Item = ABM6_Item.Item;
     public partial class frmJobworkPurchaseNew1 : Form
     {
         #region User define Function...

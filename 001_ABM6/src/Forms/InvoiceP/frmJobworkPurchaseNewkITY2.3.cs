@@ -4,6 +4,7 @@ using LorraTor;
 
 namespace ABM_6.Forms.InvoiceP
 {
+    using Item = ABM6_Item.Item;
     public partial class frmJobworkPurchaseNewkITY2 : Form
     {
         #region Edit Procedure

@@ -23,6 +23,7 @@ using ABM6_Account;
 using System.Drawing.Drawing2D;
 namespace ABM_6.Forms.InvoiceP
 {
+    using Item = ABM6_Item.Item;
     public partial class frmJobworkPurchaseNewkITY2 : Form
     {
         private void btnDeliveryAt_Click(object sender, EventArgs e)

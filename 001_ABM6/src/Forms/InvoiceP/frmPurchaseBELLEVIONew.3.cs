@@ -15,6 +15,7 @@ using ABM6_Item;
 
 namespace ABM_6.Forms.InvoiceP
 {
+    using Invoice = ABM6_Invoice.Defination.Invoice;
     public partial class frmPurchaseBELLEVIONew : Form
     {
         /// <summary>

@@ -18,6 +18,7 @@ using Font = System.Drawing.Font;
 
 namespace ABM_6.Forms.InvoiceP
 {
+    using Account = ABM6_Account.Account;
     public partial class frmPurchaseBELLEVIONew : Form
     {
         private void dataGridView1_CellEnter(object sender, DataGridViewCellEventArgs e)

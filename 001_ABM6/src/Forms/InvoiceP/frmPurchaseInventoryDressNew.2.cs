@@ -700,11 +700,11 @@ namespace ABM_6.Forms.InvoiceP
             //'==================  'This Function will set Charges which will not Calculate on Grid
             try
             {
-                // Splits strPerc as five comma-separated fields followed by a trailing remainder,
-                // e.g. "3,2,150,0,7,#" gives ASecID "3", sequence "2", amount "150", extra charge
-                // "0", Sugh1 "7" and Sugh "#". Each step cuts off one field and its comma, so
-                // fewer than five commas makes IndexOf return -1 and Substring throws, which lands
-                // in the catch.
+                // Splits strPerc as the four comma-separated fields SetChargesPerc writes followed
+                // by a trailing remainder, e.g. "3,2,150,7,#" gives ASecID "3", sequence "2",
+                // amount "150", Sugh1 "7" and Sugh "#". Each step cuts off one field and its comma,
+                // so fewer than four commas makes IndexOf return -1 and Substring throws, which
+                // lands in the catch.
                 String strTemp1 = "";
                 strTemp1 = strPerc;
 
@@ -720,10 +720,6 @@ namespace ABM_6.Forms.InvoiceP
                 //' For Amount
                 String strAmount = strTemp1.Substring(0, strTemp1.IndexOf(','));
                 strTemp1 = strTemp1.Substring(strTemp1.IndexOf(',') + 1, strTemp1.Length - strAmount.Length - 1);
-
-                //'Extra Charge
-                String ExtraCharge = strTemp1.Substring(0, strTemp1.IndexOf(','));
-                strTemp1 = strTemp1.Substring(strTemp1.IndexOf(',') + 1, strTemp1.Length - ExtraCharge.Length - 1);
 
                 //'Sugh
                 String strSugh;

@@ -378,7 +378,7 @@ namespace ABM_6.Forms.InvoiceP
             // An id of 0 or less means no agent is selected, so the commission is left unchanged.
             if (id > 0)
             {
-                Account CAcnt = new Account();
+                ABM6_Account.Account CAcnt = new ABM6_Account.Account();
                 CAcnt = Program.ObjAccountDL.ReadAccountNew(id);
                 // The commission field is only overwritten when the account has a commission
                 // value. Otherwise the previous text stays.

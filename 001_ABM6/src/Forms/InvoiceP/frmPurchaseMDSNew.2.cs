@@ -234,17 +234,17 @@ namespace ABM_6.Forms.InvoiceP
             try
             {                
                 ObjInvoice = ObjPurchaseDL.Read_Purchase(Id);
-                txtid.Text = Convert.ToInt64(ObjInvoice.Id).ToString();
+                txtid.Text = Convert.ToInt64(ObjInvoice.Id__IM_Id).ToString();
                 // int.Parse on the id's text throws if the stored value does not fit an int.
-                alstCustomer.SelId = int.Parse(ObjInvoice.CustomerId.ToString());
+                alstCustomer.SelId = int.Parse(ObjInvoice.CustomerId__IM_CustId.ToString());
                 alstCustomer.SelText = ObjInvoice.CustName.ToString();
-                dtpDate.Value = ObjInvoice.Date;
-                dtpDate.Value = ObjInvoice.Date; 
-                dtpChallanDate.Value = ObjInvoice.ChallanDate;
-                dtpLrDate.Value = ObjInvoice.LRDate;
-                alstAgent.SelId =int.Parse( ObjInvoice.AgentId.ToString());
+                dtpDate.Value = ObjInvoice.Date__IM_Date;
+                dtpDate.Value = ObjInvoice.Date__IM_Date; 
+                dtpChallanDate.Value = ObjInvoice.ChallanDate__IM_ChallanDate;
+                dtpLrDate.Value = ObjInvoice.LRDate__IM_LRDate;
+                alstAgent.SelId =int.Parse( ObjInvoice.AgentId__IM_AgentId.ToString());
                 alstAgent.SelText = ObjInvoice.AgentName.ToString();
-                txtpymtdays.Text = ObjInvoice.PymtDays.ToString();
+                txtpymtdays.Text = ObjInvoice.PymtDays__IM_PymtDays.ToString();
                 int i = 0;
                 Weldano.AmisysItem objAmisysItem;
                 // The combo items are matched by value and selected through their display text, so
@@ -253,49 +253,49 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     objAmisysItem = new Weldano.AmisysItem();
                     objAmisysItem = (AmisysItem)cmbtaxtype.Items[i];
-                    if (objAmisysItem.Value == ObjInvoice.TaxTypeId)
+                    if (objAmisysItem.Value == ObjInvoice.TaxTypeId__IM_TaxTypeId)
                         cmbtaxtype.Text = objAmisysItem.Text;
                 }
                 for (i = 0; i < cmbInvType.Items.Count; i++)
                 {
                     objAmisysItem = new Weldano.AmisysItem();
                     objAmisysItem = (AmisysItem)cmbInvType.Items[i];
-                    if (objAmisysItem.Value == ObjInvoice.InvoiceTypeId)
+                    if (objAmisysItem.Value == ObjInvoice.InvoiceTypeId__IM_InvoiceTypeId)
                         cmbInvType.Text = objAmisysItem.Text;
                 }
                 for (i = 0; i < cmbsales.Items.Count; i++)
                 {
                     objAmisysItem = new Weldano.AmisysItem();
                     objAmisysItem = (AmisysItem)cmbsales.Items[i];
-                    if (objAmisysItem.Value == ObjInvoice.SalesAccId)
+                    if (objAmisysItem.Value == ObjInvoice.SalesAccId__IM_SalesAccId)
                         cmbsales.Text = objAmisysItem.Text;
                 }
                 for (i = 0; i < cmbTax1.Items.Count; i++)
                 {
                     objAmisysItem = new Weldano.AmisysItem();
                     objAmisysItem = (AmisysItem)cmbTax1.Items[i];
-                    if (objAmisysItem.Value == ObjInvoice.Tax1AccId)
+                    if (objAmisysItem.Value == ObjInvoice.Tax1AccId__IM_Tax1AccId)
                         cmbTax1.Text = objAmisysItem.Text;
                 }
                 for (i = 0; i < cmbTax2.Items.Count; i++)
                 {
                     objAmisysItem = new Weldano.AmisysItem();
                     objAmisysItem = (AmisysItem)cmbTax2.Items[i];
-                    if (objAmisysItem.Value == ObjInvoice.Tax2AccId)
+                    if (objAmisysItem.Value == ObjInvoice.Tax2AccId__IM_Tax2AccId)
                         cmbTax2.Text = objAmisysItem.Text;
                 }
-                txtPrefix.Text = ObjInvoice.Prefix.ToString();
-                txtInvNo.Text = ObjInvoice.InvNo.ToString();
-                txtSuffix.Text = ObjInvoice.Suffix;
-                txtInvoiceNo.Text = ObjInvoice.InvoiceNumber.ToString();
+                txtPrefix.Text = ObjInvoice.Prefix__IM_Prefix.ToString();
+                txtInvNo.Text = ObjInvoice.InvNo__IM_InvNo.ToString();
+                txtSuffix.Text = ObjInvoice.Suffix__IM_Suffix;
+                txtInvoiceNo.Text = ObjInvoice.InvoiceNumber__IM_InvoiceNo.ToString();
                 
-                txtPurchaseInvNo.Text = ObjInvoice.CustRefNo;
-                txtChallanNo.Text = ObjInvoice.ChallanNo.ToString();
-                txtLrNo.Text = ObjInvoice.LRNo.ToString();      
-                txtBaleNo.Text = ObjInvoice.BaleNo.ToString();
-                strChallanId = ObjInvoice.ChallanId;
+                txtPurchaseInvNo.Text = ObjInvoice.CustRefNo__IM_CustRefNo;
+                txtChallanNo.Text = ObjInvoice.ChallanNo__IM_ChallanNo.ToString();
+                txtLrNo.Text = ObjInvoice.LRNo__IM_LRNo.ToString();      
+                txtBaleNo.Text = ObjInvoice.BaleNo__IM_BaleNo.ToString();
+                strChallanId = ObjInvoice.ChallanId__IM_ChallanIds;
                 
-                if (ObjInvoice.CashCredit == "Cash")
+                if (ObjInvoice.CashCredit__IM_CashCredit == "Cash")
                     cmbCashCredit.Text = "Cash Purchase";
                 else
                     cmbCashCredit.Text = "Credit Purchase";
@@ -304,8 +304,8 @@ namespace ABM_6.Forms.InvoiceP
                 if (strChallanId != "")
                     alstCustomer.Enabled = false;
                 txtTransport.Text = ObjInvoice.TransportName.ToString();
-                txtDeliveryAt.Text = ObjInvoice.DeliveryAt.ToString();
-                txtRemarks.Text = ObjInvoice.Remarks1;                
+                txtDeliveryAt.Text = ObjInvoice.DeliveryAt__IM_DeliveryAt.ToString();
+                txtRemarks.Text = ObjInvoice.Remarks1__IM_Remarks1;                
                
                 // Grid lines are loaded before charges and totals are set, since those charges are
                 // worked out from the lines.
@@ -333,7 +333,7 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 // The saved bill amount is written last so it is what the total box shows after
                 // the lines and charges are filled.
-                txtTotal.Text = ObjInvoice.BillAmt.ToString();
+                txtTotal.Text = ObjInvoice.BillAmt__IM_BillAmt.ToString();
             }
             catch (Exception ex)
             {

@@ -372,7 +372,7 @@ namespace ABM_6.Forms.InvoiceP
                 long CustId = alstCustomer.SelId;
                 if (CustId > 0)
                 {
-                    Account CustomerObjCustomer = new Account();
+                    ABM6_Account.Account CustomerObjCustomer = new ABM6_Account.Account();
                     CustomerObjCustomer = Program.ObjAccountDL.ReadAccountNew(CustId);
                     // The agent id passes through ToString and int.Parse, so a value outside the
                     // int range throws and the catch reports it.

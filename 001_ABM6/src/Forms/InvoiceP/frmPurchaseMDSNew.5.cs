@@ -54,7 +54,7 @@ namespace ABM_6.Forms.InvoiceP
                     return;
                 }
 
-                List<Invoice> Lst = new List<Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> Lst = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (txtInvNo.Text == "")
                 {

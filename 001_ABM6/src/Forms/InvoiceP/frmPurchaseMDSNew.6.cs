@@ -87,7 +87,7 @@ namespace ABM_6.Forms.InvoiceP
                     strItemRateFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "PurchaseInvoiceNew", "ItemRateFlag", "F");
                     if (strItemRateFlag == "T")
                     {
-                        Item itemData = new Item();
+                        ABM6_Item.Item itemData = new ABM6_Item.Item();
                         itemData = Program.ObjItemDL.ReadItem(long.Parse(alstItem.SelId.ToString()));
                         if (itemData.PurchaseRate1__IM_PRate1 != 0)
                         {
@@ -549,7 +549,7 @@ namespace ABM_6.Forms.InvoiceP
             try
             {
                 cmbsales.Items.Clear();
-                List<Account> objData = new List<Account>();
+                List<ABM6_Account.Account> objData = new List<ABM6_Account.Account>();
                 objData = Program.ObjAccountDL.ReadAccountSales(Program.oGlobal.GrpPurchase.ToString(), SalesId1, SalesId2);
                 if (objData.Count > 0)
                 {
@@ -591,7 +591,7 @@ namespace ABM_6.Forms.InvoiceP
                 int AccId = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 long lAccId = Convert.ToInt64(AccId.ToString());
                 int RIndex = 0;
-                List<Account> objData = new List<Account>();
+                List<ABM6_Account.Account> objData = new List<ABM6_Account.Account>();
                 objData = Program.ObjAccountDL.ReadTax1Acc(TaxTypeId, Per, VatType);
                 if (objData.Count > 0)
                 {
@@ -635,7 +635,7 @@ namespace ABM_6.Forms.InvoiceP
                 int AccId = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 long lAccId = Convert.ToInt64(AccId.ToString());
                 int RIndex = 0;
-                List<Account> objData = new List<Account>();
+                List<ABM6_Account.Account> objData = new List<ABM6_Account.Account>();
                 objData = Program.ObjAccountDL.ReadTax2Acc(TaxTypeId, VatType);
                 // TaxTypeId here is the id of the account chosen in cmbTax1, so the "---" entry
                 // with id 0 leads to the else branch.

@@ -79,7 +79,7 @@ namespace ABM_6.Forms.InvoiceP
             {
                 this.IntRow = -1;
                 this.txtPcs.Text = "";
-                this.alstItem.SelId = 0L;
+                this.alstItem.SelId = 0;
                 this.alstItem.SelText = "";
                 this.txtRate.Text = "";
                 this.txtIPacking.Text = "";

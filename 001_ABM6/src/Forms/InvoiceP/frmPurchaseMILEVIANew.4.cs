@@ -734,7 +734,7 @@ namespace ABM_6.Forms.InvoiceP
                     ItemRateFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "PurchaseInvoiceNew", "ItemRateFlag", "F");
                     if (ItemRateFlag == "T")
                     {
-                        Item objItem = new Item();
+                        ABM6_Item.Item objItem = new ABM6_Item.Item();
                         objItem = Program.ObjItemDL.ReadItem(long.Parse(alstItem.SelId.ToString()));
                         if (objItem.PurchaseRate1__IM_PRate1 != 0)
                         {

@@ -208,9 +208,7 @@ namespace ABM_6.Forms.InvoiceP
                         TransactionLogString = TransactionLogString + " Item Description : " + dataGridView1[6, i].Value.ToString() + " ,";
                         Transaction.Desc2__IT_Desc2 = dataGridView1[7, i].Value.ToString();
                         Transaction.Desc3__IT_Desc3 = dataGridView1[23, i].Value.ToString();
-                        // Cut is read from column 26, but Fillgv writes the loaded cut into column
-                        // 24. A loaded row that is saved without being re-added depends on
-                        // whatever column 26 holds.
+                        // Cut is read from column 26, where Add and Fillgv write it.
                         Transaction.Cut__IT_Cut  = Convert.ToDouble(dataGridView1[26, i].Value.ToString());
                         Transaction.Pcs__IT_Pcs   = Convert.ToDouble(dataGridView1[28, i].Value.ToString());
                         TransactionLogString = TransactionLogString + " PCS : " + dataGridView1[28, i].Value.ToString() + " ,";
@@ -282,7 +280,7 @@ namespace ABM_6.Forms.InvoiceP
                     dataGridView1[7, i + 1].Value = dts[i].Desc2__IT_Desc2;
                     dataGridView1[23, i + 1].Value = dts[i].Desc3__IT_Desc3;
                     
-                    dataGridView1[24, i + 1].Value = dts[i].Cut__IT_Cut.ToString();
+                    dataGridView1[26, i + 1].Value = dts[i].Cut__IT_Cut.ToString();
                     dataGridView1[33, i + 1].Value = Convert.ToDouble(dts[i].InvQty__IT_InvQty.ToString());
                     dataGridView1[28, i + 1].Value = Convert.ToDouble(dts[i].Pcs__IT_Pcs.ToString());
                     dataGridView1[29, i + 1].Value = Convert.ToDouble(dts[i].Mtrs__IT_Mtrs.ToString());

@@ -434,7 +434,7 @@ namespace ABM_6.Forms.InvoiceP
 
                     if (strshowrate == "T")
                     {
-                        Item _oItem = new Item();
+                        ABM6_Item.Item _oItem = new ABM6_Item.Item();
                         _oItem = Program.ObjItemDL.ReadItem(long.Parse(alstItem.SelId.ToString()));
                         // A zero purchase rate leaves the rate already typed in place, so it is
                         // not wiped out.
@@ -742,7 +742,7 @@ namespace ABM_6.Forms.InvoiceP
                 txtDeliveryAt.Text = _oHdr.DeliveryAt__IM_DeliveryAt.ToString();
                 txtRemarks.Text = _oHdr.Remarks1__IM_Remarks1;
                 ItemGroup _oGroup = new ItemGroup();
-                Item _oItem = new Item();
+                ABM6_Item.Item _oItem = new ABM6_Item.Item();
 
                 List<PChallanTransaction> ListItem = new List<PChallanTransaction>();
 

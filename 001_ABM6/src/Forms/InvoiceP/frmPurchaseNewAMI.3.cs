@@ -67,7 +67,7 @@ namespace ABM_6.Forms.InvoiceP
                 // The list is cleared first so a new tax or invoice type never leaves accounts
                 // from an earlier choice in the combo.
                 cmbsales.Items.Clear();
-                List<Account> oAccount = new List<Account>();
+                List<ABM6_Account.Account> oAccount = new List<ABM6_Account.Account>();
                 oAccount = Program.ObjAccountDL.ReadAccountSales(Program.oGlobal.GrpPurchase.ToString(), SalesId1, SalesId2);
                 if (oAccount.Count > 0)
                 {
@@ -124,7 +124,7 @@ namespace ABM_6.Forms.InvoiceP
                 // Index stays 0 when no listed account has the purchase account's id. In that case
                 // the first tax account is shown.
                 int Index = 0;
-                List<Account> oAccount = new List<Account>();
+                List<ABM6_Account.Account> oAccount = new List<ABM6_Account.Account>();
           
                 oAccount = Program.ObjAccountDL.ReadTax1Acc(TaxTypeId, Per, VatType);
                 if (oAccount.Count > 0)
@@ -177,7 +177,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 long PId = Convert.ToInt64(pId.ToString());
                 int index = 0;
-                List<Account> oAccount = new List<Account>();
+                List<ABM6_Account.Account> oAccount = new List<ABM6_Account.Account>();
                 oAccount = Program.ObjAccountDL.ReadTax2Acc(TaxTypeId, VatType);
                 // A tax type id of 0 comes from the "---" placeholder in cmbTax1 and gives a
                 // single "---" entry. For a positive id with a tax type other than "VAT", the

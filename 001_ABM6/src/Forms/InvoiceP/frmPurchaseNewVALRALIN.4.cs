@@ -80,7 +80,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             LogMessage = "";
             long result = 0;
-            List<Invoice> InvoicePrinting;
+            List<ABM6_Invoice.Defination.Invoice> InvoicePrinting;
             try
             {
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name
@@ -121,7 +121,7 @@ namespace ABM_6.Forms.InvoiceP
                         return;
                     }
                 }
-                InvoicePrinting = new List<Invoice>();
+                InvoicePrinting = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (txtInvNo.Text == "")
                 {

@@ -64,6 +64,8 @@ namespace ABM_6.Forms.Transaction
             this.txtOrderNo = new System.Windows.Forms.TextBox();
             this.cmbpodReceived = new System.Windows.Forms.ComboBox();
             this.cmbDelieveryStatus = new System.Windows.Forms.ComboBox();
+            this.amPeriod = new AmisysPeriodL.AmisysPeriodL();
+            this.weldanoPeriod1 = new AmisysPeriodL.AmisysPeriodL();
             this.SuspendLayout();
             this.btnFilter.Name = "btnFilter";
             this.btnFilter.Location = new System.Drawing.Point(10, 10);
@@ -265,6 +267,10 @@ namespace ABM_6.Forms.Transaction
             this.cmbDelieveryStatus.Name = "cmbDelieveryStatus";
             this.cmbDelieveryStatus.Location = new System.Drawing.Point(490, 262);
             this.cmbDelieveryStatus.Size = new System.Drawing.Size(150, 24);
+            this.amPeriod.Name = "amPeriod";
+            this.amPeriod.Location = new System.Drawing.Point(650, 262);
+            this.weldanoPeriod1.Name = "weldanoPeriod1";
+            this.weldanoPeriod1.Location = new System.Drawing.Point(650, 290);
             this.btnDelete.Click += this.btnDelete_Click;
             this.btnFilter.Click += this.btnFilter_Click;
             this.chkSelectAll.Click += this.chkSelectAll_Click;
@@ -386,6 +392,8 @@ namespace ABM_6.Forms.Transaction
             this.Controls.Add(this.txtOrderNo);
             this.Controls.Add(this.cmbpodReceived);
             this.Controls.Add(this.cmbDelieveryStatus);
+            this.Controls.Add(this.amPeriod);
+            this.Controls.Add(this.weldanoPeriod1);
             this.Name = "frmLREntryList";
             this.Text = "frmLREntryList";
             this.ResumeLayout(false);

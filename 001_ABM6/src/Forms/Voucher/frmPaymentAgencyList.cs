@@ -258,9 +258,6 @@ namespace ABM_6.Forms.Voucher
 
                 dataGridView1.Rows[j].DefaultCellStyle.BackColor = Program.GridViewLastRorBackColor;
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.ForeColor = Program.GridViewLastRorForeColor;
-                // User row-adding is turned off only after the totals row has been written, so no
-                // blank row appears below it.
-                dataGridView1.AllowUserToAddRows = false;
             }
             catch (Exception ex)
             {

@@ -1753,9 +1753,10 @@ namespace ABM_6.Reports.MIS
             }
         }
 
+        // An empty city stays empty: the reads filter on a city only when one is given.
         private static string QuoteSqlText(string value)
         {
-            return "'" + (value ?? "").Replace("\\", "\\\\").Replace("'", "''") + "'";
+            return string.IsNullOrEmpty(value) ? "" : "'" + value.Replace("\\", "\\\\").Replace("'", "''") + "'";
         }
 
         private void alstCustParty_SelIndexChanged()

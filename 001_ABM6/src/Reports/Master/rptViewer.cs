@@ -14,7 +14,7 @@ namespace ABM_6.Reports.Master
     /// The report viewer the forms hand a report to by parameter name: ReportPath + ReportName is
     /// the .rpt file, ParameterList its parameters (Text the name, Text2 the value), ds a data set
     /// for it, and intid, intRefid and Rptid the invoice, reference and copy-type ids. A parameter
-    /// StrQuery (and StrQuery1) holds the SQL the report runs on the company database.
+    /// StrQuery (and StrQuery1, StrSql, in any case) holds the SQL the report runs on the company database.
     /// Show opens the report; with DirectPrint "T" it goes to the printer instead. Load_Function
     /// alone mails it (blnmail, ToEmail), sends it on WhatsApp (blnwhatapp, ToNumber, FileName)
     /// or exports it (ExportFlag "T", then UploadFlag "T" uploads it: strAdress, strfileName).
@@ -120,7 +120,8 @@ namespace ABM_6.Reports.Master
                     report.SetParameterValue(parameter.Text, parameter.Text2 ?? "");
                     // A query parameter left empty (the customer outstanding has no second
                     // query) gives the report no table.
-                    if ((parameter.Text == "StrQuery" || parameter.Text == "StrQuery1") && !string.IsNullOrEmpty(parameter.Text2))
+                    // The screens spell the query parameter in several cases (strQuery, Strsql).
+                    if (Array.Exists(new[] { "StrQuery", "StrQuery1", "StrSql" }, n => string.Equals(n, parameter.Text, StringComparison.OrdinalIgnoreCase)) && !string.IsNullOrEmpty(parameter.Text2))
                     {
                         data.Tables.Add(Run_Query(parameter.Text, parameter.Text2));
                     }

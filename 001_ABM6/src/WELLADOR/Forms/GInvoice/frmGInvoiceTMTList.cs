@@ -61,7 +61,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (cashsale.ToString() == "T")
                     {
-                        ABM_6.Forms.Invoice.frmInvoiceMultiType objFrm = new ABM_6.Forms.Invoice.frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew objFrm = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         objFrm.ShowDialog();
                         itemType = objFrm.item;
                         ReportNameInvoice = objFrm.ReportNameInvoice;
@@ -250,7 +250,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (cashsale.ToString() == "T")
                     {
-                        ABM_6.Forms.Invoice.frmInvoiceMultiType objFrm = new ABM_6.Forms.Invoice.frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew objFrm = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         objFrm.ShowDialog();
                         itemType = objFrm.item;
                         ReportNameInvoice = objFrm.ReportNameInvoice;
@@ -915,7 +915,7 @@ namespace ABM_6.Forms.GInvoice
                     case DialogResult.Yes: 
                         // UpdateAFlag is set to "F" before the commission form opens.
                         UpdateAFlag = "F";
-                        ABM_6.Forms.Commission.frmGAgentcommNew objcomm = new ABM_6.Forms.Commission.frmGAgentcommNew();
+                        ABM_6.Forms.Invoice.frmAgentcommNew objcomm = new ABM_6.Forms.Invoice.frmAgentcommNew();
                         // DirectFlag "T" together with strChallanId hands the form the selected
                         // invoice ids to work from.
                         objcomm.DirectFlag = "T";

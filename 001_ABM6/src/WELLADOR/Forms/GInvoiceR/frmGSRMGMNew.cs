@@ -151,9 +151,9 @@ namespace ABM_6.Forms.GInvoiceR
             {
                 string strValue = "";
 
-                // The packed string holds six comma-separated fields in order: column index,
-                // quantity, sign, display text, a skipped field and a trailing display value; each
-                // step cuts the leading field off strValue, so a string with fewer than five
+                // The packed string holds the five comma-separated fields SetChargesPerc writes:
+                // column index, quantity, sign, display text and a trailing display value; each
+                // step cuts the leading field off strValue, so a string with fewer than four
                 // commas makes IndexOf return -1 and Substring throw, which lands in the catch
                 // below.
                 strValue = strPerc;
@@ -174,10 +174,6 @@ namespace ABM_6.Forms.GInvoiceR
                 strValue = strValue.Substring(strValue.IndexOf(',') + 1, strValue.Length - (strOdspInPerc.Length) - 1);
 
                 string strDispPercOrValue;
-                // This fifth field is read only to advance past it; its text is never written to
-                // the grid.
-                string strDispPercOrValue2 = strValue.Substring(0, strValue.IndexOf(','));
-                strValue = strValue.Substring(strValue.IndexOf(',') + 1, strValue.Length - (strDispPercOrValue2.Length) - 1);
                 strDispPercOrValue = strValue;
 
                 dataGridView1[31, intRow].Value = strColIndex;

@@ -16,44 +16,7 @@ namespace ABM_6.Forms.Invoice
 {
     public partial class frmInvoiceAgencyNKAList : Form
     {
-        #region ~:::: NORMAL DECLARATION.. ::::~
-
-        string LogMessage;
-
-        public long GvId = 0;
-        public int intRow = 0;
-        
-        #endregion ~:::: NORMAL DECLARATION.. ::::~
-
-        #region ~:::: CONTROLS.... ::::~
-
-        private DataGridView dataGridView1;
-
-        private ObbeNix.ObbeNix alstAgent;
-        private AmisysPeriodL.AmisysPeriodL amPeriod;
-
-        private TextBox txtAmountFrom;
-        private TextBox txtAmountTo;
-        private TextBox txtTransport;
-        private CheckBox chkSelectAll;
-
-        private ComboBox cmbPrintList;
-        
-        private RadioButton rbtnWithAdd;
-        
-        private TextBox txtSerch;
-
-        private CheckBox chkshowLastyer;
-        private FendeVan.FendeVan alstCustomer1;
-        private FendeVan.FendeVan alstCustParty1;
-        private FendeVan.FendeVan alstSupplierParty1;
-        
-        public string FilterFlag = "F";
-      
-        public string ReportName;
-
-        private DataTable dt;
-        #endregion ~:::: CONTROLS.... ::::~
+        // its fields and controls are declared in Forms/Invoice/frmInvoiceAgencyNKAList.cs
 
         #region ~:::: FILLTER DESIGN ::::~
         private void txtAmountFrom_KeyPress(object sender, KeyPressEventArgs e)

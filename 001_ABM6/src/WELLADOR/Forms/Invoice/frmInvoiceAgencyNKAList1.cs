@@ -8,6 +8,7 @@ using ABM6_Invoice.Defination;
 
 namespace ABM_6.Forms.Invoice
 {
+    using Account = ABM6_Account.Account;
     public partial class frmInvoiceAgencyNKAList1 : Form
     {
         /// <summary>

@@ -87,7 +87,6 @@ namespace ABM_6.Forms.InvoiceP
         private Label label22;
         private Label label17;
         private Label label14;
-        private TextBox txtCut;
         private ComboBox cmbGroup;
         private Label label12;
         private TextBox txtItemRemarks;
@@ -102,7 +101,6 @@ namespace ABM_6.Forms.InvoiceP
         /// Holds the designer-created components that need disposal; it stays null when the
         /// designer adds none, which is why Dispose checks it before use.
         /// </summary>
-        private System.ComponentModel.IContainer components;
 
         #endregion
 
