@@ -351,6 +351,7 @@ namespace ABM6.Tests
                 var ctx = listener.GetContext();
                 posted = new System.IO.StreamReader(ctx.Request.InputStream).ReadToEnd();
                 byte[] reply = System.Text.Encoding.UTF8.GetBytes("sent");
+                ctx.Response.KeepAlive = false;
                 ctx.Response.OutputStream.Write(reply, 0, reply.Length);
                 ctx.Response.Close();
             });

@@ -309,6 +309,7 @@ namespace ABM6.Tests
                         using (var reader = new StreamReader(ctx.Request.InputStream))
                             posts.Enqueue(reader.ReadToEnd());
                         byte[] ok = System.Text.Encoding.ASCII.GetBytes("OK");
+                        ctx.Response.KeepAlive = false;
                         ctx.Response.OutputStream.Write(ok, 0, ok.Length);
                         ctx.Response.Close();
                     }

@@ -168,10 +168,14 @@ namespace ABM6.Tests
                     edit.Show();
                     Application.DoEvents();
                     FormsDriver.Click(edit, "frmInvoiceEntryNew_Activated");
+                    // Its lines are read joined to items, HSN and units: a freight line has item 0, which
+                    // a company's patch 80 makes (Crete.txt too); the order's heading line has HSN and
+                    // unit 0 as well, which no company has but another class's placeholder unit.
+                    TestDb.Exec("delete from unit_master where UM_Id = 0");
                     edit.Fill_ControlsWithData(id);
-                    // Its lines are read joined to items, HSN and units (none for a freight line): what
-                    // comes back depends on placeholder rows other classes leave; the bill is checked.
-                    FormsDriver.Said();
+                    Said_nothing();
+                    var lines = FormsDriver.Get<DataGridView>(edit, "dataGridView1").Rows.Cast<DataGridViewRow>();
+                    Assert.Contains(lines, r => Convert.ToString(r.Cells[6].Value) == Unit.ToString() && Convert.ToDouble(r.Cells[35].Value) == 250d);
                     object party = FormsDriver.Get<object>(edit, "alstcustomerNew");
                     Assert.Equal("S12 Customer 7601", party.GetType().GetProperty("SelText").GetValue(party) + " " + FormsDriver.Get<TextBox>(edit, "txtInvNo").Text);
                 }

@@ -264,6 +264,7 @@ namespace ABM6.Tests
                         lock (posted) posted.Add(ctx.Request.Url.AbsolutePath + "?" + r.ReadToEnd());
                     byte[] body = System.Text.Encoding.UTF8.GetBytes(reply);
                     ctx.Response.ContentLength64 = body.Length;
+                    ctx.Response.KeepAlive = false;
                     ctx.Response.OutputStream.Write(body, 0, body.Length);
                     ctx.Response.Close();
                 }

@@ -157,6 +157,7 @@ namespace ABM6.Tests
                     string body = new StreamReader(ctx.Request.InputStream).ReadToEnd();
                     byte[] reply = Encoding.UTF8.GetBytes("<status>sent</status>");
                     ctx.Response.ContentLength64 = reply.Length;
+                    ctx.Response.KeepAlive = false;
                     ctx.Response.OutputStream.Write(reply, 0, reply.Length);
                     ctx.Response.Close();
                     return ctx.Request.Url.AbsolutePath + "?" + body;

@@ -524,6 +524,8 @@ namespace ABM_6.Forms.Challan
             this.Controls.Add(this.label2);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.pnlFooter);
+            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
+            this.gbMain.Visible = false;
             this.Controls.Add(this.gbMain);
             this.Controls.Add(this.txtNoOfBales);
             this.Controls.Add(this.txtBaleNo);

@@ -764,7 +764,9 @@ namespace ABM_6.Forms.Challan
 
 
                 // The saved bill amount is written after FillSetChargesAndTotal, so txtTotal shows
-                // the stored amount rather than the recalculated one.
+                // the stored amount rather than the recalculated one. The lines go in first, as
+                // the charges are found by their place below them.
+                Fillgv(Id, ObjChallan);
                 FillSetChargesAndTotal();
                 txtTotal.Text = ObjChallan.BillAmt__IM_BillAmt.ToString();
                 blnGridChanged = true;

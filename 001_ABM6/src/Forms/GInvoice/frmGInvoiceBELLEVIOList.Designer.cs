@@ -305,6 +305,8 @@ namespace ABM_6.Forms.GInvoice
             this.alstFilter.SelIndexChanged += this.alstFilter_SelIndexChanged;
             this.Controls.Add(this.btnFilter);
             this.Controls.Add(this.lblHeader);
+            // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
+            this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
             this.Controls.Add(this.dataGridView1);
             this.Controls.Add(this.txtInvoiceNo);

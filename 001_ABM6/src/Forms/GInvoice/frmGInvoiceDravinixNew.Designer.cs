@@ -784,6 +784,8 @@ namespace ABM_6.Forms.GInvoice
             this.gbMain.Name = "gbMain";
             this.gbMain.Location = new System.Drawing.Point(8, 676);
             this.gbMain.Size = new System.Drawing.Size(92, 22);
+            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
+            this.gbMain.Visible = false;
             this.Controls.Add(this.gbMain);
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Location = new System.Drawing.Point(108, 676);

@@ -930,7 +930,7 @@ namespace ABM_6.Forms.GInvoice
                 // The table is cleared only after a selection is confirmed, then refilled with
                 // just these ids.
                 int intResult = Program.ObjInvoiceDL.Delete_rpt_invoice(0);
-                Invoice ObjIInvoice = new Invoice();
+                ABM6_Invoice.Defination.Invoice ObjIInvoice = new ABM6_Invoice.Defination.Invoice();
                 Strfilter = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGInvoiceList", "InvTypeOption", "");
 
                 Originaldup = "Original";

@@ -192,7 +192,7 @@ namespace ABM_6.Forms.GInvoice
                    if (strPrintBillBySupplier.ToString() == "T")
                    {
 
-                       ABM_6.Forms.Invoice.frmInvoiceMultiType frmInType = new Forms.Invoice.frmInvoiceMultiType();
+                       ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew frmInType = new Forms.Invoice.frmInvoiceMultiTypeNew();
                        frmInType.ShowDialog();
 
                        itemType = frmInType.item;  //inv1 or inv2
@@ -485,7 +485,7 @@ namespace ABM_6.Forms.GInvoice
                     if (strPrintBillBySupplier.ToString() == "T")
                     {
 
-                        ABM_6.Forms.Invoice.frmInvoiceMultiType frmInType = new Forms.Invoice.frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew frmInType = new Forms.Invoice.frmInvoiceMultiTypeNew();
                         frmInType.ShowDialog();
 
                         itemType = frmInType.item;  //inv1 or inv2
@@ -807,7 +807,7 @@ namespace ABM_6.Forms.GInvoice
                     ItemNew = "";
                 }
 
-                List<Account> SelectedAccount = new List<Account>();
+                List<ABM6_Account.Account> SelectedAccount = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> SelectedInvoice = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (ItemNew != "")

@@ -53,7 +53,7 @@ namespace ABM_6.Forms.GInvoice
                     // This flag is set before the commission form opens, and only when the user
                     // confirms.
                     UpdateAFlag = "F";
-                    ABM_6.Forms.Commission.frmGAgentcommNew FrmGAgency1 = new ABM_6.Forms.Commission.frmGAgentcommNew();
+                    ABM_6.Forms.Invoice.frmAgentcommNew FrmGAgency1 = new ABM_6.Forms.Invoice.frmAgentcommNew();
                     FrmGAgency1.MdiParent = this.MdiParent;
                     // DirectFlag "T" together with strChallanId tells the commission form to work
                     // on these invoice ids and the given agent.

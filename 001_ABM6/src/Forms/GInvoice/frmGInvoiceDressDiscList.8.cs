@@ -129,17 +129,17 @@ namespace ABM_6.Forms.GInvoice
         #region Event
 
         /// <summary>
-        /// checkBox1 only toggles the visibility of weldanoPeriod1.
+        /// checkBox1 only toggles the visibility of amisysPeriod1.
         /// </summary>
         private void checkBox1_CheckedChanged(object sender, EventArgs e)
         {
             if (checkBox1.Checked == true)
             {
-                weldanoPeriod1.Visible = true;
+                amisysPeriod1.Visible = true;
             }
             else
             {
-                weldanoPeriod1.Visible = false;
+                amisysPeriod1.Visible = false;
             }
         }
         private void cmbCommission_SelectedIndexChanged(object sender, EventArgs e)

@@ -124,24 +124,24 @@ namespace ABM_6.Forms.GInvoice
                     allmsg = Uri.EscapeDataString(allmsg.Replace("\r\n", "\n"));
                     string url = "";
                     int cntMobNo = 0;             
-                    if (objAcc.AccDetails.CtChk1 == 'T' && objAcc.AccDetails.CtMob1 != "")
+                    if (objAcc.AccDetails.CtChk1__AD_CtChk1 == 'T' && objAcc.AccDetails.CtMob1__AD_CtMob1 != "")
                     {
                         // The number is sent with "91" put in front, so CtMob1 must hold the bare
                         // local number with no country code.
-                        url = "https://web.whatsapp.com/send/?app_absent=1&" + "phone=91" + objAcc.AccDetails.CtMob1 + "&" + "text=" + allmsg;
-                        Process.Start(url);
+                        url = "https://web.whatsapp.com/send/?app_absent=1&" + "phone=91" + objAcc.AccDetails.CtMob1__AD_CtMob1 + "&" + "text=" + allmsg;
+                        System.Diagnostics.Process.Start(url);
                         cntMobNo++;
                     }
-                    if (objAcc.AccDetails.CtChk2 == 'T' && objAcc.AccDetails.CtMob2 != "")
+                    if (objAcc.AccDetails.CtChk2__AD_CtChk2 == 'T' && objAcc.AccDetails.CtMob2__AD_CtMob2 != "")
                     {
-                        url = "https://web.whatsapp.com/send/?app_absent=1&" + "phone=91" + objAcc.AccDetails.CtMob2 + "&" + "text=" + allmsg;
-                        Process.Start(url);
+                        url = "https://web.whatsapp.com/send/?app_absent=1&" + "phone=91" + objAcc.AccDetails.CtMob2__AD_CtMob2 + "&" + "text=" + allmsg;
+                        System.Diagnostics.Process.Start(url);
                         cntMobNo++;
                     }
-                    if (objAcc.AccDetails.CtChk3 == 'T' && objAcc.AccDetails.CtMob3 != "")
+                    if (objAcc.AccDetails.CtChk3__AD_CtChk3 == 'T' && objAcc.AccDetails.CtMob3__AD_CtMob3 != "")
                     {
-                        url = "https://web.whatsapp.com/send/?app_absent=1&" + "phone=91" + objAcc.AccDetails.CtMob3 + "&" + "text=" + allmsg;
-                        Process.Start(url);
+                        url = "https://web.whatsapp.com/send/?app_absent=1&" + "phone=91" + objAcc.AccDetails.CtMob3__AD_CtMob3 + "&" + "text=" + allmsg;
+                        System.Diagnostics.Process.Start(url);
                         cntMobNo++;
                     }
                     // If no contact is both ticked 'T' and non-empty, WhatsApp Web still opens
@@ -149,7 +149,7 @@ namespace ABM_6.Forms.GInvoice
                     if (cntMobNo == 0)
                     {
                         url = "https://web.whatsapp.com/send/?app_absent=1&" + "text=" + allmsg;
-                        Process.Start(url);
+                        System.Diagnostics.Process.Start(url);
                     }
                  
                 }
@@ -225,7 +225,7 @@ namespace ABM_6.Forms.GInvoice
                     MessageBox.Show("Select any Record.... ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return true;
                 }
-                List<Account> objAccountList = new List<Account>();
+                List<ABM6_Account.Account> objAccountList = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> objIList = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (ids != "")
@@ -236,13 +236,13 @@ namespace ABM_6.Forms.GInvoice
                     for (int _Ri = 0; _Ri < objIList.Count; _Ri++)
                     {
                         SmsVariable smsVariable = new SmsVariable();
-                        smsVariable.Prefix = objIList[_Ri].Prefix;
-                        smsVariable.InvNo = objIList[_Ri].InvNo;
-                        smsVariable.InvoiceNo = objIList[_Ri].InvoiceNumber;
-                        smsVariable.InvDate = objIList[_Ri].Date;
-                        smsVariable.LrNo = objIList[_Ri].LRNo;
-                        smsVariable.LrDate = objIList[_Ri].LRDate;
-                        smsVariable.Amount = objIList[_Ri].BillAmt;
+                        smsVariable.Prefix = objIList[_Ri].Prefix__IM_Prefix;
+                        smsVariable.InvNo = objIList[_Ri].InvNo__IM_InvNo;
+                        smsVariable.InvoiceNo = objIList[_Ri].InvoiceNumber__IM_InvoiceNo;
+                        smsVariable.InvDate = objIList[_Ri].Date__IM_Date;
+                        smsVariable.LrNo = objIList[_Ri].LRNo__IM_LRNo;
+                        smsVariable.LrDate = objIList[_Ri].LRDate__IM_LRDate;
+                        smsVariable.Amount = objIList[_Ri].BillAmt__IM_BillAmt;
                         smsVariable.TransportName = objIList[_Ri].TransportName;
                         smsVariable.CustName = objIList[_Ri].CustName;
                         smsVariable.AgentName = objIList[_Ri].AgentName;
@@ -250,12 +250,12 @@ namespace ABM_6.Forms.GInvoice
                         
                         // Invoices whose customer has no WhatsApp number are skipped without any
                         // message.
-                        if (objAccountList[_Ri].WhatsappNo != null&&objAccountList[_Ri].WhatsappNo.ToString() != "")
+                        if (objAccountList[_Ri].WhatsappNo__AM_WhatsappNo != null&&objAccountList[_Ri].WhatsappNo__AM_WhatsappNo.ToString() != "")
                         {
                             // The @ placeholders are replaced by Create_Message_Invoice from
                             // smsVariable.
                             string smsDescription = "Dear @CustName ,Your material is dispatched by @trana transport on @LRDate. The L.R.No is @L.R.No. Your bill no @Invno.";
-                            string deniedMobile = objAccountList[_Ri].WhatsappNo.ToString();
+                            string deniedMobile = objAccountList[_Ri].WhatsappNo__AM_WhatsappNo.ToString();
                             string sms = Weldano.sms.Create_Message_Invoice(smsDescription, Program.CmpName, smsVariable);
                             Program.ObjAccountDL.callWhatsAPP_api(deniedMobile, sms, "", "");
                         }

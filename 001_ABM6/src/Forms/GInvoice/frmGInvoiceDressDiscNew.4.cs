@@ -160,7 +160,7 @@ namespace ABM_6.Forms.GInvoice
                 List<AmisysItem> lstItem = new List<AmisysItem>();
                 for (int k = 0; k < oKeyList.Count; k++)
                 {
-                    lstItem.Add(new AmisysItem(oKeyList[k].KeyValue, oKeyList[k].GrpNo));
+                    lstItem.Add(new AmisysItem(oKeyList[k].KeyValue__Z_KeyValue, (long)oKeyList[k].GrpNo__Z_GrpNo));
                 }
                 frm.Myitems = lstItem;
                 frm.X_Axis = gbWork.Location.X + 115;

@@ -417,6 +417,8 @@ namespace ABM_6.Forms.GInvoice
             this.btnAgenDuelist.Click += this.btnAgenDuelist_Click;
             this.txtCity.TextChanged += this.txtCity_TextChanged;
             this.Controls.Add(this.cmbFilter);
+            // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
+            this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
             this.Controls.Add(this.dataGridView1);
             this.Controls.Add(this.txtInvoiceNo);

@@ -374,6 +374,8 @@ namespace ABM_6.Forms.GInvoice
             this.KeyPress += this.frmGInvoiceDressOrderRetailList_KeyPress;
             this.btnInvoiceList.Click += this.btnInvoiceList_Click;
             this.Controls.Add(this.cmbFilter);
+            // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
+            this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
             this.Controls.Add(this.dataGridView1);
             this.Controls.Add(this.txtInvoiceNo);

@@ -410,6 +410,8 @@ namespace ABM_6.Forms.GInvoice
             this.button3.Click += this.button3_Click;
             this.btnGSTCalculation.Click += this.btnGSTCalculation_Click;
             this.Controls.Add(this.cmbFilter);
+            // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
+            this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
             this.Controls.Add(this.dataGridView1);
             this.Controls.Add(this.txtInvoiceNo);

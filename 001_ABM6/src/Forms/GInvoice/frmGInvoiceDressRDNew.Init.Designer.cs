@@ -373,6 +373,8 @@ namespace ABM_6.Forms.GInvoice
             this.Controls.Add(this.ChkWithAddress);
             this.Controls.Add(this.cmbRegisterd);
             this.Controls.Add(this.txtStrInvNo);
+            // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
+            this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
             this.Controls.Add(this.alstTransport);
             this.Controls.Add(this.txtEwayBillNo);

@@ -171,6 +171,8 @@ namespace ABM_6.Forms.GInvoice
             this.gbMain.Size = new System.Drawing.Size(150, 22);
             this.gbMain.Text = "gbMain";
             this.gbMain.Enter += this.gbMain_Enter;
+            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
+            this.gbMain.Visible = false;
             this.Controls.Add(this.gbMain);
             // label3
             this.label3.Name = "label3";

@@ -350,6 +350,8 @@ namespace ABM_6.Forms.GInvoice
             this.txtAgnetCommPer.KeyPress += this.txtAgnetCommPer_KeyPress;
             this.btnGenerateComm.Click += this.btnGenerateComm_Click;
             this.Controls.Add(this.cmbFilter);
+            // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
+            this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
             this.Controls.Add(this.dataGridView1);
             this.Controls.Add(this.txtInvoiceNo);

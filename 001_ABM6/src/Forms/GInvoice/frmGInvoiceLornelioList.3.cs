@@ -785,7 +785,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (strSalesInvoiceType.ToString() == "T")
                     {
-                        var frm1 = new ABM_6.Forms.Invoice.frmInvoiceMultiType();
+                        var frm1 = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         frm1.SectionName = "SalesInvoiceListLornelio";
                         frm1.ShowDialog();
                         itemType = frm1.item;

@@ -104,7 +104,7 @@ namespace ABM_6.Forms.GInvoice
                             // sent to be generated.
                             if (File.Exists(Str))
                             {
-                                Process.Start(Str);
+                                System.Diagnostics.Process.Start(Str);
                             }
                             else
                             {
@@ -429,19 +429,19 @@ namespace ABM_6.Forms.GInvoice
                     if (objAcc.AccDetails.CtChk1__AD_CtChk1 == 'T' && objAcc.AccDetails.CtMob1__AD_CtMob1 != "")
                     {
                         w_url = "https://web.whatsapp.com/send/?app_absent=1&phone=91" + objAcc.AccDetails.CtMob1__AD_CtMob1 + "&text=" + msg_Value;
-                        Process.Start(w_url);
+                        System.Diagnostics.Process.Start(w_url);
                         st++;
                     }
                     if (objAcc.AccDetails.CtChk2__AD_CtChk2 == 'T' && objAcc.AccDetails.CtMob2__AD_CtMob2 != "")
                     {
                         w_url = "https://web.whatsapp.com/send/?app_absent=1&phone=91" + objAcc.AccDetails.CtMob2__AD_CtMob2 + "&text=" + msg_Value;
-                        Process.Start(w_url);
+                        System.Diagnostics.Process.Start(w_url);
                         st++;
                     }
                     if (objAcc.AccDetails.CtChk3__AD_CtChk3 == 'T' && objAcc.AccDetails.CtMob3__AD_CtMob3 != "")
                     {
                         w_url = "https://web.whatsapp.com/send/?app_absent=1&phone=91" + objAcc.AccDetails.CtMob3__AD_CtMob3 + "&text=" + msg_Value;
-                        Process.Start(w_url);
+                        System.Diagnostics.Process.Start(w_url);
                         st++;
                     }
 
@@ -450,7 +450,7 @@ namespace ABM_6.Forms.GInvoice
                     if (st == 0)
                     {  
                         w_url = "https://web.whatsapp.com/send/?app_absent=1&text=" + msg_Value;
-                        Process.Start(w_url);
+                        System.Diagnostics.Process.Start(w_url);
                     }
                 }
                 else
@@ -509,8 +509,8 @@ namespace ABM_6.Forms.GInvoice
                     return true;
                 }
 
-                List<Account> lstAccount = new List<Account>();
-                List<Invoice> lstInvoice = new List<Invoice>();
+                List<ABM6_Account.Account> lstAccount = new List<ABM6_Account.Account>();
+                List<ABM6_Invoice.Defination.Invoice> lstInvoice = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (ids != "")
                 {

@@ -37,7 +37,7 @@ namespace ABM_6.Forms.GInvoice
                 ObjInvoice.Suffix__IM_Suffix = txtSuffix.Text;
                 ObjInvoice.InvoiceNumber__IM_InvoiceNo = txtInvoiceNo.Text;
                 //Customer Address
-                Account c = new Account();
+                ABM6_Account.Account c = new ABM6_Account.Account();
                 // Reads the customer account so the printing address and GST number on the invoice
                 // come from the account record, not from the form.
                 c = Program.ObjAccountDL.Readaccount_detail(Convert.ToInt64(alstCustomer.SelId));
@@ -98,8 +98,9 @@ namespace ABM_6.Forms.GInvoice
                 ObjInvoice.Remarks3__IM_Remarks3 = cmbRegisterd.Text.ToString();
                 ObjInvoice.PaymentRemarks__IM_PaymentRemarks = txtPymtterms.Text;
                 // "----" is the placeholder entry of the combo boxes; any other text means a real
-                // item whose Text2 is stored as the customer reference.
-                if (cmbGpNo.Text != "----")
+                // item whose Text2 is stored as the customer reference. A direct bill's combo holds
+                // its challans' text instead, and its reference is read from the challans below.
+                if (DirectFlag == "F" && cmbGpNo.Text != "----")
                 {
                     ObjInvoice.CustRefNo__IM_CustRefNo = (cmbGpNo.SelectedItem as AmisysItem).Text2;
                 }
@@ -667,7 +668,7 @@ namespace ABM_6.Forms.GInvoice
                 Clear_GridText();
                 if (cmbOANo.Text != "----")
                 {
-                    Invoice ObjInvoice = new Invoice();
+                    ABM6_Invoice.Defination.Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();
 
                     OrderId = (cmbOANo.SelectedItem as AmisysItem).Value;
                     // This local ObjInvoice hides the field of the same name; only the text boxes

@@ -23,7 +23,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
-                List<Invoice> c = new List<Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> c = new List<ABM6_Invoice.Defination.Invoice>();
                 long GpId = 0;
                 // An empty combo text means no gate pass is selected; GpId stays 0 and is passed
                 // to the reader that way.
@@ -85,7 +85,7 @@ namespace ABM_6.Forms.GInvoice
                 // it, so cell-change events fired during filling are ignored.
                 blnGridChanged = false;
                 List<InvoiceTransaction> ListInvoiceTransaction = new List<InvoiceTransaction>();
-                ABM6_Item.Item oItem= new Item();
+                ABM6_Item.Item oItem= new ABM6_Item.Item();
 
                 if (cmbOANo.Text != "")
                 {
@@ -433,7 +433,7 @@ namespace ABM_6.Forms.GInvoice
                 // This assumes an order is selected; a null SelectedItem throws and is reported by
                 // the catch below.
                 long l_intOrderId = ((AmisysItem)cmbOANo.SelectedItem).Value;
-                List<Invoice> ListInvoice = new List<Invoice>();
+                List<ABM6_Invoice.Defination.Invoice> ListInvoice = new List<ABM6_Invoice.Defination.Invoice>();
                 cmbGpNo.Items.Clear();
                 // For a new invoice, no challan is carried over, so the lookup is not limited by
                 // an earlier challan id.

@@ -200,7 +200,7 @@ namespace ABM_6.Forms.GInvoice
                 // Cleared before AddColumns and again after it, so grid events raised while the
                 // grid is rebuilt see the grid as unchanged.
                 blnGridChanged = false;
-                Invoice Obj = new Invoice();
+                ABM6_Invoice.Defination.Invoice Obj = new ABM6_Invoice.Defination.Invoice();
                 List<InvoiceTransaction> objItem = new List<InvoiceTransaction>();
                 ABM6_Item.Item ItemObj = new ABM6_Item.Item();
 

@@ -68,7 +68,7 @@ namespace ABM_6.Forms.GInvoice
                 cmbGpNo.Items.Add(strChallanNoDiaplay);
                 cmbGpNo.Text = cmbGpNo.Items[0].ToString();
                 txtchallanno.Text = custrefno;
-                Item objItem = new Item();
+                ABM6_Item.Item objItem = new ABM6_Item.Item();
                 List<ABM6_Challan.ChallanTransaction> objTransactionList = new List<ABM6_Challan.ChallanTransaction>();
                 objTransactionList = ObjChallanDL.Read_Transaction_Data_ForDirectInvoiceForLornelio(strChallanId);
                 for (int i = 0; i < objTransactionList.Count; i++)

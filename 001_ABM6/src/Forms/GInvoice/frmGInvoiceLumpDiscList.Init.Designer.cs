@@ -326,6 +326,8 @@ namespace ABM_6.Forms.GInvoice
             this.txtPaymentDays.KeyPress += this.txtPaymentDays_KeyPress;
             this.txtPaymentDays.TextChanged += this.txtPaymentDays_TextChanged;
             this.cmbCashCredit.SelectedIndexChanged += this.cmbCashCredit_SelectedIndexChanged;
+            // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
+            this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
             this.Controls.Add(this.txtInvoiceNo);
             this.Controls.Add(this.txtTransport);

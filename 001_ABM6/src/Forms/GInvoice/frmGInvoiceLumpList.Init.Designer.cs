@@ -326,6 +326,8 @@ namespace ABM_6.Forms.GInvoice
             this.alstFilter.KeyPress += this.alstFilter_KeyPress;
             this.txtTransport.KeyDown += this.txtTransport_KeyDown;
             this.KeyPress += this.frmGInvoiceLumpList_KeyPress;
+            // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
+            this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
             this.Controls.Add(this.txtInvoiceNo);
             this.Controls.Add(this.txtTransport);

@@ -384,6 +384,8 @@ namespace ABM_6.Forms.GInvoice
             this.Controls.Add(this.dtpDate);
             this.Controls.Add(this.dtpLrDate);
             this.Controls.Add(this.dtpOrderDate);
+            // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
+            this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
             this.Controls.Add(this.lblCustomerTurnover);
             this.Controls.Add(this.lblDesign);

@@ -359,6 +359,8 @@ namespace ABM_6.Forms.GInvoice
             this.rdwogeneomm.CheckedChanged += this.rdwogeneomm_CheckedChanged;
             this.Controls.Add(this.cmbFilter);
             this.Controls.Add(this.btnFilter);
+            // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
+            this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
             this.Controls.Add(this.dataGridView1);
             this.Controls.Add(this.txtInvoiceNo);

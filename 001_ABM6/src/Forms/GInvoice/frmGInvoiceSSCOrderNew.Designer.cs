@@ -441,6 +441,8 @@ namespace ABM_6.Forms.GInvoice
             this.gbWork.Controls.Add(this.txtpartyname);
             this.Controls.Add(this.pnlHeader);
             this.Controls.Add(this.pnlFooter);
+            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
+            this.gbMain.Visible = false;
             this.Controls.Add(this.gbMain);
             this.ClientSize = new System.Drawing.Size(1024, 700);
             this.KeyPreview = true;

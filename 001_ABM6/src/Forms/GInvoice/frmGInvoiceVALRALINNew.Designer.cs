@@ -718,6 +718,8 @@ namespace ABM_6.Forms.GInvoice
             this.ClientSize = new System.Drawing.Size(1010, 710);
             this.KeyPreview = true;
             this.Controls.Add(this.gbWork);
+            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
+            this.gbMain.Visible = false;
             this.Controls.Add(this.gbMain);
             this.Controls.Add(this.pnlHeader);
             this.Controls.Add(this.pnlFooter);

@@ -320,6 +320,8 @@ namespace ABM_6.Forms.GInvoice
             this.Controls.Add(this.cmbyesno);
             this.Controls.Add(this.dataGridView1);
             this.Controls.Add(this.dtpDueDate);
+            // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
+            this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
             this.Controls.Add(this.txtAgnetCommPer);
             this.Controls.Add(this.txtAmountFrom);

@@ -83,7 +83,7 @@ namespace ABM_6.Forms.GInvoice
 
                 Program.oGlobal.objLog.WriteLog("Edit Id : "+ GvId + " and  InvNo : "+ StrInvoiceNo);
 
-                frmGInvoiceNew frminvoice = new frmGInvoiceNew();
+                frmGInvoiceZENVATECNew1 frminvoice = new frmGInvoiceZENVATECNew1();
                 frminvoice.SaveFlag = "Edit";
                 frminvoice.Flag = "N";
                 // GvId is handed to the edit form, which is shown first and then filled with that

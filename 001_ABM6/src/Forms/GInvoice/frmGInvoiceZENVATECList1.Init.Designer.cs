@@ -284,6 +284,8 @@ namespace ABM_6.Forms.GInvoice
             this.txtCity.KeyDown += this.txtCity_KeyDown;
             this.txtAmountFrom.KeyPress += this.txtAmountFrom_KeyPress;
             this.txtAmountTo.KeyPress += this.txtAmountTo_KeyPress;
+            // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
+            this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
             this.Controls.Add(this.dataGridView1);
             this.Controls.Add(this.btnCancel);

@@ -107,7 +107,7 @@ namespace ABM_6.Forms.GInvoice
                 // The address and GST number are read again from the stored account, overwriting
                 // the values taken from the selected list item above. The stored account values
                 // are the ones saved.
-                Account accOb = new Account();
+                ABM6_Account.Account accOb = new ABM6_Account.Account();
                 accOb = Program.ObjAccountDL.Readaccount_detail(Convert.ToInt64(alstcustomerNew.SelId));
                 ObjInvoice.CustomerAdd__IM_CustAdd = accOb.AccDetails.PrintingAddress__AD_PrintingAddress;
                 ObjInvoice.GSTNo__IM_GSTNo = accOb.AccDetails.CGSTNo__AD_CGSTNo;
@@ -221,10 +221,8 @@ namespace ABM_6.Forms.GInvoice
                 // The discount percent is reset here. The item loop then sets it from each row
                 // with a positive discount, so the last such row wins.
                 ObjInvoice.DiscPer__IM_DiscPer = 0;
-              // Charge 01 is added to BillAmt after the charges are computed, and the words are
-              // built from the bill less packing. For example, a bill of 1000 with a charge of 50
-              // becomes 1050, and with 30 packing the words describe 1020.
-              ObjInvoice.BillAmt__IM_BillAmt =  ObjInvoice.BillAmt__IM_BillAmt + ObjInvoice.Charges01Amt__IM_Charges01Amt;
+              // The words are built from the bill (charges included) less packing. For example,
+              // a bill of 1050 with 30 packing gives 1020 in words.
               double totAmt = ObjInvoice.BillAmt__IM_BillAmt - ObjInvoice.PackinCharges__IM_PackingCharges;
                 ObjInvoice.PackingPaidFlag__IM_PackingPaidFlag =AmiGridView.CurrencyToWord(totAmt,"");
                 // The invoice stays uncleared ("F") while the bill exceeds the received amount. An

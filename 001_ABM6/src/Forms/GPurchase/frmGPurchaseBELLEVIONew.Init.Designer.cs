@@ -408,6 +408,8 @@ namespace ABM_6.Forms.GPurchase
             this.ClientSize = new System.Drawing.Size(1000, 680);
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.btnSave);
+            // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
+            this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
             this.Controls.Add(this.dataGridView1);
             this.Controls.Add(this.dtpDate);
@@ -415,6 +417,8 @@ namespace ABM_6.Forms.GPurchase
             this.Controls.Add(this.txtInvoiceNo);
             this.Controls.Add(this.txtSuffix);
             this.Controls.Add(this.txtPrefix);
+            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
+            this.gbMain.Visible = false;
             this.Controls.Add(this.gbMain);
             this.Controls.Add(this.txtTotal);
             this.Controls.Add(this.txtP);

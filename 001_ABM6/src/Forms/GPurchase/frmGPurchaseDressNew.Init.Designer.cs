@@ -491,6 +491,8 @@ namespace ABM_6.Forms.GPurchase
             this.Controls.Add(this.dtpEntryDate);
             this.Controls.Add(this.dtpLrDate);
             this.Controls.Add(this.dtpOrderDate);
+            // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
+            this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
             this.Controls.Add(this.label42);
             this.Controls.Add(this.lblCustomerTurnover);

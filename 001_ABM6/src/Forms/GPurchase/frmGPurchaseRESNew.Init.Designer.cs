@@ -336,6 +336,8 @@ namespace ABM_6.Forms.GPurchase
             this.AutoScroll = true;
             this.ClientSize = new System.Drawing.Size(1000, 680);
             this.Controls.Add(this.cmbSales);
+            // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
+            this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
             this.Controls.Add(this.txtRemarks);
             this.Controls.Add(this.dtpChallanDate);

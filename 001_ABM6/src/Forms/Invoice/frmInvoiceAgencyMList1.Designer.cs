@@ -195,6 +195,8 @@ namespace ABM_6.Forms.Invoice
             this.gbWork.Size = new System.Drawing.Size(190, 22);
             this.gbWork.Text = "Work";
             this.gbWork.Enter += new System.EventHandler(this.gbWork_Enter);
+            // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
+            this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
             // rbtnWithAdd
             this.rbtnWithAdd.Name = "rbtnWithAdd";

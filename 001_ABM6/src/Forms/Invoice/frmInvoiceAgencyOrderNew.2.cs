@@ -264,7 +264,7 @@ namespace ABM_6.Forms.Invoice
                 // of showing a stale order number.
                 txtOrderNo.Text = "";
                 SelectedOrderId = frm.SelectedOrderId;
-                SelectedOrderNo = frm.SelectedOrderNo;
+                int.TryParse(frm.SelectedOrderNo, out SelectedOrderNo);
                 txtOrderNo.Text = SelectedOrderNo.ToString();
             }
             catch (Exception ex)

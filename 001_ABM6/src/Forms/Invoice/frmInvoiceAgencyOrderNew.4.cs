@@ -335,7 +335,7 @@ namespace ABM_6.Forms.Invoice
                 txtCommPer.Text = "";
                 txtAgentComPer.Text = "";
                 
-                frm = new frmOrderPendingList();
+                frm = new ABM_6.Forms.Order.frmPendingSalesOrderList();
             }
            
             catch (Exception ex)

@@ -139,7 +139,7 @@ namespace ABM_6.Forms.Invoice
                 int icmbValue = 0;
                 int cmbgrpvalue = 0;
                 ItemGroup CtnGrp = new ItemGroup();
-                Item CtnItem = new Item();
+                ABM6_Item.Item CtnItem = new ABM6_Item.Item();
 
                 List<InvoiceTransaction> lstInvent = new List<InvoiceTransaction>();
                 lstInvent = Program.ObjInvoiceDL.ReadInvoiceItem(Id, 0);

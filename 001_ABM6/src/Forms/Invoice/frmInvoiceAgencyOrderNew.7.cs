@@ -162,7 +162,7 @@ namespace ABM_6.Forms.Invoice
                 if (alstItem.SelId > 0)
                 {
                     int ItemId = int.Parse(alstItem.SelId.ToString());
-                    Item ObjItem = new Item();
+                    ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                     ObjItem = Program.ObjItemDL.ReadItem(ItemId);
                     cmbUnit.Text = ObjItem.UnitName;
                 }

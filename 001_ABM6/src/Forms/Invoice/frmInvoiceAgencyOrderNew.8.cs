@@ -35,7 +35,7 @@ namespace ABM_6.Forms.Invoice
                 if (alstSupplierParty.SelId > 0)
                 {
 
-                    Account objAccount = new Account();
+                    ABM6_Account.Account objAccount = new ABM6_Account.Account();
                     objAccount = Program.ObjAccountDL.ReadAccountNew(alstSupplierParty.SelId);
                     txtfrom.Text = objAccount.AccDetails.City__AD_City;
                     // A null commission leaves txtCommPer as it was instead of blanking it.
@@ -336,7 +336,7 @@ namespace ABM_6.Forms.Invoice
                     {
                         if (DirectFlag != "T")
                         {
-                            ordNo = frm.SelectedOrderNo;
+                            int.TryParse(frm.SelectedOrderNo, out ordNo);
                             txtOrderNo.Text = ordNo.ToString();
                         }
                     }

@@ -17,9 +17,7 @@ namespace ABM_6.Forms.Invoice
             InitializeComponent();
         }
 
-        private System.ComponentModel.IContainer components = null;
-
-        frmOrderPendingList frm = new frmOrderPendingList();
+        ABM_6.Forms.Order.frmPendingSalesOrderList frm = new ABM_6.Forms.Order.frmPendingSalesOrderList();
         public string DirectFlag = "";
 
         ABM6_Invoice.Defination.Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();

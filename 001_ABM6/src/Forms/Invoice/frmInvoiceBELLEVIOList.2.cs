@@ -467,7 +467,7 @@ namespace ABM_6.Forms.Invoice
                     return;
                 }
 
-                string InvoiceNoEdit = dataGridView1["InvoiceNo", intRow].Value.ToString();
+                string InvoiceNoEdit = dataGridView1["IM_InvoiceNo", intRow].Value.ToString();
                 Program.oGlobal.objLog.WriteLog("Edit Id : " + GvId + " and  InvNo : " + InvoiceNoEdit);
                 frmInvoiceBELLEVIONew fEstNew = new frmInvoiceBELLEVIONew();
                 fEstNew.SaveFlag = "Edit";
@@ -629,7 +629,7 @@ namespace ABM_6.Forms.Invoice
                     return;
                 }
 
-                string InvoiceNoEdit = dataGridView1["InvoiceNo", intRow].Value.ToString();
+                string InvoiceNoEdit = dataGridView1["IM_InvoiceNo", intRow].Value.ToString();
                 DialogResult dr = MessageBox.Show("Are You sure want to delete This Invoice No : " + InvoiceNoEdit + " Record", "Confirmation Delete", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 switch (dr)
                 {

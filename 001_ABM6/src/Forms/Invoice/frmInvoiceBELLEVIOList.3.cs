@@ -513,7 +513,7 @@ namespace ABM_6.Forms.Invoice
 
                 List<long> strIds = new List<long>();
 
-                List<ABM6_Challan.Defination.rpt_invoice> lstRptInvoice = new List<ABM6_Challan.Defination.rpt_invoice>();
+                List<ABM6_Quote.Defination.rpt_invoice> lstRptInvoice = new List<ABM6_Quote.Defination.rpt_invoice>();
 
                 int NoOfRecordsSelect = 0;
                 
@@ -531,7 +531,7 @@ namespace ABM_6.Forms.Invoice
                         {
                             NoOfRecordsSelect = NoOfRecordsSelect + 1;
 
-                            ABM6_Challan.Defination.rpt_invoice ObjDef = new ABM6_Challan.Defination.rpt_invoice();
+                            ABM6_Quote.Defination.rpt_invoice ObjDef = new ABM6_Quote.Defination.rpt_invoice();
 
                             if (dataGridView1["IM_Id", i].Value != null && dataGridView1["IM_Id", i].Value.ToString() != "")
                             {

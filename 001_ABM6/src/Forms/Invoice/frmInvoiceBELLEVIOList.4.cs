@@ -885,13 +885,13 @@ namespace ABM_6.Forms.Invoice
                         for (int l = 0; l < itemType.Length; l++)
                         {
                             Originaldup = itemType[l].ToString();
-                            ErrFlag = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(Id, Originaldup, ChallanType,PrintFlag,InvForm);
+                            Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(Id, Originaldup, ChallanType,PrintFlag,InvForm);
                         }
 
                     }
                     else
                     {
-                        ErrFlag = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(Id, Originaldup, ChallanType, PrintFlag, InvForm);
+                        Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(Id, Originaldup, ChallanType, PrintFlag, InvForm);
                     }
                 }
 
@@ -1110,13 +1110,13 @@ namespace ABM_6.Forms.Invoice
                         for (int l = 0; l < itemType.Length; l++)
                         {
                             Originaldup = itemType[l].ToString();
-                            ErrFlag = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(Id, Originaldup, ChallanType, PrintFlag, InvForm);
+                            Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(Id, Originaldup, ChallanType, PrintFlag, InvForm);
                         }
 
                     }
                     else
                     {
-                        ErrFlag = Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(Id, Originaldup, ChallanType, PrintFlag, InvForm);
+                        Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(Id, Originaldup, ChallanType, PrintFlag, InvForm);
                     }
                 }
 

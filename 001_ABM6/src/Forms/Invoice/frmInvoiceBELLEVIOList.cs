@@ -488,7 +488,7 @@ namespace ABM_6.Forms.Invoice
                             dataGridView1.Rows[i].Cells[0].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[i].Cells[1].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[i].Cells["IM_Id"].Style.BackColor = Color.DarkBlue;
-                            dataGridView1.Rows[i].Cells["InvoiceNo"].Style.BackColor = Color.DarkBlue;
+                            dataGridView1.Rows[i].Cells["IM_InvoiceNo"].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[i].Cells["IM_Date"].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[i].Cells["IM_LrNo"].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[i].Cells["IM_LrDate"].Style.BackColor = Color.DarkBlue;
@@ -497,7 +497,7 @@ namespace ABM_6.Forms.Invoice
                             dataGridView1.Rows[i].Cells[0].Style.ForeColor = Color.White;
                             dataGridView1.Rows[i].Cells[1].Style.ForeColor = Color.White;
                             dataGridView1.Rows[i].Cells["IM_Id"].Style.ForeColor = Color.White;
-                            dataGridView1.Rows[i].Cells["InvoiceNo"].Style.ForeColor = Color.White;
+                            dataGridView1.Rows[i].Cells["IM_InvoiceNo"].Style.ForeColor = Color.White;
                             dataGridView1.Rows[i].Cells["IM_Date"].Style.ForeColor = Color.White;
                             dataGridView1.Rows[i].Cells["IM_LrNo"].Style.ForeColor = Color.White;
                             dataGridView1.Rows[i].Cells["IM_LrDate"].Style.ForeColor = Color.White;
@@ -515,7 +515,7 @@ namespace ABM_6.Forms.Invoice
                             dataGridView1.Rows[i].Cells[0].Style.BackColor = Color.LightYellow;
                             dataGridView1.Rows[i].Cells[1].Style.BackColor = Color.LightYellow;
                             dataGridView1.Rows[i].Cells["IM_Id"].Style.BackColor = Color.LightYellow;
-                            dataGridView1.Rows[i].Cells["InvoiceNo"].Style.BackColor = Color.LightYellow;
+                            dataGridView1.Rows[i].Cells["IM_InvoiceNo"].Style.BackColor = Color.LightYellow;
                         }
                     }
                 }

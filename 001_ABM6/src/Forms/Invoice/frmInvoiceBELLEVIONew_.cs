@@ -926,7 +926,7 @@ namespace ABM_6.Forms.Invoice
                 long Temp = alstAgent.SelId;
                 if (Temp > 0)
                 {
-                    ABM6_Account.Account objaccount = new Account();
+                    ABM6_Account.Account objaccount = new ABM6_Account.Account();
                     objaccount = Program.ObjAccountDL.ReadAccountNew(Temp);
                     // The agent's commission is copied only when it is not null, so a null leaves
                     // any earlier percentage in the box.

@@ -147,12 +147,16 @@ namespace ABM_6.Forms.Invoice
             this.gbWork.Location = new System.Drawing.Point(406, 36);
             this.gbWork.Size = new System.Drawing.Size(190, 22);
             this.gbWork.Text = "Work";
+            // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
+            this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
             // gbMain
             this.gbMain.Name = "gbMain";
             this.gbMain.Location = new System.Drawing.Point(604, 36);
             this.gbMain.Size = new System.Drawing.Size(190, 22);
             this.gbMain.Text = "Main";
+            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
+            this.gbMain.Visible = false;
             this.Controls.Add(this.gbMain);
             // Check
             this.Check.Name = "Check";

@@ -138,6 +138,8 @@ namespace ABM_6.Forms.Invoice
             this.gbWork.Location = new System.Drawing.Point(1000, 10);
             this.gbWork.Size = new System.Drawing.Size(190, 22);
             this.gbWork.Text = "Work";
+            // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
+            this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
             // txtRemarks
             this.txtRemarks.Name = "txtRemarks";
@@ -273,6 +275,8 @@ namespace ABM_6.Forms.Invoice
             this.gbMain.Size = new System.Drawing.Size(190, 22);
             this.gbMain.Text = "Main";
             this.gbMain.Enter += new System.EventHandler(this.gbMain_Enter);
+            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
+            this.gbMain.Visible = false;
             this.Controls.Add(this.gbMain);
             // txtNoOfBales
             this.txtNoOfBales.Name = "txtNoOfBales";

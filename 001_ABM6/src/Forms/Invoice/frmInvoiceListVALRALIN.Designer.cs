@@ -421,6 +421,8 @@ namespace ABM_6.Forms.Invoice
             this.pnlHeader.Controls.Add(this.lblHeader);
             this.gbWork.Controls.Add(this.pnlFilter);
             this.Controls.Add(this.pnlFooter);
+            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
+            this.gbMain.Visible = false;
             this.Controls.Add(this.gbMain);
             this.gbWork.Controls.Add(this.amPeriod);
             this.gbWork.Controls.Add(this.CmbUser);

@@ -236,6 +236,8 @@ namespace ABM_6.Forms.Invoice
             this.gbWork.Location = new System.Drawing.Point(1000, 88);
             this.gbWork.Size = new System.Drawing.Size(190, 22);
             this.gbWork.Text = "Work";
+            // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
+            this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
             // lblInvoiceType
             this.lblInvoiceType.Name = "lblInvoiceType";

@@ -15,6 +15,7 @@ using System.Reflection;
 
 namespace ABM_6.Forms.Invoice
 {
+    using Challan = ABM6_Challan.Defination.Challan;
     public partial class frmInvoiceNewForLornelio : Form
     {
         private void txtPymtterms_KeyDown(object sender, KeyEventArgs e)

@@ -8,6 +8,7 @@ using Weldano;
 
 namespace ABM_6.Forms.Invoice
 {
+    using Item = ABM6_Item.Item;
     public partial class frmInvoiceNewForLornelio : Form
     {
         public void AddColumns()

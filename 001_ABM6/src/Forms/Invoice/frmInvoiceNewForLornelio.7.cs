@@ -6,16 +6,11 @@ namespace ABM_6.Forms.Invoice
     using ABM6_Voucher;
     using VItem = ABM6_Item;
     using ABM6_Item;
-    using VVehicle = ABM6_Invoice.Reference.Vehicle;
     using ABM6_Invoice;
-    using Print = ABM6_Invoice.Reference.PrintInvoice;
     using Weldano;
     using Microsoft.Office.Interop.Excel;
-    using Models = PelneLiaIndia.Models;
     using Microsoft.VisualBasic;
     using System.Data.SqlClient;
-    using IxveRix.Reference;
-    using OClass = IxveRix.Reference;
     using MySql.Data.MySqlClient;
 
     /// <summary>

@@ -9,6 +9,7 @@ using ABM6_Item;
 
 namespace ABM_6.Forms.Invoice
 {
+    using Item = ABM6_Item.Item;
     public partial class frmInvoiceNewForLornelio : Form
     {
         public void Fill_ControlsWithDataForDirectInvoice(long Id)

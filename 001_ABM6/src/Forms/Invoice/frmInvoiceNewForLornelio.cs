@@ -9,6 +9,7 @@ using System.Data.SqlClient;
 
 namespace ABM_6.Forms.Invoice
 {
+    using Item = ABM6_Item.Item;
     public partial class frmInvoiceNewForLornelio : Form
     {
         public int Introw;

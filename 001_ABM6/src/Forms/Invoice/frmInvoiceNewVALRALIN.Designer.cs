@@ -507,6 +507,8 @@ namespace ABM_6.Forms.Invoice
             this.Controls.Add(this.pnlFooter);
             this.gbWork.Controls.Add(this.btnSave);
             this.gbWork.Controls.Add(this.btnCancel);
+            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
+            this.gbMain.Visible = false;
             this.Controls.Add(this.gbMain);
             this.gbWork.Controls.Add(this.label1);
             this.gbWork.Controls.Add(this.txtPrefix);

@@ -775,6 +775,8 @@ namespace ABM_6.Forms.Invoice
             this.gbWork.Controls.Add(this.label2);
             this.gbWork.Controls.Add(this.label1);
             this.Controls.Add(this.pnlFooter);
+            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
+            this.gbMain.Visible = false;
             this.Controls.Add(this.gbMain);
             this.gbWork.Controls.Add(this.txtNoOfBales);
             this.gbWork.Controls.Add(this.label19);

@@ -552,6 +552,8 @@ namespace ABM_6.Forms.Invoice
             this.Controls.Add(this.gbWork);
             this.Controls.Add(this.pnlFooter);
             this.Controls.Add(this.pnlHeader);
+            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
+            this.gbMain.Visible = false;
             this.Controls.Add(this.gbMain);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             this.ClientSize = new System.Drawing.Size(1340, 720);

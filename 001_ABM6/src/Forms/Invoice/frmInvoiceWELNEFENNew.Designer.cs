@@ -103,6 +103,8 @@ namespace ABM_6.Forms.Invoice
             this.gbMain.Location = new System.Drawing.Point(10, 10);
             this.gbMain.Size = new System.Drawing.Size(190, 22);
             this.gbMain.Text = "Main";
+            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
+            this.gbMain.Visible = false;
             this.Controls.Add(this.gbMain);
             // pnlFooter
             this.pnlFooter.Name = "pnlFooter";
@@ -134,6 +136,8 @@ namespace ABM_6.Forms.Invoice
             this.gbWork.Location = new System.Drawing.Point(1000, 10);
             this.gbWork.Size = new System.Drawing.Size(190, 22);
             this.gbWork.Text = "Work";
+            // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
+            this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
             // txtDeliveryAt
             this.txtDeliveryAt.Name = "txtDeliveryAt";

@@ -1086,6 +1086,8 @@ namespace ABM_6.Forms.Invoice
             this.Controls.Add(this.gbWork);
             this.Controls.Add(this.pnlHeader);
             this.Controls.Add(this.pnlFooter);
+            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
+            this.gbMain.Visible = false;
             this.Controls.Add(this.gbMain);
             this.KeyPreview = true;
             this.Name = "frmInvoiceWGTNew";

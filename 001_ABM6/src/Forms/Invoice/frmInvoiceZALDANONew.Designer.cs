@@ -323,6 +323,8 @@ namespace ABM_6.Forms.Invoice
             this.gbWork.Controls.Add(this.pnlHeader);
             this.gbWork.Controls.Add(this.btnCancel);
             this.gbWork.Controls.Add(this.pnlFooter);
+            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
+            this.gbMain.Visible = false;
             this.Controls.Add(this.gbMain);
             this.Controls.Add(this.gbWork);
             this.gbWork.Controls.Add(this.dtpLRDate);

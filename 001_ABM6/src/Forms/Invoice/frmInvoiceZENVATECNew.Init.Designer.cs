@@ -171,6 +171,8 @@ namespace ABM_6.Forms.Invoice
             this.gbWork.Location = new System.Drawing.Point(10, 36);
             this.gbWork.Size = new System.Drawing.Size(190, 22);
             this.gbWork.Text = "Work";
+            // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
+            this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
             // txtRemarks
             this.txtRemarks.Name = "txtRemarks";
@@ -288,6 +290,8 @@ namespace ABM_6.Forms.Invoice
             this.gbMain.Location = new System.Drawing.Point(406, 114);
             this.gbMain.Size = new System.Drawing.Size(190, 22);
             this.gbMain.Text = "Main";
+            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
+            this.gbMain.Visible = false;
             this.Controls.Add(this.gbMain);
             // label21
             this.label21.Name = "label21";

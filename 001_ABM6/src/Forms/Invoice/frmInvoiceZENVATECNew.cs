@@ -248,14 +248,10 @@ namespace ABM_6.Forms.Invoice
                 this.ObjInvoice.Note2__IM_Note2 = "F";
                 this.ObjInvoice.HasteId__IM_HasteId = alstHaste.SelId;
 
-                // These two calls must run before BillAmt is used. The lines that follow add
-                // Charges01 to BillAmt and compare the result against ReceivedAmount.
+                // These two calls must run before BillAmt is used. The lines that follow compare
+                // the bill amount of the grid (charges included) against ReceivedAmount.
                 SetChargesAndTotal();
                 SetAddLess();
-
-                // Charges01 is added on top of whatever BillAmt these calls produced, so calling
-                // this method twice without recalculating would add it twice.
-                ObjInvoice.BillAmt__IM_BillAmt = ObjInvoice.BillAmt__IM_BillAmt + ObjInvoice.Charges01Amt__IM_Charges01Amt;
 
                 // This is the bill less packing charges, stored in words. For example, a bill of
                 // 1,200 with 200 packing gives 1,000 in words.

@@ -141,6 +141,8 @@ namespace ABM_6.Forms.Invoice
             this.gbWork.Size = new System.Drawing.Size(190, 22);
             this.gbWork.Text = "Work";
             this.gbWork.Enter += new System.EventHandler(this.gbWork_Enter);
+            // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
+            this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
             // groupBox2
             this.groupBox2.Name = "groupBox2";
@@ -277,6 +279,8 @@ namespace ABM_6.Forms.Invoice
             this.gbMain.Size = new System.Drawing.Size(190, 22);
             this.gbMain.Text = "Main";
             this.gbMain.Enter += new System.EventHandler(this.gbMain_Enter);
+            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
+            this.gbMain.Visible = false;
             this.Controls.Add(this.gbMain);
             // label21
             this.label21.Name = "label21";

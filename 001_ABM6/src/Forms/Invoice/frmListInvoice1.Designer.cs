@@ -586,6 +586,8 @@ namespace ABM_6.Forms.Invoice
             this.Controls.Add(this.gbContainer);
             this.Controls.Add(this.pnlFilter);
             this.Controls.Add(this.pnlSubHeader);
+            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
+            this.gbMain.Visible = false;
             this.Controls.Add(this.gbMain);
             this.Controls.Add(this.label3);
             this.Controls.Add(this.txtInvoiceNo);
@@ -627,6 +629,8 @@ namespace ABM_6.Forms.Invoice
             this.Controls.Add(this.amPeriod);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.btnPrintNew);
+            // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
+            this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
             this.Controls.Add(this.dataGridView1);
             this.Controls.Add(this.chkShowreference);

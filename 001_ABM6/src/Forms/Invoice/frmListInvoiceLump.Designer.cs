@@ -531,6 +531,8 @@ namespace ABM_6.Forms.Invoice
             this.Controls.Add(this.pnlHeader);
             this.gbWork.Controls.Add(this.lblHeader);
             this.Controls.Add(this.gbWork);
+            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
+            this.gbMain.Visible = false;
             this.Controls.Add(this.gbMain);
             this.gbWork.Controls.Add(this.label3);
             this.gbWork.Controls.Add(this.txtInvoiceNo);

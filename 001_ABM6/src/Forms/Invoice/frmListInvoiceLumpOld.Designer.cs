@@ -726,6 +726,8 @@ namespace ABM_6.Forms.Invoice
             this.gbWork.Controls.Add(this.dataGridView1);
             this.gbWork.Controls.Add(this.pnlFilter);
             this.gbWork.Controls.Add(this.pnlSubHeader);
+            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
+            this.gbMain.Visible = false;
             this.Controls.Add(this.gbMain);
             this.gbWork.Controls.Add(this.label3);
             this.gbWork.Controls.Add(this.txtInvoiceNo);

@@ -566,6 +566,8 @@ namespace ABM_6.Forms.Invoice
             this.gbWork.Controls.Add(this.alstTrasport);
             this.gbWork.Controls.Add(this.alstDelivery);
             this.gbWork.Controls.Add(this.label10);
+            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
+            this.gbMain.Visible = false;
             this.Controls.Add(this.gbMain);
             this.gbWork.Controls.Add(this.txtNoOfBales);
             this.gbWork.Controls.Add(this.txtBaleNo);

@@ -833,6 +833,8 @@ namespace ABM_6.Forms.Invoice
             this.Controls.Add(this.dtpDate);
             this.Controls.Add(this.alstDelivery);
             this.Controls.Add(this.pnlFooter);
+            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
+            this.gbMain.Visible = false;
             this.Controls.Add(this.gbMain);
             this.Controls.Add(this.btnDeliveryAt);
             this.Controls.Add(this.btnTransport);

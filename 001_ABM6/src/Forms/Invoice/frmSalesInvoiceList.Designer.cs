@@ -606,6 +606,8 @@ namespace ABM_6.Forms.Invoice
             // frmSalesInvoiceList
             // 
             this.ClientSize = new System.Drawing.Size(1000, 680);
+            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
+            this.gbMain.Visible = false;
             this.Controls.Add(this.gbMain);
             this.Controls.Add(this.txtFilter);
             this.Controls.Add(this.cmbSearch);
@@ -624,6 +626,8 @@ namespace ABM_6.Forms.Invoice
             this.Controls.Add(this.cmbItemGrp);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.label6);
+            // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
+            this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
             this.Controls.Add(this.chkSelectAll);
             this.Controls.Add(this.dataGridView1);

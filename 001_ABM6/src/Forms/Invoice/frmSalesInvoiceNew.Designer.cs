@@ -496,6 +496,8 @@ namespace ABM_6.Forms.Invoice
             this.Controls.Add(this.gbWork);
             this.gbWork.Controls.Add(this.btnSave);
             this.gbWork.Controls.Add(this.btnCancel);
+            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
+            this.gbMain.Visible = false;
             this.Controls.Add(this.gbMain);
             this.gbWork.Controls.Add(this.dtpLRDate);
             this.gbWork.Controls.Add(this.dtpOADate);

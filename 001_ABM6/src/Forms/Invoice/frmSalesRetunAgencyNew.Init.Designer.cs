@@ -172,6 +172,8 @@ namespace ABM_6.Forms.Invoice
             this.gbMain.Size = new System.Drawing.Size(190, 22);
             this.gbMain.Text = "gbMain";
             this.gbMain.Enter += new System.EventHandler(this.gbMain_Enter);
+            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
+            this.gbMain.Visible = false;
             this.Controls.Add(this.gbMain);
             // pnlHeader
             this.pnlHeader.Name = "pnlHeader";
@@ -189,6 +191,8 @@ namespace ABM_6.Forms.Invoice
             this.gbWork.Location = new System.Drawing.Point(604, 62);
             this.gbWork.Size = new System.Drawing.Size(190, 22);
             this.gbWork.Text = "gbWork";
+            // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
+            this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
             // groupBox2
             this.groupBox2.Name = "groupBox2";

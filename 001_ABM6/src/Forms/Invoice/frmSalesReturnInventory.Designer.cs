@@ -928,6 +928,8 @@ namespace ABM_6.Forms.Invoice
             this.Controls.Add(this.txtTranRemarks);
             this.Controls.Add(this.label17);
             this.Controls.Add(this.txtCity);
+            // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
+            this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
             this.Controls.Add(this.groupBox2);
             this.Controls.Add(this.dataGridView1);
@@ -955,6 +957,8 @@ namespace ABM_6.Forms.Invoice
             this.Controls.Add(this.label2);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.pnlFooter);
+            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
+            this.gbMain.Visible = false;
             this.Controls.Add(this.gbMain);
             this.Controls.Add(this.txtNoOfBales);
             this.Controls.Add(this.label19);

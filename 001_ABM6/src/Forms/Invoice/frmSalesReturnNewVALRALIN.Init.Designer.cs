@@ -459,6 +459,8 @@ namespace ABM_6.Forms.Invoice
             this.Controls.Add(this.dtpChallanDate);
             this.Controls.Add(this.dtpDate);
             this.Controls.Add(this.dtpLrDate);
+            // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
+            this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
             this.Controls.Add(this.txtBaleNo);
             this.Controls.Add(this.txtChallanNo);

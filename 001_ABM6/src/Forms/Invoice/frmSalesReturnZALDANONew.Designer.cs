@@ -1047,6 +1047,8 @@ namespace ABM_6.Forms.Invoice
             this.ClientSize = new System.Drawing.Size(1024, 730);
             this.Controls.Add(this.gbWork);
             this.Controls.Add(this.pnlHeader);
+            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
+            this.gbMain.Visible = false;
             this.Controls.Add(this.gbMain);
             this.KeyPreview = true;
             this.Name = "frmSalesReturnZALDANONew";

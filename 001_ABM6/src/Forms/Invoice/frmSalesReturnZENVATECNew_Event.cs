@@ -100,7 +100,7 @@ namespace ABM_6.Forms.Invoice
                     {
 
                         myFont = new System.Drawing.Font("Calibri", 20, FontStyle.Bold);
-                        WeldanoMessageBox.Show(strNote + ". " + Environment.NewLine + "  You Can not save Record for this customer", "Warning", MessageBoxButtons.OK, MessageBoxIcon.None, myFont);
+                        AmisysMessageBox.Show(strNote + ". " + Environment.NewLine + "  You Can not save Record for this customer", "Warning", MessageBoxButtons.OK, MessageBoxIcon.None, myFont);
                         alstcustomerNew.Focus();
                         alstcustomerNew.SelText = "";
                         alstcustomerNew.SelId = 0;
@@ -115,7 +115,7 @@ namespace ABM_6.Forms.Invoice
                     {
 
                         myFont = new System.Drawing.Font("Calibri", 20, FontStyle.Bold);
-                        WeldanoMessageBox.Show(strNote + ". " + Environment.NewLine + "  You Can not save Record for this agent", "Warning", MessageBoxButtons.OK, MessageBoxIcon.None, myFont);
+                        AmisysMessageBox.Show(strNote + ". " + Environment.NewLine + "  You Can not save Record for this agent", "Warning", MessageBoxButtons.OK, MessageBoxIcon.None, myFont);
                         alstAgent.Focus();
                         alstAgent.SelText = "";
                         alstAgent.SelId = 0;

@@ -673,6 +673,8 @@ namespace ABM_6.Forms.Invoice
             // 
             this.ClientSize = new System.Drawing.Size(1000, 680);
             this.Controls.Add(this.btnCancel);
+            // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
+            this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
             this.Controls.Add(this.dataGridView1);
             this.Controls.Add(this.btnEdit);
@@ -683,6 +685,8 @@ namespace ABM_6.Forms.Invoice
             this.Controls.Add(this.pnlHeader);
             this.Controls.Add(this.label6);
             this.Controls.Add(this.txtFilter);
+            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
+            this.gbMain.Visible = false;
             this.Controls.Add(this.gbMain);
             this.Controls.Add(this.cmbFilter);
             this.Controls.Add(this.label7);

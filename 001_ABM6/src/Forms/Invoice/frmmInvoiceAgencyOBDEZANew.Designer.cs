@@ -853,9 +853,13 @@ namespace ABM_6.Forms.Invoice
             this.Controls.Add(this.lblrate);
             this.Controls.Add(this.label14);
             this.Controls.Add(this.txtid);
+            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
+            this.gbMain.Visible = false;
             this.Controls.Add(this.gbMain);
             this.Controls.Add(this.pnlHeader);
             this.Controls.Add(this.lblHeader);
+            // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
+            this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
             this.Controls.Add(this.dataGridView1);
             this.Controls.Add(this.groupBox1);

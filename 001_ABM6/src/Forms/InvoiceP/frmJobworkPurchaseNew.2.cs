@@ -17,6 +17,7 @@ using System.Linq;
 
 namespace ABM_6.Forms.InvoiceP
 {
+    using Account = ABM6_Account.Account;
     public partial class frmJobworkPurchaseNew : Form
     {
         #region DataObject

@@ -14,6 +14,7 @@ using ABM6_Invoice.Defination;
 
 namespace ABM_6.Forms.InvoiceP
 {
+    using Item = ABM6_Item.Item;
     public partial class frmJobworkPurchaseNewkITY : Form
     {
         public void Fill_DirectData_FromJobwork(string Id)

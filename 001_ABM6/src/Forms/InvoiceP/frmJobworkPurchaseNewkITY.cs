@@ -12,6 +12,7 @@ using ABM6_Challan.Defination;
 
 namespace ABM_6.Forms.InvoiceP
 {
+    using Challan = ABM6_Challan.Defination.Challan;
     public partial class frmJobworkPurchaseNewkITY : Form
     {
         // =================== METHODS ====================

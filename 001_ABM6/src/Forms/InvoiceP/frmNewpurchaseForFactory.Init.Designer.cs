@@ -506,6 +506,8 @@ namespace ABM_6.Forms.InvoiceP
             this.Controls.Add(this.dtpDate);
             this.Controls.Add(this.alstDelivery);
             this.Controls.Add(this.pnlFooter);
+            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
+            this.gbMain.Visible = false;
             this.Controls.Add(this.gbMain);
             this.Controls.Add(this.btnDeliveryAt);
             this.Controls.Add(this.btnTransport);
@@ -514,6 +516,8 @@ namespace ABM_6.Forms.InvoiceP
             this.Controls.Add(this.txtP);
             this.Controls.Add(this.label24);
             this.Controls.Add(this.cmbCashCredit);
+            // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
+            this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
             this.Controls.Add(this.cmbTax2);
             this.Controls.Add(this.cmbTax1);

@@ -10,6 +10,7 @@ using ABM6_Challan;
 using ObbeNix;
 namespace ABM_6.Forms.InvoiceP
 {
+    using Challan = ABM6_Challan.Defination.Challan;
 	public partial class frmPurchaseInvoiceNewForLornelio : Form
 	{
 		private void txtPymtterms_KeyDown(object sender, KeyEventArgs e)

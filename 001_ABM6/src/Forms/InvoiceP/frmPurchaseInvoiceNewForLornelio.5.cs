@@ -15,6 +15,8 @@ using System.Windows.Forms;
 
 namespace ABM_6.Forms.InvoiceP
 {
+    using Account = ABM6_Account.Account;
+    using Item = ABM6_Item.Item;
     public partial class frmPurchaseInvoiceNewForLornelio : Form
     {
         private void cmbtaxtype_SelectedIndexChanged(object sender, EventArgs e)

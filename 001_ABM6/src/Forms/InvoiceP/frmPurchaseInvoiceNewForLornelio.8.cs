@@ -8,6 +8,7 @@ using Weldano;
 
 namespace ABM_6.Forms.InvoiceP
 {
+    using Item = ABM6_Item.Item;
     public partial class frmPurchaseInvoiceNewForLornelio
     {
         /// <summary>

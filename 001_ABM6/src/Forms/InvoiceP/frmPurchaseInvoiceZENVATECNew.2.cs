@@ -20,6 +20,7 @@ using ABM6_Quote;
 
 namespace ABM_6.Forms.InvoiceP
 {
+    using Account = ABM6_Account.Account;
     public partial class frmPurchaseInvoiceZENVATECNew : Form
     {
         public void Clear_Controls()

@@ -5,11 +5,11 @@ using System.Windows;
 using System.Windows.Forms;
 using System.Drawing;
 
-using Account = ABM6_Account.Account;
 using Weldano;
 
 namespace ABM_6.Forms.InvoiceP
 {
+    using Account = ABM6_Account.Account;
     public partial class frmPurchaseInvoiceZENVATECNew : Form
     {
         #region Add Columns To GridView and Fill

@@ -12,6 +12,8 @@ using ABM6_Challan.Defination;
 
 namespace ABM_6.Forms.InvoiceP
 {
+    using Challan = ABM6_Challan.Defination.Challan;
+    using Item = ABM6_Item.Item;
     public partial class frmPurchaseInvoiceZENVATECNew : Form
     {
         public void Fill_DirectData_FromChallan(string Id)

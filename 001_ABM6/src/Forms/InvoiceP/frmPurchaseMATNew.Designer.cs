@@ -197,6 +197,8 @@ namespace ABM_6.Forms.InvoiceP
             this.gbWork.Location = new System.Drawing.Point(604, 62);
             this.gbWork.Size = new System.Drawing.Size(190, 22);
             this.gbWork.Text = "Work";
+            // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
+            this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
             // lblRcvd
             this.lblRcvd.Name = "lblRcvd";

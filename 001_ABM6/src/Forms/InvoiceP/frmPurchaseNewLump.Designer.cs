@@ -489,6 +489,8 @@ namespace ABM_6.Forms.InvoiceP
             this.KeyPreview = true;
             this.Controls.Add(this.gbWork);
             this.Controls.Add(this.pnlFooter);
+            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
+            this.gbMain.Visible = false;
             this.Controls.Add(this.gbMain);
             this.Controls.Add(this.pnlHeader);
             this.Name = "frmPurchaseNewLump";

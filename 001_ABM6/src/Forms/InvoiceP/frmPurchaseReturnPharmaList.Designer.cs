@@ -133,6 +133,8 @@ namespace ABM_6.Forms.InvoiceP
             this.dataGridView1.DoubleClick += this.dataGridView1_DoubleClick;
             this.ClientSize = new System.Drawing.Size(1020, 700);
             this.Controls.Add(this.gbWork);
+            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
+            this.gbMain.Visible = false;
             this.Controls.Add(this.gbMain);
             this.Controls.Add(this.pnlHeader);
             this.Name = "frmPurchaseReturnPharmaList";

@@ -399,11 +399,15 @@ namespace ABM_6.Forms.InvoiceP
             this.txtTransport.KeyDown += this.txtTransport_KeyDown;
             this.txtpymtdays.KeyPress += this.txtpymtdays_KeyPress;
             this.ClientSize = new System.Drawing.Size(984, 661);
+            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
+            this.gbMain.Visible = false;
             this.Controls.Add(this.gbMain);
             this.Controls.Add(this.pnlFooter);
             this.Controls.Add(this.chkPrintPreview);
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.btnSave);
+            // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
+            this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
             this.Controls.Add(this.txtDeliveryAt);
             this.Controls.Add(this.label21);

@@ -305,6 +305,8 @@ namespace ABM_6.Forms.Order
             this.Controls.Add(this.alstDelivery);
             this.Controls.Add(this.label10);
             this.Controls.Add(this.label9);
+            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
+            this.gbMain.Visible = false;
             this.Controls.Add(this.gbMain);
             this.Controls.Add(this.txtNoOfBales);
             this.Controls.Add(this.txtBaleNo);

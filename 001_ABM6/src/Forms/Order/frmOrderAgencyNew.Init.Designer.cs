@@ -287,6 +287,8 @@ namespace ABM_6.Forms.Order
             this.dataGridView1.Size = new System.Drawing.Size(960, 250);
             this.ClientSize = new System.Drawing.Size(980, 560);
             this.Controls.Add(this.alstTrasport);
+            // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
+            this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
             this.Controls.Add(this.cmbUnit);
             this.Controls.Add(this.txtQty);

@@ -827,9 +827,13 @@ namespace ABM_6.Forms.Order
             this.alstExpense.ShowList += this.alstExpense_ShowList;
             this.alstcustomerNew.SelIndexChanged += this.alstcustomerNew_SelIndexChanged;
             this.ClientSize = new System.Drawing.Size(980, 1064);
+            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
+            this.gbMain.Visible = false;
             this.Controls.Add(this.gbMain);
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.btnSave);
+            // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
+            this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
             this.Controls.Add(this.label6);
             this.Controls.Add(this.label1);

@@ -575,6 +575,8 @@ namespace ABM_6.Forms.Order
             this.Controls.Add(this.btnSave);
             this.Controls.Add(this.pnlHeader);
             this.Controls.Add(this.lblHeader);
+            // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
+            this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
             this.Controls.Add(this.dataGridView1);
             this.Controls.Add(this.txtRemarks);
@@ -591,6 +593,8 @@ namespace ABM_6.Forms.Order
             this.Controls.Add(this.label4);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.pnlFooter);
+            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
+            this.gbMain.Visible = false;
             this.Controls.Add(this.gbMain);
             this.Controls.Add(this.txtDeliveryAt);
             this.Controls.Add(this.txtTransport);

@@ -154,8 +154,8 @@ namespace ABM_6.Forms.Process
                         RecivedPcs2 = Convert.ToDouble(ListItemDetailInvInEdit[i].Item.Cut.ToString());
                     }
 
-                    DataGridView2[28 , i].Value = (Convert.ToDouble(ListItemDetailInvInEdit[i].Item.RcvdPcs.ToString()));
-                    RecivedPcs = RecivedPcs + Convert.ToDouble(ListItemDetailInvInEdit[i].Item.RcvdPcs.ToString());
+                    DataGridView2[28 , i].Value = (Convert.ToDouble(ListItemDetailInvInEdit[i].Item.RcvdPcs__IT_RcvdPcs.ToString()));
+                    RecivedPcs = RecivedPcs + Convert.ToDouble(ListItemDetailInvInEdit[i].Item.RcvdPcs__IT_RcvdPcs.ToString());
                     DataGridView2[29 , i].Value = (Convert.ToDouble(ListItemDetailInvInEdit[i].Item.DamagedPCS__IT_DamagedPCS.ToString()));
                     Damagepcs = Damagepcs + Convert.ToDouble(ListItemDetailInvInEdit[i].Item.DamagedPCS__IT_DamagedPCS.ToString());
                     DataGridView2[30 , i].Value = (Convert.ToDouble(ListItemDetailInvInEdit[i].Item.SortedPcs__IT_SortedPcs.ToString()));
@@ -541,7 +541,7 @@ namespace ABM_6.Forms.Process
                         TempItemDetail.Pcs__IT_Pcs = (Convert.ToDouble(txtMasterTotal.Text.ToString()));
                         if (DataGridView2[28 , i].Value != null && DataGridView2[28 , i].Value.ToString() != "")
                         {
-                            TempItemDetail.RcvdPcs = (Convert.ToDouble(DataGridView2[28 , i].Value.ToString()));
+                            TempItemDetail.RcvdPcs__IT_RcvdPcs = (Convert.ToDouble(DataGridView2[28 , i].Value.ToString()));
                             // StockQty follows the received pieces.
                             TempItemDetail.StockQty__IT_StockQty = (Convert.ToDouble(DataGridView2[28 , i].Value.ToString()));
                         }

@@ -265,6 +265,8 @@ namespace ABM_6.Forms.Process
                     // example 50 in column 21 and 20 in column 22 give 30. A blank cell counts as
                     // 0, so a roll with no issues yet shows its full quantity.
                     dataGridView1[23, i].Value = (OrdQty - RcvdQty).ToString();
+                    // The query names no item: column 7 takes the name of the item the list is for.
+                    dataGridView1[7, i].Value = ItemName;
                 }
                 #endregion
 

@@ -204,6 +204,8 @@ namespace ABM_6.Forms.Process
                     // Outstanding metres = received minus already sent out. For example, 120
                     // received and 45 sent gives 75. A blank cell counts as 0.
                     dataGridView1[23, i].Value = (Mtrs - RcvMtrs).ToString();
+                    // The query names no item: column 7 takes the name of the item the list is for.
+                    dataGridView1[7, i].Value = ItemName;
                     // The pink column 24 is the only cell the user can edit; CellEnter enforces
                     // this.
                     dataGridView1[24, i].Style.BackColor = Color.LightPink;

@@ -457,6 +457,8 @@ namespace ABM_6.Forms.Transaction
             this.Controls.Add(this.dtpEwayDate);
             this.Controls.Add(this.dtpEwayvalidaty);
             this.Controls.Add(this.dtpTime);
+            // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
+            this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
             this.Controls.Add(this.lblRcvd);
             this.Controls.Add(this.txtBarCode);

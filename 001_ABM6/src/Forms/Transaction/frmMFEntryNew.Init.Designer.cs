@@ -404,6 +404,8 @@ namespace ABM_6.Forms.Transaction
             this.Controls.Add(this.cmbSales);
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.btnSave);
+            // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
+            this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
             this.Controls.Add(this.dataGridView1);
             this.Controls.Add(this.txtRemarks);

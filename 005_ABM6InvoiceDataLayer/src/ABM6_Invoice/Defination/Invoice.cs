@@ -27,6 +27,7 @@ namespace ABM6_Invoice.Defination
         public double Chrg12Amt__IM_Chrg12Amt { get; set; }
         public string CtPerson1__IM_CtPerson1 { get; set; }
         public double DiscPer1__IM_DiscPer1 { get; set; }
+        public double GDiscAmt1__IM_GDiscAmt1 { get; set; }
         public DateTime EInvoiceAckDate__IM_EInvoiceAckDate { get; set; }
         public string EInvoiceAckNo__IM_EInvoiceAckNo { get; set; }
         public string EInvoiceIRN__IM_EInvoiceIRN { get; set; }
