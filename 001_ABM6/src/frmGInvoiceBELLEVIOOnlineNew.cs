@@ -16,6 +16,7 @@ namespace ABM_6
 {
     namespace Forms.GInvoice
     {
+        using Account = ABM6_Account.Account;
         public partial class frmGInvoiceBELLEVIOOnlineNew : Form
         {
             /// <summary>

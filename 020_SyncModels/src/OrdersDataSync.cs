@@ -75,6 +75,8 @@ namespace SyncModels
         public string c_barcode;
         public string c_godown;
         public string c_color;
+        // "1" on the lines an invoice reopened from this order counts its ordered quantity from.
+        public string ot_openingorder;
     }
 
 }

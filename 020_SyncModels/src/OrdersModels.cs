@@ -122,5 +122,12 @@ namespace SyncModels
             get { return _om_approved; }
             set { _om_approved = value; }
         }
+        // "T" once nothing of the order is pending: the order list refuses to invoice it again.
+        string _om_cleared;
+        public string om_cleared
+        {
+            get { return _om_cleared; }
+            set { _om_cleared = value; }
+        }
     }
 }

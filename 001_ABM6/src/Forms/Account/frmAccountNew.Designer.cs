@@ -1279,6 +1279,8 @@ namespace ABM_6.Forms.Account
             this.Controls.Add(this.txtDifference);
             this.Controls.Add(this.btnSave);
             this.Controls.Add(this.btnCancel);
+            // The theme stretches this box down over the footer and boxes beside it: it stays behind them.
+            this.gbWork.SendToBack();
             this.KeyPreview = true;
             this.Name = "frmAccountNew";
             this.Text = "Account New";

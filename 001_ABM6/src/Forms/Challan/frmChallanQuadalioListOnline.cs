@@ -851,7 +851,7 @@ namespace ABM_6.Forms.Challan
                 //===== Order Reference Update To Server ========
                 if (ObjChallan.OrderId__IM_OrderId > 0)
                 {
-                    string urlname = "http://orders.example/ABM6/PHP/v0/order_del_reference.php";
+                    string urlname = Program.oGlobal.WebURL + "ABM6/PHP/v0/order_del_reference.php";
                     OrderInsert Obj = new OrderInsert();
                     Obj.clientcode = Program.oGlobal.CmpCode;
                     Obj.username = Program.oGlobal.RegId;

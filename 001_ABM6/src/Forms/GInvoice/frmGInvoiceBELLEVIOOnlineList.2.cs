@@ -18,6 +18,7 @@ using ABM_6.Reports;
 using ABM6_Item.Defination;
 namespace ABM_6.Forms.GInvoice
 {
+    using Invoice = ABM6_Invoice.Defination.Invoice;
     public partial class frmGInvoiceBELLEVIOOnlineList : Form
     {
         /// <summary>

@@ -174,7 +174,7 @@ namespace ABM_6.Forms.GInvoice
                     if (invTypeOption.ToString() == "T")
 
                     {
-                        ABM_6.Forms.Invoice.frmInvoiceMultiType frmInvoiceMultiType = new ABM_6.Forms.Invoice.frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew frmInvoiceMultiType = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         frmInvoiceMultiType.ShowDialog();
                         this.itemType = frmInvoiceMultiType.item;
                         this.ReportNameInvoice = frmInvoiceMultiType.ReportNameInvoice;
@@ -360,7 +360,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (invTypeOption.ToString() == "T")
                     {
-                        ABM_6.Forms.Invoice.frmInvoiceMultiType frmInvoiceMultiType = new ABM_6.Forms.Invoice.frmInvoiceMultiType();
+                        ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew frmInvoiceMultiType = new ABM_6.Forms.Invoice.frmInvoiceMultiTypeNew();
                         frmInvoiceMultiType.ShowDialog();
                         this.itemType = frmInvoiceMultiType.item;
                         this.ReportNameInvoice = frmInvoiceMultiType.ReportNameInvoice;

@@ -13,6 +13,7 @@ using Microsoft.Office.Interop.Excel;
 
 namespace ABM_6.Forms.GInvoice
 {
+    using Process = System.Diagnostics.Process;
     public partial class frmGInvoiceBELLEVIOOnlineList : System.Windows.Forms.Form
     {
         /// <summary>

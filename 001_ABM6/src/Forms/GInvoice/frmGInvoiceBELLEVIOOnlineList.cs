@@ -396,23 +396,23 @@ namespace ABM_6.Forms.GInvoice
             {
                 if (ObjInvoice.OrderId__IM_OrderId > 0)
                 {
-                    string urinew = "http://sync.example/ABM6/PHP/v0/order_del_reference.php";
+                    string urinew = Program.oGlobal.WebURL + "ABM6/PHP/v0/order_del_reference.php";
                     var post = new OrderInsert();
                     post.clientcode = Program.oGlobal.CmpCode;
                     post.username = Program.oGlobal.RegId;
                     post.orders_data = new List<OrderInsert.OrderDetails>();
-                    for (int i = 0; i < ObjInvoice.ItemDetail.Count; i++)
+                    for (int i = 0; i < ObjInvoice.InvoiceItemDetail.Count; i++)
                     {
-                        if (ObjInvoice.ItemDetail[i].OrderId__IT_OrderId > 0)
+                        if (ObjInvoice.InvoiceItemDetail[i].OrderId__IT_OrderId > 0)
                         {
                             var data = new OrderInsert.OrderDetails();
                             data.orderid = ObjInvoice.OrderId__IM_OrderId.ToString();
                             data.refid = Id.ToString();
                             data.reftype = "Invoice";
-                            data.itemid = ObjInvoice.ItemDetail[i].ItemId__IT_ItemId.ToString();
+                            data.itemid = ObjInvoice.InvoiceItemDetail[i].ItemId__IT_ItemId.ToString();
                             // The quantity is sent negated to reverse the reference. Example: Pcs
                             // 5 is sent as "-5".
-                            data.refqty = (ObjInvoice.ItemDetail[i].Pcs__IT_Pcs * -1).ToString();
+                            data.refqty = (ObjInvoice.InvoiceItemDetail[i].Pcs__IT_Pcs * -1).ToString();
 
                             post.orders_data.Add(data);
                         }

@@ -24,6 +24,7 @@ using SyncModels;
 
 namespace ABM_6.Forms.GInvoice
     {
+    using Defination = ABM6_Invoice.Defination;
     public partial class frmGInvoiceBELLEVIOOnlineNew : Form
         {
         public void Clear_GridTextBoxes()
@@ -236,7 +237,7 @@ namespace ABM_6.Forms.GInvoice
             {
             if (OrderId > 0)
                 {
-                string webbinaddr = "http://orders.example/ABM6/PHP/v0/order_upd_reference.php";
+                string webbinaddr = Program.oGlobal.WebURL + "ABM6/PHP/v0/order_upd_reference.php";
                 OrderInsert objorder = new OrderInsert();
                 objorder.clientcode = Program.oGlobal.CmpCode;
                 objorder.username = Program.oGlobal.RegId;

@@ -12,44 +12,6 @@ namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoiceBELLEVIOOnlineNew : Form
     {
-        private string LogMessage;
-        private DataGridView dataGridView1;
-        private DateTimePicker dtpDate;
-        private TextBox txtInvNo;
-        private TextBox txtInvoiceNo;
-        private TextBox txtPrefix;
-        private ComboBox cmbratelist;
-        private TextBox txtTaxableAmt;
-        private TextBox txtDiscAmt;
-        private TextBox txtDiscper;
-        private TextBox txtsgstAmt;
-        private TextBox txtcgstAmt;
-        private TextBox txtsgstper;
-        private TextBox txtcgstper;
-        private TextBox txtigstAmt;
-        private TextBox txtIgstPer;
-        private TextBox txtNetAmt;
-        private TextBox txtTotal1;
-        private TextBox txtTotalGST;
-        private TextBox txtBarCode;
-        private TextBox txtGodown;
-        private TextBox txtIPacking;
-        private TextBox txtRateNetAmt;
-        private TextBox txtPcs;
-        private TextBox txtRate;
-        private ObbeNixGrid alstcustomerNew;
-        private WeldanoItemListGrid alstItem;
-        private ComboBox cmbSales;
-        private ObbeNixHSN alstHSNCode;
-        private DateTimePicker dtpChallanDate;
-        private TextBox txtColor;
-        private TextBox txtCessAmt;
-        private TextBox txtCessPer;
-        private TextBox txtStock;
-        private TextBox txtCarton;
-        private TextBox txtCartoonQty;
-        private ComboBox cmbMRP;
-        private TextBox txtCessType;
         /// <summary>
         /// The grid stays read-only except for a few cells. These are the first cell of the row
         /// before the new-row placeholder, the listed columns on rows whose column 10 is "I", and

@@ -203,7 +203,7 @@ namespace ABM_6.Forms.GInvoice
             {
                 int r = 0;
 
-                string url_order = "http://orders.example/ABM6/PHP/v0/order_by_id.php?om_id="+ OrderId;
+                string url_order = Program.oGlobal.WebURL + "ABM6/PHP/v0/order_by_id.php?om_id="+ OrderId;
 
                string json = Program.ObjAccountDL.webGetMethod(url_order);
                 System.Web.Script.Serialization.JavaScriptSerializer serializer = new System.Web.Script.Serialization.JavaScriptSerializer();

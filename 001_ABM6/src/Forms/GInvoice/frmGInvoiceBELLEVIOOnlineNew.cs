@@ -20,6 +20,7 @@ using ABM_6.MDI;
 
 namespace ABM_6.Forms.GInvoice
 {
+    using Account = ABM6_Account.Account;
     public partial class frmGInvoiceBELLEVIOOnlineNew : Form
     {
         #region Fill_Grid
@@ -38,7 +39,7 @@ namespace ABM_6.Forms.GInvoice
                     OrderId = objI.OrderId__IM_OrderId;
                     // Order details are fetched once per invoice, not per line. The JSON reply is
                     // parsed into ordermodel.
-                    var urlgetordernew = "http://orders.example/ABM6/PHP/v0/order_by_id.php?om_id=" + OrderId + "&username="+Program.oGlobal.RegId+"&clientcode="+Program.oGlobal.CmpCode+"";
+                    var urlgetordernew = Program.oGlobal.WebURL + "ABM6/PHP/v0/order_by_id.php?om_id=" + OrderId + "&username="+Program.oGlobal.RegId+"&clientcode="+Program.oGlobal.CmpCode+"";
                     var result = Program.ObjAccountDL.webGetMethod(urlgetordernew);
                     JavaScriptSerializer serializer = new JavaScriptSerializer();
                     orderdata = serializer.Deserialize<ordermodel>(result);

@@ -337,6 +337,8 @@ namespace ABM_6.Forms.GInvoice
             this.gbMain.Size = new System.Drawing.Size(120, 22);
             this.gbMain.Text = "gbMain";
             this.gbMain.Enter += this.gbMain_Enter;
+            // Holds no control here: the theme stretches it over its box, in front of the boxes.
+            this.gbMain.Visible = false;
             this.gbWork.Controls.Add(this.gbMain);
             // label18
             this.label18.Name = "label18";

@@ -676,6 +676,8 @@ namespace ABM_6.Forms.GInvoice
             this.gbWork.Controls.Add(this.txtOrderqty);
             this.gbWork.Controls.Add(this.txtP);
             this.Controls.Add(this.txtPackingPer);
+            // The theme stretches this box down over the footer and boxes beside it: it stays behind them.
+            this.gbWork.SendToBack();
             this.gbWork.Controls.Add(this.txtPaymtDays);
             this.gbWork.Controls.Add(this.txtPcs);
             this.gbWork.Controls.Add(this.txtPrefix);

@@ -623,6 +623,8 @@ namespace ABM_6.Forms.GInvoice
             this.gbWork.Controls.Add(this.label4);
             this.gbWork.Controls.Add(this.label1);
             this.gbWork.Controls.Add(this.pnlFooter);
+            // Holds no control here: the theme stretches it over its box, in front of the boxes.
+            this.gbMain.Visible = false;
             this.gbWork.Controls.Add(this.gbMain);
             this.gbWork.Controls.Add(this.txtNoOfBales);
             this.gbWork.Controls.Add(this.label21);

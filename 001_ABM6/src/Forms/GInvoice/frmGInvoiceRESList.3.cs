@@ -826,7 +826,7 @@ namespace ABM_6.Forms.GInvoice
                 List<AmisysItem> lstmydata = new List<AmisysItem>();
                 for (int i = 0; i < lstobj.Count; i++)
                 {
-                    lstmydata.Add(new AmisysItem(lstobj[i].KeyValue, lstobj[i].GrpNo));
+                    lstmydata.Add(new AmisysItem(lstobj[i].KeyValue__Z_KeyValue, lstobj[i].GrpNo__Z_GrpNo));
                 }
                 mylist.Myitems = lstmydata;
                 // The picker is placed relative to gbWork: 710 px right and 30 px up from the

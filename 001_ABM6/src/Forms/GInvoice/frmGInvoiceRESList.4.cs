@@ -244,7 +244,7 @@ namespace ABM_6.Forms.GInvoice
                         // UpdateAFlag is set to "F" before the commission form opens.
                         UpdateAFlag = "F";
 
-                        frmGAgentcommNew frm = new frmGAgentcommNew();
+                        ABM_6.Forms.Invoice.frmAgentcommNew frm = new ABM_6.Forms.Invoice.frmAgentcommNew();
 
                         // DirectFlag "T" together with strChallanId and AgentId hands the
                         // selection to the new form. The form opens modeless as an MDI child, so

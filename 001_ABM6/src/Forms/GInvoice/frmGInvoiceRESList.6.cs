@@ -55,7 +55,7 @@ namespace ABM_6.Forms.GInvoice
                     MessageBox.Show("Select any Record.... ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return true;
                 }
-                List<Account> myObj = new List<Account>();
+                List<ABM6_Account.Account> myObj = new List<ABM6_Account.Account>();
                 List<ABM6_Invoice.Defination.Invoice> invObj = new List<ABM6_Invoice.Defination.Invoice>();
 
                 if (invIds != "")

@@ -13,44 +13,6 @@ namespace ABM_6.Forms.GInvoice
 
     public partial class frmGInvoiceRESNew : Form
     {
-        private string LogMessage;
-        private ComboBox cmbSales;
-        private GroupBox gbWork;
-        private TextBox txtInvNo;
-        private TextBox txtInvoiceNo;
-        private TextBox txtSuffix;
-        private TextBox txtPrefix;
-        private TextBox txtAgentComPer;
-        private TextBox txtBaleNo;
-        private TextBox txtColorId;
-        private DataGridView dataGridView1;
-        private TextBox txtBarCode;
-        private TextBox txtColor;
-        private WeldanoItemListGrid alstItem;
-        private ComboBox cmbGroup;
-        private TextBox txtRate;
-        private TextBox txtPcs;
-        private TextBox txtmtrs;
-        private ComboBox cmbPCSMtrs;
-        private TextBox txtIgstPer;
-        private TextBox txtsgstper;
-        private TextBox txtcgstper;
-        private TextBox txtDiscAmt;
-        private TextBox txtDiscper;
-        private ObbeNixHSN alstHSNCode;
-        private TextBox txtStrInvNo;
-        private TextBox txtMRP;
-        private TextBox txtItemdesc;
-        private TextBox txtItemDecPer;
-        private TextBox txtRate1;
-        private TextBox txtTransport;
-        private TextBox txtRate2;
-        private TextBox txtFlatDiscount;
-        private TextBox txtDesign;
-        public string Flag;
-        public int IntRow;
-        private List<OrderTransaction> lstInvoiceTran; 
-        private System.ComponentModel.IContainer components;
 
         /// <summary>
         /// Loads the current grid row back into the edit fields so it can be changed. Only rows

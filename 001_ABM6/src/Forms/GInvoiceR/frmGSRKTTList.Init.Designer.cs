@@ -94,6 +94,8 @@ namespace ABM_6.Forms.GInvoiceR
             this.gbWork.Name = "gbWork";
             this.gbWork.Location = new System.Drawing.Point(835, 40);
             this.gbWork.Size = new System.Drawing.Size(160, 24);
+            // Holds no control here: the theme sizes it as the work area over the boxes.
+            this.gbWork.Visible = false;
             this.gbMain.Controls.Add(this.gbWork);
             this.dataGridView1.Name = "dataGridView1";
             this.dataGridView1.Location = new System.Drawing.Point(10, 400);

@@ -403,7 +403,7 @@ namespace ABM_6.Forms.GPurchase
                 if (dt.Rows[0]["AD_BlackCustFlag"].ToString() == "T")
                 {
                     Font fnt = new Font("Calibri", 20, FontStyle.Bold);
-                    WeldanoMessageBox.Show(Strs + ". " + System.Environment.NewLine + "  You Can not save Record for this customer", "Warning", MessageBoxButtons.OK, MessageBoxIcon.None, fnt);
+                    AmisysMessageBox.Show(Strs + ". " + System.Environment.NewLine + "  You Can not save Record for this customer", "Warning", MessageBoxButtons.OK, MessageBoxIcon.None, fnt);
                     // Focus goes back to the supplier field, but nothing here blocks saving.
                     alstcustomerNew.Focus();
                 }
@@ -421,7 +421,7 @@ namespace ABM_6.Forms.GPurchase
                 if (dt.Rows[0]["AD_BlackCustFlag"].ToString() == "T")
                 {
                     Font fnt = new Font("Calibri", 20, FontStyle.Bold);
-                    WeldanoMessageBox.Show(Strs + ". " + System.Environment.NewLine + "  You Can not save Record for this agent", "Warning", MessageBoxButtons.OK, MessageBoxIcon.None, fnt);
+                    AmisysMessageBox.Show(Strs + ". " + System.Environment.NewLine + "  You Can not save Record for this agent", "Warning", MessageBoxButtons.OK, MessageBoxIcon.None, fnt);
                     alstAgent.Focus();
                 }
 

@@ -6,6 +6,8 @@ namespace ABM_6.Forms.GPurchase
         private void InitializeComponent()
         {
             this.cmbSales = new System.Windows.Forms.ComboBox();
+            this.btnSave = new System.Windows.Forms.Button();
+            this.btnCancel = new System.Windows.Forms.Button();
             this.gbWork = new System.Windows.Forms.GroupBox();
             this.txtRemarks = new System.Windows.Forms.TextBox();
             this.dtpChallanDate = new System.Windows.Forms.DateTimePicker();
@@ -333,9 +335,24 @@ namespace ABM_6.Forms.GPurchase
             this.cmbRegisterd.SelectedIndexChanged += this.cmbRegisterd_SelectedIndexChanged;
             this.chkReverseCharge.CheckedChanged += this.chkReverseCharge_CheckedChanged;
             this.label42.Click += this.label42_Click;
+            this.btnSave.Name = "btnSave";
+            this.btnSave.Location = new System.Drawing.Point(650, 290);
+            this.btnSave.Size = new System.Drawing.Size(75, 25);
+            this.btnSave.Text = "&Save";
+            this.btnSave.Click += this.btnSave_Click;
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Location = new System.Drawing.Point(730, 290);
+            this.btnCancel.Size = new System.Drawing.Size(75, 25);
+            this.btnCancel.Text = "&Cancel";
+            this.btnCancel.Click += this.btnCancel_Click;
+            this.btnAdd.Click += this.btnAdd_Click;
+            this.Load += this.frmGPurchaseRESNew_Load;
+            this.Activated += this.frmGPurchaseRESNew_Activated;
             this.AutoScroll = true;
             this.ClientSize = new System.Drawing.Size(1000, 680);
             this.Controls.Add(this.cmbSales);
+            this.Controls.Add(this.btnSave);
+            this.Controls.Add(this.btnCancel);
             // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
             this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);

@@ -330,6 +330,8 @@ namespace ABM_6.Forms.GPurchaseR
             this.btnAdd.Text = "Add";
             this.gbMain.Controls.Add(this.txtid);
             this.gbMain.Controls.Add(this.txtCity);
+            // Holds no control here: the theme sizes it as the work area over the boxes.
+            this.gbWork.Visible = false;
             this.gbMain.Controls.Add(this.gbWork);
             this.gbMain.Controls.Add(this.groupBox2);
             this.gbMain.Controls.Add(this.dataGridView1);

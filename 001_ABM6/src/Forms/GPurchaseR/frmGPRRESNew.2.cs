@@ -41,7 +41,7 @@ namespace ABM_6.Forms.GPurchaseR
                     List<AmisysItem> listAccount = new List<AmisysItem>();
                     for (int i = 0; i < lstKeyword.Count; i++)
                     {
-                        listAccount.Add(new AmisysItem(lstKeyword[i].KeyValue, lstKeyword[i].GrpNo));
+                        listAccount.Add(new AmisysItem(lstKeyword[i].KeyValue__Z_KeyValue, lstKeyword[i].GrpNo__Z_GrpNo));
                     }
 
                     objFrm.Myitems = listAccount;

@@ -383,7 +383,7 @@ namespace ABM_6.Forms.Invoice
                 if (SAccountId > 0)
                 {
 
-                    Account AccountMaster = new Account();
+                    ABM6_Account.Account AccountMaster = new ABM6_Account.Account();
                     AccountMaster = Program.ObjAccountDL.ReadAccountOnChangeAccount(SAccountId);
                     if (AccountMaster.AccDetails.Comm__AD_Comm != null && AccountMaster.AccDetails.Comm__AD_Comm.ToString() != "")
                     {
@@ -556,7 +556,7 @@ namespace ABM_6.Forms.Invoice
 
             if (alstSupplier1.SelId > 0)
             {
-                Account AccountMaster = new Account();
+                ABM6_Account.Account AccountMaster = new ABM6_Account.Account();
                 AccountMaster = Program.ObjAccountDL.ReadAccountOnChangeAccount(alstSupplier1.SelId);
                 txtfrom.Text = AccountMaster.AccDetails.City__AD_City;
                 txtCommPer.Text = AccountMaster.AccDetails.Comm__AD_Comm;

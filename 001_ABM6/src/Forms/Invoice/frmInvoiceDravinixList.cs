@@ -652,7 +652,7 @@ namespace ABM_6.Forms.Invoice
                 }
                 string strNum = dataGridView1["IM_StrInvNo", intRow].Value.ToString();
                 Program.oGlobal.objLog.WriteLog("Edit Id : " + this.GvId + " and  InvNo : " + strNum);
-                frmInvoiceDravinixNew frm = new frmInvoiceDravinixNew();
+                GInvoice.frmGInvoiceRSHNew frm = new GInvoice.frmGInvoiceRSHNew();
                 frm.SaveFlag = "Edit";
                 frm.Flag = "N";
                 frm.GvId = Convert.ToInt64(GvId.ToString());

@@ -207,6 +207,8 @@ namespace ABM_6.Forms.Invoice
             this.gbMain.Location = new System.Drawing.Point(175, 104);
             this.gbMain.Size = new System.Drawing.Size(160, 24);
             this.gbMain.Text = "";
+            // Holds no control here: the theme stretches it over its box, in front of the boxes.
+            this.gbMain.Visible = false;
             this.gbWork.Controls.Add(this.gbMain);
             this.txtBaleNo.Name = "txtBaleNo";
             this.txtBaleNo.Location = new System.Drawing.Point(340, 104);

@@ -583,6 +583,8 @@ namespace ABM_6.Forms.Invoice
             this.Controls.Add(this.btnFilter);
             this.Controls.Add(this.pnlHeader);
             this.Controls.Add(this.lblHeader);
+            // These hold no control here: the theme stretches them over the boxes, in front of them.
+            this.gbContainer.Visible = this.pnlFilter.Visible = this.pnlSubHeader.Visible = false;
             this.Controls.Add(this.gbContainer);
             this.Controls.Add(this.pnlFilter);
             this.Controls.Add(this.pnlSubHeader);

@@ -318,7 +318,7 @@ namespace ABM_6.Forms.Invoice
             // 
             // amPeriod
             // 
-            this.amPeriod.Location = new System.Drawing.Point(430, 160);
+            this.amPeriod.Location = new System.Drawing.Point(10, 280);
             this.amPeriod.Size = new System.Drawing.Size(328, 26);
             this.amPeriod.Name = "amPeriod";
             // 

@@ -557,7 +557,7 @@ namespace ABM_6.Forms.Invoice
             // 
             // amPeriod
             // 
-            this.amPeriod.Location = new System.Drawing.Point(10, 310);
+            this.amPeriod.Location = new System.Drawing.Point(10, 370);
             this.amPeriod.Size = new System.Drawing.Size(328, 26);
             this.amPeriod.Name = "amPeriod";
             // 
@@ -722,6 +722,8 @@ namespace ABM_6.Forms.Invoice
             this.gbWork.Controls.Add(this.label1);
             this.Controls.Add(this.pnlHeader);
             this.gbWork.Controls.Add(this.lblHeader);
+            // These hold no control here: the theme stretches them over the boxes, in front of them.
+            this.gbContainer.Visible = this.pnlFilter.Visible = this.pnlSubHeader.Visible = false;
             this.gbWork.Controls.Add(this.gbContainer);
             this.gbWork.Controls.Add(this.dataGridView1);
             this.gbWork.Controls.Add(this.pnlFilter);

@@ -863,6 +863,8 @@ namespace ABM_6.Forms.Invoice
             this.Controls.Add(this.txtP);
             this.Controls.Add(this.label24);
             this.Controls.Add(this.cmbCashCredit);
+            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
+            this.gbContainer.Visible = false;
             this.Controls.Add(this.gbContainer);
             this.Controls.Add(this.cmbTax2);
             this.Controls.Add(this.cmbTax1);

@@ -605,7 +605,7 @@ namespace ABM_6.Forms.Invoice
             // 
             // frmSalesReturnVNTNew
             // 
-            this.ClientSize = new System.Drawing.Size(1024, 730);
+            this.ClientSize = new System.Drawing.Size(1024, 760);
             this.Controls.Add(this.gbWork);
             this.Controls.Add(this.pnlHeader);
             this.Controls.Add(this.pnlFooter);

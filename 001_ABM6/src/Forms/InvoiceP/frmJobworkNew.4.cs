@@ -13,6 +13,7 @@ using Weldano;
 
 namespace ABM_6.Forms.InvoiceP
 {
+    using Item = ABM6_Item.Item;
     public partial class frmJobworkNew : Form
     {
 
@@ -786,7 +787,7 @@ namespace ABM_6.Forms.InvoiceP
                 // Only column 34 can be edited, and only on rows that are neither the last
                 // (totals) row nor item rows marked "I". In every other case the whole grid is
                 // made read-only.
-                if (ColIndex != 34 | RowIndex == RowsCount - 1 | dataGridView1[10, RowIndex].Value.ToString() == "I")
+                if (ColIndex != 34 || RowIndex == RowsCount - 1 || dataGridView1[10, RowIndex].Value.ToString() == "I")
                 {
                     dataGridView1.ReadOnly = true;
                 }

@@ -25,6 +25,8 @@ using SyncModels;
 
 namespace ABM_6.Forms.InvoiceP
 {
+    using Item = ABM6_Item.Item;
+    using Challan = ABM6_Challan.Defination.Challan;
     public partial class frmJobworkNew : Form
     {
         public void Clear_GridTextBoxes()

@@ -414,6 +414,8 @@ namespace ABM_6.Forms.InvoiceP
             this.Controls.Add(this.txtRcvdAmt);
             this.Controls.Add(this.btnSave);
             this.Controls.Add(this.btnCancel);
+            // The theme stretches this box down over the footer and boxes beside it: it stays behind them.
+            this.gbWork.SendToBack();
             this.alstCustomer.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.alstCustomer_KeyPress);
             this.alstCustomer.Load += new System.EventHandler(this.alstCustomer_Load);
             this.alstCustomer.SelIndexChanged += this.alstCustomer_SelIndexChanged;

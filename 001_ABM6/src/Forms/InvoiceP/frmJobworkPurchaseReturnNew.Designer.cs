@@ -369,7 +369,7 @@ namespace ABM_6.Forms.InvoiceP
             this.txtRate.KeyPress += this.txtRate_KeyPress;
             this.txtTotal.TextChanged += this.txtTotal_TextChanged;
             this.txtTransport.KeyDown += this.txtTransport_KeyDown;
-            this.ClientSize = new System.Drawing.Size(984, 661);
+            this.ClientSize = new System.Drawing.Size(984, 710);
             this.Controls.Add(this.gbWork);
             this.Controls.Add(this.pnlHeader);
             this.pnlHeader.Controls.Add(this.lblHeader);

@@ -568,7 +568,7 @@ namespace ABM_6.Forms.InvoiceP
             this.txtDeliveryAt.KeyDown += this.txtDeliveryAt_KeyDown;
             this.txtDesign.KeyDown += this.txtDesign_KeyDown;
             this.txtBrand.KeyDown += this.txtBrand_KeyDown;
-            this.ClientSize = new System.Drawing.Size(1015, 706);
+            this.ClientSize = new System.Drawing.Size(1015, 740);
             this.Controls.Add(this.gbContainer);
             this.KeyPreview = true;
             this.Name = "frmPurchaseNewAMI";

@@ -493,6 +493,8 @@ namespace ABM_6.Forms.InvoiceP
             this.gbMain.Visible = false;
             this.Controls.Add(this.gbMain);
             this.Controls.Add(this.pnlHeader);
+            // The theme stretches this box down over the footer and boxes beside it: it stays behind them.
+            this.gbWork.SendToBack();
             this.Name = "frmPurchaseNewLump";
             this.Text = "Purchase";
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();

@@ -362,6 +362,8 @@ namespace ABM_6.Forms.InvoiceP
             this.txtRcvdAmt.Size = new System.Drawing.Size(150, 24);
             this.pnlFooter.Name = "pnlFooter";
             this.pnlFooter.Location = new System.Drawing.Point(0, 721);
+            // Kept at the foot of the window: the work box the theme stretches reaches down to 721 and more.
+            this.pnlFooter.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.pnlFooter.Size = new System.Drawing.Size(984, 40);
             this.chkPrintPreview.Name = "chkPrintPreview";
             this.chkPrintPreview.Location = new System.Drawing.Point(10, 8);
@@ -502,6 +504,8 @@ namespace ABM_6.Forms.InvoiceP
             this.gbWork.Controls.Add(this.txtTotal);
             this.gbWork.Controls.Add(this.txtRcvdAmt);
             this.Controls.Add(this.pnlFooter);
+            // The theme stretches this box down over the footer and boxes beside it: it stays behind them.
+            this.gbWork.SendToBack();
             this.pnlFooter.Controls.Add(this.chkPrintPreview);
             this.pnlFooter.Controls.Add(this.btnSave);
             this.pnlFooter.Controls.Add(this.btnCancel);

@@ -421,6 +421,8 @@ namespace ABM_6.Forms.InvoiceP
             this.gbWork.Controls.Add(this.txtTotal);
             this.gbWork.Controls.Add(this.txtRecAmt);
             this.Controls.Add(this.pnlFooter);
+            // The theme stretches this box down over the footer and boxes beside it: it stays behind them.
+            this.gbWork.SendToBack();
             this.pnlFooter.Controls.Add(this.chkPrintPreview);
             this.pnlFooter.Controls.Add(this.btnSave);
             this.pnlFooter.Controls.Add(this.btnCancel);

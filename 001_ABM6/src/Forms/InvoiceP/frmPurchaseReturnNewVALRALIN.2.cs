@@ -55,7 +55,7 @@ namespace ABM_6.Forms.InvoiceP
                 ObjInvoice.UserId__IM_UserId = Program.UserId;
                 ObjInvoice.Year__IM_Year = Program.CurrentYear;
 
-                Account CustObj = new Account();
+                ABM6_Account.Account CustObj = new ABM6_Account.Account();
                 // An empty supplier text stops the whole build. No item lines or offsets are
                 // produced in that case.
                 if (alstCustomer.SelText == "")
@@ -565,7 +565,7 @@ namespace ABM_6.Forms.InvoiceP
                 var Str = "0";
                 Str = Program.oGlobal.PurchaseReturnedAcc.ToString();
 
-                List<Account> AccountLst = new List<Account>();
+                List<ABM6_Account.Account> AccountLst = new List<ABM6_Account.Account>();
                 AccountLst = Program.ObjAccountDL.ReadAccountAll(Str);
 
                 if (AccountLst.Count > 0)

@@ -276,28 +276,28 @@ namespace ABM_6.Forms.InvoiceP
                 
                 String strChallanNo="";
                 
-                txtid.Text = ObjChallan[0].Id.ToString();
+                txtid.Text = ObjChallan[0].Id__IM_Id.ToString();
                 
-                alstCustomer.SelId = Int32.Parse(ObjChallan[0].CustomerId.ToString());
+                alstCustomer.SelId = Int32.Parse(ObjChallan[0].CustomerId__IM_CustId.ToString());
                 alstCustomer.SelText = ObjChallan[0].CustName.ToString();
 
-                txtPrefix.Text = ObjChallan[0].Prefix.ToString();
-                txtInvNo.Text = ObjChallan[0].InvNo.ToString();
+                txtPrefix.Text = ObjChallan[0].Prefix__IM_Prefix.ToString();
+                txtInvNo.Text = ObjChallan[0].InvNo__IM_InvNo.ToString();
                 
-                txtInvoiceNo.Text = ObjChallan[0].InvoiceNumber.ToString();
+                txtInvoiceNo.Text = ObjChallan[0].InvoiceNumber__IM_InvoiceNo.ToString();
                 for (int j = 0; j < Count; j++)
                 {
                     // Builds the comma-separated challan list, one number per challan, in list
                     // order.
-                    strChallanNo += ObjChallan[j].ChallanNo.ToString() + ",";
+                    strChallanNo += ObjChallan[j].ChallanNo__IM_ChallanNo.ToString() + ",";
                 }
                 txtChallanNo.Text = strChallanNo.TrimEnd(',');
-                txtLrNo.Text = ObjChallan[0].LRNo.ToString();
-                dtpChallanDate.Value = ObjChallan[0].ChallanDate;
-                dtpLrDate.Value = ObjChallan[0].LRDate;
-                alstAgent.SelId = Int32.Parse(ObjChallan[0].AgentId.ToString());
+                txtLrNo.Text = ObjChallan[0].LRNo__IM_LRNo.ToString();
+                dtpChallanDate.Value = ObjChallan[0].ChallanDate__IM_ChallanDate;
+                dtpLrDate.Value = ObjChallan[0].LRDate__IM_LRDate;
+                alstAgent.SelId = Int32.Parse(ObjChallan[0].AgentId__IM_AgentId.ToString());
                 alstAgent.SelText=ObjChallan[0].AgentName.ToString();
-                txtRemarks.Text = ObjChallan[0].Remarks1;
+                txtRemarks.Text = ObjChallan[0].Remarks1__IM_Remarks1;
                 // The grid is filled before its last row is read. That last row's Quantity and
                 // Total go into txtP and txtTotal.
                 Fill_TransactionINvoice(ObjChallan);
@@ -325,7 +325,7 @@ namespace ABM_6.Forms.InvoiceP
                 int ItemId;
                 int GroupNo;
                 ItemGroup objGrp = new ItemGroup();
-                Item objItem = new Item();
+                ABM6_Item.Item objItem = new ABM6_Item.Item();
                 int rCnt = ObjlstChallanTran.Count;
                 for (int r = 0; r < rCnt; r++)
                 {
@@ -337,31 +337,31 @@ namespace ABM_6.Forms.InvoiceP
                         dataGridView1.Rows.Insert(i + 1, 1);
                         
                         dataGridView1[GC.SrNo, i + 1].Value = i + 1;
-                        ItemId = Convert.ToInt32(ObjlstChallanTran[r].ItemDetail[i].ItemId.ToString());
+                        ItemId = Convert.ToInt32(ObjlstChallanTran[r].ItemDetail[i].ItemId__IT_ItemId.ToString());
                         // Each line does two lookups, one for the item and one for its group, to
                         // fill in the group id and name.
                         objItem = Program.ObjItemDL.ReadItem(ItemId);
-                        GroupNo = Convert.ToInt32(objItem.GroupNo.ToString());
+                        GroupNo = Convert.ToInt32(objItem.GroupNo__IM_GrpNo.ToString());
                         objGrp = Program.ObjItemDL.ReadGrpItem(GroupNo);
                         // AccountId is set to "1" for every line loaded this way.
                         // Fill_Controls_From_GridView only opens rows whose AccountId has no 'T'.
                         dataGridView1[GC.AccountId, i + 1].Value = "1";
                         dataGridView1[GC.GrpId, i + 1].Value = GroupNo;
-                        dataGridView1[GC.GrpName, i + 1].Value = objGrp.Name;
-                        dataGridView1[GC.ItemId, i + 1].Value = ObjlstChallanTran[r].ItemDetail[i].ItemId.ToString();
+                        dataGridView1[GC.GrpName, i + 1].Value = objGrp.Name__IM_ItemName;
+                        dataGridView1[GC.ItemId, i + 1].Value = ObjlstChallanTran[r].ItemDetail[i].ItemId__IT_ItemId.ToString();
                         dataGridView1[GC.ItemName, i + 1].Value = ObjlstChallanTran[r].ItemDetail[i].ItemName.ToString();
                         dataGridView1[GC.Status, i + 1].Value = "I";
-                        dataGridView1[GC.Desc14, i + 1].Value = ObjlstChallanTran[r].ItemDetail[i].Desc1;
-                        dataGridView1[GC.Desc15, i + 1].Value = ObjlstChallanTran[r].ItemDetail[i].Desc2;
-                        dataGridView1[GC.StockQty, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[r].ItemDetail[i].StockQty.ToString());
-                        dataGridView1[GC.InvoiceQty, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[r].ItemDetail[i].InvQty.ToString());
-                        dataGridView1[GC.Quantity, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[r].ItemDetail[i].Pcs.ToString());
+                        dataGridView1[GC.Desc14, i + 1].Value = ObjlstChallanTran[r].ItemDetail[i].Desc1__IT_Desc1;
+                        dataGridView1[GC.Desc15, i + 1].Value = ObjlstChallanTran[r].ItemDetail[i].Desc2__IT_Desc2;
+                        dataGridView1[GC.StockQty, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[r].ItemDetail[i].StockQty__IT_StockQty.ToString());
+                        dataGridView1[GC.InvoiceQty, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[r].ItemDetail[i].InvQty__IT_InvQty.ToString());
+                        dataGridView1[GC.Quantity, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[r].ItemDetail[i].Pcs__IT_Pcs.ToString());
                         // This meters value is replaced straight away by the "Mtrs." text on the
                         // next line. The Int32 conversion can still throw on a fractional value.
-                        dataGridView1[GC.Mtrs, i + 1].Value = Convert.ToInt32(ObjlstChallanTran[r].ItemDetail[i].Mtrs.ToString());
+                        dataGridView1[GC.Mtrs, i + 1].Value = Convert.ToInt32(ObjlstChallanTran[r].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
                         dataGridView1[GC.Mtrs, i + 1].Value = "Mtrs.";
-                        dataGridView1[GC.Rate, i + 1].Value = ObjlstChallanTran[r].ItemDetail[i].Rate.ToString();
-                        dataGridView1[GC.Total, i + 1].Value = ObjlstChallanTran[r].ItemDetail[i].SubTotal.ToString();
+                        dataGridView1[GC.Rate, i + 1].Value = ObjlstChallanTran[r].ItemDetail[i].Rate__IT_Rate.ToString();
+                        dataGridView1[GC.Total, i + 1].Value = ObjlstChallanTran[r].ItemDetail[i].SubTotal__IT_SubTotal.ToString();
                     }
                 }
             }
@@ -382,22 +382,22 @@ namespace ABM_6.Forms.InvoiceP
             {
                 ObjInvoice = ObjPurchaseDL.Read_Purchase(Id);
                 alstCustomer.Enabled = false;
-                txtid.Text = Convert.ToInt64(ObjInvoice.Id).ToString();
-                alstCustomer.SelId = Int32.Parse(ObjInvoice.CustomerId.ToString());
+                txtid.Text = Convert.ToInt64(ObjInvoice.Id__IM_Id).ToString();
+                alstCustomer.SelId = Int32.Parse(ObjInvoice.CustomerId__IM_CustId.ToString());
                 alstCustomer.SelText = ObjInvoice.CustName.ToString();
-                dtpDate.Value = ObjInvoice.Date;
-                txtPrefix.Text = ObjInvoice.Prefix.ToString();
-                txtInvNo.Text = ObjInvoice.InvNo.ToString();
-                txtInvoiceNo.Text = ObjInvoice.InvoiceNumber.ToString();
-                txtSuffix.Text = ObjInvoice.Suffix;
-                txtPurchaseInvNo.Text = ObjInvoice.CustRefNo;
-                txtChallanNo.Text = ObjInvoice.ChallanNo.ToString();
-                txtLrNo.Text = ObjInvoice.LRNo.ToString();
-                txtBaleNo.Text = ObjInvoice.BaleNo.ToString();
-                dtpDate.Value = ObjInvoice.Date;
-                dtpChallanDate.Value = ObjInvoice.ChallanDate;
-                dtpLrDate.Value = ObjInvoice.LRDate;
-                alstAgent.SelId = Int32.Parse(ObjInvoice.AgentId.ToString());
+                dtpDate.Value = ObjInvoice.Date__IM_Date;
+                txtPrefix.Text = ObjInvoice.Prefix__IM_Prefix.ToString();
+                txtInvNo.Text = ObjInvoice.InvNo__IM_InvNo.ToString();
+                txtInvoiceNo.Text = ObjInvoice.InvoiceNumber__IM_InvoiceNo.ToString();
+                txtSuffix.Text = ObjInvoice.Suffix__IM_Suffix;
+                txtPurchaseInvNo.Text = ObjInvoice.CustRefNo__IM_CustRefNo;
+                txtChallanNo.Text = ObjInvoice.ChallanNo__IM_ChallanNo.ToString();
+                txtLrNo.Text = ObjInvoice.LRNo__IM_LRNo.ToString();
+                txtBaleNo.Text = ObjInvoice.BaleNo__IM_BaleNo.ToString();
+                dtpDate.Value = ObjInvoice.Date__IM_Date;
+                dtpChallanDate.Value = ObjInvoice.ChallanDate__IM_ChallanDate;
+                dtpLrDate.Value = ObjInvoice.LRDate__IM_LRDate;
+                alstAgent.SelId = Int32.Parse(ObjInvoice.AgentId__IM_AgentId.ToString());
                 alstAgent.SelText = ObjInvoice.AgentName.ToString();
                 // Finds the sales combo entry whose Value matches the saved account id and shows
                 // its text. If nothing matches, the combo text is left unchanged.
@@ -405,14 +405,14 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     AmisysItem values = new AmisysItem();
                     values = (AmisysItem)cmbsales.Items[i];
-                    if (values.Value == ObjInvoice.SalesAccId)
+                    if (values.Value == ObjInvoice.SalesAccId__IM_SalesAccId)
                     {
                         cmbsales.Text = values.Text;
                     }
                 }
                 // Only "Cash" maps to "Cash Purchase". Every other stored value shows as "Credit
                 // Purchase".
-                if (ObjInvoice.CashCredit == "Cash")
+                if (ObjInvoice.CashCredit__IM_CashCredit == "Cash")
                 {
                     cmbCashCredit.Text = "Cash Purchase";
                 }
@@ -421,8 +421,8 @@ namespace ABM_6.Forms.InvoiceP
                     cmbCashCredit.Text = "Credit Purchase";   
                 }
                 txtTransport.Text = ObjInvoice.TransportName.ToString();
-                txtDeliveryAt.Text = ObjInvoice.DeliveryAt.ToString();
-                txtRemarks.Text = ObjInvoice.Remarks1;
+                txtDeliveryAt.Text = ObjInvoice.DeliveryAt__IM_DeliveryAt.ToString();
+                txtRemarks.Text = ObjInvoice.Remarks1__IM_Remarks1;
                 // The grid and the charges are filled before txtTotal is set. Setting it
                 // afterwards makes sure the saved bill amount is what finally shows.
                 Fillgv(Id);
@@ -437,7 +437,7 @@ namespace ABM_6.Forms.InvoiceP
                     gbWork.Enabled = true;
                 }
 
-                txtTotal.Text = ObjInvoice.BillAmt.ToString();
+                txtTotal.Text = ObjInvoice.BillAmt__IM_BillAmt.ToString();
 
                 
             }

@@ -24,127 +24,127 @@ namespace ABM_6.Forms.InvoiceP
                 // amount and column 3 the description for each footer row.
                 if (dataGridView1[35, dataGridView1.Rows.Count - 33].Value == null)
                 {
-                    ObjInvoice.TotalAmt01 = 0;
+                    ObjInvoice.TotalAmt01__IM_TotalAmt01 = 0;
                 }
-                else { ObjInvoice.TotalAmt01 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 33].Value.ToString()); }
+                else { ObjInvoice.TotalAmt01__IM_TotalAmt01 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 33].Value.ToString()); }
 
-                ObjInvoice.Charges01Desc = dataGridView1[3, dataGridView1.Rows.Count - 32].Value.ToString();
+                ObjInvoice.Charges01Desc__IM_Charges01Desc = dataGridView1[3, dataGridView1.Rows.Count - 32].Value.ToString();
                 // The charge and tax percent fields receive the packed string from SetChargesPerc,
                 // not a number.
-                ObjInvoice.Charges01Perc = SetChargesPerc((dataGridView1.Rows.Count - 32));
-                ObjInvoice.Charges01Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 32].Value.ToString());
-                ObjInvoice.Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();
-                ObjInvoice.Charges02Perc = SetChargesPerc((dataGridView1.Rows.Count - 31));
+                ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc((dataGridView1.Rows.Count - 32));
+                ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 32].Value.ToString());
+                ObjInvoice.Charges02Desc__IM_Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();
+                ObjInvoice.Charges02Perc__IM_Charges02Perc = SetChargesPerc((dataGridView1.Rows.Count - 31));
                 if (dataGridView1[35, dataGridView1.Rows.Count - 31].Value == null)
                 {
-                    ObjInvoice.Charges02Amt = 0;
+                    ObjInvoice.Charges02Amt__IM_Charges02Amt = 0;
                 }
-                else { ObjInvoice.Charges02Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 31].Value.ToString()); }
-                ObjInvoice.Charges03Desc = dataGridView1[3, dataGridView1.Rows.Count - 30].Value.ToString();
-                ObjInvoice.Charges03Perc = SetChargesPerc((dataGridView1.Rows.Count - 30));
+                else { ObjInvoice.Charges02Amt__IM_Charges02Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 31].Value.ToString()); }
+                ObjInvoice.Charges03Desc__IM_Charges03Desc = dataGridView1[3, dataGridView1.Rows.Count - 30].Value.ToString();
+                ObjInvoice.Charges03Perc__IM_Charges03Perc = SetChargesPerc((dataGridView1.Rows.Count - 30));
                 if (dataGridView1[35, dataGridView1.Rows.Count - 30].Value == null)
                 {
-                    ObjInvoice.Charges03Amt = 0;
+                    ObjInvoice.Charges03Amt__IM_Charges03Amt = 0;
                 }
-                else { ObjInvoice.Charges03Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 30].Value.ToString()); }
-                ObjInvoice.Charges04Desc = dataGridView1[3, dataGridView1.Rows.Count - 29].Value.ToString();
-                ObjInvoice.Charges04Perc = SetChargesPerc((dataGridView1.Rows.Count - 29));
+                else { ObjInvoice.Charges03Amt__IM_Charges03Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 30].Value.ToString()); }
+                ObjInvoice.Charges04Desc__IM_Charges04Desc = dataGridView1[3, dataGridView1.Rows.Count - 29].Value.ToString();
+                ObjInvoice.Charges04Perc__IM_Charges04Perc = SetChargesPerc((dataGridView1.Rows.Count - 29));
                 if (dataGridView1[35, dataGridView1.Rows.Count - 29].Value == null)
                 {
-                    ObjInvoice.Charges04Amt = 0;
+                    ObjInvoice.Charges04Amt__IM_Charges04Amt = 0;
                 }
-                else { ObjInvoice.Charges04Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 29].Value.ToString()); }
-                ObjInvoice.Charges05Desc = dataGridView1[3, dataGridView1.Rows.Count - 28].Value.ToString();
-                ObjInvoice.Charges05Perc = SetChargesPerc((dataGridView1.Rows.Count - 28));
+                else { ObjInvoice.Charges04Amt__IM_Charges04Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 29].Value.ToString()); }
+                ObjInvoice.Charges05Desc__IM_Charges05Desc = dataGridView1[3, dataGridView1.Rows.Count - 28].Value.ToString();
+                ObjInvoice.Charges05Perc__IM_Charges05Perc = SetChargesPerc((dataGridView1.Rows.Count - 28));
                 if (dataGridView1[35, dataGridView1.Rows.Count - 28].Value == null)
                 {
-                    ObjInvoice.Charges05Amt = 0;
+                    ObjInvoice.Charges05Amt__IM_Charges05Amt = 0;
                 }
-                else { ObjInvoice.Charges05Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 28].Value.ToString()); }
+                else { ObjInvoice.Charges05Amt__IM_Charges05Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 28].Value.ToString()); }
 
                 // Subtotal rows sit between the groups: after charges 1 to 5, taxes 1 to 5,
                 // charges 6 to 10, taxes 6 to 10 and charges 11 to 15, followed by the round-off
                 // row and the bill amount row.
-                ObjInvoice.TotalAmt02 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 27].Value.ToString());
+                ObjInvoice.TotalAmt02__IM_TotalAmt02 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 27].Value.ToString());
 
-                ObjInvoice.Tax01Desc = dataGridView1[3, dataGridView1.Rows.Count - 26].Value.ToString();
-                ObjInvoice.Tax01Perc = SetChargesPerc((dataGridView1.Rows.Count - 26));
+                ObjInvoice.Tax01Desc__IM_Tax01Desc = dataGridView1[3, dataGridView1.Rows.Count - 26].Value.ToString();
+                ObjInvoice.Tax01Perc__IM_Tax01Perc = SetChargesPerc((dataGridView1.Rows.Count - 26));
                 if (dataGridView1[35, dataGridView1.Rows.Count - 26].Value == null)
                 {
-                    ObjInvoice.Tax01Amt = 0;
+                    ObjInvoice.Tax01Amt__IM_Tax01Amt = 0;
                 }
-                else { ObjInvoice.Tax01Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 26].Value.ToString()); }
-                ObjInvoice.Tax02Desc = dataGridView1[3, dataGridView1.Rows.Count - 25].Value.ToString();
-                ObjInvoice.Tax02Perc = SetChargesPerc((dataGridView1.Rows.Count - 25));
+                else { ObjInvoice.Tax01Amt__IM_Tax01Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 26].Value.ToString()); }
+                ObjInvoice.Tax02Desc__IM_Tax02Desc = dataGridView1[3, dataGridView1.Rows.Count - 25].Value.ToString();
+                ObjInvoice.Tax02Perc__IM_Tax02Perc = SetChargesPerc((dataGridView1.Rows.Count - 25));
                 if (dataGridView1[35, dataGridView1.Rows.Count - 25].Value == null)
                 {
-                    ObjInvoice.Tax02Amt = 0;
+                    ObjInvoice.Tax02Amt__IM_Tax02Amt = 0;
                 }
-                else { ObjInvoice.Tax02Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 25].Value.ToString()); }
-                ObjInvoice.Tax03Des = dataGridView1[3, dataGridView1.Rows.Count - 24].Value.ToString();
+                else { ObjInvoice.Tax02Amt__IM_Tax02Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 25].Value.ToString()); }
+                ObjInvoice.Tax03Des__IM_Tax03Desc = dataGridView1[3, dataGridView1.Rows.Count - 24].Value.ToString();
                 ObjInvoice.Tax03Perc = SetChargesPerc((dataGridView1.Rows.Count - 24));
                 if (dataGridView1[35, dataGridView1.Rows.Count - 24].Value == null)
                 {
-                    ObjInvoice.Tax03Amt = 0;
+                    ObjInvoice.Tax03Amt__IM_Tax03Amt = 0;
                 }
-                else { ObjInvoice.Tax03Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 24].Value.ToString()); }
-                ObjInvoice.Tax04Desc = dataGridView1[3, dataGridView1.Rows.Count - 23].Value.ToString();
-                ObjInvoice.Tax04Perc = SetChargesPerc((dataGridView1.Rows.Count - 23));
-                ObjInvoice.Tax04Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 23].Value.ToString());
-                ObjInvoice.Tax05Desc = dataGridView1[3, dataGridView1.Rows.Count - 22].Value.ToString();
-                ObjInvoice.Tax05Perc = SetChargesPerc((dataGridView1.Rows.Count - 22));
-                ObjInvoice.Tax05Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 22].Value.ToString());
-                ObjInvoice.TotalAmt03 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 21].Value.ToString());
-                ObjInvoice.Charges06Desc = dataGridView1[3, dataGridView1.Rows.Count - 20].Value.ToString();
-                ObjInvoice.Charges06Perc = SetChargesPerc((dataGridView1.Rows.Count - 20));
-                ObjInvoice.Charges06Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 20].Value.ToString());
-                ObjInvoice.Charges07Desc = dataGridView1[3, dataGridView1.Rows.Count - 19].Value.ToString();
-                ObjInvoice.Charges07Perc = SetChargesPerc((dataGridView1.Rows.Count - 19));
-                ObjInvoice.Charges07Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 19].Value.ToString());
-                ObjInvoice.Charges08Desc = dataGridView1[3, dataGridView1.Rows.Count - 18].Value.ToString();
-                ObjInvoice.Charges08Perc = SetChargesPerc((dataGridView1.Rows.Count - 18));
-                ObjInvoice.Charges08Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 18].Value.ToString());
-                ObjInvoice.Charges09Desc = dataGridView1[3, dataGridView1.Rows.Count - 17].Value.ToString();
-                ObjInvoice.Charges09Perc = SetChargesPerc((dataGridView1.Rows.Count - 17));
-                ObjInvoice.Charges09Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 17].Value.ToString());
-                ObjInvoice.Charges10Desc = dataGridView1[3, dataGridView1.Rows.Count - 16].Value.ToString();
-                ObjInvoice.Charges10Perc = SetChargesPerc((dataGridView1.Rows.Count - 16));
-                ObjInvoice.Charges10Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 16].Value.ToString());
-                ObjInvoice.TotalAmt04 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 15].Value.ToString());
-                ObjInvoice.tax06Desc = dataGridView1[3, dataGridView1.Rows.Count - 14].Value.ToString();
-                ObjInvoice.Tax06Perc = SetChargesPerc((dataGridView1.Rows.Count - 14));
-                ObjInvoice.Tax06Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 14].Value.ToString());
-                ObjInvoice.tax07Desc = dataGridView1[3, dataGridView1.Rows.Count - 13].Value.ToString();
-                ObjInvoice.Tax07Perc = SetChargesPerc((dataGridView1.Rows.Count - 13));
-                ObjInvoice.Tax07Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 13].Value.ToString());
-                ObjInvoice.tax08Desc = dataGridView1[3, dataGridView1.Rows.Count - 12].Value.ToString();
-                ObjInvoice.Tax08Perc = SetChargesPerc((dataGridView1.Rows.Count - 12));
-                ObjInvoice.Tax08Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 12].Value.ToString());
-                ObjInvoice.tax09Desc = dataGridView1[3, dataGridView1.Rows.Count - 11].Value.ToString();
-                ObjInvoice.Tax09Perc = SetChargesPerc((dataGridView1.Rows.Count - 11));
-                ObjInvoice.Tax09Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 11].Value.ToString());
-                ObjInvoice.tax10Desc = dataGridView1[3, dataGridView1.Rows.Count - 10].Value.ToString();
-                ObjInvoice.Tax10Perc = SetChargesPerc((dataGridView1.Rows.Count - 10));
-                ObjInvoice.Tax10Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 10].Value.ToString());
-                ObjInvoice.TotalAmt05 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 9].Value.ToString());
-                ObjInvoice.Charges11Desc = dataGridView1[3, dataGridView1.Rows.Count - 8].Value.ToString();
-                ObjInvoice.Charges11Perc = SetChargesPerc((dataGridView1.Rows.Count - 8));
-                ObjInvoice.Charges11Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 8].Value.ToString());
-                ObjInvoice.Charges12Desc = dataGridView1[3, dataGridView1.Rows.Count - 7].Value.ToString();
-                ObjInvoice.Charges12Perc = SetChargesPerc((dataGridView1.Rows.Count - 7));
-                ObjInvoice.Charges12Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 7].Value.ToString());
-                ObjInvoice.Charges13Desc = dataGridView1[3, dataGridView1.Rows.Count - 6].Value.ToString();
-                ObjInvoice.Charges13Perc = SetChargesPerc((dataGridView1.Rows.Count - 6));
-                ObjInvoice.Charges13Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 6].Value.ToString());
-                ObjInvoice.Charges14Desc = dataGridView1[3, dataGridView1.Rows.Count - 5].Value.ToString();
-                ObjInvoice.Charges14Perc = SetChargesPerc((dataGridView1.Rows.Count - 5));
-                ObjInvoice.Charges14Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 5].Value.ToString());
-                ObjInvoice.Charges15Desc = dataGridView1[3, dataGridView1.Rows.Count - 4].Value.ToString();
-                ObjInvoice.Charges15Perc = SetChargesPerc((dataGridView1.Rows.Count - 4));
-                ObjInvoice.Charges15Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 4].Value.ToString());
-                ObjInvoice.TotalAmt06 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 3].Value.ToString());
-                ObjInvoice.RoundOff = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 2].Value.ToString());
-                ObjInvoice.BillAmt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 1].Value.ToString());
+                else { ObjInvoice.Tax03Amt__IM_Tax03Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 24].Value.ToString()); }
+                ObjInvoice.Tax04Desc__IM_Tax04Desc = dataGridView1[3, dataGridView1.Rows.Count - 23].Value.ToString();
+                ObjInvoice.Tax04Perc__IM_Tax04Perc = SetChargesPerc((dataGridView1.Rows.Count - 23));
+                ObjInvoice.Tax04Amt__IM_Tax04Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 23].Value.ToString());
+                ObjInvoice.Tax05Desc__IM_Tax05Desc = dataGridView1[3, dataGridView1.Rows.Count - 22].Value.ToString();
+                ObjInvoice.Tax05Perc__IM_Tax05Perc = SetChargesPerc((dataGridView1.Rows.Count - 22));
+                ObjInvoice.Tax05Amt__IM_Tax05Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 22].Value.ToString());
+                ObjInvoice.TotalAmt03__IM_TotalAmt03 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 21].Value.ToString());
+                ObjInvoice.Charges06Desc__IM_Charges06Desc = dataGridView1[3, dataGridView1.Rows.Count - 20].Value.ToString();
+                ObjInvoice.Charges06Perc__IM_Charges06Perc = SetChargesPerc((dataGridView1.Rows.Count - 20));
+                ObjInvoice.Charges06Amt__IM_Charges06Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 20].Value.ToString());
+                ObjInvoice.Charges07Desc__IM_Charges07Desc = dataGridView1[3, dataGridView1.Rows.Count - 19].Value.ToString();
+                ObjInvoice.Charges07Perc__IM_Charges07Perc = SetChargesPerc((dataGridView1.Rows.Count - 19));
+                ObjInvoice.Charges07Amt__IM_Charges07Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 19].Value.ToString());
+                ObjInvoice.Charges08Desc__IM_Charges08Desc = dataGridView1[3, dataGridView1.Rows.Count - 18].Value.ToString();
+                ObjInvoice.Charges08Perc__IM_Charges08Perc = SetChargesPerc((dataGridView1.Rows.Count - 18));
+                ObjInvoice.Charges08Amt__IM_Charges08Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 18].Value.ToString());
+                ObjInvoice.Charges09Desc__IM_Charges09Desc = dataGridView1[3, dataGridView1.Rows.Count - 17].Value.ToString();
+                ObjInvoice.Charges09Perc__IM_Charges09Perc = SetChargesPerc((dataGridView1.Rows.Count - 17));
+                ObjInvoice.Charges09Amt__IM_Charges09Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 17].Value.ToString());
+                ObjInvoice.Charges10Desc__IM_Charges10Desc = dataGridView1[3, dataGridView1.Rows.Count - 16].Value.ToString();
+                ObjInvoice.Charges10Perc__IM_Charges10Perc = SetChargesPerc((dataGridView1.Rows.Count - 16));
+                ObjInvoice.Charges10Amt__IM_Charges10Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 16].Value.ToString());
+                ObjInvoice.TotalAmt04__IM_TotalAmt04 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 15].Value.ToString());
+                ObjInvoice.tax06Desc__IM_Tax06Desc = dataGridView1[3, dataGridView1.Rows.Count - 14].Value.ToString();
+                ObjInvoice.Tax06Perc__IM_Tax06Perc = SetChargesPerc((dataGridView1.Rows.Count - 14));
+                ObjInvoice.Tax06Amt__IM_Tax06Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 14].Value.ToString());
+                ObjInvoice.tax07Desc__IM_Tax07Desc = dataGridView1[3, dataGridView1.Rows.Count - 13].Value.ToString();
+                ObjInvoice.Tax07Perc__IM_Tax07Perc = SetChargesPerc((dataGridView1.Rows.Count - 13));
+                ObjInvoice.Tax07Amt__IM_Tax07Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 13].Value.ToString());
+                ObjInvoice.tax08Desc__IM_Tax08Desc = dataGridView1[3, dataGridView1.Rows.Count - 12].Value.ToString();
+                ObjInvoice.Tax08Perc__IM_Tax08Perc = SetChargesPerc((dataGridView1.Rows.Count - 12));
+                ObjInvoice.Tax08Amt__IM_Tax08Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 12].Value.ToString());
+                ObjInvoice.tax09Desc__IM_Tax09Desc = dataGridView1[3, dataGridView1.Rows.Count - 11].Value.ToString();
+                ObjInvoice.Tax09Perc__IM_Tax09Perc = SetChargesPerc((dataGridView1.Rows.Count - 11));
+                ObjInvoice.Tax09Amt__IM_Tax09Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 11].Value.ToString());
+                ObjInvoice.tax10Desc__IM_Tax10Desc = dataGridView1[3, dataGridView1.Rows.Count - 10].Value.ToString();
+                ObjInvoice.Tax10Perc__IM_Tax10Perc = SetChargesPerc((dataGridView1.Rows.Count - 10));
+                ObjInvoice.Tax10Amt__IM_Tax10Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 10].Value.ToString());
+                ObjInvoice.TotalAmt05__IM_TotalAmt05 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 9].Value.ToString());
+                ObjInvoice.Charges11Desc__IM_Charges11Desc = dataGridView1[3, dataGridView1.Rows.Count - 8].Value.ToString();
+                ObjInvoice.Charges11Perc__IM_Charges11Perc = SetChargesPerc((dataGridView1.Rows.Count - 8));
+                ObjInvoice.Charges11Amt__IM_Charges11Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 8].Value.ToString());
+                ObjInvoice.Charges12Desc__IM_Charges12Desc = dataGridView1[3, dataGridView1.Rows.Count - 7].Value.ToString();
+                ObjInvoice.Charges12Perc__IM_Charges12Perc = SetChargesPerc((dataGridView1.Rows.Count - 7));
+                ObjInvoice.Charges12Amt__IM_Charges12Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 7].Value.ToString());
+                ObjInvoice.Charges13Desc__IM_Charges13Desc = dataGridView1[3, dataGridView1.Rows.Count - 6].Value.ToString();
+                ObjInvoice.Charges13Perc__IM_Charges13Perc = SetChargesPerc((dataGridView1.Rows.Count - 6));
+                ObjInvoice.Charges13Amt__IM_Charges13Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 6].Value.ToString());
+                ObjInvoice.Charges14Desc__IM_Charges14Desc = dataGridView1[3, dataGridView1.Rows.Count - 5].Value.ToString();
+                ObjInvoice.Charges14Perc__IM_Charges14Perc = SetChargesPerc((dataGridView1.Rows.Count - 5));
+                ObjInvoice.Charges14Amt__IM_Charges14Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 5].Value.ToString());
+                ObjInvoice.Charges15Desc__IM_Charges15Desc = dataGridView1[3, dataGridView1.Rows.Count - 4].Value.ToString();
+                ObjInvoice.Charges15Perc__IM_Charges15Perc = SetChargesPerc((dataGridView1.Rows.Count - 4));
+                ObjInvoice.Charges15Amt__IM_Charges15Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 4].Value.ToString());
+                ObjInvoice.TotalAmt06__IM_TotalAmt06 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 3].Value.ToString());
+                ObjInvoice.RoundOff__IM_RndOff = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 2].Value.ToString());
+                ObjInvoice.BillAmt__IM_BillAmt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 1].Value.ToString());
             }
             catch (Exception)
             { }

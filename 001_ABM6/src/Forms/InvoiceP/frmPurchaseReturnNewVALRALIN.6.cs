@@ -901,7 +901,7 @@ namespace ABM_6.Forms.InvoiceP
                 // A SelId of 0 or less means no item is selected, and nothing is read.
                 if (alstItem.SelId > 0)
                 {
-                    Item ObjItem = new Item();
+                    ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                     ObjItem = Program.ObjItemDL.ReadItem(long.Parse(alstItem.SelId.ToString()));
 
                     // The rate is filled, and the list refreshed, only when the item has a

@@ -385,7 +385,7 @@ namespace ABM_6.Forms.InvoiceP
                 if (supplierId > 0)
                 {
 
-                    Account ObjAccount = new Account();
+                    ABM6_Account.Account ObjAccount = new ABM6_Account.Account();
                     ObjAccount = Program.ObjAccountDL.ReadAccountNew(supplierId);
                     // int.Parse throws if the agent id is not a whole number in int range, and the
                     // rest of the fill is skipped.

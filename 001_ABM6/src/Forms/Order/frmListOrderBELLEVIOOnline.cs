@@ -548,7 +548,7 @@ namespace ABM_6.Forms.Order
         {
             try
             {
-                string url = "http://orders.example/ABM6/PHP/v0/orders.php";
+                string url = Program.oGlobal.WebURL + "ABM6/PHP/v0/orders.php";
                 string resultdata = Program.ObjAccountDL.webGetMethod(url);
 
                 JavaScriptSerializer jss = new JavaScriptSerializer();
@@ -1522,7 +1522,7 @@ namespace ABM_6.Forms.Order
                     // cancels the print.
                     if (Strprintname.ToString() == "T")
                     {
-                        frmInvoiceMultiType objfrmInvTyp = new frmInvoiceMultiType();
+                        frmInvoiceMultiTypeNew objfrmInvTyp = new frmInvoiceMultiTypeNew();
                         objfrmInvTyp.SectionName = "OrderItemList";
                         objfrmInvTyp.ShowDialog();
                         itemType = objfrmInvTyp.item;

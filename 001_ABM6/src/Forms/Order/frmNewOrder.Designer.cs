@@ -279,6 +279,8 @@ namespace ABM_6.Forms.Order
             this.Controls.Add(this.txtid);
             this.Controls.Add(this.txtTranRemarks);
             this.Controls.Add(this.txtCity);
+            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
+            this.gbContainer.Visible = false;
             this.Controls.Add(this.gbContainer);
             this.Controls.Add(this.groupBox2);
             this.Controls.Add(this.dataGridView1);

@@ -220,6 +220,8 @@ namespace ABM_6.Forms.Order
             this.Controls.Add(this.gbWork);
             this.Controls.Add(this.btnSave);
             this.Controls.Add(this.btnCancel);
+            // The theme stretches this box down over the footer and boxes beside it: it stays behind them.
+            this.gbWork.SendToBack();
             this.KeyPreview = true;
             this.Name = "frmSalesOrderIXTANIXNew";
             this.Text = "Sales Order";

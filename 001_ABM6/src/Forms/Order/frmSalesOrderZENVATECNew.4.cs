@@ -501,7 +501,7 @@ namespace ABM_6.Forms.Order
                 if (dt.Rows[0]["AD_BlackCustFlag"].ToString() == "T")
                 {
                     Font fo = new System.Drawing.Font("Calibri", 20, FontStyle.Bold);
-                    WeldanoMessageBox.Show(KeyValue + ". " + Environment.NewLine + "  You Can not save Record for this agent", "Warning", MessageBoxButtons.OK, MessageBoxIcon.None, fo);
+                    AmisysMessageBox.Show(KeyValue + ". " + Environment.NewLine + "  You Can not save Record for this agent", "Warning", MessageBoxButtons.OK, MessageBoxIcon.None, fo);
                     alstAgent.Focus();
                 }
             }
@@ -519,7 +519,7 @@ namespace ABM_6.Forms.Order
                 if (dt.Rows[0]["AD_BlackCustFlag"].ToString() == "T")
                 {
                     Font fo = new System.Drawing.Font("Calibri", 20, FontStyle.Bold);
-                    WeldanoMessageBox.Show(KeyValue + ". " + Environment.NewLine + "  You Can not save Record for this customer", "Warning", MessageBoxButtons.OK, MessageBoxIcon.None, fo);
+                    AmisysMessageBox.Show(KeyValue + ". " + Environment.NewLine + "  You Can not save Record for this customer", "Warning", MessageBoxButtons.OK, MessageBoxIcon.None, fo);
                     alstCustomer.Focus();
                 }
             }

@@ -70,7 +70,7 @@ namespace ABM_6.Forms.Order
                 msg += InvNos ;
                 msg += " Are you sure you want to add this item again ?  ";
                 Font fnt = new System.Drawing.Font("Calibri", 10, FontStyle.Bold);
-                DialogResult dialogResult = WeldanoMessageBox.Show(msg, " Message", MessageBoxButtons.YesNo, MessageBoxIcon.Question, fnt);
+                DialogResult dialogResult = AmisysMessageBox.Show(msg, " Message", MessageBoxButtons.YesNo, MessageBoxIcon.Question, fnt);
                 // Answering No only puts focus back on the item picker so another item can be
                 // chosen. Answering Yes lets the form carry on with the same item.
                 if (dialogResult == DialogResult.No)

@@ -256,7 +256,7 @@ namespace ABM_6.Forms.Transaction
             this.alstDriver.Location = new System.Drawing.Point(490, 234);
             this.alstDriver.Size = new System.Drawing.Size(150, 24);
             this.alstTruck.Name = "alstTruck";
-            this.alstTruck.Location = new System.Drawing.Point(10, 262);
+            this.alstTruck.Location = new System.Drawing.Point(650, 346);
             this.alstTruck.Size = new System.Drawing.Size(150, 24);
             this.txtCtNo.Name = "txtCtNo";
             this.txtCtNo.Location = new System.Drawing.Point(650, 234);

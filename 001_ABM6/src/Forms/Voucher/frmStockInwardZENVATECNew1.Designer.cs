@@ -232,6 +232,8 @@ namespace ABM_6.Forms.Voucher
             this.Controls.Add(this.pnlHeader);
             this.Controls.Add(this.gbWork);
             this.Controls.Add(this.pnlFooter);
+            // The theme stretches this box down over the footer and boxes beside it: it stays behind them.
+            this.gbWork.SendToBack();
             this.KeyPreview = true;
             this.Name = "frmStockInwardZENVATECNew1";
             this.Text = "Stock Voucher";

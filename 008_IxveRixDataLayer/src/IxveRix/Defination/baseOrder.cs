@@ -69,5 +69,11 @@ namespace IxveRix.Defination
         public long TransportId__IM_TransportId { get; set; }
         public string vehicleType__IM_vehicleType { get; set; }
         public string Year__IM_Year { get; set; }
+        // The ZENVATEC sales order's salesman, his commission and the id of its advance receipt
+        // (OrderDL.Update_ReceiptNo writes IM_CommId), which its Fill_ControlsWithData reads back.
+        public long SalesManId__IM_SalesManId { get; set; }
+        public double SComm__IM_SComm { get; set; }
+        public string SCommType__IM_SCommType { get; set; }
+        public double CommId__IM_CommId { get; set; }
     }
 }

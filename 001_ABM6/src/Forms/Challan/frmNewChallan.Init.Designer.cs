@@ -1,0 +1,446 @@
+// The controls of this form and its InitializeComponent (its designer file holds handlers only),
+// laid out plainly as its twin frmNewChallanMat has them: the controls and handlers its code uses.
+namespace ABM_6.Forms.Challan
+{
+    partial class frmNewChallan
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private System.Windows.Forms.ComboBox cmbSales;
+        private System.Windows.Forms.Button btnCancel;
+        private System.Windows.Forms.Button btnSave;
+        private System.Windows.Forms.TextBox txtid;
+        private System.Windows.Forms.TextBox txtTranRemarks;
+        private System.Windows.Forms.TextBox txtCity;
+        private System.Windows.Forms.GroupBox gbContainer;
+        private System.Windows.Forms.DataGridView dataGridView1;
+        private System.Windows.Forms.Label lblDesign;
+        private System.Windows.Forms.TextBox txtPcs;
+        private System.Windows.Forms.Button btnAdd;
+        private System.Windows.Forms.TextBox txtRate;
+        private System.Windows.Forms.TextBox txtItemRemarks;
+        private ObbeNix.WeldanoItemListGrid alstItem;
+        private System.Windows.Forms.ComboBox cmbGroup;
+        private System.Windows.Forms.TextBox txtRemarks;
+        private System.Windows.Forms.DateTimePicker dtpChallanDate;
+        private System.Windows.Forms.DateTimePicker dtpLrDate;
+        private System.Windows.Forms.DateTimePicker dtpDate;
+        private System.Windows.Forms.TextBox txtChallanNo;
+        private System.Windows.Forms.TextBox txtLrNo;
+        private System.Windows.Forms.TextBox txtInvNo;
+        private System.Windows.Forms.TextBox txtInvoiceNo;
+        private System.Windows.Forms.TextBox txtSuffix;
+        private System.Windows.Forms.TextBox txtPrefix;
+        private ObbeNix.ObbeNix alstAgent;
+        private ObbeNix.ObbeNix alstTrasport;
+        private ObbeNix.ObbeNix alstDelivery;
+        private System.Windows.Forms.TextBox txtNoOfBales;
+        private System.Windows.Forms.TextBox txtBaleNo;
+        private ObbeNix.ObbeNix alstHaste;
+        private System.Windows.Forms.Button btnDeliveryAt;
+        private System.Windows.Forms.Button btnTransport;
+        private System.Windows.Forms.TextBox txtDeliveryAt;
+        private System.Windows.Forms.TextBox txtTransport;
+        private System.Windows.Forms.CheckBox chkPrintPreview;
+        private System.Windows.Forms.TextBox txtDesign;
+        private System.Windows.Forms.TextBox txtTotal;
+        private System.Windows.Forms.TextBox txtP;
+        private System.Windows.Forms.TextBox txtCut;
+        private System.Windows.Forms.ComboBox cmbCashCredit;
+        private System.Windows.Forms.TextBox txtOrderNo;
+        private System.Windows.Forms.DateTimePicker dtpOrderdate;
+        private System.Windows.Forms.TextBox txtTrnasBaleNo;
+        private System.Windows.Forms.Button btnOrderNo;
+        private ObbeNix.ObbeNixGrid alstCustomer;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dgvSno; // column 0
+        private System.Windows.Forms.DataGridViewTextBoxColumn dgvCustId; // column 1
+        private System.Windows.Forms.DataGridViewTextBoxColumn dgvItGrp; // column 2
+        private System.Windows.Forms.DataGridViewTextBoxColumn dgvGrpName; // column 3
+        private System.Windows.Forms.DataGridViewTextBoxColumn dgvItName; // column 4
+        private System.Windows.Forms.DataGridViewTextBoxColumn dgvItNameeng; // column 5
+        private System.Windows.Forms.DataGridViewTextBoxColumn dgvdesign; // column 7
+        private System.Windows.Forms.DataGridViewTextBoxColumn dgvtran; // column 10
+        private System.Windows.Forms.DataGridViewTextBoxColumn dgvRemarks; // column 21
+        private System.Windows.Forms.DataGridViewTextBoxColumn dgvTransBaleNo; // column 23
+        private System.Windows.Forms.DataGridViewTextBoxColumn dgvPartyMtrs; // column 26
+        private System.Windows.Forms.DataGridViewTextBoxColumn dgvStockQty; // column 28
+        private System.Windows.Forms.DataGridViewTextBoxColumn dgvQty; // column 29
+        private System.Windows.Forms.DataGridViewTextBoxColumn dgvBillQty; // column 31
+        private System.Windows.Forms.DataGridViewTextBoxColumn dgvStock; // column 32
+        private System.Windows.Forms.DataGridViewTextBoxColumn dgvPickQty; // column 33
+        private System.Windows.Forms.DataGridViewTextBoxColumn dgvRate; // column 34
+        private System.Windows.Forms.DataGridViewTextBoxColumn dgvSubtotal; // column 35
+
+        private void InitializeComponent()
+        {
+            this.cmbSales = new System.Windows.Forms.ComboBox();
+            this.btnCancel = new System.Windows.Forms.Button();
+            this.btnSave = new System.Windows.Forms.Button();
+            this.txtid = new System.Windows.Forms.TextBox();
+            this.txtTranRemarks = new System.Windows.Forms.TextBox();
+            this.txtCity = new System.Windows.Forms.TextBox();
+            this.gbContainer = new System.Windows.Forms.GroupBox();
+            this.dataGridView1 = new System.Windows.Forms.DataGridView();
+            this.lblDesign = new System.Windows.Forms.Label();
+            this.txtPcs = new System.Windows.Forms.TextBox();
+            this.btnAdd = new System.Windows.Forms.Button();
+            this.txtRate = new System.Windows.Forms.TextBox();
+            this.txtItemRemarks = new System.Windows.Forms.TextBox();
+            this.alstItem = new ObbeNix.WeldanoItemListGrid();
+            this.cmbGroup = new System.Windows.Forms.ComboBox();
+            this.txtRemarks = new System.Windows.Forms.TextBox();
+            this.dtpChallanDate = new System.Windows.Forms.DateTimePicker();
+            this.dtpLrDate = new System.Windows.Forms.DateTimePicker();
+            this.dtpDate = new System.Windows.Forms.DateTimePicker();
+            this.txtChallanNo = new System.Windows.Forms.TextBox();
+            this.txtLrNo = new System.Windows.Forms.TextBox();
+            this.txtInvNo = new System.Windows.Forms.TextBox();
+            this.txtInvoiceNo = new System.Windows.Forms.TextBox();
+            this.txtSuffix = new System.Windows.Forms.TextBox();
+            this.txtPrefix = new System.Windows.Forms.TextBox();
+            this.alstAgent = new ObbeNix.ObbeNix();
+            this.alstTrasport = new ObbeNix.ObbeNix();
+            this.alstDelivery = new ObbeNix.ObbeNix();
+            this.txtNoOfBales = new System.Windows.Forms.TextBox();
+            this.txtBaleNo = new System.Windows.Forms.TextBox();
+            this.alstHaste = new ObbeNix.ObbeNix();
+            this.btnDeliveryAt = new System.Windows.Forms.Button();
+            this.btnTransport = new System.Windows.Forms.Button();
+            this.txtDeliveryAt = new System.Windows.Forms.TextBox();
+            this.txtTransport = new System.Windows.Forms.TextBox();
+            this.chkPrintPreview = new System.Windows.Forms.CheckBox();
+            this.txtDesign = new System.Windows.Forms.TextBox();
+            this.txtTotal = new System.Windows.Forms.TextBox();
+            this.txtP = new System.Windows.Forms.TextBox();
+            this.txtCut = new System.Windows.Forms.TextBox();
+            this.cmbCashCredit = new System.Windows.Forms.ComboBox();
+            this.txtOrderNo = new System.Windows.Forms.TextBox();
+            this.dtpOrderdate = new System.Windows.Forms.DateTimePicker();
+            this.txtTrnasBaleNo = new System.Windows.Forms.TextBox();
+            this.btnOrderNo = new System.Windows.Forms.Button();
+            this.alstCustomer = new ObbeNix.ObbeNixGrid();
+            this.SuspendLayout();
+            // The line columns the code finds by name: AddColumns lays the grid out from the
+            // ChallanItemNew section, so each takes the name of its column there (the places its
+            // numbered reads give the same values).
+            this.dgvSno = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.dgvSno.Name = "SrNo";
+            this.dgvCustId = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.dgvCustId.Name = "IT_Id";
+            this.dgvItGrp = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.dgvItGrp.Name = "GrpId";
+            this.dgvGrpName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.dgvGrpName.Name = "Group";
+            this.dgvItName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.dgvItName.Name = "ItemId";
+            this.dgvItNameeng = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.dgvItNameeng.Name = "Item";
+            this.dgvdesign = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.dgvdesign.Name = "Design";
+            this.dgvtran = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.dgvtran.Name = "Type";
+            this.dgvRemarks = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.dgvRemarks.Name = "Remarks";
+            this.dgvTransBaleNo = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.dgvTransBaleNo.Name = "BaleNo";
+            this.dgvPartyMtrs = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.dgvPartyMtrs.Name = "Cut";
+            this.dgvStockQty = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.dgvStockQty.Name = "Pcs";
+            this.dgvQty = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.dgvQty.Name = "Mtrs";
+            this.dgvBillQty = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.dgvBillQty.Name = "RateType";
+            this.dgvStock = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.dgvStock.Name = "RateQty";
+            this.dgvPickQty = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.dgvPickQty.Name = "InvQty";
+            this.dgvRate = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.dgvRate.Name = "Rate";
+            this.dgvSubtotal = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.dgvSubtotal.Name = "Amount";
+            this.cmbSales.Name = "cmbSales";
+            this.cmbSales.Location = new System.Drawing.Point(10, 10);
+            this.cmbSales.Size = new System.Drawing.Size(150, 24);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Location = new System.Drawing.Point(330, 10);
+            this.btnCancel.Size = new System.Drawing.Size(150, 24);
+            this.btnCancel.Text = "btnCancel";
+            this.btnSave.Name = "btnSave";
+            this.btnSave.Location = new System.Drawing.Point(490, 10);
+            this.btnSave.Size = new System.Drawing.Size(150, 24);
+            this.btnSave.Text = "btnSave";
+            this.txtid.Name = "txtid";
+            this.txtid.Location = new System.Drawing.Point(650, 10);
+            this.txtid.Size = new System.Drawing.Size(150, 24);
+            this.txtTranRemarks.Name = "txtTranRemarks";
+            this.txtTranRemarks.Location = new System.Drawing.Point(170, 38);
+            this.txtTranRemarks.Size = new System.Drawing.Size(150, 24);
+            this.txtCity.Name = "txtCity";
+            this.txtCity.Location = new System.Drawing.Point(490, 38);
+            this.txtCity.Size = new System.Drawing.Size(150, 24);
+            this.gbContainer.Name = "gbContainer";
+            this.gbContainer.Location = new System.Drawing.Point(650, 38);
+            this.gbContainer.Size = new System.Drawing.Size(150, 24);
+            this.gbContainer.Text = "gbContainer";
+            // the theme stretches a group box over the form: this empty one only places the lists
+            this.gbContainer.Visible = false;
+            this.lblDesign.Name = "lblDesign";
+            this.lblDesign.Location = new System.Drawing.Point(170, 66);
+            this.lblDesign.Size = new System.Drawing.Size(150, 24);
+            this.lblDesign.Text = "lblDesign";
+            this.txtPcs.Name = "txtPcs";
+            this.txtPcs.Location = new System.Drawing.Point(330, 66);
+            this.txtPcs.Size = new System.Drawing.Size(150, 24);
+            this.btnAdd.Name = "btnAdd";
+            this.btnAdd.Location = new System.Drawing.Point(810, 66);
+            this.btnAdd.Size = new System.Drawing.Size(150, 24);
+            this.btnAdd.Text = "btnAdd";
+            this.txtRate.Name = "txtRate";
+            this.txtRate.Location = new System.Drawing.Point(10, 94);
+            this.txtRate.Size = new System.Drawing.Size(150, 24);
+            this.txtItemRemarks.Name = "txtItemRemarks";
+            this.txtItemRemarks.Location = new System.Drawing.Point(170, 94);
+            this.txtItemRemarks.Size = new System.Drawing.Size(150, 24);
+            this.alstItem.Name = "alstItem";
+            this.alstItem.Location = new System.Drawing.Point(330, 94);
+            this.alstItem.Size = new System.Drawing.Size(150, 24);
+            this.cmbGroup.Name = "cmbGroup";
+            this.cmbGroup.Location = new System.Drawing.Point(490, 94);
+            this.cmbGroup.Size = new System.Drawing.Size(150, 24);
+            this.txtRemarks.Name = "txtRemarks";
+            this.txtRemarks.Location = new System.Drawing.Point(10, 122);
+            this.txtRemarks.Size = new System.Drawing.Size(150, 24);
+            this.dtpChallanDate.Name = "dtpChallanDate";
+            this.dtpChallanDate.Location = new System.Drawing.Point(170, 122);
+            this.dtpChallanDate.Size = new System.Drawing.Size(150, 24);
+            this.dtpLrDate.Name = "dtpLrDate";
+            this.dtpLrDate.Location = new System.Drawing.Point(330, 122);
+            this.dtpLrDate.Size = new System.Drawing.Size(150, 24);
+            this.dtpDate.Name = "dtpDate";
+            this.dtpDate.Location = new System.Drawing.Point(490, 122);
+            this.dtpDate.Size = new System.Drawing.Size(150, 24);
+            this.txtChallanNo.Name = "txtChallanNo";
+            this.txtChallanNo.Location = new System.Drawing.Point(650, 122);
+            this.txtChallanNo.Size = new System.Drawing.Size(150, 24);
+            this.txtLrNo.Name = "txtLrNo";
+            this.txtLrNo.Location = new System.Drawing.Point(810, 122);
+            this.txtLrNo.Size = new System.Drawing.Size(150, 24);
+            this.txtInvNo.Name = "txtInvNo";
+            this.txtInvNo.Location = new System.Drawing.Point(10, 150);
+            this.txtInvNo.Size = new System.Drawing.Size(150, 24);
+            this.txtInvoiceNo.Name = "txtInvoiceNo";
+            this.txtInvoiceNo.Location = new System.Drawing.Point(170, 150);
+            this.txtInvoiceNo.Size = new System.Drawing.Size(150, 24);
+            this.txtSuffix.Name = "txtSuffix";
+            this.txtSuffix.Location = new System.Drawing.Point(330, 150);
+            this.txtSuffix.Size = new System.Drawing.Size(150, 24);
+            this.txtPrefix.Name = "txtPrefix";
+            this.txtPrefix.Location = new System.Drawing.Point(490, 150);
+            this.txtPrefix.Size = new System.Drawing.Size(150, 24);
+            this.alstAgent.Name = "alstAgent";
+            this.alstAgent.Location = new System.Drawing.Point(650, 150);
+            this.alstAgent.Size = new System.Drawing.Size(150, 24);
+            this.alstTrasport.Name = "alstTrasport";
+            this.alstTrasport.Location = new System.Drawing.Point(810, 150);
+            this.alstTrasport.Size = new System.Drawing.Size(150, 24);
+            this.alstDelivery.Name = "alstDelivery";
+            this.alstDelivery.Location = new System.Drawing.Point(10, 178);
+            this.alstDelivery.Size = new System.Drawing.Size(150, 24);
+            this.txtNoOfBales.Name = "txtNoOfBales";
+            this.txtNoOfBales.Location = new System.Drawing.Point(330, 234);
+            this.txtNoOfBales.Size = new System.Drawing.Size(150, 24);
+            this.txtBaleNo.Name = "txtBaleNo";
+            this.txtBaleNo.Location = new System.Drawing.Point(650, 234);
+            this.txtBaleNo.Size = new System.Drawing.Size(150, 24);
+            this.alstHaste.Name = "alstHaste";
+            this.alstHaste.Location = new System.Drawing.Point(170, 262);
+            this.alstHaste.Size = new System.Drawing.Size(150, 24);
+            this.btnDeliveryAt.Name = "btnDeliveryAt";
+            this.btnDeliveryAt.Location = new System.Drawing.Point(330, 262);
+            this.btnDeliveryAt.Size = new System.Drawing.Size(150, 24);
+            this.btnDeliveryAt.Text = "btnDeliveryAt";
+            this.btnTransport.Name = "btnTransport";
+            this.btnTransport.Location = new System.Drawing.Point(490, 262);
+            this.btnTransport.Size = new System.Drawing.Size(150, 24);
+            this.btnTransport.Text = "btnTransport";
+            this.txtDeliveryAt.Name = "txtDeliveryAt";
+            this.txtDeliveryAt.Location = new System.Drawing.Point(650, 262);
+            this.txtDeliveryAt.Size = new System.Drawing.Size(150, 24);
+            this.txtTransport.Name = "txtTransport";
+            this.txtTransport.Location = new System.Drawing.Point(810, 262);
+            this.txtTransport.Size = new System.Drawing.Size(150, 24);
+            this.chkPrintPreview.Name = "chkPrintPreview";
+            this.chkPrintPreview.Location = new System.Drawing.Point(170, 290);
+            this.chkPrintPreview.Size = new System.Drawing.Size(150, 24);
+            this.chkPrintPreview.Text = "chkPrintPreview";
+            this.txtDesign.Name = "txtDesign";
+            this.txtDesign.Location = new System.Drawing.Point(490, 290);
+            this.txtDesign.Size = new System.Drawing.Size(150, 24);
+            this.txtTotal.Name = "txtTotal";
+            this.txtTotal.Location = new System.Drawing.Point(650, 290);
+            this.txtTotal.Size = new System.Drawing.Size(150, 24);
+            this.txtP.Name = "txtP";
+            this.txtP.Location = new System.Drawing.Point(810, 290);
+            this.txtP.Size = new System.Drawing.Size(150, 24);
+            this.txtCut.Name = "txtCut";
+            this.txtCut.Location = new System.Drawing.Point(170, 318);
+            this.txtCut.Size = new System.Drawing.Size(150, 24);
+            this.cmbCashCredit.Name = "cmbCashCredit";
+            this.cmbCashCredit.Location = new System.Drawing.Point(490, 318);
+            this.cmbCashCredit.Size = new System.Drawing.Size(150, 24);
+            this.txtOrderNo.Name = "txtOrderNo";
+            this.txtOrderNo.Location = new System.Drawing.Point(650, 318);
+            this.txtOrderNo.Size = new System.Drawing.Size(150, 24);
+            this.dtpOrderdate.Name = "dtpOrderdate";
+            this.dtpOrderdate.Location = new System.Drawing.Point(10, 346);
+            this.dtpOrderdate.Size = new System.Drawing.Size(150, 24);
+            this.txtTrnasBaleNo.Name = "txtTrnasBaleNo";
+            this.txtTrnasBaleNo.Location = new System.Drawing.Point(330, 346);
+            this.txtTrnasBaleNo.Size = new System.Drawing.Size(150, 24);
+            this.btnOrderNo.Name = "btnOrderNo";
+            this.btnOrderNo.Location = new System.Drawing.Point(650, 346);
+            this.btnOrderNo.Size = new System.Drawing.Size(150, 24);
+            this.btnOrderNo.Text = "btnOrderNo";
+            this.alstCustomer.Name = "alstCustomer";
+            this.alstCustomer.Location = new System.Drawing.Point(10, 374);
+            this.alstCustomer.Size = new System.Drawing.Size(150, 24);
+            this.dataGridView1.Name = "dataGridView1";
+            this.dataGridView1.Location = new System.Drawing.Point(10, 402);
+            this.dataGridView1.Size = new System.Drawing.Size(960, 250);
+            this.btnAdd.Click += this.btnAdd_Click;
+            this.btnSave.Click += this.btnSave_Click;
+            this.Activated += this.frmNewChallan_Activated;
+            this.txtPcs.KeyPress += this.txtPcs_KeyPress;
+            this.txtRate.KeyPress += this.txtRate_KeyPress;
+            this.alstCustomer.Load += this.alstCustomer_Load;
+            this.alstAgent.Load += this.alstAgent_Load;
+            this.gbContainer.Enter += this.gbContainer_Enter;
+            this.btnTransport.Click += this.btnTransport_Click;
+            this.btnDeliveryAt.Click += this.btnDeliveryAt_Click;
+            this.dataGridView1.CellContentClick += this.dataGridView1_CellContentClick;
+            this.txtPcs.Enter += this.txtPcs_Enter;
+            this.txtRate.Enter += this.txtRate_Enter;
+            this.txtItemRemarks.Enter += this.txtItemRemarks_Enter;
+            this.txtChallanNo.Enter += this.txtChallanNo_Enter;
+            this.txtLrNo.Enter += this.txtLrNo_Enter;
+            this.txtNoOfBales.Enter += this.txtNoOfBales_Enter;
+            this.btnAdd.Leave += this.btnAdd_Leave;
+            this.cmbGroup.KeyPress += this.cmbGroup_KeyPress;
+            this.KeyPress += this.frmNewChallan_KeyPress;
+            this.alstCustomer.KeyPress += this.alstCustomer_KeyPress;
+            this.cmbGroup.SelectedIndexChanged += this.cmbGroup_SelectedIndexChanged;
+            this.txtPcs.TextChanged += this.txtPcs_TextChanged;
+            this.txtNoOfBales.TextChanged += this.txtNoOfBales_TextChanged;
+            this.alstItem.Load += this.alstItem_Load;
+            this.txtDeliveryAt.TextChanged += this.txtDeliveryAt_TextChanged;
+            this.dataGridView1.CellEnter += this.dataGridView1_CellEnter;
+            this.cmbGroup.Enter += this.cmbGroup_Enter;
+            this.txtTransport.KeyDown += this.txtTransport_KeyDown;
+            this.txtNoOfBales.KeyPress += this.txtNoOfBales_KeyPress;
+            this.KeyDown += this.frmNewChallan_KeyDown;
+            this.txtDesign.KeyDown += this.txtDesign_KeyDown;
+            this.cmbSales.SelectedIndexChanged += this.cmbSales_SelectedIndexChanged;
+            this.txtDeliveryAt.KeyDown += this.txtDeliveryAt_KeyDown;
+            this.alstHaste.Load += this.alstHaste_Load;
+            this.txtTranRemarks.KeyDown += this.txtTranRemarks_KeyDown;
+            this.txtRemarks.KeyDown += this.txtRemarks_KeyDown;
+            this.txtCut.TextChanged += this.txtCut_TextChanged;
+            this.txtItemRemarks.TextChanged += this.txtItemRemarks_TextChanged;
+            this.txtItemRemarks.Leave += this.txtItemRemarks_Leave;
+            this.txtRemarks.TextChanged += this.txtRemarks_TextChanged;
+            this.txtDesign.TextChanged += this.txtDesign_TextChanged;
+            this.alstItem.KeyPress += this.alstItem_KeyPress;
+            this.txtSuffix.TextChanged += this.txtSuffix_TextChanged;
+            this.btnOrderNo.Click += this.btnOrderNo_Click;
+            this.txtInvoiceNo.TextChanged += this.txtInvoiceNo_TextChanged;
+            this.FormClosing += this.frmNewChallan_FormClosing;
+            this.FormClosed += this.frmNewChallan_FormClosed;
+            this.Deactivate += this.frmNewChallan_Deactivate;
+            this.dataGridView1.EditingControlShowing += this.dataGridView1_EditingControlShowing;
+            this.txtInvNo.KeyPress += this.txtInvNo_KeyPress;
+            this.dtpDate.ValueChanged += this.dtpDate_ValueChanged;
+            this.btnCancel.Click += this.btnCancel_Click;
+            this.txtInvNo.TextChanged += this.txtInvNo_TextChanged;
+            this.dataGridView1.CurrentCellChanged += this.dataGridView1_CurrentCellChanged;
+            this.dataGridView1.DoubleClick += this.dataGridView1_DoubleClick;
+            this.alstTrasport.Load += this.alstTrasport_Load;
+            this.txtChallanNo.TextChanged += this.txtChallanNo_TextChanged;
+            this.dataGridView1.CellValueChanged += this.dataGridView1_CellValueChanged;
+            this.dataGridView1.UserDeletingRow += this.dataGridView1_UserDeletingRow;
+            this.dataGridView1.UserDeletedRow += this.dataGridView1_UserDeletedRow;
+            this.Load += this.frmNewChallan_Load;
+            this.alstItem.ShowList += this.alstItem_ShowList;
+            this.alstItem.SelIndexChanged += this.alstItem_SelIndexChanged;
+            this.alstHaste.ShowList += this.alstHaste_ShowList;
+            this.alstAgent.SelIndexChanged += this.alstAgent_SelIndexChanged;
+            this.alstCustomer.ShowList += this.alstCustomer_ShowList;
+            this.alstCustomer.SelIndexChanged += this.alstCustomer_SelIndexChanged;
+            this.alstDelivery.ShowList += this.alstDelivery_ShowList;
+            this.alstAgent.ShowList += this.alstAgent_ShowList;
+            this.alstTrasport.ShowList += this.alstTrasport_ShowList;
+            // Scrolls to the boxes and Save that a smaller main window leaves below or right of it.
+            this.AutoScroll = true;
+            this.ClientSize = new System.Drawing.Size(980, 672);
+            this.Controls.Add(this.cmbSales);
+            this.Controls.Add(this.btnCancel);
+            this.Controls.Add(this.btnSave);
+            this.Controls.Add(this.txtid);
+            this.Controls.Add(this.txtTranRemarks);
+            this.Controls.Add(this.txtCity);
+            this.Controls.Add(this.gbContainer);
+            this.Controls.Add(this.dataGridView1);
+            this.Controls.Add(this.lblDesign);
+            this.Controls.Add(this.txtPcs);
+            this.Controls.Add(this.btnAdd);
+            this.Controls.Add(this.txtRate);
+            this.Controls.Add(this.txtItemRemarks);
+            this.Controls.Add(this.alstItem);
+            this.Controls.Add(this.cmbGroup);
+            this.Controls.Add(this.txtRemarks);
+            this.Controls.Add(this.dtpChallanDate);
+            this.Controls.Add(this.dtpLrDate);
+            this.Controls.Add(this.dtpDate);
+            this.Controls.Add(this.txtChallanNo);
+            this.Controls.Add(this.txtLrNo);
+            this.Controls.Add(this.txtInvNo);
+            this.Controls.Add(this.txtInvoiceNo);
+            this.Controls.Add(this.txtSuffix);
+            this.Controls.Add(this.txtPrefix);
+            this.Controls.Add(this.alstAgent);
+            this.Controls.Add(this.alstTrasport);
+            this.Controls.Add(this.alstDelivery);
+            this.Controls.Add(this.txtNoOfBales);
+            this.Controls.Add(this.txtBaleNo);
+            this.Controls.Add(this.alstHaste);
+            this.Controls.Add(this.btnDeliveryAt);
+            this.Controls.Add(this.btnTransport);
+            this.Controls.Add(this.txtDeliveryAt);
+            this.Controls.Add(this.txtTransport);
+            this.Controls.Add(this.chkPrintPreview);
+            this.Controls.Add(this.txtDesign);
+            this.Controls.Add(this.txtTotal);
+            this.Controls.Add(this.txtP);
+            this.Controls.Add(this.txtCut);
+            this.Controls.Add(this.cmbCashCredit);
+            this.Controls.Add(this.txtOrderNo);
+            this.Controls.Add(this.dtpOrderdate);
+            this.Controls.Add(this.txtTrnasBaleNo);
+            this.Controls.Add(this.btnOrderNo);
+            this.Controls.Add(this.alstCustomer);
+            this.Name = "frmNewChallan";
+            this.Text = "frmNewChallan";
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+    }
+}
