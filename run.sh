@@ -49,7 +49,11 @@ dotnet build ABM6.sln -nologo -v:q -clp:ErrorsOnly
 
 # The company abm6, also the local database that Amisys.ini names ([Local] LocalDBName).
 mysql -e "CREATE DATABASE IF NOT EXISTS abm6;"
-[ -n "$(mysql -N -e "SHOW TABLES FROM abm6")" ] || make_db abm6
+if [ -z "$(mysql -N -e "SHOW TABLES FROM abm6")" ]; then
+  make_db abm6
+  # Its settings, as the New Company screen makes them: a copy of AMI.ini in the company's folder.
+  mkdir -p 001_ABM6/bin/abm6 && cp 001_ABM6/bin/AMI.ini 001_ABM6/bin/abm6/abm6.ini
+fi
 if [ "$mode" = start ]; then
   exec mono 001_ABM6/bin/ABM6.exe
 fi

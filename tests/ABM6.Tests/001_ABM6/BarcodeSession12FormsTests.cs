@@ -9,10 +9,10 @@ using Xunit;
 namespace ABM6.Tests
 {
     /// <summary>
-    /// GST invoices, session 12: the barcode invoice list, whose own entry is out, finds a GST
-    /// bill (saved through the entry frmGInvoiceNew behind the licence check of btnSave_Click, at
-    /// the code it guards), opens it in that entry and deletes it; it refuses to edit a bill that
-    /// is not of the GST tax type.
+    /// GST invoices, session 12: the barcode invoice list finds a GST bill (saved through the
+    /// entry frmGInvoiceNew behind the licence check of btnSave_Click, at the code it guards),
+    /// opens it in its own entry frmGInvoiceBarcodeNew and deletes it; it refuses to edit a bill
+    /// that is not of the GST tax type.
     /// </summary>
     public class BarcodeSession12FormsTests : IDisposable
     {
@@ -111,13 +111,13 @@ namespace ABM6.Tests
 
         /// <summary>
         /// The list finds the bill with its amount, its Edit (on the current row) opens the bill in
-        /// the GST entry and its delete removes it.
+        /// the barcode GST entry and its delete removes it.
         /// </summary>
         static void Finds_edits_and_deletes(Form list, string invNo)
         {
             long id = Save_Bill(invNo);
             Assert.True(id > 0, FormsDriver.Said());
-            frmGInvoiceNew entry = null;
+            frmGInvoiceBarcodeNew entry = null;
             try
             {
                 var grid = Open_List(list);
@@ -128,7 +128,7 @@ namespace ABM6.Tests
                 grid.CurrentCell = grid[1, row];
                 Program.oGlobal.CurrentRowFlag = "F";
                 FormsDriver.Click(list, "btnEdit_Click");
-                entry = Application.OpenForms.OfType<frmGInvoiceNew>().FirstOrDefault();
+                entry = Application.OpenForms.OfType<frmGInvoiceBarcodeNew>().FirstOrDefault();
                 Assert.True(entry != null, FormsDriver.Said());
                 Assert.Equal(invNo, FormsDriver.Get<TextBox>(entry, "txtInvNo").Text);
                 entry.Close();
@@ -145,7 +145,7 @@ namespace ABM6.Tests
         }
 
         [Fact]
-        public void Barcode_list_finds_the_bill_opens_it_in_the_gst_entry_and_deletes_it()
+        public void Barcode_list_finds_the_bill_opens_it_in_its_entry_and_deletes_it()
         {
             Finds_edits_and_deletes(new frmGInvoiceBarcodeList(), "4301");
         }
@@ -166,7 +166,7 @@ namespace ABM6.Tests
                 Program.oGlobal.CurrentRowFlag = "F";
                 FormsDriver.Click(list, "btnEdit_Click");
                 Assert.Contains("you can not edit or Delete this  Invoice here", FormsDriver.Said());
-                Assert.Empty(Application.OpenForms.OfType<frmGInvoiceNew>());
+                Assert.Empty(Application.OpenForms.OfType<frmGInvoiceBarcodeNew>());
             }
             finally { if (!list.IsDisposed) list.Close(); }
         }

@@ -186,13 +186,13 @@ namespace ABM_6.Forms.GInvoice
                 Program.oGlobal.objLog.WriteLog("Edit Id : " + GvId + " and  InvNo : " + invNo);
 
 
-                frmGInvoiceNew objfrmGInvoiceNew = new frmGInvoiceNew();
+                frmGInvoiceBarcodeNew objfrmGInvoiceNew = new frmGInvoiceBarcodeNew();
 
-                // The id (GvId) and the other properties are set before Show. Fill_ControlsWithData is
+                // EditId and the other properties are set before Show. Fill_ControlsWithData is
                 // called after Show, so the form's controls already exist when the data is loaded.
                 objfrmGInvoiceNew.SaveFlag = "Edit";
                 objfrmGInvoiceNew.Flag = "N";
-                objfrmGInvoiceNew.GvId = Convert.ToInt64(GvId.ToString());
+                objfrmGInvoiceNew.EditId = Convert.ToInt64(GvId.ToString());
                 objfrmGInvoiceNew.MdiParent = this.MdiParent;
                 objfrmGInvoiceNew.Show();
                 objfrmGInvoiceNew.Fill_ControlsWithData(GvId);
