@@ -58,27 +58,40 @@ if [ "$mode" = start ]; then
   exec mono 001_ABM6/bin/ABM6.exe
 fi
 
-make_db abm6test
 # The runner sits beside the tests and runs them in its own domain, so that BaseDirectory ends
 # with '/' as the program's does (the code reads BaseDirectory + "Amisys.ini").
 cp "$HOME"/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/*.{exe,dll,config} tests/ABM6.Tests/bin/
 # The program's settings (App.config) are read in its domain, which is the runner's: they join its config.
 sed -n '/<appSettings>/,/<\/appSettings>/p' 001_ABM6/App.config | sed -i '/<configuration>/r /dev/stdin' tests/ABM6.Tests/bin/xunit.console.exe.config
 # libgdiplus 6.1 now and then frees a font twice while the finalizer thread deletes fonts, and Mono,
-# aborting, can hang in its crash report: a run that Mono aborts or that hangs is run once more.
-for try in 1 2; do
-  rc=0
-  rm -f /tmp/abm6-tests.xml
-  timeout -k 20 2400 mono tests/ABM6.Tests/bin/xunit.console.exe tests/ABM6.Tests/bin/ABM6.Tests.dll -appdomains denied -xml /tmp/abm6-tests.xml ${XUNIT_ARGS:-} || rc=$?
-  [ "$rc" -ge 124 ] && [ "$try" = 1 ] || break
-  echo "Mono ended the test run (exit $rc): running it again on a new test database"
-  make_db abm6test
-  rm -rf tests/ABM6.Tests/bin/abm6test
+# aborting, can hang in its crash report. So the tests run in parts (by the first letter of their
+# class; the last part takes every class the others leave), each on a new test database and in its
+# own Mono, and a part that Mono aborts or that hangs runs again, up to three times.
+parts=("A B" "C D E F" "G H" "I" "J K L M N" "O Q" "P" "R S T")
+if [ -n "${XUNIT_ARGS:-}" ]; then parts=(); fi
+all=""
+rc=0
+for part in "${parts[@]}" rest; do
+  args=()
+  if [ "$part" = rest ]; then
+    for p in ${parts[@]+"${parts[@]}"}; do for l in $p; do args+=(-nomethod "ABM6.Tests.$l*"); done; done
+  else
+    for l in $part; do args+=(-method "ABM6.Tests.$l*"); done
+  fi
+  for try in 1 2 3; do
+    prc=0
+    make_db abm6test
+    rm -rf tests/ABM6.Tests/bin/abm6test "/tmp/abm6-tests-${part// /}.xml"
+    timeout -k 20 900 mono tests/ABM6.Tests/bin/xunit.console.exe tests/ABM6.Tests/bin/ABM6.Tests.dll -appdomains denied -xml "/tmp/abm6-tests-${part// /}.xml" ${args[@]+"${args[@]}"} ${XUNIT_ARGS:-} || prc=$?
+    [ "$prc" -ge 124 ] && [ "$try" != 3 ] || break
+    echo "Mono ended the tests $part (exit $prc): running them again on a new test database"
+  done
+  [ "$prc" = 0 ] || rc=$prc
+  if [ -f "/tmp/abm6-tests-${part// /}.xml" ]; then all="$all /tmp/abm6-tests-${part// /}.xml"; fi
 done
-python3 - <<'PY'
-import xml.etree.ElementTree as E
-a = E.parse("/tmp/abm6-tests.xml").getroot().find("assembly")
-n = lambda k: a.get(k) or 0
+python3 - $all <<'PY'
+import sys, xml.etree.ElementTree as E
+n = lambda k: sum(int(E.parse(f).getroot().find("assembly").get(k) or 0) for f in sys.argv[1:])
 print(f"tests: {n('passed')} passed, {n('failed')} failed, {n('skipped')} skipped")
 PY
 exit $rc
