@@ -67,6 +67,7 @@ sed -n '/<appSettings>/,/<\/appSettings>/p' 001_ABM6/App.config | sed -i '/<conf
 # aborting, can hang in its crash report. So the tests run in parts (by the first letter of their
 # class; the last part takes every class the others leave), each on a new test database and in its
 # own Mono, and a part that Mono aborts or that hangs runs again, up to three times.
+db="${ABM6_TEST_DB:-abm6test}"   # the test database (TestDb.Name reads the same variable)
 parts=("A B" "C D E F" "G H" "I" "J K L M N" "O Q" "P" "R S T")
 if [ -n "${XUNIT_ARGS:-}" ]; then parts=(); fi
 all=""
@@ -80,14 +81,14 @@ for part in "${parts[@]}" rest; do
   fi
   for try in 1 2 3; do
     prc=0
-    make_db abm6test
-    rm -rf tests/ABM6.Tests/bin/abm6test "/tmp/abm6-tests-${part// /}.xml"
-    timeout -k 20 900 mono tests/ABM6.Tests/bin/xunit.console.exe tests/ABM6.Tests/bin/ABM6.Tests.dll -appdomains denied -xml "/tmp/abm6-tests-${part// /}.xml" ${args[@]+"${args[@]}"} ${XUNIT_ARGS:-} || prc=$?
+    make_db "$db"
+    rm -rf "tests/ABM6.Tests/bin/$db" "/tmp/$db-${part// /}.xml"
+    timeout -k 20 900 mono tests/ABM6.Tests/bin/xunit.console.exe tests/ABM6.Tests/bin/ABM6.Tests.dll -appdomains denied -xml "/tmp/$db-${part// /}.xml" ${args[@]+"${args[@]}"} ${XUNIT_ARGS:-} || prc=$?
     [ "$prc" -ge 124 ] && [ "$try" != 3 ] || break
     echo "Mono ended the tests $part (exit $prc): running them again on a new test database"
   done
   [ "$prc" = 0 ] || rc=$prc
-  if [ -f "/tmp/abm6-tests-${part// /}.xml" ]; then all="$all /tmp/abm6-tests-${part// /}.xml"; fi
+  if [ -f "/tmp/$db-${part// /}.xml" ]; then all="$all /tmp/$db-${part// /}.xml"; fi
 done
 python3 - $all <<'PY'
 import sys, xml.etree.ElementTree as E
