@@ -31,11 +31,12 @@ make_db() {
   { echo "USE \`$1\`;"; tr '\r\n' '  ' < 001_ABM6/Crete.txt; } | mysql
 }
 
-# Xvfb for the forms.
+# Xvfb for the forms, wide enough for the main window's whole menu bar (at 1280 it dropped Setting and Help).
 export DISPLAY="${DISPLAY:-:99}"
 if ! xdpyinfo >/dev/null 2>&1 && ! pgrep -f "Xvfb $DISPLAY" >/dev/null; then
-  (setsid Xvfb "$DISPLAY" -screen 0 1280x1024x24 >/dev/null 2>&1 &)
-  sleep 1
+  (setsid Xvfb "$DISPLAY" -screen 0 1920x1080x24 >/dev/null 2>&1 &)
+  # Forms made before the display answers fail for the whole run: wait for it.
+  for _ in $(seq 30); do xdpyinfo >/dev/null 2>&1 && break; sleep 1; done
   # The menu handlers close the open screen through Form.ActiveForm, which Mono knows only from a
   # window manager: the program gets one on its own Xvfb.
   if [ "$mode" = start ]; then (setsid openbox >/dev/null 2>&1 &); fi
@@ -68,7 +69,7 @@ sed -n '/<appSettings>/,/<\/appSettings>/p' 001_ABM6/App.config | sed -i '/<conf
 # class; the last part takes every class the others leave), each on a new test database and in its
 # own Mono, and a part that Mono aborts or that hangs runs again, up to three times.
 db="${ABM6_TEST_DB:-abm6test}"   # the test database (TestDb.Name reads the same variable)
-parts=("A B" "C D E F" "G H" "I" "J K L M N" "O Q" "P" "R S T")
+parts=("A B" "C D E F" "G H" "I" "J K L M N" "O Q" "P" "R" "S T")
 if [ -n "${XUNIT_ARGS:-}" ]; then parts=(); fi
 all=""
 rc=0

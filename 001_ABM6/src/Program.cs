@@ -147,6 +147,7 @@ namespace ABM_6
             Application.SetCompatibleTextRenderingDefault(false);
             Weldano.MonoListControl.Install();
             Weldano.MonoDataGridView.Install();
+            Weldano.MonoDataGridViewComboBoxCell.Install();
 
             OSFlag = (Environment.OSVersion.Platform == PlatformID.Win32NT && Environment.OSVersion.Version.Major == 5) ? "XP" : "";
 
@@ -187,6 +188,14 @@ namespace ABM_6
             Weldano.AmiGridView.CmpRptPath = strDBPath + CmpCode + @"\rpts\";
             Weldano.AmiGridView.CommonIniPath = AppDomain.CurrentDomain.BaseDirectory + "AMI.ini";
 
+            // A company whose INI lists no year yet (a new one) gets the year it is opened in as
+            // Year1, as the year change lists the year a company is in: the yearly balances of
+            // its accounts are rebuilt over the listed years.
+            if (INIAccess.INIRead(MyCmp2.CompanyINI, "Common", "Year", "0") == "0")
+            {
+                INIAccess.INIWrite(MyCmp2.CompanyINI, "Common", "Year1", strYear);
+                INIAccess.INIWrite(MyCmp2.CompanyINI, "Common", "Year", "1");
+            }
             CurrentYear = strYear;
             Year1 = int.Parse(strYear.Substring(0, 4));
             Year2 = int.Parse(strYear.Substring(5, 4));

@@ -35,7 +35,7 @@ namespace ABM6_Invoice.DataLayer
 
      
                 strSQL = "select * from ";
-                strSQL += "  (select M.*,Group_Concat(TB.IT_Extra4) RollNo,TB.IT_Id,IT_ItemId, A.Am_AccName WorkerName,I.IM_ItemName Haste ";
+                strSQL += "  (select M.*,Group_Concat(TB.IT_Extra4) RollNo,ifnull(sum(TB.IT_Mtrs),0) totalMtrs,(select ifnull(sum(R.IT_RMMtrs),0) from jobwork_transaction R where R.IT_RefId = M.IM_Id) totalRMMtrs,TB.IT_Id,IT_ItemId, A.Am_AccName WorkerName,I.IM_ItemName Haste ";
                 strSQL += "  from jobwork_master M, account_master A, items I, jobwork_transaction TB";
                 strSQL += " where  M.IM_CustId=A.AM_AccId   and TB.IT_Id = M.IM_Id and TB.IT_ItemId = I.IM_ItemId";
                
@@ -208,6 +208,10 @@ namespace ABM6_Invoice.DataLayer
                     // HasteId is taken from the grouped item line, not from a master column.
                     InvoiceDl.HasteId__IM_HasteId = Convert.ToInt32(dt["IT_ItemId"].ToString());
                     InvoiceDl.HasteName = dt["Haste"].ToString();
+                    // The metres sent (the job's lines) and received back (the lines of the JI-C entries made
+                    // against it, which carry the job as IT_RefId).
+                    InvoiceDl.Mtrs = Convert.ToDouble(dt["totalMtrs"].ToString());
+                    InvoiceDl.RMMtrs = Convert.ToDouble(dt["totalRMMtrs"].ToString());
                    
                     InvoiceDl.TransportName__IM_Transport = dt["IM_Transport"].ToString();
                     InvoiceDl.From__IM_From = dt["IM_From"].ToString();

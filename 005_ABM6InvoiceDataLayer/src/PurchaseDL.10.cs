@@ -279,7 +279,7 @@ namespace ABM6_Invoice.DataLayer
                     cn = objCmp.ConnectForReader(0);
                     // Resets every challan linked to this invoice back to not cleared, with link
                     // 0. This runs after the clearing step above when both apply.
-                    strSql = "Update  purchasechallan_master set IM_Cleared ='F' , IM_ChallanIds = '0' where IM_ChallanIds = " + InvoiceID;
+                    strSql = "Update  purchasechallan_master set IM_Cleared ='F' , IM_ChallanIds = '0' where IM_ChallanIds = '" + InvoiceID + "'";
                     MySqlCommand OleCmd = new MySqlCommand(strSql, cn);
                     OleCmd.ExecuteNonQuery();
                 }

@@ -25,6 +25,7 @@ namespace ABM6_Invoice.DataLayer
                 // This runs first, while the bill's master, transaction, voucher and reference
                 // rows still exist, so anything it reads of the bill is still there.
                 UpdateOrderClear_CALRIVIO("", Id, "Delete");
+                UpdateChallanClear("", Id, "Delete");
 
                 cn = objCmp.ConnectForReader(0);
 

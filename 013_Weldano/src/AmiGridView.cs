@@ -267,6 +267,9 @@ namespace Weldano
                     dg.Parent.Height = iGridHeight + 106;
                 }
                 fontsize = int.Parse(INIAccess.INIRead(strINIPath, "Common", "FontSize", "9"));
+                // Columns a list adds before its layout (a tick column) come first; the layout's
+                // column j is the grid's column first + j.
+                int first = dg.Columns.Count;
                 for (int j = 0; j < totalcols; j++)
                 {
                     string s = "";
@@ -313,23 +316,23 @@ namespace Weldano
                         {
                             if (colname == "No.")
                             {
-                                dg.Columns[j].AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
+                                dg.Columns[first + j].AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
 
                             }
                         }
                     }
-                    dg.Columns[j].DataPropertyName = colname;
-                    dg.Columns[j].ToolTipText = Section + "    " + j + "   " + colname.ToString();
+                    dg.Columns[first + j].DataPropertyName = colname;
+                    dg.Columns[first + j].ToolTipText = Section + "    " + j + "   " + colname.ToString();
                     dg.AutoGenerateColumns = false;
-                    if (visibility == "T") dg.Columns[j].Visible = true; else dg.Columns[j].Visible = false;
-                    dg.Columns[j].Width = width;
+                    if (visibility == "T") dg.Columns[first + j].Visible = true; else dg.Columns[first + j].Visible = false;
+                    dg.Columns[first + j].Width = width;
                     // Only grids with 11 or more configured columns freeze. Frozen columns are the
                     // first five by index, and hidden ones still count toward the five.
                     if (totalcols >= 11)
                     {
                         if (j <= 4) //Freezing first 5 columns in grid
                         {
-                            dg.Columns[j].Frozen = true;
+                            dg.Columns[first + j].Frozen = true;
                         }
                     }
                     dg.ShowCellToolTips = true;
@@ -338,10 +341,10 @@ namespace Weldano
                     else if (halign == 3) dg.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                     else dg.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.NotSet;
 
-                    if (dalign == 1) dg.Columns[j].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
-                    else if (dalign == 2) dg.Columns[j].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                    else if (dalign == 3) dg.Columns[j].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-                    else dg.Columns[j].DefaultCellStyle.Alignment = DataGridViewContentAlignment.NotSet;
+                    if (dalign == 1) dg.Columns[first + j].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+                    else if (dalign == 2) dg.Columns[first + j].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                    else if (dalign == 3) dg.Columns[first + j].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+                    else dg.Columns[first + j].DefaultCellStyle.Alignment = DataGridViewContentAlignment.NotSet;
                 }
                 dg.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
                 dg.BorderStyle = BorderStyle.Fixed3D;

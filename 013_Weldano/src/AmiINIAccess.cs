@@ -22,23 +22,12 @@ namespace ClassLibrary1
 
         public static string INIRead(string INIPath, string SectionName, string KeyName, string DefaultValue)
         {
-            INIPath = Local(INIPath);
-            if (!File.Exists(INIPath))
+            Dictionary<string, Dictionary<string, string>> sections = Parsed(Local(INIPath));
+            Dictionary<string, string> keys;
+            string value;
+            if (sections == null || SectionName == null || KeyName == null || !sections.TryGetValue(SectionName, out keys) || !keys.TryGetValue(KeyName, out value))
                 return DefaultValue;
-            bool inSection = false;
-            foreach (string raw in File.ReadAllLines(INIPath))
-            {
-                string line = raw.Trim();
-                if (line.StartsWith("[") && line.EndsWith("]"))
-                {
-                    inSection = Same(line.Substring(1, line.Length - 2), SectionName);
-                    continue;
-                }
-                int eq = line.IndexOf('=');
-                if (inSection && eq > 0 && Same(line.Substring(0, eq), KeyName))
-                    return line.Substring(eq + 1).Trim();
-            }
-            return DefaultValue;
+            return value;
         }
 
         public static string INIRead(string INIPath, string SectionName, string KeyName)
@@ -49,6 +38,69 @@ namespace ClassLibrary1
         public static void INIWrite(string INIPath, string SectionName, string KeyName, string TheValue)
         {
             Edit(INIPath, SectionName, KeyName, TheValue ?? "", false);
+        }
+
+        // Each file read, by its path, with the last write time and length it had then: its lines,
+        // and (once read by key) for each section the first value of each key, names without
+        // regard to case. The screens read thousands of keys of one file in a row, as the Windows
+        // profile calls they stand for do, and a file is read again only once it has changed.
+        private sealed class IniFile
+        {
+            public DateTime Time;
+            public long Length;
+            public List<string> Lines;
+            public Dictionary<string, Dictionary<string, string>> Sections;
+        }
+
+        private static readonly Dictionary<string, IniFile> Files = new Dictionary<string, IniFile>();
+
+        // The file's lines as last read or written (a copy, null when there is no file).
+        private static List<string> Lines(string INIPath)
+        {
+            IniFile ini = Cached(INIPath);
+            return ini == null ? null : new List<string>(ini.Lines);
+        }
+
+        private static Dictionary<string, Dictionary<string, string>> Parsed(string INIPath)
+        {
+            lock (Files)
+            {
+                IniFile ini = Cached(INIPath);
+                if (ini == null || ini.Sections != null)
+                    return ini == null ? null : ini.Sections;
+                ini.Sections = new Dictionary<string, Dictionary<string, string>>(StringComparer.OrdinalIgnoreCase);
+                Dictionary<string, string> keys = null;
+                foreach (string raw in ini.Lines)
+                {
+                    string line = raw.Trim();
+                    if (line.StartsWith("[", StringComparison.Ordinal) && line.EndsWith("]", StringComparison.Ordinal))
+                    {
+                        string name = line.Substring(1, line.Length - 2).Trim();
+                        if (!ini.Sections.TryGetValue(name, out keys))
+                            ini.Sections[name] = keys = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+                        continue;
+                    }
+                    int eq = line.IndexOf('=');
+                    string key = eq > 0 ? line.Substring(0, eq).Trim() : null;
+                    if (keys != null && key != null && !keys.ContainsKey(key))
+                        keys[key] = line.Substring(eq + 1).Trim();
+                }
+                return ini.Sections;
+            }
+        }
+
+        private static IniFile Cached(string INIPath)
+        {
+            lock (Files)
+            {
+                FileInfo fi = string.IsNullOrEmpty(INIPath) ? null : new FileInfo(INIPath);
+                if (fi == null || !fi.Exists)
+                    return null;
+                IniFile ini;
+                if (!Files.TryGetValue(INIPath, out ini) || ini.Time != fi.LastWriteTimeUtc || ini.Length != fi.Length)
+                    Files[INIPath] = ini = new IniFile { Time = fi.LastWriteTimeUtc, Length = fi.Length, Lines = new List<string>(File.ReadAllLines(INIPath)) };
+                return ini;
+            }
         }
 
         private static bool Same(string a, string b)
@@ -74,12 +126,12 @@ namespace ClassLibrary1
             INIPath = Local(INIPath);
             if (delete && !File.Exists(INIPath))
                 return;
-            List<string> lines = File.Exists(INIPath) ? new List<string>(File.ReadAllLines(INIPath)) : new List<string>();
+            List<string> lines = Lines(INIPath) ?? new List<string>();
             int start = -1, end = lines.Count;
             for (int i = 0; i < lines.Count; i++)
             {
                 string line = lines[i].Trim();
-                if (!(line.StartsWith("[") && line.EndsWith("]")))
+                if (!(line.StartsWith("[", StringComparison.Ordinal) && line.EndsWith("]", StringComparison.Ordinal)))
                     continue;
                 if (start >= 0) { end = i; break; }
                 if (Same(line.Substring(1, line.Length - 2), SectionName))
@@ -110,7 +162,11 @@ namespace ClassLibrary1
                     lines.RemoveAt(at);
                 }
                 else if (at >= 0)
+                {
+                    // The same line again leaves the file as it is.
+                    if (lines[at] == KeyName + "=" + TheValue) return;
                     lines[at] = KeyName + "=" + TheValue;
+                }
                 else
                 {
                     int pos = end;
@@ -122,6 +178,12 @@ namespace ClassLibrary1
             if (!string.IsNullOrEmpty(dir))
                 Directory.CreateDirectory(dir);
             File.WriteAllLines(INIPath, lines.ToArray());
+            // What was written is what the next read finds, also within the same tick of the clock.
+            lock (Files)
+            {
+                FileInfo fi = new FileInfo(INIPath);
+                Files[INIPath] = new IniFile { Time = fi.LastWriteTimeUtc, Length = fi.Length, Lines = lines };
+            }
         }
     }
 }

@@ -46,6 +46,7 @@ namespace ABM_6.MDI
             // 
             this.lblCount.Location = new System.Drawing.Point(10, 128);
             this.lblCount.Name = "lblCount";
+            this.lblCount.Text = "Count";
             this.lblCount.Size = new System.Drawing.Size(200, 20);
             // 
             // btnExecute
@@ -80,7 +81,7 @@ namespace ABM_6.MDI
             this.ClientSize = new System.Drawing.Size(880, 550);
             this.Controls.Add(this.gbMain);
             this.Name = "ExecuteQuery";
-            this.Text = "ExecuteQuery";
+            this.Text = "Execute Query";
             this.Load += new System.EventHandler(this.ExecuteQuery_Load);
             this.gbMain.ResumeLayout(false);
             this.gbMain.PerformLayout();

@@ -27,24 +27,28 @@ namespace ABM_6.MDI
             this.lblProduct.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Bold);
             this.lblProduct.Location = new System.Drawing.Point(20, 20);
             this.lblProduct.Name = "lblProduct";
+            this.lblProduct.Text = "Product";
             this.lblProduct.Size = new System.Drawing.Size(380, 30);
             // 
             // lblVersion
             // 
             this.lblVersion.Location = new System.Drawing.Point(20, 60);
             this.lblVersion.Name = "lblVersion";
+            this.lblVersion.Text = "Version";
             this.lblVersion.Size = new System.Drawing.Size(380, 20);
             // 
             // lblCompany
             // 
             this.lblCompany.Location = new System.Drawing.Point(20, 85);
             this.lblCompany.Name = "lblCompany";
+            this.lblCompany.Text = "Company";
             this.lblCompany.Size = new System.Drawing.Size(380, 20);
             // 
             // lblYear
             // 
             this.lblYear.Location = new System.Drawing.Point(20, 110);
             this.lblYear.Name = "lblYear";
+            this.lblYear.Text = "Year";
             this.lblYear.Size = new System.Drawing.Size(380, 20);
             // 
             // btnOk

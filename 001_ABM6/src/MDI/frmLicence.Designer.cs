@@ -51,6 +51,7 @@ namespace ABM_6.MDI
             // 
             this.lblState.Location = new System.Drawing.Point(20, 55);
             this.lblState.Name = "lblState";
+            this.lblState.Text = "State";
             this.lblState.Size = new System.Drawing.Size(440, 60);
             // 
             // btnCancel

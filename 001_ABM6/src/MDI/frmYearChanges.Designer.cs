@@ -28,6 +28,7 @@ namespace ABM_6.MDI
             this.lblYear.Font = new System.Drawing.Font("Microsoft Sans Serif", 11F, System.Drawing.FontStyle.Bold);
             this.lblYear.Location = new System.Drawing.Point(15, 25);
             this.lblYear.Name = "lblYear";
+            this.lblYear.Text = "Year";
             this.lblYear.Size = new System.Drawing.Size(400, 25);
             // 
             // progressBar1
@@ -67,7 +68,7 @@ namespace ABM_6.MDI
             this.ClientSize = new System.Drawing.Size(430, 150);
             this.Controls.Add(this.gbMain);
             this.Name = "frmYearChanges";
-            this.Text = "frmYearChanges";
+            this.Text = "Year Changes";
             this.Load += new System.EventHandler(this.frmYearChanges_Load);
             this.gbMain.ResumeLayout(false);
             this.ResumeLayout(false);

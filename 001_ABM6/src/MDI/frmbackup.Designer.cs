@@ -28,6 +28,7 @@ namespace ABM_6.MDI
             this.lblCompany.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Bold);
             this.lblCompany.Location = new System.Drawing.Point(20, 15);
             this.lblCompany.Name = "lblCompany";
+            this.lblCompany.Text = "Company";
             this.lblCompany.Size = new System.Drawing.Size(440, 22);
             // 
             // lblPath

@@ -71,14 +71,13 @@ namespace ABM_6.MDI
         }
 
         /// <summary>
-        /// Makes BackPath\CODE\, copies the company INI there as XYZ.ini and dumps the database
-        /// to XYZ.sql, XYZ being the last three characters of the folder name, as frmrestore reads
-        /// them; returns the path of the sql file.
+        /// Makes BackPath\CODE\, copies the company INI there as CODE.ini and dumps the database
+        /// to CODE.sql, as frmrestore lists and restores them; returns the path of the sql file.
         /// </summary>
         public string Backup_Company(string BackPath)
         {
             string strFolder = Path.Combine(BackPath, Program.CmpCode);
-            string strCode = Program.CmpCode.Substring(Program.CmpCode.Length - 3);
+            string strCode = Program.CmpCode;
             Directory.CreateDirectory(strFolder);
             string strIni = Program.MyCmp2.CompanyINI.Replace('\\', Path.DirectorySeparatorChar);
             // A relative company INI lies under the program's folder, where the INI library reads it.

@@ -67,7 +67,7 @@ namespace ABM_6
             this.ClientSize = new System.Drawing.Size(580, 440);
             this.Controls.Add(this.gbMain);
             this.Name = "frmdatabaseChanges";
-            this.Text = "frmdatabaseChanges";
+            this.Text = "Database Changes";
             this.Load += new System.EventHandler(this.frmdatabaseChanges_Load);
             this.gbMain.ResumeLayout(false);
             this.ResumeLayout(false);

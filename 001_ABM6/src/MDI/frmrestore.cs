@@ -219,11 +219,11 @@ namespace ABM_6.MDI
 
                     string strIni, strSql, strCmpcode, strCmp;
 
-                    // The last three characters of the subfolder name give the ini and sql file
-                    // stem, for example a folder ending in "C01" is read as C01.ini and C01.sql.
+                    // The subfolder's name (the company code) gives the ini and sql file stem, as
+                    // the restore below reads them: a folder "C01" is read as C01.ini and C01.sql.
                     // Folders without that ini are not listed.
-                    strIni = rPath + "\\" + folderPaths[i].ToString().Substring(folderPaths[i].Length - 3, 3) + ".ini";
-                    strSql = rPath + "\\" + folderPaths[i].ToString().Substring(folderPaths[i].Length - 3, 3) + ".sql";
+                    strIni = rPath + "\\" + Path.GetFileName(rPath) + ".ini";
+                    strSql = rPath + "\\" + Path.GetFileName(rPath) + ".sql";
 
                     if (System.IO.File.Exists(strIni))
                     {
@@ -413,7 +413,9 @@ namespace ABM_6.MDI
                         // Column 4 holds the folder the user picked, not the subfolder scanned, so
                         // this path assumes the subfolder is named exactly after the company code
                         // read from its ini.
-                        backUpcmpPath = dataGridView1[4, i].Value.ToString() + "\\" + cmpCode + "\\";
+                        // The script's arguments are split as a shell splits them (Mono takes a
+                        // backslash there as an escape), so the paths use this system's separator.
+                        backUpcmpPath = dataGridView1[4, i].Value.ToString() + Path.DirectorySeparatorChar + cmpCode + Path.DirectorySeparatorChar;
 
                         // The overwrite prompt only appears when this company already has a sql
                         // file under the configured DBPath; db is concatenated directly, so it
@@ -466,7 +468,7 @@ namespace ABM_6.MDI
                             string  db2 = db;
                             string  iniFullPath = backUpcmpPath + strcmp + ".ini";
                             string sqlFullPath = backUpcmpPath + cmpCode + ".sql" ;
-                            string  imgFullPath = backUpcmpPath + "\\RPTS";
+                            string  imgFullPath = backUpcmpPath + "RPTS";
                             string  mysqlDbPath = db + cmpCode ;
                             string  pwd1 = pwd;
 

@@ -35,12 +35,14 @@ namespace ABM_6
             // 
             this.lblServer.Location = new System.Drawing.Point(10, 45);
             this.lblServer.Name = "lblServer";
+            this.lblServer.Text = "Server";
             this.lblServer.Size = new System.Drawing.Size(400, 20);
             // 
             // lblStatus
             // 
             this.lblStatus.Location = new System.Drawing.Point(10, 75);
             this.lblStatus.Name = "lblStatus";
+            this.lblStatus.Text = "Status";
             this.lblStatus.Size = new System.Drawing.Size(400, 20);
             // 
             // btnSync
@@ -75,7 +77,7 @@ namespace ABM_6
             this.ClientSize = new System.Drawing.Size(420, 150);
             this.Controls.Add(this.gbMain);
             this.Name = "frmsync";
-            this.Text = "frmsync";
+            this.Text = "Sync";
             this.Load += new System.EventHandler(this.frmsync_Load);
             this.gbMain.ResumeLayout(false);
             this.ResumeLayout(false);

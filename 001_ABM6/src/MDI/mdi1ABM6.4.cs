@@ -40,19 +40,19 @@ namespace ABM_6.MDI
             // complainToolStripMenuItem
             // 
             this.complainToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.complainNewToolStripMenuItem,
+            this.complaintNewToolStripMenuItem,
             this.complainListToolStripMenuItem,
             this.solutionListToolStripMenuItem3});
             this.complainToolStripMenuItem.Name = "complainToolStripMenuItem";
             this.complainToolStripMenuItem.Size = new System.Drawing.Size(153, 22);
             this.complainToolStripMenuItem.Text = "Complaint";
             // 
-            // complainNewToolStripMenuItem
+            // complaintNewToolStripMenuItem
             // 
-            this.complainNewToolStripMenuItem.Name = "complainNewToolStripMenuItem";
-            this.complainNewToolStripMenuItem.Size = new System.Drawing.Size(157, 22);
-            this.complainNewToolStripMenuItem.Text = "Complaint New";
-            this.complainNewToolStripMenuItem.Click += new System.EventHandler(this.complaintNewToolStripMenuItem_Click);
+            this.complaintNewToolStripMenuItem.Name = "complaintNewToolStripMenuItem";
+            this.complaintNewToolStripMenuItem.Size = new System.Drawing.Size(157, 22);
+            this.complaintNewToolStripMenuItem.Text = "Complaint New";
+            this.complaintNewToolStripMenuItem.Click += new System.EventHandler(this.complaintNewToolStripMenuItem_Click);
             // 
             // complainListToolStripMenuItem
             // 

@@ -655,6 +655,9 @@ namespace ABM_6.MDI
             // The dialog is built from the mnuMasterItemNew row, not from a row of its own, so
             // both menus open whatever class that row names.
             DataRow[] r = Program.dtMenu.Select("M_Name = 'mnuMasterItemNew'");
+            // F5 works while the item is hidden: with no item screen named it opens nothing.
+            if (r.Length == 0 || r[0]["M_Form"].ToString() == "")
+                return;
             string strfrmName = r[0]["M_Form"].ToString();
             Type type = Type.GetType("ABM_6.Forms.Item." + strfrmName);
             Form f = (Form)Activator.CreateInstance(type);

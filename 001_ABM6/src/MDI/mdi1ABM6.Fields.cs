@@ -63,7 +63,7 @@ namespace ABM_6.MDI
         private System.Windows.Forms.ToolStripMenuItem companyNewToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem companyUpdateToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem complainListToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem complainNewToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem complaintNewToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem complainToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem customerListToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem customerWiseToolStripMenuItem;

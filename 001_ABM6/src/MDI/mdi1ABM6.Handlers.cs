@@ -15,8 +15,9 @@ namespace ABM_6.MDI
     {
         /// <summary>
         /// Closes the active screen and shows the screen of menu item MenuName: Cached when it is
-        /// given and still has a Name, else a new one of the class NameSpace + M_Form of the menu
-        /// table row whose M_Name is MenuName. Returns the screen, for the caller to keep.
+        /// given, still has a Name and is not closed, else a new one of the class NameSpace + M_Form
+        /// of the menu table row whose M_Name is MenuName; nothing when no row names a screen.
+        /// Returns the screen, for the caller to keep.
         /// </summary>
         Form Show_MenuForm(string MenuName, string NameSpace, Form Cached)
         {
@@ -25,9 +26,11 @@ namespace ABM_6.MDI
                 ActiveMdiChild.Close();
             }
             Form frm = Cached;
-            if (frm == null || frm.Name == "")
+            if (frm == null || frm.Name == "" || frm.IsDisposed)
             {
                 DataRow[] dr = Program.dtMenu.Select("M_Name = '" + MenuName + "'");
+                if (dr.Length == 0 || dr[0]["M_Form"].ToString() == "")
+                    return null;
                 Type FormType = Type.GetType(NameSpace + dr[0]["M_Form"].ToString());
                 frm = (Form)Activator.CreateInstance(FormType);
             }
@@ -35,6 +38,22 @@ namespace ABM_6.MDI
             frm.WindowState = FormWindowState.Maximized;
             frm.Show();
             return frm;
+        }
+
+        /// <summary>
+        /// Starts the outside program FileName (remote support, calculator, notepad); one that is
+        /// not on this machine is said so, and the main window stays.
+        /// </summary>
+        void Start_Program(string FileName)
+        {
+            try
+            {
+                Process.Start(FileName);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(FileName + " cannot be started: " + ex.Message);
+            }
         }
 
         private void MnuJobworkReturnList_Click(object sender, EventArgs e)
@@ -177,7 +196,8 @@ namespace ABM_6.MDI
 
         private void checkAccountBalanceToolStripMenuItem_Click_1(object sender, EventArgs e)
         {
-            checkAccountBalanceToolStripMenuItem2_Click(sender, e);
+            ABM_6.Forms.Utilites.frmCheckBalance.CheckBalance();
+            MessageBox.Show("Account balances checked.");
         }
 
         private void closeStockToolStripMenuItem_Click(object sender, EventArgs e)
@@ -620,7 +640,7 @@ namespace ABM_6.MDI
 
         private void mnucalculator_Click(object sender, EventArgs e)
         {
-            Process.Start("calc.exe");
+            Start_Program("calc.exe");
         }
 
         private void mnuchallanStatusReport_Click(object sender, EventArgs e)
@@ -640,7 +660,7 @@ namespace ABM_6.MDI
 
         private void mnunotepad_Click(object sender, EventArgs e)
         {
-            Process.Start("notepad.exe");
+            Start_Program("notepad.exe");
         }
 
         private void mnustockreport_Click(object sender, EventArgs e)
@@ -665,12 +685,12 @@ namespace ABM_6.MDI
 
         private void remortSupport2ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Process.Start(Application.StartupPath + "\\RemortSupport2.exe");
+            Start_Program(Application.StartupPath + "\\RemortSupport2.exe");
         }
 
         private void remortSupportToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Process.Start(Application.StartupPath + "\\RemortSupport1.exe");
+            Start_Program(Application.StartupPath + "\\RemortSupport1.exe");
         }
 
         private void sDCAToolStripMenuItem_Click(object sender, EventArgs e)
@@ -750,7 +770,7 @@ namespace ABM_6.MDI
 
         private void transferItemSrockToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            checkItemBalanceToolStripMenuItem1_Click(sender, e);
+            MessageBox.Show("Check Item Balance: its steps are not in this build.");
         }
 
         private void yearChangeAccountToolStripMenuItem_Click(object sender, EventArgs e)

@@ -14,6 +14,51 @@ namespace ABM_6.MDI
         public mdi1ABM6()
         {
             InitializeComponent();
+            foreach (Control c in Controls)
+                if (c is MdiClient)
+                    c.ControlAdded += MdiClient_ControlAdded;
+        }
+
+        /// <summary>
+        /// The menus keep their screens on Program and show the kept one again. A screen that
+        /// closes is kept no more (its menu builds it afresh, as the screens that put a new copy of
+        /// themselves there on closing have it), and a copy of itself that a screen puts in
+        /// another menu's place as it closes (opened from a list, not from that menu) is taken
+        /// back: that menu keeps its own screen.
+        /// </summary>
+        void MdiClient_ControlAdded(object sender, ControlEventArgs e)
+        {
+            Form child = e.Control as Form;
+            if (child == null || !Watched.Add(child))
+                return;
+            var kept = new System.Collections.Generic.Dictionary<FieldInfo, object>();
+            child.FormClosing += (s, a) =>
+            {
+                foreach (FieldInfo fi in Kept_Fields())
+                    kept[fi] = fi.GetValue(null);
+            };
+            child.FormClosed += (s, a) =>
+            {
+                foreach (FieldInfo fi in Kept_Fields())
+                {
+                    object now = fi.GetValue(null), before;
+                    kept.TryGetValue(fi, out before);
+                    if (now == child)
+                        fi.SetValue(null, null);
+                    else if (now != before && before != child && now != null && now.GetType() == child.GetType())
+                        fi.SetValue(null, before);
+                }
+                Watched.Remove(child);
+            };
+        }
+
+        readonly System.Collections.Generic.HashSet<Form> Watched = new System.Collections.Generic.HashSet<Form>();
+
+        static System.Collections.Generic.IEnumerable<FieldInfo> Kept_Fields()
+        {
+            foreach (FieldInfo fi in typeof(Program).GetFields(BindingFlags.Public | BindingFlags.Static))
+                if (fi.FieldType == typeof(Form))
+                    yield return fi;
         }
 
         private void mdi1ABM6_Load(object sender, EventArgs e)
@@ -35,10 +80,11 @@ namespace ABM_6.MDI
 
         /// <summary>
         /// A menu the user has a rights row for is enabled only while that row is active
-        /// (ZR_Active not "F"); menus without a row stay as they are.
+        /// (ZR_Active not "F"); menus without a row are enabled, whatever the user before had.
         /// </summary>
         public void UserSttus()
         {
+            Enable_All(menuStrip.Items);
             if (Program.LstUserRights == null)
                 return;
             for (int i = 0; i < Program.LstUserRights.Count; i++)
@@ -50,17 +96,53 @@ namespace ABM_6.MDI
         }
 
         /// <summary>
-        /// Each menu named in the menu table is shown or hidden by its M_Visible.
+        /// Each menu named in the menu table is shown or hidden by its M_Visible; a menu whose
+        /// items are all hidden is hidden too (shown again for the next company's rows).
         /// </summary>
         public void MenuVisible()
         {
             if (Program.dtMenu == null)
                 return;
+            foreach (ToolStripItem empty in EmptyMenus)
+                empty.Visible = true;
+            EmptyMenus.Clear();
             for (int i = 0; i < Program.dtMenu.Rows.Count; i++)
             {
                 ToolStripItem item = Find_MenuItem(menuStrip.Items, Program.dtMenu.Rows[i]["M_Name"].ToString());
                 if (item != null)
                     item.Visible = Program.dtMenu.Rows[i]["M_Visible"].ToString() == "T";
+            }
+            Hide_EmptyMenus(menuStrip.Items);
+        }
+
+        readonly System.Collections.Generic.List<ToolStripItem> EmptyMenus = new System.Collections.Generic.List<ToolStripItem>();
+
+        void Hide_EmptyMenus(ToolStripItemCollection Items)
+        {
+            foreach (ToolStripItem item in Items)
+            {
+                ToolStripMenuItem menu = item as ToolStripMenuItem;
+                if (menu == null || menu.DropDownItems.Count == 0 || !menu.Available)
+                    continue;
+                Hide_EmptyMenus(menu.DropDownItems);
+                bool shown = false;
+                foreach (ToolStripItem sub in menu.DropDownItems)
+                    shown |= sub is ToolStripMenuItem && sub.Available;
+                if (!shown)
+                {
+                    menu.Visible = false;
+                    EmptyMenus.Add(menu);
+                }
+            }
+        }
+
+        void Enable_All(ToolStripItemCollection Items)
+        {
+            foreach (ToolStripItem item in Items)
+            {
+                item.Enabled = true;
+                if (item is ToolStripMenuItem)
+                    Enable_All(((ToolStripMenuItem)item).DropDownItems);
             }
         }
 

@@ -392,7 +392,7 @@ namespace ABM_6.MDI
 			newToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem ();
 			listToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem ();
 			complainToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem ();
-			complainNewToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem ();
+			complaintNewToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem ();
 			complainListToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem ();
 			solutionListToolStripMenuItem3 = new System.Windows.Forms.ToolStripMenuItem ();
 			updateVersionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem ();

@@ -96,7 +96,7 @@ namespace ABM_6.Setting
             this.ClientSize = new System.Drawing.Size(450, 510);
             this.Controls.Add(this.gbMain);
             this.Name = "ThemeColor";
-            this.Text = "ThemeColor";
+            this.Text = "Theme Color";
             this.Load += new System.EventHandler(this.ThemeColor_Load);
             this.gbMain.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.dgvColor)).EndInit();

@@ -99,7 +99,7 @@ namespace ABM_6.Setting
             this.ClientSize = new System.Drawing.Size(300, 300);
             this.Controls.Add(this.gbMain);
             this.Name = "frmAgeingDays";
-            this.Text = "frmAgeingDays";
+            this.Text = "Ageing Days";
             this.Load += new System.EventHandler(this.frmAgeingDays_Load);
             this.gbMain.ResumeLayout(false);
             this.ResumeLayout(false);

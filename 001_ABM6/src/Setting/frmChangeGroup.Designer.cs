@@ -123,7 +123,7 @@ namespace ABM_6.Setting
             this.ClientSize = new System.Drawing.Size(420, 230);
             this.Controls.Add(this.gbMain);
             this.Name = "frmChangeGroup";
-            this.Text = "frmChangeGroup";
+            this.Text = "Change Group";
             this.Load += new System.EventHandler(this.frmChangeGroup_Load);
             this.gbMain.ResumeLayout(false);
             this.ResumeLayout(false);

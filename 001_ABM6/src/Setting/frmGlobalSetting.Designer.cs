@@ -71,7 +71,7 @@ namespace ABM_6.Setting
             this.ClientSize = new System.Drawing.Size(700, 470);
             this.Controls.Add(this.gbMain);
             this.Name = "frmGlobalSetting";
-            this.Text = "frmGlobalSetting";
+            this.Text = "Global Setting";
             this.Load += new System.EventHandler(this.frmGlobalSetting_Load);
             this.gbMain.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.dgvSetting)).EndInit();

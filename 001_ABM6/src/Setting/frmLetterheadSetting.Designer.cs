@@ -101,7 +101,7 @@ namespace ABM_6.Setting
             this.ClientSize = new System.Drawing.Size(980, 250);
             this.Controls.Add(this.gbMain);
             this.Name = "frmLetterheadSetting";
-            this.Text = "frmLetterheadSetting";
+            this.Text = "Letterhead Setting";
             this.Load += new System.EventHandler(this.frmLetterheadSetting_Load);
             this.gbMain.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.dgvLetterHead)).EndInit();

@@ -71,7 +71,7 @@ namespace ABM_6.Setting
             this.ClientSize = new System.Drawing.Size(700, 470);
             this.Controls.Add(this.gbMain);
             this.Name = "frmSettingINI";
-            this.Text = "frmSettingINI";
+            this.Text = "Setting INI";
             this.Load += new System.EventHandler(this.frmSettingINI_Load);
             this.gbMain.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.dgvSetting)).EndInit();

@@ -306,6 +306,11 @@ namespace ABM6_Utilites.Defination
                     LetHead.PhoneNo3__Z_Phone3 = dr["Z_Phone3"].ToString();
                     LetHead.PhoneNo4__Z_Phone4 = dr["Z_Phone4"].ToString();
                     LetHead.PhoneNo5__Z_Phone5 = dr["Z_Phone5"].ToString();
+                    LetHead.Term1__Z_Term1 = dr["Z_Term1"].ToString();
+                    LetHead.Term2__Z_Term2 = dr["Z_Term2"].ToString();
+                    LetHead.Term3__Z_Term3 = dr["Z_Term3"].ToString();
+                    LetHead.Term4__Z_Term4 = dr["Z_Term4"].ToString();
+                    LetHead.Term5__Z_Term5 = dr["Z_Term5"].ToString();
                     // Convert.ToChar needs a string of exactly one character. An empty or longer
                     // value throws, and the whole call then returns null instead of a partial
                     // list.

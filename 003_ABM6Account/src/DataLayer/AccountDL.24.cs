@@ -139,8 +139,12 @@ namespace ABM6_Account.DataLayer
             }
         }
 
+        // Set by webPostMethod when its post failed (its reply is then the error's message).
+        bool PostFailed;
+
         public string webPostMethod(string postData, string URL, string strtype, string strbillno)
         {
+            PostFailed = false;
             try
             {
                 string retVal = "";
@@ -186,6 +190,7 @@ namespace ABM6_Account.DataLayer
             }
             catch (Exception ex)
             {
+                PostFailed = true;
                 MessageBox.Show(ex.Message);
                 return ex.Message;
             }
@@ -376,6 +381,8 @@ namespace ABM6_Account.DataLayer
                         URL += "&deleteflag=F";
 
                     retVal = webPostMethod(serializedData, URL, "", "");
+                    if (PostFailed)
+                        return 0;
                 }
 
                 return 1;

@@ -144,8 +144,8 @@ namespace ABM6_Item.DataLayer
                 ///item or group tableS
                 cn = objCmp.ConnectForReader(0);
                 MySqlCommand com;
-                ///for group only
-                if (flag == "G")
+                ///for group and sub group
+                if (flag == "G" || flag == "SG")
                 {
                     com = new MySqlCommand("delete from items where IM_ItemId='" + ItemId + "'" + "and IM_Flag='" + flag + "'", cn);
                     com.ExecuteNonQuery();

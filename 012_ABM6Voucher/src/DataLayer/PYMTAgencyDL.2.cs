@@ -33,8 +33,9 @@ namespace ABM6_Voucher.DataLayer
                 {
                     MacId = oGlobal.MacId;
                     // The record id must come before GetId, because the voucher Id is built from
-                    // it with the "G" series.
-                    RecordId = oVDL.GetRecId(MacId, "PYMT");
+                    // it with the "G" series. The payment writes "PYMT" and "RCPT" rows under this
+                    // Id, so the number is one that neither series has used yet.
+                    RecordId = Math.Max(oVDL.GetRecId(MacId, "PYMT"), oVDL.GetRecId(MacId, "RCPT"));
                     Id = oVDL.GetId("G", Convert.ToInt32(RecordId));
                 }
                 if (SaveFlag == "Edit")

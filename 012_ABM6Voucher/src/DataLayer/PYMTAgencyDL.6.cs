@@ -199,7 +199,9 @@ namespace ABM6_Voucher.DataLayer
                 string sql = "";
 
                 sql += "  select * from ( ";
-                sql += " select V.*,AM.AM_AccName AccName  from vouchers V ,account_master AM ";
+                // BankId, BankName: the cash/bank account, the voucher's row with serial 1.
+                sql += " select V.*,AM.AM_AccName AccName, (select C.V_AccId from vouchers C where C.V_Id = V.V_Id and C.V_EntryType = V.V_EntryType and C.V_SrNo = 1 limit 1) BankId,"
+                    + " (select CM.AM_AccName from vouchers C, account_master CM where C.V_Id = V.V_Id and C.V_EntryType = V.V_EntryType and C.V_SrNo = 1 and CM.AM_AccId = C.V_AccId limit 1) BankName  from vouchers V ,account_master AM ";
                 if (CashBankId > 0)
                 {
                     sql += ", vouchers B  ";
@@ -322,6 +324,8 @@ namespace ABM6_Voucher.DataLayer
                             objpayment.CustName = GetName(objpayment.CustomerAccountId);
                         }
                         objpayment.SupplierAmount = Convert.ToDouble(dr["V_Amt"].ToString());
+                        objpayment.CashBankAccountId = dr["BankId"] is DBNull ? 0 : Convert.ToInt64(dr["BankId"]);
+                        objpayment.CashBankAccountName = dr["BankName"].ToString();
                         if (dr["ChqNo"] != null && dr["ChqNo"].ToString() != "")
                         {
                             objpayment.ChqNo__V_ChqNo = dr["ChqNo"].ToString();

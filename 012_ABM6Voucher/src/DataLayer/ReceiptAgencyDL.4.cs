@@ -279,8 +279,8 @@ namespace ABM6_Voucher.DataLayer
 
         /// <summary>
         /// Lists agency receipts, meaning the head rows of 'Receipt' vouchers with V_SrNo 9, joined
-        /// to the customer name. Each filter applies only when its argument is set; CashBankId is
-        /// not used. Returns null on error.
+        /// to the customer name and the cash/bank account of serial 1. Each filter applies only when
+        /// its argument is set; CashBankId is not used. Returns null on error.
         /// </summary>
         public List<Receipt> ReadAllAgency(string SDate, string EDate, int CashBankId, int CustomerId, string strStartNum, string strEndNum, long UserId)
         {
@@ -294,8 +294,10 @@ namespace ABM6_Voucher.DataLayer
 
                 string sql = "";
                 
-                sql = "Select A.*,  AM.AM_AccName CustName from";
-                sql += " (select * from vouchers where v_type='Receipt' and v_srno=9) A, ";
+                sql = "Select A.*,  AM.AM_AccName CustName, B.V_AccId BankId, BM.AM_AccName BankName from";
+                // The cash/bank account is the receipt's row with serial 1.
+                sql += " (select * from vouchers where v_type='Receipt' and v_srno=9) A left join vouchers B on B.V_Id = A.V_Id and B.V_EntryType = A.V_EntryType and B.V_SrNo = 1";
+                sql += " left join account_master BM on BM.AM_AccId = B.V_AccId, ";
                 sql += " account_master AM ";
                 sql += " where A.V_AccId=AM.AM_AccId";
                 // The number range is applied only when both bounds are given; a range with just
@@ -370,6 +372,8 @@ namespace ABM6_Voucher.DataLayer
                         Rcpt.VoucherNo__V_VoucherNo = dr["V_VoucherNo"].ToString();
                         Rcpt.CustomerAccountId = Convert.ToInt64(dr["V_AccId"].ToString());
                         Rcpt.CustomerAccountName = dr["CustName"].ToString();
+                        Rcpt.CashBankAccountId = dr["BankId"] is DBNull ? 0 : Convert.ToInt64(dr["BankId"]);
+                        Rcpt.CashBankAccountName = dr["BankName"].ToString();
                         Rcpt.CustomerAmount = Convert.ToDouble(dr["V_Amt"].ToString());
                         Rcpt.Invno = GetAgainstInv(Rcpt.ID__V_Id,Rcpt.VoucherNo__V_VoucherNo.ToString());
 

@@ -116,5 +116,47 @@ namespace ABM6.Tests
             finally { entry.Close(); }
             Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from comp_master where cm_custid = @p0", Customer)));
         }
+
+        /// <summary>A new company's inquiry screen opens on the categories, types and priorities
+        /// Crete.txt starts it with (Software, the second category, chosen), and the sheet of a
+        /// save goes to the folder of its [Common] bugPath setting as AMI.ini gives it.</summary>
+        [Fact]
+        public void Inquiry_opens_on_the_starting_categories_and_writes_its_sheet_where_bugPath_points()
+        {
+            string bugPath = ClassLibrary1.INIAccess.INIRead(AppDomain.CurrentDomain.BaseDirectory + "AMI.ini", "Common", "bugPath", "");
+            Assert.False(bugPath == "" || bugPath.StartsWith("D:"), bugPath);
+            ClassLibrary1.INIAccess.INIWrite(Program.oGlobal.CompanyIni, "Common", "bugPath", Sheets);
+            frmInquiryNew entry = new frmInquiryNew();
+            try
+            {
+                entry.Show();
+                Application.DoEvents();
+                FormsDriver.Click(entry, "frmInquiryNew_Activated");
+                string opened = FormsDriver.Said();
+                Assert.True(opened == "", opened);
+                Assert.Equal("Software", FormsDriver.Get<ComboBox>(entry, "cmbCmpCateGory").Text);
+                Assert.Equal("Inquiry", FormsDriver.Get<ComboBox>(entry, "cmbcmoType").Text);
+                Assert.Equal("Low", FormsDriver.Get<ComboBox>(entry, "cmbPriority").Text);
+                Assert.StartsWith(Sheets, FormsDriver.Get<TextBox>(entry, "txtBackupLoc").Text);
+                ObbeNix.ObbeNixGrid customer = FormsDriver.Get<ObbeNix.ObbeNixGrid>(entry, "alstCustomer");
+                customer.SelText = "Test Inq Patel";
+                customer.SelId = (int)Customer;
+                FormsDriver.Get<TextBox>(entry, "txtDesc").Text = "Printer setup";
+                FormsDriver.Get<DateTimePicker>(entry, "dtpDate").Value = new DateTime(2024, 6, 11);
+                string number = FormsDriver.Get<TextBox>(entry, "txtCompLainNo").Text;
+                FormsDriver.Click(entry, "btnSave_Click");
+                string said = FormsDriver.Said();
+                Assert.Contains("Record Saved Successfully", said);
+                Assert.DoesNotContain("Err ~", said);
+                Assert.Equal("2|2|Low", TestDb.Scalar("select concat(cm_categoryid, '|', cm_comptypeid, '|', cm_priority) from comp_master where cm_custid = @p0", Customer));
+                string sheet = "I_" + number + "_11-06-24";
+                Assert.True(System.IO.File.Exists(Sheets + Program.CurrentYear + "/" + sheet + "/" + sheet + ".txt"), sheet);
+            }
+            finally
+            {
+                entry.Close();
+                ClassLibrary1.INIAccess.INIDelete(Program.oGlobal.CompanyIni, "Common", "bugPath");
+            }
+        }
     }
 }

@@ -99,7 +99,8 @@ namespace ABM6.Tests
             TestDb.Exec("insert into account_master (AM_AccId, AM_AccName, AM_AccType, AM_GrpNo, AM_Flag, AM_Level, AM_DeleteFlag) values (@p0, 'Test Emp Office', 'I', @p1, 'G', 2, 'F')", Staff, Head);
             if (Convert.ToInt32(TestDb.Scalar("select count(*) from account_master where AM_AccId = 0")) == 0)
                 TestDb.Exec("insert into account_master (AM_AccId, AM_AccName, AM_Flag, AM_GrpNo, AM_DeleteFlag) values (0, '-', 'A', 0, 'F')");
-            Program.oGlobal.GrpEmployee = Head;
+            // Employee New offers the employee group itself.
+            Program.oGlobal.GrpEmployee = Staff;
 
             frmEmployeeNew entry = Open<frmEmployeeNew>();
             try

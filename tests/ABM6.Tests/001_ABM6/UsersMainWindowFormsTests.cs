@@ -180,7 +180,7 @@ namespace ABM6.Tests
                 Assert.Contains("Backup Completed", FormsDriver.Said());
             }
             finally { backup.Close(); }
-            string file = Path.Combine(folder, Program.CmpCode, Program.CmpCode.Substring(Program.CmpCode.Length - 3) + ".sql");
+            string file = Path.Combine(folder, Program.CmpCode, Program.CmpCode + ".sql");
             Assert.True(File.Exists(file));
 
             TestDb.Exec("delete from reminder where R_Id = 98801");

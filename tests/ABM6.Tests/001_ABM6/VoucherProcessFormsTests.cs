@@ -7,7 +7,7 @@ using Xunit;
 namespace ABM6.Tests
 {
     /// <summary>
-    /// The voucher and process screens brought in this session: a debit note of 400 from account
+    /// The voucher and process screens: a debit note of 400 from account
     /// 987001 (debit) to 987002 (credit) filled into its screen and saved through the screen's own
     /// objects, then found by the debit note list; the save button stays behind the licence check.
     /// And the bank split dialog of the receipt and payment screens: receipt 987101 already has a

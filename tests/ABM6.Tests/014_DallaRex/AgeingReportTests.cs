@@ -19,8 +19,13 @@ namespace ABM6.Tests
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             // The service's own settings beside the program; no sender address, so no mail goes out.
-            File.WriteAllText(Path.Combine(dir, "Weldano.ini"),
-                "[Local]\nDataSource=" + TestDb.Host + "\n[Service]\nDBName=" + TestDb.Name + "\nCmpName=Zq014 Test Co\nDateType=DueDate\n[Common]\nFromEmailId=\n");
+            // Its other keys (the restore's database user) stay as shipped.
+            string ini = Path.Combine(dir, "Weldano.ini");
+            ClassLibrary1.INIAccess.INIWrite(ini, "Local", "DataSource", TestDb.Host);
+            ClassLibrary1.INIAccess.INIWrite(ini, "Service", "DBName", TestDb.Name);
+            ClassLibrary1.INIAccess.INIWrite(ini, "Service", "CmpName", "Zq014 Test Co");
+            ClassLibrary1.INIAccess.INIWrite(ini, "Service", "DateType", "DueDate");
+            ClassLibrary1.INIAccess.INIWrite(ini, "Common", "FromEmailId", "");
             foreach (string t in new[] { "account_master|AM_AccId", "account_detail|AD_AccId", "account_balance|AB_AccId", "reference|R_AccId", "invoice_master|IM_CustId" })
                 TestDb.Exec("delete from " + t.Split('|')[0] + " where " + t.Split('|')[1] + " between 914000 and 914099");
             // Alpha's ledger closing equals its open bills; Beta's is 200 less, paid against its

@@ -250,6 +250,7 @@ namespace ABM_6.Forms.Account
             //
             this.chkisService.Location = new System.Drawing.Point(120, 155);
             this.chkisService.Name = "chkisService";
+            this.chkisService.Text = "Is Service";
             this.chkisService.Size = new System.Drawing.Size(170, 20);
             this.lblPrefix.Location = new System.Drawing.Point(10, 185);
             this.lblPrefix.Name = "lblPrefix";
@@ -387,6 +388,7 @@ namespace ABM_6.Forms.Account
             //
             this.chkBlackListedCust.Location = new System.Drawing.Point(120, 506);
             this.chkBlackListedCust.Name = "chkBlackListedCust";
+            this.chkBlackListedCust.Text = "Add To Black List";
             this.chkBlackListedCust.Size = new System.Drawing.Size(170, 20);
             this.chkBlackListedCust.CheckedChanged += new System.EventHandler(this.chkBlackListedCust_CheckedChanged);
             this.lblAddress1.Location = new System.Drawing.Point(310, 23);
@@ -805,6 +807,7 @@ namespace ABM_6.Forms.Account
             //
             this.chkIsIGST.Location = new System.Drawing.Point(720, 155);
             this.chkIsIGST.Name = "chkIsIGST";
+            this.chkIsIGST.Text = "Export IGST";
             this.chkIsIGST.Size = new System.Drawing.Size(170, 20);
             this.lblMSME.Location = new System.Drawing.Point(610, 185);
             this.lblMSME.Name = "lblMSME";

@@ -185,6 +185,16 @@ namespace ABM_6.Forms.Account
                         // opened this form to create an account can pick the result up.
                         Program.oGlobal.DirectId = AgentId1;
                         Program.oGlobal.DirectText = ObjAgent.DisplayName__AM_AccAlias;
+                        // The employee is kept for attendance as well (employeedetail_master,
+                        // which Attendence New lists), from the day it is entered.
+                        new ABM6_Attendence.DataLayer.EmpDL(Program.MyCmp2, Program.oGlobal).Save(new ABM6_Attendence.Defination.Employee
+                        {
+                            Name__em_name = txtAccountName.Text.Trim(),
+                            Address__em_address = txtAddress1.Text,
+                            mobileno__em_mobileno = ObjAgent.AccDetails.Mobile1__AD_Mobile1,
+                            email_id__em_email_id = txtEmail.Text,
+                            hiringdate__em_hiringdate = DateTime.Today
+                        }, "New");
                         // When the form was opened with the F4 flag, it closes straight after a
                         // successful save. The Temp INI write below is then skipped.
                         if (this.Flag == "F4")
@@ -1037,9 +1047,10 @@ namespace ABM_6.Forms.Account
             try
             {
                 List<AccountGroup> S = new List<AccountGroup>();
-                // Only groups under the employee group are offered. If none come back, Items[0]
-                // below throws, and the catch reports it.
-                S = Program.ObjAccountDL.ReadAllUnderGroup("-", "", "G", Program.oGlobal.GrpEmployee.ToString());
+                // The employee group itself is offered (the inquiry screens read the employees
+                // as the accounts of that group). If it is missing, Items[0] below throws, and
+                // the catch reports it.
+                S = Program.ObjAccountDL.ReadAllUnderGroup("-", Program.oGlobal.GrpEmployee.ToString(), "G", "");
                 cmbUnderGrp.Items.Clear();
                 if (S.Count > 0)
                 {

@@ -174,11 +174,11 @@ namespace ABM_6.Forms.Challan
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Location = new System.Drawing.Point(330, 10);
             this.btnCancel.Size = new System.Drawing.Size(150, 24);
-            this.btnCancel.Text = "btnCancel";
+            this.btnCancel.Text = "&Cancel";
             this.btnSave.Name = "btnSave";
             this.btnSave.Location = new System.Drawing.Point(490, 10);
             this.btnSave.Size = new System.Drawing.Size(150, 24);
-            this.btnSave.Text = "btnSave";
+            this.btnSave.Text = "&Save";
             this.txtid.Name = "txtid";
             this.txtid.Location = new System.Drawing.Point(650, 10);
             this.txtid.Size = new System.Drawing.Size(150, 24);
@@ -191,20 +191,20 @@ namespace ABM_6.Forms.Challan
             this.gbContainer.Name = "gbContainer";
             this.gbContainer.Location = new System.Drawing.Point(650, 38);
             this.gbContainer.Size = new System.Drawing.Size(150, 24);
-            this.gbContainer.Text = "gbContainer";
+            this.gbContainer.Text = "Container";
             // the theme stretches a group box over the form: this empty one only places the lists
             this.gbContainer.Visible = false;
             this.lblDesign.Name = "lblDesign";
             this.lblDesign.Location = new System.Drawing.Point(170, 66);
             this.lblDesign.Size = new System.Drawing.Size(150, 24);
-            this.lblDesign.Text = "lblDesign";
+            this.lblDesign.Text = "Pcs";
             this.txtPcs.Name = "txtPcs";
             this.txtPcs.Location = new System.Drawing.Point(330, 66);
             this.txtPcs.Size = new System.Drawing.Size(150, 24);
             this.btnAdd.Name = "btnAdd";
             this.btnAdd.Location = new System.Drawing.Point(810, 66);
             this.btnAdd.Size = new System.Drawing.Size(150, 24);
-            this.btnAdd.Text = "btnAdd";
+            this.btnAdd.Text = "&Add";
             this.txtRate.Name = "txtRate";
             this.txtRate.Location = new System.Drawing.Point(10, 94);
             this.txtRate.Size = new System.Drawing.Size(150, 24);
@@ -268,11 +268,11 @@ namespace ABM_6.Forms.Challan
             this.btnDeliveryAt.Name = "btnDeliveryAt";
             this.btnDeliveryAt.Location = new System.Drawing.Point(330, 262);
             this.btnDeliveryAt.Size = new System.Drawing.Size(150, 24);
-            this.btnDeliveryAt.Text = "btnDeliveryAt";
+            this.btnDeliveryAt.Text = "Delivery At";
             this.btnTransport.Name = "btnTransport";
             this.btnTransport.Location = new System.Drawing.Point(490, 262);
             this.btnTransport.Size = new System.Drawing.Size(150, 24);
-            this.btnTransport.Text = "btnTransport";
+            this.btnTransport.Text = "&Transport";
             this.txtDeliveryAt.Name = "txtDeliveryAt";
             this.txtDeliveryAt.Location = new System.Drawing.Point(650, 262);
             this.txtDeliveryAt.Size = new System.Drawing.Size(150, 24);
@@ -282,7 +282,7 @@ namespace ABM_6.Forms.Challan
             this.chkPrintPreview.Name = "chkPrintPreview";
             this.chkPrintPreview.Location = new System.Drawing.Point(170, 290);
             this.chkPrintPreview.Size = new System.Drawing.Size(150, 24);
-            this.chkPrintPreview.Text = "chkPrintPreview";
+            this.chkPrintPreview.Text = "Print Preview";
             this.txtDesign.Name = "txtDesign";
             this.txtDesign.Location = new System.Drawing.Point(490, 290);
             this.txtDesign.Size = new System.Drawing.Size(150, 24);
@@ -310,7 +310,7 @@ namespace ABM_6.Forms.Challan
             this.btnOrderNo.Name = "btnOrderNo";
             this.btnOrderNo.Location = new System.Drawing.Point(650, 346);
             this.btnOrderNo.Size = new System.Drawing.Size(150, 24);
-            this.btnOrderNo.Text = "btnOrderNo";
+            this.btnOrderNo.Text = "Order No";
             this.alstCustomer.Name = "alstCustomer";
             this.alstCustomer.Location = new System.Drawing.Point(10, 374);
             this.alstCustomer.Size = new System.Drawing.Size(150, 24);
@@ -438,7 +438,7 @@ namespace ABM_6.Forms.Challan
             this.Controls.Add(this.btnOrderNo);
             this.Controls.Add(this.alstCustomer);
             this.Name = "frmNewChallan";
-            this.Text = "frmNewChallan";
+            this.Text = "New Challan";
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -652,6 +652,7 @@ namespace ABM_6.Forms.Challan
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             this.gbWork.ResumeLayout(false);
             this.gbWork.PerformLayout();
+            this.btnOrderNo.Click += this.btnOrderNo_Click;
             this.ResumeLayout(false);
         }
 

@@ -35,6 +35,7 @@ namespace ABM_6.Forms.GInvoice
             this.btnCancel = new System.Windows.Forms.Button();
             this.SuspendLayout();
             this.lblHeader.Name = "lblHeader";
+            this.lblHeader.Text = "CUSTOMER OUTSTANDING";
             this.lblHeader.Location = new System.Drawing.Point(10, 10);
             this.lblHeader.Size = new System.Drawing.Size(600, 20);
             this.dataGridView1.Name = "dataGridView1";

@@ -72,15 +72,15 @@ namespace ABM_6.Forms.GInvoice
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Location = new System.Drawing.Point(10, 10);
             this.btnCancel.Size = new System.Drawing.Size(150, 24);
-            this.btnCancel.Text = "btnCancel";
+            this.btnCancel.Text = "&Cancel";
             this.btnSave.Name = "btnSave";
             this.btnSave.Location = new System.Drawing.Point(170, 10);
             this.btnSave.Size = new System.Drawing.Size(150, 24);
-            this.btnSave.Text = "btnSave";
+            this.btnSave.Text = "&Save";
             this.gbWork.Name = "gbWork";
             this.gbWork.Location = new System.Drawing.Point(330, 10);
             this.gbWork.Size = new System.Drawing.Size(150, 24);
-            this.gbWork.Text = "gbWork";
+            this.gbWork.Text = "Add item";
             this.dtpDate.Name = "dtpDate";
             this.dtpDate.Location = new System.Drawing.Point(490, 10);
             this.dtpDate.Size = new System.Drawing.Size(150, 24);
@@ -99,7 +99,7 @@ namespace ABM_6.Forms.GInvoice
             this.chkPrintPreview.Name = "chkPrintPreview";
             this.chkPrintPreview.Location = new System.Drawing.Point(330, 38);
             this.chkPrintPreview.Size = new System.Drawing.Size(150, 24);
-            this.chkPrintPreview.Text = "chkPrintPreview";
+            this.chkPrintPreview.Text = "Print Preview";
             this.txtTotal.Name = "txtTotal";
             this.txtTotal.Location = new System.Drawing.Point(490, 38);
             this.txtTotal.Size = new System.Drawing.Size(150, 24);
@@ -109,7 +109,7 @@ namespace ABM_6.Forms.GInvoice
             this.btnAdd.Name = "btnAdd";
             this.btnAdd.Location = new System.Drawing.Point(810, 38);
             this.btnAdd.Size = new System.Drawing.Size(150, 24);
-            this.btnAdd.Text = "btnAdd";
+            this.btnAdd.Text = "&Add";
             this.cmbGroup.Name = "cmbGroup";
             this.cmbGroup.Location = new System.Drawing.Point(10, 66);
             this.cmbGroup.Size = new System.Drawing.Size(150, 24);
@@ -119,14 +119,14 @@ namespace ABM_6.Forms.GInvoice
             this.lblRcvd.Name = "lblRcvd";
             this.lblRcvd.Location = new System.Drawing.Point(330, 66);
             this.lblRcvd.Size = new System.Drawing.Size(150, 24);
-            this.lblRcvd.Text = "lblRcvd";
+            this.lblRcvd.Text = "Rcvd Amt";
             this.txtRcvdAmt.Name = "txtRcvdAmt";
             this.txtRcvdAmt.Location = new System.Drawing.Point(490, 66);
             this.txtRcvdAmt.Size = new System.Drawing.Size(150, 24);
             this.ChkWithAddress.Name = "ChkWithAddress";
             this.ChkWithAddress.Location = new System.Drawing.Point(650, 66);
             this.ChkWithAddress.Size = new System.Drawing.Size(150, 24);
-            this.ChkWithAddress.Text = "ChkWithAddress";
+            this.ChkWithAddress.Text = "With Address";
             this.txtTaxableAmt.Name = "txtTaxableAmt";
             this.txtTaxableAmt.Location = new System.Drawing.Point(810, 66);
             this.txtTaxableAmt.Size = new System.Drawing.Size(150, 24);
@@ -403,7 +403,7 @@ namespace ABM_6.Forms.GInvoice
             this.Controls.Add(this.txtStrInvNo);
             this.ClientSize = new System.Drawing.Size(980, 648);
             this.Name = "frmGInvoiceBELLEVIO1New";
-            this.Text = "frmGInvoiceBELLEVIO1New";
+            this.Text = "G Invoice BELLEVIO";
             this.ResumeLayout(false);
             this.PerformLayout();
         }

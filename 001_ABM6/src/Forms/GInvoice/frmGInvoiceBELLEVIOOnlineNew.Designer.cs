@@ -90,7 +90,7 @@ namespace ABM_6.Forms.GInvoice
             this.gbWork.Name = "gbWork";
             this.gbWork.Location = new System.Drawing.Point(330, 10);
             this.gbWork.Size = new System.Drawing.Size(150, 24);
-            this.gbWork.Text = "gbWork";
+            this.gbWork.Text = "Add item";
             this.dataGridView1.Name = "dataGridView1";
             this.dataGridView1.Location = new System.Drawing.Point(10, 352);
             this.dataGridView1.Size = new System.Drawing.Size(960, 250);
@@ -112,7 +112,7 @@ namespace ABM_6.Forms.GInvoice
             this.chkPrintPreview.Name = "chkPrintPreview";
             this.chkPrintPreview.Location = new System.Drawing.Point(490, 38);
             this.chkPrintPreview.Size = new System.Drawing.Size(150, 24);
-            this.chkPrintPreview.Text = "chkPrintPreview";
+            this.chkPrintPreview.Text = "Print Preview";
             this.txtTotal.Name = "txtTotal";
             this.txtTotal.Location = new System.Drawing.Point(650, 38);
             this.txtTotal.Size = new System.Drawing.Size(150, 24);
@@ -132,14 +132,14 @@ namespace ABM_6.Forms.GInvoice
             this.lblRcvd.Name = "lblRcvd";
             this.lblRcvd.Location = new System.Drawing.Point(490, 66);
             this.lblRcvd.Size = new System.Drawing.Size(150, 24);
-            this.lblRcvd.Text = "lblRcvd";
+            this.lblRcvd.Text = "Rcvd Amt";
             this.txtRcvdAmt.Name = "txtRcvdAmt";
             this.txtRcvdAmt.Location = new System.Drawing.Point(650, 66);
             this.txtRcvdAmt.Size = new System.Drawing.Size(150, 24);
             this.ChkWithAddress.Name = "ChkWithAddress";
             this.ChkWithAddress.Location = new System.Drawing.Point(810, 66);
             this.ChkWithAddress.Size = new System.Drawing.Size(150, 24);
-            this.ChkWithAddress.Text = "ChkWithAddress";
+            this.ChkWithAddress.Text = "With Address";
             this.txtTaxableAmt.Name = "txtTaxableAmt";
             this.txtTaxableAmt.Location = new System.Drawing.Point(10, 94);
             this.txtTaxableAmt.Size = new System.Drawing.Size(150, 24);
@@ -179,7 +179,7 @@ namespace ABM_6.Forms.GInvoice
             this.BarCode.Name = "BarCode";
             this.BarCode.Location = new System.Drawing.Point(10, 150);
             this.BarCode.Size = new System.Drawing.Size(150, 24);
-            this.BarCode.Text = "BarCode";
+            this.BarCode.Text = "Bar Code";
             this.txtBarCode.Name = "txtBarCode";
             this.txtBarCode.Location = new System.Drawing.Point(170, 150);
             this.txtBarCode.Size = new System.Drawing.Size(150, 24);
@@ -275,14 +275,14 @@ namespace ABM_6.Forms.GInvoice
             this.chkCarton.Name = "chkCarton";
             this.chkCarton.Location = new System.Drawing.Point(170, 290);
             this.chkCarton.Size = new System.Drawing.Size(150, 24);
-            this.chkCarton.Text = "chkCarton";
+            this.chkCarton.Text = "Carton";
             this.cmbtcs.Name = "cmbtcs";
             this.cmbtcs.Location = new System.Drawing.Point(330, 290);
             this.cmbtcs.Size = new System.Drawing.Size(150, 24);
             this.lblCustomerTurnover.Name = "lblCustomerTurnover";
             this.lblCustomerTurnover.Location = new System.Drawing.Point(490, 290);
             this.lblCustomerTurnover.Size = new System.Drawing.Size(150, 24);
-            this.lblCustomerTurnover.Text = "lblCustomerTurnover";
+            this.lblCustomerTurnover.Text = "Freeqty";
             this.txtfreeqty.Name = "txtfreeqty";
             this.txtfreeqty.Location = new System.Drawing.Point(650, 290);
             this.txtfreeqty.Size = new System.Drawing.Size(150, 24);
@@ -443,7 +443,7 @@ namespace ABM_6.Forms.GInvoice
             this.AutoScroll = true;
             this.ClientSize = new System.Drawing.Size(980, 648);
             this.Name = "frmGInvoiceBELLEVIOOnlineNew";
-            this.Text = "frmGInvoiceBELLEVIOOnlineNew";
+            this.Text = "G Invoice BELLEVIO Online";
             this.ResumeLayout(false);
             this.PerformLayout();
         }

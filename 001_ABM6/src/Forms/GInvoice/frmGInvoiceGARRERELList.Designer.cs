@@ -115,7 +115,7 @@ namespace ABM_6.Forms.GInvoice
             this.gbWork.Name = "gbWork";
             this.gbWork.Location = new System.Drawing.Point(0, 25);
             this.gbWork.Size = new System.Drawing.Size(1010, 660);
-            this.gbWork.Text = "gbWork";
+            this.gbWork.Text = "Add item";
             // cmbFilter
             this.cmbFilter.Name = "cmbFilter";
             this.cmbFilter.Location = new System.Drawing.Point(10, 40);
@@ -132,7 +132,7 @@ namespace ABM_6.Forms.GInvoice
             this.btnFilter.Name = "btnFilter";
             this.btnFilter.Location = new System.Drawing.Point(175, 40);
             this.btnFilter.Size = new System.Drawing.Size(150, 22);
-            this.btnFilter.Text = "btnFilter";
+            this.btnFilter.Text = "&Filter";
             this.btnFilter.Click += this.btnFilter_Click;
             this.gbWork.Controls.Add(this.btnFilter);
             // pnlHeader
@@ -144,14 +144,14 @@ namespace ABM_6.Forms.GInvoice
             this.lblHeader.Name = "lblHeader";
             this.lblHeader.Location = new System.Drawing.Point(340, 40);
             this.lblHeader.Size = new System.Drawing.Size(100, 22);
-            this.lblHeader.Text = "lblHeader";
+            this.lblHeader.Text = "G INVOICE GARREREL";
             this.lblHeader.Click += this.lblHeader_Click;
             this.gbWork.Controls.Add(this.lblHeader);
             // gbWork1
             this.gbWork1.Name = "gbWork1";
             this.gbWork1.Location = new System.Drawing.Point(505, 40);
             this.gbWork1.Size = new System.Drawing.Size(150, 22);
-            this.gbWork1.Text = "gbWork1";
+            this.gbWork1.Text = "Work";
             this.gbWork1.Enter += this.gbWork1_Enter;
             this.gbWork.Controls.Add(this.gbWork1);
             // dataGridView1
@@ -169,7 +169,7 @@ namespace ABM_6.Forms.GInvoice
             this.gbMain.Name = "gbMain";
             this.gbMain.Location = new System.Drawing.Point(1066, 10);
             this.gbMain.Size = new System.Drawing.Size(150, 22);
-            this.gbMain.Text = "gbMain";
+            this.gbMain.Text = " ";
             this.gbMain.Enter += this.gbMain_Enter;
             // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
             this.gbMain.Visible = false;
@@ -178,7 +178,7 @@ namespace ABM_6.Forms.GInvoice
             this.label3.Name = "label3";
             this.label3.Location = new System.Drawing.Point(670, 40);
             this.label3.Size = new System.Drawing.Size(100, 22);
-            this.label3.Text = "label3";
+            this.label3.Text = "&2 Inv No:";
             this.gbWork.Controls.Add(this.label3);
             // txtInvoiceNo
             this.txtInvoiceNo.Name = "txtInvoiceNo";
@@ -199,14 +199,14 @@ namespace ABM_6.Forms.GInvoice
             this.label11.Name = "label11";
             this.label11.Location = new System.Drawing.Point(175, 68);
             this.label11.Size = new System.Drawing.Size(100, 22);
-            this.label11.Text = "label11";
+            this.label11.Text = "To :";
             this.label11.Click += this.label11_Click;
             this.gbWork.Controls.Add(this.label11);
             // label9
             this.label9.Name = "label9";
             this.label9.Location = new System.Drawing.Point(340, 68);
             this.label9.Size = new System.Drawing.Size(100, 22);
-            this.label9.Text = "label9";
+            this.label9.Text = "To :";
             this.gbWork.Controls.Add(this.label9);
             // txtAmountTo
             this.txtAmountTo.Name = "txtAmountTo";
@@ -218,7 +218,7 @@ namespace ABM_6.Forms.GInvoice
             this.label8.Name = "label8";
             this.label8.Location = new System.Drawing.Point(670, 68);
             this.label8.Size = new System.Drawing.Size(100, 22);
-            this.label8.Text = "label8";
+            this.label8.Text = "&7 Amt From :";
             this.gbWork.Controls.Add(this.label8);
             // txtAmountFrom
             this.txtAmountFrom.Name = "txtAmountFrom";
@@ -230,7 +230,7 @@ namespace ABM_6.Forms.GInvoice
             this.label4.Name = "label4";
             this.label4.Location = new System.Drawing.Point(10, 96);
             this.label4.Size = new System.Drawing.Size(100, 22);
-            this.label4.Text = "label4";
+            this.label4.Text = "&3 LR No:";
             this.gbWork.Controls.Add(this.label4);
             // txtLrNo
             this.txtLrNo.Name = "txtLrNo";
@@ -241,62 +241,62 @@ namespace ABM_6.Forms.GInvoice
             this.btnInvoiceList1.Name = "btnInvoiceList1";
             this.btnInvoiceList1.Location = new System.Drawing.Point(340, 96);
             this.btnInvoiceList1.Size = new System.Drawing.Size(150, 22);
-            this.btnInvoiceList1.Text = "btnInvoiceList1";
+            this.btnInvoiceList1.Text = "&InvoiceList";
             this.btnInvoiceList1.Click += this.btnInvoiceList1_Click;
             this.gbWork.Controls.Add(this.btnInvoiceList1);
             // btnInvoiceList
             this.btnInvoiceList.Name = "btnInvoiceList";
             this.btnInvoiceList.Location = new System.Drawing.Point(505, 96);
             this.btnInvoiceList.Size = new System.Drawing.Size(150, 22);
-            this.btnInvoiceList.Text = "btnInvoiceList";
+            this.btnInvoiceList.Text = "&InvoiceList";
             this.btnInvoiceList.Click += this.btnInvoiceList_Click;
             this.gbWork.Controls.Add(this.btnInvoiceList);
             // chkPrintPreview
             this.chkPrintPreview.Name = "chkPrintPreview";
             this.chkPrintPreview.Location = new System.Drawing.Point(670, 96);
             this.chkPrintPreview.Size = new System.Drawing.Size(150, 22);
-            this.chkPrintPreview.Text = "chkPrintPreview";
+            this.chkPrintPreview.Text = "Print Preview";
             this.gbWork.Controls.Add(this.chkPrintPreview);
             // btnPackingSlip
             this.btnPackingSlip.Name = "btnPackingSlip";
             this.btnPackingSlip.Location = new System.Drawing.Point(835, 96);
             this.btnPackingSlip.Size = new System.Drawing.Size(150, 22);
-            this.btnPackingSlip.Text = "btnPackingSlip";
+            this.btnPackingSlip.Text = "Packing\r\nSlip";
             this.btnPackingSlip.Click += this.btnPackingSlip_Click;
             this.gbWork.Controls.Add(this.btnPackingSlip);
             // btnTransport
             this.btnTransport.Name = "btnTransport";
             this.btnTransport.Location = new System.Drawing.Point(10, 124);
             this.btnTransport.Size = new System.Drawing.Size(150, 22);
-            this.btnTransport.Text = "btnTransport";
+            this.btnTransport.Text = "&Transport";
             this.btnTransport.Click += this.btnTransport_Click;
             this.gbWork.Controls.Add(this.btnTransport);
             // btnCancel
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Location = new System.Drawing.Point(175, 124);
             this.btnCancel.Size = new System.Drawing.Size(150, 22);
-            this.btnCancel.Text = "btnCancel";
+            this.btnCancel.Text = "&Cancel";
             this.btnCancel.Click += this.btnCancel_Click;
             this.gbWork.Controls.Add(this.btnCancel);
             // btnEdit
             this.btnEdit.Name = "btnEdit";
             this.btnEdit.Location = new System.Drawing.Point(340, 124);
             this.btnEdit.Size = new System.Drawing.Size(150, 22);
-            this.btnEdit.Text = "btnEdit";
+            this.btnEdit.Text = "&Edit";
             this.btnEdit.Click += this.btnEdit_Click;
             this.gbWork.Controls.Add(this.btnEdit);
             // btnDelete
             this.btnDelete.Name = "btnDelete";
             this.btnDelete.Location = new System.Drawing.Point(505, 124);
             this.btnDelete.Size = new System.Drawing.Size(150, 22);
-            this.btnDelete.Text = "btnDelete";
+            this.btnDelete.Text = "&Delete";
             this.btnDelete.Click += this.btnDelete_Click;
             this.gbWork.Controls.Add(this.btnDelete);
             // btnsalesRegister
             this.btnsalesRegister.Name = "btnsalesRegister";
             this.btnsalesRegister.Location = new System.Drawing.Point(670, 124);
             this.btnsalesRegister.Size = new System.Drawing.Size(150, 22);
-            this.btnsalesRegister.Text = "btnsalesRegister";
+            this.btnsalesRegister.Text = "Sales Reg.";
             this.btnsalesRegister.Click += this.btnsalesRegister_Click;
             this.gbWork.Controls.Add(this.btnsalesRegister);
             // cmbCashCredit
@@ -309,7 +309,7 @@ namespace ABM_6.Forms.GInvoice
             this.btnDueList.Name = "btnDueList";
             this.btnDueList.Location = new System.Drawing.Point(10, 152);
             this.btnDueList.Size = new System.Drawing.Size(150, 22);
-            this.btnDueList.Text = "btnDueList";
+            this.btnDueList.Text = "&Cust Due List";
             this.btnDueList.Click += this.btnDueList_Click;
             this.gbWork.Controls.Add(this.btnDueList);
             // cmbPaidType
@@ -322,7 +322,7 @@ namespace ABM_6.Forms.GInvoice
             this.btnAgenDuelist.Name = "btnAgenDuelist";
             this.btnAgenDuelist.Location = new System.Drawing.Point(340, 152);
             this.btnAgenDuelist.Size = new System.Drawing.Size(150, 22);
-            this.btnAgenDuelist.Text = "btnAgenDuelist";
+            this.btnAgenDuelist.Text = "&Agent Due List";
             this.btnAgenDuelist.Click += this.btnAgenDuelist_Click;
             this.gbWork.Controls.Add(this.btnAgenDuelist);
             // txtCity
@@ -336,27 +336,27 @@ namespace ABM_6.Forms.GInvoice
             this.label14.Name = "label14";
             this.label14.Location = new System.Drawing.Point(670, 152);
             this.label14.Size = new System.Drawing.Size(100, 22);
-            this.label14.Text = "label14";
+            this.label14.Text = "&4 City:";
             this.label14.Click += this.label14_Click;
             this.gbWork.Controls.Add(this.label14);
             // chkwithRate
             this.chkwithRate.Name = "chkwithRate";
             this.chkwithRate.Location = new System.Drawing.Point(835, 152);
             this.chkwithRate.Size = new System.Drawing.Size(150, 22);
-            this.chkwithRate.Text = "chkwithRate";
+            this.chkwithRate.Text = "With  &Rate";
             this.gbWork.Controls.Add(this.chkwithRate);
             // btnChalln
             this.btnChalln.Name = "btnChalln";
             this.btnChalln.Location = new System.Drawing.Point(10, 180);
             this.btnChalln.Size = new System.Drawing.Size(150, 22);
-            this.btnChalln.Text = "btnChalln";
+            this.btnChalln.Text = "Delivery\r\nC&hallan\r\n";
             this.btnChalln.Click += this.btnChalln_Click;
             this.gbWork.Controls.Add(this.btnChalln);
             // btnInvoiceNew
             this.btnInvoiceNew.Name = "btnInvoiceNew";
             this.btnInvoiceNew.Location = new System.Drawing.Point(175, 180);
             this.btnInvoiceNew.Size = new System.Drawing.Size(150, 22);
-            this.btnInvoiceNew.Text = "btnInvoiceNew";
+            this.btnInvoiceNew.Text = "&Invoice";
             this.btnInvoiceNew.Click += this.btnInvoiceNew_Click;
             this.gbWork.Controls.Add(this.btnInvoiceNew);
             // cmbPrintList
@@ -376,7 +376,7 @@ namespace ABM_6.Forms.GInvoice
             this.label5.Name = "label5";
             this.label5.Location = new System.Drawing.Point(670, 180);
             this.label5.Size = new System.Drawing.Size(100, 22);
-            this.label5.Text = "label5";
+            this.label5.Text = "Jobwork   A/c :";
             this.gbWork.Controls.Add(this.label5);
             // cmbsales
             this.cmbsales.Name = "cmbsales";
@@ -387,14 +387,14 @@ namespace ABM_6.Forms.GInvoice
             this.btnSMSSeviceNew.Name = "btnSMSSeviceNew";
             this.btnSMSSeviceNew.Location = new System.Drawing.Point(10, 208);
             this.btnSMSSeviceNew.Size = new System.Drawing.Size(150, 22);
-            this.btnSMSSeviceNew.Text = "btnSMSSeviceNew";
+            this.btnSMSSeviceNew.Text = "&SMS";
             this.btnSMSSeviceNew.Click += this.btnSMSSeviceNew_Click;
             this.gbWork.Controls.Add(this.btnSMSSeviceNew);
             // chkSelectAll
             this.chkSelectAll.Name = "chkSelectAll";
             this.chkSelectAll.Location = new System.Drawing.Point(175, 208);
             this.chkSelectAll.Size = new System.Drawing.Size(150, 22);
-            this.chkSelectAll.Text = "chkSelectAll";
+            this.chkSelectAll.Text = "Select &All";
             this.chkSelectAll.CheckedChanged += this.chkSelectAll_CheckedChanged;
             this.chkSelectAll.Click += this.chkSelectAll_Click;
             this.gbWork.Controls.Add(this.chkSelectAll);
@@ -407,26 +407,26 @@ namespace ABM_6.Forms.GInvoice
             this.label10.Name = "label10";
             this.label10.Location = new System.Drawing.Point(505, 208);
             this.label10.Size = new System.Drawing.Size(100, 22);
-            this.label10.Text = "label10";
+            this.label10.Text = "&0";
             this.gbWork.Controls.Add(this.label10);
             // label12
             this.label12.Name = "label12";
             this.label12.Location = new System.Drawing.Point(670, 208);
             this.label12.Size = new System.Drawing.Size(100, 22);
-            this.label12.Text = "label12";
+            this.label12.Text = "Agnet Comm Per";
             this.gbWork.Controls.Add(this.label12);
             // btnRCVD
             this.btnRCVD.Name = "btnRCVD";
             this.btnRCVD.Location = new System.Drawing.Point(835, 208);
             this.btnRCVD.Size = new System.Drawing.Size(150, 22);
-            this.btnRCVD.Text = "btnRCVD";
+            this.btnRCVD.Text = "&Rcvd";
             this.btnRCVD.Click += this.btnRCVD_Click;
             this.gbWork.Controls.Add(this.btnRCVD);
             // btnUpdateLRNo
             this.btnUpdateLRNo.Name = "btnUpdateLRNo";
             this.btnUpdateLRNo.Location = new System.Drawing.Point(10, 236);
             this.btnUpdateLRNo.Size = new System.Drawing.Size(150, 22);
-            this.btnUpdateLRNo.Text = "btnUpdateLRNo";
+            this.btnUpdateLRNo.Text = "&L R No";
             this.btnUpdateLRNo.Click += this.btnUpdateLRNo_Click;
             this.gbWork.Controls.Add(this.btnUpdateLRNo);
             // cmbyesno
@@ -444,7 +444,7 @@ namespace ABM_6.Forms.GInvoice
             this.BtnUpAComm.Name = "BtnUpAComm";
             this.BtnUpAComm.Location = new System.Drawing.Point(505, 236);
             this.BtnUpAComm.Size = new System.Drawing.Size(150, 22);
-            this.BtnUpAComm.Text = "BtnUpAComm";
+            this.BtnUpAComm.Text = "&U.Comm";
             this.BtnUpAComm.MouseHover += this.BtnUpAComm_MouseHover;
             this.BtnUpAComm.Click += this.BtnUpAComm_Click;
             this.gbWork.Controls.Add(this.BtnUpAComm);
@@ -458,22 +458,25 @@ namespace ABM_6.Forms.GInvoice
             this.btnGenerateComm.Name = "btnGenerateComm";
             this.btnGenerateComm.Location = new System.Drawing.Point(835, 236);
             this.btnGenerateComm.Size = new System.Drawing.Size(150, 22);
-            this.btnGenerateComm.Text = "btnGenerateComm";
+            this.btnGenerateComm.Text = "&A.Comm";
             this.btnGenerateComm.Click += this.btnGenerateComm_Click;
             this.gbWork.Controls.Add(this.btnGenerateComm);
             // rdgeneomm
             this.rdgeneomm.Name = "rdgeneomm";
+            this.rdgeneomm.Text = "Generated Comm";
             this.rdgeneomm.Location = new System.Drawing.Point(10, 264);
             this.rdgeneomm.Size = new System.Drawing.Size(150, 22);
             this.gbWork.Controls.Add(this.rdgeneomm);
             // rdwogeneomm
             this.rdwogeneomm.Name = "rdwogeneomm";
+            this.rdwogeneomm.Text = "WithOut GenComm";
             this.rdwogeneomm.Location = new System.Drawing.Point(175, 264);
             this.rdwogeneomm.Size = new System.Drawing.Size(150, 22);
             this.rdwogeneomm.CheckedChanged += this.rdwogeneomm_CheckedChanged;
             this.gbWork.Controls.Add(this.rdwogeneomm);
             // rdall
             this.rdall.Name = "rdall";
+            this.rdall.Text = "&ALL";
             this.rdall.Location = new System.Drawing.Point(340, 264);
             this.rdall.Size = new System.Drawing.Size(150, 22);
             this.gbWork.Controls.Add(this.rdall);
@@ -494,14 +497,14 @@ namespace ABM_6.Forms.GInvoice
             this.chkshowLastyer.Name = "chkshowLastyer";
             this.chkshowLastyer.Location = new System.Drawing.Point(835, 264);
             this.chkshowLastyer.Size = new System.Drawing.Size(150, 22);
-            this.chkshowLastyer.Text = "chkshowLastyer";
+            this.chkshowLastyer.Text = "LastYear Record";
             this.chkshowLastyer.CheckedChanged += this.chkshowLastyer_CheckedChanged;
             this.gbWork.Controls.Add(this.chkshowLastyer);
             // chkShowreference
             this.chkShowreference.Name = "chkShowreference";
             this.chkShowreference.Location = new System.Drawing.Point(10, 292);
             this.chkShowreference.Size = new System.Drawing.Size(150, 22);
-            this.chkShowreference.Text = "chkShowreference";
+            this.chkShowreference.Text = "Op refer.";
             this.chkShowreference.CheckedChanged += this.chkShowreference_CheckedChanged;
             this.gbWork.Controls.Add(this.chkShowreference);
             // alstFilter
@@ -520,33 +523,33 @@ namespace ABM_6.Forms.GInvoice
             this.label2.Name = "label2";
             this.label2.Location = new System.Drawing.Point(505, 292);
             this.label2.Size = new System.Drawing.Size(100, 22);
-            this.label2.Text = "label2";
+            this.label2.Text = "&8 Agent:";
             this.gbWork.Controls.Add(this.label2);
             // btnPrintNew
             this.btnPrintNew.Name = "btnPrintNew";
             this.btnPrintNew.Location = new System.Drawing.Point(670, 292);
             this.btnPrintNew.Size = new System.Drawing.Size(150, 22);
-            this.btnPrintNew.Text = "btnPrintNew";
+            this.btnPrintNew.Text = "&Print";
             this.btnPrintNew.Click += this.btnPrintNew_Click;
             this.gbWork.Controls.Add(this.btnPrintNew);
             // chkWithPymtDays
             this.chkWithPymtDays.Name = "chkWithPymtDays";
             this.chkWithPymtDays.Location = new System.Drawing.Point(835, 292);
             this.chkWithPymtDays.Size = new System.Drawing.Size(150, 22);
-            this.chkWithPymtDays.Text = "chkWithPymtDays";
+            this.chkWithPymtDays.Text = "With PymtDays";
             this.chkWithPymtDays.Click += this.chkWithPymtDays_Click;
             this.gbWork.Controls.Add(this.chkWithPymtDays);
             // ChkWithAddress
             this.ChkWithAddress.Name = "ChkWithAddress";
             this.ChkWithAddress.Location = new System.Drawing.Point(10, 320);
             this.ChkWithAddress.Size = new System.Drawing.Size(150, 22);
-            this.ChkWithAddress.Text = "ChkWithAddress";
+            this.ChkWithAddress.Text = "With Address";
             this.gbWork.Controls.Add(this.ChkWithAddress);
             // groupBox1
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Location = new System.Drawing.Point(175, 320);
             this.groupBox1.Size = new System.Drawing.Size(150, 22);
-            this.groupBox1.Text = "groupBox1";
+            this.groupBox1.Text = " ";
             this.groupBox1.Enter += this.groupBox1_Enter;
             this.gbWork.Controls.Add(this.groupBox1);
             // txtBaleNo
@@ -558,13 +561,13 @@ namespace ABM_6.Forms.GInvoice
             this.label17.Name = "label17";
             this.label17.Location = new System.Drawing.Point(505, 320);
             this.label17.Size = new System.Drawing.Size(100, 22);
-            this.label17.Text = "label17";
+            this.label17.Text = "Bale No :";
             this.gbWork.Controls.Add(this.label17);
             // btnManualClear
             this.btnManualClear.Name = "btnManualClear";
             this.btnManualClear.Location = new System.Drawing.Point(670, 320);
             this.btnManualClear.Size = new System.Drawing.Size(150, 22);
-            this.btnManualClear.Text = "btnManualClear";
+            this.btnManualClear.Text = "&M.Clear";
             this.btnManualClear.Click += this.btnManualClear_Click;
             this.gbWork.Controls.Add(this.btnManualClear);
             // amisysPeriod1
@@ -576,7 +579,7 @@ namespace ABM_6.Forms.GInvoice
             this.checkBox1.Name = "checkBox1";
             this.checkBox1.Location = new System.Drawing.Point(10, 348);
             this.checkBox1.Size = new System.Drawing.Size(150, 22);
-            this.checkBox1.Text = "checkBox1";
+            this.checkBox1.Text = "Period";
             this.checkBox1.CheckedChanged += this.checkBox1_CheckedChanged;
             this.gbWork.Controls.Add(this.checkBox1);
             // amPeriod
@@ -595,7 +598,7 @@ namespace ABM_6.Forms.GInvoice
             this.label13.Name = "label13";
             this.label13.Location = new System.Drawing.Point(505, 348);
             this.label13.Size = new System.Drawing.Size(100, 22);
-            this.label13.Text = "label13";
+            this.label13.Text = "Order By";
             this.gbWork.Controls.Add(this.label13);
             // cmbOrderBy
             this.cmbOrderBy.Name = "cmbOrderBy";
@@ -606,7 +609,7 @@ namespace ABM_6.Forms.GInvoice
             this.label15.Name = "label15";
             this.label15.Location = new System.Drawing.Point(835, 348);
             this.label15.Size = new System.Drawing.Size(100, 22);
-            this.label15.Text = "label15";
+            this.label15.Text = "Sales : ";
             this.gbWork.Controls.Add(this.label15);
             // panel1
             this.panel1.Name = "panel1";
@@ -623,7 +626,7 @@ namespace ABM_6.Forms.GInvoice
             this.label52.Name = "label52";
             this.label52.Location = new System.Drawing.Point(340, 376);
             this.label52.Size = new System.Drawing.Size(100, 22);
-            this.label52.Text = "label52";
+            this.label52.Text = "GST Type :";
             this.gbWork.Controls.Add(this.label52);
             // cmbRegisterd
             this.cmbRegisterd.Name = "cmbRegisterd";
@@ -635,21 +638,21 @@ namespace ABM_6.Forms.GInvoice
             this.chkEmail.Name = "chkEmail";
             this.chkEmail.Location = new System.Drawing.Point(670, 376);
             this.chkEmail.Size = new System.Drawing.Size(150, 22);
-            this.chkEmail.Text = "chkEmail";
+            this.chkEmail.Text = "E-Mail";
             this.chkEmail.CheckedChanged += this.chkEmail_CheckedChanged;
             this.gbWork.Controls.Add(this.chkEmail);
             // button1
             this.button1.Name = "button1";
             this.button1.Location = new System.Drawing.Point(835, 376);
             this.button1.Size = new System.Drawing.Size(150, 22);
-            this.button1.Text = "button1";
+            this.button1.Text = "Update Net Amount In Invoice Master";
             this.button1.Click += this.button1_Click;
             this.gbWork.Controls.Add(this.button1);
             // label1
             this.label1.Name = "label1";
             this.label1.Location = new System.Drawing.Point(10, 404);
             this.label1.Size = new System.Drawing.Size(100, 22);
-            this.label1.Text = "label1";
+            this.label1.Text = "Discount% :";
             this.gbWork.Controls.Add(this.label1);
             // txtDiscount
             this.txtDiscount.Name = "txtDiscount";
@@ -666,13 +669,13 @@ namespace ABM_6.Forms.GInvoice
             this.label81.Name = "label81";
             this.label81.Location = new System.Drawing.Point(505, 404);
             this.label81.Size = new System.Drawing.Size(100, 22);
-            this.label81.Text = "label81";
+            this.label81.Text = "Category:";
             this.gbWork.Controls.Add(this.label81);
             // chkWhatsapp
             this.chkWhatsapp.Name = "chkWhatsapp";
             this.chkWhatsapp.Location = new System.Drawing.Point(670, 404);
             this.chkWhatsapp.Size = new System.Drawing.Size(150, 22);
-            this.chkWhatsapp.Text = "chkWhatsapp";
+            this.chkWhatsapp.Text = "WhatsApp";
             this.chkWhatsapp.CheckedChanged += this.chkWhatsapp_CheckedChanged;
             this.gbWork.Controls.Add(this.chkWhatsapp);
             // cmbItemCategory
@@ -685,7 +688,7 @@ namespace ABM_6.Forms.GInvoice
             this.label23.Name = "label23";
             this.label23.Location = new System.Drawing.Point(10, 432);
             this.label23.Size = new System.Drawing.Size(100, 22);
-            this.label23.Text = "label23";
+            this.label23.Text = "Purchase  Type:";
             this.gbWork.Controls.Add(this.label23);
             // cmbCategory
             this.cmbCategory.Name = "cmbCategory";
@@ -697,7 +700,7 @@ namespace ABM_6.Forms.GInvoice
             this.label29.Name = "label29";
             this.label29.Location = new System.Drawing.Point(340, 432);
             this.label29.Size = new System.Drawing.Size(100, 22);
-            this.label29.Text = "label29";
+            this.label29.Text = "Filter By Invoices";
             this.gbWork.Controls.Add(this.label29);
             // cmbFilterByInvoices
             this.cmbFilterByInvoices.Name = "cmbFilterByInvoices";
@@ -709,7 +712,7 @@ namespace ABM_6.Forms.GInvoice
             this.label6.Name = "label6";
             this.label6.Location = new System.Drawing.Point(670, 432);
             this.label6.Size = new System.Drawing.Size(100, 22);
-            this.label6.Text = "label6";
+            this.label6.Text = "Invoicetype";
             this.gbWork.Controls.Add(this.label6);
             // cmbinvoicetype
             this.cmbinvoicetype.Name = "cmbinvoicetype";
@@ -720,7 +723,7 @@ namespace ABM_6.Forms.GInvoice
             this.label7.Name = "label7";
             this.label7.Location = new System.Drawing.Point(10, 460);
             this.label7.Size = new System.Drawing.Size(100, 22);
-            this.label7.Text = "label7";
+            this.label7.Text = "CustType:";
             this.gbWork.Controls.Add(this.label7);
             // cmbCustomerType
             this.cmbCustomerType.Name = "cmbCustomerType";
@@ -732,7 +735,7 @@ namespace ABM_6.Forms.GInvoice
             this.button3.Name = "button3";
             this.button3.Location = new System.Drawing.Point(340, 460);
             this.button3.Size = new System.Drawing.Size(150, 22);
-            this.button3.Text = "button3";
+            this.button3.Text = "Send Whatsup";
             this.button3.Click += this.button3_Click;
             this.gbWork.Controls.Add(this.button3);
             // cmbFieldType
@@ -750,7 +753,7 @@ namespace ABM_6.Forms.GInvoice
             this.label32.Name = "label32";
             this.label32.Location = new System.Drawing.Point(835, 460);
             this.label32.Size = new System.Drawing.Size(100, 22);
-            this.label32.Text = "label32";
+            this.label32.Text = "";
             this.gbWork.Controls.Add(this.label32);
             // txtAccSubType
             this.txtAccSubType.Name = "txtAccSubType";
@@ -770,7 +773,7 @@ namespace ABM_6.Forms.GInvoice
             this.label16.Name = "label16";
             this.label16.Location = new System.Drawing.Point(340, 488);
             this.label16.Size = new System.Drawing.Size(100, 22);
-            this.label16.Text = "label16";
+            this.label16.Text = "State:";
             this.gbWork.Controls.Add(this.label16);
             // txtState
             this.txtState.Name = "txtState";
@@ -783,18 +786,22 @@ namespace ABM_6.Forms.GInvoice
             this.chkwhatsappnew.Name = "chkwhatsappnew";
             this.chkwhatsappnew.Location = new System.Drawing.Point(670, 488);
             this.chkwhatsappnew.Size = new System.Drawing.Size(150, 22);
-            this.chkwhatsappnew.Text = "chkwhatsappnew";
+            this.chkwhatsappnew.Text = "Whatsappnew";
             this.chkwhatsappnew.CheckedChanged += this.chkwhatsappnew_CheckedChanged;
             this.gbWork.Controls.Add(this.chkwhatsappnew);
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1200, 700);
             this.Name = "frmGInvoiceGARRERELList";
-            this.Text = "frmGInvoiceGARRERELList";
+            this.Text = "G Invoice GARREREL";
             this.Load += this.frmGInvoiceGARRERELList_Load;
             this.Activated += this.frmGInvoiceGARRERELList_Activated;
             this.FormClosed += this.frmGInvoiceGARRERELList_FormClosed;
             this.KeyPress += this.frmGInvoiceGARRERELList_KeyPress;
+            this.alstFilter.ShowList += this.alstFilter_ShowList;
+            this.alstFilter.SelIndexChanged += this.alstFilter_SelIndexChanged;
+            this.alstagent.SelIndexChanged += this.alstagent_SelIndexChanged;
+            this.alstagent.ShowList += this.alstagent_ShowList;
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -163,14 +163,14 @@ namespace ABM_6.Forms.GInvoice
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Location = new System.Drawing.Point(134, 40);
             this.btnCancel.Size = new System.Drawing.Size(120, 22);
-            this.btnCancel.Text = "btnCancel";
+            this.btnCancel.Text = "&Cancel";
             this.btnCancel.Click += this.btnCancel_Click;
             this.gbWork.Controls.Add(this.btnCancel);
             // btnSave
             this.btnSave.Name = "btnSave";
             this.btnSave.Location = new System.Drawing.Point(258, 40);
             this.btnSave.Size = new System.Drawing.Size(120, 22);
-            this.btnSave.Text = "btnSave";
+            this.btnSave.Text = "&Save";
             this.btnSave.Click += this.btnSave_Click;
             this.gbWork.Controls.Add(this.btnSave);
             // pnlHeader
@@ -182,7 +182,7 @@ namespace ABM_6.Forms.GInvoice
             this.lblHeader.Name = "lblHeader";
             this.lblHeader.Location = new System.Drawing.Point(506, 40);
             this.lblHeader.Size = new System.Drawing.Size(120, 22);
-            this.lblHeader.Text = "lblHeader";
+            this.lblHeader.Text = "G INVOICE GARREREL";
             this.gbWork.Controls.Add(this.lblHeader);
             // gbWork
             this.gbWork.Name = "gbWork";
@@ -264,67 +264,67 @@ namespace ABM_6.Forms.GInvoice
             this.label11.Name = "label11";
             this.label11.Location = new System.Drawing.Point(878, 68);
             this.label11.Size = new System.Drawing.Size(120, 22);
-            this.label11.Text = "label11";
+            this.label11.Text = "Transport :";
             this.gbWork.Controls.Add(this.label11);
             // label10
             this.label10.Name = "label10";
             this.label10.Location = new System.Drawing.Point(10, 96);
             this.label10.Size = new System.Drawing.Size(120, 22);
-            this.label10.Text = "label10";
+            this.label10.Text = "Purchase Inv No:";
             this.gbWork.Controls.Add(this.label10);
             // label9
             this.label9.Name = "label9";
             this.label9.Location = new System.Drawing.Point(134, 96);
             this.label9.Size = new System.Drawing.Size(120, 22);
-            this.label9.Text = "label9";
+            this.label9.Text = "Remarks:";
             this.gbWork.Controls.Add(this.label9);
             // label8
             this.label8.Name = "label8";
             this.label8.Location = new System.Drawing.Point(258, 96);
             this.label8.Size = new System.Drawing.Size(120, 22);
-            this.label8.Text = "label8";
+            this.label8.Text = "&Agent:";
             this.gbWork.Controls.Add(this.label8);
             // label7
             this.label7.Name = "label7";
             this.label7.Location = new System.Drawing.Point(382, 96);
             this.label7.Size = new System.Drawing.Size(120, 22);
-            this.label7.Text = "label7";
+            this.label7.Text = "DiscAmt";
             this.gbWork.Controls.Add(this.label7);
             // label6
             this.label6.Name = "label6";
             this.label6.Location = new System.Drawing.Point(506, 96);
             this.label6.Size = new System.Drawing.Size(120, 22);
-            this.label6.Text = "label6";
+            this.label6.Text = "Date:";
             this.gbWork.Controls.Add(this.label6);
             // label5
             this.label5.Name = "label5";
             this.label5.Location = new System.Drawing.Point(630, 96);
             this.label5.Size = new System.Drawing.Size(120, 22);
-            this.label5.Text = "label5";
+            this.label5.Text = "Delievry At :";
             this.gbWork.Controls.Add(this.label5);
             // label4
             this.label4.Name = "label4";
             this.label4.Location = new System.Drawing.Point(754, 96);
             this.label4.Size = new System.Drawing.Size(120, 22);
-            this.label4.Text = "label4";
+            this.label4.Text = "Transport:";
             this.gbWork.Controls.Add(this.label4);
             // label3
             this.label3.Name = "label3";
             this.label3.Location = new System.Drawing.Point(878, 96);
             this.label3.Size = new System.Drawing.Size(120, 22);
-            this.label3.Text = "label3";
+            this.label3.Text = "Challan No:";
             this.gbWork.Controls.Add(this.label3);
             // label2
             this.label2.Name = "label2";
             this.label2.Location = new System.Drawing.Point(10, 124);
             this.label2.Size = new System.Drawing.Size(120, 22);
-            this.label2.Text = "label2";
+            this.label2.Text = "Delievry At :";
             this.gbWork.Controls.Add(this.label2);
             // label1
             this.label1.Name = "label1";
             this.label1.Location = new System.Drawing.Point(134, 124);
             this.label1.Size = new System.Drawing.Size(120, 22);
-            this.label1.Text = "label1";
+            this.label1.Text = "Delievry At :";
             this.gbWork.Controls.Add(this.label1);
             // pnlFooter
             this.pnlFooter.Name = "pnlFooter";
@@ -335,7 +335,7 @@ namespace ABM_6.Forms.GInvoice
             this.gbMain.Name = "gbMain";
             this.gbMain.Location = new System.Drawing.Point(382, 124);
             this.gbMain.Size = new System.Drawing.Size(120, 22);
-            this.gbMain.Text = "gbMain";
+            this.gbMain.Text = " ";
             this.gbMain.Enter += this.gbMain_Enter;
             // Holds no control here: the theme stretches it over its box, in front of the boxes.
             this.gbMain.Visible = false;
@@ -344,7 +344,7 @@ namespace ABM_6.Forms.GInvoice
             this.label18.Name = "label18";
             this.label18.Location = new System.Drawing.Point(506, 124);
             this.label18.Size = new System.Drawing.Size(120, 22);
-            this.label18.Text = "label18";
+            this.label18.Text = "Delievry At :";
             this.gbWork.Controls.Add(this.label18);
             // txtDeliveryAt
             this.txtDeliveryAt.Name = "txtDeliveryAt";
@@ -364,13 +364,13 @@ namespace ABM_6.Forms.GInvoice
             this.chkPrintPreview.Name = "chkPrintPreview";
             this.chkPrintPreview.Location = new System.Drawing.Point(878, 124);
             this.chkPrintPreview.Size = new System.Drawing.Size(120, 22);
-            this.chkPrintPreview.Text = "chkPrintPreview";
+            this.chkPrintPreview.Text = "Print Preview";
             this.gbWork.Controls.Add(this.chkPrintPreview);
             // label23
             this.label23.Name = "label23";
             this.label23.Location = new System.Drawing.Point(10, 152);
             this.label23.Size = new System.Drawing.Size(120, 22);
-            this.label23.Text = "label23";
+            this.label23.Text = "Days";
             this.gbWork.Controls.Add(this.label23);
             // txtTotal
             this.txtTotal.Name = "txtTotal";
@@ -391,7 +391,7 @@ namespace ABM_6.Forms.GInvoice
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Location = new System.Drawing.Point(506, 152);
             this.groupBox1.Size = new System.Drawing.Size(120, 22);
-            this.groupBox1.Text = "groupBox1";
+            this.groupBox1.Text = " ";
             this.gbWork.Controls.Add(this.groupBox1);
             // txtTrnasBaleNo
             this.txtTrnasBaleNo.Name = "txtTrnasBaleNo";
@@ -402,13 +402,13 @@ namespace ABM_6.Forms.GInvoice
             this.label36.Name = "label36";
             this.label36.Location = new System.Drawing.Point(754, 152);
             this.label36.Size = new System.Drawing.Size(120, 22);
-            this.label36.Text = "label36";
+            this.label36.Text = "Transp\r\nBale No";
             this.gbWork.Controls.Add(this.label36);
             // label25
             this.label25.Name = "label25";
             this.label25.Location = new System.Drawing.Point(878, 152);
             this.label25.Size = new System.Drawing.Size(120, 22);
-            this.label25.Text = "label25";
+            this.label25.Text = "Item Group";
             this.gbWork.Controls.Add(this.label25);
             // txtDesign
             this.txtDesign.Name = "txtDesign";
@@ -428,7 +428,7 @@ namespace ABM_6.Forms.GInvoice
             this.label16.Name = "label16";
             this.label16.Location = new System.Drawing.Point(258, 180);
             this.label16.Size = new System.Drawing.Size(120, 22);
-            this.label16.Text = "label16";
+            this.label16.Text = "Pcs";
             this.gbWork.Controls.Add(this.label16);
             // txtPcs
             this.txtPcs.Name = "txtPcs";
@@ -442,31 +442,31 @@ namespace ABM_6.Forms.GInvoice
             this.label15.Name = "label15";
             this.label15.Location = new System.Drawing.Point(506, 180);
             this.label15.Size = new System.Drawing.Size(120, 22);
-            this.label15.Text = "label15";
+            this.label15.Text = "Due Days    (Option Option Option Option)";
             this.gbWork.Controls.Add(this.label15);
             // label22
             this.label22.Name = "label22";
             this.label22.Location = new System.Drawing.Point(630, 180);
             this.label22.Size = new System.Drawing.Size(120, 22);
-            this.label22.Text = "label22";
+            this.label22.Text = "Item Name";
             this.gbWork.Controls.Add(this.label22);
             // lblDesign
             this.lblDesign.Name = "lblDesign";
             this.lblDesign.Location = new System.Drawing.Point(754, 180);
             this.lblDesign.Size = new System.Drawing.Size(120, 22);
-            this.lblDesign.Text = "lblDesign";
+            this.lblDesign.Text = "Design No";
             this.gbWork.Controls.Add(this.lblDesign);
             // label12
             this.label12.Name = "label12";
             this.label12.Location = new System.Drawing.Point(878, 180);
             this.label12.Size = new System.Drawing.Size(120, 22);
-            this.label12.Text = "label12";
+            this.label12.Text = "Ratelist";
             this.gbWork.Controls.Add(this.label12);
             // btnAdd
             this.btnAdd.Name = "btnAdd";
             this.btnAdd.Location = new System.Drawing.Point(10, 208);
             this.btnAdd.Size = new System.Drawing.Size(120, 22);
-            this.btnAdd.Text = "btnAdd";
+            this.btnAdd.Text = "&Add";
             this.btnAdd.Click += this.btnAdd_Click;
             this.btnAdd.Leave += this.btnAdd_Leave;
             this.gbWork.Controls.Add(this.btnAdd);
@@ -487,7 +487,7 @@ namespace ABM_6.Forms.GInvoice
             this.label14.Name = "label14";
             this.label14.Location = new System.Drawing.Point(382, 208);
             this.label14.Size = new System.Drawing.Size(120, 22);
-            this.label14.Text = "label14";
+            this.label14.Text = "Due Days    (Option Option Option Option)";
             this.gbWork.Controls.Add(this.label14);
             // txtpymtdays
             this.txtpymtdays.Name = "txtpymtdays";
@@ -499,13 +499,13 @@ namespace ABM_6.Forms.GInvoice
             this.label13.Name = "label13";
             this.label13.Location = new System.Drawing.Point(630, 208);
             this.label13.Size = new System.Drawing.Size(120, 22);
-            this.label13.Text = "label13";
+            this.label13.Text = "Ratelist";
             this.gbWork.Controls.Add(this.label13);
             // label20
             this.label20.Name = "label20";
             this.label20.Location = new System.Drawing.Point(754, 208);
             this.label20.Size = new System.Drawing.Size(120, 22);
-            this.label20.Text = "label20";
+            this.label20.Text = "Ratelist";
             this.gbWork.Controls.Add(this.label20);
             // cmbratelist
             this.cmbratelist.Name = "cmbratelist";
@@ -516,13 +516,13 @@ namespace ABM_6.Forms.GInvoice
             this.label26.Name = "label26";
             this.label26.Location = new System.Drawing.Point(10, 236);
             this.label26.Size = new System.Drawing.Size(120, 22);
-            this.label26.Text = "label26";
+            this.label26.Text = "Account ";
             this.gbWork.Controls.Add(this.label26);
             // label27
             this.label27.Name = "label27";
             this.label27.Location = new System.Drawing.Point(134, 236);
             this.label27.Size = new System.Drawing.Size(120, 22);
-            this.label27.Text = "label27";
+            this.label27.Text = "Account ";
             this.gbWork.Controls.Add(this.label27);
             // alstcustomerNew
             this.alstcustomerNew.Name = "alstcustomerNew";
@@ -546,7 +546,7 @@ namespace ABM_6.Forms.GInvoice
             this.lblRcvd.Name = "lblRcvd";
             this.lblRcvd.Location = new System.Drawing.Point(630, 236);
             this.lblRcvd.Size = new System.Drawing.Size(120, 22);
-            this.lblRcvd.Text = "lblRcvd";
+            this.lblRcvd.Text = "Rcvd Amt";
             this.gbWork.Controls.Add(this.lblRcvd);
             // txtRcvdAmt
             this.txtRcvdAmt.Name = "txtRcvdAmt";
@@ -573,13 +573,13 @@ namespace ABM_6.Forms.GInvoice
             this.label28.Name = "label28";
             this.label28.Location = new System.Drawing.Point(258, 264);
             this.label28.Size = new System.Drawing.Size(120, 22);
-            this.label28.Text = "label28";
+            this.label28.Text = "&4 Agent :";
             this.gbWork.Controls.Add(this.label28);
             // label29
             this.label29.Name = "label29";
             this.label29.Location = new System.Drawing.Point(382, 264);
             this.label29.Size = new System.Drawing.Size(120, 22);
-            this.label29.Text = "label29";
+            this.label29.Text = "&4 Agent :";
             this.gbWork.Controls.Add(this.label29);
             // alstAgent
             this.alstAgent.Name = "alstAgent";
@@ -601,19 +601,19 @@ namespace ABM_6.Forms.GInvoice
             this.label17.Name = "label17";
             this.label17.Location = new System.Drawing.Point(878, 264);
             this.label17.Size = new System.Drawing.Size(120, 22);
-            this.label17.Text = "label17";
+            this.label17.Text = "Date:";
             this.gbWork.Controls.Add(this.label17);
             // ChkWithAddress
             this.ChkWithAddress.Name = "ChkWithAddress";
             this.ChkWithAddress.Location = new System.Drawing.Point(10, 292);
             this.ChkWithAddress.Size = new System.Drawing.Size(120, 22);
-            this.ChkWithAddress.Text = "ChkWithAddress";
+            this.ChkWithAddress.Text = "With Address";
             this.gbWork.Controls.Add(this.ChkWithAddress);
             // label37
             this.label37.Name = "label37";
             this.label37.Location = new System.Drawing.Point(134, 292);
             this.label37.Size = new System.Drawing.Size(120, 22);
-            this.label37.Text = "label37";
+            this.label37.Text = "Taxable Amount:";
             this.gbWork.Controls.Add(this.label37);
             // txtTaxableAmt
             this.txtTaxableAmt.Name = "txtTaxableAmt";
@@ -630,7 +630,7 @@ namespace ABM_6.Forms.GInvoice
             this.label34.Name = "label34";
             this.label34.Location = new System.Drawing.Point(506, 292);
             this.label34.Size = new System.Drawing.Size(120, 22);
-            this.label34.Text = "label34";
+            this.label34.Text = "Discper";
             this.gbWork.Controls.Add(this.label34);
             // txtDiscper
             this.txtDiscper.Name = "txtDiscper";
@@ -642,19 +642,19 @@ namespace ABM_6.Forms.GInvoice
             this.label35.Name = "label35";
             this.label35.Location = new System.Drawing.Point(754, 292);
             this.label35.Size = new System.Drawing.Size(120, 22);
-            this.label35.Text = "label35";
+            this.label35.Text = "CGST Amt:";
             this.gbWork.Controls.Add(this.label35);
             // label46
             this.label46.Name = "label46";
             this.label46.Location = new System.Drawing.Point(878, 292);
             this.label46.Size = new System.Drawing.Size(120, 22);
-            this.label46.Text = "label46";
+            this.label46.Text = "Amt";
             this.gbWork.Controls.Add(this.label46);
             // label45
             this.label45.Name = "label45";
             this.label45.Location = new System.Drawing.Point(10, 320);
             this.label45.Size = new System.Drawing.Size(120, 22);
-            this.label45.Text = "label45";
+            this.label45.Text = "SGST Amt";
             this.gbWork.Controls.Add(this.label45);
             // txtsgstAmt
             this.txtsgstAmt.Name = "txtsgstAmt";
@@ -665,7 +665,7 @@ namespace ABM_6.Forms.GInvoice
             this.lbltaxPer.Name = "lbltaxPer";
             this.lbltaxPer.Location = new System.Drawing.Point(258, 320);
             this.lbltaxPer.Size = new System.Drawing.Size(120, 22);
-            this.lbltaxPer.Text = "lbltaxPer";
+            this.lbltaxPer.Text = "CGST Amt:";
             this.gbWork.Controls.Add(this.lbltaxPer);
             // txtcgstAmt
             this.txtcgstAmt.Name = "txtcgstAmt";
@@ -682,7 +682,7 @@ namespace ABM_6.Forms.GInvoice
             this.lblVatPer.Name = "lblVatPer";
             this.lblVatPer.Location = new System.Drawing.Point(630, 320);
             this.lblVatPer.Size = new System.Drawing.Size(120, 22);
-            this.lblVatPer.Text = "lblVatPer";
+            this.lblVatPer.Text = "CGST Amt:";
             this.gbWork.Controls.Add(this.lblVatPer);
             // txtcgstper
             this.txtcgstper.Name = "txtcgstper";
@@ -694,7 +694,7 @@ namespace ABM_6.Forms.GInvoice
             this.label30.Name = "label30";
             this.label30.Location = new System.Drawing.Point(878, 320);
             this.label30.Size = new System.Drawing.Size(120, 22);
-            this.label30.Text = "label30";
+            this.label30.Text = "Total GST:";
             this.gbWork.Controls.Add(this.label30);
             // txtigstAmt
             this.txtigstAmt.Name = "txtigstAmt";
@@ -705,7 +705,7 @@ namespace ABM_6.Forms.GInvoice
             this.label31.Name = "label31";
             this.label31.Location = new System.Drawing.Point(134, 348);
             this.label31.Size = new System.Drawing.Size(120, 22);
-            this.label31.Text = "label31";
+            this.label31.Text = "IGST Amt:";
             this.gbWork.Controls.Add(this.label31);
             // txtIgstPer
             this.txtIgstPer.Name = "txtIgstPer";
@@ -722,7 +722,7 @@ namespace ABM_6.Forms.GInvoice
             this.label33.Name = "label33";
             this.label33.Location = new System.Drawing.Point(506, 348);
             this.label33.Size = new System.Drawing.Size(120, 22);
-            this.label33.Text = "label33";
+            this.label33.Text = "Total";
             this.gbWork.Controls.Add(this.label33);
             // txtTotal1
             this.txtTotal1.Name = "txtTotal1";
@@ -733,7 +733,7 @@ namespace ABM_6.Forms.GInvoice
             this.label32.Name = "label32";
             this.label32.Location = new System.Drawing.Point(754, 348);
             this.label32.Size = new System.Drawing.Size(120, 22);
-            this.label32.Text = "label32";
+            this.label32.Text = "Total GST:";
             this.gbWork.Controls.Add(this.label32);
             // txtTotalGST
             this.txtTotalGST.Name = "txtTotalGST";
@@ -744,13 +744,13 @@ namespace ABM_6.Forms.GInvoice
             this.label39.Name = "label39";
             this.label39.Location = new System.Drawing.Point(10, 376);
             this.label39.Size = new System.Drawing.Size(120, 22);
-            this.label39.Text = "label39";
+            this.label39.Text = "Unit";
             this.gbWork.Controls.Add(this.label39);
             // label38
             this.label38.Name = "label38";
             this.label38.Location = new System.Drawing.Point(134, 376);
             this.label38.Size = new System.Drawing.Size(120, 22);
-            this.label38.Text = "label38";
+            this.label38.Text = "Unit";
             this.gbWork.Controls.Add(this.label38);
             // cmbUnit
             this.cmbUnit.Name = "cmbUnit";
@@ -785,13 +785,13 @@ namespace ABM_6.Forms.GInvoice
             this.label40.Name = "label40";
             this.label40.Location = new System.Drawing.Point(878, 376);
             this.label40.Size = new System.Drawing.Size(120, 22);
-            this.label40.Text = "label40";
+            this.label40.Text = "Cash/Cred";
             this.gbWork.Controls.Add(this.label40);
             // label42
             this.label42.Name = "label42";
             this.label42.Location = new System.Drawing.Point(10, 404);
             this.label42.Size = new System.Drawing.Size(120, 22);
-            this.label42.Text = "label42";
+            this.label42.Text = "Mtrs";
             this.gbWork.Controls.Add(this.label42);
             // txtMtrs
             this.txtMtrs.Name = "txtMtrs";
@@ -808,7 +808,7 @@ namespace ABM_6.Forms.GInvoice
             this.label44.Name = "label44";
             this.label44.Location = new System.Drawing.Point(382, 404);
             this.label44.Size = new System.Drawing.Size(120, 22);
-            this.label44.Text = "label44";
+            this.label44.Text = "Tran Remarks";
             this.gbWork.Controls.Add(this.label44);
             // txtTranRemarks
             this.txtTranRemarks.Name = "txtTranRemarks";
@@ -819,7 +819,7 @@ namespace ABM_6.Forms.GInvoice
             this.label52.Name = "label52";
             this.label52.Location = new System.Drawing.Point(630, 404);
             this.label52.Size = new System.Drawing.Size(120, 22);
-            this.label52.Text = "label52";
+            this.label52.Text = "GST Type :";
             this.gbWork.Controls.Add(this.label52);
             // cmbRegisterd
             this.cmbRegisterd.Name = "cmbRegisterd";
@@ -831,7 +831,7 @@ namespace ABM_6.Forms.GInvoice
             this.chkIsIGST.Name = "chkIsIGST";
             this.chkIsIGST.Location = new System.Drawing.Point(878, 404);
             this.chkIsIGST.Size = new System.Drawing.Size(120, 22);
-            this.chkIsIGST.Text = "chkIsIGST";
+            this.chkIsIGST.Text = "Export IGST";
             this.gbWork.Controls.Add(this.chkIsIGST);
             // alstTransport
             this.alstTransport.Name = "alstTransport";
@@ -842,7 +842,7 @@ namespace ABM_6.Forms.GInvoice
             this.label47.Name = "label47";
             this.label47.Location = new System.Drawing.Point(134, 432);
             this.label47.Size = new System.Drawing.Size(120, 22);
-            this.label47.Text = "label47";
+            this.label47.Text = "Distance:";
             this.gbWork.Controls.Add(this.label47);
             // txtDistance
             this.txtDistance.Name = "txtDistance";
@@ -853,7 +853,7 @@ namespace ABM_6.Forms.GInvoice
             this.label48.Name = "label48";
             this.label48.Location = new System.Drawing.Point(382, 432);
             this.label48.Size = new System.Drawing.Size(120, 22);
-            this.label48.Text = "label48";
+            this.label48.Text = "vehicle No:";
             this.gbWork.Controls.Add(this.label48);
             // txtvehicleNo
             this.txtvehicleNo.Name = "txtvehicleNo";
@@ -864,7 +864,7 @@ namespace ABM_6.Forms.GInvoice
             this.label50.Name = "label50";
             this.label50.Location = new System.Drawing.Point(630, 432);
             this.label50.Size = new System.Drawing.Size(120, 22);
-            this.label50.Text = "label50";
+            this.label50.Text = "E-WayNo:";
             this.gbWork.Controls.Add(this.label50);
             // txtEwayBillNo
             this.txtEwayBillNo.Name = "txtEwayBillNo";
@@ -881,7 +881,7 @@ namespace ABM_6.Forms.GInvoice
             this.label19.Name = "label19";
             this.label19.Location = new System.Drawing.Point(10, 460);
             this.label19.Size = new System.Drawing.Size(120, 22);
-            this.label19.Text = "label19";
+            this.label19.Text = "Bale No :";
             this.gbWork.Controls.Add(this.label19);
             // txtBaleNo
             this.txtBaleNo.Name = "txtBaleNo";
@@ -903,13 +903,13 @@ namespace ABM_6.Forms.GInvoice
             this.label51.Name = "label51";
             this.label51.Location = new System.Drawing.Point(506, 460);
             this.label51.Size = new System.Drawing.Size(120, 22);
-            this.label51.Text = "label51";
+            this.label51.Text = "Godown";
             this.gbWork.Controls.Add(this.label51);
             // label53
             this.label53.Name = "label53";
             this.label53.Location = new System.Drawing.Point(630, 460);
             this.label53.Size = new System.Drawing.Size(120, 22);
-            this.label53.Text = "label53";
+            this.label53.Text = "Godown";
             this.gbWork.Controls.Add(this.label53);
             // cmbGoDown
             this.cmbGoDown.Name = "cmbGoDown";
@@ -920,7 +920,7 @@ namespace ABM_6.Forms.GInvoice
             this.label21.Name = "label21";
             this.label21.Location = new System.Drawing.Point(878, 460);
             this.label21.Size = new System.Drawing.Size(120, 22);
-            this.label21.Text = "label21";
+            this.label21.Text = "Type:";
             this.label21.Click += this.label21_Click;
             this.gbWork.Controls.Add(this.label21);
             // cmbItemCategory
@@ -933,7 +933,7 @@ namespace ABM_6.Forms.GInvoice
             this.label41.Name = "label41";
             this.label41.Location = new System.Drawing.Point(134, 488);
             this.label41.Size = new System.Drawing.Size(120, 22);
-            this.label41.Text = "label41";
+            this.label41.Text = "Purchase  Type:";
             this.gbWork.Controls.Add(this.label41);
             // cmbCategory
             this.cmbCategory.Name = "cmbCategory";
@@ -945,7 +945,7 @@ namespace ABM_6.Forms.GInvoice
             this.label43.Name = "label43";
             this.label43.Location = new System.Drawing.Point(382, 488);
             this.label43.Size = new System.Drawing.Size(120, 22);
-            this.label43.Text = "label43";
+            this.label43.Text = "Invoicetype";
             this.gbWork.Controls.Add(this.label43);
             // cmbinvoicetype
             this.cmbinvoicetype.Name = "cmbinvoicetype";
@@ -962,7 +962,7 @@ namespace ABM_6.Forms.GInvoice
             this.label92.Name = "label92";
             this.label92.Location = new System.Drawing.Point(754, 488);
             this.label92.Size = new System.Drawing.Size(120, 22);
-            this.label92.Text = "label92";
+            this.label92.Text = "Type:";
             this.gbWork.Controls.Add(this.label92);
             // cmbCustType
             this.cmbCustType.Name = "cmbCustType";
@@ -974,7 +974,7 @@ namespace ABM_6.Forms.GInvoice
             this.label49.Name = "label49";
             this.label49.Location = new System.Drawing.Point(10, 516);
             this.label49.Size = new System.Drawing.Size(120, 22);
-            this.label49.Text = "label49";
+            this.label49.Text = "Sale Type";
             this.gbWork.Controls.Add(this.label49);
             // txtSalesType
             this.txtSalesType.Name = "txtSalesType";
@@ -992,30 +992,40 @@ namespace ABM_6.Forms.GInvoice
             this.btnUnlock.Name = "btnUnlock";
             this.btnUnlock.Location = new System.Drawing.Point(382, 516);
             this.btnUnlock.Size = new System.Drawing.Size(120, 22);
-            this.btnUnlock.Text = "btnUnlock";
+            this.btnUnlock.Text = "Unlock";
             this.btnUnlock.Click += this.btnUnlock_Click;
             this.gbWork.Controls.Add(this.btnUnlock);
             // lblCustomerTurnover
             this.lblCustomerTurnover.Name = "lblCustomerTurnover";
             this.lblCustomerTurnover.Location = new System.Drawing.Point(506, 516);
             this.lblCustomerTurnover.Size = new System.Drawing.Size(120, 22);
-            this.lblCustomerTurnover.Text = "lblCustomerTurnover";
+            this.lblCustomerTurnover.Text = "Customer Turnover";
             this.gbWork.Controls.Add(this.lblCustomerTurnover);
             // label24
             this.label24.Name = "label24";
             this.label24.Location = new System.Drawing.Point(630, 516);
             this.label24.Size = new System.Drawing.Size(120, 22);
-            this.label24.Text = "label24";
+            this.label24.Text = "Net Amt";
             this.gbWork.Controls.Add(this.label24);
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1200, 700);
             this.Name = "frmGInvoiceGARRERELNew";
-            this.Text = "frmGInvoiceGARRERELNew";
+            this.Text = "G Invoice GARREREL";
             this.Load += this.frmGInvoiceGARRERELNew_Load;
             this.FormClosed += this.frmGInvoiceGARRERELNew_FormClosed;
             this.Activated += this.frmGInvoiceGARRERELNew_Activated;
             this.KeyPress += this.frmGInvoiceGARRERELNew_KeyPress;
+            this.alstItem.ShowList += this.alstItem_ShowList;
+            this.alstHaste.ShowList += this.alstHaste_ShowList;
+            this.alstTransport.SelIndexChanged += this.alstTransport_SelIndexChanged;
+            this.alstTransport.ShowList += this.alstTransport_ShowList;
+            this.alstHSNCode.ShowList += this.alstHSNCode_ShowList;
+            this.alstcustomerNew.ShowList += this.alstcustomerNew_ShowList;
+            this.alstcustomerNew.SelIndexChanged += this.alstcustomerNew_SelIndexChanged;
+            this.alstAgent.ShowList += this.alstAgent_ShowList;
+            this.alstAgent.SelIndexChanged += this.alstAgent_SelIndexChanged;
+            this.alstHaste.SelIndexChanged += this.alstHaste_SelIndexChanged;
             this.ResumeLayout(false);
             this.PerformLayout();
         }

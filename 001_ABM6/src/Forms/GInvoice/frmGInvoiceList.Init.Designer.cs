@@ -46,7 +46,7 @@ namespace ABM_6.Forms.GInvoice
             this.gbWork.Name = "gbWork";
             this.gbWork.Location = new System.Drawing.Point(170, 10);
             this.gbWork.Size = new System.Drawing.Size(150, 24);
-            this.gbWork.Text = "gbWork";
+            this.gbWork.Text = "Add item";
             this.dataGridView1.Name = "dataGridView1";
             this.txtInvoiceNo.Name = "txtInvoiceNo";
             this.txtInvoiceNo.Location = new System.Drawing.Point(330, 10);
@@ -63,7 +63,7 @@ namespace ABM_6.Forms.GInvoice
             this.chkPrintPreview.Name = "chkPrintPreview";
             this.chkPrintPreview.Location = new System.Drawing.Point(10, 38);
             this.chkPrintPreview.Size = new System.Drawing.Size(150, 24);
-            this.chkPrintPreview.Text = "chkPrintPreview";
+            this.chkPrintPreview.Text = "Print Preview";
             this.cmbCashCredit.Name = "cmbCashCredit";
             this.cmbCashCredit.Location = new System.Drawing.Point(170, 38);
             this.cmbCashCredit.Size = new System.Drawing.Size(150, 24);
@@ -76,7 +76,7 @@ namespace ABM_6.Forms.GInvoice
             this.chkwithRate.Name = "chkwithRate";
             this.chkwithRate.Location = new System.Drawing.Point(650, 38);
             this.chkwithRate.Size = new System.Drawing.Size(150, 24);
-            this.chkwithRate.Text = "chkwithRate";
+            this.chkwithRate.Text = "With  &Rate";
             this.cmbPrintList.Name = "cmbPrintList";
             this.cmbPrintList.Location = new System.Drawing.Point(810, 38);
             this.cmbPrintList.Size = new System.Drawing.Size(150, 24);
@@ -89,7 +89,7 @@ namespace ABM_6.Forms.GInvoice
             this.chkSelectAll.Name = "chkSelectAll";
             this.chkSelectAll.Location = new System.Drawing.Point(330, 66);
             this.chkSelectAll.Size = new System.Drawing.Size(150, 24);
-            this.chkSelectAll.Text = "chkSelectAll";
+            this.chkSelectAll.Text = "Select &All";
             this.cmbsendSMS.Name = "cmbsendSMS";
             this.cmbsendSMS.Location = new System.Drawing.Point(490, 66);
             this.cmbsendSMS.Size = new System.Drawing.Size(150, 24);
@@ -102,7 +102,7 @@ namespace ABM_6.Forms.GInvoice
             this.rdall.Name = "rdall";
             this.rdall.Location = new System.Drawing.Point(10, 94);
             this.rdall.Size = new System.Drawing.Size(150, 24);
-            this.rdall.Text = "rdall";
+            this.rdall.Text = "&ALL";
             this.txtSerch.Name = "txtSerch";
             this.txtSerch.Location = new System.Drawing.Point(170, 94);
             this.txtSerch.Size = new System.Drawing.Size(150, 24);
@@ -112,7 +112,7 @@ namespace ABM_6.Forms.GInvoice
             this.chkShowreference.Name = "chkShowreference";
             this.chkShowreference.Location = new System.Drawing.Point(490, 94);
             this.chkShowreference.Size = new System.Drawing.Size(150, 24);
-            this.chkShowreference.Text = "chkShowreference";
+            this.chkShowreference.Text = "Op refer.";
             this.alstFilter.Name = "alstFilter";
             this.alstFilter.Location = new System.Drawing.Point(650, 94);
             this.alstFilter.Size = new System.Drawing.Size(150, 24);
@@ -122,22 +122,22 @@ namespace ABM_6.Forms.GInvoice
             this.btnPrintNew.Name = "btnPrintNew";
             this.btnPrintNew.Location = new System.Drawing.Point(10, 122);
             this.btnPrintNew.Size = new System.Drawing.Size(150, 24);
-            this.btnPrintNew.Text = "btnPrintNew";
+            this.btnPrintNew.Text = "&Print";
             this.chkWithPymtDays.Name = "chkWithPymtDays";
             this.chkWithPymtDays.Location = new System.Drawing.Point(170, 122);
             this.chkWithPymtDays.Size = new System.Drawing.Size(150, 24);
-            this.chkWithPymtDays.Text = "chkWithPymtDays";
+            this.chkWithPymtDays.Text = "With PymtDays";
             this.ChkWithAddress.Name = "ChkWithAddress";
             this.ChkWithAddress.Location = new System.Drawing.Point(330, 122);
             this.ChkWithAddress.Size = new System.Drawing.Size(150, 24);
-            this.ChkWithAddress.Text = "ChkWithAddress";
+            this.ChkWithAddress.Text = "With Address";
             this.weldanoPeriod1.Name = "weldanoPeriod1";
             this.weldanoPeriod1.Location = new System.Drawing.Point(490, 122);
             this.weldanoPeriod1.Size = new System.Drawing.Size(150, 24);
             this.checkBox1.Name = "checkBox1";
             this.checkBox1.Location = new System.Drawing.Point(650, 122);
             this.checkBox1.Size = new System.Drawing.Size(150, 24);
-            this.checkBox1.Text = "checkBox1";
+            this.checkBox1.Text = "Rcvd Date";
             this.amPeriod.Name = "amPeriod";
             this.amPeriod.Location = new System.Drawing.Point(810, 122);
             this.amPeriod.Size = new System.Drawing.Size(150, 24);
@@ -150,11 +150,11 @@ namespace ABM_6.Forms.GInvoice
             this.chkEmail.Name = "chkEmail";
             this.chkEmail.Location = new System.Drawing.Point(330, 150);
             this.chkEmail.Size = new System.Drawing.Size(150, 24);
-            this.chkEmail.Text = "chkEmail";
+            this.chkEmail.Text = "E-Mail";
             this.chkWhatsapp.Name = "chkWhatsapp";
             this.chkWhatsapp.Location = new System.Drawing.Point(490, 150);
             this.chkWhatsapp.Size = new System.Drawing.Size(150, 24);
-            this.chkWhatsapp.Text = "chkWhatsapp";
+            this.chkWhatsapp.Text = "WhatsApp";
             this.dataGridView1.Location = new System.Drawing.Point(10, 178);
             this.dataGridView1.Size = new System.Drawing.Size(950, 300);
             this.Load += this.frmGInvoiceList_Load;
@@ -232,7 +232,9 @@ namespace ABM_6.Forms.GInvoice
             this.Controls.Add(this.chkWhatsapp);
             this.ClientSize = new System.Drawing.Size(980, 498);
             this.Name = "frmGInvoiceList";
-            this.Text = "frmGInvoiceList";
+            this.Text = "G Invoice";
+            this.alstagent.SelIndexChanged += this.alstagent_SelIndexChanged;
+            this.alstagent.ShowList += this.alstagent_ShowList;
             this.ResumeLayout(false);
             this.PerformLayout();
         }

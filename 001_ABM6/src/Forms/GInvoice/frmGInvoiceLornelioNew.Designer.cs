@@ -144,7 +144,7 @@ namespace ABM_6.Forms.GInvoice
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Location = new System.Drawing.Point(8, 18);
             this.btnCancel.Size = new System.Drawing.Size(116, 22);
-            this.btnCancel.Text = "btnCancel";
+            this.btnCancel.Text = "&Cancel";
             this.btnSave.Name = "btnSave";
             this.btnSave.Location = new System.Drawing.Point(808, 326);
             this.btnSave.Size = new System.Drawing.Size(192, 24);
@@ -156,7 +156,7 @@ namespace ABM_6.Forms.GInvoice
             this.chkWithAddress.Name = "chkWithAddress";
             this.chkWithAddress.Location = new System.Drawing.Point(380, 356);
             this.chkWithAddress.Size = new System.Drawing.Size(116, 22);
-            this.chkWithAddress.Text = "chkWithAddress";
+            this.chkWithAddress.Text = "With Address";
             this.cmbGpNo.Location = new System.Drawing.Point(150, 190);
             this.cmbGpNo.Size = new System.Drawing.Size(130, 24);
             this.cmbGpNo.Name = "cmbGpNo";
@@ -231,7 +231,7 @@ namespace ABM_6.Forms.GInvoice
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Location = new System.Drawing.Point(256, 148);
             this.groupBox1.Size = new System.Drawing.Size(116, 22);
-            this.groupBox1.Text = "groupBox1";
+            this.groupBox1.Text = " ";
             this.label1.Name = "label1";
             this.label1.Location = new System.Drawing.Point(808, 46);
             this.label1.Size = new System.Drawing.Size(100, 24);
@@ -363,8 +363,10 @@ namespace ABM_6.Forms.GInvoice
             this.label47.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label47.Text = "Bill No";
             this.label48.Name = "label48";
+            this.label48.Text = "DiscAmt";
             this.label48.Location = new System.Drawing.Point(10, 10);
             this.label49.Name = "label49";
+            this.label49.Text = "Disc%";
             this.label49.Location = new System.Drawing.Point(10, 36);
             this.label5.Name = "label5";
             this.label5.Location = new System.Drawing.Point(408, 46);
@@ -438,6 +440,7 @@ namespace ABM_6.Forms.GInvoice
             this.lblgp.Name = "lblgp";
             this.lblgp.Text = "Gate Pass No";
             this.lbllrno.Name = "lbllrno";
+            this.lbllrno.Text = "Packing Per";
             this.lbllrno.Location = new System.Drawing.Point(10, 348);
             this.lblorder.Location = new System.Drawing.Point(10, 220);
             this.lblorder.Size = new System.Drawing.Size(130, 24);
@@ -755,7 +758,7 @@ namespace ABM_6.Forms.GInvoice
             this.txtsgstper.KeyPress += this.txtsgstper_KeyPress;
             this.ClientSize = new System.Drawing.Size(1024, 700);
             this.Name = "frmGInvoiceLornelioNew";
-            this.Text = "frmGInvoiceLornelioNew";
+            this.Text = "G Invoice Lornelio";
         }
     }
 }

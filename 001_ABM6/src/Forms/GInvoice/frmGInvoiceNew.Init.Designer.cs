@@ -781,6 +781,15 @@ namespace ABM_6.Forms.GInvoice
             this.ClientSize = new System.Drawing.Size(1024, 700);
             this.Name = "frmGInvoiceNew";
             this.Text = "GST Invoice";
+            this.alstcustomerNew.ShowList += this.alstcustomerNew_ShowList;
+            this.alstcustomerNew.SelIndexChanged += this.alstcustomerNew_SelIndexChanged;
+            this.alstAgent.ShowList += this.alstAgent_ShowList;
+            this.alstItem.ShowList += this.alstItem_ShowList;
+            this.alstItem.SelIndexChanged += this.alstItem_SelIndexChanged;
+            this.alstHaste.ShowList += this.alstHaste_ShowList;
+            this.alstAgent.SelIndexChanged += this.alstAgent_SelIndexChanged;
+            this.alstHaste.SelIndexChanged += this.alstHaste_SelIndexChanged;
+            this.alstHSNCode.ShowList += this.alstHSNCode_ShowList;
             this.ResumeLayout(false);
             this.PerformLayout();
         }

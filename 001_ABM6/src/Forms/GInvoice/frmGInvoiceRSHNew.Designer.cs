@@ -495,7 +495,7 @@ namespace ABM_6.Forms.GInvoice
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Location = new System.Drawing.Point(8, 660);
             this.btnCancel.Size = new System.Drawing.Size(150, 24);
-            this.btnCancel.Text = "btnCancel";
+            this.btnCancel.Text = "&Cancel";
             this.txtid.Name = "txtid";
             this.txtid.Location = new System.Drawing.Point(168, 660);
             this.txtid.Size = new System.Drawing.Size(150, 24);
@@ -503,6 +503,7 @@ namespace ABM_6.Forms.GInvoice
             this.pnlHeader.Location = new System.Drawing.Point(328, 660);
             this.pnlHeader.Size = new System.Drawing.Size(150, 24);
             this.lblHeader.Name = "lblHeader";
+            this.lblHeader.Text = "G INVOICE RSH";
             this.lblHeader.Location = new System.Drawing.Point(488, 660);
             this.lblHeader.Size = new System.Drawing.Size(150, 24);
             this.txtCity.Name = "txtCity";
@@ -511,14 +512,14 @@ namespace ABM_6.Forms.GInvoice
             this.groupBox2.Name = "groupBox2";
             this.groupBox2.Location = new System.Drawing.Point(808, 660);
             this.groupBox2.Size = new System.Drawing.Size(150, 24);
-            this.groupBox2.Text = "groupBox2";
+            this.groupBox2.Text = " ";
             this.pnlFooter.Name = "pnlFooter";
             this.pnlFooter.Location = new System.Drawing.Point(8, 688);
             this.pnlFooter.Size = new System.Drawing.Size(150, 24);
             this.gbMain.Name = "gbMain";
             this.gbMain.Location = new System.Drawing.Point(168, 688);
             this.gbMain.Size = new System.Drawing.Size(150, 24);
-            this.gbMain.Text = "gbMain";
+            this.gbMain.Text = " ";
             this.txtColor.Name = "txtColor";
             this.txtColor.Location = new System.Drawing.Point(328, 688);
             this.txtColor.Size = new System.Drawing.Size(150, 24);
@@ -538,6 +539,7 @@ namespace ABM_6.Forms.GInvoice
             this.txtJobNo.Location = new System.Drawing.Point(168, 716);
             this.txtJobNo.Size = new System.Drawing.Size(150, 24);
             this.label1121.Name = "label1121";
+            this.label1121.Text = "Lot No";
             this.label1121.Location = new System.Drawing.Point(328, 716);
             this.label1121.Size = new System.Drawing.Size(150, 24);
             this.txtLotNo.Name = "txtLotNo";
@@ -552,11 +554,11 @@ namespace ABM_6.Forms.GInvoice
             this.chkdetailsummory.Name = "chkdetailsummory";
             this.chkdetailsummory.Location = new System.Drawing.Point(8, 744);
             this.chkdetailsummory.Size = new System.Drawing.Size(150, 24);
-            this.chkdetailsummory.Text = "chkdetailsummory";
+            this.chkdetailsummory.Text = "Detailsummory";
             this.chkItemwise.Name = "chkItemwise";
             this.chkItemwise.Location = new System.Drawing.Point(168, 744);
             this.chkItemwise.Size = new System.Drawing.Size(150, 24);
-            this.chkItemwise.Text = "chkItemwise";
+            this.chkItemwise.Text = "Itemwise";
             this.gbWork.Name = "gbWork";
             this.gbWork.Location = new System.Drawing.Point(0, 0);
             this.gbWork.Size = new System.Drawing.Size(1010, 782);
@@ -726,8 +728,17 @@ namespace ABM_6.Forms.GInvoice
             this.Controls.Add(this.gbWork);
             this.ClientSize = new System.Drawing.Size(1024, 700);
             this.Name = "frmGInvoiceRSHNew";
-            this.Text = "frmGInvoiceRSHNew";
+            this.Text = "G Invoice RSH";
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
+            this.alstItem.ShowList += this.alstItem_ShowList;
+            this.alstItem.SelIndexChanged += this.alstItem_SelIndexChanged;
+            this.alstAgent.SelIndexChanged += this.alstAgent_SelIndexChanged;
+            this.alstQuality.ShowList += this.alstQuality_ShowList;
+            this.alstQuality.SelIndexChanged += this.alstQuality_SelIndexChanged;
+            this.alstHSNCode.ShowList += this.alstHSNCode_ShowList;
+            this.alstcustomerNew.ShowList += this.alstcustomerNew_ShowList;
+            this.alstcustomerNew.SelIndexChanged += this.alstcustomerNew_SelIndexChanged;
+            this.alstAgent.ShowList += this.alstAgent_ShowList;
             this.ResumeLayout(false);
             this.PerformLayout();
         }

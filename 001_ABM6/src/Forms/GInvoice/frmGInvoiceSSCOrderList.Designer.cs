@@ -395,6 +395,10 @@ namespace ABM_6.Forms.GInvoice
             this.Text = "GST Invoice List";
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             this.gbWork.ResumeLayout(false);
+            this.alstFilter.ShowList += this.alstFilter_ShowList;
+            this.alstFilter.SelIndexChanged += this.alstFilter_SelIndexChanged;
+            this.alstagent.SelIndexChanged += this.alstagent_SelIndexChanged;
+            this.alstagent.ShowList += this.alstagent_ShowList;
             this.ResumeLayout(false);
         }
     }

@@ -1203,6 +1203,17 @@ namespace ABM_6.Forms.GInvoice
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmGInvoiceZENVATECNew1_FormClosed);
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.frmGInvoiceZENVATECNew1_KeyPress);
             this.Load += new System.EventHandler(this.frmGInvoiceZENVATECNew1_Load);
+            this.alstSalesMan.ShowList += this.alstSalesMan_ShowList;
+            this.alstSalesMan.SelIndexChanged += this.alstSalesMan_SelIndexChanged;
+            this.alstTransport.ShowList += this.alstTransport_ShowList;
+            this.alstMajor.ShowList += this.alstMajor_ShowList;
+            this.alstHSNCode.ShowList += this.alstHSNCode_ShowList;
+            this.alstAgent.ShowList += this.alstAgent_ShowList;
+            this.alstHaste.ShowList += this.alstHaste_ShowList;
+            this.alstItem.ShowList += this.alstItem_ShowList;
+            this.alstItem.SelIndexChanged += this.alstItem_SelIndexChanged;
+            this.alstcustomerNew.ShowList += this.alstcustomerNew_ShowList;
+            this.alstAgent.SelIndexChanged += this.alstAgent_SelIndexChanged;
             this.ResumeLayout(false);
         }
 

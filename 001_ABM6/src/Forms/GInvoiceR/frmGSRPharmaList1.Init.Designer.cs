@@ -241,6 +241,7 @@ namespace ABM_6.Forms.GInvoiceR
             btnTransport.Text = "&Transport";
             btnTransport.UseVisualStyleBackColor = true;
             btnTransport.Visible = false;
+            btnTransport.Click += btnTransport_Click;
             // 
             // btnInvoiceNew
             // 
@@ -292,6 +293,7 @@ namespace ABM_6.Forms.GInvoiceR
             btnInvoiceList.Text = "&InvoiceList";
             btnInvoiceList.UseVisualStyleBackColor = true;
             btnInvoiceList.Visible = false;
+            btnInvoiceList.Click += btnInvoiceList_Click;
             // 
             // btnsalesRegister
             // 

@@ -97,7 +97,7 @@ namespace ABM_6.Forms.GPurchase
             this.btnAdd.Name = "btnAdd";
             this.btnAdd.Location = new System.Drawing.Point(330, 38);
             this.btnAdd.Size = new System.Drawing.Size(150, 24);
-            this.btnAdd.Text = "btnAdd";
+            this.btnAdd.Text = "&Add";
             this.txtItemRemarks.Name = "txtItemRemarks";
             this.txtItemRemarks.Location = new System.Drawing.Point(490, 38);
             this.txtItemRemarks.Size = new System.Drawing.Size(150, 24);
@@ -110,7 +110,7 @@ namespace ABM_6.Forms.GPurchase
             this.lblRcvd.Name = "lblRcvd";
             this.lblRcvd.Location = new System.Drawing.Point(10, 66);
             this.lblRcvd.Size = new System.Drawing.Size(150, 24);
-            this.lblRcvd.Text = "lblRcvd";
+            this.lblRcvd.Text = "Rcvd Amt";
             this.txtRcvdAmt.Name = "txtRcvdAmt";
             this.txtRcvdAmt.Location = new System.Drawing.Point(170, 66);
             this.txtRcvdAmt.Size = new System.Drawing.Size(150, 24);
@@ -192,22 +192,22 @@ namespace ABM_6.Forms.GPurchase
             this.chkReverseCharge.Name = "chkReverseCharge";
             this.chkReverseCharge.Location = new System.Drawing.Point(490, 178);
             this.chkReverseCharge.Size = new System.Drawing.Size(150, 24);
-            this.chkReverseCharge.Text = "chkReverseCharge";
+            this.chkReverseCharge.Text = "Reverse Charge";
             this.cmbTDS.Name = "cmbTDS";
             this.cmbTDS.Location = new System.Drawing.Point(650, 178);
             this.cmbTDS.Size = new System.Drawing.Size(150, 24);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Location = new System.Drawing.Point(810, 178);
             this.btnCancel.Size = new System.Drawing.Size(150, 24);
-            this.btnCancel.Text = "btnCancel";
+            this.btnCancel.Text = "&Cancel";
             this.btnSave.Name = "btnSave";
             this.btnSave.Location = new System.Drawing.Point(10, 206);
             this.btnSave.Size = new System.Drawing.Size(150, 24);
-            this.btnSave.Text = "btnSave";
+            this.btnSave.Text = "&Save";
             this.gbWork.Name = "gbWork";
             this.gbWork.Location = new System.Drawing.Point(170, 206);
             this.gbWork.Size = new System.Drawing.Size(150, 24);
-            this.gbWork.Text = "gbWork";
+            this.gbWork.Text = "Add item";
             this.dataGridView1.Name = "dataGridView1";
             this.dataGridView1.Location = new System.Drawing.Point(10, 328);
             this.dataGridView1.Size = new System.Drawing.Size(960, 250);
@@ -411,7 +411,7 @@ namespace ABM_6.Forms.GPurchase
             this.Controls.Add(this.alstItem);
             this.Controls.Add(this.alstHSNCode);
             this.Name = "frmGJobworkPurchaseProcessNew";
-            this.Text = "frmGJobworkPurchaseProcessNew";
+            this.Text = "G Jobwork Purchase Process";
             this.ResumeLayout(false);
             this.PerformLayout();
         }

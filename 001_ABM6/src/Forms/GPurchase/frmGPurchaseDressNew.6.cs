@@ -76,8 +76,9 @@ namespace ABM_6.Forms.GPurchase
                     dtpDate.Value = ObjPChallan.Date__IM_Date;
                     dtpChallanDate.Value = ObjPChallan.Date__IM_Date;
                     // Only this branch sets the LR date this early. Both branches get it again
-                    // from the first challan further down.
-                    dtpLrDate.Value = ObjPChallan.LRDate__IM_LRDate;
+                    // from the first challan further down. A challan without an LR date (read as
+                    // 01/01/0001) leaves the picker's date.
+                    if (ObjPChallan.LRDate__IM_LRDate >= dtpLrDate.MinDate) dtpLrDate.Value = ObjPChallan.LRDate__IM_LRDate;
                 }
                 else
                 {
@@ -109,7 +110,7 @@ namespace ABM_6.Forms.GPurchase
                 alstcustomerNew.SelId = int.Parse(ObjPChallan.CustomerId__IM_CustId.ToString());
                 alstcustomerNew.SelText = ObjPChallan.CustName.ToString();
 
-                dtpLrDate.Value = ObjPChallan.LRDate__IM_LRDate;
+                if (ObjPChallan.LRDate__IM_LRDate >= dtpLrDate.MinDate) dtpLrDate.Value = ObjPChallan.LRDate__IM_LRDate;
                 txtLrNo.Text = ObjPChallan.LRNo__IM_LRNo.ToString();
                 txtOrderNo.Text = ObjPChallan.OrderNo__IM_OrderNo.ToString();
                 txtNoOfBales.Text = SelectedChallanNo.ToString();

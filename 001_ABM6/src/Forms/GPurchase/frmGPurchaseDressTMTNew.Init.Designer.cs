@@ -84,15 +84,15 @@ namespace ABM_6.Forms.GPurchase
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Location = new System.Drawing.Point(170, 10);
             this.btnCancel.Size = new System.Drawing.Size(150, 24);
-            this.btnCancel.Text = "btnCancel";
+            this.btnCancel.Text = "&Cancel";
             this.btnSave.Name = "btnSave";
             this.btnSave.Location = new System.Drawing.Point(330, 10);
             this.btnSave.Size = new System.Drawing.Size(150, 24);
-            this.btnSave.Text = "btnSave";
+            this.btnSave.Text = "&Save";
             this.gbWork.Name = "gbWork";
             this.gbWork.Location = new System.Drawing.Point(490, 10);
             this.gbWork.Size = new System.Drawing.Size(150, 24);
-            this.gbWork.Text = "gbWork";
+            this.gbWork.Text = "Add item";
             this.dataGridView1.Name = "dataGridView1";
             this.dataGridView1.Location = new System.Drawing.Point(10, 356);
             this.dataGridView1.Size = new System.Drawing.Size(960, 250);
@@ -162,7 +162,7 @@ namespace ABM_6.Forms.GPurchase
             this.btnAdd.Name = "btnAdd";
             this.btnAdd.Location = new System.Drawing.Point(170, 122);
             this.btnAdd.Size = new System.Drawing.Size(150, 24);
-            this.btnAdd.Text = "btnAdd";
+            this.btnAdd.Text = "&Add";
             this.txtItemRemarks.Name = "txtItemRemarks";
             this.txtItemRemarks.Location = new System.Drawing.Point(330, 122);
             this.txtItemRemarks.Size = new System.Drawing.Size(150, 24);
@@ -181,7 +181,7 @@ namespace ABM_6.Forms.GPurchase
             this.lblRcvd.Name = "lblRcvd";
             this.lblRcvd.Location = new System.Drawing.Point(170, 150);
             this.lblRcvd.Size = new System.Drawing.Size(150, 24);
-            this.lblRcvd.Text = "lblRcvd";
+            this.lblRcvd.Text = "Rcvd Amt";
             this.txtRcvdAmt.Name = "txtRcvdAmt";
             this.txtRcvdAmt.Location = new System.Drawing.Point(330, 150);
             this.txtRcvdAmt.Size = new System.Drawing.Size(150, 24);
@@ -272,7 +272,7 @@ namespace ABM_6.Forms.GPurchase
             this.chkReverseCharge.Name = "chkReverseCharge";
             this.chkReverseCharge.Location = new System.Drawing.Point(170, 290);
             this.chkReverseCharge.Size = new System.Drawing.Size(150, 24);
-            this.chkReverseCharge.Text = "chkReverseCharge";
+            this.chkReverseCharge.Text = "Reverse Charge";
             this.dtpCustRefDate.Name = "dtpCustRefDate";
             this.dtpCustRefDate.Location = new System.Drawing.Point(330, 290);
             this.dtpCustRefDate.Size = new System.Drawing.Size(150, 24);
@@ -285,7 +285,7 @@ namespace ABM_6.Forms.GPurchase
             this.lblCustomerTurnover.Name = "lblCustomerTurnover";
             this.lblCustomerTurnover.Location = new System.Drawing.Point(810, 290);
             this.lblCustomerTurnover.Size = new System.Drawing.Size(150, 24);
-            this.lblCustomerTurnover.Text = "lblCustomerTurnover";
+            this.lblCustomerTurnover.Text = "Customer Turnover";
             this.cmbTDS.Name = "cmbTDS";
             this.cmbTDS.Location = new System.Drawing.Point(10, 318);
             this.cmbTDS.Size = new System.Drawing.Size(150, 24);
@@ -298,11 +298,11 @@ namespace ABM_6.Forms.GPurchase
             this.lblGodown.Name = "lblGodown";
             this.lblGodown.Location = new System.Drawing.Point(490, 318);
             this.lblGodown.Size = new System.Drawing.Size(150, 24);
-            this.lblGodown.Text = "lblGodown";
+            this.lblGodown.Text = "Godown";
             this.lblmtrs.Name = "lblmtrs";
             this.lblmtrs.Location = new System.Drawing.Point(650, 318);
             this.lblmtrs.Size = new System.Drawing.Size(150, 24);
-            this.lblmtrs.Text = "lblmtrs";
+            this.lblmtrs.Text = "Mtrs";
             this.Load += this.frmGPurchaseDressTMTNew_Load;
             this.alstcustomerNew.ShowList += this.alstcustomerNew_ShowList;
             this.alstcustomerNew.SelIndexChanged += this.alstcustomerNew_SelIndexChanged;
@@ -457,7 +457,7 @@ namespace ABM_6.Forms.GPurchase
             this.Controls.Add(this.lblGodown);
             this.Controls.Add(this.lblmtrs);
             this.Name = "frmGPurchaseDressTMTNew";
-            this.Text = "frmGPurchaseDressTMTNew";
+            this.Text = "G Purchase Dress TMT";
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -80,15 +80,15 @@ namespace ABM_6.Forms.GPurchase
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Location = new System.Drawing.Point(170, 10);
             this.btnCancel.Size = new System.Drawing.Size(150, 24);
-            this.btnCancel.Text = "btnCancel";
+            this.btnCancel.Text = "&Cancel";
             this.btnSave.Name = "btnSave";
             this.btnSave.Location = new System.Drawing.Point(330, 10);
             this.btnSave.Size = new System.Drawing.Size(150, 24);
-            this.btnSave.Text = "btnSave";
+            this.btnSave.Text = "&Save";
             this.gbWork.Name = "gbWork";
             this.gbWork.Location = new System.Drawing.Point(490, 10);
             this.gbWork.Size = new System.Drawing.Size(150, 24);
-            this.gbWork.Text = "gbWork";
+            this.gbWork.Text = "Add item";
             this.dataGridView1.Name = "dataGridView1";
             this.dataGridView1.Location = new System.Drawing.Point(10, 356);
             this.dataGridView1.Size = new System.Drawing.Size(960, 250);
@@ -158,7 +158,7 @@ namespace ABM_6.Forms.GPurchase
             this.btnAdd.Name = "btnAdd";
             this.btnAdd.Location = new System.Drawing.Point(170, 122);
             this.btnAdd.Size = new System.Drawing.Size(150, 24);
-            this.btnAdd.Text = "btnAdd";
+            this.btnAdd.Text = "&Add";
             this.txtItemRemarks.Name = "txtItemRemarks";
             this.txtItemRemarks.Location = new System.Drawing.Point(330, 122);
             this.txtItemRemarks.Size = new System.Drawing.Size(150, 24);
@@ -177,7 +177,7 @@ namespace ABM_6.Forms.GPurchase
             this.lblRcvd.Name = "lblRcvd";
             this.lblRcvd.Location = new System.Drawing.Point(170, 150);
             this.lblRcvd.Size = new System.Drawing.Size(150, 24);
-            this.lblRcvd.Text = "lblRcvd";
+            this.lblRcvd.Text = "Rcvd Amt";
             this.txtRcvdAmt.Name = "txtRcvdAmt";
             this.txtRcvdAmt.Location = new System.Drawing.Point(330, 150);
             this.txtRcvdAmt.Size = new System.Drawing.Size(150, 24);
@@ -268,14 +268,14 @@ namespace ABM_6.Forms.GPurchase
             this.chkReverseCharge.Name = "chkReverseCharge";
             this.chkReverseCharge.Location = new System.Drawing.Point(170, 290);
             this.chkReverseCharge.Size = new System.Drawing.Size(150, 24);
-            this.chkReverseCharge.Text = "chkReverseCharge";
+            this.chkReverseCharge.Text = "Reverse Charge";
             this.dtpCustRefDate.Name = "dtpCustRefDate";
             this.dtpCustRefDate.Location = new System.Drawing.Point(330, 290);
             this.dtpCustRefDate.Size = new System.Drawing.Size(150, 24);
             this.groupBox2.Name = "groupBox2";
             this.groupBox2.Location = new System.Drawing.Point(490, 290);
             this.groupBox2.Size = new System.Drawing.Size(150, 24);
-            this.groupBox2.Text = "groupBox2";
+            this.groupBox2.Text = "Items";
             this.txtRateNetAmt.Name = "txtRateNetAmt";
             this.txtRateNetAmt.Location = new System.Drawing.Point(650, 290);
             this.txtRateNetAmt.Size = new System.Drawing.Size(150, 24);
@@ -285,7 +285,7 @@ namespace ABM_6.Forms.GPurchase
             this.lblCustomerTurnover.Name = "lblCustomerTurnover";
             this.lblCustomerTurnover.Location = new System.Drawing.Point(10, 318);
             this.lblCustomerTurnover.Size = new System.Drawing.Size(150, 24);
-            this.lblCustomerTurnover.Text = "lblCustomerTurnover";
+            this.lblCustomerTurnover.Text = "Customer Turnover";
             this.btnSave.Click += this.btnSave_Click;
             this.btnCancel.Click += this.btnCancel_Click;
             this.dataGridView1.DoubleClick += this.dataGridView1_DoubleClick;
@@ -435,7 +435,7 @@ namespace ABM_6.Forms.GPurchase
             this.Controls.Add(this.cmbtcs);
             this.Controls.Add(this.lblCustomerTurnover);
             this.Name = "frmGPurchaseGroceryNew";
-            this.Text = "frmGPurchaseGroceryNew";
+            this.Text = "G Purchase Grocery";
             this.ResumeLayout(false);
             this.PerformLayout();
         }

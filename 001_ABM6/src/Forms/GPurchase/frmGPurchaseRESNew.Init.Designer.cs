@@ -79,7 +79,7 @@ namespace ABM_6.Forms.GPurchase
             this.gbWork.Name = "gbWork";
             this.gbWork.Location = new System.Drawing.Point(170, 10);
             this.gbWork.Size = new System.Drawing.Size(150, 24);
-            this.gbWork.Text = "gbWork";
+            this.gbWork.Text = "Add item";
             this.txtRemarks.Name = "txtRemarks";
             this.txtRemarks.Location = new System.Drawing.Point(330, 10);
             this.txtRemarks.Size = new System.Drawing.Size(150, 24);
@@ -143,7 +143,7 @@ namespace ABM_6.Forms.GPurchase
             this.groupBox2.Name = "groupBox2";
             this.groupBox2.Location = new System.Drawing.Point(650, 94);
             this.groupBox2.Size = new System.Drawing.Size(150, 24);
-            this.groupBox2.Text = "groupBox2";
+            this.groupBox2.Text = "Items";
             this.txtColorId.Name = "txtColorId";
             this.txtColorId.Location = new System.Drawing.Point(810, 94);
             this.txtColorId.Size = new System.Drawing.Size(150, 24);
@@ -156,7 +156,7 @@ namespace ABM_6.Forms.GPurchase
             this.btnAdd.Name = "btnAdd";
             this.btnAdd.Location = new System.Drawing.Point(170, 122);
             this.btnAdd.Size = new System.Drawing.Size(150, 24);
-            this.btnAdd.Text = "btnAdd";
+            this.btnAdd.Text = "&Add";
             this.txtColor.Name = "txtColor";
             this.txtColor.Location = new System.Drawing.Point(330, 122);
             this.txtColor.Size = new System.Drawing.Size(150, 24);
@@ -181,7 +181,7 @@ namespace ABM_6.Forms.GPurchase
             this.btnTransaction.Name = "btnTransaction";
             this.btnTransaction.Location = new System.Drawing.Point(490, 150);
             this.btnTransaction.Size = new System.Drawing.Size(150, 24);
-            this.btnTransaction.Text = "btnTransaction";
+            this.btnTransaction.Text = "::";
             this.txtmtrs.Name = "txtmtrs";
             this.txtmtrs.Location = new System.Drawing.Point(650, 150);
             this.txtmtrs.Size = new System.Drawing.Size(150, 24);
@@ -203,7 +203,7 @@ namespace ABM_6.Forms.GPurchase
             this.label42.Name = "label42";
             this.label42.Location = new System.Drawing.Point(650, 178);
             this.label42.Size = new System.Drawing.Size(150, 24);
-            this.label42.Text = "label42";
+            this.label42.Text = "Amt";
             this.txtigstAmt.Name = "txtigstAmt";
             this.txtigstAmt.Location = new System.Drawing.Point(810, 178);
             this.txtigstAmt.Size = new System.Drawing.Size(150, 24);
@@ -264,14 +264,14 @@ namespace ABM_6.Forms.GPurchase
             this.chkReverseCharge.Name = "chkReverseCharge";
             this.chkReverseCharge.Location = new System.Drawing.Point(10, 290);
             this.chkReverseCharge.Size = new System.Drawing.Size(150, 24);
-            this.chkReverseCharge.Text = "chkReverseCharge";
+            this.chkReverseCharge.Text = "Reverse Charge";
             this.cmbRegisterd.Name = "cmbRegisterd";
             this.cmbRegisterd.Location = new System.Drawing.Point(170, 290);
             this.cmbRegisterd.Size = new System.Drawing.Size(150, 24);
             this.chkIsIGST.Name = "chkIsIGST";
             this.chkIsIGST.Location = new System.Drawing.Point(330, 290);
             this.chkIsIGST.Size = new System.Drawing.Size(150, 24);
-            this.chkIsIGST.Text = "chkIsIGST";
+            this.chkIsIGST.Text = "Export IGST";
             this.txtDesign.Name = "txtDesign";
             this.txtDesign.Location = new System.Drawing.Point(490, 290);
             this.txtDesign.Size = new System.Drawing.Size(150, 24);
@@ -420,7 +420,7 @@ namespace ABM_6.Forms.GPurchase
             this.Controls.Add(this.chkIsIGST);
             this.Controls.Add(this.txtDesign);
             this.Name = "frmGPurchaseRESNew";
-            this.Text = "frmGPurchaseRESNew";
+            this.Text = "G Purchase RES";
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -78,11 +78,11 @@ namespace ABM_6.Forms.GPurchase
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Location = new System.Drawing.Point(10, 10);
             this.btnCancel.Size = new System.Drawing.Size(150, 24);
-            this.btnCancel.Text = "btnCancel";
+            this.btnCancel.Text = "&Cancel";
             this.btnSave.Name = "btnSave";
             this.btnSave.Location = new System.Drawing.Point(170, 10);
             this.btnSave.Size = new System.Drawing.Size(150, 24);
-            this.btnSave.Text = "btnSave";
+            this.btnSave.Text = "&Save";
             this.txtid.Name = "txtid";
             this.txtid.Location = new System.Drawing.Point(330, 10);
             this.txtid.Size = new System.Drawing.Size(150, 24);
@@ -95,7 +95,7 @@ namespace ABM_6.Forms.GPurchase
             this.gbWork.Name = "gbWork";
             this.gbWork.Location = new System.Drawing.Point(810, 10);
             this.gbWork.Size = new System.Drawing.Size(150, 24);
-            this.gbWork.Text = "gbWork";
+            this.gbWork.Text = "Add item";
             this.dataGridView1.Name = "dataGridView1";
             this.dataGridView1.Location = new System.Drawing.Point(10, 356);
             this.dataGridView1.Size = new System.Drawing.Size(960, 250);
@@ -147,7 +147,7 @@ namespace ABM_6.Forms.GPurchase
             this.chkPrintPreview.Name = "chkPrintPreview";
             this.chkPrintPreview.Location = new System.Drawing.Point(490, 94);
             this.chkPrintPreview.Size = new System.Drawing.Size(150, 24);
-            this.chkPrintPreview.Text = "chkPrintPreview";
+            this.chkPrintPreview.Text = "Print Preview";
             this.txtTotal.Name = "txtTotal";
             this.txtTotal.Location = new System.Drawing.Point(650, 94);
             this.txtTotal.Size = new System.Drawing.Size(150, 24);
@@ -163,7 +163,7 @@ namespace ABM_6.Forms.GPurchase
             this.btnAdd.Name = "btnAdd";
             this.btnAdd.Location = new System.Drawing.Point(330, 122);
             this.btnAdd.Size = new System.Drawing.Size(150, 24);
-            this.btnAdd.Text = "btnAdd";
+            this.btnAdd.Text = "&Add";
             this.cmbGroup.Name = "cmbGroup";
             this.cmbGroup.Location = new System.Drawing.Point(490, 122);
             this.cmbGroup.Size = new System.Drawing.Size(150, 24);
@@ -182,7 +182,7 @@ namespace ABM_6.Forms.GPurchase
             this.lblRcvd.Name = "lblRcvd";
             this.lblRcvd.Location = new System.Drawing.Point(330, 150);
             this.lblRcvd.Size = new System.Drawing.Size(150, 24);
-            this.lblRcvd.Text = "lblRcvd";
+            this.lblRcvd.Text = "Rcvd Amt";
             this.txtRcvdAmt.Name = "txtRcvdAmt";
             this.txtRcvdAmt.Location = new System.Drawing.Point(490, 150);
             this.txtRcvdAmt.Size = new System.Drawing.Size(150, 24);
@@ -216,7 +216,7 @@ namespace ABM_6.Forms.GPurchase
             this.label30.Name = "label30";
             this.label30.Location = new System.Drawing.Point(170, 206);
             this.label30.Size = new System.Drawing.Size(150, 24);
-            this.label30.Text = "label30";
+            this.label30.Text = "Mtrs";
             this.cmbInvType.Name = "cmbInvType";
             this.cmbInvType.Location = new System.Drawing.Point(330, 206);
             this.cmbInvType.Size = new System.Drawing.Size(150, 24);
@@ -241,7 +241,7 @@ namespace ABM_6.Forms.GPurchase
             this.label31.Name = "label31";
             this.label31.Location = new System.Drawing.Point(490, 234);
             this.label31.Size = new System.Drawing.Size(150, 24);
-            this.label31.Text = "label31";
+            this.label31.Text = "Rate";
             this.txtIgstPer.Name = "txtIgstPer";
             this.txtIgstPer.Location = new System.Drawing.Point(650, 234);
             this.txtIgstPer.Size = new System.Drawing.Size(150, 24);
@@ -275,7 +275,7 @@ namespace ABM_6.Forms.GPurchase
             this.chkWithAddress.Name = "chkWithAddress";
             this.chkWithAddress.Location = new System.Drawing.Point(330, 290);
             this.chkWithAddress.Size = new System.Drawing.Size(150, 24);
-            this.chkWithAddress.Text = "chkWithAddress";
+            this.chkWithAddress.Text = "With Address";
             this.cmbRegisterd.Name = "cmbRegisterd";
             this.cmbRegisterd.Location = new System.Drawing.Point(490, 290);
             this.cmbRegisterd.Size = new System.Drawing.Size(150, 24);
@@ -291,7 +291,7 @@ namespace ABM_6.Forms.GPurchase
             this.chkReverseCharge.Name = "chkReverseCharge";
             this.chkReverseCharge.Location = new System.Drawing.Point(170, 318);
             this.chkReverseCharge.Size = new System.Drawing.Size(150, 24);
-            this.chkReverseCharge.Text = "chkReverseCharge";
+            this.chkReverseCharge.Text = "Reverse Charge";
             this.alstcustomerNew.ShowList += this.alstcustomerNew_ShowList;
             this.alstcustomerNew.SelIndexChanged += this.alstcustomerNew_SelIndexChanged;
             this.alstAgent.ShowList += this.alstAgent_ShowList;
@@ -434,7 +434,7 @@ namespace ABM_6.Forms.GPurchase
             this.Controls.Add(this.cmbUnit);
             this.Controls.Add(this.chkReverseCharge);
             this.Name = "frmGPurchaseVALRALINNew";
-            this.Text = "frmGPurchaseVALRALINNew";
+            this.Text = "G Purchase VALRALIN";
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -83,15 +83,15 @@ namespace ABM_6.Forms.GPurchase
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Location = new System.Drawing.Point(170, 10);
             this.btnCancel.Size = new System.Drawing.Size(150, 24);
-            this.btnCancel.Text = "btnCancel";
+            this.btnCancel.Text = "&Cancel";
             this.btnSave.Name = "btnSave";
             this.btnSave.Location = new System.Drawing.Point(330, 10);
             this.btnSave.Size = new System.Drawing.Size(150, 24);
-            this.btnSave.Text = "btnSave";
+            this.btnSave.Text = "&Save";
             this.gbWork.Name = "gbWork";
             this.gbWork.Location = new System.Drawing.Point(490, 10);
             this.gbWork.Size = new System.Drawing.Size(150, 24);
-            this.gbWork.Text = "gbWork";
+            this.gbWork.Text = "Add item";
             this.dataGridView1.Name = "dataGridView1";
             this.dataGridView1.Location = new System.Drawing.Point(10, 356);
             this.dataGridView1.Size = new System.Drawing.Size(960, 250);
@@ -149,7 +149,7 @@ namespace ABM_6.Forms.GPurchase
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Location = new System.Drawing.Point(490, 94);
             this.groupBox1.Size = new System.Drawing.Size(150, 24);
-            this.groupBox1.Text = "groupBox1";
+            this.groupBox1.Text = " ";
             this.txtTrnasBaleNo.Name = "txtTrnasBaleNo";
             this.txtTrnasBaleNo.Location = new System.Drawing.Point(650, 94);
             this.txtTrnasBaleNo.Size = new System.Drawing.Size(150, 24);
@@ -165,7 +165,7 @@ namespace ABM_6.Forms.GPurchase
             this.btnAdd.Name = "btnAdd";
             this.btnAdd.Location = new System.Drawing.Point(330, 122);
             this.btnAdd.Size = new System.Drawing.Size(150, 24);
-            this.btnAdd.Text = "btnAdd";
+            this.btnAdd.Text = "&Add";
             this.txtItemRemarks.Name = "txtItemRemarks";
             this.txtItemRemarks.Location = new System.Drawing.Point(490, 122);
             this.txtItemRemarks.Size = new System.Drawing.Size(150, 24);
@@ -184,7 +184,7 @@ namespace ABM_6.Forms.GPurchase
             this.lblRcvd.Name = "lblRcvd";
             this.lblRcvd.Location = new System.Drawing.Point(330, 150);
             this.lblRcvd.Size = new System.Drawing.Size(150, 24);
-            this.lblRcvd.Text = "lblRcvd";
+            this.lblRcvd.Text = "Rcvd Amt";
             this.txtRcvdAmt.Name = "txtRcvdAmt";
             this.txtRcvdAmt.Location = new System.Drawing.Point(490, 150);
             this.txtRcvdAmt.Size = new System.Drawing.Size(150, 24);
@@ -275,7 +275,7 @@ namespace ABM_6.Forms.GPurchase
             this.chkReverseCharge.Name = "chkReverseCharge";
             this.chkReverseCharge.Location = new System.Drawing.Point(330, 290);
             this.chkReverseCharge.Size = new System.Drawing.Size(150, 24);
-            this.chkReverseCharge.Text = "chkReverseCharge";
+            this.chkReverseCharge.Text = "Reverse Charge";
             this.txtColorId.Name = "txtColorId";
             this.txtColorId.Location = new System.Drawing.Point(490, 290);
             this.txtColorId.Size = new System.Drawing.Size(150, 24);
@@ -294,7 +294,7 @@ namespace ABM_6.Forms.GPurchase
             this.lblCustomerTurnover.Name = "lblCustomerTurnover";
             this.lblCustomerTurnover.Location = new System.Drawing.Point(330, 318);
             this.lblCustomerTurnover.Size = new System.Drawing.Size(150, 24);
-            this.lblCustomerTurnover.Text = "lblCustomerTurnover";
+            this.lblCustomerTurnover.Text = "TCS:";
             this.cmbtcs.Name = "cmbtcs";
             this.cmbtcs.Location = new System.Drawing.Point(490, 318);
             this.cmbtcs.Size = new System.Drawing.Size(150, 24);
@@ -452,7 +452,7 @@ namespace ABM_6.Forms.GPurchase
             this.Controls.Add(this.lblCustomerTurnover);
             this.Controls.Add(this.cmbtcs);
             this.Name = "frmGPurchaseZENVATECNew";
-            this.Text = "frmGPurchaseZENVATECNew";
+            this.Text = "G Purchase ZENVATEC";
             this.ResumeLayout(false);
             this.PerformLayout();
         }

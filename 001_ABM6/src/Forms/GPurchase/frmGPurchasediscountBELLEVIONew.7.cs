@@ -332,7 +332,7 @@ namespace ABM_6.Forms.GPurchase
                 } 
                 else
                 {
-                    cmbInvType.Text = cmbInvType.Items[0].ToString();
+                    cmbInvType.SelectedIndex = 0;
                 }
                 
             }

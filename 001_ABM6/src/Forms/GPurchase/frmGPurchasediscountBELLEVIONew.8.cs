@@ -445,9 +445,8 @@ namespace ABM_6.Forms.GPurchase
                 }
                 GSTPER = GetCGSTPer + GetSGSTPer + GetIGSTPer + GetCessPer;
                 TAXABLEAMNT = TOTALGSTAMT;
-                // For example, 500 over 4 pieces gives 125. With zero pieces, double division
-                // yields Infinity or NaN instead of throwing, and that text is written to txtRate.
-                RateNetAmt = TAXABLEAMNT / PCs;
+                // For example, 500 over 4 pieces gives 125; with no pieces the rate is 0.
+                RateNetAmt = PCs == 0 ? 0 : TAXABLEAMNT / PCs;
                
                 
 
@@ -662,9 +661,8 @@ namespace ABM_6.Forms.GPurchase
                 txtTotal1.Text = AmtNetTotalPresubtractDisc.ToString();
                 /******** Discount Amount ********/
                 txtDiscAmt.Text = DiscAmt.ToString();
-                // The shown rate is the pre-discount amount per piece. Zero pieces gives Infinity
-                // or NaN without an exception.
-                RateNetAmt = AmtNetTotalPresubtractDisc / PCs;
+                // The shown rate is the pre-discount amount per piece; with no pieces it is 0.
+                RateNetAmt = PCs == 0 ? 0 : AmtNetTotalPresubtractDisc / PCs;
 
 
                 txtRate.Text = RateNetAmt.ToString();

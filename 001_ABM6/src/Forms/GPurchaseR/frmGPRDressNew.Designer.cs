@@ -223,7 +223,7 @@ namespace ABM_6.Forms.GPurchaseR
             this.label5.AutoSize = true;
             this.label5.Location = new System.Drawing.Point(10, 50);
             this.label5.Name = "label5";
-            this.label5.Text = "Customer";
+            this.label5.Text = "Supplier";
             this.gbMain.Controls.Add(this.label5);
             this.alstcustomerNew.Location = new System.Drawing.Point(95, 46);
             this.alstcustomerNew.Name = "alstcustomerNew";
@@ -642,7 +642,7 @@ namespace ABM_6.Forms.GPurchaseR
             this.label41.AutoSize = true;
             this.label41.Location = new System.Drawing.Point(1085, 246);
             this.label41.Name = "label41";
-            this.label41.Text = "weldanoItemListGrid1";
+            this.label41.Text = "Item";
             this.gbMain.Controls.Add(this.label41);
             this.weldanoItemListGrid1.Location = new System.Drawing.Point(1170, 242);
             this.weldanoItemListGrid1.Name = "weldanoItemListGrid1";

@@ -249,14 +249,17 @@ namespace ABM_6.Forms.GPurchaseR
             this.btnSave.Text = "&Save";
             this.gbWork.Controls.Add(this.btnSave);
             this.chkPrintPreview.Name = "chkPrintPreview";
+            this.chkPrintPreview.Text = "Print Preview";
             this.chkPrintPreview.Location = new System.Drawing.Point(670, 152);
             this.chkPrintPreview.Size = new System.Drawing.Size(160, 24);
             this.gbWork.Controls.Add(this.chkPrintPreview);
             this.chkReverseCharge.Name = "chkReverseCharge";
+            this.chkReverseCharge.Text = "Reverse Charge";
             this.chkReverseCharge.Location = new System.Drawing.Point(835, 152);
             this.chkReverseCharge.Size = new System.Drawing.Size(160, 24);
             this.gbWork.Controls.Add(this.chkReverseCharge);
             this.chkWithAddress.Name = "chkWithAddress";
+            this.chkWithAddress.Text = "With Address";
             this.chkWithAddress.Location = new System.Drawing.Point(10, 180);
             this.chkWithAddress.Size = new System.Drawing.Size(160, 24);
             this.gbWork.Controls.Add(this.chkWithAddress);

@@ -556,7 +556,7 @@ namespace ABM_6.Forms.GPurchaseR
             this.rdNetAmt.Location = new System.Drawing.Point(310, 214);
             this.rdNetAmt.Name = "rdNetAmt";
             this.rdNetAmt.Size = new System.Drawing.Size(120, 22);
-            this.rdNetAmt.Text = "rdNetAmt";
+            this.rdNetAmt.Text = "Rd Net Amt";
             this.gbMain.Controls.Add(this.rdNetAmt);
             this.chkReverseCharge.Location = new System.Drawing.Point(525, 214);
             this.chkReverseCharge.Name = "chkReverseCharge";
@@ -575,6 +575,7 @@ namespace ABM_6.Forms.GPurchaseR
             this.gbMain.Controls.Add(this.label42);
             this.BarCode.Location = new System.Drawing.Point(955, 214);
             this.BarCode.Name = "BarCode";
+            this.BarCode.Text = "Bar Code";
             this.BarCode.Size = new System.Drawing.Size(120, 22);
             this.gbMain.Controls.Add(this.BarCode);
             this.label7.AutoSize = true;
@@ -681,17 +682,17 @@ namespace ABM_6.Forms.GPurchaseR
             this.rdTotal.Location = new System.Drawing.Point(310, 298);
             this.rdTotal.Name = "rdTotal";
             this.rdTotal.Size = new System.Drawing.Size(120, 22);
-            this.rdTotal.Text = "rdTotal";
+            this.rdTotal.Text = "Rd Total";
             this.gbMain.Controls.Add(this.rdTotal);
             this.rdGSTRate.Location = new System.Drawing.Point(525, 298);
             this.rdGSTRate.Name = "rdGSTRate";
             this.rdGSTRate.Size = new System.Drawing.Size(120, 22);
-            this.rdGSTRate.Text = "rdGSTRate";
+            this.rdGSTRate.Text = "Rd GST Rate";
             this.gbMain.Controls.Add(this.rdGSTRate);
             this.rdRate.Location = new System.Drawing.Point(740, 298);
             this.rdRate.Name = "rdRate";
             this.rdRate.Size = new System.Drawing.Size(120, 22);
-            this.rdRate.Text = "rdRate";
+            this.rdRate.Text = "Rd Rate";
             this.gbMain.Controls.Add(this.rdRate);
             this.txtBarCode1.Location = new System.Drawing.Point(955, 298);
             this.txtBarCode1.Name = "txtBarCode1";

@@ -550,7 +550,7 @@ namespace ABM_6.Forms.Invoice
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Location = new System.Drawing.Point(208, 322);
             this.groupBox1.Size = new System.Drawing.Size(190, 22);
-            this.groupBox1.Text = "groupBox1";
+            this.groupBox1.Text = " ";
             this.Controls.Add(this.groupBox1);
             // CmbPaidType
             this.CmbPaidType.Name = "CmbPaidType";
@@ -594,6 +594,9 @@ namespace ABM_6.Forms.Invoice
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmInvoiceAgencyFoldList_FormClosed);
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.frmInvoiceAgencyFoldList_KeyPress);
             this.Load += new System.EventHandler(this.frmInvoiceAgencyFoldList_Load);
+            this.alstCustParty.ShowList += this.alstCustParty_ShowList;
+            this.alstSupplierParty.ShowList += this.alstSupplierParty_ShowList;
+            this.alstSupplier1.ShowList += this.alstSupplier1_ShowList;
             this.ResumeLayout(false);
         }
     }

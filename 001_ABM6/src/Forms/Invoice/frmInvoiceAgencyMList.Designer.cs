@@ -315,6 +315,15 @@ namespace ABM_6.Forms.Invoice
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmInvoiceAgencyMList_FormClosed);
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.frmInvoiceAgencyMList_KeyPress);
             this.Load += new System.EventHandler(this.frmInvoiceAgencyMList_Load);
+            this.alstCustomer.ShowList += this.alstCustomer_ShowList;
+            this.alstSupplierParty.ShowList += this.alstSupplierParty_ShowList;
+            this.alstSupplier1.ShowList += this.alstSupplier1_ShowList;
+            this.alstCustomer.SelIndexChanged += this.alstCustomer_SelIndexChanged;
+            this.alstSupplier1.SelIndexChanged += this.alstSupplier1_SelIndexChanged;
+            this.alstSupplierParty.SelIndexChanged += this.alstSupplierParty_SelIndexChanged;
+            this.alstCustParty.SelIndexChanged += this.alstCustParty_SelIndexChanged;
+            this.alstAgent.SelIndexChanged += this.alstAgent_SelIndexChanged;
+            this.alstAgent.ShowList += this.alstAgent_ShowList;
             this.ResumeLayout(false);
         }
     }

@@ -522,7 +522,7 @@ namespace ABM_6.Forms.Invoice
             this.button1.Name = "button1";
             this.button1.Location = new System.Drawing.Point(604, 296);
             this.button1.Size = new System.Drawing.Size(190, 22);
-            this.button1.Text = "button1";
+            this.button1.Text = "Print Report";
             this.button1.Click += new System.EventHandler(this.button1_Click);
             this.Controls.Add(this.button1);
             // btnSMSSeviceNew
@@ -536,7 +536,7 @@ namespace ABM_6.Forms.Invoice
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Location = new System.Drawing.Point(1000, 296);
             this.groupBox1.Size = new System.Drawing.Size(190, 22);
-            this.groupBox1.Text = "groupBox1";
+            this.groupBox1.Text = " ";
             this.Controls.Add(this.groupBox1);
             // label25
             this.label25.Name = "label25";
@@ -629,6 +629,16 @@ namespace ABM_6.Forms.Invoice
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmInvoiceAgencyNKAList1_FormClosed);
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.frmInvoiceAgencyNKAList1_KeyPress);
             this.Load += new System.EventHandler(this.frmInvoiceAgencyNKAList1_Load);
+            this.alstSupplier1.SelIndexChanged += this.alstSupplier1_SelIndexChanged;
+            this.alstAgent.SelIndexChanged += this.alstAgent_SelIndexChanged;
+            this.alstAgent.ShowList += this.alstAgent_ShowList;
+            this.alstCustParty1.ShowList += this.alstCustParty1_ShowList;
+            this.alstCustomer1.ShowList += this.alstCustomer1_ShowList;
+            this.alstSupplierParty1.ShowList += this.alstSupplierParty1_ShowList;
+            this.alstSupplier1.ShowList += this.alstSupplier1_ShowList;
+            this.alstCustParty1.SelIndexChanged += this.alstCustParty1_SelIndexChanged;
+            this.alstCustomer1.SelIndexChanged += this.alstCustomer1_SelIndexChanged;
+            this.alstSupplierParty1.SelIndexChanged += this.alstSupplierParty1_SelIndexChanged;
             this.ResumeLayout(false);
         }
     }

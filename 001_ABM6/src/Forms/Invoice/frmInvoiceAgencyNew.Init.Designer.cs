@@ -117,13 +117,13 @@ namespace ABM_6.Forms.Invoice
             this.label15.Name = "label15";
             this.label15.Location = new System.Drawing.Point(208, 10);
             this.label15.Size = new System.Drawing.Size(190, 22);
-            this.label15.Text = "label15";
+            this.label15.Text = "Rate";
             this.Controls.Add(this.label15);
             // label12
             this.label12.Name = "label12";
             this.label12.Location = new System.Drawing.Point(406, 10);
             this.label12.Size = new System.Drawing.Size(190, 22);
-            this.label12.Text = "label12";
+            this.label12.Text = "Rate";
             this.Controls.Add(this.label12);
             // txtRate
             this.txtRate.Name = "txtRate";
@@ -141,14 +141,14 @@ namespace ABM_6.Forms.Invoice
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Location = new System.Drawing.Point(1000, 10);
             this.btnCancel.Size = new System.Drawing.Size(190, 22);
-            this.btnCancel.Text = "btnCancel";
+            this.btnCancel.Text = "&Cancel";
             this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             this.Controls.Add(this.btnCancel);
             // btnSave
             this.btnSave.Name = "btnSave";
             this.btnSave.Location = new System.Drawing.Point(10, 36);
             this.btnSave.Size = new System.Drawing.Size(190, 22);
-            this.btnSave.Text = "btnSave";
+            this.btnSave.Text = "&Save";
             this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
             this.Controls.Add(this.btnSave);
             // txtItemRemarks
@@ -166,13 +166,13 @@ namespace ABM_6.Forms.Invoice
             this.lblrate.Name = "lblrate";
             this.lblrate.Location = new System.Drawing.Point(604, 36);
             this.lblrate.Size = new System.Drawing.Size(190, 22);
-            this.lblrate.Text = "lblrate";
+            this.lblrate.Text = "Terms :";
             this.Controls.Add(this.lblrate);
             // label14
             this.label14.Name = "label14";
             this.label14.Location = new System.Drawing.Point(802, 36);
             this.label14.Size = new System.Drawing.Size(190, 22);
-            this.label14.Text = "label14";
+            this.label14.Text = "Terms :";
             this.Controls.Add(this.label14);
             // txtid
             this.txtid.Name = "txtid";
@@ -183,7 +183,7 @@ namespace ABM_6.Forms.Invoice
             this.gbMain.Name = "gbMain";
             this.gbMain.Location = new System.Drawing.Point(10, 62);
             this.gbMain.Size = new System.Drawing.Size(190, 22);
-            this.gbMain.Text = "gbMain";
+            this.gbMain.Text = " ";
             this.gbMain.Enter += new System.EventHandler(this.gbMain_Enter);
             // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
             this.gbMain.Visible = false;
@@ -197,13 +197,13 @@ namespace ABM_6.Forms.Invoice
             this.lblHeader.Name = "lblHeader";
             this.lblHeader.Location = new System.Drawing.Point(406, 62);
             this.lblHeader.Size = new System.Drawing.Size(190, 22);
-            this.lblHeader.Text = "lblHeader";
+            this.lblHeader.Text = "INVOICE";
             this.Controls.Add(this.lblHeader);
             // gbWork
             this.gbWork.Name = "gbWork";
             this.gbWork.Location = new System.Drawing.Point(604, 62);
             this.gbWork.Size = new System.Drawing.Size(190, 22);
-            this.gbWork.Text = "gbWork";
+            this.gbWork.Text = "Add item";
             // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
             this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
@@ -211,7 +211,7 @@ namespace ABM_6.Forms.Invoice
             this.groupBox2.Name = "groupBox2";
             this.groupBox2.Location = new System.Drawing.Point(802, 62);
             this.groupBox2.Size = new System.Drawing.Size(190, 22);
-            this.groupBox2.Text = "groupBox2";
+            this.groupBox2.Text = " ";
             this.Controls.Add(this.groupBox2);
             // dataGridView1
             this.dataGridView1.Name = "dataGridView1";
@@ -229,7 +229,7 @@ namespace ABM_6.Forms.Invoice
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Location = new System.Drawing.Point(1000, 62);
             this.groupBox1.Size = new System.Drawing.Size(190, 22);
-            this.groupBox1.Text = "groupBox1";
+            this.groupBox1.Text = " ";
             this.Controls.Add(this.groupBox1);
             // txtRemarks
             this.txtRemarks.Name = "txtRemarks";
@@ -249,31 +249,31 @@ namespace ABM_6.Forms.Invoice
             this.label11.Name = "label11";
             this.label11.Location = new System.Drawing.Point(406, 88);
             this.label11.Size = new System.Drawing.Size(190, 22);
-            this.label11.Text = "label11";
+            this.label11.Text = "Transport:";
             this.Controls.Add(this.label11);
             // label9
             this.label9.Name = "label9";
             this.label9.Location = new System.Drawing.Point(604, 88);
             this.label9.Size = new System.Drawing.Size(190, 22);
-            this.label9.Text = "label9";
+            this.label9.Text = "Remarks:";
             this.Controls.Add(this.label9);
             // label8
             this.label8.Name = "label8";
             this.label8.Location = new System.Drawing.Point(802, 88);
             this.label8.Size = new System.Drawing.Size(190, 22);
-            this.label8.Text = "label8";
+            this.label8.Text = "NEW SALES RETURN";
             this.Controls.Add(this.label8);
             // label1
             this.label1.Name = "label1";
             this.label1.Location = new System.Drawing.Point(1000, 88);
             this.label1.Size = new System.Drawing.Size(190, 22);
-            this.label1.Text = "label1";
+            this.label1.Text = "Challan Date:";
             this.Controls.Add(this.label1);
             // label3
             this.label3.Name = "label3";
             this.label3.Location = new System.Drawing.Point(10, 114);
             this.label3.Size = new System.Drawing.Size(190, 22);
-            this.label3.Text = "label3";
+            this.label3.Text = "&3 LR No:";
             this.Controls.Add(this.label3);
             // txtLrNo
             this.txtLrNo.Name = "txtLrNo";
@@ -285,14 +285,14 @@ namespace ABM_6.Forms.Invoice
             this.label7.Name = "label7";
             this.label7.Location = new System.Drawing.Point(406, 114);
             this.label7.Size = new System.Drawing.Size(190, 22);
-            this.label7.Text = "label7";
+            this.label7.Text = "NEW SALES RETURN";
             this.label7.Click += new System.EventHandler(this.label7_Click);
             this.Controls.Add(this.label7);
             // label2
             this.label2.Name = "label2";
             this.label2.Location = new System.Drawing.Point(604, 114);
             this.label2.Size = new System.Drawing.Size(190, 22);
-            this.label2.Text = "label2";
+            this.label2.Text = "NEW SALES RETURN";
             this.label2.Click += new System.EventHandler(this.label2_Click);
             this.Controls.Add(this.label2);
             // dtpOrderDate
@@ -309,19 +309,19 @@ namespace ABM_6.Forms.Invoice
             this.label5.Name = "label5";
             this.label5.Location = new System.Drawing.Point(10, 140);
             this.label5.Size = new System.Drawing.Size(190, 22);
-            this.label5.Text = "label5";
+            this.label5.Text = "Challan No:";
             this.Controls.Add(this.label5);
             // label18
             this.label18.Name = "label18";
             this.label18.Location = new System.Drawing.Point(208, 140);
             this.label18.Size = new System.Drawing.Size(190, 22);
-            this.label18.Text = "label18";
+            this.label18.Text = "Challan No:";
             this.Controls.Add(this.label18);
             // label4
             this.label4.Name = "label4";
             this.label4.Location = new System.Drawing.Point(406, 140);
             this.label4.Size = new System.Drawing.Size(190, 22);
-            this.label4.Text = "label4";
+            this.label4.Text = "Challan No:";
             this.Controls.Add(this.label4);
             // txtChallanNo
             this.txtChallanNo.Name = "txtChallanNo";
@@ -332,13 +332,13 @@ namespace ABM_6.Forms.Invoice
             this.label10.Name = "label10";
             this.label10.Location = new System.Drawing.Point(802, 140);
             this.label10.Size = new System.Drawing.Size(190, 22);
-            this.label10.Text = "label10";
+            this.label10.Text = "Invoice Date:";
             this.Controls.Add(this.label10);
             // label20
             this.label20.Name = "label20";
             this.label20.Location = new System.Drawing.Point(1000, 140);
             this.label20.Size = new System.Drawing.Size(190, 22);
-            this.label20.Text = "label20";
+            this.label20.Text = "Date:";
             this.Controls.Add(this.label20);
             // dtpEntryDate
             this.dtpEntryDate.Name = "dtpEntryDate";
@@ -361,7 +361,7 @@ namespace ABM_6.Forms.Invoice
             this.label21.Name = "label21";
             this.label21.Location = new System.Drawing.Point(604, 166);
             this.label21.Size = new System.Drawing.Size(190, 22);
-            this.label21.Text = "label21";
+            this.label21.Text = "Invoice Date:";
             this.Controls.Add(this.label21);
             // dtpInvoiceDate
             this.dtpInvoiceDate.Name = "dtpInvoiceDate";
@@ -373,7 +373,7 @@ namespace ABM_6.Forms.Invoice
             this.label22.Name = "label22";
             this.label22.Location = new System.Drawing.Point(1000, 166);
             this.label22.Size = new System.Drawing.Size(190, 22);
-            this.label22.Text = "label22";
+            this.label22.Text = "No. Of Bales :";
             this.Controls.Add(this.label22);
             // cmbUnit
             this.cmbUnit.Name = "cmbUnit";
@@ -384,7 +384,7 @@ namespace ABM_6.Forms.Invoice
             this.label13.Name = "label13";
             this.label13.Location = new System.Drawing.Point(208, 192);
             this.label13.Size = new System.Drawing.Size(190, 22);
-            this.label13.Text = "label13";
+            this.label13.Text = "&4 Voucher No : ";
             this.Controls.Add(this.label13);
             // txtInvNo
             this.txtInvNo.Name = "txtInvNo";
@@ -403,7 +403,7 @@ namespace ABM_6.Forms.Invoice
             this.label19.Name = "label19";
             this.label19.Location = new System.Drawing.Point(802, 192);
             this.label19.Size = new System.Drawing.Size(190, 22);
-            this.label19.Text = "label19";
+            this.label19.Text = "No. Of Bales :";
             this.Controls.Add(this.label19);
             // txtNoOfBales
             this.txtNoOfBales.Name = "txtNoOfBales";
@@ -436,13 +436,13 @@ namespace ABM_6.Forms.Invoice
             this.label26.Name = "label26";
             this.label26.Location = new System.Drawing.Point(604, 218);
             this.label26.Size = new System.Drawing.Size(190, 22);
-            this.label26.Text = "label26";
+            this.label26.Text = "Transport:";
             this.Controls.Add(this.label26);
             // btnTransport
             this.btnTransport.Name = "btnTransport";
             this.btnTransport.Location = new System.Drawing.Point(802, 218);
             this.btnTransport.Size = new System.Drawing.Size(190, 22);
-            this.btnTransport.Text = "btnTransport";
+            this.btnTransport.Text = "&Transport";
             this.Controls.Add(this.btnTransport);
             // txtTransport
             this.txtTransport.Name = "txtTransport";
@@ -480,13 +480,13 @@ namespace ABM_6.Forms.Invoice
             this.label28.Name = "label28";
             this.label28.Location = new System.Drawing.Point(802, 244);
             this.label28.Size = new System.Drawing.Size(190, 22);
-            this.label28.Text = "label28";
+            this.label28.Text = "To:";
             this.Controls.Add(this.label28);
             // label27
             this.label27.Name = "label27";
             this.label27.Location = new System.Drawing.Point(1000, 244);
             this.label27.Size = new System.Drawing.Size(190, 22);
-            this.label27.Text = "label27";
+            this.label27.Text = "From :";
             this.Controls.Add(this.label27);
             // txtDeliveryAt
             this.txtDeliveryAt.Name = "txtDeliveryAt";
@@ -516,25 +516,25 @@ namespace ABM_6.Forms.Invoice
             this.label30.Name = "label30";
             this.label30.Location = new System.Drawing.Point(802, 270);
             this.label30.Size = new System.Drawing.Size(190, 22);
-            this.label30.Text = "label30";
+            this.label30.Text = "No Of Bale:";
             this.Controls.Add(this.label30);
             // label29
             this.label29.Name = "label29";
             this.label29.Location = new System.Drawing.Point(1000, 270);
             this.label29.Size = new System.Drawing.Size(190, 22);
-            this.label29.Text = "label29";
+            this.label29.Text = "Comm:";
             this.Controls.Add(this.label29);
             // label45
             this.label45.Name = "label45";
             this.label45.Location = new System.Drawing.Point(10, 296);
             this.label45.Size = new System.Drawing.Size(190, 22);
-            this.label45.Text = "label45";
+            this.label45.Text = "Due Days    (Option Option Option Option)";
             this.Controls.Add(this.label45);
             // chkPrintPreview
             this.chkPrintPreview.Name = "chkPrintPreview";
             this.chkPrintPreview.Location = new System.Drawing.Point(208, 296);
             this.chkPrintPreview.Size = new System.Drawing.Size(190, 22);
-            this.chkPrintPreview.Text = "chkPrintPreview";
+            this.chkPrintPreview.Text = "Print Preview";
             this.Controls.Add(this.chkPrintPreview);
             // txtpymtdays
             this.txtpymtdays.Name = "txtpymtdays";
@@ -546,7 +546,7 @@ namespace ABM_6.Forms.Invoice
             this.label31.Name = "label31";
             this.label31.Location = new System.Drawing.Point(604, 296);
             this.label31.Size = new System.Drawing.Size(190, 22);
-            this.label31.Text = "label31";
+            this.label31.Text = "No Of Bale:";
             this.Controls.Add(this.label31);
             // txtBale
             this.txtBale.Name = "txtBale";
@@ -557,20 +557,20 @@ namespace ABM_6.Forms.Invoice
             this.label41.Name = "label41";
             this.label41.Location = new System.Drawing.Point(1000, 296);
             this.label41.Size = new System.Drawing.Size(190, 22);
-            this.label41.Text = "label41";
+            this.label41.Text = "Supplier Main:";
             this.Controls.Add(this.label41);
             // btnAdd
             this.btnAdd.Name = "btnAdd";
             this.btnAdd.Location = new System.Drawing.Point(10, 322);
             this.btnAdd.Size = new System.Drawing.Size(190, 22);
-            this.btnAdd.Text = "btnAdd";
+            this.btnAdd.Text = "&Add";
             this.btnAdd.Click += new System.EventHandler(this.btnAdd_Click);
             this.Controls.Add(this.btnAdd);
             // label32
             this.label32.Name = "label32";
             this.label32.Location = new System.Drawing.Point(208, 322);
             this.label32.Size = new System.Drawing.Size(190, 22);
-            this.label32.Text = "label32";
+            this.label32.Text = "Invoice Name:";
             this.Controls.Add(this.label32);
             // alstCustomer1
             this.alstCustomer1.Name = "alstCustomer1";
@@ -616,7 +616,7 @@ namespace ABM_6.Forms.Invoice
             this.label33.Name = "label33";
             this.label33.Location = new System.Drawing.Point(208, 348);
             this.label33.Size = new System.Drawing.Size(190, 22);
-            this.label33.Text = "label33";
+            this.label33.Text = "Date:";
             this.Controls.Add(this.label33);
             // dtpLrDate
             this.dtpLrDate.Name = "dtpLrDate";
@@ -633,7 +633,7 @@ namespace ABM_6.Forms.Invoice
             this.label16.Name = "label16";
             this.label16.Location = new System.Drawing.Point(802, 348);
             this.label16.Size = new System.Drawing.Size(190, 22);
-            this.label16.Text = "label16";
+            this.label16.Text = "Chart No";
             this.Controls.Add(this.label16);
             // txtChartNo
             this.txtChartNo.Name = "txtChartNo";
@@ -644,7 +644,7 @@ namespace ABM_6.Forms.Invoice
             this.label34.Name = "label34";
             this.label34.Location = new System.Drawing.Point(10, 374);
             this.label34.Size = new System.Drawing.Size(190, 22);
-            this.label34.Text = "label34";
+            this.label34.Text = "Supp G State Code";
             this.Controls.Add(this.label34);
             // txtSuppGStateCode
             this.txtSuppGStateCode.Name = "txtSuppGStateCode";
@@ -667,13 +667,13 @@ namespace ABM_6.Forms.Invoice
             this.label35.Name = "label35";
             this.label35.Location = new System.Drawing.Point(802, 374);
             this.label35.Size = new System.Drawing.Size(190, 22);
-            this.label35.Text = "label35";
+            this.label35.Text = "";
             this.Controls.Add(this.label35);
             // label36
             this.label36.Name = "label36";
             this.label36.Location = new System.Drawing.Point(1000, 374);
             this.label36.Size = new System.Drawing.Size(190, 22);
-            this.label36.Text = "label36";
+            this.label36.Text = "Mtrs";
             this.Controls.Add(this.label36);
             // cmbtcs
             this.cmbtcs.Name = "cmbtcs";
@@ -685,7 +685,7 @@ namespace ABM_6.Forms.Invoice
             this.lblCustomerTurnover.Name = "lblCustomerTurnover";
             this.lblCustomerTurnover.Location = new System.Drawing.Point(208, 400);
             this.lblCustomerTurnover.Size = new System.Drawing.Size(190, 22);
-            this.lblCustomerTurnover.Text = "lblCustomerTurnover";
+            this.lblCustomerTurnover.Text = "Type";
             this.Controls.Add(this.lblCustomerTurnover);
             // cmbPCSMtrs
             this.cmbPCSMtrs.Name = "cmbPCSMtrs";
@@ -696,13 +696,13 @@ namespace ABM_6.Forms.Invoice
             this.label40.Name = "label40";
             this.label40.Location = new System.Drawing.Point(604, 400);
             this.label40.Size = new System.Drawing.Size(190, 22);
-            this.label40.Text = "label40";
+            this.label40.Text = "Mtrs";
             this.Controls.Add(this.label40);
             // label42
             this.label42.Name = "label42";
             this.label42.Location = new System.Drawing.Point(802, 400);
             this.label42.Size = new System.Drawing.Size(190, 22);
-            this.label42.Text = "label42";
+            this.label42.Text = "Mtrs";
             this.Controls.Add(this.label42);
             // txtMtrs
             this.txtMtrs.Name = "txtMtrs";
@@ -714,7 +714,7 @@ namespace ABM_6.Forms.Invoice
             this.label37.Name = "label37";
             this.label37.Location = new System.Drawing.Point(10, 426);
             this.label37.Size = new System.Drawing.Size(190, 22);
-            this.label37.Text = "label37";
+            this.label37.Text = "Taxable:";
             this.Controls.Add(this.label37);
             // alstTrasport
             this.alstTrasport.Name = "alstTrasport";

@@ -93,14 +93,14 @@ namespace ABM_6.Forms.Invoice
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Location = new System.Drawing.Point(406, 10);
             this.btnCancel.Size = new System.Drawing.Size(190, 22);
-            this.btnCancel.Text = "btnCancel";
+            this.btnCancel.Text = "&Cancel";
             this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             this.Controls.Add(this.btnCancel);
             // btnSave
             this.btnSave.Name = "btnSave";
             this.btnSave.Location = new System.Drawing.Point(604, 10);
             this.btnSave.Size = new System.Drawing.Size(190, 22);
-            this.btnSave.Text = "btnSave";
+            this.btnSave.Text = "&Save";
             this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
             this.Controls.Add(this.btnSave);
             // txtItemRemarks
@@ -124,7 +124,7 @@ namespace ABM_6.Forms.Invoice
             this.gbWork.Name = "gbWork";
             this.gbWork.Location = new System.Drawing.Point(208, 36);
             this.gbWork.Size = new System.Drawing.Size(190, 22);
-            this.gbWork.Text = "gbWork";
+            this.gbWork.Text = "Add item";
             // Holds no control here: the theme sizes it as the work area (the lists pop up from its place) over the boxes.
             this.gbWork.Visible = false;
             this.Controls.Add(this.gbWork);
@@ -144,7 +144,7 @@ namespace ABM_6.Forms.Invoice
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Location = new System.Drawing.Point(406, 36);
             this.groupBox1.Size = new System.Drawing.Size(190, 22);
-            this.groupBox1.Text = "groupBox1";
+            this.groupBox1.Text = " ";
             this.groupBox1.Enter += new System.EventHandler(this.groupBox1_Enter);
             this.Controls.Add(this.groupBox1);
             // txtRemarks
@@ -174,7 +174,7 @@ namespace ABM_6.Forms.Invoice
             this.label11.Name = "label11";
             this.label11.Location = new System.Drawing.Point(10, 62);
             this.label11.Size = new System.Drawing.Size(190, 22);
-            this.label11.Text = "label11";
+            this.label11.Text = "Date:";
             this.Controls.Add(this.label11);
             // dtpLrDate
             this.dtpLrDate.Name = "dtpLrDate";
@@ -191,13 +191,13 @@ namespace ABM_6.Forms.Invoice
             this.label7.Name = "label7";
             this.label7.Location = new System.Drawing.Point(604, 62);
             this.label7.Size = new System.Drawing.Size(190, 22);
-            this.label7.Text = "label7";
+            this.label7.Text = "NEW SALES RETURN";
             this.Controls.Add(this.label7);
             // label2
             this.label2.Name = "label2";
             this.label2.Location = new System.Drawing.Point(802, 62);
             this.label2.Size = new System.Drawing.Size(190, 22);
-            this.label2.Text = "label2";
+            this.label2.Text = "NEW SALES RETURN";
             this.Controls.Add(this.label2);
             // dtpOrderDate
             this.dtpOrderDate.Name = "dtpOrderDate";
@@ -214,7 +214,7 @@ namespace ABM_6.Forms.Invoice
             this.label6.Name = "label6";
             this.label6.Location = new System.Drawing.Point(208, 88);
             this.label6.Size = new System.Drawing.Size(190, 22);
-            this.label6.Text = "label6";
+            this.label6.Text = "Challan No:";
             this.label6.Click += new System.EventHandler(this.label6_Click);
             this.Controls.Add(this.label6);
             // txtChallanNo
@@ -275,7 +275,7 @@ namespace ABM_6.Forms.Invoice
             this.label25.Name = "label25";
             this.label25.Location = new System.Drawing.Point(1000, 114);
             this.label25.Size = new System.Drawing.Size(190, 22);
-            this.label25.Text = "label25";
+            this.label25.Text = "Days";
             this.label25.Click += new System.EventHandler(this.label25_Click);
             this.Controls.Add(this.label25);
             // cmbTransport
@@ -297,7 +297,7 @@ namespace ABM_6.Forms.Invoice
             this.btnTransport.Name = "btnTransport";
             this.btnTransport.Location = new System.Drawing.Point(406, 140);
             this.btnTransport.Size = new System.Drawing.Size(190, 22);
-            this.btnTransport.Text = "btnTransport";
+            this.btnTransport.Text = "&Transport";
             this.btnTransport.Click += new System.EventHandler(this.btnTransport_Click);
             this.Controls.Add(this.btnTransport);
             // txtTransport
@@ -321,7 +321,7 @@ namespace ABM_6.Forms.Invoice
             this.btnOrde.Name = "btnOrde";
             this.btnOrde.Location = new System.Drawing.Point(10, 166);
             this.btnOrde.Size = new System.Drawing.Size(190, 22);
-            this.btnOrde.Text = "btnOrde";
+            this.btnOrde.Text = "Order";
             this.btnOrde.Click += new System.EventHandler(this.btnOrde_Click);
             this.Controls.Add(this.btnOrde);
             // txtSdays
@@ -346,7 +346,7 @@ namespace ABM_6.Forms.Invoice
             this.btnAdd.Name = "btnAdd";
             this.btnAdd.Location = new System.Drawing.Point(802, 166);
             this.btnAdd.Size = new System.Drawing.Size(190, 22);
-            this.btnAdd.Text = "btnAdd";
+            this.btnAdd.Text = "&Add";
             this.btnAdd.Click += new System.EventHandler(this.btnAdd_Click);
             this.Controls.Add(this.btnAdd);
             // txtBales
@@ -449,14 +449,14 @@ namespace ABM_6.Forms.Invoice
             this.button1.Name = "button1";
             this.button1.Location = new System.Drawing.Point(802, 244);
             this.button1.Size = new System.Drawing.Size(190, 22);
-            this.button1.Text = "button1";
+            this.button1.Text = "Get Current Method";
             this.button1.Click += new System.EventHandler(this.button1_Click);
             this.Controls.Add(this.button1);
             // chkPrintPreview
             this.chkPrintPreview.Name = "chkPrintPreview";
             this.chkPrintPreview.Location = new System.Drawing.Point(1000, 244);
             this.chkPrintPreview.Size = new System.Drawing.Size(190, 22);
-            this.chkPrintPreview.Text = "chkPrintPreview";
+            this.chkPrintPreview.Text = "Print Preview";
             this.Controls.Add(this.chkPrintPreview);
             // alstSupplier1
             this.alstSupplier1.Name = "alstSupplier1";

@@ -455,7 +455,7 @@ namespace ABM_6.Forms.Invoice
             this.BtnUpAComm.Name = "BtnUpAComm";
             this.BtnUpAComm.Location = new System.Drawing.Point(208, 244);
             this.BtnUpAComm.Size = new System.Drawing.Size(190, 22);
-            this.BtnUpAComm.Text = "BtnUpAComm";
+            this.BtnUpAComm.Text = "&U.Comm";
             this.BtnUpAComm.Click += new System.EventHandler(this.BtnUpAComm_Click);
             this.BtnUpAComm.MouseHover += new System.EventHandler(this.BtnUpAComm_MouseHover);
             this.Controls.Add(this.BtnUpAComm);
@@ -476,14 +476,14 @@ namespace ABM_6.Forms.Invoice
             this.rdgeneomm.Name = "rdgeneomm";
             this.rdgeneomm.Location = new System.Drawing.Point(802, 244);
             this.rdgeneomm.Size = new System.Drawing.Size(190, 22);
-            this.rdgeneomm.Text = "rdgeneomm";
+            this.rdgeneomm.Text = "Generated Comm";
             this.rdgeneomm.Click += new System.EventHandler(this.rdgeneomm_Click);
             this.Controls.Add(this.rdgeneomm);
             // rdwogeneomm
             this.rdwogeneomm.Name = "rdwogeneomm";
             this.rdwogeneomm.Location = new System.Drawing.Point(1000, 244);
             this.rdwogeneomm.Size = new System.Drawing.Size(190, 22);
-            this.rdwogeneomm.Text = "rdwogeneomm";
+            this.rdwogeneomm.Text = "WithOut GenComm";
             this.rdwogeneomm.CheckedChanged += new System.EventHandler(this.rdwogeneomm_CheckedChanged);
             this.rdwogeneomm.Click += new System.EventHandler(this.rdwogeneomm_Click);
             this.Controls.Add(this.rdwogeneomm);
@@ -491,7 +491,7 @@ namespace ABM_6.Forms.Invoice
             this.rdall.Name = "rdall";
             this.rdall.Location = new System.Drawing.Point(10, 270);
             this.rdall.Size = new System.Drawing.Size(190, 22);
-            this.rdall.Text = "rdall";
+            this.rdall.Text = "&ALL";
             this.rdall.Click += new System.EventHandler(this.rdall_Click);
             this.Controls.Add(this.rdall);
             // txtSerch
@@ -551,13 +551,13 @@ namespace ABM_6.Forms.Invoice
             this.ChkWithAddress.Name = "ChkWithAddress";
             this.ChkWithAddress.Location = new System.Drawing.Point(604, 296);
             this.ChkWithAddress.Size = new System.Drawing.Size(190, 22);
-            this.ChkWithAddress.Text = "ChkWithAddress";
+            this.ChkWithAddress.Text = "With Address";
             this.Controls.Add(this.ChkWithAddress);
             // groupBox1
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Location = new System.Drawing.Point(802, 296);
             this.groupBox1.Size = new System.Drawing.Size(190, 22);
-            this.groupBox1.Text = "groupBox1";
+            this.groupBox1.Text = " ";
             this.groupBox1.Enter += new System.EventHandler(this.groupBox1_Enter);
             this.Controls.Add(this.groupBox1);
             // txtBaleNo
@@ -587,7 +587,7 @@ namespace ABM_6.Forms.Invoice
             this.checkBox1.Name = "checkBox1";
             this.checkBox1.Location = new System.Drawing.Point(604, 322);
             this.checkBox1.Size = new System.Drawing.Size(190, 22);
-            this.checkBox1.Text = "checkBox1";
+            this.checkBox1.Text = "Period";
             this.checkBox1.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
             this.Controls.Add(this.checkBox1);
             // amPeriod

@@ -359,7 +359,7 @@ namespace ABM_6.Forms.Invoice
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Location = new System.Drawing.Point(10, 192);
             this.groupBox1.Size = new System.Drawing.Size(190, 22);
-            this.groupBox1.Text = "groupBox1";
+            this.groupBox1.Text = " ";
             this.groupBox1.Enter += new System.EventHandler(this.groupBox1_Enter);
             this.Controls.Add(this.groupBox1);
             // txtTrnasBaleNo
@@ -588,7 +588,7 @@ namespace ABM_6.Forms.Invoice
             this.ChkWithAddress.Name = "ChkWithAddress";
             this.ChkWithAddress.Location = new System.Drawing.Point(604, 348);
             this.ChkWithAddress.Size = new System.Drawing.Size(190, 22);
-            this.ChkWithAddress.Text = "ChkWithAddress";
+            this.ChkWithAddress.Text = "With Address";
             this.Controls.Add(this.ChkWithAddress);
             // amisysItemListGrid1
             this.amisysItemListGrid1.Name = "amisysItemListGrid1";
@@ -609,19 +609,19 @@ namespace ABM_6.Forms.Invoice
             this.label38.Name = "label38";
             this.label38.Location = new System.Drawing.Point(514, 374);
             this.label38.Size = new System.Drawing.Size(160, 22);
-            this.label38.Text = "label38";
+            this.label38.Text = "Design";
             this.Controls.Add(this.label38);
             // lblDesign
             this.lblDesign.Name = "lblDesign";
             this.lblDesign.Location = new System.Drawing.Point(682, 374);
             this.lblDesign.Size = new System.Drawing.Size(160, 22);
-            this.lblDesign.Text = "lblDesign";
+            this.lblDesign.Text = "Design";
             this.Controls.Add(this.lblDesign);
             // lblGodown
             this.lblGodown.Name = "lblGodown";
             this.lblGodown.Location = new System.Drawing.Point(850, 374);
             this.lblGodown.Size = new System.Drawing.Size(160, 22);
-            this.lblGodown.Text = "lblGodown";
+            this.lblGodown.Text = "Design";
             this.Controls.Add(this.lblGodown);
             // txtDesign
             this.txtDesign.Name = "txtDesign";
@@ -652,6 +652,14 @@ namespace ABM_6.Forms.Invoice
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmInvoiceDressNew_KeyDown);
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.frmInvoiceDressNew_KeyPress);
             this.Load += new System.EventHandler(this.frmInvoiceDressNew_Load);
+            this.alstAgent.ShowList += this.alstAgent_ShowList;
+            this.alstcustomerNew.ShowList += this.alstcustomerNew_ShowList;
+            this.alstcustomerNew.SelIndexChanged += this.alstcustomerNew_SelIndexChanged;
+            this.alstItem.ShowList += this.alstItem_ShowList;
+            this.alstItem.SelIndexChanged += this.alstItem_SelIndexChanged;
+            this.alstHaste.ShowList += this.alstHaste_ShowList;
+            this.alstAgent.SelIndexChanged += this.alstAgent_SelIndexChanged;
+            this.alstHaste.SelIndexChanged += this.alstHaste_SelIndexChanged;
             this.ResumeLayout(false);
         }
     }

@@ -355,7 +355,7 @@ namespace ABM_6.Forms.Invoice
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Location = new System.Drawing.Point(10, 192);
             this.groupBox1.Size = new System.Drawing.Size(190, 22);
-            this.groupBox1.Text = "groupBox1";
+            this.groupBox1.Text = " ";
             this.groupBox1.Enter += new System.EventHandler(this.groupBox1_Enter);
             this.Controls.Add(this.groupBox1);
             // txtTrnasBaleNo
@@ -590,7 +590,7 @@ namespace ABM_6.Forms.Invoice
             this.ChkWithAddress.Name = "ChkWithAddress";
             this.ChkWithAddress.Location = new System.Drawing.Point(604, 348);
             this.ChkWithAddress.Size = new System.Drawing.Size(190, 22);
-            this.ChkWithAddress.Text = "ChkWithAddress";
+            this.ChkWithAddress.Text = "With Address";
             this.Controls.Add(this.ChkWithAddress);
             // btnOrder
             this.btnOrder.Name = "btnOrder";
@@ -628,6 +628,14 @@ namespace ABM_6.Forms.Invoice
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmInvoiceDressOrderNew_KeyDown);
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.frmInvoiceDressOrderNew_KeyPress);
             this.Load += new System.EventHandler(this.frmInvoiceDressOrderNew_Load);
+            this.alstItem.ShowList += this.alstItem_ShowList;
+            this.alstItem.SelIndexChanged += this.alstItem_SelIndexChanged;
+            this.alstHaste.ShowList += this.alstHaste_ShowList;
+            this.alstAgent.SelIndexChanged += this.alstAgent_SelIndexChanged;
+            this.alstHaste.SelIndexChanged += this.alstHaste_SelIndexChanged;
+            this.alstcustomerNew.ShowList += this.alstcustomerNew_ShowList;
+            this.alstcustomerNew.SelIndexChanged += this.alstcustomerNew_SelIndexChanged;
+            this.alstAgent.ShowList += this.alstAgent_ShowList;
             this.ResumeLayout(false);
         }
     }

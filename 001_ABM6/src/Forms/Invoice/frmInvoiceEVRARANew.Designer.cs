@@ -371,7 +371,7 @@ namespace ABM_6.Forms.Invoice
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Location = new System.Drawing.Point(208, 192);
             this.groupBox1.Size = new System.Drawing.Size(190, 22);
-            this.groupBox1.Text = "groupBox1";
+            this.groupBox1.Text = " ";
             this.groupBox1.Enter += new System.EventHandler(this.groupBox1_Enter);
             this.Controls.Add(this.groupBox1);
             // txtRemarks2
@@ -627,13 +627,13 @@ namespace ABM_6.Forms.Invoice
             this.ChkWithAddress.Name = "ChkWithAddress";
             this.ChkWithAddress.Location = new System.Drawing.Point(10, 374);
             this.ChkWithAddress.Size = new System.Drawing.Size(190, 22);
-            this.ChkWithAddress.Text = "ChkWithAddress";
+            this.ChkWithAddress.Text = "With Address";
             this.Controls.Add(this.ChkWithAddress);
             // groupBox2
             this.groupBox2.Name = "groupBox2";
             this.groupBox2.Location = new System.Drawing.Point(208, 374);
             this.groupBox2.Size = new System.Drawing.Size(190, 22);
-            this.groupBox2.Text = "groupBox2";
+            this.groupBox2.Text = " ";
             this.groupBox2.Enter += new System.EventHandler(this.groupBox2_Enter);
             this.Controls.Add(this.groupBox2);
             // chkWithOutrate

@@ -90,7 +90,7 @@ namespace ABM_6.Forms.Invoice
             this.ChkWithAddress.Name = "ChkWithAddress";
             this.ChkWithAddress.Location = new System.Drawing.Point(10, 10);
             this.ChkWithAddress.Size = new System.Drawing.Size(190, 22);
-            this.ChkWithAddress.Text = "ChkWithAddress";
+            this.ChkWithAddress.Text = "With Address";
             this.Controls.Add(this.ChkWithAddress);
             // CmbUser
             this.CmbUser.Name = "CmbUser";

@@ -218,7 +218,7 @@ namespace ABM_6.Forms.Invoice
             this.groupBox2.Name = "groupBox2";
             this.groupBox2.Location = new System.Drawing.Point(802, 36);
             this.groupBox2.Size = new System.Drawing.Size(190, 22);
-            this.groupBox2.Text = "groupBox2";
+            this.groupBox2.Text = " ";
             this.groupBox2.Enter += new System.EventHandler(this.groupBox2_Enter);
             this.Controls.Add(this.groupBox2);
             // txtRemarks
@@ -469,7 +469,7 @@ namespace ABM_6.Forms.Invoice
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Location = new System.Drawing.Point(604, 218);
             this.groupBox1.Size = new System.Drawing.Size(190, 22);
-            this.groupBox1.Text = "groupBox1";
+            this.groupBox1.Text = " ";
             this.groupBox1.Enter += new System.EventHandler(this.groupBox1_Enter);
             this.Controls.Add(this.groupBox1);
             // txtTrnasBaleNo

@@ -89,7 +89,7 @@ namespace ABM_6.Forms.Invoice
             this.BtnUpAComm.Name = "BtnUpAComm";
             this.BtnUpAComm.Location = new System.Drawing.Point(10, 10);
             this.BtnUpAComm.Size = new System.Drawing.Size(190, 22);
-            this.BtnUpAComm.Text = "BtnUpAComm";
+            this.BtnUpAComm.Text = "&U.Comm";
             this.BtnUpAComm.Click += new System.EventHandler(this.BtnUpAComm_Click);
             this.BtnUpAComm.MouseHover += new System.EventHandler(this.BtnUpAComm_MouseHover);
             this.Controls.Add(this.BtnUpAComm);
@@ -97,7 +97,7 @@ namespace ABM_6.Forms.Invoice
             this.ChkWithAddress.Name = "ChkWithAddress";
             this.ChkWithAddress.Location = new System.Drawing.Point(208, 10);
             this.ChkWithAddress.Size = new System.Drawing.Size(190, 22);
-            this.ChkWithAddress.Text = "ChkWithAddress";
+            this.ChkWithAddress.Text = "With Address";
             this.Controls.Add(this.ChkWithAddress);
             // CmbUser
             this.CmbUser.Name = "CmbUser";

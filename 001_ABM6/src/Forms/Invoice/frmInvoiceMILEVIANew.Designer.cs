@@ -334,6 +334,9 @@ namespace ABM_6.Forms.Invoice
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmInvoiceMILEVIANew_FormClosed);
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.frmInvoiceMILEVIANew_KeyPress);
             this.Load += new System.EventHandler(this.frmInvoiceMILEVIANew_Load);
+            this.alstCustomer.ShowList += this.alstCustomer_ShowList;
+            this.alstAgent.ShowList += this.alstAgent_ShowList;
+            this.alstDesign.ShowList += this.alstDesign_ShowList;
             this.ResumeLayout(false);
         }
     }

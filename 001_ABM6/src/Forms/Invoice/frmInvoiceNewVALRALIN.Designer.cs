@@ -667,6 +667,8 @@ namespace ABM_6.Forms.Invoice
             this.txtNetPer.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtNetPer_KeyPress);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmInvoiceNewVALRALIN_FormClosed);
             // frmInvoiceNewVALRALIN
+            // Scrolls to the Save row and totals that lie below the main window's foot.
+            this.AutoScroll = true;
             this.ClientSize = new System.Drawing.Size(1010, 730);
             this.KeyPreview = true;
             this.Name = "frmInvoiceNewVALRALIN";

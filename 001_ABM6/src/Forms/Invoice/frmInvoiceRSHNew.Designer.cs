@@ -153,7 +153,7 @@ namespace ABM_6.Forms.Invoice
             this.groupBox2.Name = "groupBox2";
             this.groupBox2.Location = new System.Drawing.Point(604, 36);
             this.groupBox2.Size = new System.Drawing.Size(190, 22);
-            this.groupBox2.Text = "groupBox2";
+            this.groupBox2.Text = " ";
             this.groupBox2.Enter += new System.EventHandler(this.groupBox2_Enter);
             this.Controls.Add(this.groupBox2);
             // txtRemarks
@@ -331,7 +331,7 @@ namespace ABM_6.Forms.Invoice
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Location = new System.Drawing.Point(604, 166);
             this.groupBox1.Size = new System.Drawing.Size(190, 22);
-            this.groupBox1.Text = "groupBox1";
+            this.groupBox1.Text = " ";
             this.groupBox1.Enter += new System.EventHandler(this.groupBox1_Enter);
             this.Controls.Add(this.groupBox1);
             // label25
@@ -614,6 +614,14 @@ namespace ABM_6.Forms.Invoice
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmInvoiceRSHNew_FormClosed);
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.frmInvoiceRSHNew_KeyPress);
             this.Load += new System.EventHandler(this.frmInvoiceRSHNew_Load);
+            this.alstcustomerNew.SelIndexChanged += this.alstcustomerNew_SelIndexChanged;
+            this.alstAgent.ShowList += this.alstAgent_ShowList;
+            this.alstItem.ShowList += this.alstItem_ShowList;
+            this.alstItem.SelIndexChanged += this.alstItem_SelIndexChanged;
+            this.alstAgent.SelIndexChanged += this.alstAgent_SelIndexChanged;
+            this.alstQuality.ShowList += this.alstQuality_ShowList;
+            this.alstQuality.SelIndexChanged += this.alstQuality_SelIndexChanged;
+            this.alstcustomerNew.ShowList += this.alstcustomerNew_ShowList;
             this.ResumeLayout(false);
         }
     }

@@ -107,6 +107,7 @@ namespace ABM_6.Forms.Invoice
             this.btnCancel.Location = new System.Drawing.Point(150, 10);
             this.btnCancel.Size = new System.Drawing.Size(130, 24);
             this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Text = "&Cancel";
             this.btnCancel.TabIndex = 1;
             // 
             // btnSave
@@ -114,6 +115,7 @@ namespace ABM_6.Forms.Invoice
             this.btnSave.Location = new System.Drawing.Point(290, 10);
             this.btnSave.Size = new System.Drawing.Size(130, 24);
             this.btnSave.Name = "btnSave";
+            this.btnSave.Text = "&Save";
             this.btnSave.TabIndex = 2;
             // 
             // txtid
@@ -135,6 +137,7 @@ namespace ABM_6.Forms.Invoice
             this.lblHeader.Location = new System.Drawing.Point(710, 10);
             this.lblHeader.Size = new System.Drawing.Size(130, 24);
             this.lblHeader.Name = "lblHeader";
+            this.lblHeader.Text = "INVOICE SELRELIA";
             this.lblHeader.TabIndex = 5;
             // 
             // txtTranRemarks
@@ -145,6 +148,7 @@ namespace ABM_6.Forms.Invoice
             this.label17.Location = new System.Drawing.Point(10, 40);
             this.label17.Size = new System.Drawing.Size(130, 24);
             this.label17.Name = "label17";
+            this.label17.Text = "&5 City :";
             this.label17.TabIndex = 7;
             // 
             // txtCity
@@ -256,6 +260,7 @@ namespace ABM_6.Forms.Invoice
             this.label11.Location = new System.Drawing.Point(290, 100);
             this.label11.Size = new System.Drawing.Size(130, 24);
             this.label11.Name = "label11";
+            this.label11.Text = "Transport :";
             this.label11.TabIndex = 24;
             // 
             // label10
@@ -263,6 +268,7 @@ namespace ABM_6.Forms.Invoice
             this.label10.Location = new System.Drawing.Point(430, 100);
             this.label10.Size = new System.Drawing.Size(130, 24);
             this.label10.Name = "label10";
+            this.label10.Text = "Purchase Inv No:";
             this.label10.TabIndex = 25;
             // 
             // label9
@@ -270,6 +276,7 @@ namespace ABM_6.Forms.Invoice
             this.label9.Location = new System.Drawing.Point(570, 100);
             this.label9.Size = new System.Drawing.Size(130, 24);
             this.label9.Name = "label9";
+            this.label9.Text = "Remarks:";
             this.label9.TabIndex = 26;
             // 
             // label8
@@ -277,6 +284,7 @@ namespace ABM_6.Forms.Invoice
             this.label8.Location = new System.Drawing.Point(710, 100);
             this.label8.Size = new System.Drawing.Size(130, 24);
             this.label8.Name = "label8";
+            this.label8.Text = "&Agent:";
             this.label8.TabIndex = 27;
             // 
             // label7
@@ -284,6 +292,7 @@ namespace ABM_6.Forms.Invoice
             this.label7.Location = new System.Drawing.Point(850, 100);
             this.label7.Size = new System.Drawing.Size(130, 24);
             this.label7.Name = "label7";
+            this.label7.Text = "DiscAmt";
             this.label7.TabIndex = 28;
             // 
             // label6
@@ -291,6 +300,7 @@ namespace ABM_6.Forms.Invoice
             this.label6.Location = new System.Drawing.Point(10, 130);
             this.label6.Size = new System.Drawing.Size(130, 24);
             this.label6.Name = "label6";
+            this.label6.Text = "Date:";
             this.label6.TabIndex = 29;
             // 
             // label5
@@ -298,6 +308,7 @@ namespace ABM_6.Forms.Invoice
             this.label5.Location = new System.Drawing.Point(150, 130);
             this.label5.Size = new System.Drawing.Size(130, 24);
             this.label5.Name = "label5";
+            this.label5.Text = "Date:";
             this.label5.TabIndex = 30;
             // 
             // label4
@@ -305,6 +316,7 @@ namespace ABM_6.Forms.Invoice
             this.label4.Location = new System.Drawing.Point(290, 130);
             this.label4.Size = new System.Drawing.Size(130, 24);
             this.label4.Name = "label4";
+            this.label4.Text = "Entry No :";
             this.label4.TabIndex = 31;
             // 
             // label3
@@ -312,6 +324,7 @@ namespace ABM_6.Forms.Invoice
             this.label3.Location = new System.Drawing.Point(430, 130);
             this.label3.Size = new System.Drawing.Size(130, 24);
             this.label3.Name = "label3";
+            this.label3.Text = "Challan No:";
             this.label3.TabIndex = 32;
             // 
             // label2
@@ -319,6 +332,7 @@ namespace ABM_6.Forms.Invoice
             this.label2.Location = new System.Drawing.Point(570, 130);
             this.label2.Size = new System.Drawing.Size(130, 24);
             this.label2.Name = "label2";
+            this.label2.Text = "&LR No:";
             this.label2.TabIndex = 33;
             // 
             // label1
@@ -326,6 +340,7 @@ namespace ABM_6.Forms.Invoice
             this.label1.Location = new System.Drawing.Point(710, 130);
             this.label1.Size = new System.Drawing.Size(130, 24);
             this.label1.Name = "label1";
+            this.label1.Text = "Supplier Name:";
             this.label1.TabIndex = 34;
             // 
             // pnlFooter
@@ -354,6 +369,7 @@ namespace ABM_6.Forms.Invoice
             this.label19.Location = new System.Drawing.Point(290, 160);
             this.label19.Size = new System.Drawing.Size(130, 24);
             this.label19.Name = "label19";
+            this.label19.Text = "Bale No :";
             this.label19.TabIndex = 38;
             // 
             // txtBaleNo
@@ -368,6 +384,7 @@ namespace ABM_6.Forms.Invoice
             this.label18.Location = new System.Drawing.Point(570, 160);
             this.label18.Size = new System.Drawing.Size(130, 24);
             this.label18.Name = "label18";
+            this.label18.Text = "Order No:";
             this.label18.TabIndex = 40;
             // 
             // label21
@@ -375,6 +392,7 @@ namespace ABM_6.Forms.Invoice
             this.label21.Location = new System.Drawing.Point(710, 160);
             this.label21.Size = new System.Drawing.Size(130, 24);
             this.label21.Name = "label21";
+            this.label21.Text = "Hast.Nos (Fab/Emb)";
             this.label21.TabIndex = 41;
             // 
             // btnDeliveryAt
@@ -385,6 +403,7 @@ namespace ABM_6.Forms.Invoice
             this.btnTransport.Location = new System.Drawing.Point(10, 190);
             this.btnTransport.Size = new System.Drawing.Size(130, 24);
             this.btnTransport.Name = "btnTransport";
+            this.btnTransport.Text = "&Transport";
             this.btnTransport.TabIndex = 43;
             // 
             // txtDeliveryAt
@@ -406,6 +425,7 @@ namespace ABM_6.Forms.Invoice
             this.chkPrintPreview.Location = new System.Drawing.Point(430, 190);
             this.chkPrintPreview.Size = new System.Drawing.Size(130, 24);
             this.chkPrintPreview.Name = "chkPrintPreview";
+            this.chkPrintPreview.Text = "Print Preview";
             this.chkPrintPreview.TabIndex = 46;
             // 
             // label23
@@ -430,6 +450,7 @@ namespace ABM_6.Forms.Invoice
             this.label24.Location = new System.Drawing.Point(10, 220);
             this.label24.Size = new System.Drawing.Size(130, 24);
             this.label24.Name = "label24";
+            this.label24.Text = "Cash/Credit:";
             this.label24.TabIndex = 50;
             // 
             // cmbCashCredit
@@ -469,6 +490,7 @@ namespace ABM_6.Forms.Invoice
             this.label16.Location = new System.Drawing.Point(290, 250);
             this.label16.Size = new System.Drawing.Size(130, 24);
             this.label16.Name = "label16";
+            this.label16.Text = "Pcs";
             this.label16.TabIndex = 59;
             // 
             // txtPcs
@@ -483,6 +505,7 @@ namespace ABM_6.Forms.Invoice
             this.label15.Location = new System.Drawing.Point(570, 250);
             this.label15.Size = new System.Drawing.Size(130, 24);
             this.label15.Name = "label15";
+            this.label15.Text = "Cut";
             this.label15.TabIndex = 61;
             // 
             // label22
@@ -490,6 +513,7 @@ namespace ABM_6.Forms.Invoice
             this.label22.Location = new System.Drawing.Point(710, 250);
             this.label22.Size = new System.Drawing.Size(130, 24);
             this.label22.Name = "label22";
+            this.label22.Text = "Cut";
             this.label22.TabIndex = 62;
             // 
             // lblDesign
@@ -500,6 +524,7 @@ namespace ABM_6.Forms.Invoice
             this.label12.Location = new System.Drawing.Point(10, 280);
             this.label12.Size = new System.Drawing.Size(130, 24);
             this.label12.Name = "label12";
+            this.label12.Text = "Rate";
             this.label12.TabIndex = 64;
             // 
             // btnAdd
@@ -507,6 +532,7 @@ namespace ABM_6.Forms.Invoice
             this.btnAdd.Location = new System.Drawing.Point(150, 280);
             this.btnAdd.Size = new System.Drawing.Size(130, 24);
             this.btnAdd.Name = "btnAdd";
+            this.btnAdd.Text = "&Add";
             this.btnAdd.TabIndex = 65;
             // 
             // txtItemRemarks
@@ -528,6 +554,7 @@ namespace ABM_6.Forms.Invoice
             this.label14.Location = new System.Drawing.Point(570, 280);
             this.label14.Size = new System.Drawing.Size(130, 24);
             this.label14.Name = "label14";
+            this.label14.Text = "Due Days    (Option Option Option Option)";
             this.label14.TabIndex = 68;
             // 
             // txtpymtdays
@@ -542,6 +569,7 @@ namespace ABM_6.Forms.Invoice
             this.label13.Location = new System.Drawing.Point(850, 280);
             this.label13.Size = new System.Drawing.Size(130, 24);
             this.label13.Name = "label13";
+            this.label13.Text = "PymtDays:";
             this.label13.TabIndex = 70;
             // 
             // txtCustClosing
@@ -556,6 +584,7 @@ namespace ABM_6.Forms.Invoice
             this.label20.Location = new System.Drawing.Point(150, 310);
             this.label20.Size = new System.Drawing.Size(130, 24);
             this.label20.Name = "label20";
+            this.label20.Text = "Type";
             this.label20.TabIndex = 72;
             // 
             // cmbratelist
@@ -576,6 +605,7 @@ namespace ABM_6.Forms.Invoice
             this.label27.Location = new System.Drawing.Point(710, 310);
             this.label27.Size = new System.Drawing.Size(130, 24);
             this.label27.Name = "label27";
+            this.label27.Text = "Account ";
             this.label27.TabIndex = 76;
             // 
             // alstcustomerNew
@@ -600,6 +630,7 @@ namespace ABM_6.Forms.Invoice
             this.lblRcvd.Location = new System.Drawing.Point(290, 340);
             this.lblRcvd.Size = new System.Drawing.Size(130, 24);
             this.lblRcvd.Name = "lblRcvd";
+            this.lblRcvd.Text = "Rcvd Amt";
             this.lblRcvd.TabIndex = 80;
             // 
             // txtRcvdAmt
@@ -634,6 +665,7 @@ namespace ABM_6.Forms.Invoice
             this.label28.Location = new System.Drawing.Point(150, 370);
             this.label28.Size = new System.Drawing.Size(130, 24);
             this.label28.Name = "label28";
+            this.label28.Text = "&4 Agent :";
             this.label28.TabIndex = 86;
             // 
             // label29
@@ -641,6 +673,7 @@ namespace ABM_6.Forms.Invoice
             this.label29.Location = new System.Drawing.Point(290, 370);
             this.label29.Size = new System.Drawing.Size(130, 24);
             this.label29.Name = "label29";
+            this.label29.Text = "&4 Agent :";
             this.label29.TabIndex = 87;
             // 
             // label30
@@ -860,8 +893,11 @@ namespace ABM_6.Forms.Invoice
             this.gbWork.Controls.Add(this.label31);
             this.gbWork.Controls.Add(this.label32);
             this.Name = "frmInvoiceSELRELIANew";
-            this.Text = "frmInvoiceSELRELIANew";
+            this.Text = "Invoice SELRELIA";
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
+            this.alstItem.ShowList += this.alstItem_ShowList;
+            this.alstItem.SelIndexChanged += this.alstItem_SelIndexChanged;
+            this.FormClosed += this.frmInvoiceSELRELIANew_FormClosed;
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -262,13 +262,13 @@ namespace ABM_6.Forms.Invoice
             this.optWithoutAdd.Name = "optWithoutAdd";
             this.optWithoutAdd.Location = new System.Drawing.Point(406, 114);
             this.optWithoutAdd.Size = new System.Drawing.Size(190, 22);
-            this.optWithoutAdd.Text = "optWithoutAdd";
+            this.optWithoutAdd.Text = "&Without Address";
             this.Controls.Add(this.optWithoutAdd);
             // OptWithAddress
             this.OptWithAddress.Name = "OptWithAddress";
             this.OptWithAddress.Location = new System.Drawing.Point(604, 114);
             this.OptWithAddress.Size = new System.Drawing.Size(190, 22);
-            this.OptWithAddress.Text = "OptWithAddress";
+            this.OptWithAddress.Text = "With &Address";
             this.Controls.Add(this.OptWithAddress);
             // btnCancel
             this.btnCancel.Name = "btnCancel";
@@ -469,7 +469,7 @@ namespace ABM_6.Forms.Invoice
             this.BtnUpAComm.Name = "BtnUpAComm";
             this.BtnUpAComm.Location = new System.Drawing.Point(802, 244);
             this.BtnUpAComm.Size = new System.Drawing.Size(190, 22);
-            this.BtnUpAComm.Text = "BtnUpAComm";
+            this.BtnUpAComm.Text = "&U.Comm";
             this.BtnUpAComm.Click += new System.EventHandler(this.BtnUpAComm_Click);
             this.BtnUpAComm.MouseHover += new System.EventHandler(this.BtnUpAComm_MouseHover);
             this.Controls.Add(this.BtnUpAComm);
@@ -490,21 +490,21 @@ namespace ABM_6.Forms.Invoice
             this.rdgeneomm.Name = "rdgeneomm";
             this.rdgeneomm.Location = new System.Drawing.Point(208, 270);
             this.rdgeneomm.Size = new System.Drawing.Size(190, 22);
-            this.rdgeneomm.Text = "rdgeneomm";
+            this.rdgeneomm.Text = "Generated Comm";
             this.rdgeneomm.Click += new System.EventHandler(this.rdgeneomm_Click);
             this.Controls.Add(this.rdgeneomm);
             // rdwogeneomm
             this.rdwogeneomm.Name = "rdwogeneomm";
             this.rdwogeneomm.Location = new System.Drawing.Point(406, 270);
             this.rdwogeneomm.Size = new System.Drawing.Size(190, 22);
-            this.rdwogeneomm.Text = "rdwogeneomm";
+            this.rdwogeneomm.Text = "WithOut GenComm";
             this.rdwogeneomm.Click += new System.EventHandler(this.rdwogeneomm_Click);
             this.Controls.Add(this.rdwogeneomm);
             // rdall
             this.rdall.Name = "rdall";
             this.rdall.Location = new System.Drawing.Point(604, 270);
             this.rdall.Size = new System.Drawing.Size(190, 22);
-            this.rdall.Text = "rdall";
+            this.rdall.Text = "&ALL";
             this.rdall.Click += new System.EventHandler(this.rdall_Click);
             this.Controls.Add(this.rdall);
             // txtSerch
@@ -590,7 +590,7 @@ namespace ABM_6.Forms.Invoice
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Location = new System.Drawing.Point(802, 322);
             this.groupBox1.Size = new System.Drawing.Size(190, 22);
-            this.groupBox1.Text = "groupBox1";
+            this.groupBox1.Text = " ";
             this.Controls.Add(this.groupBox1);
             // label15
             this.label15.Name = "label15";
@@ -623,6 +623,10 @@ namespace ABM_6.Forms.Invoice
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmInvoiceVATMtrsList_FormClosed);
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.frmInvoiceVATMtrsList_KeyPress);
             this.Load += new System.EventHandler(this.frmInvoiceVATMtrsList_Load);
+            this.alstFilter.ShowList += this.alstFilter_ShowList;
+            this.alstFilter.SelIndexChanged += this.alstFilter_SelIndexChanged;
+            this.alstagent.SelIndexChanged += this.alstagent_SelIndexChanged;
+            this.alstagent.ShowList += this.alstagent_ShowList;
             this.ResumeLayout(false);
         }
     }

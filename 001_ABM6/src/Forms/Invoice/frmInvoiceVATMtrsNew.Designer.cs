@@ -101,6 +101,7 @@ namespace ABM_6.Forms.Invoice
             this.btnCancel.Location = new System.Drawing.Point(150, 10);
             this.btnCancel.Size = new System.Drawing.Size(130, 24);
             this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Text = "&Cancel";
             this.btnCancel.TabIndex = 1;
             // 
             // btnSave
@@ -108,6 +109,7 @@ namespace ABM_6.Forms.Invoice
             this.btnSave.Location = new System.Drawing.Point(290, 10);
             this.btnSave.Size = new System.Drawing.Size(130, 24);
             this.btnSave.Name = "btnSave";
+            this.btnSave.Text = "&Save";
             this.btnSave.TabIndex = 2;
             // 
             // txtid
@@ -129,6 +131,7 @@ namespace ABM_6.Forms.Invoice
             this.lblHeader.Location = new System.Drawing.Point(710, 10);
             this.lblHeader.Size = new System.Drawing.Size(130, 24);
             this.lblHeader.Name = "lblHeader";
+            this.lblHeader.Text = "INVOICE VAT MTRS";
             this.lblHeader.TabIndex = 5;
             // 
             // txtTranRemarks
@@ -139,6 +142,7 @@ namespace ABM_6.Forms.Invoice
             this.label17.Location = new System.Drawing.Point(10, 40);
             this.label17.Size = new System.Drawing.Size(130, 24);
             this.label17.Name = "label17";
+            this.label17.Text = "&5 City :";
             this.label17.TabIndex = 7;
             // 
             // txtCity
@@ -250,6 +254,7 @@ namespace ABM_6.Forms.Invoice
             this.label11.Location = new System.Drawing.Point(290, 100);
             this.label11.Size = new System.Drawing.Size(130, 24);
             this.label11.Name = "label11";
+            this.label11.Text = "Agent";
             this.label11.TabIndex = 24;
             // 
             // label10
@@ -257,6 +262,7 @@ namespace ABM_6.Forms.Invoice
             this.label10.Location = new System.Drawing.Point(430, 100);
             this.label10.Size = new System.Drawing.Size(130, 24);
             this.label10.Name = "label10";
+            this.label10.Text = "Qty.";
             this.label10.TabIndex = 25;
             // 
             // label9
@@ -264,6 +270,7 @@ namespace ABM_6.Forms.Invoice
             this.label9.Location = new System.Drawing.Point(570, 100);
             this.label9.Size = new System.Drawing.Size(130, 24);
             this.label9.Name = "label9";
+            this.label9.Text = "Supplier(F3)";
             this.label9.TabIndex = 26;
             // 
             // label8
@@ -271,6 +278,7 @@ namespace ABM_6.Forms.Invoice
             this.label8.Location = new System.Drawing.Point(710, 100);
             this.label8.Size = new System.Drawing.Size(130, 24);
             this.label8.Name = "label8";
+            this.label8.Text = "Remarks :";
             this.label8.TabIndex = 27;
             // 
             // label7
@@ -278,6 +286,7 @@ namespace ABM_6.Forms.Invoice
             this.label7.Location = new System.Drawing.Point(850, 100);
             this.label7.Size = new System.Drawing.Size(130, 24);
             this.label7.Name = "label7";
+            this.label7.Text = "Pur. Type";
             this.label7.TabIndex = 28;
             // 
             // label6
@@ -285,6 +294,7 @@ namespace ABM_6.Forms.Invoice
             this.label6.Location = new System.Drawing.Point(10, 130);
             this.label6.Size = new System.Drawing.Size(130, 24);
             this.label6.Name = "label6";
+            this.label6.Text = "LR : ";
             this.label6.TabIndex = 29;
             // 
             // label5
@@ -292,6 +302,7 @@ namespace ABM_6.Forms.Invoice
             this.label5.Location = new System.Drawing.Point(150, 130);
             this.label5.Size = new System.Drawing.Size(130, 24);
             this.label5.Name = "label5";
+            this.label5.Text = "Chal No. :";
             this.label5.TabIndex = 30;
             // 
             // label4
@@ -299,6 +310,7 @@ namespace ABM_6.Forms.Invoice
             this.label4.Location = new System.Drawing.Point(290, 130);
             this.label4.Size = new System.Drawing.Size(130, 24);
             this.label4.Name = "label4";
+            this.label4.Text = "Inv. No. : ";
             this.label4.TabIndex = 31;
             // 
             // label3
@@ -306,6 +318,7 @@ namespace ABM_6.Forms.Invoice
             this.label3.Location = new System.Drawing.Point(430, 130);
             this.label3.Size = new System.Drawing.Size(130, 24);
             this.label3.Name = "label3";
+            this.label3.Text = "Date";
             this.label3.TabIndex = 32;
             // 
             // label2
@@ -313,6 +326,7 @@ namespace ABM_6.Forms.Invoice
             this.label2.Location = new System.Drawing.Point(570, 130);
             this.label2.Size = new System.Drawing.Size(130, 24);
             this.label2.Name = "label2";
+            this.label2.Text = "S ";
             this.label2.TabIndex = 33;
             // 
             // label1
@@ -320,6 +334,7 @@ namespace ABM_6.Forms.Invoice
             this.label1.Location = new System.Drawing.Point(710, 130);
             this.label1.Size = new System.Drawing.Size(130, 24);
             this.label1.Name = "label1";
+            this.label1.Text = "Os.";
             this.label1.TabIndex = 34;
             // 
             // pnlFooter
@@ -348,6 +363,7 @@ namespace ABM_6.Forms.Invoice
             this.label19.Location = new System.Drawing.Point(290, 160);
             this.label19.Size = new System.Drawing.Size(130, 24);
             this.label19.Name = "label19";
+            this.label19.Text = "Bale No :";
             this.label19.TabIndex = 38;
             // 
             // txtBaleNo
@@ -362,6 +378,7 @@ namespace ABM_6.Forms.Invoice
             this.label18.Location = new System.Drawing.Point(570, 160);
             this.label18.Size = new System.Drawing.Size(130, 24);
             this.label18.Name = "label18";
+            this.label18.Text = "Days";
             this.label18.TabIndex = 40;
             // 
             // label21
@@ -369,6 +386,7 @@ namespace ABM_6.Forms.Invoice
             this.label21.Location = new System.Drawing.Point(710, 160);
             this.label21.Size = new System.Drawing.Size(130, 24);
             this.label21.Name = "label21";
+            this.label21.Text = "Hast.Nos (Fab/Emb)";
             this.label21.TabIndex = 41;
             // 
             // btnDeliveryAt
@@ -379,6 +397,7 @@ namespace ABM_6.Forms.Invoice
             this.btnTransport.Location = new System.Drawing.Point(10, 190);
             this.btnTransport.Size = new System.Drawing.Size(130, 24);
             this.btnTransport.Name = "btnTransport";
+            this.btnTransport.Text = "&Transport";
             this.btnTransport.TabIndex = 43;
             // 
             // txtDeliveryAt
@@ -400,6 +419,7 @@ namespace ABM_6.Forms.Invoice
             this.chkPrintPreview.Location = new System.Drawing.Point(430, 190);
             this.chkPrintPreview.Size = new System.Drawing.Size(130, 24);
             this.chkPrintPreview.Name = "chkPrintPreview";
+            this.chkPrintPreview.Text = "Print Preview";
             this.chkPrintPreview.TabIndex = 46;
             // 
             // label23
@@ -424,6 +444,7 @@ namespace ABM_6.Forms.Invoice
             this.label24.Location = new System.Drawing.Point(10, 220);
             this.label24.Size = new System.Drawing.Size(130, 24);
             this.label24.Name = "label24";
+            this.label24.Text = "Cash/Credit:";
             this.label24.TabIndex = 50;
             // 
             // cmbCashCredit
@@ -463,6 +484,7 @@ namespace ABM_6.Forms.Invoice
             this.label16.Location = new System.Drawing.Point(290, 250);
             this.label16.Size = new System.Drawing.Size(130, 24);
             this.label16.Name = "label16";
+            this.label16.Text = "Pcs";
             this.label16.TabIndex = 59;
             // 
             // txtPcs
@@ -477,6 +499,7 @@ namespace ABM_6.Forms.Invoice
             this.label15.Location = new System.Drawing.Point(570, 250);
             this.label15.Size = new System.Drawing.Size(130, 24);
             this.label15.Name = "label15";
+            this.label15.Text = "Cut";
             this.label15.TabIndex = 61;
             // 
             // label22
@@ -484,6 +507,7 @@ namespace ABM_6.Forms.Invoice
             this.label22.Location = new System.Drawing.Point(710, 250);
             this.label22.Size = new System.Drawing.Size(130, 24);
             this.label22.Name = "label22";
+            this.label22.Text = "Cut";
             this.label22.TabIndex = 62;
             // 
             // lblDesign
@@ -494,6 +518,7 @@ namespace ABM_6.Forms.Invoice
             this.label12.Location = new System.Drawing.Point(10, 280);
             this.label12.Size = new System.Drawing.Size(130, 24);
             this.label12.Name = "label12";
+            this.label12.Text = "Rate";
             this.label12.TabIndex = 64;
             // 
             // btnAdd
@@ -501,6 +526,7 @@ namespace ABM_6.Forms.Invoice
             this.btnAdd.Location = new System.Drawing.Point(150, 280);
             this.btnAdd.Size = new System.Drawing.Size(130, 24);
             this.btnAdd.Name = "btnAdd";
+            this.btnAdd.Text = "&Add";
             this.btnAdd.TabIndex = 65;
             // 
             // txtItemRemarks
@@ -522,6 +548,7 @@ namespace ABM_6.Forms.Invoice
             this.label14.Location = new System.Drawing.Point(570, 280);
             this.label14.Size = new System.Drawing.Size(130, 24);
             this.label14.Name = "label14";
+            this.label14.Text = "Due Days    (Option Option Option Option)";
             this.label14.TabIndex = 68;
             // 
             // txtpymtdays
@@ -536,6 +563,7 @@ namespace ABM_6.Forms.Invoice
             this.label13.Location = new System.Drawing.Point(850, 280);
             this.label13.Size = new System.Drawing.Size(130, 24);
             this.label13.Name = "label13";
+            this.label13.Text = "Pcs";
             this.label13.TabIndex = 70;
             // 
             // txtCustClosing
@@ -550,6 +578,7 @@ namespace ABM_6.Forms.Invoice
             this.label20.Location = new System.Drawing.Point(150, 310);
             this.label20.Size = new System.Drawing.Size(130, 24);
             this.label20.Name = "label20";
+            this.label20.Text = "Type";
             this.label20.TabIndex = 72;
             // 
             // cmbratelist
@@ -570,6 +599,7 @@ namespace ABM_6.Forms.Invoice
             this.label27.Location = new System.Drawing.Point(710, 310);
             this.label27.Size = new System.Drawing.Size(130, 24);
             this.label27.Name = "label27";
+            this.label27.Text = "Account ";
             this.label27.TabIndex = 76;
             // 
             // alstcustomerNew
@@ -594,6 +624,7 @@ namespace ABM_6.Forms.Invoice
             this.lblRcvd.Location = new System.Drawing.Point(290, 340);
             this.lblRcvd.Size = new System.Drawing.Size(130, 24);
             this.lblRcvd.Name = "lblRcvd";
+            this.lblRcvd.Text = "Rcvd Amt";
             this.lblRcvd.TabIndex = 80;
             // 
             // txtRcvdAmt
@@ -628,6 +659,7 @@ namespace ABM_6.Forms.Invoice
             this.label28.Location = new System.Drawing.Point(150, 370);
             this.label28.Size = new System.Drawing.Size(130, 24);
             this.label28.Name = "label28";
+            this.label28.Text = "Sale Type";
             this.label28.TabIndex = 86;
             // 
             // label29
@@ -635,6 +667,7 @@ namespace ABM_6.Forms.Invoice
             this.label29.Location = new System.Drawing.Point(290, 370);
             this.label29.Size = new System.Drawing.Size(130, 24);
             this.label29.Name = "label29";
+            this.label29.Text = "Tax Type";
             this.label29.TabIndex = 87;
             // 
             // label30
@@ -822,8 +855,11 @@ namespace ABM_6.Forms.Invoice
             this.gbWork.Controls.Add(this.label31);
             this.gbWork.Controls.Add(this.label32);
             this.Name = "frmInvoiceVATMtrsNew";
-            this.Text = "frmInvoiceVATMtrsNew";
+            this.Text = "Invoice VAT Mtrs";
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
+            this.alstItem.ShowList += this.alstItem_ShowList;
+            this.alstItem.SelIndexChanged += this.alstItem_SelIndexChanged;
+            this.FormClosed += this.frmInvoiceVATMtrsNew_FormClosed;
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -183,14 +183,14 @@ namespace ABM_6.Forms.Invoice
             this.groupBox2.Name = "groupBox2";
             this.groupBox2.Location = new System.Drawing.Point(208, 62);
             this.groupBox2.Size = new System.Drawing.Size(190, 22);
-            this.groupBox2.Text = "groupBox2";
+            this.groupBox2.Text = " ";
             this.groupBox2.Enter += new System.EventHandler(this.groupBox2_Enter);
             this.Controls.Add(this.groupBox2);
             // groupBox1
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Location = new System.Drawing.Point(406, 62);
             this.groupBox1.Size = new System.Drawing.Size(190, 22);
-            this.groupBox1.Text = "groupBox1";
+            this.groupBox1.Text = " ";
             this.Controls.Add(this.groupBox1);
             // label22
             this.label22.Name = "label22";
@@ -645,6 +645,11 @@ namespace ABM_6.Forms.Invoice
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmInvoiceWELNEFENNew_FormClosed);
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.frmInvoiceWELNEFENNew_KeyPress);
             this.Load += new System.EventHandler(this.frmInvoiceWELNEFENNew_Load);
+            this.alstHaste.ShowList += this.alstHaste_ShowList;
+            this.alstCustomer.ShowList += this.alstCustomer_ShowList;
+            this.alstAgent.ShowList += this.alstAgent_ShowList;
+            this.alstItem.ShowList += this.alstItem_ShowList;
+            this.alstItem.SelIndexChanged += this.alstItem_SelIndexChanged;
             this.ResumeLayout(false);
         }
     }

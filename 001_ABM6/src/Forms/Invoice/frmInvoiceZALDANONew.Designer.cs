@@ -226,15 +226,18 @@ namespace ABM_6.Forms.Invoice
             this.lblorder.Location = new System.Drawing.Point(150, 190);
             this.lblorder.Size = new System.Drawing.Size(130, 24);
             this.lblorder.Name = "lblorder";
+            this.lblorder.Text = "Tax";
             this.lblgp.Location = new System.Drawing.Point(290, 190);
             this.lblgp.Size = new System.Drawing.Size(130, 24);
             this.lblgp.Name = "lblgp";
+            this.lblgp.Text = "Tax";
             this.cmbTax3.Location = new System.Drawing.Point(430, 190);
             this.cmbTax3.Size = new System.Drawing.Size(130, 24);
             this.cmbTax3.Name = "cmbTax3";
             this.lblRcvd.Location = new System.Drawing.Point(570, 190);
             this.lblRcvd.Size = new System.Drawing.Size(130, 24);
             this.lblRcvd.Name = "lblRcvd";
+            this.lblRcvd.Text = "Rcvd Amt";
             this.txtRcvdAmt.Location = new System.Drawing.Point(710, 190);
             this.txtRcvdAmt.Size = new System.Drawing.Size(130, 24);
             this.txtRcvdAmt.Name = "txtRcvdAmt";
@@ -388,7 +391,7 @@ namespace ABM_6.Forms.Invoice
             this.gbWork.Controls.Add(this.txtBarCode);
             this.KeyPreview = true;
             this.Name = "frmInvoiceZALDANONew";
-            this.Text = "frmInvoiceZALDANONew";
+            this.Text = "Invoice ZALDANO";
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

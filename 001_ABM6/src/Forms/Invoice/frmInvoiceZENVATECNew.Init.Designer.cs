@@ -470,7 +470,7 @@ namespace ABM_6.Forms.Invoice
             this.groupBox2.Name = "groupBox2";
             this.groupBox2.Location = new System.Drawing.Point(406, 244);
             this.groupBox2.Size = new System.Drawing.Size(190, 22);
-            this.groupBox2.Text = "groupBox2";
+            this.groupBox2.Text = " ";
             this.Controls.Add(this.groupBox2);
             // txtColorId
             this.txtColorId.Name = "txtColorId";
@@ -598,13 +598,13 @@ namespace ABM_6.Forms.Invoice
             this.radioButton2.Name = "radioButton2";
             this.radioButton2.Location = new System.Drawing.Point(1000, 322);
             this.radioButton2.Size = new System.Drawing.Size(190, 22);
-            this.radioButton2.Text = "radioButton2";
+            this.radioButton2.Text = "";
             this.Controls.Add(this.radioButton2);
             // radioButton1
             this.radioButton1.Name = "radioButton1";
             this.radioButton1.Location = new System.Drawing.Point(10, 348);
             this.radioButton1.Size = new System.Drawing.Size(190, 22);
-            this.radioButton1.Text = "radioButton1";
+            this.radioButton1.Text = "";
             this.Controls.Add(this.radioButton1);
             // alstSalesMan
             this.alstSalesMan.Name = "alstSalesMan";
@@ -865,6 +865,17 @@ namespace ABM_6.Forms.Invoice
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmInvoiceZENVATECNew_FormClosed);
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.frmInvoiceZENVATECNew_KeyPress);
             this.Load += new System.EventHandler(this.frmInvoiceZENVATECNew_Load);
+            this.alstSalesMan.ShowList += this.alstSalesMan_ShowList;
+            this.alstSalesMan.SelIndexChanged += this.alstSalesMan_SelIndexChanged;
+            this.alstTransport.ShowList += this.alstTransport_ShowList;
+            this.alstMajor.ShowList += this.alstMajor_ShowList;
+            this.alstItem.ShowList += this.alstItem_ShowList;
+            this.alstItem.SelIndexChanged += this.alstItem_SelIndexChanged;
+            this.alstcustomerNew.ShowList += this.alstcustomerNew_ShowList;
+            this.alstAgent.SelIndexChanged += this.alstAgent_SelIndexChanged;
+            this.alstHaste.ShowList += this.alstHaste_ShowList;
+            this.alstcustomerNew.SelIndexChanged += this.alstcustomerNew_SelIndexChanged;
+            this.alstAgent.ShowList += this.alstAgent_ShowList;
             this.ResumeLayout(false);
         }
     }

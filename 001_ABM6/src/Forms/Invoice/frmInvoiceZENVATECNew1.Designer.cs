@@ -148,7 +148,7 @@ namespace ABM_6.Forms.Invoice
             this.groupBox2.Name = "groupBox2";
             this.groupBox2.Location = new System.Drawing.Point(406, 36);
             this.groupBox2.Size = new System.Drawing.Size(190, 22);
-            this.groupBox2.Text = "groupBox2";
+            this.groupBox2.Text = " ";
             this.groupBox2.Enter += new System.EventHandler(this.groupBox2_Enter);
             this.Controls.Add(this.groupBox2);
             // txtRemarks
@@ -321,7 +321,7 @@ namespace ABM_6.Forms.Invoice
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Location = new System.Drawing.Point(208, 166);
             this.groupBox1.Size = new System.Drawing.Size(190, 22);
-            this.groupBox1.Text = "groupBox1";
+            this.groupBox1.Text = " ";
             this.groupBox1.Enter += new System.EventHandler(this.groupBox1_Enter);
             this.Controls.Add(this.groupBox1);
             // label25
@@ -616,6 +616,12 @@ namespace ABM_6.Forms.Invoice
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmInvoiceZENVATECNew1_FormClosed);
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.frmInvoiceZENVATECNew1_KeyPress);
             this.Load += new System.EventHandler(this.frmInvoiceZENVATECNew1_Load);
+            this.alstcustomerNew.SelIndexChanged += this.alstcustomerNew_SelIndexChanged;
+            this.alstAgent.ShowList += this.alstAgent_ShowList;
+            this.alstItem.ShowList += this.alstItem_ShowList;
+            this.alstItem.SelIndexChanged += this.alstItem_SelIndexChanged;
+            this.alstAgent.SelIndexChanged += this.alstAgent_SelIndexChanged;
+            this.alstHaste.ShowList += this.alstHaste_ShowList;
             this.ResumeLayout(false);
         }
     }

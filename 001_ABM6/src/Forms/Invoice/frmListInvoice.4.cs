@@ -416,6 +416,7 @@ namespace ABM_6.Forms.Invoice
                         // Text2 of the selected invoice type names the report file without its
                         // extension.
                         RptName = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        itemType = new string[] { Originaldup }; ReportNameInvoice = new string[] { RptName.Substring(0, RptName.Length - 4) };
                     }
                 }
                 else
@@ -610,9 +611,8 @@ namespace ABM_6.Forms.Invoice
                 char withWithoutFlag = 'T';
 
                 PrintEdiInvoice = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "InvTypeOption", "");
-                // In the dialog path, itemType and ReportNameInvoice are form fields that stay set
-                // for later calls. In the combo path they are left at whatever value they had
-                // before.
+                // In the dialog path itemType and ReportNameInvoice come from the dialog, in the
+                // combo path from the chosen invoice type.
                 if (PrintFlag == "Invoice")
                 {
                     if (PrintEdiInvoice.ToString() == "T")
@@ -632,6 +632,7 @@ namespace ABM_6.Forms.Invoice
                     {
                         Originaldup = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
                         RptName = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        itemType = new string[] { Originaldup }; ReportNameInvoice = new string[] { RptName.Substring(0, RptName.Length - 4) };
                     }
                 }
                 else

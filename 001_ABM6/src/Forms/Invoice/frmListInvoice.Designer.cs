@@ -89,6 +89,7 @@ namespace ABM_6.Forms.Invoice
             this.label6.Location = new System.Drawing.Point(10, 10);
             this.label6.Size = new System.Drawing.Size(130, 24);
             this.label6.Name = "label6";
+            this.label6.Text = "&1";
             // 
             // cmbFilter
             // 
@@ -120,6 +121,7 @@ namespace ABM_6.Forms.Invoice
             this.label1.Location = new System.Drawing.Point(710, 10);
             this.label1.Size = new System.Drawing.Size(130, 24);
             this.label1.Name = "label1";
+            this.label1.Text = "ChallanNo";
             // 
             // pnlHeader
             // 
@@ -158,6 +160,7 @@ namespace ABM_6.Forms.Invoice
             this.label3.Location = new System.Drawing.Point(430, 40);
             this.label3.Size = new System.Drawing.Size(130, 24);
             this.label3.Name = "label3";
+            this.label3.Text = "&2 Inv No:";
             // 
             // txtInvoiceNo
             // 
@@ -176,12 +179,14 @@ namespace ABM_6.Forms.Invoice
             this.label11.Location = new System.Drawing.Point(850, 40);
             this.label11.Size = new System.Drawing.Size(130, 24);
             this.label11.Name = "label11";
+            this.label11.Text = "&5Tran :";
             // 
             // label9
             // 
             this.label9.Location = new System.Drawing.Point(10, 70);
             this.label9.Size = new System.Drawing.Size(130, 24);
             this.label9.Name = "label9";
+            this.label9.Text = "To :";
             // 
             // txtAmountTo
             // 
@@ -194,6 +199,7 @@ namespace ABM_6.Forms.Invoice
             this.label8.Location = new System.Drawing.Point(290, 70);
             this.label8.Size = new System.Drawing.Size(130, 24);
             this.label8.Name = "label8";
+            this.label8.Text = "&7 Amt From :";
             // 
             // txtAmountFrom
             // 
@@ -206,6 +212,7 @@ namespace ABM_6.Forms.Invoice
             this.label4.Location = new System.Drawing.Point(570, 70);
             this.label4.Size = new System.Drawing.Size(130, 24);
             this.label4.Name = "label4";
+            this.label4.Text = "&3 LR No:";
             // 
             // txtLrNo
             // 
@@ -320,6 +327,7 @@ namespace ABM_6.Forms.Invoice
             this.label14.Location = new System.Drawing.Point(10, 160);
             this.label14.Size = new System.Drawing.Size(130, 24);
             this.label14.Name = "label14";
+            this.label14.Text = "Invoice Type";
             // 
             // chkwithRate
             // 
@@ -372,6 +380,7 @@ namespace ABM_6.Forms.Invoice
             this.label5.Location = new System.Drawing.Point(150, 190);
             this.label5.Size = new System.Drawing.Size(130, 24);
             this.label5.Name = "label5";
+            this.label5.Text = "Jobwork   A/c :";
             // 
             // cmbsales
             // 
@@ -384,6 +393,7 @@ namespace ABM_6.Forms.Invoice
             this.label7.Location = new System.Drawing.Point(430, 190);
             this.label7.Size = new System.Drawing.Size(130, 24);
             this.label7.Name = "label7";
+            this.label7.Text = "Send SMS";
             // 
             // btnSMSSeviceNew
             // 
@@ -410,12 +420,14 @@ namespace ABM_6.Forms.Invoice
             this.label10.Location = new System.Drawing.Point(10, 220);
             this.label10.Size = new System.Drawing.Size(130, 24);
             this.label10.Name = "label10";
+            this.label10.Text = "Challan &Flag";
             // 
             // label12
             // 
             this.label12.Location = new System.Drawing.Point(150, 220);
             this.label12.Size = new System.Drawing.Size(130, 24);
             this.label12.Name = "label12";
+            this.label12.Text = "Challan &Flag";
             // 
             // btnRCVD
             // 
@@ -526,6 +538,7 @@ namespace ABM_6.Forms.Invoice
             this.label2.Location = new System.Drawing.Point(570, 280);
             this.label2.Size = new System.Drawing.Size(130, 24);
             this.label2.Name = "label2";
+            this.label2.Text = "&8 Agent:";
             // 
             // btnPrintNew
             // 

@@ -82,6 +82,7 @@ namespace ABM_6.Forms.Invoice
             this.btnFilter.Location = new System.Drawing.Point(150, 10);
             this.btnFilter.Size = new System.Drawing.Size(130, 24);
             this.btnFilter.Name = "btnFilter";
+            this.btnFilter.Text = "&Filter";
             this.btnFilter.TabIndex = 1;
             // 
             // pnlHeader
@@ -96,6 +97,7 @@ namespace ABM_6.Forms.Invoice
             this.lblHeader.Location = new System.Drawing.Point(430, 10);
             this.lblHeader.Size = new System.Drawing.Size(130, 24);
             this.lblHeader.Name = "lblHeader";
+            this.lblHeader.Text = "LIST INVOICE";
             this.lblHeader.TabIndex = 3;
             // 
             // gbContainer
@@ -131,6 +133,7 @@ namespace ABM_6.Forms.Invoice
             this.label3.Location = new System.Drawing.Point(150, 40);
             this.label3.Size = new System.Drawing.Size(130, 24);
             this.label3.Name = "label3";
+            this.label3.Text = "&2 Inv No:";
             this.label3.TabIndex = 8;
             // 
             // txtInvoiceNo
@@ -152,6 +155,7 @@ namespace ABM_6.Forms.Invoice
             this.label11.Location = new System.Drawing.Point(570, 40);
             this.label11.Size = new System.Drawing.Size(130, 24);
             this.label11.Name = "label11";
+            this.label11.Text = "To :";
             this.label11.TabIndex = 11;
             // 
             // label9
@@ -159,6 +163,7 @@ namespace ABM_6.Forms.Invoice
             this.label9.Location = new System.Drawing.Point(710, 40);
             this.label9.Size = new System.Drawing.Size(130, 24);
             this.label9.Name = "label9";
+            this.label9.Text = "To :";
             this.label9.TabIndex = 12;
             // 
             // txtAmountTo
@@ -173,6 +178,7 @@ namespace ABM_6.Forms.Invoice
             this.label8.Location = new System.Drawing.Point(10, 70);
             this.label8.Size = new System.Drawing.Size(130, 24);
             this.label8.Name = "label8";
+            this.label8.Text = "&7 Amt From :";
             this.label8.TabIndex = 14;
             // 
             // txtAmountFrom
@@ -187,6 +193,7 @@ namespace ABM_6.Forms.Invoice
             this.label4.Location = new System.Drawing.Point(290, 70);
             this.label4.Size = new System.Drawing.Size(130, 24);
             this.label4.Name = "label4";
+            this.label4.Text = "&3 LR No:";
             this.label4.TabIndex = 16;
             // 
             // txtLrNo
@@ -208,6 +215,7 @@ namespace ABM_6.Forms.Invoice
             this.chkPrintPreview.Location = new System.Drawing.Point(710, 70);
             this.chkPrintPreview.Size = new System.Drawing.Size(130, 24);
             this.chkPrintPreview.Name = "chkPrintPreview";
+            this.chkPrintPreview.Text = "Print Preview";
             this.chkPrintPreview.TabIndex = 19;
             // 
             // btnCancel
@@ -215,6 +223,7 @@ namespace ABM_6.Forms.Invoice
             this.btnCancel.Location = new System.Drawing.Point(850, 70);
             this.btnCancel.Size = new System.Drawing.Size(130, 24);
             this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Text = "&Cancel";
             this.btnCancel.TabIndex = 20;
             // 
             // btnEdit
@@ -222,6 +231,7 @@ namespace ABM_6.Forms.Invoice
             this.btnEdit.Location = new System.Drawing.Point(10, 100);
             this.btnEdit.Size = new System.Drawing.Size(130, 24);
             this.btnEdit.Name = "btnEdit";
+            this.btnEdit.Text = "&Edit";
             this.btnEdit.TabIndex = 21;
             // 
             // btnDelete
@@ -229,6 +239,7 @@ namespace ABM_6.Forms.Invoice
             this.btnDelete.Location = new System.Drawing.Point(150, 100);
             this.btnDelete.Size = new System.Drawing.Size(130, 24);
             this.btnDelete.Name = "btnDelete";
+            this.btnDelete.Text = "&Delete";
             this.btnDelete.TabIndex = 22;
             // 
             // cmbCashCredit
@@ -257,6 +268,7 @@ namespace ABM_6.Forms.Invoice
             this.label14.Location = new System.Drawing.Point(710, 100);
             this.label14.Size = new System.Drawing.Size(130, 24);
             this.label14.Name = "label14";
+            this.label14.Text = "&4 City:";
             this.label14.TabIndex = 26;
             // 
             // chkwithRate
@@ -264,6 +276,7 @@ namespace ABM_6.Forms.Invoice
             this.chkwithRate.Location = new System.Drawing.Point(850, 100);
             this.chkwithRate.Size = new System.Drawing.Size(130, 24);
             this.chkwithRate.Name = "chkwithRate";
+            this.chkwithRate.Text = "With  &Rate";
             this.chkwithRate.TabIndex = 27;
             // 
             // cmbPrintList
@@ -285,6 +298,7 @@ namespace ABM_6.Forms.Invoice
             this.label5.Location = new System.Drawing.Point(290, 130);
             this.label5.Size = new System.Drawing.Size(130, 24);
             this.label5.Name = "label5";
+            this.label5.Text = "Jobwork   A/c :";
             this.label5.TabIndex = 30;
             // 
             // cmbsales
@@ -299,6 +313,7 @@ namespace ABM_6.Forms.Invoice
             this.btnSMSSeviceNew.Location = new System.Drawing.Point(570, 130);
             this.btnSMSSeviceNew.Size = new System.Drawing.Size(130, 24);
             this.btnSMSSeviceNew.Name = "btnSMSSeviceNew";
+            this.btnSMSSeviceNew.Text = "&SMS";
             this.btnSMSSeviceNew.TabIndex = 32;
             // 
             // label10
@@ -306,6 +321,7 @@ namespace ABM_6.Forms.Invoice
             this.label10.Location = new System.Drawing.Point(710, 130);
             this.label10.Size = new System.Drawing.Size(130, 24);
             this.label10.Name = "label10";
+            this.label10.Text = "&0";
             this.label10.TabIndex = 33;
             // 
             // label12
@@ -313,6 +329,7 @@ namespace ABM_6.Forms.Invoice
             this.label12.Location = new System.Drawing.Point(850, 130);
             this.label12.Size = new System.Drawing.Size(130, 24);
             this.label12.Name = "label12";
+            this.label12.Text = "&1";
             this.label12.TabIndex = 34;
             // 
             // btnRCVD
@@ -320,6 +337,7 @@ namespace ABM_6.Forms.Invoice
             this.btnRCVD.Location = new System.Drawing.Point(10, 160);
             this.btnRCVD.Size = new System.Drawing.Size(130, 24);
             this.btnRCVD.Name = "btnRCVD";
+            this.btnRCVD.Text = "&Rcvd";
             this.btnRCVD.TabIndex = 35;
             // 
             // btnUpdateLRNo
@@ -327,6 +345,7 @@ namespace ABM_6.Forms.Invoice
             this.btnUpdateLRNo.Location = new System.Drawing.Point(150, 160);
             this.btnUpdateLRNo.Size = new System.Drawing.Size(130, 24);
             this.btnUpdateLRNo.Name = "btnUpdateLRNo";
+            this.btnUpdateLRNo.Text = "&L R No";
             this.btnUpdateLRNo.TabIndex = 36;
             // 
             // cmbyesno
@@ -348,6 +367,7 @@ namespace ABM_6.Forms.Invoice
             this.BtnUpAComm.Location = new System.Drawing.Point(570, 160);
             this.BtnUpAComm.Size = new System.Drawing.Size(130, 24);
             this.BtnUpAComm.Name = "BtnUpAComm";
+            this.BtnUpAComm.Text = "&U.Comm";
             this.BtnUpAComm.TabIndex = 39;
             // 
             // txtAgnetCommPer
@@ -362,6 +382,7 @@ namespace ABM_6.Forms.Invoice
             this.btnGenerateComm.Location = new System.Drawing.Point(850, 160);
             this.btnGenerateComm.Size = new System.Drawing.Size(130, 24);
             this.btnGenerateComm.Name = "btnGenerateComm";
+            this.btnGenerateComm.Text = "&A.Comm";
             this.btnGenerateComm.TabIndex = 41;
             // 
             // CmbUser
@@ -400,6 +421,7 @@ namespace ABM_6.Forms.Invoice
             this.label2.Location = new System.Drawing.Point(430, 190);
             this.label2.Size = new System.Drawing.Size(130, 24);
             this.label2.Name = "label2";
+            this.label2.Text = "&8 Agent:";
             this.label2.TabIndex = 45;
             // 
             // btnPrintNew
@@ -407,6 +429,7 @@ namespace ABM_6.Forms.Invoice
             this.btnPrintNew.Location = new System.Drawing.Point(570, 190);
             this.btnPrintNew.Size = new System.Drawing.Size(130, 24);
             this.btnPrintNew.Name = "btnPrintNew";
+            this.btnPrintNew.Text = "&Print";
             this.btnPrintNew.TabIndex = 46;
             // 
             // gbWork
@@ -428,6 +451,7 @@ namespace ABM_6.Forms.Invoice
             this.chkShowreference.Location = new System.Drawing.Point(850, 190);
             this.chkShowreference.Size = new System.Drawing.Size(130, 24);
             this.chkShowreference.Name = "chkShowreference";
+            this.chkShowreference.Text = "Op refer.";
             this.chkShowreference.TabIndex = 49;
             // 
             // chkshowLastyer
@@ -435,6 +459,7 @@ namespace ABM_6.Forms.Invoice
             this.chkshowLastyer.Location = new System.Drawing.Point(10, 220);
             this.chkshowLastyer.Size = new System.Drawing.Size(130, 24);
             this.chkshowLastyer.Name = "chkshowLastyer";
+            this.chkshowLastyer.Text = "LastYear Record";
             this.chkshowLastyer.TabIndex = 50;
             // 
             // imgSerch
@@ -449,6 +474,7 @@ namespace ABM_6.Forms.Invoice
             this.chkSelectAll.Location = new System.Drawing.Point(290, 220);
             this.chkSelectAll.Size = new System.Drawing.Size(130, 24);
             this.chkSelectAll.Name = "chkSelectAll";
+            this.chkSelectAll.Text = "Select &All";
             this.chkSelectAll.TabIndex = 52;
             // 
             // txtSerch
@@ -463,6 +489,7 @@ namespace ABM_6.Forms.Invoice
             this.rdwogeneomm.Location = new System.Drawing.Point(570, 220);
             this.rdwogeneomm.Size = new System.Drawing.Size(130, 24);
             this.rdwogeneomm.Name = "rdwogeneomm";
+            this.rdwogeneomm.Text = "WithOut GenComm";
             this.rdwogeneomm.TabIndex = 54;
             // 
             // rdgeneomm
@@ -470,6 +497,7 @@ namespace ABM_6.Forms.Invoice
             this.rdgeneomm.Location = new System.Drawing.Point(710, 220);
             this.rdgeneomm.Size = new System.Drawing.Size(130, 24);
             this.rdgeneomm.Name = "rdgeneomm";
+            this.rdgeneomm.Text = "Generated Comm";
             this.rdgeneomm.TabIndex = 55;
             // 
             // rdall
@@ -477,6 +505,7 @@ namespace ABM_6.Forms.Invoice
             this.rdall.Location = new System.Drawing.Point(850, 220);
             this.rdall.Size = new System.Drawing.Size(130, 24);
             this.rdall.Name = "rdall";
+            this.rdall.Text = "&ALL";
             this.rdall.TabIndex = 56;
             // 
             // chkWithAddress
@@ -484,6 +513,7 @@ namespace ABM_6.Forms.Invoice
             this.chkWithAddress.Location = new System.Drawing.Point(10, 250);
             this.chkWithAddress.Size = new System.Drawing.Size(130, 24);
             this.chkWithAddress.Name = "chkWithAddress";
+            this.chkWithAddress.Text = "With Address";
             this.chkWithAddress.TabIndex = 57;
             // 
             // label1
@@ -491,6 +521,7 @@ namespace ABM_6.Forms.Invoice
             this.label1.Location = new System.Drawing.Point(150, 250);
             this.label1.Size = new System.Drawing.Size(130, 24);
             this.label1.Name = "label1";
+            this.label1.Text = "Comm On:";
             this.label1.TabIndex = 58;
             // 
             // alstHaste
@@ -515,6 +546,7 @@ namespace ABM_6.Forms.Invoice
             this.chkWithPymtDays.Location = new System.Drawing.Point(570, 250);
             this.chkWithPymtDays.Size = new System.Drawing.Size(130, 24);
             this.chkWithPymtDays.Name = "chkWithPymtDays";
+            this.chkWithPymtDays.Text = "With PymtDays";
             this.chkWithPymtDays.TabIndex = 61;
             this.btnDelete.Click += this.btnDelete_Click;
             this.btnFilter.Click += this.btnFilter_Click;
@@ -650,7 +682,7 @@ namespace ABM_6.Forms.Invoice
             this.Controls.Add(this.chkWithPymtDays);
             this.KeyPreview = true;
             this.Name = "frmListInvoice1";
-            this.Text = "frmListInvoice1";
+            this.Text = "List Invoice";
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

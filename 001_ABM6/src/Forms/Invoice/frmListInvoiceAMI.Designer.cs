@@ -745,6 +745,7 @@ namespace ABM_6.Forms.Invoice
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             this.gbContainer.ResumeLayout(false);
             this.gbContainer.PerformLayout();
+            this.btnFilter.Click += this.btnFilter_Click;
             this.ResumeLayout(false);
             this.PerformLayout();
         }

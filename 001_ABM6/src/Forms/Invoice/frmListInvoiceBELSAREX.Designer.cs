@@ -99,6 +99,7 @@ namespace ABM_6.Forms.Invoice
             this.label6.Location = new System.Drawing.Point(10, 10);
             this.label6.Size = new System.Drawing.Size(130, 24);
             this.label6.Name = "label6";
+            this.label6.Text = "&1";
             this.label6.TabIndex = 0;
             // 
             // cmbFilter
@@ -135,6 +136,7 @@ namespace ABM_6.Forms.Invoice
             this.label1.Location = new System.Drawing.Point(710, 10);
             this.label1.Size = new System.Drawing.Size(130, 24);
             this.label1.Name = "label1";
+            this.label1.Text = "ChallanNo";
             this.label1.TabIndex = 5;
             // 
             // pnlHeader
@@ -178,6 +180,7 @@ namespace ABM_6.Forms.Invoice
             this.label3.Location = new System.Drawing.Point(430, 40);
             this.label3.Size = new System.Drawing.Size(130, 24);
             this.label3.Name = "label3";
+            this.label3.Text = "&2 Inv No:";
             this.label3.TabIndex = 11;
             // 
             // txtInvoiceNo
@@ -199,6 +202,7 @@ namespace ABM_6.Forms.Invoice
             this.label11.Location = new System.Drawing.Point(850, 40);
             this.label11.Size = new System.Drawing.Size(130, 24);
             this.label11.Name = "label11";
+            this.label11.Text = "&5Tran :";
             this.label11.TabIndex = 14;
             // 
             // label9
@@ -206,6 +210,7 @@ namespace ABM_6.Forms.Invoice
             this.label9.Location = new System.Drawing.Point(10, 70);
             this.label9.Size = new System.Drawing.Size(130, 24);
             this.label9.Name = "label9";
+            this.label9.Text = "To :";
             this.label9.TabIndex = 15;
             // 
             // txtAmountTo
@@ -220,6 +225,7 @@ namespace ABM_6.Forms.Invoice
             this.label8.Location = new System.Drawing.Point(290, 70);
             this.label8.Size = new System.Drawing.Size(130, 24);
             this.label8.Name = "label8";
+            this.label8.Text = "&7 Amt From :";
             this.label8.TabIndex = 17;
             // 
             // txtAmountFrom
@@ -234,6 +240,7 @@ namespace ABM_6.Forms.Invoice
             this.label4.Location = new System.Drawing.Point(570, 70);
             this.label4.Size = new System.Drawing.Size(130, 24);
             this.label4.Name = "label4";
+            this.label4.Text = "&3 LR No:";
             this.label4.TabIndex = 19;
             // 
             // txtLrNo
@@ -288,6 +295,7 @@ namespace ABM_6.Forms.Invoice
             this.lblInvoiceType.Location = new System.Drawing.Point(570, 100);
             this.lblInvoiceType.Size = new System.Drawing.Size(130, 24);
             this.lblInvoiceType.Name = "lblInvoiceType";
+            this.lblInvoiceType.Text = "Invoice Type";
             this.lblInvoiceType.TabIndex = 26;
             // 
             // optWithoutAdd
@@ -380,6 +388,7 @@ namespace ABM_6.Forms.Invoice
             this.label14.Location = new System.Drawing.Point(290, 160);
             this.label14.Size = new System.Drawing.Size(130, 24);
             this.label14.Name = "label14";
+            this.label14.Text = "&4 City:";
             this.label14.TabIndex = 38;
             // 
             // chkwithRate
@@ -440,6 +449,7 @@ namespace ABM_6.Forms.Invoice
             this.label5.Location = new System.Drawing.Point(430, 190);
             this.label5.Size = new System.Drawing.Size(130, 24);
             this.label5.Name = "label5";
+            this.label5.Text = "Jobwork   A/c :";
             this.label5.TabIndex = 46;
             // 
             // cmbsales
@@ -454,6 +464,7 @@ namespace ABM_6.Forms.Invoice
             this.label7.Location = new System.Drawing.Point(710, 190);
             this.label7.Size = new System.Drawing.Size(130, 24);
             this.label7.Name = "label7";
+            this.label7.Text = "&A/c";
             this.label7.TabIndex = 48;
             // 
             // btnSMSSeviceNew
@@ -484,6 +495,7 @@ namespace ABM_6.Forms.Invoice
             this.label10.Location = new System.Drawing.Point(290, 220);
             this.label10.Size = new System.Drawing.Size(130, 24);
             this.label10.Name = "label10";
+            this.label10.Text = "&0";
             this.label10.TabIndex = 52;
             // 
             // label12
@@ -491,6 +503,7 @@ namespace ABM_6.Forms.Invoice
             this.label12.Location = new System.Drawing.Point(430, 220);
             this.label12.Size = new System.Drawing.Size(130, 24);
             this.label12.Name = "label12";
+            this.label12.Text = "&1";
             this.label12.TabIndex = 53;
             // 
             // label13
@@ -498,6 +511,7 @@ namespace ABM_6.Forms.Invoice
             this.label13.Location = new System.Drawing.Point(570, 220);
             this.label13.Size = new System.Drawing.Size(130, 24);
             this.label13.Name = "label13";
+            this.label13.Text = "Comm";
             this.label13.TabIndex = 54;
             // 
             // btnRCVD
@@ -605,6 +619,7 @@ namespace ABM_6.Forms.Invoice
             this.label2.Location = new System.Drawing.Point(710, 280);
             this.label2.Size = new System.Drawing.Size(130, 24);
             this.label2.Name = "label2";
+            this.label2.Text = "&8 Agent:";
             this.label2.TabIndex = 69;
             // 
             // chkshowLastyer

@@ -77,6 +77,7 @@ namespace ABM_6.Forms.Invoice
             this.label6.Location = new System.Drawing.Point(10, 10);
             this.label6.Size = new System.Drawing.Size(130, 24);
             this.label6.Name = "label6";
+            this.label6.Text = "&1";
             // 
             // cmbFilter
             // 
@@ -108,6 +109,7 @@ namespace ABM_6.Forms.Invoice
             this.label1.Location = new System.Drawing.Point(710, 10);
             this.label1.Size = new System.Drawing.Size(130, 24);
             this.label1.Name = "label1";
+            this.label1.Text = "ChallanNo";
             // 
             // pnlHeader
             // 
@@ -146,6 +148,7 @@ namespace ABM_6.Forms.Invoice
             this.label3.Location = new System.Drawing.Point(290, 40);
             this.label3.Size = new System.Drawing.Size(130, 24);
             this.label3.Name = "label3";
+            this.label3.Text = "&2 Inv No:";
             // 
             // txtInvoiceNo
             // 
@@ -164,12 +167,14 @@ namespace ABM_6.Forms.Invoice
             this.label11.Location = new System.Drawing.Point(710, 40);
             this.label11.Size = new System.Drawing.Size(130, 24);
             this.label11.Name = "label11";
+            this.label11.Text = "&5Tran :";
             // 
             // label9
             // 
             this.label9.Location = new System.Drawing.Point(850, 40);
             this.label9.Size = new System.Drawing.Size(130, 24);
             this.label9.Name = "label9";
+            this.label9.Text = "To:";
             // 
             // txtAmountTo
             // 
@@ -182,6 +187,7 @@ namespace ABM_6.Forms.Invoice
             this.label8.Location = new System.Drawing.Point(150, 70);
             this.label8.Size = new System.Drawing.Size(130, 24);
             this.label8.Name = "label8";
+            this.label8.Text = "&7 Amt From :";
             // 
             // txtAmountFrom
             // 
@@ -194,6 +200,7 @@ namespace ABM_6.Forms.Invoice
             this.label4.Location = new System.Drawing.Point(430, 70);
             this.label4.Size = new System.Drawing.Size(130, 24);
             this.label4.Name = "label4";
+            this.label4.Text = "&3 LR No:";
             // 
             // txtLrNo
             // 
@@ -310,6 +317,7 @@ namespace ABM_6.Forms.Invoice
             this.label14.Location = new System.Drawing.Point(850, 130);
             this.label14.Size = new System.Drawing.Size(130, 24);
             this.label14.Name = "label14";
+            this.label14.Text = "&4 City:";
             // 
             // chkwithRate
             // 
@@ -362,6 +370,7 @@ namespace ABM_6.Forms.Invoice
             this.label7.Location = new System.Drawing.Point(10, 190);
             this.label7.Size = new System.Drawing.Size(130, 24);
             this.label7.Name = "label7";
+            this.label7.Text = "Send SMS";
             // 
             // btnSMSSeviceNew
             // 
@@ -388,12 +397,14 @@ namespace ABM_6.Forms.Invoice
             this.label10.Location = new System.Drawing.Point(570, 190);
             this.label10.Size = new System.Drawing.Size(130, 24);
             this.label10.Name = "label10";
+            this.label10.Text = "&0";
             // 
             // label12
             // 
             this.label12.Location = new System.Drawing.Point(710, 190);
             this.label12.Size = new System.Drawing.Size(130, 24);
             this.label12.Name = "label12";
+            this.label12.Text = "&1";
             // 
             // btnUpdateLRNo
             // 
@@ -437,6 +448,7 @@ namespace ABM_6.Forms.Invoice
             this.label2.Location = new System.Drawing.Point(710, 220);
             this.label2.Size = new System.Drawing.Size(130, 24);
             this.label2.Name = "label2";
+            this.label2.Text = "&0";
             // 
             // alstFilter
             // 
@@ -455,19 +467,21 @@ namespace ABM_6.Forms.Invoice
             this.label5.Location = new System.Drawing.Point(150, 250);
             this.label5.Size = new System.Drawing.Size(130, 24);
             this.label5.Name = "label5";
+            this.label5.Text = "&8 Agent:";
             // 
             // button1
             // 
             this.button1.Location = new System.Drawing.Point(290, 250);
             this.button1.Size = new System.Drawing.Size(130, 24);
             this.button1.Name = "button1";
-            this.button1.Text = "button1";
+            this.button1.Text = "INI Read";
             // 
             // label13
             // 
             this.label13.Location = new System.Drawing.Point(430, 250);
             this.label13.Size = new System.Drawing.Size(130, 24);
             this.label13.Name = "label13";
+            this.label13.Text = "&8 Agent:";
             // 
             // alstagent
             // 

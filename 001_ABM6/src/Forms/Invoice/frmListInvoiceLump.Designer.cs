@@ -113,6 +113,7 @@ namespace ABM_6.Forms.Invoice
             this.label3.Location = new System.Drawing.Point(710, 10);
             this.label3.Size = new System.Drawing.Size(130, 24);
             this.label3.Name = "label3";
+            this.label3.Text = "&2 Inv No:";
             // 
             // txtInvoiceNo
             // 
@@ -131,12 +132,14 @@ namespace ABM_6.Forms.Invoice
             this.label11.Location = new System.Drawing.Point(150, 40);
             this.label11.Size = new System.Drawing.Size(130, 24);
             this.label11.Name = "label11";
+            this.label11.Text = "To :";
             // 
             // label9
             // 
             this.label9.Location = new System.Drawing.Point(290, 40);
             this.label9.Size = new System.Drawing.Size(130, 24);
             this.label9.Name = "label9";
+            this.label9.Text = "To :";
             // 
             // txtAmountTo
             // 
@@ -149,6 +152,7 @@ namespace ABM_6.Forms.Invoice
             this.label8.Location = new System.Drawing.Point(570, 40);
             this.label8.Size = new System.Drawing.Size(130, 24);
             this.label8.Name = "label8";
+            this.label8.Text = "&7 Amt From :";
             // 
             // txtAmountFrom
             // 
@@ -161,6 +165,7 @@ namespace ABM_6.Forms.Invoice
             this.label4.Location = new System.Drawing.Point(850, 40);
             this.label4.Size = new System.Drawing.Size(130, 24);
             this.label4.Name = "label4";
+            this.label4.Text = "&3LR:";
             // 
             // txtLrNo
             // 
@@ -219,6 +224,7 @@ namespace ABM_6.Forms.Invoice
             this.label14.Location = new System.Drawing.Point(150, 100);
             this.label14.Size = new System.Drawing.Size(130, 24);
             this.label14.Name = "label14";
+            this.label14.Text = "GST SALES RETURN LIST";
             // 
             // chkwithRate
             // 
@@ -244,6 +250,7 @@ namespace ABM_6.Forms.Invoice
             this.label5.Location = new System.Drawing.Point(710, 100);
             this.label5.Size = new System.Drawing.Size(130, 24);
             this.label5.Name = "label5";
+            this.label5.Text = "Jobwork   A/c :";
             // 
             // cmbsales
             // 
@@ -263,12 +270,14 @@ namespace ABM_6.Forms.Invoice
             this.label10.Location = new System.Drawing.Point(150, 130);
             this.label10.Size = new System.Drawing.Size(130, 24);
             this.label10.Name = "label10";
+            this.label10.Text = "Challan &Flag";
             // 
             // label12
             // 
             this.label12.Location = new System.Drawing.Point(290, 130);
             this.label12.Size = new System.Drawing.Size(130, 24);
             this.label12.Name = "label12";
+            this.label12.Text = "Challan &Flag";
             // 
             // btnRCVD
             // 
@@ -345,6 +354,7 @@ namespace ABM_6.Forms.Invoice
             this.label2.Location = new System.Drawing.Point(10, 190);
             this.label2.Size = new System.Drawing.Size(130, 24);
             this.label2.Name = "label2";
+            this.label2.Text = "GST INVOICE  LIST";
             // 
             // btnPrintNew
             // 
@@ -426,6 +436,7 @@ namespace ABM_6.Forms.Invoice
             this.label1.Location = new System.Drawing.Point(570, 220);
             this.label1.Size = new System.Drawing.Size(130, 24);
             this.label1.Name = "label1";
+            this.label1.Text = "Delievry At :";
             // 
             // alstHaste
             // 
@@ -444,6 +455,7 @@ namespace ABM_6.Forms.Invoice
             this.label13.Location = new System.Drawing.Point(10, 250);
             this.label13.Size = new System.Drawing.Size(130, 24);
             this.label13.Name = "label13";
+            this.label13.Text = "Comm";
             // 
             // btnSelf
             // 
@@ -470,6 +482,7 @@ namespace ABM_6.Forms.Invoice
             this.label6.Location = new System.Drawing.Point(570, 250);
             this.label6.Size = new System.Drawing.Size(130, 24);
             this.label6.Name = "label6";
+            this.label6.Text = "Type Searching words :";
             this.Load += this.frmListInvoiceLump_Load;
             this.Activated += this.frmListInvoiceLump_Activated;
             this.btnEdit.Click += this.btnEdit_Click;

@@ -96,6 +96,7 @@ namespace ABM_6.Forms.Invoice
             this.label6.Location = new System.Drawing.Point(10, 10);
             this.label6.Size = new System.Drawing.Size(130, 24);
             this.label6.Name = "label6";
+            this.label6.Text = "&1";
             // 
             // cmbFilter
             // 
@@ -127,6 +128,7 @@ namespace ABM_6.Forms.Invoice
             this.label1.Location = new System.Drawing.Point(710, 10);
             this.label1.Size = new System.Drawing.Size(130, 24);
             this.label1.Name = "label1";
+            this.label1.Text = "ChallanNo";
             // 
             // pnlHeader
             // 
@@ -177,6 +179,7 @@ namespace ABM_6.Forms.Invoice
             this.label3.Location = new System.Drawing.Point(710, 40);
             this.label3.Size = new System.Drawing.Size(130, 24);
             this.label3.Name = "label3";
+            this.label3.Text = "&2 Inv No:";
             // 
             // txtInvoiceNo
             // 
@@ -195,12 +198,14 @@ namespace ABM_6.Forms.Invoice
             this.label11.Location = new System.Drawing.Point(150, 70);
             this.label11.Size = new System.Drawing.Size(130, 24);
             this.label11.Name = "label11";
+            this.label11.Text = "To :";
             // 
             // label9
             // 
             this.label9.Location = new System.Drawing.Point(290, 70);
             this.label9.Size = new System.Drawing.Size(130, 24);
             this.label9.Name = "label9";
+            this.label9.Text = "To :";
             // 
             // txtAmountTo
             // 
@@ -213,6 +218,7 @@ namespace ABM_6.Forms.Invoice
             this.label8.Location = new System.Drawing.Point(570, 70);
             this.label8.Size = new System.Drawing.Size(130, 24);
             this.label8.Name = "label8";
+            this.label8.Text = "&7 Amt From :";
             // 
             // txtAmountFrom
             // 
@@ -225,6 +231,7 @@ namespace ABM_6.Forms.Invoice
             this.label4.Location = new System.Drawing.Point(850, 70);
             this.label4.Size = new System.Drawing.Size(130, 24);
             this.label4.Name = "label4";
+            this.label4.Text = "&3LR:";
             // 
             // txtLrNo
             // 
@@ -366,6 +373,7 @@ namespace ABM_6.Forms.Invoice
             this.label14.Location = new System.Drawing.Point(850, 160);
             this.label14.Size = new System.Drawing.Size(130, 24);
             this.label14.Name = "label14";
+            this.label14.Text = "&4 City:";
             // 
             // chkwithRate
             // 
@@ -425,6 +433,7 @@ namespace ABM_6.Forms.Invoice
             this.label5.Location = new System.Drawing.Point(150, 220);
             this.label5.Size = new System.Drawing.Size(130, 24);
             this.label5.Name = "label5";
+            this.label5.Text = "Jobwork   A/c :";
             // 
             // cmbsales
             // 
@@ -437,6 +446,7 @@ namespace ABM_6.Forms.Invoice
             this.label7.Location = new System.Drawing.Point(430, 220);
             this.label7.Size = new System.Drawing.Size(130, 24);
             this.label7.Name = "label7";
+            this.label7.Text = "Send SMS";
             // 
             // btnSMSSeviceNew
             // 
@@ -463,12 +473,14 @@ namespace ABM_6.Forms.Invoice
             this.label10.Location = new System.Drawing.Point(10, 250);
             this.label10.Size = new System.Drawing.Size(130, 24);
             this.label10.Name = "label10";
+            this.label10.Text = "Challan &Flag";
             // 
             // label12
             // 
             this.label12.Location = new System.Drawing.Point(150, 250);
             this.label12.Size = new System.Drawing.Size(130, 24);
             this.label12.Name = "label12";
+            this.label12.Text = "Challan &Flag";
             // 
             // btnRCVD
             // 
@@ -598,6 +610,7 @@ namespace ABM_6.Forms.Invoice
             this.label2.Location = new System.Drawing.Point(850, 310);
             this.label2.Size = new System.Drawing.Size(130, 24);
             this.label2.Name = "label2";
+            this.label2.Text = "&8 Agent:";
             // 
             // btnPrintNew
             // 
@@ -611,6 +624,7 @@ namespace ABM_6.Forms.Invoice
             this.label13.Location = new System.Drawing.Point(150, 340);
             this.label13.Size = new System.Drawing.Size(130, 24);
             this.label13.Name = "label13";
+            this.label13.Text = "Delievry At :";
             // 
             // txtDeliveryAt
             // 

@@ -98,6 +98,7 @@ namespace ABM_6.Forms.Invoice
             this.label6.Location = new System.Drawing.Point(10, 10);
             this.label6.Size = new System.Drawing.Size(130, 24);
             this.label6.Name = "label6";
+            this.label6.Text = "&1";
             this.label6.TabIndex = 0;
             // 
             // cmbFilter
@@ -119,6 +120,7 @@ namespace ABM_6.Forms.Invoice
             this.btnFilter.Location = new System.Drawing.Point(430, 10);
             this.btnFilter.Size = new System.Drawing.Size(130, 24);
             this.btnFilter.Name = "btnFilter";
+            this.btnFilter.Text = "&Filter";
             this.btnFilter.TabIndex = 3;
             // 
             // cmbItemGrp
@@ -133,6 +135,7 @@ namespace ABM_6.Forms.Invoice
             this.label1.Location = new System.Drawing.Point(710, 10);
             this.label1.Size = new System.Drawing.Size(130, 24);
             this.label1.Name = "label1";
+            this.label1.Text = "ChallanNo";
             this.label1.TabIndex = 5;
             // 
             // pnlHeader
@@ -147,6 +150,7 @@ namespace ABM_6.Forms.Invoice
             this.lblHeader.Location = new System.Drawing.Point(10, 40);
             this.lblHeader.Size = new System.Drawing.Size(130, 24);
             this.lblHeader.Name = "lblHeader";
+            this.lblHeader.Text = "LIST INVOICE VALVIVEL";
             this.lblHeader.TabIndex = 7;
             // 
             // gbWork
@@ -175,6 +179,7 @@ namespace ABM_6.Forms.Invoice
             this.label3.Location = new System.Drawing.Point(430, 40);
             this.label3.Size = new System.Drawing.Size(130, 24);
             this.label3.Name = "label3";
+            this.label3.Text = "&2 Inv No:";
             this.label3.TabIndex = 11;
             // 
             // txtInvoiceNo
@@ -196,6 +201,7 @@ namespace ABM_6.Forms.Invoice
             this.label11.Location = new System.Drawing.Point(850, 40);
             this.label11.Size = new System.Drawing.Size(130, 24);
             this.label11.Name = "label11";
+            this.label11.Text = "&5Tran :";
             this.label11.TabIndex = 14;
             // 
             // label9
@@ -203,6 +209,7 @@ namespace ABM_6.Forms.Invoice
             this.label9.Location = new System.Drawing.Point(10, 70);
             this.label9.Size = new System.Drawing.Size(130, 24);
             this.label9.Name = "label9";
+            this.label9.Text = "To :";
             this.label9.TabIndex = 15;
             // 
             // txtAmountTo
@@ -217,6 +224,7 @@ namespace ABM_6.Forms.Invoice
             this.label8.Location = new System.Drawing.Point(290, 70);
             this.label8.Size = new System.Drawing.Size(130, 24);
             this.label8.Name = "label8";
+            this.label8.Text = "&7 Amt From :";
             this.label8.TabIndex = 17;
             // 
             // txtAmountFrom
@@ -231,6 +239,7 @@ namespace ABM_6.Forms.Invoice
             this.label4.Location = new System.Drawing.Point(570, 70);
             this.label4.Size = new System.Drawing.Size(130, 24);
             this.label4.Name = "label4";
+            this.label4.Text = "&3 LR No:";
             this.label4.TabIndex = 19;
             // 
             // txtLrNo
@@ -245,6 +254,7 @@ namespace ABM_6.Forms.Invoice
             this.btnInvoiceList1.Location = new System.Drawing.Point(850, 70);
             this.btnInvoiceList1.Size = new System.Drawing.Size(130, 24);
             this.btnInvoiceList1.Name = "btnInvoiceList1";
+            this.btnInvoiceList1.Text = "&InvoiceList";
             this.btnInvoiceList1.TabIndex = 21;
             // 
             // btnInvoiceList
@@ -252,6 +262,7 @@ namespace ABM_6.Forms.Invoice
             this.btnInvoiceList.Location = new System.Drawing.Point(10, 100);
             this.btnInvoiceList.Size = new System.Drawing.Size(130, 24);
             this.btnInvoiceList.Name = "btnInvoiceList";
+            this.btnInvoiceList.Text = "&InvoiceList";
             this.btnInvoiceList.TabIndex = 22;
             // 
             // chkPrintPreview
@@ -259,6 +270,7 @@ namespace ABM_6.Forms.Invoice
             this.chkPrintPreview.Location = new System.Drawing.Point(150, 100);
             this.chkPrintPreview.Size = new System.Drawing.Size(130, 24);
             this.chkPrintPreview.Name = "chkPrintPreview";
+            this.chkPrintPreview.Text = "Print Preview";
             this.chkPrintPreview.TabIndex = 23;
             // 
             // btnPackingSlip
@@ -266,6 +278,7 @@ namespace ABM_6.Forms.Invoice
             this.btnPackingSlip.Location = new System.Drawing.Point(290, 100);
             this.btnPackingSlip.Size = new System.Drawing.Size(130, 24);
             this.btnPackingSlip.Name = "btnPackingSlip";
+            this.btnPackingSlip.Text = "Packing\r\nSlip";
             this.btnPackingSlip.TabIndex = 24;
             // 
             // btnTransport
@@ -273,6 +286,7 @@ namespace ABM_6.Forms.Invoice
             this.btnTransport.Location = new System.Drawing.Point(430, 100);
             this.btnTransport.Size = new System.Drawing.Size(130, 24);
             this.btnTransport.Name = "btnTransport";
+            this.btnTransport.Text = "&Transport";
             this.btnTransport.TabIndex = 25;
             // 
             // lblInvoiceType
@@ -280,6 +294,7 @@ namespace ABM_6.Forms.Invoice
             this.lblInvoiceType.Location = new System.Drawing.Point(570, 100);
             this.lblInvoiceType.Size = new System.Drawing.Size(130, 24);
             this.lblInvoiceType.Name = "lblInvoiceType";
+            this.lblInvoiceType.Text = "Invoice Type";
             this.lblInvoiceType.TabIndex = 26;
             // 
             // btnCancel
@@ -287,6 +302,7 @@ namespace ABM_6.Forms.Invoice
             this.btnCancel.Location = new System.Drawing.Point(710, 100);
             this.btnCancel.Size = new System.Drawing.Size(130, 24);
             this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Text = "&Cancel";
             this.btnCancel.TabIndex = 27;
             // 
             // btnEdit
@@ -294,6 +310,7 @@ namespace ABM_6.Forms.Invoice
             this.btnEdit.Location = new System.Drawing.Point(850, 100);
             this.btnEdit.Size = new System.Drawing.Size(130, 24);
             this.btnEdit.Name = "btnEdit";
+            this.btnEdit.Text = "&Edit";
             this.btnEdit.TabIndex = 28;
             // 
             // btnPrint1
@@ -301,6 +318,7 @@ namespace ABM_6.Forms.Invoice
             this.btnPrint1.Location = new System.Drawing.Point(10, 130);
             this.btnPrint1.Size = new System.Drawing.Size(130, 24);
             this.btnPrint1.Name = "btnPrint1";
+            this.btnPrint1.Text = "&Print";
             this.btnPrint1.TabIndex = 29;
             // 
             // btnDelete
@@ -308,6 +326,7 @@ namespace ABM_6.Forms.Invoice
             this.btnDelete.Location = new System.Drawing.Point(150, 130);
             this.btnDelete.Size = new System.Drawing.Size(130, 24);
             this.btnDelete.Name = "btnDelete";
+            this.btnDelete.Text = "&Delete";
             this.btnDelete.TabIndex = 30;
             // 
             // btnsalesRegister
@@ -315,6 +334,7 @@ namespace ABM_6.Forms.Invoice
             this.btnsalesRegister.Location = new System.Drawing.Point(290, 130);
             this.btnsalesRegister.Size = new System.Drawing.Size(130, 24);
             this.btnsalesRegister.Name = "btnsalesRegister";
+            this.btnsalesRegister.Text = "Sales Reg.";
             this.btnsalesRegister.TabIndex = 31;
             // 
             // cmbCashCredit
@@ -329,6 +349,7 @@ namespace ABM_6.Forms.Invoice
             this.btnDueList.Location = new System.Drawing.Point(570, 130);
             this.btnDueList.Size = new System.Drawing.Size(130, 24);
             this.btnDueList.Name = "btnDueList";
+            this.btnDueList.Text = "&Cust Due List";
             this.btnDueList.TabIndex = 33;
             // 
             // cmbPaidType
@@ -343,6 +364,7 @@ namespace ABM_6.Forms.Invoice
             this.btnAgenDuelist.Location = new System.Drawing.Point(850, 130);
             this.btnAgenDuelist.Size = new System.Drawing.Size(130, 24);
             this.btnAgenDuelist.Name = "btnAgenDuelist";
+            this.btnAgenDuelist.Text = "&Agent Due List";
             this.btnAgenDuelist.TabIndex = 35;
             // 
             // txtCity
@@ -357,6 +379,7 @@ namespace ABM_6.Forms.Invoice
             this.label14.Location = new System.Drawing.Point(150, 160);
             this.label14.Size = new System.Drawing.Size(130, 24);
             this.label14.Name = "label14";
+            this.label14.Text = "Invoice Type";
             this.label14.TabIndex = 37;
             // 
             // chkwithRate
@@ -364,6 +387,7 @@ namespace ABM_6.Forms.Invoice
             this.chkwithRate.Location = new System.Drawing.Point(290, 160);
             this.chkwithRate.Size = new System.Drawing.Size(130, 24);
             this.chkwithRate.Name = "chkwithRate";
+            this.chkwithRate.Text = "With  &Rate";
             this.chkwithRate.TabIndex = 38;
             // 
             // btnChalln
@@ -371,6 +395,7 @@ namespace ABM_6.Forms.Invoice
             this.btnChalln.Location = new System.Drawing.Point(430, 160);
             this.btnChalln.Size = new System.Drawing.Size(130, 24);
             this.btnChalln.Name = "btnChalln";
+            this.btnChalln.Text = "Delivery\r\nC&hallan\r\n";
             this.btnChalln.TabIndex = 39;
             // 
             // btnInvoiceNew
@@ -378,6 +403,7 @@ namespace ABM_6.Forms.Invoice
             this.btnInvoiceNew.Location = new System.Drawing.Point(570, 160);
             this.btnInvoiceNew.Size = new System.Drawing.Size(130, 24);
             this.btnInvoiceNew.Name = "btnInvoiceNew";
+            this.btnInvoiceNew.Text = "&Invoice";
             this.btnInvoiceNew.TabIndex = 40;
             // 
             // btnPrint
@@ -385,6 +411,7 @@ namespace ABM_6.Forms.Invoice
             this.btnPrint.Location = new System.Drawing.Point(710, 160);
             this.btnPrint.Size = new System.Drawing.Size(130, 24);
             this.btnPrint.Name = "btnPrint";
+            this.btnPrint.Text = "&Print";
             this.btnPrint.TabIndex = 41;
             // 
             // cmbInvoiceType
@@ -406,6 +433,7 @@ namespace ABM_6.Forms.Invoice
             this.btnSendSMS.Location = new System.Drawing.Point(150, 190);
             this.btnSendSMS.Size = new System.Drawing.Size(130, 24);
             this.btnSendSMS.Name = "btnSendSMS";
+            this.btnSendSMS.Text = "Send SMS";
             this.btnSendSMS.TabIndex = 44;
             // 
             // txtPaymentDays
@@ -420,6 +448,7 @@ namespace ABM_6.Forms.Invoice
             this.label5.Location = new System.Drawing.Point(430, 190);
             this.label5.Size = new System.Drawing.Size(130, 24);
             this.label5.Name = "label5";
+            this.label5.Text = "Jobwork   A/c :";
             this.label5.TabIndex = 46;
             // 
             // cmbsales
@@ -434,6 +463,7 @@ namespace ABM_6.Forms.Invoice
             this.label7.Location = new System.Drawing.Point(710, 190);
             this.label7.Size = new System.Drawing.Size(130, 24);
             this.label7.Name = "label7";
+            this.label7.Text = "&A/c";
             this.label7.TabIndex = 48;
             // 
             // btnSMSSeviceNew
@@ -441,6 +471,7 @@ namespace ABM_6.Forms.Invoice
             this.btnSMSSeviceNew.Location = new System.Drawing.Point(850, 190);
             this.btnSMSSeviceNew.Size = new System.Drawing.Size(130, 24);
             this.btnSMSSeviceNew.Name = "btnSMSSeviceNew";
+            this.btnSMSSeviceNew.Text = "&SMS";
             this.btnSMSSeviceNew.TabIndex = 49;
             // 
             // chkSelectAll
@@ -448,6 +479,7 @@ namespace ABM_6.Forms.Invoice
             this.chkSelectAll.Location = new System.Drawing.Point(10, 220);
             this.chkSelectAll.Size = new System.Drawing.Size(130, 24);
             this.chkSelectAll.Name = "chkSelectAll";
+            this.chkSelectAll.Text = "Select &All";
             this.chkSelectAll.TabIndex = 50;
             // 
             // cmbsendSMS
@@ -462,6 +494,7 @@ namespace ABM_6.Forms.Invoice
             this.label10.Location = new System.Drawing.Point(290, 220);
             this.label10.Size = new System.Drawing.Size(130, 24);
             this.label10.Name = "label10";
+            this.label10.Text = "&0";
             this.label10.TabIndex = 52;
             // 
             // label12
@@ -469,6 +502,7 @@ namespace ABM_6.Forms.Invoice
             this.label12.Location = new System.Drawing.Point(430, 220);
             this.label12.Size = new System.Drawing.Size(130, 24);
             this.label12.Name = "label12";
+            this.label12.Text = "&1";
             this.label12.TabIndex = 53;
             // 
             // label13
@@ -476,6 +510,7 @@ namespace ABM_6.Forms.Invoice
             this.label13.Location = new System.Drawing.Point(570, 220);
             this.label13.Size = new System.Drawing.Size(130, 24);
             this.label13.Name = "label13";
+            this.label13.Text = "Comm";
             this.label13.TabIndex = 54;
             // 
             // btnRCVD
@@ -483,6 +518,7 @@ namespace ABM_6.Forms.Invoice
             this.btnRCVD.Location = new System.Drawing.Point(710, 220);
             this.btnRCVD.Size = new System.Drawing.Size(130, 24);
             this.btnRCVD.Name = "btnRCVD";
+            this.btnRCVD.Text = "&Rcvd";
             this.btnRCVD.TabIndex = 55;
             // 
             // btnUpdateLRNo
@@ -490,6 +526,7 @@ namespace ABM_6.Forms.Invoice
             this.btnUpdateLRNo.Location = new System.Drawing.Point(850, 220);
             this.btnUpdateLRNo.Size = new System.Drawing.Size(130, 24);
             this.btnUpdateLRNo.Name = "btnUpdateLRNo";
+            this.btnUpdateLRNo.Text = "&L R No";
             this.btnUpdateLRNo.TabIndex = 56;
             // 
             // cmbyesno
@@ -511,6 +548,7 @@ namespace ABM_6.Forms.Invoice
             this.BtnUpAComm.Location = new System.Drawing.Point(290, 250);
             this.BtnUpAComm.Size = new System.Drawing.Size(130, 24);
             this.BtnUpAComm.Name = "BtnUpAComm";
+            this.BtnUpAComm.Text = "&U.Comm";
             this.BtnUpAComm.TabIndex = 59;
             // 
             // txtAgnetCommPer
@@ -525,6 +563,7 @@ namespace ABM_6.Forms.Invoice
             this.btnGenerateComm.Location = new System.Drawing.Point(570, 250);
             this.btnGenerateComm.Size = new System.Drawing.Size(130, 24);
             this.btnGenerateComm.Name = "btnGenerateComm";
+            this.btnGenerateComm.Text = "&A.Comm";
             this.btnGenerateComm.TabIndex = 61;
             // 
             // rdgeneomm
@@ -532,6 +571,7 @@ namespace ABM_6.Forms.Invoice
             this.rdgeneomm.Location = new System.Drawing.Point(710, 250);
             this.rdgeneomm.Size = new System.Drawing.Size(130, 24);
             this.rdgeneomm.Name = "rdgeneomm";
+            this.rdgeneomm.Text = "Generated Comm";
             this.rdgeneomm.TabIndex = 62;
             // 
             // rdwogeneomm
@@ -539,6 +579,7 @@ namespace ABM_6.Forms.Invoice
             this.rdwogeneomm.Location = new System.Drawing.Point(850, 250);
             this.rdwogeneomm.Size = new System.Drawing.Size(130, 24);
             this.rdwogeneomm.Name = "rdwogeneomm";
+            this.rdwogeneomm.Text = "WithOut GenComm";
             this.rdwogeneomm.TabIndex = 63;
             // 
             // rdall
@@ -546,6 +587,7 @@ namespace ABM_6.Forms.Invoice
             this.rdall.Location = new System.Drawing.Point(10, 280);
             this.rdall.Size = new System.Drawing.Size(130, 24);
             this.rdall.Name = "rdall";
+            this.rdall.Text = "&ALL";
             this.rdall.TabIndex = 64;
             // 
             // txtSerch
@@ -574,6 +616,7 @@ namespace ABM_6.Forms.Invoice
             this.label2.Location = new System.Drawing.Point(570, 280);
             this.label2.Size = new System.Drawing.Size(130, 24);
             this.label2.Name = "label2";
+            this.label2.Text = "&0";
             this.label2.TabIndex = 68;
             // 
             // chkshowLastyer
@@ -581,6 +624,7 @@ namespace ABM_6.Forms.Invoice
             this.chkshowLastyer.Location = new System.Drawing.Point(710, 280);
             this.chkshowLastyer.Size = new System.Drawing.Size(130, 24);
             this.chkshowLastyer.Name = "chkshowLastyer";
+            this.chkshowLastyer.Text = "LastYear Record";
             this.chkshowLastyer.TabIndex = 69;
             // 
             // alstFilter
@@ -602,6 +646,7 @@ namespace ABM_6.Forms.Invoice
             this.chkWithAddress.Location = new System.Drawing.Point(150, 310);
             this.chkWithAddress.Size = new System.Drawing.Size(130, 24);
             this.chkWithAddress.Name = "chkWithAddress";
+            this.chkWithAddress.Text = "With Address";
             this.chkWithAddress.TabIndex = 72;
             // 
             // alstAgentBill
@@ -616,6 +661,7 @@ namespace ABM_6.Forms.Invoice
             this.label15.Location = new System.Drawing.Point(430, 310);
             this.label15.Size = new System.Drawing.Size(130, 24);
             this.label15.Name = "label15";
+            this.label15.Text = "Sales : ";
             this.label15.TabIndex = 74;
             // 
             // btnUpdateBill
@@ -623,6 +669,7 @@ namespace ABM_6.Forms.Invoice
             this.btnUpdateBill.Location = new System.Drawing.Point(570, 310);
             this.btnUpdateBill.Size = new System.Drawing.Size(130, 24);
             this.btnUpdateBill.Name = "btnUpdateBill";
+            this.btnUpdateBill.Text = "Update Bill";
             this.btnUpdateBill.TabIndex = 75;
             // 
             // chkWithPymtDays
@@ -630,6 +677,7 @@ namespace ABM_6.Forms.Invoice
             this.chkWithPymtDays.Location = new System.Drawing.Point(710, 310);
             this.chkWithPymtDays.Size = new System.Drawing.Size(130, 24);
             this.chkWithPymtDays.Name = "chkWithPymtDays";
+            this.chkWithPymtDays.Text = "With PymtDays";
             this.chkWithPymtDays.TabIndex = 76;
             // 
             // groupBox1
@@ -798,7 +846,7 @@ namespace ABM_6.Forms.Invoice
             this.Controls.Add(this.amPeriod);
             this.KeyPreview = true;
             this.Name = "frmListInvoiceVALVIVEL";
-            this.Text = "frmListInvoiceVALVIVEL";
+            this.Text = "List Invoice VALVIVEL";
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -97,6 +97,7 @@ namespace ABM_6.Forms.Invoice
             this.label6.Location = new System.Drawing.Point(10, 10);
             this.label6.Size = new System.Drawing.Size(130, 24);
             this.label6.Name = "label6";
+            this.label6.Text = "&1";
             this.label6.TabIndex = 0;
             // 
             // cmbFilter
@@ -118,6 +119,7 @@ namespace ABM_6.Forms.Invoice
             this.btnFilter.Location = new System.Drawing.Point(430, 10);
             this.btnFilter.Size = new System.Drawing.Size(130, 24);
             this.btnFilter.Name = "btnFilter";
+            this.btnFilter.Text = "&Filter";
             this.btnFilter.TabIndex = 3;
             // 
             // cmbItemGrp
@@ -132,6 +134,7 @@ namespace ABM_6.Forms.Invoice
             this.label1.Location = new System.Drawing.Point(710, 10);
             this.label1.Size = new System.Drawing.Size(130, 24);
             this.label1.Name = "label1";
+            this.label1.Text = "ChallanNo";
             this.label1.TabIndex = 5;
             // 
             // pnlHeader
@@ -146,6 +149,7 @@ namespace ABM_6.Forms.Invoice
             this.lblHeader.Location = new System.Drawing.Point(10, 40);
             this.lblHeader.Size = new System.Drawing.Size(130, 24);
             this.lblHeader.Name = "lblHeader";
+            this.lblHeader.Text = "LIST INVOICE ZALMEVEL";
             this.lblHeader.TabIndex = 7;
             // 
             // gbWork
@@ -174,6 +178,7 @@ namespace ABM_6.Forms.Invoice
             this.label3.Location = new System.Drawing.Point(430, 40);
             this.label3.Size = new System.Drawing.Size(130, 24);
             this.label3.Name = "label3";
+            this.label3.Text = "&2 Inv No:";
             this.label3.TabIndex = 11;
             // 
             // txtInvoiceNo
@@ -195,6 +200,7 @@ namespace ABM_6.Forms.Invoice
             this.label11.Location = new System.Drawing.Point(850, 40);
             this.label11.Size = new System.Drawing.Size(130, 24);
             this.label11.Name = "label11";
+            this.label11.Text = "&5Tran :";
             this.label11.TabIndex = 14;
             // 
             // label9
@@ -202,6 +208,7 @@ namespace ABM_6.Forms.Invoice
             this.label9.Location = new System.Drawing.Point(10, 70);
             this.label9.Size = new System.Drawing.Size(130, 24);
             this.label9.Name = "label9";
+            this.label9.Text = "To :";
             this.label9.TabIndex = 15;
             // 
             // txtAmountTo
@@ -216,6 +223,7 @@ namespace ABM_6.Forms.Invoice
             this.label8.Location = new System.Drawing.Point(290, 70);
             this.label8.Size = new System.Drawing.Size(130, 24);
             this.label8.Name = "label8";
+            this.label8.Text = "&7 Amt From :";
             this.label8.TabIndex = 17;
             // 
             // txtAmountFrom
@@ -230,6 +238,7 @@ namespace ABM_6.Forms.Invoice
             this.label4.Location = new System.Drawing.Point(570, 70);
             this.label4.Size = new System.Drawing.Size(130, 24);
             this.label4.Name = "label4";
+            this.label4.Text = "&3 LR No:";
             this.label4.TabIndex = 19;
             // 
             // txtLrNo
@@ -244,6 +253,7 @@ namespace ABM_6.Forms.Invoice
             this.btnInvoiceList1.Location = new System.Drawing.Point(850, 70);
             this.btnInvoiceList1.Size = new System.Drawing.Size(130, 24);
             this.btnInvoiceList1.Name = "btnInvoiceList1";
+            this.btnInvoiceList1.Text = "&InvoiceList";
             this.btnInvoiceList1.TabIndex = 21;
             // 
             // btnInvoiceList
@@ -251,6 +261,7 @@ namespace ABM_6.Forms.Invoice
             this.btnInvoiceList.Location = new System.Drawing.Point(10, 100);
             this.btnInvoiceList.Size = new System.Drawing.Size(130, 24);
             this.btnInvoiceList.Name = "btnInvoiceList";
+            this.btnInvoiceList.Text = "&InvoiceList";
             this.btnInvoiceList.TabIndex = 22;
             // 
             // chkPrintPreview
@@ -258,6 +269,7 @@ namespace ABM_6.Forms.Invoice
             this.chkPrintPreview.Location = new System.Drawing.Point(150, 100);
             this.chkPrintPreview.Size = new System.Drawing.Size(130, 24);
             this.chkPrintPreview.Name = "chkPrintPreview";
+            this.chkPrintPreview.Text = "Print Preview";
             this.chkPrintPreview.TabIndex = 23;
             // 
             // btnPackingSlip
@@ -265,6 +277,7 @@ namespace ABM_6.Forms.Invoice
             this.btnPackingSlip.Location = new System.Drawing.Point(290, 100);
             this.btnPackingSlip.Size = new System.Drawing.Size(130, 24);
             this.btnPackingSlip.Name = "btnPackingSlip";
+            this.btnPackingSlip.Text = "Packing\r\nSlip";
             this.btnPackingSlip.TabIndex = 24;
             // 
             // btnTransport
@@ -272,6 +285,7 @@ namespace ABM_6.Forms.Invoice
             this.btnTransport.Location = new System.Drawing.Point(430, 100);
             this.btnTransport.Size = new System.Drawing.Size(130, 24);
             this.btnTransport.Name = "btnTransport";
+            this.btnTransport.Text = "&Transport";
             this.btnTransport.TabIndex = 25;
             // 
             // lblInvoiceType
@@ -279,6 +293,7 @@ namespace ABM_6.Forms.Invoice
             this.lblInvoiceType.Location = new System.Drawing.Point(570, 100);
             this.lblInvoiceType.Size = new System.Drawing.Size(130, 24);
             this.lblInvoiceType.Name = "lblInvoiceType";
+            this.lblInvoiceType.Text = "Invoice Type";
             this.lblInvoiceType.TabIndex = 26;
             // 
             // optWithoutAdd
@@ -286,6 +301,7 @@ namespace ABM_6.Forms.Invoice
             this.optWithoutAdd.Location = new System.Drawing.Point(710, 100);
             this.optWithoutAdd.Size = new System.Drawing.Size(130, 24);
             this.optWithoutAdd.Name = "optWithoutAdd";
+            this.optWithoutAdd.Text = "&Without Address";
             this.optWithoutAdd.TabIndex = 27;
             // 
             // OptWithAddress
@@ -293,6 +309,7 @@ namespace ABM_6.Forms.Invoice
             this.OptWithAddress.Location = new System.Drawing.Point(850, 100);
             this.OptWithAddress.Size = new System.Drawing.Size(130, 24);
             this.OptWithAddress.Name = "OptWithAddress";
+            this.OptWithAddress.Text = "With &Address";
             this.OptWithAddress.TabIndex = 28;
             // 
             // btnCancel
@@ -300,6 +317,7 @@ namespace ABM_6.Forms.Invoice
             this.btnCancel.Location = new System.Drawing.Point(10, 130);
             this.btnCancel.Size = new System.Drawing.Size(130, 24);
             this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Text = "&Cancel";
             this.btnCancel.TabIndex = 29;
             // 
             // btnEdit
@@ -307,6 +325,7 @@ namespace ABM_6.Forms.Invoice
             this.btnEdit.Location = new System.Drawing.Point(150, 130);
             this.btnEdit.Size = new System.Drawing.Size(130, 24);
             this.btnEdit.Name = "btnEdit";
+            this.btnEdit.Text = "&Edit";
             this.btnEdit.TabIndex = 30;
             // 
             // btnDelete
@@ -314,6 +333,7 @@ namespace ABM_6.Forms.Invoice
             this.btnDelete.Location = new System.Drawing.Point(290, 130);
             this.btnDelete.Size = new System.Drawing.Size(130, 24);
             this.btnDelete.Name = "btnDelete";
+            this.btnDelete.Text = "&Delete";
             this.btnDelete.TabIndex = 31;
             // 
             // btnsalesRegister
@@ -321,6 +341,7 @@ namespace ABM_6.Forms.Invoice
             this.btnsalesRegister.Location = new System.Drawing.Point(430, 130);
             this.btnsalesRegister.Size = new System.Drawing.Size(130, 24);
             this.btnsalesRegister.Name = "btnsalesRegister";
+            this.btnsalesRegister.Text = "Sales Reg.";
             this.btnsalesRegister.TabIndex = 32;
             // 
             // cmbCashCredit
@@ -335,6 +356,7 @@ namespace ABM_6.Forms.Invoice
             this.btnDueList.Location = new System.Drawing.Point(710, 130);
             this.btnDueList.Size = new System.Drawing.Size(130, 24);
             this.btnDueList.Name = "btnDueList";
+            this.btnDueList.Text = "&Cust Due List";
             this.btnDueList.TabIndex = 34;
             // 
             // cmbPaidType
@@ -349,6 +371,7 @@ namespace ABM_6.Forms.Invoice
             this.btnAgenDuelist.Location = new System.Drawing.Point(10, 160);
             this.btnAgenDuelist.Size = new System.Drawing.Size(130, 24);
             this.btnAgenDuelist.Name = "btnAgenDuelist";
+            this.btnAgenDuelist.Text = "&Agent Due List";
             this.btnAgenDuelist.TabIndex = 36;
             // 
             // txtCity
@@ -363,6 +386,7 @@ namespace ABM_6.Forms.Invoice
             this.label14.Location = new System.Drawing.Point(290, 160);
             this.label14.Size = new System.Drawing.Size(130, 24);
             this.label14.Name = "label14";
+            this.label14.Text = "&4 City:";
             this.label14.TabIndex = 38;
             // 
             // chkwithRate
@@ -370,6 +394,7 @@ namespace ABM_6.Forms.Invoice
             this.chkwithRate.Location = new System.Drawing.Point(430, 160);
             this.chkwithRate.Size = new System.Drawing.Size(130, 24);
             this.chkwithRate.Name = "chkwithRate";
+            this.chkwithRate.Text = "With  &Rate";
             this.chkwithRate.TabIndex = 39;
             // 
             // btnChalln
@@ -377,6 +402,7 @@ namespace ABM_6.Forms.Invoice
             this.btnChalln.Location = new System.Drawing.Point(570, 160);
             this.btnChalln.Size = new System.Drawing.Size(130, 24);
             this.btnChalln.Name = "btnChalln";
+            this.btnChalln.Text = "Delivery\r\nC&hallan\r\n";
             this.btnChalln.TabIndex = 40;
             // 
             // btnInvoiceNew
@@ -384,6 +410,7 @@ namespace ABM_6.Forms.Invoice
             this.btnInvoiceNew.Location = new System.Drawing.Point(710, 160);
             this.btnInvoiceNew.Size = new System.Drawing.Size(130, 24);
             this.btnInvoiceNew.Name = "btnInvoiceNew";
+            this.btnInvoiceNew.Text = "&Invoice";
             this.btnInvoiceNew.TabIndex = 41;
             // 
             // btnPrint
@@ -391,6 +418,7 @@ namespace ABM_6.Forms.Invoice
             this.btnPrint.Location = new System.Drawing.Point(850, 160);
             this.btnPrint.Size = new System.Drawing.Size(130, 24);
             this.btnPrint.Name = "btnPrint";
+            this.btnPrint.Text = "&Print";
             this.btnPrint.TabIndex = 42;
             // 
             // cmbInvoiceType
@@ -419,6 +447,7 @@ namespace ABM_6.Forms.Invoice
             this.label5.Location = new System.Drawing.Point(430, 190);
             this.label5.Size = new System.Drawing.Size(130, 24);
             this.label5.Name = "label5";
+            this.label5.Text = "Jobwork   A/c :";
             this.label5.TabIndex = 46;
             // 
             // cmbsales
@@ -433,6 +462,7 @@ namespace ABM_6.Forms.Invoice
             this.label7.Location = new System.Drawing.Point(710, 190);
             this.label7.Size = new System.Drawing.Size(130, 24);
             this.label7.Name = "label7";
+            this.label7.Text = "&A/c";
             this.label7.TabIndex = 48;
             // 
             // btnSMSSeviceNew
@@ -440,6 +470,7 @@ namespace ABM_6.Forms.Invoice
             this.btnSMSSeviceNew.Location = new System.Drawing.Point(850, 190);
             this.btnSMSSeviceNew.Size = new System.Drawing.Size(130, 24);
             this.btnSMSSeviceNew.Name = "btnSMSSeviceNew";
+            this.btnSMSSeviceNew.Text = "&SMS";
             this.btnSMSSeviceNew.TabIndex = 49;
             // 
             // chkSelectAll
@@ -447,6 +478,7 @@ namespace ABM_6.Forms.Invoice
             this.chkSelectAll.Location = new System.Drawing.Point(10, 220);
             this.chkSelectAll.Size = new System.Drawing.Size(130, 24);
             this.chkSelectAll.Name = "chkSelectAll";
+            this.chkSelectAll.Text = "Select &All";
             this.chkSelectAll.TabIndex = 50;
             // 
             // cmbsendSMS
@@ -461,6 +493,7 @@ namespace ABM_6.Forms.Invoice
             this.label10.Location = new System.Drawing.Point(290, 220);
             this.label10.Size = new System.Drawing.Size(130, 24);
             this.label10.Name = "label10";
+            this.label10.Text = "&0";
             this.label10.TabIndex = 52;
             // 
             // label12
@@ -468,6 +501,7 @@ namespace ABM_6.Forms.Invoice
             this.label12.Location = new System.Drawing.Point(430, 220);
             this.label12.Size = new System.Drawing.Size(130, 24);
             this.label12.Name = "label12";
+            this.label12.Text = "&1";
             this.label12.TabIndex = 53;
             // 
             // label13
@@ -475,6 +509,7 @@ namespace ABM_6.Forms.Invoice
             this.label13.Location = new System.Drawing.Point(570, 220);
             this.label13.Size = new System.Drawing.Size(130, 24);
             this.label13.Name = "label13";
+            this.label13.Text = "Comm";
             this.label13.TabIndex = 54;
             // 
             // btnRCVD
@@ -482,6 +517,7 @@ namespace ABM_6.Forms.Invoice
             this.btnRCVD.Location = new System.Drawing.Point(710, 220);
             this.btnRCVD.Size = new System.Drawing.Size(130, 24);
             this.btnRCVD.Name = "btnRCVD";
+            this.btnRCVD.Text = "&Rcvd";
             this.btnRCVD.TabIndex = 55;
             // 
             // btnUpdateLRNo
@@ -489,6 +525,7 @@ namespace ABM_6.Forms.Invoice
             this.btnUpdateLRNo.Location = new System.Drawing.Point(850, 220);
             this.btnUpdateLRNo.Size = new System.Drawing.Size(130, 24);
             this.btnUpdateLRNo.Name = "btnUpdateLRNo";
+            this.btnUpdateLRNo.Text = "&L R No";
             this.btnUpdateLRNo.TabIndex = 56;
             // 
             // cmbyesno
@@ -510,6 +547,7 @@ namespace ABM_6.Forms.Invoice
             this.BtnUpAComm.Location = new System.Drawing.Point(290, 250);
             this.BtnUpAComm.Size = new System.Drawing.Size(130, 24);
             this.BtnUpAComm.Name = "BtnUpAComm";
+            this.BtnUpAComm.Text = "&U.Comm";
             this.BtnUpAComm.TabIndex = 59;
             // 
             // txtAgnetCommPer
@@ -524,6 +562,7 @@ namespace ABM_6.Forms.Invoice
             this.btnGenerateComm.Location = new System.Drawing.Point(570, 250);
             this.btnGenerateComm.Size = new System.Drawing.Size(130, 24);
             this.btnGenerateComm.Name = "btnGenerateComm";
+            this.btnGenerateComm.Text = "&A.Comm";
             this.btnGenerateComm.TabIndex = 61;
             // 
             // rdgeneomm
@@ -531,6 +570,7 @@ namespace ABM_6.Forms.Invoice
             this.rdgeneomm.Location = new System.Drawing.Point(710, 250);
             this.rdgeneomm.Size = new System.Drawing.Size(130, 24);
             this.rdgeneomm.Name = "rdgeneomm";
+            this.rdgeneomm.Text = "Generated Comm";
             this.rdgeneomm.TabIndex = 62;
             // 
             // rdwogeneomm
@@ -538,6 +578,7 @@ namespace ABM_6.Forms.Invoice
             this.rdwogeneomm.Location = new System.Drawing.Point(850, 250);
             this.rdwogeneomm.Size = new System.Drawing.Size(130, 24);
             this.rdwogeneomm.Name = "rdwogeneomm";
+            this.rdwogeneomm.Text = "WithOut GenComm";
             this.rdwogeneomm.TabIndex = 63;
             // 
             // rdall
@@ -545,6 +586,7 @@ namespace ABM_6.Forms.Invoice
             this.rdall.Location = new System.Drawing.Point(10, 280);
             this.rdall.Size = new System.Drawing.Size(130, 24);
             this.rdall.Name = "rdall";
+            this.rdall.Text = "&ALL";
             this.rdall.TabIndex = 64;
             // 
             // txtSerch
@@ -580,6 +622,7 @@ namespace ABM_6.Forms.Invoice
             this.label2.Location = new System.Drawing.Point(710, 280);
             this.label2.Size = new System.Drawing.Size(130, 24);
             this.label2.Name = "label2";
+            this.label2.Text = "&8 Agent:";
             this.label2.TabIndex = 69;
             // 
             // chkshowLastyer
@@ -587,6 +630,7 @@ namespace ABM_6.Forms.Invoice
             this.chkshowLastyer.Location = new System.Drawing.Point(850, 280);
             this.chkshowLastyer.Size = new System.Drawing.Size(130, 24);
             this.chkshowLastyer.Name = "chkshowLastyer";
+            this.chkshowLastyer.Text = "LastYear Record";
             this.chkshowLastyer.TabIndex = 70;
             // 
             // alstFilter
@@ -601,6 +645,7 @@ namespace ABM_6.Forms.Invoice
             this.chkShowreference.Location = new System.Drawing.Point(150, 310);
             this.chkShowreference.Size = new System.Drawing.Size(130, 24);
             this.chkShowreference.Name = "chkShowreference";
+            this.chkShowreference.Text = "Op refer.";
             this.chkShowreference.TabIndex = 72;
             // 
             // btnPrintNew
@@ -608,6 +653,7 @@ namespace ABM_6.Forms.Invoice
             this.btnPrintNew.Location = new System.Drawing.Point(290, 310);
             this.btnPrintNew.Size = new System.Drawing.Size(130, 24);
             this.btnPrintNew.Name = "btnPrintNew";
+            this.btnPrintNew.Text = "&Print";
             this.btnPrintNew.TabIndex = 73;
             // 
             // alstagent
@@ -622,6 +668,7 @@ namespace ABM_6.Forms.Invoice
             this.chkWithPymtDays.Location = new System.Drawing.Point(570, 310);
             this.chkWithPymtDays.Size = new System.Drawing.Size(130, 24);
             this.chkWithPymtDays.Name = "chkWithPymtDays";
+            this.chkWithPymtDays.Text = "With PymtDays";
             this.chkWithPymtDays.TabIndex = 75;
             // 
             // groupBox1
@@ -789,7 +836,7 @@ namespace ABM_6.Forms.Invoice
             this.Controls.Add(this.amPeriod);
             this.KeyPreview = true;
             this.Name = "frmListInvoiceZALMEVEL";
-            this.Text = "frmListInvoiceZALMEVEL";
+            this.Text = "List Invoice ZALMEVEL";
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -1119,6 +1119,7 @@ namespace ABM_6.Forms.Invoice
             this.gbContainer.ResumeLayout(false);
             this.gbContainer.PerformLayout();
             this.pnlHeader.ResumeLayout(false);
+            this.alstcustomerNew.ShowList += this.alstcustomerNew_ShowList;
             this.ResumeLayout(false);
             this.PerformLayout();
         }

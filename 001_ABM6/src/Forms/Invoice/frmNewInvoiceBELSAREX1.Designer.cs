@@ -864,6 +864,7 @@ namespace ABM_6.Forms.Invoice
             // chkRawMaterial
             // 
             this.chkRawMaterial.Name = "chkRawMaterial";
+            this.chkRawMaterial.Text = "Raw Material";
             this.chkRawMaterial.Location = new System.Drawing.Point(596, 258);
             this.chkRawMaterial.Size = new System.Drawing.Size(66, 24);
             // 
@@ -1108,6 +1109,7 @@ namespace ABM_6.Forms.Invoice
             this.gbWork.ResumeLayout(false);
             this.gbWork.PerformLayout();
             this.pnlHeader.ResumeLayout(false);
+            this.alstcustomerNew.ShowList += this.alstcustomerNew_ShowList;
             this.ResumeLayout(false);
             this.PerformLayout();
         }

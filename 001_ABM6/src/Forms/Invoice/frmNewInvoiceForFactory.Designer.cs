@@ -112,6 +112,7 @@ namespace ABM_6.Forms.Invoice
             this.btnCancel.Location = new System.Drawing.Point(150, 10);
             this.btnCancel.Size = new System.Drawing.Size(130, 24);
             this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Text = "&Cancel";
             this.btnCancel.TabIndex = 1;
             // 
             // btnSave
@@ -119,6 +120,7 @@ namespace ABM_6.Forms.Invoice
             this.btnSave.Location = new System.Drawing.Point(290, 10);
             this.btnSave.Size = new System.Drawing.Size(130, 24);
             this.btnSave.Name = "btnSave";
+            this.btnSave.Text = "&Save";
             this.btnSave.TabIndex = 2;
             // 
             // txtid
@@ -140,6 +142,7 @@ namespace ABM_6.Forms.Invoice
             this.lblHeader.Location = new System.Drawing.Point(710, 10);
             this.lblHeader.Size = new System.Drawing.Size(130, 24);
             this.lblHeader.Name = "lblHeader";
+            this.lblHeader.Text = "NEW INVOICE FOR FACTORY";
             this.lblHeader.TabIndex = 5;
             // 
             // dtpDate
@@ -175,6 +178,7 @@ namespace ABM_6.Forms.Invoice
             this.btnDeliveryAt.Location = new System.Drawing.Point(430, 40);
             this.btnDeliveryAt.Size = new System.Drawing.Size(130, 24);
             this.btnDeliveryAt.Name = "btnDeliveryAt";
+            this.btnDeliveryAt.Text = "Delivery At";
             this.btnDeliveryAt.TabIndex = 10;
             // 
             // btnTransport
@@ -182,6 +186,7 @@ namespace ABM_6.Forms.Invoice
             this.btnTransport.Location = new System.Drawing.Point(570, 40);
             this.btnTransport.Size = new System.Drawing.Size(130, 24);
             this.btnTransport.Name = "btnTransport";
+            this.btnTransport.Text = "&Transport";
             this.btnTransport.TabIndex = 11;
             // 
             // chkPrintPreview
@@ -189,6 +194,7 @@ namespace ABM_6.Forms.Invoice
             this.chkPrintPreview.Location = new System.Drawing.Point(710, 40);
             this.chkPrintPreview.Size = new System.Drawing.Size(130, 24);
             this.chkPrintPreview.Name = "chkPrintPreview";
+            this.chkPrintPreview.Text = "Print Preview";
             this.chkPrintPreview.TabIndex = 12;
             // 
             // txtTotal
@@ -210,6 +216,7 @@ namespace ABM_6.Forms.Invoice
             this.label24.Location = new System.Drawing.Point(150, 70);
             this.label24.Size = new System.Drawing.Size(130, 24);
             this.label24.Name = "label24";
+            this.label24.Text = "Cash/Credit:";
             this.label24.TabIndex = 15;
             // 
             // cmbCashCredit
@@ -245,6 +252,7 @@ namespace ABM_6.Forms.Invoice
             this.label17.Location = new System.Drawing.Point(850, 70);
             this.label17.Size = new System.Drawing.Size(130, 24);
             this.label17.Name = "label17";
+            this.label17.Text = "T   Q   Type";
             this.label17.TabIndex = 20;
             // 
             // cmbInvType
@@ -266,6 +274,7 @@ namespace ABM_6.Forms.Invoice
             this.label20.Location = new System.Drawing.Point(290, 100);
             this.label20.Size = new System.Drawing.Size(130, 24);
             this.label20.Name = "label20";
+            this.label20.Text = "&6 Sales  :";
             this.label20.TabIndex = 23;
             // 
             // cmbSales
@@ -280,6 +289,7 @@ namespace ABM_6.Forms.Invoice
             this.label21.Location = new System.Drawing.Point(570, 100);
             this.label21.Size = new System.Drawing.Size(130, 24);
             this.label21.Name = "label21";
+            this.label21.Text = "Hast.Nos (Fab/Emb)";
             this.label21.TabIndex = 25;
             // 
             // label13
@@ -287,6 +297,7 @@ namespace ABM_6.Forms.Invoice
             this.label13.Location = new System.Drawing.Point(710, 100);
             this.label13.Size = new System.Drawing.Size(130, 24);
             this.label13.Name = "label13";
+            this.label13.Text = "Pcs";
             this.label13.TabIndex = 26;
             // 
             // groupBox1
@@ -308,6 +319,7 @@ namespace ABM_6.Forms.Invoice
             this.label36.Location = new System.Drawing.Point(150, 130);
             this.label36.Size = new System.Drawing.Size(130, 24);
             this.label36.Name = "label36";
+            this.label36.Text = "Rate";
             this.label36.TabIndex = 29;
             // 
             // txtRate
@@ -322,6 +334,7 @@ namespace ABM_6.Forms.Invoice
             this.label16.Location = new System.Drawing.Point(430, 130);
             this.label16.Size = new System.Drawing.Size(130, 24);
             this.label16.Name = "label16";
+            this.label16.Text = "Pcs";
             this.label16.TabIndex = 31;
             // 
             // txtPcs
@@ -336,6 +349,7 @@ namespace ABM_6.Forms.Invoice
             this.label15.Location = new System.Drawing.Point(710, 130);
             this.label15.Size = new System.Drawing.Size(130, 24);
             this.label15.Name = "label15";
+            this.label15.Text = "Rate";
             this.label15.TabIndex = 33;
             // 
             // alstItem
@@ -350,6 +364,7 @@ namespace ABM_6.Forms.Invoice
             this.label22.Location = new System.Drawing.Point(10, 160);
             this.label22.Size = new System.Drawing.Size(130, 24);
             this.label22.Name = "label22";
+            this.label22.Text = "&0";
             this.label22.TabIndex = 35;
             // 
             // lblDesign
@@ -357,6 +372,7 @@ namespace ABM_6.Forms.Invoice
             this.lblDesign.Location = new System.Drawing.Point(150, 160);
             this.lblDesign.Size = new System.Drawing.Size(130, 24);
             this.lblDesign.Name = "lblDesign";
+            this.lblDesign.Text = "&0";
             this.lblDesign.TabIndex = 36;
             // 
             // label12
@@ -364,6 +380,7 @@ namespace ABM_6.Forms.Invoice
             this.label12.Location = new System.Drawing.Point(290, 160);
             this.label12.Size = new System.Drawing.Size(130, 24);
             this.label12.Name = "label12";
+            this.label12.Text = "&0";
             this.label12.TabIndex = 37;
             // 
             // btnAdd
@@ -371,6 +388,7 @@ namespace ABM_6.Forms.Invoice
             this.btnAdd.Location = new System.Drawing.Point(430, 160);
             this.btnAdd.Size = new System.Drawing.Size(130, 24);
             this.btnAdd.Name = "btnAdd";
+            this.btnAdd.Text = "&Add";
             this.btnAdd.TabIndex = 38;
             // 
             // cmbGroup
@@ -385,6 +403,7 @@ namespace ABM_6.Forms.Invoice
             this.label14.Location = new System.Drawing.Point(710, 160);
             this.label14.Size = new System.Drawing.Size(130, 24);
             this.label14.Name = "label14";
+            this.label14.Text = "Delievry At :";
             this.label14.TabIndex = 40;
             // 
             // txtDeliveryAt
@@ -399,6 +418,7 @@ namespace ABM_6.Forms.Invoice
             this.label8.Location = new System.Drawing.Point(10, 190);
             this.label8.Size = new System.Drawing.Size(130, 24);
             this.label8.Name = "label8";
+            this.label8.Text = "&5 City :";
             this.label8.TabIndex = 42;
             // 
             // txtCity
@@ -469,6 +489,7 @@ namespace ABM_6.Forms.Invoice
             this.label11.Location = new System.Drawing.Point(290, 220);
             this.label11.Size = new System.Drawing.Size(130, 24);
             this.label11.Name = "label11";
+            this.label11.Text = "Agent";
             this.label11.TabIndex = 52;
             // 
             // label10
@@ -476,6 +497,7 @@ namespace ABM_6.Forms.Invoice
             this.label10.Location = new System.Drawing.Point(430, 220);
             this.label10.Size = new System.Drawing.Size(130, 24);
             this.label10.Name = "label10";
+            this.label10.Text = "Qty.";
             this.label10.TabIndex = 53;
             // 
             // label9
@@ -483,6 +505,7 @@ namespace ABM_6.Forms.Invoice
             this.label9.Location = new System.Drawing.Point(570, 220);
             this.label9.Size = new System.Drawing.Size(130, 24);
             this.label9.Name = "label9";
+            this.label9.Text = "Supplier(F3)";
             this.label9.TabIndex = 54;
             // 
             // label6
@@ -490,6 +513,7 @@ namespace ABM_6.Forms.Invoice
             this.label6.Location = new System.Drawing.Point(710, 220);
             this.label6.Size = new System.Drawing.Size(130, 24);
             this.label6.Name = "label6";
+            this.label6.Text = "LR : ";
             this.label6.TabIndex = 55;
             // 
             // label4
@@ -497,6 +521,7 @@ namespace ABM_6.Forms.Invoice
             this.label4.Location = new System.Drawing.Point(850, 220);
             this.label4.Size = new System.Drawing.Size(130, 24);
             this.label4.Name = "label4";
+            this.label4.Text = "Inv. No. : ";
             this.label4.TabIndex = 56;
             // 
             // label3
@@ -504,6 +529,7 @@ namespace ABM_6.Forms.Invoice
             this.label3.Location = new System.Drawing.Point(10, 250);
             this.label3.Size = new System.Drawing.Size(130, 24);
             this.label3.Name = "label3";
+            this.label3.Text = "DiscAmt";
             this.label3.TabIndex = 57;
             // 
             // label2
@@ -511,6 +537,7 @@ namespace ABM_6.Forms.Invoice
             this.label2.Location = new System.Drawing.Point(150, 250);
             this.label2.Size = new System.Drawing.Size(130, 24);
             this.label2.Name = "label2";
+            this.label2.Text = "DiscAmt";
             this.label2.TabIndex = 58;
             // 
             // label1
@@ -518,6 +545,7 @@ namespace ABM_6.Forms.Invoice
             this.label1.Location = new System.Drawing.Point(290, 250);
             this.label1.Size = new System.Drawing.Size(130, 24);
             this.label1.Name = "label1";
+            this.label1.Text = "DiscAmt";
             this.label1.TabIndex = 59;
             // 
             // txtPurchaseInvNo
@@ -532,6 +560,7 @@ namespace ABM_6.Forms.Invoice
             this.label26.Location = new System.Drawing.Point(570, 250);
             this.label26.Size = new System.Drawing.Size(130, 24);
             this.label26.Name = "label26";
+            this.label26.Text = "NEW SALES RETURN";
             this.label26.TabIndex = 61;
             // 
             // dtpOrderDate
@@ -553,6 +582,7 @@ namespace ABM_6.Forms.Invoice
             this.label27.Location = new System.Drawing.Point(10, 280);
             this.label27.Size = new System.Drawing.Size(130, 24);
             this.label27.Name = "label27";
+            this.label27.Text = "Agent Comm";
             this.label27.TabIndex = 64;
             // 
             // label43
@@ -560,6 +590,7 @@ namespace ABM_6.Forms.Invoice
             this.label43.Location = new System.Drawing.Point(150, 280);
             this.label43.Size = new System.Drawing.Size(130, 24);
             this.label43.Name = "label43";
+            this.label43.Text = "Agent Comm";
             this.label43.TabIndex = 65;
             // 
             // txtAgentComPer
@@ -609,6 +640,7 @@ namespace ABM_6.Forms.Invoice
             this.label28.Location = new System.Drawing.Point(150, 310);
             this.label28.Size = new System.Drawing.Size(130, 24);
             this.label28.Name = "label28";
+            this.label28.Text = "Itemremarks";
             this.label28.TabIndex = 72;
             // 
             // label19
@@ -616,6 +648,7 @@ namespace ABM_6.Forms.Invoice
             this.label19.Location = new System.Drawing.Point(290, 310);
             this.label19.Size = new System.Drawing.Size(130, 24);
             this.label19.Name = "label19";
+            this.label19.Text = "Itemremarks";
             this.label19.TabIndex = 73;
             // 
             // alstBags
@@ -644,6 +677,7 @@ namespace ABM_6.Forms.Invoice
             this.label7.Location = new System.Drawing.Point(850, 310);
             this.label7.Size = new System.Drawing.Size(130, 24);
             this.label7.Name = "label7";
+            this.label7.Text = "Pur. Type";
             this.label7.TabIndex = 77;
             // 
             // 
@@ -660,6 +694,7 @@ namespace ABM_6.Forms.Invoice
             this.label5.Location = new System.Drawing.Point(290, 340);
             this.label5.Size = new System.Drawing.Size(130, 24);
             this.label5.Name = "label5";
+            this.label5.Text = "Driver Name";
             this.label5.TabIndex = 80;
             // 
             // label23
@@ -667,6 +702,7 @@ namespace ABM_6.Forms.Invoice
             this.label23.Location = new System.Drawing.Point(430, 340);
             this.label23.Size = new System.Drawing.Size(130, 24);
             this.label23.Name = "label23";
+            this.label23.Text = "Driver Name";
             this.label23.TabIndex = 81;
             // 
             // txtDriverName
@@ -681,6 +717,7 @@ namespace ABM_6.Forms.Invoice
             this.label30.Location = new System.Drawing.Point(710, 340);
             this.label30.Size = new System.Drawing.Size(130, 24);
             this.label30.Name = "label30";
+            this.label30.Text = "Bar Code";
             this.label30.TabIndex = 83;
             // 
             // label25
@@ -688,6 +725,7 @@ namespace ABM_6.Forms.Invoice
             this.label25.Location = new System.Drawing.Point(850, 340);
             this.label25.Size = new System.Drawing.Size(130, 24);
             this.label25.Name = "label25";
+            this.label25.Text = "Transport";
             this.label25.TabIndex = 84;
             // 
             // label18
@@ -695,6 +733,7 @@ namespace ABM_6.Forms.Invoice
             this.label18.Location = new System.Drawing.Point(10, 370);
             this.label18.Size = new System.Drawing.Size(130, 24);
             this.label18.Name = "label18";
+            this.label18.Text = "Form No";
             this.label18.TabIndex = 85;
             // 
             // label31
@@ -702,6 +741,7 @@ namespace ABM_6.Forms.Invoice
             this.label31.Location = new System.Drawing.Point(150, 370);
             this.label31.Size = new System.Drawing.Size(130, 24);
             this.label31.Name = "label31";
+            this.label31.Text = "Form No";
             this.label31.TabIndex = 86;
             // 
             // txtFormNo
@@ -737,6 +777,7 @@ namespace ABM_6.Forms.Invoice
             this.lblRcvd.Location = new System.Drawing.Point(850, 370);
             this.lblRcvd.Size = new System.Drawing.Size(130, 24);
             this.lblRcvd.Name = "lblRcvd";
+            this.lblRcvd.Text = "Rcvd";
             this.lblRcvd.TabIndex = 91;
             // 
             // label29
@@ -744,6 +785,7 @@ namespace ABM_6.Forms.Invoice
             this.label29.Location = new System.Drawing.Point(10, 400);
             this.label29.Size = new System.Drawing.Size(130, 24);
             this.label29.Name = "label29";
+            this.label29.Text = "&0";
             this.label29.TabIndex = 92;
             // 
             // alstCustomer
@@ -931,8 +973,9 @@ namespace ABM_6.Forms.Invoice
             this.Controls.Add(this.alstCustomer);
             this.KeyPreview = true;
             this.Name = "frmNewInvoiceForFactory";
-            this.Text = "frmNewInvoiceForFactory";
+            this.Text = "New Invoice For Factory";
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
+            this.btnCancel.Click += this.btnCancel_Click;
             this.ResumeLayout(false);
             this.PerformLayout();
         }

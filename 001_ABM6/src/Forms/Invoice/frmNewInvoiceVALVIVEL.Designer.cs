@@ -231,6 +231,7 @@ namespace ABM_6.Forms.Invoice
             this.label10.Location = new System.Drawing.Point(10, 100);
             this.label10.Size = new System.Drawing.Size(130, 24);
             this.label10.Name = "label10";
+            this.label10.Text = "No. Of Bales :";
             this.label10.TabIndex = 22;
             // 
             // gbMain
@@ -288,6 +289,7 @@ namespace ABM_6.Forms.Invoice
             this.label23.Location = new System.Drawing.Point(150, 130);
             this.label23.Size = new System.Drawing.Size(130, 24);
             this.label23.Name = "label23";
+            this.label23.Text = "Days";
             this.label23.TabIndex = 30;
             // 
             // txtTotal
@@ -422,6 +424,7 @@ namespace ABM_6.Forms.Invoice
             this.lblRcvd.Location = new System.Drawing.Point(850, 190);
             this.lblRcvd.Size = new System.Drawing.Size(130, 24);
             this.lblRcvd.Name = "lblRcvd";
+            this.lblRcvd.Text = "Rcvd";
             this.lblRcvd.TabIndex = 49;
             // 
             // txtRcvdAmt
@@ -602,7 +605,7 @@ namespace ABM_6.Forms.Invoice
             this.gbWork.Controls.Add(this.cmbUnit);
             this.KeyPreview = true;
             this.Name = "frmNewInvoiceVALVIVEL";
-            this.Text = "frmNewInvoiceVALVIVEL";
+            this.Text = "New Invoice VALVIVEL";
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -1109,6 +1109,7 @@ namespace ABM_6.Forms.Invoice
             this.gbWork.ResumeLayout(false);
             this.gbWork.PerformLayout();
             this.pnlHeader.ResumeLayout(false);
+            this.alstcustomerNew.ShowList += this.alstcustomerNew_ShowList;
             this.ResumeLayout(false);
             this.PerformLayout();
         }

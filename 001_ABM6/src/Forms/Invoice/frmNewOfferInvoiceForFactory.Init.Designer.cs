@@ -113,6 +113,7 @@ namespace ABM_6.Forms.Invoice
             this.btnCancel.Location = new System.Drawing.Point(150, 10);
             this.btnCancel.Size = new System.Drawing.Size(130, 24);
             this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Text = "&Cancel";
             this.btnCancel.TabIndex = 1;
             // 
             // btnSave
@@ -120,6 +121,7 @@ namespace ABM_6.Forms.Invoice
             this.btnSave.Location = new System.Drawing.Point(290, 10);
             this.btnSave.Size = new System.Drawing.Size(130, 24);
             this.btnSave.Name = "btnSave";
+            this.btnSave.Text = "&Save";
             this.btnSave.TabIndex = 2;
             // 
             // txtid
@@ -141,6 +143,7 @@ namespace ABM_6.Forms.Invoice
             this.lblHeader.Location = new System.Drawing.Point(710, 10);
             this.lblHeader.Size = new System.Drawing.Size(130, 24);
             this.lblHeader.Name = "lblHeader";
+            this.lblHeader.Text = "OFFER INVOICE";
             this.lblHeader.TabIndex = 5;
             // 
             // dtpDate
@@ -176,6 +179,7 @@ namespace ABM_6.Forms.Invoice
             this.btnDeliveryAt.Location = new System.Drawing.Point(430, 40);
             this.btnDeliveryAt.Size = new System.Drawing.Size(130, 24);
             this.btnDeliveryAt.Name = "btnDeliveryAt";
+            this.btnDeliveryAt.Text = "Delivery At";
             this.btnDeliveryAt.TabIndex = 10;
             // 
             // btnTransport
@@ -183,6 +187,7 @@ namespace ABM_6.Forms.Invoice
             this.btnTransport.Location = new System.Drawing.Point(570, 40);
             this.btnTransport.Size = new System.Drawing.Size(130, 24);
             this.btnTransport.Name = "btnTransport";
+            this.btnTransport.Text = "&Transport";
             this.btnTransport.TabIndex = 11;
             // 
             // chkPrintPreview
@@ -190,6 +195,7 @@ namespace ABM_6.Forms.Invoice
             this.chkPrintPreview.Location = new System.Drawing.Point(710, 40);
             this.chkPrintPreview.Size = new System.Drawing.Size(130, 24);
             this.chkPrintPreview.Name = "chkPrintPreview";
+            this.chkPrintPreview.Text = "Print Preview";
             this.chkPrintPreview.TabIndex = 12;
             // 
             // txtTotal
@@ -211,6 +217,7 @@ namespace ABM_6.Forms.Invoice
             this.label24.Location = new System.Drawing.Point(150, 70);
             this.label24.Size = new System.Drawing.Size(130, 24);
             this.label24.Name = "label24";
+            this.label24.Text = "Cash/Credit:";
             this.label24.TabIndex = 15;
             // 
             // cmbCashCredit
@@ -246,6 +253,7 @@ namespace ABM_6.Forms.Invoice
             this.label17.Location = new System.Drawing.Point(850, 70);
             this.label17.Size = new System.Drawing.Size(130, 24);
             this.label17.Name = "label17";
+            this.label17.Text = "T   Q   Type";
             this.label17.TabIndex = 20;
             // 
             // cmbInvType
@@ -267,6 +275,7 @@ namespace ABM_6.Forms.Invoice
             this.label20.Location = new System.Drawing.Point(290, 100);
             this.label20.Size = new System.Drawing.Size(130, 24);
             this.label20.Name = "label20";
+            this.label20.Text = "&6 Sales  :";
             this.label20.TabIndex = 23;
             // 
             // cmbSales
@@ -281,6 +290,7 @@ namespace ABM_6.Forms.Invoice
             this.label21.Location = new System.Drawing.Point(570, 100);
             this.label21.Size = new System.Drawing.Size(130, 24);
             this.label21.Name = "label21";
+            this.label21.Text = "Hast.Nos (Fab/Emb)";
             this.label21.TabIndex = 25;
             // 
             // label13
@@ -288,6 +298,7 @@ namespace ABM_6.Forms.Invoice
             this.label13.Location = new System.Drawing.Point(710, 100);
             this.label13.Size = new System.Drawing.Size(130, 24);
             this.label13.Name = "label13";
+            this.label13.Text = "Pcs";
             this.label13.TabIndex = 26;
             // 
             // groupBox1
@@ -309,6 +320,7 @@ namespace ABM_6.Forms.Invoice
             this.label36.Location = new System.Drawing.Point(150, 130);
             this.label36.Size = new System.Drawing.Size(130, 24);
             this.label36.Name = "label36";
+            this.label36.Text = "Rate";
             this.label36.TabIndex = 29;
             // 
             // txtRate
@@ -323,6 +335,7 @@ namespace ABM_6.Forms.Invoice
             this.label16.Location = new System.Drawing.Point(430, 130);
             this.label16.Size = new System.Drawing.Size(130, 24);
             this.label16.Name = "label16";
+            this.label16.Text = "Pcs";
             this.label16.TabIndex = 31;
             // 
             // txtPcs
@@ -337,6 +350,7 @@ namespace ABM_6.Forms.Invoice
             this.label15.Location = new System.Drawing.Point(710, 130);
             this.label15.Size = new System.Drawing.Size(130, 24);
             this.label15.Name = "label15";
+            this.label15.Text = "Rate";
             this.label15.TabIndex = 33;
             // 
             // alstItem
@@ -351,6 +365,7 @@ namespace ABM_6.Forms.Invoice
             this.label22.Location = new System.Drawing.Point(10, 160);
             this.label22.Size = new System.Drawing.Size(130, 24);
             this.label22.Name = "label22";
+            this.label22.Text = "&0";
             this.label22.TabIndex = 35;
             // 
             // lblDesign
@@ -358,6 +373,7 @@ namespace ABM_6.Forms.Invoice
             this.lblDesign.Location = new System.Drawing.Point(150, 160);
             this.lblDesign.Size = new System.Drawing.Size(130, 24);
             this.lblDesign.Name = "lblDesign";
+            this.lblDesign.Text = "&0";
             this.lblDesign.TabIndex = 36;
             // 
             // label12
@@ -365,6 +381,7 @@ namespace ABM_6.Forms.Invoice
             this.label12.Location = new System.Drawing.Point(290, 160);
             this.label12.Size = new System.Drawing.Size(130, 24);
             this.label12.Name = "label12";
+            this.label12.Text = "&0";
             this.label12.TabIndex = 37;
             // 
             // btnAdd
@@ -372,6 +389,7 @@ namespace ABM_6.Forms.Invoice
             this.btnAdd.Location = new System.Drawing.Point(430, 160);
             this.btnAdd.Size = new System.Drawing.Size(130, 24);
             this.btnAdd.Name = "btnAdd";
+            this.btnAdd.Text = "&Add";
             this.btnAdd.TabIndex = 38;
             // 
             // cmbGroup
@@ -386,6 +404,7 @@ namespace ABM_6.Forms.Invoice
             this.label14.Location = new System.Drawing.Point(710, 160);
             this.label14.Size = new System.Drawing.Size(130, 24);
             this.label14.Name = "label14";
+            this.label14.Text = "Delievry At :";
             this.label14.TabIndex = 40;
             // 
             // txtDeliveryAt
@@ -400,6 +419,7 @@ namespace ABM_6.Forms.Invoice
             this.label8.Location = new System.Drawing.Point(10, 190);
             this.label8.Size = new System.Drawing.Size(130, 24);
             this.label8.Name = "label8";
+            this.label8.Text = "&5 City :";
             this.label8.TabIndex = 42;
             // 
             // txtCity
@@ -470,6 +490,7 @@ namespace ABM_6.Forms.Invoice
             this.label11.Location = new System.Drawing.Point(290, 220);
             this.label11.Size = new System.Drawing.Size(130, 24);
             this.label11.Name = "label11";
+            this.label11.Text = "Agent";
             this.label11.TabIndex = 52;
             // 
             // label10
@@ -477,6 +498,7 @@ namespace ABM_6.Forms.Invoice
             this.label10.Location = new System.Drawing.Point(430, 220);
             this.label10.Size = new System.Drawing.Size(130, 24);
             this.label10.Name = "label10";
+            this.label10.Text = "Qty.";
             this.label10.TabIndex = 53;
             // 
             // label9
@@ -484,6 +506,7 @@ namespace ABM_6.Forms.Invoice
             this.label9.Location = new System.Drawing.Point(570, 220);
             this.label9.Size = new System.Drawing.Size(130, 24);
             this.label9.Name = "label9";
+            this.label9.Text = "Supplier(F3)";
             this.label9.TabIndex = 54;
             // 
             // label6
@@ -491,6 +514,7 @@ namespace ABM_6.Forms.Invoice
             this.label6.Location = new System.Drawing.Point(710, 220);
             this.label6.Size = new System.Drawing.Size(130, 24);
             this.label6.Name = "label6";
+            this.label6.Text = "LR : ";
             this.label6.TabIndex = 55;
             // 
             // label4
@@ -498,6 +522,7 @@ namespace ABM_6.Forms.Invoice
             this.label4.Location = new System.Drawing.Point(850, 220);
             this.label4.Size = new System.Drawing.Size(130, 24);
             this.label4.Name = "label4";
+            this.label4.Text = "Inv. No. : ";
             this.label4.TabIndex = 56;
             // 
             // label3
@@ -505,6 +530,7 @@ namespace ABM_6.Forms.Invoice
             this.label3.Location = new System.Drawing.Point(10, 250);
             this.label3.Size = new System.Drawing.Size(130, 24);
             this.label3.Name = "label3";
+            this.label3.Text = "DiscAmt";
             this.label3.TabIndex = 57;
             // 
             // label2
@@ -512,6 +538,7 @@ namespace ABM_6.Forms.Invoice
             this.label2.Location = new System.Drawing.Point(150, 250);
             this.label2.Size = new System.Drawing.Size(130, 24);
             this.label2.Name = "label2";
+            this.label2.Text = "DiscAmt";
             this.label2.TabIndex = 58;
             // 
             // label1
@@ -519,6 +546,7 @@ namespace ABM_6.Forms.Invoice
             this.label1.Location = new System.Drawing.Point(290, 250);
             this.label1.Size = new System.Drawing.Size(130, 24);
             this.label1.Name = "label1";
+            this.label1.Text = "DiscAmt";
             this.label1.TabIndex = 59;
             // 
             // txtPurchaseInvNo
@@ -533,6 +561,7 @@ namespace ABM_6.Forms.Invoice
             this.label26.Location = new System.Drawing.Point(570, 250);
             this.label26.Size = new System.Drawing.Size(130, 24);
             this.label26.Name = "label26";
+            this.label26.Text = "NEW SALES RETURN";
             this.label26.TabIndex = 61;
             // 
             // dtpOrderDate
@@ -554,6 +583,7 @@ namespace ABM_6.Forms.Invoice
             this.label27.Location = new System.Drawing.Point(10, 280);
             this.label27.Size = new System.Drawing.Size(130, 24);
             this.label27.Name = "label27";
+            this.label27.Text = "Agent Comm";
             this.label27.TabIndex = 64;
             // 
             // label43
@@ -561,6 +591,7 @@ namespace ABM_6.Forms.Invoice
             this.label43.Location = new System.Drawing.Point(150, 280);
             this.label43.Size = new System.Drawing.Size(130, 24);
             this.label43.Name = "label43";
+            this.label43.Text = "Agent Comm";
             this.label43.TabIndex = 65;
             // 
             // txtAgentComPer
@@ -610,6 +641,7 @@ namespace ABM_6.Forms.Invoice
             this.label28.Location = new System.Drawing.Point(150, 310);
             this.label28.Size = new System.Drawing.Size(130, 24);
             this.label28.Name = "label28";
+            this.label28.Text = "Itemremarks";
             this.label28.TabIndex = 72;
             // 
             // label19
@@ -617,6 +649,7 @@ namespace ABM_6.Forms.Invoice
             this.label19.Location = new System.Drawing.Point(290, 310);
             this.label19.Size = new System.Drawing.Size(130, 24);
             this.label19.Name = "label19";
+            this.label19.Text = "Itemremarks";
             this.label19.TabIndex = 73;
             // 
             // alstBags
@@ -645,6 +678,7 @@ namespace ABM_6.Forms.Invoice
             this.label7.Location = new System.Drawing.Point(850, 310);
             this.label7.Size = new System.Drawing.Size(130, 24);
             this.label7.Name = "label7";
+            this.label7.Text = "Pur. Type";
             this.label7.TabIndex = 77;
             // 
             // btnEdit
@@ -652,6 +686,7 @@ namespace ABM_6.Forms.Invoice
             this.btnEdit.Location = new System.Drawing.Point(10, 340);
             this.btnEdit.Size = new System.Drawing.Size(130, 24);
             this.btnEdit.Name = "btnEdit";
+            this.btnEdit.Text = "&Edit";
             this.btnEdit.TabIndex = 78;
             // 
             // txtTransport
@@ -666,6 +701,7 @@ namespace ABM_6.Forms.Invoice
             this.label5.Location = new System.Drawing.Point(290, 340);
             this.label5.Size = new System.Drawing.Size(130, 24);
             this.label5.Name = "label5";
+            this.label5.Text = "&4  Oth. RefNo:";
             this.label5.TabIndex = 80;
             // 
             // label23
@@ -673,6 +709,7 @@ namespace ABM_6.Forms.Invoice
             this.label23.Location = new System.Drawing.Point(430, 340);
             this.label23.Size = new System.Drawing.Size(130, 24);
             this.label23.Name = "label23";
+            this.label23.Text = "&4  Oth. RefNo:";
             this.label23.TabIndex = 81;
             // 
             // txtOtherRefNo
@@ -687,6 +724,7 @@ namespace ABM_6.Forms.Invoice
             this.label30.Location = new System.Drawing.Point(710, 340);
             this.label30.Size = new System.Drawing.Size(130, 24);
             this.label30.Name = "label30";
+            this.label30.Text = "Bar Code";
             this.label30.TabIndex = 83;
             // 
             // label25
@@ -694,6 +732,7 @@ namespace ABM_6.Forms.Invoice
             this.label25.Location = new System.Drawing.Point(850, 340);
             this.label25.Size = new System.Drawing.Size(130, 24);
             this.label25.Name = "label25";
+            this.label25.Text = "Transport";
             this.label25.TabIndex = 84;
             // 
             // label18
@@ -701,6 +740,7 @@ namespace ABM_6.Forms.Invoice
             this.label18.Location = new System.Drawing.Point(10, 370);
             this.label18.Size = new System.Drawing.Size(130, 24);
             this.label18.Name = "label18";
+            this.label18.Text = "From";
             this.label18.TabIndex = 85;
             // 
             // label31
@@ -708,6 +748,7 @@ namespace ABM_6.Forms.Invoice
             this.label31.Location = new System.Drawing.Point(150, 370);
             this.label31.Size = new System.Drawing.Size(130, 24);
             this.label31.Name = "label31";
+            this.label31.Text = "From";
             this.label31.TabIndex = 86;
             // 
             // txtFrom
@@ -750,6 +791,7 @@ namespace ABM_6.Forms.Invoice
             this.label29.Location = new System.Drawing.Point(10, 400);
             this.label29.Size = new System.Drawing.Size(130, 24);
             this.label29.Name = "label29";
+            this.label29.Text = "Tax Type";
             this.label29.TabIndex = 92;
             // 
             // alstCustomer

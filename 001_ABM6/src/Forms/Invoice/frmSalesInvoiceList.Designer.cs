@@ -112,6 +112,7 @@ namespace ABM_6.Forms.Invoice
             this.btnview.Location = new System.Drawing.Point(570, 10);
             this.btnview.Size = new System.Drawing.Size(130, 24);
             this.btnview.Name = "btnview";
+            this.btnview.Text = "&View";
             this.btnview.TabIndex = 4;
             // 
             // cmbPrintList
@@ -126,6 +127,7 @@ namespace ABM_6.Forms.Invoice
             this.btnPrint.Location = new System.Drawing.Point(850, 10);
             this.btnPrint.Size = new System.Drawing.Size(130, 24);
             this.btnPrint.Name = "btnPrint";
+            this.btnPrint.Text = "&Print";
             this.btnPrint.TabIndex = 6;
             // 
             // chkPrintPreview
@@ -133,6 +135,7 @@ namespace ABM_6.Forms.Invoice
             this.chkPrintPreview.Location = new System.Drawing.Point(10, 40);
             this.chkPrintPreview.Size = new System.Drawing.Size(130, 24);
             this.chkPrintPreview.Name = "chkPrintPreview";
+            this.chkPrintPreview.Text = "Print Preview";
             this.chkPrintPreview.TabIndex = 7;
             // 
             // optWithoutAdd
@@ -140,6 +143,7 @@ namespace ABM_6.Forms.Invoice
             this.optWithoutAdd.Location = new System.Drawing.Point(150, 40);
             this.optWithoutAdd.Size = new System.Drawing.Size(130, 24);
             this.optWithoutAdd.Name = "optWithoutAdd";
+            this.optWithoutAdd.Text = "&Without Address";
             this.optWithoutAdd.TabIndex = 8;
             // 
             // OptWithAddress
@@ -147,6 +151,7 @@ namespace ABM_6.Forms.Invoice
             this.OptWithAddress.Location = new System.Drawing.Point(290, 40);
             this.OptWithAddress.Size = new System.Drawing.Size(130, 24);
             this.OptWithAddress.Name = "OptWithAddress";
+            this.OptWithAddress.Text = "With &Address";
             this.OptWithAddress.TabIndex = 9;
             // 
             // btnCancel
@@ -154,6 +159,7 @@ namespace ABM_6.Forms.Invoice
             this.btnCancel.Location = new System.Drawing.Point(430, 40);
             this.btnCancel.Size = new System.Drawing.Size(130, 24);
             this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Text = "&Cancel";
             this.btnCancel.TabIndex = 10;
             // 
             // btnEdit
@@ -161,6 +167,7 @@ namespace ABM_6.Forms.Invoice
             this.btnEdit.Location = new System.Drawing.Point(570, 40);
             this.btnEdit.Size = new System.Drawing.Size(130, 24);
             this.btnEdit.Name = "btnEdit";
+            this.btnEdit.Text = "&Edit";
             this.btnEdit.TabIndex = 11;
             // 
             // btnDelete
@@ -168,6 +175,7 @@ namespace ABM_6.Forms.Invoice
             this.btnDelete.Location = new System.Drawing.Point(710, 40);
             this.btnDelete.Size = new System.Drawing.Size(130, 24);
             this.btnDelete.Name = "btnDelete";
+            this.btnDelete.Text = "&Delete";
             this.btnDelete.TabIndex = 12;
             // 
             // pnlHeader
@@ -182,6 +190,7 @@ namespace ABM_6.Forms.Invoice
             this.lblHeader.Location = new System.Drawing.Point(10, 70);
             this.lblHeader.Size = new System.Drawing.Size(130, 24);
             this.lblHeader.Name = "lblHeader";
+            this.lblHeader.Text = "SALES INVOICE";
             this.lblHeader.TabIndex = 14;
             // 
             // cmbItemGrp
@@ -196,6 +205,7 @@ namespace ABM_6.Forms.Invoice
             this.label1.Location = new System.Drawing.Point(290, 70);
             this.label1.Size = new System.Drawing.Size(130, 24);
             this.label1.Name = "label1";
+            this.label1.Text = "Orderno";
             this.label1.TabIndex = 16;
             // 
             // label6
@@ -203,6 +213,7 @@ namespace ABM_6.Forms.Invoice
             this.label6.Location = new System.Drawing.Point(430, 70);
             this.label6.Size = new System.Drawing.Size(130, 24);
             this.label6.Name = "label6";
+            this.label6.Text = "Orderno";
             this.label6.TabIndex = 17;
             // 
             // gbWork
@@ -217,6 +228,7 @@ namespace ABM_6.Forms.Invoice
             this.chkSelectAll.Location = new System.Drawing.Point(710, 70);
             this.chkSelectAll.Size = new System.Drawing.Size(130, 24);
             this.chkSelectAll.Name = "chkSelectAll";
+            this.chkSelectAll.Text = "Select &All";
             this.chkSelectAll.TabIndex = 19;
             // 
             // dataGridView1
@@ -238,6 +250,7 @@ namespace ABM_6.Forms.Invoice
             this.label2.Location = new System.Drawing.Point(10, 100);
             this.label2.Size = new System.Drawing.Size(130, 24);
             this.label2.Name = "label2";
+            this.label2.Text = "Cust Gp No";
             this.label2.TabIndex = 22;
             // 
             // label4
@@ -245,6 +258,7 @@ namespace ABM_6.Forms.Invoice
             this.label4.Location = new System.Drawing.Point(150, 100);
             this.label4.Size = new System.Drawing.Size(130, 24);
             this.label4.Name = "label4";
+            this.label4.Text = "Cust Gp No";
             this.label4.TabIndex = 23;
             // 
             // label21
@@ -252,6 +266,7 @@ namespace ABM_6.Forms.Invoice
             this.label21.Location = new System.Drawing.Point(290, 100);
             this.label21.Size = new System.Drawing.Size(130, 24);
             this.label21.Name = "label21";
+            this.label21.Text = "Cust Gp No";
             this.label21.TabIndex = 24;
             // 
             // label12
@@ -259,6 +274,7 @@ namespace ABM_6.Forms.Invoice
             this.label12.Location = new System.Drawing.Point(430, 100);
             this.label12.Size = new System.Drawing.Size(130, 24);
             this.label12.Name = "label12";
+            this.label12.Text = "Cust Gp No";
             this.label12.TabIndex = 25;
             // 
             // txtCustGpNo
@@ -273,6 +289,7 @@ namespace ABM_6.Forms.Invoice
             this.label10.Location = new System.Drawing.Point(710, 100);
             this.label10.Size = new System.Drawing.Size(130, 24);
             this.label10.Name = "label10";
+            this.label10.Text = "&5 City :";
             this.label10.TabIndex = 27;
             // 
             // txtCity
@@ -294,6 +311,7 @@ namespace ABM_6.Forms.Invoice
             this.label14.Location = new System.Drawing.Point(150, 130);
             this.label14.Size = new System.Drawing.Size(130, 24);
             this.label14.Name = "label14";
+            this.label14.Text = "To :";
             this.label14.TabIndex = 30;
             // 
             // label3
@@ -301,6 +319,7 @@ namespace ABM_6.Forms.Invoice
             this.label3.Location = new System.Drawing.Point(290, 130);
             this.label3.Size = new System.Drawing.Size(130, 24);
             this.label3.Name = "label3";
+            this.label3.Text = "To :";
             this.label3.TabIndex = 31;
             // 
             // label9
@@ -308,6 +327,7 @@ namespace ABM_6.Forms.Invoice
             this.label9.Location = new System.Drawing.Point(430, 130);
             this.label9.Size = new System.Drawing.Size(130, 24);
             this.label9.Name = "label9";
+            this.label9.Text = "To :";
             this.label9.TabIndex = 32;
             // 
             // txtAmountTo
@@ -322,6 +342,7 @@ namespace ABM_6.Forms.Invoice
             this.label8.Location = new System.Drawing.Point(710, 130);
             this.label8.Size = new System.Drawing.Size(130, 24);
             this.label8.Name = "label8";
+            this.label8.Text = "&4 Voucher No : ";
             this.label8.TabIndex = 34;
             // 
             // txtInvNo
@@ -343,6 +364,7 @@ namespace ABM_6.Forms.Invoice
             this.btnFilter.Location = new System.Drawing.Point(150, 160);
             this.btnFilter.Size = new System.Drawing.Size(130, 24);
             this.btnFilter.Name = "btnFilter";
+            this.btnFilter.Text = "&Filter";
             this.btnFilter.TabIndex = 37;
             // 
             // label5
@@ -350,6 +372,7 @@ namespace ABM_6.Forms.Invoice
             this.label5.Location = new System.Drawing.Point(290, 160);
             this.label5.Size = new System.Drawing.Size(130, 24);
             this.label5.Name = "label5";
+            this.label5.Text = "L Rno";
             this.label5.TabIndex = 38;
             // 
             // TxtLRno
@@ -364,6 +387,7 @@ namespace ABM_6.Forms.Invoice
             this.chkwithRate.Location = new System.Drawing.Point(570, 160);
             this.chkwithRate.Size = new System.Drawing.Size(130, 24);
             this.chkwithRate.Name = "chkwithRate";
+            this.chkwithRate.Text = "With  &Rate";
             this.chkwithRate.TabIndex = 40;
             // 
             // cmbQty
@@ -385,6 +409,7 @@ namespace ABM_6.Forms.Invoice
             this.label11.Location = new System.Drawing.Point(10, 190);
             this.label11.Size = new System.Drawing.Size(130, 24);
             this.label11.Name = "label11";
+            this.label11.Text = "Transport:";
             this.label11.TabIndex = 43;
             // 
             // txtTransport
@@ -399,6 +424,7 @@ namespace ABM_6.Forms.Invoice
             this.label7.Location = new System.Drawing.Point(290, 190);
             this.label7.Size = new System.Drawing.Size(130, 24);
             this.label7.Name = "label7";
+            this.label7.Text = "Due Date";
             this.label7.TabIndex = 45;
             // 
             // label13
@@ -406,6 +432,7 @@ namespace ABM_6.Forms.Invoice
             this.label13.Location = new System.Drawing.Point(430, 190);
             this.label13.Size = new System.Drawing.Size(130, 24);
             this.label13.Name = "label13";
+            this.label13.Text = "Due Date";
             this.label13.TabIndex = 46;
             // 
             // dtpDueDate
@@ -427,6 +454,7 @@ namespace ABM_6.Forms.Invoice
             this.label15.Location = new System.Drawing.Point(850, 190);
             this.label15.Size = new System.Drawing.Size(130, 24);
             this.label15.Name = "label15";
+            this.label15.Text = "Sales : ";
             this.label15.TabIndex = 49;
             // 
             // txtSerch
@@ -475,6 +503,7 @@ namespace ABM_6.Forms.Invoice
             this.btnPrintNew.Location = new System.Drawing.Point(710, 220);
             this.btnPrintNew.Size = new System.Drawing.Size(130, 24);
             this.btnPrintNew.Name = "btnPrintNew";
+            this.btnPrintNew.Text = "&Print";
             this.btnPrintNew.TabIndex = 55;
             // 
             // chkshowLastyer
@@ -482,6 +511,7 @@ namespace ABM_6.Forms.Invoice
             this.chkshowLastyer.Location = new System.Drawing.Point(850, 220);
             this.chkshowLastyer.Size = new System.Drawing.Size(130, 24);
             this.chkshowLastyer.Name = "chkshowLastyer";
+            this.chkshowLastyer.Text = "LastYear Record";
             this.chkshowLastyer.TabIndex = 56;
             // 
             // btnSMSSeviceNew
@@ -489,6 +519,7 @@ namespace ABM_6.Forms.Invoice
             this.btnSMSSeviceNew.Location = new System.Drawing.Point(10, 250);
             this.btnSMSSeviceNew.Size = new System.Drawing.Size(130, 24);
             this.btnSMSSeviceNew.Name = "btnSMSSeviceNew";
+            this.btnSMSSeviceNew.Text = "&SMS";
             this.btnSMSSeviceNew.TabIndex = 57;
             // 
             // chkWithPymtDays
@@ -496,6 +527,7 @@ namespace ABM_6.Forms.Invoice
             this.chkWithPymtDays.Location = new System.Drawing.Point(150, 250);
             this.chkWithPymtDays.Size = new System.Drawing.Size(130, 24);
             this.chkWithPymtDays.Name = "chkWithPymtDays";
+            this.chkWithPymtDays.Text = "With PymtDays";
             this.chkWithPymtDays.TabIndex = 58;
             // 
             // groupBox1
@@ -538,6 +570,7 @@ namespace ABM_6.Forms.Invoice
             this.btnGenerateComm.Location = new System.Drawing.Point(10, 280);
             this.btnGenerateComm.Size = new System.Drawing.Size(130, 24);
             this.btnGenerateComm.Name = "btnGenerateComm";
+            this.btnGenerateComm.Text = "&A.Comm";
             this.btnGenerateComm.TabIndex = 64;
             // 
             // txtAgnetCommPer
@@ -552,6 +585,7 @@ namespace ABM_6.Forms.Invoice
             this.BtnUpAComm.Location = new System.Drawing.Point(290, 280);
             this.BtnUpAComm.Size = new System.Drawing.Size(130, 24);
             this.BtnUpAComm.Name = "BtnUpAComm";
+            this.BtnUpAComm.Text = "&U.Comm";
             this.BtnUpAComm.TabIndex = 66;
             // 
             // cmbyesno
@@ -566,6 +600,7 @@ namespace ABM_6.Forms.Invoice
             this.btnRCVD.Location = new System.Drawing.Point(570, 280);
             this.btnRCVD.Size = new System.Drawing.Size(130, 24);
             this.btnRCVD.Name = "btnRCVD";
+            this.btnRCVD.Text = "&Rcvd";
             this.btnRCVD.TabIndex = 68;
             // 
             // btnUpdateLRNo
@@ -573,6 +608,7 @@ namespace ABM_6.Forms.Invoice
             this.btnUpdateLRNo.Location = new System.Drawing.Point(710, 280);
             this.btnUpdateLRNo.Size = new System.Drawing.Size(130, 24);
             this.btnUpdateLRNo.Name = "btnUpdateLRNo";
+            this.btnUpdateLRNo.Text = "&L R No";
             this.btnUpdateLRNo.TabIndex = 69;
             // 
             // chkShowreference
@@ -580,6 +616,7 @@ namespace ABM_6.Forms.Invoice
             this.chkShowreference.Location = new System.Drawing.Point(850, 280);
             this.chkShowreference.Size = new System.Drawing.Size(130, 24);
             this.chkShowreference.Name = "chkShowreference";
+            this.chkShowreference.Text = "Op refer.";
             this.chkShowreference.TabIndex = 70;
             this.dataGridView1.CellClick += this.dataGridView1_CellClick;
             this.chkSelectAll.CheckedChanged += this.chkSelectAll_CheckedChanged;
@@ -684,7 +721,7 @@ namespace ABM_6.Forms.Invoice
             this.Controls.Add(this.chkShowreference);
             this.KeyPreview = true;
             this.Name = "frmSalesInvoiceList";
-            this.Text = "frmSalesInvoiceList";
+            this.Text = "Sales Invoice";
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

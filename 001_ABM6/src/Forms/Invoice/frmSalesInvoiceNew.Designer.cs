@@ -353,6 +353,7 @@ namespace ABM_6.Forms.Invoice
             this.lblRcvd.Location = new System.Drawing.Point(430, 160);
             this.lblRcvd.Size = new System.Drawing.Size(130, 24);
             this.lblRcvd.Name = "lblRcvd";
+            this.lblRcvd.Text = "Rcvd Amt";
             this.lblRcvd.TabIndex = 39;
             // 
             // txtRcvdAmt
@@ -550,7 +551,7 @@ namespace ABM_6.Forms.Invoice
             this.gbWork.Controls.Add(this.alstAgent);
             this.KeyPreview = true;
             this.Name = "frmSalesInvoiceNew";
-            this.Text = "frmSalesInvoiceNew";
+            this.Text = "Sales Invoice";
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -114,6 +114,7 @@ namespace ABM_6.Forms.Invoice
             this.btnCancel.Location = new System.Drawing.Point(150, 10);
             this.btnCancel.Size = new System.Drawing.Size(130, 24);
             this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Text = "&Cancel";
             this.btnCancel.TabIndex = 1;
             // 
             // btnSave
@@ -121,6 +122,7 @@ namespace ABM_6.Forms.Invoice
             this.btnSave.Location = new System.Drawing.Point(290, 10);
             this.btnSave.Size = new System.Drawing.Size(130, 24);
             this.btnSave.Name = "btnSave";
+            this.btnSave.Text = "&Save";
             this.btnSave.TabIndex = 2;
             // 
             // txtid
@@ -149,6 +151,7 @@ namespace ABM_6.Forms.Invoice
             this.label17.Location = new System.Drawing.Point(850, 10);
             this.label17.Size = new System.Drawing.Size(130, 24);
             this.label17.Name = "label17";
+            this.label17.Text = "T   Q   Type";
             this.label17.TabIndex = 6;
             // 
             // txtCity
@@ -275,6 +278,7 @@ namespace ABM_6.Forms.Invoice
             this.label11.Location = new System.Drawing.Point(290, 100);
             this.label11.Size = new System.Drawing.Size(130, 24);
             this.label11.Name = "label11";
+            this.label11.Text = "Agent";
             this.label11.TabIndex = 24;
             // 
             // label10
@@ -282,6 +286,7 @@ namespace ABM_6.Forms.Invoice
             this.label10.Location = new System.Drawing.Point(430, 100);
             this.label10.Size = new System.Drawing.Size(130, 24);
             this.label10.Name = "label10";
+            this.label10.Text = "Qty.";
             this.label10.TabIndex = 25;
             // 
             // label9
@@ -289,6 +294,7 @@ namespace ABM_6.Forms.Invoice
             this.label9.Location = new System.Drawing.Point(570, 100);
             this.label9.Size = new System.Drawing.Size(130, 24);
             this.label9.Name = "label9";
+            this.label9.Text = "Supplier(F3)";
             this.label9.TabIndex = 26;
             // 
             // label8
@@ -296,6 +302,7 @@ namespace ABM_6.Forms.Invoice
             this.label8.Location = new System.Drawing.Point(710, 100);
             this.label8.Size = new System.Drawing.Size(130, 24);
             this.label8.Name = "label8";
+            this.label8.Text = "Remarks :";
             this.label8.TabIndex = 27;
             // 
             // label7
@@ -303,6 +310,7 @@ namespace ABM_6.Forms.Invoice
             this.label7.Location = new System.Drawing.Point(850, 100);
             this.label7.Size = new System.Drawing.Size(130, 24);
             this.label7.Name = "label7";
+            this.label7.Text = "Pur. Type";
             this.label7.TabIndex = 28;
             // 
             // label6
@@ -310,6 +318,7 @@ namespace ABM_6.Forms.Invoice
             this.label6.Location = new System.Drawing.Point(10, 130);
             this.label6.Size = new System.Drawing.Size(130, 24);
             this.label6.Name = "label6";
+            this.label6.Text = "LR : ";
             this.label6.TabIndex = 29;
             // 
             // label5
@@ -317,6 +326,7 @@ namespace ABM_6.Forms.Invoice
             this.label5.Location = new System.Drawing.Point(150, 130);
             this.label5.Size = new System.Drawing.Size(130, 24);
             this.label5.Name = "label5";
+            this.label5.Text = "Chal No. :";
             this.label5.TabIndex = 30;
             // 
             // label4
@@ -324,6 +334,7 @@ namespace ABM_6.Forms.Invoice
             this.label4.Location = new System.Drawing.Point(290, 130);
             this.label4.Size = new System.Drawing.Size(130, 24);
             this.label4.Name = "label4";
+            this.label4.Text = "Inv. No. : ";
             this.label4.TabIndex = 31;
             // 
             // label3
@@ -331,6 +342,7 @@ namespace ABM_6.Forms.Invoice
             this.label3.Location = new System.Drawing.Point(430, 130);
             this.label3.Size = new System.Drawing.Size(130, 24);
             this.label3.Name = "label3";
+            this.label3.Text = "Date";
             this.label3.TabIndex = 32;
             // 
             // label2
@@ -338,6 +350,7 @@ namespace ABM_6.Forms.Invoice
             this.label2.Location = new System.Drawing.Point(570, 130);
             this.label2.Size = new System.Drawing.Size(130, 24);
             this.label2.Name = "label2";
+            this.label2.Text = "S ";
             this.label2.TabIndex = 33;
             // 
             // label1
@@ -345,6 +358,7 @@ namespace ABM_6.Forms.Invoice
             this.label1.Location = new System.Drawing.Point(710, 130);
             this.label1.Size = new System.Drawing.Size(130, 24);
             this.label1.Name = "label1";
+            this.label1.Text = "Os.";
             this.label1.TabIndex = 34;
             // 
             // pnlFooter
@@ -366,6 +380,7 @@ namespace ABM_6.Forms.Invoice
             this.label21.Location = new System.Drawing.Point(150, 160);
             this.label21.Size = new System.Drawing.Size(130, 24);
             this.label21.Name = "label21";
+            this.label21.Text = "Delievry At :";
             this.label21.TabIndex = 37;
             // 
             // btnDeliveryAt
@@ -373,6 +388,7 @@ namespace ABM_6.Forms.Invoice
             this.btnDeliveryAt.Location = new System.Drawing.Point(290, 160);
             this.btnDeliveryAt.Size = new System.Drawing.Size(130, 24);
             this.btnDeliveryAt.Name = "btnDeliveryAt";
+            this.btnDeliveryAt.Text = "Delivery At";
             this.btnDeliveryAt.TabIndex = 38;
             // 
             // btnTransport
@@ -380,6 +396,7 @@ namespace ABM_6.Forms.Invoice
             this.btnTransport.Location = new System.Drawing.Point(430, 160);
             this.btnTransport.Size = new System.Drawing.Size(130, 24);
             this.btnTransport.Name = "btnTransport";
+            this.btnTransport.Text = "&Transport";
             this.btnTransport.TabIndex = 39;
             // 
             // txtDeliveryAt
@@ -401,6 +418,7 @@ namespace ABM_6.Forms.Invoice
             this.chkPrintPreview.Location = new System.Drawing.Point(850, 160);
             this.chkPrintPreview.Size = new System.Drawing.Size(130, 24);
             this.chkPrintPreview.Name = "chkPrintPreview";
+            this.chkPrintPreview.Text = "Print Preview";
             this.chkPrintPreview.TabIndex = 42;
             // 
             // txtTotal
@@ -422,6 +440,7 @@ namespace ABM_6.Forms.Invoice
             this.label24.Location = new System.Drawing.Point(290, 190);
             this.label24.Size = new System.Drawing.Size(130, 24);
             this.label24.Name = "label24";
+            this.label24.Text = "Cash/Credit:";
             this.label24.TabIndex = 45;
             // 
             // cmbCashCredit
@@ -450,6 +469,7 @@ namespace ABM_6.Forms.Invoice
             this.label13.Location = new System.Drawing.Point(850, 190);
             this.label13.Size = new System.Drawing.Size(130, 24);
             this.label13.Name = "label13";
+            this.label13.Text = "Pcs";
             this.label13.TabIndex = 49;
             // 
             // txtCustClosing
@@ -464,6 +484,7 @@ namespace ABM_6.Forms.Invoice
             this.label27.Location = new System.Drawing.Point(150, 220);
             this.label27.Size = new System.Drawing.Size(130, 24);
             this.label27.Name = "label27";
+            this.label27.Text = "&0";
             this.label27.TabIndex = 51;
             // 
             // alstCustomer
@@ -485,6 +506,7 @@ namespace ABM_6.Forms.Invoice
             this.lblRcvd.Location = new System.Drawing.Point(570, 220);
             this.lblRcvd.Size = new System.Drawing.Size(130, 24);
             this.lblRcvd.Name = "lblRcvd";
+            this.lblRcvd.Text = "Rcvd";
             this.lblRcvd.TabIndex = 54;
             // 
             // txtRecAmt
@@ -513,6 +535,7 @@ namespace ABM_6.Forms.Invoice
             this.label28.Location = new System.Drawing.Point(150, 250);
             this.label28.Size = new System.Drawing.Size(130, 24);
             this.label28.Name = "label28";
+            this.label28.Text = "Inv Type:";
             this.label28.TabIndex = 58;
             // 
             // label29
@@ -520,6 +543,7 @@ namespace ABM_6.Forms.Invoice
             this.label29.Location = new System.Drawing.Point(290, 250);
             this.label29.Size = new System.Drawing.Size(130, 24);
             this.label29.Name = "label29";
+            this.label29.Text = "Inv Type:";
             this.label29.TabIndex = 59;
             // 
             // label31
@@ -527,6 +551,7 @@ namespace ABM_6.Forms.Invoice
             this.label31.Location = new System.Drawing.Point(430, 250);
             this.label31.Size = new System.Drawing.Size(130, 24);
             this.label31.Name = "label31";
+            this.label31.Text = "Inv Type:";
             this.label31.TabIndex = 60;
             // 
             // cmbInvType
@@ -548,6 +573,7 @@ namespace ABM_6.Forms.Invoice
             this.label32.Location = new System.Drawing.Point(850, 250);
             this.label32.Size = new System.Drawing.Size(130, 24);
             this.label32.Name = "label32";
+            this.label32.Text = "Tax Type:";
             this.label32.TabIndex = 63;
             // 
             // cmbTax2
@@ -569,6 +595,7 @@ namespace ABM_6.Forms.Invoice
             this.label30.Location = new System.Drawing.Point(290, 280);
             this.label30.Size = new System.Drawing.Size(130, 24);
             this.label30.Name = "label30";
+            this.label30.Text = "Stock Qty";
             this.label30.TabIndex = 66;
             // 
             // txtStockQty
@@ -604,6 +631,7 @@ namespace ABM_6.Forms.Invoice
             this.label16.Location = new System.Drawing.Point(10, 310);
             this.label16.Size = new System.Drawing.Size(130, 24);
             this.label16.Name = "label16";
+            this.label16.Text = "Pcs";
             this.label16.TabIndex = 71;
             // 
             // txtPcs
@@ -618,6 +646,7 @@ namespace ABM_6.Forms.Invoice
             this.stock.Location = new System.Drawing.Point(290, 310);
             this.stock.Size = new System.Drawing.Size(130, 24);
             this.stock.Name = "stock";
+            this.stock.Text = "Stock";
             this.stock.TabIndex = 73;
             // 
             // label22
@@ -625,6 +654,7 @@ namespace ABM_6.Forms.Invoice
             this.label22.Location = new System.Drawing.Point(430, 310);
             this.label22.Size = new System.Drawing.Size(130, 24);
             this.label22.Name = "label22";
+            this.label22.Text = "Disc";
             this.label22.TabIndex = 74;
             // 
             // lblDesign
@@ -632,6 +662,7 @@ namespace ABM_6.Forms.Invoice
             this.lblDesign.Location = new System.Drawing.Point(570, 310);
             this.lblDesign.Size = new System.Drawing.Size(130, 24);
             this.lblDesign.Name = "lblDesign";
+            this.lblDesign.Text = "Design No";
             this.lblDesign.TabIndex = 75;
             // 
             // label12
@@ -639,6 +670,7 @@ namespace ABM_6.Forms.Invoice
             this.label12.Location = new System.Drawing.Point(710, 310);
             this.label12.Size = new System.Drawing.Size(130, 24);
             this.label12.Name = "label12";
+            this.label12.Text = "Name";
             this.label12.TabIndex = 76;
             // 
             // btnAdd
@@ -646,6 +678,7 @@ namespace ABM_6.Forms.Invoice
             this.btnAdd.Location = new System.Drawing.Point(850, 310);
             this.btnAdd.Size = new System.Drawing.Size(130, 24);
             this.btnAdd.Name = "btnAdd";
+            this.btnAdd.Text = "&Add";
             this.btnAdd.TabIndex = 77;
             // 
             // txtItemRemarks
@@ -667,6 +700,7 @@ namespace ABM_6.Forms.Invoice
             this.label14.Location = new System.Drawing.Point(290, 340);
             this.label14.Size = new System.Drawing.Size(130, 24);
             this.label14.Name = "label14";
+            this.label14.Text = "Others Ref No";
             this.label14.TabIndex = 80;
             // 
             // label20
@@ -674,6 +708,7 @@ namespace ABM_6.Forms.Invoice
             this.label20.Location = new System.Drawing.Point(430, 340);
             this.label20.Size = new System.Drawing.Size(130, 24);
             this.label20.Name = "label20";
+            this.label20.Text = "Others Ref No";
             this.label20.TabIndex = 81;
             // 
             // txtOthersRefNo
@@ -695,6 +730,7 @@ namespace ABM_6.Forms.Invoice
             this.label15.Location = new System.Drawing.Point(850, 340);
             this.label15.Size = new System.Drawing.Size(130, 24);
             this.label15.Name = "label15";
+            this.label15.Text = "Rate";
             this.label15.TabIndex = 84;
             // 
             // cmbformreq
@@ -709,6 +745,7 @@ namespace ABM_6.Forms.Invoice
             this.label23.Location = new System.Drawing.Point(150, 370);
             this.label23.Size = new System.Drawing.Size(130, 24);
             this.label23.Name = "label23";
+            this.label23.Text = "No. Of Bales :";
             this.label23.TabIndex = 86;
             // 
             // txtNoOfBales
@@ -723,6 +760,7 @@ namespace ABM_6.Forms.Invoice
             this.label19.Location = new System.Drawing.Point(430, 370);
             this.label19.Size = new System.Drawing.Size(130, 24);
             this.label19.Name = "label19";
+            this.label19.Text = "Bale No :";
             this.label19.TabIndex = 88;
             // 
             // txtBaleNo
@@ -737,6 +775,7 @@ namespace ABM_6.Forms.Invoice
             this.label18.Location = new System.Drawing.Point(710, 370);
             this.label18.Size = new System.Drawing.Size(130, 24);
             this.label18.Name = "label18";
+            this.label18.Text = "Type";
             this.label18.TabIndex = 90;
             // 
             // cmbPCSMtrs
@@ -758,6 +797,7 @@ namespace ABM_6.Forms.Invoice
             this.lblHeader.Location = new System.Drawing.Point(10, 400);
             this.lblHeader.Size = new System.Drawing.Size(130, 24);
             this.lblHeader.Name = "lblHeader";
+            this.lblHeader.Text = "SALES RETURN BELSAREX";
             this.lblHeader.TabIndex = 93;
             this.Load += this.frmSalesReturnBELSAREXNew_Load;
             this.alstDelivery.ShowList += this.alstDelivery_ShowList;
@@ -953,7 +993,7 @@ namespace ABM_6.Forms.Invoice
             this.Controls.Add(this.lblHeader);
             this.KeyPreview = true;
             this.Name = "frmSalesReturnBELSAREXNew";
-            this.Text = "frmSalesReturnBELSAREXNew";
+            this.Text = "Sales Return BELSAREX";
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.DataGridView2)).EndInit();
             this.ResumeLayout(false);

@@ -2623,6 +2623,7 @@ namespace ABM_6.Forms.Invoice
                     {
                         Originaldup = "Original";
                         strReportName = "RInvoiceD";
+                        itemType = new string[] { Originaldup }; ReportNameInvoice = new string[] { strReportName };
                     }
                 }
                 else

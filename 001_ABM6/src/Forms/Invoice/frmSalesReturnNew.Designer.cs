@@ -93,6 +93,7 @@ namespace ABM_6.Forms.Invoice
             this.btnCancel.Location = new System.Drawing.Point(150, 10);
             this.btnCancel.Size = new System.Drawing.Size(130, 24);
             this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Text = "&Cancel";
             this.btnCancel.TabIndex = 1;
             // 
             // btnSave
@@ -100,6 +101,7 @@ namespace ABM_6.Forms.Invoice
             this.btnSave.Location = new System.Drawing.Point(290, 10);
             this.btnSave.Size = new System.Drawing.Size(130, 24);
             this.btnSave.Name = "btnSave";
+            this.btnSave.Text = "&Save";
             this.btnSave.TabIndex = 2;
             // 
             // txtid
@@ -121,6 +123,7 @@ namespace ABM_6.Forms.Invoice
             this.lblHeader.Location = new System.Drawing.Point(710, 10);
             this.lblHeader.Size = new System.Drawing.Size(130, 24);
             this.lblHeader.Name = "lblHeader";
+            this.lblHeader.Text = "SALES RETURN";
             this.lblHeader.TabIndex = 5;
             // 
             // txtCity
@@ -163,6 +166,7 @@ namespace ABM_6.Forms.Invoice
             this.lblDesign.Location = new System.Drawing.Point(430, 40);
             this.lblDesign.Size = new System.Drawing.Size(130, 24);
             this.lblDesign.Name = "lblDesign";
+            this.lblDesign.Text = "Pcs";
             this.lblDesign.TabIndex = 11;
             // 
             // txtPcs
@@ -177,6 +181,7 @@ namespace ABM_6.Forms.Invoice
             this.label15.Location = new System.Drawing.Point(710, 40);
             this.label15.Size = new System.Drawing.Size(130, 24);
             this.label15.Name = "label15";
+            this.label15.Text = "Rate";
             this.label15.TabIndex = 13;
             // 
             // label12
@@ -184,6 +189,7 @@ namespace ABM_6.Forms.Invoice
             this.label12.Location = new System.Drawing.Point(850, 40);
             this.label12.Size = new System.Drawing.Size(130, 24);
             this.label12.Name = "label12";
+            this.label12.Text = "Name";
             this.label12.TabIndex = 14;
             // 
             // btnAdd
@@ -191,6 +197,7 @@ namespace ABM_6.Forms.Invoice
             this.btnAdd.Location = new System.Drawing.Point(10, 70);
             this.btnAdd.Size = new System.Drawing.Size(130, 24);
             this.btnAdd.Name = "btnAdd";
+            this.btnAdd.Text = "&Add";
             this.btnAdd.TabIndex = 15;
             // 
             // txtRate
@@ -219,6 +226,7 @@ namespace ABM_6.Forms.Invoice
             this.label16.Location = new System.Drawing.Point(570, 70);
             this.label16.Size = new System.Drawing.Size(130, 24);
             this.label16.Name = "label16";
+            this.label16.Text = "Remarks:";
             this.label16.TabIndex = 19;
             // 
             // label14
@@ -226,6 +234,7 @@ namespace ABM_6.Forms.Invoice
             this.label14.Location = new System.Drawing.Point(710, 70);
             this.label14.Size = new System.Drawing.Size(130, 24);
             this.label14.Name = "label14";
+            this.label14.Text = "Remarks:";
             this.label14.TabIndex = 20;
             // 
             // txtRemarks
@@ -324,6 +333,7 @@ namespace ABM_6.Forms.Invoice
             this.label11.Location = new System.Drawing.Point(710, 130);
             this.label11.Size = new System.Drawing.Size(130, 24);
             this.label11.Name = "label11";
+            this.label11.Text = "Agent";
             this.label11.TabIndex = 34;
             // 
             // label10
@@ -331,6 +341,7 @@ namespace ABM_6.Forms.Invoice
             this.label10.Location = new System.Drawing.Point(850, 130);
             this.label10.Size = new System.Drawing.Size(130, 24);
             this.label10.Name = "label10";
+            this.label10.Text = "Qty.";
             this.label10.TabIndex = 35;
             // 
             // label9
@@ -338,6 +349,7 @@ namespace ABM_6.Forms.Invoice
             this.label9.Location = new System.Drawing.Point(10, 160);
             this.label9.Size = new System.Drawing.Size(130, 24);
             this.label9.Name = "label9";
+            this.label9.Text = "Supplier(F3)";
             this.label9.TabIndex = 36;
             // 
             // label8
@@ -345,6 +357,7 @@ namespace ABM_6.Forms.Invoice
             this.label8.Location = new System.Drawing.Point(150, 160);
             this.label8.Size = new System.Drawing.Size(130, 24);
             this.label8.Name = "label8";
+            this.label8.Text = "Remarks :";
             this.label8.TabIndex = 37;
             // 
             // label7
@@ -352,6 +365,7 @@ namespace ABM_6.Forms.Invoice
             this.label7.Location = new System.Drawing.Point(290, 160);
             this.label7.Size = new System.Drawing.Size(130, 24);
             this.label7.Name = "label7";
+            this.label7.Text = "Pur. Type";
             this.label7.TabIndex = 38;
             // 
             // label6
@@ -359,6 +373,7 @@ namespace ABM_6.Forms.Invoice
             this.label6.Location = new System.Drawing.Point(430, 160);
             this.label6.Size = new System.Drawing.Size(130, 24);
             this.label6.Name = "label6";
+            this.label6.Text = "LR : ";
             this.label6.TabIndex = 39;
             // 
             // label5
@@ -366,6 +381,7 @@ namespace ABM_6.Forms.Invoice
             this.label5.Location = new System.Drawing.Point(570, 160);
             this.label5.Size = new System.Drawing.Size(130, 24);
             this.label5.Name = "label5";
+            this.label5.Text = "Chal No. :";
             this.label5.TabIndex = 40;
             // 
             // label4
@@ -373,6 +389,7 @@ namespace ABM_6.Forms.Invoice
             this.label4.Location = new System.Drawing.Point(710, 160);
             this.label4.Size = new System.Drawing.Size(130, 24);
             this.label4.Name = "label4";
+            this.label4.Text = "Inv. No. : ";
             this.label4.TabIndex = 41;
             // 
             // label3
@@ -380,6 +397,7 @@ namespace ABM_6.Forms.Invoice
             this.label3.Location = new System.Drawing.Point(850, 160);
             this.label3.Size = new System.Drawing.Size(130, 24);
             this.label3.Name = "label3";
+            this.label3.Text = "Date";
             this.label3.TabIndex = 42;
             // 
             // label2
@@ -387,6 +405,7 @@ namespace ABM_6.Forms.Invoice
             this.label2.Location = new System.Drawing.Point(10, 190);
             this.label2.Size = new System.Drawing.Size(130, 24);
             this.label2.Name = "label2";
+            this.label2.Text = "Bale No :";
             this.label2.TabIndex = 43;
             // 
             // label1
@@ -394,6 +413,7 @@ namespace ABM_6.Forms.Invoice
             this.label1.Location = new System.Drawing.Point(150, 190);
             this.label1.Size = new System.Drawing.Size(130, 24);
             this.label1.Name = "label1";
+            this.label1.Text = "Bale No :";
             this.label1.TabIndex = 44;
             // 
             // pnlFooter
@@ -422,6 +442,7 @@ namespace ABM_6.Forms.Invoice
             this.label18.Location = new System.Drawing.Point(710, 190);
             this.label18.Size = new System.Drawing.Size(130, 24);
             this.label18.Name = "label18";
+            this.label18.Text = "Days";
             this.label18.TabIndex = 48;
             // 
             // label21
@@ -429,6 +450,7 @@ namespace ABM_6.Forms.Invoice
             this.label21.Location = new System.Drawing.Point(850, 190);
             this.label21.Size = new System.Drawing.Size(130, 24);
             this.label21.Name = "label21";
+            this.label21.Text = "Hast.Nos (Fab/Emb)";
             this.label21.TabIndex = 49;
             // 
             // alstHaste
@@ -443,6 +465,7 @@ namespace ABM_6.Forms.Invoice
             this.btnDeliveryAt.Location = new System.Drawing.Point(150, 220);
             this.btnDeliveryAt.Size = new System.Drawing.Size(130, 24);
             this.btnDeliveryAt.Name = "btnDeliveryAt";
+            this.btnDeliveryAt.Text = "Delivery At";
             this.btnDeliveryAt.TabIndex = 51;
             // 
             // btnTransport
@@ -450,6 +473,7 @@ namespace ABM_6.Forms.Invoice
             this.btnTransport.Location = new System.Drawing.Point(290, 220);
             this.btnTransport.Size = new System.Drawing.Size(130, 24);
             this.btnTransport.Name = "btnTransport";
+            this.btnTransport.Text = "&Transport";
             this.btnTransport.TabIndex = 52;
             // 
             // txtDeliveryAt
@@ -471,6 +495,7 @@ namespace ABM_6.Forms.Invoice
             this.label22.Location = new System.Drawing.Point(710, 220);
             this.label22.Size = new System.Drawing.Size(130, 24);
             this.label22.Name = "label22";
+            this.label22.Text = "Disc";
             this.label22.TabIndex = 55;
             // 
             // chkPrintPreview
@@ -478,6 +503,7 @@ namespace ABM_6.Forms.Invoice
             this.chkPrintPreview.Location = new System.Drawing.Point(850, 220);
             this.chkPrintPreview.Size = new System.Drawing.Size(130, 24);
             this.chkPrintPreview.Name = "chkPrintPreview";
+            this.chkPrintPreview.Text = "Print Preview";
             this.chkPrintPreview.TabIndex = 56;
             // 
             // label23
@@ -485,6 +511,7 @@ namespace ABM_6.Forms.Invoice
             this.label23.Location = new System.Drawing.Point(10, 250);
             this.label23.Size = new System.Drawing.Size(130, 24);
             this.label23.Name = "label23";
+            this.label23.Text = "Design";
             this.label23.TabIndex = 57;
             // 
             // txtDesign
@@ -513,6 +540,7 @@ namespace ABM_6.Forms.Invoice
             this.label25.Location = new System.Drawing.Point(570, 250);
             this.label25.Size = new System.Drawing.Size(130, 24);
             this.label25.Name = "label25";
+            this.label25.Text = "Cut";
             this.label25.TabIndex = 61;
             // 
             // txtCut
@@ -527,6 +555,7 @@ namespace ABM_6.Forms.Invoice
             this.label24.Location = new System.Drawing.Point(850, 250);
             this.label24.Size = new System.Drawing.Size(130, 24);
             this.label24.Name = "label24";
+            this.label24.Text = "Total";
             this.label24.TabIndex = 63;
             // 
             // cmbCashCredit
@@ -562,6 +591,7 @@ namespace ABM_6.Forms.Invoice
             this.label36.Location = new System.Drawing.Point(430, 280);
             this.label36.Size = new System.Drawing.Size(130, 24);
             this.label36.Name = "label36";
+            this.label36.Text = "&0";
             this.label36.TabIndex = 68;
             // 
             // alstCustomer
@@ -590,6 +620,7 @@ namespace ABM_6.Forms.Invoice
             this.label31.Location = new System.Drawing.Point(10, 310);
             this.label31.Size = new System.Drawing.Size(130, 24);
             this.label31.Name = "label31";
+            this.label31.Text = "Rate";
             this.label31.TabIndex = 72;
             this.Load += this.frmSalesReturnNew_Load;
             this.alstCustomer.ShowList += this.alstCustomer_ShowList;
@@ -742,7 +773,7 @@ namespace ABM_6.Forms.Invoice
             this.Controls.Add(this.label31);
             this.KeyPreview = true;
             this.Name = "frmSalesReturnNew";
-            this.Text = "frmSalesReturnNew";
+            this.Text = "Sales Return";
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.DataGridView2)).EndInit();
             this.ResumeLayout(false);

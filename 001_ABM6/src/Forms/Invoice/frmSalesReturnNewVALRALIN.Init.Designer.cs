@@ -485,7 +485,7 @@ namespace ABM_6.Forms.Invoice
             this.Controls.Add(this.txtInvoiceNo);
             this.KeyPreview = true;
             this.Name = "frmSalesReturnNewVALRALIN";
-            this.Text = "frmSalesReturnNewVALRALIN";
+            this.Text = "Sales Return New VALRALIN";
             ((System.ComponentModel.ISupportInitialize)(this.DataGridView2)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             this.ResumeLayout(false);

@@ -167,6 +167,7 @@ namespace ABM_6.Forms.Invoice
             this.lblDesign.Location = new System.Drawing.Point(430, 40);
             this.lblDesign.Size = new System.Drawing.Size(130, 24);
             this.lblDesign.Name = "lblDesign";
+            this.lblDesign.Text = "Pcs";
             // 
             // txtPcs
             // 
@@ -179,12 +180,14 @@ namespace ABM_6.Forms.Invoice
             this.label15.Location = new System.Drawing.Point(710, 40);
             this.label15.Size = new System.Drawing.Size(130, 24);
             this.label15.Name = "label15";
+            this.label15.Text = "Pcs";
             // 
             // label12
             // 
             this.label12.Location = new System.Drawing.Point(850, 40);
             this.label12.Size = new System.Drawing.Size(130, 24);
             this.label12.Name = "label12";
+            this.label12.Text = "Item Name";
             // 
             // btnAdd
             // 
@@ -216,12 +219,14 @@ namespace ABM_6.Forms.Invoice
             this.label16.Location = new System.Drawing.Point(570, 70);
             this.label16.Size = new System.Drawing.Size(130, 24);
             this.label16.Name = "label16";
+            this.label16.Text = "Remarks:";
             // 
             // label14
             // 
             this.label14.Location = new System.Drawing.Point(710, 70);
             this.label14.Size = new System.Drawing.Size(130, 24);
             this.label14.Name = "label14";
+            this.label14.Text = "Remarks:";
             // 
             // txtRemarks
             // 
@@ -306,66 +311,77 @@ namespace ABM_6.Forms.Invoice
             this.label11.Location = new System.Drawing.Point(710, 130);
             this.label11.Size = new System.Drawing.Size(130, 24);
             this.label11.Name = "label11";
+            this.label11.Text = "Transport:";
             // 
             // label10
             // 
             this.label10.Location = new System.Drawing.Point(850, 130);
             this.label10.Size = new System.Drawing.Size(130, 24);
             this.label10.Name = "label10";
+            this.label10.Text = "Delivery At:";
             // 
             // label9
             // 
             this.label9.Location = new System.Drawing.Point(10, 160);
             this.label9.Size = new System.Drawing.Size(130, 24);
             this.label9.Name = "label9";
+            this.label9.Text = "Remarks:";
             // 
             // label8
             // 
             this.label8.Location = new System.Drawing.Point(150, 160);
             this.label8.Size = new System.Drawing.Size(130, 24);
             this.label8.Name = "label8";
+            this.label8.Text = "&Agent:";
             // 
             // label7
             // 
             this.label7.Location = new System.Drawing.Point(290, 160);
             this.label7.Size = new System.Drawing.Size(130, 24);
             this.label7.Name = "label7";
+            this.label7.Text = "Date:";
             // 
             // label6
             // 
             this.label6.Location = new System.Drawing.Point(430, 160);
             this.label6.Size = new System.Drawing.Size(130, 24);
             this.label6.Name = "label6";
+            this.label6.Text = "Date:";
             // 
             // label5
             // 
             this.label5.Location = new System.Drawing.Point(570, 160);
             this.label5.Size = new System.Drawing.Size(130, 24);
             this.label5.Name = "label5";
+            this.label5.Text = "Date:";
             // 
             // label4
             // 
             this.label4.Location = new System.Drawing.Point(710, 160);
             this.label4.Size = new System.Drawing.Size(130, 24);
             this.label4.Name = "label4";
+            this.label4.Text = "Invoice No :";
             // 
             // label3
             // 
             this.label3.Location = new System.Drawing.Point(850, 160);
             this.label3.Size = new System.Drawing.Size(130, 24);
             this.label3.Name = "label3";
+            this.label3.Text = "Challan No:";
             // 
             // label2
             // 
             this.label2.Location = new System.Drawing.Point(10, 190);
             this.label2.Size = new System.Drawing.Size(130, 24);
             this.label2.Name = "label2";
+            this.label2.Text = "Bale No :";
             // 
             // label1
             // 
             this.label1.Location = new System.Drawing.Point(150, 190);
             this.label1.Size = new System.Drawing.Size(130, 24);
             this.label1.Name = "label1";
+            this.label1.Text = "Bale No :";
             // 
             // pnlFooter
             // 
@@ -390,12 +406,14 @@ namespace ABM_6.Forms.Invoice
             this.label18.Location = new System.Drawing.Point(710, 190);
             this.label18.Size = new System.Drawing.Size(130, 24);
             this.label18.Name = "label18";
+            this.label18.Text = "Days";
             // 
             // label21
             // 
             this.label21.Location = new System.Drawing.Point(850, 190);
             this.label21.Size = new System.Drawing.Size(130, 24);
             this.label21.Name = "label21";
+            this.label21.Text = "Pur.  A/c :";
             // 
             // alstHaste
             // 
@@ -434,6 +452,7 @@ namespace ABM_6.Forms.Invoice
             this.label22.Location = new System.Drawing.Point(710, 220);
             this.label22.Size = new System.Drawing.Size(130, 24);
             this.label22.Name = "label22";
+            this.label22.Text = "Item &Group";
             // 
             // chkPrintPreview
             // 
@@ -447,6 +466,7 @@ namespace ABM_6.Forms.Invoice
             this.label23.Location = new System.Drawing.Point(10, 250);
             this.label23.Size = new System.Drawing.Size(130, 24);
             this.label23.Name = "label23";
+            this.label23.Text = "Design";
             // 
             // txtDesign
             // 
@@ -477,6 +497,7 @@ namespace ABM_6.Forms.Invoice
             this.label24.Location = new System.Drawing.Point(710, 250);
             this.label24.Size = new System.Drawing.Size(130, 24);
             this.label24.Name = "label24";
+            this.label24.Text = "Cash/Credit:";
             // 
             // cmbCashCredit
             // 
@@ -508,6 +529,7 @@ namespace ABM_6.Forms.Invoice
             this.label36.Location = new System.Drawing.Point(290, 280);
             this.label36.Size = new System.Drawing.Size(130, 24);
             this.label36.Name = "label36";
+            this.label36.Text = "&0";
             // 
             // alstCustomer
             // 
@@ -526,6 +548,7 @@ namespace ABM_6.Forms.Invoice
             this.label30.Location = new System.Drawing.Point(710, 280);
             this.label30.Size = new System.Drawing.Size(130, 24);
             this.label30.Name = "label30";
+            this.label30.Text = "Mtrs";
             // 
             // txtmtrs
             // 
@@ -538,6 +561,7 @@ namespace ABM_6.Forms.Invoice
             this.label13.Location = new System.Drawing.Point(10, 310);
             this.label13.Size = new System.Drawing.Size(130, 24);
             this.label13.Name = "label13";
+            this.label13.Text = "Type";
             // 
             // cmbPCSMtrs
             // 
@@ -550,6 +574,7 @@ namespace ABM_6.Forms.Invoice
             this.label26.Location = new System.Drawing.Point(290, 310);
             this.label26.Size = new System.Drawing.Size(130, 24);
             this.label26.Name = "label26";
+            this.label26.Text = "Tax";
             // 
             // cmbTax2
             // 
@@ -568,6 +593,7 @@ namespace ABM_6.Forms.Invoice
             this.label31.Location = new System.Drawing.Point(710, 310);
             this.label31.Size = new System.Drawing.Size(130, 24);
             this.label31.Name = "label31";
+            this.label31.Text = "Inv Type:";
             // 
             // cmbInvType
             // 
@@ -586,6 +612,7 @@ namespace ABM_6.Forms.Invoice
             this.label32.Location = new System.Drawing.Point(150, 340);
             this.label32.Size = new System.Drawing.Size(130, 24);
             this.label32.Name = "label32";
+            this.label32.Text = "Tax Type:";
             this.DataGridView2.Location = new System.Drawing.Point(10, 470);
             this.DataGridView2.Size = new System.Drawing.Size(980, 200);
             this.dataGridView1.Size = new System.Drawing.Size(980, 125);

@@ -29,24 +29,28 @@ namespace ABM_6.Forms.Invoice
             this.lblInvoiceNo.AutoSize = true;
             this.lblInvoiceNo.Location = new System.Drawing.Point(12, 9);
             this.lblInvoiceNo.Name = "lblInvoiceNo";
+            this.lblInvoiceNo.Text = "Invoice No";
             // 
             // lblDate
             // 
             this.lblDate.AutoSize = true;
             this.lblDate.Location = new System.Drawing.Point(300, 9);
             this.lblDate.Name = "lblDate";
+            this.lblDate.Text = "Date";
             // 
             // lblAccName
             // 
             this.lblAccName.AutoSize = true;
             this.lblAccName.Location = new System.Drawing.Point(12, 32);
             this.lblAccName.Name = "lblAccName";
+            this.lblAccName.Text = " Name:";
             // 
             // lblAmt
             // 
             this.lblAmt.AutoSize = true;
             this.lblAmt.Location = new System.Drawing.Point(12, 55);
             this.lblAmt.Name = "lblAmt";
+            this.lblAmt.Text = "Amt";
             // 
             // dataGridView1
             // 

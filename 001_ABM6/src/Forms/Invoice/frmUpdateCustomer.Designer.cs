@@ -25,9 +25,11 @@ namespace ABM_6.Forms.Invoice
             this.lblBill.AutoSize = true;
             this.lblBill.Location = new System.Drawing.Point(20, 15);
             this.lblBill.Name = "lblBill";
+            this.lblBill.Text = "Bill";
             this.lblOldCustomer.AutoSize = true;
             this.lblOldCustomer.Location = new System.Drawing.Point(20, 40);
             this.lblOldCustomer.Name = "lblOldCustomer";
+            this.lblOldCustomer.Text = "Old Customer";
             this.lblCustomer.AutoSize = true;
             this.lblCustomer.Location = new System.Drawing.Point(20, 68);
             this.lblCustomer.Name = "lblCustomer";

@@ -89,6 +89,7 @@ namespace ABM_6.Forms.Invoice
             this.btnCancel.Location = new System.Drawing.Point(10, 10);
             this.btnCancel.Size = new System.Drawing.Size(130, 24);
             this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Text = "&Cancel";
             this.btnCancel.TabIndex = 0;
             // 
             // gbWork
@@ -110,6 +111,7 @@ namespace ABM_6.Forms.Invoice
             this.btnEdit.Location = new System.Drawing.Point(290, 10);
             this.btnEdit.Size = new System.Drawing.Size(130, 24);
             this.btnEdit.Name = "btnEdit";
+            this.btnEdit.Text = "&Edit";
             this.btnEdit.TabIndex = 3;
             // 
             // btnPrint
@@ -117,6 +119,7 @@ namespace ABM_6.Forms.Invoice
             this.btnPrint.Location = new System.Drawing.Point(430, 10);
             this.btnPrint.Size = new System.Drawing.Size(130, 24);
             this.btnPrint.Name = "btnPrint";
+            this.btnPrint.Text = "&Print";
             this.btnPrint.TabIndex = 4;
             // 
             // btnDelete
@@ -124,6 +127,7 @@ namespace ABM_6.Forms.Invoice
             this.btnDelete.Location = new System.Drawing.Point(570, 10);
             this.btnDelete.Size = new System.Drawing.Size(130, 24);
             this.btnDelete.Name = "btnDelete";
+            this.btnDelete.Text = "&Delete";
             this.btnDelete.TabIndex = 5;
             // 
             // pnlFooter
@@ -138,6 +142,7 @@ namespace ABM_6.Forms.Invoice
             this.lblHeader.Location = new System.Drawing.Point(850, 10);
             this.lblHeader.Size = new System.Drawing.Size(130, 24);
             this.lblHeader.Name = "lblHeader";
+            this.lblHeader.Text = "M INVOICE AGENCY OBDEZA";
             this.lblHeader.TabIndex = 7;
             // 
             // pnlHeader
@@ -152,6 +157,7 @@ namespace ABM_6.Forms.Invoice
             this.label6.Location = new System.Drawing.Point(150, 40);
             this.label6.Size = new System.Drawing.Size(130, 24);
             this.label6.Name = "label6";
+            this.label6.Text = "Filter";
             this.label6.TabIndex = 9;
             // 
             // txtFilter
@@ -180,6 +186,7 @@ namespace ABM_6.Forms.Invoice
             this.label7.Location = new System.Drawing.Point(710, 40);
             this.label7.Size = new System.Drawing.Size(130, 24);
             this.label7.Name = "label7";
+            this.label7.Text = "Search By:";
             this.label7.TabIndex = 13;
             // 
             // btnFilter
@@ -187,6 +194,7 @@ namespace ABM_6.Forms.Invoice
             this.btnFilter.Location = new System.Drawing.Point(850, 40);
             this.btnFilter.Size = new System.Drawing.Size(130, 24);
             this.btnFilter.Name = "btnFilter";
+            this.btnFilter.Text = "&Filter";
             this.btnFilter.TabIndex = 14;
             // 
             // label1
@@ -194,6 +202,7 @@ namespace ABM_6.Forms.Invoice
             this.label1.Location = new System.Drawing.Point(10, 70);
             this.label1.Size = new System.Drawing.Size(130, 24);
             this.label1.Name = "label1";
+            this.label1.Text = "&Station :";
             this.label1.TabIndex = 15;
             // 
             // btnView
@@ -201,6 +210,7 @@ namespace ABM_6.Forms.Invoice
             this.btnView.Location = new System.Drawing.Point(150, 70);
             this.btnView.Size = new System.Drawing.Size(130, 24);
             this.btnView.Name = "btnView";
+            this.btnView.Text = "&View";
             this.btnView.TabIndex = 16;
             // 
             // alstAgent
@@ -215,6 +225,7 @@ namespace ABM_6.Forms.Invoice
             this.lblAgent.Location = new System.Drawing.Point(430, 70);
             this.lblAgent.Size = new System.Drawing.Size(130, 24);
             this.lblAgent.Name = "lblAgent";
+            this.lblAgent.Text = "&Station :";
             this.lblAgent.TabIndex = 18;
             // 
             // label10
@@ -222,6 +233,7 @@ namespace ABM_6.Forms.Invoice
             this.label10.Location = new System.Drawing.Point(570, 70);
             this.label10.Size = new System.Drawing.Size(130, 24);
             this.label10.Name = "label10";
+            this.label10.Text = "&Station :";
             this.label10.TabIndex = 19;
             // 
             // cmbStation
@@ -236,6 +248,7 @@ namespace ABM_6.Forms.Invoice
             this.label3.Location = new System.Drawing.Point(850, 70);
             this.label3.Size = new System.Drawing.Size(130, 24);
             this.label3.Name = "label3";
+            this.label3.Text = "Entry No:";
             this.label3.TabIndex = 21;
             // 
             // txtInvoiceNo
@@ -250,6 +263,7 @@ namespace ABM_6.Forms.Invoice
             this.label8.Location = new System.Drawing.Point(150, 100);
             this.label8.Size = new System.Drawing.Size(130, 24);
             this.label8.Name = "label8";
+            this.label8.Text = "&7 Amt From :";
             this.label8.TabIndex = 23;
             // 
             // txtAmountFrom
@@ -264,6 +278,7 @@ namespace ABM_6.Forms.Invoice
             this.label4.Location = new System.Drawing.Point(430, 100);
             this.label4.Size = new System.Drawing.Size(130, 24);
             this.label4.Name = "label4";
+            this.label4.Text = "&3 LR No:";
             this.label4.TabIndex = 25;
             // 
             // txtLrNo
@@ -278,6 +293,7 @@ namespace ABM_6.Forms.Invoice
             this.label9.Location = new System.Drawing.Point(710, 100);
             this.label9.Size = new System.Drawing.Size(130, 24);
             this.label9.Name = "label9";
+            this.label9.Text = "To :";
             this.label9.TabIndex = 27;
             // 
             // txtAmountTo
@@ -299,6 +315,7 @@ namespace ABM_6.Forms.Invoice
             this.label11.Location = new System.Drawing.Point(150, 130);
             this.label11.Size = new System.Drawing.Size(130, 24);
             this.label11.Name = "label11";
+            this.label11.Text = "Invoice No:";
             this.label11.TabIndex = 30;
             // 
             // label12
@@ -306,6 +323,7 @@ namespace ABM_6.Forms.Invoice
             this.label12.Location = new System.Drawing.Point(290, 130);
             this.label12.Size = new System.Drawing.Size(130, 24);
             this.label12.Name = "label12";
+            this.label12.Text = "Invoice No:";
             this.label12.TabIndex = 31;
             // 
             // txtCustRefNo
@@ -320,6 +338,7 @@ namespace ABM_6.Forms.Invoice
             this.btnInvoiceList.Location = new System.Drawing.Point(570, 130);
             this.btnInvoiceList.Size = new System.Drawing.Size(130, 24);
             this.btnInvoiceList.Name = "btnInvoiceList";
+            this.btnInvoiceList.Text = "&InvoiceList";
             this.btnInvoiceList.TabIndex = 33;
             // 
             // btnInvoiceagencyList
@@ -327,6 +346,7 @@ namespace ABM_6.Forms.Invoice
             this.btnInvoiceagencyList.Location = new System.Drawing.Point(710, 130);
             this.btnInvoiceagencyList.Size = new System.Drawing.Size(130, 24);
             this.btnInvoiceagencyList.Name = "btnInvoiceagencyList";
+            this.btnInvoiceagencyList.Text = "&PrintList";
             this.btnInvoiceagencyList.TabIndex = 34;
             // 
             // cmbDate
@@ -341,6 +361,7 @@ namespace ABM_6.Forms.Invoice
             this.btnDueList.Location = new System.Drawing.Point(10, 160);
             this.btnDueList.Size = new System.Drawing.Size(130, 24);
             this.btnDueList.Name = "btnDueList";
+            this.btnDueList.Text = "&Cust Due List";
             this.btnDueList.TabIndex = 36;
             // 
             // btnSuppDueList
@@ -348,6 +369,7 @@ namespace ABM_6.Forms.Invoice
             this.btnSuppDueList.Location = new System.Drawing.Point(150, 160);
             this.btnSuppDueList.Size = new System.Drawing.Size(130, 24);
             this.btnSuppDueList.Name = "btnSuppDueList";
+            this.btnSuppDueList.Text = "&SuppDueList";
             this.btnSuppDueList.TabIndex = 37;
             // 
             // label14
@@ -355,6 +377,7 @@ namespace ABM_6.Forms.Invoice
             this.label14.Location = new System.Drawing.Point(290, 160);
             this.label14.Size = new System.Drawing.Size(130, 24);
             this.label14.Name = "label14";
+            this.label14.Text = "&5 City :";
             this.label14.TabIndex = 38;
             // 
             // txtCity
@@ -369,6 +392,7 @@ namespace ABM_6.Forms.Invoice
             this.chkSelectAll.Location = new System.Drawing.Point(570, 160);
             this.chkSelectAll.Size = new System.Drawing.Size(130, 24);
             this.chkSelectAll.Name = "chkSelectAll";
+            this.chkSelectAll.Text = "Select &All";
             this.chkSelectAll.TabIndex = 40;
             // 
             // cmbPrintList
@@ -383,6 +407,7 @@ namespace ABM_6.Forms.Invoice
             this.rbtnWithAdd.Location = new System.Drawing.Point(850, 160);
             this.rbtnWithAdd.Size = new System.Drawing.Size(130, 24);
             this.rbtnWithAdd.Name = "rbtnWithAdd";
+            this.rbtnWithAdd.Text = "With &Address";
             this.rbtnWithAdd.TabIndex = 42;
             // 
             // rbtnWithoutAdd
@@ -390,6 +415,7 @@ namespace ABM_6.Forms.Invoice
             this.rbtnWithoutAdd.Location = new System.Drawing.Point(10, 190);
             this.rbtnWithoutAdd.Size = new System.Drawing.Size(130, 24);
             this.rbtnWithoutAdd.Name = "rbtnWithoutAdd";
+            this.rbtnWithoutAdd.Text = "&WithOut Address";
             this.rbtnWithoutAdd.TabIndex = 43;
             // 
             // label5
@@ -397,6 +423,7 @@ namespace ABM_6.Forms.Invoice
             this.label5.Location = new System.Drawing.Point(150, 190);
             this.label5.Size = new System.Drawing.Size(130, 24);
             this.label5.Name = "label5";
+            this.label5.Text = " Supplier Type";
             this.label5.TabIndex = 44;
             // 
             // label2
@@ -404,6 +431,7 @@ namespace ABM_6.Forms.Invoice
             this.label2.Location = new System.Drawing.Point(290, 190);
             this.label2.Size = new System.Drawing.Size(130, 24);
             this.label2.Name = "label2";
+            this.label2.Text = "Account Type";
             this.label2.TabIndex = 45;
             // 
             // label15
@@ -411,6 +439,7 @@ namespace ABM_6.Forms.Invoice
             this.label15.Location = new System.Drawing.Point(430, 190);
             this.label15.Size = new System.Drawing.Size(130, 24);
             this.label15.Name = "label15";
+            this.label15.Text = "&0";
             this.label15.TabIndex = 46;
             // 
             // label16
@@ -418,6 +447,7 @@ namespace ABM_6.Forms.Invoice
             this.label16.Location = new System.Drawing.Point(570, 190);
             this.label16.Size = new System.Drawing.Size(130, 24);
             this.label16.Name = "label16";
+            this.label16.Text = "&6 Bill";
             this.label16.TabIndex = 47;
             // 
             // label18
@@ -425,6 +455,7 @@ namespace ABM_6.Forms.Invoice
             this.label18.Location = new System.Drawing.Point(710, 190);
             this.label18.Size = new System.Drawing.Size(130, 24);
             this.label18.Name = "label18";
+            this.label18.Text = "&1CustM";
             this.label18.TabIndex = 48;
             // 
             // label17
@@ -432,6 +463,7 @@ namespace ABM_6.Forms.Invoice
             this.label17.Location = new System.Drawing.Point(850, 190);
             this.label17.Size = new System.Drawing.Size(130, 24);
             this.label17.Name = "label17";
+            this.label17.Text = "&5SupM";
             this.label17.TabIndex = 49;
             // 
             // lblcustomer
@@ -439,6 +471,7 @@ namespace ABM_6.Forms.Invoice
             this.lblcustomer.Location = new System.Drawing.Point(10, 220);
             this.lblcustomer.Size = new System.Drawing.Size(130, 24);
             this.lblcustomer.Name = "lblcustomer";
+            this.lblcustomer.Text = "GST INVOICE  LIST";
             this.lblcustomer.TabIndex = 50;
             // 
             // lblPartyCust
@@ -446,6 +479,7 @@ namespace ABM_6.Forms.Invoice
             this.lblPartyCust.Location = new System.Drawing.Point(150, 220);
             this.lblPartyCust.Size = new System.Drawing.Size(130, 24);
             this.lblPartyCust.Name = "lblPartyCust";
+            this.lblPartyCust.Text = "GST INVOICE  LIST";
             this.lblPartyCust.TabIndex = 51;
             // 
             // lblSupParty
@@ -453,6 +487,7 @@ namespace ABM_6.Forms.Invoice
             this.lblSupParty.Location = new System.Drawing.Point(290, 220);
             this.lblSupParty.Size = new System.Drawing.Size(130, 24);
             this.lblSupParty.Name = "lblSupParty";
+            this.lblSupParty.Text = "GST INVOICE  LIST";
             this.lblSupParty.TabIndex = 52;
             // 
             // lblSupplier
@@ -460,6 +495,7 @@ namespace ABM_6.Forms.Invoice
             this.lblSupplier.Location = new System.Drawing.Point(430, 220);
             this.lblSupplier.Size = new System.Drawing.Size(130, 24);
             this.lblSupplier.Name = "lblSupplier";
+            this.lblSupplier.Text = "GST INVOICE  LIST";
             this.lblSupplier.TabIndex = 53;
             // 
             // txtSerch
@@ -481,6 +517,7 @@ namespace ABM_6.Forms.Invoice
             this.label19.Location = new System.Drawing.Point(850, 220);
             this.label19.Size = new System.Drawing.Size(130, 24);
             this.label19.Name = "label19";
+            this.label19.Text = "Days";
             this.label19.TabIndex = 56;
             // 
             // txtPaymentDays
@@ -509,6 +546,7 @@ namespace ABM_6.Forms.Invoice
             this.btnUpdateComm.Location = new System.Drawing.Point(430, 250);
             this.btnUpdateComm.Size = new System.Drawing.Size(130, 24);
             this.btnUpdateComm.Name = "btnUpdateComm";
+            this.btnUpdateComm.Text = "Update Comm";
             this.btnUpdateComm.TabIndex = 60;
             // 
             // chkshowLastyer
@@ -516,6 +554,7 @@ namespace ABM_6.Forms.Invoice
             this.chkshowLastyer.Location = new System.Drawing.Point(570, 250);
             this.chkshowLastyer.Size = new System.Drawing.Size(130, 24);
             this.chkshowLastyer.Name = "chkshowLastyer";
+            this.chkshowLastyer.Text = "LastYear Record";
             this.chkshowLastyer.TabIndex = 61;
             // 
             // label23
@@ -523,6 +562,7 @@ namespace ABM_6.Forms.Invoice
             this.label23.Location = new System.Drawing.Point(710, 250);
             this.label23.Size = new System.Drawing.Size(130, 24);
             this.label23.Name = "label23";
+            this.label23.Text = "P";
             this.label23.TabIndex = 62;
             // 
             // label22
@@ -530,6 +570,7 @@ namespace ABM_6.Forms.Invoice
             this.label22.Location = new System.Drawing.Point(850, 250);
             this.label22.Size = new System.Drawing.Size(130, 24);
             this.label22.Name = "label22";
+            this.label22.Text = "P";
             this.label22.TabIndex = 63;
             // 
             // btnPrintNew
@@ -537,6 +578,7 @@ namespace ABM_6.Forms.Invoice
             this.btnPrintNew.Location = new System.Drawing.Point(10, 280);
             this.btnPrintNew.Size = new System.Drawing.Size(130, 24);
             this.btnPrintNew.Name = "btnPrintNew";
+            this.btnPrintNew.Text = "&Print";
             this.btnPrintNew.TabIndex = 64;
             // 
             // txtSuppCity
@@ -551,6 +593,7 @@ namespace ABM_6.Forms.Invoice
             this.btnSMSSeviceNew.Location = new System.Drawing.Point(290, 280);
             this.btnSMSSeviceNew.Size = new System.Drawing.Size(130, 24);
             this.btnSMSSeviceNew.Name = "btnSMSSeviceNew";
+            this.btnSMSSeviceNew.Text = "&SMS";
             this.btnSMSSeviceNew.TabIndex = 66;
             // 
             // cmbComm
@@ -565,6 +608,7 @@ namespace ABM_6.Forms.Invoice
             this.label13.Location = new System.Drawing.Point(570, 280);
             this.label13.Size = new System.Drawing.Size(130, 24);
             this.label13.Name = "label13";
+            this.label13.Text = "&3 Date :";
             this.label13.TabIndex = 68;
             // 
             // chkWithPymtDays
@@ -572,6 +616,7 @@ namespace ABM_6.Forms.Invoice
             this.chkWithPymtDays.Location = new System.Drawing.Point(710, 280);
             this.chkWithPymtDays.Size = new System.Drawing.Size(130, 24);
             this.chkWithPymtDays.Name = "chkWithPymtDays";
+            this.chkWithPymtDays.Text = "With PymtDays";
             this.chkWithPymtDays.TabIndex = 69;
             // 
             // groupBox1
@@ -755,7 +800,7 @@ namespace ABM_6.Forms.Invoice
             this.Controls.Add(this.alstSupplier1);
             this.KeyPreview = true;
             this.Name = "frmmInvoiceAgencyOBDEZAList";
-            this.Text = "frmmInvoiceAgencyOBDEZAList";
+            this.Text = "M Invoice Agency OBDEZA";
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -115,6 +115,7 @@ namespace ABM_6.Forms.Invoice
             this.label15.Location = new System.Drawing.Point(150, 10);
             this.label15.Size = new System.Drawing.Size(130, 24);
             this.label15.Name = "label15";
+            this.label15.Text = "Rate";
             this.label15.TabIndex = 1;
             // 
             // label12
@@ -122,6 +123,7 @@ namespace ABM_6.Forms.Invoice
             this.label12.Location = new System.Drawing.Point(290, 10);
             this.label12.Size = new System.Drawing.Size(130, 24);
             this.label12.Name = "label12";
+            this.label12.Text = "Rate";
             this.label12.TabIndex = 2;
             // 
             // txtRate
@@ -143,6 +145,7 @@ namespace ABM_6.Forms.Invoice
             this.btnCancel.Location = new System.Drawing.Point(710, 10);
             this.btnCancel.Size = new System.Drawing.Size(130, 24);
             this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Text = "&Cancel";
             this.btnCancel.TabIndex = 5;
             // 
             // btnSave
@@ -150,6 +153,7 @@ namespace ABM_6.Forms.Invoice
             this.btnSave.Location = new System.Drawing.Point(850, 10);
             this.btnSave.Size = new System.Drawing.Size(130, 24);
             this.btnSave.Name = "btnSave";
+            this.btnSave.Text = "&Save";
             this.btnSave.TabIndex = 6;
             // 
             // txtItemRemarks
@@ -171,6 +175,7 @@ namespace ABM_6.Forms.Invoice
             this.lblrate.Location = new System.Drawing.Point(290, 40);
             this.lblrate.Size = new System.Drawing.Size(130, 24);
             this.lblrate.Name = "lblrate";
+            this.lblrate.Text = "Terms :";
             this.lblrate.TabIndex = 9;
             // 
             // label14
@@ -178,6 +183,7 @@ namespace ABM_6.Forms.Invoice
             this.label14.Location = new System.Drawing.Point(430, 40);
             this.label14.Size = new System.Drawing.Size(130, 24);
             this.label14.Name = "label14";
+            this.label14.Text = "Terms :";
             this.label14.TabIndex = 10;
             // 
             // txtid
@@ -206,6 +212,7 @@ namespace ABM_6.Forms.Invoice
             this.lblHeader.Location = new System.Drawing.Point(10, 70);
             this.lblHeader.Size = new System.Drawing.Size(130, 24);
             this.lblHeader.Name = "lblHeader";
+            this.lblHeader.Text = "M INVOICE AGENCY OBDEZA";
             this.lblHeader.TabIndex = 14;
             // 
             // gbWork
@@ -255,6 +262,7 @@ namespace ABM_6.Forms.Invoice
             this.label11.Location = new System.Drawing.Point(850, 70);
             this.label11.Size = new System.Drawing.Size(130, 24);
             this.label11.Name = "label11";
+            this.label11.Text = "Transport:";
             this.label11.TabIndex = 21;
             // 
             // label9
@@ -262,6 +270,7 @@ namespace ABM_6.Forms.Invoice
             this.label9.Location = new System.Drawing.Point(10, 100);
             this.label9.Size = new System.Drawing.Size(130, 24);
             this.label9.Name = "label9";
+            this.label9.Text = "&3 LR No:";
             this.label9.TabIndex = 22;
             // 
             // label8
@@ -269,6 +278,7 @@ namespace ABM_6.Forms.Invoice
             this.label8.Location = new System.Drawing.Point(150, 100);
             this.label8.Size = new System.Drawing.Size(130, 24);
             this.label8.Name = "label8";
+            this.label8.Text = "&3 LR No:";
             this.label8.TabIndex = 23;
             // 
             // label1
@@ -276,6 +286,7 @@ namespace ABM_6.Forms.Invoice
             this.label1.Location = new System.Drawing.Point(290, 100);
             this.label1.Size = new System.Drawing.Size(130, 24);
             this.label1.Name = "label1";
+            this.label1.Text = "&3 LR No:";
             this.label1.TabIndex = 24;
             // 
             // label3
@@ -283,6 +294,7 @@ namespace ABM_6.Forms.Invoice
             this.label3.Location = new System.Drawing.Point(430, 100);
             this.label3.Size = new System.Drawing.Size(130, 24);
             this.label3.Name = "label3";
+            this.label3.Text = "&3 LR No:";
             this.label3.TabIndex = 25;
             // 
             // txtLrNo
@@ -297,6 +309,7 @@ namespace ABM_6.Forms.Invoice
             this.label7.Location = new System.Drawing.Point(710, 100);
             this.label7.Size = new System.Drawing.Size(130, 24);
             this.label7.Name = "label7";
+            this.label7.Text = "Date:";
             this.label7.TabIndex = 27;
             // 
             // label2
@@ -304,6 +317,7 @@ namespace ABM_6.Forms.Invoice
             this.label2.Location = new System.Drawing.Point(850, 100);
             this.label2.Size = new System.Drawing.Size(130, 24);
             this.label2.Name = "label2";
+            this.label2.Text = "L.R. No:";
             this.label2.TabIndex = 28;
             // 
             // dtpOrderDate
@@ -325,6 +339,7 @@ namespace ABM_6.Forms.Invoice
             this.label6.Location = new System.Drawing.Point(290, 130);
             this.label6.Size = new System.Drawing.Size(130, 24);
             this.label6.Name = "label6";
+            this.label6.Text = "Challan No:";
             this.label6.TabIndex = 31;
             // 
             // label5
@@ -332,6 +347,7 @@ namespace ABM_6.Forms.Invoice
             this.label5.Location = new System.Drawing.Point(430, 130);
             this.label5.Size = new System.Drawing.Size(130, 24);
             this.label5.Name = "label5";
+            this.label5.Text = "Challan No:";
             this.label5.TabIndex = 32;
             // 
             // label18
@@ -339,6 +355,7 @@ namespace ABM_6.Forms.Invoice
             this.label18.Location = new System.Drawing.Point(570, 130);
             this.label18.Size = new System.Drawing.Size(130, 24);
             this.label18.Name = "label18";
+            this.label18.Text = "Challan No:";
             this.label18.TabIndex = 33;
             // 
             // label4
@@ -346,6 +363,7 @@ namespace ABM_6.Forms.Invoice
             this.label4.Location = new System.Drawing.Point(710, 130);
             this.label4.Size = new System.Drawing.Size(130, 24);
             this.label4.Name = "label4";
+            this.label4.Text = "Challan No:";
             this.label4.TabIndex = 34;
             // 
             // txtChallanNo
@@ -360,6 +378,7 @@ namespace ABM_6.Forms.Invoice
             this.label10.Location = new System.Drawing.Point(10, 160);
             this.label10.Size = new System.Drawing.Size(130, 24);
             this.label10.Name = "label10";
+            this.label10.Text = "Date:";
             this.label10.TabIndex = 36;
             // 
             // label20
@@ -367,6 +386,7 @@ namespace ABM_6.Forms.Invoice
             this.label20.Location = new System.Drawing.Point(150, 160);
             this.label20.Size = new System.Drawing.Size(130, 24);
             this.label20.Name = "label20";
+            this.label20.Text = "Date:";
             this.label20.TabIndex = 37;
             // 
             // dtpEntryDate
@@ -381,6 +401,7 @@ namespace ABM_6.Forms.Invoice
             this.label17.Location = new System.Drawing.Point(430, 160);
             this.label17.Size = new System.Drawing.Size(130, 24);
             this.label17.Name = "label17";
+            this.label17.Text = "OrderNo:";
             this.label17.TabIndex = 39;
             // 
             // txtOrderNo
@@ -402,6 +423,7 @@ namespace ABM_6.Forms.Invoice
             this.label21.Location = new System.Drawing.Point(850, 160);
             this.label21.Size = new System.Drawing.Size(130, 24);
             this.label21.Name = "label21";
+            this.label21.Text = "Date:";
             this.label21.TabIndex = 42;
             // 
             // dtpInvoiceDate
@@ -416,6 +438,7 @@ namespace ABM_6.Forms.Invoice
             this.label22.Location = new System.Drawing.Point(150, 190);
             this.label22.Size = new System.Drawing.Size(130, 24);
             this.label22.Name = "label22";
+            this.label22.Text = "Unit";
             this.label22.TabIndex = 44;
             // 
             // cmbUnit
@@ -430,6 +453,7 @@ namespace ABM_6.Forms.Invoice
             this.label13.Location = new System.Drawing.Point(430, 190);
             this.label13.Size = new System.Drawing.Size(130, 24);
             this.label13.Name = "label13";
+            this.label13.Text = "&4 Voucher No : ";
             this.label13.TabIndex = 46;
             // 
             // txtInvNo
@@ -451,6 +475,7 @@ namespace ABM_6.Forms.Invoice
             this.label19.Location = new System.Drawing.Point(850, 190);
             this.label19.Size = new System.Drawing.Size(130, 24);
             this.label19.Name = "label19";
+            this.label19.Text = "Invoice No:";
             this.label19.TabIndex = 49;
             // 
             // label23
@@ -458,6 +483,7 @@ namespace ABM_6.Forms.Invoice
             this.label23.Location = new System.Drawing.Point(10, 220);
             this.label23.Size = new System.Drawing.Size(130, 24);
             this.label23.Name = "label23";
+            this.label23.Text = "No. Of Bales :";
             this.label23.TabIndex = 50;
             // 
             // txtNoOfBales
@@ -472,6 +498,7 @@ namespace ABM_6.Forms.Invoice
             this.label24.Location = new System.Drawing.Point(290, 220);
             this.label24.Size = new System.Drawing.Size(130, 24);
             this.label24.Name = "label24";
+            this.label24.Text = "Bale No :";
             this.label24.TabIndex = 52;
             // 
             // txtBaleNo
@@ -486,6 +513,7 @@ namespace ABM_6.Forms.Invoice
             this.label25.Location = new System.Drawing.Point(570, 220);
             this.label25.Size = new System.Drawing.Size(130, 24);
             this.label25.Name = "label25";
+            this.label25.Text = "Transport";
             this.label25.TabIndex = 54;
             // 
             // cmbTransport
@@ -507,6 +535,7 @@ namespace ABM_6.Forms.Invoice
             this.label26.Location = new System.Drawing.Point(10, 250);
             this.label26.Size = new System.Drawing.Size(130, 24);
             this.label26.Name = "label26";
+            this.label26.Text = "Transport:";
             this.label26.TabIndex = 57;
             // 
             // btnTransport
@@ -514,6 +543,7 @@ namespace ABM_6.Forms.Invoice
             this.btnTransport.Location = new System.Drawing.Point(150, 250);
             this.btnTransport.Size = new System.Drawing.Size(130, 24);
             this.btnTransport.Name = "btnTransport";
+            this.btnTransport.Text = "&Transport";
             this.btnTransport.TabIndex = 58;
             // 
             // txtTransport
@@ -556,6 +586,7 @@ namespace ABM_6.Forms.Invoice
             this.label28.Location = new System.Drawing.Point(10, 280);
             this.label28.Size = new System.Drawing.Size(130, 24);
             this.label28.Name = "label28";
+            this.label28.Text = "Delievry At :";
             this.label28.TabIndex = 64;
             // 
             // label27
@@ -563,6 +594,7 @@ namespace ABM_6.Forms.Invoice
             this.label27.Location = new System.Drawing.Point(150, 280);
             this.label27.Size = new System.Drawing.Size(130, 24);
             this.label27.Name = "label27";
+            this.label27.Text = "Delievry At :";
             this.label27.TabIndex = 65;
             // 
             // txtDeliveryAt
@@ -598,6 +630,7 @@ namespace ABM_6.Forms.Invoice
             this.label30.Location = new System.Drawing.Point(850, 280);
             this.label30.Size = new System.Drawing.Size(130, 24);
             this.label30.Name = "label30";
+            this.label30.Text = "IGST Amt:";
             this.label30.TabIndex = 70;
             // 
             // label29
@@ -605,6 +638,7 @@ namespace ABM_6.Forms.Invoice
             this.label29.Location = new System.Drawing.Point(10, 310);
             this.label29.Size = new System.Drawing.Size(130, 24);
             this.label29.Name = "label29";
+            this.label29.Text = "Due Days    (Option Option Option Option)";
             this.label29.TabIndex = 71;
             // 
             // label45
@@ -612,6 +646,7 @@ namespace ABM_6.Forms.Invoice
             this.label45.Location = new System.Drawing.Point(150, 310);
             this.label45.Size = new System.Drawing.Size(130, 24);
             this.label45.Name = "label45";
+            this.label45.Text = "Due Days    (Option Option Option Option)";
             this.label45.TabIndex = 72;
             // 
             // chkPrintPreview
@@ -619,6 +654,7 @@ namespace ABM_6.Forms.Invoice
             this.chkPrintPreview.Location = new System.Drawing.Point(290, 310);
             this.chkPrintPreview.Size = new System.Drawing.Size(130, 24);
             this.chkPrintPreview.Name = "chkPrintPreview";
+            this.chkPrintPreview.Text = "Print Preview";
             this.chkPrintPreview.TabIndex = 73;
             // 
             // txtpymtdays
@@ -640,6 +676,7 @@ namespace ABM_6.Forms.Invoice
             this.btnAdd.Location = new System.Drawing.Point(710, 310);
             this.btnAdd.Size = new System.Drawing.Size(130, 24);
             this.btnAdd.Name = "btnAdd";
+            this.btnAdd.Text = "&Add";
             this.btnAdd.TabIndex = 76;
             // 
             // label32
@@ -689,6 +726,7 @@ namespace ABM_6.Forms.Invoice
             this.label33.Location = new System.Drawing.Point(710, 340);
             this.label33.Size = new System.Drawing.Size(130, 24);
             this.label33.Name = "label33";
+            this.label33.Text = "Date:";
             this.label33.TabIndex = 83;
             // 
             // dtpLrDate
@@ -710,6 +748,7 @@ namespace ABM_6.Forms.Invoice
             this.label16.Location = new System.Drawing.Point(150, 370);
             this.label16.Size = new System.Drawing.Size(130, 24);
             this.label16.Name = "label16";
+            this.label16.Text = "Fold";
             this.label16.TabIndex = 86;
             // 
             // panel1
@@ -738,6 +777,7 @@ namespace ABM_6.Forms.Invoice
             this.label42.Location = new System.Drawing.Point(710, 370);
             this.label42.Size = new System.Drawing.Size(130, 24);
             this.label42.Name = "label42";
+            this.label42.Text = "Mtrs";
             this.label42.TabIndex = 90;
             // 
             // txtMtrs
@@ -943,7 +983,7 @@ namespace ABM_6.Forms.Invoice
             this.Controls.Add(this.label34);
             this.KeyPreview = true;
             this.Name = "frmmInvoiceAgencyOBDEZANew";
-            this.Text = "frmmInvoiceAgencyOBDEZANew";
+            this.Text = "M Invoice Agency OBDEZA";
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -351,6 +351,7 @@ namespace ABM_6.Forms.InvoiceP
             this.txtTotal.Location = new System.Drawing.Point(410, 553);
             this.txtTotal.Size = new System.Drawing.Size(100, 24);
             this.lblRcvd.Name = "lblRcvd";
+            this.lblRcvd.Text = "Rcvd Amt";
             this.lblRcvd.Location = new System.Drawing.Point(520, 553);
             this.lblRcvd.Size = new System.Drawing.Size(60, 24);
             this.txtRcvdAmt.Name = "txtRcvdAmt";

@@ -329,6 +329,7 @@ namespace ABM_6.Forms.InvoiceP
             this.txtTotal.Location = new System.Drawing.Point(530, 553);
             this.txtTotal.Size = new System.Drawing.Size(120, 24);
             this.lblRcvd.Name = "lblRcvd";
+            this.lblRcvd.Text = "Rcvd Amt";
             this.lblRcvd.Location = new System.Drawing.Point(660, 553);
             this.lblRcvd.Size = new System.Drawing.Size(80, 24);
             this.txtRcvdAmt.Name = "txtRcvdAmt";

@@ -436,10 +436,12 @@ namespace ABM_6.Forms.InvoiceP
             this.txtid.Location = new System.Drawing.Point(980, 550);
             this.txtid.Size = new System.Drawing.Size(10, 20);
             this.label36.Name = "label36";
+            this.label36.Text = "Transp\r\nBale No";
             this.label36.Visible = false;
             this.label37.Name = "label37";
             this.label37.Visible = false;
             this.label40.Name = "label40";
+            this.label40.Text = "Cash/Cred";
             this.label40.Visible = false;
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Visible = false;

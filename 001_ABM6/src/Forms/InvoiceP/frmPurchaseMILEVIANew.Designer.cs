@@ -161,6 +161,7 @@ namespace ABM_6.Forms.InvoiceP
             this.chkPrintPreview.ForeColor = System.Drawing.SystemColors.ControlLightLight;
             this.chkPrintPreview.Location = new System.Drawing.Point(28, 7);
             this.chkPrintPreview.Name = "chkPrintPreview";
+            this.chkPrintPreview.Text = "Print Preview";
             this.chkPrintPreview.Size = new System.Drawing.Size(23, 22);
             this.chkPrintPreview.TabIndex = 11;
             this.chkPrintPreview.TabStop = false;

@@ -741,6 +741,8 @@ namespace ABM_6.Forms.InvoiceP
             // 
             // frmPurchaseNew
             // 
+            // Scrolls to the Save row and totals that lie below the main window's foot.
+            this.AutoScroll = true;
             this.ClientSize = new System.Drawing.Size(1006, 700);
             this.gbWork.Controls.Add(this.btnSave);
             this.gbWork.Controls.Add(this.btnCancel);

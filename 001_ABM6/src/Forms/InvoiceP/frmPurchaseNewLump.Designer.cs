@@ -343,8 +343,10 @@ namespace ABM_6.Forms.InvoiceP
             this.txtid.Location = new System.Drawing.Point(980, 550);
             this.txtid.Size = new System.Drawing.Size(10, 20);
             this.label18.Name = "label18";
+            this.label18.Text = "Days";
             this.label18.Visible = false;
             this.label36.Name = "label36";
+            this.label36.Text = "Transp\r\nBale No";
             this.label36.Visible = false;
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Visible = false;

@@ -380,6 +380,7 @@ namespace ABM_6.Forms.InvoiceP
                         // Description 1 is read from column 11, while the log line below prints
                         // column 6; Fillgv writes the same value into both.
                         Obj.Desc1__IT_Desc1 = dataGridView1[11, j].Value.ToString();
+                        Obj.HSNId__IT_HSNId = Convert.ToInt64(dataGridView1[12, j].Value);
 
                         TransactionLogString = TransactionLogString + " Item Description : " + dataGridView1[6, j].Value.ToString() + " ,";
 
@@ -473,6 +474,7 @@ namespace ABM_6.Forms.InvoiceP
                     dataGridView1[5, i + 1].Value = itemDetails[i].ItemName.ToString();
                     dataGridView1[10, i + 1].Value = "I";
                     dataGridView1[11, i + 1].Value = itemDetails[i].Desc1__IT_Desc1;
+                    dataGridView1[12, i + 1].Value = itemDetails[i].HSNId__IT_HSNId;
                     dataGridView1[6, i + 1].Value = itemDetails[i].Desc1__IT_Desc1;
                     dataGridView1[7, i + 1].Value = itemDetails[i].Desc2__IT_Desc2;
                     dataGridView1[23, i + 1].Value = itemDetails[i].Desc3__IT_Desc3;

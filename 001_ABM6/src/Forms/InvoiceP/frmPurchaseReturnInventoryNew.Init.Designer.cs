@@ -333,6 +333,7 @@ namespace ABM_6.Forms.InvoiceP
             this.txtid.Location = new System.Drawing.Point(980, 560);
             this.txtid.Size = new System.Drawing.Size(10, 20);
             this.label43.Name = "label43";
+            this.label43.Text = "Agent Comm";
             this.label43.Visible = false;
             this.weldanoItemListGrid1.Name = "weldanoItemListGrid1";
             this.weldanoItemListGrid1.Visible = false;

@@ -1954,7 +1954,7 @@ namespace ABM_6.Forms.InvoiceP
                     // Index 0 is "---All---", so account i sits at item i + 1. posi stays 0 when
                     // no account matches PurchaseReturnedAcc, which selects the first account
                     // rather than "---All---".
-                    if (posi >= cmbsales.Items.Count)
+                    if (posi + 1 >= cmbsales.Items.Count)
                     {
                         cmbsales.Text = cmbsales.Items[0].ToString();
                     }

@@ -110,6 +110,7 @@ namespace ABM_6.Forms.InvoiceP
                 blnGridChanged = false;
 
                 AmiTheme.ClearFormControls(this);
+                txtSuffix.Text = "PR";
 
                 // The number format is read from the company INI file, with "00000" as the
                 // default. Any M, Y or D letter, in either case, marks the numbering as date-wise.

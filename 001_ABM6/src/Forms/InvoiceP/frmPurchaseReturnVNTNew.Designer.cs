@@ -353,6 +353,7 @@ namespace ABM_6.Forms.InvoiceP
             this.txtid.Location = new System.Drawing.Point(980, 562);
             this.txtid.Size = new System.Drawing.Size(10, 20);
             this.label21.Name = "label21";
+            this.label21.Text = "Hast.Nos (Fab/Emb)";
             this.label21.Visible = false;
             this.groupBox2.Name = "groupBox2";
             this.groupBox2.Visible = false;

@@ -141,6 +141,7 @@ namespace ABM_6.Forms.InvoiceP
             this.chkPrintPreview.ForeColor = System.Drawing.SystemColors.ControlLightLight;
             this.chkPrintPreview.Location = new System.Drawing.Point(28, 7);
             this.chkPrintPreview.Name = "chkPrintPreview";
+            this.chkPrintPreview.Text = "Print Preview";
             this.chkPrintPreview.Size = new System.Drawing.Size(23, 22);
             this.chkPrintPreview.TabIndex = 11;
             this.chkPrintPreview.TabStop = false;
@@ -729,10 +730,12 @@ namespace ABM_6.Forms.InvoiceP
             this.label32.Location = new System.Drawing.Point(830, 556);
             this.label32.Size = new System.Drawing.Size(70, 15);
             this.label32.Name = "label32";
+            this.label32.Text = "Tax Type:";
             this.gbWork.Controls.Add(this.label31);
             this.label31.Location = new System.Drawing.Point(905, 556);
             this.label31.Size = new System.Drawing.Size(70, 15);
             this.label31.Name = "label31";
+            this.label31.Text = "Rate";
             this.gbWork.Controls.Add(this.txtHistory);
             this.txtHistory.Location = new System.Drawing.Point(5, 582);
             this.txtHistory.Size = new System.Drawing.Size(120, 21);

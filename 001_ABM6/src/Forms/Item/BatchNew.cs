@@ -13,7 +13,7 @@ namespace ABM_6.Forms.Item
     /// rate 1) and expiry date, saved through ItemDL.Save. The entry screens list the batches of an
     /// item with ItemDL.comboItem(item, "P") and read one back with ReadItemNew(batch, "P").
     /// PItemId is the item the batch belongs to; PFlag "T" means an entry screen opened it, and
-    /// it closes once the batch is saved.
+    /// it closes once the batch is saved. Opened from the menu, the batch's item is picked in cmbItem.
     /// </summary>
     public partial class BatchNew : Form
     {
@@ -24,6 +24,25 @@ namespace ABM_6.Forms.Item
         public BatchNew()
         {
             InitializeComponent();
+        }
+
+        /// <summary>Lists the items (flag "I") in cmbItem, the one given in PItemId selected.</summary>
+        private void BatchNew_Load(object sender, EventArgs e)
+        {
+            long lngItemId = PItemId;
+            cmbItem.Items.Clear();
+            System.Collections.Generic.List<ABM6_Item.Item> lstItem = Program.ObjItemDL.comboItem(0, "I");
+            for (int i = 0; i < lstItem.Count; i++)
+            {
+                cmbItem.Items.Add(new AmisysItem(lstItem[i].Name__IM_ItemName, lstItem[i].Id__IM_ItemId));
+            }
+            frmItemGroupNew.Pick(cmbItem, lngItemId);
+            PItemId = lngItemId;
+        }
+
+        private void cmbItem_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            PItemId = cmbItem.SelectedItem == null ? 0 : ((AmisysItem)cmbItem.SelectedItem).Value;
         }
 
         private void BatchNew_Activated(object sender, EventArgs e)

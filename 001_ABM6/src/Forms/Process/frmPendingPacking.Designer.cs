@@ -26,6 +26,7 @@ namespace ABM_6.Forms.Process
             // 
             this.lblWorker.Location = new System.Drawing.Point(10, 8);
             this.lblWorker.Name = "lblWorker";
+            this.lblWorker.Text = "Worker";
             this.lblWorker.Size = new System.Drawing.Size(400, 20);
             // 
             // dataGridView1

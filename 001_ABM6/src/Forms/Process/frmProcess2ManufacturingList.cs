@@ -1477,7 +1477,7 @@ namespace ABM_6.Forms.Process
             Program.oGlobal.SelectedAgentId = 0;
             // A new, unopened instance is stored in the shared field, so the next time the list is
             // opened it starts from a clean form.
-            Program.frmZJobworkOutList = new frmProcess2ManufacturingList();
+            Program.frmZJobworkOutProcess2List = new frmProcess2ManufacturingList();
         }
         #endregion
         #region btnJobIn_Click 

@@ -84,15 +84,15 @@ namespace ABM_6.Forms.Transaction
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Location = new System.Drawing.Point(170, 10);
             this.btnCancel.Size = new System.Drawing.Size(150, 24);
-            this.btnCancel.Text = "btnCancel";
+            this.btnCancel.Text = "&Cancel";
             this.btnSave.Name = "btnSave";
             this.btnSave.Location = new System.Drawing.Point(330, 10);
             this.btnSave.Size = new System.Drawing.Size(150, 24);
-            this.btnSave.Text = "btnSave";
+            this.btnSave.Text = "&Save";
             this.gbWork.Name = "gbWork";
             this.gbWork.Location = new System.Drawing.Point(490, 10);
             this.gbWork.Size = new System.Drawing.Size(150, 24);
-            this.gbWork.Text = "gbWork";
+            this.gbWork.Text = "Add item";
             this.dataGridView1.Name = "dataGridView1";
             this.dataGridView1.Location = new System.Drawing.Point(10, 356);
             this.dataGridView1.Size = new System.Drawing.Size(960, 250);
@@ -126,7 +126,7 @@ namespace ABM_6.Forms.Transaction
             this.chkPrintPreview.Name = "chkPrintPreview";
             this.chkPrintPreview.Location = new System.Drawing.Point(170, 66);
             this.chkPrintPreview.Size = new System.Drawing.Size(150, 24);
-            this.chkPrintPreview.Text = "chkPrintPreview";
+            this.chkPrintPreview.Text = "Print Preview";
             this.txtTotal.Name = "txtTotal";
             this.txtTotal.Location = new System.Drawing.Point(330, 66);
             this.txtTotal.Size = new System.Drawing.Size(150, 24);
@@ -142,7 +142,7 @@ namespace ABM_6.Forms.Transaction
             this.btnAdd.Name = "btnAdd";
             this.btnAdd.Location = new System.Drawing.Point(10, 94);
             this.btnAdd.Size = new System.Drawing.Size(150, 24);
-            this.btnAdd.Text = "btnAdd";
+            this.btnAdd.Text = "&Add";
             this.txtItemRemarks.Name = "txtItemRemarks";
             this.txtItemRemarks.Location = new System.Drawing.Point(170, 94);
             this.txtItemRemarks.Size = new System.Drawing.Size(150, 24);
@@ -164,7 +164,7 @@ namespace ABM_6.Forms.Transaction
             this.ChkWithAddress.Name = "ChkWithAddress";
             this.ChkWithAddress.Location = new System.Drawing.Point(170, 122);
             this.ChkWithAddress.Size = new System.Drawing.Size(150, 24);
-            this.ChkWithAddress.Text = "ChkWithAddress";
+            this.ChkWithAddress.Text = "With Address";
             this.txtTaxableAmt.Name = "txtTaxableAmt";
             this.txtTaxableAmt.Location = new System.Drawing.Point(330, 122);
             this.txtTaxableAmt.Size = new System.Drawing.Size(150, 24);
@@ -252,7 +252,7 @@ namespace ABM_6.Forms.Transaction
             this.chkIsIGST.Name = "chkIsIGST";
             this.chkIsIGST.Location = new System.Drawing.Point(10, 262);
             this.chkIsIGST.Size = new System.Drawing.Size(150, 24);
-            this.chkIsIGST.Text = "chkIsIGST";
+            this.chkIsIGST.Text = "Export IGST";
             this.txtInvNo.Name = "txtInvNo";
             this.txtInvNo.Location = new System.Drawing.Point(170, 262);
             this.txtInvNo.Size = new System.Drawing.Size(150, 24);
@@ -280,11 +280,11 @@ namespace ABM_6.Forms.Transaction
             this.btnAddTra.Name = "btnAddTra";
             this.btnAddTra.Location = new System.Drawing.Point(330, 290);
             this.btnAddTra.Size = new System.Drawing.Size(150, 24);
-            this.btnAddTra.Text = "btnAddTra";
+            this.btnAddTra.Text = "Add Tra";
             this.btnOrder.Name = "btnOrder";
             this.btnOrder.Location = new System.Drawing.Point(490, 290);
             this.btnOrder.Size = new System.Drawing.Size(150, 24);
-            this.btnOrder.Text = "btnOrder";
+            this.btnOrder.Text = "Order";
             this.txtOrderNo.Name = "txtOrderNo";
             this.txtOrderNo.Location = new System.Drawing.Point(650, 290);
             this.txtOrderNo.Size = new System.Drawing.Size(150, 24);
@@ -435,7 +435,11 @@ namespace ABM_6.Forms.Transaction
             this.Controls.Add(this.txtCapacity);
             this.Controls.Add(this.dataGridView3);
             this.Name = "frmLREntryNew";
-            this.Text = "frmLREntryNew";
+            this.Text = "LR Entry";
+            this.alstItem.ShowList += this.alstItem_ShowList;
+            this.alstItem.SelIndexChanged += this.alstItem_SelIndexChanged;
+            this.alstHaste.ShowList += this.alstHaste_ShowList;
+            this.alstHaste.SelIndexChanged += this.alstHaste_SelIndexChanged;
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -92,15 +92,15 @@ namespace ABM_6.Forms.Transaction
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Location = new System.Drawing.Point(170, 10);
             this.btnCancel.Size = new System.Drawing.Size(150, 24);
-            this.btnCancel.Text = "btnCancel";
+            this.btnCancel.Text = "&Cancel";
             this.btnSave.Name = "btnSave";
             this.btnSave.Location = new System.Drawing.Point(330, 10);
             this.btnSave.Size = new System.Drawing.Size(150, 24);
-            this.btnSave.Text = "btnSave";
+            this.btnSave.Text = "&Save";
             this.gbWork.Name = "gbWork";
             this.gbWork.Location = new System.Drawing.Point(490, 10);
             this.gbWork.Size = new System.Drawing.Size(150, 24);
-            this.gbWork.Text = "gbWork";
+            this.gbWork.Text = "Add item";
             this.dataGridView1.Name = "dataGridView1";
             this.dataGridView1.Location = new System.Drawing.Point(10, 384);
             this.dataGridView1.Size = new System.Drawing.Size(960, 250);
@@ -134,7 +134,7 @@ namespace ABM_6.Forms.Transaction
             this.chkPrintPreview.Name = "chkPrintPreview";
             this.chkPrintPreview.Location = new System.Drawing.Point(170, 66);
             this.chkPrintPreview.Size = new System.Drawing.Size(150, 24);
-            this.chkPrintPreview.Text = "chkPrintPreview";
+            this.chkPrintPreview.Text = "Print Preview";
             this.txtTotal.Name = "txtTotal";
             this.txtTotal.Location = new System.Drawing.Point(330, 66);
             this.txtTotal.Size = new System.Drawing.Size(150, 24);
@@ -150,7 +150,7 @@ namespace ABM_6.Forms.Transaction
             this.btnAdd.Name = "btnAdd";
             this.btnAdd.Location = new System.Drawing.Point(10, 94);
             this.btnAdd.Size = new System.Drawing.Size(150, 24);
-            this.btnAdd.Text = "btnAdd";
+            this.btnAdd.Text = "&Add";
             this.txtItemRemarks.Name = "txtItemRemarks";
             this.txtItemRemarks.Location = new System.Drawing.Point(170, 94);
             this.txtItemRemarks.Size = new System.Drawing.Size(150, 24);
@@ -172,7 +172,7 @@ namespace ABM_6.Forms.Transaction
             this.ChkWithAddress.Name = "ChkWithAddress";
             this.ChkWithAddress.Location = new System.Drawing.Point(170, 122);
             this.ChkWithAddress.Size = new System.Drawing.Size(150, 24);
-            this.ChkWithAddress.Text = "ChkWithAddress";
+            this.ChkWithAddress.Text = "With Address";
             this.txtDiscper.Name = "txtDiscper";
             this.txtDiscper.Location = new System.Drawing.Point(330, 122);
             this.txtDiscper.Size = new System.Drawing.Size(150, 24);
@@ -227,7 +227,7 @@ namespace ABM_6.Forms.Transaction
             this.lblRcvd.Name = "lblRcvd";
             this.lblRcvd.Location = new System.Drawing.Point(170, 206);
             this.lblRcvd.Size = new System.Drawing.Size(150, 24);
-            this.lblRcvd.Text = "lblRcvd";
+            this.lblRcvd.Text = "Rcvd Amt";
             this.txtRcvdAmt.Name = "txtRcvdAmt";
             this.txtRcvdAmt.Location = new System.Drawing.Point(330, 206);
             this.txtRcvdAmt.Size = new System.Drawing.Size(150, 24);
@@ -279,7 +279,7 @@ namespace ABM_6.Forms.Transaction
             this.label56.Name = "label56";
             this.label56.Location = new System.Drawing.Point(650, 262);
             this.label56.Size = new System.Drawing.Size(150, 24);
-            this.label56.Text = "label56";
+            this.label56.Text = "Gross Amt";
             this.txtGrossAmt.Name = "txtGrossAmt";
             this.txtGrossAmt.Location = new System.Drawing.Point(810, 262);
             this.txtGrossAmt.Size = new System.Drawing.Size(150, 24);
@@ -295,7 +295,7 @@ namespace ABM_6.Forms.Transaction
             this.btnAdvancePaid.Name = "btnAdvancePaid";
             this.btnAdvancePaid.Location = new System.Drawing.Point(490, 290);
             this.btnAdvancePaid.Size = new System.Drawing.Size(150, 24);
-            this.btnAdvancePaid.Text = "btnAdvancePaid";
+            this.btnAdvancePaid.Text = "Advance Paid";
             this.txtPendigAmt.Name = "txtPendigAmt";
             this.txtPendigAmt.Location = new System.Drawing.Point(650, 290);
             this.txtPendigAmt.Size = new System.Drawing.Size(150, 24);
@@ -320,7 +320,7 @@ namespace ABM_6.Forms.Transaction
             this.btnHamaliAdd.Name = "btnHamaliAdd";
             this.btnHamaliAdd.Location = new System.Drawing.Point(810, 318);
             this.btnHamaliAdd.Size = new System.Drawing.Size(150, 24);
-            this.btnHamaliAdd.Text = "btnHamaliAdd";
+            this.btnHamaliAdd.Text = "Hamali Add";
             this.textBox1.Name = "textBox1";
             this.textBox1.Location = new System.Drawing.Point(10, 346);
             this.textBox1.Size = new System.Drawing.Size(150, 24);
@@ -336,7 +336,7 @@ namespace ABM_6.Forms.Transaction
             this.btnCalculation.Name = "btnCalculation";
             this.btnCalculation.Location = new System.Drawing.Point(490, 346);
             this.btnCalculation.Size = new System.Drawing.Size(150, 24);
-            this.btnCalculation.Text = "btnCalculation";
+            this.btnCalculation.Text = "Calculation";
             this.Load += this.frmMFEntryNew_Load;
             this.alstcustomerNew.ShowList += this.alstcustomerNew_ShowList;
             this.alstcustomerNew.SelIndexChanged += this.alstcustomerNew_SelIndexChanged;
@@ -484,7 +484,12 @@ namespace ABM_6.Forms.Transaction
             this.Controls.Add(this.txtFinalLRCharges);
             this.Controls.Add(this.btnCalculation);
             this.Name = "frmMFEntryNew";
-            this.Text = "frmMFEntryNew";
+            this.Text = "MF Entry";
+            this.alstItem.ShowList += this.alstItem_ShowList;
+            this.alstItem.SelIndexChanged += this.alstItem_SelIndexChanged;
+            this.alstHaste.ShowList += this.alstHaste_ShowList;
+            this.FormClosed += this.frmMFEntryNew_FormClosed;
+            this.alstHaste.SelIndexChanged += this.alstHaste_SelIndexChanged;
             this.ResumeLayout(false);
             this.PerformLayout();
         }

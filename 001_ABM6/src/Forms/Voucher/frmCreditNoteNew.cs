@@ -803,6 +803,8 @@ namespace ABM_6.Forms.Voucher
             try
             {
                 GST_Fuction();
+                // The amount follows the taxable amount even when no GST box changes.
+                txtcgstAmt_TextChanged(sender, e);
             }
             catch (Exception)
             {

@@ -279,7 +279,9 @@ namespace ABM_6.Forms.Voucher
                             dataGridView1[0, i].Value = 0;
                         }
                         dataGridView1.Focus();
-                        dataGridView1.CurrentCell = dataGridView1[0, dataGridView1.CurrentRow.Index];
+                        // A list with no row left has no current row to go back to.
+                        if (dataGridView1.CurrentRow != null)
+                            dataGridView1.CurrentCell = dataGridView1[0, dataGridView1.CurrentRow.Index];
                         return;
                     }
                 }

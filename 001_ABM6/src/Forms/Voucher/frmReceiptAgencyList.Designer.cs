@@ -135,6 +135,7 @@ namespace ABM_6.Forms.Voucher
             this.btnPrint.TabIndex = 39;
             this.btnPrint.Text = "&Print";
             this.btnPrint.UseVisualStyleBackColor = true;
+            this.btnPrint.Click += new System.EventHandler(this.btnPrint_Click);
             // 
             // btnCancel
             // 

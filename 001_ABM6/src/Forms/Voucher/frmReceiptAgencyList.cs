@@ -913,6 +913,7 @@ namespace ABM_6.Forms.Voucher
                 ObjReceiptAgencyDL.Delete_Fromrpt_vouchers();
                 int nRowCount = dataGridView1.Rows.Count;
                 List<long> ObjList = new List<long>();
+                List<string> ObjBills = new List<string>();
                 DataGridViewRow dgvRow = new DataGridViewRow();
                 dgvRow = dataGridView1.CurrentRow;
                 intRow = dgvRow.Index;
@@ -934,6 +935,7 @@ namespace ABM_6.Forms.Voucher
                     if (Convert.ToBoolean(dataGridView1[0, i].Value) == true)
                     {
                         ObjList.Add(long.Parse(dataGridView1[2, i].Value.ToString()));
+                        ObjBills.Add(Convert.ToString(dataGridView1[21, i].Value));
                     }
                 }
                 // An empty selection shows a message and stops before any rows are inserted.
@@ -948,7 +950,11 @@ namespace ABM_6.Forms.Voucher
                     for (int i = 0; i < n; i++)
                     {
                         long Id = Convert.ToInt64(ObjList[i].ToString());
-                        ObjReceiptAgencyDL.InsertData_rpt_vouchers(Id, "RCPT", Address);
+                        // A receipt against no bill (on account) prints from its voucher rows.
+                        if (ObjBills[i] != "")
+                            ObjReceiptAgencyDL.InsertData_rpt_vouchers(Id, "RCPT", Address);
+                        else
+                            ObjReceiptAgencyDL.InsertData_In_RPTVoucherForReceipt(Id, "RCPT", Address);
                     }
                     string rpt = "Receiptagency.Rpt";
                     ABM_6.Reports.Master.rptViewerCustomer objReports = new ABM_6.Reports.Master.rptViewerCustomer();

@@ -227,7 +227,8 @@ namespace ABM_6.Forms.Voucher
             // 
             // frmStockVoucheNew
             // 
-            this.ClientSize = new System.Drawing.Size(774, 500);
+            // The theme centres gbWork, 1010 wide, on a screen 1024 wide: a narrower one put its left part off the screen.
+            this.ClientSize = new System.Drawing.Size(1024, 500);
             this.Controls.Add(this.pnlHeader);
             this.Controls.Add(this.gbWork);
             this.Controls.Add(this.pnlFooter);

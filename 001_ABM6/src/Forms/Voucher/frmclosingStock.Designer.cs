@@ -28,6 +28,7 @@ namespace ABM_6.Forms.Voucher
             this.lblYear.Font = new System.Drawing.Font("Verdana", 10F, System.Drawing.FontStyle.Bold);
             this.lblYear.Location = new System.Drawing.Point(12, 15);
             this.lblYear.Name = "lblYear";
+            this.lblYear.Text = "Year";
             this.lblYear.Size = new System.Drawing.Size(300, 20);
             this.lblYear.TabIndex = 0;
             // 

@@ -132,21 +132,18 @@ namespace ABM_6.Reports.FinalAccounts
                 // read it as "no group".
                 cmbGroup.Items.Add(new Weldano.AmisysItem(("-------   All   -------").ToString(), 0));
 
-                if (ItemGrpLst.Count > 0)
+                for (int i = 0; i < ItemGrpLst.Count; i++)
                 {
-                    for (int i = 0; i < ItemGrpLst.Count; i++)
-                    {
-                        cmbGroup.Items.Add(new Weldano.AmisysItem((ItemGrpLst[i].Name__IM_ItemName).ToString(), (ItemGrpLst[i].Id__IM_ItemId)));
-                    }
-                    // Both branches select the first entry.
-                    if (cmbGroup.Items.Count < 2)
-                    {
-                        cmbGroup.Text = cmbGroup.Items[0].ToString();
-                    }
-                    else
-                    {
-                        cmbGroup.Text = cmbGroup.Items[0].ToString();
-                    }
+                    cmbGroup.Items.Add(new Weldano.AmisysItem((ItemGrpLst[i].Name__IM_ItemName).ToString(), (ItemGrpLst[i].Id__IM_ItemId)));
+                }
+                // Both branches select the first entry.
+                if (cmbGroup.Items.Count < 2)
+                {
+                    cmbGroup.Text = cmbGroup.Items[0].ToString();
+                }
+                else
+                {
+                    cmbGroup.Text = cmbGroup.Items[0].ToString();
                 }
             }
             catch (Exception ex)

@@ -83,20 +83,17 @@ namespace ABM_6.Reports.FinalAccounts
                 List<ItemGroup> GroupList = new List<ItemGroup>();
                 GroupList = Program.ObjItemDL.ComboItemGroup();
                 cmbGroup.Items.Add(new Weldano.AmisysItem("-------   All   -------", 0));
-                if (GroupList.Count > 0)
+                for (int i = 0; i < GroupList.Count; i++)
                 {
-                    for (int i = 0; i < GroupList.Count; i++)
-                    {
-                        cmbGroup.Items.Add(new Weldano.AmisysItem(GroupList[i].Name__IM_ItemName.ToString(), GroupList[i].Id__IM_ItemId));
-                    }
-                    if (cmbGroup.Items.Count >= 2)
-                    {
-                        cmbGroup.Text = cmbGroup.Items[0].ToString();
-                    }
-                    else
-                    {
-                        cmbGroup.Text = cmbGroup.Items[0].ToString();
-                    }
+                    cmbGroup.Items.Add(new Weldano.AmisysItem(GroupList[i].Name__IM_ItemName.ToString(), GroupList[i].Id__IM_ItemId));
+                }
+                if (cmbGroup.Items.Count >= 2)
+                {
+                    cmbGroup.Text = cmbGroup.Items[0].ToString();
+                }
+                else
+                {
+                    cmbGroup.Text = cmbGroup.Items[0].ToString();
                 }
             }
             catch (Exception ex)
@@ -303,8 +300,10 @@ namespace ABM_6.Reports.FinalAccounts
 
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 this.CancelButton = btnCancel;
-                // Filling the group combo changes its selection, and FilterFlag is still "T", so
-                // it may trigger FillGV before the period and type combos below are set.
+                // Filling the group, status and type combos changes their selections: the grid is
+                // not filled by them while the screen is set up (under Mono a grid bound then showed
+                // the rows bound after it blank); FilterFlag is set again at the end.
+                FilterFlag = "F";
                 Fill_ComboItemGrp();
                 // CMenuStrip is shared through Program.oGlobal, so clearing it and adding the
                 // ledger entry replaces whatever another form put there.

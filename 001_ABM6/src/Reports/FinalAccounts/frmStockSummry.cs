@@ -148,23 +148,19 @@ namespace ABM_6.Reports.FinalAccounts
                 List<ABM6_Item.ItemGroup> LstCategory = new List<ABM6_Item.ItemGroup>();
                 LstCategory = Program.ObjItemDL.ComboItemGroup();
                 cmbGroup.Items.Add(new Weldano.AmisysItem("-------   All   -------", 0));
-                if (LstCategory.Count > 0)
+                for (int i = 0; i < LstCategory.Count; i++)
                 {
-                    for (int i = 0; i < LstCategory.Count; i++)
-                    {
-                        this.cmbGroup.Items.Add(new Weldano.AmisysItem(LstCategory[i].Name__IM_ItemName.ToString(), LstCategory[i].Id__IM_ItemId));
-                    }
+                    this.cmbGroup.Items.Add(new Weldano.AmisysItem(LstCategory[i].Name__IM_ItemName.ToString(), LstCategory[i].Id__IM_ItemId));
+                }
 
-                    // Both branches select "All". When the group list is empty nothing is added
-                    // and no item is selected, so FillGV's cast fails.
-                    if (cmbGroup.Items.Count == 2)
-                    {
-                        cmbGroup.Text = cmbGroup.Items[0].ToString();
-                    }
-                    else
-                    {
-                        cmbGroup.Text = cmbGroup.Items[0].ToString();
-                    }
+                // Both branches select "All", also when the company has no item group.
+                if (cmbGroup.Items.Count == 2)
+                {
+                    cmbGroup.Text = cmbGroup.Items[0].ToString();
+                }
+                else
+                {
+                    cmbGroup.Text = cmbGroup.Items[0].ToString();
                 }
                 
             }
@@ -236,8 +232,7 @@ namespace ABM_6.Reports.FinalAccounts
                 dataGridView1.Rows.Clear();
                 TotalCredit = 0;
                 TotalDebit = 0;
-                // The cast assumes cmbGroup has a selected AmisysItem. Fill_ComboItemGrp selects
-                // "All" (value 0) only when the group list is non-empty.
+                // Fill_ComboItemGrp selects "All" (value 0) first, so a group is always selected.
                 GrpId = Convert.ToInt64(((AmisysItem)cmbGroup.SelectedItem).Value.ToString());
                 DataTable dt = new DataTable();
                 Program.ObjItemDL.ReadAllItemNew_DataTable(ref dt, GrpId, alstItem.SelText);

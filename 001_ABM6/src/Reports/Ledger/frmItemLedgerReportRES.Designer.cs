@@ -30,6 +30,7 @@ namespace ABM_6.Reports.Ledger
             this.lblHeader.Font = new System.Drawing.Font("Verdana", 12F, System.Drawing.FontStyle.Bold);
             this.lblHeader.Location = new System.Drawing.Point(12, 9);
             this.lblHeader.Name = "lblHeader";
+            this.lblHeader.Text = "ITEM LEDGER";
             this.lblHeader.Size = new System.Drawing.Size(760, 24);
             this.lblHeader.TabIndex = 0;
             // 

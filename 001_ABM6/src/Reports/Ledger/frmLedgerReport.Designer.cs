@@ -24,6 +24,8 @@ namespace ABM_6.Reports.Ledger
             this.cmbPrintList = new System.Windows.Forms.ComboBox();
             this.btnPrint = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
+            this.lblAccount = new System.Windows.Forms.Label();
+            this.AlstAccName = new ObbeNix.ObbeNixGrid();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
             this.SuspendLayout();
             // 
@@ -32,6 +34,7 @@ namespace ABM_6.Reports.Ledger
             this.lblHeader.Font = new System.Drawing.Font("Verdana", 12F, System.Drawing.FontStyle.Bold);
             this.lblHeader.Location = new System.Drawing.Point(12, 9);
             this.lblHeader.Name = "lblHeader";
+            this.lblHeader.Text = "LEDGER";
             this.lblHeader.Size = new System.Drawing.Size(760, 24);
             this.lblHeader.TabIndex = 0;
             // 
@@ -50,6 +53,24 @@ namespace ABM_6.Reports.Ledger
             this.btnShow.TabIndex = 2;
             this.btnShow.Text = "&Show";
             this.btnShow.Click += new System.EventHandler(this.btnShow_Click);
+            // 
+            // lblAccount
+            // 
+            this.lblAccount.Location = new System.Drawing.Point(430, 46);
+            this.lblAccount.Name = "lblAccount";
+            this.lblAccount.Size = new System.Drawing.Size(55, 18);
+            this.lblAccount.Text = "Account";
+            // 
+            // AlstAccName
+            // 
+            this.AlstAccName.Location = new System.Drawing.Point(490, 43);
+            this.AlstAccName.Name = "AlstAccName";
+            this.AlstAccName.SelId = 0;
+            this.AlstAccName.SelText = "";
+            this.AlstAccName.Size = new System.Drawing.Size(282, 22);
+            this.AlstAccName.TabIndex = 2;
+            this.AlstAccName.SelIndexChanged += new ObbeNix.ObbeNixGrid.SelItemListHandler(this.AlstAccName_SelIndexChanged);
+            this.AlstAccName.ShowList += new ObbeNix.ObbeNixGrid.ShowListHandler(this.AlstAccName_ShowList);
             // 
             // dataGridView1
             // 
@@ -102,6 +123,8 @@ namespace ABM_6.Reports.Ledger
             this.Controls.Add(this.lblHeader);
             this.Controls.Add(this.amPeriod);
             this.Controls.Add(this.btnShow);
+            this.Controls.Add(this.lblAccount);
+            this.Controls.Add(this.AlstAccName);
             this.Controls.Add(this.dataGridView1);
             this.Controls.Add(this.cmbPrintList);
             this.Controls.Add(this.btnPrint);
@@ -123,5 +146,7 @@ namespace ABM_6.Reports.Ledger
         private System.Windows.Forms.ComboBox cmbPrintList;
         private System.Windows.Forms.Button btnPrint;
         private System.Windows.Forms.Button btnCancel;
+        private System.Windows.Forms.Label lblAccount;
+        private ObbeNix.ObbeNixGrid AlstAccName;
     }
 }

@@ -9,8 +9,8 @@ namespace ABM_6.Reports.Ledger
     /// The ledger of one account (AccountId, AccuntName), opened from the trial balance, the
     /// profit and loss account and the balance sheet: the opening balance on the first day of the
     /// period, every voucher of the account in the period with the running balance, the totals and
-    /// the closing balance. Print writes the ledger into the report table for this machine and
-    /// opens it in the report viewer.
+    /// the closing balance; from the menu the account is picked on the screen. Print writes the
+    /// ledger into the report table for this machine and opens it in the report viewer.
     /// </summary>
     public partial class frmLedgerReport : Form
     {
@@ -33,6 +33,8 @@ namespace ABM_6.Reports.Ledger
                 this.CancelButton = btnCancel;
                 lblHeader.Text = AccuntName;
                 this.Text = "Ledger : " + AccuntName;
+                AlstAccName.SelText = AccuntName;
+                AlstAccName.SelId = AccountId;
                 cmbPrintList.Items.Clear();
                 cmbPrintList.Items.Add("Ledger  Without BalAmt");
                 cmbPrintList.Items.Add("Ledger  With BalAmt");
@@ -104,6 +106,37 @@ namespace ABM_6.Reports.Ledger
             }
             dataGridView1.Rows.Add("", "", "", "--Total--", Math.Round(TotalDr, 2), Math.Round(TotalCr, 2), "");
             dataGridView1.Rows.Add(ToDate.ToString("dd/MM/yyyy"), "", "", "--ClosingBalance--", "", "", Balance + "  " + Sign);
+        }
+
+        /// <summary>
+        /// The account picker lists the accounts of every group; opened from the menu no account
+        /// is handed, and the one picked there is the ledger shown.
+        /// </summary>
+        private void AlstAccName_ShowList()
+        {
+            AlstAccName.strSectionName = "UserAccountList12";
+            AlstAccName.objCmp = Program.MyCmp2;
+            AlstAccName.ShownAll = "T";
+        }
+
+        private void AlstAccName_SelIndexChanged()
+        {
+            try
+            {
+                if (AlstAccName.SelId == AccountId)
+                    return;
+                AccountId = AlstAccName.SelId;
+                AccuntName = AlstAccName.SelText;
+                lblHeader.Text = AccuntName;
+                this.Text = "Ledger : " + AccuntName;
+                FillGV();
+            }
+            catch (Exception ex)
+            {
+                LogMessage = "Err ~ " + Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
         }
 
         private void btnShow_Click(object sender, EventArgs e)

@@ -109,15 +109,8 @@ namespace ABM_6.Reports.MISAccount
 
         private void btnPrint_Click(object sender, EventArgs e)
         {
-            // Only the bank option opens a report. With the cash option selected, Print does
-            // nothing.
-            if (rdInvoice.Checked)
-            {
-                Print_InvoiceList();
-            }
-            else
-            {
-            }
+            // The bank option prints the bank register, the cash option the cash register.
+            Print_InvoiceList();
 
         }
 
@@ -129,8 +122,8 @@ namespace ABM_6.Reports.MISAccount
 
                 reportPath = "rptMISBankRegister.rpt";
 
-                String strHeader = "SALES REGISTER";
-                String Flag = "I";
+                String strHeader = rdInvoice.Checked ? "BANK REGISTER" : "CASH REGISTER";
+                String Flag = rdInvoice.Checked ? "B" : "C";
 
 
                 String StrQuery = Set_Query_InvoicelistDetail();
@@ -185,39 +178,20 @@ namespace ABM_6.Reports.MISAccount
             ObjFilter.FromDate = fromdt;
             ObjFilter.ToDate = Todt;
 
+            // The vouchers of the account picked, or of every account of the bank (cash) group,
+            // in the period, with their amounts on the debit and credit side.
             String StrQuery = "";
-            // A suffix of 'SR' marks the row as a sales return, and every other suffix as a sale.
-            StrQuery += " select AM.AM_AccName CustName ,sum(IT_Pcs) Pcs,sum(IT_Mtrs) Mtrs,IM.*,if(IM_Suffix='SR','Sales Return','Sales') VType " + System.Environment.NewLine;
-            StrQuery += "  from invoice_master IM ,invoice_transaction  IT,account_master AM  " + System.Environment.NewLine;
-            // Rows whose prefix is 'AC' are always left out of the register.
-            StrQuery += " where IM.IM_Id = IT.IT_Id and AM.AM_AccId = IM.IM_CustId and IM.IM_Prefix != 'AC' " + System.Environment.NewLine;
-
-
-            // Only a positive id narrows the query, so 0 or a negative id returns every account.
+            StrQuery += " select AM.AM_AccName CustName, V.*, if(V.V_Sign='D', V.V_Amt, 0) Debit, if(V.V_Sign='C', V.V_Amt, 0) Credit " + System.Environment.NewLine;
+            StrQuery += "  from vouchers V, account_master AM " + System.Environment.NewLine;
+            StrQuery += " where AM.AM_AccId = V.V_AccId " + System.Environment.NewLine;
             if (ObjFilter.CustId > 0)
-                StrQuery += " AND IM.IM_CustId = " + ObjFilter.CustId + " " + System.Environment.NewLine;
-
-            if (ObjFilter.AgentId > 0)
-                StrQuery += "  AND IM.IM_AgentId = " + ObjFilter.AgentId + "  " + System.Environment.NewLine;
-
-            // The city is escaped because it is placed inside single quotes in the SQL text. This
-            // screen has no city box, so the city is unset and the filter stays out.
-            if (!string.IsNullOrEmpty(ObjFilter.City))
-                StrQuery += " and  AD.AD_City ='" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(ObjFilter.City ?? "") + "' " + System.Environment.NewLine;
-
-
-
-
+                StrQuery += " AND V.V_AccId = " + ObjFilter.CustId + " " + System.Environment.NewLine;
+            else
+                StrQuery += " AND AM.AM_GrpNo = " + (rdInvoice.Checked ? Program.oGlobal.GrpBank : Program.oGlobal.GrpCash) + " " + System.Environment.NewLine;
             // date() drops the time part, so entries made at any time on the last day still fall
             // inside the range.
-            StrQuery += " and  date(IM.IM_Date) BETWEEN ('" + fromdt.ToString("yyyy-MM-dd") + "') and ('" + Todt.ToString("yyyy-MM-dd") + "')  ";
-            // Grouping by invoice id gives one row per invoice, with pieces and metres summed over
-            // its transaction lines.
-            StrQuery += "  group by IT.IT_Id order by IM_Date " + System.Environment.NewLine;
-
-
-
-
+            StrQuery += " and  date(V.V_Date) BETWEEN ('" + fromdt.ToString("yyyy-MM-dd") + "') and ('" + Todt.ToString("yyyy-MM-dd") + "')  ";
+            StrQuery += "  order by V.V_Date, V.V_Id " + System.Environment.NewLine;
             return StrQuery;
         }
 

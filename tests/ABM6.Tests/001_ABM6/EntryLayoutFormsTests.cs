@@ -1,0 +1,170 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using ABM_6;
+using ABM_6.MDI;
+using Xunit;
+
+namespace ABM6.Tests
+{
+    /// <summary>
+    /// Entries opened as the main window opens them (a child of it, themed as it loads): no box,
+    /// grid or Save of theirs lies under a group box or panel drawn in front of it, which the
+    /// theme stretched there. Writes no rows.
+    /// </summary>
+    public class EntryLayoutFormsTests : IDisposable
+    {
+        static EntryLayoutFormsTests() { MessageBoxes.CloseAll(); }
+
+        readonly mdi1ABM6 mdi;
+        readonly Form orderNew = Program.frmZOrderSalesNew, gSalesReturnNew = Program.frmZGSalesReturnNew, stockVoucherNew = Program.frmZStockVoucherNew, purchaseNew = Program.frmZPurchaseNew, gInvoiceNew = Program.frmZGInvoiceNew;
+
+        public EntryLayoutFormsTests()
+        {
+            FormsDriver.Open_Company();
+            mdi = new mdi1ABM6();
+            mdi.Show();
+            Application.DoEvents();
+            FormsDriver.Said();
+        }
+
+        public void Dispose()
+        {
+            foreach (Form f in mdi.MdiChildren) f.Close();
+            mdi.Dispose();
+            // The entries put a fresh copy of themselves there as they close.
+            Program.frmZOrderSalesNew = orderNew; Program.frmZGSalesReturnNew = gSalesReturnNew; Program.frmZStockVoucherNew = stockVoucherNew; Program.frmZPurchaseNew = purchaseNew; Program.frmZGInvoiceNew = gInvoiceNew;
+        }
+
+        // The names of the form's shown boxes, combos, grids and Save / Add buttons that a shown
+        // group box or panel in front of them (a sibling of them or of a box holding them) covers.
+        string Covered(Form form)
+        {
+            form.MdiParent = mdi;
+            form.Show();
+            Application.DoEvents();
+            var covered = new List<string>();
+            try
+            {
+                var all = new List<Control>();
+                var todo = new Queue<Control>(form.Controls.Cast<Control>());
+                while (todo.Count > 0) { var c = todo.Dequeue(); all.Add(c); foreach (Control k in c.Controls) todo.Enqueue(k); }
+                foreach (Control c in all.Where(c => c.Visible && (c is TextBox || c is ComboBox || c is DataGridView || c.Name == "btnSave" || c.Name == "btnAdd")))
+                {
+                    Rectangle r = c.Bounds;
+                    for (Control level = c; level.Parent != null; r.Offset(level.Parent.Location), level = level.Parent)
+                    {
+                        int at = level.Parent.Controls.GetChildIndex(level);
+                        if (level.Parent.Controls.Cast<Control>().Any(s => s != level && s.Visible && (s is GroupBox || s is Panel) && level.Parent.Controls.GetChildIndex(s) < at && s.Bounds.Contains(r)))
+                            covered.Add(c.Name);
+                        if (level.Parent == form) break;
+                    }
+                }
+            }
+            finally
+            {
+                form.Close();
+            }
+            return string.Join(",", covered.Distinct());
+        }
+
+        /// <summary>
+        /// Boxes that hold nothing (the order's gbContainer, the GST sales return's gbWork inside
+        /// gbMain) stay hidden: the theme stretched them in front of the whole entry.
+        /// </summary>
+        [Fact]
+        public void Entries_are_not_covered_by_an_empty_box_the_theme_stretches()
+        {
+            Assert.Equal("", Covered(new ABM_6.Forms.Order.frmNewOrder()));
+            Assert.Equal("", Covered(new ABM_6.Forms.GInvoiceR.frmGRTLRNew()));
+        }
+
+        /// <summary>
+        /// A work box the theme stretches down (from the window's place in the main one, lower for
+        /// the second window) stays behind the footer beside it: the ZALMEVEL purchase bill's and
+        /// the stock voucher's Save were under it.
+        /// </summary>
+        [Fact]
+        public void Save_is_not_covered_by_the_work_box_the_theme_stretches()
+        {
+            Assert.Equal("", Covered(new ABM_6.Forms.InvoiceP.frmPurchaseNewZALMEVEL()));
+            Assert.Equal("", Covered(new ABM_6.Forms.Voucher.frmStockVoucheNew()));
+        }
+    
+        /// <summary>
+        /// In a main window lower than the entry was drawn for, its Save lies below the window's
+        /// foot (the ZENVATEC order's always, the RES GST bill's footer once the theme has sized it):
+        /// the window scrolls to it.
+        /// </summary>
+        [Fact]
+        public void Save_below_a_low_main_window_is_reached_by_scrolling()
+        {
+            mdi.ClientSize = new Size(1024, 600);
+            foreach (Form form in new Form[] { new ABM_6.Forms.Order.frmSalesOrderZENVATECNew(), new ABM_6.Forms.GInvoice.frmGInvoiceRESNew() })
+            {
+                form.MdiParent = mdi;
+                form.Show();
+                Application.DoEvents();
+                try
+                {
+                    Control save = form.Controls.Find("btnSave", true)[0];
+                    Rectangle r = form.RectangleToClient(save.RectangleToScreen(save.ClientRectangle));
+                    Assert.True(form.ClientRectangle.Contains(r) || (form.AutoScroll && form.VerticalScroll.Visible), form.Name);
+                }
+                finally
+                {
+                    form.Close();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The bills a challan list makes from its challans (the purchase bill of the purchase
+        /// challan lists' direct bill, the VALRALIN sales bill) have their Save row below the main
+        /// window's foot: the bill scrolls to it.
+        /// </summary>
+        [Fact]
+        public void Save_of_the_bill_from_challans_is_reached_by_scrolling()
+        {
+            foreach (Form form in new Form[] { new ABM_6.Forms.InvoiceP.frmPurchaseNew { SaveFlag = "New", Flag = "N", DirectFlag = "T" }, new ABM_6.Forms.Invoice.frmInvoiceNewVALRALIN() })
+            {
+                form.MdiParent = mdi;
+                form.Show();
+                Application.DoEvents();
+                try
+                {
+                    Control save = form.Controls.Find("btnSave", true)[0];
+                    Rectangle r = form.RectangleToClient(save.RectangleToScreen(save.ClientRectangle));
+                    Assert.True(form.ClientRectangle.Contains(r) || (form.AutoScroll && form.VerticalScroll.Visible), form.Name);
+                }
+                finally
+                {
+                    form.Close();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The entries the menus open read as their twins do: no label, button, frame or tick box
+        /// shows its own control name, and their labels carry captions.
+        /// </summary>
+        [Fact]
+        public void Entries_show_captions_and_no_control_name()
+        {
+            foreach (string name in new[] { "frmPurchaseOrderGSTNew", "frmPurchaseChallanGSTNew", "frmPurchaseReturnNew", "frmSalesOrderGSTNew", "frmGInvoiceDressView", "frmjobworkOutForPackingNew", "frmJobworkPurchaseMATNew", "frmNewInvoice", "frmSalesReturnNew", "frmGPurchaseDressNew", "frmGJobworkPurchaseNew" })
+            {
+                using (var form = (Form)Activator.CreateInstance(typeof(Program).Assembly.GetTypes().Single(t => t.Name == name)))
+                {
+                    var all = new List<Control>();
+                    var todo = new Queue<Control>(form.Controls.Cast<Control>());
+                    while (todo.Count > 0) { var c = todo.Dequeue(); all.Add(c); foreach (Control k in c.Controls) todo.Enqueue(k); }
+                    Assert.Equal(name + ":", name + ":" + string.Join(",", all.Where(c => (c is Label || c is ButtonBase || c is GroupBox) && c.Text == c.Name).Select(c => c.Name)));
+                    Assert.True(all.OfType<Label>().Count(l => l.Text.Trim() != "") > all.OfType<Label>().Count() / 2, name + " has labels without captions");
+                }
+            }
+        }
+
+    }
+}

@@ -1,0 +1,183 @@
+using System;
+using System.Windows.Forms;
+using ABM_6;
+using ABM_6.Forms.Account;
+using ClassLibrary1;
+using Xunit;
+
+namespace ABM6.Tests
+{
+    /// <summary>
+    /// What a company made from Crete.txt and a copy of AMI.ini starts with: the account groups and
+    /// ledgers the [Global] settings name, the year its balances are kept for, the rows 0 the bill
+    /// line readers join and the years and employees of the attendance screens.
+    /// </summary>
+    public class NewCompanyStartFormsTests
+    {
+        public NewCompanyStartFormsTests()
+        {
+            FormsDriver.Open_Company();
+            TestDb.Exec("delete from account_detail where AD_AccId in (select AM_AccId from account_master where AM_AccName like 'Test NC %')");
+            TestDb.Exec("delete from account_balance where AB_AccId in (select AM_AccId from account_master where AM_AccName like 'Test NC %')");
+            TestDb.Exec("delete from account_master where AM_AccName like 'Test NC %'");
+            TestDb.Exec("delete from employeedetail_master where em_name like 'Test NC %'");
+        }
+
+        /// <summary>A [Global] setting of the AMI.ini that a new company's settings copy.</summary>
+        static long Setting(string key)
+        {
+            return long.Parse(INIAccess.INIRead(AppDomain.CurrentDomain.BaseDirectory + "AMI.ini", "Global", key, "0"));
+        }
+
+        static object GroupOf(long id)
+        {
+            return TestDb.Scalar("select AM_GrpNo from account_master where AM_AccId = @p0 and AM_Flag = 'A'", id);
+        }
+
+        static T Shown<T>(T form) where T : Form
+        {
+            form.Show();
+            Application.DoEvents();
+            FormsDriver.Said();
+            return form;
+        }
+
+        [Fact]
+        public void Settings_name_groups_and_ledgers_of_the_groups_their_screens_list()
+        {
+            foreach (string key in new[] { "GrpCash", "GrpBank", "GrpCustomer", "GrpSupplier", "GrpAgent", "GrpSalesMan", "GrpEmployee", "GrpHaste", "GrpDutiesTaxes", "GrpPurchase", "GrpSales", "GrpDirectExp", "GrpInDirectExp", "grpdirectInc", "grpdInirectInc" })
+                Assert.True("G" == Convert.ToString(TestDb.Scalar("select AM_Flag from account_master where AM_AccId = @p0", Setting(key))), key);
+            // The sales return lists GoodsReturnAcc from the sales group, the purchase returns and
+            // jobwork bills theirs from the purchase group, the vouchers cash from the cash group.
+            Assert.Equal(Setting("GrpSales"), Convert.ToInt64(GroupOf(Setting("GoodsReturnAcc"))));
+            Assert.Equal(Setting("GrpSales"), Convert.ToInt64(GroupOf(Setting("SalesAcc"))));
+            Assert.Equal(Setting("GrpPurchase"), Convert.ToInt64(GroupOf(Setting("PurchaseReturnedAcc"))));
+            Assert.Equal(Setting("GrpPurchase"), Convert.ToInt64(GroupOf(Setting("jobworkpurchaseAcc"))));
+            Assert.Equal(Setting("GrpCash"), Convert.ToInt64(GroupOf(Setting("cashAcc"))));
+            Assert.Equal("Stock-in-Hand", TestDb.Scalar("select G.AM_AccName from account_master A, account_master G where G.AM_AccId = A.AM_GrpNo and A.AM_AccId = @p0", Setting("StockInHand")));
+        }
+
+        [Fact]
+        public void Agent_from_its_screen_lands_in_the_agent_group_of_the_settings()
+        {
+            Program.oGlobal.GrpAgent = Setting("GrpAgent");
+            Program.oGlobal.GrpHaste = Setting("GrpHaste");
+            Program.oGlobal.GrpSupplierAgent = Setting("GrpSupplierAgent");
+            frmAgentNew agent = Shown(new frmAgentNew());
+            try
+            {
+                FormsDriver.Get<TextBox>(agent, "txtAccountName").Text = "Test NC Agent";
+                FormsDriver.Get<TeldeRia.TeldeRia>(agent, "alstState").SelText = "Gujarat";
+                FormsDriver.Click(agent, "btnSave_Click");
+                Assert.Contains("Record Saved Successfully", FormsDriver.Said());
+            }
+            finally { agent.Close(); }
+            Assert.Equal(Setting("GrpAgent"), Convert.ToInt64(TestDb.Scalar("select AM_GrpNo from account_master where AM_AccName = 'Test NC Agent'")));
+        }
+
+        [Fact]
+        public void Opening_of_an_account_of_a_new_company_is_kept_on_edit_and_shown_in_trading()
+        {
+            // A new company's settings list no year: opening it lists the year it is opened in.
+            INIAccess.INIDelete(Program.oGlobal.CompanyIni, "Common", "Year");
+            INIAccess.INIDelete(Program.oGlobal.CompanyIni, "Common", "Year1");
+            FormsDriver.Open_Company();
+            Assert.Equal("2024-2025", INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "Year1", ""));
+
+            frmAccountNew form = Shown(new frmAccountNew());
+            try
+            {
+                FormsDriver.Get<TextBox>(form, "txtAccName").Text = "Test NC Job Sales";
+                FormsDriver.Pick(FormsDriver.Get<ComboBox>(form, "cmbUnderGrp"), Setting("GrpSales"));
+                FormsDriver.Get<TextBox>(form, "txtOpeningBal").Text = "700";
+                FormsDriver.Click(form, "btnSave_Click");
+                Assert.Contains("Record Saved Successfully", FormsDriver.Said());
+            }
+            finally { form.Close(); }
+            long id = Convert.ToInt64(TestDb.Scalar("select AM_AccId from account_master where AM_AccName = 'Test NC Job Sales'"));
+
+            form = Shown(new frmAccountNew());
+            try
+            {
+                form.SaveFlag = "Edit";
+                form.AccId = id;
+                form.Fill_ControlsWithData(id);
+                Assert.Equal(700.0, double.Parse(FormsDriver.Get<TextBox>(form, "txtOpeningBal").Text));
+                FormsDriver.Click(form, "btnSave_Click");
+                Assert.Contains("Record Update Successfully", FormsDriver.Said());
+            }
+            finally { if (!form.IsDisposed) form.Close(); }
+            Assert.Equal(700m, Convert.ToDecimal(TestDb.Scalar("select AM_Opening from account_master where AM_AccId = @p0", id)));
+
+            double debit = 0, credit = 0;
+            var trading = new ABM6_Reports.DataLayer.LedgerDL(Program.MyCmp2, Program.oGlobal).ReadAmtForTradingNew("2024-04-01", "2025-03-31", ref debit, ref credit, "2024-2025");
+            Assert.Contains(trading, r => r.GrpId__T_GrpId == id);
+        }
+
+        [Fact]
+        public void Close_stock_writes_the_closing_of_the_stock_ledger_of_the_settings()
+        {
+            long stock = Setting("StockInHand");
+            Program.oGlobal.StockInHand = stock;
+            INIAccess.INIWrite(Program.oGlobal.CompanyIni, "Common", "Year", "1");
+            INIAccess.INIWrite(Program.oGlobal.CompanyIni, "Common", "Year1", "2024-2025");
+            TestDb.Exec("delete from account_balance where AB_AccId = @p0", stock);
+            var form = Shown(new ABM_6.Forms.Voucher.frmclosingStock());
+            try
+            {
+                FormsDriver.Get<TextBox>(form, "txtClosingStock").Text = "4200";
+                FormsDriver.Click(form, "btnSave_Click");
+                Assert.Contains("Closing Stock Updated", FormsDriver.Said());
+            }
+            finally { if (!form.IsDisposed) form.Close(); }
+            Assert.Equal(4200m, Convert.ToDecimal(TestDb.Scalar("select AB_Closing from account_balance where AB_AccId = @p0 and AB_Year = '2024-2025'", stock)));
+        }
+
+        /// <summary>A bill line as the bills save one without item, unit or HSN: every number 0.</summary>
+        static void Insert_Line(string table, long bill)
+        {
+            var sets = new System.Collections.Generic.List<string>();
+            using (var cn = TestDb.Open())
+            using (var cmd = new MySql.Data.MySqlClient.MySqlCommand("select column_name, data_type from information_schema.columns where table_schema = database() and table_name = @p0 and column_name != 'IT_Id'", cn))
+            {
+                cmd.Parameters.AddWithValue("@p0", table);
+                using (var dr = cmd.ExecuteReader())
+                    while (dr.Read())
+                        sets.Add(dr.GetString(0) + " = " + (dr.GetString(1).Contains("date") || dr.GetString(1) == "time" ? "'2024-04-01'" : dr.GetString(1).Contains("char") || dr.GetString(1).Contains("text") ? "''" : "0"));
+            }
+            TestDb.Exec("insert into " + table + " (IT_Id) values (@p0)", bill);
+            TestDb.Exec("update " + table + " set " + string.Join(", ", sets) + " where IT_Id = @p0", bill);
+        }
+
+        [Fact]
+        public void Bill_lines_without_unit_or_HSN_are_read_back()
+        {
+            const long Bill = 942001;
+            TestDb.Exec("delete from invoice_transaction where IT_Id = @p0", Bill);
+            TestDb.Exec("delete from purchase_transaction where IT_Id = @p0", Bill);
+            Insert_Line("invoice_transaction", Bill);
+            Insert_Line("purchase_transaction", Bill);
+            var sold = new ABM6_Invoice.DataLayer.InvoiceDL(Program.MyCmp2, Program.oGlobal).Read_TransactionNew(Bill, 0);
+            Assert.True(sold != null && sold.Count == 1, FormsDriver.Said());
+            var bought = new ABM6_Invoice.DataLayer.PurchaseDL(Program.MyCmp2, Program.oGlobal).Read_TransactionNew(Bill);
+            Assert.True(bought != null && bought.Count == 1, FormsDriver.Said());
+        }
+
+        [Fact]
+        public void Employee_from_its_screen_is_kept_for_attendance_in_a_listed_year()
+        {
+            Program.oGlobal.GrpEmployee = Setting("GrpEmployee");
+            frmEmployeeNew form = Shown(new frmEmployeeNew());
+            try
+            {
+                FormsDriver.Get<TextBox>(form, "txtAccountName").Text = "Test NC Employee";
+                FormsDriver.Pick(FormsDriver.Get<ComboBox>(form, "cmbUnderGrp"), Setting("GrpEmployee"));
+                FormsDriver.Click(form, "btnSave_Click");
+                Assert.Contains("Record Saved Successfully", FormsDriver.Said());
+            }
+            finally { form.Close(); }
+            Assert.Equal(DateTime.Today, Convert.ToDateTime(TestDb.Scalar("select em_hiringdate from employeedetail_master where em_name = 'Test NC Employee'")));
+            Assert.Equal(1L, Convert.ToInt64(TestDb.Scalar("select count(*) from year_master where yr_year = @p0", DateTime.Today.Year)));
+        }
+    }
+}

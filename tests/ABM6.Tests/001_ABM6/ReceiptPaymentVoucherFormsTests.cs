@@ -1,0 +1,182 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using ABM_6.Forms.Voucher;
+using Xunit;
+
+namespace ABM6.Tests
+{
+    /// <summary>
+    /// The receipt (frmReceiptAgencyNew / List) and payment (frmPaymentBRIBERIONew / List) the
+    /// Voucher menu opens, each saved on its entry screen (the code behind btnSave_Click's licence
+    /// check: Set_DataObject, then the data layer's save), then seen on its list in the 2024-25
+    /// period: their ids, their list columns and the receipt list's print.
+    /// </summary>
+    public class ReceiptPaymentVoucherFormsTests : IDisposable
+    {
+        const long Cash = 748101, Bank = 748102, Cust = 748103, Supp = 748104, Exp = 748105;
+        const string Ours = "(748101, 748102, 748103, 748104, 748105)";
+        static readonly DateTime Day = new DateTime(2024, 6, 3);
+
+        static ReceiptPaymentVoucherFormsTests() { MessageBoxes.CloseAll(); }
+
+        public ReceiptPaymentVoucherFormsTests()
+        {
+            FormsDriver.Open_Company();
+            Dispose();
+            var g = ABM_6.Program.oGlobal;
+            TestDb.Exec("insert into account_master (AM_AccId, AM_AccName, AM_Flag, AM_GrpNo, AM_DeleteFlag) values (@p0, 'RP Cash', 'A', @p1, 'F'), (@p2, 'RP Bank', 'A', @p3, 'F'), (@p4, 'RP Customer', 'A', @p5, 'F'), (@p6, 'RP Supplier', 'A', @p7, 'F'), (@p8, 'RP Expense', 'A', @p9, 'F')",
+                Cash, g.GrpCash, Bank, g.GrpBank, Cust, g.GrpCustomer, Supp, g.GrpSupplier, Exp, g.GrpDirectExp);
+            foreach (long a in new[] { Cash, Bank, Cust, Supp, Exp })
+                TestDb.Exec("insert into account_detail (AD_AccId, AD_City) values (@p0, 'Surat')", a);
+        }
+
+        public void Dispose()
+        {
+            TestDb.Exec("delete from vouchers where V_AccId in " + Ours);
+            TestDb.Exec("delete from account_master where AM_AccId in " + Ours);
+            TestDb.Exec("delete from account_detail where AD_AccId in " + Ours);
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Namespace == "ABM_6.Reports.Master").ToList())
+                f.Close();
+        }
+
+        static Form Open(Type screen)
+        {
+            var form = (Form)Activator.CreateInstance(screen);
+            form.Show();
+            Application.DoEvents();
+            FormsDriver.Click(form, screen.Name + "_Activated");
+            FormsDriver.Said();
+            return form;
+        }
+
+        static void Sel(Form form, string name, long id, string text)
+        {
+            object list = FormsDriver.Get<object>(form, name);
+            list.GetType().GetProperty("SelId").SetValue(list, (int)id);
+            list.GetType().GetProperty("SelText").SetValue(list, text);
+        }
+
+        static long Save(Form form, string dl, string method, params object[] args)
+        {
+            FormsDriver.Call(form, "Set_DataObject");
+            object d = FormsDriver.Get<object>(form, dl);
+            object[] a = args.Select(x => x is string s && s.StartsWith("Obj") ? FormsDriver.Get<object>(form, s) : x).ToArray();
+            var m = d.GetType().GetMethods().First(x => x.Name == method && x.GetParameters().Length == a.Length);
+            long id = Convert.ToInt64(m.Invoke(d, a));
+            Assert.Equal("", FormsDriver.Said());
+            return id;
+        }
+
+        static long Receipt_saved()
+        {
+            var f = Open(typeof(frmReceiptAgencyNew));
+            try
+            {
+                FormsDriver.Get<DateTimePicker>(f, "dtpDate").Value = Day;
+                Sel(f, "alstCustomer", Cust, "RP Customer");
+                FormsDriver.Pick(FormsDriver.Get<ComboBox>(f, "cmbBank"), Bank);
+                FormsDriver.Get<TextBox>(f, "txtBankAmt").Text = "65";
+                return Save(f, "ObjReceiptAgencyDL", "Save", "ObjReceipt", "New", "ObjreferenceMLst", "ObjreferenceDLst");
+            }
+            finally { f.Close(); }
+        }
+
+        static long Payment_saved()
+        {
+            var f = Open(typeof(frmPaymentBRIBERIONew));
+            try
+            {
+                FormsDriver.Get<DateTimePicker>(f, "dtpDate").Value = Day;
+                Sel(f, "alstSupp", Supp, "RP Supplier");
+                FormsDriver.Pick(FormsDriver.Get<ComboBox>(f, "cmbBank"), Bank);
+                FormsDriver.Get<TextBox>(f, "txtBankAmt").Text = "75";
+                return Save(f, "ObjPYMTAgencyDL", "SaveBRIBERIO", "ObjReceipt", "New", "ObjreferenceMLst", "ObjreferenceDLst", "ObjreferenceCLst", "ObjreferenceGRLst");
+            }
+            finally { f.Close(); }
+        }
+
+        /// <summary>The list screen filled for the 2024-25 period, and the grid row of voucher id.</summary>
+        static Form Listed(Type screen, long id, out DataGridViewRow row)
+        {
+            var list = Open(screen);
+            foreach (var fi in screen.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).Where(x => x.FieldType == typeof(AmisysPeriodL.AmisysPeriodL)))
+            {
+                var p = (AmisysPeriodL.AmisysPeriodL)fi.GetValue(list);
+                p.FromDate = new DateTime(2024, 4, 1);
+                p.ToDate = new DateTime(2025, 3, 31);
+            }
+            FormsDriver.Call(list, "FillGV", 0L);
+            Assert.Equal("", FormsDriver.Said());
+            row = FormsDriver.Get<DataGridView>(list, "dataGridView1").Rows.Cast<DataGridViewRow>().Single(r => !r.IsNewRow && Convert.ToString(r.Cells["V_Id"].Value) == id.ToString());
+            return list;
+        }
+
+        [Fact]
+        public void Payment_saved_after_a_receipt_keeps_its_own_id_and_its_delete_leaves_the_receipt()
+        {
+            // The next payment and the next receipt of this machine would have the same record number.
+            int mac = ABM_6.Program.oGlobal.MacId;
+            string year = ABM_6.Program.MyCmp2.CurrentYear.ToString();
+            long last = Convert.ToInt64(TestDb.Scalar("select coalesce(max(V_RecId), 0) from vouchers where V_MacId = @p0 and V_Year = @p1 and V_EntryType in ('PYMT', 'RCPT')", mac, year));
+            TestDb.Exec("insert into vouchers (V_Id, V_EntryType, V_MacId, V_RecId, V_Year, V_AccId, V_SrNo) values (0, 'PYMT', @p0, @p1, @p2, @p3, 0), (0, 'RCPT', @p0, @p1, @p2, @p3, 0)", mac, last, year, Exp);
+
+            long receipt = Receipt_saved();
+            long payment = Payment_saved();
+            Assert.NotEqual(receipt, payment);
+            const string ReceiptRows = "select count(*) from vouchers where V_Id = @p0 and V_EntryType = 'RCPT'";
+            Assert.Equal(2L, Convert.ToInt64(TestDb.Scalar(ReceiptRows, receipt)));
+
+            DataGridViewRow row;
+            var list = Listed(typeof(frmPaymentBRIBERIOList), payment, out row);
+            try
+            {
+                FormsDriver.Set(list, "GvId", payment);
+                FormsDriver.Call(list, "DELETE_Function");
+            }
+            finally { list.Close(); }
+            Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from vouchers where V_Id = @p0 and V_EntryType = 'PYMT'", payment)));
+            Assert.Equal(2L, Convert.ToInt64(TestDb.Scalar(ReceiptRows, receipt)));
+        }
+
+        [Fact]
+        public void Receipt_and_payment_lists_show_the_columns_their_layouts_name()
+        {
+            DataGridViewRow row;
+            var list = Listed(typeof(frmReceiptAgencyList), Receipt_saved(), out row);
+            try
+            {
+                var shown = row.DataGridView.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.Name).ToList();
+                Assert.Equal(new[] { "SrNo", "V_Date", "V_VchNo", "CustName", "CashBankName", "BankAmt", "CashAmt", "CustAmt", "V_Remarks", "InvNo" }, shown.Skip(1));
+                Assert.Equal(new object[] { "RP Customer", "RP Bank", 65.0 }, new[] { row.Cells["CustName"].Value, row.Cells["CashBankName"].Value, Convert.ToDouble(row.Cells["BankAmt"].Value) });
+            }
+            finally { list.Close(); }
+
+            list = Listed(typeof(frmPaymentBRIBERIOList), Payment_saved(), out row);
+            try
+            {
+                Assert.True(row.DataGridView.Columns["SuppName"].Visible && !row.DataGridView.Columns["SuppId"].Visible);
+                Assert.Equal(new object[] { "RP Supplier", "RP Bank" }, new[] { row.Cells["SuppName"].Value, row.Cells["CashBankName"].Value });
+            }
+            finally { list.Close(); }
+        }
+
+        [Fact]
+        public void Receipt_list_Print_button_prints_the_ticked_on_account_receipt()
+        {
+            long receipt = Receipt_saved();
+            DataGridViewRow row;
+            var list = Listed(typeof(frmReceiptAgencyList), receipt, out row);
+            try
+            {
+                row.Cells[0].Value = true;
+                row.DataGridView.CurrentCell = row.Cells[1];
+                FormsDriver.Get<Button>(list, "btnPrint").PerformClick();
+                Application.DoEvents();
+                Assert.Equal("", FormsDriver.Said());
+            }
+            finally { list.Close(); }
+            Assert.Equal("RP Customer RP Bank 65.000", Convert.ToString(TestDb.Scalar("select concat(R_CustName, ' ', R_Acc1Name, ' ', R_Amount) from rpt_vouchers where R_Id = @p0", receipt)));
+        }
+    }
+}

@@ -1,0 +1,52 @@
+using System.Reflection;
+using System.Windows.Forms;
+using ABM_6;
+using ABM_6.Forms.GInvoice;
+using Xunit;
+
+namespace ABM6.Tests
+{
+    /// <summary>
+    /// The GST invoice entry's customer picker, raised as typing in it raises it: its ShowList
+    /// hands the list the company and the customer group, its selection reaches the screen.
+    /// </summary>
+    public class SalesPickerWiringFormsTests
+    {
+        static SalesPickerWiringFormsTests() { MessageBoxes.CloseAll(); }
+
+        [Fact]
+        public void GInvoice_customer_picker_gets_company_and_reports_selection()
+        {
+            FormsDriver.Open_Company();
+            var form = new frmGInvoiceNew();
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                var cust = FormsDriver.Get<ObbeNix.ObbeNixGrid>(form, "alstcustomerNew");
+                typeof(ObbeNix.ObbeNixGrid).GetMethod("OnShowList", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(cust, null);
+                Assert.Same(Program.MyCmp2, cust.objCmp);
+                Assert.Equal(Program.oGlobal.GrpCustomer.ToString(), cust.GrpNo);
+                cust.SelId = 4242;
+                typeof(ObbeNix.ObbeNixGrid).GetMethod("OnitemselChange", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(cust, null);
+                Assert.Equal(4242, (long)Program.oGlobal.SelectedCustomerId);
+            }
+            finally { form.Close(); form.Dispose(); }
+        }
+    
+        /// <summary>Every screen whose designer wires its pieces' picker, button and form handlers is made without error.</summary>
+        [Fact]
+        public void Screens_with_wired_designers_are_made()
+        {
+            FormsDriver.Open_Company();
+            var failed = new System.Collections.Generic.List<string>();
+            foreach (string name in new[] { "frmGInvoiceBarcodeList", "frmGInvoiceDressDiscList", "frmGInvoiceDressDiscNew", "frmGInvoiceDressList", "frmGInvoiceDressNew", "frmGInvoiceDressOrderList", "frmGInvoiceDressOrderRetailList", "frmGInvoiceDressRDNew", "frmGInvoiceGARRERELList", "frmGInvoiceGARRERELNew", "frmGInvoiceGroceryList", "frmGInvoiceList", "frmGInvoiceList1", "frmGInvoiceLumpDiscList", "frmGInvoiceLumpList", "frmGInvoiceLumpNew", "frmGInvoiceMDSList", "frmGInvoiceNew", "frmGInvoiceOBDEZAList", "frmGInvoicePharmaList1", "frmGInvoicePharmaNew1", "frmGInvoicePrirotorNew", "frmGInvoiceRESList", "frmGInvoiceRSHNew", "frmGInvoiceRetailList1", "frmGInvoiceSSCOrderList", "frmGInvoiceVALVIVELList", "frmGInvoiceVALVIVELNew", "frmGInvoiceZENVATECList", "frmGInvoiceZENVATECList1", "frmGInvoiceZENVATECNew1", "frmGPurchasediscountBELLEVIONew", "frmGSRPharmaList1", "frmInvoiceAgencyFoldList", "frmInvoiceAgencyMList", "frmInvoiceAgencyMList1", "frmInvoiceAgencyNKAList", "frmInvoiceAgencyNKAList1", "frmInvoiceDressList", "frmInvoiceDressNew", "frmInvoiceDressOrderList", "frmInvoiceDressOrderNew", "frmInvoiceGARRERELList", "frmInvoiceMILEVIANew", "frmInvoiceRSHNew", "frmInvoiceSELRELIAList", "frmInvoiceSELRELIANew", "frmInvoiceVATMtrsList", "frmInvoiceVATMtrsNew", "frmInvoiceWELNEFENNew", "frmInvoiceWGTList", "frmInvoiceWGTNew", "frmInvoiceZENVATECNew", "frmInvoiceZENVATECNew1", "frmJobworkOutNewForBELSAREX", "frmLREntryNew", "frmListInvoiceAMI", "frmMFEntryNew", "frmNewChallanQuadalio", "frmNewExportInvoiceForFactory", "frmNewInvoiceAMI", "frmNewInvoiceBELSAREX1", "frmNewInvoiceForFactory", "frmNewInvoiceZALMEVEL", "frmPurchaseNewVAT", "frmPurchaseReturnVATNew", "frmjobworkOutForPackingNew" })
+            {
+                System.Type type = System.Linq.Enumerable.Single(typeof(Program).Assembly.GetTypes(), t => t.Name == name && typeof(Form).IsAssignableFrom(t));
+                try { ((Form)System.Activator.CreateInstance(type)).Dispose(); }
+                catch (System.Exception ex) { failed.Add(name + ": " + (ex.InnerException ?? ex).Message); }
+            }
+            Assert.Empty(failed);
+        }
+    }
+}
