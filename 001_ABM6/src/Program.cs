@@ -148,6 +148,7 @@ namespace ABM_6
             Weldano.MonoListControl.Install();
             Weldano.MonoDataGridView.Install();
             Weldano.MonoDataGridViewComboBoxCell.Install();
+            Weldano.MonoMdiClient.Install();
 
             OSFlag = (Environment.OSVersion.Platform == PlatformID.Win32NT && Environment.OSVersion.Version.Major == 5) ? "XP" : "";
 

@@ -55,12 +55,12 @@ namespace ABM6_Item.DataLayer
                     {
                         if (MacId < 9)
                         {
-                            // Sub-groups without SFlag use leading digit 3, the same as "P"
-                            // products. For the same machine and RecId, the two flags give the
+                            // Sub-groups without SFlag use leading digit 4: "P" products have
+                            // 3 and number their records apart, so a shared digit gave both the
                             // same ID.
-                            mFlag = int.Parse("30" + MacId.ToString());
+                            mFlag = int.Parse("40" + MacId.ToString());
                         }
-                        else mFlag = int.Parse("3" + MacId.ToString());
+                        else mFlag = int.Parse("4" + MacId.ToString());
                     }
 
                 }

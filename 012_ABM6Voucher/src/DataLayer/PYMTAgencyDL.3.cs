@@ -44,8 +44,10 @@ namespace ABM6_Voucher.DataLayer
                 {
                     MacId = oGlobal.MacId; ;
                     // The record id is fetched per machine, so two machines can hold the same
-                    // RecId. MacId and RecId are stored together on every row below.
-                    RecId = oVDL.GetRecId(MacId, "PYMT");
+                    // RecId. MacId and RecId are stored together on every row below. The payment
+                    // writes "PYMT" and "RCPT" rows under this Id, so the number is one that
+                    // neither series has used yet.
+                    RecId = Math.Max(oVDL.GetRecId(MacId, "PYMT"), oVDL.GetRecId(MacId, "RCPT"));
 
                     // The record id is narrowed to int here. A RecId outside the int range throws,
                     // and the catch then returns 0 before anything has been written.

@@ -73,6 +73,21 @@ namespace ABM6.Tests
         }
    
         [Fact]
+        public void Starting_ledger_of_a_new_company_opens_for_edit()
+        {
+            frmAccountNew form = Open();
+            try
+            {
+                form.SaveFlag = "Edit";
+                form.AccId = 29900201;
+                form.Fill_ControlsWithData(29900201);
+                Assert.DoesNotContain("Err", FormsDriver.Said());
+                Assert.Equal("Cash", FormsDriver.Get<TextBox>(form, "txtAccName").Text);
+            }
+            finally { if (!form.IsDisposed) form.Close(); }
+        }
+
+        [Fact]
         public void Account_is_refused_without_a_name_under_a_top_head_or_under_a_name_in_use()
         {
             TestDb.Exec("insert into account_master (AM_AccId, AM_AccName, AM_Flag, AM_GrpNo, AM_DeleteFlag) values (981010, 'Test Rent Old', 'A', @p0, 'F')", Group);

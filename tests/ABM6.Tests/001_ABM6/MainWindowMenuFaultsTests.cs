@@ -128,10 +128,10 @@ namespace ABM6.Tests
             Assert.True(shown("mnuMasterGroup") && shown("mnuMasterGroupNew"));
             Assert.True(shown("mnuMasterSupplier") && shown("mnuMasterSupplierNew"));
             Assert.True(shown("mnuMasterUnit"));
-            foreach (string none in new[] { "mnuPurchaseOrderList", "joToolStripMenuItem", "jobworkListToolStripMenuItem",
-                "mnuGProcessList", "complaintNewToolStripMenuItem", "checkItemBalanceToolStripMenuItem1", "monthlySummryToolStripMenuItem" })
+            foreach (string none in new[] { "joToolStripMenuItem", "jobworkListToolStripMenuItem",
+                "mnuGProcessList", "checkItemBalanceToolStripMenuItem1", "monthlySummryToolStripMenuItem" })
                 Assert.False(shown(none), none);
-            Assert.True(shown("complainListToolStripMenuItem"));
+            Assert.True(shown("complainListToolStripMenuItem") && shown("complaintNewToolStripMenuItem") && shown("mnuPurchaseOrderList"));
         }
 
         [Fact]

@@ -31,6 +31,25 @@ namespace ABM6.Tests
             return form;
         }
 
+        /// <summary>The lists of the Voucher menu lay out the date, voucher number, account
+        /// names and amount, not the voucher's raw fields.</summary>
+        [Theory]
+        [InlineData(typeof(frmExpenseList), "V_Amt,V_Date,V_Remarks,V_VchNo,ExpenseName,CashBankName,ChqNo")]
+        [InlineData(typeof(frmGSTJournalList), "V_Amt,V_Date,V_Remarks,V_VchNo,DebitAccountName,CreditAccountName")]
+        [InlineData(typeof(frmCreditNoteList), "V_Amt,V_Date,V_Remarks,V_VchNo,CreditAccountName,DebitAccountName")]
+        [InlineData(typeof(frmDebitNoteList), "V_Amt,V_Date,V_Remarks,V_VchNo,DebitAccountName,CreditAccountName")]
+        [InlineData(typeof(frmAdvancePymtMDSList), "V_Date,V_Amt,V_Remarks,V_VoucherNo,AccName,Acc2Name")]
+        public void Voucher_list_shows_the_names_and_voucher_number(Type screen, string columns)
+        {
+            var list = Open(screen);
+            try
+            {
+                var shown = FormsDriver.Get<DataGridView>(list, "dataGridView1").Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Skip(1).Select(c => c.Name);
+                Assert.Equal(columns, string.Join(",", shown));
+            }
+            finally { list.Close(); }
+        }
+
         [Theory]
         [InlineData(typeof(frmCreditNoteNew))]
         [InlineData(typeof(frmDebitNoteNew))]

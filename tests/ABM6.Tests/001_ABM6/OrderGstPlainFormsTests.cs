@@ -64,6 +64,7 @@ namespace ABM6.Tests
                 FormsDriver.Get<TextBox>(form, "txtsgstper").Text = "2.5";
                 FormsDriver.Get<TextBox>(form, "txtPcs").Text = "2";
                 FormsDriver.Click(form, "btnAdd_Click");
+                Assert.Equal("", FormsDriver.Said());
                 FormsDriver.Call(form, "Set_DataObject");
                 var order = FormsDriver.Get<IxveRix.Defination.Order>(form, "ObjInvoice");
                 order.SaveFlag = "New";

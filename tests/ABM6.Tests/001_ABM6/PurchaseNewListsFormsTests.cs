@@ -146,6 +146,15 @@ namespace ABM6.Tests
                     var grid = FormsDriver.Get<DataGridView>(edit, "dataGridView1");
                     Assert.Equal(Item.ToString(), grid[4, 1].Value.ToString());
                     Assert.Equal(100, Convert.ToDouble(grid[35, grid.Rows.Count - 1].Value));
+
+                    // saved again (its save past the licence check), the bill keeps its line
+                    FormsDriver.Get<TextBox>(edit, "txtPurchaseInvNo").Text = "S6-2";
+                    FormsDriver.Call(edit, "Set_DataObject");
+                    var bill = FormsDriver.Get<ABM6_Invoice.Defination.Purchase>(edit, "ObjInvoice");
+                    bill.SaveFlag = "Edit"; bill.WhereCondition = "IM_Id=" + bill.Id__IM_Id;
+                    Assert.True(FormsDriver.Get<ABM6_Invoice.DataLayer.PurchaseDL>(edit, "ObjPurchaseDL").Save(bill) > 0, FormsDriver.Said());
+                    Assert.Equal("S6-2|100.000", TestDb.Scalar("select concat(IM_CustRefNo, '|', IM_BillAmt) from purchase_master where IM_Id = @p0", id));
+                    Assert.Equal("4.000|25.000", TestDb.Scalar("select concat(IT_Pcs, '|', IT_Rate) from purchase_transaction where IT_Id = @p0 and IT_ItemId = @p1", id, Item));
                 }
                 finally { edit.Close(); }
 

@@ -140,6 +140,35 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void GPA_payment_saved_after_a_receipt_keeps_its_own_id()
+        {
+            // The next payment and the next receipt of this machine would have the same record number.
+            int mac = ABM_6.Program.oGlobal.MacId;
+            string year = ABM_6.Program.MyCmp2.CurrentYear.ToString();
+            long last = Convert.ToInt64(TestDb.Scalar("select coalesce(max(V_RecId), 0) from vouchers where V_MacId = @p0 and V_Year = @p1 and V_EntryType in ('PYMT', 'RCPT')", mac, year));
+            TestDb.Exec("insert into vouchers (V_Id, V_EntryType, V_MacId, V_RecId, V_Year, V_AccId, V_SrNo) values (0, 'PYMT', @p0, @p1, @p2, @p3, 0), (0, 'RCPT', @p0, @p1, @p2, @p3, 0)", mac, last, year, Exp);
+
+            long receipt = Receipt_saved();
+            long payment;
+            var f = Open(typeof(frmPaymentGPANew));
+            try
+            {
+                FormsDriver.Get<DateTimePicker>(f, "dateTimePicker2").Value = Day;
+                Sel(f, "alstSupp", Supp, "RP Supplier");
+                FormsDriver.Call(f, "alstSupp_SelIndexChanged");
+                Sel(f, "alstCustomer", Cust, "RP Customer");
+                FormsDriver.Call(f, "alstCustomer_SelIndexChanged");
+                FormsDriver.Pick(FormsDriver.Get<ComboBox>(f, "cmbBank"), Bank);
+                FormsDriver.Get<TextBox>(f, "txtBankAmt").Text = "40";
+                payment = Save(f, "ObjPYMTAgencyDL", "SaveWELNEFEN", "ObjReceipt", "New", "ObjreferenceMLst", "ObjreferenceDLst", "ObjreferenceGRLst");
+            }
+            finally { f.Close(); }
+            Assert.NotEqual(0L, payment);
+            Assert.NotEqual(receipt, payment);
+            Assert.Equal(2L, Convert.ToInt64(TestDb.Scalar("select count(*) from vouchers where V_Id = @p0 and V_EntryType = 'RCPT'", receipt)));
+        }
+
+        [Fact]
         public void Receipt_and_payment_lists_show_the_columns_their_layouts_name()
         {
             DataGridViewRow row;

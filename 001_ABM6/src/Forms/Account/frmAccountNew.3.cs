@@ -398,8 +398,9 @@ namespace ABM_6.Forms.Account
                     cmbUnderGrp.Focus();
                     return;
                 }
-                // If no item is selected (typed text not in the list), SelectedItem is null, so
-                // reading Value throws and the catch shows the error.
+                // No group chosen yet: the save asks for one.
+                if (cmbUnderGrp.SelectedItem == null)
+                    return;
                 long strgrp = ((AmisysItem)cmbUnderGrp.SelectedItem).Value;
                 // These groups are kept for their own account types, so this form refuses them.
                 if (Program.oGlobal.GrpCustomer == strgrp || Program.oGlobal.GrpSupplier == strgrp ||

@@ -44,7 +44,7 @@ namespace ABM_6.Forms.Complaint
                 dgvList["colCompNo", r].Value = Lst[i].CompNo__CM_CompNo;
                 dgvList["colDate", r].Value = Lst[i].Date__CM_Date.ToString("dd/MM/yyyy");
                 dgvList["colCustomer", r].Value = Lst[i].Custname;
-                dgvList["colReport", r].Value = Lst[i].CompReport__CM_CompReport;
+                dgvList["colReport", r].Value = Lst[i].Extra1__cm_Extra1; // the complaint's own report: ReadAllComplain keeps the solution's comment in CompReport
                 dgvList["colReportBy", r].Value = Lst[i].ReportBy__CM_ReportBy;
                 dgvList["colMobNo", r].Value = Lst[i].MobNo__CM_MobNo;
                 dgvList["colEngineer", r].Value = Lst[i].EnggName;
@@ -68,6 +68,17 @@ namespace ABM_6.Forms.Complaint
             ObjCompDL.Delete(Convert.ToInt64(dgvList["colId", dgvList.CurrentRow.Index].Value));
             MessageBox.Show("Record Deleted Successfully");
             FillGv();
+        }
+
+        /// <summary>Opens the selected complaint in Complaint New to edit it.</summary>
+        private void btnEdit_Click(object sender, EventArgs e)
+        {
+            if (dgvList.CurrentRow == null)
+                return;
+            frmComplaintNew frm = new frmComplaintNew { SaveFlag = "Edit", EditId = Convert.ToInt64(dgvList["colId", dgvList.CurrentRow.Index].Value) };
+            frm.MdiParent = MdiParent;
+            frm.FormClosed += (s, a) => { if (!IsDisposed) FillGv(); };
+            frm.Show();
         }
 
         private void btnCancel_Click(object sender, EventArgs e)

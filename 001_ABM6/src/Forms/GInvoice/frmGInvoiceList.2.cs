@@ -425,6 +425,10 @@ namespace ABM_6.Forms.GInvoice
             try
             {
             	Program.oGlobal.objLog.WriteLog(this.Name+" ~  "+MethodInfo.GetCurrentMethod().Name+"() ~   Start.");  
+                // The checks below read the colours and Flag cells of the rows as the grid now
+                // holds them: under Mono the grid builds its rows again once the list is shown in
+                // the main window, without them, so they are worked out again first (as after a sort).
+                Set_Color_CalculateTotal();
                 int SelectedRow=0;
                 // With CurrentRowFlag "T" the delete target comes from the tick boxes in column 0,
                 // and exactly one must be ticked. Otherwise the current row is used.

@@ -394,6 +394,9 @@ namespace ABM_6.Forms.GInvoice
                         // are optional and keep the line's default when empty.
                         ObjInvoiceTranstion.SrNo__IT_SrNo = Convert.ToInt32(dataGridView1[0, i].Value.ToString());
                         ObjInvoiceTranstion.Id__IT_Id = Convert.ToInt64(dataGridView1[1, i].Value.ToString());
+                        // The item's group, which the stock save reads to leave out the GST charges group's lines.
+                        if (dataGridView1[2, i].Value != null && dataGridView1[2, i].Value.ToString() != "")
+                            ObjInvoiceTranstion.GroupNo = Convert.ToInt64(dataGridView1[2, i].Value.ToString());
                         ObjInvoiceTranstion.ItemId__IT_ItemId = Convert.ToInt32(dataGridView1[4, i].Value.ToString());
                         ObjInvoiceTranstion.ItemName = dataGridView1[5, i].Value.ToString();
                         

@@ -515,7 +515,7 @@ namespace ABM_6.Forms.GInvoice
             this.groupBox2.Name = "groupBox2";
             this.groupBox2.Location = new System.Drawing.Point(208, 244);
             this.groupBox2.Size = new System.Drawing.Size(190, 22);
-            this.groupBox2.Text = "GroupBox2";
+            this.groupBox2.Text = "";
             this.Controls.Add(this.groupBox2);
             // txtColorId
             this.txtColorId.Name = "txtColorId";
@@ -615,13 +615,13 @@ namespace ABM_6.Forms.GInvoice
             this.radioButton2.Name = "radioButton2";
             this.radioButton2.Location = new System.Drawing.Point(1000, 296);
             this.radioButton2.Size = new System.Drawing.Size(190, 22);
-            this.radioButton2.Text = "RadioButton2";
+            this.radioButton2.Text = "Address2";
             this.Controls.Add(this.radioButton2);
             // radioButton1
             this.radioButton1.Name = "radioButton1";
             this.radioButton1.Location = new System.Drawing.Point(10, 322);
             this.radioButton1.Size = new System.Drawing.Size(190, 22);
-            this.radioButton1.Text = "RadioButton1";
+            this.radioButton1.Text = "Address1";
             this.Controls.Add(this.radioButton1);
             // alstSalesMan
             this.alstSalesMan.Name = "alstSalesMan";

@@ -255,14 +255,14 @@ namespace ABM_6.Forms.Invoice
             this.optWithoutAdd.Location = new System.Drawing.Point(570, 100);
             this.optWithoutAdd.Size = new System.Drawing.Size(130, 24);
             this.optWithoutAdd.Name = "optWithoutAdd";
-            this.optWithoutAdd.Text = "opt Without Add";
+            this.optWithoutAdd.Text = "&Without Address";
             // 
             // OptWithAddress
             // 
             this.OptWithAddress.Location = new System.Drawing.Point(710, 100);
             this.OptWithAddress.Size = new System.Drawing.Size(130, 24);
             this.OptWithAddress.Name = "OptWithAddress";
-            this.OptWithAddress.Text = "Opt With Address";
+            this.OptWithAddress.Text = "With &Address";
             // 
             // btnCancel
             // 

@@ -292,14 +292,14 @@ namespace ABM_6.Forms.Invoice
             this.optWithoutAdd.Location = new System.Drawing.Point(150, 130);
             this.optWithoutAdd.Size = new System.Drawing.Size(130, 24);
             this.optWithoutAdd.Name = "optWithoutAdd";
-            this.optWithoutAdd.Text = "opt Without Add";
+            this.optWithoutAdd.Text = "&Without Address";
             // 
             // OptWithAddress
             // 
             this.OptWithAddress.Location = new System.Drawing.Point(290, 130);
             this.OptWithAddress.Size = new System.Drawing.Size(130, 24);
             this.OptWithAddress.Name = "OptWithAddress";
-            this.OptWithAddress.Text = "Opt With Address";
+            this.OptWithAddress.Text = "With &Address";
             // 
             // btnCancel
             // 
@@ -637,7 +637,7 @@ namespace ABM_6.Forms.Invoice
             this.checkBox1.Location = new System.Drawing.Point(430, 340);
             this.checkBox1.Size = new System.Drawing.Size(130, 24);
             this.checkBox1.Name = "checkBox1";
-            this.checkBox1.Text = "check Box1";
+            this.checkBox1.Text = "Rcvd Date";
             // 
             // chkWithPymtDays
             // 

@@ -356,7 +356,7 @@ namespace ABM_6.Forms.Invoice
             this.label1.Location = new System.Drawing.Point(710, 130);
             this.label1.Size = new System.Drawing.Size(130, 24);
             this.label1.Name = "label1";
-            this.label1.Text = "Supplier Name:";
+            this.label1.Text = "Customer Name:";
             this.label1.TabIndex = 34;
             // 
             // pnlFooter
@@ -611,7 +611,7 @@ namespace ABM_6.Forms.Invoice
             this.label14.Location = new System.Drawing.Point(570, 280);
             this.label14.Size = new System.Drawing.Size(130, 24);
             this.label14.Name = "label14";
-            this.label14.Text = "Due Days    (Option Option Option Option)";
+            this.label14.Text = "Due Days";
             this.label14.TabIndex = 68;
             // 
             // txtpymtdays

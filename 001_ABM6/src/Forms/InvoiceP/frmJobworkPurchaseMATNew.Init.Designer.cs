@@ -146,7 +146,7 @@ namespace ABM_6.Forms.InvoiceP
             this.groupBox2.Size = new System.Drawing.Size(150, 24);
             this.groupBox2.Text = "Items";
             this.dataGridView1.Name = "dataGridView1";
-            this.dataGridView1.Location = new System.Drawing.Point(10, 356);
+            this.dataGridView1.Location = new System.Drawing.Point(10, 486);
             this.dataGridView1.Size = new System.Drawing.Size(960, 250);
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Location = new System.Drawing.Point(490, 78);

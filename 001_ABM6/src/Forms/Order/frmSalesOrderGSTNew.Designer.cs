@@ -309,7 +309,7 @@ namespace ABM_6.Forms.Order
             this.label1.Name = "label1";
             this.label1.Location = new System.Drawing.Point(810, 66);
             this.label1.Size = new System.Drawing.Size(150, 24);
-            this.label1.Text = "Supplier Name:";
+            this.label1.Text = "Customer Name:";
             this.pnlFooter.Name = "pnlFooter";
             this.pnlFooter.Location = new System.Drawing.Point(10, 94);
             this.pnlFooter.Size = new System.Drawing.Size(150, 24);
@@ -528,7 +528,7 @@ namespace ABM_6.Forms.Order
             this.label52.Name = "label52";
             this.label52.Location = new System.Drawing.Point(330, 374);
             this.label52.Size = new System.Drawing.Size(150, 24);
-            this.label52.Text = "Purchase Type:";
+            this.label52.Text = "Invoice Type:";
             this.cmbRegisterd.Name = "cmbRegisterd";
             this.cmbRegisterd.Location = new System.Drawing.Point(490, 374);
             this.cmbRegisterd.Size = new System.Drawing.Size(150, 24);

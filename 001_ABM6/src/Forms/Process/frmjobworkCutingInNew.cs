@@ -241,6 +241,8 @@ namespace ABM_6.Forms.Process
                 ObjInvoice.Date__IM_Date = dtpEntryDate.Value.Date;
                 ObjInvoice.RefId__IM_RefId = SelectedId;
                 ObjInvoice.SalesAccId__IM_SalesAccId = (int)Program.oGlobal.Process2InAcc;
+                // Cutting is process 2: its jobwork invoice, which takes this suffix, is listed by the cutting's Jobwork Invoice List (P2).
+                ObjInvoice.Suffix__IM_Suffix = "P2";
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtChallanNo.Text;
                 ObjInvoice.Remarks1__IM_Remarks1 = txtRemarks.Text;
                 ObjInvoice.BillAmt__IM_BillAmt = Convert.ToDouble(txtBillAmt.Text);
@@ -263,6 +265,8 @@ namespace ABM_6.Forms.Process
                     ObjItem.Extra4__IT_Extra4 = Convert.ToString(dataGridView1["Lot", i].Value);
                     ObjItem.Pcs__IT_Pcs = Pcs;
                     ObjItem.TotalPCS__IT_TotalPCS = Pcs;
+                    // The pieces received, which the jobwork invoice made from this entry bills (JobworkDL.Read_Transaction_ItemForDirectToInvocie).
+                    ObjItem.RcvdPcs__IT_RcvdPcs = Pcs;
                     ObjItem.StockQty__IT_StockQty = Pcs;
                     ObjItem.Mtrs__IT_Mtrs = Mtrs;
                     ObjItem.RMMtrs__IT_RMMtrs = Mtrs;

@@ -37,6 +37,8 @@ namespace ABM_6.Forms.Process
         public long SelectedId = 0;
         public string DirectFlag = "F";
         public long ItemId;
+        /// <summary>The open lines of the job out being received, as Fill_DirectData_FromJobworkOut reads them.</summary>
+        List<JobworkTransaction> LstLines = new List<JobworkTransaction>();
 
         string LogMessage;
 
@@ -147,6 +149,29 @@ namespace ABM_6.Forms.Process
                     {
                         ObjInvoice.InvoiceItemDetail.Remove(ObjInvoice.InvoiceItemDetail[i]);
                     }
+                }
+                // The pieces received now (txtCurrent) go to the job out's lines in order, each up to
+                // its pending pieces, as the single-line twin frmjobworkInNewForPacking1 writes its line.
+                double Current = 0;
+                double.TryParse(txtCurrent.Text, out Current);
+                ObjInvoice.InvQty = 0;
+                foreach (JobworkTransaction line in LstLines)
+                {
+                    double Pcs = Math.Min(Current, line.Pcs__IT_Pcs - line.RcvdPcs__IT_RcvdPcs);
+                    if (Pcs <= 0)
+                        continue;
+                    Current -= Pcs;
+                    JobworkTransaction obj = new JobworkTransaction();
+                    obj.SrNo__IT_SrNo = line.SrNo__IT_SrNo;
+                    obj.ItemId__IT_ItemId = line.ItemId__IT_ItemId;
+                    obj.RMItemId__IT_RMItemId = line.RMItemId__IT_RMItemId;
+                    obj.Pcs__IT_Pcs = obj.RcvdPcs__IT_RcvdPcs = obj.TotalPCS__IT_TotalPCS = obj.StockQty__IT_StockQty = Pcs;
+                    obj.Rate__IT_Rate = line.Rate__IT_Rate;
+                    obj.SubTotal__IT_SubTotal = Pcs * line.Rate__IT_Rate;
+                    obj.RefId__IT_refId = SelectedId;
+                    obj.RefSrNo__IT_RefSrNo = line.SrNo__IT_SrNo;
+                    ObjInvoice.InvoiceItemDetail.Add(obj);
+                    ObjInvoice.InvQty += Pcs;
                 }
 
 
@@ -306,6 +331,17 @@ namespace ABM_6.Forms.Process
 
                 List<JobworkTransaction> LstDetails = new List<JobworkTransaction>();
                 LstDetails = ObjJobworkDL.Read_Transaction_Item_ForDirectToJonIn(Id, 0, 0);
+                // The lines' pieces sent, received before and pending; all pending pieces are taken as received now.
+                LstLines = LstDetails;
+                double OutPcs = 0, RcvdPcs = 0;
+                foreach (JobworkTransaction line in LstLines)
+                {
+                    OutPcs += line.Pcs__IT_Pcs;
+                    RcvdPcs += line.RcvdPcs__IT_RcvdPcs;
+                }
+                txtOutPcs.Text = OutPcs.ToString();
+                txtRcvdPcs.Text = RcvdPcs.ToString();
+                txtPendingPcs.Text = txtCurrent.Text = (OutPcs - RcvdPcs).ToString();
             }
             catch (Exception ex)
             {
@@ -409,8 +445,7 @@ namespace ABM_6.Forms.Process
                     MessageBox.Show("Add New Item First And Then Save", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
-                // InvQty is not set anywhere on this form, so its value comes from ObjInvoice as
-                // it was loaded or constructed.
+                // InvQty is the pieces Set_DataObject took as received now.
                 if (ObjInvoice.InvQty == 0)
                 {
                     MessageBox.Show("You can not save this Record.. enter first PcsIn", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);

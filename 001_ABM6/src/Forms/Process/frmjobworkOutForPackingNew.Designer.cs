@@ -111,7 +111,7 @@ namespace ABM_6.Forms.Process
             this.pnlButtons.Dock = System.Windows.Forms.DockStyle.Right;
             this.pnlButtons.Width = 320;
             this.chkPrintPreview.Location = new System.Drawing.Point(10, 6);
-            this.chkPrintPreview.Size = new System.Drawing.Size(95, 26);
+            this.chkPrintPreview.Size = new System.Drawing.Size(100, 26);
             this.chkPrintPreview.Text = "Print Preview";
             this.pnlButtons.Controls.Add(this.chkPrintPreview);
             this.btnSave.Location = new System.Drawing.Point(110, 6);
@@ -185,9 +185,10 @@ namespace ABM_6.Forms.Process
             this.label1.Location = new System.Drawing.Point(175, 110);
             this.label1.Size = new System.Drawing.Size(150, 21);
             this.gbContainer.Controls.Add(this.label1);
-            this.lblHeader.Location = new System.Drawing.Point(340, 110);
-            this.lblHeader.Size = new System.Drawing.Size(150, 21);
-            this.gbContainer.Controls.Add(this.lblHeader);
+            // The header label fills the header band, as the twins' entries carry it.
+            this.lblHeader.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lblHeader.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.pnlHeader.Controls.Add(this.lblHeader);
             this.cmbsales.Location = new System.Drawing.Point(505, 110);
             this.cmbsales.Size = new System.Drawing.Size(150, 21);
             this.gbContainer.Controls.Add(this.cmbsales);

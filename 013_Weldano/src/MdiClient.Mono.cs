@@ -1,0 +1,62 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using HarmonyLib;
+
+namespace Weldano
+{
+    // Two differences of Mono's MDI windows, made up for as .NET behaves.
+    // A screen opened from a maximised list: Mono maximises the new child and restores the list
+    // behind it; the list, put back to Normal, is maximised again by its theme (AmiTheme2016 keeps
+    // every screen maximised from its LocationChanged), and Mono activates a child that is
+    // maximised while another is active: the list came back to the front and the screen opened
+    // from it stayed behind. On .NET the screen shown comes to the front and keeps the focus, so a
+    // child put back to Normal behind the active one is not activated by a maximise asked for
+    // meanwhile (it is maximised again when it is activated, as Mono does then).
+    // The main window activated again (a message box closing, a return from another window):
+    // Mono hands the focus back to the active child through the main window's ActiveControl,
+    // walking from the child's focused control up to the child and raising Leave and Validating on
+    // that control, whose focus does not change. A Leave handler that shows a message box was so
+    // raised again each time the box closed, without end (Account New's under group). .NET raises
+    // nothing there: under Mono the focus goes back to that control without those events.
+    public static class MonoMdiClient
+    {
+        static bool installed;
+        static readonly FieldInfo SettingWindowStates = AccessTools.Field(typeof(MdiClient), "setting_windowstates");
+        static readonly FieldInfo WindowStateField = AccessTools.Field(typeof(Form), "window_state");
+        static readonly MethodInfo SendControlFocus = AccessTools.Method(typeof(ContainerControl), "SendControlFocus");
+
+        public static void Install()
+        {
+            if (installed || Type.GetType("Mono.Runtime") == null || SettingWindowStates == null || WindowStateField == null || SendControlFocus == null) return;
+            installed = true;
+            var harmony = new Harmony("Weldano.MonoMdiClient");
+            harmony.Patch(AccessTools.Method(typeof(MdiClient), "SetWindowState"),
+                prefix: new HarmonyMethod(typeof(MonoMdiClient), nameof(ActiveChildStaysInFront)));
+            harmony.Patch(AccessTools.Method(typeof(MdiClient), "SendFocusToActiveChild"),
+                prefix: new HarmonyMethod(typeof(MonoMdiClient), nameof(FocusBackWithoutLeave)));
+        }
+
+        static bool ActiveChildStaysInFront(MdiClient __instance, Form form, FormWindowState old_window_state, FormWindowState new_window_state, bool is_activating_child)
+        {
+            if (is_activating_child || new_window_state != FormWindowState.Maximized || !(bool)SettingWindowStates.GetValue(__instance)
+                || !(__instance.Parent is Form) || form == ((Form)__instance.Parent).ActiveMdiChild)
+                return true;
+            WindowStateField.SetValue(form, old_window_state);
+            return false;
+        }
+
+        static bool FocusBackWithoutLeave(MdiClient __instance)
+        {
+            Form main = __instance.Parent as Form;
+            Form child = main == null ? null : main.ActiveMdiChild;
+            if (child == null || main.ActiveControl != child)
+                return true;
+            Control focused = child;
+            while (focused is ContainerControl && ((ContainerControl)focused).ActiveControl != null)
+                focused = ((ContainerControl)focused).ActiveControl;
+            SendControlFocus.Invoke(child, new object[] { focused });
+            return false;
+        }
+    }
+}

@@ -1,0 +1,97 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ABM_6;
+using ABM_6.MDI;
+using Xunit;
+
+namespace ABM6.Tests
+{
+    /// <summary>
+    /// The main window's screens under Mono as on .NET: an entry opened from a maximised list comes
+    /// to the front with the focus (and the list is back, maximised, when it closes), and the main
+    /// window activated again (a message box closing) raises no Leave on the focused control, so
+    /// Account New's under group warns once, not without end.
+    /// </summary>
+    public class MainWindowChildFocusTests : IDisposable
+    {
+        static MainWindowChildFocusTests() { MessageBoxes.CloseAll(); }
+
+        readonly mdi1ABM6 mdi;
+
+        public MainWindowChildFocusTests()
+        {
+            FormsDriver.Open_Company();
+            mdi = new mdi1ABM6();
+            mdi.Show();
+            Application.DoEvents();
+            FormsDriver.Said();
+        }
+
+        public void Dispose()
+        {
+            foreach (Form f in mdi.MdiChildren) f.Close();
+            mdi.Dispose();
+        }
+
+        Form Front()
+        {
+            for (int i = 0; i < 5; i++) Application.DoEvents();
+            MdiClient client = mdi.Controls.OfType<MdiClient>().Single();
+            Assert.Same(client.Controls[0], mdi.ActiveMdiChild);
+            return mdi.ActiveMdiChild;
+        }
+
+        [Fact]
+        public void An_entry_opened_from_a_maximised_list_comes_to_the_front()
+        {
+            FormsDriver.Click(mdi, "mnuMasterAccountList_Click");
+            Form list = Front();
+            list.WindowState = FormWindowState.Maximized;
+            foreach (string open in new[] { "btnNew_Click", "btnEdit_Click" })
+            {
+                FormsDriver.Click(list, open);
+                Form entry = Front();
+                Assert.Equal("frmAccountNew", entry.Name);
+                Assert.Equal(FormWindowState.Maximized, entry.WindowState);
+                entry.Close();
+                Assert.Same(list, Front());
+                Assert.Equal(FormWindowState.Maximized, list.WindowState);
+            }
+        }
+
+        [Fact]
+        public void Account_New_warns_of_its_under_group_once()
+        {
+            FormsDriver.Click(mdi, "mnuMasterAccountNew_Click");
+            Form entry = Front();
+            ComboBox group = FormsDriver.Get<ComboBox>(entry, "cmbUnderGrp");
+            TextBox name = FormsDriver.Get<TextBox>(entry, "txtAccName");
+
+            // Left with no group chosen: the save asks for it, the leave says nothing.
+            group.Focus();
+            name.Focus();
+            Application.DoEvents();
+            Assert.Equal("", FormsDriver.Said());
+
+            // The customers' group warns as the box is left, and not again when the main window is
+            // activated anew (as a message box closing does) while the box keeps the focus.
+            group.SelectedIndex = group.Items.Cast<Weldano.AmisysItem>().ToList().FindIndex(i => i.Text == "Sundry Debtors");
+            long customers = Program.oGlobal.GrpCustomer;
+            Program.oGlobal.GrpCustomer = ((Weldano.AmisysItem)group.SelectedItem).Value;
+            try
+            {
+                group.Focus();
+                Message activate = Message.Create(mdi.Handle, 0x0006, (IntPtr)1, IntPtr.Zero);
+                typeof(Form).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(mdi, new object[] { activate });
+                Application.DoEvents();
+                Assert.Equal("", FormsDriver.Said());
+                name.Focus();
+                Application.DoEvents();
+                Assert.Contains("You Can Not Save Record In This Under Group", FormsDriver.Said());
+            }
+            finally { Program.oGlobal.GrpCustomer = customers; }
+        }
+    }
+}
