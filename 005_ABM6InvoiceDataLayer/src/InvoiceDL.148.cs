@@ -28,7 +28,7 @@ namespace ABM6_Invoice.DataLayer
                 // OnAccAmt is bill amount minus received, e.g. bill 1000 with 600 received gives
                 // 400; a bill with no receipts gives RcvdAmt 0 and OnAccAmt equal to the bill.
                 sqlString = "select A.*,ifnull(R.RcvdAmt,0) RcvdAmt ,ifnull(R.InvNo,'') InvNo,(A.IM_BillAmt - ifnull(R.RcvdAmt,0)) OnAccAmt  from  " + Environment.NewLine;
-                sqlString += " ( select M.*,Tb.*, A.Am_AccName CustName ,B.AM_AccName AgentName, C.AD_City City,D.AM_AccName SalesAcc,E.AM_AccName HasteName  " + Environment.NewLine;
+                sqlString += " ( select M.*,CONCAT(M.IM_Prefix,' - ',M.IM_InvoiceNo) InvoiceNo,Tb.*, A.Am_AccName CustName ,B.AM_AccName AgentName, C.AD_City City,D.AM_AccName SalesAcc,E.AM_AccName HasteName  " + Environment.NewLine;
                 // PendingAmt is worked out per row as bill minus net minus GR amount, e.g. 1000 -
                 // 900 - 50 = 50.
                 sqlString += " ,(M.IM_BillAmt - M.IM_NetAmt - M.IM_GrAmt) PendingAmt from invoice_master M , account_master A, account_master B,account_detail C,account_master D,account_master E , " + Environment.NewLine;

@@ -42,6 +42,10 @@ namespace Weldano
                 prefix: new HarmonyMethod(typeof(MonoDataGridView), nameof(ContainsNameAnyCase)));
             harmony.Patch(AccessTools.Method(typeof(DataGridView), "get_Item", new[] { typeof(string), typeof(int) }),
                 prefix: new HarmonyMethod(typeof(MonoDataGridView), nameof(CellByColumnNameAnyCase)));
+            harmony.Patch(AccessTools.Method(typeof(DataGridViewCheckBoxCell), "GetFormattedValue"),
+                postfix: new HarmonyMethod(typeof(MonoDataGridView), nameof(TickOfNumber)));
+            harmony.Patch(AccessTools.Method(typeof(DataGridViewCheckBoxCell), "GetCurrentValue"),
+                postfix: new HarmonyMethod(typeof(MonoDataGridView), nameof(DrawnTickOfNumber)));
         }
 
         // .NET finds a column by its name in any case (a screen writes grid["IM_ItemiD", row] into
@@ -70,6 +74,28 @@ namespace Weldano
             DataGridViewColumn col = __instance.Columns[columnName];
             __result = __instance[col == null ? -1 : col.Index, rowIndex];
             return false;
+        }
+
+        // .NET shows a check box cell holding a number (the lists tick a row by writing 1 into their
+        // column 0, 0 to clear it) as ticked for any number but 0; Mono's draws only a bool or a
+        // CheckState, and a 1 stayed unticked: the click had ticked the row, the user saw nothing and
+        // clicked again, which cleared it. Under Mono a number is shown as .NET shows it.
+        static object Tick(DataGridViewCheckBoxCell cell, object value)
+        {
+            if (value == null || value is bool || value is CheckState || value is string || !(value is IConvertible)) return null;
+            bool on = Convert.ToDecimal(value) != 0;
+            return cell.ThreeState ? (object)(on ? CheckState.Checked : CheckState.Unchecked) : on;
+        }
+
+        static void TickOfNumber(DataGridViewCheckBoxCell __instance, ref object __result)
+        {
+            __result = Tick(__instance, __result) ?? __result;
+        }
+
+        static void DrawnTickOfNumber(DataGridViewCheckBoxCell __instance, ref CheckState __result)
+        {
+            object tick = Tick(__instance, __instance.Value);
+            if (tick != null) __result = tick is CheckState ? (CheckState)tick : ((bool)tick ? CheckState.Checked : CheckState.Unchecked);
         }
 
         static bool IsNewRow(DataGridViewCell cell, int rowIndex)

@@ -191,6 +191,30 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void Receipt_list_row_is_ticked_by_one_click_on_its_tick()
+        {
+            DataGridViewRow row;
+            long first = Receipt_saved();
+            var list = Listed(typeof(frmReceiptAgencyList), Receipt_saved(), out row);
+            try
+            {
+                DataGridView grid = row.DataGridView;
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(x => !x.IsNewRow && Convert.ToString(x.Cells["V_Id"].Value) == first.ToString()).Cells[1];
+                Assert.Equal("0", Convert.ToString(row.Cells[0].Value));
+                var r = grid.GetCellDisplayRectangle(0, row.Index, false);
+                var at = (IntPtr)(((r.Y + r.Height / 2) << 16) | (r.X + r.Width / 2));
+                var wndProc = typeof(DataGridView).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                foreach (int msg in new[] { 0x201, 0x202 })
+                    wndProc.Invoke(grid, new object[] { Message.Create(grid.Handle, msg, (IntPtr)(msg == 0x201 ? 1 : 0), at) });
+                Application.DoEvents();
+                Assert.Equal("", FormsDriver.Said());
+                Assert.Equal("1", Convert.ToString(row.Cells[0].Value));
+                Assert.Equal(true, row.Cells[0].FormattedValue);
+            }
+            finally { list.Close(); }
+        }
+
+        [Fact]
         public void Receipt_list_Print_button_prints_the_ticked_on_account_receipt()
         {
             long receipt = Receipt_saved();
