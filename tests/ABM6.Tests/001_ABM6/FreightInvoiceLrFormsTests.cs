@@ -49,6 +49,8 @@ namespace ABM6.Tests
 
         public void Dispose()
         {
+            // The blank unit 0 that a new company has (Crete.txt), taken away above, comes back for the other classes.
+            TestDb.Exec("insert into unit_master (UM_Id, UM_MacId, UM_RecId, UM_UserId, UM_UnitCode, UM_Unit, UM_Remarks) select 0, 0, 0, 1, '', '-', '' from dual where not exists (select 1 from unit_master where UM_Id = 0)");
             TestDb.Exec("delete from vouchers where V_Id in (select V_Id from vouchers_advance where V_AccId = @p0)", Pump);
             TestDb.Exec("delete from vouchers_advance where V_AccId = @p0", Pump);
             // Every voucher with a line on our accounts, its tax lines too.
