@@ -194,6 +194,9 @@ namespace ABM_6.Forms.Item
                 obj.MacId__IM_MacId = objRead.MacId__IM_MacId;
                 obj.RecordId__IM_RecId = objRead.RecordId__IM_RecId;
                 obj.WhereCondition = "IM_ItemId = " + obj.Id__IM_ItemId;
+                // ItemDL.Save of an edited item writes its colour, size, rate slab and catalogue
+                // rows again from obj: give it those it has.
+                frmItemCatalogueNew.Read_Rows(obj);
             }
             obj.Name__IM_ItemName = txtName.Text.Trim();
             obj.DisplayName__IM_ItemAlias = txtAlias.Text.Trim() == "" ? txtName.Text.Trim() : txtAlias.Text.Trim();
