@@ -46,6 +46,18 @@ namespace Weldano
                 postfix: new HarmonyMethod(typeof(MonoDataGridView), nameof(TickOfNumber)));
             harmony.Patch(AccessTools.Method(typeof(DataGridViewCheckBoxCell), "GetCurrentValue"),
                 postfix: new HarmonyMethod(typeof(MonoDataGridView), nameof(DrawnTickOfNumber)));
+            harmony.Patch(AccessTools.Method(typeof(DataGridView), "OnCellLeave"),
+                prefix: new HarmonyMethod(typeof(MonoDataGridView), nameof(LeaveOfGoneCellUnraised)));
+        }
+
+        // .NET moves the current cell off a bound row that its table loses (a list deleting a bill
+        // removes its row from the table it shows); Mono keeps an address with no cell (-1 or past
+        // the rows), and leaving it (the list bound again, the next click on the grid) read that
+        // cell: "Index was out of range". Under Mono an address with no cell is left without
+        // CellLeave.
+        static bool LeaveOfGoneCellUnraised(DataGridView __instance, DataGridViewCellEventArgs e)
+        {
+            return e.RowIndex >= 0 && e.ColumnIndex >= 0 && e.RowIndex < __instance.Rows.Count && e.ColumnIndex < __instance.Rows.SharedRow(e.RowIndex).Cells.Count;
         }
 
         // .NET finds a column by its name in any case (a screen writes grid["IM_ItemiD", row] into

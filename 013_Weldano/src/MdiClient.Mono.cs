@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using HarmonyLib;
@@ -19,6 +20,11 @@ namespace Weldano
     // that control, whose focus does not change. A Leave handler that shows a message box was so
     // raised again each time the box closed, without end (Account New's under group). .NET raises
     // nothing there: under Mono the focus goes back to that control without those events.
+    // A screen shown while the active child is maximised: .NET (Windows' MDI) makes it maximised,
+    // so its Load, where the theme lays its work area out from the screen's size, sees the full
+    // size; Mono maximised it only after its Load, and an entry opened from a list kept the work
+    // area of its designer size (cut off on the left and at the bottom). Under Mono it is
+    // maximised before its Load too.
     public static class MonoMdiClient
     {
         static bool installed;
@@ -35,6 +41,21 @@ namespace Weldano
                 prefix: new HarmonyMethod(typeof(MonoMdiClient), nameof(ActiveChildStaysInFront)));
             harmony.Patch(AccessTools.Method(typeof(MdiClient), "SendFocusToActiveChild"),
                 prefix: new HarmonyMethod(typeof(MonoMdiClient), nameof(FocusBackWithoutLeave)));
+            harmony.Patch(AccessTools.Method(typeof(Form), "OnLoad"),
+                prefix: new HarmonyMethod(typeof(MonoMdiClient), nameof(MaximisedBeforeLoad)));
+        }
+
+        static void MaximisedBeforeLoad(Form __instance)
+        {
+            // Mono has made the new screen the active child already: the one maximised is another.
+            if (__instance.IsMdiChild && __instance.WindowState == FormWindowState.Normal
+                && Array.Exists(__instance.MdiParent.MdiChildren, f => f != __instance && f.WindowState == FormWindowState.Maximized))
+            {
+                MdiClient client = Array.Find(__instance.MdiParent.Controls.Cast<Control>().ToArray(), c => c is MdiClient) as MdiClient;
+                __instance.WindowState = FormWindowState.Maximized;
+                if (client != null)
+                    __instance.Size = client.ClientSize;
+            }
         }
 
         static bool ActiveChildStaysInFront(MdiClient __instance, Form form, FormWindowState old_window_state, FormWindowState new_window_state, bool is_activating_child)

@@ -37,6 +37,31 @@ namespace ABM6.Tests
         }
 
         /// <summary>
+        /// Invoice > Challan > Challan new (frmNewChallanMat) of a new company offers its Sales A/C
+        /// ([Global] SalesAcc of AMI.ini) as the sales account, not the first ledger of the sales
+        /// group (the GST sales return ledger).
+        /// </summary>
+        [Fact]
+        public void Challan_new_offers_the_company_sales_account()
+        {
+            long before = Program.oGlobal.SalesAcc;
+            Program.oGlobal.SalesAcc = long.Parse(ClassLibrary1.INIAccess.INIRead(AppDomain.CurrentDomain.BaseDirectory + "AMI.ini", "Global", "SalesAcc", "0"));
+            var form = new frmNewChallanMat();
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                FormsDriver.Click(form, "frmNewChallanMat_Activated");
+                Assert.Equal("Sales A/C", FormsDriver.Get<ComboBox>(form, "cmbSales").Text);
+            }
+            finally
+            {
+                Program.oGlobal.SalesAcc = before;
+                if (!form.IsDisposed) form.Close();
+            }
+        }
+
+        /// <summary>
         /// Fills a GST entry screen (challan or purchase order) for the customer, adds 2 pcs at the
         /// given rate with CGST and SGST of 2.5% each and fills its record as btnSave_Click does
         /// once the licence check has passed.

@@ -86,12 +86,56 @@ namespace ABM6.Tests
             try
             {
                 FormsDriver.Click(list, "frmInquiryList_Activated");
+                string said = FormsDriver.Said();
+                Assert.True(said == "", said);
                 DataGridViewRow row = FormsDriver.Get<DataGridView>(list, "dataGridView1").Rows.Cast<DataGridViewRow>()
                     .Single(r => Convert.ToString(r.Cells["cm_complainno"].Value) == number);
                 Assert.Equal("Test Inq Engineer", Convert.ToString(row.Cells["EnggName"].Value));
                 Assert.Equal("Adajan", Convert.ToString(row.Cells["Area"].Value));
             }
             finally { list.Close(); }
+        }
+
+        /// <summary>Edit on the list opens the inquiry again, its save keeps the new description, and Delete removes it.</summary>
+        [Fact]
+        public void Inquiry_is_edited_and_deleted_from_its_list()
+        {
+            string number = Save_Inquiry(new DateTime(2024, 6, 12), "Install at the shop");
+            frmInquiryList list = new frmInquiryList();
+            list.Show();
+            Application.DoEvents();
+            try
+            {
+                FormsDriver.Click(list, "frmInquiryList_Activated");
+                DataGridView grid = FormsDriver.Get<DataGridView>(list, "dataGridView1");
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["cm_complainno"].Value) == number).Cells["cm_complainno"];
+                FormsDriver.Said();
+                FormsDriver.Click(list, "btnEdit_Click");
+                frmInquiryNew entry = Application.OpenForms.OfType<frmInquiryNew>().Single();
+                try
+                {
+                    // As the program runs them: the window's activation (its combos), then the fill.
+                    FormsDriver.Click(entry, "frmInquiryNew_Activated");
+                    entry.Fill_ControlsWithData();
+                    Assert.Equal("Install at the shop", FormsDriver.Get<TextBox>(entry, "txtDesc").Text);
+                    Assert.Equal("Test Inq Patel", FormsDriver.Get<ObbeNix.ObbeNixGrid>(entry, "alstCustomer").SelText);
+                    FormsDriver.Get<TextBox>(entry, "txtDesc").Text = "Install at the shop and the office";
+                    FormsDriver.Get<TextBox>(entry, "txtBackupLoc").Text = Sheets;
+                    FormsDriver.Click(entry, "btnSave_Click");
+                    string said = FormsDriver.Said();
+                    Assert.Contains("Record Saved Successfully", said);
+                    Assert.DoesNotContain("Err ~", said);
+                }
+                finally { if (!entry.IsDisposed) entry.Close(); }
+                Assert.Equal("Install at the shop and the office", TestDb.Scalar("select cm_compreport from comp_master where cm_custid = @p0 and cm_complainno = @p1", Customer, number));
+                FormsDriver.Click(list, "frmInquiryList_Activated");
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["cm_complainno"].Value) == number).Cells["cm_complainno"];
+                FormsDriver.Said();
+                list.DELETE_Function();
+                Assert.Contains("Record Deleted Successfully", FormsDriver.Said());
+            }
+            finally { list.Close(); }
+            Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from comp_master where cm_custid = @p0", Customer)));
         }
 
         [Fact]
@@ -125,7 +169,8 @@ namespace ABM6.Tests
         {
             string bugPath = ClassLibrary1.INIAccess.INIRead(AppDomain.CurrentDomain.BaseDirectory + "AMI.ini", "Common", "bugPath", "");
             Assert.False(bugPath == "" || bugPath.StartsWith("D:"), bugPath);
-            ClassLibrary1.INIAccess.INIWrite(Program.oGlobal.CompanyIni, "Common", "bugPath", Sheets);
+            string sheets = null;
+            ClassLibrary1.INIAccess.INIWrite(Program.oGlobal.CompanyIni, "Common", "bugPath", bugPath);
             frmInquiryNew entry = new frmInquiryNew();
             try
             {
@@ -137,7 +182,7 @@ namespace ABM6.Tests
                 Assert.Equal("Software", FormsDriver.Get<ComboBox>(entry, "cmbCmpCateGory").Text);
                 Assert.Equal("Inquiry", FormsDriver.Get<ComboBox>(entry, "cmbcmoType").Text);
                 Assert.Equal("Low", FormsDriver.Get<ComboBox>(entry, "cmbPriority").Text);
-                Assert.StartsWith(Sheets, FormsDriver.Get<TextBox>(entry, "txtBackupLoc").Text);
+                Assert.StartsWith(bugPath, FormsDriver.Get<TextBox>(entry, "txtBackupLoc").Text);
                 ObbeNix.ObbeNixGrid customer = FormsDriver.Get<ObbeNix.ObbeNixGrid>(entry, "alstCustomer");
                 customer.SelText = "Test Inq Patel";
                 customer.SelId = (int)Customer;
@@ -150,11 +195,14 @@ namespace ABM6.Tests
                 Assert.DoesNotContain("Err ~", said);
                 Assert.Equal("2|2|Low", TestDb.Scalar("select concat(cm_categoryid, '|', cm_comptypeid, '|', cm_priority) from comp_master where cm_custid = @p0", Customer));
                 string sheet = "I_" + number + "_11-06-24";
-                Assert.True(System.IO.File.Exists(Sheets + Program.CurrentYear + "/" + sheet + "/" + sheet + ".txt"), sheet);
+                // A relative bugPath (AMI.ini's Inquiry\) is a folder of the current one.
+                sheets = System.IO.Path.GetFullPath(bugPath.Replace('\\', '/') + Program.CurrentYear + "/" + sheet);
+                Assert.True(System.IO.File.Exists(sheets + "/" + sheet + ".txt"), sheets);
             }
             finally
             {
                 entry.Close();
+                if (sheets != null && System.IO.Directory.Exists(sheets)) System.IO.Directory.Delete(sheets, true);
                 ClassLibrary1.INIAccess.INIDelete(Program.oGlobal.CompanyIni, "Common", "bugPath");
             }
         }

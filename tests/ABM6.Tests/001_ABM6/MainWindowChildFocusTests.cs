@@ -61,6 +61,20 @@ namespace ABM6.Tests
             }
         }
 
+        /// <summary>The entry's theme lays its work area out on its Load from the screen's size:
+        /// one opened from a maximised list is maximised by then, as on .NET.</summary>
+        [Fact]
+        public void An_entry_opened_from_a_maximised_list_lays_out_its_work_area_at_full_size()
+        {
+            FormsDriver.Click(mdi, "mnuProcess3Out_Click");
+            Form list = Front();
+            FormsDriver.Click(list, "btnNew_Click");
+            Form entry = Front();
+            Assert.Equal("frmJobworkStitchOutNew", entry.Name);
+            Control work = FormsDriver.Get<Control>(entry, "gbWork");
+            Assert.Equal((entry.Width - 1024) / 2, work.Left);
+        }
+
         [Fact]
         public void Account_New_warns_of_its_under_group_once()
         {

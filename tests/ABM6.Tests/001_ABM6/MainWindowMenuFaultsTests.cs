@@ -132,6 +132,8 @@ namespace ABM6.Tests
                 "mnuGProcessList", "checkItemBalanceToolStripMenuItem1", "monthlySummryToolStripMenuItem" })
                 Assert.False(shown(none), none);
             Assert.True(shown("complainListToolStripMenuItem") && shown("complaintNewToolStripMenuItem") && shown("mnuPurchaseOrderList"));
+            // Inquiry List has Inquiry New beside it (the Inquiry menu itself a row shows).
+            Assert.True(shown("inquiryListToolStripMenuItem") && shown("inquiryNewToolStripMenuItem"));
         }
 
         [Fact]

@@ -33,7 +33,28 @@ namespace ABM6.Tests
             }
             finally { form.Close(); form.Dispose(); }
         }
-    
+
+        /// <summary>
+        /// Invoice > Sales Invoice > Invoice New (frmNewInvoice): typing in Customer hands its list
+        /// the company and the customer group (obbeNixGrid1_ShowList), so the list is read.
+        /// </summary>
+        [Fact]
+        public void Sales_invoice_customer_picker_gets_company_and_customer_group()
+        {
+            FormsDriver.Open_Company();
+            var form = new ABM_6.Forms.Invoice.frmNewInvoice();
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                var cust = FormsDriver.Get<ObbeNix.ObbeNixGrid>(form, "alstcustomerNew");
+                typeof(ObbeNix.ObbeNixGrid).GetMethod("OnShowList", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(cust, null);
+                Assert.Same(Program.MyCmp2, cust.objCmp);
+                Assert.Equal(Program.oGlobal.GrpCustomer.ToString(), cust.GrpNo);
+            }
+            finally { form.Close(); form.Dispose(); }
+        }
+
         /// <summary>Every screen whose designer wires its pieces' picker, button and form handlers is made without error.</summary>
         [Fact]
         public void Screens_with_wired_designers_are_made()

@@ -493,8 +493,9 @@ namespace ABM_6.Forms.Challan
 
    
         /// <summary>
-        /// The sales combo lists every account in the sales group and selects the first. An empty
-        /// group leaves the combo empty and cmbSales.SelectedItem null.
+        /// The sales combo lists every account in the sales group and selects the global sales
+        /// account, or the first when it is not listed. An empty group leaves the combo empty and
+        /// cmbSales.SelectedItem null.
         /// </summary>
         public void fill_comboSales()
         {
@@ -515,10 +516,11 @@ namespace ABM_6.Forms.Challan
                 {
                     for (int i = 0; i < LstAccount.Count; i++)
                     {
-                        Cntr = i;
+                        if (SalesId == LstAccount[i].Id__AM_AccId)
+                            Cntr = i;
                         cmbSales.Items.Add(new AmisysItem(LstAccount[i].Name__AM_AccName.ToString(), LstAccount[i].Id__AM_AccId, LstAccount[i].AccDetails.ContactPerson1__AD_CtPerson1, 0));
                     }
-                    cmbSales.Text = cmbSales.Items[0].ToString();
+                    cmbSales.Text = cmbSales.Items[Cntr].ToString();
                 }
             }
             catch (Exception Ex)

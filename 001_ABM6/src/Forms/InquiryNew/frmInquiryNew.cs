@@ -1001,8 +1001,9 @@ namespace ABM_6.Forms.InquiryNew
             try
             {
                 // The path must end in a backslash. Clear_Controls and pbOpen_Click both add one,
-                // and the name is joined on directly.
-                String path = txtBackupLoc.Text.ToString();
+                // and the name is joined on directly. A relative bugPath is taken from the current
+                // folder as a full path (Mono maps the backslashes of full paths only).
+                String path = System.IO.Path.GetFullPath(txtBackupLoc.Text.ToString());
                 if (!System.IO.Directory.Exists(path))
                 {
                     System.IO.Directory.CreateDirectory(path);

@@ -785,6 +785,7 @@ namespace ABM_6.Forms.Invoice
             this.alstAgent.TabIndex = 91;
             this.Load += this.frmNewInvoice_Load;
             this.alstcustomerNew.ShowList += this.alstcustomerNew_ShowList;
+            this.alstcustomerNew.ShowList += this.obbeNixGrid1_ShowList;
             this.alstcustomerNew.SelIndexChanged += this.alstcustomerNew_SelIndexChanged;
             this.alstDelivery.ShowList += this.alstDelivery_ShowList;
             this.alstAgent.ShowList += this.alstAgent_ShowList;
