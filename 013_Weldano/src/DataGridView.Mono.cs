@@ -46,6 +46,13 @@ namespace Weldano
                 postfix: new HarmonyMethod(typeof(MonoDataGridView), nameof(TickOfNumber)));
             harmony.Patch(AccessTools.Method(typeof(DataGridViewCheckBoxCell), "GetCurrentValue"),
                 postfix: new HarmonyMethod(typeof(MonoDataGridView), nameof(DrawnTickOfNumber)));
+            harmony.Patch(AccessTools.Method(typeof(DataGridView), "OnListChanged"),
+                prefix: new HarmonyMethod(typeof(MonoDataGridView), nameof(CurrentOffDeletedLastRow)));
+            harmony.Patch(AccessTools.PropertySetter(typeof(DataGridView), "CurrentCell"),
+                prefix: new HarmonyMethod(typeof(MonoDataGridView), nameof(CurrentCellSetByCode)),
+                finalizer: new HarmonyMethod(typeof(MonoDataGridView), nameof(CurrentCellSetByCodeEnds)));
+            harmony.Patch(AccessTools.Method(typeof(DataGridView), "OnUserAddedRow"),
+                prefix: new HarmonyMethod(typeof(MonoDataGridView), nameof(NoItemAddedByCode)));
             harmony.Patch(AccessTools.Method(typeof(DataGridView), "OnCellLeave"),
                 prefix: new HarmonyMethod(typeof(MonoDataGridView), nameof(LeaveOfGoneCellUnraised)));
         }
@@ -108,6 +115,38 @@ namespace Weldano
         {
             object tick = Tick(__instance, __instance.Value);
             if (tick != null) __result = tick is CheckState ? (CheckState)tick : ((bool)tick ? CheckState.Checked : CheckState.Unchecked);
+        }
+
+        // When the current row of a bound grid, the last before the row for new records, is deleted
+        // from its list, Mono moves the current cell into the row for new records: that adds an empty
+        // item to the list and leaves the cell on a row the grid then replaces, so the next DataSource
+        // given read a cell out of range and an empty row stayed. .NET goes to the row before, where
+        // the list's position goes; under Mono the current cell goes there first.
+        static void CurrentOffDeletedLastRow(DataGridView __instance, System.ComponentModel.ListChangedEventArgs args)
+        {
+            DataGridViewCell cur = __instance.CurrentCell;
+            if (args.ListChangedType != System.ComponentModel.ListChangedType.ItemDeleted || cur == null || cur.RowIndex != args.NewIndex || args.NewIndex + 1 != __instance.NewRowIndex) return;
+            __instance.CurrentCell = args.NewIndex > 0 ? __instance[cur.ColumnIndex, args.NewIndex - 1] : null;
+        }
+
+        // A screen that puts the current cell on a bound grid's row for new records (a list's totals
+        // row, as its restore after a delete does): .NET adds a pending item that it drops again when
+        // the row is left unchanged, so nothing shows; Mono adds the item for good, and the next one
+        // commits the last, so empty rows showed in the list. An item is added only as the user
+        // enters that row, not as the code sets the current cell there.
+        [ThreadStatic] static bool settingCurrentCell;
+
+        static void CurrentCellSetByCode() { settingCurrentCell = true; }
+
+        static Exception CurrentCellSetByCodeEnds(Exception __exception)
+        {
+            settingCurrentCell = false;
+            return __exception;
+        }
+
+        static bool NoItemAddedByCode(DataGridView __instance)
+        {
+            return !settingCurrentCell || __instance.DataSource == null;
         }
 
         static bool IsNewRow(DataGridViewCell cell, int rowIndex)

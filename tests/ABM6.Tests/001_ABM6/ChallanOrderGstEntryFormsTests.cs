@@ -61,6 +61,24 @@ namespace ABM6.Tests
             }
         }
 
+        /// <summary>Challan new's Order No button opens the customer's pending orders to pick one from.</summary>
+        [Fact]
+        public void Challan_new_order_button_opens_the_pending_orders()
+        {
+            var form = new frmNewChallanMat();
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                FormsDriver.Click(form, "frmNewChallanMat_Activated");
+                bool opened = false;
+                PickListDriver.WhenShown<frmpendingOrder>(f => opened = true);
+                FormsDriver.Get<Button>(form, "btnOrderNo").PerformClick();
+                Assert.True(opened, FormsDriver.Said());
+            }
+            finally { if (!form.IsDisposed) form.Close(); }
+        }
+
         /// <summary>
         /// Fills a GST entry screen (challan or purchase order) for the customer, adds 2 pcs at the
         /// given rate with CGST and SGST of 2.5% each and fills its record as btnSave_Click does

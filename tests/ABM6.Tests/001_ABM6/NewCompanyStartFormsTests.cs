@@ -1,7 +1,10 @@
 using System;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using ABM_6;
 using ABM_6.Forms.Account;
+using ABM_6.Forms.Process;
 using ClassLibrary1;
 using Xunit;
 
@@ -42,6 +45,23 @@ namespace ABM6.Tests
             return form;
         }
 
+        /// <summary>
+        /// GST Invoice > Invoice New of a new company offers its tax type (GST, id 10, which the GST
+        /// entries select) and that tax type's invoice type (Local, id 2), so its sales ledgers can be listed.
+        /// </summary>
+        [Fact]
+        public void Gst_invoice_offers_the_gst_tax_type_and_its_invoice_type()
+        {
+            var form = Shown(new ABM_6.Forms.GInvoice.frmGInvoiceNew());
+            try
+            {
+                FormsDriver.Click(form, "frmGInvoiceNew_Activated");
+                Assert.Equal("GST", FormsDriver.Get<ComboBox>(form, "cmbtaxtype").Text);
+                Assert.Equal("Local", FormsDriver.Get<ComboBox>(form, "cmbInvType").Text);
+            }
+            finally { form.Close(); }
+        }
+
         [Fact]
         public void Settings_name_groups_and_ledgers_of_the_groups_their_screens_list()
         {
@@ -73,6 +93,40 @@ namespace ABM6.Tests
             }
             finally { agent.Close(); }
             Assert.Equal(Setting("GrpAgent"), Convert.ToInt64(TestDb.Scalar("select AM_GrpNo from account_master where AM_AccName = 'Test NC Agent'")));
+        }
+
+        /// <summary>
+        /// Jobwork Process2 New lists its workers from the groups WrpGrp1Acc and GrpWorker: a worker
+        /// made by Account New under the worker group of the settings is listed, the heads are not.
+        /// </summary>
+        [Fact]
+        public void Worker_from_account_new_in_the_worker_group_is_listed_by_process2_new()
+        {
+            Program.oGlobal.GrpWorker = Setting("GrpWorker");
+            Program.oGlobal.WrpGrp1Acc = Setting("WrpGrp1Acc");
+            frmAccountNew form = Shown(new frmAccountNew());
+            try
+            {
+                FormsDriver.Get<TextBox>(form, "txtAccName").Text = "Test NC Worker";
+                FormsDriver.Pick(FormsDriver.Get<ComboBox>(form, "cmbUnderGrp"), Setting("GrpWorker"));
+                FormsDriver.Click(form, "btnSave_Click");
+                Assert.Contains("Record Saved Successfully", FormsDriver.Said());
+            }
+            finally { form.Close(); }
+
+            frmProcess2GSMNew entry = Shown(new frmProcess2GSMNew());
+            try
+            {
+                var worker = FormsDriver.Get<ObbeNix.ObbeNixGrid>(entry, "alstWorker");
+                typeof(ObbeNix.ObbeNixGrid).GetMethod("OnShowList", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(worker, null);
+                var list = new ObbeNix.MyGridList(worker.objCmp, worker.GrpNo, worker.strSectionName, worker.MainPartyFlag, worker.MainPartyId.ToString());
+                typeof(ObbeNix.MyGridList).GetMethod("ReadAccounts", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, null);
+                var names = ((System.Collections.Generic.List<ABM6_Account.Account>)typeof(ObbeNix.MyGridList).GetField("lstItems", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(list)).Select(a => a.Name__AM_AccName).ToList();
+                list.Dispose();
+                Assert.Contains("Test NC Worker", names);
+                Assert.DoesNotContain("Assets", names);
+            }
+            finally { entry.Close(); }
         }
 
         [Fact]

@@ -148,6 +148,28 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void Deleting_the_current_bill_of_two_leaves_the_other_and_its_totals_row()
+        {
+            Insert_Bill(Bill, "");
+            Insert_Bill(Bill + 1, "", new DateTime(2024, 6, 11));
+            var list = Open(new frmPurchaseCALRIVIOList(), "frmPurchaseCALRIVIOList_Activated");
+            var period = FormsDriver.Get<AmisysPeriodL.AmisysPeriodL>(list, "amPeriod");
+            period.FromDate = new DateTime(2024, 6, 9); period.ToDate = new DateTime(2024, 6, 12);
+            list.Fill_InviceGridView();
+            FormsDriver.Said();
+            var dg = FormsDriver.Get<DataGridView>(list, "dataGridView1");
+            // the second bill is the current row, as Delete takes it
+            dg.CurrentCell = dg["IM_Date", 1];
+            FormsDriver.Set(list, "intRow", 1);
+            FormsDriver.Set(list, "GvId", Bill + 1);
+            list.DELETE_Function();
+            Assert.Equal("Record Deleted Successfully.", FormsDriver.Said());
+            Assert.Equal(2, dg.Rows.Count);
+            Assert.Equal(Bill.ToString(), Convert.ToString(dg["IM_Id", 0].Value));
+            Assert.Equal(100m, Convert.ToDecimal(dg["IM_BillAmt", 1].Value));
+        }
+
+        [Fact]
         public void Gst_purchase_list_opens_with_its_bills_and_their_totals()
         {
             // a GST purchase account of the purchase group (the list's account combo)
