@@ -55,6 +55,32 @@ namespace Weldano
                 prefix: new HarmonyMethod(typeof(MonoDataGridView), nameof(NoItemAddedByCode)));
             harmony.Patch(AccessTools.Method(typeof(DataGridView), "OnCellLeave"),
                 prefix: new HarmonyMethod(typeof(MonoDataGridView), nameof(LeaveOfGoneCellUnraised)));
+            harmony.Patch(AccessTools.Method(typeof(DataGridView), "OnHandleCreated"),
+                prefix: new HarmonyMethod(typeof(MonoDataGridView), nameof(HandleMade)),
+                finalizer: new HarmonyMethod(typeof(MonoDataGridView), nameof(HandleMadeEnds)));
+            harmony.Patch(AccessTools.Method(typeof(DataGridView), "ReBind"),
+                prefix: new HarmonyMethod(typeof(MonoDataGridView), nameof(RowsKeptAsHandleIsMade)));
+        }
+
+        // .NET makes a grid's window without binding it again; Mono binds a bound grid again as its
+        // window is made, which drops what its rows held beyond their data. Mono raises an MDI
+        // screen's Activated before its controls' windows are made, and the lists that fill there
+        // lost what they wrote into their rows (an unbound column, the totals in the row for new
+        // records): Jobwork Process2 List's Edit read such a cell as null ("Object reference not
+        // set"). Under Mono a grid that holds its rows keeps them as its window is made.
+        [ThreadStatic] static bool makingHandle;
+
+        static void HandleMade() { makingHandle = true; }
+
+        static Exception HandleMadeEnds(Exception __exception)
+        {
+            makingHandle = false;
+            return __exception;
+        }
+
+        static bool RowsKeptAsHandleIsMade(DataGridView __instance)
+        {
+            return !makingHandle || __instance.DataSource == null || __instance.Rows.Count == 0;
         }
 
         // .NET moves the current cell off a bound row that its table loses (a list deleting a bill

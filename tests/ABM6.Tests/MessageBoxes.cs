@@ -21,6 +21,8 @@ namespace ABM6.Tests
 
         /// <summary>The texts of the message boxes closed, oldest first.</summary>
         public static readonly ConcurrentQueue<string> Texts = new ConcurrentQueue<string>();
+        /// <summary>The answer the boxes get (None: closed unanswered, which a Yes/No question takes as No).</summary>
+        public static DialogResult Answer;
 
         public static void CloseAll()
         {
@@ -42,7 +44,7 @@ namespace ABM6.Tests
                                     Texts.Enqueue(string.Join(" | ", f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
                                         .Where(x => x.FieldType == typeof(string)).Select(x => (string)x.GetValue(f)).Where(x => !string.IsNullOrEmpty(x))));
                                     Interlocked.Increment(ref Closed);
-                                    f.BeginInvoke((MethodInvoker)(() => { if (!f.IsDisposed) f.Close(); }));
+                                    f.BeginInvoke((MethodInvoker)(() => { if (!f.IsDisposed) { f.DialogResult = Answer; f.Close(); } }));
                                 }
                         }
                         catch (Exception) { }

@@ -553,6 +553,7 @@ namespace ABM6_Complaint.DataLayer
                     Comp.PhoneNo__CM_PhoneNo = dr["CM_PhoneNo"].ToString();
                     Comp.Remarks__CM_Remarks = dr["CM_Remarks"].ToString();
                     Comp.Status__CM_Status = dr["CM_Status"].ToString();
+                    Comp.Priority__CM_Priority = dr["CM_Priority"].ToString();
                     Comp.Custname = dr["CustName"].ToString();
                     Comp.CustCode = dr["CustCode"].ToString();
                     Comp.CategoryName = dr["CategoryName"].ToString();

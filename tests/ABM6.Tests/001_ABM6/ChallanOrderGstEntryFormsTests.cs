@@ -80,6 +80,67 @@ namespace ABM6.Tests
         }
 
         /// <summary>
+        /// A challan made from a sales order (Challan new, Order No) opens again from Challan
+        /// List's Edit with its line once, not once from the order and again from the challan.
+        /// </summary>
+        [Fact]
+        public void Challan_of_an_order_reopens_with_its_line_once()
+        {
+            TestDb.Exec("delete from items where IM_ItemId in (986424, 986425)");
+            TestDb.Exec("insert into items (IM_ItemId, IM_ItemName, IM_Flag, IM_GrpNo, IM_MacId, IM_RecId, IM_UserId, IM_ReOrderLevel, IM_PRate1, IM_DeleteFlag) values (986424, 'Challan S4 Group', 'G', 0, 0, 0, 0, 0, 0, 'F'), (986425, 'Challan S4 Item', 'I', 986424, 0, 0, 0, 0, 0, 'F')");
+            var order = new frmSalesOrderGSTNew();
+            long orderId, id;
+            try
+            {
+                Fill_Screen(order, "100");
+                var o = FormsDriver.Get<IxveRix.Defination.Order>(order, "ObjInvoice");
+                o.SaveFlag = "New";
+                o.WhereCondition = "";
+                orderId = new IxveRix.DataLayer.OrderDL(Program.MyCmp2, Program.oGlobal).Save(o);
+            }
+            finally { if (!order.IsDisposed) order.Close(); }
+            var ch = new frmNewChallanMat();
+            try
+            {
+                ch.Show();
+                Application.DoEvents();
+                FormsDriver.Click(ch, "frmNewChallanMat_Activated");
+                var cust = FormsDriver.Get<ObbeNix.ObbeNixGrid>(ch, "alstCustomer");
+                cust.SelId = (int)Customer;
+                cust.SelText = "Challan S4 Customer";
+                FormsDriver.Get<TextBox>(ch, "txtInvNo").Text = "6423";
+                // as the Order No button's pick hands the order on
+                ch.SelectedOrderId = orderId;
+                FormsDriver.Get<TextBox>(ch, "txtOrderNo").Text = OrderNo;
+                FormsDriver.Call(ch, "Set_DataObject");
+                var c = FormsDriver.Get<ABM6_Challan.Defination.Challan>(ch, "ObjChallan");
+                c.SaveFlag = "New";
+                c.WhereCondition = "";
+                id = new ABM6_Challan.DataLayer.ChallanDL(Program.MyCmp2, Program.oGlobal).SaveAgainOrder(c, 0, "F");
+            }
+            finally { if (!ch.IsDisposed) ch.Close(); }
+            Assert.True(id > 0, FormsDriver.Said());
+            var edit = new frmNewChallanMat { SaveFlag = "Edit", InvoiceId = id, ItemId = id };
+            try
+            {
+                edit.Show();
+                Application.DoEvents();
+                FormsDriver.Click(edit, "frmNewChallanMat_Activated");
+                edit.Fill_ControlsWithData(id);
+                var grid = FormsDriver.Get<DataGridView>(edit, "dataGridView1");
+                int lines = 0;
+                for (int i = 0; i < grid.Rows.Count; i++)
+                    if (Convert.ToString(grid[10, i].Value) == "I") lines++;
+                Assert.Equal(1, lines);
+            }
+            finally
+            {
+                if (!edit.IsDisposed) edit.Close();
+                TestDb.Exec("delete from items where IM_ItemId in (986424, 986425)");
+            }
+        }
+
+        /// <summary>
         /// Fills a GST entry screen (challan or purchase order) for the customer, adds 2 pcs at the
         /// given rate with CGST and SGST of 2.5% each and fills its record as btnSave_Click does
         /// once the licence check has passed.

@@ -83,6 +83,7 @@ namespace ABM6.Tests
                 Assert.Equal("Test Cmp Shah", Convert.ToString(row.Cells["colCustomer"].Value));
                 Assert.Equal("Test Cmp Engineer", Convert.ToString(row.Cells["colEngineer"].Value));
                 Assert.Equal("Printer not printing", Convert.ToString(row.Cells["colReport"].Value));
+                Assert.Equal("Low", Convert.ToString(row.Cells["colPriority"].Value));
                 dg.CurrentCell = row.Cells["colCompNo"];
                 FormsDriver.Click(list, "btnEdit_Click");
             }
@@ -94,6 +95,7 @@ namespace ABM6.Tests
                 Application.DoEvents();
                 Assert.Equal("Test Cmp Shah", FormsDriver.Get<ObbeNix.ObbeNixGrid>(edit, "alstCustomer").SelText);
                 Assert.Equal("Test Cmp Engineer", FormsDriver.Get<ComboBox>(edit, "cmbEngineer").Text);
+                Assert.Equal("Printer not printing", FormsDriver.Get<TextBox>(edit, "txtReport").Text);
                 FormsDriver.Get<TextBox>(edit, "txtReport").Text = "Printer fixed";
                 Assert.True(edit.Set_DataObject() > 0, FormsDriver.Said());
             }

@@ -166,5 +166,37 @@ namespace ABM6.Tests
             }
         }
 
+        /// <summary>
+        /// The GST purchase entries that GST Invoice > Purchase > Purchase List's Edit and View and
+        /// List Purchase Challan's GST Purchase open show a caption beside each of their fields.
+        /// </summary>
+        [Fact]
+        public void Gst_purchase_entries_of_the_lists_show_a_caption_beside_each_field()
+        {
+            foreach (Form form in new Form[] { new ABM_6.Forms.GPurchase.frmGPurchasediscountBELLEVIONew(), new ABM_6.Forms.GPurchase.frmGPurchaseDressNew() })
+            {
+                var labels = form.Controls.OfType<Label>().Where(l => l.Text.Trim() != "").ToList();
+                var bare = form.Controls.Cast<Control>().Where(c => (c is TextBox || c is ComboBox || c is DateTimePicker || c is UserControl)
+                    && !labels.Any(l => l.Right <= c.Left && c.Left - l.Right < 20 && Math.Abs(l.Top - c.Top) < 10)).Select(c => c.Name);
+                Assert.Equal(form.Name + ":", form.Name + ":" + string.Join(",", bare));
+                form.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Purchase Return Edit's entry (frmPurchaseReturnBELSAREXNew) lays its fields and captions
+        /// clear of its line and bill grids: its supplier picker lay under the line grid.
+        /// </summary>
+        [Fact]
+        public void Purchase_return_edit_fields_lie_clear_of_its_grids()
+        {
+            using (var form = new ABM_6.Forms.InvoiceP.frmPurchaseReturnBELSAREXNew())
+            {
+                var grids = form.Controls.OfType<DataGridView>().ToList();
+                var under = form.Controls.Cast<Control>().Where(c => (c is TextBox || c is ComboBox || c is Label || c is UserControl) && grids.Any(g => g.Bounds.IntersectsWith(c.Bounds)));
+                Assert.Equal("", string.Join(",", under.Select(c => c.Name)));
+            }
+        }
+
     }
 }

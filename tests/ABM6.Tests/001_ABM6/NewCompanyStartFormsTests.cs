@@ -62,6 +62,26 @@ namespace ABM6.Tests
             finally { form.Close(); }
         }
 
+        /// <summary>
+        /// GST Invoice > Purchase > Purchase New of a new company opens on the GST purchase ledger
+        /// of the settings (no ledger picked: its bill number read from none ended in an error box).
+        /// </summary>
+        [Fact]
+        public void Gst_purchase_new_opens_on_the_gst_purchase_ledger_of_the_settings()
+        {
+            long grp = Program.oGlobal.GrpPurchase, acc = Program.oGlobal.GSTPurchaseAcc;
+            Program.oGlobal.GrpPurchase = Setting("GrpPurchase");
+            Program.oGlobal.GSTPurchaseAcc = Setting("GSTPurchaseAcc");
+            var form = Shown(new ABM_6.Forms.GPurchase.frmGPurchaseZENVATECNew());
+            try
+            {
+                FormsDriver.Click(form, "frmGPurchaseZENVATECNew_Activated");
+                Assert.Equal("", FormsDriver.Said());
+                Assert.Equal("GST Purchase A/C", FormsDriver.Get<ComboBox>(form, "cmbSales").Text);
+            }
+            finally { form.Close(); Program.oGlobal.GrpPurchase = grp; Program.oGlobal.GSTPurchaseAcc = acc; }
+        }
+
         [Fact]
         public void Settings_name_groups_and_ledgers_of_the_groups_their_screens_list()
         {
@@ -73,8 +93,22 @@ namespace ABM6.Tests
             Assert.Equal(Setting("GrpSales"), Convert.ToInt64(GroupOf(Setting("SalesAcc"))));
             Assert.Equal(Setting("GrpPurchase"), Convert.ToInt64(GroupOf(Setting("PurchaseReturnedAcc"))));
             Assert.Equal(Setting("GrpPurchase"), Convert.ToInt64(GroupOf(Setting("jobworkpurchaseAcc"))));
+            // the jobwork return saves on JobworkReturnedAcc only
+            Assert.Equal(Setting("GrpPurchase"), Convert.ToInt64(GroupOf(Setting("JobworkReturnedAcc"))));
+            // GST Invoice > Jobwork List lists the bills of GSTJobPurchaseAcc only
+            Assert.Equal(Setting("GrpPurchase"), Convert.ToInt64(GroupOf(Setting("GSTJobPurchaseAcc"))));
             Assert.Equal(Setting("GrpCash"), Convert.ToInt64(GroupOf(Setting("cashAcc"))));
             Assert.Equal("Stock-in-Hand", TestDb.Scalar("select G.AM_AccName from account_master A, account_master G where G.AM_AccId = A.AM_GrpNo and A.AM_AccId = @p0", Setting("StockInHand")));
+        }
+
+        /// <summary>
+        /// Purchase Return New takes its prefix from its account's first contact, and Purchase
+        /// Return Edit lists the returns of prefix PR.
+        /// </summary>
+        [Fact]
+        public void Purchase_return_account_gives_the_prefix_purchase_return_edit_lists()
+        {
+            Assert.Equal("PR", Convert.ToString(TestDb.Scalar("select AD_CtPerson1 from account_detail where AD_AccId = @p0", Setting("PurchaseReturnedAcc"))));
         }
 
         [Fact]
@@ -127,6 +161,57 @@ namespace ABM6.Tests
                 Assert.DoesNotContain("Assets", names);
             }
             finally { entry.Close(); }
+        }
+
+        /// <summary>
+        /// Jobwork Process2 New offers as its Job A/c the accounts of the process group ([Global]
+        /// GrpPacking): one made by Account New under that group, and no other ledger (Cash).
+        /// </summary>
+        [Fact]
+        public void Job_account_from_account_new_in_the_process_group_is_offered_by_process2_new()
+        {
+            Program.oGlobal.GrpProcess = Setting("GrpPacking");
+            frmAccountNew form = Shown(new frmAccountNew());
+            try
+            {
+                FormsDriver.Get<TextBox>(form, "txtAccName").Text = "Test NC Process";
+                FormsDriver.Pick(FormsDriver.Get<ComboBox>(form, "cmbUnderGrp"), Setting("GrpPacking"));
+                FormsDriver.Click(form, "btnSave_Click");
+                Assert.Contains("Record Saved Successfully", FormsDriver.Said());
+            }
+            finally { form.Close(); }
+
+            frmProcess2GSMNew entry = Shown(new frmProcess2GSMNew());
+            try
+            {
+                FormsDriver.Click(entry, "frmProcess2GSMNew_Activated");
+                var jobAccounts = FormsDriver.Get<ComboBox>(entry, "cmbsales").Items.Cast<object>().Select(i => i.ToString());
+                Assert.Equal(new[] { "Test NC Process" }, jobAccounts);
+            }
+            finally { entry.Close(); }
+        }
+
+        /// <summary>
+        /// Verification Process > Show > Receive numbers a new company's packing receipt under the
+        /// prefix of the ledger [Global] Process3InAcc names (JI-P, which PACKING IN LIST lists).
+        /// </summary>
+        [Fact]
+        public void Packing_receive_is_numbered_under_the_packing_in_prefix_of_the_settings()
+        {
+            long saved = Program.oGlobal.Process3InAcc;
+            Program.oGlobal.Process3InAcc = Setting("Process3InAcc");
+            var entry = Shown(new frmjobworkInPackingNewImages());
+            try
+            {
+                FormsDriver.Click(entry, "frmjobworkInPackingNewImages_Activated");
+                Assert.Equal("JI-P", FormsDriver.Get<TextBox>(entry, "txtPrefix").Text);
+                Assert.NotEqual("", FormsDriver.Get<TextBox>(entry, "txtInvNo").Text);
+            }
+            finally
+            {
+                entry.Close();
+                Program.oGlobal.Process3InAcc = saved;
+            }
         }
 
         [Fact]

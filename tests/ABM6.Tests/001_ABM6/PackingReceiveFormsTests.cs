@@ -12,7 +12,7 @@ namespace ABM6.Tests
     /// <summary>
     /// The packing receive (Jobwork > Verification Process > Show > Receive, frmjobworkInPackingNewImages)
     /// on a packing challan of PACKING OUT NEW (frmjobworkPackingOutNew) and the packing in list that
-    /// shows what it received: worker 893001, packing in account 893002 (prefix JI-P), items 893011 and 893012.
+    /// shows what it received and deletes it: worker 893001, packing in account 893002 (prefix JI-P), items 893011 and 893012.
     /// </summary>
     public class PackingReceiveFormsTests : IDisposable
     {
@@ -65,7 +65,7 @@ namespace ABM6.Tests
         }
 
         [Fact]
-        public void Packing_challan_is_received_with_its_lines_clears_and_shows_in_the_packing_in_list()
+        public void Packing_challan_is_received_with_its_lines_clears_shows_in_the_packing_in_list_and_its_delete_opens_it_again()
         {
             // The challan: 12 sarees and 8 dupattas, saved as its Save does behind the licence check.
             var outForm = new frmjobworkPackingOutNew();
@@ -131,8 +131,33 @@ namespace ABM6.Tests
                 var row = FormsDriver.Get<DataGridView>(inList, "dataGridView1").Rows.Cast<DataGridViewRow>()
                     .Single(r => Convert.ToString(r.Cells["CustName"].Value) == "Test PR Packer");
                 Assert.Equal(20d, Convert.ToDouble(row.Cells["TotalQty"].Value));
+                // Its Delete, answered Yes, opens the challan's lines again.
+                FormsDriver.Get<DataGridView>(inList, "dataGridView1").CurrentCell = row.Cells["CustName"];
+                MessageBoxes.Answer = DialogResult.Yes;
+                try { FormsDriver.Click(inList, "btnDelete_Click"); }
+                finally { MessageBoxes.Answer = DialogResult.None; }
             }
             finally { inList.Close(); }
+            Assert.Equal("F|F", TestDb.Scalar("select group_concat(IT_Cleared order by IT_SrNo separator '|') from jobwork_transaction where IT_Id = @p0", outId));
+        }
+
+        /// <summary>The receipt's four piece boxes carry the captions of their twin, the packing in entry.</summary>
+        [Fact]
+        public void Packing_receive_piece_boxes_are_captioned()
+        {
+            var entry = new frmjobworkInPackingNewImages();
+            try
+            {
+                entry.Show();
+                Application.DoEvents();
+                var captions = new[] { "txtOutPcs", "txtRcvdPcs", "txtPendingPcs", "txtCurrent" }.Select(n =>
+                {
+                    TextBox box = FormsDriver.Get<TextBox>(entry, n);
+                    return box.Parent.Controls.OfType<Label>().Where(l => l.Visible && l.Right <= box.Left && l.Top < box.Bottom && l.Bottom > box.Top).Select(l => l.Text).SingleOrDefault();
+                });
+                Assert.Equal("TotalPcs|Rcvd|Pending|Total", string.Join("|", captions));
+            }
+            finally { entry.Close(); }
         }
     }
 }

@@ -61,8 +61,8 @@ namespace ABM6.Tests
             FormsDriver.Click(form, "btnAdd_Click");
         }
 
-        [Fact]
-        public void Manufacturing_list_shows_the_saved_out_entry_pending_opens_it_for_edit_and_deletes_it()
+        /// <summary>An out entry saved on frmProcess2ManufacturingNew as its save does behind the licence check.</summary>
+        static long Save_Out()
         {
             var outForm = new frmProcess2ManufacturingNew();
             long outId;
@@ -84,7 +84,13 @@ namespace ABM6.Tests
             {
                 outForm.Close();
             }
+            return outId;
+        }
 
+        [Fact]
+        public void Manufacturing_list_shows_the_saved_out_entry_pending_opens_it_for_edit_and_deletes_it()
+        {
+            long outId = Save_Out();
             var list = new frmProcess2ManufacturingList();
             try
             {
@@ -118,6 +124,36 @@ namespace ABM6.Tests
             finally
             {
                 list.Close();
+            }
+        }
+
+        /// <summary>
+        /// Opened in the main window, the list fills as it is activated, before its grid's window is
+        /// made; its Edit then opens the entry chosen (the rows keep what the list wrote into them).
+        /// </summary>
+        [Fact]
+        public void List_opened_in_the_main_window_opens_its_entry_for_edit()
+        {
+            long outId = Save_Out();
+            var mdi = new Form { IsMdiContainer = true };
+            var list = new frmProcess2ManufacturingList { MdiParent = mdi };
+            try
+            {
+                mdi.Show();
+                list.Show();
+                Application.DoEvents();
+                DataGridView grid = FormsDriver.Get<DataGridView>(list, "dataGridView1");
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["IM_Id"].Value) == outId.ToString()).Cells["IM_Date"];
+                FormsDriver.Said();
+                FormsDriver.Click(list, "btnEdit_Click");
+                string said = FormsDriver.Said();
+                Assert.True(said == "", said);
+                Assert.Equal("S9L", FormsDriver.Get<TextBox>(Application.OpenForms.OfType<frmProcess2ManufacturingNew>().Single(), "txtLotNo").Text);
+            }
+            finally
+            {
+                list.Close();
+                mdi.Close();
             }
         }
 

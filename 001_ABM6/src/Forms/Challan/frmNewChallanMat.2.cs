@@ -765,8 +765,9 @@ namespace ABM_6.Forms.Challan
 
                 // The saved bill amount is written after FillSetChargesAndTotal, so txtTotal shows
                 // the stored amount rather than the recalculated one. The lines go in first, as
-                // the charges are found by their place below them.
-                Fillgv(Id, ObjChallan);
+                // the charges are found by their place below them. A challan of an order has
+                // them already: its order number's TextChanged read them with the order's counts.
+                if (txtOrderNo.Text == "") Fillgv(Id, ObjChallan);
                 FillSetChargesAndTotal();
                 txtTotal.Text = ObjChallan.BillAmt__IM_BillAmt.ToString();
                 blnGridChanged = true;

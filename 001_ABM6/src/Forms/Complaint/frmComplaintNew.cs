@@ -104,7 +104,7 @@ namespace ABM_6.Forms.Complaint
             alstCustomer.SelText = ObjComp.Custname;
             cmbCategory.SelectedValue = ObjComp.CategoryId__CM_CategoryId;
             cmbCompType.SelectedValue = ObjComp.CompTypeId__CM_CompTypeId;
-            txtReport.Text = ObjComp.CompReport__CM_CompReport;
+            txtReport.Text = ObjComp.Report;
             txtReportBy.Text = ObjComp.ReportBy__CM_ReportBy;
             txtMobNo.Text = ObjComp.MobNo__CM_MobNo;
             txtRemarks.Text = ObjComp.Remarks__CM_Remarks;

@@ -661,7 +661,7 @@ namespace ABM_6.Forms.Invoice
             this.gbWork.Controls.Add(this.cmbItemGrp);
             this.gbWork.Controls.Add(this.label1);
             this.Controls.Add(this.pnlHeader);
-            this.gbWork.Controls.Add(this.lblHeader);
+            this.pnlHeader.Controls.Add(this.lblHeader);
             this.gbWork.Controls.Add(this.dataGridView1);
             // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
             this.gbMain.Visible = false;

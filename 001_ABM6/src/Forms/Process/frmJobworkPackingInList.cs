@@ -10,7 +10,7 @@ namespace ABM_6.Forms.Process
 {
     /// <summary>
     /// Lists the packing jobwork in entries (prefix JI-P) of the period through
-    /// JobworkDL.ReadAll_Jobwork_Packing_In; Delete removes an entry through JobworkDL.DeleteJobworkIN_Packing.
+    /// JobworkDL.ReadAll_Jobwork_Packing_In; Delete removes an entry through JobworkDL.DeleteJobworkInForPacking, which opens its challan again.
     /// </summary>
     public partial class frmJobworkPackingInList : Form
     {
@@ -105,7 +105,7 @@ namespace ABM_6.Forms.Process
                 GvId = Convert.ToInt64(dataGridView1.CurrentRow.Cells["Id__IM_Id"].Value.ToString());
                 if (MessageBox.Show("Are you sure to delete this record?", "Delete", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                     return;
-                ObjJobworkDL.DeleteJobworkIN_Packing(GvId, dataGridView1.CurrentRow.Cells["Prefix__IM_Prefix"].Value.ToString());
+                ObjJobworkDL.DeleteJobworkInForPacking(GvId, dataGridView1.CurrentRow.Cells["Prefix__IM_Prefix"].Value.ToString());
                 LogMessage = "Record Deleted Successfully.";
                 MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 Program.oGlobal.objLog.WriteLog(LogMessage);

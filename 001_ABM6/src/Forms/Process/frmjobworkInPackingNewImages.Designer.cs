@@ -32,6 +32,10 @@ namespace ABM_6.Forms.Process
             this.txtsuffixJo = new System.Windows.Forms.TextBox();
             this.txtprefixji = new System.Windows.Forms.TextBox();
             this.label6 = new System.Windows.Forms.Label();
+            this.label3 = new System.Windows.Forms.Label();
+            this.label5 = new System.Windows.Forms.Label();
+            this.label7 = new System.Windows.Forms.Label();
+            this.label8 = new System.Windows.Forms.Label();
             this.dtpDate = new System.Windows.Forms.DateTimePicker();
             this.txtInvNo = new System.Windows.Forms.TextBox();
             this.txtInvoiceNo = new System.Windows.Forms.TextBox();
@@ -56,6 +60,10 @@ namespace ABM_6.Forms.Process
             this.gbContainer1.Controls.Add(this.txtPendingPcs);
             this.gbContainer1.Controls.Add(this.txtRcvdPcs);
             this.gbContainer1.Controls.Add(this.txtOutPcs);
+            this.gbContainer1.Controls.Add(this.label3);
+            this.gbContainer1.Controls.Add(this.label5);
+            this.gbContainer1.Controls.Add(this.label7);
+            this.gbContainer1.Controls.Add(this.label8);
             this.gbContainer1.Controls.Add(this.pictureBox1);
             this.gbContainer1.Controls.Add(this.alstWorker);
             this.gbContainer1.Controls.Add(this.btnCancel);
@@ -113,6 +121,34 @@ namespace ABM_6.Forms.Process
             this.txtOutPcs.Name = "txtOutPcs";
             this.txtOutPcs.Size = new System.Drawing.Size(129, 23);
             this.txtOutPcs.TabIndex = 119;
+            // 
+            // label3
+            // 
+            this.label3.AutoSize = true;
+            this.label3.Location = new System.Drawing.Point(196, 136);
+            this.label3.Name = "label3";
+            this.label3.Text = "TotalPcs";
+            // 
+            // label5
+            // 
+            this.label5.AutoSize = true;
+            this.label5.Location = new System.Drawing.Point(196, 165);
+            this.label5.Name = "label5";
+            this.label5.Text = "Rcvd";
+            // 
+            // label7
+            // 
+            this.label7.AutoSize = true;
+            this.label7.Location = new System.Drawing.Point(196, 194);
+            this.label7.Name = "label7";
+            this.label7.Text = "Pending";
+            // 
+            // label8
+            // 
+            this.label8.AutoSize = true;
+            this.label8.Location = new System.Drawing.Point(196, 223);
+            this.label8.Name = "label8";
+            this.label8.Text = "Total";
             // 
             // pictureBox1
             // 
@@ -392,6 +428,10 @@ namespace ABM_6.Forms.Process
         private System.Windows.Forms.TextBox txtsuffixJo;
         private System.Windows.Forms.TextBox txtprefixji;
         private System.Windows.Forms.Label label6;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.Label label7;
+        private System.Windows.Forms.Label label8;
         private System.Windows.Forms.TextBox txtInvSuffix;
         private ObbeNix.ObbeNixGrid alstWorker;
         private System.Windows.Forms.PictureBox pictureBox1;
