@@ -159,7 +159,8 @@ namespace Weldano
         // row, as its restore after a delete does): .NET adds a pending item that it drops again when
         // the row is left unchanged, so nothing shows; Mono adds the item for good, and the next one
         // commits the last, so empty rows showed in the list. An item is added only as the user
-        // enters that row, not as the code sets the current cell there.
+        // enters that row, not as the code sets the current cell there, nor in a read-only grid,
+        // whose row the user cannot change (a click in an empty list's tick column added rows).
         [ThreadStatic] static bool settingCurrentCell;
 
         static void CurrentCellSetByCode() { settingCurrentCell = true; }
@@ -172,7 +173,7 @@ namespace Weldano
 
         static bool NoItemAddedByCode(DataGridView __instance)
         {
-            return !settingCurrentCell || __instance.DataSource == null;
+            return (!settingCurrentCell && !__instance.ReadOnly) || __instance.DataSource == null;
         }
 
         static bool IsNewRow(DataGridViewCell cell, int rowIndex)

@@ -86,19 +86,7 @@ namespace ABM6.Tests
         [Fact]
         public void Challan_of_an_order_reopens_with_its_line_once()
         {
-            TestDb.Exec("delete from items where IM_ItemId in (986424, 986425)");
-            TestDb.Exec("insert into items (IM_ItemId, IM_ItemName, IM_Flag, IM_GrpNo, IM_MacId, IM_RecId, IM_UserId, IM_ReOrderLevel, IM_PRate1, IM_DeleteFlag) values (986424, 'Challan S4 Group', 'G', 0, 0, 0, 0, 0, 0, 'F'), (986425, 'Challan S4 Item', 'I', 986424, 0, 0, 0, 0, 0, 'F')");
-            var order = new frmSalesOrderGSTNew();
-            long orderId, id;
-            try
-            {
-                Fill_Screen(order, "100");
-                var o = FormsDriver.Get<IxveRix.Defination.Order>(order, "ObjInvoice");
-                o.SaveFlag = "New";
-                o.WhereCondition = "";
-                orderId = new IxveRix.DataLayer.OrderDL(Program.MyCmp2, Program.oGlobal).Save(o);
-            }
-            finally { if (!order.IsDisposed) order.Close(); }
+            long orderId = Save_Order(), id;
             var ch = new frmNewChallanMat();
             try
             {
@@ -138,6 +126,45 @@ namespace ABM6.Tests
                 if (!edit.IsDisposed) edit.Close();
                 TestDb.Exec("delete from items where IM_ItemId in (986424, 986425)");
             }
+        }
+
+        /// <summary>Challan new shows the pieces and net amount of the order picked through Order No.</summary>
+        [Fact]
+        public void Challan_new_totals_the_lines_of_a_picked_order()
+        {
+            long orderId = Save_Order();
+            var ch = new frmNewChallanMat();
+            try
+            {
+                ch.Show();
+                Application.DoEvents();
+                FormsDriver.Click(ch, "frmNewChallanMat_Activated");
+                ch.SelectedOrderId = orderId;
+                FormsDriver.Get<TextBox>(ch, "txtOrderNo").Text = OrderNo;
+                Assert.Equal("2|200", FormsDriver.Get<TextBox>(ch, "txtP").Text + "|" + FormsDriver.Get<TextBox>(ch, "txtTotal").Text);
+            }
+            finally
+            {
+                if (!ch.IsDisposed) ch.Close();
+                TestDb.Exec("delete from items where IM_ItemId in (986424, 986425)");
+            }
+        }
+
+        /// <summary>Saves a sales order of 2 pcs of the item at 100 through frmSalesOrderGSTNew.</summary>
+        static long Save_Order()
+        {
+            TestDb.Exec("delete from items where IM_ItemId in (986424, 986425)");
+            TestDb.Exec("insert into items (IM_ItemId, IM_ItemName, IM_Flag, IM_GrpNo, IM_MacId, IM_RecId, IM_UserId, IM_ReOrderLevel, IM_PRate1, IM_DeleteFlag) values (986424, 'Challan S4 Group', 'G', 0, 0, 0, 0, 0, 0, 'F'), (986425, 'Challan S4 Item', 'I', 986424, 0, 0, 0, 0, 0, 'F')");
+            var order = new frmSalesOrderGSTNew();
+            try
+            {
+                Fill_Screen(order, "100");
+                var o = FormsDriver.Get<IxveRix.Defination.Order>(order, "ObjInvoice");
+                o.SaveFlag = "New";
+                o.WhereCondition = "";
+                return new IxveRix.DataLayer.OrderDL(Program.MyCmp2, Program.oGlobal).Save(o);
+            }
+            finally { if (!order.IsDisposed) order.Close(); }
         }
 
         /// <summary>

@@ -167,13 +167,21 @@ namespace ABM6.Tests
         }
 
         /// <summary>
-        /// The GST purchase entries that GST Invoice > Purchase > Purchase List's Edit and View and
-        /// List Purchase Challan's GST Purchase open show a caption beside each of their fields.
+        /// The GST purchase entries that GST Invoice > Purchase > Purchase List's Edit and View,
+        /// List Purchase Challan's GST Purchase and Jobwork List's Edit open show a caption beside
+        /// each of their fields; Jobwork Return New one above each box of its item row, inside its frame.
         /// </summary>
         [Fact]
         public void Gst_purchase_entries_of_the_lists_show_a_caption_beside_each_field()
         {
-            foreach (Form form in new Form[] { new ABM_6.Forms.GPurchase.frmGPurchasediscountBELLEVIONew(), new ABM_6.Forms.GPurchase.frmGPurchaseDressNew() })
+            using (var ret = new ABM_6.Forms.InvoiceP.frmJobworkPurchaseReturnNew())
+            {
+                Control box = ret.Controls["gbWork"];
+                var row = new[] { "cmbGroup", "alstItem", "cmbPCSMtrs", "txtPcs", "txtMeterQty", "txtRate", "txtItemRemarks" }.Select(n => box.Controls[n]);
+                var bare = row.Where(c => !box.Controls.OfType<Label>().Any(l => l.Text.Trim() != "" && l.Top >= box.DisplayRectangle.Top && l.Bottom <= c.Top && c.Top - l.Bottom < 10 && Math.Abs(l.Left - c.Left) < 10));
+                Assert.Equal("", string.Join(",", bare.Select(c => c.Name)));
+            }
+            foreach (Form form in new Form[] { new ABM_6.Forms.GPurchase.frmGPurchasediscountBELLEVIONew(), new ABM_6.Forms.GPurchase.frmGPurchaseDressNew(), new ABM_6.Forms.GPurchase.frmGJobworkPurchaseProcessNew() })
             {
                 var labels = form.Controls.OfType<Label>().Where(l => l.Text.Trim() != "").ToList();
                 var bare = form.Controls.Cast<Control>().Where(c => (c is TextBox || c is ComboBox || c is DateTimePicker || c is UserControl)

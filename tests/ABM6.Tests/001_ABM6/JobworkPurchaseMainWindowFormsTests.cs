@@ -125,6 +125,25 @@ namespace ABM6.Tests
             }
         }
 
+        /// <summary>New opens the entry under the list's process, by which the bill is numbered
+        /// and listed (it was saved with no suffix: not listed, and the next one refused).</summary>
+        [Fact]
+        public void Jobwork_purchase_list_new_opens_the_entry_under_its_process()
+        {
+            var main = new Form { IsMdiContainer = true };
+            main.Show();
+            var form = new ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATList { Suffix = "P2", MdiParent = main };
+            try
+            {
+                Grid(form);
+                FormsDriver.Click(form, "btnNew_Click");
+                var opened = (Form)main.MdiChildren[main.MdiChildren.Length - 1];
+                FormsDriver.Click(opened, "frmJobworkPurchaseMATNew_Activated");
+                Assert.Equal("P2", FormsDriver.Get<TextBox>(opened, "txtSuffix").Text);
+            }
+            finally { main.Close(); }
+        }
+
         [Fact]
         public void Jobwork_purchase_list_with_process_flag_shows_every_process()
         {

@@ -192,6 +192,24 @@ namespace ABM6.Tests
         }
 
         /// <summary>
+        /// Jobwork Invoice List > New offers as its TDS A/c the ledgers of the TDS group ([Global]
+        /// GrpTdsGroup), on which its save posts the TDS: the TDS A/C, and no other ledger (Cash).
+        /// </summary>
+        [Fact]
+        public void Jobwork_invoice_offers_the_tds_ledger_of_the_tds_group_of_the_settings()
+        {
+            long grp = Program.oGlobal.GrpTdsGroup;
+            Program.oGlobal.GrpTdsGroup = Setting("GrpTdsGroup");
+            var entry = new ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATNew();
+            try
+            {
+                entry.fill_comboTDS();
+                Assert.Equal(new[] { "TDS A/C" }, FormsDriver.Get<ComboBox>(entry, "cmbTDS").Items.Cast<object>().Select(i => i.ToString()));
+            }
+            finally { entry.Dispose(); Program.oGlobal.GrpTdsGroup = grp; }
+        }
+
+        /// <summary>
         /// Verification Process > Show > Receive numbers a new company's packing receipt under the
         /// prefix of the ledger [Global] Process3InAcc names (JI-P, which PACKING IN LIST lists).
         /// </summary>

@@ -298,13 +298,10 @@ namespace ABM_6.Forms.Challan
                         r = r + 1;
                     }
                 }
+                AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
                 int RwCount = dataGridView1.Rows.Count;
-                // The totals are read from the last row before InvoiceGridCalculate runs, so they
-                // reflect the grid as it stood before this recalculation.
                 txtP.Text = dataGridView1[28, RwCount - 1].Value.ToString();
                 txtTotal.Text = dataGridView1[35, RwCount - 1].Value.ToString();
-
-                AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
                 blnGridChanged = true;
             }
             catch (Exception ex)

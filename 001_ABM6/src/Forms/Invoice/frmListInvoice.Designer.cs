@@ -653,18 +653,17 @@ namespace ABM_6.Forms.Invoice
             // frmListInvoice
             // 
             this.ClientSize = new System.Drawing.Size(1000, 680);
-            this.Controls.Add(this.gbWork);
+            this.gbMain.Controls.Add(this.gbWork);
             this.gbWork.Controls.Add(this.label6);
             this.gbWork.Controls.Add(this.cmbFilter);
-            this.Controls.Add(this.pnlFooter);
+            this.gbMain.Controls.Add(this.pnlFooter);
             this.gbWork.Controls.Add(this.btnFilter);
             this.gbWork.Controls.Add(this.cmbItemGrp);
             this.gbWork.Controls.Add(this.label1);
-            this.Controls.Add(this.pnlHeader);
+            this.gbMain.Controls.Add(this.pnlHeader);
             this.pnlHeader.Controls.Add(this.lblHeader);
             this.gbWork.Controls.Add(this.dataGridView1);
-            // Holds no control here: the theme stretches it over the whole form, in front of the boxes.
-            this.gbMain.Visible = false;
+            // Holds the header band, the work box and the footer, as the theme lays them out in it.
             this.Controls.Add(this.gbMain);
             this.gbWork.Controls.Add(this.label3);
             this.gbWork.Controls.Add(this.txtInvoiceNo);

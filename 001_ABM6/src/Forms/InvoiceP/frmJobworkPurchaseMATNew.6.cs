@@ -179,10 +179,12 @@ namespace ABM_6.Forms.InvoiceP
                 // controls cleared again on each activation, not only on first show.
                 AddColumns();
                 Clear_Controls();
-                // A new entry starts at the customer field; any other mode starts at the LR
+                // A new entry starts at the customer field, under the process (Suffix) of its
+                // list, by which it is numbered and listed; any other mode starts at the LR
                 // number.
                 if (SaveFlag == "New")
                 {
+                    txtSuffix.Text = Suffix;
                     alstCustomer.Focus();
                 }
                 else

@@ -39,6 +39,9 @@ namespace ABM_6.Forms.InvoiceP
         private System.Windows.Forms.ComboBox cmbGroup;
         private ObbeNix.WeldanoItemListGrid alstItem;
         private System.Windows.Forms.ComboBox cmbPCSMtrs;
+        private System.Windows.Forms.Label label14;
+        private System.Windows.Forms.Label label18;
+        private System.Windows.Forms.Label label20;
         private System.Windows.Forms.Label label12;
         private System.Windows.Forms.TextBox txtPcs;
         private System.Windows.Forms.Label label13;
@@ -63,8 +66,8 @@ namespace ABM_6.Forms.InvoiceP
 
         /// <summary>
         /// The worker, return account and numbers, dates and transport at the top, the item entry row
-        /// (gbWork) above the bill grid, the pending bills grid and totals below, Save and Cancel at
-        /// the foot.
+        /// with the captions of the jobwork bill's above the bill grid, the pending bills grid and
+        /// totals below, Save and Cancel at the foot.
         /// </summary>
         private void InitializeComponent()
         {
@@ -104,6 +107,9 @@ namespace ABM_6.Forms.InvoiceP
             this.cmbGroup = new System.Windows.Forms.ComboBox();
             this.alstItem = new ObbeNix.WeldanoItemListGrid();
             this.cmbPCSMtrs = new System.Windows.Forms.ComboBox();
+            this.label14 = new System.Windows.Forms.Label();
+            this.label18 = new System.Windows.Forms.Label();
+            this.label20 = new System.Windows.Forms.Label();
             this.label12 = new System.Windows.Forms.Label();
             this.txtPcs = new System.Windows.Forms.TextBox();
             this.label13 = new System.Windows.Forms.Label();
@@ -244,44 +250,56 @@ namespace ABM_6.Forms.InvoiceP
             this.gbWork.Size = new System.Drawing.Size(1010, 660);
             this.gbWork.Text = "Item";
             this.cmbGroup.Name = "cmbGroup";
-            this.cmbGroup.Location = new System.Drawing.Point(10, 18);
+            this.cmbGroup.Location = new System.Drawing.Point(10, 180);
             this.cmbGroup.Size = new System.Drawing.Size(130, 24);
             this.alstItem.Name = "alstItem";
-            this.alstItem.Location = new System.Drawing.Point(145, 18);
+            this.alstItem.Location = new System.Drawing.Point(145, 180);
             this.alstItem.Size = new System.Drawing.Size(220, 24);
             this.cmbPCSMtrs.Name = "cmbPCSMtrs";
-            this.cmbPCSMtrs.Location = new System.Drawing.Point(370, 18);
+            this.cmbPCSMtrs.Location = new System.Drawing.Point(370, 180);
             this.cmbPCSMtrs.Size = new System.Drawing.Size(70, 24);
+            this.label14.Name = "label14";
+            this.label14.Location = new System.Drawing.Point(10, 158);
+            this.label14.Size = new System.Drawing.Size(130, 20);
+            this.label14.Text = "Group:";
+            this.label18.Name = "label18";
+            this.label18.Location = new System.Drawing.Point(145, 158);
+            this.label18.Size = new System.Drawing.Size(220, 20);
+            this.label18.Text = "Item(F3)";
+            this.label20.Name = "label20";
+            this.label20.Location = new System.Drawing.Point(370, 158);
+            this.label20.Size = new System.Drawing.Size(70, 20);
+            this.label20.Text = "Qty Type";
             this.label12.Name = "label12";
-            this.label12.Location = new System.Drawing.Point(445, 0);
-            this.label12.Size = new System.Drawing.Size(60, 16);
+            this.label12.Location = new System.Drawing.Point(445, 158);
+            this.label12.Size = new System.Drawing.Size(60, 20);
             this.label12.Text = "Pcs";
             this.txtPcs.Name = "txtPcs";
-            this.txtPcs.Location = new System.Drawing.Point(445, 18);
+            this.txtPcs.Location = new System.Drawing.Point(445, 180);
             this.txtPcs.Size = new System.Drawing.Size(60, 24);
             this.label13.Name = "label13";
-            this.label13.Location = new System.Drawing.Point(510, 0);
-            this.label13.Size = new System.Drawing.Size(70, 16);
-            this.label13.Text = "Mtrs";
+            this.label13.Location = new System.Drawing.Point(510, 158);
+            this.label13.Size = new System.Drawing.Size(70, 20);
+            this.label13.Text = "Meter";
             this.txtMeterQty.Name = "txtMeterQty";
-            this.txtMeterQty.Location = new System.Drawing.Point(510, 18);
+            this.txtMeterQty.Location = new System.Drawing.Point(510, 180);
             this.txtMeterQty.Size = new System.Drawing.Size(70, 24);
             this.label15.Name = "label15";
-            this.label15.Location = new System.Drawing.Point(585, 0);
-            this.label15.Size = new System.Drawing.Size(70, 16);
+            this.label15.Location = new System.Drawing.Point(585, 158);
+            this.label15.Size = new System.Drawing.Size(70, 20);
             this.label15.Text = "Rate";
             this.txtRate.Name = "txtRate";
-            this.txtRate.Location = new System.Drawing.Point(585, 18);
+            this.txtRate.Location = new System.Drawing.Point(585, 180);
             this.txtRate.Size = new System.Drawing.Size(70, 24);
             this.label16.Name = "label16";
-            this.label16.Location = new System.Drawing.Point(660, 0);
-            this.label16.Size = new System.Drawing.Size(150, 16);
+            this.label16.Location = new System.Drawing.Point(660, 158);
+            this.label16.Size = new System.Drawing.Size(150, 20);
             this.label16.Text = "Remarks";
             this.txtItemRemarks.Name = "txtItemRemarks";
-            this.txtItemRemarks.Location = new System.Drawing.Point(660, 18);
+            this.txtItemRemarks.Location = new System.Drawing.Point(660, 180);
             this.txtItemRemarks.Size = new System.Drawing.Size(200, 24);
             this.btnAdd.Name = "btnAdd";
-            this.btnAdd.Location = new System.Drawing.Point(870, 16);
+            this.btnAdd.Location = new System.Drawing.Point(870, 178);
             this.btnAdd.Size = new System.Drawing.Size(80, 28);
             this.btnAdd.Text = "&Add";
             this.dataGridView1.Name = "dataGridView1";
@@ -403,6 +421,9 @@ namespace ABM_6.Forms.InvoiceP
             this.gbWork.Controls.Add(this.label11);
             this.gbWork.Controls.Add(this.txtDeliveryAt);
             this.gbWork.Controls.Add(this.txtid);
+            this.gbWork.Controls.Add(this.label14);
+            this.gbWork.Controls.Add(this.label18);
+            this.gbWork.Controls.Add(this.label20);
             this.gbWork.Controls.Add(this.cmbGroup);
             this.gbWork.Controls.Add(this.alstItem);
             this.gbWork.Controls.Add(this.cmbPCSMtrs);
