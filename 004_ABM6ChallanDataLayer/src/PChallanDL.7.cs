@@ -231,7 +231,7 @@ namespace ABM6_Challan.DataLayer
                 sql1 += "  from purchasechallan_master M, account_master A, account_master B,account_detail C, ";
                 // Only lines whose IT_Extra4 is not 'N' count toward Mtrs and ManualQty. A note
                 // with no counted lines drops out of the list.
-                sql1 += "  (select sum(IT_Mtrs) Mtrs,sum(IT_PTS) Pcs,sum(IT_Freesize) ManualQty ,group_concat(IT_Remark3) ManualRemarks  ,It_Id from purchasechallan_transaction where IT_Extra4 != 'N' group by IT_Id ) Tb ";
+                sql1 += "  (select sum(IT_Mtrs) Mtrs,sum(IT_Pcs) Pcs,sum(IT_Freesize) ManualQty ,group_concat(IT_Remark3) ManualRemarks  ,It_Id from purchasechallan_transaction where IT_Extra4 != 'N' group by IT_Id ) Tb ";
 
                 sql1 += " where  M.IM_CustId=A.AM_AccId  and M.IM_AgentId= B.Am_AccId  and M.IM_CustId = C.AD_AccId  and M.IM_Id = Tb.It_Id   ";
                 if (ObjInvoiceFilter.EditId > 0)

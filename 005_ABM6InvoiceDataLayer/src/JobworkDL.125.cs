@@ -137,6 +137,7 @@ namespace ABM6_Invoice.DataLayer
                     obj.ChallanId__IM_ChallanIds = dr["IM_ChallanIds"].ToString();
                     obj.Mtrs__IM_Mtrs = Convert.ToDouble(dr["IM_Mtrs"].ToString());
                     obj.Pcs__IM_Pcs = Convert.ToDouble(dr["IM_Pcs"].ToString());
+                    obj.PackinCharges__IM_PackingCharges = Convert.ToDouble(dr["IM_PackingCharges"].ToString());
                     obj.CommPer__IM_CommPer = Convert.ToDouble(dr["IM_CommPer"].ToString());
                     obj.CommAmt__IM_CommAmt = Convert.ToDouble(dr["IM_CommAmt"].ToString());
                     obj.Cleared__IM_Cleared = dr["IM_Cleared"].ToString();

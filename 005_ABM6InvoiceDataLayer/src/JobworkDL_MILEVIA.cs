@@ -229,6 +229,7 @@ namespace ABM6_Invoice.DataLayer
                     InvoiceDl.Note1__IM_Note1 = dt["IM_Note1"].ToString();
                     InvoiceDl.Note2__IM_Note2 = dt["IM_Note2"].ToString();
                     InvoiceDl.Note3__IM_Note3 = dt["IM_Note3"].ToString();
+                    InvoiceDl.Paid__IM_Paid = dt["IM_Paid"].ToString();
 
 
                     InvoiceDl.RoundOff__IM_RndOff = Convert.ToDouble(dt["IM_RndOff"].ToString());

@@ -149,5 +149,44 @@ namespace ABM6.Tests
                 Program.oGlobal.jobworkpurchaseAcc = saved;
             }
         }
+
+        /// <summary>CUTING OUT LIST's Jonbwork Invoice (its grid's menu) on the ticked challan, all of whose
+        /// metres came back, opens the jobwork invoice on its cutting in (it stopped with "Object reference
+        /// not set": the list left the challan's Next and Paid cells empty), its line's pieces under Pcs.</summary>
+        [Fact]
+        public void Jobwork_invoice_is_opened_from_the_cutting_out_list_on_a_received_challan()
+        {
+            Receive("10", "37.5", "4");
+            long saved = Program.oGlobal.jobworkpurchaseAcc;
+            Program.oGlobal.jobworkpurchaseAcc = long.Parse(ClassLibrary1.INIAccess.INIRead(AppDomain.CurrentDomain.BaseDirectory + "AMI.ini", "Global", "jobworkpurchaseAcc", "0"));
+            var main = new Form { IsMdiContainer = true };
+            main.Show();
+            try
+            {
+                var list = new frmJobworkCutingOutList { MdiParent = main };
+                list.Show();
+                Application.DoEvents();
+                var grid = FormsDriver.Get<DataGridView>(list, "dataGridView1");
+                DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["IM_Id"].Value) == Challan.ToString());
+                row.Cells[0].Value = true;
+                grid.CurrentCell = row.Cells[1];
+                FormsDriver.Said();
+                FormsDriver.Click(list, "btndirectJobworkPurchase_Click");
+                string said = FormsDriver.Said();
+                Assert.True(said == "", said);
+                var bill = main.MdiChildren.OfType<ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATNew>().Single();
+                Assert.Equal("Test CR Cutter", FormsDriver.Get<ObbeNix.ObbeNixGrid>(bill, "alstCustomer").SelText);
+                Assert.Equal(TestDb.Scalar("select IM_Id from jobwork_master where IM_RefId = @p0", Challan).ToString(), FormsDriver.Get<TextBox>(bill, "txtJobID").Text);
+                Assert.Equal("40", FormsDriver.Get<TextBox>(bill, "txtTotal").Text);
+                // Its line shows the 10 pieces received under Pcs only.
+                var lines = FormsDriver.Get<DataGridView>(bill, "dataGridView1");
+                Assert.Equal(new[] { "Pcs" }, lines.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible && Convert.ToString(lines[c.Index, 1].Value) == "10").Select(c => c.HeaderText));
+            }
+            finally
+            {
+                main.Close();
+                Program.oGlobal.jobworkpurchaseAcc = saved;
+            }
+        }
     }
 }

@@ -195,6 +195,48 @@ namespace ABM6.Tests
         /// Purchase Return Edit's entry (frmPurchaseReturnBELSAREXNew) lays its fields and captions
         /// clear of its line and bill grids: its supplier picker lay under the line grid.
         /// </summary>
+        /// <summary>
+        /// GST Invoice > Jobwork Return New, themed in the main window, keeps its line grid below its
+        /// fields: the theme moved the grid's box to the top, behind them.
+        /// </summary>
+        [Fact]
+        public void Gst_jobwork_return_grid_lies_clear_of_its_fields_in_the_main_window()
+        {
+            var form = new ABM_6.Forms.GPurchaseR.frmELTANODressNew { MdiParent = mdi };
+            form.Show();
+            Application.DoEvents();
+            try
+            {
+                Control grid = form.Controls.Find("dataGridView1", true)[0];
+                Rectangle g = grid.RectangleToScreen(grid.ClientRectangle);
+                var under = form.Controls.Find("gbMain", false)[0].Controls.Cast<Control>().Where(c => c.Visible && (c is TextBox || c is ComboBox) && c.RectangleToScreen(c.ClientRectangle).IntersectsWith(g));
+                Assert.Equal("", string.Join(",", under.Select(c => c.Name)));
+            }
+            finally { form.Close(); }
+        }
+
+        /// <summary>
+        /// GST Invoice > Purchase Return New keeps its fields clear of the box of its line grids:
+        /// the theme, taking that box (named as its work box) for the whole work area, laid the
+        /// grids over the fields.
+        /// </summary>
+        [Fact]
+        public void Gst_purchase_return_fields_lie_clear_of_its_line_grids()
+        {
+            var form = new ABM_6.Forms.GPurchaseR.frmGPRDressNew { MdiParent = mdi };
+            var saved = Program.frmZGPurchaseReturnNew;
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                FormsDriver.Click(form, "frmGPRDressNew_Activated");
+                var lines = FormsDriver.Get<GroupBox>(form, "gbWork");
+                var under = lines.Parent.Controls.Cast<Control>().Where(c => c.Visible && (c is TextBox || c is ComboBox || c is Label) && c.Bounds.IntersectsWith(lines.Bounds));
+                Assert.Equal("", string.Join(",", under.Select(c => c.Name)));
+            }
+            finally { form.Close(); Program.frmZGPurchaseReturnNew = saved; }
+        }
+
         [Fact]
         public void Purchase_return_edit_fields_lie_clear_of_its_grids()
         {

@@ -10,7 +10,7 @@ namespace ABM6.Tests
     /// <summary>
     /// The cutting out list (frmJobworkCutingOutList, the menu's CUTING OUT LIST) on the test
     /// database: cutting challan 892101 (JO-C, dated today, as the list opens on this month) of
-    /// worker 892001 sends 37.5 metres of item 892021; cutting in 892102 took 12.5 metres back.
+    /// worker 892001 sends 37.5 metres of item 892021 for 75.00; cutting in 892102 took 12.5 metres back.
     /// </summary>
     public class JobworkCuttingListFormsTests : IDisposable
     {
@@ -22,8 +22,8 @@ namespace ABM6.Tests
             Dispose();
             TestDb.Exec("insert into account_master (AM_AccId, AM_AccName, AM_GrpNo, AM_Flag, AM_DeleteFlag) values (@p0, 'Test Cut Worker', 0, 'A', 'F')", Worker);
             TestDb.Exec("insert into items (IM_ItemId, IM_ItemName, IM_GrpNo, IM_Flag, IM_DeleteFlag) values (@p0, 'Test Cut Grey', 0, 'I', 'F')", Item);
-            TestDb.Exec("insert into jobwork_master (IM_Id, IM_RecId, IM_MacId, IM_Type, IM_Prefix, IM_Suffix, IM_InvNo, IM_InvoiceNo, IM_Date, IM_Year, IM_CustId, IM_From, IM_Note3, IM_Paid) values " +
-                "(@p0, 1, 1, 'O', 'JO-C', '', 1, '1', @p1, @p2, @p3, '', 'F', 'F')", Challan, DateTime.Today, Program.MyCmp2.CurrentYear, Worker);
+            TestDb.Exec("insert into jobwork_master (IM_Id, IM_RecId, IM_MacId, IM_Type, IM_Prefix, IM_Suffix, IM_InvNo, IM_InvoiceNo, IM_Date, IM_Year, IM_CustId, IM_From, IM_Note3, IM_Paid, IM_BillAmt) values " +
+                "(@p0, 1, 1, 'O', 'JO-C', '', 1, '1', @p1, @p2, @p3, '', 'F', 'F', 75)", Challan, DateTime.Today, Program.MyCmp2.CurrentYear, Worker);
             TestDb.Exec("insert into jobwork_transaction (IT_Id, IT_SrNo, IT_ItemId, IT_Pcs, IT_Mtrs, IT_RMMtrs, IT_Cut, IT_Extra4) values (@p0, 1, @p1, 0, 37.5, 0, 37.5, 'L1')", Challan, Item);
             // Cutting in 892102 (JI-C, number 2) took back 12.5 metres of it.
             TestDb.Exec("insert into jobwork_master (IM_Id, IM_RecId, IM_MacId, IM_Type, IM_Prefix, IM_Suffix, IM_InvNo, IM_InvoiceNo, IM_Date, IM_Year, IM_CustId, IM_RefId) values " +
@@ -48,7 +48,7 @@ namespace ABM6.Tests
         }
 
         [Fact]
-        public void Cutting_out_list_shows_the_worker_the_item_and_the_metres_sent_and_received()
+        public void Cutting_out_list_shows_the_worker_the_item_the_metres_sent_and_received_the_amount_and_their_totals()
         {
             var list = new frmJobworkCutingOutList();
             list.Show();
@@ -56,14 +56,20 @@ namespace ABM6.Tests
             FormsDriver.Click(list, "frmJobworkCutingOutList_Activated");
             string said = FormsDriver.Said();
             Assert.True(said == "", said);
-            DataGridViewRow row = FormsDriver.Get<DataGridView>(list, "dataGridView1").Rows.Cast<DataGridViewRow>()
-                .Single(r => Convert.ToString(r.Cells["IM_Id"].Value) == Challan.ToString());
+            var grid = FormsDriver.Get<DataGridView>(list, "dataGridView1");
+            DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["IM_Id"].Value) == Challan.ToString());
             Assert.Equal("Test Cut Worker", Convert.ToString(row.Cells["CustName"].Value));
             Assert.Equal("Test Cut Grey", Convert.ToString(row.Cells["HasteName"].Value));
             Assert.Equal(37.5, Convert.ToDouble(row.Cells["Mtrs"].Value));
             Assert.Equal(12.5, Convert.ToDouble(row.Cells["RMMtrs"].Value));
             Assert.Equal(25.0, Convert.ToDouble(row.Cells["BalMtrs"].Value));
             Assert.Equal("2", Convert.ToString(row.Cells["JobInNo"].Value));
+            Assert.Equal(75.0, Convert.ToDouble(row.Cells["IM_BillAmt"].Value));
+            // The Total row sums the metres sent, received and left and the amount of the rows shown.
+            DataGridViewRow total = grid.Rows[grid.Rows.Count - 1];
+            Assert.Equal("Total", Convert.ToString(total.Cells[3].Value));
+            foreach (string c in new[] { "Mtrs", "RMMtrs", "BalMtrs", "IM_BillAmt" })
+                Assert.Equal(grid.Rows.Cast<DataGridViewRow>().Where(r => r != total && r.Visible).Sum(r => Convert.ToDouble(r.Cells[c].Value)), Convert.ToDouble(total.Cells[c].Value));
         }
     }
 }

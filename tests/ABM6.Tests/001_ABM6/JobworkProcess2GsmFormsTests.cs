@@ -30,7 +30,7 @@ namespace ABM6.Tests
 
         public void Dispose()
         {
-            foreach (Form f in Application.OpenForms.OfType<frmProcess2GSMNew>().ToList())
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f is frmProcess2GSMNew || f is frmProcess2ManufacturingInNew).ToList())
                 f.Close();
             Program.oGlobal.GrpProcess = savedGrpProcess;
             TestDb.Exec("delete from stock_reference where SR_AccId = @p0", Worker);
@@ -48,8 +48,8 @@ namespace ABM6.Tests
             c.GetType().GetProperty("SelText").SetValue(c, text);
         }
 
-        [Fact]
-        public void Process2_job_out_adds_its_line_saves_and_reopens()
+        /// <summary>A job of Grey, cut 2.5 x 15 pcs, saved as the save button does once the licence check has passed.</summary>
+        static long Save_Job()
         {
             var form = new frmProcess2GSMNew();
             try
@@ -67,7 +67,6 @@ namespace ABM6.Tests
                 FormsDriver.Click(form, "btnAdd_Click");
                 string added = FormsDriver.Said();
                 Assert.True(added == "", added);
-                // Saved as the save button does once the licence check has passed.
                 Assert.False(form.Set_DataObject(), FormsDriver.Said());
                 var inv = FormsDriver.Get<ABM6_Invoice.Defination.Jobwork>(form, "ObjInvoice");
                 inv.SaveFlag = "New";
@@ -75,10 +74,16 @@ namespace ABM6.Tests
                 Assert.True(FormsDriver.Get<ABM6_Invoice.DataLayer.JobworkDL>(form, "ObjJobworkDL").SaveProcess2_GSM(inv) > 0, FormsDriver.Said());
             }
             finally { form.Close(); }
-            long id = Convert.ToInt64(TestDb.Scalar("select IM_Id from jobwork_master where IM_CustId = @p0", Worker));
+            return Convert.ToInt64(TestDb.Scalar("select IM_Id from jobwork_master where IM_CustId = @p0", Worker));
+        }
+
+        [Fact]
+        public void Process2_job_out_adds_its_line_saves_and_reopens()
+        {
+            long id = Save_Job();
             Assert.Equal("JO|P2|" + Grey + "|15.000|2.500", TestDb.Scalar("select concat(IM_Prefix, '|', IM_Suffix, '|', IT_ItemId, '|', IT_Pcs, '|', IT_Cut) from jobwork_master, jobwork_transaction where IM_Id = IT_Id and IM_Id = @p0", id));
 
-            form = new frmProcess2GSMNew { SaveFlag = "Edit", EditId = id };
+            var form = new frmProcess2GSMNew { SaveFlag = "Edit", EditId = id };
             try
             {
                 form.Show();
@@ -91,6 +96,26 @@ namespace ABM6.Tests
                 Assert.Equal(37.5, Convert.ToDouble(grid[29, 0].Value));
             }
             finally { form.Close(); }
+        }
+
+        /// <summary>The process 2 list's JobIn receives the job with its item and pieces, and the list counts it down.</summary>
+        [Fact]
+        public void Process2_job_out_is_received_with_its_item_and_pieces()
+        {
+            long id = Save_Job();
+            var inForm = new frmProcess2ManufacturingInNew { SelectedId = id };
+            try
+            {
+                inForm.Show();
+                inForm.Fill_DirectData_FromJobworkOut(id);
+                DataGridView lines = FormsDriver.Get<DataGridView>(inForm, "dataGridView1");
+                Assert.Equal("Test P2 Grey|15", lines["ItemName", 0].Value + "|" + lines["Pending", 0].Value);
+                Assert.True((long)FormsDriver.Call(inForm, "Set_DataObject") > 0, FormsDriver.Said());
+            }
+            finally { inForm.Close(); }
+            var dt = new System.Data.DataTable();
+            new ABM6_Invoice.DataLayer.JobworkDL(Program.MyCmp2, Program.oGlobal).ReadAll_JobList_Process1_Manufacturing(ref dt, new Weldano.InvoiceFilter { EditId = id, Note3 = "" });
+            Assert.Equal(0d, Convert.ToDouble(dt.Rows[0]["Pending"]));
         }
     }
 }

@@ -88,6 +88,8 @@ namespace ABM6.Tests
             {
                 var grid = Grid(form);
                 Assert.Equal("", FormsDriver.Said());
+                // The bills fill the screen below its period (the theme's work box took the screen).
+                Assert.True(grid.Top < form.ClientSize.Height / 2, grid.Top + " of " + form.ClientSize.Height);
                 Assert.Equal(2, grid.Rows.Count);
                 Assert.Equal("987101", Cell(grid, 0, 0));
                 Assert.Equal("Test JP Worker", Cell(grid, 0, 4));

@@ -76,11 +76,10 @@ namespace ABM6.Tests
             TestDb.Exec("update " + table + " set " + string.Join(", ", cols) + " where " + key + " in (@p0, @p1)", id1, id2);
         }
 
-        [Fact]
-        public void Jobwork_return_is_saved_listed_reopened_and_updated()
+        /// <summary>Jobwork Return New's line of 4 pcs at 25 for the worker, saved as its save button
+        /// does past the licence check; the prefix its return account gave it comes back too.</summary>
+        static long Save_Return(Form main, out string prefix)
         {
-            var main = new Form { IsMdiContainer = true };
-            main.Show();
             long id;
             var form = new frmJobworkPurchaseReturnNew { MdiParent = main };
             try
@@ -89,8 +88,7 @@ namespace ABM6.Tests
                 Application.DoEvents();
                 FormsDriver.Click(form, "frmJobworkPurchaseReturnNew_Activated");
                 Assert.True(FormsDriver.Said() is var s0 && s0 == "", s0);
-                // the jobwork return account gives the return its prefix
-                Assert.Equal("JWR", FormsDriver.Get<TextBox>(form, "txtPrefix").Text);
+                prefix = FormsDriver.Get<TextBox>(form, "txtPrefix").Text;
                 var worker = FormsDriver.Get<ObbeNix.ObbeNixGrid>(form, "alstWorker");
                 worker.SelId = (int)Worker; worker.SelText = "S7 Worker";
                 var item = FormsDriver.Get<ObbeNix.WeldanoItemListGrid>(form, "alstItem");
@@ -115,6 +113,34 @@ namespace ABM6.Tests
                 Assert.True(id > 0 && said == "", said);
             }
             finally { form.Close(); }
+            return id;
+        }
+
+        /// <summary>The list of the period around today, with the return's row made current.</summary>
+        static DataGridView List_Row(frmJobworkPurchaseReturnList list, long id)
+        {
+            list.Show();
+            Application.DoEvents();
+            FormsDriver.Get<DateTimePicker>(list, "dtpFromDate").Value = DateTime.Today.AddDays(-1);
+            FormsDriver.Get<DateTimePicker>(list, "dtpToDate").Value = DateTime.Today.AddDays(1);
+            FormsDriver.Click(list, "btnShow_Click");
+            Assert.True(FormsDriver.Said() is var s2 && s2 == "", s2);
+            var rows = FormsDriver.Get<DataGridView>(list, "dataGridView1");
+            for (int r = 0; r < rows.Rows.Count; r++)
+                if (Convert.ToString(rows[0, r].Value) == id.ToString()) rows.CurrentCell = rows[1, r];
+            Assert.Equal(id.ToString(), Convert.ToString(rows[0, rows.CurrentCell.RowIndex].Value));
+            return rows;
+        }
+
+        [Fact]
+        public void Jobwork_return_is_saved_listed_reopened_and_updated()
+        {
+            var main = new Form { IsMdiContainer = true };
+            main.Show();
+            string prefix;
+            long id = Save_Return(main, out prefix);
+            // the jobwork return account gives the return its prefix
+            Assert.Equal("JWR", prefix);
             Assert.Equal("JWR|S7-1|" + ReturnAcc + "|100.000", TestDb.Scalar("select concat(IM_Prefix, '|', IM_CustRefNo, '|', IM_SalesAccId, '|', IM_BillAmt) from purchase_master where IM_Id = @p0", id));
             Assert.Equal("4.000|25.000", TestDb.Scalar("select concat(IT_Pcs, '|', IT_Rate) from purchase_transaction where IT_Id = @p0 and IT_ItemId = @p1", id, Item));
             // the pieces go out of stock
@@ -123,21 +149,11 @@ namespace ABM6.Tests
             var list = new frmJobworkPurchaseReturnList { MdiParent = main };
             try
             {
-                list.Show();
-                Application.DoEvents();
-                FormsDriver.Get<DateTimePicker>(list, "dtpFromDate").Value = DateTime.Today.AddDays(-1);
-                FormsDriver.Get<DateTimePicker>(list, "dtpToDate").Value = DateTime.Today.AddDays(1);
-                FormsDriver.Click(list, "btnShow_Click");
-                Assert.True(FormsDriver.Said() is var s2 && s2 == "", s2);
-                var rows = FormsDriver.Get<DataGridView>(list, "dataGridView1");
-                int row = -1;
-                for (int r = 0; r < rows.Rows.Count; r++)
-                    if (Convert.ToString(rows[0, r].Value) == id.ToString()) row = r;
-                Assert.True(row >= 0);
+                var rows = List_Row(list, id);
+                int row = rows.CurrentCell.RowIndex;
                 Assert.Equal("S7 Worker|100.00", rows[4, row].Value + "|" + rows[6, row].Value);
 
                 // its Edit reopens the return in the entry screen with its line and amount
-                rows.CurrentCell = rows[1, row];
                 FormsDriver.Click(list, "btnEdit_Click");
                 Application.DoEvents();
                 var edit = Application.OpenForms.OfType<frmJobworkPurchaseReturnNew>().Single();
@@ -166,6 +182,32 @@ namespace ABM6.Tests
             Assert.Equal("S7 changed|100.000", TestDb.Scalar("select concat(IM_Remarks1, '|', IM_BillAmt) from purchase_master where IM_Id = @p0", id));
             Assert.Equal(1, Convert.ToInt32(TestDb.Scalar("select count(*) from purchase_transaction where IT_Id = @p0", id)));
             Assert.Equal(1, Convert.ToInt32(TestDb.Scalar("select count(*) from stock_master where S_Id = @p0 and S_ItemId = @p1", id, Item)));
+        }
+
+        /// <summary>On a new company's Jobwork Return A/C (its prefix JR, the type its stock lines take
+        /// and its delete looks for) the list's Delete removes the return and its stock lines.</summary>
+        [Fact]
+        public void Jobwork_return_on_the_started_ledger_is_deleted_with_its_stock()
+        {
+            Program.oGlobal.JobworkReturnedAcc = long.Parse(ClassLibrary1.INIAccess.INIRead(AppDomain.CurrentDomain.BaseDirectory + "AMI.ini", "Global", "JobworkReturnedAcc", "0"));
+            var main = new Form { IsMdiContainer = true };
+            main.Show();
+            var list = new frmJobworkPurchaseReturnList { MdiParent = main };
+            string prefix;
+            long id = Save_Return(main, out prefix);
+            // vouchers that other classes' deleted bills left under the same id (the delete reads ten at most)
+            TestDb.Exec("delete from vouchers where V_Id = @p0 and V_AccId not in (@p1, @p2)", id, Worker, Program.oGlobal.JobworkReturnedAcc);
+            MessageBoxes.Answer = DialogResult.Yes;
+            try
+            {
+                List_Row(list, id);
+                FormsDriver.Click(list, "btnDelete_Click");
+                Application.DoEvents();
+            }
+            finally { MessageBoxes.Answer = DialogResult.None; main.Close(); }
+            string said = FormsDriver.Said();
+            Assert.True(0 == Convert.ToInt32(TestDb.Scalar("select count(*) from purchase_master where IM_Id = @p0", id)), said);
+            Assert.True(0 == Convert.ToInt32(TestDb.Scalar("select count(*) from stock_master where S_Id = @p0 and S_AccId = @p1", id, Worker)), said + " " + prefix);
         }
 
         [Fact]

@@ -82,6 +82,44 @@ namespace ABM6.Tests
             finally { form.Close(); Program.oGlobal.GrpPurchase = grp; Program.oGlobal.GSTPurchaseAcc = acc; }
         }
 
+        /// <summary>GST Invoice > Jobwork Return New lists only the GST jobwork return ledger of the
+        /// settings (with none, "Create Account of Sales" and no ledger to save on).</summary>
+        [Fact]
+        public void Gst_jobwork_return_new_offers_the_gst_jobwork_return_ledger_of_the_settings()
+        {
+            long grp = Program.oGlobal.GrpPurchase, acc = Program.oGlobal.GSTJobworkReturnAcc;
+            Program.oGlobal.GrpPurchase = Setting("GrpPurchase");
+            Program.oGlobal.GSTJobworkReturnAcc = Setting("GSTJobworkReturnAcc");
+            var form = Shown(new ABM_6.Forms.GPurchaseR.frmELTANODressNew());
+            try
+            {
+                FormsDriver.Click(form, "frmELTANODressNew_Activated");
+                Assert.Equal("", FormsDriver.Said());
+                Assert.Equal("GST Jobwork Return A/C", FormsDriver.Get<ComboBox>(form, "cmbSales").Text);
+            }
+            finally { form.Close(); Program.oGlobal.GrpPurchase = grp; Program.oGlobal.GSTJobworkReturnAcc = acc; }
+        }
+
+        /// <summary>
+        /// GST Invoice > Purchase Return New of a new company opens on the GST purchase return
+        /// ledger of the settings (none: no ledger picked, an error box and no save).
+        /// </summary>
+        [Fact]
+        public void Gst_purchase_return_new_opens_on_the_gst_purchase_return_ledger_of_the_settings()
+        {
+            long grp = Program.oGlobal.GrpPurchase, acc = Program.oGlobal.GSTPurchaseReturnAcc;
+            Program.oGlobal.GrpPurchase = Setting("GrpPurchase");
+            Program.oGlobal.GSTPurchaseReturnAcc = Setting("GSTPurchaseReturnAcc");
+            var form = Shown(new ABM_6.Forms.GPurchaseR.frmGPRDressNew());
+            try
+            {
+                FormsDriver.Click(form, "frmGPRDressNew_Activated");
+                Assert.Equal("", FormsDriver.Said());
+                Assert.Equal("GST Purchase Return A/C", FormsDriver.Get<ComboBox>(form, "cmbSales").Text);
+            }
+            finally { form.Close(); Program.oGlobal.GrpPurchase = grp; Program.oGlobal.GSTPurchaseReturnAcc = acc; }
+        }
+
         [Fact]
         public void Settings_name_groups_and_ledgers_of_the_groups_their_screens_list()
         {

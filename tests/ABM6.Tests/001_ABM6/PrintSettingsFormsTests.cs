@@ -41,5 +41,13 @@ namespace ABM6.Tests
             }
             finally { Program.oGlobal.CompanyIni = companyIni; }
         }
+
+        [Fact]
+        public void Print_chooser_shows_its_buttons_whole()
+        {
+            using (var chooser = new frmInvoiceMultiTypeNew())
+                foreach (string name in new[] { "btnSave", "btnCancel" })
+                    Assert.True(chooser.ClientRectangle.Contains(FormsDriver.Get<Button>(chooser, name).Bounds), name);
+        }
     }
 }

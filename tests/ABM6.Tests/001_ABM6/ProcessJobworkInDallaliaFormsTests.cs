@@ -155,6 +155,8 @@ namespace ABM6.Tests
                 DataGridView grid = FormsDriver.Get<DataGridView>(list, "dataGridView1");
                 DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells[2].Value) == ids.Item2.ToString());
                 Assert.Equal("T7I-57|T7O-1|Test S10 Stitcher|Test S10 Mill|4", row.Cells[3].Value + "|" + row.Cells[5].Value + "|" + row.Cells[9].Value + "|" + row.Cells[12].Value + "|" + row.Cells[17].Value);
+                // Those columns show, under their captions; no column shows a placeholder name.
+                Assert.Equal("In No|Date|Job Out No|Worker|Supplier|Pcs", string.Join("|", grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible && c.Index >= 3 && c.Index <= 14).Select(c => c.HeaderText)));
 
                 grid.CurrentCell = row.Cells[3];
                 FormsDriver.Click(list, "btnEdit_Click");

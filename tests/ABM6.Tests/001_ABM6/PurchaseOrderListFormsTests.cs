@@ -105,6 +105,7 @@ namespace ABM6.Tests
             Assert.Equal(OrderNo, FormsDriver.Get<TextBox>(edit, "txtOrderNo").Text);
             var lines = FormsDriver.Get<DataGridView>(edit, "dataGridView1");
             Assert.Equal(Item.ToString(), Convert.ToString(lines[4, 1].Value));
+            Assert.Equal("2", FormsDriver.Get<TextBox>(edit, "txtP").Text);
             Assert.Equal("", FormsDriver.Said());
 
             // Saving the edit updates the same order, its line kept.

@@ -80,7 +80,8 @@ namespace ABM_6.Forms.Challan
                     txtRcvdAmt.Text = ObjInvoice.ReceivedAmount.ToString();
                     alstcustomerNew.Enabled = false;
                 }
-                // The last grid row is the totals row; column 55 there holds the net amount.
+                // The last grid row is the totals row; column 28 there holds the pieces, column 55 the net amount.
+                txtP.Text = dataGridView1[28, dataGridView1.Rows.Count - 1].Value.ToString();
                 txtTotal.Text = dataGridView1[55, dataGridView1.Rows.Count - 1].Value.ToString();
                 btnOrde.Enabled = false;
             }

@@ -667,7 +667,7 @@ namespace ABM_6.Forms.GPurchaseR
             this.gbWork.Location = new System.Drawing.Point(10, 332);
             this.gbWork.Size = new System.Drawing.Size(1300, 330);
             this.gbWork.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right | System.Windows.Forms.AnchorStyles.Bottom;
-            this.gbWork.Name = "gbWork";
+            this.gbWork.Name = "gbGrid";
             this.gbMain.Controls.Add(this.gbWork);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
             this.dataGridView1.Name = "dataGridView1";

@@ -101,6 +101,9 @@ namespace ABM_6.Forms.Invoice
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.SystemColors.InactiveCaptionText;
+            // the caption before the client size: Mono frames a form without a control box by the
+            // caption it has as its client size is set, and a caption set later cut off the buttons
+            this.Text = "PrintType";
             this.ClientSize = new System.Drawing.Size(218, 213);
             this.ControlBox = false;
             this.Controls.Add(this.btnCancel);
@@ -110,7 +113,6 @@ namespace ABM_6.Forms.Invoice
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.Name = "frmInvoiceMultiTypeNew";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "PrintType";
             this.Load += new System.EventHandler(this.frmInvoiceMultiTypeNew_Load);
             this.groupBox1.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();

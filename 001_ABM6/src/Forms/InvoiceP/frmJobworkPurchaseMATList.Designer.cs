@@ -19,7 +19,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             this.pnlHeader = new System.Windows.Forms.Panel();
             this.lblHeader = new System.Windows.Forms.Label();
-            this.gbWork = new System.Windows.Forms.GroupBox();
+            this.gbPeriod = new System.Windows.Forms.GroupBox();
             this.label1 = new System.Windows.Forms.Label();
             this.dtpFromDate = new System.Windows.Forms.DateTimePicker();
             this.label2 = new System.Windows.Forms.Label();
@@ -40,7 +40,7 @@ namespace ABM_6.Forms.InvoiceP
             this.btnCancel = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
             this.pnlHeader.SuspendLayout();
-            this.gbWork.SuspendLayout();
+            this.gbPeriod.SuspendLayout();
             this.pnlFooter.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -58,16 +58,16 @@ namespace ABM_6.Forms.InvoiceP
             this.lblHeader.Text = "JOB WORK PURCHASE LIST";
             this.lblHeader.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
-            // gbWork
+            // gbPeriod
             // 
-            this.gbWork.Controls.Add(this.label1);
-            this.gbWork.Controls.Add(this.dtpFromDate);
-            this.gbWork.Controls.Add(this.label2);
-            this.gbWork.Controls.Add(this.dtpToDate);
-            this.gbWork.Controls.Add(this.btnShow);
-            this.gbWork.Dock = System.Windows.Forms.DockStyle.Top;
-            this.gbWork.Name = "gbWork";
-            this.gbWork.Size = new System.Drawing.Size(900, 48);
+            this.gbPeriod.Controls.Add(this.label1);
+            this.gbPeriod.Controls.Add(this.dtpFromDate);
+            this.gbPeriod.Controls.Add(this.label2);
+            this.gbPeriod.Controls.Add(this.dtpToDate);
+            this.gbPeriod.Controls.Add(this.btnShow);
+            this.gbPeriod.Dock = System.Windows.Forms.DockStyle.Top;
+            this.gbPeriod.Name = "gbPeriod";
+            this.gbPeriod.Size = new System.Drawing.Size(900, 48);
             // 
             // label1
             // 
@@ -184,7 +184,7 @@ namespace ABM_6.Forms.InvoiceP
             // 
             this.ClientSize = new System.Drawing.Size(900, 500);
             this.Controls.Add(this.dataGridView1);
-            this.Controls.Add(this.gbWork);
+            this.Controls.Add(this.gbPeriod);
             this.Controls.Add(this.pnlHeader);
             this.Controls.Add(this.pnlFooter);
             this.Name = "frmJobworkPurchaseMATList";
@@ -192,7 +192,7 @@ namespace ABM_6.Forms.InvoiceP
             this.Load += new System.EventHandler(this.frmJobworkPurchaseMATList_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             this.pnlHeader.ResumeLayout(false);
-            this.gbWork.ResumeLayout(false);
+            this.gbPeriod.ResumeLayout(false);
             this.pnlFooter.ResumeLayout(false);
             this.ResumeLayout(false);
         }
@@ -201,7 +201,7 @@ namespace ABM_6.Forms.InvoiceP
 
         private System.Windows.Forms.Panel pnlHeader;
         private System.Windows.Forms.Label lblHeader;
-        private System.Windows.Forms.GroupBox gbWork;
+        private System.Windows.Forms.GroupBox gbPeriod;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.DateTimePicker dtpFromDate;
         private System.Windows.Forms.Label label2;

@@ -347,6 +347,7 @@ namespace ABM_6.Forms.Order
                     txtRcvdAmt.Visible = true;
                     txtRcvdAmt.Text = ObjInvoice.ReceivedAmount.ToString();
                 }
+                txtP.Text = dataGridView1[28, dataGridView1.Rows.Count - 1].Value.ToString();
                 txtTotal.Text = dataGridView1[55, dataGridView1.Rows.Count - 1].Value.ToString();
 
                 // Once any amount has been received, the customer can no longer be changed.

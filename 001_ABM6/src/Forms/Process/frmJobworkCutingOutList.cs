@@ -623,21 +623,9 @@ namespace ABM_6.Forms.Process
                         {
                             TotalDebitAmt = TotalDebitAmt + double.Parse(dataGridView1[26, i].Value.ToString());
                         }
-                        if (dataGridView1[14, i].Value != null && dataGridView1[14, i].Value.ToString() != "")
-                        {
-                            TotalRcvdQty = TotalRcvdQty + double.Parse(dataGridView1[14, i].Value.ToString());
-                        }
-                        if (dataGridView1[15, i].Value != null && dataGridView1[15, i].Value.ToString() != "")
-                        {
-                            TotalRcvdQty1 = TotalRcvdQty1 + double.Parse(dataGridView1[15, i].Value.ToString());
-                        }
                         if (dataGridView1[16, i].Value != null && dataGridView1[16, i].Value.ToString() != "")
                         {
                             totdamaged = totdamaged + double.Parse(dataGridView1[16, i].Value.ToString());
-                        }
-                        if (dataGridView1[17, i].Value != null && dataGridView1[17, i].Value.ToString() != "")
-                        {
-                            totsort = totsort + double.Parse(dataGridView1[17, i].Value.ToString());
                         }
                         if (dataGridView1[18, i].Value != null && dataGridView1[18, i].Value.ToString() != "")
                         {
@@ -660,10 +648,7 @@ namespace ABM_6.Forms.Process
                 }
 
                 dataGridView1[26, row - 1].Value = TotalDebitAmt.ToString();
-                dataGridView1[14, row - 1].Value = TotalRcvdQty.ToString();
-                dataGridView1[15, row - 1].Value = TotalRcvdQty1.ToString();
                 dataGridView1[16, row - 1].Value = totdamaged.ToString();
-                dataGridView1[17, row - 1].Value = totsort.ToString();
                 dataGridView1[18, row - 1].Value = totnetrcvd.ToString();
                 dataGridView1[19, row - 1].Value = totsaleweight.ToString();
                 dataGridView1[20, row - 1].Value = DifferenceWt.ToString();
@@ -739,6 +724,9 @@ namespace ABM_6.Forms.Process
                     dataGridView1[19, gvRow].Value = lstInv[intCounter].RMMtrs;
                     // Remaining metres = Mtrs - RMMtrs, e.g. 500 - 320 = 180.
                     dataGridView1[20, gvRow].Value = (lstInv[intCounter].Mtrs - lstInv[intCounter].RMMtrs);
+                    dataGridView1[26, gvRow].Value = lstInv[intCounter].BillAmt__IM_BillAmt;
+                    dataGridView1[29, gvRow].Value = lstInv[intCounter].Next__IM_Next;
+                    dataGridView1[31, gvRow].Value = lstInv[intCounter].Paid__IM_Paid;
                     dataGridView1[32, gvRow].Value = lstInv[intCounter].NoOFBale__IM_NoOfBale;
                     dataGridView1[33, gvRow].Value = lstInv[intCounter].From__IM_From;
                     dataGridView1[35, gvRow].Value = lstInv[intCounter].Remarks1__IM_Remarks1;

@@ -242,6 +242,13 @@ namespace ABM_6.Forms.Process
                         ObjInvoice.CommAmt__IM_CommAmt = Convert.ToDouble(dataGridView1[28, (dataGridView1.Rows.Count - 1)].Value.ToString());
                     }
                 }
+                // The process 2 list and its JobIn (frmProcess2ManufacturingInNew) read the job's item
+                // from IM_AgentId and the pieces sent from IM_Pcs.
+                if (ObjInvoice.InvoiceItemDetail.Count > 0)
+                {
+                    ObjInvoice.AgentId__IM_AgentId = (int)ObjInvoice.InvoiceItemDetail[0].ItemId__IT_ItemId;
+                }
+                ObjInvoice.Pcs__IM_Pcs = ObjInvoice.CommAmt__IM_CommAmt;
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   End.");
 
                 return Result;

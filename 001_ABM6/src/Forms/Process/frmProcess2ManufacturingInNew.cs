@@ -26,6 +26,10 @@ namespace ABM_6.Forms.Process
         /// <summary>The out entry (JO) being received.</summary>
         public long SelectedId = 0;
 
+        /// <summary>What the list counts a piece of the out entry as (IM_PackingCharges / IM_Pcs): 1 for a
+        /// manufacturing out, its metres (pieces x cut) for a job of Jobwork Process2 New.</summary>
+        double MtrsPerPcs = 1;
+
         JobworkDL ObjJobworkDL = new JobworkDL(Program.MyCmp2, Program.oGlobal);
 
         Jobwork ObjInvoice = new Jobwork();
@@ -100,7 +104,8 @@ namespace ABM_6.Forms.Process
                 txtLotNo.Text = head.CustRefNo__IM_CustRefNo;
                 txtOutNo.Text = head.Prefix__IM_Prefix + "-" + head.InvoiceNumber__IM_InvoiceNo;
 
-                double Rcvd = head.RcvdQty + head.RetrunMtrs;
+                MtrsPerPcs = head.Pcs__IM_Pcs > 0 && head.PackinCharges__IM_PackingCharges > 0 ? head.PackinCharges__IM_PackingCharges / head.Pcs__IM_Pcs : 1;
+                double Rcvd = (head.RcvdQty + head.RetrunMtrs) / MtrsPerPcs;
                 double Pending = head.Pcs__IM_Pcs - Rcvd;
                 if (Pending < 0) Pending = 0;
                 dataGridView1.Rows.Clear();
@@ -253,7 +258,7 @@ namespace ABM_6.Forms.Process
                     ObjRef.RefId__SR_RefId = SelectedId;
                     ObjRef.RefType__SR_RefType = "JO";
                     ObjRef.Qty__SR_Qty = Pcs;
-                    ObjRef.Mtrs__SR_Mtrs = Pcs;
+                    ObjRef.Mtrs__SR_Mtrs = Pcs * MtrsPerPcs;
                     ObjRef.Rate__SR_Rate = Rate;
                     ObjRef.SalesAccId__SR_SalesAccId = ObjInvoice.SalesAccId__IM_SalesAccId;
                     ObjRef.Level__SR_Level = 0;
