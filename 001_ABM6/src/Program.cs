@@ -149,6 +149,7 @@ namespace ABM_6
             Weldano.MonoDataGridView.Install();
             Weldano.MonoDataGridViewComboBoxCell.Install();
             Weldano.MonoMdiClient.Install();
+            Weldano.MonoButtonBase.Install();
 
             OSFlag = (Environment.OSVersion.Platform == PlatformID.Win32NT && Environment.OSVersion.Version.Major == 5) ? "XP" : "";
 

@@ -23,6 +23,7 @@ namespace Weldano
         static readonly MethodInfo RaiseCellValueChanged = AccessTools.Method(typeof(DataGridViewElement), "RaiseCellValueChanged");
         static readonly MethodInfo RemoveEditingRow = AccessTools.Method(typeof(DataGridView), "RemoveEditingRow");
         static readonly MethodInfo PrepareEditingRow = AccessTools.Method(typeof(DataGridView), "PrepareEditingRow");
+        static readonly MethodInfo ListPositionChanged = AccessTools.Method(typeof(DataGridView), "OnListPositionChanged");
 
         public static void Install()
         {
@@ -46,6 +47,13 @@ namespace Weldano
                 postfix: new HarmonyMethod(typeof(MonoDataGridView), nameof(TickOfNumber)));
             harmony.Patch(AccessTools.Method(typeof(DataGridViewCheckBoxCell), "GetCurrentValue"),
                 postfix: new HarmonyMethod(typeof(MonoDataGridView), nameof(DrawnTickOfNumber)));
+            if (ListPositionChanged != null)
+            {
+                harmony.Patch(ListPositionChanged, prefix: new HarmonyMethod(typeof(MonoDataGridView), nameof(PositionSetOnceBound)));
+                harmony.Patch(AccessTools.Method(typeof(DataGridView), "DoBinding"),
+                    prefix: new HarmonyMethod(typeof(MonoDataGridView), nameof(Binding)),
+                    finalizer: new HarmonyMethod(typeof(MonoDataGridView), nameof(BindingEnds)));
+            }
             harmony.Patch(AccessTools.Method(typeof(DataGridView), "OnListChanged"),
                 prefix: new HarmonyMethod(typeof(MonoDataGridView), nameof(CurrentOffDeletedLastRow)));
             harmony.Patch(AccessTools.PropertySetter(typeof(DataGridView), "CurrentCell"),
@@ -58,6 +66,9 @@ namespace Weldano
             harmony.Patch(AccessTools.Method(typeof(DataGridView), "OnHandleCreated"),
                 prefix: new HarmonyMethod(typeof(MonoDataGridView), nameof(HandleMade)),
                 finalizer: new HarmonyMethod(typeof(MonoDataGridView), nameof(HandleMadeEnds)));
+            harmony.Patch(AccessTools.Method(typeof(DataGridView), "OnBindingContextChanged"),
+                prefix: new HarmonyMethod(typeof(MonoDataGridView), nameof(ContextChanging)),
+                finalizer: new HarmonyMethod(typeof(MonoDataGridView), nameof(ContextChangingEnds)));
             harmony.Patch(AccessTools.Method(typeof(DataGridView), "ReBind"),
                 prefix: new HarmonyMethod(typeof(MonoDataGridView), nameof(RowsKeptAsHandleIsMade)));
         }
@@ -67,8 +78,20 @@ namespace Weldano
         // screen's Activated before its controls' windows are made, and the lists that fill there
         // lost what they wrote into their rows (an unbound column, the totals in the row for new
         // records): Jobwork Process2 List's Edit read such a cell as null ("Object reference not
-        // set"). Under Mono a grid that holds its rows keeps them as its window is made.
+        // set"). Under Mono a grid that holds its rows keeps them as its window is made. An unbound
+        // grid, which .NET never binds, is not bound either as it gets its window's binding context:
+        // Mono made its row for new records afresh, and CUTING OUT LIST opened from its menu showed
+        // its Total row blank.
         [ThreadStatic] static bool makingHandle;
+        [ThreadStatic] static DataGridView changingContext;
+
+        static void ContextChanging(DataGridView __instance) { changingContext = __instance; }
+
+        static Exception ContextChangingEnds(Exception __exception)
+        {
+            changingContext = null;
+            return __exception;
+        }
 
         static void HandleMade() { makingHandle = true; }
 
@@ -80,7 +103,7 @@ namespace Weldano
 
         static bool RowsKeptAsHandleIsMade(DataGridView __instance)
         {
-            return !makingHandle || __instance.DataSource == null || __instance.Rows.Count == 0;
+            return __instance.Rows.Count == 0 || (!makingHandle && (__instance.DataSource != null || changingContext != __instance));
         }
 
         // .NET moves the current cell off a bound row that its table loses (a list deleting a bill
@@ -141,6 +164,31 @@ namespace Weldano
         {
             object tick = Tick(__instance, __instance.Value);
             if (tick != null) __result = tick is CheckState ? (CheckState)tick : ((bool)tick ? CheckState.Checked : CheckState.Unchecked);
+        }
+
+        // .NET puts the current cell on a bound grid's first row once its rows are bound; Mono puts it
+        // there before it adds them, on the row for new records (then the only row), and they come in
+        // above it: a CellEnter handler counted one row, so Purchase Return Edit took the one return
+        // listed for its totals row and left its tick read-only (a click did not tick it). Under Mono
+        // the current cell is set once the rows are bound.
+        [ThreadStatic] static DataGridView binding;
+        [ThreadStatic] static bool positionPending;
+
+        static void Binding(DataGridView __instance) { binding = __instance; positionPending = false; }
+
+        static Exception BindingEnds(DataGridView __instance, Exception __exception)
+        {
+            binding = null;
+            if (positionPending && __exception == null) ListPositionChanged.Invoke(__instance, new object[] { __instance, EventArgs.Empty });
+            positionPending = false;
+            return __exception;
+        }
+
+        static bool PositionSetOnceBound(DataGridView __instance)
+        {
+            if (binding != __instance) return true;
+            positionPending = true;
+            return false;
         }
 
         // When the current row of a bound grid, the last before the row for new records, is deleted

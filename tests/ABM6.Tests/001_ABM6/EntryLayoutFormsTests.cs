@@ -167,6 +167,27 @@ namespace ABM6.Tests
         }
 
         /// <summary>
+        /// Jobwork Process2 List's Filter button (a 23 high button in Calibri) draws its caption,
+        /// in its purple: under Mono it was an empty box.
+        /// </summary>
+        [Fact]
+        public void Process2_list_filter_button_draws_its_caption()
+        {
+            using (var list = new ABM_6.Forms.Process.frmProcess2ManufacturingList())
+            {
+                var filter = list.Controls.Find("btnFilter", true)[0];
+                using (var bmp = new Bitmap(filter.Width, filter.Height))
+                {
+                    filter.DrawToBitmap(bmp, new Rectangle(Point.Empty, filter.Size));
+                    int purple = 0;
+                    for (int x = 0; x < bmp.Width; x++)
+                        for (int y = 0; y < bmp.Height; y++) { Color c = bmp.GetPixel(x, y); if (c.R - c.G > 40 && c.B - c.G > 40) purple++; }
+                    Assert.True(purple > 10, "Filter draws no caption");
+                }
+            }
+        }
+
+        /// <summary>
         /// The GST purchase entries that GST Invoice > Purchase > Purchase List's Edit and View,
         /// List Purchase Challan's GST Purchase and Jobwork List's Edit open show a caption beside
         /// each of their fields; Jobwork Return New one above each box of its item row, inside its frame.

@@ -27,6 +27,7 @@ namespace ABM6.Tests
             Weldano.MonoDataGridView.Install();
             Weldano.MonoDataGridViewComboBoxCell.Install();
             Weldano.MonoMdiClient.Install();
+            Weldano.MonoButtonBase.Install();
             // A company keeps its connections open; those of the one opened for the test before
             // go back to the pool, which would run dry after a hundred.
             if (Program.MyCmp2 != null)

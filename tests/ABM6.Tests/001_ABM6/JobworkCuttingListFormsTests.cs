@@ -50,26 +50,30 @@ namespace ABM6.Tests
         [Fact]
         public void Cutting_out_list_shows_the_worker_the_item_the_metres_sent_and_received_the_amount_and_their_totals()
         {
-            var list = new frmJobworkCutingOutList();
-            list.Show();
-            Application.DoEvents();
-            FormsDriver.Click(list, "frmJobworkCutingOutList_Activated");
-            string said = FormsDriver.Said();
-            Assert.True(said == "", said);
-            var grid = FormsDriver.Get<DataGridView>(list, "dataGridView1");
-            DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["IM_Id"].Value) == Challan.ToString());
-            Assert.Equal("Test Cut Worker", Convert.ToString(row.Cells["CustName"].Value));
-            Assert.Equal("Test Cut Grey", Convert.ToString(row.Cells["HasteName"].Value));
-            Assert.Equal(37.5, Convert.ToDouble(row.Cells["Mtrs"].Value));
-            Assert.Equal(12.5, Convert.ToDouble(row.Cells["RMMtrs"].Value));
-            Assert.Equal(25.0, Convert.ToDouble(row.Cells["BalMtrs"].Value));
-            Assert.Equal("2", Convert.ToString(row.Cells["JobInNo"].Value));
-            Assert.Equal(75.0, Convert.ToDouble(row.Cells["IM_BillAmt"].Value));
-            // The Total row sums the metres sent, received and left and the amount of the rows shown.
-            DataGridViewRow total = grid.Rows[grid.Rows.Count - 1];
-            Assert.Equal("Total", Convert.ToString(total.Cells[3].Value));
-            foreach (string c in new[] { "Mtrs", "RMMtrs", "BalMtrs", "IM_BillAmt" })
-                Assert.Equal(grid.Rows.Cast<DataGridViewRow>().Where(r => r != total && r.Visible).Sum(r => Convert.ToDouble(r.Cells[c].Value)), Convert.ToDouble(total.Cells[c].Value));
+            // inside the main window, as its menu opens it (it fills on its Activated)
+            using (var mdi = new Form { IsMdiContainer = true })
+            {
+                mdi.Show();
+                var list = new frmJobworkCutingOutList { MdiParent = mdi, WindowState = FormWindowState.Maximized };
+                list.Show();
+                Application.DoEvents();
+                string said = FormsDriver.Said();
+                Assert.True(said == "", said);
+                var grid = FormsDriver.Get<DataGridView>(list, "dataGridView1");
+                DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["IM_Id"].Value) == Challan.ToString());
+                Assert.Equal("Test Cut Worker", Convert.ToString(row.Cells["CustName"].Value));
+                Assert.Equal("Test Cut Grey", Convert.ToString(row.Cells["HasteName"].Value));
+                Assert.Equal(37.5, Convert.ToDouble(row.Cells["Mtrs"].Value));
+                Assert.Equal(12.5, Convert.ToDouble(row.Cells["RMMtrs"].Value));
+                Assert.Equal(25.0, Convert.ToDouble(row.Cells["BalMtrs"].Value));
+                Assert.Equal("2", Convert.ToString(row.Cells["JobInNo"].Value));
+                Assert.Equal(75.0, Convert.ToDouble(row.Cells["IM_BillAmt"].Value));
+                // The Total row sums the metres sent, received and left and the amount of the rows shown.
+                DataGridViewRow total = grid.Rows[grid.Rows.Count - 1];
+                Assert.Equal("Total", Convert.ToString(total.Cells[3].Value));
+                foreach (string c in new[] { "Mtrs", "RMMtrs", "BalMtrs", "IM_BillAmt" })
+                    Assert.Equal(grid.Rows.Cast<DataGridViewRow>().Where(r => r != total && r.Visible).Sum(r => Convert.ToDouble(r.Cells[c].Value)), Convert.ToDouble(total.Cells[c].Value));
+            }
         }
     }
 }

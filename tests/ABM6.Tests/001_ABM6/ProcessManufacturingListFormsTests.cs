@@ -157,6 +157,34 @@ namespace ABM6.Tests
             }
         }
 
+        /// <summary>One click on a row's tick box ticks it (the list opens its tick column as the grid is entered).</summary>
+        [Fact]
+        public void Click_on_a_rows_tick_box_ticks_it()
+        {
+            Save_Out();
+            var list = new frmProcess2ManufacturingList();
+            try
+            {
+                list.Show();
+                Application.DoEvents();
+                FormsDriver.Click(list, "frmProcess2ManufacturingList_Activated");
+                DataGridView grid = FormsDriver.Get<DataGridView>(list, "dataGridView1");
+                FormsDriver.Get<TextBox>(list, "txtSerch").Focus();
+                // As a click does: the grid takes the focus, then the mouse presses and lets go on the box.
+                grid.Focus();
+                int row = grid.CurrentCellAddress.Y;
+                System.Drawing.Rectangle box = grid.GetCellDisplayRectangle(0, row, false);
+                var at = new MouseEventArgs(MouseButtons.Left, 1, box.X + box.Width / 2, box.Y + box.Height / 2, 0);
+                foreach (string m in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                    typeof(Control).GetMethod(m, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(grid, new object[] { at });
+                Assert.True(Convert.ToBoolean(grid[0, row].EditedFormattedValue));
+            }
+            finally
+            {
+                list.Close();
+            }
+        }
+
         [Fact]
         public void Add_process_out_entry_saves_the_jobs_next_process_and_takes_its_metres_out_of_stock()
         {

@@ -204,6 +204,8 @@ namespace ABM6.Tests
                 for (int r = 0; r < rows.Rows.Count; r++)
                     if (Convert.ToString(rows["IM_Id", r].Value) == Return.ToString()) row = r;
                 Assert.True(row >= 0);
+                // the one return listed (its tick the current cell) can be ticked by a click
+                Assert.False(rows.ReadOnly);
                 Assert.Equal(6, Convert.ToDouble(rows["Pcs", row].Value));
 
                 // its Edit (of the ticked return) opens the purchase return entry filled with it

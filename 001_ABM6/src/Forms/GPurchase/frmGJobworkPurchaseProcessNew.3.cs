@@ -127,8 +127,10 @@ namespace ABM_6.Forms.GPurchase
             if (ObjInvoice.ReceivedAmount > 0)
             { lblRcvd.Visible = true; txtRcvdAmt.Visible = true; txtRcvdAmt.Text = ObjInvoice.ReceivedAmount.ToString(); }
            
-            // Column 55 of the last grid row holds the bill total, and it is only filled after
-            // PurchaseGridCalculate_GST has run. This line has to stay after that call.
+            // Columns 28 and 55 of the last grid row hold the total pieces and the bill total, and
+            // they are only filled after PurchaseGridCalculate_GST has run. These lines have to
+            // stay after that call.
+            txtP.Text = dataGridView1[28, dataGridView1.Rows.Count - 1].Value.ToString();
             txtTotal.Text = dataGridView1[55, dataGridView1.Rows.Count - 1].Value.ToString();
 
             // Once money has been received against the bill, the customer can no longer be
