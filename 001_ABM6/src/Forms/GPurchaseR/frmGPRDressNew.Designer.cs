@@ -736,6 +736,7 @@ namespace ABM_6.Forms.GPurchaseR
             this.txtDiscper.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtDiscper_KeyPress);
             this.txtDiscAmt.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtDiscAmt_KeyPress);
             this.txtPcs.TextChanged += new System.EventHandler(this.txtPcs_TextChanged);
+            this.txtMtrs.TextChanged += new System.EventHandler(this.txtPcs_TextChanged);
             this.cmbPCSMtrs.SelectedIndexChanged += new System.EventHandler(this.cmbPCSMtrs_SelectedIndexChanged);
             this.Load += new System.EventHandler(this.frmGPRDressNew_Load);
             this.alstcustomerNew.ShowList += this.alstcustomerNew_ShowList;
