@@ -9,6 +9,11 @@ need=""
 for c in mono:mono-complete Xvfb:xvfb mariadbd:mariadb-server xauth:xauth; do
   command -v "${c%%:*}" >/dev/null || need="$need ${c#*:}"
 done
+# Calibri and Microsoft Sans Serif, the fonts of the screens, drawn near the widths they were laid out
+# for: Carlito keeps Calibri's metrics, and fonts.conf draws Microsoft Sans Serif with Liberation Sans.
+fc-list 2>/dev/null | grep -q Carlito || need="$need fonts-crosextra-carlito"
+fc-list 2>/dev/null | grep -q 'Liberation Sans' || need="$need fonts-liberation"
+export FONTCONFIG_FILE="$PWD/fonts.conf"
 if [ "$mode" = start ] && ! command -v openbox >/dev/null; then need="$need openbox"; fi
 if [ -n "$need" ]; then
   apt-get update -qq
@@ -31,10 +36,11 @@ make_db() {
   { echo "USE \`$1\`;"; tr '\r\n' '  ' < 001_ABM6/Crete.txt; } | mysql
 }
 
-# Xvfb for the forms, wide enough for the main window's whole menu bar (at 1280 it dropped Setting and Help).
+# Xvfb for the forms, wide enough for the main window's whole menu bar (at 1280 it dropped Setting and Help),
+# and not reset when the last client leaves, so a part's Mono starting as the last one ends finds it open.
 export DISPLAY="${DISPLAY:-:99}"
 if ! xdpyinfo >/dev/null 2>&1 && ! pgrep -f "Xvfb $DISPLAY" >/dev/null; then
-  (setsid Xvfb "$DISPLAY" -screen 0 1920x1080x24 >/dev/null 2>&1 &)
+  (setsid Xvfb "$DISPLAY" -screen 0 1920x1080x24 -noreset >/dev/null 2>&1 &)
   # Forms made before the display answers fail for the whole run: wait for it.
   for _ in $(seq 30); do xdpyinfo >/dev/null 2>&1 && break; sleep 1; done
   # The menu handlers close the open screen through Form.ActiveForm, which Mono knows only from a

@@ -218,10 +218,10 @@ namespace ABM6.Tests
         /// </summary>
         /// <summary>
         /// GST Invoice > Jobwork Return New, themed in the main window, keeps its line grid below its
-        /// fields: the theme moved the grid's box to the top, behind them.
+        /// fields (the theme moved the grid's box to the top, behind them), each with its caption.
         /// </summary>
         [Fact]
-        public void Gst_jobwork_return_grid_lies_clear_of_its_fields_in_the_main_window()
+        public void Gst_jobwork_return_grid_lies_clear_of_its_captioned_fields_in_the_main_window()
         {
             var form = new ABM_6.Forms.GPurchaseR.frmELTANODressNew { MdiParent = mdi };
             form.Show();
@@ -232,6 +232,10 @@ namespace ABM6.Tests
                 Rectangle g = grid.RectangleToScreen(grid.ClientRectangle);
                 var under = form.Controls.Find("gbMain", false)[0].Controls.Cast<Control>().Where(c => c.Visible && (c is TextBox || c is ComboBox) && c.RectangleToScreen(c.ClientRectangle).IntersectsWith(g));
                 Assert.Equal("", string.Join(",", under.Select(c => c.Name)));
+                // and each of its boxes has a caption on its left (its bill no, metres and the boxes beside them had none)
+                var main = form.Controls.Find("gbMain", false)[0].Controls.Cast<Control>();
+                var bare = main.Where(c => c.Visible && (c is TextBox || c is ComboBox || c is UserControl) && !main.OfType<Label>().Any(l => l.Visible && l.Text.Trim() != "" && l.Right <= c.Left && c.Left - l.Right < 100 && Math.Abs(l.Top - c.Top) < 10));
+                Assert.Equal("", string.Join(",", bare.Select(c => c.Name)));
             }
             finally { form.Close(); }
         }
@@ -256,6 +260,24 @@ namespace ABM6.Tests
                 Assert.Equal("", string.Join(",", under.Select(c => c.Name)));
             }
             finally { form.Close(); Program.frmZGPurchaseReturnNew = saved; }
+        }
+
+        /// <summary>
+        /// Purchase Order New shows the whole date, year too, in each date box beside its fields,
+        /// as its twin, New Purchase Challan, does: the year was cut off.
+        /// </summary>
+        [Fact]
+        public void Purchase_order_date_boxes_show_the_whole_date()
+        {
+            using (var form = new ABM_6.Forms.Order.frmPurchaseOrderGSTNew())
+            {
+                var cut = form.Controls.OfType<DateTimePicker>().Where(p => p.Top < 200).Where(p =>
+                {
+                    p.Value = new DateTime(2026, 9, 27);
+                    return TextRenderer.MeasureText(p.Value.ToLongDateString(), p.Font).Width > p.Width - SystemInformation.VerticalScrollBarWidth - 4;
+                });
+                Assert.Equal("", string.Join(",", cut.Select(p => p.Name)));
+            }
         }
 
         [Fact]

@@ -138,6 +138,32 @@ namespace ABM6.Tests
             Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from comp_master where cm_custid = @p0", Customer)));
         }
 
+        /// <summary>View on the list opens the inquiry with its description, for reading only.</summary>
+        [Fact]
+        public void Inquiry_is_viewed_from_its_list_with_its_description()
+        {
+            string number = Save_Inquiry(new DateTime(2024, 6, 13), "Show the ledger");
+            frmInquiryList list = new frmInquiryList();
+            list.Show();
+            Application.DoEvents();
+            try
+            {
+                FormsDriver.Click(list, "frmInquiryList_Activated");
+                DataGridView grid = FormsDriver.Get<DataGridView>(list, "dataGridView1");
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["cm_complainno"].Value) == number).Cells["cm_complainno"];
+                FormsDriver.Said();
+                FormsDriver.Click(list, "btnView_Click");
+                frmInquiryNew entry = Application.OpenForms.OfType<frmInquiryNew>().Single();
+                try
+                {
+                    Assert.Equal("Show the ledger", FormsDriver.Get<TextBox>(entry, "txtDesc").Text);
+                    Assert.False(FormsDriver.Get<Button>(entry, "btnSave").Enabled);
+                }
+                finally { entry.Close(); }
+            }
+            finally { list.Close(); }
+        }
+
         [Fact]
         public void Inquiry_is_refused_without_a_customer_or_a_number()
         {

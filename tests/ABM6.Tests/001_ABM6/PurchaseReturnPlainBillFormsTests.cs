@@ -101,6 +101,25 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void Purchase_return_shows_its_totals_and_buttons_clear_of_the_bill_grid_its_supplier_lays_out()
+        {
+            var form = new frmPurchaseReturnNew();
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                FormsDriver.Click(form, "frmPurchaseReturnNew_Activated");
+                var sup = FormsDriver.Get<ObbeNix.ObbeNixGrid>(form, "alstCustomer");
+                sup.SelId = (int)Supplier; sup.SelText = "Test PR Supplier";
+                Assert.True(FormsDriver.Said() is var said && said == "", said);
+                var bills = FormsDriver.Get<DataGridView>(form, "DataGridView2");
+                foreach (string name in new[] { "label24", "txtP", "txtTotal", "label10", "txtRecAmt", "chkPrintPreview", "btnSave", "btnCancel" })
+                    Assert.False(bills.Bounds.IntersectsWith(FormsDriver.Get<Control>(form, name).Bounds), name + " lies under the bill grid");
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
         public void Purchase_bill_is_saved_for_the_default_item_at_its_bill_amount()
         {
             // The plain bill screen opens with a line of the company's default purchase item

@@ -763,6 +763,23 @@ namespace ABM_6.Forms.GPurchaseR
             this.cmbTDS.SelectedIndexChanged += new System.EventHandler(this.cmbTDS_SelectedIndexChanged);
             this.chkReverseCharge.CheckedChanged += new System.EventHandler(this.chkReverseCharge_CheckedChanged);
             this.dataGridView1.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dataGridView1_DataError);
+            // captions of the boxes below the Add row, as the twin screens give them
+            this.lblItemRemarks = new System.Windows.Forms.Label { AutoSize = true, Location = new System.Drawing.Point(870, 246), Name = "lblItemRemarks", Text = "ItemRemarks" };
+            this.gbMain.Controls.Add(this.lblItemRemarks);
+            this.lblItem1 = new System.Windows.Forms.Label { AutoSize = true, Location = new System.Drawing.Point(1085, 246), Name = "lblItem1", Text = "Item" };
+            this.gbMain.Controls.Add(this.lblItem1);
+            this.lblPCSMtrs = new System.Windows.Forms.Label { AutoSize = true, Location = new System.Drawing.Point(10, 274), Name = "lblPCSMtrs", Text = "PCSMtrs" };
+            this.gbMain.Controls.Add(this.lblPCSMtrs);
+            this.lblMtrs = new System.Windows.Forms.Label { AutoSize = true, Location = new System.Drawing.Point(225, 274), Name = "lblMtrs", Text = "Mtrs" };
+            this.gbMain.Controls.Add(this.lblMtrs);
+            this.lblComm = new System.Windows.Forms.Label { AutoSize = true, Location = new System.Drawing.Point(440, 274), Name = "lblComm", Text = "Comm On" };
+            this.gbMain.Controls.Add(this.lblComm);
+            this.lblBillNo = new System.Windows.Forms.Label { AutoSize = true, Location = new System.Drawing.Point(655, 274), Name = "lblBillNo", Text = "Bill No" };
+            this.gbMain.Controls.Add(this.lblBillNo);
+            this.lblTDS = new System.Windows.Forms.Label { AutoSize = true, Location = new System.Drawing.Point(1085, 274), Name = "lblTDS", Text = "TDS" };
+            this.gbMain.Controls.Add(this.lblTDS);
+            this.lblStock = new System.Windows.Forms.Label { AutoSize = true, Location = new System.Drawing.Point(10, 302), Name = "lblStock", Text = "Stock" };
+            this.gbMain.Controls.Add(this.lblStock);
             this.ClientSize = new System.Drawing.Size(1340, 720);
             this.Controls.Add(this.gbMain);
             this.Controls.Add(this.pnlFooter);
@@ -776,5 +793,7 @@ namespace ABM_6.Forms.GPurchaseR
             this.gbWork.ResumeLayout(false);
             this.ResumeLayout(false);
         }
+
+        private System.Windows.Forms.Label lblItemRemarks, lblItem1, lblPCSMtrs, lblMtrs, lblComm, lblBillNo, lblTDS, lblStock;
     }
 }

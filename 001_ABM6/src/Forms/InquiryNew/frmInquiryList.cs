@@ -545,6 +545,7 @@ namespace ABM_6.Forms.InquiryNew
                     ObjfrmInq.CompId = GvId;
                     ObjfrmInq.Show();
                     ObjfrmInq.MdiParent = this.MdiParent;
+                    ObjfrmInq.Fill_ControlsWithData();
             }
              catch (Exception ex)
             {

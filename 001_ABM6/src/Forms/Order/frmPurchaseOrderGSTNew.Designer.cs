@@ -143,7 +143,7 @@ namespace ABM_6.Forms.Order
             this.txtRemarks.Size = new System.Drawing.Size(310, 21);
             this.dtpDate.Name = "dtpDate";
             this.dtpDate.Location = new System.Drawing.Point(390, 40);
-            this.dtpDate.Size = new System.Drawing.Size(110, 21);
+            this.dtpDate.Size = new System.Drawing.Size(150, 21);
             this.txtInvNo.Name = "txtInvNo";
             this.txtInvNo.Location = new System.Drawing.Point(138, 40);
             this.txtInvNo.Size = new System.Drawing.Size(45, 21);
@@ -266,7 +266,7 @@ namespace ABM_6.Forms.Order
             this.txtRcvdAmt.Size = new System.Drawing.Size(100, 21);
             this.dtpOrderDate.Name = "dtpOrderDate";
             this.dtpOrderDate.Location = new System.Drawing.Point(390, 68);
-            this.dtpOrderDate.Size = new System.Drawing.Size(110, 21);
+            this.dtpOrderDate.Size = new System.Drawing.Size(150, 21);
             this.txtOrderNo.Name = "txtOrderNo";
             this.txtOrderNo.Location = new System.Drawing.Point(105, 68);
             this.txtOrderNo.Size = new System.Drawing.Size(189, 21);
@@ -457,7 +457,7 @@ namespace ABM_6.Forms.Order
             this.label50.Text = "HSN Code";
             this.dtpcustrefdate.Name = "dtpcustrefdate";
             this.dtpcustrefdate.Location = new System.Drawing.Point(105, 180);
-            this.dtpcustrefdate.Size = new System.Drawing.Size(110, 21);
+            this.dtpcustrefdate.Size = new System.Drawing.Size(150, 21);
             this.label21.Name = "label21";
             this.label21.Location = new System.Drawing.Point(10, 183);
             this.label21.Size = new System.Drawing.Size(95, 20);
@@ -478,7 +478,7 @@ namespace ABM_6.Forms.Order
             this.label2.Text = "Delivery At:";
             this.dtpAODate.Name = "dtpAODate";
             this.dtpAODate.Location = new System.Drawing.Point(390, 96);
-            this.dtpAODate.Size = new System.Drawing.Size(110, 21);
+            this.dtpAODate.Size = new System.Drawing.Size(150, 21);
             this.txtAONo.Name = "txtAONo";
             this.txtAONo.Location = new System.Drawing.Point(105, 96);
             this.txtAONo.Size = new System.Drawing.Size(189, 21);
