@@ -264,19 +264,39 @@ namespace ABM6.Tests
 
         /// <summary>
         /// Purchase Order New shows the whole date, year too, in each date box beside its fields,
-        /// as its twin, New Purchase Challan, does: the year was cut off.
+        /// as its twin, New Purchase Challan, does; so does Invoice > Jobwork Return New in its LR
+        /// date, as in its other date boxes: the year was cut off.
         /// </summary>
         [Fact]
-        public void Purchase_order_date_boxes_show_the_whole_date()
+        public void Purchase_order_and_jobwork_return_date_boxes_show_the_whole_date()
         {
-            using (var form = new ABM_6.Forms.Order.frmPurchaseOrderGSTNew())
-            {
-                var cut = form.Controls.OfType<DateTimePicker>().Where(p => p.Top < 200).Where(p =>
+            foreach (Form form in new Form[] { new ABM_6.Forms.Order.frmPurchaseOrderGSTNew(), new ABM_6.Forms.InvoiceP.frmJobworkPurchaseReturnNew() })
+                using (form)
                 {
-                    p.Value = new DateTime(2026, 9, 27);
-                    return TextRenderer.MeasureText(p.Value.ToLongDateString(), p.Font).Width > p.Width - SystemInformation.VerticalScrollBarWidth - 4;
-                });
-                Assert.Equal("", string.Join(",", cut.Select(p => p.Name)));
+                    var all = new List<Control>();
+                    var todo = new Queue<Control>(form.Controls.Cast<Control>());
+                    while (todo.Count > 0) { var c = todo.Dequeue(); all.Add(c); foreach (Control k in c.Controls) todo.Enqueue(k); }
+                    var cut = all.OfType<DateTimePicker>().Where(p => p.Top < 200).Where(p =>
+                    {
+                        p.Value = new DateTime(2026, 9, 27);
+                        return TextRenderer.MeasureText(p.Value.ToLongDateString(), p.Font, Size.Empty, TextFormatFlags.NoPadding).Width > p.Width - SystemInformation.VerticalScrollBarWidth - 4;
+                    });
+                    Assert.Equal(form.Name + ":", form.Name + ":" + string.Join(",", cut.Select(p => p.Name)));
+                }
+        }
+
+        /// <summary>
+        /// Invoice > Purchase Invoice New keeps each field within its frame: the boxes of its last
+        /// column (Cash / Credit with its drop button, Pymt Days, LR Date, Delivery At) ran past it.
+        /// </summary>
+        [Fact]
+        public void Purchase_bill_fields_lie_within_their_frame()
+        {
+            using (var form = new ABM_6.Forms.InvoiceP.frmPurchaseNew())
+            {
+                var box = FormsDriver.Get<GroupBox>(form, "gbWork");
+                var past = box.Controls.Cast<Control>().Where(c => c.Right > box.DisplayRectangle.Right);
+                Assert.Equal("", string.Join(",", past.Select(c => c.Name)));
             }
         }
 

@@ -75,5 +75,30 @@ namespace ABM6.Tests
                     Assert.Equal(grid.Rows.Cast<DataGridViewRow>().Where(r => r != total && r.Visible).Sum(r => Convert.ToDouble(r.Cells[c].Value)), Convert.ToDouble(total.Cells[c].Value));
             }
         }
+
+        /// <summary>The list's worker filter offers the group the cutting out entry picks its worker from.</summary>
+        [Fact]
+        public void Cutting_out_list_filters_by_the_workers_the_cutting_out_entry_offers()
+        {
+            long oldProcess = Program.oGlobal.GrpProcess, oldWorker = Program.oGlobal.GrpWorker;
+            Program.oGlobal.GrpProcess = 892031;
+            Program.oGlobal.GrpWorker = 892032;
+            var entry = new frmjobworkCutingOutNew();
+            var list = new frmJobworkCutingOutList();
+            try
+            {
+                entry.Show();
+                list.Show();
+                FormsDriver.Call(entry, "alstCustParty_ShowList");
+                FormsDriver.Call(list, "alstFilter_ShowList");
+                Assert.Equal(FormsDriver.Get<ObbeNix.ObbeNixGrid>(entry, "alstCustParty").GrpNo, FormsDriver.Get<ObbeNix.ObbeNixGrid>(list, "alstFilter").GrpNo);
+            }
+            finally
+            {
+                entry.Close();
+                Program.oGlobal.GrpProcess = oldProcess;
+                Program.oGlobal.GrpWorker = oldWorker;
+            }
+        }
     }
 }

@@ -123,7 +123,7 @@ namespace ABM6.Tests
         [Fact]
         public void Settings_name_groups_and_ledgers_of_the_groups_their_screens_list()
         {
-            foreach (string key in new[] { "GrpCash", "GrpBank", "GrpCustomer", "GrpSupplier", "GrpAgent", "GrpSalesMan", "GrpEmployee", "GrpHaste", "GrpDutiesTaxes", "GrpPurchase", "GrpSales", "GrpDirectExp", "GrpInDirectExp", "grpdirectInc", "grpdInirectInc" })
+            foreach (string key in new[] { "GrpCash", "GrpBank", "GrpCustomer", "GrpSupplier", "GrpAgent", "GrpSalesMan", "GrpProcessM", "GrpEmployee", "GrpHaste", "GrpDutiesTaxes", "GrpPurchase", "GrpSales", "GrpDirectExp", "GrpInDirectExp", "grpdirectInc", "grpdInirectInc" })
                 Assert.True("G" == Convert.ToString(TestDb.Scalar("select AM_Flag from account_master where AM_AccId = @p0", Setting(key))), key);
             // The sales return lists GoodsReturnAcc from the sales group, the purchase returns and
             // jobwork bills theirs from the purchase group, the vouchers cash from the cash group.

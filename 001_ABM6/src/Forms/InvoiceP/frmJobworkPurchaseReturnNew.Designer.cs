@@ -219,7 +219,7 @@ namespace ABM_6.Forms.InvoiceP
             this.txtLrNo.Size = new System.Drawing.Size(90, 24);
             this.dtpLrDate.Name = "dtpLrDate";
             this.dtpLrDate.Location = new System.Drawing.Point(870, 100);
-            this.dtpLrDate.Size = new System.Drawing.Size(105, 24);
+            this.dtpLrDate.Size = new System.Drawing.Size(120, 24);
             this.label9.Name = "label9";
             this.label9.Location = new System.Drawing.Point(10, 134);
             this.label9.Size = new System.Drawing.Size(90, 20);

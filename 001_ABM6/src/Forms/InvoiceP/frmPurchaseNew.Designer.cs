@@ -243,7 +243,7 @@ namespace ABM_6.Forms.InvoiceP
             // 
             this.cmbCashCredit.Name = "cmbCashCredit";
             this.cmbCashCredit.Location = new System.Drawing.Point(870, 76);
-            this.cmbCashCredit.Size = new System.Drawing.Size(170, 22);
+            this.cmbCashCredit.Size = new System.Drawing.Size(112, 22);
             this.cmbCashCredit.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             // 
             // label9
@@ -297,7 +297,7 @@ namespace ABM_6.Forms.InvoiceP
             // 
             this.txtpymtdays.Name = "txtpymtdays";
             this.txtpymtdays.Location = new System.Drawing.Point(870, 104);
-            this.txtpymtdays.Size = new System.Drawing.Size(170, 22);
+            this.txtpymtdays.Size = new System.Drawing.Size(112, 22);
             // 
             // label13
             // 
@@ -351,7 +351,7 @@ namespace ABM_6.Forms.InvoiceP
             // 
             this.dtpLrDate.Name = "dtpLrDate";
             this.dtpLrDate.Location = new System.Drawing.Point(870, 132);
-            this.dtpLrDate.Size = new System.Drawing.Size(170, 22);
+            this.dtpLrDate.Size = new System.Drawing.Size(112, 22);
             this.dtpLrDate.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dtpLrDate.CustomFormat = "dd/MM/yyyy";
             // 
@@ -405,7 +405,7 @@ namespace ABM_6.Forms.InvoiceP
             // 
             this.txtDeliveryAt.Name = "txtDeliveryAt";
             this.txtDeliveryAt.Location = new System.Drawing.Point(870, 160);
-            this.txtDeliveryAt.Size = new System.Drawing.Size(170, 22);
+            this.txtDeliveryAt.Size = new System.Drawing.Size(112, 22);
             // 
             // label21
             // 

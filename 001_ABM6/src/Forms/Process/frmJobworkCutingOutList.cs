@@ -912,8 +912,8 @@ namespace ABM_6.Forms.Process
         }
 
         /// <summary>
-        /// Positions and configures the worker pick-list each time it opens, limited to the worker
-        /// group.
+        /// Positions and configures the worker pick-list each time it opens, limited to the process
+        /// group, whose accounts the cutting out entry offers as its worker.
         /// </summary>
         private void alstFilter_ShowList()
         {
@@ -925,7 +925,7 @@ namespace ABM_6.Forms.Process
                 alstFilter.W_Width = 420;
                 alstFilter.H_Height = 350;
                 alstFilter.strSectionName = "UserAccountList12";
-                alstFilter.GrpNo = Program.oGlobal.GrpWorker.ToString();
+                alstFilter.GrpNo = Program.oGlobal.GrpProcess.ToString();
             }
             catch (Exception ex)
             {
