@@ -68,6 +68,19 @@ namespace CMS_ComplaintNew
                 get { return _allocateddate; }
             }
 
+            /// <summary>
+            /// The record id and the allocation date saved again under the names the Complaint and
+            /// Inquiry Solution Lists read them (ABM6Complaint's SL_CompId, SL_AllocateDate).
+            /// </summary>
+            public long CompId__SL_CompId
+            {
+                get { return _id; }
+            }
+            public DateTime AllocateDate__SL_AllocateDate
+            {
+                get { return _allocateddate; }
+            }
+
             private DateTime _entrydate;
             public DateTime entrydate__sl_entrydate
             {

@@ -188,5 +188,66 @@ namespace ABM6.Tests
                 Program.oGlobal.jobworkpurchaseAcc = saved;
             }
         }
+
+        /// <summary>A cutting challan invoiced from CUTING OUT LIST (its invoice saved by its Save) is marked
+        /// invoiced, so the list opens no second invoice on it; deleting the invoice from Jobwork Invoice
+        /// List P2 takes the mark off (it could be invoiced again and again).</summary>
+        [Fact]
+        public void Cutting_challan_once_invoiced_is_not_invoiced_again_until_its_invoice_is_deleted()
+        {
+            Receive("10", "37.5", "4");
+            long saved = Program.oGlobal.jobworkpurchaseAcc;
+            Program.oGlobal.jobworkpurchaseAcc = long.Parse(ClassLibrary1.INIAccess.INIRead(AppDomain.CurrentDomain.BaseDirectory + "AMI.ini", "Global", "jobworkpurchaseAcc", "0"));
+            var main = new Form { IsMdiContainer = true };
+            main.Show();
+            try
+            {
+                var list = new frmJobworkCutingOutList { MdiParent = main };
+                list.Show();
+                Func<string> invoice = () =>
+                {
+                    Application.DoEvents();
+                    FormsDriver.Click(list, "btnFilter_Click");
+                    var grid = FormsDriver.Get<DataGridView>(list, "dataGridView1");
+                    DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["IM_Id"].Value) == Challan.ToString());
+                    row.Cells[0].Value = true;
+                    grid.CurrentCell = row.Cells[1];
+                    FormsDriver.Said();
+                    FormsDriver.Click(list, "btndirectJobworkPurchase_Click");
+                    return FormsDriver.Said();
+                };
+                Assert.Equal("", invoice());
+                var bill = main.MdiChildren.OfType<ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATNew>().Single();
+                FormsDriver.Get<TextBox>(bill, "txtPurchaseInvNo").Text = "CR-2";
+                FormsDriver.Get<DateTimePicker>(bill, "dtpDate").Value = new DateTime(2024, 6, 10);
+                // Saved as btnSave_Click does once the licence check has passed.
+                bill.Set_DataObject();
+                var inv = FormsDriver.Get<ABM6_Invoice.Defination.Purchase>(bill, "ObjInvoice");
+                inv.SaveFlag = "New";
+                inv.Year__IM_Year = Program.CurrentYear;
+                var dl = FormsDriver.Get<ABM6_Invoice.DataLayer.PurchaseDL>(bill, "ObjPurchaseDL");
+                long id = dl.Save_InJobworkForQuadalio(inv);
+                Assert.True(id > 0, FormsDriver.Said());
+                dl.UpdateJobworkOutClear_BELSAREX(bill.strJobworkId, id, "");
+                bill.Close();
+                Assert.Contains("already Clear", invoice());
+
+                var bills = new ABM_6.Forms.InvoiceP.frmJobworkPurchaseMATList { Suffix = "P2", MdiParent = main };
+                bills.Show();
+                Application.DoEvents();
+                var lines = FormsDriver.Get<DataGridView>(bills, "dataGridView1");
+                lines.CurrentCell = lines.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells[5].Value) == "CR-2").Cells[2];
+                MessageBoxes.Answer = DialogResult.Yes;
+                try { FormsDriver.Click(bills, "btnDelete_Click"); }
+                finally { MessageBoxes.Answer = DialogResult.None; }
+                Assert.DoesNotContain("Err ~", FormsDriver.Said());
+                Assert.Equal("", invoice());
+            }
+            finally
+            {
+                main.Close();
+                Program.oGlobal.jobworkpurchaseAcc = saved;
+            }
+        }
     }
 }

@@ -265,18 +265,19 @@ namespace ABM6.Tests
         /// <summary>
         /// Purchase Order New shows the whole date, year too, in each date box beside its fields,
         /// as its twin, New Purchase Challan, does; so does Invoice > Jobwork Return New in its LR
-        /// date, as in its other date boxes: the year was cut off.
+        /// date, as in its other date boxes: the year was cut off. Both purchase entries show it
+        /// whole in Cust PO Date and Delivery Date too, as their twin GST sales challan does.
         /// </summary>
         [Fact]
         public void Purchase_order_and_jobwork_return_date_boxes_show_the_whole_date()
         {
-            foreach (Form form in new Form[] { new ABM_6.Forms.Order.frmPurchaseOrderGSTNew(), new ABM_6.Forms.InvoiceP.frmJobworkPurchaseReturnNew() })
+            foreach (Form form in new Form[] { new ABM_6.Forms.Order.frmPurchaseOrderGSTNew(), new ABM_6.Forms.Challan.frmPurchaseChallanGSTNew(), new ABM_6.Forms.InvoiceP.frmJobworkPurchaseReturnNew() })
                 using (form)
                 {
                     var all = new List<Control>();
                     var todo = new Queue<Control>(form.Controls.Cast<Control>());
                     while (todo.Count > 0) { var c = todo.Dequeue(); all.Add(c); foreach (Control k in c.Controls) todo.Enqueue(k); }
-                    var cut = all.OfType<DateTimePicker>().Where(p => p.Top < 200).Where(p =>
+                    var cut = all.OfType<DateTimePicker>().Where(p =>
                     {
                         p.Value = new DateTime(2026, 9, 27);
                         return TextRenderer.MeasureText(p.Value.ToLongDateString(), p.Font, Size.Empty, TextFormatFlags.NoPadding).Width > p.Width - SystemInformation.VerticalScrollBarWidth - 4;

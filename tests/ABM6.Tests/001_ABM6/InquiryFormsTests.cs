@@ -164,6 +164,43 @@ namespace ABM6.Tests
             finally { list.Close(); }
         }
 
+        /// <summary>A solution saved on the status screen the list's Solution opens is found in Inquiry > Solution List, by its status too.</summary>
+        [Fact]
+        public void Inquiry_solution_is_found_in_the_solution_list()
+        {
+            Save_Inquiry(new DateTime(2024, 6, 14), "Reports are slow");
+            long id = Convert.ToInt64(TestDb.Scalar("select cm_id from comp_master where cm_custid = @p0", Customer));
+            frmInquirystatusNew status = new frmInquirystatusNew { CompId = id, EId = Engineer, SType = "I" };
+            status.Show();
+            try
+            {
+                FormsDriver.Get<DateTimePicker>(status, "dtpDate").Value = new DateTime(2024, 6, 15);
+                FormsDriver.Get<TextBox>(status, "txtReportNo").Text = "R985";
+                FormsDriver.Get<TextBox>(status, "txtReport").Text = "Index rebuilt";
+                FormsDriver.Said();
+                FormsDriver.Click(status, "btnSave_Click");
+                Assert.Contains("Record Saved Successfully", FormsDriver.Said());
+            }
+            finally { status.Close(); }
+            var list = new ABM_6.Forms.Inquiry.FrmInquirySolutionList();
+            list.Show();
+            try
+            {
+                DataGridView grid = FormsDriver.Get<DataGridView>(list, "dgvList");
+                DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["colReportNo"].Value) == "R985");
+                Assert.Equal("Test Inq Patel", Convert.ToString(row.Cells["colCustomer"].Value));
+                Assert.Equal("Test Inq Engineer", Convert.ToString(row.Cells["colEngineer"].Value));
+                Assert.Equal("15/06/2024", Convert.ToString(row.Cells["colAllocateDate"].Value));
+                // Its status filter offers the status the entry saved (Open, the first) and keeps the row.
+                ComboBox state = FormsDriver.Get<ComboBox>(list, "cmbStatus");
+                state.SelectedItem = "Open";
+                Assert.Equal("Open", state.Text);
+                FormsDriver.Click(list, "btnFilter_Click");
+                Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => Convert.ToString(r.Cells["colReportNo"].Value) == "R985");
+            }
+            finally { list.Close(); }
+        }
+
         [Fact]
         public void Inquiry_is_refused_without_a_customer_or_a_number()
         {

@@ -100,11 +100,15 @@ namespace ABM6.Tests
             FormsDriver.Get<ComboBox>(entry, "cmbPCSMtrs").Text = "PCS";
             FormsDriver.Get<TextBox>(entry, "txtPcs").Text = "4";
             FormsDriver.Get<TextBox>(entry, "txtRate").Text = "25";
+            FormsDriver.Get<TextBox>(entry, "txtDesign").Text = "D-7";
             typeof(Button).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(FormsDriver.Get<Button>(entry, "btnAdd"), new object[] { EventArgs.Empty });
             Assert.Equal("", FormsDriver.Said());
             var grid = FormsDriver.Get<DataGridView>(entry, "dataGridView1");
             Assert.Equal(Item.ToString(), Convert.ToString(grid[4, 1].Value));
             Assert.Equal("I", Convert.ToString(grid[10, 1].Value));
+            // the design stands under the Design header (its challan line id's column is hidden)
+            var design = grid.Columns.Cast<DataGridViewColumn>().Single(c => c.Visible && c.HeaderText == "Design");
+            Assert.Equal("D-7", Convert.ToString(grid[design.Index, 1].Value));
         }
 
         /// <summary>A purchase bill of one line on the HSN, as the GST screens save it.</summary>
@@ -128,6 +132,23 @@ namespace ABM6.Tests
             entry.Fillgv(Bill);
             Assert.Equal("", FormsDriver.Said());
             Assert.Equal(Hsn, Convert.ToInt64(FormsDriver.Get<DataGridView>(entry, "dataGridView1")[12, 1].Value));
+        }
+
+        [Fact]
+        public void Purchase_return_edit_reopens_a_plain_return_tax_free_on_the_purchase_return_account()
+        {
+            // a return of Invoice > Purchase Return New (no tax type) on a new company's Purchase
+            // Return A/C, which the Edit entry offers under the tax type TaxFree
+            Program.oGlobal.GrpPurchase = 10100301;
+            Program.oGlobal.PurchaseReturnedAcc = 29900205;
+            Insert_Bill(Bill, "PR");
+            TestDb.Exec("update purchase_master set IM_SalesAccId = 29900205 where IM_Id = @p0", Bill);
+            var entry = Open(new frmPurchaseReturnBELSAREXNew { SaveFlag = "Edit", Flag = "N", ItemId = Bill, GvId = Bill }, "frmPurchaseReturnBELSAREXNew_Activated");
+            FormsDriver.Said();
+            entry.Fill_ControlsWithData(Bill);
+            FormsDriver.Said();
+            Assert.Equal("TaxFree", FormsDriver.Get<ComboBox>(entry, "cmbtaxtype").Text);
+            Assert.Equal(29900205L, Convert.ToInt64(((Weldano.AmisysItem)FormsDriver.Get<ComboBox>(entry, "cmbsales").SelectedItem).Value));
         }
 
         [Fact]

@@ -112,6 +112,8 @@ namespace ABM6.Tests
             finally { form.Close(); }
             Assert.Equal("S6-1|" + PurchaseAcc + "|100.000", TestDb.Scalar("select concat(IM_CustRefNo, '|', IM_SalesAccId, '|', IM_BillAmt) from purchase_master where IM_Id = @p0", id));
             Assert.Equal("4.000|25.000", TestDb.Scalar("select concat(IT_Pcs, '|', IT_Rate) from purchase_transaction where IT_Id = @p0 and IT_ItemId = @p1", id, Item));
+            // its line, of an item group (not the GST charges group), goes into stock
+            Assert.Equal("4.000", Convert.ToString(TestDb.Scalar("select sum(S_Qty) from stock_master where S_Id = @p0 and S_ItemId = @p1", id, Item)));
 
             // the bill's reader joins each line's second item and HSN entry
             TestDb.Exec("insert into g_hsn_master (HM_Id, HM_HSNCode) values (@p0, '5208')", Hsn);
@@ -181,6 +183,8 @@ namespace ABM6.Tests
             for (int n = 1; n <= 15; n++) percs.Add(string.Format("IM_Charges{0:00}Perc = '0,0,0,0,#'", n));
             for (int n = 1; n <= 10; n++) percs.Add(string.Format("IM_Tax{0:00}Perc = '0,0,0,0,#'", n));
             TestDb.Exec("update purchase_master set " + string.Join(", ", percs) + " where IM_Id = @p0", Return);
+            // saved on the purchase return account, as Purchase Return New saves it
+            Program.oGlobal.PurchaseReturnedAcc = PurchaseAcc;
             // the list's purchase accounts are those used in VAT
             TestDb.Exec("update account_detail set AD_UsedInVat = 'Y' where AD_AccId = @p0", PurchaseAcc);
             // inside a main window, as the menu opens it: the entry its Edit opens is then

@@ -22,6 +22,8 @@ namespace ABM6.Tests
         {
             FormsDriver.Open_Company();
             Cleanup();
+            // the screens open on the first tax type listed: the started TaxFree is left out meanwhile
+            TestDb.Exec("update z_taxtype set Z_Flag = 'N' where Z_Id = 0");
             ClassLibrary1.INIAccess.INIWrite(Program.oGlobal.CompanyIni, "SalesPharmaInvoiceNew", "SalesAccId", "0");
             TestDb.Exec("insert into account_master (AM_AccId, AM_AccName, AM_Flag, AM_GrpNo, AM_DeleteFlag) values (@p0, 'PH9 Supplier', 'A', 0, 'F')", Supplier);
             TestDb.Exec("insert into account_detail (AD_AccId, AD_City, AD_PrintingAddress) values (@p0, 'Surat', 'Ring Road')", Supplier);
@@ -40,6 +42,7 @@ namespace ABM6.Tests
 
         public void Dispose()
         {
+            TestDb.Exec("update z_taxtype set Z_Flag = 'Y' where Z_Id = 0");
             Cleanup();
             ClassLibrary1.INIAccess.INIDelete(Program.oGlobal.CompanyIni, "SalesPharmaInvoiceNew", "SalesAccId");
             // The bill's FormClosed keeps a fresh pharma bill as the main window's purchase

@@ -98,6 +98,8 @@ namespace ABM6.Tests
             finally { form.Close(); }
             Assert.Equal("PR-9|" + ReturnAcc + "|100.000", TestDb.Scalar("select concat(IM_CustRefNo, '|', IM_SalesAccId, '|', IM_BillAmt) from purchase_master where IM_Id = @p0", id));
             Assert.Equal("4.000|25.000", TestDb.Scalar("select concat(IT_Pcs, '|', IT_Rate) from purchase_transaction where IT_Id = @p0 and IT_ItemId = @p1", id, Item));
+            // its line, of an item group (not the GST charges group), goes out of stock
+            Assert.Equal("-4.000", TestDb.Scalar("select concat(S_QtySign, S_Qty) from stock_master where S_Id = @p0 and S_ItemId = @p1", id, Item));
         }
 
         [Fact]

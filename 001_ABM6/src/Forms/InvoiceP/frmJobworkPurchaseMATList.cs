@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ABM6_Invoice.DataLayer;
@@ -166,6 +167,12 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 if (MessageBox.Show("Are You Sure To Delete This Record ?", "Delete", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
+                    // The jobs its jobwork ins were received against (CUTING OUT LIST's invoice) are invoiced no more.
+                    string ins = ObjPurchaseDL.Read_Jobwork(GvId).ChallanId__IM_ChallanIds, outs = "";
+                    if (!string.IsNullOrEmpty(ins))
+                        outs = string.Join(",", new JobworkDL(Program.MyCmp2, Program.oGlobal).Read_JobworkNewFOrDirectNew("", ins).Select(j => j.RefId__IM_RefId));
+                    if (outs != "")
+                        ObjPurchaseDL.UpdateJobworkOutClear_BELSAREX(outs, GvId, "Delete");
                     ObjPurchaseDL.DeleteJobwork_GST(GvId, "Quadalio", "PurchasejobworkNew");
                     Fill_GridView();
                 }

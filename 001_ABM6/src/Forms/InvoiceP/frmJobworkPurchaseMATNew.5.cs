@@ -138,6 +138,7 @@ namespace ABM_6.Forms.InvoiceP
                 Jobwork objJob = new Jobwork();
 
                 oJobwork = ObjJobworkDL.Read_JobworkNewFOrDirectNew(Id,JID);
+                strJobworkId = Id;
                 objJob = oJobwork[0];
                 string strChallanNo = "";
                 string strBaleNo = "";
@@ -370,6 +371,8 @@ namespace ABM_6.Forms.InvoiceP
 
                     if (ret > 0)
                     {
+                        // The jobs it was made from (CUTING OUT LIST's invoice) are marked invoiced.
+                        ObjPurchaseDL.UpdateJobworkOutClear_BELSAREX(strJobworkId, ret, "");
                         LogMessage = "Record Succesfully Saved ";
                         MessageBox.Show(LogMessage, "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         Program.oGlobal.objLog.WriteLog(LogMessage);

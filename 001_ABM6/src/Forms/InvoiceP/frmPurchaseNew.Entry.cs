@@ -331,6 +331,8 @@ namespace ABM_6.Forms.InvoiceP
                     }
                     PurchaseTransaction trans = new PurchaseTransaction();
                     trans.SrNo__IT_SrNo = Convert.ToInt32(dataGridView1[0, i].Value.ToString());
+                    // the item's group, which the stock save reads to leave out the GST charges group's lines
+                    trans.GroupNo = Convert.ToString(dataGridView1[2, i].Value) == "" ? 0 : Convert.ToInt64(dataGridView1[2, i].Value.ToString());
                     trans.ItemId__IT_ItemId = Convert.ToInt32(dataGridView1[4, i].Value.ToString());
                     trans.ItemName = dataGridView1[5, i].Value.ToString();
                     trans.Desc1__IT_Desc1 = Convert.ToString(dataGridView1[6, i].Value);

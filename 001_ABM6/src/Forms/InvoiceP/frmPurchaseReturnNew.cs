@@ -156,6 +156,10 @@ namespace ABM_6.Forms.InvoiceP
                         trans.ItemId__IT_ItemId = Convert.ToInt32(dataGridView1[4, i].Value.ToString());
                         TransactionLogString += " Item Id : " + dataGridView1[4, i].Value.ToString() + " ,";
 
+                        // the item's group, which the stock save reads to leave out the GST charges group's lines
+                        long grpNo;
+                        if (long.TryParse(Convert.ToString(dataGridView1[2, i].Value), out grpNo)) trans.GroupNo = grpNo;
+
                         trans.ItemName = dataGridView1[5, i].Value.ToString();
                         TransactionLogString += " Item Name : " + dataGridView1[5, i].Value.ToString() + " ,";
 
