@@ -301,6 +301,19 @@ namespace ABM6.Tests
             }
         }
 
+        /// <summary>
+        /// The GST purchase, jobwork and return entries show their ledger from the start of its name,
+        /// a fixed list as on their twins, the GST purchase return frmGPRRESNew and the sales return
+        /// frmSalesReturnZENVATECNew: editable, under Mono they showed its end ("obwork Purchase A/C").
+        /// </summary>
+        [Fact]
+        public void Gst_purchase_and_return_entries_ledger_combo_is_a_fixed_list_as_on_their_twins()
+        {
+            foreach (Form form in new Form[] { new ABM_6.Forms.GPurchaseR.frmGPRRESNew(), new ABM_6.Forms.Invoice.frmSalesReturnZENVATECNew(), new ABM_6.Forms.GPurchaseR.frmGPRDressNew(), new ABM_6.Forms.GPurchaseR.frmELTANODressNew(), new ABM_6.Forms.GPurchase.frmGPurchaseZENVATECNew(), new ABM_6.Forms.GPurchase.frmGJobworkPurchaseNew(), new ABM_6.Forms.GPurchase.frmGJobworkPurchaseProcessNew(), new ABM_6.Forms.GPurchase.frmGPurchasediscountBELLEVIONew(), new ABM_6.Forms.GInvoiceR.frmGSRDressNew() })
+                using (form)
+                    Assert.Equal(form.Name + ":DropDownList", form.Name + ":" + FormsDriver.Get<ComboBox>(form, "cmbSales").DropDownStyle);
+        }
+
         [Fact]
         public void Purchase_return_edit_fields_lie_clear_of_its_grids()
         {

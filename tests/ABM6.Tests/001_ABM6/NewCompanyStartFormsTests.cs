@@ -149,6 +149,25 @@ namespace ABM6.Tests
             Assert.Equal("PR", Convert.ToString(TestDb.Scalar("select AD_CtPerson1 from account_detail where AD_AccId = @p0", Setting("PurchaseReturnedAcc"))));
         }
 
+        /// <summary>
+        /// Job Out-Packing New offers the ledger the settings name for it, whose first contact JO-P
+        /// is the prefix Job Out-Packing List lists (with none, its Jobwork A/c was empty).
+        /// </summary>
+        [Fact]
+        public void Packing_out_offers_the_packing_out_account_and_the_prefix_its_list_reads()
+        {
+            long acc = Program.oGlobal.Process3OutAcc;
+            Program.oGlobal.Process3OutAcc = Setting("Process3OutAcc");
+            var entry = Shown(new frmjobworkOutForPackingNew());
+            try
+            {
+                FormsDriver.Click(entry, "frmjobworkOutForPackingNew_Activated");
+                Assert.Equal("Packing Out A/C", FormsDriver.Get<ComboBox>(entry, "cmbsales").Text);
+                Assert.Equal("JO-P", FormsDriver.Get<TextBox>(entry, "txtPrefix").Text);
+            }
+            finally { entry.Close(); Program.oGlobal.Process3OutAcc = acc; }
+        }
+
         [Fact]
         public void Agent_from_its_screen_lands_in_the_agent_group_of_the_settings()
         {

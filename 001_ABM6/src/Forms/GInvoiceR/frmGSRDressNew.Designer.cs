@@ -707,6 +707,7 @@ namespace ABM_6.Forms.GInvoiceR
             this.cmbSales.Name = "cmbSales";
             this.cmbSales.Location = new System.Drawing.Point(115, 18);
             this.cmbSales.Size = new System.Drawing.Size(134, 24);
+            this.cmbSales.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.gbWork.Controls.Add(this.cmbSales);
             this.cmbStock.Name = "cmbStock";
             this.cmbStock.Location = new System.Drawing.Point(615, 282);

@@ -238,6 +238,7 @@ namespace ABM_6.Forms.GPurchase
             this.cmbSales.Name = "cmbSales";
             this.cmbSales.Location = new System.Drawing.Point(110, 10);
             this.cmbSales.Size = new System.Drawing.Size(130, 24);
+            this.cmbSales.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.gbWork.Name = "gbWork";
             this.gbWork.Location = new System.Drawing.Point(170, 10);
             this.gbWork.Size = new System.Drawing.Size(150, 24);

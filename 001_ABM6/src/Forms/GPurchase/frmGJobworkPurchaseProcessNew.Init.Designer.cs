@@ -185,6 +185,7 @@ namespace ABM_6.Forms.GPurchase
             this.cmbSales.Name = "cmbSales";
             this.cmbSales.Location = new System.Drawing.Point(110, 10);
             this.cmbSales.Size = new System.Drawing.Size(130, 24);
+            this.cmbSales.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.txtTotal.Name = "txtTotal";
             this.txtTotal.Location = new System.Drawing.Point(830, 402);
             this.txtTotal.Size = new System.Drawing.Size(130, 24);

@@ -334,6 +334,7 @@ namespace ABM_6.Forms.GPurchase
             this.cmbSales.Name = "cmbSales";
             this.cmbSales.Location = new System.Drawing.Point(830, 218);
             this.cmbSales.Size = new System.Drawing.Size(130, 24);
+            this.cmbSales.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.alstHSNCode.Name = "alstHSNCode";
             this.alstHSNCode.Location = new System.Drawing.Point(110, 244);
             this.alstHSNCode.Size = new System.Drawing.Size(130, 24);

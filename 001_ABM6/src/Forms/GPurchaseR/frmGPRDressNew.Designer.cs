@@ -174,6 +174,7 @@ namespace ABM_6.Forms.GPurchaseR
             this.cmbSales.Location = new System.Drawing.Point(95, 18);
             this.cmbSales.Name = "cmbSales";
             this.cmbSales.Size = new System.Drawing.Size(120, 22);
+            this.cmbSales.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.gbMain.Controls.Add(this.cmbSales);
             this.label10.AutoSize = true;
             this.label10.Location = new System.Drawing.Point(225, 22);
