@@ -213,6 +213,22 @@ namespace ABM6.Tests
         }
 
         /// <summary>
+        /// Transaction > Invoice > Invoice New (the freight invoice of LRs) shows a caption to the
+        /// left of each of its boxes, pickers and combos: it showed only unnamed boxes.
+        /// </summary>
+        [Fact]
+        public void Freight_invoice_entry_shows_a_caption_beside_each_field()
+        {
+            using (var form = new ABM_6.Forms.Transaction.frmInvoiceEntryNew())
+            {
+                var labels = form.Controls.OfType<Label>().Where(l => l.Text.Trim() != "" && l.Text != l.Name).ToList();
+                var bare = form.Controls.Cast<Control>().Where(c => (c is TextBox || c is ComboBox || c is DateTimePicker || c is UserControl)
+                    && !labels.Any(l => l.Right <= c.Left && c.Left - l.Right < 20 && Math.Abs(l.Top - c.Top) < 10)).Select(c => c.Name);
+                Assert.Equal("", string.Join(",", bare));
+            }
+        }
+
+        /// <summary>
         /// Purchase Return Edit's entry (frmPurchaseReturnBELSAREXNew) lays its fields and captions
         /// clear of its line and bill grids: its supplier picker lay under the line grid.
         /// </summary>

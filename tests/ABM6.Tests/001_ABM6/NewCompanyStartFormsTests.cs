@@ -187,14 +187,16 @@ namespace ABM6.Tests
         }
 
         /// <summary>
-        /// Jobwork Process2 New lists its workers from the groups WrpGrp1Acc and GrpWorker: a worker
-        /// made by Account New under the worker group of the settings is listed, the heads are not.
+        /// Jobwork Process2 New lists its workers from the groups WrpGrp1Acc and GrpWorker, Job
+        /// Out-Packing New from WrpGrp3Acc: a worker made by Account New under the worker group of
+        /// the settings is listed by both, the heads are not.
         /// </summary>
         [Fact]
-        public void Worker_from_account_new_in_the_worker_group_is_listed_by_process2_new()
+        public void Worker_from_account_new_in_the_worker_group_is_listed_by_process2_and_packing_out_new()
         {
             Program.oGlobal.GrpWorker = Setting("GrpWorker");
             Program.oGlobal.WrpGrp1Acc = Setting("WrpGrp1Acc");
+            Program.oGlobal.WrpGrp3Acc = Setting("WrpGrp3Acc");
             frmAccountNew form = Shown(new frmAccountNew());
             try
             {
@@ -205,19 +207,22 @@ namespace ABM6.Tests
             }
             finally { form.Close(); }
 
-            frmProcess2GSMNew entry = Shown(new frmProcess2GSMNew());
-            try
+            foreach (Form entry in new Form[] { new frmProcess2GSMNew(), new frmjobworkOutForPackingNew() })
             {
-                var worker = FormsDriver.Get<ObbeNix.ObbeNixGrid>(entry, "alstWorker");
-                typeof(ObbeNix.ObbeNixGrid).GetMethod("OnShowList", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(worker, null);
-                var list = new ObbeNix.MyGridList(worker.objCmp, worker.GrpNo, worker.strSectionName, worker.MainPartyFlag, worker.MainPartyId.ToString());
-                typeof(ObbeNix.MyGridList).GetMethod("ReadAccounts", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, null);
-                var names = ((System.Collections.Generic.List<ABM6_Account.Account>)typeof(ObbeNix.MyGridList).GetField("lstItems", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(list)).Select(a => a.Name__AM_AccName).ToList();
-                list.Dispose();
-                Assert.Contains("Test NC Worker", names);
-                Assert.DoesNotContain("Assets", names);
+                Shown(entry);
+                try
+                {
+                    var worker = FormsDriver.Get<ObbeNix.ObbeNixGrid>(entry, "alstWorker");
+                    typeof(ObbeNix.ObbeNixGrid).GetMethod("OnShowList", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(worker, null);
+                    var list = new ObbeNix.MyGridList(worker.objCmp, worker.GrpNo, worker.strSectionName, worker.MainPartyFlag, worker.MainPartyId.ToString());
+                    typeof(ObbeNix.MyGridList).GetMethod("ReadAccounts", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, null);
+                    var names = ((System.Collections.Generic.List<ABM6_Account.Account>)typeof(ObbeNix.MyGridList).GetField("lstItems", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(list)).Select(a => a.Name__AM_AccName).ToList();
+                    list.Dispose();
+                    Assert.Contains("Test NC Worker", names);
+                    Assert.DoesNotContain("Assets", names);
+                }
+                finally { entry.Close(); }
             }
-            finally { entry.Close(); }
         }
 
         /// <summary>
