@@ -70,13 +70,19 @@ namespace CMS_ComplaintNew
 
             /// <summary>
             /// The record id and the allocation date saved again under the names the Complaint and
-            /// Inquiry Solution Lists read them (ABM6Complaint's SL_CompId, SL_AllocateDate).
+            /// Inquiry Solution Lists read them (ABM6Complaint's SL_CompId, SL_AllocateDate), and
+            /// the date as the report's date, SL_SolvedDate, which ABM6Complaint's ReadComplain
+            /// reads from a complaint's latest solution.
             /// </summary>
             public long CompId__SL_CompId
             {
                 get { return _id; }
             }
             public DateTime AllocateDate__SL_AllocateDate
+            {
+                get { return _allocateddate; }
+            }
+            public DateTime SolvedDate__SL_SolvedDate
             {
                 get { return _allocateddate; }
             }

@@ -8,9 +8,10 @@ using Xunit;
 namespace ABM6.Tests
 {
     /// <summary>
-    /// The complaint screens (frmComplaintNew, frmComplainList1: the menu's Complaint New and Complaint
-    /// List) on the test database: customer 986010 (group 986001) reports a complaint that engineer
-    /// 986011 (group 986002) takes, in the Hardware category with the Complaint type Crete.txt starts with.
+    /// The complaint screens (frmComplaintNew, frmComplainList1, frmSolutionList: the menu's Complaint
+    /// New, Complaint List and Solution List) on the test database: customer 986010 (group 986001)
+    /// reports a complaint that engineer 986011 (group 986002) takes, in the Hardware category with the
+    /// Complaint type Crete.txt starts with.
     /// </summary>
     public class ComplaintFormsTests : IDisposable
     {
@@ -33,10 +34,11 @@ namespace ABM6.Tests
 
         public void Dispose()
         {
-            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f is frmComplaintNew || f is frmComplainList1).ToList())
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f is frmComplaintNew || f is frmComplainList1 || f is frmSolutionList || f is ABM_6.Forms.InquiryNew.frmInquirystatusNew).ToList())
                 f.Close();
             Program.oGlobal.GrpCustomer = savedCustomers;
             Program.oGlobal.GrpEmployee = savedEmployees;
+            TestDb.Exec("delete from solution_master where sl_id in (select cm_id from comp_master where cm_custid = @p0)", Customer);
             TestDb.Exec("delete from comp_master where cm_custid = @p0", Customer);
             TestDb.Exec("delete from account_detail where AD_AccId between 986000 and 986099");
             TestDb.Exec("delete from account_master where AM_AccId between 986000 and 986099");
@@ -105,6 +107,47 @@ namespace ABM6.Tests
 
             new ABM6_Complaint.DataLayer.Cust_CompDL(Program.MyCmp2, Program.oGlobal).Delete(id);
             Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from comp_master where cm_id = @p0", id)));
+        }
+
+        /// <summary>Complaint List's Solution adds a solution to the complaint, which Complaint > Solution List lists, the complaint still reopens and its delete removes.</summary>
+        [Fact]
+        public void Complaint_solution_from_its_list_is_found_in_the_solution_list()
+        {
+            var entry = new frmComplaintNew();
+            entry.Show();
+            var customer = FormsDriver.Get<ObbeNix.ObbeNixGrid>(entry, "alstCustomer");
+            customer.SelId = (int)Customer;
+            customer.SelText = "Test Cmp Shah";
+            ComboBox engineer = FormsDriver.Get<ComboBox>(entry, "cmbEngineer");
+            engineer.SelectedIndex = engineer.Items.Cast<object>().ToList().FindIndex(i => i.ToString() == "Test Cmp Engineer");
+            FormsDriver.Get<TextBox>(entry, "txtReport").Text = "Screen blank";
+            FormsDriver.Get<DateTimePicker>(entry, "dtpDate").Value = DateTime.Today;
+            long id = entry.Set_DataObject();
+            entry.Close();
+            var list = new frmComplainList1();
+            list.Show();
+            DataGridView dg = FormsDriver.Get<DataGridView>(list, "dgvList");
+            dg.CurrentCell = dg.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["colId"].Value) == id.ToString()).Cells["colCompNo"];
+            FormsDriver.Click(list, "btnSolution_Click");
+            list.Close();
+            var status = Application.OpenForms.OfType<ABM_6.Forms.InquiryNew.frmInquirystatusNew>().Single();
+            Assert.Equal("Test Cmp Engineer", FormsDriver.Get<ComboBox>(status, "cmbEngg").Text);
+            FormsDriver.Get<TextBox>(status, "txtReportNo").Text = "R986";
+            FormsDriver.Get<TextBox>(status, "txtReport").Text = "Cable changed";
+            FormsDriver.Said();
+            FormsDriver.Click(status, "btnSave_Click");
+            Assert.Contains("Record Saved Successfully", FormsDriver.Said());
+            status.Close();
+            // The complaint reopens (its Edit reads the latest solution's date).
+            Assert.NotNull(new ABM6_Complaint.DataLayer.Cust_CompDL(Program.MyCmp2, Program.oGlobal).ReadComplain(id, 'C'));
+            var solutions = new frmSolutionList();
+            solutions.Show();
+            DataGridViewRow row = FormsDriver.Get<DataGridView>(solutions, "dgvList").Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["colReportNo"].Value) == "R986");
+            Assert.Equal("Test Cmp Shah", Convert.ToString(row.Cells["colCustomer"].Value));
+            Assert.Equal("Test Cmp Engineer", Convert.ToString(row.Cells["colEngineer"].Value));
+            solutions.Close();
+            new ABM6_Complaint.DataLayer.Cust_CompDL(Program.MyCmp2, Program.oGlobal).Delete(id);
+            Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from solution_master where sl_id = @p0", id)));
         }
     }
 }

@@ -274,6 +274,10 @@ namespace ABM6.Tests
                 var lines = FormsDriver.Get<GroupBox>(form, "gbWork");
                 var under = lines.Parent.Controls.Cast<Control>().Where(c => c.Visible && (c is TextBox || c is ComboBox || c is Label) && c.Bounds.IntersectsWith(lines.Bounds));
                 Assert.Equal("", string.Join(",", under.Select(c => c.Name)));
+                // and each of its boxes has a caption on its left (nine boxes below the Add row had none)
+                var main = lines.Parent.Controls.Cast<Control>();
+                var bare = main.Where(c => c.Visible && (c is TextBox || c is ComboBox || c is UserControl) && !main.OfType<Label>().Any(l => l.Visible && l.Text.Trim() != "" && l.Right <= c.Left && c.Left - l.Right < 100 && Math.Abs(l.Top - c.Top) < 10));
+                Assert.Equal("", string.Join(",", bare.Select(c => c.Name)));
             }
             finally { form.Close(); Program.frmZGPurchaseReturnNew = saved; }
         }

@@ -14,7 +14,7 @@ namespace ABM6.Tests
     /// New, frmjobworkOutForPackingNew) saved on its screen, found by the verification list
     /// (frmjobworkOutForPackingListImages), whose Receive opens the packing in entry on it, and
     /// the difference report (frmProcess1QuavaliaReport) of the process 1 jobs against their
-    /// receipts, and the lot costing sheet (frmCostingPrirotor) the manufacturing list opens. Worker 670001, packing account 670002 (prefix JO-P), items 670011 and 670012.
+    /// receipts, and the lot costing sheet (frmCostingPrirotor) the manufacturing list opens. Worker 670001, packing account 670002 (prefix JO-P), items 670011 and 670012, item group 670013.
     /// </summary>
     public class ProcessPackingFormsTests : IDisposable
     {
@@ -68,7 +68,7 @@ namespace ABM6.Tests
             TestDb.Exec("delete from jobwork_master where IM_CustId = @p0", Worker);
             TestDb.Exec("delete from account_master where AM_AccId in (@p0, @p1)", Worker, PackAcc);
             TestDb.Exec("delete from account_detail where AD_AccId in (@p0, @p1)", Worker, PackAcc);
-            TestDb.Exec("delete from items where IM_ItemId in (@p0, @p1)", Item, Item2);
+            TestDb.Exec("delete from items where IM_ItemId in (@p0, @p1, @p2)", Item, Item2, Item2 + 1);
         }
 
         static void Pick(Form form, string name, long id, string text)
@@ -159,6 +159,30 @@ namespace ABM6.Tests
                 Assert.Equal("Please enter PCS", FormsDriver.Said().Trim());
                 var dg = FormsDriver.Get<DataGridView>(form, "dataGridView1");
                 Assert.Equal(0, dg.Rows.Cast<DataGridViewRow>().Count(r => Convert.ToString(r.Cells[10].Value) == "I"));
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        /// <summary>The From Worker item box lists the items as a key typed in it opens its list (it had no company: an error box, nothing listed).</summary>
+        [Fact]
+        public void Packing_out_from_worker_item_box_lists_and_takes_an_item()
+        {
+            // The list joins each item's group.
+            TestDb.Exec("insert into items (IM_ItemId, IM_ItemName, IM_GrpNo, IM_Flag) values (@p0, 'Test S11 Group', 0, 'G')", Item2 + 1);
+            TestDb.Exec("update items set IM_GrpNo = @p0, IM_Flag = 'I', IM_DeleteFlag = 'F' where IM_ItemId = @p1", Item2 + 1, Item2);
+            var form = Open_Packing();
+            try
+            {
+                var item = FormsDriver.Get<ObbeNix.WeldanoItemListGrid>(form, "alstItem1");
+                Assert.Same(Program.MyCmp2, item.objCmp);
+                PickListDriver.WhenShown<ObbeNix.MyGridItemList>(f => { f.Controls["txtName"].Text = "Test S11 Dup"; f.Save(); });
+                typeof(Control).GetMethod("OnKeyPress", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(item.Controls["txtName"], new object[] { new KeyPressEventArgs('t') });
+                Assert.Equal("", FormsDriver.Said());
+                Assert.Equal(Item2, (long)item.SelId);
             }
             finally
             {

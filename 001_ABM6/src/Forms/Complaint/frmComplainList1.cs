@@ -8,7 +8,8 @@ namespace ABM_6.Forms.Complaint
 {
     /// <summary>
     /// Lists the complaints (type 'C') registered in a period with their customer, report,
-    /// engineer and status, through Cust_CompDL.ReadAllComplain; a complaint can be deleted.
+    /// engineer and status, through Cust_CompDL.ReadAllComplain; a complaint can be edited, deleted
+    /// and given a solution, which Complaint > Solution List lists.
     /// </summary>
     public partial class frmComplainList1 : Form
     {
@@ -78,6 +79,17 @@ namespace ABM_6.Forms.Complaint
             frmComplaintNew frm = new frmComplaintNew { SaveFlag = "Edit", EditId = Convert.ToInt64(dgvList["colId", dgvList.CurrentRow.Index].Value) };
             frm.MdiParent = MdiParent;
             frm.FormClosed += (s, a) => { if (!IsDisposed) FillGv(); };
+            frm.Show();
+        }
+
+        /// <summary>Adds a solution to the selected complaint on the status screen Inquiry List's Solution opens, under the complaint type.</summary>
+        private void btnSolution_Click(object sender, EventArgs e)
+        {
+            if (dgvList.CurrentRow == null)
+                return;
+            long Id = Convert.ToInt64(dgvList["colId", dgvList.CurrentRow.Index].Value);
+            var frm = new ABM_6.Forms.InquiryNew.frmInquirystatusNew { CompId = Id, EId = ObjCompDL.ReadComplain(Id, 'C')?.EnggId__CM_EnggId ?? 0, SType = "C", SaveFlag = "New" };
+            frm.MdiParent = MdiParent;
             frm.Show();
         }
 

@@ -59,7 +59,7 @@ namespace ABM_6.Forms.Complaint
             this.cmbStatus.Size = new System.Drawing.Size(120, 20);
             this.cmbStatus.TabIndex = 2;
             this.cmbStatus.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cmbStatus.Items.AddRange(new object[] { "All", "Pending", "Solved" });
+            this.cmbStatus.Items.AddRange(new object[] { "All", "Open", "UnSolved", "Development", "Training", "CF", "CF/Payment", "Close" });
             // 
             // btnFilter
             // 

@@ -1001,12 +1001,11 @@ namespace ABM_6.Forms.GPurchase
                         Program.oGlobal.objLog.WriteLog("Edit Id : " + this.GvId + " and  InvNo : " + str2);
                         // SaveFlag "Edit" opens the entry form in edit mode. The form is shown
                         // before Fill_ControlsWithData loads the invoice into its controls.
-                        frmGPurchasediscountBELLEVIONew new2 = new frmGPurchasediscountBELLEVIONew {
-                            SaveFlag = "Edit",
-                            Flag = "N",
-                            GvId = Convert.ToInt64(this.GvId.ToString()),
-                            MdiParent = this.MdiParent
-                        };
+                        dynamic new2 = this.Purchase_Entry();
+                        new2.SaveFlag = "Edit";
+                        new2.Flag = "N";
+                        new2.GvId = Convert.ToInt64(this.GvId.ToString());
+                        new2.MdiParent = this.MdiParent;
                         new2.Show();
                         new2.Fill_ControlsWithData(this.GvId);
                         Program.oGlobal.objLog.WriteLog(base.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   End.");
@@ -1023,6 +1022,17 @@ namespace ABM_6.Forms.GPurchase
                 MessageBox.Show(this.LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(this.LogMessage);
             }
+        }
+
+        /// <summary>
+        /// The GST purchase entry that GST Invoice > Purchase > Purchase New opens (the form its
+        /// menu row names, as the main window resolves it): the screen that made the bill reads
+        /// it back in its own columns.
+        /// </summary>
+        private dynamic Purchase_Entry()
+        {
+            DataRow[] dr = Program.dtMenu.Select("M_Name = 'mnuPurchaseGInvoiceNew'");
+            return Activator.CreateInstance(Type.GetType("ABM_6.Forms.GPurchase." + dr[0]["M_Form"]));
         }
 
         private void btnFilter_Click(object sender, EventArgs e)
@@ -1280,12 +1290,11 @@ namespace ABM_6.Forms.GPurchase
                 }
                 // Same entry form as Edit, but with SaveFlag "View". There is no year or GST check
                 // here, so View works on any invoice row, including other-year ones.
-                frmGPurchasediscountBELLEVIONew new2 = new frmGPurchasediscountBELLEVIONew {
-                    SaveFlag = "View",
-                    Flag = "N",
-                    GvId = Convert.ToInt64(this.GvId.ToString()),
-                    MdiParent = this.MdiParent
-                };
+                dynamic new2 = this.Purchase_Entry();
+                new2.SaveFlag = "View";
+                new2.Flag = "N";
+                new2.GvId = Convert.ToInt64(this.GvId.ToString());
+                new2.MdiParent = this.MdiParent;
                 new2.Show();
                 new2.Fill_ControlsWithData(this.GvId);
             }

@@ -593,12 +593,14 @@ namespace ABM_6.Forms.GPurchase
                     dataGridView1[10, i + 1].Value = "I";
 
                     dataGridView1[6, i + 1].Value = objIT[i].Desc2__IT_Desc2;
-                    dataGridView1[21, i + 1].Value = objIT[i].Color__IT_Color;
-                    dataGridView1[22, i + 1].Value = objIT[i].ColorIds__IT_ColorIds;
+                    // The read leaves an empty colour and size unset; they go in as the empty
+                    // text Add puts there, which Set_DataObject and a row's reopening read.
+                    dataGridView1[21, i + 1].Value = objIT[i].Color__IT_Color ?? "";
+                    dataGridView1[22, i + 1].Value = objIT[i].ColorIds__IT_ColorIds ?? "";
                     dataGridView1[16, i + 1].Value = objIT[i].Desc3__IT_Desc3;
                     dataGridView1[23, i + 1].Value = objIT[i].Desc4__IT_Desc4;
                     dataGridView1[18, i + 1].Value = objIT[i].Extra3__IT_Extra3;
-                    dataGridView1[19, i + 1].Value = objIT[i].Size__IT_Size;
+                    dataGridView1[19, i + 1].Value = objIT[i].Size__IT_Size ?? "";
               
                     dataGridView1[31, i + 1].Value = objIT[i].RateType__IT_RateType.ToString();
                     dataGridView1[33, i + 1].Value = Convert.ToDouble(objIT[i].InvQty__IT_InvQty.ToString());

@@ -474,7 +474,12 @@ namespace ABM_6.Forms.GPurchaseR
                 DataRow _DataRow = _DataRowView.Row;
                 string _Prefix = _DataRow["AM_Prefix"].ToString();
                 txtPrefix.Text = _Prefix;
-
+                // An account without a prefix falls back to "PR", as on the GST purchase return:
+                // Purchase Return Edit lists these JR returns by that prefix.
+                if (_Prefix == "")
+                {
+                    _Prefix = "PR";
+                }
                 txtPrefix.Text = _Prefix;
                 string Prefix = txtPrefix.Text;
                 long InvoiceTypeId = long.Parse(cmbtaxtype.SelectedValue.ToString());

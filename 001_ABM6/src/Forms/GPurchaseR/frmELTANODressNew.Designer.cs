@@ -557,7 +557,7 @@ namespace ABM_6.Forms.GPurchaseR
             this.label42.AutoSize = true;
             this.label42.Location = new System.Drawing.Point(440, 218);
             this.label42.Name = "label42";
-            this.label42.Text = "Item Remarks";
+            this.label42.Text = "Remarks 2";
             this.gbMain.Controls.Add(this.label42);
             this.txtTranRemarks.Location = new System.Drawing.Point(525, 214);
             this.txtTranRemarks.Name = "txtTranRemarks";
@@ -602,7 +602,7 @@ namespace ABM_6.Forms.GPurchaseR
             this.label47.AutoSize = true;
             this.label47.Location = new System.Drawing.Point(225, 246);
             this.label47.Name = "label47";
-            this.label47.Text = "TrnasBaleNo";
+            this.label47.Text = "Transp Bale No";
             this.gbMain.Controls.Add(this.label47);
             this.txtTrnasBaleNo.Location = new System.Drawing.Point(310, 242);
             this.txtTrnasBaleNo.Name = "txtTrnasBaleNo";
@@ -649,7 +649,7 @@ namespace ABM_6.Forms.GPurchaseR
             this.chkReverseCharge.Location = new System.Drawing.Point(955, 270);
             this.chkReverseCharge.Name = "chkReverseCharge";
             this.chkReverseCharge.Size = new System.Drawing.Size(120, 22);
-            this.chkReverseCharge.Text = "ReverseCharge";
+            this.chkReverseCharge.Text = "Reverse Charge";
             this.gbMain.Controls.Add(this.chkReverseCharge);
             this.cmbTDS.Location = new System.Drawing.Point(1170, 270);
             this.cmbTDS.Name = "cmbTDS";
@@ -765,11 +765,11 @@ namespace ABM_6.Forms.GPurchaseR
             this.chkReverseCharge.CheckedChanged += new System.EventHandler(this.chkReverseCharge_CheckedChanged);
             this.dataGridView1.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dataGridView1_DataError);
             // captions of the boxes below the Add row, as the twin screens give them
-            this.lblItemRemarks = new System.Windows.Forms.Label { AutoSize = true, Location = new System.Drawing.Point(870, 246), Name = "lblItemRemarks", Text = "ItemRemarks" };
+            this.lblItemRemarks = new System.Windows.Forms.Label { AutoSize = true, Location = new System.Drawing.Point(870, 246), Name = "lblItemRemarks", Text = "Item Remarks" };
             this.gbMain.Controls.Add(this.lblItemRemarks);
             this.lblItem1 = new System.Windows.Forms.Label { AutoSize = true, Location = new System.Drawing.Point(1085, 246), Name = "lblItem1", Text = "Item" };
             this.gbMain.Controls.Add(this.lblItem1);
-            this.lblPCSMtrs = new System.Windows.Forms.Label { AutoSize = true, Location = new System.Drawing.Point(10, 274), Name = "lblPCSMtrs", Text = "PCSMtrs" };
+            this.lblPCSMtrs = new System.Windows.Forms.Label { AutoSize = true, Location = new System.Drawing.Point(10, 274), Name = "lblPCSMtrs", Text = "Type" };
             this.gbMain.Controls.Add(this.lblPCSMtrs);
             this.lblMtrs = new System.Windows.Forms.Label { AutoSize = true, Location = new System.Drawing.Point(225, 274), Name = "lblMtrs", Text = "Mtrs" };
             this.gbMain.Controls.Add(this.lblMtrs);

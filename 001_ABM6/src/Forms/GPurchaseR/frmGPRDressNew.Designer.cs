@@ -566,7 +566,7 @@ namespace ABM_6.Forms.GPurchaseR
             this.label44.AutoSize = true;
             this.label44.Location = new System.Drawing.Point(440, 218);
             this.label44.Name = "label44";
-            this.label44.Text = "Item Remarks";
+            this.label44.Text = "Remarks 2";
             this.gbMain.Controls.Add(this.label44);
             this.txtTranRemarks.Location = new System.Drawing.Point(525, 214);
             this.txtTranRemarks.Name = "txtTranRemarks";
@@ -611,7 +611,7 @@ namespace ABM_6.Forms.GPurchaseR
             this.label47.AutoSize = true;
             this.label47.Location = new System.Drawing.Point(225, 246);
             this.label47.Name = "label47";
-            this.label47.Text = "TrnasBaleNo";
+            this.label47.Text = "Transp Bale No";
             this.gbMain.Controls.Add(this.label47);
             this.txtTrnasBaleNo.Location = new System.Drawing.Point(310, 242);
             this.txtTrnasBaleNo.Name = "txtTrnasBaleNo";
@@ -632,9 +632,9 @@ namespace ABM_6.Forms.GPurchaseR
             this.btnAdd.Text = "&Add";
             this.gbMain.Controls.Add(this.btnAdd);
             this.lblCustomerTurnover.AutoSize = true;
-            this.lblCustomerTurnover.Location = new System.Drawing.Point(870, 246);
+            this.lblCustomerTurnover.Location = new System.Drawing.Point(95, 330);
             this.lblCustomerTurnover.Name = "lblCustomerTurnover";
-            this.lblCustomerTurnover.Text = "ItemRemarks";
+            this.lblCustomerTurnover.Text = "0";
             this.gbMain.Controls.Add(this.lblCustomerTurnover);
             this.txtItemRemarks.Location = new System.Drawing.Point(955, 242);
             this.txtItemRemarks.Name = "txtItemRemarks";
@@ -650,9 +650,9 @@ namespace ABM_6.Forms.GPurchaseR
             this.weldanoItemListGrid1.Size = new System.Drawing.Size(120, 22);
             this.gbMain.Controls.Add(this.weldanoItemListGrid1);
             this.lblGodown.AutoSize = true;
-            this.lblGodown.Location = new System.Drawing.Point(10, 274);
+            this.lblGodown.Location = new System.Drawing.Point(870, 302);
             this.lblGodown.Name = "lblGodown";
-            this.lblGodown.Text = "PCSMtrs";
+            this.lblGodown.Text = "Godown";
             this.gbMain.Controls.Add(this.lblGodown);
             this.cmbPCSMtrs.Location = new System.Drawing.Point(95, 270);
             this.cmbPCSMtrs.Name = "cmbPCSMtrs";
@@ -678,7 +678,7 @@ namespace ABM_6.Forms.GPurchaseR
             this.chkReverseCharge.Location = new System.Drawing.Point(955, 270);
             this.chkReverseCharge.Name = "chkReverseCharge";
             this.chkReverseCharge.Size = new System.Drawing.Size(120, 22);
-            this.chkReverseCharge.Text = "ReverseCharge";
+            this.chkReverseCharge.Text = "Reverse Charge";
             this.gbMain.Controls.Add(this.chkReverseCharge);
             this.txtDocNo.Location = new System.Drawing.Point(1170, 270);
             this.txtDocNo.Name = "txtDocNo";
@@ -813,6 +813,30 @@ namespace ABM_6.Forms.GPurchaseR
             this.cmbVoucherType.SelectedIndexChanged += new System.EventHandler(this.cmbVoucherType_SelectedIndexChanged);
             this.alstTransport.ShowList += this.alstTransport_ShowList;
             this.alstTransport.SelIndexChanged += this.alstTransport_SelIndexChanged;
+            // captions of the boxes below the Add row, as the twin screens give them (or, where no twin
+            // holds the box, from what the code keeps in it)
+            this.lblItemRemarks = new System.Windows.Forms.Label { AutoSize = true, Location = new System.Drawing.Point(870, 246), Name = "lblItemRemarks", Text = "Item Remarks" };
+            this.gbMain.Controls.Add(this.lblItemRemarks);
+            this.lblPCSMtrs = new System.Windows.Forms.Label { AutoSize = true, Location = new System.Drawing.Point(10, 274), Name = "lblPCSMtrs", Text = "Type" };
+            this.gbMain.Controls.Add(this.lblPCSMtrs);
+            this.lblComm = new System.Windows.Forms.Label { AutoSize = true, Location = new System.Drawing.Point(440, 274), Name = "lblComm", Text = "Comm" };
+            this.gbMain.Controls.Add(this.lblComm);
+            this.lblBillNo = new System.Windows.Forms.Label { AutoSize = true, Location = new System.Drawing.Point(655, 274), Name = "lblBillNo", Text = "Pur Inv No" };
+            this.gbMain.Controls.Add(this.lblBillNo);
+            this.lblDocNo = new System.Windows.Forms.Label { AutoSize = true, Location = new System.Drawing.Point(1085, 274), Name = "lblDocNo", Text = "Doc No" };
+            this.gbMain.Controls.Add(this.lblDocNo);
+            this.lblSuffix1 = new System.Windows.Forms.Label { AutoSize = true, Location = new System.Drawing.Point(10, 302), Name = "lblSuffix1", Text = "Suffix 1" };
+            this.gbMain.Controls.Add(this.lblSuffix1);
+            this.lblRefNo = new System.Windows.Forms.Label { AutoSize = true, Location = new System.Drawing.Point(225, 302), Name = "lblRefNo", Text = "Ref No" };
+            this.gbMain.Controls.Add(this.lblRefNo);
+            this.lblTCS = new System.Windows.Forms.Label { AutoSize = true, Location = new System.Drawing.Point(440, 302), Name = "lblTCS", Text = "TCS" };
+            this.gbMain.Controls.Add(this.lblTCS);
+            this.lblVoucherType = new System.Windows.Forms.Label { AutoSize = true, Location = new System.Drawing.Point(655, 302), Name = "lblVoucherType", Text = "Voucher Type" };
+            this.gbMain.Controls.Add(this.lblVoucherType);
+            this.lblTransportAc = new System.Windows.Forms.Label { AutoSize = true, Location = new System.Drawing.Point(1085, 302), Name = "lblTransportAc", Text = "Transport A/c" };
+            this.gbMain.Controls.Add(this.lblTransportAc);
+            this.lblTurnover = new System.Windows.Forms.Label { AutoSize = true, Location = new System.Drawing.Point(10, 330), Name = "lblTurnover", Text = "Turnover" };
+            this.gbMain.Controls.Add(this.lblTurnover);
             this.ClientSize = new System.Drawing.Size(1340, 720);
             this.Controls.Add(this.gbMain);
             this.Controls.Add(this.pnlFooter);
@@ -826,5 +850,7 @@ namespace ABM_6.Forms.GPurchaseR
             this.gbWork.ResumeLayout(false);
             this.ResumeLayout(false);
         }
+
+        private System.Windows.Forms.Label lblItemRemarks, lblPCSMtrs, lblComm, lblBillNo, lblDocNo, lblSuffix1, lblRefNo, lblTCS, lblVoucherType, lblTransportAc, lblTurnover;
     }
 }

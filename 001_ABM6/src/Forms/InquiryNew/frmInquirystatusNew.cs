@@ -8,9 +8,10 @@ using CMS_ComplaintNew.Defination;
 namespace ABM_6.Forms.InquiryNew
 {
     /// <summary>
-    /// The follow-up of one inquiry or proposal (CompId; SType "I" inquiry, "P" proposal): the
-    /// solution entries made so far, and a new entry (engineers, date, report, status, priority,
-    /// version, expected completion, remarks) added with SaveFlag "New". EId is the engineer the
+    /// The follow-up of one inquiry, proposal or complaint (CompId; SType "I" inquiry, "P" proposal,
+    /// "C" complaint, from Complaint List's Solution): the solution entries made so far, and a new
+    /// entry (engineers, date, report, status, priority, version, expected completion, remarks)
+    /// added with SaveFlag "New". EId is the engineer the
     /// record is assigned to and Area its area; FlagCount is 1 when the record already has a
     /// status other than "UnSolved".
     /// </summary>
@@ -34,7 +35,7 @@ namespace ABM_6.Forms.InquiryNew
         {
             try
             {
-                lblHeader.Text = (SType == "P" ? "Proposal" : "Inquiry") + " Status" + (Area != "" ? "  -  " + Area : "");
+                lblHeader.Text = (SType == "P" ? "Proposal" : SType == "C" ? "Complaint" : "Inquiry") + " Status" + (Area != "" ? "  -  " + Area : "");
                 Fill_Engineer(cmbEngg, EId);
                 Fill_Engineer(cmbEngg2, 0);
                 cmbStatus.Items.Clear();

@@ -533,6 +533,24 @@ namespace ABM_6.Forms.InvoiceP
                 string Invno = dataGridView1["IM_InvoiceNo", intRow].Value.ToString();
                 Program.oGlobal.objLog.WriteLog("Edit Id : " + GvId + " and  InvNo : " + Invno);
 
+                // The GST purchase and jobwork returns (on the accounts their GST Invoice entries
+                // save to) reopen in those entries.
+                long SalesAccId = ObjPurchaseDL.Read_Invoice(GvId).SalesAccId__IM_SalesAccId;
+                if (SalesAccId == Program.oGlobal.GSTPurchaseReturnAcc)
+                {
+                    var frmGPR = new ABM_6.Forms.GPurchaseR.frmGPRDressNew { SaveFlag = "Edit", GvId = GvId, MdiParent = this.MdiParent };
+                    frmGPR.Show();
+                    frmGPR.Fill_ControlsWithData(GvId);
+                    return;
+                }
+                if (SalesAccId == Program.oGlobal.GSTJobworkReturnAcc)
+                {
+                    var frmELTANO = new ABM_6.Forms.GPurchaseR.frmELTANODressNew { SaveFlag = "Edit", GvId = GvId, MdiParent = this.MdiParent };
+                    frmELTANO.Show();
+                    frmELTANO.Fill_ControlsWithData(GvId);
+                    return;
+                }
+
                 var frmPurchaseReturnNew1 = new frmPurchaseReturnBELSAREXNew();
                 frmPurchaseReturnNew1.SaveFlag ="Edit";
                 frmPurchaseReturnNew1.Flag = "N" ;

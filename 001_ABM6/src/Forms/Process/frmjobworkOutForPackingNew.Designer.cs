@@ -507,6 +507,7 @@ namespace ABM_6.Forms.Process
             this.label19.Name = "label19";
             this.label19.Text = "Balance Mtrs";
             this.alstItem1.Name = "alstItem1";
+            this.alstItem1.objCmp = Program.MyCmp2;
             this.txtSrNo1.Name = "txtSrNo1";
             this.txtIMId1.Name = "txtIMId1";
             this.pictureBox1.Name = "pictureBox1";
