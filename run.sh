@@ -6,7 +6,7 @@ set -euo pipefail
 cd "$(dirname "$0")"
 mode="${1:-test}"
 need=""
-for c in mono:mono-complete Xvfb:xvfb mariadbd:mariadb-server xauth:xauth; do
+for c in mono:mono-complete Xvfb:xvfb mariadbd:mariadb-server xauth:xauth xprop:x11-utils; do
   command -v "${c%%:*}" >/dev/null || need="$need ${c#*:}"
 done
 # Calibri and Microsoft Sans Serif, the fonts of the screens, drawn near the widths they were laid out
@@ -43,9 +43,12 @@ if ! xdpyinfo >/dev/null 2>&1 && ! pgrep -f "Xvfb $DISPLAY" >/dev/null; then
   (setsid Xvfb "$DISPLAY" -screen 0 1920x1080x24 -noreset >/dev/null 2>&1 &)
   # Forms made before the display answers fail for the whole run: wait for it.
   for _ in $(seq 30); do xdpyinfo >/dev/null 2>&1 && break; sleep 1; done
-  # The menu handlers close the open screen through Form.ActiveForm, which Mono knows only from a
-  # window manager: the program gets one on its own Xvfb.
-  if [ "$mode" = start ]; then (setsid openbox >/dev/null 2>&1 &); fi
+fi
+# The menu handlers close the open screen through Form.ActiveForm, which Mono knows only from a
+# window manager: the program gets one on a display that has none (as the Xvfb the tests leave).
+if [ "$mode" = start ] && ! xprop -root _NET_SUPPORTING_WM_CHECK 2>/dev/null | grep -q 'window id'; then
+  (setsid openbox >/dev/null 2>&1 &)
+  for _ in $(seq 10); do xprop -root _NET_SUPPORTING_WM_CHECK 2>/dev/null | grep -q 'window id' && break; sleep 1; done
 fi
 export MONO_IOMAP=all
 # The screens write and read dates dd/MM/yyyy and test an unset date against "01/01/0001": the
@@ -58,8 +61,10 @@ dotnet build ABM6.sln -nologo -v:q -clp:ErrorsOnly
 mysql -e "CREATE DATABASE IF NOT EXISTS abm6;"
 if [ -z "$(mysql -N -e "SHOW TABLES FROM abm6")" ]; then
   make_db abm6
-  # Its settings, as the New Company screen makes them: a copy of AMI.ini in the company's folder.
+  # Its settings, as the New Company screen makes them: a copy of AMI.ini in the company's folder
+  # with the company's code and name in [Company].
   mkdir -p 001_ABM6/bin/abm6 && cp 001_ABM6/bin/AMI.ini 001_ABM6/bin/abm6/abm6.ini
+  sed -i '/^\[Company\]/,/^\[/{s/^CmpCode=.*/CmpCode=abm6/;s/^CmpName=.*/CmpName=ABM6/}' 001_ABM6/bin/abm6/abm6.ini
 fi
 if [ "$mode" = start ]; then
   exec mono 001_ABM6/bin/ABM6.exe

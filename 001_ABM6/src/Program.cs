@@ -193,10 +193,12 @@ namespace ABM_6
             // A company whose INI lists no year yet (a new one) gets the year it is opened in as
             // Year1, as the year change lists the year a company is in: the yearly balances of
             // its accounts are rebuilt over the listed years.
+            bool blnYearListed = false;
             if (INIAccess.INIRead(MyCmp2.CompanyINI, "Common", "Year", "0") == "0")
             {
                 INIAccess.INIWrite(MyCmp2.CompanyINI, "Common", "Year1", strYear);
                 INIAccess.INIWrite(MyCmp2.CompanyINI, "Common", "Year", "1");
+                blnYearListed = true;
             }
             CurrentYear = strYear;
             Year1 = int.Parse(strYear.Substring(0, 4));
@@ -217,6 +219,19 @@ namespace ABM_6
             dtSetting = objUserDL.ReadAll_Setting();
             oGlobal.dtSetting = dtSetting;
             oGlobal.Z_setvalue(dtSetting);
+            // As the year change does for the year it lists, the accounts the company starts with
+            // get their balances of the listed year (the trial balance lists a ledger by them).
+            if (blnYearListed)
+            {
+                // Their save reads the column types that Referesh writes beside the program.
+                if (!System.IO.File.Exists(AppDomain.CurrentDomain.BaseDirectory + "DBStruct.ini"))
+                    new DatabaseField(MyCmp2).WriteDBStructIni();
+                DataTable dtAcc = new DataTable();
+                new MySqlDataAdapter("select AM_AccId from account_master where AM_Flag = 'A' and AM_DeleteFlag != 'T'", MyCmp2.ConnectForReader(0)).Fill(dtAcc);
+                AmiDataDL ObjAmiDL = new AmiDataDL(MyCmp2, oGlobal);
+                foreach (DataRow dr in dtAcc.Rows)
+                    ABM6_Account.UpdateOP.UpdateopeningClosing(Convert.ToInt64(dr["AM_AccId"]), MyCmp2, oGlobal, ObjAmiDL);
+            }
 
             CmpName = oGlobal.CmpName;
             CmpType = INIAccess.INIRead(MyCmp2.CompanyINI, "Company", "CmpTYPE", "I");

@@ -88,9 +88,9 @@ namespace ABM6_Invoice.DataLayer
             try
             {
 
-                // This check runs before any quota use or network call, so a record that cannot be
-                // cancelled costs no API call.
-                if (Validate_InvoiceDelete(StrIds) == false)
+                // A bill that other entries refer to cannot be cancelled, as it cannot be deleted.
+                // This check runs before any quota use or network call, so it costs no API call.
+                if (Validate_InvoiceDelete(StrIds) == true)
                 {
                     MessageBox.Show("Sorry... This Record Can Not Be cancelled.", "Stop", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return 0;

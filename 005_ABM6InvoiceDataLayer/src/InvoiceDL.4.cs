@@ -104,9 +104,9 @@ namespace ABM6_Invoice.DataLayer
 
                         }
                     }
-                    // Voucher posting depends on the company setting. A missing key reads as ""
-                    // and skips posting.
-                    string VoucherreferenceSaveFlag = INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNew", "VoucherreferenceSaveFlag", "");
+                    // Voucher posting depends on the company setting; a missing key reads as "T",
+                    // as the sales bills read it.
+                    string VoucherreferenceSaveFlag = INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNew", "VoucherreferenceSaveFlag", "T");
                     if (VoucherreferenceSaveFlag.ToString() == "T")
                     {
                         this.Save_SalesReturnToVoucher_WithCharges(ref ObjInvoice, "New", true);
@@ -170,7 +170,7 @@ namespace ABM6_Invoice.DataLayer
                         }
                     }
 
-                    string VoucherreferenceSaveFlag = INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNew", "VoucherreferenceSaveFlag", "");
+                    string VoucherreferenceSaveFlag = INIAccess.INIRead(oGlobal.CompanyIni, "SalesInvoiceNew", "VoucherreferenceSaveFlag", "T");
                     if (VoucherreferenceSaveFlag.ToString() == "T")
                     {
                         // The old voucher entries are always removed first. They are posted again

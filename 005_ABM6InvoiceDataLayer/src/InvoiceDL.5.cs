@@ -388,8 +388,9 @@ namespace ABM6_Invoice.DataLayer
 
                     string sStockSaveFlag = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni,
                   "SalesInvoiceNew", "StockSaveFlag", "T");
-                    // Cancelled invoices write no stock rows.
-                    if (sStockSaveFlag.ToString() == "T" && ObjInvoice.IsCancel__IM_IsCancel == false)
+                    // Cancelled invoices write no stock rows, nor do bills made from challans: their
+                    // challans moved the goods.
+                    if (sStockSaveFlag.ToString() == "T" && ObjInvoice.IsCancel__IM_IsCancel == false && string.IsNullOrEmpty(ObjInvoice.ChallanId__IM_ChallanIds))
                     {
                         LogMessage = "Call Function Save_InvoiceToStockMaster";
                         oGlobal.objLog.WriteLog(LogMessage);
@@ -559,7 +560,8 @@ namespace ABM6_Invoice.DataLayer
                         LogMessage = "Call FunctionSave_InvoiceToStockMaster";
                         oGlobal.objLog.WriteLog(LogMessage);
                         Invoice ObjTemp1 = (Invoice)ObjInvoice;
-                        Save_InvoiceToStockMaster(ref ObjTemp1, "New", ObjInvoice.blnclosing);
+                        if (string.IsNullOrEmpty(ObjInvoice.ChallanId__IM_ChallanIds))
+                            Save_InvoiceToStockMaster(ref ObjTemp1, "New", ObjInvoice.blnclosing);
                         LogMessage = "      Suceess.... Save_InvoiceToStockMaster";
                         oGlobal.objLog.WriteLog(LogMessage);
 

@@ -539,7 +539,8 @@ namespace ABM6_Invoice.DataLayer
 
                         String StrStockTransaction = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "PurchaseInvoiceNew"
                         , "StockSaveFlag", "T");
-                        if (StrStockTransaction.ToString() == "T")
+                        // A bill made from challans moves no stock: its challans moved the goods.
+                        if (StrStockTransaction.ToString() == "T" && string.IsNullOrEmpty(ObjInvoice.ChallanId__IM_ChallanIds))
                         {
                             ABM6_Invoice.Defination.Purchase objPurchaseData = (ABM6_Invoice.Defination.Purchase)ObjInvoice;
                             Save_PurchaseToStockMaster(ref objPurchaseData, "New", true);
@@ -644,7 +645,8 @@ namespace ABM6_Invoice.DataLayer
                                 Delete_Fromstock_master(ObjInvoice.Id__IM_Id, ObjInvoice.Type__IM_Type.ToString());
 
                                 ABM6_Invoice.Defination.Purchase objPurchaseData = (ABM6_Invoice.Defination.Purchase)ObjInvoice;
-                                Save_PurchaseToStockMaster(ref objPurchaseData, "New", true);
+                                if (string.IsNullOrEmpty(ObjInvoice.ChallanId__IM_ChallanIds))
+                                    Save_PurchaseToStockMaster(ref objPurchaseData, "New", true);
                             }
 
                             String StrStockReference = ClassLibrary1.INIAccess.INIRead(oGlobal.CompanyIni, "PurchaseInvoiceNew"

@@ -11,7 +11,10 @@ namespace Weldano
     // value as it is (an id written by a screen shows as a number, and its editing combo then
     // selects nothing). The screens read the id back from the cell (the bank slip's customer,
     // Convert.ToInt64 of the text ended the program): under Mono the cell turns the text into the
-    // item's value, and the value into the item's text, as .NET does.
+    // item's value, and the value into the item's text, as .NET does. And .NET's column hands its
+    // DisplayMember and ValueMember to the cells its rows already have; Mono's gives them to its
+    // template only, so the row for new records that a screen's grid made before its Load set them
+    // (the bank slip's first cheque line) kept the text picked: under Mono they reach those cells too.
     public static class MonoDataGridViewComboBoxCell
     {
         static bool installed;
@@ -27,6 +30,22 @@ namespace Weldano
                 postfix: new HarmonyMethod(typeof(MonoDataGridViewComboBoxCell), nameof(ShownTextOfValue)));
             harmony.Patch(AccessTools.Method(typeof(DataGridViewComboBoxCell), "InitializeEditingControl"),
                 postfix: new HarmonyMethod(typeof(MonoDataGridViewComboBoxCell), nameof(SelectShownItem)));
+            foreach (string member in new[] { "DisplayMember", "ValueMember" })
+                harmony.Patch(AccessTools.PropertySetter(typeof(DataGridViewComboBoxColumn), member),
+                    postfix: new HarmonyMethod(typeof(MonoDataGridViewComboBoxCell), nameof(MembersToRowsCells)));
+        }
+
+        static void MembersToRowsCells(DataGridViewComboBoxColumn __instance)
+        {
+            DataGridViewComboBoxCell template = __instance.CellTemplate as DataGridViewComboBoxCell;
+            if (__instance.DataGridView == null || template == null) return;
+            foreach (DataGridViewRow row in __instance.DataGridView.Rows)
+            {
+                DataGridViewComboBoxCell cell = row.Cells[__instance.Index] as DataGridViewComboBoxCell;
+                if (cell == null) continue;
+                cell.DisplayMember = template.DisplayMember;
+                cell.ValueMember = template.ValueMember;
+            }
         }
 
         static object Member(object item, string member)

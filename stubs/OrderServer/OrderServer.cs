@@ -6,10 +6,20 @@
 // order_del_reference.php (a deleted bill gives them back).
 // The file holds {"orders": [order with "orderdetails": [lines]], "references": [...]}; orders
 // come into it from outside (the server's own order entry is not part of this program).
+// It stands in too for the other pages of the company's server that the program calls, keeping
+// in the same file what they are sent: customers.php, agents.php and accountuser_insert.php (the
+// accounts and users the sync posts, given back on a GET); at the company's WebURLWay, the e-way
+// bill pages (ewayautapi1.php a token, ewaybillapi1.php a bill's number and validity,
+// ewaygetapi1.php the bill kept, ewayprintapi1.php its print as a PDF, ewaybillapicancel1.php its
+// cancel) and the e-invoice pages (einvautapi1.php a token, einvbillapi1.php an IRN,
+// einvcancel.php its cancel); and the SMS gateway of [Common] SMSGateway (api/sendsms.jsp,
+// WebServiceSMS.aspx), which keeps the messages and answers "OK". Replies are shaped as the
+// callers read them.
 // Run: mono OrderServer.exe <port> <orders.json>
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -20,7 +30,7 @@ using System.Web.Script.Serialization;
 
 namespace OrderServer
 {
-    public class OrderServer : IDisposable
+    public partial class OrderServer : IDisposable
     {
         readonly string file;
         readonly HttpListener listener = new HttpListener();
@@ -50,24 +60,40 @@ namespace OrderServer
                 try
                 {
                     string body = new StreamReader(ctx.Request.InputStream, Encoding.UTF8).ReadToEnd();
-                    lock (sync) reply = Answer(ctx.Request.Url.AbsolutePath, ctx.Request.QueryString["om_id"], body);
+                    // A GET carries its fields in its query (E-way Testing's e-invoice token).
+                    if (ctx.Request.HttpMethod == "GET" && body == "") body = ctx.Request.Url.Query.TrimStart('?');
+                    lock (sync) reply = Answer(ctx.Request.Url.AbsolutePath, ctx.Request.QueryString, body, ctx.Request.HttpMethod);
                     if (reply == null) { status = 404; reply = "not found"; }
                 }
                 catch (Exception ex) { status = 500; reply = ex.Message; }
                 byte[] data = Encoding.UTF8.GetBytes(reply);
                 ctx.Response.StatusCode = status;
                 ctx.Response.ContentType = "application/json; charset=utf-8";
+                if (reply.StartsWith("%PDF"))
+                {
+                    // The print's caller reads as many bytes as the length the reply gives.
+                    ctx.Response.ContentType = "application/pdf";
+                    ctx.Response.ContentLength64 = data.Length;
+                }
                 ctx.Response.OutputStream.Write(data, 0, data.Length);
                 ctx.Response.Close();
             }
         }
 
-        string Answer(string path, string orderId, string body)
+        string Answer(string path, NameValueCollection query, string body, string method)
         {
             var store = Load();
             var orders = List(store, "orders");
             var refs = List(store, "references");
-            switch (path.Substring(path.LastIndexOf('/') + 1))
+            string orderId = query["om_id"];
+            string page = path.Substring(path.LastIndexOf('/') + 1);
+            string other = Other(store, page, body, method);
+            if (other != null)
+            {
+                File.WriteAllText(file, json.Serialize(store));
+                return other;
+            }
+            switch (page)
             {
                 case "orders.php":
                     return json.Serialize(orders.Select(o => Summary(o, refs)).ToList());

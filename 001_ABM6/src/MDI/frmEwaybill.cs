@@ -443,32 +443,39 @@ namespace ABM_6.MDI
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
-            // Test credentials and GSTIN are fixed in the request here. The live variant on
-            // button3 takes them from Program.oGlobal instead.
-            string param1 = "aspid=" + Program.oGlobal.TaxproaspId + "&asppassword=" + Program.oGlobal.Taxproasppassword + "&gstno=24ABCDE1234F1Z5&gstid=<GST-ID>&gstpassword=<GST-PASSWORD>";
-            string Result = "";
-            string var_Url = Program.oGlobal.WebURLWay + "ewayautapitest.php";
-            string var_Result = Program.ObjInvoiceDL.webPostMethod(param1, var_Url, "ACCESSTOKEN", "");
-            txtResult.Text = var_Result.ToString();
-            // The service reports failure as status_cd "0". Any other non-empty reply is treated
-            // as a success that carries the token.
-            if (var_Result.Contains("\"status_cd\":\"0\""))
+            try
             {
-                Result = "0";
-            }
-            else
-            {
-                if (var_Result != "")
+                // Test credentials and GSTIN are fixed in the request here. The live variant on
+                // button3 takes them from Program.oGlobal instead.
+                string param1 = "aspid=" + Program.oGlobal.TaxproaspId + "&asppassword=" + Program.oGlobal.Taxproasppassword + "&gstno=24ABCDE1234F1Z5&gstid=<GST-ID>&gstpassword=<GST-PASSWORD>";
+                string Result = "";
+                string var_Url = Program.oGlobal.WebURLWay + "ewayautapitest.php";
+                string var_Result = Program.ObjInvoiceDL.webPostMethod(param1, var_Url, "ACCESSTOKEN", "");
+                txtResult.Text = var_Result.ToString();
+                // The service reports failure as status_cd "0". Any other non-empty reply is treated
+                // as a success that carries the token.
+                if (var_Result.Contains("\"status_cd\":\"0\""))
                 {
-                    // The token value starts at a fixed offset of 27 characters into the reply. So
-                    // this only works while the reply always opens with the same prefix before the
-                    // token.
-                    string token = var_Result.Substring(27);
-                    // The token runs up to the next double quote. With no quote left, IndexOf
-                    // returns -1 and Substring throws.
-                    Result = token.Substring(0, token.IndexOf('"'));
-                    txtToken.Text = Result;
+                    Result = "0";
                 }
+                else
+                {
+                    if (var_Result != "")
+                    {
+                        // The token value starts at a fixed offset of 27 characters into the reply. So
+                        // this only works while the reply always opens with the same prefix before the
+                        // token.
+                        string token = var_Result.Substring(27);
+                        // The token runs up to the next double quote. A reply with none (the error text
+                        // webPostMethod returns) ends in the catch, which shows the message.
+                        Result = token.Substring(0, token.IndexOf('"'));
+                        txtToken.Text = Result;
+                    }
+                }
+            }
+            catch (Exception err)
+            {
+                MessageBox.Show(err.Message);
             }
         }
         /// <summary>
@@ -585,102 +592,116 @@ namespace ABM_6.MDI
         /// </summary>
         private void button4_Click(object sender, EventArgs e)
         {
-            // An empty result box stops here. A reply that lacks any one of the keys makes IndexOf
-            // return -1, and the Substring that follows throws.
-            if (txtResult.Text == "")
+            try
             {
-                MessageBox.Show("Enter GStNo");
+                // An empty result box stops here. A reply that lacks any one of the keys ends in the
+                // catch, which shows the message.
+                if (txtResult.Text == "")
+                {
+                    MessageBox.Show("Enter GStNo");
 
+                }
+                else
+                {
+                    string obj_Str_result = txtResult.Text.ToString();
+
+                    // Each value is cut from just after the key to the next "," that ends a string
+                    // field. The field order in the reply does not matter, but each value must be a
+                    // quoted string followed by another field.
+                    int pos = obj_Str_result.IndexOf("\"lgnm\"");
+                    int pstemp = obj_Str_result.IndexOf("\",\"", pos);
+                    // For "lgnm" the skip is 8: 6 for the quoted key, plus the colon, plus the opening
+                    // quote.
+                    string Strlgnm = obj_Str_result.Substring(pos + 8, pstemp - pos - 9);
+
+                    pos = obj_Str_result.IndexOf("\"tradeNam\"");
+                    pstemp = obj_Str_result.IndexOf("\",\"", pos);
+                    // For "tradeNam" the skip is 12: 10 for the quoted key plus 2.
+                    string StrtradeNam = obj_Str_result.Substring(pos + 12, pstemp - pos - 13);
+
+                    pos = obj_Str_result.IndexOf("\"bno\"");
+                    pstemp = obj_Str_result.IndexOf("\",\"", pos);
+                    // For "bno" the skip is 7: 5 for the quoted key plus 2. The rest of the fields
+                    // below use the same rule of key length plus 2.
+                    string Strbno = obj_Str_result.Substring(pos + 7, pstemp - pos - 8);
+
+                    pos = obj_Str_result.IndexOf("\"flno\"");
+                    pstemp = obj_Str_result.IndexOf("\",\"", pos);
+                    string Strflno = obj_Str_result.Substring(pos + 8, pstemp - pos - 8);
+
+                    pos = obj_Str_result.IndexOf("\"bnm\"");
+                    pstemp = obj_Str_result.IndexOf("\",\"", pos);
+                    string Strbnm = obj_Str_result.Substring(pos + 7, pstemp - pos - 7);
+
+                    // Searching for "st" matches the first occurrence of that quoted key anywhere in
+                    // the reply.
+                    pos = obj_Str_result.IndexOf("\"st\"");
+                    pstemp = obj_Str_result.IndexOf("\",\"", pos);
+                    string Strst = obj_Str_result.Substring(pos + 6, pstemp - pos - 6);
+
+                    pos = obj_Str_result.IndexOf("\"loc\"");
+                    pstemp = obj_Str_result.IndexOf("\",\"", pos);
+                    string Strloc = obj_Str_result.Substring(pos + 7, pstemp - pos - 7);
+
+                    pos = obj_Str_result.IndexOf("\"pncd\"");
+                    pstemp = obj_Str_result.IndexOf("\",\"", pos);
+                    string Strpncd = obj_Str_result.Substring(pos + 8, pstemp - pos - 8);
+
+                    pos = obj_Str_result.IndexOf("\"stcd\"");
+                    pstemp = obj_Str_result.IndexOf("\",\"", pos);
+                    string Strstcd = obj_Str_result.Substring(pos + 8, pstemp - pos - 8);
+
+                    // Shows one value per line in the same fixed order as the keys above.
+                    string str_output = Strlgnm + Environment.NewLine;
+                    str_output = str_output + StrtradeNam + Environment.NewLine;
+                    str_output = str_output + Strbno + Environment.NewLine;
+                    str_output = str_output + Strflno + Environment.NewLine;
+                    str_output = str_output + Strbnm + Environment.NewLine;
+                    str_output = str_output + Strst + Environment.NewLine;
+                    str_output = str_output + Strloc + Environment.NewLine;
+                    str_output = str_output + Strpncd + Environment.NewLine;
+                    str_output = str_output + Strstcd + Environment.NewLine;
+
+                    MessageBox.Show(str_output);
+
+                }
             }
-            else
+            catch (Exception err)
             {
-                string obj_Str_result = txtResult.Text.ToString();
-
-                // Each value is cut from just after the key to the next "," that ends a string
-                // field. The field order in the reply does not matter, but each value must be a
-                // quoted string followed by another field.
-                int pos = obj_Str_result.IndexOf("\"lgnm\"");
-                int pstemp = obj_Str_result.IndexOf("\",\"", pos);
-                // For "lgnm" the skip is 8: 6 for the quoted key, plus the colon, plus the opening
-                // quote.
-                string Strlgnm = obj_Str_result.Substring(pos + 8, pstemp - pos - 9);
-
-                pos = obj_Str_result.IndexOf("\"tradeNam\"");
-                pstemp = obj_Str_result.IndexOf("\",\"", pos);
-                // For "tradeNam" the skip is 12: 10 for the quoted key plus 2.
-                string StrtradeNam = obj_Str_result.Substring(pos + 12, pstemp - pos - 13);
-
-                pos = obj_Str_result.IndexOf("\"bno\"");
-                pstemp = obj_Str_result.IndexOf("\",\"", pos);
-                // For "bno" the skip is 7: 5 for the quoted key plus 2. The rest of the fields
-                // below use the same rule of key length plus 2.
-                string Strbno = obj_Str_result.Substring(pos + 7, pstemp - pos - 8);
-
-                pos = obj_Str_result.IndexOf("\"flno\"");
-                pstemp = obj_Str_result.IndexOf("\",\"", pos);
-                string Strflno = obj_Str_result.Substring(pos + 8, pstemp - pos - 8);
-
-                pos = obj_Str_result.IndexOf("\"bnm\"");
-                pstemp = obj_Str_result.IndexOf("\",\"", pos);
-                string Strbnm = obj_Str_result.Substring(pos + 7, pstemp - pos - 7);
-
-                // Searching for "st" matches the first occurrence of that quoted key anywhere in
-                // the reply.
-                pos = obj_Str_result.IndexOf("\"st\"");
-                pstemp = obj_Str_result.IndexOf("\",\"", pos);
-                string Strst = obj_Str_result.Substring(pos + 6, pstemp - pos - 6);
-
-                pos = obj_Str_result.IndexOf("\"loc\"");
-                pstemp = obj_Str_result.IndexOf("\",\"", pos);
-                string Strloc = obj_Str_result.Substring(pos + 7, pstemp - pos - 7);
-
-                pos = obj_Str_result.IndexOf("\"pncd\"");
-                pstemp = obj_Str_result.IndexOf("\",\"", pos);
-                string Strpncd = obj_Str_result.Substring(pos + 8, pstemp - pos - 8);
-
-                pos = obj_Str_result.IndexOf("\"stcd\"");
-                pstemp = obj_Str_result.IndexOf("\",\"", pos);
-                string Strstcd = obj_Str_result.Substring(pos + 8, pstemp - pos - 8);
-
-                // Shows one value per line in the same fixed order as the keys above.
-                string str_output = Strlgnm + Environment.NewLine;
-                str_output = str_output + StrtradeNam + Environment.NewLine;
-                str_output = str_output + Strbno + Environment.NewLine;
-                str_output = str_output + Strflno + Environment.NewLine;
-                str_output = str_output + Strbnm + Environment.NewLine;
-                str_output = str_output + Strst + Environment.NewLine;
-                str_output = str_output + Strloc + Environment.NewLine;
-                str_output = str_output + Strpncd + Environment.NewLine;
-                str_output = str_output + Strstcd + Environment.NewLine;
-
-                MessageBox.Show(str_output);
-
+                MessageBox.Show(err.Message);
             }
         }
         /// <summary>
-        /// Sandbox e-invoice token request, sent as a GET with every credential in the query
-        /// string.
+        /// E-invoice token request with the sandbox's sample credentials, sent as a GET to the
+        /// company's e-invoice token page (WebURLWay) with every credential in the query string.
         /// </summary>
         private void button5_Click(object sender, EventArgs e)
         {
-            string Result = "";
-            string param1 = "http://gstsandbox.charteredinfo.com/eivital/dec/v1.04/auth?aspid=<ASP-ID>&password=<ASP-PASSWORD>&Gstin=34AACCC1596Q002&user_name=TaxProEnvPON&eInvPwd=<EINV-PASSWORD>";
-            string var_Result = Program.ObjInvoiceDL.webGETMethod_Invoice(param1);
-            txtResult.Text = var_Result.ToString();
-            if (var_Result.Contains("\"status_cd\":\"0\""))
+            try
             {
-                Result = "0";
+                string Result = "";
+                string param1 = Program.oGlobal.WebURLWay + "einvautapi1.php?aspid=<ASP-ID>&password=<ASP-PASSWORD>&Gstin=34AACCC1596Q002&user_name=TaxProEnvPON&eInvPwd=<EINV-PASSWORD>";
+                string var_Result = Program.ObjInvoiceDL.webGETMethod_Invoice(param1);
+                txtResult.Text = var_Result.ToString();
+                if (var_Result.Contains("\"status_cd\":\"0\""))
+                {
+                    Result = "0";
+                }
+                else
+                {
+                    // The token is cut after the "AuthToken" key. The skip of 13 is the 11-character
+                    // quoted key plus the colon and the opening quote.
+                    int pos = var_Result.IndexOf("\"AuthToken\"");
+                    // This assumes another string field follows the token. A reply without one ends
+                    // in the catch, which shows the message.
+                    int pstemp = var_Result.IndexOf("\",\"", pos);
+                    Result = var_Result.Substring(pos + 13, pstemp - pos - 13);
+                    txtToken.Text = Result;
+                }
             }
-            else
+            catch (Exception err)
             {
-                // The token is cut after the "AuthToken" key. The skip of 13 is the 11-character
-                // quoted key plus the colon and the opening quote.
-                int pos = var_Result.IndexOf("\"AuthToken\"");
-                // This assumes another string field follows the token. If the token is the last
-                // field, pstemp is -1 and the length comes out negative.
-                int pstemp = var_Result.IndexOf("\",\"", pos);
-                Result = var_Result.Substring(pos + 13, pstemp - pos - 13);
-                txtToken.Text = Result;
+                MessageBox.Show(err.Message);
             }
         }
         /// <summary>
@@ -689,21 +710,28 @@ namespace ABM_6.MDI
         /// </summary>
         private void button6_Click(object sender, EventArgs e)
         {
-            string Result = "";
-            string param1 = "aspid=" + Program.oGlobal.TaxproaspId + "&asppassword=" + Program.oGlobal.Taxproasppassword + "&gstno=" + Program.oGlobal.GSTNo + "&user_name=" + Program.oGlobal.GSTId + "&eInvPwd=" + Program.oGlobal.GSTPassword;
-            string var_Url = Program.oGlobal.WebURLWay + "einvautapi1.php";
-            string var_Result = Program.ObjInvoiceDL.webPostMethod(param1, var_Url, "ACCESSTOKEN", "");
-            txtResult.Text = var_Result.ToString();
-            if (var_Result.Contains("\"status_cd\":\"0\""))
+            try
             {
-                Result = "0";
+                string Result = "";
+                string param1 = "aspid=" + Program.oGlobal.TaxproaspId + "&asppassword=" + Program.oGlobal.Taxproasppassword + "&gstno=" + Program.oGlobal.GSTNo + "&user_name=" + Program.oGlobal.GSTId + "&eInvPwd=" + Program.oGlobal.GSTPassword;
+                string var_Url = Program.oGlobal.WebURLWay + "einvautapi1.php";
+                string var_Result = Program.ObjInvoiceDL.webPostMethod(param1, var_Url, "ACCESSTOKEN", "");
+                txtResult.Text = var_Result.ToString();
+                if (var_Result.Contains("\"status_cd\":\"0\""))
+                {
+                    Result = "0";
+                }
+                else
+                {
+                    int pos = var_Result.IndexOf("\"AuthToken\"");
+                    int pstemp = var_Result.IndexOf("\",\"", pos);
+                    Result = var_Result.Substring(pos + 13, pstemp - pos - 13);
+                    txtToken.Text = Result;
+                }
             }
-            else
+            catch (Exception err)
             {
-                int pos = var_Result.IndexOf("\"AuthToken\"");
-                int pstemp = var_Result.IndexOf("\",\"", pos);
-                Result = var_Result.Substring(pos + 13, pstemp - pos - 13);
-                txtToken.Text = Result;
+                MessageBox.Show(err.Message);
             }
         }
 
@@ -713,42 +741,49 @@ namespace ABM_6.MDI
         /// </summary>
         private void button7_Click(object sender, EventArgs e)
         {
-            string var_DocObject = txtjson.Text.ToString();
-
-            if (var_DocObject == "")
+            try
             {
-                var_DocObject = get_data_master_Invoice_ALl();
-            }
-            string param1 = "json1=" + var_DocObject + "&token=" + txtToken.Text.ToString();
-            string Path = Program.oGlobal.WebURLWay + "einvbillapitest.php";
-            string Result = Program.ObjInvoiceDL.webPostMethod(param1, Path, "GENEWAYBILL", "");
-            txtResult.Text = Result.ToString();
+                string var_DocObject = txtjson.Text.ToString();
 
-            // The values found here are never used outside this method. The cuts only run so that
-            // parsing the reply can be tried out.
-            int pos;
-            string strvalue;
-            // With no "Irn" in the reply, pos is -1, so the Substring starts at 5 instead of
-            // failing. The next step still depends on the reply being long enough.
-            pos = Result.IndexOf("Irn");
-            strvalue = Result.Substring(pos + 6);
-            string strIrn = strvalue.Substring(0, strvalue.Length - 7);
+                if (var_DocObject == "")
+                {
+                    var_DocObject = get_data_master_Invoice_ALl();
+                }
+                string param1 = "json1=" + var_DocObject + "&token=" + txtToken.Text.ToString();
+                string Path = Program.oGlobal.WebURLWay + "einvbillapitest.php";
+                string Result = Program.ObjInvoiceDL.webPostMethod(param1, Path, "GENEWAYBILL", "");
+                txtResult.Text = Result.ToString();
 
-            pos = Result.IndexOf("Irn");
-            // The skip of 8 is the 3 letters of "Irn" plus 5 characters of separator. The "- 2"
-            // then removes the two characters that close the value before the comma.
-            strvalue = Result.Substring(pos + 8);
-            pos = strvalue.IndexOf(",");
-            strIrn = strvalue.Substring(0, pos - 2);
+                // The values found here are never used outside this method. The cuts only run so that
+                // parsing the reply can be tried out.
+                int pos;
+                string strvalue;
+                // With no "Irn" in the reply, pos is -1, so the Substring starts at 5 instead of
+                // failing. A reply too short for the next steps ends in the catch.
+                pos = Result.IndexOf("Irn");
+                strvalue = Result.Substring(pos + 6);
+                string strIrn = strvalue.Substring(0, strvalue.Length - 7);
 
-            if (Result.Contains("QrCodeImage"))
-            {
-                pos = Result.IndexOf("QrCodeImage");
-                // The skip of 16 is the 11 letters of "QrCodeImage" plus the same 5 characters of
-                // separator.
-                strvalue = Result.Substring(pos + 16);
+                pos = Result.IndexOf("Irn");
+                // The skip of 8 is the 3 letters of "Irn" plus 5 characters of separator. The "- 2"
+                // then removes the two characters that close the value before the comma.
+                strvalue = Result.Substring(pos + 8);
                 pos = strvalue.IndexOf(",");
-                string strQrCodeImage = strvalue.Substring(0, pos - 2);
+                strIrn = strvalue.Substring(0, pos - 2);
+
+                if (Result.Contains("QrCodeImage"))
+                {
+                    pos = Result.IndexOf("QrCodeImage");
+                    // The skip of 16 is the 11 letters of "QrCodeImage" plus the same 5 characters of
+                    // separator.
+                    strvalue = Result.Substring(pos + 16);
+                    pos = strvalue.IndexOf(",");
+                    string strQrCodeImage = strvalue.Substring(0, pos - 2);
+                }
+            }
+            catch (Exception err)
+            {
+                MessageBox.Show(err.Message);
             }
         }
         /// <summary>

@@ -64,8 +64,10 @@ namespace ABM_6.MDI
             {
                 string DestPath = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.AmisysIni, "Local", "DBPath", "");
                 // DBPath is joined by plain concatenation, so it must end with a separator. For
-                // example, "D:\Data\" + "ABC" gives "D:\Data\ABC".
-                DestPath = DestPath + txtCompCode.Text.ToString();
+                // example, "D:\Data\" + "ABC" gives "D:\Data\ABC". A relative one is taken from the
+                // program's folder, as the INI library reads it (Mono maps the backslashes of full
+                // paths only).
+                DestPath = Path.Combine(System.Windows.Forms.Application.StartupPath, DestPath + txtCompCode.Text.ToString());
                 if (!Directory.Exists(DestPath))
                 {
                     Directory.CreateDirectory(DestPath);

@@ -161,7 +161,7 @@ namespace ABM_6.MDI
         /// <summary>
         /// Data import, server sync, company setup, bill import, ageing, year split and global
         /// settings each close all children and then open a new instance at the form's own default
-        /// size.
+        /// size; company setup maximised, as its theme lays its work area out over the full width.
         /// </summary>
         private void importDataToolStripMenuItem1_Click(object sender, EventArgs e)
         {
@@ -211,7 +211,8 @@ namespace ABM_6.MDI
             }
             (new frmNewCompany()
             {
-                MdiParent = this
+                MdiParent = this,
+                WindowState = FormWindowState.Maximized
             }
             ).Show();
         }

@@ -16,6 +16,7 @@ namespace ABM_6.Setting
         private void InitializeComponent()
         {
             this.gbMain = new System.Windows.Forms.GroupBox();
+            this.pnlHeader = new System.Windows.Forms.Panel();
             this.lblHeader = new System.Windows.Forms.Label();
             this.lblFrom = new System.Windows.Forms.Label();
             this.lblTo = new System.Windows.Forms.Label();
@@ -29,7 +30,7 @@ namespace ABM_6.Setting
             // 
             // lblHeader
             // 
-            this.lblHeader.Location = new System.Drawing.Point(10, 15);
+            this.lblHeader.Location = new System.Drawing.Point(0, 2);
             this.lblHeader.Name = "lblHeader";
             this.lblHeader.Size = new System.Drawing.Size(300, 20);
             this.lblHeader.Text = "Ageing Days Setting";
@@ -44,7 +45,13 @@ namespace ABM_6.Setting
             this.lblTo.Name = "lblTo";
             this.lblTo.Size = new System.Drawing.Size(80, 20);
             this.lblTo.Text = "To Day";
-            this.gbMain.Controls.Add(this.lblHeader);
+            // The header strip at the top of the box, as on the other screens (the theme centres
+            // the header label in its parent).
+            this.pnlHeader.Controls.Add(this.lblHeader);
+            this.pnlHeader.Location = new System.Drawing.Point(0, 0);
+            this.pnlHeader.Name = "pnlHeader";
+            this.pnlHeader.Size = new System.Drawing.Size(300, 25);
+            this.gbMain.Controls.Add(this.pnlHeader);
             this.gbMain.Controls.Add(this.lblFrom);
             this.gbMain.Controls.Add(this.lblTo);
             // 
@@ -106,6 +113,7 @@ namespace ABM_6.Setting
         }
 
         private System.Windows.Forms.GroupBox gbMain;
+        private System.Windows.Forms.Panel pnlHeader;
         private System.Windows.Forms.Label lblHeader;
         private System.Windows.Forms.Label lblFrom;
         private System.Windows.Forms.Label lblTo;

@@ -272,7 +272,9 @@ namespace ABM6_Invoice
         public string vehicleType__IM_vehicleType { get; set; }
 
         public string AgentName { get; set; }
-        public bool blnclosing { get; set; }
+        // A saved bill brings its party's stored closing up to it, but for the copies the screens
+        // save into a second company, which set it false.
+        public bool blnclosing { get; set; } = true;
         public string City { get; set; }
         public string Clear { get; set; }
         public string ColumnName { get; set; }

@@ -137,6 +137,31 @@ namespace ABM6.Tests
             finally { list.Close(); }
         }
 
+        /// <summary>Customer New's save, with its sync switch on, sends the customer to the company's
+        /// server at its Server / WebUrl setting (the stand-in stubs/OrderServer here).</summary>
+        [Fact]
+        public void Customer_saved_with_sync_on_is_sent_to_the_company_server()
+        {
+            string store = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "abm6-sync-982.json");
+            System.IO.File.Delete(store);
+            string webUrl = Program.oGlobal.WebURL;
+            Program.oGlobal.WebURL = "http://127.0.0.1:18982/";
+            Program.oGlobal.SaveCustomerOnServer = "Y";
+            using (var server = new OrderServer.OrderServer(store))
+            {
+                server.Start(Program.oGlobal.WebURL);
+                frmCustomerNew form = Open();
+                try
+                {
+                    FormsDriver.Get<TextBox>(form, "txtAccountName").Text = "Test Cust Sync";
+                    FormsDriver.Get<TeldeRia.TeldeRia>(form, "alstState").SelText = "Gujarat";
+                    FormsDriver.Click(form, "btnSave_Click");
+                }
+                finally { form.Close(); Program.oGlobal.SaveCustomerOnServer = "N"; Program.oGlobal.WebURL = webUrl; }
+                Assert.Contains("\"AM_AccName\":\"Test Cust Sync\"", new System.Net.WebClient().DownloadString("http://127.0.0.1:18982/ABM6/PHP/v0/customers.php"));
+            }
+        }
+
         /// <summary>The GST number lookup goes to the company's e-way server (a listener on
         /// 127.0.0.1 here) and offers the trade name and address it replies with.</summary>
         [Fact]

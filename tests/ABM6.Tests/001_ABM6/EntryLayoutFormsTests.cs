@@ -94,6 +94,26 @@ namespace ABM6.Tests
         }
     
         /// <summary>
+        /// Voucher > Stock Voucher New's header strip lies above its fields: it covered half its
+        /// Voucher No / Date row.
+        /// </summary>
+        [Fact]
+        public void Stock_voucher_header_strip_leaves_its_fields_clear()
+        {
+            var form = new ABM_6.Forms.Voucher.frmStockVoucheNew { MdiParent = mdi, WindowState = FormWindowState.Maximized };
+            form.Show();
+            Application.DoEvents();
+            try
+            {
+                Control header = form.Controls.Find("pnlHeader", true)[0];
+                Rectangle h = header.RectangleToScreen(header.ClientRectangle);
+                var under = form.Controls.Find("gbWork", true)[0].Controls.Cast<Control>().Where(c => c.Visible && c.RectangleToScreen(c.ClientRectangle).IntersectsWith(h));
+                Assert.Equal("", string.Join(",", under.Select(c => c.Name)));
+            }
+            finally { form.Close(); }
+        }
+
+        /// <summary>
         /// In a main window lower than the entry was drawn for, its Save lies below the window's
         /// foot (the ZENVATEC order's always, the RES GST bill's footer once the theme has sized it):
         /// the window scrolls to it.
@@ -225,6 +245,22 @@ namespace ABM6.Tests
                 var bare = form.Controls.Cast<Control>().Where(c => (c is TextBox || c is ComboBox || c is DateTimePicker || c is UserControl)
                     && !labels.Any(l => l.Right <= c.Left && c.Left - l.Right < 20 && Math.Abs(l.Top - c.Top) < 10)).Select(c => c.Name);
                 Assert.Equal("", string.Join(",", bare));
+            }
+        }
+
+        /// <summary>
+        /// The online order GST entry and list show a caption to the left of each box, picker and combo.
+        /// </summary>
+        [Fact]
+        public void Online_GST_entry_and_list_show_a_caption_beside_each_field()
+        {
+            foreach (Form form in new Form[] { new ABM_6.Forms.GInvoice.frmGInvoiceBELLEVIOOnlineNew(), new ABM_6.Forms.GInvoice.frmGInvoiceBELLEVIOOnlineList() })
+            {
+                var labels = form.Controls.OfType<Label>().Where(l => l.Text.Trim() != "" && l.Text != l.Name).ToList();
+                var bare = form.Controls.Cast<Control>().Where(c => (c is TextBox || c is ComboBox || c is DateTimePicker || c is UserControl)
+                    && !labels.Any(l => l.Right <= c.Left && c.Left - l.Right < 20 && Math.Abs(l.Top - c.Top) < 10)).Select(c => c.Name);
+                Assert.Equal(form.Name + ":", form.Name + ":" + string.Join(",", bare));
+                form.Dispose();
             }
         }
 

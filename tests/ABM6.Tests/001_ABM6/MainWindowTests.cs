@@ -1,8 +1,10 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using ABM_6;
 using ABM_6.MDI;
+using ClassLibrary1;
 using Xunit;
 
 namespace ABM6.Tests
@@ -59,9 +61,51 @@ namespace ABM6.Tests
             {
                 f.Dispose();
                 TestDb.Exec("DROP DATABASE IF EXISTS abm6newco");
-                if (Directory.Exists("abm6newco"))
-                    Directory.Delete("abm6newco", true);
+                if (Directory.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "abm6newco")))
+                    Directory.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "abm6newco"), true);
                 FormsDriver.Open_Company();
+            }
+        }
+
+        [Fact]
+        public void New_company_folder_beside_the_program_gets_its_settings_and_report_folder_without_an_error()
+        {
+            FormsDriver.Open_Company();
+            string code = TestDb.Name + "nc";
+            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, code);
+            frmNewCompany f = new frmNewCompany();
+            try
+            {
+                FormsDriver.Get<TextBox>(f, "txtCompCode").Text = code;
+                f.Create_NewCompanyFolder();
+                Assert.Equal("", FormsDriver.Said());
+                Assert.True(Directory.Exists(Path.Combine(folder, "rpts")));
+                Assert.Equal("10100107", INIAccess.INIRead(Path.Combine(folder, code + ".ini"), "Global", "GrpCash"));
+            }
+            finally
+            {
+                f.Dispose();
+                if (Directory.Exists(folder))
+                    Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void Company_New_from_its_menu_shows_its_captions_whole()
+        {
+            FormsDriver.Open_Company();
+            mdi1ABM6 mdi = new mdi1ABM6();
+            try
+            {
+                mdi.Show();
+                FormsDriver.Click(mdi, "companyNewToolStripMenuItem_Click");
+                Form f = Assert.Single(mdi.MdiChildren);
+                Label name = FormsDriver.Get<Label>(f, "label1");
+                Assert.InRange(f.PointToClient(name.PointToScreen(Point.Empty)).X, 0, f.ClientSize.Width - name.Width);
+            }
+            finally
+            {
+                mdi.Dispose();
             }
         }
     }

@@ -96,6 +96,38 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void Ewaybill_Get_Token_shows_an_error_reply_and_keeps_no_token()
+        {
+            string url = Program.oGlobal.WebURLWay;
+            Program.oGlobal.WebURLWay = "http://127.0.0.1:9/";
+            frmEwaybill form = Open<frmEwaybill>();
+            try
+            {
+                FormsDriver.Click(form, "button1_Click");
+                Assert.NotEqual("", FormsDriver.Said());
+                Assert.Equal("", FormsDriver.Get<TextBox>(form, "txtToken").Text);
+            }
+            finally { form.Close(); Program.oGlobal.WebURLWay = url; }
+        }
+
+        [Fact]
+        public void Ewaybill_sandbox_e_invoice_token_comes_from_the_company_e_way_server()
+        {
+            string url = Program.oGlobal.WebURLWay, store = Path.Combine(Path.GetTempPath(), "abm6-eway-98600.json");
+            File.Delete(store);
+            Program.oGlobal.WebURLWay = "http://127.0.0.1:18986/";
+            frmEwaybill form = Open<frmEwaybill>();
+            using (var server = new OrderServer.OrderServer(store))
+            try
+            {
+                server.Start(Program.oGlobal.WebURLWay);
+                FormsDriver.Click(form, "button5_Click");
+                Assert.True(FormsDriver.Get<TextBox>(form, "txtToken").Text.Length == 32, FormsDriver.Said());
+            }
+            finally { form.Close(); Program.oGlobal.WebURLWay = url; File.Delete(store); }
+        }
+
+        [Fact]
         public void List_Group_adds_the_typed_keyword_under_the_chosen_group_only()
         {
             const long GrpNo = 98650;

@@ -294,6 +294,22 @@ namespace ABM6.Tests
             }
         }
 
+        /// <summary>
+        /// Opening a new company gives the ledgers it starts with their balances of the year it
+        /// lists, as the year change does: the Trial Balance lists Sales A/C under Sales Accounts.
+        /// </summary>
+        [Fact]
+        public void Opening_a_new_company_gives_its_started_ledgers_the_balances_of_the_year()
+        {
+            long sales = Setting("SalesAcc");
+            TestDb.Exec("delete from account_balance where AB_AccId = @p0", sales);
+            INIAccess.INIDelete(Program.oGlobal.CompanyIni, "Common", "Year");
+            INIAccess.INIDelete(Program.oGlobal.CompanyIni, "Common", "Year1");
+            FormsDriver.Open_Company();
+            var listed = new ABM6_Reports.DataLayer.LedgerDL(Program.MyCmp2, Program.oGlobal).ReadAllAccountByGroupNo_SubGroup(Setting("GrpSales"));
+            Assert.Contains(listed, a => a.Id__AM_AccId == sales);
+        }
+
         [Fact]
         public void Opening_of_an_account_of_a_new_company_is_kept_on_edit_and_shown_in_trading()
         {
@@ -397,6 +413,83 @@ namespace ABM6.Tests
             finally { form.Close(); }
             Assert.Equal(DateTime.Today, Convert.ToDateTime(TestDb.Scalar("select em_hiringdate from employeedetail_master where em_name = 'Test NC Employee'")));
             Assert.Equal(1L, Convert.ToInt64(TestDb.Scalar("select count(*) from year_master where yr_year = @p0", DateTime.Today.Year)));
+        }
+
+        /// <summary>An employee saved from its screen (its account id).</summary>
+        static long Employee_Saved(string name)
+        {
+            Program.oGlobal.GrpEmployee = Setting("GrpEmployee");
+            frmEmployeeNew form = Shown(new frmEmployeeNew());
+            FormsDriver.Get<TextBox>(form, "txtAccountName").Text = name;
+            FormsDriver.Pick(FormsDriver.Get<ComboBox>(form, "cmbUnderGrp"), Setting("GrpEmployee"));
+            FormsDriver.Click(form, "btnSave_Click");
+            form.Close();
+            return Program.oGlobal.DirectId;
+        }
+
+        /// <summary>The employee's edit (Employee List's Edit) renames it in attendance too.</summary>
+        [Fact]
+        public void Employee_edited_in_its_screen_is_renamed_for_attendance()
+        {
+            long id = Employee_Saved("Test NC Emp Old");
+            frmEmployeeNew form = Shown(new frmEmployeeNew { SaveFlag = "Edit", AgentId = id });
+            form.Fill_ControlsWithData(id);
+            FormsDriver.Get<TextBox>(form, "txtAccountName").Text = "Test NC Emp New";
+            FormsDriver.Click(form, "btnSave_Click");
+            Assert.Equal("Test NC Emp New", TestDb.Scalar("select group_concat(em_name) from employeedetail_master where em_name like 'Test NC Emp%'"));
+        }
+
+        /// <summary>The account list's Delete (Employee List's) takes the employee out of attendance too.</summary>
+        [Fact]
+        public void Employee_deleted_from_its_list_leaves_attendance()
+        {
+            Employee_Saved("Test NC Emp Gone");
+            frmAccountList list = Shown(new frmAccountList { GrpNo = Setting("GrpEmployee") });
+            MessageBoxes.Answer = DialogResult.Yes;
+            try
+            {
+                FormsDriver.Click(list, "frmAccountList_Activated");
+                var grid = FormsDriver.Get<DataGridView>(list, "dataGridView1");
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["AM_AccName"].Value) == "Test NC Emp Gone").Cells["AM_AccName"];
+                FormsDriver.Click(list, "btnDelete_Click");
+            }
+            finally { MessageBoxes.Answer = DialogResult.None; list.Close(); }
+            Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from employeedetail_master where em_name = 'Test NC Emp Gone'")));
+        }
+
+        /// <summary>Attendence > Month Detail New offers the twelve months under the ids the attendance reads as their calendar months.</summary>
+        [Fact]
+        public void Month_detail_new_offers_the_twelve_months_under_their_calendar_numbers()
+        {
+            var form = Shown(new ABM_6.Forms.Attendence.frmMonthDetailNew());
+            try
+            {
+                var cmb = FormsDriver.Get<ComboBox>(form, "cmbMonth");
+                FormsDriver.Pick(cmb, 12);
+                Assert.Equal(12 + "|December", cmb.Items.Count + "|" + cmb.Text);
+            }
+            finally { form.Close(); }
+        }
+
+        /// <summary>Driver List offers the drivers' group of the settings and lists a driver made in Account New under it, its values under their headers.</summary>
+        [Fact]
+        public void Driver_from_account_new_in_the_driver_group_is_listed_under_its_headers()
+        {
+            Program.oGlobal.GrpDriver = Setting("GrpDriver");
+            frmAccountNew entry = Shown(new frmAccountNew());
+            FormsDriver.Get<TextBox>(entry, "txtAccName").Text = "Test NC Driver";
+            FormsDriver.Pick(FormsDriver.Get<ComboBox>(entry, "cmbUnderGrp"), Setting("GrpDriver"));
+            FormsDriver.Click(entry, "btnSave_Click");
+            entry.Close();
+            var form = Shown(new frmDriverList());
+            try
+            {
+                FormsDriver.Click(form, "frmDriverList_Activated");
+                var grid = FormsDriver.Get<DataGridView>(form, "dataGridView1");
+                Assert.Equal("Test NC Driver|Drivers", grid.Rows[0].Cells["AM_AccName"].Value + "|" + grid.Rows[0].Cells["GrpName"].Value);
+                Assert.Equal(2, grid.Rows.Count);
+            }
+            finally { form.Close(); }
         }
     }
 }

@@ -46,7 +46,8 @@ namespace ABM6.Tests
             if (Convert.ToInt32(TestDb.Scalar("select count(*) from items where IM_ItemId = 0")) == 0)
                 TestDb.Exec("insert into items (IM_ItemId, IM_ItemName, IM_Flag, IM_GrpNo, IM_MacId, IM_RecId, IM_UserId, IM_ReOrderLevel, IM_PRate1, IM_DeleteFlag) values (0, '-', 'I', 0, 0, 0, 0, 0, 0, 'F')");
             TestDb.Exec("insert into items (IM_ItemId, IM_ItemName, IM_Flag, IM_GrpNo, IM_MacId, IM_RecId, IM_UserId, IM_DeleteFlag) values (@p0, 'S7B Group', 'G', 0, 0, 0, 0, 'F')", Group);
-            TestDb.Exec("insert into items (IM_ItemId, IM_ItemName, IM_Flag, IM_GrpNo, IM_MacId, IM_RecId, IM_UserId, IM_ReOrderLevel, IM_PRate1, IM_DeleteFlag) values (@p0, 'S7B Item', 'I', @p1, 0, 0, 0, 0, 0, 'F')", Item, Group);
+            // the item's unit and HSN, as Item New saves them
+            TestDb.Exec("insert into items (IM_ItemId, IM_ItemName, IM_Flag, IM_GrpNo, IM_UnitId, IM_HSNId, IM_MacId, IM_RecId, IM_UserId, IM_ReOrderLevel, IM_PRate1, IM_DeleteFlag) values (@p0, 'S7B Item', 'I', @p1, @p2, @p3, 0, 0, 0, 0, 0, 'F')", Item, Group, Unit, Hsn);
             TestDb.Exec("insert into unit_master (UM_Id, UM_UnitCode, UM_Unit) values (@p0, 'S7B', 'S7B Pcs')", Unit);
             TestDb.Exec("insert into g_hsn_master (HM_Id, HM_HSNCode) values (@p0, '5208')", Hsn);
         }
@@ -63,6 +64,7 @@ namespace ABM6.Tests
                 f.Close();
             TestDb.Exec("delete from purchase_transaction where IT_Id in (select IM_Id from purchase_master where IM_CustId = @p0)", Supplier);
             TestDb.Exec("delete from purchase_master where IM_CustId = @p0", Supplier);
+            TestDb.Exec("delete from stock_master where S_AccId = @p0", Supplier);
             TestDb.Exec("delete from purchasechallan_transaction where IT_Id in (select IM_Id from purchasechallan_master where IM_OrderNo = @p0)", OrderNo);
             TestDb.Exec("delete from purchasechallan_master where IM_OrderNo = @p0", OrderNo);
             TestDb.Exec("delete from account_detail where AD_AccId in (@p0, @p1)", Supplier, PurchaseAcc);
@@ -137,6 +139,8 @@ namespace ABM6.Tests
             Assert.Equal(challanId + "|200.000", TestDb.Scalar("select concat(IM_ChallanIds, '|', IM_BillAmt) from purchase_master where IM_Id = @p0", id));
             Assert.Equal("2.000|100.000", TestDb.Scalar("select concat(IT_Pcs, '|', IT_Rate) from purchase_transaction where IT_Id = @p0 and IT_ItemId = @p1", id, Item));
             Assert.Equal("T|" + id, TestDb.Scalar("select concat(IM_Cleared, '|', IM_ChallanIds) from purchasechallan_master where IM_Id = @p0", challanId));
+            // The 2 pcs came in once: the challan moved them, the bill made from it moves nothing.
+            Assert.Equal(2m, Convert.ToDecimal(TestDb.Scalar("select sum(if(S_QtySign = '-', -S_Qty, S_Qty)) from stock_master where S_ItemId = @p0", Item)));
             Assert.Equal("", FormsDriver.Said());
         }
     }

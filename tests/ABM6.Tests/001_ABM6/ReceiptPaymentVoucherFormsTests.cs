@@ -231,5 +231,27 @@ namespace ABM6.Tests
             finally { list.Close(); }
             Assert.Equal("RP Customer RP Bank 65.000", Convert.ToString(TestDb.Scalar("select concat(R_CustName, ' ', R_Acc1Name, ' ', R_Amount) from rpt_vouchers where R_Id = @p0", receipt)));
         }
+
+        /// <summary>
+        /// Receipt New, on a new company's settings (a copy of AMI.ini), shows a caption beside each
+        /// of its accounts 2 to 7 and their amounts: they were blank.
+        /// </summary>
+        [Fact]
+        public void Receipt_new_shows_a_caption_beside_each_account_and_amount()
+        {
+            var keys = Enumerable.Range(2, 6).Select(i => "Caption" + i).ToList();
+            foreach (string k in keys)
+                ClassLibrary1.INIAccess.INIWrite(ABM_6.Program.oGlobal.CompanyIni, "ReceiptAgencyNew", k, ClassLibrary1.INIAccess.INIRead(Weldano.AmiGridView.CommonIniPath, "ReceiptAgencyNew", k, ""));
+            var f = Open(typeof(frmReceiptAgencyNew));
+            try
+            {
+                Assert.Equal("", string.Join(",", Enumerable.Range(2, 6).Select(i => "lblAccount" + i).Where(n => FormsDriver.Get<Label>(f, n).Text.Trim() == "")));
+            }
+            finally
+            {
+                f.Close();
+                foreach (string k in keys) ClassLibrary1.INIAccess.INIDelete(ABM_6.Program.oGlobal.CompanyIni, "ReceiptAgencyNew", k);
+            }
+        }
     }
 }

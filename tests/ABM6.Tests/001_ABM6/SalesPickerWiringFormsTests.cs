@@ -34,6 +34,28 @@ namespace ABM6.Tests
             finally { form.Close(); form.Dispose(); }
         }
 
+        /// <summary>GST Invoice New: an HSN picked (after the customer or not) gives the line the GST of its rate band.</summary>
+        [Fact]
+        public void GInvoice_hsn_picked_gives_the_line_its_gst()
+        {
+            FormsDriver.Open_Company();
+            const long Hsn = 987351;
+            TestDb.Exec("delete from g_hsn_transaction where HT_Id = @p0", Hsn);
+            TestDb.Exec("delete from g_hsn_master where HM_Id = @p0", Hsn);
+            TestDb.Exec("insert into g_hsn_master (HM_Id, HM_HSNCode, HM_DeleteFlag) values (@p0, '6109', 'F')", Hsn);
+            TestDb.Exec("insert into g_hsn_transaction (HT_Id, HT_StartRate, HT_EndRate, HT_CGST, HT_SGST, HT_IGST) values (@p0, 0, 0, 6, 6, 12)", Hsn);
+            var form = new frmGInvoiceNew();
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                FormsDriver.Get<TextBox>(form, "txtRate").Text = "100";
+                FormsDriver.Get<ObbeNix.ObbeNixHSN>(form, "alstHSNCode").SelId = Hsn;
+                Assert.Equal(6.0, double.Parse(FormsDriver.Get<TextBox>(form, "txtcgstper").Text));
+            }
+            finally { form.Close(); form.Dispose(); }
+        }
+
         /// <summary>
         /// Invoice > Sales Invoice > Invoice New (frmNewInvoice): typing in Customer hands its list
         /// the company and the customer group (obbeNixGrid1_ShowList), so the list is read.

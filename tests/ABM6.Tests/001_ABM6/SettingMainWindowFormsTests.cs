@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ABM_6;
@@ -122,6 +123,21 @@ namespace ABM6.Tests
             Assert.Equal("46", INIAccess.INIRead(Program.MyCmp2.CompanyINI, "AgeingDays", "F2", ""));
             Assert.Equal("90", INIAccess.INIRead(Program.MyCmp2.CompanyINI, "AgeingDays", "T2", ""));
             form.Close();
+        }
+
+        /// <summary>Ageing Days Setting's header band lies clear of the band rows: it covered Band 3.</summary>
+        [Fact]
+        public void Ageing_days_header_leaves_the_band_boxes_clear()
+        {
+            frmAgeingDays form = Open(new frmAgeingDays());
+            try
+            {
+                Label header = FormsDriver.Get<Label>(form, "lblHeader");
+                System.Drawing.Rectangle h = header.RectangleToScreen(header.ClientRectangle);
+                var under = FormsDriver.Get<TextBox[]>(form, "txtFrom").Concat(FormsDriver.Get<TextBox[]>(form, "txtTo")).Where(t => t.RectangleToScreen(t.ClientRectangle).IntersectsWith(h));
+                Assert.Equal("", string.Join(",", under.Select(t => t.Name)));
+            }
+            finally { form.Close(); }
         }
 
         [Fact]

@@ -121,5 +121,33 @@ namespace ABM6.Tests
             finally { if (!form.IsDisposed) form.Close(); }
             Assert.Equal("Test Agent Desai & Co", TestDb.Scalar("select AM_AccName from account_master where AM_AccId = @p0", id));
         }
+
+        /// <summary>Agent New's save, with its sync switch on, sends the agent to the company's
+        /// server at its Server / WebUrl setting (the stand-in stubs/OrderServer here).</summary>
+        [Fact]
+        public void Agent_saved_with_sync_on_is_sent_to_the_company_server()
+        {
+            string store = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "abm6-sync-983.json");
+            System.IO.File.Delete(store);
+            string webUrl = Program.oGlobal.WebURL;
+            Program.oGlobal.WebURL = "http://127.0.0.1:18983/";
+            Program.oGlobal.SaveAgentOnServer = "Y";
+            using (var server = new OrderServer.OrderServer(store))
+            {
+                server.Start(Program.oGlobal.WebURL);
+                frmAgentNew form = new frmAgentNew();
+                form.GrpNo = Agents;
+                form.Show();
+                Application.DoEvents();
+                try
+                {
+                    FormsDriver.Get<TextBox>(form, "txtAccountName").Text = "Test Agent Sync";
+                    FormsDriver.Get<TeldeRia.TeldeRia>(form, "alstState").SelText = "Gujarat";
+                    FormsDriver.Click(form, "btnSave_Click");
+                }
+                finally { form.Close(); Program.oGlobal.SaveAgentOnServer = "N"; Program.oGlobal.WebURL = webUrl; }
+                Assert.Contains("\"AM_AccName\":\"Test Agent Sync\"", new System.Net.WebClient().DownloadString("http://127.0.0.1:18983/ABM6/PHP/v0/agents.php"));
+            }
+        }
     }
 }

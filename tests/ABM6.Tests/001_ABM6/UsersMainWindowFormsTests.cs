@@ -68,6 +68,24 @@ namespace ABM6.Tests
             Assert.Equal("F", TestDb.Scalar("select ZR_Insert from z_userrights where ZR_UserId = @p0 and ZR_MenuId = @p1", id, MenuB));
         }
 
+        /// <summary>
+        /// User New's rights grid gives each menu row of a new company its item's caption, as the
+        /// main window shows it: the rows gave the control's name alone.
+        /// </summary>
+        [Fact]
+        public void User_New_rights_grid_gives_each_menu_its_caption()
+        {
+            frmUserNew form = Open<frmUserNew>();
+            try
+            {
+                DataGridView grid = FormsDriver.Get<DataGridView>(form, "dgRights");
+                var bare = grid.Rows.Cast<DataGridViewRow>().Where(r => Convert.ToInt64(r.Cells["MenuId"].Value) < MenuA && Convert.ToString(r.Cells["MenuRemarks"].Value).Trim() == "");
+                Assert.Equal("", string.Join(",", bare.Select(r => r.Cells["MenuName"].Value)));
+                Assert.Equal("Jobwork In List", Row(grid, "MenuName", "jobworkInListToolStripMenuItem1").Cells["MenuRemarks"].Value);
+            }
+            finally { form.Close(); }
+        }
+
         [Fact]
         public void A_user_name_that_another_user_has_is_refused_but_a_user_keeps_its_own_on_edit()
         {

@@ -48,10 +48,17 @@ namespace ABM6.Tests
                 Pick(FormsDriver.Get<ComboBox>(form, "cmbBank"), "Test Slip Bank", Bank);
                 FormsDriver.Get<DataGridViewComboBoxColumn>(form, "colCustomer").Items.Add(new AmisysItem("Test Slip Cust", Cust));
                 DataGridView grid = FormsDriver.Get<DataGridView>(form, "dgvCheque");
+                // the first line's customer picked from the cell's list, the second's written
+                grid.CurrentCell = grid["colCustomer", 0];
+                grid.BeginEdit(true);
+                ComboBox combo = (ComboBox)grid.EditingControl;
+                combo.SelectedIndex = combo.FindStringExact("Test Slip Cust");
+                grid.EndEdit();
                 foreach (string amt in new[] { "1000", "500" })
                 {
-                    int r = grid.Rows.Add();
-                    grid["colCustomer", r].Value = Cust;
+                    int r = amt == "1000" ? 0 : grid.Rows.Add();
+                    if (r > 0)
+                        grid["colCustomer", r].Value = Cust;
                     grid["colChqNo", r].Value = "CHQ" + amt;
                     grid["colChqDate", r].Value = "10/05/2024";
                     grid["colAmt", r].Value = amt;
@@ -63,6 +70,17 @@ namespace ABM6.Tests
             long Id = Convert.ToInt64(TestDb.Scalar("select RM_Id from u_reciept_master where RM_BankId = @p0", Bank));
             Assert.Equal(1500m, Convert.ToDecimal(TestDb.Scalar("select RM_TotalAmt from u_reciept_master where RM_Id = @p0", Id)));
             Assert.Equal(2L, Convert.ToInt64(TestDb.Scalar("select count(*) from u_reciept_transaction where RT_Id = @p0 and RT_CustName = 'Test Slip Cust'", Id)));
+            // reopened and saved again, the slip keeps its id
+            form = Open(new frmBankSlip_New());
+            try
+            {
+                FormsDriver.Get<DataGridViewComboBoxColumn>(form, "colCustomer").Items.Add(new AmisysItem("Test Slip Cust", Cust));
+                Pick(FormsDriver.Get<ComboBox>(form, "cmbBank"), "Test Slip Bank", Bank);
+                form.Fill_ControlsWithData(Id);
+                FormsDriver.Click(form, "btnSave_Click");
+            }
+            finally { form.Close(); }
+            Assert.Equal(Id, Convert.ToInt64(TestDb.Scalar("select RM_Id from u_reciept_master where RM_BankId = @p0", Bank)));
 
             frmBankSlipList list = Open(new frmBankSlipList());
             try
@@ -73,12 +91,30 @@ namespace ABM6.Tests
                 DataGridView grid = FormsDriver.Get<DataGridView>(list, "dgvList");
                 Assert.Equal(1, grid.Rows.Count);
                 Assert.Equal("1500.00", grid["colAmount", 0].Value);
+                list.Print_Slip(Id);
+                Assert.Equal(2L, Convert.ToInt64(TestDb.Scalar("select count(*) from rpt_bankreceipt where R_No = @p0 and R_Customer = 'Test Slip Cust'", Id)));
                 list.Delete_Record(Id);
                 Assert.Equal(0, grid.Rows.Count);
             }
             finally { list.Close(); }
             Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from u_reciept_master where RM_Id = @p0", Id)));
             Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from u_reciept_transaction where RT_Id = @p0", Id)));
+        }
+
+        [Fact]
+        public void F4_in_the_bank_slip_grid_opens_the_customer_list()
+        {
+            frmBankSlip_New form = Open(new frmBankSlip_New());
+            try
+            {
+                DataGridView grid = FormsDriver.Get<DataGridView>(form, "dgvCheque");
+                grid.Focus();
+                grid.CurrentCell = grid["colCustomer", 0];
+                object[] args = { new Message(), Keys.F4 };
+                Assert.True((bool)typeof(frmBankSlip_New).GetMethod("ProcessCmdKey", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, args));
+                Assert.True(((ComboBox)grid.EditingControl).DroppedDown);
+            }
+            finally { form.Close(); }
         }
 
         [Fact]

@@ -11,7 +11,7 @@ namespace ABM6.Tests
     /// The voucher pairs the main window's Voucher menu opens (entry, then its list), each saved
     /// on its entry screen (btnSave_Click past MyString.Validate_Date_License: Set_DataObject, then
     /// the data layer's save the button calls), found by its list screen in the 2024-25 period and
-    /// deleted there: receipt (frmReceiptAgencyNew / List), payment (frmPaymentBRIBERIONew / List),
+    /// deleted there: receipt (frmReceiptAgencyNew / List), payment (the pair its menu rows name),
     /// TDS voucher (frmjobworkNew / List), advance payment (frmAdvancePymtMDSNew / List), commission
     /// receipt (frmAgentCommReceiptNewAgency / ListAgency) and the multi-line journal
     /// (frmJournalZENVATECNew / frmJournalMultiList). The stock voucher entry the menu keeps in
@@ -130,9 +130,10 @@ namespace ABM6.Tests
         }
 
         [Fact]
-        public void Payment_saved_on_its_entry_is_listed_and_deleted()
+        public void Payment_saved_on_its_entry_moves_the_money_is_listed_and_deleted_whole()
         {
-            var f = Open(typeof(frmPaymentBRIBERIONew));
+            Func<string, Type> menu = item => typeof(frmPYMTAgencyNew).Assembly.GetType("ABM_6.Forms.Voucher." + TestDb.Scalar("select M_Form from m_menumaster where M_Name = @p0", item));
+            var f = Open(menu("mnuVoucherPaymentNew"));
             long id;
             try
             {
@@ -140,11 +141,13 @@ namespace ABM6.Tests
                 Sel(f, "alstSupp", Supp, "S9 Supplier");
                 FormsDriver.Pick(FormsDriver.Get<ComboBox>(f, "cmbBank"), Bank);
                 FormsDriver.Get<TextBox>(f, "txtBankAmt").Text = "75";
-                id = Save(f, "ObjPYMTAgencyDL", "SaveBRIBERIO", "ObjReceipt", "New", "ObjreferenceMLst", "ObjreferenceDLst", "ObjreferenceCLst", "ObjreferenceGRLst");
-                Assert.Equal(75m, Convert.ToDecimal(TestDb.Scalar("select V_Amt from vouchers where V_Id = @p0 and V_AccId = @p1 and V_EntryType = 'PYMT'", id, Bank)));
+                id = Save(f, "ObjPYMTAgencyDL", "Save", "ObjReceipt", "New", "ObjreferenceMLst", "ObjreferenceDLst", "ObjInvLst");
+                Assert.Equal("C", TestDb.Scalar("select V_Sign from vouchers where V_Id = @p0 and V_AccId = @p1 and V_Amt = 75 and V_EntryType = 'PYMT'", id, Bank));
+                Assert.Equal("D", TestDb.Scalar("select V_Sign from vouchers where V_Id = @p0 and V_AccId = @p1 and V_Amt = 75 and V_EntryType = 'PYMT'", id, Supp));
+                Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from vouchers where V_Id = @p0 and V_AccId in (@p1, @p2) and V_EntryType <> 'PYMT'", id, Bank, Supp)));
             }
             finally { f.Close(); }
-            Listed_then_deleted(typeof(frmPaymentBRIBERIOList), "FillGV", new object[] { 0L }, id, "DELETE_Function", "select count(*) from vouchers where V_Id = @p0 and V_EntryType = 'PYMT'");
+            Listed_then_deleted(menu("mnuVoucherPaymentList"), "FillGV", new object[] { 0L }, id, "DELETE_Function", "select count(*) from vouchers where V_Id = @p0 and V_AccId in (999302, 999304)");
         }
 
         [Fact]

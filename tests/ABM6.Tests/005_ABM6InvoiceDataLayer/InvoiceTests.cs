@@ -197,6 +197,15 @@ namespace ABM6.Tests
             Assert.False(dl.IsDuplicate_InvoiceNo_GST("RET", "", 2, 0));
         }
 
+        /// <summary>A saved bill brings the customer's stored closing of the year up to it (Ageing ages that figure).</summary>
+        [Fact]
+        public void SavedBill_BringsTheCustomersStoredClosingUpToIt()
+        {
+            TestDb.Exec("delete from account_balance where AB_AccId = @p0", Cust);
+            dl.Save(NewInvoice(7));
+            Assert.Equal(238.0, Convert.ToDouble(TestDb.Scalar("select AB_Closing from account_balance where AB_AccId = @p0 and AB_Year = '2024-2025'", Cust)));
+        }
+
         /// <summary>
         /// A credit bill is debited to the customer and left outstanding against him; a cash bill
         /// is debited to the cash account and leaves nothing outstanding.
@@ -434,6 +443,23 @@ namespace ABM6.Tests
             Assert.Contains("24BBBCB2222B1Z2", post);
             Assert.Equal("6b4f0c7e1d", TestDb.Scalar("select IM_EInvoiceIRN from invoice_master where IM_Id = @p0", id).ToString());
             Assert.Equal("112010036563310", TestDb.Scalar("select IM_EInvoiceAckNo from invoice_master where IM_Id = @p0", id).ToString());
+        }
+        /// <summary>
+        /// The e-invoice of a bill no entry refers to is cancelled: its IRN goes to the server, and
+        /// the bill is marked cancelled with the server's reply kept.
+        /// </summary>
+        [Fact]
+        public void EInvoice_OfABillNoEntryRefersTo_IsCancelled()
+        {
+            var posted = new List<string>();
+            long id = SavedBillForEway(16, "{\"Status\":\"1\",\"Data\":\"{}\"}", posted);
+            TestDb.Exec("update invoice_master set IM_EInvoiceIRN = 'irn16' where IM_Id = @p0", id);
+            TestDb.Exec("insert into z_einvoice_token (e_token, e_validity) values ('tok3', @p0)", DateTime.Now.AddDays(1));
+
+            Assert.Equal(1, dl.Cancel_EInvoiceBill_Http(id.ToString(), "I"));
+
+            Assert.Contains(posted, p => p.StartsWith("/einvcancel.php?") && p.Contains("\"Irn\":\"irn16\""));
+            Assert.Equal(1, Convert.ToInt32(TestDb.Scalar("select IM_IsCancel from invoice_master where IM_Id = @p0", id)));
         }
         /// <summary>
         /// A factory bill takes each line out of stock as "I", and a line with metres and flag 1

@@ -256,7 +256,15 @@ namespace ABM_6.Forms.Account
                 if (MessageBox.Show("Are You sure want to delete This Record", "Delete", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     Program.oGlobal.objLog.WriteLog("DeleteId : " + GvId);
+                    string AccName = Convert.ToString(dataGridView1["AM_AccName", dataGridView1.CurrentRow.Index].Value).Trim();
                     Program.ObjAccountDL.Delete(GvId, "A");
+                    // An employee's attendance copy (kept under its name by Employee New) goes with it.
+                    ABM6_Attendence.DataLayer.EmpDL ObjEmpDL = new ABM6_Attendence.DataLayer.EmpDL(Program.MyCmp2, Program.oGlobal);
+                    ABM6_Attendence.Defination.Employee ObjEmp = ObjEmpDL.ReadAll(AccName).Find(x => x.Name__em_name == AccName);
+                    if (ObjEmp != null)
+                    {
+                        ObjEmpDL.delete(ObjEmp.Id__em_id);
+                    }
                     LogMessage = "Record Deleted Successfully.";
                     MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     Program.oGlobal.objLog.WriteLog(LogMessage);

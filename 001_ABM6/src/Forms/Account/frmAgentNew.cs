@@ -285,7 +285,7 @@ namespace ABM_6.Forms.Account
         /// </summary>
         private void saveToServer(string StrRefIds )
         {
-            string url = "http://sync.example/ABM6/PHP/v0/agents.php?clientid=CLIENT_ID&cmpcode=" + Program.oGlobal.CmpCode + "&strtype=item&strflag=" + SaveFlag ;
+            string url = Program.oGlobal.WebURL + "ABM6/PHP/v0/agents.php?clientid=" + Program.ClientId + "&cmpcode=" + Program.oGlobal.CmpCode + "&strtype=item&strflag=" + SaveFlag ;
             // dt is assigned here but not read anywhere in this method.
             DateTime dt = DateTime.Now;
             DataTable dttbl = new DataTable();

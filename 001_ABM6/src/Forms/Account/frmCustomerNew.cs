@@ -394,8 +394,8 @@ namespace ABM_6.Forms.Account
 
             string details = serializer.Serialize(userDetails);
 
-            string phpURL = "https://userportal.example/ABM6/PHP/v0/accountuser_insert.php?" + "clientid=" + "USER_CLIENT_ID"
-                 + "&cmpcode=" + "COMPANY_CODE" + "&" + "strtype=account";
+            string phpURL = Program.oGlobal.WebURL + "ABM6/PHP/v0/accountuser_insert.php?" + "clientid=" + Program.ClientId
+                 + "&cmpcode=" + Program.oGlobal.CmpCode + "&" + "strtype=account";
 
             string Result = Program.ObjInvoiceDL.webPostMethod(details, phpURL, "GENEWAYBILL", System.String.Empty);
             MessageBox.Show(Result.ToString());
@@ -409,7 +409,7 @@ namespace ABM_6.Forms.Account
         {
             // strflag carries the current SaveFlag, "New" or "Edit", so the server can tell an
             // insert from an update.
-            string phpURL = "http://customersync.example/ABM6/PHP/v0/customers.php?" + "clientid=" + "CUSTOMER_CLIENT_ID"
+            string phpURL = Program.oGlobal.WebURL + "ABM6/PHP/v0/customers.php?" + "clientid=" + Program.ClientId
                 + "&cmpcode=" + Program.oGlobal.CmpCode + "&" + "strtype=item" + "&strflag=" + SaveFlag;
             DateTime localDate = DateTime.Now;
 

@@ -32,9 +32,8 @@ namespace ABM_6.Forms.Account
         }
 
         /// <summary>
-        /// Rebuilds the columns. The checkbox column is added first so it is index 0, the column
-        /// that the selection and print code read. The "AgentList" layout then supplies the
-        /// remaining columns, and column 15 is hidden.
+        /// Rebuilds the columns from the "AgentList" layout, whose first column is the checkbox
+        /// column (index 0) that the selection and print code read; column 15 is hidden.
         /// </summary>
         public void AddColumns()
         {
@@ -42,7 +41,6 @@ namespace ABM_6.Forms.Account
             {
                 dataGridView1.Columns.Clear();
                 dataGridView1.Rows.Clear();
-                dataGridView1.Columns.Add(Ochk);
                 dataGridView1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 
                 Weldano.AmiGridView.SetGridViewList("AgentList", ref dataGridView1);

@@ -217,6 +217,8 @@ namespace ABM_6.Forms.Account
                 }
                 else if (SaveFlag == "Edit")
                 {
+                    // The name the employee's attendance copy was kept under, before the edit.
+                    string OldName = ObjAgent.Name__AM_AccName.Trim();
                     Set_DataObject();
                     ObjAgent.CtPersonDetail = ObjAgent.OAccount.CtPersonDetail;
                     ObjAgent.SaveFlag = "Edit";
@@ -245,6 +247,17 @@ namespace ABM_6.Forms.Account
                     // The return value is not checked in Edit mode. The success message is shown
                     // whatever Save returns.
                     AgentId1 = Program.ObjAccountDL.Save(ObjAgent);
+                    // The attendance copy takes the edit too, as Employee New wrote it.
+                    ABM6_Attendence.DataLayer.EmpDL ObjEmpDL = new ABM6_Attendence.DataLayer.EmpDL(Program.MyCmp2, Program.oGlobal);
+                    ABM6_Attendence.Defination.Employee ObjEmp = ObjEmpDL.ReadAll(OldName).Find(x => x.Name__em_name == OldName);
+                    if (ObjEmp != null)
+                    {
+                        ObjEmp.Name__em_name = txtAccountName.Text.Trim();
+                        ObjEmp.Address__em_address = txtAddress1.Text;
+                        ObjEmp.mobileno__em_mobileno = ObjAgent.AccDetails.Mobile1__AD_Mobile1;
+                        ObjEmp.email_id__em_email_id = txtEmail.Text;
+                        ObjEmpDL.Save(ObjEmp, "Edit");
+                    }
                     LogMessage = "Record Update Successfully.";
                     MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     Program.oGlobal.objLog.WriteLog(LogMessage);

@@ -790,6 +790,7 @@ namespace ABM_6.Forms.GInvoice
             this.alstAgent.SelIndexChanged += this.alstAgent_SelIndexChanged;
             this.alstHaste.SelIndexChanged += this.alstHaste_SelIndexChanged;
             this.alstHSNCode.ShowList += this.alstHSNCode_ShowList;
+            this.alstHSNCode.SelIndexChanged += this.alstHSNCode_SelIndexChanged;
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -461,6 +461,9 @@ namespace ABM_6.Forms.GPurchaseR
                         // these cells must be numeric for every "I" row.
                         ObjInvoiceTransaction.SrNo__IT_SrNo = Convert.ToInt32(dataGridView1[0, i].Value.ToString());
                         ObjInvoiceTransaction.Id__IT_Id = Convert.ToInt64(dataGridView1[1, i].Value.ToString());
+                        // the item's group, which the stock save reads to leave out the GST charges group's lines
+                        long grpNo;
+                        if (long.TryParse(Convert.ToString(dataGridView1[2, i].Value), out grpNo)) ObjInvoiceTransaction.GroupNo = grpNo;
                         ObjInvoiceTransaction.ItemId__IT_ItemId = Convert.ToInt32(dataGridView1[4, i].Value.ToString());
                         ObjInvoiceTransaction.ItemName = dataGridView1[5, i].Value.ToString();
                         if (dataGridView1[6, i].Value != null && dataGridView1[6, i].Value.ToString() != "")

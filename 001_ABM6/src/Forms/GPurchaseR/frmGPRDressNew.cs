@@ -235,6 +235,9 @@ namespace ABM_6.Forms.GPurchaseR
                        ABM6_Invoice.Defination.PurchaseTransaction TrnObject = new ABM6_Invoice.Defination.PurchaseTransaction();
                        TrnObject.SrNo__IT_SrNo = Int32.Parse(dataGridView1[0, i].Value.ToString());
                        TrnObject.Id__IT_Id = Convert.ToInt64(dataGridView1[1, i].Value.ToString());
+                       // the item's group, which the stock save reads to leave out the GST charges group's lines
+                       long grpNo;
+                       if (long.TryParse(Convert.ToString(dataGridView1[2, i].Value), out grpNo)) TrnObject.GroupNo = grpNo;
                        TrnObject.ItemId__IT_ItemId = Convert.ToInt32(dataGridView1[4, i].Value.ToString());
                        TrnObject.ItemName = dataGridView1[5, i].Value.ToString();
                        // Optional cells are read only when non-empty, so blank cells keep the

@@ -318,6 +318,9 @@ namespace ABM_6.Forms.Invoice
                         TransactionLogString = TransactionLogString + dataGridView1[0, Rows].Value.ToString() + " ,";
                         tTran.Id__IT_Id = Convert.ToInt64(dataGridView1[1, Rows].Value.ToString());
                         TransactionLogString = TransactionLogString + " Id : " + dataGridView1[1, Rows].Value.ToString() + " ,";
+                        // the item's group, which the stock save reads to leave out the GST charges group's lines
+                        long grpNo;
+                        if (long.TryParse(Convert.ToString(dataGridView1[2, Rows].Value), out grpNo)) tTran.GroupNo = grpNo;
                         tTran.ItemId__IT_ItemId = Convert.ToInt32(dataGridView1[4, Rows].Value.ToString());
                         TransactionLogString = TransactionLogString + " Item Id : " + dataGridView1[4, Rows].Value.ToString() + " ,";
                         tTran.ItemName = dataGridView1[5, Rows].Value.ToString();

@@ -439,6 +439,9 @@ namespace ABM_6.Forms.Invoice
                         TransactionLogString = TransactionLogString + dataGridView1[0, i].Value.ToString() + " ,";
                         ObjBaseInvoiceItemDetail.Id__IT_Id = Convert.ToInt64(dataGridView1[1, i].Value.ToString());
                         TransactionLogString = TransactionLogString + " Id : " + dataGridView1[1, i].Value.ToString() + " ,";
+                        // the item's group, which the stock save reads to leave out the GST charges group's lines
+                        long grpNo;
+                        if (long.TryParse(Convert.ToString(dataGridView1[2, i].Value), out grpNo)) ObjBaseInvoiceItemDetail.GroupNo = grpNo;
                         ObjBaseInvoiceItemDetail.ItemId__IT_ItemId = Convert.ToInt32(dataGridView1[4, i].Value.ToString());
                         TransactionLogString = TransactionLogString + " Item Id : " + dataGridView1[4, i].Value.ToString() + " ,";
                         ObjBaseInvoiceItemDetail.ItemName = dataGridView1[5, i].Value.ToString();

@@ -498,8 +498,8 @@ namespace ABM_6.Forms.Order
                     }
                    
                 }
-                // Only rows whose column 36 holds "I" may be edited.
-                string cleared = dataGridView1[36, intRow].Value.ToString();
+                // Only rows whose state (om_cleared, as the server's rows name it) is "I" may be edited.
+                string cleared = dataGridView1["om_cleared", intRow].Value.ToString();
 
                 if (cleared != "I")
                 {
@@ -693,11 +693,11 @@ namespace ABM_6.Forms.Order
                     }
 
                 }
-                // The status check applies only when column 19 is not "0". A row with "0" there
-                // skips straight to the confirmation.
-                if (dataGridView1[19, intRow].Value.ToString() != "0")
+                // The status check applies only when the invoiced quantity is not "0". A row with
+                // nothing invoiced skips straight to the confirmation.
+                if (dataGridView1["om_refqty", intRow].Value.ToString() != "0")
                 {
-                    string strClear = dataGridView1[36, intRow].Value.ToString();
+                    string strClear = dataGridView1["om_cleared", intRow].Value.ToString();
 
                     if (strClear != "I")
                     {

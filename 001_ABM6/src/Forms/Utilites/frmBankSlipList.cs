@@ -8,8 +8,8 @@ namespace ABM_6.Forms.Utilites
 {
     /// <summary>
     /// Lists the bank deposit slips of a period (of one bank, or all banks) through
-    /// RecieptMasterDL.ReadAll; a slip is opened in frmBankSlip_New for editing, or deleted when no
-    /// reference is made against its receipt vouchers.
+    /// RecieptMasterDL.ReadAll; a slip is opened in frmBankSlip_New for editing, printed, or deleted
+    /// when no reference is made against its receipt vouchers.
     /// </summary>
     public partial class frmBankSlipList : Form
     {
@@ -97,6 +97,27 @@ namespace ABM_6.Forms.Utilites
             ObjRecieptDL.Delete(Id);
             MessageBox.Show("Record Deleted Successfully");
             FillGv();
+        }
+
+        private void btnPrint_Click(object sender, EventArgs e)
+        {
+            if (dgvList.CurrentRow == null)
+                return;
+            Print_Slip(Convert.ToInt64(dgvList["colId", dgvList.CurrentRow.Index].Value));
+        }
+
+        /// <summary>Writes the slip's cheques into rpt_bankreceipt for this machine
+        /// (RecieptMasterDL.Print) and shows the slip, whose report reads them by the machine id.</summary>
+        public void Print_Slip(long Id)
+        {
+            ObjRecieptDL.Delete_rpt_invoice(Id);
+            ObjRecieptDL.Print(ObjRecieptDL.Read_Print(Id));
+            ABM_6.Reports.Master.rptViewerCustomer View = new ABM_6.Reports.Master.rptViewerCustomer();
+            View.ReportName = "BankSlip.rpt";
+            View.ReportPath = Program.oGlobal.RptPath;
+            View.ParameterFieldCount = 1;
+            View.item[0] = Program.oGlobal.MacId.ToString();
+            View.Show();
         }
 
         private void btnCancel_Click(object sender, EventArgs e)

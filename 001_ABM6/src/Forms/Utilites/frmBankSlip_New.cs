@@ -81,6 +81,20 @@ namespace ABM_6.Forms.Utilites
             return Total;
         }
 
+        /// <summary>F4 in the cheque grid opens (or closes) the customer cell's list, before the main
+        /// window's F4 item (Agent New) takes the key.</summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData == Keys.F4 && dgvCheque.CurrentCell is DataGridViewComboBoxCell && (dgvCheque.IsCurrentCellInEditMode || (dgvCheque.ContainsFocus && dgvCheque.BeginEdit(true))))
+            {
+                ComboBox combo = dgvCheque.EditingControl as ComboBox;
+                if (combo != null)
+                    combo.DroppedDown = !combo.DroppedDown;
+                return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
         private void dgvCheque_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
             Show_Total();
@@ -95,7 +109,8 @@ namespace ABM_6.Forms.Utilites
                 return;
             }
             AmisysItem Bank = (AmisysItem)cmbBank.SelectedItem;
-            Reciept_Master Obj = new Reciept_Master();
+            // An edit keeps the slip's id, machine and record ids, which the save writes back.
+            Reciept_Master Obj = SaveFlag == "Edit" ? ObjRecieptDL.Read(GvId) : new Reciept_Master();
             Obj.Date__RM_Date = dtpDate.Value.Date;
             Obj.BankId__RM_BankId = Bank.Value;
             Obj.BankName__RM_BankName = Bank.Text;

@@ -15,6 +15,7 @@ namespace ABM_6.Forms.Voucher
 
         private void InitializeComponent()
         {
+            this.gbMain = new System.Windows.Forms.GroupBox();
             this.pnlHeader = new System.Windows.Forms.Panel();
             this.lblHeader = new System.Windows.Forms.Label();
             this.gbWork = new System.Windows.Forms.GroupBox();
@@ -38,11 +39,23 @@ namespace ABM_6.Forms.Voucher
             this.pnlFooter = new System.Windows.Forms.Panel();
             this.btnSave = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
+            this.gbMain.SuspendLayout();
             this.pnlHeader.SuspendLayout();
             this.gbWork.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
             this.pnlFooter.SuspendLayout();
             this.SuspendLayout();
+            // 
+            // gbMain
+            // 
+            // The box of the whole entry, as on the other entries: the theme lays the header strip,
+            // the work box below it and the footer out in it, from its top.
+            this.gbMain.Controls.Add(this.pnlHeader);
+            this.gbMain.Controls.Add(this.gbWork);
+            this.gbMain.Controls.Add(this.pnlFooter);
+            this.gbMain.Location = new System.Drawing.Point(0, 0);
+            this.gbMain.Name = "gbMain";
+            this.gbMain.Size = new System.Drawing.Size(1024, 500);
             // 
             // pnlHeader
             // 
@@ -229,9 +242,7 @@ namespace ABM_6.Forms.Voucher
             // 
             // The theme centres gbWork, 1010 wide, on a screen 1024 wide: a narrower one put its left part off the screen.
             this.ClientSize = new System.Drawing.Size(1024, 500);
-            this.Controls.Add(this.pnlHeader);
-            this.Controls.Add(this.gbWork);
-            this.Controls.Add(this.pnlFooter);
+            this.Controls.Add(this.gbMain);
             // The theme stretches this box down over the footer and boxes beside it: it stays behind them.
             this.gbWork.SendToBack();
             this.KeyPreview = true;
@@ -239,6 +250,7 @@ namespace ABM_6.Forms.Voucher
             this.Text = "Stock Voucher";
             this.Load += new System.EventHandler(this.frmStockVoucheNew_Load);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmStockVoucheNew_FormClosed);
+            this.gbMain.ResumeLayout(false);
             this.pnlHeader.ResumeLayout(false);
             this.gbWork.ResumeLayout(false);
             this.gbWork.PerformLayout();
@@ -247,6 +259,7 @@ namespace ABM_6.Forms.Voucher
             this.ResumeLayout(false);
         }
 
+        private System.Windows.Forms.GroupBox gbMain;
         private System.Windows.Forms.Panel pnlHeader;
         private System.Windows.Forms.Label lblHeader;
         private System.Windows.Forms.GroupBox gbWork;

@@ -529,11 +529,11 @@ namespace ABM_6.Reports.FinalAccounts
                     NetProfitAmt = Bala1;
 
 
-                    // The loss percentage is taken against the value in cell [4, 2] and the profit
-                    // percentage against cell [12, 0]. These are fixed cells whose contents depend
-                    // on the xLocType layout above. With doubles a zero base yields Infinity or
-                    // NaN text instead of an exception.
-                    double PurAmt = double.Parse(dataGridView1[4, 2].Value.ToString());
+                    // The loss percentage is taken against the PURCHASE cell and the profit
+                    // percentage against the SALES cell, in the rows the xLocType layout above
+                    // gave them. With doubles a zero base yields Infinity or NaN text instead of
+                    // an exception.
+                    double PurAmt = double.Parse(dataGridView1[4, xLocType == "D" ? 2 : 0].Value.ToString());
                     double lpp = NetLossAmt * 100 / PurAmt;
                     lpp = Math.Round(lpp, 2);
 
@@ -556,7 +556,7 @@ namespace ABM_6.Reports.FinalAccounts
                     this.dataGridView1[4, r - 3].Value = Math.Round(NetLossAmt, 2);
                     NetProfitAmt = TotalSales;
 
-                    double SalesAmt = double.Parse(dataGridView1[12, 0].Value.ToString());
+                    double SalesAmt = double.Parse(dataGridView1[12, xLocType == "D" ? 0 : 2].Value.ToString());
                     double lpp = NetLossAmt * 100 / SalesAmt;
                     lpp = Math.Round(lpp, 2);
 
