@@ -618,10 +618,6 @@ namespace ABM_6.Forms.Invoice
                 string FormType = "";
                 List<long> ids = new List<long>();
                 DataGridViewRow TmpRow = new DataGridViewRow();
-                // The current row index is stored in intRow before printing. CurrentRow must
-                // exist, because reading Index from it otherwise throws into the catch.
-                TmpRow = dataGridView1.CurrentRow;
-                intRow = TmpRow.Index;
                 int intdel = Program.ObjInvoiceDL.Delete_rpt_invoice(0);
                 string strId1 = "";
                 int i = 0;
