@@ -231,6 +231,24 @@ namespace ABM6.Tests
             }
         }
 
+        /// <summary>Stock Aging Report, opened from its menu item, is headed with that item's name.</summary>
+        [Fact]
+        public void Stock_aging_report_is_headed_with_its_own_name()
+        {
+            var mdi = Mdi();
+            try
+            {
+                FormsDriver.Click(mdi, "mnustockagingreport_Click");
+                var form = Assert.Single(mdi.MdiChildren);
+                Assert.Equal(FormsDriver.Get<ToolStripMenuItem>(mdi, "mnustockagingreport").Text, FormsDriver.Get<Label>(form, "lblHeader").Text.Trim());
+            }
+            finally
+            {
+                mdi.Dispose();
+                Program.frmZStockAgingReport = null;
+            }
+        }
+
         [Fact]
         public void Profit_and_loss_adds_the_indirect_incomes_to_the_gross_profit_less_the_indirect_expenses()
         {

@@ -432,7 +432,7 @@ namespace ABM_6.Reports.FinalAccounts
             this.lblHeader.Name = "lblHeader";
             this.lblHeader.Size = new System.Drawing.Size(1004, 43);
             this.lblHeader.TabIndex = 2;
-            this.lblHeader.Text = "Stock Summary\r\n";
+            this.lblHeader.Text = "Stock Aging Report\r\n";
             this.lblHeader.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // label3
