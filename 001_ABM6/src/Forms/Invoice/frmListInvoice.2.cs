@@ -209,10 +209,6 @@ namespace ABM_6.Forms.Invoice
                     string strPath = "",strReportName = "";
                     List<long> lstInvoices = new List<long>();
                     DataGridViewRow OCurrentRow = new DataGridViewRow();
-                    OCurrentRow = dataGridView1.CurrentRow;
-                    // Throws if the grid has no current row. The catch then shows the error and
-                    // nothing is printed.
-                    intRow = OCurrentRow.Index;                   
 
                     #region If Check Box Is checked.
                     

@@ -841,11 +841,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                // The current row index is stored in intRow before routing. A grid with no current
-                // row throws here and nothing is printed.
                 DataGridViewRow CurrentRow = new DataGridViewRow();
-                CurrentRow = dataGridView1.CurrentRow;
-                intRow = CurrentRow.Index;
 
 
                 string Formname = cmbPrintList.Text.ToString();
