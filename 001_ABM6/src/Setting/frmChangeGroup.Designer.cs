@@ -16,6 +16,7 @@ namespace ABM_6.Setting
         private void InitializeComponent()
         {
             this.gbMain = new System.Windows.Forms.GroupBox();
+            this.pnlHeader = new System.Windows.Forms.Panel();
             this.lblHeader = new System.Windows.Forms.Label();
             this.lblFromGroup = new System.Windows.Forms.Label();
             this.cmbFromGroup = new System.Windows.Forms.ComboBox();
@@ -31,7 +32,7 @@ namespace ABM_6.Setting
             // 
             // lblHeader
             // 
-            this.lblHeader.Location = new System.Drawing.Point(10, 15);
+            this.lblHeader.Location = new System.Drawing.Point(0, 2);
             this.lblHeader.Name = "lblHeader";
             this.lblHeader.Size = new System.Drawing.Size(400, 20);
             this.lblHeader.Text = "Change Group";
@@ -104,7 +105,13 @@ namespace ABM_6.Setting
             // 
             // gbMain
             // 
-            this.gbMain.Controls.Add(this.lblHeader);
+            // The header strip at the top of the box, as on the other screens (the theme centres
+            // the header label in its parent).
+            this.pnlHeader.Controls.Add(this.lblHeader);
+            this.pnlHeader.Location = new System.Drawing.Point(0, 0);
+            this.pnlHeader.Name = "pnlHeader";
+            this.pnlHeader.Size = new System.Drawing.Size(400, 25);
+            this.gbMain.Controls.Add(this.pnlHeader);
             this.gbMain.Controls.Add(this.lblFromGroup);
             this.gbMain.Controls.Add(this.cmbFromGroup);
             this.gbMain.Controls.Add(this.lblAccount);
@@ -130,6 +137,7 @@ namespace ABM_6.Setting
         }
 
         private System.Windows.Forms.GroupBox gbMain;
+        private System.Windows.Forms.Panel pnlHeader;
         private System.Windows.Forms.Label lblHeader;
         private System.Windows.Forms.Label lblFromGroup;
         private System.Windows.Forms.ComboBox cmbFromGroup;

@@ -16,6 +16,7 @@ namespace ABM_6.Setting
         private void InitializeComponent()
         {
             this.gbMain = new System.Windows.Forms.GroupBox();
+            this.pnlHeader = new System.Windows.Forms.Panel();
             this.lblHeader = new System.Windows.Forms.Label();
             this.dgvSetting = new System.Windows.Forms.DataGridView();
             this.btnSave = new System.Windows.Forms.Button();
@@ -26,7 +27,7 @@ namespace ABM_6.Setting
             // 
             // lblHeader
             // 
-            this.lblHeader.Location = new System.Drawing.Point(10, 15);
+            this.lblHeader.Location = new System.Drawing.Point(0, 2);
             this.lblHeader.Name = "lblHeader";
             this.lblHeader.Size = new System.Drawing.Size(680, 20);
             this.lblHeader.Text = "Setting";
@@ -58,7 +59,13 @@ namespace ABM_6.Setting
             // 
             // gbMain
             // 
-            this.gbMain.Controls.Add(this.lblHeader);
+            // The header strip at the top of the box, as on the other screens (the theme centres
+            // the header label in its parent).
+            this.pnlHeader.Controls.Add(this.lblHeader);
+            this.pnlHeader.Location = new System.Drawing.Point(0, 0);
+            this.pnlHeader.Name = "pnlHeader";
+            this.pnlHeader.Size = new System.Drawing.Size(680, 25);
+            this.gbMain.Controls.Add(this.pnlHeader);
             this.gbMain.Controls.Add(this.dgvSetting);
             this.gbMain.Controls.Add(this.btnSave);
             this.gbMain.Controls.Add(this.btnCancel);
@@ -79,6 +86,7 @@ namespace ABM_6.Setting
         }
 
         private System.Windows.Forms.GroupBox gbMain;
+        private System.Windows.Forms.Panel pnlHeader;
         private System.Windows.Forms.Label lblHeader;
         private System.Windows.Forms.DataGridView dgvSetting;
         private System.Windows.Forms.Button btnSave;

@@ -140,6 +140,24 @@ namespace ABM6.Tests
             finally { form.Close(); }
         }
 
+        /// <summary>The setting screens' header lies clear of their grid and boxes: the theme centred it over them.</summary>
+        [Theory]
+        [InlineData(typeof(frmSettingINI))]
+        [InlineData(typeof(frmChangeGroup))]
+        [InlineData(typeof(frmLetterheadSetting))]
+        public void Setting_screen_header_leaves_its_fields_clear(Type screen)
+        {
+            Form form = Open((Form)Activator.CreateInstance(screen));
+            try
+            {
+                Control header = form.Controls.Find("lblHeader", true)[0];
+                System.Drawing.Rectangle h = header.RectangleToScreen(header.ClientRectangle);
+                var under = form.Controls.Find("gbMain", true)[0].Controls.Cast<Control>().Where(c => c != header && c != header.Parent && c.RectangleToScreen(c.ClientRectangle).IntersectsWith(h));
+                Assert.Equal("", string.Join(",", under.Select(c => c.Name)));
+            }
+            finally { form.Close(); }
+        }
+
         [Fact]
         public void Company_setting_writes_changed_keys_and_removes_deleted_ones()
         {
