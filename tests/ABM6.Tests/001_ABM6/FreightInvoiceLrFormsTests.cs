@@ -40,7 +40,7 @@ namespace ABM6.Tests
             foreach (long a in new[] { Exp, Pump, Bank, Cash })
                 TestDb.Exec("insert into account_detail (AD_AccId, AD_City, AD_PartyId) values (@p0, 'Surat', @p0)", a);
             TestDb.Exec("insert into vehicle (V_Id, V_No, V_AgentId, V_OwnerId, V_DriverId, V_DeleteFlag) values (@p0, 'GJ05 S12', @p1, @p1, @p1, 'F')", Trailer, Exp);
-            Row("account_detail", "AD_AccId", Cust, "AD_City = 'Surat', AD_PartyId = @p0, AD_CtChk1 = 'F', AD_CtChk2 = 'F', AD_CtChk3 = 'F', AD_CtChk4 = 'F', AD_CtChk5 = 'F'");
+            Row("account_detail", "AD_AccId", Cust, "AD_City = 'Surat', AD_GStateCode = '24', AD_PartyId = @p0, AD_CtChk1 = 'F', AD_CtChk2 = 'F', AD_CtChk3 = 'F', AD_CtChk4 = 'F', AD_CtChk5 = 'F'");
             Row("items", "IM_ItemId", Item, "IM_ItemName = 'S12 Freight', IM_GrpNo = @p1", Group);
             Row("items", "IM_ItemId", Group, "IM_ItemName = 'S12 Services'");
             TestDb.Exec("insert into g_hsn_master (HM_Id, HM_HSNCode) values (@p0, '9965')", Hsn);

@@ -346,6 +346,20 @@ namespace ABM6.Tests
             Assert.Equal("", TestDb.Scalar("select ifnull(IM_EwayBillNo, '') from invoice_master where IM_Id = @p0", id).ToString());
             Assert.Contains(MessageBoxes.Texts, t => t.Contains("Invoice no :G0008 is not done.") && t.Contains("Error code : 238") && t.Contains("Error code : 312"));
         }
+
+        /// <summary>A bill with no transport (account 0 "-") is not sent: the user is told to add the transporter's GST number.</summary>
+        [Fact]
+        public void EwayBill_OfABillWithNoTransport_AsksForTheTransportersGstNumber()
+        {
+            var posted = new List<string>();
+            long id = SavedBillForEway(14, "{\"status_cd\":\"1\"}", posted);
+            TestDb.Exec("update invoice_master set IM_TransportId = 0 where IM_Id = @p0", id);
+
+            dl.Generate_EwayBill_Http(id.ToString());
+
+            Assert.DoesNotContain(posted, p => p.StartsWith("/ewaybillapi1.php?"));
+            Assert.Contains(MessageBoxes.Texts, t => t.Contains("Add Transport GSTNumber  for bill no G0014"));
+        }
         /// <summary>
         /// A raw-material bill (Note1 "T") takes its lines out of purchase rolls: each line is kept
         /// as an "I" stock reference to its roll, and a roll issued in full is cleared; deleting the
