@@ -547,6 +547,11 @@ namespace ABM_6.Forms.GInvoice
                     Generate_EwayBill();
                     return;
                 }
+                if (cmbPrintList.Text == "E-Invoice-Gen" || cmbPrintList.Text == "E-Invoice-Cancel" || cmbPrintList.Text == "E-Invoice-Print")
+                {
+                    Generate_EInvoice();
+                    return;
+                }
 
                 // E-mail goes to one address, so every ticked row must belong to the customer of
                 // the first ticked row.

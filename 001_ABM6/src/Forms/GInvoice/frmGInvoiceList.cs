@@ -156,6 +156,9 @@ namespace ABM_6.Forms.GInvoice
                 cmbPrintList.Items.Add("E-WayBill-Transport");
                 cmbPrintList.Items.Add("E-WayBill-GeneratePDF");
                 cmbPrintList.Items.Add("-------------");
+                cmbPrintList.Items.Add("E-Invoice-Gen");
+                cmbPrintList.Items.Add("E-Invoice-Print");
+                cmbPrintList.Items.Add("E-Invoice-Cancel");
                 // The default report name comes from the company INI; a name not in the list is
                 // still written to the combo's text.
                 string strdefault = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Invoice", "DefaultrReport", "Invoice");
