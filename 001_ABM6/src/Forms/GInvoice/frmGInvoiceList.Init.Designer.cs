@@ -30,6 +30,7 @@ namespace ABM_6.Forms.GInvoice
             this.alstFilter = new ObbeNix.ObbeNixGrid();
             this.alstagent = new ObbeNix.ObbeNixGrid();
             this.btnPrintNew = new System.Windows.Forms.Button();
+            this.btnSMSSeviceNew = new System.Windows.Forms.Button();
             this.chkWithPymtDays = new System.Windows.Forms.CheckBox();
             this.ChkWithAddress = new System.Windows.Forms.CheckBox();
             this.weldanoPeriod1 = new AmisysPeriodL.AmisysPeriodL();
@@ -155,6 +156,10 @@ namespace ABM_6.Forms.GInvoice
             this.chkWhatsapp.Location = new System.Drawing.Point(490, 150);
             this.chkWhatsapp.Size = new System.Drawing.Size(150, 24);
             this.chkWhatsapp.Text = "WhatsApp";
+            this.btnSMSSeviceNew.Name = "btnSMSSeviceNew";
+            this.btnSMSSeviceNew.Location = new System.Drawing.Point(650, 150);
+            this.btnSMSSeviceNew.Size = new System.Drawing.Size(150, 24);
+            this.btnSMSSeviceNew.Text = "&SMS";
             this.dataGridView1.Location = new System.Drawing.Point(10, 178);
             this.dataGridView1.Size = new System.Drawing.Size(950, 300);
             this.Load += this.frmGInvoiceList_Load;
@@ -185,6 +190,7 @@ namespace ABM_6.Forms.GInvoice
             this.dataGridView1.DoubleClick += this.dataGridView1_DoubleClick;
             this.dataGridView1.CellContentClick += this.dataGridView1_CellContentClick;
             this.btnPrintNew.Click += this.btnPrintNew_Click;
+            this.btnSMSSeviceNew.Click += this.btnSMSSeviceNew_Click;
             this.FormClosed += this.frmGInvoiceList_FormClosed;
             this.chkWithPymtDays.Click += this.chkWithPymtDays_Click;
             this.checkBox1.CheckedChanged += this.checkBox1_CheckedChanged;
@@ -221,6 +227,7 @@ namespace ABM_6.Forms.GInvoice
             this.Controls.Add(this.alstFilter);
             this.Controls.Add(this.alstagent);
             this.Controls.Add(this.btnPrintNew);
+            this.Controls.Add(this.btnSMSSeviceNew);
             this.Controls.Add(this.chkWithPymtDays);
             this.Controls.Add(this.ChkWithAddress);
             this.Controls.Add(this.weldanoPeriod1);
