@@ -403,6 +403,7 @@ namespace ABM_6.Forms.GInvoice
             this.alstFilter.ShowList += this.alstFilter_ShowList;
             this.alstFilter.SelIndexChanged += this.alstFilter_SelIndexChanged;
             this.alstagent.SelIndexChanged += this.alstagent_SelIndexChanged;
+            this.alstagent.ShowList += this.alstagent_ShowList;
             this.Controls.Add(this.cmbFilter);
             this.Controls.Add(this.btnFilter);
             this.Controls.Add(this.lblHeader);

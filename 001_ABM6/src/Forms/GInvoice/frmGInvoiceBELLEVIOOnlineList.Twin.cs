@@ -829,5 +829,25 @@ namespace ABM_6.Forms.GInvoice
 				Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
+
+        private void alstagent_ShowList()
+        {
+            try
+            {
+                alstagent.X_Axis = gbWork.Location.X + 430;
+                alstagent.Y_Axis = gbWork.Location.Y + 96;
+                alstagent.objCmp = Program.MyCmp2;
+                alstagent.W_Width = 420;
+                alstagent.H_Height = 350;
+                alstagent.strSectionName = "UserAccountList12";
+                alstagent.GrpNo = Program.oGlobal.GrpAgent.ToString();
+            }
+            catch (Exception ex)
+            {
+                LogMessage = "Err ~ " + Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+        }
     }
 }
