@@ -40,7 +40,7 @@ namespace ABM_6
             // 
             // lblStatus
             // 
-            this.lblStatus.Location = new System.Drawing.Point(10, 75);
+            this.lblStatus.Location = new System.Drawing.Point(10, 88);
             this.lblStatus.Name = "lblStatus";
             this.lblStatus.Text = "Status";
             this.lblStatus.Size = new System.Drawing.Size(400, 20);
