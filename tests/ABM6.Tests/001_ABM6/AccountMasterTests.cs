@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using ABM_6;
 using ABM_6.Forms.Account;
@@ -72,6 +73,43 @@ namespace ABM6.Tests
             Assert.DoesNotContain(Program.ObjAccountDL.ReadAllAccountNew("", Group, "", "", 0, ""), a => a.Id__AM_AccId == id);
         }
    
+        /// <summary>Account New, opened from its menu, shows the Branch buttons: Branch 1 takes a
+        /// branch's details (contact slot 4), saved with the account.</summary>
+        [Fact]
+        public void Branch_button_takes_a_branch_saved_with_the_account()
+        {
+            Form saved = Program.frmZAccontNew;
+            var mdi = new ABM_6.MDI.mdi1ABM6();
+            mdi.Show();
+            Application.DoEvents();
+            try
+            {
+                FormsDriver.Click(mdi, "mnuMasterAccountNew_Click");
+                Form form = Program.frmZAccontNew;
+                FormsDriver.Get<TextBox>(form, "txtAccName").Text = "Test Rent Branch";
+                FormsDriver.Pick(FormsDriver.Get<ComboBox>(form, "cmbUnderGrp"), Group);
+                var timer = new Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    var dlg = Application.OpenForms.OfType<frmPersonDetail>().FirstOrDefault(f => f.Visible);
+                    if (dlg == null) return;
+                    timer.Stop();
+                    FormsDriver.Get<TextBox>(dlg, "txtCity").Text = "Navsari";
+                    FormsDriver.Click(dlg, "btnSave_Click");
+                };
+                timer.Start();
+                Button branch = (Button)form.Controls.Find("btnCtPer4", true).Single();
+                Assert.Equal("Branch 1", branch.Text);
+                branch.PerformClick();
+                timer.Dispose();
+                FormsDriver.Said();
+                FormsDriver.Click(form, "btnSave_Click");
+                Assert.Contains("Record Saved Successfully", FormsDriver.Said());
+            }
+            finally { foreach (Form f in mdi.MdiChildren) f.Close(); mdi.Dispose(); Program.frmZAccontNew = saved; }
+            Assert.Equal("Navsari", TestDb.Scalar("select PD_City from person_detail where PD_Flag = '4' and PD_Id = (select AM_AccId from account_master where AM_AccName = 'Test Rent Branch')"));
+        }
+
         [Fact]
         public void Starting_ledger_of_a_new_company_opens_for_edit()
         {

@@ -120,6 +120,12 @@ namespace ABM_6.Forms.Account
             this.txtCtMob10 = new System.Windows.Forms.TextBox();
             this.chk10 = new System.Windows.Forms.CheckBox();
             this.btnCtPer10 = new System.Windows.Forms.Button();
+            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.btnCtPer4 = new System.Windows.Forms.Button();
+            this.btnCtPer5 = new System.Windows.Forms.Button();
+            this.btnCtPer6 = new System.Windows.Forms.Button();
+            this.btnCtPer7 = new System.Windows.Forms.Button();
+            this.btnCtPer8 = new System.Windows.Forms.Button();
             this.label10 = new System.Windows.Forms.Label();
             this.lblAccountNo = new System.Windows.Forms.Label();
             this.txtCstNo = new System.Windows.Forms.TextBox();
@@ -737,6 +743,43 @@ namespace ABM_6.Forms.Account
             this.btnCtPer10.Size = new System.Drawing.Size(28, 21);
             this.btnCtPer10.Click += new System.EventHandler(this.btnCtPer10_Click);
             this.btnCtPer10.Text = "...";
+            //
+            // groupBox1: the branch buttons (contact slots 4 to 8), as on Customer New
+            //
+            this.groupBox1.Location = new System.Drawing.Point(10, 536);
+            this.groupBox1.Name = "groupBox1";
+            this.groupBox1.Size = new System.Drawing.Size(290, 84);
+            this.groupBox1.Text = "Add New Branch";
+            this.groupBox1.Controls.Add(this.btnCtPer4);
+            this.groupBox1.Controls.Add(this.btnCtPer5);
+            this.groupBox1.Controls.Add(this.btnCtPer6);
+            this.groupBox1.Controls.Add(this.btnCtPer7);
+            this.groupBox1.Controls.Add(this.btnCtPer8);
+            this.btnCtPer4.Location = new System.Drawing.Point(6, 19);
+            this.btnCtPer4.Name = "btnCtPer4";
+            this.btnCtPer4.Size = new System.Drawing.Size(88, 25);
+            this.btnCtPer4.Text = "Branch 1";
+            this.btnCtPer4.Click += new System.EventHandler(this.btnCtPer4_Click);
+            this.btnCtPer5.Location = new System.Drawing.Point(100, 19);
+            this.btnCtPer5.Name = "btnCtPer5";
+            this.btnCtPer5.Size = new System.Drawing.Size(88, 25);
+            this.btnCtPer5.Text = "Branch 2";
+            this.btnCtPer5.Click += new System.EventHandler(this.btnCtPer5_Click);
+            this.btnCtPer6.Location = new System.Drawing.Point(194, 19);
+            this.btnCtPer6.Name = "btnCtPer6";
+            this.btnCtPer6.Size = new System.Drawing.Size(88, 25);
+            this.btnCtPer6.Text = "Branch 3";
+            this.btnCtPer6.Click += new System.EventHandler(this.btnCtPer6_Click);
+            this.btnCtPer7.Location = new System.Drawing.Point(6, 50);
+            this.btnCtPer7.Name = "btnCtPer7";
+            this.btnCtPer7.Size = new System.Drawing.Size(88, 25);
+            this.btnCtPer7.Text = "Branch 4";
+            this.btnCtPer7.Click += new System.EventHandler(this.btnCtPer7_Click);
+            this.btnCtPer8.Location = new System.Drawing.Point(100, 50);
+            this.btnCtPer8.Name = "btnCtPer8";
+            this.btnCtPer8.Size = new System.Drawing.Size(88, 25);
+            this.btnCtPer8.Text = "Branch 5";
+            this.btnCtPer8.Click += new System.EventHandler(this.btnCtPer8_Click);
             this.label10.Location = new System.Drawing.Point(610, 23);
             this.label10.Name = "label10";
             this.label10.Size = new System.Drawing.Size(106, 17);
@@ -1184,6 +1227,7 @@ namespace ABM_6.Forms.Account
             this.gbWork.Controls.Add(this.txtCtMob10);
             this.gbWork.Controls.Add(this.chk10);
             this.gbWork.Controls.Add(this.btnCtPer10);
+            this.gbWork.Controls.Add(this.groupBox1);
             this.gbWork.Controls.Add(this.label10);
             this.gbWork.Controls.Add(this.lblAccountNo);
             this.gbWork.Controls.Add(this.txtCstNo);
@@ -1405,6 +1449,12 @@ namespace ABM_6.Forms.Account
         private System.Windows.Forms.TextBox txtCtMob10;
         private System.Windows.Forms.CheckBox chk10;
         private System.Windows.Forms.Button btnCtPer10;
+        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.Button btnCtPer4;
+        private System.Windows.Forms.Button btnCtPer5;
+        private System.Windows.Forms.Button btnCtPer6;
+        private System.Windows.Forms.Button btnCtPer7;
+        private System.Windows.Forms.Button btnCtPer8;
         private System.Windows.Forms.Label label10;
         private System.Windows.Forms.Label lblAccountNo;
         private System.Windows.Forms.TextBox txtCstNo;
