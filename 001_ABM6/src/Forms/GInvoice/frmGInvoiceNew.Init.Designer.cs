@@ -6,6 +6,7 @@ namespace ABM_6.Forms.GInvoice
         {
             this.cmbSales = new System.Windows.Forms.ComboBox();
             this.btnSave = new System.Windows.Forms.Button();
+            this.btnCancel = new System.Windows.Forms.Button();
             this.gbWork = new System.Windows.Forms.GroupBox();
             this.dataGridView1 = new System.Windows.Forms.DataGridView();
             this.txtRemarks = new System.Windows.Forms.TextBox();
@@ -384,8 +385,13 @@ namespace ABM_6.Forms.GInvoice
             this.cmbSales.Size = new System.Drawing.Size(108, 24);
             this.btnSave.Name = "btnSave";
             this.btnSave.Location = new System.Drawing.Point(808, 326);
-            this.btnSave.Size = new System.Drawing.Size(192, 24);
+            this.btnSave.Size = new System.Drawing.Size(94, 24);
             this.btnSave.Text = "Save";
+            // Cancel beside Save, as on the GST order and invoice entries
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Location = new System.Drawing.Point(906, 326);
+            this.btnCancel.Size = new System.Drawing.Size(94, 24);
+            this.btnCancel.Text = "&Cancel";
             this.gbWork.Name = "gbWork";
             this.gbWork.Location = new System.Drawing.Point(0, 0);
             this.gbWork.Size = new System.Drawing.Size(1010, 647);
@@ -604,6 +610,7 @@ namespace ABM_6.Forms.GInvoice
             this.txtInvNo.TextChanged += this.txtInvNo_TextChanged;
             this.dataGridView1.DoubleClick += this.dataGridView1_DoubleClick;
             this.btnSave.Click += this.btnSave_Click;
+            this.btnCancel.Click += this.btnCancel_Click;
             this.txtChallanNo.TextChanged += this.txtChallanNo_TextChanged;
             this.dataGridView1.CellValueChanged += this.dataGridView1_CellValueChanged;
             this.dataGridView1.UserDeletingRow += this.dataGridView1_UserDeletingRow;
@@ -662,6 +669,7 @@ namespace ABM_6.Forms.GInvoice
             this.txtPrefix.TextChanged += this.txtPrefix_TextChanged;
             this.gbWork.Controls.Add(this.cmbSales);
             this.gbWork.Controls.Add(this.btnSave);
+            this.gbWork.Controls.Add(this.btnCancel);
             this.Controls.Add(this.gbWork);
             this.gbWork.Controls.Add(this.dataGridView1);
             this.gbWork.Controls.Add(this.txtRemarks);
