@@ -282,7 +282,7 @@ namespace ABM_6.Forms.GInvoice
             this.txtSerch.Leave += this.txtSerch_Leave;
             this.txtSerch.TextChanged += this.txtSerch_TextChanged;
             this.dataGridView1.CellEnter += this.dataGridView1_CellEnter;
-            this.CmbUser.SelectedIndexChanged += this.CmbUser_SelectedIndexChanged;
+            this.CmbUser.SelectedIndexChanged += this.CmbUser_SelectedIndexChanged_1;
             this.dataGridView1.CellMouseLeave += this.dataGridView1_CellMouseLeave;
             this.dataGridView1.DoubleClick += this.dataGridView1_DoubleClick;
             this.lblHeader.Click += this.lblHeader_Click;

@@ -368,7 +368,7 @@ namespace ABM_6.Forms.GInvoice
             this.txtSerch.Leave += this.txtSerch_Leave;
             this.txtSerch.TextChanged += this.txtSerch_TextChanged;
             this.dataGridView1.CellEnter += this.dataGridView1_CellEnter;
-            this.CmbUser.SelectedIndexChanged += this.CmbUser_SelectedIndexChanged;
+            this.CmbUser.SelectedIndexChanged += this.CmbUser_SelectedIndexChanged_1;
             this.chkshowLastyer.CheckedChanged += this.chkshowLastyer_CheckedChanged;
             this.dataGridView1.CellMouseLeave += this.dataGridView1_CellMouseLeave;
             this.rdwogeneomm.CheckedChanged += this.rdwogeneomm_CheckedChanged;

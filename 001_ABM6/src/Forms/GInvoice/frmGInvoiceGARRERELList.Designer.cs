@@ -491,7 +491,7 @@ namespace ABM_6.Forms.GInvoice
             this.CmbUser.Name = "CmbUser";
             this.CmbUser.Location = new System.Drawing.Point(670, 264);
             this.CmbUser.Size = new System.Drawing.Size(150, 22);
-            this.CmbUser.SelectedIndexChanged += this.CmbUser_SelectedIndexChanged;
+            this.CmbUser.SelectedIndexChanged += this.CmbUser_SelectedIndexChanged_1;
             this.gbWork.Controls.Add(this.CmbUser);
             // chkshowLastyer
             this.chkshowLastyer.Name = "chkshowLastyer";

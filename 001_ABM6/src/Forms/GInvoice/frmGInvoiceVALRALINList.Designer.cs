@@ -443,7 +443,7 @@ namespace ABM_6.Forms.GInvoice
             this.cmbPrintList.SelectedIndexChanged += this.cmbPrintList_SelectedIndexChanged;
             this.btnGenerateComm.Click += this.btnGenerateComm_Click;
             this.dataGridView1.CellEnter += this.dataGridView1_CellEnter;
-            this.CmbUser.SelectedIndexChanged += this.CmbUser_SelectedIndexChanged;
+            this.CmbUser.SelectedIndexChanged += this.CmbUser_SelectedIndexChanged_1;
             this.chkshowLastyer.CheckedChanged += this.chkshowLastyer_CheckedChanged;
             this.dataGridView1.DoubleClick += this.dataGridView1_DoubleClick;
             this.lblHeader.Click += this.lblHeader_Click;

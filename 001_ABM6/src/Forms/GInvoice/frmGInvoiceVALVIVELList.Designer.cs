@@ -440,7 +440,7 @@ namespace ABM_6.Forms.GInvoice
             this.btnGenerateComm.Click += this.btnGenerateComm_Click;
             this.chkSelectAll.CheckedChanged += this.chkSelectAll_CheckedChanged;
             this.dataGridView1.CellEnter += this.dataGridView1_CellEnter;
-            this.CmbUser.SelectedIndexChanged += this.CmbUser_SelectedIndexChanged;
+            this.CmbUser.SelectedIndexChanged += this.CmbUser_SelectedIndexChanged_1;
             this.chkshowLastyer.CheckedChanged += this.chkshowLastyer_CheckedChanged;
             this.dataGridView1.DoubleClick += this.dataGridView1_DoubleClick;
             this.FormClosed += this.frmGInvoiceVALVIVELList_FormClosed;

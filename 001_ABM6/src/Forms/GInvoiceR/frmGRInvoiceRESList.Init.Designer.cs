@@ -412,6 +412,7 @@ namespace ABM_6.Forms.GInvoiceR
             this.chkWithPymtDays.Click += new System.EventHandler(this.chkWithPymtDays_Click);
             this.groupBox1.Enter += new System.EventHandler(this.groupBox1_Enter);
             this.dataGridView1.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dataGridView1_ColumnHeaderMouseClick);
+            this.CmbUser.SelectedIndexChanged += new System.EventHandler(this.CmbUser_SelectedIndexChanged_1);
             this.cmbLocalOutStation.SelectedIndexChanged += new System.EventHandler(this.cmbLocalOutStation_SelectedIndexChanged);
             this.cmbRegisterd.SelectedIndexChanged += new System.EventHandler(this.cmbRegisterd_SelectedIndexChanged);
             this.btnsms.Click += new System.EventHandler(this.btnsms_Click);

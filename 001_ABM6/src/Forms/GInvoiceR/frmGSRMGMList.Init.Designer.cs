@@ -398,7 +398,7 @@ namespace ABM_6.Forms.GInvoiceR
             this.txtSerch.Leave += new System.EventHandler(this.txtSerch_Leave);
             this.txtSerch.TextChanged += new System.EventHandler(this.txtSerch_TextChanged);
             this.dataGridView1.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellEnter);
-            this.CmbUser.SelectedIndexChanged += new System.EventHandler(this.CmbUser_SelectedIndexChanged);
+            this.CmbUser.SelectedIndexChanged += new System.EventHandler(this.CmbUser_SelectedIndexChanged_1);
             this.chkshowLastyer.CheckedChanged += new System.EventHandler(this.chkshowLastyer_CheckedChanged);
             this.dataGridView1.CellMouseLeave += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellMouseLeave);
             this.rdwogeneomm.CheckedChanged += new System.EventHandler(this.rdwogeneomm_CheckedChanged);

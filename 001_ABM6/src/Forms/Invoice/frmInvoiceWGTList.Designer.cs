@@ -629,7 +629,7 @@ namespace ABM_6.Forms.Invoice
             this.cmbPaidType.SelectedIndexChanged += this.cmbPaidType_SelectedIndexChanged;
             this.cmbsales.SelectedIndexChanged += this.cmbSales_SelectedIndexChanged;
             this.cmbyesno.SelectedIndexChanged += this.cmbyesno_SelectedIndexChanged;
-            this.CmbUser.SelectedIndexChanged += this.CmbUser_SelectedIndexChanged;
+            this.CmbUser.SelectedIndexChanged += this.CmbUser_SelectedIndexChanged_1;
             this.alstFilter.KeyPress += this.alstFilter_KeyPress;
             this.alstFilter.SelIndexChanged += this.alstFilter_SelIndexChanged;
             this.alstFilter.ShowList += this.alstFilter_ShowList;

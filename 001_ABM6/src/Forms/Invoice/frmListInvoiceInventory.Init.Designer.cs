@@ -561,7 +561,7 @@ namespace ABM_6.Forms.Invoice
             this.txtSerch.KeyPress += this.txtSerch_KeyPress;
             this.txtSerch.Leave += this.txtSerch_Leave;
             this.dataGridView1.CellEnter += this.dataGridView1_CellEnter;
-            this.CmbUser.SelectedIndexChanged += this.CmbUser_SelectedIndexChanged;
+            this.CmbUser.SelectedIndexChanged += this.CmbUser_SelectedIndexChanged_1;
             // 
             // frmListInvoiceInventory
             // 

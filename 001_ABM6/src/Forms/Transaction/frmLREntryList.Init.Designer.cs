@@ -311,6 +311,7 @@ namespace ABM_6.Forms.Transaction
             this.label5.Click += this.label5_Click;
             this.button2.Click += this.button2_Click;
             this.cmbDiscount.SelectedIndexChanged += this.cmbDiscount_SelectedIndexChanged;
+            this.CmbUser.SelectedIndexChanged += this.CmbUser_SelectedIndexChanged_1;
             this.cmbTCS.SelectedIndexChanged += this.cmbTCS_SelectedIndexChanged;
             this.label3.Click += this.label3_Click;
             this.txtLrNo.TextChanged += this.txtLrNo_TextChanged;
