@@ -102,6 +102,41 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void Bank_slips_cheques_each_get_their_own_receipt_voucher_of_the_year_and_user()
+        {
+            const long Bank = 987011, Cust = 987012;
+            TestDb.Exec("delete from vouchers where V_AccId in (@p0, @p1)", Bank, Cust);
+            int loggedIn = Program.UserId;
+            Program.UserId = 987013;
+            try
+            {
+                foreach (string[] cheques in new[] { new[] { "1500", "2250" }, new[] { "800", "950" } })
+                {
+                    frmBankSlip_New form = Open(new frmBankSlip_New());
+                    try
+                    {
+                        Pick(FormsDriver.Get<ComboBox>(form, "cmbBank"), "Test Slip Bank 2", Bank);
+                        FormsDriver.Get<DataGridViewComboBoxColumn>(form, "colCustomer").Items.Add(new AmisysItem("Test Slip Cust 2", Cust));
+                        DataGridView grid = FormsDriver.Get<DataGridView>(form, "dgvCheque");
+                        foreach (string amt in cheques)
+                        {
+                            int r = grid.Rows.Add();
+                            grid["colCustomer", r].Value = Cust;
+                            grid["colChqNo", r].Value = "CHQ" + amt;
+                            grid["colChqDate", r].Value = "10/05/2024";
+                            grid["colAmt", r].Value = amt;
+                        }
+                        FormsDriver.Click(form, "btnSave_Click");
+                        Assert.Contains("Record Saved Successfully", FormsDriver.Said());
+                    }
+                    finally { form.Close(); }
+                }
+            }
+            finally { Program.UserId = loggedIn; }
+            Assert.Equal("4 4 4", TestDb.Scalar("select concat(count(distinct V_Id), ' ', count(distinct V_VoucherNo), ' ', sum(V_Year = @p1 and V_UserId = 987013)) from vouchers where V_AccId = @p0 and V_RefType = 'BANKRCPT'", Bank, Program.CurrentYear));
+        }
+
+        [Fact]
         public void F4_in_the_bank_slip_grid_opens_the_customer_list()
         {
             frmBankSlip_New form = Open(new frmBankSlip_New());

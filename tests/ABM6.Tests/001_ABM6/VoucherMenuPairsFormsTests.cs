@@ -41,6 +41,7 @@ namespace ABM6.Tests
             const string ours = "(999301, 999302, 999303, 999304, 999305, 999306, 20100011)";
             TestDb.Exec("delete from vouchers where V_AccId in " + ours);
             TestDb.Exec("delete from vouchers_advance where V_AccId in " + ours);
+            TestDb.Exec("delete from reference where R_AccId in " + ours);
             TestDb.Exec("delete from account_master where AM_AccId in " + ours);
             TestDb.Exec("delete from account_detail where AD_AccId in " + ours);
         }
@@ -148,6 +149,39 @@ namespace ABM6.Tests
             }
             finally { f.Close(); }
             Listed_then_deleted(menu("mnuVoucherPaymentList"), "FillGV", new object[] { 0L }, id, "DELETE_Function", "select count(*) from vouchers where V_Id = @p0 and V_AccId in (999302, 999304)");
+        }
+
+        [Fact]
+        public void Payment_list_shows_the_amount_under_Total_and_the_bills_under_Bills()
+        {
+            Func<string, Type> menu = item => typeof(frmPYMTAgencyNew).Assembly.GetType("ABM_6.Forms.Voucher." + TestDb.Scalar("select M_Form from m_menumaster where M_Name = @p0", item));
+            var f = Open(menu("mnuVoucherPaymentNew"));
+            long id;
+            try
+            {
+                FormsDriver.Get<DateTimePicker>(f, "dtpDate").Value = Day;
+                Sel(f, "alstSupp", Supp, "S9 Supplier");
+                FormsDriver.Pick(FormsDriver.Get<ComboBox>(f, "cmbBank"), Bank);
+                FormsDriver.Get<TextBox>(f, "txtBankAmt").Text = "2500";
+                FormsDriver.Get<TextBox>(f, "txtRemarks").Text = "S9 rent";
+                id = Save(f, "ObjPYMTAgencyDL", "Save", "ObjReceipt", "New", "ObjreferenceMLst", "ObjreferenceDLst", "ObjInvLst");
+            }
+            finally { f.Close(); }
+            // The supplier's bill S9-B1 that the payment settles.
+            TestDb.Exec("insert into reference (R_Id, R_Type, R_No, R_AccId, R_Amt, R_RefId) values (999307, 'Is', 'S9-B1', @p0, 2500, 0), (@p1, 'PYMT', (select V_VoucherNo from vouchers where V_Id = @p1 and V_EntryType = 'PYMT' limit 1), @p0, 2500, 999307)", Supp, id);
+            var list = Open(menu("mnuVoucherPaymentList"));
+            try
+            {
+                var p = FormsDriver.Get<AmisysPeriodL.AmisysPeriodL>(list, "amPeriod");
+                p.FromDate = new DateTime(2024, 4, 1);
+                p.ToDate = new DateTime(2025, 3, 31);
+                Sel(list, "alstsupp", Supp, "S9 Supplier");
+                FormsDriver.Click(list, "btnfilter_Click");
+                var gv = FormsDriver.Get<DataGridView>(list, "dataGridView1");
+                Func<string, int> under = h => gv.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == h).Index;
+                Assert.Equal(new object[] { id.ToString(), "2500", "S9-B1", "2500" }, new object[] { Convert.ToString(gv["V_Id", 0].Value), Convert.ToString(gv[under("Total"), 0].Value), gv[under("Bills"), 0].Value, Convert.ToString(gv.Rows.Cast<DataGridViewRow>().Single(r => Equals(r.Cells["V_VchNo"].Value, "Total")).Cells[under("Total")].Value) });
+            }
+            finally { list.Close(); }
         }
 
         [Fact]

@@ -148,6 +148,8 @@ namespace ABM_6.Forms.Utilites
                 double.TryParse(Convert.ToString(row.Cells["colAmt"].Value), out Amt);
                 T.Amt__RT_Amt = Amt;
                 T.Remarks__RT_Remarks = Convert.ToString(row.Cells["colRemarks"].Value);
+                T.CurrentYear = Program.CurrentYear;
+                T.UserId = Program.UserId;
                 Obj.RecieptDetail.Add(T);
             }
             if (Obj.RecieptDetail.Count == 0)
