@@ -46,7 +46,8 @@ namespace ABM_6.Forms.Item
 
         /// <summary>
         /// The master from the controls, with one slab per grid row that has a to-rate or a GST
-        /// rate; the slabs carry the same CGST/SGST/IGST split as the master.
+        /// rate (or, with none, one slab of the master's rate for any price); the slabs carry the
+        /// same CGST/SGST/IGST split as the master.
         /// </summary>
         public HSNMaster Set_DataObject()
         {
@@ -81,6 +82,10 @@ namespace ABM_6.Forms.Item
                 ObjHSN.HSNTransaction.Add(ObjSlab);
             }
             ObjHSN.RateWiseSlabs__HM_RateWiseSlabs = ObjHSN.HSNTransaction.Count > 0 ? "Y" : "N";
+            // The GST entries read an HSN's rate from its slabs only, a slab ending at 0 going for
+            // any price: with no slab typed, the GST rate and cess are saved as that one slab.
+            if (ObjHSN.HSNTransaction.Count == 0)
+                ObjHSN.HSNTransaction.Add(new HSNTransaction { GSTPerc__HT_GSTPerc = dblGST, CGST__HT_CGST = dblGST / 2, SGST__HT_SGST = dblGST / 2, IGST__HT_IGST = dblGST, Cess__HT_Cess = ObjHSN.Cess__HM_Cess, Desc__HT_Desc = "" });
             return ObjHSN;
         }
 
