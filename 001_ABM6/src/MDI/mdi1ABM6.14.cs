@@ -453,9 +453,8 @@ namespace ABM_6.MDI
             // is null or its Name is empty.
             if (Program.frmZUnitNew == null || Program.frmZUnitNew.Name == "")
             {
-                // This handler looks up the menu row named 'mnuMasterUnitNew', which is not the
-                // handler's own name, and resolves the class directly under the Forms namespace.
-                System.Data.DataRow[] drm = Program.dtMenu.Select("M_Name = 'mnuMasterUnitNew'");
+                // The class the menu row names resolves directly under the Forms namespace.
+                System.Data.DataRow[] drm = Program.dtMenu.Select("M_Name = 'mnuMasterUnit'");
 
                 string strFrm = drm[0]["M_Form"].ToString();
                 Type fr = Type.GetType("ABM_6.Forms." + strFrm);

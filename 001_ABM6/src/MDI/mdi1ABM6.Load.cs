@@ -96,16 +96,15 @@ namespace ABM_6.MDI
         }
 
         /// <summary>
-        /// Each menu named in the menu table is shown or hidden by its M_Visible; a menu whose
-        /// items are all hidden is hidden too (shown again for the next company's rows).
+        /// Each menu named in the menu table is shown or hidden by its M_Visible, the others as the
+        /// designer has them (whatever the company before showed); a menu whose items are all
+        /// hidden is hidden too.
         /// </summary>
         public void MenuVisible()
         {
             if (Program.dtMenu == null)
                 return;
-            foreach (ToolStripItem empty in EmptyMenus)
-                empty.Visible = true;
-            EmptyMenus.Clear();
+            Restore_Designed(menuStrip.Items);
             for (int i = 0; i < Program.dtMenu.Rows.Count; i++)
             {
                 ToolStripItem item = Find_MenuItem(menuStrip.Items, Program.dtMenu.Rows[i]["M_Name"].ToString());
@@ -115,7 +114,19 @@ namespace ABM_6.MDI
             Hide_EmptyMenus(menuStrip.Items);
         }
 
-        readonly System.Collections.Generic.List<ToolStripItem> EmptyMenus = new System.Collections.Generic.List<ToolStripItem>();
+        readonly System.Collections.Generic.Dictionary<ToolStripItem, bool> Designed = new System.Collections.Generic.Dictionary<ToolStripItem, bool>();
+
+        void Restore_Designed(ToolStripItemCollection Items)
+        {
+            foreach (ToolStripItem item in Items)
+            {
+                if (!Designed.ContainsKey(item))
+                    Designed[item] = item.Available;
+                item.Available = Designed[item];
+                if (item is ToolStripMenuItem)
+                    Restore_Designed(((ToolStripMenuItem)item).DropDownItems);
+            }
+        }
 
         void Hide_EmptyMenus(ToolStripItemCollection Items)
         {
@@ -131,7 +142,6 @@ namespace ABM_6.MDI
                 if (!shown)
                 {
                     menu.Visible = false;
-                    EmptyMenus.Add(menu);
                 }
             }
         }

@@ -265,6 +265,25 @@ namespace ABM6.Tests
         }
 
         /// <summary>
+        /// The online GST entry, opened in the main window, captions its free-quantity box: the
+        /// label beside it was the customer's turnover, which the entry sets as it opens.
+        /// </summary>
+        [Fact]
+        public void Online_GST_entry_captions_its_free_quantity_box_in_the_main_window()
+        {
+            var form = new ABM_6.Forms.GInvoice.frmGInvoiceBELLEVIOOnlineNew { MdiParent = mdi };
+            form.Show();
+            Application.DoEvents();
+            try
+            {
+                Control box = FormsDriver.Get<TextBox>(form, "txtfreeqty");
+                Label caption = box.Parent.Controls.OfType<Label>().Single(l => l.Visible && l.Right <= box.Left && box.Left - l.Right < 20 && Math.Abs(l.Top - box.Top) < 10);
+                Assert.Equal("Free Qty:", caption.Text);
+            }
+            finally { form.Close(); }
+        }
+
+        /// <summary>
         /// Purchase Return Edit's entry (frmPurchaseReturnBELSAREXNew) lays its fields and captions
         /// clear of its line and bill grids: its supplier picker lay under the line grid.
         /// </summary>

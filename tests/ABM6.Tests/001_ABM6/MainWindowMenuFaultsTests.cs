@@ -154,5 +154,68 @@ namespace ABM6.Tests
                 Program.LstUserRights = rights;
             }
         }
+
+        /// <summary>
+        /// A user saved in User New with the Unit row's Active unticked finds Master > Unit disabled
+        /// after logging in; with it ticked, enabled (the Unit row named no menu item).
+        /// </summary>
+        [Fact]
+        public void Unit_follows_the_Active_right_of_the_user()
+        {
+            int userId = Program.UserId;
+            string dashboard = Program.UserdashboardFlag;
+            List<LorraTor.UserRights> rights = Program.LstUserRights;
+            TestDb.Exec("delete from user_master where UM_User = 'Test Unit Right'");
+            var form = new ABM_6.Forms.frmUserNew();
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                FormsDriver.Get<TextBox>(form, "txtUserName").Text = "Test Unit Right";
+                FormsDriver.Get<TextBox>(form, "txtPassword").Text = "pw";
+                FormsDriver.Get<DataGridView>(form, "dgRights").Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["MenuRemarks"].Value) == "Unit").Cells["Active"].Value = false;
+                FormsDriver.Click(form, "btnSave_Click");
+                int id = Convert.ToInt32(TestDb.Scalar("select UM_Id from user_master where UM_User = 'Test Unit Right'"));
+                Program.Set_User(id, "F");
+                mdi.UserSttus();
+                Assert.False(FormsDriver.Get<ToolStripMenuItem>(mdi, "mnuMasterUnit").Enabled);
+                TestDb.Exec("update z_userrights set ZR_Active = 'T' where ZR_UserId = @p0", id);
+                Program.Set_User(id, "F");
+                mdi.UserSttus();
+                Assert.True(FormsDriver.Get<ToolStripMenuItem>(mdi, "mnuMasterUnit").Enabled);
+            }
+            finally
+            {
+                form.Close();
+                TestDb.Exec("delete from z_userrights where ZR_UserId in (select UM_Id from user_master where UM_User = 'Test Unit Right')");
+                TestDb.Exec("delete from user_master where UM_User = 'Test Unit Right'");
+                Program.UserId = userId; Program.UserdashboardFlag = dashboard; Program.LstUserRights = rights;
+            }
+        }
+
+        /// <summary>
+        /// OpenCompany to a company without the Amisys row (README, row 900) hides the Amisys menu
+        /// that the company before showed, as the designer has it.
+        /// </summary>
+        [Fact]
+        public void A_menu_no_row_names_is_as_designed_after_opening_another_company()
+        {
+            try
+            {
+                TestDb.Exec("insert into m_menumaster (M_Id, M_Name, M_Visible) values (900, 'mnuAmisys', 'T')");
+                FormsDriver.Open_Company();
+                mdi.MenuVisible();
+                Assert.True(FormsDriver.Get<ToolStripMenuItem>(mdi, "mnuAmisys").Available);
+                TestDb.Exec("delete from m_menumaster where M_Id = 900");
+                FormsDriver.Open_Company();
+                mdi.MenuVisible();
+                Assert.False(FormsDriver.Get<ToolStripMenuItem>(mdi, "mnuAmisys").Available);
+            }
+            finally
+            {
+                TestDb.Exec("delete from m_menumaster where M_Id = 900");
+                FormsDriver.Open_Company();
+            }
+        }
     }
 }

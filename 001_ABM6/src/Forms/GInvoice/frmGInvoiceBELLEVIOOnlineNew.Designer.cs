@@ -6,7 +6,7 @@ namespace ABM_6.Forms.GInvoice
 {
     partial class frmGInvoiceBELLEVIOOnlineNew
     {
-        private System.Windows.Forms.Label lbl_dtpDate, lbl_txtInvNo, lbl_txtInvoiceNo, lbl_txtSuffix, lbl_txtPrefix, lbl_txtTotal, lbl_txtP, lbl_cmbGroup, lbl_cmbratelist, lbl_txtTaxableAmt, lbl_txtDiscAmt, lbl_txtDiscper, lbl_txtsgstAmt, lbl_txtcgstAmt, lbl_txtsgstper, lbl_txtcgstper, lbl_txtigstAmt, lbl_txtIgstPer, lbl_txtNetAmt, lbl_txtTotal1, lbl_txtTotalGST, lbl_txtGodown, lbl_txtIPacking, lbl_txtRateNetAmt, lbl_txtPcs, lbl_txtRate, lbl_cmbCashCredit, lbl_alstcustomerNew, lbl_alstItem, lbl_cmbInvType, lbl_cmbtaxtype, lbl_cmbSales, lbl_alstHSNCode, lbl_txtGStateCode, lbl_txtpymtdays, lbl_txtDisplayName, lbl_txtRemarks, lbl_dtpChallanDate, lbl_txtChallanNo, lbl_txtOffer, lbl_txtColor, lbl_cmbRegisterd, lbl_txtCessAmt, lbl_txtCessPer, lbl_txtStock, lbl_txtStrInvNo, lbl_txtCarton, lbl_txtCartoonQty, lbl_cmbtcs, lbl_cmbMRP, lbl_alstTransport, lbl_txtCessType, lbl_dtpOrderDate, lbl_txtOrderNo;
+        private System.Windows.Forms.Label lbl_dtpDate, lbl_txtInvNo, lbl_txtInvoiceNo, lbl_txtSuffix, lbl_txtPrefix, lbl_txtTotal, lbl_txtP, lbl_cmbGroup, lbl_cmbratelist, lbl_txtTaxableAmt, lbl_txtDiscAmt, lbl_txtDiscper, lbl_txtsgstAmt, lbl_txtcgstAmt, lbl_txtsgstper, lbl_txtcgstper, lbl_txtigstAmt, lbl_txtIgstPer, lbl_txtNetAmt, lbl_txtTotal1, lbl_txtTotalGST, lbl_txtGodown, lbl_txtIPacking, lbl_txtRateNetAmt, lbl_txtPcs, lbl_txtRate, lbl_cmbCashCredit, lbl_alstcustomerNew, lbl_alstItem, lbl_cmbInvType, lbl_cmbtaxtype, lbl_cmbSales, lbl_alstHSNCode, lbl_txtGStateCode, lbl_txtpymtdays, lbl_txtDisplayName, lbl_txtRemarks, lbl_dtpChallanDate, lbl_txtChallanNo, lbl_txtOffer, lbl_txtColor, lbl_cmbRegisterd, lbl_txtCessAmt, lbl_txtCessPer, lbl_txtStock, lbl_txtStrInvNo, lbl_txtCarton, lbl_txtCartoonQty, lbl_cmbtcs, lbl_cmbMRP, lbl_alstTransport, lbl_txtCessType, lbl_dtpOrderDate, lbl_txtOrderNo, lbl_txtfreeqty;
 
         private void InitializeComponent()
         {
@@ -135,6 +135,7 @@ namespace ABM_6.Forms.GInvoice
             this.lbl_txtCessType = new System.Windows.Forms.Label();
             this.lbl_dtpOrderDate = new System.Windows.Forms.Label();
             this.lbl_txtOrderNo = new System.Windows.Forms.Label();
+            this.lbl_txtfreeqty = new System.Windows.Forms.Label();
             this.SuspendLayout();
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Location = new System.Drawing.Point(10, 10);
@@ -337,9 +338,9 @@ namespace ABM_6.Forms.GInvoice
             this.cmbtcs.Location = new System.Drawing.Point(534, 486);
             this.cmbtcs.Size = new System.Drawing.Size(150, 24);
             this.lblCustomerTurnover.Name = "lblCustomerTurnover";
-            this.lblCustomerTurnover.Location = new System.Drawing.Point(694, 486);
+            this.lblCustomerTurnover.Location = new System.Drawing.Point(534, 542);
             this.lblCustomerTurnover.Size = new System.Drawing.Size(100, 24);
-            this.lblCustomerTurnover.Text = "Freeqty";
+            this.lblCustomerTurnover.Text = "0";
             this.txtfreeqty.Name = "txtfreeqty";
             this.txtfreeqty.Location = new System.Drawing.Point(796, 486);
             this.txtfreeqty.Size = new System.Drawing.Size(150, 24);
@@ -821,6 +822,12 @@ namespace ABM_6.Forms.GInvoice
             this.lbl_txtOrderNo.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.lbl_txtOrderNo.Text = "Order No:";
             this.Controls.Add(this.lbl_txtOrderNo);
+            this.lbl_txtfreeqty.Name = "lbl_txtfreeqty";
+            this.lbl_txtfreeqty.Location = new System.Drawing.Point(694, 489);
+            this.lbl_txtfreeqty.Size = new System.Drawing.Size(100, 21);
+            this.lbl_txtfreeqty.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.lbl_txtfreeqty.Text = "Free Qty:";
+            this.Controls.Add(this.lbl_txtfreeqty);
             // Scrolls to the boxes and Save that a smaller main window leaves below or right of it.
             this.AutoScroll = true;
             this.ClientSize = new System.Drawing.Size(980, 648);
