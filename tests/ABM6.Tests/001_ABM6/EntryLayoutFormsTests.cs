@@ -265,20 +265,37 @@ namespace ABM6.Tests
         }
 
         /// <summary>
-        /// The online GST entry, opened in the main window, captions its free-quantity box: the
-        /// label beside it was the customer's turnover, which the entry sets as it opens.
+        /// The GST and agency entries, opened in the main window, caption the box beside the
+        /// customer's turnover with a label of its own: that label was the turnover, which the
+        /// entry sets as it opens, and the turnover shows a figure, not the control's name.
         /// </summary>
-        [Fact]
-        public void Online_GST_entry_captions_its_free_quantity_box_in_the_main_window()
+        [Theory]
+        [InlineData("frmGInvoiceBELLEVIOOnlineNew", "txtfreeqty", "Free Qty:")]
+        [InlineData("frmGInvoiceBELLEVIONew", "txtfreeqty", "Free Qty:")]
+        [InlineData("frmInvoiceAgencyNew", "cmbPCSMtrs", "Type")]
+        [InlineData("frmInvoiceAgencyFoldNew", "cmbPCSMtrs", "Type")]
+        [InlineData("frmGInvoiceDressNew", "txtBarCode", "Bar Code")]
+        [InlineData("frmGInvoiceDressDiscNew", "txtBarCode", "Bar Code")]
+        [InlineData("frmGInvoiceBELVENONew", "alstTransport", "Transport:")]
+        [InlineData("frmGInvoiceDressRDNew", "cmbtcs", "TCS:")]
+        [InlineData("frmGPurchaseBELLEVIONew", "txtCartoon", "Pcs/Carton:")]
+        [InlineData("frmGPurchaseVALVIVELNew", "dtpEntryDate", "Entry Date:")]
+        [InlineData("frmGInvoiceZENVATECNew1", null, null)]
+        public void Entries_caption_the_box_beside_the_customer_turnover_in_the_main_window(string entry, string boxName, string caption)
         {
-            var form = new ABM_6.Forms.GInvoice.frmGInvoiceBELLEVIOOnlineNew { MdiParent = mdi };
+            var form = (Form)Activator.CreateInstance(typeof(Program).Assembly.GetTypes().Single(t => t.Name == entry));
+            form.MdiParent = mdi;
             form.Show();
             Application.DoEvents();
             try
             {
-                Control box = FormsDriver.Get<TextBox>(form, "txtfreeqty");
-                Label caption = box.Parent.Controls.OfType<Label>().Single(l => l.Visible && l.Right <= box.Left && box.Left - l.Right < 20 && Math.Abs(l.Top - box.Top) < 10);
-                Assert.Equal("Free Qty:", caption.Text);
+                typeof(Form).GetMethod("OnActivated", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, new object[] { EventArgs.Empty });
+                Assert.Equal("0", form.Controls.Find("lblCustomerTurnover", true)[0].Text);
+                if (boxName == null)
+                    return;
+                Control box = form.Controls.Find(boxName, true)[0];
+                Label label = box.Parent.Controls.OfType<Label>().Single(l => l.Visible && l.Right <= box.Left && box.Left - l.Right < 20 && Math.Abs(l.Top - box.Top) < 10);
+                Assert.Equal(caption, label.Text);
             }
             finally { form.Close(); }
         }

@@ -2,6 +2,7 @@ namespace ABM_6.Forms.GInvoice
 {
     partial class frmGInvoiceBELLEVIONew
     {
+        private System.Windows.Forms.Label lbl_txtfreeqty;
         private void InitializeComponent()
         {
             this.btnCancel = new System.Windows.Forms.Button();
@@ -69,6 +70,7 @@ namespace ABM_6.Forms.GInvoice
             this.chkCarton = new System.Windows.Forms.CheckBox();
             this.cmbtcs = new System.Windows.Forms.ComboBox();
             this.lblCustomerTurnover = new System.Windows.Forms.Label();
+            this.lbl_txtfreeqty = new System.Windows.Forms.Label();
             this.txtfreeqty = new System.Windows.Forms.TextBox();
             this.btnHistory = new System.Windows.Forms.Button();
             this.cmbMRP = new System.Windows.Forms.ComboBox();
@@ -279,9 +281,13 @@ namespace ABM_6.Forms.GInvoice
             this.cmbtcs.Location = new System.Drawing.Point(330, 290);
             this.cmbtcs.Size = new System.Drawing.Size(150, 24);
             this.lblCustomerTurnover.Name = "lblCustomerTurnover";
-            this.lblCustomerTurnover.Location = new System.Drawing.Point(490, 290);
+            this.lblCustomerTurnover.Location = new System.Drawing.Point(810, 318);
             this.lblCustomerTurnover.Size = new System.Drawing.Size(150, 24);
-            this.lblCustomerTurnover.Text = "Freeqty";
+            this.lblCustomerTurnover.Text = "0";
+            this.lbl_txtfreeqty.Name = "lbl_txtfreeqty";
+            this.lbl_txtfreeqty.Location = new System.Drawing.Point(490, 290);
+            this.lbl_txtfreeqty.Size = new System.Drawing.Size(150, 24);
+            this.lbl_txtfreeqty.Text = "Free Qty:";
             this.txtfreeqty.Name = "txtfreeqty";
             this.txtfreeqty.Location = new System.Drawing.Point(650, 290);
             this.txtfreeqty.Size = new System.Drawing.Size(150, 24);
@@ -445,6 +451,7 @@ namespace ABM_6.Forms.GInvoice
             this.Controls.Add(this.chkCarton);
             this.Controls.Add(this.cmbtcs);
             this.Controls.Add(this.lblCustomerTurnover);
+            this.Controls.Add(this.lbl_txtfreeqty);
             this.Controls.Add(this.txtfreeqty);
             this.Controls.Add(this.btnHistory);
             this.Controls.Add(this.cmbMRP);

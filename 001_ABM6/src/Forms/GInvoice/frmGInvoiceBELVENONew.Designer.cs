@@ -2,6 +2,7 @@ namespace ABM_6.Forms.GInvoice
 {
     partial class frmGInvoiceBELVENONew
     {
+        private System.Windows.Forms.Label lbl_alstTransport;
         private void InitializeComponent()
         {
             this.cmbSales = new System.Windows.Forms.ComboBox();
@@ -57,6 +58,7 @@ namespace ABM_6.Forms.GInvoice
             this.txtStrInvNo = new System.Windows.Forms.TextBox();
             this.cmbtcs = new System.Windows.Forms.ComboBox();
             this.lblCustomerTurnover = new System.Windows.Forms.Label();
+            this.lbl_alstTransport = new System.Windows.Forms.Label();
             this.alstTransport = new ObbeNix.ObbeNixGrid();
             this.alstcust2 = new ObbeNix.ObbeNix();
             this.SuspendLayout();
@@ -226,9 +228,13 @@ namespace ABM_6.Forms.GInvoice
             this.cmbtcs.Location = new System.Drawing.Point(330, 234);
             this.cmbtcs.Size = new System.Drawing.Size(150, 24);
             this.lblCustomerTurnover.Name = "lblCustomerTurnover";
-            this.lblCustomerTurnover.Location = new System.Drawing.Point(490, 234);
+            this.lblCustomerTurnover.Location = new System.Drawing.Point(810, 10);
             this.lblCustomerTurnover.Size = new System.Drawing.Size(150, 24);
-            this.lblCustomerTurnover.Text = "Transport:";
+            this.lblCustomerTurnover.Text = "0";
+            this.lbl_alstTransport.Name = "lbl_alstTransport";
+            this.lbl_alstTransport.Location = new System.Drawing.Point(490, 234);
+            this.lbl_alstTransport.Size = new System.Drawing.Size(150, 24);
+            this.lbl_alstTransport.Text = "Transport:";
             this.alstTransport.Name = "alstTransport";
             this.alstTransport.Location = new System.Drawing.Point(650, 234);
             this.alstTransport.Size = new System.Drawing.Size(150, 24);
@@ -366,6 +372,7 @@ namespace ABM_6.Forms.GInvoice
             this.Controls.Add(this.txtStrInvNo);
             this.Controls.Add(this.cmbtcs);
             this.Controls.Add(this.lblCustomerTurnover);
+            this.Controls.Add(this.lbl_alstTransport);
             this.Controls.Add(this.alstTransport);
             this.Controls.Add(this.alstcust2);
             this.ClientSize = new System.Drawing.Size(980, 592);

@@ -47,6 +47,7 @@ namespace ABM_6.Forms.GInvoice
         private System.Windows.Forms.Label label14;
         private System.Windows.Forms.Label label41;
         private System.Windows.Forms.Label lblCustomerTurnover;
+        private System.Windows.Forms.Label lbl_txtBarCode;
         private System.Windows.Forms.Label lblRcvd;
         private System.Windows.Forms.TextBox txtAgentComPer;
         private System.Windows.Forms.TextBox txtBaleNo;
@@ -131,6 +132,7 @@ namespace ABM_6.Forms.GInvoice
             this.label14 = new System.Windows.Forms.Label();
             this.label41 = new System.Windows.Forms.Label();
             this.lblCustomerTurnover = new System.Windows.Forms.Label();
+            this.lbl_txtBarCode = new System.Windows.Forms.Label();
             this.lblRcvd = new System.Windows.Forms.Label();
             this.txtAgentComPer = new System.Windows.Forms.TextBox();
             this.txtBaleNo = new System.Windows.Forms.TextBox();
@@ -423,9 +425,13 @@ namespace ABM_6.Forms.GInvoice
             this.dtpTime.Location = new System.Drawing.Point(168, 688);
             this.dtpTime.Size = new System.Drawing.Size(150, 24);
             this.lblCustomerTurnover.Name = "lblCustomerTurnover";
-            this.lblCustomerTurnover.Text = "Bar Code";
-            this.lblCustomerTurnover.Location = new System.Drawing.Point(328, 688);
+            this.lblCustomerTurnover.Text = "0";
+            this.lblCustomerTurnover.Location = new System.Drawing.Point(488, 716);
             this.lblCustomerTurnover.Size = new System.Drawing.Size(150, 24);
+            this.lbl_txtBarCode.Name = "lbl_txtBarCode";
+            this.lbl_txtBarCode.Text = "Bar Code";
+            this.lbl_txtBarCode.Location = new System.Drawing.Point(488, 688);
+            this.lbl_txtBarCode.Size = new System.Drawing.Size(150, 24);
             this.txtBarCode.Name = "txtBarCode";
             this.txtBarCode.Location = new System.Drawing.Point(648, 688);
             this.txtBarCode.Size = new System.Drawing.Size(150, 24);
@@ -552,6 +558,7 @@ namespace ABM_6.Forms.GInvoice
             this.gbWork.Controls.Add(this.label14);
             this.gbWork.Controls.Add(this.label41);
             this.gbWork.Controls.Add(this.lblCustomerTurnover);
+            this.gbWork.Controls.Add(this.lbl_txtBarCode);
             this.gbWork.Controls.Add(this.lblRcvd);
             this.gbWork.Controls.Add(this.txtAgentComPer);
             this.gbWork.Controls.Add(this.txtBaleNo);

@@ -30,6 +30,7 @@ namespace ABM_6.Forms.GInvoice
         private System.Windows.Forms.Label label14;
         private System.Windows.Forms.Label label41;
         private System.Windows.Forms.Label lblCustomerTurnover;
+        private System.Windows.Forms.Label lbl_txtBarCode;
         private System.Windows.Forms.Label lblGodown;
         private System.Windows.Forms.Label lblRcvd;
         private System.Windows.Forms.TextBox txtAgentComPer;
@@ -117,6 +118,7 @@ namespace ABM_6.Forms.GInvoice
             this.label14 = new System.Windows.Forms.Label();
             this.label41 = new System.Windows.Forms.Label();
             this.lblCustomerTurnover = new System.Windows.Forms.Label();
+            this.lbl_txtBarCode = new System.Windows.Forms.Label();
             this.lblGodown = new System.Windows.Forms.Label();
             this.lblRcvd = new System.Windows.Forms.Label();
             this.txtAgentComPer = new System.Windows.Forms.TextBox();
@@ -404,12 +406,16 @@ namespace ABM_6.Forms.GInvoice
             this.dtpTime.Location = new System.Drawing.Point(168, 688);
             this.dtpTime.Size = new System.Drawing.Size(150, 24);
             this.lblCustomerTurnover.Name = "lblCustomerTurnover";
-            this.lblCustomerTurnover.Text = "Bar Code";
-            this.lblCustomerTurnover.Location = new System.Drawing.Point(328, 688);
+            this.lblCustomerTurnover.Text = "0";
+            this.lblCustomerTurnover.Location = new System.Drawing.Point(488, 716);
             this.lblCustomerTurnover.Size = new System.Drawing.Size(150, 24);
+            this.lbl_txtBarCode.Name = "lbl_txtBarCode";
+            this.lbl_txtBarCode.Text = "Bar Code";
+            this.lbl_txtBarCode.Location = new System.Drawing.Point(488, 688);
+            this.lbl_txtBarCode.Size = new System.Drawing.Size(150, 24);
             this.lblGodown.Name = "lblGodown";
-            this.lblGodown.Text = "Bar Code";
-            this.lblGodown.Location = new System.Drawing.Point(488, 688);
+            this.lblGodown.Text = "Godown";
+            this.lblGodown.Location = new System.Drawing.Point(648, 716);
             this.lblGodown.Size = new System.Drawing.Size(150, 24);
             this.txtBarCode.Name = "txtBarCode";
             this.txtBarCode.Location = new System.Drawing.Point(648, 688);
@@ -539,6 +545,7 @@ namespace ABM_6.Forms.GInvoice
             this.gbWork.Controls.Add(this.label14);
             this.gbWork.Controls.Add(this.label41);
             this.gbWork.Controls.Add(this.lblCustomerTurnover);
+            this.gbWork.Controls.Add(this.lbl_txtBarCode);
             this.gbWork.Controls.Add(this.lblGodown);
             this.gbWork.Controls.Add(this.lblRcvd);
             this.gbWork.Controls.Add(this.txtAgentComPer);

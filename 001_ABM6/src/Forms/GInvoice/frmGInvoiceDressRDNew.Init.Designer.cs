@@ -2,6 +2,7 @@ namespace ABM_6.Forms.GInvoice
 {
     partial class frmGInvoiceDressRDNew
     {
+        private System.Windows.Forms.Label lbl_cmbtcs;
         private void InitializeComponent()
         {
             this.btnSave = new System.Windows.Forms.Button();
@@ -75,6 +76,7 @@ namespace ABM_6.Forms.GInvoice
             this.txtSuffix = new System.Windows.Forms.TextBox();
             this.txtPrefix = new System.Windows.Forms.TextBox();
             this.lblCustomerTurnover = new System.Windows.Forms.Label();
+            this.lbl_cmbtcs = new System.Windows.Forms.Label();
             this.cmbtcs = new System.Windows.Forms.ComboBox();
             this.chkIsIGST = new System.Windows.Forms.CheckBox();
             this.SuspendLayout();
@@ -294,8 +296,12 @@ namespace ABM_6.Forms.GInvoice
             this.txtPrefix.Size = new System.Drawing.Size(150, 24);
             this.lblCustomerTurnover.Name = "lblCustomerTurnover";
             this.lblCustomerTurnover.Location = new System.Drawing.Point(490, 318);
-            this.lblCustomerTurnover.Size = new System.Drawing.Size(150, 24);
-            this.lblCustomerTurnover.Text = "TCS:";
+            this.lblCustomerTurnover.Size = new System.Drawing.Size(70, 24);
+            this.lblCustomerTurnover.Text = "0";
+            this.lbl_cmbtcs.Name = "lbl_cmbtcs";
+            this.lbl_cmbtcs.Location = new System.Drawing.Point(570, 318);
+            this.lbl_cmbtcs.Size = new System.Drawing.Size(70, 24);
+            this.lbl_cmbtcs.Text = "TCS:";
             this.cmbtcs.Name = "cmbtcs";
             this.cmbtcs.Location = new System.Drawing.Point(650, 318);
             this.cmbtcs.Size = new System.Drawing.Size(150, 24);
@@ -437,6 +443,7 @@ namespace ABM_6.Forms.GInvoice
             this.Controls.Add(this.txtSuffix);
             this.Controls.Add(this.txtPrefix);
             this.Controls.Add(this.lblCustomerTurnover);
+            this.Controls.Add(this.lbl_cmbtcs);
             this.Controls.Add(this.cmbtcs);
             this.Controls.Add(this.chkIsIGST);
             this.ClientSize = new System.Drawing.Size(980, 666);

@@ -163,7 +163,7 @@ namespace ABM_6.Forms.GInvoice
             this.lblCustomerTurnover.Name = "lblCustomerTurnover";
             this.lblCustomerTurnover.Location = new System.Drawing.Point(330, 122);
             this.lblCustomerTurnover.Size = new System.Drawing.Size(150, 24);
-            this.lblCustomerTurnover.Text = "Agent Comm";
+            this.lblCustomerTurnover.Text = "0";
             this.lblDesign.Name = "lblDesign";
             this.lblDesign.Location = new System.Drawing.Point(490, 122);
             this.lblDesign.Size = new System.Drawing.Size(150, 24);

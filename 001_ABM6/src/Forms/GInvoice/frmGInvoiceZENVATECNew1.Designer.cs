@@ -1144,7 +1144,7 @@ namespace ABM_6.Forms.GInvoice
             this.lblCustomerTurnover.Name = "lblCustomerTurnover";
             this.lblCustomerTurnover.Location = new System.Drawing.Point(208, 712);
             this.lblCustomerTurnover.Size = new System.Drawing.Size(190, 22);
-            this.lblCustomerTurnover.Text = "CustomerTurnover";
+            this.lblCustomerTurnover.Text = "0";
             this.Controls.Add(this.lblCustomerTurnover);
             // label32
             this.label32.Name = "label32";

@@ -3,6 +3,7 @@ namespace ABM_6.Forms.GPurchase
     partial class frmGPurchaseBELLEVIONew
     {
 
+        private System.Windows.Forms.Label lbl_txtCartoon;
         private void InitializeComponent()
         {
             this.btnCancel = new System.Windows.Forms.Button();
@@ -79,6 +80,7 @@ namespace ABM_6.Forms.GPurchase
             this.lblRcvd = new System.Windows.Forms.Label();
             this.cmbtcs = new System.Windows.Forms.ComboBox();
             this.lblCustomerTurnover = new System.Windows.Forms.Label();
+            this.lbl_txtCartoon = new System.Windows.Forms.Label();
             this.txtCartoon = new System.Windows.Forms.TextBox();
             this.txtCessType = new System.Windows.Forms.TextBox();
             this.SuspendLayout();
@@ -315,9 +317,13 @@ namespace ABM_6.Forms.GPurchase
             this.cmbtcs.Location = new System.Drawing.Point(810, 318);
             this.cmbtcs.Size = new System.Drawing.Size(150, 24);
             this.lblCustomerTurnover.Name = "lblCustomerTurnover";
-            this.lblCustomerTurnover.Location = new System.Drawing.Point(10, 346);
+            this.lblCustomerTurnover.Location = new System.Drawing.Point(490, 346);
             this.lblCustomerTurnover.Size = new System.Drawing.Size(150, 24);
-            this.lblCustomerTurnover.Text = "Cartoon";
+            this.lblCustomerTurnover.Text = "0";
+            this.lbl_txtCartoon.Name = "lbl_txtCartoon";
+            this.lbl_txtCartoon.Location = new System.Drawing.Point(10, 346);
+            this.lbl_txtCartoon.Size = new System.Drawing.Size(150, 24);
+            this.lbl_txtCartoon.Text = "Pcs/Carton:";
             this.txtCartoon.Name = "txtCartoon";
             this.txtCartoon.Location = new System.Drawing.Point(170, 346);
             this.txtCartoon.Size = new System.Drawing.Size(150, 24);
@@ -484,6 +490,7 @@ namespace ABM_6.Forms.GPurchase
             this.Controls.Add(this.lblRcvd);
             this.Controls.Add(this.cmbtcs);
             this.Controls.Add(this.lblCustomerTurnover);
+            this.Controls.Add(this.lbl_txtCartoon);
             this.Controls.Add(this.txtCartoon);
             this.Controls.Add(this.txtCessType);
             this.Name = "frmGPurchaseBELLEVIONew";

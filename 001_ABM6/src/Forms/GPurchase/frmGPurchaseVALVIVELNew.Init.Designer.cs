@@ -3,6 +3,7 @@ namespace ABM_6.Forms.GPurchase
     partial class frmGPurchaseVALVIVELNew
     {
 
+        private System.Windows.Forms.Label lbl_dtpEntryDate;
         private void InitializeComponent()
         {
             this.cmbSales = new System.Windows.Forms.ComboBox();
@@ -70,6 +71,7 @@ namespace ABM_6.Forms.GPurchase
             this.chkReverseCharge = new System.Windows.Forms.CheckBox();
             this.cmbtcs = new System.Windows.Forms.ComboBox();
             this.lblCustomerTurnover = new System.Windows.Forms.Label();
+            this.lbl_dtpEntryDate = new System.Windows.Forms.Label();
             this.dtpEntryDate = new System.Windows.Forms.DateTimePicker();
             this.SuspendLayout();
             this.cmbSales.Name = "cmbSales";
@@ -271,9 +273,13 @@ namespace ABM_6.Forms.GPurchase
             this.cmbtcs.Location = new System.Drawing.Point(330, 290);
             this.cmbtcs.Size = new System.Drawing.Size(150, 24);
             this.lblCustomerTurnover.Name = "lblCustomerTurnover";
-            this.lblCustomerTurnover.Location = new System.Drawing.Point(490, 290);
+            this.lblCustomerTurnover.Location = new System.Drawing.Point(810, 290);
             this.lblCustomerTurnover.Size = new System.Drawing.Size(150, 24);
-            this.lblCustomerTurnover.Text = "Date:";
+            this.lblCustomerTurnover.Text = "0";
+            this.lbl_dtpEntryDate.Name = "lbl_dtpEntryDate";
+            this.lbl_dtpEntryDate.Location = new System.Drawing.Point(490, 290);
+            this.lbl_dtpEntryDate.Size = new System.Drawing.Size(150, 24);
+            this.lbl_dtpEntryDate.Text = "Entry Date:";
             this.dtpEntryDate.Name = "dtpEntryDate";
             this.dtpEntryDate.Location = new System.Drawing.Point(650, 290);
             this.dtpEntryDate.Size = new System.Drawing.Size(150, 24);
@@ -420,6 +426,7 @@ namespace ABM_6.Forms.GPurchase
             this.Controls.Add(this.chkReverseCharge);
             this.Controls.Add(this.cmbtcs);
             this.Controls.Add(this.lblCustomerTurnover);
+            this.Controls.Add(this.lbl_dtpEntryDate);
             this.Controls.Add(this.dtpEntryDate);
             this.Name = "frmGPurchaseVALVIVELNew";
             this.Text = "G Purchase VALVIVEL";

@@ -4,6 +4,7 @@ namespace ABM_6.Forms.Invoice
 {
     partial class frmInvoiceAgencyFoldNew
     {
+        private System.Windows.Forms.Label lbl_cmbPCSMtrs;
         private void InitializeComponent()
         {
             this.txtQty = new System.Windows.Forms.TextBox();
@@ -99,6 +100,7 @@ namespace ABM_6.Forms.Invoice
             this.label36 = new System.Windows.Forms.Label();
             this.cmbtcs = new System.Windows.Forms.ComboBox();
             this.lblCustomerTurnover = new System.Windows.Forms.Label();
+            this.lbl_cmbPCSMtrs = new System.Windows.Forms.Label();
             this.cmbPCSMtrs = new System.Windows.Forms.ComboBox();
             this.label40 = new System.Windows.Forms.Label();
             this.label42 = new System.Windows.Forms.Label();
@@ -688,9 +690,15 @@ namespace ABM_6.Forms.Invoice
             // lblCustomerTurnover
             this.lblCustomerTurnover.Name = "lblCustomerTurnover";
             this.lblCustomerTurnover.Location = new System.Drawing.Point(208, 400);
-            this.lblCustomerTurnover.Size = new System.Drawing.Size(190, 22);
-            this.lblCustomerTurnover.Text = "Type";
+            this.lblCustomerTurnover.Size = new System.Drawing.Size(90, 22);
+            this.lblCustomerTurnover.Text = "0";
             this.Controls.Add(this.lblCustomerTurnover);
+            // lbl_cmbPCSMtrs
+            this.lbl_cmbPCSMtrs.Name = "lbl_cmbPCSMtrs";
+            this.lbl_cmbPCSMtrs.Location = new System.Drawing.Point(308, 400);
+            this.lbl_cmbPCSMtrs.Size = new System.Drawing.Size(90, 22);
+            this.lbl_cmbPCSMtrs.Text = "Type";
+            this.Controls.Add(this.lbl_cmbPCSMtrs);
             // cmbPCSMtrs
             this.cmbPCSMtrs.Name = "cmbPCSMtrs";
             this.cmbPCSMtrs.Location = new System.Drawing.Point(406, 400);
