@@ -168,19 +168,19 @@ namespace ABM6.Tests
 
         /// <summary>
         /// The entries the menus open read as their twins do: no label, button, frame or tick box
-        /// shows its own control name, and their labels carry captions.
+        /// shows its own control name (nor a label the number in its name), and their labels carry captions.
         /// </summary>
         [Fact]
         public void Entries_show_captions_and_no_control_name()
         {
-            foreach (string name in new[] { "frmPurchaseOrderGSTNew", "frmPurchaseChallanGSTNew", "frmPurchaseReturnNew", "frmSalesOrderGSTNew", "frmGInvoiceDressView", "frmjobworkOutForPackingNew", "frmJobworkPurchaseMATNew", "frmNewInvoice", "frmSalesReturnNew", "frmGPurchaseDressNew", "frmGJobworkPurchaseNew" })
+            foreach (string name in new[] { "frmPurchaseOrderGSTNew", "frmPurchaseChallanGSTNew", "frmPurchaseReturnNew", "frmSalesOrderGSTNew", "frmGInvoiceDressView", "frmjobworkOutForPackingNew", "frmJobworkPurchaseMATNew", "frmNewInvoice", "frmSalesReturnNew", "frmGPurchaseDressNew", "frmGJobworkPurchaseNew", "frmGInvoiceZENVATECNew1" })
             {
                 using (var form = (Form)Activator.CreateInstance(typeof(Program).Assembly.GetTypes().Single(t => t.Name == name)))
                 {
                     var all = new List<Control>();
                     var todo = new Queue<Control>(form.Controls.Cast<Control>());
                     while (todo.Count > 0) { var c = todo.Dequeue(); all.Add(c); foreach (Control k in c.Controls) todo.Enqueue(k); }
-                    Assert.Equal(name + ":", name + ":" + string.Join(",", all.Where(c => (c is Label || c is ButtonBase || c is GroupBox) && c.Text == c.Name).Select(c => c.Name)));
+                    Assert.Equal(name + ":", name + ":" + string.Join(",", all.Where(c => (c is Label || c is ButtonBase || c is GroupBox) && (c.Text == c.Name || c is Label && c.Text != "" && c.Text == new string(c.Name.Where(char.IsDigit).ToArray()))).Select(c => c.Name)));
                     Assert.True(all.OfType<Label>().Count(l => l.Text.Trim() != "") > all.OfType<Label>().Count() / 2, name + " has labels without captions");
                 }
             }

@@ -167,11 +167,11 @@ namespace ABM_6.Forms.GInvoice
             this.lblDesign.Name = "lblDesign";
             this.lblDesign.Location = new System.Drawing.Point(490, 122);
             this.lblDesign.Size = new System.Drawing.Size(150, 24);
-            this.lblDesign.Text = "Agent Comm";
+            this.lblDesign.Text = "Design No";
             this.lblRcvd.Name = "lblRcvd";
             this.lblRcvd.Location = new System.Drawing.Point(650, 122);
             this.lblRcvd.Size = new System.Drawing.Size(150, 24);
-            this.lblRcvd.Text = "Agent Comm";
+            this.lblRcvd.Text = "Rcvd Amt :";
             this.txtAgentComPer.Name = "txtAgentComPer";
             this.txtAgentComPer.Location = new System.Drawing.Point(810, 122);
             this.txtAgentComPer.Size = new System.Drawing.Size(150, 24);

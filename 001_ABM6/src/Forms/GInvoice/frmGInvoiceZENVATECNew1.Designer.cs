@@ -286,49 +286,49 @@ namespace ABM_6.Forms.GInvoice
             this.label10.Name = "label10";
             this.label10.Location = new System.Drawing.Point(1000, 62);
             this.label10.Size = new System.Drawing.Size(190, 22);
-            this.label10.Text = "10";
+            this.label10.Text = "Delivery At:";
             this.Controls.Add(this.label10);
             // label9
             this.label9.Name = "label9";
             this.label9.Location = new System.Drawing.Point(10, 88);
             this.label9.Size = new System.Drawing.Size(190, 22);
-            this.label9.Text = "9";
+            this.label9.Text = "Remarks:";
             this.Controls.Add(this.label9);
             // label8
             this.label8.Name = "label8";
             this.label8.Location = new System.Drawing.Point(208, 88);
             this.label8.Size = new System.Drawing.Size(190, 22);
-            this.label8.Text = "8";
+            this.label8.Text = "&Agent:";
             this.Controls.Add(this.label8);
             // label5
             this.label5.Name = "label5";
             this.label5.Location = new System.Drawing.Point(406, 88);
             this.label5.Size = new System.Drawing.Size(190, 22);
-            this.label5.Text = "5";
+            this.label5.Text = "Date:";
             this.Controls.Add(this.label5);
             // label4
             this.label4.Name = "label4";
             this.label4.Location = new System.Drawing.Point(604, 88);
             this.label4.Size = new System.Drawing.Size(190, 22);
-            this.label4.Text = "4";
+            this.label4.Text = "Invoice No :";
             this.Controls.Add(this.label4);
             // label3
             this.label3.Name = "label3";
             this.label3.Location = new System.Drawing.Point(802, 88);
             this.label3.Size = new System.Drawing.Size(190, 22);
-            this.label3.Text = "3";
+            this.label3.Text = "Challan No:";
             this.Controls.Add(this.label3);
             // label2
             this.label2.Name = "label2";
             this.label2.Location = new System.Drawing.Point(1000, 88);
             this.label2.Size = new System.Drawing.Size(190, 22);
-            this.label2.Text = "2";
+            this.label2.Text = "&LR No:";
             this.Controls.Add(this.label2);
             // label1
             this.label1.Name = "label1";
             this.label1.Location = new System.Drawing.Point(10, 114);
             this.label1.Size = new System.Drawing.Size(190, 22);
-            this.label1.Text = "1";
+            this.label1.Text = "Customer Name:";
             this.Controls.Add(this.label1);
             // pnlFooter
             this.pnlFooter.Name = "pnlFooter";
@@ -381,7 +381,7 @@ namespace ABM_6.Forms.GInvoice
             this.label13.Name = "label13";
             this.label13.Location = new System.Drawing.Point(604, 140);
             this.label13.Size = new System.Drawing.Size(190, 22);
-            this.label13.Text = "13";
+            this.label13.Text = "PymtDays:";
             this.Controls.Add(this.label13);
             // txtCustClosing
             this.txtCustClosing.Name = "txtCustClosing";
@@ -392,7 +392,7 @@ namespace ABM_6.Forms.GInvoice
             this.label27.Name = "label27";
             this.label27.Location = new System.Drawing.Point(1000, 140);
             this.label27.Size = new System.Drawing.Size(190, 22);
-            this.label27.Text = "27";
+            this.label27.Text = "Closing:";
             this.Controls.Add(this.label27);
             // alstcustomerNew
             this.alstcustomerNew.Name = "alstcustomerNew";
@@ -423,7 +423,7 @@ namespace ABM_6.Forms.GInvoice
             this.label43.Name = "label43";
             this.label43.Location = new System.Drawing.Point(802, 166);
             this.label43.Size = new System.Drawing.Size(190, 22);
-            this.label43.Text = "43";
+            this.label43.Text = "Agent Comm";
             this.Controls.Add(this.label43);
             // txtAgentComPer
             this.txtAgentComPer.Name = "txtAgentComPer";
@@ -435,7 +435,7 @@ namespace ABM_6.Forms.GInvoice
             this.label11.Name = "label11";
             this.label11.Location = new System.Drawing.Point(10, 192);
             this.label11.Size = new System.Drawing.Size(190, 22);
-            this.label11.Text = "11";
+            this.label11.Text = "Transport :";
             this.Controls.Add(this.label11);
             // txtBaleNo
             this.txtBaleNo.Name = "txtBaleNo";
@@ -446,7 +446,7 @@ namespace ABM_6.Forms.GInvoice
             this.label20.Name = "label20";
             this.label20.Location = new System.Drawing.Point(406, 192);
             this.label20.Size = new System.Drawing.Size(190, 22);
-            this.label20.Text = "20";
+            this.label20.Text = "BaleNo:";
             this.Controls.Add(this.label20);
             // dtpOrderDate
             this.dtpOrderDate.Name = "dtpOrderDate";
@@ -463,13 +463,13 @@ namespace ABM_6.Forms.GInvoice
             this.label17.Name = "label17";
             this.label17.Location = new System.Drawing.Point(1000, 192);
             this.label17.Size = new System.Drawing.Size(190, 22);
-            this.label17.Text = "17";
+            this.label17.Text = "Date:";
             this.Controls.Add(this.label17);
             // label18
             this.label18.Name = "label18";
             this.label18.Location = new System.Drawing.Point(10, 218);
             this.label18.Size = new System.Drawing.Size(190, 22);
-            this.label18.Text = "18";
+            this.label18.Text = "Order No:";
             this.Controls.Add(this.label18);
             // txtNoOfBales
             this.txtNoOfBales.Name = "txtNoOfBales";
@@ -481,7 +481,7 @@ namespace ABM_6.Forms.GInvoice
             this.label19.Name = "label19";
             this.label19.Location = new System.Drawing.Point(406, 218);
             this.label19.Size = new System.Drawing.Size(190, 22);
-            this.label19.Text = "19";
+            this.label19.Text = "No Of Bale";
             this.Controls.Add(this.label19);
             // alstHaste
             this.alstHaste.Name = "alstHaste";
@@ -494,7 +494,7 @@ namespace ABM_6.Forms.GInvoice
             this.label23.Name = "label23";
             this.label23.Location = new System.Drawing.Point(802, 218);
             this.label23.Size = new System.Drawing.Size(190, 22);
-            this.label23.Text = "23";
+            this.label23.Text = "&Haste";
             this.Controls.Add(this.label23);
             // alstAgent
             this.alstAgent.Name = "alstAgent";
@@ -526,7 +526,7 @@ namespace ABM_6.Forms.GInvoice
             this.label12.Name = "label12";
             this.label12.Location = new System.Drawing.Point(604, 244);
             this.label12.Size = new System.Drawing.Size(190, 22);
-            this.label12.Text = "12";
+            this.label12.Text = "Bar Code";
             this.Controls.Add(this.label12);
             // txtBarCode
             this.txtBarCode.Name = "txtBarCode";
@@ -551,19 +551,19 @@ namespace ABM_6.Forms.GInvoice
             this.label15.Name = "label15";
             this.label15.Location = new System.Drawing.Point(208, 270);
             this.label15.Size = new System.Drawing.Size(190, 22);
-            this.label15.Text = "15";
+            this.label15.Text = "Qty";
             this.Controls.Add(this.label15);
             // label14
             this.label14.Name = "label14";
             this.label14.Location = new System.Drawing.Point(406, 270);
             this.label14.Size = new System.Drawing.Size(190, 22);
-            this.label14.Text = "14";
+            this.label14.Text = "Color";
             this.Controls.Add(this.label14);
             // label16
             this.label16.Name = "label16";
             this.label16.Location = new System.Drawing.Point(604, 270);
             this.label16.Size = new System.Drawing.Size(190, 22);
-            this.label16.Text = "16";
+            this.label16.Text = "Rate";
             this.Controls.Add(this.label16);
             // alstItem
             this.alstItem.Name = "alstItem";
@@ -589,7 +589,7 @@ namespace ABM_6.Forms.GInvoice
             this.label22.Name = "label22";
             this.label22.Location = new System.Drawing.Point(208, 296);
             this.label22.Size = new System.Drawing.Size(190, 22);
-            this.label22.Text = "22";
+            this.label22.Text = "Item Name";
             this.Controls.Add(this.label22);
             // txtPcs
             this.txtPcs.Name = "txtPcs";
@@ -634,7 +634,7 @@ namespace ABM_6.Forms.GInvoice
             this.label26.Name = "label26";
             this.label26.Location = new System.Drawing.Point(406, 322);
             this.label26.Size = new System.Drawing.Size(190, 22);
-            this.label26.Text = "26";
+            this.label26.Text = "&Sales Man:";
             this.Controls.Add(this.label26);
             // txtSalesManPer
             this.txtSalesManPer.Name = "txtSalesManPer";
@@ -650,7 +650,7 @@ namespace ABM_6.Forms.GInvoice
             this.label30.Name = "label30";
             this.label30.Location = new System.Drawing.Point(1000, 322);
             this.label30.Size = new System.Drawing.Size(190, 22);
-            this.label30.Text = "30";
+            this.label30.Text = "Mtrs";
             this.Controls.Add(this.label30);
             // txtmtrs
             this.txtmtrs.Name = "txtmtrs";
@@ -668,7 +668,7 @@ namespace ABM_6.Forms.GInvoice
             this.label28.Name = "label28";
             this.label28.Location = new System.Drawing.Point(406, 348);
             this.label28.Size = new System.Drawing.Size(190, 22);
-            this.label28.Text = "28";
+            this.label28.Text = "Type";
             this.Controls.Add(this.label28);
             // alstTransport
             this.alstTransport.Name = "alstTransport";
@@ -693,25 +693,25 @@ namespace ABM_6.Forms.GInvoice
             this.label33.Name = "label33";
             this.label33.Location = new System.Drawing.Point(10, 374);
             this.label33.Size = new System.Drawing.Size(190, 22);
-            this.label33.Text = "33";
+            this.label33.Text = "Disc Days:";
             this.Controls.Add(this.label33);
             // label34
             this.label34.Name = "label34";
             this.label34.Location = new System.Drawing.Point(208, 374);
             this.label34.Size = new System.Drawing.Size(190, 22);
-            this.label34.Text = "34";
+            this.label34.Text = "Days";
             this.Controls.Add(this.label34);
             // label29
             this.label29.Name = "label29";
             this.label29.Location = new System.Drawing.Point(406, 374);
             this.label29.Size = new System.Drawing.Size(190, 22);
-            this.label29.Text = "29";
+            this.label29.Text = "Wholesale Disc:";
             this.Controls.Add(this.label29);
             // label35
             this.label35.Name = "label35";
             this.label35.Location = new System.Drawing.Point(604, 374);
             this.label35.Size = new System.Drawing.Size(190, 22);
-            this.label35.Text = "35";
+            this.label35.Text = "Special Disc:";
             this.Controls.Add(this.label35);
             // txtWholesaleDisc
             this.txtWholesaleDisc.Name = "txtWholesaleDisc";
@@ -729,7 +729,7 @@ namespace ABM_6.Forms.GInvoice
             this.label36.Name = "label36";
             this.label36.Location = new System.Drawing.Point(10, 400);
             this.label36.Size = new System.Drawing.Size(190, 22);
-            this.label36.Text = "36";
+            this.label36.Text = "Pymt Terms:";
             this.Controls.Add(this.label36);
             // txtpymtterms
             this.txtpymtterms.Name = "txtpymtterms";
@@ -741,7 +741,7 @@ namespace ABM_6.Forms.GInvoice
             this.label37.Name = "label37";
             this.label37.Location = new System.Drawing.Point(406, 400);
             this.label37.Size = new System.Drawing.Size(190, 22);
-            this.label37.Text = "37";
+            this.label37.Text = "Advance Amt:";
             this.Controls.Add(this.label37);
             // txtAdvanceAmt
             this.txtAdvanceAmt.Name = "txtAdvanceAmt";
@@ -752,7 +752,7 @@ namespace ABM_6.Forms.GInvoice
             this.label38.Name = "label38";
             this.label38.Location = new System.Drawing.Point(802, 400);
             this.label38.Size = new System.Drawing.Size(190, 22);
-            this.label38.Text = "38";
+            this.label38.Text = "Reference Amt:";
             this.Controls.Add(this.label38);
             // txtReferenceAmt
             this.txtReferenceAmt.Name = "txtReferenceAmt";
@@ -776,13 +776,13 @@ namespace ABM_6.Forms.GInvoice
             this.label40.Name = "label40";
             this.label40.Location = new System.Drawing.Point(406, 426);
             this.label40.Size = new System.Drawing.Size(190, 22);
-            this.label40.Text = "40";
+            this.label40.Text = "Adjusted Amt:";
             this.Controls.Add(this.label40);
             // label39
             this.label39.Name = "label39";
             this.label39.Location = new System.Drawing.Point(604, 426);
             this.label39.Size = new System.Drawing.Size(190, 22);
-            this.label39.Text = "39";
+            this.label39.Text = "Order Advance:";
             this.Controls.Add(this.label39);
             // txtAdjustedAmt
             this.txtAdjustedAmt.Name = "txtAdjustedAmt";
@@ -798,7 +798,7 @@ namespace ABM_6.Forms.GInvoice
             this.label41.Name = "label41";
             this.label41.Location = new System.Drawing.Point(10, 452);
             this.label41.Size = new System.Drawing.Size(190, 22);
-            this.label41.Text = "41";
+            this.label41.Text = "Check:";
             this.Controls.Add(this.label41);
             // txtTransportDetail
             this.txtTransportDetail.Name = "txtTransportDetail";
@@ -832,7 +832,7 @@ namespace ABM_6.Forms.GInvoice
             this.label7.Name = "label7";
             this.label7.Location = new System.Drawing.Point(10, 478);
             this.label7.Size = new System.Drawing.Size(190, 22);
-            this.label7.Text = "7";
+            this.label7.Text = "Courier Doc No:";
             this.Controls.Add(this.label7);
             // alstMajor
             this.alstMajor.Name = "alstMajor";
@@ -845,7 +845,7 @@ namespace ABM_6.Forms.GInvoice
             this.label6.Name = "label6";
             this.label6.Location = new System.Drawing.Point(406, 478);
             this.label6.Size = new System.Drawing.Size(190, 22);
-            this.label6.Text = "6";
+            this.label6.Text = "Major:";
             this.Controls.Add(this.label6);
             // txtSuffix1
             this.txtSuffix1.Name = "txtSuffix1";
@@ -866,13 +866,13 @@ namespace ABM_6.Forms.GInvoice
             this.label24.Name = "label24";
             this.label24.Location = new System.Drawing.Point(10, 504);
             this.label24.Size = new System.Drawing.Size(190, 22);
-            this.label24.Text = "24";
+            this.label24.Text = "Net Amt";
             this.Controls.Add(this.label24);
             // label42
             this.label42.Name = "label42";
             this.label42.Location = new System.Drawing.Point(208, 504);
             this.label42.Size = new System.Drawing.Size(190, 22);
-            this.label42.Text = "42";
+            this.label42.Text = "Amt";
             this.Controls.Add(this.label42);
             // txtigstAmt
             this.txtigstAmt.Name = "txtigstAmt";
@@ -883,7 +883,7 @@ namespace ABM_6.Forms.GInvoice
             this.label44.Name = "label44";
             this.label44.Location = new System.Drawing.Point(604, 504);
             this.label44.Size = new System.Drawing.Size(190, 22);
-            this.label44.Text = "44";
+            this.label44.Text = "IGST %";
             this.Controls.Add(this.label44);
             // txtIgstPer
             this.txtIgstPer.Name = "txtIgstPer";
@@ -895,13 +895,13 @@ namespace ABM_6.Forms.GInvoice
             this.label46.Name = "label46";
             this.label46.Location = new System.Drawing.Point(1000, 504);
             this.label46.Size = new System.Drawing.Size(190, 22);
-            this.label46.Text = "46";
+            this.label46.Text = "Amt";
             this.Controls.Add(this.label46);
             // label45
             this.label45.Name = "label45";
             this.label45.Location = new System.Drawing.Point(10, 530);
             this.label45.Size = new System.Drawing.Size(190, 22);
-            this.label45.Text = "45";
+            this.label45.Text = "Amt";
             this.Controls.Add(this.label45);
             // txtsgstAmt
             this.txtsgstAmt.Name = "txtsgstAmt";
@@ -912,7 +912,7 @@ namespace ABM_6.Forms.GInvoice
             this.lbltaxPer.Name = "lbltaxPer";
             this.lbltaxPer.Location = new System.Drawing.Point(406, 530);
             this.lbltaxPer.Size = new System.Drawing.Size(190, 22);
-            this.lbltaxPer.Text = "TaxPer";
+            this.lbltaxPer.Text = "SGST %";
             this.Controls.Add(this.lbltaxPer);
             // txtcgstAmt
             this.txtcgstAmt.Name = "txtcgstAmt";
@@ -929,7 +929,7 @@ namespace ABM_6.Forms.GInvoice
             this.lblVatPer.Name = "lblVatPer";
             this.lblVatPer.Location = new System.Drawing.Point(1000, 530);
             this.lblVatPer.Size = new System.Drawing.Size(190, 22);
-            this.lblVatPer.Text = "VatPer";
+            this.lblVatPer.Text = "CGST %";
             this.Controls.Add(this.lblVatPer);
             // txtcgstper
             this.txtcgstper.Name = "txtcgstper";
@@ -941,7 +941,7 @@ namespace ABM_6.Forms.GInvoice
             this.label47.Name = "label47";
             this.label47.Location = new System.Drawing.Point(208, 556);
             this.label47.Size = new System.Drawing.Size(190, 22);
-            this.label47.Text = "47";
+            this.label47.Text = "Taxable ";
             this.Controls.Add(this.label47);
             // txtTaxableAmt
             this.txtTaxableAmt.Name = "txtTaxableAmt";
@@ -957,7 +957,7 @@ namespace ABM_6.Forms.GInvoice
             this.label48.Name = "label48";
             this.label48.Location = new System.Drawing.Point(802, 556);
             this.label48.Size = new System.Drawing.Size(190, 22);
-            this.label48.Text = "48";
+            this.label48.Text = "DiscAmt";
             this.Controls.Add(this.label48);
             // txtDiscper
             this.txtDiscper.Name = "txtDiscper";
@@ -969,7 +969,7 @@ namespace ABM_6.Forms.GInvoice
             this.label49.Name = "label49";
             this.label49.Location = new System.Drawing.Point(10, 582);
             this.label49.Size = new System.Drawing.Size(190, 22);
-            this.label49.Text = "49";
+            this.label49.Text = "Disc%";
             this.Controls.Add(this.label49);
             // alstHSNCode
             this.alstHSNCode.Name = "alstHSNCode";
@@ -981,13 +981,13 @@ namespace ABM_6.Forms.GInvoice
             this.label50.Name = "label50";
             this.label50.Location = new System.Drawing.Point(406, 582);
             this.label50.Size = new System.Drawing.Size(190, 22);
-            this.label50.Text = "50";
+            this.label50.Text = "HSN Code";
             this.Controls.Add(this.label50);
             // label51
             this.label51.Name = "label51";
             this.label51.Location = new System.Drawing.Point(604, 582);
             this.label51.Size = new System.Drawing.Size(190, 22);
-            this.label51.Text = "51";
+            this.label51.Text = "Total";
             this.Controls.Add(this.label51);
             // txtTotal1
             this.txtTotal1.Name = "txtTotal1";
@@ -1003,7 +1003,7 @@ namespace ABM_6.Forms.GInvoice
             this.label52.Name = "label52";
             this.label52.Location = new System.Drawing.Point(10, 608);
             this.label52.Size = new System.Drawing.Size(190, 22);
-            this.label52.Text = "52";
+            this.label52.Text = "State Code:";
             this.Controls.Add(this.label52);
             // txtRD
             this.txtRD.Name = "txtRD";
@@ -1019,13 +1019,13 @@ namespace ABM_6.Forms.GInvoice
             this.label53.Name = "label53";
             this.label53.Location = new System.Drawing.Point(604, 608);
             this.label53.Size = new System.Drawing.Size(190, 22);
-            this.label53.Text = "53";
+            this.label53.Text = "Rate";
             this.Controls.Add(this.label53);
             // label54
             this.label54.Name = "label54";
             this.label54.Location = new System.Drawing.Point(802, 608);
             this.label54.Size = new System.Drawing.Size(190, 22);
-            this.label54.Text = "54";
+            this.label54.Text = "Registered:";
             this.Controls.Add(this.label54);
             // cmbRegisterd
             this.cmbRegisterd.Name = "cmbRegisterd";
@@ -1036,7 +1036,7 @@ namespace ABM_6.Forms.GInvoice
             this.label55.Name = "label55";
             this.label55.Location = new System.Drawing.Point(10, 634);
             this.label55.Size = new System.Drawing.Size(190, 22);
-            this.label55.Text = "55";
+            this.label55.Text = "Main Sales Man:";
             this.Controls.Add(this.label55);
             // alseMainSalesMan
             this.alseMainSalesMan.Name = "alseMainSalesMan";
@@ -1048,7 +1048,7 @@ namespace ABM_6.Forms.GInvoice
             this.label56.Name = "label56";
             this.label56.Location = new System.Drawing.Point(406, 634);
             this.label56.Size = new System.Drawing.Size(190, 22);
-            this.label56.Text = "56";
+            this.label56.Text = "Main Agent:";
             this.Controls.Add(this.label56);
             // alstMainAgent
             this.alstMainAgent.Name = "alstMainAgent";
@@ -1060,13 +1060,13 @@ namespace ABM_6.Forms.GInvoice
             this.label57.Name = "label57";
             this.label57.Location = new System.Drawing.Point(802, 634);
             this.label57.Size = new System.Drawing.Size(190, 22);
-            this.label57.Text = "57";
+            this.label57.Text = "Main Comm";
             this.Controls.Add(this.label57);
             // label59
             this.label59.Name = "label59";
             this.label59.Location = new System.Drawing.Point(1000, 634);
             this.label59.Size = new System.Drawing.Size(190, 22);
-            this.label59.Text = "59";
+            this.label59.Text = "Sales Man Comm %";
             this.Controls.Add(this.label59);
             // txtSalesManMPer
             this.txtSalesManMPer.Name = "txtSalesManMPer";
@@ -1077,7 +1077,7 @@ namespace ABM_6.Forms.GInvoice
             this.label58.Name = "label58";
             this.label58.Location = new System.Drawing.Point(208, 660);
             this.label58.Size = new System.Drawing.Size(190, 22);
-            this.label58.Text = "58";
+            this.label58.Text = "Agent Comm %";
             this.Controls.Add(this.label58);
             // txtAgentMCommPer
             this.txtAgentMCommPer.Name = "txtAgentMCommPer";
@@ -1111,13 +1111,13 @@ namespace ABM_6.Forms.GInvoice
             this.label21.Name = "label21";
             this.label21.Location = new System.Drawing.Point(208, 686);
             this.label21.Size = new System.Drawing.Size(190, 22);
-            this.label21.Text = "21";
+            this.label21.Text = "Sales A/c :";
             this.Controls.Add(this.label21);
             // label25
             this.label25.Name = "label25";
             this.label25.Location = new System.Drawing.Point(406, 686);
             this.label25.Size = new System.Drawing.Size(190, 22);
-            this.label25.Text = "25";
+            this.label25.Text = "Item &Group";
             this.Controls.Add(this.label25);
             // txtSrNoBarcode
             this.txtSrNoBarcode.Name = "txtSrNoBarcode";
@@ -1128,7 +1128,7 @@ namespace ABM_6.Forms.GInvoice
             this.label31.Name = "label31";
             this.label31.Location = new System.Drawing.Point(802, 686);
             this.label31.Size = new System.Drawing.Size(190, 22);
-            this.label31.Text = "31";
+            this.label31.Text = "Invoice";
             this.Controls.Add(this.label31);
             // txtsize
             this.txtsize.Name = "txtsize";
@@ -1150,7 +1150,7 @@ namespace ABM_6.Forms.GInvoice
             this.label32.Name = "label32";
             this.label32.Location = new System.Drawing.Point(406, 712);
             this.label32.Size = new System.Drawing.Size(190, 22);
-            this.label32.Text = "32";
+            this.label32.Text = "Tax Type:";
             this.Controls.Add(this.label32);
             // cmbtcs
             this.cmbtcs.Name = "cmbtcs";
@@ -1161,7 +1161,7 @@ namespace ABM_6.Forms.GInvoice
             this.label60.Name = "label60";
             this.label60.Location = new System.Drawing.Point(802, 712);
             this.label60.Size = new System.Drawing.Size(190, 22);
-            this.label60.Text = "60";
+            this.label60.Text = "Rate List";
             this.Controls.Add(this.label60);
             // cmbratelist
             this.cmbratelist.Name = "cmbratelist";
