@@ -25,16 +25,23 @@ namespace Weldano
     // size; Mono maximised it only after its Load, and an entry opened from a list kept the work
     // area of its designer size (cut off on the left and at the bottom). Under Mono it is
     // maximised before its Load too.
+    // A screen closed: .NET raises Activated on the child that comes to the front (the lists reload
+    // there); Mono brings it to the front with the main window's ActiveControl already on it, and so
+    // raises nothing. Under Mono it is raised then; Mono raises it on no child already activated
+    // (Activated and Deactivate alternate), so never twice.
     public static class MonoMdiClient
     {
         static bool installed;
         static readonly FieldInfo SettingWindowStates = AccessTools.Field(typeof(MdiClient), "setting_windowstates");
         static readonly FieldInfo WindowStateField = AccessTools.Field(typeof(Form), "window_state");
         static readonly MethodInfo SendControlFocus = AccessTools.Method(typeof(ContainerControl), "SendControlFocus");
+        static readonly FieldInfo WindowManager = AccessTools.Field(typeof(Form), "window_manager");
+        static readonly MethodInfo RaiseActivated = AccessTools.Method(typeof(Form).Assembly.GetType("System.Windows.Forms.MdiWindowManager"), "RaiseActivated");
 
         public static void Install()
         {
-            if (installed || Type.GetType("Mono.Runtime") == null || SettingWindowStates == null || WindowStateField == null || SendControlFocus == null) return;
+            if (installed || Type.GetType("Mono.Runtime") == null || SettingWindowStates == null || WindowStateField == null || SendControlFocus == null
+                || WindowManager == null || RaiseActivated == null) return;
             installed = true;
             var harmony = new Harmony("Weldano.MonoMdiClient");
             harmony.Patch(AccessTools.Method(typeof(MdiClient), "SetWindowState"),
@@ -43,6 +50,15 @@ namespace Weldano
                 prefix: new HarmonyMethod(typeof(MonoMdiClient), nameof(FocusBackWithoutLeave)));
             harmony.Patch(AccessTools.Method(typeof(Form), "OnLoad"),
                 prefix: new HarmonyMethod(typeof(MonoMdiClient), nameof(MaximisedBeforeLoad)));
+            harmony.Patch(AccessTools.Method(typeof(MdiClient), "ChildFormClosed"),
+                postfix: new HarmonyMethod(typeof(MonoMdiClient), nameof(NextChildActivated)));
+        }
+
+        static void NextChildActivated(MdiClient __instance)
+        {
+            Form child = ((Form)__instance.Parent).ActiveMdiChild;
+            if (child != null)
+                RaiseActivated.Invoke(WindowManager.GetValue(child), null);
         }
 
         static void MaximisedBeforeLoad(Form __instance)

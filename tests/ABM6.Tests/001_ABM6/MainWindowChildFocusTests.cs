@@ -12,7 +12,8 @@ namespace ABM6.Tests
     /// The main window's screens under Mono as on .NET: an entry opened from a maximised list comes
     /// to the front with the focus (and the list is back, maximised, when it closes), and the main
     /// window activated again (a message box closing) raises no Leave on the focused control, so
-    /// Account New's under group warns once, not without end.
+    /// Account New's under group warns once, not without end; the list is activated again as the
+    /// entry closes, and reloads.
     /// </summary>
     public class MainWindowChildFocusTests : IDisposable
     {
@@ -59,6 +60,33 @@ namespace ABM6.Tests
                 Assert.Same(list, Front());
                 Assert.Equal(FormWindowState.Maximized, list.WindowState);
             }
+        }
+
+        /// <summary>The lists reload on their Activated, which comes once as the entry opened from
+        /// the list closes: the list shows the edit at once, without Filter.</summary>
+        [Fact]
+        public void A_list_shows_the_edit_of_its_entry_as_the_entry_closes()
+        {
+            FormsDriver.Click(mdi, "mnuMasterAccountList_Click");
+            Form list = Front();
+            DataGridView grid = FormsDriver.Get<DataGridView>(list, "dataGridView1");
+            grid.CurrentCell = grid["AM_AccName", 0];
+            long id = Convert.ToInt64(grid["AM_AccId", 0].Value);
+            string alias = Convert.ToString(grid["AM_AccAlias", 0].Value);
+            FormsDriver.Click(list, "btnEdit_Click");
+            Form entry = Front();
+            int activated = 0;
+            list.Activated += delegate { activated++; };
+            try
+            {
+                FormsDriver.Get<TextBox>(entry, "txtDisplayName").Text = "Renamed In Its Entry";
+                FormsDriver.Click(entry, "btnSave_Click");
+                Assert.Contains("Record Update Successfully", FormsDriver.Said());
+                Assert.Same(list, Front());
+                Assert.Equal(1, activated);
+                Assert.Equal("Renamed In Its Entry", grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToInt64(r.Cells["AM_AccId"].Value) == id).Cells["AM_AccAlias"].Value);
+            }
+            finally { TestDb.Exec("update account_master set AM_AccAlias = @p0 where AM_AccId = @p1", alias, id); }
         }
 
         /// <summary>The entry's theme lays its work area out on its Load from the screen's size:
