@@ -59,6 +59,7 @@ namespace ABM_6.Forms.Account
                 // The picker's selection replaces the typed text, and the TAB moves focus to the
                 // next field as if the user had tabbed out.
                 AT = F.SelItem;
+                F.Dispose();
                 txtState.Text = AT.Text;
                 SendKeys.Send("{TAB}");
             }
@@ -854,7 +855,7 @@ namespace ABM_6.Forms.Account
         {
             try
             {
-                if (txtTdsPer.Text.Contains("."))
+                if (txtDiscount.Text.Contains("."))
                 {
                     if ((e.KeyChar < 48 || e.KeyChar > 57) && e.KeyChar != 8)
                     {
@@ -927,6 +928,7 @@ namespace ABM_6.Forms.Account
                             if (ObjAccount.CtPersonDetail[j].Flag__PD_Flag == "1")
                             {
                                 ObjAccount.CtPersonDetail.RemoveAt(j);
+                                j--;
                             }
                         }
                     }
@@ -976,6 +978,7 @@ namespace ABM_6.Forms.Account
                             if (ObjAccount.CtPersonDetail[j].Flag__PD_Flag == "2")
                             {
                                 ObjAccount.CtPersonDetail.RemoveAt(j);
+                                j--;
                             }
                         }
                     }
@@ -1025,6 +1028,7 @@ namespace ABM_6.Forms.Account
                             if (ObjAccount.CtPersonDetail[j].Flag__PD_Flag == "3")
                             {
                                 ObjAccount.CtPersonDetail.RemoveAt(j);
+                                j--;
                             }
                         }
                     }
