@@ -248,10 +248,10 @@ namespace ABM_6.Forms.Account
                             n.AB_Closing = decimal.Parse(accountdt.Rows[j]["AB_Closing"].ToString());
                             // The delete flag is set only when that column is present. Otherwise
                             // it keeps its default.
-                            if (dt.Columns.Contains("AB_DeleteFlag"))
+                            if (accountdt.Columns.Contains("AB_DeleteFlag"))
                             {
-                                if (dt.Rows[i]["AB_DeleteFlag"] != null && dt.Rows[i]["AB_DeleteFlag"].ToString() != "")
-                                    n.AB_DeleteFlag = bool.Parse(accountdt.Rows[j]["AB_DeleteFlag"].ToString());
+                                if (accountdt.Rows[j]["AB_DeleteFlag"] != null && accountdt.Rows[j]["AB_DeleteFlag"].ToString() != "")
+                                    n.AB_DeleteFlag = accountdt.Rows[j]["AB_DeleteFlag"].ToString() == "T";
                             }
 
                             // The balance is attached to the account before the account is added
@@ -273,14 +273,15 @@ namespace ABM_6.Forms.Account
                     // Only the first batch asks the server to replace its existing data, and every
                     // later batch adds to it. The first batch must therefore go out before the
                     // others, and each page must be posted in order.
+                    string pageURL = URL;
                     if (currentpage == 0)
-                        URL += "&deleteflag=T";
+                        pageURL += "&deleteflag=T";
                     else
-                        URL += "&deleteflag=F";
+                        pageURL += "&deleteflag=F";
                     // Each batch is posted as soon as it is built. If a later batch fails, the
                     // batches already posted stay on the server, including the replace from the
                     // first one.
-                    string result = Program.ObjInvoiceDL.webPostMethod(data1, URL, "", "");
+                    string result = Program.ObjInvoiceDL.webPostMethod(data1, pageURL, "", "");
 
                 }
                 // The method reaches this point only when every page was built and posted without
