@@ -284,10 +284,10 @@ namespace ABM_6.Forms.Account
                             accountbalance.AB_Opening = decimal.Parse(tabl.Rows[k]["AB_Opening"].ToString());
                             accountbalance.AB_Closing = decimal.Parse(tabl.Rows[k]["AB_Closing"].ToString());
 
-                            if (dt.Columns.Contains("AB_DeleteFlag"))
+                            if (tabl.Columns.Contains("AB_DeleteFlag"))
                             {
-                                if (dt.Rows[i]["AB_DeleteFlag"] != null && dt.Rows[i]["AB_DeleteFlag"].ToString() != "")
-                                    accountbalance.AB_DeleteFlag = bool.Parse(tabl.Rows[k]["AB_DeleteFlag"].ToString());
+                                if (tabl.Rows[k]["AB_DeleteFlag"] != null && tabl.Rows[k]["AB_DeleteFlag"].ToString() != "")
+                                    accountbalance.AB_DeleteFlag = tabl.Rows[k]["AB_DeleteFlag"].ToString() == "T";
                             }
                             accountlist.accountbalance.Add(accountbalance);
                         }
@@ -305,14 +305,15 @@ namespace ABM_6.Forms.Account
                     // existing data once and later batches (F) add to it. The batches must
                     // therefore go out in this order, starting with j = 0. An empty table sends no
                     // batch at all, so the server's data is never replaced.
+                    string postURL;
                     if (j == 0)
-                        URL += "&deleteflag=T";
+                        postURL = URL + "&deleteflag=T";
                     else
-                        URL += "&deleteflag=F";
+                        postURL = URL + "&deleteflag=F";
 
                     // The server's reply is not inspected. Reaching the return below only means
                     // every post completed without throwing.
-                    string response1 = Program.ObjInvoiceDL.webPostMethod(jsonstr, URL, "", "");
+                    string response1 = Program.ObjInvoiceDL.webPostMethod(jsonstr, postURL, "", "");
                 }
                 return 1;
             }
