@@ -309,9 +309,9 @@ namespace ABM_6.Forms.Account
             try
             {
                 bool flag = true;
-                // A name of only spaces passes this check, although Set_DataObject stores the
-                // trimmed name.
-                if (txtAccountName.Text == "")
+                // The name is trimmed before this check, matching the trimmed name that
+                // Set_DataObject stores.
+                if (txtAccountName.Text.Trim() == "")
                 {
                     MessageBox.Show("Enter Agent Name", "Warning", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
                     txtAccountName.Focus();
