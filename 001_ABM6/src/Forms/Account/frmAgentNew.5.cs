@@ -516,7 +516,7 @@ namespace ABM_6.Forms.Account
 
                         // The slot's existing entry is removed before the new one is added, so the
                         // slot keeps a single current entry.
-                        for (int i = 0; i < ObjAgent.OAccount.CtPersonDetail.Count; i++)
+                        for (int i = ObjAgent.OAccount.CtPersonDetail.Count - 1; i >= 0; i--)
                         {
                             if (ObjAgent.OAccount.CtPersonDetail[i].Flag__PD_Flag == "1")
                             {
@@ -579,6 +579,7 @@ namespace ABM_6.Forms.Account
                             {
 
                                 ObjAgent.OAccount.CtPersonDetail.RemoveAt(i);
+                                i--;
 
                             }
                         }
@@ -633,6 +634,7 @@ namespace ABM_6.Forms.Account
                             {
 
                                 ObjAgent.OAccount.CtPersonDetail.RemoveAt(i);
+                                i--;
 
                             }
                         }
@@ -920,6 +922,7 @@ namespace ABM_6.Forms.Account
                             {
 
                                 ObjAgent.OAccount.CtPersonDetail.RemoveAt(i);
+                                i--;
 
                             }
                         }
