@@ -52,6 +52,7 @@ namespace ABM_6.Forms.Account
                             if (ObjAgent.OAccount.CtPersonDetail[a].Flag__PD_Flag == "5")
                             {
                                 ObjAgent.OAccount.CtPersonDetail.RemoveAt(a);
+                                a--;
                             }
                         }
                     }
@@ -100,6 +101,7 @@ namespace ABM_6.Forms.Account
                             if (ObjAgent.OAccount.CtPersonDetail[a].Flag__PD_Flag == "6")
                             {
                                 ObjAgent.OAccount.CtPersonDetail.RemoveAt(a);
+                                a--;
                             }
                         }
                     }
@@ -143,6 +145,7 @@ namespace ABM_6.Forms.Account
                             if (ObjAgent.OAccount.CtPersonDetail[a].Flag__PD_Flag == "7")
                             {
                                 ObjAgent.OAccount.CtPersonDetail.RemoveAt(a);
+                                a--;
                             }
                         }
                     }
@@ -189,6 +192,7 @@ namespace ABM_6.Forms.Account
                             if (ObjAgent.OAccount.CtPersonDetail[a].Flag__PD_Flag == "8")
                             {
                                 ObjAgent.OAccount.CtPersonDetail.RemoveAt(a);
+                                a--;
                             }
                         }
                     }
@@ -235,6 +239,7 @@ namespace ABM_6.Forms.Account
                             if (ObjAgent.OAccount.CtPersonDetail[a].Flag__PD_Flag == "9")
                             {
                                 ObjAgent.OAccount.CtPersonDetail.RemoveAt(a);
+                                a--;
                             }
                         }
                     }
@@ -281,6 +286,7 @@ namespace ABM_6.Forms.Account
                             if (ObjAgent.OAccount.CtPersonDetail[a].Flag__PD_Flag == "10")
                             {
                                 ObjAgent.OAccount.CtPersonDetail.RemoveAt(a);
+                                a--;
                             }
                         }
                     }
@@ -746,9 +752,12 @@ namespace ABM_6.Forms.Account
                         
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 dctr = 0;
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                System.Windows.Forms.MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
@@ -803,11 +812,11 @@ namespace ABM_6.Forms.Account
                     if (str.Contains("\"pradr\""))
                     {
                         // The address block runs from just past "pradr": (7 + 1 = 8 characters) up
-                        // to the first "ntr" after it. The address keys below are searched only
+                        // to the first "ntr" key after it. The address keys below are searched only
                         // inside that slice, so keys with the same name elsewhere in the response
                         // are not picked up.
                         ind1 = str.IndexOf("\"pradr\"");
-                        ind2 = str.IndexOf("ntr", ind1);
+                        ind2 = str.IndexOf("\"ntr\"", ind1);
                         Addbody = str.Substring((ind1 + 8), ind2 - ind1 - 8);
                     }
                     if (str.Contains("\"lgnm\""))
