@@ -70,6 +70,13 @@ namespace ABM_6.Forms.Account
 							case DialogResult.Yes :
 								string mAccName = MyString.txtTb(txtAccountName.Text.ToString());
 								int retrive = Program.ObjAccountDL.Save_AccountName_Retrive(mAccName, SaveFlag,AgentId);
+								if (retrive <= 0)
+								{
+									LogMessage = "Record Not Retrive ";
+									MessageBox.Show(LogMessage, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+									Program.oGlobal.objLog.WriteLog(LogMessage);
+									return;
+								}
 								LogMessage = "Record Retrive Successfully ";
 								MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
 								Program.oGlobal.objLog.WriteLog(LogMessage);
@@ -250,7 +257,14 @@ namespace ABM_6.Forms.Account
                     {
                         saveToServer(mRetId.ToString());
                     }
-					// Unlike the New branch, the update message is shown whatever Save returned.
+					// As in the New branch, the update message is shown only when Save returned an id.
+					if (mRetId <= 0)
+					{
+						LogMessage ="Record Not Saved ";
+						MessageBox.Show(LogMessage, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+						Program.oGlobal.objLog.WriteLog(LogMessage);
+						return;
+					}
 					LogMessage ="Record Update Successfully.";
 					MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
 					Program.oGlobal.objLog.WriteLog(LogMessage);
