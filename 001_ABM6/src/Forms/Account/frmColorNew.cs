@@ -90,9 +90,19 @@ namespace ABM_6.Forms.Account
                                 {
                                     string ColorName = MyString.txtTb(txtColorName.Text.ToString());
                                     int retUpdate;
-                                    // The return value is not checked, so the success message is
-                                    // shown whatever the call reports.
+                                    // A return of zero or less shows a warning and keeps the
+                                    // entered fields.
                                     retUpdate = ObjColorMaster.Save_ColorName_Retrive(ColorName, SaveFlag,AccId);
+                                    if (retUpdate <= 0)
+                                    {
+                                        LogMessage = "Record Not Retrived ";
+                                        MessageBox.Show(LogMessage
+                                            , "Warning"
+                                            , MessageBoxButtons.OK
+                                            , MessageBoxIcon.Warning);
+                                        Program.oGlobal.objLog.WriteLog(LogMessage);
+                                        return;
+                                    }
                                     LogMessage = "Record Retrive Successfully ";
                                     MessageBox.Show(LogMessage
                                         , "Information"
@@ -147,6 +157,10 @@ namespace ABM_6.Forms.Account
                     if (SaveAllFlag == "Y")
                     {
                         ObjColorMaster.SaveAllFlag = "Y";
+                    }
+                    else
+                    {
+                        ObjColorMaster.SaveAllFlag = "";
                     }
                     ret = ObjColorMaster.Save(ObjColorMaster);
                     // A new record counts as saved only when Save returns more than 1. A return of
