@@ -304,6 +304,7 @@ namespace ABM_6.Forms.Account
                             if (ObjCustomer.OAccount.CtPersonDetail[i].Flag__PD_Flag == "1")
                             {
                                 ObjCustomer.OAccount.CtPersonDetail.RemoveAt(i);
+                                i--;
                             }
 
                         }
@@ -411,6 +412,7 @@ namespace ABM_6.Forms.Account
                             if (ObjCustomer.OAccount.CtPersonDetail[i].Flag__PD_Flag == "2")
                             {
                                 ObjCustomer.OAccount.CtPersonDetail.RemoveAt(i);
+                                i--;
                             }
 
                         }
@@ -467,6 +469,7 @@ namespace ABM_6.Forms.Account
                             if (ObjCustomer.OAccount.CtPersonDetail[i].Flag__PD_Flag == "3")
                             {
                                 ObjCustomer.OAccount.CtPersonDetail.RemoveAt(i);
+                                i--;
                             }
 
                         }
@@ -803,10 +806,10 @@ namespace ABM_6.Forms.Account
                 {
                     index = mygst.IndexOf("\"pradr\"");
 
-                    // The address block runs from the "pradr" key up to the next "ntr" after it.
+                    // The address block runs from the "pradr" key up to the next "ntr" key after it.
                     // All address keys below are searched only inside this slice, so a key with
                     // the same name elsewhere in the reply is not picked up.
-                    targetIndex = mygst.IndexOf("ntr", index);
+                    targetIndex = mygst.IndexOf("\"ntr\"", index);
                     // The start skips the 7-character quoted key plus the colon (7 + 1 = 8), so
                     // the slice begins at the address value itself.
                     myadd = mygst.Substring(index + 8, ((targetIndex - index) - 8));
@@ -929,6 +932,11 @@ namespace ABM_6.Forms.Account
                         return;
                     case DialogResult.Yes:
 
+                        // The first two characters of the 15-character number are parsed as the
+                        // state id, so they must be digits or long.Parse throws and the catch
+                        // below reports it before any field is written. For example, a number
+                        // starting "27" selects id 27, and the same "27" goes into the state code box.
+                        alstState.SelId = long.Parse(txtcgstNo.Text.Substring(0, 2));
                         // Trade name fills the account name and legal name fills the fourth
                         // contact person. The city box takes the "loc" value, not "dst".
                         txtAccountName.Text=mytradename.ToString();
@@ -937,11 +945,6 @@ namespace ABM_6.Forms.Account
                         txtAddress2.Text = myadd2;
                         txtCity.Text = myDistrict;
                         txtPinCode.Text = mypin;
-                        // The first two characters of the 15-character number are parsed as the
-                        // state id, so they must be digits or long.Parse throws and the catch
-                        // below only logs it. For example, a number starting "27" selects id 27,
-                        // and 855 writes the same "27" into the state code box.
-                        alstState.SelId = long.Parse(txtcgstNo.Text.Substring(0, 2));
                         alstState.SelText = mystatecode;
                         txtGStateCode.Text = txtcgstNo.Text.Substring(0, 2);
                         txtState.Text = mystatecode;
@@ -952,6 +955,7 @@ namespace ABM_6.Forms.Account
             catch (Exception ex)
             {
                 LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
@@ -983,12 +987,13 @@ namespace ABM_6.Forms.Account
 
                     if (ObjCustomer.OAccount.CtPersonDetail.Count > 0)
                     {
-                        for (int i = 0; i < ObjCustomer.OAccount.CtPersonDetail.Count; i++)
+                        for (int i = ObjCustomer.OAccount.CtPersonDetail.Count - 1; i >= 0; i--)
                         {
 
                             if (ObjCustomer.OAccount.CtPersonDetail[i].Flag__PD_Flag == "9")
                             {
                                 ObjCustomer.OAccount.CtPersonDetail.RemoveAt(i);
+                                i--;
                             }
 
                         }
@@ -1042,12 +1047,13 @@ namespace ABM_6.Forms.Account
 
                     if (ObjCustomer.OAccount.CtPersonDetail.Count > 0)
                     {
-                        for (int i = 0; i < ObjCustomer.OAccount.CtPersonDetail.Count; i++)
+                        for (int i = ObjCustomer.OAccount.CtPersonDetail.Count - 1; i >= 0; i--)
                         {
 
                             if (ObjCustomer.OAccount.CtPersonDetail[i].Flag__PD_Flag == "10")
                             {
                                 ObjCustomer.OAccount.CtPersonDetail.RemoveAt(i);
+                                i--;
                             }
 
                         }
