@@ -404,7 +404,7 @@ namespace ABM_6.Forms.Account
             }
         }
         /// <summary>
-        /// Takes secondary fields out of the Enter/Tab cycle and numbers the main fields 0-12, so
+        /// Takes secondary fields out of the Enter/Tab cycle and numbers the main fields 0-13, so
         /// keyboard entry visits only the core customer fields.
         /// </summary>
         public void Set_tabIndex()
@@ -475,13 +475,13 @@ namespace ABM_6.Forms.Account
             this.txtState.TabIndex = 4;
             txtDiscount.TabIndex = 5 ;
             txtDiscount2.TabIndex = 6;
-            txtPymtTerms.TabIndex = 6;
-            this.txtTransport.TabIndex=7 ;
-            txtCSTNo.TabIndex = 8;
-            txtTINNo.TabIndex = 9;
-            alstAgent.TabIndex = 10; ;
-            txtPaymentLimit.TabIndex = 11;
-            cmbAllvouchers.TabIndex = 12;
+            txtPymtTerms.TabIndex = 7;
+            this.txtTransport.TabIndex=8 ;
+            txtCSTNo.TabIndex = 9;
+            txtTINNo.TabIndex = 10;
+            alstAgent.TabIndex = 11; ;
+            txtPaymentLimit.TabIndex = 12;
+            cmbAllvouchers.TabIndex = 13;
         }
         /// <summary>
         /// Fills the agent pick list from the agent group and preselects the configured default
