@@ -68,6 +68,7 @@ namespace ABM_6.Forms.Account
                     ObjList.H_Height = 350;
                     ObjList.ShowDialog();
                     SelItem = ObjList.SelItem;
+                    ObjList.Dispose();
                     // The chosen item's text overwrites whatever was in the field.
                     txtAddress2.Text = SelItem.Text;
                     // Moves focus to the next control once a value is picked, so the user doesn't
@@ -713,6 +714,7 @@ namespace ABM_6.Forms.Account
                                 // Entries for this slot are removed before the edited one is added
                                 // back, so the slot is replaced rather than appended to.
                                 ObjCustomer.OAccount.CtPersonDetail.RemoveAt(i);
+                                i--;
                             }
                         }
                     }
@@ -723,6 +725,7 @@ namespace ABM_6.Forms.Account
                         ObjCustomer.OAccount.CtPersonDetail.Add(objForm.ObjPersonDetail);
                     }
                 }
+                objForm.Dispose();
 
             }
             catch (Exception ex)
@@ -811,6 +814,7 @@ namespace ABM_6.Forms.Account
                                 // Existing slot "2" entries are removed before the saved one is
                                 // added back.
                                 ObjCustomer.OAccount.CtPersonDetail.RemoveAt(i);
+                                i--;
                             }
                         }
                     }
@@ -861,6 +865,7 @@ namespace ABM_6.Forms.Account
                                 // Existing slot "3" entries are removed before the saved one is
                                 // added back.
                                 ObjCustomer.OAccount.CtPersonDetail.RemoveAt(i);
+                                i--;
                             }
                         }
                     }
