@@ -144,6 +144,7 @@ namespace ABM_6.Forms.Account
                             if (ObjCustomer.OAccount.CtPersonDetail[Cnt].Flag__PD_Flag == "4")
                             {
                                 ObjCustomer.OAccount.CtPersonDetail.RemoveAt(Cnt);
+                                Cnt--;
 
                             }
                         }
@@ -241,6 +242,7 @@ namespace ABM_6.Forms.Account
                             if (ObjCustomer.OAccount.CtPersonDetail[Cnt].Flag__PD_Flag == "5")
                             {
                                 ObjCustomer.OAccount.CtPersonDetail.RemoveAt(Cnt);
+                                Cnt--;
 
                             }
                         }
@@ -297,6 +299,7 @@ namespace ABM_6.Forms.Account
                             if (ObjCustomer.OAccount.CtPersonDetail[Cnt].Flag__PD_Flag == "6")
                             {
                                 ObjCustomer.OAccount.CtPersonDetail.RemoveAt(Cnt);
+                                Cnt--;
 
                             }
                         }
@@ -353,6 +356,7 @@ namespace ABM_6.Forms.Account
                             if (ObjCustomer.OAccount.CtPersonDetail[Cnt].Flag__PD_Flag == "7")
                             {
                                 ObjCustomer.OAccount.CtPersonDetail.RemoveAt(Cnt);
+                                Cnt--;
 
                             }
                         }
@@ -409,6 +413,7 @@ namespace ABM_6.Forms.Account
                             if (ObjCustomer.OAccount.CtPersonDetail[Cnt].Flag__PD_Flag == "8")
                             {
                                 ObjCustomer.OAccount.CtPersonDetail.RemoveAt(Cnt);
+                                Cnt--;
 
                             }
                         }
@@ -460,11 +465,12 @@ namespace ABM_6.Forms.Account
                 {
                     if (ObjCustomer.OAccount.CtPersonDetail.Count > 0)
                     {
-                        for (int Cnt = 0; Cnt < ObjCustomer.OAccount.CtPersonDetail.Count; Cnt++)
+                        for (int Cnt = ObjCustomer.OAccount.CtPersonDetail.Count - 1; Cnt >= 0; Cnt--)
                         {
                             if (ObjCustomer.OAccount.CtPersonDetail[Cnt].Flag__PD_Flag == "9")
                             {
                                 ObjCustomer.OAccount.CtPersonDetail.RemoveAt(Cnt);
+                                Cnt--;
 
                             }
                         }
@@ -517,11 +523,12 @@ namespace ABM_6.Forms.Account
                 {
                     if (ObjCustomer.OAccount.CtPersonDetail.Count > 0)
                     {
-                        for (int Cnt = 0; Cnt < ObjCustomer.OAccount.CtPersonDetail.Count; Cnt++)
+                        for (int Cnt = ObjCustomer.OAccount.CtPersonDetail.Count - 1; Cnt >= 0; Cnt--)
                         {
                             if (ObjCustomer.OAccount.CtPersonDetail[Cnt].Flag__PD_Flag == "10")
                             {
                                 ObjCustomer.OAccount.CtPersonDetail.RemoveAt(Cnt);
+                                Cnt--;
 
                             }
                         }
@@ -660,12 +667,19 @@ namespace ABM_6.Forms.Account
         {
 
             // The chosen file is loaded into a Bitmap and stretched to fill the picture box.
-            OpenFileDialog dlg = new OpenFileDialog();
-            if (dlg.ShowDialog() == DialogResult.OK)
+            using (OpenFileDialog dlg = new OpenFileDialog())
             {
-                pictureBox1.Image = new Bitmap(dlg.FileName);
-                pictureBox1.SizeMode = PictureBoxSizeMode.StretchImage;
+                if (dlg.ShowDialog() == DialogResult.OK)
+                {
+                    Image OldImage = pictureBox1.Image;
+                    using (Image SrcImage = Image.FromFile(dlg.FileName))
+                    {
+                        pictureBox1.Image = new Bitmap(SrcImage);
+                    }
+                    if (OldImage != null) { OldImage.Dispose(); }
+                    pictureBox1.SizeMode = PictureBoxSizeMode.StretchImage;
 
+                }
             }
 
         }
@@ -687,7 +701,7 @@ namespace ABM_6.Forms.Account
         /// <summary>
         /// Writes the picture twice: once under the account Id in ItemImagesPath, and once under
         /// the typed account name in ItemImagesPath1. Nothing is written when there is no image.
-        /// Any failure is swallowed with no message or log, so a missing copy gives no sign here.
+        /// Any failure is shown to the user and written to the exception log.
         /// </summary>
         public void Save_Images(string Id)
         {
@@ -746,8 +760,11 @@ namespace ABM_6.Forms.Account
 
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
 
         }
