@@ -80,9 +80,13 @@ namespace ABM_6.Forms.Account
                 }
                 dctr = count;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 dctr = 0;
+                txtDistance.Text = "0";
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                System.Windows.Forms.MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
@@ -295,10 +299,10 @@ namespace ABM_6.Forms.Account
                     if (stringdtinfo.Contains("\"pradr\""))
                     {
                         from = stringdtinfo.IndexOf("\"pradr\"");
-                        to = stringdtinfo.IndexOf("ntr", from);
+                        to = stringdtinfo.IndexOf("\"ntr\"", from);
                         // Worked offsets: "\"pradr\"" is 7 characters and the colon makes 8, so
                         // the slice starts at the opening brace of the address object and runs up
-                        // to the next "ntr" after it. The later field searches run only inside
+                        // to the next "ntr" key after it. The later field searches run only inside
                         // this slice, so keys of the same name elsewhere in the reply are not
                         // picked up.
                         PrAdrddr = stringdtinfo.Substring(from + 8, to - from - 8);
@@ -430,8 +434,9 @@ namespace ABM_6.Forms.Account
             }
             catch (Exception ex)
             {
-                // This catch logs without a message box, so a failed lookup is silent to the user.
+                // This catch logs the error and shows it in a message box, so a failed lookup is reported to the user.
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                System.Windows.Forms.MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
 
             }
