@@ -299,18 +299,18 @@ namespace ABM_6.Forms.Account
                 txtGStateCode.Text = ObjCustomer.AccDetails.GStateCode__AD_GStateCode;
                 txtChithiday.Text = ObjCustomer.AccDetails.Chithiday__AD_Chithiday;
                 txtPaymentDay.Text = ObjCustomer.AccDetails.PaymentDay__AD_PaymentDay;
-                // A date that prints as 01/01/0001, the default DateTime value, is not copied into
+                // A date on 01/01/0001, the default DateTime value, is not copied into
                 // its picker. DateTimePicker throws if Value is set below its MinDate, and the
                 // picker keeps its current value instead.
-                if (ObjCustomer.AccDetails.BirthDate__AD_BirthDate.ToShortDateString() != "01/01/0001")
+                if (ObjCustomer.AccDetails.BirthDate__AD_BirthDate.Date != DateTime.MinValue.Date)
                     dtpBirthDate.Value = ObjCustomer.AccDetails.BirthDate__AD_BirthDate;
-                if (ObjCustomer.AccDetails.FromTime__AD_FromTime.ToShortDateString() != "01/01/0001")
+                if (ObjCustomer.AccDetails.FromTime__AD_FromTime.Date != DateTime.MinValue.Date)
                     dtpChithidayFrom.Value = ObjCustomer.AccDetails.FromTime__AD_FromTime;
-                if (ObjCustomer.AccDetails.ToTime__AD_ToTime.ToShortDateString() != "01/01/0001")
+                if (ObjCustomer.AccDetails.ToTime__AD_ToTime.Date != DateTime.MinValue.Date)
                     dtpChithidayTo.Value = ObjCustomer.AccDetails.ToTime__AD_ToTime;
-                if (ObjCustomer.AccDetails.PaymentFrom__AD_PaymentFrom.ToShortDateString() != "01/01/0001")
+                if (ObjCustomer.AccDetails.PaymentFrom__AD_PaymentFrom.Date != DateTime.MinValue.Date)
                     dtpPaymentdayFrom.Value = ObjCustomer.AccDetails.PaymentFrom__AD_PaymentFrom;
-                if (ObjCustomer.AccDetails.PaymentTo__AD_PaymentTo.ToShortDateString() != "01/01/0001")
+                if (ObjCustomer.AccDetails.PaymentTo__AD_PaymentTo.Date != DateTime.MinValue.Date)
                     dtpPaymentdayTo.Value = ObjCustomer.AccDetails.PaymentTo__AD_PaymentTo;
                 cmbItemRateType.Text = ObjCustomer.AccDetails.ItemRateType__AD_ItemRateType;
                 txtRateforInvoice.Text = ObjCustomer.AccDetails.CIR__AD_CIR.ToString();
