@@ -145,8 +145,15 @@ namespace ABM_6.Forms.Account
                               // Finds the row by account id rather than by its old position,
                               // because the new filter results may have shifted the row.
                               DataRow[] dRow = dt.Select("AM_AccId = " + GvId);
-                              intRow = dt.Rows.IndexOf(dRow[0]);
-                              dataGridView1.CurrentCell = dataGridView1["AM_AccName", intRow];
+                              if (dRow.Length > 0)
+                              {
+                                  intRow = dt.Rows.IndexOf(dRow[0]);
+                                  dataGridView1.CurrentCell = dataGridView1["AM_AccName", intRow];
+                              }
+                              else
+                              {
+                                  intRow = 0;
+                              }
                           }
                           else
                           {
@@ -470,9 +477,13 @@ namespace ABM_6.Forms.Account
                 if (intRow >= 0)
                 {
                     // FillGV runs first because the refill may reorder rows. The cell is then set
-                    // from the intRow that FillGV left, which is the row of GvId when GvId > 0.
+                    // from the intRow that FillGV left, which is the row of GvId when GvId > 0
+                    // and that row is still listed.
                     FillGV();
-                    dataGridView1.CurrentCell = dataGridView1[0, intRow];
+                    if (intRow >= 0)
+                    {
+                        dataGridView1.CurrentCell = dataGridView1[0, intRow];
+                    }
                     // Resetting these three fields makes the next activation a plain one again,
                     // unless another row is opened in between.
                     intRow = -1;
@@ -583,7 +594,7 @@ namespace ABM_6.Forms.Account
                     {
                         case DialogResult.Yes:
                             Program.oGlobal.objLog.WriteLog("DeleteId : " + GvId);
-                            if (Savemsg == "N")
+                            if (Savemsg == "N" || Savemsg == "New")
                             {
                                 Program.ObjAccountDL.Delete_Ami(GvId, "A");
 
@@ -592,6 +603,11 @@ namespace ABM_6.Forms.Account
                             {
                                 Program.ObjAccountDL.Delete_Torvavo(GvId, "A");
 
+                            }
+                            else
+                            {
+                                MessageBox.Show("Record Not Deleted.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                break;
                             }
                             MessageBox.Show("Record Deleted Successfully.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                             Program.oGlobal.objLog.WriteLog("Record Deleted Successfully.");
