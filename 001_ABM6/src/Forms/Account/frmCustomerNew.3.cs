@@ -341,29 +341,28 @@ namespace ABM_6.Forms.Account
                 
                 // An unset date comes back as DateTime's default, and a DateTimePicker throws for
                 // values before its MinDate. Such dates are skipped, so the picker keeps its
-                // current value. The match depends on the short date pattern rendering that
-                // default as "01/01/0001".
-                if (ObjCustomer.AccDetails.BirthDate__AD_BirthDate.ToShortDateString() != "01/01/0001")
+                // current value. The match compares the date part against DateTime.MinValue.
+                if (ObjCustomer.AccDetails.BirthDate__AD_BirthDate.Date != DateTime.MinValue)
                 {
                     dtpBirthDate.Value = ObjCustomer.AccDetails.BirthDate__AD_BirthDate;
                 }
 
-                if (ObjCustomer.AccDetails.FromTime__AD_FromTime.ToShortDateString() != "01/01/0001")
+                if (ObjCustomer.AccDetails.FromTime__AD_FromTime.Date != DateTime.MinValue)
                 {
                     dtpChithidayFrom.Value = ObjCustomer.AccDetails.FromTime__AD_FromTime;
                 }
 
-                if (ObjCustomer.AccDetails.ToTime__AD_ToTime.ToShortDateString() != "01/01/0001")
+                if (ObjCustomer.AccDetails.ToTime__AD_ToTime.Date != DateTime.MinValue)
                 {
                     dtpChithidayTo.Value = ObjCustomer.AccDetails.ToTime__AD_ToTime;
                 }
 
-                if (ObjCustomer.AccDetails.PaymentFrom__AD_PaymentFrom.ToShortDateString() != "01/01/0001")
+                if (ObjCustomer.AccDetails.PaymentFrom__AD_PaymentFrom.Date != DateTime.MinValue)
                 {
                     dtpPaymentdayFrom.Value = ObjCustomer.AccDetails.PaymentFrom__AD_PaymentFrom;
                 }
 
-                if (ObjCustomer.AccDetails.PaymentTo__AD_PaymentTo.ToShortDateString() != "01/01/0001")
+                if (ObjCustomer.AccDetails.PaymentTo__AD_PaymentTo.Date != DateTime.MinValue)
                 {
                     dtpPaymentdayTo.Value = ObjCustomer.AccDetails.PaymentTo__AD_PaymentTo;
                 }
