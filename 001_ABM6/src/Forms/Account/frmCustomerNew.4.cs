@@ -537,13 +537,13 @@ namespace ABM_6.Forms.Account
             txtState.TabIndex = 4;
             txtDiscount.TabIndex = 5;
             txtDiscount2.TabIndex = 6;
-            txtPymtTerms.TabIndex = 6;
-            txtTransport.TabIndex = 7;
-            txtCSTNo.TabIndex = 8;
-            txtTINNo.TabIndex = 9;
-            alstAgent.TabIndex = 10;
-            txtPaymentLimit.TabIndex = 11;
-            cmbAllvouchers.TabIndex = 12;
+            txtPymtTerms.TabIndex = 7;
+            txtTransport.TabIndex = 8;
+            txtCSTNo.TabIndex = 9;
+            txtTINNo.TabIndex = 10;
+            alstAgent.TabIndex = 11;
+            txtPaymentLimit.TabIndex = 12;
+            cmbAllvouchers.TabIndex = 13;
 
         }
 
@@ -816,6 +816,7 @@ namespace ABM_6.Forms.Account
                 frm.ShowDialog();
 
                 Item = frm.SelItem;
+                frm.Dispose();
                 // The chosen keyword's text is copied in. Only the text is kept, not the group
                 // number.
                 txtCity.Text = Item.Text;
