@@ -397,7 +397,7 @@ namespace ABM_6.Forms.Account
                 {
                     if (ObjCustomer.OAccount.CtPersonDetail.Count > 0)
                     {
-                        for (int i = 0; i < ObjCustomer.OAccount.CtPersonDetail.Count; i++)
+                        for (int i = ObjCustomer.OAccount.CtPersonDetail.Count - 1; i >= 0; i--)
                         {
                             if (ObjCustomer.OAccount.CtPersonDetail[i].Flag__PD_Flag == "9")
                             {
@@ -443,7 +443,7 @@ namespace ABM_6.Forms.Account
                 {
                     if (ObjCustomer.OAccount.CtPersonDetail.Count > 0)
                     {
-                        for (int i = 0; i < ObjCustomer.OAccount.CtPersonDetail.Count; i++)
+                        for (int i = ObjCustomer.OAccount.CtPersonDetail.Count - 1; i >= 0; i--)
                         {
                             if (ObjCustomer.OAccount.CtPersonDetail[i].Flag__PD_Flag == "10")
                             {
@@ -548,7 +548,12 @@ namespace ABM_6.Forms.Account
             {
                 // A Bitmap built from a file keeps that file open for as long as the image is
                 // alive.
+                System.Drawing.Image oldImage = pictureBox1.Image;
                 pictureBox1.Image = new Bitmap(ofdImg.FileName);
+                if (oldImage != null)
+                {
+                    oldImage.Dispose();
+                }
                 pictureBox1.SizeMode = PictureBoxSizeMode.StretchImage;
             }
         }
@@ -559,7 +564,12 @@ namespace ABM_6.Forms.Account
             {
                 // Checking the box clears the picture, so Save_Images then writes nothing.
                 // Unchecking it does not bring the picture back.
+                System.Drawing.Image oldImage = pictureBox1.Image;
                 pictureBox1.Image = null;
+                if (oldImage != null)
+                {
+                    oldImage.Dispose();
+                }
             }
         }
 
@@ -635,8 +645,11 @@ namespace ABM_6.Forms.Account
                     fs1.Dispose();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
         #endregion
