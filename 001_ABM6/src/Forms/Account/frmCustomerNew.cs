@@ -227,11 +227,10 @@ namespace ABM_6.Forms.Account
 
                         int distance = 0;
                         // An empty box counts as zero, and zero or a negative number is never
-                        // sent. Non-numeric text makes int.Parse throw, and the outer catch
-                        // reports it after the record is already saved.
+                        // sent. Non-numeric text also counts as zero, so nothing is sent for it.
                         if (txtDistance.Text != "")
                         {
-                            distance = int.Parse(txtDistance.Text);
+                            int.TryParse(txtDistance.Text, out distance);
                         }
 
                         if (distance > 0)
@@ -319,7 +318,7 @@ namespace ABM_6.Forms.Account
                         int distance = 0;
                         if (txtDistance.Text != "")
                         {
-                            distance = int.Parse(txtDistance.Text);
+                            int.TryParse(txtDistance.Text, out distance);
                         }
                         if (distance > 0)
                         {
