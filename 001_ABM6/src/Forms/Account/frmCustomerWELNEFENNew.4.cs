@@ -50,10 +50,11 @@ namespace ABM_6.Forms.Account
                             if (((baseAccount)this.ObjCustomer.OAccount).CtPersonDetail[num].Flag__PD_Flag == "10")
                             {
                                 ((baseAccount)this.ObjCustomer.OAccount).CtPersonDetail.RemoveAt(num);
+                                num--;
                             }
-                            // The index still advances after RemoveAt, so a record that slides
-                            // into the removed position is not tested. With two adjacent "10"
-                            // records, only the first is removed.
+                            // The index is stepped back after RemoveAt, so a record that slides
+                            // into the removed position is still tested. With two adjacent "10"
+                            // records, both are removed.
                             num++;
                         }
                     }
@@ -64,6 +65,7 @@ namespace ABM_6.Forms.Account
                         ((baseAccount)this.ObjCustomer.OAccount).CtPersonDetail.Add(detail.ObjPersonDetail);
                     }
                 }
+                detail.Dispose();
             }
             catch (Exception exception)
             {
@@ -231,6 +233,7 @@ namespace ABM_6.Forms.Account
                 list.H_Height = 350;
                 list.ShowDialog();
                 selItem = list.SelItem;
+                list.Dispose();
                 // If nothing is selected and SelItem is null, this throws. The catch then shows
                 // and logs the error, and the Tab below is skipped.
                 this.txtCtPerson4.Text = selItem.Text;
@@ -275,6 +278,7 @@ namespace ABM_6.Forms.Account
                 list.H_Height = 350;
                 list.ShowDialog();
                 selItem = list.SelItem;
+                list.Dispose();
                 this.txtBuyingIn.Text = selItem.Text;
                 SendKeys.Send("{TAB}");
             }
