@@ -751,10 +751,10 @@ namespace ABM_6.Forms.Account
                 if (result.Contains("\"pradr\""))
                 {
                     start = result.IndexOf("\"pradr\"");
-                    end = result.IndexOf("ntr", start);
+                    end = result.IndexOf("\"ntr\"", start);
                     // The value of "pradr" is cut out as raw text instead of being read through
                     // joGSTNO. Offset 8 is the length of "pradr" with its quotes plus the colon,
-                    // so the cut starts at the opening brace. It ends just before the first "ntr"
+                    // so the cut starts at the opening brace. It ends just before the first "ntr" key
                     // found after the key, and every address field below is searched only inside
                     // this slice.
                     strpradr = result.Substring(start + 8, end - start - 8);
@@ -869,6 +869,7 @@ namespace ABM_6.Forms.Account
                             // the fourth contact person field. Setting the address, city and
                             // pincode fields also fires their TextChanged handlers, which rebuild
                             // the printing address.
+                            long lngStateId = long.Parse(txtcgstNo.Text.Substring(0, 2));
                             txtAccountName.Text = strTrdnm.ToString();
                             txtCtPerson4.Text = strLglnm.ToString();
                             txtAddress1.Text = str1;
@@ -877,9 +878,9 @@ namespace ABM_6.Forms.Account
                             txtPinCode.Text = strPncd;
 
                             // The first two characters of the GSTIN are taken as the state id. A
-                            // non-numeric prefix throws here, after the name, address, city and
-                            // pincode fields have already been filled.
-                            alstState.SelId = long.Parse(txtcgstNo.Text.Substring(0, 2));
+                            // non-numeric prefix throws before the name, address, city and
+                            // pincode fields are filled.
+                            alstState.SelId = lngStateId;
                             // SelText receives the state code from the reply, not a state name
                             // from the list.
                             alstState.SelText = strStcd;
@@ -891,9 +892,9 @@ namespace ABM_6.Forms.Account
             }
             catch (Exception ex)
             {
-                // Unlike the other handlers, this catch only logs and shows no message box, so a
-                // failed lookup leaves the form silently unchanged from the user's view.
+                // Like the other handlers, this catch shows the error and logs it.
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
@@ -932,6 +933,7 @@ namespace ABM_6.Forms.Account
                             if (ObjCustomer.OAccount.CtPersonDetail[intI].Flag__PD_Flag == "9")
                             {
                                 ObjCustomer.OAccount.CtPersonDetail.RemoveAt(intI);
+                                intI--;
                             }
                         }
                     }
