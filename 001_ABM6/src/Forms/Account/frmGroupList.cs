@@ -112,7 +112,7 @@ namespace ABM_6.Forms.Account
                 // A value of "-" asks for all group types. A specific group sends the first
                 // character of its text, so a group shown as "ASSETS" sends "A".
                 String gType = "-";
-                if (cmbGroup.Text != null)
+                if (cmbGroup.SelectedItem != null)
                 {
                     AmisysItem item = (AmisysItem)cmbGroup.SelectedItem;
                     long code = item.Value;
@@ -132,7 +132,7 @@ namespace ABM_6.Forms.Account
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.BackColor = Program.GridViewLastRorBackColor;
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.ForeColor = Program.GridViewLastRorForeColor;
 
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     // After a reload, a row index may point at a different record. When an id is
                     // known, the row is found again by AM_AccId. With three rows holding ids 5, 8
@@ -392,10 +392,17 @@ namespace ABM_6.Forms.Account
                 if (SavemsgFlag == "T")
                     SavemsgFlag = "Y";
 
-                if (SavemsgFlag == "N")
+                if (SavemsgFlag == "N" || SavemsgFlag == "New")
                     Program.ObjAccountDL.Delete(GvId, "G");
                 else if (SavemsgFlag == "Y")
                     Program.ObjAccountDL.Delete_Torvavo(GvId, "G");
+                else
+                {
+                    LogMessage = "Record Not Deleted.";
+                    MessageBox.Show(LogMessage, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    Program.oGlobal.objLog.WriteLog(LogMessage);
+                    return;
+                }
 
                 LogMessage = "Record Deleted Successfully.";
                 MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
