@@ -242,6 +242,7 @@ namespace ABM_6.Forms.Account
                 frmLst.H_Height = 350;
                 frmLst.ShowDialog();
                 Citem = frmLst.SelItem;
+                frmLst.Dispose();
                 txtArea.Text = Citem.Text;
                 System.Windows.Forms.SendKeys.Send("{TAB}");
             }
