@@ -492,13 +492,13 @@ namespace ABM_6.Forms.Account
                     // values themselves are cut out of the raw text below.
                     JObject obj = JObject.Parse(res);
                     string pradr = "";
-                    // The address block runs from the "pradr" key up to the first "ntr" after it.
+                    // The address block runs from the "pradr" key up to the first quoted "ntr" key after it.
                     // The 8 skips the quoted key plus the colon, since "pradr" in quotes is 7
                     // characters.
                     if (res.Contains("\"pradr\""))
                     {
                         startpoint = res.IndexOf("\"pradr\"");
-                        endpont = res.IndexOf("ntr", startpoint);
+                        endpont = res.IndexOf("\"ntr\"", startpoint);
                         pradr = res.Substring(startpoint + 8, endpont - startpoint - 8);
                     }
                     // Each offset equals the quoted key's length plus 2, for the colon and the
@@ -626,6 +626,7 @@ namespace ABM_6.Forms.Account
             catch (Exception ex)
             {
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
@@ -657,7 +658,7 @@ namespace ABM_6.Forms.Account
                 {
                     if (this.ObjSuplier.OAccount.CtPersonDetail.Count > 0)
                     {
-                        for (int i = 0; i < this.ObjSuplier.OAccount.CtPersonDetail.Count; i++)
+                        for (int i = this.ObjSuplier.OAccount.CtPersonDetail.Count - 1; i >= 0; i--)
                         {
                             if (this.ObjSuplier.OAccount.CtPersonDetail[i].Flag__PD_Flag == "9")
                             {
@@ -710,7 +711,7 @@ namespace ABM_6.Forms.Account
                 {
                     if (this.ObjSuplier.OAccount.CtPersonDetail.Count > 0)
                     {
-                        for (int i = 0; i < this.ObjSuplier.OAccount.CtPersonDetail.Count; i++)
+                        for (int i = this.ObjSuplier.OAccount.CtPersonDetail.Count - 1; i >= 0; i--)
                         {
                             if (this.ObjSuplier.OAccount.CtPersonDetail[i].Flag__PD_Flag == "10")
                             {
