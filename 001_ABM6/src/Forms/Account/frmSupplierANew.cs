@@ -21,6 +21,7 @@ namespace ABM_6.Forms.Account
 
         public string SaveFlag = "New";
         public string DeleteFlag = "F";
+        private bool dataObjectFailed = false;
         #endregion
 
         public frmSupplierANew()
@@ -154,6 +155,10 @@ namespace ABM_6.Forms.Account
                 // This must run before the contact details are copied and the record is saved, so
                 // the object holds the current screen values.
                 Set_DataObject();
+                if (dataObjectFailed)
+                {
+                    return;
+                }
 
                 // Copies the account's contact-person list onto the supplier object so it is saved
                 // with the record.
@@ -272,6 +277,7 @@ namespace ABM_6.Forms.Account
         #region "Procedures"
         public void Set_DataObject()
         {
+            dataObjectFailed = false;
             try
             {
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   Start.");
@@ -500,6 +506,7 @@ namespace ABM_6.Forms.Account
             }
             catch (Exception err)
             {
+                dataObjectFailed = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + err.Message + " Source : " + err.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
