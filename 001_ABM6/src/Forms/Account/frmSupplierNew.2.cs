@@ -294,7 +294,7 @@ namespace ABM_6.Forms.Account
                 ObjSuplier.AccDetails.Chithiday__AD_Chithiday = txtChithiday.Text.ToString();
                 ObjSuplier.AccDetails.PaymentDay__AD_PaymentDay = txtPaymentDay.Text.ToString();
 
-                ObjSuplier.AccDetails.FromTime__AD_FromTime = Convert.ToDateTime(dtpChithidayFrom.Value.ToString(""));
+                ObjSuplier.AccDetails.FromTime__AD_FromTime = Convert.ToDateTime(dtpChithidayFrom.Value.ToString("hh:mm tt"));
                 // Only the hour, minute and AM/PM part of these pickers survives the text round
                 // trip, and the date part becomes that of the conversion day.
                 ObjSuplier.AccDetails.ToTime__AD_ToTime = Convert.ToDateTime(dtpChithidayTo.Value.ToString("hh:mm tt"));
