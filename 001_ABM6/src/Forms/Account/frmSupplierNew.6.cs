@@ -44,7 +44,7 @@ namespace ABM_6.Forms.Account
                 {
                     if (ObjSuplier.OAccount.CtPersonDetail.Count > 0)
                     {
-                        for (int i = 0; i < ObjSuplier.OAccount.CtPersonDetail.Count; i++)
+                        for (int i = ObjSuplier.OAccount.CtPersonDetail.Count - 1; i >= 0; i--)
                         {
                             if (ObjSuplier.OAccount.CtPersonDetail[i].Flag__PD_Flag == "9")
                             {
@@ -97,7 +97,7 @@ namespace ABM_6.Forms.Account
                 {
                     if (ObjSuplier.OAccount.CtPersonDetail.Count > 0)
                     {
-                        for (int i = 0; i < ObjSuplier.OAccount.CtPersonDetail.Count; i++)
+                        for (int i = ObjSuplier.OAccount.CtPersonDetail.Count - 1; i >= 0; i--)
                         {
                             if (ObjSuplier.OAccount.CtPersonDetail[i].Flag__PD_Flag == "10")
                             {
@@ -499,9 +499,9 @@ namespace ABM_6.Forms.Account
                 if (EWBDetails.Contains("\"pradr\""))
                 {
                     strpost = EWBDetails.IndexOf("\"pradr\"");
-                    strpre = EWBDetails.IndexOf("ntr", strpost);
+                    strpre = EWBDetails.IndexOf("\"ntr\"", strpost);
                     // The address block is taken as the text from just after `"pradr":` (7
-                    // characters plus the colon, hence +8) up to the first "ntr" that follows. The
+                    // characters plus the colon, hence +8) up to the first "ntr" key that follows. The
                     // field lookups below search only this slice, so they cannot pick up keys of
                     // the same name elsewhere in the response.
                     str = EWBDetails.Substring(strpost + 8, strpre - strpost - 8);
@@ -532,7 +532,7 @@ namespace ABM_6.Forms.Account
                 if (tradeaddress.Contains("\"bno\""))
                 {
                     strpost = tradeaddress.IndexOf("\"bno\"");
-                    strpre = tradeaddress.IndexOf("\",\"", strpost);
+                    strpre = tradeaddress.IndexOf("\"", strpost + 7);
                     // Each offset below follows the same rule: the length of the quoted key plus
                     // 2. For example, `"bno"` is 5 characters, so the offset is 7, and `"flno"` is
                     // 6, so the offset is 8.
@@ -542,14 +542,14 @@ namespace ABM_6.Forms.Account
                 if (tradeaddress.Contains("\"flno\""))
                 {
                     strpost = tradeaddress.IndexOf("\"flno\"");
-                    strpre = tradeaddress.IndexOf("\",\"", strpost);
+                    strpre = tradeaddress.IndexOf("\"", strpost + 8);
                     str = tradeaddress.Substring(strpost + 8, strpre - strpost - 8);
                     tradeflatno = str;
                 }
                 if (tradeaddress.Contains("\"bnm\""))
                 {
                     strpost = tradeaddress.IndexOf("\"bnm\"");
-                    strpre = tradeaddress.IndexOf("\",\"", strpost);
+                    strpre = tradeaddress.IndexOf("\"", strpost + 7);
                     str = tradeaddress.Substring(strpost + 7, strpre - strpost - 7);
                     tradebuildname = str;
                 }
@@ -558,21 +558,21 @@ namespace ABM_6.Forms.Account
                     // `"st"` is also a substring of `"stcd"`. IndexOf returns the first occurrence
                     // of `"st"` with its closing quote, so it matches only the exact key.
                     strpost = tradeaddress.IndexOf("\"st\"");
-                    strpre = tradeaddress.IndexOf("\",\"", strpost);
+                    strpre = tradeaddress.IndexOf("\"", strpost + 6);
                     str = tradeaddress.Substring(strpost + 6, strpre - strpost - 6);
                     tradelocname = str;
                 }
                 if (tradeaddress.Contains("\"loc\""))
                 {
                     strpost = tradeaddress.IndexOf("\"loc\"");
-                    strpre = tradeaddress.IndexOf("\",\"", strpost);
+                    strpre = tradeaddress.IndexOf("\"", strpost + 7);
                     str = tradeaddress.Substring(strpost + 7, strpre - strpost - 7);
                     tradecity = str;
                 }
                 if (tradeaddress.Contains("\"dst\""))
                 {
                     strpost = tradeaddress.IndexOf("\"dst\"");
-                    strpre = tradeaddress.IndexOf("\",\"", strpost);
+                    strpre = tradeaddress.IndexOf("\"", strpost + 7);
                     str = tradeaddress.Substring(strpost + 7, strpre - strpost - 7);
                     // The value under `"dst"` is stored as tradestate and is later written to the
                     // district box, not the state box.
@@ -581,7 +581,7 @@ namespace ABM_6.Forms.Account
                 if (tradeaddress.Contains("\"stcd\""))
                 {
                     strpost = tradeaddress.IndexOf("\"stcd\"");
-                    strpre = tradeaddress.IndexOf("\",\"", strpost);
+                    strpre = tradeaddress.IndexOf("\"", strpost + 8);
                     str = tradeaddress.Substring(strpost + 8, strpre - strpost - 8);
                     tradestcode = str;
                 }
@@ -589,7 +589,7 @@ namespace ABM_6.Forms.Account
                 if (tradeaddress.Contains("\"pncd\""))
                 {
                     strpost = tradeaddress.IndexOf("\"pncd\"");
-                    strpre = tradeaddress.IndexOf("\",\"", strpost);
+                    strpre = tradeaddress.IndexOf("\"", strpost + 8);
                     str = tradeaddress.Substring(strpost + 8, strpre - strpost - 8);
                     tradePinCode = str;
                 }
