@@ -42,6 +42,7 @@ namespace ABM_6.Forms.Account
                 {
                     ttlcnt = dt.Rows.Count / urlbreackup;
                 }
+                string baseURL = URL;
                 for (int b = 0; b < ttlcnt; b++)
                 {
                     string json1 = "json1=[";
@@ -276,12 +277,12 @@ namespace ABM_6.Forms.Account
                             // master amounts above.
                             ai.AB_Opening = decimal.Parse(accountbalance.Rows[ar]["AB_Opening"].ToString());
                             ai.AB_Closing = decimal.Parse(accountbalance.Rows[ar]["AB_Closing"].ToString());
-                            // The delete flag on a balance is set only when the input table has an
+                            // The delete flag on a balance is set only when the balance table has an
                             // AB_DeleteFlag column. Otherwise the flag keeps its default value.
-                            if (dt.Columns.Contains("AB_DeleteFlag"))
+                            if (accountbalance.Columns.Contains("AB_DeleteFlag"))
                             {
-                                if (dt.Rows[i]["AB_DeleteFlag"] != null && dt.Rows[i]["AB_DeleteFlag"].ToString() != "")
-                                    ai.AB_DeleteFlag = bool.Parse(accountbalance.Rows[ar]["AB_DeleteFlag"].ToString());
+                                if (accountbalance.Rows[ar]["AB_DeleteFlag"] != null && accountbalance.Rows[ar]["AB_DeleteFlag"].ToString() != "")
+                                    ai.AB_DeleteFlag = accountbalance.Rows[ar]["AB_DeleteFlag"].ToString() == "T";
                             }
                             a.accountbalance.Add(ai);
                         }
@@ -298,9 +299,9 @@ namespace ABM_6.Forms.Account
                     // in order, starting at b = 0, so the clear happens before any new rows
                     // arrive.
                     if (b == 0)
-                        URL += "&deleteflag=T";
+                        URL = baseURL + "&deleteflag=T";
                     else
-                        URL += "&deleteflag=F";
+                        URL = baseURL + "&deleteflag=F";
                     // Posts are made one after another on the calling thread. The form stays
                     // unresponsive until every batch has been sent.
                     string result2 = Program.ObjInvoiceDL.webPostMethod(json, URL, "", "");
