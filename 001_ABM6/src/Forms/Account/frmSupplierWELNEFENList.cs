@@ -253,6 +253,7 @@ namespace ABM_6.Forms.Account
             catch (Exception ex)
             {
                 LogMessage = "Err ~ " + Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                if (ex is FormatException) MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
@@ -324,10 +325,10 @@ namespace ABM_6.Forms.Account
                 // rows, the index would be -1.
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.BackColor = Program.GridViewLastRorBackColor;
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.ForeColor = Program.GridViewLastRorForeColor;
-                // The check is intRow > 0, so a return to the row at index 0 does not move the
+                // The check is intRow >= 0, so a return to any row, including index 0, moves the
                 // current cell. When GvId is set, the row is found by account id, because the
                 // re-sort in Update_FillGV can change its position.
-                if (intRow > 0)      //'---After Coming From Details Form
+                if (intRow >= 0)      //'---After Coming From Details Form
                 {
                     if (GvId > 0)
                     {
@@ -840,6 +841,11 @@ namespace ABM_6.Forms.Account
                         {
                             Program.ObjAccountDL.Delete_Torvavo(GvId, "A");
                         }
+                        else
+                        {
+                            MessageBox.Show("Record Not Deleted.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            break;
+                        }
 
                         MessageBox.Show("Record Deleted Successfully.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         Program.oGlobal.objLog.WriteLog("Record Deleted Successfully.");
@@ -910,13 +916,18 @@ namespace ABM_6.Forms.Account
                     case DialogResult.Yes:
                         Program.oGlobal.objLog.WriteLog("DeleteId : " + lngId);
 
-                        if (TorvavoValue == "N")
+                        if (TorvavoValue == "N" || TorvavoValue == "New")
                         {
                             Program.ObjAccountDL.Delete(lngId, "A");
                         }
                         else if (TorvavoValue == "Y")
                         {
                             Program.ObjAccountDL.Delete_Torvavo(lngId, "A");
+                        }
+                        else
+                        {
+                            MessageBox.Show("Record Not Deleted.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            break;
                         }
 
                         MessageBox.Show("Record Deleted Successfully.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
