@@ -139,6 +139,7 @@ namespace ABM_6.Forms.Account
 
                 // Resets the dialog's flag after its result has been read.
                 frmO.CancelFlag = "N";
+                frmO.Dispose();
             }
             catch (Exception ex)
             {
@@ -195,6 +196,7 @@ namespace ABM_6.Forms.Account
                     selItem = frmlist.SelItem;
 
                     txtAddress2.Text = selItem.Text;
+                    frmlist.Dispose();
                     SendKeys.Send("{TAB}");
                 }
                 else
@@ -252,6 +254,7 @@ namespace ABM_6.Forms.Account
                 selItem = frmlist.SelItem;
 
                 txtArea.Text = selItem.Text;
+                frmlist.Dispose();
                 SendKeys.Send("{TAB}");
             }
             catch (Exception ex)
@@ -302,6 +305,7 @@ namespace ABM_6.Forms.Account
                 selItem = frmlist.SelItem;
 
                 txtCity.Text = selItem.Text;
+                frmlist.Dispose();
                 SendKeys.Send("{TAB}");
             }
             catch (Exception ex)
@@ -352,6 +356,7 @@ namespace ABM_6.Forms.Account
                 selItem = frmlist.SelItem;
 
                 txtState.Text = selItem.Text;
+                frmlist.Dispose();
                 SendKeys.Send("{TAB}");
             }
             catch (Exception ex)
@@ -402,6 +407,7 @@ namespace ABM_6.Forms.Account
                 selItem = frmlist.SelItem;
 
                 txtTransport.Text = selItem.Text;
+                frmlist.Dispose();
                 SendKeys.Send("{TAB}");
             }
             catch (Exception ex)
@@ -923,6 +929,7 @@ namespace ABM_6.Forms.Account
                 selItem = frmlist.SelItem;
 
                 txtBankName.Text = selItem.Text;
+                frmlist.Dispose();
                 SendKeys.Send("{TAB}");
             }
             catch (Exception ex)
@@ -973,6 +980,7 @@ namespace ABM_6.Forms.Account
                 selItem = frmlist.SelItem;
 
                 txtBranchName.Text = selItem.Text;
+                frmlist.Dispose();
                 SendKeys.Send("{TAB}");
             }
             catch (Exception ex)
