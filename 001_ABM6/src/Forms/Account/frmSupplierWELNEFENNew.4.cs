@@ -429,9 +429,9 @@ namespace ABM_6.Forms.Account
                     if (strGSTResponse.Contains("\"pradr\""))
                     {
                         tempindex = strGSTResponse.IndexOf("\"pradr\"");
-                        tempindex2 = strGSTResponse.IndexOf("ntr", tempindex);
+                        tempindex2 = strGSTResponse.IndexOf("\"ntr\"", tempindex);
                         // The "pradr" block is cut out as raw text, from just past its key up to
-                        // the first later "ntr". The 8 skips the 7 characters of "pradr" with its
+                        // the first later "ntr" key. The 8 skips the 7 characters of "pradr" with its
                         // quotes plus the colon. The address fields below are searched only inside
                         // this slice, so keys with the same name elsewhere in the response are
                         // never picked up.
@@ -543,9 +543,8 @@ namespace ABM_6.Forms.Account
                             txtPinCode.Text = pncd;
                             // The state id comes from the first two characters of the GST number,
                             // e.g. "27…" selects id 27. Non-digit characters make Int64.Parse
-                            // throw. That exception is only logged by the catch below, with no
-                            // message box, so the fields set above it stay filled and the state
-                            // fields do not.
+                            // throw. That exception is logged and shown by the catch below, so
+                            // the fields set above it stay filled and the state fields do not.
                             alstState.SelId = Int64.Parse(txtcgstNo.Text.Substring(0, 2));
                             alstState.SelText = stcd;
                             // The state code box takes the same two characters as typed, so it
@@ -559,6 +558,7 @@ namespace ABM_6.Forms.Account
             catch (Exception ex)
             {
                 LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
@@ -585,7 +585,7 @@ namespace ABM_6.Forms.Account
                 {
                     if (ObjSuplier.OAccount.CtPersonDetail.Count > 0)
                     {
-                        for (int i = 0; i < ObjSuplier.OAccount.CtPersonDetail.Count; i++)
+                        for (int i = ObjSuplier.OAccount.CtPersonDetail.Count - 1; i >= 0; i--)
                         {
                             if (ObjSuplier.OAccount.CtPersonDetail[i].Flag__PD_Flag == "9")
                             {
@@ -629,7 +629,7 @@ namespace ABM_6.Forms.Account
                 {
                     if (ObjSuplier.OAccount.CtPersonDetail.Count > 0)
                     {
-                        for (int i = 0; i < ObjSuplier.OAccount.CtPersonDetail.Count; i++)
+                        for (int i = ObjSuplier.OAccount.CtPersonDetail.Count - 1; i >= 0; i--)
                         {
                             if (ObjSuplier.OAccount.CtPersonDetail[i].Flag__PD_Flag == "10")
                             {
