@@ -239,16 +239,13 @@ namespace ABM_6.Forms.Account
                             // null balance in any year row throws.
                             depatmentSub.AB_Opening = decimal.Parse(dtb.Rows[j]["AB_Opening"].ToString());
                             depatmentSub.AB_Closing = decimal.Parse(dtb.Rows[j]["AB_Closing"].ToString());
-                            // The column check and the value check are done on dt's row i, while
-                            // the value parsed comes from the balance table dtb. If dtb has no
-                            // AB_DeleteFlag column, this indexer throws.
-                            if (dt.Columns.Contains("AB_DeleteFlag"))
+                            // The column check and the value check are done on the balance table
+                            // dtb, the same row the value is parsed from.
+                            if (dtb.Columns.Contains("AB_DeleteFlag"))
                             {
-                                // bool.Parse accepts only "True" or "False", case-insensitive,
-                                // with surrounding whitespace allowed. Any other text, such as "T"
-                                // or "1", throws.
-                                if (dt.Rows[i]["AB_DeleteFlag"] != null && dt.Rows[i]["AB_DeleteFlag"].ToString() != "")
-                                    depatmentSub.AB_DeleteFlag = bool.Parse(dtb.Rows[j]["AB_DeleteFlag"].ToString());
+                                // The column holds "T" for a deleted balance and "F" otherwise.
+                                if (dtb.Rows[j]["AB_DeleteFlag"] != null && dtb.Rows[j]["AB_DeleteFlag"].ToString() != "")
+                                    depatmentSub.AB_DeleteFlag = dtb.Rows[j]["AB_DeleteFlag"].ToString() == "T";
                             }
                             departmentData.accountbalance.Add(depatmentSub);
                         }
