@@ -905,10 +905,10 @@ namespace ABM_6.Forms.Challan
                 if (GvId > 0 && intRow >= 0 && SaveFlag == "Edit")
                 {
                     Update_Fill_GridView(GvId, intRow);
-                    // GvId is cleared so the next activation does a full reload, but SaveFlag
-                    // keeps the value "Edit". A later activation with a new GvId set by Edit,
-                    // Delete or Rcvd can therefore take this branch too.
+                    // GvId and SaveFlag are cleared so the next activation does a full reload
+                    // unless Edit sets them again.
                     GvId = 0;
+                    SaveFlag = "";
                 }
                 else
                 {
@@ -961,19 +961,20 @@ namespace ABM_6.Forms.Challan
                         // is the 1st.
                         if (day > daycount)
                         {
-                            // The date is built as a d/M/yyyy string, so Convert.ToDateTime reads
-                            // it correctly only under a culture that puts the day first.
+                            // The date is built as a d/M/yyyy string and parsed with that exact
+                            // format.
                             mydate = (day - daycount) + "/" + m + "/" + y;
                         }
                         else
                         {
                             mydate = "01/" + m + "/" + y;
                         }
-                        amPeriod.FromDate = Convert.ToDateTime(mydate);
+                        amPeriod.FromDate = System.DateTime.ParseExact(mydate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                         amPeriod.ToDate = System.DateTime.Now;
+                    }
 
                         // The Qty and Received combos, and the print preview setting, are filled
-                        // only in this date-wise branch. With Period "M" they stay as they were.
+                        // for both period settings.
                         this.cmbPaidType.Items.Clear();
                         this.cmbPaidType.Items.Add("----All Qty----");
                         this.cmbPaidType.Items.Add("Clear Qty");
@@ -989,7 +990,6 @@ namespace ABM_6.Forms.Challan
 
                         Fill_PrintPreview_CheckBox();
 
-                    }
                     Fill_ComboPrint();
 
                     Fill_InviceGridView();
@@ -1116,12 +1116,13 @@ namespace ABM_6.Forms.Challan
                     else
                     {
 
-                        // When From is greater than To, a message is shown but the filter still
-                        // runs, keeping the AmountFrom value from the previous call.
+                        // When From is greater than To, a message is shown and the filter does
+                        // not run.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                             this.ObjInvoiceFilter.AmountFrom = Convert.ToDouble(txtAmountFrom.Text.ToString());
@@ -1293,6 +1294,7 @@ namespace ABM_6.Forms.Challan
                     // Each InvoiceTypeN entry must contain a comma: the text before it becomes the
                     // item text and the rest becomes Text2, the report name. A count of 0 makes
                     // Items[0] throw.
+                    cmbInvoiceType.Items.Clear();
                     for (int i = 0; i < (int.Parse(InvYesNo.ToString())); i++)
                     {
                         ReadValue = "InvoiceType" + i.ToString();
@@ -1479,9 +1481,8 @@ namespace ABM_6.Forms.Challan
 
                 if (this.dataGridView1[36, i].Value.ToString() == "T")
                 {
-                    // This sets the default color for the whole grid, not for the edited row
-                    // alone.
-                    this.dataGridView1.RowsDefaultCellStyle.BackColor = Color.Green;
+                    // This sets the color for the edited row alone.
+                    this.dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.Green;
                 }
                 Calculate_BillTotal();
 
@@ -1824,6 +1825,7 @@ namespace ABM_6.Forms.Challan
                     MessageBox.Show("Please Select Any Invoice To Print ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
+                Delete = ObjChallanDL.Insert_Data_In_RptInvoice(string.Join(",", lint), (OptWithAddress.Checked == false && optWithoutAdd.Checked == true) ? 'N' : 'Y');
                 if (Counter != 0)
                 {
                     rptViewerCustomer myForm = new rptViewerCustomer();
@@ -2386,6 +2388,7 @@ namespace ABM_6.Forms.Challan
                 }
 
                 int Delete = ObjChallanDL.Delete_rpt_invoice(0);
+                Delete = ObjChallanDL.Insert_Data_In_RptInvoice(v, (OptWithAddress.Checked == false && optWithoutAdd.Checked == true) ? 'N' : 'Y');
 
                 Invoice Obj = new Invoice();
 
@@ -2482,6 +2485,7 @@ namespace ABM_6.Forms.Challan
             try
             {
                 FillGV_BYBillWise();
+                Calculate_BillTotal();
             }
             catch (Exception ex)
             {
@@ -3184,7 +3188,7 @@ namespace ABM_6.Forms.Challan
                         Obj.InvoiceNum = dataGridView1[3, iRow].Value.ToString();
                         Obj.InvDate = Convert.ToDateTime(dataGridView1[4, iRow].Value.ToString());
                         Obj.AccName = dataGridView1[8, iRow].Value.ToString();
-                        Obj.Amt = dataGridView1[17, iRow].Value.ToString();
+                        Obj.Amt = dataGridView1[17, iRow].Value != null ? dataGridView1[17, iRow].Value.ToString() : "0";
                         Obj.TableName = "challan_transaction";
                         Obj.SectionName = "ChallanTransactionList";
                         Obj.StartPosition = FormStartPosition.CenterParent;
