@@ -100,10 +100,8 @@ namespace ABM_6.Forms.Challan
                 }
                 //For Both Save and Update
                 ObjChallan.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                // The date is formatted as dd/MM/yyyy and parsed back, which drops the time of
-                // day. DateTime.Parse uses the current culture, so this round trip only gives the
-                // same day where that culture reads the day first.
-                ObjChallan.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Only the date part is kept, which drops the time of day.
+                ObjChallan.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjChallan.Date__IM_Date + " ,";
                 ObjChallan.HasteId__IM_HasteId =Convert.ToInt32(alstHaste.SelId.ToString());
                 MasterLogString = MasterLogString + " Haste Id : " + ObjChallan.HasteId__IM_HasteId + " ,";
@@ -118,9 +116,9 @@ namespace ABM_6.Forms.Challan
                     ObjChallan.NoOFBale__IM_NoOfBale=Convert.ToInt16(txtNoOfBales.Text.ToString());
                     MasterLogString = MasterLogString + txtNoOfBales.Text + " ,";
                 }
-                ObjChallan.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjChallan.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjChallan.ChallanDate__IM_ChallanDate + " ,";
-                ObjChallan.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjChallan.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
                 ObjChallan.AgentId__IM_AgentId = alstAgent.SelId;
                 MasterLogString = MasterLogString + alstAgent.SelId + " ,";
@@ -632,9 +630,10 @@ namespace ABM_6.Forms.Challan
                         }
                     }
                 }
-                // This runs after the loop and always selects the first group, so it overrides the
-                // match above. With no groups at all, Items[0] throws and the catch reports it.
-                cmbGroup.Text = cmbGroup.Items[0].ToString();
+                // This runs after the loop and selects the first group only when no group matched
+                // above. With no groups at all, Items[0] throws and the catch reports it.
+                if (!ItemGrp.Any(g => g.Id__IM_ItemId == Program.oGlobal.ItemGroup))
+                    cmbGroup.Text = cmbGroup.Items[0].ToString();
             }
             catch (Exception ex)
             {
