@@ -198,9 +198,9 @@ namespace ABM_6.Forms.Challan
                         return;
                     }
 
-                    // An edit counts as updated only when the result is greater than 1. A result
-                    // of 1 goes to the not-updated branch.
-                    if (Result > 1)
+                    // An edit counts as updated only when the result is greater than 0. A result
+                    // of 0 or less goes to the not-updated branch.
+                    if (Result > 0)
                     {
                         LogMessage = "Record Update Successfully.";
                         MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
