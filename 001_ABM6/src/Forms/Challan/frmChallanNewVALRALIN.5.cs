@@ -17,20 +17,27 @@ namespace ABM_6.Forms.Challan
 {
     public partial class frmChallanNewVALRALIN : Form
     {
+        private bool blnActivatedSetupDone = false;
+
         private void frmChallanNewVALRALIN_Activated(object sender, EventArgs e)
         {
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   Start.");
-                // The theme and user-rights setup runs on every Activated event, not just once.
-                // Clear_Controls runs on every activation too, so switching back to this form
-                // clears what was entered.
+                // The theme and user-rights setup runs only on the first Activated event.
+                // Clear_Controls runs only then too, so switching back to this form keeps
+                // what was entered.
+                if (blnActivatedSetupDone)
+                {
+                    return;
+                }
+                blnActivatedSetupDone = true;
                 AmiTheme.ApplyTheme(this);
 
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
 
-                // Columns are added again on each activation. Whether this creates duplicate
+                // Columns are added here. Whether this creates duplicate
                 // columns depends on how AddColumns handles columns that already exist.
                 AddColumns();
 
@@ -160,6 +167,7 @@ namespace ABM_6.Forms.Challan
                 frm.H_Height = 350;
                 frm.ShowDialog();
                 obj = frm.SelItem;
+                frm.Dispose();
                 // SelItem is read without a null check. If the dialog returns no item, this line
                 // throws and the catch handles it.
                 txtTransport.Text = obj.Text;
@@ -199,6 +207,7 @@ namespace ABM_6.Forms.Challan
 
                 frm1.ShowDialog();
                 obj1 = frm1.SelItem;
+                frm1.Dispose();
                 txtDeliveryAt.Text = obj1.Text;
             }
             catch (Exception ex)
@@ -475,6 +484,7 @@ namespace ABM_6.Forms.Challan
 
                 frm.ShowDialog();
                 obj = frm.SelItem;
+                frm.Dispose();
                 txtTransport.Text = obj.Text;
 
                 // If the dialog comes back with empty text, the text the box held before is put
@@ -646,6 +656,7 @@ namespace ABM_6.Forms.Challan
 
                 frm.ShowDialog();
                 obj = frm.SelItem;
+                frm.Dispose();
                 txtDeliveryAt.Text = obj.Text;
                 // TAB is sent before the empty-text check below, so focus moves on even when the
                 // earlier text has to be restored.
@@ -720,6 +731,7 @@ namespace ABM_6.Forms.Challan
 
                     frm.ShowDialog();
                     obj = frm.SelItem;
+                    frm.Dispose();
                     // Unlike transport and delivery, this field does not get its earlier text back
                     // if the choice comes back empty.
                     txtTranRemarks.Text = obj.Text;
@@ -775,6 +787,7 @@ namespace ABM_6.Forms.Challan
 
                     frm.ShowDialog();
                     obj = frm.SelItem;
+                    frm.Dispose();
                     txtRemarks.Text = obj.Text;
                     SendKeys.Send("{TAB}");
                 }
