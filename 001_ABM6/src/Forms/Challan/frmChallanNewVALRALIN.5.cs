@@ -116,6 +116,8 @@ namespace ABM_6.Forms.Challan
         {
             try
             {
+                // A rate typed by the user is the base rate of the next recalculation.
+                sRateWritten = null;
                 KeyPressValidation(ref txtRate, e);
             }
             catch (Exception ex)
@@ -523,6 +525,7 @@ namespace ABM_6.Forms.Challan
                     // kept rather than overwritten with 0.
                     if (objItem.SaleRate1__IM_SRate1 != 0)
                     {
+                        sRateWritten = null;
                         txtRate.Text = objItem.SaleRate1__IM_SRate1.ToString();
                     }
                     Fill_ListBox();

@@ -111,6 +111,9 @@ namespace ABM_6.Forms.Challan
         }
 
         #region Rate_calculation
+        private string sRateWritten = null;
+        private double dRateBase = 0;
+
         public void Rate_calculation()
         {
             try
@@ -120,6 +123,10 @@ namespace ABM_6.Forms.Challan
                 if (txtRate.Text != null && txtRate.Text.ToString() != "")
                 {
                     Sal = Convert.ToDouble(txtRate.Text.ToString());
+                    if (txtRate.Text == sRateWritten)
+                    {
+                        Sal = dRateBase;
+                    }
                 }
                 if (txtCategory.Text != null && txtCategory.Text.ToString() != "")
                 {
@@ -131,11 +138,13 @@ namespace ABM_6.Forms.Challan
                     // A zero or negative value on either side leaves the rate unchanged.
                     if (Sal > 0 && Qty > 0)
                     {
-                        // The product is written back into txtRate, so every later call multiplies
-                        // it again; for example 10 with category 2 gives 20, then 40.
+                        // The product is written back into txtRate, and the base rate is kept so a
+                        // later call multiplies the base again; for example 10 with category 2 gives 20.
+                        dRateBase = Sal;
                         Amt = Sal * Qty;
                         Amt = Math.Round(Amt, 2);
                         txtRate.Text = Amt.ToString();
+                        sRateWritten = txtRate.Text;
                     }
             }
             catch (Exception ex)
@@ -171,8 +180,10 @@ namespace ABM_6.Forms.Challan
             {
                 txtPenQty.Text = "0";
             }
-            double add_qty = Convert.ToDouble(txtMeterQty.Text.ToString());
-            double Qty = Convert.ToDouble(txtPenQty.Text.ToString());
+            double add_qty;
+            double.TryParse(txtMeterQty.Text.ToString(), out add_qty);
+            double Qty;
+            double.TryParse(txtPenQty.Text.ToString(), out Qty);
             
 
 
