@@ -5,6 +5,7 @@ namespace ABM_6.Forms.Challan
     using CrystalDecisions.CrystalReports.Engine;
     using CrystalDecisions.Shared;
     using System;
+    using System.Globalization;
     using System.Linq;
     using System.Reflection;
     using System.Windows.Forms;
@@ -255,9 +256,9 @@ namespace ABM_6.Forms.Challan
                     rate = 0.0;
                     operatorSymbol = "#";
                 }
-                // The numbers are turned into text using the current culture. Where the decimal
-                // separator is a comma, this adds extra commas to the comma-separated result.
-                string result = columnCode + ',' + num + ',' + rate + ',' + groupId + ',' + operatorSymbol;
+                // The numbers are turned into text using the invariant culture, so the decimal
+                // separator is always a point and adds no commas to the comma-separated result.
+                string result = columnCode + ',' + num.ToString(CultureInfo.InvariantCulture) + ',' + rate.ToString(CultureInfo.InvariantCulture) + ',' + groupId + ',' + operatorSymbol;
                 return result;
             }
             catch (Exception exception)
@@ -427,12 +428,14 @@ namespace ABM_6.Forms.Challan
         {
             try
             {
-                // The meter quantity is set to "0" first. If the clicked row is not an item row,
-                // the box stays at 0 while the button already reads Edit.
-                this.btnAdd.Text = "Edit";
-                this.Flag = "E";
+                // The meter quantity is set to "0" first. The button reads Edit only once a row
+                // has been loaded and Flag is set.
                 this.txtMeterQty.Text = "0";
                 this.Fill_Controls_From_GridView();
+                if (this.Flag == "E")
+                {
+                    this.btnAdd.Text = "Edit";
+                }
             }
             catch (Exception exception)
             {
@@ -496,9 +499,9 @@ namespace ABM_6.Forms.Challan
                 else
                 {
                     string str = "";
-                    // Checks the row of the current cell, not e.Row. The two can differ if the
-                    // user selected another row before pressing Delete.
-                    int rowIndex = this.dataGridView1.CurrentCell.RowIndex;
+                    // Checks the row being deleted, which can differ from the row of the current
+                    // cell if the user selected another row before pressing Delete.
+                    int rowIndex = e.Row.Index;
                     if (this.dataGridView1[10, rowIndex].Value.ToString() == "I")
                     {
                         str = "T";
