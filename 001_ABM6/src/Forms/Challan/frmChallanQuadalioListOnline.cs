@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Reflection;
+using System.Globalization;
 using ABM_6.Reports.Master;
 using ABM_6.Forms.Invoice;
 using System.Web.Script.Serialization;
@@ -196,16 +197,17 @@ namespace ABM_6.Forms.Challan
                         if (iDay > iDays)
                         {
                             // The date is built as a day/month/year string and read back with
-                            // Convert.ToDateTime. It is therefore parsed under the current
-                            // culture's date order.
+                            // that same fixed pattern, whatever the current culture's date
+                            // order.
                             strdt1 = (iDay - iDays).ToString() + "/" + strMonth + "/" + strYear;
                         }
                         else
                         {
                             strdt1 = "01/" + strMonth + "/" + strYear;
                         }
-                        amPeriod.FromDate = Convert.ToDateTime(strdt1);
+                        amPeriod.FromDate = DateTime.ParseExact(strdt1, "d/M/yyyy", CultureInfo.InvariantCulture);
                         amPeriod.ToDate = System.DateTime.Now;
+                    }
 
                         cmbPaidType.Items.Clear();
                         cmbPaidType.Items.Add("----All Qty----");
@@ -227,7 +229,6 @@ namespace ABM_6.Forms.Challan
 
                         Fill_ComboItemCategory();
                         Fill_PrintPreview_CheckBox();
-                    }
 
                     Fill_ComboPrint();
                     // From here on, changes to the filter controls reload the grid.
@@ -354,6 +355,7 @@ namespace ABM_6.Forms.Challan
                     {
                         MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                         txtAmountFrom.Focus();
+                        return;
                     }
                     else
                     {
@@ -1038,6 +1040,7 @@ namespace ABM_6.Forms.Challan
                     MessageBox.Show("Please Select Any Invoice To Print ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
+                not = ObjChallanDL.Insert_Data_In_RptInvoice(string.Join(",", Colitems), (OptWithAddress.Checked == false && optWithoutAdd.Checked == true) ? 'N' : 'Y');
 
                 if (intSelectedColCnt != 0)
                 {
@@ -1572,6 +1575,7 @@ namespace ABM_6.Forms.Challan
                 }
 
                 int not = ObjChallanDL.Delete_rpt_invoice(0);
+                not = ObjChallanDL.Insert_Data_In_RptInvoice(strRecordId, (OptWithAddress.Checked == false && optWithoutAdd.Checked == true) ? 'N' : 'Y');
                 ABM6_Invoice.Defination.Invoice ObjInv = new ABM6_Invoice.Defination.Invoice();
                 strInvoice = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "InvTypeOption", "");
                 Originaldup = "Original";
