@@ -43,9 +43,9 @@ namespace ABM_6.Forms.Challan
                         }
                         strchk = objTable.Rows[0]["AD_BlackCustFlag"].ToString();
 
-                        // Unlike the agent, the transport id is parsed without an empty check, so
-                        // a blank AD_TransportId throws and stops the rest of the loading.
-                        alstTrasport.SelId = int.Parse(objTable.Rows[0]["AD_TransportId"].ToString());
+                        // As with the agent, the transport id is parsed only when it is not empty.
+                        if (objTable.Rows[0]["AD_TransportId"] != null && objTable.Rows[0]["AD_TransportId"].ToString() != "")
+                            alstTrasport.SelId = int.Parse(objTable.Rows[0]["AD_TransportId"].ToString());
                         alstTrasport.SelText = objTable.Rows[0]["TransportName"].ToString();
                         txtTransport.Text = objTable.Rows[0]["AD_Transport"].ToString();
                         txtCity.Text = objTable.Rows[0]["AD_City"].ToString();
@@ -59,6 +59,8 @@ namespace ABM_6.Forms.Challan
 
 
 
+                        Discount = 0;
+                        CreaditLimit = 0;
                         if (objTable.Rows[0]["AD_Discount"] != null && objTable.Rows[0]["AD_Discount"].ToString() != "")
                         {
                             Discount = Convert.ToDouble(objTable.Rows[0]["AD_Discount"].ToString());
@@ -837,6 +839,7 @@ namespace ABM_6.Forms.Challan
                     txtDesign.Text = dataGridView1[7, dataGridView1.CurrentRow.Index].Value.ToString();
                     txtPcs.Text = dataGridView1[28, dataGridView1.CurrentRow.Index].Value.ToString();
                     txtRate.Text = dataGridView1[34, dataGridView1.CurrentRow.Index].Value.ToString();
+                    txtItemRemarks.Text = dataGridView1[21, dataGridView1.CurrentRow.Index].Value.ToString();
                 }
             }
             catch (Exception ex)
