@@ -193,6 +193,7 @@ namespace ABM_6.Forms.Challan
                     cmbFilter.Items.Add("Supp Agent");
                     cmbFilter.Text = cmbFilter.Items[0].ToString();
 
+                    cmbCategory.DataSource = null;
                     cmbCategory.Items.Clear();
                     cmbCategory.Items.Add("----All----");
                     cmbCategory.Items.Add("Finished Purchase");
@@ -233,16 +234,15 @@ namespace ABM_6.Forms.Challan
                         // starts on the 1st.
                         if (Day > FilterPeriodDays)
                         {
-                            // The string is built as day/month/year. Convert.ToDateTime parses it
-                            // with the current culture, so a month-first culture would read it
-                            // differently.
+                            // The string is built as day/month/year and is read back below with
+                            // that same pattern, whatever the current culture.
                             fdate = Day - FilterPeriodDays + "/" + Month + "/" + Year;
                         }
                         else
                         {
                             fdate = "01/" + Month + "/" + Year;
                         }
-                        amPeriod.FromDate = Convert.ToDateTime(fdate);
+                        amPeriod.FromDate = DateTime.ParseExact(fdate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                         amPeriod.ToDate = DateTime.Now;
                     }
 
@@ -730,26 +730,31 @@ namespace ABM_6.Forms.Challan
         }
 
         /// <summary>
-        /// Replaces the single row GvId in dt with its freshly read version, then re-sorts. If the
-        /// read returns nothing, only the re-sort and rebind happen.
+        /// Replaces the item rows of note GvId in dt with their freshly read versions, then
+        /// re-sorts. If the read returns nothing, only the re-sort and rebind happen.
         /// </summary>
         public void Update_FillGV()
         {
             DataTable T = new DataTable();
             ObjInvoiceFilter.EditId = GvId;
-            ObjChallanPDL.ReadAll_ChallanList_dt(ref T, ObjInvoiceFilter);
+            ObjChallanPDL.ReadAll_ChallanList_Items_dt(ref T, ObjInvoiceFilter);
+            DataRow[] NewRows = T.Select("IM_Id='" + GvId + "'");
 
-            if (T.Rows.Count > 0)
+            if (NewRows.Length > 0)
             {
-                // The row with id GvId has to exist in dt. An empty Select result makes Row1[0]
-                // throw.
+                // Every row of note GvId in dt is removed before the fresh rows are added.
                 DataRow[] Row1 = dt.Select("IM_Id='" + GvId + "'");
-                int RowNo = dt.Rows.IndexOf(Row1[0]);
-                dt.Rows.RemoveAt(RowNo);
+                foreach (DataRow OldRow in Row1)
+                {
+                    dt.Rows.Remove(OldRow);
+                }
 
-                // ImportRow appends at the end, so the sort below puts the refreshed row back in
+                // ImportRow appends at the end, so the sort below puts the refreshed rows back in
                 // date and number order.
-                dt.ImportRow(T.Rows[0]);
+                foreach (DataRow NewRow in NewRows)
+                {
+                    dt.ImportRow(NewRow);
+                }
             }
 
             DataView Dv = new DataView(dt);
@@ -844,11 +849,12 @@ namespace ABM_6.Forms.Challan
                 MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 Program.oGlobal.objLog.WriteLog(LogMessage);
 
-                // The row is looked up by IM_Id. The row must still be in dt, or Row1[0] throws
-                // after the delete has already happened.
+                // Every row of the note is looked up by IM_Id and removed.
                 DataRow[] Row1 = dt.Select("IM_Id='" + GvId + "'");
-                int RowNo = dt.Rows.IndexOf(Row1[0]);
-                dt.Rows.RemoveAt(RowNo);
+                foreach (DataRow OldRow in Row1)
+                {
+                    dt.Rows.Remove(OldRow);
+                }
 
                 DataView Dv = new DataView(dt);
                 Dv.Sort = " IM_date Asc, IM_InvoiceNo Asc";
@@ -1064,7 +1070,7 @@ namespace ABM_6.Forms.Challan
 
                 for (int i = 0; i < TotalRecs; i++)
                 {
-                    if (Convert.ToBoolean(dataGridView1[0, i].Value))
+                    if (dataGridView1.Rows[i].Visible && Convert.ToBoolean(dataGridView1[0, i].Value))
                     {
                         string Inv = "";
                         // The first ticked row sets the supplier and transport that every later
@@ -2040,7 +2046,12 @@ namespace ABM_6.Forms.Challan
                                 {
                                     gr.DrawImage(img, 0, 0);
                                 }
+                                Image oldImage = this.pictureBox2.Image;
                                 this.pictureBox2.Image = newImage;
+                                if (oldImage != null)
+                                {
+                                    oldImage.Dispose();
+                                }
                                 panel1.Visible = true;
                                 pictureBox2.SizeMode = PictureBoxSizeMode.StretchImage;
                             }
@@ -2369,9 +2380,9 @@ namespace ABM_6.Forms.Challan
                             return;
                         }
                         GvId = Convert.ToInt64(dataGridView1["IM_Id", i].Value.ToString());
-                        // intRow = i, together with GvId > 0, makes the Activated handler take the
-                        // single-row refresh branch rather than the DirectFlag full refill.
-                        intRow = i;
+                        // intRow = -1 keeps the Activated handler away from the single-row
+                        // refresh, so the DirectFlag branch refreshes all the notes.
+                        intRow = -1;
                         intSelRecs++;
                     }
                 }
@@ -2624,10 +2635,10 @@ namespace ABM_6.Forms.Challan
                     return;
                 }
 
-                GvId = Convert.ToInt64(dataGridView1["IT_ItemId", selRow.Index].Value.ToString());
+                long ItemId = Convert.ToInt64(dataGridView1["IT_ItemId", selRow.Index].Value.ToString());
 
                 Forms.Process.frmUpdateItem ObjModule = new Forms.Process.frmUpdateItem();
-                ObjModule.ItemId = Convert.ToInt64(GvId.ToString());
+                ObjModule.ItemId = ItemId;
                 ObjModule.ShowDialog();
 
             }
@@ -2648,6 +2659,10 @@ namespace ABM_6.Forms.Challan
         {
             if (Program.oGlobal.CameraFlag == "T")
             {
+                if (webcam != null)
+                {
+                    webcam.Stop();
+                }
                 webcam = new ABM6_Invoice.WebCam();
                 webcam.InitializeWebCam(ref imgVideo);
                 webcam.Start();
@@ -2741,9 +2756,11 @@ namespace ABM_6.Forms.Challan
                 // Windows are case-insensitive, so both refer to the same file.
                 DocName = IDPath + SrNo + ".Jpeg";
                 // FileMode.Create overwrites any earlier photo of the same item.
-                System.IO.FileStream fs = new System.IO.FileStream(DocName, System.IO.FileMode.Create);
-                ObjImage.Save(fs, System.Drawing.Imaging.ImageFormat.Jpeg);
-                fs.Close();
+                using (System.IO.FileStream fs = new System.IO.FileStream(DocName, System.IO.FileMode.Create))
+                {
+                    ObjImage.Save(fs, System.Drawing.Imaging.ImageFormat.Jpeg);
+                    fs.Close();
+                }
                 MessageBox.Show("Update Successfully");
 
             }
