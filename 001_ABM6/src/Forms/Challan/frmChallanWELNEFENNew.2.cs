@@ -18,6 +18,8 @@ namespace ABM_6.Forms.Challan
 {
     public partial class frmChallanWELNEFENNew : Form
     {
+        private bool blnActivatedInitDone = false;
+
         #region "Form Load"
 
 
@@ -247,36 +249,40 @@ namespace ABM_6.Forms.Challan
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
 
-                // Activated runs every time the form regains focus, so this block rebuilds
-                // columns, clears controls and refetches a number each time.
-                TextboxFalg = "N";
-                AddColumns();
-                Clear_Controls();
-                Fill_ComboItemGrp(); //Fill ComboItemGrp
-
-                Fill_ComboUnit(); //Fill ComboUnit
-                cmbUnit.Enabled = false;
-
-                // For a new challan the next number is fetched and then parsed as an int, so a
-                // non-numeric result throws here.
-                if (SaveFlag == "New")
+                // Activated runs every time the form regains focus, so this block, which rebuilds
+                // columns, clears controls and fetches a number, runs only on the first activation.
+                if (!blnActivatedInitDone)
                 {
-                    Flag = "N";
-                    txtAccNo.Text = System.Convert.ToString(ObjChallanDL.GetInvNo());
-                    int InvNo = System.Convert.ToInt32(txtAccNo.Text.ToString());
-                    txtAcceptanceNo.Text = ObjChallanDL.GetInvoiceNumber(InvNo);
-                }
-                // View mode only disables adding and saving; the fields stay editable.
-                if (SaveFlag == "View")
-                {
-                    btnAdd.Enabled = false;
-                    btnSave.Enabled = false;
-                    btnCancel.Enabled = true;
+                    blnActivatedInitDone = true;
+                    TextboxFalg = "N";
+                    AddColumns();
+                    Clear_Controls();
+                    Fill_ComboItemGrp(); //Fill ComboItemGrp
 
-                }
-                if (SaveFlag == "Edit")
-                {
-                    alstCustomer.Enabled = false;
+                    Fill_ComboUnit(); //Fill ComboUnit
+                    cmbUnit.Enabled = false;
+
+                    // For a new challan the next number is fetched and then parsed as an int, so a
+                    // non-numeric result throws here.
+                    if (SaveFlag == "New")
+                    {
+                        Flag = "N";
+                        txtAccNo.Text = System.Convert.ToString(ObjChallanDL.GetInvNo());
+                        int InvNo = System.Convert.ToInt32(txtAccNo.Text.ToString());
+                        txtAcceptanceNo.Text = ObjChallanDL.GetInvoiceNumber(InvNo);
+                    }
+                    // View mode only disables adding and saving; the fields stay editable.
+                    if (SaveFlag == "View")
+                    {
+                        btnAdd.Enabled = false;
+                        btnSave.Enabled = false;
+                        btnCancel.Enabled = true;
+
+                    }
+                    if (SaveFlag == "Edit")
+                    {
+                        alstCustomer.Enabled = false;
+                    }
                 }
                 // Total and pieces are left editable and highlighted.
                 txtTotal.Enabled = true;
@@ -309,10 +315,14 @@ namespace ABM_6.Forms.Challan
                 if (alstItem.SelId != 0)
                 {
                     objIG = Program.ObjItemDL.ReadItem(long.Parse(alstItem.SelId.ToString()));
-                    // A sale rate of 0 leaves whatever rate was already in txtRate.
+                    // A sale rate of 0 clears txtRate.
                     if (objIG.SaleRate1__IM_SRate1 != 0)
                     {
                         txtRate.Text = objIG.SaleRate1__IM_SRate1.ToString();
+                    }
+                    else
+                    {
+                        txtRate.Text = "";
                     }
                 }
                 else
