@@ -26,9 +26,8 @@ namespace ABM_6.Forms.Challan
                 Int32 MaxNo = 1;
                 for (int I = 0; I < DGV1Rows; I++)
                 {
-                    // Column 10 is read without a null check here, so a row with an empty type
-                    // cell lands in the catch and the method returns 0.
-                    if (dataGridView1[10, I].Value.ToString() == "I")
+                    // Rows with an empty type cell are skipped.
+                    if (dataGridView1[10, I].Value != null && dataGridView1[10, I].Value.ToString() == "I")
                     {
                         if (dataGridView1[4, I].Value.ToString() == alstItem.SelId.ToString())
                         {
@@ -457,19 +456,10 @@ namespace ABM_6.Forms.Challan
                                 cmbPCSMtrs.Text = "Mtrs";
                             }
 
-                            // Order and received quantities are copied only when present. When a
-                            // cell is empty, the text box keeps its previous content and that
-                            // content is used in the sum below.
-                            if (dataGridView1[24, CurRow.Index].Value != null && dataGridView1[24, CurRow.Index].Value.ToString() != "")
-                            {
-                                txtOrderqty.Text = dataGridView1[24, CurRow.Index].Value.ToString();
-                            }
-                            if (dataGridView1[25, CurRow.Index].Value != null && dataGridView1[25, CurRow.Index].Value.ToString() != "")
-                            {
-
-                                txtrcvdqty.Text = dataGridView1[25, CurRow.Index].Value.ToString();
-
-                            }
+                            // Order and received quantities are copied from the row. When a
+                            // cell is empty, the text box is cleared and counts as 0 below.
+                            txtOrderqty.Text = dataGridView1[24, CurRow.Index].Value == null ? "" : dataGridView1[24, CurRow.Index].Value.ToString();
+                            txtrcvdqty.Text = dataGridView1[25, CurRow.Index].Value == null ? "" : dataGridView1[25, CurRow.Index].Value.ToString();
                             double orderqty = 0;
                             double rcvdqty = 0;
                             if (txtOrderqty.Text != null && txtOrderqty.Text != "")
@@ -487,14 +477,8 @@ namespace ABM_6.Forms.Challan
                             // result is -40.
                             double pendingqty = (orderqty - rcvdqty);
 
-                            if (txtOrderqty.Text != null && txtOrderqty.Text != "")
-                            {
-                                orderQty1 = Convert.ToDouble(txtOrderqty.Text);
-                            }
-                            if (txtrcvdqty.Text != null && txtrcvdqty.Text != "")
-                            {
-                                Processqty = Convert.ToDouble(txtrcvdqty.Text);
-                            }
+                            orderQty1 = orderqty;
+                            Processqty = rcvdqty;
 
                             txtpendingqty.Text = pendingqty.ToString();
                             if (dataGridView1[23, CurRow.Index].Value == null)
