@@ -36,6 +36,7 @@ namespace ABM_6.Forms.Challan
                 #region Pieces Validation
                 // The key filter is attached only when the editing control belongs to the Pcs
                 // column.
+                e.Control.KeyPress -= new KeyPressEventHandler(CheckKeyDigit);
                 if (colSelectedColumn.Name == "Pcs")
                 {
                     e.Control.KeyPress += new KeyPressEventHandler(CheckKeyDigit);
@@ -109,6 +110,10 @@ namespace ABM_6.Forms.Challan
 
             try
             {
+                if (blnGridChanged == true)
+                {
+                    Weldano.AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                }
                 Fill_SequenceNo();
                 TextboxFalg = "Y";
                 // The total handler is called directly because deleting a row does not change
@@ -143,10 +148,10 @@ namespace ABM_6.Forms.Challan
                     return;
                 }
 
-                int iClickedRowIndex = dataGridView1.CurrentCell.RowIndex;
+                int iClickedRowIndex = e.Row.Index;
                 string flagType = "";
                 // Only item rows (column 10 = "I") can be deleted. Footer and total rows are
-                // cancelled silently. The row is taken from CurrentCell, not e.Row.
+                // cancelled silently. The row is taken from e.Row, not CurrentCell.
                 if (dataGridView1[10, iClickedRowIndex].Value.ToString() == "I")
                 {
                     flagType = "T";
