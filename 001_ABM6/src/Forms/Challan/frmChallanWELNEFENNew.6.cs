@@ -157,7 +157,8 @@ namespace ABM_6.Forms.Challan
         private void txtPts_KeyPress(object sender, KeyPressEventArgs e)
         {
 
-            KeyPressValidation(ref txtMtrs, e);
+            System.Windows.Forms.TextBox tPts = (System.Windows.Forms.TextBox)sender;
+            KeyPressValidation(ref tPts, e);
 
         }
         private void txtTransport_KeyDown(object sender, KeyEventArgs e)
