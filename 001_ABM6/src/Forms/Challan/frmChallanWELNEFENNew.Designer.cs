@@ -155,6 +155,7 @@ namespace ABM_6.Forms.Challan
             this.groupBox1.Controls.Add(this.label12);
             this.groupBox1.Controls.Add(this.btnAdd);
             this.groupBox1.Controls.Add(this.cmbGroup);
+            this.groupBox1.Controls.Add(this.alstItem);
             this.groupBox1.Location = new System.Drawing.Point(12, 147);
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Size = new System.Drawing.Size(558, 408);
