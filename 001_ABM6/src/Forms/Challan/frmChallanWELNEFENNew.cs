@@ -230,11 +230,10 @@ namespace ABM_6.Forms.Challan
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
 
 
-                // The date goes through text and back, which drops the time of day. The parse
-                // relies on the current culture reading dd/MM/yyyy with the day first.
-                ObjInvoice.Date__IM_Date = System.DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Only the date part is kept, which drops the time of day.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
-                ObjInvoice.OrderDate__IM_OrderDate = System.DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.OrderDate__IM_OrderDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.OrderDate__IM_OrderDate.ToString() + " ,";
                 ObjInvoice.HasteId__IM_HasteId = alstHaste.SelId;
                
@@ -709,9 +708,9 @@ namespace ABM_6.Forms.Challan
                         return;
                     }
 
-                    // An edit counts as successful only when the result is above 1. A new note
-                    // succeeds when it is above 0.
-                    if (nResult > 1)
+                    // An edit counts as successful when the result, the note id, is above 0, as
+                    // for a new note.
+                    if (nResult > 0)
                     {
 
                         LogMessage = "Record Update Successfully.";
