@@ -66,11 +66,9 @@ namespace ABM_6.Forms.Challan
                     {
                         cmbSales.Items.Add(new AmisysItem(LstSales[i].Name__AM_AccName.ToString(), LstSales[i].Id__AM_AccId));
                     }
-                    // The "---ALL---" entry is selected only when at least one sales account
-                    // exists. With none, nothing is selected and reading SelectedItem in
-                    // Fill_InviceGridView fails.
-                    cmbSales.Text = cmbSales.Items[0].ToString();
                 }
+                // The "---ALL---" entry is always selected, even when no sales account exists.
+                cmbSales.Text = cmbSales.Items[0].ToString();
             }
             catch (Exception ex)
             {
@@ -134,7 +132,7 @@ namespace ABM_6.Forms.Challan
                     Update_Fill_GridView(GvId, intRow);
                     GvId = 0;
                 }
-                else
+                else if (FilterFlag != "T")
                 {
                     // While FilterFlag is "F", the change handlers for sales, user, city, received
                     // status and period do not reload the grid. This keeps the combo fills below
@@ -183,16 +181,17 @@ namespace ABM_6.Forms.Challan
                         // back into the previous month.
                         if (div > chhhDay_Y)
                         {
-                            // The date is built day-first as text and parsed with the current
-                            // culture, so the machine's date format must read day/month/year.
+                            // The date is built day-first as text and parsed below with that same
+                            // pattern, whatever the current culture.
                             F_Date = (div - chhhDay_Y) + "/" + Month + "/" + Year;
                         }
                         else
                         {
                             F_Date = "01/" + Month + "/" + Year;
                         }
-                        amPeriod.FromDate = System.Convert.ToDateTime(F_Date);
+                        amPeriod.FromDate = System.DateTime.ParseExact(F_Date, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                         amPeriod.ToDate = System.DateTime.Now;
+                    }
 
                         cmbPaidType.Items.Clear();
                         cmbPaidType.Items.Add("----All Bills----");
@@ -206,7 +205,6 @@ namespace ABM_6.Forms.Challan
                         cmbyesno.Items.Add("Not Received");
                         cmbyesno.Text = cmbyesno.Items[0].ToString();
                         Fill_PrintPreview_CheckBox();
-                    }
                     Fill_ComboPrint();
                     fill_comboSales();
                     Fill_InviceGridView();
@@ -351,12 +349,13 @@ namespace ABM_6.Forms.Challan
                     }
                     else
                     {
-                        // When From is greater than To, the user is warned and AmountFrom keeps
-                        // whatever value it had from the previous filter.
+                        // When From is greater than To, the user is warned and the grid is not
+                        // reloaded.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -421,8 +420,8 @@ namespace ABM_6.Forms.Challan
                     ObjInvoiceFilter.ChallanRcvd = "";
                 }
 
-                // This cast needs a selected item in cmbSales. fill_comboSales selects the
-                // "---ALL---" entry (value 0) only when at least one sales account exists.
+                // This cast needs a selected item in cmbSales. fill_comboSales always selects the
+                // "---ALL---" entry (value 0).
                 ObjInvoiceFilter.SalesId = Convert.ToInt64(((AmisysItem)cmbSales.SelectedItem).Value.ToString());
                 // Each reload starts with nothing selected, so Select All is cleared to match.
                 chkSelectAll.Checked = false;
@@ -530,6 +529,7 @@ namespace ABM_6.Forms.Challan
                 {
                     lblInvoiceType.Visible = true;
                     cmbInvoiceType.Visible = true;
+                    cmbInvoiceType.Items.Clear();
                     string RVal = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "InvoiceTypeCount", "");
                     // InvoiceTypeCount must be numeric and no more than 10, the size of strArr. A
                     // larger count, or a missing value, stops the fill through the catch block.
@@ -824,6 +824,7 @@ namespace ABM_6.Forms.Challan
                 Program.oGlobal.objLog.WriteLog(LogMessage);
 
                 dataGridView1.Rows.RemoveAt(intRow);
+                GvId = 0;
                 Calculate_BillTotal();
 
             }
@@ -939,8 +940,8 @@ namespace ABM_6.Forms.Challan
 
         /// <summary>
         /// Collects the ticked rows, including hidden ones, and sends the chosen report to the
-        /// printer or the preview. Unlike Read_InvoiceData_ToPrintNew, this method writes no
-        /// staging rows itself.
+        /// printer or the preview. The staging rows are written for all the ticked challans at
+        /// once.
         /// </summary>
         public void Read_InvoiceData_ToPrint(string PrintFlag)
         {
@@ -1009,6 +1010,7 @@ namespace ABM_6.Forms.Challan
                     MessageBox.Show("Please Select Any Invoice To Print ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
+                y = ObjChallanDL.Insert_Data_In_RptInvoice(string.Join(",", IdIProductno), (OptWithAddress.Checked == false && optWithoutAdd.Checked == true) ? 'N' : 'Y');
 
                 ABM_6.Reports.Master.rptViewerCustomer CrViewer;
                 string[] Item = new string[10];
@@ -1164,7 +1166,7 @@ namespace ABM_6.Forms.Challan
 
                 for (int j = 0; j < RowCount; j++)
                 {
-                    if (Convert.ToBoolean(dataGridView1[0, j].Value))
+                    if (Convert.ToBoolean(dataGridView1[0, j].Value) && dataGridView1.Rows[j].Visible == true)
                     {
                         InvNo = "";
                         // iCustId counts the rows taken so far. At 0, the first selected row
@@ -1653,6 +1655,7 @@ namespace ABM_6.Forms.Challan
                 }
 
                 int y = ObjChallanDL.Delete_rpt_invoice(0);
+                y = ObjChallanDL.Insert_Data_In_RptInvoice(str, (OptWithAddress.Checked == false && optWithoutAdd.Checked == true) ? 'N' : 'Y');
                 ABM6_Invoice.Defination.Invoice objInvoice = new ABM6_Invoice.Defination.Invoice();
 
                 InvType = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "InvTypeOption", "");
@@ -1945,11 +1948,11 @@ namespace ABM_6.Forms.Challan
                 InvType = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ChallanList", "InvTypeOption", "");
                 if (PrintFlag == "Invoice")
                 {
-                    if (InvType.ToString() == "T")
+                    if (InvType.ToString() == "T" || cmbInvoiceType.SelectedItem == null)
                     {
-                        // With InvTypeOption "T" the invoice-type combo is hidden, so the print
-                        // only continues if Originaldup was set beforehand.
-                        if ((Originaldup == "") && (InvCopy == "")) { return; }
+                        // With InvTypeOption "T", or with no invoice type selected, no report
+                        // file is chosen, so the print stops here.
+                        if (string.IsNullOrEmpty(Originaldup) || (InvCopy == "")) { return; }
                     }
                     else
                     {
@@ -2109,8 +2112,8 @@ namespace ABM_6.Forms.Challan
 
         /// <summary>
         /// Raises one invoice from the selected challans. The loop stops at the first selected
-        /// challan that is already cleared, and all selected rows must share the same value in
-        /// column 7.
+        /// challan that is already cleared, and all selected rows must share the same customer id,
+        /// kept in the tooltip of column 8.
         /// </summary>
         private void btndirectInvoice_Click(object sender, EventArgs e)
         {
@@ -2142,9 +2145,9 @@ namespace ABM_6.Forms.Challan
                     {
                         if (j == 0)
                         {
-                            iCustId = Convert.ToInt64(dataGridView1[7, i1].Value.ToString());
+                            iCustId = Convert.ToInt64(dataGridView1.Rows[i1].Cells[8].ToolTipText);
                         }
-                        if (iCustId != Convert.ToInt64(dataGridView1[7, i1].Value.ToString()))
+                        if (iCustId != Convert.ToInt64(dataGridView1.Rows[i1].Cells[8].ToolTipText))
                         {
                             MessageBox.Show("Select Same Cutomer", "warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             return;
@@ -2170,6 +2173,8 @@ namespace ABM_6.Forms.Challan
             frmNewInv.SelectedChallanNo = ChallanCount;
             frmNewInv.DirectFlag = "T";
             frmNewInv.MdiParent = this.MdiParent;
+            // The challans invoiced are cleared, so the next activation reloads the whole list.
+            FilterFlag = "F";
             frmNewInv.Show();
             // The invoice form is filled after Show, the same order used for editing.
             frmNewInv.Fill_DirectData_FromChallan(strInvoicesList);
@@ -2385,8 +2390,7 @@ namespace ABM_6.Forms.Challan
             try
             {
                 // Opens the transaction view for the challan in the current row. The amount in
-                // column 17 is empty when the bill amount is 0, and that makes ToString throw
-                // here.
+                // column 17 is empty when the bill amount is 0, and is then passed as 0.
                 frmTranaction frm = new frmTranaction();
                 DataGridViewRow dgvr = new DataGridViewRow();
                 dgvr = dataGridView1.CurrentRow;
@@ -2398,7 +2402,7 @@ namespace ABM_6.Forms.Challan
                     frm.InvoiceNum = dataGridView1[3, Idx].Value.ToString();
                     frm.InvDate = Convert.ToDateTime(dataGridView1[4, Idx].Value.ToString());
                     frm.AccName = dataGridView1[8, Idx].Value.ToString();
-                    frm.Amt = dataGridView1[17, Idx].Value.ToString();
+                    frm.Amt = (dataGridView1[17, Idx].Value ?? 0).ToString();
                     frm.TableName = "challan_transaction";
                     frm.StartPosition = FormStartPosition.CenterParent;
                     frm.ShowDialog();
