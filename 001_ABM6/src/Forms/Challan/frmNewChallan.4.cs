@@ -15,9 +15,11 @@ namespace ABM_6.Forms.Challan
 {
     public partial class frmNewChallan : Form
     {
+        private bool bActivatedOnce = false;
+
         /// <summary>
         /// Activated runs each time the form regains focus, not only when it first opens. So the
-        /// columns, group list and sale types are rebuilt and Clear_Controls runs again every time.
+        /// columns, group list and sale types are built and Clear_Controls runs only the first time.
         /// </summary>
         private void frmNewChallan_Activated(object sender, EventArgs e)
         {
@@ -31,18 +33,22 @@ namespace ABM_6.Forms.Challan
 
                 this.CancelButton = btnCancel;
 
-                AddColumns();
-                Fill_ComboItemGrp();
-                // Clearing first keeps the two sale kinds from being added again on each
-                // activation.
-                cmbCashCredit.Items.Clear();
-                cmbCashCredit.Items.Add("Credit Sale");
-                cmbCashCredit.Items.Add("Cash Sale");
-                Clear_Controls();
+                if (!bActivatedOnce)
+                {
+                    bActivatedOnce = true;
+                    AddColumns();
+                    Fill_ComboItemGrp();
+                    // Clearing first keeps the two sale kinds from being added again on each
+                    // activation.
+                    cmbCashCredit.Items.Clear();
+                    cmbCashCredit.Items.Add("Credit Sale");
+                    cmbCashCredit.Items.Add("Cash Sale");
+                    Clear_Controls();
 
-                // This comes after Clear_Controls, so the sale list and the invoice number it
-                // leads to are filled in after the fields are reset.
-                this.fill_comboSales();
+                    // This comes after Clear_Controls, so the sale list and the invoice number it
+                    // leads to are filled in after the fields are reset.
+                    this.fill_comboSales();
+                }
 
                 this.Fill_PrintPreview_CheckBox();
 
@@ -855,7 +861,7 @@ namespace ABM_6.Forms.Challan
                     Weldano.AmisysItem oA;
                     MDI.frmList frm = new MDI.frmList();
                     frm.strKeyCode = "Remarks";
-                    frm.intKeyNo = 15;
+                    frm.intKeyNo = 16;
                     if ((e.KeyValue >= 65 && e.KeyValue <= 90))
                     {
                         frm.InputText = e.KeyCode.ToString();
