@@ -30,6 +30,8 @@ namespace ABM_6.Forms.Challan
                 int ColumIndex = cell.ColumnIndex;
                 int RowIndex = cell.RowIndex;
 
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 if (ColumIndex == (int)ChallanGrid.enumFlatInvNo || RowIndex == (rows - 1) || dataGridView1[(int)ChallanGrid.enumStatus, RowIndex].Value.ToString() != "I")
                 {
                     if (ColumIndex == (int)ChallanGrid.enumQty)
