@@ -233,8 +233,8 @@ namespace ABM_6.Forms.Challan
                     alstItem.SelId = Convert.ToInt32(((ABM6_Item.baseItem)ObjItem).Id__IM_ItemId);
 
                     ABM6_Item.ItemGroup ObjGroup = new ABM6_Item.ItemGroup();
-                    // The group is read using Id, not GrpId.
-                    ObjGroup = Program.ObjItemDL.ReadGrpItem(Id);
+                    // The group is read using GrpId.
+                    ObjGroup = Program.ObjItemDL.ReadGrpItem(GrpId);
                     cmbGroup.Text = ((ABM6_Item.baseItem)ObjGroup).Name__IM_ItemName.ToString();
 
                     txtDesign.Text = dataGridView1[dgvdesign.Name, dataGridView1.CurrentRow.Index].Value.ToString();
@@ -297,20 +297,23 @@ namespace ABM_6.Forms.Challan
             try
             {
                 int itemid, groupid;
+                int intRowNo = 0;
 
                 ABM6_Item.ItemGroup ObjGroup = new ABM6_Item.ItemGroup();
                 ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                 int intRows = ObjlstChallanTran.Count;
+                // AddColumns clears the grid once, before the lines of every challan go in.
+                AddColumns();
 
                 for (int i = 0; i < intRows; i++)
                 {
                     for (int j = 0; j < ((ABM6_Challan.baseChallan)ObjlstChallanTran[i]).ItemDetail.Count; j++)
                     {
-                        AddColumns();
-                        // Each row is inserted at position j + 1, so row 0 stays ahead of the
-                        // inserted lines. j starts again at 0 for each challan in the list.
-                        dataGridView1.Rows.Insert(j + 1, 1);
-                        dataGridView1[dgvSno.Name, j + 1].Value = j + 1;
+                        // Each row is inserted after the rows already added, so row 0 stays ahead
+                        // of the inserted lines. The row number runs on across every challan in the list.
+                        intRowNo++;
+                        dataGridView1.Rows.Insert(intRowNo, 1);
+                        dataGridView1[dgvSno.Name, intRowNo].Value = intRowNo;
                         itemid = Convert.ToInt32(((ABM6_Challan.baseChallan)ObjlstChallanTran[i]).ItemDetail[j].ItemId__IT_ItemId.ToString());
                         ObjItem = Program.ObjItemDL.ReadItem(itemid);
                         // The group id comes from the item record, not from the challan line, so
@@ -318,25 +321,25 @@ namespace ABM_6.Forms.Challan
                         groupid = Convert.ToInt32(((ABM6_Item.baseItem)ObjItem).GroupNo__IM_GrpNo.ToString());
                         ObjGroup = Program.ObjItemDL.ReadGrpItem(groupid);
 
-                        dataGridView1[dgvCustId.Name, j + 1].Value = "1";
-                        dataGridView1[dgvItGrp.Name, j + 1].Value = groupid;
-                        dataGridView1[dgvGrpName.Name, j + 1].Value = ((ABM6_Item.baseItem)ObjGroup).Name__IM_ItemName;
-                        dataGridView1[dgvItName.Name, j + 1].Value = ((ABM6_Challan.baseChallan)ObjlstChallanTran[i]).ItemDetail[j].ItemId__IT_ItemId.ToString();
-                        dataGridView1[dgvItNameeng.Name, j + 1].Value = ((ABM6_Challan.baseChallan)ObjlstChallanTran[i]).ItemDetail[j].ItemName.ToString();
-                        dataGridView1[dgvtran.Name, j + 1].Value = "I";
-                        dataGridView1[6, j + 1].Value = ((ABM6_Challan.baseChallan)ObjlstChallanTran[i]).ItemDetail[j].Desc1__IT_Desc1;
-                        dataGridView1[dgvdesign.Name, j + 1].Value = ((ABM6_Challan.baseChallan)ObjlstChallanTran[i]).ItemDetail[j].Desc2__IT_Desc2;
-                        dataGridView1[dgvStock.Name, j + 1].Value = Convert.ToDouble(((ABM6_Challan.baseChallan)ObjlstChallanTran[i]).ItemDetail[j].StockQty__IT_StockQty.ToString());
-                        dataGridView1[dgvPickQty.Name, j + 1].Value = Convert.ToDouble(((ABM6_Challan.baseChallan)ObjlstChallanTran[i]).ItemDetail[j].InvQty__IT_InvQty.ToString());
-                        dataGridView1[dgvStockQty.Name, j + 1].Value = Convert.ToDouble(((ABM6_Challan.baseChallan)ObjlstChallanTran[i]).ItemDetail[j].Pcs__IT_Pcs.ToString());
-                        // Metres are converted to Int32 here, so a fractional value in
-                        // Mtrs__IT_Mtrs makes Convert throw, and the catch reports it.
-                        dataGridView1[dgvQty.Name, j + 1].Value = Convert.ToInt32(((ABM6_Challan.baseChallan)ObjlstChallanTran[i]).ItemDetail[j].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[dgvBillQty.Name, j + 1].Value = "Mtrs.";
+                        dataGridView1[dgvCustId.Name, intRowNo].Value = "1";
+                        dataGridView1[dgvItGrp.Name, intRowNo].Value = groupid;
+                        dataGridView1[dgvGrpName.Name, intRowNo].Value = ((ABM6_Item.baseItem)ObjGroup).Name__IM_ItemName;
+                        dataGridView1[dgvItName.Name, intRowNo].Value = ((ABM6_Challan.baseChallan)ObjlstChallanTran[i]).ItemDetail[j].ItemId__IT_ItemId.ToString();
+                        dataGridView1[dgvItNameeng.Name, intRowNo].Value = ((ABM6_Challan.baseChallan)ObjlstChallanTran[i]).ItemDetail[j].ItemName.ToString();
+                        dataGridView1[dgvtran.Name, intRowNo].Value = "I";
+                        dataGridView1[6, intRowNo].Value = ((ABM6_Challan.baseChallan)ObjlstChallanTran[i]).ItemDetail[j].Desc1__IT_Desc1;
+                        dataGridView1[dgvdesign.Name, intRowNo].Value = ((ABM6_Challan.baseChallan)ObjlstChallanTran[i]).ItemDetail[j].Desc2__IT_Desc2;
+                        dataGridView1[dgvStock.Name, intRowNo].Value = Convert.ToDouble(((ABM6_Challan.baseChallan)ObjlstChallanTran[i]).ItemDetail[j].StockQty__IT_StockQty.ToString());
+                        dataGridView1[dgvPickQty.Name, intRowNo].Value = Convert.ToDouble(((ABM6_Challan.baseChallan)ObjlstChallanTran[i]).ItemDetail[j].InvQty__IT_InvQty.ToString());
+                        dataGridView1[dgvStockQty.Name, intRowNo].Value = Convert.ToDouble(((ABM6_Challan.baseChallan)ObjlstChallanTran[i]).ItemDetail[j].Pcs__IT_Pcs.ToString());
+                        // Metres are converted to double here, so a fractional value in
+                        // Mtrs__IT_Mtrs is kept.
+                        dataGridView1[dgvQty.Name, intRowNo].Value = Convert.ToDouble(((ABM6_Challan.baseChallan)ObjlstChallanTran[i]).ItemDetail[j].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[dgvBillQty.Name, intRowNo].Value = "Mtrs.";
                         // Rate and subtotal are stored as strings here, while SetAddItemEdit
                         // stores doubles in the same columns.
-                        dataGridView1[dgvRate.Name, j + 1].Value = ((ABM6_Challan.baseChallan)ObjlstChallanTran[i]).ItemDetail[j].Rate__IT_Rate.ToString();
-                        dataGridView1[dgvSubtotal.Name, j + 1].Value = ((ABM6_Challan.baseChallan)ObjlstChallanTran[i]).ItemDetail[j].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[dgvRate.Name, intRowNo].Value = ((ABM6_Challan.baseChallan)ObjlstChallanTran[i]).ItemDetail[j].Rate__IT_Rate.ToString();
+                        dataGridView1[dgvSubtotal.Name, intRowNo].Value = ((ABM6_Challan.baseChallan)ObjlstChallanTran[i]).ItemDetail[j].SubTotal__IT_SubTotal.ToString();
 
                     }
                 }
@@ -578,8 +581,8 @@ namespace ABM_6.Forms.Challan
                     // An edit updates only the row whose IM_Id matches the loaded challan.
                     ObjChallan.WhereCondition = "IM_Id=" + ObjChallan.Id__IM_Id;
                     lngReturn = ObjChallanDL.Save(ObjChallan);
-                    // An edit counts as saved only when Save returns more than 1.
-                    if (lngReturn > 1)
+                    // An edit counts as saved when Save returns the challan's id, more than 0.
+                    if (lngReturn > 0)
                     {
                         LogMessage = "Record Update Successfully.";
                         MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
