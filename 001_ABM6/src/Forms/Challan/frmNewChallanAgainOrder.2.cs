@@ -122,9 +122,9 @@ namespace ABM_6.Forms.Challan
                 }
 
                 ObjChallan.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                // Formatting to "dd/MM/yyyy" and parsing back keeps only the date part of the
-                // picker value, with the time at midnight.
-                ObjChallan.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the Date of the picker value keeps only the date part, with the time at
+                // midnight.
+                ObjChallan.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjChallan.Date__IM_Date.ToString() + " ,";
 
                 ObjChallan.HasteId__IM_HasteId = Convert.ToInt32(alstHaste.SelId.ToString());
@@ -143,10 +143,10 @@ namespace ABM_6.Forms.Challan
                     MasterLogString = MasterLogString + txtNoOfBales.Text.ToString() + " ,";
                 }
 
-                ObjChallan.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjChallan.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjChallan.ChallanDate__IM_ChallanDate.ToString() + " ,";
 
-                ObjChallan.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjChallan.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
 
                 ObjChallan.AgentId__IM_AgentId = alstAgent.SelId;
@@ -214,6 +214,7 @@ namespace ABM_6.Forms.Challan
                         objT.ItemName = dataGridView1[5, i].Value.ToString();
                         TransactionLogString = TransactionLogString + " Item Name : " + dataGridView1[5, i].Value.ToString() + " ,";  
                         
+                        objT.Desc1__IT_Desc1 = Convert.ToString(dataGridView1[6, i].Value);
                         objT.Desc2__IT_Desc2 = dataGridView1[7, i].Value.ToString();
 
                         objT.Desc3__IT_Desc3 = dataGridView1[21, i].Value.ToString();
@@ -728,6 +729,7 @@ namespace ABM_6.Forms.Challan
                     }
                 }
                 #region "Add Row to dataGrid "
+                double dCut = double.Parse(txtCut.Text.ToString());
                 dataGridView1.Rows.Insert(rNo, 1);
                 dataGridView1[0, rNo].Value = rNo;
                 // Column 1 receives the customer id here, while Fillgv puts its Id argument in
@@ -744,12 +746,12 @@ namespace ABM_6.Forms.Challan
                 dataGridView1[23, rNo].Value = txtTrnasBaleNo.Text;
                 dataGridView1[10, rNo].Value = "I";
                 // Cut is written to both column 26 and column 29, and Set_DataObject reads cut
-                // from column 29. double.Parse throws on a blank cut field because, unlike pieces
-                // and rate, cut is not defaulted to "0".
-                dataGridView1[26, rNo].Value = double.Parse(txtCut.Text.ToString());
+                // from column 29. Cut is parsed before the row is inserted, so a blank or
+                // non-numeric cut stops the add before any row goes in.
+                dataGridView1[26, rNo].Value = dCut;
 
                 dataGridView1[28, rNo].Value = double.Parse(txtPcs.Text.ToString());
-                dataGridView1[29, rNo].Value = double.Parse(txtCut.Text.ToString());
+                dataGridView1[29, rNo].Value = dCut;
 
                 // Rate type "P" means the quantity equals the pieces. Example: 10 pieces at a rate
                 // of 45.5 gives a subtotal of 455.
