@@ -350,7 +350,7 @@ namespace ABM_6.Forms.Challan
 
                             dataGridView1[9, RowIndex].Value = douSubTot;
 
-                            dataGridView1[10, RowIndex].Value = txtRemarks.Text;
+                            dataGridView1[10, RowIndex].Value = txtItemRemarks.Text;
                         }
                     }
                     else if (Flag == "E")
@@ -405,7 +405,7 @@ namespace ABM_6.Forms.Challan
                             double douSubTot = douUnit * douRate;
                             dataGridView1[9, RowIndex].Value = douSubTot;
 
-                            dataGridView1[10, RowIndex].Value = txtRemarks.Text;
+                            dataGridView1[10, RowIndex].Value = txtItemRemarks.Text;
                             // After an edit the form goes back to add mode.
                             Flag = "N";
 
@@ -526,7 +526,7 @@ namespace ABM_6.Forms.Challan
                             double douSubTot = douUnit * douRate;
                             dataGridView1[9, RowIndex].Value = douSubTot;
 
-                            dataGridView1[10, RowIndex].Value = txtRemarks.Text;
+                            dataGridView1[10, RowIndex].Value = txtItemRemarks.Text;
                             Flag = "N";
 
                         }
@@ -547,8 +547,8 @@ namespace ABM_6.Forms.Challan
 
         /// <summary>
         /// Copies the current grid row back into the entry boxes for editing. For anything other
-        /// than New, the item and group are first reloaded from the item data layer. ItemId, GrpId
-        /// and DesginId are not read. Id is passed straight to ReadGrpItem.
+        /// than New, the item and group are first reloaded from the item data layer, the item by
+        /// ItemId and the group by GrpId. Id and DesginId are not read.
         /// </summary>
         public void Fill_Trandata(Int64 Id, int ItemId, int GrpId, int DesginId)
         {
@@ -581,7 +581,7 @@ namespace ABM_6.Forms.Challan
                     alstItem.SelId = Convert.ToInt32(ObjItem.Id__IM_ItemId);
 
                     ItemGroup ObjGrp = new ItemGroup();
-                    ObjGrp = Program.ObjItemDL.ReadGrpItem(Id);
+                    ObjGrp = Program.ObjItemDL.ReadGrpItem(GrpId);
                     cmbGroup.Text = ObjGrp.Name__IM_ItemName.ToString();
 
                     txtDesign.Text = dataGridView1[7, dataGridView1.CurrentRow.Index].Value.ToString();
@@ -629,9 +629,9 @@ namespace ABM_6.Forms.Challan
                 }
 
 
-                // Val is built as "no1,no2,…,", but only its first character is shown here. An
+                // Val is built as "no1,no2,…," and is shown without its trailing comma. An
                 // empty list never gets this far, because ObjChallan[0] above throws first.
-                txtChallanNo.Text = Val[0].ToString();
+                txtChallanNo.Text = Val.TrimEnd(',');
                 txtLrNo.Text = (ObjChallan[0].LRNo__IM_LRNo).ToString();
 
                 dtpChallanDate.Value = ObjChallan[0].ChallanDate__IM_ChallanDate;
@@ -662,9 +662,9 @@ namespace ABM_6.Forms.Challan
         }
 
         /// <summary>
-        /// Loads every challan's item lines into the grid. AddColumns is called before each insert,
-        /// and each line goes in at row i + 1. The serial in column 0 restarts at 1 for every
-        /// challan in the list.
+        /// Loads every challan's item lines into the grid. AddColumns clears the grid once, and each
+        /// line goes in after the lines already loaded, from row 1 on. The serial in column 0 runs
+        /// on through every challan.
         /// </summary>
         public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
@@ -675,17 +675,18 @@ namespace ABM_6.Forms.Challan
                 ItemGroup oitmgrp = new ItemGroup();
                 ABM6_Item.Item oitem = new ABM6_Item.Item();
                 int count = ObjlstChallanTran.Count;
+                int intGridRow = 0;
+                AddColumns();
 
                 for (int x = 0; x < count; x++)
                 {
                     for (int i = 0; i < ObjlstChallanTran[x].ItemDetail.Count; i++)
                     {
-                        AddColumns();
-                        // Row 0 is skipped, so the first item of a challan lands in row 1. With
-                        // two challans, the second challan's lines go in at the same indexes 1, 2,
-                        // … as the first challan's.
-                        dataGridView1.Rows.Insert(i + 1, 1);
-                        dataGridView1[0, i + 1].Value = i + 1;
+                        // Row 0 is the hidden row: each line goes in after the lines already
+                        // loaded, and its serial is its row number.
+                        intGridRow++;
+                        dataGridView1.Rows.Insert(intGridRow, 1);
+                        dataGridView1[0, intGridRow].Value = intGridRow;
                         Itemid = Convert.ToInt32(ObjlstChallanTran[x].ItemDetail[i].ItemId__IT_ItemId.ToString());
                         oitem = Program.ObjItemDL.ReadItem(Itemid);
                         grpid = Convert.ToInt32(oitem.GroupNo__IM_GrpNo.ToString());
@@ -694,44 +695,43 @@ namespace ABM_6.Forms.Challan
 
 
                         //Debits
-                        dataGridView1[1, i + 1].Value = "1";
+                        dataGridView1[1, intGridRow].Value = "1";
                         //Group Id
-                        dataGridView1[2, i + 1].Value = grpid;
+                        dataGridView1[2, intGridRow].Value = grpid;
                         //Group Name
-                        dataGridView1[3, i + 1].Value = oitmgrp.Name__IM_ItemName;
+                        dataGridView1[3, intGridRow].Value = oitmgrp.Name__IM_ItemName;
 
 
-                        dataGridView1[4, i + 1].Value = (ObjlstChallanTran[x].ItemDetail[i].ItemId__IT_ItemId).ToString();
-                        dataGridView1[5, i + 1].Value = (ObjlstChallanTran[x].ItemDetail[i].ItemName).ToString();
+                        dataGridView1[4, intGridRow].Value = (ObjlstChallanTran[x].ItemDetail[i].ItemId__IT_ItemId).ToString();
+                        dataGridView1[5, intGridRow].Value = (ObjlstChallanTran[x].ItemDetail[i].ItemName).ToString();
 
                         //Challan Trasact
-                        dataGridView1[10, i + 1].Value = "I";
+                        dataGridView1[10, intGridRow].Value = "I";
 
-                        dataGridView1[6, i + 1].Value = (ObjlstChallanTran[x].ItemDetail[i].Desc1__IT_Desc1);
-                        dataGridView1[7, i + 1].Value = (ObjlstChallanTran[x].ItemDetail[i].Desc2__IT_Desc2);
+                        dataGridView1[6, intGridRow].Value = (ObjlstChallanTran[x].ItemDetail[i].Desc1__IT_Desc1);
+                        dataGridView1[7, intGridRow].Value = (ObjlstChallanTran[x].ItemDetail[i].Desc2__IT_Desc2);
 
 
 
                         //Getting StockQty and InvQty
-                       dataGridView1[32, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[x].ItemDetail[i].StockQty__IT_StockQty.ToString());
+                       dataGridView1[32, intGridRow].Value = Convert.ToDouble(ObjlstChallanTran[x].ItemDetail[i].StockQty__IT_StockQty.ToString());
 
-                       dataGridView1[33, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[x].ItemDetail[i].InvQty__IT_InvQty.ToString());
+                       dataGridView1[33, intGridRow].Value = Convert.ToDouble(ObjlstChallanTran[x].ItemDetail[i].InvQty__IT_InvQty.ToString());
 
                         //Pcs
-                        dataGridView1[28, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[x].ItemDetail[i].Pcs__IT_Pcs.ToString());
+                        dataGridView1[28, intGridRow].Value = Convert.ToDouble(ObjlstChallanTran[x].ItemDetail[i].Pcs__IT_Pcs.ToString());
 
                         //Mtrs
-                        dataGridView1[29, i + 1].Value = Convert.ToInt32(ObjlstChallanTran[x].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[29, intGridRow].Value = Convert.ToDouble(ObjlstChallanTran[x].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
 
-                        // This overwrites the metre count stored one line above, so column 29 ends
-                        // up holding the label text.
-                        dataGridView1[29, i + 1].Value = "Mtrs.";
+                        // The unit label goes to column 31; column 29 holds the metre count.
+                        dataGridView1[31, intGridRow].Value = "Mtrs.";
 
                             //Rate
-                        dataGridView1[34, i + 1].Value = (ObjlstChallanTran[x].ItemDetail[i].Rate__IT_Rate).ToString();
+                        dataGridView1[34, intGridRow].Value = (ObjlstChallanTran[x].ItemDetail[i].Rate__IT_Rate).ToString();
 
                             //Amount
-                        dataGridView1[35, i + 1].Value = (ObjlstChallanTran[x].ItemDetail[i].SubTotal__IT_SubTotal).ToString();
+                        dataGridView1[35, intGridRow].Value = (ObjlstChallanTran[x].ItemDetail[i].SubTotal__IT_SubTotal).ToString();
                     }
                 }
             }
