@@ -491,8 +491,7 @@ namespace ABM_6.Forms.Challan
         /// <summary>
         /// Only item rows (column 10 = "I") may be deleted, and only after the user confirms.
         /// Setting the row visible again after cancelling keeps a row the grid would otherwise have
-        /// hidden. The row checked is the one holding the current cell, which is not necessarily
-        /// e.Row.
+        /// hidden. The row checked is e.Row, the row being deleted.
         /// </summary>
         private void dataGridView1_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
         {
@@ -510,7 +509,7 @@ namespace ABM_6.Forms.Challan
                 }
 
                 string frm = "";
-                int rowIndex = dataGridView1.CurrentCell.RowIndex;
+                int rowIndex = e.Row.Index;
                 if (dataGridView1[10, rowIndex].Value.ToString() == "I")
                 {
                     frm = "T";
