@@ -15,9 +15,11 @@ namespace ABM_6.Forms.Challan
 {
     public partial class frmNewChallanAgainOrder : Form
     {
+        private bool ActivatedSetupDone = false;
+
         /// <summary>
-        /// Runs on every activation of the form, not just the first, so the columns, group list,
-        /// sale types and sale-type combo are rebuilt each time the form regains focus.
+        /// Runs on every activation of the form, but the columns, group list, sale types and
+        /// sale-type combo are built, and the entry cleared, only on the first one.
         /// </summary>
         private void frmNewChallanAgainOrder_Activated(object sender, EventArgs e)
         {
@@ -28,15 +30,19 @@ namespace ABM_6.Forms.Challan
                 AmiTheme.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = this.btnCancel;
-                AddColumns();
-                Fill_ComboItemGrp();
-                // The two sale types are added before Clear_Controls and fill_comboSales run, so
-                // those calls see the list already filled.
-                cmbCashCredit.Items.Clear();
-                cmbCashCredit.Items.Add("Credit Sale");
-                cmbCashCredit.Items.Add("Cash Sale");
-                Clear_Controls();
-                fill_comboSales();
+                if (!ActivatedSetupDone)
+                {
+                    ActivatedSetupDone = true;
+                    AddColumns();
+                    Fill_ComboItemGrp();
+                    // The two sale types are added before Clear_Controls and fill_comboSales run, so
+                    // those calls see the list already filled.
+                    cmbCashCredit.Items.Clear();
+                    cmbCashCredit.Items.Add("Credit Sale");
+                    cmbCashCredit.Items.Add("Cash Sale");
+                    Clear_Controls();
+                    fill_comboSales();
+                }
                 Fill_PrintPreview_CheckBox();
                 // A new entry starts at the customer picker. Otherwise, when editing, focus goes
                 // to the LR number.
@@ -803,7 +809,7 @@ namespace ABM_6.Forms.Challan
                 {
                     frmList oItemAdd = new frmList();
                     oItemAdd.strKeyCode = "Remarks";
-                    oItemAdd.intKeyNo = 15;
+                    oItemAdd.intKeyNo = 16;
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)
                     {
 
