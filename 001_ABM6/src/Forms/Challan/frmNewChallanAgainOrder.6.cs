@@ -49,6 +49,7 @@ namespace ABM_6.Forms.Challan
                 this.SelectedOrderId = frm.SelectedOrderId;
                 this.SelectedOrderNo = frm.SelectedOrderNo;
                 this.txtOrderNo.Text = this.SelectedOrderNo.ToString();
+                frm.Dispose();
             }
             catch (Exception ex)
             {
@@ -75,6 +76,9 @@ namespace ABM_6.Forms.Challan
 
                 int RowIndex = dgvCell.RowIndex;
 
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
+
                 // The custom key filters are attached only for the invoice column 34, for the last
                 // (new) row, or where column 10 is not "I"; other rows keep the editor's default
                 // input. A null column 10 value throws here and is reported by the catch below.
@@ -82,8 +86,8 @@ namespace ABM_6.Forms.Challan
                 {
                     if (ColIndex == 3)
                     {
-                        // Editing controls are reused between cells, so each time this runs
-                        // another handler is added to the same control.
+                        // Editing controls are reused between cells, so earlier handlers are
+                        // removed above before one is added to the same control.
                         e.Control.KeyPress += new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
                     }
                     else if (ColIndex == 34)
