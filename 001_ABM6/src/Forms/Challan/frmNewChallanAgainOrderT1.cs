@@ -116,15 +116,13 @@ namespace ABM_6.Forms.Challan {
                     // example "IM_Id=57".
                     ObjChallan.WhereCondition = "IM_Id=" + ObjChallan.Id__IM_Id;
                     lngId = ObjChallanDL.Save(ObjChallan);
-                    // This branch accepts only a returned id above 1, while the new-record branch
-                    // accepts any id above 0.
-                    if(lngId > 1) {
+                    // Like the new-record branch, this branch accepts any returned id above 0.
+                    if(lngId > 0) {
                         LogMessage = "Record Update Successfully.";
                         MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         Program.oGlobal.objLog.WriteLog(LogMessage);
                         Clear_Controls();
-                        // A successful edit closes the form, but execution continues into the grid
-                        // rebuild and print prompt below.
+                        // A successful edit closes the form; the print prompt below still follows.
                         this.Close();
                     }
                     else {
