@@ -322,6 +322,10 @@ namespace ABM_6.Forms.Challan
                 {
                     txtRate.Text = "0";
                 }
+                if (txtPcs.Text == "")
+                {
+                    txtPcs.Text = "0";
+                }
                 if (Convert.ToDouble(txtPcs.Text.ToString()) <= 0 || Convert.ToDouble(txtRate.Text.ToString()) <= 0)
                 {
                     DialogResult msgresult = MessageBox.Show("Do You want to allow Zero Value ", " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
@@ -412,13 +416,13 @@ namespace ABM_6.Forms.Challan
                     ObjChallanDL = new ABM6_Challan.ChallanTransaction();
                     ObjItem = new ABM6_Item.Item();
                     // In other modes the item name and id are read back from the store by ItemId,
-                    // and the group name by Id.
+                    // and the group name by GrpId.
                     ObjItem = Program.ObjItemDL.ReadItem((Int64)ItemId);
                     alstItem.SelText = ObjItem.Name__IM_ItemName;
                     alstItem.SelId = Convert.ToInt32(ObjItem.Id__IM_ItemId);
                     
                     ABM6_Item.ItemGroup lstITem = new ABM6_Item.ItemGroup();
-                    lstITem = Program.ObjItemDL.ReadGrpItem((Int64)Id);
+                    lstITem = Program.ObjItemDL.ReadGrpItem((Int64)GrpId);
                     cmbGroup.Text = lstITem.Name__IM_ItemName.ToString();
                     txtDesign.Text = dataGridView1[7, dataGridView1.CurrentRow.Index].Value.ToString();
                     txtPcs.Text = dataGridView1[28, dataGridView1.CurrentRow.Index].Value.ToString();
@@ -490,37 +494,38 @@ namespace ABM_6.Forms.Challan
                 // AddColumns clears the grid first, so any lines already on screen are discarded.
                 AddColumns();
                
+                int iRow = 0;
                 for (int i = 0; i < icount; i++)
                 {
                     for (int ij = 0; ij < ObjlstChallanTran[i].ItemDetail.Count; ij++)
                     {
-                        // Each note's lines are inserted starting again at index 1. The lines of a
-                        // later note therefore end up above those of earlier notes, and column 0
-                        // numbers restart at 1 for each note.
-                        dataGridView1.Rows.Insert(ij + 1, 1);
-                        dataGridView1[0, ij + 1].Value = ij + 1;
+                        // Lines of all notes are inserted one after another starting at index 1,
+                        // and column 0 numbers run on through every note.
+                        iRow++;
+                        dataGridView1.Rows.Insert(iRow, 1);
+                        dataGridView1[0, iRow].Value = iRow;
                         ck = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[ij].ItemId__IT_ItemId.ToString());
                         // Each line costs two lookups, one for the item and one for its group, to
                         // fill the group id and name.
                         ObjItem = Program.ObjItemDL.ReadItem((Int64)ck);
                         Int32 iName = Convert.ToInt32(ObjItem.GroupNo__IM_GrpNo.ToString());
                         ObjItemGrp = Program.ObjItemDL.ReadGrpItem((Int64)iName);
-                        dataGridView1[1, ij + 1].Value = "1";
-                        dataGridView1[2, ij + 1].Value = iName;
-                        dataGridView1[3, ij + 1].Value = ObjItemGrp.Name__IM_ItemName;
-                        dataGridView1[4, ij + 1].Value = ObjlstChallanTran[i].ItemDetail[ij].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, ij + 1].Value = ObjlstChallanTran[i].ItemDetail[ij].ItemName.ToString();
-                        dataGridView1[10, ij + 1].Value = "I";
-                        dataGridView1[6, ij + 1].Value = ObjlstChallanTran[i].ItemDetail[ij].Desc1__IT_Desc1;
-                        dataGridView1[7, ij + 1].Value = ObjlstChallanTran[i].ItemDetail[ij].Desc2__IT_Desc2;
-                        dataGridView1[32, ij + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[ij].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, ij + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[ij].InvQty__IT_InvQty.ToString());
+                        dataGridView1[1, iRow].Value = "1";
+                        dataGridView1[2, iRow].Value = iName;
+                        dataGridView1[3, iRow].Value = ObjItemGrp.Name__IM_ItemName;
+                        dataGridView1[4, iRow].Value = ObjlstChallanTran[i].ItemDetail[ij].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, iRow].Value = ObjlstChallanTran[i].ItemDetail[ij].ItemName.ToString();
+                        dataGridView1[10, iRow].Value = "I";
+                        dataGridView1[6, iRow].Value = ObjlstChallanTran[i].ItemDetail[ij].Desc1__IT_Desc1;
+                        dataGridView1[7, iRow].Value = ObjlstChallanTran[i].ItemDetail[ij].Desc2__IT_Desc2;
+                        dataGridView1[32, iRow].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[ij].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, iRow].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[ij].InvQty__IT_InvQty.ToString());
 
-                        dataGridView1[28, ij + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[ij].Pcs__IT_Pcs.ToString());
-                        dataGridView1[29, ij + 1].Value = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[ij].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, ij + 1].Value = "Mtrs.";
-                        dataGridView1[34, ij + 1].Value = ObjlstChallanTran[i].ItemDetail[ij].Rate__IT_Rate.ToString();
-                        dataGridView1[35, ij + 1].Value = ObjlstChallanTran[i].ItemDetail[ij].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[28, iRow].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[ij].Pcs__IT_Pcs.ToString());
+                        dataGridView1[29, iRow].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[ij].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[31, iRow].Value = "Mtrs.";
+                        dataGridView1[34, iRow].Value = ObjlstChallanTran[i].ItemDetail[ij].Rate__IT_Rate.ToString();
+                        dataGridView1[35, iRow].Value = ObjlstChallanTran[i].ItemDetail[ij].SubTotal__IT_SubTotal.ToString();
                     }
                 }
 
@@ -584,10 +589,10 @@ namespace ABM_6.Forms.Challan
 
                 txtOrderNo.Text = ObjChallan.OrderNo__IM_OrderNo.ToString();
                 // DateTime.MinValue is skipped so the picker keeps its current value instead of
-                // showing year 1. The check compares the formatted short date text.
+                // showing year 1. The check compares the date with DateTime.MinValue.
                 if (ObjChallan.LRDate__IM_LRDate.ToString() != "")
                 {
-                    if (ObjChallan.LRDate__IM_LRDate.ToShortDateString() != "01/01/0001")
+                    if (ObjChallan.LRDate__IM_LRDate.Date != DateTime.MinValue)
                     {
                         dtpLrDate.Value = ObjChallan.LRDate__IM_LRDate;
                     }
@@ -596,7 +601,7 @@ namespace ABM_6.Forms.Challan
                 alstAgent.SelText = ObjChallan.AgentName.ToString();
                 if (ObjChallan.OrderDate__IM_OrderDate.ToString() != "")
                 {
-                    if (ObjChallan.OrderDate__IM_OrderDate.ToShortDateString() != "01/01/0001")
+                    if (ObjChallan.OrderDate__IM_OrderDate.Date != DateTime.MinValue)
                     {
                         dtpOrderdate.Value = ObjChallan.OrderDate__IM_OrderDate;
                     }
