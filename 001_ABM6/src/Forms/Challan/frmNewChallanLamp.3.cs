@@ -152,8 +152,8 @@ namespace ABM_6.Forms.Challan
                     ObjChallan.SaveFlag = "Edit";
                     ObjChallan.WhereCondition = "IM_Id=" + ObjChallan.Id__IM_Id;
                     Id = ObjChallanDL.SaveChallanAgianOrder_QuadalioNew(ObjChallan, OrderId);
-                    // Edit counts as success only when the returned Id is greater than 1.
-                    if (Id > 1)
+                    // Edit counts as success only when the returned Id is greater than 0.
+                    if (Id > 0)
                     {
                         LogMessage = "Record Update Successfully.";
                         MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
