@@ -511,9 +511,9 @@ namespace ABM_6.Forms.Challan
 
                 long intRow = dataGridView1.Rows.Count;
                 string StrSearch = "";
-                // The item check uses the row of the current cell, not e.Row. The two are expected
-                // to be the same row when a user deletes one.
-                int intIndex = dataGridView1.CurrentCell.RowIndex;
+                // The item check uses the row being deleted, e.Row, so each selected row is
+                // checked on its own.
+                int intIndex = e.Row.Index;
 
                 string StrItem = "";
                 // Only item rows, those with "I" in column 10, can be deleted. Footer, charge and
