@@ -14,9 +14,11 @@ namespace ABM_6.Forms.Challan
 {
     public partial class frmNewChallanLamp : Form
     {
+        private bool activatedInitDone = false;
+
         /// <summary>
-        /// Runs each time the form becomes active, not only the first time. The grid columns,
-        /// combos and print options are rebuilt and Clear_Controls runs again on every activation.
+        /// Runs each time the form becomes active. The grid columns and combos are built and
+        /// Clear_Controls runs only on the first activation.
         /// </summary>
         private void frmNewChallanLamp_Activated(object sender, EventArgs e)
         {
@@ -29,20 +31,24 @@ namespace ABM_6.Forms.Challan
 
                 this.CancelButton = this.btnCancel;
 
-                AddColumns();
-                Fill_ComboItemGrp();
+                if (!activatedInitDone)
+                {
+                    activatedInitDone = true;
+                    AddColumns();
+                    Fill_ComboItemGrp();
 
-                cmbCashCredit.Items.Clear();
-                cmbCashCredit.Items.Add("Credit Sale");
-                cmbCashCredit.Items.Add("Cash Sale");
+                    cmbCashCredit.Items.Clear();
+                    cmbCashCredit.Items.Add("Credit Sale");
+                    cmbCashCredit.Items.Add("Cash Sale");
 
 
-                // Clear_Controls runs before fill_comboSales. Filling the sales combo can raise
-                // cmbSales_SelectedIndexChanged, and the invoice and bale numbers it writes would
-                // otherwise be wiped.
-                Clear_Controls();
+                    // Clear_Controls runs before fill_comboSales. Filling the sales combo can raise
+                    // cmbSales_SelectedIndexChanged, and the invoice and bale numbers it writes would
+                    // otherwise be wiped.
+                    Clear_Controls();
 
-                fill_comboSales();
+                    fill_comboSales();
+                }
                 Fill_PrintPreview_CheckBox();
 
                 // A new challan starts at the customer list; any other SaveFlag value starts at
@@ -868,7 +874,7 @@ namespace ABM_6.Forms.Challan
 
         /// <summary>
         /// Controlled by the Remarks2 INI flag. It loads keyword list 16, the same one used for
-        /// transport remarks, while intKeyNo is set to 15.
+        /// transport remarks, and intKeyNo names that list.
         /// </summary>
         private void txtRemarks_KeyDown(object sender, KeyEventArgs e)
         {
@@ -883,7 +889,7 @@ namespace ABM_6.Forms.Challan
                     Weldano.AmisysItem ReturnItem;
                     MDI.frmList frm = new MDI.frmList();
                     frm.strKeyCode = "Remarks";
-                    frm.intKeyNo = 15;
+                    frm.intKeyNo = 16;
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)
                     {
                         frm.InputText = e.KeyCode.ToString();
