@@ -75,6 +75,8 @@ namespace ABM_6.Forms.Challan
                 int RowCnt = dataGridView1.Rows.Count;
                 int ColIndex = oCurrent.ColumnIndex;
                 int RowIndex = oCurrent.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 // Only the grid's last row, the column-34 cell, or a row whose column 10 is not
                 // "I" get a key filter; rows loaded from the order carry "I" in column 10. Column
                 // 10 must hold a value on other rows, since a null there throws here.
@@ -82,8 +84,8 @@ namespace ABM_6.Forms.Challan
                 {
                     if (ColIndex == 3)
                     {
-                        // Each time an editor is shown another handler is added to the reused
-                        // editing control, so the handlers pile up over repeated edits.
+                        // Handlers from earlier edits are removed above, so the reused editing
+                        // control carries only the handler added here.
                         e.Control.KeyPress += new KeyPressEventHandler(AmiGridView.AllowAll);
                     }
                     else if (ColIndex == 34)
@@ -119,6 +121,7 @@ namespace ABM_6.Forms.Challan
                 frmQuadalio.ShowDialog();
                 // CancelFlag is set only after the modal dialog has closed.
                 frmQuadalio.CancelFlag = "F";
+                frmQuadalio.Dispose();
             }
             
        }
@@ -263,6 +266,7 @@ namespace ABM_6.Forms.Challan
                     txtmtrs.Text = frm.Meters;
                 }
                 txtRate.Focus();
+                frm.Dispose();
                
             }
             catch (Exception Ex)
