@@ -187,12 +187,12 @@ namespace ABM_6.Forms.Challan
                     ObjChallan.EntryDate__IM_EntryDate = System.DateTime.Now;
                 }
                 ObjChallan.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                // Formatting to "dd/MM/yyyy" and parsing back drops the time of day, so the stored
+                // Taking the Date part drops the time of day, so the stored
                 // date is midnight of the picked day. The other header dates below follow the same
                 // pattern.
-                ObjChallan.Date__IM_Date = System.DateTime.Parse(this.dtpDate.Value.ToString("dd/MM/yyyy"));
+                ObjChallan.Date__IM_Date = this.dtpDate.Value.Date;
                 MasterLogString += ObjChallan.Date__IM_Date + " ,";
-                ObjChallan.OrderDate__IM_OrderDate = System.DateTime.Parse(this.dtpOrderdate.Value.ToString("dd/MM/yyyy"));
+                ObjChallan.OrderDate__IM_OrderDate = this.dtpOrderdate.Value.Date;
                 ObjChallan.HasteId__IM_HasteId = Convert.ToInt32(alstHaste.SelId.ToString());
                 MasterLogString += " Haste Id : " + ObjChallan.HasteId__IM_HasteId + " ,";
 
@@ -208,9 +208,9 @@ namespace ABM_6.Forms.Challan
                     MasterLogString += txtNoOfBales.Text.ToString() + " ,";
 
                 }
-                ObjChallan.ChallanDate__IM_ChallanDate = System.DateTime.Parse(this.dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjChallan.ChallanDate__IM_ChallanDate = this.dtpChallanDate.Value.Date;
                 MasterLogString += ObjChallan.ChallanDate__IM_ChallanDate + " ,";
-                ObjChallan.LRDate__IM_LRDate = System.DateTime.Parse(this.dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjChallan.LRDate__IM_LRDate = this.dtpLrDate.Value.Date;
                 MasterLogString += dtpLrDate.Value.ToString() + " ,";
                 ObjChallan.AgentId__IM_AgentId = alstAgent.SelId;
                 
@@ -264,6 +264,7 @@ namespace ABM_6.Forms.Challan
                         TransactionObj.ItemName = dataGridView1[5, t].Value.ToString();
                         TransactionLogString += " Item Name : " + dataGridView1[5, t].Value.ToString() + " ,";
                         TransactionObj.Extra1__IT_Extra1 = dataGridView1[11, t].Value.ToString();
+                        TransactionObj.Desc1__IT_Desc1 = Convert.ToString(dataGridView1[6, t].Value);
                         TransactionObj.Desc2__IT_Desc2 = dataGridView1[7, t].Value.ToString();
                         TransactionObj.Desc3__IT_Desc3 = dataGridView1[21, t].Value.ToString();
                         TransactionObj.Desc4__IT_Desc4 = dataGridView1[23, t].Value.ToString();
