@@ -59,6 +59,11 @@ namespace ABM_6.Forms.Challan
                     txtRate.Text = "0";
                 }
 
+                if (txtCut.Text == "")
+                {
+                    txtCut.Text = "0";
+                }
+
                 // A zero or negative pcs or rate only asks for confirmation. If the user confirms,
                 // the line is stored with that value and its total becomes zero or negative.
                 if (Convert.ToDouble(txtPcs.Text.ToString()) <= 0 || Convert.ToDouble(txtRate.Text.ToString()) <= 0)
@@ -104,8 +109,8 @@ namespace ABM_6.Forms.Challan
                 dataGridView1[23, flag].Value = txtTrnasBaleNo.Text;
                 dataGridView1[10, flag].Value = "I";
                 // Column 26 and column 29 both receive the cut value. Column 28 and column 33 both
-                // receive pcs. An empty cut box makes double.Parse throw, because the code does
-                // not default cut to zero the way it does pcs and rate.
+                // receive pcs. An empty cut box is defaulted to zero above, the same way as pcs
+                // and rate.
                 dataGridView1[26, flag].Value = double.Parse(txtCut.Text.ToString());
                 dataGridView1[28, flag].Value = double.Parse(txtPcs.Text.ToString());
                 dataGridView1[29, flag].Value = double.Parse(txtCut.Text.ToString());
@@ -124,10 +129,9 @@ namespace ABM_6.Forms.Challan
                 dataGridView1.CurrentCell = dataGridView1[0, dataGridView1.Rows.Count - 1];
                 dataGridView1.CurrentCell = dataGridView1[0, flag];
 
-                // These two boxes are read from index Cnt, the row count before the insert. That
-                // index is the new row only when the grid held exactly flag rows beforehand.
-                txtP.Text = dataGridView1[28, Cnt].Value.ToString();
-                txtTotal.Text = dataGridView1[35, Cnt].Value.ToString();
+                // These two boxes are read from index flag, the newly inserted row.
+                txtP.Text = dataGridView1[28, flag].Value.ToString();
+                txtTotal.Text = dataGridView1[35, flag].Value.ToString();
 
 
             }
@@ -275,8 +279,8 @@ namespace ABM_6.Forms.Challan
                     // throws and no line is added.
                     ItemId = Convert.ToInt64(txtid.Text);
                     AmisysItem oItem = (AmisysItem)alstItem.SelectedItem;
-                    string  t = oItem.Text;
-                    long  v = oItem.Value;
+                    string  t = alstItem.SelText;
+                    long  v = alstItem.SelId;
                     AddItem(ItemId);
                     Clear_GridTextBoxes();
                 }
@@ -477,9 +481,9 @@ namespace ABM_6.Forms.Challan
                             double pcs = Convert.ToDouble(txtPcs.Text);
                             double rate = Convert.ToDouble(txtRate.Text);
                             double sTotal = pcs * rate;
-                            // No remarks are written on this path, so column 10 of a row added
-                            // while editing a saved challan stays empty.
                             dataGridView1[9, rows].Value = sTotal;
+                            // Remarks go into column 10, as on the other paths.
+                            dataGridView1[10, rows].Value = txtRemarks.Text;
                         }
 
                     }
@@ -537,7 +541,7 @@ namespace ABM_6.Forms.Challan
 
         /// <summary>
         /// ItemId, GrpId and DesginId are not used on the "New" path. On the other path, the group
-        /// is read using Id, not GrpId. The objects created at the top of each branch are not used.
+        /// is read using GrpId. The objects created at the top of each branch are not used.
         /// </summary>
         public void Fill_Trandata(long Id, int ItemId, int GrpId, int DesginId)
         {
@@ -575,7 +579,7 @@ namespace ABM_6.Forms.Challan
                     alstItem.SelId = Convert.ToInt32(objItem.Id__IM_ItemId);
 
                     ABM6_Item.ItemGroup obj = new ABM6_Item.ItemGroup();
-                    obj = Program.ObjItemDL.ReadGrpItem(Id);
+                    obj = Program.ObjItemDL.ReadGrpItem(GrpId);
                     cmbGroup.Text = obj.Name__IM_ItemName.ToString();
 
                     txtDesign.Text = dataGridView1[7, dataGridView1.CurrentRow.Index].Value.ToString();
@@ -640,9 +644,8 @@ namespace ABM_6.Forms.Challan
         }
 
         /// <summary>
-        /// Each challan's lines are inserted starting again at row 1, so the rows of a later
-        /// challan go in above the rows of earlier ones. The serials in column 0 restart at 1 for
-        /// each challan.
+        /// Each challan's lines are inserted after the lines of earlier challans, and the serials
+        /// in column 0 continue across challans.
         /// </summary>
         public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
@@ -653,42 +656,40 @@ namespace ABM_6.Forms.Challan
                 int GrpNo;
                 ABM6_Item.ItemGroup objgit = new ABM6_Item.ItemGroup();
                 ABM6_Item.Item objItem = new ABM6_Item.Item();
+                int nRow = 0;
+                // AddColumns clears the grid, so it runs once, before the first insert.
+                AddColumns();
                 for (int i = 0; i < Cnt; i++)
                 {
                     for (int j = 0; j < ObjlstChallanTran[i].ItemDetail.Count; j++)
                     {
-                        // AddColumns runs once per line, before each insert.
-                        AddColumns();
-                        dataGridView1.Rows.Insert(j + 1, 1);
-                        dataGridView1[0, j + 1].Value = j + 1;
+                        nRow++;
+                        dataGridView1.Rows.Insert(nRow, 1);
+                        dataGridView1[0, nRow].Value = nRow;
                         ItemId = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString());
                         objItem = Program.ObjItemDL.ReadItem(ItemId);
                         GrpNo = Convert.ToInt32(objItem.GroupNo__IM_GrpNo.ToString());
                         objgit = Program.ObjItemDL.ReadGrpItem(GrpNo);
                         // Column 1 holds the constant "1" here. The lines added by hand store the
                         // customer id in this column instead.
-                        dataGridView1[1, j + 1].Value = "1";
-                        dataGridView1[2, j + 1].Value = GrpNo;
-                        dataGridView1[3, j + 1].Value = objgit.Name__IM_ItemName;
+                        dataGridView1[1, nRow].Value = "1";
+                        dataGridView1[2, nRow].Value = GrpNo;
+                        dataGridView1[3, nRow].Value = objgit.Name__IM_ItemName;
 
-                        dataGridView1[4, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].ItemName.ToString();
-                        dataGridView1[10, j + 1].Value = "I";
-                        dataGridView1[6, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Desc1__IT_Desc1;
-                        dataGridView1[7, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Desc2__IT_Desc2;
+                        dataGridView1[4, nRow].Value = ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, nRow].Value = ObjlstChallanTran[i].ItemDetail[j].ItemName.ToString();
+                        dataGridView1[10, nRow].Value = "I";
+                        dataGridView1[6, nRow].Value = ObjlstChallanTran[i].ItemDetail[j].Desc1__IT_Desc1;
+                        dataGridView1[7, nRow].Value = ObjlstChallanTran[i].ItemDetail[j].Desc2__IT_Desc2;
 
-                        dataGridView1[32, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Pcs__IT_Pcs.ToString());
-                        dataGridView1[29, j + 1].Value = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
-                        // This overwrites the metres value set on the line above with the literal
-                        // "Mtrs.", so the number never stays in column 29. The Convert.ToInt32
-                        // call above still throws if metres is not a whole number.
-                        dataGridView1[29, j + 1].Value = "Mtrs.";
+                        dataGridView1[32, nRow].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, nRow].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, nRow].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Pcs__IT_Pcs.ToString());
+                        dataGridView1[29, nRow].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
                         // Rate and subtotal are stored as strings, while lines added by hand store
                         // them as doubles.
-                        dataGridView1[34, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Rate__IT_Rate.ToString();
-                        dataGridView1[35, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[34, nRow].Value = ObjlstChallanTran[i].ItemDetail[j].Rate__IT_Rate.ToString();
+                        dataGridView1[35, nRow].Value = ObjlstChallanTran[i].ItemDetail[j].SubTotal__IT_SubTotal.ToString();
 
                     }
                 }
