@@ -187,7 +187,7 @@ namespace ABM_6.Forms.Challan
                             txtInvNo.Focus();
                             return;
                         }
-                        else if (lngId > 1)
+                        else if (lngId > 0)
                         {
                             LogMessage = "Record Update Successfully.";
                             MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
