@@ -12,9 +12,10 @@ namespace ABM_6.Forms.Challan
 {
     public partial class frmNewChallanMat : Form
     {
+        private bool isActivatedSetupDone = false;
         /// <summary>
-        /// Re-runs the whole setup each time the form is activated, so fields are cleared, lists
-        /// refilled and the invoice number fetched again whenever the form regains focus.
+        /// Runs the whole setup on the first activation only, so fields are cleared, lists
+        /// filled and the invoice number fetched once; later activations keep the entered data.
         /// Clear_Controls runs before fill_comboSales so the sales-dependent fields are filled
         /// after clearing.
         /// </summary>
@@ -22,6 +23,8 @@ namespace ABM_6.Forms.Challan
         {
             try
             {
+                if (isActivatedSetupDone) return;
+                isActivatedSetupDone = true;
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
                 Weldano.AmiTheme.ApplyTheme(this);// Apply Theme
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
@@ -762,8 +765,8 @@ namespace ABM_6.Forms.Challan
 
         /// <summary>
         /// Gated by Remarks2 in the company ini under SalesInvoiceNew, with the same "F" default
-        /// when the key is missing. The list is filled from keyword list 16, not from the intKeyNo
-        /// set just below.
+        /// when the key is missing. The list is filled from keyword list 16, the group intKeyNo
+        /// names just below.
         /// </summary>
         private void txtRemarks_KeyDown(object sender, KeyEventArgs e)
         {
@@ -774,7 +777,7 @@ namespace ABM_6.Forms.Challan
                 {
                     ABM_6.MDI.frmList objItem = new ABM_6.MDI.frmList();
                     objItem.strKeyCode = "Remarks";
-                    objItem.intKeyNo = 15;
+                    objItem.intKeyNo = 16;
                     if (e.KeyValue >= 65 && e.KeyValue <= 90)
                     {
                         objItem.InputText = e.KeyCode.ToString();
