@@ -458,7 +458,7 @@ namespace ABM_6.Forms.Challan
         /// <summary>
         /// Only item rows (column 10 = "I") can be deleted. Any other row is cancelled and kept
         /// visible, which protects the footer rows that SetChargesAndTotal addresses by their
-        /// offset from the end. The row checked is the one holding the current cell, not e.Row.
+        /// offset from the end. The row checked is e.Row, the row being deleted.
         /// </summary>
         private void dataGridView1_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
         {
@@ -479,10 +479,10 @@ namespace ABM_6.Forms.Challan
                 string Empty;
                 int Row = 0;
 
-                Row = dataGridView1.CurrentCell.RowIndex;
+                Row = e.Row.Index;
                 Empty = "";
-                // A null column 10 on the current row throws here. The catch does not set
-                // e.Cancel, so the delete is not cancelled there.
+                // A null column 10 on the row being deleted throws here. The catch sets
+                // e.Cancel, so the delete is cancelled there.
                 if (dataGridView1[10, Row].Value.ToString() == "I")
                 {
                     Empty = "T";
@@ -503,6 +503,7 @@ namespace ABM_6.Forms.Challan
             }
             catch (Exception ex)
             {
+                e.Cancel = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
