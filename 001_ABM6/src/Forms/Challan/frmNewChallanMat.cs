@@ -96,10 +96,8 @@ namespace ABM_6.Forms.Challan
                     ObjChallan.EntryDate__IM_EntryDate = DateTime.Now;
                 }
                 ObjChallan.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                // Formatting to "dd/MM/yyyy" and parsing it back drops the time of day.
-                // Convert.ToDateTime parses with the current culture, so this round trip depends
-                // on that culture reading day before month.
-                ObjChallan.Date__IM_Date = System.Convert.ToDateTime(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking only the date part drops the time of day.
+                ObjChallan.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString += ObjChallan.Date__IM_Date.ToString() + " ,";
                 ObjChallan.HasteId__IM_HasteId = System.Convert.ToInt32(alstHaste.SelId.ToString());
                 MasterLogString += " Haste Id : " + ObjChallan.HasteId__IM_HasteId + " ,";
@@ -114,9 +112,9 @@ namespace ABM_6.Forms.Challan
                     ObjChallan.NoOFBale__IM_NoOfBale = System.Convert.ToInt16(txtNoOfBales.Text.ToString());
                     MasterLogString += txtNoOfBales.Text.ToString() + " ,";
                 }
-                ObjChallan.ChallanDate__IM_ChallanDate = System.Convert.ToDateTime(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjChallan.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString += ObjChallan.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjChallan.LRDate__IM_LRDate = System.Convert.ToDateTime(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjChallan.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString += dtpLrDate.Value.ToString() + " ,";
                 ObjChallan.AgentId__IM_AgentId = alstAgent.SelId;
                 MasterLogString += alstAgent.SelId.ToString() + " ,";
@@ -165,10 +163,9 @@ namespace ABM_6.Forms.Challan
                         ObjItemDetail.ItemName = dataGridView1[5, j].Value.ToString();
                         TransactionLogString += " Item Name : " + dataGridView1[5, j].Value.ToString() + " ,";
 
-                        // Both piece counts stay 0 when column 27 is empty. The cleared test then
-                        // compares 0 with the pieces sent, so any count of zero or more gives "T".
+                        // Each piece count stays 0 when its own column is empty.
                         double dblPcs = 0;
-                        if (dataGridView1[27, j].Value != null && dataGridView1[27, j].Value.ToString() != "")
+                        if (dataGridView1[25, j].Value != null && dataGridView1[25, j].Value.ToString() != "")
                         {
                             dblPcs = System.Convert.ToDouble(dataGridView1[25, j].Value.ToString());
                         }
