@@ -639,7 +639,7 @@ namespace ABM_6.Forms.Challan
                     alstItem.SelText = ((baseItem)OItem).Name__IM_ItemName;
                     alstItem.SelId = Convert.ToInt32(((baseItem)OItem).Id__IM_ItemId);
                     ItemGroup OGrp = new ItemGroup();
-                    OGrp = Program.ObjItemDL.ReadGrpItem(Id);
+                    OGrp = Program.ObjItemDL.ReadGrpItem((long)GrpId);
                     cmbGroup.Text = ((baseItem)OGrp).Name__IM_ItemName.ToString();
 
                     txtDesign.Text = dataGridView1[7, dataGridView1.CurrentRow.Index].Value.ToString();
@@ -681,7 +681,7 @@ namespace ABM_6.Forms.Challan
                     _challanNo += ((baseChallan)ObjChallan[_cnt]).ChallanNo__IM_ChallanNo.ToString() + ",";
                 }
 
-                txtChallanNo.Text = _challanNo[0].ToString();
+                txtChallanNo.Text = _challanNo.TrimEnd(',');
                 txtLrNo.Text = ((baseChallan)ObjChallan[0]).LRNo__IM_LRNo.ToString();
                 dtpChallanDate.Value = ((baseChallan)ObjChallan[0]).ChallanDate__IM_ChallanDate;
                 dtpLrDate.Value = ((baseChallan)ObjChallan[0]).LRDate__IM_LRDate;
@@ -714,6 +714,7 @@ namespace ABM_6.Forms.Challan
                 int cntlstItem = ObjlstChallanTran.Count;
                 int _itemNo = 0;
                 int IGroupId =0;
+                int rowNo = 0;
                 
                 ABM6_Item.ItemGroup _itmgrp = new ABM6_Item.ItemGroup();
                 ABM6_Item.Item _item = new ABM6_Item.Item();
@@ -725,9 +726,10 @@ namespace ABM_6.Forms.Challan
                 {
                     for (int i = 0; i < ((ABM6_Challan.Defination.Challan)ObjlstChallanTran[cnt]).ItemDetail.Count; i++)
                     {
-                        dataGridView1.Rows.Insert(i + 1, 1);
+                        rowNo++;
+                        dataGridView1.Rows.Insert(rowNo, 1);
 
-                        dataGridView1[0, i + 1].Value = i + 1;
+                        dataGridView1[0, rowNo].Value = rowNo;
                         // The group id and group name are looked up through the item record,
                         // because the stored line provides only the item id.
                         _itemNo = Convert.ToInt32(((ABM6_Challan.Defination.Challan)ObjlstChallanTran[cnt]).ItemDetail[i].ItemId__IT_ItemId.ToString());
@@ -737,23 +739,22 @@ namespace ABM_6.Forms.Challan
 
                         // Column 1 is set to "1" for loaded lines, while lines added on the form
                         // get the customer id in this column.
-                        dataGridView1[1, i + 1].Value = "1";
-                        dataGridView1[2, i + 1].Value = IGroupId;
-                        dataGridView1[3, i + 1].Value = ((baseItem)_itmgrp).Name__IM_ItemName;
-                        dataGridView1[4, i + 1].Value = ((ABM6_Challan.Defination.Challan)ObjlstChallanTran[cnt]).ItemDetail[i].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, i + 1].Value = ((ABM6_Challan.Defination.Challan)ObjlstChallanTran[cnt]).ItemDetail[i].ItemName.ToString();
+                        dataGridView1[1, rowNo].Value = "1";
+                        dataGridView1[2, rowNo].Value = IGroupId;
+                        dataGridView1[3, rowNo].Value = ((baseItem)_itmgrp).Name__IM_ItemName;
+                        dataGridView1[4, rowNo].Value = ((ABM6_Challan.Defination.Challan)ObjlstChallanTran[cnt]).ItemDetail[i].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, rowNo].Value = ((ABM6_Challan.Defination.Challan)ObjlstChallanTran[cnt]).ItemDetail[i].ItemName.ToString();
 
-                        dataGridView1[10, i + 1].Value = "I";
+                        dataGridView1[10, rowNo].Value = "I";
 
-                        dataGridView1[6, i + 1].Value = ((ABM6_Challan.Defination.Challan)ObjlstChallanTran[cnt]).ItemDetail[i].Desc1__IT_Desc1;
-                        dataGridView1[7, i + 1].Value = ((ABM6_Challan.Defination.Challan)ObjlstChallanTran[cnt]).ItemDetail[i].Desc2__IT_Desc2;
-                        dataGridView1[32, i + 1].Value = Convert.ToDouble(((ABM6_Challan.Defination.Challan)ObjlstChallanTran[cnt]).ItemDetail[i].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, i + 1].Value = Convert.ToDouble(((ABM6_Challan.Defination.Challan)ObjlstChallanTran[cnt]).ItemDetail[i].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, i + 1].Value = Convert.ToDouble(((ABM6_Challan.Defination.Challan)ObjlstChallanTran[cnt]).ItemDetail[i].Pcs__IT_Pcs.ToString());
-                        dataGridView1[29, i + 1].Value = Convert.ToInt32(((ABM6_Challan.Defination.Challan)ObjlstChallanTran[cnt]).ItemDetail[i].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, i + 1].Value = "Mtrs.";
-                        dataGridView1[34, i + 1].Value = ((ABM6_Challan.Defination.Challan)ObjlstChallanTran[cnt]).ItemDetail[i].Rate__IT_Rate.ToString();
-                        dataGridView1[35, i + 1].Value = ((ABM6_Challan.Defination.Challan)ObjlstChallanTran[cnt]).ItemDetail[i].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[6, rowNo].Value = ((ABM6_Challan.Defination.Challan)ObjlstChallanTran[cnt]).ItemDetail[i].Desc1__IT_Desc1;
+                        dataGridView1[7, rowNo].Value = ((ABM6_Challan.Defination.Challan)ObjlstChallanTran[cnt]).ItemDetail[i].Desc2__IT_Desc2;
+                        dataGridView1[32, rowNo].Value = Convert.ToDouble(((ABM6_Challan.Defination.Challan)ObjlstChallanTran[cnt]).ItemDetail[i].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, rowNo].Value = Convert.ToDouble(((ABM6_Challan.Defination.Challan)ObjlstChallanTran[cnt]).ItemDetail[i].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, rowNo].Value = Convert.ToDouble(((ABM6_Challan.Defination.Challan)ObjlstChallanTran[cnt]).ItemDetail[i].Pcs__IT_Pcs.ToString());
+                        dataGridView1[29, rowNo].Value = Convert.ToDouble(((ABM6_Challan.Defination.Challan)ObjlstChallanTran[cnt]).ItemDetail[i].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[34, rowNo].Value = ((ABM6_Challan.Defination.Challan)ObjlstChallanTran[cnt]).ItemDetail[i].Rate__IT_Rate.ToString();
+                        dataGridView1[35, rowNo].Value = ((ABM6_Challan.Defination.Challan)ObjlstChallanTran[cnt]).ItemDetail[i].SubTotal__IT_SubTotal.ToString();
                     
                     }
                 }
