@@ -96,7 +96,7 @@ namespace ABM_6.Forms.Challan
                     // picker keeps its current value.
                     if (ObjChallan.LRDate__IM_LRDate.ToString() != "")
                     {
-                        if (ObjChallan.LRDate__IM_LRDate.ToShortDateString() != "01/01/0001")
+                        if (ObjChallan.LRDate__IM_LRDate >= DateTimePicker.MinimumDateTime)
                         {
                             this.dtpLrDate.Value = ObjChallan.LRDate__IM_LRDate;
                         }
@@ -107,7 +107,7 @@ namespace ABM_6.Forms.Challan
 
                     if (ObjChallan.OrderDate__IM_OrderDate.ToString() != "")
                     {
-                        if (ObjChallan.OrderDate__IM_OrderDate.ToShortDateString() != "01/01/0001")
+                        if (ObjChallan.OrderDate__IM_OrderDate >= DateTimePicker.MinimumDateTime)
                         {
                             this.dtpOrderdate.Value = ObjChallan.OrderDate__IM_OrderDate;
                         }
@@ -459,7 +459,7 @@ namespace ABM_6.Forms.Challan
                             return;
                         }
 
-                        if (lngId > 1)
+                        if (lngId > 0)
                         {
                             LogMessage = "Record Update Successfully.";
                             MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
