@@ -512,9 +512,9 @@ namespace ABM_6.Forms.Challan
                 long TotalGVRows = dataGridView1.Rows.Count;
 
                 string snoTribute = "";
-                // The row is identified by the current cell, not e.Row. With a multi-row
-                // selection, every row is judged by the row holding the current cell.
-                int currentGVIndex = dataGridView1.CurrentCell.RowIndex;
+                // The row is identified by e.Row, not the current cell. With a multi-row
+                // selection, every row is judged on its own.
+                int currentGVIndex = e.Row.Index;
 
                 /** Further Operations if Current Index is of Item Row.  **/
                 if (dataGridView1[10, currentGVIndex].Value.ToString() == "I")
@@ -539,6 +539,7 @@ namespace ABM_6.Forms.Challan
             }
             catch (Exception ex)
             {
+                e.Cancel = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
