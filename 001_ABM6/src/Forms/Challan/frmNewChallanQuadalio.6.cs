@@ -20,6 +20,7 @@ namespace ABM_6.Forms.Challan
 {
     public partial class frmNewChallanQuadalio : Form
     {
+        private bool _initialSetupDone = false;
         /// <summary>
         /// Activated fires every time the form becomes active again, including after a modal picker
         /// closes. Every step here must therefore be safe to run more than once.
@@ -33,6 +34,8 @@ namespace ABM_6.Forms.Challan
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 // Esc presses btnCancel.
                 this.CancelButton = btnCancel;
+                if (!_initialSetupDone)
+                {
                 AddColumns();
                 
                 Fill_ComboItemGrp();
@@ -48,6 +51,8 @@ namespace ABM_6.Forms.Challan
                 else
                 {
                     txtLrNo.Focus();
+                }
+                _initialSetupDone = true;
                 }
 
                 // These styles are set after ApplyTheme, so they are the last ones applied to
@@ -944,7 +949,7 @@ namespace ABM_6.Forms.Challan
                  Weldano.AmisysItem oWeldanoAgent;
                 ABM_6.MDI.frmList frmlistObj = new ABM_6.MDI.frmList();
                 frmlistObj.strKeyCode = "Remarks";
-                frmlistObj.intKeyNo = 15;
+                frmlistObj.intKeyNo = 16;
 
                 if (e.KeyValue >= 65 && e.KeyValue <= 90)
                 {
