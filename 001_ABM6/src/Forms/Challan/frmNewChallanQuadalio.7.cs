@@ -148,6 +148,8 @@ namespace ABM_6.Forms.Challan
                 int RowsCount = dataGridView1.Rows.Count;
                 int ColCount = oCell.ColumnIndex;
                 int RowCount = oCell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 // Key filters are attached only to the rate column, the last row, or rows not
                 // loaded from an order. Column 3 accepts any key and column 34 uses the invoice
                 // digit check.
