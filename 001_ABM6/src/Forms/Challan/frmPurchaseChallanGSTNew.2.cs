@@ -221,9 +221,9 @@ namespace ABM_6.Forms.Challan
                         txtInvNo.Focus();
                         return;
                     }
-                    // An edit counts as updated only when Save returns more than 1. Any other
-                    // value, including 9, is reported and the form stays open.
-                    if (Id > 1)
+                    // An edit counts as updated only when Save returns more than 0. Any other
+                    // value is reported and the form stays open.
+                    if (Id > 0)
                     {
                         LogMessage = "Record Update Successfully.";
                         MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
