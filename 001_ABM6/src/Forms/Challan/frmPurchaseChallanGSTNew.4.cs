@@ -418,10 +418,12 @@ namespace ABM_6.Forms.Challan
                 int totalrowcount = dataGridView1.Rows.Count;
                 int ColumnIndex = cell.ColumnIndex;
                 int RowIndex = cell.RowIndex;
+                e.Control.KeyPress -= new System.Windows.Forms.KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new System.Windows.Forms.KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 // Key filters are attached only for column 34, for the last row, or for rows whose
                 // type is not "I". Column 3 accepts any key, and column 34 uses the invoice digit
                 // check.
-                if ((ColumnIndex == 34 || RowIndex == (totalrowcount - 1) || dataGridView1[10, RowIndex].Value.ToString() != "I"))
+                if ((ColumnIndex == 34 || RowIndex == (totalrowcount - 1) || Convert.ToString(dataGridView1[10, RowIndex].Value) != "I"))
                 {
                     if (ColumnIndex == 3)
                     {
@@ -783,7 +785,7 @@ namespace ABM_6.Forms.Challan
             {
                 for (int i = 0; i < dataGridView1.Rows.Count; i++)
                 {
-                    if (dataGridView1[10, i].Value.ToString() == "I")
+                    if (Convert.ToString(dataGridView1[10, i].Value) == "I")
                     {
                         double TaxableAmt = 0.00, CGSTper = 0.00, SGSTper = 0.00, IGSTper = 0.00, CGSTAmt = 0.00, SGSTAmt = 0.00, IGSTAmt = 0.00, TotalAmt = 0.00;
 
