@@ -79,7 +79,7 @@ namespace ABM_6.Forms.Challan
                     ObjInvoice.GNetAmt__IM_GNetAmt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString());
                 }
 
-                if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value == null)
+                if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value == null || dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString() == "")
                 {
                     ObjInvoice.TotalAmt01__IM_TotalAmt01 = 0;
                 }
@@ -270,12 +270,12 @@ namespace ABM_6.Forms.Challan
             {
                 // Any exception ends the copy at the failing line. Properties assigned before it
                 // hold the new grid values. Those after it keep whatever ObjInvoice already had,
-                // and that includes the ledger accounts at the end. The error is shown and logged
-                // but not rethrown, so the caller cannot tell a partial copy from a full one.
+                // and that includes the ledger accounts at the end. The error is shown, logged
+                // and rethrown, so the caller cannot mistake a partial copy for a full one.
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
-
+                throw;
             }
         }
 
