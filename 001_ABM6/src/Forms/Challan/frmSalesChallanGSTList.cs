@@ -165,9 +165,8 @@ namespace ABM_6.Forms.Challan
                     // previous month.
                     if (intDate > intPeriodDays)
                     {
-                        // The string is built as day/month/year and read back with
-                        // Convert.ToDateTime, so it depends on the current culture reading dates
-                        // day-first.
+                        // The string is built as day/month/year and read back with that exact
+                        // pattern, so it does not depend on the current culture.
                         strDate = (intDate - intPeriodDays) + "/" + strMonth + "/" + strYear;
                     }
                     else
@@ -175,7 +174,7 @@ namespace ABM_6.Forms.Challan
                         strDate = "01/" + strMonth + "/" + strYear;
                     }
 
-                    amPeriod.FromDate = Convert.ToDateTime(strDate);
+                    amPeriod.FromDate = DateTime.ParseExact(strDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                     amPeriod.ToDate = DateTime.Now;
                 }
                 cmbPaidType.Items.Clear();
@@ -447,6 +446,7 @@ namespace ABM_6.Forms.Challan
                 {
                     cmbInvoiceType.Visible = true;
                     string strCounter = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "InvoiceTypeCount", "");
+                    cmbInvoiceType.Items.Clear();
 
                     for (int i = 0; i < int.Parse(strCounter.ToString()); i++)
                     {
@@ -1070,6 +1070,7 @@ namespace ABM_6.Forms.Challan
                     frmLst.EnterKeyPressed = false;
                 frmLst.ShowDialog();
                 ApLst = frmLst.SelItem;
+                frmLst.Dispose();
                 // SelItem is dereferenced directly, so closing the picker with nothing chosen
                 // falls into the catch.
                 txtTransport.Text = ApLst.Text;
@@ -1253,6 +1254,7 @@ namespace ABM_6.Forms.Challan
                 frmLst.H_Height = 350;
                 frmLst.ShowDialog();
                 ApLst = frmLst.SelItem;
+                frmLst.Dispose();
                 txtCity.Text = ApLst.Text;
                 SendKeys.Send("{TAB}");
             }
@@ -1305,11 +1307,11 @@ namespace ABM_6.Forms.Challan
                 char Opt = 'T';
                 Val = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesGChallanList", "InvTypeOption", "");
 
-                // For "Invoice", when the type combo is disabled in the INI, Originaldup must
-                // already be set by the caller; otherwise it comes from the combo.
+                // For "Invoice", when the type combo is disabled in the INI or has no selection,
+                // Originaldup must already be set by the caller; otherwise it comes from the combo.
                 if (PrintFlag == "Invoice")
                 {
-                    if (Val.ToString() == "T")
+                    if (Val.ToString() == "T" || cmbInvoiceType.SelectedItem == null)
                     {
                         if (Originaldup == "" && strIds == "")
                         {
@@ -1700,6 +1702,7 @@ namespace ABM_6.Forms.Challan
                     var dv = new DataView(dt);
                     dataGridView1.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.EnableResizing;
                     dataGridView1.DataSource = dv;
+                    Set_Color_CalculateTotal();
                 }
             }
             catch (Exception ex)
@@ -2038,7 +2041,7 @@ namespace ABM_6.Forms.Challan
                             return;
                         }
                         GvId = Convert.ToInt64(dataGridView1["IM_Id", rw].Value.ToString());
-                        intRow = rw;
+                        intRow = -1;
                         intSample = intSample + 1;
                     }
                 }
