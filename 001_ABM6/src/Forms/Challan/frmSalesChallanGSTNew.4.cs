@@ -33,6 +33,7 @@ namespace ABM_6.Forms.Challan
 {
     public partial class frmSalesChallanGSTNew : System.Windows.Forms.Form
     {
+        private bool blnFirstActivationDone = false;
         /// <summary>
         /// Copies the saved order's charge and tax summary into the fixed block of rows at the
         /// bottom of the grid. The offsets are counted back from Rows.Count, so the block is always
@@ -198,13 +199,14 @@ namespace ABM_6.Forms.Challan
                     double tBasePerc;
 
                     // An empty or null Qty cell leaves Qty at 0. A Qty of 0 puts "1" back into the
-                    // cell, but the local Qty stays 0 for the amount worked out below.
+                    // cell, and the local Qty becomes 1 for the amount worked out below.
                     if (dataGridView1[(int)GridCols.Qty, rowindex].Value != null && dataGridView1[(int)GridCols.Qty, rowindex].Value.ToString() != "")
                     {
                         Qty = Convert.ToDouble(dataGridView1[(int)GridCols.Qty, rowindex].Value.ToString());
                         if (Qty == 0)
                         {
                             dataGridView1[(int)GridCols.Qty, rowindex].Value = "1";
+                            Qty = 1;
                         }
                     }
 
@@ -304,6 +306,7 @@ namespace ABM_6.Forms.Challan
             }
             catch (Exception)
             {
+                blnGridChanged = true;
             }
         }
         #endregion
@@ -358,7 +361,7 @@ namespace ABM_6.Forms.Challan
                 }
 
                 // Check the current grid Row deleted by user
-                int rowindex=dataGridView1.CurrentCell.RowIndex;
+                int rowindex=e.Row.Index;
                 string strItemType="";
 
                 if(dataGridView1[(int)GridCols.Status, rowindex].Value.ToString() == "I")
@@ -388,6 +391,7 @@ namespace ABM_6.Forms.Challan
             }
             catch (Exception Ex)
             {
+                e.Cancel = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
                 System.Windows.Forms.MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -487,8 +491,8 @@ namespace ABM_6.Forms.Challan
 
         #region OrderSales_Activated
         /// <summary>
-        /// Runs on every activation, not only the first, so the columns are added and the controls
-        /// cleared each time the form regains focus.
+        /// Runs on every activation, but the columns are added and the controls cleared only on
+        /// the first one.
         /// </summary>
         private void frmSalesChallanGSTNew_Activated(object sender, EventArgs e)
         {
@@ -498,11 +502,15 @@ namespace ABM_6.Forms.Challan
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus((System.Windows.Forms.Form)this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
-                // AddColumns runs before Clear_Controls, so the grid columns exist when the
-                // controls are reset.
-                AddColumns();
-                Clear_Controls();
-                alstcustomerNew.Focus();
+                if (!blnFirstActivationDone)
+                {
+                    blnFirstActivationDone = true;
+                    // AddColumns runs before Clear_Controls, so the grid columns exist when the
+                    // controls are reset.
+                    AddColumns();
+                    Clear_Controls();
+                    alstcustomerNew.Focus();
+                }
                 txtTotal.Enabled = true;
                 txtTotal.ReadOnly = false;
                 txtTotal.ForeColor = Color.Maroon;
