@@ -744,8 +744,7 @@ namespace ABM_6.Forms.Challan
         /// <summary>
         /// Works out the taxes again for every grid row whose column 10 holds "I", taking the
         /// stored taxable amount from column 45, using the same registered/reverse-charge rule as
-        /// the entry line. Column 10 is read without a null check, so a row with nothing in it
-        /// throws and ends the loop for the rows after it.
+        /// the entry line. A row with nothing in column 10, such as the new row, is skipped.
         /// </summary>
         public void GST_Fuction_Grid()
         {
@@ -753,7 +752,7 @@ namespace ABM_6.Forms.Challan
             {
                 for (int i = 0; i < dataGridView1.Rows.Count; i++)
                 {
-                    if (dataGridView1[10, i].Value.ToString() == "I")
+                    if (dataGridView1[10, i].Value != null && dataGridView1[10, i].Value.ToString() == "I")
                     {
                         double taxableamt = 0;
                         double cgstper = 0;
