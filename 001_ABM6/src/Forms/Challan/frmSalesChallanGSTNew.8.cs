@@ -291,8 +291,11 @@ namespace ABM_6.Forms.Challan
 
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
@@ -317,18 +320,27 @@ namespace ABM_6.Forms.Challan
 
         /// <summary>
         /// Rebuilds the document number from the typed serial and the document date. An empty box
-        /// is sent as serial 0. Any non-digit text makes Convert.ToInt32 throw, and this handler
-        /// has no catch.
+        /// is sent as serial 0. Any non-digit text makes Convert.ToInt32 throw, and the error is
+        /// shown and logged.
         /// </summary>
         private void txtInvNo_TextChanged(object sender, EventArgs e)
         {
-            int strText = 0;
-            if (txtInvNo.Text.Length > 0)
+            try
             {
-                strText = Convert.ToInt32(txtInvNo.Text);
-            }
+                int strText = 0;
+                if (txtInvNo.Text.Length > 0)
+                {
+                    strText = Convert.ToInt32(txtInvNo.Text);
+                }
 
-            txtInvoiceNo.Text = ObjChallanPDL.GetInvoiceNumber(Convert.ToInt64(strText), "SalesGChallanNew", dtpDate.Value);
+                txtInvoiceNo.Text = ObjChallanPDL.GetInvoiceNumber(Convert.ToInt64(strText), "SalesGChallanNew", dtpDate.Value);
+            }
+            catch (Exception ex)
+            {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
         }
 
         /// <summary>
