@@ -396,10 +396,9 @@ namespace ABM_6.Forms.Complaint
             string FromDate = System.DateTime.Now.Month.ToString();
             string FYear = System.DateTime.Now.Year.ToString();
             // Builds "01/<month>/<year>", for example "01/4/" plus the year in April.
-            // Convert.ToDateTime reads it with the current culture, so it is day-first only where
-            // the culture is day-first.
+            // It is parsed day-first with a fixed format, whatever the current culture.
             string fDate = "01/" + FromDate + "/" + FYear;
-            amPeriod.FromDate = System.Convert.ToDateTime(fDate);
+            amPeriod.FromDate = System.DateTime.ParseExact(fDate, "dd/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
             // The range ends one day past now, so entries dated today fall inside it.
             amPeriod.ToDate = System.DateTime.Now.AddDays(1);
 
@@ -481,8 +480,11 @@ namespace ABM_6.Forms.Complaint
                 }
                 // The last row after filling gets its own colours, and CellEnter keeps that same
                 // row read-only, so the two must agree on which row counts as last.
-                dataGridView1.Rows[this.dataGridView1.Rows.Count - 1].DefaultCellStyle.BackColor = Program.GridViewLastRorBackColor;
-                dataGridView1.Rows[this.dataGridView1.Rows.Count - 1].DefaultCellStyle.ForeColor = Program.GridViewLastRorForeColor;
+                if (this.dataGridView1.Rows.Count > 0)
+                {
+                    dataGridView1.Rows[this.dataGridView1.Rows.Count - 1].DefaultCellStyle.BackColor = Program.GridViewLastRorBackColor;
+                    dataGridView1.Rows[this.dataGridView1.Rows.Count - 1].DefaultCellStyle.ForeColor = Program.GridViewLastRorForeColor;
+                }
             }
             catch (Exception EX)
             {
@@ -625,6 +627,10 @@ namespace ABM_6.Forms.Complaint
         {
             DataGridViewRow dgv = new DataGridViewRow();
             dgv = dataGridView1.CurrentRow;
+            if (dgv == null)
+            {
+                return;
+            }
             intRow = dgv.Index;
             // Takes the id from the current row and keeps intRow, so Activated can refresh that
             // row once the edit form hands focus back.
