@@ -225,7 +225,7 @@ namespace ABM_6.Forms.GInvoice
                     // otherwise. btnDelete_Click and Get_Selected_PaidInvoices read this Flag, so
                     // it must be set before either runs. A zero or negative PendingAmt counts as
                     // settled.
-                    if (Convert.ToDouble(dataGridView1["PendingAmt", i].Value.ToString()) <= 0)
+                    if (ToNumber(dataGridView1["PendingAmt", i].Value) <= 0)
                     {
                         dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightGreen;
                         dataGridView1["Flag", i].Value = "C";
@@ -242,7 +242,7 @@ namespace ABM_6.Forms.GInvoice
                         // A received amount with PendingAmt exactly 0 cannot reach this point,
                         // because the first branch already took it. A non-zero pending amount here
                         // can still be negative only if PendingAmt arrives unrounded.
-                        if (Convert.ToDouble(dataGridView1["RcvdAmount", i].Value.ToString()) > 0 && Convert.ToDouble(dataGridView1["PendingAmt", i].Value.ToString()) != 0)
+                        if (Convert.ToDouble(dataGridView1["RcvdAmount", i].Value.ToString()) > 0 && ToNumber(dataGridView1["PendingAmt", i].Value) != 0)
                         {
                             dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightBlue;
                             dataGridView1["Flag", i].Value = "P";
@@ -262,7 +262,7 @@ namespace ABM_6.Forms.GInvoice
 
                     // Rows with a sales return amount get dark blue on the first eight cells.
                     // These cell styles take priority over the row colour set above.
-                    if (Convert.ToDouble(dataGridView1["SRAmt", i].Value.ToString()) > 0)
+                    if (ToNumber(dataGridView1["SRAmt", i].Value) > 0)
                     {
 
                         dataGridView1.Rows[i].Cells[0].Style.BackColor = Color.DarkBlue;
@@ -282,7 +282,7 @@ namespace ABM_6.Forms.GInvoice
                         dataGridView1.Rows[i].Cells[6].Style.ForeColor = System.Drawing.Color.White;
                         dataGridView1.Rows[i].Cells[7].Style.ForeColor = System.Drawing.Color.White;
                     }
-                    if (Convert.ToInt64(dataGridView1["AgentCommId", i].Value.ToString()) > 0)
+                    if (ToNumber(dataGridView1["AgentCommId", i].Value) > 0)
                     {                       
                         // YellowGreen on AgentName marks a commissioned invoice.
                         // Get_Selected_PaidInvoices compares against this exact colour, so
@@ -359,13 +359,16 @@ namespace ABM_6.Forms.GInvoice
                 // After a reload, selection goes back to the row that was being worked on. With a
                 // GvId, the row is found by IM_Id because a re-sort may have moved it. Without
                 // one, the old index is reused once and then reset to -1.
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
                     {
                         DataRow[] ArrRows = dt.Select("IM_Id = " + GvId.ToString());
-                        intRow = dt.Rows.IndexOf(ArrRows[0]);
-                        dataGridView1.CurrentCell = dataGridView1["IM_Date", intRow];
+                        if (ArrRows.Length > 0)
+                        {
+                            intRow = dt.Rows.IndexOf(ArrRows[0]);
+                            dataGridView1.CurrentCell = dataGridView1["IM_Date", intRow];
+                        }
                     }
                     else
                     {
@@ -379,6 +382,13 @@ namespace ABM_6.Forms.GInvoice
             }
 
 
+        }
+
+        // An empty or null cell value is read as 0.
+        private static double ToNumber(object value)
+        {
+            string text = value == null ? "" : value.ToString().Trim();
+            return text == "" ? 0 : Convert.ToDouble(text);
         }
 
         /// <summary>
