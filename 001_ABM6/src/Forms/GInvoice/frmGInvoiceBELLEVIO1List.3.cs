@@ -608,8 +608,8 @@ namespace ABM_6.Forms.GInvoice
                 Reports.Master.rptViewer objRptViewer = new Reports.Master.rptViewer();
                 List<AmisysItem> paramList = new List<AmisysItem>();
 
-                // The invoice report opens only when the id list is longer than one character.
-                if (strInvoiceId.Length > 1)
+                // The invoice report opens only when the id list is not empty.
+                if (strInvoiceId.Length > 0)
                 {
                     objRptViewer.ReportName = repname;
                     objRptViewer.ReportPath = Program.oGlobal.RptPath;
@@ -678,7 +678,7 @@ namespace ABM_6.Forms.GInvoice
         }
 
         /// <summary>
-        /// Fills strIds1 with the ids gathered from the reference branch, and passes both id arrays
+        /// Fills strIds1 with the ids gathered from the invoice rows, and passes both id arrays
         /// to the viewer through intid and intRefid. The "0" fallbacks make sure strIds1 is never
         /// empty.
         /// </summary>
@@ -710,14 +710,14 @@ namespace ABM_6.Forms.GInvoice
                                 {
                                     intId = Int64.Parse(dataGridView1["IM_Id", i].Value.ToString());
                                     lngReferenceId[Reloop] = intId;
-                                    strInvoiceId = strInvoiceId + intId.ToString() + ",";
+                                    strReferenceId = strReferenceId + intId.ToString() + ",";
                                     Reloop = Reloop + 1;
                                 }
                                 else
                                 {
                                     intId = Int64.Parse(dataGridView1["IM_Id", i].Value.ToString());
                                     lngInvoiceId[Invloop] = intId;
-                                    strReferenceId = strReferenceId + intId.ToString() + ",";
+                                    strInvoiceId = strInvoiceId + intId.ToString() + ",";
                                     Invloop = Invloop + 1;
                                 }
                             }
@@ -725,7 +725,7 @@ namespace ABM_6.Forms.GInvoice
                             {
                                 intId = Int64.Parse(dataGridView1["IM_Id", i].Value.ToString());
                                 lngInvoiceId[Invloop] = intId;
-                                strReferenceId = strReferenceId + intId.ToString() + ",";
+                                strInvoiceId = strInvoiceId + intId.ToString() + ",";
                                 Invloop = Invloop + 1;
                             }
                         }
