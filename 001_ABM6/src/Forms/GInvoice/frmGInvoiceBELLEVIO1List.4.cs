@@ -272,6 +272,8 @@ namespace ABM_6.Forms.GInvoice
                     {
                         Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
                         ReportName = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        itemType = new string[] { Originaldup };
+                        ReportNameInvoice = new string[] { ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() };
                     }
                 }
                 else
@@ -472,6 +474,8 @@ namespace ABM_6.Forms.GInvoice
                     {
                         Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
                         ReportName = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        itemType = new string[] { Originaldup };
+                        ReportNameInvoice = new string[] { ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() };
                     }
                 }
                 else
@@ -834,7 +838,7 @@ namespace ABM_6.Forms.GInvoice
                         // the same order. The mobile number and a comma start each line, so each
                         // file holds "mobile,message".
                         string str2 = ((baseAccount)Items[i]).AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
-                        bool cal2 = true;
+                        bool cal2 = remarks.Contains("@");
                         // Expands the template one placeholder at a time. Each pass copies the
                         // text before the next "@" into the message, then checks the word that
                         // starts at that "@". The loop ends once no "@" is left in the remaining
@@ -891,6 +895,13 @@ namespace ABM_6.Forms.GInvoice
                                     remarks = "";
                                     str2 += Program.CmpName.ToString();
                                 }
+                            }
+                            // A word that is not a known placeholder is kept as plain text,
+                            // starting with its "@".
+                            if (remarks.StartsWith("@"))
+                            {
+                                str2 += "@";
+                                remarks = remarks.Substring(1);
                             }
                             cal2 = remarks.Contains("@");
                         }
