@@ -111,9 +111,9 @@ namespace ABM_6.Forms.GInvoice
                     }
 
                     // Line breaks become %0a so the text keeps its lines in the URL query. Other
-                    // characters are passed as they are, so text containing & or # can cut the
-                    // message short.
-                    SMSHeader = SMSHeader.Replace("\r\n", "%0a");
+                    // reserved characters are percent-encoded so the whole text stays in one
+                    // query value.
+                    SMSHeader = Uri.EscapeDataString(SMSHeader.Replace("\r\n", "\n"));
                     string url1 = "";
 
                     int urlcount = 0;
