@@ -640,7 +640,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")
                     {
-                        ObjInvoiceFilter.AmountFrom = -1;
+                        ObjInvoiceFilter.AmountFrom = txtAmountFrom.Text == "." ? -1 : Convert.ToDouble(txtAmountFrom.Text.ToString());
 
                     }
                     else
@@ -660,7 +660,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     // With only one box filled, that side is used alone and the other side stays
                     // -1.
-                    if (txtAmountFrom.Text.Length > 0)
+                    if (txtAmountFrom.Text.Length > 0 && txtAmountFrom.Text != ".")
                     {
                         ObjInvoiceFilter.AmountFrom = Convert.ToDouble(txtAmountFrom.Text.ToString());
                     }
@@ -674,7 +674,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")
                     {
-                        ObjInvoiceFilter.AmountTo = -1;
+                        ObjInvoiceFilter.AmountTo = txtAmountTo.Text == "." ? -1 : Convert.ToDouble(txtAmountTo.Text.ToString());
 
                     }
                     else
@@ -692,7 +692,7 @@ namespace ABM_6.Forms.GInvoice
                 }
                 else
                 {
-                    if (txtAmountTo.Text.Length > 0)
+                    if (txtAmountTo.Text.Length > 0 && txtAmountTo.Text != ".")
                     {
                         ObjInvoiceFilter.AmountTo = Convert.ToDouble(txtAmountTo.Text.ToString());
                     }
