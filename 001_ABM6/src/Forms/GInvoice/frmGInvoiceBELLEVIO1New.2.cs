@@ -592,7 +592,7 @@ namespace ABM_6.Forms.GInvoice
                             return;
                         }
                     }
-                    if (this.Flag == "N")
+                    if ((this.Flag == "N") || (this.IntRow < 0))
                     {
                         for (int j = 0; j <= (this.dataGridView1.Rows.Count - 1); j++)
                         {
