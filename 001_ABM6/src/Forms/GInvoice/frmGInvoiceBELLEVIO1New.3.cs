@@ -261,8 +261,8 @@ namespace ABM_6.Forms.GInvoice
 
                 // The same key decides whether the print prompt appears at all. If the key is
                 // missing the default "F" skips printing.
-                blnSaveFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
-                if (blnSaveFlag != "F")
+                string PrintPrompt = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
+                if (blnSaveFlag != "F" && PrintPrompt != "F")
                 {
                     DialogResult dialogResult = MessageBox.Show("Do You want to Print Invoice ? ", " ",
                              MessageBoxButtons.YesNo, MessageBoxIcon.Question);
@@ -303,7 +303,7 @@ namespace ABM_6.Forms.GInvoice
                 Program.oGlobal.objLog.WriteLog(Name + " ~  " + MethodBase.GetCurrentMethod().Name +
                         "() ~   End.");
 
-                if (DirectFlag == "T")
+                if (DirectFlag == "T" && blnSaveFlag != "F")
                 {
                     this.Close();
                 }
