@@ -8,6 +8,8 @@ namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoiceBELLEVIO1New : Form
     {
+        private bool blnActivatedSetupDone;
+        private Font fntTotalsBold;
         /// <summary>
         /// Fills the fixed footer block that occupies the last 33 grid rows, counted back from
         /// Rows.Count. Count-33, -27, -21, -15, -9 and -3 hold running totals 01 to 06. The groups
@@ -147,7 +149,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     // Clearing the flag stops the writes to columns 28 and 34 below from
                     // re-entering CellValueChanged and calling Calculate again. It is set back to
-                    // true only after column 34 has been written.
+                    // true after column 34 has been written, or when the calculation fails.
                     this.blnGridChanged = false;
                     double PrdAmt = 0.0;
                     double PrdRate = 0.0;
@@ -207,6 +209,7 @@ namespace ABM_6.Forms.GInvoice
             }
             catch (Exception)
             {
+                this.blnGridChanged = true;
             }
         }
         private void dataGridView1_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
@@ -223,9 +226,9 @@ namespace ABM_6.Forms.GInvoice
                     e.Row.Visible = true;
                     return;
                 }
-                // The row type is taken from the current cell's row, not from e.Row. A null column
+                // The row type is taken from e.Row, the row being deleted. A null column
                 // 10 throws here and goes to the catch.
-                int currRowIndex = dataGridView1.CurrentCell.RowIndex;
+                int currRowIndex = e.Row.Index;
                 string strIType = "";
                 if (dataGridView1[10, currRowIndex].Value.ToString() == "I")
                 {
@@ -332,8 +335,8 @@ namespace ABM_6.Forms.GInvoice
         }
         /// <summary>
         /// Activated fires every time the form regains activation, including when a modal dialog
-        /// such as the delivery list closes. Everything below, including AddColumns and
-        /// Clear_Controls, reruns then.
+        /// such as the delivery list closes. Everything below reruns then, except AddColumns and
+        /// Clear_Controls, which run only on the first activation.
         /// </summary>
         private void frmGInvoiceBELLEVIO1New_Activated(object sender, EventArgs e)
         {
@@ -343,8 +346,12 @@ namespace ABM_6.Forms.GInvoice
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = this.btnCancel;
-                this.AddColumns();
-                this.Clear_Controls();
+                if (!blnActivatedSetupDone)
+                {
+                    blnActivatedSetupDone = true;
+                    this.AddColumns();
+                    this.Clear_Controls();
+                }
                 this.Fill_PrintPreview_CheckBox();
                 // Read from the company INI, section SalesInvoiceNew, defaulting to "F". It
                 // matters only for an existing invoice: "T" locks the customer list, and any other
@@ -374,8 +381,12 @@ namespace ABM_6.Forms.GInvoice
                 this.txtP.Enabled = true;
                 this.txtP.ReadOnly = false;
                 this.txtP.ForeColor = Color.Maroon;
-                this.txtP.Font = new Font("Calibri", 10f, FontStyle.Bold);
-                this.txtTotal.Font = new Font("Calibri", 10f, FontStyle.Bold);
+                if (fntTotalsBold == null)
+                {
+                    fntTotalsBold = new Font("Calibri", 10f, FontStyle.Bold);
+                }
+                this.txtP.Font = fntTotalsBold;
+                this.txtTotal.Font = fntTotalsBold;
                 this.txtTotal.TextAlign = HorizontalAlignment.Right;
                 // The key is read exactly as spelled, "PrintPriview", so the INI entry must use
                 // the same spelling. A missing key defaults to "T", which means preview is on.
