@@ -221,9 +221,10 @@ namespace ABM_6.Forms.GInvoice
                 int invno = Convert.ToInt32(txtInvNo.Text.ToString());
                 txtInvoiceNo.Text = Program.ObjInvoiceDL.GetInvoiceNumber(invno);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
@@ -323,6 +324,7 @@ namespace ABM_6.Forms.GInvoice
         {
             try
             {
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForRCPT);
                 e.Control.KeyPress += new KeyPressEventHandler(AmiGridView.CheckKeyDigitForRCPT);
             }
             catch (Exception ex)
