@@ -693,7 +693,7 @@ namespace ABM_6.Forms.GInvoice
 
         private void txtMrp_KeyPress(object sender, KeyPressEventArgs e)
         {
-            KeyPressValidation(ref txtcgstper, e);
+            KeyPressValidation(ref txtMrp, e);
         }
 
         /// <summary>
