@@ -172,7 +172,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (dataGridView1.Rows.Count - 1 != RCount)
                     {
-                        if (Convert.ToDouble(dataGridView1["PendingAmt", RCount].Value.ToString()) == 0)
+                        if (ToNumber(dataGridView1["PendingAmt", RCount].Value) == 0)
                         {
 
                         }
@@ -181,7 +181,7 @@ namespace ABM_6.Forms.GInvoice
                         // wins, then cash invoices, then any received amount. For example, a
                         // credit bill of 1000 with 400 received and 600 pending becomes LightBlue
                         // with P, and with nothing received it becomes LightPink with F.
-                        if (Convert.ToDouble(dataGridView1["PendingAmt", RCount].Value.ToString()) <= 0) // Invoice CLear Full Payment Recd
+                        if (ToNumber(dataGridView1["PendingAmt", RCount].Value) <= 0) // Invoice CLear Full Payment Recd
                         {
                             dataGridView1.Rows[RCount].DefaultCellStyle.BackColor = Color.LightGreen;
                             dataGridView1["Flag", RCount].Value = "C";
@@ -193,7 +193,7 @@ namespace ABM_6.Forms.GInvoice
                         }
                         else if (dataGridView1["RcvdAmount", RCount].Value != null && dataGridView1["RcvdAmount", RCount].Value.ToString() != "")
                         {
-                            if (Convert.ToDouble(dataGridView1["RcvdAmount", RCount].Value.ToString()) > 0 && Convert.ToDouble(dataGridView1["PendingAmt", RCount].Value.ToString()) != 0)
+                            if (Convert.ToDouble(dataGridView1["RcvdAmount", RCount].Value.ToString()) > 0 && ToNumber(dataGridView1["PendingAmt", RCount].Value) != 0)
                             {
                                 dataGridView1.Rows[RCount].DefaultCellStyle.BackColor = Color.LightBlue; // Invoice little payment recd 
                                 dataGridView1["Flag", RCount].Value = "P";
@@ -221,7 +221,7 @@ namespace ABM_6.Forms.GInvoice
                         // Rows with a sales return amount get only their first eight cells
                         // recoloured, so the row colour from above remains visible in the rest of
                         // the row.
-                        if (Convert.ToDouble(dataGridView1["SRAmt", RCount].Value.ToString()) > 0) // SR Applied
+                        if (ToNumber(dataGridView1["SRAmt", RCount].Value) > 0) // SR Applied
                         {
                             dataGridView1.Rows[RCount].Cells[0].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[RCount].Cells[1].Style.BackColor = Color.DarkBlue;
@@ -245,7 +245,7 @@ namespace ABM_6.Forms.GInvoice
                         // This YellowGreen cell colour is read back by Get_Selected_PaidInvoices
                         // to detect agent-commission invoices, so the two must keep the same
                         // colour.
-                        if (Convert.ToInt64(dataGridView1["AgentCommId", RCount].Value.ToString()) > 0)
+                        if (ToNumber(dataGridView1["AgentCommId", RCount].Value) > 0)
                         {
                             dataGridView1["AgentName", RCount].Style.BackColor = Color.YellowGreen;
                         }
@@ -314,14 +314,17 @@ namespace ABM_6.Forms.GInvoice
                 // A previous row position is only restored when one was recorded. With a known
                 // invoice id, the row is located again by IM_Id because the reload may have
                 // changed row positions.
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
                     {
                         
                         DataRow[] dr = dt.Select("IM_Id = " + GvId.ToString());
-                        intRow = dt.Rows.IndexOf(dr[0]);
-                       dataGridView1.CurrentCell = dataGridView1["IM_Date", intRow];
+                        if (dr.Length > 0)
+                        {
+                            intRow = dt.Rows.IndexOf(dr[0]);
+                            dataGridView1.CurrentCell = dataGridView1["IM_Date", intRow];
+                        }
                     }
                     else
                     {
@@ -335,8 +338,17 @@ namespace ABM_6.Forms.GInvoice
             }
             catch (Exception Er)
             {
-
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + Er.Message + " Source : " + Er.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
+        }
+
+        // An empty or null cell value is read as 0.
+        private static double ToNumber(object value)
+        {
+            string text = value == null ? "" : value.ToString().Trim();
+            return text == "" ? 0 : Convert.ToDouble(text);
         }
         /// <summary>
         /// Deletes invoice GvId in the database and then removes it from the in-memory table
