@@ -480,10 +480,9 @@ namespace ABM_6.Forms.GInvoice
                 string Header = "From :  " + dtFrom.ToShortDateString() + "   To :  " + dtTo.ToShortDateString();
                 Reports.Master.rptViewer rptViewer = new Reports.Master.rptViewer();
 
-                // The main report opens only when strIds has more than one character. A single
-                // selected invoice whose id is one digit, for example "7", leaves strIds at length
-                // 1 and skips this report. The reference report below uses "> 0" instead.
-                if (strIds.Length > 1)
+                // The main report opens only when strIds is not empty, as the reference report
+                // below.
+                if (strIds.Length > 0)
                 {
                     rptViewer.ReportName = ReportName;
 
