@@ -135,6 +135,8 @@ namespace ABM_6.Forms.GInvoice
                     {
                         Originaldup = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
                         ReportName = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        itemType = new string[] { Originaldup };
+                        ReportNameInvoice = new string[] { ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() };
                     }
                 }
                 else
@@ -325,6 +327,8 @@ namespace ABM_6.Forms.GInvoice
                         // without its ".rpt" extension.
                         Originaldup = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
                         ReportName = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        itemType = new string[] { Originaldup };
+                        ReportNameInvoice = new string[] { ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() };
                     }
                 }
                 else
@@ -392,8 +396,7 @@ namespace ABM_6.Forms.GInvoice
                     else
                     {
                         // Only the first chosen report is opened, even when the dialog returned
-                        // several. itemType and ReportNameInvoice are form fields, so this relies
-                        // on them having been set by an earlier multi-type pick.
+                        // several.
                         rptForm.ReportName = ReportNameInvoice[0].ToString() + ".rpt";
                         ReportName = ReportNameInvoice[0].ToString() + ".rpt";                       
                     }
@@ -665,12 +668,11 @@ namespace ABM_6.Forms.GInvoice
                         // ReadAll_SelectedCustomerNum fills both lists in the same order and to
                         // the same length.
                         string SendSMS = oAccountCol[i].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
-                        bool rtnFlag = true;
+                        bool rtnFlag = SMSFormat.Contains("@");
                         // The SMS template is consumed left to right: text before each "@" is
                         // copied as is, then the token up to the next space is swapped for a
-                        // value. The loop stops once no "@" is left in the remaining template, so
-                        // a template without any "@" still runs the body once because the check is
-                        // at the bottom.
+                        // value. The loop stops once no "@" is left in the remaining template, and
+                        // a template without any "@" is sent as it stands.
                         for (int a = 0; rtnFlag; a++)
                         {
                             string SMSFormat1 = "";
@@ -733,9 +735,17 @@ namespace ABM_6.Forms.GInvoice
 
                             }
 
-
+                            // A word that is not a known placeholder is kept as plain text,
+                            // starting with its "@".
+                            if (SMSFormat.StartsWith("@"))
+                            {
+                                SendSMS = SendSMS + "@";
+                                SMSFormat = SMSFormat.Substring(1);
+                            }
                             rtnFlag = SMSFormat.Contains("@");
                         }
+                        // Any text left after the last placeholder is added as it stands.
+                        SendSMS = SendSMS + SMSFormat;
                         string path = AppDomain.CurrentDomain.BaseDirectory;
                         // The Outbox folder is created only when the SMS folder itself is new, so
                         // an existing SMS folder without Outbox is left as it is. The files below
