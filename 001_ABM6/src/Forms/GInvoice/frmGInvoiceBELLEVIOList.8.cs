@@ -807,9 +807,9 @@ namespace ABM_6.Forms.GInvoice
                     {
                         sHeader = sHeader + sFooter;
                     }
-                    // CRLF is replaced by %0a so line breaks survive inside the text parameter of
-                    // the URL.
-                    sHeader = sHeader.Replace("\r\n", "%0a");
+                    // Line breaks and other reserved characters are percent-encoded so the whole
+                    // text stays in the text parameter of the URL.
+                    sHeader = Uri.EscapeDataString(sHeader.Replace("\r\n", "\n"));
                     string sURL = "";
 
                     int smsId = 0;
