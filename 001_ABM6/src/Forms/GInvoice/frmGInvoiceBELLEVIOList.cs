@@ -563,7 +563,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (txtAmountFrom.Text  == "." || txtAmountTo.Text  == ".")
                     {
-                        ObjInvoiceFilter.AmountFrom = -1;
+                        ObjInvoiceFilter.AmountFrom = txtAmountFrom.Text == "." ? -1 : Convert.ToDouble(txtAmountFrom.Text.ToString());
                     }
                     else  
                     {
@@ -579,7 +579,7 @@ namespace ABM_6.Forms.GInvoice
                 }
                     else
                     {
-                        if (txtAmountFrom.Text.Length > 0)
+                        if (txtAmountFrom.Text.Length > 0 && txtAmountFrom.Text != ".")
                     {                        
                         ObjInvoiceFilter.AmountFrom = Convert.ToDouble(txtAmountFrom.Text.ToString());
                     }
@@ -592,7 +592,7 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")
                     {
-                        ObjInvoiceFilter.AmountTo = -1;
+                        ObjInvoiceFilter.AmountTo = txtAmountTo.Text == "." ? -1 : Convert.ToDouble(txtAmountTo.Text.ToString());
                     }
                     else
                     {
@@ -609,7 +609,7 @@ namespace ABM_6.Forms.GInvoice
                 }
                 else
                 {
-                    if (txtAmountTo.Text.Length > 0)
+                    if (txtAmountTo.Text.Length > 0 && txtAmountTo.Text != ".")
                     {
                         ObjInvoiceFilter.AmountTo = Convert.ToDouble(txtAmountTo.Text.ToString());
                     }
