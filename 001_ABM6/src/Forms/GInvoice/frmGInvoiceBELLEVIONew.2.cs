@@ -532,7 +532,7 @@ namespace ABM_6.Forms.GInvoice
                         return;
                     }
                 }
-                if (Flag == "N")
+                if ((Flag == "N") || (IntRow < 0))
                 {
                     // A new line goes straight after the last item line. Row starts at 1 because
                     // row 0 is the hidden row, and it grows by one per "I" row. For example, with
