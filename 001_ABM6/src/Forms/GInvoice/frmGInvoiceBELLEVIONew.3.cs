@@ -345,13 +345,12 @@ namespace ABM_6.Forms.GInvoice {
                 // The value returned by Save_BELLEVIO is passed to the report as its id list.
                 long lngId = intRef;
                 // Both lines read the same INI key with different defaults. If the key is missing,
-                // PrintFlag is "InvoiceD" and Result is "F", so no print prompt appears.
+                // PrintFlag is "InvoiceD" and PrintPrompt is "F", so no print prompt appears.
                 string PrintFlag = INIAccess.INIRead( Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "InvoiceD" );
-                // Result is replaced here by the INI value. Any value other than "F" leads to the
-                // print prompt.
-                Result = INIAccess.INIRead( Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F" );
+                // After a save, any value other than "F" leads to the print prompt.
+                string PrintPrompt = INIAccess.INIRead( Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F" );
 
-                if( Result != "F" ) {
+                if( Result != "F" && PrintPrompt != "F" ) {
                     DialogResult dr = MessageBox.Show( "Do You want to Print Invoice ? ", " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question );
                     // Answering No skips printing. The form closes only when DirectFlag is "T".
                     if( !( dr != DialogResult.No ) ) { if( DirectFlag == "T" ) { this.Close(); } this.alstcustomerNew.Focus(); return; }
@@ -371,9 +370,9 @@ namespace ABM_6.Forms.GInvoice {
 
                 if( Result == "F" ) { this.alstcustomerNew.Focus(); }
                 Program.oGlobal.objLog.WriteLog( this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   End." );
-                // A form opened with DirectFlag "T" closes after the save flow, whether printing
-                // happened or not.
-                if( DirectFlag == "T" ) { this.Close(); }
+                // A form opened with DirectFlag "T" closes after a save, whether printing happened
+                // or not; after a failed save it stays open with its lines.
+                if( DirectFlag == "T" && Result != "F" ) { this.Close(); }
             }
             catch( Exception ex ) {
                 LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
