@@ -28,6 +28,8 @@ namespace ABM_6.Forms.GInvoice
 {
     public partial class frmGInvoiceBELLEVIONew : Form
     {
+        private bool blnActivatedSetupDone;
+        private Font fntTotalsBold;
         /// <summary>
         /// The grid ends with a fixed block of 33 footer rows, addressed from Rows.Count so that
         /// item rows above it can grow or shrink. From the bottom: -1 is the bill amount, -2 the
@@ -295,8 +297,8 @@ namespace ABM_6.Forms.GInvoice
                     e.Row.Visible = true;
                     return;
                 }
-                // The item check reads the row of the current cell.
-                int rowindex = dataGridView1.CurrentCell.RowIndex;
+                // The item check reads e.Row, the row being deleted.
+                int rowindex = e.Row.Index;
                 string strItem = "";
                 if (dataGridView1[10, rowindex].Value.ToString() == "I")
                 {
@@ -407,8 +409,8 @@ namespace ABM_6.Forms.GInvoice
         }
 
         /// <summary>
-        /// Activated fires every time the form regains focus. Theme, rights, AddColumns,
-        /// Clear_Controls and the print preview default are all reapplied each time.
+        /// Activated fires every time the form regains focus. Theme, rights and the print preview
+        /// default are reapplied each time; AddColumns and Clear_Controls run only the first time.
         /// </summary>
         private void frmGInvoiceBELLEVIONew_Activated(object sender, EventArgs e)
         {
@@ -418,8 +420,12 @@ namespace ABM_6.Forms.GInvoice
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
-                AddColumns();
-                Clear_Controls();
+                if (!blnActivatedSetupDone)
+                {
+                    blnActivatedSetupDone = true;
+                    AddColumns();
+                    Clear_Controls();
+                }
                 Fill_PrintPreview_CheckBox();
 
                 // The key name is read exactly as spelled in the INI file. A missing key gives
@@ -452,8 +458,12 @@ namespace ABM_6.Forms.GInvoice
                 txtP.Enabled = true;
                 txtP.ReadOnly = false;
                 txtP.ForeColor = Color.Maroon;
-                txtP.Font = new System.Drawing.Font("Calibri", 10, FontStyle.Bold);
-                txtTotal.Font = new System.Drawing.Font("Calibri", 10, FontStyle.Bold);
+                if (fntTotalsBold == null)
+                {
+                    fntTotalsBold = new System.Drawing.Font("Calibri", 10, FontStyle.Bold);
+                }
+                txtP.Font = fntTotalsBold;
+                txtTotal.Font = fntTotalsBold;
                 txtTotal.TextAlign = HorizontalAlignment.Right;
 
                 // Print preview defaults to on when the key is missing. Any value other than "T"
