@@ -155,6 +155,7 @@ namespace ABM_6.Forms.Account
                             if (ObjAccount.CtPersonDetail[i].Flag__PD_Flag == "4")
                             {
                                 ObjAccount.CtPersonDetail.RemoveAt(i);
+                                i--;
                             }
                         }
                     }
@@ -242,6 +243,7 @@ namespace ABM_6.Forms.Account
                             if (ObjAccount.CtPersonDetail[i].Flag__PD_Flag == "5")
                             {
                                 ObjAccount.CtPersonDetail.RemoveAt(i);
+                                i--;
                             }
                         }
                     }
@@ -290,6 +292,7 @@ namespace ABM_6.Forms.Account
                             if (ObjAccount.CtPersonDetail[i].Flag__PD_Flag == "6")
                             {
                                 ObjAccount.CtPersonDetail.RemoveAt(i);
+                                i--;
                             }
                         }
                     }
@@ -338,6 +341,7 @@ namespace ABM_6.Forms.Account
                             if (ObjAccount.CtPersonDetail[i].Flag__PD_Flag == "7")
                             {
                                 ObjAccount.CtPersonDetail.RemoveAt(i);
+                                i--;
                             }
                         }
                     }
@@ -386,6 +390,7 @@ namespace ABM_6.Forms.Account
                             if (ObjAccount.CtPersonDetail[i].Flag__PD_Flag == "8")
                             {
                                 ObjAccount.CtPersonDetail.RemoveAt(i);
+                                i--;
                             }
                         }
                     }
@@ -434,6 +439,7 @@ namespace ABM_6.Forms.Account
                             if (ObjAccount.CtPersonDetail[i].Flag__PD_Flag == "9")
                             {
                                 ObjAccount.CtPersonDetail.RemoveAt(i);
+                                i--;
                             }
                         }
                     }
@@ -481,6 +487,7 @@ namespace ABM_6.Forms.Account
                             if (ObjAccount.CtPersonDetail[i].Flag__PD_Flag == "10")
                             {
                                 ObjAccount.CtPersonDetail.RemoveAt(i);
+                                i--;
                             }
                         }
                     }
