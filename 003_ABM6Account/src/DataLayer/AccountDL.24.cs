@@ -362,9 +362,9 @@ namespace ABM6_Account.DataLayer
                             li_accountbalance.AB_ClosingSign = dt_accountbalance.Rows[ii]["AB_ClosingSign"].ToString();
                             li_accountbalance.AB_Opening = decimal.Parse(dt_accountbalance.Rows[ii]["AB_Opening"].ToString());
                             li_accountbalance.AB_Closing = decimal.Parse(dt_accountbalance.Rows[ii]["AB_Closing"].ToString());
-                            if(dt.Columns.Contains("AB_DeleteFlag"))
+                            if(dt_accountbalance.Columns.Contains("AB_DeleteFlag"))
                             {
-                                if (dt.Rows[i]["AB_DeleteFlag"] != null && dt.Rows[i]["AB_DeleteFlag"].ToString() != "") li_accountbalance.AB_DeleteFlag = bool.Parse(dt_accountbalance.Rows[ii]["AB_DeleteFlag"].ToString());
+                                if (dt_accountbalance.Rows[ii]["AB_DeleteFlag"] != null && dt_accountbalance.Rows[ii]["AB_DeleteFlag"].ToString() != "") li_accountbalance.AB_DeleteFlag = dt_accountbalance.Rows[ii]["AB_DeleteFlag"].ToString() == "T";
                             }
                             li.accountbalance.Add(li_accountbalance);
                         }
@@ -375,12 +375,13 @@ namespace ABM6_Account.DataLayer
                     var serializer = new JavaScriptSerializer();
                     string serializedData = serializer.Serialize(lst);
 
+                    string pageURL = URL;
                     if (j == 0)
-                        URL += "&deleteflag=T";
+                        pageURL += "&deleteflag=T";
                     else
-                        URL += "&deleteflag=F";
+                        pageURL += "&deleteflag=F";
 
-                    retVal = webPostMethod(serializedData, URL, "", "");
+                    retVal = webPostMethod(serializedData, pageURL, "", "");
                     if (PostFailed)
                         return 0;
                 }
