@@ -126,6 +126,21 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void Discount_takes_its_decimal_point_whatever_the_tds_rate_holds()
+        {
+            frmAccountNew form = Open();
+            try
+            {
+                FormsDriver.Get<TextBox>(form, "txtTdsPer").Text = "1.000";
+                FormsDriver.Get<TextBox>(form, "txtDiscount").Text = "2";
+                var key = new KeyPressEventArgs('.');
+                FormsDriver.Call(form, "txtDiscount_KeyPress", form, key);
+                Assert.False(key.Handled);
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
         public void Account_is_refused_without_a_name_under_a_top_head_or_under_a_name_in_use()
         {
             TestDb.Exec("insert into account_master (AM_AccId, AM_AccName, AM_Flag, AM_GrpNo, AM_DeleteFlag) values (981010, 'Test Rent Old', 'A', @p0, 'F')", Group);

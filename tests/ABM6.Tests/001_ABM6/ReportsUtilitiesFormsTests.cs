@@ -34,6 +34,7 @@ namespace ABM6.Tests
         {
             TestDb.Exec("delete from account_master where AM_AccId in (@p0, @p1)", Bank, Cust);
             TestDb.Exec("delete from account_detail where AD_AccId in (@p0, @p1)", Bank, Cust);
+            TestDb.Exec("delete from account_balance where AB_AccId in (@p0, @p1)", Bank, Cust);
             TestDb.Exec("delete from vouchers where V_AccId in (@p0, @p1)", Bank, Cust);
             TestDb.Exec("delete from u_reciept_transaction where RT_CustId = @p0", Cust);
             TestDb.Exec("delete from u_reciept_master where RM_BankId = @p0", Bank);
@@ -210,6 +211,44 @@ namespace ABM6.Tests
             Assert.Equal(1, dt.Rows.Count);
             Assert.Equal(0, Program.ObjAccountDL.insertaccountDataToServer(dt, "ABM6/PHP/v0/customers.php?clientid=0&cmpcode=ru&strtype=item&strflag=Edit"));
             Assert.Contains("URI", FormsDriver.Said());
+        }
+
+        [Fact]
+        public void Account_sync_in_pages_asks_for_replace_once_and_sends_deleted_balances_as_deleted()
+        {
+            foreach (long id in new[] { Bank, Cust })
+            {
+                TestDb.Exec("insert into account_master (AM_AccId, AM_AccName, AM_GrpNo, AM_SubGrpNo, AM_Level, AM_MacId, AM_RecId, AM_UserId, AM_DeleteFlag) values (@p0, 'RU Sync', 0, 0, 1, 0, 0, 1, 'F')", id);
+                TestDb.Exec("insert into account_detail (AD_AccId, AD_UserId) values (@p0, 1)", id);
+            }
+            TestDb.Exec("insert into account_balance (AB_Id, AB_Year1, AB_Year2, AB_AccId, AB_Year, AB_Opening, AB_OpeningSign, AB_Closing, AB_ClosingSign, AB_DeleteFlag) values (2324, 2023, 2024, @p0, '2023-2024', 5, 'D', 5, 'D', 'T')", Bank);
+            var urls = new System.Collections.Generic.List<string>();
+            var bodies = new System.Collections.Generic.List<string>();
+            var listener = new System.Net.HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:18971/");
+            listener.Start();
+            var server = System.Threading.Tasks.Task.Run(() =>
+            {
+                for (int n = 0; n < 2; n++)
+                {
+                    var ctx = listener.GetContext();
+                    urls.Add(ctx.Request.Url.Query);
+                    bodies.Add(new StreamReader(ctx.Request.InputStream).ReadToEnd());
+                    ctx.Response.Close();
+                }
+            });
+            string pages = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "breacknumber", "100");
+            INIAccess.INIWrite(Program.oGlobal.CompanyIni, "Common", "breacknumber", "1");
+            try
+            {
+                DataTable dt = Program.ObjAccountDL.ReadAccountByDate(Bank + "," + Cust);
+                Assert.Equal(1, Program.ObjAccountDL.insertaccountDataToServer(dt, "http://127.0.0.1:18971/ABM6/PHP/v0/customers.php?clientid=0&cmpcode=ru"));
+                server.Wait(5000);
+            }
+            finally { listener.Stop(); INIAccess.INIWrite(Program.oGlobal.CompanyIni, "Common", "breacknumber", pages); }
+            Assert.EndsWith("&deleteflag=T", urls[0]);
+            Assert.DoesNotContain("deleteflag=T", urls[1]);
+            Assert.Contains("\"AB_DeleteFlag\":true", string.Join("", bodies));
         }
 
         class LargeIniSetting : ABM_6.Setting.frmSettingINI

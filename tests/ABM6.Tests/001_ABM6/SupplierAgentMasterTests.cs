@@ -122,6 +122,26 @@ namespace ABM6.Tests
             Assert.Equal("Test Agent Desai & Co", TestDb.Scalar("select AM_AccName from account_master where AM_AccId = @p0", id));
         }
 
+        [Fact]
+        public void Agent_name_of_only_spaces_is_refused()
+        {
+            TestDb.Exec("delete from account_master where AM_GrpNo = @p0 and AM_AccName = ''", Agents);
+            frmAgentNew form = new frmAgentNew();
+            form.GrpNo = Agents;
+            form.Show();
+            Application.DoEvents();
+            FormsDriver.Said();
+            try
+            {
+                FormsDriver.Get<TextBox>(form, "txtAccountName").Text = "   ";
+                FormsDriver.Get<TeldeRia.TeldeRia>(form, "alstState").SelText = "Gujarat";
+                FormsDriver.Click(form, "btnSave_Click");
+                Assert.Contains("Enter Agent Name", FormsDriver.Said());
+            }
+            finally { form.Close(); }
+            Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from account_master where AM_GrpNo = @p0 and AM_AccName = ''", Agents)));
+        }
+
         /// <summary>Agent New's save, with its sync switch on, sends the agent to the company's
         /// server at its Server / WebUrl setting (the stand-in stubs/OrderServer here).</summary>
         [Fact]
