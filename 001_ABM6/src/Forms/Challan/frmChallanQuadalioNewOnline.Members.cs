@@ -136,12 +136,10 @@ namespace ABM_6.Forms.Challan
                     ObjChallan.EntryDate__IM_EntryDate = DateTime.Now;
                 }
                 ObjChallan.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                // Formatting to dd/MM/yyyy and parsing back drops the time of day, so the stored
-                // date is midnight of the picked day. The parse goes through the current culture,
-                // so it relies on that culture reading day before month.
-                ObjChallan.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Only the date part is kept, so the stored date is midnight of the picked day.
+                ObjChallan.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString += ObjChallan.Date__IM_Date.ToString() + " ,";
-                ObjChallan.OrderDate__IM_OrderDate = DateTime.Parse(dtpOrderdate.Value.ToString("dd/MM/yyyy"));
+                ObjChallan.OrderDate__IM_OrderDate = dtpOrderdate.Value.Date;
                 ObjChallan.Note3__IM_Note3 = cmbCustType.Text.ToString();
                 ObjChallan.HasteId__IM_HasteId = Convert.ToInt32(alstHaste.SelId.ToString());
                 MasterLogString += " Haste Id : " + ObjChallan.HasteId__IM_HasteId + " ,";
@@ -158,9 +156,9 @@ namespace ABM_6.Forms.Challan
                     ObjChallan.NoOFBale__IM_NoOfBale = (int)Convert.ToInt16(txtNoOfBales.Text.ToString());
                     MasterLogString += txtNoOfBales.Text.ToString() + " ,";
                 }
-                ObjChallan.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjChallan.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString += ObjChallan.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjChallan.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjChallan.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString += dtpLrDate.Value.ToString() + " ,";
                 ObjChallan.AgentId__IM_AgentId = alstAgent.SelId;
                 MasterLogString += alstAgent.SelId.ToString() + " ,";
@@ -586,7 +584,7 @@ namespace ABM_6.Forms.Challan
                     // picker keeps its current value.
                     if (ObjChallan.LRDate__IM_LRDate.ToString() != "")
                     {
-                        if (ObjChallan.LRDate__IM_LRDate.ToShortDateString() != "01/01/0001")
+                        if (ObjChallan.LRDate__IM_LRDate >= DateTimePicker.MinimumDateTime)
                         {
                             this.dtpLrDate.Value = ObjChallan.LRDate__IM_LRDate;
                         }
@@ -597,7 +595,7 @@ namespace ABM_6.Forms.Challan
 
                     if (ObjChallan.OrderDate__IM_OrderDate.ToString() != "")
                     {
-                        if (ObjChallan.OrderDate__IM_OrderDate.ToShortDateString() != "01/01/0001")
+                        if (ObjChallan.OrderDate__IM_OrderDate >= DateTimePicker.MinimumDateTime)
                         {
                             this.dtpOrderdate.Value = ObjChallan.OrderDate__IM_OrderDate;
                         }
