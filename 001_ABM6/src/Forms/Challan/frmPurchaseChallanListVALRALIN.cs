@@ -165,9 +165,8 @@ namespace ABM_6.Forms.Challan
                             str = ("01" + "/" + month + "/" + year);
                         }
 
-                        // The date string is in day/month/year order, and Convert.ToDateTime reads
-                        // it using the current culture.
-                        amPeriod.FromDate = Convert.ToDateTime(str);
+                        // The date string is in day/month/year order and is read with that pattern.
+                        amPeriod.FromDate = DateTime.ParseExact(str, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                         amPeriod.ToDate = DateTime.Now;
                         
                         // The paid-type items and the print-preview default are filled only in the
@@ -324,13 +323,13 @@ namespace ABM_6.Forms.Challan
                     }
                     else
                     {
-                        // When from is greater than to, only a message is shown. AmountFrom and
-                        // AmountTo keep their values from the previous filter, and the grid is
-                        // still refilled.
+                        // When from is greater than to, a message is shown and the grid is not
+                        // refilled.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -687,8 +686,8 @@ namespace ABM_6.Forms.Challan
                 dataGridView1[36, i].Value = Objinvoice.Cleared__IM_Cleared;
                 if (dataGridView1[36, i].Value.ToString() == "T")
                 {
-                    // This sets the default back colour for the whole grid, not just row i.
-                    dataGridView1.RowsDefaultCellStyle.BackColor = Color.Green;
+                    // This sets the back colour for row i alone.
+                    dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.Green;
                 }
 
                 Calculate_BillTotal();
@@ -1054,6 +1053,7 @@ namespace ABM_6.Forms.Challan
                     MessageBox.Show("Please Select Any Invoice To Print ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
+                intRet = ObjChallanPDL.Insert_Data_In_RptInvoice(string.Join(",", lstInvID), (OptWithAddress.Checked == false && optWithoutAdd.Checked == true) ? 'N' : 'Y');
                 if (intSelRecs != 0)
                 {
                     ABM_6.Reports.Master.rptViewerCustomer objRptViewer = new ABM_6.Reports.Master.rptViewerCustomer();
@@ -1638,6 +1638,7 @@ namespace ABM_6.Forms.Challan
                 }
 
                 int intRet = ObjChallanPDL.Delete_rpt_invoice(0);
+                intRet = ObjChallanPDL.Insert_Data_In_RptInvoice(selinvid, (OptWithAddress.Checked == false && optWithoutAdd.Checked == true) ? 'N' : 'Y');
 
                 ABM6_Invoice.Defination.Invoice objInvoice = new ABM6_Invoice.Defination.Invoice();
 
