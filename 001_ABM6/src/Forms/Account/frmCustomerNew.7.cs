@@ -314,10 +314,10 @@ namespace ABM_6.Forms.Account
                     if (txt2.Contains("\"pradr\""))
                     {
                         // The address block runs from just past "pradr": (the 7-character key plus
-                        // the colon, hence +8) up to the first "ntr" after it. The inner keys
+                        // the colon, hence +8) up to the first "ntr" key after it. The inner keys
                         // below are searched only within this slice.
                         index = txt2.IndexOf("\"pradr\"");
-                        index2 = txt2.IndexOf("ntr", index);
+                        index2 = txt2.IndexOf("\"ntr\"", index);
                         pradr = txt2.Substring(index + 8, index2 - (index + 8));
                     }
                     if (txt2.Contains("\"lgnm\""))
