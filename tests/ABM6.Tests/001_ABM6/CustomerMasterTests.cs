@@ -137,6 +137,30 @@ namespace ABM6.Tests
             finally { list.Close(); }
         }
 
+        /// <summary>A print from a row other than the first leaves that row and no id behind; the
+        /// list comes back to it when activated again.</summary>
+        [Fact]
+        public void Customer_list_comes_back_after_a_print_from_a_later_row()
+        {
+            TestDb.Exec("delete from account_balance where AB_AccId in (select AM_AccId from account_master where AM_AccName like 'Test Cust%')");
+            TestDb.Exec("insert into account_master (AM_AccId, AM_AccName, AM_Flag, AM_GrpNo, AM_Level, AM_DeleteFlag) values (982011, 'Test Cust Rao', 'A', @p0, 3, 'F'), (982012, 'Test Cust Shah', 'A', @p0, 3, 'F')", Group);
+            TestDb.Exec("insert into account_detail (AD_AccId, AD_City, AD_AgentId1) values (982011, 'Vapi', 0), (982012, 'Vapi', 0)");
+            frmCustomerListAMI list = new frmCustomerListAMI();
+            list.Show();
+            Application.DoEvents();
+            FormsDriver.Said();
+            try
+            {
+                list.intRow = 1;
+                list.GvId = 0;
+                FormsDriver.Click(list, "frmCustomerListAMI_Activated");
+                string said = FormsDriver.Said();
+                Assert.DoesNotContain("Err ~", said);
+                Assert.Equal(-1, list.intRow);
+            }
+            finally { list.Close(); }
+        }
+
         /// <summary>Customer New's save, with its sync switch on, sends the customer to the company's
         /// server at its Server / WebUrl setting (the stand-in stubs/OrderServer here).</summary>
         [Fact]
