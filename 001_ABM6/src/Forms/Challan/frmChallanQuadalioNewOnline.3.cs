@@ -825,8 +825,8 @@ namespace ABM_6.Forms.Challan
         }
 
         /// <summary>
-        /// The gate here is Remarks2, while the box filled is txtRemarks. The list is still loaded
-        /// from keyword 16, while intKeyNo is set to 15.
+        /// The gate here is Remarks2, while the box filled is txtRemarks. The list is loaded from
+        /// keyword 16, the group intKeyNo names.
         /// </summary>
         private void txtRemarks_KeyDown(object sender, KeyEventArgs e)
         {
@@ -837,7 +837,7 @@ namespace ABM_6.Forms.Challan
                 {
                     ABM_6.MDI.frmList f = new ABM_6.MDI.frmList();
                     f.strKeyCode = "Remarks";
-                    f.intKeyNo = 15;
+                    f.intKeyNo = 16;
                     if ((e.KeyValue >= 65) & (e.KeyValue <= 90))
                     {
                         f.InputText = e.KeyCode.ToString();
