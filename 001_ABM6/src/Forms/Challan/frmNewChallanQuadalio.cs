@@ -104,12 +104,11 @@ namespace ABM_6.Forms.Challan
                     ObjChallan.EntryDate__IM_EntryDate = DateTime.Now;
                 }
                 ObjChallan.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                // Formatting to dd/MM/yyyy and parsing back drops the time of day, so the stored
-                // date is midnight of the picked day. The parse goes through the current culture,
-                // so it relies on that culture reading day before month.
-                ObjChallan.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the Date part drops the time of day, so the stored date is midnight of
+                // the picked day, whatever the current culture's date order.
+                ObjChallan.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString += ObjChallan.Date__IM_Date.ToString() + " ,";
-                ObjChallan.OrderDate__IM_OrderDate = DateTime.Parse(dtpOrderdate.Value.ToString("dd/MM/yyyy"));
+                ObjChallan.OrderDate__IM_OrderDate = dtpOrderdate.Value.Date;
                 ObjChallan.Note3__IM_Note3 = cmbCustType.Text.ToString();
                 ObjChallan.HasteId__IM_HasteId = Convert.ToInt32(alstHaste.SelId.ToString());
                 MasterLogString += " Haste Id : " + ObjChallan.HasteId__IM_HasteId + " ,";
@@ -126,9 +125,9 @@ namespace ABM_6.Forms.Challan
                     ObjChallan.NoOFBale__IM_NoOfBale = (int)Convert.ToInt16(txtNoOfBales.Text.ToString());
                     MasterLogString += txtNoOfBales.Text.ToString() + " ,";
                 }
-                ObjChallan.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjChallan.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString += ObjChallan.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjChallan.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjChallan.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString += dtpLrDate.Value.ToString() + " ,";
                 ObjChallan.AgentId__IM_AgentId = alstAgent.SelId;
                 MasterLogString += alstAgent.SelId.ToString() + " ,";
