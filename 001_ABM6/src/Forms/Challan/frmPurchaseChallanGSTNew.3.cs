@@ -256,8 +256,8 @@ namespace ABM_6.Forms.Challan
                     e.Row.Visible = true;
                     return;
                 }
-                // The kind is read from the current cell's row, not from e.Row.
-                int rowindex = dataGridView1.CurrentCell.RowIndex;
+                // The kind is read from e.Row, the row being deleted.
+                int rowindex = e.Row.Index;
                 string Flg = "";
                 if (dataGridView1[10, rowindex].Value.ToString() == "I")
                 {
@@ -283,6 +283,7 @@ namespace ABM_6.Forms.Challan
             }
             catch (Exception ex)
             {
+                e.Cancel = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
