@@ -125,18 +125,17 @@ namespace ABM_6.Forms.Challan
                 }
 
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                // Formatting to "dd/MM/yyyy" and parsing back drops the time of day, so only the
-                // date is stored. DateTime.Parse reads the text by the current culture's date
-                // order.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the Date part drops the time of day, so only the date is stored, whatever
+                // the current culture's date order.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
-                ObjInvoice.AODate__IM_AODate = DateTime.Parse(dtpAODate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.AODate__IM_AODate = dtpAODate.Value.Date;
                 ObjInvoice.AONo__IM_AONo = txtAONo.Text.ToString();
-                MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjInvoice.CustRefDate__IM_CustRefDate = DateTime.Parse(dtpcustrefdate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.CustRefDate__IM_CustRefDate = dtpcustrefdate.Value.Date;
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtChallanNo.Text;
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
-                ObjInvoice.OrderDate__IM_OrderDate = DateTime.Parse(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
+                MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
+                ObjInvoice.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
                 MasterLogString = MasterLogString + alstAgent.SelId.ToString() + " ,";
                 // Payment days is set only when the box has text. When it is empty, the earlier
@@ -359,10 +358,11 @@ namespace ABM_6.Forms.Challan
             catch (Exception ex)
             {
                 // The same handling is used for every failure: message box, then exception log,
-                // with no rethrow.
+                // then rethrow, so btnSave_Click stops before saving a partly filled challan.
                 LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
 
