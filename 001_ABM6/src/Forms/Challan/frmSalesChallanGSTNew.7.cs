@@ -82,9 +82,9 @@ namespace ABM_6.Forms.Challan
                     if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString() != "")
                         ObjInvoice.GNetAmt__IM_GNetAmt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString());
 
-                // TotalAmt01 reads the same cell as GNetAmt, but a null cell sets it to 0 instead
-                // of leaving it unchanged.
-                if (dataGridView1[55, (dataGridView1.Rows.Count - 33)].Value == null)
+                // TotalAmt01 reads the same cell as GNetAmt, but a null or empty cell sets it to 0
+                // instead of leaving it unchanged.
+                if (dataGridView1[55, (dataGridView1.Rows.Count - 33)].Value == null || dataGridView1[55, (dataGridView1.Rows.Count - 33)].Value.ToString() == "")
                     ObjInvoice.TotalAmt01__IM_TotalAmt01 = 0;
                 else
                     ObjInvoice.TotalAmt01__IM_TotalAmt01 = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString());
@@ -244,6 +244,7 @@ namespace ABM_6.Forms.Challan
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 System.Windows.Forms.MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
         /// <summary>
