@@ -210,6 +210,24 @@ namespace ABM6.Tests
             finally { if (!form.IsDisposed) form.Close(); }
         }
 
+        /// <summary>The GST challan keeps its entered line when it is activated again (a picker closes).</summary>
+        [Fact]
+        public void Gst_challan_keeps_its_line_when_activated_again()
+        {
+            var form = new frmSalesChallanGSTNew();
+            try
+            {
+                Fill_Screen(form, "100");
+                FormsDriver.Click(form, "frmSalesChallanGSTNew_Activated");
+                var grid = FormsDriver.Get<DataGridView>(form, "dataGridView1");
+                int lines = 0;
+                for (int i = 0; i < grid.Rows.Count; i++)
+                    if (Convert.ToString(grid[10, i].Value) == "I") lines++;
+                Assert.Equal(1, lines);
+            }
+            finally { if (!form.IsDisposed) form.Close(); }
+        }
+
         [Theory]
         // 2 x 100.30 = 200.60 with CGST and SGST 5.01 each: 210.62, rounded up to 211.
         [InlineData("100.3", "211.000|0.380|0.000")]
