@@ -552,9 +552,8 @@ namespace ABM_6.Forms.Challan
                 {
                     long intRows = dataGridView1.Rows.Count;
                     string Stype = "";
-                    // The row kind is read from the current cell's row, not from e.Row, so the
-                    // check assumes the row being deleted is the current one.
-                    int intCurRows = dataGridView1.CurrentCell.RowIndex;
+                    // The row kind is read from e.Row, the row being deleted.
+                    int intCurRows = e.Row.Index;
                     // Column 10 must not be null on that row, otherwise the check throws and the
                     // catch leaves the deletion uncancelled.
                     if (dataGridView1[10, intCurRows].Value.ToString() == "I")
