@@ -101,13 +101,11 @@ namespace ABM_6.Forms.Challan
                     ObjChallan.EntryDate__IM_EntryDate = DateTime.Now;
                 }
                 ObjChallan.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                // Formatting to "dd/MM/yyyy" and parsing it back drops the time of day.
-                // Convert.ToDateTime parses with the current culture, so this round trip depends
-                // on that culture reading day before month.
-                ObjChallan.Date__IM_Date = System.Convert.ToDateTime(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the Date part drops the time of day.
+                ObjChallan.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString += ObjChallan.Date__IM_Date.ToString() + " ,";
                 // This entry shows the order date again when it loads a challan (as frmNewChallanLamp keeps it).
-                ObjChallan.OrderDate__IM_OrderDate = System.Convert.ToDateTime(dtpOrderdate.Value.ToString("dd/MM/yyyy"));
+                ObjChallan.OrderDate__IM_OrderDate = dtpOrderdate.Value.Date;
                 ObjChallan.HasteId__IM_HasteId = System.Convert.ToInt32(alstHaste.SelId.ToString());
                 MasterLogString += " Haste Id : " + ObjChallan.HasteId__IM_HasteId + " ,";
                 ObjChallan.HasteName = alstHaste.SelText.ToString();
@@ -121,9 +119,9 @@ namespace ABM_6.Forms.Challan
                     ObjChallan.NoOFBale__IM_NoOfBale = System.Convert.ToInt16(txtNoOfBales.Text.ToString());
                     MasterLogString += txtNoOfBales.Text.ToString() + " ,";
                 }
-                ObjChallan.ChallanDate__IM_ChallanDate = System.Convert.ToDateTime(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjChallan.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString += ObjChallan.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjChallan.LRDate__IM_LRDate = System.Convert.ToDateTime(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjChallan.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString += dtpLrDate.Value.ToString() + " ,";
                 ObjChallan.AgentId__IM_AgentId = alstAgent.SelId;
                 MasterLogString += alstAgent.SelId.ToString() + " ,";
@@ -184,6 +182,7 @@ namespace ABM_6.Forms.Challan
                         {
                             dblSalePcs = System.Convert.ToDouble(dataGridView1[27, j].Value.ToString());
                         }
+                        ObjItemDetail.Desc1__IT_Desc1 = System.Convert.ToString(dataGridView1[6, j].Value);
                         ObjItemDetail.Desc2__IT_Desc2 = dataGridView1[7, j].Value.ToString();
                         ObjItemDetail.Desc3__IT_Desc3 = dataGridView1[21, j].Value.ToString();
                         ObjItemDetail.Desc4__IT_Desc4 = dataGridView1[23, j].Value.ToString();
@@ -717,7 +716,9 @@ namespace ABM_6.Forms.Challan
 
                 // Rows are inserted directly after the last item row rather than appended, so any
                 // non-item rows that follow the items, such as the total row, stay below the list.
-                // Row 0 sits before the first item because flag starts at 1.
+                // Row 0 sits before the first item because flag starts at 1. Cut is parsed
+                // first, so a blank or non-numeric cut stops the add before any row goes in.
+                double dblCut = double.Parse(txtCut.Text.ToString());
                 dataGridView1.Rows.Insert(flag, 1);
 
                 dataGridView1[0, flag].Value = flag;
@@ -733,11 +734,10 @@ namespace ABM_6.Forms.Challan
                 dataGridView1[23, flag].Value = txtTrnasBaleNo.Text;
                 dataGridView1[10, flag].Value = "I";
                 // Column 26 and column 29 both receive the cut value. Column 28 and column 33 both
-                // receive pcs. An empty cut box makes double.Parse throw, because the code does
-                // not default cut to zero the way it does pcs and rate.
-                dataGridView1[26, flag].Value = double.Parse(txtCut.Text.ToString());
+                // receive pcs.
+                dataGridView1[26, flag].Value = dblCut;
                 dataGridView1[28, flag].Value = double.Parse(txtPcs.Text.ToString());
-                dataGridView1[29, flag].Value = double.Parse(txtCut.Text.ToString());
+                dataGridView1[29, flag].Value = dblCut;
                 dataGridView1[31, flag].Value = "P";
                 dataGridView1[33, flag].Value = double.Parse(txtPcs.Text.ToString());
                 dataGridView1[34, flag].Value = double.Parse(txtRate.Text);
