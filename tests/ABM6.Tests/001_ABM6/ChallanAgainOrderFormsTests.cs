@@ -88,5 +88,27 @@ namespace ABM6.Tests
             }
             finally { form.Close(); }
         }
+
+        [Fact]
+        public void Challan_against_order_line_with_the_cut_left_blank_leaves_no_half_filled_row()
+        {
+            var form = new frmNewChallanAgainOrder();
+            form.Show();
+            Application.DoEvents();
+            try
+            {
+                FormsDriver.Click(form, "frmNewChallanAgainOrder_Activated");
+                var item = FormsDriver.Get<ObbeNix.ObbeNix>(form, "alstItem");
+                item.SelId = 1; item.SelText = "Any item";
+                FormsDriver.Get<TextBox>(form, "txtPcs").Text = "2";
+                FormsDriver.Get<TextBox>(form, "txtRate").Text = "10";
+                FormsDriver.Get<TextBox>(form, "txtCut").Text = "";
+                var grid = FormsDriver.Get<DataGridView>(form, "dataGridView1");
+                int rows = grid.Rows.Count;
+                FormsDriver.Click(form, "btnAdd_Click");
+                Assert.Equal(rows, grid.Rows.Count);
+            }
+            finally { form.Close(); }
+        }
     }
 }
