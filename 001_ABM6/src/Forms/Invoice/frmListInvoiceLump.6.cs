@@ -127,6 +127,7 @@ namespace ABM_6.Forms.Invoice
                             temp = a.Substring(0, posA);
                             b = b + temp;
                             a = a.Substring(posA);
+                            int lenBefore = a.Length;
                             // A token is only recognised when a space follows it. The last token
                             // is therefore only handled if it is exactly "@Cmpname.", and it is
                             // checked in the else branch below.
@@ -182,6 +183,13 @@ namespace ABM_6.Forms.Invoice
                                     a = "";
                                     b = b + " ~ " + Program.CmpName.ToString();
                                 }
+                            }
+                            if (a.Length == lenBefore)
+                            {
+                                // An unrecognised token is copied as written.
+                                int tokenEnd = CurrentPosition > 0 ? CurrentPosition : a.Length;
+                                b = b + a.Substring(0, tokenEnd);
+                                a = a.Substring(tokenEnd);
                             }
                             contains = a.Contains("@");
                             loopcount++;
@@ -293,6 +301,7 @@ namespace ABM_6.Forms.Invoice
                             temp = a.Substring(0, posA);
                             b = b + temp;
                             a = a.Substring(posA);
+                            int lenBefore = a.Length;
                             int CurrentPosition = a.IndexOf(" ");
                             if (CurrentPosition > 0)
                             {
@@ -345,6 +354,13 @@ namespace ABM_6.Forms.Invoice
                                     b = b + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (a.Length == lenBefore)
+                            {
+                                // An unrecognised token is copied as written.
+                                int tokenEnd = CurrentPosition > 0 ? CurrentPosition : a.Length;
+                                b = b + a.Substring(0, tokenEnd);
+                                a = a.Substring(tokenEnd);
+                            }
                             contains = a.Contains("@");
                             loopcount++;
 
@@ -390,7 +406,7 @@ namespace ABM_6.Forms.Invoice
                 // The gateway reply is judged by its first two characters. A reply such as
                 // "OK:12345" shows just "OK", while anything else is shown in full. Only a reply
                 // exactly equal to "OK" is archived by the check below.
-                if (result.Length > 0)
+                if (result.Length > 1)
                 {
                     OK = result.Substring(0, 2);
                 }
