@@ -151,7 +151,7 @@ namespace ABM_6.Forms.Invoice
                         if (dataGridView1.Rows[rws].Visible == true)
                         {
                             // IM_Id must hold a whole number. Otherwise the parse throws, the
-                            // catch returns null, and intSelRecs keeps the rows counted so far.
+                            // catch returns null, and intSelRecs is set back to zero.
                             billid = long.Parse(dataGridView1["IM_Id", rws].Value.ToString());
                             strBillNos = strBillNos + billid.ToString() + ",";
                             intSelRecs = intSelRecs + 1;
@@ -181,6 +181,7 @@ namespace ABM_6.Forms.Invoice
                 LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                intSelRecs = 0;
                 return null;
             }
         }
