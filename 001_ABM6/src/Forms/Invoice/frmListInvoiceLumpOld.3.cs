@@ -234,7 +234,7 @@ namespace ABM_6.Forms.Invoice
                 // on, it opens in a viewer window.
                 if (chkPrintPreview.Checked == false)
                 {
-                    ABM_6.Reports.Master.rptViewerCustomer.MyDirect_PrintToPrinter(strInvoiceIds, Program.oGlobal.RptPath, 3, vparam);
+                    ABM_6.Reports.Master.rptViewerCustomer.MyDirect_PrintToPrinter(objInvoiceList.ReportName, Program.oGlobal.RptPath, 3, vparam);
                 }
                 else if (chkPrintPreview.Checked == true)
                 {
@@ -510,7 +510,7 @@ namespace ABM_6.Forms.Invoice
                                 lngInvoiceid = long.Parse(dataGridView1[2, i].Value.ToString());
 
                                 intRefidarr[inTotalNoRefInvoice] = lngInvoiceid;
-                                strInvoiceIds = strInvoiceIds + lngInvoiceid.ToString() + ",";
+                                strRefIds = strRefIds + lngInvoiceid.ToString() + ",";
                                 inTotalNoRefInvoice = inTotalNoRefInvoice + 1;
                             }
                             else
@@ -518,7 +518,7 @@ namespace ABM_6.Forms.Invoice
                                 lngInvoiceid = long.Parse(dataGridView1[2, i].Value.ToString());
 
                                 intInidarr[inTotalNoInvoice] = lngInvoiceid;
-                                strRefIds = strRefIds + lngInvoiceid.ToString() + ",";
+                                strInvoiceIds = strInvoiceIds + lngInvoiceid.ToString() + ",";
                                 inTotalNoInvoice = inTotalNoInvoice + 1;
                             }
                         }
