@@ -136,6 +136,11 @@ namespace ABM_6.Forms.Invoice
                                     Message = Message + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (SmsDesc.StartsWith("@"))
+                            {
+                                Message = Message + (stsp > 0 ? SmsDesc.Substring(0, stsp) : SmsDesc);
+                                SmsDesc = stsp > 0 ? SmsDesc.Substring(stsp) : "";
+                            }
                             bl = SmsDesc.Contains("@");
                         }
 
@@ -264,6 +269,11 @@ namespace ABM_6.Forms.Invoice
                                     Message = Message + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (SmsDesc.StartsWith("@"))
+                            {
+                                Message = Message + (stsp > 0 ? SmsDesc.Substring(0, stsp) : SmsDesc);
+                                SmsDesc = stsp > 0 ? SmsDesc.Substring(stsp) : "";
+                            }
                             bl = SmsDesc.Contains("@");
                         }
 
@@ -385,6 +395,11 @@ namespace ABM_6.Forms.Invoice
                                     SmsDesc = "";
                                     Message = Message + " ~ " + Program.CmpName.ToString();
                                 }
+                            }
+                            if (SmsDesc.StartsWith("@"))
+                            {
+                                Message = Message + (stsp > 0 ? SmsDesc.Substring(0, stsp) : SmsDesc);
+                                SmsDesc = stsp > 0 ? SmsDesc.Substring(stsp) : "";
                             }
                             bl = SmsDesc.Contains("@");
                         }
@@ -508,6 +523,11 @@ namespace ABM_6.Forms.Invoice
                                     Message = Message + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (SmsDesc.StartsWith("@"))
+                            {
+                                Message = Message + (stsp > 0 ? SmsDesc.Substring(0, stsp) : SmsDesc);
+                                SmsDesc = stsp > 0 ? SmsDesc.Substring(stsp) : "";
+                            }
                             bl = SmsDesc.Contains("@");
                         }
 
@@ -547,7 +567,7 @@ namespace ABM_6.Forms.Invoice
                 // The gateway reply starts with "OK" on success. Only the two-character status is
                 // shown, and any other reply is shown in full. A copy is saved below only when the
                 // whole reply is exactly "OK".
-                if (ResMessage.Length > 0)
+                if (ResMessage.Length > 1)
                     mmsg = ResMessage.Substring(0, 2);
                 if (mmsg == "OK")
                     MessageBox.Show(mmsg);
