@@ -826,8 +826,8 @@ namespace ABM_6.Forms.Invoice
         public void Print_Invoice()
         {
           
-            // The last grid row is skipped, as in the other Rows.Count - 1 loops here, and rows
-            // are taken whether visible or not.
+            // The last grid row is skipped, as in the other Rows.Count - 1 loops here, and only
+            // visible rows are taken.
             int Rcount = dataGridView1.Rows.Count-1;
             int count = 0;
             long[] id = new long[Rcount];
@@ -836,7 +836,7 @@ namespace ABM_6.Forms.Invoice
             for (int i = 0; i < Rcount; i++)
             {
                 long ido = (long)0;
-                if (Convert.ToBoolean(dataGridView1[0, i].Value))
+                if (Convert.ToBoolean(dataGridView1[0, i].Value) && dataGridView1.Rows[i].Visible == true)
                 {
                     ido = (long.Parse(dataGridView1[2, i].Value.ToString()));
                     id[count] = ido;
