@@ -238,6 +238,7 @@ namespace ABM_6.Forms.Invoice
                 }
                 list.ShowDialog();
                 selItem = list.SelItem;
+                list.Dispose();
                 // Setting the text fires TextChanged, which refills the invoice grid.
                 this.txtDeliveryAt.Text = selItem.Text;
                 // Moves focus on so the field is not left waiting for another keystroke.
