@@ -7,6 +7,7 @@ using ABM6_Account;
 using ClassLibrary1;
 using System.Reflection;
 using System.Drawing;
+using System.Globalization;
 using AmisysPeriodL;
 using ObbeNix;
 using ABM6_Utilites;
@@ -447,9 +448,8 @@ namespace ABM_6.Forms.Invoice
                             string FirstDate;
                             // The default start date is today minus PeriodDays, clamped to the 1st
                             // of the month; e.g. the 20th with 7 days gives the 13th, and the 5th
-                            // gives the 1st. The date is built as d/M/yyyy text, so
-                            // Convert.ToDateTime depends on the current culture reading that
-                            // order.
+                            // gives the 1st. The date is built as d/M/yyyy text and is
+                            // parsed in that exact order whatever the current culture.
                             if (cal > DateDays)
                             {
                                 FirstDate = (cal - DateDays) + "/" + Month + "/" + Year;
@@ -459,7 +459,7 @@ namespace ABM_6.Forms.Invoice
                             {
                                 FirstDate = "01/" + Month + "/" + Year;
                             }
-                            amPeriod.FromDate = Convert.ToDateTime(FirstDate);
+                            amPeriod.FromDate = DateTime.ParseExact(FirstDate, "d/M/yyyy", CultureInfo.InvariantCulture);
                             amPeriod.ToDate = System.DateTime.Now;
                         }
 
@@ -727,12 +727,13 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        // When From exceeds To, a message is shown but the filter keeps whatever
-                        // AmountFrom held from the previous run and the grid is still refilled.
+                        // When From exceeds To, a message is shown and the grid is not
+                        // refilled.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -922,6 +923,7 @@ namespace ABM_6.Forms.Invoice
                     cmbInvoiceType.Visible = true;
 
                     ReportCounts = INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesInvoiceList", "InvoiceTypeCount", "");
+                    cmbInvoiceType.Items.Clear();
                     // The count must be numeric and at most 10, the size of Invnametype; past
                     // that, or for an entry with no comma, an exception ends the loop in the
                     // catch.
