@@ -208,12 +208,12 @@ namespace ABM_6.Forms.Invoice
                 dataGridView1[20, i].Value = objInv.Chrg2Amt__IM_Chrg2Amt;
                 dataGridView1[21, i].Value = objInv.Chrg3Amt__IM_Chrg3Amt;
                 dataGridView1[22, i].Value = objInv.Chrg4Amt__IM_Chrg4Amt;
-                if (objInv.ReceivedAmount == objInv.BillAmt__IM_BillAmt || objInv.CashCredit__IM_CashCredit == "Cash")
+                if (objInv.ReceivedAmount + objInv.SRAmt == objInv.BillAmt__IM_BillAmt || objInv.ReceivedAmount == objInv.BillAmt__IM_BillAmt || objInv.CashCredit__IM_CashCredit == "Cash")
                 {
                     dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightGreen;
                     dataGridView1[29, i].Value = "C";
                 }
-                else if (objInv.ReceivedAmount > 0 && objInv.ReceivedAmount != objInv.BillAmt__IM_BillAmt)
+                else if (objInv.ReceivedAmount + objInv.SRAmt > 0 && objInv.ReceivedAmount != objInv.BillAmt__IM_BillAmt)
                 {
                     dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightBlue;
                     dataGridView1[29, i].Value = "I";
@@ -227,9 +227,8 @@ namespace ABM_6.Forms.Invoice
                 DateTime db = objInv.ReceivedDate;
                 if (objInv.ReceivedDate.ToString() != "")
                 {
-                    // An unset received date (the DateTime default) is shown blank. The match
-                    // depends on the short-date text this culture produces.
-                    if (objInv.ReceivedDate.ToShortDateString() != "01/01/0001")
+                    // An unset received date (the DateTime default) is shown blank.
+                    if (objInv.ReceivedDate.Date != DateTime.MinValue.Date)
                     {
                         dataGridView1[27, i].Value = objInv.ReceivedDate;
                     }
@@ -343,11 +342,11 @@ namespace ABM_6.Forms.Invoice
                         dataGridView1[20, i].Value = ListInv[i].Chrg2Amt__IM_Chrg2Amt;
                         dataGridView1[21, i].Value = ListInv[i].Chrg3Amt__IM_Chrg3Amt;
                         dataGridView1[22, i].Value = ListInv[i].Chrg4Amt__IM_Chrg4Amt;
-                        // A row counts as cleared ("C") when received plus sales return equals the
-                        // bill, or whenever the sale is "Cash", whatever was received. For
+                        // A row counts as cleared ("C") when received plus sales return, or received
+                        // alone, equals the bill, or whenever the sale is "Cash", whatever was received. For
                         // example, bill 1000 with 800 received and 200 returned is "C". Any other
                         // row is "I".
-                        if (ListInv[i].ReceivedAmount + ListInv[i].SRAmt == ListInv[i].BillAmt__IM_BillAmt || ListInv[i].CashCredit__IM_CashCredit == "Cash")
+                        if (ListInv[i].ReceivedAmount + ListInv[i].SRAmt == ListInv[i].BillAmt__IM_BillAmt || ListInv[i].ReceivedAmount == ListInv[i].BillAmt__IM_BillAmt || ListInv[i].CashCredit__IM_CashCredit == "Cash")
                         {
                             dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightGreen;
                             dataGridView1[29, i].Value = "C";
@@ -377,7 +376,7 @@ namespace ABM_6.Forms.Invoice
                         DateTime db = ListInv[i].ReceivedDate;
                         if (ListInv[i].ReceivedDate.ToString() != "")
                         {
-                            if (ListInv[i].ReceivedDate.ToShortDateString() != "01/01/0001")
+                            if (ListInv[i].ReceivedDate.Date != DateTime.MinValue.Date)
                             {
                                 dataGridView1[27, i].Value = ListInv[i].ReceivedDate;
                             }
@@ -437,7 +436,7 @@ namespace ABM_6.Forms.Invoice
                             Days = Span.Days;
                         // Cleared rows leave the overdue column empty.
                         if (dataGridView1[29, i].Value.ToString() != "C")
-                            dataGridView1[37, i].Value = Days - ListInv[i].PymtDays__IM_PymtDays;
+                            dataGridView1[37, i].Value = Days;
                         // Invoices from another year get LightYellow on the check, serial, number
                         // and date cells. btnEdit compares column 1 against this colour to refuse
                         // editing.
