@@ -531,10 +531,8 @@ namespace ABM_6.Forms.Invoice
                     else
                     {
 
-                        // On the single-type path, the values taken from cmbInvoiceType are stored
-                        // but never read again. The insert loop below still reads itemType and
-                        // ReportNameInvoice, so those fields must already hold values from an
-                        // earlier multi-type print. Otherwise that loop throws.
+                        // On the single-type path, the copy type and the report name are taken
+                        // from cmbInvoiceType.
                         Originaldup = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
                         ReportName = ((Weldano.AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
 
@@ -567,7 +565,7 @@ namespace ABM_6.Forms.Invoice
                     }
                     // For invoices, each bill is inserted once per chosen copy type. For example,
                     // 2 bills with 3 types give 6 inserts.
-                    if (PrintFlag == "Invoice")
+                    if (PrintFlag == "Invoice" && strItemType.ToString() == "T")
                     {
                         for (int dupcnt = 0; dupcnt < itemType.Length; dupcnt++)
                         {
@@ -603,8 +601,8 @@ namespace ABM_6.Forms.Invoice
                     {
                         // Uses only the first chosen report name, even when several copy types
                         // were chosen.
-                        frm.ReportName = ReportNameInvoice[0].ToString() + ".rpt";
-                        ReportName = ReportNameInvoice[0].ToString() + ".rpt";
+                        frm.ReportName = strItemType.ToString() == "T" ? ReportNameInvoice[0].ToString() + ".rpt" : ReportName;
+                        ReportName = frm.ReportName;
                     }
                     frm.ReportPath = Program.oGlobal.RptPath;
                     frm.ParameterFieldCount = 3;
@@ -719,8 +717,8 @@ namespace ABM_6.Forms.Invoice
 
         /// <summary>
         /// Routes to a print by the text of the print list item, so these strings must match the
-        /// combo items exactly. An unknown item does nothing. CurrentRow is read first, and an
-        /// empty grid throws here.
+        /// combo items exactly. An unknown item does nothing. CurrentRow is read first, when the
+        /// grid has one.
         /// </summary>
         private void btnPrint_Click(object sender, EventArgs e)
         {
@@ -728,7 +726,8 @@ namespace ABM_6.Forms.Invoice
             {
                 DataGridViewRow CurrRow = new DataGridViewRow();
                 CurrRow = dataGridView1.CurrentRow;
-                intRow = CurrRow.Index;
+                if (CurrRow != null)
+                    intRow = CurrRow.Index;
                 string strPrintlist = cmbPrintList.Text.ToString();
                 if (strPrintlist == "Invoice")
                 {
@@ -855,9 +854,9 @@ namespace ABM_6.Forms.Invoice
                         for(int c=0;flagover;c++)
                         {
                             ReadString = "";
-                            // If the template has no '@' at all, index is -1 and Substring throws.
-                            // The error handler then shows and logs the failure.
+                            // If the template has no '@' at all, the whole text is copied as it is.
                             int index = strFormat.IndexOf("@");
+                            if (index < 0) index = strFormat.Length;
                             ReadString = strFormat.Substring(0, index);
                             strmobile += ReadString;
                             strFormat = strFormat.Substring(index);
@@ -865,9 +864,7 @@ namespace ABM_6.Forms.Invoice
                             // matched without a trailing space, so it must be the last word of the
                             // template to be replaced.
                             int Index1 = strFormat.IndexOf(" ");
-                            // An unknown token followed by a space is left at the front of
-                            // strFormat. The next pass finds the same '@' at index 0, so the loop
-                            // never ends.
+                            // An unknown token followed by a space is copied as it is.
                             if (Index1 > 0)
                             {
                                 ReadString = strFormat.Substring(0, Index1);
@@ -889,6 +886,11 @@ namespace ABM_6.Forms.Invoice
                                     strmobile = strmobile + objlstinvoice[i].BillAmt__IM_BillAmt.ToString() + " ";
                                     strFormat = strFormat.Substring(Index1);
                                 }
+                                else
+                                {
+                                    strmobile += ReadString;
+                                    strFormat = strFormat.Substring(Index1);
+                                }
                                 // Checked in the same pass, so a template that ends in "...
                                 // @invamt @Cmpname" is finished here. After the amount is cut,
                                 // strFormat is the space plus the last token. That only equals
@@ -905,6 +907,11 @@ namespace ABM_6.Forms.Invoice
                                 {
                                     strFormat = "";
                                     strmobile += Program.CmpName.ToString() ;
+                                }
+                                else
+                                {
+                                    strmobile += strFormat;
+                                    strFormat = "";
                                 }
                             }
                            
