@@ -674,10 +674,10 @@ namespace ABM_6.Forms.Invoice
                         int zz = DateTime.Now.Day;
                         string a;
                         // Day 20 with PeriodDays 7 gives day 13 of this month. Day 5 gives day 01.
-                        // The string is day/month/year and is parsed with the current culture.
+                        // The string is day/month/year and is parsed in that order for any culture.
                         if (zz > PeriodDays) { a = (zz - PeriodDays) + "/" + yy + "/" + xx; }
                         else { a = ("01" + "/" + yy + "/" + xx); }
-                        amPeriod.FromDate = Convert.ToDateTime(a);
+                        amPeriod.FromDate = DateTime.ParseExact(a, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                         amPeriod.ToDate = (DateTime.Now);
                     }
                 }
@@ -791,6 +791,7 @@ namespace ABM_6.Forms.Invoice
                             {
                                 string getcmpname = "";
                                 int indpos = message0.IndexOf("@");
+                                if (indpos < 0) indpos = message0.Length;
                                 // Copy the text before the next "@" unchanged, then cut the
                                 // template so it starts at that placeholder. With "Sent by @trana
                                 // today" this pass appends "Sent by " and leaves "@trana today".
@@ -816,6 +817,8 @@ namespace ABM_6.Forms.Invoice
                                     else
                                     if (getcmpname == "@LRDate.")
                                     { message1 = message1 + lstInvoice[i].LRDate__IM_LRDate.ToString("dd-MM-yy") + ". "; message0 = message0.Substring(indspace); }
+                                    else
+                                    { message1 = message1 + getcmpname; message0 = message0.Substring(indspace); }
 
                                     // The leading space is the one left by the previous cut. A
                                     // template ending in "@Cmpname." appends " ~ " and the company
@@ -823,13 +826,14 @@ namespace ABM_6.Forms.Invoice
                                     if (message0 == " @Cmpname.") { message0 = "";  message1 = message1 + " ~ " +  Program.CmpName.ToString(); }
                                     
                                 }
-                                else { if (message0 == "@Cmpname.") { message0 = "";  message1 = message1 + " ~ " +Program.CmpName.ToString(); } }
+                                else { if (message0 == "@Cmpname.") { message0 = "";  message1 = message1 + " ~ " +Program.CmpName.ToString(); } else { message1 = message1 + message0; message0 = ""; } }
                                 // The loop repeats while any "@" is left in the remaining
-                                // template. Text after the last placeholder is appended only when
-                                // it is "@Cmpname.".
+                                // template. Text after the last placeholder is appended after the
+                                // loop.
                                 getitem = message0.Contains("@");
                                 rcnt++;
                             } while (getitem == true);
+                            message1 = message1 + message0;
                             // The invoice number passed here is the bare number, without the
                             // prefix.
                             Send_Message(message1, transno1, lstInvoice[i].InvNo__IM_InvNo.ToString());
@@ -909,6 +913,7 @@ namespace ABM_6.Forms.Invoice
                                 // Same parse as the L.R. template: copy text up to the next "@",
                                 // then replace the placeholder that ends at the next space.
                                 int indpos = message00.IndexOf("@");
+                                if (indpos < 0) indpos = message00.Length;
                                 getcmpname = message00.Substring(0, indpos);
                                 message1 = message1 + getcmpname;
                                 message00 = message00.Substring(indpos);
@@ -927,6 +932,8 @@ namespace ABM_6.Forms.Invoice
                                     else
                                     if (getcmpname == "@invamt")
                                     { message1 = message1 + lstInvoice[i].BillAmt__IM_BillAmt.ToString() + " "; message00 = message00.Substring(indspace); }
+                                    else
+                                    { message1 = message1 + getcmpname; message00 = message00.Substring(indspace); }
 
                                     // Unlike the L.R. version, this check has no leading space. It
                                     // matches only when the cut left exactly "@Cmpname.".
@@ -934,10 +941,11 @@ namespace ABM_6.Forms.Invoice
 
                                     
                                 }
-                                else { if (message00 == "@Cmpname.") { message00 = ""; message1 = message1 + " ~ " +  Program.CmpName.ToString(); } }
+                                else { if (message00 == "@Cmpname.") { message00 = ""; message1 = message1 + " ~ " +  Program.CmpName.ToString(); } else { message1 = message1 + message00; message00 = ""; } }
                                 getitem = message00.Contains("@");
                                 rcnt++;
                             } while (getitem == true);
+                            message1 = message1 + message00;
                             Send_Message(message1, transno1, lstInvoice[i].InvNo__IM_InvNo.ToString());
                         }
                     }
