@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Data.OleDb;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Globalization;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Linq;
@@ -398,7 +399,7 @@ namespace ABM_6.Forms.Invoice
                             {
                                 str3 = "01/" + str2 + "/" + str;
                             }
-                            amPeriod.FromDate = Convert.ToDateTime(str3);
+                            amPeriod.FromDate = DateTime.ParseExact(str3, "d/M/yyyy", CultureInfo.InvariantCulture);
                             amPeriod.ToDate = DateTime.Now;
                         }
                         cmbCashCredit.Items.Clear();
@@ -611,9 +612,8 @@ namespace ABM_6.Forms.Invoice
                 {
                     ObjInvoiceFilter.LRNo = "";
                 }
-                // The text compared here is not one of the cmbPaidType items, so every selection,
-                // including "----All Bills----", is passed on as BillType.
-                if (cmbPaidType.Text == "----All---")
+                // "----All Bills----" is sent on as an empty BillType.
+                if (cmbPaidType.Text == "----All Bills----")
                 {
                     ObjInvoiceFilter.BillType = "";
                 }
@@ -630,12 +630,13 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        // When From exceeds To, only a message is shown and AmountFrom is not
-                        // assigned in this call.
+                        // When From exceeds To, only a message is shown and the grid is not
+                        // reloaded in this call.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -860,6 +861,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     lblInvoiceType.Visible = true;
                     cmbInvoiceType.Visible = true;
+                    cmbInvoiceType.Items.Clear();
                     sSplitType = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "InvoiceTypeCount", "");
                     for (int i = 0; i < Int32.Parse(sSplitType.ToString()); i++)
                     {
