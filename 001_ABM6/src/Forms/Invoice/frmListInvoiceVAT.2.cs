@@ -49,9 +49,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     int Rows = 0;
                     // Get_Selected_Invoices counts rows ticked in column 0 and returns the chosen
-                    // id through GvId; exactly one tick is allowed. intRow is not set on this
-                    // path, so the colour checks and the invoice number below use whatever row
-                    // index was stored earlier.
+                    // id through GvId and its row through intRow; exactly one tick is allowed.
                     Get_Selected_Invoices(ref Rows, ref GvId);
                     if (Rows > 1 || Rows == 0)
                     {
@@ -220,15 +218,15 @@ namespace ABM_6.Forms.Invoice
                 dataGridView1[20, i].Value = ObjInvoice.Chrg2Amt__IM_Chrg2Amt;
                 dataGridView1[21, i].Value = ObjInvoice.Chrg3Amt__IM_Chrg3Amt;
                 dataGridView1[22, i].Value = ObjInvoice.Chrg4Amt__IM_Chrg4Amt;
-                // Unlike FillGV, this refresh ignores SRAmt when colouring, so a row cleared
-                // partly by a sales return turns blue or pink after a single-row refresh. Column
+                // As in FillGV, this refresh counts SRAmt when colouring, so a row cleared
+                // partly by a sales return stays green after a single-row refresh. Column
                 // 29 carries the "C"/"I" state that edit, delete and the overdue column rely on.
-                if (ObjInvoice.ReceivedAmount == ObjInvoice.BillAmt__IM_BillAmt || ObjInvoice.CashCredit__IM_CashCredit == "Cash")
+                if (ObjInvoice.ReceivedAmount + ObjInvoice.SRAmt == ObjInvoice.BillAmt__IM_BillAmt || ObjInvoice.ReceivedAmount == ObjInvoice.BillAmt__IM_BillAmt || ObjInvoice.CashCredit__IM_CashCredit == "Cash")
                 {
                     dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightGreen;
                     dataGridView1[29, i].Value = "C";
                 }
-                else if (ObjInvoice.ReceivedAmount > 0 && ObjInvoice.ReceivedAmount != ObjInvoice.BillAmt__IM_BillAmt)
+                else if (ObjInvoice.ReceivedAmount + ObjInvoice.SRAmt > 0 && ObjInvoice.ReceivedAmount != ObjInvoice.BillAmt__IM_BillAmt)
                 {
                     dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightBlue;
                     dataGridView1[29, i].Value = "I";
@@ -241,10 +239,8 @@ namespace ABM_6.Forms.Invoice
                 dataGridView1[26, i].Value = ObjInvoice.ReceivedAmount;
                 if (ObjInvoice.ReceivedDate.ToString() != "")
                 {
-                    // A default DateTime means no receipt was recorded; it is shown blank. The
-                    // comparison depends on the short-date format of the current culture, so other
-                    // formats will show the default date instead.
-                    if (ObjInvoice.ReceivedDate.ToShortDateString() != "01/01/0001")
+                    // A default DateTime means no receipt was recorded; it is shown blank.
+                    if (ObjInvoice.ReceivedDate.Date != DateTime.MinValue.Date)
                     {
                         dataGridView1[27, i].Value = ObjInvoice.ReceivedDate;
                     }
@@ -292,8 +288,8 @@ namespace ABM_6.Forms.Invoice
                 {
                     dataGridView1[37, i].Value = OverDays;
                 }
-                dataGridView1[38, i].Value = ObjInvoice.OrderNo__IM_OrderNo.ToString();
-                dataGridView1[10, i].Value = ObjInvoice.OrderNo__IM_OrderNo.ToString();
+                dataGridView1[38, i].Value = Convert.ToString(ObjInvoice.OrderNo__IM_OrderNo);
+                dataGridView1[10, i].Value = Convert.ToString(ObjInvoice.OrderNo__IM_OrderNo);
                 Calculate_BillTotal();
             }
             catch (Exception ex)
@@ -309,7 +305,7 @@ namespace ABM_6.Forms.Invoice
         /// <summary>
         /// Rebuilds the whole grid from the data layer. Opening references, when requested, are
         /// loaded first so they appear above the ordinary invoices; an empty result leaves the grid
-        /// cleared and the totals not recalculated.
+        /// cleared and the totals recalculated.
         /// </summary>
         public void FillGV(InvoiceFilter ObjInvoiceFilter)
         {
@@ -331,6 +327,7 @@ namespace ABM_6.Forms.Invoice
 
                 if (lstInvoice.Count == 0)
                 {
+                    Calculate_BillTotal();
                     return;
                 }
 
@@ -393,7 +390,7 @@ namespace ABM_6.Forms.Invoice
                     // Sales-return amount counts as received when deciding whether a bill is
                     // cleared: a bill of 1000 with 700 received and 300 returned is green and
                     // marked "C". A cash invoice is always "C" whatever has been received.
-                    if (lstInvoice[i].ReceivedAmount + lstInvoice[i].SRAmt == lstInvoice[i].BillAmt__IM_BillAmt || lstInvoice[i].CashCredit__IM_CashCredit == "Cash")
+                    if (lstInvoice[i].ReceivedAmount + lstInvoice[i].SRAmt == lstInvoice[i].BillAmt__IM_BillAmt || lstInvoice[i].ReceivedAmount == lstInvoice[i].BillAmt__IM_BillAmt || lstInvoice[i].CashCredit__IM_CashCredit == "Cash")
                     {
                         dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightGreen;
                         dataGridView1[29, i].Value = "C";
@@ -420,7 +417,7 @@ namespace ABM_6.Forms.Invoice
                     TotalRowRcvAmt = TotalRowRcvAmt + Convert.ToDouble(lstInvoice[i].ReceivedAmount.ToString());
                     if (lstInvoice[i].ReceivedDate.ToString() != "")
                     {
-                        if (lstInvoice[i].ReceivedDate.ToShortDateString() != "01/01/0001")
+                        if (lstInvoice[i].ReceivedDate.Date != DateTime.MinValue.Date)
                         {
                             dataGridView1[27, i].Value = lstInvoice[i].ReceivedDate;
                         }
@@ -533,10 +530,9 @@ namespace ABM_6.Forms.Invoice
                         dataGridView1[40, i].Value = lstInvoice[i].VoucherNo.ToString();
                     }
 
-                    // A received challan recolours the serial cell, overriding the yellow set
-                    // above, so such a row can pass the yellow edit check even when it is from
-                    // another year or is a reference.
-                    if (lstInvoice[i].RcvdChallan__IM_RcvdChallan == "Y")
+                    // A received challan recolours the serial cell unless it is yellow, so rows
+                    // from another year or references still fail the yellow edit check.
+                    if (lstInvoice[i].RcvdChallan__IM_RcvdChallan == "Y" && dataGridView1[1, i].Style.BackColor != Color.LightYellow)
                     {
                         dataGridView1[1, i].Style.BackColor = System.Drawing.Color.LightSeaGreen;
                     }
