@@ -391,6 +391,7 @@ namespace ABM_6.Forms.Invoice
             {
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source; MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                intSelRecs = 0;
                 return null;
             }
 
