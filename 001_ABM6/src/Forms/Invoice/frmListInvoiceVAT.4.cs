@@ -555,7 +555,7 @@ namespace ABM_6.Forms.Invoice
                         PrintAddress = 'N';
                     }
 
-                    if (PrintFlag == "Invoice")
+                    if (PrintFlag == "Invoice" && strSpecialOPrint.ToString() == "T")
                     {
                         // Invoices get one report row per chosen copy type. For example, 3
                         // invoices with 2 copy types give 6 inserts.
@@ -579,8 +579,11 @@ namespace ABM_6.Forms.Invoice
                     if (PrintFlag == "Invoice")
                     {
                         
-                        rptRef.ReportName = ReportNameInvoice[0].ToString() + ".rpt";
-                        strRptPath = ReportNameInvoice[0].ToString() + ".rpt";
+                        if (strSpecialOPrint.ToString() == "T")
+                        {
+                            strRptPath = ReportNameInvoice[0].ToString() + ".rpt";
+                        }
+                        rptRef.ReportName = strRptPath;
                     }
                     else if (PrintFlag == "Challan")
                     {
@@ -728,11 +731,11 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                // Stores the current row index first. If the grid has no current row this throws,
-                // and nothing in the list below runs.
+                // Stores the current row index first, when the grid has one.
                 DataGridViewRow row = new DataGridViewRow();
                 row = dataGridView1.CurrentRow;
-                intRow = row.Index;
+                if (row != null)
+                    intRow = row.Index;
                 // Dispatches on the print-list text, which must match exactly. Text that matches
                 // no branch does nothing. "Cust Due List" and "CustWise Outstanding" run the same
                 // handler, and so do "AgentWise CustList" and "Agent Summary".
@@ -869,6 +872,11 @@ namespace ABM_6.Forms.Invoice
                         {
                             string str = "";
                             int Index = SendingMsg.IndexOf("@");
+                            if (Index < 0)
+                            {
+                                msg = msg + SendingMsg;
+                                break;
+                            }
                             str = SendingMsg.Substring(0, Index);
                             msg = msg + str;
                             SendingMsg = SendingMsg.Substring(Index);
@@ -893,6 +901,11 @@ namespace ABM_6.Forms.Invoice
                                 else if (str == "@invamt")
                                 {
                                     msg = msg + lstInvoice[i].BillAmt__IM_BillAmt.ToString() + " ";
+                                    SendingMsg = SendingMsg.Substring(Index1);
+                                }
+                                else
+                                {
+                                    msg = msg + str;
                                     SendingMsg = SendingMsg.Substring(Index1);
                                 }
                                 if (SendingMsg == "@Cmpname.")
