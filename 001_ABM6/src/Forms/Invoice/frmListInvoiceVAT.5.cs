@@ -99,7 +99,7 @@ namespace ABM_6.Forms.Invoice
                         // sent for earlier invoices in the loop stay sent, and returning true also
                         // stops the caller from sending agent messages.
                         if (Mobile == "") { System.Windows.Forms.MessageBox.Show("Enter Customer Number First"); Status = true; return true; }
-                        bool more = true;
+                        bool more = SMSDesc1.Contains("@");
                         while (more)
                         {
                             // Placeholders are tokens that start with "@" and end at the next
@@ -115,8 +115,7 @@ namespace ABM_6.Forms.Invoice
                             int A2 = SMSDesc1.IndexOf(" ");
                             // When no space follows the token (A2 is -1), the token is the last
                             // word of the template. Only "@Cmpname." is handled in that position.
-                            // Any other trailing token is left in place and still contains "@", so
-                            // the loop keeps running on it.
+                            // Any other trailing token is copied as it stands and ends the loop.
                             if (A2 > 0)
                             {
                                 S = SMSDesc1.Substring(0, A2);
@@ -127,14 +126,16 @@ namespace ABM_6.Forms.Invoice
                                 if (S == "@trana") { Text1 = Text1 + Inv[i].TransportName__IM_Transport.ToString() + " "; SMSDesc1 = SMSDesc1.Substring(A2); }
                                 else if (S == "@L.R.No.") { Text1 = Text1 + Inv[i].LRNo__IM_LRNo.ToString() + ". "; SMSDesc1 = SMSDesc1.Substring(A2); }
                                 else if (S == "@LRDate.") { Text1 = Text1 + Inv[i].LRDate__IM_LRDate.ToString("dd-MM-yy") + ". "; SMSDesc1 = SMSDesc1.Substring(A2); }
+                                else { Text1 = Text1 + S; SMSDesc1 = SMSDesc1.Substring(A2); }
                                 // This check uses a leading space because SMSDesc1 still starts
                                 // with the space left behind by the token just replaced. The
                                 // company name is appended after " ~ " and ends the message.
                                 if (SMSDesc1 == " @Cmpname.") { SMSDesc1 = ""; Text1 = Text1 + " ~ " + Program.CmpName.ToString(); }
                             }
-                            else { if (SMSDesc1 == "@Cmpname.") { SMSDesc1 = ""; Text1 = Text1 + " ~ " + Program.CmpName.ToString(); } }
+                            else { if (SMSDesc1 == "@Cmpname.") { SMSDesc1 = ""; Text1 = Text1 + " ~ " + Program.CmpName.ToString(); } else { Text1 = Text1 + SMSDesc1; SMSDesc1 = ""; } }
                             more = SMSDesc1.Contains("@");
                         }
+                        Text1 = Text1 + SMSDesc1;
                         Send_Message(Text1, Mobile, Inv[i].InvNo__IM_InvNo.ToString());
                     }
                 }
@@ -181,7 +182,7 @@ namespace ABM_6.Forms.Invoice
                         string Mobile = "";
                         if (BillCompleteAcc[i].AccDetails.CtMob1__AD_CtMob1 != null && BillCompleteAcc[i].AccDetails.CtMob1__AD_CtMob1.ToString() != "") { Mobile = BillCompleteAcc[i].AccDetails.CtMob1__AD_CtMob1.ToString(); }
                         if (Mobile == "") { System.Windows.Forms.MessageBox.Show("Enter Customer Number First"); Status = true; return true; }
-                        bool more = true;
+                        bool more = SMSDesc2.Contains("@");
                         while (more)
                         {
                             // Same placeholder parsing as sendSMS_LRNo. Here "@Cmpname." is
@@ -198,11 +199,13 @@ namespace ABM_6.Forms.Invoice
                                 if (S == "@Invno") { Text1 = Text1 + Inv[i].Prefix__IM_Prefix + "-" + Inv[i].InvNo__IM_InvNo.ToString() + " "; SMSDesc2 = SMSDesc2.Substring(A2); }
                                 else if (S == "@Invdate") { Text1 = Text1 + Inv[i].Date__IM_Date.ToString("dd-MM-yy"); SMSDesc2 = SMSDesc2.Substring(A2); }
                                 else if (S == "@invamt") { Text1 = Text1 + Inv[i].BillAmt__IM_BillAmt.ToString() + " "; SMSDesc2 = SMSDesc2.Substring(A2); }
+                                else { Text1 = Text1 + S; SMSDesc2 = SMSDesc2.Substring(A2); }
                                 if (SMSDesc2 == "@Cmpname.") { SMSDesc2 = ""; Text1 = Text1 + " ~ " + Program.CmpName.ToString(); }
                             }
-                            else { if (SMSDesc2 == "@Cmpname.") { SMSDesc2 = ""; Text1 = Text1 + " ~ " + Program.CmpName.ToString(); } }
+                            else { if (SMSDesc2 == "@Cmpname.") { SMSDesc2 = ""; Text1 = Text1 + " ~ " + Program.CmpName.ToString(); } else { Text1 = Text1 + SMSDesc2; SMSDesc2 = ""; } }
                             more = SMSDesc2.Contains("@");
                         }
+                        Text1 = Text1 + SMSDesc2;
                         Send_Message(Text1, Mobile, Inv[i].InvNo__IM_InvNo.ToString());
                     }
                 }
