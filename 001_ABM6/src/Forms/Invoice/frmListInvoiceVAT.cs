@@ -398,15 +398,15 @@ namespace ABM_6.Forms.Invoice
                             // month.
                             if (setDay > iDays)
                             {
-                                // The date is built as day/month/year text, so Convert.ToDateTime
-                                // depends on the current culture reading that order.
+                                // The date is built as day/month/year text and parsed in that
+                                // exact order.
                                 strDate = (setDay-iDays) + "/" + strM + "/" + strY;
                             }
                             else
                             {
                                 strDate = "01/" + strM + "/" + strY;
                             }
-                            amPeriod.FromDate = Convert.ToDateTime(strDate);
+                            amPeriod.FromDate = DateTime.ParseExact(strDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             amPeriod.ToDate = Convert.ToDateTime(System.DateTime.Now);
                         }
                         cmbCashCredit.Items.Clear();
@@ -624,7 +624,7 @@ namespace ABM_6.Forms.Invoice
                     ObjInvoiceFilter.BaleNo = "";
                 }
 
-                if (cmbPaidType.Text == "----All---")
+                if (cmbPaidType.Text == "----All Bills----")
                 {
                     ObjInvoiceFilter.BillType  = "";
                 }
@@ -641,12 +641,13 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        // When From exceeds To a message is shown but the old AmountFrom is kept
-                        // and the grid still reloads.
+                        // When From exceeds To only a message is shown and the grid is not
+                        // reloaded.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                             ObjInvoiceFilter.AmountFrom = Convert.ToDouble(txtAmountFrom.Text.ToString());
@@ -828,6 +829,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     lblInvoiceType.Visible = true;
                     cmbInvoiceType.Visible = true;
+                    cmbInvoiceType.Items.Clear();
                     strCount = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "InvoiceTypeCount", "");
                     // The count must be a number no larger than 10, the size of wType; a missing
                     // count throws in int.Parse and the catch shows the error.
