@@ -253,8 +253,8 @@ namespace ABM_6.Forms.Invoice
                 }
                
                
-                dataGridView1[38, i].Value = objDefInvoice.OrderNo__IM_OrderNo.ToString();
-                dataGridView1[10, i].Value = objDefInvoice.OrderNo__IM_OrderNo.ToString();
+                dataGridView1[38, i].Value = Convert.ToString(objDefInvoice.OrderNo__IM_OrderNo);
+                dataGridView1[10, i].Value = Convert.ToString(objDefInvoice.OrderNo__IM_OrderNo);
 
                 // Totals are recomputed after every single-row refresh.
                 Calculate_BillTotal();
@@ -375,7 +375,7 @@ namespace ABM_6.Forms.Invoice
                                 dataGridView1.Rows[j].Cells[11].Style.BackColor = Color.LightGreen;
                             }
                         }
-                        else if (resultInvoice[j].ReceivedAmount + resultInvoice[j].SRAmt > 0 && resultInvoice[j].ReceivedAmount != resultInvoice[j].BillAmt__IM_BillAmt)
+                        else if (resultInvoice[j].ReceivedAmount + resultInvoice[j].SRAmt > 0 && (resultInvoice[j].ReceivedAmount + resultInvoice[j].SRAmt) != resultInvoice[j].BillAmt__IM_BillAmt)
                         {
                             dataGridView1.Rows[j].DefaultCellStyle.BackColor = Color.LightBlue;
                             dataGridView1[29, j].Value = "I";
@@ -488,12 +488,13 @@ namespace ABM_6.Forms.Invoice
                         }
 
                         // Rows with a sales return are painted dark blue with white text over
-                        // columns 0 to 7. This paint overrides the yellow marking on columns 0, 1,
-                        // 3 and 4.
+                        // columns 0 to 7. This paint overrides the yellow marking on columns 0,
+                        // 3 and 4; column 1 keeps its yellow marking.
                         if (resultInvoice[j].SRAmt > 0)
                         {
                             dataGridView1.Rows[j].Cells[0].Style.BackColor = Color.DarkBlue;
-                            dataGridView1.Rows[j].Cells[1].Style.BackColor = Color.DarkBlue;
+                            if (dataGridView1.Rows[j].Cells[1].Style.BackColor != Color.LightYellow)
+                                dataGridView1.Rows[j].Cells[1].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[j].Cells[2].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[j].Cells[3].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[j].Cells[4].Style.BackColor = Color.DarkBlue;
@@ -502,7 +503,8 @@ namespace ABM_6.Forms.Invoice
                             dataGridView1.Rows[j].Cells[7].Style.BackColor = Color.DarkBlue;
 
                             dataGridView1.Rows[j].Cells[0].Style.ForeColor = Color.White;
-                            dataGridView1.Rows[j].Cells[1].Style.ForeColor = Color.White;
+                            if (dataGridView1.Rows[j].Cells[1].Style.BackColor != Color.LightYellow)
+                                dataGridView1.Rows[j].Cells[1].Style.ForeColor = Color.White;
                             dataGridView1.Rows[j].Cells[2].Style.ForeColor = Color.White;
                             dataGridView1.Rows[j].Cells[3].Style.ForeColor = Color.White;
                             dataGridView1.Rows[j].Cells[4].Style.ForeColor = Color.White;
