@@ -90,7 +90,7 @@ namespace ABM_6.Forms.Invoice
                         // example, with invoice prefix "A" and number 12, "Bill @Invno @Cmpname."
                         // becomes "Bill A-12  ~ " followed by the company name. The remaining text
                         // is carried in SMSDesc2 until it holds no "@".
-                        bool flgVar = true;
+                        bool flgVar = SMSDesc2.Contains("@");
                         for (int altCntr = 0; flgVar; altCntr++)
                         {
                             string SMSDescVar = "";
@@ -130,6 +130,11 @@ namespace ABM_6.Forms.Invoice
                                     SMSDesc3 = SMSDesc3 + oInv[InvCntr].BillAmt__IM_BillAmt.ToString() + " ";
                                     SMSDesc2 = SMSDesc2.Substring(curSmsVar1);
                                 }
+                                else
+                                {
+                                    SMSDesc3 = SMSDesc3 + SMSDescVar;
+                                    SMSDesc2 = SMSDesc2.Substring(curSmsVar1);
+                                }
 
                                 // "@Cmpname." is matched only as the whole remaining text,
                                 // including the full stop, so it must close the template to be
@@ -147,12 +152,17 @@ namespace ABM_6.Forms.Invoice
                                     SMSDesc2 = "";
                                     SMSDesc3 = SMSDesc3 + " ~ " + Program.CmpName.ToString();
                                 }
+                                else
+                                {
+                                    SMSDesc3 = SMSDesc3 + SMSDesc2;
+                                    SMSDesc2 = "";
+                                }
                             }
                             // The loop ends once nothing containing "@" is left. Text after the
-                            // last token is not appended unless it was consumed as part of
-                            // "@Cmpname.".
+                            // last token is then appended below.
                             flgVar = SMSDesc2.Contains("@");
                         }
+                        SMSDesc3 = SMSDesc3 + SMSDesc2;
 
                         Send_Message(SMSDesc3, SMSNumber, oInv[InvCntr].InvNo__IM_InvNo.ToString());
                     }
@@ -191,7 +201,7 @@ namespace ABM_6.Forms.Invoice
                 smsResult = Weldano.sms.SendSMS_GateWay(Number, Desc, Program.oGlobal.smsUserId, Program.oGlobal.smsPassword);
                 // Only the gateway path shows its result to the user. A reply that starts with
                 // "OK" is shown as just "OK", and anything else is shown in full.
-                if (smsResult.Length > 0)
+                if (smsResult.Length > 1)
                 {
                     x = smsResult.Substring(0, 2);
                 }
@@ -470,7 +480,7 @@ namespace ABM_6.Forms.Invoice
             for (int intRow1 = 0; intRow1 < intMaxrow; intRow1++)
             {
                 long id1 = 0;
-                if (Convert.ToBoolean(dataGridView1[0, intRow1].Value))
+                if (Convert.ToBoolean(dataGridView1[0, intRow1].Value) && dataGridView1.Rows[intRow1].Visible == true)
                 {
                     id1 = long.Parse(dataGridView1[2, intRow1].Value.ToString());
                     idTemp[intPresentrow] = id1;
