@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using ABM6_Account;
@@ -434,9 +435,9 @@ namespace ABM_6.Forms.Invoice
                             else
                                 strFDate = "01/" + strMon + "/" + strYer;
 
-                            // The day/month/year string is parsed with the current culture, so a
-                            // month-first culture would read it differently or fail.
-                            amPeriod.FromDate = System.Convert.ToDateTime(strFDate);
+                            // The day/month/year string is parsed with a fixed day-first pattern,
+                            // independent of the current culture.
+                            amPeriod.FromDate = DateTime.ParseExact(strFDate, "d/M/yyyy", CultureInfo.InvariantCulture);
                             amPeriod.ToDate = System.DateTime.Now;
                         }
 
@@ -683,10 +684,10 @@ namespace ABM_6.Forms.Invoice
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) >
                             Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
-                            // On a reversed range the message is shown but AmountFrom keeps its
-                            // previous value and the fill still goes ahead.
+                            // On a reversed range the message is shown and the fill is skipped.
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -707,8 +708,7 @@ namespace ABM_6.Forms.Invoice
                 }
 
 
-                // The same two boxes are checked again for the upper bound, so a reversed range
-                // shows both messages.
+                // The same two boxes are checked again for the upper bound.
                 if (txtAmountFrom.Text.Length > 0 && txtAmountTo.Text.Length > 0)
                 {
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")
@@ -913,6 +913,7 @@ namespace ABM_6.Forms.Invoice
                     lblInvoiceType.Visible = true;
                     cmbInvoiceType.Visible = true;
 
+                    cmbInvoiceType.Items.Clear();
                     a = INIAccess.INIRead(Program.oGlobal.CompanyIni, strCaption, "InvoiceTypeCount", "");
                     // A missing or non-numeric InvoiceTypeCount makes int.Parse throw, so no types
                     // are added.
