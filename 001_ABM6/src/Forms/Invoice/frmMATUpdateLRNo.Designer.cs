@@ -330,6 +330,7 @@ namespace ABM_6.Forms.Invoice
         public Int64 ItemId;
         private string LogMessage;
         private string MasterLogString = "";
+        private bool DataObjectFailed;
         ABM6_Invoice.Defination.Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();
         private ObbeNix.ObbeNix alstCustomer;
         private System.Windows.Forms.TextBox txtTransport;
@@ -402,6 +403,7 @@ namespace ABM_6.Forms.Invoice
 
         public void Set_DataObject()
         {
+            DataObjectFailed = false;
             try
             {
                 Program.oGlobal.objLog.WriteLog(Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
@@ -416,7 +418,7 @@ namespace ABM_6.Forms.Invoice
 
                 //header
                 ObjInvoice.CustomerId__IM_CustId = alstCustomer.SelId;
-                MasterLogString += "Customer Id :" + alstCustomer.SelId + " ,";
+                MasterLogString = "Customer Id :" + alstCustomer.SelId + " ,";
                 MasterLogString += "Customer Name :" + alstCustomer.SelText + " ,";
 
                 ObjInvoice.Id__IM_Id = Int64.Parse(txtid.Text);
@@ -431,7 +433,7 @@ namespace ABM_6.Forms.Invoice
                 }
 
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                ObjInvoice.Date__IM_Date = System.DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString += ObjInvoice.Date__IM_Date + " ,";
 
                 ObjInvoice.BaleNo__IM_BaleNo = txtBaleNo.Text;
@@ -442,7 +444,7 @@ namespace ABM_6.Forms.Invoice
                     MasterLogString += txtNoOfBales.Text + " ,";
                 }
 
-                ObjInvoice.LRDate__IM_LRDate = System.DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString += dtpLrDate.Value + " ,";
                 ObjInvoice.TransportName__IM_Transport = txtTransport.Text;
                 MasterLogString += txtTransport.Text + " ,";
@@ -457,6 +459,7 @@ namespace ABM_6.Forms.Invoice
             }
             catch (Exception Ex)
             {
+                DataObjectFailed = true;
                 LogMessage = "Err ~ " + Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -529,6 +532,7 @@ namespace ABM_6.Forms.Invoice
                     if (Int64.Parse(txtid.Text.ToString()) > 0)
                     {
                         Set_DataObject();
+                        if (DataObjectFailed) return;
                     }
                     else
                     {
@@ -715,6 +719,7 @@ namespace ABM_6.Forms.Invoice
                 objGetInvoice = Program.ObjInvoiceDL.Read_Invoice_Update_LR_Tempo(_New_BillNo);  
                 if (objGetInvoice.Id__IM_Id > 0)
                 {
+                    ObjInvoice = objGetInvoice;
                     dtpDate.Value = objGetInvoice.Date__IM_Date;
                     txtid.Text = objGetInvoice.Id__IM_Id.ToString();
 
