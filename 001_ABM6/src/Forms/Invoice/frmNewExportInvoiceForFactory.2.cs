@@ -77,12 +77,13 @@ namespace ABM_6.Forms.Invoice
             {
 
                 cmbSales.Items.Clear();
-                // The INI value is read and converted first, so an empty or non-numeric entry
-                // makes Convert.ToInt64 throw and the combo is left cleared.
+                // The INI value is read first; an empty or non-numeric entry leaves SalesAccId
+                // at zero.
                 string SalesAcc = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "SalesAccId", "");
-                Int64 SalesAccId = Convert.ToInt64(SalesAcc.ToString());
+                Int64 SalesAccId;
+                Int64.TryParse(SalesAcc, out SalesAccId);
                 // The INI value is overwritten here, so only ExportSalesAcc decides which account
-                // is kept; the INI read still has to succeed.
+                // is kept.
                 SalesAccId = Program.oGlobal.ExportSalesAcc;
 
                 int x = 0;
@@ -857,6 +858,7 @@ namespace ABM_6.Forms.Invoice
                 ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                 int num = ObjlstChallanTran.Count;
                 bool blnColumnsAdded = false;
+                int dr = 0;
 
 
                 for (int RowIndex = 0; RowIndex < num; RowIndex++)
@@ -872,11 +874,11 @@ namespace ABM_6.Forms.Invoice
                             blnColumnsAdded = true;
                         }
 
-                        // Row positions restart at a + 1 for each note, so the lines of a later
-                        // note are inserted above the earlier ones and reuse the same line
-                        // numbers.
-                        dataGridView1.Rows.Insert(a + 1, 1);
-                        dataGridView1[0, a + 1].Value = a + 1;
+                        // Row positions continue across notes, so the lines of a later note are
+                        // inserted below the earlier ones with the next line numbers.
+                        dr = dr + 1;
+                        dataGridView1.Rows.Insert(dr, 1);
+                        dataGridView1[0, dr].Value = dr;
 
                         it = Convert.ToInt32(ObjlstChallanTran[RowIndex].ItemDetail[a].ItemId__IT_ItemId.ToString());
                         ObjItem = Program.ObjItemDL.ReadItem(it);
@@ -885,26 +887,26 @@ namespace ABM_6.Forms.Invoice
                         Id = Convert.ToInt32(ObjItem.GroupNo__IM_GrpNo.ToString());
                         ObjItemGroup = Program.ObjItemDL.ReadGrpItem(Id);
 
-                        dataGridView1[1, a + 1].Value = "1";
-                        dataGridView1[2, a + 1].Value = Id;
-                        dataGridView1[3, a + 1].Value = ObjItemGroup.Name__IM_ItemName;
-                        dataGridView1[4, a + 1].Value = ObjlstChallanTran[RowIndex].ItemDetail[a].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, a + 1].Value = ObjlstChallanTran[RowIndex].ItemDetail[a].ItemName.ToString();
-                        dataGridView1[10, a + 1].Value = "I";
-                        dataGridView1[6, a + 1].Value = ObjlstChallanTran[RowIndex].ItemDetail[a].Desc1__IT_Desc1;
-                        dataGridView1[7, a + 1].Value = ObjlstChallanTran[RowIndex].ItemDetail[a].Desc2__IT_Desc2;
-                        dataGridView1[32, a + 1].Value = Convert.ToDouble(ObjlstChallanTran[RowIndex].ItemDetail[a].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, a + 1].Value = Convert.ToDouble(ObjlstChallanTran[RowIndex].ItemDetail[a].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, a + 1].Value = Convert.ToDouble(ObjlstChallanTran[RowIndex].ItemDetail[a].Pcs__IT_Pcs.ToString());
+                        dataGridView1[1, dr].Value = "1";
+                        dataGridView1[2, dr].Value = Id;
+                        dataGridView1[3, dr].Value = ObjItemGroup.Name__IM_ItemName;
+                        dataGridView1[4, dr].Value = ObjlstChallanTran[RowIndex].ItemDetail[a].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, dr].Value = ObjlstChallanTran[RowIndex].ItemDetail[a].ItemName.ToString();
+                        dataGridView1[10, dr].Value = "I";
+                        dataGridView1[6, dr].Value = ObjlstChallanTran[RowIndex].ItemDetail[a].Desc1__IT_Desc1;
+                        dataGridView1[7, dr].Value = ObjlstChallanTran[RowIndex].ItemDetail[a].Desc2__IT_Desc2;
+                        dataGridView1[32, dr].Value = Convert.ToDouble(ObjlstChallanTran[RowIndex].ItemDetail[a].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, dr].Value = Convert.ToDouble(ObjlstChallanTran[RowIndex].ItemDetail[a].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, dr].Value = Convert.ToDouble(ObjlstChallanTran[RowIndex].ItemDetail[a].Pcs__IT_Pcs.ToString());
                         // Meters are written to column 29 and then replaced by the unit label
                         // "Mtrs." on the next line; only the conversion check remains.
-                        dataGridView1[29, a + 1].Value = Convert.ToInt32(ObjlstChallanTran[RowIndex].ItemDetail[a].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, a + 1].Value = "Mtrs.";
-                        dataGridView1[34, a + 1].Value = ObjlstChallanTran[RowIndex].ItemDetail[a].Rate__IT_Rate.ToString();
+                        dataGridView1[29, dr].Value = Convert.ToInt32(ObjlstChallanTran[RowIndex].ItemDetail[a].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[29, dr].Value = "Mtrs.";
+                        dataGridView1[34, dr].Value = ObjlstChallanTran[RowIndex].ItemDetail[a].Rate__IT_Rate.ToString();
 
                         // Rate and subtotal are copied from the note as text instead of being
                         // recalculated.
-                        dataGridView1[35, a + 1].Value = ObjlstChallanTran[RowIndex].ItemDetail[a].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[35, dr].Value = ObjlstChallanTran[RowIndex].ItemDetail[a].SubTotal__IT_SubTotal.ToString();
 
                     }
                 }
