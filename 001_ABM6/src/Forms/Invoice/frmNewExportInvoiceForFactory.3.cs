@@ -278,7 +278,7 @@ namespace ABM_6.Forms.Invoice
                     ObjInvoice.SaveFlag = "Edit";
                     ObjInvoice.WhereCondition = "IM_Id=" + ObjInvoice.Id__IM_Id;
                     id = Program.ObjInvoiceDL.Save_FactoryForInvoice(ObjInvoice);
-                    if (id > 1)
+                    if (id > 0)
                     {
 
                         LogMessage = "Record Update Successfully.";
