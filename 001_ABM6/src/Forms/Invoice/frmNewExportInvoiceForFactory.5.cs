@@ -13,6 +13,8 @@ namespace ABM_6.Forms.Invoice
 {
     public partial class frmNewExportInvoiceForFactory : Form
     {
+        private bool blnActivatedOnce;
+
         private void FillSetChargesAndTotalNew()
         {
             // The last 33 grid rows form a fixed footer, addressed by offset from Rows.Count, so
@@ -165,11 +167,10 @@ namespace ABM_6.Forms.Invoice
                 {
                     long TotalRow = dataGridView1.Rows.Count;
                     string T_F = "";
-                    int cell = dataGridView1.CurrentCell.RowIndex;
+                    int cell = e.Row.Index;
                     // Only rows whose column 10 is "I" (item rows) may be deleted. Charge, tax and
                     // total rows fall through to the default branch and are kept. The check uses
-                    // the current cell's row, not e.Row, so it assumes the selection sits on the
-                    // row being deleted.
+                    // e.Row, the row being deleted.
                     if (dataGridView1[10, cell].Value.ToString() == "I")
                     {
                         T_F = "T";
@@ -269,6 +270,10 @@ namespace ABM_6.Forms.Invoice
                 // This runs after the row has been removed, so the indexes used for renumbering
                 // already reflect the deletion.
                 Fill_SequenceNo();
+                if (blnGridChanged)
+                {
+                    AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                }
             }
             catch (Exception ex)
             {
@@ -283,14 +288,18 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   Start.");
-                // These steps run on every activation, not just the first. The form is re-themed,
-                // its rights are reapplied, its columns are added again and its controls are
-                // cleared each time it regains focus.
+                // These steps run on every activation, not just the first. The form is re-themed
+                // and its rights are reapplied each time it regains focus. Its columns are added
+                // and its controls are cleared only on the first activation.
                 Weldano.AmiTheme.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 base.CancelButton = btnCancel;
-                AddColumns();
-                Clear_Controls();
+                if (!blnActivatedOnce)
+                {
+                    blnActivatedOnce = true;
+                    AddColumns();
+                    Clear_Controls();
+                }
                 Fill_PrintPreview_CheckBox();
                 // The INI flag defaults to "F" when the key is missing, which leaves the customer
                 // list enabled when an existing invoice is opened.
