@@ -609,9 +609,9 @@ namespace ABM_6.Forms.Invoice
 
                 cmbTax1.Items.Clear();
                 string strInv = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "SalesAccId", "");
-                // An empty or missing SalesAccId fails to convert and throws here, after the
-                // clear. cmbTax1 is then left empty.
-                long ID = Convert.ToInt64(strInv.ToString());
+                // An empty or missing SalesAccId is taken as 0.
+                long ID;
+                long.TryParse(strInv, out ID);
 
                 // fill Tax Acc Code
                 int retInt = 0;
@@ -664,7 +664,8 @@ namespace ABM_6.Forms.Invoice
 
                 cmbTax2.Items.Clear();
                 string strInv = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "SalesAccId", "");
-                long ID = Convert.ToInt64(strInv.ToString());
+                long ID;
+                long.TryParse(strInv, out ID);
 
                 // fill Tax Acc Code
                 int retInt = 0;
@@ -1029,12 +1030,14 @@ namespace ABM_6.Forms.Invoice
                 int col = cell.ColumnIndex;
                 int row = cell.RowIndex;
 
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 if (col == 34 || row == RowCount - 1 || dataGridView1[10, row].Value.ToString() != "I")
                 {
                     if (col == 3)
                     {
-                        // A handler is added each time a cell goes into edit mode, and none is
-                        // removed here.
+                        // A handler is added each time a cell goes into edit mode, and any
+                        // earlier one is removed above.
                         e.Control.KeyPress += new KeyPressEventHandler(AmiGridView.AllowAll);
                     }
                     else if (col == 34)
