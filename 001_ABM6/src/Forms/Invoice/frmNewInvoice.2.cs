@@ -454,11 +454,11 @@ namespace ABM_6.Forms.Invoice
                 }
                 dataGridView1[33, intRow].Value = double.Parse(txtPcs.Text.ToString());
                 dataGridView1[34, intRow].Value = double.Parse(txtRate.Text);
-                double Qty = Convert.ToDouble(txtPcs.Text);
+                double Qty = Convert.ToDouble(cmbPCSMtrs.Text.ToString().ToUpper() == "MTRS" ? txtCut.Text : txtPcs.Text);
                 double Rate = Convert.ToDouble(txtRate.Text);
-                // For example, 12 pcs at rate 85.5 gives an amount of 1026. The amount is always
-                // pcs times rate, even when the unit is MTRS, where the metre value goes into
-                // columns 26 and 29 instead.
+                // For example, 12 pcs at rate 85.5 gives an amount of 1026. When the unit is
+                // MTRS, the amount is metres times rate, using the metre value that also goes
+                // into columns 26 and 29.
                 double Amount = Qty * Rate;
                 dataGridView1[35, intRow].Value = Amount;
                 dataGridView1[21, intRow].Value = txtItemRemarks.Text;
