@@ -23,6 +23,7 @@ namespace ABM_6.Forms.Invoice
         {
             long saveResult = 0;
             string strPrintFlag = "T";
+            string strCloseFlag = "";
             try
             {
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.  SaveFlag : " + this.SaveFlag);
@@ -170,15 +171,15 @@ namespace ABM_6.Forms.Invoice
                                         return;
                                     }
                                     // During an edit, only a result above 1 counts as updated. In
-                                    // that case the form closes itself once the controls are
-                                    // cleared.
+                                    // that case the form closes itself once the print prompt below
+                                    // is answered.
                                     if (saveResult > 1L)
                                     {
                                         this.LogMessage = "Record Update Successfully.";
                                         MessageBox.Show(this.LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                         Program.oGlobal.objLog.WriteLog(this.LogMessage);
                                         this.Clear_Controls();
-                                        this.Close();
+                                        strCloseFlag = "T";
                                     }
                                     else
                                     {
@@ -207,7 +208,7 @@ namespace ABM_6.Forms.Invoice
                             // default. The print prompt is controlled by a separate PrintFlag key
                             // whose default is F.
                             string RptFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "InvoiceD");
-                            strPrintFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
+                            strPrintFlag = strPrintFlag == "F" ? "F" : ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
 
                             // With F no print prompt is shown. Any other value asks the user.
                             // Answering No returns before the DirectFlag close further down, so
@@ -216,9 +217,9 @@ namespace ABM_6.Forms.Invoice
                             {
                                 if (MessageBox.Show("Do You want to Print Invoice ? ", " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                                 {
-                                    // When DirectFlag is T, the form closes after the save, both
-                                    // here and at the end of the method.
-                                    if (this.DirectFlag == "T")
+                                    // When DirectFlag is T, or after an edit was saved, the form
+                                    // closes after the save, both here and at the end of the method.
+                                    if (this.DirectFlag == "T" || strCloseFlag == "T")
                                         this.Close();
                                     this.alstcustomerNew.Focus();
                                     return;
@@ -232,7 +233,7 @@ namespace ABM_6.Forms.Invoice
                                 this.alstcustomerNew.Focus();
 
                             Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   End.");
-                            if (this.DirectFlag == "T")
+                            if (this.DirectFlag == "T" || strCloseFlag == "T")
                                 this.Close();
                         }
                     }
