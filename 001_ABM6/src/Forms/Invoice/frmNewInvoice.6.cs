@@ -149,13 +149,18 @@ namespace ABM_6.Forms.Invoice
                 int colIndex = cell.ColumnIndex;
                 int rowIndex = cell.RowIndex;
 
+                // The grid reuses editing controls, so handlers added for an earlier cell are
+                // taken off first.
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
+
                 // Editors are hooked only for column 34, the last (new) row, or rows whose column
                 // 10 is not "I". If column 10 is null on a row other than the last, ToString
                 // throws and the catch reports it.
                 if (colIndex == 34 || rowIndex == rowsCount - 1 || dataGridView1[10, rowIndex].Value.ToString() != "I")
                 {
-                    // Each time an editing control is shown another handler gets added. The grid
-                    // reuses editing controls, so the same handler can run more than once per key.
+                    // Each time an editing control is shown the handler for the current column is
+                    // added, so it runs once per key.
                     if (colIndex == 3)
                         e.Control.KeyPress += new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
                     else if (colIndex == 34)
