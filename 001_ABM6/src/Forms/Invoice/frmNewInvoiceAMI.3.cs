@@ -208,7 +208,7 @@ namespace ABM_6.Forms.Invoice
                         Clear_Controls();
                         // A successful edit closes the form. A successful new save keeps it open
                         // for the next entry.
-                        Close();
+                        strCloseFlag = "T";
                     }
                     else
                     {
@@ -238,16 +238,17 @@ namespace ABM_6.Forms.Invoice
                 string Par = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "InvoiceD");
 
                 // SaveType is read again here from the same INI key, with a default of F. Whether
-                // the print prompt appears depends only on this INI value, not on the earlier save
-                // outcome. A missing key means no prompt.
-                SaveType = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
+                // the print prompt appears depends on this INI value, and a failed save never
+                // prompts. A missing key means no prompt.
+                if (SaveType != "F")
+                    SaveType = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
                 if (SaveType != "F")
                 {
                     DialogResult dg = MessageBox.Show("Do You want to Print " + Par, " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (dg == DialogResult.No)
                     {
                         // When the form was opened directly, declining to print still closes it.
-                        if (DirectFlag == "T") { Close(); }
+                        if (DirectFlag == "T" || strCloseFlag == "T") { Close(); }
                         alstcustomerNew.Focus();
                         return;
                     }
@@ -256,7 +257,7 @@ namespace ABM_6.Forms.Invoice
                     Direct_Print_AfterSave(Id, Par);
                 }
 
-                if (DirectFlag == "T")
+                if (DirectFlag == "T" || strCloseFlag == "T")
                 {
                     Close();
                 }
