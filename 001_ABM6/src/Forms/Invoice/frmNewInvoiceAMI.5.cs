@@ -16,6 +16,8 @@ namespace ABM_6.Forms.Invoice
 {
     public partial class frmNewInvoiceAMI : Form
     {
+        private bool blnActivatedInitDone = false;
+
         #region General Functions
 
         private void FillSetChargesAndTotalNew()
@@ -177,7 +179,7 @@ namespace ABM_6.Forms.Invoice
                 }
                 long count = dataGridView1.Rows.Count;
                 string Delete = "";
-                int cr = dataGridView1.CurrentCell.RowIndex;
+                int cr = e.Row.Index;
 
                 // Only rows whose column 10 holds "I" may be deleted. Every other row, such as the
                 // fixed charge, tax and total rows, is refused the same way as during an edit.
@@ -280,6 +282,10 @@ namespace ABM_6.Forms.Invoice
                 // Renumbering happens after the row is gone, so the indices no longer include the
                 // deleted row.
                 Fill_SequenceNo();
+                if (blnGridChanged == true)
+                {
+                    AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                }
             }
             catch (Exception ex)
             {
@@ -293,8 +299,8 @@ namespace ABM_6.Forms.Invoice
 
         /// <summary>
         /// This runs every time the form is activated, not only once. Columns are added and
-        /// controls cleared on each activation, so any values entered before switching away are
-        /// reset.
+        /// controls cleared only on the first activation, so values entered before switching away
+        /// are kept.
         /// </summary>
         private void frmNewInvoiceAMI_Activated(object sender, EventArgs e)
         {
@@ -305,9 +311,13 @@ namespace ABM_6.Forms.Invoice
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
 
-                AddColumns();
-                
-                Clear_Controls();
+                if (!blnActivatedInitDone)
+                {
+                    AddColumns();
+
+                    Clear_Controls();
+                    blnActivatedInitDone = true;
+                }
                 
                 Fill_CmbTaxType();
                 Fill_ComboItemGrp();
