@@ -51,9 +51,9 @@ namespace ABM_6.Forms.Invoice
                 int ColHead = iCell.ColumnIndex;
                 int RowHead = iCell.RowIndex;
 
-                // Editing is allowed only in column 34 (the net rate), on an item row ("I" in
-                // column 10), and never on the last grid row. Every other cell makes the whole
-                // grid read-only.
+                // Editing is allowed only in column 34, on a row that is not an item row (column
+                // 10 not "I": the charge and tax rows), and never on the last grid row. Every
+                // other cell makes the whole grid read-only.
                 if ((ColHead != 34) || (RowHead == RowCount - 1) || ((dataGridView1[10, RowHead].Value.ToString() == "I")))
                 {
                     dataGridView1.ReadOnly = true;
@@ -724,6 +724,8 @@ namespace ABM_6.Forms.Invoice
                 int ColHead = iCell.ColumnIndex;
                 int RowHead = iCell.RowIndex;
 
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
                 // When this condition is true, key filters are attached to the editing control:
                 // any key for column 3 and the invoice digit check for column 34. Other columns
                 // get no filter.
