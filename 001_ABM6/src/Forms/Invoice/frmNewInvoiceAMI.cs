@@ -109,17 +109,15 @@ namespace ABM_6.Forms.Invoice
                     ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                // Formats the picked date as dd/MM/yyyy and parses it back to drop the time of
-                // day; this relies on the current culture reading that pattern, otherwise Parse
-                // throws or swaps day and month.
-                ObjInvoice.Date__IM_Date = System.DateTime.Parse((dtpDate.Value).ToString("dd/MM/yyyy"));
+                // Takes the date part of the picked value to drop the time of day.
+                ObjInvoice.Date__IM_Date = (dtpDate.Value).Date;
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtChallanNo.Text;
                 MasterLogString += txtChallanNo.Text.ToString() + " ,";
-                ObjInvoice.ChallanDate__IM_ChallanDate = System.DateTime.Parse((dtpChallanDate.Value).ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = (dtpChallanDate.Value).Date;
                 ObjInvoice.LRNo__IM_LRNo = txtLrNo.Text;
-                ObjInvoice.LRDate__IM_LRDate = System.DateTime.Parse((dtpLrDate.Value).ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = (dtpLrDate.Value).Date;
                 ObjInvoice.OrderNo__IM_OrderNo = txtOrderNo.Text.ToString();
-                ObjInvoice.OrderDate__IM_OrderDate = System.DateTime.Parse((dtpOrderDate.Value).ToString("dd/MM/yyyy"));
+                ObjInvoice.OrderDate__IM_OrderDate = (dtpOrderDate.Value).Date;
                 MasterLogString += txtLrNo.Text.ToString() + " ,";
 
                 // Any text other than exactly "Cash Sale" is saved as Credit, including a blank
@@ -244,13 +242,14 @@ namespace ABM_6.Forms.Invoice
                         {
                             oTransaction.Rate__IT_Rate = Convert.ToDouble(dataGridView1[34, i].Value.ToString());
                         }
-                        // Reads the Rate cell again for the log, so a null cell here throws even
-                        // when the null check above skipped the assignment.
-                        TransactionLogString += " Rate : " + dataGridView1[34, i].Value.ToString() + " ,";
-                        // SubTotal has no null or blank guard, so every "I" row must already carry
-                        // a value in column 35.
-                        oTransaction.SubTotal__IT_SubTotal = Convert.ToDouble(dataGridView1[35, i].Value.ToString());
-                        TransactionLogString += " SubTotal : " + dataGridView1[35, i].Value.ToString() + " ,";
+                        // Reads the Rate cell again for the log; a null cell is logged as blank.
+                        TransactionLogString += " Rate : " + Convert.ToString(dataGridView1[34, i].Value) + " ,";
+                        // SubTotal is set only when column 35 holds a value, as for Rate.
+                        if (dataGridView1[35, i].Value != null && dataGridView1[35, i].Value.ToString() != " ")
+                        {
+                            oTransaction.SubTotal__IT_SubTotal = Convert.ToDouble(dataGridView1[35, i].Value.ToString());
+                        }
+                        TransactionLogString += " SubTotal : " + Convert.ToString(dataGridView1[35, i].Value) + " ,";
 
                         ObjInvoice.InvoiceItemDetail.Add(oTransaction);
                         TransactionLogString += " Set To the ObjInvoie.ItemDetail.Add Transaction   End. ";
@@ -535,7 +534,7 @@ namespace ABM_6.Forms.Invoice
                     dataGridView1[7, i + 1].Value = lstOrder[i].Desc2__IT_Desc2;
                     dataGridView1[8, i + 1].Value = lstOrder[i].Desc3__IT_Desc3;
                     dataGridView1[31, i + 1].Value = lstOrder[i].RateType__IT_RateType.ToString();
-                    dataGridView1[21, i + 1].Value = lstOrder[i].Desc3__IT_Desc3.ToString();
+                    dataGridView1[21, i + 1].Value = lstOrder[i].Desc4__IT_Desc4;
                     dataGridView1[23, i + 1].Value = lstOrder[i].Desc4__IT_Desc4;
                     dataGridView1[22, i + 1].Value = lstOrder[i].Remark2__IT_Remark2.ToString();
                     // Column 33 is written twice from Pcs, first as a number and then as text; the
