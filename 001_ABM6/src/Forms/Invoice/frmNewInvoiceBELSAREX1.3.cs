@@ -167,6 +167,7 @@ namespace ABM_6.Forms.Invoice
                         Fillgv_FromPendingRoll(lstPendingInvoiceTran);
                     }
                 }
+                frmobj.Dispose();
                 Clear_GridTextBoxes();
             }
             catch (Exception ex)
@@ -379,8 +380,8 @@ namespace ABM_6.Forms.Invoice
                     this.alstItem.SelText = ObjItem.Name__IM_ItemName;
                     this.alstItem.SelId = System.Convert.ToInt32(ObjItem.Id__IM_ItemId);
                     ABM6_Item.ItemGroup ObjItemGroup = new ABM6_Item.ItemGroup();
-                    // The group is looked up with Id, not with GrpId.
-                    ObjItemGroup = Program.ObjItemDL.ReadGrpItem(Id);
+                    // The group is looked up with GrpId.
+                    ObjItemGroup = Program.ObjItemDL.ReadGrpItem(GrpId);
                     cmbGroup.Text = ObjItemGroup.Name__IM_ItemName.ToString();
                     txtDesign.Text = dataGridView1[7, dataGridView1.CurrentRow.Index].Value.ToString();
                     txtPcs.Text = dataGridView1[28, dataGridView1.CurrentRow.Index].Value.ToString();
@@ -430,7 +431,7 @@ namespace ABM_6.Forms.Invoice
                         dataGridView1[32, i + 1].Value = (Convert.ToDouble(ObjlstChallanTran[l].ItemDetail[i].StockQty__IT_StockQty.ToString()));
                         dataGridView1[33, i + 1].Value = (Convert.ToDouble(ObjlstChallanTran[l].ItemDetail[i].InvQty__IT_InvQty.ToString()));
                         dataGridView1[28, i + 1].Value = (Convert.ToDouble(ObjlstChallanTran[l].ItemDetail[i].Pcs__IT_Pcs.ToString()));
-                        dataGridView1[29, i + 1].Value = Convert.ToInt32(ObjlstChallanTran[l].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[29, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[l].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
                         // Column 29 is first set to the metres value and then overwritten with the
                         // text "Mtrs.", so only the text remains.
                         dataGridView1[29, i + 1].Value = "Mtrs.";
