@@ -203,10 +203,11 @@ namespace ABM_6.Forms.Invoice
                 // (default "InvoiceD"), and below it is compared with "F" to decide whether to
                 // offer printing at all.
                 string PrintFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "InvoiceD");
-                // The earlier "F" set on a failed save is overwritten here, so whether the print
-                // prompt appears depends only on the PrintFlag entry in the company INI file
-                // (default "F" means no prompt), not on the save outcome.
-                flag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
+                // A failed save keeps its "F", so no print prompt appears. After a successful
+                // save, the prompt depends on the PrintFlag entry in the company INI file
+                // (default "F" means no prompt).
+                if (flag != "F")
+                    flag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
                 if (flag != "F")
                 {
                     DialogResult dr = MessageBox.Show("Do You want to Print " + PrintFlag + "", " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
