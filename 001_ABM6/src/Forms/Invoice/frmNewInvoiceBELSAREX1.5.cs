@@ -32,7 +32,8 @@ namespace ABM_6.Forms.Invoice
                 // The percentage field stores the comma-joined formula text built from this row,
                 // not a number.
                 ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc(this.dataGridView1.Rows.Count - 32);
-                ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 32].Value.ToString());
+                if (dataGridView1[35, this.dataGridView1.Rows.Count - 32].Value == null) ObjInvoice.Charges01Amt__IM_Charges01Amt = 0.0;
+                else ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 32].Value.ToString());
 
                 ObjInvoice.Charges02Desc__IM_Charges02Desc = dataGridView1[3, this.dataGridView1.Rows.Count - 31].Value.ToString();
                 ObjInvoice.Charges02Perc__IM_Charges02Perc = SetChargesPerc(this.dataGridView1.Rows.Count - 31);
@@ -74,11 +75,13 @@ namespace ABM_6.Forms.Invoice
 
                 ObjInvoice.Tax04Desc__IM_Tax04Desc = dataGridView1[3, this.dataGridView1.Rows.Count - 23].Value.ToString();
                 ObjInvoice.Tax04Perc__IM_Tax04Perc = SetChargesPerc(this.dataGridView1.Rows.Count - 23);
-                ObjInvoice.Tax04Amt__IM_Tax04Amt = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 23].Value.ToString());
+                if (dataGridView1[35, this.dataGridView1.Rows.Count - 23].Value == null) ObjInvoice.Tax04Amt__IM_Tax04Amt = 0.0;
+                else ObjInvoice.Tax04Amt__IM_Tax04Amt = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 23].Value.ToString());
 
                 ObjInvoice.Tax05Desc__IM_Tax05Desc = dataGridView1[3, this.dataGridView1.Rows.Count - 22].Value.ToString();
                 ObjInvoice.Tax05Perc__IM_Tax05Perc = SetChargesPerc(this.dataGridView1.Rows.Count - 22);
-                ObjInvoice.Tax05Amt__IM_Tax05Amt = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 22].Value.ToString());
+                if (dataGridView1[35, this.dataGridView1.Rows.Count - 22].Value == null) ObjInvoice.Tax05Amt__IM_Tax05Amt = 0.0;
+                else ObjInvoice.Tax05Amt__IM_Tax05Amt = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 22].Value.ToString());
 
                 // Subtotal after taxes 01-05.
                 ObjInvoice.TotalAmt03__IM_TotalAmt03 = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 21].Value.ToString());
@@ -86,23 +89,28 @@ namespace ABM_6.Forms.Invoice
 
                 ObjInvoice.Charges06Desc__IM_Charges06Desc = dataGridView1[3, this.dataGridView1.Rows.Count - 20].Value.ToString();
                 ObjInvoice.Charges06Perc__IM_Charges06Perc = SetChargesPerc(this.dataGridView1.Rows.Count - 20);
-                ObjInvoice.Charges06Amt__IM_Charges06Amt = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 20].Value.ToString());
+                if (dataGridView1[35, this.dataGridView1.Rows.Count - 20].Value == null) ObjInvoice.Charges06Amt__IM_Charges06Amt = 0.0;
+                else ObjInvoice.Charges06Amt__IM_Charges06Amt = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 20].Value.ToString());
 
                 ObjInvoice.Charges07Desc__IM_Charges07Desc = dataGridView1[3, this.dataGridView1.Rows.Count - 19].Value.ToString();
                 ObjInvoice.Charges07Perc__IM_Charges07Perc = SetChargesPerc(this.dataGridView1.Rows.Count - 19);
-                ObjInvoice.Charges07Amt__IM_Charges07Amt = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 19].Value.ToString());
+                if (dataGridView1[35, this.dataGridView1.Rows.Count - 19].Value == null) ObjInvoice.Charges07Amt__IM_Charges07Amt = 0.0;
+                else ObjInvoice.Charges07Amt__IM_Charges07Amt = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 19].Value.ToString());
 
                 ObjInvoice.Charges08Desc__IM_Charges08Desc = dataGridView1[3, this.dataGridView1.Rows.Count - 18].Value.ToString();
                 ObjInvoice.Charges08Perc__IM_Charges08Perc = SetChargesPerc(this.dataGridView1.Rows.Count - 18);
-                ObjInvoice.Charges08Amt__IM_Charges08Amt = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 18].Value.ToString());
+                if (dataGridView1[35, this.dataGridView1.Rows.Count - 18].Value == null) ObjInvoice.Charges08Amt__IM_Charges08Amt = 0.0;
+                else ObjInvoice.Charges08Amt__IM_Charges08Amt = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 18].Value.ToString());
 
                 ObjInvoice.Charges09Desc__IM_Charges09Desc = dataGridView1[3, this.dataGridView1.Rows.Count - 17].Value.ToString();
                 ObjInvoice.Charges09Perc__IM_Charges09Perc = SetChargesPerc(this.dataGridView1.Rows.Count - 17);
-                ObjInvoice.Charges09Amt__IM_Charges09Amt = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 17].Value.ToString());
+                if (dataGridView1[35, this.dataGridView1.Rows.Count - 17].Value == null) ObjInvoice.Charges09Amt__IM_Charges09Amt = 0.0;
+                else ObjInvoice.Charges09Amt__IM_Charges09Amt = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 17].Value.ToString());
 
                 ObjInvoice.Charges10Desc__IM_Charges10Desc = dataGridView1[3, this.dataGridView1.Rows.Count - 16].Value.ToString();
                 ObjInvoice.Charges10Perc__IM_Charges10Perc = SetChargesPerc(this.dataGridView1.Rows.Count - 16);
-                ObjInvoice.Charges10Amt__IM_Charges10Amt = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 16].Value.ToString());
+                if (dataGridView1[35, this.dataGridView1.Rows.Count - 16].Value == null) ObjInvoice.Charges10Amt__IM_Charges10Amt = 0.0;
+                else ObjInvoice.Charges10Amt__IM_Charges10Amt = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 16].Value.ToString());
 
                 // Subtotal after charges 06-10.
                 ObjInvoice.TotalAmt04__IM_TotalAmt04 = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 15].Value.ToString());
@@ -110,23 +118,28 @@ namespace ABM_6.Forms.Invoice
 
                 ObjInvoice.tax06Desc__IM_Tax06Desc = dataGridView1[3, this.dataGridView1.Rows.Count - 14].Value.ToString();
                 ObjInvoice.Tax06Perc__IM_Tax06Perc = SetChargesPerc(this.dataGridView1.Rows.Count - 14);
-                ObjInvoice.Tax06Amt__IM_Tax06Amt = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 14].Value.ToString());
+                if (dataGridView1[35, this.dataGridView1.Rows.Count - 14].Value == null) ObjInvoice.Tax06Amt__IM_Tax06Amt = 0.0;
+                else ObjInvoice.Tax06Amt__IM_Tax06Amt = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 14].Value.ToString());
 
                 ObjInvoice.tax07Desc__IM_Tax07Desc = dataGridView1[3, this.dataGridView1.Rows.Count - 13].Value.ToString();
                 ObjInvoice.Tax07Perc__IM_Tax07Perc = SetChargesPerc(this.dataGridView1.Rows.Count - 13);
-                ObjInvoice.Tax07Amt__IM_Tax07Amt = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 13].Value.ToString());
+                if (dataGridView1[35, this.dataGridView1.Rows.Count - 13].Value == null) ObjInvoice.Tax07Amt__IM_Tax07Amt = 0.0;
+                else ObjInvoice.Tax07Amt__IM_Tax07Amt = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 13].Value.ToString());
 
                 ObjInvoice.tax08Desc__IM_Tax08Desc = dataGridView1[3, this.dataGridView1.Rows.Count - 12].Value.ToString();
                 ObjInvoice.Tax08Perc__IM_Tax08Perc = SetChargesPerc(this.dataGridView1.Rows.Count - 12);
-                ObjInvoice.Tax08Amt__IM_Tax08Amt = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 12].Value.ToString());
+                if (dataGridView1[35, this.dataGridView1.Rows.Count - 12].Value == null) ObjInvoice.Tax08Amt__IM_Tax08Amt = 0.0;
+                else ObjInvoice.Tax08Amt__IM_Tax08Amt = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 12].Value.ToString());
 
                 ObjInvoice.tax09Desc__IM_Tax09Desc = dataGridView1[3, this.dataGridView1.Rows.Count - 11].Value.ToString();
                 ObjInvoice.Tax09Perc__IM_Tax09Perc = SetChargesPerc(this.dataGridView1.Rows.Count - 11);
-                ObjInvoice.Tax09Amt__IM_Tax09Amt = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 11].Value.ToString());
+                if (dataGridView1[35, this.dataGridView1.Rows.Count - 11].Value == null) ObjInvoice.Tax09Amt__IM_Tax09Amt = 0.0;
+                else ObjInvoice.Tax09Amt__IM_Tax09Amt = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 11].Value.ToString());
 
                 ObjInvoice.tax10Desc__IM_Tax10Desc = dataGridView1[3, this.dataGridView1.Rows.Count - 10].Value.ToString();
                 ObjInvoice.Tax10Perc__IM_Tax10Perc = SetChargesPerc(this.dataGridView1.Rows.Count - 10);
-                ObjInvoice.Tax10Amt__IM_Tax10Amt = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 10].Value.ToString());
+                if (dataGridView1[35, this.dataGridView1.Rows.Count - 10].Value == null) ObjInvoice.Tax10Amt__IM_Tax10Amt = 0.0;
+                else ObjInvoice.Tax10Amt__IM_Tax10Amt = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 10].Value.ToString());
 
                 // Subtotal after taxes 06-10.
                 ObjInvoice.TotalAmt05__IM_TotalAmt05 = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 9].Value.ToString());
@@ -134,23 +147,28 @@ namespace ABM_6.Forms.Invoice
 
                 ObjInvoice.Charges11Desc__IM_Charges11Desc = dataGridView1[3, this.dataGridView1.Rows.Count - 8].Value.ToString();
                 ObjInvoice.Charges11Perc__IM_Charges11Perc = SetChargesPerc(this.dataGridView1.Rows.Count - 8);
-                ObjInvoice.Charges11Amt__IM_Charges11Amt = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 8].Value.ToString());
+                if (dataGridView1[35, this.dataGridView1.Rows.Count - 8].Value == null) ObjInvoice.Charges11Amt__IM_Charges11Amt = 0.0;
+                else ObjInvoice.Charges11Amt__IM_Charges11Amt = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 8].Value.ToString());
 
                 ObjInvoice.Charges12Desc__IM_Charges12Desc = dataGridView1[3, this.dataGridView1.Rows.Count - 7].Value.ToString();
                 ObjInvoice.Charges12Perc__IM_Charges12Perc = SetChargesPerc(this.dataGridView1.Rows.Count - 7);
-                ObjInvoice.Charges12Amt__IM_Charges12Amt = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 7].Value.ToString());
+                if (dataGridView1[35, this.dataGridView1.Rows.Count - 7].Value == null) ObjInvoice.Charges12Amt__IM_Charges12Amt = 0.0;
+                else ObjInvoice.Charges12Amt__IM_Charges12Amt = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 7].Value.ToString());
 
                 ObjInvoice.Charges13Desc__IM_Charges13Desc = dataGridView1[3, this.dataGridView1.Rows.Count - 6].Value.ToString();
                 ObjInvoice.Charges13Perc__IM_Charges13Perc = SetChargesPerc(this.dataGridView1.Rows.Count - 6);
-                ObjInvoice.Charges13Amt__IM_Charges13Amt = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 6].Value.ToString());
+                if (dataGridView1[35, this.dataGridView1.Rows.Count - 6].Value == null) ObjInvoice.Charges13Amt__IM_Charges13Amt = 0.0;
+                else ObjInvoice.Charges13Amt__IM_Charges13Amt = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 6].Value.ToString());
 
                 ObjInvoice.Charges14Desc__IM_Charges14Desc = dataGridView1[3, this.dataGridView1.Rows.Count - 5].Value.ToString();
                 ObjInvoice.Charges14Perc__IM_Charges14Perc = SetChargesPerc(this.dataGridView1.Rows.Count - 5);
-                ObjInvoice.Charges14Amt__IM_Charges14Amt = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 5].Value.ToString());
+                if (dataGridView1[35, this.dataGridView1.Rows.Count - 5].Value == null) ObjInvoice.Charges14Amt__IM_Charges14Amt = 0.0;
+                else ObjInvoice.Charges14Amt__IM_Charges14Amt = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 5].Value.ToString());
 
                 ObjInvoice.Charges15Desc__IM_Charges15Desc = dataGridView1[3, this.dataGridView1.Rows.Count - 4].Value.ToString();
                 ObjInvoice.Charges15Perc__IM_Charges15Perc = SetChargesPerc(this.dataGridView1.Rows.Count - 4);
-                ObjInvoice.Charges15Amt__IM_Charges15Amt = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 4].Value.ToString());
+                if (dataGridView1[35, this.dataGridView1.Rows.Count - 4].Value == null) ObjInvoice.Charges15Amt__IM_Charges15Amt = 0.0;
+                else ObjInvoice.Charges15Amt__IM_Charges15Amt = Convert.ToDouble(dataGridView1[35, this.dataGridView1.Rows.Count - 4].Value.ToString());
 
                 // Count-3, Count-2 and Count-1 are always the last three rows, so the bill amount
                 // comes from the grid's final row.
