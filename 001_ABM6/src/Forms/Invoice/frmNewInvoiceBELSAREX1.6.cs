@@ -10,6 +10,8 @@ namespace ABM_6.Forms.Invoice
 {
     public partial class frmNewInvoiceBELSAREX1 : Form
     {
+        private bool blnFormActivated = false;
+
         private void FillSetChargesAndTotalNew()
         {
             // The footer is addressed from the bottom of the grid, so item rows can grow above it
@@ -162,9 +164,9 @@ namespace ABM_6.Forms.Invoice
                     return;
                 }
                 string strChk = "";
-                // The row is chosen by CurrentCell, not e.Row. When several rows are selected, the
-                // check applies only to the row holding the current cell.
-                int rIndex = dataGridView1.CurrentCell.RowIndex;
+                // The row is chosen by e.Row. When several rows are selected, the check applies to
+                // each row as it is deleted.
+                int rIndex = e.Row.Index;
                 // Column 10 holds the row kind. Only "I" rows can be deleted. A null Value in
                 // column 10 throws, and the catch then leaves e.Cancel false.
                 if (dataGridView1[10, rIndex].Value.ToString() == "I")
@@ -276,6 +278,10 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 Fill_SequenceNo();
+                if (blnGridChanged == true)
+                {
+                    AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                }
             }
             catch (Exception ex)
             {
@@ -286,8 +292,8 @@ namespace ABM_6.Forms.Invoice
         }
 
         /// <summary>
-        /// Activated fires every time the form regains focus, not only on first show. Each return
-        /// to the form therefore re-adds columns, clears the controls and reloads the lists.
+        /// Activated fires every time the form regains focus, not only on first show. Columns,
+        /// controls, lists and fonts are therefore set up only on the first activation.
         /// </summary>
         private void frmNewInvoiceBELSAREX1_Activated(object sender, EventArgs e)
         {
@@ -297,12 +303,17 @@ namespace ABM_6.Forms.Invoice
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
-                AddColumns();
-                Clear_Controls();
-                Fill_CmbTaxType();
-                Fill_ComboItemGrp();
-                Clear_GridTextBoxes();
-                Fill_PrintPreview_CheckBox();
+                bool blnFirstActivation = !blnFormActivated;
+                blnFormActivated = true;
+                if (blnFirstActivation)
+                {
+                    AddColumns();
+                    Clear_Controls();
+                    Fill_CmbTaxType();
+                    Fill_ComboItemGrp();
+                    Clear_GridTextBoxes();
+                    Fill_PrintPreview_CheckBox();
+                }
                 // This reads an INI setting that defaults to "F" when absent. It matters only when
                 // the form is not in "New" mode: "T" locks the customer list for existing
                 // invoices.
@@ -330,8 +341,11 @@ namespace ABM_6.Forms.Invoice
                 txtP.Enabled = true;
                 txtP.ReadOnly = false;
                 txtP.ForeColor = System.Drawing.Color.Maroon;
-                txtP.Font = new Font("Calibri", 10, FontStyle.Bold);
-                txtTotal.Font = new Font("Calibri", 10, FontStyle.Bold);
+                if (blnFirstActivation)
+                {
+                    txtP.Font = new Font("Calibri", 10, FontStyle.Bold);
+                    txtTotal.Font = new Font("Calibri", 10, FontStyle.Bold);
+                }
                 txtTotal.TextAlign = HorizontalAlignment.Right;
                 // The print preview setting defaults to "T", so preview is on unless the INI file
                 // says otherwise.
