@@ -237,6 +237,7 @@ namespace ABM_6.Forms.Invoice
                 frmGet.EnterKeyPressed = false;
                  frmGet.ShowDialog();
                  returnItem = frmGet.SelItem;
+                 frmGet.Dispose();
                  // SelItem is read once the modal dialog closes. A null selection throws here and
                  // skips the restore below.
                  txtTransport.Text = returnItem.Text;
@@ -392,6 +393,7 @@ namespace ABM_6.Forms.Invoice
                 frmGet.EnterKeyPressed = false;
                 frmGet.ShowDialog();
                 returnItem = frmGet.SelItem;
+                frmGet.Dispose();
                 txtDesign.Text = returnItem.Text;
                 SendKeys.Send("{TAB}");
                 if (txtDesign.Text.Length == 0)
@@ -484,6 +486,7 @@ namespace ABM_6.Forms.Invoice
                 frmGet.EnterKeyPressed = false;
                 frmGet.ShowDialog();
                 returnItem = frmGet.SelItem;
+                frmGet.Dispose();
                 txtDeliveryAt.Text = returnItem.Text;
                 SendKeys.Send("{TAB}");
                 if (txtDeliveryAt.Text.Length == 0)
@@ -548,6 +551,7 @@ namespace ABM_6.Forms.Invoice
                     frmGet.H_Height = 350;
                     frmGet.ShowDialog();
                     returnItem = frmGet.SelItem;
+                    frmGet.Dispose();
                     // Unlike the transport, design and delivery pickers, this one keeps no earlier
                     // text to restore, so an empty choice clears the field.
                     txtTranRemarks.Text = returnItem.Text;
@@ -605,6 +609,7 @@ namespace ABM_6.Forms.Invoice
                     frmGet.H_Height = 350;
                     frmGet.ShowDialog();
                     returnItem = frmGet.SelItem;
+                    frmGet.Dispose();
                     txtRemarks.Text = returnItem.Text;
                     SendKeys.Send("{TAB}");
 
