@@ -140,10 +140,8 @@ namespace ABM_6.Forms.Invoice
 
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
 
-                // The date is formatted as dd/MM/yyyy and parsed back to drop the time of day. The
-                // parse uses the current culture, so it depends on that culture reading day before
-                // month.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Only the date part is taken, which drops the time of day.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
 
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
 
@@ -161,11 +159,11 @@ namespace ABM_6.Forms.Invoice
                 }
 
 
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
 
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
 
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
 
 
                 // The full LR date, time included, is logged here, while the stored value is the
@@ -283,7 +281,7 @@ namespace ABM_6.Forms.Invoice
                             ObjInvoiceTransaction.Flag__IT_Flag = Convert.ToInt32(dataGridView1[14, i1].Value.ToString());
                             ObjInvoiceTransaction.SrNo__IT_SrNo = Convert.ToInt32(dataGridView1[0, i1].Value.ToString());
 
-                            ObjInvoiceTransaction.Desc3__IT_Desc3 = dataGridView1[21, i1].Value.ToString();
+                            ObjInvoiceTransaction.Desc3__IT_Desc3 = Convert.ToString(dataGridView1[21, i1].Value);
 
                             if (dataGridView1[28, i1].Value != null && dataGridView1[28, i1].Value.ToString() != " ")
                             {
@@ -384,8 +382,8 @@ namespace ABM_6.Forms.Invoice
                             }
 
                             // Column 28 is logged even when the value above was skipped as blank.
-                            // A null cell throws here.
-                            TransactionLogString = TransactionLogString + " PCS : " + dataGridView1[28, i1].Value.ToString() + " ,";
+                            // A null cell is logged as empty.
+                            TransactionLogString = TransactionLogString + " PCS : " + Convert.ToString(dataGridView1[28, i1].Value) + " ,";
 
                             
                             if (dataGridView1[33, i1].Value != null && dataGridView1[33, i1].Value.ToString() != " ")
@@ -550,7 +548,7 @@ namespace ABM_6.Forms.Invoice
                     dataGridView1[10, i + 1].Value = "I";
                     dataGridView1[14, i + 1].Value = lstinvoicetrans[i].Flag__IT_Flag.ToString();
                     // Column 21 is written only when Desc3 has text. Otherwise the cell stays
-                    // null, and Set_DataObject's ToString on it would throw.
+                    // null, and Set_DataObject reads it as empty.
                     if (lstinvoicetrans[i].Desc3__IT_Desc3 != null && lstinvoicetrans[i].Desc3__IT_Desc3.ToString() != "")
                     {
                         dataGridView1[21, i + 1].Value = lstinvoicetrans[i].Desc3__IT_Desc3.ToString();
