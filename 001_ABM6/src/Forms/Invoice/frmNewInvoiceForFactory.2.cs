@@ -332,9 +332,9 @@ namespace ABM_6.Forms.Invoice
                     // Limits the update to the loaded invoice by its IM_Id.
                     ObjInvoice.WhereCondition = "IM_Id=" + ObjInvoice.Id__IM_Id + "";
                     ResId = Program.ObjInvoiceDL.Save_Factory(ObjInvoice);
-                    // An edit counts as updated only when the save returns more than 1, while a
-                    // new record needs only more than 0 at line 278.
-                    if (ResId > 1)
+                    // An edit counts as updated when the save returns more than 0, as a
+                    // new record does at line 278.
+                    if (ResId > 0)
                     {
                         this.LogMessage = "Record Update Successfully.";
                         MessageBox.Show(this.LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
