@@ -12,6 +12,7 @@ namespace ABM_6.Forms.Invoice
 {
     public partial class frmNewInvoiceForFactory : Form
     {
+        private bool blnFirstActivationDone = false;
         #region Set_sundries_in_Grd
         private void FillSetChargesAndTotalNew()
         {
@@ -194,9 +195,8 @@ namespace ABM_6.Forms.Invoice
                 {
                     long iRowCount = dataGridView1.Rows.Count;
                     string strCode = "";
-                    // The row is taken from CurrentCell, not from e.Row. Both are the same row
-                    // only when the user deletes the row that has focus.
-                    int CurrentRow = dataGridView1.CurrentCell.RowIndex;
+                    // The row is taken from e.Row, the row actually being deleted.
+                    int CurrentRow = e.Row.Index;
                     // Charge, tax and total rows have some other value in column 10, so they are
                     // protected here. A null in column 10 throws, and the catch below reports it.
                     if (dataGridView1[10, CurrentRow].Value.ToString() == "I")
@@ -299,6 +299,10 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 Fill_SequenceNo();
+                if (blnGridChanged == true)
+                {
+                    AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                }
             }
             catch (Exception ex)
             {
@@ -309,8 +313,8 @@ namespace ABM_6.Forms.Invoice
             }
         }
         /// <summary>
-        /// This runs every time the form regains focus, not just once. On each activation it
-        /// rebuilds the columns, clears the controls and resets focus.
+        /// This runs every time the form regains focus, not just once. It builds the columns and
+        /// clears the controls only on the first activation, and resets focus on each.
         /// </summary>
         private void frmNewInvoiceForFactory_Activated(object sender, EventArgs e)
         {
@@ -321,8 +325,12 @@ namespace ABM_6.Forms.Invoice
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 CancelButton = btnCancel;
-                AddColumns();
-                Clear_Controls();
+                if (!blnFirstActivationDone)
+                {
+                    blnFirstActivationDone = true;
+                    AddColumns();
+                    Clear_Controls();
+                }
                 Fill_PrintPreview_CheckBox();
                 // The value is read from the company INI file and defaults to "F" when the key is
                 // absent. It only takes effect outside New mode.
