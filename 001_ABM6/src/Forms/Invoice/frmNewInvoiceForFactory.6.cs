@@ -530,10 +530,11 @@ namespace ABM_6.Forms.Invoice
 
                 // SalesAccId from the INI file is the account to preselect. If no tax account has
                 // that id, selectedindex stays 0 and the first entry is shown. A value that does
-                // not convert to a number throws before the combo is filled, leaving it empty.
+                // not convert to a number, or a missing entry, is treated as 0.
                 string stroption = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "SalesAccId", "");
 
-                long grpno = Convert.ToInt64(stroption.ToString());
+                long grpno;
+                long.TryParse(stroption, out grpno);
 
                 int selectedindex = 0;
                 List<ABM6_Account.Account> TaxAcList = new List<ABM6_Account.Account>();
@@ -588,7 +589,8 @@ namespace ABM_6.Forms.Invoice
 
                 string stroption = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "SalesAccId", "");
 
-                long grpno = Convert.ToInt64(stroption.ToString());
+                long grpno;
+                long.TryParse(stroption, out grpno);
 
                 int selectedindex = 0;
                 List<ABM6_Account.Account> TaxAcList = new List<ABM6_Account.Account>();
@@ -972,6 +974,9 @@ namespace ABM_6.Forms.Invoice
                 int col = c.ColumnIndex;
                 int row = c.RowIndex;
 
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
+
                 // The handlers are attached for column 34, for the last row, or for rows whose
                 // column 10 is not "I". Column 10 is read for every row, so a null cell there
                 // throws.
@@ -980,8 +985,8 @@ namespace ABM_6.Forms.Invoice
 
                     if (col == 3)
                     {
-                        // The handler is added each time an editor is shown. A reused editing
-                        // control can therefore collect the same handler more than once.
+                        // Earlier handlers are removed above, so a reused editing control holds
+                        // only the one for the current column.
                         e.Control.KeyPress += new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
 
                     }
