@@ -703,16 +703,18 @@ namespace ABM_6.Forms.Invoice
                 ABM6_Item.ItemGroup objGrp = new ABM6_Item.ItemGroup();
                 ABM6_Item.Item objItem = new ABM6_Item.Item();
 
+                int r = 0;
                 for (int i = ObjlstChallanTran.Count, a = 0; a < i; a++)
                 {
                     for (int j = 0; j < ObjlstChallanTran[a].ItemDetail.Count; j++)
                     {
 
-                        AddColumns();
-                        // Each detail row goes at j + 1, after the hidden row 0, with serial j + 1
-                        // in column 0.
-                        dataGridView1.Rows.Insert(j + 1, 1);
-                        dataGridView1[0, j + 1].Value = j + 1;
+                        if (r == 0) AddColumns();
+                        r = r + 1;
+                        // Each detail row goes at r, after the hidden row 0 and the lines already
+                        // added, with serial r in column 0.
+                        dataGridView1.Rows.Insert(r, 1);
+                        dataGridView1[0, r].Value = r;
 
                         // The group is not taken from the challan; it is read from the item's
                         // record through its group number.
@@ -723,33 +725,33 @@ namespace ABM_6.Forms.Invoice
                         objGrp = Program.ObjItemDL.ReadGrpItem(grpid);
 
                         // Column 1 is set to the constant "1" for challan lines.
-                        dataGridView1[1, j + 1].Value = "1";
-                        dataGridView1[2, j + 1].Value = grpid;
-                        dataGridView1[3, j + 1].Value = objGrp.Name__IM_ItemName;
-                        dataGridView1[4, j + 1].Value = ObjlstChallanTran[a].ItemDetail[j].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, j + 1].Value = ObjlstChallanTran[a].ItemDetail[j].ItemName.ToString();
-                        dataGridView1[10, j + 1].Value = "I";
-                        dataGridView1[6, j + 1].Value = ObjlstChallanTran[a].ItemDetail[j].Desc1__IT_Desc1;
-                        dataGridView1[7, j + 1].Value = ObjlstChallanTran[a].ItemDetail[j].Desc2__IT_Desc2;
+                        dataGridView1[1, r].Value = "1";
+                        dataGridView1[2, r].Value = grpid;
+                        dataGridView1[3, r].Value = objGrp.Name__IM_ItemName;
+                        dataGridView1[4, r].Value = ObjlstChallanTran[a].ItemDetail[j].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, r].Value = ObjlstChallanTran[a].ItemDetail[j].ItemName.ToString();
+                        dataGridView1[10, r].Value = "I";
+                        dataGridView1[6, r].Value = ObjlstChallanTran[a].ItemDetail[j].Desc1__IT_Desc1;
+                        dataGridView1[7, r].Value = ObjlstChallanTran[a].ItemDetail[j].Desc2__IT_Desc2;
 
                         //qty on hand
-                        dataGridView1[32, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[a].ItemDetail[j].StockQty__IT_StockQty.ToString());
+                        dataGridView1[32, r].Value = Convert.ToDouble(ObjlstChallanTran[a].ItemDetail[j].StockQty__IT_StockQty.ToString());
                         // Column 32 receives the stock quantity and column 33 the invoiced
                         // quantity from the challan detail.
-                        dataGridView1[33, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[a].ItemDetail[j].InvQty__IT_InvQty.ToString());
+                        dataGridView1[33, r].Value = Convert.ToDouble(ObjlstChallanTran[a].ItemDetail[j].InvQty__IT_InvQty.ToString());
 
-                        dataGridView1[28, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[a].ItemDetail[j].Pcs__IT_Pcs.ToString());
+                        dataGridView1[28, r].Value = Convert.ToDouble(ObjlstChallanTran[a].ItemDetail[j].Pcs__IT_Pcs.ToString());
 
-                        dataGridView1[29, j + 1].Value = Convert.ToInt32(ObjlstChallanTran[a].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[29, r].Value = Convert.ToInt32(ObjlstChallanTran[a].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
                         // The metres value written just above is replaced by the unit label
                         // "Mtrs." in column 29.
-                        dataGridView1[29, j + 1].Value = "Mtrs.";
+                        dataGridView1[29, r].Value = "Mtrs.";
 
                         // Rate and subtotal are copied as text from the challan detail and are not
                         // recalculated from pieces times rate.
-                        dataGridView1[34, j + 1].Value = ObjlstChallanTran[a].ItemDetail[j].Rate__IT_Rate.ToString();
+                        dataGridView1[34, r].Value = ObjlstChallanTran[a].ItemDetail[j].Rate__IT_Rate.ToString();
 
-                        dataGridView1[35, j + 1].Value = ObjlstChallanTran[a].ItemDetail[j].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[35, r].Value = ObjlstChallanTran[a].ItemDetail[j].SubTotal__IT_SubTotal.ToString();
                     }
                 }
             }
