@@ -211,11 +211,11 @@ namespace ABM_6.Forms.Invoice
                     e.Row.Visible = true;
                     return;
                 }
-                int CurrentRow = dataGridView1.CurrentCell.RowIndex;
+                int CurrentRow = e.Row.Index;
                 string strItem = "";
                 // Column 10 marks the row kind. Only rows holding "I" can be deleted, which keeps
                 // the footer summary rows out of the user's reach. The kind is read from the
-                // current cell's row.
+                // row being deleted.
                 if (dataGridView1[10, CurrentRow].Value.ToString() == "I")
                 {
                     strItem = "T"; //Item
@@ -253,7 +253,8 @@ namespace ABM_6.Forms.Invoice
         /// <summary>
         /// Asks for confirmation before an item row is removed. It is called from the
         /// UserDeletingRow event, so on Yes the recalculation runs while the row is still in the
-        /// grid. Renumbering happens later, in dataGridView1_UserDeletedRow.
+        /// grid. Renumbering and a recalculation without the row happen later, in
+        /// dataGridView1_UserDeletedRow.
         /// </summary>
         public void Delete_RowFrom_ItemGridView(object sender, DataGridViewRowCancelEventArgs e)
         {
@@ -318,9 +319,13 @@ namespace ABM_6.Forms.Invoice
 
             try
             {
-                // Runs after the row has been removed, so the indices used for numbering already
-                // reflect the deletion.
+                // Runs after the row has been removed, so the indices used for numbering and the
+                // recalculated totals already reflect the deletion.
                 Fill_SequenceNo();
+                if (blnGridChanged == true)
+                {
+                    AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                }
             }
             catch (Exception ex)
             {
@@ -330,10 +335,12 @@ namespace ABM_6.Forms.Invoice
             }
         }
 
+        private bool blnActivatedOnce = false;
+
         /// <summary>
         /// Activated fires on every activation of the form, including when a modal dialog such as
         /// the transport list closes. Columns, controls, combos and focus are therefore set up
-        /// again each time.
+        /// only on the first activation.
         /// </summary>
         private void frmNewInvoiceInventory_Activated(object sender, EventArgs e)
         {
@@ -343,6 +350,9 @@ namespace ABM_6.Forms.Invoice
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 CancelButton = btnCancel;
+                if (blnActivatedOnce)
+                    return;
+                blnActivatedOnce = true;
                 AddColumns();
                 Clear_Controls();
                 fill_comboSales();
@@ -384,7 +394,6 @@ namespace ABM_6.Forms.Invoice
                 else chkPrintPreview.Checked = false;
 
                 txtRate.Text = "0";
-                cmbSales.Focus();
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   End.");
             }
             catch (Exception ex)
