@@ -321,6 +321,8 @@ namespace ABM_6.Forms.Invoice
                 int r = dataGridView1.Rows.Count;
                 int varColumnIndex = varCurrentCell.ColumnIndex;
                 int varRowIndex = varCurrentCell.RowIndex;
+                e.Control.KeyPress -= new System.Windows.Forms.KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 
 
                 // Column 3 and column 34 editors get key filters only on the last row, on column
@@ -331,7 +333,7 @@ namespace ABM_6.Forms.Invoice
                     if (varColumnIndex == 3)
                     {
                         // A handler is added each time the editor is shown. Editing controls are
-                        // reused, so handlers can pile up on the same control.
+                        // reused, so earlier handlers are detached above first.
                         e.Control.KeyPress += new System.Windows.Forms.KeyPressEventHandler(AmiGridView.AllowAll);
                     }
                     else if (varColumnIndex == 34)
