@@ -139,9 +139,9 @@ namespace ABM_6.Forms.Invoice
                     ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                // Formatting the picker value and parsing it back keeps only the day and drops the
+                // Taking the date part of the picker value keeps only the day and drops the
                 // time of day. For example, 05/03 at 14:20 is stored as 05/03 at 00:00.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
 
                 //To set Haste Id
@@ -161,9 +161,9 @@ namespace ABM_6.Forms.Invoice
                     ObjInvoice.NoOFBale__IM_NoOfBale = Convert.ToInt16(txtNoOfBales.Text.ToString());
                     MasterLogString = MasterLogString + txtNoOfBales.Text.ToString() + " ,";
                 }
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
                 MasterLogString = MasterLogString + alstAgent.SelId.ToString() + " ,";
@@ -289,12 +289,27 @@ namespace ABM_6.Forms.Invoice
                             TempInvoiceTran.Extra4__IT_Extra4 = dataGridView1[14, i].Value.ToString();
                         }
 
-                        // Columns 20, 21, 22 and 25 are read without a null check, so rows loaded
-                        // from challans or saved invoices must always fill them.
-                        TempInvoiceTran.Extra1__IT_Extra1 = dataGridView1[20, i].Value.ToString();
-                        TempInvoiceTran.Flag__IT_Flag = Convert.ToInt32(dataGridView1[21, i].Value.ToString());
-                        TempInvoiceTran.RefId__IT_refId = Convert.ToInt64(dataGridView1[22, i].Value.ToString());
-                        TempInvoiceTran.RefType__IT_RefType = dataGridView1[25, i].Value.ToString();
+                        // Columns 20, 21, 22 and 25 may be empty, and 21 and 22 may hold
+                        // non-numeric text on rows loaded from challans; such cells leave the
+                        // line's default.
+                        if (dataGridView1[20, i].Value != null)
+                        {
+                            TempInvoiceTran.Extra1__IT_Extra1 = dataGridView1[20, i].Value.ToString();
+                        }
+                        int flagValue;
+                        if (dataGridView1[21, i].Value != null && int.TryParse(dataGridView1[21, i].Value.ToString(), out flagValue))
+                        {
+                            TempInvoiceTran.Flag__IT_Flag = flagValue;
+                        }
+                        long refIdValue;
+                        if (dataGridView1[22, i].Value != null && long.TryParse(dataGridView1[22, i].Value.ToString(), out refIdValue))
+                        {
+                            TempInvoiceTran.RefId__IT_refId = refIdValue;
+                        }
+                        if (dataGridView1[25, i].Value != null)
+                        {
+                            TempInvoiceTran.RefType__IT_RefType = dataGridView1[25, i].Value.ToString();
+                        }
 
                         {
                             // Column 28 holds pieces, column 32 stock quantity, column 33 invoice
