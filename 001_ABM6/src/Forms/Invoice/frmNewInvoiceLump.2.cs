@@ -402,10 +402,11 @@ namespace ABM_6.Forms.Invoice
                 dataGridView1[34, Index].Value = double.Parse(txtRate.Text);
                 double pcs = Convert.ToDouble(txtPcs.Text);
                 double rate = Convert.ToDouble(txtRate.Text);
-                // The amount is always pieces times rate, even when the unit is MTRS; the metres
-                // value is stored in columns 26 and 29 but not used in the amount. For example 12
+                // The amount is pieces times rate, or metres times rate when the unit is MTRS;
+                // the metres value is also stored in columns 26 and 29. For example 12
                 // pieces at 85.50 gives 1026.
-                double Amt = pcs * rate;
+                double qty = cmbPCSMtrs.Text.ToString().ToUpper() == "MTRS" ? Convert.ToDouble(txtMtrs.Text) : pcs;
+                double Amt = qty * rate;
                 dataGridView1[35, Index].Value = Amt;
 
                 dataGridView1[21, Index].Value = txtItemRemarks.Text;
