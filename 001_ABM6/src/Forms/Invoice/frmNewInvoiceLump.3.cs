@@ -197,7 +197,7 @@ namespace ABM_6.Forms.Invoice
                         txtInvNo.Focus();
                         return;
                     }
-                    else if (lngCounterValue > 1)
+                    else if (lngCounterValue > 0)
                     {
 
                         LogMessage = "Record Update Successfully.";
@@ -247,9 +247,10 @@ namespace ABM_6.Forms.Invoice
                 string PrintFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "InvoiceD"); ;
 
 
-                SetFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
+                if (SetFlag != "F")
+                    SetFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
 
-                // The print question appears unless the INI value is exactly "F".
+                // The print question appears unless the save failed or the INI value is exactly "F".
                 if (SetFlag != "F")
                 {
                     DialogResult dlg = MessageBox.Show("Do You want to Print " + PrintFlag, " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
