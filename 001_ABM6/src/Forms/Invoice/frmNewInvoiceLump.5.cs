@@ -12,6 +12,8 @@ namespace ABM_6.Forms.Invoice
 {
     public partial class frmNewInvoiceLump : Form
     {
+        private bool blnActivatedOnce = false;
+
         /// <summary>
         /// Loads the saved charges, taxes and totals into the fixed block of 33 summary rows at the
         /// bottom of the grid. Rows are addressed from the end, so the block stays in place however
@@ -205,7 +207,7 @@ namespace ABM_6.Forms.Invoice
                 }
 
                 int rownum = 0;
-                rownum = dataGridView1.CurrentCell.RowIndex;
+                rownum = e.Row.Index;
 
                 String strGridType = "";
 
@@ -319,6 +321,10 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 Fill_SequenceNo();
+                if (blnGridChanged)
+                {
+                    Weldano.AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                }
             }
             catch (Exception err)
             {
@@ -331,14 +337,16 @@ namespace ABM_6.Forms.Invoice
         }
 
         /// <summary>
-        /// Activated fires every time the form regains focus, not only on first show. Every step
-        /// here, including Clear_Controls and refilling the combos, runs again each time.
+        /// Activated fires every time the form regains focus, not only on first show. The steps
+        /// here, including Clear_Controls and refilling the combos, run only on the first activation.
         /// </summary>
         private void frmNewInvoiceLump_Activated(object sender, EventArgs e)
         {
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "() ~   Start.");
+                if (blnActivatedOnce) return;
+                blnActivatedOnce = true;
 
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
@@ -490,6 +498,7 @@ namespace ABM_6.Forms.Invoice
                 // The result is read only after the modal dialog closes. If SelItem is null,
                 // reading Text throws and the catch reports it.
                 _Selectedobj = _SingleMaterial.SelItem;
+                _SingleMaterial.Dispose();
                 txtTransport.Text = _Selectedobj.Text;
             }
             catch (Exception err)
@@ -529,6 +538,7 @@ namespace ABM_6.Forms.Invoice
                 _SingleMaterial.H_Height = 350;
                 _SingleMaterial.ShowDialog();
                 _Selectedobj = _SingleMaterial.SelItem;
+                _SingleMaterial.Dispose();
                 txtDeliveryAt.Text = _Selectedobj.Text;
             }
             catch (Exception err)
