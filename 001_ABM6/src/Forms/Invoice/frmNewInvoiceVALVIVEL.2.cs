@@ -594,6 +594,7 @@ namespace ABM_6.Forms.Invoice
                 dataGridView1[35, IRowCount].Value = subtotal;
                 dataGridView1[21, IRowCount].Value = txtItemRemarks.Text;
                 Flag = "N";
+                IntRow = -1;
                 btnAdd.Text = "&Add";
             }
             catch (Exception ex)
@@ -605,8 +606,8 @@ namespace ABM_6.Forms.Invoice
         }
         /// <summary>
         /// Work is dispatched only while the invoice is in New or Edit state. Within that, Flag "N"
-        /// adds a line and "E" overwrites IntRow; any other Flag does nothing. The empty-item
-        /// message does not stop the dispatch.
+        /// adds a line and "E" overwrites IntRow; any other Flag does nothing. An empty item stops
+        /// it after the message.
         /// </summary>
         public void AddItem(long Id)
         {
@@ -615,6 +616,7 @@ namespace ABM_6.Forms.Invoice
                 if (alstItem.SelText == "")
                 {
                     MessageBox.Show("Please Enter Item...");
+                    return;
                 }
                 if (SaveFlag == "New" || SaveFlag == "Edit")
                 {
@@ -648,10 +650,10 @@ namespace ABM_6.Forms.Invoice
                         cmbUnit.Items.Add(new AmisysItem(Program.lstUnitMaster[i].UnitCode__UM_UnitCode.ToString(), Program.lstUnitMaster[i].UnitID__UM_Id));
 
                     }
-                    // Index 1 becomes the default unit, so at least two units must be loaded or
-                    // this throws. The list is rebuilt on every clear, which brings back that
+                    // Index 1 becomes the default unit when at least two units are loaded,
+                    // otherwise index 0. The list is rebuilt on every clear, which brings back that
                     // default.
-                    cmbUnit.Text = cmbUnit.Items[1].ToString();
+                    cmbUnit.Text = cmbUnit.Items[Math.Min(1, cmbUnit.Items.Count - 1)].ToString();
                 }
             }
             catch (Exception ex)
@@ -732,8 +734,8 @@ namespace ABM_6.Forms.Invoice
                     alstItem.SelText = objItem.Name__IM_ItemName;
                     alstItem.SelId = Convert.ToInt32(objItem.Id__IM_ItemId);
                     ItemGroup objItemGrp = new ItemGroup();
-                    // The group is read with Id, not GrpId.
-                    objItemGrp = Program.ObjItemDL.ReadGrpItem(Id);
+                    // The group is read with GrpId.
+                    objItemGrp = Program.ObjItemDL.ReadGrpItem(GrpId);
                     cmbGroup.Text = objItemGrp.Name__IM_ItemName.ToString();
 
                     txtDesign.Text = dataGridView1[7, dataGridView1.CurrentRow.Index].Value.ToString();
@@ -758,11 +760,11 @@ namespace ABM_6.Forms.Invoice
                 ItemGroup objItemGroup = new ItemGroup();
                 ABM6_Item.Item objItem = new ABM6_Item.Item();
                 int row = ObjlstChallanTran.Count;
+                this.AddColumns();
                 for (int i = 0; i < row; i++)
                 {
                     for (int j = 0; j < ObjlstChallanTran[i].ItemDetail.Count; j++)
                     {
-                        this.AddColumns();
                         // Each detail line goes in at j + 1, which keeps it clear of the hidden
                         // row 0. Its serial number matches that index.
                         dataGridView1.Rows.Insert((int)j + 1, 1);
@@ -787,10 +789,7 @@ namespace ABM_6.Forms.Invoice
                         dataGridView1[32, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].StockQty__IT_StockQty.ToString());
                         dataGridView1[33, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].InvQty__IT_InvQty.ToString());
                         dataGridView1[28, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Pcs__IT_Pcs.ToString());
-                        // Column 29 first gets the metres as a whole number and is then
-                        // overwritten with the "Mtrs." label.
-                        dataGridView1[29, j + 1].Value = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, j + 1].Value = "Mtrs.";
+                        dataGridView1[29, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
                         dataGridView1[34, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Rate__IT_Rate.ToString();
 
                         // The stored subtotal is copied as it is, not recomputed from pieces and
