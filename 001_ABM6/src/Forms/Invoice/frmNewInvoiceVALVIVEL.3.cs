@@ -345,10 +345,9 @@ namespace ABM_6.Forms.Invoice
                 #region printing
                 // Both reads use the "PrintFlag" key with different defaults. prnt1 is the report
                 // type, defaulting to "InvoiceD". flag reuses the same value, so printing is
-                // skipped only when the key is absent or set to "F", and the flag set by a failed
-                // save is overwritten.
+                // skipped when the key is absent or set to "F", or when the save failed.
                 string prnt1 = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "InvoiceD");
-                flag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
+                flag = flag == "F" ? "F" : ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
 
                 // On No the method returns here and skips the later close and end log. With
                 // DirectFlag "T" the form closes first.
