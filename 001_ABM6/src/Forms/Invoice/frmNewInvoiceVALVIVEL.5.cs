@@ -37,7 +37,7 @@ namespace ABM_6.Forms.Invoice
                     (dataGridView1[3, (dataGridView1).Rows.Count - 32]).Value.ToString();
                 ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc((dataGridView1).Rows.Count - 32);
                 ObjInvoice.Charges01Amt__IM_Charges01Amt = System.Convert.ToDouble(
-                    (dataGridView1[35, (dataGridView1).Rows.Count - 32]).Value.ToString());
+                    (dataGridView1[35, (dataGridView1).Rows.Count - 32]).Value);
 
                 ObjInvoice.Charges02Desc__IM_Charges02Desc = 
                     (dataGridView1[3, (dataGridView1).Rows.Count - 31]).Value.ToString();
@@ -131,13 +131,13 @@ namespace ABM_6.Forms.Invoice
                     (dataGridView1[3, (dataGridView1).Rows.Count - 23]).Value.ToString();
                 ObjInvoice.Tax04Perc__IM_Tax04Perc = SetChargesPerc((dataGridView1).Rows.Count - 23);
                 ObjInvoice.Tax04Amt__IM_Tax04Amt = System.Convert.ToDouble(
-                    (dataGridView1[35, (dataGridView1).Rows.Count - 23]).Value.ToString());
+                    (dataGridView1[35, (dataGridView1).Rows.Count - 23]).Value);
 
                 ObjInvoice.Tax05Desc__IM_Tax05Desc = 
                     (dataGridView1[3, (dataGridView1).Rows.Count - 22]).Value.ToString();
                 ObjInvoice.Tax05Perc__IM_Tax05Perc = SetChargesPerc((dataGridView1).Rows.Count - 22);
                 ObjInvoice.Tax05Amt__IM_Tax05Amt = System.Convert.ToDouble(
-                    (dataGridView1[35, (dataGridView1).Rows.Count - 22]).Value.ToString());
+                    (dataGridView1[35, (dataGridView1).Rows.Count - 22]).Value);
 
                 ObjInvoice.TotalAmt03__IM_TotalAmt03 = System.Convert.ToDouble(
                     (dataGridView1[35, (dataGridView1).Rows.Count - 21]).Value.ToString());
@@ -146,31 +146,31 @@ namespace ABM_6.Forms.Invoice
                     (dataGridView1[3, (dataGridView1).Rows.Count - 20]).Value.ToString();
                 ObjInvoice.Charges06Perc__IM_Charges06Perc = SetChargesPerc((dataGridView1).Rows.Count - 20);
                 ObjInvoice.Charges06Amt__IM_Charges06Amt = System.Convert.ToDouble(
-                    (dataGridView1[35, (dataGridView1).Rows.Count - 20]).Value.ToString());
+                    (dataGridView1[35, (dataGridView1).Rows.Count - 20]).Value);
 
                 ObjInvoice.Charges07Desc__IM_Charges07Desc = 
                     (dataGridView1[3, (dataGridView1).Rows.Count - 19]).Value.ToString();
                 ObjInvoice.Charges07Perc__IM_Charges07Perc = SetChargesPerc((dataGridView1).Rows.Count - 19);
                 ObjInvoice.Charges07Amt__IM_Charges07Amt = System.Convert.ToDouble(
-                    (dataGridView1[35, (dataGridView1).Rows.Count - 19]).Value.ToString());
+                    (dataGridView1[35, (dataGridView1).Rows.Count - 19]).Value);
 
                 ObjInvoice.Charges08Desc__IM_Charges08Desc = 
                     (dataGridView1[3, (dataGridView1).Rows.Count - 18]).Value.ToString();
                 ObjInvoice.Charges08Perc__IM_Charges08Perc = SetChargesPerc((dataGridView1).Rows.Count - 18);
                 ObjInvoice.Charges08Amt__IM_Charges08Amt = System.Convert.ToDouble(
-                    (dataGridView1[35, (dataGridView1).Rows.Count - 18]).Value.ToString());
+                    (dataGridView1[35, (dataGridView1).Rows.Count - 18]).Value);
 
                 ObjInvoice.Charges09Desc__IM_Charges09Desc = 
                     (dataGridView1[3, (dataGridView1).Rows.Count - 17]).Value.ToString();
                 ObjInvoice.Charges09Perc__IM_Charges09Perc = SetChargesPerc((dataGridView1).Rows.Count - 17);
                 ObjInvoice.Charges09Amt__IM_Charges09Amt = System.Convert.ToDouble(
-                    (dataGridView1[35, (dataGridView1).Rows.Count - 17]).Value.ToString());
+                    (dataGridView1[35, (dataGridView1).Rows.Count - 17]).Value);
 
                 ObjInvoice.Charges10Desc__IM_Charges10Desc = 
                     (dataGridView1[3, (dataGridView1).Rows.Count - 16]).Value.ToString();
                 ObjInvoice.Charges10Perc__IM_Charges10Perc = SetChargesPerc((dataGridView1).Rows.Count - 16);
                 ObjInvoice.Charges10Amt__IM_Charges10Amt = System.Convert.ToDouble(
-                    (dataGridView1[35, (dataGridView1).Rows.Count - 16]).Value.ToString());
+                    (dataGridView1[35, (dataGridView1).Rows.Count - 16]).Value);
 
                 ObjInvoice.TotalAmt04__IM_TotalAmt04 = System.Convert.ToDouble(
                     (dataGridView1[35, (dataGridView1).Rows.Count - 15]).Value.ToString());
@@ -179,31 +179,31 @@ namespace ABM_6.Forms.Invoice
                     (dataGridView1[3, (dataGridView1).Rows.Count - 14]).Value.ToString();
                 ObjInvoice.Tax06Perc__IM_Tax06Perc = SetChargesPerc((dataGridView1).Rows.Count - 14);
                 ObjInvoice.Tax06Amt__IM_Tax06Amt = System.Convert.ToDouble(
-                    (dataGridView1[35, (dataGridView1).Rows.Count - 14]).Value.ToString());
+                    (dataGridView1[35, (dataGridView1).Rows.Count - 14]).Value);
 
                 ObjInvoice.tax07Desc__IM_Tax07Desc = 
                     (dataGridView1[3, (dataGridView1).Rows.Count - 13]).Value.ToString();
                 ObjInvoice.Tax07Perc__IM_Tax07Perc = SetChargesPerc((dataGridView1).Rows.Count - 13);
                 ObjInvoice.Tax07Amt__IM_Tax07Amt = System.Convert.ToDouble(
-                    (dataGridView1[35, (dataGridView1).Rows.Count - 13]).Value.ToString());
+                    (dataGridView1[35, (dataGridView1).Rows.Count - 13]).Value);
 
                 ObjInvoice.tax08Desc__IM_Tax08Desc = 
                     (dataGridView1[3, (dataGridView1).Rows.Count - 12]).Value.ToString();
                 ObjInvoice.Tax08Perc__IM_Tax08Perc = SetChargesPerc((dataGridView1).Rows.Count - 12);
                 ObjInvoice.Tax08Amt__IM_Tax08Amt = System.Convert.ToDouble(
-                    (dataGridView1[35, (dataGridView1).Rows.Count - 12]).Value.ToString());
+                    (dataGridView1[35, (dataGridView1).Rows.Count - 12]).Value);
 
                 ObjInvoice.tax09Desc__IM_Tax09Desc = 
                     (dataGridView1[3, (dataGridView1).Rows.Count - 11]).Value.ToString();
                 ObjInvoice.Tax09Perc__IM_Tax09Perc = SetChargesPerc((dataGridView1).Rows.Count - 11);
                 ObjInvoice.Tax09Amt__IM_Tax09Amt = System.Convert.ToDouble(
-                    (dataGridView1[35, (dataGridView1).Rows.Count - 11]).Value.ToString());
+                    (dataGridView1[35, (dataGridView1).Rows.Count - 11]).Value);
 
                 ObjInvoice.tax10Desc__IM_Tax10Desc = 
                     (dataGridView1[3, (dataGridView1).Rows.Count - 10]).Value.ToString();
                 ObjInvoice.Tax10Perc__IM_Tax10Perc = SetChargesPerc((dataGridView1).Rows.Count - 10);
                 ObjInvoice.Tax10Amt__IM_Tax10Amt = System.Convert.ToDouble(
-                    (dataGridView1[35, (dataGridView1).Rows.Count - 10]).Value.ToString());
+                    (dataGridView1[35, (dataGridView1).Rows.Count - 10]).Value);
 
                 ObjInvoice.TotalAmt05__IM_TotalAmt05 = System.Convert.ToDouble(
                     (dataGridView1[35, (dataGridView1).Rows.Count - 9]).Value.ToString());
@@ -212,31 +212,31 @@ namespace ABM_6.Forms.Invoice
                     (dataGridView1[3, (dataGridView1).Rows.Count - 8]).Value.ToString();
                 ObjInvoice.Charges11Perc__IM_Charges11Perc = SetChargesPerc((dataGridView1).Rows.Count - 8);
                 ObjInvoice.Charges11Amt__IM_Charges11Amt = System.Convert.ToDouble(
-                    (dataGridView1[35, (dataGridView1).Rows.Count - 8]).Value.ToString());
+                    (dataGridView1[35, (dataGridView1).Rows.Count - 8]).Value);
 
                 ObjInvoice.Charges12Desc__IM_Charges12Desc = 
                     (dataGridView1[3, (dataGridView1).Rows.Count - 7]).Value.ToString();
                 ObjInvoice.Charges12Perc__IM_Charges12Perc = SetChargesPerc((dataGridView1).Rows.Count - 7);
                 ObjInvoice.Charges12Amt__IM_Charges12Amt = System.Convert.ToDouble(
-                    (dataGridView1[35, (dataGridView1).Rows.Count - 7]).Value.ToString());
+                    (dataGridView1[35, (dataGridView1).Rows.Count - 7]).Value);
 
                 ObjInvoice.Charges13Desc__IM_Charges13Desc = 
                     (dataGridView1[3, (dataGridView1).Rows.Count - 6]).Value.ToString();
                 ObjInvoice.Charges13Perc__IM_Charges13Perc = SetChargesPerc((dataGridView1).Rows.Count - 6);
                 ObjInvoice.Charges13Amt__IM_Charges13Amt = System.Convert.ToDouble(
-                    (dataGridView1[35, (dataGridView1).Rows.Count - 6]).Value.ToString());
+                    (dataGridView1[35, (dataGridView1).Rows.Count - 6]).Value);
 
                 ObjInvoice.Charges14Desc__IM_Charges14Desc = 
                     (dataGridView1[3, (dataGridView1).Rows.Count - 5]).Value.ToString();
                 ObjInvoice.Charges14Perc__IM_Charges14Perc = SetChargesPerc((dataGridView1).Rows.Count - 5);
                 ObjInvoice.Charges14Amt__IM_Charges14Amt = System.Convert.ToDouble(
-                    (dataGridView1[35, (dataGridView1).Rows.Count - 5]).Value.ToString());
+                    (dataGridView1[35, (dataGridView1).Rows.Count - 5]).Value);
 
                 ObjInvoice.Charges15Desc__IM_Charges15Desc = 
                     (dataGridView1[3, (dataGridView1).Rows.Count - 4]).Value.ToString();
                 ObjInvoice.Charges15Perc__IM_Charges15Perc = SetChargesPerc((dataGridView1).Rows.Count - 4);
                 ObjInvoice.Charges15Amt__IM_Charges15Amt = System.Convert.ToDouble(
-                    (dataGridView1[35, (dataGridView1).Rows.Count - 4]).Value.ToString());
+                    (dataGridView1[35, (dataGridView1).Rows.Count - 4]).Value);
 
                 ObjInvoice.TotalAmt06__IM_TotalAmt06 = System.Convert.ToDouble(
                     (dataGridView1[35, (dataGridView1).Rows.Count - 3]).Value.ToString());
