@@ -180,9 +180,9 @@ namespace ABM_6.Forms.Invoice
                 long total = dataGridView1.Rows.Count;
                 string lstrType = "";
               
-                    // The row is taken from CurrentCell rather than e.Row, so the type check
-                    // applies to the row holding the current cell.
-                    Int32 Srno = dataGridView1.CurrentCell.RowIndex;
+                    // The row is taken from e.Row, so the type check applies to the row being
+                    // deleted.
+                    Int32 Srno = e.Row.Index;
 
                     // A null in column 10 throws here and the catch shows the error; the deletion
                     // is then not cancelled.
@@ -289,6 +289,13 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 Fill_SequenceNo();
+                if (blnGridChanged == true)
+                {
+                    AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                    int lintRowCount = dataGridView1.Rows.Count;
+                    txtP.Text = dataGridView1[28, lintRowCount - 1].Value.ToString();
+                    txtTotal.Text = dataGridView1[35, lintRowCount - 1].Value.ToString();
+                }
             }
             catch (Exception ex)
             {
@@ -298,12 +305,18 @@ namespace ABM_6.Forms.Invoice
 
             }
         }
+        private bool blnActivatedInitDone = false;
         /// <summary>
-        /// Runs on every activation, not just once, so columns, controls, combos and the
-        /// print-preview choice are rebuilt and reset each time the form regains focus.
+        /// Runs on the first activation only, so columns, controls, combos and the
+        /// print-preview choice are built and reset once, not each time the form regains focus.
         /// </summary>
         private void frmNewInvoiceVALVIVEL_Activated(object sender, EventArgs e)
         {
+            if (blnActivatedInitDone)
+            {
+                return;
+            }
+            blnActivatedInitDone = true;
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
