@@ -230,10 +230,8 @@ namespace ABM_6.Forms.Invoice
                 }
                 
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                // Formatting as dd/MM/yyyy and parsing again drops the time of day. The round trip
-                // relies on the current culture reading dd/MM/yyyy; under a month-first culture,
-                // day and month would swap or the parse would fail.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the Date part drops the time of day.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
                 ObjInvoice.HasteId__IM_HasteId = Convert.ToInt32(alstHaste.SelId.ToString());
                 MasterLogString = MasterLogString + " Haste Id : " + ObjInvoice.HasteId__IM_HasteId + " ,";
@@ -250,13 +248,12 @@ namespace ABM_6.Forms.Invoice
                     MasterLogString = MasterLogString + txtNoOfBales.Text.ToString() + " ,";
                 }
 
-                // The challan date is truncated to a date in the same way as the invoice date,
-                // with the same culture dependence.
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                // The challan date is truncated to a date in the same way as the invoice date.
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
                 // The LR date is stored truncated to a date, but the log line writes the
                 // untruncated picker value.
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
                 MasterLogString = MasterLogString + alstAgent.SelId.ToString() + " ,";
