@@ -422,6 +422,7 @@ namespace ABM_6.Forms.Invoice
                 dataGridView1[21, IRows].Value = txtItemRemarks.Text;
 
                 Flag = "N";
+                IntRow = -1;
                 btnAdd.Text = "&Add";
             }
             catch (Exception ex)
@@ -442,6 +443,7 @@ namespace ABM_6.Forms.Invoice
                 if (alstItem.SelText == "")
                 {
                     MessageBox.Show("Please Enter Item...");
+                    return;
                 }
 
                 // Lines are added only while the invoice is in New or Edit mode. In any other
@@ -582,7 +584,7 @@ namespace ABM_6.Forms.Invoice
                     // The default DateTime is never passed to the picker, because the picker does
                     // not accept dates below its minimum. An order date is set only when there is
                     // also an order number.
-                    if (ObjInvoice.OrderDate__IM_OrderDate.ToShortDateString() != "01/01/0001")
+                    if (ObjInvoice.OrderDate__IM_OrderDate != DateTime.MinValue)
                     {
                         dtpOrderDate.Value = ObjInvoice.OrderDate__IM_OrderDate;
                     }
