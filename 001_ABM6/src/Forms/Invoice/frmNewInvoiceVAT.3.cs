@@ -221,9 +221,9 @@ namespace ABM_6.Forms.Invoice
                 string prnFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "InvoiceD");
                 #region MultiSelect Print
 
-                // The value read here replaces any "F" set above. Whether the print question
-                // appears depends only on this setting.
-                strDlgRes = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
+                // A failed save keeps the "F" set above. Otherwise the value read here decides
+                // whether the print question appears.
+                if (strDlgRes != "F") strDlgRes = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
                 if (strDlgRes != "F")
                 {
                     DialogResult result = MessageBox.Show("Do You want to Print " + prnFlag, " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
