@@ -39,7 +39,10 @@ namespace ABM_6.Forms.Invoice
                 // built by SetChargesPerc, not a bare number, and is null if that row failed to
                 // parse.
                 ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
-                ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 32].Value.ToString());
+                if (dataGridView1[35, dataGridView1.Rows.Count - 32].Value == null)
+                    ObjInvoice.Charges01Amt__IM_Charges01Amt = 0;
+                else
+                    ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 32].Value.ToString());
 
                 ObjInvoice.Charges02Desc__IM_Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();
                 ObjInvoice.Charges02Perc__IM_Charges02Perc = SetChargesPerc(dataGridView1.Rows.Count - 31);
