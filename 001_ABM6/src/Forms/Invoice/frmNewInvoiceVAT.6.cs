@@ -177,7 +177,7 @@ namespace ABM_6.Forms.Invoice
                 }
                 long lngRwCt = dataGridView1.Rows.Count;
                 String strRowType = "";
-                int intRwNo = dataGridView1.CurrentCell.RowIndex;
+                int intRwNo = e.Row.Index;
 
                 // Only rows whose column 10 is "I" are item rows. Footer rows for charges, taxes
                 // and totals carry another marker, so they can never be deleted here.
@@ -288,6 +288,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 Fill_SequenceNo();
+                dataGridView1_CurrentCellChanged(sender, e);
             }
             catch (Exception ee)
             {
@@ -297,12 +298,15 @@ namespace ABM_6.Forms.Invoice
             }
         }
 
+        private bool blnFirstActivationDone = false;
         /// <summary>
-        /// Runs each time the form is activated, not just once at load. Columns, controls, combo
-        /// lists and the text-box styling are all set up again on each activation.
+        /// Does its work on the first activation only: columns, controls, combo lists and the
+        /// text-box styling are set up once, not again each time the form regains focus.
         /// </summary>
         private void frmNewInvoiceVAT_Activated(object sender, EventArgs e)
         {
+            if (blnFirstActivationDone) { return; }
+            blnFirstActivationDone = true;
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   Start.");
@@ -470,6 +474,7 @@ namespace ABM_6.Forms.Invoice
                 // SelItem is read after the dialog closes. If it is null, reading Text throws and
                 // the catch reports it.
                 ObjItem = frmTransport.SelItem;
+                frmTransport.Dispose();
                 txtTransport.Text = ObjItem.Text;
 
             }
