@@ -114,9 +114,9 @@ namespace ABM_6.Forms.Invoice
                     ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                // Formatting to "dd/MM/yyyy" and parsing back drops the time of day, so only the
+                // Taking the Date part drops the time of day, so only the
                 // calendar date is stored.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString += ObjInvoice.Date__IM_Date.ToString() + " ,";
                 ObjInvoice.HasteId__IM_HasteId = alstHaste.SelId;
                 ObjInvoice.BaleNo__IM_BaleNo = txtBaleNo.Text.ToString();
@@ -128,11 +128,11 @@ namespace ABM_6.Forms.Invoice
                     ObjInvoice.NoOFBale__IM_NoOfBale = Convert.ToInt16(txtNoOfBales.Text.ToString());
                     MasterLogString += txtNoOfBales.Text.ToString() + " ,";
                 }
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString += ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString += dtpLrDate.Value.ToString() + " ,";
-                ObjInvoice.OrderDate__IM_OrderDate = DateTime.Parse(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
                 MasterLogString += alstAgent.SelId.ToString() + " ,";
                 ObjInvoice.PymtDays__IM_PymtDays = int.Parse(txtpymtdays.Text.ToString());
@@ -223,12 +223,12 @@ namespace ABM_6.Forms.Invoice
                         {
                             objIt.Mtrs__IT_Mtrs = Convert.ToDouble(dataGridView1[29, i].Value.ToString());
                         }
-                        TransactionLogString += " PCS : " + dataGridView1[28, i].Value.ToString() + " ,";
+                        TransactionLogString += " PCS : " + Convert.ToString(dataGridView1[28, i].Value) + " ,";
                         if (dataGridView1[33, i].Value != null && dataGridView1[33, i].Value.ToString().Trim() != "")
                         {
                             objIt.InvQty__IT_InvQty = Convert.ToDouble(dataGridView1[33, i].Value.ToString());
                         }
-                        TransactionLogString += " Qty : " + dataGridView1[33, i].Value.ToString() + " ,";
+                        TransactionLogString += " Qty : " + Convert.ToString(dataGridView1[33, i].Value) + " ,";
                         objIt.RateType__IT_RateType = dataGridView1[31, i].Value.ToString();
                         if (dataGridView1[34, i].Value != null && dataGridView1[34, i].Value.ToString().Trim() != "")
                         {
@@ -245,7 +245,7 @@ namespace ABM_6.Forms.Invoice
                         {
                             objIt.StockQty__IT_StockQty = objIt.Pcs__IT_Pcs;
                         }
-                        TransactionLogString += " Rate : " + dataGridView1[34, i].Value.ToString() + " ,";
+                        TransactionLogString += " Rate : " + Convert.ToString(dataGridView1[34, i].Value) + " ,";
                         // Unlike the cells above it, SubTotal is converted without a blank check,
                         // so every item row must already hold a computed subtotal.
                         objIt.SubTotal__IT_SubTotal = Convert.ToDouble(dataGridView1[35, i].Value.ToString());
@@ -495,7 +495,7 @@ namespace ABM_6.Forms.Invoice
                     // the same value as text; the later write is the one that stays.
                     dataGridView1[33, i + 1].Value = Convert.ToDouble(lstIT[i].Pcs__IT_Pcs.ToString());
                     dataGridView1[28, i + 1].Value = Convert.ToDouble(lstIT[i].Pcs__IT_Pcs.ToString());
-                    dataGridView1[29, i + 1].Value = Convert.ToDouble(lstIT[i].Cut__IT_Cut.ToString());
+                    dataGridView1[26, i + 1].Value = Convert.ToDouble(lstIT[i].Cut__IT_Cut.ToString());
                     dataGridView1[32, i + 1].Value = lstIT[i].StockQty__IT_StockQty.ToString();
                     dataGridView1[33, i + 1].Value = lstIT[i].Pcs__IT_Pcs.ToString();
                     dataGridView1[34, i + 1].Value = lstIT[i].Rate__IT_Rate.ToString();
