@@ -505,11 +505,10 @@ namespace ABM_6.Forms.Invoice
                 dataGridView1[33, rownew].Value = double.Parse(txtPcs.Text.ToString());
                 dataGridView1[34, rownew].Value = double.Parse(txtRate.Text);
                 double QP1, R1, Amt1;
-                QP1 = System.Convert.ToDouble(txtPcs.Text);
+                QP1 = cmbPCSMtrs.Text.ToString().ToUpper() == "MTRS" ? System.Convert.ToDouble(txtmtrs.Text) : System.Convert.ToDouble(txtPcs.Text);
                 R1 = System.Convert.ToDouble(txtRate.Text);
-                // The line amount is always pieces times rate, even when the unit is MTRS; for
-                // example 12 pcs at rate 45.5 gives 546, and the metres value never enters the
-                // amount.
+                // The line amount is quantity times rate, using metres when the unit is MTRS and
+                // pieces otherwise; for example 12 pcs at rate 45.5 gives 546.
                 Amt1 = QP1 * R1;
                 dataGridView1[35, rownew].Value = Amt1;
                 dataGridView1[21, rownew].Value = txtItemRemarks.Text;
@@ -646,14 +645,15 @@ namespace ABM_6.Forms.Invoice
                 dataGridView1[35, dataG].Value = TotAmo;
                 dataGridView1[21, dataG].Value = txtItemRemarks.Text;
                 Flag = "N";
+                IntRow = -1;
                 btnAdd.Text = "&Add";
             }
             catch (Exception Ex) { LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source; MessageBox.Show(LogMessage); Program.oGlobal.objLog.WriteExceptionLog(LogMessage); }
         }
 
         /// <summary>
-        /// Id is not used; the add or edit only runs while SaveFlag is "New" or "Edit", and the
-        /// empty-item message does not stop the rest from running.
+        /// Id is not used; the add or edit only runs while SaveFlag is "New" or "Edit", and an
+        /// empty item stops it after the message.
         /// </summary>
         public void AddItem(long Id)
         {
@@ -662,7 +662,7 @@ namespace ABM_6.Forms.Invoice
                 if (alstItem.SelText == "")
                 {
                     MessageBox.Show("Please Enter Item...");
-
+                    return;
                 }
                 if (SaveFlag == "New" || SaveFlag == "Edit")
                 {
@@ -760,7 +760,7 @@ namespace ABM_6.Forms.Invoice
                     alstItem.SelId = System.Convert.ToInt32(irec.Id__IM_ItemId);
 
                     ItemGroup grp1 = new ItemGroup();
-                    grp1 = Program.ObjItemDL.ReadGrpItem(Id);
+                    grp1 = Program.ObjItemDL.ReadGrpItem(GrpId);
                     cmbGroup.Text = grp1.Name__IM_ItemName.ToString();
                     txtDesign.Text = dataGridView1[7, dataGridView1.CurrentRow.Index].Value.ToString();
                     txtPcs.Text = dataGridView1[28, dataGridView1.CurrentRow.Index].Value.ToString();
