@@ -32,13 +32,12 @@ namespace ABM_6.Forms.Invoice
                 // For each challan and each of its item lines, a row is inserted at position h +
                 // 1, and its Sr. No. is set to h + 1. The numbering starts again at 1 for every
                 // challan in the list.
+                //add Columnsin gridview
+                AddColumns();
                 for (int g = ObjlstChallanTran.Count, e = 0; e < g; e++)
                 {
                     for (int h = 0; h < ObjlstChallanTran[e].ItemDetail.Count; h++)
                     {
-
-                        //add Columnsin gridview
-                        AddColumns();
 
 
 
@@ -80,8 +79,7 @@ namespace ABM_6.Forms.Invoice
 
 
                         dataGridView1[28, h + 1].Value = Convert.ToDouble(ObjlstChallanTran[e].ItemDetail[h].Pcs__IT_Pcs.ToString());
-                        dataGridView1[29, h + 1].Value = Convert.ToInt32(ObjlstChallanTran[e].ItemDetail[h].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, h + 1].Value = "Mtrs.";
+                        dataGridView1[29, h + 1].Value = Convert.ToDouble(ObjlstChallanTran[e].ItemDetail[h].Mtrs__IT_Mtrs.ToString());
 
 
 
@@ -516,9 +514,9 @@ namespace ABM_6.Forms.Invoice
 
 
                
-                    // An update counts as done only when Save returns more than 1. A result of 9
+                    // An update counts as done only when Save returns more than 0. A result of 9
                     // has already returned above.
-                    if (Id > 1) //Record Saved
+                    if (Id > 0) //Record Saved
                     {
 
 
@@ -566,10 +564,11 @@ namespace ABM_6.Forms.Invoice
 
                 strVCId = Id;//save to local variable
                 strprtype = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "InvoiceD");
-                // strSaveFlag is reassigned here from the INI PrintFlag key, so the "F" set on a
-                // failed save does not carry over to this point. With the default "F", no print
-                // question is asked.
-                strSaveFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
+                // strSaveFlag is reassigned here from the INI PrintFlag key only after a successful
+                // save, so the "F" set on a failed save carries over to this point. With the default
+                // "F", no print question is asked.
+                if (strSaveFlag != "F")
+                    strSaveFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
 
 
 
