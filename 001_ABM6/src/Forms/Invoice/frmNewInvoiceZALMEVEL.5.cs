@@ -306,6 +306,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 Fill_SequenceNo();
+                dataGridView1_CurrentCellChanged(sender, e);
             }
             catch (Exception ex)
             {
@@ -318,13 +319,16 @@ namespace ABM_6.Forms.Invoice
         #endregion
 
         #region Form Events.
+        private bool blnFirstActivationDone = false;
         /// <summary>
-        /// This runs on every activation, not only on first show. Each time, the columns are
-        /// re-added, the controls cleared and a fresh sales invoice number fetched.
+        /// This does its work on the first activation only. Then the columns are added, the
+        /// controls cleared and a fresh sales invoice number fetched.
         /// </summary>
         private void frmNewInvoiceZALMEVEL_Activated(object sender, EventArgs e)
         {
             
+            if (blnFirstActivationDone) { return; }
+            blnFirstActivationDone = true;
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
@@ -486,6 +490,7 @@ namespace ABM_6.Forms.Invoice
                 // If the dialog closes without a selection and SelItem is null, reading Text
                 // throws and the catch shows the error.
                 menuvalue = oSelList.SelItem;
+                oSelList.Dispose();
 
                 txtTransport.Text = menuvalue.Text;
             }
@@ -526,6 +531,7 @@ namespace ABM_6.Forms.Invoice
 
                 oSelList.ShowDialog();
                 menuvalue = oSelList.SelItem;
+                oSelList.Dispose();
 
                 txtDeliveryAt.Text = menuvalue.Text;
             }
