@@ -243,6 +243,7 @@ namespace ABM_6.Forms.Invoice
 
                 oFrm.ShowDialog();
                 AmisysItem oitem = oFrm.SelItem;
+                oFrm.Dispose();
                 // The chosen text is written back and focus moves on. If the list returns empty
                 // text, the earlier value is restored, so a cancelled pick keeps the old entry.
                 txtTransport.Text = oitem.Text;
@@ -416,6 +417,7 @@ namespace ABM_6.Forms.Invoice
 
                 oFrm.ShowDialog();
                 AmisysItem oitem = oFrm.SelItem;
+                oFrm.Dispose();
                 txtDesign.Text = oitem.Text;
 
                 SendKeys.Send("{TAB}");
@@ -503,6 +505,7 @@ namespace ABM_6.Forms.Invoice
 
                 oFrm.ShowDialog();
                 AmisysItem oitem = oFrm.SelItem;
+                oFrm.Dispose();
                 txtDeliveryAt.Text = oitem.Text;
 
                 SendKeys.Send("{TAB}");
@@ -569,6 +572,7 @@ namespace ABM_6.Forms.Invoice
                     oFrm.H_Height = 350;
                     oFrm.ShowDialog();
                     AmisysItem oitem = oFrm.SelItem;
+                    oFrm.Dispose();
                     // There is no restore step here, so an empty pick clears the remarks.
                     txtTranRemarks.Text = oitem.Text;
                     SendKeys.Send("{TAB}");
@@ -615,6 +619,7 @@ namespace ABM_6.Forms.Invoice
                     oFrm.H_Height = 350;
                     oFrm.ShowDialog();
                     AmisysItem oitem = oFrm.SelItem;
+                    oFrm.Dispose();
                     txtRemarks.Text = oitem.Text;
                     SendKeys.Send("{TAB}");
                 }
@@ -787,6 +792,8 @@ namespace ABM_6.Forms.Invoice
                 int xRow = xDataGridViewCell.RowIndex;
                 // Key filters are chosen by column: column 3 accepts any key, and column 34 uses
                 // the invoice digit check.
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
                 if (xColumn == 34 || xRow == xRows - 1 || this.dataGridView1[10, xRow].Value.ToString() != "I")
                 {
                     if (xColumn == 3)
