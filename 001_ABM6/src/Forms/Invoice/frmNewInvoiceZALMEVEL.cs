@@ -100,9 +100,8 @@ namespace ABM_6.Forms.Invoice
                     ObjInvoice.EntryDate__IM_EntryDate = System.DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                // Formatting the picker value as dd/MM/yyyy and parsing it back drops the time of
-                // day. The parse uses the current culture, so it expects a day-first date format.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part of the picker value drops the time of day.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
                 ObjInvoice.HasteId__IM_HasteId = Convert.ToInt32(alstHaste.SelId.ToString());
                 MasterLogString = MasterLogString + " Haste Id : " + ObjInvoice.HasteId__IM_HasteId + " ,";
@@ -117,9 +116,9 @@ namespace ABM_6.Forms.Invoice
                     ObjInvoice.NoOFBale__IM_NoOfBale = Convert.ToInt16(txtNoOfBales.Text.ToString());
                     MasterLogString = MasterLogString + txtNoOfBales.Text.ToString() + " ,";
                 }
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
                 MasterLogString = MasterLogString + alstAgent.SelId.ToString() + " ,";
@@ -488,11 +487,11 @@ namespace ABM_6.Forms.Invoice
                     dataGridView1[23, i + 1].Value = objchallantrans[i].Desc4__IT_Desc4;
                     dataGridView1[22, i + 1].Value = objchallantrans[i].Remark2__IT_Remark2.ToString();
                     // Pieces fill both the quantity column (33) and the pieces column (28). Column
-                    // 29 gets the challan's cut value, and column 33 is set again as text at line
+                    // 26 gets the challan's cut value, and column 33 is set again as text at line
                     // 445.
                     dataGridView1[33, i + 1].Value = Convert.ToDouble(objchallantrans[i].Pcs__IT_Pcs.ToString());
                     dataGridView1[28, i + 1].Value = Convert.ToDouble(objchallantrans[i].Pcs__IT_Pcs.ToString());
-                    dataGridView1[29, i + 1].Value = Convert.ToDouble(objchallantrans[i].Cut__IT_Cut.ToString());
+                    dataGridView1[26, i + 1].Value = Convert.ToDouble(objchallantrans[i].Cut__IT_Cut.ToString());
                     dataGridView1[32, i + 1].Value = objchallantrans[i].StockQty__IT_StockQty.ToString();
                     dataGridView1[33, i + 1].Value = objchallantrans[i].Pcs__IT_Pcs.ToString();
                     dataGridView1[34, i + 1].Value = objchallantrans[i].Rate__IT_Rate.ToString();
