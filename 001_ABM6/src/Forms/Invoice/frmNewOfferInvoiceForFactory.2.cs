@@ -280,8 +280,8 @@ namespace ABM_6.Forms.Invoice
                 dataGridView1.CurrentCell = dataGridView1[0, dataGridView1.Rows.Count - 1];
                 dataGridView1.CurrentCell = dataGridView1[0, iRow];
 
-                // j is the row count taken before the insert, so this reads the row now at index
-                // j; that is the new line only when it went in as the last row.
+                // j is the row count taken before the insert, so this reads the last row, the
+                // bill amount row, whose pieces and total the boxes show.
                 txtP.Text = dataGridView1[28, j].Value.ToString();
                 txtTotal.Text = dataGridView1[35, j].Value.ToString();
 
@@ -463,45 +463,45 @@ namespace ABM_6.Forms.Invoice
                 ABM6_Item.ItemGroup ObjItemGroup = new ABM6_Item.ItemGroup();
                 ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                 int cnt = ObjlstChallanTran.Count;
+                int iRow = 0;
                 for (int i = 0; i < cnt; i++)
                 {
                     for (int j = 0; j < ObjlstChallanTran[i].ItemDetail.Count; j++)
                     {
-                        // AddColumns clears and rebuilds the grid, and rows are placed at j + 1
-                        // from each delivery note's own index, so the grid keeps only the lines of
-                        // the last delivery note in the list.
-                        AddColumns();
-                        this.dataGridView1.Rows.Insert(j + 1, 1);
-                        this.dataGridView1[0, j + 1].Value = j + 1;
+                        // AddColumns clears and rebuilds the grid before the first line only; rows
+                        // are then placed one after another from index 1 across all delivery notes.
+                        if (iRow == 0) AddColumns();
+                        iRow = iRow + 1;
+                        this.dataGridView1.Rows.Insert(iRow, 1);
+                        this.dataGridView1[0, iRow].Value = iRow;
 
                         itemId = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString());
                         ObjItem = Program.ObjItemDL.ReadItem(itemId);
                         grpNo = Convert.ToInt32(ObjItem.GroupNo__IM_GrpNo.ToString());
                         ObjItemGroup = Program.ObjItemDL.ReadGrpItem(grpNo);
 
-                        // Account id is written as the fixed value "1" for every line filled from
-                        // delivery notes.
-                        this.dataGridView1[1, j + 1].Value = "1";// AccountId
-                        this.dataGridView1[2, j + 1].Value = grpNo;
-                        this.dataGridView1[3, j + 1].Value = ObjItemGroup.Name__IM_ItemName;
+                        // Account id is the selected customer, as for manually added lines.
+                        this.dataGridView1[1, iRow].Value = alstCustomer.SelId;// AccountId
+                        this.dataGridView1[2, iRow].Value = grpNo;
+                        this.dataGridView1[3, iRow].Value = ObjItemGroup.Name__IM_ItemName;
 
-                        this.dataGridView1[4, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString();
-                        this.dataGridView1[5, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].ItemName.ToString();
+                        this.dataGridView1[4, iRow].Value = ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString();
+                        this.dataGridView1[5, iRow].Value = ObjlstChallanTran[i].ItemDetail[j].ItemName.ToString();
 
-                        this.dataGridView1[10, j + 1].Value = "I";
-                        this.dataGridView1[6, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Desc1__IT_Desc1;
-                        this.dataGridView1[7, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Desc2__IT_Desc2;
-                        this.dataGridView1[32, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].StockQty__IT_StockQty.ToString());
-                        this.dataGridView1[33, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].InvQty__IT_InvQty.ToString());
-                        this.dataGridView1[28, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Pcs__IT_Pcs.ToString());
+                        this.dataGridView1[10, iRow].Value = "I";
+                        this.dataGridView1[6, iRow].Value = ObjlstChallanTran[i].ItemDetail[j].Desc1__IT_Desc1;
+                        this.dataGridView1[7, iRow].Value = ObjlstChallanTran[i].ItemDetail[j].Desc2__IT_Desc2;
+                        this.dataGridView1[32, iRow].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].StockQty__IT_StockQty.ToString());
+                        this.dataGridView1[33, iRow].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].InvQty__IT_InvQty.ToString());
+                        this.dataGridView1[28, iRow].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Pcs__IT_Pcs.ToString());
                         // Column 29 first gets the metres as a number and is then overwritten with
                         // the unit label "Mtrs.", so the metres value is not kept.
-                        this.dataGridView1[29, j + 1].Value = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
-                        this.dataGridView1[29, j + 1].Value = "Mtrs.";
+                        this.dataGridView1[29, iRow].Value = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
+                        this.dataGridView1[29, iRow].Value = "Mtrs.";
                         // Rate and sub-total are stored as strings here, while the manual add path
                         // stores doubles in the same columns.
-                        this.dataGridView1[34, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Rate__IT_Rate.ToString();
-                        this.dataGridView1[35, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].SubTotal__IT_SubTotal.ToString();
+                        this.dataGridView1[34, iRow].Value = ObjlstChallanTran[i].ItemDetail[j].Rate__IT_Rate.ToString();
+                        this.dataGridView1[35, iRow].Value = ObjlstChallanTran[i].ItemDetail[j].SubTotal__IT_SubTotal.ToString();
                     }
                 }
             }
