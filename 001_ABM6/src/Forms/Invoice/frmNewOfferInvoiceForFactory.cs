@@ -203,7 +203,7 @@ namespace ABM_6.Forms.Invoice
                 if (SaveFlag == "New")
                 { ObjInvoice.EntryDate__IM_EntryDate = System.DateTime.Now; }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
 
                 ObjInvoice.LRNo__IM_LRNo = txtlrno.Text.ToString();
