@@ -92,32 +92,32 @@ namespace ABM_6.Forms.Invoice
                         // Serial numbers count visible rows only, so after a search the shown rows
                         // read 1..n with no gaps.
                         dataGridView1[1, i].Value = (j + 1);
-                        if (dataGridView1[17, i].Value != null)
+                        if (dataGridView1[17, i].Value != null && dataGridView1[17, i].Value.ToString() != "")
                         {
                             dTax = dTax + double.Parse(dataGridView1[17, i].Value.ToString());
                         }
-                        if (dataGridView1[19, i].Value != null)
+                        if (dataGridView1[19, i].Value != null && dataGridView1[19, i].Value.ToString() != "")
                         {
                             @TT3 = @TT3 + double.Parse(dataGridView1[19, i].Value.ToString());
                         }
-                        if (dataGridView1[20, i].Value != null)
+                        if (dataGridView1[20, i].Value != null && dataGridView1[20, i].Value.ToString() != "")
                         {
                             @Totaltax = @Totaltax + double.Parse(dataGridView1[20, i].Value.ToString());
                         }
-                        if (dataGridView1[21, i].Value != null)
+                        if (dataGridView1[21, i].Value != null && dataGridView1[21, i].Value.ToString() != "")
                         {
                             @TT1 = @TT1 + double.Parse(dataGridView1[21, i].Value.ToString());
                         }
-                        if (dataGridView1[22, i].Value != null)
+                        if (dataGridView1[22, i].Value != null && dataGridView1[22, i].Value.ToString() != "")
                         {
                             @TT2 = @TT2 + double.Parse(dataGridView1[22, i].Value.ToString());
                         }
 
-                        if (dataGridView1[26, i].Value != null)
+                        if (dataGridView1[26, i].Value != null && dataGridView1[26, i].Value.ToString() != "")
                         {
                             @TT4 = @TT4 + double.Parse(dataGridView1[26, i].Value.ToString());
                         }
-                        if (dataGridView1[28, i].Value != null)
+                        if (dataGridView1[28, i].Value != null && dataGridView1[28, i].Value.ToString() != "")
                         {
                             @TT5 = @TT5 + double.Parse(dataGridView1[28, i].Value.ToString());
                         }
@@ -186,7 +186,7 @@ namespace ABM_6.Forms.Invoice
                 string strIds1 = "";
                 DateTime FDate = amPeriod.FromDate;
                 DateTime TDate = amPeriod.ToDate;
-                int RCount = dataGridView1.Rows.Count - 1;
+                int RCount = Math.Max(dataGridView1.Rows.Count - 1, 0);
                 int iValuesTrue = 0;
                 int iValuesCond = 0;
                 long lValuesCond = -1;
@@ -520,12 +520,13 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        // When From is greater than To, a message is shown and AmountFrom keeps
-                        // whatever value the filter held before. The query still runs.
+                        // When From is greater than To, a message is shown and the query is
+                        // skipped.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -535,7 +536,7 @@ namespace ABM_6.Forms.Invoice
                 }
                 else
                 {
-                    if (txtAmountFrom.Text.Length > 0)
+                    if (txtAmountFrom.Text.Length > 0 && txtAmountFrom.Text != ".")
                     {
                         // With only one box filled, that bound is set and the other one becomes
                         // -1.
@@ -568,7 +569,7 @@ namespace ABM_6.Forms.Invoice
                 }
                 else
                 {
-                    if (txtAmountTo.Text.Length > 0)
+                    if (txtAmountTo.Text.Length > 0 && txtAmountTo.Text != ".")
                     {
                         ObjInvoiceFilter.AmountTo = Convert.ToDouble(txtAmountTo.Text.ToString());
                     }
@@ -736,8 +737,11 @@ namespace ABM_6.Forms.Invoice
                 dataGridView1.Focus();
                 // The totals row colour is set last so that it replaces any payment colour given
                 // to the same row above.
-                dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.BackColor = Program.GridViewLastRorBackColor;
-                dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.ForeColor = Program.GridViewLastRorForeColor;
+                if (dataGridView1.Rows.Count > 0)
+                {
+                    dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.BackColor = Program.GridViewLastRorBackColor;
+                    dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.ForeColor = Program.GridViewLastRorForeColor;
+                }
 
             }
             catch (Exception ex)
