@@ -739,11 +739,13 @@ namespace ABM_6.Forms.Invoice
                         }
 
                         objInvoiceTran.StockRemarks__IT_StockRemarks = "";
-                        // StockRemarks becomes "T" when the last column is ticked; otherwise it
+                        // StockRemarks becomes "T" when the remarks check box is ticked (the
+                        // second-last column in sales-return mode, else the last); otherwise it
                         // stays empty.
-                        if (dataGridView1[dataGridView1.ColumnCount - 1, i].Value != null && dataGridView1[dataGridView1.ColumnCount - 1, i].Value.ToString() != "")
+                        int intRemarksCol = (InvoiceFlag != "I" && InvoiceFlag != "ISR") ? dataGridView1.ColumnCount - 2 : dataGridView1.ColumnCount - 1;
+                        if (dataGridView1[intRemarksCol, i].Value != null && dataGridView1[intRemarksCol, i].Value.ToString() != "")
                         {
-                            if (System.Convert.ToBoolean(dataGridView1[dataGridView1.ColumnCount - 1, i].Value.ToString()))
+                            if (System.Convert.ToBoolean(dataGridView1[intRemarksCol, i].Value.ToString()))
                             {
                                 objInvoiceTran.StockRemarks__IT_StockRemarks = "T";
                             }
