@@ -327,6 +327,8 @@ namespace ABM_6.Forms.Invoice
                     if (TotalAmt < (RcvAmt + CurrAmt))
                     {
                         dataGridView1[21, i].Value = "0";
+                        Total_Amt -= CurrAmt;
+                        CurrAmt = 0;
                     }
                     // Column 22 holds the pending balance left after this adjustment; for example,
                     // 500 pending minus 200 adjusted shows 300.
@@ -351,8 +353,10 @@ namespace ABM_6.Forms.Invoice
             {
                 Program.oGlobal.objLog.WriteLog(Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   Start.");
                 // Save is refused only when the adjustments total more than the credit note
-                // amount; equal is allowed. TotalCurrentAmt is whatever the last Grid_Calculate
-                // produced.
+                // amount; equal is allowed. TotalCurrentAmt is worked out again from the grid
+                // first.
+                dataGridView1.EndEdit();
+                Grid_Calculate();
                 if (TotalCurrentAmt > BillAmt)
                 {
                     MessageBox.Show("You Can Note Save This Record... Your Bill Amount must be greater than or equal compare to Adjust Amount", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -361,6 +365,11 @@ namespace ABM_6.Forms.Invoice
                 }
 
                 Set_TransactionData(ObjreferenceMLst);
+                if (ObjreferenceMLst.Count != dataGridView1.Rows.Count - 1)
+                {
+                    dataGridView1.Focus();
+                    return;
+                }
                 LogMessage = "Record Saved Successfully.";
                 MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 Program.oGlobal.objLog.WriteLog(LogMessage);
@@ -377,8 +386,8 @@ namespace ABM_6.Forms.Invoice
 
         /// <summary>
         /// Rebuilds the caller-visible list from the grid: clears it first, then adds one entry per
-        /// data row, skipping the trailing total row. If a row fails to parse, the catch leaves the
-        /// list holding only the rows built before it.
+        /// data row, skipping the trailing total row. If a row fails to parse, the catch empties the
+        /// list.
         /// </summary>
         public void Set_TransactionData(List<ABM6_reference.referenceM> ObjreferenceMLst)
         {
@@ -402,10 +411,8 @@ namespace ABM_6.Forms.Invoice
                     ObjreferenceM.UserId__R_UserId = Program.UserId;
                     ObjreferenceM.Year__R_Year = Program.CurrentYear;
                     ObjreferenceM.InvoiceNo = dataGridView1[2, i].Value.ToString();
-                    // Round-trips the date through "dd/MM/yyyy" text to drop the time part.
-                    // Parsing uses the current culture, so the result depends on that culture
-                    // reading the day first.
-                    ObjreferenceM.Date__R_Date = DateTime.Parse(CurrentDate.ToString("dd/MM/yyyy"));
+                    // Keeps only the date part, dropping the time.
+                    ObjreferenceM.Date__R_Date = CurrentDate.Date;
                     ObjreferenceM.AccId__R_AccId = CustId;
                     if (dataGridView1[21, i].Value != null && dataGridView1[21, i].Value.ToString() != "")
                     {
@@ -428,10 +435,11 @@ namespace ABM_6.Forms.Invoice
                         }
                     }
 
-                    // Exact double comparison. An invoice is marked cleared only when the grid
-                    // total equals the amount already received plus this adjustment; for example,
-                    // 1000 with 600 received and 400 adjusted gives "T", while 399.5 gives "F".
-                    if (Convert.ToDouble(dataGridView1[17, i].Value.ToString()) == CurrAmt )
+                    // Compared as decimals, so float rounding in the sum is ignored. An invoice is
+                    // marked cleared only when the grid total equals the amount already received plus
+                    // this adjustment; for example, 1000 with 600 received and 400 adjusted gives "T",
+                    // while 399.5 gives "F".
+                    if (Convert.ToDecimal(Convert.ToDouble(dataGridView1[17, i].Value.ToString())) == Convert.ToDecimal(CurrAmt) )
                     {
                         ObjreferenceM.Clear__R_Clear = "T";
                     }
@@ -466,6 +474,7 @@ namespace ABM_6.Forms.Invoice
             }
             catch (Exception ex)
             {
+                ObjreferenceMLst.Clear();
                 LogMessage = "Err ~ " + Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
