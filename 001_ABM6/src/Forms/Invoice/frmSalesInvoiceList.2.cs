@@ -220,11 +220,12 @@ namespace ABM_6.Forms.Invoice
                     else
                     {
                         // When From is greater than To, a warning is shown and focus moves to the
-                        // From box. The filter still runs afterwards.
+                        // From box. The filter does not run.
                         if (System.Convert.ToDouble(txtAmountFrom.Text.ToString()) > System.Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -466,6 +467,10 @@ namespace ABM_6.Forms.Invoice
                 {
                     Editchalanno = dataGridView1[12, intRow].Value.ToString();
                 }
+                else
+                {
+                    Editchalanno = "";
+                }
 
                 if (dAmount > 0)
                 {
@@ -596,6 +601,10 @@ namespace ABM_6.Forms.Invoice
                 if (dataGridView1[12, intRow].Value != null && dataGridView1[12, intRow].Value.ToString() != "")
                 {
                     Editchalanno = dataGridView1[12, intRow].Value.ToString();
+                }
+                else
+                {
+                    Editchalanno = "";
                 }
                 frmSalesInvoiceNew frm = new frmSalesInvoiceNew();
                 frm.SaveFlag = "View";
@@ -820,8 +829,8 @@ namespace ABM_6.Forms.Invoice
                 cmbSales.Items.Add(new AmisysItem("---All---", 0));
                 if (lstAccount.Count > 0)
                 {
-                    // The loop stops at Count - 1, so the last account in the list is not added.
-                    for (int i = 0; i < lstAccount.Count - 1; i++)
+                    // The loop covers every account in the list.
+                    for (int i = 0; i < lstAccount.Count; i++)
                     {
                         cmbSales.Items.Add(new AmisysItem(lstAccount[i].Name__AM_AccName.ToString(), lstAccount[i].Id__AM_AccId));
                     }
