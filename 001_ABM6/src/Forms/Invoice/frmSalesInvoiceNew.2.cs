@@ -26,6 +26,7 @@ namespace ABM_6.Forms.Invoice
 
         public string stringKeyValue = ""; 
         private bool blnGridChanged = false;
+        private bool blnFormInitialised = false;
 
         /// <summary>
         /// "New", "Edit" or "View". View disables adding and saving, and Edit updates by IM_Id.
@@ -130,13 +131,16 @@ namespace ABM_6.Forms.Invoice
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
 
-                AddColumns();
-                // Runs on every activation, so switching back to this form resets the controls and
-                // re-adds the columns.
-                Clear_Controls();
-                Fill_CmbTaxType();
-                FillCashCredit();
-                Fill_ComboItemGrp();
+                if (!blnFormInitialised)
+                {
+                    AddColumns();
+                    // Runs on the first activation only, so switching back to this form keeps the
+                    // entered data.
+                    Clear_Controls();
+                    Fill_CmbTaxType();
+                    FillCashCredit();
+                    Fill_ComboItemGrp();
+                }
                 if (SaveFlag == "View")
                 {
                     btnAdd.Enabled = false;
@@ -158,8 +162,12 @@ namespace ABM_6.Forms.Invoice
                  txtP.Enabled = true;
                  txtP.ReadOnly = false;
                  txtP.ForeColor = Color.Maroon;
-                 txtP.Font = new Font("Calibri", 10, FontStyle.Bold);
-                 txtTotal.Font = new Font("Calibri", 10, FontStyle.Bold);
+                 if (!blnFormInitialised)
+                 {
+                     txtP.Font = new Font("Calibri", 10, FontStyle.Bold);
+                     txtTotal.Font = new Font("Calibri", 10, FontStyle.Bold);
+                     blnFormInitialised = true;
+                 }
                  txtTotal.TextAlign = HorizontalAlignment.Right;
                  String strprint = "";
                  // Print preview defaults to on unless the company INI sets it to something other
@@ -272,6 +280,7 @@ namespace ABM_6.Forms.Invoice
                 // Assumes the list returns a selection; if SelItem is null, reading Text throws
                 // and the catch shows the error.
                 OItem = Lst.SelItem;
+                Lst.Dispose();
                 txtTransport.Text = OItem.Text;
                 SendKeys.Send("{TAB}");
             }
@@ -310,6 +319,7 @@ namespace ABM_6.Forms.Invoice
                 Lst.H_Height =350;
                 Lst.ShowDialog();
                 OItem = Lst.SelItem;
+                Lst.Dispose();
                 txtDeliveryAt.Text = OItem.Text;
                 SendKeys.Send("{TAB}");
             }
@@ -386,9 +396,8 @@ namespace ABM_6.Forms.Invoice
                     {
                         // Only applies when the company INI sets CustDiscoutFlag to "T". The cell
                         // addressed is column 34 of the row at index Rows.Count - 20, so the grid
-                        // must hold at least 20 rows here, otherwise the indexer throws and the
-                        // catch below reports it.
-                        if(dataGridView1[34,dataGridView1.Rows.Count-20].Visible)
+                        // must hold at least 20 rows here; with fewer the discount is skipped.
+                        if(dataGridView1.Rows.Count >= 20 && dataGridView1[34,dataGridView1.Rows.Count-20].Visible)
                         {
                             dataGridView1[34, dataGridView1.Rows.Count - 20].Value = CustDiscout;
                         }
@@ -775,9 +784,6 @@ namespace ABM_6.Forms.Invoice
                             MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                             Program.oGlobal.objLog.WriteLog(LogMessage);
                             Clear_Controls();
-                            // A successful edit closes the form, because the form was opened for
-                            // that one invoice.
-                            this.Close();
                         }
                         else
                         {
@@ -802,18 +808,19 @@ namespace ABM_6.Forms.Invoice
                     Get_InvNo();
                     IniPath = Program.oGlobal.CompanyIni;
                     PrintAfterSave = ClassLibrary1.INIAccess.INIRead(IniPath, "SalesInvoiceNewZALDANO", "PrintAfterSave", "T");
-                    if (PrintAfterSave == "T")
+                    if (PrintAfterSave == "T" && SavedId > 0)
                     {
                         switch (System.Windows.Forms.MessageBox.Show("Do you Want To Print Invoice", "Print", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question))
                         {
                             case System.Windows.Forms.DialogResult.Yes:
-                                // SavedId is passed even when the save failed and it is 0.
+                                // Only reached after a successful save, so SavedId is the saved id.
                                 Print_Invoice(SavedId);
                                 break;
                         }
                     }
-                    // Direct-mode invoices close the form once one save attempt is done.
-                    if (DirectFlag == "T")
+                    // Direct-mode invoices and a saved edit close the form once the invoice is
+                    // saved, because an edit form was opened for that one invoice.
+                    if ((DirectFlag == "T" || SaveFlag == "Edit") && SavedId > 0)
                     {
                         this.Close();
                     }
