@@ -58,11 +58,11 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                // After the message, processing carries on into the add or edit below.
+                // After the message, nothing is added or edited.
                 if (alstItem.SelText == "")
                 {
                     MessageBox.Show("please enter Item...");
-
+                    return;
                 }
                 if (this.SaveFlag == "New" || this.SaveFlag == "Edit")
                 {
@@ -239,6 +239,9 @@ namespace ABM_6.Forms.Invoice
                 }
               
 
+                double q1 = (double.Parse(txtPcs.Text));
+                double w1 = (double.Parse(txtRate.Text));
+
                 // After this insert, irow1 (the row count taken before it) is the index of the
                 // last row.
                 dataGridView1.Rows.Insert(r, 1);
@@ -276,10 +279,8 @@ namespace ABM_6.Forms.Invoice
                 dataGridView1[34,r].Value = double.Parse(this.txtRate.Text);
 
                 // Same amount rule as an edit: pieces times rate, for example 2 × 30 = 60. An
-                // empty rate or piece count throws, the error goes to the catch block, and the row
-                // has already been inserted by then.
-                double q1 = (double.Parse(txtPcs.Text));
-                double w1 = (double.Parse(txtRate.Text));
+                // empty rate or piece count throws before the row is inserted, and the error goes
+                // to the catch block.
                 double e1 = q1 * w1;
 
                 dataGridView1[35, r].Value = e1;
