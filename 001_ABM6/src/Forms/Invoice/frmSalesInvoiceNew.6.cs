@@ -68,7 +68,10 @@ namespace ABM_6.Forms.Invoice
                     txtpymtdays.Text = "0";
                 }
                 dtpInvoiceDate.Value = Convert.ToDateTime(ObjInvoice.Date__IM_Date.ToString());
-                dtporderdate.Value = Convert.ToDateTime(ObjInvoice.OrderDate__IM_OrderDate.ToString());
+                if (ObjInvoice.OrderDate__IM_OrderDate != DateTime.MinValue)
+                {
+                    dtporderdate.Value = Convert.ToDateTime(ObjInvoice.OrderDate__IM_OrderDate.ToString());
+                }
                 dtpChallanDate.Value = Convert.ToDateTime(ObjInvoice.ChallanDate__IM_ChallanDate.ToString());
                 EditChallanDate = Convert.ToDateTime(ObjInvoice.ChallanDate__IM_ChallanDate.ToString());
                 dtpLRDate.Value = Convert.ToDateTime(ObjInvoice.LRDate__IM_LRDate.ToString());
@@ -166,7 +169,7 @@ namespace ABM_6.Forms.Invoice
                 }
                 else
                 {
-                    ObjInvoice.CashCredit__IM_CashCredit = "Credit Sale";
+                    cmbcash.Text = "Credit Sale";
                 }
 
                 txtInvNo.Text = ObjInvoice.InvNo__IM_InvNo.ToString();
@@ -217,7 +220,7 @@ namespace ABM_6.Forms.Invoice
 
                     int ItmGrpId = Convert.ToInt32(ObjItem.GroupNo__IM_GrpNo.ToString());
 
-                    dataGridView1[2, i + 1].Value = itmId;
+                    dataGridView1[2, i + 1].Value = ItmGrpId;
                     dataGridView1[3, i + 1].Value = ObjItem.GroupName;
 
                     dataGridView1[4, i + 1].Value = lstItmTrans[i].ItemId__IT_ItemId;
@@ -336,10 +339,9 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (ObjInvoice.OrderDate__IM_OrderDate.ToString() != "")
                     {
-                        // This skips an unset DateTime, but only where the short date pattern
-                        // prints it as "01/01/0001". Under other culture formats the text never
-                        // matches and the default date is passed on to the picker.
-                        if (ObjInvoice.OrderDate__IM_OrderDate.ToShortDateString() != "01/01/0001")
+                        // This skips an unset DateTime, so the default date is never passed on
+                        // to the picker.
+                        if (ObjInvoice.OrderDate__IM_OrderDate != DateTime.MinValue)
                         {
                             dtporderdate.Value = Convert.ToDateTime(ObjInvoice.OrderDate__IM_OrderDate.ToString());
                         }
@@ -351,7 +353,7 @@ namespace ABM_6.Forms.Invoice
                     {
                         // The same unset-date guard as for the order date, so the picker keeps its
                         // current value when no challan date was saved.
-                        if (ObjInvoice.ChallanDate__IM_ChallanDate.ToShortDateString() != "01/01/0001")
+                        if (ObjInvoice.ChallanDate__IM_ChallanDate != DateTime.MinValue)
                         {
                             dtpChallanDate.Value = Convert.ToDateTime(ObjInvoice.ChallanDate__IM_ChallanDate.ToString());
                         }
@@ -363,7 +365,7 @@ namespace ABM_6.Forms.Invoice
                     {
                         // EditChallanDate only changes when a real challan date exists, so a blank
                         // date leaves any earlier value in place.
-                        if (ObjInvoice.ChallanDate__IM_ChallanDate.ToShortDateString() != "01/01/0001")
+                        if (ObjInvoice.ChallanDate__IM_ChallanDate != DateTime.MinValue)
                         {
                             EditChallanDate = Convert.ToDateTime(ObjInvoice.ChallanDate__IM_ChallanDate.ToString());
                         }
@@ -375,7 +377,7 @@ namespace ABM_6.Forms.Invoice
                     {
                         // The same guard keeps the LR date picker unchanged when no LR date was
                         // stored.
-                        if (ObjInvoice.LRDate__IM_LRDate.ToShortDateString() != "01/01/0001")
+                        if (ObjInvoice.LRDate__IM_LRDate != DateTime.MinValue)
                         {
                             dtpLRDate.Value = Convert.ToDateTime(ObjInvoice.LRDate__IM_LRDate.ToString());
                         }
@@ -464,7 +466,7 @@ namespace ABM_6.Forms.Invoice
                 }
                 else
                 {
-                    ObjInvoice.CashCredit__IM_CashCredit = "Credit Sale";
+                    cmbcash.Text = "Credit Sale";
                 }
 
                 txtInvNo.Text = ObjInvoice.InvNo__IM_InvNo.ToString();
@@ -556,7 +558,7 @@ namespace ABM_6.Forms.Invoice
 
                     ItmGrpId = Convert.ToInt32(ObjItem.GroupNo__IM_GrpNo.ToString());
 
-                    dataGridView1[2, i + 1].Value = ItmId;
+                    dataGridView1[2, i + 1].Value = ItmGrpId;
                     dataGridView1[3, i + 1].Value = ObjItem.GroupName;
 
                     dataGridView1[4, i + 1].Value = lstItmTrans[i].ItemId__IT_ItemId;
