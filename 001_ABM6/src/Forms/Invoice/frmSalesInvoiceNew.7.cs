@@ -70,7 +70,9 @@ namespace ABM_6.Forms.Invoice
                             txtRate.Text = dataGridView1[34, oDataGridView.Index].Value.ToString();
                             // With an order linked, order and received quantities come from
                             // columns 17 and 18; without one, from columns 19 and 20. Empty cells
-                            // leave the previous text in place.
+                            // leave the boxes blank.
+                            txtOrderqty.Text = "";
+                            txtrcvdqty.Text = "";
                             if (cmbOANo.Text != "----")
                             {
                                 if (dataGridView1[17, oDataGridView.Index].Value != null && dataGridView1[17, oDataGridView.Index].Value.ToString() != "")
@@ -235,8 +237,8 @@ namespace ABM_6.Forms.Invoice
                     return;
                 }
 
-                // Uses the current cell's row, taken to be the row being deleted.
-                int i = this.dataGridView1.CurrentCell.RowIndex;
+                // Uses the row being deleted.
+                int i = e.Row.Index;
                 string sRecordType = "";
 
                 // Only item rows ("I") may be deleted; footer and other rows are always cancelled
