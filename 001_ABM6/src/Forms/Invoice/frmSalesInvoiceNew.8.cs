@@ -73,7 +73,7 @@ namespace ABM_6.Forms.Invoice
                             int ItemId = Convert.ToInt32(LTransaction[Rowcounter].ItemId__IT_ItemId.ToString());
                             oItem = Program.ObjItemDL.ReadItem(ItemId);
                             int GroupID = Convert.ToInt32(oItem.GroupNo__IM_GrpNo.ToString());
-                            dataGridView1[2, Rowcounter + 1].Value = ItemId;
+                            dataGridView1[2, Rowcounter + 1].Value = GroupID;
                             dataGridView1[3, Rowcounter + 1].Value = oItem.GroupName;
                             dataGridView1[4, Rowcounter + 1].Value = LTransaction[Rowcounter].ItemId__IT_ItemId;
                             dataGridView1[5, Rowcounter + 1].Value = LTransaction[Rowcounter].ItemName;
@@ -455,7 +455,7 @@ namespace ABM_6.Forms.Invoice
                         // Single quotes are doubled so that a quote character in the barcode stays
                         // inside the RowFilter string literal instead of ending it.
                         string filterData = " B_Character = '" + chr.Replace("'", "''") + "'";
-                        dv.RowFilter = string.Format(filterData);
+                        dv.RowFilter = filterData;
                         if (dv.Count > 0)
                         {
                             Value += dv[0]["B_Number"].ToString();
@@ -478,7 +478,14 @@ namespace ABM_6.Forms.Invoice
             }
             catch (Exception ex)
             {
-                MessageBox.Show("Test");
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                alstItem.SelText = "";
+                alstItem.SelId = 0;
+                txtRate.Text = "";
+                txtBarCode.Focus();
+                txtBarCode.SelectAll();
             }
         }
 
