@@ -24,6 +24,7 @@ namespace ABM_6.Forms.Invoice
         public string SaveFlag = "New";
         public string Flag = "N";
         bool blnGridChanged = false;
+        bool blnFormInitialised = false;
         public bool CustIndexChange = true;
         InvoiceTransaction ObjInvTran = new InvoiceTransaction();
         List<referenceM> ObjreferenceMLst = new List<referenceM>();
@@ -51,14 +52,18 @@ namespace ABM_6.Forms.Invoice
         }
 
         /// <summary>
-        /// Activated fires every time the window regains focus. This block therefore clears the
-        /// form, fetches a new number and rebuilds the grid on each return, not only once after
-        /// Load.
+        /// Activated fires every time the window regains focus. This block clears the form,
+        /// fetches a new number and builds the grid only on the first activation after Load.
         /// </summary>
         private void frmSalesRetunAgencyBRIBERIONew_Activated(object sender, EventArgs e)
         {
             try
             {
+                if (blnFormInitialised)
+                {
+                    return;
+                }
+                blnFormInitialised = true;
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 // "View" mode disables saving, and Clear below does not turn it back on.
@@ -196,10 +201,8 @@ namespace ABM_6.Forms.Invoice
                             ObjreferenceM.UserId__R_UserId = Program.UserId;
                             ObjreferenceM.Year__R_Year = Program.CurrentYear;
                             ObjreferenceM.InvoiceNo = DataGridView2[4, i].Value.ToString();
-                            // Formatting and re-parsing drops the time of day. DateTime.Parse
-                            // reads the text with the current culture, so that culture must accept
-                            // a day-first date.
-                            ObjreferenceM.Date__R_Date = DateTime.Parse(dtpInvoiceDate.Value.ToString("dd/MM/yyyy"));
+                            // Only the date part is kept, so the time of day is dropped.
+                            ObjreferenceM.Date__R_Date = dtpInvoiceDate.Value.Date;
                             ObjreferenceM.AccId__R_AccId = alstCustomer1.SelId;                            
                             ObjreferenceM.Acc2Id__R_Acc2Id = alstSupplier1.SelId;
 
@@ -221,7 +224,11 @@ namespace ABM_6.Forms.Invoice
                             {
                                 if (DataGridView2[11, i].Value != null && DataGridView2[11, i].Value.ToString() != "")
                                 {
-                                    CldAmt = Convert.ToDouble(DataGridView2[9, i].Value.ToString()) + Convert.ToDouble(DataGridView2[19, i].Value.ToString());
+                                    CldAmt = Convert.ToDouble(DataGridView2[9, i].Value.ToString());
+                                    if (DataGridView2[19, i].Value != null && DataGridView2[19, i].Value.ToString() != "")
+                                    {
+                                        CldAmt += Convert.ToDouble(DataGridView2[19, i].Value.ToString());
+                                    }
                                 }
                             }
 
@@ -229,9 +236,9 @@ namespace ABM_6.Forms.Invoice
                             {
                                 // The bill is marked cleared when column 8 equals the cleared
                                 // total exactly. For example, 1000 against 600 + 400 gives "T",
-                                // and 1000 against 600 + 300 gives "F". The comparison is exact on
-                                // doubles, so rounded values must match to the last digit.
-                                if (Convert.ToDouble(DataGridView2[8, i].Value.ToString()) == CldAmt)
+                                // and 1000 against 600 + 300 gives "F". The comparison is made on
+                                // decimals of 15 significant digits, so binary rounding of the sum is ignored.
+                                if (Convert.ToDecimal(Convert.ToDouble(DataGridView2[8, i].Value.ToString())) == Convert.ToDecimal(CldAmt))
                                 {
                                     ObjreferenceM.Clear__R_Clear = "T";
                                 }
@@ -368,31 +375,31 @@ namespace ABM_6.Forms.Invoice
 
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
 
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpInvoiceDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.Date__IM_Date = dtpInvoiceDate.Value.Date;
                 MasterString = MasterString + "IM_Date: " + ObjInvoice.Date__IM_Date + " , ";
 
                 ObjInvoice.CustRefNo__IM_CustRefNo = txtCustRefNo.Text;
                 MasterString = MasterString + "IM_CustRefNo: " + ObjInvoice.CustRefNo__IM_CustRefNo + " , ";
 
-                ObjInvoice.EntryDate__IM_EntryDate = DateTime.Parse(dtpEntryDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.EntryDate__IM_EntryDate = dtpEntryDate.Value.Date;
                 MasterString = MasterString + "IM_EntryDate: " + ObjInvoice.EntryDate__IM_EntryDate + " , ";
 
                 ObjInvoice.OrderNo__IM_OrderNo = txtOrderNo.Text;
                 MasterString = MasterString + "IM_OrderNo: " + ObjInvoice.OrderNo__IM_OrderNo + " , ";
 
-                ObjInvoice.OrderDate__IM_OrderDate = DateTime.Parse(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
                 MasterString = MasterString + "IM_OrderDate: " + ObjInvoice.OrderDate__IM_OrderDate + " , ";
 
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtChallanNo.Text;
                 MasterString = MasterString + "IM_ChallanNo: " + ObjInvoice.ChallanNo__IM_ChallanNo + " , ";
 
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpEntryDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpEntryDate.Value.Date;
                 MasterString = MasterString + "IM_ChallanDate: " + ObjInvoice.ChallanDate__IM_ChallanDate + " , ";
 
                 ObjInvoice.LRNo__IM_LRNo = txtLrNo.Text;
                 MasterString = MasterString + "IM_LRNo: " + ObjInvoice.LRNo__IM_LRNo + " , ";
 
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterString = MasterString + "IM_LRDate: " + ObjInvoice.LRDate__IM_LRDate + " , ";
 
                 ObjInvoice.TransportName__IM_Transport = txtTransport.Text;
