@@ -256,15 +256,21 @@ namespace ABM_6.Forms.Invoice
                 ObjInvoice.Charges14Desc__IM_Charges14Desc = dataGridView1[3, dataGridView1.Rows.Count- 5].Value.ToString();
                 ObjInvoice.Charges14Perc__IM_Charges14Perc = SetChargesPerc(dataGridView1.Rows.Count- 5);
 
-                // From here to the bill amount, the amount cell must hold a number. An empty cell
-                // raises FormatException, and the catch leaves this field and the ones after it
+                // From subtotal 6 to the bill amount, the amount cell must hold a number. An empty
+                // cell raises FormatException, and the catch leaves that field and the ones after it
                 // unset.
-                ObjInvoice.Charges14Amt__IM_Charges14Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 5].Value.ToString());
+                if (dataGridView1[35, dataGridView1.Rows.Count - 5].Value.ToString() == "")
+                    ObjInvoice.Charges14Amt__IM_Charges14Amt = 0;
+                else
+                    ObjInvoice.Charges14Amt__IM_Charges14Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 5].Value.ToString());
 
                 ObjInvoice.Charges15Desc__IM_Charges15Desc = dataGridView1[3, dataGridView1.Rows.Count- 4].Value.ToString();
                 ObjInvoice.Charges15Perc__IM_Charges15Perc = SetChargesPerc(dataGridView1.Rows.Count- 4);
 
-                ObjInvoice.Charges15Amt__IM_Charges15Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 4].Value.ToString());
+                if (dataGridView1[35, dataGridView1.Rows.Count - 4].Value.ToString() == "")
+                    ObjInvoice.Charges15Amt__IM_Charges15Amt = 0;
+                else
+                    ObjInvoice.Charges15Amt__IM_Charges15Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 4].Value.ToString());
 
                 ObjInvoice.TotalAmt06__IM_TotalAmt06 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 3].Value.ToString());
 
