@@ -369,6 +369,7 @@ namespace ABM_6.Forms.Invoice
                         LogMessage = "Record Not Saved.";
                         MessageBox.Show(LogMessage, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         Program.oGlobal.objLog.WriteLog(LogMessage);
+                        return;
                     }
                     alstCustParty.Focus();
                 }
@@ -397,11 +398,12 @@ namespace ABM_6.Forms.Invoice
                         // below still run after an edit is saved.
                         this.Close();
                     }
-                    else if (ReturnVal == 0)
+                    else
                     {
                         LogMessage = "Record is not Updated ";
                         MessageBox.Show(LogMessage, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         Program.oGlobal.objLog.WriteLog(LogMessage);
+                        return;
                     }
                   
                 }
