@@ -219,10 +219,10 @@ namespace ABM_6.Forms.Invoice
 
                 long r = dataGridView1.Rows.Count;
                 string AminityFlag1 = "";
-                int I = dataGridView1.CurrentCell.RowIndex;
+                int I = e.Row.Index;
                 // Column 10 holding "I" marks an item row. Only item rows may be deleted; footer
                 // charge, tax and total rows fall to the else branch and the delete is cancelled.
-                // The check reads the row of the current cell.
+                // The check reads the row being deleted.
                 if (dataGridView1[10, I].Value.ToString() == "I")
                 {
                     AminityFlag1 = "T";
@@ -285,6 +285,10 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 Fill_SequenceNo();
+                if (blnGridChanged == true)
+                {
+                    AmiGridView.InvoiceGridCalculateForBRIBERIO(ref dataGridView1);
+                }
             }
             catch (Exception ue)
             {
