@@ -122,6 +122,7 @@ namespace ABM_6.Forms.Invoice
                 fTransport.ShowDialog();
                 // A null SelItem throws into the catch when its Text is read.
                 myItem = fTransport.SelItem;
+                fTransport.Dispose();
                 txtTransport.Text = myItem.Text;
                 // Moves focus on to the next field after a pick.
                 SendKeys.Send("{TAB}");
@@ -317,6 +318,7 @@ namespace ABM_6.Forms.Invoice
                     fTransport.EnterKeyPressed = false;
                 fTransport.ShowDialog();
                 myItem = fTransport.SelItem;
+                fTransport.Dispose();
                 txtDeliveryAt.Text = myItem.Text;
                 SendKeys.Send("{TAB}");
                 if (txtDeliveryAt.Text.Length == 0)
@@ -366,6 +368,7 @@ namespace ABM_6.Forms.Invoice
                     fTransport.EnterKeyPressed = false;
                 fTransport.ShowDialog();
                 myItem = fTransport.SelItem;
+                fTransport.Dispose();
                 txtfrom.Text = myItem.Text;
                 SendKeys.Send("{TAB}");
                 if (txtfrom.Text.Length == 0)
@@ -451,6 +454,8 @@ namespace ABM_6.Forms.Invoice
                 int rCount = dataGridView1.Rows.Count;
                 int colIndex = oCell.ColumnIndex;
                 int rowIndex = oCell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
                 // A row marked "I" in column 10 makes the whole grid read-only, except in column
                 // 34 or on the last row. A null in column 10 throws into the catch.
                 if (colIndex != 34 && rowIndex != rCount - 1 && dataGridView1[10, rowIndex].Value.ToString() == "I")
@@ -634,7 +639,7 @@ namespace ABM_6.Forms.Invoice
                             DataGridView2[1, e.RowIndex].Value = true;
                             strType = "T";
                         }
-                        else if (Convert.ToBoolean(DataGridView2[1, e.RowIndex].Value.ToString()) == false)
+                        else if (DataGridView2[1, e.RowIndex].Value.ToString() != "1" && Convert.ToBoolean(DataGridView2[1, e.RowIndex].Value.ToString()) == false)
                         {
                             if (AdjAmt == 0)
                             {
