@@ -59,6 +59,7 @@ namespace ABM_6.Forms.Invoice
                     frmList.H_Height = 350;
                     frmList.ShowDialog();
                     AccountId = frmList.SelItem;
+                    frmList.Dispose();
                     txtTranRemarks.Text = AccountId.Text;
 
                     // After a pick, focus moves on to the next control.
@@ -113,6 +114,7 @@ namespace ABM_6.Forms.Invoice
                     frmList.H_Height = 350;
                     frmList.ShowDialog();
                     AccountId = frmList.SelItem;
+                    frmList.Dispose();
                     txtRemarks.Text = AccountId.Text;
 
                     SendKeys.Send("{TAB}");
@@ -225,6 +227,7 @@ namespace ABM_6.Forms.Invoice
                     frmList.EnterKeyPressed = false;
                 frmList.ShowDialog();
                 AccountId = frmList.SelItem;
+                frmList.Dispose();
                 txtTransport.Text = AccountId.Text;
                 // TAB is queued before the empty check, and the check below still runs before the
                 // queued key is handled.
@@ -441,6 +444,7 @@ namespace ABM_6.Forms.Invoice
                     frmList.EnterKeyPressed = false;
                 frmList.ShowDialog();
                 AccountId = frmList.SelItem;
+                frmList.Dispose();
                 txtDesign.Text = AccountId.Text;
                 SendKeys.Send("{TAB}");
                 // An empty pick restores the previous design text.
@@ -519,6 +523,7 @@ namespace ABM_6.Forms.Invoice
                     frmList.EnterKeyPressed = false;
                 frmList.ShowDialog();
                 AccountId = frmList.SelItem;
+                frmList.Dispose();
                 txtDeliveryAt.Text = AccountId.Text;
                 SendKeys.Send("{TAB}");
                 // An empty pick restores the previous delivery place.
@@ -728,6 +733,8 @@ namespace ABM_6.Forms.Invoice
                 int row = dgvcc.RowIndex;
                 // The editing control is offered a key filter here. Column 3 accepts any key, and
                 // column 34 goes through the invoice digit check.
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
                 if (column == 34 || row == (count - 1) || dataGridView1[10, row].Value.ToString() != "I")
                 {
                     if (column == 3)
