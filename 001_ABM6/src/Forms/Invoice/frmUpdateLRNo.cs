@@ -92,10 +92,8 @@ namespace ABM_6.Forms.Invoice
                     ObjInvoice.EntryDate__IM_EntryDate = System.DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                // Formatting to "dd/MM/yyyy" and parsing back drops the time of day.
-                // DateTime.Parse uses the current culture, so this only round-trips where the
-                // culture reads dates day-first.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Only the date is kept; the time of day is dropped.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
                 ObjInvoice.BaleNo__IM_BaleNo = txtBaleNo.Text.ToString();
                 MasterLogString = MasterLogString + txtBaleNo.Text.ToString() + " ,";
@@ -107,7 +105,7 @@ namespace ABM_6.Forms.Invoice
                     ObjInvoice.NoOFBale__IM_NoOfBale = Convert.ToInt16(txtNoOfBales.Text.ToString());
                     MasterLogString = MasterLogString + txtNoOfBales.Text.ToString() + " ,";
                 }
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
                 ObjInvoice.TransportId__IM_TransportId = alstTransport.SelId;
                 ObjInvoice.DeliveryAt__IM_DeliveryAt = txtDeliveryAt.Text.ToString();
@@ -160,7 +158,7 @@ namespace ABM_6.Forms.Invoice
                     ObjInvoice1.EntryDate__IM_EntryDate = System.DateTime.Now;
                 }
                 ObjInvoice1.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                ObjInvoice1.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice1.Date__IM_Date = dtpDate.Value.Date;
                 // MasterLogString is never cleared, so this method appends to what Set_DataObject
                 // already built. The log line written below holds both companies' values.
                 MasterLogString = MasterLogString + ObjInvoice1.Date__IM_Date.ToString() + " ,";
@@ -171,7 +169,7 @@ namespace ABM_6.Forms.Invoice
                     ObjInvoice1.NoOFBale__IM_NoOfBale = Convert.ToInt16(txtNoOfBales.Text.ToString());
                     MasterLogString = MasterLogString + txtNoOfBales.Text.ToString() + " ,";
                 }
-                ObjInvoice1.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice1.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
                 ObjInvoice1.TransportId__IM_TransportId = alstTransport.SelId;
                 ObjInvoice1.DeliveryAt__IM_DeliveryAt = txtDeliveryAt.Text.ToString();
