@@ -130,9 +130,9 @@ namespace ABM_6.Forms.Invoice
                     ObjInvoice.SaveFlag = "Edit";
                     ObjInvoice.WhereCondition = "IM_Id=" + ObjInvoice.Id__IM_Id;
                     lngOutValue = Program.ObjInvoiceDL.Save_FactoryForInvoice(ObjInvoice);
-                    // For an edit, only a return value above 1 counts as success. On success the
-                    // form closes straight after clearing.
-                    if (lngOutValue > 1)
+                    // For an edit, as for a new record, a return value above 0 counts as success.
+                    // On success the form closes straight after clearing.
+                    if (lngOutValue > 0)
                     {
                         LogMessage = "Record Update Successfully.";
                         MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
