@@ -542,10 +542,10 @@ namespace ABM_6.Forms.Invoice
 
                 cmbTax1.Items.Clear();
                 // The SalesAccId entry in the company INI file chooses which account is selected
-                // first. If the entry is missing, the default "" reaches Convert.ToInt64 and
-                // throws, and cmbTax1 stays cleared.
+                // first. A missing or empty entry is taken as 0.
                 string _str = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "SalesAccId", "");
-                long _Id = Convert.ToInt64(_str.ToString());
+                long _Id;
+                long.TryParse(_str, out _Id);
                 int intter = 0;
 
 
@@ -600,7 +600,8 @@ namespace ABM_6.Forms.Invoice
 
                 cmbTax2.Items.Clear();
                 string _str = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "SalesAccId", "");
-                long _Id = Convert.ToInt64(_str.ToString());
+                long _Id;
+                long.TryParse(_str, out _Id);
                 int intter = 0;
 
                 List<ABM6_Account.Account> _Acc = new List<ABM6_Account.Account>();
@@ -921,6 +922,8 @@ namespace ABM_6.Forms.Invoice
 
                 int ColIndex = oCell.ColumnIndex;
                 int RowIndex = oCell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
 
                 // This test is not the exact inverse of the one in CellEnter. A handler is
                 // attached here whenever any one of the three conditions holds.
@@ -929,9 +932,8 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (ColIndex == 3)
                     {
-                        // Each time an editing control is shown, another KeyPress handler is added
-                        // and none is removed. Because the grid reuses the same editing control,
-                        // the handlers pile up.
+                        // Earlier handlers are removed above, so the reused editing control holds
+                        // only the one for the current column.
                         e.Control.KeyPress
                             += new KeyPressEventHandler(AmiGridView.AllowAll);
                     }
