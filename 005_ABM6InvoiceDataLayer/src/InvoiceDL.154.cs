@@ -173,6 +173,7 @@ namespace ABM6_Invoice.DataLayer
             IM.TransportName__IM_Transport  = dr["IM_Transport"].ToString();
             IM.Weight__IM_Weight  = dr["IM_Weight"].ToString();
             IM.Note1__IM_Note1  = dr["IM_Note1"].ToString();
+            IM.BillAmt__IM_BillAmt  = Convert.ToDouble(dr["IM_BillAmt"].ToString());
                    
             }
             dr.Close();
