@@ -342,15 +342,14 @@ namespace ABM_6.Forms.Invoice
                             // 01/month/year.
                             if (intDay > PeriodDays)
                             {
-                                // The date is built as day/month/year text, so Convert.ToDateTime
-                                // reads it correctly only under a culture that puts the day first.
+                                // The date is built as day/month/year text and parsed in that order.
                                 StrDate = (intDay - PeriodDays) + "/" + strMonth + "/" + strYear;
                             }
                             else
                             {
                                 StrDate = "01" + "/" + strMonth + "/" + strYear;
                             }
-                            amPeriod.FromDate = Convert.ToDateTime(StrDate);
+                            amPeriod.FromDate = DateTime.ParseExact(StrDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             amPeriod.ToDate = System.DateTime.Now;
                         }
                         cmbCashCredit.Items.Clear();
@@ -542,12 +541,12 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        // When From exceeds To, a message is shown and AmountFrom keeps whatever
-                        // value it held from the previous search.
+                        // When From exceeds To, a message is shown and the fill is skipped.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -578,8 +577,7 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        // This compares the same pair of values as the From check above, so an
-                        // inverted range shows both messages and neither bound is updated.
+                        // This compares the same pair of values as the From check above.
                         if (Convert.ToDouble(txtAmountTo.Text.ToString()) < Convert.ToDouble(txtAmountFrom.Text.ToString()))
                         {
                             MessageBox.Show("Ending Amount Should Be Less then Starting Amount ");
@@ -748,6 +746,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     lblInvoiceType.Visible = true;
                     cmbInvoiceType.Visible = true;
+                    cmbInvoiceType.Items.Clear();
                     InvoiceTypeCount = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "InvoiceTypeCount", "");
                     // Each InvoiceTypeN setting is "name,value": the text before the first comma
                     // is the shown name and the rest is stored with it. An entry without a comma
