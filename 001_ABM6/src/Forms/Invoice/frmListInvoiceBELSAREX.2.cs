@@ -334,16 +334,14 @@ namespace ABM_6.Forms.Invoice
                             // while on the 5th it starts on the 1st.
                             if (DayofMonth > PeriodDays)
                             {
-                                // The string is built as day/month/year and parsed with the
-                                // current culture. It gives the intended date only where that
-                                // culture reads d/M/yyyy.
+                                // The string is built as day/month/year and parsed in that order.
                                 date = (DayofMonth - PeriodDays) + "/" + Month + "/" + year;
                             }
                             else
                             {
                                 date = "01/" + Month + "/" + year;
                             }
-                            amPeriod.FromDate = System.Convert.ToDateTime(date);
+                            amPeriod.FromDate = DateTime.ParseExact(date, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             amPeriod.ToDate = System.DateTime.Now;
                         }
 
@@ -578,8 +576,7 @@ namespace ABM_6.Forms.Invoice
                     ObjInvoiceFilter.BillType = cmbPaidType.Text.ToString();
                 }
                 // An amount bound of -1 means no limit. A lone "." in either box clears that
-                // bound. If From is greater than To, a message is shown and the filter keeps the
-                // value from the previous search.
+                // bound. If From is greater than To, a message is shown and the fill is skipped.
                 if (txtAmountFrom.Text.Length > 0 && txtAmountTo.Text.Length > 0)
                 {
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".")
@@ -593,6 +590,7 @@ namespace ABM_6.Forms.Invoice
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -795,6 +793,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     lblInvoiceType.Visible = true;
                     cmbInvoiceType.Visible = true;
+                    cmbInvoiceType.Items.Clear();
                     CntInvoice = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "InvoiceTypeCount", "");
                     // A missing count reads as "", and int.Parse then throws. A setting with no
                     // comma makes Substring throw. In both cases the combo keeps only the items
