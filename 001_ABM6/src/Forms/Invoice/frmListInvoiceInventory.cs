@@ -417,9 +417,8 @@ namespace ABM_6.Forms.Invoice
                                 sFDate = "01" + "/" + sMM + "/" + sYY;
                             }
 
-                            // The date is built as day/month/year text and parsed with the current
-                            // culture's date format.
-                            amPeriod.FromDate = Convert.ToDateTime(sFDate);
+                            // The date is built as day/month/year text and parsed in that order.
+                            amPeriod.FromDate = DateTime.ParseExact(sFDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             amPeriod.ToDate = DateTime.Now;
                         }
 
@@ -594,6 +593,7 @@ namespace ABM_6.Forms.Invoice
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -773,6 +773,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     lblInvoiceType.Visible = true;
                     cmbInvoiceType.Visible = true;
+                    cmbInvoiceType.Items.Clear();
 
                     sCount = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceList", "InvoiceTypeCount", "");
                     for (int i = 0; i < int.Parse(sCount.ToString()); i++)
