@@ -120,7 +120,7 @@ namespace ABM_6.Forms.Invoice
                             CtrlFlag = true;
                             return true;
                         }
-                        bool bl = true;
+                        bool bl = str.Contains("@");
                         // Template expansion. Text before each '@' is copied as it stands. The
                         // token runs from '@' up to the next space. A known token is replaced by
                         // invoice data, and the rest of the string, still starting with that
@@ -187,8 +187,13 @@ namespace ABM_6.Forms.Invoice
                                 }
                             }
 
+                            // A token that was not replaced keeps its '@' as text and the scan moves on.
+                            if (str.StartsWith("@"))
+                            { strMsg = strMsg + "@"; str = str.Substring(1); }
+
                             bl = str.Contains("@");
                         }
+                        strMsg = strMsg + str;
                         // The invoice number is passed only to name the outbox log file.
                         Send_Message(strMsg, strNum, alstInvoice[i].InvNo__IM_InvNo.ToString());
                     }
@@ -265,7 +270,7 @@ namespace ABM_6.Forms.Invoice
                             CtrlFlag = true;
                             return true;
                         }
-                        bool bl = true;
+                        bool bl = str.Contains("@");
                         // Same template expansion as in sendSMS_LRNo_Agent: literal text is
                         // copied, each '@' token up to the next space is replaced, and the loop
                         // runs until no '@' remains.
@@ -322,8 +327,13 @@ namespace ABM_6.Forms.Invoice
                                 }
                             }
 
+                            // A token that was not replaced keeps its '@' as text and the scan moves on.
+                            if (str.StartsWith("@"))
+                            { strMsg = strMsg + "@"; str = str.Substring(1); }
+
                             bl = str.Contains("@");
                         }
+                        strMsg = strMsg + str;
                         Send_Message(strMsg, strNum, alstInvoice[i].InvNo__IM_InvNo.ToString());
                     }
                 }
@@ -356,7 +366,7 @@ namespace ABM_6.Forms.Invoice
                 strInitFlag = Weldano.sms.SendSMS_GateWay(Number, Desc, Program.oGlobal.smsUserId, Program.oGlobal.smsPassword);
                 // The gateway reply may carry text after its status. Only the first two characters
                 // are compared, and the reply is shown to the user in either case.
-                if (strInitFlag.Length > 0)
+                if (strInitFlag.Length > 1)
                 { strSubStr = strInitFlag.Substring(0, 2); }
                 if (strSubStr == "OK")
                 { MessageBox.Show(strSubStr); }
@@ -370,9 +380,8 @@ namespace ABM_6.Forms.Invoice
             if (strInitFlag == "OK")
             {
                 string path = AppDomain.CurrentDomain.BaseDirectory;
-                // Outbox is created only together with SMS. An existing SMS folder without Outbox
-                // is left as it is.
-                if (!Directory.Exists(path + "\\SMS"))
+                // SMS and Outbox are created whenever Outbox is missing.
+                if (!Directory.Exists(path + "\\SMS\\Outbox"))
                 {
                     Directory.CreateDirectory(path + "\\SMS");
                     if (!Directory.Exists(path + "\\SMS\\Outbox"))
