@@ -20,6 +20,7 @@ namespace ABM_6.Forms.Invoice
         public string SaveFlag = "New";
         public string Flag = "N";
         bool blnGridChanged = false;
+        bool blnFormInitialised = false;
         public bool CustIndexChange = true;
         ABM6_Invoice.Defination.InvoiceTransaction ObjInvTran = new ABM6_Invoice.Defination.InvoiceTransaction();
         List<ABM6_reference.referenceM> ObjreferenceMLst = new List<ABM6_reference.referenceM>();
@@ -54,6 +55,11 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
+                if (blnFormInitialised)
+                {
+                    return;
+                }
+                blnFormInitialised = true;
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 // View mode only disables Save; everything below still resets the form.
@@ -62,8 +68,8 @@ namespace ABM_6.Forms.Invoice
                     btnSave.Enabled = false;
                 }
 
-                // The form is cleared and renumbered on every activation, so switching back to
-                // this window starts a fresh return with the next "SR" number.
+                // The form is cleared and numbered with the next "SR" number on the first
+                // activation only.
                 Clear();
                 int InvNo = 0;
 
@@ -185,10 +191,8 @@ namespace ABM_6.Forms.Invoice
                             ObjreferenceM.UserId__R_UserId = Program.UserId;
                             ObjreferenceM.Year__R_Year = Program.CurrentYear;
                             ObjreferenceM.InvoiceNo = DataGridView2[4, i].Value.ToString();
-                            // Round-tripping through "dd/MM/yyyy" drops the time part, but
-                            // DateTime.Parse uses the current culture, so this only parses back
-                            // correctly where that culture reads day-first dates.
-                            ObjreferenceM.Date__R_Date = DateTime.Parse(dtpInvoiceDate.Value.ToString("dd/MM/yyyy"));
+                            // Only the date part is kept, so the time of day is dropped.
+                            ObjreferenceM.Date__R_Date = dtpInvoiceDate.Value.Date;
                             ObjreferenceM.AccId__R_AccId = alstCustomer1.SelId;
                             ObjreferenceM.Acc2Id__R_Acc2Id = alstSupplier1.SelId;
                             // Amount stays at the referenceM default when column 19 is blank, and
