@@ -61,33 +61,32 @@ namespace ABM_6.Forms.Invoice
 
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
 
-                // The date goes through a "dd/MM/yyyy" string to drop the time part. Parsing it
-                // back relies on the current culture reading the day first.
-                ObjInvoice.Date__IM_Date = System.DateTime.Parse(dtpInvoiceDate.Value.ToString("dd/MM/yyyy"));
+                // Only the date part is kept, so the time of day is dropped.
+                ObjInvoice.Date__IM_Date = dtpInvoiceDate.Value.Date;
                 this.MasterString = MasterString + "IM_Date: " + ObjInvoice.Date__IM_Date + " , ";
 
                 ObjInvoice.CustRefNo__IM_CustRefNo = this.txtCustRefNo.Text;
                 this.MasterString = MasterString + "IM_CustRefNo: " + ObjInvoice.CustRefNo__IM_CustRefNo + " , ";
 
-                ObjInvoice.EntryDate__IM_EntryDate = System.DateTime.Parse(dtpEntryDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.EntryDate__IM_EntryDate = dtpEntryDate.Value.Date;
                 this.MasterString = MasterString + "IM_EntryDate: " + ObjInvoice.EntryDate__IM_EntryDate + " , ";
 
                 ObjInvoice.OrderNo__IM_OrderNo = this.txtOrderNo.Text;
                 this.MasterString = MasterString + "IM_OrderNo: " + ObjInvoice.OrderNo__IM_OrderNo + " , ";
 
-                ObjInvoice.OrderDate__IM_OrderDate = System.DateTime.Parse(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
                 this.MasterString = MasterString + "IM_OrderDate: " + ObjInvoice.OrderDate__IM_OrderDate + " , ";
 
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtChallanNo.Text;
                 this.MasterString = MasterString + "IM_ChallanNo: " + ObjInvoice.ChallanNo__IM_ChallanNo + " , ";
 
-                ObjInvoice.ChallanDate__IM_ChallanDate = System.DateTime.Parse(dtpEntryDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpEntryDate.Value.Date;
                 this.MasterString = MasterString + "IM_ChallanDate: " + ObjInvoice.ChallanDate__IM_ChallanDate + " , ";
 
                 ObjInvoice.LRNo__IM_LRNo = txtLrNo.Text;
                 this.MasterString = MasterString + "IM_LRNo: " + ObjInvoice.LRNo__IM_LRNo + " , ";
 
-                ObjInvoice.LRDate__IM_LRDate = System.DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 this.MasterString = MasterString + "IM_LRDate: " + ObjInvoice.LRDate__IM_LRDate + " , ";
 
                 ObjInvoice.TransportName__IM_Transport = txtTransport.Text;
