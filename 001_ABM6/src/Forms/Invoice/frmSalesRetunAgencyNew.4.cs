@@ -315,12 +315,17 @@ namespace ABM_6.Forms.Invoice
                 }
                 ObjInvoice.Charges14Desc__IM_Charges14Desc = dataGridView1[3, dataGridView1.Rows.Count - 5].Value.ToString();
                 ObjInvoice.Charges14Perc__IM_Charges14Perc = SetChargesPerc(dataGridView1.Rows.Count - 5);
-                // Charges 14 and 15 and the rows after them are converted without an empty check.
-                // Their cells must hold numeric text.
-                ObjInvoice.Charges14Amt__IM_Charges14Amt = System.Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 5].Value.ToString());
+                // From subtotal 6 to the bill amount, the amount cell must hold numeric text.
+                if (dataGridView1[35, dataGridView1.Rows.Count - 5].Value.ToString() == "")
+                    ObjInvoice.Charges14Amt__IM_Charges14Amt = 0;
+                else
+                    ObjInvoice.Charges14Amt__IM_Charges14Amt = System.Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 5].Value.ToString());
                 ObjInvoice.Charges15Desc__IM_Charges15Desc = dataGridView1[3, dataGridView1.Rows.Count - 4].Value.ToString();
                 ObjInvoice.Charges15Perc__IM_Charges15Perc = SetChargesPerc(dataGridView1.Rows.Count - 4);
-                ObjInvoice.Charges15Amt__IM_Charges15Amt = System.Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 4].Value.ToString());
+                if (dataGridView1[35, dataGridView1.Rows.Count - 4].Value.ToString() == "")
+                    ObjInvoice.Charges15Amt__IM_Charges15Amt = 0;
+                else
+                    ObjInvoice.Charges15Amt__IM_Charges15Amt = System.Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 4].Value.ToString());
 
                 ObjInvoice.TotalAmt06__IM_TotalAmt06 = System.Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 3].Value.ToString());
 
