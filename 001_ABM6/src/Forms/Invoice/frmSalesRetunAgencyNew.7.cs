@@ -285,8 +285,8 @@ namespace ABM_6.Forms.Invoice
                 }
                 long lgRowCnt = dataGridView1.Rows.Count;
                 string delFlg = "";
-                // The row is taken from the current cell, not from e.Row.
-                int RowNo = dataGridView1.CurrentCell.RowIndex;
+                // The row is the one being deleted, e.Row.
+                int RowNo = e.Row.Index;
                 // Only rows whose column 10 is "I" can be deleted. All other rows, such as the
                 // summary rows, are kept by the else branch. A null value in column 10 throws, and
                 // the exception is caught below.
@@ -367,6 +367,10 @@ namespace ABM_6.Forms.Invoice
             {
 
                 Fill_SequenceNo();
+                if (blnGridChanged == true)
+                {
+                    AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                }
             }
             catch (Exception ex)
             {
@@ -643,6 +647,7 @@ namespace ABM_6.Forms.Invoice
                 objList.ShowDialog();
 
                 SelItem = objList.SelItem;
+                objList.Dispose();
 
                 // If the dialog is closed without a choice and SelItem is null, this throws, and
                 // the message is shown and logged below.
