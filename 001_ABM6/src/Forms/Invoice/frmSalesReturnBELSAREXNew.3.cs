@@ -477,8 +477,8 @@ namespace ABM_6.Forms.Invoice
                     alstItem.SelId = Convert.ToInt32(objItems.Id__IM_ItemId);
 
                     ABM6_Item.ItemGroup objItemFirstGrp = new ABM6_Item.ItemGroup();
-                    // The group is read with Id, not with GrpId.
-                    objItemFirstGrp = Program.ObjItemDL.ReadGrpItem(Id);
+                    // The group is read with GrpId.
+                    objItemFirstGrp = Program.ObjItemDL.ReadGrpItem(GrpId);
                     cmbGroup.Text = objItemFirstGrp.Name__IM_ItemName.ToString();
 
 
@@ -551,7 +551,7 @@ namespace ABM_6.Forms.Invoice
                         dataGridView1[33, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].InvQty__IT_InvQty.ToString());
                         dataGridView1[28, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].Pcs__IT_Pcs.ToString());
                         // Column 29 is written twice; the text "Mtrs." is what stays.
-                        dataGridView1[29, i + 1].Value = Convert.ToInt32(ObjlstChallanTran[j].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[29, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
                         dataGridView1[29, i + 1].Value = "Mtrs.";
                         // Rate and subtotal are copied as saved, as text; they are not recomputed
                         // from quantity × rate.
