@@ -28,6 +28,8 @@ namespace ABM_6.Forms.Invoice
 {
     public partial class frmSalesReturnBELSAREXNew : Form
     {
+        private bool blnActivatedOnce = false;
+
         #region "Function"
 
         #region " FillSetCharges"
@@ -197,7 +199,7 @@ namespace ABM_6.Forms.Invoice
                 }
                 long iRowCount = dataGridView1.Rows.Count;                
                 string strFlag = "";
-                int iRowIndex = this.dataGridView1.CurrentCell.RowIndex;
+                int iRowIndex = e.Row.Index;
                 
                 // Column 10 marks the row kind. Only "I" rows can be removed, which protects the
                 // fixed summary rows at the bottom from being deleted by the user.
@@ -305,6 +307,10 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 Fill_SequenceNo();
+                if (blnGridChanged == true)
+                {
+                    AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                }
             }
             catch (Exception ex)
             {
@@ -316,14 +322,16 @@ namespace ABM_6.Forms.Invoice
         #endregion
 
         /// <summary>
-        /// Runs on every activation, not only the first, so the grid columns, controls, combos and
-        /// the print preview setting are all set up again each time the form regains focus.
+        /// Activated fires every time the form regains focus, so the grid columns, controls,
+        /// combos and the print preview setting are set up on the first activation only.
         /// </summary>
         private void frmSalesReturnBELSAREXNew_Activated(object sender, EventArgs e)
         {
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                if (blnActivatedOnce) return;
+                blnActivatedOnce = true;
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
