@@ -175,6 +175,7 @@ namespace ABM_6.Forms.Invoice
 
                 // The picked entry goes into the field, and Tab moves on to the next control.
                 AmisysItem sa = frmlst.SelItem;
+                frmlst.Dispose();
                 txtTransport.Text = sa.Text;
                 SendKeys.Send("{TAB}");
 
@@ -263,6 +264,7 @@ namespace ABM_6.Forms.Invoice
                 frmlst.ShowDialog();
 
                 AmisysItem sa = frmlst.SelItem;
+                frmlst.Dispose();
                 txtDesign.Text = sa.Text;
                 SendKeys.Send("{TAB}");
 
@@ -346,6 +348,7 @@ namespace ABM_6.Forms.Invoice
                 frmlst.ShowDialog();
 
                 AmisysItem sa = frmlst.SelItem;
+                frmlst.Dispose();
                 txtDeliveryAt.Text = sa.Text;
                 SendKeys.Send("{TAB}");
 
@@ -404,6 +407,7 @@ namespace ABM_6.Forms.Invoice
                     frmlst.ShowDialog();
 
                     AmisysItem sa = frmlst.SelItem;
+                    frmlst.Dispose();
                     txtTranRemarks.Text = sa.Text;
                     SendKeys.Send("{TAB}");
                 }
@@ -450,6 +454,7 @@ namespace ABM_6.Forms.Invoice
                     frmlst.ShowDialog();
 
                     AmisysItem sa = frmlst.SelItem;
+                    frmlst.Dispose();
                     txtRemarks.Text = sa.Text;
                     SendKeys.Send("{TAB}");
                 }
@@ -614,6 +619,8 @@ namespace ABM_6.Forms.Invoice
                 Int32 rcount = dataGridView1.Rows.Count;
                 int col = dc.ColumnIndex;
                 int row = dc.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
                 // This condition uses "or", not the "and" used in CellEnter. A cell in column 3
                 // gets the AllowAll key filter, and a cell in column 34 gets the invoice digit
                 // filter.
