@@ -44,10 +44,8 @@ namespace ABM_6.Forms.Invoice
                             ObjreferenceM.UserId__R_UserId = Program.UserId;
                             ObjreferenceM.Year__R_Year = Program.CurrentYear;
                             ObjreferenceM.InvoiceNo = DataGridView2[4, i].Value.ToString();
-                            // The picker value is turned into text and parsed back, which keeps
-                            // only the day; the parse follows the current culture, so the result
-                            // depends on it reading day before month.
-                            ObjreferenceM.Date__R_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                            // Only the date part of the picker value is kept.
+                            ObjreferenceM.Date__R_Date = dtpDate.Value.Date;
                             ObjreferenceM.AccId__R_AccId = (long)alstCustomer.SelId;
                             if (DataGridView2[11, i].Value != null && DataGridView2[11, i].Value.ToString() != "")
                             {
@@ -314,7 +312,7 @@ namespace ABM_6.Forms.Invoice
                         }
                         else
                         {
-                            if (Convert.ToBoolean(DataGridView2[1, e.RowIndex].Value.ToString()) == false)
+                            if (DataGridView2[1, e.RowIndex].Value.ToString() != "1" && Convert.ToBoolean(DataGridView2[1, e.RowIndex].Value.ToString()) == false)
                             {
                                 if (AdvAmt == 0)
                                 {
