@@ -192,6 +192,7 @@ namespace ABM_6.Forms.GInvoice
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
 
+                intSelRecs = 0;
                 return null;
             }
         }
