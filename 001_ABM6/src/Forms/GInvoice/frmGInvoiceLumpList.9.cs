@@ -168,6 +168,7 @@ namespace ABM_6.Forms.GInvoice
                 LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + err.Message + " Source : " + err.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                intSelRecs = 0;
                 return null;
             }
         }
