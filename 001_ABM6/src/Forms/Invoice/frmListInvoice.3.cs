@@ -223,7 +223,7 @@ namespace ABM_6.Forms.Invoice
                 strv[0] = Program.oGlobal.MacId.ToString();
                 if (!this.chkPrintPreview.Checked)
                 {
-                    ABM_6.Reports.Master.rptViewerCustomer.MyDirect_PrintToPrinter(strId, Program.oGlobal.RptPath, 3, strv);
+                    ABM_6.Reports.Master.rptViewerCustomer.MyDirect_PrintToPrinter(objReport.ReportName, Program.oGlobal.RptPath, 3, strv);
 
                 }
                 else if (chkPrintPreview.Checked == true)
