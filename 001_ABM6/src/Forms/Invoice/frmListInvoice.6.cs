@@ -581,7 +581,7 @@ namespace ABM_6.Forms.Invoice
             for (int i = 0; i < TotalRecords; i++)
             {
                 long id = 0;
-                if (Convert.ToBoolean(dataGridView1[0, i].Value) == true)
+                if (Convert.ToBoolean(dataGridView1[0, i].Value) == true && dataGridView1.Rows[i].Visible == true)
                 {
                     id = long.Parse(dataGridView1[2, i].Value.ToString());
                     lints[PostedRecCnt] = id;
