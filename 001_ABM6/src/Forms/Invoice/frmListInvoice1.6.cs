@@ -582,12 +582,12 @@ namespace ABM_6.Forms.Invoice
             // the viewer as intid.
             Int64[] val = new Int64[cnt];
             List<long> x = new List<long>();
-            // Unlike the agent reports, this loop does not check row visibility or the LightYellow
-            // reference colour, so every ticked data row is printed.
+            // Unlike the agent reports, this loop does not check the LightYellow reference colour,
+            // so every ticked visible data row is printed.
             for (int j = 0; j < cnt; j = j + 1)
             {
                 Int64 invid1 = 0;
-                if (Convert.ToBoolean(dataGridView1[0, j].Value) == true)
+                if (Convert.ToBoolean(dataGridView1[0, j].Value) == true && dataGridView1.Rows[j].Visible == true)
                 {
                         invid1 = Int64.Parse(dataGridView1["IM_Id", j].Value.ToString());
                         val[selrecs] = invid1;
