@@ -359,9 +359,8 @@ namespace ABM_6.Forms.Invoice
                             {
                                 strday = "01" + "/" + strmonth + "/" + stryear;
                             }
-                            // The string is built day first, so parsing it depends on a day-first
-                            // current culture.
-                            amPeriod.FromDate = Convert.ToDateTime(strday);
+                            // The string is built day first and parsed in that order.
+                            amPeriod.FromDate = DateTime.ParseExact(strday, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             amPeriod.ToDate = System.DateTime.Now;
                         }
                         cmbCashCredit.Items.Clear();
@@ -611,12 +610,13 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        // When From is greater than To, a message is shown but the fill still
-                        // runs, and the lower bound is not updated.
+                        // When From is greater than To, a message is shown and the fill is
+                        // skipped.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
