@@ -350,9 +350,8 @@ namespace ABM_6.Forms.Invoice
                             {
                                 _TDate1 = "01/" + _strm + "/" + _stry;
                             }
-                            // The string is built day first, so Convert.ToDateTime reads it with
-                            // the current culture's date order.
-                            amPeriod.FromDate = Convert.ToDateTime(_TDate1);
+                            // The string is built day first and parsed in that order.
+                            amPeriod.FromDate = DateTime.ParseExact(_TDate1, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             amPeriod.ToDate = System.DateTime.Now;
 
                         }
@@ -642,6 +641,7 @@ namespace ABM_6.Forms.Invoice
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
