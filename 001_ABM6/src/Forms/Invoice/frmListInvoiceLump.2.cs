@@ -246,9 +246,8 @@ namespace ABM_6.Forms.Invoice
                             string year = System.DateTime.Now.Year.ToString();
                             int date = System.DateTime.Now.Day;
                             string fromdate;
-                            // The from date is built as a day/month/year string and parsed with
-                            // the current culture, so the result depends on the machine's date
-                            // format. Example: on the 20th with PeriodDays 7, the from date is the
+                            // The from date is built as a day/month/year string and parsed in that
+                            // order. Example: on the 20th with PeriodDays 7, the from date is the
                             // 13th of the same month. On the 5th the period never crosses into the
                             // previous month and starts on the 1st.
                             if (date > intDays)
@@ -259,7 +258,7 @@ namespace ABM_6.Forms.Invoice
                             {
                                 fromdate = ("01/" + month + "/" + year);
                             }
-                            amPeriod.FromDate = System.Convert.ToDateTime(fromdate);
+                            amPeriod.FromDate = DateTime.ParseExact(fromdate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             amPeriod.ToDate = System.DateTime.Now;
                         }
 
@@ -557,12 +556,12 @@ namespace ABM_6.Forms.Invoice
                     else
                     {
                         // When the from amount is greater than the to amount, a message is shown
-                        // and AmountFrom keeps whatever value it had from the previous search. The
-                        // filter still runs with that value.
+                        // and the fill is skipped.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
