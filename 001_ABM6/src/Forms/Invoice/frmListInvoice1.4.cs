@@ -559,8 +559,7 @@ namespace ABM_6.Forms.Invoice
                             // The template is split at each "@": text before it is copied, then
                             // the token up to the next space is matched. Each pass must consume an
                             // "@" or reach "@Cmpname", because the loop runs while any "@"
-                            // remains; a template token with no space after it other than
-                            // "@Cmpname" exactly leaves the string unchanged.
+                            // remains; an unknown token is copied as written.
                             int indx = SMSDesc1.IndexOf("@");
                             id = SMSDesc1.Substring(0, indx);
                             MSGDESC += id;
@@ -606,6 +605,11 @@ namespace ABM_6.Forms.Invoice
                                     MSGDESC += Program.CmpName.ToString();
                                 }
 
+                            }
+                            if (SMSDesc1.StartsWith("@"))
+                            {
+                                MSGDESC = MSGDESC + (indx1 > 0 ? SMSDesc1.Substring(0, indx1) : SMSDesc1);
+                                SMSDesc1 = indx1 > 0 ? SMSDesc1.Substring(indx1) : "";
                             }
                             tt = SMSDesc1.Contains("@");
 
@@ -813,6 +817,11 @@ namespace ABM_6.Forms.Invoice
                                 }
 
                             }
+                            if (SMSDesc1.StartsWith("@"))
+                            {
+                                MSGDESC = MSGDESC + (indx1 > 0 ? SMSDesc1.Substring(0, indx1) : SMSDesc1);
+                                SMSDesc1 = indx1 > 0 ? SMSDesc1.Substring(indx1) : "";
+                            }
                             tt = SMSDesc1.Contains("@");
                         }
                         Send_Message(MSGDESC, Name, objInvoicelist [i].InvNo__IM_InvNo.ToString ());
@@ -935,6 +944,11 @@ namespace ABM_6.Forms.Invoice
                                     MSGDESC1 = MSGDESC1 + " ~ " + Program.CmpName.ToString();
                                 }
 
+                            }
+                            if (SMSDesc1.StartsWith("@"))
+                            {
+                                MSGDESC1 = MSGDESC1 + (indx1 > 0 ? SMSDesc1.Substring(0, indx1) : SMSDesc1);
+                                SMSDesc1 = indx1 > 0 ? SMSDesc1.Substring(indx1) : "";
                             }
                             tt = SMSDesc1.Contains("@");
 
