@@ -152,6 +152,11 @@ namespace ABM_6.Forms.Invoice
                            
                             // The loop ends once no '@' remains. Text after the last token is not
                             // appended to the message.
+                            if (str.StartsWith("@"))
+                            {
+                                newString = newString + (index > 0 ? str.Substring(0, index) : str);
+                                str = index > 0 ? str.Substring(index) : "";
+                            }
                             Bln = str.Contains("@");
                         }                        
                         // The invoice number is passed only so that the outbox log file can be
@@ -288,6 +293,11 @@ namespace ABM_6.Forms.Invoice
                                     newString1 = newString1 + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (newString.StartsWith("@"))
+                            {
+                                newString1 = newString1 + (index > 0 ? newString.Substring(0, index) : newString);
+                                newString = index > 0 ? newString.Substring(index) : "";
+                            }
                             Bln = newString.Contains("@");
                         }
                         Send_Message(newString1, SMSNUmber, lstInv[k].InvNo__IM_InvNo.ToString());
@@ -326,7 +336,7 @@ namespace ABM_6.Forms.Invoice
                  HttpWebRes = Weldano.sms.SendSMS_GateWay(Number, Desc, Program.oGlobal.smsUserId, Program.oGlobal.smsPassword);
                 // The gateway status is read from the first two characters of the response. Only
                 // the gateway channel shows a result box to the user.
-                if (HttpWebRes.Length > 0)
+                if (HttpWebRes.Length > 1)
                 {
                     Str = HttpWebRes.Substring(0, 2);
                 }
