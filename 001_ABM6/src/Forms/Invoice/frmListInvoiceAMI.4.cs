@@ -102,8 +102,7 @@ namespace ABM_6.Forms.Invoice
                             Message = Message.Substring(length);
                             // A token ends at the next space, so every placeholder except the
                             // trailing company name must be followed by a space. A token that is
-                            // not recognised leaves Message unchanged, so the same "@" is found
-                            // again on the next pass and the loop never ends.
+                            // not recognised is copied as written.
                             int length1 = Message.IndexOf(" ");
                             if (length1 > 0)
                             {
@@ -148,6 +147,11 @@ namespace ABM_6.Forms.Invoice
                             // The loop repeats only while the unconsumed part still holds an "@".
                             // Any text after the last placeholder that has no "@" in it is dropped
                             // rather than copied.
+                            if (Message.StartsWith("@"))
+                            {
+                                Description = Description + (length1 > 0 ? Message.Substring(0, length1) : Message);
+                                Message = length1 > 0 ? Message.Substring(length1) : "";
+                            }
                             blntype = Message.Contains("@");
                         } while (blntype);
 
@@ -279,6 +283,11 @@ namespace ABM_6.Forms.Invoice
                                     Desc = Desc + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (Description.StartsWith("@"))
+                            {
+                                Desc = Desc + (length1 > 0 ? Description.Substring(0, length1) : Description);
+                                Description = length1 > 0 ? Description.Substring(length1) : "";
+                            }
                             blntype = Description.Contains("@");
                         } while (blntype);
                         Send_Message(Desc, Number,oInv[k].InvNo__IM_InvNo.ToString());
@@ -404,6 +413,11 @@ namespace ABM_6.Forms.Invoice
                                 }
                             }
 
+                            if (Message.StartsWith("@"))
+                            {
+                                Description = Description + (length1 > 0 ? Message.Substring(0, length1) : Message);
+                                Message = length1 > 0 ? Message.Substring(length1) : "";
+                            }
                             blntype = Message.Contains("@");
                         } while (blntype);
 
@@ -534,6 +548,11 @@ namespace ABM_6.Forms.Invoice
                                 }
                             }
 
+                            if (Description.StartsWith("@"))
+                            {
+                                Desc = Desc + (length1 > 0 ? Description.Substring(0, length1) : Description);
+                                Description = length1 > 0 ? Description.Substring(length1) : "";
+                            }
                             blntype = Description.Contains("@");
                         } while (blntype);
 
@@ -568,7 +587,7 @@ namespace ABM_6.Forms.Invoice
             {
 
                 RetVal = sms.SendSMS_GateWay(Number, Desc, Program.oGlobal.smsUserId, Program.oGlobal.smsPassword);
-                if (RetVal.Length > 0)
+                if (RetVal.Length > 1)
                 {
                     // Only the first two characters of the gateway reply are checked for the
                     // popup. RetVal is longer than 2 if it carries anything after "OK", so the
