@@ -659,8 +659,7 @@ namespace ABM_6.Forms.Invoice
                                 strVal = MsgText.Substring(0, ValChr_idx);
                                 // Placeholders are matched exactly, including case and trailing
                                 // dots. A template token that matches none of them (for example
-                                // "@LRNo") leaves MsgText unchanged, the next pass sees the same
-                                // "@", and the loop never ends.
+                                // "@LRNo") is copied as written.
                                 if (strVal == "@trana")
                                 {
                                     strMgg = strMgg + lstInvNum[k].TransportName__IM_Transport.ToString() + " ";
@@ -704,6 +703,11 @@ namespace ABM_6.Forms.Invoice
                             // The loop ends only once no "@" remains. Literal text after the last
                             // placeholder is never copied into strMgg, because the loop only
                             // copies text that comes before an "@".
+                            if (MsgText.StartsWith("@"))
+                            {
+                                strMgg = strMgg + (ValChr_idx > 0 ? MsgText.Substring(0, ValChr_idx) : MsgText);
+                                MsgText = ValChr_idx > 0 ? MsgText.Substring(ValChr_idx) : "";
+                            }
                             str2con = MsgText.Contains("@");
                             CtMsg++;
                         }
@@ -826,6 +830,11 @@ namespace ABM_6.Forms.Invoice
                                 }
                             }
 
+                            if (Msg1.StartsWith("@"))
+                            {
+                                strMgg = strMgg + (ValChr_idx > 0 ? Msg1.Substring(0, ValChr_idx) : Msg1);
+                                Msg1 = ValChr_idx > 0 ? Msg1.Substring(ValChr_idx) : "";
+                            }
                             str2con = Msg1.Contains("@");
                             CtMsg++;
                         }
@@ -941,6 +950,11 @@ namespace ABM_6.Forms.Invoice
                                     MsgText = "";
                                     strMgg = strMgg + " ~ " + Program.CmpName.ToString();
                                 }
+                            }
+                            if (MsgText.StartsWith("@"))
+                            {
+                                strMgg = strMgg + (ValChr_idx > 0 ? MsgText.Substring(0, ValChr_idx) : MsgText);
+                                MsgText = ValChr_idx > 0 ? MsgText.Substring(ValChr_idx) : "";
                             }
                             str2con = MsgText.Contains("@");
                             CtMsg++;
