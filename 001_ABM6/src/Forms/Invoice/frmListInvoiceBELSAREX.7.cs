@@ -146,10 +146,13 @@ namespace ABM_6.Forms.Invoice
                                 }
                             }
 
-                            // If an unknown token is followed by a space, msgToSent still starts
-                            // with that same "@" and nothing is consumed. The loop then never
-                            // ends, so every "@word " in the template must be one of the four
-                            // names above.
+                            // An unknown token, which leaves msgToSent starting with that same "@",
+                            // is copied as written.
+                            if (msgToSent.StartsWith("@"))
+                            {
+                                actdesc = actdesc + (space > 0 ? msgToSent.Substring(0, space) : msgToSent);
+                                msgToSent = space > 0 ? msgToSent.Substring(space) : "";
+                            }
                             chk = msgToSent.Contains("@");
                             j++;
                         }
@@ -185,11 +188,10 @@ namespace ABM_6.Forms.Invoice
             {
                 Result = sms.SendSMS_GateWay(Number, Desc, Program.oGlobal.smsUserId, Program.oGlobal.smsPassword);
 
-                if (Result.Length > 0)
+                if (Result.Length > 1)
                 {
                     // Only the gateway result is shown to the user, and only its first two
-                    // characters decide whether it counts as "OK". A result shorter than two
-                    // characters would throw here.
+                    // characters decide whether it counts as "OK".
                     ok = Result.Substring(0, 2);
                 }
 
@@ -400,7 +402,7 @@ namespace ABM_6.Forms.Invoice
             for (int i = 0; i < RCount; i++)
             {
                 long Id = 0;
-                if (Convert.ToBoolean(dataGridView1[0, i].Value) == true)
+                if (Convert.ToBoolean(dataGridView1[0, i].Value) == true && dataGridView1.Rows[i].Visible == true)
                 {
                     Id = long.Parse(dataGridView1[2, i].Value.ToString());
                     intId[Cnt] = Id;
