@@ -100,6 +100,11 @@ namespace ABM_6.Forms.Invoice
                                     SmsMessageStr = SmsMessageStr + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (SmsDes.StartsWith("@"))
+                            {
+                                SmsMessageStr = SmsMessageStr + (PosSpace > 0 ? SmsDes.Substring(0, PosSpace) : SmsDes);
+                                SmsDes = PosSpace > 0 ? SmsDes.Substring(PosSpace) : "";
+                            }
                             bMessage = SmsDes.Contains("@");
                         }
                         Send_Message(SmsMessageStr, Num1, listRecord[i].InvNo__IM_InvNo.ToString());
@@ -221,6 +226,11 @@ namespace ABM_6.Forms.Invoice
                                     SmsTags = SmsTags + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (MyString.StartsWith("@"))
+                            {
+                                SmsTags = SmsTags + (PosSpace > 0 ? MyString.Substring(0, PosSpace) : MyString);
+                                MyString = PosSpace > 0 ? MyString.Substring(PosSpace) : "";
+                            }
                             bMessage = MyString.Contains("@");
                         }
                         Send_Message(SmsTags, Num1, listRecord[i].InvNo__IM_InvNo.ToString());
@@ -333,6 +343,11 @@ namespace ABM_6.Forms.Invoice
                                     SmsDes = "";
                                     SmsMessageStr = SmsMessageStr + " ~ " + Program.CmpName.ToString();
                                 }
+                            }
+                            if (SmsDes.StartsWith("@"))
+                            {
+                                SmsMessageStr = SmsMessageStr + (PosSpace > 0 ? SmsDes.Substring(0, PosSpace) : SmsDes);
+                                SmsDes = PosSpace > 0 ? SmsDes.Substring(PosSpace) : "";
                             }
                             bMessage = SmsDes.Contains("@");
                         }
@@ -460,6 +475,11 @@ namespace ABM_6.Forms.Invoice
                                     SmsTags = SmsTags + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (MyString.StartsWith("@"))
+                            {
+                                SmsTags = SmsTags + (PosSpace > 0 ? MyString.Substring(0, PosSpace) : MyString);
+                                MyString = PosSpace > 0 ? MyString.Substring(PosSpace) : "";
+                            }
                             bMessage = MyString.Contains("@");
                         }
                         Send_Message(SmsTags, Num1, listRecord[i].InvNo__IM_InvNo.ToString());
@@ -486,7 +506,7 @@ namespace ABM_6.Forms.Invoice
             else if (Program.oGlobal.smsFlag == "G")
             {
                 ApiError = Weldano.sms.SendSMS_GateWay(Number, Desc, Program.oGlobal.smsUserId, Program.oGlobal.smsPassword);
-                if (ApiError.Length > 0)
+                if (ApiError.Length > 1)
                     firstTwoChar = ApiError.Substring(0, 2);
                 if (firstTwoChar == "OK")
                     MessageBox.Show(firstTwoChar);
