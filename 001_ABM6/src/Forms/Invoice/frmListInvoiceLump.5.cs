@@ -621,8 +621,7 @@ namespace ABM_6.Forms.Invoice
                             SMSRegFormat = SMSRegFormat.Substring(startIndex1);
                             // A token ends at the next space. The last token has no trailing
                             // space, so endIndex is -1 and only the exact "@Cmpname" tail is
-                            // handled; any other unmatched token leaves the format unchanged and
-                            // the loop spins forever.
+                            // handled; any other unmatched token is copied as written.
                             int endIndex = SMSRegFormat.IndexOf(" ");
                             if (endIndex > 0)
                             {
@@ -658,6 +657,11 @@ namespace ABM_6.Forms.Invoice
                                     SMSRegFormat = "";
                                     SMSMsg += Program.CmpName.ToString();
                                 }
+                            }
+                            if (SMSRegFormat.StartsWith("@"))
+                            {
+                                SMSMsg = SMSMsg + (endIndex > 0 ? SMSRegFormat.Substring(0, endIndex) : SMSRegFormat);
+                                SMSRegFormat = endIndex > 0 ? SMSRegFormat.Substring(endIndex) : "";
                             }
                             pendingFormat = SMSRegFormat.Contains("@");
                         }
@@ -826,8 +830,8 @@ namespace ABM_6.Forms.Invoice
                             SMSMsg += SMSToken;
                             SMSFormat = SMSFormat.Substring(startIndex1);
                             // Tokens are split on spaces and include their trailing dot
-                            // ("@L.R.No.", "@LRDate."). The template must write them exactly so,
-                            // or the loop cannot move past them.
+                            // ("@L.R.No.", "@LRDate."). A token written otherwise is copied as it
+                            // stands.
                             int endIndex = SMSFormat.IndexOf(" ");
                             if (endIndex > 0)
                             {
@@ -862,13 +866,18 @@ namespace ABM_6.Forms.Invoice
                             else
                             {
                                 // Reached when no space follows the '@'. The tail must be exactly
-                                // "@Cmpname." with its dot; any other unmatched tail never
-                                // changes, and the loop does not end.
+                                // "@Cmpname." with its dot; any other unmatched tail is copied as
+                                // written.
                                 if (SMSFormat == "@Cmpname.")
                                 {
                                     SMSFormat = "";
                                     SMSMsg += " ~ " + Program.CmpName.ToString();
                                 }
+                            }
+                            if (SMSFormat.StartsWith("@"))
+                            {
+                                SMSMsg = SMSMsg + (endIndex > 0 ? SMSFormat.Substring(0, endIndex) : SMSFormat);
+                                SMSFormat = endIndex > 0 ? SMSFormat.Substring(endIndex) : "";
                             }
                             pendingFormat = SMSFormat.Contains("@");
                         }
@@ -1003,6 +1012,11 @@ namespace ABM_6.Forms.Invoice
                                     _SMSFormat = "";
                                     SMSMsg += " ~ " + Program.CmpName.ToString();
                                 }
+                            }
+                            if (_SMSFormat.StartsWith("@"))
+                            {
+                                SMSMsg = SMSMsg + (endIndex > 0 ? _SMSFormat.Substring(0, endIndex) : _SMSFormat);
+                                _SMSFormat = endIndex > 0 ? _SMSFormat.Substring(endIndex) : "";
                             }
                             pendingFormat = _SMSFormat.Contains("@");
                         }
