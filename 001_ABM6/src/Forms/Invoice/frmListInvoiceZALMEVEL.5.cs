@@ -680,13 +680,12 @@ namespace ABM_6.Forms.Invoice
                             retval = true;
                             return retval;
                         }
-                        bool lpflag = true;
+                        bool lpflag = pattern.Contains("@");
                         int abc = 0;
                         // Each pass copies the literal text up to the next '@' into source, then
                         // replaces one token. The loop ends only when pattern no longer contains
-                        // '@'. A token that is not recognised is never removed, so the same '@' is
-                        // found again on the next pass. A last '@' that is not exactly "@Cmpname."
-                        // is treated the same way.
+                        // '@'. A token that is not recognised, or a last '@' that is not exactly
+                        // "@Cmpname.", is copied as written.
                         for (; lpflag; abc++)
                         {
                             string tempS = "";
@@ -747,8 +746,14 @@ namespace ABM_6.Forms.Invoice
                                     source = source + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (pattern.StartsWith("@"))
+                            {
+                                source = source + (lstspace > 0 ? pattern.Substring(0, lstspace) : pattern);
+                                pattern = lstspace > 0 ? pattern.Substring(lstspace) : "";
+                            }
                             lpflag = pattern.Contains("@");
                         }
+                        source = source + pattern;
 
                         Send_Message(source, CustNumber, objInvoice[grvlop].InvNo__IM_InvNo.ToString());
                     }
@@ -815,7 +820,7 @@ namespace ABM_6.Forms.Invoice
                             retval = true;
                             return retval;
                         }
-                        bool lpflag = true;
+                        bool lpflag = source.Contains("@");
                         int abc = 0;
                         for (; lpflag; abc++)
                         {
@@ -866,8 +871,14 @@ namespace ABM_6.Forms.Invoice
                                     smscontent = smscontent + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (source.StartsWith("@"))
+                            {
+                                smscontent = smscontent + (lstspace > 0 ? source.Substring(0, lstspace) : source);
+                                source = lstspace > 0 ? source.Substring(lstspace) : "";
+                            }
                             lpflag = source.Contains("@");
                         }
+                        smscontent = smscontent + source;
 
                         Send_Message(smscontent, CustNumber, objInvoice[grvlop].InvNo__IM_InvNo.ToString());
                     }
@@ -936,7 +947,7 @@ namespace ABM_6.Forms.Invoice
                             retval = true;
                             return retval;
                         }
-                        bool lpflag = true;
+                        bool lpflag = pattern.Contains("@");
                         int abc = 0;
                         for (; lpflag; abc++)
                         {
@@ -987,8 +998,14 @@ namespace ABM_6.Forms.Invoice
                                     source = source + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (pattern.StartsWith("@"))
+                            {
+                                source = source + (lstspace > 0 ? pattern.Substring(0, lstspace) : pattern);
+                                pattern = lstspace > 0 ? pattern.Substring(lstspace) : "";
+                            }
                             lpflag = pattern.Contains("@");
                         }
+                        source = source + pattern;
 
                         Send_Message(source, CustNumber, objInvoice[grvlop].InvNo__IM_InvNo.ToString());
                     }
