@@ -151,8 +151,8 @@ namespace ABM_6.Forms.Invoice
                 {
                     dataGridView1[37, i].Value = CurrentNoOFDays;
                 }
-                dataGridView1[38, i].Value = Data.OrderNo__IM_OrderNo.ToString();
-                dataGridView1[10, i].Value = Data.OrderNo__IM_OrderNo.ToString();
+                dataGridView1[38, i].Value = Convert.ToString(Data.OrderNo__IM_OrderNo);
+                dataGridView1[10, i].Value = Convert.ToString(Data.OrderNo__IM_OrderNo);
 
                 // Totals are recomputed after each single-row refresh so the footer matches the
                 // grid.
@@ -277,7 +277,7 @@ namespace ABM_6.Forms.Invoice
 
                             }
                         }
-                        else if (InvoiceEntryList[i].ReceivedAmount + InvoiceEntryList[i].SRAmt > 0 && InvoiceEntryList[i].ReceivedAmount != InvoiceEntryList[i].BillAmt__IM_BillAmt)
+                        else if (InvoiceEntryList[i].ReceivedAmount + InvoiceEntryList[i].SRAmt > 0 && (InvoiceEntryList[i].ReceivedAmount + InvoiceEntryList[i].SRAmt) != InvoiceEntryList[i].BillAmt__IM_BillAmt)
                         {
                             dataGridView1.Rows[i].DefaultCellStyle.BackColor = System.Drawing.Color.LightBlue;
                             dataGridView1[29, i].Value = "I";
