@@ -546,7 +546,7 @@ namespace ABM_6.Forms.Invoice
                                 dataGridView1.Rows[i].Cells[11].Style.BackColor = Color.YellowGreen;
                             }
                         }
-                        else if (InvoiceList[i].ReceivedAmount + InvoiceList[i].SRAmt > 0 && InvoiceList[i].ReceivedAmount != InvoiceList[i].BillAmt__IM_BillAmt)
+                        else if (InvoiceList[i].ReceivedAmount + InvoiceList[i].SRAmt > 0 && (InvoiceList[i].ReceivedAmount + InvoiceList[i].SRAmt) != InvoiceList[i].BillAmt__IM_BillAmt)
                         {
                             dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightBlue;
                             dataGridView1[29, i].Value = "I";
@@ -673,13 +673,13 @@ namespace ABM_6.Forms.Invoice
                             dataGridView1[38, i].Value = InvoiceList[i].OrderNo__IM_OrderNo.ToString();
                         }
                         // Rows with a sales return are marked dark blue with white text in columns
-                        // 0 to 7. This runs after the LightYellow step, so it overrides that
-                        // colour on those cells. Column 1 then no longer reads LightYellow for
-                        // btnEdit's year check.
+                        // 0 to 7. This runs after the LightYellow step and overrides that colour on
+                        // columns 0, 3 and 4; column 1 keeps its yellow marking.
                         if (InvoiceList[i].SRAmt > 0)
                         {
                             dataGridView1.Rows[i].Cells[0].Style.BackColor = Color.DarkBlue;
-                            dataGridView1.Rows[i].Cells[1].Style.BackColor = Color.DarkBlue;
+                            if (dataGridView1.Rows[i].Cells[1].Style.BackColor != Color.LightYellow)
+                                dataGridView1.Rows[i].Cells[1].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[i].Cells[2].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[i].Cells[3].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[i].Cells[4].Style.BackColor = Color.DarkBlue;
@@ -690,7 +690,8 @@ namespace ABM_6.Forms.Invoice
 
 
                             dataGridView1.Rows[i].Cells[0].Style.ForeColor = Color.White;
-                            dataGridView1.Rows[i].Cells[1].Style.ForeColor = Color.White;
+                            if (dataGridView1.Rows[i].Cells[1].Style.BackColor != Color.LightYellow)
+                                dataGridView1.Rows[i].Cells[1].Style.ForeColor = Color.White;
                             dataGridView1.Rows[i].Cells[2].Style.ForeColor = Color.White;
                             dataGridView1.Rows[i].Cells[3].Style.ForeColor = Color.White;
                             dataGridView1.Rows[i].Cells[4].Style.ForeColor = Color.White;
