@@ -101,10 +101,9 @@ namespace ABM_6.Forms.Invoice
                         this.ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
                     }
                     this.ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                    // Formatting to dd/MM/yyyy and parsing back drops the time part so that only
-                    // the calendar date is stored. The round trip assumes the current culture
-                    // parses dd/MM/yyyy.
-                    this.ObjInvoice.Date__IM_Date = DateTime.Parse(this.dtpDate.Value.ToString("dd/MM/yyyy"));
+                    // Taking the date part drops the time part so that only the calendar date is
+                    // stored.
+                    this.ObjInvoice.Date__IM_Date = this.dtpDate.Value.Date;
                     this.MasterLogString = this.MasterLogString + this.ObjInvoice.Date__IM_Date.ToString() + " ,";
                     this.ObjInvoice.HasteId__IM_HasteId = Convert.ToInt32(this.alstHaste.SelId.ToString());
                     this.MasterLogString = string.Concat(new object[]
@@ -125,9 +124,9 @@ namespace ABM_6.Forms.Invoice
                         this.ObjInvoice.NoOFBale__IM_NoOfBale = (long)System.Convert.ToInt16(this.txtNoOfBales.Text.ToString());
                         this.MasterLogString = this.MasterLogString + this.txtNoOfBales.Text.ToString() + " ,";
                     }
-                    this.ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(this.dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                    this.ObjInvoice.ChallanDate__IM_ChallanDate = this.dtpChallanDate.Value.Date;
                     this.MasterLogString = this.MasterLogString + this.ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                    this.ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(this.dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                    this.ObjInvoice.LRDate__IM_LRDate = this.dtpLrDate.Value.Date;
                     this.MasterLogString = this.MasterLogString + this.dtpLrDate.Value.ToString() + " ,";
                     this.ObjInvoice.AgentId__IM_AgentId = this.alstAgent.SelId;
                     this.MasterLogString = this.MasterLogString + this.alstAgent.SelId.ToString() + " ,";
