@@ -80,16 +80,14 @@ namespace ABM_6.Forms.Invoice
                 // below follows the same rule.
                 if (ObjInvoice.ChallanNo__IM_ChallanNo.ToString().Trim() != "")
                 {
-                    // The date is formatted as dd/MM/yyyy and parsed back with the current
-                    // culture, which drops the time part. Under a culture that reads month first,
-                    // a day of 13 or more fails to parse, and smaller days swap day and month.
-                    ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                    // Taking the date part drops the time part.
+                    ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                     MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
                 }
                 ObjInvoice.LRNo__IM_LRNo = this.txtLrNo.Text;
                 if (ObjInvoice.LRNo__IM_LRNo.ToString().Trim() != "")
                 {
-                    ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                    ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 }
                 MasterLogString = MasterLogString + txtLrNo.Text.ToString() + " ,";
 
@@ -122,7 +120,7 @@ namespace ABM_6.Forms.Invoice
                     ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                ObjInvoice.Date__IM_Date =  DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.Date__IM_Date =  dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
                 ObjInvoice.HasteId__IM_HasteId = alstQuality.SelId;
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
