@@ -402,11 +402,11 @@ namespace ABM_6.Forms.Invoice
                 dataGridView1[33, index].Value = double.Parse(txtPcs.Text.ToString());
                 dataGridView1[34, index].Value = double.Parse(txtRate.Text);
 
-                double Qty = Convert.ToDouble(txtPcs.Text);
+                double Qty = Convert.ToDouble(cmbPCSMtrs.Text.ToString().ToUpper() == "MTRS" ? txtCut.Text : txtPcs.Text);
                 double Rate = Convert.ToDouble(txtRate.Text);
 
-                // The amount is always pieces times rate, whatever the unit. For example, 10 pcs
-                // at 45.5 gives 455.
+                // The amount is pieces times rate, or metres times rate when the unit is MTRS.
+                // For example, 10 pcs at 45.5 gives 455.
                 double Amt = Qty * Rate;
 
                 dataGridView1[35, index].Value = Amt;
