@@ -203,10 +203,10 @@ namespace ABM_6.Forms.Invoice
                     return;
                 }
 
-                // The row is taken from the current cell rather than from e.Row. Only rows marked
-                // "I" in column 10 may be deleted, so the charge, tax and total rows at the bottom
-                // can never be removed by the user.
-                int iRowCunt = dataGridView1.CurrentCell.RowIndex;
+                // The row is the one being deleted. Only rows marked "I" in column 10 may be
+                // deleted, so the charge, tax and total rows at the bottom can never be removed
+                // by the user.
+                int iRowCunt = e.Row.Index;
                 string strText = "";
                 if (dataGridView1[10, iRowCunt].Value.ToString() == "I")
                 {
@@ -305,6 +305,10 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 Fill_SequenceNo();
+                if (blnGridChanged == true)
+                {
+                    AmiGridView.InvoiceGridCalculate(ref this.dataGridView1, "F");
+                }
             }
             catch (Exception Ex)
             {
@@ -319,11 +323,13 @@ namespace ABM_6.Forms.Invoice
         /// Form Active
         /// </summary>
         #region frmInvoiceDRARALIONew_Activated
+        private bool blnActivatedInitDone = false;
+
         private void frmInvoiceDRARALIONew_Activated(object sender, EventArgs e)
         {
             // This handler runs on every activation, not only the first one. Each time, it
-            // reapplies the theme and user rights, rebuilds the columns, clears the controls and
-            // reloads the combos.
+            // reapplies the theme and user rights and reloads the combos; the columns are built
+            // and the controls cleared only on the first one.
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
@@ -331,8 +337,12 @@ namespace ABM_6.Forms.Invoice
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
-                AddColumns();
-                Clear_Controls();
+                if (!blnActivatedInitDone)
+                {
+                    AddColumns();
+                    Clear_Controls();
+                    blnActivatedInitDone = true;
+                }
                 fill_comboSales();
                 Fill_ComboItemGrp();
 
