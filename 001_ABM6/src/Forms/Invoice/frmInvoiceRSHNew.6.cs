@@ -224,9 +224,8 @@ namespace ABM_6.Forms.Invoice
                 }
                 else
                 {
-                    // The row tested is the current cell's row, not e.Row. Both must refer to the
-                    // same row for the type check to apply to the row being deleted.
-                    int currentRowIndex = dataGridView1.CurrentCell.RowIndex;
+                    // The row tested is the row being deleted.
+                    int currentRowIndex = e.Row.Index;
                     String DescriptionItemName = "";
                     if (dataGridView1[10, currentRowIndex].Value.ToString() == "I")
                     {
@@ -337,6 +336,10 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 Fill_SequenceNo();
+                if (blnGridChanged == true)
+                {
+                    Weldano.AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                }
             }
             catch (Exception ex)
             {
@@ -347,10 +350,12 @@ namespace ABM_6.Forms.Invoice
             }
         }
 
+        private bool blnActivatedInitDone = false;
+
         /// <summary>
-        /// Activated fires every time the form regains focus, not only on first show. Columns,
-        /// controls and the combo lists are therefore set up again on each activation, and the
-        /// chosen combo values go back to their defaults.
+        /// Activated fires every time the form regains focus, not only on first show. Columns
+        /// and controls are set up on the first activation only; the combo lists are set up
+        /// again on each activation, and the chosen combo values go back to their defaults.
         /// </summary>
         private void frmInvoiceRSHNew_Activated(object sender, EventArgs e)
         {
@@ -361,8 +366,12 @@ namespace ABM_6.Forms.Invoice
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
-                AddColumns();
-                Clear_Controls();
+                if (!blnActivatedInitDone)
+                {
+                    AddColumns();
+                    Clear_Controls();
+                    blnActivatedInitDone = true;
+                }
 
                 cmbCashCredit.Items.Clear();
                 cmbCashCredit.Items.Add("Credit Sale");
