@@ -15,8 +15,12 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 // After a row is removed, the remaining rows are renumbered so sequence numbers
-                // stay contiguous.
+                // stay contiguous, and the totals are recalculated without it.
                 Fill_SequenceNo();
+                if (blnGridChanged == true)
+                {
+                    AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                }
             }
             catch (Exception ex)
             {
@@ -28,18 +32,25 @@ namespace ABM_6.Forms.Invoice
             }
         }
 
+        private bool blnActivatedInitDone = false;
+
         private void frmNewInvoice_Activated(object sender, EventArgs e)
         {
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
-                // This whole setup runs on every activation, not just once. Controls are cleared
-                // and combos are refilled each time the form regains focus.
+                // This setup runs on every activation, not just once. Columns are added and
+                // controls cleared only on the first one; combos are refilled each time the form
+                // regains focus.
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus((Form)this, Program.LstUserRights);
                 this.CancelButton = this.btnCancel;                
-                AddColumns();
-                Clear_Controls();
+                if (!blnActivatedInitDone)
+                {
+                    AddColumns();
+                    Clear_Controls();
+                    blnActivatedInitDone = true;
+                }
                 fill_comboSales();
                 Fill_ComboItemGrp();
                 fill_comboRateList();
