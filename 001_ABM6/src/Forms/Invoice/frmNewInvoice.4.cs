@@ -562,7 +562,7 @@ namespace ABM_6.Forms.Invoice
                     e.Row.Visible = true;
                     return;
                 }
-                int Rno = dataGridView1.CurrentCell.RowIndex;
+                int Rno = e.Row.Index;
                 string strCheck = "";
 
                 // Only item rows (column 10 = "I") may be deleted. Footer and other rows are
