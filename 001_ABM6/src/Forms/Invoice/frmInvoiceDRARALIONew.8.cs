@@ -740,8 +740,8 @@ namespace ABM_6.Forms.Invoice
 
         /// <summary>
         /// Attaches a key filter to the editing control: column 3 accepts any key, and column 34
-        /// goes through the invoice digit check. The same editing control can be reused, and a
-        /// handler is added on every show without removing the earlier one.
+        /// goes through the invoice digit check. The same editing control can be reused, so the
+        /// handlers added on an earlier show are removed first.
         /// </summary>
         private void dataGridView1_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
@@ -751,6 +751,8 @@ namespace ABM_6.Forms.Invoice
                 int RowCount = dataGridView1.Rows.Count;
                 int ColIdx = oCell.ColumnIndex;
                 int RowIdx = oCell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
                 // The checks use || here, unlike the && in CellEnter. Column 10 is read only when
                 // the cell is not in column 34 and not on the last row.
                 if (ColIdx == 34 || RowIdx == RowCount - 1 || dataGridView1[10, RowIdx].Value.ToString() != "I")
