@@ -593,10 +593,13 @@ namespace ABM_6.Forms.Invoice
                 int rowcount = dataGridView1.Rows.Count;
                 int intcol = cell.ColumnIndex;
                 int introw = cell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
 
 
-                // The key filters are attached each time an editor is shown. Column 3 accepts any
-                // key and column 34 accepts digits as checked by CheckKeyDigitForInvoice. The last
+                // The key filters are attached each time an editor is shown, after the ones of an
+                // earlier show are removed. Column 3 accepts any key and column 34 accepts
+                // digits as checked by CheckKeyDigitForInvoice. The last
                 // (new) row is always let through. Column 10 must hold a value here, or ToString
                 // on null throws and is logged.
                 if (intcol == 34 || introw == rowcount - 1 || dataGridView1[10, introw].Value.ToString() != "I")
