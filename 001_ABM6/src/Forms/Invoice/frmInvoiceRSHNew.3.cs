@@ -236,11 +236,10 @@ namespace ABM_6.Forms.Invoice
                     // id. After a failed save it is zero or less.
                     long id1 = _Result;
                     // PrintFlag is read with "InvoiceD" as its default and passed to the print
-                    // routine. strPrintFlag reads the same key with "F" as its default, so it
-                    // replaces the "F" set when a save fails. Whether to print depends only on the
-                    // INI setting.
+                    // routine. strPrintFlag reads the same key with "F" as its default, unless a
+                    // failed save has already set it to "F".
                     string PrintFlag= INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "InvoiceD");
-                    strPrintFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
+                    strPrintFlag = strPrintFlag == "F" ? "F" : INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
 
                     if (strPrintFlag != "F")
                     {
