@@ -410,6 +410,7 @@ namespace ABM_6.Forms.Invoice
                 else ObjList.EnterKeyPressed =false; 
                 ObjList.ShowDialog();
                 AmisysItem ObjAmisysItem = ObjList.SelItem;
+                ObjList.Dispose();
                 txtItemRemarks.Text = ObjAmisysItem.Text;
                 // TAB moves focus on to the next field once a value is picked.
                 System.Windows.Forms.SendKeys.Send("{TAB}");
@@ -460,6 +461,7 @@ namespace ABM_6.Forms.Invoice
                 if (e.KeyCode == System.Windows.Forms.Keys.Return) ObjList.EnterKeyPressed = true; else ObjList.EnterKeyPressed = false;
                 ObjList.ShowDialog();
                 AmisysItem ObjAmisysItem = ObjList.SelItem;
+                ObjList.Dispose();
                 txtSize.Text = ObjAmisysItem.Text;
                 System.Windows.Forms.SendKeys.Send("{TAB}");
                 if (txtSize.Text.Length == 0)
@@ -484,7 +486,7 @@ namespace ABM_6.Forms.Invoice
 
         /// <summary>
         /// Bales = quantity ÷ quantity per bale, e.g. 100 ÷ 25 = 4. Bales are left as they were
-        /// when either field is empty, and cleared when the per-bale text is exactly "0".
+        /// when either field is empty, and cleared when the per-bale value is zero.
         /// </summary>
         private void txtItemBale_TextChanged(object sender, System.EventArgs e)
         {
@@ -492,7 +494,7 @@ namespace ABM_6.Forms.Invoice
             {
                 if (txtItemBale.Text.Length > 0 && txtQty .Text .Length >0)
                 {
-                    if (txtItemBale.Text != "0")
+                    if (Convert.ToDouble(txtItemBale.Text.ToString()) != 0)
                     {
                         double a = Convert.ToDouble (txtQty.Text .ToString ())/Convert.ToDouble (txtItemBale.Text .ToString ());
                         txtBales.Text = a.ToString();
