@@ -43,10 +43,9 @@ namespace ABM_6.Forms.Invoice
                     {
                         cmbUnit.Items.Add(new Weldano.AmisysItem((objUnitMasterLst[i].Unit__UM_Unit).ToString(), objUnitMasterLst[i].UnitID__UM_Id));
                     }
-                    // Selects the second unit as the default, so at least two units must exist.
-                    // With exactly one unit, Items[1] throws and the error is only shown and
-                    // logged.
-                    cmbUnit.Text = cmbUnit.Items[1].ToString();
+                    // Selects the second unit as the default, or the only unit when just one
+                    // exists.
+                    cmbUnit.Text = cmbUnit.Items[cmbUnit.Items.Count > 1 ? 1 : 0].ToString();
                 }
             }
             catch (Exception Ex)
@@ -145,8 +144,7 @@ namespace ABM_6.Forms.Invoice
                 int n = 0;
                 if (SaveFlag == "New")
                 {
-                    // The empty-selection check is made only in New mode. In Edit mode an empty
-                    // item list reaches the grid writes unchecked.
+                    // The empty-selection check is made in both New and Edit mode.
                     if (alstItem.SelText == "")
                     {
                         MessageBox.Show("Please Select Item", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -254,6 +252,12 @@ namespace ABM_6.Forms.Invoice
                 }
                 if (SaveFlag == "Edit")
                 {
+                    if (alstItem.SelText == "")
+                    {
+                        MessageBox.Show("Please Select Item", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        alstItem.Focus();
+                        return;
+                    }
                     if (Flag == "N")
                     {
                         // Edit mode repeats the New rules: no duplicate items, a positive
@@ -704,14 +708,12 @@ namespace ABM_6.Forms.Invoice
                         return;
                     }
 
-                    // A successful update closes the form. The code after this still runs on the
-                    // closed form, including the reset and the print prompt.
+                    // A successful update closes the form after the print prompt below.
                     if (nRetValue > 0)
                     {
                         LogMessage = "Record Update Successfully.";
                         MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         Program.oGlobal.objLog.WriteLog(LogMessage);
-                        this.Close();
                     }
                     else if (nRetValue == 0)
                     {
@@ -720,9 +722,12 @@ namespace ABM_6.Forms.Invoice
                         Program.oGlobal.objLog.WriteLog(LogMessage);
                     }
                 }
-                // After any save attempt that got this far, including a failed one, the form is
-                // reset. The next "SR" number is fetched and the grid is rebuilt with fresh
-                // columns before the print prompt.
+                // After a successful save the form is reset. The next "SR" number is fetched
+                // and the grid is rebuilt with fresh columns before the print prompt.
+                if (nRetValue <= 0)
+                {
+                    return;
+                }
                 blnGridChanged = false;
                 Clear();
                 int InvNo = 0;
@@ -747,6 +752,11 @@ namespace ABM_6.Forms.Invoice
                         case DialogResult.No:
                             break;
                     }
+                }
+                if (SaveFlag == "Edit")
+                {
+                    this.Close();
+                    return;
                 }
                 alstCustParty.Focus();
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   End.");
