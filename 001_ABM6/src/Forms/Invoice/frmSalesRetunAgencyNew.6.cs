@@ -182,6 +182,7 @@ namespace ABM_6.Forms.Invoice
                 }
                 // Recalculation runs once, after all item lines are in place.
                 Weldano.AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                if (objinvoice.Count > 0) txtTotal.Text = dataGridView1[35, dataGridView1.Rows.Count - 1].Value.ToString();
 
                 ABM6_reference.referenceM y = new ABM6_reference.referenceM(Program.MyCmp2, Program.oGlobal);
                 List<ABM6_reference.referenceM> ar = new List<ABM6_reference.referenceM>();
