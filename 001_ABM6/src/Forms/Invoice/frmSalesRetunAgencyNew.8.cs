@@ -11,8 +11,8 @@ namespace ABM_6.Forms.Invoice
     {
         /// <summary>
         /// Fills the GST percentage cells in column 34 for the picked HSN code, using the slab
-        /// whose rate range holds the rate in txtRate. Any exception is swallowed, so a bad rate or
-        /// a grid with fewer than 12 rows leaves the cells as they are.
+        /// whose rate range holds the rate in txtRate. Any exception, such as a bad rate or
+        /// a grid with fewer than 12 rows, is reported to the user in a message box.
         /// </summary>
         private void alstHSNCode_SelIndexChanged()
         {
@@ -86,8 +86,10 @@ namespace ABM_6.Forms.Invoice
                     }
                 }
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            {
+                MessageBox.Show("GST could not be filled for the selected HSN code: " + ex.Message, "HSN Code", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
         }
     }
 }
