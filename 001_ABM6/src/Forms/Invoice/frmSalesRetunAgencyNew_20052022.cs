@@ -264,13 +264,13 @@ namespace ABM_6.Forms.Invoice
 
         /// <summary>
         /// Opens the delivery-place picker (keyword group 11). The saved value and the empty-text
-        /// check work on txtfrom, not on txtDeliveryAt.
+        /// check work on txtDeliveryAt.
         /// </summary>
         private void txtDeliveryAt_KeyDown(object sender, KeyEventArgs e)
         {
             try
             {
-                string strfrom = txtfrom.Text.ToString();
+                string strfrom = txtDeliveryAt.Text.ToString();
                 AmisysItem item;
                 MDI.frmList searchBox = new MDI.frmList();
                 searchBox.strKeyCode = "DeliveryAt";
@@ -298,9 +298,9 @@ namespace ABM_6.Forms.Invoice
                 searchBox.ShowDialog(); item = searchBox.SelItem;
                 txtDeliveryAt.Text = item.Text;
                 SendKeys.Send("{TAB}");
-                if (txtfrom.Text.Length == 0)
+                if (txtDeliveryAt.Text.Length == 0)
                 {
-                    txtfrom.Text = strfrom.ToString();
+                    txtDeliveryAt.Text = strfrom.ToString();
                 }
             }
             catch (Exception ex)
@@ -433,6 +433,8 @@ namespace ABM_6.Forms.Invoice
                 int intrwCount = dataGridView1.Rows.Count;
                 int intclmnCount = c.ColumnIndex;
                 int CurrRowIndex = c.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 // Column 10 of the current row must hold a value, because ToString on an empty
                 // cell throws here.
                 if (intclmnCount == 34 || CurrRowIndex == intrwCount - 1 || dataGridView1[10, CurrRowIndex].Value.ToString() != "I")
