@@ -177,9 +177,7 @@ namespace ABM_6.Forms.Invoice
                         Program.oGlobal.objLog.WriteLog(LogMessage);
 
                         Clear_Controls();
-                        // On a good update the form closes here. The rest of the handler still
-                        // runs after Close returns, including the print prompt below.
-                        Close();
+                        // On a good update the form closes at the end, after the print question.
                     }
                     else
                     {
@@ -221,11 +219,11 @@ namespace ABM_6.Forms.Invoice
                 // Direct_Print_AfterSave. It defaults to InvoiceD when no value is set.
                 PrintFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "InvoiceD");
 
-                // strRefresh is reassigned from the same PrintFlag key, this time with a default
-                // of "F". The save branches above set it too, but the test below sees only this
-                // value. The print question is skipped only when the key is missing or is set to
-                // "F".
-                strRefresh = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
+                // After a successful save, strRefresh is read from the same PrintFlag key, this
+                // time with a default of "F". A failed save keeps the "F" set above. The print
+                // question is skipped when the save failed or the key is missing or set to "F".
+                if (strRefresh != "F")
+                    strRefresh = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
 
                 if (strRefresh != "F")
                 {
@@ -233,7 +231,7 @@ namespace ABM_6.Forms.Invoice
 
                     if (result1 == DialogResult.No)
                     {
-                        if (DirectFlag == "T")
+                        if (DirectFlag == "T" || (SaveFlag == "Edit" && lResult > 1))
                             Close();
 
                         alstCustomer.Focus();
@@ -249,9 +247,9 @@ namespace ABM_6.Forms.Invoice
                     alstCustomer.Focus();
                 }
 
-                // When the form was opened with DirectFlag "T", it closes after a save whether or
-                // not anything was printed.
-                if(DirectFlag =="T")
+                // When the form was opened with DirectFlag "T", or after a good update, it closes
+                // after a save whether or not anything was printed.
+                if(DirectFlag =="T" || (SaveFlag == "Edit" && lResult > 1))
                 Close();
 
                 if (strRefresh == "F")
