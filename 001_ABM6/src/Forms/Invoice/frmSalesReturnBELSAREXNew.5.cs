@@ -47,7 +47,14 @@ namespace ABM_6.Forms.Invoice
                 // their old ones.
                 this.ObjInvoice.Charges01Desc__IM_Charges01Desc = dataGridView1[3, dataGridView1.Rows.Count - 32].Value.ToString();
                 this.ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
-                this.ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 32].Value.ToString());
+                if (dataGridView1[35, dataGridView1.Rows.Count - 32].Value == null)
+                {
+                    this.ObjInvoice.Charges01Amt__IM_Charges01Amt = 0;
+                }
+                else
+                {
+                    this.ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 32].Value.ToString());
+                }
 
                 this.ObjInvoice.Charges02Desc__IM_Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();
                 this.ObjInvoice.Charges02Perc__IM_Charges02Perc = SetChargesPerc(dataGridView1.Rows.Count - 31);
@@ -224,9 +231,8 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                // A null type or description cell throws here. The catch then returns null, and
-                // that null is stored as the percentage field.
-                string StrIndicesType = dataGridView1[31, intRow].Value.ToString();
+                // An empty type or description cell is read as empty text.
+                string StrIndicesType = Convert.ToString(dataGridView1[31, intRow].Value);
                 double IntItemId;
                 if (dataGridView1[5, intRow].Value == null)
                 {
@@ -248,13 +254,13 @@ namespace ABM_6.Forms.Invoice
                     PercStringData = dataGridView1[34, intRow].Value.ToString();
                 }
                 string PercStringPart = " ";
-                string Description =   dataGridView1[2, intRow].Value.ToString();
+                string Description =   Convert.ToString(dataGridView1[2, intRow].Value);
                 PercStringPart = " ";
                 // This reset overrides the 0 set in the null branch above, so Perc is always
                 // decided by the length checks below.
                 Perc = 0;
-                // Only a value longer than one character can carry a trailing operator, so a lone
-                // "%" goes to the single-character branch and throws in double.Parse.
+                // Only a value longer than one character can carry a number before its operator;
+                // a lone operator such as "%" gives 0 with that operator.
                 if (PercStringData.Length > 1)
                 {
                     string SpecialPartOnly = PercStringData.Substring(PercStringData.Length - 1, 1);
@@ -270,6 +276,11 @@ namespace ABM_6.Forms.Invoice
                         PercStringPart = "#";
                         Perc = double.Parse(PercStringData.ToString());
                     }
+                }
+                else if (PercStringData == "*" || PercStringData == "x" || PercStringData == "X" || PercStringData == "%" || PercStringData == "=")
+                {
+                    Perc = 0;
+                    PercStringPart = PercStringData;
                 }
                 else if (PercStringData.Length == 1)
                 {
