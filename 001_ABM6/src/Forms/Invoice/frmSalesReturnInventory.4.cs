@@ -44,7 +44,14 @@ namespace ABM_6.Forms.Invoice
                 // old ones.
                 ObjInvoice.Charges01Desc__IM_Charges01Desc = dataGridView1[3, dataGridView1.Rows.Count - 32].Value.ToString();
                 ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
-                ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 32].Value.ToString());
+                if (dataGridView1[35, dataGridView1.Rows.Count - 32].Value == null)
+                {
+                    ObjInvoice.Charges01Amt__IM_Charges01Amt = 0;
+                }
+                else
+                {
+                    ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 32].Value.ToString());
+                }
 
                 ObjInvoice.Charges02Desc__IM_Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();
                 ObjInvoice.Charges02Perc__IM_Charges02Perc = SetChargesPerc(dataGridView1.Rows.Count - 31);
@@ -225,9 +232,8 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                // Column 31 is read without a null check, so an empty description cell throws and
-                // the row yields null.
-                string Desc = dataGridView1[31, intRow].Value.ToString();
+                // An empty description cell in column 31 is read as empty text.
+                string Desc = Convert.ToString(dataGridView1[31, intRow].Value);
 
                 double PercAmt;
                 if (dataGridView1[5, intRow].Value == null)
@@ -253,8 +259,8 @@ namespace ABM_6.Forms.Invoice
                 }
 
                 string Op;
-                // Column 2 is likewise unchecked; a null sign cell sends the row to the catch.
-                string TaxSign = dataGridView1[2, intRow].Value.ToString(); 
+                // An empty sign cell in column 2 is likewise read as empty text.
+                string TaxSign = Convert.ToString(dataGridView1[2, intRow].Value); 
 
                 {
                     // Every branch below overwrites Op, so this blank value is never returned.
@@ -277,6 +283,11 @@ namespace ABM_6.Forms.Invoice
                             Op = "#";
                             Perc = Double.Parse(PercText.ToString());
                         }
+                    }
+                    else if (PercText == "*" | PercText == "x" | PercText == "X" | PercText == "%" | PercText == "=")
+                    {
+                        Perc = 0;
+                        Op = PercText;
                     }
                     else if (PercText.Length == 1)
                     {
