@@ -402,12 +402,14 @@ namespace ABM_6.Forms.Invoice
                 // The last grid row is the new-entry row, and rows without "I" count as other
                 // rows. These, and the rate column (34) on any row, get key filters. Item rows
                 // keep the default editor in the other columns.
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
                 if (ColIndex == 34 || RowIndex == RowCount - 1 || dataGridView1[10, RowIndex].Value.ToString() != "I")
                 {
                     if (ColIndex == 3)
                     {
-                        // The same editing control can be shown more than once, and each showing
-                        // adds another handler.
+                        // The same editing control can be shown more than once, so earlier
+                        // handlers are removed before one is added.
                         e.Control.KeyPress += new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
                     }
                     else if (ColIndex == 34)
@@ -573,12 +575,11 @@ namespace ABM_6.Forms.Invoice
                 PurchaseIds = "";
                 int rowIndex = 0;
 
-                // Counts the item rows so new rows go below them. Every row, the last one
-                // included, must have a value in column 10 or ToString throws and nothing is
-                // inserted.
+                // Counts the item rows so new rows go below them. A row with no value in column
+                // 10 is not counted.
                 for (int i = 0; i < dataGridView1.Rows.Count; i++)
                 {
-                    if (dataGridView1[10, i].Value.ToString() == "I")
+                    if (Convert.ToString(dataGridView1[10, i].Value) == "I")
                     {
                         rowIndex++;
                     }
@@ -639,8 +640,8 @@ namespace ABM_6.Forms.Invoice
                     int count = dataGridView1.Rows.Count;
 
                     // Reads the total from column 35 of the last grid row, not from a row added
-                    // here. That row must already have a value there or this throws.
-                    txtTotal.Text = dataGridView1[35, count - 1].Value.ToString();
+                    // here. An empty value there gives an empty total.
+                    txtTotal.Text = Convert.ToString(dataGridView1[35, count - 1].Value);
                 }
 
 
@@ -716,7 +717,7 @@ namespace ABM_6.Forms.Invoice
 
                 for (int i = 0; i < dataGridView1.Rows.Count; i++)
                 {
-                    if (dataGridView1[10, i].Value.ToString() == "I")
+                    if (Convert.ToString(dataGridView1[10, i].Value) == "I")
                     {
                         // Compares as strings because column 4 holds the item id as stored when
                         // the roll was loaded.
