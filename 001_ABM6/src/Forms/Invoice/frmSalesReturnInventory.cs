@@ -684,18 +684,22 @@ namespace ABM_6.Forms.Invoice
                 ABM6_Item.Item ObjItem = new ABM6_Item.Item();
 
                 int Count = ObjlstChallanTran.Count;
+                int n = 0;
                 for (int i = 0; i < Count; i++)
                 {
-                    for (int j = 0; j < ObjlstChallanTran[i].ItemDetail.Count; j++)
+                    for (int j = n; j < n + ObjlstChallanTran[i].ItemDetail.Count; j++)
                     {
+                        // The grid is set up once, before the first line.
+                        if (j == 0)
+                            AddColumns();
 
-                        AddColumns();
-
-                        // Row j + 1 sits below the hidden row 0 that AddColumns leaves in place.
+                        // Row j + 1 sits below the hidden row 0 that AddColumns leaves in place;
+                        // j carries on across challans, so each challan's lines follow those of
+                        // the one before.
                         dataGridView1.Rows.Insert(j + 1, 1);
                         dataGridView1[0, j + 1].Value = j + 1;
 
-                        ItemId = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString());
+                        ItemId = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j - n].ItemId__IT_ItemId.ToString());
                         ObjItem = Program.ObjItemDL.ReadItem(ItemId);
 
                         ItemGrpId = Convert.ToInt32(ObjItem.GroupNo__IM_GrpNo.ToString());
@@ -708,27 +712,25 @@ namespace ABM_6.Forms.Invoice
                         dataGridView1[2, j + 1].Value = ItemGrpId;
                         dataGridView1[3, j + 1].Value = ObjItemGrp.Name__IM_ItemName;
 
-                        dataGridView1[4, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].ItemName.ToString();
+                        dataGridView1[4, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j - n].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j - n].ItemName.ToString();
 
                         dataGridView1[10, j + 1].Value = "I";
-                        dataGridView1[6, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Desc1__IT_Desc1;
-                        dataGridView1[7, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Desc2__IT_Desc2;
+                        dataGridView1[6, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j - n].Desc1__IT_Desc1;
+                        dataGridView1[7, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j - n].Desc2__IT_Desc2;
 
-                        dataGridView1[32, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].InvQty__IT_InvQty.ToString());
+                        dataGridView1[32, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j - n].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j - n].InvQty__IT_InvQty.ToString());
 
-                        dataGridView1[28, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Pcs__IT_Pcs.ToString());
+                        dataGridView1[28, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j - n].Pcs__IT_Pcs.ToString());
 
-                        // Convert.ToInt32 throws on a metre value with a fractional part. The cell
-                        // is then set again to the "Mtrs." label on the next line.
-                        dataGridView1[29, j + 1].Value = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, j + 1].Value = "Mtrs.";
-                        dataGridView1[34, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Rate__IT_Rate.ToString();
+                        dataGridView1[29, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j - n].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[34, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j - n].Rate__IT_Rate.ToString();
 
-                        dataGridView1[35, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].SubTotal__IT_SubTotal.ToString();                    
+                        dataGridView1[35, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j - n].SubTotal__IT_SubTotal.ToString();                    
 
                     }
+                    n += ObjlstChallanTran[i].ItemDetail.Count;
                 }                   
                 
             }
