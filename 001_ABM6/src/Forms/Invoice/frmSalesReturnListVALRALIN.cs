@@ -193,15 +193,15 @@ namespace ABM_6.Forms.Invoice
                         // instead of going back into the previous month.
                         if (currDay > SubDays)
                         {
-                            // The date is built as day/month/year text, so Convert.ToDateTime only
-                            // reads it correctly under a culture that parses day first.
+                            // The date is built as day/month/year text and read back with that
+                            // fixed pattern, whatever the machine's culture.
                             datdd = (currDay - SubDays) + "/" + currMonth + "/" + currYear;
                         }
                         else
                         {
                             datdd = "01" + "/" + currMonth + "/" + currYear;
                         }
-                        amPeriod.FromDate = Convert.ToDateTime(datdd);
+                        amPeriod.FromDate = DateTime.ParseExact(datdd, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                         amPeriod.ToDate = Convert.ToDateTime(Convert.ToDateTime(System.DateTime.Now));
                     }
 
@@ -339,13 +339,13 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        // When From is greater than To, a message is shown and AmountFrom keeps
-                        // its earlier value; the fill still goes on below. The same holds for
-                        // AmountTo in the next block.
+                        // When From is greater than To, a message is shown and the grid is not
+                        // reloaded. The next block repeats the check for AmountTo.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
 
                         }
                         else
@@ -357,7 +357,7 @@ namespace ABM_6.Forms.Invoice
                 else
                 {
                     // Only one side filled gives a one-sided range, with the other end left at -1.
-                    if (txtAmountFrom.Text.Length > 0)
+                    if (txtAmountFrom.Text.Length > 0 && txtAmountFrom.Text != ".")
                     {
                         ObjInvoiceFilter.AmountFrom = Convert.ToDouble(txtAmountFrom.Text.ToString());
                     }
@@ -390,7 +390,7 @@ namespace ABM_6.Forms.Invoice
                 }
                 else
                 {
-                    if (txtAmountTo.Text.Length > 0)
+                    if (txtAmountTo.Text.Length > 0 && txtAmountTo.Text != ".")
                     {
                         ObjInvoiceFilter.AmountTo = Convert.ToDouble(txtAmountTo.Text.ToString());
                     }
@@ -1759,7 +1759,7 @@ namespace ABM_6.Forms.Invoice
                         }
                     }
                     if (ChkWithAddress.Checked == true) { withAddress = 'Y'; } else { withAddress = 'N'; }
-                    if (PrintFlag == "Invoice")
+                    if (PrintFlag == "Invoice" && TransString.ToString() == "T")
                     {
                         int k = 0;
                         // One set of report rows is inserted per chosen copy type, for example
@@ -1767,26 +1767,25 @@ namespace ABM_6.Forms.Invoice
                         for (k = 0; k < itemType.Length; k++)
                         {
                             Originaldup = itemType[k].ToString();
-                            // PrintFlag is overwritten here. After the first pass it no longer
-                            // equals "Invoice", "Challan" or the other names, so later checks of
-                            // PrintFlag take the other branches.
-                            PrintFlag = "SalesReturnList";
-                            Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(invtId, Originaldup, strwithRate, PrintFlag, withAddress);
+                            // Rows are inserted under the SalesReturnList flag. PrintFlag keeps
+                            // its value for later returns and for the report choice below.
+                            string strRptFlag = "SalesReturnList";
+                            Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(invtId, Originaldup, strwithRate, strRptFlag, withAddress);
                         }
                     }
                     else
                     {
-                        PrintFlag = "SalesReturnList";
-                        Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(invtId, Originaldup, strwithRate, PrintFlag, withAddress);
+                        string strRptFlag = "SalesReturnList";
+                        Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(invtId, Originaldup, strwithRate, strRptFlag, withAddress);
                     }
                 }
 
                 if (nRows != 0)
                 {
                     ABM_6.Reports.Master.rptViewerCustomer currForm = new ABM_6.Reports.Master.rptViewerCustomer();
-                    // Because of the overwrite above, PrintFlag reaches this point as
-                    // "SalesReturnList", and the last branch runs. That branch reads
-                    // ReportNameInvoice[0], which is set only by the type dialog.
+                    // PrintFlag still holds the caller's value here. The last branch uses the
+                    // report taken from the combo, or else ReportNameInvoice[0], which is set
+                    // only by the type dialog.
                     if (PrintFlag == "Challan")
                     {
                         currForm.ReportName = "ChallanNew.rpt";
@@ -1804,8 +1803,8 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        currForm.ReportName = ReportNameInvoice[0].ToString() + ".rpt";
-                        rptName = ReportNameInvoice[0].ToString() + ".rpt";
+                        if (rptName == "") { rptName = ReportNameInvoice[0].ToString() + ".rpt"; }
+                        currForm.ReportName = rptName;
                     }
                     currForm.ReportPath = Program.oGlobal.RptPath;
                     currForm.ParameterFieldCount = 3;
