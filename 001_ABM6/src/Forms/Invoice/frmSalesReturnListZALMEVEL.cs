@@ -168,8 +168,8 @@ namespace ABM_6.Forms.Invoice
                         // starts on the 1st.
                         if (day > intPeriodDays)
                         {
-                            // The string is built day/month/year. Convert.ToDateTime reads it with
-                            // the current culture, so the machine's date order must be day first.
+                            // The string is built day/month/year and read back with that fixed
+                            // pattern, whatever the machine's culture.
                             dateval = (day - intPeriodDays).ToString() + "/" + strMonth + "/" + strYear;
                         }
                         else
@@ -177,7 +177,7 @@ namespace ABM_6.Forms.Invoice
                             dateval = "01/" + strMonth + "/" + strYear;
                         }
 
-                        amPeriod.FromDate = Convert.ToDateTime(dateval);
+                        amPeriod.FromDate = DateTime.ParseExact(dateval, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                         amPeriod.ToDate = System.DateTime.Now;
                     }
 
@@ -356,12 +356,12 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        // When From is above To, only a message is shown. AmountFrom keeps its
-                        // value from the previous call, and the grid is still reloaded below.
+                        // When From is above To, a message is shown and the grid is not reloaded.
                         if (Convert.ToDouble(txtAmountFrom.Text.ToString()) > Convert.ToDouble(txtAmountTo.Text.ToString()))
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -371,7 +371,7 @@ namespace ABM_6.Forms.Invoice
                 }
                 else
                 {
-                    if (txtAmountFrom.Text.Length > 0)
+                    if (txtAmountFrom.Text.Length > 0 && txtAmountFrom.Text != ".")
                     {
                         ObjInvoiceFilter.AmountFrom = Convert.ToDouble(txtAmountFrom.Text.ToString());
                     }
@@ -404,7 +404,7 @@ namespace ABM_6.Forms.Invoice
                 }
                 else
                 {
-                    if (txtAmountTo.Text.Length > 0)
+                    if (txtAmountTo.Text.Length > 0 && txtAmountTo.Text != ".")
                     {
                         ObjInvoiceFilter.AmountTo = Convert.ToDouble(txtAmountTo.Text.ToString());
                     }
@@ -1915,6 +1915,8 @@ namespace ABM_6.Forms.Invoice
                     {
                         Originaldup = ((AmisysItem)cmbInvoiceType.SelectedItem).Text.ToString();
                         InvPrintReportName = ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() + ".rpt";
+                        itemType = new string[] { Originaldup };
+                        ReportNameInvoice = new string[] { ((AmisysItem)cmbInvoiceType.SelectedItem).Text2.ToString() };
                     }
                 }
                 else
@@ -1952,14 +1954,14 @@ namespace ABM_6.Forms.Invoice
                             Originaldup = itemType[j].ToString();
                             // The data layer is always told "SalesReturnList", whatever the caller
                             // passed.
-                            PrintFlag = "SalesReturnList";
-                            Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(inId, Originaldup, IsWithRate, PrintFlag, chrIsZALMEVEL);
+                            string RptFlag = "SalesReturnList";
+                            Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(inId, Originaldup, IsWithRate, RptFlag, chrIsZALMEVEL);
                         }
                     }
                     else
                     {
-                        PrintFlag = "SalesReturnList";
-                        Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(inId, Originaldup, IsWithRate, PrintFlag, chrIsZALMEVEL);
+                        string RptFlag = "SalesReturnList";
+                        Program.ObjInvoiceDL.InsertData_FromInvoice_ToRptInvoice(inId, Originaldup, IsWithRate, RptFlag, chrIsZALMEVEL);
                     }
                 }
 
@@ -1986,8 +1988,8 @@ namespace ABM_6.Forms.Invoice
                     }
                     else
                     {
-                        // The report file comes from the first name the type dialog returned, with
-                        // ".rpt" added.
+                        // The report file comes from the first name the type dialog or the type
+                        // combo gave, with ".rpt" added.
                         item.ReportName = ReportNameInvoice[0].ToString() + ".rpt";
                         InvPrintReportName = ReportNameInvoice[0].ToString() + ".rpt";
                     }
