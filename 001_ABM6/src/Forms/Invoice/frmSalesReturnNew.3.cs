@@ -39,9 +39,9 @@ namespace ABM_6.Forms.Invoice
                 {
                     strChalNo = strChalNo + ObjChallan[i].ChallanNo__IM_ChallanNo.ToString() + ",";
                 }
-                // Only the first character of the joined challan numbers reaches the text box. For
-                // challans 12 and 15 the joined string is "12,15," and the box gets "1".
-                txtChallanNo.Text = strChalNo[0].ToString();
+                // The joined challan numbers reach the text box without the trailing comma. For
+                // challans 12 and 15 the joined string is "12,15," and the box gets "12,15".
+                txtChallanNo.Text = strChalNo.TrimEnd(',');
                 txtLrNo.Text = ObjChallan[0].LRNo__IM_LRNo.ToString();
                 dtpChallanDate.Value = ObjChallan[0].ChallanDate__IM_ChallanDate;
                 dtpLrDate.Value = ObjChallan[0].LRDate__IM_LRDate;
@@ -68,7 +68,7 @@ namespace ABM_6.Forms.Invoice
         public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
 
-            Int32 i, j, k;
+            Int32 i, j, k, n = 0;
             try
             {
                 j = ObjlstChallanTran.Count;
@@ -78,15 +78,15 @@ namespace ABM_6.Forms.Invoice
                 {
                     for (i = 0; i < ObjlstChallanTran[k].ItemDetail.Count; i++)
                     {
-                        // Called once per item, before its row is inserted, so the column layout
-                        // exists before any cell is written.
-                        AddColumns();
+                        // Called once, before the first row is inserted, so the column layout
+                        // exists before any cell is written and earlier items are kept.
+                        if (n + i == 0)
+                            AddColumns();
                         Int32 intItemId;
-                        // The row index restarts at i + 1 for every challan k, so items of a later
-                        // challan are inserted at the same positions as those of earlier ones and
-                        // numbered again from 1.
-                        dataGridView1.Rows.Insert(i + 1, 1);
-                        dataGridView1[0, i + 1].Value = i + 1;
+                        // The row index continues after the items of earlier challans, so items of
+                        // a later challan follow them and their numbering carries on.
+                        dataGridView1.Rows.Insert(n + i + 1, 1);
+                        dataGridView1[0, n + i + 1].Value = n + i + 1;
                         intItemId = Convert.ToInt32(ObjlstChallanTran[k].ItemDetail[i].ItemId__IT_ItemId.ToString());
                         objItem = Program.ObjItemDL.ReadItem(intItemId);
                         Int32 intGrpId = Convert.ToInt32(objItem.GroupNo__IM_GrpNo.ToString());
@@ -94,25 +94,22 @@ namespace ABM_6.Forms.Invoice
                         // Columns 1, 2 and 10 mark the row as an item line with its group. Columns
                         // 32 and 33 hold the stock and invoice quantities, 28 the pieces, 34 the
                         // rate and 35 the subtotal.
-                        dataGridView1[1, i + 1].Value = "1";
-                        dataGridView1[2, i + 1].Value = intGrpId;
-                        dataGridView1[3, i + 1].Value = ObjItemGroup.Name__IM_ItemName;
-                        dataGridView1[4, i + 1].Value = ObjlstChallanTran[k].ItemDetail[i].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, i + 1].Value = ObjlstChallanTran[k].ItemDetail[i].ItemName.ToString();
-                        dataGridView1[10, i + 1].Value = "I";
-                        dataGridView1[6, i + 1].Value = ObjlstChallanTran[k].ItemDetail[i].Desc1__IT_Desc1;
-                        dataGridView1[7, i + 1].Value = ObjlstChallanTran[k].ItemDetail[i].Desc2__IT_Desc2;
-                        dataGridView1[32, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[i].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[i].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[i].Pcs__IT_Pcs.ToString());
-                        dataGridView1[29, i + 1].Value = Convert.ToInt32(ObjlstChallanTran[k].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
-
-                        // Column 29 first receives the metre count, which is then overwritten by
-                        // the unit label, so the cell ends up holding only "Mtrs.".
-                        dataGridView1[29, i + 1].Value = "Mtrs.";
-                        dataGridView1[34, i + 1].Value = ObjlstChallanTran[k].ItemDetail[i].Rate__IT_Rate.ToString();
-                        dataGridView1[35, i + 1].Value = ObjlstChallanTran[k].ItemDetail[i].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[1, n + i + 1].Value = "1";
+                        dataGridView1[2, n + i + 1].Value = intGrpId;
+                        dataGridView1[3, n + i + 1].Value = ObjItemGroup.Name__IM_ItemName;
+                        dataGridView1[4, n + i + 1].Value = ObjlstChallanTran[k].ItemDetail[i].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, n + i + 1].Value = ObjlstChallanTran[k].ItemDetail[i].ItemName.ToString();
+                        dataGridView1[10, n + i + 1].Value = "I";
+                        dataGridView1[6, n + i + 1].Value = ObjlstChallanTran[k].ItemDetail[i].Desc1__IT_Desc1;
+                        dataGridView1[7, n + i + 1].Value = ObjlstChallanTran[k].ItemDetail[i].Desc2__IT_Desc2;
+                        dataGridView1[32, n + i + 1].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[i].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, n + i + 1].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[i].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, n + i + 1].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[i].Pcs__IT_Pcs.ToString());
+                        dataGridView1[29, n + i + 1].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[34, n + i + 1].Value = ObjlstChallanTran[k].ItemDetail[i].Rate__IT_Rate.ToString();
+                        dataGridView1[35, n + i + 1].Value = ObjlstChallanTran[k].ItemDetail[i].SubTotal__IT_SubTotal.ToString();
                     }
+                    n += ObjlstChallanTran[k].ItemDetail.Count;
                 }
             }
             catch (Exception ex)
@@ -403,9 +400,6 @@ namespace ABM_6.Forms.Invoice
                         MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         Program.oGlobal.objLog.WriteLog(LogMessage);
                         Clear_Controls();
-                        // A successful edit closes the form, yet the code below still runs on the
-                        // closed form.
-                        this.Close();
                     }
                     else
                     {
@@ -425,10 +419,10 @@ namespace ABM_6.Forms.Invoice
                     AddColumns();
                     Set_DataGridView();
                 }
-                // flg is overwritten here by the INI print setting, so the "F" set on a failed
-                // save above never reaches this test. The print prompt therefore appears after
-                // failures too, unless the setting itself is "F".
-                flg = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesReturnNew", "PrintFlag", "Invoice");
+                // flg takes the INI print setting only when the save did not fail, so the "F" set
+                // on a failed save above reaches this test and no print prompt appears.
+                if (flg != "F")
+                    flg = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesReturnNew", "PrintFlag", "Invoice");
                 if (flg != "F")
                 {
                     switch (MessageBox.Show("Do you Want To Print ", "Print", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
@@ -442,6 +436,9 @@ namespace ABM_6.Forms.Invoice
                     }
                 }
                 alstCustomer.Focus();
+                // A successful edit closes the form once the print question is answered.
+                if (SaveFlag == "Edit" && lngReturnValue > 1)
+                    this.Close();
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "() ~   End.");
             }
             catch (Exception ex)
