@@ -513,10 +513,10 @@ namespace ABM_6.Forms.Invoice
                 }
                 long inx = dataGridView1.Rows.Count;
                 string chk = "";
-                // The row is judged by the current cell's row, not by e.Row. Only item rows,
+                // The row is judged by e.Row, the row being deleted. Only item rows,
                 // marked "I" in column 10, may be deleted; summary and footer rows are kept.
-                int infference = dataGridView1.CurrentCell.RowIndex;
-                if (dataGridView1[10, infference].Value.ToString() == "I")
+                int infference = e.Row.Index;
+                if (Convert.ToString(dataGridView1[10, infference].Value) == "I")
                 {
                     chk = "T";
                 }
