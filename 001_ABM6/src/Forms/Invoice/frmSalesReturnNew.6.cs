@@ -33,6 +33,8 @@ namespace ABM_6.Forms.Invoice
 
         #endregion
 
+        private bool blnFirstActivationDone = false;
+
         private void frmSalesReturnNew_Activated(object sender, EventArgs e)
         {
             try
@@ -52,29 +54,33 @@ namespace ABM_6.Forms.Invoice
 
                 CancelButton = btnCancel;
 
-                // This runs on every Activated event, not just the first. Each time the form comes
-                // back into focus, the controls are cleared and the columns are added again.
-                Clear_Controls();
-                AddColumns();
-                Fill_PrintPreview_CheckBox();
-
-                #region --- SaveFlag ---
-
-                // A new entry starts at the customer, and any other mode starts at the LR number.
-                if (SaveFlag == "New")
+                // The controls are cleared and the columns are added only on the first Activated
+                // event, so the form keeps its data when it comes back into focus.
+                if (!blnFirstActivationDone)
                 {
-                    alstCustomer.Focus();                
-                }
-                else
-                {
-                    txtLrNo.Focus();
-                }
+                    Clear_Controls();
+                    AddColumns();
+                    Fill_PrintPreview_CheckBox();
+
+                    #region --- SaveFlag ---
+
+                    // A new entry starts at the customer, and any other mode starts at the LR number.
+                    if (SaveFlag == "New")
+                    {
+                        alstCustomer.Focus();                
+                    }
+                    else
+                    {
+                        txtLrNo.Focus();
+                    }
                 
 
-                #endregion
+                    #endregion
 
-                // The suffix is set after Clear_Controls, so the clear step does not wipe it.
-                txtSuffix.Text = "SR";
+                    // The suffix is set after Clear_Controls, so the clear step does not wipe it.
+                    txtSuffix.Text = "SR";
+                    blnFirstActivationDone = true;
+                }
                 #region --- Logging ---
 
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   End.");
@@ -633,9 +639,11 @@ namespace ABM_6.Forms.Invoice
                     frmListRemarks.H_Height = 350;
                     frmListRemarks.ShowDialog();
                     SelItemRemarks = frmListRemarks.SelItem;
-                    // Unlike the other lists, this one does not put back the previous text when
-                    // the pick is empty.
-                    txtRemarks.Text = SelItemRemarks.Text;
+                    // An empty pick leaves the previous text in the box.
+                    if (SelItemRemarks != null && !string.IsNullOrEmpty(SelItemRemarks.Text))
+                    {
+                        txtRemarks.Text = SelItemRemarks.Text;
+                    }
                     SendKeys.Send("{TAB}");
                 }
                 else
@@ -689,7 +697,7 @@ namespace ABM_6.Forms.Invoice
 
                     // The separator is chosen by priority, not by position: '*' wins over '/', '/'
                     // over 'X', and 'X' over 'x'. In "2x3*4" the split is at '*', so the left part
-                    // "2x3" fails int.Parse and the error is shown and logged.
+                    // "2x3" does not parse and txtPcs is left untouched.
                     if (str.Contains('*'))
                     {
                         Pos = str.IndexOf('*');
@@ -712,14 +720,15 @@ namespace ABM_6.Forms.Invoice
                     int part2 = 0;
 
                     // Both sides must be whole integers with nothing else around them; "12*" gives
-                    // an empty right part and "1.5*2" a decimal left part, and int.Parse throws on
-                    // either, so txtPcs keeps its old value.
-                    part1 = int.Parse(str.Substring(0, Pos).ToString());
-                    part2 = int.Parse(str.Substring(Pos + 1, LenOfStr - (Pos + 1)).ToString());
-
-                    // The product is plain int arithmetic; two large factors can wrap round
-                    // without an error because this code is not in a checked context.
-                    txtPcs.Text = (part1 * part2).ToString();
+                    // an empty right part and "1.5*2" a decimal left part, and neither parses,
+                    // so txtPcs keeps its old value.
+                    if (int.TryParse(str.Substring(0, Pos).ToString(), out part1)
+                        && int.TryParse(str.Substring(Pos + 1, LenOfStr - (Pos + 1)).ToString(), out part2))
+                    {
+                        // The product is plain int arithmetic; two large factors can wrap round
+                        // without an error because this code is not in a checked context.
+                        txtPcs.Text = (part1 * part2).ToString();
+                    }
 
                 }
 
@@ -889,8 +898,9 @@ namespace ABM_6.Forms.Invoice
                 iRowIndex = cell.RowIndex;
 
                 // The key filter is added on each EditingControlShowing, and the editing control
-                // can be reused. A handler added before may therefore stay attached and run more
-                // than once.
+                // can be reused, so any handler added before is detached first.
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 if (iColIndex == 34 || iRowIndex == RowCount - 1 || dataGridView1[10, iRowIndex].Value.ToString() != "I")
                 {
                     if (iColIndex == 3)
