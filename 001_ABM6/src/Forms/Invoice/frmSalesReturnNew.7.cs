@@ -71,7 +71,7 @@ namespace ABM_6.Forms.Invoice
                             DataGridView2[1, e.RowIndex].Value = true;
                             BitStatus = "T";
                         }
-                        else if (!System.Convert.ToBoolean(DataGridView2[1, e.RowIndex].Value.ToString()))
+                        else if (DataGridView2[1, e.RowIndex].Value.ToString() != "1" && !System.Convert.ToBoolean(DataGridView2[1, e.RowIndex].Value.ToString()))
                         {
                             if (SRQty == 0) 
                                 return;
