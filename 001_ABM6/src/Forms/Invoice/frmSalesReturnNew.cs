@@ -535,7 +535,6 @@ namespace ABM_6.Forms.Invoice
                     dataGridView1[28, rCnt + 1].Value = Convert.ToDouble(obji1[rCnt].Pcs__IT_Pcs.ToString());
                     dataGridView1[29, rCnt + 1].Value = Convert.ToDouble(obji1[rCnt].Mtrs__IT_Mtrs.ToString());
                     dataGridView1[26, rCnt + 1].Value = Convert.ToDouble(obji1[rCnt].Cut__IT_Cut.ToString());
-                    dataGridView1[29, rCnt + 1].Value = "Mtrs.";
                     dataGridView1[32, rCnt + 1].Value = obji1[rCnt].StockQty__IT_StockQty.ToString();
                     dataGridView1[34, rCnt + 1].Value = obji1[rCnt].Rate__IT_Rate.ToString();
                     dataGridView1[35, rCnt + 1].Value = obji1[rCnt].SubTotal__IT_SubTotal.ToString();
