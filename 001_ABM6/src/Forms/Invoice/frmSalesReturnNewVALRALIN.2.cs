@@ -524,6 +524,7 @@ namespace ABM_6.Forms.Invoice
                             dataGridView1[1, p].Value = alstItem.SelGroupId.ToString();
                             dataGridView1[2, p].Value = alstItem.SelGroup.ToString();
                             dataGridView1[3, p].Value = alstItem.SelId.ToString();
+                            dataGridView1[4, p].Value = alstItem.SelText.ToString();
                             dataGridView1[7, p].Value = Convert.ToDouble(txtMeterQty.Text.ToString());
                             dataGridView1[8, p].Value = Convert.ToDouble(txtRate.Text);
                             double qty = Convert.ToDouble(txtMeterQty.Text);
@@ -660,7 +661,7 @@ namespace ABM_6.Forms.Invoice
         #endregion 
         #region"Fill Data"
         /// <summary>
-        /// Loads meters from column 28 and rate from column 34 of the current row into the entry
+        /// Loads meters from column 29 and rate from column 34 of the current row into the entry
         /// boxes. When SaveFlag is not "New", it first reloads the item and its group.
         /// </summary>
         public void Fill_Trandata(long Id, int ItemId, int GrpId, int DesginId)
@@ -674,7 +675,7 @@ namespace ABM_6.Forms.Invoice
                     ABM6_Item.Item objItM = new ABM6_Item.Item();
                     string par4 = alstItem.SelText;
                     string par5 = cmbGroup.Text;
-                    txtMeterQty.Text = dataGridView1[28, dataGridView1.CurrentRow.Index].Value.ToString();
+                    txtMeterQty.Text = dataGridView1[29, dataGridView1.CurrentRow.Index].Value.ToString();
                     txtRate.Text = dataGridView1[34, dataGridView1.CurrentRow.Index].Value.ToString();//Rate
                 }
                 else
@@ -686,10 +687,10 @@ namespace ABM_6.Forms.Invoice
                     alstItem.SelText = objItM.Name__IM_ItemName;
                     alstItem.SelId = Convert.ToInt32(objItM.Id__IM_ItemId);
                     ItemGroup objItGrp = new ItemGroup();
-                    // The group is read using Id, not GrpId.
-                    objItGrp = Program.ObjItemDL.ReadGrpItem(Id);
+                    // The group is read using GrpId.
+                    objItGrp = Program.ObjItemDL.ReadGrpItem(GrpId);
                     cmbGroup.Text = objItGrp.Name__IM_ItemName.ToString();
-                    txtMeterQty.Text = dataGridView1[28, dataGridView1.CurrentRow.Index].Value.ToString();
+                    txtMeterQty.Text = dataGridView1[29, dataGridView1.CurrentRow.Index].Value.ToString();
                     txtRate.Text = dataGridView1[34, dataGridView1.CurrentRow.Index].Value.ToString();//Rate
                 }
             }
@@ -716,12 +717,14 @@ namespace ABM_6.Forms.Invoice
                 // AddColumns clears every existing row, so lines already in the grid are replaced,
                 // not merged.
                 AddColumns();
-                for (int i = 0; i < totalC; i++)
+                for (int i = totalC - 1; i >= 0; i--)
                 {
+                    int offset = 0;
+                    for (int c = 0; c < i; c++) offset += ObjlstChallanTran[c].ItemDetail.Count;
                     for (int j = 0; j < ObjlstChallanTran[i].ItemDetail.Count; j++)
                     {
                         dataGridView1.Rows.Insert(j + 1, 1);
-                        dataGridView1[0, j + 1].Value = j + 1;
+                        dataGridView1[0, j + 1].Value = offset + j + 1;
                         // The item is read again to get its group number, and then the group is
                         // read to get its name. That makes two reads per line.
                         ItemId = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString());
@@ -742,8 +745,7 @@ namespace ABM_6.Forms.Invoice
                         dataGridView1[32, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].StockQty__IT_StockQty.ToString());
                         dataGridView1[33, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].InvQty__IT_InvQty.ToString());
                         dataGridView1[28, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Pcs__IT_Pcs.ToString());
-                        dataGridView1[29, j + 1].Value = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, j + 1].Value = "Mtrs.";
+                        dataGridView1[29, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
                         // Rate and subtotal are stored as text here, whereas lines added by hand
                         // store them as numbers.
                         dataGridView1[34, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Rate__IT_Rate.ToString();
