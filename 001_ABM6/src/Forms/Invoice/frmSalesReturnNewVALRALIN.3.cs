@@ -308,15 +308,12 @@ namespace ABM_6.Forms.Invoice
                         txtInvNo.Focus();
                         return;
                     }
-                    else if (mRowAffected > 1)
+                    else if (mRowAffected > 0)
                     {
                         LogMessage = "Record Update Successfully.";
                         MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         Program.oGlobal.objLog.WriteLog(LogMessage);
                         Clear_Controls();
-                        // After a successful edit the form closes. The print prompt further down
-                        // still runs on the closing form.
-                        this.Close();
                     }
                     else
                     {
@@ -340,10 +337,10 @@ namespace ABM_6.Forms.Invoice
                     Set_DataGridView();
                    
                 }
-                // mSaveFlag is replaced here by the PrintFlag setting, which defaults to
-                // "Invoice". The "F" set after a failed save does not carry past this line, so
-                // whether the print prompt appears depends only on that setting.
-                mSaveFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesReturnNew", "PrintFlag", "Invoice");
+                // mSaveFlag takes the PrintFlag setting, which defaults to "Invoice", only when
+                // the save did not fail, so the "F" set after a failed save skips the print prompt.
+                if (mSaveFlag != "F")
+                    mSaveFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesReturnNew", "PrintFlag", "Invoice");
                 if (mSaveFlag != "F")
                 {
                     DialogResult dlg = MessageBox.Show("Do you Want To Print ", "Print", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
@@ -359,6 +356,9 @@ namespace ABM_6.Forms.Invoice
                     }
                 }
                 alstCustomer.Focus();
+                // After a successful edit the form closes once the print question is answered.
+                if (SaveFlag == "Edit" && mRowAffected > 0)
+                    this.Close();
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   End.");
             }
             catch (Exception err)
