@@ -44,8 +44,8 @@ namespace ABM_6.Forms.Invoice
                 {
                     ObjInvoice.Mtrs__IM_Mtrs = Convert.ToDouble(dataGridView1[29, dataGridView1.Rows.Count - 33].Value.ToString());
                 }
-                // Only some amount cells are checked for null. On an unchecked row a null cell
-                // throws, and every field after it keeps its previous value.
+                // Some amount cells are checked for null here; the others are read with
+                // Convert.ToDouble on the cell value, which gives 0 for a null cell.
                 if (dataGridView1[35, dataGridView1.Rows.Count - 33].Value == null)
                 {
                     ObjInvoice.TotalAmt01__IM_TotalAmt01 =0;
@@ -54,12 +54,12 @@ namespace ABM_6.Forms.Invoice
                 {
                     ObjInvoice.TotalAmt01__IM_TotalAmt01 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 33].Value.ToString());
                 }
-                // Descriptions are read with Value.ToString(), so a null description cell also
-                // throws and ends the copy at this point.
-                ObjInvoice.Charges01Desc__IM_Charges01Desc = dataGridView1[3, dataGridView1.Rows.Count - 32].Value.ToString();
+                // Descriptions are read with Convert.ToString, so a null description cell gives
+                // an empty string.
+                ObjInvoice.Charges01Desc__IM_Charges01Desc = Convert.ToString(dataGridView1[3, dataGridView1.Rows.Count - 32].Value);
                 ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
-                ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 32].Value.ToString());
-                ObjInvoice.Charges02Desc__IM_Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();
+                ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 32].Value);
+                ObjInvoice.Charges02Desc__IM_Charges02Desc = Convert.ToString(dataGridView1[3, dataGridView1.Rows.Count - 31].Value);
                 ObjInvoice.Charges02Perc__IM_Charges02Perc = SetChargesPerc(dataGridView1.Rows.Count - 31);
                 if (dataGridView1[35, dataGridView1.Rows.Count - 31].Value == null)
                 {
@@ -69,7 +69,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     ObjInvoice.Charges02Amt__IM_Charges02Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 31].Value.ToString());
                 }
-                ObjInvoice.Charges03Desc__IM_Charges03Desc = dataGridView1[3, dataGridView1.Rows.Count - 30].Value.ToString();
+                ObjInvoice.Charges03Desc__IM_Charges03Desc = Convert.ToString(dataGridView1[3, dataGridView1.Rows.Count - 30].Value);
                 ObjInvoice.Charges03Perc__IM_Charges03Perc = SetChargesPerc(dataGridView1.Rows.Count - 30);
                 if (dataGridView1[35, dataGridView1.Rows.Count - 30].Value == null)
                 {
@@ -79,7 +79,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     ObjInvoice.Charges03Amt__IM_Charges03Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 30].Value.ToString());
                 }
-                ObjInvoice.Charges04Desc__IM_Charges04Desc = dataGridView1[3, dataGridView1.Rows.Count - 29].Value.ToString();
+                ObjInvoice.Charges04Desc__IM_Charges04Desc = Convert.ToString(dataGridView1[3, dataGridView1.Rows.Count - 29].Value);
                 ObjInvoice.Charges04Perc__IM_Charges04Perc = SetChargesPerc(dataGridView1.Rows.Count - 29);
                 if (dataGridView1[35, dataGridView1.Rows.Count - 29].Value == null)
                 {
@@ -89,7 +89,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     ObjInvoice.Charges04Amt__IM_Charges04Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 29].Value.ToString());
                 }
-                ObjInvoice.Charges05Desc__IM_Charges05Desc = dataGridView1[3, dataGridView1.Rows.Count - 28].Value.ToString();
+                ObjInvoice.Charges05Desc__IM_Charges05Desc = Convert.ToString(dataGridView1[3, dataGridView1.Rows.Count - 28].Value);
                 ObjInvoice.Charges05Perc__IM_Charges05Perc = SetChargesPerc(dataGridView1.Rows.Count - 28);
                 if (dataGridView1[35, dataGridView1.Rows.Count - 28].Value == null)
                 {
@@ -101,8 +101,8 @@ namespace ABM_6.Forms.Invoice
                 }
                 // Subtotal rows take only an amount. They have no description or percentage, so
                 // SetChargesPerc is not called for them.
-                ObjInvoice.TotalAmt02__IM_TotalAmt02 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 27].Value.ToString());
-                ObjInvoice.Tax01Desc__IM_Tax01Desc = dataGridView1[3, dataGridView1.Rows.Count - 26].Value.ToString();
+                ObjInvoice.TotalAmt02__IM_TotalAmt02 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 27].Value);
+                ObjInvoice.Tax01Desc__IM_Tax01Desc = Convert.ToString(dataGridView1[3, dataGridView1.Rows.Count - 26].Value);
                 ObjInvoice.Tax01Perc__IM_Tax01Perc = SetChargesPerc(dataGridView1.Rows.Count - 26);
                 if (dataGridView1[35, dataGridView1.Rows.Count - 26].Value == null)
                 {
@@ -112,7 +112,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     ObjInvoice.Tax01Amt__IM_Tax01Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 26].Value.ToString());
                 }
-                ObjInvoice.Tax02Desc__IM_Tax02Desc = dataGridView1[3, dataGridView1.Rows.Count - 25].Value.ToString();
+                ObjInvoice.Tax02Desc__IM_Tax02Desc = Convert.ToString(dataGridView1[3, dataGridView1.Rows.Count - 25].Value);
                 ObjInvoice.Tax02Perc__IM_Tax02Perc = SetChargesPerc(dataGridView1.Rows.Count - 25);
                 if (dataGridView1[35, dataGridView1.Rows.Count - 25].Value == null)
                 {
@@ -122,7 +122,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     ObjInvoice.Tax02Amt__IM_Tax02Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 25].Value.ToString());
                 }
-                ObjInvoice.Tax03Des__IM_Tax03Desc = dataGridView1[3, dataGridView1.Rows.Count - 24].Value.ToString();
+                ObjInvoice.Tax03Des__IM_Tax03Desc = Convert.ToString(dataGridView1[3, dataGridView1.Rows.Count - 24].Value);
                 ObjInvoice.Tax03Perc__IM_Tax03Perc = SetChargesPerc(dataGridView1.Rows.Count - 24);
                 if (dataGridView1[35, dataGridView1.Rows.Count - 24].Value == null)
                 {
@@ -132,65 +132,65 @@ namespace ABM_6.Forms.Invoice
                 {
                     ObjInvoice.Tax03Amt__IM_Tax03Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 24].Value.ToString());
                 }
-                ObjInvoice.Tax04Desc__IM_Tax04Desc = dataGridView1[3, dataGridView1.Rows.Count - 23].Value.ToString();
+                ObjInvoice.Tax04Desc__IM_Tax04Desc = Convert.ToString(dataGridView1[3, dataGridView1.Rows.Count - 23].Value);
                 ObjInvoice.Tax04Perc__IM_Tax04Perc = SetChargesPerc(dataGridView1.Rows.Count - 23);
-                ObjInvoice.Tax04Amt__IM_Tax04Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 23].Value.ToString());
-                ObjInvoice.Tax05Desc__IM_Tax05Desc = dataGridView1[3, dataGridView1.Rows.Count - 22].Value.ToString();
+                ObjInvoice.Tax04Amt__IM_Tax04Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 23].Value);
+                ObjInvoice.Tax05Desc__IM_Tax05Desc = Convert.ToString(dataGridView1[3, dataGridView1.Rows.Count - 22].Value);
                 ObjInvoice.Tax05Perc__IM_Tax05Perc = SetChargesPerc(dataGridView1.Rows.Count - 22);
-                ObjInvoice.Tax05Amt__IM_Tax05Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 22].Value.ToString());
-                ObjInvoice.TotalAmt03__IM_TotalAmt03 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 21].Value.ToString());
-                ObjInvoice.Charges06Desc__IM_Charges06Desc = dataGridView1[3, dataGridView1.Rows.Count - 20].Value.ToString();
+                ObjInvoice.Tax05Amt__IM_Tax05Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 22].Value);
+                ObjInvoice.TotalAmt03__IM_TotalAmt03 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 21].Value);
+                ObjInvoice.Charges06Desc__IM_Charges06Desc = Convert.ToString(dataGridView1[3, dataGridView1.Rows.Count - 20].Value);
                 ObjInvoice.Charges06Perc__IM_Charges06Perc = SetChargesPerc(dataGridView1.Rows.Count - 20);
-                ObjInvoice.Charges06Amt__IM_Charges06Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 20].Value.ToString());
-                ObjInvoice.Charges07Desc__IM_Charges07Desc = dataGridView1[3, dataGridView1.Rows.Count - 19].Value.ToString();
+                ObjInvoice.Charges06Amt__IM_Charges06Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 20].Value);
+                ObjInvoice.Charges07Desc__IM_Charges07Desc = Convert.ToString(dataGridView1[3, dataGridView1.Rows.Count - 19].Value);
                 ObjInvoice.Charges07Perc__IM_Charges07Perc = SetChargesPerc(dataGridView1.Rows.Count - 19);
-                ObjInvoice.Charges07Amt__IM_Charges07Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 19].Value.ToString());
-                ObjInvoice.Charges08Desc__IM_Charges08Desc = dataGridView1[3, dataGridView1.Rows.Count - 18].Value.ToString();
+                ObjInvoice.Charges07Amt__IM_Charges07Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 19].Value);
+                ObjInvoice.Charges08Desc__IM_Charges08Desc = Convert.ToString(dataGridView1[3, dataGridView1.Rows.Count - 18].Value);
                 ObjInvoice.Charges08Perc__IM_Charges08Perc = SetChargesPerc(dataGridView1.Rows.Count - 18);
-                ObjInvoice.Charges08Amt__IM_Charges08Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 18].Value.ToString());
-                ObjInvoice.Charges09Desc__IM_Charges09Desc = dataGridView1[3, dataGridView1.Rows.Count - 17].Value.ToString();
+                ObjInvoice.Charges08Amt__IM_Charges08Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 18].Value);
+                ObjInvoice.Charges09Desc__IM_Charges09Desc = Convert.ToString(dataGridView1[3, dataGridView1.Rows.Count - 17].Value);
                 ObjInvoice.Charges09Perc__IM_Charges09Perc = SetChargesPerc(dataGridView1.Rows.Count - 17);
-                ObjInvoice.Charges09Amt__IM_Charges09Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 17].Value.ToString());
-                ObjInvoice.Charges10Desc__IM_Charges10Desc = dataGridView1[3, dataGridView1.Rows.Count - 16].Value.ToString();
+                ObjInvoice.Charges09Amt__IM_Charges09Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 17].Value);
+                ObjInvoice.Charges10Desc__IM_Charges10Desc = Convert.ToString(dataGridView1[3, dataGridView1.Rows.Count - 16].Value);
                 ObjInvoice.Charges10Perc__IM_Charges10Perc = SetChargesPerc(dataGridView1.Rows.Count - 16);
-                ObjInvoice.Charges10Amt__IM_Charges10Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 16].Value.ToString());
-                ObjInvoice.TotalAmt04__IM_TotalAmt04 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 15].Value.ToString());
-                ObjInvoice.tax06Desc__IM_Tax06Desc = dataGridView1[3, dataGridView1.Rows.Count - 14].Value.ToString();
+                ObjInvoice.Charges10Amt__IM_Charges10Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 16].Value);
+                ObjInvoice.TotalAmt04__IM_TotalAmt04 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 15].Value);
+                ObjInvoice.tax06Desc__IM_Tax06Desc = Convert.ToString(dataGridView1[3, dataGridView1.Rows.Count - 14].Value);
                 ObjInvoice.Tax06Perc__IM_Tax06Perc = SetChargesPerc(dataGridView1.Rows.Count - 14);
-                ObjInvoice.Tax06Amt__IM_Tax06Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 14].Value.ToString());
-                ObjInvoice.tax07Desc__IM_Tax07Desc = dataGridView1[3, dataGridView1.Rows.Count - 13].Value.ToString();
+                ObjInvoice.Tax06Amt__IM_Tax06Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 14].Value);
+                ObjInvoice.tax07Desc__IM_Tax07Desc = Convert.ToString(dataGridView1[3, dataGridView1.Rows.Count - 13].Value);
                 ObjInvoice.Tax07Perc__IM_Tax07Perc = SetChargesPerc(dataGridView1.Rows.Count - 13);
-                ObjInvoice.Tax07Amt__IM_Tax07Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 13].Value.ToString());
-                ObjInvoice.tax08Desc__IM_Tax08Desc = dataGridView1[3, dataGridView1.Rows.Count - 12].Value.ToString();
+                ObjInvoice.Tax07Amt__IM_Tax07Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 13].Value);
+                ObjInvoice.tax08Desc__IM_Tax08Desc = Convert.ToString(dataGridView1[3, dataGridView1.Rows.Count - 12].Value);
                 ObjInvoice.Tax08Perc__IM_Tax08Perc = SetChargesPerc(dataGridView1.Rows.Count - 12);
-                ObjInvoice.Tax08Amt__IM_Tax08Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 12].Value.ToString());
-                ObjInvoice.tax09Desc__IM_Tax09Desc = dataGridView1[3, dataGridView1.Rows.Count - 11].Value.ToString();
+                ObjInvoice.Tax08Amt__IM_Tax08Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 12].Value);
+                ObjInvoice.tax09Desc__IM_Tax09Desc = Convert.ToString(dataGridView1[3, dataGridView1.Rows.Count - 11].Value);
                 ObjInvoice.Tax09Perc__IM_Tax09Perc = SetChargesPerc(dataGridView1.Rows.Count - 11);
-                ObjInvoice.Tax09Amt__IM_Tax09Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 11].Value.ToString());
-                ObjInvoice.tax10Desc__IM_Tax10Desc = dataGridView1[3, dataGridView1.Rows.Count - 10].Value.ToString();
+                ObjInvoice.Tax09Amt__IM_Tax09Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 11].Value);
+                ObjInvoice.tax10Desc__IM_Tax10Desc = Convert.ToString(dataGridView1[3, dataGridView1.Rows.Count - 10].Value);
                 ObjInvoice.Tax10Perc__IM_Tax10Perc = SetChargesPerc(dataGridView1.Rows.Count - 10);
-                ObjInvoice.Tax10Amt__IM_Tax10Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 10].Value.ToString());
-                ObjInvoice.TotalAmt05__IM_TotalAmt05 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 9].Value.ToString());
-                ObjInvoice.Charges11Desc__IM_Charges11Desc = dataGridView1[3, dataGridView1.Rows.Count - 8].Value.ToString();
+                ObjInvoice.Tax10Amt__IM_Tax10Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 10].Value);
+                ObjInvoice.TotalAmt05__IM_TotalAmt05 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 9].Value);
+                ObjInvoice.Charges11Desc__IM_Charges11Desc = Convert.ToString(dataGridView1[3, dataGridView1.Rows.Count - 8].Value);
                 ObjInvoice.Charges11Perc__IM_Charges11Perc = SetChargesPerc(dataGridView1.Rows.Count - 8);
-                ObjInvoice.Charges11Amt__IM_Charges11Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 8].Value.ToString());
-                ObjInvoice.Charges12Desc__IM_Charges12Desc = dataGridView1[3, dataGridView1.Rows.Count - 7].Value.ToString();
+                ObjInvoice.Charges11Amt__IM_Charges11Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 8].Value);
+                ObjInvoice.Charges12Desc__IM_Charges12Desc = Convert.ToString(dataGridView1[3, dataGridView1.Rows.Count - 7].Value);
                 ObjInvoice.Charges12Perc__IM_Charges12Perc = SetChargesPerc(dataGridView1.Rows.Count - 7);
-                ObjInvoice.Charges12Amt__IM_Charges12Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 7].Value.ToString());
-                ObjInvoice.Charges13Desc__IM_Charges13Desc = dataGridView1[3, dataGridView1.Rows.Count - 6].Value.ToString();
+                ObjInvoice.Charges12Amt__IM_Charges12Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 7].Value);
+                ObjInvoice.Charges13Desc__IM_Charges13Desc = Convert.ToString(dataGridView1[3, dataGridView1.Rows.Count - 6].Value);
                 ObjInvoice.Charges13Perc__IM_Charges13Perc = SetChargesPerc(dataGridView1.Rows.Count - 6);
-                ObjInvoice.Charges13Amt__IM_Charges13Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 6].Value.ToString());
-                ObjInvoice.Charges14Desc__IM_Charges14Desc = dataGridView1[3, dataGridView1.Rows.Count - 5].Value.ToString();
+                ObjInvoice.Charges13Amt__IM_Charges13Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 6].Value);
+                ObjInvoice.Charges14Desc__IM_Charges14Desc = Convert.ToString(dataGridView1[3, dataGridView1.Rows.Count - 5].Value);
                 ObjInvoice.Charges14Perc__IM_Charges14Perc = SetChargesPerc(dataGridView1.Rows.Count - 5);
-                ObjInvoice.Charges14Amt__IM_Charges14Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 5].Value.ToString());
-                ObjInvoice.Charges15Desc__IM_Charges15Desc = dataGridView1[3, dataGridView1.Rows.Count - 4].Value.ToString();
+                ObjInvoice.Charges14Amt__IM_Charges14Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 5].Value);
+                ObjInvoice.Charges15Desc__IM_Charges15Desc = Convert.ToString(dataGridView1[3, dataGridView1.Rows.Count - 4].Value);
                 ObjInvoice.Charges15Perc__IM_Charges15Perc = SetChargesPerc(dataGridView1.Rows.Count - 4);
-                ObjInvoice.Charges15Amt__IM_Charges15Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 4].Value.ToString());
-                ObjInvoice.TotalAmt06__IM_TotalAmt06 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 3].Value.ToString());
+                ObjInvoice.Charges15Amt__IM_Charges15Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 4].Value);
+                ObjInvoice.TotalAmt06__IM_TotalAmt06 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 3].Value);
                 // Round-off and bill amount are the last two rows. The bill amount must stay on
                 // the last row, because the grid event handlers read it from there too.
-                ObjInvoice.RoundOff__IM_RndOff = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 2].Value.ToString());
-                ObjInvoice.BillAmt__IM_BillAmt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 1].Value.ToString());
+                ObjInvoice.RoundOff__IM_RndOff = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 2].Value);
+                ObjInvoice.BillAmt__IM_BillAmt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 1].Value);
             }
             catch (Exception ec)
             {
@@ -526,11 +526,11 @@ namespace ABM_6.Forms.Invoice
                 }
                 long cnt = dataGridView1.Rows.Count;
                 string ItemIssuTran = "";
-                // The row checked is the current cell's row, not e.Row.
-                int intRow = dataGridView1.CurrentCell.RowIndex;
-                // Only rows with "I" in column 10 can be deleted. A null in that cell throws, and
-                // the catch reports it without cancelling the delete.
-                if (dataGridView1[10, intRow].Value.ToString() == "I")
+                // The row checked is the row being deleted, e.Row.
+                int intRow = e.Row.Index;
+                // Only rows with "I" in column 10 can be deleted. A null in that cell is treated
+                // as a non-item row.
+                if (Convert.ToString(dataGridView1[10, intRow].Value) == "I")
                 {
                     ItemIssuTran = "T";
                 }
