@@ -54,13 +54,14 @@ namespace ABM_6.Forms.Invoice
         }
 
         /// <summary>
-        /// Runs on every activation, not only the first one. Returning to the form clears the
-        /// controls, rebuilds the columns and resets the suffix to "SR".
+        /// Runs on the first activation only. It clears the controls, rebuilds the columns and
+        /// resets the suffix to "SR".
         /// </summary>
         private void frmSalesReturnNewVALRALIN_Activated(object sender, EventArgs e)
         {
             try
             {
+                this.Activated -= frmSalesReturnNewVALRALIN_Activated;
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
@@ -672,9 +673,11 @@ namespace ABM_6.Forms.Invoice
                     _MyClient.ShowDialog();
                     SelItem = _MyClient.SelItem;
 
-                    // Unlike the other pickers, an empty selection here is not replaced by the
-                    // earlier text.
-                    txtRemarks.Text = SelItem.Text;
+                    // An empty selection leaves the earlier text in the box.
+                    if (SelItem != null && !string.IsNullOrEmpty(SelItem.Text))
+                    {
+                        txtRemarks.Text = SelItem.Text;
+                    }
                     SendKeys.Send("{TAB}");
                 }
                 else
@@ -866,6 +869,8 @@ namespace ABM_6.Forms.Invoice
                 // The key filter is attached only under the same conditions that leave the cell
                 // editable. Column 3 accepts any key, while column 34 uses the invoice digit
                 // filter.
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
                 if (ColumnIndex == 34 || RowIndex == RowCount - 1 || dataGridView1[10, RowIndex].Value.ToString() != "I")
                 {
                     if (ColumnIndex == 3)
@@ -948,7 +953,7 @@ namespace ABM_6.Forms.Invoice
                             DataGridView2[1, e.RowIndex].Value = true;
                             chk = "T";
                         }
-                        else if (Convert.ToBoolean(DataGridView2[1, e.RowIndex].Value.ToString()) == false)
+                        else if (DataGridView2[1, e.RowIndex].Value.ToString() != "1" && Convert.ToBoolean(DataGridView2[1, e.RowIndex].Value.ToString()) == false)
                         {
                             if (dblRate == 0)
                             {
