@@ -64,9 +64,8 @@ namespace ABM_6.Forms.Invoice
                             ObjreferenceM.UserId__R_UserId = Program.UserId;
                             ObjreferenceM.Year__R_Year = Program.CurrentYear;
                             ObjreferenceM.InvoiceNo = DataGridView2[4, i].Value.ToString();
-                            // Formatting and parsing again keeps only the date part of the picker
-                            // value. DateTime.Parse reads the text with the current culture.
-                            ObjreferenceM.Date__R_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                            // Only the date part of the picker value is kept.
+                            ObjreferenceM.Date__R_Date = dtpDate.Value.Date;
                             ObjreferenceM.AccId__R_AccId = alstCustomer.SelId;
 
                             if (DataGridView2[11, i].Value != null && DataGridView2[11, i].Value.ToString() != "")
@@ -78,12 +77,12 @@ namespace ABM_6.Forms.Invoice
                             ObjreferenceM.Flag__R_Flag = "SR";
                             // bal is what has been received so far (column 9) plus the amount set
                             // now (column 11). If column 9 is empty, bal stays 0.
-                            double bal = 0;
+                            decimal bal = 0;
                             if (DataGridView2[9, i].Value != null && DataGridView2[9, i].Value.ToString() != "")
                             {
                                 if (DataGridView2[11, i].Value != null && DataGridView2[11, i].Value.ToString() != "")
                                 {
-                                    bal = Convert.ToDouble(DataGridView2[9, i].Value.ToString()) + Convert.ToDouble(DataGridView2[11, i].Value.ToString());
+                                    bal = Convert.ToDecimal(DataGridView2[9, i].Value.ToString()) + Convert.ToDecimal(DataGridView2[11, i].Value.ToString());
                                 }
                             }
                             if (DataGridView2[8, i].Value != null && DataGridView2[11, i].Value != null)
@@ -92,7 +91,7 @@ namespace ABM_6.Forms.Invoice
                                 // column 8 equals bal exactly. Example: amount 1000, received 600
                                 // and set now 400 gives bal 1000, so "T"; set now 300 gives 900,
                                 // so "F".
-                                if (Convert.ToDouble(DataGridView2[8, i].Value.ToString()) == bal)
+                                if (Convert.ToDecimal(DataGridView2[8, i].Value.ToString()) == bal)
                                 {
                                     ObjreferenceM.Clear__R_Clear = "T";
                                 }
@@ -225,7 +224,7 @@ namespace ABM_6.Forms.Invoice
                 //ModifiedDate
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
                 //date
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
                 //haste id
                 ObjInvoice.HasteId__IM_HasteId = Convert.ToInt32(alstHaste.SelId.ToString());
@@ -236,10 +235,10 @@ namespace ABM_6.Forms.Invoice
                 ObjInvoice.BaleNo__IM_BaleNo = txtBaleNo.Text.ToString();
                 MasterLogString = MasterLogString + txtBaleNo.Text.ToString() + " ,";
                 //Challan Date
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
                 //LR Date
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
                 //AgentId
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
@@ -427,11 +426,11 @@ namespace ABM_6.Forms.Invoice
                         DataGridView2[9, n].Value = ObjreferenceMLst[i].TotalAmountRcvd;
                         DataGridView2[10, n].Value = ObjreferenceMLst[i].AmountPending;
                         DataGridView2.Rows[n].DefaultCellStyle.BackColor = Color.Pink;
-                        // Any saved detail ticks the row. With several details, column 11 ends up
-                        // holding only the last one's amount.
+                        // Any saved detail ticks the row. Each detail goes back to the column its
+                        // line number came from.
                         for (int j = 0; j < ObjreferenceMLst[i].ItemDetail.Count; j++)
                         {
-                            DataGridView2[11, n].Value = ObjreferenceMLst[i].ItemDetail[j].Amt__R_Amt;
+                            DataGridView2[10 + Convert.ToInt32(ObjreferenceMLst[i].ItemDetail[j].SrNo__R_SrNo), n].Value = ObjreferenceMLst[i].ItemDetail[j].Amt__R_Amt;
                             DataGridView2[1, n].Value = true;
                         }
                     }
