@@ -406,6 +406,10 @@ namespace ABM_6.Forms.Invoice
                 {
                     txtRate.Text = "0";
                 }
+                if (txtmtrs.Text == "")
+                {
+                    txtmtrs.Text = "0";
+                }
 
                 // A zero in pieces or rate prompts here first. The unit-specific prompt below can
                 // then ask again for the same value.
