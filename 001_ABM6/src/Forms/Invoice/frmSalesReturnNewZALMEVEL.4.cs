@@ -58,8 +58,7 @@ namespace ABM_6.Forms.Invoice
 						dataGridView1[32, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].StockQty__IT_StockQty.ToString());
 						dataGridView1[33, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].InvQty__IT_InvQty.ToString());
 						dataGridView1[28, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Pcs__IT_Pcs.ToString());
-						dataGridView1[29, j + 1].Value = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
-						dataGridView1[29, j + 1].Value = "Mtrs.";
+						dataGridView1[29, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
 						dataGridView1[34, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Rate__IT_Rate.ToString();
 						dataGridView1[35, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].SubTotal__IT_SubTotal.ToString();
 
@@ -390,8 +389,6 @@ namespace ABM_6.Forms.Invoice
 			            MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			            Program.oGlobal.objLog.WriteLog(LogMessage);
 			            Clear_Controls();
-			             
-			            Close();
 			        }
 			        else
 			        {
@@ -417,10 +414,11 @@ namespace ABM_6.Forms.Invoice
 					Set_DataGridView();
 				}
 
-				// strsave is overwritten here by the INI PrintFlag value, which defaults to
-				// "Invoice". The "F" set after a failed save is never what decides the print
-				// prompt; only an INI value of "F" suppresses it.
-				strsave = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesReturnNew", "PrintFlag", "Invoice");
+				// After a successful save, strsave is taken from the INI PrintFlag value, which
+				// defaults to "Invoice". A failed save keeps "F", and an INI value of "F" also
+				// suppresses the print prompt.
+				if (strsave != "F")
+					strsave = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesReturnNew", "PrintFlag", "Invoice");
 				if (strsave != "F")
 				{
 					switch (MessageBox.Show("Do you Want To Print ", "Print", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
@@ -433,6 +431,9 @@ namespace ABM_6.Forms.Invoice
 					}
 				}
                 alstCustomer.Focus();
+				// A successful edit closes the form once the print question is answered.
+				if (SaveFlag == "Edit" && updaterecords > 1)
+					Close();
 				Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   End.");
 			}
 			catch (Exception ex)
