@@ -16,10 +16,10 @@ namespace ABM_6.Forms.Invoice
         /// </summary>
         private void FillSetChargesAndTotal()
         {
-            // Any exception stops the copy at that point and is swallowed. Rows written before the
+            // Any exception stops the copy at that point and is passed on to the caller. Rows written before the
             // failure keep their new values, and the later rows keep whatever they showed before.
             // If the grid has fewer than 33 rows, the first index is negative, so nothing is
-            // written and no error is shown. A null value reached by ToString fails the same way.
+            // written and the error reaches the caller. A null value reached by ToString fails the same way.
             try
             {
                 // The block's layout from the top is: subtotal, five charges, subtotal, five
@@ -128,7 +128,7 @@ namespace ABM_6.Forms.Invoice
             }
             catch (Exception ex)
             {
-
+                throw;
             }
         }
     }
