@@ -553,9 +553,9 @@ namespace ABM_6.Forms.Invoice
                 long intNoOfRows = dataGridView1.Rows.Count;
                 string IsItem = "";
 
-                // The row is taken from the current cell, not from e.Row. The QtyType check and
-                // the logged name therefore come from whichever row has the focus.
-                int index = dataGridView1.CurrentCell.RowIndex;
+                // The row is taken from e.Row, so the QtyType check applies to the row being
+                // deleted. The logged name still comes from the current cell.
+                int index = e.Row.Index;
 
                 if (dataGridView1[Position.QtyType, index].Value.ToString() == "I")
                 {
