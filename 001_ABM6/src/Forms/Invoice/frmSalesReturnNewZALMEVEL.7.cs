@@ -248,7 +248,7 @@ namespace ABM_6.Forms.Invoice
                         {
                             if (PreAmt != 0) { DataGridView2[1, e.RowIndex].Value = true; Check = "T"; } else { return; }
                         }
-                        else if (Convert.ToBoolean(DataGridView2[1, e.RowIndex].Value.ToString()) == false)
+                        else if (DataGridView2[1, e.RowIndex].Value.ToString() != "1" && Convert.ToBoolean(DataGridView2[1, e.RowIndex].Value.ToString()) == false)
                         {
                             if (PreAmt != 0) { DataGridView2[1, e.RowIndex].Value = true; Check = "T"; } else { return; }
                         }
