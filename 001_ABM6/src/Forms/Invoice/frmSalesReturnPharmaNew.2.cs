@@ -86,12 +86,19 @@ namespace ABM_6.Forms.Invoice
             }
         }
 
+        private bool blnActivatedOnce = false;
+
         /// <summary>
-        /// This runs every time the form is activated, not only the first time. So the grid columns
-        /// are rebuilt and the controls are cleared whenever the form regains focus.
+        /// This runs only the first time the form is activated. Later activations leave the grid
+        /// and the controls as they are.
         /// </summary>
         private void frmSalesReturnPharmaNew_Activated(object sender, EventArgs e)
         {
+            if (blnActivatedOnce)
+            {
+                return;
+            }
+            blnActivatedOnce = true;
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
@@ -301,9 +308,9 @@ namespace ABM_6.Forms.Invoice
             {
                 cmbTax1.Items.Clear();
                 string strAccId = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesPharmaInvoiceNew", "SalesAccId", "");
-                // Convert.ToInt64 throws if the INI value is empty or not numeric. The catch then
-                // shows and logs the error, and cmbTax1 stays empty because it was cleared above.
-                long AccId = Convert.ToInt64(strAccId.ToString());
+                // An empty INI value gives 0. Convert.ToInt64 throws if the value is not numeric. The
+                // catch then shows and logs the error, and cmbTax1 stays empty because it was cleared above.
+                long AccId = strAccId == "" ? 0 : Convert.ToInt64(strAccId.ToString());
                 int m = 0;
                 List<ABM6_Account.Account> lstAcc = new List<ABM6_Account.Account>();
                 lstAcc = Program.ObjAccountDL.ReadTax1Acc(TaxTypeId, Per, VatType);
@@ -350,7 +357,7 @@ namespace ABM_6.Forms.Invoice
             {
                 cmbTax2.Items.Clear();
                 string strAccId = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesPharmaInvoiceNew", "SalesAccId", "");
-                long AccId = Convert.ToInt64(strAccId.ToString());
+                long AccId = strAccId == "" ? 0 : Convert.ToInt64(strAccId.ToString());
                 int m = 0;
                 List<ABM6_Account.Account> lstAcc = new List<ABM6_Account.Account>();
                 lstAcc = Program.ObjAccountDL.ReadTax2Acc(TaxTypeId, VatType);
@@ -722,7 +729,7 @@ namespace ABM_6.Forms.Invoice
                         }
                     }
                 }
-                if (Convert.ToDouble(txtQty.Text.ToString()) <= 0 || Convert.ToDouble(txtNetAt.Text.ToString()) <= 0)
+                if (Convert.ToDouble(txtQty.Text == "" ? "0" : txtQty.Text.ToString()) <= 0 || Convert.ToDouble(txtNetAt.Text == "" ? "0" : txtNetAt.Text.ToString()) <= 0)
                 {
                     DialogResult Msg;
                     Msg = MessageBox.Show("Do You want to allow Zero Value ", " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
