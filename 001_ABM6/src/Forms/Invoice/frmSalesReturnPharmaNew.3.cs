@@ -612,9 +612,9 @@ namespace ABM_6.Forms.Invoice
         }
 
         /// <summary>
-        /// Inserts one grid row per item detail. Rows are placed at Cnt1 + 1, counted from 1 inside
-        /// each challan, so a second challan inserts at the same indexes as the first and pushes
-        /// earlier rows down. AddColumns is called for every line, before each insert.
+        /// Inserts one grid row per item detail. Rows are placed at a running index counted from 1
+        /// across all challans, so each challan's lines follow those of the one before.
+        /// AddColumns is called for every line, before each insert.
         /// </summary>
         public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
@@ -625,40 +625,42 @@ namespace ABM_6.Forms.Invoice
                 ItemGroup ObjItemGroup = new ItemGroup();
                 ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                 int size = ObjlstChallanTran.Count;
+                int RowIdx = 0;
 
                 for (int Cnt = 0; Cnt < size; Cnt++)
                 {
                     for (int Cnt1 = 0; Cnt1 < ((ABM6_Challan.baseChallan)(ObjlstChallanTran[Cnt])).ItemDetail.Count; Cnt1++)
                     {
                         AddColumns();
-                        dataGridView1.Rows.Insert(Cnt1 + 1, 1);
+                        RowIdx++;
+                        dataGridView1.Rows.Insert(RowIdx, 1);
 
-                        dataGridView1[0, Cnt1 + 1].Value = Cnt1 + 1;
+                        dataGridView1[0, RowIdx].Value = RowIdx;
                         myItemId = Convert.ToInt32(((ABM6_Challan.baseChallan)(ObjlstChallanTran[Cnt])).ItemDetail[Cnt1].ItemId__IT_ItemId.ToString());
                         // Each line costs two lookups, one for the item and one for its group, to
                         // get the group id and group name.
                         ObjItem = Program.ObjItemDL.ReadItem((long)(myItemId));
                         myItemGroupId = Convert.ToInt32(((ABM6_Item.baseItem)(ObjItem)).GroupNo__IM_GrpNo.ToString());
                         ObjItemGroup = Program.ObjItemDL.ReadGrpItem((long)(myItemGroupId));
-                        dataGridView1[1, Cnt1 + 1].Value = "1";
-                        dataGridView1[2, Cnt1 + 1].Value = myItemGroupId;
-                        dataGridView1[3, Cnt1 + 1].Value = ((ABM6_Item.baseItem)(ObjItemGroup)).Name__IM_ItemName;
-                        dataGridView1[4, Cnt1 + 1].Value = ((ABM6_Challan.baseChallan)(ObjlstChallanTran[Cnt])).ItemDetail[Cnt1].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, Cnt1 + 1].Value = ((ABM6_Challan.baseChallan)(ObjlstChallanTran[Cnt])).ItemDetail[Cnt1].ItemName.ToString();
+                        dataGridView1[1, RowIdx].Value = "1";
+                        dataGridView1[2, RowIdx].Value = myItemGroupId;
+                        dataGridView1[3, RowIdx].Value = ((ABM6_Item.baseItem)(ObjItemGroup)).Name__IM_ItemName;
+                        dataGridView1[4, RowIdx].Value = ((ABM6_Challan.baseChallan)(ObjlstChallanTran[Cnt])).ItemDetail[Cnt1].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, RowIdx].Value = ((ABM6_Challan.baseChallan)(ObjlstChallanTran[Cnt])).ItemDetail[Cnt1].ItemName.ToString();
 
-                        dataGridView1[10, Cnt1 + 1].Value = "I";
-                        dataGridView1[6, Cnt1 + 1].Value = ((ABM6_Challan.baseChallan)(ObjlstChallanTran[Cnt])).ItemDetail[Cnt1].Desc1__IT_Desc1;
-                        dataGridView1[7, Cnt1 + 1].Value = ((ABM6_Challan.baseChallan)(ObjlstChallanTran[Cnt])).ItemDetail[Cnt1].Desc2__IT_Desc2;
-                        dataGridView1[32, Cnt1 + 1].Value = (Convert.ToDouble(((ABM6_Challan.baseChallan)(ObjlstChallanTran[Cnt])).ItemDetail[Cnt1].StockQty__IT_StockQty.ToString()));
-                        dataGridView1[33, Cnt1 + 1].Value = (Convert.ToDouble(((ABM6_Challan.baseChallan)(ObjlstChallanTran[Cnt])).ItemDetail[Cnt1].InvQty__IT_InvQty.ToString()));
-                        dataGridView1[28, Cnt1 + 1].Value = (Convert.ToDouble(((ABM6_Challan.baseChallan)(ObjlstChallanTran[Cnt])).ItemDetail[Cnt1].Pcs__IT_Pcs.ToString()));
+                        dataGridView1[10, RowIdx].Value = "I";
+                        dataGridView1[6, RowIdx].Value = ((ABM6_Challan.baseChallan)(ObjlstChallanTran[Cnt])).ItemDetail[Cnt1].Desc1__IT_Desc1;
+                        dataGridView1[7, RowIdx].Value = ((ABM6_Challan.baseChallan)(ObjlstChallanTran[Cnt])).ItemDetail[Cnt1].Desc2__IT_Desc2;
+                        dataGridView1[32, RowIdx].Value = (Convert.ToDouble(((ABM6_Challan.baseChallan)(ObjlstChallanTran[Cnt])).ItemDetail[Cnt1].StockQty__IT_StockQty.ToString()));
+                        dataGridView1[33, RowIdx].Value = (Convert.ToDouble(((ABM6_Challan.baseChallan)(ObjlstChallanTran[Cnt])).ItemDetail[Cnt1].InvQty__IT_InvQty.ToString()));
+                        dataGridView1[28, RowIdx].Value = (Convert.ToDouble(((ABM6_Challan.baseChallan)(ObjlstChallanTran[Cnt])).ItemDetail[Cnt1].Pcs__IT_Pcs.ToString()));
                         // Column 29 first receives the metres value, and then the next line
                         // overwrites it with the text "Mtrs.". The conversion still throws if the
                         // metres value is not a whole number.
-                        dataGridView1[29, Cnt1 + 1].Value = Convert.ToInt32(((ABM6_Challan.baseChallan)(ObjlstChallanTran[Cnt])).ItemDetail[Cnt1].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, Cnt1 + 1].Value = ("Mtrs.");
-                        dataGridView1[34, Cnt1 + 1].Value = (((ABM6_Challan.baseChallan)(ObjlstChallanTran[Cnt])).ItemDetail[Cnt1].Rate__IT_Rate.ToString());
-                        dataGridView1[35, Cnt1 + 1].Value = (((ABM6_Challan.baseChallan)(ObjlstChallanTran[Cnt])).ItemDetail[Cnt1].SubTotal__IT_SubTotal.ToString());
+                        dataGridView1[29, RowIdx].Value = Convert.ToInt32(((ABM6_Challan.baseChallan)(ObjlstChallanTran[Cnt])).ItemDetail[Cnt1].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[29, RowIdx].Value = ("Mtrs.");
+                        dataGridView1[34, RowIdx].Value = (((ABM6_Challan.baseChallan)(ObjlstChallanTran[Cnt])).ItemDetail[Cnt1].Rate__IT_Rate.ToString());
+                        dataGridView1[35, RowIdx].Value = (((ABM6_Challan.baseChallan)(ObjlstChallanTran[Cnt])).ItemDetail[Cnt1].SubTotal__IT_SubTotal.ToString());
 
 
                     }
