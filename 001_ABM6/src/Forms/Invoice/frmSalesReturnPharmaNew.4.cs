@@ -107,10 +107,6 @@ namespace ABM_6.Forms.Invoice
                         LogMessage = "Record Update Successfully."; MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         Program.oGlobal.objLog.WriteLog(LogMessage);
                         Clear_Controls();
-                        // After a successful edit this form closes and the list form opens under
-                        // the same MDI parent; the code below still runs on the closed form.
-                        this.Close();
-                        frmSalesReturnPharmaList ObjfrmInvoiceList = new frmSalesReturnPharmaList(); ObjfrmInvoiceList.MdiParent = this.MdiParent; ObjfrmInvoiceList.Show();
                     }
                     else
                     { LogMessage = "Record is not Updated "; MessageBox.Show(LogMessage, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning); Program.oGlobal.objLog.WriteLog(LogMessage); strtag = "F"; }
@@ -134,10 +130,11 @@ namespace ABM_6.Forms.Invoice
                     AddColumns(); Set_DataGridView();
                 }
 
-                // Whatever strtag held from the save outcome is replaced here by the INI print
-                // flag, which defaults to "Invoice". So only an INI value of "F" suppresses the
+                // After a successful save strtag is replaced here by the INI print flag, which
+                // defaults to "Invoice". So a failed save or an INI value of "F" suppresses the
                 // print prompt.
-                strtag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesReturnPharmaNew", "PrintFlag", "Invoice");
+                if (strtag != "F")
+                    strtag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesReturnPharmaNew", "PrintFlag", "Invoice");
                 if (strtag != "F")
                 {
                     switch (MessageBox.Show("Do you Want To Print ", "Print", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
@@ -154,6 +151,14 @@ namespace ABM_6.Forms.Invoice
 
 
                 alstCustomer.Focus();
+                // After a successful edit, once the print question is answered, this form closes
+                // and the list form opens under the same MDI parent.
+                if (SaveFlag == "Edit" && result > 1)
+                {
+                    frmSalesReturnPharmaList ObjfrmInvoiceList = new frmSalesReturnPharmaList(); ObjfrmInvoiceList.MdiParent = this.MdiParent;
+                    this.Close();
+                    ObjfrmInvoiceList.Show();
+                }
 
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "() ~   End.");
             }
