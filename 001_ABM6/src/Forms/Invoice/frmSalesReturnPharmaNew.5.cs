@@ -614,9 +614,9 @@ namespace ABM_6.Forms.Invoice
                 long intRows = dataGridView1.Rows.Count;
                 string lstStatus = "";
 
-                // The row checked is the current cell's row, not e.Row; these are expected to be
-                // the same when the user deletes the selected row.
-                int row = dataGridView1.CurrentCell.RowIndex;
+                // The row checked is the row being deleted, e.Row, so each row of a multi-row
+                // selection is judged on its own.
+                int row = e.Row.Index;
 
                 // Only item rows ("I" in column 10) may be deleted; footer and other rows are
                 // always kept. A null in column 10 throws here, and the exception is logged
