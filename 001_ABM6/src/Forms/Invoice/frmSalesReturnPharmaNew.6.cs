@@ -482,6 +482,7 @@ namespace ABM_6.Forms.Invoice
                 else MyList.EnterKeyPressed = false;
                 MyList.ShowDialog();
                 SelectedItem = MyList.SelItem;
+                ((Control)sender).Text = SelectedItem.Text;
                 SendKeys.Send("{TAB}");
 
             }
@@ -761,7 +762,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                KeyPressValidation(ref TxtDiscPer, e);
+                KeyPressValidation(ref txtDiscAmt, e);
             }
             catch (Exception Ex)
             {
