@@ -446,6 +446,8 @@ namespace ABM_6.Forms.Invoice
                 int rows = dataGridView1.Rows.Count;
                 int intColumn = curCell.ColumnIndex;
                 int intRow = curCell.RowIndex;
+                e.Control.KeyPress -= AmiGridView.AllowAll;
+                e.Control.KeyPress -= AmiGridView.CheckKeyDigitForInvoice;
                 // Column 34 and the last row always get a key handler. Other rows get one only
                 // when column 10 is not "I". A null value in column 10 throws, and the catch
                 // reports it.
@@ -453,8 +455,8 @@ namespace ABM_6.Forms.Invoice
                 {
                     if (intColumn == 3)
                     {
-                        // A handler is added each time an editing control is shown, so one that is
-                        // reused can end up with the same handler more than once.
+                        // Handlers from an earlier edit are removed first, so a reused editing
+                        // control holds at most one of them.
                         e.Control.KeyPress += AmiGridView.AllowAll;
                     }
                     else if (intColumn == 34)
