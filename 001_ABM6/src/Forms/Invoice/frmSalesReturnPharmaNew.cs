@@ -63,10 +63,8 @@ namespace ABM_6.Forms.Invoice
                         refm.UserId__R_UserId = Program.UserId;
                         refm.Year__R_Year = Program.CurrentYear;
                         refm.InvoiceNo = this.DataGridView2[4, i].Value.ToString();
-                        // Formatting to "dd/MM/yyyy" and parsing it back drops the time of day, so
-                        // only the calendar date is stored. This depends on the current culture
-                        // parsing that pattern back to the same date.
-                        refm.Date__R_Date = DateTime.Parse(this.dtpDate.Value.ToString("dd/MM/yyyy"));
+                        // Only the calendar date is stored; the time of day is dropped.
+                        refm.Date__R_Date = this.dtpDate.Value.Date;
                         refm.AccId__R_AccId = (long)this.alstCustomer.SelId;
                         // A blank or missing amount in column 11 leaves Amount__R_Amt at its
                         // default, and the amount in words is then built from that value.
@@ -215,7 +213,7 @@ namespace ABM_6.Forms.Invoice
                     this.ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
                 }
                 this.ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                this.ObjInvoice.Date__IM_Date = DateTime.Parse(this.dtpDate.Value.ToString("dd/MM/yyyy"));
+                this.ObjInvoice.Date__IM_Date = this.dtpDate.Value.Date;
                 this.MasterLogString = this.MasterLogString + this.ObjInvoice.Date__IM_Date.ToString() + " ,";
                 this.ObjInvoice.Suffix__IM_Suffix = this.txtSuffix.Text.ToString();
                 this.ObjInvoice.HasteId__IM_HasteId = Convert.ToInt32(this.alstHaste.SelId.ToString());
@@ -231,9 +229,9 @@ namespace ABM_6.Forms.Invoice
                     this.ObjInvoice.NoOFBale__IM_NoOfBale = (long)Convert.ToInt16(this.txtNoOfBales.Text.ToString());
                     this.MasterLogString = this.MasterLogString + this.txtNoOfBales.Text.ToString() + " ,";
                 }
-                this.ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(this.dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                this.ObjInvoice.ChallanDate__IM_ChallanDate = this.dtpChallanDate.Value.Date;
                 this.MasterLogString = this.MasterLogString + this.ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                this.ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(this.dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                this.ObjInvoice.LRDate__IM_LRDate = this.dtpLrDate.Value.Date;
                 this.MasterLogString = this.MasterLogString + this.dtpLrDate.Value.ToString() + " ,";
                 this.ObjInvoice.AgentId__IM_AgentId = this.alstAgent.SelId;
                 this.MasterLogString = this.MasterLogString + this.alstAgent.SelId.ToString() + " ,";
@@ -263,7 +261,7 @@ namespace ABM_6.Forms.Invoice
                 {
                     this.ObjInvoice.Chrg8Amt__IM_Chrg8Amt = Convert.ToDouble(this.txtRecAmt.Text.ToString());
                     this.ObjInvoice.NetAmt__IM_NetAmt = Convert.ToDouble(this.txtRecAmt.Text.ToString());
-                    this.ObjInvoice.RcvdDate__IM_RcvdDate = DateTime.Parse(this.dtpDate.Value.ToString("dd/MM/yyyy"));
+                    this.ObjInvoice.RcvdDate__IM_RcvdDate = this.dtpDate.Value.Date;
                 }
                 Program.oGlobal.objLog.WriteLog(this.MasterLogString);
                 // SetChargesAndTotal runs before the line items are rebuilt, so it sees the item
@@ -295,7 +293,7 @@ namespace ABM_6.Forms.Invoice
                         this.TransactionLogString = this.TransactionLogString + " Id : " + this.dataGridView1[1, i].Value.ToString() + " ,";
                         item.ItemId__IT_ItemId = Convert.ToInt32(this.dataGridView1[6, i].Value.ToString());
                         this.TransactionLogString = this.TransactionLogString + " Item Id : " + this.dataGridView1[7, i].Value.ToString() + " ,";
-                        item.ItemName = this.dataGridView1[5, i].Value.ToString();
+                        item.ItemName = this.dataGridView1[7, i].Value.ToString();
                         item.Extra1__IT_Extra1 = this.dataGridView1[8, i].Value.ToString();
                         // The manufacturing date in column 9 must parse as a date under the
                         // current culture.
