@@ -395,8 +395,8 @@ namespace ABM_6.Forms.Invoice
 
                     long idforprint; string Reporttitle;
 
-                    // The save status doubles as the id for printing, so a failed save (0 or less)
-                    // passes that value through.
+                    // The save status doubles as the id for printing. A failed save (0 or less)
+                    // skips the print question below.
                     idforprint = lngRecordStatus;
                     Reporttitle = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "InvoiceD");
                
@@ -408,7 +408,7 @@ namespace ABM_6.Forms.Invoice
                 strRecordStatus = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
                     
 
-                    if (strRecordStatus != "F")
+                    if (strRecordStatus != "F" && lngRecordStatus > 0)
                     {
                         DialogResult drPrintRef = MessageBox.Show("Do You want to Print " + Reporttitle, " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                         if (drPrintRef == DialogResult.No)
