@@ -222,7 +222,7 @@ namespace ABM_6.Forms.Invoice
                             this.DataGridView2[1, e.RowIndex].Value = true;
                             strTag = "T";
                         }
-                        else if (Convert.ToBoolean(this.DataGridView2[1, e.RowIndex].Value.ToString()) == false)
+                        else if (this.DataGridView2[1, e.RowIndex].Value.ToString() != "1" && Convert.ToBoolean(this.DataGridView2[1, e.RowIndex].Value.ToString()) == false)
                         {
                             if (Bal == 0)
                             {
@@ -282,11 +282,10 @@ namespace ABM_6.Forms.Invoice
                 int rw = DataGridView2.Rows.Count;
                 int cl = cell.ColumnIndex;
                 int rw1 = cell.RowIndex;
-                // The fixed rows and the last total row are left without changing DataGridView2's
-                // read-only state.
+                // The fixed rows and the last total row make DataGridView2 read-only.
                 if (rw1 == 0 || rw1 == 1 || rw1 == 2 || rw1 == rw - 1)
                 {
-                    this.dataGridView1.ReadOnly = true;
+                    this.DataGridView2.ReadOnly = true;
                     return;
                 }
                 // Only settlement columns from 11 up to the one before the last column can be
