@@ -99,8 +99,8 @@ namespace ABM_6.Forms.Invoice
 
                 // Each checked bale becomes its own grid row. The bale number, pcs and metre
                 // quantity come from the list item, but rate, remarks and amount come from the
-                // shared text boxes. In edit mode every checked bale writes into the same IntRow,
-                // so only the last checked bale remains.
+                // shared text boxes. In edit mode the first checked bale writes into IntRow and
+                // the remaining checked bales are inserted as new rows.
                 for (int Index = 0; Index < lstBaleNo.Items.Count; Index++)
                 {
                     if (lstBaleNo.GetItemChecked(Index))
@@ -128,6 +128,7 @@ namespace ABM_6.Forms.Invoice
                             // picked earlier (IntRow) is overwritten instead, so IntRow must point
                             // at a real item row here.
                             rowIndex1 = IntRow;
+                            Flag = "N";
                         }
                         dataGridView1[0, rowIndex1].Value = rowIndex1;   //col_slno
                         dataGridView1[2, rowIndex1].Value = alstItem.SelGroupId.ToString();     // GROUP ID         // col_groupid
@@ -297,10 +298,10 @@ namespace ABM_6.Forms.Invoice
                                 {
                                     if (BaleNo == dtb.Rows[Index]["S_RollNo"].ToString())
                                     {
-                                        // Removing while indexing forward moves the next row into
-                                        // this index, and that row is then skipped by Index++. Any
-                                        // bale number that appears more than once is affected.
+                                        // Removing moves the next row into this index, so the
+                                        // index is stepped back to check that row as well.
                                         dtb.Rows.RemoveAt(Index);
+                                        Index--;
                                     }
                                 }
                             }
@@ -580,8 +581,8 @@ namespace ABM_6.Forms.Invoice
                     return;
                 }
                 long rValue = 0;
-                // This local Flag hides the form-level Flag. Its "F" marks a failed save, and only
-                // until it is overwritten from the INI further down.
+                // This local Flag hides the form-level Flag. Its "F" marks a failed save and
+                // stops the print prompt further down.
                 string Flag = "T";
                 string ValidateByDate = "";
                 // The voucher date, challan date and LR date must each pass the license date check
@@ -716,10 +717,11 @@ namespace ABM_6.Forms.Invoice
                     Set_DataGridView();
                 }
                 Fill_ListBox();
-                // Flag is replaced by the INI print setting, default "Invoice", so the earlier "F"
-                // from a failed save is lost. The print prompt is skipped only when the setting
+                // Unless the save failed, Flag is replaced by the INI print setting, default
+                // "Invoice". The print prompt is skipped when the save failed or the setting
                 // itself is "F".
-                Flag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesReturnNew", "PrintFlag", "Invoice");
+                if (Flag != "F")
+                    Flag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesReturnNew", "PrintFlag", "Invoice");
                 if (Flag != "F")
                 {
                     switch (MessageBox.Show("Do you Want To Print ", "Print", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
