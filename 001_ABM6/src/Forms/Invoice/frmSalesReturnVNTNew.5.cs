@@ -197,6 +197,7 @@ namespace ABM_6.Forms.Invoice
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 System.Windows.Forms.MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
 
@@ -280,9 +281,9 @@ namespace ABM_6.Forms.Invoice
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 System.Windows.Forms.MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
-                // Callers get null on any failure, so the invoice's Perc field ends up null, not
-                // an empty string.
-                return null;
+                // Any failure is passed on to the caller, so no Perc field is set from a failed
+                // read.
+                throw;
             }
         }
 
