@@ -25,6 +25,8 @@ namespace ABM_6.Forms.Invoice
     public partial class frmSalesReturnVNTNew : Form
     {
         
+        private bool blnActivatedOnce = false;
+
         #region "Function ~ Focus_Function()"
         public void Focus_Function()
         {
@@ -91,7 +93,7 @@ namespace ABM_6.Forms.Invoice
                 long intRowCount = dataGridView1.Rows.Count;
                 String strRecStatus = "";
 
-                int intRowIndex = dataGridView1.CurrentCell.RowIndex;
+                int intRowIndex = e.Row.Index;
 
                 // Column 10 is the record status. Only rows marked "I" can be deleted, and all
                 // other deletions are cancelled.
@@ -152,10 +154,14 @@ namespace ABM_6.Forms.Invoice
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
                 // Activated fires every time the form regains focus, so the controls are cleared
-                // and the columns rebuilt each time.
-                Clear_Controls();
-                AddColumns();
-                Fill_PrintPreview_CheckBox();
+                // and the columns built only on the first activation.
+                if (!blnActivatedOnce)
+                {
+                    blnActivatedOnce = true;
+                    Clear_Controls();
+                    AddColumns();
+                    Fill_PrintPreview_CheckBox();
+                }
                 // A new entry starts at the customer field, and an existing one at the LR number
                 // field.
                 if (SaveFlag == "New")
@@ -886,8 +892,10 @@ namespace ABM_6.Forms.Invoice
                 int intRowIndex = cell1.RowIndex;
 
                 // Key filters are attached only to cells in column 34, the total row, or rows
-                // whose status is not "I". A handler is added each time an editing control is
-                // shown, and none is removed.
+                // whose status is not "I". The editing control is reused, so any filter from an
+                // earlier edit is removed before a handler is added.
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 if (intColumnIndex == 34 || intRowIndex == lngRowCount - 1 || dataGridView1[10, intRowIndex].Value.ToString() != "I")
                 {
                     if (intColumnIndex == 3)
@@ -966,7 +974,7 @@ namespace ABM_6.Forms.Invoice
                             DataGridView2[1, e.RowIndex].Value = true;
                             strSelect = "T";
                         }
-                        else if (Convert.ToBoolean(DataGridView2[1, e.RowIndex].Value.ToString()) == false) //CheckBox False
+                        else if (DataGridView2[1, e.RowIndex].Value.ToString() != "1" && Convert.ToBoolean(DataGridView2[1, e.RowIndex].Value.ToString()) == false) //CheckBox False
                         {
                             if (intDrCrAmt == 0) return;
                             DataGridView2[1, e.RowIndex].Value = true;
