@@ -21,25 +21,27 @@ namespace ABM_6.Forms.Invoice
         public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
             // Copies the item lines of each delivery note into the grid. Row 0 is left untouched
-            // and line j of a note is written to grid row j + 1, so the grid position follows the
-            // line's index within its own note.
+            // and the lines of all notes are written one after another from grid row 1, in the
+            // order the notes and their lines are passed in.
             try
             {
                 int intItemGrpNo, intItemId;
                 ItemGroup ObjItemGroup = new ItemGroup();
                 ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                 int r = ObjlstChallanTran.Count;
+                int intRow = 0;
                 for (int i = 0; i < r; i++)
                 {
                     for (int j = 0; j < ObjlstChallanTran[i].ItemDetail.Count; j++)
                     {
-                        // AddColumns runs once per line, before the row insert, so the column
+                        intRow++;
+                        // AddColumns runs once, before the first row insert, so the column
                         // indexes written below exist when the first row goes in.
-                        AddColumns();
-                        dataGridView1.Rows.Insert((int)j + 1, 1);
+                        if (intRow == 1) AddColumns();
+                        dataGridView1.Rows.Insert(intRow, 1);
                         // The serial shown in column 0 is 1-based, so it matches the grid row it
                         // sits on.
-                        dataGridView1[0, j + 1].Value = (j + 1);
+                        dataGridView1[0, intRow].Value = intRow;
                         // The item id goes through its string form and Convert.ToInt32. A value
                         // that does not parse throws and drops to the catch, which leaves the grid
                         // holding only the rows filled so far.
@@ -51,23 +53,22 @@ namespace ABM_6.Forms.Invoice
                         ObjItemGroup = Program.ObjItemDL.ReadGrpItem(intItemGrpNo);
                         // Every line filled from a note gets the fixed value "1" in column 1 and
                         // "I" in column 10.
-                        dataGridView1[1, j + 1].Value = "1";
-                        dataGridView1[2, j + 1].Value = intItemGrpNo;
-                        dataGridView1[3, j + 1].Value = ObjItemGroup.Name__IM_ItemName;
-                        dataGridView1[4, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].ItemName.ToString();
-                        dataGridView1[10, j + 1].Value = "I";
-                        dataGridView1[6, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Desc1__IT_Desc1;
-                        dataGridView1[7, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Desc2__IT_Desc2;
+                        dataGridView1[1, intRow].Value = "1";
+                        dataGridView1[2, intRow].Value = intItemGrpNo;
+                        dataGridView1[3, intRow].Value = ObjItemGroup.Name__IM_ItemName;
+                        dataGridView1[4, intRow].Value = ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, intRow].Value = ObjlstChallanTran[i].ItemDetail[j].ItemName.ToString();
+                        dataGridView1[10, intRow].Value = "I";
+                        dataGridView1[6, intRow].Value = ObjlstChallanTran[i].ItemDetail[j].Desc1__IT_Desc1;
+                        dataGridView1[7, intRow].Value = ObjlstChallanTran[i].ItemDetail[j].Desc2__IT_Desc2;
                         // Stock and invoice quantities are stored as doubles, while rate and
                         // subtotal are stored as strings.
-                        dataGridView1[32, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Pcs__IT_Pcs.ToString());
-                        dataGridView1[29, j + 1].Value = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, j + 1].Value = "Mtrs.";
-                        dataGridView1[34, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Rate__IT_Rate.ToString();
-                        dataGridView1[35, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[32, intRow].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, intRow].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, intRow].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Pcs__IT_Pcs.ToString());
+                        dataGridView1[29, intRow].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[34, intRow].Value = ObjlstChallanTran[i].ItemDetail[j].Rate__IT_Rate.ToString();
+                        dataGridView1[35, intRow].Value = ObjlstChallanTran[i].ItemDetail[j].SubTotal__IT_SubTotal.ToString();
                     }
                 }
             }
@@ -392,10 +393,13 @@ namespace ABM_6.Forms.Invoice
                 // The save result is used as the id of the record to print.
                 lId = nResult;
                 // The heading and the print switch are read from the same INI key, with defaults
-                // "InvoiceD" and "F". This replaces strFocus, so the print prompt depends only on
-                // the INI setting. With the key absent, no prompt is shown.
+                // "InvoiceD" and "F". After a successful save this replaces strFocus, so the print
+                // prompt then depends on the INI setting. With the key absent, no prompt is shown.
                 strHeading = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "InvoiceD");
-                strFocus = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
+                if (strFocus != "F")
+                {
+                    strFocus = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
+                }
                 if (strFocus != "F")
                 {
                     switch (MessageBox.Show("Do You want to Print " + strHeading, " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
