@@ -729,6 +729,8 @@ namespace ABM_6.Forms.Invoice
                 int rowCount = dataGridView1.Rows.Count;
                 int columnIndex = selectedCell.ColumnIndex;
                 int rowIndex = selectedCell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 // This test does not mirror the one in CellEnter. It passes when any one of the
                 // three conditions holds, so its branches can run on rows that CellEnter left
                 // read-only.
@@ -739,7 +741,7 @@ namespace ABM_6.Forms.Invoice
                     if (columnIndex == 3)
                     {
                         // Each time an editor is shown, another handler is attached to the reused
-                        // editing control. Earlier handlers are never removed here, so they pile
+                        // editing control. Earlier handlers are removed above, so they do not pile
                         // up across edits.
                         e.Control.KeyPress += new KeyPressEventHandler(AmiGridView.AllowAll);
                     }
