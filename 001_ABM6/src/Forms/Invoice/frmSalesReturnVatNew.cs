@@ -19,6 +19,7 @@ namespace ABM_6.Forms.Invoice
         public string SFlag = "F";
         public string SaveFlag = "New";
         bool blnGridChanged = false;
+        bool blnActivatedOnce = false;
         public string strChallanId = "";
         public string DirectFlag = "F";
         public int SelectedChallanNo = 0;
@@ -95,10 +96,9 @@ namespace ABM_6.Forms.Invoice
                     ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                // The round trip through a "dd/MM/yyyy" string drops the time of day, so the
-                // stored date is midnight of the picked day. Parsing that string back depends on
-                // the current culture reading day first.
-                ObjInvoice.Date__IM_Date = Convert.ToDateTime(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Only the date part is kept, so the stored date is midnight of the picked day
+                // under any culture.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
 
                 ObjInvoice.BaleNo__IM_BaleNo = txtBaleNo.Text.ToString();
@@ -111,9 +111,9 @@ namespace ABM_6.Forms.Invoice
                     MasterLogString = MasterLogString + txtNoOfBales.Text.ToString() + " ,";
                 }
 
-                ObjInvoice.ChallanDate__IM_ChallanDate = Convert.ToDateTime(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjInvoice.LRDate__IM_LRDate = Convert.ToDateTime(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
                 MasterLogString = MasterLogString + alstAgent.SelId.ToString() + " ,";
@@ -213,9 +213,9 @@ namespace ABM_6.Forms.Invoice
                             ObjTransaction.Mtrs__IT_Mtrs = Convert.ToDouble(dataGridView1[29, j].Value.ToString());
                         }
 
-                        // This log line calls ToString on column 28 without a null check, so a
-                        // null PCS cell throws here even though the assignment above allowed it.
-                        TransactionLogString = TransactionLogString + " PCS : " + dataGridView1[28, j].Value.ToString() + " ,";
+                        // This log line reads column 28 through Convert.ToString, so a null PCS
+                        // cell logs as empty, as the assignment above allows.
+                        TransactionLogString = TransactionLogString + " PCS : " + Convert.ToString(dataGridView1[28, j].Value) + " ,";
                         if (dataGridView1[33, j].Value != null && dataGridView1[33, j].Value.ToString() != " ")
                         {
                             ObjTransaction.InvQty__IT_InvQty = Convert.ToDouble(dataGridView1[33, j].Value.ToString());
