@@ -22,7 +22,7 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
-                int itemid, groupid;
+                int itemid, groupid, rowNo = 0;
                 ItemGroup Grp = new ItemGroup();
                 ABM6_Item.Item objItem = new ABM6_Item.Item();
 
@@ -30,35 +30,36 @@ namespace ABM_6.Forms.Invoice
                 {
                     for (int loopItm = ObjlstChallanTran[i].ItemDetail.Count, j = 0; j < loopItm; j++)
                     {
-                        AddColumns();
-                        // Row indexes start from 1, after the first row; j restarts at 0 for each
-                        // delivery note, so items of a later note overwrite the rows from an
+                        if (rowNo == 0) AddColumns();
+                        // Row indexes start from 1, after the first row; rowNo runs on across
+                        // delivery notes, so items of a later note follow the rows from an
                         // earlier note.
-                        dataGridView1.Rows.Insert(j + 1, 1);
-                        dataGridView1[0, j + 1].Value = j + 1;
+                        rowNo++;
+                        dataGridView1.Rows.Insert(rowNo, 1);
+                        dataGridView1[0, rowNo].Value = rowNo;
                         // Each item's group is looked up through the item record so the group id
                         // and group name columns can be filled.
                         itemid = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString());
                         objItem = Program.ObjItemDL.ReadItem(itemid);
                         groupid = Convert.ToInt32(objItem.GroupNo__IM_GrpNo.ToString());
                         Grp = Program.ObjItemDL.ReadGrpItem(groupid);
-                        dataGridView1[1, j + 1].Value = "1";
-                        dataGridView1[2, j + 1].Value = groupid;
-                        dataGridView1[3, j + 1].Value = Grp.Name__IM_ItemName;
-                        dataGridView1[4, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].ItemName.ToString();
-                        dataGridView1[10, j + 1].Value = "I";
-                        dataGridView1[6, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Desc1__IT_Desc1;
-                        dataGridView1[7, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Desc2__IT_Desc2;
-                        dataGridView1[32, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Pcs__IT_Pcs.ToString());
-                        // Column 29 is set to the metres value and then overwritten with the unit
-                        // label, so only "Mtrs." remains.
-                        dataGridView1[29, j + 1].Value = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, j + 1].Value = "Mtrs.";
-                        dataGridView1[34, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Rate__IT_Rate.ToString();
-                        dataGridView1[35, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[1, rowNo].Value = "1";
+                        dataGridView1[2, rowNo].Value = groupid;
+                        dataGridView1[3, rowNo].Value = Grp.Name__IM_ItemName;
+                        dataGridView1[4, rowNo].Value = ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, rowNo].Value = ObjlstChallanTran[i].ItemDetail[j].ItemName.ToString();
+                        dataGridView1[10, rowNo].Value = "I";
+                        dataGridView1[6, rowNo].Value = ObjlstChallanTran[i].ItemDetail[j].Desc1__IT_Desc1;
+                        dataGridView1[7, rowNo].Value = ObjlstChallanTran[i].ItemDetail[j].Desc2__IT_Desc2;
+                        dataGridView1[32, rowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, rowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, rowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Pcs__IT_Pcs.ToString());
+                        // The "Mtrs." label is written first and then replaced by the metres
+                        // quantity, which may be fractional such as "2.5".
+                        dataGridView1[29, rowNo].Value = "Mtrs.";
+                        dataGridView1[29, rowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[34, rowNo].Value = ObjlstChallanTran[i].ItemDetail[j].Rate__IT_Rate.ToString();
+                        dataGridView1[35, rowNo].Value = ObjlstChallanTran[i].ItemDetail[j].SubTotal__IT_SubTotal.ToString();
                     }
 
                 }
@@ -389,10 +390,10 @@ namespace ABM_6.Forms.Invoice
                 // the save returning the new id rather than a row count.
                 long PrintId = howMany;
                 string PrintFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "InvoiceD");
-                // ErrMsg is overwritten with the PrintFlag key read again with a default of "F",
-                // so the save outcome set above no longer decides whether the print prompt is
-                // shown.
-                ErrMsg = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
+                // When the save did not fail, ErrMsg takes the PrintFlag key read again with a
+                // default of "F", so both the save outcome and the setting decide whether the
+                // print prompt is shown.
+                if (ErrMsg != "F") ErrMsg = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
 
                 if (ErrMsg != "F")
                 {
