@@ -273,8 +273,8 @@ namespace ABM_6.Forms.Invoice
                 }
                 long k = this.dataGridView1.Rows.Count;
                 string columnName = "";
-                // The row type is read from the current cell's row, not from e.Row.
-                int y = this.dataGridView1.CurrentCell.RowIndex;
+                // The row type is read from the row being deleted, e.Row.
+                int y = e.Row.Index;
                 if (this.dataGridView1[10, y].Value.ToString() == "I")
                 {
                     columnName = "T";
@@ -380,14 +380,18 @@ namespace ABM_6.Forms.Invoice
             }
         }
         /// <summary>
-        /// Renumbers the rows after the grid has removed a deleted row. At this point the remaining
-        /// rows have their final indexes.
+        /// Renumbers the rows and recalculates the totals after the grid has removed a deleted row.
+        /// At this point the remaining rows have their final indexes.
         /// </summary>
         private void dataGridView1_UserDeletedRow(object sender, DataGridViewRowEventArgs e)
         {
             try
             {
                 Fill_SequenceNo();
+                if (blnGridChanged)
+                {
+                    AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                }
             }
             catch (Exception ex)
             {
@@ -397,9 +401,12 @@ namespace ABM_6.Forms.Invoice
             }
         }
 
+        private bool blnFormInitialised = false;
+
         /// <summary>
-        /// Runs on every activation, not only the first. It reapplies the theme and user rights,
-        /// rebuilds the columns, and clears the controls and grid text boxes each time.
+        /// Runs on every activation, not only the first. It reapplies the theme and user rights
+        /// each time, but rebuilds the columns and clears the controls and grid text boxes only
+        /// on the first activation.
         /// </summary>
         private void frmSalesReturnWGTNew_Activated(object sender, EventArgs e)
         {
@@ -412,13 +419,17 @@ namespace ABM_6.Forms.Invoice
 
                 this.CancelButton = this.btnCancel;
                 this.alstCustomer.Focus();
-                this.AddColumns();
-                this.Clear_Controls();
+                if (!blnFormInitialised)
+                {
+                    this.AddColumns();
+                    this.Clear_Controls();
 
-                this.Fill_CmbTaxType();
-                this.Fill_ComboItemGrp();
-                this.Clear_GridTextBoxes();
-                this.Fill_PrintPreview_CheckBox();
+                    this.Fill_CmbTaxType();
+                    this.Fill_ComboItemGrp();
+                    this.Clear_GridTextBoxes();
+                    this.Fill_PrintPreview_CheckBox();
+                    blnFormInitialised = true;
+                }
                 // custmoreFlag defaults to "F" when it is missing. It only takes effect when
                 // SaveFlag is not "New".
                 string save = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "custmoreFlag", "F");
@@ -570,6 +581,7 @@ namespace ABM_6.Forms.Invoice
                 frm.H_Height = 350;
                 frm.ShowDialog();
                 obj11 = frm.SelItem;
+                frm.Dispose();
                 // SelItem is read after the modal dialog closes. If it is null, the exception goes
                 // to the catch below.
                 this.txtTransport.Text = obj11.Text;
@@ -607,6 +619,7 @@ namespace ABM_6.Forms.Invoice
                 frm.H_Height = 350;
                 frm.ShowDialog();
                 obj11 = frm.SelItem;
+                frm.Dispose();
                 this.txtDeliveryAt.Text = obj11.Text;
             }
             catch (Exception ex)
