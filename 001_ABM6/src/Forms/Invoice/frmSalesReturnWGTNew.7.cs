@@ -207,6 +207,7 @@ namespace ABM_6.Forms.Invoice
                 // and arrow keys.
                 oList.ShowDialog();
                 amsItem = oList.SelItem;
+                oList.Dispose();
                 // If SelItem comes back null, this line throws before the old text can be
                 // restored, and the catch shows the error.
                 txtTransport.Text = amsItem.Text;
@@ -315,6 +316,7 @@ namespace ABM_6.Forms.Invoice
 
                 oList.ShowDialog();
                 amsItem = oList.SelItem;
+                oList.Dispose();
                 txtDesign.Text = amsItem.Text;
                 SendKeys.Send("{TAB}");
 
@@ -407,6 +409,7 @@ namespace ABM_6.Forms.Invoice
 
                 oList.ShowDialog();
                 amsItem = oList.SelItem;
+                oList.Dispose();
                 txtDeliveryAt.Text = amsItem.Text;
                 SendKeys.Send("{TAB}");
 
@@ -475,6 +478,7 @@ namespace ABM_6.Forms.Invoice
 
                     oList.ShowDialog();
                     amsItem = oList.SelItem;
+                    oList.Dispose();
                     // There is no restore here, so an empty choice clears the remarks field.
                     txtTranRemarks.Text = amsItem.Text;
                     SendKeys.Send("{TAB}");
@@ -528,6 +532,7 @@ namespace ABM_6.Forms.Invoice
 
                     oList.ShowDialog();
                     amsItem = oList.SelItem;
+                    oList.Dispose();
                     // There is no restore here, so an empty choice clears the remarks field.
                     txtRemarks.Text = amsItem.Text;
                     SendKeys.Send("{TAB}");
@@ -714,13 +719,15 @@ namespace ABM_6.Forms.Invoice
                 // This condition is not the same as the one in dataGridView1_CellEnter. It passes
                 // if any one of the three parts holds, so a key filter is attached whenever column
                 // 3 or 34 starts editing outside the excluded rows.
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 if ((iCol == 34) || (iCurRow == iRow - 1) || (dataGridView1[10, iCurRow].Value.ToString() != "I"))
                 {
                     if (iCol == 3)
                     {
                         // A handler is added each time an editing control is shown. The grid can
-                        // reuse the same editing control across cells, so handlers can pile up on
-                        // one control.
+                        // reuse the same editing control across cells, so handlers from earlier
+                        // edits are removed first.
                         e.Control.KeyPress += new KeyPressEventHandler(AmiGridView.AllowAll);
                     }
                     else if (iCol == 34)
