@@ -55,10 +55,8 @@ namespace ABM_6.Forms.Invoice
                             ObjreferenceM.UserId__R_UserId = Program.UserId;
                             ObjreferenceM.Year__R_Year = Program.CurrentYear;
                             ObjreferenceM.InvoiceNo = this.DataGridView2[4, j].Value.ToString();
-                            // Formatting the date to "dd/MM/yyyy" and parsing it back drops the
-                            // time of day. The parse depends on the current culture reading
-                            // day-first dates.
-                            ObjreferenceM.Date__R_Date = DateTime.Parse(this.dtpDate.Value.ToString("dd/MM/yyyy"));
+                            // Only the date part is kept, which drops the time of day.
+                            ObjreferenceM.Date__R_Date = this.dtpDate.Value.Date;
                             ObjreferenceM.AccId__R_AccId = (Int64)this.alstCustomer.SelId;
                             if (this.DataGridView2[11, j].Value != null && this.DataGridView2[11, j].Value.ToString() != "")
                             {
@@ -84,9 +82,10 @@ namespace ABM_6.Forms.Invoice
                             if (this.DataGridView2[8, j].Value != null && this.DataGridView2[11, j].Value != null)
                             {
 
-                                // This is an exact floating-point equality, so totals that differ
-                                // only by rounding will come out as "F".
-                                if (Convert.ToDouble(this.DataGridView2[8, j].Value.ToString()) == gridTotal)
+                                // The comparison is made in decimal, so a binary rounding
+                                // difference, for example 155.83 against 100 + 55.83, still
+                                // gives "T".
+                                if (Convert.ToDecimal(this.DataGridView2[8, j].Value.ToString()) == Convert.ToDecimal(gridTotal))
                                 {
                                     ObjreferenceM.Clear__R_Clear = "T";
                                 }
@@ -169,6 +168,7 @@ namespace ABM_6.Forms.Invoice
                 this.LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(this.LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(this.LogMessage);
+                throw;
             }//End Catch
         }
 
@@ -359,7 +359,7 @@ namespace ABM_6.Forms.Invoice
                         }
                         else
                         {
-                            if (Convert.ToBoolean(DataGridView2[1, e.RowIndex].Value.ToString()) == false)
+                            if (DataGridView2[1, e.RowIndex].Value.ToString() != "1" && Convert.ToBoolean(DataGridView2[1, e.RowIndex].Value.ToString()) == false)
                             {
                                 if (Ph2Amt == 0)
                                 {
