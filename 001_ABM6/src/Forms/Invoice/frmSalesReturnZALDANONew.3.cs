@@ -25,17 +25,17 @@ namespace ABM_6.Forms.Invoice
 
                 ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                 ABM6_Item.ItemGroup ObjItemGrp = new ABM6_Item.ItemGroup();
-                // The row index j restarts at each challan. Rows from a later challan are inserted
-                // at the same positions, 1 and up, ahead of the rows already added.
+                // The row index continues across challans, so rows from a later challan are
+                // appended after the rows already added.
+                int intRowOffset = 0;
                 for (int i = ObjlstChallanTran.Count, k = 0; k < i; k++)
                 {
                     for (int j = 0; j < ObjlstChallanTran[k].ItemDetail.Count; j++)
                     {
-                        // Columns are re-added for every item line, before the row insert that
-                        // depends on them.
-                        this.AddColumns();
-                        dataGridView1.Rows.Insert(j + 1, 1);
-                        dataGridView1[0, j + 1].Value = (j + 1);
+                        // Columns are added once, before the first row insert that depends on them.
+                        if (intRowOffset + j == 0) this.AddColumns();
+                        dataGridView1.Rows.Insert(intRowOffset + j + 1, 1);
+                        dataGridView1[0, intRowOffset + j + 1].Value = (intRowOffset + j + 1);
 
                         // The item id is round-tripped through a string, so a null id throws here
                         // and stops the fill at this line.
@@ -45,31 +45,32 @@ namespace ABM_6.Forms.Invoice
                         intgroup = Convert.ToInt32(ObjItem.GroupNo__IM_GrpNo.ToString());
                         ObjItemGrp = Program.ObjItemDL.ReadGrpItem(Convert.ToInt32(ObjItem.GroupNo__IM_GrpNo.ToString()));
 
-                        dataGridView1[1, j + 1].Value = "1";
-                        dataGridView1[2, j + 1].Value = intgroup;
-                        dataGridView1[3, j + 1].Value = ObjItemGrp.Name__IM_ItemName;
+                        dataGridView1[1, intRowOffset + j + 1].Value = "1";
+                        dataGridView1[2, intRowOffset + j + 1].Value = intgroup;
+                        dataGridView1[3, intRowOffset + j + 1].Value = ObjItemGrp.Name__IM_ItemName;
 
-                        dataGridView1[4, j + 1].Value = ObjlstChallanTran[k].ItemDetail[j].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, j + 1].Value = ObjlstChallanTran[k].ItemDetail[j].ItemName.ToString();
+                        dataGridView1[4, intRowOffset + j + 1].Value = ObjlstChallanTran[k].ItemDetail[j].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, intRowOffset + j + 1].Value = ObjlstChallanTran[k].ItemDetail[j].ItemName.ToString();
                         // Column 10 is set to "I" for every row filled from a challan.
-                        dataGridView1[10, j + 1].Value = "I";
+                        dataGridView1[10, intRowOffset + j + 1].Value = "I";
 
-                        dataGridView1[6, j + 1].Value = ObjlstChallanTran[k].ItemDetail[j].Desc1__IT_Desc1;
-                        dataGridView1[7, j + 1].Value = ObjlstChallanTran[k].ItemDetail[j].Desc2__IT_Desc2;
+                        dataGridView1[6, intRowOffset + j + 1].Value = ObjlstChallanTran[k].ItemDetail[j].Desc1__IT_Desc1;
+                        dataGridView1[7, intRowOffset + j + 1].Value = ObjlstChallanTran[k].ItemDetail[j].Desc2__IT_Desc2;
 
 
-                        dataGridView1[32, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[j].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[j].InvQty__IT_InvQty.ToString());
+                        dataGridView1[32, intRowOffset + j + 1].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[j].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, intRowOffset + j + 1].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[j].InvQty__IT_InvQty.ToString());
 
-                        dataGridView1[28, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[j].Pcs__IT_Pcs.ToString());
-                        // Convert.ToInt32 throws on fractional metres such as "2.5". The cell is
-                        // then overwritten with the "Mtrs." label.
-                        dataGridView1[29, j + 1].Value = Convert.ToInt32(ObjlstChallanTran[k].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, j + 1].Value = "Mtrs.";
+                        dataGridView1[28, intRowOffset + j + 1].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[j].Pcs__IT_Pcs.ToString());
+                        // The "Mtrs." label is written first and then replaced by the metres
+                        // quantity, which may be fractional such as "2.5".
+                        dataGridView1[29, intRowOffset + j + 1].Value = "Mtrs.";
+                        dataGridView1[29, intRowOffset + j + 1].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
 
-                        dataGridView1[34, j + 1].Value = ObjlstChallanTran[k].ItemDetail[j].Rate__IT_Rate.ToString();
-                        dataGridView1[35, j + 1].Value = ObjlstChallanTran[k].ItemDetail[j].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[34, intRowOffset + j + 1].Value = ObjlstChallanTran[k].ItemDetail[j].Rate__IT_Rate.ToString();
+                        dataGridView1[35, intRowOffset + j + 1].Value = ObjlstChallanTran[k].ItemDetail[j].SubTotal__IT_SubTotal.ToString();
                     }
+                    intRowOffset += ObjlstChallanTran[k].ItemDetail.Count;
                 }
             }
             catch (Exception ex)
@@ -423,9 +424,9 @@ namespace ABM_6.Forms.Invoice
                 // labels the print prompt, while the default "F" suppresses it. Whenever the key
                 // exists, both reads return its value.
                 string PrintFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "InvoiceD");
-                // This overwrites the earlier "F" set on a failed save, so only the INI value
-                // decides whether printing is offered.
-                strSaveFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
+                // A failed save keeps its earlier "F"; otherwise the INI value decides whether
+                // printing is offered.
+                strSaveFlag = strSaveFlag == "F" ? "F" : INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "PrintFlag", "F");
 
                 if (strSaveFlag != "F")
                 {
