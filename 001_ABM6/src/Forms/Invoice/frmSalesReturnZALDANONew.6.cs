@@ -226,9 +226,8 @@ namespace ABM_6.Forms.Invoice
 
                 long nRowCnt = dataGridView1.Rows.Count;
                 string isBlank = "";
-                // The row is taken from the current cell, not from e.Row, so both must point at
-                // the same row for the check to apply to the row being deleted.
-                int intRowIndex = dataGridView1.CurrentCell.RowIndex;
+                // The row is taken from e.Row, so the check applies to the row being deleted.
+                int intRowIndex = e.Row.Index;
                 // A null value in column 10 throws here, and the catch reports it. The deletion
                 // then goes ahead, because Cancel was never set.
                 if (dataGridView1[10, intRowIndex].Value.ToString() == "I")
@@ -342,6 +341,10 @@ namespace ABM_6.Forms.Invoice
                 // Renumbering runs after the row has been removed, so the indexes already reflect
                 // the new layout.
                 Fill_SequenceNo();
+                if (blnGridChanged == true)
+                {
+                    Weldano.AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                }
             }
             catch (Exception ex)
             {
@@ -351,9 +354,12 @@ namespace ABM_6.Forms.Invoice
             }
         }
 
+        private bool blnActivatedSetupDone = false;
+
         /// <summary>
-        /// Activated fires every time the form becomes active, not only when it first opens. Every
-        /// setup call below therefore runs again, each time focus comes back to the form.
+        /// Activated fires every time the form becomes active, not only when it first opens. The
+        /// grid and control setup calls below run only on the first activation; the rest runs
+        /// again each time focus comes back to the form.
         /// </summary>
         private void frmSalesReturnZALDANONew_Activated(object sender, EventArgs e)
         {
@@ -364,12 +370,16 @@ namespace ABM_6.Forms.Invoice
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
                 alstCustomer.Focus();
-                AddColumns();
-                Clear_Controls();
-                Fill_CmbTaxType();
-                Fill_ComboItemGrp();
-                Clear_GridTextBoxes();
-                Fill_PrintPreview_CheckBox();
+                if (!blnActivatedSetupDone)
+                {
+                    AddColumns();
+                    Clear_Controls();
+                    Fill_CmbTaxType();
+                    Fill_ComboItemGrp();
+                    Clear_GridTextBoxes();
+                    Fill_PrintPreview_CheckBox();
+                    blnActivatedSetupDone = true;
+                }
                 // This INI key defaults to "F". Only an exact "T" locks the customer selector, and
                 // only when SaveFlag is not "New".
                 String custmoreFlag= INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "custmoreFlag", "F");
@@ -515,6 +525,7 @@ namespace ABM_6.Forms.Invoice
                 frmListObj.ShowDialog();
                 // If SelItem is null, reading Text throws, and the catch reports it as an error.
                 Weldano.AmisysItem objItem = frmListObj.SelItem;
+                frmListObj.Dispose();
                 txtTransport.Text = objItem.Text;
             }
             catch (Exception ex)
@@ -551,6 +562,7 @@ namespace ABM_6.Forms.Invoice
                 frmListObj.ShowDialog();
                 // If SelItem is null, reading Text throws, and the catch reports it.
                 Weldano.AmisysItem objItem = frmListObj.SelItem;
+                frmListObj.Dispose();
                 txtDeliveryAt.Text = objItem.Text;
             }
             catch (Exception ex)
