@@ -233,6 +233,7 @@ namespace ABM_6.Forms.Invoice
                     ListForm.EnterKeyPressed = false;
                 ListForm.ShowDialog();
                 mylistItem = ListForm.SelItem;
+                ListForm.Dispose();
                 txtTransport.Text = mylistItem.Text;
                 SendKeys.Send("{TAB}");
                 // If nothing was chosen, the text that was there before opening the list is put
@@ -336,6 +337,7 @@ namespace ABM_6.Forms.Invoice
                 DesignList.EnterKeyPressed = (e.KeyCode == Keys.Return);
                 DesignList.ShowDialog();
                 chosenItem = DesignList.SelItem;
+                DesignList.Dispose();
                 txtDesign.Text = chosenItem.Text;
                 SendKeys.Send("{TAB}");
                 // An empty selection keeps the previous design text.
@@ -390,6 +392,8 @@ namespace ABM_6.Forms.Invoice
 
             int colIndex = c.ColumnIndex;
             int rowIndex = c.RowIndex;
+            e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+            e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
             // The filter is attached only if the cell is in column 34, or is in the last row, or
             // column 10 of its row is not "I". Within that, only columns 3 and 34 get a filter.
             if ((colIndex == 34) || (rowIndex == (rowsCount - 1)) || dataGridView1[10, rowIndex].Value.ToString() != "I")
@@ -484,6 +488,7 @@ namespace ABM_6.Forms.Invoice
                     ListForm.EnterKeyPressed = false;
                 ListForm.ShowDialog();
                 mylistItem = ListForm.SelItem;
+                ListForm.Dispose();
                 txtDeliveryAt.Text = mylistItem.Text;
                 SendKeys.Send("{TAB}");
                 if (txtDeliveryAt.Text.Length == 0)
@@ -552,6 +557,7 @@ namespace ABM_6.Forms.Invoice
                     ListForm.H_Height = 350;
                     ListForm.ShowDialog();
                     mylistItem = ListForm.SelItem;
+                    ListForm.Dispose();
                     // There is no restore step here, so an empty selection empties the field.
                     txtTranRemarks.Text = mylistItem.Text;
                     SendKeys.Send("{TAB}");
@@ -606,6 +612,7 @@ namespace ABM_6.Forms.Invoice
                     ListForm.H_Height = 350;
                     ListForm.ShowDialog();
                     mylistItem = ListForm.SelItem;
+                    ListForm.Dispose();
                     txtRemarks.Text = mylistItem.Text;
                     SendKeys.Send("{TAB}");
                 }
