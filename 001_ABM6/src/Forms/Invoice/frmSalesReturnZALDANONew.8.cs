@@ -49,11 +49,8 @@ namespace ABM_6.Forms.Invoice
                             Ref.UserId__R_UserId = Program.UserId;
                             Ref.Year__R_Year = Program.CurrentYear;
                             Ref.InvoiceNo = DataGridView2[4, GridRowCount].Value.ToString();
-                            // Formatting as dd/MM/yyyy and parsing again drops the time of day,
-                            // but only when the machine's culture parses that pattern. Under
-                            // another date culture, day and month can swap, or the parse can
-                            // throw.
-                            Ref.Date__R_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                            // Only the date part is kept, so the time of day is dropped.
+                            Ref.Date__R_Date = dtpDate.Value.Date;
                             Ref.AccId__R_AccId = (Int64)alstCustomer.SelId;
                             if (DataGridView2[11, GridRowCount].Value != null && DataGridView2[11, GridRowCount].Value.ToString() != "")
                             {
@@ -76,11 +73,11 @@ namespace ABM_6.Forms.Invoice
                             }
                             if (DataGridView2[8, GridRowCount].Value != null && DataGridView2[11, GridRowCount].Value != null)
                             {
-                                // An invoice is marked cleared only when column 8 exactly equals
-                                // column 9 plus column 11. These are double values, so a rounding
-                                // difference, for example 100.1 against 60.05 + 40.05, can give
-                                // "F".
-                                if (Convert.ToDouble(DataGridView2[8, GridRowCount].Value.ToString()) == TotalAmt)
+                                // An invoice is marked cleared only when column 8 equals column 9
+                                // plus column 11. The comparison is made in decimal, so a binary
+                                // rounding difference, for example 155.83 against 100 + 55.83,
+                                // still gives "T".
+                                if (Convert.ToDecimal(DataGridView2[8, GridRowCount].Value.ToString()) == Convert.ToDecimal(TotalAmt))
                                 {
                                     Ref.Clear__R_Clear = "T";
                                 }
@@ -159,6 +156,7 @@ namespace ABM_6.Forms.Invoice
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()" + "  :   " + Ex.Message + " Source : " + Ex.Source;
                 System.Windows.Forms.MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
 
@@ -329,7 +327,7 @@ namespace ABM_6.Forms.Invoice
                             DataGridView2[1, e.RowIndex].Value = true;
                             Clear = "T";
                         }
-                        else if (Convert.ToBoolean(DataGridView2[1, e.RowIndex].Value.ToString()) == false)
+                        else if (DataGridView2[1, e.RowIndex].Value.ToString() != "1" && Convert.ToBoolean(DataGridView2[1, e.RowIndex].Value.ToString()) == false)
                         {
                             if (OnAcc == 0)
                             {
@@ -538,7 +536,7 @@ namespace ABM_6.Forms.Invoice
                         // Single quotes are doubled so that a quote in the barcode cannot break
                         // the RowFilter expression.
                         string Fillstring = " B_Character = '" + Str2.Replace("'", "''") + "'";
-                        dv.RowFilter = string.Format(Fillstring);
+                        dv.RowFilter = Fillstring;
 
                         // Only the first matching setting row is used. Any character with no
                         // mapping rejects the whole barcode and clears the item already filled in.
@@ -564,9 +562,14 @@ namespace ABM_6.Forms.Invoice
                     txtPcs.Focus();
                 }
             }
-            catch (Exception)
+            catch (Exception Ex)
             {
-                System.Windows.Forms.MessageBox.Show("Test");
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()" + "  :   " + Ex.Message + " Source : " + Ex.Source;
+                System.Windows.Forms.MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                alstItem.SelText = "";
+                alstItem.SelId = 0;
+                txtRate.Text = "";
             }
         }
     }
