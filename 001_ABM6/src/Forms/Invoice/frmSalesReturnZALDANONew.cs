@@ -173,9 +173,8 @@ namespace ABM_6.Forms.Invoice
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
 
-                // Formatting as dd/MM/yyyy and parsing back drops the time of day, so the stored
-                // date is at midnight.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part drops the time of day, so the stored date is at midnight.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
 
                 ObjInvoice.BaleNo__IM_BaleNo = txtBaleNo.Text.ToString();
@@ -189,10 +188,10 @@ namespace ABM_6.Forms.Invoice
                     MasterLogString = MasterLogString + txtNoOfBales.Text.ToString() + " ,";
                 }
 
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
 
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
               
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
