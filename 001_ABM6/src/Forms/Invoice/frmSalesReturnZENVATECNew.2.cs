@@ -426,9 +426,11 @@ namespace ABM_6.Forms.Invoice
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                this.LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
 
         }
