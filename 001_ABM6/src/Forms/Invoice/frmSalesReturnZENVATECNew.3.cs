@@ -16,7 +16,7 @@ namespace ABM_6.Forms.Invoice
         private void FillSetChargesAndTotal()        
         {
             // Any exception stops filling at the row where it happens. Rows already written keep
-            // their new values, later rows keep their old ones, and no error is shown. A null
+            // their new values, later rows keep their old ones, and the error message is shown. A null
             // description or account id on the invoice, or a grid with fewer than 33 rows, ends
             // the fill this way.
             try
@@ -193,9 +193,9 @@ namespace ABM_6.Forms.Invoice
                 // failure earlier in the block leaves it unchanged.
                 dataGridView1[35, dataGridView1.Rows.Count - 1].Value = ObjInvoice.BillAmt__IM_BillAmt.ToString();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
 
         }
