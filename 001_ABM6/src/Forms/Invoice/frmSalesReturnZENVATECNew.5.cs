@@ -245,11 +245,11 @@ namespace ABM_6.Forms.Invoice
                         // The last column may hold "0" or "1" rather than a boolean. It is turned
                         // into false or true first, so the Convert.ToBoolean below only ever sees
                         // "False" or "True".
-                        if (dataGridView1[dataGridView1.ColumnCount - 1, RwIndex].Value.ToString() == "0")
+                        if (Convert.ToString(dataGridView1[dataGridView1.ColumnCount - 1, RwIndex].Value) == "0")
                         {
                             dataGridView1[dataGridView1.ColumnCount - 1, RwIndex].Value = false;
                         }
-                        if (dataGridView1[dataGridView1.ColumnCount - 1, RwIndex].Value.ToString() == "1")
+                        if (Convert.ToString(dataGridView1[dataGridView1.ColumnCount - 1, RwIndex].Value) == "1")
                         {
                             dataGridView1[dataGridView1.ColumnCount - 1, RwIndex].Value = true;
                         }
@@ -722,6 +722,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string Str = "";
+                string OldIds = Ids;
                 ABM_6.MDI.MyMultiCheckList VLst = new ABM_6.MDI.MyMultiCheckList();
                 DataTable ldt = new DataTable();
                 // With no item selected nothing is read, so the "No Color available" branch is
@@ -755,8 +756,8 @@ namespace ABM_6.Forms.Invoice
                     }
                     VLst.Myitems = tempItm;
                     VLst.ShowDialog();
-                    // The selection is read back only when the list was closed with OK ("F").
-                    if (VLst.CancelFlag == "F")
+                    // The selection is read back only when the list was closed with OK.
+                    if (VLst.DialogResult == DialogResult.OK)
                     {
                         tempItm = VLst.Myitems;
                         string strid = "";
@@ -772,6 +773,11 @@ namespace ABM_6.Forms.Invoice
                             Str = Str.Substring(0, Str.Length - 1);
                             Ids = strid.Substring(0, strid.Length - 1);
                         }
+                    }
+                    else
+                    {
+                        Ids = OldIds;
+                        Str = txtColor.Text;
                     }
                 }
                 else
