@@ -116,6 +116,7 @@ namespace ABM_6.Forms.Invoice
             }
             catch (Exception Ex)
             {
+                blnGridChanged = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
                 MessageBox.Show(LogMessage); Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
@@ -194,11 +195,11 @@ namespace ABM_6.Forms.Invoice
                     // This is the same walk as in SelectionChanged. If the current column is 19
                     // and columns 20 to 22 are hidden, i ends at 4 and focus moves to column 23.
                     // Reaching the last column wraps to column 13 of the next visible row instead.
-                    while (clmIndex + i != dataGridView1.Columns.Count - 1 && dataGridView1.Columns[clmIndex + i].Visible == false)
+                    while (clmIndex + i < dataGridView1.Columns.Count - 1 && dataGridView1.Columns[clmIndex + i].Visible == false)
                     {
                         i++;
                     }
-                    if (clmIndex + i == dataGridView1.Columns.Count - 1)
+                    if (clmIndex + i >= dataGridView1.Columns.Count - 1)
                     {
 
                         int temprow = rowindex;
@@ -710,6 +711,7 @@ namespace ABM_6.Forms.Invoice
                     if (a.lstInvoiceTran.Count > 0)
                         txtPcs.Text = a.lstInvoiceTran[0].Pcs__IT_Pcs.ToString();
                 }
+                a.Dispose();
 
             }
             catch (Exception Ex)
@@ -848,7 +850,7 @@ namespace ABM_6.Forms.Invoice
                                 strStatus = "T";
                             }
                             else
-                                if (Convert.ToBoolean(DataGridView2[1, e.RowIndex].Value.ToString()) == false)
+                                if (DataGridView2[1, e.RowIndex].Value.ToString() != "1" && Convert.ToBoolean(DataGridView2[1, e.RowIndex].Value.ToString()) == false)
                                 {
                                     if (BillBal == 0)
                                     {
