@@ -38,7 +38,7 @@ namespace ABM_6.Forms.Invoice
                             for (int nRow = 1; nRow < (DataGridView2.Rows.Count - 1); nRow++)
                             {
 
-                                if (DataGridView2[0, nRow].Value.ToString() == "I")
+                                if (Convert.ToString(DataGridView2[0, nRow].Value) == "I")
                                 {
                                     if (DataGridView2[11, nRow].Value != null && DataGridView2[11, nRow].Value.ToString() != "")
                                     {
