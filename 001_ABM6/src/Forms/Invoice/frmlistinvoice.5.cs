@@ -188,13 +188,12 @@ namespace ABM_6.Forms.Invoice
                 string strDateTimeFileName;
                 // The name pattern is yyyyMMdd_HHmmss, for example company 3 and invoice 45 give
                 // "3_<yyyyMMdd>_<HHmmss>_45.csv". Two numbers for one invoice sent within the same
-                // second get the same name, and FileMode.Create makes the later file replace the
-                // earlier one.
+                // second get the same name, and FileMode.Append adds the later line to that file.
                 strDateTimeFileName = System.DateTime.Now.Date.Year + System.DateTime.Now.Date.Month.ToString("00") + System.DateTime.Now.Date.Day.ToString("00")
                     + "_" + System.DateTime.Now.Hour.ToString("00") + System.DateTime.Now.Minute.ToString("00") + System.DateTime.Now.Second.ToString("00");
                 string strFileName = strPath + @"SMS\Outbox\" + Program.CmpCode.ToString() + "_" + strDateTimeFileName + "_" + InvNo + ".csv";
 
-                FileStream fs = new FileStream(strFileName, FileMode.Create, FileAccess.Write);
+                FileStream fs = new FileStream(strFileName, FileMode.Append, FileAccess.Write);
                 StreamWriter w = new StreamWriter(fs);
                 // The stored line is the number followed by the template text Desc, not the filled
                 // SMSText that was sent.
