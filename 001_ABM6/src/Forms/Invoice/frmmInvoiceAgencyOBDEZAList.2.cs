@@ -235,12 +235,13 @@ namespace ABM_6.Forms.Invoice
                             dataGridView1["IM_InvoiceNo", i].Style.BackColor = Color.LightYellow;
                         }
 
-                        // Rows with a GR amount get dark blue on the first eight cells with white
+                        // Rows with a GR amount get dark blue on the first eight cells, except cell 1
+                        // on rows from another year, which keeps its year colour, with white
                         // text so they stand out over the payment colour set below.
                         if (GrAmt > 0)
                         {
                             dataGridView1.Rows[i].Cells[0].Style.BackColor = Color.DarkBlue;
-                            dataGridView1.Rows[i].Cells[1].Style.BackColor = Color.DarkBlue;
+                            dataGridView1.Rows[i].Cells[1].Style.BackColor = dataGridView1["IM_Year", i].Value.ToString() != Program.CurrentYear ? Color.LightYellow : Color.DarkBlue;
                             dataGridView1.Rows[i].Cells[2].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[i].Cells[3].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[i].Cells[4].Style.BackColor = Color.DarkBlue;
