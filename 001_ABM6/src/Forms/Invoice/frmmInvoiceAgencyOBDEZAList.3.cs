@@ -530,7 +530,7 @@ namespace ABM_6.Forms.Invoice
                 ABM6_Invoice.Defination.Invoice oInvoice = new ABM6_Invoice.Defination.Invoice();
                 for (i = 0; i < lst.Count; i++)
                 {
-                    oInvoice = Program.ObjInvoiceDL.Read_Invoice_Agency(macid);
+                    oInvoice = Program.ObjInvoiceDL.Read_Invoice_Agency(lst[i]);
                     retVal = Program.ObjInvoiceDL.Print_InvoiceList(oInvoice, "", 'Y', "");
                 }
 
@@ -596,11 +596,11 @@ namespace ABM_6.Forms.Invoice
                     }
                     this.Invoice_List();
                 }
-                else if (cmbPrintList.Text == "Supp-DueList")
+                else if (cmbPrintList.Text == "Supp-DueListNew")
                 {
                     btnSuppDueList_Click(sender, e);
                 }
-                else if (cmbPrintList.Text == "Cust-dueList")
+                else if (cmbPrintList.Text == "Cust-dueListNew")
                 {
                     btnDueList_Click(sender, e);
                 }
