@@ -811,7 +811,7 @@ namespace ABM_6.Forms.Invoice
                         // Template walk: copy the text up to the next '@', trimmed, then replace
                         // the token that runs up to the next space. The loop ends when no '@' is
                         // left.
-                        bool read = true;
+                        bool read = SMSDescription.Contains("@");
                         int cnt1 = 0;
                         while (read)
                         {
@@ -824,6 +824,10 @@ namespace ABM_6.Forms.Invoice
                             SMSTemplate1 = SMSTemplate1 + strvar.Trim();
                             SMSDescription = SMSDescription.Substring(xyint);
                             int ssNo = SMSDescription.IndexOf(" ");
+                            if (ssNo < 0 && SMSDescription != "@Cmpname.")
+                            {
+                                ssNo = SMSDescription.Length;
+                            }
                             if (ssNo > 0)
                             {
                                 strvar = SMSDescription.Substring(0, ssNo);
@@ -866,6 +870,11 @@ namespace ABM_6.Forms.Invoice
                                     SMSTemplate1 += Environment.NewLine;
                                     SMSDescription = SMSDescription.Substring(ssNo);
                                 }
+                                else
+                                {
+                                    SMSTemplate1 += strvar;
+                                    SMSDescription = SMSDescription.Substring(ssNo);
+                                }
                                 // "@Cmpname." must be the very last token. It becomes " ~ "
                                 // followed by the company name, and clearing SMSDescription is
                                 // what ends the loop.
@@ -885,6 +894,7 @@ namespace ABM_6.Forms.Invoice
                             }
                             read = SMSDescription.Contains("@");
                         }
+                        SMSTemplate1 = SMSTemplate1 + SMSDescription.Trim();
                         // The invoice number is passed along with the text and the numbers for
                         // each message.
                         Send_Message(SMSTemplate1.ToString(), strMobNo1,((ABM6_Invoice.BaseInvoice)lstInvoiceCust[n]).InvNo__IM_InvNo.ToString());
