@@ -113,7 +113,7 @@ namespace ABM_6.Forms.Invoice
                                 return functionReturnValue;
                             }
 
-                            Boolean flag = true;
+                            Boolean flag = SMSKeyWords.Contains("@");
                             while (flag)
                             {
                                 string str = "";
@@ -186,8 +186,8 @@ namespace ABM_6.Forms.Invoice
                                 else
                                 {
                                     // This is the branch for an '@' with no space after it; only
-                                    // the exact tail "@Cmpname." is consumed, and any other text
-                                    // ending here keeps the '@' and keeps the loop running.
+                                    // the exact tail "@Cmpname." is consumed here, and any other
+                                    // text ending here is copied as it stands below.
                                     if (SMSKeyWords == "@Cmpname.")
                                     {
                                         SMSKeyWords = "";
@@ -195,11 +195,16 @@ namespace ABM_6.Forms.Invoice
                                     }
                                 }
 
-                                // If an '@' placeholder is followed by a space but matches none of
-                                // the names above, SMSKeyWords stays the same and the loop never
-                                // ends, so every new placeholder has to be added to this chain.
+                                // An '@' word that matches none of the names above is copied as
+                                // it stands, so every new placeholder has to be added to this chain.
+                                if (SMSKeyWords.StartsWith("@"))
+                                {
+                                    SMSDes = SMSDes + (k > 0 ? SMSKeyWords.Substring(0, k) : SMSKeyWords);
+                                    SMSKeyWords = k > 0 ? SMSKeyWords.Substring(k) : "";
+                                }
                                 flag = SMSKeyWords.Contains("@");
                             }
+                            SMSDes = SMSDes + SMSKeyWords.Trim();
 
                             Send_Message(SMSDes, SMSNumber, objAccount[intRow].InvNo__IM_InvNo.ToString());
                         }
@@ -304,7 +309,7 @@ namespace ABM_6.Forms.Invoice
                                 return functionReturnValue;
                             }
 
-                            Boolean flag = true;
+                            Boolean flag = strSMSKeyWords.Contains("@");
                             while (flag)
                             {
                                 string str = "";
@@ -371,8 +376,14 @@ namespace ABM_6.Forms.Invoice
                                     }
                                 }
 
+                                if (strSMSKeyWords.StartsWith("@"))
+                                {
+                                    SMSDes = SMSDes + (k > 0 ? strSMSKeyWords.Substring(0, k) : strSMSKeyWords);
+                                    strSMSKeyWords = k > 0 ? strSMSKeyWords.Substring(k) : "";
+                                }
                                 flag = strSMSKeyWords.Contains("@");
                             }
+                            SMSDes = SMSDes + strSMSKeyWords.Trim();
 
                             Send_Message(SMSDes, SMSNumber, objAccount[intRow].InvNo__IM_InvNo.ToString());
                         }
@@ -479,7 +490,7 @@ namespace ABM_6.Forms.Invoice
                                 return functionReturnValue;
                             }
 
-                            Boolean flag = true;
+                            Boolean flag = SMSKeyWords.Contains("@");
                             while (flag)
                             {
                                 string str = "";
@@ -543,8 +554,14 @@ namespace ABM_6.Forms.Invoice
                                     }
                                 }
 
+                                if (SMSKeyWords.StartsWith("@"))
+                                {
+                                    SMSDes = SMSDes + (k > 0 ? SMSKeyWords.Substring(0, k) : SMSKeyWords);
+                                    SMSKeyWords = k > 0 ? SMSKeyWords.Substring(k) : "";
+                                }
                                 flag = SMSKeyWords.Contains("@");
                             }
+                            SMSDes = SMSDes + SMSKeyWords.Trim();
 
                             Send_Message(SMSDes, SMSNumber, objAccount[intRow].InvNo__IM_InvNo.ToString());
                         }
