@@ -236,9 +236,9 @@ namespace ABM_6.Forms.Invoice
                     {
                         cmbUnit.Items.Add(new AmisysItem(lstUnit[i].Unit__UM_Unit.ToString(), lstUnit[i].UnitID__UM_Id));
                     }
-                    // Selects the second unit by default, so a list with only one unit throws here
+                    // Selects the second unit by default, or the first when only one unit exists,
                     // after the items are added.
-                    cmbUnit.Text = cmbUnit.Items[1].ToString();
+                    cmbUnit.Text = cmbUnit.Items[lstUnit.Count > 1 ? 1 : 0].ToString();
                 }
             }
             catch (Exception ex)
@@ -352,11 +352,9 @@ namespace ABM_6.Forms.Invoice
                         presentrow = 0;
                         for (; presentrow < SearchExistingItem; presentrow++)
                         {
-                            // Duplicate check parses column 4 as an int, but new rows store the
-                            // item's display text there (item id goes in column 3), so a text name
-                            // throws here and the catch below shows the error instead of adding
-                            // the row.
-                            int ItemId = int.Parse(dataGridView1[4, presentrow].Value.ToString());
+                            // Duplicate check parses the item id stored in column 3; column 4
+                            // holds the item's display text.
+                            int ItemId = int.Parse(dataGridView1[3, presentrow].Value.ToString());
                             if (ItemId == SelectedItem.Value)
                             {
                                 MessageBox.Show("Item Already Exist..", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -458,9 +456,9 @@ namespace ABM_6.Forms.Invoice
                         presentrow = 0;
                         for (; presentrow < SearchExistingItem; presentrow++)
                         {
-                            // Same check as the New branch: column 4 holds the item text, so
-                            // int.Parse throws for any non-numeric item name already in the grid.
-                            int ItemId = int.Parse(dataGridView1[4, presentrow].Value.ToString());
+                            // Same check as the New branch: column 3 holds the item id, while
+                            // column 4 holds the item text.
+                            int ItemId = int.Parse(dataGridView1[3, presentrow].Value.ToString());
                             if (ItemId == SelectedItem.Value)
                             {
                                 MessageBox.Show("Item Already Exist..");
