@@ -70,14 +70,14 @@ namespace ABM_6.Forms.Invoice
                 if (alstCustomer1.SelText == "")
                 {
                     MessageBox.Show("Please Select Customer", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    alstSupplierParty.Focus();
+                    alstCustomer1.Focus();
                     return;
                 }
 
                 if (alstCustParty.SelText == "")
                 {
                     MessageBox.Show("Please Select Customer", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    alstSupplierParty.Focus();
+                    alstCustParty.Focus();
                     return;
                 }
 
@@ -228,6 +228,7 @@ namespace ABM_6.Forms.Invoice
                         LogMessage = "Record Not Saved.";
                         MessageBox.Show(LogMessage, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         Program.oGlobal.objLog.WriteLog(LogMessage);
+                        return;
                     }
 
                     alstCustParty.Focus();
@@ -273,16 +274,16 @@ namespace ABM_6.Forms.Invoice
                         Close();
                         Clear();
                     }
-                    else if (NewSaveId == 0)
+                    else if (NewSaveId <= 0)
                     {
                         LogMessage = "Record is not Updated ";
                         MessageBox.Show(LogMessage, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         Program.oGlobal.objLog.WriteLog(LogMessage);
+                        return;
                     }
                 }
-                // This runs after both the New and Edit branches, including a failed save, so the
-                // form always resets. It then takes the next invoice number from GetInvNo and
-                // rebuilds the item grid columns.
+                // This runs after a successful New or Edit save, so the form resets. It then
+                // takes the next invoice number from GetInvNo and rebuilds the item grid columns.
                 Clear();
                 InvNo = 0;
                 InvNo = Program.ObjInvoiceDL.GetInvNo();
@@ -305,8 +306,7 @@ namespace ABM_6.Forms.Invoice
                     switch (result)
                     {
                         case DialogResult.Yes:
-                            // NewSaveId is passed as the invoice to print. After a failed save it
-                            // holds 0 or a negative value.
+                            // NewSaveId is passed as the invoice to print.
                             Direct_Print_AfterSave(NewSaveId, PrintFlag);
                             break;
 
