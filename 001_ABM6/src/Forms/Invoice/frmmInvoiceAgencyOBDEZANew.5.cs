@@ -252,9 +252,8 @@ namespace ABM_6.Forms.Invoice
                 long rowCount = dataGridView1.Rows.Count;
 
                 String strRow = "";
-                // Uses the current cell's row rather than e.Row, so the check assumes the row
-                // being deleted is the one holding the current cell.
-                int RowIndex = dataGridView1.CurrentCell.RowIndex;
+                // Uses the row being deleted, taken from e.Row.
+                int RowIndex = e.Row.Index;
                 if (dataGridView1[10, RowIndex].Value.ToString() == "I")
                 {
                     strRow = "T";
@@ -277,6 +276,8 @@ namespace ABM_6.Forms.Invoice
             }
             catch (Exception ex)
             {
+                e.Cancel = true;
+                e.Row.Visible = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
