@@ -451,6 +451,8 @@ namespace ABM_6.Forms.Invoice
                 int intRowCount = this.dataGridView1.Rows.Count;
                 int intCol = dc.ColumnIndex;
                 int intRow = dc.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
                 // An editing handler is attached only for the last row, for column 34, or for rows
                 // whose column 10 is not "I". A null value in column 10 throws here and ends up in
                 // the catch.
@@ -459,9 +461,8 @@ namespace ABM_6.Forms.Invoice
 
                     if (intCol == 3)
                     {
-                        // Each time an editing control is shown, another KeyPress handler is added
-                        // to that control. Because the grid reuses its editing control, the same
-                        // check can end up attached several times.
+                        // The grid reuses its editing control, so the KeyPress handlers from an
+                        // earlier edit are removed above before one is added here.
                         e.Control.KeyPress += new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
                     }
                     else if (intCol == 34)
