@@ -207,14 +207,15 @@ namespace ABM_6.Forms.Invoice
                             ObjreferenceM.Flag__R_Flag = "SR";
 
                             // Received total is the earlier amount in column 9 plus the amount
-                            // settled now in column 19; if either is blank it stays 0.
+                            // settled now in column 19; a blank column counts as 0.
                             double dblReceived = 0;
                             if (DataGridView2[9, i].Value != null && DataGridView2[9, i].Value.ToString() != "")
                             {
-                                if (DataGridView2[19, i].Value != null && DataGridView2[19, i].Value.ToString() != "")
-                                {
-                                    dblReceived = Convert.ToDouble(DataGridView2[9, i].Value.ToString()) + Convert.ToDouble(DataGridView2[19, i].Value.ToString());
-                                }
+                                dblReceived += Convert.ToDouble(DataGridView2[9, i].Value.ToString());
+                            }
+                            if (DataGridView2[19, i].Value != null && DataGridView2[19, i].Value.ToString() != "")
+                            {
+                                dblReceived += Convert.ToDouble(DataGridView2[19, i].Value.ToString());
                             }
 
                             // The null check is on column 11, but column 8 is what gets compared.
