@@ -317,6 +317,7 @@ namespace ABM_6.Forms.Invoice
                 if (this.alstItem.SelText == "")
                 {
                     MessageBox.Show("please enter Item...");
+                    return;
                 }
 
                 if (SaveFlag == "New" || SaveFlag == "Edit")
@@ -564,8 +565,8 @@ namespace ABM_6.Forms.Invoice
 
                 dataGridView1[34, count1].Value = double.Parse(this.txtRate.Text);
 
-                // The amount is always pieces × rate. For example, 10 pcs at 45.50 gives 455.
-                double Qty = double.Parse(this.txtQty.Text);
+                // The amount is the stock quantity (pieces or metres) × rate. For example, 10 pcs at 45.50 gives 455.
+                double Qty = StockQty;
                 double Rate = double.Parse(this.txtRate.Text);
                 double Amt = Qty * Rate;
                 dataGridView1[35, count1].Value = Amt;
