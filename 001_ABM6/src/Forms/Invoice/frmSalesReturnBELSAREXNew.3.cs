@@ -314,6 +314,7 @@ namespace ABM_6.Forms.Invoice
                 dataGridView1[21, i].Value = txtItemRemarks.Text;
                 Flag = "N";
                 btnAdd.Text = "&Add";
+                Clear_GridTextBoxes();
 
             }
 
@@ -510,8 +511,8 @@ namespace ABM_6.Forms.Invoice
         }
 
         /// <summary>
-        /// Fills item lines from the given delivery notes. Rows are inserted at i + 1, and i starts
-        /// again at 0 for each note, so the first line of each note is inserted at row 1.
+        /// Fills item lines from the given delivery notes. Rows are inserted at i + 1, and i carries
+        /// on across notes, so each note's lines follow those of the note before.
         /// </summary>
         public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
@@ -522,17 +523,19 @@ namespace ABM_6.Forms.Invoice
                 var objItem = new ABM6_Item.Item();
 
                 int rowCount = ObjlstChallanTran.Count;
+                int n = 0;
                 for (int j = 0; j < rowCount; j++)
                 {
-                    for (int i = 0; i < ObjlstChallanTran[j].ItemDetail.Count; i++)
+                    for (int i = n; i < n + ObjlstChallanTran[j].ItemDetail.Count; i++)
                     {
 
-                        // AddColumns runs before every insert, once per item line.
-                        AddColumns();
+                        // AddColumns runs once, before the first line.
+                        if (i == 0)
+                            AddColumns();
 
                         dataGridView1.Rows.Insert(i + 1, 1);
                         dataGridView1[0, i + 1].Value = (i + 1);
-                        ItemId = Convert.ToInt32(ObjlstChallanTran[j].ItemDetail[i].ItemId__IT_ItemId.ToString());
+                        ItemId = Convert.ToInt32(ObjlstChallanTran[j].ItemDetail[i - n].ItemId__IT_ItemId.ToString());
                         objItem = Program.ObjItemDL.ReadItem(ItemId);
 
                         GrpNo = Convert.ToInt32(objItem.GroupNo__IM_GrpNo.ToString());
@@ -542,22 +545,21 @@ namespace ABM_6.Forms.Invoice
                         dataGridView1[1, i + 1].Value = "1";
                         dataGridView1[2, i + 1].Value = GrpNo;
                         dataGridView1[3, i + 1].Value = objItemGroup.Name__IM_ItemName;
-                        dataGridView1[4, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].ItemName.ToString();
+                        dataGridView1[4, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i - n].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i - n].ItemName.ToString();
                         dataGridView1[10, i + 1].Value = "I";
-                        dataGridView1[6, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].Desc1__IT_Desc1;
-                        dataGridView1[7, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].Desc2__IT_Desc2;
-                        dataGridView1[32, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].Pcs__IT_Pcs.ToString());
-                        // Column 29 is written twice; the text "Mtrs." is what stays.
-                        dataGridView1[29, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, i + 1].Value = "Mtrs.";
+                        dataGridView1[6, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i - n].Desc1__IT_Desc1;
+                        dataGridView1[7, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i - n].Desc2__IT_Desc2;
+                        dataGridView1[32, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i - n].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i - n].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i - n].Pcs__IT_Pcs.ToString());
+                        dataGridView1[29, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i - n].Mtrs__IT_Mtrs.ToString());
                         // Rate and subtotal are copied as saved, as text; they are not recomputed
                         // from quantity × rate.
-                        dataGridView1[34, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].Rate__IT_Rate.ToString();
-                        dataGridView1[35, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[34, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i - n].Rate__IT_Rate.ToString();
+                        dataGridView1[35, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i - n].SubTotal__IT_SubTotal.ToString();
                     }
+                    n += ObjlstChallanTran[j].ItemDetail.Count;
                 }
 
 
