@@ -59,13 +59,15 @@ namespace ABM_6.Forms.Invoice
 
                             //Clear for pend_grid
                             double AdjAmt = 0;
-                            // AdjAmt stays 0 unless both column 9 and column 11 hold text; for
-                            // example 400 in column 9 plus 600 in column 11 gives 1000.
-                            if (DataGridView2[9, i].Value != null && DataGridView2[9, i].Value.ToString() != "")
+                            // AdjAmt stays 0 unless column 11 holds text, and a blank column 9
+                            // counts as 0; for example 400 in column 9 plus 600 in column 11
+                            // gives 1000.
+                            if (DataGridView2[11, i].Value != null && DataGridView2[11, i].Value.ToString() != "")
                             {
-                                if (DataGridView2[11, i].Value != null && DataGridView2[11, i].Value.ToString() != "")
+                                AdjAmt = Convert.ToDouble(DataGridView2[11, i].Value.ToString());
+                                if (DataGridView2[9, i].Value != null && DataGridView2[9, i].Value.ToString() != "")
                                 {
-                                    AdjAmt = Convert.ToDouble(DataGridView2[9, i].Value.ToString()) + Convert.ToDouble(DataGridView2[11, i].Value.ToString());
+                                    AdjAmt += Convert.ToDouble(DataGridView2[9, i].Value.ToString());
                                 }
                             }
                             if (DataGridView2[8, i].Value != null && DataGridView2[11, i].Value != null)
