@@ -24,6 +24,7 @@ namespace ABM_6.Forms.Invoice
         public long ItemId;
         string LogMessage;
         string MasterLogString = "";
+        bool blnDataError = false;
         /// <summary>
         /// Set to "T" by the caller, before the form loads, to also copy the LR details to the
         /// company in CmpCode1.
@@ -69,6 +70,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "() ~   Start.");
+                blnDataError = false;
                 ABM6_Account.Account ObjCust = new ABM6_Account.Account();
                 // This return leaves only Set_DataObject. btnSave_Click goes on to its own
                 // customer check, so the empty-customer case is caught there again.
@@ -132,6 +134,7 @@ namespace ABM_6.Forms.Invoice
             }
             catch (Exception ex)
             {
+                blnDataError = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -256,6 +259,10 @@ namespace ABM_6.Forms.Invoice
             {
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "() ~   Start.");
                 this.Set_DataObject();
+                if (blnDataError)
+                {
+                    return;
+                }
                 // BillAmt is not set from the form. It comes from the invoice read in
                 // Fill_ControlsWithData, so a saved invoice with a zero or negative total can
                 // never have its LR details changed here.
@@ -620,11 +627,11 @@ namespace ABM_6.Forms.Invoice
                 // digits except the year.
                 datetime = Convert.ToString(DateTime.Now.Year + "" + DateTime.Now.Date.Month.ToString("00") + DateTime.Now.Date.Day.ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00"));
 
-                // FileMode.Create overwrites an existing file. Two sends for the same invoice
-                // within one second, such as two mobiles on one account, share a name, and only
-                // the last is kept.
+                // FileMode.Append adds to an existing file. Two sends for the same invoice
+                // within one second, such as two mobiles on one account, share a name, and each
+                // adds its own line.
                 string fullpath = curDir + "SMS\\" + "Outbox\\" + Program.CmpCode.ToString() + "_" + datetime + "_" + InvNo + ".csv";
-                FileStream fs = new FileStream(fullpath, FileMode.Create, FileAccess.Write);
+                FileStream fs = new FileStream(fullpath, FileMode.Append, FileAccess.Write);
                 StreamWriter sw = new StreamWriter(fs);
                 // The file records the number and the template passed in as Desc, not the composed
                 // text in Mystr.
@@ -665,6 +672,7 @@ namespace ABM_6.Forms.Invoice
                 if (e.KeyCode == Keys.Return) ObjfrmList.EnterKeyPressed = true;  else ObjfrmList.EnterKeyPressed = false; 
                 ObjfrmList.ShowDialog();
                 ObjItem = ObjfrmList.SelItem;
+                ObjfrmList.Dispose();
                 txtTransport.Text = ObjItem.Text;
                 // Moves focus on after a pick, so keyboard entry continues without the mouse.
                 SendKeys.Send("{TAB}");
