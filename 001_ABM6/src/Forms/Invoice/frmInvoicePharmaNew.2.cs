@@ -196,7 +196,7 @@ namespace ABM_6.Forms.Invoice
                             TransactionLogString = TransactionLogString + " Id : " + dataGridView1[1, Cnt].Value.ToString() + " ,";
                             objInvoiceTransaction.ItemId__IT_ItemId = Convert.ToInt32(dataGridView1[6, Cnt].Value.ToString());
                             TransactionLogString = TransactionLogString + " Item Id : " + dataGridView1[7, Cnt].Value.ToString() + " ,";
-                            objInvoiceTransaction.ItemName = dataGridView1[5, Cnt].Value.ToString();
+                            objInvoiceTransaction.ItemName = dataGridView1[7, Cnt].Value.ToString();
                             
                             objInvoiceTransaction.Extra1__IT_Extra1 = dataGridView1[8, Cnt].Value.ToString();
          
