@@ -223,9 +223,8 @@ namespace ABM_6.Forms.Invoice
                 long NoRow = dataGridView1.Rows.Count;
 
                 string DeleteItemRow = "";
-                // The current cell's row is tested, not e.Row; these two are the same only when
-                // the delete started from the selected row.
-                int curRow = dataGridView1.CurrentCell.RowIndex;
+                // The row being deleted is tested.
+                int curRow = e.Row.Index;
                 // Column 10 holds the row type, and "I" marks an item row. A null value here
                 // throws and lands in the catch, which leaves the delete uncancelled.
                 if (dataGridView1[10, curRow].Value.ToString() == "I")
@@ -335,9 +334,9 @@ namespace ABM_6.Forms.Invoice
 
         #region Form Event
         /// <summary>
-        /// This runs on every activation, not only the first one. Each time the form regains focus,
-        /// it reapplies the theme and rights, rebuilds the columns, clears the controls and grid
-        /// inputs, and refills the combos.
+        /// This runs on every activation. Each time the form regains focus it reapplies the theme
+        /// and rights; the columns, controls, grid inputs and combos are set up on the first
+        /// activation only, so returning to the form keeps what is entered.
         /// </summary>
         private void frmSalesReturnVATMtrsNew_Activated(object sender, EventArgs e)
         {
@@ -352,12 +351,16 @@ namespace ABM_6.Forms.Invoice
 
                 alstCustomer.Focus();
 
-                AddColumns();
-                Clear_Controls();
-                Fill_CmbTaxType();
-                Fill_ComboItemGrp();
-                Clear_GridTextBoxes();
-                Fill_PrintPreview_CheckBox();
+                if (!blnActivatedOnce)
+                {
+                    blnActivatedOnce = true;
+                    AddColumns();
+                    Clear_Controls();
+                    Fill_CmbTaxType();
+                    Fill_ComboItemGrp();
+                    Clear_GridTextBoxes();
+                    Fill_PrintPreview_CheckBox();
+                }
 
                 // An INI flag "T" locks the customer list when the form opens for an existing
                 // record; the default is "F".
