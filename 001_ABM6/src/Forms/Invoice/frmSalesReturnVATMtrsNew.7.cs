@@ -635,9 +635,8 @@ namespace ABM_6.Forms.Invoice
 
         /// <summary>
         /// Attaches a key filter to the editing control: AllowAll for column 3 and
-        /// CheckKeyDigitForInvoice for column 34. Each time an editor is shown another handler is
-        /// added with +=. The editing control can be reused, so handlers from earlier edits may
-        /// still be attached.
+        /// CheckKeyDigitForInvoice for column 34. The editing control can be reused, so the
+        /// filters of earlier edits are removed before a handler is added.
         /// </summary>
         private void dataGridView1_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
@@ -647,6 +646,8 @@ namespace ABM_6.Forms.Invoice
                 int lastrow = dataGridView1.Rows.Count;
                 int cIndex = currentCell.ColumnIndex;
                 int rIndex = currentCell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
 
                 // Because of the || chain, column 34 always passes this test, even on an "I" row.
                 // Column 10 is only read when the column is not 34 and the row is not the last
@@ -962,10 +963,9 @@ namespace ABM_6.Forms.Invoice
                             MyReference.UserId__R_UserId = Program.UserId;
                             MyReference.Year__R_Year = Program.CurrentYear;
                             MyReference.InvoiceNo = DataGridView2[4, j].Value.ToString();
-                            // The date is formatted as dd/MM/yyyy and parsed back, which drops the
-                            // time of day. DateTime.Parse reads that text with the current
-                            // culture, so the round trip depends on the machine's date format.
-                            MyReference.Date__R_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                            // Taking the date part drops the time of day and gives the same date
+                            // under any culture.
+                            MyReference.Date__R_Date = dtpDate.Value.Date;
                             MyReference.AccId__R_AccId = System.Convert.ToInt64(alstCustomer.SelId.ToString());
                             if (DataGridView2[11, j].Value != null && DataGridView2[11, j].Value.ToString() != "")
                             {
@@ -978,21 +978,21 @@ namespace ABM_6.Forms.Invoice
 
                             // TotalBal is column 9 plus this row's column 11 amount. For example,
                             // 600 + 400 = 1000. It stays 0 when either cell is empty.
-                            double TotalBal = 0;
+                            decimal TotalBal = 0;
                             if (DataGridView2[9, j].Value != null && DataGridView2[9, j].Value.ToString() != "")
                             {
                                 if (DataGridView2[11, j].Value != null && DataGridView2[11, j].Value.ToString() != "")
                                 {
-                                    TotalBal = System.Convert.ToDouble(DataGridView2[9, j].Value.ToString()) + System.Convert.ToDouble(DataGridView2[11, j].Value.ToString());
+                                    TotalBal = System.Convert.ToDecimal(DataGridView2[9, j].Value.ToString()) + System.Convert.ToDecimal(DataGridView2[11, j].Value.ToString());
                                 }
                             }                            
                             // The reference is marked cleared ("T") only when column 8 equals
                             // TotalBal exactly. In the example, a column 8 value of 1000 clears
-                            // it, and 999.99 leaves it "F". The comparison is an exact double
-                            // equality.
+                            // it, and 999.99 leaves it "F". The comparison is done in decimal, so
+                            // fractional amounts compare exactly.
                             if (DataGridView2[8, j].Value != null && DataGridView2[11, j].Value != null)
                             {
-                                if (System.Convert.ToDouble(DataGridView2[8, j].Value.ToString()) == TotalBal)
+                                if (System.Convert.ToDecimal(DataGridView2[8, j].Value.ToString()) == TotalBal)
                                 {
                                     MyReference.Clear__R_Clear = "T";
                                 }
