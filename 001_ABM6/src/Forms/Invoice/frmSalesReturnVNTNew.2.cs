@@ -20,7 +20,8 @@ namespace ABM_6.Forms.Invoice
     {
         /// <summary>
         /// Copies the form fields into ObjInvoice and logs each value. Any exception stops the copy
-        /// where it happened, and the message is both shown and written to the exception log.
+        /// where it happened; the message is shown, written to the exception log and passed on,
+        /// so the save does not go on with a half-copied return.
         /// </summary>
         public void Set_DataObject()
         {
@@ -70,9 +71,8 @@ namespace ABM_6.Forms.Invoice
                     ObjInvoice.EntryDate__IM_EntryDate = (System.DateTime.Now);
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = (System.DateTime.Now);
-                // Formatting to dd/MM/yyyy and parsing back drops the time of day, so only the
-                // calendar date is stored.
-                ObjInvoice.Date__IM_Date = (System.DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy")));
+                // Only the date part is kept, so the time of day is dropped.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + this.ObjInvoice.Date__IM_Date.ToString() + " ,";
 
                 this.ObjInvoice.HasteId__IM_HasteId = Convert.ToInt32(alstHaste.SelId.ToString());
@@ -85,11 +85,10 @@ namespace ABM_6.Forms.Invoice
                 this.ObjInvoice.BaleNo__IM_BaleNo = BaleNo;
                 MasterLogString = MasterLogString + BaleNo.ToString() + " ,";
 
-                // Challan and LR dates go through the same format-and-parse step, which keeps only
-                // the date.
-                this.ObjInvoice.ChallanDate__IM_ChallanDate = System.DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                // Challan and LR dates keep only the date part as well.
+                this.ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + this.ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                this.ObjInvoice.LRDate__IM_LRDate = System.DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                this.ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
                 this.ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
                 MasterLogString = MasterLogString + alstAgent.SelId.ToString() + " ,";
@@ -205,6 +204,7 @@ namespace ABM_6.Forms.Invoice
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
 
