@@ -59,10 +59,9 @@ namespace ABM_6.Forms.Invoice
                             ObjreferenceM.UserId__R_UserId = Program.UserId;
                             ObjreferenceM.Year__R_Year = Program.CurrentYear;
                             ObjreferenceM.InvoiceNo = DataGridView2[4, j].Value.ToString();
-                            // Formatting to "dd/MM/yyyy" and parsing back drops the time of day;
-                            // the parse follows the current culture, so it gives the same date
-                            // only where that culture reads day-first dates.
-                            ObjreferenceM.Date__R_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                            // Taking the date part drops the time of day and gives the same date
+                            // under any culture.
+                            ObjreferenceM.Date__R_Date = dtpDate.Value.Date;
                             ObjreferenceM.AccId__R_AccId = alstCustomer.SelId;
                             if (DataGridView2[11, j].Value != null && DataGridView2[11, j].Value.ToString() != "")
                             {
@@ -76,13 +75,13 @@ namespace ABM_6.Forms.Invoice
                             // values; column 11 is known to be positive here, so a blank column 9
                             // leaves 0, which cannot match column 8 and marks the invoice not
                             // cleared.
-                            double dblNetAmt = 0;
+                            decimal dblNetAmt = 0;
 
                             if (DataGridView2[9, j].Value != null && DataGridView2[9, j].Value.ToString() != "")
                             {
                                 if (DataGridView2[11, j].Value != null && DataGridView2[11, j].Value.ToString() != "")
                                 {
-                                    dblNetAmt = Convert.ToDouble(DataGridView2[9, j].Value.ToString()) + Convert.ToDouble(DataGridView2[11, j].Value.ToString());
+                                    dblNetAmt = Convert.ToDecimal(DataGridView2[9, j].Value.ToString()) + Convert.ToDecimal(DataGridView2[11, j].Value.ToString());
                                 }
                             }
 
@@ -90,9 +89,9 @@ namespace ABM_6.Forms.Invoice
                             {
                                 // The invoice counts as cleared ("T") only when column 8 equals
                                 // column 9 plus this row's received amount exactly, for example
-                                // 1000 = 600 + 400. This is an exact double comparison, so a
-                                // rounding difference leaves it "F".
-                                if (Convert.ToDouble(DataGridView2[8, j].Value.ToString()) == dblNetAmt)
+                                // 1000 = 600 + 400. The comparison is done in decimal, so
+                                // fractional amounts compare exactly.
+                                if (Convert.ToDecimal(DataGridView2[8, j].Value.ToString()) == dblNetAmt)
                                 {
                                     ObjreferenceM.Clear__R_Clear = "T";
                                 }
