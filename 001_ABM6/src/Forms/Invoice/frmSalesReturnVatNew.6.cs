@@ -164,9 +164,8 @@ namespace ABM_6.Forms.Invoice
                 {
                     long num = this.dataGridView1.Rows.Count;
                     string str = "";
-                    // The row is taken from the current cell, not from e.Row, so the check applies
-                    // to whichever row holds focus.
-                    int rowIndex = this.dataGridView1.CurrentCell.RowIndex;
+                    // The row being deleted is tested.
+                    int rowIndex = e.Row.Index;
                     // Column 10 marks row type, and "I" marks an item row. Footer rows carry
                     // another marker, so they can never be deleted by the user.
                     if (this.dataGridView1[10, rowIndex].Value.ToString() == "I")
@@ -287,8 +286,8 @@ namespace ABM_6.Forms.Invoice
         }
 
         /// <summary>
-        /// This runs on every activation, not only the first. Columns, controls, combos and grid
-        /// text boxes are rebuilt each time the form regains focus.
+        /// This runs on every activation. Columns, controls, combos and grid text boxes are set up
+        /// on the first activation only, so returning to the form keeps what is entered.
         /// </summary>
         private void frmSalesReturnVatNew_Activated(object sender, EventArgs e)
         {
@@ -299,12 +298,16 @@ namespace ABM_6.Forms.Invoice
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 base.CancelButton = this.btnCancel;
                 this.alstCustomer.Focus();
-                this.AddColumns();
-                this.Clear_Controls();
-                this.Fill_CmbTaxType();
-                this.Fill_ComboItemGrp();
-                this.Clear_GridTextBoxes();
-                this.Fill_PrintPreview_CheckBox();
+                if (!this.blnActivatedOnce)
+                {
+                    this.blnActivatedOnce = true;
+                    this.AddColumns();
+                    this.Clear_Controls();
+                    this.Fill_CmbTaxType();
+                    this.Fill_ComboItemGrp();
+                    this.Clear_GridTextBoxes();
+                    this.Fill_PrintPreview_CheckBox();
+                }
                 // The INI key is read as spelled ("custmoreFlag") and defaults to "F". For a form
                 // that is not new, "T" locks the customer list.
                 string str = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNew", "custmoreFlag", "F");
