@@ -578,13 +578,13 @@ namespace ABM_6.Forms.Invoice
                 if (alstCustomer1.SelText == "")
                 {
                     MessageBox.Show("Please Select Customer", "Message", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
-                    alstSupplierParty.Focus();
+                    alstCustomer1.Focus();
                     return;
                 }
                 if (alstCustParty.SelText == "")
                 {
                     MessageBox.Show("Please Select Customer", "Message", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
-                    alstSupplierParty.Focus();
+                    alstCustParty.Focus();
                     return;
                 }
                 if (alstSupplierParty.SelText == "")
@@ -734,6 +734,7 @@ namespace ABM_6.Forms.Invoice
                         LogMessage = "Record Not Saved.";
                         MessageBox.Show(LogMessage, "Warning", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
                         Program.oGlobal.objLog.WriteLog(LogMessage);
+                        return;
                     }
 
                     alstCustParty.Focus();
@@ -780,13 +781,14 @@ namespace ABM_6.Forms.Invoice
                         LogMessage = "Record is not Updated ";
                         MessageBox.Show(LogMessage, "Warning", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
                         Program.oGlobal.objLog.WriteLog(LogMessage);
+                        return;
                     }
                 }
 
                 Clear();
 
                 invno = 0;
-                // After any save, the next number for the current prefix is fetched. Clear() runs
+                // After a successful save, the next number for the current prefix is fetched. Clear() runs
                 // first and empties the prefix box.
                 invno = Program.ObjInvoiceDL.GetInvNoTypeWise(txtprifix.Text);
                 txtInvNo.Text = invno.ToString();
