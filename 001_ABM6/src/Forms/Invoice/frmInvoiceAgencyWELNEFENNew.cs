@@ -821,6 +821,7 @@ namespace ABM_6.Forms.Invoice
                         LogMessage = "Record Not Saved.";
                         MessageBox.Show(LogMessage, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         Program.oGlobal.objLog.WriteLog(LogMessage);
+                        return;
                     }
 
                     alstCustParty.Focus();
@@ -870,11 +871,12 @@ namespace ABM_6.Forms.Invoice
                         LogMessage = "Record is not Updated ";
                         MessageBox.Show(LogMessage, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         Program.oGlobal.objLog.WriteLog(LogMessage);
+                        return;
                     }
 
 
                 }
-                // The next free entry number is fetched even when the save failed, so the box
+                // After a successful save the next free entry number is fetched, so the box
                 // moves on to that number.
                 int invNo = 0;
                 invNo = Program.ObjInvoiceDL.GetInvNo();
@@ -894,8 +896,7 @@ namespace ABM_6.Forms.Invoice
                     switch (MessageBox.Show("Do you Want To Print Invoice", "Print", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                     {
                         case DialogResult.Yes:
-                            // iReturn is the saved invoice id for a new bill; a failed save still
-                            // reaches here with 0 or a negative value.
+                            // iReturn is the saved invoice id for a new bill.
                             Direct_Print_AfterSave(iReturn, oPrintFlag);
                             break;
                         case DialogResult.No:
