@@ -273,13 +273,13 @@ namespace ABM_6.Forms.Invoice
                     }
                     Invoice_List();
                 }
-                else if (cmbPrintList.Text == "Supp-DueList")
+                else if (cmbPrintList.Text == "Supp-DueListNew")
                 {
                     btnSuppDueList_Click(sender, e);
 
 
                 }
-                else if (cmbPrintList.Text == "Cust-dueList")
+                else if (cmbPrintList.Text == "Cust-dueListNew")
                 {
                     btnDueList_Click(sender, e);
 
