@@ -301,6 +301,7 @@ namespace ABM_6.Forms.Invoice
                         Program.oGlobal.objLog.WriteLog(LogMessage);
                         Clear_Controls();
                         this.Close();
+                        return;
                     }
                     else
                     {
