@@ -795,13 +795,7 @@ namespace ABM_6.Forms.Invoice
                         dataGridView1[33, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[n].ItemDetail[j].InvQty__IT_InvQty.ToString());
                         dataGridView1[28, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[n].ItemDetail[j].Pcs__IT_Pcs.ToString()); ;
 
-                        // Column 29 first gets the metres, converted to a whole number, and the
-                        // next line at once replaces it with the text "Mtrs.". Only the text stays
-                        // in the cell. A fractional metre value such as 12.5 still has to convert
-                        // to Int32, so the conversion can throw.
-                        dataGridView1[29, j + 1].Value = Convert.ToInt32(ObjlstChallanTran[n].ItemDetail[j].Mtrs__IT_Mtrs.ToString()); ;
-
-                        dataGridView1[29, j + 1].Value = "Mtrs.";
+                        dataGridView1[29, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[n].ItemDetail[j].Mtrs__IT_Mtrs.ToString()); ;
 
                         dataGridView1[34, j + 1].Value = ObjlstChallanTran[n].ItemDetail[j].Rate__IT_Rate.ToString();
                         dataGridView1[35, j + 1].Value = ObjlstChallanTran[n].ItemDetail[j].SubTotal__IT_SubTotal.ToString();
