@@ -672,7 +672,7 @@ namespace ABM_6.Forms.Invoice
                     // The tax rows are found by offset from the grid end: Count-12 holds CGST,
                     // Count-11 SGST and Count-10 IGST. Adding or removing any row after them
                     // shifts these slots. With fewer than 12 rows the index is negative, the
-                    // exception is swallowed and nothing is set.
+                    // exception is reported and nothing is set.
                     dataGridView1[34, dataGridView1.Rows.Count - 12].Value = "";
                     dataGridView1[34, dataGridView1.Rows.Count - 11].Value = "";
                     dataGridView1[34, dataGridView1.Rows.Count - 10].Value = "";
@@ -687,7 +687,7 @@ namespace ABM_6.Forms.Invoice
                         double MEndRate = 0;
                         double MRate = 0;
                         // A blank rate counts as 0, so it falls into any slab starting at 0.
-                        // Non-numeric text throws, and the empty catch below hides the failure.
+                        // Non-numeric text throws, and the catch below reports the failure.
                         if (txtRate.Text != "")
                         {
                             MRate = Convert.ToDouble(txtRate.Text.ToString());
@@ -726,9 +726,9 @@ namespace ABM_6.Forms.Invoice
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                MessageBox.Show("GST could not be filled for the selected HSN code: " + ex.Message, "HSN Code", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
