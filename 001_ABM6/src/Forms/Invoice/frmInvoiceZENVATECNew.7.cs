@@ -224,6 +224,7 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 string Color = "";
+                string OldIds = Ids;
                 MyMultiCheckList objItemSelection = new MyMultiCheckList();
 
                 DataTable Dt = new DataTable();
@@ -258,9 +259,8 @@ namespace ABM_6.Forms.Invoice
                     }
                     objItemSelection.Myitems = lstItem;
                     objItemSelection.ShowDialog();
-                    // Only a CancelFlag of "F" applies the selection. Otherwise Color stays "" and
-                    // Ids is left empty, because the parse loop above consumed it.
-                    if (objItemSelection.CancelFlag == "F")
+                    // Only OK applies the selection. Otherwise the colours and ids stay as they were.
+                    if (objItemSelection.DialogResult == DialogResult.OK)
                     {
                         lstItem = objItemSelection.Myitems;
                         string Id = "";
@@ -276,6 +276,11 @@ namespace ABM_6.Forms.Invoice
                             Color = Color.Substring(0, Color.Length - 1);
                             Ids = Id.Substring(0, Id.Length - 1);
                         }
+                    }
+                    else
+                    {
+                        Ids = OldIds;
+                        Color = txtColor.Text;
                     }
                 }
                 else
