@@ -38,6 +38,7 @@ namespace ABM_6.Forms.Invoice
         public string Flag = "N";
  
         bool blnGridChanged = false;
+        bool blnActivatedOnce = false;
 
         public int ItemTranId = 0;
         public int Introw = 0;
@@ -184,12 +185,17 @@ namespace ABM_6.Forms.Invoice
         }
 
         /// <summary>
-        /// Runs every time the form becomes active, not only the first time. Each activation calls
-        /// Clear(), fetches a fresh invoice number and rebuilds the grid and combos, so anything
-        /// typed before the form lost focus is reset when it comes back.
+        /// Runs every time the form becomes active, but does its work only the first time. That
+        /// first activation calls Clear(), fetches a fresh invoice number and rebuilds the grid and
+        /// combos, so anything typed is kept when the form loses focus and comes back.
         /// </summary>
         private void frmmInvoiceAgencyOBDEZANew_Activated(object sender, EventArgs e)
         {
+            if (blnActivatedOnce)
+            {
+                return;
+            }
+            blnActivatedOnce = true;
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
@@ -197,7 +203,7 @@ namespace ABM_6.Forms.Invoice
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 Clear();
                 int sInvno = 0;
-                // The number comes from the invoice data layer on each activation. Set_DataObject
+                // The number comes from the invoice data layer on the first activation. Set_DataObject
                 // later reads it back with int.Parse, so this box must hold a plain integer.
                 sInvno = Program.ObjInvoiceDL.GetInvNo(); 
                 txtInvNo.Text = sInvno.ToString();
@@ -367,35 +373,33 @@ namespace ABM_6.Forms.Invoice
 
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
 
-                // Formatting to "dd/MM/yyyy" and parsing back drops the time of day. The round
-                // trip relies on the current culture reading the day before the month. For
-                // example, under a month-first culture, 05/03 would come back as May 3 instead of
-                // March 5, and 25/03 would fail to parse.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpInvoiceDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the Date part drops the time of day without depending on the current
+                // culture's day and month order.
+                ObjInvoice.Date__IM_Date = dtpInvoiceDate.Value.Date;
                 MasterString = MasterString + "IM_Date: " + ObjInvoice.Date__IM_Date + " , ";
 
                 ObjInvoice.CustRefNo__IM_CustRefNo = txtCustRefNo.Text;
                 MasterString = MasterString + "IM_CustRefNo: " + ObjInvoice.CustRefNo__IM_CustRefNo + " , ";
 
-                ObjInvoice.EntryDate__IM_EntryDate = DateTime.Parse(dtpEntryDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.EntryDate__IM_EntryDate = dtpEntryDate.Value.Date;
                 MasterString = MasterString + "IM_EntryDate: " + ObjInvoice.EntryDate__IM_EntryDate + " , ";
 
                 ObjInvoice.OrderNo__IM_OrderNo = txtOrderNo.Text;
                 MasterString = MasterString + "IM_OrderNo: " + ObjInvoice.OrderNo__IM_OrderNo + " , ";
 
-                ObjInvoice.OrderDate__IM_OrderDate = DateTime.Parse(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
                 MasterString = MasterString + "IM_OrderDate: " + ObjInvoice.OrderDate__IM_OrderDate + " , ";
 
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtChallanNo.Text;
                 MasterString = MasterString + "IM_ChallanNo: " + ObjInvoice.ChallanNo__IM_ChallanNo + " , ";
 
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterString = MasterString + "IM_ChallanDate: " + ObjInvoice.ChallanDate__IM_ChallanDate + " , ";
 
                 ObjInvoice.LRNo__IM_LRNo = txtLrNo.Text;
                 MasterString = MasterString + "IM_LRNo: " + ObjInvoice.LRNo__IM_LRNo + " , ";
 
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterString = MasterString + "IM_LRDate: " + ObjInvoice.LRDate__IM_LRDate + " , ";
 
                 // This has no empty check, unlike the bale count below, so a blank payment-days
