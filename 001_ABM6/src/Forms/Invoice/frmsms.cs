@@ -119,11 +119,10 @@ namespace ABM_6.Forms.Invoice
                         bool strSMStxt1 = strSMStxt.Contains("###");
                         if (strSMStxt1)
                         {
-                            // The split point is the first "#", not the first "###". A "#" earlier
-                            // in the customer text would cut the text short and shift the agent
-                            // text. Example: "Due on #1###Agent" splits at position 7, giving "Due
-                            // on " and "1###Agent".
-                            int SMStxt=strSMStxt.IndexOf("#");
+                            // The split point is the first "###", so a single "#" in the customer
+                            // text is kept. Example: "Due on #1###Agent" splits at position 9,
+                            // giving "Due on #1" and "Agent".
+                            int SMStxt=strSMStxt.IndexOf("###");
                             strSMSS = strSMStxt.Substring(0, SMStxt);
                             strdesc = strSMStxt.Substring(SMStxt+3);
                         }
@@ -134,31 +133,30 @@ namespace ABM_6.Forms.Invoice
                             // text.
                             strdesc = strSMSS;
                         }
-                        // Rows are added only while the grid has fewer rows than the configured
-                        // count. Because index i is used directly, this assumes every earlier row
-                        // was added. If a setting is empty and its row is skipped, the next row's
-                        // writes to index i go past the end and throw.
+                        // A row is added for each non-empty setting, and the setting is written into
+                        // the row that was added for it, so an empty setting leaves no gap.
+                        int r = i;
                         if (intMaxSMSType != dataGridView1.Rows.Count)
                         {
-                            dataGridView1.Rows.Add();
+                            r = dataGridView1.Rows.Add();
                         }
                         if (strSMSPara == "T")
                         {
                             // The Acc tick starts on when the setting's flag is "T". The Agent
                             // tick at column 7 always starts off, and Self at column 8 is left
                             // null.
-                            dataGridView1[6, i].Value = 1;
+                            dataGridView1[6, r].Value = 1;
                         }
                         else
                         {
-                            dataGridView1[6, i].Value = 0;
+                            dataGridView1[6, r].Value = 0;
                         }
-                        dataGridView1[1, i].Value = (i + 1);
-                        dataGridView1[2, i].Value = strFlowact;
-                        dataGridView1[3, i].Value = strSMSS;
-                        dataGridView1[4, i].Value = strSMSPara;
-                        dataGridView1[5, i].Value = strdesc;
-                        dataGridView1[7, i].Value = 0;
+                        dataGridView1[1, r].Value = (r + 1);
+                        dataGridView1[2, r].Value = strFlowact;
+                        dataGridView1[3, r].Value = strSMSS;
+                        dataGridView1[4, r].Value = strSMSPara;
+                        dataGridView1[5, r].Value = strdesc;
+                        dataGridView1[7, r].Value = 0;
                     }
                 }
             }
@@ -197,7 +195,7 @@ namespace ABM_6.Forms.Invoice
                     bool stxtSMSOrder = strSMSOrder.Contains("###");
                     if (stxtSMSOrder)
                     {
-                        int orderSMS=strSMSOrder.IndexOf("#");
+                        int orderSMS=strSMSOrder.IndexOf("###");
                         strSMSS= strSMSOrder.Substring(0,orderSMS);
                         strdesc = strSMSOrder.Substring(orderSMS+3);
                     }
@@ -282,7 +280,7 @@ namespace ABM_6.Forms.Invoice
                         bool strSMStxt1= strSMStxt.Contains("###");
                         if (strSMStxt1)
                         {
-                            int SMStxt = strSMStxt.IndexOf("#");
+                            int SMStxt = strSMStxt.IndexOf("###");
                             strSMSS = strSMStxt.Substring(0, SMStxt);
                             strdesc = strSMStxt.Substring(SMStxt + 3);
                         }
@@ -292,24 +290,25 @@ namespace ABM_6.Forms.Invoice
                             strdesc = strSMSS;
                         }
 
+                        int r = i;
                         if (intMaxSMSType != dataGridView1.Rows.Count)
                         {
-                            dataGridView1.Rows.Add();
+                            r = dataGridView1.Rows.Add();
                         }
                         if (strSMSPara == "T")
                         {
-                            dataGridView1[6, i].Value = 1;
+                            dataGridView1[6, r].Value = 1;
                         }
                         else
                         {
-                            dataGridView1[6, i].Value = 0;
+                            dataGridView1[6, r].Value = 0;
                         }
-                        dataGridView1[1, i].Value = (i + 1);
-                        dataGridView1[2, i].Value = strFlowact;
-                        dataGridView1[3, i].Value = strSMSS;
-                        dataGridView1[4, i].Value = strSMSPara;
-                        dataGridView1[5, i].Value = strdesc;
-                        dataGridView1[7, i].Value = 0;
+                        dataGridView1[1, r].Value = (r + 1);
+                        dataGridView1[2, r].Value = strFlowact;
+                        dataGridView1[3, r].Value = strSMSS;
+                        dataGridView1[4, r].Value = strSMSPara;
+                        dataGridView1[5, r].Value = strdesc;
+                        dataGridView1[7, r].Value = 0;
                     }
                 }
             }
@@ -486,7 +485,7 @@ namespace ABM_6.Forms.Invoice
                 // The grid is ReadOnly, so the check boxes are toggled here by writing 0 or 1. A
                 // null value counts as unticked and becomes 1. Only the string "1" counts as
                 // ticked, so a value that is not 1 or 0 becomes 1.
-                if (e.ColumnIndex == 0 || e.ColumnIndex == 6  || e.ColumnIndex == 7 || e.ColumnIndex == 8 )
+                if (e.RowIndex >= 0 && (e.ColumnIndex == 0 || e.ColumnIndex == 6  || e.ColumnIndex == 7 || e.ColumnIndex == 8 ))
                 {
                     if(dataGridView1[e.ColumnIndex,cell.RowIndex].Value!=null)
                     {
