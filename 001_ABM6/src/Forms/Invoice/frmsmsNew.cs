@@ -195,12 +195,12 @@ namespace ABM_6.Forms.Invoice
 
                         subflag = initvalue.Contains("###");
 
-                        // The customer text is cut at the first '#', so it must not contain '#'
-                        // itself. Without "###", the agent gets the same text as the customer.
+                        // The customer text is cut at the first "###". Without "###", the agent
+                        // gets the same text as the customer.
                         if (subflag)
                         {
 
-                            int p = initvalue.IndexOf("#");
+                            int p = initvalue.IndexOf("###");
                             desc = initvalue.Substring(0, p);
                             descAgent = initvalue.Substring(p + 3);
                         }
@@ -210,31 +210,32 @@ namespace ABM_6.Forms.Invoice
                             descAgent = desc;
                         }
 
-                        // Rows are added one per non-empty entry, but they are written by index i.
-                        // This relies on every earlier index having produced a row.
+                        // Rows are added one per non-empty entry, and each entry is written into
+                        // the row that was added for it.
+                        int r = i;
                         if (counter != dataGridView1.Rows.Count)
                         {
-                            dataGridView1.Rows.Add();
+                            r = dataGridView1.Rows.Add();
                         }
                         // A "T" flag pre-ticks the Acc column. So the template is selected for the
                         // account by default.
                         if (sectionflag == "T")
                         {
-                            dataGridView1[6, i].Value = 1;
+                            dataGridView1[6, r].Value = 1;
                         }
                         else
                         {
-                            dataGridView1[6, i].Value = 0;
+                            dataGridView1[6, r].Value = 0;
                         }
 
-                        dataGridView1[1, i].Value = (i + 1);
-                        dataGridView1[2, i].Value = sectiontypeName;
-                        dataGridView1[3, i].Value = desc;
-                        dataGridView1[4, i].Value = sectionflag;
-                        dataGridView1[5, i].Value = descAgent;
+                        dataGridView1[1, r].Value = (r + 1);
+                        dataGridView1[2, r].Value = sectiontypeName;
+                        dataGridView1[3, r].Value = desc;
+                        dataGridView1[4, r].Value = sectionflag;
+                        dataGridView1[5, r].Value = descAgent;
                         // Agent (column 7) starts unticked. Self (column 8) is left null, which
                         // the Save_SMS null checks allow for.
-                        dataGridView1[7, i].Value = 0;
+                        dataGridView1[7, r].Value = 0;
                     }
                 }
             }
@@ -849,6 +850,9 @@ namespace ABM_6.Forms.Invoice
         {
             try
             {
+                if (e.RowIndex < 0)
+                    return;
+
                 DataGridViewCell cell = dataGridView1.CurrentCell;
 
                 int totalrows = dataGridView1.Rows.Count;
