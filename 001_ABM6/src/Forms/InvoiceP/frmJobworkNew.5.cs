@@ -82,6 +82,7 @@ namespace ABM_6.Forms.InvoiceP
                 list.H_Height = 350;
                 list.ShowDialog();
                 selp = list.SelItem;
+                list.Dispose();
                 // If the list closes without a pick, SelItem may be null and this line throws into
                 // the catch, leaving the text as it was.
                 txtDeliveryAt.Text = selp.Text;
@@ -238,6 +239,9 @@ namespace ABM_6.Forms.InvoiceP
                 int i = CurCell.ColumnIndex;
                 int d_row = CurCell.RowIndex;
 
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
+
                 // Digit checks are wired up for column 34 on every row; column 3 gets AllowAll
                 // only on the last row or on rows whose column 10 is not "I". A null in column 10
                 // throws here and is logged.
@@ -245,9 +249,9 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     if (i == 3)
                     {
-                        // The handler is added each time the editor is shown, and DataGridView
-                        // reuses editing controls, so handlers from earlier cells may remain
-                        // attached to the same control.
+                        // The handler is added each time the editor is shown; DataGridView
+                        // reuses editing controls, so handlers from earlier cells are
+                        // detached above first.
                         e.Control.KeyPress +=
                             new KeyPressEventHandler(AmiGridView.AllowAll);
                     }
