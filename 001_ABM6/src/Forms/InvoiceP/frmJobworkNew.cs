@@ -76,12 +76,12 @@ namespace ABM_6.Forms.InvoiceP
                     {
                         RowCount = dataGridView1.Rows.Count;
                         oItem = alstItem.SelectedItem;
-                        // A duplicate item is refused before any other check. Column 3 of each
+                        // A duplicate item is refused before any other check. Column 4 of each
                         // existing row is parsed as an int, so a row with an empty or non-numeric
-                        // column 3 throws, and the catch turns that into an error message.
+                        // column 4 throws, and the catch turns that into an error message.
                         for (rwcnt = 0; rwcnt < RowCount; rwcnt++)
                         {
-                            ItmId = int.Parse(dataGridView1[3, rwcnt].Value.ToString());
+                            ItmId = int.Parse(dataGridView1[4, rwcnt].Value.ToString());
                             if (ItmId == oItem.Value)
                             {
                                 MessageBox.Show("Item Already Exist..", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -138,13 +138,10 @@ namespace ABM_6.Forms.InvoiceP
                             MessageBox.Show("Pcs. Must be greater then zero");
                             return;
                         }
-                        // In edit mode the target row comes from the sequence number in column 0,
-                        // minus 1, not from CurrentRow.Index. Sequence 3 writes to row 2, so
-                        // column 0 must match the row position, as Fill_SequenceNo keeps it.
-                        rwcnt = int.Parse(dataGridView1[0, dataGridView1.CurrentRow.Index].Value.ToString());
-                        rwcnt = rwcnt - 1;
-                        // The upper limit of 22 applies to the row being edited. Sequence numbers
-                        // above 23 are refused.
+                        // In edit mode the target row is the current row, CurrentRow.Index.
+                        rwcnt = dataGridView1.CurrentRow.Index;
+                        // The upper limit of 22 applies to the row being edited. Row indexes
+                        // above 22 are refused.
                         if (rwcnt > 22)
                         {
                             MessageBox.Show("Record Can Not Be Added");
@@ -170,7 +167,7 @@ namespace ABM_6.Forms.InvoiceP
                             double Num2 = Convert.ToDouble(txtRate.Text);
                             double result = Num1 * Num2;
                             dataGridView1[9, rwcnt].Value = result;
-                            dataGridView1[10, rwcnt].Value = txtRemarks.Text;
+                            dataGridView1[21, rwcnt].Value = txtItemRemarks.Text;
                             // Resetting Flag to "N" makes the next FillItemGV call add a row again
                             // instead of overwriting this one.
                             Flag = "N";
@@ -187,7 +184,7 @@ namespace ABM_6.Forms.InvoiceP
                         oItem = alstItem.SelectedItem;
                         for (rwcnt = 0; rwcnt < RowCount; rwcnt++)
                         {
-                            ItmId = int.Parse(dataGridView1[3, rwcnt].Value.ToString());
+                            ItmId = int.Parse(dataGridView1[4, rwcnt].Value.ToString());
                             if (ItmId == oItem.Value)
                             {
                                 MessageBox.Show("Item Already Exist..");
@@ -235,8 +232,7 @@ namespace ABM_6.Forms.InvoiceP
                             MessageBox.Show("Pcs. Must be greater then zero");
                             return;
                         }
-                        rwcnt = int.Parse(dataGridView1[0, dataGridView1.CurrentRow.Index].Value.ToString());
-                        rwcnt = rwcnt - 1;
+                        rwcnt = dataGridView1.CurrentRow.Index;
 
                         if (rwcnt > 22)
                         {
@@ -262,7 +258,7 @@ namespace ABM_6.Forms.InvoiceP
                             double Num2 = Convert.ToDouble(txtRate.Text);
                             double result = Num1 * Num2;
                             dataGridView1[9, rwcnt].Value = result;
-                            dataGridView1[10, rwcnt].Value = txtRemarks.Text;
+                            dataGridView1[21, rwcnt].Value = txtItemRemarks.Text;
 
                             Flag = "N";
 
@@ -311,7 +307,7 @@ namespace ABM_6.Forms.InvoiceP
                     alstItem.SelText = _item.Name__IM_ItemName;
                     alstItem.SelId = Convert.ToInt32(_item.Id__IM_ItemId);
                     ItemGroup _ItemGroup = new ItemGroup();
-                    _ItemGroup = Program.ObjItemDL.ReadGrpItem(Id);
+                    _ItemGroup = Program.ObjItemDL.ReadGrpItem(GrpId);
                     cmbGroup.Text = _ItemGroup.Name__IM_ItemName.ToString();
 
                     alstDesign.SelId = int.Parse(dataGridView1[6, dataGridView1.CurrentRow.Index].Value.ToString());
@@ -387,19 +383,18 @@ namespace ABM_6.Forms.InvoiceP
                 Item _item = new Item();
 
                 int cnt = ObjlstChallanTran.Count;
-                for (int i = 0; i < cnt; i++)
+                // AddColumns runs once, before any row is inserted. The column indexes used
+                // below (up to 35) rely on it.
+                AddColumns();
+                for (int i = cnt - 1; i >= 0; i--)
                 {
                     for (int j = 0; j < ObjlstChallanTran[i].ItemDetail.Count; j++)
                     {
-                        // AddColumns runs once per item row, before the row is inserted. The
-                        // column indexes used below (up to 35) rely on it.
-                        AddColumns();
                         // Each item goes in at index j + 1, so row 0 stays in place above the item
-                        // rows. The inner index j restarts at 0 for every challan, so items from a
-                        // later challan are inserted at the same positions and numbered from 1
-                        // again.
+                        // rows. Challans are read from last to first, so each earlier challan's
+                        // items push the later ones down and the rows end up in challan order.
                         dataGridView1.Rows.Insert(j + 1, 1);
-                        dataGridView1[0, j + 1].Value = j + 1;
+                        dataGridView1[0, j + 1].Value = ObjlstChallanTran.Take(i).Sum(c => c.ItemDetail.Count) + j + 1;
                         ItmId = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString());
                         _item = Program.ObjItemDL.ReadItem(ItmId);
                         GrpId = Convert.ToInt32(_item.GroupNo__IM_GrpNo.ToString());
@@ -416,10 +411,7 @@ namespace ABM_6.Forms.InvoiceP
                         dataGridView1[32, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].StockQty__IT_StockQty.ToString());
                         dataGridView1[33, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].InvQty__IT_InvQty.ToString());
                         dataGridView1[28, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Pcs__IT_Pcs.ToString());
-                        dataGridView1[29, j + 1].Value = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
-                        // The value written to column 29 just above is replaced at once by the
-                        // unit label, so column 29 ends up holding "Mtrs." for every loaded row.
-                        dataGridView1[29, j + 1].Value = "Mtrs.";
+                        dataGridView1[29, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
                         dataGridView1[34, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Rate__IT_Rate.ToString();
                         dataGridView1[35, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].SubTotal__IT_SubTotal.ToString();
                     }
