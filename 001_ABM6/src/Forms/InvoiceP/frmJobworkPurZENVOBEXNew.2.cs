@@ -371,9 +371,9 @@ namespace ABM_6.Forms.InvoiceP
                         { }
                         else
                         {
-                            // Declining returns to add mode, so the next press of Add inserts a
-                            // new row instead of finishing this edit.
-                            Flag = "N";
+                            // Declining stays in edit mode, so the next press of Add finishes
+                            // this edit.
+                            Flag = "E";
                             return;
                         }
                     }
@@ -387,7 +387,7 @@ namespace ABM_6.Forms.InvoiceP
                         { }
                         else
                         {
-                            Flag = "N";
+                            Flag = "E";
                             return;
                         }
                     }
@@ -573,9 +573,8 @@ namespace ABM_6.Forms.InvoiceP
         }
 
         /// <summary>
-        /// Each challan's items are inserted from row 1 onward using the item index i, so items
-        /// from a second challan go back into rows 1, 2, ... ahead of the earlier ones, and serial
-        /// numbers restart at 1.
+        /// Items from all challans are inserted from row 1 onward in challan order, and serial
+        /// numbers run on across challans.
         /// </summary>
         public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan > ObjlstChallanTran)
         {
@@ -586,41 +585,39 @@ namespace ABM_6.Forms.InvoiceP
                 ABM6_Item.ItemGroup ObjGItem=new ABM6_Item.ItemGroup();
                 ABM6_Item.Item ObjItem=new ABM6_Item.Item();
                 int rows = ObjlstChallanTran.Count;
+                int rowNo = 0;
+                AddColumns();
                 for (int j = 0; j < rows; j++)
                 {
                     for (int i = 0; i < ObjlstChallanTran[j].ItemDetail.Count; i++)
                     {
-                        // AddColumns runs once for every item line.
-                        AddColumns();
-                        dataGridView1.Rows.Insert(i + 1, 1);
-                        dataGridView1[0, i + 1].Value = (i + 1);
+                        rowNo = rowNo + 1;
+                        dataGridView1.Rows.Insert(rowNo, 1);
+                        dataGridView1[0, rowNo].Value = rowNo;
                         c = Convert.ToInt32(ObjlstChallanTran[j].ItemDetail[i].ItemId__IT_ItemId.ToString());
                         ObjItem = Program.ObjItemDL.ReadItem(c);
                         // Each item is read again to get its group, and the group is then read for
                         // its name, so every line costs two item data lookups.
                         g = Convert.ToInt32(ObjItem.GroupNo__IM_GrpNo.ToString());// -- 100% Validation                        
                         ObjGItem = Program.ObjItemDL.ReadGrpItem(g);
-                        dataGridView1[1, i + 1].Value = "1";
-                        dataGridView1[2, i + 1].Value = g;// -- 100% Validation
-                        dataGridView1[3, i + 1].Value = ObjGItem.Name__IM_ItemName;
-                        dataGridView1[4, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].ItemName.ToString();
-                        dataGridView1[10, i + 1].Value = "I";
-                        dataGridView1[6, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].Desc1__IT_Desc1;
-                        dataGridView1[7, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].Desc2__IT_Desc2;
+                        dataGridView1[1, rowNo].Value = "1";
+                        dataGridView1[2, rowNo].Value = g;// -- 100% Validation
+                        dataGridView1[3, rowNo].Value = ObjGItem.Name__IM_ItemName;
+                        dataGridView1[4, rowNo].Value = ObjlstChallanTran[j].ItemDetail[i].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, rowNo].Value = ObjlstChallanTran[j].ItemDetail[i].ItemName.ToString();
+                        dataGridView1[10, rowNo].Value = "I";
+                        dataGridView1[6, rowNo].Value = ObjlstChallanTran[j].ItemDetail[i].Desc1__IT_Desc1;
+                        dataGridView1[7, rowNo].Value = ObjlstChallanTran[j].ItemDetail[i].Desc2__IT_Desc2;
                         
                         //Stock Qty
-                        dataGridView1[32, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].StockQty__IT_StockQty.ToString());
+                        dataGridView1[32, rowNo].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].StockQty__IT_StockQty.ToString());
                        //Actual Qty
-                        dataGridView1[33, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].Pcs__IT_Pcs.ToString());
-                        // The meter value is parsed as an integer, so a fractional meter value
-                        // throws, and column 29 is then overwritten with the label "Mtrs." in any
-                        // case.
-                        dataGridView1[29, i + 1].Value = Convert.ToInt32(ObjlstChallanTran[j].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, i + 1].Value = "Mtrs.";
-                        dataGridView1[34, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].Rate__IT_Rate.ToString();
-                        dataGridView1[35, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].SubTotal__IT_SubTotal.ToString();                        
+                        dataGridView1[33, rowNo].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, rowNo].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].Pcs__IT_Pcs.ToString());
+                        // The meter value is read as a double, so fractional meters are kept.
+                        dataGridView1[29, rowNo].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[34, rowNo].Value = ObjlstChallanTran[j].ItemDetail[i].Rate__IT_Rate.ToString();
+                        dataGridView1[35, rowNo].Value = ObjlstChallanTran[j].ItemDetail[i].SubTotal__IT_SubTotal.ToString();                        
                     }
                 }
 
