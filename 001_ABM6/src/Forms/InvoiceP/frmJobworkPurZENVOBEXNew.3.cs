@@ -106,7 +106,9 @@ namespace ABM_6.Forms.InvoiceP
                         {
                             // The "F" mode argument is passed through to the shared invoice
                             // calculation.
-                            AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                            // The row is still in the grid while this handler runs, so the
+                            // calculation is queued to run once the row has been removed.
+                            this.BeginInvoke((MethodInvoker)delegate { AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F"); });
                         }
                         break;
                     case DialogResult.No:
@@ -353,8 +355,11 @@ namespace ABM_6.Forms.InvoiceP
                 dataGridView1[35, dataGridView1.Rows.Count - 2].Value = ObjInvoice.RoundOff__IM_RndOff.ToString();
                 dataGridView1[35, dataGridView1.Rows.Count - 1].Value = ObjInvoice.BillAmt__IM_BillAmt.ToString();
             }
-            catch (Exception)
+            catch (Exception Ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
         #endregion
