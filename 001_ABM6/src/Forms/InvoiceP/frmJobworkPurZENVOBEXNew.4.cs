@@ -360,7 +360,7 @@ namespace ABM_6.Forms.InvoiceP
                     Set_DataObject();
                     Id = ObjPurchaseDL.Save_InJobwork(ObjInvoice);
 
-                    if (Id > 1)
+                    if (Id > 0)
                     {
                             LogMessage = "Record Update Successfully";
                             MessageBox.Show(LogMessage, "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -375,8 +375,8 @@ namespace ABM_6.Forms.InvoiceP
                         Program.oGlobal.objLog.WriteLog(LogMessage);
                     }
                 }
-                // A DirectFlag of "T" closes the form after any save attempt, whatever the result.
-                if (DirectFlag == "T")
+                // A DirectFlag of "T" closes the form after a good save; a failed one keeps it open.
+                if (DirectFlag == "T" && Id > 0)
                 {
                     this.Close();
                 }
@@ -579,7 +579,7 @@ namespace ABM_6.Forms.InvoiceP
                 int currentrow = dataGridView1.CurrentCell.RowIndex;
                 // Only rows whose column 10 is "I" can be deleted through this path. Every other
                 // row, including the totals row, is kept.
-                if (dataGridView1[10, currentrow].Value.ToString() == "I") { NewItemCheck = "T"; }
+                if (Convert.ToString(dataGridView1[10, currentrow].Value) == "I") { NewItemCheck = "T"; }
                 if (NewItemCheck == "T")
                 {
                     Delete_RowFrom_ItemGridView(sender, e);
@@ -858,6 +858,7 @@ namespace ABM_6.Forms.InvoiceP
                 Ln.ShowDialog();
 
                 si = Ln.SelItem;
+                Ln.Dispose();
                 txtTransport.Text = si.Text;
                 SendKeys.Send("{TAB}");
 
