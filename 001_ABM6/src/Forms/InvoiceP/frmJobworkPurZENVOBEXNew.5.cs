@@ -20,6 +20,8 @@ namespace ABM_6.Forms.InvoiceP
 {
     public partial class frmJobworkPurZENVOBEXNew : Form
     {
+        private bool blnFirstActivationDone = false;
+
         private void alstItem_SelIndexChanged()
         {
             try
@@ -53,11 +55,15 @@ namespace ABM_6.Forms.InvoiceP
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = this.btnCancel;
-                AddColumns();
+                if (!blnFirstActivationDone)
+                {
+                    blnFirstActivationDone = true;
+                    AddColumns();
 
-                // Clear_Controls runs on every activation, including each return to the form after
-                // another window had focus, so entries still on screen are cleared.
-                Clear_Controls();
+                    // Clear_Controls runs only on the first activation, so entries still on screen
+                    // are kept when the user returns from another window.
+                    Clear_Controls();
+                }
 
                 // A new entry starts at the supplier/customer picker; any other SaveFlag starts at
                 // the LR number.
@@ -301,9 +307,10 @@ namespace ABM_6.Forms.InvoiceP
                 int li_Row = CurCell.RowIndex;
                 // Key filters are attached only for column 34, or for the last row, or for rows
                 // whose column 10 is not "I". A null in column 10 throws before the check and no
-                // handler is attached. Each time an editor is shown another handler is added,
-                // because WinForms reuses editing controls and nothing here removes the earlier
-                // one.
+                // handler is attached. Earlier handlers are removed first, because WinForms reuses
+                // editing controls.
+                e.Control.KeyPress -= Weldano.AmiGridView.AllowAll;
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
                 if (li_Col == 34 || (li_Row == ll_RowCount - 1 || dataGridView1[10, li_Row].Value.ToString() != "I"))
                 {
                     switch (li_Col)
@@ -436,8 +443,8 @@ namespace ABM_6.Forms.InvoiceP
 
         /// <summary>
         /// Costing total is pieces times costing rate; for example 12 pcs at 4.5 gives 54. An empty
-        /// box counts as 0, while any other non-numeric text makes double.Parse throw. This method
-        /// has no catch, so the exception reaches the TextChanged caller.
+        /// or non-numeric pieces box counts as 0, while non-numeric costing rate text makes
+        /// double.Parse throw. This method has no catch, so that exception reaches the TextChanged caller.
         /// </summary>
         public void Calculate_Costing()
         {
@@ -446,7 +453,7 @@ namespace ABM_6.Forms.InvoiceP
             
             if (txtPcs.Text != "")
             {
-                lblnTotal = double.Parse(txtPcs.Text.ToString());
+                double.TryParse(txtPcs.Text.ToString(), out lblnTotal);
             }
             if (txtCostingRate.Text != "")
             {
