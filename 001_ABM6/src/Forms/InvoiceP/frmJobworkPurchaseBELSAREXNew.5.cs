@@ -166,6 +166,8 @@ namespace ABM_6.Forms.InvoiceP
                 int r = dataGridView1.Rows.Count;
                 int c = dgvCurCell.ColumnIndex;
                 int currRow = dgvCurCell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
 
 
                 // Attach key filters only when editing column 34, the last row, or a row whose
