@@ -91,11 +91,12 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                // A blank item only shows the message. The method then carries on to the add or
-                // edit path anyway.
+                // A blank item shows the message and leaves the method before the add or edit
+                // path.
                 if (alstItem.SelText == "")
                 {
                     MessageBox.Show("Please Enter Item...");
+                    return;
                 }
                 // Only the New and Edit save modes change the grid. In any other mode, such as
                 // View, the call does nothing.
@@ -157,12 +158,12 @@ namespace ABM_6.Forms.InvoiceP
                             while (num < rowCount)
                             {
                                 // The duplicate check compares each row's column 3 with the
-                                // selected item id, and int.Parse throws if any existing row holds
-                                // a blank or non-numeric value there. The check only runs when
+                                // selected item id, and a row holding a blank or non-numeric value
+                                // there never counts as a match. The check only runs when
                                 // adding (Flag "N"), so editing a row to an item that is already
                                 // in the grid is not caught.
-                                int num2 = int.Parse(dataGridView1[3, num].Value.ToString());
-                                if (num2 == alstItem.SelId)
+                                int num2;
+                                if (int.TryParse(Convert.ToString(dataGridView1[3, num].Value), out num2) && num2 == alstItem.SelId)
                                 {
                                     MessageBox.Show("Item Already Exist..", "Message", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                                     return;
@@ -261,8 +262,8 @@ namespace ABM_6.Forms.InvoiceP
                         num = 0;
                         while (num < rowCount2)
                         {
-                            int num6 = int.Parse(dataGridView1[3, num].Value.ToString());
-                            if (num6 == alstItem.SelId)
+                            int num6;
+                            if (int.TryParse(Convert.ToString(dataGridView1[3, num].Value), out num6) && num6 == alstItem.SelId)
                             {
                                 MessageBox.Show("Item Already Exist..");
                                 return;
@@ -414,11 +415,11 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     text = text + ObjChallan[i].ChallanNo__IM_ChallanNo.ToString() + ",";
                 }
-                // Only the first character of the joined challan list reaches the box: with
-                // challans 12 and 15 the text is "12,15," and the box shows "1". An empty
+                // The joined challan list reaches the box without its trailing comma: with
+                // challans 12 and 15 the text is "12,15," and the box shows "12,15". An empty
                 // ObjChallan list throws at ObjChallan[0] before this point, and the catch below
                 // reports it.
-                txtChallanNo.Text = text[0].ToString();
+                txtChallanNo.Text = text.TrimEnd(',');
                 txtLrNo.Text = ObjChallan[0].LRNo__IM_LRNo.ToString();
                 dtpChallanDate.Value = ObjChallan[0].ChallanDate__IM_ChallanDate;
                 dtpLrDate.Value = ObjChallan[0].LRDate__IM_LRDate;
@@ -447,6 +448,10 @@ namespace ABM_6.Forms.InvoiceP
             {
                 int num = ObjlstChallanTran.Count;
                 int num2 = 0;
+                // num4 is the grid row of the current item line. It keeps counting across
+                // challans, so each challan's lines follow the previous challan's.
+                int num4 = 0;
+                AddColumns();
                 // The outer loop walks the challans; the inner loop walks each challan's item
                 // lines.
                 while (num2 < num)
@@ -454,40 +459,32 @@ namespace ABM_6.Forms.InvoiceP
                     int num3 = 0;
                     while (num3 < ObjlstChallanTran[num2].ItemDetail.Count)
                     {
-                        // AddColumns runs once per item line, not once per call, so the grid is
-                        // set up again before every insert.
-                        AddColumns();
-                        // Each item line is inserted at index num3 + 1, so row 0 stays ahead of
-                        // the inserted lines. Item numbering restarts at 1 for every challan in
-                        // the list, which means a later challan's lines are inserted at the same
-                        // indexes as an earlier challan's and push those rows down.
-                        dataGridView1.Rows.Insert(num3 + 1, 1);
-                        dataGridView1[0, num3 + 1].Value = num3 + 1;
+                        // Each item line is inserted at index num4, which starts at 1, so row 0
+                        // stays ahead of the inserted lines. Numbering continues across all the
+                        // challans in the list.
+                        num4++;
+                        dataGridView1.Rows.Insert(num4, 1);
+                        dataGridView1[0, num4].Value = num4;
                         int itemid = Convert.ToInt32(ObjlstChallanTran[num2].ItemDetail[num3].ItemId__IT_ItemId.ToString());
                         // Each line makes two data-layer reads, one for the item and one for its
                         // group, so loading costs two lookups per item line.
                         ABM6_Item.Item item = Program.ObjItemDL.ReadItem(itemid);
                         int groupno1__IM_GrpNo = Convert.ToInt32(item.GroupNo__IM_GrpNo.ToString());
                         ABM6_Item.ItemGroup itemGroup = Program.ObjItemDL.ReadGrpItem(groupno1__IM_GrpNo);
-                        dataGridView1[1, num3 + 1].Value = "1";
-                        dataGridView1[2, num3 + 1].Value = groupno1__IM_GrpNo;
-                        dataGridView1[3, num3 + 1].Value = itemGroup.Name__IM_ItemName;
-                        dataGridView1[4, num3 + 1].Value = ObjlstChallanTran[num2].ItemDetail[num3].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, num3 + 1].Value = ObjlstChallanTran[num2].ItemDetail[num3].ItemName.ToString();
-                        dataGridView1[10, num3 + 1].Value = "I";
-                        dataGridView1[6, num3 + 1].Value = ObjlstChallanTran[num2].ItemDetail[num3].Desc1__IT_Desc1;
-                        dataGridView1[7, num3 + 1].Value = ObjlstChallanTran[num2].ItemDetail[num3].Desc2__IT_Desc2;
-                        dataGridView1[32, num3 + 1].Value = Convert.ToDouble(ObjlstChallanTran[num2].ItemDetail[num3].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, num3 + 1].Value = Convert.ToDouble(ObjlstChallanTran[num2].ItemDetail[num3].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, num3 + 1].Value = Convert.ToDouble(ObjlstChallanTran[num2].ItemDetail[num3].Pcs__IT_Pcs.ToString());
-                        // The numeric metre value is overwritten by the unit label on the next
-                        // line, so column 29 ends up holding "Mtrs.". The conversion still runs,
-                        // so a metre value that is not a whole number makes Convert.ToInt32 throw
-                        // and stops the load.
-                        dataGridView1[29, num3 + 1].Value = Convert.ToInt32(ObjlstChallanTran[num2].ItemDetail[num3].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, num3 + 1].Value = "Mtrs.";
-                        dataGridView1[34, num3 + 1].Value = ObjlstChallanTran[num2].ItemDetail[num3].Rate__IT_Rate.ToString();
-                        dataGridView1[35, num3 + 1].Value = ObjlstChallanTran[num2].ItemDetail[num3].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[1, num4].Value = "1";
+                        dataGridView1[2, num4].Value = groupno1__IM_GrpNo;
+                        dataGridView1[3, num4].Value = itemGroup.Name__IM_ItemName;
+                        dataGridView1[4, num4].Value = ObjlstChallanTran[num2].ItemDetail[num3].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, num4].Value = ObjlstChallanTran[num2].ItemDetail[num3].ItemName.ToString();
+                        dataGridView1[10, num4].Value = "I";
+                        dataGridView1[6, num4].Value = ObjlstChallanTran[num2].ItemDetail[num3].Desc1__IT_Desc1;
+                        dataGridView1[7, num4].Value = ObjlstChallanTran[num2].ItemDetail[num3].Desc2__IT_Desc2;
+                        dataGridView1[32, num4].Value = Convert.ToDouble(ObjlstChallanTran[num2].ItemDetail[num3].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, num4].Value = Convert.ToDouble(ObjlstChallanTran[num2].ItemDetail[num3].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, num4].Value = Convert.ToDouble(ObjlstChallanTran[num2].ItemDetail[num3].Pcs__IT_Pcs.ToString());
+                        dataGridView1[29, num4].Value = Convert.ToDouble(ObjlstChallanTran[num2].ItemDetail[num3].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[34, num4].Value = ObjlstChallanTran[num2].ItemDetail[num3].Rate__IT_Rate.ToString();
+                        dataGridView1[35, num4].Value = ObjlstChallanTran[num2].ItemDetail[num3].SubTotal__IT_SubTotal.ToString();
                         num3++;
                     }
                     num2++;
@@ -553,7 +550,7 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 int j;
                 // Each pass selects an item by setting its text and then compares the selected
-                // value with OrderId. If nothing matches, the last item is left selected. The cast
+                // value with OrderId. If nothing matches, the selection is cleared. The cast
                 // throws on an empty selection, which happens when the text does not resolve to an
                 // item.
                 for (j = 0; j < cmbTDS.Items.Count; j++)
@@ -563,6 +560,10 @@ namespace ABM_6.Forms.InvoiceP
                     {
                         break;
                     }
+                }
+                if (j == cmbTDS.Items.Count)
+                {
+                    cmbTDS.SelectedIndex = -1;
                 }
                 txtTransport.Text = ObjInvoice.TransportName__IM_Transport.ToString();
                 txtDeliveryAt.Text = ObjInvoice.DeliveryAt__IM_DeliveryAt.ToString();
