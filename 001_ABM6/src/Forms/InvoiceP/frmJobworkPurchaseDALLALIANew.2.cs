@@ -44,7 +44,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 // A pcs or rate of zero or less needs confirmation. Answering No abandons the add,
                 // and Yes lets the zero value through.
-                if (Convert.ToDouble(txtPcs.Text.ToString()) <= 0 || Convert.ToDouble(txtRate.Text.ToString()) <= 0)
+                if (txtPcs.Text == "" || txtRate.Text == "" || Convert.ToDouble(txtPcs.Text.ToString()) <= 0 || Convert.ToDouble(txtRate.Text.ToString()) <= 0)
                 {
 
                     aworkout = MessageBox.Show("Do You want to allow Zero Value ", " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
@@ -624,44 +624,44 @@ namespace ABM_6.Forms.InvoiceP
                 ABM6_Item.ItemGroup ObjGrpItem = new ABM6_Item.ItemGroup();
                 ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                 int count = ObjlstChallanTran.Count;
+                int n = 0;
+                AddColumns();
                 for (int r = 0; r < count; r++)
                 {
                     for (int i = 0; i < ObjlstChallanTran[r].ItemDetail.Count; i++)
                     {
-                        AddColumns();
-                        // The row index is i + 1 and restarts at 1 for every challan in the list.
+                        // The row index continues across the challans in the list.
                         // Row 0 stays ahead of the item rows.
-                        dataGridView1.Rows.Insert(i + 1, 1);
-                        dataGridView1[0, i + 1].Value = i + 1;
+                        int row = n + i + 1;
+                        dataGridView1.Rows.Insert(row, 1);
+                        dataGridView1[0, row].Value = row;
                         itemId = Convert.ToInt32(ObjlstChallanTran[r].ItemDetail[i].ItemId__IT_ItemId.ToString());
                         ObjItem = Program.ObjItemDL.ReadItem(itemId);
                         itmGid = Convert.ToInt32(ObjItem.GroupNo__IM_GrpNo.ToString());
                         ObjGrpItem = Program.ObjItemDL.ReadGrpItem(itmGid);
 
                         // Column 1 is always "1" for challan lines.
-                        dataGridView1[1, i + 1].Value = "1";
-                        dataGridView1[2, i + 1].Value = itmGid;
-                        dataGridView1[3, i + 1].Value = ObjGrpItem.Name__IM_ItemName;
-                        dataGridView1[4, i + 1].Value = ObjlstChallanTran[r].ItemDetail[i].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, i + 1].Value = ObjlstChallanTran[r].ItemDetail[i].ItemName.ToString();
+                        dataGridView1[1, row].Value = "1";
+                        dataGridView1[2, row].Value = itmGid;
+                        dataGridView1[3, row].Value = ObjGrpItem.Name__IM_ItemName;
+                        dataGridView1[4, row].Value = ObjlstChallanTran[r].ItemDetail[i].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, row].Value = ObjlstChallanTran[r].ItemDetail[i].ItemName.ToString();
                         
-                        dataGridView1[10, i + 1].Value = "I";
+                        dataGridView1[10, row].Value = "I";
 
-                        dataGridView1[6, i + 1].Value = ObjlstChallanTran[r].ItemDetail[i].Desc1__IT_Desc1;
-                        dataGridView1[7, i + 1].Value = ObjlstChallanTran[r].ItemDetail[i].Desc2__IT_Desc2;
+                        dataGridView1[6, row].Value = ObjlstChallanTran[r].ItemDetail[i].Desc1__IT_Desc1;
+                        dataGridView1[7, row].Value = ObjlstChallanTran[r].ItemDetail[i].Desc2__IT_Desc2;
 
-                        dataGridView1[32, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[r].ItemDetail[i].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[r].ItemDetail[i].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[r].ItemDetail[i].Pcs__IT_Pcs.ToString());
-                        // Column 29 is assigned twice. The later assignment leaves the text
-                        // "Mtrs." in the cell.
-                        dataGridView1[29, i + 1].Value = Convert.ToInt32(ObjlstChallanTran[r].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, i + 1].Value = "Mtrs.";
+                        dataGridView1[32, row].Value = Convert.ToDouble(ObjlstChallanTran[r].ItemDetail[i].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, row].Value = Convert.ToDouble(ObjlstChallanTran[r].ItemDetail[i].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, row].Value = Convert.ToDouble(ObjlstChallanTran[r].ItemDetail[i].Pcs__IT_Pcs.ToString());
+                        dataGridView1[29, row].Value = Convert.ToDouble(ObjlstChallanTran[r].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
 
                         // Rate and subtotal are copied as text from the challan, not recalculated.
-                        dataGridView1[34, i + 1].Value = ObjlstChallanTran[r].ItemDetail[i].Rate__IT_Rate.ToString();
-                        dataGridView1[35, i + 1].Value = ObjlstChallanTran[r].ItemDetail[i].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[34, row].Value = ObjlstChallanTran[r].ItemDetail[i].Rate__IT_Rate.ToString();
+                        dataGridView1[35, row].Value = ObjlstChallanTran[r].ItemDetail[i].SubTotal__IT_SubTotal.ToString();
                     }
+                    n += ObjlstChallanTran[r].ItemDetail.Count;
                 }
             }
             catch (Exception ex)
