@@ -167,8 +167,8 @@ namespace ABM_6.Forms.InvoiceP
                         if (blnGridChanged)
                         {
                             // The "F" argument is passed to InvoiceGridCalculate as given. The
-                            // recalculation runs before the row is actually removed by the grid.
-                            Weldano.AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                            // recalculation is posted so it runs after the grid has removed the row.
+                            this.BeginInvoke(new Action(() => Weldano.AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F")));
                         }
                         break;
                     case DialogResult.No:
