@@ -502,6 +502,10 @@ namespace ABM_6.Forms.InvoiceP
 
                  // Close() returns to this method, so the lines below still run on the closing
                  // form.
+                 if (n <= 0)
+                 {
+                     return;
+                 }
                  Close();
 
                 // Fetches the next invoice number for the current prefix and suffix.
@@ -663,7 +667,7 @@ namespace ABM_6.Forms.InvoiceP
         }
 
         /// <summary>
-        /// Deletion is refused while Flag is "E", and also for any current row whose column 10 flag
+        /// Deletion is refused while Flag is "E", and also for any row being deleted whose column 10 flag
         /// is not "I". Setting e.Cancel keeps the row in the grid.
         /// </summary>
         private void dataGridView1_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
@@ -684,14 +688,13 @@ namespace ABM_6.Forms.InvoiceP
                 long intCnt = dataGridView1.Rows.Count;
                 string strCheck_Tax;
 
-                int ncurrRow = dataGridView1.CurrentCell.RowIndex;
+                int ncurrRow = e.Row.Index;
 
                 strCheck_Tax = "";
 
 
-                // A null flag cell throws here, and the exception is logged rather than cancelling
-                // the delete.
-                if (dataGridView1[10, ncurrRow].Value.ToString() == "I")
+                // A null flag cell reads as empty text, so the delete is cancelled.
+                if (Convert.ToString(dataGridView1[10, ncurrRow].Value) == "I")
                 {
                     strCheck_Tax = "T";
                 }
