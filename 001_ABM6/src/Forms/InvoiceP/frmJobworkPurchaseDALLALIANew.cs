@@ -184,10 +184,9 @@ namespace ABM_6.Forms.InvoiceP
                 }
 
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now; 
-                // Formatting the picked date as dd/MM/yyyy and parsing it back drops the time of
-                // day, so only the calendar date is stored. The parse follows the current culture,
-                // so it relies on that culture reading day before month.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy" ));
+                // Taking the date part of the picked value drops the time of day, so only the
+                // calendar date is stored, whatever the current culture.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
 
                 ObjInvoice.Suffix__IM_Suffix = txtSuffix.Text.ToString();
@@ -204,9 +203,9 @@ namespace ABM_6.Forms.InvoiceP
                 MasterLogString = MasterLogString + txtLrNo.Text.ToString() + " ,";
 
 
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy" ));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy" ));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
 
                 Accounts = Program.ObjAccountDL.ReadAccountNew(Convert.ToInt64(alstCustomer.SelId));
