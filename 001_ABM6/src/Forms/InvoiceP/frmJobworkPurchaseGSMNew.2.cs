@@ -332,7 +332,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     this.alstCustomer.GrpNo = Program.oGlobal.WrpGrp1Acc.ToString();
                 }
-                else if (this.Suffix == "P1")
+                else if (this.Suffix == "P2")
                 {
                     this.alstCustomer.GrpNo = Program.oGlobal.WrpGrp2Acc.ToString();
                 }
