@@ -358,7 +358,7 @@ namespace ABM_6.Forms.InvoiceP
                                                 // a second time on this path.
                                                 this.Set_DataObject();
                                                 Id = this.ObjPurchaseDL.Save_InJobworkForQuadalio(this.ObjInvoice);
-                                                if (Id > 1L)
+                                                if (Id > 0L)
                                                 {
                                                     this.LogMessage = "Record Update Successfully";
                                                     MessageBox.Show(this.LogMessage, "Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -374,7 +374,10 @@ namespace ABM_6.Forms.InvoiceP
                                                 }
                                             }
                                             int NoOfinv = 0;
-                                            base.Close();
+                                            if (Id > 0L)
+                                            {
+                                                base.Close();
+                                            }
                                             // The next invoice number is fetched for the current
                                             // prefix and suffix so that the number field is ready
                                             // for another entry.
@@ -554,9 +557,9 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     long Count = this.dataGridView1.Rows.Count;
                     string Flag = "";
-                    // The row tested is the one with the current cell, not e.Row. Deleting with a
-                    // different row selected checks the selected row's flag.
-                    int rowindex = this.dataGridView1.CurrentCell.RowIndex;
+                    // The row tested is e.Row, the row being deleted, so each selected row is
+                    // checked on its own.
+                    int rowindex = e.Row.Index;
                     // Only item rows marked "I" in column 10 can be deleted. All other rows, such
                     // as a totals row, are kept.
                     if (this.dataGridView1[10, rowindex].Value.ToString() == "I")
@@ -592,8 +595,9 @@ namespace ABM_6.Forms.InvoiceP
             try
             {
                 // After a delete, the serial numbers in column 0 are recomputed so they stay
-                // continuous.
+                // continuous, and the totals rows are recalculated without the row.
                 this.Fill_SequenceNo();
+                Weldano.AmiGridView.InvoiceGridCalculate(ref this.dataGridView1, "F");
             }
             catch (Exception exception)
             {
