@@ -67,9 +67,16 @@ namespace ABM_6.Forms.InvoiceP
                         }
                     }
                 }
-                // The text is parsed before the empty checks further down. An empty or non-numeric
-                // Pcs or Rate throws here, so the empty-to-"0" defaults below never help this
-                // path.
+                // An empty Pcs or Rate defaults to zero before parsing. Non-numeric text still
+                // throws here.
+                if (txtPcs.Text == "")
+                {
+                    txtPcs.Text = "0";
+                }
+                if (txtRate.Text == "")
+                {
+                    txtRate.Text = "0.0";
+                }
                 if ((Convert.ToDouble(txtPcs.Text.ToString()) <= 0) || (Convert.ToDouble(txtRate.Text.ToString()) <= 0))
                 {
 
@@ -264,11 +271,11 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                // An empty item only shows a message and does not stop the method. The add or edit
-                // still runs after the message.
+                // An empty item shows a message and stops the method.
                 if (alstItem.SelText == "")
                 {
                     MessageBox.Show("Please Enter Item...");
+                    return;
                 }
 
                 // Lines are only added or edited while SaveFlag is "New" or "Edit". In any other
@@ -526,7 +533,7 @@ namespace ABM_6.Forms.InvoiceP
         /// <summary>
         /// This loads the current grid row back into the entry fields. Only the "New" path restores
         /// remarks from column 21. The other path reloads the item and group from storage using
-        /// ItemId and Id.
+        /// ItemId and GrpId.
         /// </summary>
         public void Fill_Trandata(long Id, int ItemId, int GrpId, int DesginId)
         {
@@ -566,8 +573,8 @@ namespace ABM_6.Forms.InvoiceP
                     alstItem.SelId = Convert.ToInt32(((baseItem)item).Id__IM_ItemId);
 
                     ItemGroup grpitem = new ItemGroup();
-                    // The group is read with Id, the bill id argument, not with GrpId.
-                    grpitem = Program.ObjItemDL.ReadGrpItem(Id);
+                    // The group is read with GrpId.
+                    grpitem = Program.ObjItemDL.ReadGrpItem(GrpId);
                     cmbGroup.Text = ((baseItem)grpitem).Name__IM_ItemName.ToString();
 
                     alstDesign.SelId = int.Parse(dataGridView1[6, dataGridView1.CurrentRow.Index].Value.ToString());
@@ -632,8 +639,8 @@ namespace ABM_6.Forms.InvoiceP
         }
 
         /// <summary>
-        /// Each challan's items are inserted at rows 1 and up, with i reset for every challan. A
-        /// later challan's items are placed above the earlier ones and numbered again from 1.
+        /// Items of all challans are inserted from row 1 onward in challan order and numbered in
+        /// one running sequence.
         /// </summary>
         public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
@@ -641,46 +648,45 @@ namespace ABM_6.Forms.InvoiceP
             {
                 int inti;
                 int intm;
+                int intRowNo = 0;
                 int k = ObjlstChallanTran.Count;
                 ItemGroup grpitem = new ItemGroup();
                 Item item = new Item();
+                // AddColumns clears the grid, so it is called once, before the first insert.
+                AddColumns();
                 for (int j = 0; j < k; j++)
                 {
                     for (int i = 0; i < ObjlstChallanTran[j].ItemDetail.Count; i++)
                     {
-                        // AddColumns is called once per item line, before each insert.
-                        AddColumns();
-                        dataGridView1.Rows.Insert(i + 1, 1);
-                        dataGridView1[0, i + 1].Value = i + 1;
+                        intRowNo = intRowNo + 1;
+                        dataGridView1.Rows.Insert(intRowNo, 1);
+                        dataGridView1[0, intRowNo].Value = intRowNo;
                         inti = Convert.ToInt32(ObjlstChallanTran[j].ItemDetail[i].ItemId__IT_ItemId.ToString());
                         item = Program.ObjItemDL.ReadItem(inti);
                         // The group is found through the item's group number, which means two
                         // storage reads per line.
                         intm = Convert.ToInt32(item.GroupNo__IM_GrpNo.ToString());
                         grpitem = Program.ObjItemDL.ReadGrpItem(intm);
-                        dataGridView1[1, i + 1].Value = "1";
+                        dataGridView1[1, intRowNo].Value = "1";
 
 
-                        dataGridView1[2, i + 1].Value = intm;
-                        dataGridView1[3, i + 1].Value = grpitem.Name__IM_ItemName;
-                        dataGridView1[4, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].ItemName.ToString();
-                        dataGridView1[10, i + 1].Value = "I";
-                        dataGridView1[6, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].Desc1__IT_Desc1;
-                        dataGridView1[7, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].Desc2__IT_Desc2;
-                        dataGridView1[32, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].Pcs__IT_Pcs.ToString());
-                        // Column 29 first gets the meters parsed as int, which throws on a
-                        // fractional value. It is then overwritten with the unit text "Mtrs.".
-                        dataGridView1[29, i + 1].Value = Convert.ToInt32(ObjlstChallanTran[j].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
-
-                        dataGridView1[29, i + 1].Value = "Mtrs.";
+                        dataGridView1[2, intRowNo].Value = intm;
+                        dataGridView1[3, intRowNo].Value = grpitem.Name__IM_ItemName;
+                        dataGridView1[4, intRowNo].Value = ObjlstChallanTran[j].ItemDetail[i].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, intRowNo].Value = ObjlstChallanTran[j].ItemDetail[i].ItemName.ToString();
+                        dataGridView1[10, intRowNo].Value = "I";
+                        dataGridView1[6, intRowNo].Value = ObjlstChallanTran[j].ItemDetail[i].Desc1__IT_Desc1;
+                        dataGridView1[7, intRowNo].Value = ObjlstChallanTran[j].ItemDetail[i].Desc2__IT_Desc2;
+                        dataGridView1[32, intRowNo].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, intRowNo].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, intRowNo].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].Pcs__IT_Pcs.ToString());
+                        // Column 29 gets the meters parsed as a number.
+                        dataGridView1[29, intRowNo].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
 
                         // Rate and subtotal are copied as strings from the challan line, not
                         // recalculated from pieces.
-                        dataGridView1[34, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].Rate__IT_Rate.ToString();
-                        dataGridView1[35, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[34, intRowNo].Value = ObjlstChallanTran[j].ItemDetail[i].Rate__IT_Rate.ToString();
+                        dataGridView1[35, intRowNo].Value = ObjlstChallanTran[j].ItemDetail[i].SubTotal__IT_SubTotal.ToString();
                     }
                 }
             }
