@@ -91,9 +91,9 @@ namespace ABM_6.Forms.InvoiceP
 
 
         /// <summary>
-        /// Handles a row being deleted from the grid. On "Yes" the row is removed and the totals
-        /// are recalculated, but only if the grid was marked as changed. On "No" the deletion is
-        /// cancelled.
+        /// Handles a row being deleted from the grid. On "Yes" the row is removed, and
+        /// dataGridView1_UserDeletedRow recalculates the totals once it has left. On "No" the
+        /// deletion is cancelled.
         /// </summary>
         public void Delete_RowFrom_ItemGridView(Object sender, DataGridViewRowCancelEventArgs e)
         {
@@ -104,14 +104,6 @@ namespace ABM_6.Forms.InvoiceP
                 switch (MessageBox.Show("Are You sure want to delete This Record", "Confirmation Delete", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                 {
                     case DialogResult.Yes:
-
-                            if (blnGridChanged == true)
-                            {
-                                // Passes the grid by reference so the calculation can update the
-                                // totals rows in place.
-                                AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
-                           }
-                        
                         break;
                     case DialogResult.No:
                         e.Cancel = true;
