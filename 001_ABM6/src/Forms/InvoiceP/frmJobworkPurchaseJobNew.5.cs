@@ -381,6 +381,7 @@ namespace ABM_6.Forms.InvoiceP
                         Program.oGlobal.objLog.WriteLog(LogMessage);
                         Clear_Controls();
                         this.Close();
+                        return;
                     }
                     else
                     {
@@ -391,7 +392,10 @@ namespace ABM_6.Forms.InvoiceP
 
                 }
                 int InvNo = 0;
-                this.Close();
+                if (Id > 0)
+                {
+                    this.Close();
+                }
                 // The next free invoice number for the current prefix and suffix is fetched and
                 // shown.
                 InvNo = ObjPurchaseDL.GetInvNo(txtPrefix.Text, txtSuffix.Text.ToString());
@@ -569,10 +573,10 @@ namespace ABM_6.Forms.InvoiceP
                     return;
                 }
                 string dType = "";
-                // The row is judged by the current cell's row. Only item rows (column 10 = "I")
+                // The row is judged by the row being deleted. Only item rows (column 10 = "I")
                 // are passed to Delete_RowFrom_ItemGridView; all other rows, such as the totals
                 // row, are kept.
-                int index = dataGridView1.CurrentCell.RowIndex;
+                int index = e.Row.Index;
                 if (dataGridView1[10, index].Value.ToString() == "I")
                 {
                     dType = "T";
@@ -604,8 +608,9 @@ namespace ABM_6.Forms.InvoiceP
             try
             {
                 // Serial numbers are renumbered after a row is removed so that they stay
-                // consecutive.
+                // consecutive, and the totals rows are recalculated without it.
                 Fill_SequenceNo();
+                Weldano.AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
             }
             catch (Exception ex)
             {
