@@ -156,9 +156,11 @@ namespace ABM_6.Forms.InvoiceP
         }
 
 
+        private bool blnFirstActivationDone = false;
+
         /// <summary>
-        /// This runs on every activation, not just the first. The grid columns are rebuilt and the
-        /// controls cleared each time the form regains focus.
+        /// This runs on every activation. The grid columns are built and the controls cleared
+        /// only on the first activation.
         /// </summary>
         private void frmJobworkPurchaseJobNew_Activated(object sender, EventArgs e)
         {
@@ -168,8 +170,12 @@ namespace ABM_6.Forms.InvoiceP
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 CancelButton = btnCancel;
-                AddColumns();
-                Clear_Controls();
+                if (!blnFirstActivationDone)
+                {
+                    blnFirstActivationDone = true;
+                    AddColumns();
+                    Clear_Controls();
+                }
                 // A new entry starts at the customer list, while other modes start at the LR
                 // number.
                 if (this.SaveFlag == "New")
@@ -397,12 +403,14 @@ namespace ABM_6.Forms.InvoiceP
                 // Reading column 10's Value throws if the value is null. Because of the
                 // short-circuit, this happens only when the column is not 34 and the row is not
                 // the last.
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 if (x == 34 || y == rows - 1 || this.dataGridView1[10, y].Value.ToString() != "I")
                 {
                     if (x == 3)
                     {
                         // A new handler is added each time an editor is shown. Handlers already
-                        // attached to a reused editing control stay in place.
+                        // attached to a reused editing control are removed above first.
                         e.Control.KeyPress += new KeyPressEventHandler(AmiGridView.AllowAll);
                     }
                     else if (x == 34)
