@@ -80,11 +80,8 @@ namespace ABM_6.Forms.InvoiceP
                 }
 
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                // Formatting the value as "dd/MM/yyyy" and parsing it back drops the time of day.
-                // DateTime.Parse reads the text with the current culture, so the day and month
-                // only round-trip where that culture expects day first. Elsewhere, 03/04 may come
-                // back as 4 March instead of 3 April, and a day above 12 can fail to parse.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(this.dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the Date part of the value drops the time of day.
+                ObjInvoice.Date__IM_Date = this.dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
 
                 ObjInvoice.Suffix__IM_Suffix = txtSuffix.Text.ToString();
@@ -96,9 +93,9 @@ namespace ABM_6.Forms.InvoiceP
                 ObjInvoice.LRNo__IM_LRNo = txtLrNo.Text;
                 MasterLogString = MasterLogString + txtLrNo.Text.ToString() + " ,";
 
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(this.dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = this.dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(this.dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = this.dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + this.dtpLrDate.Value.ToString() + " ,";
 
                 AccountMast = Program.ObjAccountDL.ReadAccountNew(Convert.ToInt64(alstCustomer.SelId));
