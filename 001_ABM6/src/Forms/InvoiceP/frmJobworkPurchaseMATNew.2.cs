@@ -30,7 +30,7 @@ namespace ABM_6.Forms.InvoiceP
                         if (dataGridView1[4, j].Value.ToString() == alstItem.SelId.ToString())
                         {
                             DialogResult dr = MessageBox.Show("Do You want to allow Duplicate Item ", " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                            if (dr == DialogResult.No)
+                            if (dr == DialogResult.Yes)
                             {
 
                             }
@@ -40,10 +40,14 @@ namespace ABM_6.Forms.InvoiceP
                     }
 
                 }
+                if (txtPcs.Text == "")
+                { txtPcs.Text = "0"; }
+                if (txtRate.Text == "")
+                { txtRate.Text = "0.0"; }
                 if (Convert.ToDouble(txtPcs.Text.ToString()) <= 0 || Convert.ToDouble(txtRate.Text.ToString()) <= 0)
                 {
                     DialogResult dr = MessageBox.Show("Do You want to allow Zero Value ", " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                    if (dr == DialogResult.No)
+                    if (dr == DialogResult.Yes)
                     {
 
                     }
@@ -139,7 +143,7 @@ namespace ABM_6.Forms.InvoiceP
                 if (Convert.ToDouble(txtPcs.Text.ToString()) <= 0 || Convert.ToDouble(txtRate.Text.ToString()) <= 0)
                 {
                     DialogResult dr = MessageBox.Show("Do You want to allow Zero Value ", " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                    if (dr == DialogResult.No)
+                    if (dr == DialogResult.Yes)
                     {
 
                     }
@@ -472,8 +476,8 @@ namespace ABM_6.Forms.InvoiceP
                     alstItem.SelText = (item).Name__IM_ItemName;
                     alstItem.SelId = Convert.ToInt32(item.Id__IM_ItemId);
                     ABM6_Item.ItemGroup ItemGroup = new ABM6_Item.ItemGroup();
-                    // The group is read using Id, not GrpId.
-                    ItemGroup = Program.ObjItemDL.ReadGrpItem(Id);
+                    // The group is read using GrpId.
+                    ItemGroup = Program.ObjItemDL.ReadGrpItem(GrpId);
                     cmbGroup.Text = ItemGroup.Name__IM_ItemName.ToString();
                     alstDesign.SelId = int.Parse(dataGridView1[6, dataGridView1.CurrentRow.Index].Value.ToString());
                     alstDesign.SelText = dataGridView1[7, dataGridView1.CurrentRow.Index].Value.ToString();
@@ -506,10 +510,11 @@ namespace ABM_6.Forms.InvoiceP
                 txtInvoiceNo.Text = ObjChallan[0].InvoiceNumber__IM_InvoiceNo.ToString();
                 for (int i = 0; i < ChallanCount; i++)
                 {
-                    // Builds a list with a trailing comma; challans 12 and 15 give "12,15,".
+                    // Builds a list with a trailing comma; challans 12 and 15 give "12,15," and
+                    // the last comma is trimmed below.
                     ChallanNo = ChallanNo + (ObjChallan[i]).ChallanNo__IM_ChallanNo.ToString() + ",";
                 }
-                txtChallanNo.Text = ChallanNo[0].ToString();
+                txtChallanNo.Text = ChallanNo.TrimEnd(',');
                 txtLrNo.Text = ObjChallan[0].LRNo__IM_LRNo.ToString();
                 dtpChallanDate.Value = ObjChallan[0].ChallanDate__IM_ChallanDate;
                 dtpLrDate.Value = ObjChallan[0].LRDate__IM_LRDate;
@@ -540,39 +545,41 @@ namespace ABM_6.Forms.InvoiceP
             try
             {
                 int ItemId, GroupId;
+                int RowNo = 0;
                 ABM6_Item.ItemGroup objItemGroup = new ABM6_Item.ItemGroup();
                 ABM6_Item.Item item = new ABM6_Item.Item();
                 int CountOfChln = ObjlstChallanTran.Count;
+                // AddColumns clears the grid, so it runs once, before the first insert.
+                AddColumns();
                 for (int CountOFCHLN = 0; CountOFCHLN < CountOfChln; CountOFCHLN++)
                 {
                     for (int count = 0; count < (ObjlstChallanTran[CountOFCHLN]).ItemDetail.Count; count++)
                     {
-                        AddColumns();
-                        // The insert index comes from the item's position within its own challan's
-                        // ItemDetail, counted from 1.
-                        dataGridView1.Rows.Insert(count + 1, 1);
-                        dataGridView1[0, count + 1].Value = count + 1;
+                        // The insert index is a running count of items across all challans,
+                        // counted from 1.
+                        RowNo++;
+                        dataGridView1.Rows.Insert(RowNo, 1);
+                        dataGridView1[0, RowNo].Value = RowNo;
                         ItemId = Convert.ToInt32(((ObjlstChallanTran[CountOFCHLN]).ItemDetail)[count].ItemId__IT_ItemId.ToString());
                         item = Program.ObjItemDL.ReadItem(ItemId);
                         GroupId = Convert.ToInt32(item.GroupNo__IM_GrpNo.ToString());
                         objItemGroup = Program.ObjItemDL.ReadGrpItem(GroupId);
-                        dataGridView1[1, count + 1].Value = "1";
-                        dataGridView1[2, count + 1].Value = GroupId;
-                        dataGridView1[3, count + 1].Value = objItemGroup.Name__IM_ItemName;
-                        dataGridView1[4, count + 1].Value = (ObjlstChallanTran[CountOFCHLN]).ItemDetail[count].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, count + 1].Value = (ObjlstChallanTran[CountOFCHLN]).ItemDetail[count].ItemName.ToString();
-                        dataGridView1[10, count + 1].Value = "I";
-                        dataGridView1[6, count + 1].Value = (ObjlstChallanTran[CountOFCHLN]).ItemDetail[count].Desc1__IT_Desc1;
-                        dataGridView1[7, count + 1].Value = (ObjlstChallanTran[CountOFCHLN]).ItemDetail[count].Desc2__IT_Desc2;
+                        dataGridView1[1, RowNo].Value = "1";
+                        dataGridView1[2, RowNo].Value = GroupId;
+                        dataGridView1[3, RowNo].Value = objItemGroup.Name__IM_ItemName;
+                        dataGridView1[4, RowNo].Value = (ObjlstChallanTran[CountOFCHLN]).ItemDetail[count].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, RowNo].Value = (ObjlstChallanTran[CountOFCHLN]).ItemDetail[count].ItemName.ToString();
+                        dataGridView1[10, RowNo].Value = "I";
+                        dataGridView1[6, RowNo].Value = (ObjlstChallanTran[CountOFCHLN]).ItemDetail[count].Desc1__IT_Desc1;
+                        dataGridView1[7, RowNo].Value = (ObjlstChallanTran[CountOFCHLN]).ItemDetail[count].Desc2__IT_Desc2;
                         // Column 32 holds stock quantity and column 33 invoice quantity. Column 35
                         // takes the stored subtotal as it is, not pcs × rate.
-                        dataGridView1[32, count + 1].Value = Convert.ToDouble((ObjlstChallanTran[CountOFCHLN]).ItemDetail[count].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, count + 1].Value = Convert.ToDouble((ObjlstChallanTran[CountOFCHLN]).ItemDetail[count].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, count + 1].Value = Convert.ToDouble((ObjlstChallanTran[CountOFCHLN]).ItemDetail[count].Pcs__IT_Pcs.ToString());
-                        dataGridView1[29, count + 1].Value = Convert.ToInt32((ObjlstChallanTran[CountOFCHLN]).ItemDetail[count].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, count + 1].Value = "Mtrs.";
-                        dataGridView1[34, count + 1].Value = (ObjlstChallanTran[CountOFCHLN]).ItemDetail[count].Rate__IT_Rate.ToString();
-                        dataGridView1[35, count + 1].Value = (ObjlstChallanTran[CountOFCHLN]).ItemDetail[count].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[32, RowNo].Value = Convert.ToDouble((ObjlstChallanTran[CountOFCHLN]).ItemDetail[count].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, RowNo].Value = Convert.ToDouble((ObjlstChallanTran[CountOFCHLN]).ItemDetail[count].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, RowNo].Value = Convert.ToDouble((ObjlstChallanTran[CountOFCHLN]).ItemDetail[count].Pcs__IT_Pcs.ToString());
+                        dataGridView1[29, RowNo].Value = Convert.ToDouble((ObjlstChallanTran[CountOFCHLN]).ItemDetail[count].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[34, RowNo].Value = (ObjlstChallanTran[CountOFCHLN]).ItemDetail[count].Rate__IT_Rate.ToString();
+                        dataGridView1[35, RowNo].Value = (ObjlstChallanTran[CountOFCHLN]).ItemDetail[count].SubTotal__IT_SubTotal.ToString();
                      }
                 }
             }
