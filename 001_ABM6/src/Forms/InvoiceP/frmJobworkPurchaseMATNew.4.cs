@@ -339,12 +339,12 @@ namespace ABM_6.Forms.InvoiceP
                 alstCustomer.Y_Axis = gbWork.Location.Y + 90;
                 alstCustomer.objCmp = Program.MyCmp2;
                 // The customer list's account group depends on Suffix. "P1" selects WrpGrp1Acc,
-                // and every other value falls through to WrpGrp3Acc.
+                // "P2" selects WrpGrp2Acc, and every other value falls through to WrpGrp3Acc.
                 if(Suffix == "P1")
                 {
                     alstCustomer.GrpNo = Program.oGlobal.WrpGrp1Acc.ToString();
                 }
-                else if(Suffix == "P1")
+                else if(Suffix == "P2")
                 {
                     alstCustomer.GrpNo = Program.oGlobal.WrpGrp2Acc.ToString();
                 }
