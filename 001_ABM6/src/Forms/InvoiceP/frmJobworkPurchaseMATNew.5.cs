@@ -417,7 +417,10 @@ namespace ABM_6.Forms.InvoiceP
                 // This block runs after both the new and the edit branches, and also when SaveFlag
                 // is neither value. In that case nothing is saved and ret stays 0.
                 int newinvno = 0;
-                this.Close();
+                if (SaveFlag == "New" && ret > 0)
+                {
+                    this.Close();
+                }
                 // Fetches the next invoice number for the current prefix and suffix, so the next
                 // entry starts from it.
                 newinvno = ObjPurchaseDL.GetInvNo(txtPrefix.Text, txtSuffix.Text.ToString());
@@ -612,9 +615,9 @@ namespace ABM_6.Forms.InvoiceP
                 string strFlag = "";
 
 
-                // The row checked is the current cell's row, not e.Row. Only rows marked "I" in
+                // The row checked is e.Row, the row being deleted. Only rows marked "I" in
                 // column 10 are removed through Delete_RowFrom_ItemGridView.
-                int rowpos = dataGridView1.CurrentCell.RowIndex;
+                int rowpos = e.Row.Index;
                 if (dataGridView1[10, rowpos].Value.ToString() == "I")
                 {
                     strFlag = "T";
@@ -643,13 +646,15 @@ namespace ABM_6.Forms.InvoiceP
             }
         }
         /// <summary>
-        /// Renumbers the sequence column after a deletion so the numbers run without gaps.
+        /// Renumbers the sequence column after a deletion so the numbers run without gaps, and
+        /// recalculates the totals rows without the deleted row.
         /// </summary>
         private void dataGridView1_UserDeletedRow(object sender, DataGridViewRowEventArgs e)
         {
             try
             {
                 Fill_SequenceNo();
+                AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
             }
             catch (Exception ex)
             {
