@@ -76,10 +76,9 @@ namespace ABM_6.Forms.InvoiceP
                 }
 
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                // Formatting to "dd/MM/yyyy" and parsing back drops the time of day.
-                // DateTime.Parse reads with the current culture, so the day and month order of
-                // that culture must match the format for the round trip to give the same date.
-                ObjInvoice.Date__IM_Date = System.DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the Date part drops the time of day.
+                // The value is used directly, so no culture's day and month order is involved.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
 
                 this.MasterLogString += ObjInvoice.Date__IM_Date.ToString() + " ,";
 
@@ -92,11 +91,11 @@ namespace ABM_6.Forms.InvoiceP
 
                 this.MasterLogString += txtLrNo.Text.ToString() + " ,";
 
-                ObjInvoice.ChallanDate__IM_ChallanDate = System.DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
 
                 this.MasterLogString += ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
 
-                ObjInvoice.LRDate__IM_LRDate = System.DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
 
                 this.MasterLogString += dtpLrDate.Value.ToString() + " ,";
 
@@ -555,6 +554,11 @@ namespace ABM_6.Forms.InvoiceP
                         }
                     }
                 }
+
+                if (txtPcs.Text == "")
+                    txtPcs.Text = "0";
+                if (txtRate.Text == "")
+                    txtRate.Text = "0.0";
 
                 if (Convert.ToDouble(txtPcs.Text.ToString()) <= 0 || Convert.ToDouble(txtRate.Text.ToString()) <= 0)
                 {
