@@ -117,6 +117,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 #endregion
 
+                AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
                 // The totals are read from the last grid row, which must hold a non-null value in
                 // columns 28 and 35.
                 int LastRow = dataGridView1.Rows.Count - 1;
@@ -432,8 +433,8 @@ namespace ABM_6.Forms.InvoiceP
 
                     Pur_Id = ObjPurchaseDL.Save_InJobworkForQuadalio(ObjInvoice);
 
-                    // For an update, success is taken as a returned id greater than 1.
-                    if (Pur_Id > 1)
+                    // For an update, success is taken as a returned id greater than 0.
+                    if (Pur_Id > 0)
                     {
                         LogMessage = "Record Update Successfully";
 
@@ -457,7 +458,8 @@ namespace ABM_6.Forms.InvoiceP
                 
                 // The steps from here run after both branches, whether the save succeeded or not.
                 int InitialNumber = 0;
-                this.Close();
+                if (Pur_Id > 0)
+                    this.Close();
 
                 // Fetches the next invoice number for the current prefix and suffix.
                 InitialNumber = ObjPurchaseDL.GetInvNo(txtPrefix.Text, txtSuffix.Text.ToString());
@@ -662,8 +664,8 @@ namespace ABM_6.Forms.InvoiceP
 
                 string strWhere = "";
 
-                // The current cell's row is checked. It is assumed to be the row being deleted.
-                int RowIndex = dataGridView1.CurrentCell.RowIndex;
+                // The row being deleted is checked.
+                int RowIndex = e.Row.Index;
 
                 //Check if Row is not Saved
 
