@@ -73,10 +73,9 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
 
-                // The round trip through a "dd/MM/yyyy" string drops the time of day, so only the
-                // calendar date is stored. DateTime.Parse reads the string back with the current
-                // culture, so the saved date relies on that culture reading day before month.
-                DateTime mdate = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // The time of day is dropped, so only the calendar date is stored. The date is
+                // taken directly from the picker, so it does not depend on the current culture.
+                DateTime mdate = dtpDate.Value.Date;
                 ObjInvoice.Date__IM_Date = mdate;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
 
@@ -89,13 +88,13 @@ namespace ABM_6.Forms.InvoiceP
                 MasterLogString = MasterLogString + txtLrNo.Text.ToString() + " ,";
 
                 // Stored as date only, the same way as the invoice date.
-                ObjInvoice.ChallanDate__IM_ChallanDate = System.DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
 
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
 
                 // The saved LR date has its time dropped, but the log line below writes the picker
                 // value with its time.
-                ObjInvoice.LRDate__IM_LRDate = System.DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
 
                 ObjInvoice.PymtDays__IM_PymtDays = Int32.Parse(txtpymtdays.Text.ToString());
