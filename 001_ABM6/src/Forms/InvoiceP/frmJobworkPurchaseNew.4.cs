@@ -166,9 +166,9 @@ namespace ABM_6.Forms.InvoiceP
                     case DialogResult.Yes:
                         if (blnGridChanged)
                         {
-                            // The recalculation runs before the row is actually removed, because
+                            // The recalculation is queued to run after the row is removed, because
                             // this handler fires before the delete takes effect.
-                            Weldano.AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                            this.BeginInvoke(new MethodInvoker(() => Weldano.AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F")));
                         }
                         break;
                     case DialogResult.No:
@@ -442,11 +442,11 @@ namespace ABM_6.Forms.InvoiceP
 
                 dataGridView1[35, dataGridView1.Rows.Count - 1].Value = ObjInvoice.BillAmt__IM_BillAmt.ToString();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
-
-
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name.ToString() + "()  :   " + ex.Message + " Source : " + ex.Source;
+                System.Windows.Forms.MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
         #endregion
