@@ -132,6 +132,7 @@ namespace ABM_6.Forms.InvoiceP
                 // read as the totals row: column 28 holds the total received pieces and column 35
                 // the total amount. An empty item list leaves this pointing at whatever row was
                 // already last.
+                Weldano.AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
                 int irow=this.dataGridView1.Rows.Count-1 ;
 
 
@@ -256,6 +257,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 }
 
+                Weldano.AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
                 int irow = this.dataGridView1.Rows.Count - 1;
 
 
@@ -500,8 +502,10 @@ namespace ABM_6.Forms.InvoiceP
                 }
 
                 // This code runs after either branch, and also when SaveFlag is neither "New" nor
-                // "Edit". In every case it ends by closing the form.
+                // "Edit". It closes the form unless the save or update was not done.
                 int a = 0;
+                if ((SaveFlag == "New" && IVal <= 0) || (SaveFlag == "Edit" && IVal <= 1))
+                    return;
                 this.Close();
 
 
@@ -719,9 +723,9 @@ namespace ABM_6.Forms.InvoiceP
                 long a = dataGridView1.Rows.Count;
                 string strflg = "";
 
-                int icurrow = dataGridView1.CurrentCell.RowIndex;
+                int icurrow = e.Row.Index;
 
-                // The current cell's row decides whether the delete is allowed. Only item rows
+                // The row being deleted decides whether the delete is allowed. Only item rows
                 // marked "I" go ahead; any other row is kept.
                 if ((dataGridView1[10, icurrow].Value.ToString()) == "I")
                 {
