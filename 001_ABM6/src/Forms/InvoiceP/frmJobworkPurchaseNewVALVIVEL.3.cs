@@ -173,11 +173,11 @@ namespace ABM_6.Forms.InvoiceP
                 switch (result)
                 {
                     case DialogResult.Yes:
-                        // The grid is recalculated only when blnGridChanged is set. Totals are
-                        // otherwise left as they are.
+                        // The grid is recalculated, once the row has left it, only when
+                        // blnGridChanged is set. Totals are otherwise left as they are.
                         if (blnGridChanged == true)
                         {
-                            AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                            BeginInvoke((MethodInvoker)delegate { AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F"); });
                         }
                         break;
                     case DialogResult.No:
@@ -475,8 +475,11 @@ namespace ABM_6.Forms.InvoiceP
                 dataGridView1[35, dataGridView1.Rows.Count - 1].Value = ObjInvoice.BillAmt__IM_BillAmt.ToString();
             }
 
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
 
             }
             #endregion
