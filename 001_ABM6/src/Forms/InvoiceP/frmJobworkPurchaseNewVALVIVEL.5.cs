@@ -485,9 +485,9 @@ public partial class frmJobworkPurchaseNewVALVIVEL : Form
                 // set. The object is rebuilt from the controls before the update.
                 Set_DataObject();
                         Result = ObjPurchaseDL.Save_InJobwork(ObjInvoice);
-                // An edit counts as a success only when Result is greater than 1, while a new save
-                // needs only more than 0. A result of exactly 1 is reported as not updated.
-                if (Result > 1L)
+                // An edit counts as a success when Result is greater than 0, the same as a new
+                // save. A result of 0 or less is reported as not updated.
+                if (Result > 0L)
                 {
                     LogMessage = "Record Update Successfully";
                     MessageBox.Show(LogMessage, "Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -504,9 +504,9 @@ public partial class frmJobworkPurchaseNewVALVIVEL : Form
 
             }
 
-            // In direct mode the form closes after any save attempt, whether it succeeded or not.
-            // The code below still runs against the closing form.
-            if (DirectFlag == "T")
+            // In direct mode the form closes after a successful save; a failed one leaves it
+            // open. The code below still runs against the closing form.
+            if (DirectFlag == "T" && Result > 0L)
             {
                 this.Close();
             }
@@ -700,7 +700,7 @@ public partial class frmJobworkPurchaseNewVALVIVEL : Form
                 return;
             }
             string blnCheckItemRow = "";
-            int CurrentRow = this.dataGridView1.CurrentCell.RowIndex;
+            int CurrentRow = e.Row.Index;
             // Only rows marked "I" in column 10 can be deleted. Any other row, such as the totals
             // row, has its delete cancelled.
             if (this.dataGridView1[10, CurrentRow].Value.ToString() == "I")
