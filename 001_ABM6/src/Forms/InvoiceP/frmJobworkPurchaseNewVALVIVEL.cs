@@ -266,7 +266,7 @@ namespace ABM_6.Forms.InvoiceP
                     dataGridView1[29, iRow + 1].Value = Convert.ToDouble(ObjInvoiceTran[iRow].Mtrs__IT_Mtrs.ToString());
                     dataGridView1[31, iRow + 1].Value = ObjInvoiceTran[iRow].RateType__IT_RateType;
                     dataGridView1[32, iRow + 1].Value = ObjInvoiceTran[iRow].StockQty__IT_StockQty.ToString();
-                    dataGridView1[32, iRow + 1].Value = ObjInvoiceTran[iRow].InvQty__IT_InvQty.ToString();
+                    dataGridView1[33, iRow + 1].Value = ObjInvoiceTran[iRow].InvQty__IT_InvQty.ToString();
                     dataGridView1[34, iRow + 1].Value = ObjInvoiceTran[iRow].Rate__IT_Rate.ToString();
                     dataGridView1[35, iRow + 1].Value = ObjInvoiceTran[iRow].SubTotal__IT_SubTotal.ToString();
                     // The piece and total boxes show the last grid row, so after the loop they
