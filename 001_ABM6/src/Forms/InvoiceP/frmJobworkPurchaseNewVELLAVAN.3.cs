@@ -127,11 +127,12 @@ namespace ABM_6.Forms.InvoiceP
                     MessageBoxIcon.Question))
                 {
                     case DialogResult.Yes:
-                        // Totals are recalculated only when the grid has already changed;
-                        // otherwise the deletion goes ahead with no recalculation.
+                        // Totals are recalculated, once the row has left the grid, only when the
+                        // grid has already changed; otherwise the deletion goes ahead with no
+                        // recalculation.
                         if (blnGridChanged)
                         {
-                            AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                            BeginInvoke((MethodInvoker)delegate { AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F"); });
                         }
 
                         break;
@@ -362,8 +363,11 @@ namespace ABM_6.Forms.InvoiceP
                 dataGridView1[35, dataGridView1.Rows.Count - 2].Value = ObjInvoice.RoundOff__IM_RndOff.ToString();
                 dataGridView1[35, dataGridView1.Rows.Count - 1].Value = ObjInvoice.BillAmt__IM_BillAmt.ToString();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogMessage = "Err ~ " + Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
     }
