@@ -492,7 +492,7 @@ namespace ABM_6.Forms.InvoiceP
                     ObjInvoice.WhereCondition = "IM_Id=" + ObjInvoice.Id__IM_Id;
                     Set_DataObject();
                     val = ObjPurchaseDL.Save_InJobwork(ObjInvoice);
-                    if (val > 1)
+                    if (val > 0)
                     {
                         LogMessage = "Record Update Successfully";
                         MessageBox.Show(LogMessage, "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -510,7 +510,7 @@ namespace ABM_6.Forms.InvoiceP
                 }
 
                 //Direct Sale
-                if (DirectFlag == "T")
+                if (DirectFlag == "T" && val > 0)
                 {
                     Close();
                 }
@@ -705,7 +705,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 long RowCount = dataGridView1.Rows.Count;
                 string ItemReceived = "";
-                int IndexNo = dataGridView1.CurrentCell.RowIndex;
+                int IndexNo = e.Row.Index;
                 // A null value in column 10 makes ToString throw, and the catch block reports it.
                 // Only rows marked "I" may be deleted. Any other row is cancelled and kept
                 // visible.
