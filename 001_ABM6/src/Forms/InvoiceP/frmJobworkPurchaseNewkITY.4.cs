@@ -329,8 +329,8 @@ namespace ABM_6.Forms.InvoiceP
 
 
 
-                    // Only "New" and "Edit" save; any other flag skips saving and still falls
-                    // through to the closing steps below.
+                    // Only "New" and "Edit" save; any other flag skips saving and returns
+                    // before the closing steps below.
                     if (SaveFlag == "New")
                     {
                         ObjInvoice.SaveFlag = "New";
@@ -365,7 +365,7 @@ namespace ABM_6.Forms.InvoiceP
                         // Set_DataObject is called again after the edit fields are set.
                         Set_DataObject();
                         SavedId = Convert.ToInt64(ObjPurchaseDL.Save_InJobworkForQuadalio(ObjInvoice));
-                        if (SavedId > 1)
+                        if (SavedId > 0)
                         {
                             LogMessage = "Record Update Successfully";
                             MessageBox.Show(LogMessage, "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -381,7 +381,12 @@ namespace ABM_6.Forms.InvoiceP
                         }
                     }
 
-                    // After either branch, the form closes and the next invoice number for the
+                    if (SavedId <= 0)
+                    {
+                        return;
+                    }
+
+                    // After a successful save, the form closes and the next invoice number for the
                     // current prefix and suffix is fetched into txtInvNo.
                     int InvoiceNo = 0;
 
@@ -569,8 +574,7 @@ namespace ABM_6.Forms.InvoiceP
                     return;
                 }
                 string Jobwork = "";
-                // The row checked is the one holding the current cell, not e.Row.
-                int Row = dataGridView1.CurrentCell.RowIndex;
+                int Row = e.Row.Index;
                 // Only rows marked "I" in column 10 may be deleted; every other row is cancelled
                 // and stays visible.
                 if (dataGridView1[10, Row].Value.ToString() == "I")
