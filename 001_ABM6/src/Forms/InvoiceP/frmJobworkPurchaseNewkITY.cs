@@ -320,7 +320,7 @@ namespace ABM_6.Forms.InvoiceP
                     alstItem.SelId = Convert.ToInt32(ObjItem.Id__IM_ItemId);
 
                     ABM6_Item.ItemGroup objItemGroup = new ABM6_Item.ItemGroup();
-                    objItemGroup = Program.ObjItemDL.ReadGrpItem(Id);
+                    objItemGroup = Program.ObjItemDL.ReadGrpItem(GrpId);
                     cmbGroup.Text = objItemGroup.Name__IM_ItemName.ToString();
                     alstDesign.SelId = int.Parse(dataGridView1[6, dataGridView1.CurrentRow.Index].Value.ToString());
                     alstDesign.SelText = dataGridView1[7, dataGridView1.CurrentRow.Index].Value.ToString();
@@ -356,9 +356,8 @@ namespace ABM_6.Forms.InvoiceP
                     // with a trailing comma.
                     ChallanNo = ChallanNo + ObjChallan[i].ChallanNo__IM_ChallanNo.ToString() + ",";
                 }
-                // Indexing a string returns a single character, so this takes the first character
-                // of the joined list.
-                txtChallanNo.Text = ChallanNo[0].ToString();
+                // The trailing comma is trimmed, so the whole joined list is shown.
+                txtChallanNo.Text = ChallanNo.TrimEnd(',');
                 txtLrNo.Text = ObjChallan[0].LRNo__IM_LRNo.ToString();
                 dtpChallanDate.Value = ObjChallan[0].ChallanDate__IM_ChallanDate;
                 dtpLrDate.Value = ObjChallan[0].LRDate__IM_LRDate;
@@ -391,46 +390,44 @@ namespace ABM_6.Forms.InvoiceP
                 int GrpId;
                 ABM6_Item.ItemGroup grp = new ABM6_Item.ItemGroup();
                 ABM6_Item.Item item = new ABM6_Item.Item();
+                // AddColumns runs once, before any line is inserted, so the column set exists
+                // before any indexed cell is written.
+                this.AddColumns();
+                int r = 0;
                 for (int i = 0; i < count4; i++)
                 {
                     for (int j = 0; j < ObjlstChallanTran[i].ItemDetail.Count; j++)
                     {
-                        // AddColumns runs before every insert, so the column set exists before any
-                        // indexed cell is written.
-                        this.AddColumns();
-                        // Each detail line is inserted at j + 1, so row 0 is left in place and the
-                        // first detail fills row 1. The serial in column 0 restarts at 1 for every
-                        // challan in the outer loop, so later challans write over the same row
-                        // positions.
-                        dataGridView1.Rows.Insert(j + 1, 1);
-                        dataGridView1[0, j + 1].Value = (j + 1);
+                        // Each detail line is inserted at r, so row 0 is left in place and the
+                        // first detail fills row 1. The serial in column 0 keeps counting across
+                        // the challans, so later challans follow the earlier ones.
+                        r++;
+                        dataGridView1.Rows.Insert(r, 1);
+                        dataGridView1[0, r].Value = r;
                         itemid = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString());
                         item = Program.ObjItemDL.ReadItem(itemid);
                         GrpId = Convert.ToInt32(item.GroupNo__IM_GrpNo.ToString());
                         grp = Program.ObjItemDL.ReadGrpItem(GrpId);
                         // Column 1 is set to "1" here. Fill_Controls_From_GridView skips rows
                         // whose column 1 contains 'T' and parses this column as a long id.
-                        dataGridView1[1, j + 1].Value = "1";
-                        dataGridView1[2, j + 1].Value = GrpId;
-                        dataGridView1[3, j + 1].Value = grp.Name__IM_ItemName;
-                        dataGridView1[4, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].ItemName.ToString();
+                        dataGridView1[1, r].Value = "1";
+                        dataGridView1[2, r].Value = GrpId;
+                        dataGridView1[3, r].Value = grp.Name__IM_ItemName;
+                        dataGridView1[4, r].Value = ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, r].Value = ObjlstChallanTran[i].ItemDetail[j].ItemName.ToString();
                         // The "I" marker in column 10 is what Fill_Controls_From_GridView requires
                         // before it loads a row back into the entry fields.
-                        dataGridView1[10, j + 1].Value = "I";
-                        dataGridView1[6, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Desc1__IT_Desc1;
-                        dataGridView1[7, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Desc2__IT_Desc2;
+                        dataGridView1[10, r].Value = "I";
+                        dataGridView1[6, r].Value = ObjlstChallanTran[i].ItemDetail[j].Desc1__IT_Desc1;
+                        dataGridView1[7, r].Value = ObjlstChallanTran[i].ItemDetail[j].Desc2__IT_Desc2;
 
-                        dataGridView1[32, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].InvQty__IT_InvQty.ToString());
+                        dataGridView1[32, r].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, r].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].InvQty__IT_InvQty.ToString());
 
-                        dataGridView1[28, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Pcs__IT_Pcs.ToString());
-                        // This numeric meters value is replaced on the next line by the unit
-                        // label, so column 29 ends up holding the text "Mtrs.".
-                        dataGridView1[29, j + 1].Value = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, j + 1].Value = "Mtrs.";
-                        dataGridView1[34, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Rate__IT_Rate.ToString();
-                        dataGridView1[35, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[28, r].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Pcs__IT_Pcs.ToString());
+                        dataGridView1[29, r].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[34, r].Value = ObjlstChallanTran[i].ItemDetail[j].Rate__IT_Rate.ToString();
+                        dataGridView1[35, r].Value = ObjlstChallanTran[i].ItemDetail[j].SubTotal__IT_SubTotal.ToString();
                     }
                 }
             }
@@ -717,10 +714,11 @@ namespace ABM_6.Forms.InvoiceP
                 switch (result)
                 {
                     case DialogResult.Yes:
-                        // Totals are recalculated only when the grid was marked as changed.
+                        // Totals are recalculated only when the grid was marked as changed, once
+                        // the row has left the grid.
                         if (blnGridChanged)
                         {
-                            AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                            BeginInvoke((MethodInvoker)delegate { AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F"); });
                         }
                         break;
                     case DialogResult.No:
