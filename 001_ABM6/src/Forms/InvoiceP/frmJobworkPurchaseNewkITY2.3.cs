@@ -450,6 +450,10 @@ namespace ABM_6.Forms.InvoiceP
                     }
                     int intInvNo = 0;
 
+                    if (returnValue <= 0)
+                    {
+                        return;
+                    }
                     Close();
 
                     // The next invoice number for the current prefix and suffix is fetched into
@@ -630,7 +634,7 @@ namespace ABM_6.Forms.InvoiceP
 
 
                 string strType = "";
-                int curr = dataGridView1.CurrentCell.RowIndex;
+                int curr = e.Row.Index;
                 // Only item rows marked "I" may be deleted. Any other row cancels the delete.
                 if (dataGridView1[10, curr].Value.ToString() == "I")
                 {
