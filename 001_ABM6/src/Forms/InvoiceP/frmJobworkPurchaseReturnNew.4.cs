@@ -126,7 +126,7 @@ namespace ABM_6.Forms.InvoiceP
                                                 // For an edit, success closes the form after
                                                 // clearing it.
                                                 num = this.ObjPurchaseDL.Save_JobworkReturn(this.ObjInvoice, this.ObjreferenceMLst);
-                                                if (num > 1L)
+                                                if (num > 0L)
                                                 {
                                                     this.LogMessage = "Record Update Successfully";
                                                     MessageBox.Show(this.LogMessage, "Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -672,6 +672,7 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 list.ShowDialog();
                 AmisysItem selItem = list.SelItem;
+                list.Dispose();
                 this.txtTransport.Text = selItem.Text;
                 SendKeys.Send("{TAB}");
                 // If the list returns no text, the previous transport value is put back, so
