@@ -42,6 +42,7 @@ namespace ABM_6.Forms.InvoiceP
                 fl.H_Height = 350;
                 fl.ShowDialog();
                 itm = fl.SelItem;
+                fl.Dispose();
                 txtDeliveryAt.Text = itm.Text;
             }
             catch (Exception ex)
@@ -228,6 +229,8 @@ namespace ABM_6.Forms.InvoiceP
                 int Last = dataGridView1.Rows.Count;
                 int column = cell.ColumnIndex;
                 int row = cell.RowIndex;
+                e.Control.KeyPress -= new System.Windows.Forms.KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new System.Windows.Forms.KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 if (column == 34 || row == Last - 1 || dataGridView1[10, row].Value.ToString() != "I")
                 {
                     if (column == 3)
@@ -278,10 +281,10 @@ namespace ABM_6.Forms.InvoiceP
                         {
                             ToBePaidspARCHSE = Double.Parse(DataGridView2[11, 2].Value.ToString());
                         }
-                        // The pending amount is read from column 20 of the clicked row.
-                        if (DataGridView2[20, e.RowIndex].Value != null && DataGridView2[20, e.RowIndex].Value.ToString() != "")
+                        // The pending amount is read from column 10 of the clicked row.
+                        if (DataGridView2[10, e.RowIndex].Value != null && DataGridView2[10, e.RowIndex].Value.ToString() != "")
                         {
-                            PendingAmt = Double.Parse(DataGridView2[20, e.RowIndex].Value.ToString());
+                            PendingAmt = Double.Parse(DataGridView2[10, e.RowIndex].Value.ToString());
                         }
                         if (DataGridView2[11, DataGridView2.Rows.Count - 1].Value != null && DataGridView2[11, DataGridView2.Rows.Count - 1].Value.ToString() != "")
                         {
