@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using Microsoft.Win32;
@@ -162,9 +163,9 @@ namespace ABM_6.Forms.InvoiceP
                 dataGridView1[29, RowCount].Value = txtMeterQty.Text.ToString();
                 dataGridView1[34, RowCount].Value = txtRate.Text.ToString();
                 
-                // The subtotal is always pieces × rate, whichever unit is chosen. For example, 5 ×
+                // The subtotal is the quantity in the chosen unit × rate. For example, 5 ×
                 // 12.5 gives 62.5, stored as text.
-                double Mtrs = Convert.ToDouble(txtPcs.Text);
+                double Mtrs = Convert.ToDouble(cmbPCSMtrs.Text == "PCS" ? txtPcs.Text : txtMeterQty.Text);
                 double Rate = Convert.ToDouble(txtRate.Text);
                 double Subtotal = Mtrs * Rate;
                 dataGridView1[35, RowCount].Value = Subtotal.ToString();
@@ -393,7 +394,7 @@ namespace ABM_6.Forms.InvoiceP
                 dataGridView1[29, iRow].Value = txtMeterQty.Text.ToString();
                 dataGridView1[34, iRow].Value = txtRate.Text.ToString();
 
-                double Mtrs = Convert.ToDouble(txtPcs.Text);
+                double Mtrs = Convert.ToDouble(cmbPCSMtrs.Text == "PCS" ? txtPcs.Text : txtMeterQty.Text);
                 double Rate = Convert.ToDouble(txtRate.Text);
                 double Subtotal = Mtrs * Rate;
                 dataGridView1[35, iRow].Value = Subtotal.ToString();
@@ -439,7 +440,7 @@ namespace ABM_6.Forms.InvoiceP
             }
         }
         /// <summary>
-        /// The empty-item message does not stop the add. Nothing is done unless SaveFlag is "New"
+        /// The empty-item message stops the add. Nothing is done unless SaveFlag is "New"
         /// or "Edit" and Flag is "N" or "E".
         /// </summary>
         public void AddItem(Int64 Id)
@@ -449,6 +450,7 @@ namespace ABM_6.Forms.InvoiceP
                 if (alstItem.SelText == "")
                 {
                     MessageBox.Show("Please Enter Item...");
+                    return;
                 }
                 if (SaveFlag == "New" || SaveFlag == "Edit")
                 {
@@ -686,7 +688,7 @@ namespace ABM_6.Forms.InvoiceP
 
         /// <summary>
         /// Loads the current grid row back into the entry boxes for editing. Only the edit path
-        /// rereads the item by ItemId and the group by Id to refill the item list and the group
+        /// rereads the item by ItemId and the group by GrpId to refill the item list and the group
         /// combo.
         /// </summary>
         public void Fill_Trandata(Int64 Id, int ItemId, int GrpId, int DesginId)
@@ -724,7 +726,7 @@ namespace ABM_6.Forms.InvoiceP
                     alstItem.SelId =Convert.ToInt32(ObjItem.Id__IM_ItemId);
                     ItemGroup IG = new ItemGroup();
 
-                    IG = Program.ObjItemDL.ReadGrpItem(Id);
+                    IG = Program.ObjItemDL.ReadGrpItem(GrpId);
                     cmbGroup.Text = IG.Name__IM_ItemName.ToString();
 
                   
@@ -772,7 +774,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     strChallanNo = strChallanNo +ObjChallan[i].ChallanNo__IM_ChallanNo.ToString()+",";
                 }
-                txtChallanNo.Text = strChallanNo[0].ToString();
+                txtChallanNo.Text = strChallanNo.TrimEnd(',');
                 txtLrNo.Text = ObjChallan[0].LRNo__IM_LRNo.ToString();
                 dtpChallanDate.Value = ObjChallan[0].ChallanDate__IM_ChallanDate;
                 dtpLrDate.Value = ObjChallan[0].LRDate__IM_LRDate;
@@ -815,20 +817,20 @@ namespace ABM_6.Forms.InvoiceP
                 ItemGroup ObjItemGroup = new ItemGroup();
                 ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                 int Count1 = ObjlstChallanTran.Count;
-                for (int i = 0; i < Count1; i++)
+                // AddColumns is called once, before any insert, so the columns exist before any
+                // cell is written.
+                AddColumns();
+                for (int i = Count1 - 1; i >= 0; i--)
                 {
                     int Count = ObjlstChallanTran[i].ItemDetail.Count;
 
                     for (int iRow = 0; iRow < Count; iRow++)
                     {
-                        // AddColumns is called before each insert, so the columns exist before any
-                        // cell is written.
-                        AddColumns();
-                        // Positions restart at 1 for each challan. The items of a later challan
-                        // are inserted at the top, ahead of earlier ones, and the serials in
-                        // column 0 repeat. Insert needs at least iRow rows to exist already.
+                        // Challans are read from last to first and each one's items go in at
+                        // 1, 2, ..., so an earlier challan's items push the later ones down and
+                        // the rows and their serials in column 0 end up in challan order.
                         dataGridView1.Rows.Insert(iRow + 1, 1);
-                        dataGridView1[0, iRow + 1].Value = iRow + 1;
+                        dataGridView1[0, iRow + 1].Value = ObjlstChallanTran.Take(i).Sum(c => c.ItemDetail.Count) + iRow + 1;
                         ItemId2 = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[iRow].ItemId__IT_ItemId.ToString());
                         // The item's group number is looked up so the group id and name columns
                         // match that item.
@@ -848,9 +850,7 @@ namespace ABM_6.Forms.InvoiceP
                         dataGridView1[32, iRow + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[iRow].StockQty__IT_StockQty.ToString());
                         dataGridView1[33, iRow + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[iRow].InvQty__IT_InvQty.ToString());
                         dataGridView1[28, iRow + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[iRow].Pcs__IT_Pcs.ToString());
-                        // Column 29 is written twice and ends up holding the text "Mtrs.".
-                        dataGridView1[29, iRow + 1].Value = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[iRow].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, iRow + 1].Value = "Mtrs.";
+                        dataGridView1[29, iRow + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[iRow].Mtrs__IT_Mtrs.ToString());
 
                         // Rate and subtotal are copied as stored on the challan, not recalculated
                         // from pieces.
