@@ -265,11 +265,11 @@ namespace ABM_6.Forms.InvoiceP
                 alstCustomer.X_Axis = gbWork.Location.X + 120; // position of alst
                 alstCustomer.Y_Axis = gbWork.Location.Y + 90;
                 alstCustomer.objCmp = Program.MyCmp2;
-                // Only "P1" selects group 1. Because the second test checks the same value, it can
-                // never be true, so every other suffix falls through to group 3.
+                // Only "P1" selects group 1 and only "P2" selects group 2, so every other suffix
+                // falls through to group 3.
                 if (Suffix == "P1")
                     alstCustomer.GrpNo = Program.oGlobal.WrpGrp1Acc.ToString();
-                else if (Suffix == "P1")
+                else if (Suffix == "P2")
                     alstCustomer.GrpNo = Program.oGlobal.WrpGrp2Acc.ToString();
                 else
                     alstCustomer.GrpNo = Program.oGlobal.WrpGrp3Acc.ToString();
