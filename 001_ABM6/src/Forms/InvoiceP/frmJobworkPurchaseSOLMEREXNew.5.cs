@@ -106,6 +106,7 @@ namespace ABM_6.Forms.InvoiceP
                     dataGridView1[35, i + 1].Value = lstTransaction[i].SubTotal__IT_SubTotal.ToString();
                 }
 
+                AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
                 int RowCount = dataGridView1.Rows.Count - 1;
                 // Totals are read from the last grid row, column 28 for pieces and column 35 for
                 // the amount.
@@ -394,7 +395,7 @@ namespace ABM_6.Forms.InvoiceP
                     ObjInvoice.WhereCondition = "IM_Id=" + ObjInvoice.Id__IM_Id;
                     Set_DataObject();
                     ItemResult = ObjPurchaseDL.Save_InJobworkForQuadalio(ObjInvoice);
-                    if (ItemResult > 1)
+                    if (ItemResult > 0)
                     {
                         LogMessage = "Record Update Successfully";
                         MessageBox.Show(LogMessage, "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -413,7 +414,6 @@ namespace ABM_6.Forms.InvoiceP
 
 
                 int intMaxInvNo = 0;
-                this.Close();
 
                 // The next free invoice number for the current prefix and suffix is fetched and
                 // put in txtInvNo.
@@ -434,6 +434,10 @@ namespace ABM_6.Forms.InvoiceP
                 long bnlResult = ItemResult;
                 alstCustomer.Focus();
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~  End.");
+                if (ItemResult > 0)
+                {
+                    this.Close();
+                }
             }
             catch (Exception ex)
             {
@@ -602,7 +606,7 @@ namespace ABM_6.Forms.InvoiceP
 
 
                 string strItemTableStatus = "";
-                int CurrentRow = this.dataGridView1.CurrentCell.RowIndex;
+                int CurrentRow = e.Row.Index;
 
 
 
