@@ -109,9 +109,9 @@ namespace ABM_6.Forms.InvoiceP
                     case DialogResult.Yes:
                         if (blnGridChanged)
                         {
-                            // The recalculation runs before the row is actually removed, because
+                            // The recalculation is queued to run after the row is removed, because
                             // this handler fires while the delete is still pending.
-                            AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                            this.BeginInvoke(new MethodInvoker(() => AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F")));
                         }
                         break;
                     case DialogResult.No:
@@ -144,9 +144,8 @@ namespace ABM_6.Forms.InvoiceP
                 Int64 lngRowCnt = dataGridView1.Rows.Count;
                 for (int Drow = 0; Drow < lngRowCnt; Drow++)
                 {
-                    // A null in column 10 throws here. The catch then ends the loop, and the rows
-                    // after it keep their old numbers.
-                    if (dataGridView1[10, Drow].Value.ToString() == "I")
+                    // A null in column 10 reads as empty text, so that row is skipped.
+                    if (Convert.ToString(dataGridView1[10, Drow].Value) == "I")
                     {
                         dataGridView1[0, Drow].Value = Drow;
                     }
@@ -231,8 +230,8 @@ namespace ABM_6.Forms.InvoiceP
 
 
                 // A "#" in the last field means there is nothing to merge, so column 34 keeps the
-                // rate alone. Any other value is appended as text, not added as a number. With the
-                // example above, column 34 ends as "55656".
+                // rate alone. Any other value is the operator that SetChargesPerc split off the
+                // user's entry (%, *, x, X or =), appended back as text, so "18" and "%" give "18%".
                 if (strmergeChrgAmt == "#")
                 {
                     dataGridView1[34, intRow].Value = strChargesAmt;
