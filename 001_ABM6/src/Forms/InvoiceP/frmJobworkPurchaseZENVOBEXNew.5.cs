@@ -400,7 +400,10 @@ namespace ABM_6.Forms.InvoiceP
 
 
                 cinNum = 0;
-                this.Close();
+                if (SaveFlag == "Edit" ? rowAffected <= 1 : rowAffected <= 0)
+                {
+                    return;
+                }
                 // The next invoice number is read for the current prefix and suffix.
                 cinNum = ObjPurchaseDL.GetInvNo(txtPrefix.Text,txtSuffix.Text.ToString());
                 txtInvNo.Text = cinNum.ToString();
@@ -414,6 +417,7 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 long cid = rowAffected;
                 alstCustomer.Focus();
+                this.Close();
 
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~  End.");
 
@@ -604,7 +608,7 @@ namespace ABM_6.Forms.InvoiceP
                 int i = dataGridView1.CurrentCell.RowIndex;
                 // Only rows marked "I" in column 10 can be deleted. All others, including a row
                 // with no marker, are cancelled below.
-                if (dataGridView1[10, i].Value.ToString() == "I")
+                if (Convert.ToString(dataGridView1[10, i].Value) == "I")
                 {
                     ItemId = "T";
                 }
