@@ -75,10 +75,8 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
 
-                // Formatting to "dd/MM/yyyy" and parsing back removes the time of day. The parse
-                // follows the current culture, so it only works where that culture reads day
-                // before month.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the Date part removes the time of day.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
                 ObjInvoice.Suffix__IM_Suffix = txtSuffix.Text.ToString();
                 ObjInvoice.CustRefNo__IM_CustRefNo = txtPurchaseInvNo.Text;
@@ -90,9 +88,9 @@ namespace ABM_6.Forms.InvoiceP
                 ObjInvoice.LRNo__IM_LRNo = txtLrNo.Text;
                 MasterLogString = MasterLogString + txtLrNo.Text.ToString() + " ,";
 
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
 
                 account = Program.ObjAccountDL.ReadAccountNew(Convert.ToInt64(alstCustomer.SelId));
@@ -647,8 +645,8 @@ namespace ABM_6.Forms.InvoiceP
                     }
                 }
                 // This check runs before blank fields are replaced with zeros, so an empty pieces
-                // or rate box makes Convert throw, and the catch ends the method.
-                if (Convert.ToDouble(txtPcs.Text.ToString()) <= 0 || Convert.ToDouble(txtRate.Text.ToString()) <= 0)
+                // or rate box is read as zero here.
+                if ((txtPcs.Text == "" ? 0 : Convert.ToDouble(txtPcs.Text.ToString())) <= 0 || (txtRate.Text == "" ? 0 : Convert.ToDouble(txtRate.Text.ToString())) <= 0)
                 {
                     DialogResult DuplicateItem = MessageBox.Show("Do You want to allow Zero Value ", " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (DuplicateItem == DialogResult.No)
