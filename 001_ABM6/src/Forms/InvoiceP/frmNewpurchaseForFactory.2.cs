@@ -73,11 +73,8 @@ namespace ABM_6.Forms.InvoiceP
 
                 ObjInvoice.Suffix__IM_Suffix = txtSuffix.Text;
                 ObjInvoice.OrderNo__IM_OrderNo = txtOrderNo.Text.ToString();
-                // The date is formatted as "dd/MM/yyyy" and parsed back, which drops the time of
-                // day. The parse uses the current culture, so this assumes a day-first date
-                // format. Under a month-first culture it can swap day and month, or throw for days
-                // above 12.
-                ObjInvoice.OrderDate__IM_OrderDate = DateTime.Parse(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                // Only the date part is kept, which drops the time of day.
+                ObjInvoice.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
 
                 a = Program.ObjAccountDL.ReadAccountNew(Convert.ToInt64(alstCustomer.SelId));
 
@@ -107,12 +104,12 @@ namespace ABM_6.Forms.InvoiceP
                 }
 
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString()+ " ,";
                 
                 ObjInvoice.Suffix__IM_Suffix = txtSuffix.Text.ToString();
                 ObjInvoice.LRNo__IM_LRNo = txtlrno.Text.ToString();
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtChallanNo.Text;
                 MasterLogString = MasterLogString + txtChallanNo.Text.ToString() + " ,";
 
