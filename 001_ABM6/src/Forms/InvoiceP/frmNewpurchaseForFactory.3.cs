@@ -610,13 +610,12 @@ namespace ABM_6.Forms.InvoiceP
                     ABM6_Challan.Defination.PChallan objpinvtran = new ABM6_Challan.Defination.PChallan();
                     ObjInvoiceTran = new ABM6_Challan.ChallanTransaction();
                     ObjItem = new ABM6_Item.Item();
-                    // In other modes the item is read again by ItemId and the group by Id, so Id
-                    // must be a group id for this to work.
+                    // In other modes the item is read again by ItemId and the group by GrpId.
                     ObjItem = Program.ObjItemDL.ReadItem(ItemId);
                     alstItem.SelText = ObjItem.Name__IM_ItemName;
                     alstItem.SelId = Convert.ToInt32(ObjItem.Id__IM_ItemId);
                     ABM6_Item.ItemGroup objtgrp = new ABM6_Item.ItemGroup();
-                    objtgrp = Program.ObjItemDL.ReadGrpItem(Id);
+                    objtgrp = Program.ObjItemDL.ReadGrpItem(GrpId);
                     cmbGroup.Text = objtgrp.Name__IM_ItemName.ToString();
                     txtPcs.Text = dataGridView1[28, dataGridView1.CurrentRow.Index].Value.ToString();
                     txtRate.Text = dataGridView1[34, dataGridView1.CurrentRow.Index].Value.ToString();
@@ -636,6 +635,7 @@ namespace ABM_6.Forms.InvoiceP
             {
                 int TmpItemId;
                 int GrpNo;
+                int Pos = 0;
                 ABM6_Item.ItemGroup objgrp = new ABM6_Item.ItemGroup();
                 ABM6_Item.Item objitem = new ABM6_Item.Item();
                 int trancount = ObjlstChallanTran.Count;
@@ -650,37 +650,34 @@ namespace ABM_6.Forms.InvoiceP
                         {
                             AddColumns();
                         }
-                        // Lines are inserted at k + 1, below the hidden row 0. The index restarts
-                        // for each challan, so lines of later challans go in at the same indexes,
-                        // above the lines already loaded.
-                        dataGridView1.Rows.Insert(k + 1, 1);
-                        dataGridView1[0, k + 1].Value = k + 1;
+                        // Lines are inserted at Pos, below the hidden row 0. Pos keeps counting
+                        // across challans, so later challans' lines follow those already loaded.
+                        Pos++;
+                        dataGridView1.Rows.Insert(Pos, 1);
+                        dataGridView1[0, Pos].Value = Pos;
                         TmpItemId = Convert.ToInt32(ObjlstChallanTran[n].ItemDetail[k].ItemId__IT_ItemId.ToString());
                         objitem = Program.ObjItemDL.ReadItem(TmpItemId);
                         GrpNo = Convert.ToInt32(objitem.GroupNo__IM_GrpNo.ToString());
                         objgrp = Program.ObjItemDL.ReadGrpItem(GrpNo);
                         // Each loaded line needs two lookups: one to read the item and get its
                         // group number, then one to read the group name.
-                        dataGridView1[1, k + 1].Value = "1";
-                        dataGridView1[2, k + 1].Value = GrpNo;
-                        dataGridView1[3, k + 1].Value = objgrp.Name__IM_ItemName;
-                        dataGridView1[4, k + 1].Value = ObjlstChallanTran[n].ItemDetail[k].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, k + 1].Value = ObjlstChallanTran[n].ItemDetail[k].ItemName.ToString();
-                        dataGridView1[10, k + 1].Value = "I";
-                        dataGridView1[6, k + 1].Value = ObjlstChallanTran[n].ItemDetail[k].Desc1__IT_Desc1;
-                        dataGridView1[7, k + 1].Value = ObjlstChallanTran[n].ItemDetail[k].Desc2__IT_Desc2;
-                        dataGridView1[32, k + 1].Value = Convert.ToDouble(ObjlstChallanTran[n].ItemDetail[k].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, k + 1].Value = Convert.ToDouble(ObjlstChallanTran[n].ItemDetail[k].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, k + 1].Value = Convert.ToDouble(ObjlstChallanTran[n].ItemDetail[k].Pcs__IT_Pcs.ToString());
-                        // Column 29 is first given the metres figure, which Convert.ToInt32 must
-                        // be able to parse, and is then overwritten with the "Mtrs." label.
-                        dataGridView1[29, k + 1].Value = Convert.ToInt32(ObjlstChallanTran[n].ItemDetail[k].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, k + 1].Value = "Mtrs.";
+                        dataGridView1[1, Pos].Value = "1";
+                        dataGridView1[2, Pos].Value = GrpNo;
+                        dataGridView1[3, Pos].Value = objgrp.Name__IM_ItemName;
+                        dataGridView1[4, Pos].Value = ObjlstChallanTran[n].ItemDetail[k].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, Pos].Value = ObjlstChallanTran[n].ItemDetail[k].ItemName.ToString();
+                        dataGridView1[10, Pos].Value = "I";
+                        dataGridView1[6, Pos].Value = ObjlstChallanTran[n].ItemDetail[k].Desc1__IT_Desc1;
+                        dataGridView1[7, Pos].Value = ObjlstChallanTran[n].ItemDetail[k].Desc2__IT_Desc2;
+                        dataGridView1[32, Pos].Value = Convert.ToDouble(ObjlstChallanTran[n].ItemDetail[k].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, Pos].Value = Convert.ToDouble(ObjlstChallanTran[n].ItemDetail[k].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, Pos].Value = Convert.ToDouble(ObjlstChallanTran[n].ItemDetail[k].Pcs__IT_Pcs.ToString());
+                        dataGridView1[29, Pos].Value = Convert.ToDouble(ObjlstChallanTran[n].ItemDetail[k].Mtrs__IT_Mtrs.ToString());
 
                         // Rate and subtotal are loaded as strings, while newly added lines store
                         // doubles in the same columns.
-                        dataGridView1[34, k + 1].Value = ObjlstChallanTran[n].ItemDetail[k].Rate__IT_Rate.ToString();
-                        dataGridView1[35, k + 1].Value = ObjlstChallanTran[n].ItemDetail[k].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[34, Pos].Value = ObjlstChallanTran[n].ItemDetail[k].Rate__IT_Rate.ToString();
+                        dataGridView1[35, Pos].Value = ObjlstChallanTran[n].ItemDetail[k].SubTotal__IT_SubTotal.ToString();
                     }
                 }
             }
