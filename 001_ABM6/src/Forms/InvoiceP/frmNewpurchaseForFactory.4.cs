@@ -347,9 +347,9 @@ namespace ABM_6.Forms.InvoiceP {
                     // that same row.
                     ObjInvoice.WhereCondition = "IM_Id=" + ObjInvoice.Id__IM_Id;
                     Id = ObjPurchaseDL.Save_Factory(ObjInvoice);
-                    // The Edit branch reports success only when Save_Factory returns more than 1.
+                    // The Edit branch reports success when Save_Factory returns a value above 0.
                     // The New branch above accepts any value above 0.
-                    if (Id > 1) {
+                    if (Id > 0) {
                         LogMessage = "Record Update Successfully";
                         MessageBox.Show(LogMessage, "Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         Program.oGlobal.objLog.WriteLog(LogMessage);
