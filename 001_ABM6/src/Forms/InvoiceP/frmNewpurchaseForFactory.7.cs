@@ -230,10 +230,10 @@ namespace ABM_6.Forms.InvoiceP
                 long NoOfRows = dataGridView1.Rows.Count;
                 string MyItemType = "";
 
-                // The item check uses the current cell's row, not e.Row. The two are assumed to be
-                // the same row.
-                int MyRowIndex = dataGridView1.CurrentCell.RowIndex;
-                // A null column 10 on the current row throws here, and the deletion is not
+                // The item check uses the row being deleted, so each row of a multi-row selection
+                // is judged on its own.
+                int MyRowIndex = e.Row.Index;
+                // A null column 10 on that row throws here, and the deletion is not
                 // cancelled by this method.
                 if (dataGridView1[10, MyRowIndex].Value.ToString() == "I")
                 {
@@ -287,7 +287,7 @@ namespace ABM_6.Forms.InvoiceP
                         if (blnGridChanged)
                         {
                             // This recalculation runs during UserDeletingRow, before the grid has
-                            // actually removed the row.
+                            // actually removed the row; UserDeletedRow recalculates once it is gone.
                             AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
                         }
                         break;
@@ -346,14 +346,18 @@ namespace ABM_6.Forms.InvoiceP
         #endregion
 
         /// <summary>
-        /// Renumbers the item rows once a deletion has finished, so the sequence closes over the
-        /// removed row.
+        /// Renumbers the item rows and recalculates the totals once a deletion has finished, so
+        /// the sequence and totals close over the removed row.
         /// </summary>
         private void dataGridView1_UserDeletedRow(object sender, DataGridViewRowEventArgs e)
         {
             try
             {
                 Fill_SequenceNo();
+                if (blnGridChanged)
+                {
+                    AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                }
             }
             catch (Exception ex)
             {
@@ -364,10 +368,12 @@ namespace ABM_6.Forms.InvoiceP
             }
         }
 
+        private bool blnFactoryFormInitialised = false;
+
         /// <summary>
-        /// Runs every time the form is activated, not only the first time. Theme, user rights,
-        /// columns, cleared controls and the print check box are all set up again on each
-        /// activation.
+        /// Runs every time the form is activated. Theme and user rights are applied on each
+        /// activation; columns, cleared controls and the print check box are set up only on the
+        /// first activation.
         /// </summary>
         private void frmNewpurchaseForFactory_Activated(object sender, EventArgs e)
         {
@@ -380,11 +386,15 @@ namespace ABM_6.Forms.InvoiceP
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                  CancelButton = btnCancel;
                
-                AddColumns();
+                if (!blnFactoryFormInitialised)
+                {
+                    AddColumns();
 
-                // Clear_Controls runs on every activation, after AddColumns.
-                Clear_Controls();
-               Fill_PrintPreview_CheckBox();
+                    // Clear_Controls runs on the first activation, after AddColumns.
+                    Clear_Controls();
+                    Fill_PrintPreview_CheckBox();
+                    blnFactoryFormInitialised = true;
+                }
 
 
 
