@@ -45,6 +45,8 @@ namespace ABM_6.Forms.InvoiceP
                 int RowCount = dataGridView1.Rows.Count;
                 int ColumnIndex = oCurrentCell.ColumnIndex;
                 int RowIndex = oCurrentCell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 if (ColumnIndex == 34 || RowIndex == RowCount - 1 || dataGridView1[10, RowIndex].Value.ToString() != "I")
                 {
                     if (ColumnIndex == 3)
