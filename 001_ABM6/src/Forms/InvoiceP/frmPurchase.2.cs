@@ -68,10 +68,8 @@ namespace ABM_6.Forms.InvoiceP
                     ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                // Formatting the picked date as "dd/MM/yyyy" and parsing it back drops the time
-                // part. DateTime.Parse uses the current culture, so this only round-trips when
-                // that culture reads day before month.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part of the picked value drops the time part.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
                 ObjInvoice.CustRefNo__IM_CustRefNo = txtPurchaseInvNo.Text;
                 // A blank payment-terms box counts as zero days; any other text must parse as a
@@ -672,11 +670,11 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                // An empty item only shows a warning and does not stop the add; the call that
-                // follows then fails on the empty selection and its catch reports it.
+                // An empty item shows a warning and stops the add.
                 if (alstItem.SelText == "")
                 {
                     MessageBox.Show("Please Enter Item...");
+                    return;
                 }
                 // Item rows change only in the "New" or "Edit" save states; Flag then chooses
                 // between inserting ("N") and rewriting ("E").
