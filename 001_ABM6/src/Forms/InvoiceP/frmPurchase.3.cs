@@ -38,23 +38,22 @@ namespace ABM_6.Forms.InvoiceP
                         return;
                     }
 
-                    // In this method the item id goes in column 3 and the item name in column 4.
-                    // The other methods in this file read the item id from column 4 and mark item
-                    // rows in column 10.
+                    // In this branch the item id goes in column 4 and the item name in column 5,
+                    // and item rows are marked in column 10, as the other methods in this file
+                    // expect.
                     if (Flag == "N")
                     {
                         int n = dataGridView1.Rows.Count;
                         Weldano.AmisysItem ObjaItem = new Weldano.AmisysItem();
                         ObjaItem = alstItem.SelectedItem;
 
-                        // Duplicate check: an item whose id already sits in column 3 of any row is
-                        // refused. A row whose column 3 is empty throws here, and the catch below
-                        // reports it.
+                        // Duplicate check: an item whose id already sits in column 4 of any row is
+                        // refused. A row whose column 4 is empty never matches.
                         for (i = 0; i < n; i++)
                         {
-                            int id = int.Parse(dataGridView1[3, i].Value.ToString());
+                            string id = Convert.ToString(dataGridView1[4, i].Value);
 
-                            if (id == ObjaItem.Value)
+                            if (id == ObjaItem.Value.ToString())
                             {
                                 MessageBox.Show("Item Already Exist..", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 return;
@@ -87,21 +86,24 @@ namespace ABM_6.Forms.InvoiceP
 
                         dataGridView1[0, i].Value = i + 1;
                         Weldano.AmisysItem item = (Weldano.AmisysItem)cmbGroup.SelectedItem;
-                        dataGridView1[1,i].Value = item.Value.ToString();
-                        dataGridView1[2,i].Value = item.Text.ToString();
+                        dataGridView1[1,i].Value = alstCustomer.SelId;
+                        dataGridView1[2,i].Value = item.Value.ToString();
+                        dataGridView1[3,i].Value = item.Text.ToString();
                         ObjaItem = alstItem.SelectedItem;
-                        dataGridView1[3,i].Value = ObjaItem.Value.ToString();
-                        dataGridView1[4,i].Value = ObjaItem.Text.ToString();
-                        dataGridView1[5,i].Value = alstDesign.SelId;
-                        dataGridView1[6,i].Value = alstDesign.SelText;
-                        dataGridView1[7,i].Value = Convert.ToDouble(txtPcs.Text.ToString());
-                        dataGridView1[8,i].Value = Convert.ToDouble(txtRate.Text);
+                        dataGridView1[4,i].Value = ObjaItem.Value.ToString();
+                        dataGridView1[5,i].Value = ObjaItem.Text.ToString();
+                        dataGridView1[6,i].Value = alstDesign.SelId;
+                        dataGridView1[7,i].Value = alstDesign.SelText;
+                        dataGridView1[28,i].Value = Convert.ToDouble(txtPcs.Text.ToString());
+                        dataGridView1[29,i].Value = txtMeterQty.Text.ToString();
+                        dataGridView1[34,i].Value = Convert.ToDouble(txtRate.Text);
                         // Line amount is pcs times rate, e.g. 12 pcs at 150 gives 1800.
                         double pcs = Convert.ToDouble(txtPcs.Text);
                         double rate = Convert.ToDouble(txtRate.Text);
                         double subTot = pcs * rate;
-                        dataGridView1[9,i].Value = subTot;
-                        dataGridView1[10,i].Value = txtRemarks.Text;
+                        dataGridView1[35,i].Value = subTot;
+                        dataGridView1[10,i].Value = "I";
+                        dataGridView1[21,i].Value = txtItemRemarks.Text;
                         }
                     }
                     else if (Flag == "E")
@@ -112,10 +114,9 @@ namespace ABM_6.Forms.InvoiceP
                             return;
                         }
 
-                        // Column 0 holds the 1-based serial, so subtracting one gives the row to
-                        // overwrite, e.g. serial 5 maps to row index 4. The row is found through
-                        // its serial, not through CurrentRow directly.
-                        i = int.Parse(dataGridView1[0, dataGridView1.CurrentRow.Index].Value.ToString());
+                        // The row to overwrite is the selected row. One is added here so that the
+                        // decrement below lands on it.
+                        i = dataGridView1.CurrentRow.Index + 1;
                         i--;
 
                         if (i > 22)
@@ -127,21 +128,23 @@ namespace ABM_6.Forms.InvoiceP
 
                         dataGridView1[0,i].Value = i + 1;
                         Weldano.AmisysItem item = (Weldano.AmisysItem)cmbGroup.SelectedItem;
-                        dataGridView1[1,i].Value = item.Value.ToString();
-                        dataGridView1[2,i].Value = item.Text.ToString();
+                        dataGridView1[2,i].Value = item.Value.ToString();
+                        dataGridView1[3,i].Value = item.Text.ToString();
                         Weldano.AmisysItem ObjaItem = new Weldano.AmisysItem();
                         ObjaItem = alstItem.SelectedItem;
-                        dataGridView1[3,i].Value = ObjaItem.Value.ToString();
-                        dataGridView1[4,i].Value = ObjaItem.Text.ToString();
-                        dataGridView1[5,i].Value = alstDesign.SelId;
-                        dataGridView1[6,i].Value = alstDesign.SelText;
-                        dataGridView1[7,i].Value = txtPcs.Text.ToString();
-                        dataGridView1[8,i].Value = Convert.ToDouble(txtRate.Text);
+                        dataGridView1[4,i].Value = ObjaItem.Value.ToString();
+                        dataGridView1[5,i].Value = ObjaItem.Text.ToString();
+                        dataGridView1[6,i].Value = alstDesign.SelId;
+                        dataGridView1[7,i].Value = alstDesign.SelText;
+                        dataGridView1[28,i].Value = txtPcs.Text.ToString();
+                        dataGridView1[29,i].Value = txtMeterQty.Text.ToString();
+                        dataGridView1[34,i].Value = Convert.ToDouble(txtRate.Text);
                         double pcs = Convert.ToDouble(txtPcs.Text);
                         double rate = Convert.ToDouble(txtRate.Text);
                         double subTot = pcs * rate;
-                        dataGridView1[9,i].Value = subTot;
-                        dataGridView1[10,i].Value = txtRemarks.Text;
+                        dataGridView1[35,i].Value = subTot;
+                        dataGridView1[10,i].Value = "I";
+                        dataGridView1[21,i].Value = txtItemRemarks.Text;
                         // Resetting to "N" makes the next call add a new line instead of
                         // overwriting this one again.
                         Flag = "N";
@@ -150,8 +153,6 @@ namespace ABM_6.Forms.InvoiceP
                 }
 
 
-                // Adding in "Edit" mode does not write the remarks column (10), unlike the other
-                // three branches.
                 if (SaveFlag == "Edit")
                 {
                     if (Flag == "N")
@@ -162,9 +163,9 @@ namespace ABM_6.Forms.InvoiceP
 
                         for (i = 0; i < n; i++)
                         {
-                            int id = int.Parse(dataGridView1[3, i].Value.ToString());
+                            string id = Convert.ToString(dataGridView1[4, i].Value);
 
-                            if (id == ObjaItem.Value)
+                            if (id == ObjaItem.Value.ToString())
                             {
                                 MessageBox.Show("Item Already Exist..");
                                 return;
@@ -190,19 +191,23 @@ namespace ABM_6.Forms.InvoiceP
 
                         dataGridView1[0, i].Value = i + 1;
                         Weldano.AmisysItem item = (Weldano.AmisysItem)cmbGroup.SelectedItem;
-                        dataGridView1[1, i].Value = item.Value.ToString();
-                        dataGridView1[2, i].Value = item.Text.ToString();
+                        dataGridView1[1, i].Value = alstCustomer.SelId;
+                        dataGridView1[2, i].Value = item.Value.ToString();
+                        dataGridView1[3, i].Value = item.Text.ToString();
                         ObjaItem = alstItem.SelectedItem;
-                        dataGridView1[3, i].Value = ObjaItem.Value.ToString();
-                        dataGridView1[4, i].Value = ObjaItem.Text.ToString();
-                        dataGridView1[5, i].Value = alstDesign.SelId;
-                        dataGridView1[6, i].Value = alstDesign.SelText;
-                        dataGridView1[7, i].Value = txtPcs.Text.ToString();
-                        dataGridView1[8, i].Value = Convert.ToDouble(txtRate.Text);
+                        dataGridView1[4, i].Value = ObjaItem.Value.ToString();
+                        dataGridView1[5, i].Value = ObjaItem.Text.ToString();
+                        dataGridView1[6, i].Value = alstDesign.SelId;
+                        dataGridView1[7, i].Value = alstDesign.SelText;
+                        dataGridView1[28, i].Value = txtPcs.Text.ToString();
+                        dataGridView1[29, i].Value = txtMeterQty.Text.ToString();
+                        dataGridView1[34, i].Value = Convert.ToDouble(txtRate.Text);
                         double pcs = Convert.ToDouble(txtPcs.Text);
                         double rate = Convert.ToDouble(txtRate.Text);
                         double subTot = pcs * rate;
-                        dataGridView1[9, i].Value = subTot;
+                        dataGridView1[35, i].Value = subTot;
+                        dataGridView1[10, i].Value = "I";
+                        dataGridView1[21, i].Value = txtItemRemarks.Text;
                         }
                     }
                     else if (Flag == "E")
@@ -213,7 +218,7 @@ namespace ABM_6.Forms.InvoiceP
                             return;
                         }
 
-                        i = int.Parse(dataGridView1[0, dataGridView1.CurrentRow.Index].Value.ToString());
+                        i = dataGridView1.CurrentRow.Index + 1;
                         i--;
 
                         if (i > 22)
@@ -225,21 +230,23 @@ namespace ABM_6.Forms.InvoiceP
 
                         dataGridView1[0,i].Value = i + 1;
                         Weldano.AmisysItem item = (Weldano.AmisysItem)cmbGroup.SelectedItem;
-                        dataGridView1[1,i].Value = item.Value.ToString();
-                        dataGridView1[2,i].Value = item.Text.ToString();
+                        dataGridView1[2,i].Value = item.Value.ToString();
+                        dataGridView1[3,i].Value = item.Text.ToString();
                         // This branch takes the item from SelId and SelText. The other branches
                         // take it from SelectedItem.
-                        dataGridView1[3,i].Value = alstItem.SelId;
-                        dataGridView1[4,i].Value = alstItem.SelText;
-                        dataGridView1[5,i].Value = alstDesign.SelId;
-                        dataGridView1[6,i].Value = alstDesign.SelText;
-                        dataGridView1[7,i].Value = txtPcs.Text.ToString();
-                        dataGridView1[8,i].Value = Convert.ToDouble(txtRate.Text);
+                        dataGridView1[4,i].Value = alstItem.SelId;
+                        dataGridView1[5,i].Value = alstItem.SelText;
+                        dataGridView1[6,i].Value = alstDesign.SelId;
+                        dataGridView1[7,i].Value = alstDesign.SelText;
+                        dataGridView1[28,i].Value = txtPcs.Text.ToString();
+                        dataGridView1[29,i].Value = txtMeterQty.Text.ToString();
+                        dataGridView1[34,i].Value = Convert.ToDouble(txtRate.Text);
                         double pcs = Convert.ToDouble(txtPcs.Text);
                         double rate = Convert.ToDouble(txtRate.Text);
                         double subTot = pcs * rate;
-                        dataGridView1[9,i].Value = subTot;
-                        dataGridView1[10,i].Value = txtRemarks.Text;
+                        dataGridView1[35,i].Value = subTot;
+                        dataGridView1[10,i].Value = "I";
+                        dataGridView1[21,i].Value = txtItemRemarks.Text;
                         Flag = "N";
                         }
                     }
@@ -260,7 +267,7 @@ namespace ABM_6.Forms.InvoiceP
         /// <summary>
         /// Loads the current grid row back into the entry controls. In "New" mode the item and
         /// group stay as they are selected. Otherwise they are read again by ItemId, and the group
-        /// is read by Id.
+        /// is read by GrpId.
         /// </summary>
         public void Fill_Trandata(Int64 Id, int ItemId, int GrpId, int DesginId)
         {
@@ -295,7 +302,7 @@ namespace ABM_6.Forms.InvoiceP
                 alstItem.SelId = Convert.ToInt32(ObjaItem.Id__IM_ItemId);
 
                 ABM6_Item.ItemGroup ObjitemGroup = new ABM6_Item.ItemGroup();
-                ObjitemGroup = Program.ObjItemDL.ReadGrpItem(Id);
+                ObjitemGroup = Program.ObjItemDL.ReadGrpItem(GrpId);
 
                 cmbGroup.Text = ObjitemGroup.Name__IM_ItemName.ToString();
                 alstDesign.SelId = int.Parse(dataGridView1[6, dataGridView1.CurrentRow.Index].Value.ToString());
@@ -382,18 +389,22 @@ namespace ABM_6.Forms.InvoiceP
                 ABM6_Item.Item ObjaItem = new ABM6_Item.Item();
 
                 int j = ObjlstChallanTran.Count;
+                int r = 0;
 
                 for (int i = 0; i < j; i++)
                 {
-                    // c restarts at zero for each challan, so the rows of a later challan are
-                    // inserted at the same positions (from index 1) ahead of the rows already
-                    // added.
+                    // r carries on across challans, so the rows of a later challan are inserted
+                    // after the rows already added.
                     for (int c = 0; c < ObjlstChallanTran[i].ItemDetail.Count; c++)
                     {
-                        AddColumns();
-                        // Inserting at c + 1 leaves row 0 in place above the item rows.
-                        dataGridView1.Rows.Insert(c + 1, 1);
-                        dataGridView1[0, c + 1].Value = c + 1;
+                        if (r == 0)
+                        {
+                            AddColumns();
+                        }
+                        r++;
+                        // Inserting at r (from 1) leaves row 0 in place above the item rows.
+                        dataGridView1.Rows.Insert(r, 1);
+                        dataGridView1[0, r].Value = r;
                         
 
                         Itemid = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[c].ItemId__IT_ItemId.ToString());
@@ -406,21 +417,20 @@ namespace ABM_6.Forms.InvoiceP
 
                         ObjItemGroup = Program.ObjItemDL.ReadGrpItem(Grpid);
 
-                        dataGridView1[1, c + 1].Value = "1";
-                        dataGridView1[2, c + 1].Value = Grpid;
-                        dataGridView1[3, c + 1].Value = ObjItemGroup.Name__IM_ItemName;
-                        dataGridView1[4, c + 1].Value = ObjlstChallanTran[i].ItemDetail[c].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, c + 1].Value = ObjlstChallanTran[i].ItemDetail[c].ItemName.ToString();
-                        dataGridView1[10, c + 1].Value = "I";
-                        dataGridView1[6, c + 1].Value = ObjlstChallanTran[i].ItemDetail[c].Desc1__IT_Desc1;
-                        dataGridView1[7, c + 1].Value = ObjlstChallanTran[i].ItemDetail[c].Desc2__IT_Desc2;
-                        dataGridView1[32, c + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[c].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, c + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[c].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, c + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[c].Pcs__IT_Pcs.ToString());
-                        dataGridView1[29, c + 1].Value = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[c].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, c + 1].Value = "Mtrs.";
-                        dataGridView1[34, c + 1].Value = ObjlstChallanTran[i].ItemDetail[c].Rate__IT_Rate.ToString();
-                        dataGridView1[35, c + 1].Value = ObjlstChallanTran[i].ItemDetail[c].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[1, r].Value = "1";
+                        dataGridView1[2, r].Value = Grpid;
+                        dataGridView1[3, r].Value = ObjItemGroup.Name__IM_ItemName;
+                        dataGridView1[4, r].Value = ObjlstChallanTran[i].ItemDetail[c].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, r].Value = ObjlstChallanTran[i].ItemDetail[c].ItemName.ToString();
+                        dataGridView1[10, r].Value = "I";
+                        dataGridView1[6, r].Value = ObjlstChallanTran[i].ItemDetail[c].Desc1__IT_Desc1;
+                        dataGridView1[7, r].Value = ObjlstChallanTran[i].ItemDetail[c].Desc2__IT_Desc2;
+                        dataGridView1[32, r].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[c].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, r].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[c].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, r].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[c].Pcs__IT_Pcs.ToString());
+                        dataGridView1[29, r].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[c].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[34, r].Value = ObjlstChallanTran[i].ItemDetail[c].Rate__IT_Rate.ToString();
+                        dataGridView1[35, r].Value = ObjlstChallanTran[i].ItemDetail[c].SubTotal__IT_SubTotal.ToString();
 
                     }
                 }
@@ -684,7 +694,7 @@ namespace ABM_6.Forms.InvoiceP
                             txtPcs.Text = dataGridView1[28, ObjRow.Index].Value.ToString();
                             txtMeterQty.Text = dataGridView1[29, ObjRow.Index].Value.ToString();
 
-                            String m = dataGridView1[31, ObjRow.Index].Value.ToString();
+                            String m = Convert.ToString(dataGridView1[31, ObjRow.Index].Value);
 
                             if (m == "P")
                             {
@@ -696,7 +706,7 @@ namespace ABM_6.Forms.InvoiceP
                                 cmbPCSMtrs.Text = "MTRS";
                             }
 
-                            txtRate.Text = dataGridView1[34, ObjRow.Index].Value.ToString();
+                            txtRate.Text = Convert.ToString(dataGridView1[34, ObjRow.Index].Value);
 
                             // Only builds the log text here. It is not written to the log.
                             LogMessage = " Item Id :" + itemId + " Item Name : " +
