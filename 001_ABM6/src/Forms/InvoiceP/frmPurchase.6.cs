@@ -369,7 +369,7 @@ namespace ABM_6.Forms.InvoiceP
                     return;
                 }
                 string itemtype = "";
-                int currentrow = dataGridView1.CurrentCell.RowIndex;
+                int currentrow = e.Row.Index;
                 // Only rows whose itemType is "I" may be deleted. Every other row, including the
                 // totals row, has its delete cancelled and is kept visible.
                 if (dataGridView1[(int)Purchase_Grid.itemType, currentrow].Value.ToString() == "I")
@@ -380,7 +380,7 @@ namespace ABM_6.Forms.InvoiceP
                 if (itemtype == "T")
                 {
                     // Delete_RowFrom_ItemGridView runs while the grid row is still present.
-                    // Sequence numbers are renumbered afterwards in UserDeletedRow.
+                    // Sequence numbers and totals are redone afterwards in UserDeletedRow.
                     Delete_RowFrom_ItemGridView(sender, e);
                     Program.oGlobal.objLog.WriteLog(" Deleting Item Name : " + dataGridView1.CurrentCell.FormattedValue.ToString());
                 }
@@ -404,6 +404,10 @@ namespace ABM_6.Forms.InvoiceP
             try
             {
                 Fill_SequenceNo();
+                if (blnGridChanged)
+                {
+                    AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                }
             }
             catch (Exception ex)
             {
@@ -464,6 +468,7 @@ namespace ABM_6.Forms.InvoiceP
                 // This assumes the list always returns a selected item. A null SelItem throws on
                 // .Text, and the catch block reports it.
                 AmisysItem ObjSelItem = (AmisysItem)ObjfrmLst.SelItem;
+                ObjfrmLst.Dispose();
                 txtTransport.Text = ObjSelItem.Text;
             }
             catch (Exception ex)
@@ -494,6 +499,7 @@ namespace ABM_6.Forms.InvoiceP
                 ObjfrmLst.H_Height = 350;
                 ObjfrmLst.ShowDialog();
                 AmisysItem ObjSelItem = (AmisysItem)ObjfrmLst.SelItem;
+                ObjfrmLst.Dispose();
                 txtDeliveryAt.Text = ObjSelItem.Text;
             }
             catch (Exception ex)
@@ -702,6 +708,7 @@ namespace ABM_6.Forms.InvoiceP
                     ObjfrmLst.EnterKeyPressed = false;
                 ObjfrmLst.ShowDialog();
                 AmisysItem ObjSelItem = (AmisysItem)ObjfrmLst.SelItem;
+                ObjfrmLst.Dispose();
                 txtTransport.Text = ObjSelItem.Text;
                 // The Tab is queued before the empty check. The old transport text is put back
                 // only when the pick list returned an empty text.
@@ -742,9 +749,10 @@ namespace ABM_6.Forms.InvoiceP
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
+        private bool blnFirstActivationDone = false;
         /// <summary>
-        /// Activated fires every time the form regains focus, not only when it first opens. Each
-        /// time, the columns are re-added and the controls are cleared.
+        /// Activated fires every time the form regains focus, not only when it first opens. The
+        /// columns are added and the controls are cleared only on the first activation.
         /// </summary>
         private void frmPurchase_Activated(object sender, EventArgs e)
         {
@@ -754,9 +762,14 @@ namespace ABM_6.Forms.InvoiceP
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
-                AddColumns();
-                Clear_Controls();
-                fill_comboSales();
+                if (!blnFirstActivationDone)
+                {
+                    blnFirstActivationDone = true;
+                    AddColumns();
+                    Clear_Controls();
+                    fill_comboSales();
+                    Fill_PrintPreview_CheckBox();
+                }
                 if (SaveFlag == "New")
                 {
                     dtpDate.Focus(); 
@@ -765,7 +778,6 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     txtPurchaseInvNo.Focus();
                 }
-                Fill_PrintPreview_CheckBox();
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   End.");
             }
             catch (Exception ex)
