@@ -107,6 +107,7 @@ namespace ABM_6.Forms.InvoiceP
                 // If the list closes without a choice, SelItem may be null, and reading its Text
                 // throws into the catch, leaving the text box unchanged.
                 SelItem = frm.SelItem;
+                frm.Dispose();
                 txtDeliveryAt.Text = SelItem.Text;
             }
             catch (Exception ex)
@@ -251,13 +252,16 @@ namespace ABM_6.Forms.InvoiceP
                 int ColumnIndex = cell.ColumnIndex;
                 int RowIndex = cell.RowIndex;
 
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
+
                 // The editing control is only hooked when the cell is in column 34, on the last
                 // row, or on a row whose column 10 is not "I"; a null in column 10 throws here and
                 // lands in the catch.
                 if (ColumnIndex == 34 || RowIndex == (LastRowIndex - 1) || dataGridView1[10, RowIndex].Value.ToString() != "I")
                 {
                     // Handlers are added with += every time an editing control shows, and the grid
-                    // may reuse the same control, so earlier handlers can still be attached.
+                    // may reuse the same control, so earlier handlers are removed first.
                     if (ColumnIndex == 3)
                         e.Control.KeyPress += new KeyPressEventHandler(AmiGridView.AllowAll);
                     else if (ColumnIndex == 34)
