@@ -216,15 +216,19 @@ namespace ABM_6.Forms.InvoiceP
                     }
                 }
                 int intSaleInvoice = 0;
+                bool EditNotSaved = (SaveFlag == "Edit" && FrmId <= 1);
 
-                // After any outcome that gets this far, the bill number is refreshed to the next
-                // number for the current prefix.
-                intSaleInvoice = ObjPurchaseDL.GetInvNo(txtPrefix.Text);
-                txtInvNo.Text = intSaleInvoice.ToString();
+                // After any outcome that gets this far, except an edit that was not updated, the
+                // bill number is refreshed to the next number for the current prefix.
+                if (!EditNotSaved)
+                {
+                    intSaleInvoice = ObjPurchaseDL.GetInvNo(txtPrefix.Text);
+                    txtInvNo.Text = intSaleInvoice.ToString();
+                }
                 blnGridChanged = false;
-                // The grid is emptied and its columns rebuilt only when the save returned a
-                // positive value. A failed save keeps the user's lines.
-                if (FrmId > 0)
+                // The grid is emptied and its columns rebuilt only when the save succeeded. A
+                // failed save keeps the user's lines.
+                if (FrmId > 0 && !EditNotSaved)
                 {
                     dataGridView1.Rows.Clear();
                     dataGridView1.Columns.Clear();
@@ -409,9 +413,10 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     WT = Convert.ToDouble(dataGridView1[11, rowindex].Value.ToString());   //WT
                     // A weight of 0 is written back as 1 in columns 11 and 28. The local WT used
-                    // in the sums below stays 0.
+                    // in the sums below becomes 1 as well.
                     if (WT == 0)
                     {
+                        WT = 1;
                         dataGridView1[28, rowindex].Value = "1";
                         dataGridView1[11, rowindex].Value = "1";
                     }
@@ -570,7 +575,7 @@ namespace ABM_6.Forms.InvoiceP
                 Int64 rowIndex = dataGridView1.Rows.Count;
                 string FlagItem = "";
 
-                int i = dataGridView1.CurrentCell.RowIndex;
+                int i = e.Row.Index;
 
                 // Only rows whose column 10 holds "I" may be deleted. Any other row is cancelled
                 // and kept visible.
@@ -583,7 +588,7 @@ namespace ABM_6.Forms.InvoiceP
                 if (FlagItem == "T")
                 {
                     Delete_RowFrom_ItemGridView(sender, e);
-                    Program.oGlobal.objLog.WriteLog(" Deleting Item Name : " + dataGridView1.CurrentCell.FormattedValue.ToString());
+                    Program.oGlobal.objLog.WriteLog(" Deleting Item Name : " + dataGridView1[dataGridView1.CurrentCell.ColumnIndex, i].FormattedValue.ToString());
                 }
                 else
                 {
@@ -653,8 +658,8 @@ namespace ABM_6.Forms.InvoiceP
                 Weldano.AmisysItem objSelItem;
                 ABM_6.MDI.frmList ObjList = new ABM_6.MDI.frmList();
                 // The transporter list is filled from keyword group 12, and each entry pairs the
-                // key value with its group number. Closing the list with no selection leaves
-                // SelItem unset, and the resulting error is caught and shown.
+                // key value with its group number. Closing the list with no selection keeps the
+                // previous text.
                 ObjList.strKeyCode = "Transport";
                 ObjList.intKeyNo = 12;
 
@@ -673,7 +678,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 ObjList.ShowDialog();
                 objSelItem = ObjList.SelItem;
-                txtTransport.Text = objSelItem.Text;
+                if (objSelItem != null && !String.IsNullOrEmpty(objSelItem.Text)) { txtTransport.Text = objSelItem.Text; }
             }
             catch (Exception ex)
             {                                       // ERROR MESSAGE WITH NAME PATH.
