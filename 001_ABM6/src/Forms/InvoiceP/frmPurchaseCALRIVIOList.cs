@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.IO;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
@@ -189,8 +190,8 @@ namespace ABM_6.Forms.InvoiceP
                             if (d > PeriodDays)
                             {
                                 // The date is assembled as day/month/year text, so
-                                // Convert.ToDateTime reads it with the current culture's date
-                                // order.
+                                // it is parsed below with that fixed order, whatever the
+                                // current culture.
                                 fromdate = ((d - PeriodDays) + "/" + m + "/" + y);
                             }
                             else
@@ -198,7 +199,7 @@ namespace ABM_6.Forms.InvoiceP
                                 fromdate = ("01/" + m + "/" + y);
                             }
 
-                            amPeriod.FromDate = System.Convert.ToDateTime(fromdate);
+                            amPeriod.FromDate = DateTime.ParseExact(fromdate, "d/M/yyyy", CultureInfo.InvariantCulture);
                             amPeriod.ToDate = System.DateTime.Now;
                         }
                         Fill_InviceGridView();
@@ -1033,7 +1034,7 @@ namespace ABM_6.Forms.InvoiceP
                 string Header = "From :  " + fdate.ToShortDateString() + "   To :  " + tdate.ToShortDateString();
                 ABM_6.Reports.Master.rptViewer objRV = new ABM_6.Reports.Master.rptViewer();
                 List<AmisysItem> lstShowVisual = new List<AmisysItem>();
-                if (strids1.Length > 1)
+                if (strids1.Length > 0)
                 {
                     objRV.ReportName = reportName;
                     objRV.ReportPath = Program.oGlobal.RptPath;
@@ -1957,7 +1958,8 @@ namespace ABM_6.Forms.InvoiceP
                     {
                         return;
                     }
-                    StreamWriter sw = new StreamWriter(Filepath + ".xls");
+                    using (StreamWriter sw = new StreamWriter(Filepath + ".xls"))
+                    {
                     for (int i = 0; i < dataGridView1.Columns.Count; i++)
                     {
                         if (dataGridView1.Columns[i].Visible == true)
@@ -1982,10 +1984,9 @@ namespace ABM_6.Forms.InvoiceP
                                     if (dataGridView1[c, i].Value != null)
                                     {
                                         if (dataGridView1[c, i].Value.ToString() == "01/01/0001") continue;
-                                        // The extra cc argument is treated as a format argument.
-                                        // The text has no "{0}" placeholder, so it does not appear
-                                        // in the output.
-                                        sw.Write(Convert.ToString(dataGridView1[c, i].Value) + "\t", cc);
+                                        // The cell text is written as plain text, not as a
+                                        // format string.
+                                        sw.Write(Convert.ToString(dataGridView1[c, i].Value) + "\t");
                                         cc = cc + 1;
                                     }
                                 }
@@ -1995,6 +1996,7 @@ namespace ABM_6.Forms.InvoiceP
                     }
 
                     sw.Close();
+                    }
                     MessageBox.Show("Data Exported Successfully");
                 }
                 catch (Exception ex)
