@@ -234,13 +234,14 @@ namespace ABM_6.Forms.InvoiceP
                     }
                 }        
 
-                //update Inv No with new Val
-                Get_InvNo();
+                bool EditNotSaved = (SaveFlag == "Edit" && lngRetVal <= 1);
+                //update Inv No with new Val, except after an edit that was not updated
+                if (!EditNotSaved) Get_InvNo();
 
                 blnGridChanged = false;
 
                 //Clear gird
-                if (lngRetVal > 0)
+                if (lngRetVal > 0 && !EditNotSaved)
                 {
                     dataGridView1.Rows.Clear();
                     dataGridView1.Columns.Clear();
@@ -419,7 +420,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 long n = dataGridView1.Rows.Count;
                 string blnDelete = "";
-                int m = dataGridView1.CurrentCell.RowIndex;
+                int m = e.Row.Index;
 
 
                 // Only rows with "I" in column 10 can be deleted, and a "T" in column 15 overrides
@@ -523,9 +524,9 @@ namespace ABM_6.Forms.InvoiceP
                 frm.H_Height = 350;
                 frm.ShowDialog();
                 AmisysItem SelItem = frm.SelItem;
-                // If the picker closes with no selection, SelItem may be null. Reading .Text then
-                // throws, which only the catch handles.
-                txtTransport.Text = SelItem.Text;
+                // The previous text is kept when no item is chosen or the chosen item's text is
+                // empty.
+                if (SelItem != null && !String.IsNullOrEmpty(SelItem.Text)) { txtTransport.Text = SelItem.Text; }
             }
             catch (Exception ex)
             {
@@ -776,15 +777,19 @@ namespace ABM_6.Forms.InvoiceP
             }
         }
 
+        private bool blnFirstActivationDone = false;
+
         /// <summary>
-        /// Runs on every activation, not only the first one, so columns, controls, combos and focus
-        /// are all reset each time the form gets focus again.
+        /// Runs its setup on the first activation only, so columns, controls, combos and focus
+        /// are set once and kept when the form gets focus again.
         /// </summary>
         private void frmPurchaseInventoryDressNew_Activated(object sender, EventArgs e)
         {
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                if (blnFirstActivationDone) return;
+                blnFirstActivationDone = true;
 
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
