@@ -196,10 +196,10 @@ namespace ABM_6.Forms.InvoiceP
                     ObjInvoice.EntryDate__IM_EntryDate = System.DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                // The date is turned into a "dd/MM/yyyy" string and parsed back, so the stored
-                // invoice date keeps only the day and drops the time of day. The challan and LR
-                // dates below are handled the same way.
-                ObjInvoice.Date__IM_Date = System.DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // The date part of the picker value is taken, so the stored invoice date keeps
+                // only the day and drops the time of day. The challan and LR dates below are
+                // handled the same way.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
                 ObjInvoice.CustRefNo__IM_CustRefNo = txtPurchaseInvNo.Text;
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtChallanNo.Text;
@@ -209,9 +209,9 @@ namespace ABM_6.Forms.InvoiceP
 
                 ObjInvoice.ChallanId__IM_ChallanIds = strChallanId;
 
-                ObjInvoice.ChallanDate__IM_ChallanDate = System.DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjInvoice.LRDate__IM_LRDate = System.DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
                 // A blank payment-days box leaves PymtDays at whatever value it already held.
                 if (txtpymtdays.Text != null && txtpymtdays.Text.ToString() != "")
@@ -359,7 +359,7 @@ namespace ABM_6.Forms.InvoiceP
                             trans.Pcs__IT_Pcs = Convert.ToDouble(dataGridView1[28, i].Value.ToString());
                         }
 
-                        TransactionLogString = TransactionLogString + " PCS : " + dataGridView1[28, i].Value.ToString() + " ,";
+                        TransactionLogString = TransactionLogString + " PCS : " + Convert.ToString(dataGridView1[28, i].Value) + " ,";
 
 
                         trans.StockQty__IT_StockQty = Convert.ToDouble(dataGridView1[32, i].Value.ToString());
@@ -370,13 +370,13 @@ namespace ABM_6.Forms.InvoiceP
                             trans.Mtrs__IT_Mtrs = Convert.ToDouble(dataGridView1[29, i].Value.ToString());
                         }
 
-                        TransactionLogString = TransactionLogString + " MTR : " + dataGridView1[33, i].Value.ToString() + " ,";
+                        TransactionLogString = TransactionLogString + " MTR : " + Convert.ToString(dataGridView1[33, i].Value) + " ,";
 
                         if (dataGridView1[33, i].Value != null && dataGridView1[33, i].Value.ToString() != "")
                         {
                             trans.InvQty__IT_InvQty = Convert.ToDouble(dataGridView1[33, i].Value.ToString());
                         }
-                        TransactionLogString = TransactionLogString + " Qty : " + dataGridView1[33, i].Value.ToString() + " ,";
+                        TransactionLogString = TransactionLogString + " Qty : " + Convert.ToString(dataGridView1[33, i].Value) + " ,";
                         trans.Rate__IT_Rate = Convert.ToDouble(dataGridView1[34, i].Value.ToString());
                         TransactionLogString = TransactionLogString + " Rate : " + dataGridView1[34, i].Value.ToString() + " ,";
                         trans.RateType__IT_RateType = dataGridView1[31, i].Value.ToString();
