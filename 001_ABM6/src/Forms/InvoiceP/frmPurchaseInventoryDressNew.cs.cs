@@ -83,6 +83,8 @@ namespace ABM_6.Forms.InvoiceP
                 int TotalRows = dataGridView1.Rows.Count;
                 int CurrentColumnIndex = oCell.ColumnIndex;
                 int CurrentRowIndex = oCell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
 
                 // Key filters are attached only when the cell is in column 34, on the grid's last
                 // row, or on a row whose column 10 is not "I". Rows loaded from a challan are
