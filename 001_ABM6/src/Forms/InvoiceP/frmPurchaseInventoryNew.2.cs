@@ -101,11 +101,11 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                // An empty item only shows a message and does not stop the add, so the row is
-                // still written with whatever item the list holds.
+                // An empty item shows a message and stops the add, so no row is written.
                 if (alstItem.SelText == "")
                 {
                     MessageBox.Show("Please Enter Item...");
+                    return;
                 }
                 // Only "New" and "Edit" modes change the grid, so in "View" mode Add does nothing.
                 // The Flag value, "N" for a new row or "E" for an edit, decides whether a row is
@@ -178,9 +178,9 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     strChallanNo = strChallanNo + ObjChallan[i].ChallanNo__IM_ChallanNo.ToString() + ",";
                 }
-                // Only the first character of the joined note numbers goes into the text box, so
-                // "12,15," shows as "1". An empty list fails earlier, at index 0 above.
-                txtChallanNo.Text = strChallanNo[0].ToString();
+                // The joined note numbers go into the text box without the trailing comma, so
+                // "12,15," shows as "12,15". An empty list fails earlier, at index 0 above.
+                txtChallanNo.Text = strChallanNo.TrimEnd(',');
                 txtLrNo.Text = ObjChallan[0].LRNo__IM_LRNo.ToString();
 
                 dtpChallanDate.Value = ObjChallan[0].ChallanDate__IM_ChallanDate;
@@ -214,18 +214,19 @@ namespace ABM_6.Forms.InvoiceP
                 int GrpId;
                 ItemGroup ObjGroup = new ItemGroup();
                 ABM6_Item.Item ObjItem = new ABM6_Item.Item();
+                AddColumns();
+                int RowNo = 0;
                 for (int i = 0; i < intCount; i++)
                 {
                     for (int j = 0; j < ObjlstChallanTran[i].ItemDetail.Count; j++)
                     {
-                        AddColumns();
-                        // Each detail row is inserted at j + 1, so index 0 stays above the items
-                        // and j restarts at zero for every delivery note. With more than one note,
-                        // later rows are inserted at the same positions again, and column 0
-                        // carries the position within its own note, not across all notes.
-                        dataGridView1.Rows.Insert(j + 1, 1);
-                        dataGridView1[0, j + 1].Value = (j + 1);
-                        dataGridView1[24, j + 1].Value = (j + 1);
+                        // Each detail row is inserted at RowNo, which counts on across the delivery
+                        // notes, so index 0 stays above the items and a later note's lines follow
+                        // the earlier ones.
+                        RowNo++;
+                        dataGridView1.Rows.Insert(RowNo, 1);
+                        dataGridView1[0, RowNo].Value = RowNo;
+                        dataGridView1[24, RowNo].Value = RowNo;
                         ItemId = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString());
                         // The group is not stored on the delivery-note detail, so each line costs
                         // two lookups: the item, then the group it belongs to. Columns 2 and 3
@@ -234,24 +235,21 @@ namespace ABM_6.Forms.InvoiceP
                         GrpId = Convert.ToInt32(ObjItem.GroupNo__IM_GrpNo.ToString());
                         ObjGroup = Program.ObjItemDL.ReadGrpItem(GrpId);
 
-                        dataGridView1[1, j + 1].Value = "1";
-                        dataGridView1[2, j + 1].Value = GrpId;
-                        dataGridView1[3, j + 1].Value = ObjGroup.Name__IM_ItemName;
-                        dataGridView1[4, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].ItemName.ToString();
-                        dataGridView1[10, j + 1].Value = "I";
-                        dataGridView1[6, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Desc1__IT_Desc1;
-                        dataGridView1[7, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Desc2__IT_Desc2;
+                        dataGridView1[1, RowNo].Value = "1";
+                        dataGridView1[2, RowNo].Value = GrpId;
+                        dataGridView1[3, RowNo].Value = ObjGroup.Name__IM_ItemName;
+                        dataGridView1[4, RowNo].Value = ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, RowNo].Value = ObjlstChallanTran[i].ItemDetail[j].ItemName.ToString();
+                        dataGridView1[10, RowNo].Value = "I";
+                        dataGridView1[6, RowNo].Value = ObjlstChallanTran[i].ItemDetail[j].Desc1__IT_Desc1;
+                        dataGridView1[7, RowNo].Value = ObjlstChallanTran[i].ItemDetail[j].Desc2__IT_Desc2;
 
-                        dataGridView1[32, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Pcs__IT_Pcs.ToString());
-                        // Column 29 is first given the meters as an integer and then overwritten
-                        // with the unit text, so after this loop it holds "Mtrs.", not a quantity.
-                        dataGridView1[29, j + 1].Value = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, j + 1].Value = "Mtrs.";
-                        dataGridView1[34, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Rate__IT_Rate.ToString();
-                        dataGridView1[35, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[32, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Pcs__IT_Pcs.ToString());
+                        dataGridView1[29, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[34, RowNo].Value = ObjlstChallanTran[i].ItemDetail[j].Rate__IT_Rate.ToString();
+                        dataGridView1[35, RowNo].Value = ObjlstChallanTran[i].ItemDetail[j].SubTotal__IT_SubTotal.ToString();
                     }
                 }
             }
@@ -491,10 +489,12 @@ namespace ABM_6.Forms.InvoiceP
                         {
                             this.txtshade1.Text = this.dataGridView1[18, (dgr.Index)].Value.ToString();
                         }
-                        // The pack date is converted without a null check, so a row with an empty
-                        // column 19 throws here. The boxes filled before this line keep their new
-                        // values, and Flag is not set to "E".
-                        this.dtpPackDate.Value = Convert.ToDateTime(this.dataGridView1[19, (dgr.Index)].Value.ToString());
+                        // The pack date is converted only when column 19 holds a value; otherwise
+                        // the date picker keeps its current value.
+                        if (this.dataGridView1[19, (dgr.Index)].Value != null && this.dataGridView1[19, (dgr.Index)].Value.ToString() != "")
+                        {
+                            this.dtpPackDate.Value = Convert.ToDateTime(this.dataGridView1[19, (dgr.Index)].Value.ToString());
+                        }
                         if (this.dataGridView1[20, (dgr.Index)].Value != null && this.dataGridView1[20, (dgr.Index)].Value.ToString() != "")
                         {
                             this.txtshade.Text = this.dataGridView1[20, (dgr.Index)].Value.ToString();
@@ -526,11 +526,11 @@ namespace ABM_6.Forms.InvoiceP
                 switch (MessageBox.Show("Are You sure want to delete This Record", "Confirmation Delete", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                 {
                     case DialogResult.Yes:
-                        // On Yes the totals are recalculated only if the grid was marked as
-                        // changed, and the row removal itself goes ahead.
+                        // On Yes the row removal goes ahead, and the totals are recalculated once
+                        // the row has left the grid, only if the grid was marked as changed.
                         if (blnGridChanged)
                         {
-                            Weldano.AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                            this.BeginInvoke(new MethodInvoker(() => Weldano.AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F")));
                         }
                         break;
                     case DialogResult.No:
