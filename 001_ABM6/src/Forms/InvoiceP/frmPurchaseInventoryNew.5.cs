@@ -221,13 +221,14 @@ namespace ABM_6.Forms.InvoiceP
                         Program.oGlobal.objLog.WriteLog(LogMessage);
                     }
                 }
+                bool EditNotSaved = (SaveFlag == "Edit" && InvId <= 1);
                 // The next suggested number for the current series is fetched after every save
-                // attempt that reaches this point, whether it succeeded or not.
-                Get_InvNo();
+                // attempt that reaches this point, except an edit that was not updated.
+                if (!EditNotSaved) Get_InvNo();
                 blnGridChanged = false;
-                // The grid is cleared and its columns rebuilt only after a save that returned a
-                // positive id. After a failure the lines stay on screen so they can be corrected.
-                if (InvId > 0)
+                // The grid is cleared and its columns rebuilt only after a successful save.
+                // After a failure the lines stay on screen so they can be corrected.
+                if (InvId > 0 && !EditNotSaved)
                 {
                     dataGridView1.Rows.Clear();
                     dataGridView1.Columns.Clear();
@@ -415,7 +416,7 @@ namespace ABM_6.Forms.InvoiceP
                 }
 
                 string TransFlg = "";
-                Int32 RIndex = dataGridView1.CurrentCell.RowIndex;
+                Int32 RIndex = e.Row.Index;
                 // Deletion is allowed only when column 10 holds "I". If column 15 holds "T", that
                 // blocks deletion even when column 10 is "I", because this second test runs later
                 // and overwrites TransFlg.
@@ -511,9 +512,9 @@ namespace ABM_6.Forms.InvoiceP
                 FrmLst.H_Height = 350;
                 FrmLst.ShowDialog();
                 itm = FrmLst.SelItem;
-                // Same as the key-down lookup, but nothing restores the previous text when the
-                // chosen item's text is empty.
-                txtTransport.Text = itm.Text;
+                // Same as the key-down lookup. The previous text is kept when no item is chosen
+                // or the chosen item's text is empty.
+                if (itm != null && !String.IsNullOrEmpty(itm.Text)) { txtTransport.Text = itm.Text; }
             }
             catch (Exception ex)
             {
@@ -796,15 +797,18 @@ namespace ABM_6.Forms.InvoiceP
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
+        private bool blnActivatedInit = false;
         /// <summary>
         /// Activated fires every time the form gets focus back, not only the first time. The
-        /// columns, controls and combos are rebuilt on each activation.
+        /// columns, controls, combos and focus are set up on the first activation only.
         /// </summary>
         private void frmPurchaseInventoryNew_Activated(object sender, EventArgs e)
         {
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                if (blnActivatedInit) return;
+                blnActivatedInit = true;
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = this.btnCancel;
