@@ -84,6 +84,8 @@ namespace ABM_6.Forms.InvoiceP
                 // Rows filled from a challan carry "I" in column 10, so on those rows only the
                 // rate column (34) gets a key filter. Column 3 gets one only on the last row or on
                 // rows not marked "I".
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 if (iCol == 34 || iCurrRow == (iRow - 1) || (dataGridView1[10, iCurrRow].Value).ToString() != "I")
                 {
                     if (iCol == 3)
