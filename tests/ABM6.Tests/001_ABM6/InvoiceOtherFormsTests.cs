@@ -112,5 +112,28 @@ namespace ABM6.Tests
                 ClassLibrary1.INIAccess.INIWrite(ini, "SMS", "InvDueC", "");
             }
         }
+
+        [Fact]
+        public void Sms_dialog_offers_the_lr_template_when_the_due_one_is_empty()
+        {
+            string ini = ABM_6.Program.oGlobal.CompanyIni;
+            ClassLibrary1.INIAccess.INIWrite(ini, "SMS", "InvDueC", "");
+            ClassLibrary1.INIAccess.INIWrite(ini, "SMS", "InvLRC", "L.R.,T,LR #5 sent###Agent: LR sent");
+            var form = new frmsms();
+            form.Show();
+            Application.DoEvents();
+            try
+            {
+                FormsDriver.Click(form, "btnSave_Click");
+                Assert.Equal("", FormsDriver.Said());
+                Assert.Equal(new[] { "L.R." }, form.Item);
+                Assert.Equal(new[] { "LR #5 sent" }, form.SMSDescription);
+            }
+            finally
+            {
+                form.Close();
+                ClassLibrary1.INIAccess.INIWrite(ini, "SMS", "InvLRC", "");
+            }
+        }
     }
 }
