@@ -39,6 +39,10 @@ namespace ABM_6.Forms.InvoiceP
                         }
                     }
                 }
+                if (txtPcs.Text == "")
+                    txtPcs.Text = "0";
+                if (txtRate.Text == "")
+                    txtRate.Text = "0.0";
                 if (Convert.ToDouble(txtPcs.Text.ToString()) <= 0 || Convert.ToDouble(txtRate.Text.ToString()) <= 0)
                 {
                     DialogResult i1 = MessageBox.Show("Do You want to allow Zero Value ", " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
@@ -524,8 +528,7 @@ namespace ABM_6.Forms.InvoiceP
                     alstItem.SelText = objItem.Name__IM_ItemName;
                     alstItem.SelId = Convert.ToInt32(objItem.Id__IM_ItemId);
                     ABM6_Item.ItemGroup objItemGrp = new ABM6_Item.ItemGroup();
-                    // The group is looked up by the Id argument, not by GrpId.
-                    objItemGrp = Program.ObjItemDL.ReadGrpItem(Id);
+                    objItemGrp = Program.ObjItemDL.ReadGrpItem(GrpId);
                     cmbGroup.Text = objItemGrp.Name__IM_ItemName.ToString();
                     alstDesign.SelId = int.Parse(dataGridView1[(int)Cols.ColourNoGV, dataGridView1.CurrentRow.Index].Value.ToString());
                     alstDesign.SelText = dataGridView1[(int)Cols.ColourGV, dataGridView1.CurrentRow.Index].Value.ToString();
@@ -596,46 +599,42 @@ namespace ABM_6.Forms.InvoiceP
         /// <param name="ObjlstChallanTran"></param>
         public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
-            // Adds item lines from each delivery note, inserting each at position item index plus
-            // one.
+            // Adds item lines from each delivery note, the lines of a later note following those of
+            // the earlier ones.
             try
             {
                 int intItem, intGrp;
                 ABM6_Item.ItemGroup objItemGroup = new ABM6_Item.ItemGroup();
                 ABM6_Item.Item objItem = new ABM6_Item.Item();
                 int ListItemCount = ObjlstChallanTran.Count;
+                AddColumns();
+                int RowNo = 0;
                 for (int j = 0; j < ListItemCount; j++)
                 {
                     for (int i = 0; i < ObjlstChallanTran[j].ItemDetail.Count; i++)
                     {
-                        // AddColumns runs once for every item line, not once per call.
-                        AddColumns();
-                        // The index restarts at zero for every note, so lines from a later note
-                        // are inserted at the same positions as those from the first note and push
-                        // them down, with serial numbers repeating as 1, 2 and so on.
-                        dataGridView1.Rows.Insert(i + 1, 1);
-                        dataGridView1[(int)Cols.SrNo, i + 1].Value = i + 1;
+                        RowNo++;
+                        dataGridView1.Rows.Insert(RowNo, 1);
+                        dataGridView1[(int)Cols.SrNo, RowNo].Value = RowNo;
                         intItem = Convert.ToInt32(ObjlstChallanTran[j].ItemDetail[i].ItemId__IT_ItemId.ToString());
                         objItem = Program.ObjItemDL.ReadItem(intItem);
                         intGrp = Convert.ToInt32(objItem.GroupNo__IM_GrpNo.ToString());
                         objItemGroup = Program.ObjItemDL.ReadGrpItem(intGrp);
-                        dataGridView1[(int)Cols.LedgerNoGV, i + 1].Value = "1";
-                        dataGridView1[(int)Cols.ItemGroupId, i + 1].Value = intGrp;
-                        dataGridView1[(int)Cols.ItemGroup, i + 1].Value = objItemGroup.Name__IM_ItemName;
-                        dataGridView1[(int)Cols.ItemNoGV, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].ItemId__IT_ItemId.ToString();
-                        dataGridView1[(int)Cols.ItemGV, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].ItemName.ToString();
-                        dataGridView1[(int)Cols.CompEditStatus, i + 1].Value = "I";
-                        dataGridView1[(int)Cols.ColourNoGV, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].Desc1__IT_Desc1;
-                        dataGridView1[(int)Cols.ColourGV, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].Desc2__IT_Desc2;
-                        dataGridView1[(int)Cols.Pcs_Mtrs, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].StockQty__IT_StockQty.ToString());
-                        dataGridView1[(int)Cols.PendingPcs, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].InvQty__IT_InvQty.ToString());
-                        dataGridView1[(int)Cols.PcsGV, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].Pcs__IT_Pcs.ToString());
-                        // Metres are converted with Convert.ToInt32, so a value with a fraction
-                        // such as "12.5" throws and aborts the remaining lines.
-                        dataGridView1[(int)Cols.MtrsGV, i + 1].Value = Convert.ToInt32(ObjlstChallanTran[j].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[(int)Cols.MtrsPCS, i + 1].Value = "Mtrs.";
-                        dataGridView1[(int)Cols.RateGV, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].Rate__IT_Rate.ToString();
-                        dataGridView1[(int)Cols.AmountGV, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[(int)Cols.LedgerNoGV, RowNo].Value = "1";
+                        dataGridView1[(int)Cols.ItemGroupId, RowNo].Value = intGrp;
+                        dataGridView1[(int)Cols.ItemGroup, RowNo].Value = objItemGroup.Name__IM_ItemName;
+                        dataGridView1[(int)Cols.ItemNoGV, RowNo].Value = ObjlstChallanTran[j].ItemDetail[i].ItemId__IT_ItemId.ToString();
+                        dataGridView1[(int)Cols.ItemGV, RowNo].Value = ObjlstChallanTran[j].ItemDetail[i].ItemName.ToString();
+                        dataGridView1[(int)Cols.CompEditStatus, RowNo].Value = "I";
+                        dataGridView1[(int)Cols.ColourNoGV, RowNo].Value = ObjlstChallanTran[j].ItemDetail[i].Desc1__IT_Desc1;
+                        dataGridView1[(int)Cols.ColourGV, RowNo].Value = ObjlstChallanTran[j].ItemDetail[i].Desc2__IT_Desc2;
+                        dataGridView1[(int)Cols.Pcs_Mtrs, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].StockQty__IT_StockQty.ToString());
+                        dataGridView1[(int)Cols.PendingPcs, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].InvQty__IT_InvQty.ToString());
+                        dataGridView1[(int)Cols.PcsGV, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].Pcs__IT_Pcs.ToString());
+                        dataGridView1[(int)Cols.MtrsGV, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[(int)Cols.MtrsPCS, RowNo].Value = "Mtrs.";
+                        dataGridView1[(int)Cols.RateGV, RowNo].Value = ObjlstChallanTran[j].ItemDetail[i].Rate__IT_Rate.ToString();
+                        dataGridView1[(int)Cols.AmountGV, RowNo].Value = ObjlstChallanTran[j].ItemDetail[i].SubTotal__IT_SubTotal.ToString();
                     }
                 }
             }
