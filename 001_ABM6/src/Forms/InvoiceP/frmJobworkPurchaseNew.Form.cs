@@ -549,7 +549,7 @@ namespace ABM_6.Forms.InvoiceP
                 }
 
                 //Direct Sale
-                if (DirectFlag == "T")
+                if (DirectFlag == "T" && val > 0)
                 {
                     Close();
                 }
@@ -744,7 +744,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 long RowCount = dataGridView1.Rows.Count;
                 string ItemReceived = "";
-                int IndexNo = dataGridView1.CurrentCell.RowIndex;
+                int IndexNo = e.Row.Index;
                 // A null value in column 10 makes ToString throw, and the catch block reports it.
                 // Only rows marked "I" may be deleted. Any other row is cancelled and kept
                 // visible.
