@@ -202,7 +202,7 @@ namespace ABM_6.Forms.InvoiceP
                     case DialogResult.Yes:
                         if (this.blnGridChanged)
                         {
-                            Weldano.AmiGridView.InvoiceGridCalculate(ref dataGridView1,"F" );
+                            this.BeginInvoke(new MethodInvoker(() => Weldano.AmiGridView.InvoiceGridCalculate(ref dataGridView1,"F" )));
                         }
                         break;
                     case DialogResult.No:
