@@ -53,6 +53,10 @@ namespace ABM_6.Forms.InvoiceP
                         }
                     }
                 }
+                if (txtPcs.Text == "")
+                    txtPcs.Text = "0";
+                if (txtRate.Text == "")
+                    txtRate.Text = "0.0";
                 if (Convert.ToDouble(txtPcs.Text.ToString()) <= 0 || Convert.ToDouble(txtRate.Text.ToString()) <= 0)
                 {
                     DialogResult dr = MessageBox.Show("Do You want to allow Zero Value ", " ",
@@ -507,8 +511,7 @@ namespace ABM_6.Forms.InvoiceP
                     alstItem.SelId = Convert.ToInt32(ObjItem.Id__IM_ItemId);
 
                     ItemGroup Itmgrp = new ItemGroup();
-                    // The group is looked up by Id, not by the GrpId parameter.
-                    Itmgrp = Program.ObjItemDL.ReadGrpItem(Id);
+                    Itmgrp = Program.ObjItemDL.ReadGrpItem(GrpId);
 
                     cmbGroup.Text = Itmgrp.Name__IM_ItemName.ToString();
 
@@ -571,9 +574,8 @@ namespace ABM_6.Forms.InvoiceP
             }
         }
         /// <summary>
-        /// Inserts each challan's item lines at rows 1..n. The row index restarts at 1 for every
-        /// challan, so lines from a later challan are inserted above the earlier ones and their
-        /// serial numbers repeat.
+        /// Inserts each challan's item lines from row 1 on. The row index keeps counting across the
+        /// challans, so lines from a later challan follow the earlier ones.
         /// </summary>
         public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
@@ -584,38 +586,35 @@ namespace ABM_6.Forms.InvoiceP
                 Item OItem = new Item();
                 int CntCT = ObjlstChallanTran.Count;
 
+                AddColumns();
+                int RowNo = 0;
                 for (int s = 0; s < CntCT; s++)
                 {
                     for (int j = 0; j < ObjlstChallanTran[s].ItemDetail.Count; j++)
                     {
-                        // AddColumns runs once per line before the insert. Its effect on an
-                        // already-built grid is not shown here.
-                        AddColumns();
-                        dataGridView1.Rows.Insert(j + 1, 1);
-                        dataGridView1[0, j + 1].Value = j + 1;
+                        RowNo++;
+                        dataGridView1.Rows.Insert(RowNo, 1);
+                        dataGridView1[0, RowNo].Value = RowNo;
                         ItemId = Convert.ToInt32(ObjlstChallanTran[s].ItemDetail[j].ItemId__IT_ItemId.ToString());
                         OItem = Program.ObjItemDL.ReadItem(ItemId);
                         GroupId = Convert.ToInt32(OItem.GroupNo__IM_GrpNo.ToString());
                         ItmGroup = Program.ObjItemDL.ReadGrpItem(GroupId);
 
-                        dataGridView1[1, j + 1].Value = "1";
-                        dataGridView1[2, j + 1].Value = GroupId;
-                        dataGridView1[3, j + 1].Value = ItmGroup.Name__IM_ItemName;
+                        dataGridView1[1, RowNo].Value = "1";
+                        dataGridView1[2, RowNo].Value = GroupId;
+                        dataGridView1[3, RowNo].Value = ItmGroup.Name__IM_ItemName;
 
-                        dataGridView1[4, j + 1].Value = ObjlstChallanTran[s].ItemDetail[j].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, j + 1].Value = ObjlstChallanTran[s].ItemDetail[j].ItemName.ToString();
-                        dataGridView1[10, j + 1].Value = "I";
-                        dataGridView1[6, j + 1].Value = ObjlstChallanTran[s].ItemDetail[j].Desc1__IT_Desc1;
-                        dataGridView1[7, j + 1].Value = ObjlstChallanTran[s].ItemDetail[j].Desc2__IT_Desc2;
-                        dataGridView1[32, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[s].ItemDetail[j].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[s].ItemDetail[j].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[s].ItemDetail[j].Pcs__IT_Pcs.ToString());
-                        // This integer meter value is immediately overwritten by the "Mtrs." label
-                        // on the next line, so column 29 ends up holding only the label.
-                        dataGridView1[29, j + 1].Value = Convert.ToInt32(ObjlstChallanTran[s].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, j + 1].Value = "Mtrs.";
-                        dataGridView1[34, j + 1].Value = ObjlstChallanTran[s].ItemDetail[j].Rate__IT_Rate.ToString();
-                        dataGridView1[35, j + 1].Value = ObjlstChallanTran[s].ItemDetail[j].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[4, RowNo].Value = ObjlstChallanTran[s].ItemDetail[j].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, RowNo].Value = ObjlstChallanTran[s].ItemDetail[j].ItemName.ToString();
+                        dataGridView1[10, RowNo].Value = "I";
+                        dataGridView1[6, RowNo].Value = ObjlstChallanTran[s].ItemDetail[j].Desc1__IT_Desc1;
+                        dataGridView1[7, RowNo].Value = ObjlstChallanTran[s].ItemDetail[j].Desc2__IT_Desc2;
+                        dataGridView1[32, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[s].ItemDetail[j].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[s].ItemDetail[j].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[s].ItemDetail[j].Pcs__IT_Pcs.ToString());
+                        dataGridView1[29, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[s].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[34, RowNo].Value = ObjlstChallanTran[s].ItemDetail[j].Rate__IT_Rate.ToString();
+                        dataGridView1[35, RowNo].Value = ObjlstChallanTran[s].ItemDetail[j].SubTotal__IT_SubTotal.ToString();
                     }
                 }
             }
