@@ -354,9 +354,7 @@ namespace ABM_6.Forms.InvoiceP
 
 
                     ABM6_Item.ItemGroup objGroup = new ABM6_Item.ItemGroup();
-                    // The group is read with the Id argument, not with GrpId. The caller must pass
-                    // the group number as Id.
-                    objGroup = Program.ObjItemDL.ReadGrpItem(Id);
+                    objGroup = Program.ObjItemDL.ReadGrpItem(GrpId);
 
                     cmbGroup.Text = objGroup.Name__IM_ItemName.ToString();
 
@@ -439,6 +437,8 @@ namespace ABM_6.Forms.InvoiceP
                 ABM6_Item.ItemGroup objGroup = new ABM6_Item.ItemGroup();
                 ABM6_Item.Item objItem = new ABM6_Item.Item();
 
+                AddColumns();
+                int RowNo = 0;
                 int i = 0;
                 for (; i < count; i++)
                 {
@@ -446,14 +446,11 @@ namespace ABM_6.Forms.InvoiceP
                     for (; j < ObjlstChallanTran[i].ItemDetail.Count; j++)
                     {
 
-                        // AddColumns is called once for every item line, before the row is
-                        // inserted.
-                        AddColumns();
-                        // Rows are inserted at j + 1, and j starts again at 0 for each delivery
-                        // note. Lines from a second note therefore land at the same positions as
-                        // the first note's lines, in front of them, and serial numbers repeat.
-                        dataGridView1.Rows.Insert(j + 1, 1);
-                        dataGridView1[0, j + 1].Value = j + 1;
+                        // Rows are inserted at RowNo, which keeps counting across the delivery
+                        // notes, so a second note's lines follow the first note's lines.
+                        RowNo++;
+                        dataGridView1.Rows.Insert(RowNo, 1);
+                        dataGridView1[0, RowNo].Value = RowNo;
 
                         itemid = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString());
                         objItem = Program.ObjItemDL.ReadItem(itemid);
@@ -464,26 +461,22 @@ namespace ABM_6.Forms.InvoiceP
                         
                         // Column 10 is marked "I". Fill_Controls_From_GridView only loads rows
                         // carrying this mark back into the entry fields.
-                        dataGridView1[1, j + 1].Value = "1";
-                        dataGridView1[2, j + 1].Value = groupid;
-                        dataGridView1[3, j + 1].Value = objGroup.Name__IM_ItemName;
-                        dataGridView1[4, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].ItemName.ToString();
-                        dataGridView1[10, j + 1].Value = "I";
+                        dataGridView1[1, RowNo].Value = "1";
+                        dataGridView1[2, RowNo].Value = groupid;
+                        dataGridView1[3, RowNo].Value = objGroup.Name__IM_ItemName;
+                        dataGridView1[4, RowNo].Value = ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, RowNo].Value = ObjlstChallanTran[i].ItemDetail[j].ItemName.ToString();
+                        dataGridView1[10, RowNo].Value = "I";
 
-                        dataGridView1[6, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Desc1__IT_Desc1;
-                        dataGridView1[7, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Desc2__IT_Desc2;
-                        dataGridView1[32, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Pcs__IT_Pcs.ToString());
-                        dataGridView1[29, j + 1].Value = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
-                        // The metres value written to column 29 is replaced straight away by the
-                        // unit text "Mtrs.". Convert.ToInt32 still runs on it, though, and throws
-                        // if the metres value is not a whole number.
-                        dataGridView1[29, j + 1].Value = "Mtrs.";
+                        dataGridView1[6, RowNo].Value = ObjlstChallanTran[i].ItemDetail[j].Desc1__IT_Desc1;
+                        dataGridView1[7, RowNo].Value = ObjlstChallanTran[i].ItemDetail[j].Desc2__IT_Desc2;
+                        dataGridView1[32, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Pcs__IT_Pcs.ToString());
+                        dataGridView1[29, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
 
-                        dataGridView1[34, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Rate__IT_Rate.ToString();
-                        dataGridView1[35, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[34, RowNo].Value = ObjlstChallanTran[i].ItemDetail[j].Rate__IT_Rate.ToString();
+                        dataGridView1[35, RowNo].Value = ObjlstChallanTran[i].ItemDetail[j].SubTotal__IT_SubTotal.ToString();
                     }
                 }
             }
@@ -776,7 +769,7 @@ namespace ABM_6.Forms.InvoiceP
                         // recalculation.
                         if (blnGridChanged == true)
                         {
-                            AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                            this.BeginInvoke(new MethodInvoker(() => AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F")));
                         }
                         break;
 
