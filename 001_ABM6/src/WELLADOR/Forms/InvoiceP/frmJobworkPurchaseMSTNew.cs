@@ -622,7 +622,7 @@ namespace ABM_6.Forms.InvoiceP
                     case DialogResult.Yes:
                         if (blnGridChanged)
                         {
-                            AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                            this.BeginInvoke(new MethodInvoker(() => AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F")));
                         }
                         break;
                     case DialogResult.No:
