@@ -601,8 +601,7 @@ namespace ABM_6.Forms.InvoiceP
                     this.alstItem.SelId = Convert.ToInt32(((baseItem)ObjItemDL).Id__IM_ItemId);
 
                     ItemGroup ObjGrpDL = new ItemGroup();
-                    // The group is looked up by the Id parameter, not by GrpId.
-                    ObjGrpDL = (ItemGroup)Program.ObjItemDL.ReadGrpItem(Id);
+                    ObjGrpDL = (ItemGroup)Program.ObjItemDL.ReadGrpItem(GrpId);
                     cmbGroup.Text = ((baseItem)ObjGrpDL).Name__IM_ItemName.ToString();
 
                     alstDesign.SelId = int.Parse(dataGridView1[6, dataGridView1.CurrentRow.Index].Value.ToString());
@@ -649,9 +648,9 @@ namespace ABM_6.Forms.InvoiceP
                     ChalanNum = ChalanNum + ((baseChallan)ObjChallan[intValue]).ChallanNo__IM_ChallanNo.ToString() + ",";
                     intValue = intValue + 1;
                 }
-                // Only the first character of the joined string goes into the box. For "101,102,"
-                // that is "1".
-                this.txtChallanNo.Text = ChalanNum[0].ToString();
+                // The whole joined list goes into the box without its trailing comma. For
+                // "101,102," that is "101,102".
+                this.txtChallanNo.Text = ChalanNum.TrimEnd(',');
 
                 this.txtLrNo.Text = ((baseChallan)ObjChallan[0]).LRNo__IM_LRNo.ToString();
                 dtpChallanDate.Value = ((baseChallan)ObjChallan[0]).ChallanDate__IM_ChallanDate;
@@ -687,41 +686,38 @@ namespace ABM_6.Forms.InvoiceP
                 int DataCOunt = ObjlstChallanTran.Count;
                 int DataCoutTran;
                 int ValueId, GRPID;
+                // AddColumns is called once, before the first insert.
+                AddColumns();
+                int RowNo = 0;
                 for (int i = 0; i < DataCOunt; i++)
                 {
                     DataCoutTran = ((baseChallan)ObjlstChallanTran[i]).ItemDetail.Count;
                     for (int IntCount = 0; IntCount < DataCoutTran; IntCount++)
                     {
-                        // AddColumns is called once for each detail row, before the insert.
-                        AddColumns();
-                        // Insert positions start at IntCount + 1 again for every challan. Rows
-                        // from a later challan are placed above the earlier ones, and serial
-                        // numbers repeat from 1.
-                        dataGridView1.Rows.Insert(IntCount + 1, 1);
-                        dataGridView1[0, IntCount + 1].Value = (IntCount + 1);
+                        // Insert positions keep counting across the challans, so rows from a
+                        // later challan follow the earlier ones and serial numbers go on.
+                        RowNo++;
+                        dataGridView1.Rows.Insert(RowNo, 1);
+                        dataGridView1[0, RowNo].Value = RowNo;
                         ValueId = Convert.ToInt32(((baseChallan)ObjlstChallanTran[i]).ItemDetail[IntCount].ItemId__IT_ItemId.ToString());
                         ObjItem = Program.ObjItemDL.ReadItem(ValueId);
                         GRPID = Convert.ToInt32(((baseItem)ObjItem).GroupNo__IM_GrpNo.ToString());
                         ObjItemGrp = Program.ObjItemDL.ReadGrpItem(GRPID);
-                        dataGridView1[1, IntCount + 1].Value = "1";
-                        dataGridView1[2, IntCount + 1].Value = GRPID;
-                        dataGridView1[3, IntCount + 1].Value = ((baseItem)ObjItemGrp).Name__IM_ItemName;
-                        dataGridView1[4, IntCount + 1].Value = ((baseChallan)ObjlstChallanTran[i]).ItemDetail[IntCount].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, IntCount + 1].Value = ((baseChallan)ObjlstChallanTran[i]).ItemDetail[IntCount].ItemName.ToString();
-                        dataGridView1[10, IntCount + 1].Value = "I";
+                        dataGridView1[1, RowNo].Value = "1";
+                        dataGridView1[2, RowNo].Value = GRPID;
+                        dataGridView1[3, RowNo].Value = ((baseItem)ObjItemGrp).Name__IM_ItemName;
+                        dataGridView1[4, RowNo].Value = ((baseChallan)ObjlstChallanTran[i]).ItemDetail[IntCount].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, RowNo].Value = ((baseChallan)ObjlstChallanTran[i]).ItemDetail[IntCount].ItemName.ToString();
+                        dataGridView1[10, RowNo].Value = "I";
 
-                        dataGridView1[6, IntCount + 1].Value = ((baseChallan)ObjlstChallanTran[i]).ItemDetail[IntCount].Desc1__IT_Desc1;
-                        dataGridView1[7, IntCount + 1].Value = ((baseChallan)ObjlstChallanTran[i]).ItemDetail[IntCount].Desc2__IT_Desc2;
-                        dataGridView1[32, IntCount + 1].Value = Convert.ToDouble(((baseChallan)ObjlstChallanTran[i]).ItemDetail[IntCount].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, IntCount + 1].Value = Convert.ToDouble(((baseChallan)ObjlstChallanTran[i]).ItemDetail[IntCount].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, IntCount + 1].Value = Convert.ToDouble(((baseChallan)ObjlstChallanTran[i]).ItemDetail[IntCount].Pcs__IT_Pcs.ToString());
-                        // Column 29 first gets the metres value and is then overwritten with the
-                        // label "Mtrs.". Convert.ToInt32 throws on a metres value that has a
-                        // fraction, which aborts the whole fill.
-                        dataGridView1[29, IntCount + 1].Value = Convert.ToInt32(((baseChallan)ObjlstChallanTran[i]).ItemDetail[IntCount].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, IntCount + 1].Value = "Mtrs.";
-                        dataGridView1[34, IntCount + 1].Value = ((baseChallan)ObjlstChallanTran[i]).ItemDetail[IntCount].Rate__IT_Rate.ToString();
-                        dataGridView1[35, IntCount + 1].Value = ((baseChallan)ObjlstChallanTran[i]).ItemDetail[IntCount].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[6, RowNo].Value = ((baseChallan)ObjlstChallanTran[i]).ItemDetail[IntCount].Desc1__IT_Desc1;
+                        dataGridView1[7, RowNo].Value = ((baseChallan)ObjlstChallanTran[i]).ItemDetail[IntCount].Desc2__IT_Desc2;
+                        dataGridView1[32, RowNo].Value = Convert.ToDouble(((baseChallan)ObjlstChallanTran[i]).ItemDetail[IntCount].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, RowNo].Value = Convert.ToDouble(((baseChallan)ObjlstChallanTran[i]).ItemDetail[IntCount].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, RowNo].Value = Convert.ToDouble(((baseChallan)ObjlstChallanTran[i]).ItemDetail[IntCount].Pcs__IT_Pcs.ToString());
+                        dataGridView1[29, RowNo].Value = Convert.ToDouble(((baseChallan)ObjlstChallanTran[i]).ItemDetail[IntCount].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[34, RowNo].Value = ((baseChallan)ObjlstChallanTran[i]).ItemDetail[IntCount].Rate__IT_Rate.ToString();
+                        dataGridView1[35, RowNo].Value = ((baseChallan)ObjlstChallanTran[i]).ItemDetail[IntCount].SubTotal__IT_SubTotal.ToString();
                     }
                 }
             }
