@@ -651,7 +651,7 @@ namespace ABM_6.Forms.InvoiceP
                     this.alstItem.SelText = ObjItem.Name__IM_ItemName;
                     this.alstItem.SelId = Convert.ToInt32(ObjItem.Id__IM_ItemId);
                     ABM6_Item.ItemGroup GrpItem = new ABM6_Item.ItemGroup();
-                    GrpItem = Program.ObjItemDL.ReadGrpItem(Id);
+                    GrpItem = Program.ObjItemDL.ReadGrpItem(GrpId);
                     this.cmbGroup.Text = GrpItem.Name__IM_ItemName.ToString();
                     alstDesign.SelId = int.Parse(dataGridView1[6, dataGridView1.CurrentRow.Index].Value.ToString());
                     alstDesign.SelText = dataGridView1[7, dataGridView1.CurrentRow.Index].Value.ToString();
@@ -752,17 +752,18 @@ namespace ABM_6.Forms.InvoiceP
 
                 int intChallanCount = ObjlstChallanTran.Count;
 
+                AddColumns();
+                int RowNo = 0;
                 for (int i = 0; i < intChallanCount; i++)
                 {
                     for (int Count = 0; Count < ObjlstChallanTran[i].ItemDetail.Count; Count++)
                     {
-                        AddColumns();
-                        // Rows are inserted at Count + 1 with Count restarting at 0 for each
-                        // challan. Items from a later challan are inserted above the rows already
-                        // placed, and their serial numbers restart at 1. AddColumns runs once for
-                        // every item line.
-                        dataGridView1.Rows.Insert(Count + 1, 1);
-                        dataGridView1[0, Count + 1].Value = Count + 1;
+                        // Rows are inserted at RowNo, which keeps counting across the challans,
+                        // so items from a later challan follow the rows already placed and their
+                        // serial numbers go on. AddColumns runs once, before the first line.
+                        RowNo++;
+                        dataGridView1.Rows.Insert(RowNo, 1);
+                        dataGridView1[0, RowNo].Value = RowNo;
 
                         intItemId = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[Count].ItemId__IT_ItemId.ToString());
                         ObjItem = Program.ObjItemDL.ReadItem(intItemId);
@@ -770,29 +771,25 @@ namespace ABM_6.Forms.InvoiceP
                         intGrpId = Convert.ToInt32(ObjItem.GroupNo__IM_GrpNo.ToString());
                         ObjItemGroup = Program.ObjItemDL.ReadGrpItem(intGrpId);
 
-                        dataGridView1[1, Count + 1].Value = "1";
-                        dataGridView1[2, Count + 1].Value = intGrpId;
-                        dataGridView1[3, Count + 1].Value = ObjItemGroup.Name__IM_ItemName;
-                        dataGridView1[4, Count + 1].Value = ObjlstChallanTran[i].ItemDetail[Count].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, Count + 1].Value = ObjlstChallanTran[i].ItemDetail[Count].ItemName.ToString();
-                        dataGridView1[10, Count + 1].Value = "I";
-                        dataGridView1[6, Count + 1].Value = ObjlstChallanTran[i].ItemDetail[Count].Desc1__IT_Desc1;
-                        dataGridView1[7, Count + 1].Value = ObjlstChallanTran[i].ItemDetail[Count].Desc2__IT_Desc2;
+                        dataGridView1[1, RowNo].Value = "1";
+                        dataGridView1[2, RowNo].Value = intGrpId;
+                        dataGridView1[3, RowNo].Value = ObjItemGroup.Name__IM_ItemName;
+                        dataGridView1[4, RowNo].Value = ObjlstChallanTran[i].ItemDetail[Count].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, RowNo].Value = ObjlstChallanTran[i].ItemDetail[Count].ItemName.ToString();
+                        dataGridView1[10, RowNo].Value = "I";
+                        dataGridView1[6, RowNo].Value = ObjlstChallanTran[i].ItemDetail[Count].Desc1__IT_Desc1;
+                        dataGridView1[7, RowNo].Value = ObjlstChallanTran[i].ItemDetail[Count].Desc2__IT_Desc2;
 
-                        dataGridView1[32, Count + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[Count].StockQty__IT_StockQty.ToString());
+                        dataGridView1[32, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[Count].StockQty__IT_StockQty.ToString());
 
-                        dataGridView1[33, Count + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[Count].InvQty__IT_InvQty.ToString());
+                        dataGridView1[33, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[Count].InvQty__IT_InvQty.ToString());
 
-                        dataGridView1[28, Count + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[Count].Pcs__IT_Pcs.ToString());
+                        dataGridView1[28, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[Count].Pcs__IT_Pcs.ToString());
 
-                        // The metres value is parsed as Int32, so a fractional value throws. It is
-                        // then overwritten by the label "Mtrs.", so column 29 never keeps the
-                        // number.
-                        dataGridView1[29, Count + 1].Value = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[Count].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, Count + 1].Value = "Mtrs.";
+                        dataGridView1[29, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[Count].Mtrs__IT_Mtrs.ToString());
 
-                        dataGridView1[34, Count + 1].Value = ObjlstChallanTran[i].ItemDetail[Count].Rate__IT_Rate.ToString();
-                        dataGridView1[35, Count + 1].Value = ObjlstChallanTran[i].ItemDetail[Count].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[34, RowNo].Value = ObjlstChallanTran[i].ItemDetail[Count].Rate__IT_Rate.ToString();
+                        dataGridView1[35, RowNo].Value = ObjlstChallanTran[i].ItemDetail[Count].SubTotal__IT_SubTotal.ToString();
 
                     }
                 }
