@@ -348,7 +348,7 @@ namespace ABM_6.Forms.InvoiceP
                     dataGridView1[29, i + 1].Value = Convert.ToDouble(ObjPurchaseTransaction[i].Mtrs__IT_Mtrs.ToString());
                     dataGridView1[31, i + 1].Value = ObjPurchaseTransaction[i].RateType__IT_RateType;
                     dataGridView1[32, i + 1].Value = ObjPurchaseTransaction[i].StockQty__IT_StockQty.ToString();
-                    dataGridView1[32, i + 1].Value = ObjPurchaseTransaction[i].InvQty__IT_InvQty.ToString();
+                    dataGridView1[33, i + 1].Value = ObjPurchaseTransaction[i].InvQty__IT_InvQty.ToString();
                     dataGridView1[34, i + 1].Value = ObjPurchaseTransaction[i].Rate__IT_Rate.ToString();
                     dataGridView1[35, i + 1].Value = ObjPurchaseTransaction[i].SubTotal__IT_SubTotal.ToString();
                     // Each pass overwrites the piece and total boxes, so they end up showing the
