@@ -739,11 +739,11 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     case DialogResult.Yes:
                         // The totals are recalculated only when the grid has been marked as
-                        // changed. Confirming the delete otherwise lets it go ahead with no
-                        // recalculation.
+                        // changed, once the row has left the grid. Confirming the delete
+                        // otherwise lets it go ahead with no recalculation.
                         if (blnGridChanged == true)
                         {
-                            AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                            BeginInvoke((MethodInvoker)delegate { AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F"); });
                         }
                         break;
 
