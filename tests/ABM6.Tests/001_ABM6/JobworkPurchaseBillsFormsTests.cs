@@ -162,6 +162,20 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void Solmerex_jobwork_purchase_keeps_the_bill_dates_on_a_month_first_culture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            try
+            {
+                var bill = Fill_Bill(new frmJobworkPurchaseSOLMEREXNew(), "S8S-2");
+                Assert.Equal(Day, bill.Date__IM_Date);
+                Assert.Equal(Day, bill.ChallanDate__IM_ChallanDate);
+            }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+        }
+
+        [Fact]
         public void Valvivel_jobwork_purchase_saves_a_bill_that_the_jobwork_purchase_list_shows()
         {
             long id;
