@@ -158,6 +158,37 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void Kity_jobwork_purchase_from_two_challans_keeps_every_line_and_challan_number()
+        {
+            var challans = new[] { 12, 15 }.Select(no =>
+            {
+                var c = new ABM6_Challan.Defination.Challan { ChallanNo__IM_ChallanNo = no.ToString(), CustomerId__IM_CustId = (int)Worker, CustName = "S13 Worker", Prefix__IM_Prefix = "", InvoiceNumber__IM_InvoiceNo = "", LRNo__IM_LRNo = "", AgentName = "", ChallanDate__IM_ChallanDate = Day, LRDate__IM_LRDate = Day };
+                c.ItemDetail.Add(new ABM6_Challan.ChallanTransaction { ItemId__IT_ItemId = (int)Item, ItemName = "S13 Grey", Pcs__IT_Pcs = no, Mtrs__IT_Mtrs = 2.5 });
+                return c;
+            }).ToList();
+            var entry = new frmJobworkPurchaseNewkITY();
+            try
+            {
+                entry.Show();
+                Application.DoEvents();
+                FormsDriver.Click(entry, "frmJobworkPurchaseNewkITY_Activated");
+                entry.Fill_ControlsForInvoice(ref challans);
+                Assert.Equal("12,15", FormsDriver.Get<TextBox>(entry, "txtChallanNo").Text);
+                var grid = FormsDriver.Get<DataGridView>(entry, "dataGridView1");
+                for (int r = 1; r <= 2; r++)
+                {
+                    Assert.Equal(r.ToString(), grid[0, r].Value.ToString());
+                    Assert.Equal(Item.ToString(), grid[4, r].Value.ToString());
+                    Assert.Equal(2.5, Convert.ToDouble(grid[29, r].Value));
+                }
+                Assert.Equal(12.0, Convert.ToDouble(grid[28, 1].Value));
+                Assert.Equal(15.0, Convert.ToDouble(grid[28, 2].Value));
+                Assert.Equal("", FormsDriver.Said());
+            }
+            finally { entry.Close(); }
+        }
+
+        [Fact]
         public void Kity_jobwork_purchase_of_process_2_lists_the_workers_of_group_2()
         {
             long old2 = Program.oGlobal.WrpGrp2Acc, old3 = Program.oGlobal.WrpGrp3Acc;
