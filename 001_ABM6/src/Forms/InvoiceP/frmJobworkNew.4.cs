@@ -847,6 +847,7 @@ namespace ABM_6.Forms.InvoiceP
                 objfrmList1.ShowDialog();
 
                 objAmisysItem1 = objfrmList1.SelItem;
+                objfrmList1.Dispose();
 
                 txtTransport.Text = objAmisysItem1.Text;
 
