@@ -210,6 +210,32 @@ namespace ABM6.Tests
             Assert.True(0 == Convert.ToInt32(TestDb.Scalar("select count(*) from stock_master where S_Id = @p0 and S_AccId = @p1", id, Worker)), said + " " + prefix);
         }
 
+        /// <summary>A line in metres is priced on its metres: 12.5 m (2 pcs) at 10 comes to 125.</summary>
+        [Fact]
+        public void Jobwork_return_line_in_metres_is_priced_on_its_metres()
+        {
+            var form = new frmJobworkPurchaseReturnNew();
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                FormsDriver.Click(form, "frmJobworkPurchaseReturnNew_Activated");
+                Assert.True(FormsDriver.Said() is var s0 && s0 == "", s0);
+                var item = FormsDriver.Get<ObbeNix.WeldanoItemListGrid>(form, "alstItem");
+                item.SelId = (int)Item; item.SelText = "S7 Cloth";
+                item.SelGroupId = ItemGrp; item.SelGroup = "S7 Group";
+                FormsDriver.Get<ComboBox>(form, "cmbPCSMtrs").Text = "MTRS";
+                FormsDriver.Get<TextBox>(form, "txtPcs").Text = "2";
+                FormsDriver.Get<TextBox>(form, "txtMeterQty").Text = "12.5";
+                FormsDriver.Get<TextBox>(form, "txtRate").Text = "10";
+                FormsDriver.Click(form, "btnAdd_Click");
+                Assert.True(FormsDriver.Said() is var s1 && s1 == "", s1);
+                var grid = FormsDriver.Get<DataGridView>(form, "dataGridView1");
+                Assert.Equal(125, Convert.ToDouble(grid[35, 1].Value));
+            }
+            finally { form.Close(); }
+        }
+
         [Fact]
         public void Process_purchase_bill_is_saved()
         {
