@@ -58,6 +58,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 oList.ShowDialog();
                 weldanoItem = oList.SelItem;
+                oList.Dispose();
                 // Moves focus to the next control once a value has been picked, so entry can
                 // continue from the keyboard.
                 SendKeys.Send("{TAB}");
@@ -194,6 +195,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 oList.ShowDialog();
                 weldanoItem = oList.SelItem;
+                oList.Dispose();
                 txtDeliveryAt.Text = weldanoItem.Text;
                 SendKeys.Send("{TAB}");
                 // An empty pick restores the text that was there before the list opened.
@@ -268,6 +270,7 @@ namespace ABM_6.Forms.InvoiceP
 
                     oList.ShowDialog();
                     weldanoItem = oList.SelItem;
+                    oList.Dispose();
                     txtRemarks.Text = weldanoItem.Text;
                     SendKeys.Send("{TAB}");
                 }
