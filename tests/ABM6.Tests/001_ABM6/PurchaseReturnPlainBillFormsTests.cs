@@ -162,5 +162,55 @@ namespace ABM6.Tests
             Assert.Equal("SB-12|" + PurchaseAcc + "|120.000", TestDb.Scalar("select concat(IM_CustRefNo, '|', IM_SalesAccId, '|', IM_BillAmt) from purchase_master where IM_Id = @p0", id));
             Assert.Equal("1.000|120.000|120.000", TestDb.Scalar("select concat(IT_Pcs, '|', IT_Rate, '|', IT_SubTotal) from purchase_transaction where IT_Id = @p0 and IT_ItemId = @p1", id, Item));
         }
+
+        [Fact]
+        public void Purchase_bill_keeps_its_entry_when_it_is_activated_again()
+        {
+            var form = new frmPurchase();
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                FormsDriver.Click(form, "frmPurchase_Activated");
+                FormsDriver.Get<TextBox>(form, "txtPurchaseInvNo").Text = "SB-13";
+                // a message box or pick list closing activates the screen again
+                FormsDriver.Click(form, "frmPurchase_Activated");
+                Assert.Equal("SB-13", FormsDriver.Get<TextBox>(form, "txtPurchaseInvNo").Text);
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
+        public void Purchase_bill_total_drops_the_deleted_line()
+        {
+            ClassLibrary1.INIAccess.INIWrite(Program.oGlobal.CompanyIni, "PurchaseInvoiceNew", "DefaultPurchaseItem", "T");
+            Program.oGlobal.DefaultPurchaseItem = Item;
+            var form = new frmPurchase();
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                FormsDriver.Click(form, "frmPurchase_Activated");
+                FormsDriver.Get<TextBox>(form, "txtAmount").Text = "120";
+                FormsDriver.Click(form, "txtAmount_Leave");
+                var grid = FormsDriver.Get<DataGridView>(form, "dataGridView1");
+                Assert.Equal(120, Convert.ToDouble(grid[35, grid.Rows.Count - 1].Value));
+                // the user deletes the line and confirms
+                MessageBoxes.Answer = DialogResult.Yes;
+                var row = grid.Rows[1];
+                var e = new DataGridViewRowCancelEventArgs(row);
+                FormsDriver.Call(form, "dataGridView1_UserDeletingRow", grid, e);
+                Assert.False(e.Cancel, FormsDriver.Said());
+                grid.Rows.Remove(row);
+                FormsDriver.Call(form, "dataGridView1_UserDeletedRow", grid, new DataGridViewRowEventArgs(row));
+                Assert.Equal(0, Convert.ToDouble(grid[35, grid.Rows.Count - 1].Value));
+            }
+            finally
+            {
+                MessageBoxes.Answer = DialogResult.None;
+                form.Close();
+                ClassLibrary1.INIAccess.INIWrite(Program.oGlobal.CompanyIni, "PurchaseInvoiceNew", "DefaultPurchaseItem", "F");
+            }
+        }
     }
 }
