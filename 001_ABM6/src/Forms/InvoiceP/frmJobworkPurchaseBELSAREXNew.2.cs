@@ -84,8 +84,8 @@ namespace ABM_6.Forms.InvoiceP
                         {
 
                             //*****************************Now Calculate
-
-                            AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                            // Posted so it runs after the grid has removed the row.
+                            this.BeginInvoke(new Action(() => AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F")));
 
                         }
                         break;
