@@ -343,7 +343,7 @@ namespace ABM_6.Forms.InvoiceP
 				{
 					alstCustomer.GrpNo = Program.oGlobal.WrpGrp1Acc.ToString();
 				}
-				else if (Suffix == "P1")
+				else if (Suffix == "P2")
 				{
 					alstCustomer.GrpNo = Program.oGlobal.WrpGrp2Acc.ToString();
 				}
