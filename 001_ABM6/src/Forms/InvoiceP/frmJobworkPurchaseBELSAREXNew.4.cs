@@ -214,6 +214,10 @@ namespace ABM_6.Forms.InvoiceP
                     }
                 }
                 int Invno = 0;
+                if (RetValue <= 0)
+                {
+                    return;
+                }
                 this.Close();
                     Invno = ObjPurchaseDL.GetInvNo(txtPrefix.Text, txtSuffix.Text.ToString());
                 txtInvNo.Text = Invno.ToString();
@@ -360,8 +364,8 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 Int64 cnt = dataGridView1.Rows.Count;
                 string Status = "";
-                int CIndex = this.dataGridView1.CurrentCell.RowIndex;
-                if (dataGridView1[10, CIndex].Value.ToString() == "I")
+                int CIndex = e.Row.Index;
+                if (Convert.ToString(dataGridView1[10, CIndex].Value) == "I")
                 {
                     Status = "T";
                 }
