@@ -413,6 +413,8 @@ namespace ABM_6.Forms.InvoiceP
                 int MaxRow = dataGridView1.Rows.Count;
                 int MaxColumn = currentCell.ColumnIndex;
                 int CurrentRow = currentCell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
 
                 // A key filter is attached when the cell is in column 34, on the last row, or when
                 // column 10 of the row is not "I". A null in column 10 throws here and is caught
@@ -427,9 +429,6 @@ namespace ABM_6.Forms.InvoiceP
                     }
                     else if (MaxColumn == 34)
                     {
-                        // Each time an editor is shown, another handler is added to the same
-                        // control, so filters can pile up when the grid reuses its editing
-                        // control.
                         e.Control.KeyPress += new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
 
                     }
