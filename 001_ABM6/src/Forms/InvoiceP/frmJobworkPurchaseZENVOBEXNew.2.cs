@@ -516,37 +516,38 @@ namespace ABM_6.Forms.InvoiceP
                 ItemGroup oItemGroup = new ItemGroup();
                 ABM6_Item.Item oItem = new ABM6_Item.Item();
                 int TotCount = ObjlstChallanTran.Count;
+                int rowNo = 0;
+                AddColumns();
                 for (int a = 0; a < TotCount; a++)
                 {
                     for (int b = 0; b < ObjlstChallanTran[a].ItemDetail.Count; b++)
                     {
-                        AddColumns();
-                        // Rows are inserted at b + 1, so row 0 stays above them. Serials in column
-                        // 0 restart at 1 for each delivery note.
-                        dataGridView1.Rows.Insert(b + 1, 1);
-                        dataGridView1[0, b + 1].Value = b + 1;
+                        // Rows are inserted from row 1 on, so row 0 stays above them. Serials in
+                        // column 0 run on across delivery notes.
+                        rowNo = rowNo + 1;
+                        dataGridView1.Rows.Insert(rowNo, 1);
+                        dataGridView1[0, rowNo].Value = rowNo;
                         ItemId = Convert.ToInt32(ObjlstChallanTran[a].ItemDetail[b].ItemId__IT_ItemId.ToString());
                         oItem = Program.ObjItemDL.ReadItem(ItemId);
                         GrpId = Convert.ToInt32(oItem.GroupNo__IM_GrpNo.ToString());
                         oItemGroup = Program.ObjItemDL.ReadGrpItem(GrpId);
                         // Column 1 is fixed to "1" for lines loaded from delivery notes. Column 10
                         // marks them "I", the same code used when editing a line.
-                        dataGridView1[1, b + 1].Value = "1";
-                        dataGridView1[2, b + 1].Value = GrpId;
-                        dataGridView1[3, b + 1].Value = oItemGroup.Name__IM_ItemName;
-                        dataGridView1[4, b + 1].Value = ObjlstChallanTran[a].ItemDetail[b].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, b + 1].Value = ObjlstChallanTran[a].ItemDetail[b].ItemName.ToString();
-                        dataGridView1[10, b + 1].Value = "I";
-                        dataGridView1[6, b + 1].Value = ObjlstChallanTran[a].ItemDetail[b].Desc1__IT_Desc1;
-                        dataGridView1[7, b + 1].Value = ObjlstChallanTran[a].ItemDetail[b].Desc2__IT_Desc2;
-                        dataGridView1[32, b + 1].Value = Convert.ToDouble(ObjlstChallanTran[a].ItemDetail[b].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, b + 1].Value = Convert.ToDouble(ObjlstChallanTran[a].ItemDetail[b].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, b + 1].Value = Convert.ToDouble(ObjlstChallanTran[a].ItemDetail[b].Pcs__IT_Pcs.ToString());
-                        dataGridView1[29, b + 1].Value = Convert.ToInt32(ObjlstChallanTran[a].ItemDetail[b].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[1, rowNo].Value = "1";
+                        dataGridView1[2, rowNo].Value = GrpId;
+                        dataGridView1[3, rowNo].Value = oItemGroup.Name__IM_ItemName;
+                        dataGridView1[4, rowNo].Value = ObjlstChallanTran[a].ItemDetail[b].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, rowNo].Value = ObjlstChallanTran[a].ItemDetail[b].ItemName.ToString();
+                        dataGridView1[10, rowNo].Value = "I";
+                        dataGridView1[6, rowNo].Value = ObjlstChallanTran[a].ItemDetail[b].Desc1__IT_Desc1;
+                        dataGridView1[7, rowNo].Value = ObjlstChallanTran[a].ItemDetail[b].Desc2__IT_Desc2;
+                        dataGridView1[32, rowNo].Value = Convert.ToDouble(ObjlstChallanTran[a].ItemDetail[b].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, rowNo].Value = Convert.ToDouble(ObjlstChallanTran[a].ItemDetail[b].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, rowNo].Value = Convert.ToDouble(ObjlstChallanTran[a].ItemDetail[b].Pcs__IT_Pcs.ToString());
+                        dataGridView1[29, rowNo].Value = Convert.ToDouble(ObjlstChallanTran[a].ItemDetail[b].Mtrs__IT_Mtrs.ToString());
 
-                        dataGridView1[29, b + 1].Value = "Mtrs.";
-                        dataGridView1[34, b + 1].Value = ObjlstChallanTran[a].ItemDetail[b].Rate__IT_Rate.ToString();
-                        dataGridView1[35, b + 1].Value = ObjlstChallanTran[a].ItemDetail[b].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[34, rowNo].Value = ObjlstChallanTran[a].ItemDetail[b].Rate__IT_Rate.ToString();
+                        dataGridView1[35, rowNo].Value = ObjlstChallanTran[a].ItemDetail[b].SubTotal__IT_SubTotal.ToString();
 
                     }
                 }
