@@ -96,6 +96,7 @@ namespace ABM_6.Forms.InvoiceP
                 // SelItem must be set by the picker after the dialog closes; if it is null,
                 // reading Text throws and the catch reports it.
                 AmisysItem selItem = frmlist.SelItem;
+                frmlist.Dispose();
                 txtTransport.Text = selItem.Text;
                 // TAB is queued before the empty check below, so the focus move happens after this
                 // handler finishes.
@@ -141,9 +142,11 @@ namespace ABM_6.Forms.InvoiceP
             }
         }
 
+        private bool blnFirstActivationDone = false;
+
         /// <summary>
-        /// Runs on every activation, not only the first, so columns are added and controls cleared
-        /// again each time the form regains focus.
+        /// Columns are added and controls cleared on the first activation only, so entries still
+        /// on screen are kept when the form regains focus.
         /// </summary>
         private void frmJobworkPurchaseZENVOBEXNew_Activated(object sender, EventArgs e)
         {
@@ -159,8 +162,12 @@ namespace ABM_6.Forms.InvoiceP
 
                 // Columns are added before clearing so that Clear_Controls works on the finished
                 // grid layout.
-                AddColumns();
-                Clear_Controls();
+                if (!blnFirstActivationDone)
+                {
+                    blnFirstActivationDone = true;
+                    AddColumns();
+                    Clear_Controls();
+                }
                 
                 // A new entry starts on the party list; any other mode starts on the LR number.
                 if (SaveFlag == "New")
@@ -360,14 +367,16 @@ namespace ABM_6.Forms.InvoiceP
                 int intColIndex = oCell.ColumnIndex;
                 int intRowIndex = oCell.RowIndex; 
                
+                // The editing control can be reused between cells, so earlier handlers are
+                // removed first.
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
                 // The outer test passes for column 34 or the last row or any row whose column 10
                 // is not "I"; column 3 on an "I" row that is not the last row gets no filter.
                 if (intColIndex==34 || intRowIndex==(TotalRowCount-1) || dataGridView1[10, intRowIndex].Value.ToString() != "I")
                 {
                     if (intColIndex == 3 )
                     { 
-                        // The editing control can be reused between cells, so each entry adds
-                        // another handler on top of any earlier one.
                         e.Control.KeyPress += new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
                     }
                     else if (intColIndex == 34)
