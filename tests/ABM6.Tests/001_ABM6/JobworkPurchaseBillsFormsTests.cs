@@ -155,6 +155,49 @@ namespace ABM6.Tests
             Assert.Equal(TdsAcc.ToString(), TestDb.Scalar("select IM_OrderId from purchase_master where IM_Id = @p0", id).ToString());
         }
 
+        /// <summary>Returning to a half-filled ZENVOBEX bill (its Activated runs again) keeps the
+        /// supplier's bill number typed and the line added.</summary>
+        [Fact]
+        public void Zenvobex_bills_keep_their_entry_when_activated_again()
+        {
+            foreach (var entry in new Form[] { new frmJobworkPurZENVOBEXNew(), new frmJobworkPurchaseZENVOBEXNew() })
+            {
+                Fill_Bill(entry, "S8R-1");
+                FormsDriver.Click(entry, entry.GetType().Name + "_Activated");
+                Assert.Equal("S8R-1", FormsDriver.Get<TextBox>(entry, "txtPurchaseInvNo").Text);
+                Assert.Equal(Item.ToString(), Convert.ToString(FormsDriver.Get<DataGridView>(entry, "dataGridView1")[4, 1].Value));
+                entry.Close();
+            }
+        }
+
+        /// <summary>A ZENVOBEX bill made from two challans lists the lines of both in challan order,
+        /// numbered on, with their fractional metres.</summary>
+        [Fact]
+        public void Zenvobex_bills_from_two_challans_list_the_lines_of_both()
+        {
+            foreach (var entry in new Form[] { new frmJobworkPurZENVOBEXNew(), new frmJobworkPurchaseZENVOBEXNew() })
+            {
+                entry.Show();
+                Application.DoEvents();
+                var challans = new[] { 2.5, 3.5 }.Select(m => new ABM6_Challan.Defination.Challan
+                {
+                    CustomerId__IM_CustId = (int)Worker, CustName = "S8 Worker", Prefix__IM_Prefix = "", InvoiceNumber__IM_InvoiceNo = "",
+                    ChallanNo__IM_ChallanNo = "C" + m, LRNo__IM_LRNo = "", ChallanDate__IM_ChallanDate = Day, LRDate__IM_LRDate = Day,
+                    AgentName = "", Remarks1__IM_Remarks1 = "",
+                    ItemDetail = new System.Collections.Generic.List<ABM6_Challan.ChallanTransaction>
+                    {
+                        new ABM6_Challan.ChallanTransaction { ItemId__IT_ItemId = (int)Item, ItemName = "S8 Grey", Pcs__IT_Pcs = 2, Mtrs__IT_Mtrs = m },
+                    },
+                }).ToList();
+                FormsDriver.Said();
+                FormsDriver.Call(entry, "Fill_ControlsForInvoice", challans);
+                var grid = FormsDriver.Get<DataGridView>(entry, "dataGridView1");
+                Assert.Equal("1|2.5 2|3.5", grid[0, 1].Value + "|" + grid[29, 1].Value + " " + grid[0, 2].Value + "|" + grid[29, 2].Value);
+                Assert.Equal("", FormsDriver.Said());
+                entry.Close();
+            }
+        }
+
         [Fact]
         public void Solmerex_jobwork_purchase_saves_a_bill_that_the_jobwork_purchase_list_shows()
         {
