@@ -153,6 +153,8 @@ namespace ABM_6.Forms.InvoiceP
 
       
 
+        private bool blnFirstActivationDone = false;
+
         private void frmJobworkPurchaseGSMNew_Activated(object sender, EventArgs e)
         {
             try
@@ -161,10 +163,14 @@ namespace ABM_6.Forms.InvoiceP
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 CancelButton = btnCancel;
-                // Activated runs each time the form regains focus, so columns are added and
-                // controls cleared again on every activation.
-                AddColumns();
+                // Activated runs each time the form regains focus; columns are added and
+                // controls cleared only on the first activation.
+                if (!blnFirstActivationDone)
+                {
+                    blnFirstActivationDone = true;
+                    AddColumns();
                     Clear_Controls();
+                }
                     // A new entry starts at the customer list; any other mode starts at the LR
                     // number.
                     if (SaveFlag == "New")
@@ -406,13 +412,14 @@ namespace ABM_6.Forms.InvoiceP
                 // This test uses OR, so it is broader than the one in CellEnter: column 34 or the
                 // last row or a non-"I" row passes. Only columns 3 and 34 get a key filter
                 // attached.
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 if (ColumIndex == 34 || RowIndex == TotalRow - 1 || dataGridView1[10, RowIndex].Value.ToString() != "I")
                 {
                     if (ColumIndex == 3)
                     {
-                        // A handler is added each time an editing control is shown, and the grid
-                        // reuses its editing controls, so handlers can pile up on the same control
-                        // across edits.
+                        // A handler is added each time an editing control is shown. The grid
+                        // reuses its editing controls, so the handlers are removed above first.
                         e.Control.KeyPress += new KeyPressEventHandler(AmiGridView.AllowAll);
                     }
                     else if (ColumIndex == 34)
