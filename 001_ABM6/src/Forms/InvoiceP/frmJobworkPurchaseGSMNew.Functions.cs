@@ -160,8 +160,9 @@ namespace ABM_6.Forms.InvoiceP
             }
         }
         /// <summary>
-        /// Handles deleting a grid row. Yes lets the delete go ahead and recalculates the totals
-        /// only if blnGridChanged is set; No cancels the delete and keeps the row visible.
+        /// Handles deleting a grid row. Yes lets the delete go ahead, and
+        /// dataGridView1_UserDeletedRow recalculates the totals once the row has left; No cancels
+        /// the delete and keeps the row visible.
         /// </summary>
         public void Delete_RowFrom_ItemGridView(object sender, DataGridViewRowCancelEventArgs e)
         {
@@ -170,11 +171,6 @@ namespace ABM_6.Forms.InvoiceP
                 switch (MessageBox.Show("Are You sure want to delete This Record", "Confirmation Delete", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                 {
                     case DialogResult.Yes:
-                        if (blnGridChanged)
-                        {
-                            AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
-                            
-                        }
                         break;
                     case DialogResult.No:
                         // Cancelling stops DataGridView from removing the row.
