@@ -116,11 +116,11 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                // Execution carries on after this message, so the Flag dispatch below still runs
-                // with no item selected.
+                // An empty item shows a message and stops the method.
                 if (alstItem.SelText == "")
                 {
                     MessageBox.Show("Please Enter Item...");
+                    return;
                 }
                 if (SaveFlag == "New" || SaveFlag == "Edit")
                 {
@@ -490,40 +490,38 @@ namespace ABM_6.Forms.InvoiceP
                 ItemGroup itmgrp = new ItemGroup();
                 ABM6_Item.Item itm = new ABM6_Item.Item();
 
-                // Row positions restart at 1 for each note, so the items of a later note are
-                // inserted at the same positions, ahead of those already added.
+                int RowNo = 0;
+                // AddColumns clears the grid, so it runs once, before the first insert.
+                AddColumns();
+                // Row positions run on across the notes, so the items of a later note follow
+                // those already added.
                 for (int j = 0; j < Tcount; j++)
                 {
                     for (int i = 0; i < ObjlstChallanTran[j].ItemDetail.Count; i++)
                      {
-                        // AddColumns runs once for every item row, before the row is inserted.
-                        AddColumns();
                         // Rows go in from index 1, so whatever row is at index 0 stays first.
-                        dataGridView1.Rows.Insert(i + 1, 1);
-                        dataGridView1[0, i + 1].Value = i + 1;
+                        RowNo++;
+                        dataGridView1.Rows.Insert(RowNo, 1);
+                        dataGridView1[0, RowNo].Value = RowNo;
                         Grpitemcount = Convert.ToInt32(ObjlstChallanTran[j].ItemDetail[i].ItemId__IT_ItemId.ToString());
                         itm = Program.ObjItemDL.ReadItem(Grpitemcount);
                         Grpitem = Convert.ToInt32(itm.GroupNo__IM_GrpNo.ToString());
                         itmgrp = Program.ObjItemDL.ReadGrpItem(Grpitem);
                         // Column 1 is always "1" for rows loaded from notes.
-                        dataGridView1[1, i + 1].Value = "1";
-                        dataGridView1[2, i + 1].Value = Grpitem;
-                        dataGridView1[3, i + 1].Value = itmgrp.Name__IM_ItemName;
-                        dataGridView1[4, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].ItemName.ToString();
-                        dataGridView1[10, i + 1].Value = "I";
-                        dataGridView1[6, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].Desc1__IT_Desc1;
-                        dataGridView1[7, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].Desc2__IT_Desc2;
-                        dataGridView1[32, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].Pcs__IT_Pcs.ToString());
-                        // Column 29 briefly holds the metres as an int, which also throws if the
-                        // value is not a whole number, and is then overwritten with the unit label
-                        // "Mtrs.".
-                        dataGridView1[29, i + 1].Value = Convert.ToInt32(ObjlstChallanTran[j].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, i + 1].Value = "Mtrs.";
-                        dataGridView1[34, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].Rate__IT_Rate.ToString();
-                        dataGridView1[35, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[1, RowNo].Value = "1";
+                        dataGridView1[2, RowNo].Value = Grpitem;
+                        dataGridView1[3, RowNo].Value = itmgrp.Name__IM_ItemName;
+                        dataGridView1[4, RowNo].Value = ObjlstChallanTran[j].ItemDetail[i].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, RowNo].Value = ObjlstChallanTran[j].ItemDetail[i].ItemName.ToString();
+                        dataGridView1[10, RowNo].Value = "I";
+                        dataGridView1[6, RowNo].Value = ObjlstChallanTran[j].ItemDetail[i].Desc1__IT_Desc1;
+                        dataGridView1[7, RowNo].Value = ObjlstChallanTran[j].ItemDetail[i].Desc2__IT_Desc2;
+                        dataGridView1[32, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].Pcs__IT_Pcs.ToString());
+                        dataGridView1[29, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[34, RowNo].Value = ObjlstChallanTran[j].ItemDetail[i].Rate__IT_Rate.ToString();
+                        dataGridView1[35, RowNo].Value = ObjlstChallanTran[j].ItemDetail[i].SubTotal__IT_SubTotal.ToString();
                      }
                 }
              
