@@ -141,7 +141,8 @@ namespace ABM_6.Forms.InvoiceP
             }
         }
         /// <summary>
-        /// Runs before a row is deleted. Answering No cancels the delete.
+        /// Runs before a row is deleted. Answering No cancels the delete; after a Yes,
+        /// dataGridView1_UserDeletedRow recalculates the totals once the row has left.
         /// </summary>
         public void Delete_RowFrom_ItemGridView(object sender, DataGridViewRowCancelEventArgs e)
         {
@@ -150,11 +151,6 @@ namespace ABM_6.Forms.InvoiceP
                 switch (MessageBox.Show("Are You sure want to delete This Record", "Confirmation Delete", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                 {
                     case DialogResult.Yes:
-                        // Totals are recalculated only when the grid has been marked as changed.
-                        if (blnGridChanged == true)
-                        {
-                            AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
-                        }
                         break;
                     case DialogResult.No:
                         // Cancelling keeps the row, and the row is also made visible again in case
