@@ -165,6 +165,8 @@ namespace ABM_6.Forms.InvoiceP
         #endregion
 
         #region Activated
+        private bool blnFirstActivationDone = false;
+
         private void frmJobworkPurchaseMATNew_Activated(object sender, EventArgs e)
         {
             try
@@ -175,10 +177,14 @@ namespace ABM_6.Forms.InvoiceP
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
 
                 this.CancelButton = btnCancel;
-                // Activated fires every time the form regains focus, so columns are added and the
-                // controls cleared again on each activation, not only on first show.
-                AddColumns();
-                Clear_Controls();
+                // Activated fires every time the form regains focus; columns are added and the
+                // controls cleared only on the first activation.
+                if (!blnFirstActivationDone)
+                {
+                    blnFirstActivationDone = true;
+                    AddColumns();
+                    Clear_Controls();
+                }
                 // A new entry starts at the customer field, under the process (Suffix) of its
                 // list, by which it is numbered and listed; any other mode starts at the LR
                 // number.
@@ -396,14 +402,15 @@ namespace ABM_6.Forms.InvoiceP
 
                 // Key filters are attached only when this condition holds; column 3 accepts any
                 // key and column 34 gets the invoice digit check.
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 if (clmn == 34 || rows == rClmt - 1 || dataGridView1[10, rows].Value.ToString() != "I")
                 {
 
                     if (clmn == 3)
                     {
-                        // Each time an editing control is shown another KeyPress handler is added,
-                        // and none is removed here. A reused editing control can therefore carry
-                        // several filters at once.
+                        // Each time an editing control is shown another KeyPress handler is added;
+                        // those a reused editing control carries are removed above first.
                         e.Control.KeyPress += new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
                     }
                     else if (clmn == 34)
