@@ -275,10 +275,8 @@ namespace ABM_6.Forms.InvoiceP
                 }
 
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                // Formatting the date and parsing it back drops the time of day. DateTime.Parse
-                // reads with the current culture, so the "dd/MM/yyyy" text must match that
-                // culture's day and month order.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the Date part of the value drops the time of day.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
                 ObjInvoice.Suffix__IM_Suffix = txtSuffix.Text.ToString();
                 ObjInvoice.CustRefNo__IM_CustRefNo = txtPurchaseInvNo.Text;
@@ -288,9 +286,9 @@ namespace ABM_6.Forms.InvoiceP
                 MasterLogString = MasterLogString + txtChallanNo.Text.ToString() + " ,";
                 ObjInvoice.LRNo__IM_LRNo = txtLrNo.Text;
                 MasterLogString = MasterLogString + txtLrNo.Text.ToString() + " ,";
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
                 // The customer's printing address is read from the account record, so the selected
                 // customer id must exist in the accounts.
