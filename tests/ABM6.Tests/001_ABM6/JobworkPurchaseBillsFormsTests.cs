@@ -135,6 +135,39 @@ namespace ABM6.Tests
             Assert_Saved_And_Listed(Save_With_Year(new frmJobworkPurchaseJobNew(), "S8J-1"), "S8J-1");
         }
 
+        /// <summary>The Job bill keeps its entry when its window is activated again (its
+        /// activation cleared the controls and the lines each time).</summary>
+        [Fact]
+        public void Job_jobwork_purchase_keeps_its_entry_when_activated_again()
+        {
+            var entry = new frmJobworkPurchaseJobNew();
+            Fill_Bill(entry, "S8J-2");
+            FormsDriver.Click(entry, "frmJobworkPurchaseJobNew_Activated");
+            Assert.Equal(Item.ToString(), Convert.ToString(FormsDriver.Get<DataGridView>(entry, "dataGridView1")[4, 1].Value));
+            Assert.Equal("S8J-2", FormsDriver.Get<TextBox>(entry, "txtPurchaseInvNo").Text);
+        }
+
+        /// <summary>Deleting the Job bill's line (answered Yes) leaves totals without it (they were
+        /// recalculated while the line was still in the grid).</summary>
+        [Fact]
+        public void Job_jobwork_purchase_totals_drop_the_deleted_line()
+        {
+            var entry = new frmJobworkPurchaseJobNew();
+            Fill_Bill(entry, "S8J-3");
+            var grid = FormsDriver.Get<DataGridView>(entry, "dataGridView1");
+            DataGridViewRow line = grid.Rows[1];
+            MessageBoxes.Answer = DialogResult.Yes;
+            try
+            {
+                // as the grid deletes a row: the deleting event, the removal, the deleted event
+                FormsDriver.Call(entry, "dataGridView1_UserDeletingRow", grid, new DataGridViewRowCancelEventArgs(line));
+                grid.Rows.Remove(line);
+                FormsDriver.Call(entry, "dataGridView1_UserDeletedRow", grid, new DataGridViewRowEventArgs(line));
+            }
+            finally { MessageBoxes.Answer = DialogResult.None; }
+            Assert.Equal(0.0, Convert.ToDouble(grid[35, grid.Rows.Count - 1].Value));
+        }
+
         [Fact]
         public void Zenvobex_jobwork_stock_in_purchase_saves_a_bill_that_the_jobwork_purchase_list_shows()
         {
