@@ -246,19 +246,22 @@ namespace ABM_6.Forms.InvoiceP
             }
         }
         #region form Activated function
+        private bool blnActivatedInit = false;
         private void frmPurchaseBELLEVIONew_Activated(object sender, EventArgs e)
         {
             try
             {
 
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "() ~   Start.");
+                if (blnActivatedInit) return;
+                blnActivatedInit = true;
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 
                 this.CancelButton = btnCancel;
 
-                // This runs on every activation, not just once, so switching back to the form
-                // rebuilds the columns and clears whatever was entered.
+                // This runs on the first activation only, so switching back to the form keeps
+                // whatever was entered.
                 AddColumns();
                 Clear_Controls();
                 string CustmoreFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni,
