@@ -185,11 +185,11 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                // Only shows a message; execution carries on and still adds or edits the line with
-                // an empty item.
+                // An empty item shows a message and stops the add, so no line is written.
                 if (alstItem.SelText == "")
                 {
                     MessageBox.Show("Please Enter Item...");
+                    return;
                 }
 
                 // Lines change only in New or Edit mode. Flag "N" adds a line and "E" rewrites the
@@ -303,15 +303,17 @@ namespace ABM_6.Forms.InvoiceP
                 ItemGroup itmGrp = new ItemGroup();
                 ABM6_Item.Item itm = new ABM6_Item.Item();
 
+                AddColumns();
+                int RowNo = 0;
                 for (int j = 0; j < cnt; j++)
                 {
 
                     for (int i = 0; i < ObjlstChallanTran[j].ItemDetail.Count; i++)
                     {
-                        AddColumns();
-                        dataGridView1.Rows.Insert(i + 1, 1);
-                        dataGridView1[0, i+1].Value = i + 1;
-                        dataGridView1[24,i + 1].Value = i + 1;
+                        RowNo++;
+                        dataGridView1.Rows.Insert(RowNo, 1);
+                        dataGridView1[0, RowNo].Value = RowNo;
+                        dataGridView1[24, RowNo].Value = RowNo;
                         // Fetches the item and then its group for every line, which is two reads
                         // per line.
                         ItemId = Convert.ToInt32(ObjlstChallanTran[j].ItemDetail[i].ItemId__IT_ItemId.ToString());
@@ -319,28 +321,24 @@ namespace ABM_6.Forms.InvoiceP
                         ItemGrpId = Convert.ToInt32(itm.GroupNo__IM_GrpNo.ToString());
                         itmGrp = Program.ObjItemDL.ReadGrpItem(ItemGrpId);
                         //For Grp Id
-                        dataGridView1[1, i + 1].Value = "1";
+                        dataGridView1[1, RowNo].Value = "1";
                         //For Item Grp Id
-                        dataGridView1[2, i + 1].Value = ItemGrpId;
+                        dataGridView1[2, RowNo].Value = ItemGrpId;
                         //For Item Grp Name
-                        dataGridView1[3, i + 1].Value =itmGrp.Name__IM_ItemName;
+                        dataGridView1[3, RowNo].Value =itmGrp.Name__IM_ItemName;
                         //For Item Id
-                        dataGridView1[4, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].ItemId__IT_ItemId.ToString();
+                        dataGridView1[4, RowNo].Value = ObjlstChallanTran[j].ItemDetail[i].ItemId__IT_ItemId.ToString();
                         //For Item Name
-                        dataGridView1[5, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].ItemName.ToString();
-                        dataGridView1[10, i + 1].Value = "I";
-                        dataGridView1[6, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].Desc1__IT_Desc1;
-                        dataGridView1[7, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].Desc2__IT_Desc2;
-                        dataGridView1[32, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].Pcs__IT_Pcs.ToString());
-                        // Column 29 is assigned the metres and then overwritten by the text
-                        // "Mtrs.". Mtrs must still convert to an integer, or the loop stops at
-                        // this line.
-                        dataGridView1[29, i + 1].Value = Convert.ToInt32(ObjlstChallanTran[j].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, i + 1].Value = "Mtrs.";
-                        dataGridView1[34, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].Rate__IT_Rate.ToString();
-                        dataGridView1[35, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[5, RowNo].Value = ObjlstChallanTran[j].ItemDetail[i].ItemName.ToString();
+                        dataGridView1[10, RowNo].Value = "I";
+                        dataGridView1[6, RowNo].Value = ObjlstChallanTran[j].ItemDetail[i].Desc1__IT_Desc1;
+                        dataGridView1[7, RowNo].Value = ObjlstChallanTran[j].ItemDetail[i].Desc2__IT_Desc2;
+                        dataGridView1[32, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].Pcs__IT_Pcs.ToString());
+                        dataGridView1[29, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[34, RowNo].Value = ObjlstChallanTran[j].ItemDetail[i].Rate__IT_Rate.ToString();
+                        dataGridView1[35, RowNo].Value = ObjlstChallanTran[j].ItemDetail[i].SubTotal__IT_SubTotal.ToString();
                     }
                 }
 
@@ -591,9 +589,10 @@ namespace ABM_6.Forms.InvoiceP
                             txtshade1.Text = dataGridView1[18, dataGridViewRow.Index].Value.ToString();
                         }
 
-                        // Not guarded against null, unlike the optional fields around it, so an
-                        // empty pack date throws and leaves Flag unchanged.
-                        dtpPackDate.Value = Convert.ToDateTime(dataGridView1[19, dataGridViewRow.Index].Value.ToString());
+                        if (dataGridView1[19, dataGridViewRow.Index].Value != null && dataGridView1[19, dataGridViewRow.Index].Value.ToString() != "")
+                        {
+                            dtpPackDate.Value = Convert.ToDateTime(dataGridView1[19, dataGridViewRow.Index].Value.ToString());
+                        }
                         
                         if (dataGridView1[20, dataGridViewRow.Index].Value != null && dataGridView1[20, dataGridViewRow.Index].Value.ToString() != "")
                         {
@@ -627,14 +626,14 @@ namespace ABM_6.Forms.InvoiceP
             {
 
                 // Only Yes and No can come back. No cancels the row deletion, and Yes recalculates
-                // totals only when blnGridChanged is set.
+                // totals, once the row has left the grid, only when blnGridChanged is set.
                 switch (MessageBox.Show("Are You sure want to delete This Record", "Confirmation Delete", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                 {
                     case DialogResult.Yes:
                         
                         if (blnGridChanged == true)
                         {
-                            AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                            this.BeginInvoke(new MethodInvoker(() => AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F")));
                         }
                        break;
 
