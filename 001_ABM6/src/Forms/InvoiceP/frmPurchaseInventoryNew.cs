@@ -81,9 +81,8 @@ namespace ABM_6.Forms.InvoiceP
                     ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                // Formatting as dd/MM/yyyy and parsing back drops the time of day, but it depends
-                // on the current culture reading that day/month order.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // The date part of the picker value is taken, so the time of day is dropped.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString += ObjInvoice.Date__IM_Date.ToString() + " ,";
                 ObjInvoice.CustRefNo__IM_CustRefNo = txtPurchaseInvNo.Text;
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtChallanNo.Text;
@@ -91,9 +90,9 @@ namespace ABM_6.Forms.InvoiceP
                 ObjInvoice.LRNo__IM_LRNo = txtLrNo.Text;
                 MasterLogString += txtLrNo.Text.ToString() + " ,";
                 ObjInvoice.ChallanId__IM_ChallanIds = strChallanId;
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString += ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString += dtpLrDate.Value.ToString() + " ,";
 
                 // Payment days are set only when text is given; otherwise the earlier value is
@@ -234,7 +233,7 @@ namespace ABM_6.Forms.InvoiceP
                         {
                             ObjSalesTransation.Pcs__IT_Pcs = Convert.ToDouble(dataGridView1[28, i].Value.ToString());
                         }
-                        TransactionLogString += " PCS : " + dataGridView1[28, i].Value.ToString() + " ,";
+                        TransactionLogString += " PCS : " + Convert.ToString(dataGridView1[28, i].Value) + " ,";
                         ObjSalesTransation.StockQty__IT_StockQty = Convert.ToDouble(dataGridView1[32, i].Value.ToString());
                         if (dataGridView1[29, i].Value != null && dataGridView1[29, i].Value.ToString() != "")
                         {
@@ -242,12 +241,12 @@ namespace ABM_6.Forms.InvoiceP
                         }
                         // Logs column 33 under the MTR label, though metres are stored from column
                         // 29.
-                        TransactionLogString += " MTR : " + dataGridView1[33, i].Value.ToString() + " ,";
+                        TransactionLogString += " MTR : " + Convert.ToString(dataGridView1[33, i].Value) + " ,";
                         if (dataGridView1[33, i].Value != null && dataGridView1[33, i].Value.ToString() != "")
                         {
                             ObjSalesTransation.InvQty__IT_InvQty = Convert.ToDouble(dataGridView1[33, i].Value.ToString());
                         }
-                        TransactionLogString += " Qty : " + dataGridView1[33, i].Value.ToString() + " ,";
+                        TransactionLogString += " Qty : " + Convert.ToString(dataGridView1[33, i].Value) + " ,";
                         ObjSalesTransation.Rate__IT_Rate = Convert.ToDouble(dataGridView1[34, i].Value.ToString());
                         TransactionLogString += " Rate : " + dataGridView1[34, i].Value.ToString() + " ,";
                         ObjSalesTransation.RateType__IT_RateType = dataGridView1[31, i].Value.ToString();
