@@ -383,15 +383,18 @@ namespace ABM_6.Forms.InvoiceP
         #endregion
 
         #region Invoice
+        private bool blnActivatedInit = false;
         /// <summary>
-        /// This runs on every activation, not only the first. Columns are re-added and controls
-        /// cleared each time the form regains focus.
+        /// Activated fires every time the form gets focus back, not only the first time. The
+        /// columns, controls, combos and focus are set up on the first activation only.
         /// </summary>
         private void frmPurchaseReturnInventoryNew_Activated(object sender, EventArgs e)
         {
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                if (blnActivatedInit) return;
+                blnActivatedInit = true;
 
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
