@@ -531,11 +531,11 @@ namespace ABM_6.Forms.InvoiceP
                 switch (MessageBox.Show("Are You sure want to delete This Record", "Confirmation Delete", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                 {
                     case DialogResult.Yes:
-                        // Totals are worked out again only when the grid has been marked as
-                        // changed.
+                        // Totals are worked out again, once the row has left the grid, only when
+                        // the grid has been marked as changed.
                         if (blnGridChanged == true)
                         {
-                            AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                            this.BeginInvoke(new MethodInvoker(() => AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F")));
                         }
 
                         break;
