@@ -462,38 +462,37 @@ namespace ABM_6.Forms.InvoiceP
                 ABM6_Item.ItemGroup ObjItmGp = new ABM6_Item.ItemGroup();
                 ABM6_Item.Item objItm = new ABM6_Item.Item();
                 int chalanFinalCount = ObjlstChallanTran.Count;
+                AddColumns();
+                int RowNo = 0;
                 for (int ch = 0; ch < chalanFinalCount; ch++)
                 {
                     finalCount = ObjlstChallanTran[ch].ItemDetail.Count;
                     for (i = 0; i < finalCount; i++)
                     {
-                        // AddColumns clears all rows on every pass. Only the last item of the last
-                        // challan remains, stored at row i + 1.
-                        AddColumns();
-                        dataGridView1.Rows.Insert(i + 1, 1);
-                        dataGridView1[0, i + 1].Value = i + 1;
+                        // RowNo counts on across the challans, so a later challan's lines follow
+                        // the earlier ones.
+                        RowNo++;
+                        dataGridView1.Rows.Insert(RowNo, 1);
+                        dataGridView1[0, RowNo].Value = RowNo;
                         itmId = Convert.ToInt32(ObjlstChallanTran[ch].ItemDetail[i].ItemId__IT_ItemId.ToString());
                         objItm = Program.ObjItemDL.ReadItem(itmId);
                         grpId = Convert.ToInt32(objItm.GroupNo__IM_GrpNo.ToString());
                         ObjItmGp = Program.ObjItemDL.ReadGrpItem(grpId);
                         // Column 1 (Id) is set to "1" for every row that comes from a challan.
-                        dataGridView1[1, i + 1].Value = "1";
-                        dataGridView1[2, i + 1].Value = grpId;
-                        dataGridView1[3, i + 1].Value = ObjItmGp.Name__IM_ItemName;
-                        dataGridView1[4, i + 1].Value = ObjlstChallanTran[ch].ItemDetail[i].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, i + 1].Value = ObjlstChallanTran[ch].ItemDetail[i].ItemName.ToString();
-                        dataGridView1[10, i + 1].Value = "I";
-                        dataGridView1[6, i + 1].Value = ObjlstChallanTran[ch].ItemDetail[i].Desc1__IT_Desc1;
-                        dataGridView1[7, i + 1].Value = ObjlstChallanTran[ch].ItemDetail[i].Desc2__IT_Desc2;
-                        dataGridView1[32, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[ch].ItemDetail[i].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[ch].ItemDetail[i].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[ch].ItemDetail[i].Pcs__IT_Pcs.ToString());
-                        // The value written here is replaced on the next line by the unit text
-                        // "Mtrs.". Convert.ToInt32 still throws if Mtrs has a fractional part.
-                        dataGridView1[29, i + 1].Value = Convert.ToInt32(ObjlstChallanTran[ch].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, i + 1].Value = "Mtrs.";
-                        dataGridView1[34, i + 1].Value = ObjlstChallanTran[ch].ItemDetail[i].Rate__IT_Rate.ToString();
-                        dataGridView1[35, i + 1].Value = ObjlstChallanTran[ch].ItemDetail[i].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[1, RowNo].Value = "1";
+                        dataGridView1[2, RowNo].Value = grpId;
+                        dataGridView1[3, RowNo].Value = ObjItmGp.Name__IM_ItemName;
+                        dataGridView1[4, RowNo].Value = ObjlstChallanTran[ch].ItemDetail[i].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, RowNo].Value = ObjlstChallanTran[ch].ItemDetail[i].ItemName.ToString();
+                        dataGridView1[10, RowNo].Value = "I";
+                        dataGridView1[6, RowNo].Value = ObjlstChallanTran[ch].ItemDetail[i].Desc1__IT_Desc1;
+                        dataGridView1[7, RowNo].Value = ObjlstChallanTran[ch].ItemDetail[i].Desc2__IT_Desc2;
+                        dataGridView1[32, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[ch].ItemDetail[i].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[ch].ItemDetail[i].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[ch].ItemDetail[i].Pcs__IT_Pcs.ToString());
+                        dataGridView1[29, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[ch].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[34, RowNo].Value = ObjlstChallanTran[ch].ItemDetail[i].Rate__IT_Rate.ToString();
+                        dataGridView1[35, RowNo].Value = ObjlstChallanTran[ch].ItemDetail[i].SubTotal__IT_SubTotal.ToString();
 
                     }
                 }
