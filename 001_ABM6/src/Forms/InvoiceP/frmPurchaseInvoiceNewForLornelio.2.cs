@@ -54,6 +54,7 @@ namespace ABM_6.Forms.InvoiceP
         public string EditItemFalg = "T";
         DataGridViewCheckBoxColumn Ochk = new DataGridViewCheckBoxColumn();
         public string DeleteFlag = "F";
+        bool blnFirstActivation = true;
         #endregion All Varriable Declaration
 
 
@@ -87,13 +88,15 @@ namespace ABM_6.Forms.InvoiceP
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                // Activated runs every time the form regains focus, so the set-up below runs only
+                // on the first activation and later ones keep what the user has entered.
+                if (!blnFirstActivation) { return; }
+                blnFirstActivation = false;
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 // Binding Cancel makes the Escape key run the close confirmation in
                 // btnCancel_Click.
                 this.CancelButton = btnCancel;
-                // Activated runs every time the form regains focus, so the columns are rebuilt and
-                // the controls are cleared on each activation.
                 AddColumns();
                 Clear_Controls();
                 // View mode blocks both adding lines and saving, while Edit mode only locks the
@@ -242,6 +245,7 @@ namespace ABM_6.Forms.InvoiceP
                 frm.H_Height = 350;
                 frm.ShowDialog();
                 Selitem = frm.SelItem;
+                frm.Dispose();
                 // The text of the chosen item replaces whatever was typed into the field.
                 txtTransport.Text = Selitem.Text;
                 // Tab moves focus to the next field, so the next lookup key is not caught by this
@@ -284,6 +288,7 @@ namespace ABM_6.Forms.InvoiceP
                 frm.H_Height = 350;
                 frm.ShowDialog();
                 Selitem = frm.SelItem;
+                frm.Dispose();
                 txtFrom.Text = Selitem.Text;
                 SendKeys.Send("{TAB}");
             }
@@ -324,6 +329,7 @@ namespace ABM_6.Forms.InvoiceP
                 frm.H_Height = 350;
                 frm.ShowDialog();
                 Selitem = frm.SelItem;
+                frm.Dispose();
                 txtTo.Text = Selitem.Text;
                 SendKeys.Send("{TAB}");
             }
@@ -374,6 +380,10 @@ namespace ABM_6.Forms.InvoiceP
                             txtTransport.Text = objAcc.AccDetails.Transport__AD_Transport.ToString();
                             txtCity.Text = objAcc.AccDetails.City__AD_City;
 
+                        }
+                        else
+                        {
+                            objAcc = Program.ObjAccountDL.ReadAccountNew((long)alstCustomer.SelId);
                         }
 
                         // The order list is rebuilt for every supplier change. It passes
@@ -489,6 +499,7 @@ namespace ABM_6.Forms.InvoiceP
                 cmbGroup.Items.Add(new Weldano.AmisysItem("---All---", 0));
                 if (objItemgrp.Count > 0)
                 {
+                    cmbGroup.Text = cmbGroup.Items[0].ToString();
                     for (int i = 0; i < objItemgrp.Count; i++)
                     {
                         cmbGroup.Items.Add(new Weldano.AmisysItem(objItemgrp[i].Name__IM_ItemName.ToString(), objItemgrp[i].Id__IM_ItemId));
@@ -497,7 +508,6 @@ namespace ABM_6.Forms.InvoiceP
                             cmbGroup.Text = cmbGroup.Items[i + 1].ToString();
                         }
                     }
-                    cmbGroup.Text = cmbGroup.Items[0].ToString();
 
                 }
             }
