@@ -439,19 +439,18 @@ namespace ABM_6.Forms.InvoiceP
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
                 ObjInvoice.Date__IM_Date = Convert.ToDateTime(dtpInvoiceDate.Text);
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtchallanno.Text;
-                // Formatting to dd/MM/yyyy and parsing back drops the time of day. The parse uses
-                // the current culture, so that culture must read day-first dates.
-                ObjInvoice.ChallanDate__IM_ChallanDate = System.DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                // Taking only the date part drops the time of day.
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 ObjInvoice.LRNo__IM_LRNo = txtLRno.Text;
-                ObjInvoice.LRDate__IM_LRDate = System.DateTime.Parse(dtpLRDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLRDate.Value.Date;
                 ObjInvoice.OrderNo__IM_OrderNo = txtorderno.Text;
-                ObjInvoice.OrderDate__IM_OrderDate = System.DateTime.Parse(dtporderdate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.OrderDate__IM_OrderDate = dtporderdate.Value.Date;
                 // An empty payment-days field keeps the previous PymtDays value, and other
                 // non-numeric text throws.
                 if (txtPaymtDays.Text != "")
                 { ObjInvoice.PymtDays__IM_PymtDays = Int32.Parse(txtPaymtDays.Text); }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                ObjInvoice.EntryDate__IM_EntryDate = System.DateTime.Parse(dtpPymtDueDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.EntryDate__IM_EntryDate = dtpPymtDueDate.Value.Date;
                 ObjInvoice.PaymentRemarks__IM_PaymentRemarks = txtPymtterms.Text;
 
                 // The customer reference comes from Text2 of the selected gate pass, or is blank
@@ -480,7 +479,8 @@ namespace ABM_6.Forms.InvoiceP
                     // Direct invoices get their challan ids from the grid rather than the combo.
                     // Ids come only from item rows ("I") that have a quantity or are ticked, and
                     // are joined with commas. Example: rows with challans 12, 15 and 12 give
-                    // "12,15". The duplicate test is a substring match on the text built so far.
+                    // "12,15". The duplicate test matches whole ids in the text built so far.
+                    strchallanid = "";
                     for (int i = 0; i < dataGridView1.Rows.Count; i++)
                     {
                         if (dataGridView1[10, i].Value.ToString() == "I")
@@ -488,7 +488,7 @@ namespace ABM_6.Forms.InvoiceP
                             if (Convert.ToDouble(dataGridView1[28, i].Value.ToString()) != 0 || Convert.ToBoolean(dataGridView1[36, i].Value.ToString()) == true)
                             {
                                 String challanid = dataGridView1[8, i].Value.ToString();
-                                if (strchallanid.Contains(challanid.ToString())) { }
+                                if (("," + strchallanid).Contains("," + challanid.ToString() + ",")) { }
                                 else
                                 { strchallanid = strchallanid + challanid + ","; }
 
@@ -777,7 +777,7 @@ namespace ABM_6.Forms.InvoiceP
                                     else
                                     {
                                         objInvoiceTran.ManualCleared = "F";
-                                        objInvoiceTran.Extra1__IT_Extra1 = " F ";
+                                        objInvoiceTran.Extra1__IT_Extra1 = "F";
                                     }
                                 }
                                 else
