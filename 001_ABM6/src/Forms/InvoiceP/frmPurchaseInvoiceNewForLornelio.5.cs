@@ -433,9 +433,9 @@ namespace ABM_6.Forms.InvoiceP
                     this.txtRate.Focus();
                     return;
                 }
-                // Only a rate typed exactly as "0" raises the confirmation; other zero forms such
-                // as "0.00" go through without it.
-                if (this.txtRate.Text == "0" && Convert.ToDouble(this.txtRate.Text.ToString()) <= 0.0 && MessageBox.Show("Do You want to allow Zero Value ", " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                // Any rate of zero or below, however it is written (such as "0.00"), raises the
+                // confirmation.
+                if (Convert.ToDouble(this.txtRate.Text.ToString()) <= 0.0 && MessageBox.Show("Do You want to allow Zero Value ", " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                 {
                     this.txtRate.Focus();
                     return;
