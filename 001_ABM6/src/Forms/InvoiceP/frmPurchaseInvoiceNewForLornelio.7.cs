@@ -150,10 +150,10 @@ namespace ABM_6.Forms.InvoiceP
 		}
 
 		/// <summary>
-		/// Sets the due date to the date currently shown in the picker plus the entered days. The
-		/// picker is the base, so a second change adds days to the previous result. For example, 10
-		/// then 100 typed in one keystroke at a time from 1 June gives 1+10 and then a further 100
-		/// days.
+		/// Sets the due date to the invoice date plus the entered days. The invoice date is the
+		/// base, so a second change replaces the previous result rather than adding to it. For
+		/// example, 10 then 100 typed in one keystroke at a time gives the invoice date+10 and
+		/// then the invoice date+100 days.
 		/// </summary>
 		private void txtPaymtDays_TextChanged(object sender, EventArgs e)
 		{
@@ -163,10 +163,10 @@ namespace ABM_6.Forms.InvoiceP
 				// int.Parse throw, which is shown and logged rather than changing the date.
 				if (this.txtPaymtDays.Text != "" && this.txtPaymtDays.Text != "0")
 				{
-					DateTime dateTime = Convert.ToDateTime(this.dtpPymtDueDate.Text);
+					DateTime dateTime = this.dtpInvoiceDate.Value.Date;
 					int int32 = int.Parse(this.txtPaymtDays.Text);
-					// ToShortDateString and Convert.ToDateTime both use the current culture. The
-					// round trip through the picker text relies on that format parsing back.
+					// ToShortDateString uses the current culture. Setting the picker text relies
+					// on that format parsing back.
 					this.dtpPymtDueDate.Text = dateTime.AddDays((double)int32).ToShortDateString();
 				}
 				else
