@@ -188,7 +188,7 @@ namespace ABM_6.Forms.InvoiceP
                 }
 
                 // Only the exact text "Cash" selects "Cash Sale". Any other value overwrites the
-                // field on the loaded object, and the cash combo itself is not set.
+                // field on the loaded object and sets the cash combo to "Credit Sale".
                 if (ObjInvoice.CashCredit__IM_CashCredit == "Cash")
                 {
                     cmbcash.Text = "Cash Sale";
@@ -196,6 +196,7 @@ namespace ABM_6.Forms.InvoiceP
                 else
                 {
                     ObjInvoice.CashCredit__IM_CashCredit = "Credit Sale";
+                    cmbcash.Text = "Credit Sale";
                 }
 
                 txtInvNo.Text = ObjInvoice.InvNo__IM_InvNo.ToString();
@@ -480,6 +481,7 @@ namespace ABM_6.Forms.InvoiceP
                 else
                 {
                     ObjInvoice.CashCredit__IM_CashCredit = "Credit Sale";
+                    cmbcash.Text = "Credit Sale";
                 }
 
                 txtInvNo.Text = ObjInvoice.InvNo__IM_InvNo.ToString();
