@@ -189,9 +189,8 @@ namespace ABM_6.Forms.InvoiceP
                     e.Row.Visible = true;
                     return;
                 }
-                // The current cell's row is checked, not e.Row. The two are taken to be the same
-                // row.
-                int currentMouseRow = dataGridView1.CurrentCell.RowIndex;
+                // The row being deleted is checked, so each selected row is tested on its own.
+                int currentMouseRow = e.Row.Index;
                 string Sta = ""; 
                 if (dataGridView1[10, currentMouseRow].Value.ToString() == "I")
                 { Sta = "T"; }
