@@ -126,16 +126,14 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
                 ObjInvoice.InvoiceNumber__IM_InvoiceNo = txtInvoiceNo.Text;
-                ObjInvoice.Date__IM_Date = Convert.ToDateTime(dtpInvoiceDate.Text);
+                ObjInvoice.Date__IM_Date = dtpInvoiceDate.Value.Date;
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtchallanno.Text;
-                // The date is formatted as dd/MM/yyyy and parsed back with the current culture.
-                // That drops the time part, but it reads the date differently unless the culture
-                // orders day before month.
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                // Only the date part of each picker is taken, which drops the time part.
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 ObjInvoice.LRNo__IM_LRNo = txtLRno.Text;
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLRDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLRDate.Value.Date;
                 ObjInvoice.OrderNo__IM_OrderNo = txtorderno.Text;
-                ObjInvoice.OrderDate__IM_OrderDate = DateTime.Parse(dtporderdate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.OrderDate__IM_OrderDate = dtporderdate.Value.Date;
 
                 // An empty days box leaves the payment days from earlier unchanged.
                 if (txtPaymtDays.Text != "")
@@ -144,7 +142,7 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 // The payment due date is written to EntryDate, replacing the value set a few
                 // lines above.
-                ObjInvoice.EntryDate__IM_EntryDate = DateTime.Parse(dtpPymtDueDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.EntryDate__IM_EntryDate = dtpPymtDueDate.Value.Date;
                 ObjInvoice.PaymentRemarks__IM_PaymentRemarks = txtPymtterms.Text;
 
                 if (DirectFlag == "F")
@@ -174,7 +172,8 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     // Direct mode: gather the distinct receipt ids (column 8) of item rows that
                     // have a received quantity or are ticked in column 36, as a comma-separated
-                    // list.
+                    // list, built afresh on each call.
+                    strchallanid = "";
                     for (int r = 0; r < dataGridView1.Rows.Count; r++)
                     {
                         if (dataGridView1[10, r].Value.ToString() == "I")
@@ -182,10 +181,9 @@ namespace ABM_6.Forms.InvoiceP
                             if (Convert.ToDouble(dataGridView1[28, r].Value.ToString()) != 0 || Convert.ToBoolean(dataGridView1[36, r].Value.ToString()))
                             {
                                 GpRef = dataGridView1[8, r].Value.ToString();
-                                // Contains is a substring test on the whole list, so an id that
-                                // appears inside a longer id already listed (for example 12 inside
-                                // 112,) is skipped and never added.
-                                if (strchallanid.Contains(GpRef.ToString()) == true)
+                                // The id is matched between commas, so only an id already listed
+                                // in full is skipped.
+                                if (("," + strchallanid).Contains("," + GpRef.ToString() + ",") == true)
                                 {
 
                                 }
