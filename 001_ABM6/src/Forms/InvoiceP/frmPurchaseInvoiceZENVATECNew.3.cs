@@ -159,7 +159,7 @@ namespace ABM_6.Forms.InvoiceP
                     objItem = Program.ObjItemDL.ReadItem(ItemId);
                     GpNo = System.Convert.ToInt32(((ABM6_Item.baseItem)objItem).GroupNo__IM_GrpNo.ToString());
 
-                    dataGridView1[2, i + 1].Value = ItemId;
+                    dataGridView1[2, i + 1].Value = GpNo;
                     dataGridView1[3, i + 1].Value = ((ABM6_Item.baseItem)objItem).GroupName;
                     dataGridView1[4, i + 1].Value = objPurchaseTransactionList[i].ItemId__IT_ItemId;
                     dataGridView1[5, i + 1].Value = objPurchaseTransactionList[i].ItemName;
@@ -652,9 +652,9 @@ namespace ABM_6.Forms.InvoiceP
                     txtRate.Focus();
                     return;
                 }
-                // The zero-rate confirmation only appears when the text is exactly "0". Text like
-                // "0.0" or "-1" skips the prompt.
-                if (txtRate.Text == "0")
+                // The zero-rate confirmation appears for any rate of zero or below, such as "0",
+                // "0.0" or "-1".
+                if (txtRate.Text != "")
                 {
                     if (Convert.ToDouble(txtRate.Text.ToString()) <= 0)
                     {
