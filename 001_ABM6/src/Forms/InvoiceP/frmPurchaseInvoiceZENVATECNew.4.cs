@@ -262,8 +262,16 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 else if (text2.Length == 1)
                 {
-                    Rowtcharges = double.Parse(text2);
-                    text4 = "#";
+                    if (text2 == "*" | text2 == "x" | text2 == "X" | text2 == "%" | text2 == "=")
+                    {
+                        Rowtcharges = 0;
+                        text4 = text2;
+                    }
+                    else
+                    {
+                        Rowtcharges = double.Parse(text2);
+                        text4 = "#";
+                    }
                 }
                 else
                 {
