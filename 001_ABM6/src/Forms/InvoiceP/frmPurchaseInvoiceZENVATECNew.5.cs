@@ -297,11 +297,9 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 else
                 {
-                    // This branch negates the amount before adding it to LessAmt, unlike every
-                    // other item. For example, a charge of 12.00 with a "-" sign lowers LessAmt by
-                    // 12.00.
-                    ObjInvoice.LessAmt__IM_LessAmt = (ObjInvoice.LessAmt__IM_LessAmt + (-1 
-                                * ObjInvoice.Charges11Amt__IM_Charges11Amt));
+                    // This branch adds the amount to LessAmt, like every other item. For example,
+                    // a charge of 12.00 with a "-" sign raises LessAmt by 12.00.
+                    ObjInvoice.LessAmt__IM_LessAmt = (ObjInvoice.LessAmt__IM_LessAmt + ObjInvoice.Charges11Amt__IM_Charges11Amt);
                 }
             }
             if ((ObjInvoice.Charges12Amt__IM_Charges12Amt != 0))
