@@ -158,10 +158,10 @@ namespace ABM_6.Forms.InvoiceP
             {
                 if (txtPaymtDays.Text != "" && txtPaymtDays.Text != "0")
                 {
-                    // The new date is built from the date already in the picker, not from a fixed
-                    // start, so every keystroke adds again. Typing "30" fires once for "3" and
-                    // once for "30", so the due date moves 3 + 30 = 33 days forward.
-                    DateTime date = Convert.ToDateTime(dtpPymtDueDate.Text);
+                    // The new date is built from the invoice date, not from the date already in
+                    // the picker, so typing "30" (which fires for "3" and then "30") ends 30 days
+                    // after the invoice date.
+                    DateTime date = dtpInvoiceDate.Value.Date;
                     // Text that is not a whole number makes int.Parse throw. The catch below then
                     // shows and logs the message, and the due date stays as it was.
                     int num = int.Parse(txtPaymtDays.Text);
