@@ -189,7 +189,7 @@ namespace ABM_6.Forms.InvoiceP
                     int gno;
                     gno = Convert.ToInt32(objItem.GroupNo__IM_GrpNo.ToString());
 
-                    dataGridView1[2, i + 1].Value = MainItemId;
+                    dataGridView1[2, i + 1].Value = gno;
                     dataGridView1[3, i + 1].Value = objItem.GroupName;
                     dataGridView1[4, i + 1].Value = objlstPurchaseTrans[i].ItemId__IT_ItemId;
                     dataGridView1[5, i + 1].Value = objlstPurchaseTrans[i].ItemName;
@@ -474,7 +474,7 @@ namespace ABM_6.Forms.InvoiceP
                     Id1 = Convert.ToInt32(objLstPurTrans[i].ItemId__IT_ItemId.ToString());
                     objItem = Program.ObjItemDL.ReadItem(Id1);
                     Gno = Convert.ToInt32(objItem.GroupNo__IM_GrpNo.ToString());
-                    dataGridView1[2, i + 1].Value = Id1;
+                    dataGridView1[2, i + 1].Value = Gno;
                     dataGridView1[3, i + 1].Value = objItem.GroupName;
                     dataGridView1[4, i + 1].Value = objLstPurTrans[i].ItemId__IT_ItemId;
                     dataGridView1[5, i + 1].Value = objLstPurTrans[i].ItemName;
