@@ -92,7 +92,7 @@ namespace ABM_6.Forms.InvoiceP
                         int ItemNo = Convert.ToInt32(mychallantranationlist[i].ItemId__IT_ItemId.ToString());
                         objItem = Program.ObjItemDL.ReadItem((long)ItemNo);
                         int GroupNo = Convert.ToInt32(objItem.GroupNo__IM_GrpNo.ToString());
-                        dataGridView1[2, i + 1].Value = ItemNo;
+                        dataGridView1[2, i + 1].Value = GroupNo;
                         dataGridView1[3, i + 1].Value = objItem.GroupName;
                         dataGridView1[4, i + 1].Value = mychallantranationlist[i].ItemId__IT_ItemId;
                         dataGridView1[5, i + 1].Value = mychallantranationlist[i].ItemName;
@@ -320,6 +320,7 @@ namespace ABM_6.Forms.InvoiceP
             // closes.
             f.ShowDialog();
             itm = f.SelItem;
+            f.Dispose();
             txtDesign.Text = itm.Text;
             // Tab moves focus on to the next field once the design number is filled.
             SendKeys.Send("{TAB}");
