@@ -49,6 +49,7 @@ namespace ABM_6.Forms.InvoiceP
         public string EditItemFalg = "T";
         private DataGridViewCheckBoxColumn Ochk = new DataGridViewCheckBoxColumn();
         public string DeleteFlag = "F";
+        private bool blnFirstActivation = true;
 
         #endregion
 
@@ -79,14 +80,20 @@ namespace ABM_6.Forms.InvoiceP
         }
 
         /// <summary>
-        /// This runs every time the form is activated, not only once. The grid columns are rebuilt
-        /// and the controls cleared on each activation.
+        /// This runs every time the form is activated, not only once. The set-up below (grid
+        /// columns, cleared controls, locks, row-edit flag, print preview choice and focus) runs
+        /// on the first activation only.
         /// </summary>
         private void frmPurchaseInvoiceZENVATECNew_Activated(object sender, EventArgs e)
         {
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                if (!blnFirstActivation)
+                {
+                    return;
+                }
+                blnFirstActivation = false;
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
@@ -334,7 +341,7 @@ namespace ABM_6.Forms.InvoiceP
                 if (alstCustomer.SelId > 0)
                 {
                     ABM6_Account.Account objAcc = new ABM6_Account.Account();
-                    // Transport, city and the account record are loaded only for new bills. In
+                    // Transport, city, credit days and the account record are loaded only for new bills. In
                     // edit mode the saved values on the form are kept.
                     if (SaveFlag == "New")
                     {
@@ -343,11 +350,11 @@ namespace ABM_6.Forms.InvoiceP
                         alstTransport.SelText = objAcc.AccDetails.TransportName.ToString();
 
                         txtCity.Text = objAcc.AccDetails.City__AD_City;
+                        txtPaymtDays.Text = objAcc.AccDetails.creditDays__AD_CreditDays.ToString();
                     }
                     // FillOAnO depends on the current supplier selection, so it has to run after
                     // SelId has been set.
                     FillOAnO();
-                    txtPaymtDays.Text = objAcc.AccDetails.creditDays__AD_CreditDays.ToString();
                 }
                 else
                 {
