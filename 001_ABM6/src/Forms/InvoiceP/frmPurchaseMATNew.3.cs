@@ -799,15 +799,19 @@ namespace ABM_6.Forms.InvoiceP
         }
 
     
+        private bool blnFirstActivationDone = false;
+
         /// <summary>
-        /// Activated fires each time the form regains focus, so columns, controls and combos are
-        /// rebuilt and unsaved entries are cleared on every return to the form.
+        /// Activated fires each time the form regains focus; the set-up runs only on the first
+        /// activation, so entries and chosen accounts are kept on a return to the form.
         /// </summary>
         private void frmPurchaseMATNew_Activated(object sender, EventArgs e)
         {
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                if (blnFirstActivationDone) return;
+                blnFirstActivationDone = true;
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
 
