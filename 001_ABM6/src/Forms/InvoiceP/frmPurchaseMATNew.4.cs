@@ -176,6 +176,9 @@ namespace ABM_6.Forms.InvoiceP
                 int ColumnIndex = cell.ColumnIndex;
                 int RowIndex = cell.RowIndex;
 
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
+
                 // Rows marked "I" came from a challan. On those rows, every column except rate
                 // (34) returns here with no key filter attached. The last row is excluded from
                 // this check, so it is handled like any other row.
