@@ -180,6 +180,7 @@ namespace ABM_6.Forms.InvoiceP
                              Rate = Convert.ToDouble(txtRate.Text);
                              Total = Pcs * Rate;
                              dataGridView1[9, intCnt].Value = Total; 
+                             dataGridView1[10, intCnt].Value = txtRemarks.Text;
                          }
                      }
                      else if (Flag == "E")
