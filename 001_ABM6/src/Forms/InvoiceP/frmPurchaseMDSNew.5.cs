@@ -193,7 +193,7 @@ namespace ABM_6.Forms.InvoiceP
                         txtInvNo.Focus();
                         return;
                     }
-                    if (Chk > 1)
+                    if (Chk > 0)
                     {
                         LogMessage = "Record Update Successfully";
                         System.Windows.Forms.MessageBox.Show(LogMessage, "Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -465,7 +465,7 @@ namespace ABM_6.Forms.InvoiceP
                             // Column 21 is written only when it differs. Each write raises
                             // CellValueChanged again, so skipping equal values stops the handler
                             // from re-entering with nothing to change.
-                            if (dataGridView1[21, rowindex].Value.ToString() != strAddVATPer)
+                            if (Convert.ToString(dataGridView1[21, rowindex].Value) != strAddVATPer)
                             {
                                 dataGridView1[21, rowindex].Value = strAddVATPer;
                             }
@@ -518,8 +518,9 @@ namespace ABM_6.Forms.InvoiceP
 
             catch (Exception ex)
             {
-
-
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
 
         }
