@@ -121,15 +121,19 @@ namespace ABM_6.Forms.InvoiceP
             }
         }
 
+        private bool blnActivatedOnce = false;
+
         /// <summary>
-        /// Runs every time the form is activated, not only on first show. Columns are added again
-        /// and the controls are cleared each time focus returns to this form.
+        /// Runs every time the form is activated, not only on first show. Columns are added, the
+        /// controls cleared and the set-up done only on the first activation.
         /// </summary>
         private void frmPurchaseMDSNew_Activated(object sender, EventArgs e)
         {
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                if (blnActivatedOnce) return;
+                blnActivatedOnce = true;
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = this.btnCancel;
@@ -396,12 +400,14 @@ namespace ABM_6.Forms.InvoiceP
                 int rowcount = dataGridView1.Rows.Count;
                 int ColIndex = oCell.ColumnIndex;
                 int vRowIndex = oCell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 if (ColIndex == 34 || vRowIndex == rowcount - 1 || dataGridView1[10, vRowIndex].Value.ToString() != "I")
                 {
                     if (ColIndex == 3)
                     {
-                        // A handler is added each time an editor is shown, and the grid reuses
-                        // editing controls, so the same handler can pile up on one control.
+                        // The grid reuses editing controls, so any earlier key filter is detached
+                        // above before one is added here.
                         e.Control.KeyPress += new KeyPressEventHandler(AmiGridView.AllowAll);
                     }
                     else if (ColIndex == 34)
@@ -760,22 +766,31 @@ namespace ABM_6.Forms.InvoiceP
 
         /// <summary>
         /// Derives the discount amount from the line total and percentage. Example: 400 at 12.5
-        /// percent gives 50. If either value is zero or negative the amount is set to 0. This
-        /// handler has no try block, so text that cannot be parsed as a number throws out of the
-        /// event.
+        /// percent gives 50. If either value is zero or negative the amount is set to 0. A
+        /// percentage that cannot be parsed as a number counts as 0.
         /// </summary>
         private void txtDiscper_TextChanged(object sender, EventArgs e)
         {
             double txtAmt1 = 0, DiscPer = 0, txtAmt = 0;
             if (txtTotal1.Text != "") { txtAmt1 = Convert.ToDouble(txtTotal1.Text.ToString()); }
-            if (txtDiscper.Text != "") { DiscPer = Convert.ToDouble(txtDiscper.Text.ToString()); }
+            if (txtDiscper.Text != "") { double.TryParse(txtDiscper.Text.ToString(), out DiscPer); }
             if (txtAmt1 > 0 && DiscPer > 0)
             {
                 txtAmt = (txtAmt1 * DiscPer) / 100;
                 txtAmt = Math.Round(txtAmt, 2);
             }
-            txtDiscAmt.Text = txtAmt.ToString();
+            blnDiscFromPer = true;
+            try
+            {
+                txtDiscAmt.Text = txtAmt.ToString();
+            }
+            finally
+            {
+                blnDiscFromPer = false;
+            }
         }
+
+        private bool blnDiscFromPer = false;
 
         /// <summary>
         /// Keeps the discount percentage in step with a discount amount typed by hand. The net
@@ -787,11 +802,11 @@ namespace ABM_6.Forms.InvoiceP
             {
                 Set_GrandTotal();
                 double txtAmt1 = 0, DiscPer = 0, DiscAmt = 0;
-                if (txtDiscper.Text != "") { DiscPer = Convert.ToDouble(txtDiscper.Text.ToString()); }
-                // If a percentage is already set, the amount was probably produced from it by
-                // txtDiscper_TextChanged. Returning here stops the two handlers from rewriting
+                // When the amount was just produced from the percentage by
+                // txtDiscper_TextChanged, returning here stops the two handlers from rewriting
                 // each other in a loop.
-                if (DiscPer > 0) { return; }
+                if (blnDiscFromPer) { return; }
+                if (txtDiscper.Text != "") { DiscPer = Convert.ToDouble(txtDiscper.Text.ToString()); }
                 if (txtTotal1.Text != "") { txtAmt1 = Convert.ToDouble(txtTotal1.Text.ToString()); }
                 if (txtDiscAmt.Text != "") { DiscAmt = Convert.ToDouble(txtDiscAmt.Text.ToString()); }
                 if (txtAmt1 > 0 && DiscAmt > 0)
