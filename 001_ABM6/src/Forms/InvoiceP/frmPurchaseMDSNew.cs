@@ -349,10 +349,8 @@ namespace ABM_6.Forms.InvoiceP
                         this.ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
                     }
                     this.ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                    // Formatting the date to "dd/MM/yyyy" and parsing it back drops the time of
-                    // day. The parse uses the current culture, so the round trip only yields the
-                    // same day where that culture reads day-first dates.
-                    this.ObjInvoice.Date__IM_Date = DateTime.Parse(this.dtpDate.Value.ToString("dd/MM/yyyy"));
+                    // Taking only the date part drops the time of day.
+                    this.ObjInvoice.Date__IM_Date = this.dtpDate.Value.Date;
                     this.MasterLogString = this.MasterLogString + this.ObjInvoice.Date__IM_Date.ToString() + " ,";
                     this.ObjInvoice.CustRefNo__IM_CustRefNo = this.txtPurchaseInvNo.Text;
                     this.ObjInvoice.ChallanNo__IM_ChallanNo = this.txtChallanNo.Text;
@@ -360,9 +358,9 @@ namespace ABM_6.Forms.InvoiceP
                     this.ObjInvoice.LRNo__IM_LRNo = this.txtLrNo.Text;
                     this.MasterLogString = this.MasterLogString + this.txtLrNo.Text.ToString() + " ,";
                     this.ObjInvoice.ChallanId__IM_ChallanIds = this.strChallanId;
-                    this.ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(this.dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                    this.ObjInvoice.ChallanDate__IM_ChallanDate = this.dtpChallanDate.Value.Date;
                     this.MasterLogString = this.MasterLogString + this.ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                    this.ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(this.dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                    this.ObjInvoice.LRDate__IM_LRDate = this.dtpLrDate.Value.Date;
                     this.MasterLogString = this.MasterLogString + this.dtpLrDate.Value.ToString() + " ,";
                     // Payment days are left unchanged when the box is empty.
                     if ((this.txtpymtdays.Text != null) && (this.txtpymtdays.Text.ToString() != ""))
