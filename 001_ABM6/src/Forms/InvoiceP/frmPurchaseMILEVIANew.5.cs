@@ -216,6 +216,8 @@ namespace ABM_6.Forms.InvoiceP
                 int rowsCount = dataGridView1.Rows.Count;
                 int colIndex = cell.ColumnIndex;
                 int rowIndex = cell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
                 // Rows loaded from a challan carry "I" in column 10. On those rows only column 34
                 // is given a key filter. Cells in the last row, which is the grid's new-entry row,
                 // and rows without the marker also get the column 3 handler.
