@@ -201,6 +201,7 @@ namespace ABM_6.Forms.InvoiceP
 
 
                             dataGridView1[9, intRows].Value = dblWithoutRate;
+                            dataGridView1[10, intRows].Value = txtRemarks.Text;
                         }
                     }
                     else if ((Flag == "E"))
@@ -287,7 +288,7 @@ namespace ABM_6.Forms.InvoiceP
                     alstItem.SelId = Convert.ToInt32(ObjItemDL.Id__IM_ItemId);
 
                     ABM6_Item.ItemGroup ObjItemGrp = new ABM6_Item.ItemGroup();
-                    ObjItemGrp = Program.ObjItemDL.ReadGrpItem(Id);
+                    ObjItemGrp = Program.ObjItemDL.ReadGrpItem(GrpId);
                     cmbGroup.Text = ObjItemGrp.Name__IM_ItemName.ToString();
 
                     alstDesign.SelId = int.Parse(dataGridView1[6, dataGridView1.CurrentRow.Index].Value.ToString());
@@ -357,9 +358,8 @@ namespace ABM_6.Forms.InvoiceP
         #endregion
         #region Block : Method : Fill_TransactionINvoice
         /// <summary>
-        /// Inserts one grid row per item detail, across all challans. Each row goes in at detail
-        /// index + 1, so row 0 stays above the items. The details of a later challan are inserted
-        /// at the same positions as those of earlier ones.
+        /// Inserts one grid row per item detail, across all challans. Rows go in below row 0 in
+        /// challan order, numbered from 1 across the challans.
         /// </summary>
         public void Fill_TransactionINvoice(System.Collections.Generic.List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
@@ -370,17 +370,19 @@ namespace ABM_6.Forms.InvoiceP
                 ABM6_Item.Item ObjItemDl = new ABM6_Item.Item();
                 int intCnt = ObjlstChallanTran.Count;
                 int intChallanCount = 0;
+                // The grid is rebuilt once; RowNo counts the item rows across all challans, so
+                // each challan's items follow those of the one before.
+                AddColumns();
+                int RowNo = 0;
                 for (; intChallanCount < intCnt; intChallanCount++)
                 {
                     int intTransactionCnt = 0;
                     for (; intTransactionCnt < ObjlstChallanTran[intChallanCount].ItemDetail.Count; intTransactionCnt++)
                     {
 
-                        // AddColumns runs before every insert, so the column indexes used below
-                        // exist.
-                        AddColumns();
-                        dataGridView1.Rows.Insert(intTransactionCnt + 1, 1);
-                        dataGridView1[0, intTransactionCnt + 1].Value = (intTransactionCnt + 1);
+                        RowNo++;
+                        dataGridView1.Rows.Insert(RowNo, 1);
+                        dataGridView1[0, RowNo].Value = RowNo;
                         ItemId = Convert.ToInt32(ObjlstChallanTran[intChallanCount].ItemDetail[intTransactionCnt].ItemId__IT_ItemId.ToString());
 
                         // The group is found through the item record rather than taken from the
@@ -391,24 +393,23 @@ namespace ABM_6.Forms.InvoiceP
 
 
 
-                        dataGridView1[1, intTransactionCnt + 1].Value = "1";
-                        dataGridView1[2, intTransactionCnt + 1].Value = grpId;
-                        dataGridView1[3, intTransactionCnt + 1].Value = ObjItemGrp.Name__IM_ItemName;
-                        dataGridView1[4, intTransactionCnt + 1].Value = ObjlstChallanTran[intChallanCount].ItemDetail[intTransactionCnt].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, intTransactionCnt + 1].Value = ObjlstChallanTran[intChallanCount].ItemDetail[intTransactionCnt].ItemName.ToString();
+                        dataGridView1[1, RowNo].Value = "1";
+                        dataGridView1[2, RowNo].Value = grpId;
+                        dataGridView1[3, RowNo].Value = ObjItemGrp.Name__IM_ItemName;
+                        dataGridView1[4, RowNo].Value = ObjlstChallanTran[intChallanCount].ItemDetail[intTransactionCnt].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, RowNo].Value = ObjlstChallanTran[intChallanCount].ItemDetail[intTransactionCnt].ItemName.ToString();
                         // Column 10 set to "I" marks an item row. Fill_Controls_From_GridView and
                         // Fill_SequenceNo act only on rows with this mark.
-                        dataGridView1[10, intTransactionCnt + 1].Value = "I";
-                        dataGridView1[6, intTransactionCnt + 1].Value = ObjlstChallanTran[intChallanCount].ItemDetail[intTransactionCnt].Desc1__IT_Desc1;
-                        dataGridView1[7, intTransactionCnt + 1].Value = ObjlstChallanTran[intChallanCount].ItemDetail[intTransactionCnt].Desc2__IT_Desc2;
+                        dataGridView1[10, RowNo].Value = "I";
+                        dataGridView1[6, RowNo].Value = ObjlstChallanTran[intChallanCount].ItemDetail[intTransactionCnt].Desc1__IT_Desc1;
+                        dataGridView1[7, RowNo].Value = ObjlstChallanTran[intChallanCount].ItemDetail[intTransactionCnt].Desc2__IT_Desc2;
 
-                        dataGridView1[32, intTransactionCnt + 1].Value = Convert.ToDouble(ObjlstChallanTran[intChallanCount].ItemDetail[intTransactionCnt].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, intTransactionCnt + 1].Value = Convert.ToDouble(ObjlstChallanTran[intChallanCount].ItemDetail[intTransactionCnt].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, intTransactionCnt + 1].Value = Convert.ToDouble(ObjlstChallanTran[intChallanCount].ItemDetail[intTransactionCnt].Pcs__IT_Pcs.ToString());
-                        dataGridView1[29, intTransactionCnt + 1].Value = Convert.ToInt32(ObjlstChallanTran[intChallanCount].ItemDetail[intTransactionCnt].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, intTransactionCnt + 1].Value = "Mtrs.";
-                        dataGridView1[34, intTransactionCnt + 1].Value = ObjlstChallanTran[intChallanCount].ItemDetail[intTransactionCnt].Rate__IT_Rate.ToString();
-                        dataGridView1[35, intTransactionCnt + 1].Value = ObjlstChallanTran[intChallanCount].ItemDetail[intTransactionCnt].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[32, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[intChallanCount].ItemDetail[intTransactionCnt].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[intChallanCount].ItemDetail[intTransactionCnt].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[intChallanCount].ItemDetail[intTransactionCnt].Pcs__IT_Pcs.ToString());
+                        dataGridView1[29, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[intChallanCount].ItemDetail[intTransactionCnt].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[34, RowNo].Value = ObjlstChallanTran[intChallanCount].ItemDetail[intTransactionCnt].Rate__IT_Rate.ToString();
+                        dataGridView1[35, RowNo].Value = ObjlstChallanTran[intChallanCount].ItemDetail[intTransactionCnt].SubTotal__IT_SubTotal.ToString();
 
 
                     }
