@@ -45,6 +45,14 @@ namespace ABM_6.Forms.InvoiceP
                         }
                     }
                 }
+                if ((txtPcs.Text == ""))
+                {
+                    txtPcs.Text = "0";
+                }
+                if ((txtRate.Text == ""))
+                {
+                    txtRate.Text = "0.0";
+                }
                 if (Convert.ToDouble(txtPcs.Text.ToString()) <= 0 || (Convert.ToDouble(txtRate.Text.ToString()) <= 0))
                 {
 
@@ -393,33 +401,33 @@ namespace ABM_6.Forms.InvoiceP
                 ABM6_Item.ItemGroup ObjItemGroup = new ABM6_Item.ItemGroup();
                 ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                 int Count = ObjlstChallanTran.Count;
+                int Row = 0;
+                AddColumns();//added on 12-Jul-2017 Refno 56
                 for (int j = 0; j < Count; j++)
                 {
                     for (int i = 0; i < ObjlstChallanTran[j].ItemDetail.Count; i++)
                     {
-                        AddColumns();//added on 12-Jul-2017 Refno 56
-
-                        dataGridView1.Rows.Insert(i + 1, 1);
-                        dataGridView1[0, i + 1].Value = (i + 1);
+                        Row = Row + 1;
+                        dataGridView1.Rows.Insert(Row, 1);
+                        dataGridView1[0, Row].Value = Row;
                         itemId = Convert.ToInt32(ObjlstChallanTran[j].ItemDetail[i].ItemId__IT_ItemId.ToString());
                         ObjItem = Program.ObjItemDL.ReadItem(itemId);
                         itemGrpId = Convert.ToInt32(ObjItem.GroupNo__IM_GrpNo.ToString());
                         ObjItemGroup = Program.ObjItemDL.ReadGrpItem(itemGrpId);
-                        dataGridView1[1, i + 1].Value = "1";                                                   //Customer Id   
-                        dataGridView1[2, i + 1].Value = itemGrpId;                                        //Item Group No
-                        dataGridView1[3, i + 1].Value = ObjItemGroup.Name__IM_ItemName;                   //Item Group Name
-                        dataGridView1[4, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].ItemId__IT_ItemId.ToString();//Items Id
-                        dataGridView1[5, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].ItemName.ToString();
-                        dataGridView1[10, i + 1].Value = "I";
-                        dataGridView1[6,i+1].Value = ObjlstChallanTran[j].ItemDetail[i].Desc1__IT_Desc1 ;
-                        dataGridView1[7,i+1].Value = ObjlstChallanTran[j].ItemDetail[i].Desc2__IT_Desc2;
-                        dataGridView1[32, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].Pcs__IT_Pcs.ToString());
-                        dataGridView1[29, i + 1].Value = Convert.ToInt32(ObjlstChallanTran[j].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, i + 1].Value = "Mtrs.";
-                        dataGridView1[34, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].Rate__IT_Rate.ToString();
-                        dataGridView1[35, i + 1].Value = ObjlstChallanTran[j].ItemDetail[i].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[1, Row].Value = "1";                                                   //Customer Id   
+                        dataGridView1[2, Row].Value = itemGrpId;                                        //Item Group No
+                        dataGridView1[3, Row].Value = ObjItemGroup.Name__IM_ItemName;                   //Item Group Name
+                        dataGridView1[4, Row].Value = ObjlstChallanTran[j].ItemDetail[i].ItemId__IT_ItemId.ToString();//Items Id
+                        dataGridView1[5, Row].Value = ObjlstChallanTran[j].ItemDetail[i].ItemName.ToString();
+                        dataGridView1[10, Row].Value = "I";
+                        dataGridView1[6, Row].Value = ObjlstChallanTran[j].ItemDetail[i].Desc1__IT_Desc1 ;
+                        dataGridView1[7, Row].Value = ObjlstChallanTran[j].ItemDetail[i].Desc2__IT_Desc2;
+                        dataGridView1[32, Row].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, Row].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, Row].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].Pcs__IT_Pcs.ToString());
+                        dataGridView1[29, Row].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[34, Row].Value = ObjlstChallanTran[j].ItemDetail[i].Rate__IT_Rate.ToString();
+                        dataGridView1[35, Row].Value = ObjlstChallanTran[j].ItemDetail[i].SubTotal__IT_SubTotal.ToString();
                     }
                 }
             }
@@ -558,6 +566,7 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 fill_comboSales();
                 Fill_ComboItemGrp();
+                Clear_GridTextBoxes();
                 cmbPCSMtrs.Items.Clear();
                 cmbPCSMtrs.Items.Add("PCS");
                 cmbPCSMtrs.Items.Add("MTRS");
@@ -584,7 +593,6 @@ namespace ABM_6.Forms.InvoiceP
                     txtPcs.Text = "1";
                     txtMeterQty.Text = "1";
                 }
-                Clear_GridTextBoxes();
             }
             catch (Exception Ex)
             {
