@@ -401,6 +401,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 _FrmList.ShowDialog();
                 _oItem = _FrmList.SelItem;
+                _FrmList.Dispose();
                 txtTransport.Text = _oItem.Text;
                 // Focus moves on after choosing so data entry carries on to the next field.
                 SendKeys.Send("{TAB}");
@@ -578,6 +579,7 @@ namespace ABM_6.Forms.InvoiceP
                 _FrmList.H_Height = 350;
                 _FrmList.ShowDialog();
                 _oItem = _FrmList.SelItem;
+                _FrmList.Dispose();
                 txtDeliveryAt.Text = _oItem.Text;
             }
             catch (Exception ex)
@@ -660,6 +662,8 @@ namespace ABM_6.Forms.InvoiceP
 
                 // Key filters are added each time an editing control is shown. Column 3 accepts
                 // any key, and column 34 accepts only what the invoice digit check allows.
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 if (c == 34 || r == rc - 1 || dataGridView1[10, r].Value.ToString() != "I")
                 {
                     if(c == 3)
