@@ -77,15 +77,15 @@ namespace ABM_6.Forms.InvoiceP
                 MasterLogString = MasterLogString + txtInvNo.Text.ToString() + " ,";
 
                 ObjInvoice.InvoiceNumber__IM_InvoiceNo = txtInvoiceNo.Text;
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 ObjInvoice.CustRefNo__IM_CustRefNo = txtPurchaseInvNo.Text;
 
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtChallanNo.Text;
                 ObjInvoice.LRNo__IM_LRNo = txtLrNo.Text;
                 ObjInvoice.ChallanId__IM_ChallanIds = strChallanId;
 
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
 
                 // A blank payment-days box leaves the invoice's earlier payment-days value
                 // unchanged.
