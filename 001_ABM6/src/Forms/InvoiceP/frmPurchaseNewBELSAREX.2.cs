@@ -78,10 +78,10 @@ namespace ABM_6.Forms.InvoiceP
                  ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
 
 
-                 // Going through "dd/MM/yyyy" text drops the time of day, so only the calendar
+                 // Taking the Date part drops the time of day, so only the calendar
                  // date of the picker is stored. The challan and LR dates below are treated the
                  // same way.
-                 ObjInvoice.Date__IM_Date = System.DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                 ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
 
                 ObjInvoice.CustRefNo__IM_CustRefNo = txtPurchaseInvNo.Text;
@@ -92,10 +92,10 @@ namespace ABM_6.Forms.InvoiceP
                 MasterLogString = MasterLogString + txtLrNo.Text.ToString() + " ,";
 
                 ObjInvoice.ChallanId__IM_ChallanIds = strChallanId;
-                ObjInvoice.ChallanDate__IM_ChallanDate = System.DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
 
-                ObjInvoice.LRDate__IM_LRDate = System.DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
 
                 // A blank payment-days box leaves PymtDays at whatever it already held, because
