@@ -476,7 +476,7 @@ namespace ABM_6.Forms.InvoiceP
                     alstItem.SelText = objitem.Name__IM_ItemName;
                     alstItem.SelId = Convert.ToInt32(objitem.Id__IM_ItemId);
                     ABM6_Item.ItemGroup objGrp = new ABM6_Item.ItemGroup();
-                    objGrp = Program.ObjItemDL.ReadGrpItem(Id);
+                    objGrp = Program.ObjItemDL.ReadGrpItem(GrpId);
                     cmbGroup.Text = objGrp.Name__IM_ItemName.ToString();
                     alstDesign.SelId = int.Parse(dataGridView1[6, dataGridView1.CurrentRow.Index].Value.ToString());
                     alstDesign.SelText = dataGridView1[7, dataGridView1.CurrentRow.Index].Value.ToString();
@@ -555,46 +555,45 @@ namespace ABM_6.Forms.InvoiceP
                 ABM6_Item.ItemGroup ObjItemGrp = new ABM6_Item.ItemGroup();
                 ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                 int c = ObjlstChallanTran.Count;
+                int n = 0;
+                // AddColumns clears the grid, so it runs once before the lines are added.
+                AddColumns();
                 for (int k = 0; k < c; k++)
                 {
                     for (int j = 0; j < ObjlstChallanTran[k].ItemDetail.Count; j++)
                     {
-                        // AddColumns is called once per line, before the row insert.
-                        AddColumns();
-                        // Rows are inserted at j + 1, so row 0 keeps its place above them. j
-                        // restarts at 0 for each challan, so lines from a later challan are
-                        // inserted at the same positions and get the same serials.
-                        dataGridView1.Rows.Insert(j + 1, 1);
-                        this.dataGridView1[0, j + 1].Value = j + 1;
+                        // Rows are inserted from index 1, so row 0 keeps its place above them. n
+                        // runs on across challans, so each line gets its own position and serial.
+                        n = n + 1;
+                        dataGridView1.Rows.Insert(n, 1);
+                        this.dataGridView1[0, n].Value = n;
                         itemid = Convert.ToInt32(ObjlstChallanTran[k].ItemDetail[j].ItemId__IT_ItemId.ToString());
                         ObjItem = Program.ObjItemDL.ReadItem(itemid);
                         GrpId = Convert.ToInt32(ObjItem.GroupNo__IM_GrpNo.ToString());
                         ObjItemGrp = Program.ObjItemDL.ReadGrpItem(GrpId);
 
-                        // Column 1 is fixed to "1" here, while column 2 gets the group id looked
-                        // up from the item.
-                        dataGridView1[1, j + 1].Value = "1";
-                        dataGridView1[2, j + 1].Value = GrpId;
-                        dataGridView1[3, j + 1].Value = ObjItemGrp.Name__IM_ItemName;
+                        // Column 1 gets the challan's supplier id here, while column 2 gets the
+                        // group id looked up from the item.
+                        dataGridView1[1, n].Value = int.Parse(ObjlstChallanTran[k].CustomerId__IM_CustId.ToString());
+                        dataGridView1[2, n].Value = GrpId;
+                        dataGridView1[3, n].Value = ObjItemGrp.Name__IM_ItemName;
 
-                        dataGridView1[4, j + 1].Value = ObjlstChallanTran[k].ItemDetail[j].ItemId__IT_ItemId.ToString();
+                        dataGridView1[4, n].Value = ObjlstChallanTran[k].ItemDetail[j].ItemId__IT_ItemId.ToString();
 
-                        dataGridView1[5, j + 1].Value = ObjlstChallanTran[k].ItemDetail[j].ItemName.ToString();
-                        dataGridView1[10, j + 1].Value = "I";
-                        dataGridView1[6, j + 1].Value = ObjlstChallanTran[k].ItemDetail[j].Desc1__IT_Desc1;
-                        dataGridView1[7, j + 1].Value = ObjlstChallanTran[k].ItemDetail[j].Desc2__IT_Desc2;
+                        dataGridView1[5, n].Value = ObjlstChallanTran[k].ItemDetail[j].ItemName.ToString();
+                        dataGridView1[10, n].Value = "I";
+                        dataGridView1[6, n].Value = ObjlstChallanTran[k].ItemDetail[j].Desc1__IT_Desc1;
+                        dataGridView1[7, n].Value = ObjlstChallanTran[k].ItemDetail[j].Desc2__IT_Desc2;
 
-                        dataGridView1[32, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[j].StockQty__IT_StockQty.ToString());
+                        dataGridView1[32, n].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[j].StockQty__IT_StockQty.ToString());
 
-                        dataGridView1[33, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[j].InvQty__IT_InvQty.ToString());
+                        dataGridView1[33, n].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[j].InvQty__IT_InvQty.ToString());
 
-                        dataGridView1[28, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[j].Pcs__IT_Pcs.ToString());
-                        // The numeric metre value is immediately overwritten by the "Mtrs." label,
-                        // so column 29 ends up holding text.
-                        dataGridView1[29, j + 1].Value = Convert.ToInt32(ObjlstChallanTran[k].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, j + 1].Value = "Mtrs.";
-                        dataGridView1[34, j + 1].Value = ObjlstChallanTran[k].ItemDetail[j].Rate__IT_Rate.ToString();
-                        dataGridView1[35, j + 1].Value = ObjlstChallanTran[k].ItemDetail[j].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[28, n].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[j].Pcs__IT_Pcs.ToString());
+                        // Column 29 holds the numeric metre quantity.
+                        dataGridView1[29, n].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[34, n].Value = ObjlstChallanTran[k].ItemDetail[j].Rate__IT_Rate.ToString();
+                        dataGridView1[35, n].Value = ObjlstChallanTran[k].ItemDetail[j].SubTotal__IT_SubTotal.ToString();
 
                         
                     }
