@@ -169,7 +169,7 @@ namespace ABM_6.Forms.InvoiceP
                         {
                             if (this.blnGridChanged == true)
                             {
-                                global::Weldano.AmiGridView.InvoiceGridCalculate(ref this.dataGridView1, "F");
+                                this.BeginInvoke((MethodInvoker)delegate { global::Weldano.AmiGridView.InvoiceGridCalculate(ref this.dataGridView1, "F"); });
                             }
 
                         }
