@@ -82,6 +82,7 @@ namespace ABM_6.Forms.InvoiceP
                 ObjfrmList.H_Height = 350;
                 ObjfrmList.ShowDialog();
                 SelItem = ObjfrmList.SelItem;
+                ObjfrmList.Dispose();
                 // If the list closes without a choice, SelItem may be null. The exception is then
                 // reported by the catch, and the text box keeps its old value.
                 txtDeliveryAt.Text = SelItem.Text;
@@ -164,15 +165,16 @@ namespace ABM_6.Forms.InvoiceP
                 int TotalRows = dataGridView1.Rows.Count;
                 int colNo = CurCell.ColumnIndex;
                 int rowNo = CurCell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
                 // Edit handlers are attached only for the rate column, the last row, or rows whose
                 // type cell (column 10) is not "I". Item rows filled from a challan carry "I", so
                 // their other cells get no key filter. Column 10 must hold a value on every row
                 // other than the last, or the comparison throws and the catch reports it.
                 if (colNo == 34 || rowNo == TotalRows - 1 || dataGridView1[10, rowNo].Value.ToString() != "I")
                 {
-                    // Each time an editing control is shown, another KeyPress handler is added to
-                    // it. Nothing shown here removes the handlers, so repeated edits can attach
-                    // the same handler more than once.
+                    // Both KeyPress handlers are detached above each time an editing control is
+                    // shown, so only the one for the current column stays attached.
                     if (colNo == 3)
                         e.Control.KeyPress += new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
                     else if (colNo == 34)
@@ -338,6 +340,7 @@ namespace ABM_6.Forms.InvoiceP
                 ObjfrmList.H_Height = 300;
                 ObjfrmList.ShowDialog();
                 SelItem = ObjfrmList.SelItem;
+                ObjfrmList.Dispose();
                 txtColour.Text = SelItem.Text;
             }
             catch (Exception ex)
