@@ -342,8 +342,8 @@ namespace ABM_6.Forms.InvoiceP
                         }
                     }
                     // This is a separate if, not an else: "Edit" mode repeats the "New" flow, but
-                    // without the empty-item check. Its append path also leaves column 10
-                    // (remarks) unset.
+                    // without the empty-item check. Its append path also sets column 10
+                    // (remarks).
                     if (SaveFlag == "Edit")
                     {
                         if (Flag == "N")
@@ -390,6 +390,7 @@ namespace ABM_6.Forms.InvoiceP
                                 Double rate = Convert.ToDouble(txtRate.Text);
                                 Double Amt = pcs1 * rate;
                                 dataGridView1[9, intGrid].Value = Amt;
+                                dataGridView1[10, intGrid].Value = txtRemarks.Text;
 
                             }
                         }
@@ -449,7 +450,7 @@ namespace ABM_6.Forms.InvoiceP
         /// <summary>
         /// Loads the current grid row back into the entry controls for editing. In "New" mode the
         /// item and group already in the selectors are kept. In other modes they are reloaded from
-        /// ItemId and Id. GrpId and DesginId are not used.
+        /// ItemId and GrpId. DesginId is not used.
         /// </summary>
         public void Fill_Trandata(long Id, int ItemId, int GrpId, int DesginId)
         {
@@ -488,9 +489,8 @@ namespace ABM_6.Forms.InvoiceP
                     alstItem.SelId = Convert.ToInt32(oItem.Id__IM_ItemId);
 
                     ABM6_Item.ItemGroup oItemGrp = new ABM6_Item.ItemGroup();
-                    // The group is read using Id, the same value passed to ReadItem's caller, not
-                    // GrpId.
-                    oItemGrp = Program.ObjItemDL.ReadGrpItem(Id);
+                    // The group is read using GrpId.
+                    oItemGrp = Program.ObjItemDL.ReadGrpItem(GrpId);
                     cmbGroup.Text = (oItemGrp.Name__IM_ItemName.ToString());
                     alstDesign.SelId = (int.Parse(dataGridView1[6, dataGridView1.CurrentRow.Index].Value.ToString()));
                     alstDesign.SelText = (dataGridView1[7, dataGridView1.CurrentRow.Index].Value.ToString());
@@ -559,47 +559,44 @@ namespace ABM_6.Forms.InvoiceP
             }
         }
         /// <summary>
-        /// Builds grid rows from each challan's item details. Rows are inserted at i + 1 for each
-        /// challan, so every challan restarts at position 1. Items from a later challan are placed
-        /// ahead of the rows added for earlier challans, and their serials repeat.
+        /// Builds grid rows from each challan's item details. Rows are inserted one after another
+        /// across all challans, starting at position 1, so items keep challan order and serials
+        /// run on from one challan to the next.
         /// </summary>
         public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
             try
             {
                 int totalrecords = ObjlstChallanTran.Count;
+                int row = 0;
+                // AddColumns clears the grid, so it runs once before any item is inserted.
+                AddColumns();
                 for (int k = 0; k < totalrecords; k++)
                 {
                     for (int i = 0; i < ObjlstChallanTran[k].ItemDetail.Count; i++)
                     {
-                        // AddColumns is called on every item. Inserting at i + 1 needs at least i
-                        // + 1 existing rows, and for the first item that means a row already at
-                        // index 0.
-                        AddColumns();
-                        dataGridView1.Rows.Insert(i + 1, 1);
-                        dataGridView1[0, i + 1].Value = i + 1;
+                        row++;
+                        dataGridView1.Rows.Insert(row, 1);
+                        dataGridView1[0, row].Value = row;
                         int itemid = Convert.ToInt32(ObjlstChallanTran[k].ItemDetail[i].ItemId__IT_ItemId.ToString());
                         ABM6_Item.Item oItem = Program.ObjItemDL.ReadItem(itemid);
                         int GrpNo = Convert.ToInt32(oItem.GroupNo__IM_GrpNo.ToString());
                         ABM6_Item.ItemGroup oItemGrp = Program.ObjItemDL.ReadGrpItem(GrpNo);
-                        dataGridView1[1, i + 1].Value = "1";
-                        dataGridView1[2, i + 1].Value = GrpNo;
-                        dataGridView1[3, i + 1].Value = oItemGrp.Name__IM_ItemName;
-                        dataGridView1[4, i + 1].Value = ObjlstChallanTran[k].ItemDetail[i].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, i + 1].Value = ObjlstChallanTran[k].ItemDetail[i].ItemName.ToString();
-                        dataGridView1[10, i + 1].Value = "I";
-                        dataGridView1[6, i + 1].Value = ObjlstChallanTran[k].ItemDetail[i].Desc1__IT_Desc1;
-                        dataGridView1[7, i + 1].Value = ObjlstChallanTran[k].ItemDetail[i].Desc2__IT_Desc2;
-                        dataGridView1[32, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[i].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[i].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[i].Pcs__IT_Pcs.ToString());
-                        // The meter value written here is overwritten right away with the label
-                        // "Mtrs.". Convert.ToInt32 still throws if the meters value has a fraction
-                        // written in text form, such as "12.5".
-                        dataGridView1[29, i + 1].Value = Convert.ToInt32(ObjlstChallanTran[k].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, i + 1].Value = "Mtrs.";
-                        dataGridView1[34, i + 1].Value = ObjlstChallanTran[k].ItemDetail[i].Rate__IT_Rate.ToString();
-                        dataGridView1[35, i + 1].Value = ObjlstChallanTran[k].ItemDetail[i].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[1, row].Value = "1";
+                        dataGridView1[2, row].Value = GrpNo;
+                        dataGridView1[3, row].Value = oItemGrp.Name__IM_ItemName;
+                        dataGridView1[4, row].Value = ObjlstChallanTran[k].ItemDetail[i].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, row].Value = ObjlstChallanTran[k].ItemDetail[i].ItemName.ToString();
+                        dataGridView1[10, row].Value = "I";
+                        dataGridView1[6, row].Value = ObjlstChallanTran[k].ItemDetail[i].Desc1__IT_Desc1;
+                        dataGridView1[7, row].Value = ObjlstChallanTran[k].ItemDetail[i].Desc2__IT_Desc2;
+                        dataGridView1[32, row].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[i].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, row].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[i].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, row].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[i].Pcs__IT_Pcs.ToString());
+                        // The meter value keeps any fractional part.
+                        dataGridView1[29, row].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[34, row].Value = ObjlstChallanTran[k].ItemDetail[i].Rate__IT_Rate.ToString();
+                        dataGridView1[35, row].Value = ObjlstChallanTran[k].ItemDetail[i].SubTotal__IT_SubTotal.ToString();
 
                     }
 
