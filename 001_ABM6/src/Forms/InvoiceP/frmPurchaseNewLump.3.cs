@@ -103,7 +103,7 @@ namespace ABM_6.Forms.InvoiceP
                         // Otherwise the deletion proceeds without a recalculation.
                         if (blnGridChanged == true)
                         {
-                            AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                            this.BeginInvoke(new MethodInvoker(() => AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F")));
                         }
                         break;
                     case DialogResult.No:
