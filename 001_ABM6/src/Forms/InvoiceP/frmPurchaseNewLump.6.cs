@@ -225,6 +225,11 @@ namespace ABM_6.Forms.InvoiceP
                 int ColIndex = cell.ColumnIndex;
                 int rowIndex = cell.RowIndex;
 
+                // The grid reuses one editing control, so handlers from an earlier cell are
+                // detached before any are attached for this one.
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
+
                 // Key handlers are attached only when editing column 34, when editing the last
                 // grid row, or when the row's column 10 is not "I". For challan rows, this leaves
                 // column 3 without the AllowAll handler. A null in column 10 throws here and is
@@ -391,7 +396,10 @@ namespace ABM_6.Forms.InvoiceP
                     dataGridView1[35, i + 1].Value = odtlst[i].SubTotal__IT_SubTotal.ToString();
 
                 }
-                txtTotal.Text = objCtr.BillAmt__IM_BillAmt.ToString();
+                // The total is the sum of the challans' bill amounts.
+                var billTotal = objCtr.BillAmt__IM_BillAmt;
+                for (int i = 1; i < Octr.Count; i++) { billTotal += Octr[i].BillAmt__IM_BillAmt; }
+                txtTotal.Text = billTotal.ToString();
             }
             catch (Exception ex)
             {
