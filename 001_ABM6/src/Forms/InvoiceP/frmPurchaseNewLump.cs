@@ -85,9 +85,8 @@ namespace ABM_6.Forms.InvoiceP
                 MasterLogString = MasterLogString + txtInvNo.Text.ToString() + " ,";
                 ObjInvoice.InvoiceNumber__IM_InvoiceNo = txtInvoiceNo.Text;
                 MasterLogString = MasterLogString + txtInvoiceNo.Text.ToString() + " ,";
-                // The format-then-parse round trip drops the time of day. It relies on the current
-                // culture reading dd/MM/yyyy in that order.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Only the date part is kept; the time of day is dropped.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
                 ObjInvoice.CustRefNo__IM_CustRefNo = txtPurchaseInvNo.Text;
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtChallanNo.Text;
@@ -95,9 +94,9 @@ namespace ABM_6.Forms.InvoiceP
                 ObjInvoice.LRNo__IM_LRNo = txtLrNo.Text;
                 MasterLogString = MasterLogString + txtLrNo.Text.ToString() + " ,";
                 ObjInvoice.ChallanId__IM_ChallanIds = strChallanId;
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse (dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
                 // Payment days are optional. When the box is blank, the previous PymtDays value is
                 // left in place.
@@ -717,9 +716,9 @@ namespace ABM_6.Forms.InvoiceP
                 }
 
                 
-                // A single prompt covers both zero pieces and a zero rate. This check parses
-                // before the blank-to-zero defaults further down run, so a blank box throws here.
-                if (Convert.ToDouble(txtPcs.Text.ToString()) <= 0 || Convert.ToDouble(txtRate.Text.ToString()) <= 0 )
+                // A single prompt covers both zero pieces and a zero rate. This check runs
+                // before the blank-to-zero defaults further down, so a blank box counts as zero here.
+                if ((txtPcs.Text == "" ? 0 : Convert.ToDouble(txtPcs.Text.ToString())) <= 0 || (txtRate.Text == "" ? 0 : Convert.ToDouble(txtRate.Text.ToString())) <= 0 )
                 {
                     DialogResult dr = MessageBox.Show("Do You want to allow Zero Value ", " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (dr == DialogResult.No)
@@ -739,12 +738,18 @@ namespace ABM_6.Forms.InvoiceP
                     }
                 }
 
+                // With nothing selected in cmbGroup, objgrp is null and no row is added.
+                AmisysItem objgrp = (AmisysItem)cmbGroup.SelectedItem;
+                if (objgrp == null)
+                {
+                    MessageBox.Show("Please Select Group", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    cmbGroup.Focus();
+                    return;
+                }
+
                 dataGridView1.Rows.Insert(srno, 1);
 
                 dataGridView1[0, srno].Value = srno;
-                // With nothing selected in cmbGroup, objgrp is null and the next line throws into
-                // the handler.
-                AmisysItem objgrp = (AmisysItem)cmbGroup.SelectedItem;
                 dataGridView1[2, srno].Value = objgrp.Value.ToString();
                 dataGridView1[3, srno].Value = objgrp.Text.ToString();
                 dataGridView1[4, srno].Value = alstItem.SelId;
