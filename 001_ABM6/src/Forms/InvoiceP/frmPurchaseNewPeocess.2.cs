@@ -110,18 +110,17 @@ namespace ABM_6.Forms.InvoiceP
                 }
 
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                // Formatting to "dd/MM/yyyy" and parsing it back drops the time of day. The parse
-                // reads the text with the current culture's date format.
-                ObjInvoice.Date__IM_Date = System.DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part drops the time of day.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString += ObjInvoice.Date__IM_Date.ToString() + " ,";
                 ObjInvoice.CustRefNo__IM_CustRefNo = txtPurchaseInvNo.Text.ToString();
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtChallanNo.Text.ToString();
                 MasterLogString += txtChallanNo.Text.ToString() + " ,";
                 ObjInvoice.LRNo__IM_LRNo = txtLrNo.Text;
                 MasterLogString += txtLrNo.Text.ToString() + " ,";
-                ObjInvoice.ChallanDate__IM_ChallanDate = System.DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString += ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjInvoice.LRDate__IM_LRDate = System.DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString += dtpLrDate.Value.ToString() + " ,";
                 oAccountBaseNew = Program.ObjAccountDL.ReadAccountNew(Convert.ToInt64(alstCustomer.SelId));
                 ObjInvoice.CustomerAdd__IM_CustAdd = oAccountBaseNew.AccDetails.PrintingAddress__AD_PrintingAddress;
@@ -741,6 +740,14 @@ namespace ABM_6.Forms.InvoiceP
                     }
                 }
 
+                if (txtPcs.Text == "")
+                {
+                    txtPcs.Text = "0";
+                }
+                if (txtRate.Text == "")
+                {
+                    txtRate.Text = "0.0";
+                }
                 if (Convert.ToDouble(txtPcs.Text.ToString()) <= 0 || Convert.ToDouble(txtRate.Text.ToString()) <= 0)
                 {
                     DialogResult dr = MessageBox.Show("Do You want to allow Zero Value ", " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
@@ -762,9 +769,15 @@ namespace ABM_6.Forms.InvoiceP
                     }
                 }
 
+                AmisysItem objaItem = (AmisysItem)cmbGroup.SelectedItem;
+                if (objaItem == null)
+                {
+                    MessageBox.Show("Please Select Group", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    cmbGroup.Focus();
+                    return;
+                }
                 dataGridView1.Rows.Insert(n, 1);
                 dataGridView1[0, n].Value = n;
-                AmisysItem objaItem = (AmisysItem)cmbGroup.SelectedItem;
                 dataGridView1[2, n].Value = (objaItem.Value).ToString();
                 dataGridView1[3, n].Value = (objaItem.Text).ToString();
                 dataGridView1[4, n].Value = alstItem.SelId.ToString();
