@@ -116,7 +116,7 @@ namespace ABM_6.Forms.InvoiceP
                         // An unchanged grid keeps its current totals after the delete.
                         if (blnGridChanged)
                         {
-                            AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                            BeginInvoke((MethodInvoker)delegate { AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F"); });
 
                         }
 
