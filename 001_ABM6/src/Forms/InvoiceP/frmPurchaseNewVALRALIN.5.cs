@@ -128,6 +128,8 @@ namespace ABM_6.Forms.InvoiceP
                 int gridRow = dataGridView1.Rows.Count;
                 int colNo = oCell.ColumnIndex;
                 int rowNo = oCell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
 
                 // Editing handlers are attached only for column 34, for the last row, or for rows
                 // whose column 10 is not "I". Rows loaded from a challan are marked "I", so their
@@ -373,7 +375,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 List<PChallanTransaction> lstTransaction = new List<PChallanTransaction>();
 
-                lstTransaction = ObjChallanPDL.Read_Transaction_Data_ForInvoice_VALRALIN(strChallanId);
+                lstTransaction = ObjChallanPDL.Read_Transaction_Data_ForInvoice_VALRALIN(Id);
 
                 for (int i = 0; i < lstTransaction.Count; i++)
                 {
