@@ -37,49 +37,47 @@ namespace ABM_6.Forms.InvoiceP
                 ItemGroup pItemGroup = new ItemGroup();
                 ABM6_Item.Item pItem = new ABM6_Item.Item();
 
-                // Every delivery note restarts k at zero, so rows are written at 1, 2, 3... each
-                // time; lines from a later note land at the same indexes as the earlier ones and
-                // only the first note's values stay at those positions.
+                // intRow runs on across all delivery notes, so each later note's lines follow
+                // the earlier ones with continuing line numbers.
+                int intRow = 0;
+                // AddColumns clears the grid, so it runs once, before the first row insert that
+                // needs the columns to exist.
+                this.AddColumns();
                 for (int j = ObjlstChallanTran.Count, i = 0; i < j; i++)
                 {
                     
                     for (int k = 0; k < ObjlstChallanTran[i].ItemDetail.Count; k++)
                     {
-
-                        // AddColumns runs once per item line, before the row insert that needs the
-                        // columns to exist.
-                        this.AddColumns();
+                        intRow++;
 
                         // Row 0 is left in place; item lines start at index 1, and columns 0 and
                         // 24 both get the 1-based line number.
-                        dataGridView1.Rows.Insert(k + 1, 1);
-                        dataGridView1[0, k + 1].Value = (k + 1);
-                        dataGridView1[24, k + 1].Value = (k + 1);
+                        dataGridView1.Rows.Insert(intRow, 1);
+                        dataGridView1[0, intRow].Value = (intRow);
+                        dataGridView1[24, intRow].Value = (intRow);
 
                         intItemId = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[k].ItemId__IT_ItemId.ToString());
                         pItem = Program.ObjItemDL.ReadItem(intItemId);
                         intGroupId = Convert.ToInt32(pItem.GroupNo__IM_GrpNo.ToString());
                         pItemGroup = Program.ObjItemDL.ReadGrpItem(intGroupId);
 
-                        dataGridView1[1, k + 1].Value = "1";
-                        dataGridView1[2, k + 1].Value = intGroupId;
-                        dataGridView1[3, k + 1].Value = pItemGroup.Name__IM_ItemName;
-                        dataGridView1[4, k + 1].Value = ObjlstChallanTran[i].ItemDetail[k].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, k + 1].Value = ObjlstChallanTran[i].ItemDetail[k].ItemName.ToString();
+                        dataGridView1[1, intRow].Value = "1";
+                        dataGridView1[2, intRow].Value = intGroupId;
+                        dataGridView1[3, intRow].Value = pItemGroup.Name__IM_ItemName;
+                        dataGridView1[4, intRow].Value = ObjlstChallanTran[i].ItemDetail[k].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, intRow].Value = ObjlstChallanTran[i].ItemDetail[k].ItemName.ToString();
                         // Column 10 = "I" marks an item line; Fill_Controls_From_GridView and
                         // Fill_SequenceNo act only on rows marked this way.
-                        dataGridView1[10, k + 1].Value = "I";
-                        dataGridView1[6, k + 1].Value = ObjlstChallanTran[i].ItemDetail[k].Desc1__IT_Desc1;
-                        dataGridView1[7, k + 1].Value = ObjlstChallanTran[i].ItemDetail[k].Desc2__IT_Desc2;
-                        dataGridView1[32, k + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[k].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, k + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[k].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, k + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[k].Pcs__IT_Pcs.ToString());
-                        // The numeric metres value is overwritten on the next line by the unit
-                        // text, so column 29 ends up holding "Mtrs.".
-                        dataGridView1[29, k + 1].Value = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[k].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, k + 1].Value = "Mtrs.";
-                        dataGridView1[34, k + 1].Value = ObjlstChallanTran[i].ItemDetail[k].Rate__IT_Rate.ToString();
-                        dataGridView1[35, k + 1].Value = (ObjlstChallanTran[i].ItemDetail[k].SubTotal__IT_SubTotal.ToString());
+                        dataGridView1[10, intRow].Value = "I";
+                        dataGridView1[6, intRow].Value = ObjlstChallanTran[i].ItemDetail[k].Desc1__IT_Desc1;
+                        dataGridView1[7, intRow].Value = ObjlstChallanTran[i].ItemDetail[k].Desc2__IT_Desc2;
+                        dataGridView1[32, intRow].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[k].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, intRow].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[k].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, intRow].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[k].Pcs__IT_Pcs.ToString());
+                        // Column 29 holds the metres quantity.
+                        dataGridView1[29, intRow].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[k].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[34, intRow].Value = ObjlstChallanTran[i].ItemDetail[k].Rate__IT_Rate.ToString();
+                        dataGridView1[35, intRow].Value = (ObjlstChallanTran[i].ItemDetail[k].SubTotal__IT_SubTotal.ToString());
                         
                     }
                 }
