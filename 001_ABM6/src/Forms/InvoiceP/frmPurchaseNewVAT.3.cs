@@ -171,11 +171,12 @@ namespace ABM_6.Forms.InvoiceP
                 switch (result)
                 {
                     case System.Windows.Forms.DialogResult.Yes:
-                        // The grid is recalculated only when blnGridChanged is set, so totals are
-                        // refreshed on delete only after a change has been recorded.
+                        // A deletion is a change to the grid. The row is removed only after this
+                        // handler returns, so the totals are recalculated once it is gone.
+                        blnGridChanged = true;
                         if (blnGridChanged == true)
                         {
-                            Weldano.AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                            this.BeginInvoke((MethodInvoker)delegate { Weldano.AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F"); });
                         }
                         break;
                     case System.Windows.Forms.DialogResult.No:
