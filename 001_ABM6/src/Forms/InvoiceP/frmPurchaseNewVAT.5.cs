@@ -170,6 +170,8 @@ namespace ABM_6.Forms.InvoiceP
                 int RowCt = dataGridView1.Rows.Count;
                 int ColIndx = cell.ColumnIndex;
                 int RowIndx = cell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
 
                 // The row check applies to the last grid row, to column 34, or to a row whose
                 // column 10 is not "I". Rows filled from challans are marked "I" in column 10, so
@@ -301,9 +303,11 @@ namespace ABM_6.Forms.InvoiceP
                     dataGridView1[34, ii + 1].Value = objOrdTrans[ii].Rate__IT_Rate.ToString();
                     dataGridView1[35, ii + 1].Value = objOrdTrans[ii].SubTotal__IT_SubTotal.ToString();
                 }
-                // The total comes from the first challan's bill amount. It is not summed over the
+                // The total is the sum of the challans' bill amounts. It is not summed over the
                 // rows.
-                this.txtTotal.Text = objchallan.BillAmt__IM_BillAmt.ToString();
+                var billTotal = objchallan.BillAmt__IM_BillAmt;
+                for (int i = 1; i < objPchallan.Count; i++) { billTotal += objPchallan[i].BillAmt__IM_BillAmt; }
+                this.txtTotal.Text = billTotal.ToString();
             }
             catch (Exception ex)
             {
