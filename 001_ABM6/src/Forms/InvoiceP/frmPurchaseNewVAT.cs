@@ -102,10 +102,9 @@ namespace ABM_6.Forms.InvoiceP
                     ObjInvoice.EntryDate__IM_EntryDate = System.DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                // Formatting as dd/MM/yyyy and parsing it back drops the time of day. The round
-                // trip depends on the current culture reading day before month. For example,
-                // 05/03/2024 becomes 5 March only under such a culture.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part drops the time of day. The result does not depend on the
+                // current culture. For example, 5 March 2024 stays 5 March under any culture.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
 
 
@@ -120,10 +119,10 @@ namespace ABM_6.Forms.InvoiceP
 
                 ObjInvoice.ChallanId__IM_ChallanIds = strChallanId;
 
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
 
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
 
                 // Payment days are left unset when the box is empty. Non-numeric text still throws
