@@ -608,8 +608,8 @@ namespace ABM_6.Forms.InvoiceP
                         }
                     }
                 }
-                // In Edit save mode the new-line branch does not write remarks to column 10. The
-                // edit-line branch does.
+                // In Edit save mode both the new-line branch and the edit-line branch write remarks
+                // to column 10.
                 if (SaveFlag == "Edit")
                 {
                     if (Flag == "N")
@@ -653,6 +653,7 @@ namespace ABM_6.Forms.InvoiceP
                             rate = Convert.ToDouble(txtRate.Text);
                             amt = qty * rate;
                             dataGridView1[9, rowNo].Value = amt;
+                            dataGridView1[10, rowNo].Value = txtRemarks.Text;
                         }
                     }
                     else if (Flag == "E")
@@ -729,12 +730,12 @@ namespace ABM_6.Forms.InvoiceP
                     ChallanTransaction ObjChallanTrans = new ChallanTransaction();
                     ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                     // Outside New mode the item name and id are read again from the item store by
-                    // ItemId. The group name is looked up by Id, not by GrpId.
+                    // ItemId. The group name is looked up by GrpId.
                     ObjItem = Program.ObjItemDL.ReadItem(ItemId);
                     alstItem.SelText = ObjItem.Name__IM_ItemName;
                     alstItem.SelId = System.Convert.ToInt32( ObjItem.Id__IM_ItemId);
                     ItemGroup ObjGrpItem = new ItemGroup();
-                    ObjGrpItem = Program.ObjItemDL.ReadGrpItem(Id);
+                    ObjGrpItem = Program.ObjItemDL.ReadGrpItem(GrpId);
                     cmbGroup.Text = ObjGrpItem.Name__IM_ItemName.ToString();
 
                     alstDesign.SelId = int.Parse(dataGridView1[6, dataGridView1.CurrentRow.Index].Value.ToString());
