@@ -36,21 +36,21 @@ namespace ABM_6.Forms.InvoiceP
                 ABM6_Item.Item ObjItem = new ABM6_Item.Item();
 
                 int LoopCount = ObjlstChallanTran.Count;
+                int RowNo = 0;
+                // AddColumns clears the grid, so it runs once, before the first insert, and the
+                // grid has its columns before any cell is written.
+                AddColumns();
                 for (int transInvoiceCount = 0; transInvoiceCount < LoopCount; transInvoiceCount++)
                 {
                     for (int ch = 0; ch < ObjlstChallanTran[transInvoiceCount].ItemDetail.Count; ch++)
                     {
-                        // Called once for every item, before each insert, so the grid has its
-                        // columns before any cell is written.
-                        AddColumns();
-                        // Inserts one row at index ch + 1, just after row ch, so the first item of
-                        // each note goes into row 1. The grid needs at least ch + 1 rows before
-                        // the insert.
-                        dataGridView1.Rows.Insert(ch + 1, 1);
+                        // RowNo runs on across delivery notes, so each note's items follow those
+                        // of the notes before it and row 0 stays on top.
+                        RowNo++;
+                        dataGridView1.Rows.Insert(RowNo, 1);
 
-                        // The sequence number starts at 1 for every delivery note, not for the
-                        // whole grid.
-                        dataGridView1[0, ch + 1].Value = (ch + 1); //Sequence No.
+                        // The sequence number counts the lines of the whole grid.
+                        dataGridView1[0, RowNo].Value = RowNo; //Sequence No.
 
                         ItemId = Convert.ToInt32((ObjlstChallanTran[transInvoiceCount].ItemDetail[ch].ItemId__IT_ItemId).ToString());
 
@@ -61,28 +61,25 @@ namespace ABM_6.Forms.InvoiceP
                         ItemGrpId = Convert.ToInt32((ObjItem.GroupNo__IM_GrpNo).ToString());
                         ObjItemGroup = Program.ObjItemDL.ReadGrpItem(ItemGrpId);
 
-                        dataGridView1[1, ch + 1].Value = "1";
-                        dataGridView1[2, ch + 1].Value = ItemGrpId;
-                        dataGridView1[3, ch + 1].Value = ObjItemGroup.Name__IM_ItemName;
-                        dataGridView1[4, ch + 1].Value = ObjlstChallanTran[transInvoiceCount].ItemDetail[ch].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, ch + 1].Value = ObjlstChallanTran[transInvoiceCount].ItemDetail[ch].ItemName.ToString();// Set Item
+                        dataGridView1[1, RowNo].Value = "1";
+                        dataGridView1[2, RowNo].Value = ItemGrpId;
+                        dataGridView1[3, RowNo].Value = ObjItemGroup.Name__IM_ItemName;
+                        dataGridView1[4, RowNo].Value = ObjlstChallanTran[transInvoiceCount].ItemDetail[ch].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, RowNo].Value = ObjlstChallanTran[transInvoiceCount].ItemDetail[ch].ItemName.ToString();// Set Item
                         // Column 10 set to "I" marks the row as an item row. Editing, numbering
                         // and the row-to-fields copy only act on rows that carry this mark.
-                        dataGridView1[10, ch + 1].Value = "I";
-                        dataGridView1[6, ch + 1].Value = ObjlstChallanTran[transInvoiceCount].ItemDetail[ch].Desc1__IT_Desc1;
-                        dataGridView1[7, ch + 1].Value = ObjlstChallanTran[transInvoiceCount].ItemDetail[ch].Desc2__IT_Desc2;
+                        dataGridView1[10, RowNo].Value = "I";
+                        dataGridView1[6, RowNo].Value = ObjlstChallanTran[transInvoiceCount].ItemDetail[ch].Desc1__IT_Desc1;
+                        dataGridView1[7, RowNo].Value = ObjlstChallanTran[transInvoiceCount].ItemDetail[ch].Desc2__IT_Desc2;
 
-                        dataGridView1[32, ch + 1].Value = Convert.ToDouble((ObjlstChallanTran[transInvoiceCount].ItemDetail[ch].StockQty__IT_StockQty).ToString());
-                        dataGridView1[33, ch + 1].Value = Convert.ToDouble((ObjlstChallanTran[transInvoiceCount].ItemDetail[ch].InvQty__IT_InvQty).ToString());
-                        dataGridView1[28, ch + 1].Value = Convert.ToDouble((ObjlstChallanTran[transInvoiceCount].ItemDetail[ch].Pcs__IT_Pcs).ToString());
-                        // Convert.ToInt32 throws if the metres text has a fractional part, for
-                        // example "12.5". The value written here is then replaced by the unit
-                        // label on the next line.
-                        dataGridView1[29, ch + 1].Value = Convert.ToInt32((ObjlstChallanTran[transInvoiceCount].ItemDetail[ch].Mtrs__IT_Mtrs).ToString());
-                        dataGridView1[29, ch + 1].Value = "Mtrs.";
+                        dataGridView1[32, RowNo].Value = Convert.ToDouble((ObjlstChallanTran[transInvoiceCount].ItemDetail[ch].StockQty__IT_StockQty).ToString());
+                        dataGridView1[33, RowNo].Value = Convert.ToDouble((ObjlstChallanTran[transInvoiceCount].ItemDetail[ch].InvQty__IT_InvQty).ToString());
+                        dataGridView1[28, RowNo].Value = Convert.ToDouble((ObjlstChallanTran[transInvoiceCount].ItemDetail[ch].Pcs__IT_Pcs).ToString());
+                        // Column 29 holds the metres quantity.
+                        dataGridView1[29, RowNo].Value = Convert.ToDouble((ObjlstChallanTran[transInvoiceCount].ItemDetail[ch].Mtrs__IT_Mtrs).ToString());
 
-                        dataGridView1[34, ch + 1].Value = (ObjlstChallanTran[transInvoiceCount].ItemDetail[ch].Rate__IT_Rate).ToString();
-                        dataGridView1[35, ch + 1].Value = (ObjlstChallanTran[transInvoiceCount].ItemDetail[ch].SubTotal__IT_SubTotal).ToString();
+                        dataGridView1[34, RowNo].Value = (ObjlstChallanTran[transInvoiceCount].ItemDetail[ch].Rate__IT_Rate).ToString();
+                        dataGridView1[35, RowNo].Value = (ObjlstChallanTran[transInvoiceCount].ItemDetail[ch].SubTotal__IT_SubTotal).ToString();
                     }
                 }
             }
