@@ -741,11 +741,11 @@ namespace ABM_6.Forms.InvoiceP
 
                         if (dataGridView1[31, i].Value != null && dataGridView1[31, i].Value.ToString() != "")
                         {
-                            ItemInvobj.Extra1__IT_Extra1 = dataGridView1[31, i].Value.ToString();
+                            ItemInvobj.Extra2__IT_Extra2 = dataGridView1[31, i].Value.ToString();
                         }
                         else
                         {
-                            ItemInvobj.Extra1__IT_Extra1 = "";
+                            ItemInvobj.Extra2__IT_Extra2 = "";
                         }
 
                         if (dataGridView1[39, i].Value != null && dataGridView1[39, i].Value.ToString() != "")
