@@ -472,11 +472,10 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 long irow = dataGridView1.Rows.Count;
                 string itemType = "";
-                // The type is read from the current cell's row, not from e.Row. The two are
-                // expected to be the same row.
-                int Currow = dataGridView1.CurrentCell.RowIndex;
-                // A null column 10 on the current row throws. The delete is then not cancelled and
-                // the error is shown.
+                // The type is read from the row being deleted, e.Row.
+                int Currow = e.Row.Index;
+                // A null column 10 on that row throws. The delete is then not cancelled and the
+                // error is shown.
                 if (dataGridView1[10, Currow].Value.ToString() == "I")
                 {
                     // "T" here is just an internal marker meaning the row may be deleted.
