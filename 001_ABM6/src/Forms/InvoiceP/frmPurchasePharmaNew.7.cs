@@ -34,6 +34,7 @@ namespace ABM_6.Forms.InvoiceP
             {
                 long RowCount;
                 RowCount = dataGridView1.Rows.Count;
+                int SeqNo = 0;
 
                 for (int I = 0; I < RowCount; I++)
                 {
@@ -41,10 +42,10 @@ namespace ABM_6.Forms.InvoiceP
                     // and the catch handles it.
                     if (dataGridView1[10, I].Value.ToString() == "I")
                     {
-                        // The number written is the row's grid index, not a running count of item
-                        // rows. Item rows at indexes 0 and 2 get 0 and 2, and the row between them
-                        // gets nothing.
-                        dataGridView1[0, I].Value = (int)I;
+                        // The number written is a running count of item rows, starting at 1. Rows
+                        // between them are skipped and get nothing.
+                        SeqNo++;
+                        dataGridView1[0, I].Value = SeqNo;
                     }
                 }
             }
@@ -794,7 +795,7 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                this.KeyPressValidation(ref TxtDiscPer, e);
+                this.KeyPressValidation(ref txtDiscAmt, e);
             }
             catch (Exception EX)
             {
