@@ -297,6 +297,8 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 DataGridViewCell _dataGridViewCell = dataGridView1.CurrentCell;
                 int _totalrow = dataGridView1.Rows.Count;
                 int _cellIndex = _dataGridViewCell.ColumnIndex;
