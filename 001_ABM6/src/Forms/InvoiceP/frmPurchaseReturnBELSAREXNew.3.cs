@@ -41,15 +41,17 @@ namespace ABM_6.Forms.InvoiceP
                 ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                 int ItemId;
                 int intCount = ObjlstChallanTran.Count;
+                int rowno = 0;
+                // AddColumns clears the grid, so it runs once before the lines are added.
+                AddColumns();
                 for (int intRow = 0; intRow < intCount; intRow++)
                 {
                     //Filling the Item Details in grid  
                     for (int i = 0; i < ObjlstChallanTran[intRow].ItemDetail.Count; i++)
                     {
-                        AddColumns();
-                        int rowno = i + 1;
-                        // Row numbers come from the item index within the current delivery note,
-                        // so they start again at 1 for each note in the list.
+                        rowno++;
+                        // Row numbers run on across the delivery notes, so each note's items
+                        // follow those of the notes before it.
                         dataGridView1.Rows.Insert(rowno + 0, 1);
 
                         dataGridView1[0, rowno].Value = rowno + 0;
@@ -60,9 +62,9 @@ namespace ABM_6.Forms.InvoiceP
                         ObjItem = Program.ObjItemDL.ReadItem(ItemId);
                         int itmGrpId = Convert.ToInt32(ObjItem.GroupNo__IM_GrpNo.ToString());
                         ObjItemGroup = Program.ObjItemDL.ReadGrpItem(itmGrpId);
-                        // Column 1 is set to "1" here; the row editor skips any row whose column 1
-                        // contains 'T'.
-                        dataGridView1[1, rowno].Value = "1";
+                        // Column 1 gets the note's supplier id here; the row editor skips any row
+                        // whose column 1 contains 'T'.
+                        dataGridView1[1, rowno].Value = int.Parse(ObjlstChallanTran[intRow].CustomerId__IM_CustId.ToString());
                         // Column 2 holds the group id and column 3 the group name; the row editor
                         // reads both back when the row is edited.
                         dataGridView1[2, rowno].Value = itmGrpId;
@@ -77,8 +79,7 @@ namespace ABM_6.Forms.InvoiceP
                         dataGridView1[33, rowno].Value = Convert.ToDouble(ObjlstChallanTran[intRow].ItemDetail[i].InvQty__IT_InvQty.ToString());
 
                         dataGridView1[28, rowno].Value = Convert.ToDouble(ObjlstChallanTran[intRow].ItemDetail[i].Pcs__IT_Pcs.ToString());
-                        dataGridView1[29, rowno].Value = Convert.ToInt32(ObjlstChallanTran[intRow].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, rowno].Value = "Mtrs.";
+                        dataGridView1[29, rowno].Value = Convert.ToDouble(ObjlstChallanTran[intRow].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
 
                         dataGridView1[34, rowno].Value = ObjlstChallanTran[intRow].ItemDetail[i].Rate__IT_Rate.ToString();
                         dataGridView1[35, rowno].Value = ObjlstChallanTran[intRow].ItemDetail[i].SubTotal__IT_SubTotal.ToString();
@@ -299,8 +300,8 @@ namespace ABM_6.Forms.InvoiceP
 
         /// <summary>
         /// Copies the current grid row back into the entry fields for editing. Only item rows whose
-        /// column 1 has no 'T' are loaded. A null cell in any column read here throws, and the
-        /// error is shown.
+        /// column 1 has no 'T' are loaded. Empty colour, bale, remarks and unit cells load as
+        /// empty text; a null cell in any other column read here throws, and the error is shown.
         /// </summary>
         public void Fill_Controls_From_GridView()
         {
@@ -331,12 +332,12 @@ namespace ABM_6.Forms.InvoiceP
                             alstItem.SelText = strItemName.ToString();
                             alstItem.SelId = intItemId;
 
-                            txtColour.Text = dataGridView1[11, dr.Index].Value.ToString();
-                            txtTrnasBaleNo.Text = dataGridView1[23, dr.Index].Value.ToString();
-                            txtItemRemarks.Text = dataGridView1[24, dr.Index].Value.ToString();
+                            txtColour.Text = Convert.ToString(dataGridView1[11, dr.Index].Value);
+                            txtTrnasBaleNo.Text = Convert.ToString(dataGridView1[23, dr.Index].Value);
+                            txtItemRemarks.Text = Convert.ToString(dataGridView1[24, dr.Index].Value);
                             txtPcs.Text = dataGridView1[28, dr.Index].Value.ToString();
                             txtMeterQty.Text = dataGridView1[29, dr.Index].Value.ToString();
-                            string strUnit = dataGridView1[31, dr.Index].Value.ToString();
+                            string strUnit = Convert.ToString(dataGridView1[31, dr.Index].Value);
                             // Column 31 holds the unit code. Only "P" means PCS; any other code
                             // shows MTRS.
                             if (strUnit == "P")
@@ -365,8 +366,8 @@ namespace ABM_6.Forms.InvoiceP
         }
 
         /// <summary>
-        /// Asks the user to confirm before a grid row is removed. Yes recalculates the totals, but
-        /// only when blnGridChanged is set. No cancels the removal and keeps the row shown.
+        /// Asks the user to confirm before a grid row is removed. Yes recalculates the totals once
+        /// the row is gone, but only when blnGridChanged is set. No cancels the removal and keeps the row shown.
         /// </summary>
         public void Delete_RowFrom_ItemGridView(object sender, DataGridViewRowCancelEventArgs e)
         {
@@ -377,7 +378,7 @@ namespace ABM_6.Forms.InvoiceP
                     case DialogResult.Yes:
                         if (blnGridChanged == true)
                         {
-                            AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                            BeginInvoke((MethodInvoker)delegate { AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F"); });
                         }
                         break;
                     case DialogResult.No:
