@@ -202,6 +202,7 @@ namespace ABM_6.Forms.InvoiceP
                 oVariable.H_Height = 350;
                 oVariable.ShowDialog();
                 selItem = oVariable.SelItem;
+                oVariable.Dispose();
                 // Closing the picker with no choice leaves SelItem null, so .Text throws and the
                 // catch shows the error.
                 txtDeliveryAt.Text = selItem.Text;
@@ -299,6 +300,8 @@ namespace ABM_6.Forms.InvoiceP
                 int rows = dataGridView1.Rows.Count;
                 int col = cur.ColumnIndex;
                 int row = cur.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 // The checks go left to right, so the last row is tested before its column 10
                 // value is read. A null column 10 on any other row throws.
                 if ((col == 34) || (row == (rows - 1)) || (dataGridView1[10, row].Value.ToString() != "I"))
@@ -306,7 +309,7 @@ namespace ABM_6.Forms.InvoiceP
                     if (col == 3)
                     {
                         // Each time an editor is shown, another handler is added to the same
-                        // reused control. Handlers are never removed here.
+                        // reused control. Earlier handlers are removed above first.
                         e.Control.KeyPress += new KeyPressEventHandler(AmiGridView.AllowAll);
                     }
                     else if (col == 34)
@@ -525,6 +528,7 @@ namespace ABM_6.Forms.InvoiceP
                 oVariable.H_Height = 300;
                 oVariable.ShowDialog();
                 selItem = oVariable.SelItem;
+                oVariable.Dispose();
                 txtColour.Text = selItem.Text;
             }
             catch (Exception Ex)
