@@ -127,7 +127,7 @@ namespace ABM_6.Forms.InvoiceP
                             DataGridView2[1, e.RowIndex].Value = true;
                             getValue = "T";
                         }
-                        else if (Convert.ToBoolean(DataGridView2[1, e.RowIndex].Value.ToString()) == false)
+                        else if (DataGridView2[1, e.RowIndex].Value.ToString() != "1" && Convert.ToBoolean(DataGridView2[1, e.RowIndex].Value.ToString()) == false)
                         {
                             if (addOn == 0)
                             {
@@ -218,10 +218,8 @@ namespace ABM_6.Forms.InvoiceP
                             ObjreferenceM.UserId__R_UserId = Program.UserId;
                             ObjreferenceM.Year__R_Year = Program.CurrentYear;
                             ObjreferenceM.InvoiceNo = DataGridView2[4, i].Value.ToString();
-                            // The date is formatted as dd/MM/yyyy and parsed back with the current
-                            // culture, which keeps only the date part. This relies on the culture
-                            // accepting that order.
-                            ObjreferenceM.Date__R_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                            // Only the date part of the picker value is kept.
+                            ObjreferenceM.Date__R_Date = dtpDate.Value.Date;
                             ObjreferenceM.AccId__R_AccId = (long)alstCustomer.SelId;
                             ObjreferenceM.Amount__R_Amt = Convert.ToDouble(DataGridView2[19, i].Value.ToString());
                             ObjreferenceM.AmtInWords__R_AmtInWords = AmiGridView.CurrencyToWord(ObjreferenceM.Amount__R_Amt, "");
@@ -230,7 +228,8 @@ namespace ABM_6.Forms.InvoiceP
 
                             double Amt = 0;
                             // Amt is column 9 plus column 19, and stays 0 if either is blank. When
-                            // column 8 equals Amt, the bill is marked cleared. For example, with
+                            // column 8 equals Amt, both rounded to 2 places, the bill is marked
+                            // cleared. For example, with
                             // column 8 at 1000, column 9 at 600 and column 19 at 400, Clear is
                             // "T".
                             if (DataGridView2[9, i].Value != null && DataGridView2[9, i].Value.ToString() != "")
@@ -243,7 +242,7 @@ namespace ABM_6.Forms.InvoiceP
 
                             if (DataGridView2[8, i].Value != null && DataGridView2[19, i].Value != null)
                             {
-                                if (Convert.ToDouble(DataGridView2[8, i].Value.ToString()) == Amt)
+                                if (Math.Round(Convert.ToDouble(DataGridView2[8, i].Value.ToString()), 2) == Math.Round(Amt, 2))
                                 {
                                     ObjreferenceM.Clear__R_Clear = "T";
                                 }
