@@ -180,7 +180,7 @@ namespace ABM_6.Forms.InvoiceP
                         txtInvNo.Focus();
                         return;
                     }
-                    else if (result > 1)
+                    else if (result > 0)
                     {
                         LogMessage = "Record Update Successfully.";
                         MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
