@@ -349,8 +349,10 @@ namespace ABM_6.Forms.InvoiceP
 
                 // An editor gets a key filter only in column 34, in the last row, or in rows not
                 // marked "I". In those cases column 3 accepts all keys and column 34 accepts digit
-                // keys for the invoice. The handler is added each time the editing control is
-                // shown, and it is never removed.
+                // keys for the invoice. Both handlers are removed from the reused editor each time
+                // it is shown, before any handler is added.
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 if (currColIndex == 34 || currRowIndex == rowCount - 1 || dataGridView1[10, currRowIndex].Value.ToString() != "I")
                 {
                     if (currColIndex == 3)
