@@ -805,9 +805,8 @@ namespace ABM_6.Forms.InvoiceP
         }
 
         /// <summary>
-        /// Each item is inserted at index j + 1 within its own challan, so the items of a later
-        /// challan are inserted at the same indexes and push the earlier ones down. Row 0 is never
-        /// used for items.
+        /// Items are inserted one after another from row 1 across all challans, so the items of a
+        /// later challan follow those of the earlier ones. Row 0 is never used for items.
         /// </summary>
         public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
@@ -818,39 +817,35 @@ namespace ABM_6.Forms.InvoiceP
                 int GroupNo;
                 ItemGroup ObjItemGroup = new ItemGroup();
                 ABM6_Item.Item ObjItem = new ABM6_Item.Item();
+                int RowNo = 0;
+                AddColumns();
                 for (int i = 0; i < Count; i++)
                 {
                     for (int j = 0; j < ObjlstChallanTran[i].ItemDetail.Count; j++)
                     {
-                        // AddColumns is called once per item line, before the insert, so the grid
-                        // must have its columns before any cell is written.
-                        AddColumns();
-                        dataGridView1.Rows.Insert(j + 1, 1);
-                        dataGridView1[0, j + 1].Value = j + 1;
+                        RowNo++;
+                        dataGridView1.Rows.Insert(RowNo, 1);
+                        dataGridView1[0, RowNo].Value = RowNo;
                         Itm_Id = System.Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString());
                         ObjItem = Program.ObjItemDL.ReadItem(Itm_Id);
                         GroupNo = System.Convert.ToInt32(ObjItem.GroupNo__IM_GrpNo.ToString());
                         ObjItemGroup = Program.ObjItemDL.ReadGrpItem(GroupNo);
-                        dataGridView1[1, j + 1].Value = "1";
-                        dataGridView1[2, j + 1].Value = GroupNo;  // group no
-                        dataGridView1[3, j + 1].Value = ObjItemGroup.Name__IM_ItemName;    //group name
-                        dataGridView1[4, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].ItemName.ToString();
-                        dataGridView1[10, j + 1].Value = "I";
-                        dataGridView1[6, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Desc1__IT_Desc1;
-                        dataGridView1[7, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Desc2__IT_Desc2;
-                        dataGridView1[32, j + 1].Value = System.Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, j + 1].Value = System.Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, j + 1].Value = System.Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Pcs__IT_Pcs.ToString());
-                        // Column 29 is first set to the meter count and then overwritten with the
-                        // text "Mtrs.", so only the label remains. The Convert.ToInt32 still
-                        // throws if the meter value has a fraction written as text.
-                        dataGridView1[29, j + 1].Value = System.Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, j + 1].Value = "Mtrs.";
+                        dataGridView1[1, RowNo].Value = "1";
+                        dataGridView1[2, RowNo].Value = GroupNo;  // group no
+                        dataGridView1[3, RowNo].Value = ObjItemGroup.Name__IM_ItemName;    //group name
+                        dataGridView1[4, RowNo].Value = ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, RowNo].Value = ObjlstChallanTran[i].ItemDetail[j].ItemName.ToString();
+                        dataGridView1[10, RowNo].Value = "I";
+                        dataGridView1[6, RowNo].Value = ObjlstChallanTran[i].ItemDetail[j].Desc1__IT_Desc1;
+                        dataGridView1[7, RowNo].Value = ObjlstChallanTran[i].ItemDetail[j].Desc2__IT_Desc2;
+                        dataGridView1[32, RowNo].Value = System.Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, RowNo].Value = System.Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, RowNo].Value = System.Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Pcs__IT_Pcs.ToString());
+                        dataGridView1[29, RowNo].Value = System.Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
                         // Rate and subtotal are copied as stored on the delivery note and not
                         // recalculated as pieces times rate.
-                        dataGridView1[34, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Rate__IT_Rate.ToString();
-                        dataGridView1[35, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[34, RowNo].Value = ObjlstChallanTran[i].ItemDetail[j].Rate__IT_Rate.ToString();
+                        dataGridView1[35, RowNo].Value = ObjlstChallanTran[i].ItemDetail[j].SubTotal__IT_SubTotal.ToString();
                     }
                 }
             }
