@@ -261,11 +261,14 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     //If user click YES on delete message box then corresponding row from dataGridView1 will be deleted
                     case DialogResult.Yes:
-                        if (blnGridChanged)
+                        this.BeginInvoke((MethodInvoker)delegate
                         {
-                            AmiGridView.InvoiceGridCalculate(ref this.dataGridView1, "F");
-                        }
-                        this.alstCustomer_SelIndexChanged();
+                            if (blnGridChanged)
+                            {
+                                AmiGridView.InvoiceGridCalculate(ref this.dataGridView1, "F");
+                            }
+                            this.alstCustomer_SelIndexChanged();
+                        });
                         break;
                     case DialogResult.No:
                         e.Cancel = true;
