@@ -208,7 +208,7 @@ namespace ABM_6.Forms.InvoiceP
                 int CurRow = cell.RowIndex;
                 if (CurRow == 0 || CurRow == 1 || CurRow == 2 || CurRow == rows - 1)
                 {
-                    dataGridView1.ReadOnly = true;
+                    DataGridView2.ReadOnly = true;
                     return;
                 }
 
@@ -338,12 +338,14 @@ namespace ABM_6.Forms.InvoiceP
                 // Key filters are attached only for column 34, for the last row, or for rows whose
                 // column 10 is not "I". Column 3 accepts any key, and column 34 accepts only the
                 // keys CheckKeyDigitForInvoice allows.
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
                 if (CurColumn == 34 || CurRow == rows - 1 || dataGridView1[10, CurRow].Value.ToString() != "I")
                 {
                     if (CurColumn == 3)
                     {
-                        // A new handler is added each time an editing control is shown. The grid
-                        // may reuse the same editing control, so handlers can pile up on it.
+                        // The grid may reuse the same editing control, so earlier handlers are
+                        // taken off above before a new one is added.
                         e.Control.KeyPress += new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
                     }
                     else if (CurColumn == 34)
@@ -426,7 +428,7 @@ namespace ABM_6.Forms.InvoiceP
                                 DataGridView2[1, e.RowIndex].Value = true;
                                 blnCheckedValue = "T";
                             }
-                            else if (!Convert.ToBoolean(DataGridView2[1, e.RowIndex].Value.ToString()))
+                            else if ((DataGridView2[1, e.RowIndex].Value.ToString() != "1") && !Convert.ToBoolean(DataGridView2[1, e.RowIndex].Value.ToString()))
                             {
                                 if (OrderWasTotal == 0)
                                 {
