@@ -82,18 +82,18 @@ namespace ABM_6.Forms.InvoiceP
                     ObjInvoice.EntryDate__IM_EntryDate = System.DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                // Formatting the picker value and parsing it back drops the time of day, so only
-                // the calendar date is stored.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part of the picker value drops the time of day, so only the
+                // calendar date is stored.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString += ObjInvoice.Date__IM_Date + " ,";
                 ObjInvoice.CustRefNo__IM_CustRefNo = txtPurchaseInvNo.Text;
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtChallanNo.Text;
                 MasterLogString += txtChallanNo.Text + " ,";
                 ObjInvoice.LRNo__IM_LRNo = txtLrNo.Text;
                 MasterLogString += txtLrNo.Text + " ,";
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString += ObjInvoice.ChallanDate__IM_ChallanDate + " ,";
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString += dtpLrDate.Value + " ,";
                 ObjA = Program.ObjAccountDL.ReadAccountNew(Convert.ToInt64(alstCustomer.SelId));
                 ObjInvoice.CustomerAdd__IM_CustAdd = ObjA.AccDetails.PrintingAddress__AD_PrintingAddress;
@@ -304,7 +304,7 @@ namespace ABM_6.Forms.InvoiceP
                             ObjreferenceM.Year__R_Year = Program.CurrentYear;
                             ObjreferenceM.InvoiceNo = DataGridView2[4, i].Value.ToString();
                             ObjreferenceM.No__R_No = txtInvoiceNo.Text.ToString();
-                            ObjreferenceM.Date__R_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                            ObjreferenceM.Date__R_Date = dtpDate.Value.Date;
                             ObjreferenceM.AccId__R_AccId = alstCustomer.SelId;
                             // The reference amount comes from column 19. Column 11 only decides
                             // whether the row is included.
@@ -332,10 +332,10 @@ namespace ABM_6.Forms.InvoiceP
                             if (DataGridView2[8, i].Value != null && DataGridView2[19, i].Value != null)
                             {
                                 // The bill counts as cleared only when its amount in column 8
-                                // equals received plus returned exactly. Example: bill 1000,
+                                // equals received plus returned, compared to the paisa. Example: bill 1000,
                                 // received 600, returned 400 gives 1000, so "T". Returned 300
                                 // gives 900, so "F".
-                                if (Convert.ToDouble(DataGridView2[8, i].Value.ToString()) == TotalAmtRec)
+                                if (Math.Round(Convert.ToDouble(DataGridView2[8, i].Value.ToString()), 2) == Math.Round(TotalAmtRec, 2))
                                 {
                                     ObjreferenceM.Clear__R_Clear = "T";
                                 }
@@ -502,12 +502,11 @@ namespace ABM_6.Forms.InvoiceP
                         DataGridView2[9, RowIndex].Value = ObjreferenceMLst[j].TotalAmountRcvd;
                         DataGridView2[10, RowIndex].Value = ObjreferenceMLst[j].AmountPending;
                         DataGridView2.Rows[RowIndex].DefaultCellStyle.BackColor = Color.Pink;
-                        // A bill that already has detail lines is ticked, and column 11 shows an
-                        // amount. With several lines, the last line's amount is the one left in
-                        // the cell.
+                        // A bill that already has detail lines is ticked, and each line's amount
+                        // goes back to the column its serial came from (serial 1 is column 11).
                         for (int k = 0; k < ObjreferenceMLst[j].ItemDetail.Count; k++)
                         {
-                            DataGridView2[11, RowIndex].Value = ObjreferenceMLst[j].ItemDetail[k].Amt__R_Amt;
+                            DataGridView2[10 + Convert.ToInt32(ObjreferenceMLst[j].ItemDetail[k].SrNo__R_SrNo), RowIndex].Value = ObjreferenceMLst[j].ItemDetail[k].Amt__R_Amt;
                             DataGridView2[1, RowIndex].Value = true;
                         }
                     }
