@@ -580,6 +580,7 @@ namespace ABM_6.Forms.InvoiceP
                     lstPendingInvoiceTran=frmbatch.ObjlstInvoiceTran;
                     Fillgv_FromPendingRoll(lstPendingInvoiceTran);
                 }
+                frmbatch.Dispose();
 
                 // The item selection is cleared whether or not the picker was cancelled, so each
                 // add starts from a fresh item choice.
