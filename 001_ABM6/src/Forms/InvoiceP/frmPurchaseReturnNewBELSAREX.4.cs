@@ -597,6 +597,7 @@ namespace ABM_6.Forms.InvoiceP
                 // copied.
                 obj.ShowDialog();
                 objitem = obj.SelItem;
+                obj.Dispose();
                 txtTransport.Text = objitem.Text;
             }
             catch (Exception ex)
@@ -638,6 +639,7 @@ namespace ABM_6.Forms.InvoiceP
                 obj.H_Height = 350;
                 obj.ShowDialog();
                 objitem = obj.SelItem;
+                obj.Dispose();
                 txtDeliveryAt.Text = objitem.Text;
             }
             catch (Exception ex)
@@ -792,6 +794,7 @@ namespace ABM_6.Forms.InvoiceP
                     obj.EnterKeyPressed = false;
                 obj.ShowDialog();
                 objitem = obj.SelItem;
+                obj.Dispose();
                 txtTransport.Text = objitem.Text;
                 // Focus moves on whatever the choice. An empty selection puts back the earlier
                 // text.
