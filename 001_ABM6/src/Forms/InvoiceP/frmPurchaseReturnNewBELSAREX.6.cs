@@ -78,7 +78,7 @@ namespace ABM_6.Forms.InvoiceP
                             DataGridView2[1, e.RowIndex].Value = true;
                             blnCheck = "T";
                         }
-                        else if (Convert.ToBoolean(DataGridView2[1, e.RowIndex].Value.ToString()) == false)
+                        else if (DataGridView2[1, e.RowIndex].Value.ToString() != "1" && Convert.ToBoolean(DataGridView2[1, e.RowIndex].Value.ToString()) == false)
                         {
                             if (dblUnAdjOnAcAmt == 0)
                             {
@@ -160,9 +160,8 @@ namespace ABM_6.Forms.InvoiceP
                             ObjreferenceM.Year__R_Year = Program.CurrentYear;
 
                             ObjreferenceM.InvoiceNo = DataGridView2[4, i].Value.ToString();
-                            // Formatting to dd/MM/yyyy and parsing back drops the time part, but
-                            // the parse depends on the current culture reading day-first dates.
-                            ObjreferenceM.Date__R_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                            // Only the date part is kept; the time part is dropped.
+                            ObjreferenceM.Date__R_Date = dtpDate.Value.Date;
                             ObjreferenceM.AccId__R_AccId = ((Int64)alstCustomer.SelId);
                             ObjreferenceM.Amount__R_Amt = Convert.ToDouble(DataGridView2[19, i].Value.ToString());
                             ObjreferenceM.AmtInWords__R_AmtInWords = AmiGridView.CurrencyToWord(ObjreferenceM.Amount__R_Amt, "");
@@ -171,8 +170,8 @@ namespace ABM_6.Forms.InvoiceP
 
                             // The bill is marked cleared only when column 8 equals column 9 plus
                             // column 19 exactly; if either of those is empty the sum stays 0,
-                            // which matches only a column 8 of 0. The comparison is on doubles, so
-                            // a rounding difference leaves the bill uncleared.
+                            // which matches only a column 8 of 0. Both sides are rounded to 2
+                            // places before the comparison.
                             double TotalBilAmt = 0;
                             if (DataGridView2[9, i].Value != null && DataGridView2[9, i].Value.ToString() != "")
                             {
@@ -186,7 +185,7 @@ namespace ABM_6.Forms.InvoiceP
                             // just leaves TotalBilAmt at zero.
                             if (DataGridView2[8, i].Value != null && DataGridView2[19, i].Value != null)                         
                             {
-                                if (Convert.ToDouble(DataGridView2[8, i].Value.ToString()) == TotalBilAmt)
+                                if (Math.Round(Convert.ToDouble(DataGridView2[8, i].Value.ToString()), 2) == Math.Round(TotalBilAmt, 2))
                                 {
                                     ObjreferenceM.Clear__R_Clear = "T";
                                 }
@@ -389,10 +388,11 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     MessageBox.Show("You can not Issued qty Greater Than Available Qty.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     dg[20, i].Value = dblItemQty;
+                    dblUnAmt = dblItemQty;
                 }
 
                 dbltGrossamt += dblSalesTaxAmt;
-                // Column 21 is column 20 as read before the cap, minus the column 19 amount,
+                // Column 21 is the capped column 20 value, minus the column 19 amount,
                 // rounded to 2 places.
                 dblbalqty = dblUnAmt - dblSalesTaxAmt;
                 dblbalqty = Math.Round(dblbalqty, 2);
@@ -403,7 +403,7 @@ namespace ABM_6.Forms.InvoiceP
                     dblRate = Convert.ToDouble(dg[23, i].Value.ToString());
                 }
                 // dblSalesTaxAmt is reused here for the (possibly capped) column 20 value, so
-                // column 24 is that quantity times the column 23 rate, and the column 19 total
+                // column 24 is that quantity times the column 23 rate, and dblSalesTaxTotal
                 // below sums column 20 values, not tax amounts.
                 if (dg[20, i].Value != null && dg[20, i].Value.ToString() != "")
                 {
@@ -425,8 +425,8 @@ namespace ABM_6.Forms.InvoiceP
             dg[15, rows].Value = dblAmt;
             dg[17, rows].Value = dblSalesTax;
             dg[18, rows].Value = dblTaxRateTotal;
-            dg[19, rows].Value = dblSalesTaxTotal;
-            // Columns 19 and 20 in the total row both receive the same summed value.
+            dg[19, rows].Value = dbltGrossamt;
+            // Column 19 in the total row gets the summed tax amounts, column 20 the summed quantities.
             dg[20, rows].Value = dblSalesTaxTotal;
             dg[21, rows].Value = dblBalQtyTotal;
             // Column 23 in the total row holds the sum of the per-line rates.
