@@ -46,9 +46,8 @@ namespace ABM_6.Forms.InvoiceP
                     // with ",".
                     strSecondTolast = strSecondTolast + ObjChallan[intI].ChallanNo__IM_ChallanNo.ToString() + ",";
                 }
-                // Only the first character of the joined list reaches the text box, not the full
-                // comma-separated list built above.
-                txtChallanNo.Text = strSecondTolast[0].ToString();
+                // The joined list, without its trailing comma, goes to the text box.
+                txtChallanNo.Text = strSecondTolast.TrimEnd(',');
                 txtLrNo.Text = ObjChallan[0].LRNo__IM_LRNo.ToString();
 
                 dtpChallanDate.Value = ObjChallan[0].ChallanDate__IM_ChallanDate;
@@ -81,17 +80,18 @@ namespace ABM_6.Forms.InvoiceP
 
                 ItemGroup ObjItemGrp = new ItemGroup();
                 ABM6_Item.Item ObjItem = new ABM6_Item.Item();
+                int intRowNo = 0;
+                // AddColumns clears the grid, so it runs once before the items are added.
+                AddColumns();
                 for (int intRecord = 0; intRecord < intTotalChallanRecord; intRecord++)
                 {
                     for (int intRow = 0; intRow < ObjlstChallanTran[intRecord].ItemDetail.Count; intRow++)
                     {
-                        AddColumns();
-                        // Each item is inserted at intRow + 1, counting from zero again for every
-                        // challan, so items of a later challan are inserted ahead of rows already
-                        // added for earlier ones, and the sequence numbers in column 0 repeat per
-                        // challan.
-                        dataGridView1.Rows.Insert(intRow + 1, 1);
-                        dataGridView1[0, intRow + 1].Value = intRow + 1; //sequenceId
+                        intRowNo++;
+                        // The row position runs on across challans, so each challan's items are
+                        // inserted after those of the challans before it.
+                        dataGridView1.Rows.Insert(intRowNo, 1);
+                        dataGridView1[0, intRowNo].Value = intRowNo; //sequenceId
                         int intItemId = Convert.ToInt32(ObjlstChallanTran[intRecord].ItemDetail[intRow].ItemId__IT_ItemId.ToString());
                         // Each item costs two reads, the item itself and then its group, because
                         // the group name shown in column 3 is found through the item's group
@@ -99,27 +99,23 @@ namespace ABM_6.Forms.InvoiceP
                         ObjItem = Program.ObjItemDL.ReadItem(intItemId);
                         int intGetGrpNo = Convert.ToInt32(ObjItem.GroupNo__IM_GrpNo.ToString());
                         ObjItemGrp = Program.ObjItemDL.ReadGrpItem(intGetGrpNo);
-                        dataGridView1[1, intRow + 1].Value = "1";//sub site
-                        dataGridView1[2, intRow + 1].Value = intGetGrpNo; //item Grp
-                        dataGridView1[3, intRow + 1].Value = ObjItemGrp.Name__IM_ItemName; //item Grp
+                        dataGridView1[1, intRowNo].Value = "1";//sub site
+                        dataGridView1[2, intRowNo].Value = intGetGrpNo; //item Grp
+                        dataGridView1[3, intRowNo].Value = ObjItemGrp.Name__IM_ItemName; //item Grp
 
-                        dataGridView1[4, intRow + 1].Value = ObjlstChallanTran[intRecord].ItemDetail[intRow].ItemId__IT_ItemId.ToString();//ItemId
-                        dataGridView1[5, intRow + 1].Value = ObjlstChallanTran[intRecord].ItemDetail[intRow].ItemName.ToString();//ItemName
+                        dataGridView1[4, intRowNo].Value = ObjlstChallanTran[intRecord].ItemDetail[intRow].ItemId__IT_ItemId.ToString();//ItemId
+                        dataGridView1[5, intRowNo].Value = ObjlstChallanTran[intRecord].ItemDetail[intRow].ItemName.ToString();//ItemName
                         // Column 10 set to "I" marks the row as an item row; Fill_SequenceNo
                         // renumbers only rows carrying this tag.
-                        dataGridView1[10, intRow + 1].Value = "I";   //GridExpand  = I
-                        dataGridView1[6, intRow + 1].Value = ObjlstChallanTran[intRecord].ItemDetail[intRow].Desc1__IT_Desc1;
-                        dataGridView1[7, intRow + 1].Value = ObjlstChallanTran[intRecord].ItemDetail[intRow].Desc2__IT_Desc2;
-                        dataGridView1[32, intRow + 1].Value = Convert.ToDouble(ObjlstChallanTran[intRecord].ItemDetail[intRow].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, intRow + 1].Value = Convert.ToDouble(ObjlstChallanTran[intRecord].ItemDetail[intRow].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, intRow + 1].Value = Convert.ToDouble(ObjlstChallanTran[intRecord].ItemDetail[intRow].Pcs__IT_Pcs.ToString());//pcs
-                        // Column 29 is written twice; the second write replaces the parsed metres
-                        // with the fixed unit text, so only "Mtrs." remains. The Convert call
-                        // still throws if the metres value is not a whole number.
-                        dataGridView1[29, intRow + 1].Value = Convert.ToInt32(ObjlstChallanTran[intRecord].ItemDetail[intRow].Mtrs__IT_Mtrs.ToString());//mts
-                        dataGridView1[29, intRow + 1].Value = "Mtrs.";//mts
-                        dataGridView1[34, intRow + 1].Value = ObjlstChallanTran[intRecord].ItemDetail[intRow].Rate__IT_Rate.ToString();//Rate
-                        dataGridView1[35, intRow + 1].Value = ObjlstChallanTran[intRecord].ItemDetail[intRow].SubTotal__IT_SubTotal.ToString();//SubTotal
+                        dataGridView1[10, intRowNo].Value = "I";   //GridExpand  = I
+                        dataGridView1[6, intRowNo].Value = ObjlstChallanTran[intRecord].ItemDetail[intRow].Desc1__IT_Desc1;
+                        dataGridView1[7, intRowNo].Value = ObjlstChallanTran[intRecord].ItemDetail[intRow].Desc2__IT_Desc2;
+                        dataGridView1[32, intRowNo].Value = Convert.ToDouble(ObjlstChallanTran[intRecord].ItemDetail[intRow].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, intRowNo].Value = Convert.ToDouble(ObjlstChallanTran[intRecord].ItemDetail[intRow].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, intRowNo].Value = Convert.ToDouble(ObjlstChallanTran[intRecord].ItemDetail[intRow].Pcs__IT_Pcs.ToString());//pcs
+                        dataGridView1[29, intRowNo].Value = Convert.ToDouble(ObjlstChallanTran[intRecord].ItemDetail[intRow].Mtrs__IT_Mtrs.ToString());//mts
+                        dataGridView1[34, intRowNo].Value = ObjlstChallanTran[intRecord].ItemDetail[intRow].Rate__IT_Rate.ToString();//Rate
+                        dataGridView1[35, intRowNo].Value = ObjlstChallanTran[intRecord].ItemDetail[intRow].SubTotal__IT_SubTotal.ToString();//SubTotal
 
                     }
                 }
