@@ -28,44 +28,42 @@ namespace ABM_6.Forms.InvoiceP
                 int intItemno;
                 ABM6_Item.ItemGroup ObjGrpItem = new ABM6_Item.ItemGroup();
                 ABM6_Item.Item ObjItem = new ABM6_Item.Item();
+                int intRow = 0;
+                // AddColumns clears the grid, so it runs once, before the first insert; the
+                // column indexes used below must exist on the first row written.
+                AddColumns();
                 for (int i = ObjlstChallanTran.Count, j = 0; j < i; j++)
                 {
                     for (int k = 0; k < ObjlstChallanTran[j].ItemDetail.Count; k++)
                     {
-                        // AddColumns runs before every insert, so the column indexes used below
-                        // must exist on the first row written.
-                        AddColumns();
-                        // Each delivery note's items are inserted from index 1, so row 0 stays
-                        // above them and a later note's items end up above the earlier note's
-                        // items.
-                        dataGridView1.Rows.Insert(k + 1, 1);
-                        dataGridView1[0, k + 1].Value = k + 1;
+                        // Items are inserted from index 1 in order across all delivery notes, so
+                        // row 0 stays above them and each note's items follow the earlier ones.
+                        intRow++;
+                        dataGridView1.Rows.Insert(intRow, 1);
+                        dataGridView1[0, intRow].Value = intRow;
                         intItemno = Convert.ToInt32(ObjlstChallanTran[j].ItemDetail[k].ItemId__IT_ItemId.ToString());
                         ObjItem = Program.ObjItemDL.ReadItem(intItemno);
                         intGrp = Convert.ToInt32(ObjItem.GroupNo__IM_GrpNo.ToString());
                         ObjGrpItem = Program.ObjItemDL.ReadGrpItem(intGrp);
-                        dataGridView1[1, k + 1].Value = "1";
-                        dataGridView1[2, k + 1].Value = intGrp;
-                        dataGridView1[3, k + 1].Value = ObjGrpItem.Name__IM_ItemName;
-                        dataGridView1[4, k + 1].Value = ObjlstChallanTran[j].ItemDetail[k].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, k + 1].Value = ObjlstChallanTran[j].ItemDetail[k].ItemName.ToString();
+                        dataGridView1[1, intRow].Value = "1";
+                        dataGridView1[2, intRow].Value = intGrp;
+                        dataGridView1[3, intRow].Value = ObjGrpItem.Name__IM_ItemName;
+                        dataGridView1[4, intRow].Value = ObjlstChallanTran[j].ItemDetail[k].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, intRow].Value = ObjlstChallanTran[j].ItemDetail[k].ItemName.ToString();
                         // Column 10 set to "I" is what Fill_SequenceNo checks, so any row without
                         // it is skipped when numbering.
-                        dataGridView1[10, k + 1].Value = "I"; // Marks The Row As An Item Row
-                        dataGridView1[6, k + 1].Value = ObjlstChallanTran[j].ItemDetail[k].Desc1__IT_Desc1;
-                        dataGridView1[7, k + 1].Value = ObjlstChallanTran[j].ItemDetail[k].Desc2__IT_Desc2;
+                        dataGridView1[10, intRow].Value = "I"; // Marks The Row As An Item Row
+                        dataGridView1[6, intRow].Value = ObjlstChallanTran[j].ItemDetail[k].Desc1__IT_Desc1;
+                        dataGridView1[7, intRow].Value = ObjlstChallanTran[j].ItemDetail[k].Desc2__IT_Desc2;
                         // The quantities, pieces, rate and subtotal go through ToString and back,
                         // so a value that does not parse throws here and the remaining columns of
                         // this row stay empty.
-                        dataGridView1[32, k + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[k].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, k + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[k].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, k + 1].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[k].Pcs__IT_Pcs.ToString());
-                        dataGridView1[29, k + 1].Value = Convert.ToInt32(ObjlstChallanTran[j].ItemDetail[k].Mtrs__IT_Mtrs.ToString());
-                        // This assignment comes after the one above, so column 29 ends up holding
-                        // the text "Mtrs.".
-                        dataGridView1[29, k + 1].Value = "Mtrs.";
-                        dataGridView1[34, k + 1].Value = ObjlstChallanTran[j].ItemDetail[k].Rate__IT_Rate.ToString();
-                        dataGridView1[35, k + 1].Value = ObjlstChallanTran[j].ItemDetail[k].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[32, intRow].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[k].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, intRow].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[k].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, intRow].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[k].Pcs__IT_Pcs.ToString());
+                        dataGridView1[29, intRow].Value = Convert.ToDouble(ObjlstChallanTran[j].ItemDetail[k].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[34, intRow].Value = ObjlstChallanTran[j].ItemDetail[k].Rate__IT_Rate.ToString();
+                        dataGridView1[35, intRow].Value = ObjlstChallanTran[j].ItemDetail[k].SubTotal__IT_SubTotal.ToString();
                     }
                 }
             }
@@ -211,13 +209,13 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                // Yes lets the row go and recalculates totals only when blnGridChanged is true; No
-                // cancels the delete and keeps the row visible.
+                // Yes lets the row go and, once it is removed, recalculates totals only when
+                // blnGridChanged is true; No cancels the delete and keeps the row visible.
                 switch (MessageBox.Show("Are You sure want to delete This Record", "Confirmation Delete", MessageBoxButtons.YesNo,
               MessageBoxIcon.Question))
                 {
                     case DialogResult.Yes:
-                        if (blnGridChanged == true) { AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F"); }
+                        if (blnGridChanged == true) { this.BeginInvoke((MethodInvoker)delegate { AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F"); }); }
                         break;
                     case DialogResult.No:
                         e.Cancel = true;
