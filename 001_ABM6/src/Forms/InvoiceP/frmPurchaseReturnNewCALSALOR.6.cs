@@ -71,16 +71,17 @@ namespace ABM_6.Forms.InvoiceP {
                 dg[18, j].Value = buda;
                 dg[19, j].Value = mtrs;
 
-                // Column 20 is read without a null check. A blank cell here throws before the
-                // later guarded read is reached.
-                mtrs3 = Convert.ToDouble(dg[20, j].Value.ToString());
+                // Column 20 is read only when it holds a value; a blank cell leaves mtrs3 at 0.
+                if (dg[20, j].Value != null && dg[20, j].Value.ToString() != "") {
+                    mtrs3 = Convert.ToDouble(dg[20, j].Value.ToString());
+                }
 
                 // When returned quantity exceeds the available quantity, a message is shown and
-                // the cell is clamped to the available quantity. The mtrs3 value used just below
-                // still holds the entered amount.
+                // the cell and the mtrs3 value used just below are clamped to the available quantity.
                 if (mtrs3 > mtrs1) {
                     MessageBox.Show("You can not Issued qty Greater Than Available Qty.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     dg[20, j].Value = mtrs1;
+                    mtrs3 = mtrs1;
                 }
 
                 totmtrs += mtrs;
@@ -117,8 +118,8 @@ namespace ABM_6.Forms.InvoiceP {
             dg[15, rcount].Value = TotalBudal;
             dg[17, rcount].Value = TotalBuda;
             dg[18, rcount].Value = TotalShortAlo;
-            dg[19, rcount].Value = TotalPcs;
-            // Columns 19 and 20 both receive the returned-quantity total.
+            dg[19, rcount].Value = totmtrs;
+            // Column 19 receives the metres total and column 20 the returned-quantity total.
             dg[20, rcount].Value = TotalPcs;
             dg[21, rcount].Value = totmtrs1;
             dg[23, rcount].Value = totmtrs3;
