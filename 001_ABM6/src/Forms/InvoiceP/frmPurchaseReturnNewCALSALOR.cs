@@ -157,9 +157,8 @@ namespace ABM_6.Forms.InvoiceP
                     ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                // Formatting to dd/MM/yyyy and parsing back keeps only the date part. The parse
-                // uses the current culture.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Only the date part of the picked value is kept.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
 
                 ObjInvoice.CustRefNo__IM_CustRefNo = txtPurchaseInvNo.Text;
@@ -168,9 +167,9 @@ namespace ABM_6.Forms.InvoiceP
                 ObjInvoice.LRNo__IM_LRNo = txtLrNo.Text;
                 MasterLogString = MasterLogString + txtLrNo.Text.ToString() + " ,";
                 ObjInvoice.ChallanId__IM_ChallanIds = strChallanId;
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
                 // A blank payment-days box leaves the previous PymtDays value unchanged.
                 if (txtpymtdays.Text != null && txtpymtdays.Text.ToString() != "")
@@ -303,7 +302,7 @@ namespace ABM_6.Forms.InvoiceP
                                 Stockreference ObjInvTrn1 = new Stockreference();
                                 ObjInvTrn1.UserId__SR_UserId = Program.UserId;
                                 ObjInvTrn1.Year__SR_Year = Program.CurrentYear;
-                                ObjInvTrn1.Date__SR_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                                ObjInvTrn1.Date__SR_Date = dtpDate.Value.Date;
                                 ObjInvTrn1.InvNo__SR_InvNo = txtInvoiceNo.Text.ToString();
                                 ObjInvTrn1.AccId__SR_AccId = (long)alstCustomer.SelId;
                                 ObjInvTrn1.Type__SR_Type = txtPrefix.Text.ToString();
@@ -624,7 +623,7 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     tmpchallan = tmpchallan + ObjChallan[i].ChallanNo__IM_ChallanNo.ToString() + ",";
                 }
-                txtChallanNo.Text = tmpchallan[0].ToString();
+                txtChallanNo.Text = tmpchallan.TrimEnd(',');
                 txtLrNo.Text = ObjChallan[0].LRNo__IM_LRNo.ToString();
                 dtpChallanDate.Value = ObjChallan[0].ChallanDate__IM_ChallanDate;
                 dtpLrDate.Value = ObjChallan[0].LRDate__IM_LRDate;
