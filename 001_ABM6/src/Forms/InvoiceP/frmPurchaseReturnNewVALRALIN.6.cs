@@ -253,7 +253,7 @@ namespace ABM_6.Forms.InvoiceP
                 // The default "F" means no print prompt. Any other value is passed on to
                 // Direct_Print_AfterSave as the print flag.
                 string PrintFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "PurchaseInvoiceNew", "PrintFlag", "F");
-                if (PrintFlag != "F")
+                if (PrintFlag != "F" && SaveResult > 0)
                 {
                     DialogResult _result = MessageBox.Show("Do you Want To Print ", "Print", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     switch (_result)
@@ -562,7 +562,7 @@ namespace ABM_6.Forms.InvoiceP
                 long Rows = dataGridView1.Rows.Count;
                 string ItemType = "";
 
-                int RowIndex = dataGridView1.CurrentCell.RowIndex;
+                int RowIndex = e.Row.Index;
 
                 // Only rows marked "I" in column 10 may be deleted. Deleting any other row is
                 // cancelled and the row is kept visible.
