@@ -26,6 +26,8 @@ namespace ABM_6.Forms.InvoiceP
     {
         #region Form Events
 
+        private bool blnActivatedInit = false;
+
         private void frmPurchaseReturnNewVALRALIN_Activated(object sender, EventArgs e)
         {
             try
@@ -36,6 +38,8 @@ namespace ABM_6.Forms.InvoiceP
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
 
                 this.CancelButton = btnCancel;
+                if (blnActivatedInit) return;
+                blnActivatedInit = true;
                 AddColumns();
                
 
@@ -340,9 +344,8 @@ namespace ABM_6.Forms.InvoiceP
 
                 if (rowIndex == 0 || rowIndex == 1 || rowIndex == 2 || rowIndex == rowsCount - 1)
                 {
-                    // This line sets dataGridView1, not DataGridView2, so the read-only state of
-                    // the grid being entered does not change here.
-                    dataGridView1.ReadOnly = true;
+                    // Header and total rows of the grid being entered are read-only.
+                    DataGridView2.ReadOnly = true;
                 }
                 else
                 {
@@ -486,6 +489,9 @@ namespace ABM_6.Forms.InvoiceP
                 int colIndex = oCell.ColumnIndex;
                 int rowIndex = oCell.RowIndex;
 
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
+
                 // The key filter is attached only for column 34, the last row, or rows whose
                 // column 10 is not "I". Column 10 must hold a value, or ToString throws.
                 if (colIndex == 34 || rowIndex == rowsCount - 1 || dataGridView1[10, rowIndex].Value.ToString() != "I")
@@ -493,8 +499,8 @@ namespace ABM_6.Forms.InvoiceP
                     if (colIndex == 3)
                     {
                         // The handler is added every time an editing control is shown. The grid
-                        // can reuse the same editing control, so handlers may build up over
-                        // repeated edits.
+                        // can reuse the same editing control, so earlier handlers are removed
+                        // above before one is added.
                         e.Control.KeyPress += new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
                     }
                     else if (colIndex == 34)
