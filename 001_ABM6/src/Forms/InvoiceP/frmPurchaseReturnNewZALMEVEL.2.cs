@@ -360,8 +360,9 @@ namespace ABM_6.Forms.InvoiceP
                         if (dlr == DialogResult.No)
                         {
                             // Answering No also leaves edit mode, so the next Add inserts a new
-                            // line instead of changing this one. IntRow is left as it was.
+                            // line instead of changing this one, and no row counts as edited.
                             Flag = "N";
+                            IntRow = -1;
                             return;
                         }
                     }
@@ -375,6 +376,7 @@ namespace ABM_6.Forms.InvoiceP
                         if (dlr == DialogResult.No)
                         {
                             Flag = "N";
+                            IntRow = -1;
                             return;
                         }
                     }
@@ -431,10 +433,11 @@ namespace ABM_6.Forms.InvoiceP
                 // last row.
                 txtP.Text = dataGridView1[28, rw - 1].Value.ToString();
                 txtTotal.Text = dataGridView1[35, rw - 1].Value.ToString();
-                // Unlike the new-line path, the input boxes are not cleared and IntRow keeps the
-                // edited row.
+                // Unlike the new-line path, the input boxes are not cleared; IntRow is reset so no
+                // row counts as being edited.
                 Flag = "N";
                 btnAdd.Text = "&Add";
+                IntRow = -1;
             }
             catch (Exception ex)
             {
@@ -448,10 +451,11 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                // This message does not stop the dispatch below.
+                // This message stops the dispatch below.
                 if (alstItem.SelText == "")
                 {
                     MessageBox.Show("Please Enter Item...");
+                    return;
                 }
 
                 // Lines are added only while SaveFlag is "New" or "Edit", and only when Flag is
@@ -733,7 +737,7 @@ namespace ABM_6.Forms.InvoiceP
                     alstItem.SelId = Convert.ToInt32(itm.Id__IM_ItemId);
 
                     ItemGroup grp = new ItemGroup();
-                    grp = Program.ObjItemDL.ReadGrpItem(Id);
+                    grp = Program.ObjItemDL.ReadGrpItem(GrpId);
                     cmbGroup.Text = grp.Name__IM_ItemName.ToString();
                     txtPcs.Text = dataGridView1[28, dataGridView1.CurrentRow.Index].Value.ToString();
                     txtRate.Text = dataGridView1[34, dataGridView1.CurrentRow.Index].Value.ToString();
@@ -811,7 +815,10 @@ namespace ABM_6.Forms.InvoiceP
                 Item itm = new Item();
                 int GrpCnt;
                 GrpCnt = ObjlstChallanTran.Count;
+                int RowNo = 0;
 
+                // AddColumns clears the grid, so it runs once, before the first insert.
+                AddColumns();
 
                 for (int i = 0; i < GrpCnt; i++)
                 {
@@ -819,13 +826,12 @@ namespace ABM_6.Forms.InvoiceP
                     {
 
 
-                        AddColumns();
-                        // The index j+1 restarts at 1 for every challan. Each challan's lines are
-                        // inserted from row 1 down, above the lines placed by earlier challans,
-                        // and row 0 stays on top.
-                        dataGridView1.Rows.Insert(j + 1, 1);
+                        // RowNo runs on across challans, so each challan's lines follow those of
+                        // the challans before it, and row 0 stays on top.
+                        RowNo++;
+                        dataGridView1.Rows.Insert(RowNo, 1);
 
-                        dataGridView1[0, j + 1].Value = j + 1;
+                        dataGridView1[0, RowNo].Value = RowNo;
 
                         inItemId = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString());
                         // Two lookups are made per line: the item gives the group number, and the
@@ -836,24 +842,22 @@ namespace ABM_6.Forms.InvoiceP
 
 
 
-                        dataGridView1[1, j + 1].Value = "1";
-                        dataGridView1[2, j + 1].Value = inGrpId;
-                        dataGridView1[3, j + 1].Value = grp.Name__IM_ItemName;
+                        dataGridView1[1, RowNo].Value = "1";
+                        dataGridView1[2, RowNo].Value = inGrpId;
+                        dataGridView1[3, RowNo].Value = grp.Name__IM_ItemName;
 
-                        dataGridView1[4, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].ItemName.ToString();
-                        dataGridView1[10, j + 1].Value = "I";
-                        dataGridView1[6, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Desc1__IT_Desc1;
-                        dataGridView1[7, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Desc2__IT_Desc2;
-                        dataGridView1[32, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Pcs__IT_Pcs.ToString());
+                        dataGridView1[4, RowNo].Value = ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, RowNo].Value = ObjlstChallanTran[i].ItemDetail[j].ItemName.ToString();
+                        dataGridView1[10, RowNo].Value = "I";
+                        dataGridView1[6, RowNo].Value = ObjlstChallanTran[i].ItemDetail[j].Desc1__IT_Desc1;
+                        dataGridView1[7, RowNo].Value = ObjlstChallanTran[i].ItemDetail[j].Desc2__IT_Desc2;
+                        dataGridView1[32, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Pcs__IT_Pcs.ToString());
 
-                        dataGridView1[29, j + 1].Value = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
-
-                        dataGridView1[29, j + 1].Value = "Mtrs.";
-                        dataGridView1[34, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Rate__IT_Rate.ToString();
-                        dataGridView1[35, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[29, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[34, RowNo].Value = ObjlstChallanTran[i].ItemDetail[j].Rate__IT_Rate.ToString();
+                        dataGridView1[35, RowNo].Value = ObjlstChallanTran[i].ItemDetail[j].SubTotal__IT_SubTotal.ToString();
                     }
                 }
             }
