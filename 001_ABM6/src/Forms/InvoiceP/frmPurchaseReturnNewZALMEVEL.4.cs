@@ -753,9 +753,11 @@ namespace ABM_6.Forms.InvoiceP
             }
         }
 
+        private bool blnActivatedInit = false;
+
         /// <summary>
         /// Activated fires every time the form becomes active, not only on first show, so the
-        /// columns, Clear_Controls and focus below repeat on each return to the form.
+        /// columns, Clear_Controls and focus below run only on the first activation.
         /// </summary>
         private void frmPurchaseReturnNewZALMEVEL_Activated(object sender, EventArgs e)
         {
@@ -767,6 +769,8 @@ namespace ABM_6.Forms.InvoiceP
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
 
                 this.CancelButton = btnCancel;
+                if (blnActivatedInit) return;
+                blnActivatedInit = true;
                 //-------- Initialize All Local Controls
                 AddColumns();
                 Clear_Controls();
