@@ -353,6 +353,8 @@ namespace ABM_6.Forms.InvoiceP
                 int nRow = dataGridView1.Rows.Count;
                 int nColumn = oCell.ColumnIndex;
                 int nRowIndex = oCell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
 
                 // Key filters are attached only in column 34, in the last row, or where column 10
                 // is not "I". Column 3 accepts any key and column 34 accepts invoice digits.
@@ -442,7 +444,7 @@ namespace ABM_6.Forms.InvoiceP
                             DataGridView2[1, e.RowIndex].Value = true;
                             blnYN = "T";
                         }
-                        else if (!Convert.ToBoolean(DataGridView2[1, e.RowIndex].Value.ToString()))
+                        else if ((DataGridView2[1, e.RowIndex].Value.ToString() != "1") && !Convert.ToBoolean(DataGridView2[1, e.RowIndex].Value.ToString()))
                         {
                             if (dblInvAmt == 0)
                             {
