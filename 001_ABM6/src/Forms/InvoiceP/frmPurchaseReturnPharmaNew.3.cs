@@ -402,10 +402,15 @@ namespace ABM_6.Forms.InvoiceP
                         txtQty.Focus();
                         return;
                     }
+                    int rowsBefore = dataGridView1.Rows.Count;
+                    string flagBefore = Flag;
                     AddItem(0);
-                    // The entry fields are cleared only after AddItem returns. That includes the
-                    // case where the user answered No to a prompt and nothing was added.
-                    Clear_GridTextBoxes();
+                    // The entry fields are cleared only after AddItem returns, and only when a row
+                    // was added or an edit completed.
+                    if (dataGridView1.Rows.Count > rowsBefore || Flag != flagBefore)
+                    {
+                        Clear_GridTextBoxes();
+                    }
                     cmbGroup.Focus();
                 }
                 else if (SaveFlag == "Edit")
@@ -452,8 +457,13 @@ namespace ABM_6.Forms.InvoiceP
                     Weldano.AmisysItem itm = alstItem.SelectedItem;
                     String itemn = itm.Text;
                     Int64 ItemCode = itm.Value;
+                    int rowsBefore = dataGridView1.Rows.Count;
+                    string flagBefore = Flag;
                     AddItem(ItemId);
-                    Clear_GridTextBoxes();
+                    if (dataGridView1.Rows.Count > rowsBefore || Flag != flagBefore)
+                    {
+                        Clear_GridTextBoxes();
+                    }
                     cmbGroup.Focus();
                 }
             }
