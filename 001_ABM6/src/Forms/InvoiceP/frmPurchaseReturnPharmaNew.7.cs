@@ -681,8 +681,8 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                // This validates against the discount-percent box, not the discount-amount box.
-                KeyPressValidation(ref TxtDiscPer, e);
+                // This validates against the discount-amount box.
+                KeyPressValidation(ref txtDiscAmt, e);
             }
             catch (Exception ex)
             {
