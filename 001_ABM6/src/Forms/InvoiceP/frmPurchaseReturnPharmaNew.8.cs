@@ -207,11 +207,10 @@ namespace ABM_6.Forms.InvoiceP
                 int columnIndex = cell.ColumnIndex;
                 int rowIndex = cell.RowIndex;
                 // The first three rows and the last row of the settlement grid are fixed rows.
-                // Entering them sets dataGridView1, not DataGridView2, to read-only, so
-                // DataGridView2 keeps the read-only state left by the previous cell.
+                // Entering them sets DataGridView2 to read-only.
                 if (rowIndex == 0 || rowIndex == 1 || rowIndex == 2 || rowIndex == NoOfrows - 1)
                 {
-                    dataGridView1.ReadOnly = true;
+                    DataGridView2.ReadOnly = true;
                     return;
                 }
                 // Columns up to index 10 and the last column are read-only; only the columns
@@ -325,8 +324,10 @@ namespace ABM_6.Forms.InvoiceP
                 int rowIndex = cell.RowIndex;
                 // For a cell in the last row, in column 34, or in a row whose column 10 is not
                 // "I", a key filter is attached for column 3 or 34. A null in column 10 throws
-                // here. Handlers are added every time an editor is shown, and the editing control
-                // can be reused.
+                // here. The editing control can be reused, so filters from an earlier edit are
+                // removed first.
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 if (columnIndex == 34 || rowIndex == NoOfrows - 1 || dataGridView1[10, rowIndex].Value.ToString() != "I")
                 {
                     if (columnIndex == 3)
