@@ -185,15 +185,15 @@ namespace ABM_6.Forms.InvoiceP
                 }
 
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
                 ObjInvoice.HasteId__IM_HasteId = Convert.ToInt32(alstHaste.SelId.ToString());
                 MasterLogString = MasterLogString + " Haste Id : " + ObjInvoice.HasteId__IM_HasteId + " ,";
                 ObjInvoice.HasteName = alstHaste.SelText.ToString();
                 MasterLogString = MasterLogString + " Haste Name : " + ObjInvoice.HasteName + " ,";
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
                 MasterLogString = MasterLogString + alstAgent.SelId.ToString() + " ,";
@@ -394,12 +394,12 @@ namespace ABM_6.Forms.InvoiceP
                         ObjreferenceM.UserId__R_UserId = Program.UserId;
                         ObjreferenceM.Year__R_Year = Program.CurrentYear;
                         ObjreferenceM.InvoiceNo = DataGridView2[4, i].Value.ToString();
-                        ObjreferenceM.Date__R_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                        ObjreferenceM.Date__R_Date = dtpDate.Value.Date;
                         ObjreferenceM.AccId__R_AccId = (long)alstCustomer.SelId;
                         ObjreferenceM.Amount__R_Amt = Convert.ToDouble(DataGridView2[19, i].Value.ToString());
                         ObjreferenceM.AmtInWords__R_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjreferenceM.Amount__R_Amt, "");
                         ObjreferenceM.Sign__R_Sign = 'D';
-                        double PaidAmt = 0d;
+                        double PaidAmt = ObjreferenceM.Amount__R_Amt;
                         if (DataGridView2[9, i].Value != null)
                         {
                             if (DataGridView2[9, i].Value.ToString() != "")
