@@ -259,14 +259,13 @@ namespace ABM_6.Forms.InvoiceP
                     ABM6_Challan.ChallanTransaction ObjTranDl = new ABM6_Challan.ChallanTransaction();
                     ABM6_Item.Item ObjItem = new ABM6_Item.Item();
 
-                    // The item comes from the store by ItemId, while the group is read using Id,
-                    // not GrpId.
+                    // The item comes from the store by ItemId and the group by GrpId.
                     ObjItem = Program.ObjItemDL.ReadItem(ItemId);
                     alstItem.SelText = ObjItem.Name__IM_ItemName;
                     alstItem.SelId = Convert.ToInt32(ObjItem.Id__IM_ItemId);
 
                     ABM6_Item.ItemGroup ObjItemGrp = new ABM6_Item.ItemGroup();
-                    ObjItemGrp = Program.ObjItemDL.ReadGrpItem(Id);
+                    ObjItemGrp = Program.ObjItemDL.ReadGrpItem(GrpId);
                     cmbGroup.Text = ObjItemGrp.Name__IM_ItemName.ToString();
 
                     alstDesign.SelId = Int32.Parse(dataGridView1[6, dataGridView1.CurrentRow.Index].Value.ToString());
@@ -341,8 +340,8 @@ namespace ABM_6.Forms.InvoiceP
         }
 
         /// <summary>
-        /// Adds one grid row per item of every challan. Each item goes in at position k + 1, so row
-        /// 0 stays above the item rows and serials start at 1.
+        /// Adds one grid row per item of every challan, in challan order, below row 0, with serials
+        /// from 1 running on across the challans.
         /// </summary>
         public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
@@ -358,42 +357,41 @@ namespace ABM_6.Forms.InvoiceP
 
                 Count = ObjlstChallanTran.Count;
 
+                // The grid is rebuilt once; RowNo counts the item rows across all challans, so
+                // each challan's items follow those of the one before.
+                AddColumns();
+                int RowNo = 0;
                 for (int i = 0; i < Count; i++)
                 {
                     for (int k = 0; k < ObjlstChallanTran[i].ItemDetail.Count; k++)
                     {
-                        AddColumns();
-                        // Rows are inserted at k + 1 counting within each challan, so items of a
-                        // later challan are inserted at the same positions as the earlier one's.
-                        dataGridView1.Rows.Insert(k + 1, 1);
-                        dataGridView1[0, k + 1].Value = k + 1;
+                        RowNo++;
+                        dataGridView1.Rows.Insert(RowNo, 1);
+                        dataGridView1[0, RowNo].Value = RowNo;
                         ItemId = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[k].ItemId__IT_ItemId.ToString());
                         ObjItem = Program.ObjItemDL.ReadItem(ItemId);
                         GrpId = Convert.ToInt32(ObjItem.GroupNo__IM_GrpNo.ToString());
                         ObjItemGrp = Program.ObjItemDL.ReadGrpItem(GrpId);
 
-                        dataGridView1[1, k + 1].Value = "1";
-                        dataGridView1[2, k + 1].Value = GrpId;
-                        dataGridView1[3, k + 1].Value = ObjItemGrp.Name__IM_ItemName;
-                        dataGridView1[4, k + 1].Value = ObjlstChallanTran[i].ItemDetail[k].ItemId__IT_ItemId.ToString();
+                        dataGridView1[1, RowNo].Value = "1";
+                        dataGridView1[2, RowNo].Value = GrpId;
+                        dataGridView1[3, RowNo].Value = ObjItemGrp.Name__IM_ItemName;
+                        dataGridView1[4, RowNo].Value = ObjlstChallanTran[i].ItemDetail[k].ItemId__IT_ItemId.ToString();
 
-                        dataGridView1[5, k + 1].Value = ObjlstChallanTran[i].ItemDetail[k].ItemName.ToString();
+                        dataGridView1[5, RowNo].Value = ObjlstChallanTran[i].ItemDetail[k].ItemName.ToString();
 
                         // An "I" in column 10 marks the row as an item row, which
                         // Fill_Controls_From_GridView and Fill_SequenceNo look for.
-                        dataGridView1[10, k + 1].Value = "I";
-                        dataGridView1[6, k + 1].Value = ObjlstChallanTran[i].ItemDetail[k].Desc1__IT_Desc1;
-                        dataGridView1[7, k + 1].Value = ObjlstChallanTran[i].ItemDetail[k].Desc2__IT_Desc2;
+                        dataGridView1[10, RowNo].Value = "I";
+                        dataGridView1[6, RowNo].Value = ObjlstChallanTran[i].ItemDetail[k].Desc1__IT_Desc1;
+                        dataGridView1[7, RowNo].Value = ObjlstChallanTran[i].ItemDetail[k].Desc2__IT_Desc2;
 
-                        dataGridView1[32, k + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[k].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, k + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[k].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, k + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[k].Pcs__IT_Pcs.ToString());
-                        dataGridView1[29, k + 1].Value = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[k].Mtrs__IT_Mtrs.ToString());
-                        // Column 29 ends up holding the unit label, replacing the metre figure
-                        // written just before it.
-                        dataGridView1[29, k + 1].Value = "Mtrs.";
-                        dataGridView1[34, k + 1].Value = ObjlstChallanTran[i].ItemDetail[k].Rate__IT_Rate.ToString();
-                        dataGridView1[35, k + 1].Value = ObjlstChallanTran[i].ItemDetail[k].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[32, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[k].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[k].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[k].Pcs__IT_Pcs.ToString());
+                        dataGridView1[29, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[k].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[34, RowNo].Value = ObjlstChallanTran[i].ItemDetail[k].Rate__IT_Rate.ToString();
+                        dataGridView1[35, RowNo].Value = ObjlstChallanTran[i].ItemDetail[k].SubTotal__IT_SubTotal.ToString();
                     }
                 }
             }
