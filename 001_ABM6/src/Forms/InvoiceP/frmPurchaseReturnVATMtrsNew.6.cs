@@ -88,7 +88,7 @@ namespace ABM_6.Forms.InvoiceP
                                 strType = "T";
                             }
                         }
-                        else if (!Convert.ToBoolean(DataGridView2[1, e.RowIndex].Value.ToString()))
+                        else if (DataGridView2[1, e.RowIndex].Value.ToString() != "1" && !Convert.ToBoolean(DataGridView2[1, e.RowIndex].Value.ToString()))
                         {
                             if (dblMaxAmt == 0)
                             {
@@ -180,9 +180,8 @@ namespace ABM_6.Forms.InvoiceP
                             ObjreferenceM.Year__R_Year = Program.CurrentYear;
 
                             ObjreferenceM.InvoiceNo = DataGridView2[4, K].Value.ToString();
-                            // The date goes through a dd/MM/yyyy string, which keeps only the day
-                            // part; parsing depends on the current culture reading that format.
-                            ObjreferenceM.Date__R_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                            // The date keeps only the day part.
+                            ObjreferenceM.Date__R_Date = dtpDate.Value.Date;
                             ObjreferenceM.AccId__R_AccId = alstCustomer.SelId;
                             ObjreferenceM.Amount__R_Amt = Convert.ToDouble(DataGridView2[19, K].Value.ToString());
                             ObjreferenceM.AmtInWords__R_AmtInWords = AmiGridView.CurrencyToWord(ObjreferenceM.Amount__R_Amt, "");
@@ -353,6 +352,7 @@ namespace ABM_6.Forms.InvoiceP
             ObjfrmList.H_Height = 350;
             ObjfrmList.ShowDialog();
             objAmisysItem = ObjfrmList.SelItem;
+            ObjfrmList.Dispose();
             // Uses whatever SelItem the list returns after the dialog closes.
             txtItemRemarks.Text = objAmisysItem.Text;
             SendKeys.Send("{TAB}");
