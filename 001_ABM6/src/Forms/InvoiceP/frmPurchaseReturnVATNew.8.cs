@@ -113,7 +113,7 @@ namespace ABM_6.Forms.InvoiceP
                                 return;
                             }
                         }
-                        else if (Convert.ToBoolean(this.DataGridView2[1, e.RowIndex].Value.ToString()) == false)
+                        else if ((this.DataGridView2[1, e.RowIndex].Value.ToString() != "1") && (Convert.ToBoolean(this.DataGridView2[1, e.RowIndex].Value.ToString()) == false))
                         {
                             if (num2 != 0.0)
                             {
@@ -202,9 +202,8 @@ namespace ABM_6.Forms.InvoiceP
                             Mst.UserId__R_UserId = Program.UserId;
                             Mst.Year__R_Year = Program.CurrentYear;
                             Mst.InvoiceNo = this.DataGridView2[4, i].Value.ToString();
-                            // The date is formatted and parsed back to drop the time part. The
-                            // round trip depends on the current culture reading dd/MM/yyyy.
-                            Mst.Date__R_Date = DateTime.Parse(this.dtpDate.Value.ToString("dd/MM/yyyy"));
+                            // Only the date part is kept, so the time part is dropped.
+                            Mst.Date__R_Date = this.dtpDate.Value.Date;
                             Mst.AccId__R_AccId = this.alstCustomer.SelId;
                             // Column 19 (0x13) is read without a null check here. An empty cell
                             // throws, the whole build ends in the catch, and the records gathered
@@ -225,9 +224,9 @@ namespace ABM_6.Forms.InvoiceP
                             }
                             if ((this.DataGridView2[8, i].Value != null) && (this.DataGridView2[0x13, i].Value != null))
                             {
-                                // The bill is marked cleared only when column 8 equals that sum
-                                // exactly. With doubles, a rounding difference leaves it "F".
-                                if (Convert.ToDouble(this.DataGridView2[8, i].Value.ToString()) == num4)
+                                // The bill is marked cleared only when column 8 equals that sum.
+                                // Both sides are compared as decimals of 15 significant digits.
+                                if (Convert.ToDecimal(Convert.ToDouble(this.DataGridView2[8, i].Value.ToString())) == Convert.ToDecimal(num4))
                                 {
                                     Mst.Clear__R_Clear = "T";
                                 }
