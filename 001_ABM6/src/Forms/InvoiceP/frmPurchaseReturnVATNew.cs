@@ -108,9 +108,9 @@ namespace ABM_6.Forms.InvoiceP
                 }
 
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                // Formatting to day/month/year and parsing back drops the time of day, so only the
+                // Taking the date part drops the time of day, so only the
                 // calendar date is stored.
-                ObjInvoice.Date__IM_Date = System.DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
               
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
 
@@ -120,9 +120,9 @@ namespace ABM_6.Forms.InvoiceP
                 ObjInvoice.LRNo__IM_LRNo = txtLrNo.Text;
                 MasterLogString = MasterLogString + txtLrNo.Text.ToString() + " ,";
                 ObjInvoice.ChallanId__IM_ChallanIds = strChallanId;
-                ObjInvoice.ChallanDate__IM_ChallanDate = System.DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjInvoice.LRDate__IM_LRDate = System.DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
 
                 // Payment days are set only when the box has text. Otherwise ObjInvoice keeps
@@ -362,11 +362,11 @@ namespace ABM_6.Forms.InvoiceP
                         DataGridView2[10, rowNo].Value = ObjreferenceMLstNew[i].AmountPending;
                         DataGridView2.Rows[rowNo].DefaultCellStyle.BackColor = System.Drawing.Color.Pink;
                         // A bill that already has amounts allocated to this document is ticked.
-                        // Column 11 ends with the last allocated amount, for example 400 when the
-                        // details hold 250 then 400.
+                        // Each amount goes to the column given by its SrNo (1 to 8 map to columns
+                        // 11 to 18).
                         for (int j = 0; j < ObjreferenceMLstNew[i].ItemDetail.Count; j++)
                         {
-                            DataGridView2[11, rowNo].Value = ObjreferenceMLstNew[i].ItemDetail[j].Amt__R_Amt;
+                            DataGridView2[10 + ObjreferenceMLstNew[i].ItemDetail[j].SrNo__R_SrNo, rowNo].Value = ObjreferenceMLstNew[i].ItemDetail[j].Amt__R_Amt;
                             DataGridView2[1, rowNo].Value = true;
                         }
                     }
