@@ -406,7 +406,7 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 else
                 {
-                    ObjInvoice.LessAmt__IM_LessAmt += -1 * ObjInvoice.Charges11Amt__IM_Charges11Amt;
+                    ObjInvoice.LessAmt__IM_LessAmt += ObjInvoice.Charges11Amt__IM_Charges11Amt;
                 }
             }
 
