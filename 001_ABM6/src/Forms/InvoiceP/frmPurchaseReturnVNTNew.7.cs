@@ -95,7 +95,7 @@ namespace ABM_6.Forms.InvoiceP
                             this.DataGridView2[1, e.RowIndex].Value = true;
                             strI = "T";
                         }
-                        else if (!Convert.ToBoolean(this.DataGridView2[1, e.RowIndex].Value.ToString()))
+                        else if ((this.DataGridView2[1, e.RowIndex].Value.ToString() != "1") && !Convert.ToBoolean(this.DataGridView2[1, e.RowIndex].Value.ToString()))
                         {
                             if (num2 == 0.0)
                             {
@@ -348,7 +348,8 @@ namespace ABM_6.Forms.InvoiceP
                             strRowindex = 1;
                             // With Flag "N", a row is inserted just after the existing item rows.
                             // Index 1 plus the count of "I" rows keeps row 0 and the trailing rows
-                            // in place. With any other flag, the row at IntRow is overwritten.
+                            // in place. With any other flag, the first bale overwrites the row at
+                            // IntRow and each later bale is inserted as a new row.
                             if (this.Flag == "N")
                             {
                                 for (int j = 0; j <= (this.dataGridView1.Rows.Count - 0x22); j++)
@@ -363,6 +364,7 @@ namespace ABM_6.Forms.InvoiceP
                             else
                             {
                                 strRowindex = this.IntRow;
+                                this.Flag = "N";
                             }
                             this.dataGridView1[0, strRowindex].Value = strRowindex;
                             this.dataGridView1[2, strRowindex].Value = this.alstItem.SelGroupId.ToString();
@@ -392,13 +394,13 @@ namespace ABM_6.Forms.InvoiceP
                             }
                             this.dataGridView1[0x21, strRowindex].Value = this.txtPcs.Text.ToString();
                             this.dataGridView1[0x22, strRowindex].Value = double.Parse(this.txtRate.Text.ToString());
-                            // The amount in column 35 is quantity times rate, using the text boxes
-                            // rather than the bale's own columns. For example, 12 pcs at 45.5
+                            // The amount in column 35 is quantity times rate, using the bale's own
+                            // pieces or metres columns. For example, 12 pcs at 45.5
                             // gives 546.
                             double num3 = 0.0;
                             if (this.cmbPCSMtrs.Text == "Pcs")
                             {
-                                num3 = Convert.ToDouble(this.txtPcs.Text);
+                                num3 = Convert.ToDouble(this.dataGridView1[0x1c, strRowindex].Value.ToString());
                                 double num4 = Convert.ToDouble(this.txtRate.Text);
                                 double num5 = num3 * num4;
                                 this.dataGridView1[0x23, strRowindex].Value = num5.ToString();
@@ -407,7 +409,7 @@ namespace ABM_6.Forms.InvoiceP
                             {
                                 if ((this.txtMeterQty.Text != null) && (this.txtMeterQty.Text.ToString() != ""))
                                 {
-                                    num3 = Convert.ToDouble(this.txtMeterQty.Text);
+                                    num3 = Convert.ToDouble(this.dataGridView1[0x1d, strRowindex].Value.ToString());
                                 }
                                 double num6 = Convert.ToDouble(this.txtRate.Text);
                                 double num7 = num3 * num6;
@@ -825,15 +827,15 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                // On Yes, totals are recalculated here, while the deleting row is still in the
-                // grid. Serial numbers are refreshed after the row is gone, in UserDeletedRow.
+                // On Yes, totals are recalculated once the row is gone, after this handler returns.
+                // Serial numbers are refreshed after the row is gone, in UserDeletedRow.
                 DialogResult result = MessageBox.Show("Are You sure want to delete This Record", "Confirmation Delete", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 switch (result)
                 {
                     case DialogResult.Yes:
                         if (this.blnGridChanged)
                         {
-                            Weldano.AmiGridView.InvoiceGridCalculate(ref this.dataGridView1, "F");
+                            this.BeginInvoke((MethodInvoker)delegate { Weldano.AmiGridView.InvoiceGridCalculate(ref this.dataGridView1, "F"); });
                         }
                         return;
 
@@ -944,6 +946,8 @@ namespace ABM_6.Forms.InvoiceP
                 int rowCount = this.dataGridView1.Rows.Count;
                 int columnIndex = currentCell.ColumnIndex;
                 int rowIndex = currentCell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
                 if (((columnIndex == 0x22) || (rowIndex == (rowCount - 1))) || (this.dataGridView1[10, rowIndex].Value.ToString() != "I"))
                 {
                     if (columnIndex == 3)
