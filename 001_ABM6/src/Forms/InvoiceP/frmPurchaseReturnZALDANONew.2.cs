@@ -635,8 +635,8 @@ namespace ABM_6.Forms.InvoiceP
         }
 
         /// <summary>
-        /// Inserts one grid row per item detail at index i+1. The index starts again at 1 for each
-        /// challan in the list. Each item's group is looked up through the item record, so every
+        /// Inserts one grid row per item detail at index i+1. The index carries on from the
+        /// previous challan in the list. Each item's group is looked up through the item record, so every
         /// item id must resolve to an item and a group.
         /// </summary>
         public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
@@ -644,19 +644,18 @@ namespace ABM_6.Forms.InvoiceP
             try
             {
                 int intItemId, k, intGroupNo;
+                int intRowBase = 0;
                 ItemGroup objItemGroup = new ItemGroup();
                 ABM6_Item.Item objItem = new ABM6_Item.Item();
+                this.AddColumns();
                 for (k = 0; k < ObjlstChallanTran.Count; k++)
                 {
-                    for (int i = 0; i < ObjlstChallanTran[k].ItemDetail.Count; i++)
+                    for (int i = intRowBase; i < intRowBase + ObjlstChallanTran[k].ItemDetail.Count; i++)
                     {
-                        // Columns are set up again before every row is inserted.
-                        this.AddColumns();
-
                         dataGridView1.Rows.Insert(i + 1, 1);
 
                         dataGridView1[0, i + 1].Value = (i + 1);
-                        intItemId = Convert.ToInt32(ObjlstChallanTran[k].ItemDetail[i].ItemId__IT_ItemId.ToString());
+                        intItemId = Convert.ToInt32(ObjlstChallanTran[k].ItemDetail[i - intRowBase].ItemId__IT_ItemId.ToString());
 
                         objItem = Program.ObjItemDL.ReadItem(intItemId);
                         intGroupNo = Convert.ToInt32(objItem.GroupNo__IM_GrpNo.ToString());
@@ -665,22 +664,19 @@ namespace ABM_6.Forms.InvoiceP
                         dataGridView1[1, i + 1].Value = "1";
                         dataGridView1[2, i + 1].Value = intGroupNo;
                         dataGridView1[3, i + 1].Value = objItemGroup.Name__IM_ItemName;
-                        dataGridView1[4, i + 1].Value = ObjlstChallanTran[k].ItemDetail[i].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, i + 1].Value = ObjlstChallanTran[k].ItemDetail[i].ItemName.ToString();
+                        dataGridView1[4, i + 1].Value = ObjlstChallanTran[k].ItemDetail[i - intRowBase].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, i + 1].Value = ObjlstChallanTran[k].ItemDetail[i - intRowBase].ItemName.ToString();
                         dataGridView1[10, i + 1].Value = "I";
-                        dataGridView1[6, i + 1].Value = ObjlstChallanTran[k].ItemDetail[i].Desc1__IT_Desc1;
-                        dataGridView1[7, i + 1].Value = ObjlstChallanTran[k].ItemDetail[i].Desc2__IT_Desc2;
-                        dataGridView1[32, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[i].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[i].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[i].Pcs__IT_Pcs.ToString());
-                        // The metre value is converted to an integer here, so it must be a whole
-                        // number or the conversion throws. Column 29 is then overwritten with the
-                        // label on the next line.
-                        dataGridView1[29, i + 1].Value = Convert.ToInt32(ObjlstChallanTran[k].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, i + 1].Value = "Mtrs.";
-                        dataGridView1[34, i + 1].Value = ObjlstChallanTran[k].ItemDetail[i].Rate__IT_Rate.ToString();
-                        dataGridView1[35, i + 1].Value = ObjlstChallanTran[k].ItemDetail[i].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[6, i + 1].Value = ObjlstChallanTran[k].ItemDetail[i - intRowBase].Desc1__IT_Desc1;
+                        dataGridView1[7, i + 1].Value = ObjlstChallanTran[k].ItemDetail[i - intRowBase].Desc2__IT_Desc2;
+                        dataGridView1[32, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[i - intRowBase].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[i - intRowBase].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[i - intRowBase].Pcs__IT_Pcs.ToString());
+                        dataGridView1[29, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[k].ItemDetail[i - intRowBase].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[34, i + 1].Value = ObjlstChallanTran[k].ItemDetail[i - intRowBase].Rate__IT_Rate.ToString();
+                        dataGridView1[35, i + 1].Value = ObjlstChallanTran[k].ItemDetail[i - intRowBase].SubTotal__IT_SubTotal.ToString();
                     }
+                    intRowBase += ObjlstChallanTran[k].ItemDetail.Count;
 
 
 
