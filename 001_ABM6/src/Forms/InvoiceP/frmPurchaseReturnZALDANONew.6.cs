@@ -303,6 +303,8 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
                 DataGridViewCell cs = dataGridView1.CurrentCell;
                 int RowCount = dataGridView1.Rows.Count;
                 int ColIndex = cs.ColumnIndex;
@@ -314,7 +316,7 @@ namespace ABM_6.Forms.InvoiceP
                     if (ColIndex == 3)
                     {
                         // The handler is added each time an editing control is shown. The grid can
-                        // reuse its editing control, so handlers may pile up on it.
+                        // reuse its editing control, so earlier handlers are removed first above.
                         e.Control.KeyPress += new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
                     }
                     if (ColIndex == 34)
