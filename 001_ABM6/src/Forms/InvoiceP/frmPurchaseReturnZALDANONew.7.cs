@@ -27,7 +27,7 @@ namespace ABM_6.Forms.InvoiceP
                 // editable.
                 if (intCurrCellRow == 0 || intCurrCellRow == 1 || intCurrCellRow == 2 || intCurrCellRow == intCurrentRow - 1)
                 {
-                    dataGridView1.ReadOnly = true;
+                    DataGridView2.ReadOnly = true;
                 }
                 else
                 {
@@ -213,9 +213,8 @@ namespace ABM_6.Forms.InvoiceP
                             ObjReferenceM.Year__R_Year = Program.CurrentYear;
                             ObjReferenceM.InvoiceNo = DataGridView2[4, i].Value.ToString();
 
-                            // The date is formatted and parsed back, which keeps only the day
-                            // part; the parse depends on the current culture reading dd/MM/yyyy.
-                            ObjReferenceM.Date__R_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                            // Only the day part of the picked date is kept.
+                            ObjReferenceM.Date__R_Date = dtpDate.Value.Date;
                             ObjReferenceM.AccId__R_AccId = (long)alstCustomer.SelId;
 
                             ObjReferenceM.Amount__R_Amt = Convert.ToDouble(DataGridView2[19, i].Value.ToString());
@@ -228,8 +227,8 @@ namespace ABM_6.Forms.InvoiceP
                             {
                                 if (DataGridView2[19, i].Value != null && DataGridView2[19, i].Value.ToString() != "")
                                 {
-                                    // Column 9 plus column 19 is compared with column 8 to decide
-                                    // whether the bill is cleared. For example, 400 in column 9
+                                    // Column 9 plus column 19 is compared with column 8, to the
+                                    // paisa, to decide whether the bill is cleared. For example, 400 in column 9
                                     // and 100 in column 19 against 500 in column 8 marks it "T".
                                     // If either of columns 9 and 19 is empty, Bal stays 0 and the
                                     // bill is cleared only when column 8 is also 0.
@@ -239,7 +238,7 @@ namespace ABM_6.Forms.InvoiceP
 
                             if (DataGridView2[8, i].Value != null && DataGridView2[19, i].Value != null)
                             {
-                                if (Convert.ToDouble(DataGridView2[8, i].Value.ToString()) == Bal)
+                                if (Math.Round(Convert.ToDouble(DataGridView2[8, i].Value.ToString()), 2) == Math.Round(Bal, 2))
                                 {
                                     ObjReferenceM.Clear__R_Clear = "T";
                                 }
@@ -501,9 +500,14 @@ namespace ABM_6.Forms.InvoiceP
                 }
                     
             }
-            catch (Exception)
+            catch (Exception Ex)
             {
-                MessageBox.Show("Test");
+                alstItem.SelText = "";
+                alstItem.SelId = 0;
+                txtRate.Text = "";
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
