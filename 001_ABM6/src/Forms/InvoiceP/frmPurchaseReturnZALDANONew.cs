@@ -118,10 +118,8 @@ namespace ABM_6.Forms.InvoiceP
 
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
 
-                // The date is formatted as day/month/year and parsed back with the current
-                // culture; on a month-first culture this swaps or rejects day and month, for
-                // example 05/03 read as May 3.
-                ObjInvoice.Date__IM_Date = System.DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Only the date part of the picker value is kept; the time of day is dropped.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
 
 
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
@@ -134,10 +132,10 @@ namespace ABM_6.Forms.InvoiceP
 
                 ObjInvoice.ChallanId__IM_ChallanIds = strChallanId;
 
-                ObjInvoice.ChallanDate__IM_ChallanDate = System.DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
 
-                ObjInvoice.LRDate__IM_LRDate = System.DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
 
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
 
@@ -390,11 +388,11 @@ namespace ABM_6.Forms.InvoiceP
                         DataGridView2[9, row].Value = ObjreferenceMLst[i].TotalAmountRcvd;
                         DataGridView2[10, row].Value = ObjreferenceMLst[i].AmountPending;
                         DataGridView2.Rows[row].DefaultCellStyle.BackColor = Color.Pink;
-                        // A reference with item details is ticked and shows an adjusted amount;
-                        // when there are several, the last detail's amount is the one kept.
+                        // A reference with item details is ticked, and each detail's amount goes
+                        // back to the column its serial came from (serial 1 is column 11).
                         for (int j = 0; j < ObjreferenceMLst[i].ItemDetail.Count; j++)
                         {
-                            DataGridView2[11, row].Value = ObjreferenceMLst[i].ItemDetail[j].Amt__R_Amt;
+                            DataGridView2[10 + Convert.ToInt32(ObjreferenceMLst[i].ItemDetail[j].SrNo__R_SrNo), row].Value = ObjreferenceMLst[i].ItemDetail[j].Amt__R_Amt;
                             DataGridView2[1, row].Value = true;
                         }
                     }
