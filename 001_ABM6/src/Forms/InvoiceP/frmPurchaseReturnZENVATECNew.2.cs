@@ -85,18 +85,17 @@ namespace ABM_6.Forms.InvoiceP
                     ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                // Formatting to "dd/MM/yyyy" and parsing back drops the time of day. This relies
-                // on the current culture reading the day first.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking only the date part drops the time of day.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString += ObjInvoice.Date__IM_Date.ToString() + " ,";
                 ObjInvoice.CustRefNo__IM_CustRefNo = txtPurchaseInvNo.Text;
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtChallanNo.Text;
                 MasterLogString += txtChallanNo.Text.ToString() + " ,";
                 ObjInvoice.LRNo__IM_LRNo = txtLrNo.Text;
                 MasterLogString += txtLrNo.Text.ToString() + " ,";
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString += ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString += dtpLrDate.Value.ToString() + " ,";
                 Account = Program.ObjAccountDL.ReadAccountNew(Convert.ToInt64(alstCustomer.SelId));
                 ObjInvoice.CustomerAdd__IM_CustAdd = Account.AccDetails.PrintingAddress__AD_PrintingAddress;
@@ -241,7 +240,7 @@ namespace ABM_6.Forms.InvoiceP
                             ObjreferenceM.Year__R_Year = Program.CurrentYear;
                             ObjreferenceM.InvoiceNo = DataGridView2[4, i].Value.ToString();
                             ObjreferenceM.No__R_No = txtInvoiceNo.Text.ToString();
-                            ObjreferenceM.Date__R_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                            ObjreferenceM.Date__R_Date = dtpDate.Value.Date;
                             ObjreferenceM.AccId__R_AccId = (long)alstCustomer.SelId;
                             // The saved amount comes from column 19, while the row is included or
                             // skipped based on column 11.
@@ -263,10 +262,10 @@ namespace ABM_6.Forms.InvoiceP
                             if (DataGridView2[8, i].Value != null && DataGridView2[19, i].Value != null)
                             {
                                 // The bill is marked cleared only when its amount in column 8
-                                // exactly equals TotalAmt. For example, a bill of 1000 with 600
+                                // equals TotalAmt to 15 significant digits. For example, a bill of 1000 with 600
                                 // received and 400 returned here gives "T", while 350 returned
                                 // gives "F".
-                                if (Convert.ToDouble(DataGridView2[8, i].Value.ToString()) == TotalAmt)
+                                if (Convert.ToDecimal(Convert.ToDouble(DataGridView2[8, i].Value.ToString())) == Convert.ToDecimal(TotalAmt))
                                     ObjreferenceM.Clear__R_Clear = "T";
                                 else
                                     ObjreferenceM.Clear__R_Clear = "F";
@@ -417,11 +416,11 @@ namespace ABM_6.Forms.InvoiceP
                         DataGridView2[9, LastRow].Value = ObjreferenceListM[i].TotalAmountRcvd;
                         DataGridView2[10, LastRow].Value = ObjreferenceListM[i].AmountPending;
                         DataGridView2.Rows[LastRow].DefaultCellStyle.BackColor = Color.Pink;
-                        // Each saved detail overwrites column 11 and checks the row. When a bill
-                        // has several details, the amount of the last one is what remains.
+                        // Each saved detail goes to the column given by its SrNo (1 to 8 map to
+                        // columns 11 to 18) and checks the row.
                         for (int j = 0; j < ObjreferenceListM[i].ItemDetail.Count; j++)
                         {
-                            DataGridView2[11, LastRow].Value = ObjreferenceListM[i].ItemDetail[j].Amt__R_Amt;
+                            DataGridView2[10 + ObjreferenceListM[i].ItemDetail[j].SrNo__R_SrNo, LastRow].Value = ObjreferenceListM[i].ItemDetail[j].Amt__R_Amt;
                             DataGridView2[1, LastRow].Value = true;
                         }
                     }
