@@ -193,15 +193,17 @@ namespace ABM_6.Forms.InvoiceP
                 int cellcol = cell.ColumnIndex;
                 int cellrow = cell.RowIndex;
 
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
+
                 // On dataGridView1 a key filter is attached only for column 34, the last row, or
                 // rows whose col10 is not "I". A null col10 value throws here.
                 if ((cellcol == 34) || (cellrow == totalRow - 1) ||(dataGridView1[(int)CmpItemLinkenum.col10, cellrow].Value.ToString() != "I"))
                 {
                     if (cellcol == (int)CmpItemLinkenum.col3)
                     {
-                        // A new handler is added every time an editing control is shown. The
-                        // control can be reused, so the same handler may end up attached more than
-                        // once.
+                        // A handler is added every time an editing control is shown. The control
+                        // can be reused, so earlier handlers are removed above first.
                         e.Control.KeyPress += new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
                     }
                     else if (cellcol == 34)
@@ -289,7 +291,7 @@ namespace ABM_6.Forms.InvoiceP
                             }
                         }
                        
-                        else if (Convert.ToBoolean(DataGridView2[(int)CmpItemLinkenum.col1, e.RowIndex].Value.ToString()) == false)
+                        else if ((DataGridView2[(int)CmpItemLinkenum.col1, e.RowIndex].Value.ToString() != "1") && (Convert.ToBoolean(DataGridView2[(int)CmpItemLinkenum.col1, e.RowIndex].Value.ToString()) == false))
                         {
                             if(dblRcdTotal == 0)
                             {
