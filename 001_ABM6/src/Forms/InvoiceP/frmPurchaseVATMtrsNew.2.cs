@@ -82,9 +82,9 @@ namespace ABM_6.Forms.InvoiceP
                 }
 
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                // Formatting to "dd/MM/yyyy" and parsing it back keeps only the calendar day. The
+                // Taking the Date part keeps only the calendar day. The
                 // time of day on the picker is dropped, so the stored date has a midnight time.
-                ObjInvoice.Date__IM_Date = System.DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
                 ObjInvoice.CustRefNo__IM_CustRefNo = txtPurchaseInvNo.Text;
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtChallanNo.Text;
@@ -92,9 +92,9 @@ namespace ABM_6.Forms.InvoiceP
                 ObjInvoice.LRNo__IM_LRNo = txtLrNo.Text;
                 MasterLogString = MasterLogString + txtLrNo.Text.ToString() + " ,";
                 ObjInvoice.ChallanId__IM_ChallanIds = strChallanId;
-                ObjInvoice.ChallanDate__IM_ChallanDate = System.DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjInvoice.LRDate__IM_LRDate = System.DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
                 
                 // Payment days is written only when the box holds text. An empty box leaves
@@ -194,6 +194,10 @@ namespace ABM_6.Forms.InvoiceP
                         
                         objAccTransaction.ItemName = dataGridView1[5,r].Value.ToString();
                         TransactionLogString = TransactionLogString + " Item Name : " + dataGridView1[5, r].Value.ToString() + " ,";
+
+                        objAccTransaction.Desc1__IT_Desc1 = Convert.ToString(dataGridView1[11, r].Value);
+                        objAccTransaction.Desc2__IT_Desc2 = Convert.ToString(dataGridView1[7, r].Value);
+                        objAccTransaction.Desc3__IT_Desc3 = Convert.ToString(dataGridView1[23, r].Value);
 
                         // The item remark in column 24 is stored in both Desc4 and Remark1.
                         objAccTransaction.Desc4__IT_Desc4 = dataGridView1[24,r].Value.ToString();
