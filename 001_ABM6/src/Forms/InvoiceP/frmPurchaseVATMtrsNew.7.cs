@@ -182,6 +182,8 @@ namespace ABM_6.Forms.InvoiceP
                 int RowC = dataGridView1.Rows.Count;
                 int ColI = CurCell.ColumnIndex;
                 int RowI = CurCell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 // Edit-key handlers are hooked only for column 34, for the last row (the grid's
                 // new row), or for rows whose column 10 is not "I". Rows loaded from a delivery
                 // note carry "I" in column 10, so for them only a column-34 edit gets a handler.
