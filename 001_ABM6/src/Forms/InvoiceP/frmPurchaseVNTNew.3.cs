@@ -330,7 +330,7 @@ namespace ABM_6.Forms.InvoiceP
                             // c starts at 1 for the hidden row and is raised once per scanned row
                             // whose column 10 holds "I", which places the new line just after the
                             // existing item lines.
-                            for (int k = 0; k <= dataGridView1.Rows.Count - 34; k++)
+                            for (int k = 0; k <= dataGridView1.Rows.Count - 1; k++)
                             {
                                 if (dataGridView1[10, k].Value.ToString() == "I")
                                 { c++; }
@@ -341,7 +341,7 @@ namespace ABM_6.Forms.InvoiceP
                             dataGridView1.Rows.Insert(c, 1);
                         }
                         else
-                        { c = IntRow; }
+                        { c = IntRow; Flag = "N"; }
                         dataGridView1[0, c].Value = c;
                         dataGridView1[1, c].Value = alstCustomer.SelId;
                         dataGridView1[2, c].Value = alstItem.SelGroupId.ToString();
@@ -374,12 +374,12 @@ namespace ABM_6.Forms.InvoiceP
                         dataGridView1[34, c].Value = (double.Parse(txtRate.Text.ToString()));
                         double MeterQty = 0;
                         if (cmbPCSMtrs.Text == "PCS")
-                        { MeterQty = Convert.ToDouble(txtPcs.Text); }
+                        { MeterQty = Convert.ToDouble(dataGridView1[28, c].Value.ToString()); }
                         else
-                        { if (txtMeterQty.Text != null && txtMeterQty.Text.ToString() != "") { MeterQty = Convert.ToDouble(txtMeterQty.Text); } }
+                        { if (txtMeterQty.Text != null && txtMeterQty.Text.ToString() != "") { MeterQty = Convert.ToDouble(dataGridView1[29, c].Value.ToString()); } }
                         double rate = Convert.ToDouble(txtRate.Text);
-                        // In meters mode the total is meters times rate, otherwise pieces times
-                        // rate; for example 12.5 meters at a rate of 80 gives 1000.
+                        // In meters mode the total is the bale's meters times rate, otherwise its
+                        // pieces times rate; for example 12.5 meters at a rate of 80 gives 1000.
                         double Total = MeterQty * rate;
                         dataGridView1[35, c].Value = Total.ToString();
                         dataGridView1[21, c].Value = txtItemRemarks.Text;
