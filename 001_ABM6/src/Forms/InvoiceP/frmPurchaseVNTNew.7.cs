@@ -178,7 +178,7 @@ namespace ABM_6.Forms.InvoiceP
                         txtInvNo.Focus();
                         return;
                     }
-                    else if (SessionId > 1)
+                    else if (SessionId > 0)
                     {
                         LogMessage = "Record Update Successfully";
                         MessageBox.Show(LogMessage, "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
