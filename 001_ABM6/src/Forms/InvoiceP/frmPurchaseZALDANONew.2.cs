@@ -183,10 +183,11 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                // A blank item only raises the message here. The add or edit below still runs.
+                // A blank item raises the message and stops here, so no add or edit runs.
                 if (alstItem.SelText == "")
                 {
                     MessageBox.Show("Please Enter Item...");
+                    return;
                 }
 
                 if (SaveFlag == "New" || SaveFlag == "Edit")
@@ -305,23 +306,24 @@ namespace ABM_6.Forms.InvoiceP
             {
                 int TempItemId;
                 int TempItemGrpId;
+                int intRowNo = 0;
 
                 int cnt = ObjlstChallanTran.Count;
                 ItemGroup ObjItemGroup = new ItemGroup();
                 ABM6_Item.Item ItmList = new ABM6_Item.Item();
 
+                AddColumns();
                 for (int i = 0; i < cnt; i++)
                 {
                     for (int j = 0; j < ObjlstChallanTran[i].ItemDetail.Count; j++)
                     {
-                        AddColumns();
+                        intRowNo++;
                         
-                        // The row position comes from j alone, so each challan's items are
-                        // inserted starting at row 1. Rows from a later challan end up above those
-                        // from earlier ones.
-                        dataGridView1.Rows.Insert(j + 1, 1);
+                        // The row position runs on across challans, so each challan's items are
+                        // inserted after those of the challans before it.
+                        dataGridView1.Rows.Insert(intRowNo, 1);
 
-                        dataGridView1[0, j + 1].Value = j + 1;
+                        dataGridView1[0, intRowNo].Value = intRowNo;
 
                         TempItemId = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString());
                         ItmList = Program.ObjItemDL.ReadItem(TempItemId);
@@ -330,28 +332,25 @@ namespace ABM_6.Forms.InvoiceP
 
                         // Column 1 is set to "1" here. Fill_Controls_From_GridView skips rows
                         // whose column 1 contains "T".
-                        dataGridView1[1, j + 1].Value = "1";
-                        dataGridView1[2, j + 1].Value = TempItemGrpId;
-                        dataGridView1[3, j + 1].Value = ObjItemGroup.Name__IM_ItemName;
+                        dataGridView1[1, intRowNo].Value = "1";
+                        dataGridView1[2, intRowNo].Value = TempItemGrpId;
+                        dataGridView1[3, intRowNo].Value = ObjItemGroup.Name__IM_ItemName;
 
-                        dataGridView1[4, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].ItemName.ToString();
+                        dataGridView1[4, intRowNo].Value = ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, intRowNo].Value = ObjlstChallanTran[i].ItemDetail[j].ItemName.ToString();
 
-                        dataGridView1[10, j + 1].Value = "I";
+                        dataGridView1[10, intRowNo].Value = "I";
 
-                        dataGridView1[6, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Desc1__IT_Desc1;
-                        dataGridView1[7, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Desc2__IT_Desc2;
-                        dataGridView1[32, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].InvQty__IT_InvQty.ToString());
+                        dataGridView1[6, intRowNo].Value = ObjlstChallanTran[i].ItemDetail[j].Desc1__IT_Desc1;
+                        dataGridView1[7, intRowNo].Value = ObjlstChallanTran[i].ItemDetail[j].Desc2__IT_Desc2;
+                        dataGridView1[32, intRowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, intRowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].InvQty__IT_InvQty.ToString());
 
-                        dataGridView1[28, j + 1].Value = Convert.ToDouble( ObjlstChallanTran[i].ItemDetail[j].Pcs__IT_Pcs.ToString());
-                        // The Convert.ToInt32 still runs and can throw on a non-integer metre
-                        // value, even though the next line overwrites the cell with "Mtrs.".
-                        dataGridView1[29, j + 1].Value = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, j + 1].Value = "Mtrs.";
+                        dataGridView1[28, intRowNo].Value = Convert.ToDouble( ObjlstChallanTran[i].ItemDetail[j].Pcs__IT_Pcs.ToString());
+                        dataGridView1[29, intRowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
 
-                        dataGridView1[34, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Rate__IT_Rate.ToString();
-                        dataGridView1[35, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[34, intRowNo].Value = ObjlstChallanTran[i].ItemDetail[j].Rate__IT_Rate.ToString();
+                        dataGridView1[35, intRowNo].Value = ObjlstChallanTran[i].ItemDetail[j].SubTotal__IT_SubTotal.ToString();
                     }
                 }
             }
@@ -648,8 +647,9 @@ namespace ABM_6.Forms.InvoiceP
         
 
         /// <summary>
-        /// Answers a row-delete request. Yes lets the delete go ahead and recalculates the grid
-        /// only when blnGridChanged is set. No cancels it and makes the row visible again.
+        /// Answers a row-delete request. Yes lets the delete go ahead and, once the row is gone,
+        /// recalculates the grid when blnGridChanged is set. No cancels it and makes the row
+        /// visible again.
         /// </summary>
         public void Delete_RowFrom_ItemGridView(object sender, DataGridViewRowCancelEventArgs e)
         {
@@ -660,10 +660,13 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     case DialogResult.Yes:                          
 
-                        if (blnGridChanged)
+                        this.BeginInvoke((MethodInvoker)delegate
                         {
-                            AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
-                        }
+                            if (blnGridChanged)
+                            {
+                                AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                            }
+                        });
                         break;
                     case DialogResult.No:
                         e.Cancel = true;
