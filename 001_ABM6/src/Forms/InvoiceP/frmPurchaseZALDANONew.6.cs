@@ -207,6 +207,8 @@ namespace ABM_6.Forms.InvoiceP
 
                 int intCol = Cell.ColumnIndex;
                 int intRow = Cell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 // If column 10 of the current row is null, ToString throws and no filter is
                 // attached.
                 if (intCol == 34 || intRow == intMaxRow - 1 || dataGridView1[10, intRow].Value.ToString() != "I")
@@ -842,8 +844,14 @@ namespace ABM_6.Forms.InvoiceP
             }
             catch (Exception ex)
             {
-                // Any failure during barcode decoding shows only "Test" and is not logged.
-                MessageBox.Show("Test");
+                // Any failure during barcode decoding is shown and logged, and the item is cleared.
+                alstItem.SelText = "";
+                alstItem.SelId = 0;
+                txtRate.Text = "";
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : "
+                   + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
     }
