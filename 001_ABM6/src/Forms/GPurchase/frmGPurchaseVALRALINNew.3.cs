@@ -194,36 +194,35 @@ namespace ABM_6.Forms.GPurchase
                 ABM6_Item.Item objItem = new ABM6_Item.Item();
 
                 Int32 j1 = ObjlstChallanTran.Count;
+                // The grid is rebuilt once; RowNo counts the rows across all delivery notes, so
+                // each note's rows follow those of the one before.
+                AddColumns();
+                int RowNo = 0;
                 for (int j = 0; j < j1; j++)
                 {
                     for (int i = 0; i < (ObjlstChallanTran[j] as baseChallan).ItemDetail.Count; i++)
                     {
-                        AddColumns();
-                        // Rows are inserted at i + 1, so row positions restart for every delivery
-                        // note in the list.
-                        dataGridView1.Rows.Insert(i + 1, 1);
-                        dataGridView1[0, i + 1].Value = (i + 1);
+                        RowNo++;
+                        dataGridView1.Rows.Insert(RowNo, 1);
+                        dataGridView1[0, RowNo].Value = RowNo;
                         ItemId = Convert.ToInt32((ObjlstChallanTran[j] as baseChallan).ItemDetail[i].ItemId__IT_ItemId.ToString());
                         objItem = Program.ObjItemDL.ReadItem(ItemId);
                         GroupId = Convert.ToInt32((objItem as ABM6_Item.baseItem).GroupNo__IM_GrpNo.ToString());
                         objGroup = Program.ObjItemDL.ReadGrpItem(GroupId);
-                        dataGridView1[1, i + 1].Value = "1";
-                        dataGridView1[2, i + 1].Value = GroupId;
-                        dataGridView1[3, i + 1].Value = (objGroup as ABM6_Item.baseItem).Name__IM_ItemName;
-                        dataGridView1[4, i + 1].Value = (ObjlstChallanTran[j] as baseChallan).ItemDetail[i].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, i + 1].Value = (ObjlstChallanTran[j] as baseChallan).ItemDetail[i].ItemName.ToString();
-                        dataGridView1[10, i + 1].Value = "I";
-                        dataGridView1[6, i + 1].Value = (ObjlstChallanTran[j] as baseChallan).ItemDetail[i].Desc1__IT_Desc1;
-                        dataGridView1[7, i + 1].Value = (ObjlstChallanTran[j] as baseChallan).ItemDetail[i].Desc2__IT_Desc2;
-                        dataGridView1[32, i + 1].Value = Convert.ToDouble((ObjlstChallanTran[j] as baseChallan).ItemDetail[i].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, i + 1].Value = Convert.ToDouble((ObjlstChallanTran[j] as baseChallan).ItemDetail[i].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, i + 1].Value = Convert.ToDouble((ObjlstChallanTran[j] as baseChallan).ItemDetail[i].Pcs__IT_Pcs.ToString());
-                        // Column 29 is set from the metres value and then overwritten with the
-                        // unit text "Mtrs.".
-                        dataGridView1[29, i + 1].Value = Convert.ToInt32((ObjlstChallanTran[j] as baseChallan).ItemDetail[i].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, i + 1].Value = "Mtrs.";
-                        dataGridView1[34, i + 1].Value = (ObjlstChallanTran[j] as baseChallan).ItemDetail[i].Rate__IT_Rate.ToString();
-                        dataGridView1[35, i + 1].Value = (ObjlstChallanTran[j] as baseChallan).ItemDetail[i].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[1, RowNo].Value = "1";
+                        dataGridView1[2, RowNo].Value = GroupId;
+                        dataGridView1[3, RowNo].Value = (objGroup as ABM6_Item.baseItem).Name__IM_ItemName;
+                        dataGridView1[4, RowNo].Value = (ObjlstChallanTran[j] as baseChallan).ItemDetail[i].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, RowNo].Value = (ObjlstChallanTran[j] as baseChallan).ItemDetail[i].ItemName.ToString();
+                        dataGridView1[10, RowNo].Value = "I";
+                        dataGridView1[6, RowNo].Value = (ObjlstChallanTran[j] as baseChallan).ItemDetail[i].Desc1__IT_Desc1;
+                        dataGridView1[7, RowNo].Value = (ObjlstChallanTran[j] as baseChallan).ItemDetail[i].Desc2__IT_Desc2;
+                        dataGridView1[32, RowNo].Value = Convert.ToDouble((ObjlstChallanTran[j] as baseChallan).ItemDetail[i].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, RowNo].Value = Convert.ToDouble((ObjlstChallanTran[j] as baseChallan).ItemDetail[i].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, RowNo].Value = Convert.ToDouble((ObjlstChallanTran[j] as baseChallan).ItemDetail[i].Pcs__IT_Pcs.ToString());
+                        dataGridView1[29, RowNo].Value = Convert.ToDouble((ObjlstChallanTran[j] as baseChallan).ItemDetail[i].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[34, RowNo].Value = (ObjlstChallanTran[j] as baseChallan).ItemDetail[i].Rate__IT_Rate.ToString();
+                        dataGridView1[35, RowNo].Value = (ObjlstChallanTran[j] as baseChallan).ItemDetail[i].SubTotal__IT_SubTotal.ToString();
                     }
                 }
 
