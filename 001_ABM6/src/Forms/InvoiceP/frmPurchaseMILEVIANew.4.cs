@@ -756,18 +756,23 @@ namespace ABM_6.Forms.InvoiceP
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
+        private bool blnFirstActivationDone = false;
+
         private void frmPurchaseMILEVIANew_Activated(object sender, System.EventArgs e)
         {
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                // The Activated event runs each time the form regains focus; these steps
+                // (rebuilding columns, clearing controls, filling the accounts) run only on the
+                // first activation.
+                if (blnFirstActivationDone) return;
+                blnFirstActivationDone = true;
                 
                 Weldano.AmiTheme2016.ApplyTheme(this);
 
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 CancelButton = this.btnCancel;
-                // The Activated event runs each time the form regains focus, so these steps
-                // (rebuilding columns, clearing controls) repeat on every activation.
                 this.AddColumns();
                 Clear_Controls();
                 fill_comboSales();
