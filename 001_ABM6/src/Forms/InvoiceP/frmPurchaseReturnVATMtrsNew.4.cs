@@ -774,15 +774,19 @@ namespace ABM_6.Forms.InvoiceP
             }
         }
       
+        private bool blnFirstActivationDone = false;
+
         /// <summary>
-        /// This runs on every activation, not only the first. The grid columns are rebuilt and the
-        /// controls cleared each time the form regains focus.
+        /// This runs its set-up on the first activation only. The grid columns are built and the
+        /// controls cleared once, and kept when the form regains focus.
         /// </summary>
         private void frmPurchaseReturnVATMtrsNew_Activated(object sender, EventArgs e)
         {
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                if (blnFirstActivationDone) return;
+                blnFirstActivationDone = true;
 
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
@@ -814,7 +818,7 @@ namespace ABM_6.Forms.InvoiceP
                 }
 
 
-                // txtP and txtTotal are made editable and styled each time the form is activated.
+                // txtP and txtTotal are made editable and styled when the form is first activated.
                 txtTotal.Enabled = true;
                 txtTotal.ReadOnly = false;
                 txtTotal.ForeColor = Color.Maroon;
