@@ -271,6 +271,8 @@ namespace ABM_6.Forms.InvoiceP
                 int ColCount = dataGridView1.Rows.Count;
                 int ColumnIndex = oCell.ColumnIndex;
                 int RowIndex = oCell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
                 // Digit-only key filtering is attached to column 34 on any row. Column 3 gets a
                 // key handler only on the last row or on rows whose column 10 is not "I", which is
                 // the marker Fill_DirectData_FromChallan writes on item rows.
