@@ -288,19 +288,19 @@ namespace ABM_6.Forms.InvoiceP
             {
                 int item = ObjlstChallanTran.Count;
 
+                // The grid is rebuilt once; RowNo counts the lines across all challans, so each
+                // challan's lines follow those of the one before. Index 0 is never used for an
+                // inserted line.
+                this.AddColumns();
+                int RowNo = 0;
                 for (int i = 0; i < item; i++)
                 {
                     int count = ObjlstChallanTran[i].ItemDetail.Count;
                     for (int j = 0; j < count; j++)
                     {
-                        this.AddColumns();
-                        // Rows are inserted at j + 1 for each challan, so the lines of a second
-                        // challan are placed at the same positions as the first and push the
-                        // earlier lines down rather than after them. Index 0 is never used for an
-                        // inserted line.
-                        this.dataGridView1.Rows.Insert(j + 1, 1);
-                        // The serial number restarts at 1 for every challan.
-                        this.dataGridView1[0, j + 1].Value = j + 1;
+                        RowNo++;
+                        this.dataGridView1.Rows.Insert(RowNo, 1);
+                        this.dataGridView1[0, RowNo].Value = RowNo;
                         // Each line costs two data-layer reads, one for the item and one for its
                         // group.
                         int id = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString());
@@ -310,27 +310,22 @@ namespace ABM_6.Forms.InvoiceP
                         // The column layout here differs from FillItemGV: column 2 holds the group
                         // id, 3 the group name and 4 and 5 the item id and name, matching what
                         // Fill_Controls_From_GridView reads back.
-                        this.dataGridView1[1, j + 1].Value = "1";
-                        this.dataGridView1[2, j + 1].Value = gid;
-                        this.dataGridView1[3, j + 1].Value = ObjItemGroup.Name__IM_ItemName;
-                        this.dataGridView1[4, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString();
-                        this.dataGridView1[5, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].ItemName.ToString();
+                        this.dataGridView1[1, RowNo].Value = "1";
+                        this.dataGridView1[2, RowNo].Value = gid;
+                        this.dataGridView1[3, RowNo].Value = ObjItemGroup.Name__IM_ItemName;
+                        this.dataGridView1[4, RowNo].Value = ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString();
+                        this.dataGridView1[5, RowNo].Value = ObjlstChallanTran[i].ItemDetail[j].ItemName.ToString();
                         // "I" in column 10 marks an item line. Fill_SequenceNo and
                         // Fill_Controls_From_GridView act only on rows carrying this marker.
-                        this.dataGridView1[10, j + 1].Value = "I";
-                        this.dataGridView1[6, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Desc1__IT_Desc1;
-                        this.dataGridView1[7, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Desc2__IT_Desc2;
-                        this.dataGridView1[0x20, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].StockQty__IT_StockQty.ToString());
-                        this.dataGridView1[0x21, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].InvQty__IT_InvQty.ToString());
-                        this.dataGridView1[0x1c, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Pcs__IT_Pcs.ToString());
-                        // This value is overwritten by the next line. The conversion still runs,
-                        // so a non-integer metres value throws and stops the fill.
-                        this.dataGridView1[0x1d, j + 1].Value = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
-                        // Column 0x1d ends up holding the unit label, which
-                        // Fill_Controls_From_GridView later copies into txtCut.
-                        this.dataGridView1[0x1d, j + 1].Value = "Mtrs.";
-                        this.dataGridView1[0x22, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Rate__IT_Rate.ToString();
-                        this.dataGridView1[0x23, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].SubTotal__IT_SubTotal.ToString();
+                        this.dataGridView1[10, RowNo].Value = "I";
+                        this.dataGridView1[6, RowNo].Value = ObjlstChallanTran[i].ItemDetail[j].Desc1__IT_Desc1;
+                        this.dataGridView1[7, RowNo].Value = ObjlstChallanTran[i].ItemDetail[j].Desc2__IT_Desc2;
+                        this.dataGridView1[0x20, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].StockQty__IT_StockQty.ToString());
+                        this.dataGridView1[0x21, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].InvQty__IT_InvQty.ToString());
+                        this.dataGridView1[0x1c, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Pcs__IT_Pcs.ToString());
+                        this.dataGridView1[0x1d, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
+                        this.dataGridView1[0x22, RowNo].Value = ObjlstChallanTran[i].ItemDetail[j].Rate__IT_Rate.ToString();
+                        this.dataGridView1[0x23, RowNo].Value = ObjlstChallanTran[i].ItemDetail[j].SubTotal__IT_SubTotal.ToString();
                     }
                 }
             }
