@@ -820,15 +820,19 @@ namespace ABM_6.Forms.InvoiceP
             }
         }
 
+        private bool blnFirstActivationDone = false;
+
         /// <summary>
-        /// Rebuilds the grid and clears the fields every time the form is activated, not only on
-        /// first show.
+        /// Rebuilds the grid and clears the fields on the first activation only, so entries are
+        /// kept when the form regains focus.
         /// </summary>
         private void frmPurchaseVATMtrsNew_Activated(object sender, EventArgs e)
         {
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                if (blnFirstActivationDone) return;
+                blnFirstActivationDone = true;
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = this.btnCancel;
@@ -856,8 +860,8 @@ namespace ABM_6.Forms.InvoiceP
                         alstCustomer.Focus();
                     }
                 }
-                // The two total boxes are set editable and styled here, every time the form is
-                // activated, overriding the theme applied above.
+                // The two total boxes are set editable and styled here, on the first activation,
+                // overriding the theme applied above.
                 txtTotal.Enabled = true;
                 txtTotal.ReadOnly = false;
                 txtTotal.ForeColor = Color.Maroon;
