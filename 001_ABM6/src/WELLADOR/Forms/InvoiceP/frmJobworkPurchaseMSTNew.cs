@@ -360,34 +360,35 @@ namespace ABM_6.Forms.InvoiceP
                 ItemGroup ObjGroupItem = new ItemGroup();
                 ABM6_Item.Item ObjItem = new ABM6_Item.Item();
                 int Count = ObjlstChallanTran.Count;
+                AddColumns();
+                int RowNo = 0;
                 for (int P = 0; P < Count; P++)
                 {
                     for (int I = 0; I < ObjlstChallanTran[P].ItemDetail.Count; I++)
                     {
-                        AddColumns();
-                        dataGridView1.Rows.Insert(I + 1, 1);
-                        dataGridView1[0, I + 1].Value = I + 1;
+                        RowNo++;
+                        dataGridView1.Rows.Insert(RowNo, 1);
+                        dataGridView1[0, RowNo].Value = RowNo;
                         itemId = Convert.ToInt32(ObjlstChallanTran[P].ItemDetail[I].ItemId__IT_ItemId.ToString());
 
 
                         ObjItem = Program.ObjItemDL.ReadItem(itemId);
                         int T = Convert.ToInt32(ObjItem.GroupNo__IM_GrpNo.ToString());
                         ObjGroupItem = Program.ObjItemDL.ReadGrpItem(T);
-                        dataGridView1[1, I + 1].Value = "1";
-                        dataGridView1[2, I + 1].Value = T;
-                        dataGridView1[3, I + 1].Value = ObjGroupItem.Name__IM_ItemName;
-                        dataGridView1[4, I + 1].Value = ObjlstChallanTran[P].ItemDetail[I].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, I + 1].Value = ObjlstChallanTran[P].ItemDetail[I].ItemName.ToString();
-                        dataGridView1[10, I + 1].Value = "I";
-                        dataGridView1[6, I + 1].Value = ObjlstChallanTran[P].ItemDetail[I].Desc1__IT_Desc1;
-                        dataGridView1[7, I + 1].Value = ObjlstChallanTran[P].ItemDetail[I].Desc2__IT_Desc2;
-                        dataGridView1[32, I + 1].Value = Convert.ToDouble(ObjlstChallanTran[P].ItemDetail[I].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, I + 1].Value = Convert.ToDouble(ObjlstChallanTran[P].ItemDetail[I].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, I + 1].Value = Convert.ToDouble(ObjlstChallanTran[P].ItemDetail[I].Pcs__IT_Pcs.ToString());
-                        dataGridView1[29, I + 1].Value = Convert.ToInt32(ObjlstChallanTran[P].ItemDetail[I].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, I + 1].Value = "Mtrs.";
-                        dataGridView1[34, I + 1].Value = ObjlstChallanTran[P].ItemDetail[I].Rate__IT_Rate.ToString();
-                        dataGridView1[35, I + 1].Value = ObjlstChallanTran[P].ItemDetail[I].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[1, RowNo].Value = "1";
+                        dataGridView1[2, RowNo].Value = T;
+                        dataGridView1[3, RowNo].Value = ObjGroupItem.Name__IM_ItemName;
+                        dataGridView1[4, RowNo].Value = ObjlstChallanTran[P].ItemDetail[I].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, RowNo].Value = ObjlstChallanTran[P].ItemDetail[I].ItemName.ToString();
+                        dataGridView1[10, RowNo].Value = "I";
+                        dataGridView1[6, RowNo].Value = ObjlstChallanTran[P].ItemDetail[I].Desc1__IT_Desc1;
+                        dataGridView1[7, RowNo].Value = ObjlstChallanTran[P].ItemDetail[I].Desc2__IT_Desc2;
+                        dataGridView1[32, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[P].ItemDetail[I].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[P].ItemDetail[I].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[P].ItemDetail[I].Pcs__IT_Pcs.ToString());
+                        dataGridView1[29, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[P].ItemDetail[I].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[34, RowNo].Value = ObjlstChallanTran[P].ItemDetail[I].Rate__IT_Rate.ToString();
+                        dataGridView1[35, RowNo].Value = ObjlstChallanTran[P].ItemDetail[I].SubTotal__IT_SubTotal.ToString();
                     }
                 }
 
