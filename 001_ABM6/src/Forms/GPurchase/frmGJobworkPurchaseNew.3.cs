@@ -651,6 +651,8 @@ namespace ABM_6.Forms.GPurchase
                 int rowcnt = dataGridView1.Rows.Count;
                 int col = cell.ColumnIndex;
                 int row = cell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
 
                 // Reading column 10 throws if that cell is null. The catch reports it, and no
                 // filter is attached.
