@@ -600,13 +600,15 @@ namespace ABM_6.Forms.GPurchase
                 int intTotRow = dataGridView1.Rows.Count;
                 int intColumnIndex = cCell.ColumnIndex;
                 int intRow = cCell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
 
                 if (intColumnIndex == 34 || intRow == intTotRow - 1 || dataGridView1[10, intRow].Value.ToString() != "I")
                 {
                     if (intColumnIndex == 3)
                     {
                         // Handlers are added each time an editor is shown. Winforms reuses the
-                        // editing control, so they can pile up across edits.
+                        // editing control, so earlier handlers are removed above first.
                         e.Control.KeyPress += new KeyPressEventHandler(AmiGridView.AllowAll);
                     }
                     else if (intColumnIndex == 34)
