@@ -195,10 +195,9 @@ namespace ABM_6.Forms.GPurchase
 
                     ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
                    
-                    // Formatting the date and parsing it back keeps only the date part, so the
-                    // time of day from the picker is not stored. The same round trip is used for
-                    // the challan, LR and order dates.
-                    ObjInvoice.Date__IM_Date = System.DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                    // Taking the Date part keeps only the date, so the time of day from the
+                    // picker is not stored. The same is done for the challan, LR and order dates.
+                    ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
 
                     MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
                     ObjInvoice.HasteId__IM_HasteId = Convert.ToInt32(alstHaste.SelId.ToString());
@@ -219,14 +218,14 @@ namespace ABM_6.Forms.GPurchase
                         MasterLogString = MasterLogString + txtNoOfBales.Text.ToString() + " ,";
                     }
 
-                    ObjInvoice.ChallanDate__IM_ChallanDate = System.DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                    ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                     MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
 
 
-                    ObjInvoice.LRDate__IM_LRDate = System.DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                    ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                     MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
 
-                    ObjInvoice.OrderDate__IM_OrderDate = System.DateTime.Parse(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                    ObjInvoice.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
 
                     ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
                     MasterLogString = MasterLogString + alstAgent.SelId.ToString() + " ,";
