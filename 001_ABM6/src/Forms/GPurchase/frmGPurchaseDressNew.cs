@@ -144,9 +144,9 @@ namespace ABM_6.Forms.GPurchase
 
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
 
-                // Formatting the date as dd/MM/yyyy and parsing it back drops the time of day, so
-                // only the calendar date is stored.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the Date part drops the time of day, so only the calendar date is
+                // stored.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString += ObjInvoice.Date__IM_Date.ToString() + " ,";
 
                 ObjInvoice.HasteId__IM_HasteId = Convert.ToInt32(alstHaste.SelId.ToString());
@@ -166,19 +166,19 @@ namespace ABM_6.Forms.GPurchase
                     ObjInvoice.NoOFBale__IM_NoOfBale = (long)Convert.ToInt16(txtNoOfBales.Text.ToString());
                 }
                 /* Date of Challan  */
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString += ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
 
 
                 /* LR Date */
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString += dtpLrDate.Value.ToString() + " ,";
 
                 /*Order Date  */
-                ObjInvoice.OrderDate__IM_OrderDate = DateTime.Parse(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
 
                 /* Customer Reference Date  */
-                ObjInvoice.CustRefDate__IM_CustRefDate = DateTime.Parse(dtpCustRefDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.CustRefDate__IM_CustRefDate = dtpCustRefDate.Value.Date;
 
                 /* Agent Name  */
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
