@@ -629,8 +629,8 @@ namespace ABM_6.Forms.GPurchase
 
         /// <summary>
         /// Adds a key filter to the editing control: free text for column 3 and invoice digits for
-        /// column 34. Each time an editor is shown another handler is added to the same reused
-        /// control, so filters pile up. Column 10 being null throws here when the first two tests
+        /// column 34. Each time an editor is shown the filters of the reused control are removed
+        /// before one is added. Column 10 being null throws here when the first two tests
         /// are false.
         /// </summary>
         private void dataGridView1_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
@@ -641,6 +641,8 @@ namespace ABM_6.Forms.GPurchase
                 int noRows = dataGridView1.Rows.Count;
                 int col = cell.ColumnIndex;
                 int row = cell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
                 if (col == 34 || row == noRows - 1 || dataGridView1[10, row].Value.ToString() != "I")
                 {
                     if (col == 3)
