@@ -294,10 +294,8 @@ namespace ABM_6.Forms.GPurchase
                 // The modified time keeps the clock time. The dates below are cut down to the day
                 // only.
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                // Formatting as dd/MM/yyyy and parsing it back drops the time of day.
-                // DateTime.Parse uses the current culture, so that culture must read dates day
-                // first. Otherwise 03/04 turns into 4 March, and a day above 12 throws.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the Date part drops the time of day.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
 
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
 
@@ -322,20 +320,20 @@ namespace ABM_6.Forms.GPurchase
                     ObjInvoice.NoOFBale__IM_NoOfBale = Convert.ToInt16(txtNoOfBales.Text.ToString());
                 }
 
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
 
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
 
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
 
                 // Unlike the other dates, the LR date goes to the log with its time of day.
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
                
-                ObjInvoice.OrderDate__IM_OrderDate = DateTime.Parse(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
                 
                
 
-                ObjInvoice.CustRefDate__IM_CustRefDate = DateTime.Parse(dtpCustRefDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.CustRefDate__IM_CustRefDate = dtpCustRefDate.Value.Date;
 
 
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
