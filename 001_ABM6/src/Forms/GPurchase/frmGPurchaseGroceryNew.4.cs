@@ -596,6 +596,8 @@ namespace ABM_6.Forms.GPurchase
 
                 int CurCol = oCell.ColumnIndex;
                 int CurRow = oCell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
                 if (CurCol == 34 || CurRow == TotalRows - 1 || (dataGridView1[10, CurRow].Value.ToString() != "I"))
                 {
                     if (CurCol == 3)
