@@ -446,6 +446,8 @@ namespace ABM_6.Forms.GPurchase
                 int Rowsview = dataGridView1.Rows.Count;
                 int Colsindex = cell.ColumnIndex;
                 int Rowsindex = cell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
 
                 // Column 10 must not be null here, or ToString throws and the error is logged.
                 // When the short-circuit order stops earlier, that read is skipped.
@@ -455,8 +457,7 @@ namespace ABM_6.Forms.GPurchase
                             if (Colsindex == 3)
                             {
                                 // += runs every time an editor is shown. WinForms reuses editing
-                                // controls, so the same handler can end up attached more than
-                                // once.
+                                // controls, so earlier handlers are removed above first.
                                 e.Control.KeyPress += new KeyPressEventHandler(AmiGridView.AllowAll);
                             }
                             else if (Colsindex == 34)
