@@ -234,10 +234,9 @@ namespace ABM_6.Forms.GPurchase
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
 
 
-                // Formatting to "dd/MM/yyyy" and parsing back keeps only the calendar day, so a
-                // pick of 14:30 is stored as midnight. The parse reads the text with the current
-                // culture, so it has to accept day-first dates.
-                ObjInvoice.Date__IM_Date = System.DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the Date part keeps only the calendar day, so a pick of 14:30 is stored
+                // as midnight.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString += ObjInvoice.Date__IM_Date.ToString() + " ,";
                 // HasteId is narrowed to int here, unlike AgentId, which is taken as it stands.
                 ObjInvoice.HasteId__IM_HasteId = Convert.ToInt32(alstHaste.SelId);
@@ -264,9 +263,9 @@ namespace ABM_6.Forms.GPurchase
                     ObjInvoice.NoOFBale__IM_NoOfBale = (long)Convert.ToInt16(txtNoOfBales.Text.ToString());
                     MasterLogString += txtNoOfBales.Text.ToString() + " ,";
                 }
-                ObjInvoice.ChallanDate__IM_ChallanDate = System.DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString += ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjInvoice.LRDate__IM_LRDate = System.DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString += dtpLrDate.Value.ToString() + " ,";
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
                 MasterLogString += alstAgent.SelId.ToString() + " ,";
