@@ -594,6 +594,8 @@ namespace ABM_6.Forms.GPurchase
                 int RowCnt = dataGridView1.Rows.Count;
                 int Colmidx = cell.ColumnIndex;
                 int RowIndex = cell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 // Digit checks are attached only to the editor of the InvNo cell, the last row, or
                 // rows whose Id cell is not "I". Here MtrsPcs accepts any key and InvNo takes
                 // invoice digits. A null Id value throws and goes to the catch.
