@@ -466,7 +466,7 @@ namespace ABM_6.Forms.GPurchase
         }
         /// <summary>
         /// Handlers are added every time an editor is shown. WinForms reuses editing controls, so
-        /// the same key filter can be attached more than once.
+        /// earlier key filters are removed first.
         /// </summary>
         private void dataGridView1_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
@@ -476,6 +476,8 @@ namespace ABM_6.Forms.GPurchase
                 int rows = dataGridView1.Rows.Count;
                 int CurColumn = objCell.ColumnIndex;
                 int CurRowIndex = objCell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
                 // Here Value.ToString() on column 10 throws when the cell is null; the CellEnter
                 // handler checks for null first, but this one does not.
                 if ((CurColumn != 34) && (CurRowIndex != rows - 1) && (dataGridView1[10, CurRowIndex].Value.ToString() == "I"))
