@@ -303,10 +303,8 @@ namespace ABM_6.Forms.GPurchase
 
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
 
-                // Formatting to "dd/MM/yyyy" and parsing back drops the time of day. The parse
-                // reads the text in the current culture, so it needs a day-first culture to return
-                // the same date.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy")); MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,"; ;
+                // Taking the Date part drops the time of day.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date; MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,"; ;
                 ObjInvoice.HasteId__IM_HasteId = Convert.ToInt32(alstHaste.SelId.ToString()); MasterLogString = MasterLogString + " Haste Id : " + ObjInvoice.HasteId__IM_HasteId + " ,";
                 ObjInvoice.HasteName = alstHaste.SelText.ToString(); MasterLogString = MasterLogString + " Haste Name : " + ObjInvoice.HasteName + " ,";
                 ObjInvoice.BaleNo__IM_BaleNo = txtBaleNo.Text.ToString(); MasterLogString = MasterLogString + txtBaleNo.Text.ToString() + " ,";
@@ -317,9 +315,9 @@ namespace ABM_6.Forms.GPurchase
                     ObjInvoice.NoOFBale__IM_NoOfBale = Convert.ToInt16(txtNoOfBales.Text.ToString());
                 }
 
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy")); MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy")); MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
-                ObjInvoice.OrderDate__IM_OrderDate = DateTime.Parse(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date; MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date; MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
+                ObjInvoice.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId; MasterLogString = MasterLogString + alstAgent.SelId.ToString() + " ,";
 
                 // An empty agent commission box leaves the previous percentage unchanged.
