@@ -617,6 +617,8 @@ namespace ABM_6.Forms.GPurchaseR
                 int rows = Convert.ToInt32(dataGridView1.Rows.Count);
                 int colno = currentCell.ColumnIndex;
                 int rowno = currentCell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
                 if (colno == 34 || rowno == rows - 1 || dataGridView1[10, rowno].Value.ToString() != "I")
                 {
                     if (colno == 3)
