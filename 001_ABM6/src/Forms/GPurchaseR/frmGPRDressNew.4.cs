@@ -806,6 +806,8 @@ namespace ABM_6.Forms.GPurchaseR
                 int iRow = dataGridView1.Rows.Count;
                 int ColIndex = cell.ColumnIndex;
                 int RowIndex = cell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 // Because || short-circuits, column 10 is read only when the cell is neither in
                 // column 34 nor in the last row.
                 if (ColIndex == 34 || RowIndex == (iRow - 1) || dataGridView1[10, RowIndex].Value.ToString() != "I")
