@@ -134,10 +134,8 @@ namespace ABM_6.Forms.GPurchaseR
                     ObjInvoice.EntryDate__IM_EntryDate = System.DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                // The value is formatted as dd/MM/yyyy to drop the time of day. DateTime.Parse
-                // then reads it back with the current culture, so that culture must read day
-                // before month.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the Date part drops the time of day.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
                 ObjInvoice.HasteId__IM_HasteId = Convert.ToInt32(alstHaste.SelId.ToString());
                 MasterLogString = MasterLogString + " Haste Id : "+ ObjInvoice.HasteId__IM_HasteId + " ,";
@@ -153,11 +151,11 @@ namespace ABM_6.Forms.GPurchaseR
                     MasterLogString = MasterLogString + txtNoOfBales.Text.ToString() + " ,";
                 }
 
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
-                ObjInvoice.OrderDate__IM_OrderDate = DateTime.Parse(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
                 MasterLogString = MasterLogString + alstAgent.SelId.ToString() + " ,";
 
@@ -434,7 +432,7 @@ namespace ABM_6.Forms.GPurchaseR
                             ObjreferenceM.InvoiceNo = DataGridView2[4, i].Value.ToString();
                             ObjreferenceM.No__R_No = txtInvoiceNo.Text.ToString();
 
-                            ObjreferenceM.Date__R_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                            ObjreferenceM.Date__R_Date = dtpDate.Value.Date;
                             ObjreferenceM.AccId__R_AccId = alstcustomerNew.SelId;
                             // The reference amount comes from column 19. It is converted without
                             // an empty check, so that cell must hold a number on any row that
