@@ -303,6 +303,8 @@ namespace ABM_6.Forms.GPurchaseR
                 int rowCount = dataGridView1.Rows.Count;
                 int colIndex = cell.ColumnIndex;
                 int rowIndex = cell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 // The filter applies to the column 34 editor in any row. For other columns it
                 // applies only in the last grid row, or in rows whose column 10 marker is not "I".
                 // Column 10 must hold a value, or ToString throws.
