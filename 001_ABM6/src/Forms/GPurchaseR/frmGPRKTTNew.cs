@@ -220,10 +220,8 @@ namespace ABM_6.Forms.GPurchaseR
                     ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                // Formatting to "dd/MM/yyyy" and parsing back keeps only the calendar date and
-                // drops the time of day. The parse uses the current culture, so the format and the
-                // culture have to agree on day and month order.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the Date part keeps only the calendar date and drops the time of day.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
                 ObjInvoice.HasteId__IM_HasteId = Convert.ToInt32(alstHaste.SelId.ToString());
                 MasterLogString = MasterLogString + " Haste Id : " + ObjInvoice.HasteId__IM_HasteId + " ,";
@@ -239,9 +237,9 @@ namespace ABM_6.Forms.GPurchaseR
                     ObjInvoice.NoOFBale__IM_NoOfBale = Convert.ToInt16(txtNoOfBales.Text.ToString());
                     MasterLogString = MasterLogString + txtNoOfBales.Text.ToString() + " ,";
                 }
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
                 MasterLogString = MasterLogString + alstAgent.SelId.ToString() + " ,";
