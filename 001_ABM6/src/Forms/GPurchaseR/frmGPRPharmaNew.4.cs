@@ -713,6 +713,8 @@ namespace ABM_6.Forms.GPurchaseR
                 int Q = dataGridView1.Rows.Count;
                 int MyColumnIndex = SelectedCell.ColumnIndex;
                 int MyRowIndex = SelectedCell.RowIndex;
+                e.Control.KeyPress -= new System.Windows.Forms.KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new System.Windows.Forms.KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
                 if (MyColumnIndex == 34 ||
                    MyRowIndex == Q - 1 || dataGridView1[10, MyRowIndex].Value.ToString() != "I")
                 {
