@@ -558,15 +558,14 @@ namespace ABM_6.Forms.GPurchaseR
                 ObjInvoice.HasteId__IM_HasteId = alstHaste.SelId;
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtChallanNo.Text;
                 MasterLogString += txtChallanNo.Text.ToString() + " ,";
-                // The round trip through a "dd/MM/yyyy" string drops the time of day, and it
-                // relies on the current culture reading that pattern back as day/month/year. The
-                // other dates on this header go through the same step.
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the Date part drops the time of day. The other dates on this header go
+                // through the same step.
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 ObjInvoice.OrderNo__IM_OrderNo = txtOrderNo.Text;
-                ObjInvoice.OrderDate__IM_OrderDate = DateTime.Parse(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
                 ObjInvoice.CustRefNo__IM_CustRefNo = txtPurchaseInvNo.Text.ToString();
                 ObjInvoice.LRNo__IM_LRNo = txtLrNo.Text;
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString += txtLrNo.Text.ToString() + " ,";
                 ObjInvoice.BaleNo__IM_BaleNo = txtBaleNo.Text.ToString();
                 // An empty bale count is stored as 0. Any other text must parse as an int, or the
@@ -617,8 +616,8 @@ namespace ABM_6.Forms.GPurchaseR
                     ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
-                ObjInvoice.CustRefDate__IM_CustRefDate = DateTime.Parse(dtpCustRefDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
+                ObjInvoice.CustRefDate__IM_CustRefDate = dtpCustRefDate.Value.Date;
                 MasterLogString += ObjInvoice.Date__IM_Date.ToString() + " ,";
                 ObjInvoice.HasteId__IM_HasteId = alstHaste.SelId;
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
@@ -1066,7 +1065,7 @@ namespace ABM_6.Forms.GPurchaseR
                             ObjreferenceM.InvoiceNo = DataGridView2[4, i].Value.ToString();
                             ObjreferenceM.No__R_No = txtInvoiceNo.Text.ToString();
 
-                            ObjreferenceM.Date__R_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                            ObjreferenceM.Date__R_Date = dtpDate.Value.Date;
                             ObjreferenceM.AccId__R_AccId = alstcustomerNew.SelId;
                             // The reference amount comes from column 19. It is converted without
                             // an empty check, so that cell must hold a number on any row that
