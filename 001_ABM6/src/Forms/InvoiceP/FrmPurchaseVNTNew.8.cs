@@ -269,6 +269,8 @@ namespace ABM_6.Forms.InvoiceP
                 int rows = dataGridView1.Rows.Count;
                 int columnIndex = oCell.ColumnIndex;
                 int rowIndex = oCell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
 
                 // Rows marked "I" that are not the last row get no key filter unless the cell is
                 // in column 34. The last row and all other rows get filters only on columns 3 and
@@ -280,9 +282,8 @@ namespace ABM_6.Forms.InvoiceP
                 {
                     if (columnIndex == 3)
                     {
-                        // A handler is added every time an editing control is shown, and none is
-                        // ever removed. Because the grid reuses editing controls, handlers can
-                        // pile up on the same control.
+                        // A handler is added every time an editing control is shown. Because the
+                        // grid reuses editing controls, earlier handlers are removed above first.
                         e.Control.KeyPress += new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
                     }
                     else if (columnIndex == 34)
@@ -407,7 +408,10 @@ namespace ABM_6.Forms.InvoiceP
                     dataGridView1[35, i + 1].Value = lstTrans[i].SubTotal__IT_SubTotal.ToString();
 
                 }
-                txtTotal.Text = ObjChallan.BillAmt__IM_BillAmt.ToString();
+                // The total is the sum of the challans' bill amounts.
+                var billTotal = ObjChallan.BillAmt__IM_BillAmt;
+                for (int i = 1; i < lstChallanList.Count; i++) { billTotal += lstChallanList[i].BillAmt__IM_BillAmt; }
+                txtTotal.Text = billTotal.ToString();
 
             }
             catch (Exception ex)
