@@ -405,6 +405,7 @@ namespace ABM_6.Forms.InvoiceP
                             double dblAmt = DblPcd * dlbRate;
 
                             dataGridView1[9, Row].Value = dblAmt;
+                            dataGridView1[10, Row].Value = txtRemarks.Text;
                         }
                     }
                     else if (Flag == "E")
@@ -460,7 +461,7 @@ namespace ABM_6.Forms.InvoiceP
 
         /// <summary>
         /// Loads the current grid row back into the entry fields. For a new invoice the item
-        /// already picked is kept; otherwise item and group are read back by ItemId and Id.
+        /// already picked is kept; otherwise item and group are read back by ItemId and GrpId.
         /// </summary>
         public void Fill_Trandata(long Id,int ItemId,int GrpId,int DesginId)
         {
@@ -496,7 +497,7 @@ namespace ABM_6.Forms.InvoiceP
 
                     ABM6_Item.ItemGroup objItemGrp = new ABM6_Item.ItemGroup();
 
-                    objItemGrp = Program.ObjItemDL.ReadGrpItem(Id);
+                    objItemGrp = Program.ObjItemDL.ReadGrpItem(GrpId);
                     cmbGroup.Text = objItemGrp.Name__IM_ItemName.ToString();
                     alstDesign.SelId = int.Parse(dataGridView1[6, dataGridView1.CurrentRow.Index].Value.ToString());
                     alstDesign.SelText = dataGridView1[7, dataGridView1.CurrentRow.Index].Value.ToString();
@@ -566,8 +567,8 @@ namespace ABM_6.Forms.InvoiceP
         }
 
         /// <summary>
-        /// Inserts one grid row per item line of each note, at position T + 1, leaving row 0 in
-        /// place.
+        /// Inserts one grid row per item line of each note, one after another across the notes,
+        /// leaving row 0 in place.
         /// </summary>
         public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
@@ -575,20 +576,22 @@ namespace ABM_6.Forms.InvoiceP
             {
                 int Count = ObjlstChallanTran.Count;
                 int ItemId, GrpId;
+                int RowNo = 0;
 
                 ABM6_Item.ItemGroup objItemGrp = new ABM6_Item.ItemGroup();
                 ABM6_Item.Item objItem = new ABM6_Item.Item();
+                // AddColumns clears the grid, so it runs once before any line is inserted.
+                AddColumns();
                 for (int i = 0; i < Count; i++)
                 {
                     for (int T = 0; T < ObjlstChallanTran[i].ItemDetail.Count; T++)
                     {
-                            AddColumns();
+                            // The row number runs on across notes, so lines of a later note
+                            // follow those of an earlier one.
+                            RowNo++;
+                            dataGridView1.Rows.Insert(RowNo, 1);
 
-                            // Inserting at T + 1 restarts from 1 for each note, so lines of a
-                            // later note go in ahead of rows added for an earlier one.
-                            dataGridView1.Rows.Insert(T + 1, 1);
-
-                            dataGridView1[0, T + 1].Value = T + 1;
+                            dataGridView1[0, RowNo].Value = RowNo;
                             ItemId = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[T].ItemId__IT_ItemId.ToString());
                             objItem = Program.ObjItemDL.ReadItem(ItemId);
 
@@ -599,31 +602,28 @@ namespace ABM_6.Forms.InvoiceP
 
 
                             // Column 1 is set to "1" for every loaded line.
-                            dataGridView1[1, T + 1].Value = "1";
-                            dataGridView1[2, T + 1].Value = GrpId;
-                            dataGridView1[3, T + 1].Value = objItemGrp.Name__IM_ItemName;
-                            dataGridView1[4, T + 1].Value = ObjlstChallanTran[i].ItemDetail[T].ItemId__IT_ItemId.ToString();
-                            dataGridView1[5, T + 1].Value = ObjlstChallanTran[i].ItemDetail[T].ItemName.ToString();
+                            dataGridView1[1, RowNo].Value = "1";
+                            dataGridView1[2, RowNo].Value = GrpId;
+                            dataGridView1[3, RowNo].Value = objItemGrp.Name__IM_ItemName;
+                            dataGridView1[4, RowNo].Value = ObjlstChallanTran[i].ItemDetail[T].ItemId__IT_ItemId.ToString();
+                            dataGridView1[5, RowNo].Value = ObjlstChallanTran[i].ItemDetail[T].ItemName.ToString();
 
-                            dataGridView1[10, T + 1].Value = "I";
+                            dataGridView1[10, RowNo].Value = "I";
 
-                            dataGridView1[6, T + 1].Value = ObjlstChallanTran[i].ItemDetail[T].Desc1__IT_Desc1;
-                            dataGridView1[7, T + 1].Value = ObjlstChallanTran[i].ItemDetail[T].Desc2__IT_Desc2;
+                            dataGridView1[6, RowNo].Value = ObjlstChallanTran[i].ItemDetail[T].Desc1__IT_Desc1;
+                            dataGridView1[7, RowNo].Value = ObjlstChallanTran[i].ItemDetail[T].Desc2__IT_Desc2;
 
-                            dataGridView1[32, T + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[T].StockQty__IT_StockQty.ToString());
-                            dataGridView1[33, T + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[T].InvQty__IT_InvQty.ToString());
+                            dataGridView1[32, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[T].StockQty__IT_StockQty.ToString());
+                            dataGridView1[33, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[T].InvQty__IT_InvQty.ToString());
 
-                            dataGridView1[28, T + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[T].Pcs__IT_Pcs.ToString());
-                            dataGridView1[29, T + 1].Value = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[T].Mtrs__IT_Mtrs.ToString());
-                            // Column 29 ends up holding the unit text; the metre figure written
-                            // just before it is replaced.
-                            dataGridView1[29, T + 1].Value = "Mtrs.";
+                            dataGridView1[28, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[T].Pcs__IT_Pcs.ToString());
+                            dataGridView1[29, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[T].Mtrs__IT_Mtrs.ToString());
                             
                            
-                            dataGridView1[34, T + 1].Value = ObjlstChallanTran[i].ItemDetail[T].Rate__IT_Rate.ToString();
+                            dataGridView1[34, RowNo].Value = ObjlstChallanTran[i].ItemDetail[T].Rate__IT_Rate.ToString();
                             // Rate and subtotal are copied as stored on the note, not recalculated
                             // from quantity.
-                            dataGridView1[35, T + 1].Value = ObjlstChallanTran[i].ItemDetail[T].SubTotal__IT_SubTotal.ToString();
+                            dataGridView1[35, RowNo].Value = ObjlstChallanTran[i].ItemDetail[T].SubTotal__IT_SubTotal.ToString();
                     }
 
                     
