@@ -55,10 +55,8 @@ namespace ABM_6.Forms.InvoiceP
                              ObjreferenceM.Year__R_Year = Program.CurrentYear;
                              ObjreferenceM.InvoiceNo = DataGridView2[4, i].Value.ToString();
                              ObjreferenceM.No__R_No = txtInvoiceNo.Text.ToString();
-                             // The date goes through a "dd/MM/yyyy" string and back, which drops
-                             // the time of day; DateTime.Parse reads it with the current culture,
-                             // so the two must agree on day-month order.
-                             ObjreferenceM.Date__R_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                             // Taking the Date part drops the time of day.
+                             ObjreferenceM.Date__R_Date = dtpDate.Value.Date;
                              ObjreferenceM.AccId__R_AccId = alstCustomer.SelId;
                              ObjreferenceM.Amount__R_Amt = Convert.ToDouble(DataGridView2[19, i].Value.ToString());
                              ObjreferenceM.AmtInWords__R_AmtInWords = AmiGridView.CurrencyToWord(ObjreferenceM.Amount__R_Amt, "");
