@@ -584,7 +584,7 @@ namespace ABM_6.Forms.InvoiceP
                     case DialogResult.Yes:
                         if (blnGridChanged == true)
                         {
-                            Weldano.AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F");
+                            this.BeginInvoke((MethodInvoker)delegate { Weldano.AmiGridView.InvoiceGridCalculate(ref dataGridView1, "F"); });
                         }
                         break;
                     case DialogResult.No:
