@@ -612,6 +612,8 @@ namespace ABM_6.Forms.GPurchase
                 rowCount = dataGridView1.Rows.Count;
                 colId = cell.ColumnIndex;
                 rowId = cell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
 
                 // for last filled blank field
                 if (colId == 34 || rowId == rowCount - 1 || dataGridView1[10, rowId].Value.ToString() != "I")
@@ -619,7 +621,7 @@ namespace ABM_6.Forms.GPurchase
                     if (colId == 3)  // For Type data
                     {
                         // Each time an editor is shown, another handler is attached to a control
-                        // the grid reuses, so several checks can pile up on the same control.
+                        // the grid reuses, so earlier checks are removed above first.
                         e.Control.KeyPress += new KeyPressEventHandler(AmiGridView.AllowAll);
                     }
                     else
