@@ -130,6 +130,8 @@ namespace ABM_6.Forms.InvoiceP
                 int r = dataGridView1.Rows.Count;
                 int col = oCell.ColumnIndex;
                 int row = oCell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 // Handlers are attached for column 34 on any row, and for other columns only on
                 // the last row or where column 10 is not "I". A null value in column 10 throws
                 // here and is reported by the catch.
