@@ -239,9 +239,8 @@ namespace ABM_6.Forms.InvoiceP
                         {
                             ObjSalesTransation.Mtrs__IT_Mtrs = Convert.ToDouble(dataGridView1[29, i].Value.ToString());
                         }
-                        // Logs column 33 under the MTR label, though metres are stored from column
-                        // 29.
-                        TransactionLogString += " MTR : " + Convert.ToString(dataGridView1[33, i].Value) + " ,";
+                        // The MTR log entry writes the metres value taken from column 29.
+                        TransactionLogString += " MTR : " + ObjSalesTransation.Mtrs__IT_Mtrs.ToString() + " ,";
                         if (dataGridView1[33, i].Value != null && dataGridView1[33, i].Value.ToString() != "")
                         {
                             ObjSalesTransation.InvQty__IT_InvQty = Convert.ToDouble(dataGridView1[33, i].Value.ToString());
@@ -556,6 +555,9 @@ namespace ABM_6.Forms.InvoiceP
                 // RowCount starts at 1 for the hidden row and gains one per existing item, so with
                 // 3 items the new row goes in at 4, right after the last item and before the
                 // footer.
+                // Throws into the catch when the rate is blank or not a number, before the row is
+                // inserted.
+                Double dblRate = Double.Parse(txtRate.Text.ToString());
                 dataGridView1.Rows.Insert(RowCount, 1);
                 dataGridView1[0, RowCount].Value = RowCount;
                 dataGridView1[24, RowCount].Value = RowCount;
@@ -587,9 +589,8 @@ namespace ABM_6.Forms.InvoiceP
                 dataGridView1[31, RowCount].Value = "M";
                 dataGridView1[32, RowCount].Value = txtMeterQty.Text.ToString();
                 dataGridView1[33, RowCount].Value = txtPcs.Text.ToString();
-                // Throws into the catch when the rate is blank or not a number, after the row has
-                // been inserted, so a partly filled row is left in the grid.
-                dataGridView1[34, RowCount].Value = Double.Parse(txtRate.Text.ToString());
+                // The rate was read before the row was inserted.
+                dataGridView1[34, RowCount].Value = dblRate;
                 Double iQty = 0;
                 Double iRate = 0;
                 // Blank metres or rate count as 0, giving an amount of 0 instead of an error.
