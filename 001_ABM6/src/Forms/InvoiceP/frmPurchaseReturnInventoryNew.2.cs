@@ -427,9 +427,8 @@ namespace ABM_6.Forms.InvoiceP
                             objInvoiceTran.Mtrs__IT_Mtrs = Convert.ToDouble(dataGridView1[29, i].Value.ToString());
                         }
                     }
-                    // This log label says MTR but writes column 33, the same quantity value that
-                    // is logged as Qty.
-                    TransactionLogString = TransactionLogString + " MTR : " + dataGridView1[33, i].Value.ToString() + " ,";
+                    // The MTR log entry writes the meters value taken from column 29.
+                    TransactionLogString = TransactionLogString + " MTR : " + objInvoiceTran.Mtrs__IT_Mtrs.ToString() + " ,";
                     objInvoiceTran.InvQty__IT_InvQty = Convert.ToDouble(dataGridView1[33, i].Value.ToString());
                     TransactionLogString = TransactionLogString + " Qty : " + dataGridView1[33, i].Value.ToString() + " ,";
                     objInvoiceTran.Rate__IT_Rate = Convert.ToDouble(dataGridView1[34, i].Value.ToString());
