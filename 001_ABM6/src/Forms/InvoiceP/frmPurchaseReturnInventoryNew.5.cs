@@ -258,10 +258,10 @@ namespace ABM_6.Forms.InvoiceP
                     e.Row.Visible = true;
                     return;
                 }
-                // The row is taken from the current cell, not from e.Row. Column 10 marks item
+                // The row is taken from e.Row, the row being deleted. Column 10 marks item
                 // rows with "I". Every other row, such as the charge, tax and total rows, can
                 // never be deleted.
-                int I_Row = dataGridView1.CurrentCell.RowIndex;
+                int I_Row = e.Row.Index;
                 String strFlag = "";
                 if (dataGridView1[10, I_Row].Value.ToString() == "I")
                 {
