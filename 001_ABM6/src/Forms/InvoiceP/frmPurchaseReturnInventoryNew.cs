@@ -362,9 +362,8 @@ namespace ABM_6.Forms.InvoiceP
                                 transaction.Mtrs__IT_Mtrs = Convert.ToDouble(dataGridView1[29, iIndex].Value.ToString());
                             }
                         }
-                      // The value logged under MTR comes from column 33, which is the same column
-                      // stored as InvQty.
-                      TransactionLogString += " MTR : " + dataGridView1[33, iIndex].Value.ToString() + " ,";
+                      // The MTR log entry writes the metres value taken from column 29.
+                      TransactionLogString += " MTR : " + transaction.Mtrs__IT_Mtrs.ToString() + " ,";
 
                       transaction.InvQty__IT_InvQty = Convert.ToDouble(dataGridView1[33, iIndex].Value.ToString());
                       TransactionLogString += " Qty : " + dataGridView1[33, iIndex].Value.ToString() + " ,";
