@@ -755,9 +755,15 @@ namespace ABM_6.Forms.InvoiceP
                         txtQty.Focus();
                         return;
                     }
+                    int rowsBefore = dataGridView1.Rows.Count;
+                    string flagBefore = Flag;
                     AddItem(0);
 
-                    Clear_GridTextBoxes();
+                    // The entry fields are cleared only when a row was added or an edit completed.
+                    if (dataGridView1.Rows.Count > rowsBefore || Flag != flagBefore)
+                    {
+                        Clear_GridTextBoxes();
+                    }
                     cmbGroup.Focus();
                     
                 }
@@ -807,8 +813,13 @@ namespace ABM_6.Forms.InvoiceP
                     AmisysItem sItem = (AmisysItem)alstItem.SelectedItem;
                     string name = (sItem.Text);
                     long id = (sItem.Value);
+                    int rowsBefore = dataGridView1.Rows.Count;
+                    string flagBefore = Flag;
                     AddItem(ItemId);
-                    Clear_GridTextBoxes();
+                    if (dataGridView1.Rows.Count > rowsBefore || Flag != flagBefore)
+                    {
+                        Clear_GridTextBoxes();
+                    }
                     cmbGroup.Focus();
                 }
             }
