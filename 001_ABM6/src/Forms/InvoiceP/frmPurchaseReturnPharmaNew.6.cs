@@ -482,7 +482,8 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 long sRow = dataGridView1.Rows.Count;
                 string str = "";
-                int rowIndex = dataGridView1.CurrentCell.RowIndex;
+                // The type is read from the row being deleted, e.Row.
+                int rowIndex = e.Row.Index;
                 // Only item rows, column 10 "I", can be deleted. Charge and tax footer rows are
                 // always cancelled, which keeps the fixed 33-row footer that SetChargesAndTotal
                 // reads by offset.
