@@ -588,9 +588,8 @@ namespace ABM_6.Forms.GPurchaseR
                     return;
                 }
 
-                // The row type is read from the current cell's row, so deletion is judged by the
-                // selected line.
-                int Intcurrentrowvalue = dataGridView1.CurrentCell.RowIndex;
+                // The row type is read from the row being deleted, e.Row.
+                int Intcurrentrowvalue = e.Row.Index;
 
                 string Test = "";
                 // Only item lines may be deleted. Charge, tax and total rows must stay, since
