@@ -468,12 +468,10 @@ namespace ABM_6.Forms.GPurchaseR
                 int ColIndex = cell.ColumnIndex;
                 int RowIndex = cell.RowIndex;
 
-                // The fixed header rows and the total row are made read-only. This line sets
-                // dataGridView1 rather than DataGridView2, so DataGridView2 keeps its previous
-                // ReadOnly state for these rows.
+                // The fixed header rows and the total row are made read-only.
                 if (RowIndex == 0 || RowIndex == 1 || RowIndex == 2 || RowIndex == Count - 1)
                 {
-                    dataGridView1.ReadOnly = true;
+                    DataGridView2.ReadOnly = true;
                     return;
                 }
 
