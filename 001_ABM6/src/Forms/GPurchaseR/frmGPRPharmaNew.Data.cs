@@ -79,10 +79,10 @@ namespace ABM_6.Forms.GPurchaseR
                     ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                ObjInvoice.Date__IM_Date = Convert.ToDateTime(dtpDate.Value.ToString("dd/MM/yyyy"));
-                ObjInvoice.ChallanDate__IM_ChallanDate = Convert.ToDateTime(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
-                ObjInvoice.LRDate__IM_LRDate = Convert.ToDateTime(dtpLrDate.Value.ToString("dd/MM/yyyy"));
-                ObjInvoice.OrderDate__IM_OrderDate = Convert.ToDateTime(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
+                ObjInvoice.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
                 ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
                 ObjInvoice.HasteId__IM_HasteId = Convert.ToInt32(alstHaste.SelId.ToString());
                 ObjInvoice.HasteName = alstHaste.SelText.ToString();
@@ -227,13 +227,13 @@ namespace ABM_6.Forms.GPurchaseR
                     ObjreferenceM.UserId__R_UserId = Program.UserId;
                     ObjreferenceM.Year__R_Year = Program.CurrentYear;
                     ObjreferenceM.InvoiceNo = DataGridView2[4, i].Value.ToString();
-                    ObjreferenceM.Date__R_Date = Convert.ToDateTime(dtpDate.Value.ToString("dd/MM/yyyy"));
+                    ObjreferenceM.Date__R_Date = dtpDate.Value.Date;
                     ObjreferenceM.AccId__R_AccId = alstSupplierNew.SelId;
                     ObjreferenceM.Amount__R_Amt = Convert.ToDouble(DataGridView2[19, i].Value.ToString());
                     ObjreferenceM.AmtInWords__R_AmtInWords = AmiGridView.CurrencyToWord(ObjreferenceM.Amount__R_Amt, "");
                     ObjreferenceM.Sign__R_Sign = 'D';
                     ObjreferenceM.Flag__R_Flag = "PR";
-                    double totalamt = 0;
+                    double totalamt = ObjreferenceM.Amount__R_Amt;
                     if (DataGridView2[9, i].Value != null && DataGridView2[9, i].Value.ToString() != "" && DataGridView2[19, i].Value != null && DataGridView2[19, i].Value.ToString() != "")
                     {
                         totalamt = Convert.ToDouble(DataGridView2[9, i].Value.ToString()) + Convert.ToDouble(DataGridView2[19, i].Value.ToString());
