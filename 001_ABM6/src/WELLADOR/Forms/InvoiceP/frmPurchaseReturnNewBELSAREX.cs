@@ -174,9 +174,8 @@ namespace ABM_6.Forms.InvoiceP
                     ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                // The date is formatted as dd/MM/yyyy and parsed back to drop the time part, so
-                // the parse relies on the current culture reading day before month.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the Date part drops the time part.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 this.MasterLogString = this.MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
 
 
@@ -188,9 +187,9 @@ namespace ABM_6.Forms.InvoiceP
                 this.MasterLogString = this.MasterLogString + txtLrNo.Text.ToString() + " ,";
                 ObjInvoice.ChallanId__IM_ChallanIds = strChallanId;
 
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 this.MasterLogString = this.MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 this.MasterLogString = this.MasterLogString + dtpLrDate.Value.ToString() + " ,";
 
 
@@ -352,7 +351,7 @@ namespace ABM_6.Forms.InvoiceP
                                 ABM6_Voucher.Defination.Stockreference objtemp = new ABM6_Voucher.Defination.Stockreference();
                                 objtemp.UserId__SR_UserId = Program.UserId;
                                 objtemp.Year__SR_Year = Program.CurrentYear;
-                                objtemp.Date__SR_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                                objtemp.Date__SR_Date = dtpDate.Value.Date;
                                 objtemp.InvNo__SR_InvNo = txtInvoiceNo.Text.ToString();
                                 objtemp.AccId__SR_AccId = alstCustomer.SelId;
                                 // The stock reference type is the invoice prefix text, and the
@@ -527,11 +526,11 @@ namespace ABM_6.Forms.InvoiceP
                         DataGridView2[9, r].Value = Lst[i].TotalAmountRcvd;
                         DataGridView2[10, r].Value = Lst[i].AmountPending;
                         DataGridView2.Rows[r].DefaultCellStyle.BackColor = Color.Pink;
-                        // A bill with any saved adjustment is ticked, and column 11 ends up
-                        // holding the amount of its last detail entry.
+                        // A bill with any saved adjustment is ticked, and each detail entry's
+                        // amount goes back to the column its serial came from (serial 1 is column 11).
                         for (int j = 0; j < Lst[i].ItemDetail.Count; j++)
                         {
-                            DataGridView2[11, r].Value = Lst[i].ItemDetail[j].Amt__R_Amt;
+                            DataGridView2[10 + Convert.ToInt32(Lst[i].ItemDetail[j].SrNo__R_SrNo), r].Value = Lst[i].ItemDetail[j].Amt__R_Amt;
                             DataGridView2[1, r].Value = true;
 
                         }
