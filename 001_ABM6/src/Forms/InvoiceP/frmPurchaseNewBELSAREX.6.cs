@@ -479,6 +479,7 @@ namespace ABM_6.Forms.InvoiceP
                 frm1.H_Height = 350;
                 frm1.ShowDialog();
                 ami = frm1.SelItem;
+                frm1.Dispose();
                 txtTransport.Text = ami.Text;
             }
             catch (Exception ex)
@@ -513,6 +514,7 @@ namespace ABM_6.Forms.InvoiceP
                 frm1.H_Height = 350;
                 frm1.ShowDialog();
                 ami = frm1.SelItem;
+                frm1.Dispose();
                 txtDeliveryAt.Text = ami.Text;
             }
             catch (Exception ex)
@@ -691,6 +693,7 @@ namespace ABM_6.Forms.InvoiceP
                     frm1.EnterKeyPressed = false;
                 frm1.ShowDialog();
                 ami = frm1.SelItem;
+                frm1.Dispose();
                 txtTransport.Text = ami.Text;
                 // The Tab moves focus on after the choice. If the list returns empty text, the
                 // text typed before the list opened is put back.
