@@ -692,13 +692,13 @@ namespace ABM_6.Forms.InvoiceP
 
                 txtInvoiceNo.Text = ObjChallan[0].InvoiceNumber__IM_InvoiceNo.ToString();
 
-                // The challan numbers are joined, each followed by a comma. Example: 12 and 15
-                // give "12,15,".
+                // The challan numbers are joined with commas and the trailing comma is trimmed.
+                // Example: 12 and 15 give "12,15".
                 for (int i = 0; i < Count; i++)
                 {
                     data = data + ObjChallan[i].ChallanNo__IM_ChallanNo.ToString() + ",";
                }
-                txtChallanNo.Text = data[0].ToString();
+                txtChallanNo.Text = data.TrimEnd(',');
                
 
                 txtLrNo.Text = ObjChallan[0].LRNo__IM_LRNo.ToString();
