@@ -513,6 +513,7 @@ namespace ABM_6.Forms.InvoiceP
                 list.H_Height = 350;
                 list.ShowDialog();
                 AmisysItem selItem = list.SelItem;
+                list.Dispose();
                 // SelItem's text replaces the transport text. The list dialog decides what SelItem
                 // holds after it closes.
                 this.txtTransport.Text = selItem.Text;
@@ -545,6 +546,7 @@ namespace ABM_6.Forms.InvoiceP
                 list.H_Height = 350;
                 list.ShowDialog();
                 AmisysItem selItem = list.SelItem;
+                list.Dispose();
                 this.txtDeliveryAt.Text = selItem.Text;
             }
             catch (Exception exception)
@@ -735,6 +737,7 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 list.ShowDialog();
                 AmisysItem selItem = list.SelItem;
+                list.Dispose();
                 this.txtTransport.Text = selItem.Text;
                 // Focus moves on after picking. If the pick left the box empty, the text from
                 // before opening the list is put back.
