@@ -235,10 +235,8 @@ namespace ABM_6.Forms.InvoiceP
                     ObjInvoice.EntryDate__IM_EntryDate = System.DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                // Formatting to "dd/MM/yyyy" and parsing back drops the time of day. The parse
-                // uses the current culture, so it only round-trips where that culture reads day
-                // before month; elsewhere a day above 12 fails to parse or swaps day and month.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the Date part drops the time of day.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
 
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
 
@@ -253,10 +251,10 @@ namespace ABM_6.Forms.InvoiceP
 
                 ObjInvoice.ChallanId__IM_ChallanIds = strChallanId;
 
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
 
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy")); ;
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date; ;
 
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
 
@@ -548,12 +546,12 @@ namespace ABM_6.Forms.InvoiceP
                         DataGridView2[10, lastRow].Value = oList[i].AmountPending;
                         DataGridView2.Rows[lastRow].DefaultCellStyle.BackColor = Color.Pink;
 
-                        // A bill that has detail lines for this return is ticked and gets the
-                        // amount of its last detail line in column 11; bills without details stay
-                        // unticked with nothing set against them.
+                        // A bill that has detail lines for this return is ticked and each detail
+                        // line's amount goes back to the column its serial came from (serial 1 is
+                        // column 11); bills without details stay unticked with nothing set against them.
                         for (int x = 0; x < oList[i].ItemDetail.Count; x++)
                         {
-                            DataGridView2[11, lastRow].Value = oList[i].ItemDetail[x].Amt__R_Amt;
+                            DataGridView2[10 + Convert.ToInt32(oList[i].ItemDetail[x].SrNo__R_SrNo), lastRow].Value = oList[i].ItemDetail[x].Amt__R_Amt;
                             DataGridView2[1, lastRow].Value = true;
                         }
 
