@@ -233,6 +233,7 @@ namespace ABM_6.Forms.InvoiceP
                 // SelItem is read straight after the dialog closes. If nothing was chosen, the
                 // failure is reported by the catch.
                 AmisysItem Item = frm.SelItem;
+                frm.Dispose();
                 txtDeliveryAt.Text = Item.Text;
             }
             catch (Exception ex)
@@ -300,7 +301,10 @@ namespace ABM_6.Forms.InvoiceP
         {
             try
             {
-                // Column 22 holds the free-text remark, so it is left out of the digit filter.
+                // The editing control is reused, so the filter added for an earlier cell is
+                // removed first. Column 22 holds the free-text remark, so it is left out of the
+                // digit filter.
+                e.Control.KeyPress -= new KeyPressEventHandler(CheckKeyDigit);
                 if (dataGridView1.CurrentCell.ColumnIndex != 22)
                 {
                     e.Control.KeyPress += new KeyPressEventHandler(CheckKeyDigit);
