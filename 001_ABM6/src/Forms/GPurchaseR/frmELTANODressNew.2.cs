@@ -142,10 +142,11 @@ namespace ABM_6.Forms.GPurchaseR
                         DataGridView2.Rows[count1].DefaultCellStyle.BackColor = Color.Pink;
 
                         // Any item detail means the bill was already adjusted in this entry: it is
-                        // ticked, and column 11 takes the last detail's amount.
+                        // ticked, and each detail's amount goes back to the column its serial came
+                        // from (serial 1 is column 11).
                         for (int j = 0; j < objrL[i].ItemDetail.Count; j++)
                         {
-                            DataGridView2[11, count1].Value = objrL[i].ItemDetail[j].Amt__R_Amt;
+                            DataGridView2[10 + Convert.ToInt32(objrL[i].ItemDetail[j].SrNo__R_SrNo), count1].Value = objrL[i].ItemDetail[j].Amt__R_Amt;
                             DataGridView2[1, count1].Value = true;
                         }
                     }
