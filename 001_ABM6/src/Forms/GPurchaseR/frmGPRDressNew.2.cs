@@ -224,11 +224,11 @@ namespace ABM_6.Forms.GPurchaseR
 
                         DataGridView2.Rows[intRow].DefaultCellStyle.BackColor = Color.Pink;
 
-                        // Any stored adjustment ticks the bill. When there are several, each one
-                        // overwrites column 11, so the last one read is what shows.
+                        // Any stored adjustment ticks the bill. Each one goes back to the column its
+                        // serial came from (serial 1 is column 11).
                         for (int j = 0; j < ObjReferenceDL[i].ItemDetail.Count; j++)
                         {
-                            DataGridView2[11, intRow].Value = ObjReferenceDL[i].ItemDetail[j].Amt__R_Amt;
+                            DataGridView2[10 + Convert.ToInt32(ObjReferenceDL[i].ItemDetail[j].SrNo__R_SrNo), intRow].Value = ObjReferenceDL[i].ItemDetail[j].Amt__R_Amt;
                             DataGridView2[1, intRow].Value = true;
                         }
                     }
