@@ -610,11 +610,12 @@ namespace ABM_6.Forms.GPurchaseR
                         DataGridView2[9, j].Value = ObjReferenceMLst[i].TotalAmountRcvd;
                         DataGridView2[10, j].Value = ObjReferenceMLst[i].AmountPending;
                         DataGridView2.Rows[j].DefaultCellStyle.BackColor = System.Drawing.Color.Pink;
-                        // Only the last detail amount survives in column 11. The checkbox is
-                        // ticked only when the bill has at least one saved detail.
+                        // Each detail amount goes back to the column its serial came from (serial 1
+                        // is column 11). The checkbox is ticked only when the bill has at least one
+                        // saved detail.
                         for (int k = 0; k < ObjReferenceMLst[i].ItemDetail.Count; k++)
                         {
-                            DataGridView2[11, j].Value = ObjReferenceMLst[i].ItemDetail[k].Amt__R_Amt;
+                            DataGridView2[10 + Convert.ToInt32(ObjReferenceMLst[i].ItemDetail[k].SrNo__R_SrNo), j].Value = ObjReferenceMLst[i].ItemDetail[k].Amt__R_Amt;
                             DataGridView2[1, j].Value = true;
 
                         }
