@@ -59,13 +59,13 @@ namespace ABM_6.Forms.GPurchaseR
                         DataGridView2[10, rowIndex].Value = listPending[i].AmountPending;
                         DataGridView2.Rows[rowIndex].DefaultCellStyle.BackColor = System.Drawing.Color.Pink;
 
-                        // A bill with item details is ticked. Each pass overwrites column 11, so
-                        // with several entries the last amount is the one shown. A bill with no
+                        // A bill with item details is ticked. Each entry's amount goes back to the
+                        // column its serial came from (serial 1 is column 11). A bill with no
                         // entries stays unticked, and its column 11 is not set.
                         int ItemPosition = 0;
                         for (; ItemPosition < listPending[i].ItemDetail.Count; ItemPosition++)
                         {
-                            DataGridView2[11, rowIndex].Value = listPending[i].ItemDetail[ItemPosition].Amt__R_Amt;
+                            DataGridView2[10 + Convert.ToInt32(listPending[i].ItemDetail[ItemPosition].SrNo__R_SrNo), rowIndex].Value = listPending[i].ItemDetail[ItemPosition].Amt__R_Amt;
                             DataGridView2[1, rowIndex].Value = true;
                         }
                     }
