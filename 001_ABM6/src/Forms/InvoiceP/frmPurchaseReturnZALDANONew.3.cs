@@ -97,12 +97,16 @@ namespace ABM_6.Forms.InvoiceP
                                                                        , MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                 {
                     case DialogResult.Yes:
-                        // Totals are recalculated only when the grid has unsaved changes. The "F"
-                        // argument is passed through to the grid calculation as is.
-                        if (this.blnGridChanged == true)
+                        // Once the row is gone, totals are recalculated only when the grid has
+                        // unsaved changes. The "F" argument is passed through to the grid
+                        // calculation as is.
+                        this.BeginInvoke((MethodInvoker)delegate
                         {
-                            Weldano.AmiGridView.InvoiceGridCalculate(ref this.dataGridView1, "F");
-                        }
+                            if (this.blnGridChanged == true)
+                            {
+                                Weldano.AmiGridView.InvoiceGridCalculate(ref this.dataGridView1, "F");
+                            }
+                        });
                         break;
                     case DialogResult.No:
                         // Cancelling stops the deletion, and the row is made visible again in case
