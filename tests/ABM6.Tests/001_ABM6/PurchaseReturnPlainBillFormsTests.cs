@@ -103,6 +103,49 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void Purchase_return_total_drops_the_deleted_line()
+        {
+            var form = new frmPurchaseReturnNew();
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                FormsDriver.Click(form, "frmPurchaseReturnNew_Activated");
+                var sup = FormsDriver.Get<ObbeNix.ObbeNixGrid>(form, "alstCustomer");
+                sup.SelId = (int)Supplier; sup.SelText = "Test PR Supplier";
+                var item = FormsDriver.Get<ObbeNix.WeldanoItemListGrid>(form, "alstItem");
+                foreach (string pcs in new[] { "4", "2" })
+                {
+                    item.SelId = (int)Item; item.SelText = "Test PR Cloth";
+                    item.SelGroupId = ItemGrp; item.SelGroup = "Test PR Group";
+                    FormsDriver.Get<ComboBox>(form, "cmbPCSMtrs").Text = "PCS";
+                    FormsDriver.Get<TextBox>(form, "txtPcs").Text = pcs;
+                    FormsDriver.Get<TextBox>(form, "txtRate").Text = "25";
+                    FormsDriver.Click(form, "btnAdd_Click");
+                }
+                var grid = FormsDriver.Get<DataGridView>(form, "dataGridView1");
+                Assert.Equal(150, Convert.ToDouble(grid[35, grid.Rows.Count - 1].Value));
+                // the user deletes the second line and confirms
+                MessageBoxes.Answer = DialogResult.Yes;
+                FormsDriver.Said();
+                var row = grid.Rows[2];
+                grid.CurrentCell = grid[3, 2];
+                var e = new DataGridViewRowCancelEventArgs(row);
+                FormsDriver.Call(form, "dataGridView1_UserDeletingRow", grid, e);
+                Assert.False(e.Cancel, FormsDriver.Said());
+                grid.Rows.Remove(row);
+                FormsDriver.Call(form, "dataGridView1_UserDeletedRow", grid, new DataGridViewRowEventArgs(row));
+                Application.DoEvents();
+                Assert.Equal(100, Convert.ToDouble(grid[35, grid.Rows.Count - 1].Value));
+            }
+            finally
+            {
+                MessageBoxes.Answer = DialogResult.None;
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void Purchase_return_shows_its_totals_and_buttons_clear_of_the_bill_grid_its_supplier_lays_out()
         {
             var form = new frmPurchaseReturnNew();
