@@ -668,8 +668,8 @@ namespace ABM_6.Forms.GPurchase
                 }
                 int row_index;
                 string DeleteFlag;
-                // The row type is read from the current cell's row rather than from e.Row.
-                row_index = dataGridView1.CurrentCell.RowIndex;
+                // The row type is read from the row being deleted, e.Row.
+                row_index = e.Row.Index;
                 DeleteFlag = "";
                 if (this.dataGridView1[10, row_index].Value.ToString() == "I")
                 {
