@@ -1019,7 +1019,7 @@ namespace ABM_6.Forms.GPurchase
                     e.Row.Visible = true;
                     return;
                 }
-                int txtRowIndex = dataGridView1.CurrentCell.RowIndex;
+                int txtRowIndex = e.Row.Index;
                 string st = "";
                 if (dataGridView1[10, txtRowIndex].Value != null && dataGridView1[10, txtRowIndex].Value.ToString() == "I")
                 {
