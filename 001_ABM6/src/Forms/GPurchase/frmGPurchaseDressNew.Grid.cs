@@ -28,6 +28,7 @@ namespace ABM_6.Forms.GPurchase
                 cmbGroup.Items.Add(new AmisysItem("--ALL--", 0));
                 if (lstItemGroup.Count > 0)
                 {
+                    cmbGroup.Text = cmbGroup.Items[0].ToString();
                     for (int i = 0; i < lstItemGroup.Count; i++)
                     {
                         cmbGroup.Items.Add(new AmisysItem(lstItemGroup[i].Name__IM_ItemName.ToString(), lstItemGroup[i].Id__IM_ItemId));
@@ -37,7 +38,6 @@ namespace ABM_6.Forms.GPurchase
                         }
 
                     }
-                    cmbGroup.Text = cmbGroup.Items[0].ToString();
                 }
             }
             catch (Exception ex)
