@@ -256,19 +256,19 @@ namespace ABM_6.Forms.GPurchase
                 cmbGroup.Items.Add(new Weldano.AmisysItem("--ALL--", 0));
                 if (lst.Count > 0)
                 {
+                    cmbGroup.Text = cmbGroup.Items[0].ToString();
                     for (int i = 0; i < lst.Count; i++)
                     {
                         cmbGroup.Items.Add(new Weldano.AmisysItem(lst[i].Name__IM_ItemName.ToString(),
                                                                                                    lst[i].Id__IM_ItemId));
-                        // This selects the configured item group, but the line after the loop
-                        // always resets the selection to "--ALL--".
+                        // This selects the configured item group in place of the "--ALL--"
+                        // selection made before the loop.
                         if (lst[i].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
                             // Index i + 1 accounts for the "--ALL--" entry at position 0.
                             cmbGroup.Text = cmbGroup.Items[i + 1].ToString();
                         }
                     }
-                    cmbGroup.Text = cmbGroup.Items[0].ToString();
                 }
             }
             catch (Exception Ex)
