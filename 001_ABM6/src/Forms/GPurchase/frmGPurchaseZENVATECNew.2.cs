@@ -337,17 +337,17 @@ namespace ABM_6.Forms.GPurchase
                 cmbGroup.Items.Add(new Weldano.AmisysItem("--ALL--", 0));
                 if (lstitemgrp.Count > 0)
                 {
+                    cmbGroup.Text = cmbGroup.Items[0].ToString();
                     for (int i = 0; i < lstitemgrp.Count; i++)
                     {
                         cmbGroup.Items.Add(new Weldano.AmisysItem(lstitemgrp[i].Name__IM_ItemName.ToString(), lstitemgrp[i].Id__IM_ItemId));
                         if (lstitemgrp[i].Id__IM_ItemId == Program.oGlobal.ItemGroup)
                         {
-                            // The configured item group is selected while the loop runs, but the
-                            // line after the loop always resets the selection to "--ALL--".
+                            // The configured item group, when listed, replaces the "--ALL--"
+                            // selection made before the loop.
                             cmbGroup.Text = cmbGroup.Items[i + 1].ToString();
                         }
                     }
-                    cmbGroup.Text = cmbGroup.Items[0].ToString();
                 }
 
             }
