@@ -670,11 +670,11 @@ namespace ABM_6.Forms.Invoice
 
                         if (dataGridView1[31, i].Value != null && dataGridView1[31, i].Value.ToString() != "")
                         {
-                            objInvoiceTran.Extra1__IT_Extra1 = dataGridView1[31, i].Value.ToString();
+                            objInvoiceTran.Extra2__IT_Extra2 = dataGridView1[31, i].Value.ToString();
                         }
                         else
                         {
-                            objInvoiceTran.Extra1__IT_Extra1 = "";
+                            objInvoiceTran.Extra2__IT_Extra2 = "";
                         }
 
                         if (dataGridView1[39, i].Value != null && dataGridView1[39, i].Value.ToString() != "")
