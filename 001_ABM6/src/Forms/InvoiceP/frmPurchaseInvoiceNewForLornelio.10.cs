@@ -53,6 +53,7 @@ namespace ABM_6.Forms.InvoiceP
 				frmList.H_Height = 350;
 				frmList.ShowDialog();
 				selItem = frmList.SelItem;
+				frmList.Dispose();
 				// SelItem is read without a null check; if the list closes with nothing selected,
 				// this throws and the catch below shows and logs the error.
 				txtPymtterms.Text = selItem.Text;
