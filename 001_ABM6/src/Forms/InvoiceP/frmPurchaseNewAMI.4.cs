@@ -446,6 +446,7 @@ namespace ABM_6.Forms.InvoiceP
                 // Modal, so the selection is read only after the list closes.
                 frmSearchList.ShowDialog();
                 item = frmSearchList.SelItem;
+                frmSearchList.Dispose();
                 // If the list returns no selection, reading Text throws and the catch shows the
                 // message.
                 txtBrand.Text = item.Text;
@@ -501,6 +502,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 frmSearchList.ShowDialog();
                 item = frmSearchList.SelItem;
+                frmSearchList.Dispose();
                 txtDesign.Text = item.Text;
 
                 SendKeys.Send("{TAB}");
