@@ -300,6 +300,9 @@ namespace ABM_6.Forms.InvoiceP
                 int nColsIdx = oCurrentCell.ColumnIndex;
                 int nRowIdx = oCurrentCell.RowIndex;
 
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
+
                 // The special key handlers are only attached on the last row, in column 34, or on
                 // rows not marked "I". Item rows filled from a challan carry "I" in column 10.
                 if ((nColsIdx == 34 || nRowIdx == nRowCnt - 1) || (dataGridView1[10, nRowIdx].Value.ToString() != "I"))
@@ -307,8 +310,7 @@ namespace ABM_6.Forms.InvoiceP
                     if (nColsIdx == 3)
                     {
                         // The handler is added each time the editing control is shown. The grid
-                        // can reuse that control, so the same handler may be attached more than
-                        // once.
+                        // can reuse that control, so earlier handlers are removed above first.
                         e.Control.KeyPress += new KeyPressEventHandler(AmiGridView.AllowAll);
                     }
                    
