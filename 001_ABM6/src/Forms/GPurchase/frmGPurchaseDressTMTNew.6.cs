@@ -371,8 +371,7 @@ namespace ABM_6.Forms.GPurchase
                 }
                 else
                 {
-                    // Unlike the other entries, Charges11 is negated before it goes into LessAmt.
-                    ObjInvoice.LessAmt__IM_LessAmt = ObjInvoice.LessAmt__IM_LessAmt + (-1 * ObjInvoice.Charges11Amt__IM_Charges11Amt);
+                    ObjInvoice.LessAmt__IM_LessAmt = ObjInvoice.LessAmt__IM_LessAmt + ObjInvoice.Charges11Amt__IM_Charges11Amt;
                 }
             }
             if (ObjInvoice.Charges12Amt__IM_Charges12Amt != 0)
