@@ -443,15 +443,20 @@ namespace ABM_6.Forms.GPurchase
         #region Form Events....
 
         /// <summary>
-        /// This runs every time the form is activated, not only on first show. The columns are
-        /// added and the controls cleared each time, so switching back to this form resets the
-        /// entry in progress.
+        /// This runs every time the form is activated, not only on first show. The set-up below
+        /// (columns, cleared controls, focus and choices) runs on the first activation only, so
+        /// switching back to this form keeps the entry in progress.
         /// </summary>
         private void frmGPurchaseZENVATECNew_Activated(object sender, EventArgs e)
         {
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                if (!blnFirstActivation)
+                {
+                    return;
+                }
+                blnFirstActivation = false;
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
 

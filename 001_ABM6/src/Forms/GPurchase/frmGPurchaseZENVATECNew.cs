@@ -35,6 +35,7 @@ namespace ABM_6.Forms.GPurchase
         ABM6_Invoice.DataLayer.PurchaseDL ObjPurchaseDL = new ABM6_Invoice.DataLayer.PurchaseDL(Program.MyCmp2, Program.oGlobal);
         
         public string SaveFlag = "New";
+        private bool blnFirstActivation = true;
 
         public long GvId;
         public int GrpId;
