@@ -497,12 +497,11 @@ namespace ABM_6.Forms.GPurchaseR
                         DataGridView2[10, j].Value = lstbill[i].AmountPending;
                         DataGridView2.Rows[j].DefaultCellStyle.BackColor = Color.Pink;
 
-                        // For a bill with several saved lines, each pass overwrites column 11, so
-                        // the last line's amount is the one shown. A bill with no saved lines
-                        // stays unticked.
+                        // Each saved line's amount goes back to the column its serial came from
+                        // (serial 1 is column 11). A bill with no saved lines stays unticked.
                         for (int k = 0; k < lstbill[i].ItemDetail.Count; k++)
                         {
-                            DataGridView2[11, j].Value = lstbill[i].ItemDetail[k].Amt__R_Amt;
+                            DataGridView2[10 + Convert.ToInt32(lstbill[i].ItemDetail[k].SrNo__R_SrNo), j].Value = lstbill[i].ItemDetail[k].Amt__R_Amt;
                             DataGridView2[1, j].Value = true;
                         }
                     }
