@@ -463,10 +463,9 @@ namespace ABM_6.Forms.GPurchase
 
                 }
 
-                int rowindex = dataGridView1.CurrentCell.RowIndex;
+                int rowindex = e.Row.Index;
                 string IsItemRow = "";
-                // Only item rows may be deleted. This reads the Flag at CurrentCell's row, not at
-                // e.Row, so it assumes the row being deleted is the current one.
+                // Only item rows may be deleted. This reads the Flag of the row being deleted.
                 if (dataGridView1[(int)GridCol.Flag, rowindex].Value.ToString() == "I")
                 {
                     IsItemRow = "T";
@@ -588,6 +587,8 @@ namespace ABM_6.Forms.GPurchase
 
         }
 
+        private bool blnActivatedInit = false;
+
         private void frmGInvoiceVALRALINNew_Activated(object sender, EventArgs e)
         {
             try
@@ -606,9 +607,10 @@ namespace ABM_6.Forms.GPurchase
 
 
                 CancelButton = btnCancel;
-                // This runs on every Activated event, not only the first one. Each time the form
-                // regains focus, it reruns the column setup and Clear_Controls along with the
-                // combo fills.
+                if (blnActivatedInit) return;
+                blnActivatedInit = true;
+                // The column setup, Clear_Controls and the combo fills run on the first
+                // activation only, so regaining focus keeps what was entered.
                 AddColumns();
                 Clear_Controls();
                 fill_comboSales1();
