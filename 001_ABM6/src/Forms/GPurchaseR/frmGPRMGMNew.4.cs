@@ -245,12 +245,12 @@ namespace ABM_6.Forms.GPurchaseR
                     return;
                 }
 
-                int RowNo = dataGridView1.CurrentCell.RowIndex;
+                int RowNo = e.Row.Index;
                 string Type = "";
 
                 // Only rows whose column 10 is "I" (item lines) can be deleted. Every other row
                 // type is cancelled below, so those rows cannot be removed by the user. The row
-                // checked is the current cell's row, not e.Row.
+                // checked is the row being deleted.
                 if (dataGridView1[10, RowNo].Value.ToString() == "I")
                 {
                     Type = "T";
@@ -368,10 +368,12 @@ namespace ABM_6.Forms.GPurchaseR
         }
         #endregion
 
+        private bool blnActivatedInit = false;
+
         /// <summary>
         /// Activated fires every time the form becomes active again, including after a modal list
-        /// such as frmList closes. Everything below, including AddColumns and Clear_Controls,
-        /// therefore runs again on each activation.
+        /// such as frmList closes. Everything after the theme, rights and cancel button, including
+        /// AddColumns and Clear_Controls, runs on the first activation only.
         /// </summary>
         private void frmGInvoiceVALRALINNew_Activated(object sender, EventArgs e)
         {
@@ -382,6 +384,8 @@ namespace ABM_6.Forms.GPurchaseR
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = this.btnCancel;
+                if (blnActivatedInit) return;
+                blnActivatedInit = true;
 
                 this.AddColumns();
                 this.Clear_Controls();
