@@ -462,7 +462,7 @@ namespace ABM_6.Forms.InvoiceP
                 }
                 long RCount = dataGridView1.Rows.Count;
                 string st = "";
-                int RIndex = dataGridView1.CurrentCell.RowIndex;
+                int RIndex = e.Row.Index;
                 if (dataGridView1[10, RIndex].Value.ToString() == "I")
                 {
                     st = "T";
@@ -804,9 +804,11 @@ namespace ABM_6.Forms.InvoiceP
             }
         }
 
+        private bool blnActivatedInit = false;
+
         /// <summary>
-        /// All of this setup runs on every activation, not only the first. The grid columns are
-        /// rebuilt and the controls cleared each time the form regains focus.
+        /// Activated fires each time the form regains focus; the setup after the theme and rights
+        /// runs on the first activation only, so the grid and controls are not reset again.
         /// </summary>
         private void frmPurchaseNewVALRALIN_Activated(object sender, EventArgs e)
         {
@@ -817,6 +819,8 @@ namespace ABM_6.Forms.InvoiceP
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 CancelButton = btnCancel;
+                if (blnActivatedInit) return;
+                blnActivatedInit = true;
                 AddColumns();
 
 
