@@ -594,7 +594,7 @@ namespace ABM_6.Forms.GPurchaseR
                 // up to 10 and the last column are locked, leaving columns 11 onward editable.
                 if (intRow == 0 || intRow == 1 || intRow == 2 || intRow == i - 1)
                 {
-                    dataGridView1.ReadOnly = true;
+                    DataGridView2.ReadOnly = true;
                 }
                 else
                 {
