@@ -601,7 +601,7 @@ namespace ABM_6.Forms.GPurchaseR
                 int intNewRow = cellnew.RowIndex;
                 if (intNewRow == 0 || intNewRow == 1 || intNewRow == 2 || intNewRow == intRow - 1)
                 {
-                    dataGridView1.ReadOnly = true;
+                    DataGridView2.ReadOnly = true;
                 }
                 else
                 {
