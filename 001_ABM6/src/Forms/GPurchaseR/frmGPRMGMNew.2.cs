@@ -723,7 +723,7 @@ namespace ABM_6.Forms.GPurchaseR
         }
 
         /// <summary>
-        /// A blank item only shows a message and does not stop the add; lines are written only in
+        /// A blank item shows a message and stops the add; lines are written only in
         /// New or Edit mode, with Flag "N" adding a line and "E" overwriting one.
         /// </summary>
         public void AddItem(long Id)
@@ -733,6 +733,7 @@ namespace ABM_6.Forms.GPurchaseR
                 if (alstItem.SelText == "")
                 {
                     MessageBox.Show("Please Enter Item...");
+                    return;
                 }
 
                 if (SaveFlag == "New" || SaveFlag == "Edit")
