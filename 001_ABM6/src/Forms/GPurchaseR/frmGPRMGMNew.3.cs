@@ -34,19 +34,20 @@ namespace ABM_6.Forms.GPurchaseR
                 int ItemId1,itemGpId;
                 ItemGroup ObjItemGroup = new ItemGroup();
                 ABM6_Item.Item ObjItem = new ABM6_Item.Item();
+                int RowNo = 0;
+                // The grid columns have to exist before any cell below is written by index.
+                // AddColumns clears the grid, so it runs once, before the first insert.
+                AddColumns();
                 for (int i = 0; i < ObjlstChallanTran.Count; i++)
                 {
                     for (int j = 0; j < ObjlstChallanTran[i].ItemDetail.Count; j++)
                     {
-                        // The grid columns have to exist before any cell below is written by
-                        // index.
-                        AddColumns();
-
-                        // Item rows start at index 1 because row 0 sits above the items. Rows are
-                        // placed by the item's position inside its own challan.
-                        dataGridView1.Rows.Insert(j + 1, 1);
+                        // Item rows start at index 1 because row 0 sits above the items. RowNo
+                        // runs on across challans, so each challan's items follow the earlier ones.
+                        RowNo++;
+                        dataGridView1.Rows.Insert(RowNo, 1);
                         // The first column holds a serial number that counts from 1.
-                        this.dataGridView1[0, j + 1].Value = (j + 1);
+                        this.dataGridView1[0, RowNo].Value = RowNo;
                         ItemId1 = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString());
 
                         // Each item is read from the item store to find its group number. The
@@ -55,28 +56,27 @@ namespace ABM_6.Forms.GPurchaseR
                         itemGpId = Convert.ToInt32(ObjItem.GroupNo__IM_GrpNo.ToString());
                         ObjItemGroup = Program.ObjItemDL.ReadGrpItem(itemGpId);
 
-                        this.dataGridView1[1, j + 1].Value = "1";  //IT_ItId 
-                        this.dataGridView1[2, j + 1].Value = itemGpId; //IT_VALRALINNo               
-                        this.dataGridView1[3, j + 1].Value = ObjItemGroup.Name__IM_ItemName; //Item group          
-                        this.dataGridView1[4, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString(); //IT_ItemId 
-                        this.dataGridView1[5, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].ItemName.ToString(); // IT_Item (Name)  
+                        this.dataGridView1[1, RowNo].Value = "1";  //IT_ItId 
+                        this.dataGridView1[2, RowNo].Value = itemGpId; //IT_VALRALINNo               
+                        this.dataGridView1[3, RowNo].Value = ObjItemGroup.Name__IM_ItemName; //Item group          
+                        this.dataGridView1[4, RowNo].Value = ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString(); //IT_ItemId 
+                        this.dataGridView1[5, RowNo].Value = ObjlstChallanTran[i].ItemDetail[j].ItemName.ToString(); // IT_Item (Name)  
 
                         // "I" marks this row as an item row.
-                        this.dataGridView1[10, j + 1].Value = "I";  //Flag1
+                        this.dataGridView1[10, RowNo].Value = "I";  //Flag1
 
-                        this.dataGridView1[6, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Desc1__IT_Desc1; //IT_Desc1                     
-                        this.dataGridView1[7, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Desc2__IT_Desc2; // IT_Desc2
+                        this.dataGridView1[6, RowNo].Value = ObjlstChallanTran[i].ItemDetail[j].Desc1__IT_Desc1; //IT_Desc1                     
+                        this.dataGridView1[7, RowNo].Value = ObjlstChallanTran[i].ItemDetail[j].Desc2__IT_Desc2; // IT_Desc2
                         // The quantity values pass through ToString and Convert, so a value that
                         // does not parse as a number raises an error. The catch below then stops
                         // loading the remaining items.
-                        this.dataGridView1[32, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].StockQty__IT_StockQty.ToString()); //StockQty
-                        this.dataGridView1[33, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].InvQty__IT_InvQty.ToString()); //InvQty
+                        this.dataGridView1[32, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].StockQty__IT_StockQty.ToString()); //StockQty
+                        this.dataGridView1[33, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].InvQty__IT_InvQty.ToString()); //InvQty
 
-                        this.dataGridView1[28, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Pcs__IT_Pcs.ToString()); //Pcs
-                        this.dataGridView1[29, j + 1].Value = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString()); //Mtrs
-                        this.dataGridView1[29, j + 1].Value = "Mtrs.";
-                        this.dataGridView1[34, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Rate__IT_Rate.ToString(); //Rate 
-                        this.dataGridView1[35, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].SubTotal__IT_SubTotal.ToString(); //SubTotal
+                        this.dataGridView1[28, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Pcs__IT_Pcs.ToString()); //Pcs
+                        this.dataGridView1[29, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString()); //Mtrs
+                        this.dataGridView1[34, RowNo].Value = ObjlstChallanTran[i].ItemDetail[j].Rate__IT_Rate.ToString(); //Rate 
+                        this.dataGridView1[35, RowNo].Value = ObjlstChallanTran[i].ItemDetail[j].SubTotal__IT_SubTotal.ToString(); //SubTotal
                     }
                 }
 
