@@ -315,8 +315,8 @@ namespace ABM_6.Forms.InvoiceP
 
         }
         /// <summary>
-        /// Each detail line is inserted at index i + 1. i restarts at 0 for every challan, so each
-        /// later challan's lines are inserted above the lines already added.
+        /// Each detail line is inserted at index RowNo, which runs on across challans, so each
+        /// later challan's lines follow the lines already added.
         /// </summary>
         public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
@@ -327,16 +327,19 @@ namespace ABM_6.Forms.InvoiceP
                 ItemGroup objGrp = new ItemGroup();
                 ABM6_Item.Item objItem = new ABM6_Item.Item();
                 int rCnt = ObjlstChallanTran.Count;
+                int RowNo = 0;
+                // AddColumns clears the grid, so it runs once, before the first insert.
+                AddColumns();
                 for (int r = 0; r < rCnt; r++)
                 {
                     for (int i = 0; i < ObjlstChallanTran[r].ItemDetail.Count; i++)
                     {
-                        AddColumns();
                         // Index 0 stays above the inserted item lines, the same as in
                         // SetAddItemNew.
-                        dataGridView1.Rows.Insert(i + 1, 1);
+                        RowNo++;
+                        dataGridView1.Rows.Insert(RowNo, 1);
                         
-                        dataGridView1[GC.SrNo, i + 1].Value = i + 1;
+                        dataGridView1[GC.SrNo, RowNo].Value = RowNo;
                         ItemId = Convert.ToInt32(ObjlstChallanTran[r].ItemDetail[i].ItemId__IT_ItemId.ToString());
                         // Each line does two lookups, one for the item and one for its group, to
                         // fill in the group id and name.
@@ -345,23 +348,21 @@ namespace ABM_6.Forms.InvoiceP
                         objGrp = Program.ObjItemDL.ReadGrpItem(GroupNo);
                         // AccountId is set to "1" for every line loaded this way.
                         // Fill_Controls_From_GridView only opens rows whose AccountId has no 'T'.
-                        dataGridView1[GC.AccountId, i + 1].Value = "1";
-                        dataGridView1[GC.GrpId, i + 1].Value = GroupNo;
-                        dataGridView1[GC.GrpName, i + 1].Value = objGrp.Name__IM_ItemName;
-                        dataGridView1[GC.ItemId, i + 1].Value = ObjlstChallanTran[r].ItemDetail[i].ItemId__IT_ItemId.ToString();
-                        dataGridView1[GC.ItemName, i + 1].Value = ObjlstChallanTran[r].ItemDetail[i].ItemName.ToString();
-                        dataGridView1[GC.Status, i + 1].Value = "I";
-                        dataGridView1[GC.Desc14, i + 1].Value = ObjlstChallanTran[r].ItemDetail[i].Desc1__IT_Desc1;
-                        dataGridView1[GC.Desc15, i + 1].Value = ObjlstChallanTran[r].ItemDetail[i].Desc2__IT_Desc2;
-                        dataGridView1[GC.StockQty, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[r].ItemDetail[i].StockQty__IT_StockQty.ToString());
-                        dataGridView1[GC.InvoiceQty, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[r].ItemDetail[i].InvQty__IT_InvQty.ToString());
-                        dataGridView1[GC.Quantity, i + 1].Value = Convert.ToDouble(ObjlstChallanTran[r].ItemDetail[i].Pcs__IT_Pcs.ToString());
-                        // This meters value is replaced straight away by the "Mtrs." text on the
-                        // next line. The Int32 conversion can still throw on a fractional value.
-                        dataGridView1[GC.Mtrs, i + 1].Value = Convert.ToInt32(ObjlstChallanTran[r].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[GC.Mtrs, i + 1].Value = "Mtrs.";
-                        dataGridView1[GC.Rate, i + 1].Value = ObjlstChallanTran[r].ItemDetail[i].Rate__IT_Rate.ToString();
-                        dataGridView1[GC.Total, i + 1].Value = ObjlstChallanTran[r].ItemDetail[i].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[GC.AccountId, RowNo].Value = "1";
+                        dataGridView1[GC.GrpId, RowNo].Value = GroupNo;
+                        dataGridView1[GC.GrpName, RowNo].Value = objGrp.Name__IM_ItemName;
+                        dataGridView1[GC.ItemId, RowNo].Value = ObjlstChallanTran[r].ItemDetail[i].ItemId__IT_ItemId.ToString();
+                        dataGridView1[GC.ItemName, RowNo].Value = ObjlstChallanTran[r].ItemDetail[i].ItemName.ToString();
+                        dataGridView1[GC.Status, RowNo].Value = "I";
+                        dataGridView1[GC.Desc14, RowNo].Value = ObjlstChallanTran[r].ItemDetail[i].Desc1__IT_Desc1;
+                        dataGridView1[GC.Desc15, RowNo].Value = ObjlstChallanTran[r].ItemDetail[i].Desc2__IT_Desc2;
+                        dataGridView1[GC.StockQty, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[r].ItemDetail[i].StockQty__IT_StockQty.ToString());
+                        dataGridView1[GC.InvoiceQty, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[r].ItemDetail[i].InvQty__IT_InvQty.ToString());
+                        dataGridView1[GC.Quantity, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[r].ItemDetail[i].Pcs__IT_Pcs.ToString());
+                        // The meters value may have a fractional part.
+                        dataGridView1[GC.Mtrs, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[r].ItemDetail[i].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[GC.Rate, RowNo].Value = ObjlstChallanTran[r].ItemDetail[i].Rate__IT_Rate.ToString();
+                        dataGridView1[GC.Total, RowNo].Value = ObjlstChallanTran[r].ItemDetail[i].SubTotal__IT_SubTotal.ToString();
                     }
                 }
             }
