@@ -196,10 +196,9 @@ namespace ABM_6.Forms.InvoiceP
                         ObjInvoice.EntryDate__IM_EntryDate = System.DateTime.Now;
                     }
                     ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                    // Formatting to dd/MM/yyyy and parsing back drops the time of day, so only the
-                    // calendar date is stored. DateTime.Parse uses the current culture, so this
-                    // round trip holds only where that culture reads day before month.
-                    ObjInvoice.Date__IM_Date = System.DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                    // Taking the date part drops the time of day, so only the calendar date is
+                    // stored, whatever the current culture.
+                    ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                     MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
                     ObjInvoice.CustRefNo__IM_CustRefNo = txtPurchaseInvNo.Text;
                     ObjInvoice.ChallanNo__IM_ChallanNo = txtChallanNo.Text;
@@ -207,9 +206,9 @@ namespace ABM_6.Forms.InvoiceP
                     ObjInvoice.LRNo__IM_LRNo = txtLrNo.Text;
                     MasterLogString = MasterLogString + txtLrNo.Text.ToString() + " ,";
                     ObjInvoice.ChallanId__IM_ChallanIds = strChallanId;//challan id(s) against selected row
-                    ObjInvoice.ChallanDate__IM_ChallanDate = System.DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                    ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                     MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                    ObjInvoice.LRDate__IM_LRDate = System.DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                    ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                     MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
 
                     // When the payment days box is empty, the object's previous value is kept.
