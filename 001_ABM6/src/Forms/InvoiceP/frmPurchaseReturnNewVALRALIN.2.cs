@@ -270,7 +270,7 @@ namespace ABM_6.Forms.InvoiceP
                                 RefObj.UserId__R_UserId = Program.UserId;
                                 RefObj.Year__R_Year = Program.CurrentYear;
                                 RefObj.InvoiceNo = DataGridView2[4, i].Value.ToString();
-                                RefObj.Date__R_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                                RefObj.Date__R_Date = dtpDate.Value.Date;
                                 RefObj.AccId__R_AccId = alstCustomer.SelId;
                                 // The stored amount comes from column 19, while the positive check
                                 // above used column 11.
