@@ -27,9 +27,11 @@ namespace ABM_6.Forms.InvoiceP
 {
     public partial class frmPurchaseReturnNewCALSALOR : Form
     {
+        private bool blnActivatedInit = false;
+
         /// <summary>
-        /// Runs each time the form is activated, not only the first time. Columns are added and all
-        /// controls cleared again each time the form regains focus.
+        /// Runs each time the form is activated; columns are added and all controls cleared on the
+        /// first activation only, so regaining focus keeps what was entered.
         /// </summary>
         private void frmPurchaseReturnNewCALSALOR_Activated(object sender, EventArgs e)
         {
@@ -40,6 +42,8 @@ namespace ABM_6.Forms.InvoiceP
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
 
                 this.CancelButton = btnCancel;
+                if (blnActivatedInit) return;
+                blnActivatedInit = true;
                 AddColumns();
                 Clear_Controls();
                 string custmoreFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "PurchaseInvoiceNew", "custmoreFlag", "F");
@@ -641,10 +645,8 @@ namespace ABM_6.Forms.InvoiceP
                             ObjreferenceM.UserId__R_UserId = Program.UserId;
                             ObjreferenceM.Year__R_Year = Program.CurrentYear;
                             ObjreferenceM.InvoiceNo = DataGridView2[4, i].Value.ToString();
-                            // Formatting and then parsing "dd/MM/yyyy" drops the time part.
-                            // DateTime.Parse uses the current culture, so a non day-first culture
-                            // can read the day and month the wrong way round.
-                            ObjreferenceM.Date__R_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                            // Taking the date part drops the time part, whatever the culture.
+                            ObjreferenceM.Date__R_Date = dtpDate.Value.Date;
                             ObjreferenceM.AccId__R_AccId = alstCustomer.SelId;
                             ObjreferenceM.Amount__R_Amt = Convert.ToDouble(DataGridView2[19, i].Value.ToString());
                             ObjreferenceM.AmtInWords__R_AmtInWords = AmiGridView.CurrencyToWord(ObjreferenceM.Amount__R_Amt, "");
