@@ -398,7 +398,7 @@ namespace ABM_6.Forms.InvoiceP
 
                 long NoOfRows = dataGridView1.Rows.Count;
                 string IsBCD = "";
-                int RowIndex = dataGridView1.CurrentCell.RowIndex;
+                int RowIndex = e.Row.Index;
                 // Only rows whose column 10 holds "I" may be deleted by the user. Any other row is
                 // kept by cancelling the deletion.
                 if (dataGridView1[10, RowIndex].Value.ToString() == "I")
