@@ -25,6 +25,8 @@ namespace ABM_6.Forms.InvoiceP
 {
     public partial class frmPurchaseNewZALMEVEL : Form
     {
+        private bool blnActivatedInit = false;
+
         private void frmPurchaseNewZALMEVEL_Activated(object sender, EventArgs e)
         {
             try
@@ -34,8 +36,10 @@ namespace ABM_6.Forms.InvoiceP
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
 
                 CancelButton = btnCancel;
-                // Columns are added and the controls cleared each time the form is activated, not
-                // only on first load, so returning to the form resets what was typed.
+                if (blnActivatedInit) return;
+                blnActivatedInit = true;
+                // Columns are added and the controls cleared on the first activation only, so
+                // returning to the form keeps what was typed.
                 AddColumns();             
                 Clear_Controls();
                 Clear_GridTextBoxes();
@@ -296,6 +300,8 @@ namespace ABM_6.Forms.InvoiceP
                 int noofRows = dataGridView1.Rows.Count;
                 int ColumnIndex = ssCell.ColumnIndex;
                 int RowIndex = ssCell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 // Column 34 and the last row always take the key filters below. Any other row
                 // takes them only when column 10 is not "I", the marker set on every item line
                 // loaded from a challan. If column 10 is empty, ToString throws and the catch
@@ -305,8 +311,7 @@ namespace ABM_6.Forms.InvoiceP
                     if (ColumnIndex == 3)
                     {
                         // The handler is added each time the editing control is shown, and the
-                        // grid may reuse that control. Handlers can then pile up on the same
-                        // control.
+                        // grid may reuse that control, so earlier handlers are removed above.
                         e.Control.KeyPress += new KeyPressEventHandler(AmiGridView.AllowAll);
                     }
                     else if (ColumnIndex == 34)
