@@ -73,9 +73,8 @@ namespace ABM_6.Forms.InvoiceP
                     ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                // Formatting to "dd/MM/yyyy" and parsing it back drops the time of day, so only
-                // the calendar date is stored.
-                ObjInvoice.Date__IM_Date = System.DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the Date part drops the time of day, so only the calendar date is stored.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
 
                 ObjInvoice.Suffix__IM_Suffix = txtSuffix.Text.ToString();
@@ -89,10 +88,10 @@ namespace ABM_6.Forms.InvoiceP
                 ObjInvoice.LRNo__IM_LRNo = txtLrNo.Text;
                 MasterLogString = MasterLogString + txtLrNo.Text.ToString() + " ,";
 
-                ObjInvoice.ChallanDate__IM_ChallanDate = System.DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
 
-                ObjInvoice.LRDate__IM_LRDate = System.DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
 
                 // Reads the customer account, whose printing address is copied into CustomerAdd
