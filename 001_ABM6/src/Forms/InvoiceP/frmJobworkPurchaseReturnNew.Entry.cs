@@ -67,12 +67,12 @@ namespace ABM_6.Forms.InvoiceP
                     ObjInvoice.EntryDate__IM_EntryDate = System.DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 ObjInvoice.CustRefNo__IM_CustRefNo = txtPurchaseInvNo.Text;
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtChallanNo.Text;
                 ObjInvoice.LRNo__IM_LRNo = txtLrNo.Text;
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 ABM6_Account.Account ObjA = Program.ObjAccountDL.ReadAccountNew(Convert.ToInt64(alstWorker.SelId));
                 ObjInvoice.CustomerAdd__IM_CustAdd = ObjA.AccDetails.PrintingAddress__AD_PrintingAddress;
                 if (cmbCashCredit.Text == "Cash Purchase")
@@ -177,7 +177,7 @@ namespace ABM_6.Forms.InvoiceP
                             ObjreferenceM.Year__R_Year = Program.CurrentYear;
                             ObjreferenceM.InvoiceNo = DataGridView2[4, i].Value.ToString();
                             ObjreferenceM.No__R_No = txtInvoiceNo.Text.ToString();
-                            ObjreferenceM.Date__R_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                            ObjreferenceM.Date__R_Date = dtpDate.Value.Date;
                             ObjreferenceM.AccId__R_AccId = alstWorker.SelId;
                             ObjreferenceM.Amount__R_Amt = Amount;
                             ObjreferenceM.AmtInWords__R_AmtInWords = Weldano.AmiGridView.CurrencyToWord(ObjreferenceM.Amount__R_Amt, "");
