@@ -641,8 +641,8 @@ namespace ABM_6.Forms.GPurchaseR
 
         #region Fill Transaction INvoice
         /// <summary>
-        /// Adds a grid row for each item detail of each challan, numbering the rows by the item's
-        /// position within its challan.
+        /// Adds a grid row for each item detail of each challan, in challan order, below row 0,
+        /// with serials from 1 running on across the challans.
         /// </summary>
         public void Fill_TransactionINvoice(List<ABM6_Challan.Defination.Challan> ObjlstChallanTran)
         {
@@ -652,13 +652,16 @@ namespace ABM_6.Forms.GPurchaseR
                 ABM6_Item.Item Item = new ABM6_Item.Item();
 
 
+                // The grid is rebuilt once; RowNo counts the item rows across all challans.
+                AddColumns();
+                int RowNo = 0;
                 for (int m = 0; m < ObjlstChallanTran.Count; m++)
                 {
                     for (int k = 0; k < ObjlstChallanTran[m].ItemDetail.Count; k++)
                     {
-                        AddColumns();
-                        dataGridView1.Rows.Insert(k + 1, 1);
-                        dataGridView1[0, k + 1].Value = (k + 1);
+                        RowNo++;
+                        dataGridView1.Rows.Insert(RowNo, 1);
+                        dataGridView1[0, RowNo].Value = RowNo;
                         int pItemId = Convert.ToInt32(ObjlstChallanTran[m].ItemDetail[k].ItemId__IT_ItemId.ToString());
                         Item = Program.ObjItemDL.ReadItem(pItemId);
 
@@ -666,25 +669,24 @@ namespace ABM_6.Forms.GPurchaseR
                         // The group name for column 3 comes from the group record, not from the
                         // item.
                         ItemGrp = Program.ObjItemDL.ReadGrpItem(itmgrp);
-                        dataGridView1[1, k + 1].Value = "1";
-                        dataGridView1[2, k + 1].Value = itmgrp;
+                        dataGridView1[1, RowNo].Value = "1";
+                        dataGridView1[2, RowNo].Value = itmgrp;
 
-                        dataGridView1[3, k + 1].Value = ItemGrp.Name__IM_ItemName;
-                        dataGridView1[4, k + 1].Value = ObjlstChallanTran[m].ItemDetail[k].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, k + 1].Value = ObjlstChallanTran[m].ItemDetail[k].ItemName.ToString();
+                        dataGridView1[3, RowNo].Value = ItemGrp.Name__IM_ItemName;
+                        dataGridView1[4, RowNo].Value = ObjlstChallanTran[m].ItemDetail[k].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, RowNo].Value = ObjlstChallanTran[m].ItemDetail[k].ItemName.ToString();
 
-                        dataGridView1[10, k + 1].Value = "I";
-                        dataGridView1[6, k + 1].Value = ObjlstChallanTran[m].ItemDetail[k].Desc1__IT_Desc1;
-                        dataGridView1[7, k + 1].Value = ObjlstChallanTran[m].ItemDetail[k].Desc2__IT_Desc2;
+                        dataGridView1[10, RowNo].Value = "I";
+                        dataGridView1[6, RowNo].Value = ObjlstChallanTran[m].ItemDetail[k].Desc1__IT_Desc1;
+                        dataGridView1[7, RowNo].Value = ObjlstChallanTran[m].ItemDetail[k].Desc2__IT_Desc2;
 
-                        dataGridView1[32, k + 1].Value = Convert.ToDouble(ObjlstChallanTran[m].ItemDetail[k].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, k + 1].Value = Convert.ToDouble(ObjlstChallanTran[m].ItemDetail[k].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, k + 1].Value = Convert.ToDouble(ObjlstChallanTran[m].ItemDetail[k].Pcs__IT_Pcs.ToString());
-                        dataGridView1[29, k + 1].Value = Convert.ToInt32(ObjlstChallanTran[m].ItemDetail[k].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, k + 1].Value = "Mtrs.";
+                        dataGridView1[32, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[m].ItemDetail[k].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[m].ItemDetail[k].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[m].ItemDetail[k].Pcs__IT_Pcs.ToString());
+                        dataGridView1[29, RowNo].Value = Convert.ToDouble(ObjlstChallanTran[m].ItemDetail[k].Mtrs__IT_Mtrs.ToString());
 
-                        dataGridView1[34, k + 1].Value = ObjlstChallanTran[m].ItemDetail[k].Rate__IT_Rate.ToString();
-                        dataGridView1[35, k + 1].Value = ObjlstChallanTran[m].ItemDetail[k].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[34, RowNo].Value = ObjlstChallanTran[m].ItemDetail[k].Rate__IT_Rate.ToString();
+                        dataGridView1[35, RowNo].Value = ObjlstChallanTran[m].ItemDetail[k].SubTotal__IT_SubTotal.ToString();
 
                     }
                 }
