@@ -451,11 +451,11 @@ namespace ABM_6.Forms.InvoiceP
                         DataGridView2[9, intRow1].Value = ObjPendingInvoice[count].TotalAmountRcvd;
                         DataGridView2[10, intRow1].Value = ObjPendingInvoice[count].AmountPending;
                         DataGridView2.Rows[intRow1].DefaultCellStyle.BackColor = Color.Pink;
-                        // A bill with item details is ticked. Column 11 ends up with the amount of
-                        // its last detail, because each pass overwrites it.
+                        // A bill with item details is ticked. Each detail's amount goes back to the
+                        // column its serial came from (serial 1 is column 11).
                         for (int i = 0; i < ObjPendingInvoice[count].ItemDetail.Count; i++)
                         {
-                            DataGridView2[11, intRow1].Value = ObjPendingInvoice[count].ItemDetail[i].Amt__R_Amt;
+                            DataGridView2[10 + Convert.ToInt32(ObjPendingInvoice[count].ItemDetail[i].SrNo__R_SrNo), intRow1].Value = ObjPendingInvoice[count].ItemDetail[i].Amt__R_Amt;
                             DataGridView2[1, intRow1].Value = true;
                         }
                     }
