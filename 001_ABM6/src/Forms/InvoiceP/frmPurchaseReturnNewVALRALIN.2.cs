@@ -456,11 +456,11 @@ namespace ABM_6.Forms.InvoiceP
                         DataGridView2[10, k].Value = ObjreferenceM[j].AmountPending;
                         DataGridView2.Rows[k].DefaultCellStyle.BackColor = Color.Pink;
 
-                        // If a bill has several detail lines, the last one's amount ends up in
-                        // column 11. Any detail at all ticks the row's checkbox.
+                        // Each detail line's amount goes back to the column its serial came from
+                        // (serial 1 is column 11). Any detail at all ticks the row's checkbox.
                         for (int m = 0; m < ObjreferenceM[j].ItemDetail.Count; m++)
                         {
-                            DataGridView2[11, k].Value = ObjreferenceM[j].ItemDetail[m].Amt__R_Amt;
+                            DataGridView2[10 + Convert.ToInt32(ObjreferenceM[j].ItemDetail[m].SrNo__R_SrNo), k].Value = ObjreferenceM[j].ItemDetail[m].Amt__R_Amt;
                             DataGridView2[1, k].Value = true;
                         }
                     }
