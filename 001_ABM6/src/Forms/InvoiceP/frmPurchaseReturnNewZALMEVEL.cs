@@ -479,11 +479,11 @@ namespace ABM_6.Forms.InvoiceP
                         DataGridView2[10, rc].Value = Purchase[i].AmountPending;
                         DataGridView2.Rows[rc].DefaultCellStyle.BackColor = System.Drawing.Color.Pink;
 
-                        // Each detail overwrites column 11, so only the last detail's amount
-                        // stays. Any detail at all marks the row as checked.
+                        // Each detail's amount goes back to the column its serial came from
+                        // (serial 1 is column 11). Any detail at all marks the row as checked.
                         for (int j = 0; j < Purchase[i].ItemDetail.Count; j++)
                         {
-                            DataGridView2[11, rc].Value = Purchase[i].ItemDetail[j].Amt__R_Amt;
+                            DataGridView2[10 + Convert.ToInt32(Purchase[i].ItemDetail[j].SrNo__R_SrNo), rc].Value = Purchase[i].ItemDetail[j].Amt__R_Amt;
                             DataGridView2[1, rc].Value = true;
                         }
                     }
