@@ -391,13 +391,13 @@ namespace ABM_6.Forms.InvoiceP
                             // on the 13th, and on day 5 it starts on the 1st.
                             if (DayVal > PeriodDays)
                             {
-                                // The date is built as day/month/year text. Convert.ToDateTime
-                                // reads it by the current culture's date order.
-                                amPeriod.FromDate = Convert.ToDateTime("" + (DayVal - PeriodDays) + "/" + MonthVal + "/" + YearVal + "");
+                                // The date is built from the year, month and day numbers, so the
+                                // current culture's date order does not matter.
+                                amPeriod.FromDate = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DayVal - PeriodDays);
                             }
                             else
                             {
-                                amPeriod.FromDate = Convert.ToDateTime("01/" + MonthVal + "/" + YearVal + "");
+                                amPeriod.FromDate = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
                             }
                             amPeriod.ToDate = System.DateTime.Now;
                         }
