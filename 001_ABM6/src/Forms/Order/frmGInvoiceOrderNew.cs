@@ -26,6 +26,7 @@ namespace ABM_6.Forms.Order
         public string Flag = "N";
         public string SaveFlag = "New";
         bool blnGridChanged = false;
+        bool blnGridBuilt = false;
         public bool blnShowControl = false;    //      if true Show The Grid Controls
 
         public string MasterLogString = "";
@@ -66,13 +67,15 @@ namespace ABM_6.Forms.Order
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                // Activated fires every time the form regains focus, so the set-up below, with
+                // the grid and the entry number, runs only on the first activation.
+                if (blnGridBuilt) return;
+                blnGridBuilt = true;
 
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
 
-                // Activated fires every time the form regains focus, so the grid and the entry
-                // number are rebuilt and cleared on each activation.
                 AddColumns();
 
                 this.Clear_Controls();
@@ -322,6 +325,8 @@ namespace ABM_6.Forms.Order
                 int rowindex = dataGridView1.CurrentCell.RowIndex;
                 // Quantity cells get the numeric key filter and every other cell gets the general
                 // one. The same row and column bounds as CellEnter must be kept here.
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeydouble);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.Control_KeyPressAllowd);
                 if (columnindex >= 7 && rowindex >= 2)
                 {
                     e.Control.KeyPress += new KeyPressEventHandler(Weldano.AmiGridView.CheckKeydouble);
