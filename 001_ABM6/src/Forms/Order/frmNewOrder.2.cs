@@ -341,8 +341,7 @@ namespace ABM_6.Forms.Order
                         }
                         else
                         {
-                            // This is the same append as the New branch, except that column 10
-                            // (remarks) is not filled in.
+                            // This is the same append as the New branch.
                             dataGridView1.Rows.Add();
                             dataGridView1[0, n].Value = n + 1;
                             AmisysItem groupItem = (AmisysItem)cmbGroup.SelectedItem;
@@ -357,6 +356,7 @@ namespace ABM_6.Forms.Order
                             double Rate = Convert.ToDouble(txtRate.Text);
                             double Total = onepcs * Rate;
                             dataGridView1[9, n].Value = Total;
+                            dataGridView1[10, n].Value = txtRemarks.Text;
                         }
 
                     }
@@ -444,13 +444,13 @@ namespace ABM_6.Forms.Order
                     ABM6_Item.Item ObjItem;
                     ObjItem = new ABM6_Item.Item();
 
-                    // In any other mode the item is read by ItemId and the group by Id. The GrpId
-                    // and DesginId parameters are not used.
+                    // In any other mode the item is read by ItemId and the group by GrpId. The
+                    // DesginId parameter is not used.
                     ObjItem = Program.ObjItemDL.ReadItem((long)ItemId);
                     alstItem.SelText = ((ABM6_Item.baseItem)ObjItem).Name__IM_ItemName;
                     alstItem.SelId = Convert.ToInt32((((ABM6_Item.baseItem)ObjItem).Id__IM_ItemId));
                     ABM6_Item.ItemGroup ObjGrp = new ABM6_Item.ItemGroup();
-                    ObjGrp = Program.ObjItemDL.ReadGrpItem(Id);
+                    ObjGrp = Program.ObjItemDL.ReadGrpItem(GrpId);
                     // The group combo is set by its display text, so it only picks an entry if
                     // that name appears in its list.
                     cmbGroup.Text = ((ABM6_Item.baseItem)ObjGrp).Name__IM_ItemName.ToString();
@@ -477,19 +477,20 @@ namespace ABM_6.Forms.Order
                 ABM6_Item.ItemGroup ObjGroup;
                 ObjItem = new ABM6_Item.Item();
                 ObjGroup = new ABM6_Item.ItemGroup();
-                // For each challan, its item details are written into rows j + 1. Every challan
-                // therefore writes to the same row indexes and inserts new rows there, so lines
-                // from earlier challans are pushed down instead of being replaced.
+                // The item details of all challans are written one after another, starting at
+                // row 1, so each challan's lines follow those of the challans before it.
                 int n = ObjlstChallanTran.Count;
+                int rowBase = 0;
                 for (int i = 0; i < n; i++)
                 {
                     for (int j = 0; j < ObjlstChallanTran[i].ItemDetail.Count; j++)
                     {
+                        int row = rowBase + j + 1;
                         // AddColumns runs before every insert, so it has to be safe to call again
                         // on a grid that already has its columns.
                         AddColumns();
-                        dataGridView1.Rows.Insert(j + 1, 1);
-                        dataGridView1[0, j + 1].Value = j + 1;
+                        dataGridView1.Rows.Insert(row, 1);
+                        dataGridView1[0, row].Value = row;
                         int itmid = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString());
                         ObjItem = Program.ObjItemDL.ReadItem(itmid);
                         // The group is looked up through the item's own group number, not through
@@ -497,26 +498,25 @@ namespace ABM_6.Forms.Order
                         int grpid = Convert.ToInt32(((ABM6_Item.baseItem)ObjItem).GroupNo__IM_GrpNo.ToString());
                         ObjGroup = Program.ObjItemDL.ReadGrpItem(grpid);
 
-                        dataGridView1[1, j + 1].Value = "1";
-                        dataGridView1[2, j + 1].Value = grpid;
-                        dataGridView1[3, j + 1].Value = ((ABM6_Item.baseItem)ObjGroup).Name__IM_ItemName;
-                        dataGridView1[4, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].ItemName.ToString();
+                        dataGridView1[1, row].Value = "1";
+                        dataGridView1[2, row].Value = grpid;
+                        dataGridView1[3, row].Value = ((ABM6_Item.baseItem)ObjGroup).Name__IM_ItemName;
+                        dataGridView1[4, row].Value = ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, row].Value = ObjlstChallanTran[i].ItemDetail[j].ItemName.ToString();
 
-                        dataGridView1[10, j + 1].Value = "I";
-                        dataGridView1[6, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Desc1__IT_Desc1;
-                        dataGridView1[7, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Desc2__IT_Desc2;
-                        dataGridView1[32, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Pcs__IT_Pcs.ToString());
-                        // Column 29 is first given the metres as an integer, then overwritten with
-                        // the unit label "Mtrs.", so the metres value is not kept. A non-integer
-                        // metres string throws at Convert.ToInt32.
-                        dataGridView1[29, j + 1].Value = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, j + 1].Value = "Mtrs.";
-                        dataGridView1[34, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Rate__IT_Rate.ToString();
-                        dataGridView1[35, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[10, row].Value = "I";
+                        dataGridView1[6, row].Value = ObjlstChallanTran[i].ItemDetail[j].Desc1__IT_Desc1;
+                        dataGridView1[7, row].Value = ObjlstChallanTran[i].ItemDetail[j].Desc2__IT_Desc2;
+                        dataGridView1[32, row].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33, row].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, row].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Pcs__IT_Pcs.ToString());
+                        // Column 29 takes the metres as an integer. A non-integer metres string
+                        // throws at Convert.ToInt32.
+                        dataGridView1[29, row].Value = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
+                        dataGridView1[34, row].Value = ObjlstChallanTran[i].ItemDetail[j].Rate__IT_Rate.ToString();
+                        dataGridView1[35, row].Value = ObjlstChallanTran[i].ItemDetail[j].SubTotal__IT_SubTotal.ToString();
                     }
+                    rowBase += ObjlstChallanTran[i].ItemDetail.Count;
 
                 }
             }
