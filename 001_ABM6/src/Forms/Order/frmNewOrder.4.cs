@@ -547,10 +547,10 @@ namespace ABM_6.Forms.Order
                 }
                 long k = dataGridView1.Rows.Count;
                 var yesorno = "";
-                // Uses the current cell's row, not e.Row, to decide whether the row is an item
+                // Uses e.Row, the row being deleted, to decide whether the row is an item
                 // row. Only rows marked "I" in column 10 may be deleted. Summary and other rows
                 // are always kept.
-                int dr = dataGridView1.CurrentCell.RowIndex;
+                int dr = e.Row.Index;
 
                 if (dataGridView1[10, dr].Value.ToString() == "I")
                 {
