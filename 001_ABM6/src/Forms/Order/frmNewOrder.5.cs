@@ -16,15 +16,19 @@ namespace ABM_6.Forms.Order
 {
     public partial class frmNewOrder : Form
     {
+        private bool m_bActivatedOnce = false;
         /// <summary>
-        /// Runs every time the form is activated, not only once. So columns are added, controls
-        /// cleared and the combos refilled again whenever the user comes back to this window.
+        /// Runs every time the form is activated, but the set-up below runs only on the first
+        /// activation. Columns are added, controls cleared and the combos filled once, so work in
+        /// progress is kept when the user comes back to this window.
         /// </summary>
         private void frmNewOrder_Activated(object sender, EventArgs e)
         {
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                if (m_bActivatedOnce) return;
+                m_bActivatedOnce = true;
 
                 AmiTheme.ApplyTheme(this);
                 
@@ -177,9 +181,10 @@ namespace ABM_6.Forms.Order
                 oList.ShowDialog();
                 SelItem = oList.SelItem;
 
-                // Copies the chosen text back with no empty check. Closing the list without a
-                // choice may clear the box, unlike the key-down path, which restores the old text.
-                txtTransport.Text = SelItem.Text;
+                // Copies the chosen text back only when something was chosen, so closing the list
+                // without a choice keeps the old text, as the key-down path does.
+                if (SelItem != null && !string.IsNullOrEmpty(SelItem.Text))
+                    txtTransport.Text = SelItem.Text;
             }
             catch (Exception ex)
             {
@@ -216,7 +221,8 @@ namespace ABM_6.Forms.Order
                 oList.ShowDialog();
                 SelItem = oList.SelItem;
 
-                txtDeliveryAt.Text = SelItem.Text;
+                if (SelItem != null && !string.IsNullOrEmpty(SelItem.Text))
+                    txtDeliveryAt.Text = SelItem.Text;
             }
             catch (Exception ex)
             {
