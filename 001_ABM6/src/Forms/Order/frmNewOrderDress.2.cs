@@ -200,9 +200,8 @@ namespace ABM_6.Forms.Order
                         txtInvNo.Focus();
                         return;
                     }
-                    // In Edit mode only a result above 1 counts as success; a result of exactly 1
-                    // is reported as "not updated". New mode accepts any result above 0.
-                    if (isSaved > 1)
+                    // In Edit mode, as in New mode, any result above 0 counts as success.
+                    if (isSaved > 0)
                     {
                         LogMessage = "Record Update Successfully.";
                         MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
