@@ -41,12 +41,11 @@ namespace ABM_6.Forms.Order
                     ObjOrder.TotalAmt01__IM_TotalAmt01 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 33].Value.ToString());
                 }
 
-                // Charges01 and the rows from Charges06 onward have no blank check. A null or
-                // empty amount cell there throws, which ends the method part way through, and the
-                // fields assigned up to that point stay set.
+                // Charges01 and the rows from Charges06 onward read their amount through
+                // ChargeAmt, which takes a null or empty amount cell as 0.
                 ObjOrder.Charges01Desc__IM_Charges01Desc = dataGridView1[3, dataGridView1.Rows.Count - 32].Value.ToString();
                 ObjOrder.Charges01Perc__IM_Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
-                ObjOrder.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 32].Value.ToString());
+                ObjOrder.Charges01Amt__IM_Charges01Amt = ChargeAmt(dataGridView1[35, dataGridView1.Rows.Count - 32].Value);
                 
                 ObjOrder.Charges02Desc__IM_Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();
                 ObjOrder.Charges02Perc__IM_Charges02Perc = SetChargesPerc(dataGridView1.Rows.Count - 31);
@@ -132,11 +131,11 @@ namespace ABM_6.Forms.Order
 
                 ObjOrder.Tax04Desc__IM_Tax04Desc = dataGridView1[3, dataGridView1.Rows.Count - 23].Value.ToString();
                 ObjOrder.Tax04Perc__IM_Tax04Perc = SetChargesPerc(dataGridView1.Rows.Count - 23);
-                // For Tax04 through Tax10 a blank amount cell is skipped, not zeroed, so the
-                // property keeps whatever value it held before this call. Tax01 to Tax03 and
-                // Charges02 to Charges05 are set to 0 instead.
+                // For Tax04 through Tax10 a blank amount cell sets the amount to 0, as for
+                // Tax01 to Tax03 and Charges02 to Charges05.
                 if (dataGridView1[35, dataGridView1.Rows.Count - 23].Value == null || dataGridView1[35, dataGridView1.Rows.Count - 23].Value.ToString() == "")
                 {
+                    ObjOrder.Tax04Amt__IM_Tax04Amt = 0;
                 }
                 else
                 {
@@ -147,6 +146,7 @@ namespace ABM_6.Forms.Order
                 ObjOrder.Tax05Perc__IM_Tax05Perc = SetChargesPerc(dataGridView1.Rows.Count - 22);
                 if (dataGridView1[35, dataGridView1.Rows.Count - 22].Value == null || dataGridView1[35, dataGridView1.Rows.Count - 22].Value.ToString() == "")
                 {
+                    ObjOrder.Tax05Amt__IM_Tax05Amt = 0;
                 }
                 else
                 {
@@ -156,24 +156,24 @@ namespace ABM_6.Forms.Order
                 ObjOrder.TotalAmt03__IM_TotalAmt03 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 21].Value.ToString());
                 ObjOrder.Charges06Desc__IM_Charges06Desc = dataGridView1[3, dataGridView1.Rows.Count - 20].Value.ToString();
                 ObjOrder.Charges06Perc__IM_Charges06Perc = SetChargesPerc(dataGridView1.Rows.Count - 20);
-                ObjOrder.Charges06Amt__IM_Charges06Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 20].Value.ToString());
+                ObjOrder.Charges06Amt__IM_Charges06Amt = ChargeAmt(dataGridView1[35, dataGridView1.Rows.Count - 20].Value);
 
                 ObjOrder.Charges07Desc__IM_Charges07Desc = dataGridView1[3, dataGridView1.Rows.Count - 19].Value.ToString();
                 ObjOrder.Charges07Perc__IM_Charges07Perc = SetChargesPerc(dataGridView1.Rows.Count - 19);
-                ObjOrder.Charges07Amt__IM_Charges07Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 19].Value.ToString());
+                ObjOrder.Charges07Amt__IM_Charges07Amt = ChargeAmt(dataGridView1[35, dataGridView1.Rows.Count - 19].Value);
 
                 ObjOrder.Charges08Desc__IM_Charges08Desc = dataGridView1[3, dataGridView1.Rows.Count - 18].Value.ToString();
                 ObjOrder.Charges08Perc__IM_Charges08Perc = SetChargesPerc(dataGridView1.Rows.Count - 18);
-                ObjOrder.Charges08Amt__IM_Charges08Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 18].Value.ToString());
+                ObjOrder.Charges08Amt__IM_Charges08Amt = ChargeAmt(dataGridView1[35, dataGridView1.Rows.Count - 18].Value);
 
                 ObjOrder.Charges09Desc__IM_Charges09Desc = dataGridView1[3, dataGridView1.Rows.Count - 17].Value.ToString();
                 ObjOrder.Charges09Perc__IM_Charges09Perc = SetChargesPerc(dataGridView1.Rows.Count - 17);
-                ObjOrder.Charges09Amt__IM_Charges09Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 17].Value.ToString());
+                ObjOrder.Charges09Amt__IM_Charges09Amt = ChargeAmt(dataGridView1[35, dataGridView1.Rows.Count - 17].Value);
 
 
                 ObjOrder.Charges10Desc__IM_Charges10Desc = dataGridView1[3, dataGridView1.Rows.Count - 16].Value.ToString();
                 ObjOrder.Charges10Perc__IM_Charges10Perc = SetChargesPerc(dataGridView1.Rows.Count - 16);
-                ObjOrder.Charges10Amt__IM_Charges10Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 16].Value.ToString());
+                ObjOrder.Charges10Amt__IM_Charges10Amt = ChargeAmt(dataGridView1[35, dataGridView1.Rows.Count - 16].Value);
 
 
                 ObjOrder.TotalAmt04__IM_TotalAmt04 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 15].Value.ToString());
@@ -184,6 +184,7 @@ namespace ABM_6.Forms.Order
                 ObjOrder.Tax06Perc__IM_Tax06Perc = SetChargesPerc(dataGridView1.Rows.Count - 14);
                 if (dataGridView1[35, dataGridView1.Rows.Count - 14].Value == null || dataGridView1[35, dataGridView1.Rows.Count - 14].Value.ToString() == "")
                 {
+                    ObjOrder.Tax06Amt__IM_Tax06Amt = 0;
                 }
                 else
                 {
@@ -194,6 +195,7 @@ namespace ABM_6.Forms.Order
                 ObjOrder.Tax07Perc__IM_Tax07Perc = SetChargesPerc(dataGridView1.Rows.Count - 13);
                 if (dataGridView1[35, dataGridView1.Rows.Count - 13].Value == null || dataGridView1[35, dataGridView1.Rows.Count - 13].Value.ToString() == "")
                 {
+                    ObjOrder.Tax07Amt__IM_Tax07Amt = 0;
                 }
                 else
                 {
@@ -204,6 +206,7 @@ namespace ABM_6.Forms.Order
                 ObjOrder.Tax08Perc__IM_Tax08Perc = SetChargesPerc(dataGridView1.Rows.Count - 12);
                 if (dataGridView1[35, dataGridView1.Rows.Count - 12].Value == null || dataGridView1[35, dataGridView1.Rows.Count - 12].Value.ToString() == "")
                 {
+                    ObjOrder.Tax08Amt__IM_Tax08Amt = 0;
                 }
                 else
                 {
@@ -214,6 +217,7 @@ namespace ABM_6.Forms.Order
                 ObjOrder.Tax09Perc__IM_Tax09Perc = SetChargesPerc(dataGridView1.Rows.Count - 11);
                 if (dataGridView1[35, dataGridView1.Rows.Count - 11].Value == null || dataGridView1[35, dataGridView1.Rows.Count - 11].Value.ToString() == "")
                 {
+                    ObjOrder.Tax09Amt__IM_Tax09Amt = 0;
                 }
                 else
                 {
@@ -224,6 +228,7 @@ namespace ABM_6.Forms.Order
                 ObjOrder.Tax10Perc__IM_Tax10Perc = SetChargesPerc(dataGridView1.Rows.Count - 10);
                 if (dataGridView1[35, dataGridView1.Rows.Count - 10].Value == null || dataGridView1[35, dataGridView1.Rows.Count - 10].Value.ToString() == "")
                 {
+                    ObjOrder.Tax10Amt__IM_Tax10Amt = 0;
                 }
                 else
                 {
@@ -234,26 +239,26 @@ namespace ABM_6.Forms.Order
 
                 ObjOrder.Charges11Desc__IM_Charges11Desc = dataGridView1[3, dataGridView1.Rows.Count - 8].Value.ToString();
                 ObjOrder.Charges11Perc__IM_Charges11Perc = SetChargesPerc(dataGridView1.Rows.Count - 8);
-                ObjOrder.Charges11Amt__IM_Charges11Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 8].Value.ToString());
+                ObjOrder.Charges11Amt__IM_Charges11Amt = ChargeAmt(dataGridView1[35, dataGridView1.Rows.Count - 8].Value);
 
                 ObjOrder.Charges12Desc__IM_Charges12Desc = dataGridView1[3, dataGridView1.Rows.Count - 7].Value.ToString();
                 ObjOrder.Charges12Perc__IM_Charges12Perc = SetChargesPerc(dataGridView1.Rows.Count - 7);
-                ObjOrder.Charges12Amt__IM_Charges12Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 7].Value.ToString());
+                ObjOrder.Charges12Amt__IM_Charges12Amt = ChargeAmt(dataGridView1[35, dataGridView1.Rows.Count - 7].Value);
 
 
                 ObjOrder.Charges13Desc__IM_Charges13Desc = dataGridView1[3, dataGridView1.Rows.Count - 6].Value.ToString();
                 ObjOrder.Charges13Perc__IM_Charges13Perc = SetChargesPerc(dataGridView1.Rows.Count - 6);
-                ObjOrder.Charges13Amt__IM_Charges13Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 6].Value.ToString());
+                ObjOrder.Charges13Amt__IM_Charges13Amt = ChargeAmt(dataGridView1[35, dataGridView1.Rows.Count - 6].Value);
 
 
                 ObjOrder.Charges14Desc__IM_Charges14Desc = dataGridView1[3, dataGridView1.Rows.Count - 5].Value.ToString();
                 ObjOrder.Charges14Perc__IM_Charges14Perc = SetChargesPerc(dataGridView1.Rows.Count - 5);
-                ObjOrder.Charges14Amt__IM_Charges14Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 5].Value.ToString());
+                ObjOrder.Charges14Amt__IM_Charges14Amt = ChargeAmt(dataGridView1[35, dataGridView1.Rows.Count - 5].Value);
 
 
                 ObjOrder.Charges15Desc__IM_Charges15Desc = dataGridView1[3, dataGridView1.Rows.Count - 4].Value.ToString();
                 ObjOrder.Charges15Perc__IM_Charges15Perc = SetChargesPerc(dataGridView1.Rows.Count - 4);
-                ObjOrder.Charges15Amt__IM_Charges15Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 4].Value.ToString());
+                ObjOrder.Charges15Amt__IM_Charges15Amt = ChargeAmt(dataGridView1[35, dataGridView1.Rows.Count - 4].Value);
 
                 // The last three rows, in order, are the final total, the round-off and the bill
                 // amount.
@@ -271,6 +276,15 @@ namespace ABM_6.Forms.Order
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
+        }
+
+        private static double ChargeAmt(object value)
+        {
+            if (value == null || value.ToString() == "")
+            {
+                return 0;
+            }
+            return Convert.ToDouble(value.ToString());
         }
 
         /// <summary>
@@ -594,7 +608,7 @@ namespace ABM_6.Forms.Order
                 string flag1="";
 
                 int intRow;
-                intRow = dataGridView1.CurrentCell.RowIndex;
+                intRow = e.Row.Index;
                 // Only rows whose column 10 is "I" can be deleted. Any other row, including the
                 // summary rows, is kept by cancelling the event.
                 if (dataGridView1[10, intRow].Value.ToString() == "I")
