@@ -18,6 +18,7 @@ namespace ABM_6.Forms.Order
 {
     public partial class frmNewOrderDress : Form
     {
+        private bool blnFormInitDone = false;
         public void Fill_SequenceNo()
         {
             try
@@ -65,9 +66,12 @@ namespace ABM_6.Forms.Order
         {
             try
             {
-                // This runs on every activation, not once. Columns are added again and the fields
-                // are cleared each time the form regains focus.
+                // This runs on every activation, but the set-up below runs only on the first
+                // one. Columns are added and the fields are cleared once, so entered or loaded
+                // order data is kept when the form becomes active again.
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                if (blnFormInitDone) return;
+                blnFormInitDone = true;
 
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
@@ -104,7 +108,7 @@ namespace ABM_6.Forms.Order
                 txtTotal.Font = new System.Drawing.Font("Calibri", 10, FontStyle.Bold);
                 txtTotal.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 
-                // The form is maximized after the focus calls, on every activation.
+                // The form is maximized after the focus calls.
                 this.WindowState = FormWindowState.Maximized;
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   End.");
             }
@@ -210,10 +214,11 @@ namespace ABM_6.Forms.Order
 
                 ObjSearch.ShowDialog();
 
-                // SelItem is read without a check, so the dialog must always leave an item there,
-                // even when nothing was picked.
+                // The chosen text is copied back only when something was chosen, so closing the
+                // list without a choice keeps the old text.
                 AI = ObjSearch.SelItem;
-                txtTransport.Text = AI.Text;
+                if (AI != null && !string.IsNullOrEmpty(AI.Text))
+                    txtTransport.Text = AI.Text;
 
             }
             catch (Exception ex)
@@ -257,7 +262,8 @@ namespace ABM_6.Forms.Order
                 ObjSearch.ShowDialog();
 
                 AI = ObjSearch.SelItem;
-                txtDeliveryAt.Text = AI.Text;
+                if (AI != null && !string.IsNullOrEmpty(AI.Text))
+                    txtDeliveryAt.Text = AI.Text;
 
 
             }
