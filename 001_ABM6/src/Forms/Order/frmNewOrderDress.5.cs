@@ -129,8 +129,13 @@ namespace ABM_6.Forms.Order
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception Ex)
             {
+                alstItem.SelText = "";
+                alstItem.SelId = 0;
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
