@@ -557,20 +557,55 @@ namespace ABM_6.Forms.Order
 
                 ObjInvoice.Charges14Desc__IM_Charges14Desc = dataGridView1[3, dataGridView1.Rows.Count - 5].Value.ToString();
                 ObjInvoice.Charges14Perc__IM_Charges14Perc = SetChargesPerc(dataGridView1.Rows.Count - 5);
-                ObjInvoice.Charges14Amt__IM_Charges14Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 5].Value.ToString());
+                if (dataGridView1[35, dataGridView1.Rows.Count - 5].Value.ToString() == "")
+                {
+                    ObjInvoice.Charges14Amt__IM_Charges14Amt = 0;
+                }
+                else
+                {
+                    ObjInvoice.Charges14Amt__IM_Charges14Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 5].Value.ToString());
+                }
 
                 ObjInvoice.Charges15Desc__IM_Charges15Desc = dataGridView1[3, dataGridView1.Rows.Count - 4].Value.ToString();
                 ObjInvoice.Charges15Perc__IM_Charges15Perc = SetChargesPerc(dataGridView1.Rows.Count - 4);
-                ObjInvoice.Charges15Amt__IM_Charges15Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 4].Value.ToString());
+                if (dataGridView1[35, dataGridView1.Rows.Count - 4].Value.ToString() == "")
+                {
+                    ObjInvoice.Charges15Amt__IM_Charges15Amt = 0;
+                }
+                else
+                {
+                    ObjInvoice.Charges15Amt__IM_Charges15Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 4].Value.ToString());
+                }
 
                 //TotalAmt06
-                ObjInvoice.TotalAmt06__IM_TotalAmt06 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 3].Value.ToString());
+                if (dataGridView1[35, dataGridView1.Rows.Count - 3].Value.ToString() == "")
+                {
+                    ObjInvoice.TotalAmt06__IM_TotalAmt06 = 0;
+                }
+                else
+                {
+                    ObjInvoice.TotalAmt06__IM_TotalAmt06 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 3].Value.ToString());
+                }
 
                 // Count-2 is the round-off row, between TotalAmt06 at Count-3 and BillAmt at
                 // Count-1.
-                ObjInvoice.RoundOff__IM_RndOff = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 2].Value.ToString());
+                if (dataGridView1[35, dataGridView1.Rows.Count - 2].Value.ToString() == "")
+                {
+                    ObjInvoice.RoundOff__IM_RndOff = 0;
+                }
+                else
+                {
+                    ObjInvoice.RoundOff__IM_RndOff = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 2].Value.ToString());
+                }
                 //BillAmt
-                ObjInvoice.BillAmt__IM_BillAmt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 1].Value.ToString());
+                if (dataGridView1[35, dataGridView1.Rows.Count - 1].Value.ToString() == "")
+                {
+                    ObjInvoice.BillAmt__IM_BillAmt = 0;
+                }
+                else
+                {
+                    ObjInvoice.BillAmt__IM_BillAmt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 1].Value.ToString());
+                }
             }
             catch (Exception ex)
             {
