@@ -594,8 +594,8 @@ namespace ABM_6.Forms.Order
                     #region ADVPayment
                     // The advance voucher is saved only after the order, because it takes the new
                     // order id k as both its ReceiptId and its OrderId. This block is reached
-                    // whenever the bank field reads ADVANCE, even if k is 0.
-                    if (txtBank.Text == "ADVANCE")
+                    // only when the bank field reads ADVANCE and k is positive.
+                    if (txtBank.Text == "ADVANCE" && k > 0)
                     {
                         ABM_6.Forms.Voucher.frmADVPaymentBRIBERIONew f = new Forms.Voucher.frmADVPaymentBRIBERIONew();
 
@@ -605,11 +605,8 @@ namespace ABM_6.Forms.Order
                         f.OrderId = k;
                         f.ObjReceipt.SupplierAccountId = (long)alstSupplierParty.SelId;
                         f.ObjReceipt.SupplierAccountName = alstSupplierParty.SelText;
-                        // The date is formatted as dd/MM/yyyy and then parsed back, which keeps
-                        // only the date part. DateTime.Parse reads it with the current culture, so
-                        // a day-first culture is needed for day and month to come back in the
-                        // right places.
-                        f.ObjReceipt.VoucherDate__V_Date = DateTime.Parse(dtpInvoiceDate.Value.ToString("dd/MM/yyyy"));
+                        // Only the date part of the invoice date is kept.
+                        f.ObjReceipt.VoucherDate__V_Date = dtpInvoiceDate.Value.Date;
                         // The voucher form is never shown. Its load and save handlers are called
                         // directly, so its save runs with the values set here.
                         f.frmADVPaymentBRIBERIONew_Load(sender, e);
@@ -680,8 +677,9 @@ namespace ABM_6.Forms.Order
                         return;
                     }
                     // On edit the voucher is still created with SaveFlag New, so each edit saved
-                    // with ADVANCE goes through the voucher form's New save again.
-                    if (txtBank.Text == "ADVANCE")
+                    // with ADVANCE goes through the voucher form's New save again, when the update
+                    // succeeded.
+                    if (txtBank.Text == "ADVANCE" && k > 0)
                     {
                         ABM_6.Forms.Voucher.frmADVPaymentBRIBERIONew f = new Forms.Voucher.frmADVPaymentBRIBERIONew();
 
@@ -691,7 +689,7 @@ namespace ABM_6.Forms.Order
                         f.OrderId = k;
                         f.ObjReceipt.SupplierAccountId = (long)alstSupplierParty.SelId;
                         f.ObjReceipt.SupplierAccountName = alstSupplierParty.SelText;
-                        f.ObjReceipt.VoucherDate__V_Date = DateTime.Parse(dtpInvoiceDate.Value.ToString("dd/MM/yyyy"));
+                        f.ObjReceipt.VoucherDate__V_Date = dtpInvoiceDate.Value.Date;
                         f.frmADVPaymentBRIBERIONew_Load(sender, e);
                         f.btnSave_Click(sender, e);
                         InvFlag = f.InvoiceFlag;
@@ -712,9 +710,12 @@ namespace ABM_6.Forms.Order
                         Program.oGlobal.objLog.WriteLog(LogMessage);
                     }
                 }
-                // The reset and print prompt run after both branches, including a failed save, and
-                // are reached only when neither branch has returned early. InvoiceId is then k, so
-                // a failed save offers to print id 0.
+                // The reset and print prompt run after both branches when the save succeeded, and
+                // are reached only when neither branch has returned early. InvoiceId is then k.
+                if (k <= 0)
+                {
+                    return;
+                }
                 Clear();
                 Clear_GridTextBoxes();
                 inv = 0;
