@@ -106,8 +106,7 @@ namespace ABM_6.Forms.Order
                     DataGridViewRow myrow = new DataGridViewRow();
                     myrow = dataGridView1.CurrentRow;
                     int rowindex = myrow.Index;
-                    // In this branch the second remark field is not filled, so it keeps its
-                    // earlier text.
+                    // This branch also fills the second remark field from column 13.
                     GvId = Convert.ToInt32(dataGridView1[0, myrow.Index].Value.ToString());
                     GrpId = int.Parse(dataGridView1[2, myrow.Index].Value.ToString());
                     string tmpgrp = dataGridView1[3, myrow.Index].Value.ToString();
@@ -153,6 +152,14 @@ namespace ABM_6.Forms.Order
                     else
                     {
                         txtItemRemarks.Text = dataGridView1[12, this.dataGridView1.CurrentRow.Index].Value.ToString();
+                    }
+                    if (dataGridView1[13, this.dataGridView1.CurrentRow.Index].Value == null)
+                    {
+                        txtItemRemarks2.Text = "";
+                    }
+                    else
+                    {
+                        txtItemRemarks2.Text = dataGridView1[13, this.dataGridView1.CurrentRow.Index].Value.ToString();
                     }
                 }
             }
