@@ -347,13 +347,18 @@ namespace ABM_6.Forms.Order
         }
 
         /// <summary>
-        /// Renumbers after the grid has removed the row, so serials stay the same as row indexes.
+        /// Renumbers and recalculates after the grid has removed the row, so serials stay the same
+        /// as row indexes and the totals leave the deleted line out.
         /// </summary>
         private void dataGridView1_UserDeletedRow(object sender, DataGridViewRowEventArgs e)
         {
             try
             {
                 Fill_SequenceNo();
+                if (blnGridChanged)
+                {
+                    Weldano.AmiGridView.InvoiceGridCalculateForBRIBERIO(ref dataGridView1);
+                }
             }
             catch (Exception Ex)
             {
@@ -563,6 +568,7 @@ namespace ABM_6.Forms.Order
                 ofrmList.H_Height = 350;
                 ofrmList.ShowDialog();
                 oWeldanoItem = ofrmList.SelItem;
+                ofrmList.Dispose();
                 txtTransport.Text = oWeldanoItem.Text;
             }
             catch (Exception Ex)
@@ -650,6 +656,7 @@ namespace ABM_6.Forms.Order
 
                 ofrmList.ShowDialog();
                 oWeldanoItem = ofrmList.SelItem;
+                ofrmList.Dispose();
 
                 txtTransport.Text = oWeldanoItem.Text;
                 // The TAB moves focus past the field once a pick is made. If the pick left the box
@@ -894,6 +901,7 @@ namespace ABM_6.Forms.Order
 
                 ofrmList.ShowDialog();
                 oWeldanoItem = ofrmList.SelItem;
+                ofrmList.Dispose();
 
                 txtRemarks.Text = oWeldanoItem.Text;
                 SendKeys.Send("{TAB}");
