@@ -62,6 +62,7 @@ namespace ABM_6.Forms.Order
                 // after the user chooses or cancels.
                 frm.ShowDialog();
                 selItem = frm.SelItem;
+                frm.Dispose();
                 txtRemarks2.Text = selItem.Text;
                 // Tab moves focus on to the next field after a choice, as Enter would in a data
                 // entry flow.
@@ -121,6 +122,7 @@ namespace ABM_6.Forms.Order
                     frm.EnterKeyPressed = false;
                 frm.ShowDialog();
                 selItem = frm.SelItem;
+                frm.Dispose();
                 txtRemarks3.Text = selItem.Text;
                 SendKeys.Send("{TAB}");
 
@@ -175,6 +177,7 @@ namespace ABM_6.Forms.Order
                     frm.EnterKeyPressed = false;
                 frm.ShowDialog();
                 selItem = frm.SelItem;
+                frm.Dispose();
                 txtItemRemarks.Text = selItem.Text;
                 SendKeys.Send("{TAB}");
 
@@ -236,6 +239,7 @@ namespace ABM_6.Forms.Order
                     frm.EnterKeyPressed = false;
                 frm.ShowDialog();
                 selItem = frm.SelItem;
+                frm.Dispose();
                 // Setting the text raises TextChanged, which fills or clears the advance amount
                 // box before focus moves on.
                 txtBank.Text = selItem.Text;
@@ -294,6 +298,7 @@ namespace ABM_6.Forms.Order
                     frm.EnterKeyPressed = false;
                 frm.ShowDialog();
                 selItem = frm.SelItem;
+                frm.Dispose();
                 txtdestination.Text = selItem.Text;
                 SendKeys.Send("{TAB}");
 
@@ -455,6 +460,7 @@ namespace ABM_6.Forms.Order
                     frm.EnterKeyPressed = false;
                 frm.ShowDialog();
                 selItem = frm.SelItem;
+                frm.Dispose();
                 txtfrom.Text = selItem.Text;
                 SendKeys.Send("{TAB}");
 
@@ -512,6 +518,7 @@ namespace ABM_6.Forms.Order
                     frm.EnterKeyPressed = false;
                 frm.ShowDialog();
                 selItem = frm.SelItem;
+                frm.Dispose();
                 txtItemRemarks2.Text = selItem.Text;
                 SendKeys.Send("{TAB}");
 
@@ -569,6 +576,7 @@ namespace ABM_6.Forms.Order
                     frm.EnterKeyPressed = false;
                 frm.ShowDialog();
                 selItem = frm.SelItem;
+                frm.Dispose();
                 txtSize.Text = selItem.Text;
                 SendKeys.Send("{TAB}");
 
@@ -617,6 +625,8 @@ namespace ABM_6.Forms.Order
                 int rows = dataGridView1.Rows.Count;
                 int iColumn = oCell.ColumnIndex;
                 int iRow = oCell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                
 
                 // The condition short-circuits left to right: column 34 or the last (new) row is
@@ -627,9 +637,9 @@ namespace ABM_6.Forms.Order
                 {
                     if (iColumn == 3)
                     {
-                        // The handler is added with += each time an editor is shown, and the grid
-                        // reuses its editing control, so handlers can accumulate across cells and
-                        // never removed here.
+                        // The handler is added with += each time an editor is shown; the grid
+                        // reuses its editing control, so handlers from earlier cells are removed
+                        // above first.
                         e.Control.KeyPress += new KeyPressEventHandler(AmiGridView.AllowAll);
                     }
                     else if (iColumn == 34)
