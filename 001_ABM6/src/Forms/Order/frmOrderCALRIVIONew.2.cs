@@ -10,6 +10,7 @@ namespace ABM_6.Forms.Order
 {
     public partial class frmOrderCALRIVIONew : Form
     {
+        private bool bActivatedOnce = false;
 
         #region "Methods"
 
@@ -269,20 +270,19 @@ namespace ABM_6.Forms.Order
             try
             {
                 // Activated fires every time the form becomes active again, not only on first
-                // show. Theming, Clear_Controls and the focus move therefore rerun on each return
-                // to the form.
+                // show. The set-up below therefore runs only on the first activation.
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                if (bActivatedOnce) return;
+                bActivatedOnce = true;
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
                 Clear_Controls();
                 txtInvNo.Focus();
 
-                // This is a plain day difference with time of day included.
-                // dtpFromdate_ValueChanged counts inclusively on dates only, so the two results
-                // can differ by one or more.
-                TimeSpan t1 = (dtpToDate.Value) - (dtpFromdate.Value);
-                txtTime.Text = t1.Days.ToString();
+                // Counts inclusively on calendar dates, the same way as dtpFromdate_ValueChanged.
+                TimeSpan t1 = (dtpToDate.Value.Date) - (dtpFromdate.Value.Date);
+                txtTime.Text = (t1.Days + 1).ToString();
                 // Only user id 101 loses tabPage1.
                 if (Program.UserId== 101)
                 {
@@ -357,6 +357,7 @@ namespace ABM_6.Forms.Order
                 // dialog closes.
                 oList.ShowDialog();
                 oItem = oList.SelItem;
+                oList.Dispose();
                 txtOwner.Text = oItem.Text;
 
                 SendKeys.Send("{TAB}");
@@ -524,6 +525,7 @@ namespace ABM_6.Forms.Order
 
                 oList.ShowDialog();
                 oItem = oList.SelItem;
+                oList.Dispose();
                 txtFromCity.Text = oItem.Text;
 
                 SendKeys.Send("{TAB}");
@@ -571,6 +573,7 @@ namespace ABM_6.Forms.Order
 
                 oList.ShowDialog();
                 oItem = oList.SelItem;
+                oList.Dispose();
                 txtToCity.Text = oItem.Text;
 
                 SendKeys.Send("{TAB}");
@@ -630,7 +633,7 @@ namespace ABM_6.Forms.Order
             int iInvNo = 0;
             if (txtInvNo.Text.Length > 0)
             {
-                iInvNo = Convert.ToInt32(txtInvNo.Text);
+                int.TryParse(txtInvNo.Text, out iInvNo);
             }
             txtInvoiceNo.Text = ObjOrderDL.GetInvoiceNumber(iInvNo);
             txtOrderNo.Text = txtInvoiceNo.Text;
