@@ -44,14 +44,14 @@ namespace ABM_6.Forms.Order
             double Qty = 0;
             double Rate = 0;
 
-            // Only an empty box counts as zero; any other text must parse as a number in the
-            // current culture.
+            // An empty box, or text that does not parse as a number in the current culture,
+            // counts as zero.
             if (txtQtyT.Text.Length > 0)
-                Qty = double.Parse(txtQtyT.Text.ToString());
+                double.TryParse(txtQtyT.Text.ToString(), out Qty);
 
 
             if (txtRateT.Text.Length > 0)
-                Rate = double.Parse(txtRateT.Text.ToString());
+                double.TryParse(txtRateT.Text.ToString(), out Rate);
 
             Amt = Qty * Rate;
 
@@ -73,11 +73,11 @@ namespace ABM_6.Forms.Order
             double Det3 = 0;
 
             if (txtFDeteLoading.Text.Length > 0)
-                Det1 = Double.Parse(txtFDeteLoading.Text.ToString());
+                Double.TryParse(txtFDeteLoading.Text.ToString(), out Det1);
             if (txtFDeteUnLoading.Text.Length > 0)
-                Det2 = Double.Parse(txtFDeteUnLoading.Text.ToString());
+                Double.TryParse(txtFDeteUnLoading.Text.ToString(), out Det2);
             if (txtFDeteBorder.Text.Length > 0)
-                Det3 = Double.Parse(txtFDeteBorder.Text.ToString());
+                Double.TryParse(txtFDeteBorder.Text.ToString(), out Det3);
 
             Det = Det1 + Det2 + Det3;
 
@@ -97,11 +97,11 @@ namespace ABM_6.Forms.Order
             double Det3 = 0;
 
             if (txtTDeteLoading.Text.Length > 0)
-                Det1 = Double.Parse(txtTDeteLoading.Text.ToString());
+                Double.TryParse(txtTDeteLoading.Text.ToString(), out Det1);
             if (txtTDeteUnLoading.Text.Length > 0)
-                Det2 = Double.Parse(txtTDeteUnLoading.Text.ToString());
+                Double.TryParse(txtTDeteUnLoading.Text.ToString(), out Det2);
             if (txtTDeteBorder.Text.Length > 0)
-                Det3 = Double.Parse(txtTDeteBorder.Text.ToString());
+                Double.TryParse(txtTDeteBorder.Text.ToString(), out Det3);
 
             Det = Det1 + Det2 + Det3;
 
@@ -127,9 +127,9 @@ namespace ABM_6.Forms.Order
             double pAdv = 0;
 
             if (txtpFreight.Text.Length > 0)
-                pFreight = Double.Parse(txtpFreight.Text.ToString());
+                Double.TryParse(txtpFreight.Text.ToString(), out pFreight);
             if (txtPAdvance.Text.Length > 0)
-                pAdv = Double.Parse(txtPAdvance.Text.ToString());
+                Double.TryParse(txtPAdvance.Text.ToString(), out pAdv);
 
             // No rounding is applied here, unlike the freight totals. For example, 1185 − 400 =
             // 785.
@@ -145,11 +145,11 @@ namespace ABM_6.Forms.Order
             double Comm = 0;
 
             if (txtTFreight.Text.Length > 0)
-                pFreight = Double.Parse(txtTFreight.Text.ToString());
+                Double.TryParse(txtTFreight.Text.ToString(), out pFreight);
             if (txtTAdvance.Text.Length > 0)
-                pAdv = Double.Parse(txtTAdvance.Text.ToString());
+                Double.TryParse(txtTAdvance.Text.ToString(), out pAdv);
             if (txtComm.Text.Length > 0)
-                Comm = Double.Parse(txtComm.Text.ToString());
+                Double.TryParse(txtComm.Text.ToString(), out Comm);
 
             // Commission is taken off the lorry side only. For example, 950 − 300 − 50 = 600.
             Bal = pFreight - pAdv - Comm;
@@ -170,15 +170,15 @@ namespace ABM_6.Forms.Order
             double Ods = 0;
 
             if (txtRatio.Text.Length > 0)
-                Ratio = Double.Parse(txtRatio.Text.ToString());
+                Double.TryParse(txtRatio.Text.ToString(), out Ratio);
             if (txtOdsP.Text.Length > 0)
-                Ods = Double.Parse(txtOdsP.Text.ToString());
+                Double.TryParse(txtOdsP.Text.ToString(), out Ods);
 
             if (txtDetantion.Text.Length > 0)
-                Det = Double.Parse(txtDetantion.Text.ToString());
+                Double.TryParse(txtDetantion.Text.ToString(), out Det);
 
             if (txtPartyTotal.Text.Length > 0)
-                Amt = Double.Parse(txtPartyTotal.Text.ToString());
+                Double.TryParse(txtPartyTotal.Text.ToString(), out Amt);
 
             Amt = Amt + Det + Ratio + Ods;
             txtpFreight.Text = Math.Round(Amt, 2, MidpointRounding.AwayFromZero).ToString();
@@ -196,14 +196,14 @@ namespace ABM_6.Forms.Order
             double Ods = 0;
 
             if (txtRatioT.Text.Length > 0)
-                Ratio = Double.Parse(txtRatioT.Text.ToString());
+                Double.TryParse(txtRatioT.Text.ToString(), out Ratio);
             if (txtOdsT.Text.Length > 0)
-                Ods = Double.Parse(txtOdsT.Text.ToString());
+                Double.TryParse(txtOdsT.Text.ToString(), out Ods);
             if (txtTDetantion.Text.Length > 0)
-                Det = Double.Parse(txtTDetantion.Text.ToString());
+                Double.TryParse(txtTDetantion.Text.ToString(), out Det);
 
             if (txtLorryTotal.Text.Length > 0)
-                Amt = Double.Parse(txtLorryTotal.Text.ToString());
+                Double.TryParse(txtLorryTotal.Text.ToString(), out Amt);
 
             Amt = Amt + Det + Ratio + Ods;
             txtTFreight.Text = Math.Round(Amt, 2, MidpointRounding.AwayFromZero).ToString();
@@ -298,9 +298,8 @@ namespace ABM_6.Forms.Order
                 // "AP" must match the type used by GetVchNo and by the advance list filter in
                 // FillGV_New.
                 ObjAvouchers.VoucherType__V_Type = "AP";
-                // Formatting to a date string and parsing it back drops the time of day. The parse
-                // reads the string with the current culture's date order.
-                ObjAvouchers.VoucherDate__V_Date = DateTime.Parse(dtpAdvDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part drops the time of day.
+                ObjAvouchers.VoucherDate__V_Date = dtpAdvDate.Value.Date;
 
                 ObjAvouchers.Amount__V_Amt = Convert.ToDouble(txtAmt.Text);
 
@@ -315,7 +314,7 @@ namespace ABM_6.Forms.Order
                     ObjAvouchers.ChqNo__V_ChqNo = txtchqNo.Text.ToString();
 
                 // The cheque date is stored even when no cheque number is given.
-                ObjAvouchers.ChqDate__V_ChqDate = DateTime.Parse(dtpChqDate.Value.ToString("dd/MM/yyyy"));
+                ObjAvouchers.ChqDate__V_ChqDate = dtpChqDate.Value.Date;
                 ObjAvouchers.DrawnOn__V_DrawnOn = txtDrawnOn.Text.ToString();
                 ObjAvouchers.Branch__V_Branch = txtBranch.Text.ToString();
 
@@ -796,6 +795,7 @@ namespace ABM_6.Forms.Order
 
                 c.ShowDialog();
                 si = c.SelItem;
+                c.Dispose();
 
                 txtDrawnOn.Text = si.Text;
                 // TAB moves on to the next field after a pick.
@@ -845,6 +845,7 @@ namespace ABM_6.Forms.Order
                 c.ShowDialog();
 
                 si = c.SelItem;
+                c.Dispose();
                 txtBranch.Text = si.Text;
 
                 SendKeys.Send("{TAB}");
