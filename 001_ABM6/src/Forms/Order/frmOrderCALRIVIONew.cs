@@ -39,6 +39,7 @@ namespace ABM_6.Forms.Order
         public string Dateflag = "F";
         ABM6_Voucher.Defination.Filter ObjInvoiceFilter = new ABM6_Voucher.Defination.Filter();
         long VoucherId = 0;
+        bool blnSetDataOk = false;
         #endregion
 
         private System.ComponentModel.IContainer components = null;
@@ -226,6 +227,7 @@ namespace ABM_6.Forms.Order
                 if (SaveFlag == "New")
                 {
                     this.Set_DataObject();
+                    if (!blnSetDataOk) return;
                     objOrder.SaveFlag = "New";
                     objOrder.WhereCondition = "";
                     objOrder.Year__IM_Year = Program.CurrentYear;
@@ -245,15 +247,19 @@ namespace ABM_6.Forms.Order
                         MessageBox.Show(LogMessage, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         Program.oGlobal.objLog.WriteLog(LogMessage);
                     }
-                    // Clearing runs whether or not the save succeeded. Because SaveFlag is still
+                    // Clearing runs only after a successful save. Because SaveFlag is still
                     // "New", Clear_Controls fetches the next entry number for the following order.
-                    Clear_Controls();
+                    if (AccId > 0)
+                    {
+                        Clear_Controls();
+                    }
                     txtInvNo.Focus();
 
                 }
                 else if (SaveFlag == "Edit")
                 {
                     this.Set_DataObject();
+                    if (!blnSetDataOk) return;
                     objOrder.SaveFlag = "Edit";
                     // Set_DataObject never assigns Id__IM_Id, so the edit targets whatever Id the
                     // order object already held when the form entered Edit mode. Clear_Controls
@@ -275,9 +281,12 @@ namespace ABM_6.Forms.Order
                         Program.oGlobal.objLog.WriteLog(LogMessage);
                     }
                     // In Edit mode Clear_Controls does not fetch a new entry number, because
-                    // SaveFlag is "Edit". The form then closes after the update.
-                    Clear_Controls();
-                    this.Close();
+                    // SaveFlag is "Edit". The form then closes after a successful update.
+                    if (AccId > 0)
+                    {
+                        Clear_Controls();
+                        this.Close();
+                    }
                 }
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   " + "End.");
             }
@@ -364,6 +373,7 @@ namespace ABM_6.Forms.Order
         {
             try
             {
+                blnSetDataOk = false;
                 if (SaveFlag == "New")
                 {
                     objOrder.EntryDate__IM_EntryDate = DateTime.Now;
@@ -406,13 +416,12 @@ namespace ABM_6.Forms.Order
                 }
                 objOrder.ModifiedDate__IM_ModifiedDate = DateTime.Now;
 
-                // Formatting to "dd/MM/yyyy" and parsing back drops the time of day.
-                // DateTime.Parse reads the text with the current culture, so the stored day and
-                // month follow that culture's date order. The same round trip is used for the
-                // order, LR, from and to dates.
-                objOrder.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
-                objOrder.OrderDate__IM_OrderDate = DateTime.Parse(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
-                objOrder.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                // Taking .Date drops the time of day without any text round trip, so the stored
+                // day and month do not depend on the culture. The same is used for the order, LR,
+                // from and to dates.
+                objOrder.Date__IM_Date = dtpDate.Value.Date;
+                objOrder.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
+                objOrder.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 objOrder.Note1__IM_Note1 = cmbOutSide.Text.ToString();
                 objOrder.Note2__IM_Note2 = txtOwner.Text.ToString();
                 objOrder.Note3__IM_Note3 = txtPanNo.Text.ToString();
@@ -554,8 +563,8 @@ namespace ABM_6.Forms.Order
                     objOrder.PymtDays__IM_PymtDays = Convert.ToInt32(txtTime.Text.ToString());
                 }
               
-                objOrder.FormDate__IM_FormDate = DateTime.Parse(dtpFromdate.Value.ToString("dd/MM/yyyy"));
-                objOrder.DeliverDate__IM_DeliverDate = DateTime.Parse(dtpToDate.Value.ToString("dd/MM/yyyy"));
+                objOrder.FormDate__IM_FormDate = dtpFromdate.Value.Date;
+                objOrder.DeliverDate__IM_DeliverDate = dtpToDate.Value.Date;
                 objOrder.SubAgentId__IM_SubAgentId = alstDriverName.SelId;
                 objOrder.SuppAdd__IM_SuppAdd = txtRTOReamrksP.Text.ToString();
                 objOrder.CustomerAdd__IM_CustAdd = txtRTOReamrksT.Text.ToString();           
@@ -574,6 +583,7 @@ namespace ABM_6.Forms.Order
                 {
                     objOrder.AgentCommPer__IM_AgentCommPer = 3;
                 }
+                blnSetDataOk = true;
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   " + "End.");
             }
 
