@@ -61,6 +61,13 @@ namespace ABM_6.Forms.Order
                         newRow = newRow + 1;
                 }
     
+                // Parse the entered values first so bad input stops before any row is added.
+                int.Parse(((Weldano.AmisysItem)cmbGroup.SelectedItem).Value.ToString());
+                double.Parse(txtQty.Text);
+                double.Parse(txtRate.Text);
+                if (cmbUnit.Text != "Mtrs")
+                    double.Parse(txtPcs.Text);
+
                 // Inserts exactly one row. The index math above and the intTotalRow read at the
                 // end both assume a single-row insert.
                 dataGridView1.Rows.Insert(newRow, 1);
@@ -71,8 +78,8 @@ namespace ABM_6.Forms.Order
 
                 Weldano.AmisysItem objItem = (Weldano.AmisysItem)cmbGroup.SelectedItem;
 
-                // The group's Value must parse as an int. Otherwise the exception is caught below
-                // and the row stays inserted but only partly filled.
+                // The group's Value must parse as an int. This is checked before the insert, so
+                // a bad value adds no row.
                 int intID = int.Parse(objItem.Value.ToString());
                 string strG = (string)objItem.Text;
                 dataGridView1[2, newRow].Value = intID;
@@ -105,8 +112,7 @@ namespace ABM_6.Forms.Order
                 dataGridView1[29, newRow].Value = txtQty.Text;
 
                 // The quantity is stored both as text (column 29) and as a double in columns 32
-                // and 33. A quantity that does not parse throws here, after the row has already
-                // been inserted and partly filled.
+                // and 33. The quantity and rate were already parsed before the insert.
                 dataGridView1[32, newRow].Value = double.Parse(txtQty.Text);
                 dataGridView1[33, newRow].Value = double.Parse(txtQty.Text);
                 dataGridView1[34, newRow].Value = double.Parse(txtRate.Text);
@@ -609,20 +615,18 @@ namespace ABM_6.Forms.Order
 
                 ObjInvoice.Charges14Desc__IM_Charges14Desc = dataGridView1[3, dataGridView1.Rows.Count - 5].Value.ToString();
                 ObjInvoice.Charges14Perc__IM_Charges14Perc = SetChargesPerc(dataGridView1.Rows.Count - 5);
-                // From here on, amounts are converted without the empty-string check. An empty
-                // cell throws, and the catch only logs it with no message, so fields not yet
-                // assigned keep their earlier values.
-                ObjInvoice.Charges14Amt__IM_Charges14Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 5].Value.ToString());
+                // An empty amount cell is stored as 0 here as well.
+                ObjInvoice.Charges14Amt__IM_Charges14Amt = dataGridView1[35, dataGridView1.Rows.Count - 5].Value.ToString() == "" ? 0 : Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 5].Value.ToString());
 
 
                 ObjInvoice.Charges15Desc__IM_Charges15Desc = dataGridView1[3, dataGridView1.Rows.Count - 4].Value.ToString();
                 ObjInvoice.Charges15Perc__IM_Charges15Perc = SetChargesPerc(dataGridView1.Rows.Count - 4);
-                ObjInvoice.Charges15Amt__IM_Charges15Amt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 4].Value.ToString());
+                ObjInvoice.Charges15Amt__IM_Charges15Amt = dataGridView1[35, dataGridView1.Rows.Count - 4].Value.ToString() == "" ? 0 : Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 4].Value.ToString());
 
 
 
-                ObjInvoice.TotalAmt06__IM_TotalAmt06 = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 3].Value.ToString());
-                ObjInvoice.RoundOff__IM_RndOff = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 2].Value.ToString());
+                ObjInvoice.TotalAmt06__IM_TotalAmt06 = dataGridView1[35, dataGridView1.Rows.Count - 3].Value.ToString() == "" ? 0 : Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 3].Value.ToString());
+                ObjInvoice.RoundOff__IM_RndOff = dataGridView1[35, dataGridView1.Rows.Count - 2].Value.ToString() == "" ? 0 : Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 2].Value.ToString());
                 ObjInvoice.BillAmt__IM_BillAmt = Convert.ToDouble(dataGridView1[35, dataGridView1.Rows.Count - 1].Value.ToString());
             }
             catch (Exception ex)
