@@ -597,7 +597,7 @@ namespace ABM_6.Forms.Order
                         obj.OrderId = OrderId;
                         obj.ObjReceipt.SupplierAccountId = (alstSupplierParty.SelId);
                         obj.ObjReceipt.SupplierAccountName = (alstSupplierParty.SelText);
-                        ((ABM6_Voucher.Voucher)obj.ObjReceipt).VoucherDate__V_Date = DateTime.Parse(dtpInvoiceDate.Value.ToString("dd/MM/yyyy"));
+                        ((ABM6_Voucher.Voucher)obj.ObjReceipt).VoucherDate__V_Date = dtpInvoiceDate.Value.Date;
                         obj.frmADVPaymentBRIBERIONew_Load(sender, e);
                         obj.btnSave_Click(sender, e);
                         InvFlag = obj.InvoiceFlag;
@@ -671,7 +671,7 @@ namespace ABM_6.Forms.Order
                         obj.OrderId = OrderId;
                         obj.ObjReceipt.SupplierAccountId = (alstSupplierParty.SelId);
                         obj.ObjReceipt.SupplierAccountName = (alstSupplierParty.SelText);
-                        ((ABM6_Voucher.Voucher)obj.ObjReceipt).VoucherDate__V_Date = DateTime.Parse(dtpInvoiceDate.Value.ToString("dd/MM/yyyy"));
+                        ((ABM6_Voucher.Voucher)obj.ObjReceipt).VoucherDate__V_Date = dtpInvoiceDate.Value.Date;
                         obj.frmADVPaymentBRIBERIONew_Load(sender, e);
                         obj.btnSave_Click(sender, e);
                         InvFlag = obj.InvoiceFlag;
@@ -694,9 +694,10 @@ namespace ABM_6.Forms.Order
                     }
                 }
 
-                // This reset runs after both new and edit saves, including when the save returned
-                // 0. The next bill number is taken from GetInvNo, and the grid columns are rebuilt
-                // from scratch.
+                // This reset runs after both new and edit saves, but only when the save returned
+                // a positive id. The next bill number is taken from GetInvNo, and the grid columns
+                // are rebuilt from scratch.
+                if (OrderId <= 0) return;
                 Clear();
                 Clear_GridTextBoxes();
 
@@ -709,8 +710,7 @@ namespace ABM_6.Forms.Order
                 AddColumns();
                 alstCustParty.Focus();
                 long Iid = OrderId;
-                // Printing is offered for whatever OrderId the save returned, even when that value
-                // is 0 or negative.
+                // Printing is offered for the OrderId the save returned.
                 DialogResult dr = MessageBox.Show("Do You want to Print  ", " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 if (dr == DialogResult.Yes)
                 { }
