@@ -23,8 +23,8 @@ namespace ABM_6.Forms.Order
             {
                 ABM6_Invoice.Defination.Invoice ObjInvoice = new ABM6_Invoice.Defination.Invoice();      //--New Object of Defination .cs
                 DataGridViewRow row = new DataGridViewRow();
-                // The "New" branch also fills column 27 (number of bales) and column 13 (second
-                // item remark), which the other branch leaves untouched.
+                // Both branches also fill column 27 (number of bales) and column 13 (second
+                // item remark).
                 if (SaveFlag == "New")      //---form load
                 {
                     row = dataGridView1.CurrentRow;   //----Create Current Row from DataGridView
@@ -92,6 +92,11 @@ namespace ABM_6.Forms.Order
                     // As in the first branch, a null bales cell keeps the previous text.
                     if (dataGridView1[26, dataGridView1.CurrentRow.Index].Value != null)
                     { txtBales.Text = (dataGridView1[26, dataGridView1.CurrentRow.Index].Value.ToString()); }
+                    if (dataGridView1[27, dataGridView1.CurrentRow.Index].Value != null)
+                    { txtNoOfBale.Text = (dataGridView1[27, dataGridView1.CurrentRow.Index].Value.ToString()); }
+                    if (dataGridView1[13, dataGridView1.CurrentRow.Index].Value == null)
+                    { txtItemRemarks2.Text = ""; }
+                    else { txtItemRemarks2.Text = (dataGridView1[13, dataGridView1.CurrentRow.Index].Value.ToString()); }
                     if (dataGridView1[12, dataGridView1.CurrentRow.Index].Value == null)
                     { txtItemRemarks.Text = ""; }
                     else { txtItemRemarks.Text = (dataGridView1[12, dataGridView1.CurrentRow.Index].Value.ToString()); }
