@@ -282,7 +282,7 @@ namespace ABM_6.Forms.Order
                 long CellCount = dataGridView1.Rows.Count;
 
                 string Gt = "";
-                int CurrentRow = dataGridView1.CurrentCell.RowIndex;
+                int CurrentRow = e.Row.Index;
 
                 // Only item rows can be deleted. Any other row, such as the totals row, is
                 // restored by cancelling the event. A null value in column 10 throws, and the
@@ -481,6 +481,7 @@ namespace ABM_6.Forms.Order
                 // reports it.
                 ObjfrmList.ShowDialog();
                 selectedItem = ObjfrmList.SelItem;
+                ObjfrmList.Dispose();
                 txtTransport.Text = selectedItem.Text;
                 // Tab moves focus on to the next field after a pick, so the same key is not sent
                 // to this box again.
@@ -715,6 +716,7 @@ namespace ABM_6.Forms.Order
                     ObjfrmList.EnterKeyPressed = false;
                 ObjfrmList.ShowDialog();
                 selectedItem = ObjfrmList.SelItem;
+                ObjfrmList.Dispose();
                 txtRemarks.Text = selectedItem.Text;
                 SendKeys.Send("{TAB}");
                 if (txtRemarks.Text.Length == 0)
@@ -848,6 +850,7 @@ namespace ABM_6.Forms.Order
                     ObjfrmList.EnterKeyPressed = false;
                 ObjfrmList.ShowDialog();
                 selectedItem = ObjfrmList.SelItem;
+                ObjfrmList.Dispose();
                 txtItemRemarks.Text = selectedItem.Text;
                 SendKeys.Send("{TAB}");
                 if (txtItemRemarks.Text.Length == 0)
@@ -906,6 +909,7 @@ namespace ABM_6.Forms.Order
                     ObjfrmList.EnterKeyPressed = false;
                 ObjfrmList.ShowDialog();
                 selectedItem = ObjfrmList.SelItem;
+                ObjfrmList.Dispose();
                 txtBank.Text = selectedItem.Text;
                 SendKeys.Send("{TAB}");
                 if (txtBank.Text.Length == 0)
