@@ -54,6 +54,7 @@ namespace ABM_6.Forms.Order
                 oimglist.ShowDialog();
                 AmisysItem oitem;
                 oitem = oimglist.SelItem;
+                oimglist.Dispose();
                 // If the list closes with no choice, the text is empty. The value saved before the
                 // list opened is then put back below, so an empty pick never clears the box.
                 txtdestination.Text = oitem.Text;
@@ -213,6 +214,7 @@ namespace ABM_6.Forms.Order
                 oimglist.ShowDialog();
                 AmisysItem oitem;
                 oitem = oimglist.SelItem;
+                oimglist.Dispose();
                 txtfrom.Text = oitem.Text;
                 SendKeys.Send("{TAB}");
 
@@ -265,6 +267,7 @@ namespace ABM_6.Forms.Order
                 oimglist.ShowDialog();
                 AmisysItem oitem;
                 oitem = oimglist.SelItem;
+                oimglist.Dispose();
                 txtItemRemarks2.Text = oitem.Text;
                 SendKeys.Send("{TAB}");
 
@@ -314,6 +317,7 @@ namespace ABM_6.Forms.Order
                 oimglist.ShowDialog();
                 AmisysItem oitem;
                 oitem = oimglist.SelItem;
+                oimglist.Dispose();
                 txtSize.Text = oitem.Text;
                 SendKeys.Send("{TAB}");
 
@@ -359,6 +363,8 @@ namespace ABM_6.Forms.Order
                 int linesCount = dataGridView1.Rows.Count;
                 int columnIndex = dcCurrent.ColumnIndex;
                 int rowIndex = dcCurrent.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
                 // Edit-control handlers are attached only for the current row when the cell is
                 // column 34, the row is the last one, or column 10 is not "I". Column 10 is read
                 // with ToString(), so a null value there throws and no handler is attached.
