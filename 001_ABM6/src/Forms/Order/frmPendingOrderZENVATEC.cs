@@ -14,6 +14,8 @@ namespace ABM_6.Forms.Order
         #region   Field
         string LogMessage;
         OrderDL ObjOrderDL = new OrderDL(Program.MyCmp2, Program.oGlobal);
+        private long LoadedOrderId = 0;
+        private string LoadedOrderNo = "";
 
         public long CustId = 0, SuppId = 0, SelectedOrderId = 0, EditOrderId = 0, EditITID = 0;
         public string SelectedOrderNo = "", Type = "";
@@ -98,6 +100,13 @@ namespace ABM_6.Forms.Order
                         SelectedOrderId = long.Parse(dataGridView1[1, dataGridView1.CurrentRow.Index].Value.ToString());
                         SelectedOrderNo = dataGridView1[3, dataGridView1.CurrentRow.Index].Value.ToString();
                         Save_transaction();
+                        // Ticked lines belong to the order last opened by double-click, which may
+                        // not be the row now current; the order handed back is then that one.
+                        if (LoadedOrderId > 0 && lsttransaction.Count > 0)
+                        {
+                            SelectedOrderId = LoadedOrderId;
+                            SelectedOrderNo = LoadedOrderNo;
+                        }
                         Close();
                     }
                 }
@@ -212,12 +221,13 @@ namespace ABM_6.Forms.Order
                         if (dataGridView2[28, i].Value != null && dataGridView2[28, i].Value.ToString() != "")
                             obj.Pending = Convert.ToDouble(dataGridView2[28, i].Value.ToString());
 
-                        // Rate, rate type and subtotal are read with no null or blank check, so a
-                        // line without them throws here. The catch block logs the error, the list
-                        // stays partly filled, and btnOK_Click still closes the form.
-                        obj.Rate__IT_Rate = Convert.ToDouble(dataGridView2[34, i].Value.ToString());
+                        // A blank rate or subtotal is skipped, so it keeps the default value of the
+                        // new InvoiceTransaction.
+                        if (dataGridView2[34, i].Value != null && dataGridView2[34, i].Value.ToString().Trim() != "")
+                            obj.Rate__IT_Rate = Convert.ToDouble(dataGridView2[34, i].Value.ToString());
                         obj.RateType__IT_RateType = dataGridView2[31, i].Value.ToString();
-                        obj.SubTotal__IT_SubTotal = Convert.ToDouble(dataGridView2[35, i].Value.ToString());
+                        if (dataGridView2[35, i].Value != null && dataGridView2[35, i].Value.ToString().Trim() != "")
+                            obj.SubTotal__IT_SubTotal = Convert.ToDouble(dataGridView2[35, i].Value.ToString());
                         obj.Remark4__IT_Remark4 = "";
                         lsttransaction.Add(obj);
                     }
@@ -342,10 +352,12 @@ namespace ABM_6.Forms.Order
             dr = dataGridView1.CurrentRow;
             int c = 0;
             if (dr != null && dr.Index != dataGridView1.Rows.Count - 1) { c = dr.Index; }
-            else { dataGridView2.Rows.Clear(); return; }
+            else { dataGridView2.Rows.Clear(); LoadedOrderId = 0; return; }
 
             long ID = Convert.ToInt64(dataGridView1[1, c].Value.ToString());
             string Orderno = dataGridView1[3, c].Value.ToString();
+            LoadedOrderId = ID;
+            LoadedOrderNo = Orderno;
             DataTable tbl = new DataTable();
 
             dataGridView2.Rows.Clear();
