@@ -176,6 +176,8 @@ namespace ABM_6.Forms.Order
             {
                 DataGridViewRow dr = new DataGridViewRow();
                 dr = dataGridView1.CurrentRow;
+                if (dr == null)
+                    return;
                 int index = dr.Index;
                 // Unlike OK and double-click, Enter on a row without an Id keeps the dialog open.
                 if (dataGridView1[1, index].Value != null)
