@@ -25,9 +25,11 @@ namespace ABM_6.Forms.Order
             {
                 Program.oGlobal.SelectedSupplierId = alstcustomerNew.SelId;
                 // Clearing first means a half-entered item line never carries over to the new
-                // supplier; it also resets IntRow to -1, so the next Add inserts a new row instead
-                // of editing one.
+                // supplier; it also resets IntRow to -1 and Flag to "N", so the next Add inserts a
+                // new row instead of editing one.
                 Clear_GridTextBoxes();
+                Flag = "N";
+                btnAdd.Text = "&Add";
                 // A SelId of 0 or less means no supplier, so only the entry fields are reset and
                 // the HSN refresh below still runs.
                 if (alstcustomerNew.SelId > 0)
@@ -43,11 +45,13 @@ namespace ABM_6.Forms.Order
                         }
                         txtTransport.Text = dt.Rows[0]["AD_Transport"].ToString();
                         txtDeliveryAt.Text = dt.Rows[0]["AD_DeliveryAt"].ToString();
+                        Discount = 0;
+                        ClosingBal = 0;
+                        CreaditLimit = 0;
                         if (dt.Rows[0]["AD_Discount"] != null && dt.Rows[0]["AD_Discount"].ToString() != "")
                         {
-                            // Discount, ClosingBal and CreaditLimit are fields, so a blank column
-                            // leaves the value from the previous supplier in place unless
-                            // Clear_Controls has reset them to 0.
+                            // Discount, ClosingBal and CreaditLimit are fields, reset to 0 above,
+                            // so a blank column leaves them at 0.
                             Discount = Convert.ToDouble(dt.Rows[0]["AD_Discount"].ToString());
                         }
                         if (dt.Rows[0]["AB_Closing"] != null && dt.Rows[0]["AB_Closing"].ToString() != "")
