@@ -183,7 +183,7 @@ namespace ABM_6.Forms.Order
                         LogMessage = "Record Update Successfully.";
                         MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         Program.oGlobal.objLog.WriteLog(LogMessage);
-                        Clear_Controls(); this.Close();
+                        Clear_Controls(); this.Close(); return;
                     }
                     else
                     {
