@@ -175,6 +175,7 @@ namespace ABM_6.Forms.Order
 
                 frm.ShowDialog();
                 SelItem = frm.SelItem;
+                frm.Dispose();
                 // The picked text overwrites the box, then focus moves on with a Tab.
                 txtTransport.Text = SelItem.Text;
                 SendKeys.Send("{TAB}");
@@ -328,8 +329,8 @@ namespace ABM_6.Forms.Order
             }
         }
         /// <summary>
-        /// Opens the delivery-place picker from keyword list 2, seeded with the letter typed when
-        /// the key is A–Z.
+        /// Opens the delivery-place picker from keyword list 11, as the DeliveryAt button does,
+        /// seeded with the letter typed when the key is A–Z.
         /// </summary>
         private void txtDeliveryAt_KeyDown(object sender, KeyEventArgs e)
         {
@@ -339,8 +340,8 @@ namespace ABM_6.Forms.Order
                 AmisysItem SelItem;
                 MDI.frmList frm = new MDI.frmList();
 
-                frm.strKeyCode = "City";
-                frm.intKeyNo = 2;
+                frm.strKeyCode = "DeliveryAt";
+                frm.intKeyNo = 11;
 
 
                 if (e.KeyValue >= 65 && e.KeyValue <= 90)
@@ -372,6 +373,7 @@ namespace ABM_6.Forms.Order
 
                 frm.ShowDialog();
                 SelItem = frm.SelItem;
+                frm.Dispose();
                 txtDeliveryAt.Text = SelItem.Text;
                 SendKeys.Send("{TAB}");
             }
@@ -423,6 +425,8 @@ namespace ABM_6.Forms.Order
                 int Max_ColumnIndex = dataGridView1.Rows.Count;
                 int ColumnIndex = Cell.ColumnIndex;
                 int RowIndex = Cell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
                 // Column 10 of the current row must be non-null here, unless the cell is in column
                 // 34 or the last row, where the check short-circuits first.
                 if (ColumnIndex == 34 || RowIndex == Max_ColumnIndex - 1 || dataGridView1[10, RowIndex].Value.ToString() != "I")
@@ -564,10 +568,10 @@ namespace ABM_6.Forms.Order
         private void txtDiscper_KeyPress(object sender, KeyPressEventArgs e)
         {
             // When the text already holds "." the check runs before the marker checks, so "=" and
-            // "%" can still be added after the decimal point.
+            // "%" can be added after the decimal point only while no marker is present.
             if (txtDiscper.Text.Contains('.'))
             {
-                if ((e.KeyChar < '0' || e.KeyChar > '9') && (e.KeyChar != 8) && (e.KeyChar != '=') && e.KeyChar != '%')
+                if ((e.KeyChar < '0' || e.KeyChar > '9') && (e.KeyChar != 8) && ((e.KeyChar != '=' && e.KeyChar != '%') || txtDiscper.Text.Contains('=') || txtDiscper.Text.Contains('%')))
                 {
                     e.Handled = true;
                 }
@@ -678,10 +682,10 @@ namespace ABM_6.Forms.Order
                         if (Dpertage.Trim().Length > 0)
                         {
                             Discper = double.Parse(Dpertage.ToString());
-                            // In the "%" form the discount amount is not rounded here, unlike the
-                            // plain-number form below, so the displayed discount can carry more
-                            // than 2 decimals.
+                            // In the "%" form the discount amount is rounded to 2 places, as in
+                            // the plain-number form below.
                             DiscValue = Total * Discper / 100;
+                            DiscValue = Math.Round(DiscValue, 2, MidpointRounding.AwayFromZero);
                         }
                     }
                     else if (txtDiscper.Text.Contains('='))
