@@ -102,7 +102,7 @@ namespace ABM_6.Forms.Order
                     ObjInvoice.GNetAmt__IM_GNetAmt = System.Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString());
                 }
 
-                if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value == null)
+                if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value == null || dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString() == "")
                     ObjInvoice.TotalAmt01__IM_TotalAmt01 = 0;
                 else
                     ObjInvoice.TotalAmt01__IM_TotalAmt01 = System.Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString());
@@ -266,6 +266,7 @@ namespace ABM_6.Forms.Order
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
         #endregion
@@ -273,15 +274,15 @@ namespace ABM_6.Forms.Order
         #region "METHOD: SET CHARGES PERCENT"
         /// <summary>
         /// Builds "col31,col5,number,col2,operator" for one summary row. For example, a col34 value
-        /// of "18%" with col5 = 1000 gives "&lt;col31&gt;,1000,18,&lt;col2&gt;,%". Returns null
-        /// after an exception has been shown and logged, and callers store that null as it is.
+        /// of "18%" with col5 = 1000 gives "&lt;col31&gt;,1000,18,&lt;col2&gt;,%". Rethrows
+        /// after an exception has been shown and logged.
         /// </summary>
         private string SetChargesPerc(int intRow)
         {
             try
             {
                 // Columns 31 and 2 are read without a null check, so a null in either cell throws
-                // and the row's percent becomes null.
+                // to the caller.
                 string strVal = dataGridView1[31, intRow].Value.ToString();
                 double dblVal1;
                 if (dataGridView1[5, intRow].Value == null)
@@ -319,7 +320,7 @@ namespace ABM_6.Forms.Order
                     {
                         strVal3 = strVal2New;
                         // double.Parse uses the current culture and throws on text that is not a
-                        // number, which lands in the catch and returns null.
+                        // number, which lands in the catch and is rethrown.
                         dblVal2 = double.Parse(strVal2.Substring(0, strVal2.Length - 1));
                     }
                     else
@@ -331,7 +332,7 @@ namespace ABM_6.Forms.Order
                 else if (strVal2.Length == 1)
                 {
                     // A single character is always treated as a number. A lone "%" or "x"
-                    // therefore fails to parse and the row's percent becomes null.
+                    // therefore fails to parse and the exception is rethrown.
                     dblVal2 = double.Parse(strVal2);
                     strVal3 = "#";
                 }
@@ -353,7 +354,7 @@ namespace ABM_6.Forms.Order
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return null;
+                throw;
             }
         }
         #endregion
