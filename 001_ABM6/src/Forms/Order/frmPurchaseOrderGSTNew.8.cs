@@ -519,6 +519,7 @@ namespace ABM_6.Forms.Order
                 // If the dialog returns no item, reading Text throws. The exception is caught and
                 // reported, and the field keeps its old text.
                 _Item = frmAttn.SelItem;
+                frmAttn.Dispose();
 
                 txtAttn.Text = _Item.Text;
                 // After a pick, focus moves on to the next control just as if Tab had been
@@ -578,6 +579,7 @@ namespace ABM_6.Forms.Order
                     frmPartyName.EnterKeyPressed = false;
                 frmPartyName.ShowDialog();
                 _Item = frmPartyName.SelItem;
+                frmPartyName.Dispose();
 
                 txtpartyname.Text = _Item.Text;
                 SendKeys.Send("{TAB}");
@@ -634,6 +636,7 @@ namespace ABM_6.Forms.Order
                     frmDelSchedule.EnterKeyPressed = false;
                 frmDelSchedule.ShowDialog();
                 _Item = frmDelSchedule.SelItem;
+                frmDelSchedule.Dispose();
 
                 txtDeliveryschedule.Text = _Item.Text;
                 SendKeys.Send("{TAB}");
