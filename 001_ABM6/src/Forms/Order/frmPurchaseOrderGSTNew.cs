@@ -179,8 +179,8 @@ namespace ABM_6.Forms.Order
 
         /// <summary>
         /// Copies the header fields and the grid lines into ObjInvoice for saving. It returns
-        /// early, leaving ObjInvoice unchanged, when no supplier is selected. Any parse failure is
-        /// caught below, so on error ObjInvoice may be only partly filled.
+        /// early, leaving ObjInvoice unchanged, when no supplier is selected. Any failure is
+        /// shown and logged below and then rethrown, so btnSave_Click saves nothing.
         /// </summary>
         public void Set_DataObject()
         {
@@ -245,20 +245,16 @@ namespace ABM_6.Forms.Order
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
 
-                // The date is formatted as dd/MM/yyyy and parsed back so only the calendar day is
-                // kept and the time of day is dropped. DateTime.Parse reads the text using the
-                // current culture, so this round trip depends on that culture reading the day
-                // first; under a month-first culture, 03/04 becomes 4 March and a day above 12
-                // throws.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Only the calendar day is kept and the time of day is dropped.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
                 MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate.ToString() + " ,";
 
 
-                ObjInvoice.CustRefDate__IM_CustRefDate = DateTime.Parse(dtpcustrefdate.Value.ToString("dd/MM/yyyy"));
-                ObjInvoice.OrderDate__IM_OrderDate = DateTime.Parse(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.CustRefDate__IM_CustRefDate = dtpcustrefdate.Value.Date;
+                ObjInvoice.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
 
-                ObjInvoice.AODate__IM_AODate = DateTime.Parse(dtpAODate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.AODate__IM_AODate = dtpAODate.Value.Date;
                 ObjInvoice.AONo__IM_AONo = txtAONo.Text.ToString();
 
 
@@ -317,8 +313,8 @@ namespace ABM_6.Forms.Order
                 for (int i = 0; i < dataGridView1.Rows.Count; i++)
                 {
                     // Only grid rows whose column 10 holds "I" become order lines; other rows are
-                    // skipped. If that cell is null, ToString throws, the catch below shows the
-                    // error, and ObjInvoice keeps only the lines added before that row.
+                    // skipped. If that cell is null, ToString throws, and the catch below shows the
+                    // error and rethrows it, so nothing is saved.
                     if (dataGridView1[10, i].Value.ToString() == "I")
                     {
                         Invoice = new OrderTransaction();
@@ -421,11 +417,12 @@ namespace ABM_6.Forms.Order
             catch (Exception Ex)
             {
                 // Each handler builds the same message from the form name, method name, error text
-                // and source, shows it, and writes it to the exception log instead of letting the
-                // error escape the event.
+                // and source, shows it, and writes it to the exception log; the error is rethrown
+                // so the save does not go on with a half-filled order.
                 LogMessage = "Err ~ " + Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
         /// <summary>
