@@ -300,9 +300,8 @@ namespace ABM_6.Forms.Order
                 {
                     // blnGridChanged is cleared while this method writes into cells. This stops
                     // dataGridView1_CellValueChanged from running the grid-wide recalculation for
-                    // each write. It is set back only on the success path. An exception leaves it
-                    // false, and the empty catch hides the failure, so later edits no longer
-                    // trigger recalculation.
+                    // each write. It is set back on the success path, and also in the catch, which
+                    // logs the failure.
                     blnGridChanged = false;
 
                     Double dou_Pcs = 0;
@@ -319,12 +318,12 @@ namespace ABM_6.Forms.Order
                     { 
                         dou_Pcs = Convert.ToDouble(dataGridView1[28, rowindex].Value.ToString());
 
-                        // A zero piece count is written back as "1" in the grid, but dou_Pcs stays
-                        // 0 for this pass. So the taxable amount, the GST and the net amount below
-                        // all come out as 0 until the row is calculated again.
+                        // A zero piece count is written back as "1" in the grid, and dou_Pcs is
+                        // set to 1 as well, so the amounts below are computed with one piece.
                         if(dou_Pcs==0)
                         {
                             dataGridView1[28, rowindex].Value = "1";
+                            dou_Pcs = 1;
                         }
                     }
 
@@ -424,8 +423,11 @@ namespace ABM_6.Forms.Order
                     blnGridChanged = true;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                blnGridChanged = true;
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
@@ -469,7 +471,7 @@ namespace ABM_6.Forms.Order
                     e.Row.Visible = true;
                     return;
                 }
-                int index_Row = dataGridView1.CurrentCell.RowIndex;
+                int index_Row = e.Row.Index;
                 String type = "";
                 // Only item rows may be deleted. A delete on a charge, tax or total row is
                 // cancelled so the fixed bottom layout stays intact.
