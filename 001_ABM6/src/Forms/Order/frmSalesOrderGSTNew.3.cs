@@ -13,15 +13,19 @@ namespace ABM_6.Forms.Order
 {
     public partial class frmSalesOrderGSTNew : Form
     {
+        private bool blnFirstActivated = false;
+
         /// <summary>
-        /// Runs on every activation, not only the first. AddColumns and Clear_Controls therefore
-        /// run again each time the form regains focus, and any unsaved entry is cleared.
+        /// The set-up after the start log runs on the first activation only, so unsaved entry is
+        /// kept when the form regains focus.
         /// </summary>
         private void frmSalesOrderGSTNew_Activated(object sender, EventArgs e)
         {
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                if (blnFirstActivated) return;
+                blnFirstActivated = true;
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
@@ -323,6 +327,7 @@ namespace ABM_6.Forms.Order
                     frmLst.EnterKeyPressed = false;
                 frmLst.ShowDialog();
                 objAmisysItem = frmLst.SelItem;
+                frmLst.Dispose();
                 txtTransport.Text = objAmisysItem.Text;
                 SendKeys.Send("{TAB}");
             }
@@ -481,10 +486,10 @@ namespace ABM_6.Forms.Order
             {
                 AmisysItem objAmisysItem = new AmisysItem();
                 MDI.frmList frmLst = new MDI.frmList();
-                frmLst.strKeyCode = "City";
-                frmLst.intKeyNo = 2;
-                // Unlike Transport, this list loads keyword group 2 (City) rather than the
-                // DeliveryAt group 11 that the button uses. Non-letter keys leave InputText at
+                frmLst.strKeyCode = "DeliveryAt";
+                frmLst.intKeyNo = 11;
+                // Like the button, this list loads the DeliveryAt keyword group 11. Non-letter
+                // keys leave InputText at
                 // whatever frmList sets by default.
                 if (e.KeyValue >= 65 && e.KeyValue <= 90)
                 {
@@ -508,6 +513,7 @@ namespace ABM_6.Forms.Order
                     frmLst.EnterKeyPressed = false;
                 frmLst.ShowDialog();
                 objAmisysItem = frmLst.SelItem;
+                frmLst.Dispose();
                 txtDeliveryAt.Text = objAmisysItem.Text;
                 SendKeys.Send("{TAB}");
             }
@@ -549,7 +555,7 @@ namespace ABM_6.Forms.Order
         /// <summary>
         /// Adds a key filter when an editing control opens: AllowAll for column 3 and the invoice
         /// digit check for column 34. The handler is added with += each time the control is shown.
-        /// Because the grid reuses editing controls, handlers can pile up across edits. A null
+        /// Because the grid reuses editing controls, earlier filters are removed first. A null
         /// column 10 on the current row throws here.
         /// </summary>
         private void dataGridView1_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
@@ -560,6 +566,8 @@ namespace ABM_6.Forms.Order
                 int NewRow = dataGridView1.Rows.Count;
                 int colindx = cell.ColumnIndex;
                 int rowindx = cell.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
                 if (colindx == 34 || rowindx == NewRow - 1 || dataGridView1[10, rowindx].Value.ToString() != "I")
                 {
                     if (colindx == 3)
@@ -699,8 +707,9 @@ namespace ABM_6.Forms.Order
             if (this.txtDiscper.Text.Contains("."))
             {
                 //allow "." in position > zero but ONLY one
-                if ((e.KeyChar < '0' || e.KeyChar > '9') &&
-                    (e.KeyChar != 8) && (e.KeyChar != '=') && (e.KeyChar != '%'))
+                if (((e.KeyChar < '0' || e.KeyChar > '9') &&
+                    (e.KeyChar != 8) && (e.KeyChar != '=') && (e.KeyChar != '%')) ||
+                    ((e.KeyChar == '=' || e.KeyChar == '%') && (this.txtDiscper.Text.Contains("=") || this.txtDiscper.Text.Contains("%"))))
                 {
                     e.Handled = true;
                 }
@@ -823,6 +832,7 @@ namespace ABM_6.Forms.Order
                         {
                             per = double.Parse(strdispval.ToString());
                             indiscamt = (inamt * per) / 100.00;
+                            indiscamt = Math.Round(indiscamt, 2, MidpointRounding.AwayFromZero);
                         }
                     }
                     else if (txtDiscper.Text.Contains("="))  //Discount Amount Entered
