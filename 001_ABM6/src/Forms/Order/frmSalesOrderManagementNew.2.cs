@@ -204,11 +204,12 @@ namespace ABM_6.Forms.Order
                     i = i + 4;
                 }
                 // blnGridChanged stays false while this method writes cells. If an exception is
-                // caught, it is not set back to true.
+                // caught, the catch sets it back to true.
                 blnGridChanged = true;
             }
             catch (Exception ex)
             {
+                blnGridChanged = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -323,12 +324,22 @@ namespace ABM_6.Forms.Order
             Get_BillNo();
 
             retval = 0;
+            bool blnAllSaved = true;
             // This uses the same five-row block step as Get_BillNo, so each call to Save gets the
             // customer row of one block.
             for (int i = (int)TransPortLV.SRNO; i < dataGridView1.Rows.Count - 3; i++)
             {
                 retval = Save(i);
+                if (retval == 0 && Convert.ToString(dataGridView1["InvNo", i].Value) != "0")
+                    blnAllSaved = false;
                 i = i + 4;
+            }
+            if (blnAllSaved == false)
+            {
+                LogMessage = "Some records were not saved.";
+                MessageBox.Show(LogMessage, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                Program.oGlobal.objLog.WriteLog(LogMessage);
+                return;
             }
             LogMessage = "Record Saved Successfully.";
             MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -390,8 +401,15 @@ namespace ABM_6.Forms.Order
                 ObjInvoice.WhereCondition = "";
 
                 retval = Program.ObjInvoiceDL.Save(ObjInvoice);
-                // The dispatch link uses the id returned by the main save, before retval can be
-                // replaced by the secondary save.
+                if (retval == 9)
+                {
+                    Message = "Bill No " + invno.ToString() + "   Already Exists " + System.Environment.NewLine;
+                    MessageBox.Show(Message, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return 0;
+                }
+                if (retval == 0)
+                    return 0;
+                // The dispatch link uses the id returned by the main save.
                 Program.ObjInvoiceDL.UpdateId_orderdispatch_transaction(retval, SelectedOrderId);
 
                 // The secondary invoice is only written when it has item rows. Its suffix is
@@ -402,10 +420,11 @@ namespace ABM_6.Forms.Order
                 {
                     ObjInvoice1.SaveFlag = "New";
                     ObjInvoice1.WhereCondition = "";
-                    retval = Program.ObjInvoiceDL.Save_Another(ObjInvoice1, Program.oGlobal.CmpCode1);
+                    if (Program.ObjInvoiceDL.Save_Another(ObjInvoice1, Program.oGlobal.CmpCode1) == 9)
+                        retval = 9;
                 }
                 // A value of 9 is read as a duplicate number. It comes from Save_Another when a
-                // secondary invoice was saved, otherwise from the main Save.
+                // secondary invoice was saved.
                 if (retval == 9)
                 {
                     Message = "Bill No " + invno.ToString() + "   Already Exists " + System.Environment.NewLine;
@@ -436,13 +455,12 @@ namespace ABM_6.Forms.Order
                 ObjInvoice1.EntryDate = DateTime.Now;
                 ObjInvoice1.ModifiedDate = DateTime.Now;
 
-                // Sending the picker value through "dd/MM/yyyy" drops the time part. Parsing back
-                // relies on the current culture reading day before month.
-                ObjInvoice1.Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
-                ObjInvoice1.ChallanDate = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
-                ObjInvoice1.LRDate = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part of the picker value drops the time part.
+                ObjInvoice1.Date = dtpDate.Value.Date;
+                ObjInvoice1.ChallanDate = dtpDate.Value.Date;
+                ObjInvoice1.LRDate = dtpDate.Value.Date;
 
-                ObjInvoice1.OrderDate = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice1.OrderDate = dtpDate.Value.Date;
                 ObjInvoice1.Time = dtpTime.Value;
                 ObjInvoice1.UserId = Program.UserId;
                 ObjInvoice1.Year = Program.CurrentYear;
@@ -509,10 +527,9 @@ namespace ABM_6.Forms.Order
                 if (dataGridView1["Distance", i].Value != null && dataGridView1["Distance", i].Value.ToString().Trim() != "")
                     ObjInvoice1.Distance = Convert.ToInt32(dataGridView1["Distance", i].Value.ToString());
 
-                // The bale count is read from the total row (i + 1) and written to the ObjInvoice
-                // field, not to the parameter.
+                // The bale count is read from the total row (i + 1) and written to the parameter.
                 if (dataGridView1["Remarks1", i + 1].Value != null && dataGridView1["Remarks1", i + 1].Value.ToString().Trim() != "")
-                    ObjInvoice.NoOFBale = Int32.Parse(dataGridView1["Remarks1", i + 1].Value.ToString());
+                    ObjInvoice1.NoOFBale = Int32.Parse(dataGridView1["Remarks1", i + 1].Value.ToString());
 
 
                 string s1 = "";
