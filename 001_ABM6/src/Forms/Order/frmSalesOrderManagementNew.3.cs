@@ -15,13 +15,13 @@ namespace ABM_6.Forms.Order
 
                 ObjInvoice.EntryDate__IM_EntryDate = System.DateTime.Now;
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                // Parsing the "dd/MM/yyyy" text keeps only the calendar date and drops the time of
+                // Taking the Date part keeps only the calendar date and drops the time of
                 // day. Time is kept separately from dtpTime.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpDate.Value.Date;
 
-                ObjInvoice.LRDate__IM_LRDate = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
-                ObjInvoice.OrderDate__IM_OrderDate = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpDate.Value.Date;
+                ObjInvoice.OrderDate__IM_OrderDate = dtpDate.Value.Date;
                 ObjInvoice.Time__IM_Time = dtpTime.Value;
                 ObjInvoice.UserId__IM_UserId = Program.UserId;
                 ObjInvoice.Year__IM_Year = Program.CurrentYear;
