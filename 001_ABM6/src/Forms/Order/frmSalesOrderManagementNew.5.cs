@@ -408,10 +408,10 @@ namespace ABM_6.Forms.Order
                 ObjOrder = ObjOrderInvoiceDL.Read_OrderInvoice(EditId, "I");
 
                 dtpDate.Value = ObjOrder.Date__IM_Date;
-                // An unset time has the default DateTime value. The check compares against
-                // "01/01/0001", which depends on the short date format, and when they match the
+                // An unset time has the default DateTime value. The check compares its date
+                // against the minimum date, and when they match the
                 // time picker keeps its current value.
-                if (ObjOrder.Time__IM_Time.ToShortDateString() != "01/01/0001") {
+                if (ObjOrder.Time__IM_Time.Date != DateTime.MinValue.Date) {
                     dtpTime.Value = ObjOrder.Time__IM_Time;
                 }
                 SelectedOrderId = ObjOrder.Id__IM_Id;
