@@ -251,7 +251,7 @@ namespace ABM_6.Forms.Order
                 int RowIndex = dataGridView1.CurrentCell.RowIndex;
                 // Double-clicking row 1 of an item column loads that item for editing.
                 // Double-clicking a CustName cell loads the customer.
-                if (ColIndex >= 36 && (ColIndex <= this.dataGridView1.Columns.Count -3) && RowIndex == 1)
+                if (ColIndex >= 36 && (ColIndex < this.dataGridView1.Columns.Count -3) && RowIndex == 1)
                 {
                     if (dataGridView1[ColIndex, 0].Value != null && dataGridView1[ColIndex, 0].Value.ToString() != "")
                     {
@@ -325,6 +325,7 @@ namespace ABM_6.Forms.Order
                                 DialogResult dlg = MessageBox.Show("are You sure want to Delete  Item ???? ", " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                                 if (dlg == DialogResult.No)
                                 {
+                                    this.blnGridChanged = true;
                                     return;
                                 }
 
@@ -369,6 +370,7 @@ namespace ABM_6.Forms.Order
                             DialogResult dlg = MessageBox.Show("are You sure want to Delete Customer ???? ", " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                             if (dlg == DialogResult.No)
                             {
+                                this.blnGridChanged = true;
                                 return;
                             }
 
