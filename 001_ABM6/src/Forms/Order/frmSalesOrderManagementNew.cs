@@ -46,12 +46,12 @@ namespace ABM_6.Forms.Order
                                 UserCustId = int.Parse(dataGridView1["CustId", ColIndex].Value.ToString());
                                 if (alstCustId == UserCustId)
                                 {
+                                    CustExists = "T";
                                     long UserHasteId = 0;
-                                    int HasteIndex = 20;
-                                    // Scans every block's HasteId, not only the matching
-                                    // customer's. UserHasteId keeps its last parsed value across
-                                    // empty cells.
-                                    for (; HasteIndex < dataGridView1.Rows.Count - 3; HasteIndex = HasteIndex + 5)
+                                    int HasteIndex = ColIndex;
+                                    // Checks only the matching customer's HasteId. An empty cell
+                                    // counts as haste 0.
+                                    for (; HasteIndex <= ColIndex; HasteIndex = HasteIndex + 5)
                                     {
                                         if (dataGridView1["HasteId", HasteIndex].Value != null &&
                                             dataGridView1["HasteId", HasteIndex].Value.ToString() != "")
@@ -208,7 +208,7 @@ namespace ABM_6.Forms.Order
                     // In the new path ColCount is the count before the fourth extra insert.
                     // ColCount - 6 is therefore the order row. For the first customer that is 22 +
                     // 4 - 6 = 20.
-                    Add_CustomerDetail(ColCount - 6, alstCustId, alstHasteId,flag);
+                    Add_CustomerDetail(CustomerEditFlag == "E" ? ColCount - 2 : ColCount - 6, alstCustId, alstHasteId,flag);
 
                 }
 
@@ -598,6 +598,8 @@ namespace ABM_6.Forms.Order
         private void dataGridView1_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
             // Every column but the last accepts digits only.
+            e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigit_Int);
+            e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
             if (dataGridView1.CurrentCell.ColumnIndex < dataGridView1.Columns.Count - 1)
             {
                 e.Control.KeyPress += new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigit_Int);
