@@ -432,6 +432,7 @@ namespace ABM_6.Forms.Order
         private Weldano.InvoiceFilter ObjInvoiceFilter = new Weldano.InvoiceFilter();
         private IxveRix.DataLayer.OrderDL ObjOrderDL = new IxveRix.DataLayer.OrderDL(Program.MyCmp2, Program.oGlobal);
         public string FilterFlag = "F";       
+        private bool bInitDone = false;
         private System.Windows.Forms.CheckBox chkSelectAll;
         
         private System.Windows.Forms.Label label10;
@@ -788,6 +789,8 @@ namespace ABM_6.Forms.Order
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
 
+                if (bInitDone) return;
+                bInitDone = true;
                 FilterFlag = "F";
 
                 cmbQty.Items.Clear();
@@ -838,7 +841,7 @@ namespace ABM_6.Forms.Order
 
 
 
-                    amPeriod.FromDate = Convert.ToDateTime(tdate);
+                    amPeriod.FromDate = DateTime.ParseExact(tdate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                     amPeriod.ToDate = DateTime.Now;
                 }
                
@@ -991,7 +994,7 @@ namespace ABM_6.Forms.Order
                     sHeader = "ITEM WISE ORDER STATUS ";
                 }
 
-                if (chkPrintPreview.Checked)
+                if (!chkPrintPreview.Checked)
                 {
                     FrmPrint.DirectPrint = "T";
                 }
@@ -1077,9 +1080,8 @@ namespace ABM_6.Forms.Order
                     {
                         cmbGroup.Items.Add(new Weldano.AmisysItem(dt[i].Name__IM_ItemName.ToString(), dt[i].Id__IM_ItemId));
                     }
-
-                    cmbGroup.Text = cmbGroup.Items[0].ToString();
                 }
+                cmbGroup.Text = cmbGroup.Items[0].ToString();
             }
             catch (Exception ex)
             {
