@@ -116,7 +116,7 @@ namespace ABM_6.Forms.Order
                     return;
                 }
                 //Restrict Deleting an item that is already billed
-                int intCurRow = dataGridView1.CurrentCell.RowIndex;
+                int intCurRow = e.Row.Index;
                 // A number above zero in column 25 marks a line that has already been billed, so
                 // it cannot be deleted. An empty or null cell allows the delete.
                 if (dataGridView1[25, intCurRow].Value != null && dataGridView1[25, intCurRow].Value.ToString() != "")
@@ -195,8 +195,8 @@ namespace ABM_6.Forms.Order
                     if (dataGridView1[10, intCursor].Value.ToString() != "" && dataGridView1[10, intCursor].Value.ToString() == "I")
                     {
                         // Each empty or null amount cell counts as zero. A cell holding text that
-                        // is not a number throws, and the catch below silently stops the remaining
-                        // rows.
+                        // is not a number throws, and the catch below stops the remaining rows and
+                        // reports the error.
                         if (dataGridView1[7, intCursor].Value != null && dataGridView1[7, intCursor].Value.ToString().Trim() != "")
                         {
                             dblamount = Convert.ToDouble(dataGridView1[7, intCursor].Value.ToString());
@@ -275,8 +275,16 @@ namespace ABM_6.Forms.Order
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                //1. Log Original Error Message in String Variable LogMessage to get the Source:
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+
+                //2. Show Message to the User:
+                MessageBox.Show(LogMessage);
+
+                //3. Log the Error in Log File:
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
         /// <summary>
@@ -361,7 +369,7 @@ namespace ABM_6.Forms.Order
                 ObjInvoice.Charges02Desc__IM_Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();
                 ObjInvoice.Charges02Perc__IM_Charges02Perc = SetChargesPerc(dataGridView1.Rows.Count - 31);
                 // Only some amount cells are checked for null and set to zero. Elsewhere a null
-                // cell throws, and the catch logs the error without showing it.
+                // cell throws, and the catch logs the error and shows it to the user.
                 if (dataGridView1[35, dataGridView1.Rows.Count - 31].Value == null)
                     ObjInvoice.Charges02Amt__IM_Charges02Amt = 0;
                 else
@@ -470,6 +478,9 @@ namespace ABM_6.Forms.Order
             {
                 //1. Log Original Error Message in String Variable LogMessage to get the Source:
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+
+                //2. Show Message to the User:
+                MessageBox.Show(LogMessage);
 
                 //3. Log the Error in Log File:
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
