@@ -214,16 +214,16 @@ namespace ABM_6.Forms.Order
                     System.IO.Directory.CreateDirectory(Path + @"\SMS\Outbox");
                 }
                 // The timestamp has one-second resolution, for example 20250314_093005. Two sends
-                // in the same second for the same order overwrite the earlier file because
-                // FileMode.Create truncates it.
+                // in the same second for the same order add their lines to the same file because
+                // FileMode.Append keeps it.
                 string Dt = DateTime.Now.Date.Year + "" + DateTime.Now.Date.Month.ToString("00") + "" + DateTime.Now.Date.Day.ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + "" + DateTime.Now.Minute.ToString("00") + "" + DateTime.Now.Second.ToString("00");
 
                 string FileWrite = Path + @"SMS\Outbox\" + Program.CmpCode + "_" + Dt + "_" + InvNo + ".csv";
-                System.IO.FileStream fs = new System.IO.FileStream(FileWrite, System.IO.FileMode.Create, System.IO.FileAccess.Write);
+                System.IO.FileStream fs = new System.IO.FileStream(FileWrite, System.IO.FileMode.Append, System.IO.FileAccess.Write);
                 System.IO.StreamWriter m_streamWriter = new System.IO.StreamWriter(fs);
-                // The CSV line holds the number and the raw template passed in, not the text
-                // produced by Create_Message_Invoice. The number goes first.
-                Desc = Number + "," + Desc;
+                // The CSV line holds the number and the text produced by
+                // Create_Message_Invoice. The number goes first.
+                Desc = Number + "," + DeSc;
                 m_streamWriter.WriteLine(Desc);
                 // Closing the writer also closes the underlying FileStream.
                 m_streamWriter.Close();
