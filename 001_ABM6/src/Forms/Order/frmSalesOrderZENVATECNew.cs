@@ -414,6 +414,7 @@ namespace ABM_6.Forms.Order
             }
             catch (Exception ex)
             {
+                blnGridChanged = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -889,6 +890,7 @@ namespace ABM_6.Forms.Order
 
                 // Only the column named "Rate" gets the CheckKeyDigit key filter. It is matched by
                 // column name, not by index.
+                e.Control.KeyPress -= new KeyPressEventHandler(CheckKeyDigit);
                 if (dgcol == "Rate")
                 {
                     e.Control.KeyPress += new KeyPressEventHandler(CheckKeyDigit);
