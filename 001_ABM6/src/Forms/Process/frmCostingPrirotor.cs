@@ -201,7 +201,7 @@ namespace ABM_6.Forms.Process
                 // Cost per piece is the grand total of charges over the finished-piece count,
                 // rounded to 2 places. For example, 12500 / 500 = 25.00. The count is summed
                 // unrounded but shown rounded.
-                double TotalCost =  Math.Round(GrdTotal / TotCost,2, MidpointRounding.AwayFromZero);
+                double TotalCost = TotCost != 0 ? Math.Round(GrdTotal / TotCost,2, MidpointRounding.AwayFromZero) : 0;
                 dataGridView1["ItemName", a].Value = "Total Cost Per Pcs.";
                 dataGridView1["SubTotal", a].Value = TotalCost;
                 dataGridView1.Rows[a].DefaultCellStyle.BackColor = System.Drawing.Color.SkyBlue;
@@ -215,6 +215,7 @@ namespace ABM_6.Forms.Process
                 // per piece until a margin is entered.
                 dataGridView1["ItemName", dataGridView1.Rows.Count - 1].Value = "Sales Rate";
                 dataGridView1["SubTotal", dataGridView1.Rows.Count - 1].Value = TotalCost;
+                SalesRate = TotalCost;
 
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.BackColor = Program.GridViewLastRorBackColor;
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.ForeColor = Program.GridViewLastRorForeColor;
@@ -313,7 +314,7 @@ namespace ABM_6.Forms.Process
                 }
                 if (dataGridView1["SR_Rate", LastRow1 - 2].Value != null && dataGridView1["SR_Rate", LastRow1 - 2].Value.ToString().Trim() != "")
                 {
-                    ProfitPer = double.Parse(dataGridView1["SR_Rate", LastRow1 - 2].Value.ToString());
+                    double.TryParse(dataGridView1["SR_Rate", LastRow1 - 2].Value.ToString(), out ProfitPer);
                 }
                 // A zero or negative margin leaves the added amount at 0, so the sales rate equals
                 // the cost per piece.
@@ -325,8 +326,8 @@ namespace ABM_6.Forms.Process
                     PlusAmt = Math.Round(PlusAmt, 2, MidpointRounding.AwayFromZero);
                 }
                 dataGridView1["SubTotal", LastRow1 - 2].Value = PlusAmt;
-                // SalesRate keeps the value that the update button saves. It stays 0 until a
-                // margin edit raises this event after the fill.
+                // SalesRate keeps the value that the update button saves. It starts at the cost
+                // per piece and is recalculated when a margin edit raises this event after the fill.
                 SalesRate = TotalCharges + PlusAmt;
 
                 dataGridView1["SubTotal", LastRow1 - 1].Value = SalesRate;
@@ -337,6 +338,7 @@ namespace ABM_6.Forms.Process
         {
             // Digit-only key filtering is attached to the editor only when column index 34 is
             // current.
+            e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForRCPT);
             if (dataGridView1.CurrentCell.ColumnIndex == 34)
             {
                 e.Control.KeyPress += new KeyPressEventHandler(AmiGridView.CheckKeyDigitForRCPT);
