@@ -16,6 +16,7 @@ namespace ABM_6.Forms.Process
     public class frmDupttaListReportBELSAREX : Form
     {
         private string LogMessage;
+        private bool blnFirstActivated = false;
         JobworkDL ObjJobworkDL = new JobworkDL(Program.MyCmp2, Program.oGlobal);
         private DataGridViewCheckBoxColumn Check;
         private Button btnFilter;
@@ -564,7 +565,7 @@ namespace ABM_6.Forms.Process
                 }
                 else
                 {
-                    issueTotal = issueTotal + openingDabbaQty;
+                    rcvTotal = rcvTotal + openingDabbaQty;
                 }
 
                 // Five rows were appended at the end. Counting from the last row, Count-4 is the
@@ -626,15 +627,17 @@ namespace ABM_6.Forms.Process
         }
 
         /// <summary>
-        /// Activated fires each time the form regains focus, not just once. Every activation
-        /// rebuilds the columns, clears the rows and resets the period, so any listed result is
-        /// lost when the user returns from another window.
+        /// Activated fires each time the form regains focus, not just once. Only the first
+        /// activation runs the set-up (columns, period), so a listed result is kept when the
+        /// user returns from another window.
         /// </summary>
         private void frmDupttaListReportBELSAREX_Activated(object sender, EventArgs e)
         {
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                if (blnFirstActivated) return;
+                blnFirstActivated = true;
                 Weldano.AmiTheme2016.ApplyTheme(this);            
               
                 AddColumns();
