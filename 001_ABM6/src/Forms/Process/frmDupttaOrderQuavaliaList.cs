@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
+using System.Globalization;
 
 
 #endregion
@@ -175,8 +176,8 @@ namespace ABM_6.Forms.Process
                     string sdate;
                     if (istrday > iperioddays)
                     {
-                        // The day/month/year string is parsed by Convert.ToDateTime with the
-                        // current culture, so the result depends on the system date order.
+                        // The day/month/year string is parsed with a fixed day/month/year
+                        // pattern, so the result does not depend on the system date order.
                         sdate = ((istrday - iperioddays) + "/" + strmonth + "/" + stryear);
                     }
                     else
@@ -185,7 +186,7 @@ namespace ABM_6.Forms.Process
                     }
 
 
-                    amPeriod.FromDate = Convert.ToDateTime(sdate);
+                    amPeriod.FromDate = DateTime.ParseExact(sdate, "d/M/yyyy", CultureInfo.InvariantCulture);
                     amPeriod.ToDate = DateTime.Now;
                 }
 
@@ -483,10 +484,11 @@ namespace ABM_6.Forms.Process
                         dataGridView1[26, RIndex].Value = Jobwork.BillAmt__IM_BillAmt;
                     }
                     // The status is reset to "F" first and then raised to "P" below. A cleared
-                    // order keeps "F" here, whereas FillGridView stores "T" for the same case.
+                    // order is set to "T" here, as FillGridView stores for the same case.
                     dataGridView1[30, RIndex].Value = "F";
                     if (Jobwork.Cleared__IM_Cleared.ToString() == "T")
                     {
+                        dataGridView1[30, RIndex].Value = "T";
                         dataGridView1.Rows[RIndex].DefaultCellStyle.BackColor = System.Drawing.Color.LightGreen;
                     }
                     else
@@ -762,6 +764,7 @@ namespace ABM_6.Forms.Process
                 // The row is removed from the grid only after the data-layer delete returns
                 // without throwing, and the totals are then recomputed over the remaining rows.
                 dataGridView1.Rows.RemoveAt(intRow);
+                GvId = 0;
                 Calculate_BillTotal();
             }
             catch (Exception ex)
@@ -1189,10 +1192,10 @@ namespace ABM_6.Forms.Process
                 string AcName = "";
                 int k = 0;
                 // A checked row that is hidden by a filter is still included in Ids from
-                // Get_Selected_Invoices, but this check loop skips it.
+                // Get_Selected_Invoices, so this check loop checks it as well.
                 for (int j = 0; j < dataGridView1.Rows.Count - 1; j++)
                 {
-                    if (Convert.ToBoolean(dataGridView1[0, j].Value) == true && dataGridView1.Rows[j].Visible == true)
+                    if (Convert.ToBoolean(dataGridView1[0, j].Value) == true)
                     {
                         intRow = j;
                         string err = "";
