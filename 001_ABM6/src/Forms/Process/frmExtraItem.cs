@@ -328,12 +328,14 @@ namespace ABM_6.Forms.Process
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name +" ~  "+ System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                // The set-up runs only on the first activation, so the chosen group and the
+                // unsaved lines survive later activations.
+                if (gridLoaded) return;
+                gridLoaded = true;
                 Weldano.AmiTheme.ApplyTheme(this);
                 CancelButton = btnCancel;
                 Fill_ComboItemGrp();
 
-                // This runs on every activation, not just once. The columns are rebuilt and the
-                // lines reloaded from the store each time the form regains focus.
                 dg2.Columns.Clear();
                 dg2.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
                 // Columns come from the "JobworkOutManualNew" layout. The fixed indexes used below
@@ -663,9 +665,11 @@ namespace ABM_6.Forms.Process
                 // This loop runs whether or not the delete was cancelled.
                 int i1 = dg2.Rows.Count - 1;
                 double qty1 = 0, rate1 = 0, subtotal1 = 0;
+                int sr1 = 0;
                 for (int j1 = 0; j1 < i1; j1++)
                 {
-                    dg2[0, j1].Value = j1 + 1;
+                    if (!e.Cancel && j1 == e.Row.Index) continue;
+                    dg2[0, j1].Value = ++sr1;
 
                     qty1 = qty1 + Convert.ToDouble(dg2[16, j1].Value.ToString());
                     rate1 = rate1 + Convert.ToDouble(dg2[17, j1].Value.ToString());
@@ -786,6 +790,7 @@ namespace ABM_6.Forms.Process
         public long ItemId;
         string LogMessage;
         private ComboBox cmbSuppliedby; 
+        private bool gridLoaded = false;
         
         #endregion
     }
