@@ -679,9 +679,15 @@ namespace ABM_6.Forms.Process
                 lstinv = ObjJobworkDL.ReadAll_JobworkDyeing(ObjInvoiceFilter);
                 int r = 0;
 
-                // With no records the grid and its total row are left as they were.
+                // With no records a full reload empties the grid and zeroes the total row. A
+                // single-row refresh leaves the grid as it was.
                 if (lstinv.Count == 0)
                 {
+                    if (intRow == -1 && GvId == 0)
+                    {
+                        dataGridView1.Rows.Clear();
+                        Calculate_BillTotal();
+                    }
                     return;
                 }
 
@@ -903,6 +909,8 @@ namespace ABM_6.Forms.Process
                 // rewrites the totals row.
                 dataGridView1.Rows.RemoveAt(intRow);
                 Calculate_BillTotal();
+                intRow = -1;
+                GvId = 0;
 
             }
             catch (Exception ex)
@@ -1643,11 +1651,15 @@ namespace ABM_6.Forms.Process
                 // it.
                 for (i2 = 0; i2 < dataGridView1.Rows.Count - 1; i2++)
                 {
-                    if (Convert.ToBoolean(dataGridView1[0, i2].Value))
+                    if (dataGridView1.Rows[i2].Visible && Convert.ToBoolean(dataGridView1[0, i2].Value))
                     {
                         intRow = i2;
                     }
 
+                }
+                if (dataGridView1[29, intRow].Value.ToString() == "False")
+                {
+                    return;
                 }
 
                 #region End
