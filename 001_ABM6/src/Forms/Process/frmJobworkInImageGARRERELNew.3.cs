@@ -427,10 +427,11 @@ namespace ABM_6.Forms.Process
                     }
                 }
 
-                // The print prompt depends only on PrintFlag in the company INI file, section
-                // JobworkInNew. Its default "F" means no prompt. The form may already be closed at
-                // this point after a successful save.
-                OpenList = INIAccess.INIRead(Program.oGlobal.CompanyIni, "JobworkInNew", "PrintFlag", "F");
+                // After a save or update that did not fail, the print prompt depends on PrintFlag
+                // in the company INI file, section JobworkInNew. Its default "F" means no prompt.
+                // The form may already be closed at this point after a successful save.
+                if (OpenList != "F")
+                    OpenList = INIAccess.INIRead(Program.oGlobal.CompanyIni, "JobworkInNew", "PrintFlag", "F");
                 if (OpenList != "F")
                 {
                     switch (MessageBox.Show("Do you Want To Print ", "Print", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
@@ -592,14 +593,17 @@ namespace ABM_6.Forms.Process
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
+        private bool ActivatedOnce = false;
         /// <summary>
-        /// This runs on every activation, not just the first. Each return to the form clears the
-        /// controls and reloads the combos, and it also rewrites the C32_Name INI entry every time.
+        /// This does its work only on the first activation. That first time it clears the
+        /// controls, reloads the combos, and rewrites the C32_Name INI entry.
         /// </summary>
         private void frmJobworkInImageGARRERELNew_Activated(object sender, EventArgs e)
         {
             try
             {
+                if (ActivatedOnce) return;
+                ActivatedOnce = true;
 
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
 
