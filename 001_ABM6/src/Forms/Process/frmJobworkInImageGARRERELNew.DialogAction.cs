@@ -84,8 +84,8 @@ namespace ABM_6.Forms.Process
                 {
                     case DialogResult.Yes:
                         DataGridViewRow r = new DataGridViewRow();
-                        // The quantity is read from the grid's current row, not from e.Row.
-                        r = DataGridView2.CurrentRow;
+                        // The quantity is read from the row being deleted, e.Row.
+                        r = e.Row;
                         int selectedRow = r.Index;
                         double Qty = 0;
                         // chkFlag chooses the quantity column: 33 when checked, 31 otherwise. The
