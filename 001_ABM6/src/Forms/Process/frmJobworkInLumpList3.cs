@@ -164,10 +164,10 @@ namespace ABM_6.Forms.Process
                     string str_Month = DateTime.Now.Month.ToString();
                     string str_Year = DateTime.Now.Year.ToString();
                     // Builds the first day of the current month in day/month/year order, for
-                    // example "01/7/2024". Convert.ToDateTime reads it with the current culture's
-                    // date order.
+                    // example "01/7/2024". It is read with that fixed day/month/year pattern,
+                    // independent of the machine's culture.
                     string dat_TDate = "01/" + str_Month + "/" + str_Year;
-                    amPeriod.FromDate = Convert.ToDateTime(dat_TDate);
+                    amPeriod.FromDate = DateTime.ParseExact(dat_TDate, "dd/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                     amPeriod.ToDate = DateTime.Now;
                     chkPrintPreview.Checked = true;
                     // The sales combo must be filled before Fill_InvoiceGridView, which casts
