@@ -412,13 +412,13 @@ namespace ABM_6.Forms.Process
                 ObjInvoice.Suffix__IM_Suffix = txtSuffix.Text.ToString();
                 ObjInvoice.RefId__IM_RefId = SelectedId;
                 ObjInvoice.InvoiceNumber__IM_InvoiceNo = txtInvoiceNo.Text;
-                // Formatting to dd/MM/yyyy and parsing back removes the time of day, so only the
+                // Taking the Date part removes the time of day, so only the
                 // date is stored.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 ObjInvoice.From__IM_From = this.txtprefixji.Text.ToString();
                 ObjInvoice.BaleNo__IM_BaleNo = this.txtInvNojo.Text.ToString();
                 ObjInvoice.ChallanNo__IM_ChallanNo = this.txtInvoiceNumJo.Text.ToString();
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(this.dtpjobworkOut.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = this.dtpjobworkOut.Value.Date;
                 ObjInvoice.To__IM_To = this.txtInvSuffix.Text;
                 // Needs an item selected in cmbsales. With no selection the cast throws, the catch
                 // shows it, and the save aborts.
@@ -443,6 +443,7 @@ namespace ABM_6.Forms.Process
                         ObjInvoice.InvoiceItemDetail.Remove(ObjInvoice.InvoiceItemDetail[i]);
                     }
                 }
+                ObjInvoice.InvQty = 0;
                 TransactionLogString = "frmJobworkInNewForGARREREL ~ Set_DataObject Set Transaction Data   Start. ";
                 Program.oGlobal.objLog.WriteLog(TransactionLogString);
 
@@ -480,7 +481,7 @@ namespace ABM_6.Forms.Process
                         {
                             // A blank cut on the line falls back to the job-out cut held on
                             // dataGridView1's totals row.
-                            ObjItemTrans.Cut__IT_Cut = Convert.ToDouble(dataGridView1[26, dataGridView1.Rows.Count - 1].Value.ToString());
+                            ObjItemTrans.Cut__IT_Cut = Convert.ToDouble(dataGridView1[26, dataGridView1.Rows.Count - 1].Value);
                         }
                         // QtyTot is computed here and is not used later in this method.
                         double QtyTot = ObjItemTrans.RcvdPcs__IT_RcvdPcs + ObjItemTrans.DamagedPCS__IT_DamagedPCS + ObjItemTrans.SortedPcs__IT_SortedPcs;
@@ -505,8 +506,8 @@ namespace ABM_6.Forms.Process
                         if(DataGridView2[33, i].Value !=null && DataGridView2[33, i].Value.ToString() !="0")
                         {
                             ObjItemTrans.TotalPCS__IT_TotalPCS = Convert.ToDouble(DataGridView2[33, i].Value.ToString());
-                            // InvQty is added onto its previous value and is not reset in this
-                            // method, so each call adds to what is already there.
+                            // InvQty is reset before the loop, so it sums only this grid's
+                            // lines.
                             ObjInvoice.InvQty = ObjInvoice.InvQty + ObjItemTrans.TotalPCS__IT_TotalPCS;
                         }
                        
@@ -701,7 +702,7 @@ namespace ABM_6.Forms.Process
                 {
                     case DialogResult.Yes:
                         DataGridViewRow currRow = new DataGridViewRow();
-                        currRow = DataGridView2.CurrentRow;
+                        currRow = e.Row;
                         int IntRow = currRow.Index;
                         double pqty = 0;
                         if(chkFlag.Checked)
@@ -1553,12 +1554,12 @@ namespace ABM_6.Forms.Process
                         Pcs = Pcs + Convert.ToDouble(treeGridView1[5, i].Value.ToString());
                         Damage = Damage + Convert.ToDouble(treeGridView1[6, i].Value.ToString());
                         Faint = Faint + Convert.ToDouble(treeGridView1[7, i].Value.ToString());
-                        Cut = Cut + Convert.ToDouble(treeGridView1[10, i].Value.ToString());
+                        Cut = Cut + Convert.ToDouble(treeGridView1[8, i].Value.ToString());
                         TSubTot = TSubTot + Convert.ToDouble(treeGridView1[11, i].Value.ToString());
                     }
                     
                 }
-                this.treeGridView1.Nodes.Add("", "", "", "Total", "", Pcs, Damage, Faint, Cut, TSubTot);
+                this.treeGridView1.Nodes.Add("", "", "", "Total", "", Pcs, Damage, Faint, Cut, "", "", TSubTot);
                 // Throws when there are no rows. The totals node added just above means row 0
                 // always exists here.
                 this.treeGridView1.CurrentCell = this.treeGridView1[0, 0];
@@ -1775,10 +1776,13 @@ namespace ABM_6.Forms.Process
                         Print = "F";
                     }
                 }
-                // This INI read overwrites Print, so the "F" set on a failed save has no effect.
-                // The print prompt depends only on PrintFlag. It is shown after the form has been
+                // The INI read runs only when the save did not fail, so an "F" set on failure skips printing.
+                // Otherwise the print prompt depends only on PrintFlag. It is shown after the form has been
                 // closed on success.
-                Print = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "JobworkInNew", "PrintFlag", "F");
+                if (Print != "F")
+                {
+                    Print = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "JobworkInNew", "PrintFlag", "F");
+                }
                 if (Print != "F")
                 {
                     DialogResult dialogresult;
@@ -1987,21 +1991,27 @@ namespace ABM_6.Forms.Process
 
         }
 
+        private bool blnActivated = false;
         /// <summary>
-        /// Runs on every activation, not only the first. It rebuilds both grids, clears the
+        /// Runs on the first activation only. It rebuilds both grids, clears the
         /// controls, refills the combos and rereads preview settings. Switching away and back
-        /// therefore empties anything filled before.
+        /// leaves anything filled before in place.
         /// </summary>
         private void frmJobworkInNewForGARREREL_Activated(object sender, EventArgs e)
         {
             try
             {
+                if (blnActivated)
+                {
+                    return;
+                }
+                blnActivated = true;
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
                 AmiTheme.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
                 AddColumns();
-                // Writes the round-off column layout to the INI on every activation. It runs after
+                // Writes the round-off column layout to the INI on the first activation. It runs after
                 // AddColumns, so the grid columns are already built before this value is written.
                 ClassLibrary1.INIAccess.INIWrite(Program.oGlobal.CompanyIni, "JobworkInNew", "C32_Name", "RndOff,RndOff,T,50,1,1");
                 Clear_Controls();
@@ -2242,9 +2252,14 @@ namespace ABM_6.Forms.Process
                     this.txtPcsIn.Focus();
                     return;
                 }
+                int RowCount = DataGridView2.Rows.Count;
                 if (Flag == "N")
                 {
                     SetAddItemNew();
+                    if (DataGridView2.Rows.Count == RowCount)
+                    {
+                        return;
+                    }
                 }
                 else
                 {
@@ -2551,7 +2566,7 @@ namespace ABM_6.Forms.Process
                     }
                     else
                     {
-                        this.txtCut.Text = dataGridView1[26, dataGridView1.Rows.Count - 1].Value.ToString();
+                        this.txtCut.Text = Convert.ToString(dataGridView1[26, dataGridView1.Rows.Count - 1].Value);
                     }
                       txtPcsIn.Text = DataGridView2[28, Datagridrow.Index].Value.ToString();
                        txtdamagedIn.Text = DataGridView2[29, Datagridrow.Index].Value.ToString();
@@ -2559,10 +2574,10 @@ namespace ABM_6.Forms.Process
                        txtrate.Text = DataGridView2[34, Datagridrow.Index].Value.ToString();
                       txtRoundoff.Text = DataGridView2[32, Datagridrow.Index].Value.ToString();
 
-                      TotalPcs = Convert.ToDouble(DataGridView2[33, Datagridrow.Index].Value.ToString());
+                      TotalPcs = Convert.ToDouble(DataGridView2[chkFlag.Checked ? 33 : 31, Datagridrow.Index].Value.ToString());
                 }
                 double Pending = Convert.ToDouble(this.txttotalPcs.Text.ToString());
-                double LPcs = Convert.ToDouble(DataGridView2[33, Count - 1].Value.ToString());
+                double LPcs = Convert.ToDouble(DataGridView2[chkFlag.Checked ? 33 : 31, Count - 1].Value.ToString());
                 // Pending = available - all lines + this line. Example: available 93, lines total
                 // 23, this row 10 gives 80.
                 this.txtTotalPendingPcs.Text = (Math.Round((Pending - LPcs) + TotalPcs,2)).ToString();
@@ -2653,7 +2668,7 @@ namespace ABM_6.Forms.Process
                     }
                 }
                 DataGridViewRow currRow = new DataGridViewRow();
-                currRow = DataGridView2.CurrentRow;
+                currRow = e.Row;
                 int IntRow = currRow.Index;
                 // Cancelling alone can leave the row hidden, so it is also made visible again.
                 if (IntRow == TotalRow - 1) { e.Cancel = true; if (e.Cancel) { e.Row.Visible = true; } return; }
@@ -2804,7 +2819,7 @@ namespace ABM_6.Forms.Process
                 // The job-out cut comes from the last row of dataGridView1, its totals row.
                 if (dataGridView1.Rows.Count > 0)
                 {
-                    this.txtCut.Text = dataGridView1[26, dataGridView1.Rows.Count - 1].Value.ToString();
+                    this.txtCut.Text = Convert.ToString(dataGridView1[26, dataGridView1.Rows.Count - 1].Value);
                 }
                 txttotalPcs.Text = (TPcs - TRcvdPcs).ToString();
                 txtMasterTotal.Text = TPcs.ToString();
