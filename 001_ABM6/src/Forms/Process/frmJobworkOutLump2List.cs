@@ -148,11 +148,11 @@ namespace ABM_6.Forms.Process
                     string month = DateTime.Now.Month.ToString();
                     string year = DateTime.Now.Year.ToString();
                     // Builds the first day of the current month, for example "01/5/<year>" in May.
-                    // Convert.ToDateTime reads it with the current culture, so it only gives the
-                    // first of the month where the culture puts the day first.
+                    // It is read with a fixed day/month/year pattern, so it gives the first of the
+                    // month under any culture.
                     string strfmdt = "01/" + month + "/" + year;
 
-                    amPeriod.FromDate = Convert.ToDateTime(strfmdt);
+                    amPeriod.FromDate = DateTime.ParseExact(strfmdt, "dd/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                     amPeriod.ToDate = DateTime.Now;
 
                     chkPrintPreview.Checked = true;
@@ -458,10 +458,16 @@ namespace ABM_6.Forms.Process
                 dataGridView1[16, intLine].Value = jobworkout.DamagedQty;
                 dataGridView1[17, intLine].Value = jobworkout.SortedQty;
                 dataGridView1[18, intLine].Value = jobworkout.TotalQty;
+                dataGridView1[19, intLine].Value = jobworkout.NetRcvdQty;
+                dataGridView1[20, intLine].Value = jobworkout.TotalQty - jobworkout.NetRcvdQty;
 
                 if (jobworkout.BillAmt__IM_BillAmt != 0)
                 {
                     dataGridView1[26, intLine].Value = jobworkout.BillAmt__IM_BillAmt;
+                }
+                else
+                {
+                    dataGridView1[26, intLine].Value = null;
                 }
 
                 // The reporting flag sets the base colour: yellow when "Y", pink otherwise. The
@@ -804,6 +810,7 @@ namespace ABM_6.Forms.Process
                 // The row is removed after the delete call returns. If the delete throws, the
                 // catch leaves the row in place.
                 dataGridView1.Rows.RemoveAt(intRow);
+                GvId = 0;
                 Calculate_BillTotal();
             }
             catch (Exception ex)
