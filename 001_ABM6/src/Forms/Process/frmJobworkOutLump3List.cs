@@ -176,13 +176,12 @@ namespace ABM_6.Forms.Process
                 AddColumns();
                 amPeriod.Period = @"DATEWISE";
                 // The period defaults to the first of the current month through today. The date is
-                // built as text, for example "01/3/2024" in March, and parsed with
-                // Convert.ToDateTime. That parse follows the current culture, so it reads the day
-                // first only where the culture does.
+                // built as text, for example "01/3/2024" in March, and parsed with a fixed
+                // day-first format, so the result does not depend on the current culture.
                 string mn = System.DateTime.Now.Month.ToString();
                 string yr = System.DateTime.Now.Year.ToString();
                 string strdt = "01/" + mn + "/" + yr;
-                amPeriod.FromDate = Convert.ToDateTime(strdt);
+                amPeriod.FromDate = DateTime.ParseExact(strdt, "dd/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                 amPeriod.ToDate = System.DateTime.Now;
                 chkPrintPreview.Checked = true;
                 fill_comboSales();
@@ -490,12 +489,17 @@ namespace ABM_6.Forms.Process
                 dataGridView1[16, RowId].Value = ObjJobwork.DamagedQty;
                 dataGridView1[17, RowId].Value = ObjJobwork.SortedQty;
                 dataGridView1[18, RowId].Value = ObjJobwork.TotalQty;
+                dataGridView1[19, RowId].Value = ObjJobwork.NetRcvdQty;
+                dataGridView1[20, RowId].Value = ObjJobwork.TotalQty - ObjJobwork.NetRcvdQty;
 
-                // A zero bill amount leaves the cell untouched, so the old value stays after a
-                // refresh.
+                // A zero bill amount leaves the cell blank, as FillGridView does.
                 if (ObjJobwork.BillAmt__IM_BillAmt!=0)
                 {
                     dataGridView1[26, RowId].Value = ObjJobwork.BillAmt__IM_BillAmt;
+                }
+                else
+                {
+                    dataGridView1[26, RowId].Value = null;
                 }
                 // The colour rules apply in order and the last match wins. Reported rows turn
                 // yellow, others pink. Cleared rows then turn green and part-received rows blue,
@@ -809,6 +813,7 @@ namespace ABM_6.Forms.Process
                 invno = ((AmisysItem)cmbsales.SelectedItem).Text2.ToString();
                 Program.oGlobal.objLog.WriteLog("DeleteId : " + GvId);
                 ObjJobworkDL.DeleteJobworkOutProcess(GvId, invno);
+                GvId = 0;
                 LogMessage = "Record Deleted Successfully";
                 MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 Program.oGlobal.objLog.WriteLog(LogMessage);
