@@ -155,10 +155,10 @@ namespace ABM_6.Forms.Process
                     string mon = System.DateTime.Now.Month.ToString();
                     string year1 = System.DateTime.Now.Year.ToString();
                     // This builds the first day of the current month as day/month/year text. For
-                    // example, month 3 gives "01/3/" followed by the year. Convert.ToDateTime
-                    // reads this text with the current culture.
+                    // example, month 3 gives "01/3/" followed by the year. The start date itself
+                    // is built from the year and month numbers, so it does not depend on the culture.
                     string xstartday = "01/" + mon + "/" + year1;
-                    amPeriod.FromDate = Convert.ToDateTime(xstartday);
+                    amPeriod.FromDate = new DateTime(System.DateTime.Now.Year, System.DateTime.Now.Month, 1);
                     amPeriod.ToDate = DateTime.Now;
 
                     chkPrintPreview.Checked = true;
@@ -457,8 +457,8 @@ namespace ABM_6.Forms.Process
 
                 ABM6_Invoice.Defination.Jobwork ObjJobwork = new ABM6_Invoice.Defination.Jobwork();
                 ObjJobwork = ObjJobworkDL.Read_JobworkProcess(Id);
-                // This mirrors the column layout of FillGridView for one row. Columns 2, 19 and 20
-                // are not set here, so they keep the values from the last full load.
+                // This mirrors the column layout of FillGridView for one row. Column 2 is not set
+                // here, so it keeps the value from the last full load.
                 dataGridView1[3, rr].Value = ObjJobwork.Prefix__IM_Prefix.ToString() + "-" + ObjJobwork.InvoiceNumber__IM_InvoiceNo;
                 dataGridView1[4, rr].Value = ObjJobwork.Date__IM_Date;
                 dataGridView1[5, rr].Value = ObjJobwork.ChallanNo__IM_ChallanNo;
@@ -474,9 +474,15 @@ namespace ABM_6.Forms.Process
                 dataGridView1[16, rr].Value = (ObjJobwork.DamagedQty);
                 dataGridView1[17, rr].Value = (ObjJobwork.SortedQty);
                 dataGridView1[18, rr].Value = (ObjJobwork.TotalQty);
+                dataGridView1[19, rr].Value = (ObjJobwork.NetRcvdQty);
+                dataGridView1[20, rr].Value = ObjJobwork.TotalQty - ObjJobwork.NetRcvdQty;
                 if (ObjJobwork.BillAmt__IM_BillAmt != 0)
                 {
                     dataGridView1[26, rr].Value = ObjJobwork.BillAmt__IM_BillAmt;
+                }
+                else
+                {
+                    dataGridView1[26, rr].Value = null;
                 }
                 // Reported entries ("Y") are shown yellow and the others pink. The status branch
                 // below can override that colour with green or blue.
@@ -799,6 +805,7 @@ namespace ABM_6.Forms.Process
                 // The row is removed locally instead of reloading, and the totals are recalculated
                 // over the remaining rows.
                 dataGridView1.Rows.RemoveAt(intRow);
+                GvId = 0;
                 Calculate_BillTotal();
 
             }
@@ -925,7 +932,10 @@ namespace ABM_6.Forms.Process
                     int rows = dataGridView1.Rows.Count;
                     for (int i = 0; i < rows - 1; i++)
                     {
-                        dataGridView1[0, i].Value = 1;
+                        if (dataGridView1.Rows[i].Visible)
+                        {
+                            dataGridView1[0, i].Value = 1;
+                        }
                     }
                 }
                 else if (!chkSelectAll.Checked)
