@@ -206,32 +206,38 @@ namespace ABM_6.Forms.Process
         /// </summary>
         private void dataGridView1_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
+            e.Control.KeyPress -= new KeyPressEventHandler(CheckKeyDigit);
             if (dataGridView1.CurrentCell.ColumnIndex != 22)
                 e.Control.KeyPress += new KeyPressEventHandler(CheckKeyDigit);
         }
         private void dataGridView2_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
+            e.Control.KeyPress -= new KeyPressEventHandler(CheckKeyDigit);
             if (dataGridView2.CurrentCell.ColumnIndex != 22)
                 e.Control.KeyPress += new KeyPressEventHandler(CheckKeyDigit);
         }
         private void dataGridView3_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
+            e.Control.KeyPress -= new KeyPressEventHandler(CheckKeyDigit);
             if (dataGridView3.CurrentCell.ColumnIndex != 22)
                 e.Control.KeyPress += new KeyPressEventHandler(CheckKeyDigit);
         }
         private void dataGridView4_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
+            e.Control.KeyPress -= new KeyPressEventHandler(CheckKeyDigit);
             if (dataGridView4.CurrentCell.ColumnIndex != 22)
                 e.Control.KeyPress += new KeyPressEventHandler(CheckKeyDigit);
         }
         private void dataGridView5_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
+            e.Control.KeyPress -= new KeyPressEventHandler(CheckKeyDigit);
             if (dataGridView5.CurrentCell.ColumnIndex != 22)
                 e.Control.KeyPress += new KeyPressEventHandler(CheckKeyDigit);
         }
 
         private void dataGridView6_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
+            e.Control.KeyPress -= new KeyPressEventHandler(CheckKeyDigit);
             if (dataGridView6.CurrentCell.ColumnIndex != 22)
                 e.Control.KeyPress += new KeyPressEventHandler(CheckKeyDigit);
         }
