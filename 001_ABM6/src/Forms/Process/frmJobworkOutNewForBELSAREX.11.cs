@@ -262,7 +262,7 @@ namespace ABM_6.Forms.Process
             alstGrpItem1.objCmp = Program.MyCmp2;
             // The item filter setting is read from the company INI file each time the list opens.
             // If the key is missing, it falls back to "false".
-            alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
+            alstGrpItem1.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
         }
 
         private void alstGrpItem4_ShowList()
@@ -271,7 +271,7 @@ namespace ABM_6.Forms.Process
             alstGrpItem4.Y_Axis = gbContainer.Location.Y + 275;
             alstGrpItem4.GrpNo = ((AmisysItem)cmbGroup4.SelectedItem).Value.ToString();
             alstGrpItem4.objCmp = Program.MyCmp2;
-            alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
+            alstGrpItem4.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
         }
 
         private void alstGrpItem2_ShowList()
@@ -280,7 +280,7 @@ namespace ABM_6.Forms.Process
             alstGrpItem2.Y_Axis = gbContainer.Location.Y + 275;
             alstGrpItem2.GrpNo = ((AmisysItem)cmbGroup2.SelectedItem).Value.ToString();
             alstGrpItem2.objCmp = Program.MyCmp2;
-            alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
+            alstGrpItem2.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
             alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
         }
 
@@ -290,7 +290,7 @@ namespace ABM_6.Forms.Process
             alstGrpItem5.Y_Axis = gbContainer.Location.Y + 275;
             alstGrpItem5.GrpNo = ((AmisysItem)cmbGroup2.SelectedItem).Value.ToString();
             alstGrpItem5.objCmp = Program.MyCmp2;
-            alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
+            alstGrpItem5.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
         }
 
         private void alstGrpItem6_ShowList()
@@ -299,7 +299,7 @@ namespace ABM_6.Forms.Process
             alstGrpItem6.Y_Axis = gbContainer.Location.Y + 275;
             alstGrpItem6.GrpNo = ((AmisysItem)cmbGroup2.SelectedItem).Value.ToString();
             alstGrpItem6.objCmp = Program.MyCmp2;
-            alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
+            alstGrpItem6.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
         }
 
 
@@ -704,10 +704,14 @@ namespace ABM_6.Forms.Process
                     double totamt = 0;
                     int total = dg2.Rows.Count - 1;
                     // Sums metres (column 16), rates (column 17) and amounts (column 18) over
-                    // every data row. The same pass looks for an item name matching the one chosen
-                    // in column 9.
+                    // every data row except the one being edited. The same pass looks for an item
+                    // name matching the one chosen in column 9.
                     for (int i = 0; i < total; i++)
                     {
+                        if (Flagdg != "N" && i == introwdg)
+                        {
+                            continue;
+                        }
                         if (dg2[9, i].Value.ToString() == alstManual.SelText)
                         {
                             GotColour = "T";
@@ -813,7 +817,7 @@ namespace ABM_6.Forms.Process
             alstManual.Y_Axis = gbContainer.Location.Y + 275;
             alstManual.GrpNo = ((AmisysItem)cmbManual.SelectedItem).Value.ToString();
             alstManual.objCmp = Program.MyCmp2;
-            alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
+            alstManual.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
         }
         private void txtRate1_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
@@ -915,49 +919,55 @@ namespace ABM_6.Forms.Process
 
 
         /// <summary>
-        /// Renumbers the rows from 1 and rebuilds the dg2 totals. It runs in the deleting event,
-        /// before the grid removes the row, and it runs even if the deletion is cancelled.
+        /// Renumbers the rows from 1 and rebuilds the dg2 totals. The deleting event comes before
+        /// the grid removes the row, so the work is posted to run after the row has left.
         /// </summary>
         private void dg2_UserDeletingRow(object sender, System.Windows.Forms.DataGridViewRowCancelEventArgs e)
         {
-            int totRow = dg2.Rows.Count - 1;
-            double totqty = 0;
-            double totrate = 0;
-            double totamt = 0;
-            int SrNo;
-            for (int i = 0; i < totRow; i++)
+            BeginInvoke(new MethodInvoker(delegate
             {
-                SrNo = i + 1;
-                dg2[0, i].Value = SrNo;
-                totqty = totqty + System.Convert.ToDouble(dg2[16, i].Value.ToString());
-                totrate = totrate + System.Convert.ToDouble(dg2[17, i].Value.ToString());
-                totamt = totamt + System.Convert.ToDouble(dg2[18, i].Value.ToString());
-            }
-            // The totals row is the one after the last data row counted above.
-            dg2[16, totRow].Value = totqty;
-            dg2[17, totRow].Value = totrate;
-            dg2[18, totRow].Value = totamt;
+                int totRow = dg2.Rows.Count - 1;
+                double totqty = 0;
+                double totrate = 0;
+                double totamt = 0;
+                int SrNo;
+                for (int i = 0; i < totRow; i++)
+                {
+                    SrNo = i + 1;
+                    dg2[0, i].Value = SrNo;
+                    totqty = totqty + System.Convert.ToDouble(dg2[16, i].Value.ToString());
+                    totrate = totrate + System.Convert.ToDouble(dg2[17, i].Value.ToString());
+                    totamt = totamt + System.Convert.ToDouble(dg2[18, i].Value.ToString());
+                }
+                // The totals row is the one after the last data row counted above.
+                dg2[16, totRow].Value = totqty;
+                dg2[17, totRow].Value = totrate;
+                dg2[18, totRow].Value = totamt;
+            }));
         }
 
         /// <summary>
-        /// Renumbers dg1 and rebuilds the total pieces. It runs before the grid removes the row, so
-        /// the row being deleted is still in the sum.
+        /// Renumbers dg1 and rebuilds the total pieces. The deleting event comes before the grid
+        /// removes the row, so the work is posted to run after the row has left.
         /// </summary>
         private void dg1_UserDeletingRow(object sender, System.Windows.Forms.DataGridViewRowCancelEventArgs e)
         {
-            int total = dg1.Rows.Count - 1;
-            double totpcs = 0;
-            int SrNo;
-            for (int i = 0; i < total; i++)
+            BeginInvoke(new MethodInvoker(delegate
             {
-                SrNo = i + 1;
-                dg1[0, i].Value = SrNo;
-                totpcs = totpcs + System.Convert.ToDouble(dg1[2, i].Value.ToString());
-            }
-            // Writes the pieces total both to the last row and to txtrequiredPcs, so the two stay
-            // the same.
-            dg1[2, dg1.Rows.Count - 1].Value = totpcs.ToString();
-            txtrequiredPcs.Text = totpcs.ToString();
+                int total = dg1.Rows.Count - 1;
+                double totpcs = 0;
+                int SrNo;
+                for (int i = 0; i < total; i++)
+                {
+                    SrNo = i + 1;
+                    dg1[0, i].Value = SrNo;
+                    totpcs = totpcs + System.Convert.ToDouble(dg1[2, i].Value.ToString());
+                }
+                // Writes the pieces total both to the last row and to txtrequiredPcs, so the two stay
+                // the same.
+                dg1[2, dg1.Rows.Count - 1].Value = totpcs.ToString();
+                txtrequiredPcs.Text = totpcs.ToString();
+            }));
         }
 
         /// <summary>
