@@ -149,6 +149,7 @@ namespace ABM_6.Forms.Process
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
         /// <summary>
@@ -209,6 +210,7 @@ namespace ABM_6.Forms.Process
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
 
@@ -278,14 +280,19 @@ namespace ABM_6.Forms.Process
                     ObjInvoice.EntryDate__IM_EntryDate = System.DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                // Formatting to "dd/MM/yyyy" and parsing back keeps only the date part and drops
-                // the time of day.
-                ObjInvoice.Date__IM_Date = System.DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the Date part keeps only the date and drops the time of day.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 ObjInvoice.LRNo__IM_LRNo = txtLrNo.Text.ToString();
-                ObjInvoice.LRDate__IM_LRDate = System.DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 ObjInvoice1.HasteId__IM_HasteId = alstItem.SelId;
-                // Each charge is read only when its box has text. An empty box leaves the previous
-                // charge value in place.
+                // Each charge is reset to zero first and then only set when its box has text, so an
+                // empty box saves zero.
+                ObjInvoice.Chrg1Amt__IM_Chrg1Amt = 0;
+                ObjInvoice.Chrg2Amt__IM_Chrg2Amt = 0;
+                ObjInvoice.Chrg3Amt__IM_Chrg3Amt = 0;
+                ObjInvoice.Chrg4Amt__IM_Chrg4Amt = 0;
+                ObjInvoice.Chrg5Amt__IM_Chrg5Amt = 0;
+                ObjInvoice.Chrg9Amt__IM_Chrg9Amt = 0;
                 if ((txtrequiredPcs.Text != null) && (txtrequiredPcs.Text.ToString() != ""))
                 {
                     ObjInvoice.Chrg1Amt__IM_Chrg1Amt = Convert.ToDouble(txtrequiredPcs.Text.ToString());
@@ -424,7 +431,7 @@ namespace ABM_6.Forms.Process
                                     Stockreference T = new Stockreference();
                                     T.UserId__SR_UserId = Program.UserId;
                                     T.Year__SR_Year = Program.CurrentYear;
-                                    T.Date__SR_Date = DateTime.Parse((this.dtpDate.Value.ToString("dd/MM/yyyy")));
+                                    T.Date__SR_Date = this.dtpDate.Value.Date;
                                     T.InvNo__SR_InvNo = txtInvoiceNo.Text.ToString();
                                     T.AccId__SR_AccId = alstWorker.SelId;
                                     T.Type__SR_Type = txtPrefix.Text.ToString();
