@@ -85,9 +85,14 @@ namespace ABM_6.Forms.Process
                 // The catch turns that into an error message and a true return.
                 ObjInvoice1.SalesAccId__IM_SalesAccId = int.Parse(((AmisysItem)cmbsales1.SelectedItem).Value.ToString());
                 ObjInvoice1.Remarks1__IM_Remarks1 = txtRemarks1.Text;
-                // Each charge field is only set when its box has text. An empty box leaves
-                // whatever value the object already held from an earlier call, rather than
-                // resetting it to zero.
+                // Each charge field is reset to zero first and then only set when its box has
+                // text, so an empty box saves zero.
+                ObjInvoice1.Chrg1Amt__IM_Chrg1Amt = 0;
+                ObjInvoice1.Chrg2Amt__IM_Chrg2Amt = 0;
+                ObjInvoice1.Chrg3Amt__IM_Chrg3Amt = 0;
+                ObjInvoice1.Chrg4Amt__IM_Chrg4Amt = 0;
+                ObjInvoice1.Chrg5Amt__IM_Chrg5Amt = 0;
+                ObjInvoice1.Chrg9Amt__IM_Chrg9Amt = 0;
                 if (txtrequiredPcs1.Text != null && txtrequiredPcs1.Text.ToString() != "")
                 {
                     ObjInvoice1.Chrg1Amt__IM_Chrg1Amt =
@@ -121,7 +126,7 @@ namespace ABM_6.Forms.Process
                 ObjInvoice1.PaymentRemarks__IM_PaymentRemarks = (txtJobRemarks1.Text.ToString());
                 ObjInvoice1.DeliverDate__IM_DeliverDate = DateTime.Parse(dtpJobIn1.Value.ToString("dd/MM/yyyy"));
                 // Example: required pcs 120 at rate 15.5 gives a bill amount of 1860. If either
-                // box was left empty, the old value from a previous call is used.
+                // box was left empty, that value counts as zero.
                 ObjInvoice1.BillAmt__IM_BillAmt = ObjInvoice1.Chrg1Amt__IM_Chrg1Amt *
                                                      ObjInvoice1.Chrg5Amt__IM_Chrg5Amt;
 
@@ -345,6 +350,12 @@ namespace ABM_6.Forms.Process
                 ObjInvoice2.HasteId__IM_HasteId = (alstItem.SelId);
                 ObjInvoice2.SalesAccId__IM_SalesAccId = int.Parse(((AmisysItem)cmbsales2.SelectedItem).Value.ToString());
                 ObjInvoice2.Remarks1__IM_Remarks1 = txtRemarks2.Text;
+                ObjInvoice2.Chrg1Amt__IM_Chrg1Amt = 0;
+                ObjInvoice2.Chrg2Amt__IM_Chrg2Amt = 0;
+                ObjInvoice2.Chrg3Amt__IM_Chrg3Amt = 0;
+                ObjInvoice2.Chrg4Amt__IM_Chrg4Amt = 0;
+                ObjInvoice2.Chrg5Amt__IM_Chrg5Amt = 0;
+                ObjInvoice2.Chrg9Amt__IM_Chrg9Amt = 0;
                 if (txtrequiredPcs2.Text != null && txtrequiredPcs2.Text.ToString() != "")
                 {
                     ObjInvoice2.Chrg1Amt__IM_Chrg1Amt =
@@ -377,7 +388,7 @@ namespace ABM_6.Forms.Process
                 }
                 ObjInvoice2.PaymentRemarks__IM_PaymentRemarks = (txtJobRemarks2.Text.ToString());
                 ObjInvoice2.DeliverDate__IM_DeliverDate = DateTime.Parse(dtpJobIn2.Value.ToString("dd/MM/yyyy"));
-                // As for hand work, required pcs times rate. Empty boxes keep earlier values.
+                // As for hand work, required pcs times rate. Empty boxes count as zero.
                 ObjInvoice2.BillAmt__IM_BillAmt = ObjInvoice2.Chrg1Amt__IM_Chrg1Amt *
                                                      ObjInvoice2.Chrg5Amt__IM_Chrg5Amt;
 
