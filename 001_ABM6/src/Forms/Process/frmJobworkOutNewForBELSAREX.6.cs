@@ -355,12 +355,9 @@ namespace ABM_6.Forms.Process
 
                 if (ObjInvoice.Tax01Amt__IM_Tax01Amt > 0)
                 {
-                    // The row to write is taken from the stored percentage value. A value of 3
-                    // fills row index 2, so the row used depends on that number and not on how
-                    // many taxes came before. Convert.ToInt32 rounds a fractional value, so 2.5
-                    // gives 2.
-                    i = Convert.ToInt32(ObjInvoice.Tax01Perc__IM_Tax01Perc.ToString());
-                    dg1.Rows.Add();
+                    // The row to write is the one just added, and i holds its 1-based position,
+                    // so the row used depends on how many taxes came before.
+                    i = dg1.Rows.Add() + 1;
                     // Column 0 repeats that same number.
                     dg1[0, i - 1].Value = i;
                     dg1[2, i - 1].Value = ObjInvoice.Tax01Amt__IM_Tax01Amt.ToString();
@@ -373,8 +370,7 @@ namespace ABM_6.Forms.Process
                 }
                 if (ObjInvoice.Tax02Amt__IM_Tax02Amt > 0)
                 {
-                    i = Convert.ToInt32(ObjInvoice.Tax02Perc__IM_Tax02Perc.ToString());
-                    dg1.Rows.Add();
+                    i = dg1.Rows.Add() + 1;
                     dg1[0, i - 1].Value = i;
                     dg1[2, i - 1].Value = ObjInvoice.Tax02Amt__IM_Tax02Amt.ToString();
                     dg1[3, i - 1].Value = ObjInvoice.Tax02Desc__IM_Tax02Desc.ToString();
@@ -384,8 +380,7 @@ namespace ABM_6.Forms.Process
                 }
                 if (ObjInvoice.Tax03Amt__IM_Tax03Amt > 0)
                 {
-                    i = Convert.ToInt32(ObjInvoice.Tax03Perc__IM_Tax03Perc.ToString());
-                    dg1.Rows.Add();
+                    i = dg1.Rows.Add() + 1;
                     dg1[0, i - 1].Value = i;
                     dg1[2, i - 1].Value = ObjInvoice.Tax03Amt__IM_Tax03Amt.ToString();
                     dg1[3, i - 1].Value = ObjInvoice.Tax03Des__IM_Tax03Desc.ToString();
@@ -395,8 +390,7 @@ namespace ABM_6.Forms.Process
                 }
                 if (ObjInvoice.Tax04Amt__IM_Tax04Amt > 0)
                 {
-                    i = Convert.ToInt32(ObjInvoice.Tax04Perc__IM_Tax04Perc.ToString());
-                    dg1.Rows.Add();
+                    i = dg1.Rows.Add() + 1;
                     dg1[0, i - 1].Value = i;
                     dg1[2, i - 1].Value = ObjInvoice.Tax04Amt__IM_Tax04Amt.ToString();
                     dg1[3, i - 1].Value = ObjInvoice.Tax04Desc__IM_Tax04Desc.ToString();
@@ -406,8 +400,7 @@ namespace ABM_6.Forms.Process
                 }
                 if (ObjInvoice.Tax05Amt__IM_Tax05Amt > 0)
                 {
-                    i = Convert.ToInt32(ObjInvoice.Tax05Perc__IM_Tax05Perc.ToString());
-                    dg1.Rows.Add();
+                    i = dg1.Rows.Add() + 1;
                     dg1[0, i - 1].Value = i;
                     dg1[2, i - 1].Value = ObjInvoice.Tax05Amt__IM_Tax05Amt.ToString();
                     dg1[3, i - 1].Value = ObjInvoice.Tax05Desc__IM_Tax05Desc.ToString();
@@ -417,8 +410,7 @@ namespace ABM_6.Forms.Process
                 }
                 if (ObjInvoice.Tax06Amt__IM_Tax06Amt > 0)
                 {
-                    i = Convert.ToInt32(ObjInvoice.Tax06Perc__IM_Tax06Perc.ToString());
-                    dg1.Rows.Add();
+                    i = dg1.Rows.Add() + 1;
                     dg1[0, i - 1].Value = i;
                     dg1[2, i - 1].Value = ObjInvoice.Tax06Amt__IM_Tax06Amt.ToString();
                     dg1[3, i - 1].Value = ObjInvoice.tax06Desc__IM_Tax06Desc.ToString();
@@ -428,8 +420,7 @@ namespace ABM_6.Forms.Process
                 }
                 if (ObjInvoice.Tax07Amt__IM_Tax07Amt > 0)
                 {
-                    i = Convert.ToInt32(ObjInvoice.Tax07Perc__IM_Tax07Perc.ToString());
-                    dg1.Rows.Add();
+                    i = dg1.Rows.Add() + 1;
                     dg1[0, i - 1].Value = i;
                     dg1[2, i - 1].Value = ObjInvoice.Tax07Amt__IM_Tax07Amt.ToString();
                     dg1[3, i - 1].Value = ObjInvoice.tax07Desc__IM_Tax07Desc.ToString();
@@ -439,8 +430,7 @@ namespace ABM_6.Forms.Process
                 }
                 if (ObjInvoice.Tax08Amt__IM_Tax08Amt > 0)
                 {
-                    i = Convert.ToInt32(ObjInvoice.Tax08Perc__IM_Tax08Perc.ToString());
-                    dg1.Rows.Add();
+                    i = dg1.Rows.Add() + 1;
                     dg1[0, i - 1].Value = i;
                     dg1[2, i - 1].Value = ObjInvoice.Tax08Amt__IM_Tax08Amt.ToString();
                     dg1[3, i - 1].Value = ObjInvoice.tax08Desc__IM_Tax08Desc.ToString();
@@ -450,8 +440,7 @@ namespace ABM_6.Forms.Process
                 }
                 if (ObjInvoice.Tax09Amt__IM_Tax09Amt > 0)
                 {
-                    i = Convert.ToInt32(ObjInvoice.Tax09Perc__IM_Tax09Perc.ToString());
-                    dg1.Rows.Add();
+                    i = dg1.Rows.Add() + 1;
                     dg1[0, i - 1].Value = i;
                     dg1[2, i - 1].Value = ObjInvoice.Tax09Amt__IM_Tax09Amt.ToString();
                     dg1[3, i - 1].Value = ObjInvoice.tax09Desc__IM_Tax09Desc.ToString();
@@ -461,8 +450,7 @@ namespace ABM_6.Forms.Process
                 }
                 if (ObjInvoice.Tax10Amt__IM_Tax10Amt > 0)
                 {
-                    i = Convert.ToInt32(ObjInvoice.Tax10Perc__IM_Tax10Perc.ToString());
-                    dg1.Rows.Add();
+                    i = dg1.Rows.Add() + 1;
                     dg1[0, i - 1].Value = i;
                     dg1[2, i - 1].Value = ObjInvoice.Tax10Amt__IM_Tax10Amt.ToString();
                     dg1[3, i - 1].Value = ObjInvoice.tax10Desc__IM_Tax10Desc.ToString();
