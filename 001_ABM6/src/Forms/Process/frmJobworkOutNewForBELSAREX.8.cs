@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using ABM6_Invoice.Defination;
@@ -34,10 +35,9 @@ namespace ABM_6.Forms.Process
                     // the conversion.
                     if (dataGridView6[5, i].Value != null && dataGridView6[5, i].Value.ToString() != "")
                     {
-                        // The cell was written as "dd/MM/yyyy" text, and Convert.ToDateTime parses
-                        // with the current culture. On a month-first culture, 05/03/2025 comes
-                        // back as 3 May instead of 5 March, and 25/03/2025 throws.
-                        ObjInvoiceTran.MfgDate__IT_MfgDate = Convert.ToDateTime(dataGridView6[5, i].Value.ToString());
+                        // The cell was written as "dd/MM/yyyy" text with the current culture, so it
+                        // is parsed back with that same exact format and culture.
+                        ObjInvoiceTran.MfgDate__IT_MfgDate = DateTime.ParseExact(dataGridView6[5, i].Value.ToString(), "dd/MM/yyyy", CultureInfo.CurrentCulture);
                     }
                     ObjInvoiceTran.Desc1__IT_Desc1 = dataGridView6[12, i].Value.ToString();
                     ObjInvoiceTran.Extra3__IT_Extra3 = dataGridView6[4, i].Value.ToString();
