@@ -17,6 +17,8 @@ namespace ABM_6.Forms.Process
 {
     public partial class frmJobworkOutNewForBELSAREX : Form
     {
+        private bool blnActivatedOnce = false;
+
         /// <summary>
         /// Checks the six dates against the licence, then checks the job number, worker, item and
         /// required pieces, and rejects a duplicate job number. Only after that does it build and
@@ -175,12 +177,12 @@ namespace ABM_6.Forms.Process
                 // blnRtn is reused here for the PrintFlag setting, which defaults to "F" when the
                 // key is absent. The save result stored in it earlier is lost at this point.
                 blnRtn = INIAccess.INIRead(Program.oGlobal.CompanyIni, "JobworkOutNew", "PrintFlag", "F");
-                if (blnRtn != "F")
+                if (blnRtn != "F" && Id > 0)
                 {
                     if (MessageBox.Show("Do you Want To Print ", "Print", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
                         // Id is the value returned by the save. After a failed save it is 0 or
-                        // less, and the prompt is still shown when printing is turned on.
+                        // less, and no prompt is shown.
                         Print_JobOut(Id);
                     }
                     else
@@ -376,9 +378,10 @@ namespace ABM_6.Forms.Process
                         {
                             MessageBox.Show("You can not Issued qty Greater Than Available Qty.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                             dg[20, i].Value = qty_1;
+                            rateqty_1 = qty_1;
                         }
 
-                        rateqty2 = rateqty2 + rateqty2_1;
+                        rateqty2 = rateqty2 + rateqty_1;
 
                         // Column 21 is column 20 minus column 19, rounded to 2 places. For
                         // example, 120 − 100.456 gives 19.54.
@@ -676,15 +679,17 @@ namespace ABM_6.Forms.Process
         }
 
         /// <summary>
-        /// This runs every time the form is activated, not only the first time, so Clear_Controls
-        /// wipes the entries whenever the form regains focus. The selling-type combos are kept
-        /// hidden, and the suffix is forced to "P1".
+        /// Activated fires every time the form regains focus, but the set-up below runs only on the
+        /// first activation, so entries survive when the form regains focus. The selling-type
+        /// combos are kept hidden, and the suffix is forced to "P1".
         /// </summary>
         private void frmJobworkOutNewForBELSAREX_Activated(object sender, EventArgs e)
         {
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                if (blnActivatedOnce) return;
+                blnActivatedOnce = true;
                 AmiTheme.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
@@ -845,7 +850,7 @@ namespace ABM_6.Forms.Process
                 alstGrpItem.Y_Axis = gbContainer.Location.Y + 200;
                 alstGrpItem.GrpNo = ((AmisysItem)cmbGroup.SelectedItem).Value.ToString();
                 alstGrpItem.objCmp = Program.MyCmp2;
-                alstItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
+                alstGrpItem.SearchFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "ItemFilter", "false");
 
             }
             catch (Exception ex)
