@@ -903,9 +903,9 @@ namespace ABM_6.Forms.Process
                         {
                             inputString = "01/" + month + "/" + year;
                         }
-                        // The string is built as day/month/year and parsed with the current
-                        // culture's date format.
-                        this.amPeriod.FromDate = Convert.ToDateTime(inputString);
+                        // The string is built as day/month/year and parsed with that fixed
+                        // format, whatever the current culture.
+                        this.amPeriod.FromDate = DateTime.ParseExact(inputString, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                         this.amPeriod.ToDate = DateTime.Now;
                     }
                     this.chkPrintPreview.Checked = true;
@@ -919,7 +919,7 @@ namespace ABM_6.Forms.Process
                     // up.
                     Program.oGlobal.CMenuStrip.Items.Clear();
                     Program.oGlobal.CMenuStrip.Items.Add("&IsMain", (Image)null, new EventHandler(this.btnisMain_Click));
-                    Program.oGlobal.CMenuStrip.Items.Add("&Add Process", (Image)null, new EventHandler(this.btnAddNewProcess_Click));
+                    Program.oGlobal.CMenuStrip.Items.Add("&Add Process", (Image)null, new EventHandler(this.btnAddProcess_Click));
                     Program.oGlobal.CMenuStrip.Items.Add("&Costing", (Image)null, new EventHandler(this.btnCosting_Click));
                     Program.oGlobal.CMenuStrip.Items.Add("&JobIn", (Image)null, new EventHandler(this.btnJobIn_Click));
                     Program.oGlobal.CMenuStrip.Items.Add("&Add PhotoExp.", (Image)null, new EventHandler(this.btnPhotoExpense_Click));
@@ -1315,9 +1315,9 @@ namespace ABM_6.Forms.Process
                         this.dataGridView1[0x20, oIndex].Value = lstData[oIndex].OrderId__IM_OrderId;
                         this.dataGridView1[0x23, oIndex].Value = lstData[oIndex].Remarks1__IM_Remarks1;
                         this.dataGridView1[0x21, oIndex].Value = lstData[oIndex].OtherRef__IM_OtherRef;
-                        // The check compares the short date text of DateTime.MinValue, which means
-                        // no job-in date. Its format depends on the current culture.
-                        if (lstData[oIndex].JobInDate.ToShortDateString() == "01/01/0001")
+                        // The check compares the date with DateTime.MinValue, which means no
+                        // job-in date.
+                        if (lstData[oIndex].JobInDate.Date == DateTime.MinValue)
                         {
                             this.dataGridView1[0x22, oIndex].Value = "";
                         }
