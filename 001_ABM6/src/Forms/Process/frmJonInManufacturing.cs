@@ -406,8 +406,9 @@ namespace ABM_6.Forms.Process
 
         private void dataGridView1_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
-            // A new KeyPress handler is attached each time an editing control is shown. The grid
-            // may reuse the same control, so the handler can be attached more than once.
+            // The KeyPress handler is attached each time an editing control is shown. The grid
+            // may reuse the same control, so any earlier attachment is removed first.
+            e.Control.KeyPress -= new KeyPressEventHandler(CheckKeyDigit);
             e.Control.KeyPress += new KeyPressEventHandler(CheckKeyDigit);
         }
 
@@ -517,11 +518,13 @@ namespace ABM_6.Forms.Process
                     // Every row is stamped with MaxNo. FillGv compares the saved line's Flag with
                     // SrNo to find this receipt's own lines.
                     dataGridView1["SrNo", i].Value = MaxNo.ToString();
-                    // When Total exceeds Pending, the entered quantities are reset to zero. Total
-                    // and the running sums for this pass still use the old values, so the
-                    // displayed figures catch up only on the next recalculation.
+                    // When Total exceeds Pending, the entered quantities are reset to zero, and
+                    // Mtrs, Total and this row's share of the running sums are cleared as well.
                     if (P < Tot)
                     {
+                        Mtr = 0; F = 0; TXL = 0; X = 0; DP = 0; Tot = 0;
+                        dataGridView1["Mtrs", i].Value = Mtr.ToString();
+                        dataGridView1["Total", i].Value = Tot.ToString();
                         dataGridView1["Cut", i].Value = "0";
                         dataGridView1["Rnd", i].Value = "0";
                         dataGridView1["Faint", i].Value = "0";
