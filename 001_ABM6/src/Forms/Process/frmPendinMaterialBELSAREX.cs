@@ -310,8 +310,10 @@ namespace ABM_6.Forms.Process
                                 // A roll whose remaining balance is exactly 0 is turned
                                 // LightGreen. That colour is the only marker the select-all and
                                 // click handlers check to keep the roll from being ticked again.
-                                // The test is exact equality on doubles.
-                                if ((dblBal - dblTempBal) == 0)
+                                // The difference is taken in decimal, so picks such as 10.1 and
+                                // 20.2 clear a balance of 30.3 without a leftover fraction.
+                                decimal decRemain = Convert.ToDecimal(dblBal) - Convert.ToDecimal(dblTempBal);
+                                if (decRemain == 0)
                                 {
                                     dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightGreen;
                                 }
@@ -319,7 +321,7 @@ namespace ABM_6.Forms.Process
                                 // The column is rewritten after each match with the balance less
                                 // the running total, so after the last match it holds what is
                                 // still free on the roll.
-                                dataGridView1[23, i].Value = (dblBal - dblTempBal);
+                                dataGridView1[23, i].Value = Convert.ToDouble(decRemain);
                             }
                         }
                     }
