@@ -416,8 +416,9 @@ namespace ABM_6.Forms.Process
 
         private void dataGridView1_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
-            // A new handler is attached each time an editing control is shown. The grid may reuse
-            // the same control, so the handler can end up attached more than once.
+            // The handler is attached each time an editing control is shown. The grid may reuse
+            // the same control, so any earlier attachment is removed first.
+            e.Control.KeyPress -= new KeyPressEventHandler(CheckKeyDigit);
             e.Control.KeyPress += new KeyPressEventHandler(CheckKeyDigit);
         }
 
@@ -545,8 +546,8 @@ namespace ABM_6.Forms.Process
 
                     // When a row asks for more than is pending, its inputs are set back to 0.
                     // These assignments run CellValueChanged again (if it is switched on), which
-                    // recalculates the row as zero, while this pass has already added the values
-                    // that were too high into the totals.
+                    // recalculates the row as zero, and this pass also counts the row as zero in
+                    // the totals.
                     if (Pending1 < Total1)
                     {
 
@@ -555,6 +556,14 @@ namespace ABM_6.Forms.Process
                         dataGridView1["Faint", i].Value = "0";
                         dataGridView1["Damage", i].Value = "0";
                         dataGridView1["DPcs", i].Value = "0";
+                        dataGridView1["Mtrs", i].Value = "0";
+                        dataGridView1["Total", i].Value = "0";
+                        Current1 = 0;
+                        FourXL1 = 0;
+                        ThreeXL1 = 0;
+                        TwoXL1 = 0;
+                        XL1 = 0;
+                        Total1 = 0;
                     }
 
                     OutMtrs = OutMtrs + OutMtrs1;
