@@ -35,7 +35,7 @@ namespace ABM_6.Forms.Process
         public string SaveFlag = "";
         public string ItemName = "";
         public long CustId = 0L;
-        public string CancelFlag = "N";
+        public string CancelFlag = "T";
         public List<ABM6_Invoice.Defination.InvoiceTransaction> tempObjlstInvoiceTran = new List<ABM6_Invoice.Defination.InvoiceTransaction>();
         public List<ABM6_Invoice.Defination.InvoiceTransaction> ObjlstInvoiceTran = new List<ABM6_Invoice.Defination.InvoiceTransaction>();
         private MySql.Data.MySqlClient.MySqlConnection cn;
@@ -214,8 +214,9 @@ namespace ABM_6.Forms.Process
                     }
                 }
                 Program.oGlobal.objLog.WriteLog(base.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   End.");
-                // The form closes with ObjlstInvoiceTran filled. CancelFlag stays "N", which tells
+                // The form closes with ObjlstInvoiceTran filled. CancelFlag is set to "N", which tells
                 // a save apart from a cancel.
+                this.CancelFlag = "N";
                 base.Close();
             }
             catch (Exception exception)
@@ -278,6 +279,7 @@ namespace ABM_6.Forms.Process
         {
             // A handler is attached each time an editing control is shown. The filter accepts only
             // digits, backspace (8) and '.' (0x2e).
+            e.Control.KeyPress -= new KeyPressEventHandler(this.CheckKeyDigit);
             e.Control.KeyPress += new KeyPressEventHandler(this.CheckKeyDigit);
         }
 
