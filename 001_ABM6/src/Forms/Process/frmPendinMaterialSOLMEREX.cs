@@ -234,10 +234,9 @@ namespace ABM_6.Forms.Process
                             {
                                 tempQty += tempObjlstInvoiceTran[j].Mtrs__IT_Mtrs;
                                 dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightGreen;
-                                // When several earlier lines match the same row, the last one's
-                                // metres is what shows in the cell. tempQty keeps the total, but
-                                // nothing reads it.
-                                dataGridView1[24, i].Value = tempObjlstInvoiceTran[j].Mtrs__IT_Mtrs;
+                                // When several earlier lines match the same row, the cell shows
+                                // the total of their metres, kept in tempQty.
+                                dataGridView1[24, i].Value = tempQty;
                             }
                         }
                     }
@@ -388,12 +387,12 @@ namespace ABM_6.Forms.Process
         }
 
         /// <summary>
-        /// Every time an editor is shown, another handler is attached to the same reused control.
-        /// Repeated edits therefore run the digit check more than once, which gives the same result
-        /// each time.
+        /// Every time an editor is shown, the handler is attached to the same reused control, so
+        /// any earlier attachment is removed first.
         /// </summary>
         private void dataGridView1_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
+            e.Control.KeyPress -= new KeyPressEventHandler(CheckKeyDigit);
             e.Control.KeyPress += new KeyPressEventHandler(CheckKeyDigit);
         }
 
