@@ -155,6 +155,7 @@ namespace ABM_6.Forms.Process
 
         public void FillGv()
         {
+            MySqlDataReader dry = null;
             try
             {
                 AddColumns();
@@ -166,7 +167,7 @@ namespace ABM_6.Forms.Process
 
                 cn = Program.MyCmp2.ConnectForReader(0);
                 MySqlCommand cmdy = new MySqlCommand(sqly, cn);
-                MySqlDataReader dry = cmdy.ExecuteReader();
+                dry = cmdy.ExecuteReader();
                 // i counts rows read. It is both the grid row index and the 1-based serial shown
                 // in column 1, so reader row 0 gets serial 1.
                 int i = 0;
@@ -202,6 +203,7 @@ namespace ABM_6.Forms.Process
                         {
                             // Column 9 holds Sr_Remarks, column 5 the item id and column 2 Sr_Id,
                             // as filled in the loop above. All three are compared as strings.
+                            // The invoice's Set_Existing_Value hands a taken roll's id back in Id.
                             var s = dataGridView1[9, k].Value.ToString();
                             var a = dataGridView1[5, k].Value.ToString();
                             var rid = dataGridView1[2, k].Value.ToString();
@@ -223,6 +225,11 @@ namespace ABM_6.Forms.Process
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+            finally
+            {
+                if (dry != null) dry.Close();
+                if (cn != null) cn.Close();
             }
 
         }
