@@ -189,11 +189,9 @@ namespace ABM_6.Forms.Process
                                 }
                                 else
                                 {
-                                    dblCurrent = dblCurrent + tempObjlstInvoiceTran[j].Mtrs__IT_Mtrs;
                                 }
-                                // This addition also runs for the matching entry, so an entry from
-                                // the else branch adds its metres twice, while a restored entry
-                                // adds them once.
+                                // This addition runs for every matching entry, so each entry adds
+                                // its metres once.
                                 dblCurrent = dblCurrent + tempObjlstInvoiceTran[j].Mtrs__IT_Mtrs;
                             }
                         }
@@ -423,9 +421,9 @@ namespace ABM_6.Forms.Process
 
         private void dataGridView1_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
-            // A new KeyPress handler is attached each time an editing control is shown. The grid
-            // reuses its editing controls, so the same handler can end up attached more than once,
-            // although it only ever blocks keys.
+            // The KeyPress handler is detached and attached again each time an editing control is
+            // shown. The grid reuses its editing controls, so this keeps a single handler attached.
+            e.Control.KeyPress -= new KeyPressEventHandler(CheckKeyDigit);
             e.Control.KeyPress += new KeyPressEventHandler(CheckKeyDigit);
         }
 
@@ -555,9 +553,8 @@ namespace ABM_6.Forms.Process
                     dataGridView1["SrNo", i].Value = MaxNo.ToString();
 
                     // When the entered total goes above the pending metres, all entered quantities
-                    // on the row are reset to 0. The Total already computed and added to the sums
-                    // still holds the rejected values until the next recalculation, which these
-                    // resets trigger through CellValueChanged whenever blnGridChanged is true.
+                    // on the row are reset to 0, and the row's computed values are cleared so the
+                    // sums do not include the rejected values.
                     if (dblPending < dblTotal)
                     {
                         dataGridView1["Qty", i].Value = "0";
@@ -565,7 +562,9 @@ namespace ABM_6.Forms.Process
                         dataGridView1["Faint", i].Value = "0";
                         dataGridView1["Damage", i].Value = "0";
                         dataGridView1["DPcs", i].Value = "0";
-
+                        dblQty = 0; dblMtrs = 0; dblThreeXL = 0; dblFourXL = 0; dblDamage = 0; dblTwoXL = 0; dblTotal = 0;
+                        dataGridView1["Mtrs", i].Value = "0";
+                        dataGridView1["Total", i].Value = "0";
                     }
 
                     sumOutMtrs = sumOutMtrs + dblOutMtrs;
