@@ -358,12 +358,17 @@ namespace ABM_6.Forms.Process
                 {
                     dataGridView1.ReadOnly = false;
                 }
+                else
+                {
+                    dataGridView1.ReadOnly = true;
+                }
             }
         }
 
         private void dataGridView1_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
             // A handler is attached every time an editing control is shown.
+            e.Control.KeyPress -= new KeyPressEventHandler(CheckKeyDigit);
             e.Control.KeyPress += new KeyPressEventHandler(CheckKeyDigit);
         }
 
