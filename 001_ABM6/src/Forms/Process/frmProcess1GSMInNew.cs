@@ -32,6 +32,7 @@ namespace ABM_6.Forms.Process
         public string ClearFlag = "F";
         public Int64 ProcessId = 0;
         private string LogMessage;
+        private bool FormInitialised = false;
         public int IntRow;
         public string Originaldup;
         public int GrpId;
@@ -48,7 +49,7 @@ namespace ABM_6.Forms.Process
         /// <summary>
         /// Copies the header fields and the filled grid rows into ObjInvoice so that a single
         /// object can be passed to the save call. Any exception is shown and logged here and is not
-        /// rethrown, so btnSave_Click goes on and checks ObjInvoice as it stands.
+        /// rethrown; the item lines are then emptied, so btnSave_Click refuses the save.
         /// </summary>
         public void Set_DataObject()
         {
@@ -79,17 +80,16 @@ namespace ABM_6.Forms.Process
                 ObjInvoice.Suffix__IM_Suffix = txtSuffix.Text.ToString();
                 ObjInvoice.RefId__IM_RefId = SelectedId;
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtJobOutNo.Text.ToString();
-                // The round trip through a "dd/MM/yyyy" string drops the time of day, so only the
-                // calendar date is stored. Parsing that string back depends on the current culture
-                // reading the day before the month.
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(Convert.ToDateTime(dtpjobout.Value).ToString("dd/MM/yyyy"));
+                // Taking the Date part drops the time of day, so only the
+                // calendar date is stored.
+                ObjInvoice.ChallanDate__IM_ChallanDate = Convert.ToDateTime(dtpjobout.Value).Date;
                 ObjInvoice.InvoiceNumber__IM_InvoiceNo = txtInvoiceNo.Text;
                 if (SaveFlag == "New")
                 {
                     ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                ObjInvoice.Date__IM_Date = DateTime.Parse(Convert.ToDateTime(dtpDate.Value).ToString("dd/MM/yyyy"));
+                ObjInvoice.Date__IM_Date = Convert.ToDateTime(dtpDate.Value).Date;
                 ObjInvoice.To__IM_To = txtInvSuffix.Text;
                 // This needs an item selected in cmbsales. Clear_Controls fills the list and
                 // selects its first item.
@@ -153,6 +153,10 @@ namespace ABM_6.Forms.Process
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 System.Windows.Forms.MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                for (int i = ObjInvoice.InvoiceItemDetail.Count - 1; i >= 0; i--)
+                {
+                    ObjInvoice.InvoiceItemDetail.Remove(ObjInvoice.InvoiceItemDetail[i]);
+                }
             }
         }
 
@@ -221,7 +225,7 @@ namespace ABM_6.Forms.Process
 
                 AmiGridView.SetGridViewList("JobworkOutInProcss1GSMNew", ref dgHistory);
                 dgHistory.AllowUserToAddRows = true;
-                dgitemhistory.ReadOnly = true;
+                dgHistory.ReadOnly = true;
                 dgHistory.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             }
             catch (Exception ex)
@@ -707,8 +711,8 @@ namespace ABM_6.Forms.Process
         }
 
         /// <summary>
-        /// Runs on every activation, not only the first. The grid columns are rebuilt and the
-        /// controls are cleared each time the form gains focus.
+        /// Runs on every activation, not only the first. The grid columns are built and the
+        /// controls are cleared on the first activation only.
         /// </summary>
         private void frmProcess1GSMInNew_Activated(object sender, EventArgs e)
         {
@@ -718,8 +722,12 @@ namespace ABM_6.Forms.Process
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
-                AddColumns();
-                Clear_Controls();
+                if (!FormInitialised)
+                {
+                    FormInitialised = true;
+                    AddColumns();
+                    Clear_Controls();
+                }
                 if (SaveFlag == "New")
                 {
                     alstWorker.Focus();
@@ -1033,7 +1041,7 @@ namespace ABM_6.Forms.Process
           
             }
            double MRate = 0;
-            MRate  = Convert.ToDouble(txtMRate.Text.ToString());
+            double.TryParse(txtMRate.Text.ToString(), out MRate);
             ObjJobworkDL.Update_ItemName((Int64)alstGrpItem.SelId,txtName.Text.ToString(),MRate);
             System.Windows.Forms.MessageBox.Show("Update Successfully");
         }
