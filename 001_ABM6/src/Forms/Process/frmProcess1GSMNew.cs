@@ -42,6 +42,7 @@ namespace ABM_6.Forms.Process
         public string MasterLogString = "";
         public string TransactionLogString = "";
         string LogMessage;
+        bool _FormReady = false;
 
         JobworkDL ObjJobworkDL = new JobworkDL(Program.MyCmp2, Program.oGlobal);
         baseAccount ObjAccount = new baseAccount();
@@ -96,10 +97,8 @@ namespace ABM_6.Forms.Process
                 if (SaveFlag == "New")
                     ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                // Formatting to "dd/MM/yyyy" and parsing back removes the time of day. The parse
-                // uses the current culture, so it round-trips only where that culture reads
-                // day/month order.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Only the date part is kept, so the time of day is removed.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 myAcc = Program.ObjAccountDL.ReadAccountNew( Convert.ToInt64( alstWorker.SelId ) );
                 ObjInvoice.CustomerAdd__IM_CustAdd = myAcc.AccDetails.PrintingAddress__AD_PrintingAddress;
                 // Throws if no sales account is selected. The catch reports it and the save is
@@ -400,6 +399,7 @@ namespace ABM_6.Forms.Process
                     txtBillAmt.Text = dt.Rows[0]["IM_BillAmt"].ToString();
 
                     // Needs ObjInvoice.Id set above, because the grid rows are read by header Id.
+                    dataGridView1.Rows.Clear(); dataGridView1.Columns.Clear(); AddColumns();
                     Fillgv(ObjInvoice.Id__IM_Id);
 
 
@@ -806,10 +806,9 @@ namespace ABM_6.Forms.Process
                         saveflag = "F";
                     }
                 }
-                // Runs after either path and even after a failed save, so txtInvNo always shows
-                // the next number for the prefix. Its TextChanged handler then rebuilds
-                // txtInvoiceNo.
-                int GetInvNo = 0; GetInvNo = ObjJobworkDL.GetInvNoTypeWise(txtPrefix.Text); GenInvNo = System.Convert.ToInt32(GetInvNo); txtInvNo.Text = GetInvNo.ToString();
+                // Runs after a new save, even a failed one, so txtInvNo shows the next number
+                // for the prefix. Its TextChanged handler then rebuilds txtInvoiceNo.
+                if ( SaveFlag == "New" ) { int GetInvNo = 0; GetInvNo = ObjJobworkDL.GetInvNoTypeWise(txtPrefix.Text); GenInvNo = System.Convert.ToInt32(GetInvNo); txtInvNo.Text = GetInvNo.ToString(); }
                 if ( SaveFlag == "New" )
                 {
                     if ( RetId > 0 )
@@ -898,8 +897,8 @@ namespace ABM_6.Forms.Process
         #endregion
 
         /// <summary>
-        /// Runs on every activation, not only the first. Switching back to this form rebuilds the
-        /// grid and clears all entry, including unsaved lines.
+        /// Runs on every activation. The grid is built and all entry cleared only on the first
+        /// activation, so switching back to this form keeps unsaved lines.
         /// </summary>
         private void frmProcess1GSMNew_Activated (object sender, EventArgs e)
         {
@@ -909,8 +908,12 @@ namespace ABM_6.Forms.Process
                 AmiTheme2016.ApplyTheme( this );
                 Program.oGlobal.UserStatus( this, Program.LstUserRights );
                 CancelButton = btnCancel;
-                AddColumns();
-                Clear_Controls();
+                if ( !_FormReady )
+                {
+                    _FormReady = true;
+                    AddColumns();
+                    Clear_Controls();
+                }
                 Program.oGlobal.objLog.WriteLog( Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   End." );
             }
             catch ( Exception ex )
@@ -997,7 +1000,7 @@ namespace ABM_6.Forms.Process
         {
               double _Rate = 0.00, _OldQty = 0.00, _Amt = 0.00;
             if ( txtCut.Text != "" )
-                _Rate = Convert.ToDouble( txtCut.Text.ToString() );
+                double.TryParse( txtCut.Text.ToString(), out _Rate );
             if ( txtPcs.Text != "" )
                 _OldQty = Convert.ToDouble( txtPcs.Text.ToString().Trim() );
             _Amt = _Rate * _OldQty;
@@ -1023,7 +1026,7 @@ namespace ABM_6.Forms.Process
             
             double _Rate = 0.00, _OldQty = 0.00, _Amt = 0.00;
             if ( txtMRate.Text != "" )
-                _Rate = Convert.ToDouble( txtMRate.Text.ToString() );
+                double.TryParse( txtMRate.Text.ToString(), out _Rate );
             if ( txtMPcs.Text != "" )
                 _OldQty = Convert.ToDouble( txtMPcs.Text.ToString() );
             _Amt = _Rate * _OldQty;
