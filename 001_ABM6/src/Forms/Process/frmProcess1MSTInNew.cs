@@ -33,6 +33,7 @@ namespace ABM_6.Forms.Process
         public string DirectFlag = "F";
         public string ClearFlag = "F";
         public long ProcessId = 0;
+        private bool ColumnsAdded = false;
         // frmProcess1SOLMEREXInList sets it, as EditId, to the id of the entry it opens.
         public long ItemId = 0;
 
@@ -77,10 +78,9 @@ namespace ABM_6.Forms.Process
                 ObjInvoice.Suffix__IM_Suffix = txtSuffix.Text.ToString();
                 ObjInvoice.RefId__IM_RefId = SelectedId;
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtJobOutNo.Text.ToString();
-                // Going through a "dd/MM/yyyy" string throws away the time of day. Parsing it back
-                // uses the current culture, so it only round-trips when that culture reads day
-                // before month.
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpjobout.Value.ToString("dd/MM/yyyy"));
+                // Only the date part is kept, so the time of day is thrown away. No culture is
+                // involved, so day and month are never swapped.
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpjobout.Value.Date;
                 ObjInvoice.InvoiceNumber__IM_InvoiceNo = txtInvoiceNo.Text;
 
                 if (SaveFlag == "New")
@@ -90,7 +90,7 @@ namespace ABM_6.Forms.Process
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
                 
                 // The entry date is reduced to a date only, in the same way as the job-out date.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 ObjInvoice.To__IM_To = txtInvSuffix.Text;
                 ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((Weldano.AmisysItem)cmbsales.SelectedItem).Value.ToString());
                 ObjInvoice.Note3__IM_Note3 = cmbProcess.Text.ToString();
@@ -177,6 +177,7 @@ namespace ABM_6.Forms.Process
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
 
@@ -504,10 +505,10 @@ namespace ABM_6.Forms.Process
                                 dgHistory["Rcvd", j].Value = DbljotMtrs;
                                 dblTotRcvdqty += DbljotMtrs;
 
-                                // On this branch Pending is worked out from the outer row's
-                                // IT_Mtrs, not from the current row j.
-                                dgHistory["Pending", j].Value = dblmtrs - DbljotMtrs;
-                                dblTotPendingqty += dblmtrs - DbljotMtrs;
+                                // On this branch Pending is worked out from the current row j,
+                                // which is fully received.
+                                dgHistory["Pending", j].Value = DbljotMtrs - DbljotMtrs;
+                                dblTotPendingqty += DbljotMtrs - DbljotMtrs;
                                 dblrempedingqty = dblrempedingqty - DbljotMtrs;
 
                                 dgHistory["flag", j].Value = "T";
@@ -713,8 +714,9 @@ namespace ABM_6.Forms.Process
                 }
 
                 // The local Flag is overwritten with the ini PrintFlag (default "F"). Anything
-                // other than "F" offers to print. This runs even after a failed save.
-                Flag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "JobworkInNew", "PrintFlag", "F");
+                // other than "F" offers to print. This is skipped after a failed save.
+                if (Flag != "F")
+                    Flag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "JobworkInNew", "PrintFlag", "F");
                 if (Flag != "F")
                 {
                     switch (MessageBox.Show("Do you Want To Print ", "Print", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
@@ -759,7 +761,7 @@ namespace ABM_6.Forms.Process
                 Invoice ObjInv = new Invoice();
                 Char BarcodePrintFlag = 'Y';
                 PrintFlag = "Jobwork In";
-                string PreFixx = txtPrefix.Text;
+                string PreFixx = ObjInvoice.Prefix__IM_Prefix;
                 ObjJobworkDL.InsertData_FromJobworkIn_Torpt_invoice(Id, PrintFlag, BarcodePrintFlag, PreFixx);
 
                 ABM_6.Reports.Master.rptViewerCustomer FrmViewer = new Reports.Master.rptViewerCustomer();
@@ -876,8 +878,8 @@ namespace ABM_6.Forms.Process
         }
 
         /// <summary>
-        /// Every activation rebuilds the grid columns and clears the form. Any grid contents
-        /// present before activation are lost.
+        /// The first activation builds the grid columns and clears the form. Later activations
+        /// keep the grid contents.
         /// </summary>
         private void frmProcess1MSTInNew_Activated(object sender, EventArgs e)
         {
@@ -887,8 +889,12 @@ namespace ABM_6.Forms.Process
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = this.btnCancel;
-                AddColumns();
-                Clear_Controls();
+                if (!ColumnsAdded)
+                {
+                    ColumnsAdded = true;
+                    AddColumns();
+                    Clear_Controls();
+                }
                 if (SaveFlag == "New")
                 {
                     alstWorker.Focus();
@@ -1010,6 +1016,7 @@ namespace ABM_6.Forms.Process
                             Fillgv_FromPendingRoll();
                         }
                     }
+                    Frm.Dispose();
 
                 }
                 else
@@ -1484,10 +1491,12 @@ namespace ABM_6.Forms.Process
 
         private void dgItemDetail_DoubleClick(object sender, EventArgs e)
         {
-            // The edit flag is set before the controls are filled. It stays set even when the
-            // double-clicked row has no SrNo.
+            // The edit flag is set before the controls are filled. It goes back to "N" when no
+            // line has been loaded for edit.
             Flag = "E";
             Fill_Controls_From_GridView();
+            if (IntRow < 0)
+                Flag = "N";
         }
 
         public void Fill_Controls_From_GridView()
