@@ -226,10 +226,9 @@ namespace ABM_6.Forms.Process
                             // 13/month/year and the 5th gives 01/month/year. With PeriodDays 0,
                             // day 20 gives 20, so the list opens on today only.
                             string dtemonth = (day > iTotalDays) ? ((day - iTotalDays) + "/" + month1 + "/" + year) : ("01/" + month1 + "/" + year);
-                            // The string is built as day/month/year and parsed with the current
-                            // culture, so the day-first order needs a day-first culture to give
-                            // the intended date.
-                            this.amPeriod.FromDate = Convert.ToDateTime(dtemonth);
+                            // The string is built as day/month/year and parsed with that exact
+                            // pattern, so the result does not depend on the machine culture.
+                            this.amPeriod.FromDate = DateTime.ParseExact(dtemonth, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             this.amPeriod.ToDate = DateTime.Now;
                         }
                         this.chkPrintPreview.Checked = true;
@@ -475,8 +474,8 @@ namespace ABM_6.Forms.Process
 
         /// <summary>
         /// Loads rows for the filter and binds them through a DataView. It then recolours the rows
-        /// and fills the totals row. Any exception from the load, bind or colouring is swallowed by
-        /// the empty catch at the end.
+        /// and fills the totals row. Any exception from the load or bind is reported by the catch at
+        /// the end; colouring errors are reported by Set_Color_CalculateTotal.
         /// </summary>
         public void FillGV(InvoiceFilter ObjInvoiceFilter)
         {
@@ -761,7 +760,7 @@ namespace ABM_6.Forms.Process
                 {
                     // IM_CommAmt is the reference quantity that each process stage's received
                     // pieces are compared with. Every cell read here must be non-null, or ToString
-                    // throws and the empty catch in FillGV stops the colouring part-way.
+                    // throws and the catch at the end stops the colouring part-way.
                     double GsmQty = Convert.ToDouble(this.dataGridView1["IM_CommAmt", row].Value.ToString());
                     // Row colour: light green when nothing is pending and the row is cleared.
                     // Light blue when some pieces have been received. Light pink when none have
@@ -928,8 +927,8 @@ namespace ABM_6.Forms.Process
                 this.dataGridView1.Rows[this.dataGridView1.Rows.Count - 1].DefaultCellStyle.ForeColor = Program.GridViewLastRorForeColor;
                 // Re-selection only runs for intRow above 0, so a remembered first row is never
                 // re-selected. The hand-off buttons set intRow = 1 and GvId = 1 as a refresh
-                // marker. That makes GvId look up IM_Id 1, and if no such row exists dFoundRows[0]
-                // throws into the empty catch.
+                // marker. That makes GvId look up IM_Id 1, and if no such row exists the
+                // re-selection is skipped.
                 if (this.intRow > 0)
                 {
                     if (this.GvId > 0L)
@@ -938,8 +937,11 @@ namespace ABM_6.Forms.Process
                         // index comes from the DataTable, so it matches the grid row only while
                         // the view is not sorted or filtered differently.
                         DataRow[] dFoundRows = this.dt.Select("IM_Id = " + this.GvId.ToString());
-                        this.intRow = this.dt.Rows.IndexOf(dFoundRows[0]);
-                        this.dataGridView1.CurrentCell = this.dataGridView1["IM_Date", this.intRow];
+                        if (dFoundRows.Length > 0)
+                        {
+                            this.intRow = this.dt.Rows.IndexOf(dFoundRows[0]);
+                            this.dataGridView1.CurrentCell = this.dataGridView1["IM_Date", this.intRow];
+                        }
                     }
                     else
                     {
@@ -948,8 +950,11 @@ namespace ABM_6.Forms.Process
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception exception)
             {
+                this.LogMessage = "Err ~ " + base.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + exception.Message + " Source : " + exception.Source;
+                MessageBox.Show(this.LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(this.LogMessage);
             }
         }
 
@@ -1556,8 +1561,12 @@ namespace ABM_6.Forms.Process
         {
             frmProcess1GSMInNew frm = new frmProcess1GSMInNew();
             DataGridViewRow CurRow = new DataGridViewRow();
-            // CurrentRow is null when the grid has no rows, and then reading its Index throws.
+            // CurrentRow is null when the grid has no rows, and the click then does nothing.
             CurRow = this.dataGridView1.CurrentRow;
+            if (CurRow == null)
+            {
+                return;
+            }
             if (this.dataGridView1["IM_Id", CurRow.Index].Value == null)
             {
             }
@@ -1589,6 +1598,10 @@ namespace ABM_6.Forms.Process
         {
             DataGridViewRow CurRow = new DataGridViewRow();
             CurRow = this.dataGridView1.CurrentRow;
+            if (CurRow == null)
+            {
+                return;
+            }
             if (this.dataGridView1["IM_Id", CurRow.Index].Value == null)
             {
             }
@@ -2820,6 +2833,8 @@ namespace ABM_6.Forms.Process
             this.txtSerch.Name = "txtSerch";
             this.txtSerch.Size = new Size(250, 21);
             this.txtSerch.TabIndex = 2;
+            this.txtSerch.TextChanged += new EventHandler(this.txtSerch_TextChanged);
+            this.txtSerch.Leave += new EventHandler(this.txtSerch_Leave);
             // 
             // dataGridView1
             // 
