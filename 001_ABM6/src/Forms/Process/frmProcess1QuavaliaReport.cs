@@ -8,6 +8,7 @@ using ClassLibrary1;
 using ABM6_Invoice.DataLayer;
 using System.Reflection;
 using System.Diagnostics;
+using System.Globalization;
 
 namespace ABM_6.Forms.Process
 {
@@ -116,7 +117,7 @@ namespace ABM_6.Forms.Process
                             F_date = (dd - ReadPeriodDay).ToString() + "/" + mm + "/" + yy;
                         }
                         else { F_date = "01/" + mm + "/" + yy; }
-                        this.amPeriod.FromDate = Convert.ToDateTime(F_date);
+                        this.amPeriod.FromDate = DateTime.ParseExact(F_date, "d/M/yyyy", CultureInfo.InvariantCulture);
                         this.amPeriod.ToDate = System.DateTime.Now;
                     }
 
@@ -210,7 +211,7 @@ namespace ABM_6.Forms.Process
                 ObjInvoiceFilter.CustId = alstcustomer.SelId;
                 ObjInvoiceFilter.HasteId = alstItem1.SelId;
 
-                if (cmbPaidType.Text == "----All---")
+                if (cmbPaidType.Text == "----All----")
                 {
                     ObjInvoiceFilter.BillType = "";
                 }
