@@ -287,7 +287,7 @@ namespace ABM_6.Forms.Process
                         string strTemp = "";
                         // The ends are swapped so the range always runs low to high. For example,
                         // "120-105" becomes start 105 and end 120.
-                        if (long.Parse(start) > int.Parse(end))
+                        if (long.Parse(start) > long.Parse(end))
                         {
                             strTemp = start;
                             start = end;
