@@ -36,6 +36,7 @@ namespace ABM_6.Forms.Process
         public long EditId = 0;
 
         private string LogMessage;
+        private bool FormInitialised = false;
 
         public string MasterLogString = "";
         public string TransactionLogString = "";
@@ -128,10 +129,8 @@ namespace ABM_6.Forms.Process
                     ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                // The picker value is turned into "dd/MM/yyyy" text and parsed back, which drops
-                // the time of day. The parse uses the current culture, so it relies on that
-                // culture reading day/month order.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Only the date part of the picker value is kept, which drops the time of day.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
 
                
 
@@ -1101,9 +1100,9 @@ namespace ABM_6.Forms.Process
         }
 
         /// <summary>
-        /// This runs every time the form is activated, not just once. Each time, it rebuilds the
-        /// grid columns and clears all fields. Anything loaded before activation, or typed before
-        /// switching away, is reset.
+        /// This runs every time the form is activated. The grid columns are built and all fields
+        /// cleared only on the first activation, so later activations keep what was loaded or
+        /// typed.
         /// </summary>
         private void frmProcess2GSMNew_Activated(object sender, EventArgs e)
         {
@@ -1114,8 +1113,12 @@ namespace ABM_6.Forms.Process
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 CancelButton = btnCancel;
-                AddColumns();
-               Clear_Controls();
+                if (!FormInitialised)
+                {
+                    FormInitialised = true;
+                    AddColumns();
+                    Clear_Controls();
+                }
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   End.");
             }
             catch (Exception ex)
@@ -1516,6 +1519,7 @@ namespace ABM_6.Forms.Process
             try
             {
                 Fill_SequenceNo();
+                Grid_Calculation();
             }
             catch (Exception ex)
             {
