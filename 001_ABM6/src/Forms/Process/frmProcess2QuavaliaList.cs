@@ -14,6 +14,7 @@ using ObbeNix;
 using ExpandableGridView;
 using SyncModels;
 using System.Data.OleDb;
+using System.Globalization;
 using System.Diagnostics;
 using ClassLibrary1;
 using ABM6_Reference;
@@ -234,7 +235,7 @@ namespace ABM_6.Forms.Process
                         // the 13th. On the 5th with PeriodDays 7 it is the 1st.
                         if (day > Perioddays)
                         {
-                            // The text is built as day/month/year for Convert.ToDateTime below.
+                            // The text is built as day/month/year for the parse below.
                             SD = (day - Perioddays) + "/" + MM + "/" + YY;
                         }
                         else
@@ -242,7 +243,7 @@ namespace ABM_6.Forms.Process
                             SD = "01/" + MM + "/" + YY;
                         }
 
-                        amPeriod.FromDate = Convert.ToDateTime(SD);
+                        amPeriod.FromDate = DateTime.ParseExact(SD, "d/M/yyyy", CultureInfo.InvariantCulture);
                         amPeriod.ToDate = DateTime.Now;
                     }
 
@@ -1952,6 +1953,8 @@ namespace ABM_6.Forms.Process
             this.txtSerch.Name = "txtSerch";
             this.txtSerch.Size = new System.Drawing.Size(250, 21);
             this.txtSerch.TabIndex = 2;
+            this.txtSerch.TextChanged += new System.EventHandler(this.txtSerch_TextChanged);
+            this.txtSerch.Leave += new System.EventHandler(this.txtSerch_Leave);
             // 
             // dataGridView1
             // 
