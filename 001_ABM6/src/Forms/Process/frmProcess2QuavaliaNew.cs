@@ -686,6 +686,7 @@ namespace ABM_6.Forms.Process
        #region Booleans :
 
         private Boolean blnGridChanged = false;
+        private Boolean blnControlsReady = false;
 
         #endregion
 
@@ -787,9 +788,9 @@ namespace ABM_6.Forms.Process
                 }
 
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                // Formatting the date and parsing it back drops the time of day, so only the
-                // calendar date is stored.
-                ObjInvoice.Date__IM_Date = System.DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part drops the time of day, so only the calendar date is
+                // stored.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
 
                 // Customer Address :-
                 ObjAccount = Program.ObjAccountDL.ReadAccountNew(System.Convert.ToInt64(this.alstWorker.SelId));
@@ -937,7 +938,7 @@ namespace ABM_6.Forms.Process
                                 Objs.UserId__SR_UserId = Program.UserId;
                                 Objs.Year__SR_Year = Program.CurrentYear;
                                 Objs.AccId__SR_AccId = Int64.Parse(this.alstWorker.SelId.ToString());
-                                Objs.Date__SR_Date = System.DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                                Objs.Date__SR_Date = dtpDate.Value.Date;
                                 Objs.InvNo__SR_InvNo = txtInvoiceNo.Text.ToString();
                                 Objs.Type__SR_Type = txtPrefix.Text.ToString();
                                 // Column 0 holds the display serial number. After a deletion it is
@@ -1792,10 +1793,13 @@ namespace ABM_6.Forms.Process
 
                 int invnumber = 0;
 
-                // Runs after every save attempt, whether it succeeded or not. It refreshes the job
-                // number for the current prefix.
-                invnumber = ObjJobworkDL.GetInvNoTypeWise(txtPrefix.Text);
-                txtInvNo.Text = invnumber.ToString();
+                // For a new job it runs after every save attempt, whether it succeeded or not. It
+                // refreshes the job number for the current prefix.
+                if (SaveFlag == "New")
+                {
+                    invnumber = ObjJobworkDL.GetInvNoTypeWise(txtPrefix.Text);
+                    txtInvNo.Text = invnumber.ToString();
+                }
 
                 if (SaveFlag == "New")
                 {
@@ -1813,9 +1817,12 @@ namespace ABM_6.Forms.Process
                 long RecordId;
                 RecordId = Result;
 
-                // The INI PrintFlag replaces the save outcome held in this variable. The print
-                // prompt depends only on the setting, so it can appear even when the save failed.
-                btnSave_Click = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "JobworkOutProcss1QuavaliaNew", "PrintFlag", "F");
+                // After a successful save, the INI PrintFlag replaces the outcome held in this
+                // variable, so the print prompt appears only when the save succeeded.
+                if (btnSave_Click != "F")
+                {
+                    btnSave_Click = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "JobworkOutProcss1QuavaliaNew", "PrintFlag", "F");
+                }
                 if (btnSave_Click != "F")
                 {
                     switch (MessageBox.Show("Do you Want To Print ", "Print", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
@@ -1978,9 +1985,9 @@ namespace ABM_6.Forms.Process
         }
 
         /// <summary>
-        /// Runs on every activation. Unless a manual challan has just been opened, it rebuilds the
-        /// grid columns and clears the screen. That empties the grid and header each time the form
-        /// is reactivated.
+        /// Runs on every activation. On the first one, unless a manual challan has just been
+        /// opened, it rebuilds the grid columns and clears the screen. Later activations keep the
+        /// grid and header.
         /// </summary>
         private void frmProcess2QuavaliaNew_Activated(object sender, EventArgs e)
         {
@@ -1994,8 +2001,12 @@ namespace ABM_6.Forms.Process
 
                 if (ChallanFlag == "F")
                 {
-                    AddColumns();
-                    Clear_Controls();
+                    if (!blnControlsReady)
+                    {
+                        AddColumns();
+                        Clear_Controls();
+                        blnControlsReady = true;
+                    }
                 }
                 else
                 {
@@ -2510,7 +2521,7 @@ namespace ABM_6.Forms.Process
 
             if (txtCut.Text != "")
             {
-                dbCut = Convert.ToDouble(txtCut.Text.ToString());
+                double.TryParse(txtCut.Text.ToString(), out dbCut);
             }
 
             if (txtPcs.Text != "")
