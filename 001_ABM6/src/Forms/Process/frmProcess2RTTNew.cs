@@ -33,6 +33,8 @@ namespace ABM_6.Forms.Process
 
         public bool blngridChanged = false;
 
+        private bool blnFormActivated = false;
+
         public frmProcess2RTTNew()
         {
             InitializeComponent();
@@ -48,11 +50,16 @@ namespace ABM_6.Forms.Process
         private void frmProcess2RTTNew_Activated(object sender, EventArgs e)
         {
             AmiTheme2016.ApplyTheme(this);
-            // Runs on every activation, so returning to this window from another one clears any
-            // unsaved entry and rebuilds the grid columns.
-            Clear_Controls();
+            // Runs only on the first activation, so returning to this window from another one keeps
+            // any unsaved entry; a record loaded for Edit or View is not cleared.
+            if (!blnFormActivated)
+            {
+                blnFormActivated = true;
+                if (SaveFlag == "New")
+                    Clear_Controls();
 
-           AddColumns();
+               AddColumns();
+            }
             
         }
 
@@ -173,7 +180,7 @@ namespace ABM_6.Forms.Process
                 alstCustParty.Focus();
                 // After saving in Edit mode the form closes. In New mode it stays open, cleared by
                 // Clear_Controls, for the next job.
-                if (SaveFlag == "Edit")
+                if (SaveFlag == "Edit" && Id > 0)
                 {
                     this.Close();
                 }
@@ -263,10 +270,8 @@ namespace ABM_6.Forms.Process
                         this.ObjInvoice.EntryDate__IM_EntryDate = System.DateTime.Now;
                     this.ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
 
-                    // The picker value is formatted as day/month/year and parsed again under the
-                    // current culture. This removes the time part, but the result depends on the
-                    // machine's date settings.
-                    this.ObjInvoice.Date__IM_Date = System.DateTime.Parse(dtpEntryDate.Value.ToString("dd/MM/yyyy"));
+                    // The date part of the picker value is used, which removes the time part.
+                    this.ObjInvoice.Date__IM_Date = dtpEntryDate.Value.Date;
                     VouchersIds += "IM_Date: " + this.ObjInvoice.Date__IM_Date + " , ";
 
 
@@ -345,11 +350,15 @@ namespace ABM_6.Forms.Process
                             this.ObjInvoice.HasteId__IM_HasteId = Convert.ToInt32(dataGridView1["IT_ItemId", StFinc].Value.ToString());
 
                             // Cleared is set to "T" only when the issued metres of this item equal
-                            // the received metres exactly as doubles. It is never reset to another
-                            // value inside this loop.
+                            // the received metres exactly as doubles. Otherwise it is reset to the
+                            // default value of a new Jobwork.
                             if(issuemtrs == rcvdmtrs)
                             {
                                 this.ObjInvoice.Cleared__IM_Cleared = "T";
+                            }
+                            else
+                            {
+                                this.ObjInvoice.Cleared__IM_Cleared = new Jobwork().Cleared__IM_Cleared;
                             }
 
                             this.ObjInvoice.DeliveryCharges__IM_DeliveryCharges = rcvdmtrs;
