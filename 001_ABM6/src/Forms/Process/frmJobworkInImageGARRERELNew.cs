@@ -477,14 +477,13 @@ namespace ABM_6.Forms.Process
                     ObjInvoice.EntryDate__IM_EntryDate = System.DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                // Formatting as dd/MM/yyyy and parsing back drops the time of day. The parse uses
-                // the current culture, so it depends on that culture reading day before month.
-                ObjInvoice.Date__IM_Date = System.DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the Date part drops the time of day.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
 
                 ObjInvoice.From__IM_From = txtprefixji.Text.ToString();
                 ObjInvoice.BaleNo__IM_BaleNo = txtInvNojo.Text.ToString();
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtInvoiceNumJo.Text.ToString();
-                ObjInvoice.ChallanDate__IM_ChallanDate = System.DateTime.Parse(dtpjobworkOut.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpjobworkOut.Value.Date;
 
                 ObjInvoice.To__IM_To = (txtInvSuffix.Text);
 
@@ -522,6 +521,7 @@ namespace ABM_6.Forms.Process
                     }
                 }
 
+                ObjInvoice.InvQty = 0;
                 TransactionLogString = "frmJobworkInImageGARRERELNew ~ Set_DataObject Set Transaction Data   Start. ";
 
                 Program.oGlobal.objLog.WriteLog(TransactionLogString);
@@ -565,7 +565,7 @@ namespace ABM_6.Forms.Process
                         {
                             // A line without its own Cut takes the Cut from the dispatch totals
                             // row, which holds the first dispatch line's Cut.
-                            TempItemDetail.Cut = (Convert.ToDouble(dataGridView1[26 , dataGridView1.Rows.Count - 1].Value.ToString()));
+                            TempItemDetail.Cut = (Convert.ToDouble(dataGridView1[26 , dataGridView1.Rows.Count - 1].Value));
                         }
                         // Column 31 must hold a number on every saved row; no empty check is made
                         // here.
@@ -584,7 +584,7 @@ namespace ABM_6.Forms.Process
                             TempItemDetail.SubTotal__IT_SubTotal = (Convert.ToDouble(DataGridView2[35 , i].Value.ToString()));
                         }
                         // Only the text "0" is filtered out, and each line's TotalPCS adds onto
-                        // the InvQty ObjInvoice already holds.
+                        // InvQty, which is reset before the loop.
                         if (DataGridView2[33 , i].Value != null && DataGridView2[33 , i].Value.ToString() != "0")
                         {
                             TempItemDetail.TotalPCS__IT_TotalPCS = (Convert.ToDouble(DataGridView2[33 , i].Value.ToString()));
