@@ -662,8 +662,7 @@ namespace ABM_6.Forms.Process
         #region Data Grid Event
         /// <summary>
         /// ReadOnly is switched for the whole grid as the current cell moves. Editing is possible
-        /// only in OutMtrs on a data row that is not green; other cells keep whatever state the
-        /// previous cell left.
+        /// only in OutMtrs on a data row that is not green; every other cell is read-only.
         /// </summary>
         private void dataGridView1_CellEnter(object sender, DataGridViewCellEventArgs e)
         {
@@ -685,12 +684,17 @@ namespace ABM_6.Forms.Process
                 {
                     dataGridView1.ReadOnly = false;
                 }
+                else
+                {
+                    dataGridView1.ReadOnly = true;
+                }
 
         }
 
         private void dataGridView1_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
-            // Every editing control that is shown gets the digit filter on its KeyPress.
+            // Every editing control that is shown gets the digit filter on its KeyPress, once.
+            e.Control.KeyPress -= new KeyPressEventHandler(CheckKeyDigit);
             e.Control.KeyPress += new KeyPressEventHandler(CheckKeyDigit);
         }
 
