@@ -58,5 +58,29 @@ namespace ABM6.Tests
             Assert.Equal(1L, Convert.ToInt64(TestDb.Scalar("select count(*) from jobwork_transaction where IT_Id = @p0 and IT_RMExtra2 = 'T'", Job)));
             Assert.Equal(550m, Convert.ToDecimal(TestDb.Scalar("select IT_SubTotal from jobwork_transaction where IT_Id = @p0", Job)));
         }
+
+        [Fact]
+        public void A_line_added_before_the_screen_is_activated_again_is_kept()
+        {
+            var form = new frmExtraItem();
+            form.ItemId = Job;
+            try
+            {
+                form.Show();
+                FormsDriver.Click(form, "frmExtraItem_Activated");
+                var item = FormsDriver.Get<ObbeNix.WeldanoItemListGrid>(form, "alstManual");
+                item.SelId = 5;
+                item.SelText = "Test Dyeing";
+                FormsDriver.Get<TextBox>(form, "txtManualMtrs").Text = "12.5";
+                FormsDriver.Get<TextBox>(form, "txtManualRate").Text = "40";
+                FormsDriver.Click(form, "btnManualAdd_Click");
+                // A message box or the item pop-up closes and the screen is activated again.
+                FormsDriver.Click(form, "frmExtraItem_Activated");
+                DataGridView dg2 = FormsDriver.Get<DataGridView>(form, "dg2");
+                Assert.Equal("Test Dyeing|500", dg2[9, 0].Value + "|" + dg2[18, 0].Value);
+                Assert.Equal(2, dg2.Rows.Count);
+            }
+            finally { form.Close(); }
+        }
     }
 }

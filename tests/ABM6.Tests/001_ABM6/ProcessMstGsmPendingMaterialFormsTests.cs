@@ -236,6 +236,42 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void Manufacturing_job_in_refuses_a_cut_above_the_pending_metres()
+        {
+            Job_Out(890211, Grey, 100);
+            // 25 pieces of cut 5 are 125 metres, above the 100 pending: the row goes back to 0.
+            var manufacturing = new frmJonInManufacturing { SelectedId = "890211", EditId = "0", dblPcs = "25" };
+            try
+            {
+                manufacturing.Show();
+                var grid = FormsDriver.Get<DataGridView>(manufacturing, "dataGridView1");
+                grid["Cut", 0].Value = "5";
+                FormsDriver.Click(manufacturing, "btnSave_Click");
+                Assert.Equal("0|0", Convert.ToDouble(grid["Mtrs", grid.Rows.Count - 1].Value) + "|" + Convert.ToDouble(grid["Total", 0].Value));
+                Assert.Empty(manufacturing.ObjlstInvoiceTran);
+                Assert.Contains("Add New Cut And Mtrs", FormsDriver.Said());
+            }
+            finally { manufacturing.Close(); }
+        }
+
+        [Fact]
+        public void Jobwise_pending_material_reopened_for_its_line_shows_the_cut_the_entry_hands_back()
+        {
+            Job_Out(890221, Grey, 100);
+            // As frmProcess1MSTInNew.Set_Existing_Value hands its material line back: the cut in S.
+            var taken = new JobworkTransaction { ItemId__IT_ItemId = Grey, Flag__IT_Flag = 1, S__IT_S = 2.5, Mtrs__IT_Mtrs = 100 };
+            var dlg = new frmPendinMaterialJobwise { SelectedId = "890221", EditId = "0", Flag = "E", SrNo = "1", dblPcs = "40" };
+            dlg.tempObjlstInvoiceTran = new System.Collections.Generic.List<JobworkTransaction> { taken };
+            try
+            {
+                dlg.Show();
+                var grid = FormsDriver.Get<DataGridView>(dlg, "dataGridView1");
+                Assert.Equal("2.5|100", Convert.ToDouble(grid["Cut", 0].Value) + "|" + Convert.ToDouble(grid["Mtrs", 0].Value));
+            }
+            finally { dlg.Close(); }
+        }
+
+        [Fact]
         public void Solmerex_pending_material_hands_back_only_the_purchase_line_given_a_quantity()
         {
             // Two purchased lines of grey (120 and 50 metres); 45 of the first went out on job out 890503.
