@@ -347,8 +347,8 @@ namespace ABM_6.Forms.Order
                 AddColumns();
                 DataTable dt = new DataTable();
                 this.ObjOrderDL.Read_SalesOrderTra_ZENVATEC(Id, ref dt, "S");
-                // The flag stays false while cells are filled and is set back only after the grid
-                // is recalculated. If an exception is thrown part way, the catch leaves it false.
+                // The flag stays false while cells are filled and is set back after the grid is
+                // recalculated. If an exception is thrown part way, the catch sets it back.
                 blnGridChanged = false;
                 for (int temp = 0; temp < dt.Rows.Count; temp++)
                 {
@@ -414,6 +414,7 @@ namespace ABM_6.Forms.Order
             }
             catch (Exception ex)
             {
+                blnGridChanged = true;
                 LogMessage = "Err ~ " + Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
