@@ -425,6 +425,7 @@ namespace ABM_6.Forms.Order
             }
             catch (Exception ex)
             {
+                blnGridChanged = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
