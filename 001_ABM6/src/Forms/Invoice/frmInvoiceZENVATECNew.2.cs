@@ -499,6 +499,7 @@ namespace ABM_6.Forms.Invoice
             }
             catch (Exception ex)
             {
+                blnGridChanged = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -636,6 +637,7 @@ namespace ABM_6.Forms.Invoice
             }
             catch (Exception ex)
             {
+                blnGridChanged = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
