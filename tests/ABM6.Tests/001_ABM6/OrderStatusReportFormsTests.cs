@@ -13,7 +13,8 @@ namespace ABM6.Tests
     /// The order status report frmSalesOrderStatusReport (issue #19), which a company's Order
     /// Challan Report menu row may name: an order's lines with their invoiced and pending pieces
     /// (OrderDL.ReadAll_Order_Sautus), a total per order; the Pending / Complete choice keeps the
-    /// open or the cleared lines. Customer 353001, items 353002-353003, order 353010, bill 353020.
+    /// open or the cleared lines; coming back to it keeps them; Print with preview ticked shows the
+    /// report. Customer 353001, items 353002-353003, order 353010, bill 353020.
     /// </summary>
     public class OrderStatusReportFormsTests : IDisposable
     {
@@ -33,7 +34,7 @@ namespace ABM6.Tests
             menuRow = Program.dtMenu.Select("M_Name = 'mnuOrderChallanReport'")[0];
             menuForm = Convert.ToString(menuRow["M_Form"]);
             TestDb.Exec("insert into account_master (AM_AccId, AM_AccName, AM_Flag, AM_GrpNo, AM_DeleteFlag) values (@p0, 'OS15 Customer', 'A', 0, 'F')", Customer);
-            // the group combo selects its "---All---" only when the company has an item group
+            // an item group for the group combo, which selects its "---All---"
             TestDb.Exec("insert into items (IM_ItemId, IM_ItemName, IM_Flag, IM_GrpNo, IM_DeleteFlag) values (@p0, 'OS15 A', 'I', @p2, 'F'), (@p1, 'OS15 B', 'I', @p2, 'F'), (@p2, 'OS15 Group', 'G', 0, 'F')", ItemA, ItemB, Group);
             TestDb.Exec("insert into items_balance (IB_Id, IB_AccId, IB_Year, IB_Opening, IB_Closing) values (@p0, @p0, @p2, 0, 20), (@p1, @p1, @p2, 0, 8)", ItemA, ItemB, Program.CurrentYear);
             // Order 1501: 10 pcs of A at 100 (open), 5 pcs of B at 50 (cleared).
@@ -131,6 +132,42 @@ namespace ABM6.Tests
                 grid = Filter(form, "Complete Qty");
                 Assert.Equal("OS15 Customer|OS15 B|5|5|0|250", Row(grid, 0));
                 Assert.Equal("Total||5|5|0|250", Row(grid, 1));
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
+        public void Coming_back_to_the_report_keeps_the_choice_and_its_lines()
+        {
+            var form = new frmSalesOrderStatusReport();
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                FormsDriver.Click(form, "frmSalesOrderListZALDANO_Activated");
+                var grid = Filter(form, "Pending Qty");
+                FormsDriver.Click(form, "frmSalesOrderListZALDANO_Activated");
+                Assert.Equal("Pending Qty", FormsDriver.Get<ComboBox>(form, "cmbQty").Text);
+                Assert.Equal("OS15 Customer|OS15 A|10|4|6|1000", Row(grid, 0));
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
+        public void Print_with_preview_ticked_shows_the_report_rather_than_printing_it()
+        {
+            var form = new frmSalesOrderStatusReport();
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                FormsDriver.Click(form, "frmSalesOrderListZALDANO_Activated");
+                Filter(form, "--All Qty--");
+                FormsDriver.Get<CheckBox>(form, "chkPrintPreview").Checked = true;
+                FormsDriver.Click(form, "btnPrint_Click");
+                var viewer = Application.OpenForms.Cast<Form>().OfType<ABM_6.Reports.Master.rptViewer>().Single();
+                try { Assert.NotEqual("T", viewer.DirectPrint); }
+                finally { viewer.Close(); }
             }
             finally { form.Close(); }
         }
