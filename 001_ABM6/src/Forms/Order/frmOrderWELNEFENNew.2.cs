@@ -78,15 +78,19 @@ namespace ABM_6.Forms.Order
             }
         }
 
+        private bool blnActivatedOnce = false;
         private void frmOrderWELNEFENNew_Activated(object sender, EventArgs e)
         {
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "() ~   Start.");
+                // Activated fires each time the form regains focus; the set-up below runs on the
+                // first activation only, so the entered order is kept.
+                if (blnActivatedOnce) return;
+                blnActivatedOnce = true;
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
-                // A fresh invoice number is fetched each time the form is activated, so switching
-                // back to this window replaces the number shown.
+                // A fresh invoice number is fetched on the first activation.
                 int x = ObjOrderDL.GetInvNo();
                     txtInvNo.Text = x.ToString();
                 this.CancelButton = btnCancel;
@@ -227,11 +231,9 @@ namespace ABM_6.Forms.Order
                     ObjInvoice.EntryDate__IM_EntryDate = System.DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                // Formatting to day-first text and parsing it back drops the time of day, so a
-                // picker value at 14:30 is stored as midnight of the same day. The parse follows
-                // the current culture, so this round trip keeps the right day only where that
-                // culture reads day-first.
-                ObjInvoice.Date__IM_Date = System.DateTime.Parse(dtpInvoiceDate.Value.ToString("dd/MM/yyyy"));
+                // Only the picker's day is kept, so a picker value at 14:30 is stored as midnight
+                // of the same day.
+                ObjInvoice.Date__IM_Date = dtpInvoiceDate.Value.Date;
                 this.MasterString = MasterString + "IM_Date: " + ObjInvoice.Date__IM_Date + " , ";
                 if (txtCustRefNo.Text.Length > 0)
                 {
@@ -239,18 +241,18 @@ namespace ABM_6.Forms.Order
                 }
                 // Whatever SaveFlag is, the entry date ends up as the entry date picker's day at
                 // midnight. This replaces the Now value set earlier for a new order.
-                ObjInvoice.EntryDate__IM_EntryDate = System.DateTime.Parse(dtpEntryDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.EntryDate__IM_EntryDate = dtpEntryDate.Value.Date;
                 this.MasterString = MasterString + "IM_EntryDate: " + ObjInvoice.EntryDate__IM_EntryDate + " , ";
                 ObjInvoice.OrderNo__IM_OrderNo = txtCustRefNo.Text;
                 MasterString = MasterString + "IM_OrderNo: " + ObjInvoice.OrderNo__IM_OrderNo + " , ";
-                ObjInvoice.OrderDate__IM_OrderDate = System.DateTime.Parse(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
                 this.MasterString = MasterString + "IM_OrderDate: " + ObjInvoice.OrderDate__IM_OrderDate + " , ";
 
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtChallanNo.Text;
                 MasterString = MasterString + "IM_ChallanNo: " + ObjInvoice.ChallanNo__IM_ChallanNo + " , ";
-                ObjInvoice.ChallanDate__IM_ChallanDate = System.DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 this.MasterString = MasterString + "IM_ChallanDate: " + ObjInvoice.ChallanDate__IM_ChallanDate + " , ";
-                ObjInvoice.LRDate__IM_LRDate = System.DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 this.MasterString = MasterString + "IM_LRDate: " + ObjInvoice.LRDate__IM_LRDate + " , ";
                 ObjInvoice.TransportName__IM_Transport = txtTransport.Text;
                 MasterString = MasterString + "IM_Transport: " + ObjInvoice.TransportName__IM_Transport + " , ";
