@@ -181,8 +181,9 @@ namespace ABM_6.Forms.Order
             {
                 DataGridViewRow row = new DataGridViewRow();
                 row = dataGridView1.CurrentRow;
-                // CurrentRow is dereferenced without a null check, and this handler has no try
-                // block.
+                // This handler has no try block, so it returns when there is no current row.
+                if (row == null)
+                    return;
                 int index = row.Index;
 
                 if (dataGridView1[1, index].Value != null)
