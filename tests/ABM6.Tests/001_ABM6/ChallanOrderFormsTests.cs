@@ -36,6 +36,25 @@ namespace ABM6.Tests
             finally { form.Dispose(); }
         }
 
+        [Fact]
+        public void Order_entry_keeps_what_was_typed_when_it_is_activated_again()
+        {
+            Form menuForm = Program.frmZOrderSalesNew;   // its FormClosed puts a fresh instance here
+            var form = new frmGInvoiceOrderNew();
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                FormsDriver.Click(form, "frmGInvoiceOrderNew_Activated");
+                FormsDriver.Get<TextBox>(form, "txtRemarks").Text = "S14 remark";
+                // back from a lookup dialog or a message box
+                FormsDriver.Click(form, "frmGInvoiceOrderNew_Activated");
+                Assert.Equal("S14 remark", FormsDriver.Get<TextBox>(form, "txtRemarks").Text);
+                Assert.Equal("42", FormsDriver.Get<TextBox>(form, "txtInvNo").Text);
+            }
+            finally { form.Close(); Program.frmZOrderSalesNew = menuForm; FormsDriver.Said(); }
+        }
+
         static frmOrderCALRIVIONew OpenCalrivio()
         {
             TestDb.Exec("delete from order_master where IM_OrderNo = '98431'");

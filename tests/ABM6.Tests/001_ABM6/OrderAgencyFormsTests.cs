@@ -169,5 +169,43 @@ namespace ABM6.Tests
             }
             finally { if (!form.IsDisposed) form.Close(); }
         }
+
+        [Fact]
+        public void Zenvatec_picker_hands_back_the_order_whose_lines_were_ticked()
+        {
+            const long Other = 986544;
+            TestDb.Exec("delete from order_transaction where IT_Id = @p0", Other);
+            TestDb.Exec("delete from order_master where IM_Id = @p0", Other);
+            TestDb.Exec("delete from color_master where CM_Id = 986543");
+            TestDb.Exec("insert into color_master (CM_Id, CM_ColorName, CM_ColorCode) values (986543, 'Order S5 Red', 'RD')");
+            foreach (var o in new[] { new object[] { ZenOrder, OrderNo, "41" }, new object[] { Other, "OCS5-2", "42" } })
+            {
+                TestDb.Exec("insert into order_master (IM_Id, IM_CustId, IM_Prefix, IM_Suffix, IM_InvoiceNo, IM_OrderNo, IM_Date, IM_Cleared, IM_Note3) values (@p0, @p1, 'ZSO', '/24', @p2, @p3, '2024-06-01', 'F', 'F')", o[0], Customer, o[2], o[1]);
+                TestDb.Exec("insert into order_transaction (IT_Id, IT_SrNo, IT_ItemId, IT_ItemId1, IT_ColorIds, IT_M, IT_L, IT_Pcs, IT_Cut, IT_Rate, IT_RateType, IT_SubTotal, IT_Extra4, IT_Cleared, IT_ManualCLeared) values (@p0, 1, @p1, 0, 986543, 12, 8, 20, 0, 250, 'P', 5000, '', 'F', 'F')", o[0], Item);
+            }
+            var form = new frmPendingOrderZENVATEC { CustId = Customer, Type = "ZSO" };
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                var orders = FormsDriver.Get<DataGridView>(form, "dataGridView1");
+                Func<long, int> row = id => { for (int i = 0; i < orders.Rows.Count; i++) if (Convert.ToString(orders[1, i].Value) == id.ToString()) return i; return -1; };
+                orders.CurrentCell = orders[2, row(ZenOrder)];
+                FormsDriver.Click(form, "dataGridView1_DoubleClick");
+                FormsDriver.Get<DataGridView>(form, "dataGridView2")[0, 0].Value = true;
+                // another order's row is current when OK is pressed
+                orders.CurrentCell = orders[2, row(Other)];
+                FormsDriver.Click(form, "btnOK_Click");
+                Assert.Equal("", FormsDriver.Said());
+                Assert.Single(form.lsttransaction);
+                Assert.Equal(ZenOrder + "|" + OrderNo, form.SelectedOrderId + "|" + form.SelectedOrderNo);
+            }
+            finally
+            {
+                if (!form.IsDisposed) form.Close();
+                TestDb.Exec("delete from order_transaction where IT_Id = @p0", Other);
+                TestDb.Exec("delete from order_master where IM_Id = @p0", Other);
+            }
+        }
     }
 }

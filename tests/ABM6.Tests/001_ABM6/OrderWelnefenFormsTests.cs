@@ -124,6 +124,58 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void Welnefen_line_opened_in_an_edited_order_shows_its_own_bales_and_second_remark()
+        {
+            Form menuForm = Program.frmZOrderSalesNew;   // FormClosed puts a fresh instance here
+            var form = new frmOrderWELNEFENNew();
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                FormsDriver.Click(form, "frmOrderWELNEFENNew_Activated");
+                foreach (var n in new[] { "alstCustParty", "alstCustomer1", "alstSupplierParty", "alstSupplier1" })
+                {
+                    var g = FormsDriver.Get<ObbeNix.ObbeNixGrid>(form, n);
+                    g.SelId = (int)(n.Contains("Cust") ? Customer : Supplier); g.SelText = "Order S9 Party";
+                }
+                var grp = FormsDriver.Get<ComboBox>(form, "cmbGroup");
+                grp.SelectedIndex = grp.FindStringExact("Order S9 Group");
+                var item = FormsDriver.Get<ObbeNix.WeldanoItemListGrid>(form, "alstItem");
+                item.SelId = (int)Item; item.SelText = "Order S9 Item";
+                FormsDriver.Get<TextBox>(form, "txtPcs").Text = "3";
+                FormsDriver.Get<TextBox>(form, "txtQty").Text = "12.5";
+                FormsDriver.Get<TextBox>(form, "txtRate").Text = "40";
+                FormsDriver.Get<TextBox>(form, "txtNoOfBale").Text = "2";
+                FormsDriver.Get<TextBox>(form, "txtItemRemarks2").Text = "S9 Blue";
+                FormsDriver.Get<TextBox>(form, "txtCustRefNo").Text = RefNo;
+                FormsDriver.Click(form, "btnAdd_Click");
+                FormsDriver.Call(form, "Set_DataObject");
+                var order = FormsDriver.Get<IxveRix.Defination.Order>(form, "ObjInvoice");
+                order.SaveFlag = "New"; order.WhereCondition = "";
+                Assert.True(FormsDriver.Get<IxveRix.DataLayer.OrderDL>(form, "ObjOrderDL").Save_Agency(order) > 0, FormsDriver.Said());
+            }
+            finally { if (!form.IsDisposed) form.Close(); }
+
+            var edit = new frmOrderWELNEFENNew { SaveFlag = "Edit" };
+            try
+            {
+                edit.Show();
+                Application.DoEvents();
+                FormsDriver.Click(edit, "frmOrderWELNEFENNew_Activated");
+                FormsDriver.Call(edit, "Fill_ControlsWithData", Convert.ToInt64(TestDb.Scalar("select IM_Id from order_master where IM_OrderNo = @p0", RefNo)));
+                // what the boxes held from another line
+                FormsDriver.Get<TextBox>(edit, "txtNoOfBale").Text = "9";
+                FormsDriver.Get<TextBox>(edit, "txtItemRemarks2").Text = "other";
+                var grid = FormsDriver.Get<DataGridView>(edit, "dataGridView1");
+                grid.CurrentCell = grid[5, 1];
+                FormsDriver.Call(edit, "dataGridView1_CellDoubleClick", grid, new DataGridViewCellEventArgs(5, 1));
+                Assert.Equal("", FormsDriver.Said());
+                Assert.Equal("2|S9 Blue", FormsDriver.Get<TextBox>(edit, "txtNoOfBale").Text + "|" + FormsDriver.Get<TextBox>(edit, "txtItemRemarks2").Text);
+            }
+            finally { if (!edit.IsDisposed) edit.Close(); Program.frmZOrderSalesNew = menuForm; }
+        }
+
+        [Fact]
         public void Welnefen_order_without_customer_is_refused()
         {
             var form = new frmOrderWELNEFENNew();
