@@ -108,10 +108,9 @@ namespace ABM_6.Forms.Order
                     ObjOrder.EntryDate__IM_EntryDate = System.DateTime.Now;
                 }
                 ObjOrder.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                // The picker value is formatted as day/month/year and parsed back, so only the
-                // calendar date is kept and the time of day is dropped. The challan and LR dates
-                // below are handled the same way.
-                ObjOrder.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Only the calendar date of the picker value is kept and the time of day is
+                // dropped. The challan and LR dates below are handled the same way.
+                ObjOrder.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjOrder.Date__IM_Date.ToString() + " ,";
                 ObjOrder.HasteId__IM_HasteId = Convert.ToInt32(alstHaste.SelId.ToString());
                 MasterLogString = MasterLogString + " Haste Id : " + ObjOrder.HasteId__IM_HasteId + " ,";
@@ -128,9 +127,9 @@ namespace ABM_6.Forms.Order
                 }
 
 
-                ObjOrder.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjOrder.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 MasterLogString = MasterLogString + ObjOrder.ChallanDate__IM_ChallanDate.ToString() + " ,";
-                ObjOrder.LRDate__IM_LRDate = DateTime.Parse(dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjOrder.LRDate__IM_LRDate = dtpLrDate.Value.Date;
                 MasterLogString = MasterLogString + dtpLrDate.Value.ToString() + " ,";
                 ObjOrder.AgentId__IM_AgentId = alstAgent.SelId;
                 MasterLogString = MasterLogString + alstAgent.SelId.ToString() + " ,";
