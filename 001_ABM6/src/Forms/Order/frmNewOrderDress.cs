@@ -412,8 +412,7 @@ namespace ABM_6.Forms.Order
                         Flag = "N";
                     }
                 }
-                // The Edit branch matches the New branch, except that an added row does not copy
-                // txtRemarks into column 10.
+                // The Edit branch matches the New branch.
                 if (SaveFlag == "Edit")
                 {
                     if (Flag == "N")
@@ -456,6 +455,7 @@ namespace ABM_6.Forms.Order
                         double decRate = Convert.ToDouble(txtRate.Text);
                         double lnAmt = intPcs * decRate;
                         dataGridView1[9, intRow].Value = lnAmt;
+                        dataGridView1[10, intRow].Value = txtRemarks.Text;
                     }
                     else if (Flag == "E")
                     {
@@ -526,7 +526,7 @@ namespace ABM_6.Forms.Order
                     alstItem.SelId = Convert.ToInt32(TranItem.Id__IM_ItemId);
                    
                     ABM6_Item.ItemGroup ObjItemGrp = new ABM6_Item.ItemGroup();
-                    ObjItemGrp=Program.ObjItemDL.ReadGrpItem(Id);
+                    ObjItemGrp=Program.ObjItemDL.ReadGrpItem(GrpId);
                 
                     cmbGroup.Text = ObjItemGrp.Name__IM_ItemName.ToString();
                     txtPcs.Text = dataGridView1[28, dataGridView1.CurrentRow.Index].Value.ToString();
@@ -601,43 +601,44 @@ namespace ABM_6.Forms.Order
                 ABM6_Item.ItemGroup Iitemgrp = new ABM6_Item.ItemGroup();
                 ABM6_Item.Item Obj = new ABM6_Item.Item();
                 int intCount = ObjlstChallanTran.Count;
+                int rowBase = 0;
                 for (int i = 0; i < intCount; i++)
                 {
-                    // j starts again at 0 for each challan. Each challan's items are therefore
-                    // inserted from row 1 downward, ahead of the rows inserted for earlier
-                    // challans. The serial number in column 0 also restarts at 1 for every
-                    // challan.
+                    // The items of all challans are written one after another from row 1, so
+                    // each challan's lines follow those of the challans before it and the serial
+                    // number in column 0 runs on.
                     for (int j = 0; j < ObjlstChallanTran[i].ItemDetail.Count; j++)
                     {
+                        int row = rowBase + j + 1;
 
                         AddColumns();
-                        // Rows are inserted at j + 1, so row 0 stays ahead of the item rows. This
+                        // Rows are inserted from row 1, so row 0 stays ahead of the item rows. This
                         // matches the layout SetAddItemNew expects.
-                        dataGridView1.Rows.Insert(j+1, 1);
-                        dataGridView1[0, j + 1].Value = (j + 1);
+                        dataGridView1.Rows.Insert(row, 1);
+                        dataGridView1[0, row].Value = (row);
                         intItemId = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString());      // Item Id
                         Obj = Program.ObjItemDL.ReadItem(intItemId);
                         intGroupId = Convert.ToInt32(Obj.GroupNo__IM_GrpNo.ToString());                      // Group Id
                         Iitemgrp = Program.ObjItemDL.ReadGrpItem(intGroupId);
-                        dataGridView1[1, j + 1].Value = "1";
-                        dataGridView1[2, j + 1].Value = intGroupId;
-                        dataGridView1[3, j + 1].Value = Iitemgrp.Name__IM_ItemName;
-                        dataGridView1[4, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString();
-                        dataGridView1[5, j+1].Value = ObjlstChallanTran[i].ItemDetail[j].ItemName.ToString();
-                        dataGridView1[10, j + 1].Value = "I";
-                        dataGridView1[6, j+1].Value = ObjlstChallanTran[i].ItemDetail[j].Desc1__IT_Desc1;                    // Desc1
-                        dataGridView1[7, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Desc2__IT_Desc2;                    // Desc2
-                        dataGridView1[32,j+1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].StockQty__IT_StockQty.ToString());
-                        dataGridView1[33,j+1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].InvQty__IT_InvQty.ToString());
-                        dataGridView1[28, j + 1].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Pcs__IT_Pcs.ToString());
-                        dataGridView1[29, j + 1].Value = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
-                        dataGridView1[29, j+1].Value = "Mtrs.";
+                        dataGridView1[1, row].Value = "1";
+                        dataGridView1[2, row].Value = intGroupId;
+                        dataGridView1[3, row].Value = Iitemgrp.Name__IM_ItemName;
+                        dataGridView1[4, row].Value = ObjlstChallanTran[i].ItemDetail[j].ItemId__IT_ItemId.ToString();
+                        dataGridView1[5, row].Value = ObjlstChallanTran[i].ItemDetail[j].ItemName.ToString();
+                        dataGridView1[10, row].Value = "I";
+                        dataGridView1[6, row].Value = ObjlstChallanTran[i].ItemDetail[j].Desc1__IT_Desc1;                    // Desc1
+                        dataGridView1[7, row].Value = ObjlstChallanTran[i].ItemDetail[j].Desc2__IT_Desc2;                    // Desc2
+                        dataGridView1[32,row].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].StockQty__IT_StockQty.ToString());
+                        dataGridView1[33,row].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].InvQty__IT_InvQty.ToString());
+                        dataGridView1[28, row].Value = Convert.ToDouble(ObjlstChallanTran[i].ItemDetail[j].Pcs__IT_Pcs.ToString());
+                        dataGridView1[29, row].Value = Convert.ToInt32(ObjlstChallanTran[i].ItemDetail[j].Mtrs__IT_Mtrs.ToString());
                         // Rate and subtotal are copied as stored strings and are not recalculated
                         // from quantity times rate here.
-                        dataGridView1[34, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].Rate__IT_Rate.ToString();
-                        dataGridView1[35, j + 1].Value = ObjlstChallanTran[i].ItemDetail[j].SubTotal__IT_SubTotal.ToString();
+                        dataGridView1[34, row].Value = ObjlstChallanTran[i].ItemDetail[j].Rate__IT_Rate.ToString();
+                        dataGridView1[35, row].Value = ObjlstChallanTran[i].ItemDetail[j].SubTotal__IT_SubTotal.ToString();
                         
                     }
+                    rowBase += ObjlstChallanTran[i].ItemDetail.Count;
                 }
 
             }
