@@ -78,6 +78,33 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void Order_entry_is_kept_when_the_form_is_activated_again()
+        {
+            var form = new frmNewOrder();
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                FormsDriver.Click(form, "frmNewOrder_Activated");
+                var cust = FormsDriver.Get<ObbeNix.ObbeNixGrid>(form, "alstCustomer");
+                cust.SelId = (int)Customer;
+                cust.SelText = "Order S4 Customer";
+                FormsDriver.Get<TextBox>(form, "txtTransport").Text = "Road Lines";
+                var grid = FormsDriver.Get<DataGridView>(form, "dataGridView1");
+                int rows = grid.Rows.Count;
+                grid.Rows.Insert(1, 1);
+                grid[4, 1].Value = "986435";
+                // Coming back from a pick list or another window activates the form again.
+                FormsDriver.Click(form, "frmNewOrder_Activated");
+                Assert.Equal((int)Customer, cust.SelId);
+                Assert.Equal("Road Lines", FormsDriver.Get<TextBox>(form, "txtTransport").Text);
+                Assert.Equal(rows + 1, grid.Rows.Count);
+                Assert.Equal("986435", Convert.ToString(grid[4, 1].Value));
+            }
+            finally { if (!form.IsDisposed) form.Close(); }
+        }
+
+        [Fact]
         public void New_order_is_saved_with_its_sales_account_and_lines()
         {
             TestDb.Exec("insert into account_master (AM_AccId, AM_AccName, AM_Flag, AM_GrpNo, AM_DeleteFlag) values (@p0, 'Order S4 Sales', 'A', @p1, 'F')", SalesAcc, Program.oGlobal.GrpSales);
