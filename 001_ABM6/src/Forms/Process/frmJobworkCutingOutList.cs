@@ -680,9 +680,15 @@ namespace ABM_6.Forms.Process
 
                 lstInv = ObjJobworkDL.ReadAll_JobworkCutting(ObjInvoiceFilter);
                 int gvRow = 0;
-                // If nothing matches, the existing rows are left as they were, not cleared.
+                // If nothing matches, a full reload empties the grid and zeroes the total row. A
+                // single-row refresh leaves the grid as it was.
                 if (lstInv.Count == 0)
                 {
+                    if (intRow == -1 && GvId == 0)
+                    {
+                        dataGridView1.Rows.Clear();
+                        Calculate_BillTotal();
+                    }
                     GvId = 0;
                     intRow = -1;
                     return;
@@ -1571,10 +1577,14 @@ namespace ABM_6.Forms.Process
                 // Finds the ticked row. Because exactly one is ticked, intRow ends on that row.
                 for (int i = 0; i < dataGridView1.Rows.Count - 1; i++)
                 {
-                    if (Convert.ToBoolean(dataGridView1[0, i].Value) == true)
+                    if (dataGridView1.Rows[i].Visible && Convert.ToBoolean(dataGridView1[0, i].Value) == true)
                     {
                         intRow = i;
                     }
+                }
+                if (dataGridView1[29, intRow].Value.ToString() == "False")
+                {
+                    return;
                 }
 
                 string cleared = dataGridView1[31, intRow].Value.ToString();
