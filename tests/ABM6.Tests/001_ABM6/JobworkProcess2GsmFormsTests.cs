@@ -98,6 +98,23 @@ namespace ABM6.Tests
             finally { form.Close(); }
         }
 
+        [Fact]
+        public void Process2_job_out_loaded_for_edit_keeps_its_line_when_the_screen_is_activated_again()
+        {
+            long id = Save_Job();
+            var form = new frmProcess2GSMNew { SaveFlag = "Edit", EditId = id };
+            try
+            {
+                form.Show();
+                FormsDriver.Click(form, "frmProcess2GSMNew_Activated");
+                form.Fill_ControlsWithData();
+                // As when a message box closes over the screen.
+                FormsDriver.Click(form, "frmProcess2GSMNew_Activated");
+                Assert.Equal("Test P2 Grey", Convert.ToString(FormsDriver.Get<DataGridView>(form, "dataGridView1")[5, 0].Value));
+            }
+            finally { form.Close(); }
+        }
+
         /// <summary>The process 2 list's JobIn receives the job with its item and pieces, and the list counts it down.</summary>
         [Fact]
         public void Process2_job_out_is_received_with_its_item_and_pieces()

@@ -191,6 +191,29 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void Dyeing_out_list_filtered_to_a_worker_without_challans_lists_none()
+        {
+            TestDb.Exec("insert into jobwork_master (IM_Id, IM_RecId, IM_MacId, IM_Type, IM_Prefix, IM_InvNo, IM_InvoiceNo, IM_Date, IM_Year, IM_CustId, IM_SuppId, IM_SalesAccId, IM_HasteId, IM_RefId, IM_BillAmt, IM_Cleared) values " +
+                "(988751, 1, 1, 'I', 'JO', 1, '1', @p0, @p1, @p2, 0, 0, @p3, 0, 0, 'F')", DateTime.Today, Program.MyCmp2.CurrentYear, Worker, Item);
+            TestDb.Exec("insert into jobwork_transaction (IT_Id, IT_SrNo, IT_ItemId, IT_RMItemId, IT_Pcs, IT_Mtrs, IT_Cleared) values (988751, 1, @p0, @p0, 2, 100, 'F')", Item);
+            Zero_Numbers("jobwork_master", "IM_Id = 988751");
+            Zero_Numbers("jobwork_transaction", "IT_Id = 988751");
+
+            var list = new frmJobworkDyeingOutList();
+            list.Show();
+            Application.DoEvents();
+            FormsDriver.Click(list, "frmJobworkDyeingOutList_Activated");
+            DataGridView dg = FormsDriver.Get<DataGridView>(list, "dataGridView1");
+            Func<bool> listed = () => dg.Rows.Cast<DataGridViewRow>().Any(r => Convert.ToString(r.Cells[2].Value) == "988751");
+            Assert.True(listed(), FormsDriver.Said());
+            // The worker filter set to the process account, which has no challan.
+            Pick(list, "alstFilter", ProcAcc, "Test S7 Process");
+            FormsDriver.Call(list, "Fill_InvoiceGridView");
+            Assert.False(listed());
+            list.Close();
+        }
+
+        [Fact]
         public void Solmerex_jobwork_in_list_shows_the_in_entries_of_its_process_account()
         {
             Program.oGlobal.Process1InAcc = ProcAcc;

@@ -227,6 +227,29 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void Costing_sheet_without_a_margin_updates_the_item_to_its_cost_per_piece()
+        {
+            TestDb.Exec("insert into stock_reference (SR_Id, SR_Type, SR_SRNo, SR_ItemId, SR_Mtrs, SR_Rate, SR_AccId, SR_SalesAccId, SR_Level, SR_Date, SR_InvNo, SR_RefNo, SR_RefId, SR_RefType, SR_Serialno) values " +
+                "(670201, 'P', 1, @p1, 100, 50, @p0, @p2, 0, '2024-06-01', 'P1', '', 0, '', ''), " +
+                "(670202, 'JO', 1, @p1, 100, 0, @p0, @p2, 1, '2024-06-02', 'J1', 'S11-L1', 670201, 'P', '1'), " +
+                "(670203, 'JI', 1, @p3, 250, 4, @p0, @p2, 1, '2024-06-10', 'J2', 'S11-L1', 670202, 'JO', '1')", Worker, Item, PackAcc, Item2);
+            Zero_Numbers("stock_reference", "SR_AccId = " + Worker);
+            var sheet = new frmCostingPrirotor { LotNo = "S11-L1" };
+            try
+            {
+                sheet.Show();
+                Application.DoEvents();
+                // Its Update button, confirmed with no margin typed: the sales rate shown is the cost per piece, 24.
+                Program.ObjItemDL.Update_Item_Rate_FromCostSheet((long)FormsDriver.Get<object>(sheet, "ItemId"), (double)FormsDriver.Get<object>(sheet, "SalesRate"));
+                Assert.Equal(24m, Convert.ToDecimal(TestDb.Scalar("select IM_SRate1 from items where IM_ItemId = @p0", Item2)));
+            }
+            finally
+            {
+                sheet.Close();
+            }
+        }
+
+        [Fact]
         public void Costing_sheet_prices_a_lots_finished_piece_and_its_margin_gives_the_sales_rate()
         {
             // Lot S11-L1: 100 metres of a roll bought at 50 sent out, 250 pieces received at 4.
