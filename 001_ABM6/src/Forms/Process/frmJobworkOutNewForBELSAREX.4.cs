@@ -79,8 +79,14 @@ namespace ABM_6.Forms.Process
                         ObjInvoice3.SalesAccId__IM_SalesAccId = int.Parse(((Weldano.AmisysItem)cmbsales4.SelectedItem).Value.ToString());
                         ObjInvoice3.Remarks1__IM_Remarks1 = txtRemarks4.Text;
 
-                        // Empty charge boxes are skipped, so the charge keeps whatever value the
-                        // reused record already held from an earlier call.
+                        // Each charge is reset to zero first and empty charge boxes are skipped,
+                        // so an empty box saves zero.
+                        ObjInvoice3.Chrg1Amt__IM_Chrg1Amt = 0;
+                        ObjInvoice3.Chrg2Amt__IM_Chrg2Amt = 0;
+                        ObjInvoice3.Chrg3Amt__IM_Chrg3Amt = 0;
+                        ObjInvoice3.Chrg4Amt__IM_Chrg4Amt = 0;
+                        ObjInvoice3.Chrg5Amt__IM_Chrg5Amt = 0;
+                        ObjInvoice3.Chrg9Amt__IM_Chrg9Amt = 0;
                         if ((txtrequiredPcs4.Text != null) && (txtrequiredPcs4.Text.ToString() != ""))
                             ObjInvoice3.Chrg1Amt__IM_Chrg1Amt = Convert.ToDouble(txtrequiredPcs4.Text.ToString());
 
@@ -315,6 +321,12 @@ namespace ABM_6.Forms.Process
                 ObjInvoice5.SalesAccId__IM_SalesAccId = int.Parse(((Weldano.AmisysItem)cmbsales5.SelectedItem).Value.ToString());
                 ObjInvoice5.Remarks1__IM_Remarks1 = txtRemarks5.Text;
 
+                ObjInvoice5.Chrg1Amt__IM_Chrg1Amt = 0;
+                ObjInvoice5.Chrg2Amt__IM_Chrg2Amt = 0;
+                ObjInvoice5.Chrg3Amt__IM_Chrg3Amt = 0;
+                ObjInvoice5.Chrg4Amt__IM_Chrg4Amt = 0;
+                ObjInvoice5.Chrg5Amt__IM_Chrg5Amt = 0;
+                ObjInvoice5.Chrg9Amt__IM_Chrg9Amt = 0;
                 if ((txtrequiredPcs5.Text != null) && (txtrequiredPcs5.Text.ToString() != ""))
                     ObjInvoice5.Chrg1Amt__IM_Chrg1Amt = Convert.ToDouble(txtrequiredPcs5.Text.ToString());
 
