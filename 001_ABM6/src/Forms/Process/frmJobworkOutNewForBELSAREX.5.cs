@@ -60,6 +60,12 @@ namespace ABM_6.Forms.Process
                 ObjInvoice6.SalesAccId__IM_SalesAccId = int.Parse(((Weldano.AmisysItem)cmbsales6.SelectedItem).Value.ToString());
                 ObjInvoice6.Remarks1__IM_Remarks1 = txtRemarks6.Text;
 
+                ObjInvoice6.Chrg1Amt__IM_Chrg1Amt = 0;
+                ObjInvoice6.Chrg2Amt__IM_Chrg2Amt = 0;
+                ObjInvoice6.Chrg3Amt__IM_Chrg3Amt = 0;
+                ObjInvoice6.Chrg4Amt__IM_Chrg4Amt = 0;
+                ObjInvoice6.Chrg5Amt__IM_Chrg5Amt = 0;
+                ObjInvoice6.Chrg9Amt__IM_Chrg9Amt = 0;
                 if (txtrequiredPcs6.Text != null && txtrequiredPcs6.Text.ToString() != "")
                 {
                     ObjInvoice6.Chrg1Amt__IM_Chrg1Amt = (Convert.ToDouble(txtrequiredPcs6.Text.ToString()));
