@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 using ABM_6.Properties;
 using System.Collections.Generic;
@@ -513,7 +514,7 @@ namespace ABM_6.Forms.Process
                     // failing.
                     if (dataGridView1[5, i].Value != null && dataGridView1[5, i].Value.ToString() != "")
                     {
-                        objITran.MfgDate__IT_MfgDate = Convert.ToDateTime(dataGridView1[5, i].Value.ToString());
+                        objITran.MfgDate__IT_MfgDate = DateTime.ParseExact(dataGridView1[5, i].Value.ToString(), "dd/MM/yyyy", CultureInfo.CurrentCulture);
                     }
                     objITran.Desc1__IT_Desc1 = dataGridView1[12, i].Value.ToString();
                     objITran.Extra3__IT_Extra3 = dataGridView1[4, i].Value.ToString();
@@ -561,7 +562,7 @@ namespace ABM_6.Forms.Process
                     objITran.Id__IT_Id = Convert.ToInt64(dataGridView2[1, i].Value.ToString());
                     if (dataGridView2[5, i].Value != null && dataGridView2[5, i].Value.ToString() != "")
                     {
-                        objITran.MfgDate__IT_MfgDate = Convert.ToDateTime(dataGridView2[5, i].Value.ToString());
+                        objITran.MfgDate__IT_MfgDate = DateTime.ParseExact(dataGridView2[5, i].Value.ToString(), "dd/MM/yyyy", CultureInfo.CurrentCulture);
                     }
                     objITran.Desc1__IT_Desc1 = dataGridView2[12, i].Value.ToString();
                     objITran.Extra3__IT_Extra3 = dataGridView2[4, i].Value.ToString();
@@ -597,7 +598,7 @@ namespace ABM_6.Forms.Process
                     objITran.Id__IT_Id = Convert.ToInt64(dataGridView3[1, i].Value.ToString());
                     if (dataGridView3[5, i].Value != null && dataGridView3[5, i].Value.ToString() != "")
                     {
-                        objITran.MfgDate__IT_MfgDate = Convert.ToDateTime(dataGridView3[5, i].Value.ToString());
+                        objITran.MfgDate__IT_MfgDate = DateTime.ParseExact(dataGridView3[5, i].Value.ToString(), "dd/MM/yyyy", CultureInfo.CurrentCulture);
                     }
                     objITran.Desc1__IT_Desc1 = dataGridView3[12, i].Value.ToString();
                     objITran.Extra3__IT_Extra3 = dataGridView3[4, i].Value.ToString();
@@ -631,7 +632,7 @@ namespace ABM_6.Forms.Process
                     objITran.Id__IT_Id = Convert.ToInt64(dataGridView4[1, i].Value.ToString());
                     if (dataGridView4[5, i].Value != null && dataGridView4[5, i].Value.ToString() != "")
                     {
-                        objITran.MfgDate__IT_MfgDate = Convert.ToDateTime(dataGridView4[5, i].Value.ToString());
+                        objITran.MfgDate__IT_MfgDate = DateTime.ParseExact(dataGridView4[5, i].Value.ToString(), "dd/MM/yyyy", CultureInfo.CurrentCulture);
                     }
                     objITran.Desc1__IT_Desc1 = dataGridView4[12, i].Value.ToString();
                     objITran.Extra3__IT_Extra3 = dataGridView4[4, i].Value.ToString();
@@ -666,7 +667,7 @@ namespace ABM_6.Forms.Process
                     objITran.Id__IT_Id = Convert.ToInt64(dataGridView5[1, i].Value.ToString());
                     if (dataGridView5[5, i].Value != null && dataGridView5[5, i].Value.ToString() != "")
                     {
-                        objITran.MfgDate__IT_MfgDate = Convert.ToDateTime(dataGridView5[5, i].Value.ToString());
+                        objITran.MfgDate__IT_MfgDate = DateTime.ParseExact(dataGridView5[5, i].Value.ToString(), "dd/MM/yyyy", CultureInfo.CurrentCulture);
                     }
                     objITran.Desc1__IT_Desc1 = dataGridView5[12, i].Value.ToString();
                     objITran.Extra3__IT_Extra3 = dataGridView5[4, i].Value.ToString();
