@@ -591,6 +591,59 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void Belsarex_job_out_keeps_its_entries_when_activated_again()
+        {
+            var form = new frmJobworkOutNewForBELSAREX();
+            try
+            {
+                form.Show();
+                FormsDriver.Click(form, "frmJobworkOutNewForBELSAREX_Activated");
+                FormsDriver.Said();
+                Pick(form, "alstWorker", Worker, "Test S13 Worker");
+                FormsDriver.Get<TextBox>(form, "txtRate").Text = "15";
+                // The user comes back from another window.
+                FormsDriver.Click(form, "frmJobworkOutNewForBELSAREX_Activated");
+                Assert.Equal("Test S13 Worker|15", FormsDriver.Get<ObbeNix.ObbeNixGrid>(form, "alstWorker").SelText + "|" + FormsDriver.Get<TextBox>(form, "txtRate").Text);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void Belsarex_job_out_colour_deleted_leaves_the_required_pieces()
+        {
+            var form = new frmJobworkOutNewForBELSAREX();
+            try
+            {
+                form.Show();
+                FormsDriver.Click(form, "frmJobworkOutNewForBELSAREX_Activated");
+                FormsDriver.Said();
+                foreach (var colour in new[] { "Red|5", "Blue|3" })
+                {
+                    FormsDriver.Get<TextBox>(form, "txtColour").Text = colour.Split('|')[0];
+                    FormsDriver.Get<TextBox>(form, "txtColorPcs").Text = colour.Split('|')[1];
+                    form.SetAddItemNew();
+                }
+                Assert.Equal("8", FormsDriver.Get<TextBox>(form, "txtrequiredPcs").Text);
+                // The user deletes the red row: the grid asks, then removes it.
+                var dg1 = FormsDriver.Get<DataGridView>(form, "dg1");
+                DataGridViewRow red = dg1.Rows[0];
+                FormsDriver.Call(form, "dg1_UserDeletingRow", dg1, new DataGridViewRowCancelEventArgs(red));
+                dg1.Rows.Remove(red);
+                Application.DoEvents();
+                Assert.Equal("3|1|Blue", FormsDriver.Get<TextBox>(form, "txtrequiredPcs").Text + "|" + dg1[0, 0].Value + "|" + dg1[3, 0].Value);
+                string said = FormsDriver.Said();
+                Assert.True(said == "", said);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void Garrerel_image_jobwork_in_reopens_an_entry_and_saves_it_with_its_line_photo()
         {
             string savedImages = Program.oGlobal.ItemImagesPath;

@@ -110,6 +110,48 @@ namespace ABM6.Tests
             }
         }
 
+        [Fact]
+        public void Dupta_process_report_counts_a_receive_side_opening_in_the_receive_total()
+        {
+            FormsDriver.Open_Company();
+            Dispose();
+            TestDb.Exec("insert into account_master (AM_AccId, AM_AccName, AM_GrpNO, AM_DeleteFlag) values (978803, 'Ramesh Dyer', 0, 'F')");
+            TestDb.Exec("insert into items (IM_ItemId, IM_ItemName, IM_Flag, IM_GrpNo, IM_DeleteFlag) values (978813, 'Chiffon Dupatta', 'I', 0, 'F')");
+            // 50 metres received in August, before the period: the opening is on the receive side.
+            TestDb.Exec("insert into jobwork_master (IM_Id, IM_Prefix, IM_InvoiceNo, IM_Date, IM_CustId, IM_Year) values " +
+                "(978811, 'DP', 7, '2024-09-03', 978803, '2024-2025'), (978812, 'DO', 8, '2024-08-20', 978803, '2024-2025')");
+            TestDb.Exec("insert into jobwork_transaction (IT_Id, IT_ItemId, IT_Mtrs, IT_InvQty, IT_DamagedPcs, IT_Cut, IT_RcvdPcs, IT_SortedPcs, IT_Rate) values " +
+                "(978811, 978813, 120, 0, 0, 0, 0, 0, 0), (978812, 978813, 50, 50, 0, 1, 50, 50, 12)");
+            SetNumbersToZero("jobwork_master", "IM_Id");
+            SetNumbersToZero("jobwork_transaction", "IT_Id");
+
+            var form = new ABM_6.Forms.Process.frmDupttaListReportBELSAREX();
+            form.Show();
+            FormsDriver.Click(form, "frmDupttaListReportBELSAREX_Activated");
+            try
+            {
+                var period = FormsDriver.Get<AmisysPeriodL.AmisysPeriodL>(form, "amPeriod");
+                period.Period = "DATEWISE";
+                period.FromDate = new DateTime(2024, 9, 1);
+                period.ToDate = new DateTime(2024, 9, 30);
+                FormsDriver.Get<ObbeNix.ObbeNixGrid>(form, "alstWorker").SelId = 978803;
+                FormsDriver.Click(form, "btnFilter_Click");
+
+                Assert.Equal("", FormsDriver.Said());
+                DataGridView grid = FormsDriver.Get<DataGridView>(form, "dataGridView1");
+                Assert.Equal(50m, Convert.ToDecimal(grid[28, 0].Value));
+                DataGridViewRow total = grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells[3].Value) == "Total");
+                Assert.Equal("120|50", Convert.ToDecimal(total.Cells[11].Value) + "|" + Convert.ToDecimal(total.Cells[28].Value));
+                // Closing 70 on the receive side brings both grand totals to 120.
+                DataGridViewRow grand = grid.Rows[grid.Rows.Count - 1];
+                Assert.Equal("70|120|120", Convert.ToDecimal(grid[28, grid.Rows.Count - 3].Value) + "|" + Convert.ToDecimal(grand.Cells[11].Value) + "|" + Convert.ToDecimal(grand.Cells[28].Value));
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
         static void SetNumbersToZero(string table, string id)
         {
             var columns = new List<string>();
