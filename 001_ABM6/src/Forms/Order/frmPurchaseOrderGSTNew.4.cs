@@ -369,10 +369,8 @@ namespace ABM_6.Forms.Order
                 }
                 //deletion allowed only for item rows
                 int intRowIndex = 0;
-                // The row checked is the one holding the current cell, not e.Row. These differ
-                // when the user selects a row without moving the current cell. A null current cell
-                // throws here.
-                intRowIndex = dataGridView1.CurrentCell.RowIndex;
+                // The row checked is the row being deleted, e.Row.
+                intRowIndex = e.Row.Index;
                 string Delete_Flag = "";
                 // Only item rows (DataFlg "I") can be deleted. Footer charge, tax and total rows
                 // are always kept.
@@ -491,15 +489,19 @@ namespace ABM_6.Forms.Order
         }
         #endregion
         #region frmPurchaseOrderNewGST_Activated
+        private bool blnFirstActivated = false;
+
         /// <summary>
-        /// Activated fires each time the form regains focus, so columns are re-added and controls
-        /// cleared every time. Any unsaved entry is lost when the user switches back to this form.
+        /// Activated fires each time the form regains focus; the set-up after the start log runs
+        /// on the first activation only, so unsaved entry is kept when the user switches back.
         /// </summary>
         private void frmPurchaseOrderGSTNew_Activated(object sender, EventArgs e)
         {
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "() ~   Start.");
+                if (blnFirstActivated) return;
+                blnFirstActivated = true;
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 // Escape then triggers btnCancel.
