@@ -536,6 +536,7 @@ namespace ABM_6.Forms.Order
 
                 AmisysItem SelItem;
                 SelItem = objfrmList.SelItem;
+                objfrmList.Dispose();
                 txtAttn.Text = SelItem.Text;
                 // Sends TAB so focus moves to the next control, as if the user had pressed it
                 // after choosing.
@@ -603,6 +604,7 @@ namespace ABM_6.Forms.Order
 
                 AmisysItem SelItem;
                 SelItem = objfrmList.SelItem;
+                objfrmList.Dispose();
                 txtpartyname.Text = SelItem.Text;
                 SendKeys.Send("{TAB}");
             }
@@ -668,6 +670,7 @@ namespace ABM_6.Forms.Order
 
                 AmisysItem SelItem;
                 SelItem = objfrmList.SelItem;
+                objfrmList.Dispose();
                 txtDeliveryschedule.Text = SelItem.Text;
                 SendKeys.Send("{TAB}");
             }
