@@ -598,8 +598,10 @@ namespace ABM_6.Forms.Order
                         Program.oGlobal.objLog.WriteLog(LogMessage);
 
                         Clear_Controls();
-                        // A successful edit closes the form after clearing it.
+                        // A successful edit closes the form after clearing it, and nothing after
+                        // this runs on the closed form.
                         this.Close();
+                        return;
                     }
                     else
                     {
