@@ -18,7 +18,7 @@ namespace ABM_6.Forms.Order
         {
             // Any exception ends the copy partway through. Fields assigned before the failure keep
             // their new values and later ones keep whatever they held before. The error is then
-            // shown and logged, not rethrown.
+            // shown, logged and rethrown.
             try
             {
                 // Round-off is on by default. It is turned off only when column 0 of the round-off
@@ -86,8 +86,8 @@ namespace ABM_6.Forms.Order
 
 
 
-                // For TotalAmt01, a null cell gives 0 instead of keeping the old value.
-                if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value == null)
+                // For TotalAmt01, a null or empty cell gives 0 instead of keeping the old value.
+                if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value == null || dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString() == "")
                 {
                     ObjInvoice.TotalAmt01__IM_TotalAmt01 = 0;
                 }
@@ -289,6 +289,7 @@ namespace ABM_6.Forms.Order
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Err.Message + " Source : " + Err.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
 
@@ -298,14 +299,14 @@ namespace ABM_6.Forms.Order
         /// and the text before it is the value. Otherwise the whole text is the value and the
         /// method is "#". Examples: "18%" gives value 18 and method "%", "250" gives 250 and "#",
         /// and an empty or null cell gives 0 and "#". On any failure it shows and logs the error
-        /// and returns null, which the caller stores as the Perc field.
+        /// and rethrows it.
         /// </summary>
         string SetChargesPerc(int intRow)
         {
             try
             {
                 // Columns 31 and 2 are read without a null check, so a null cell in either throws
-                // and leads to the null return.
+                // to the caller.
                 string s2 = dataGridView1[31, intRow].Value.ToString();
                 double d2;
                 // A null column 5 is encoded as 0.
@@ -373,7 +374,7 @@ namespace ABM_6.Forms.Order
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + Err.Message + " Source : " + Err.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
-                return null;
+                throw;
             }
         }
 
