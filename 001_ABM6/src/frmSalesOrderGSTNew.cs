@@ -76,7 +76,7 @@ namespace ABM_6
                     ObjInvoice.Suffix__IM_Suffix = txtSuffix.Text.ToString();
                     ObjInvoice.Prefix__IM_Prefix = txtPrefix.Text;
                     // int.Parse throws on an empty or non-numeric invoice number. The catch below
-                    // then shows the error, and the order object is left only partly filled.
+                    // then shows the error and rethrows it, so nothing is saved.
                     ObjInvoice.InvNo__IM_InvNo = int.Parse(txtInvNo.Text);
                     ObjInvoice.InvoiceNumber__IM_InvoiceNo = txtInvoiceNo.Text;
                     ObjInvoice.OrderNo__IM_OrderNo = txtOrderNo.Text.ToString();
@@ -116,16 +116,14 @@ namespace ABM_6
                     ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
 
 
-                    // Formatting the date as dd/MM/yyyy and parsing it back drops the time of day.
-                    // The parse uses the current culture, so that culture has to read day-first
-                    // dates.
-                    ObjInvoice.Date__IM_Date = System.Convert.ToDateTime(dtpDate.Value.ToString("dd/MM/yyyy"));
+                    // Only the calendar day is kept and the time of day is dropped.
+                    ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                     MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date + " ,";
 
                     MasterLogString = MasterLogString + ObjInvoice.ChallanDate__IM_ChallanDate + " ,";
-                    ObjInvoice.CustRefDate__IM_CustRefDate = System.Convert.ToDateTime(dtpcustrefdate.Value.ToString("dd/MM/yyyy"));
-                    ObjInvoice.OrderDate__IM_OrderDate = System.Convert.ToDateTime(dtpOrderDate.Value.ToString("dd/MM/yyyy"));
-                    ObjInvoice.AODate__IM_AODate = System.Convert.ToDateTime(dtpAODate.Value.ToString("dd/MM/yyyy"));
+                    ObjInvoice.CustRefDate__IM_CustRefDate = dtpcustrefdate.Value.Date;
+                    ObjInvoice.OrderDate__IM_OrderDate = dtpOrderDate.Value.Date;
+                    ObjInvoice.AODate__IM_AODate = dtpAODate.Value.Date;
                     ObjInvoice.AONo__IM_AONo = txtAONo.Text.ToString();
 
                     ObjInvoice.AgentId__IM_AgentId = alstAgent.SelId;
@@ -398,11 +396,11 @@ namespace ABM_6
                 catch (Exception Ex) 
                 {
                     // Every failure ends in this handler. It shows the message, logs it, and
-                    // returns normally, so whatever was filled in before the error stays on
-                    // ObjInvoice.
+                    // rethrows it, so the save does not go on with a half-filled ObjInvoice.
                     LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
                     MessageBox.Show(LogMessage);
                     Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                    throw;
                 }
 
             }
@@ -580,6 +578,8 @@ namespace ABM_6
                 {
                     Program.oGlobal.SelectedCustomerId = alstcustomerNew.SelId;
                     Clear_GridTextBoxes();
+                    Flag = "N";
+                    btnAdd.Text = "&Add";
                     if (alstcustomerNew.SelId > 0)
                     {
                         DataTable dtAccount = new DataTable();
@@ -595,6 +595,9 @@ namespace ABM_6
                             }
                             txtTransport.Text = dtAccount.Rows[0]["AD_Transport"].ToString();
                             txtDeliveryAt.Text = dtAccount.Rows[0]["AD_DeliveryAt"].ToString();
+                            Discount = 0;
+                            ClosingBal = 0;
+                            CreaditLimit = 0;
 
                             if (dtAccount.Rows[0]["AD_Discount"] != null && dtAccount.Rows[0]["AD_Discount"].ToString() != "")
                             {
