@@ -38,8 +38,67 @@ namespace ABM6.Tests
             TestDb.Exec("delete from order_master where IM_OrderNo = @p0", OrderNo);
             TestDb.Exec("delete from account_detail where AD_AccId = @p0", Supplier);
             TestDb.Exec("delete from account_master where AM_AccId = @p0", Supplier);
-            TestDb.Exec("delete from items where IM_ItemId = @p0", Item);
+            TestDb.Exec("delete from items where IM_ItemId in (@p0, 987767)", Item);
             TestDb.Exec("delete from unit_master where UM_Id = 987766");
+        }
+
+        /// <summary>An order screen with the test unit picked and one line of 2 pcs at 100 added.</summary>
+        static frmPurchaseOrderGSTNew Entry_With_Line()
+        {
+            TestDb.Exec("insert into unit_master (UM_Id, UM_UnitCode, UM_Unit) values (987766, 'P47', 'Order P47 Pcs')");
+            var entry = new frmPurchaseOrderGSTNew();
+            entry.Show();
+            Application.DoEvents();
+            FormsDriver.Click(entry, "frmPurchaseOrderGSTNew_Activated");
+            var unit = FormsDriver.Get<ComboBox>(entry, "cmbUnit");
+            unit.SelectedIndex = unit.FindStringExact("Order P47 Pcs");
+            var cust = FormsDriver.Get<ObbeNix.ObbeNixGrid>(entry, "alstcustomerNew");
+            cust.SelId = (int)Supplier; cust.SelText = "Order P47 Supplier";
+            FormsDriver.Call(entry, "alstcustomerNew_SelIndexChanged");
+            FormsDriver.Get<TextBox>(entry, "txtOrderNo").Text = OrderNo;
+            var item = FormsDriver.Get<ObbeNix.WeldanoItemListGrid>(entry, "alstItem");
+            item.SelId = (int)Item; item.SelText = "Order P47 Item";
+            FormsDriver.Get<TextBox>(entry, "txtRate").Text = "100";
+            FormsDriver.Get<TextBox>(entry, "txtPcs").Text = "2";
+            FormsDriver.Click(entry, "btnAdd_Click");
+            Assert.Equal("", FormsDriver.Said());
+            return entry;
+        }
+
+        [Fact]
+        public void Entered_order_is_kept_when_the_screen_is_activated_again()
+        {
+            var entry = Entry_With_Line();
+            // Back from another window: the screen is activated again.
+            FormsDriver.Click(entry, "frmPurchaseOrderGSTNew_Activated");
+            Assert.Equal(OrderNo, FormsDriver.Get<TextBox>(entry, "txtOrderNo").Text);
+            Assert.Equal(Item.ToString(), Convert.ToString(FormsDriver.Get<DataGridView>(entry, "dataGridView1")[4, 1].Value));
+            Assert.Equal("2", FormsDriver.Get<TextBox>(entry, "txtP").Text);
+            Assert.Equal("", FormsDriver.Said());
+        }
+
+        [Fact]
+        public void Line_is_added_after_the_supplier_is_picked_again_during_a_line_edit()
+        {
+            TestDb.Exec("update account_detail set AD_GStateCode = '24', AD_GSTType = 'Registered' where AD_AccId = @p0", Supplier);
+            TestDb.Exec("insert into items (IM_ItemId, IM_ItemName, IM_Flag, IM_GrpNo, IM_MacId, IM_RecId, IM_UserId, IM_ReOrderLevel, IM_PRate1, IM_DeleteFlag) values (987767, 'Order P47 Item 2', 'I', 0, 0, 0, 0, 0, 0, 'F')");
+            var entry = Entry_With_Line();
+            var lines = FormsDriver.Get<DataGridView>(entry, "dataGridView1");
+            // The line is taken back into the entry boxes for editing, then the supplier is picked again.
+            lines.CurrentCell = lines.Rows[1].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+            FormsDriver.Call(entry, "Fill_Controls_From_GridView");
+            Assert.Equal("E", entry.Flag);
+            FormsDriver.Call(entry, "alstcustomerNew_SelIndexChanged");
+            Assert.Equal("", FormsDriver.Said());
+            var item = FormsDriver.Get<ObbeNix.WeldanoItemListGrid>(entry, "alstItem");
+            item.SelId = 987767; item.SelText = "Order P47 Item 2";
+            FormsDriver.Get<TextBox>(entry, "txtRate").Text = "50";
+            FormsDriver.Get<TextBox>(entry, "txtPcs").Text = "3";
+            FormsDriver.Click(entry, "btnAdd_Click");
+            Assert.Equal("", FormsDriver.Said());
+            Assert.Equal(Item.ToString(), Convert.ToString(lines[4, 1].Value));
+            Assert.Equal("987767", Convert.ToString(lines[4, 2].Value));
+            Assert.Equal("5", FormsDriver.Get<TextBox>(entry, "txtP").Text);
         }
 
         /// <summary>Saves through the screen's Set_DataObject and OrderDL.Save (the code
