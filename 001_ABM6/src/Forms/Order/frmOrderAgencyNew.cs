@@ -85,17 +85,21 @@ namespace ABM_6.Forms.Order
             }
         }
 
+        private bool blnActivatedOnce = false;
         private void frmOrderAgencyNew_Activated(object sender, EventArgs e)
         {
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                // Activated fires each time the form regains focus; the set-up below runs on the
+                // first activation only, so the entered order is kept.
+                if (blnActivatedOnce) return;
+                blnActivatedOnce = true;
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 int InvNo = 0;
 
-                // The next invoice number is fetched on every activation, so the box is refilled
-                // each time the form regains focus.
+                // The next invoice number is fetched on the first activation.
                 InvNo = ObjOrderDL.GetInvNo();
                 txtInvNo.Text = InvNo.ToString();
 
@@ -257,9 +261,9 @@ namespace ABM_6.Forms.Order
                     ObjInvoice.EntryDate__IM_EntryDate = System.DateTime.Now;
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-                // Formatting the date and parsing it back drops the time of day, so only the
-                // calendar date is stored. The same pattern is used for every date below.
-                ObjInvoice.Date__IM_Date = System.DateTime.Parse(this.dtpInvoiceDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part drops the time of day, so only the calendar date is
+                // stored. The same is used for every date below.
+                ObjInvoice.Date__IM_Date = this.dtpInvoiceDate.Value.Date;
                 MasterString = MasterString + "IM_Date: " + ObjInvoice.Date__IM_Date + " , ";
                 if (this.txtCustRefNo.Text.Length > 0)
                 {
@@ -268,17 +272,17 @@ namespace ABM_6.Forms.Order
                 }
                 // This overwrites the entry date set above, so the stored entry date always comes
                 // from dtpEntryDate, even for a new order.
-                ObjInvoice.EntryDate__IM_EntryDate = System.DateTime.Parse(this.dtpEntryDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.EntryDate__IM_EntryDate = this.dtpEntryDate.Value.Date;
                 MasterString = MasterString + "IM_EntryDate: " + ObjInvoice.EntryDate__IM_EntryDate + " , ";
                 ObjInvoice.OrderNo__IM_OrderNo = txtOrderNo.Text;
                 MasterString = MasterString + "IM_OrderNo: " + ObjInvoice.OrderNo__IM_OrderNo + " , ";
-                ObjInvoice.OrderDate__IM_OrderDate = System.DateTime.Parse(this.dtpOrderDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.OrderDate__IM_OrderDate = this.dtpOrderDate.Value.Date;
                 MasterString = MasterString + "IM_OrderDate: " + ObjInvoice.OrderDate__IM_OrderDate + " , ";
                 ObjInvoice.ChallanNo__IM_ChallanNo = this.txtChallanNo.Text;
                 MasterString = MasterString + "IM_ChallanNo: " + ObjInvoice.ChallanNo__IM_ChallanNo + " , ";
-                ObjInvoice.ChallanDate__IM_ChallanDate = System.DateTime.Parse(this.dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = this.dtpChallanDate.Value.Date;
                 MasterString = MasterString + "IM_ChallanDate: " + ObjInvoice.ChallanDate__IM_ChallanDate + " , ";
-                ObjInvoice.LRDate__IM_LRDate = System.DateTime.Parse(this.dtpLrDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.LRDate__IM_LRDate = this.dtpLrDate.Value.Date;
                 MasterString = MasterString + "IM_LRDate: " + ObjInvoice.LRDate__IM_LRDate + " , ";
                 ObjInvoice.TransportName__IM_Transport = this.txtTransport.Text;
                 MasterString = MasterString + "IM_Transport: " + ObjInvoice.TransportName__IM_Transport + " , ";
