@@ -84,6 +84,23 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void Calrivio_entry_stays_when_the_form_is_activated_again()
+        {
+            frmOrderCALRIVIONew form = OpenCalrivio();
+            try
+            {
+                FormsDriver.Click(form, "frmOrderCALRIVIONew_Activated");
+                FormsDriver.Get<TextBox>(form, "txtOrderNo").Text = "98431";
+                FormsDriver.Get<TextBox>(form, "txtRemarks").Text = "Fragile";
+                // A pick list closing gives the form back its activation.
+                FormsDriver.Click(form, "frmOrderCALRIVIONew_Activated");
+                Assert.Equal("Fragile", FormsDriver.Get<TextBox>(form, "txtRemarks").Text);
+                Assert.Equal("98431", FormsDriver.Get<TextBox>(form, "txtOrderNo").Text);
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
         public void Calrivio_order_without_a_vehicle_is_refused()
         {
             frmOrderCALRIVIONew form = OpenCalrivio();

@@ -124,6 +124,60 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void Agency_order_total_drops_a_deleted_line()
+        {
+            var form = new frmOrderAgencyNew();
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                FormsDriver.Click(form, "frmOrderAgencyNew_Activated");
+                var grp = FormsDriver.Get<ComboBox>(form, "cmbGroup");
+                grp.SelectedIndex = grp.FindStringExact("Order S5 Group");
+                var unit = FormsDriver.Get<ComboBox>(form, "cmbUnit");
+                unit.SelectedIndex = unit.FindStringExact("Order S5 Pcs");
+                var item = FormsDriver.Get<ObbeNix.WeldanoItemListGrid>(form, "alstItem");
+                item.SelId = (int)Item;
+                item.SelText = "Order S5 Item";
+                FormsDriver.Get<TextBox>(form, "txtQty").Text = "12.5";
+                FormsDriver.Get<TextBox>(form, "txtRate").Text = "40";
+                FormsDriver.Click(form, "btnAdd_Click");
+                var grid = FormsDriver.Get<DataGridView>(form, "dataGridView1");
+                Assert.Equal(500.0, Convert.ToDouble(grid[35, grid.Rows.Count - 1].Value));
+                FormsDriver.Said();
+                // The user deletes the line and answers Yes.
+                grid.CurrentCell = grid[5, 1];
+                DataGridViewRow row = grid.Rows[1];
+                MessageBoxes.Answer = DialogResult.Yes;
+                try { FormsDriver.Call(form, "dataGridView1_UserDeletingRow", grid, new DataGridViewRowCancelEventArgs(row)); }
+                finally { MessageBoxes.Answer = DialogResult.None; }
+                grid.Rows.Remove(row);
+                FormsDriver.Call(form, "dataGridView1_UserDeletedRow", grid, new DataGridViewRowEventArgs(row));
+                Assert.Equal(0.0, Convert.ToDouble(grid[35, grid.Rows.Count - 1].Value));
+            }
+            finally { if (!form.IsDisposed) form.Close(); }
+        }
+
+        [Fact]
+        public void Agency_order_with_no_line_reads_its_totals_without_error()
+        {
+            var form = new frmOrderAgencyNew();
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                FormsDriver.Click(form, "frmOrderAgencyNew_Activated");
+                FormsDriver.Said();
+                var g = FormsDriver.Get<ObbeNix.ObbeNixGrid>(form, "alstCustParty");
+                g.SelId = (int)Customer; g.SelText = "Order S5 Customer";
+                FormsDriver.Call(form, "Set_DataObject");
+                Assert.Equal("", FormsDriver.Said());
+                Assert.Equal(0.0, FormsDriver.Get<IxveRix.Defination.Order>(form, "ObjInvoice").BillAmt__IM_BillAmt);
+            }
+            finally { if (!form.IsDisposed) form.Close(); }
+        }
+
+        [Fact]
         public void Agency_order_without_customer_is_refused()
         {
             var form = new frmOrderAgencyNew();
