@@ -27,6 +27,7 @@ namespace ABM_6.Forms.Process
         public bool blngridChanged = false;
         public string Flag = "N";
         private string LogMessage;
+        private bool blnActivatedOnce = false;
         public frmProcess3RTTNew()
         {
             InitializeComponent();
@@ -38,12 +39,15 @@ namespace ABM_6.Forms.Process
             Program.oGlobal.UserStatus(this, Program.LstUserRights);
         }
         /// <summary>
-        /// Every activation resets the form, rebuilds the grid columns and refills the groups.
-        /// Returning to the window therefore clears unsaved entries.
+        /// The first activation resets the form, rebuilds the grid columns and refills the groups.
+        /// Later activations keep unsaved entries.
         /// </summary>
         private void frmProcess3RTTNew_Activated(object sender, EventArgs e)
         {
             Weldano.AmiTheme2016.ApplyTheme(this);
+            if (blnActivatedOnce)
+                return;
+            blnActivatedOnce = true;
             // Clear_Controls runs before AddColumns, so it fetches the next report number for
             // prefix "P3" and resets IntRow to -1.
             Clear_Controls();
@@ -183,7 +187,8 @@ namespace ABM_6.Forms.Process
                     }
                 }
                 alstCustParty.Focus();
-                this.Close();
+                if (OutId > 0)
+                    this.Close();
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   End.");
 
 
@@ -239,9 +244,8 @@ namespace ABM_6.Forms.Process
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
 
 
-                // Formatting to dd/MM/yyyy and parsing back drops the time part. The parse uses
-                // the current culture, so it depends on day-first date settings.
-                ObjInvoice.Date__IM_Date = System.DateTime.Parse(dtpEntryDate.Value.ToString("dd/MM/yyyy"));
+                // Only the date part is kept; the time part is dropped.
+                ObjInvoice.Date__IM_Date = dtpEntryDate.Value.Date;
                 strLog = strLog + "IM_Date: " + ObjInvoice.Date__IM_Date + " , ";
 
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtLrNo.Text;
@@ -307,6 +311,7 @@ namespace ABM_6.Forms.Process
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
 
 
