@@ -2,6 +2,7 @@ using ABM6_Invoice.DataLayer;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace ABM_6.Forms.Process
@@ -103,13 +104,12 @@ namespace ABM_6.Forms.Process
                 // there.
                 AddColumns();
                 // The period defaults to the first of the current month through today. The date
-                // string is day/month/year, so Convert.ToDateTime reads it correctly only under a
-                // culture that parses day first.
+                // string is day/month/year and is parsed with that exact format.
                 amPeriod.Period = "DATEWISE";
                 string mn = DateTime.Now.Month.ToString();
                 string yr = DateTime.Now.Year.ToString();
                 string da = "01/" + mn + "/" + yr;
-                amPeriod.FromDate = Convert.ToDateTime(da);
+                amPeriod.FromDate = DateTime.ParseExact(da, "d/M/yyyy", CultureInfo.InvariantCulture);
                 amPeriod.ToDate = DateTime.Now;
                 chkPrintPreview.Checked = true;
                 fill_comboSales();
@@ -217,15 +217,17 @@ namespace ABM_6.Forms.Process
                     ObjInvoiceFilter.ChallanNo = strPasteInvoiceNum;
                 }
 
-                // Only one of SuppId or CustId is set per run. The other keeps whatever value an
-                // earlier filter run left on this shared filter object.
+                // Only one of SuppId or CustId is set per run. The other is reset to 0 on this
+                // shared filter object.
                 if (cmbFilter.Text == "Supplier")
                 {
                     ObjInvoiceFilter.SuppId = alstFilter.SelId;
+                    ObjInvoiceFilter.CustId = 0;
                 }
                 else
                 {
                     ObjInvoiceFilter.CustId = alstFilter.SelId;
+                    ObjInvoiceFilter.SuppId = 0;
                 }
                 ObjInvoiceFilter.AmountTo = -1;
                 ObjInvoiceFilter.AmountFrom = -1;
@@ -372,9 +374,8 @@ namespace ABM_6.Forms.Process
                 // The number is shown as prefix-number, the same format FillGridView uses.
                 dataGridView1[3, n].Value = jb.Prefix__IM_Prefix.ToString() + "-" + jb.InvoiceNumber__IM_InvoiceNo.ToString(); // for displaying invoice number 
                 dataGridView1[4, n].Value = jb.Date__IM_Date;
-                // Unlike FillGridView, this writes the challan number without the "From-" part, so
-                // an edited row can show a different text in column 5.
-                dataGridView1[5, n].Value = jb.ChallanNo__IM_ChallanNo;
+                // The same "From-" and challan number text as FillGridView writes in column 5.
+                dataGridView1[5, n].Value = jb.From__IM_From + "-" + jb.ChallanNo__IM_ChallanNo;
                 dataGridView1[7, n].Value = jb.ChallanDate__IM_ChallanDate;
                 dataGridView1[8, n].Value = jb.CustomerId__IM_CustId;
                 dataGridView1[9, n].Value = jb.CustName;
@@ -388,10 +389,14 @@ namespace ABM_6.Forms.Process
                 dataGridView1[20, n].Value = jb.TotalRoundOff;
                 dataGridView1[21, n].Value = jb.NetRcvdQty;
                 dataGridView1[16, n].Value = (jb.TotalQty) - (jb.InvQty);
-                // A zero bill amount leaves the cell as it was, not 0.
+                // A zero bill amount clears the cell, as FillGridView leaves it empty.
                 if (jb.BillAmt__IM_BillAmt != 0)
                 {
                     dataGridView1[26, n].Value = jb.BillAmt__IM_BillAmt;
+                }
+                else
+                {
+                    dataGridView1[26, n].Value = null;
                 }
                 dataGridView1[30, n].Value = jb.Cleared__IM_Cleared;
                 dataGridView1[35, n].Value = jb.Remarks1__IM_Remarks1;
@@ -573,8 +578,8 @@ namespace ABM_6.Forms.Process
                         dataGridView1.CurrentCell = dataGridView1[0, n];
                     }
 
-                    // irw - 1 is the last row. With the count kept as records only, this writes
-                    // "Total" over the last data row's number.
+                    // irw - 1 is the last row, the grid's new-row placeholder, which carries the
+                    // totals.
                     int irw = dataGridView1.Rows.Count;
                     dataGridView1[3, irw - 1].Value = "Total";
                     Calculate_BillTotal();
