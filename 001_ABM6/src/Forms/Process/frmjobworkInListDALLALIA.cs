@@ -169,11 +169,11 @@ namespace ABM_6.Forms.Process
 
                 string Sdate1;
 
-                // The string is parsed with the current culture. It gives the first day of the
-                // current month only where dates are read day first. For example, on 15 June 2024
+                // The period starts on the first day of the current month, whatever the culture
+                // reads first in a date. For example, on 15 June 2024
                 // it becomes "01/6/2024", and the period runs from 1 June to now.
                 Sdate1 = "01/" + sMonth + "/" + sYear;
-                this.amPeriod.FromDate = Convert.ToDateTime(Sdate1);
+                this.amPeriod.FromDate = new DateTime(int.Parse(sYear), int.Parse(sMonth), 1);
                 this.amPeriod.ToDate = System.DateTime.Now;
 
                 chkPrintPreview.Checked = true;
@@ -304,15 +304,17 @@ namespace ABM_6.Forms.Process
                   
                 }
 
-                // Only one of SuppId and CustId is set, according to cmbFilter. The other keeps
-                // whatever it was given on an earlier query.
+                // Only one of SuppId and CustId is set, according to cmbFilter. The other is
+                // set to 0.
                 if (cmbFilter.Text == "Supplier")
                 {
                     ObjInvoiceFilter.SuppId = alstFilter.SelId;
+                    ObjInvoiceFilter.CustId = 0;
                 }
                 else
                 {
                     ObjInvoiceFilter.CustId = alstFilter.SelId;
+                    ObjInvoiceFilter.SuppId = 0;
                 }
                
                 ObjInvoiceFilter.AmountTo = -1.0;
@@ -483,7 +485,7 @@ namespace ABM_6.Forms.Process
                 // both kinds of row the same way.
                 dataGridView1[3, Row].Value = ObjJobwork.Prefix__IM_Prefix.ToString() + "-" + ObjJobwork.InvoiceNumber__IM_InvoiceNo;
                 dataGridView1[4, Row].Value = ObjJobwork.Date__IM_Date;
-                dataGridView1[5, Row].Value = ObjJobwork.ChallanNo__IM_ChallanNo;
+                dataGridView1[5, Row].Value = ObjJobwork.From__IM_From + "-" + ObjJobwork.ChallanNo__IM_ChallanNo;
                 dataGridView1[7, Row].Value = ObjJobwork.ChallanDate__IM_ChallanDate;
                 dataGridView1[8, Row].Value = ObjJobwork.CustomerId__IM_CustId;
                 dataGridView1[9, Row].Value = ObjJobwork.CustName;
@@ -500,11 +502,14 @@ namespace ABM_6.Forms.Process
                 // 40.
                 dataGridView1[16, Row].Value = ObjJobwork.TotalQty - ObjJobwork.InvQty;
 
-                // A zero bill amount leaves the old cell value in place. The full load leaves it
-                // empty instead.
+                // A zero bill amount clears the cell, as the full load leaves it empty.
                 if (ObjJobwork.BillAmt__IM_BillAmt != 0)
                 {
                     dataGridView1[26, Row].Value = ObjJobwork.BillAmt__IM_BillAmt;
+                }
+                else
+                {
+                    dataGridView1[26, Row].Value = null;
                 }
                 // Column 30 is refreshed before it is tested below, so edit, delete and the status
                 // filter see the new cleared state.
@@ -658,9 +663,8 @@ namespace ABM_6.Forms.Process
 
                         dataGridView1[3, i].Value = LstJobIn[i].Prefix__IM_Prefix.ToString() + "-" + LstJobIn[i].InvoiceNumber__IM_InvoiceNo;
                         dataGridView1[4, i].Value = LstJobIn[i].Date__IM_Date;
-                        // The job-out column joins From and ChallanNo with a hyphen. The
-                        // single-row refresh writes only ChallanNo, so after an edit this cell
-                        // looks different until the next full load.
+                        // The job-out column joins From and ChallanNo with a hyphen, the same
+                        // as the single-row refresh writes it.
                         dataGridView1[5, i].Value = LstJobIn[i].From__IM_From + "-" + LstJobIn[i].ChallanNo__IM_ChallanNo;
                        
 
@@ -1823,11 +1827,13 @@ namespace ABM_6.Forms.Process
         /// <summary>
         /// Starts a new job-out for the next process from the selected entry. It passes the entry
         /// number from column 3 and the value in column 35, which is the Remarks1 column, as the
-        /// customer code. There is no try/catch, so a row with an empty cell throws out of the
-        /// handler.
+        /// customer code. A row with an empty cell shows the error message instead of opening
+        /// the form.
         /// </summary>
         private void btnAddProcess_Click(object sender, EventArgs e)
         {
+            try
+            {
             int rowCount = dataGridView1.Rows.Count;
 
             DataGridViewRow dataGridViewRow = new DataGridViewRow();
@@ -1850,6 +1856,13 @@ namespace ABM_6.Forms.Process
             ObjInnew.Show();
             ObjInnew.Fill_InvNo(cellvalue, strCustomerCode);
             Program.oGlobal.objLog.WriteLog((this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   End."));
+            }
+            catch (Exception ex)
+            {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
         }
     }
 }
