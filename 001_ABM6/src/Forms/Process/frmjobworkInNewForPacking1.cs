@@ -29,6 +29,8 @@ namespace ABM_6.Forms.Process
     public string DirectFlag = "F";
     double PendingPcs = 0;
     double TotalPcs = 0;
+    bool DataObjectFailed = false;
+    bool ActivatedOnce = false;
     #endregion
 
     ABM6_Account.baseAccount ObjAccount = new ABM6_Account.baseAccount();
@@ -49,6 +51,7 @@ namespace ABM_6.Forms.Process
     /// </summary>
     public void Set_DataObject()
     {
+      DataObjectFailed = true;
       try
       {
         Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
@@ -70,13 +73,12 @@ namespace ABM_6.Forms.Process
 
         if (SaveFlag == "New") { ObjInvoice.EntryDate__IM_EntryDate = System.DateTime.Now; }
         ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
-        // The date goes through a "dd/MM/yyyy" string and back, which drops the time of day.
-        // DateTime.Parse reads that string using the current culture.
-        ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+        // Only the date part is kept, which drops the time of day.
+        ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
         ObjInvoice.From__IM_From = txtprefixji.Text.ToString();
         ObjInvoice.BaleNo__IM_BaleNo = txtInvNojo.Text.ToString();
         ObjInvoice.ChallanNo__IM_ChallanNo = txtInvoiceNumJo.Text.ToString();
-        ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpjobworkOut.Value.ToString("dd/MM/yyyy"));
+        ObjInvoice.ChallanDate__IM_ChallanDate = dtpjobworkOut.Value.Date;
         ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((AmisysItem)cmbsales.SelectedItem).Value.ToString());
         ObjInvoice.Remarks1__IM_Remarks1 = txtRemarks.Text;
 
@@ -100,9 +102,9 @@ namespace ABM_6.Forms.Process
         obj.Rate__IT_Rate = Convert.ToDouble(txtRate.Text.ToString());
         obj.TotalPCS__IT_TotalPCS = Convert.ToDouble(txtCurrent.Text);       
         obj.StockQty__IT_StockQty = Convert.ToDouble(txtCurrent.Text.ToString());
-        // InvQty is added to and never reset in this method. If Save is pressed again on the same
-        // form after a failed save, the new quantity is added on top of the old one.
-        ObjInvoice.InvQty = ObjInvoice.InvQty + obj.TotalPCS__IT_TotalPCS;
+        // InvQty is set from the single item, so pressing Save again on the same form after a
+        // failed save does not add the quantity on top of the old one.
+        ObjInvoice.InvQty = obj.TotalPCS__IT_TotalPCS;
         // SubTotal is received pieces times rate. Example: 12 pieces at 4.5 gives 54.
         obj.SubTotal__IT_SubTotal = obj.RcvdPcs__IT_RcvdPcs * obj.Rate__IT_Rate;
 
@@ -110,6 +112,7 @@ namespace ABM_6.Forms.Process
         obj.RefSrNo__IT_RefSrNo = SrNo;
 
         ObjInvoice.InvoiceItemDetail.Add(obj);
+        DataObjectFailed = false;
         
 
         Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   End.");
@@ -188,7 +191,7 @@ namespace ABM_6.Forms.Process
     }
 
     /// <summary>
-    /// Runs on every Activated event, not only once. Each time, it clears the worker picker, sets
+    /// Runs on the first Activated event and after a successful save. Each time, it clears the worker picker, sets
     /// the suffix to "P3" in place of the designer's "P2", and reloads the accounts, which takes a
     /// fresh next number.
     /// </summary>
@@ -371,6 +374,7 @@ namespace ABM_6.Forms.Process
         // Set_DataObject must run before the two checks below, because they read the item list and
         // InvQty that it builds.
         this.Set_DataObject();
+        if (DataObjectFailed) { return; }
 
         if (ObjInvoice.InvoiceItemDetail.Count == 0)
         {
@@ -451,9 +455,9 @@ namespace ABM_6.Forms.Process
           }
         }
         Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   End.");
-        // The form closes after any save attempt that reaches this line, including one whose save
-        // returned a failing Id. Only the checks above keep the form open.
-        this.Close();
+        // The form stays open when the save returned a failing Id, so the entry can be tried again.
+        if (!(SaveFlag == "New" && Id <= 0) && !(SaveFlag == "Edit" && Id <= 1))
+        { this.Close(); }
       }
       catch (Exception exc)
       {
@@ -536,14 +540,16 @@ namespace ABM_6.Forms.Process
     }
 
     /// <summary>
-    /// Activated fires again each time the form regains focus, so the theme and the clearing step
-    /// run more than once.
+    /// Activated fires again each time the form regains focus; the theme and the clearing step
+    /// run only the first time.
     /// </summary>
     private void frmjobworkInNewForPacking1_Activated(object sender, EventArgs e)
     {
       try
       {
         Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+        if (ActivatedOnce) { return; }
+        ActivatedOnce = true;
 
         AmiTheme.ApplyTheme(this);
         CancelButton = btnCancel;
