@@ -393,6 +393,7 @@ namespace ABM_6.Forms.Process
                 if (alstItem.SelText == "")
                 {
                     MessageBox.Show("Please Enter Item...");
+                    return;
                 }
                 // A Flag value other than "N" or "E" also falls through without a change.
                 if (SaveFlag == "New" || SaveFlag == "Edit")
@@ -739,8 +740,8 @@ namespace ABM_6.Forms.Process
                     alstItem.SelId = Convert.ToInt32(oItem.Id__IM_ItemId);
                     
                     ItemGroup oGroup = new ItemGroup();
-                    // The group is read using Id, not GrpId.
-                    oGroup = Program.ObjItemDL.ReadGrpItem(Id);
+                    // The group is read using GrpId.
+                    oGroup = Program.ObjItemDL.ReadGrpItem(GrpId);
                     alstGrpItem.SelText = oGroup.Name__IM_ItemName.ToString();
 
 
