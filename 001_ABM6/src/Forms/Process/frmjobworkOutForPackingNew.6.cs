@@ -141,7 +141,7 @@ namespace ABM_6.Forms.Process
                     ObjInvoice.WhereCondition = "IM_Id=" + ObjInvoice.Id__IM_Id;
                     TmpMaxId = ObjJobworkDL.Save_PackingOut(ObjInvoice);
 
-                    if (TmpMaxId > 1)
+                    if (TmpMaxId > 0)
                     {
                         LogMessage = "Record Update Successfully.";
                         MessageBox.Show(LogMessage, "Information",MessageBoxButtons.OK,MessageBoxIcon.Information);
@@ -180,7 +180,7 @@ namespace ABM_6.Forms.Process
                 long ChallanNo = TmpMaxId;
                 // Whether to offer printing comes from the company INI. The default "F" means no
                 // prompt when the key is absent.
-                PrintFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "JobworkOutNewForPacking", "PrintFlag", "F");
+                PrintFlag = TmpMaxId > 0 ? INIAccess.INIRead(Program.oGlobal.CompanyIni, "JobworkOutNewForPacking", "PrintFlag", "F") : "F";
 
                 if (PrintFlag != "F")
                 {
@@ -662,6 +662,21 @@ namespace ABM_6.Forms.Process
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
+        /// <summary>
+        /// True when a grid line holds this picture in its image column (added or loaded lines,
+        /// and a clicked line shown in pictureBox1), so it must not be disposed.
+        /// </summary>
+        private bool Grid_Holds_Image(Image img)
+        {
+            foreach (DataGridViewRow row in dataGridView1.Rows)
+            {
+                if (row.Cells[dataGridView1.Columns.Count - 1].Value == img)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
         private void alstItem_SelIndexChanged()
         {
             try
@@ -690,7 +705,12 @@ namespace ABM_6.Forms.Process
                     {
                         // A Bitmap built from a file keeps that file open until the Bitmap is
                         // disposed.
+                        Image oldImage = pictureBox1.Image;
                         pictureBox1.Image = new Bitmap(filepath);
+                        if (oldImage != null && !Grid_Holds_Image(oldImage))
+                        {
+                            oldImage.Dispose();
+                        }
                         pictureBox1.ImageLocation = filepath;
                     }
                 }
@@ -706,9 +726,11 @@ namespace ABM_6.Forms.Process
         #endregion
 
         #region .... frm_Load
+        private bool blnFormActivated = false;
+
         /// <summary>
         /// Activated fires each time the form regains focus, so columns, controls and the group
-        /// list are reset on every activation, not only the first.
+        /// list are set up on the first activation only.
         /// </summary>
         private void frmjobworkOutForPackingNew_Activated(object sender, EventArgs e)
         {
@@ -716,6 +738,11 @@ namespace ABM_6.Forms.Process
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                if (blnFormActivated)
+                {
+                    return;
+                }
+                blnFormActivated = true;
                 AmiTheme.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 pictureBox1.ImageLocation = "";
