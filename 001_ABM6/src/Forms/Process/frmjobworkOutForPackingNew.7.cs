@@ -672,8 +672,17 @@ namespace ABM_6.Forms.Process
                 Image_path = Program.oGlobal.ItemImagesPath + Program.oGlobal.CmpCode + "\\Item\\" + alstItem1.SelId.ToString() + ".jpg";
                 if (System.IO.File.Exists(Image_path))
                 {
-                    // new Bitmap keeps the file open for as long as the image lives.
-                    pictureBox1.Image = new Bitmap(Image_path);
+                    // The photo is copied into memory so the file is not kept open, and the
+                    // previous picture is released unless a grid line holds it.
+                    Image OldImage = pictureBox1.Image;
+                    using (Bitmap Src = new Bitmap(Image_path))
+                    {
+                        pictureBox1.Image = new Bitmap(Src);
+                    }
+                    if (OldImage != null && OldImage != imgVideo.Image && !Grid_Holds_Image(OldImage))
+                    {
+                        OldImage.Dispose();
+                    }
                     pictureBox1.ImageLocation = Image_path;
                 }
             }
@@ -692,8 +701,12 @@ namespace ABM_6.Forms.Process
         {
             if (Program.oGlobal.CameraFlag == "T")
             {
-                // Each click creates a new WebCam. The field keeps only the latest one, so
-                // stopping reaches only that instance.
+                // Each click creates a new WebCam. Any camera already running is stopped first,
+                // since the field keeps only the latest one.
+                if (webcam != null)
+                {
+                    webcam.Stop();
+                }
                 webcam = new ABM6_Invoice.WebCam();
                 webcam.InitializeWebCam(ref imgVideo);
                 webcam.Start();
