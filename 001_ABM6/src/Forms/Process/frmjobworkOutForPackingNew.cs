@@ -181,10 +181,8 @@ namespace ABM_6.Forms.Process
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
 
-                // The date is formatted as day/month/year and parsed back with the current
-                // culture, which drops the time of day. The round trip only gives the same date
-                // when the culture reads that order.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // The date is taken from the picker without the time of day.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
 
                 // The printing address is taken from the worker's account record at save time, not
@@ -226,7 +224,7 @@ namespace ABM_6.Forms.Process
                 {
                     if ((dataGridView1[10, i].Value.ToString() == "I") && dataGridView1[28, i].Value != null && dataGridView1[28, i].Value.ToString() != "")
                     {
-                        if (Convert.ToDouble(dataGridView1[28, i].Value.ToString()) > 0 || dataGridView1[20, i].Value.ToString() == "T")
+                        if (Convert.ToDouble(dataGridView1[28, i].Value.ToString()) > 0 || Convert.ToString(dataGridView1[20, i].Value) == "T")
                         {
                             ABM6_Invoice.Defination.JobworkTransaction Rc = new ABM6_Invoice.Defination.JobworkTransaction();
                             Rc.RefSrNo__IT_RefSrNo = Convert.ToInt32(dataGridView1[27, i].Value.ToString());
