@@ -184,8 +184,8 @@ namespace ABM_6.Forms.Transaction
                 }
 
 
-                // The row to delete is taken from the current cell, not from e.Row.
-                int RowNo = dataGridView1.CurrentCell.RowIndex;
+                // The row to delete is taken from e.Row, the row being deleted.
+                int RowNo = e.Row.Index;
                 String DelType = "";
 
                 // Only rows whose column 10 holds "I" can be deleted. Every other row, footer rows
@@ -322,15 +322,19 @@ namespace ABM_6.Forms.Transaction
             }
         }
 
+        private bool blnFormActivatedOnce = false;
+
         /// <summary>
-        /// Runs on every activation, not only the first. Columns are re-added and the controls
-        /// cleared each time the form regains focus.
+        /// Activated fires every time the form regains focus, so the columns, controls, combos
+        /// and settings are set up on the first activation only.
         /// </summary>
         private void frmInvoiceEntryNew_Activated(object sender, EventArgs e)
         {
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "() ~   Start.");
+                if (blnFormActivatedOnce) return;
+                blnFormActivatedOnce = true;
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
@@ -411,8 +415,9 @@ namespace ABM_6.Forms.Transaction
 
                 if (TimeAutoUpdate == "T")
                 {
-                    // The Tick handler is attached inside Activated, so it is attached again on
-                    // each activation while auto update is on.
+                    // The Tick handler is attached inside Activated; it is detached first so only
+                    // one copy stays attached while auto update is on.
+                    timer.Tick -= new EventHandler(timer_Tick);
                     timer.Tick += new EventHandler(timer_Tick);
                     // Seconds are converted to the timer's milliseconds; for example, 5 becomes
                     // 5000. A value of 0 or below is rejected by the Windows Forms Timer and lands
