@@ -406,8 +406,8 @@ namespace ABM_6.Forms.Transaction
         /// <summary>
         /// The digit-only key filter is attached to column 34 and the allow-all filter to column 3.
         /// This only happens when the cell is in column 34, in the last row, or in a row whose
-        /// column 10 is not "I". A null in column 10 throws here and ends up in the catch. The
-        /// filters are added each time an editor shows, and no handler is removed.
+        /// column 10 is not "I". A null in column 10 throws here and ends up in the catch. Both
+        /// filters are removed from the editor before one is added, so only one stays attached.
         /// </summary>
         private void dataGridView1_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
@@ -417,6 +417,8 @@ namespace ABM_6.Forms.Transaction
                 int Rc = dataGridView1.Rows.Count;
                 int Cc = c.ColumnIndex;
                 int Cr = c.RowIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForInvoice);
                 if (Cc == 34 || Cr == Rc - 1 || dataGridView1[10, Cr].Value.ToString() != "I")
                 {
                     if (Cc == 3)
