@@ -314,7 +314,7 @@ namespace ABM_6.Forms.Transaction {
         #region START OF  HSN CODE SELECTED INDEX CHANGED
         /// <summary>
         /// Fills the GST rate boxes for the chosen HSN code from its rate bands. The three boxes
-        /// are reset to "0" first, so when no band applies, or an exception is swallowed below, no
+        /// are reset to "0" first, so when no band applies, or an exception is raised below, no
         /// stale rate from the previous code remains.
         /// </summary>
         private void alstHSNCode_SelIndexChanged()
@@ -411,8 +411,11 @@ namespace ABM_6.Forms.Transaction {
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
         #endregion
@@ -445,7 +448,7 @@ namespace ABM_6.Forms.Transaction {
                 }
                 // With no rows this indexes an empty Items list and throws; the empty catch leaves
                 // the combo unset without any message.
-                cmbSales.Text = cmbSales.Items[0].ToString();
+                cmbSales.Text = cmbSales.GetItemText(cmbSales.Items[0]);
             }
             catch (Exception)
             {
@@ -685,6 +688,7 @@ namespace ABM_6.Forms.Transaction {
                 MyList.EnterKeyPressed = false;
             MyList.ShowDialog();
             myItem = MyList.SelItem;
+            MyList.Dispose();
             // SelItem is read without a null check after the dialog closes.
             txtItemRemarks.Text = myItem.Text;
             // Tab moves focus to the next field once a remark is chosen.
