@@ -170,11 +170,11 @@ namespace ABM_6.Forms.Transaction
 
             if (txtTDSPer.Text.ToString().Trim() != "")
             {
-                tdsPerAmt = Convert.ToDouble(txtTDSPer.Text);
+                double.TryParse(txtTDSPer.Text, out tdsPerAmt);
             }
             if (txtGrossAmt.Text.ToString().Trim() != "")
             {
-                grossAmt = Convert.ToDouble(txtGrossAmt.Text);
+                double.TryParse(txtGrossAmt.Text, out grossAmt);
             }
 
             // Gross amount times percent over 100, then rounded to 2 places with halves away from
@@ -299,7 +299,7 @@ namespace ABM_6.Forms.Transaction
                 if (txtRndOff.Text.Contains('.'))
                 {
 
-                    if ((e.KeyChar < '0' || e.KeyChar > '9') && e.KeyChar != (char)8 && e.KeyChar != '-')
+                    if ((e.KeyChar < '0' || e.KeyChar > '9') && e.KeyChar != (char)8 && (e.KeyChar != '-' || txtRndOff.Text.Contains('-')))
                     {
                         e.Handled = true;
                     }
