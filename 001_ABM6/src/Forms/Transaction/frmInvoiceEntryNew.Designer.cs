@@ -376,6 +376,7 @@ namespace ABM_6.Forms.Transaction
                     SelectedOrderIds = _objfrmLRPendingInvoice.SelectedOrderIds;
                     SetAddItemNew(SelectedOrderIds);
                 }
+                _objfrmLRPendingInvoice.Dispose();
             }
             catch (Exception ex)
             {
@@ -438,7 +439,7 @@ namespace ABM_6.Forms.Transaction
                 alstcustomerNew.SelId = int.Parse(ObjInvoice.CustomerId__IM_CustId.ToString());
                 alstcustomerNew.SelText = ObjInvoice.CustName.ToString();
                 dtpDate.Value = ObjInvoice.Date__IM_Date;
-                if (ObjInvoice.Time__IM_Time.ToShortDateString() != "01/01/0001")
+                if (ObjInvoice.Time__IM_Time.Date != DateTime.MinValue.Date)
                 {
                     dtpTime.Value = ObjInvoice.Time__IM_Time;
                 }
