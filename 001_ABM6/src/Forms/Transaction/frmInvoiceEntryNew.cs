@@ -129,11 +129,11 @@ namespace ABM_6.Forms.Transaction
                     ObjInvoice.EntryDate__IM_EntryDate = DateTime.Now; 
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = DateTime.Now;
-                // Formatting the value as day/month/year and parsing it back drops the time of
-                // day. The time is kept separately in Time__IM_Time.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking only the date part drops the time of day. The time is kept separately
+                // in Time__IM_Time.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
                 // A blank payment-days box leaves the earlier value unchanged. A non-numeric value
                 // throws here and ends up in the catch block.
                 if (txtpymtdays.Text != null && txtpymtdays.Text.ToString() != "")
@@ -296,9 +296,9 @@ namespace ABM_6.Forms.Transaction
                         // replaced below if column 12 of the row has a value.
                         ObjInvoiceTran.HSNId__IT_HSNId = ObjInvoice.HasteId__IM_HasteId;
                         // ItemId1 takes the challan id. When that is zero, the value is taken from
-                        // column 2 of the next grid row.
+                        // column 2 of the next grid row, if there is one.
                         ObjInvoiceTran.ItemId1__IT_ItemId1 = ObjInvoiceTran.ChallanId__IT_ChallanId;
-                        if (ObjInvoiceTran.ItemId1__IT_ItemId1 == 0)
+                        if (ObjInvoiceTran.ItemId1__IT_ItemId1 == 0 && i + 1 < dataGridView1.Rows.Count)
                         {
                             ObjInvoiceTran.ItemId1__IT_ItemId1 = Convert.ToInt64(dataGridView1[2, i + 1].Value.ToString());
                         }
