@@ -367,7 +367,7 @@ namespace ABM_6.Forms.Transaction
 
                 // Prior-year rows are recognised only by the yellow colour set in
                 // Set_Color_CalculateTotal, not by IM_Year. In the check-box path, intRow is
-                // whatever it held before this click.
+                // the ticked row, which Get_Selected_Invoices has set.
                 if (dataGridView1[1, intRow].Style.BackColor.ToString() == Color.LightYellow.ToString())
                 {
                     MessageBox.Show("You can not delete this Record.");
@@ -519,12 +519,13 @@ namespace ABM_6.Forms.Transaction
                 myrow = dataGridView1.CurrentRow;
                 intRow = myrow.Index;
 
-                // On the totals row, GvId keeps its previous value, which may be 0. The editor
-                // then opens with that id.
+                // On the totals row there is no receipt, so the editor is not opened.
                 if (!(intRow == dataGridView1.Rows.Count - 1))
                 {
                     GvId = long.Parse(dataGridView1["IM_Id", intRow].Value.ToString());
                 }
+                else
+                    return;
                 frmUpdateLRNo objfrmUpdateLRNo = new frmUpdateLRNo();
 
                 objfrmUpdateLRNo.SaveFlag = "Edit";
@@ -771,7 +772,7 @@ namespace ABM_6.Forms.Transaction
                 string str = "From :  " + fromDate.ToShortDateString() + "   To :  " + ToDate.ToShortDateString();
                 ABM_6.Reports.Master.rptViewer rpt = new ABM_6.Reports.Master.rptViewer();
                 List<Weldano.AmisysItem> PItemList = new List<AmisysItem>();
-                if (strIds.Length > 1)
+                if (strIds.Length > 0)
                 {
                     rpt.ReportName = InvoiceRptName;
                     rpt.ReportPath = Program.oGlobal.RptPath;
