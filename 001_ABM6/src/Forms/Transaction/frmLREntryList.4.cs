@@ -247,13 +247,13 @@ namespace ABM_6.Forms.Transaction
                         Program.ObjAccountDL.ReadAccountNew_DataTable(CustomerID, ref dt);
                         // Assumes the account lookup returned at least one row for the customer;
                         // an empty table throws and is caught below.
+                        MailId = "";
                         if (dt.Rows[0]["AD_Email"] != null && dt.Rows[0]["AD_Email"].ToString() != "")
                         {
                             MailId = dt.Rows[0]["AD_Email"].ToString();
                         }
-                        // MailId is a field and is not cleared here, so a blank address on this
-                        // customer leaves any earlier value in place; only a value that is still
-                        // blank after trimming stops the send.
+                        // MailId is cleared before the lookup, so a blank address on this customer
+                        // leaves it empty; a value that is blank after trimming stops the send.
                         if (MailId.ToString().Trim().Length == 0)
                         {
                             MessageBox.Show("Add E-Mail Id In This Customer ");
