@@ -10,6 +10,7 @@ using System.Reflection;
 using ABM6_Account.DataLayer;
 using ABM6_Challan.DataLayer;
 using System.Net.Mail;
+using System.Globalization;
 
 namespace ABM_6.Forms.Transaction
 {
@@ -227,10 +228,9 @@ namespace ABM_6.Forms.Transaction
                         if (d > NoOfDay) { strDFrom = (d - NoOfDay) + "/" + m + "/" + y; }
                         else { strDFrom = "01/" + m + "/" + y; }
                         
-                        // The date is built as day/month/year text, so Convert.ToDateTime reads it
-                        // with the current culture. Under a month-first culture the parts are read
-                        // the wrong way round or rejected.
-                        amPeriod.FromDate = Convert.ToDateTime(strDFrom);
+                        // The date is built as day/month/year text and read with that exact
+                        // format, whatever the current culture.
+                        amPeriod.FromDate = DateTime.ParseExact(strDFrom, "d/M/yyyy", CultureInfo.InvariantCulture);
                         amPeriod.ToDate = DateTime.Now;
                     }
                     cmbCashCredit.Items.Clear();
