@@ -37,7 +37,7 @@ namespace ABM_6.Forms.Transaction
                 dtpDate.Value = ObjInvoice.Date__IM_Date;
                 // The default DateTime is skipped because a DateTimePicker rejects values below
                 // its minimum date. The picker then keeps its current time.
-                if (ObjInvoice.Time__IM_Time.ToShortDateString() != "01/01/0001")
+                if (ObjInvoice.Time__IM_Time.Date != DateTime.MinValue.Date)
                 {
                     dtpTime.Value = ObjInvoice.Time__IM_Time;    
                 }
@@ -663,7 +663,7 @@ namespace ABM_6.Forms.Transaction
                 {
 
                     DialogResult dia = MessageBox.Show("Do You want to Close ??? ", " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                    if (dia == DialogResult.No)
+                    if (dia == DialogResult.Yes)
                     { }
                     else
                         return;
