@@ -331,6 +331,7 @@ namespace ABM_6.Forms.Transaction
                             // Replacing a zero quantity with 1 raises CellValueChanged while
                             // blnGridChanged is false.
                             dataGridView1[28, rowindex].Value = "1";
+                            dblqty = 1;
                         }
                     }
 
@@ -410,9 +411,11 @@ namespace ABM_6.Forms.Transaction
                     blnGridChanged = true;
                 }
             }
-            catch (Exception)
+            catch (Exception ExceptionCalc)
             {
-
+                blnGridChanged = true;
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ExceptionCalc.Message + " Source : " + ExceptionCalc.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
 
         }
@@ -455,7 +458,7 @@ namespace ABM_6.Forms.Transaction
                     e.Row.Visible = true;
                     return;
                 }
-                int RowIndex = dataGridView1.CurrentCell.RowIndex;
+                int RowIndex = e.Row.Index;
                 string deleteRow = "";
                 // Only item rows can be deleted; any other row is restored. This keeps the fixed
                 // summary block at the end of the grid the size FillSetChargesAndTotalNew expects.
