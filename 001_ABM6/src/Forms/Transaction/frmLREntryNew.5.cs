@@ -26,8 +26,8 @@ namespace ABM_6.Forms.Transaction
             if (txtDiscper.Text.Contains('.'))
             {
                 // With a '.' already present, a second '.' is refused, but '=' or '%' may still be
-                // typed.
-                if ((((e.KeyChar < '0') || (e.KeyChar > '9')) && e.KeyChar != (char)System.Windows.Forms.Keys.Back) && e.KeyChar != '=' && e.KeyChar != '%')
+                // typed while no marker is present yet.
+                if ((((e.KeyChar < '0') || (e.KeyChar > '9')) && e.KeyChar != (char)System.Windows.Forms.Keys.Back) && ((e.KeyChar != '=' && e.KeyChar != '%') || txtDiscper.Text.Contains('=') || txtDiscper.Text.Contains('%')))
                 {
                     e.Handled = true;
                 }
