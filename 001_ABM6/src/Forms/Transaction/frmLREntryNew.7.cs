@@ -274,8 +274,8 @@ namespace ABM_6.Forms.Transaction
             try
             {
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
-                // While Flag is "E" the delete is cancelled and the row kept visible.
-                if (Flag == "E")
+                // While Flag2 is "E" the delete is cancelled and the row kept visible.
+                if (Flag2 == "E")
                 {
                     MessageBox.Show("Edit Process is Running. Please Add Record First Then You Can Delete this Record.", "Message", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                     e.Cancel = true;
@@ -339,8 +339,8 @@ namespace ABM_6.Forms.Transaction
         }
 
         /// <summary>
-        /// Writes zero-based indexes into column 0 for every row, the blank entry row included.
-        /// With 3 rows plus the blank one the values are 0 to 3.
+        /// Writes 1-based positions into column 0 for every row except the blank entry row.
+        /// With 3 rows plus the blank one the values are 1 to 3.
         /// </summary>
         public void Fill_SequenceNo2()
         {
@@ -348,9 +348,9 @@ namespace ABM_6.Forms.Transaction
             {
                 long TotalRow;
                 TotalRow = dataGridView2.Rows.Count;
-                for (int i = 0; i < TotalRow; i++)
+                for (int i = 0; i < TotalRow - 1; i++)
                 {
-                    this.dataGridView2[0, i].Value = i;
+                    this.dataGridView2[0, i].Value = i + 1;
                 }
             }
             catch (Exception x)
@@ -412,9 +412,8 @@ namespace ABM_6.Forms.Transaction
                 this.alstcustomerNew.SelText = ObjOrder.CustName.ToString();
                 this.dtpDate.Value = ObjOrder.Date__IM_Date;
                 // DateTimePicker cannot take DateTime.MinValue, so an unset time is skipped. The
-                // test compares short-date text and so depends on the current culture's date
-                // format.
-                if (ObjOrder.Time__IM_Time.ToShortDateString() != "01/01/0001")
+                // test compares the date part with that of DateTime.MinValue.
+                if (ObjOrder.Time__IM_Time.Date != DateTime.MinValue.Date)
                 {
                     this.dtpTime.Value = ObjOrder.Time__IM_Time;
                 }
@@ -714,6 +713,8 @@ namespace ABM_6.Forms.Transaction
             try
             {
                 int Clmn = dataGridView3.CurrentCell.ColumnIndex;
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeydouble);
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.Control_KeyPressAllowd);
 
                 // Column 7 holds amounts and gets the numeric key filter; other columns get the
                 // general one.
