@@ -13,15 +13,18 @@ namespace ABM_6.Forms.Transaction
 {
     public partial class frmLREntryNew : Form
     {
+        private bool blnActivatedInit = false;
     /// <summary>
     /// Activated fires every time the form regains focus, including when a modal list opened from
-    /// it closes, so the columns, clearing, branch list and settings below all run again then.
+    /// it closes, so everything after the start log line runs on the first activation only.
     /// </summary>
     private void frmLREntryNew_Activated(object sender, EventArgs e)
         {
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                if (blnActivatedInit) return;
+                blnActivatedInit = true;
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 CancelButton = btnCancel;
@@ -491,6 +494,7 @@ namespace ABM_6.Forms.Transaction
                 else frm.EnterKeyPressed = false;
                 frm.ShowDialog();
                 objAmisysItem = frm.SelItem;
+                frm.Dispose();
                 txtFromStation.Text = objAmisysItem.Text;
 
                 // After a pick, focus moves on as if Tab were pressed.
@@ -604,6 +608,7 @@ namespace ABM_6.Forms.Transaction
                 else objfrmlist.EnterKeyPressed = false;
                 objfrmlist.ShowDialog();
                 objAmisysItem = objfrmlist.SelItem;
+                objfrmlist.Dispose();
                 txtDesign.Text = objAmisysItem.Text;
                 SendKeys.Send("{TAB}");
             }
@@ -715,6 +720,7 @@ namespace ABM_6.Forms.Transaction
                 else frm.EnterKeyPressed = false;
                 frm.ShowDialog();
                 objAmisysItem = frm.SelItem;
+                frm.Dispose();
                 txtToStation.Text = objAmisysItem.Text;
 
                 SendKeys.Send("{TAB}");
@@ -783,6 +789,8 @@ namespace ABM_6.Forms.Transaction
             int rowCount = dataGridView1.Rows.Count;
             int Column_No = CurrentCell.ColumnIndex;
             int Row_No = CurrentCell.RowIndex;
+            e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.AllowAll);
+            e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForInvoice);
 
             
                 // The || tests short-circuit, so column 10 is read only when the cell is neither
@@ -951,6 +959,7 @@ namespace ABM_6.Forms.Transaction
                 else frm.EnterKeyPressed = false;
                 frm.ShowDialog();
                 objAmisysItem = frm.SelItem;
+                ((Control)sender).Text = objAmisysItem.Text;
 
                 SendKeys.Send("{TAB}");
 
