@@ -39,10 +39,9 @@ namespace ABM_6.Forms.Transaction
                 alstcustomerNew.SelText = ObjInvoice.CustName.ToString();
                 dtpDate.Value = ObjInvoice.Date__IM_Date;
                 // Setting a DateTimePicker below its MinDate throws, so a stored time equal to
-                // DateTime's default is skipped and the picker keeps its current time. The text
-                // "01/01/0001" only matches when the current culture's short date pattern gives
-                // that layout.
-                if(ObjInvoice.Time__IM_Time.ToShortDateString() != "01/01/0001")
+                // DateTime's default is skipped and the picker keeps its current time. The date
+                // part is compared directly, so the current culture does not matter.
+                if(ObjInvoice.Time__IM_Time.Date != DateTime.MinValue)
                 {
                 dtpTime.Value = ObjInvoice.Time__IM_Time;
                 }
