@@ -225,8 +225,8 @@ namespace ABM_6.Forms.Transaction
                     return;
                 }
                 int selectedrowindex;
-                // The row is taken from the current cell, not from e.Row.
-                selectedrowindex = dataGridView1.CurrentCell.RowIndex;
+                // The row is taken from e.Row, the row being deleted.
+                selectedrowindex = e.Row.Index;
 
                 string TrnsType = "";
                 // Column 10 holds "I" only on item rows. Every other row, including the charge,
@@ -353,15 +353,19 @@ namespace ABM_6.Forms.Transaction
             }
         }
 
+        private bool blnFormActivatedOnce = false;
+
         /// <summary>
-        /// Activated fires each time the form regains focus, so this whole setup reruns then,
-        /// including Clear_Controls.
+        /// Activated fires each time the form regains focus, so this whole setup, Clear_Controls
+        /// included, runs on the first activation only.
         /// </summary>
         private void frmMFEntryNew_Activated(object sender, EventArgs e)
         {
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                if (blnFormActivatedOnce) return;
+                blnFormActivatedOnce = true;
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
 
@@ -429,6 +433,7 @@ namespace ABM_6.Forms.Transaction
 
                 if (TimeAutoUpdate == "T")
                 {
+                    timer.Tick -= new EventHandler(timer_Tick);
                     timer.Tick += new EventHandler(timer_Tick);
                     // TimeInterval is in seconds. For example, 1 gives 1000 ms and 5 gives 5000
                     // ms.
