@@ -42,7 +42,7 @@ namespace ABM_6.Forms.Transaction
                 dtpDate.Value = ObjOrder.Date__IM_Date;
                 // A DateTime left at its default lies below the DateTimePicker's minimum date and
                 // would throw when assigned, so the stored time is copied only when it is set.
-                if (ObjOrder.Time__IM_Time.ToShortDateString() != "01/01/0001")
+                if (ObjOrder.Time__IM_Time.Date != DateTime.MinValue.Date)
                 {
                     dtpTime.Value = ObjOrder.Time__IM_Time;
                 }
@@ -515,9 +515,9 @@ namespace ABM_6.Forms.Transaction
             {
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   Start.");
 
-                // Deleting is refused while Flag is "E". Cancelling and making the row visible
+                // Deleting is refused while Flag2 is "E". Cancelling and making the row visible
                 // again keeps the grid unchanged.
-                if (Flag == "E")
+                if (Flag2 == "E")
                 {
                     MessageBox.Show("Edit Process is Running. Please Add Record First Then You Can Delete this Record.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     e.Cancel = true;
@@ -815,7 +815,8 @@ namespace ABM_6.Forms.Transaction
                     {
                         // From the last column, Return wraps to the account column of the next
                         // row.
-                        dataGridView3.CurrentCell = dataGridView3[5, intCurrentRowIndex + 1];
+                        if (intCurrentRowIndex + 1 < dataGridView3.Rows.Count)
+                            dataGridView3.CurrentCell = dataGridView3[5, intCurrentRowIndex + 1];
                     }
                     else
                     {
@@ -886,6 +887,8 @@ namespace ABM_6.Forms.Transaction
 
                 // The amount column gets the numeric key filter. Every other column gets the
                 // general one.
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeydouble);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.Control_KeyPressAllowd);
                 if (colNo == 7)       //for editable and setcolumn
                 {
                     e.Control.KeyPress += new KeyPressEventHandler(Weldano.AmiGridView.CheckKeydouble);
