@@ -107,6 +107,8 @@ namespace ABM_6.Forms.Transaction
                 // values.
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                cmbAutoCalculate.Text = "N";
+                MessageBox.Show("LR wise costing could not be calculated: " + ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
