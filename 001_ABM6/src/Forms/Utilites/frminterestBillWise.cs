@@ -180,13 +180,14 @@ namespace ABM_6.Forms.Utilites
             }
         }
         /// <summary>
-        /// This runs on every activation, so each time the form comes back into focus the columns
-        /// are added again and the Customer and Supplier items are appended again.
+        /// This runs on every activation, but the set-up is done only the first time, while the
+        /// grid has no columns yet.
         /// </summary>
         private void frminterestBillWise_Activated(object sender, EventArgs e)
         {
             try
             {
+                if (treeGridView1.Columns.Count > 0) return;
                 Weldano.AmiTheme.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 CancelButton = btnCancel;
@@ -391,6 +392,7 @@ namespace ABM_6.Forms.Utilites
                     TreeGridNode childNode = new TreeGridNode();
 
                     DateTime ToDate1 = amPeriod.ToDate;
+                    j = 0;
                     if (objRet[k].Date__R_Date.ToString() != "")
                     {
                         if (objRet[k].Date__R_Date.ToShortDateString()!= "01/01/0001")
@@ -434,7 +436,7 @@ namespace ABM_6.Forms.Utilites
                         }
                     }
 
-                    // j stays at its last value when a reference has no usable date. A zero-day
+                    // j is 0 when a reference has no usable date. A zero-day
                     // row still shows the receipt, but it adds no interest.
                     if (j >= 0)
                     {
@@ -462,7 +464,7 @@ namespace ABM_6.Forms.Utilites
                 {
                     TimeSpan Diff_dates = amPeriod.ToDate - FromDate;
                     j = 0;
-                    j = Diff_dates.Days + 1;
+                    j = Math.Max(0, Diff_dates.Days + 1);
                     TreeGridNode childNode = new TreeGridNode();
                     childNode = x.Nodes.Add("", InvoiceId, "1", "", "", "0", FromDate.ToShortDateString(), amPeriod.ToDate.ToShortDateString(), j, txtPer.Text, (Amount - RetAmt), 0, (Amount - RetAmt), txtPer.Text, "0");
                     x.Expand();
