@@ -14,6 +14,7 @@ namespace ABM_6.Forms.Utilites
     public partial class frmvouchersReNumering : Form
     {
         private string LogMessage;
+        private bool listsFilled;
         public long AccId;
         private MySqlConnection cn;
 
@@ -77,14 +78,19 @@ namespace ABM_6.Forms.Utilites
             }
         }
         /// <summary>
-        /// This runs each time the form is activated, not only once, so each list is cleared before
-        /// it is filled again to avoid duplicate items.
+        /// This runs each time the form is activated, but the set-up is done only the first time,
+        /// so the user's choices stay.
         /// </summary>
         private void frmvouchersReNumering_Activated(object sender, EventArgs e)
         {
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                if (listsFilled)
+                {
+                    return;
+                }
+                listsFilled = true;
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 CancelButton = btnCancel;
@@ -691,8 +697,11 @@ namespace ABM_6.Forms.Utilites
                 frm.ParameterList = par;
                 frm.Show();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogMessage = "Err ~ " + Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
 
 
