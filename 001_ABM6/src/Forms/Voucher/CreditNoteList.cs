@@ -228,7 +228,7 @@ namespace ABM_6.Forms.Voucher
                     for (i = 0; i < dataGridView1.Rows.Count-1; i++)
                     {
                         double OnAcc = 0;
-                        if (dataGridView1["V_onAccAmt", i].Value != null)
+                        if (dataGridView1.Columns.Contains("V_onAccAmt") && dataGridView1["V_onAccAmt", i].Value != null && dataGridView1["V_onAccAmt", i].Value.ToString() != "")
                         {
                             OnAcc = double.Parse(dataGridView1["V_onAccAmt", i].Value.ToString());
                         }
@@ -579,9 +579,9 @@ namespace ABM_6.Forms.Voucher
                         {
                             strFromDate = "01/" + mm + "/" + yy;
                         }
-                        // The text is in day/month/year order and Convert.ToDateTime reads it with
-                        // the current culture.
-                        amisysPeriod1.FromDate = Convert.ToDateTime(strFromDate);
+                        // The text is in day/month/year order and is read in that exact order,
+                        // whatever the current culture.
+                        amisysPeriod1.FromDate = DateTime.ParseExact(strFromDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                         amisysPeriod1.ToDate = System.DateTime.Now;
 
                     }
