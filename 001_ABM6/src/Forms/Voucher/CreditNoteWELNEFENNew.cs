@@ -51,6 +51,7 @@ namespace ABM_6.Forms.Voucher
         private TextBox txtVchFlag;
         private CheckBox chkPrintPreview;
         private bool blnDateWiseNumber = false;
+        private bool blnActivatedOnce = false;
         private Label label4;
         private TextBox txtRefNo;
         private ABM6_Voucher.CreditNote ObjCreditNote = new ABM6_Voucher.CreditNote();
@@ -404,9 +405,8 @@ namespace ABM_6.Forms.Voucher
                 ObjCreditNote.VchNo__V_VchNo = int.Parse(txtRcptNo.Text);
                 ObjCreditNote.VoucherNo__V_VoucherNo = (txtRcptNumber.Text);
                 ObjCreditNote.VoucherType__V_Type = (txtVType.Text);
-                // Formatting and re-parsing drops the time of day. The re-parse reads the string
-                // under the current culture.
-                ObjCreditNote.VoucherDate__V_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking only the date part drops the time of day.
+                ObjCreditNote.VoucherDate__V_Date = dtpDate.Value.Date;
                 Program.oGlobal.objLog.WriteLog("Voucher Date " + ObjCreditNote.VoucherDate__V_Date.ToString());
                 ObjCreditNote.VchFlag__V_VchFlag = (txtVchFlag.Text);
                 ObjCreditNote.RefNo__V_RefNo = (txtRefNo.Text);
@@ -485,6 +485,7 @@ namespace ABM_6.Forms.Voucher
                 this.LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 System.Windows.Forms.MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
 
@@ -509,7 +510,7 @@ namespace ABM_6.Forms.Voucher
 
                 ObjreferenceM.No__R_No = (txtRcptNumber.Text);
 
-                ObjreferenceM.Date__R_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                ObjreferenceM.Date__R_Date = dtpDate.Value.Date;
 
                 ObjreferenceM.AccId__R_AccId = (long)alstCredit.SelId;
 
@@ -540,6 +541,7 @@ namespace ABM_6.Forms.Voucher
                 this.LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 System.Windows.Forms.MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
 
@@ -587,7 +589,7 @@ namespace ABM_6.Forms.Voucher
 
                             objReferenceM.No__R_No = (txtRcptNumber.Text.ToString());
 
-                            objReferenceM.Date__R_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                            objReferenceM.Date__R_Date = dtpDate.Value.Date;
 
                             objReferenceM.AccId__R_AccId = (long)alstCredit.SelId;
 
@@ -648,6 +650,7 @@ namespace ABM_6.Forms.Voucher
                 this.LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 System.Windows.Forms.MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
 
@@ -689,7 +692,7 @@ namespace ABM_6.Forms.Voucher
                             {
                                 // Only the first character of the cell can be stored. char.Parse
                                 // throws on text longer than one character, and the catch below
-                                // then drops the remaining columns of this bill.
+                                // then stops the save.
                                 objReferenceT.ManualClear = char.Parse(dataGridView1[23, i].Value.ToString());
                             }
 
@@ -704,6 +707,7 @@ namespace ABM_6.Forms.Voucher
                 this.LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 System.Windows.Forms.MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
 
         }
@@ -1175,13 +1179,16 @@ namespace ABM_6.Forms.Voucher
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                if (blnActivatedOnce) return;
+                blnActivatedOnce = true;
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
 
                 CancelButton = btnCancel;
-                // Runs on every activation, not just the first. The date is reset to now each
-                // time, and for a new note the fields are cleared and renumbered.
-                dtpDate.Value = System.DateTime.Now;
+                // Runs on the first activation only. For a new note the date is set to now and
+                // the fields are cleared and renumbered.
+                if (this.SaveFlag == "New")
+                    dtpDate.Value = System.DateTime.Now;
                 dtpDate.Focus();
 
                 string strNumberFormat = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "VNumberFormate", "00000");
@@ -1308,6 +1315,7 @@ namespace ABM_6.Forms.Voucher
 
 
                 AmisysItem SelItems = frmLst.SelItem;
+                frmLst.Dispose();
                 // The selected flag text is copied as it comes from the list, then focus moves on.
                 txtVchFlag.Text = SelItems.Text;
                 SendKeys.Send("{TAB}");
@@ -1532,8 +1540,9 @@ namespace ABM_6.Forms.Voucher
         {
             try
             {
-                // The key filter is attached every time an editor is shown. With a reused editing
-                // control the same handler can be added more than once.
+                // The key filter is attached every time an editor is shown. Any earlier one is
+                // removed first, so a reused editing control keeps only one.
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForRCPT);
                 e.Control.KeyPress += new KeyPressEventHandler(AmiGridView.CheckKeyDigitForRCPT);
             }
             catch (Exception ex)
@@ -1815,10 +1824,11 @@ namespace ABM_6.Forms.Voucher
         /// </summary>
         private void txtAmt_TextChanged(object sender, EventArgs e)
         {
+            double dblAmt;
             if (dataGridView1.Rows.Count > 0)
             {
-                if (txtAmt.Text.Length > 0)
-                    dataGridView1[11, 1].Value = double.Parse(txtAmt.Text);
+                if (double.TryParse(txtAmt.Text, out dblAmt))
+                    dataGridView1[11, 1].Value = dblAmt;
                 else
                     dataGridView1[11, 1].Value = 0;
             }
@@ -2115,15 +2125,15 @@ namespace ABM_6.Forms.Voucher
             }
             if (txtcgstAmt.Text.ToString().Trim() != "")
             {
-                dblCgstAmt = Double.Parse(txtcgstAmt.Text.ToString());
+                Double.TryParse(txtcgstAmt.Text.ToString(), out dblCgstAmt);
             }
             if (txtsgstAmt.Text.ToString().Trim() != "")
             {
-                dblSgstAmt = Double.Parse(txtsgstAmt.Text.ToString());
+                Double.TryParse(txtsgstAmt.Text.ToString(), out dblSgstAmt);
             }
             if (txtigstAmt.Text.ToString().Trim() != "")
             {
-                dblIgstAmt = Double.Parse(txtigstAmt.Text.ToString());
+                Double.TryParse(txtigstAmt.Text.ToString(), out dblIgstAmt);
             }
             dblTotalGSTAmt = dblCgstAmt + dblSgstAmt + dblIgstAmt;
 
@@ -2237,9 +2247,11 @@ namespace ABM_6.Forms.Voucher
                 }                  
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                this.LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                System.Windows.Forms.MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
 
         }
