@@ -29,6 +29,8 @@ namespace ABM_6.Forms.Voucher
         List<referenceT> ObjreferenceTLst = new List<referenceT>();
 
         bool blnGridChanged = false;
+        bool blnActivated = false;
+        bool blnSetDataFailed = false;
         public bool CustIndexChange = true;
         public long DebitId;
         string LogMessage;
@@ -133,6 +135,7 @@ namespace ABM_6.Forms.Voucher
                     }
 
                     Set_DataObject();
+                    if (blnSetDataFailed) return;
 
                     // Save gets the reference list built by Set_DataObject, which has to run
                     // first.
@@ -154,6 +157,7 @@ namespace ABM_6.Forms.Voucher
                     }
 
                     Set_DataObject();
+                    if (blnSetDataFailed) return;
 
                     lngRetId = ObjDebitNoteDL.Save(ObjDebitNote, SaveFlag, ObjreferenceMLst);
 
@@ -266,6 +270,7 @@ namespace ABM_6.Forms.Voucher
         }
         public void Set_DataObject()
         {
+            blnSetDataFailed = false;
             try
             {
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
@@ -290,9 +295,8 @@ namespace ABM_6.Forms.Voucher
                 ObjDebitNote.VchNo__V_VchNo = int.Parse(txtRcptNo.Text);
                 ObjDebitNote.VoucherNo__V_VoucherNo = txtRcptNumber.Text;
                 ObjDebitNote.VoucherType__V_Type = txtVType.Text;
-                // Formatting to dd/MM/yyyy and parsing back drops the time of day. The parse then
-                // depends on the current culture reading that pattern.
-                ObjDebitNote.VoucherDate__V_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part drops the time of day.
+                ObjDebitNote.VoucherDate__V_Date = dtpDate.Value.Date;
                 ObjDebitNote.VchFlag__V_VchFlag = txtVchFlag.Text;
                 ObjDebitNote.RefNo__V_RefNo = txtRefNo.Text;
 
@@ -375,6 +379,7 @@ namespace ABM_6.Forms.Voucher
             }
             catch (Exception ex)
             {
+                blnSetDataFailed = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -394,7 +399,7 @@ namespace ABM_6.Forms.Voucher
                 ObjreferenceM.UserId__R_UserId = Program.UserId;
                 ObjreferenceM.Year__R_Year = Program.CurrentYear;
                 ObjreferenceM.No__R_No = txtRcptNumber.Text;
-                ObjreferenceM.Date__R_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                ObjreferenceM.Date__R_Date = dtpDate.Value.Date;
                 ObjreferenceM.AccId__R_AccId = alstDebit.SelId;
                 double OldAmt = 0;
                 double NewAmt = 0;
@@ -416,6 +421,7 @@ namespace ABM_6.Forms.Voucher
             }
             catch (Exception ex)
             {
+                blnSetDataFailed = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -457,7 +463,7 @@ namespace ABM_6.Forms.Voucher
                             ObjreferenceM.Year__R_Year = Program.CurrentYear;
                             ObjreferenceM.InvoiceNo = dataGridView1[4, i].Value.ToString();
                             ObjreferenceM.No__R_No = txtRcptNumber.Text.ToString();
-                            ObjreferenceM.Date__R_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                            ObjreferenceM.Date__R_Date = dtpDate.Value.Date;
                             ObjreferenceM.AccId__R_AccId = alstDebit.SelId;
                             ObjreferenceM.Amount__R_Amt = Convert.ToDouble(dataGridView1[19, i].Value.ToString());
                             ObjreferenceM.AmtInWords__R_AmtInWords = AmiGridView.CurrencyToWord(ObjreferenceM.Amount__R_Amt, "");
@@ -499,6 +505,7 @@ namespace ABM_6.Forms.Voucher
             }
             catch (Exception ex)
             {
+                blnSetDataFailed = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -549,6 +556,7 @@ namespace ABM_6.Forms.Voucher
             }
             catch (Exception ex)
             {
+                blnSetDataFailed = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -913,11 +921,16 @@ namespace ABM_6.Forms.Voucher
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                if (blnActivated) return;
+                blnActivated = true;
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
-                // This runs on every activation. The date is reset to today and a new voucher is
-                // cleared each time the form regains focus.
-                dtpDate.Value = System.DateTime.Now;
+                // Only the first activation gets here, and only in New mode is the date set to
+                // today and a new voucher cleared, so what was entered or loaded is kept.
+                if (SaveFlag == "New")
+                {
+                    dtpDate.Value = System.DateTime.Now;
+                }
                 dtpDate.Focus();
                 string VNumberFormate = "";
                 VNumberFormate = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "VNumberFormate", "00000");
@@ -1027,6 +1040,7 @@ namespace ABM_6.Forms.Voucher
                 frmlist.H_Height = 350;
                 frmlist.ShowDialog();
                 SelItem = frmlist.SelItem;
+                frmlist.Dispose();
                 // If the list closes with nothing chosen, SelItem may be null and the exception is
                 // logged.
                 txtVchFlag.Text = SelItem.Text;
@@ -1239,8 +1253,9 @@ namespace ABM_6.Forms.Voucher
         {
             try
             {
-                // A key handler is added every time an editing control is shown. Reused controls
-                // may therefore end up with more than one.
+                // A key handler is added every time an editing control is shown. Any earlier one
+                // is removed first, so a reused control keeps only one.
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForRCPT);
                 e.Control.KeyPress += new KeyPressEventHandler(AmiGridView.CheckKeyDigitForRCPT);
             }
             catch (Exception ex)
@@ -1484,10 +1499,10 @@ namespace ABM_6.Forms.Voucher
 
             if (dataGridView1.Rows.Count > 0)
             {
-                if (txtAmt.Text.Length > 0)
+                if (Double.TryParse(txtAmt.Text, out double dblAmt))
                 {
-                    // An invalid amount throws here, and this handler does not catch it.
-                    dataGridView1[11, 1].Value = Double.Parse(txtAmt.Text);
+                    // An empty or invalid amount puts 0 in the cell instead.
+                    dataGridView1[11, 1].Value = dblAmt;
                 }
                 else
                 {
@@ -1508,7 +1523,7 @@ namespace ABM_6.Forms.Voucher
         }
 
         /// <summary>
-        /// Any failure while looking up the slab is swallowed silently, leaving the rates at 0 or
+        /// Any failure while looking up the slab is shown and logged, leaving the rates at 0 or
         /// only partly set.
         /// </summary>
         private void alstHSNCode_SelIndexChanged()
@@ -1580,9 +1595,11 @@ namespace ABM_6.Forms.Voucher
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
         private void alstHSNCode_Enter(object sender, EventArgs e)
@@ -1889,19 +1906,19 @@ namespace ABM_6.Forms.Voucher
 
             if (txtcgstAmt.Text.ToString().Trim() != "")
             {
-                cgstAmt = double.Parse(txtcgstAmt.Text.ToString());
+                double.TryParse(txtcgstAmt.Text.ToString(), out cgstAmt);
             }
 
            
 
             if (txtsgstAmt.Text.ToString().Trim() != "")
             {
-                sgstAmt = double.Parse(txtsgstAmt.Text.ToString());
+                double.TryParse(txtsgstAmt.Text.ToString(), out sgstAmt);
             }
 
             if (txtigstAmt.Text.ToString().Trim() != "")
             {
-                igstAmt = double.Parse(txtigstAmt.Text.ToString()); 
+                double.TryParse(txtigstAmt.Text.ToString(), out igstAmt);
             }
             // This writes txtTotalGST, whose TextChanged is this same handler. The second pass
             // computes the same value, so the text does not change again and the recursion stops.
