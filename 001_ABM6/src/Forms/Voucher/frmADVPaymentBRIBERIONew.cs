@@ -21,6 +21,7 @@ namespace ABM_6.Forms.Voucher
         public long OrderId = 0;
         public string SaveFlag = "New";
         bool blnGridChanged = false;
+        bool blnSetDataFailed = false;
 
         public Payment ObjReceipt = new Payment();
         public long CId = 0;
@@ -186,6 +187,7 @@ namespace ABM_6.Forms.Voucher
                     // Set_DataObject copies the form into ObjReceipt and rebuilds the reference
                     // list before SaveBRIBERIO reads both.
                     Set_DataObject();
+                    if (blnSetDataFailed) return;
                     ObjPYMTAgencyDL.SaveBRIBERIO(ObjReceipt, SaveFlag, ObjreferenceMLst, ObjreferenceDLst, ObjreferenceCLst, ObjreferenceGRLst);
                     // After a new save the next free number is fetched. Its TextChanged handler
                     // then refreshes the formatted voucher number.
@@ -194,6 +196,7 @@ namespace ABM_6.Forms.Voucher
                 else if (SaveFlag == "Edit")
                 {
                     Set_DataObject();
+                    if (blnSetDataFailed) return;
                     ObjPYMTAgencyDL.SaveBRIBERIO(ObjReceipt, SaveFlag, ObjreferenceMLst, ObjreferenceDLst, ObjreferenceCLst, ObjreferenceGRLst);
                     LogMessage = "Record Update Successfully.";
                     MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -232,6 +235,7 @@ namespace ABM_6.Forms.Voucher
             //''------------------------------------------------------------------------
             try
             {
+                blnSetDataFailed = false;
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   Start.");
                 if (SaveFlag == "New")
                 {
@@ -251,9 +255,9 @@ namespace ABM_6.Forms.Voucher
                 ObjReceipt.VchNo__V_VchNo = int.Parse(txtRcptNo.Text);
                 ObjReceipt.VoucherNo__V_VoucherNo = txtRcptNumber.Text;
                 ObjReceipt.VoucherType__V_Type = txtVType.Text;
-                // Formatting to dd/MM/yyyy and parsing back drops the time of day from the picker
+                // Taking the date part drops the time of day from the picker
                 // value.
-                ObjReceipt.VoucherDate__V_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                ObjReceipt.VoucherDate__V_Date = dtpDate.Value.Date;
                 ObjReceipt.UserId__V_UserId = Program.UserId;
                 ObjReceipt.Year__V_Year = Program.CurrentYear;
                 ObjReceipt.OrderId__V_OrderId = OrderId;
@@ -274,7 +278,7 @@ namespace ABM_6.Forms.Voucher
                 {
                     if (dataGridView1[16, 1].Value != null && dataGridView1[16, 1].Value.ToString() != "0" && dataGridView1[16, 1].Value.ToString() != "")
                     {
-                        ObjReceipt.CashBankAmount = Convert.ToDouble(txtBankAmt.Text);
+                        ObjReceipt.CashBankAmount = Convert.ToDouble(dataGridView1[16, 1].Value.ToString());
                     }
                     else
                     {
@@ -290,7 +294,7 @@ namespace ABM_6.Forms.Voucher
                 {
                     if (dataGridView1[17, 1].Value != null && dataGridView1[17, 1].Value.ToString() != "0" && dataGridView1[17, 1].Value.ToString() != "")
                     {
-                        ObjReceipt.CashAmt = Convert.ToDouble(txtCashAmt.Text);
+                        ObjReceipt.CashAmt = Convert.ToDouble(dataGridView1[17, 1].Value.ToString());
                     }
                     else
                     {
@@ -307,6 +311,7 @@ namespace ABM_6.Forms.Voucher
             }
             catch (Exception Ex)
             {
+                blnSetDataFailed = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -347,7 +352,7 @@ namespace ABM_6.Forms.Voucher
 
                         ObjreferenceM.InvoiceNo = dataGridView1[4, i].Value.ToString();
                         ObjreferenceM.No__R_No = txtRcptNumber.Text.ToString();
-                        ObjreferenceM.Date__R_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                        ObjreferenceM.Date__R_Date = dtpDate.Value.Date;
                         if (dataGridView1[8, i].Value != null)
                         {
                             ObjreferenceM.AccId__R_AccId = Convert.ToInt32(dataGridView1[8, i].Value.ToString());
@@ -399,6 +404,7 @@ namespace ABM_6.Forms.Voucher
             }
             catch (Exception Ex)
             {
+                blnSetDataFailed = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -1609,6 +1615,7 @@ namespace ABM_6.Forms.Voucher
 
                     txtBankAmt.Text = "0";
                 }
+                ObjBankAmt.Dispose();
 
                 List<ABM6_reference.referenceD> lstQuoteD= new List<ABM6_reference.referenceD>();
 
