@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Globalization;
 using System.Windows.Forms;
 using Weldano;
 using ABM_6.Reports.Master;
@@ -129,11 +130,11 @@ namespace ABM_6.Forms.Voucher
                             // that walks records (they stop at Rows.Count - 1).
                             dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.BackColor = Program.GridViewLastRorBackColor;
                             dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.ForeColor = Program.GridViewLastRorForeColor;
-                            // Restores the cursor after a refresh only when a row other than the
-                            // first was remembered. With an id, the row is found again by IM_Id
+                            // Restores the cursor after a refresh when a row was remembered.
+                            // With an id, the row is found again by IM_Id
                             // because a refresh may reorder rows; without one, the old index is
                             // reused and then cleared.
-                            if (intRow > 0)
+                            if (intRow >= 0)
                                 if (GvId > 0)
                                     {
                                         DataRow[] foundRows;
@@ -476,10 +477,9 @@ namespace ABM_6.Forms.Voucher
                                     else
                                         strFromDate = "01/" + mm + "/" + yy;
 
-                                    // Convert.ToDateTime parses with the current culture, so the
-                                    // "d/M/yyyy" text is read correctly only under a day-first
-                                    // culture.
-                                    amPeriod.FromDate = Convert.ToDateTime(strFromDate);
+                                    // The "d/M/yyyy" text is parsed with that exact format, so it
+                                    // is read the same under any culture.
+                                    amPeriod.FromDate = DateTime.ParseExact(strFromDate, "d/M/yyyy", CultureInfo.InvariantCulture);
                                     amPeriod.ToDate = System.DateTime.Now;
                                 }
 
@@ -947,9 +947,9 @@ namespace ABM_6.Forms.Voucher
 
             private void dataGridView1_CellEnter(object sender, DataGridViewCellEventArgs e)
                 {
-                    // Only the check-box column can be edited, and only while the remembered row
+                    // Only the check-box column can be edited, and only while the entered row
                     // is not the placeholder; every other cell stays read-only.
-                    if (e.ColumnIndex == 0 && intRow != dataGridView1.Rows.Count - 1)
+                    if (e.ColumnIndex == 0 && e.RowIndex != dataGridView1.Rows.Count - 1)
                         dataGridView1.ReadOnly = false;
                     else
                         dataGridView1.ReadOnly = true;
