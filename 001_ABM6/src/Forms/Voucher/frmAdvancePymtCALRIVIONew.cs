@@ -145,6 +145,10 @@ namespace ABM_6.Forms.Voucher
                  } 
 
                  Set_DataObject();
+                 if (DataObjectFailed)
+                 {
+                     return;
+                 }
 
 
                 if (SaveFlag == "New")
@@ -186,20 +190,23 @@ namespace ABM_6.Forms.Voucher
         }
         public void Set_DataObject()
         {
+            DataObjectFailed = false;
             try
             {
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
 
+                if (SaveFlag == "New")
+                {
+                    ObjAvouchers = new vouchersAdvance();
+                }
                 ObjAvouchers.UserId__V_UserId = Program.UserId;
                 ObjAvouchers.Year__V_Year = Program.CurrentYear;
                 ObjAvouchers.EntryType__V_EntryType = cmbTypeOfAdvance.Text.ToString();
                 ObjAvouchers.VchNo__V_VchNo = System.Int32.Parse(txtRcptNo.Text);
                 ObjAvouchers.VoucherNo__V_VoucherNo = txtRcptNumber.Text;
                 ObjAvouchers.VoucherType__V_Type = "AP";
-                // Formatting as dd/MM/yyyy and parsing back removes the time of day. The parse
-                // follows the current culture, so a culture that expects month first would swap or
-                // reject the day and month.
-                ObjAvouchers.VoucherDate__V_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part removes the time of day, whatever the current culture.
+                ObjAvouchers.VoucherDate__V_Date = dtpDate.Value.Date;
                 ObjAvouchers.Amount__V_Amt = System.Convert.ToDouble(txtAmt.Text);
                 ObjAvouchers.Remarks__V_Remarks = txtRemarks.Text;
                 ObjAvouchers.ChqNo__V_ChqNo = "";
@@ -213,7 +220,7 @@ namespace ABM_6.Forms.Voucher
                
                 // The cheque date is always stored, even for cash payments where the cheque fields
                 // are hidden. It then holds the picker's current value.
-                ObjAvouchers.ChqDate__V_ChqDate = DateTime.Parse(dtpChqDate.Value.ToString("dd/MM/yyyy"));
+                ObjAvouchers.ChqDate__V_ChqDate = dtpChqDate.Value.Date;
 
                 ObjAvouchers.DrawnOn__V_DrawnOn = txtDrawnOn.Text.ToString();
                 ObjAvouchers.Branch__V_Branch = txtBranch.Text.ToString();
@@ -228,8 +235,7 @@ namespace ABM_6.Forms.Voucher
                 if (cmbPymtType.Enabled == true)
                 {
                     // Acc2Id is set only when the combo is enabled and bound. Otherwise
-                    // ObjAvouchers keeps any earlier value, because the same object is reused
-                    // across saves.
+                    // it keeps its default, because a new voucher starts from a fresh object.
                     if (cmbPymtType.SelectedValue != null)
                     {
                         ObjAvouchers.Account2Id__V_Acc2Id = System.Int64.Parse(cmbPymtType.SelectedValue.ToString()); 
@@ -241,6 +247,7 @@ namespace ABM_6.Forms.Voucher
             }
             catch (Exception ex)
             {
+                DataObjectFailed = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 
@@ -599,6 +606,11 @@ namespace ABM_6.Forms.Voucher
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                if (FormActivated)
+                {
+                    return;
+                }
+                FormActivated = true;
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 dtpDate.Focus();
@@ -607,10 +619,8 @@ namespace ABM_6.Forms.Voucher
                 dtpDate.Focus();
                 WindowState = FormWindowState.Maximized;
 
-                // Activated fires each time the form regains focus, not just once, so every return
-                // to this form clears all entered fields and fetches a fresh voucher number. An
-                // edit loaded through Fill_ControlsWithData is also wiped if the form is activated
-                // after it.
+                // Activated fires each time the form regains focus, not just once, so this runs
+                // only on the first activation and later returns keep the entered fields.
                 Clear_Controls();
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   End.");
             }
@@ -791,6 +801,7 @@ namespace ABM_6.Forms.Voucher
                 // The picked item's text replaces the field, and Tab moves focus on, so the field
                 // is filled only through the list.
                 itm = flist.SelItem;
+                flist.Dispose();
 
                 txtDrawnOn.Text = itm.Text;
 
@@ -839,6 +850,7 @@ namespace ABM_6.Forms.Voucher
                 flist.ShowDialog();
 
                 itm = flist.SelItem;
+                flist.Dispose();
 
                 txtBranch.Text = itm.Text;
 
@@ -994,5 +1006,7 @@ namespace ABM_6.Forms.Voucher
 
       
         private string LogMessage;
+        private bool DataObjectFailed;
+        private bool FormActivated;
     }
 }
