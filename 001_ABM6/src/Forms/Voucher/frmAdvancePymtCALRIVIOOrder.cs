@@ -69,6 +69,8 @@ namespace ABM_6.Forms.Voucher
         public string Dateflag = "F";
         ABM6_Voucher.Defination.Filter ObjInvoiceFilter = new ABM6_Voucher.Defination.Filter();
         DataTable dt;
+        bool blnDataObjectSet = false;
+        bool blnActivatedOnce = false;
 
         public frmAdvancePymtCALRIVIOOrder()
         {
@@ -177,6 +179,8 @@ namespace ABM_6.Forms.Voucher
                     }
 
                     Set_DataObject();
+                    if (!blnDataObjectSet)
+                        return;
                     if (SaveFlag == "New")
                     {
                         ((AmiData)ObjAvouchers).SaveFlag = SaveFlag;
@@ -197,6 +201,8 @@ namespace ABM_6.Forms.Voucher
                         LogMessage = "Record Update Successfully.";
                         MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         Program.oGlobal.objLog.WriteLog(LogMessage);
+                        SaveFlag = "New";
+                        ExpenseId = 0;
                     }
 
                 // After a successful save the form is cleared. That also fetches the next voucher
@@ -249,6 +255,7 @@ namespace ABM_6.Forms.Voucher
         {
             try
             {
+                blnDataObjectSet = false;
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
 
                 // UserId and year are taken from the logged-in session, not from the screen.
@@ -258,10 +265,9 @@ namespace ABM_6.Forms.Voucher
                 ObjAvouchers.VchNo__V_VchNo = int.Parse(txtRcptNo.Text);
                 ObjAvouchers.VoucherNo__V_VoucherNo = txtRcptNumber.Text;
                 ObjAvouchers.VoucherType__V_Type = "TP";
-                // The date is formatted and parsed back so the time of day is dropped. For
-                // example, 05/03 at 14:35 is stored as 05/03 at 00:00. The parse uses the current
-                // culture, so it depends on that culture reading dd/MM/yyyy.
-                ObjAvouchers.VoucherDate__V_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Only the date part is kept so the time of day is dropped. For
+                // example, 05/03 at 14:35 is stored as 05/03 at 00:00.
+                ObjAvouchers.VoucherDate__V_Date = dtpDate.Value.Date;
                 ObjAvouchers.Amount__V_Amt = Convert.ToDouble(txtAmt.Text);
                 ObjAvouchers.Remarks__V_Remarks = txtRemarks.Text;
                 ObjAvouchers.ChqNo__V_ChqNo = "";
@@ -273,13 +279,14 @@ namespace ABM_6.Forms.Voucher
                 }
                 // The cheque date is stored even when there is no cheque number. In that case it
                 // is just the picker's current value.
-                ObjAvouchers.ChqDate__V_ChqDate = DateTime.Parse(dtpChqDate.Value.ToString("dd/MM/yyyy"));
+                ObjAvouchers.ChqDate__V_ChqDate = dtpChqDate.Value.Date;
                 ObjAvouchers.DrawnOn__V_DrawnOn = txtDrawnOn.Text.ToString();
                 ObjAvouchers.Branch__V_Branch = txtBranch.Text.ToString();
                 ObjAvouchers.AccountId__V_AccId = alstPetrolPump.SelId;
                 ObjAvouchers.Account2Id__V_Acc2Id = alstPartyName.SelId;
                 ObjAvouchers.vehicleId__V_vehicleId = alstvehicleNo.SelId;
                 ObjAvouchers.RefNo__V_RefNo = txtRefNo.Text;
+                blnDataObjectSet = true;
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   End.");
             }
             catch (Exception ex)
@@ -569,6 +576,9 @@ namespace ABM_6.Forms.Voucher
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                if (blnActivatedOnce)
+                    return;
+                blnActivatedOnce = true;
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 dtpDate.Focus();
@@ -576,9 +586,9 @@ namespace ABM_6.Forms.Voucher
                 dtpDate.Value = System.DateTime.Now;
                 dtpDate.Focus();
                 this.WindowState = FormWindowState.Maximized;
-                // Activated runs every time the form regains focus. Each time it clears the entry,
-                // takes a fresh voucher number and reloads the grid, so anything typed and not
-                // saved is reset.
+                // Activated runs every time the form regains focus. Only the first time does it
+                // clear the entry, take a fresh voucher number and load the grid, so anything
+                // typed and not saved is kept.
                 Clear_Controls();
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   End.");
             }
@@ -653,7 +663,7 @@ namespace ABM_6.Forms.Voucher
                 for (int i = 0; i < Lst.Count; i++) { objItems.Add(new AmisysItem(Lst[i].KeyValue__Z_KeyValue, Lst[i].GrpNo__Z_GrpNo)); }
                 // ShowDialog blocks until a choice is made. The chosen item's text then fills the
                 // box, and Tab moves on.
-                frm.Myitems = objItems; frm.X_Axis = this.gbWork.Location.X + 475; frm.Y_Axis = this.gbWork.Location.Y; frm.W_Width = 250; frm.H_Height = 350; frm.ShowDialog(); Itm = frm.SelItem;
+                frm.Myitems = objItems; frm.X_Axis = this.gbWork.Location.X + 475; frm.Y_Axis = this.gbWork.Location.Y; frm.W_Width = 250; frm.H_Height = 350; frm.ShowDialog(); Itm = frm.SelItem; frm.Dispose();
                 txtDrawnOn.Text = Itm.Text;
                 SendKeys.Send("{TAB}");
             }
@@ -681,7 +691,7 @@ namespace ABM_6.Forms.Voucher
                 List<ABM6_Item.Keyword> Lst = new List<ABM6_Item.Keyword>(); Lst = Program.ObjKeywordDL.FillList(13);
                 List<AmisysItem> objItems = new List<AmisysItem>();
                 for (int i = 0; i < Lst.Count; i++) { objItems.Add(new AmisysItem(Lst[i].KeyValue__Z_KeyValue, Lst[i].GrpNo__Z_GrpNo)); }
-                frm.Myitems = objItems; frm.X_Axis = this.gbWork.Location.X + 600; frm.Y_Axis = this.gbWork.Location.Y; frm.W_Width = 250; frm.H_Height = 350; frm.ShowDialog(); Itm = frm.SelItem;
+                frm.Myitems = objItems; frm.X_Axis = this.gbWork.Location.X + 600; frm.Y_Axis = this.gbWork.Location.Y; frm.W_Width = 250; frm.H_Height = 350; frm.ShowDialog(); Itm = frm.SelItem; frm.Dispose();
                 txtBranch.Text = Itm.Text;
                 SendKeys.Send("{TAB}");
             }
