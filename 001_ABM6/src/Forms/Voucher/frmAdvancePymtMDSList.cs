@@ -124,7 +124,7 @@ namespace ABM_6.Forms.Voucher
                 // When a voucher id is known, the row is found again by IM_Id because a reload can
                 // change its position. Without an id, the old row index is reused once and then
                 // cleared.
-                if (intRow > 0)
+                if (intRow >= 0)
                 {
                     if (GvId > 0)
                     {
@@ -480,7 +480,7 @@ namespace ABM_6.Forms.Voucher
                     {
                         FromDate1 = "01" + "/" + mm + "/" + yyyy;
                     }
-                    amPeriod.FromDate = Convert.ToDateTime(FromDate1);
+                    amPeriod.FromDate = DateTime.ParseExact(FromDate1, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                     amPeriod.ToDate = DateTime.Now;
                 }
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
@@ -954,14 +954,14 @@ namespace ABM_6.Forms.Voucher
         }
 
         /// <summary>
-        /// Only the tick column is editable, and the row held in intRow is excluded when it is the
+        /// Only the tick column is editable, and the entered row is excluded when it is the
         /// total row. Every other column keeps the grid read-only.
         /// </summary>
         private void dataGridView1_CellEnter(object sender, DataGridViewCellEventArgs e)
         {
             if (e.ColumnIndex == 0)
             {
-                if (intRow == dataGridView1.Rows.Count - 1)
+                if (e.RowIndex == dataGridView1.Rows.Count - 1)
                 {
                     dataGridView1.ReadOnly = true;
                 }
