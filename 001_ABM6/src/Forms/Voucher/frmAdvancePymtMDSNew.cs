@@ -67,6 +67,8 @@ namespace ABM_6.Forms.Voucher
         /// </summary>
         public long ExpenseId = 0;
         private string LogMessage;
+        private bool IsDataObjectSet;
+        private bool IsActivatedOnce;
 
         public frmAdvancePymtMDSNew()
         {
@@ -603,6 +605,8 @@ namespace ABM_6.Forms.Voucher
                     // Copy the controls into the voucher object only after every check has passed,
                     // so a rejected entry never changes ObjAvouchers.
                     Set_DataObject();
+                    if (!IsDataObjectSet)
+                        return;
 
                     if (SaveFlag == "New")
                     {
@@ -648,15 +652,15 @@ namespace ABM_6.Forms.Voucher
             {
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
 
+                IsDataObjectSet = false;
                 ObjAvouchers.UserId__V_UserId = Program.UserId;
                 ObjAvouchers.Year__V_Year = Program.CurrentYear;
                 ObjAvouchers.EntryType__V_EntryType = "E";
                 ObjAvouchers.VchNo__V_VchNo = int.Parse(txtRcptNo.Text);
                 ObjAvouchers.VoucherNo__V_VoucherNo = txtRcptNumber.Text;
                 ObjAvouchers.VoucherType__V_Type = "AP";
-                // Formatting then parsing keeps only the date and drops the time of day.
-                // DateTime.Parse uses the current culture, so that culture must read "dd/MM/yyyy".
-                ObjAvouchers.VoucherDate__V_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part keeps only the date and drops the time of day.
+                ObjAvouchers.VoucherDate__V_Date = dtpDate.Value.Date;
                 ObjAvouchers.Amount__V_Amt = Convert.ToDouble(txtAmt.Text);
                 ObjAvouchers.Remarks__V_Remarks = txtRemarks.Text;
                 // The cheque fields are blanked first. Only the cheque number is guarded by a
@@ -670,7 +674,7 @@ namespace ABM_6.Forms.Voucher
                 }
                 // The cheque date is stored even for cash payments, whether or not the bank group
                 // is visible.
-                ObjAvouchers.ChqDate__V_ChqDate = DateTime.Parse(dtpChqDate.Value.ToString("dd/MM/yyyy"));
+                ObjAvouchers.ChqDate__V_ChqDate = dtpChqDate.Value.Date;
                 ObjAvouchers.DrawnOn__V_DrawnOn = txtDrawnOn.Text.ToString();
                 ObjAvouchers.Branch__V_Branch = txtBranch.Text.ToString();
                 ObjAvouchers.AccountId__V_AccId =(long)alstExpense.SelId;
@@ -684,6 +688,7 @@ namespace ABM_6.Forms.Voucher
                     }
                 }
                 ObjAvouchers.RefNo__V_RefNo = txtRefNo.Text;
+                IsDataObjectSet = true;
 
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   End.");
             }
@@ -982,7 +987,7 @@ namespace ABM_6.Forms.Voucher
         }
 
         /// <summary>
-        /// Runs every time the form gains focus, not just once. Each activation reapplies the theme
+        /// Runs only the first time the form gains focus. It applies the theme
         /// and user rights, resets the fields, fetches the next "AP" number and reloads the payment
         /// accounts.
         /// </summary>
@@ -991,6 +996,9 @@ namespace ABM_6.Forms.Voucher
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                if (IsActivatedOnce)
+                    return;
+                IsActivatedOnce = true;
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.dtpDate.Focus();
@@ -1106,6 +1114,7 @@ namespace ABM_6.Forms.Voucher
                 frm.ShowDialog();
 
                 item = frm.SelItem;
+                frm.Dispose();
                 txtDrawnOn.Text = item.Text;
                 SendKeys.Send("{TAB}");
             }
@@ -1150,6 +1159,7 @@ namespace ABM_6.Forms.Voucher
                 frm.ShowDialog();
 
                 item = frm.SelItem;
+                frm.Dispose();
                 txtBranch.Text = item.Text;
                 SendKeys.Send("{TAB}");
             }
