@@ -11,6 +11,7 @@ namespace ABM_6.Forms.Voucher
 {
     public partial class frmAgentCommReceiptListAgency : Form
     {
+        private bool blnInitDone = false;
         public frmAgentCommReceiptListAgency()
         {
             InitializeComponent();
@@ -177,8 +178,11 @@ namespace ABM_6.Forms.Voucher
                     this.dt = dv.ToTable();
                     dataGridView1.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.EnableResizing;
                     this.dataGridView1.DataSource = this.dt;
-                    // Puts the cursor back on the row that was edited. intRow was recorded by Edit
-                    // before the edit form opened.
+                    // Puts the cursor back on the row that was edited, found again by its id
+                    // after the re-sort.
+                    var sortedRows = this.dt.Select("V_Id='" + GvId + "'");
+                    if (sortedRows.Length > 0)
+                        intRow = this.dt.Rows.IndexOf(sortedRows[0]);
                     dataGridView1.CurrentCell = dataGridView1[0, (intRow)];
 
                 }
@@ -410,8 +414,8 @@ namespace ABM_6.Forms.Voucher
             }
         }
         /// <summary>
-        /// Adds "---All---" with value 0 ahead of the bank and cash accounts. It is selected only
-        /// when at least one account is returned.
+        /// Adds "---All---" with value 0 ahead of the bank and cash accounts. It is selected even
+        /// when no account is returned.
         /// </summary>
         public void Fill_CashBankCombo()
         {
@@ -429,8 +433,8 @@ namespace ABM_6.Forms.Voucher
                         cmbCashBank.Items.Add(objResultData[i]);
 
                     }
-                    cmbCashBank.Text = cmbCashBank.Items[0].ToString();
                 }
+                cmbCashBank.Text = cmbCashBank.Items[0].ToString();
 
 
 
@@ -641,7 +645,6 @@ namespace ABM_6.Forms.Voucher
 
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
-                Fill_ComboPrint();
 
                 if (intRow >= 0 && GvId > 0)
                 {
@@ -652,11 +655,14 @@ namespace ABM_6.Forms.Voucher
                 }
                 else
                 {
+                    if (!blnInitDone)
+                    {
                     // FilterFlag "F" keeps the combo SelectedIndexChanged handlers from reloading
                     // the grid while the combos are being filled. It is switched to "T" just
                     // before the single deliberate load.
                     FilterFlag = "F";
 
+                    Fill_ComboPrint();
                     AddColumns();
 
                     Fill_ComboUser();
@@ -670,6 +676,10 @@ namespace ABM_6.Forms.Voucher
 
                     FilterFlag = "T";
                     FillGV_New(false);
+                    chkWithAddress.Checked = true;
+                    amPeriod.Focus();
+                    blnInitDone = true;
+                    }
 
                     // The context menu strip is shared through Program.oGlobal, so it is emptied
                     // before this form adds its own items.
@@ -683,9 +693,6 @@ namespace ABM_6.Forms.Voucher
 
 
                     dataGridView1.ContextMenuStrip = Program.oGlobal.CMenuStrip;
-                    chkWithAddress.Checked = true;
-                   
-                    amPeriod.Focus();
 
                 }
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   End.");
