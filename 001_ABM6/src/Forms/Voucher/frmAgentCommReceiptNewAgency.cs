@@ -64,6 +64,17 @@ namespace ABM_6.Forms.Voucher
         /// </summary>
         string TFlag = "T";
 
+        /// <summary>
+        /// This is set when building the voucher or its reference list fails, so the save is not
+        /// run with partial data.
+        /// </summary>
+        private bool DataObjectFailed = false;
+
+        /// <summary>
+        /// This is set after the first activation, so later activations keep the entered data.
+        /// </summary>
+        private bool blnActivatedOnce = false;
+
         #endregion Declaration
 
         #region Constructor
@@ -249,6 +260,7 @@ namespace ABM_6.Forms.Voucher
                     // Set_DataObject must run before Save_ForComm because it rebuilds both
                     // ObjReceipt and ObjreferenceMLst from the screen.
                     Set_DataObject();
+                    if (DataObjectFailed) return;
                     result = ObjReceiptDL.Save_ForComm(ObjReceipt, SaveFlag,ObjreferenceMLst);
                     LogMessage = "Record Saved Successfully ";
                     MessageBox.Show(LogMessage, "Information", System.Windows.Forms.MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -264,6 +276,7 @@ namespace ABM_6.Forms.Voucher
                 else if (SaveFlag == "Edit")
                 {
                     Set_DataObject();
+                    if (DataObjectFailed) return;
                     result = ObjReceiptDL.Save_ForComm(ObjReceipt, SaveFlag, ObjreferenceMLst);
                     LogMessage = "Record Update Successfully.";
                     MessageBox.Show(LogMessage, "Information", System.Windows.Forms.MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -376,6 +389,7 @@ namespace ABM_6.Forms.Voucher
             {
 
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "() ~   Start.");
+                DataObjectFailed = false;
                 //Voucher
                 if (SaveFlag == "New")
                 {
@@ -527,6 +541,7 @@ namespace ABM_6.Forms.Voucher
             }
             catch (Exception ex)
             {
+                DataObjectFailed = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -618,6 +633,7 @@ namespace ABM_6.Forms.Voucher
             }
             catch (Exception ex)
             {
+                DataObjectFailed = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -1233,15 +1249,16 @@ namespace ABM_6.Forms.Voucher
 
         #region frmreceipt_Activated
         /// <summary>
-        /// This runs each time the form is activated, not only the first time. Each run clears the
-        /// controls, rebuilds the grid, resets the dates to today, and for a new record fetches a
-        /// fresh number.
+        /// The setup below runs only on the first activation. It clears the controls, rebuilds
+        /// the grid, resets the dates to today, and for a new record fetches a fresh number.
         /// </summary>
         private void frmAgentCommReceiptNewAgency_Activated(object sender, EventArgs e)
         {
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "() ~   Start.");
+                if (blnActivatedOnce) return;
+                blnActivatedOnce = true;
 
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
@@ -1434,7 +1451,7 @@ namespace ABM_6.Forms.Voucher
                 {
                     TFlag = "F";
 
-                    if (txtAmt2.Text.Length > 0)
+                    if (txtAmt2.Text.Length > 0 && txtAmt2.Text != ".")
                     {
                         dataGridView1[12, 1].Value = Convert.ToDouble(txtAmt2.Text.ToString());
                     }
@@ -1468,7 +1485,7 @@ namespace ABM_6.Forms.Voucher
                 if (dataGridView1.Rows.Count > 0)
                 {
                     TFlag = "F";
-                    if (txtAmt3.Text.Length > 0)
+                    if (txtAmt3.Text.Length > 0 && txtAmt3.Text != ".")
                         dataGridView1[13, 1].Value = Convert.ToDouble(txtAmt3.Text.ToString());
                     else
                         dataGridView1[13, 1].Value = 0;
@@ -1497,7 +1514,7 @@ namespace ABM_6.Forms.Voucher
                 if (dataGridView1.Rows.Count > 0)
                 {
                     TFlag = "F";
-                    if (txtAmt4.Text.Length > 0)
+                    if (txtAmt4.Text.Length > 0 && txtAmt4.Text != ".")
                         dataGridView1[14, 1].Value = Convert.ToDouble(txtAmt4.Text.ToString());
                     else
                         dataGridView1[14, 1].Value = 0;
@@ -1529,7 +1546,7 @@ namespace ABM_6.Forms.Voucher
                 {
                     blnGridChanged = false;
 
-                    if ( txtAmt1.Text.Length > 0 )
+                    if ( txtAmt1.Text.Length > 0 && txtAmt1.Text != "." )
                         dataGridView1[11, 1].Value = double.Parse( txtAmt1.Text );
                     else
                         dataGridView1[11, 1].Value = ( 0 );
@@ -1555,23 +1572,23 @@ namespace ABM_6.Forms.Voucher
             try
             {
                 double totalAmount = 0;
-                if (txtAmt1.Text.Length > 0)
+                if (txtAmt1.Text.Length > 0 && txtAmt1.Text != ".")
                 {
                     totalAmount = totalAmount + Convert.ToDouble(txtAmt1.Text.ToString());
                 }
-                if (txtAmt2.Text.Length > 0)
+                if (txtAmt2.Text.Length > 0 && txtAmt2.Text != ".")
                 {
                     totalAmount = totalAmount + Convert.ToDouble(txtAmt2.Text.ToString());
                 }
-                if (txtAmt3.Text.Length > 0)
+                if (txtAmt3.Text.Length > 0 && txtAmt3.Text != ".")
                 {
                     totalAmount = totalAmount + Convert.ToDouble(txtAmt3.Text.ToString());
                 }
-                if (txtAmt4.Text.Length > 0)
+                if (txtAmt4.Text.Length > 0 && txtAmt4.Text != ".")
                 {
                     totalAmount = totalAmount + Convert.ToDouble(txtAmt4.Text.ToString());
                 }
-                if (txtAmt5.Text.Length > 0)
+                if (txtAmt5.Text.Length > 0 && txtAmt5.Text != ".")
                 {
                     totalAmount = totalAmount + Convert.ToDouble(txtAmt5.Text.ToString());
                 }
@@ -2149,6 +2166,7 @@ namespace ABM_6.Forms.Voucher
 
                 SelItem = FrmPopUp.SelItem;
                 txtDrawnOn.Text = SelItem.Text;
+                FrmPopUp.Dispose();
 
                 SendKeys.Send("{TAB}");
             }
@@ -2197,6 +2215,7 @@ namespace ABM_6.Forms.Voucher
 
                 SelItem = FrmPopUp.SelItem;
                 txtBranch.Text = SelItem.Text;
+                FrmPopUp.Dispose();
 
                 SendKeys.Send("{TAB}");
             }
@@ -2214,7 +2233,8 @@ namespace ABM_6.Forms.Voucher
             try
             {
                 // A handler is added each time an editing control is shown. The same control may
-                // be reused, so one control can end up with more than one handler.
+                // be reused, so any earlier handler is removed first.
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForRCPT);
                 e.Control.KeyPress += new KeyPressEventHandler(AmiGridView.CheckKeyDigitForRCPT);
             }
             catch (Exception ex)
@@ -2421,7 +2441,7 @@ namespace ABM_6.Forms.Voucher
                 if (dataGridView1.Rows.Count > 0)
                 {
                     TFlag = "F";
-                    if (txtAmt5.Text.Length > 0)
+                    if (txtAmt5.Text.Length > 0 && txtAmt5.Text != ".")
                         dataGridView1[15, 1].Value = Convert.ToDouble(txtAmt5.Text.ToString());
                     else
                         dataGridView1[15, 1].Value = 0;
