@@ -43,6 +43,7 @@ namespace ABM_6.Forms.Voucher
         private DataTable dt;
         private InvoiceFilter ObjInvoiceFilter = new InvoiceFilter();
         public string FilterFlag = "F";
+        private bool blnInitDone = false;
         private Label label6;
         private Panel pnlFooter;
         private Button btnFilter;
@@ -212,8 +213,9 @@ namespace ABM_6.Forms.Voucher
                     intRow = -1;
                     GvId = 0L;
                 }
-                else
+                else if (!blnInitDone)
                 {
+                    blnInitDone = true;
                     AmiTheme2016.ApplyTheme(this);
                     // While FilterFlag is "F", the SelectedIndexChanged handlers of the filter
                     // combos do nothing. This stops the grid from reloading each time a combo is
@@ -251,18 +253,17 @@ namespace ABM_6.Forms.Voucher
                         // start of the 1st.
                         if (day > periodDays)
                         {
-                            // The date is built as day/month/year text and parsed with
-                            // Convert.ToDateTime. That parse follows the current culture's date
-                            // order.
+                            // The date is built as day/month/year text and parsed with that
+                            // exact order, whatever the current culture's date order.
                             strFromDate = (day - periodDays) + "/" + strMonth + "/" + strYear;
                         }
                         else
                         {
                             strFromDate = "01/" + strMonth + "/" + strYear;
                         }
-                        amPeriod.FromDate = Convert.ToDateTime(strFromDate);
+                        amPeriod.FromDate = DateTime.ParseExact(strFromDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                         amPeriod.ToDate = DateTime.Now;
-                        weldanoPeriod1.FromDate = Convert.ToDateTime(strFromDate);
+                        weldanoPeriod1.FromDate = DateTime.ParseExact(strFromDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                         weldanoPeriod1.ToDate = DateTime.Now;
                     }
                     Fill_ComboPrint();
@@ -285,6 +286,7 @@ namespace ABM_6.Forms.Voucher
                     Fill_InviceGridView();
                     // From here on, a change in any filter combo refreshes the grid straight away.
                     FilterFlag = "T";
+                    amPeriod.Focus();
                 }
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 // The shared context menu is cleared and filled again on every activation. That
@@ -295,7 +297,6 @@ namespace ABM_6.Forms.Voucher
                 Program.oGlobal.CMenuStrip.Items.Add("&Delete", Properties.Resources.Delete, new EventHandler(btnDelete_Click));
                 Program.oGlobal.CMenuStrip.Items.Add("&Print", Properties.Resources.Print, new EventHandler(btnPrint_Click));
                 dataGridView1.ContextMenuStrip = Program.oGlobal.CMenuStrip;
-                amPeriod.Focus();
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   End.");
             }
             catch (Exception ex)
@@ -395,13 +396,14 @@ namespace ABM_6.Forms.Voucher
                     {
                         MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                         txtAmountFrom.Focus();
+                        return;
                     }
                     else
                     {
                         ObjInvoiceFilter.AmountFrom = Convert.ToDouble(txtAmountFrom.Text.ToString());
                     }
                 }
-                else if (txtAmountFrom.Text.Length > 0)
+                else if (txtAmountFrom.Text.Length > 0 && txtAmountFrom.Text != ".")
                 {
                     ObjInvoiceFilter.AmountFrom = Convert.ToDouble(txtAmountFrom.Text.ToString());
                 }
@@ -425,7 +427,7 @@ namespace ABM_6.Forms.Voucher
                         ObjInvoiceFilter.AmountTo = Convert.ToDouble(txtAmountTo.Text.ToString());
                     }
                 }
-                else if (txtAmountTo.Text.Length > 0)
+                else if (txtAmountTo.Text.Length > 0 && txtAmountTo.Text != ".")
                 {
                     ObjInvoiceFilter.AmountTo = Convert.ToDouble(txtAmountTo.Text.ToString());
                 }
