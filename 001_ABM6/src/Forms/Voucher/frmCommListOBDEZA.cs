@@ -35,6 +35,7 @@ namespace ABM_6.Forms.Voucher
         public long GvId;
 
         private string LogMessage;
+        private bool blnInitDone = false;
         private PaymentDL ObjPaymentDL;
         #endregion
 
@@ -228,8 +229,9 @@ namespace ABM_6.Forms.Voucher
                         if (dataGridView1[9, j].Value != null)
                             totalnetpackpur = totalnetpackpur + double.Parse(dataGridView1[9, j].Value.ToString());
 
-                        if (dataGridView1[10, j].Value != null)
-                            totcn = totcn + double.Parse(dataGridView1[10, j].Value.ToString());
+                        double cnVal;
+                        if (dataGridView1[10, j].Value != null && double.TryParse(dataGridView1[10, j].Value.ToString(), out cnVal))
+                            totcn = totcn + cnVal;
 
                         if (dataGridView1[11, j].Value != null)
                             totdeb = totdeb + double.Parse(dataGridView1[11, j].Value.ToString());
@@ -369,11 +371,11 @@ namespace ABM_6.Forms.Voucher
                 Program.oGlobal.objLog.WriteLog("DeleteId : " + GvId);
                 Program.ObjVoucherDL.Delete_TypeComm(GvId, "C");
 
+                dataGridView1.Rows.RemoveAt(intRow);
+
                 LogMessage = "Record Deleted Successfully.";
                 MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 Program.oGlobal.objLog.WriteLog(LogMessage);
-
-                dataGridView1.Rows.RemoveAt(intRow);
 
             }
             catch (Exception ex)
@@ -418,6 +420,9 @@ namespace ABM_6.Forms.Voucher
 
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
 
+                if (!blnInitDone)
+                {
+                blnInitDone = true;
                 this.CancelButton = btnCancel;
                 Fill_ComboPrint();
 
@@ -432,6 +437,8 @@ namespace ABM_6.Forms.Voucher
                 ObjPaymentDL = new PaymentDL(Program.MyCmp2, Program.oGlobal);
 
                 this.FillGV(0);
+                amPeriod.Focus();
+                }
 
                 Program.oGlobal.CMenuStrip.Items.Clear();
                 // The context menu is global and shared between forms. It is cleared and refilled
@@ -442,7 +449,6 @@ namespace ABM_6.Forms.Voucher
                 // Rows cannot be edited. Ticking goes through the CellClick handler instead of the
                 // check box editor.
                 dataGridView1.ReadOnly = true;
-                amPeriod.Focus();
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   End.");
             }
             catch (Exception ex)
@@ -869,13 +875,18 @@ namespace ABM_6.Forms.Voucher
 
         /// <summary>
         /// Toggles the check cell of the clicked row between 1 and 0 on any cell click. The total
-        /// row is ignored. A row ticked as boolean true by Select All reads as "True", not "1", so
-        /// the first click stores 1.
+        /// row is ignored. A row ticked as boolean true by Select All reads as "True" and counts as
+        /// ticked, so the first click stores 0.
         /// </summary>
         private void dataGridView1_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             try
             {
+                if (e.RowIndex < 0)
+                {
+                    return;
+                }
+
                 DataGridViewCell cell = this.dataGridView1.CurrentCell;
                 int gridrowscount = this.dataGridView1.Rows.Count;
                 int cellindex = cell.ColumnIndex;
@@ -888,7 +899,7 @@ namespace ABM_6.Forms.Voucher
 
                 if (dataGridView1[0, cell.RowIndex].Value != null)
                 {
-                    if (dataGridView1[0, cell.RowIndex].Value.ToString() == "1")
+                    if (dataGridView1[0, cell.RowIndex].Value.ToString() == "1" || dataGridView1[0, cell.RowIndex].Value.ToString() == "True")
                     {
                         dataGridView1[0, cell.RowIndex].Value = 0;
                         return;
@@ -951,7 +962,7 @@ namespace ABM_6.Forms.Voucher
                         dataGridView1[0, i].Value = false;
                     }
 
-                    if (Convert.ToBoolean(dataGridView1[0, i].Value.ToString()))
+                    if (dataGridView1.Rows[i].Visible == true && Convert.ToBoolean(dataGridView1[0, i].Value.ToString()))
                     {
                         t4.Add(Convert.ToInt64(dataGridView1[2, i].Value.ToString()));
                     }
