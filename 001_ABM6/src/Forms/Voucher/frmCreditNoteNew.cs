@@ -16,6 +16,8 @@ namespace ABM_6.Forms.Voucher
     public partial class frmCreditNoteNew : Form
     {
         private bool blnDateWiseNumber = false;
+        private bool blnDataObjectSet = false;
+        private bool blnActivatedOnce = false;
 
         CreditNote ObjCreditNote = new CreditNote();
         CreditNoteDL ObjCreditNoteDL = new CreditNoteDL(Program.MyCmp2, Program.oGlobal);
@@ -150,6 +152,7 @@ namespace ABM_6.Forms.Voucher
                     }
 
                     Set_DataObject();
+                    if (blnDataObjectSet == false) return;
 
                     i =ObjCreditNoteDL.Save(ObjCreditNote, SaveFlag,ObjreferenceMLst);
                     LogMessage = "Record Saved Successfully ";
@@ -169,6 +172,7 @@ namespace ABM_6.Forms.Voucher
                     }
 
                     Set_DataObject();
+                    if (blnDataObjectSet == false) return;
                     i = ObjCreditNoteDL.Save(ObjCreditNote, SaveFlag, ObjreferenceMLst);
                     LogMessage = "Record Update Successfully.";
                     MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -301,6 +305,7 @@ namespace ABM_6.Forms.Voucher
             {
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
 
+                blnDataObjectSet = true;
                 if (SaveFlag == "New")
                 {
                     ObjCreditNote.EntryDate__V_EntryDate = DateTime.Now;
@@ -317,9 +322,8 @@ namespace ABM_6.Forms.Voucher
                 ObjCreditNote.VchNo__V_VchNo = int.Parse(txtRcptNo.Text);
                 ObjCreditNote.VoucherNo__V_VoucherNo = txtRcptNumber.Text;
                 ObjCreditNote.VoucherType__V_Type = txtVType.Text;
-                // Formatting to dd/MM/yyyy and parsing back drops the time of day. The parse
-                // relies on the current culture reading that day-first pattern.
-                ObjCreditNote.VoucherDate__V_Date =DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part drops the time of day.
+                ObjCreditNote.VoucherDate__V_Date =dtpDate.Value.Date;
 
                 Program.oGlobal.objLog.WriteLog("Vocher Date " + ObjCreditNote.VoucherDate__V_Date.ToString());
 
@@ -361,6 +365,7 @@ namespace ABM_6.Forms.Voucher
             }
             catch (Exception ex)
             {
+                blnDataObjectSet = false;
                 LogMessage = "Err ~ " + Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -610,13 +615,15 @@ namespace ABM_6.Forms.Voucher
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                if (blnActivatedOnce) return;
+                blnActivatedOnce = true;
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
-                // Activated runs every time the form regains focus. So the date resets to today,
-                // and in New mode Clear_Fields also discards whatever was typed and fetches a
-                // fresh number.
-                dtpDate.Value = DateTime.Now;
+                // Activated runs every time the form regains focus, but this set-up only the
+                // first time. The date reset to today and Clear_Fields run only in New mode.
+                if (SaveFlag == "New")
+                    dtpDate.Value = DateTime.Now;
                 dtpDate.Focus();
 
                 string VNumFormat = INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "VNumberFormate", "00000");
@@ -743,6 +750,7 @@ namespace ABM_6.Forms.Voucher
 
                 Weldano.AmisysItem acc;
                 acc = frlist.SelItem;
+                frlist.Dispose();
 
                 // The chosen item's text replaces the field, and Tab then moves focus onward.
                 txtVchFlag.Text = acc.Text;
@@ -988,7 +996,7 @@ namespace ABM_6.Forms.Voucher
                     DataTable dt1 = new DataTable();
                     Program.ObjItemDL.ReadAll_HSNMasterTransaction(ref dt1, alstHSNCode.SelId);
                     // With several rows, the last one wins. Only one pair of percentage boxes is
-                    // written here, and the other pair keeps whatever it held before. Each write
+                    // filled here, and the other pair is cleared. Each write
                     // fires txtcgstper_TextChanged, which recomputes the amounts.
                     for (int i = 0; i < dt1.Rows.Count; i++)
                     {
@@ -998,9 +1006,12 @@ namespace ABM_6.Forms.Voucher
                         {
                             txtcgstper.Text = dt1.Rows[i]["HT_CGST"].ToString();
                             txtsgstper.Text = dt1.Rows[i]["HT_SGST"].ToString();
+                            txtIgstPer.Text = "";
                         }
                         else
                         {
+                            txtcgstper.Text = "";
+                            txtsgstper.Text = "";
                             txtIgstPer.Text = dt1.Rows[i]["HT_IGST"].ToString();
                         }
                     }
@@ -1105,16 +1116,16 @@ namespace ABM_6.Forms.Voucher
             }
             if (txtcgstAmt.Text.ToString().Trim() != "")
             {
-                txtcgstamt = double.Parse(txtcgstAmt.Text.ToString());
+                double.TryParse(txtcgstAmt.Text.ToString(), out txtcgstamt);
             }
             if (txtsgstAmt.Text.ToString().Trim() != "")
             {
-                sgstAmt = double.Parse(txtsgstAmt.Text.ToString());
+                double.TryParse(txtsgstAmt.Text.ToString(), out sgstAmt);
             }
 
             if (txtigstAmt.Text.ToString().Trim() != "")
             {
-                igstAmt = double.Parse(txtigstAmt.Text.ToString());
+                double.TryParse(txtigstAmt.Text.ToString(), out igstAmt);
             }
             
             totalgstamt = txtcgstamt + sgstAmt + igstAmt;
