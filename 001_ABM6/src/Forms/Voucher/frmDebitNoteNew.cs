@@ -22,6 +22,8 @@ namespace ABM_6.Forms.Voucher
         private string LogMessage;
         DebitNoteDL ObjDebitNoteDL = new DebitNoteDL(Program.MyCmp2, Program.oGlobal);
         bool blnDateWiseNumber = false;
+        bool blnDataObjectSet = false;
+        bool blnFirstActivation = true;
         List<referenceM> ObjreferenceMLst = new List<referenceM>();
         List<referenceT> ObjreferenceTLst = new List<referenceT>();
 
@@ -185,6 +187,7 @@ namespace ABM_6.Forms.Voucher
                         return;
                     }
                     Set_DataObject();
+                    if (!blnDataObjectSet) { return; }
                     // ObjreferenceMLst is passed as it stands. This form never adds anything to
                     // it.
                     Id = ObjDebitNoteDL.Save(ObjDebit, SaveFlag, ObjreferenceMLst);
@@ -205,6 +208,7 @@ namespace ABM_6.Forms.Voucher
                         return;
                     }
                     Set_DataObject();
+                    if (!blnDataObjectSet) { return; }
                     Id = ObjDebitNoteDL.Save(ObjDebit, SaveFlag, ObjreferenceMLst);
                     LogMessage = "Record Update Successfully.";
                     MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -333,6 +337,7 @@ namespace ABM_6.Forms.Voucher
         /// </summary>
         public void Set_DataObject()
         {
+            blnDataObjectSet = false;
             try
             {
                 Program.oGlobal.objLog.WriteLog(Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
@@ -350,9 +355,9 @@ namespace ABM_6.Forms.Voucher
                 ObjDebit.VchNo__V_VchNo = int.Parse(txtRcptNo.Text);
                 ObjDebit.VoucherNo__V_VoucherNo = txtRcptNumber.Text;
                 ObjDebit.VoucherType__V_Type = txtVType.Text;
-                // Formatting to "dd/MM/yyyy" and parsing back drops the time of day, so only the
-                // calendar date is stored. The parse follows the current culture's date order.
-                ObjDebit.VoucherDate__V_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part drops the time of day, so only the calendar date is
+                // stored.
+                ObjDebit.VoucherDate__V_Date = dtpDate.Value.Date;
                 ObjDebit.VchFlag__V_VchFlag = txtVchFlag.Text;
                 ObjDebit.CreditAccountId = alstCredit.SelId;
                 ObjDebit.DebitAccountId = alstDebit.SelId;
@@ -382,6 +387,7 @@ namespace ABM_6.Forms.Voucher
                 ObjDebit.CashBankAmount = ObjDebit.CustomerAmount - ObjDebit.Account2Amt - ObjDebit.Account3Amt - ObjDebit.Account4Amt - ObjDebit.Account5Amt;
                 ObjDebit.Remarks__V_Remarks = txtRemarks.Text;
                 ObjDebit.RefNo__V_RefNo =txtRefNo.Text;
+                blnDataObjectSet = true;
                 Program.oGlobal.objLog.WriteLog(Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   End.");
             }
             catch (Exception ex)
@@ -616,20 +622,25 @@ namespace ABM_6.Forms.Voucher
         }
 
         /// <summary>
-        /// This runs on every activation, not once. It resets the date to today and, in "New" mode,
-        /// clears the fields and takes a new number each time the form regains focus.
+        /// Only the first activation does the set-up. In "New" mode it resets the date to today,
+        /// clears the fields and takes a new number.
         /// </summary>
         private void frmDebitNoteNew_Activated(object sender, EventArgs e)
         {
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                if (!blnFirstActivation) return;
+                blnFirstActivation = false;
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
 
                 // Changing the date can raise dtpDate_ValueChanged. blnDateWiseNumber is still
-                // from the previous activation at that point, because it is set below.
-                dtpDate.Value = DateTime.Now;
+                // false at that point, because it is set below.
+                if (SaveFlag == "New")
+                {
+                    dtpDate.Value = DateTime.Now;
+                }
                 dtpDate.Focus();
                 string stWhoIns = "";
                 // Any M, Y or D letter (either case) in VNumberFormate makes numbering date-based.
@@ -735,6 +746,7 @@ namespace ABM_6.Forms.Voucher
                 ObjfrmList.H_Height = 350;
                 ObjfrmList.ShowDialog();
                 UpdItem = ObjfrmList.SelItem;
+                ObjfrmList.Dispose();
                 txtVchFlag.Text = UpdItem.Text;
                 SendKeys.Send("{TAB}");
             }
@@ -944,7 +956,7 @@ namespace ABM_6.Forms.Voucher
         }
         /// <summary>
         /// A blank state code, or one equal to the company's own, gives CGST+SGST. Any other state
-        /// gives IGST. The boxes not written keep their earlier values. With several rows, the last
+        /// gives IGST. The rate boxes of the other kind are cleared. With several rows, the last
         /// row's rates win.
         /// </summary>
         private void alstHSNCode_SelIndexChanged()
@@ -969,9 +981,12 @@ namespace ABM_6.Forms.Voucher
                         {
                             this.txtcgstper.Text = dt.Rows[i]["HT_CGST"].ToString();
                             this.txtsgstper.Text = dt.Rows[i]["HT_SGST"].ToString();
+                            this.txtIgstPer.Text = "";
                         }
                         else
                         {
+                            this.txtcgstper.Text = "";
+                            this.txtsgstper.Text = "";
                             this.txtIgstPer.Text = dt.Rows[i]["HT_IGST"].ToString();
                         }
                     }
@@ -1057,23 +1072,23 @@ namespace ABM_6.Forms.Voucher
             double cgstamt = 0, sgstamt = 0, igstamt = 0, totaltax = 0, taxableamt = 0;
             if (txtTaxableAmt.Text.ToString().Trim() != "")
             {
-                taxableamt = double.Parse(txtTaxableAmt.Text.ToString());
+                double.TryParse(txtTaxableAmt.Text.ToString(), out taxableamt);
             }
 
             if (txtcgstAmt.Text.ToString().Trim() != "")
             {
-                cgstamt = double.Parse(txtcgstAmt.Text.ToString());
+                double.TryParse(txtcgstAmt.Text.ToString(), out cgstamt);
             }
 
             if (txtsgstAmt.Text.ToString().Trim() != "")
             {
-                sgstamt = double.Parse(txtsgstAmt.Text.ToString());
+                double.TryParse(txtsgstAmt.Text.ToString(), out sgstamt);
 
             }
 
             if (txtigstAmt.Text.ToString().Trim() != "")
             {
-                igstamt = double.Parse(txtigstAmt.Text.ToString());
+                double.TryParse(txtigstAmt.Text.ToString(), out igstamt);
 
             }
 
