@@ -477,7 +477,7 @@ namespace ABM_6.Forms.Voucher
                     {
                         strDate = "01/" + strmonth + "/" + stryear;
                     }
-                    amPeriod.FromDate = Convert.ToDateTime(strDate);
+                    amPeriod.FromDate = DateTime.ParseExact(strDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                     amPeriod.ToDate = System.DateTime.Now;
                 }
 
@@ -992,7 +992,7 @@ namespace ABM_6.Forms.Voucher
 
         private void dataGridView1_CellEnter(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex != 0 || intRow == dataGridView1.Rows.Count - 1)
+            if (e.ColumnIndex != 0 || e.RowIndex == dataGridView1.Rows.Count - 1)
             {
                 dataGridView1.ReadOnly = true;
             }
@@ -1079,6 +1079,8 @@ namespace ABM_6.Forms.Voucher
                     int i = 0;
                     for (int j = 0; j < dataGridView1.Rows.Count; j++)
                     {
+                        if (!Convert.ToBoolean(dataGridView1[0, j].Value))
+                            continue;
                         for (int k = 0; k < dataGridView1.Columns.Count; k++)
                         {
                             if (dataGridView1.Columns[k].Visible == true)
@@ -1088,13 +1090,17 @@ namespace ABM_6.Forms.Voucher
                                     if (dataGridView1[k, j].Value != null)
                                     {
                                         if (dataGridView1[k, j].Value.ToString() == "01/01/0001")
-                                        { }
+                                        { objfile.Write("\t"); }
                                         else
                                         {
                                             objfile.Write(Convert.ToString(dataGridView1[k, j].Value) + "\t");
                                             i++;
                                         }
 
+                                    }
+                                    else
+                                    {
+                                        objfile.Write("\t");
                                     }
                                 }
                             }
