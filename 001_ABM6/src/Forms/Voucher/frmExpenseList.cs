@@ -519,9 +519,8 @@ namespace ABM_6.Forms.Voucher
                     {
                         strFromDate = "01" + "/" + strMonth + "/" + strYear;
                     }
-                    // The text is built day first and parsed with the current culture's date
-                    // order.
-                    amPeriod.FromDate = Convert.ToDateTime(strFromDate);
+                    // The text is built day first and parsed as day first.
+                    amPeriod.FromDate = DateTime.ParseExact(strFromDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                     amPeriod.ToDate = DateTime.Now;
                 }
 
@@ -1073,7 +1072,7 @@ namespace ABM_6.Forms.Voucher
         {
             // Only the checkbox column (index 0) is made editable. Every other cell keeps the grid
             // read-only.
-            if (e.ColumnIndex == 0 && intRow != dataGridView1.Rows.Count - 1)
+            if (e.ColumnIndex == 0 && e.RowIndex != dataGridView1.Rows.Count - 1)
             {
                 dataGridView1.ReadOnly = false;
             }
