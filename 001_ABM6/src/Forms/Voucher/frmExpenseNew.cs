@@ -21,6 +21,8 @@ namespace ABM_6.Forms.Voucher
         // Object Creation...
 
         bool blnDateWiseNumber = false;
+        bool blnActivated = false;
+        bool blnDataObjectSet = false;
         public long ExpenseId;
 
         public string SaveFlag = "New";
@@ -144,6 +146,7 @@ namespace ABM_6.Forms.Voucher
                     if (SaveFlag == "New")
                     {
                         Set_DataObject();
+                        if (!blnDataObjectSet) return;
                         // The id returned by Save is kept in prmId so the print step below can
                         // load the voucher just written.
                         prmId = ObjExpenseDL.Save(objExpense, SaveFlag); ;
@@ -158,6 +161,7 @@ namespace ABM_6.Forms.Voucher
                     else if (SaveFlag == "Edit")
                     {
                         Set_DataObject();
+                        if (!blnDataObjectSet) return;
                         prmId = ObjExpenseDL.Save(objExpense, SaveFlag);
                         LogMessage = "Record Update Successfully.";
                         MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -302,6 +306,7 @@ namespace ABM_6.Forms.Voucher
         /// </summary>
         public void Set_DataObject()
         {
+            blnDataObjectSet = false;
             try
             {
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "() ~   Start.");
@@ -327,9 +332,8 @@ namespace ABM_6.Forms.Voucher
                 objExpense.VchNo__V_VchNo = int.Parse(txtRcptNo.Text);
                 objExpense.VoucherNo__V_VoucherNo = txtRcptNumber.Text;
                 objExpense.VoucherType__V_Type = txtVType.Text;
-                // Formatting the date to "dd/MM/yyyy" and parsing it back drops the time of day.
-                // The round trip relies on the current culture reading that day/month order.
-                objExpense.VoucherDate__V_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the Date part drops the time of day.
+                objExpense.VoucherDate__V_Date = dtpDate.Value.Date;
                 objExpense.VchFlag__V_VchFlag = txtVchFlag.Text.ToString();
 
                 objExpense.ExpenseAccountId = alstCustomer.SelId;
@@ -365,11 +369,14 @@ namespace ABM_6.Forms.Voucher
                 }
                 else
                 {
-                    // A blank cheque number box leaves ChqNo__V_ChqNo as it already was on
-                    // objExpense and does not overwrite it with an empty value.
+                    // A blank cheque number box stores an empty cheque number.
                     if (txtchqNo.Text != null && txtchqNo.Text.ToString() != "")
                     {
                         objExpense.ChqNo__V_ChqNo = txtchqNo.Text.ToString();
+                    }
+                    else
+                    {
+                        objExpense.ChqNo__V_ChqNo = "";
                     }
 
                     objExpense.ChqDate__V_ChqDate = DateTime.Parse(dtpChqDate.Value.ToString("dd/MM/yyyy"));
@@ -387,6 +394,7 @@ namespace ABM_6.Forms.Voucher
                     }
                 }
                 objExpense.RefNo__V_RefNo = txtRefNo.Text;
+                blnDataObjectSet = true;
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "() ~   End.");
             }
             catch (Exception ex)
@@ -673,14 +681,16 @@ namespace ABM_6.Forms.Voucher
        }
 
        /// <summary>
-       /// Runs on every activation, not only the first. Each time, it resets the date to today,
-       /// re-reads the numbering format, clears the fields and fetches a new voucher number.
+       /// Does its work on the first activation only. Unless editing, it resets the date to today,
+       /// clears the fields and fetches a new voucher number; it also re-reads the numbering format.
        /// </summary>
        private void frmExpenseNew_Activated(object sender, EventArgs e)
        {
            try
            {
                Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "() ~   Start.");
+               if (blnActivated) return;
+               blnActivated = true;
 
                Weldano.AmiTheme2016.ApplyTheme(this);
 
@@ -689,10 +699,11 @@ namespace ABM_6.Forms.Voucher
                dtpDate.Focus();
                CancelButton = btnCancel;
 
-               // Setting the date fires dtpDate_ValueChanged. blnDateWiseNumber is still set from
-               // the previous activation at that point, and Clear_Controls below fetches the
-               // number again once the flag is current.
-               dtpDate.Value = DateTime.Now;
+               // Setting the date fires dtpDate_ValueChanged. blnDateWiseNumber is not read from
+               // the settings yet at that point, and Clear_Controls below fetches the number
+               // again once the flag is current.
+               if (SaveFlag != "Edit")
+                   dtpDate.Value = DateTime.Now;
                dtpDate.Focus();
 
                // If the number format contains a month, year or day letter in either case,
@@ -707,7 +718,10 @@ namespace ABM_6.Forms.Voucher
                    blnDateWiseNumber = true;
                }
 
-               Clear_Controls();
+               if (SaveFlag != "Edit")
+                   Clear_Controls();
+               else if (cmbPymtType.Items.Count == 0)
+                   fill_comboPaymentType();
 
                if (SaveFlag == "New")
                {
