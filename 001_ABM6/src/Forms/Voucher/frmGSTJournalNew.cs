@@ -24,6 +24,8 @@ namespace ABM_6.Forms.Voucher
         public string Dateflag = "F";
         public string ReturnFlag = "F";
         private string LogMessage;
+        private bool blnSetDataFailed = false;
+        private bool blnActivatedOnce = false;
 
         public long JournalId;
 
@@ -139,6 +141,7 @@ namespace ABM_6.Forms.Voucher
                         return;
                     }
                     Set_DataObject();
+                    if (blnSetDataFailed) return;
                     VchId = ObjJournalDL.Save(ObjJournal, SaveFlag);
                     LogMessage = "Record Saved Successfully ";
                     MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -162,6 +165,7 @@ namespace ABM_6.Forms.Voucher
                         return;
                     }
                     Set_DataObject();
+                    if (blnSetDataFailed) return;
                     VchId = ObjJournalDL.Save(ObjJournal, SaveFlag);
                     LogMessage = "Record Update Successfully.";
                     MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -287,6 +291,7 @@ namespace ABM_6.Forms.Voucher
             try
             {
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                blnSetDataFailed = false;
 
                 // The entry date is stamped only on a new record. An edit keeps whatever was read,
                 // and only the modified date is refreshed.
@@ -308,9 +313,8 @@ namespace ABM_6.Forms.Voucher
                 ObjJournal.Prefix__V_Prefix = txtPVoucherType.Text;
                 ObjJournal.VoucherNo__V_VoucherNo = txtRcptNumber.Text;
                 ObjJournal.VoucherType__V_Type = txtVType.Text;
-                // Formatting and reparsing the date drops the time of day. It depends on the
-                // current culture reading dd/MM/yyyy.
-                ObjJournal.VoucherDate__V_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking only the date part drops the time of day.
+                ObjJournal.VoucherDate__V_Date = dtpDate.Value.Date;
                 ObjJournal.CreditAccountId = alstCredit.SelId;
                 ObjJournal.DebitAccountId = alstDebit.SelId;
                 // The bank date is written only when editing a record that already had one, which
@@ -356,6 +360,7 @@ namespace ABM_6.Forms.Voucher
             }
             catch (Exception exc)
             {
+                blnSetDataFailed = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + exc.Message + " Source : " + exc.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -461,9 +466,8 @@ namespace ABM_6.Forms.Voucher
                 alstDebit.SelText = ObjJournal.DebitAccountName;
                 txtVchFlag.Text = ObjJournal.VchFlag__V_VchFlag;
                 // The default DateTime, which is year 1 in the short-date form, means no bank date
-                // was recorded. The picker is set, and Dateflag raised, only for a real date. The
-                // comparison depends on the culture's short-date format.
-                if (ObjJournal.BankDate__V_BankDate.ToShortDateString() != "01/01/0001")
+                // was recorded. The picker is set, and Dateflag raised, only for a real date.
+                if (ObjJournal.BankDate__V_BankDate != DateTime.MinValue)
                 {
                     dtpbankdate.Value = ObjJournal.BankDate__V_BankDate;
                     Dateflag = "T";
@@ -601,14 +605,16 @@ namespace ABM_6.Forms.Voucher
         }
 
         /// <summary>
-        /// This runs on every activation, not just the first. For a new voucher, returning to the
-        /// form clears the fields and fetches a fresh number.
+        /// The set-up runs on the first activation only. For a new voucher it resets the date,
+        /// clears the fields and fetches a fresh number.
         /// </summary>
         private void frmGSTJournalNew_Activated(object sender, EventArgs e)
         {
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " +System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                if (blnActivatedOnce) return;
+                blnActivatedOnce = true;
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
@@ -622,7 +628,10 @@ namespace ABM_6.Forms.Voucher
                 }
                 // Setting the date raises dtpDate_ValueChanged, which fetches a date-wise number
                 // when that mode is on.
-                dtpDate.Value = DateTime.Now;
+                if (SaveFlag == "New")
+                {
+                    dtpDate.Value = DateTime.Now;
+                }
                 dtpDate.Focus();
                 if (SaveFlag == "New")
                 {
