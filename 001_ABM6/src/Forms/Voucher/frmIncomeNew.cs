@@ -268,7 +268,7 @@ namespace ABM_6.Forms.Voucher
 
         /// <summary>
         /// Copies the form fields into ObjIncome before saving. Any exception is shown and logged
-        /// here and is not passed on, so btnSave_Click will still save whatever ObjIncome holds.
+        /// here and then passed on, so btnSave_Click does not save a partly filled ObjIncome.
         /// </summary>
         public void Set_DataObject()
         {
@@ -300,10 +300,8 @@ namespace ABM_6.Forms.Voucher
                 ObjIncome.VoucherNo__V_VoucherNo = txtRcptNumber.Text;
 
                 ObjIncome.VoucherType__V_Type = txtVType.Text;
-                // Formatting to "dd/MM/yyyy" and parsing again drops the time of day; the parse
-                // uses the current culture, so it only round-trips where that culture reads day
-                // before month.
-                ObjIncome.VoucherDate__V_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part drops the time of day.
+                ObjIncome.VoucherDate__V_Date = dtpDate.Value.Date;
                 ObjIncome.IncomeAccountId = this.alstIncome.SelId;
                 Weldano.AmisysItem cmbitem = (Weldano.AmisysItem)this.cmbReceiptType.SelectedItem;
                 ObjIncome.CashBankAccountId = Convert.ToInt32(cmbitem.Value);
@@ -321,11 +319,14 @@ namespace ABM_6.Forms.Voucher
                 }
                 else
                 {
-                    // An empty cheque number is not copied, so ChqNo keeps its earlier value
-                    // instead of being cleared.
+                    // An empty cheque number clears ChqNo.
                     if (txtchqNo.Text != null && txtchqNo.Text.ToString() != "")
                     {
                         ObjIncome.ChqNo__V_ChqNo = txtchqNo.Text.ToString();
+                    }
+                    else
+                    {
+                        ObjIncome.ChqNo__V_ChqNo = "";
                     }
 
                     ObjIncome.ChqDate__V_ChqDate = DateTime.Parse(dtpChqDate.Text);
@@ -351,6 +352,7 @@ namespace ABM_6.Forms.Voucher
                 LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + w.Message + " Source : " + w.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
 
@@ -441,8 +443,8 @@ namespace ABM_6.Forms.Voucher
 
         #region Event Handler
         /// <summary>
-        /// Loads voucher IncomeId into the form for editing. Activated later resets the date to
-        /// today and refills the receipt type list, which also affects a loaded voucher.
+        /// Loads voucher IncomeId into the form for editing. Activated later refills the receipt
+        /// type list and keeps the loaded date and receipt account.
         /// </summary>
         public void Fill_ControlsWithData()//-------------for modify
         {
@@ -645,7 +647,7 @@ namespace ABM_6.Forms.Voucher
 
         /// <summary>
         /// Runs each time the form gets focus, not only the first time, so returning to the form
-        /// refills the list, resets the date and, for a new voucher, clears the fields.
+        /// refills the list and, for a new voucher, resets the date and clears the fields.
         /// </summary>
         private void frmIncomeNew_Activated(object sender, EventArgs e)
         {
@@ -655,11 +657,15 @@ namespace ABM_6.Forms.Voucher
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
+                string strReceiptName = cmbReceiptType.Text;
+                DateTime dtVoucherDate = dtpDate.Value;
                 fill_comboReceiptType();
+                if (SaveFlag == "Edit")
+                    cmbReceiptType.Text = strReceiptName == "" ? ObjIncome.CashBankAccountName : strReceiptName;
                 // Setting the date raises dtpDate_ValueChanged before blnDateWiseNumber is set
                 // below, so in date-wise mode on the first activation the number is only fetched
                 // again later by Clear_Fields.
-                dtpDate.Value = DateTime.Now;
+                dtpDate.Value = SaveFlag == "Edit" ? dtVoucherDate : DateTime.Now;
                 dtpDate.Focus();
                 string strVouNo = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "Common", "VNumberFormate", "00000");
                 // Any M, Y or D letter in the number format means numbers are counted per date, so
