@@ -390,9 +390,9 @@ namespace ABM_6.Forms.Voucher
                     {
                         zdt = "01/" + Month + "/" + Year;
                     }
-                    // zdt is built as day/month/year and parsed by Convert.ToDateTime under the
+                    // zdt is built as day/month/year and parsed in that exact order, whatever the
                     // current culture.
-                    amPeriod.FromDate = Convert.ToDateTime(zdt);
+                    amPeriod.FromDate = DateTime.ParseExact(zdt, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                     amPeriod.ToDate = DateTime.Now;
                 }
                 FillGV();
