@@ -20,6 +20,9 @@ namespace ABM_6.Forms.Voucher
         public long JournalId = 0;
         string LogMessage;
         bool blnDateWiseNumber = false;
+        bool blnActivated = false;
+        bool blnDataObjectFailed = false;
+        bool blnLineAdded = false;
         public string Flag = "N";
         public string SaveFlag = "New";
         private List<ABM6_reference.referenceM> TempLstreferenceM = new List<ABM6_reference.referenceM>();
@@ -117,6 +120,8 @@ namespace ABM_6.Forms.Voucher
                 // Build the voucher and its reference records from both grids just before saving.
                 // Values typed since the last Add are not part of the save.
                 Set_DataObject();
+                if (blnDataObjectFailed)
+                    return;
                 if (SaveFlag == "New")
                 {
                     PId = ObjJournalDL.Save_MulipleJN_Againreference(ObjJournal, SaveFlag, ObjreferenceMLst);
@@ -210,6 +215,7 @@ namespace ABM_6.Forms.Voucher
             try
             {
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                blnDataObjectFailed = false;
                 ObjJournal.VoucherDetail.Clear();
                 // The last grid row holds the totals and is not a voucher line, so it is left out
                 // here. The same is done in every loop over dataGridView1.
@@ -289,6 +295,7 @@ namespace ABM_6.Forms.Voucher
             }
             catch (Exception ex)
             {
+                blnDataObjectFailed = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -352,14 +359,14 @@ namespace ABM_6.Forms.Voucher
                             }
                         }
                         ObjRT.Sign__R_Sign = ObjR.Sign__R_Sign.ToString();
-                        double Due = 0;
+                        decimal Due = 0;
                         // Due stays 0 when column 9 is empty, so such a bill is cleared only if
                         // its amount is also 0.
                         if (dgCharges[9, i].Value != null && dgCharges[9, i].Value.ToString() != "")
                         {
                             if (dgCharges[9, i].Value != null && dgCharges[9, i].Value.ToString() != "")
                             {
-                                Due = Convert.ToDouble(dgCharges[9, i].Value.ToString()) + Convert.ToDouble(dgCharges[19, i].Value.ToString());
+                                Due = Convert.ToDecimal(Convert.ToDouble(dgCharges[9, i].Value.ToString())) + Convert.ToDecimal(Convert.ToDouble(dgCharges[19, i].Value.ToString()));
                             }
                         }
                         if (dgCharges[8, i].Value != null && dgCharges[19, i].Value != null)
@@ -368,7 +375,7 @@ namespace ABM_6.Forms.Voucher
                             // received before plus what this voucher settles. Example: bill 1000,
                             // already received 600, current 400 gives Due 1000, so the flag is
                             // "T". With current 300, Due is 900 and the flag is "F".
-                            if (Convert.ToDouble(dgCharges[8, i].Value.ToString()) == Due)
+                            if (Convert.ToDecimal(Convert.ToDouble(dgCharges[8, i].Value.ToString())) == Due)
                             {
                                 ObjR.Clear__R_Clear = "T";
                             }
@@ -386,6 +393,7 @@ namespace ABM_6.Forms.Voucher
             }
             catch (Exception ex)
             {
+                blnDataObjectFailed = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -651,15 +659,18 @@ namespace ABM_6.Forms.Voucher
         {
         }
         /// <summary>
-        /// This handler runs every time the form regains focus, not just once. Only a new voucher
-        /// is cleared. The grid columns are rebuilt and the date is reset to today on each
-        /// activation.
+        /// This handler runs every time the form regains focus, but its setup is done only on the
+        /// first activation. Only a new voucher is cleared. The grid columns are built and the
+        /// date is reset to today at that time.
         /// </summary>
         private void frmJournalZENVATECNew_Activated(object sender, EventArgs e)
         {
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                if (blnActivated)
+                    return;
+                blnActivated = true;
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
@@ -759,6 +770,7 @@ namespace ABM_6.Forms.Voucher
                 ObjfrmList.H_Height = 350;
                 ObjfrmList.ShowDialog();
                 SelItem = ObjfrmList.SelItem;
+                ObjfrmList.Dispose();
                 txtVchFlag.Text = SelItem.Text;
                 SendKeys.Send("{TAB}");
 
@@ -806,6 +818,8 @@ namespace ABM_6.Forms.Voucher
             // re-adding an edited line would leave both its old and new settlements in dgCharges.
             Remove_Charges();
             SetAddItemNew();
+            if (!blnLineAdded)
+                return;
             Fill_GV_Charges();
             TempLstreferenceM = new List<ABM6_reference.referenceM>();
         }
@@ -872,6 +886,7 @@ namespace ABM_6.Forms.Voucher
         {
             try
             {
+                blnLineAdded = false;
                 if (Validate_Function())
                     return;
 
@@ -935,6 +950,7 @@ namespace ABM_6.Forms.Voucher
                 // Return to add mode so the next Add appends instead of overwriting.
                 Flag = "N";
                 btnAdd.Text = "&Add";
+                blnLineAdded = true;
                 Clear_GridTextBoxes();
                 CalculatTotal();
             }
@@ -1101,9 +1117,8 @@ namespace ABM_6.Forms.Voucher
                     e.Row.Visible = true;
                     return;
                 }
-                // The row index comes from the current cell, which is the row being deleted by the
-                // user.
-                int Index = dataGridView1.CurrentCell.RowIndex;
+                // The row index comes from the row being deleted by the user.
+                int Index = e.Row.Index;
                 string Value = "";
                 // A row without a serial number, such as the Total row, can't be deleted.
                 if (dataGridView1[0, Index].Value != null && dataGridView1[0, Index].Value.ToString() != "")
@@ -1139,8 +1154,8 @@ namespace ABM_6.Forms.Voucher
                     // that line's references.
                     case DialogResult.Yes:
                         frm = new frmPendingreference();
-                        frm.CustId = long.Parse(dataGridView1[1, dataGridView1.CurrentRow.Index].Value.ToString());
-                        frm.RecordNo= int.Parse(dataGridView1[11, dataGridView1.CurrentRow.Index].Value.ToString());
+                        frm.CustId = long.Parse(dataGridView1[1, e.Row.Index].Value.ToString());
+                        frm.RecordNo= int.Parse(dataGridView1[11, e.Row.Index].Value.ToString());
                         break;
                     case DialogResult.No:
                         e.Cancel = true;
@@ -1200,49 +1215,58 @@ namespace ABM_6.Forms.Voucher
         }
         private void btnreference_Click(object sender, EventArgs e)
         {
-            if (Validate_Function())
-                return;
-            frm = new frmPendingreference();
-            frm.CustId = alstAccount.SelId;
-            frm.CustName = alstAccount.SelText;
-            double CrAmount = 0, DrAmount = 0;
-            CrAmount = Convert.ToDouble(txtCreditAmount.Text.ToString());
-            DrAmount = Convert.ToDouble(txtDebitAmount.Text.ToString());
-            if (CrAmount > 0)
+            try
             {
-                frm.Amount = CrAmount;frm.Sign = "C";
-            }
-            else
-            {
-                frm.Amount = DrAmount; frm.Sign = "D";
-            }
-            if (Flag=="E")
-            {
-                // Editing a line with no record number yet gives it a new one, so its references
-                // can be told apart from other lines' references.
-                frm.RecordNo=int.Parse(dataGridView1[11,IntRow].Value.ToString());
-                if (frm.RecordNo == 0)
+                if (Validate_Function())
+                    return;
+                frm = new frmPendingreference();
+                frm.CustId = alstAccount.SelId;
+                frm.CustName = alstAccount.SelText;
+                double CrAmount = 0, DrAmount = 0;
+                CrAmount = Convert.ToDouble(txtCreditAmount.Text.ToString());
+                DrAmount = Convert.ToDouble(txtDebitAmount.Text.ToString());
+                if (CrAmount > 0)
+                {
+                    frm.Amount = CrAmount;frm.Sign = "C";
+                }
+                else
+                {
+                    frm.Amount = DrAmount; frm.Sign = "D";
+                }
+                if (Flag=="E")
+                {
+                    // Editing a line with no record number yet gives it a new one, so its references
+                    // can be told apart from other lines' references.
+                    frm.RecordNo=int.Parse(dataGridView1[11,IntRow].Value.ToString());
+                    if (frm.RecordNo == 0)
+                    {
+                        frm.RecordNo = Get_MaxSrNo();
+                    }
+                    Set_Charges_Edit();
+                }
+                else
                 {
                     frm.RecordNo = Get_MaxSrNo();
                 }
-                Set_Charges_Edit();
+                // The pending-reference dialog works on the same list, and it is taken back only when
+                // the dialog was not cancelled.
+                frm.TempLstreferenceM = TempLstreferenceM;
+                frm.SaveFlag = SaveFlag;
+                frm.EditId = JournalId;
+                frm.ShowDialog();
+                // A cancelled dialog leaves the adjusted amount and working list unchanged.
+                if (!frm.CancelFlag)
+                {
+                    TempLstreferenceM=frm.TempLstreferenceM;
+                    double Adj = frm.AdjustAmt;
+                    txtAdjustAmt.Text = Adj.ToString();
+                }
             }
-            else
+            catch (Exception ex)
             {
-                frm.RecordNo = Get_MaxSrNo();
-            }
-            // The pending-reference dialog works on the same list, and it is taken back only when
-            // the dialog was not cancelled.
-            frm.TempLstreferenceM = TempLstreferenceM;
-            frm.SaveFlag = SaveFlag;
-            frm.EditId = JournalId;
-            frm.ShowDialog();
-            // A cancelled dialog leaves the adjusted amount and working list unchanged.
-            if (!frm.CancelFlag)
-            {
-                TempLstreferenceM=frm.TempLstreferenceM;
-                double Adj = frm.AdjustAmt;
-                txtAdjustAmt.Text = Adj.ToString();
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
         /// <summary>
