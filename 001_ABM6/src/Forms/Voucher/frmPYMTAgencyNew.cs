@@ -13,6 +13,9 @@ namespace ABM_6.Forms.Voucher
 
         public string SaveFlag = "New";
         bool blnGridChanged = false;
+        bool blnLoaded = false;
+        bool blnActivatedOnce = false;
+        bool blnDataObjectFailed = false;
         ABM6_Voucher.Payment ObjReceipt = new ABM6_Voucher.Payment();
         public long CId = 0;
         public long SId = 0;
@@ -45,7 +48,7 @@ namespace ABM_6.Forms.Voucher
             if (alstSupp.SelText == "")
             {
                 MessageBox.Show("Please Select Supplier", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                alstCustomer.Focus();
+                alstSupp.Focus();
                 return flag = false;
 
             }
@@ -270,6 +273,7 @@ namespace ABM_6.Forms.Voucher
                     // Set_DataObject copies the form into ObjReceipt and rebuilds the reference
                     // list, so it has to run right before Save.
                     Set_DataObject();
+                    if (blnDataObjectFailed) return;
                     Id = ObjPYMTAgencyDL.Save(ObjReceipt, SaveFlag, ObjreferenceMLst, ObjreferenceDLst, ObjInvLst);
                     LogMessage = "Record Saved Successfully ";
                     MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -277,6 +281,7 @@ namespace ABM_6.Forms.Voucher
                     // Clearing empties the number box. The next free number is fetched afterwards
                     // so the form is ready for another entry.
                     Clear_Fields();
+                    Clear_Controls();
                     dtpDate.Focus();
                     txtRcptNo.Text = Convert.ToInt32(ObjPYMTAgencyDL.GetVchNo()).ToString();
                     #endregion
@@ -285,6 +290,7 @@ namespace ABM_6.Forms.Voucher
                 {
                     #region Update
                     Set_DataObject();
+                    if (blnDataObjectFailed) return;
                     Id = ObjPYMTAgencyDL.Save(ObjReceipt, SaveFlag, ObjreferenceMLst, ObjreferenceDLst, ObjInvLst);
                     LogMessage = "Record Update Successfully.";
                     MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -381,6 +387,7 @@ namespace ABM_6.Forms.Voucher
         {
             try
             {
+                blnDataObjectFailed = false;
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
 
                 // The entry date is set only for new vouchers, so an edit keeps the date the
@@ -399,9 +406,8 @@ namespace ABM_6.Forms.Voucher
                 ObjReceipt.VchNo__V_VchNo = int.Parse(txtRcptNo.Text);
                 ObjReceipt.VoucherNo__V_VoucherNo = txtRcptNumber.Text;
                 ObjReceipt.VoucherType__V_Type = txtVType.Text;
-                // Formatting and parsing as dd/MM/yyyy drops the time of day. This depends on the
-                // current culture reading that format.
-                ObjReceipt.VoucherDate__V_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part drops the time of day.
+                ObjReceipt.VoucherDate__V_Date = dtpDate.Value.Date;
                 ObjReceipt.Year__V_Year = Program.CurrentYear;
                 ObjReceipt.UserId__V_UserId = Program.UserId;
                 // These casts need a selected item in each combo. With an empty bank or cash list
@@ -518,7 +524,7 @@ namespace ABM_6.Forms.Voucher
                 {
                     if (dataGridView1[11, 1].Value != null && dataGridView1[11, 1].Value.ToString() != "0" && dataGridView1[11, 1].Value.ToString() != "")
                     {
-                        ObjReceipt.CashBankAmount = Convert.ToDouble(txtBankAmt.Text);
+                        ObjReceipt.CashBankAmount = Convert.ToDouble(dataGridView1[11, 1].Value.ToString());
                     }
                     else
                     {
@@ -533,7 +539,7 @@ namespace ABM_6.Forms.Voucher
                 {
                     if (dataGridView1[12, 1].Value != null && dataGridView1[12, 1].Value.ToString() != "0" && dataGridView1[12, 1].Value.ToString() != "")
                     {
-                        ObjReceipt.CashAmt = Convert.ToDouble(txtCashAmt.Text);
+                        ObjReceipt.CashAmt = Convert.ToDouble(dataGridView1[12, 1].Value.ToString());
                     }
                     else
                     {
@@ -563,6 +569,7 @@ namespace ABM_6.Forms.Voucher
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                blnDataObjectFailed = true;
             }
         }
         public void Set_TransactionData()
@@ -679,6 +686,7 @@ namespace ABM_6.Forms.Voucher
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                blnDataObjectFailed = true;
             }
         }
         /// <summary>
@@ -889,6 +897,7 @@ namespace ABM_6.Forms.Voucher
         {
             try
             {
+                blnLoaded = true;
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 this.CancelButton = btnCancel;
                 dtpDate.Value = DateTime.Now;
@@ -910,9 +919,8 @@ namespace ABM_6.Forms.Voucher
                 txtRcptNumber.Text = ObjReceipt.VoucherNo__V_VoucherNo;
                 dtpDate.Value = Convert.ToDateTime(ObjReceipt.VoucherDate__V_Date.ToString());
                 // A stored bank date of the default DateTime means none was set. Only a real date
-                // turns on Dateflag, which lets a save write the bank date back. The comparison
-                // depends on the short date format producing "01/01/0001".
-                if (ObjReceipt.BankDate__V_BankDate.ToShortDateString()  != "01/01/0001")
+                // turns on Dateflag, which lets a save write the bank date back.
+                if (ObjReceipt.BankDate__V_BankDate.Date != DateTime.MinValue)
                 {
                     dtpbankdate.Value = ObjReceipt.BankDate__V_BankDate;
                     Dateflag = "T";
@@ -1089,10 +1097,10 @@ namespace ABM_6.Forms.Voucher
                             // Each stored detail line is placed in the column whose hidden row-0
                             // account id matches it. If one account id sits in two columns, only
                             // the first gets the amount. A null id in columns 11 or 12 of row 0
-                            // throws here.
-                            if (ObjInvLst[i].ItemDetail[k].AccId__R_AccId.ToString() == dataGridView1[11, 0].Value.ToString())
+                            // matches nothing.
+                            if (ObjInvLst[i].ItemDetail[k].AccId__R_AccId.ToString() == Convert.ToString(dataGridView1[11, 0].Value))
                                 dataGridView1[11, index].Value = ObjInvLst[i].ItemDetail[k].Amt__R_Amt;
-                            else if (ObjInvLst[i].ItemDetail[k].AccId__R_AccId.ToString() == dataGridView1[12, 0].Value.ToString())
+                            else if (ObjInvLst[i].ItemDetail[k].AccId__R_AccId.ToString() == Convert.ToString(dataGridView1[12, 0].Value))
                                 dataGridView1[12, index].Value = ObjInvLst[i].ItemDetail[k].Amt__R_Amt;
                             else if (ObjInvLst[i].ItemDetail[k].AccId__R_AccId.ToString() == dataGridView1[13, 0].Value.ToString())
                                 dataGridView1[13, index].Value = ObjInvLst[i].ItemDetail[k].Amt__R_Amt;
@@ -1157,24 +1165,30 @@ namespace ABM_6.Forms.Voucher
             }
         }
         /// <summary>
-        /// Runs every time the form gets focus. It resets the date, rebuilds all lists and the
-        /// grid, and in new mode fetches a new number, so any entry in progress is lost when the
-        /// user switches away and back.
+        /// Runs its setup only the first time the form gets focus. Unless an edit load already
+        /// filled it, it resets the date, rebuilds all lists and the grid, and in new mode fetches
+        /// a new number.
         /// </summary>
         private void frmPYMTAgencyNew_Activated(object sender, EventArgs e)
         {
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                if (blnActivatedOnce) return;
+                blnActivatedOnce = true;
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 this.CancelButton = btnCancel;
-                dtpDate.Focus();
-                dtpDate.Value = DateTime.Now;
-                Clear_Controls();
-                dtpDate.Focus();
-                if (SaveFlag == "New")
+                if (!blnLoaded)
                 {
-                    txtRcptNo.Text = Convert.ToInt32(ObjPYMTAgencyDL.GetVchNo()).ToString();
+                    blnLoaded = true;
+                    dtpDate.Focus();
+                    dtpDate.Value = DateTime.Now;
+                    Clear_Controls();
+                    dtpDate.Focus();
+                    if (SaveFlag == "New")
+                    {
+                        txtRcptNo.Text = Convert.ToInt32(ObjPYMTAgencyDL.GetVchNo()).ToString();
+                    }
                 }
     
                 txtPVoucherType.Text = "PC";
@@ -2270,6 +2284,7 @@ namespace ABM_6.Forms.Voucher
                 {
                     txtBankAmt.Text = "0";
                 }
+                ObjfrmBankAmt.Dispose();
 
 
             }
@@ -2501,6 +2516,7 @@ namespace ABM_6.Forms.Voucher
                         dataGridView1[29, 1].Value = ObjfrmPendingLst.Total;
                     }
                     ObjfrmPendingLst.Focus();
+                    ObjfrmPendingLst.Dispose();
                 }
             }
             catch (Exception ex)
