@@ -364,8 +364,8 @@ namespace ABM_6.Forms.Voucher {
                     for (int Ich = 0; Ich < lstAc3.Count; Ich++) {
                         cmbCashBank.Items.Add(lstAc3[Ich]);
                     }
-                    cmbCashBank.Text = cmbCashBank.Items[0].ToString();
                 }
+                cmbCashBank.Text = cmbCashBank.Items[0].ToString();
             } catch (Exception ex) {
                 LogMessage = "Err ~ " + Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
@@ -509,6 +509,7 @@ namespace ABM_6.Forms.Voucher {
                 MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 Program.oGlobal.objLog.WriteLog(LogMessage);
                 dataGridView1.Rows.RemoveAt(intRow);
+                intRow = 0; GvId = 0;
                 Calculate_BillTotal();
                 
             } catch (Exception ex) {
@@ -1019,6 +1020,7 @@ namespace ABM_6.Forms.Voucher {
 
                 FrmTrans.StartPosition = FormStartPosition.CenterParent;
                 FrmTrans.ShowDialog();
+                FrmTrans.Dispose();
             } catch (Exception ex) {
                 LogMessage = "Err ~ " + Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
