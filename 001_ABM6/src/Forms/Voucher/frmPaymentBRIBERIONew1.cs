@@ -19,6 +19,7 @@ namespace ABM_6.Forms.Voucher
         public string SaveFlag = "New";     
         private string LogMessage;
         Boolean blnGridChanged = false;
+        private bool blnDataObjectSet = false;
          
         public long ReceiptId;
 
@@ -315,9 +316,8 @@ namespace ABM_6.Forms.Voucher
                 Int32 VchNo = Int32.Parse(txtRcptNo.Text.ToString());
 
                 // ReceiptId is passed so that an edited voucher does not clash with its own
-                // number. For a new voucher it still holds the id of the last voucher loaded, or 0
-                // if none was.
-                bool blnvalidate = ObjPYMTAgencyDL.Validate_RcptNo(VchNo, ReceiptId);
+                // number. For a new voucher 0 is passed, so no saved voucher is excluded.
+                bool blnvalidate = ObjPYMTAgencyDL.Validate_RcptNo(VchNo, SaveFlag == "Edit" ? ReceiptId : 0);
 
                 if (blnvalidate == false)
                 {
@@ -331,6 +331,7 @@ namespace ABM_6.Forms.Voucher
                     // Set_DataObject must run before SaveBRIBERIO. It rebuilds ObjReceipt and the bill
                     // allocation list from the grid and text boxes.
                     Set_DataObject();
+                    if (!blnDataObjectSet) return;
 
                     // Trno is the id returned by the save. It is used later to print the voucher
                     // that was just written.
@@ -353,6 +354,7 @@ namespace ABM_6.Forms.Voucher
                 else if (SaveFlag == "Edit")
                 {
                     Set_DataObject();
+                    if (!blnDataObjectSet) return;
                     Trno = ObjPYMTAgencyDL.SaveBRIBERIO(ObjReceipt, SaveFlag, ObjreferenceMLst, ObjreferenceDLst, ObjreferenceCLst, ObjreferenceGRLst);
 
                     LogMessage = "Record Update Successfully.";
@@ -388,7 +390,7 @@ namespace ABM_6.Forms.Voucher
                 string strPVal = INIAccess.INIRead(Program.oGlobal.CompanyIni, "PaymentAgencyNew", "PrintFlag", "payment");
 
                 // Printing is asked about only when the company INI turns on PrintAfterSave.
-                // Answering No returns early, so OnAccFlag is not reset on that path.
+                // Answering No resets OnAccFlag and returns early.
                 if (strval == "T")
                 {
                     DialogResult iResult = MessageBox.Show("Do You want to Print Payment  ", "Message", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
@@ -400,6 +402,7 @@ namespace ABM_6.Forms.Voucher
                     else
                     {
                         txtRcptNo.Focus();
+                        OnAccFlag = "F";
                         return;
                     }
 
@@ -481,10 +484,9 @@ namespace ABM_6.Forms.Voucher
             {
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
 
-                // Formatting to dd/MM/yyyy and parsing back drops the time of day. DateTime.Parse
-                // uses the current culture, so the round trip only works where that culture reads
-                // day first.
-                ObjReceipt.EntryDate__V_EntryDate = DateTime.Parse(dateTimePicker1.Value.ToString("dd/MM/yyyy"));
+                blnDataObjectSet = false;
+                // Taking the date part drops the time of day.
+                ObjReceipt.EntryDate__V_EntryDate = dateTimePicker1.Value.Date;
                 ObjReceipt.ModifiedDate__V_ModifiedDate = DateTime.Now;
                 ObjReceipt.UserId__V_UserId = Program.UserId;
                 ObjReceipt.Year__V_Year = Program.CurrentYear;
@@ -498,7 +500,7 @@ namespace ABM_6.Forms.Voucher
                 ObjReceipt.VchNo__V_VchNo = int.Parse(txtRcptNo.Text);
                 ObjReceipt.VoucherNo__V_VoucherNo = txtRcptNumber.Text;
                 ObjReceipt.VoucherType__V_Type = txtVType.Text;
-                ObjReceipt.VoucherDate__V_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                ObjReceipt.VoucherDate__V_Date = dtpDate.Value.Date;
                 ObjReceipt.UserId__V_UserId = Program.UserId;
                 ObjReceipt.Year__V_Year = Program.CurrentYear;
 
@@ -721,7 +723,7 @@ namespace ABM_6.Forms.Voucher
                 {
                     if (Dateflag == "T")
                     {
-                        ObjReceipt.BankDate__V_BankDate = DateTime.Parse(dtpbankdate.Value.ToString("dd/MM/yyyy"));
+                        ObjReceipt.BankDate__V_BankDate = dtpbankdate.Value.Date;
                     }
 
                 }
@@ -736,6 +738,7 @@ namespace ABM_6.Forms.Voucher
                 ObjReceipt.onAccAmt__V_onAccAmt = ObjReceipt.SupplierAmount - OnAccAmt;
                 // The bill allocation lists are built last, after every header field is set.
                 // Set_TransactionData also writes AgainInvNo onto ObjReceipt.
+                blnDataObjectSet = true;
                 Set_TransactionData();
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   End.");
 
@@ -789,9 +792,9 @@ namespace ABM_6.Forms.Voucher
                             strbillNo = strbillNo + ObjreferenceM.InvoiceNo.ToString() + ",";
                             ObjreferenceM.No__R_No = txtRcptNumber.Text.ToString();
 
-                            ObjreferenceM.EntryDate__R_EntryDate = DateTime.Parse(dateTimePicker1.Value.ToString("dd/MM/yyyy"));
+                            ObjreferenceM.EntryDate__R_EntryDate = dateTimePicker1.Value.Date;
 
-                            ObjreferenceM.Date__R_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                            ObjreferenceM.Date__R_Date = dtpDate.Value.Date;
                             ObjreferenceM.OrderId__R_OrderId = long.Parse(OrderId.ToString());
                             // The account and agent ids are set only when their cells are not
                             // null. Acc2Id has no such test and must be present.
@@ -861,6 +864,7 @@ namespace ABM_6.Forms.Voucher
             }
             catch (Exception ex)
             {
+                blnDataObjectSet = false;
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message +
                     " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
@@ -1300,9 +1304,8 @@ namespace ABM_6.Forms.Voucher
                     rdDoneByBank.Checked = true;
                 }
 
-                // An unset BankDate is DateTime.MinValue. Its short date text is compared as a
-                // string, so the check depends on the culture's date format.
-                if (ObjReceipt.BankDate__V_BankDate.ToShortDateString() != "01/01/0001")
+                // An unset BankDate is DateTime.MinValue. It is compared by its date value.
+                if (ObjReceipt.BankDate__V_BankDate.Date != DateTime.MinValue)
                 {
                     dtpbankdate.Value = ObjReceipt.BankDate__V_BankDate;
                     Dateflag = "T";
@@ -2823,6 +2826,7 @@ namespace ABM_6.Forms.Voucher
                 {
                     txtBankAmt.Text = "0";
                 }
+                frmbankamt.Dispose();
             }
             catch (Exception ex)
             {
@@ -3044,6 +3048,8 @@ namespace ABM_6.Forms.Voucher
         {
             try
             {
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
+                e.Control.KeyPress -= new KeyPressEventHandler(Weldano.AmiGridView.CheckKeyDigitForRCPT);
                 if (dataGridView1.CurrentCell.ColumnIndex == 31)
                 {
                     e.Control.KeyPress += new KeyPressEventHandler(Weldano.AmiGridView.AllowAll);
@@ -3205,10 +3211,20 @@ namespace ABM_6.Forms.Voucher
         }
         private void txtAmt10_TextChanged(object sender, EventArgs e)
         {
-            if (dataGridView1.Rows.Count > 0)
+            try
             {
-                if (txtAmt10.Text.Length > 0) dataGridView1[25, 1].Value = Convert.ToDouble(txtAmt10.Text.ToString()); else dataGridView1[25, 1].Value = 0;
-                Total_Receipt_Amount();
+                if (dataGridView1.Rows.Count > 0)
+                {
+                    if (txtAmt10.Text.Length > 0) dataGridView1[25, 1].Value = Convert.ToDouble(txtAmt10.Text.ToString()); else dataGridView1[25, 1].Value = 0;
+                    Total_Receipt_Amount();
+                }
+            }
+            catch (Exception ex)
+            {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message +
+                    " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
         private void txtAmt10_KeyPress(object sender, KeyPressEventArgs e)
@@ -3321,6 +3337,7 @@ namespace ABM_6.Forms.Voucher
             {
                 txtAmt2.Text = "0";
             }
+            frmbankamt.Dispose();
             if (ObjreferenceGRLst.Count > 0)
             {
                 txtAmt2.Enabled = false;
@@ -3604,6 +3621,7 @@ namespace ABM_6.Forms.Voucher
                 alstCustomer.Enabled = false;
                 CloseFlag = "F"; 
             }
+            frmONACC.Dispose();
         }
 
         /// <summary>
@@ -3654,6 +3672,7 @@ namespace ABM_6.Forms.Voucher
                 {
                     txtCashAmt.Text = "0";
                 }
+                frmCashAmt.Dispose();
                 if (ObjreferenceCLst.Count > 0)
                 {
                     txtCashAmt.Enabled = false;
