@@ -31,6 +31,7 @@ namespace ABM_6.Forms.Voucher
         public int intRow;
         public long GvId;
         string LogMessage;
+        bool blnInitDone = false;
 
         public frmPaymentITAList()
         {
@@ -320,8 +321,8 @@ namespace ABM_6.Forms.Voucher
         /// <summary>
         /// Lists accounts from both the bank and the cash groups, passed as one comma-joined group
         /// list. "---All---" with value 0 is the first item and the default, and that 0 becomes
-        /// BankCashId in FillGV. If no accounts come back, only "---All---" is added and nothing is
-        /// selected, so FillGV's cast of SelectedItem would fail.
+        /// BankCashId in FillGV. If no accounts come back, only "---All---" is added and it is
+        /// selected.
         /// </summary>
         public void Fill_CashBankCombo()
         {
@@ -337,8 +338,8 @@ namespace ABM_6.Forms.Voucher
                     {
                         cmbCashBank.Items.Add(cashbankList[i]);
                     }
-                    cmbCashBank.Text = cmbCashBank.Items[0].ToString();
                 }
+                cmbCashBank.Text = cmbCashBank.Items[0].ToString();
             }
             catch (Exception ex)
             {
@@ -514,6 +515,7 @@ namespace ABM_6.Forms.Voucher
                 dt = dv.ToTable();
                 dataGridView1.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.EnableResizing;
                 dataGridView1.DataSource = dt;
+                Calculate_GridTotal();
                 GvId = 0;
             }
             catch (Exception ex)
@@ -536,7 +538,7 @@ namespace ABM_6.Forms.Voucher
 
                 // A set GvId means the user is coming back from editing. Only that voucher is
                 // refreshed, and the filters and grid layout are kept. Both values are cleared so
-                // a later activation falls through to the full reset.
+                // a later activation does not refresh it again.
                 if (intRow >= 0 && GvId > 0)
                 {
                     Update_FillGV();
@@ -548,19 +550,19 @@ namespace ABM_6.Forms.Voucher
                 // FilterFlag stays "F" while the combos are cleared and refilled, so their
                 // SelectedIndexChanged handlers do not each start a reload. FillGV is then called
                 // once, directly.
+                if (!blnInitDone)
+                {
+                blnInitDone = true;
                 FilterFlag = "F";
                 AddColumns();
-                // Each full reset goes back to today only, with all other filters at their
-                // defaults.
+                // The first activation starts at today only, with all other filters at their
+                // defaults. Later activations keep what the user set.
                 amPeriod.Period = "DATEWISE";
                 amPeriod.FromDate = DateTime.Now;
                 amPeriod.ToDate = DateTime.Now;
                 FilterFlag = "F";
                 Fill_CashBankCombo();
                 Fill_ComboUser();
-                // This FillGV runs before CmbPymtRcvd is filled, so its text is not "Delivered" or
-                // "Not Delivered" and delivery status does not narrow this first load.
-                FillGV(false);
                 cmbPrintList.Items.Clear();
                 cmbPrintList.Items.Add("PaymentSlip");
                 cmbPrintList.Items.Add("PaymentSlip1");
@@ -572,17 +574,21 @@ namespace ABM_6.Forms.Voucher
                 CmbPymtRcvd.Items.Add("Delivered");
                 CmbPymtRcvd.Items.Add("Not Delivered");
                 CmbPymtRcvd.Text = CmbPymtRcvd.Items[0].ToString();
+                // This FillGV runs after CmbPymtRcvd is reset to "---ALL---", so delivery status
+                // does not narrow this first load.
+                FillGV(false);
 
                 // From here on, filter changes and Enter reload the grid.
                 FilterFlag = "T";
+                amPeriod.Focus();
+                }
                 // The context menu object is shared through Program.oGlobal, so it is cleared and
-                // rebuilt with this form's handlers on each full reset.
+                // rebuilt with this form's handlers on each activation.
                 Program.oGlobal.CMenuStrip.Items.Clear();
                 Program.oGlobal.CMenuStrip.Items.Add("&Edit", ABM_6.Properties.Resources.Edit, new EventHandler(btnEdit_Click));
                 Program.oGlobal.CMenuStrip.Items.Add("&Delete", ABM_6.Properties.Resources.Delete, new EventHandler(btnDelete_Click));
                 Program.oGlobal.CMenuStrip.Items.Add("&Print", ABM_6.Properties.Resources.Print, new EventHandler(btnPrint_Click));
                 dataGridView1.ContextMenuStrip = Program.oGlobal.CMenuStrip;
-                amPeriod.Focus();
 
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
             }
@@ -947,6 +953,11 @@ namespace ABM_6.Forms.Voucher
         {
             try
             {
+                if (e.RowIndex < 0)
+                {
+                    return;
+                }
+
                 DataGridViewCell oCurrentCell = dataGridView1.CurrentCell;
                 int TotCol = dataGridView1.Rows.Count;
                 int Col = oCurrentCell.ColumnIndex;
@@ -1027,9 +1038,12 @@ namespace ABM_6.Forms.Voucher
                     strpans = "N";
                 }
               
-                // With true, FillGV refreshes dt from the current filters without rebinding the
-                // grid. The report itself gets only the ids and the HeaderVisible flag.
+                // With true, FillGV runs the query for the current filters without rebinding the
+                // grid; dt is then put back so it still matches the grid. The report itself gets
+                // only the ids and the HeaderVisible flag.
+                DataTable dtBound = dt;
                 string abc = FillGV(true);
+                dt = dtBound;
                 ABM_6.Reports.Master.rptViewer ObjView = new ABM_6.Reports.Master.rptViewer();
                 ObjView.ReportName = "rptPaymentAgecyList.rpt";
                 ObjView.ReportPath = Program.oGlobal.RptPath;
