@@ -48,6 +48,7 @@ namespace ABM_6.Forms.Voucher
         /// through.
         /// </summary>
         private string FilterFlag = "F";
+        private bool blnInitDone = false;
         private ABM6_Voucher.DataLayer.PYMTAgencyDL ObjPYMTAgencyDL = new ABM6_Voucher.DataLayer.PYMTAgencyDL(Program.MyCmp2, Program.oGlobal);
         private DataGridViewCheckBoxColumn Ochk = new DataGridViewCheckBoxColumn();
         private DataGridView dataGridView1;
@@ -410,11 +411,10 @@ namespace ABM_6.Forms.Voucher
                     {
                         this.cmbCashBank.Items.Add(lstAgents[i]);
                     }
-
-                    // Only picked when there are accounts. With none, only "All" is listed and no
-                    // item is selected.
-                    this.cmbCashBank.Text = this.cmbCashBank.Items[0].ToString();
                 }
+
+                // "All" is always picked, so an item is selected even when no accounts exist.
+                this.cmbCashBank.Text = this.cmbCashBank.Items[0].ToString();
             }
             catch (Exception exc)
             {
@@ -602,6 +602,7 @@ namespace ABM_6.Forms.Voucher
                 this.dt = dv.ToTable();
                 this.dataGridView1.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.EnableResizing;
                 this.dataGridView1.DataSource = this.dt;
+                this.Calculate_GridTotal();
 
                 // Resetting GvId to 0 stops the next Activated from trying to refresh a row that
                 // has been deleted.
@@ -637,10 +638,14 @@ namespace ABM_6.Forms.Voucher
 
                 // From here to FilterFlag = "T" the controls are filled without starting reloads.
                 // The grid is loaded once, by the direct FillGV call.
+                if (!this.blnInitDone)
+                {
+                this.blnInitDone = true;
                 this.FilterFlag = "F";
                 this.AddColumns();
 
-                // A full rebuild resets the period to today only.
+                // The first activation sets the period to today only. Later activations keep
+                // what the user set.
                 this.amPeriod.Period = "DATEWISE";
                 this.amPeriod.FromDate = DateTime.Now;
                 this.amPeriod.ToDate = DateTime.Now;
@@ -660,6 +665,8 @@ namespace ABM_6.Forms.Voucher
                 this.cmbPrintList.Text = this.cmbPrintList.Items[0].ToString();
 
                 this.FilterFlag = "T";
+                this.amPeriod.Focus();
+                }
 
                 // The context menu is shared through Program.oGlobal, so it is cleared and wired
                 // again to this form's handlers each time this form is activated.
@@ -673,7 +680,6 @@ namespace ABM_6.Forms.Voucher
 
                 this.dataGridView1.ContextMenuStrip = Program.oGlobal.CMenuStrip;
 
-                this.amPeriod.Focus();
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
             }
             catch (Exception exc)
@@ -999,6 +1005,11 @@ namespace ABM_6.Forms.Voucher
         {
             try
             {
+                if (e.RowIndex < 0)
+                {
+                    return;
+                }
+
                 DataGridViewCell CurrentCell = this.dataGridView1.CurrentCell;
                 int rCount = this.dataGridView1.Rows.Count;
                 int cIndex = CurrentCell.ColumnIndex;
@@ -1081,8 +1092,10 @@ namespace ABM_6.Forms.Voucher
                     hdrflag = "N";
                 }
                 // Called only for its query string. Passing true leaves the grid and the ticks
-                // unchanged.
+                // unchanged; dt is put back so it still matches the grid.
+                DataTable dtBound = this.dt;
                 string xmlstr = this.FillGV(true);
+                this.dt = dtBound;
                 var myViewer = new rptViewer();
 
                 if (this.cmbPrintList.Text.ToString() == "PaymentList_Supp")
