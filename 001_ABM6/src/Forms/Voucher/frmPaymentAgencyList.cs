@@ -25,6 +25,7 @@ namespace ABM_6.Forms.Voucher
         public Int64 GvId;
         DataGridViewCheckBoxColumn Ochk = new DataGridViewCheckBoxColumn();
         String LogMessage;
+        bool blnInitDone = false;
         public frmPaymentAgencyList()
         {
             InitializeComponent();
@@ -353,11 +354,8 @@ namespace ABM_6.Forms.Voucher
                     {
                         cmbCashBank.Items.Add(lst[i]);
                     }
-                    // "---All---" is selected only when at least one account was found; otherwise
-                    // nothing is selected, and FillGV then reads a null SelectedItem, which ends
-                    // in its catch block.
-                    cmbCashBank.Text = cmbCashBank.Items[0].ToString();
                 }
+                cmbCashBank.Text = cmbCashBank.Items[0].ToString();
             }
             catch (Exception ex)
             {
@@ -551,7 +549,8 @@ namespace ABM_6.Forms.Voucher
             }
         }
         /// <summary>
-        /// This runs every time the form is activated, including on return from the edit form.
+        /// This runs every time the form is activated, including on return from the edit form;
+        /// the columns, period, combos and first load are set up on the first activation only.
         /// </summary>
         private void frmPaymentAgencyList_Activated(object sender, EventArgs e)
         {
@@ -563,7 +562,7 @@ namespace ABM_6.Forms.Voucher
                 this.CancelButton = btnCancel;
                 Fill_ComboPrint();
                 // While an edit is pending (GvId > 0), only that row is refreshed in place, and
-                // both markers are then reset so that the next activation does a full reload.
+                // both markers are then reset so that the next activation does not refresh it again.
                 if (intRow >= 0 && GvId > 0)
                 {
                     Update_Fill_GridView(intRow, GvId);
@@ -576,6 +575,9 @@ namespace ABM_6.Forms.Voucher
 
                     // FilterFlag is "F" while the combos and period are being set up, so their
                     // change events do not trigger a reload part-way through.
+                    if (!blnInitDone)
+                    {
+                    blnInitDone = true;
                     FilterFlag = "F";
                     AddColumns();
                     
@@ -591,6 +593,7 @@ namespace ABM_6.Forms.Voucher
                     // Filtering is enabled only after all the filter controls hold their defaults.
                     FilterFlag = "T";
                     FillGV(0);
+                    }
                     // The shared context menu is cleared first, so items from any other form do
                     // not remain on it.
                     Program.oGlobal.CMenuStrip.Items.Clear();
