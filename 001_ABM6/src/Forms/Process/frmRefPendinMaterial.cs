@@ -40,7 +40,7 @@ namespace ABM_6.Forms.Process
         public long ProcessId = 0;
         public string ItemName = "";
         public long CustId = 0;
-        public string CancelFlag = "N";
+        public string CancelFlag = "T";
 
         private System.ComponentModel.IContainer components = null;
         protected override void Dispose(bool disposing)
@@ -537,7 +537,7 @@ namespace ABM_6.Forms.Process
         #region Save 
         /// <summary>
         /// Builds ObjlstInvoiceTran from every non-green, non-total row whose OutMtrs is above 0,
-        /// then closes. CancelFlag stays "N", which tells the caller that saving took place. The
+        /// then sets CancelFlag to "N", which tells the caller that saving took place, and closes. The
         /// list is built fresh, so earlier results are replaced.
         /// </summary>
         private void btnSave_Click(object sender, EventArgs e)
@@ -629,6 +629,7 @@ namespace ABM_6.Forms.Process
 
                 }
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   End.");
+                CancelFlag = "N";
                 Close();
             }
             catch (Exception ex)
