@@ -146,6 +146,29 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void Process3_report_keeps_its_entries_when_the_window_is_activated_again()
+        {
+            var p3 = new frmProcess3RTTNew();
+            try
+            {
+                p3.Show();
+                Application.DoEvents();
+                FormsDriver.Click(p3, "frmProcess3RTTNew_Activated");
+                Pick(p3, "alstCustParty", Cust, "Test S12 Customer");
+                Pick(p3, "alstItem", Print, "Test S12 Print");
+                FormsDriver.Get<TextBox>(p3, "txtPrintMtrs").Text = "150";
+                FormsDriver.Click(p3, "btnAdd_Click");
+                // Back from a message box or another window: the customer and the item row stay.
+                FormsDriver.Click(p3, "frmProcess3RTTNew_Activated");
+                Assert.Equal("Test S12 Customer|150", FormsDriver.Get<ObbeNix.ObbeNixGrid>(p3, "alstCustParty").SelText + "|" + FormsDriver.Get<DataGridView>(p3, "dataGridView1")[9, 0].Value);
+            }
+            finally
+            {
+                p3.Close();
+            }
+        }
+
+        [Fact]
         public void Dupatta_in_list_shows_the_entry_against_its_out_challan_and_its_delete_reopens_the_challan()
         {
             // The out challan (10 pieces, cleared by its receipt) and the entry received against it.
