@@ -159,16 +159,16 @@ namespace ABM_6.Forms.Transaction
                 }
                 ObjInvoice.ModifiedDate__IM_ModifiedDate = System.DateTime.Now;
 
-                // Formatting to "dd/MM/yyyy" and parsing back keeps only the calendar day. The
-                // time of day is stored separately in Time from dtpTime.
-                ObjInvoice.Date__IM_Date = System.DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking only the date part keeps only the calendar day. The time of day is
+                // stored separately in Time from dtpTime.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                
                 MasterLogString = MasterLogString + ObjInvoice.Date__IM_Date.ToString() + " ,";
                
                 ObjInvoice.RndOffAccId__IM_RndOffAccId = Program.oGlobal.RoundOffPurchase;
 
                 // Same day-only handling for the challan date.
-                ObjInvoice.ChallanDate__IM_ChallanDate = System.DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpChallanDate.Value.Date;
 
                 // PymtDays changes only when the box has text. An empty box keeps the value
                 // ObjInvoice already had.
