@@ -540,6 +540,7 @@ namespace ABM_6.Forms.Transaction
                     SelectedOrderIds = f.SelectedOrderIds;
                     SetAddItemNew(SelectedOrderIds);
                 }
+                f.Dispose();
             }
             catch (Exception ex)
             {
