@@ -437,6 +437,7 @@ namespace ABM_6.Forms.Transaction
             else frmL.EnterKeyPressed = false;
             frmL.ShowDialog();
             selx = frmL.SelItem;
+            frmL.Dispose();
             txtItemRemarks.Text = selx.Text;
             // Moves focus to the next control once the remark is chosen.
             SendKeys.Send("{TAB}");
