@@ -191,6 +191,25 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void Freight_invoice_keeps_its_unsaved_lines_when_activated_again()
+        {
+            Make_LR();
+            var f = new frmInvoiceEntryNew();
+            try
+            {
+                f.Show();
+                Application.DoEvents();
+                FormsDriver.Click(f, "frmInvoiceEntryNew_Activated");
+                f.SetAddItemNew(LR.ToString());
+                // The user comes back from another window before saving.
+                FormsDriver.Click(f, "frmInvoiceEntryNew_Activated");
+                Said_nothing();
+                Assert.Contains(FormsDriver.Get<DataGridView>(f, "dataGridView1").Rows.Cast<DataGridViewRow>(), r => Convert.ToString(r.Cells[2].Value) == LR.ToString());
+            }
+            finally { f.Close(); }
+        }
+
+        [Fact]
         public void LR_order_picker_offers_unused_orders_and_the_LR_list_keeps_a_billed_LR_and_deletes_it_unbilled()
         {
             Make_LR();
