@@ -395,6 +395,13 @@ namespace ABM_6
             }
             else
             {
+                double amt;
+                if (!double.TryParse(txtAmt.Text, out amt))
+                {
+                    MessageBox.Show("Enter Amt .......");
+                    txtAmt.Focus();
+                    return;
+                }
                 int r;
                 if (Flag == "New")
                 {
@@ -488,9 +495,6 @@ namespace ABM_6
             try
             {
                 FillControls_FromGridView();
-                // Flag is set only after the controls are filled; the next Add press then
-                // overwrites row IntRow instead of inserting, and resets Flag to "New".
-                Flag = "Edit";
             }
             catch (Exception ex)
             {
@@ -505,17 +509,26 @@ namespace ABM_6
             try
             {
                 DataGridViewRow r = new DataGridViewRow();
+                // A row taken out of the total by an earlier double-click is put back first.
+                if (Flag == "Edit")
+                {
+                    TotalAmt = TotalAmt + Convert.ToDouble(dataGridView1[3, IntRow].Value.ToString());
+                    Flag = "New";
+                }
                 r = dataGridView1.CurrentRow;
                 // IntRow is the row btnAdd overwrites when Flag is "Edit".
                 IntRow = r.Index;
                 dtpDate.Value = Convert.ToDateTime(dataGridView1[2, r.Index].Value.ToString());
                 txtAmt.Text = dataGridView1[3, r.Index].Value.ToString();
-                txtRemarks.Text = dataGridView1[4, r.Index].Value.ToString();
+                txtRemarks.Text = Convert.ToString(dataGridView1[4, r.Index].Value);
                 txtChqno.Text = Convert.ToString(dataGridView1[5, r.Index].Value);
                 // The edited row's amount is taken out of the running total here and added back
                 // with the new value when Add is pressed. Example: total 500, row of 200
                 // double-clicked, changed to 250 and added: 500 - 200 + 250 = 550.
                 TotalAmt = TotalAmt - Convert.ToDouble(txtAmt.Text.ToString());
+                // Flag is set only once the amount is out of the total; the next Add press then
+                // overwrites row IntRow instead of inserting, and resets Flag to "New".
+                Flag = "Edit";
             }
             catch (Exception ex)
             {
