@@ -46,5 +46,24 @@ namespace ABM6.Tests
             }
             finally { if (!form.IsDisposed) form.Close(); }
         }
+
+        [Fact]
+        public void A_row_double_clicked_twice_and_added_unchanged_keeps_the_total()
+        {
+            var form = new frmCashAmt { SaveFlag = "Edit", Id = PymtId, Type = "PYMTC" };
+            form.Show();
+            Application.DoEvents();
+            try
+            {
+                var gv = FormsDriver.Get<DataGridView>(form, "dataGridView1");
+                gv.CurrentCell = gv[0, 0];
+                FormsDriver.Click(form, "dataGridView1_DoubleClick");
+                FormsDriver.Click(form, "dataGridView1_DoubleClick");
+                FormsDriver.Click(form, "btnAdd_Click");
+                Assert.Equal(250.0, form.TotalAmt);
+                Assert.Equal("", FormsDriver.Said());
+            }
+            finally { if (!form.IsDisposed) form.Close(); }
+        }
     }
 }
