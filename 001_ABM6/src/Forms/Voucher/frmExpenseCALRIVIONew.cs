@@ -15,6 +15,8 @@ namespace ABM_6.Forms.Voucher
     public partial class frmExpenseCALRIVIONew : Form
     {
         bool blnDateWiseNumber = false;
+        bool blnActivated = false;
+        bool blnDataObjectSet = false;
 
         private System.ComponentModel.IContainer components = null;
         #region"Global Variable"
@@ -172,6 +174,7 @@ namespace ABM_6.Forms.Voucher
                 if ((SaveFlag == "New"))
                 {
                     Set_DataObject();
+                    if (!blnDataObjectSet) return;
                     // The id returned by Save is the one later used to build the printed voucher.
                     SavedExpenseId = ObjExpenseDL.Save(objExpense, SaveFlag);
 
@@ -186,6 +189,7 @@ namespace ABM_6.Forms.Voucher
                 else if ((SaveFlag == "Edit"))
                 {
                     Set_DataObject();
+                    if (!blnDataObjectSet) return;
                     SavedExpenseId = ObjExpenseDL.Save(objExpense, SaveFlag);
                     LogMessage = "Record Update Successfully.";
                     MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -280,6 +284,7 @@ namespace ABM_6.Forms.Voucher
         /// </summary>
         public void Set_DataObject()
         {
+            blnDataObjectSet = false;
             try
             {
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
@@ -300,10 +305,9 @@ namespace ABM_6.Forms.Voucher
                 objExpense.VchNo__V_VchNo = Int32.Parse(txtRcptNo.Text);
                 objExpense.VoucherNo__V_VoucherNo = txtRcptNumber.Text;
                 objExpense.VoucherType__V_Type = txtVType.Text;
-                // Formatting and then parsing drops the time of day. The parse relies on the
-                // current culture reading "dd/MM/yyyy"; for 05/03/2024 14:20 the stored value is
-                // 05/03/2024 00:00.
-                objExpense.VoucherDate__V_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the Date part drops the time of day; for 05/03/2024 14:20 the stored
+                // value is 05/03/2024 00:00.
+                objExpense.VoucherDate__V_Date = dtpDate.Value.Date;
                 objExpense.VchFlag__V_VchFlag = txtVchFlag.Text.ToString();
                 objExpense.ExpenseAccountId = alstExpense.SelId;
                 objExpense.ExpenseAccountName = alstExpense.SelText;
@@ -336,12 +340,14 @@ namespace ABM_6.Forms.Voucher
                 }
                 else
                 {
-                    // An empty cheque number is not written, so the field keeps whatever
-                    // objExpense already held. The object is reused across saves and is replaced
-                    // only by Fill_ControlsWithData.
+                    // An empty cheque number stores an empty cheque number.
                     if (txtchqNo.Text != null && txtchqNo.Text.ToString() != "")
                     {
                         objExpense.ChqNo__V_ChqNo = txtchqNo.Text.ToString();
+                    }
+                    else
+                    {
+                        objExpense.ChqNo__V_ChqNo = "";
                     }
                     objExpense.ChqDate__V_ChqDate = DateTime.Parse(dtpChqDate.Value.ToString("dd/MM/yyyy"));
                     objExpense.DrawnOn__V_DrawnOn = txtDrawnOn.Text.ToString();
@@ -360,7 +366,7 @@ namespace ABM_6.Forms.Voucher
                     }
                 }
                 objExpense.RefNo__V_RefNo = txtRefNo.Text;
-                
+                blnDataObjectSet = true;
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   End.");
             }
             catch (Exception Ex)
@@ -687,6 +693,8 @@ namespace ABM_6.Forms.Voucher
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                if (blnActivated) return;
+                blnActivated = true;
                  AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
 
@@ -701,12 +709,12 @@ namespace ABM_6.Forms.Voucher
                 CancelButton = btnCancel;
                 // When numbering is date-wise, this assignment raises dtpDate_ValueChanged, which
                 // calls Get_VchNo and reissues the voucher number.
-                dtpDate.Value = System.DateTime.Now;
+                if (SaveFlag != "Edit")
+                    dtpDate.Value = System.DateTime.Now;
                 dtpDate.Focus();
                 if (SaveFlag == "New")
                 {
-                    // Activated fires each time the form regains focus, so a new entry is cleared
-                    // and renumbered on every reactivation, not only on first display.
+                    // Only the first activation clears and renumbers a new entry.
                     Clear_Controls();
                     ObbeNix.ObbeNix alstclear = new ObbeNix.ObbeNix();
                     alstclear.Clear();
