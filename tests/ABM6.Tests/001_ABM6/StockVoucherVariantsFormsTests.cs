@@ -283,6 +283,20 @@ namespace ABM6.Tests
             Listed_then_deleted(typeof(CreditNoteList), "FillGV", new object[0], "V_Id", id, "Delete_Function", "select count(*) from vouchers where V_Id = @p0 and V_AccId = 580103");
         }
             [Fact]
+        public void Multi_line_journal_keeps_its_lines_when_the_screen_is_activated_again()
+        {
+            var f = Open(typeof(frmJournalZENVATECNew));
+            try
+            {
+                Sel(f, "alstAccount", Cust, "S10V Customer");
+                FormsDriver.Get<TextBox>(f, "txtDebitAmount").Text = "130";
+                FormsDriver.Click(f, "btnAdd_Click");
+                FormsDriver.Click(f, "frmJournalZENVATECNew_Activated");
+                Assert.Equal("130", Convert.ToString(FormsDriver.Get<DataGridView>(f, "dataGridView1")[6, 0].Value));
+            }
+            finally { f.Close(); }
+        }
+            [Fact]
         public void Multi_line_journal_is_listed_and_deleted_by_the_ZENVATEC_journal_list()
         {
             var f = Open(typeof(frmJournalZENVATECNew));
