@@ -162,7 +162,7 @@ namespace ABM_6.Forms.Voucher
                     for (int r = 0; r < dataGridView1.Rows.Count - 1; r++)
                     {
                         Double OnAccAmt = 0;
-                        if (dataGridView1["V_onAccAmt", r].Value != null)
+                        if (dataGridView1.Columns.Contains("V_onAccAmt") && dataGridView1["V_onAccAmt", r].Value != null && dataGridView1["V_onAccAmt", r].Value.ToString() != "")
                         {
                             OnAccAmt = double.Parse(dataGridView1["V_onAccAmt", r].Value.ToString());
                         }
@@ -388,15 +388,15 @@ namespace ABM_6.Forms.Voucher
                     // month.
                     if(d>lastDays)
                     {
-                        // The start date is built as day/month/year text and parsed by
-                        // Convert.ToDateTime using the current culture's date format.
+                        // The start date is built as day/month/year text and parsed in that
+                        // exact order, whatever the current culture.
                         SDate = (d-lastDays) + "/" + m + "/" + y;
                     }
                     else
                     {
                         SDate = "01/" + m + "/" + y;
                     }
-                    amPeriod.FromDate = Convert.ToDateTime(SDate);
+                    amPeriod.FromDate = DateTime.ParseExact(SDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                     amPeriod.ToDate = DateTime.Now;
                 }
                 FillGV();
