@@ -421,9 +421,9 @@ namespace ABM_6.Forms.Voucher
                     {
                         sPDate = "01/" + sMonth + "/" + sYear;
                     }
-                    // sPDate is built day-first, so Convert.ToDateTime reads it with the current
-                    // culture's date order.
-                    amisysPeriod1.FromDate = Convert.ToDateTime(sPDate);
+                    // sPDate is built day-first and is read in that exact order, whatever the
+                    // current culture.
+                    amisysPeriod1.FromDate = DateTime.ParseExact(sPDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                     amisysPeriod1.ToDate = DateTime.Now;
                 }
 
