@@ -389,8 +389,8 @@ namespace ABM_6.Forms.Voucher
                     string StrDate;
                     // The start day is moved back by PeriodDays but never before the first of the
                     // month. With days = 7, the 20th gives "13/M/yyyy" and the 5th gives
-                    // "01/M/yyyy". The string is day-first and is parsed with the current
-                    // culture's date format.
+                    // "01/M/yyyy". The string is day-first and is parsed in that exact order,
+                    // whatever the current culture.
                     if (date > days)
                     {
                         StrDate = (date - days) + "/" + Month + "/" + Year;
@@ -400,7 +400,7 @@ namespace ABM_6.Forms.Voucher
                         StrDate = "01/" + Month + "/" + Year;
                     }
 
-                    amPeriod.FromDate = Convert.ToDateTime(StrDate);
+                    amPeriod.FromDate = DateTime.ParseExact(StrDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                     amPeriod.ToDate = System.DateTime.Now;
                 }
 
