@@ -81,5 +81,26 @@ namespace ABM6.Tests
             }
             finally { if (!form.IsDisposed) form.Close(); }
         }
+
+        [Theory]
+        [InlineData(typeof(frmCreditNoteNew))]
+        [InlineData(typeof(frmDebitNoteNew))]
+        public void Note_keeps_what_was_entered_when_the_screen_is_activated_again(Type screen)
+        {
+            var form = (Form)Activator.CreateInstance(screen);
+            form.Show();
+            Application.DoEvents();
+            try
+            {
+                FormsDriver.Click(form, screen.Name + "_Activated");
+                FormsDriver.Get<TextBox>(form, "txtAmt").Text = "140";
+                FormsDriver.Get<TextBox>(form, "txtRemarks").Text = "S8 note";
+                // As when a message box or the voucher-flag picker closes.
+                FormsDriver.Click(form, screen.Name + "_Activated");
+                Assert.Equal(new[] { "140", "S8 note" }, new[] { FormsDriver.Get<TextBox>(form, "txtAmt").Text, FormsDriver.Get<TextBox>(form, "txtRemarks").Text });
+                FormsDriver.Said();
+            }
+            finally { if (!form.IsDisposed) form.Close(); }
+        }
     }
 }
