@@ -41,6 +41,7 @@ namespace ABM_6.Forms.Process
         List<JobworkTransaction> LstLines = new List<JobworkTransaction>();
 
         string LogMessage;
+        bool ActivatedOnce = false;
 
         #endregion
 
@@ -127,15 +128,14 @@ namespace ABM_6.Forms.Process
                 ObjInvoice.RefId__IM_RefId = SelectedId;
 
                 ObjInvoice.InvoiceNumber__IM_InvoiceNo = txtInvoiceNo.Text;
-                // Formatting to "dd/MM/yyyy" and parsing back drops the time of day, so only the
-                // calendar date is stored. For example, 14:35 on 3 March becomes midnight on 3
-                // March.
-                ObjInvoice.Date__IM_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Only the date part is kept, which drops the time of day. For example, 14:35 on
+                // 3 March becomes midnight on 3 March.
+                ObjInvoice.Date__IM_Date = dtpDate.Value.Date;
                 ObjInvoice.From__IM_From = txtprefixji.Text.ToString();
                 ObjInvoice.BaleNo__IM_BaleNo = txtInvNojo.Text.ToString();
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtInvoiceNumJo.Text.ToString();
                 // The job-out date is cut to the day in the same way as the entry date.
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpjobworkOut.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = dtpjobworkOut.Value.Date;
                 // The combo's SelectedItem must be an AmisysItem. With nothing selected this cast
                 // throws, and the catch below reports it, leaving the object partly filled.
                 ObjInvoice.SalesAccId__IM_SalesAccId = int.Parse(((Weldano.AmisysItem) cmbsales.SelectedItem).Value.ToString());
@@ -662,6 +662,8 @@ namespace ABM_6.Forms.Process
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                if (ActivatedOnce) { return; }
+                ActivatedOnce = true;
 
                 AmiTheme.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
@@ -669,9 +671,8 @@ namespace ABM_6.Forms.Process
                 // confirmation.
                 CancelButton = btnCancel;
 
-                // This runs on every activation, not just the first, so coming back to this form
-                // from another window clears the controls and refills the account combo. That
-                // replaces whatever was on screen, including data loaded by Fill_ControlsWithData.
+                // This runs on the first activation only, so coming back to this form from another
+                // window keeps what is on screen, including data loaded by Fill_ControlsWithData.
                 Clear_Controls();
                 if (SaveFlag == "New")
                 {
