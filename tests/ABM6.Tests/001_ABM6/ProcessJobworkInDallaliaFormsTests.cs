@@ -218,6 +218,32 @@ namespace ABM6.Tests
             }
         }
 
+        /// <summary>
+        /// The list's Job In screen (frmjobworkInNewForPacking1) built again for a second Save, after
+        /// the first stopped at a check, counts its pieces once (it added them on top).
+        /// </summary>
+        [Fact]
+        public void Packing_job_in_entry_counts_its_pieces_once_when_save_is_pressed_again()
+        {
+            var form = new frmjobworkInNewForPacking1 { SaveFlag = "New", DirectFlag = "T" };
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                FormsDriver.Click(form, "frmjobworkInNewForPacking1_Activated");
+                foreach (string box in new[] { "txtMtrs", "txtOutPcs", "txtRcvdPcs", "txtRate" })
+                    FormsDriver.Get<TextBox>(form, box).Text = "0";
+                FormsDriver.Get<TextBox>(form, "txtCurrent").Text = "6";
+                FormsDriver.Call(form, "Set_DataObject");
+                FormsDriver.Call(form, "Set_DataObject");
+                Assert.True(6d == FormsDriver.Get<Jobwork>(form, "ObjInvoice").InvQty, FormsDriver.Said());
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
         [Fact]
         public void In_entry_refuses_more_pieces_than_the_job_out_has_pending()
         {

@@ -166,6 +166,27 @@ namespace ABM6.Tests
             }
         }
 
+        /// <summary>The window's activation sets the screen up once: activated again (after a message box), it keeps the added line (it rebuilt the grid).</summary>
+        [Fact]
+        public void Packing_out_entry_keeps_its_lines_when_activated_again()
+        {
+            var form = Open_Packing();
+            try
+            {
+                FormsDriver.Get<TextBox>(form, "txtPcs").Text = "12";
+                FormsDriver.Get<TextBox>(form, "txtRate").Text = "2.5";
+                FormsDriver.Click(form, "btnAdd_Click");
+                FormsDriver.Click(form, "frmjobworkOutForPackingNew_Activated");
+                var dg = FormsDriver.Get<DataGridView>(form, "dataGridView1");
+                Assert.Equal(1, dg.Rows.Cast<DataGridViewRow>().Count(r => Convert.ToString(r.Cells[10].Value) == "I"));
+                Assert.Equal("Test S11 Packer", FormsDriver.Get<ObbeNix.ObbeNixGrid>(form, "alstWorker").SelText);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
         /// <summary>The From Worker item box lists the items as a key typed in it opens its list (it had no company: an error box, nothing listed).</summary>
         [Fact]
         public void Packing_out_from_worker_item_box_lists_and_takes_an_item()
