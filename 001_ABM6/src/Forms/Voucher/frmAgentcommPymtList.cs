@@ -772,8 +772,8 @@ namespace ABM_6.Forms.Voucher
                         Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   User selected No to delete the record.");
                         break;
                 }
-                // GvId is reset after Delete so that the next activation does a full reload, not
-                // the refresh-only path.
+                // GvId is reset after Delete so that the next activation does not take the
+                // refresh-only path.
                 GvId = 0L;
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   End.");
             }

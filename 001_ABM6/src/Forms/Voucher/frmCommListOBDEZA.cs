@@ -405,10 +405,9 @@ namespace ABM_6.Forms.Voucher
         }
 
         /// <summary>
-        /// Activated fires every time the form regains focus, not only once. Each activation
-        /// rebuilds the columns and resets the period to four days back through tomorrow. It then
-        /// reloads the grid and re-binds the shared context menu, so earlier filters and ticks are
-        /// lost when the user returns to the form.
+        /// Activated fires every time the form regains focus, not only once. The first activation
+        /// builds the columns, sets the period to four days back through tomorrow and loads the
+        /// grid; later ones keep the filters and ticks and only re-bind the shared context menu.
         /// </summary>
         private void frmCommListOBDEZA_Activated(object sender, EventArgs e)
         {

@@ -475,7 +475,7 @@ namespace ABM_6.Forms.Voucher
         /// <summary>
         /// Deletes voucher GvId and removes its row from dt without refetching. The row is then
         /// re-sorted by date and voucher number and rebound. GvId is reset to 0 so that the next
-        /// Activated does a full reload rather than an edit refresh.
+        /// Activated does not take the edit refresh.
         /// </summary>
         public void DELETE_Function()
         {
