@@ -18,6 +18,7 @@ namespace ABM_6.Forms.Voucher
         private string LogMessage = null;
         public long ReceiptId;
         private bool blnGridChanged = false;
+        private bool blnSetDataFailed = false;
 
         public string SaveFlag = "New";
         private ABM6_Voucher.Payment ObjReceipt = new ABM6_Voucher.Payment();
@@ -266,6 +267,7 @@ namespace ABM_6.Forms.Voucher
                 {
                    
                     Set_DataObject();
+                    if (blnSetDataFailed) return;
                     Id = ObjPYMTAgencyDL.SaveBRIBERIO(ObjReceipt, SaveFlag, ObjreferenceMLst, ObjreferenceDLst, ObjreferenceCLst, ObjreferenceGRLst);
                     MessageBox.Show("Record Saved Successfully", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
@@ -278,6 +280,7 @@ namespace ABM_6.Forms.Voucher
                 else if (SaveFlag == "Edit")
                 {
                     Set_DataObject();
+                    if (blnSetDataFailed) return;
                     Id = ObjPYMTAgencyDL.SaveBRIBERIO(ObjReceipt, SaveFlag, ObjreferenceMLst, ObjreferenceDLst, ObjreferenceCLst, ObjreferenceGRLst);
                     MessageBox.Show("Record Saved Successfully", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     Clear_Fields();
@@ -297,6 +300,7 @@ namespace ABM_6.Forms.Voucher
                     if (dg == DialogResult.No)
                     {
                         txtRcptNo.Focus();
+                        OnAccFlag = "F";
                         return;
                     }
                     Direct_Print_AfterSave(Id, PrintFlag);
@@ -363,13 +367,14 @@ namespace ABM_6.Forms.Voucher
         }
         /// <summary>
         /// Copies the header fields into ObjReceipt and then rebuilds the bill-wise lists.
-        /// Exceptions are shown and logged rather than rethrown, so btnSave_Click carries on to
-        /// SaveBRIBERIO even if this fails partway.
+        /// Exceptions are shown and logged, and blnSetDataFailed keeps btnSave_Click from going on
+        /// to SaveBRIBERIO if this fails partway.
         /// </summary>
         public void Set_DataObject()
         {
             try
             {
+                blnSetDataFailed = false;
                 // EntryDate is stamped only for new vouchers, so an edit keeps the original entry
                 // time. ModifiedDate is refreshed on every save.
                 if (SaveFlag == "New")
@@ -387,9 +392,8 @@ namespace ABM_6.Forms.Voucher
                 ObjReceipt.VchNo__V_VchNo = int.Parse(txtRcptNo.Text);
                 ObjReceipt.VoucherNo__V_VoucherNo = txtRcptNumber.Text;
                 ObjReceipt.VoucherType__V_Type = txtVType.Text;
-                // Formatting to dd/MM/yyyy and parsing back drops the time part. The parse depends
-                // on the current culture reading day/month order.
-                ObjReceipt.VoucherDate__V_Date = System.DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part drops the time part.
+                ObjReceipt.VoucherDate__V_Date = dtpDate.Value.Date;
                 ObjReceipt.UserId__V_UserId = Program.UserId;
                 ObjReceipt.Year__V_Year = Program.CurrentYear;
                 // Casting SelectedItem assumes the combo was filled by Fill_BankCombo. An empty
@@ -561,7 +565,7 @@ namespace ABM_6.Forms.Voucher
                 {
                     if (Dateflag == "T")
                     {
-                        ObjReceipt.BankDate__V_BankDate = System.DateTime.Parse(dtpbankdate.Value.ToString("dd/MM/yyyy"));
+                        ObjReceipt.BankDate__V_BankDate = dtpbankdate.Value.Date;
                     }
                 }
 
@@ -570,6 +574,7 @@ namespace ABM_6.Forms.Voucher
             }
             catch (Exception ex)
             {
+                blnSetDataFailed = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -610,7 +615,7 @@ namespace ABM_6.Forms.Voucher
                             ObjreferenceM.Year__R_Year = Program.CurrentYear;
                             ObjreferenceM.InvoiceNo = dataGridView1[4, i].Value.ToString();
                             ObjreferenceM.No__R_No = txtRcptNumber.Text.ToString();
-                            ObjreferenceM.Date__R_Date = System.DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                            ObjreferenceM.Date__R_Date = dtpDate.Value.Date;
                             ObjreferenceM.OrderId__R_OrderId = System.Convert.ToInt64(OrderId.ToString());
                             if (dataGridView1[8, i].Value != null)
                             {
@@ -665,6 +670,7 @@ namespace ABM_6.Forms.Voucher
             }
             catch (Exception ex)
             {
+                blnSetDataFailed = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -990,9 +996,8 @@ namespace ABM_6.Forms.Voucher
                 txtIsues.Text = ObjReceipt.Extra3__V_Extra3;
 
 
-                // An unset bank date comes back as DateTime.MinValue. The comparison relies on a
-                // short date format that renders it as 01/01/0001.
-                if (ObjReceipt.BankDate__V_BankDate.ToShortDateString() != "01/01/0001")
+                // An unset bank date comes back as DateTime.MinValue.
+                if (ObjReceipt.BankDate__V_BankDate.Date != DateTime.MinValue)
                 {
                     dtpbankdate.Value = ObjReceipt.BankDate__V_BankDate;
                     Dateflag = "T";
@@ -2042,8 +2047,8 @@ namespace ABM_6.Forms.Voucher
 
                 double Amt = 0;
                 int RowCount = dataGridView1.Rows.Count;
-                // This range includes the last (Total) row, unlike the other bill loops.
-                for (int i = 3; i < RowCount; i++)
+                // This range leaves out the last (Total) row, like the other bill loops.
+                for (int i = 3; i < RowCount - 1; i++)
                 {
                     double TQty = 0;
                     if (dataGridView1[16, i].Value != null && dataGridView1[16, i].Value.ToString() != "")
@@ -2646,8 +2651,9 @@ namespace ABM_6.Forms.Voucher
         {
             try
             {
-                // A new KeyPress handler is attached each time an editor is shown. The grid reuses
-                // editing controls, so handlers can accumulate on the same control.
+                // The KeyPress handler is detached and attached again each time an editor is shown.
+                // The grid reuses editing controls, so this keeps one handler on the same control.
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForRCPT);
                 e.Control.KeyPress += new KeyPressEventHandler(AmiGridView.CheckKeyDigitForRCPT);
 
             }
@@ -2934,11 +2940,11 @@ namespace ABM_6.Forms.Voucher
                 }
                 if (dataGridView1[16, newRowNdx - 1].Value != null && dataGridView1[16, newRowNdx - 1].Value.ToString() != "")
                 {
-                    CashGridSum = System.Convert.ToDouble(dataGridView1[16, newRowNdx - 1].Value.ToString());
+                    BankGridSum = System.Convert.ToDouble(dataGridView1[16, newRowNdx - 1].Value.ToString());
                 }
                 if (dataGridView1[17, newRowNdx - 1].Value != null && dataGridView1[17, newRowNdx - 1].Value.ToString() != "")
                 {
-                    BankGridSum = System.Convert.ToDouble(dataGridView1[17, newRowNdx - 1].Value.ToString());
+                    CashGridSum = System.Convert.ToDouble(dataGridView1[17, newRowNdx - 1].Value.ToString());
                 }
                 if (this.txtBankAmt.Text != null && txtBankAmt.Text.ToString() != "")
                 {
@@ -2948,8 +2954,8 @@ namespace ABM_6.Forms.Voucher
                 {
                     txtCash = System.Convert.ToDouble(txtCashAmt.Text.ToString());
                 }
-                // The bank box is compared with the Total row's column 17 total, and the cash box
-                // with column 16.
+                // The bank box is compared with the Total row's column 16 total, and the cash box
+                // with column 17.
                 if (txtBank < BankGridSum)
                     {
                         for (int i = 3; i < newRowNdx - 1; i++)
