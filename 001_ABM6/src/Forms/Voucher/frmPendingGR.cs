@@ -15,6 +15,7 @@ namespace ABM_6.Forms.Voucher
         string LogMessage = "";
         public long CustId = 0;
         bool blnGridChanged = false;
+        bool blnTransDataErr = false;
 
         long EditId = 0;
         int RecId = 0;
@@ -368,7 +369,7 @@ namespace ABM_6.Forms.Voucher
 
                 if (RowIndex == 0 || RowIndex == 1 || RowIndex == 2 || RowIndex == RNo - 1)
                 {
-                    dataGridView1.ReadOnly = true;
+                    DataGridView2.ReadOnly = true;
                     return;
                 }
 
@@ -494,6 +495,7 @@ namespace ABM_6.Forms.Voucher
         {
             try
             {
+                blnTransDataErr = false;
                 ObjreferenceMLst.Clear();
                 int TotalRows = DataGridView2.Rows.Count;
 
@@ -533,9 +535,9 @@ namespace ABM_6.Forms.Voucher
 
                             ObjreferenceM.No__R_No = SrNo;
                           
-                            // Formatting to a date-only string and parsing it back drops the time
+                            // Taking only the date part drops the time
                             // part of the return's date.
-                            ObjreferenceM.Date__R_Date = DateTime.Parse(dtpdate.ToString("dd/MM/yyyy"));
+                            ObjreferenceM.Date__R_Date = dtpdate.Date;
 
                             ObjreferenceM.AccId__R_AccId = CustId;
                             ObjreferenceM.Amount__R_Amt = Convert.ToDouble(DataGridView2[19, i].Value.ToString());
@@ -558,7 +560,7 @@ namespace ABM_6.Forms.Voucher
                             // If column 8 or column 19 is empty, the bill is never marked cleared.
                             if (DataGridView2[8, i].Value != null && DataGridView2[19, i].Value != null )
                             {
-                                if (Convert.ToDouble(DataGridView2[8, i].Value.ToString()) == total)
+                                if (Convert.ToDecimal(DataGridView2[8, i].Value.ToString()) == Convert.ToDecimal(total))
                                 {
                                     ObjreferenceM.Clear__R_Clear = "T";
                                 }
@@ -584,6 +586,7 @@ namespace ABM_6.Forms.Voucher
             }
             catch (Exception ex)
             {
+                blnTransDataErr = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " +
                                         System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " +
                                         ex.Message + " Source : " + ex.Source;
@@ -626,6 +629,7 @@ namespace ABM_6.Forms.Voucher
             }
             catch (Exception ex)
             {
+                blnTransDataErr = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " +
                                         System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " +
                                         ex.Message + " Source : " + ex.Source;
@@ -640,6 +644,7 @@ namespace ABM_6.Forms.Voucher
             try
             {
                 Set_TransactionData();
+                if (blnTransDataErr) return;
 
                 // The save counts as successful only when the call returns 1. Any other result
                 // shows no message.
