@@ -271,6 +271,7 @@ namespace ABM_6.Forms.Voucher
             {
                 // Restricts the keys typed into an edited cell to those accepted by the handler in
                 // AmiGridView.
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForRCPT);
                 e.Control.KeyPress += new KeyPressEventHandler(AmiGridView.CheckKeyDigitForRCPT);
             }
             catch (Exception ex)
@@ -441,9 +442,9 @@ namespace ABM_6.Forms.Voucher
         {
             try
             {
-                // The list is cleared first so that rows unticked in this session are dropped from
-                // what the caller receives.
-                TempLstreferenceM.Clear();
+                // A new list is built so that rows unticked in this session are dropped from what
+                // the caller receives, and a failure leaves the caller's list as it was.
+                TempLstreferenceM = new List<referenceM>();
                 int iTotalRows = dataGridView1.Rows.Count;
                 for (int i = 3; i < iTotalRows - 1; i++)
                 {
@@ -489,6 +490,7 @@ namespace ABM_6.Forms.Voucher
             }
             catch (Exception ex)
             {
+                CancelFlag = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
