@@ -142,7 +142,7 @@ namespace ABM_6.Forms.Voucher
                             sToNo = InvNo.Substring(n + 1);
                         string s1 = "";
                         // The bounds are swapped so the lower number always goes first.
-                        if (long.Parse(sFrmNo) > int.Parse(sToNo))
+                        if (long.Parse(sFrmNo) > long.Parse(sToNo))
                         {
                             s1 = sFrmNo;
                             sFrmNo = sToNo;
@@ -239,8 +239,11 @@ namespace ABM_6.Forms.Voucher
                 // they stand in the grid.
                 Calculate_BillTotal();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
@@ -411,10 +414,10 @@ namespace ABM_6.Forms.Voucher
                     {
                         this.cmbCashBank.Items.Add(lstCashBank[i]);
                     }
-                    // The default is only chosen when at least one account exists. Otherwise the
-                    // combo has no selection, and the cast in FillGV then fails.
-                    this.cmbCashBank.Text = cmbCashBank.Items[0].ToString();
                 }
+                // The default is chosen even when no account exists, so the combo always has a
+                // selection for the cast in FillGV.
+                this.cmbCashBank.Text = cmbCashBank.Items[0].ToString();
             }
             catch (Exception ex)
             {
@@ -554,14 +557,16 @@ namespace ABM_6.Forms.Voucher
             {
                 Program.oGlobal.objLog.WriteLog("DeleteId : " + GvId);
                 this.ObjReceiptAgencyDL.Delete(GvId);
-                LogMessage = "Record Deleted Successfully.";
-                MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                Program.oGlobal.objLog.WriteLog(LogMessage);
                 // The row is removed only after the data-layer delete returns. If that call
                 // throws, the grid is left as it was.
                 this.dataGridView1.Rows.RemoveAt(intRow);
                 // This recalculation also renumbers the remaining rows.
                 Calculate_BillTotal();
+                // Cleared before the message, whose closing activates the list again.
+                GvId = 0;
+                LogMessage = "Record Deleted Successfully.";
+                MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                Program.oGlobal.objLog.WriteLog(LogMessage);
             }
             catch (Exception Ex)
             {
