@@ -22,6 +22,8 @@ namespace ABM_6.Forms.Voucher
         /// </summary>
         public string SaveFlag = "New"; //New, Edit
         bool blnGridChanged = false;
+        bool blnFormInitialized = false;
+        bool blnSetDataFailed = false;
         Receipt ObjReceipt = new Receipt();
         public long CId = 0;
         public long SId = 0;
@@ -260,6 +262,7 @@ namespace ABM_6.Forms.Voucher
                 if (SaveFlag == "New")
                 {
                     Set_DataObject();
+                    if (blnSetDataFailed) return;
                     Id = ObjReceiptAgencyDL.Save(ObjReceipt, SaveFlag, ObjreferenceMLst, ObjreferenceDLst);
 
                     LogMessage = "Record Saved Successfully ";
@@ -274,6 +277,7 @@ namespace ABM_6.Forms.Voucher
                 else if (SaveFlag == "Edit")
                 {
                     Set_DataObject();
+                    if (blnSetDataFailed) return;
                     Id = ObjReceiptAgencyDL.Save(ObjReceipt, SaveFlag, ObjreferenceMLst, ObjreferenceDLst);
 
                     LogMessage = "Record Update Successfully.";
@@ -366,6 +370,7 @@ namespace ABM_6.Forms.Voucher
         {
             try
             {
+                blnSetDataFailed = false;
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "() ~   Start.");
                
                 if (SaveFlag == "New")
@@ -391,10 +396,8 @@ namespace ABM_6.Forms.Voucher
                 ObjReceipt.VoucherNo__V_VoucherNo = txtRcptNumber.Text;
                 ObjReceipt.VoucherType__V_Type = txtVType.Text;
 
-                // Formatting the date to dd/MM/yyyy and parsing it back drops the time of day. The
-                // parse uses the current culture, so the result depends on the machine's date
-                // settings.
-                ObjReceipt.VoucherDate__V_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the date part drops the time of day.
+                ObjReceipt.VoucherDate__V_Date = dtpDate.Value.Date;
 
                 // Both combo casts assume an item is selected. With an empty bank or cash list,
                 // SelectedItem is null and the cast throws, which lands in the catch below.
@@ -518,7 +521,7 @@ namespace ABM_6.Forms.Voucher
                 {
                     if (Dateflag == "T")
                     {
-                        ObjReceipt.BankDate__V_BankDate = DateTime.Parse(dtpbankdate.Value.ToString("dd/MM/yyyy"));
+                        ObjReceipt.BankDate__V_BankDate = dtpbankdate.Value.Date;
                     }
                 }
 
@@ -530,6 +533,7 @@ namespace ABM_6.Forms.Voucher
             }
             catch (Exception ex)
             {
+                blnSetDataFailed = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -572,7 +576,7 @@ namespace ABM_6.Forms.Voucher
                         ObjreferenceM.Year__R_Year = Program.CurrentYear;
                         ObjreferenceM.InvoiceNo = dataGridView1[4, i].Value.ToString();
                         ObjreferenceM.No__R_No = txtRcptNumber.Text.ToString();
-                        ObjreferenceM.Date__R_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                        ObjreferenceM.Date__R_Date = dtpDate.Value.Date;
                         ObjreferenceM.AccId__R_AccId = alstCustomer.SelId;
                         ObjreferenceM.Acc2Id__R_Acc2Id = Convert.ToInt32(dataGridView1[5, i].Value.ToString());
                         // Column 19 holds the amount allocated to this invoice on this receipt. It
@@ -620,6 +624,7 @@ namespace ABM_6.Forms.Voucher
             }
             catch (Exception ex)
             {
+                blnSetDataFailed = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -681,6 +686,7 @@ namespace ABM_6.Forms.Voucher
             }
             catch (Exception ex)
             {
+                blnSetDataFailed = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -746,6 +752,7 @@ namespace ABM_6.Forms.Voucher
                 // zero assignments below then skip their grid writes, because Rows.Count is 0.
                 dataGridView1.Rows.Clear();
                 txtBankAmt.Text = "0";
+                txtCashAmt.Text = "0";
                 txtAmt3.Text = "0";
                 txtAmt2.Text = "0";
                 txtAmt4.Text = "0";
@@ -848,6 +855,7 @@ namespace ABM_6.Forms.Voucher
 
                 dtpDate.Value = DateTime.Now;
                 Clear_Controls();
+                blnFormInitialized = true;
                 if (SaveFlag == "New")
                 {
                     // For a new receipt this number is fetched, but the value read from the record
@@ -937,10 +945,10 @@ namespace ABM_6.Forms.Voucher
                 }
                 txtRemarks.Text = ObjReceipt.Remarks__V_Remarks;
 
-                // DateTime.MinValue prints as "01/01/0001" under a dd/MM/yyyy or MM/dd/yyyy
-                // short-date format. Any other text is taken to mean the record carries a real
-                // bank date, and Dateflag "T" makes the edit save send it back.
-                if (ObjReceipt.BankDate__V_BankDate.ToShortDateString()!="01/01/0001")
+                // A bank date of DateTime.MinValue means the record has none. Any other value is
+                // taken to mean the record carries a real bank date, and Dateflag "T" makes the
+                // edit save send it back.
+                if (ObjReceipt.BankDate__V_BankDate.Date != DateTime.MinValue)
                 {
                     dtpbankdate.Value = ObjReceipt.BankDate__V_BankDate;
                     Dateflag = "T";
@@ -1105,8 +1113,8 @@ namespace ABM_6.Forms.Voucher
             }
         }
         /// <summary>
-        /// This runs on every activation, not only the first. Returning to the form from another
-        /// window clears the current entry and fetches a fresh receipt number.
+        /// This runs on every activation, but only the first one clears the entry and fetches a
+        /// fresh receipt number, and not when a receipt was already loaded for editing.
         /// </summary>
         private void frmReceiptAgencyNew_Activated(object sender, EventArgs e)
         {
@@ -1117,13 +1125,17 @@ namespace ABM_6.Forms.Voucher
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 this.CancelButton = btnCancel;
 
-                dtpDate.Focus();
-                dtpDate.Value = DateTime.Now;
-                Clear_Controls();
-                dtpDate.Focus();
-                if (SaveFlag == "New")
+                if (!blnFormInitialized)
                 {
-                    txtRcptNo.Text = Convert.ToInt32(ObjReceiptAgencyDL.GetVchNo("RCPT")).ToString();
+                    blnFormInitialized = true;
+                    dtpDate.Focus();
+                    dtpDate.Value = DateTime.Now;
+                    Clear_Controls();
+                    dtpDate.Focus();
+                    if (SaveFlag == "New")
+                    {
+                        txtRcptNo.Text = Convert.ToInt32(ObjReceiptAgencyDL.GetVchNo("RCPT")).ToString();
+                    }
                 }
                 txtPVoucherType.Text = "RC";
                 txtVType.Text = "Receipt";
@@ -2483,7 +2495,8 @@ namespace ABM_6.Forms.Voucher
             try
             {
                 // A key filter is attached each time an editing control is shown. Grid editing
-                // controls are reused, so the same handler can end up attached more than once.
+                // controls are reused, so the handler is detached first to keep it attached once.
+                e.Control.KeyPress -= new KeyPressEventHandler(AmiGridView.CheckKeyDigitForRCPT);
                 e.Control.KeyPress += new KeyPressEventHandler(AmiGridView.CheckKeyDigitForRCPT);
             }
             catch (Exception ex)
