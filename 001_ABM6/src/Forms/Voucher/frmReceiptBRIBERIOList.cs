@@ -351,10 +351,10 @@ namespace ABM_6.Forms.Voucher
                         cmbCashBank.Items.Add(ObjCaBaCombo[cnt]);
 
                     }
-                    // This default is set only when at least one account exists. Otherwise nothing
-                    // is selected, and FillGV's cast of SelectedItem throws into its catch.
-                    cmbCashBank.Text = cmbCashBank.Items[0].ToString();
                 }
+                // The "---All---" default is set even when no account exists, so FillGV always
+                // finds a selected item.
+                cmbCashBank.Text = cmbCashBank.Items[0].ToString();
             }
             catch (Exception Ex)
             {
@@ -496,6 +496,7 @@ namespace ABM_6.Forms.Voucher
             {
                 Program.oGlobal.objLog.WriteLog("DeleteId : " + GvId);
                 ObjReceiptAgencyDL.DeleteBRIBERIO(GvId);
+                GvId = 0;
                 LogMessage = "Record Deleted Successfully.";
                 MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 Program.oGlobal.objLog.WriteLog(LogMessage);
