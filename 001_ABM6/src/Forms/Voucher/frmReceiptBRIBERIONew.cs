@@ -43,6 +43,7 @@ namespace ABM_6.Forms.Voucher
         }
 
         private bool blnGridChanged = false;
+        private bool blnSetDataFailed = false;
         ABM6_Voucher.Receipt ObjReceipt = new ABM6_Voucher.Receipt();
         public long CId = 0;
         public long SId = 0;
@@ -70,6 +71,7 @@ namespace ABM_6.Forms.Voucher
                 if (SaveFlag.Equals("New")) 
                 {
                     Set_DataObject();
+                    if (blnSetDataFailed) return;
                     Id = ObjReceiptAgencyDL.SaveBRIBERIO(ObjReceipt, SaveFlag, ObjreferenceMLst, ObjreferenceDLst);
                     LogMessage = "Record Saved Successfully ";
                     MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -84,6 +86,7 @@ namespace ABM_6.Forms.Voucher
                 else if (SaveFlag.Equals("Edit"))
                 {
                     Set_DataObject();
+                    if (blnSetDataFailed) return;
                     Id = ObjReceiptAgencyDL.SaveBRIBERIO(ObjReceipt, SaveFlag, ObjreferenceMLst, ObjreferenceDLst);
                     LogMessage = "Record Update Successfully.";
                     MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -185,12 +188,12 @@ namespace ABM_6.Forms.Voucher
                 // Only the machine id is filled in. It is the single value that both print paths
                 // pass on, and the staging rows are presumably keyed by it.
                 PrintItem[0] = Program.oGlobal.MacId.ToString(); 
-                // From this point PrintFlag holds the PrintPriview setting, no longer the report
-                // name, which was already copied into rpt.ReportName. "F" sends the output
+                // PreviewFlag holds the PrintPriview setting, while PrintFlag keeps the report
+                // name, which was also copied into rpt.ReportName. "F" sends the output
                 // straight to the printer; any other value, including the default "T", opens the
                 // viewer.
-                PrintFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ReceiptAgencyNew", "PrintPriview", "T").ToString();
-                if (PrintFlag == "F")
+                string PreviewFlag = INIAccess.INIRead(Program.oGlobal.CompanyIni, "ReceiptAgencyNew", "PrintPriview", "T").ToString();
+                if (PreviewFlag == "F")
                 {
                     rptViewerCustomer.MyDirect_PrintToPrinter(PrintFlag, Program.oGlobal.RptPath, 3, PrintItem);
                 }
@@ -213,6 +216,7 @@ namespace ABM_6.Forms.Voucher
         {
             try
             {
+                blnSetDataFailed = false;
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   Start.");
                 // EntryDate is stamped only when the receipt is new, so an edit keeps the original
                 // entry time. ModifiedDate is refreshed on every save.
@@ -232,10 +236,8 @@ namespace ABM_6.Forms.Voucher
                 ObjReceipt.VchNo__V_VchNo = Int32.Parse(txtRcptNo.Text);
                 ObjReceipt.VoucherNo__V_VoucherNo = txtRcptNumber.Text;
                 ObjReceipt.VoucherType__V_Type = "ReceiptD";
-                // Formatting to "dd/MM/yyyy" and parsing back drops the time of day. The parse
-                // uses the current culture, so a culture that expects month first would swap day
-                // and month for days up to 12, and fail for days above 12.
-                ObjReceipt.VoucherDate__V_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the Date part drops the time of day without depending on the culture.
+                ObjReceipt.VoucherDate__V_Date = dtpDate.Value.Date;
                 ObjReceipt.UserId__V_UserId = Program.UserId;
                 ObjReceipt.Year__V_Year = Program.CurrentYear;
                 ObjReceipt.Extra1__V_Extra1 = txtBillRemarks.Text;
@@ -252,9 +254,13 @@ namespace ABM_6.Forms.Voucher
                     ObjReceipt.Account2Amt = Convert.ToDouble(txtAmt2.Text.ToString());
                     
                 }
+                else
+                {
+                    ObjReceipt.Account2Amt = 0;
+                }
                 // Amounts 3 to 7, bank and cash fall back to 0 when their box is empty.
-                // Non-numeric text throws and lands in the catch, and the caller still goes on to
-                // save.
+                // Non-numeric text throws and lands in the catch, which sets blnSetDataFailed so
+                // the caller does not save.
                 ObjReceipt.Account3Id = alstAccount3.SelId;
                 if (txtAmt3.Text != null && txtAmt3.Text != "")
                 {
@@ -321,7 +327,7 @@ namespace ABM_6.Forms.Voucher
                 {
                     if (Dateflag == "T")
                     {
-                        ObjReceipt.BankDate__V_BankDate = DateTime.Parse(dtpbankdate.Value.ToString("dd/MM/yyyy"));
+                        ObjReceipt.BankDate__V_BankDate = dtpbankdate.Value.Date;
                     }
                 }
                 
@@ -332,6 +338,7 @@ namespace ABM_6.Forms.Voucher
             }
             catch (Exception ex)
             {
+                blnSetDataFailed = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -363,7 +370,7 @@ namespace ABM_6.Forms.Voucher
                 ObjreferenceM.UserId__R_UserId = Program.UserId;
                 ObjreferenceM.InvoiceNo = "";
                 ObjreferenceM.No__R_No = txtRcptNumber.Text.ToString();
-                ObjreferenceM.Date__R_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                ObjreferenceM.Date__R_Date = dtpDate.Value.Date;
                 ObjreferenceM.AccId__R_AccId = alstCustomer.SelId;
                 ObjreferenceM.Acc2Id__R_Acc2Id = alstSupp.SelId;
                     ObjreferenceM.Amount__R_Amt =Convert.ToDouble(txtTotalAmount.Text.ToString());
@@ -376,6 +383,7 @@ namespace ABM_6.Forms.Voucher
             }
             catch (Exception ex)
             {
+                blnSetDataFailed = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -537,6 +545,7 @@ namespace ABM_6.Forms.Voucher
                 // The theme and Cancel button are set again here because this path can run before
                 // the Activated handler.
                 Weldano.AmiTheme2016.ApplyTheme(this);
+                blnFormFilled = true;
                 this.CancelButton = this.btnCancel;
                 dtpDate.Value = DateTime.Now;
 
@@ -648,12 +657,11 @@ namespace ABM_6.Forms.Voucher
               
                 txtRemarks.Text = ObjReceipt.Remarks__V_Remarks;
 
-                // A DateTime that was never set holds DateTime.MinValue, and its short date string
-                // is compared against "01/01/0001" here. Only when the stored bank date differs
-                // from that text is it shown and Dateflag set to "T". That flag is what later lets
-                // an edit write the bank date back. The comparison depends on the current
-                // culture's short date pattern.
-                if(ObjReceipt.BankDate__V_BankDate.ToShortDateString()!= "01/01/0001")
+                // A DateTime that was never set holds DateTime.MinValue, and its date is compared
+                // against that here. Only when the stored bank date differs from it is it shown
+                // and Dateflag set to "T". That flag is what later lets an edit write the bank
+                // date back.
+                if(ObjReceipt.BankDate__V_BankDate.Date != DateTime.MinValue)
                 {
                 dtpbankdate.Value =ObjReceipt.BankDate__V_BankDate;
                 Dateflag = "T";
@@ -705,16 +713,20 @@ namespace ABM_6.Forms.Voucher
             }
         }
 
+        private bool blnFormFilled = false;
+
         /// <summary>
-        /// Activated fires each time the form regains focus, not only on first show. Each time, the
-        /// grid, combos and account lists are rebuilt, and in New mode a fresh voucher number is
-        /// fetched, so values typed before switching away are reset.
+        /// Activated fires each time the form regains focus, not only on first show. Only on the
+        /// first activation, and only if Fill_ControlsWithData has not already filled the form, are
+        /// the grid, combos and account lists built and, in New mode, a voucher number fetched.
         /// </summary>
         private void frmReceiptBRIBERIONew_Activated(object sender, EventArgs e)
         {
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                if (blnFormFilled) return;
+                blnFormFilled = true;
                 AmiTheme2016.ApplyTheme(this);
                 this.CancelButton = this.btnCancel;
                 dtpDate.Focus();
@@ -1773,6 +1785,7 @@ namespace ABM_6.Forms.Voucher
                 {
                     txtBankAmt.Text = "0";
                 }
+                frmBankAmt.Dispose();
             }
             catch (Exception ex)
             {
