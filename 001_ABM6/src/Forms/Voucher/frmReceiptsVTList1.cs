@@ -314,7 +314,7 @@ namespace ABM_6.Forms.Voucher
 
                 cmbCashBank.Items.Clear();
                 // The "---All---" entry has value 0, which means no cash/bank filter. It is
-                // selected only when at least one account is loaded.
+                // always selected, even when no account is loaded.
                 cmbCashBank.Items.Add(new AmisysItem("---All---", 0));
                 if (LstItems.Count > 0)
                 {
@@ -322,8 +322,8 @@ namespace ABM_6.Forms.Voucher
                     {
                         cmbCashBank.Items.Add(LstItems[i]);
                     }
-                    cmbCashBank.Text = cmbCashBank.Items[0].ToString();
                 }
+                cmbCashBank.Text = cmbCashBank.Items[0].ToString();
             }
             catch (Exception ex)
             {
@@ -460,6 +460,7 @@ namespace ABM_6.Forms.Voucher
             {
                 Program.oGlobal.objLog.WriteLog("DeleteId : " + GvId);
                 ObjReceiptAgencyDL.Delete_PrintingRcpt(GvId);
+                GvId = 0;
                 LogMessage = "Record Deleted Successfully.";
                 MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 Program.oGlobal.objLog.WriteLog(LogMessage);
