@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using ABM6_Voucher.Defination;
 using System.Reflection;
 using System.Data;
+using System.Globalization;
 using ABM_6.MDI;
 using ABM6_Item;
 
@@ -135,9 +136,9 @@ namespace ABM_6.Forms.Voucher
                             strPeriodFrom = "01/" + strMonth + "/" + YRD;
                         }
                         // The string is built day first, then month, then year, and it is parsed
-                        // with the current culture. It is read as day first only where the culture
-                        // puts the day first.
-                        weldanoPeriod1.FromDate = Convert.ToDateTime(strPeriodFrom);
+                        // with that exact layout, so the current culture does not change how it
+                        // is read.
+                        weldanoPeriod1.FromDate = DateTime.ParseExact(strPeriodFrom, "d/M/yyyy", CultureInfo.InvariantCulture);
                         weldanoPeriod1.ToDate = DateTime.Now;
                     }
                     filInvoiceGrid();
