@@ -418,7 +418,7 @@ namespace ABM_6.Forms.Voucher
 
                         string V_No3 = "";
                         // The range ends are swapped when given backwards, so "9-3" searches 3..9.
-                        if (Convert.ToInt64(V_No1) > Convert.ToInt32(V_No2))
+                        if (Convert.ToInt64(V_No1) > Convert.ToInt64(V_No2))
                         {
                             V_No3 = V_No1;
                             V_No1 = V_No2;
