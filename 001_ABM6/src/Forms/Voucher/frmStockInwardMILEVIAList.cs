@@ -69,7 +69,7 @@ namespace ABM_6.Forms.Voucher
                 // A pending edit is signalled by intRow >= 0 and GvId > 0. After Edit the grid is
                 // refilled without rebuilding the columns, and both markers are reset so the next
                 // activation takes the full path.
-                if (intRow >= 0 && GvId > 0)
+                if (intRow >= 0 && GvId > 0 && SaveFlag == "Edit")
                 {
                     if (SaveFlag == "Edit")
                     {
@@ -376,7 +376,7 @@ namespace ABM_6.Forms.Voucher
                         // Range input is "from-to"; a missing side stays "0" and the ends are
                         // swapped so the lower number comes first. For example "12-3" becomes
                         // 3..12, "5-" becomes 0..5 and "-7" becomes 0..7.
-                        if (Int64.Parse(fromvchno) > Int32.Parse(tovchno))
+                        if (Int64.Parse(fromvchno) > Int64.Parse(tovchno))
                         {
                             tempfromvch = fromvchno;
                             fromvchno = tovchno;
