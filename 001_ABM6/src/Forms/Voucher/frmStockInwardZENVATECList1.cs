@@ -22,6 +22,7 @@ namespace ABM_6.Forms.Voucher
         string BillNo = "";
         string VchFlag = "";
         string LogMessage;
+        bool blnListLoaded = false;
         DataTable dt;
         /// <summary>
         /// Grid row of the voucher last opened or selected. Activated treats -1 as "nothing came
@@ -89,8 +90,9 @@ namespace ABM_6.Forms.Voucher
                         return;
                     }
                 }
-                else
+                else if (!blnListLoaded)
                 {
+                    blnListLoaded = true;
                     AddColumns();
                     // "M" means month-wise over the whole company period. Any other value means
                     // the last PeriodDays days of the current month.
@@ -705,6 +707,7 @@ namespace ABM_6.Forms.Voucher
                 objDialog.H_Height = 350;
                 objDialog.ShowDialog();
                 objItem = objDialog.SelItem;
+                objDialog.Dispose();
                 // The picker's selection replaces whatever the user typed in the box.
                 txtvoucherflag.Text = objItem.Text;
             }
