@@ -828,7 +828,7 @@ namespace ABM_6.Forms.Voucher
 				string strHeaderName = "From :  " + Strings.Trim(FromDate.ToShortDateString()) + "   To :  " + Strings.Trim(ToDate.ToShortDateString());
 				ABM_6.Reports.Master.rptViewer rptview = new ABM_6.Reports.Master.rptViewer();
 				List<Weldano.AmisysItem> ParameterList2 = new List<Weldano.AmisysItem>();
-				if (Strings.Len(strCustIds) > 1)
+				if (Strings.Len(strCustIds) > 0)
 				{
 					rptview.ReportName = strPrintViewName;
 					rptview.ReportPath = Program.oGlobal.RptPath;
