@@ -405,7 +405,7 @@ namespace ABM_6.Forms.Voucher
                         string temp = "";
 
                         // A reversed range is swapped, so "30-12" is searched as 12 to 30.
-                        if ((long.Parse(F_VchNo) > int.Parse(T_VchNo)))
+                        if ((long.Parse(F_VchNo) > long.Parse(T_VchNo)))
                         {
                             temp = F_VchNo;
                             F_VchNo = T_VchNo;
