@@ -744,11 +744,13 @@ namespace ABM_6.Forms.Voucher
                
                ObjTDSDL.Delete(GvId);
 
+                dataGridView1.Rows.RemoveAt(intRow);
+                intRow = 0;
+                GvId = 0;
+
                 LogMessage = "Record Deleted Successfully.";
                 MessageBox.Show(LogMessage, "Information",MessageBoxButtons.OK, MessageBoxIcon.Information);
                 Program.oGlobal.objLog.WriteLog(LogMessage);
-
-                dataGridView1.Rows.RemoveAt(intRow);
 
                 // The totals and serial numbers are worked out again without the removed row.
                 Calculate_GridTotal();
@@ -896,6 +898,7 @@ namespace ABM_6.Forms.Voucher
                 }
                 else if (obj.Receivedamount == 0)
                 {
+                    dataGridView1.Rows[row].DefaultCellStyle.BackColor = Color.Empty;
                     dataGridView1[19, row].Value = "I";
                 }
 
