@@ -31,6 +31,8 @@ namespace ABM_6.Forms.Voucher
         ABM6_Account.Account ObjAccount = new ABM6_Account.Account();
 
       private string LogMessage;
+        private bool IsDataObjectSet = false;
+        private bool IsActivatedOnce = false;
         ABM6_Voucher.TDSVoucher Objjobwork = new ABM6_Voucher.TDSVoucher();
         ABM6_Voucher.DataLayer.TDSDL ObjTDSDL = new ABM6_Voucher.DataLayer.TDSDL(Program.MyCmp2, Program.oGlobal);
 
@@ -215,6 +217,10 @@ namespace ABM_6.Forms.Voucher
                 {
 
                     Set_DataObject();
+                    if (!IsDataObjectSet)
+                    {
+                        return;
+                    }
                     Objjobwork.Year__V_Year = Program.MyCmp2.CurrentYear;
                     Id = ObjTDSDL.Save(Objjobwork, SaveFlag);
                     LogMessage = "Record Saved Successfully ";
@@ -230,6 +236,10 @@ namespace ABM_6.Forms.Voucher
                 else if (SaveFlag == "Edit")
                 {
                     Set_DataObject();
+                    if (!IsDataObjectSet)
+                    {
+                        return;
+                    }
                     // Receivedamount was set in Fill_ControlsWithData, and Set_DataObject does not
                     // overwrite it. An update is refused if the recomputed net amount is now below
                     // what was already received.
@@ -338,6 +348,7 @@ namespace ABM_6.Forms.Voucher
             try
             {
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                IsDataObjectSet = false;
                 //For New;
                 if (SaveFlag == "New")
                 {
@@ -397,9 +408,8 @@ namespace ABM_6.Forms.Voucher
 
                 str = str + " V_Type: " + Objjobwork.VoucherType__V_Type.ToString() + ", ";
 
-                // Formatting to dd/MM/yyyy and parsing back removes the time part. This round trip
-                // depends on the current culture reading dd/MM/yyyy.
-                Objjobwork.VoucherDate__V_Date = DateTime.Parse(dtpDate.Value.ToString("dd/MM/yyyy"));
+                // Taking the Date part removes the time part.
+                Objjobwork.VoucherDate__V_Date = dtpDate.Value.Date;
 
                 str = str + "V_Date: " + Objjobwork.VoucherDate__V_Date.ToString() + ", ";
 
@@ -475,6 +485,7 @@ namespace ABM_6.Forms.Voucher
 
                 Objjobwork.RefNo__V_RefNo = txtRefNo.Text;
 
+                IsDataObjectSet = true;
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   End.");
             }
             catch (Exception Ex)
@@ -815,9 +826,9 @@ namespace ABM_6.Forms.Voucher
         }
 
         /// <summary>
-        /// Runs every time the form is activated, not only once. It resets the date to today, and
-        /// in New mode it takes a fresh voucher number, which overwrites one the user typed. It
-        /// also refills both combos, which resets the selected group and TDS account.
+        /// Theme, rights and cancel button are applied on every activation; the rest runs only on
+        /// the first. Outside Edit mode it sets the date to today, and in New mode it takes a fresh
+        /// voucher number. It also fills both combos.
         /// </summary>
         private void frmjobworkNew_Activated(object sender, EventArgs e)
         {
@@ -828,7 +839,15 @@ namespace ABM_6.Forms.Voucher
                 Weldano.AmiTheme2016.ApplyTheme(this);                
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
-                dtpDate.Value = DateTime.Now;
+                if (IsActivatedOnce)
+                {
+                    return;
+                }
+                IsActivatedOnce = true;
+                if (SaveFlag != "Edit")
+                {
+                    dtpDate.Value = DateTime.Now;
+                }
 
                 dtpDate.Focus();
 
@@ -915,13 +934,22 @@ namespace ABM_6.Forms.Voucher
             txtAccountAmt.Text = TOTAL.ToString();
         }
         /// <summary>
-        /// Lets a hand-typed deduction override the computed one. There is no catch here, so a
-        /// parse error from Total propagates to the event caller.
+        /// Lets a hand-typed deduction override the computed one. A parse error from Total is
+        /// caught and logged here.
         /// </summary>
         private void txtTdsAmt_TextChanged(object sender, EventArgs e)
         {
+            try
+            {
+                Total();
+            }
+            catch (Exception Ex)
+            {
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
 
-            Total();
+            }
         }
 
         private void txtjobworkAmt_KeyPress(object sender, KeyPressEventArgs e)
