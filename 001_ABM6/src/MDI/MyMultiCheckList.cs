@@ -99,16 +99,15 @@ namespace ABM_6.MDI
             {
                 chkColorList.Visible = true;
                 // The settings file holds colours as ARGB integers. A missing or non-numeric entry
-                // makes int.Parse throw. The catch below then skips all remaining setup, including
-                // positioning and pre-ticking.
-                this.BackColor = Color.FromArgb(int.Parse(INIAccess.INIRead(Company.ColorsINI, "Footer", "BackColor")));
+                // leaves the current colour in place, so the remaining setup still runs.
+                this.BackColor = ReadColor("Footer", "BackColor", this.BackColor);
 
 
  
                 btnOK.BackColor = Color.LightGray;
                 btnOK.ForeColor = Color.Black;
-                chkColorList.ForeColor = Color.FromArgb(int.Parse(INIAccess.INIRead(Company.ColorsINI, "Label0", "ForeColor")));
-                chkColorList.BackColor = Color.FromArgb(int.Parse(INIAccess.INIRead(Company.ColorsINI, "Form", "BackColor")));
+                chkColorList.ForeColor = ReadColor("Label0", "ForeColor", chkColorList.ForeColor);
+                chkColorList.BackColor = ReadColor("Form", "BackColor", chkColorList.BackColor);
                 chkColorList.Font = new Font("Calibri", 11, FontStyle.Bold);
                 AcceptButton = btnOK;
                 this.ResizeRedraw = false;
@@ -173,6 +172,12 @@ namespace ABM_6.MDI
             {
                 MessageBox.Show(ex.Message);
             }
+        }
+
+        private static Color ReadColor(string section, string key, Color fallback)
+        {
+            int argb;
+            return int.TryParse(INIAccess.INIRead(Company.ColorsINI, section, key), out argb) ? Color.FromArgb(argb) : fallback;
         }
 
         private void btnOK_Click(object sender, EventArgs e)
