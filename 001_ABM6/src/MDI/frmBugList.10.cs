@@ -382,10 +382,9 @@ namespace ABM_6.MDI {
 		private void button11_Click(object sender, EventArgs e) {
 			string sqlstr = "";
 			sqlstr = sqlstr + " select * from ( " + System.Environment.NewLine;
-			// Because of GROUP BY R_Id, each id comes back once, with a single R_RefId taken from
-			// its group. The update below therefore touches only entries that carry that one ref
-			// id.
-			sqlstr = sqlstr + " select R_Id,R_RefId from reference where R_type in ('RCPTO') group by R_Id ) A left join " + System.Environment.NewLine;
+			// Because of GROUP BY R_Id,R_RefId, each pair of id and ref id comes back once. The
+			// update below therefore touches the entries for every ref id of a receipt.
+			sqlstr = sqlstr + " select R_Id,R_RefId from reference where R_type in ('RCPTO') group by R_Id,R_RefId ) A left join " + System.Environment.NewLine;
 			sqlstr = sqlstr + " (select R_Id Id from reference_transaction where R_type in ('PYMTO')  group by R_Id) B on A.R_Id = B.Id " + System.Environment.NewLine;
 			// The left join combined with this non-null test keeps only receipt ids that have a
 			// matching PYMTO entry. Receipts without one are left out.
