@@ -326,7 +326,7 @@ namespace ABM_6.MDI
             }
             catch(Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
         }
 
