@@ -137,7 +137,7 @@ namespace ABM_6.MDI
                     cn = Program.MyCmp2.ConnectForReader(1);
                     MySqlCommand cmd1 = new MySqlCommand(sql, cn);
                     int CheckExist = int.Parse(cmd1.ExecuteScalar().ToString());
-                    if (CheckExist != 1)
+                    if (CheckExist == 0)
                     {
                         {
                             L++;
