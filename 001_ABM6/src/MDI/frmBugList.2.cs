@@ -169,9 +169,9 @@ namespace ABM_6.MDI
             while (IDs.Contains(','))
             {
                 string tmpID = IDs.Substring(0, IDs.IndexOf(','));
-                // The duplicate check is a substring test on the joined text, so "1" is treated as
-                // present once "12," is in the list.
-                if (!tmpItemIds.Contains(tmpID))
+                // The duplicate check matches whole comma-delimited ids, so "1" is not treated as
+                // present when only "12," is in the list.
+                if (!("," + tmpItemIds).Contains("," + tmpID + ","))
                     tmpItemIds = tmpItemIds + tmpID + ",";
 
                 IDs = IDs.Remove(0, IDs.IndexOf(',') + 1);
@@ -451,8 +451,8 @@ namespace ABM_6.MDI
                 }
                 // A DataRow indexer returns DBNull rather than null for empty columns, so these
                 // checks are always true. A DBNull value becomes an empty string.
-                if (Dt.Rows[i]["IT_S"] != null)
-                    ObjIT.Size__IT_Size = Dt.Rows[i]["IT_S"].ToString();
+                if (Dt.Rows[i]["IT_Size"] != null)
+                    ObjIT.Size__IT_Size = Dt.Rows[i]["IT_Size"].ToString();
                 if (Dt.Rows[i]["IT_Color"] != null)
                     ObjIT.Color__IT_Color = Dt.Rows[i]["IT_Color"].ToString();
                 if (Dt.Rows[i]["IT_ColorIds"] != null)
