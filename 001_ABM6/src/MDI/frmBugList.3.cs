@@ -103,9 +103,9 @@ namespace ABM_6.MDI
                     }
                 }
 
-                if (dtmaster.Rows[i]["IT_S"] != null)
+                if (dtmaster.Rows[i]["IT_Size"] != null)
                 {
-                    CGPChallanTransaction.Size__IT_Size = dtmaster.Rows[i]["IT_S"].ToString();
+                    CGPChallanTransaction.Size__IT_Size = dtmaster.Rows[i]["IT_Size"].ToString();
                     
                 }
                 if (dtmaster.Rows[i]["IT_Color"] != null)
