@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using ABM6_Invoice;
@@ -11,11 +12,11 @@ namespace ABM_6.MDI
     public partial class frmBugList : Form
     {
         /// <summary>
-        /// Rebuilds the ledger vouchers for stored sales invoices. It deletes every voucher with
-        /// entry type 'I', then reloads each qualifying invoice_master row and saves it again
-        /// through Save_InvoiceToVoucher_WithCharges. Nothing here is wrapped in a transaction. If
-        /// a later step throws, the deleted vouchers stay deleted and only the invoices already
-        /// processed have vouchers again.
+        /// Rebuilds the ledger vouchers for stored sales invoices. It reads every qualifying
+        /// invoice_master row, then deletes every voucher with entry type 'I' and saves each
+        /// invoice again through Save_InvoiceToVoucher_WithCharges. Nothing here is wrapped in a
+        /// transaction. If a save throws, the deleted vouchers stay deleted and only the invoices
+        /// already saved have vouchers again.
         /// </summary>
         private void button4_Click(object sender, EventArgs e)
         {
@@ -26,13 +27,13 @@ namespace ABM_6.MDI
 
             string str = "";
 
-            // Both statements go in one command text, separated by semicolons. The delete and the
-            // column copy therefore run together in one ExecuteNonQuery call.
-            str = "Delete from vouchers where V_EntryType in ('I') ;";
+            // The delete is kept in its own command text and runs only after every invoice has
+            // been read. The column copy runs here on its own.
+            string strDelete = "Delete from vouchers where V_EntryType in ('I') ;";
             // Copies IM_Tax1AccId into IM_Tax06AccId and IM_Tax2AccId into IM_Tax07AccId for every
             // invoice row, not just the rows reloaded below. This must run before the select.
             // Otherwise the Tax06AccId and Tax07AccId values set later would not reflect the copy.
-            str += " update invoice_master set IM_Tax06AccId = IM_Tax1AccId ,IM_Tax07AccId=IM_Tax2AccId; ";
+            str = " update invoice_master set IM_Tax06AccId = IM_Tax1AccId ,IM_Tax07AccId=IM_Tax2AccId; ";
 
              // Opens a connection through Program.MyCmp2.ConnectForReader with argument 0, and
              // assigns it to cn.
@@ -46,7 +47,7 @@ namespace ABM_6.MDI
             DataTable dt = new DataTable();
             // Leaves out rows with suffix 'SR' and rows with prefix 'AC'. Under SQL comparison, a
             // row whose IM_Suffix or IM_Prefix is NULL also fails '!=', so it is left out too. Any
-            // voucher such a row had before was still deleted above.
+            // voucher such a row had before is still deleted below.
             str = "  select * from invoice_master where IM_Suffix != 'SR' and IM_Prefix != 'AC';";
             MySqlDataAdapter da = new MySqlDataAdapter(str, cn);
             // Fill loads every qualifying invoice into memory at once, before any voucher is
@@ -59,6 +60,7 @@ namespace ABM_6.MDI
             progressBar1.Maximum = dt.Rows.Count;
             progressBar1.Minimum = 0;
 
+            List<BaseInvoice> lstInvoice = new List<BaseInvoice>();
             for (int i = 0; i < dt.Rows.Count; i++)
             {
 
@@ -300,7 +302,7 @@ namespace ABM_6.MDI
                 objI.PackinCharges__IM_PackingCharges = Convert.ToDouble(dt.Rows[i]["IM_PackingCharges"].ToString());
                 objI.AddInStock__IM_AddInStock = dt.Rows[i]["IM_AddInStock"].ToString();
                 // Passes the stored voucher id through unchanged. The voucher it points to may
-                // have been removed by the delete above.
+                // be removed by the delete below.
                 objI.VoucherId__IM_VoucherId =Convert.ToInt64(dt.Rows[i]["IM_VoucherId"].ToString());
                 objI.PymtDays__IM_PymtDays = Convert.ToInt32(dt.Rows[i]["IM_PymtDays"].ToString());
                 objI.NetPymtDays__IM_NetPymtDays = Convert.ToInt32(dt.Rows[i]["IM_NetPymtDays"].ToString());
@@ -349,16 +351,25 @@ namespace ABM_6.MDI
                     objI.OrderId__IM_OrderId = Convert.ToInt64(dt.Rows[i]["IM_OrderId"].ToString());
                 }
 
-                // Passes the mode "New" and true, so each invoice is saved as a fresh voucher with
-                // its charges. The call takes objI by ref, so it may change or replace the object.
-                // objI is not read again after this call.
-                Program.ObjInvoiceDL.Save_InvoiceToVoucher_WithCharges(ref objI, "New", true);
+                lstInvoice.Add(objI);
 
 
                 // Setting Value to i, which is at most Count - 1, stays within Minimum and
                 // Maximum. The event handler does not return until the loop ends, so the bar may
                 // not repaint while it runs.
                 progressBar1.Value = i;
+            }
+
+            cmd = new MySqlCommand(strDelete, cn);
+            cmd.ExecuteNonQuery();
+
+            for (int i = 0; i < lstInvoice.Count; i++)
+            {
+                BaseInvoice objI = lstInvoice[i];
+                // Passes the mode "New" and true, so each invoice is saved as a fresh voucher with
+                // its charges. The call takes objI by ref, so it may change or replace the object.
+                // objI is not read again after this call.
+                Program.ObjInvoiceDL.Save_InvoiceToVoucher_WithCharges(ref objI, "New", true);
             }
 
             // Reports the number of rows selected. A row that threw above would have stopped
