@@ -151,7 +151,10 @@ namespace ABM_6.MDI
                     MySqlCommand cmds = new MySqlCommand(strSql, cn);
                     // The id is bound as the string read from the settings.
                     cmds.Parameters.AddWithValue("@ChargesId", ChargesId);
-                    cmds.ExecuteNonQuery();
+                    if (strSql != "")
+                    {
+                        cmds.ExecuteNonQuery();
+                    }
                 }
             }
         }
