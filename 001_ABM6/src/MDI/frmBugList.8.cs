@@ -119,7 +119,10 @@ namespace ABM_6.MDI
                     else if (loop == 32) {
                         query = "update purchase_master set  IM_RndOffAccId =@AccId where IM_RndOffAccId =0 and IM_Prefix = 'J';";
                     }
-                    // If no branch matched, query is still empty when the command runs.
+                    // If no branch matched, query is still empty and the row is skipped.
+                    if (query == "") {
+                        continue;
+                    }
                     MySqlCommand cmd = new MySqlCommand(query, cn);
                     // The id is passed as a parameter, not concatenated into the SQL, and goes in
                     // as the string read from the settings.
