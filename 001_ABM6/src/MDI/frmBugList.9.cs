@@ -16,29 +16,22 @@ namespace ABM_6.MDI
             Update_ChargesId();
             string Qry1 = "";
 
-            // Every 'SR' voucher is removed before the loop, because each sales-return invoice
-            // below is saved again as a "New" voucher. Running this twice gives one set of
-            // vouchers, not two. No transaction wraps the delete and the loop, so if a row fails
-            // further down, the vouchers for that invoice and all later ones stay deleted until
-            // the button is run again.
-            Qry1 = "Delete from vouchers where V_EntryType in ('SR') ;";
             // This update has no WHERE clause, so it copies the Tax1/Tax2 account ids into the
             // Tax06/Tax07 columns on every invoice_master row, not only sales returns. It must run
             // before the select below, because the loaded rows and the rebuilt vouchers read
             // IM_Tax06AccId and IM_Tax07AccId.
-            Qry1 += " update invoice_master set IM_Tax06AccId = IM_Tax1AccId ,IM_Tax07AccId=IM_Tax2AccId; ";
+            Qry1 = " update invoice_master set IM_Tax06AccId = IM_Tax1AccId ,IM_Tax07AccId=IM_Tax2AccId; ";
 
 
             cn = Program.MyCmp2.ConnectForReader(0);
             MySqlCommand cmd12 = new MySqlCommand(Qry1, cn);
-            // Both statements go in one command text, so the delete and the update run in a single
-            // round trip, in that order.
+            // The update runs before the rows are loaded below.
             cmd12.ExecuteNonQuery();
 
 
             cn = Program.MyCmp2.ConnectForReader(0);
             System.Data.DataTable dtblg = new System.Data.DataTable();
-            // The rows are loaded into memory in one go, so the voucher saves inside the loop do
+            // The rows are loaded into memory in one go, so the voucher saves below do
             // not affect which rows this run processes.
             Qry1 = "  select * from invoice_master where IM_Suffix = 'SR';";
             MySqlDataAdapter dadg = new MySqlDataAdapter(Qry1, cn);
@@ -50,6 +43,7 @@ namespace ABM_6.MDI
             // message reports 0.
             progressBar1.Maximum = dtblg.Rows.Count;
             progressBar1.Minimum = 0;
+            System.Collections.Generic.List<ABM6_Invoice.BaseInvoice> invoices = new System.Collections.Generic.List<ABM6_Invoice.BaseInvoice>();
             
             
             
@@ -72,8 +66,8 @@ namespace ABM_6.MDI
                 // Nullable columns are guarded this way because a DBNull value converts to an
                 // empty string. When the column is empty, the object keeps its default value.
                 // Columns read without this guard must hold a number. An empty value makes Convert
-                // throw FormatException, which ends the whole run partway through, after the
-                // delete above has already happened.
+                // throw FormatException, which ends the whole run before any voucher is
+                // deleted below.
                 if (dtblg.Rows[i]["IM_TaxTypeId"] != (null) && dtblg.Rows[i]["IM_TaxTypeId"].ToString() != "")
                 {
                     ObjInv.TaxTypeId__IM_TaxTypeId = Convert.ToInt32(dtblg.Rows[i]["IM_TaxTypeId"].ToString());
@@ -361,6 +355,23 @@ namespace ABM_6.MDI
 
 
 
+
+                invoices.Add(ObjInv);
+            }
+
+            // Every 'SR' voucher is removed once all rows have been read, because each
+            // sales-return invoice is saved again below as a "New" voucher. Running this twice
+            // gives one set of vouchers, not two. No transaction wraps the delete and the saves, so
+            // if a save fails further down, the vouchers for that invoice and all later ones stay
+            // deleted until the button is run again.
+            Qry1 = "Delete from vouchers where V_EntryType in ('SR') ;";
+            cn = Program.MyCmp2.ConnectForReader(0);
+            MySqlCommand cmdDel = new MySqlCommand(Qry1, cn);
+            cmdDel.ExecuteNonQuery();
+
+            for (int i = 0; i < invoices.Count; i++)
+            {
+                ABM6_Invoice.BaseInvoice ObjInv = invoices[i];
 
                 // The invoice is passed by ref and saved as a "New" voucher. This relies on the
                 // 'SR' vouchers having been deleted above, so the new entry does not sit next to
