@@ -159,8 +159,8 @@ namespace ABM_6.MDI
         }
         /// <summary>
         /// Lists sales-return reference rows with no matching invoice_master row by id and
-        /// customer. This listing accepts either IM_Suffix or IM_Prefix 'SR', while Set_Process_SR
-        /// matches on IM_Prefix only, so the two can show different rows.
+        /// customer. This listing accepts either IM_Suffix or IM_Prefix 'SR', as Set_Process_SR
+        /// does, so the two select the same rows.
         /// </summary>
         public void FillGV_SR()
         {
@@ -399,13 +399,13 @@ namespace ABM_6.MDI
             MessageBox.Show("Done");
         }
         /// <summary>
-        /// Finds sales-return reference rows with no invoice_master row of prefix 'SR' having the
+        /// Finds sales-return reference rows with no invoice_master row of suffix or prefix 'SR' having the
         /// same id and customer. isnull(IM_Id) keeps only the unmatched rows of the left join.
         /// </summary>
         public void Set_Process_SR()
         {
             string Str = " select * from ( select * from reference where R_Type = 'SR' ) A left join" + System.Environment.NewLine;
-            Str = Str + " (select * from invoice_master where IM_Prefix = 'SR' ) B on A.R_Id = B.IM_Id and A.R_AccId = B.IM_CustId " + System.Environment.NewLine;
+            Str = Str + " (select * from invoice_master where IM_Suffix = 'SR' or IM_Prefix = 'SR' ) B on A.R_Id = B.IM_Id and A.R_AccId = B.IM_CustId " + System.Environment.NewLine;
             Str = Str + " where isnull(IM_Id) " + System.Environment.NewLine;
 
             cn = Program.MyCmp2.ConnectForReader(0);
