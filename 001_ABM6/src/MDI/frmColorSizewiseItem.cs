@@ -382,6 +382,7 @@ namespace ABM_6.MDI
             }
             catch (Exception ex)
             {
+                this.DialogResult = DialogResult.None;
                 this.LogMessage = "Err ~ " + this.Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "()  :" + "   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(this.LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -464,10 +465,12 @@ namespace ABM_6.MDI
                     objGrid = new IxveRix.Defination.OrderTransaction();
                     string strColorIds = "";
                     string strColorName = "";
+                    double dblPcs = 0;
                     for (int loop = 0; loop < dataGridView1.Rows.Count - 1; loop++)
                     {
                         if (dataGridView1[16, loop].Value.ToString() == i.ToString())
                         {
+                            dblPcs += Convert.ToDouble(dataGridView1[15, loop].Value.ToString());
                             if (dataGridView1[8, loop].Value != null && dataGridView1[8, loop].Value.ToString().Trim() != "")
                             {
                                 objGrid.S__IT_S = double.Parse(dataGridView1[8, loop].Value.ToString());
@@ -512,12 +515,12 @@ namespace ABM_6.MDI
 
                         }
                     }
-                    // Row Rows.Count - 1 is the Total row, so every line gets the grand total of
-                    // all rows as its Pcs, not its own row total.
+                    // Each line's Pcs is the sum of its own rows' totals. Row Rows.Count - 1 is
+                    // the Total row, which gives TotalQty.
+                    objGrid.Pcs__IT_Pcs = dblPcs;
                     if (dataGridView1[15, dataGridView1.Rows.Count - 1].Value != null && dataGridView1[15, dataGridView1.Rows.Count - 1].Value.ToString().Trim() != "")
                     {
-                        objGrid.Pcs__IT_Pcs = Convert.ToDouble(dataGridView1[15, dataGridView1.Rows.Count - 1].Value.ToString());
-                        TotalQty = objGrid.Pcs__IT_Pcs;
+                        TotalQty = Convert.ToDouble(dataGridView1[15, dataGridView1.Rows.Count - 1].Value.ToString());
                     }
                     // Drops the trailing comma from each joined list. For example, "3,5," becomes
                     // "3,5". Every group has at least one row, so the strings are never empty
@@ -905,8 +908,11 @@ namespace ABM_6.MDI
                 this.dataGridView1.Rows[this.dataGridView1.Rows.Count - 1].DefaultCellStyle.BackColor = Program.GridViewLastRorBackColor;
                 this.dataGridView1.Rows[this.dataGridView1.Rows.Count - 1].DefaultCellStyle.ForeColor = Program.GridViewLastRorForeColor;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                this.LogMessage = "Err ~ " + this.Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "()  :" + "   " + ex.Message + " Source : " + ex.Source;
+                MessageBox.Show(this.LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
 
