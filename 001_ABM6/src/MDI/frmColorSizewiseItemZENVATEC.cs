@@ -731,6 +731,7 @@ namespace  ABM_6.MDI
                 {
                     if (dataGridView1["flag", j].Value.ToString() == i2.ToString())
                     {
+                        IT.Pcs__IT_Pcs = IT.Pcs__IT_Pcs + Convert.ToDouble(dataGridView1["Total", j].Value.ToString());
                         
 
                         if (dataGridView1["S", j].Value != null && dataGridView1["S", j].Value.ToString().Trim() != "")
@@ -805,12 +806,11 @@ namespace  ABM_6.MDI
 
 
 
-                // Every group line gets the grand total of the whole grid as its pieces, not the
-                // total of its own rows.
+                // Every group line gets the total of its own rows as its pieces. TotalQty holds
+                // the grand total of the whole grid.
                 if (dataGridView1["Total", dataGridView1.Rows.Count-1].Value != null && dataGridView1["Total", dataGridView1.Rows.Count-1].Value.ToString().Trim() != "")
                 {
-                    IT.Pcs__IT_Pcs = Convert.ToDouble(dataGridView1["Total", dataGridView1.Rows.Count - 1].Value.ToString());
-                    TotalQty = IT.Pcs__IT_Pcs;
+                    TotalQty = Convert.ToDouble(dataGridView1["Total", dataGridView1.Rows.Count - 1].Value.ToString());
                 }
 
 
