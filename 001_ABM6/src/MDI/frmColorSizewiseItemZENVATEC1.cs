@@ -427,6 +427,7 @@ namespace ABM_6.MDI
             }
             catch(Exception I)
             {
+                this.DialogResult = DialogResult.None;
                 LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + I.Message + " Source : " + I.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -538,6 +539,7 @@ namespace ABM_6.MDI
                     IxveRix.Defination.OrderTransaction ot= new IxveRix.Defination.OrderTransaction();
                     string ss = "";
                     string PP = "";
+                    double GrpQty = 0;
                     for (int i = 0; i < dataGridView1.Rows.Count - 1; i++)
                     {
 
@@ -577,6 +579,10 @@ namespace ABM_6.MDI
                             // Colour ids and names are joined with a trailing comma, and the final
                             // comma is cut off below. For example, ids 3 and 7 give "3,7". This
                             // matches the comma-separated form that FillGV_Order splits.
+                            if (dataGridView1[15, i].Value != null && dataGridView1[15, i].Value.ToString().Trim() != "")
+                            {
+                                GrpQty = GrpQty + Convert.ToDouble(dataGridView1[15, i].Value.ToString());
+                            }
                             if (dataGridView1[7, i].Value != null)
                             {
                                 ss = ss + dataGridView1[7, i].Value.ToString() + ",";
@@ -587,12 +593,12 @@ namespace ABM_6.MDI
                             }
                         }
                     }
-                    // Pcs and TotalQty are taken from the totals row (the last grid row), not from
-                    // the group's own rows.
+                    // Pcs is the sum of the group's own row totals. TotalQty is taken from the
+                    // totals row (the last grid row).
+                    ot.Pcs__IT_Pcs = GrpQty;
                     if (dataGridView1[15, dataGridView1.Rows.Count - 1].Value != null && dataGridView1[15, dataGridView1.Rows.Count - 1].Value.ToString().Trim() != "")
                     {
-                        ot.Pcs__IT_Pcs = Convert.ToDouble(dataGridView1[15, dataGridView1.Rows.Count - 1].Value.ToString());
-                        TotalQty= ot.Pcs__IT_Pcs;
+                        TotalQty = Convert.ToDouble(dataGridView1[15, dataGridView1.Rows.Count - 1].Value.ToString());
                     }
                     // Every group has at least one row, so ss and PP are never empty here, and the
                     // Substring always has a comma to remove.
@@ -675,6 +681,7 @@ namespace ABM_6.MDI
                 LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + I.Message + " Source : " + I.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                this.DialogResult = DialogResult.None;
             }
         }
 
@@ -751,9 +758,10 @@ namespace ABM_6.MDI
             {
                 int j = this.dataGridView1.CurrentCell.ColumnIndex;
                 string headerText = dataGridView1.Columns[j].Name;
-                // The digit filter is attached only to columns named "Rate". The column names come
-                // from the layout applied in AddColumns.
-                if (headerText == "Rate")
+                // The digit filter is attached to size columns 8 to 14 and to columns named "Rate".
+                // The column names come from the layout applied in AddColumns.
+                e.Control.KeyPress -= new KeyPressEventHandler(CheckKeyDigit);
+                if (headerText == "Rate" || (j >= 8 && j <= 14))
                 {
                     e.Control.KeyPress += new KeyPressEventHandler(CheckKeyDigit);
                 }
