@@ -12,6 +12,7 @@ namespace ABM_6.MDI
     {
         #region Global Objects
         private string LogMessage;
+        private bool IsFirstActivated = false;
         ABM6_Invoice.DataLayer.JobworkDL ObjJobworkDL = new ABM6_Invoice.DataLayer.JobworkDL(Program.MyCmp2, Program.oGlobal);
 
         private DataTable dtPurchase;
@@ -102,8 +103,8 @@ namespace ABM_6.MDI
             }
         }
         /// <summary>
-        /// Activated fires every time the window regains focus, so each return to it resets Days to
-        /// 6 and reloads all four grids, dropping any other value typed there.
+        /// Activated fires every time the window regains focus; Days is set to 6 and the four grids
+        /// are loaded only on the first activation, so a later return keeps the chosen range.
         /// </summary>
         private void frmDashBoardDress_Activated(object sender, EventArgs e)
         {
@@ -112,10 +113,14 @@ namespace ABM_6.MDI
                 Weldano.AmiTheme2016.ApplyTheme(this);
                 // Columns are rebuilt before FillGV because the totals below address cells by the
                 // column names TotalQty, TotalAmt, Cash and Bank.
-                AddColumns();
-                txtDays.Text = "6";
-                FillGV();
-                txtDays.Focus();
+                if (!IsFirstActivated)
+                {
+                    IsFirstActivated = true;
+                    AddColumns();
+                    txtDays.Text = "6";
+                    FillGV();
+                    txtDays.Focus();
+                }
             }
             catch (Exception ex)
             {
