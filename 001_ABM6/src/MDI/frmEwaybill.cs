@@ -7,6 +7,7 @@ using MySql.Data.MySqlClient;
 using Weldano;
 using ABM_6.Reports.Master;
 using System.IO;
+using System.Globalization;
 
 
 namespace ABM_6.MDI
@@ -504,9 +505,8 @@ namespace ABM_6.MDI
             obj_docmaster += "\"subSupplyDesc\":\" \"," + Environment.NewLine;
             obj_docmaster += "\"docType\":\"INV\"," + Environment.NewLine;
             obj_docmaster += "\"docNo\":\"" + txtBillno.Text.ToString() + "\"," + Environment.NewLine;
-            // The date format follows the current Windows culture, so the same code can send
-            // different date layouts on different machines.
-            obj_docmaster += "\"docDate\":\"" + System.DateTime.Now.ToShortDateString() + "\"," + Environment.NewLine;
+            // The date is always written as day/month/year, whatever the Windows culture.
+            obj_docmaster += "\"docDate\":\"" + System.DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "\"," + Environment.NewLine;
             obj_docmaster += "\"fromGstin\":\"24ABCDE1234F1Z5\"," + Environment.NewLine;
             obj_docmaster += "\"fromTrdName\":\"welton\"," + Environment.NewLine;
             obj_docmaster += "\"fromAddr1\":\"2ND CROSS NO 59  19  A\"," + Environment.NewLine;
@@ -521,9 +521,9 @@ namespace ABM_6.MDI
             obj_docmaster += "\"toAddr2\":\"Dasarahosahalli\"," + Environment.NewLine;
             obj_docmaster += "\"toPlace\":\"Beml Nagar\"," + Environment.NewLine;
             obj_docmaster += "\"toPincode\":\"321001\"," + Environment.NewLine;
-            // The state code is written as the bare literal 08 rather than a quoted string.
-            obj_docmaster += "\"actToStateCode\":08," + Environment.NewLine;
-            obj_docmaster += "\"toStateCode\":08," + Environment.NewLine;
+            // The state code is written as the plain number 8 rather than a quoted string.
+            obj_docmaster += "\"actToStateCode\":8," + Environment.NewLine;
+            obj_docmaster += "\"toStateCode\":8," + Environment.NewLine;
             obj_docmaster += "\"transactionType\":1," + Environment.NewLine;
             obj_docmaster += "\"dispatchFromGSTIN\":\"24ABCDE1234F1Z5\"," + Environment.NewLine;
             obj_docmaster += "\"dispatchFromTradeName\":\"ABC Traders\"," + Environment.NewLine;
@@ -612,18 +612,18 @@ namespace ABM_6.MDI
                     int pstemp = obj_Str_result.IndexOf("\",\"", pos);
                     // For "lgnm" the skip is 8: 6 for the quoted key, plus the colon, plus the opening
                     // quote.
-                    string Strlgnm = obj_Str_result.Substring(pos + 8, pstemp - pos - 9);
+                    string Strlgnm = obj_Str_result.Substring(pos + 8, pstemp - pos - 8);
 
                     pos = obj_Str_result.IndexOf("\"tradeNam\"");
                     pstemp = obj_Str_result.IndexOf("\",\"", pos);
                     // For "tradeNam" the skip is 12: 10 for the quoted key plus 2.
-                    string StrtradeNam = obj_Str_result.Substring(pos + 12, pstemp - pos - 13);
+                    string StrtradeNam = obj_Str_result.Substring(pos + 12, pstemp - pos - 12);
 
                     pos = obj_Str_result.IndexOf("\"bno\"");
                     pstemp = obj_Str_result.IndexOf("\",\"", pos);
                     // For "bno" the skip is 7: 5 for the quoted key plus 2. The rest of the fields
                     // below use the same rule of key length plus 2.
-                    string Strbno = obj_Str_result.Substring(pos + 7, pstemp - pos - 8);
+                    string Strbno = obj_Str_result.Substring(pos + 7, pstemp - pos - 7);
 
                     pos = obj_Str_result.IndexOf("\"flno\"");
                     pstemp = obj_Str_result.IndexOf("\",\"", pos);
@@ -804,7 +804,7 @@ namespace ABM_6.MDI
             obj_Str_master += "\"DocDtls\":{" + Environment.NewLine;
             obj_Str_master += "\"Typ\":\"INV\"," + Environment.NewLine;
             obj_Str_master += "\"No\":\"" + txtBillno.Text.ToString() + "\"," + Environment.NewLine;
-            obj_Str_master += "\"Dt\":\"" + System.DateTime.Now.ToShortDateString() + "\"" + Environment.NewLine;
+            obj_Str_master += "\"Dt\":\"" + System.DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "\"" + Environment.NewLine;
             obj_Str_master += "}," + Environment.NewLine;
             obj_Str_master += "\"SellerDtls\":{" + Environment.NewLine;
             obj_Str_master += "\"Gstin\":\"34AACCC1596Q002\"," + Environment.NewLine;
@@ -950,7 +950,7 @@ namespace ABM_6.MDI
             obj_Str_master += "\"DocDtls\":{" + Environment.NewLine;
             obj_Str_master += "\"Typ\":\"INV\"," + Environment.NewLine;
             obj_Str_master += "\"No\":\"" + txtBillno.Text.ToString() + "\"," + Environment.NewLine;
-            obj_Str_master += "\"Dt\":\"" + System.DateTime.Now.ToShortDateString() + "\"" + Environment.NewLine;
+            obj_Str_master += "\"Dt\":\"" + System.DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "\"" + Environment.NewLine;
             obj_Str_master += "}," + Environment.NewLine;
             obj_Str_master += "\"SellerDtls\":{" + Environment.NewLine;
             obj_Str_master += "\"Gstin\":\"34AACCC1596Q002\"," + Environment.NewLine;
@@ -1125,9 +1125,9 @@ namespace ABM_6.MDI
         {
 
             string obj_docmaster = "{" + Environment.NewLine;
-            // The ewbNo key appears twice in this request.
+            // The cancel reason code is fixed at 2 in this request.
             obj_docmaster += "\"ewbNo\":\"" + EwayNo + "\"," + Environment.NewLine;
-            obj_docmaster += "\"ewbNo\":2," + Environment.NewLine;
+            obj_docmaster += "\"cancelRsnCode\":2," + Environment.NewLine;
             obj_docmaster += "\"cancelRmrk\":\"Cancelled the order\"" + Environment.NewLine;
             obj_docmaster += "}" + Environment.NewLine;
 
@@ -1236,10 +1236,9 @@ namespace ABM_6.MDI
             {
                 var_DocObject = "{" + Environment.NewLine;
                 var_DocObject += "\"Irn\":\"a5c12dca80e743321740b001fd70953e8738d109865d28ba4013750f2046f229\"," + Environment.NewLine;
-                // TaxSch is written twice in this fallback body, and the body ends with a trailing
-                // comma before the closing brace.
-                var_DocObject += "\"TaxSch\":\"1\"," + Environment.NewLine;
-                var_DocObject += "\"TaxSch\":\"Wrong entry\"," + Environment.NewLine;
+                // The fallback body carries the same cancel reason and remark as button12.
+                var_DocObject += "\"CnlRsn\":\"1\"," + Environment.NewLine;
+                var_DocObject += "\"CnlRem\":\"Wrong entry\"" + Environment.NewLine;
                 var_DocObject += "}" + Environment.NewLine;
             }
             string param1 = "json1=" + var_DocObject + "&aspid=" + Program.oGlobal.TaxproaspId + "&asppassword=" + Program.oGlobal.Taxproasppassword + "&gstno=" + Program.oGlobal.GSTNo + "&user_name=" + Program.oGlobal.GSTId + "&eInvPwd=" + Program.oGlobal.GSTPassword + "&token=" + txtToken.Text.ToString();
@@ -1507,6 +1506,10 @@ namespace ABM_6.MDI
             {
                 objmanager.status__e_status = "0";
             }
+            else if (obj_Str_master.Contains("\"Status_cd\":\"0\""))
+            {
+                objmanager.status__e_status = "0";
+            }
             else if (obj_Str_master.Contains("\"Status\":\"0\""))
             {
                 objmanager.status__e_status = "0";
@@ -1537,7 +1540,7 @@ namespace ABM_6.MDI
                     save_manager_new(lstmanager);
                 }
             }
-            if (lstmanager.Count > 0)
+            else if (lstmanager.Count > 0)
             {
                 save_manager_new(lstmanager);
             }
