@@ -6,6 +6,7 @@ using LorraTor;
 using System.Data.SqlClient;
 using System.Data.OleDb;
 using System.IO;
+using System.Globalization;
 
 using Weldano;
 
@@ -23,7 +24,7 @@ namespace ABM_6.MDI
             int PatchNo = 123;
             string Details = " INI Changes";
             CurrentVerson = "6.2.101.4" + Environment.NewLine;
-            date = Convert.ToDateTime(("10/10/2017").ToString());
+            date = DateTime.ParseExact("10/10/2017", "dd/MM/yyyy", CultureInfo.InvariantCulture);
             string klywrd = Details;
 
             Button clicked_button = sender as Button;
@@ -106,7 +107,7 @@ namespace ABM_6.MDI
             int PatchNo = 124;
             string Details = " INI Changes";
             CurrentVerson = "6.2.102.0" + Environment.NewLine;
-            date = Convert.ToDateTime(("11/10/2017").ToString());
+            date = DateTime.ParseExact(("11/10/2017").ToString(), "dd/MM/yyyy", CultureInfo.InvariantCulture);
             string klywrd = Details;
 
             Button clicked_button = sender as Button;
@@ -186,7 +187,7 @@ namespace ABM_6.MDI
             int PatchNo = 125;
             string Details = " INI Changes";
             CurrentVerson = "6.2.102.4" + Environment.NewLine;
-            date = Convert.ToDateTime(("14/10/2017").ToString());
+            date = DateTime.ParseExact(("14/10/2017").ToString(), "dd/MM/yyyy", CultureInfo.InvariantCulture);
             string klywrd = Details;
 
             Button clicked_button = sender as Button;
@@ -272,7 +273,7 @@ namespace ABM_6.MDI
             string Details = " INI Changes";
 
             CurrentVerson = "6.2.103.0" + Environment.NewLine;
-            date = Convert.ToDateTime(("16/10/2017").ToString());
+            date = DateTime.ParseExact(("16/10/2017").ToString(), "dd/MM/yyyy", CultureInfo.InvariantCulture);
             string klywrd = Details;
 
             Button clicked_button = sender as Button;
@@ -351,7 +352,7 @@ namespace ABM_6.MDI
             int PatchNo = 127;
             string Details = " Database Changes";
             CurrentVerson = "6.2.104.0" + Environment.NewLine;
-            date = Convert.ToDateTime(("16/10/2017").ToString());
+            date = DateTime.ParseExact("16/10/2017", "dd/MM/yyyy", CultureInfo.InvariantCulture);
             string klywrd = Details;
 
             Button clicked_button = sender as Button;
@@ -429,7 +430,7 @@ namespace ABM_6.MDI
 
 
             CurrentVerson = "6.2.106.2" + Environment.NewLine;
-            date = Convert.ToDateTime(("28/10/2017").ToString());
+            date = DateTime.ParseExact("28/10/2017", "dd/MM/yyyy", CultureInfo.InvariantCulture);
             string klywrd = Details;
 
             Button clicked_button = sender as Button;
@@ -503,7 +504,7 @@ namespace ABM_6.MDI
 
 
             CurrentVerson = "6.2.106.8" + Environment.NewLine;
-            date = Convert.ToDateTime(("02/11/2017").ToString());
+            date = DateTime.ParseExact("02/11/2017", "dd/MM/yyyy", CultureInfo.InvariantCulture);
             string klywrd = Details;
             Button clicked_button = sender as Button;
             try
@@ -617,7 +618,7 @@ namespace ABM_6.MDI
             int PatchNo = 130;
             string Details = " Database Changes";
             CurrentVerson = "6.2.106.27" + Environment.NewLine;
-            date = Convert.ToDateTime(("16/11/2017").ToString());
+            date = DateTime.ParseExact("16/11/2017", "dd/MM/yyyy", CultureInfo.InvariantCulture);
             string klywrd = Details;
 
             Button clicked_button = sender as Button;
@@ -699,7 +700,7 @@ namespace ABM_6.MDI
             int PatchNo = 131;
             string Details = " Database Changes";
             CurrentVerson = "6.2.106.30" + Environment.NewLine;
-            date = Convert.ToDateTime(("18/11/2017").ToString());
+            date = DateTime.ParseExact("18/11/2017", "dd/MM/yyyy", CultureInfo.InvariantCulture);
             string klywrd = Details;
 
             Button clicked_button = sender as Button;
