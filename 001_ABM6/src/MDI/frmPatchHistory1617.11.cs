@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 using ClassLibrary1;
 
@@ -14,7 +15,7 @@ namespace ABM_6.MDI
             int PatchNo = 142;
             string Description = " Database Changes";
             CurrentVerson = "6.2.108.7" + Environment.NewLine;
-            date = Convert.ToDateTime("21/12/2017".ToString());
+            date = DateTime.ParseExact("21/12/2017", "dd/MM/yyyy", CultureInfo.InvariantCulture);
 
             string CompletePatchDescription = Description;
 
@@ -100,7 +101,7 @@ namespace ABM_6.MDI
             int PatchNo = 143;
             string Description = " Database Changes";
             CurrentVerson = "6.2.108.11" + Environment.NewLine;
-            date = Convert.ToDateTime("25/12/2017".ToString());
+            date = DateTime.ParseExact("25/12/2017", "dd/MM/yyyy", CultureInfo.InvariantCulture);
 
             string CompletePatchDescription = Description;
 
@@ -251,7 +252,7 @@ namespace ABM_6.MDI
             int PatchNo = 144;
             string Description = " Database Changes";
             CurrentVerson = "6.2.109.1" + Environment.NewLine;
-            date = Convert.ToDateTime("26/12/2017".ToString());
+            date = DateTime.ParseExact("26/12/2017", "dd/MM/yyyy", CultureInfo.InvariantCulture);
 
             string CompletePatchDescription = Description;
 
@@ -329,7 +330,7 @@ namespace ABM_6.MDI
             int PatchNo = 145;
             string Description = " Database Changes";
             CurrentVerson = "6.2.109.2" + Environment.NewLine;
-            date = Convert.ToDateTime("27/12/2017".ToString());
+            date = DateTime.ParseExact("27/12/2017", "dd/MM/yyyy", CultureInfo.InvariantCulture);
 
             string CompletePatchDescription = Description;
 
