@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 
@@ -15,7 +16,7 @@ namespace ABM_6.MDI
             // CurrentVerson and date are form-level fields. They are set before any check so that
             // both the success path and the failure path use the same values.
             CurrentVerson = "6.2.112.0" + Environment.NewLine;
-            date = (Convert.ToDateTime("05/02/2018"));
+            date = (DateTime.ParseExact("05/02/2018", "dd/MM/yyyy", CultureInfo.InvariantCulture));
             // The step name reuses the message text, so both columns of the history row get the
             // same string.
             string iPatchName = strMsg;
@@ -260,11 +261,21 @@ namespace ABM_6.MDI
                         // batch in a single call. The line breaks only make the text readable.
                         // Running the batch twice would insert the same ids again, so a second run
                         // depends on the Get_Id check above.
-                        MySqlCommand cmd = new MySqlCommand(strQry, cn);
+                        MySqlTransaction tx = cn.BeginTransaction();
+                        MySqlCommand cmd = new MySqlCommand(strQry, cn, tx);
                         // If one statement in the batch fails, the statements that ran before it
-                        // are not undone here. The exception then goes straight to the catch
+                        // are rolled back. The exception then goes on to the catch
                         // block, and the per-company loop is skipped.
-                        cmd.ExecuteNonQuery();
+                        try
+                        {
+                            cmd.ExecuteNonQuery();
+                            tx.Commit();
+                        }
+                        catch
+                        {
+                            tx.Rollback();
+                            throw;
+                        }
 
                         // The flag is compared with the string "T", so any other value, including
                         // an empty one, applies the batch to the current database only.
@@ -272,8 +283,9 @@ namespace ABM_6.MDI
                         {
                             // The same query text is replayed against each database listed in
                             // dtCmpName. A company that already has these ids will fail on the
-                            // first duplicate insert, which ends the loop for every company after
-                            // it.
+                            // first duplicate insert; the loop still goes on to the companies
+                            // after it, and the failure is reported once the loop ends.
+                            bool blnCmpFailed = false;
                             for (int i1 = 0; i1 < objCmp.dtCmpName.Rows.Count; i1++)
                             {
                                 // The DBName column must hold a database name that
@@ -287,9 +299,20 @@ namespace ABM_6.MDI
                                 // records that it was left out.
                                 if (cn != null)
                                 {
-                                    cmd = new MySqlCommand(strQry, cn);
-                                    cmd.ExecuteNonQuery();
+                                    try
+                                    {
+                                        cmd = new MySqlCommand(strQry, cn);
+                                        cmd.ExecuteNonQuery();
+                                    }
+                                    catch (Exception)
+                                    {
+                                        blnCmpFailed = true;
+                                    }
                                 }
+                            }
+                            if (blnCmpFailed)
+                            {
+                                throw new Exception("Database changes failed for one or more companies");
                             }
                         }
                     }
