@@ -14,6 +14,7 @@ namespace ABM_6.MDI
         string Msg =  "";
         ToolTip DescTip = new ToolTip();
         string CurrentVerson = "";
+        bool blnInActivated = false;
 
         public frmPatchHistory1617()
         {
@@ -64,11 +65,17 @@ namespace ABM_6.MDI
 
         }
         /// <summary>
-        /// Runs on every activation, not just the first. The button state refreshes after each
+        /// Runs on every activation, not just the first, apart from the reactivation caused by
+        /// closing its own message boxes. The button state refreshes after each
         /// patch, and the backup question is asked again each time the form regains focus.
         /// </summary>
         private void frmPatchHistory1617_Activated(object sender, EventArgs e)
         {
+            if (blnInActivated)
+            {
+                return;
+            }
+            blnInActivated = true;
             try
             {
                 AmiTheme2016.ApplyTheme(this);
@@ -90,6 +97,10 @@ namespace ABM_6.MDI
             catch (Exception)
             {
                 MessageBox.Show("Err ~ frmPatchHistory1617 ~  frmPatchHistory1617_Activated :");
+            }
+            finally
+            {
+                blnInActivated = false;
             }
         }
         /// <summary>
@@ -153,7 +164,7 @@ namespace ABM_6.MDI
                 {
                     string strAmt = "";
                     string strid = "";
-                    strAmt = dt.Rows[i]["OnAccAmt"].ToString();
+                    strAmt = Convert.ToString(dt.Rows[i]["OnAccAmt"], System.Globalization.CultureInfo.InvariantCulture);
                     strid = dt.Rows[i]["V_Id"].ToString();
 
                     strQ = " update vouchers set V_onAccAmt = @Amt where V_EntryType = @Type ";
@@ -201,7 +212,7 @@ namespace ABM_6.MDI
                         {
                             string strDBAmt = "";
                             string strDBid = "";
-                            strDBAmt = dt.Rows[i]["OnAccAmt"].ToString();
+                            strDBAmt = Convert.ToString(dt.Rows[i]["OnAccAmt"], System.Globalization.CultureInfo.InvariantCulture);
                             strDBid = dt.Rows[i]["V_Id"].ToString();
 
                             strQ = " update vouchers set V_onAccAmt = @Amt where V_EntryType = @Type ";
@@ -324,7 +335,7 @@ namespace ABM_6.MDI
                 // MaxPatchTableNo is the highest patch already recorded. Any button whose number
                 // is at or below it is disabled.
                 int CrrPatchNo = Program.MaxPatchTableNo;
-                // Patches numbered 300 and up live on the second tab, so it opens on whichever tab
+                // Patches numbered above 300 live on the second tab, so it opens on whichever tab
                 // holds the next pending patch.
                 if(CrrPatchNo < 300)
                 {
@@ -716,8 +727,9 @@ namespace ABM_6.MDI
                     da.ExecuteNonQuery();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show("Err ~ frmPatchHistory1617 ~ Set_Menu_SalesOrder : " + ex.Message);
             }
         }
     }
