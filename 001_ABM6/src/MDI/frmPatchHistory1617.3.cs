@@ -70,8 +70,8 @@ namespace ABM_6.MDI
                     // The version text keeps a trailing newline, matching the other patches.
                     CurrentVerson = "6.2.64.39" + Environment.NewLine;
                     this.btnPatch11.Enabled = false;
-                    // Convert.ToDateTime parses this literal with the current thread culture.
-                    this.date = Convert.ToDateTime("10/09/2016".ToString());
+                    // The literal is parsed as day/month/year whatever the current culture.
+                    this.date = DateTime.ParseExact("10/09/2016", "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                     Msg = "Success........" + Environment.NewLine;
                     // The result is recorded under patch number 11. This is the same number Get_Id
                     // checks, so matching numbers keep the SQL from running twice.
@@ -134,7 +134,7 @@ namespace ABM_6.MDI
                     }
                     CurrentVerson = "6.2.64.42" + Environment.NewLine;
                     this.btnPatch12.Enabled = false;
-                    this.date = Convert.ToDateTime("12/09/2016".ToString());
+                    this.date = DateTime.ParseExact("12/09/2016", "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                     Msg = "Success........" + Environment.NewLine;
                     Save(12, "Nisha", "", "");
                     MessageBox.Show(Msg);
@@ -196,7 +196,7 @@ namespace ABM_6.MDI
                     }
                     CurrentVerson = "6.2.64.58" + Environment.NewLine;
                     this.btnPatch13.Enabled = false;
-                    this.date = Convert.ToDateTime("23/09/2016".ToString());
+                    this.date = DateTime.ParseExact("23/09/2016", "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                     Msg = "Success........" + Environment.NewLine;
                     Save(13, "Pooja", "", "");
                     MessageBox.Show(Msg);
@@ -253,7 +253,7 @@ namespace ABM_6.MDI
                     }
                     CurrentVerson = "6.2.64.62" + Environment.NewLine;
                     this.btnPatch14.Enabled = false;
-                    this.date = Convert.ToDateTime("28/09/2016".ToString());
+                    this.date = DateTime.ParseExact("28/09/2016", "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                     Msg = "Success........" + Environment.NewLine;
                     Save(14, "Pooja", "", "");
                     MessageBox.Show(Msg);
@@ -342,7 +342,7 @@ namespace ABM_6.MDI
                     }
                     CurrentVerson = "6.2.64.64" + Environment.NewLine;
                     this.btnPatch15.Enabled = false;
-                    this.date = Convert.ToDateTime("29/09/2016".ToString());
+                    this.date = DateTime.ParseExact("29/09/2016", "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                     Msg = "Success........" + Environment.NewLine;
                     Save(15, "Pooja", "", "");
                     MessageBox.Show(Msg);
@@ -404,7 +404,7 @@ namespace ABM_6.MDI
                     }
                     CurrentVerson = "6.2.65.7" + Environment.NewLine;
                     this.btnPatch16.Enabled = false;
-                    this.date = Convert.ToDateTime("11/10/2016".ToString());
+                    this.date = DateTime.ParseExact("11/10/2016", "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                     Msg = "Success........" + Environment.NewLine;
                     Save(16, "Pooja", "", "");
                     MessageBox.Show(Msg);
@@ -461,7 +461,7 @@ namespace ABM_6.MDI
                     // rewrites the AgeingDays keys.
                     CurrentVerson = "6.2.65.13" + Environment.NewLine;
                     this.btnPatch17.Enabled = false;
-                    this.date = Convert.ToDateTime("20/10/2016".ToString());
+                    this.date = DateTime.ParseExact("20/10/2016", "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                     Msg = "Success........" + Environment.NewLine;
                     Save(17, "Pooja", "", "");
                     MessageBox.Show(Msg);
@@ -537,7 +537,7 @@ namespace ABM_6.MDI
                     }
                     CurrentVerson = "6.2.66.01" + Environment.NewLine;
                     this.btnPatch18.Enabled = false;
-                    this.date = Convert.ToDateTime("07/11/2016".ToString());
+                    this.date = DateTime.ParseExact("07/11/2016", "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                     Msg = "Success........" + Environment.NewLine;
                     Save(18, "Pooja", "", "");
                     MessageBox.Show(Msg);
@@ -595,7 +595,7 @@ namespace ABM_6.MDI
                     }
                     CurrentVerson = "6.2.66.04" + Environment.NewLine;
                     this.btnPatch19.Enabled = false;
-                    this.date = Convert.ToDateTime("08/11/2016".ToString());
+                    this.date = DateTime.ParseExact("08/11/2016", "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                     Msg = "Success........" + Environment.NewLine;
                     Save(19, "Pooja", "", "");
                     MessageBox.Show(Msg);
@@ -646,7 +646,7 @@ namespace ABM_6.MDI
                     // on every successful click.
                     CurrentVerson = "6.2.66.10" + Environment.NewLine;
                     this.btnPatch20.Enabled = false;
-                    this.date = Convert.ToDateTime("15/11/2016".ToString());
+                    this.date = DateTime.ParseExact("15/11/2016", "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                     Msg = "Success........" + Environment.NewLine;
                     Save(20, "Pooja", "", "");
                     MessageBox.Show(Msg);
@@ -726,7 +726,7 @@ namespace ABM_6.MDI
                     }
                     CurrentVerson = "6.2.66.14" + Environment.NewLine;
                     this.btnPatch21.Enabled = false;
-                    this.date = Convert.ToDateTime("21/11/2016".ToString());
+                    this.date = DateTime.ParseExact("21/11/2016", "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                     Msg = "Success........" + Environment.NewLine;
                     Save(21, "Pooja", "", "");
                     MessageBox.Show(Msg);
