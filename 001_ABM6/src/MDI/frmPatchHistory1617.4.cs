@@ -555,11 +555,12 @@ namespace ABM_6.MDI
                     System.Windows.Forms.MessageBox.Show("Please Run Previous Patch ");
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // The exception is not captured, so the message carries fixed text only. Which
-                // table or database failed is not shown.
-                Msg = "Err ~ frmZ_Testing ~  btnPatch18_Click :" + Environment.NewLine;
+                // The message carries the fixed text, the database of the last connection used
+                // and the error text reported for the failing statement.
+                Msg = "Err ~ frmZ_Testing ~  btnPatch18_Click :" + Environment.NewLine +
+                      (cn != null ? cn.Database : "") + Environment.NewLine + ex.Message;
 
                 System.Windows.Forms.MessageBox.Show(Msg);
                 // Failure is recorded through the same Save(28, ...) call as success, told apart
