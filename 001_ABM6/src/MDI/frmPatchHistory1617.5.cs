@@ -1,6 +1,7 @@
 using LorraTor;
 using MySql.Data.MySqlClient;
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace ABM_6.MDI
@@ -73,10 +74,9 @@ namespace ABM_6.MDI
                     // hold this patch's values when it runs.
                     CurrentVerson = "6.2.67.12" + Environment.NewLine;
                     btnPatch29.Enabled = false;
-                    // The literal is day/month/year and is parsed with the current culture. Where
-                    // that culture reads month first, this throws and the catch records the patch
-                    // as unsuccessful.
-                    date = Convert.ToDateTime("27/12/2016".ToString());
+                    // The literal is day/month/year and is parsed with that exact format, so the
+                    // current culture does not affect it.
+                    date = DateTime.ParseExact("27/12/2016", "dd/MM/yyyy", CultureInfo.InvariantCulture);
                     Msg = "Success........" + Environment.NewLine;
                     Save(29, "Mirel", "", "");
                     MessageBox.Show(Msg);
@@ -265,7 +265,7 @@ namespace ABM_6.MDI
                     // Patch 30 records the same version string as patch 29.
                     CurrentVerson = "6.2.67.12" + Environment.NewLine;
                     btnPatch30.Enabled = false;
-                    date = Convert.ToDateTime("27/12/2016".ToString());
+                    date = DateTime.ParseExact("27/12/2016", "dd/MM/yyyy", CultureInfo.InvariantCulture);
                     Msg = "Success........" + Environment.NewLine;
                     Save(30, "Mirel", "", "");
                     MessageBox.Show(Msg);
@@ -324,7 +324,7 @@ namespace ABM_6.MDI
                     // Save records patch 31 here even when Get_Id skipped the insert.
                     CurrentVerson = "6.2.67.20" + Environment.NewLine;
                     btnPatch31.Enabled = false;
-                    date = Convert.ToDateTime("02/01/2017".ToString());
+                    date = DateTime.ParseExact("02/01/2017", "dd/MM/yyyy", CultureInfo.InvariantCulture);
                     Msg = "Success........" + Environment.NewLine;
                     Save(31, "Mirel", "", "");
                     MessageBox.Show(Msg);
@@ -403,7 +403,7 @@ namespace ABM_6.MDI
 
                     CurrentVerson = "6.2.68.5" + Environment.NewLine;
                     btnPatch32.Enabled = false;
-                    date = Convert.ToDateTime("05/01/2017".ToString());
+                    date = DateTime.ParseExact("05/01/2017", "dd/MM/yyyy", CultureInfo.InvariantCulture);
                     Msg = "Success........" + Environment.NewLine;
                     Save(32, "Mirel", "", "");
                     MessageBox.Show(Msg);
@@ -465,7 +465,7 @@ namespace ABM_6.MDI
 
                     CurrentVerson = "6.2.68.5" + Environment.NewLine;
                     btnPatch33.Enabled = false;
-                    date = Convert.ToDateTime("06/01/2017".ToString());
+                    date = DateTime.ParseExact("06/01/2017", "dd/MM/yyyy", CultureInfo.InvariantCulture);
                     Msg = "Success........" + Environment.NewLine;
                     Save(33, "Mirel", "", "");
                     MessageBox.Show(Msg);
@@ -536,7 +536,7 @@ namespace ABM_6.MDI
                     }
                     CurrentVerson = "6.2.68.13" + Environment.NewLine;
                     btnPatch34.Enabled = false;
-                    date = Convert.ToDateTime("12/01/2017".ToString());
+                    date = DateTime.ParseExact("12/01/2017", "dd/MM/yyyy", CultureInfo.InvariantCulture);
                     Msg = "Success........" + Environment.NewLine;
                     Save(34, "Mirel", "", "");
                     MessageBox.Show(Msg);
@@ -602,7 +602,7 @@ namespace ABM_6.MDI
 
                     CurrentVerson = "6.2.68.16" + Environment.NewLine;
                     btnPatch35.Enabled = false;
-                    date = Convert.ToDateTime("17/01/2017".ToString());
+                    date = DateTime.ParseExact("17/01/2017", "dd/MM/yyyy", CultureInfo.InvariantCulture);
                     Msg = "Success........" + Environment.NewLine;
                     Save(35, "Mirel", "", "");
                     MessageBox.Show(Msg);
@@ -655,7 +655,7 @@ namespace ABM_6.MDI
 
                     CurrentVerson = "6.2.68.22" + Environment.NewLine;
                     btnPatch36.Enabled = false;
-                    date = Convert.ToDateTime("23/01/2017".ToString());
+                    date = DateTime.ParseExact("23/01/2017", "dd/MM/yyyy", CultureInfo.InvariantCulture);
                     Msg = "Success........" + Environment.NewLine;
                     Save(36, "Mirel", "", "");
                     MessageBox.Show(Msg);
