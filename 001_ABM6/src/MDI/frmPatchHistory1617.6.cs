@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using System.Globalization;
 using MySql.Data.MySqlClient;
 using ClassLibrary1;
 
@@ -50,10 +51,8 @@ namespace ABM_6.MDI
                     // record will carry the previous step's values.
                     CurrentVerson = "6.2.91.14" + Environment.NewLine;
                     btnPatch76.Enabled = false;
-                    // The date string is parsed with the current culture. "11/07/2017" reads as
-                    // day/month only under a day-first culture, and "17/07/2017" in the next step
-                    // throws a FormatException under a month-first culture.
-                    date = Convert.ToDateTime("11/07/2017".ToString());
+                    // The date string is parsed as day/month/year whatever the current culture is.
+                    date = DateTime.ParseExact("11/07/2017", "dd/MM/yyyy", CultureInfo.InvariantCulture);
                     Msg = "Success........" + Environment.NewLine;
                     Save(76, "PatchUser");
                     MessageBox.Show(Msg);
@@ -62,13 +61,14 @@ namespace ABM_6.MDI
                 }
             } catch (Exception ex) {
                 // The first assignment is overwritten at once, so only "UnSuccess........" is left
-                // in Msg. No message box is shown on this path.
+                // in Msg. A message box shows the error on this path.
                 Msg = "Err ~ frmZ_Testing ~  btnPatch18_Click :" + Environment.NewLine;
                 Msg = "UnSuccess........";
                 // A failed run is saved under the same step number and its button is disabled.
                 // That lets the next step proceed even though this step's SQL did not complete.
                 Save(76, "PatchUser");
                 btnPatch76.Enabled = false;
+                MessageBox.Show(Msg + Environment.NewLine + ex.Message);
             }
         }
 
@@ -98,7 +98,7 @@ namespace ABM_6.MDI
                     }
                     CurrentVerson = "6.2.91.14" + Environment.NewLine;
                     btnPatch77.Enabled = false;
-                    date = Convert.ToDateTime("17/07/2017".ToString());
+                    date = DateTime.ParseExact("17/07/2017", "dd/MM/yyyy", CultureInfo.InvariantCulture);
                     Msg = "Success........" + Environment.NewLine;
                     Save(77, "PatchUser");
                     MessageBox.Show(Msg);
@@ -110,6 +110,7 @@ namespace ABM_6.MDI
                 Msg = "UnSuccess........";
                 Save(77, "PatchUser");
                 btnPatch77.Enabled = false;
+                MessageBox.Show(Msg + Environment.NewLine + ex.Message);
             }
         }
 
@@ -161,7 +162,7 @@ namespace ABM_6.MDI
                     }
                     CurrentVerson = "6.2.93.0" + Environment.NewLine;
                     btnPatch78.Enabled = false;
-                    date = Convert.ToDateTime("27/07/2017".ToString());
+                    date = DateTime.ParseExact("27/07/2017", "dd/MM/yyyy", CultureInfo.InvariantCulture);
                     Msg = "Success........" + Environment.NewLine;
                     Save(78, "PatchUser");
                     MessageBox.Show(Msg);
@@ -173,6 +174,7 @@ namespace ABM_6.MDI
                 Msg = "UnSuccess........";
                 Save(78, "PatchUser");
                 btnPatch78.Enabled = false;
+                MessageBox.Show(Msg + Environment.NewLine + ex.Message);
             }
         }
 
@@ -216,7 +218,7 @@ namespace ABM_6.MDI
                     }
                     CurrentVerson = "6.2.93.0" + Environment.NewLine;
                     btnPatch79.Enabled = false;
-                    date = Convert.ToDateTime("27/07/2017".ToString());
+                    date = DateTime.ParseExact("27/07/2017", "dd/MM/yyyy", CultureInfo.InvariantCulture);
                     Msg = "Success........" + Environment.NewLine;
                     Save(79, "PatchUser");
                     MessageBox.Show(Msg);
@@ -228,6 +230,7 @@ namespace ABM_6.MDI
                 Msg = "UnSuccess........";
                 Save(79, "PatchUser");
                 btnPatch79.Enabled = false;
+                MessageBox.Show(Msg + Environment.NewLine + ex.Message);
             }
         }
 
@@ -262,7 +265,7 @@ namespace ABM_6.MDI
                     }
                     CurrentVerson = "6.2.93.4" + Environment.NewLine;
                     btnPatch80.Enabled = false;
-                    date = Convert.ToDateTime("03/08/2017".ToString());
+                    date = DateTime.ParseExact("03/08/2017", "dd/MM/yyyy", CultureInfo.InvariantCulture);
                     Msg = "Success........" + Environment.NewLine;
                     Save(80, "PatchUser");
                     MessageBox.Show(Msg);
@@ -274,6 +277,7 @@ namespace ABM_6.MDI
                 Msg = "UnSuccess........";
                 Save(80, "PatchUser");
                 btnPatch80.Enabled = false;
+                MessageBox.Show(Msg + Environment.NewLine + ex.Message);
             }
         }
     }
