@@ -27,8 +27,8 @@ namespace ABM_6.MDI {
                         string query = "";
                         query = "";
                         query += "  UPDATE  `m_menumaster` SET `M_Visible`='T' WHERE `M_Id`='203040'; ";
-                        MySqlCommand cmd = new MySqlCommand(query, cn);
                         cn = objCmp.ConnectForReader(0);
+                        MySqlCommand cmd = new MySqlCommand(query, cn);
                         cmd.ExecuteNonQuery();
                         // When the all-companies flag is "T", the same update repeats against
                         // every company database. A company whose connection comes back null is
@@ -144,7 +144,7 @@ namespace ABM_6.MDI {
                         // selection T/F. Only the first copy is selected by default.
                         INIAccess.INIWrite(CurrentINI, "DBSalesRGInvoiceList", "InvoiceTypeNew0", "Original,rptGRInvoiceDReport,T");
                         INIAccess.INIWrite(CurrentINI, "DBSalesRGInvoiceList", "InvoiceTypeNew1", "Duplicate,rptGRInvoiceDReport,F");
-                        INIAccess.INIWrite(CurrentINI, "DBSalesRGInvoiceList", "InvoiceTypeNew2", "Transport,rptGIRnvoiceDReport,F");
+                        INIAccess.INIWrite(CurrentINI, "DBSalesRGInvoiceList", "InvoiceTypeNew2", "Transport,rptGRInvoiceDReport,F");
                         INIAccess.INIWrite(CurrentINI, "DBSalesRGInvoiceList", "InvoiceTypeNew3", "Agent Copy,rptGRInvoiceDReport,F");
                         INIAccess.INIWrite(CurrentINI, "DBSalesRGInvoiceList", "InvoiceTypeNew4", "Triplicate,rptGRInvoiceDReport,F");
                         INIAccess.INIWrite(CurrentINI, "DBSalesRGInvoiceList", "GridWidth", "993");
@@ -231,7 +231,7 @@ namespace ABM_6.MDI {
                     // These form fields are set before Save, so the record it writes picks up this
                     // step's values.
                     CurrentVerson = "6.2.99.6" + System.Environment.NewLine;
-                    date = Convert.ToDateTime("26/08/2017".ToString());
+                    date = DateTime.ParseExact("26/08/2017", "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                     // The button is disabled before the record is saved, so a second click cannot
                     // start the step again. This disabled state is also what the next step checks
                     // as its gate.
