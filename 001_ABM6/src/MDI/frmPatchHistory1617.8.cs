@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 
@@ -36,9 +37,9 @@ namespace ABM_6.MDI
 
                         // All the statements go into one command text, separated by semicolons,
                         // and are sent in a single ExecuteNonQuery.
+                        cn = objCmp.ConnectForReader(0);
                         MySqlCommand cmd = new MySqlCommand(sqlstr, cn);
 
-                        cn = objCmp.ConnectForReader(0);
                         cmd.ExecuteNonQuery();
 
                         // "T" repeats the same SQL on every company database in dtCmpName. A
@@ -82,7 +83,7 @@ namespace ABM_6.MDI
                         INIAccess.INIWrite(CompanyIni, "DBPurchaseRGInvoiceList", "MaxCounter1", "20");
                         INIAccess.INIWrite(CompanyIni, "DBPurchaseRGInvoiceList", "InvoiceTypeNew0", "Original,rptGRPurchaseDReport,T");
                         INIAccess.INIWrite(CompanyIni, "DBPurchaseRGInvoiceList", "InvoiceTypeNew1", "Duplicate,rptGRPurchaseDReport,F");
-                        INIAccess.INIWrite(CompanyIni, "DBPurchaseRGInvoiceList", "InvoiceTypeNew2", "Transport,rptGIRPurchaseDReport,F");
+                        INIAccess.INIWrite(CompanyIni, "DBPurchaseRGInvoiceList", "InvoiceTypeNew2", "Transport,rptGRPurchaseDReport,F");
                         INIAccess.INIWrite(CompanyIni, "DBPurchaseRGInvoiceList", "InvoiceTypeNew3", "Agent Copy,rptGRPurchaseDReport,F");
                         INIAccess.INIWrite(CompanyIni, "DBPurchaseRGInvoiceList", "InvoiceTypeNew4", "Triplicate,rptGRPurchaseDReport,F");
                         
@@ -164,7 +165,7 @@ namespace ABM_6.MDI
 
                     // CurrentVerson and date are set before Save is called for this patch id.
                     CurrentVerson = "6.2.99.13" + Environment.NewLine;
-                    date = Convert.ToDateTime("30/08/2017".ToString());
+                    date = DateTime.ParseExact("30/08/2017".ToString(), "dd/MM/yyyy", CultureInfo.InvariantCulture);
 
                     btn.Enabled = false;
 
@@ -240,7 +241,7 @@ namespace ABM_6.MDI
                     }
 
                     CurrentVerson = "6.2.99.15" + Environment.NewLine;
-                    date = Convert.ToDateTime("31/08/2017".ToString());
+                    date = DateTime.ParseExact("31/08/2017", "dd/MM/yyyy", CultureInfo.InvariantCulture);
 
                     btn.Enabled = false;
 
@@ -348,7 +349,7 @@ namespace ABM_6.MDI
                     }
 
                     CurrentVerson = "6.2.99.18" + Environment.NewLine;
-                    date = Convert.ToDateTime("02/09/2017".ToString());
+                    date = DateTime.ParseExact("02/09/2017", "dd/MM/yyyy", CultureInfo.InvariantCulture);
 
                     btn.Enabled = false;
 
@@ -431,7 +432,7 @@ namespace ABM_6.MDI
                     }
 
                     CurrentVerson = "6.2.99.22" + Environment.NewLine;
-                    date = Convert.ToDateTime("05/09/2017".ToString());
+                    date = DateTime.ParseExact("05/09/2017", "dd/MM/yyyy", CultureInfo.InvariantCulture);
 
                     btn.Enabled = false;
 
@@ -501,7 +502,7 @@ namespace ABM_6.MDI
                     }
 
                     CurrentVerson = "6.2.99.23" + Environment.NewLine;
-                    date = Convert.ToDateTime("05/09/2017".ToString());
+                    date = DateTime.ParseExact("05/09/2017", "dd/MM/yyyy", CultureInfo.InvariantCulture);
 
                     btn.Enabled = false;
 
@@ -580,7 +581,7 @@ namespace ABM_6.MDI
                     }
 
                     CurrentVerson = "6.2.99.25" + Environment.NewLine;
-                    date = Convert.ToDateTime("06/09/2017".ToString());
+                    date = DateTime.ParseExact("06/09/2017", "dd/MM/yyyy", CultureInfo.InvariantCulture);
 
                     btn.Enabled = false;
 
