@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows.Forms;
 using LorraTor;
 using MySql.Data.MySqlClient;
@@ -21,9 +22,9 @@ namespace ABM_6.MDI
             int Num = 111;
             string Details = " INI Changes";
             CurrentVerson = "6.2.99.51" + Environment.NewLine;
-            // Convert.ToDateTime uses the current culture, so "19/09/2017" parses only where the
-            // day comes first.
-            date = Convert.ToDateTime("19/09/2017".ToString());
+            // The date is read as day/month/year whatever the current culture.
+            date = DateTime.ParseExact("19/09/2017", "dd/MM/yyyy", CultureInfo.InvariantCulture);
+            bool dbFixPending = false;
             string Remarks = Details;
             Button btn = sender as Button;
             try
@@ -39,6 +40,7 @@ namespace ABM_6.MDI
                         // the patch.
                         if (Get_Id(Num)==0)
                         {
+                            dbFixPending = true;
                             string sSql = "";
 
                             // Each fix opens its own company database. A null connection skips
@@ -73,6 +75,7 @@ namespace ABM_6.MDI
                                 MySqlCommand cmd1 = new MySqlCommand(sSql, cn);
                                 cmd1.ExecuteNonQuery();
                             }
+                            dbFixPending = false;
                         }
                         int i;
                         // This loop runs Rows.Count + 1 times. The extra final pass writes to the
@@ -168,11 +171,12 @@ namespace ABM_6.MDI
             }
             catch (Exception)
             {
-                // A failure is still saved and the button disabled. The patch is logged as applied
-                // even when some of its steps did not complete.
+                // A failure still disables the button. The patch is logged as applied unless the
+                // database corrections did not finish, so those can run again.
                 Msg = "UnSuccess........";
                 MessageBox.Show(Msg);
-                Save(Num, "PatchUser", Details, Remarks);
+                if (!dbFixPending)
+                    Save(Num, "PatchUser", Details, Remarks);
                 btn.Enabled = false;
             }
 
@@ -188,7 +192,7 @@ namespace ABM_6.MDI
             int Num = 112;
             string Details = " INI Changes";
             CurrentVerson = "6.2.99.52" + Environment.NewLine;
-            date = Convert.ToDateTime("19/09/2017".ToString());
+            date = DateTime.ParseExact("19/09/2017", "dd/MM/yyyy", CultureInfo.InvariantCulture);
             string Remarks = Details;
             Button btn = sender as Button;
             try
@@ -249,7 +253,7 @@ namespace ABM_6.MDI
             int Num = 113;
             string Details = " INI Changes";
             CurrentVerson = "6.2.99.61" + Environment.NewLine;
-            date = Convert.ToDateTime("23/09/2017".ToString());
+            date = DateTime.ParseExact("23/09/2017", "dd/MM/yyyy", CultureInfo.InvariantCulture);
             string Remarks = Details;
             Button btn = sender as Button;
             try
@@ -400,7 +404,7 @@ namespace ABM_6.MDI
             int Num = 114;
             string Details = " INI Changes";
             CurrentVerson = "6.2.99.35" + Environment.NewLine;
-            date = Convert.ToDateTime("26/09/2017".ToString());
+            date = DateTime.ParseExact("26/09/2017", "dd/MM/yyyy", CultureInfo.InvariantCulture);
             string Remarks = Details;
             Button btn = sender as Button;
             try
@@ -416,6 +420,7 @@ namespace ABM_6.MDI
                        
                         // The entry is first inserted into the database from ConnectForReader(0).
                         cn = objCmp.ConnectForReader(0);
+                        string firstDb = cn.Database;
                         MySqlCommand cmd1 = new MySqlCommand(sSql, cn);
                         cmd1.ExecuteNonQuery();
 
@@ -434,11 +439,11 @@ namespace ABM_6.MDI
                                  cn = objCmp.ConnectForNewConnection(dbName);
                                 if (cn != null)
                                 {
-                                    // If a company database is the same one already updated above,
-                                    // the repeated INSERT fails on the duplicate M_Id and control
-                                    // jumps to the catch block.
+                                    // A company database that is the same one already updated above
+                                    // is skipped, so its M_Id is not inserted twice.
                                     cmd1 = new MySqlCommand(sSql, cn);
-                                    cmd1.ExecuteNonQuery();
+                                    if (!string.Equals(cn.Database, firstDb, StringComparison.OrdinalIgnoreCase))
+                                        cmd1.ExecuteNonQuery();
                                 }
                             }
                         }
