@@ -261,9 +261,9 @@ namespace ABM_6.MDI
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception err)
             {
-                MessageBox.Show("Err ");
+                MessageBox.Show("Err ~ frmrestore ~ FillGV :" + err.Message);
             }
         }
 
@@ -487,12 +487,14 @@ namespace ABM_6.MDI
                                 RedirectStandardInput = true,
                                 CreateNoWindow = true
                             };
-                            Process proc = Process.Start(processStart);
-                            // Standard output is redirected, so it is drained before WaitForExit;
-                            // waiting first could block once the child fills the pipe buffer and
-                            // stalls on its next write.
-                            proc.StandardOutput.ReadToEnd();
-                            proc.WaitForExit();
+                            using (Process proc = Process.Start(processStart))
+                            {
+                                // Standard output is redirected, so it is drained before WaitForExit;
+                                // waiting first could block once the child fills the pipe buffer and
+                                // stalls on its next write.
+                                proc.StandardOutput.ReadToEnd();
+                                proc.WaitForExit();
+                            }
                         }
                     }
                 }
