@@ -426,9 +426,11 @@ namespace ABM_6.MDI
         /// </summary>
         private void hSNDialogToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Forms.Item.frmHSNNew frm = new Forms.Item.frmHSNNew();
-            frm.WindowState = FormWindowState.Maximized;
-            frm.ShowDialog();
+            using (Forms.Item.frmHSNNew frm = new Forms.Item.frmHSNNew())
+            {
+                frm.WindowState = FormWindowState.Maximized;
+                frm.ShowDialog();
+            }
         }
         #endregion
 
