@@ -132,6 +132,7 @@ namespace ABM_6.MDI
             // ShowDialog blocks this handler until the dialog closes; a form that has an MdiParent
             // set cannot be shown modally, so none is assigned here.
             Program.frmZItemList.ShowDialog();
+            frmgen.Dispose();
         }
 
 
