@@ -1038,7 +1038,6 @@ namespace ABM_6.MDI
             this.mnuReportsRegister.Name = "mnuReportsRegister";
             this.mnuReportsRegister.Size = new System.Drawing.Size(225, 22);
             this.mnuReportsRegister.Text = "&Registers";
-            this.mnuReportsRegister.Click += new System.EventHandler(this.TileVerticalToolStripMenuItem_Click);
             // 
             // mnuReportsRegisterSalesregister
             // 
