@@ -668,6 +668,11 @@ namespace ABM_6.MDI
             // Execution waits here until the dialog closes.
             Program.frmZItemNew.WindowState = FormWindowState.Maximized;
             Program.frmZItemNew.ShowDialog();
+            f.Dispose();
+            if (Program.frmZItemNew == f)
+            {
+                Program.frmZItemNew = null;
+            }
         }
 
         #region Purchase
