@@ -132,6 +132,7 @@ namespace ABM_6.Reports.FinalAccounts
             }
             catch (Exception exc)
             {
+                SalesData = null;
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + exc.Message + " Source : " + exc.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -567,6 +568,10 @@ namespace ABM_6.Reports.FinalAccounts
                 }
                 //get Sales Data 
                 ReadSalesData();
+                if (SalesData == null)
+                {
+                    return;
+                }
                 ReadSalesReturnData();
 
                 ReadNetSalesData();
