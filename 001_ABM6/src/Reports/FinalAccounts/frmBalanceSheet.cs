@@ -1193,8 +1193,8 @@ namespace ABM_6.Reports.FinalAccounts
                     NetProfitLossAmt = Profit - Loss - AccountAmt;
                 }
                 NetProfitLossAmt = Math.Round(NetProfitLossAmt, 2);
-                // With liabilities on the left, the net profit is written in column 4, yet it is
-                // added to the credit total. That total is shown in column 10.
+                // With liabilities on the left, the net profit is written in column 4 and added to
+                // the credit total, which is also shown in column 4.
                 dataGridView1[4, (RowCnt + 2)].Value = NetProfitLossAmt;
 
                 TotCreditAmt = TotCreditAmt + NetProfitLossAmt;
@@ -1268,8 +1268,8 @@ namespace ABM_6.Reports.FinalAccounts
 
             dataGridView1[1, (RowCnt + 4)].Value = "---TOTAL AMOUNT---";
             dataGridView1[7, (RowCnt + 4)].Value = "---TOTAL AMOUNT---";
-            dataGridView1[4, (RowCnt + 4)].Value = (Math.Round(TotDebitAmt, 2));
-            dataGridView1[10, (RowCnt + 4)].Value = (Math.Round(TotCreditAmt, 2));
+            dataGridView1[4, (RowCnt + 4)].Value = (Math.Round(TotCreditAmt, 2));
+            dataGridView1[10, (RowCnt + 4)].Value = (Math.Round(TotDebitAmt, 2));
 
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.BackColor = Program.GridViewLastRorBackColor;
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.ForeColor = Program.GridViewLastRorForeColor;
@@ -1778,10 +1778,10 @@ namespace ABM_6.Reports.FinalAccounts
                         dataGridView1[4, (RowCnt + 4)].Value = (Math.Round(TotDebitAmt, 2));
                         dataGridView1[10, (RowCnt + 4)].Value = (Math.Round(TotCreditAmt, 2));
 
-                        // In Formate2 the visible totals are crossed over. Column 9 receives the
-                        // debit total and column 3 receives the credit total.
-                        dataGridView1[9, (RowCnt + 4)].Value = (Math.Round(TotDebitAmt, 2));
-                        dataGridView1[3, (RowCnt + 4)].Value = (Math.Round(TotCreditAmt, 2));
+                        // In Formate2 the visible totals are also written. Column 3 receives the
+                        // debit total and column 9 receives the credit total.
+                        dataGridView1[3, (RowCnt + 4)].Value = (Math.Round(TotDebitAmt, 2));
+                        dataGridView1[9, (RowCnt + 4)].Value = (Math.Round(TotCreditAmt, 2));
                     }
                 }
                 else
@@ -1916,18 +1916,18 @@ namespace ABM_6.Reports.FinalAccounts
                     dataGridView1[7, (RowCnt + 4)].Value = "---TOTAL AMOUNT---";
                     if (cmbFormat.Text == "Formate1")
                     {
-                        // The sides are swapped, so the left totals cell shows the credit total
-                        // and the right one shows the debit total.
-                        dataGridView1[4, (RowCnt + 4)].Value = (Math.Round(TotCreditAmt, 2));
-                        dataGridView1[10, (RowCnt + 4)].Value = (Math.Round(TotDebitAmt, 2));
+                        // Here the debit total holds the left-side sum, so the left totals cell
+                        // shows the debit total and the right one shows the credit total.
+                        dataGridView1[4, (RowCnt + 4)].Value = (Math.Round(TotDebitAmt, 2));
+                        dataGridView1[10, (RowCnt + 4)].Value = (Math.Round(TotCreditAmt, 2));
                     }
                     else
                     {
-                        dataGridView1[4, (RowCnt + 4)].Value = (Math.Round(TotCreditAmt, 2));
-                        dataGridView1[10, (RowCnt + 4)].Value = (Math.Round(TotDebitAmt, 2));
+                        dataGridView1[4, (RowCnt + 4)].Value = (Math.Round(TotDebitAmt, 2));
+                        dataGridView1[10, (RowCnt + 4)].Value = (Math.Round(TotCreditAmt, 2));
 
-                        dataGridView1[3, (RowCnt + 4)].Value = (Math.Round(TotCreditAmt, 2));
-                        dataGridView1[9, (RowCnt + 4)].Value = (Math.Round(TotDebitAmt, 2));
+                        dataGridView1[3, (RowCnt + 4)].Value = (Math.Round(TotDebitAmt, 2));
+                        dataGridView1[9, (RowCnt + 4)].Value = (Math.Round(TotCreditAmt, 2));
                     }
                 }
 
@@ -2102,10 +2102,11 @@ namespace ABM_6.Reports.FinalAccounts
             {
                 // Setting the format to Formate1 raises SelectedIndexChanged when the text
                 // actually changes. That handler unchecks ChkGroupWise, checks AssLiab and refills
-                // the grid.
+                // the grid, so the box is ticked again before the group view is drawn.
                 if (ChkGroupWise.Checked == true)
                 {
                     cmbFormat.Text = "Formate1";
+                    ChkGroupWise.Checked = true;
                     fillGVNew_GroupWise();
                 }
                 else
@@ -2208,9 +2209,10 @@ namespace ABM_6.Reports.FinalAccounts
             {
                 if (dataGridView1[2, i].Value != null && dataGridView1[2, i].Value.ToString() != "")
                 {
-                    // Group lines are skipped: green on the left and red on the right. Only
-                    // account lines, and summary lines with an id, open a ledger.
-                    if (dataGridView1.Rows[i].Cells[1].Style.ForeColor == Color.Green)
+                    // Group lines are skipped: green or red on either side (the group-wise view
+                    // with liabilities first reverses them). Only account lines, and summary
+                    // lines with an id, open a ledger.
+                    if (dataGridView1.Rows[i].Cells[1].Style.ForeColor == Color.Green || dataGridView1.Rows[i].Cells[1].Style.ForeColor == Color.Red)
                     {
                         return;
                     }
@@ -2227,7 +2229,7 @@ namespace ABM_6.Reports.FinalAccounts
                 // The null check is on the id column 8, but column 7 is dereferenced for the name.
                 if (dataGridView1[8, i].Value != null && dataGridView1[7, i].Value.ToString() != "")
                 {
-                    if (dataGridView1.Rows[i].Cells[7].Style.ForeColor == Color.Red)
+                    if (dataGridView1.Rows[i].Cells[7].Style.ForeColor == Color.Red || dataGridView1.Rows[i].Cells[7].Style.ForeColor == Color.Green)
                     {
                         return;
                     }
