@@ -316,8 +316,8 @@ namespace ABM_6.Reports.FinalAccounts
                 if (Month == "2 ")
                 {
                     Sdate = ToYear + "-02-01";
-                    // February always ends on the 28th here, whatever the year.
-                    Edate = ToYear + "-02-28";
+                    // February ends on the 28th, or on the 29th in a leap year.
+                    Edate = ToYear + "-02-" + DateTime.DaysInMonth(Convert.ToInt32(ToYear), 2).ToString("00");
                 }
                 if (Month == "3 ")
                 {
@@ -1065,8 +1065,8 @@ namespace ABM_6.Reports.FinalAccounts
         /// <summary>
         /// Group-only version with liabilities on the left. Groups keep their type colours: asset
         /// groups (green) are drawn in columns 7 to 12 and liability groups (red) in columns 1 to
-        /// 6. TotalAsstest is therefore shown under column 4 and TotalLiab under column 10 only by
-        /// the fixed footer positions below.
+        /// 6. TotalLiab is therefore shown under column 4 and TotalAsstest under column 10 on the
+        /// totals row below.
         /// </summary>
         public void Groupby_LiblitiesAssest()
         {
@@ -1160,10 +1160,9 @@ namespace ABM_6.Reports.FinalAccounts
                         if (!(s + 1 < dataGridView1.Rows.Count)) dataGridView1.Rows.Add();
                         dataGridView1[1, s].Value = LstSetting[i].GrpDisplayName__T_GrpDisplayName;
                         dataGridView1[2, s].Value = LstSetting[i].GrpId__T_GrpId;
-                        // Colour is set on cell 7 while the name goes to cell 1; Show Ledger
-                        // checks cell 1 for Green only, so the left-side row is not blocked by its
-                        // colour.
-                        dataGridView1.Rows[s].Cells[7].Style.ForeColor = System.Drawing.Color.Red;
+                        // Red on cell 1 marks this left-side group row, which Show Ledger skips
+                        // by its colour.
+                        dataGridView1.Rows[s].Cells[1].Style.ForeColor = System.Drawing.Color.Red;
                         dataGridView1.Rows[s].Cells[4].Style.ForeColor = System.Drawing.Color.Red;
                         dataGridView1.Rows[s].Cells[1].Style.BackColor = System.Drawing.Color.LightSteelBlue;
                         dataGridView1.Rows[s].Cells[3].Style.BackColor = System.Drawing.Color.LightSteelBlue;
@@ -1224,8 +1223,8 @@ namespace ABM_6.Reports.FinalAccounts
                     netAmt = Profit - Loss - Diff_Amt;
                 }
                 netAmt = Math.Round(netAmt, 2);
-                // Net profit goes left beside the liabilities but is added to TotalLiab, which is
-                // printed in column 10 on the totals row.
+                // Net profit goes left beside the liabilities and is added to TotalLiab, which is
+                // printed in column 4 on the totals row.
                 dataGridView1[4, Count + 2].Value = netAmt;
                 TotalLiab = TotalLiab + netAmt;
                 if (netAmt > 0)
@@ -1287,8 +1286,8 @@ namespace ABM_6.Reports.FinalAccounts
 
             dataGridView1[1, Count + 4].Value = "---TOTAL AMOUNT---";
             dataGridView1[7, Count + 4].Value = "---TOTAL AMOUNT---";
-            dataGridView1[4, Count + 4].Value = Math.Round(TotalAsstest, 2);
-            dataGridView1[10, Count + 4].Value = Math.Round(TotalLiab, 2);
+            dataGridView1[4, Count + 4].Value = Math.Round(TotalLiab, 2);
+            dataGridView1[10, Count + 4].Value = Math.Round(TotalAsstest, 2);
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.BackColor = Program.GridViewLastRorBackColor;
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.ForeColor = Program.GridViewLastRorForeColor;
         }
@@ -1700,10 +1699,9 @@ namespace ABM_6.Reports.FinalAccounts
                     {
                         dataGridView1[4, Count + 4].Value = Math.Round(TotalAsstest, 2);
                         dataGridView1[10, Count + 4].Value = Math.Round(TotalLiab, 2);
-                        // Formate2 also writes the totals to columns 9 and 3, each taking the
-                        // other side's total.
-                        dataGridView1[9, Count + 4].Value = Math.Round(TotalAsstest,2);
-                        dataGridView1[3, Count + 4].Value = Math.Round(TotalLiab,2);
+                        // Formate2 also writes each side's total to its visible column, 3 or 9.
+                        dataGridView1[9, Count + 4].Value = Math.Round(TotalLiab,2);
+                        dataGridView1[3, Count + 4].Value = Math.Round(TotalAsstest,2);
                     }
                     #endregion
                 }
@@ -1823,17 +1821,17 @@ namespace ABM_6.Reports.FinalAccounts
                     dataGridView1[7, Count + 4].Value = "---TOTAL AMOUNT---";
                     if (cmbFormat.Text == "Formate1")
                     {
-                        // Here column 4 gets TotalLiab and column 10 gets TotalAsstest, because
-                        // the left side now holds liabilities.
-                        dataGridView1[4, Count + 4].Value = Math.Round(TotalLiab, 2);
-                        dataGridView1[10, Count + 4].Value = Math.Round(TotalAsstest, 2);
+                        // Here TotalAsstest holds the left-side sum, which is the liabilities,
+                        // so it goes to column 4 and TotalLiab to column 10.
+                        dataGridView1[4, Count + 4].Value = Math.Round(TotalAsstest, 2);
+                        dataGridView1[10, Count + 4].Value = Math.Round(TotalLiab, 2);
                     }
                     else
                     {
-                        dataGridView1[4, Count + 4].Value = Math.Round(TotalLiab, 2);
-                        dataGridView1[10, Count + 4].Value = Math.Round(TotalAsstest, 2);
-                        dataGridView1[3, Count + 4].Value = Math.Round(TotalLiab,2);
-                        dataGridView1[9, Count + 4].Value = Math.Round(TotalAsstest, 2);
+                        dataGridView1[4, Count + 4].Value = Math.Round(TotalAsstest, 2);
+                        dataGridView1[10, Count + 4].Value = Math.Round(TotalLiab, 2);
+                        dataGridView1[3, Count + 4].Value = Math.Round(TotalAsstest,2);
+                        dataGridView1[9, Count + 4].Value = Math.Round(TotalLiab, 2);
                     }
                     #endregion
                 }
@@ -1944,12 +1942,12 @@ namespace ABM_6.Reports.FinalAccounts
                     if (cmbFormat.Text == "Formate1")
                     {
                         ObjRptFA.DebitBal__T_DebitBal = Convert.ToDouble(dataGridView1[4, (rcount - 1)].Value.ToString());
-                        ObjRptFA.CreditBal__T_CreditBal = Convert.ToDouble(dataGridView1[4, (rcount - 1)].Value.ToString());
+                        ObjRptFA.CreditBal__T_CreditBal = Convert.ToDouble(dataGridView1[10, (rcount - 1)].Value.ToString());
                     }
                     else
                     {
                        ObjRptFA.DebitBal__T_DebitBal = Convert.ToDouble(dataGridView1[3, (rcount - 1)].Value.ToString());
-                       ObjRptFA.CreditBal__T_CreditBal = Convert.ToDouble(dataGridView1[3, (rcount - 1)].Value.ToString());
+                       ObjRptFA.CreditBal__T_CreditBal = Convert.ToDouble(dataGridView1[9, (rcount - 1)].Value.ToString());
                     }
                     // Dates are empty only if no month event ran; the fixed period text is used
                     // then.
@@ -2002,7 +2000,7 @@ namespace ABM_6.Reports.FinalAccounts
         /// <summary>
         /// Group-wise mode works only with Formate1 columns, so the format is reset first. That
         /// raises cmbFormat_SelectedIndexChanged, which unticks this box and fills the normal
-        /// layout whenever the text actually changes.
+        /// layout whenever the text actually changes; the box is then ticked again.
         /// </summary>
         private void cmbGroupWise_Click(object sender, EventArgs e)
         {
@@ -2011,6 +2009,7 @@ namespace ABM_6.Reports.FinalAccounts
                 if (ChkGroupWise.Checked == true)
                 {
                     cmbFormat.Text = "Formate1";
+                    ChkGroupWise.Checked = true;
                     fillGVNew_GroupWise();
                 }
                 else
@@ -2117,7 +2116,7 @@ namespace ABM_6.Reports.FinalAccounts
             if (ColIndex < 7)
             {
                 if (dataGridView1[2, i3].Value == null || dataGridView1[2, i3].Value.ToString() == "") return;
-                if (dataGridView1.Rows[i3].Cells[1].Style.ForeColor == System.Drawing.Color.Green) return;
+                if (dataGridView1.Rows[i3].Cells[1].Style.ForeColor == System.Drawing.Color.Green || dataGridView1.Rows[i3].Cells[1].Style.ForeColor == System.Drawing.Color.Red) return;
                 frpop.AccountId = Convert.ToInt32(dataGridView1[2, i3].Value.ToString());
                 frpop.AccuntName = dataGridView1[1, i3].Value.ToString().Trim();
                 frpop.MdiParent = this.MdiParent;
@@ -2128,7 +2127,7 @@ namespace ABM_6.Reports.FinalAccounts
                 // The right-side check tests the id in column 8 for null but the name in column 7
                 // for empty.
                 if (dataGridView1[8, i3].Value == null || dataGridView1[7, i3].Value.ToString() == "") return;
-                if (dataGridView1.Rows[i3].Cells[7].Style.ForeColor == System.Drawing.Color.Red) return;
+                if (dataGridView1.Rows[i3].Cells[7].Style.ForeColor == System.Drawing.Color.Red || dataGridView1.Rows[i3].Cells[7].Style.ForeColor == System.Drawing.Color.Green) return;
                 frpop.AccountId = Convert.ToInt32(dataGridView1[8, i3].Value.ToString());
                 frpop.AccuntName = dataGridView1[7, i3].Value.ToString().Trim();
                 frpop.MdiParent = this.MdiParent;
