@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Drawing;
 using System.Windows.Forms;
 using ABM6_Invoice;
@@ -101,9 +102,9 @@ namespace ABM_6.Reports.FinalAccounts
                 amPeriod.Period = "DATEWISE";
                 String strMonthNumber = DateTime.Now.Month.ToString();
                 String selecteyear = DateTime.Now.Year.ToString();
-                // This string is parsed by Convert.ToDateTime with the current culture.
+                // This string is parsed day first, whatever the current culture.
                 String GetSdate = "01/" + strMonthNumber + "/" + selecteyear;
-                amPeriod.FromDate = Convert.ToDateTime(GetSdate);
+                amPeriod.FromDate = DateTime.ParseExact(GetSdate, "dd/M/yyyy", CultureInfo.InvariantCulture);
                 amPeriod.ToDate = DateTime.Now;
 
                 // The grid is filled before the legend colours are set, so the first load does not
@@ -423,7 +424,6 @@ namespace ABM_6.Reports.FinalAccounts
                 double Total11 = 0;
                 double Total12 = 0;
                 double Total13 = 0;
-                double Total14 = 0;
                 double Total15 = 0;
                 double Total16 = 0;
 
@@ -441,9 +441,9 @@ namespace ABM_6.Reports.FinalAccounts
                         // Null cells are skipped. A non-null cell that is not numeric makes
                         // double.Parse throw, and the remaining totals for this call are not
                         // written.
-                        if (dataGridView1[22, i].Value != null)
+                        if (dataGridView1[24, i].Value != null)
                         {
-                            Total1 = Total1 + double.Parse(dataGridView1[22, i].Value.ToString());
+                            Total1 = Total1 + double.Parse(dataGridView1[24, i].Value.ToString());
                         }
                         if (dataGridView1[28, i].Value != null)
                         {
@@ -499,18 +499,14 @@ namespace ABM_6.Reports.FinalAccounts
                         {
                             Total12 = Total12 + double.Parse(dataGridView1[40, i].Value.ToString());
                         }
-                        if (dataGridView1[41, i].Value != null)
+                        if (dataGridView1[42, i].Value != null)
                         {
-                            Total15 = Total15 + double.Parse(dataGridView1[41, i].Value.ToString());
+                            Total15 = Total15 + double.Parse(dataGridView1[42, i].Value.ToString());
                         }
 
                         if (dataGridView1[44, i].Value != null)
                         {
                             Total13 = Total13 + double.Parse(dataGridView1[44, i].Value.ToString());
-                        }
-                        if (dataGridView1[45, i].Value != null)
-                        {
-                            Total14 = Total14 + double.Parse(dataGridView1[45, i].Value.ToString());
                         }
                         row2++;
                     }
@@ -519,7 +515,7 @@ namespace ABM_6.Reports.FinalAccounts
                 // Everything from here on writes into the last row, which is the totals row.
                 dataGridView1[4, row - 1].Value = "Total";
 
-                dataGridView1[22, row - 1].Value = Total1.ToString();
+                dataGridView1[24, row - 1].Value = Total1.ToString();
                 dataGridView1[28, row - 1].Value = Total4.ToString();
                 dataGridView1[29, row - 1].Value = Total5.ToString();
                 dataGridView1[30, row - 1].Value = Total6.ToString();
@@ -535,9 +531,8 @@ namespace ABM_6.Reports.FinalAccounts
                 dataGridView1[38, row - 1].Value = Total10.ToString();
                 dataGridView1[39, row - 1].Value = Total11.ToString();
                 dataGridView1[40, row - 1].Value = Total12.ToString();
-                dataGridView1[41, row - 1].Value = Total15.ToString();
+                dataGridView1[42, row - 1].Value = Total15.ToString();
                 dataGridView1[44, row - 1].Value = Total13.ToString();
-                dataGridView1[45, row - 1].Value = Total14.ToString();
                 dataGridView1.Rows[row - 1].DefaultCellStyle.BackColor = Program.GridViewLastRorBackColor;
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.ForeColor = Program.GridViewLastRorForeColor;
                 // The blank new row is turned off after the first fill, so the totals row stays
@@ -669,39 +664,39 @@ namespace ABM_6.Reports.FinalAccounts
                         {
                             rpt_Invoice = new rpt_invoice();
                             rpt_Invoice.Id__IM_Id = Convert.ToInt64(dataGridView1[2, i].Value.ToString());
-                            rpt_Invoice.InvoiceNumber__IM_InvoiceNo = dataGridView1[3, i].Value.ToString();
+                            rpt_Invoice.InvoiceNumber__IM_InvoiceNo = dataGridView1[6, i].Value.ToString();
                             rpt_Invoice.Date__IM_Date = Convert.ToDateTime(dataGridView1[4, i].Value.ToString());
-                            rpt_Invoice.LRNo__IM_LRNo = dataGridView1[5, i].Value.ToString();
-                            rpt_Invoice.LRDate__IM_LRDate = Convert.ToDateTime(dataGridView1[6, i].Value.ToString());
-                            rpt_Invoice.PartyName__IM_CPartyName = dataGridView1[7, i].Value.ToString();
-                            rpt_Invoice.PartyId__IM_CPartyId = Convert.ToInt32(dataGridView1[8, i].Value.ToString());
-                            rpt_Invoice.CustomerName__IM_CustName = dataGridView1[9, i].Value.ToString();
-                            rpt_Invoice.CustomerId__IM_CustId = Convert.ToInt32(dataGridView1[10, i].Value.ToString());
-                            rpt_Invoice.SuppPartyName__IM_SPartyName = dataGridView1[11, i].Value.ToString();
-                            rpt_Invoice.SuppPartyId__IM_SPartyId = Convert.ToInt32(dataGridView1[12, i].Value.ToString());
-                            rpt_Invoice.SuppName__IM_SuppName = dataGridView1[13, i].Value.ToString();
-                            rpt_Invoice.SuppId__IM_SuppId = Convert.ToInt32(dataGridView1[14, i].Value.ToString());
-                            rpt_Invoice.AgentName__IM_AgentName = dataGridView1[17, i].Value.ToString();
-                            rpt_Invoice.AgentId__IM_AgentId = Convert.ToInt32(dataGridView1[18, i].Value.ToString());
-                            rpt_Invoice.BillAmt__IM_BillAmt = Convert.ToDouble(dataGridView1[22, i].Value.ToString());
+                            rpt_Invoice.LRNo__IM_LRNo = dataGridView1[7, i].Value.ToString();
+                            rpt_Invoice.LRDate__IM_LRDate = Convert.ToDateTime(dataGridView1[8, i].Value.ToString());
+                            rpt_Invoice.PartyName__IM_CPartyName = dataGridView1[9, i].Value.ToString();
+                            rpt_Invoice.PartyId__IM_CPartyId = Convert.ToInt32(dataGridView1[10, i].Value.ToString());
+                            rpt_Invoice.CustomerName__IM_CustName = dataGridView1[11, i].Value.ToString();
+                            rpt_Invoice.CustomerId__IM_CustId = Convert.ToInt32(dataGridView1[12, i].Value.ToString());
+                            rpt_Invoice.SuppPartyName__IM_SPartyName = dataGridView1[13, i].Value.ToString();
+                            rpt_Invoice.SuppPartyId__IM_SPartyId = Convert.ToInt32(dataGridView1[14, i].Value.ToString());
+                            rpt_Invoice.SuppName__IM_SuppName = dataGridView1[15, i].Value.ToString();
+                            rpt_Invoice.SuppId__IM_SuppId = Convert.ToInt32(dataGridView1[16, i].Value.ToString());
+                            rpt_Invoice.AgentName__IM_AgentName = dataGridView1[19, i].Value.ToString();
+                            rpt_Invoice.AgentId__IM_AgentId = Convert.ToInt32(dataGridView1[20, i].Value.ToString());
+                            rpt_Invoice.BillAmt__IM_BillAmt = Convert.ToDouble(dataGridView1[24, i].Value.ToString());
 
-                            rpt_Invoice.Chrg1Amt__IM_Chrg1Amt = Convert.ToDouble(dataGridView1[34, i].Value.ToString());
-                            rpt_Invoice.Chrg8Amt__IM_Chrg8Amt = Convert.ToDouble(dataGridView1[35, i].Value.ToString());
+                            rpt_Invoice.Chrg1Amt__IM_Chrg1Amt = Convert.ToDouble(dataGridView1[36, i].Value.ToString());
+                            rpt_Invoice.Chrg8Amt__IM_Chrg8Amt = Convert.ToDouble(dataGridView1[37, i].Value.ToString());
 
-                            rpt_Invoice.Chrg2Amt__IM_Chrg2Amt = Convert.ToDouble(dataGridView1[28, i].Value.ToString());
-                            rpt_Invoice.Chrg3Amt__IM_Chrg3Amt = Convert.ToDouble(dataGridView1[29, i].Value.ToString());
-                            rpt_Invoice.Chrg4Amt__IM_Chrg4Amt = Convert.ToDouble(dataGridView1[30, i].Value.ToString());
-                            rpt_Invoice.Chrg5Amt__IM_Chrg5Amt = Convert.ToDouble(dataGridView1[31, i].Value.ToString());
-                            rpt_Invoice.Chrg6Amt__IM_Chrg6Amt = Convert.ToDouble(dataGridView1[32, i].Value.ToString());
-                            rpt_Invoice.Chrg7Amt__IM_Chrg7Amt = Convert.ToDouble(dataGridView1[33, i].Value.ToString());
+                            rpt_Invoice.Chrg2Amt__IM_Chrg2Amt = Convert.ToDouble(dataGridView1[30, i].Value.ToString());
+                            rpt_Invoice.Chrg3Amt__IM_Chrg3Amt = Convert.ToDouble(dataGridView1[31, i].Value.ToString());
+                            rpt_Invoice.Chrg4Amt__IM_Chrg4Amt = Convert.ToDouble(dataGridView1[32, i].Value.ToString());
+                            rpt_Invoice.Chrg5Amt__IM_Chrg5Amt = Convert.ToDouble(dataGridView1[33, i].Value.ToString());
+                            rpt_Invoice.Chrg6Amt__IM_Chrg6Amt = Convert.ToDouble(dataGridView1[34, i].Value.ToString());
+                            rpt_Invoice.Chrg7Amt__IM_Chrg7Amt = Convert.ToDouble(dataGridView1[35, i].Value.ToString());
 
-                            rpt_Invoice.NetAmt__IM_NetAmt = Convert.ToDouble(dataGridView1[38, i].Value.ToString());
+                            rpt_Invoice.NetAmt__IM_NetAmt = Convert.ToDouble(dataGridView1[40, i].Value.ToString());
 
-                            rpt_Invoice.CommPer__IM_CommPer = Convert.ToDouble(dataGridView1[39, i].Value.ToString());
-                            rpt_Invoice.TotalAmt01__IM_TotalAmt01 = Convert.ToDouble(dataGridView1[40, i].Value.ToString());
+                            rpt_Invoice.CommPer__IM_CommPer = Convert.ToDouble(dataGridView1[41, i].Value.ToString());
+                            rpt_Invoice.TotalAmt01__IM_TotalAmt01 = Convert.ToDouble(dataGridView1[42, i].Value.ToString());
 
-                            rpt_Invoice.AgentCommPer__IM_AgentCommPer = Convert.ToDouble(dataGridView1[44, i].Value.ToString());
-                            rpt_Invoice.TotalAmt02__IM_TotalAmt02 = Convert.ToDouble(dataGridView1[45, i].Value.ToString());
+                            rpt_Invoice.AgentCommPer__IM_AgentCommPer = Convert.ToDouble(dataGridView1[43, i].Value.ToString());
+                            rpt_Invoice.TotalAmt02__IM_TotalAmt02 = Convert.ToDouble(dataGridView1[44, i].Value.ToString());
                             rpt_Invoice.MacId__IM_MacId = Program.oGlobal.MacId;
                             // For a date-wise period the heading shows the from and to dates.
                             // Otherwise it shows the month name, or the company's current year
@@ -1287,17 +1282,17 @@ namespace ABM_6.Reports.FinalAccounts
                             objReference.RefType__R_RefType = "Z";
                             // The reference number and date come from the grid text, so a
                             // reordered column layout changes what is saved.
-                            objReference.No__R_No = dataGridView1[15, i].Value.ToString();
+                            objReference.No__R_No = dataGridView1[3, i].Value.ToString();
                             objReference.Date__R_Date = Convert.ToDateTime(dataGridView1[4, i].Value.ToString());
-                            objReference.AccId__R_AccId = Convert.ToInt64(dataGridView1[8, i].Value.ToString());
-                            objReference.Acc2Id__R_Acc2Id = Convert.ToInt64(dataGridView1[12, i].Value.ToString());
-                            objReference.Amount__R_Amt = Convert.ToDouble(dataGridView1[40, i].Value.ToString());
+                            objReference.AccId__R_AccId = Convert.ToInt64(dataGridView1[10, i].Value.ToString());
+                            objReference.Acc2Id__R_Acc2Id = Convert.ToInt64(dataGridView1[14, i].Value.ToString());
+                            objReference.Amount__R_Amt = Convert.ToDouble(dataGridView1[42, i].Value.ToString());
 
                             objReference.AmtInWords__R_AmtInWords = AmiGridView.CurrencyToWord(objReference.Amount__R_Amt, "");
                             objReference.Sign__R_Sign = 'D';
                             objReference.Clear__R_Clear = "F";
                             objReference.ManualClear__R_ManualClear = "F";
-                            objReference.AgentId__R_AgentId = Convert.ToInt32(dataGridView1[18, i].Value.ToString());
+                            objReference.AgentId__R_AgentId = Convert.ToInt32(dataGridView1[20, i].Value.ToString());
 
                             // The row is marked as billed ("T", YellowGreen) before the save call
                             // runs, so the display changes even if the save throws.
@@ -1596,7 +1591,7 @@ namespace ABM_6.Reports.FinalAccounts
 
                     // A bill is paid ("C", green) when the received amount plus the sales return
                     // equals the bill amount, or when the sales return alone equals it. A positive
-                    // partial amount is "I" in sky blue, and nothing received is "I" in pink.
+                    // partial amount is "I" in light blue, and nothing received is "I" in light pink.
                     if (ObjInvList[i].ReceivedAmount + ObjInvList[i].SRAmt == ObjInvList[i].BillAmt__IM_BillAmt || ObjInvList[i].SRAmt == ObjInvList[i].BillAmt__IM_BillAmt)
                     {
                         dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightGreen;
@@ -1604,12 +1599,12 @@ namespace ABM_6.Reports.FinalAccounts
                     }
                     else if (ObjInvList[i].ReceivedAmount + ObjInvList[i].SRAmt > 0 && ObjInvList[i].ReceivedAmount != ObjInvList[i].BillAmt__IM_BillAmt)
                     {
-                        dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.SkyBlue;
+                        dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightBlue;
                         dataGridView1[46, i].Value = "I";
                     }
                     else if (ObjInvList[i].ReceivedAmount == 0)
                     {
-                        dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.Pink;
+                        dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightPink;
                         dataGridView1[46, i].Value = "I";
                     }
                     dataGridView1[24, i].Value = ObjInvList[i].BillAmt__IM_BillAmt.ToString();
@@ -1669,11 +1664,10 @@ namespace ABM_6.Reports.FinalAccounts
                     }
                     dataGridView1[45, i].Value = ObjInvList[i].VoucherNo;
                 }
-                // The spare row Calculate_BillTotal writes the totals into (FillGV_Old adds it too),
-                // once its first call has turned the grid's own new row off.
-                if (!dataGridView1.AllowUserToAddRows) dataGridView1.Rows.Add();
                 // The paid filter runs before the totals, so the totals count only rows left
-                // visible.
+                // visible. A spare row is added at the end to hold the totals.
+                dataGridView1.AllowUserToAddRows = false;
+                dataGridView1.Rows.Add();
                 FiiGV_ByBills();
                 Calculate_BillTotal();
             }
