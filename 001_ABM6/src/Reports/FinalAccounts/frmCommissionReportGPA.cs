@@ -367,9 +367,8 @@ namespace ABM_6.Reports.FinalAccounts
                 // The new rate is stored before the grid value is updated. A failed save skips the
                 // NetComm update because the exception exits first.
                 Program.ObjInvoiceDL.Update_Comm(ProdId, Comm);
-                // Math.Round with no mode uses banker's rounding (0.125 becomes 0.12), while
-                // Set_Color_CalculateTotal rounds away from zero (0.125 becomes 0.13).
-                dataGridView1["NetComm", i].Value = Math.Round((PymtAmt * Comm) / 100, 2);
+                // Rounds away from zero, as Set_Color_CalculateTotal does (0.125 becomes 0.13).
+                dataGridView1["NetComm", i].Value = Math.Round((PymtAmt * Comm) / 100, 2, MidpointRounding.AwayFromZero);
 
             }
             catch (Exception err)
@@ -1165,10 +1164,6 @@ namespace ABM_6.Reports.FinalAccounts
                             OCom.ManualClear__R_ManualClear = "F";
                             OCom.AgentId__R_AgentId = Convert.ToInt32(dataGridView1["IM_AgentId", i].Value.ToString());
 
-                            // The row is marked as generated in the grid before the save. If the
-                            // save fails, these marks remain until the next refresh.
-                            dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.YellowGreen;
-                            dataGridView1["CommFlag", i].Value = "T";
                             CommList.Add(OCom);
 
 
@@ -1180,6 +1175,15 @@ namespace ABM_6.Reports.FinalAccounts
                     // Saves all records in a single call, and only when at least one row was
                     // ticked.
                     Program.ObjInvoiceDL.SaveAgency_CommisionToreference(ref CommList, "Save");
+                    // Rows are marked as generated in the grid only after the save succeeds.
+                    for (int i = 0; i < dataGridView1.Rows.Count - 1; i++)
+                    {
+                        if (dataGridView1.Rows[i].Visible && Convert.ToBoolean(dataGridView1[0, i].Value))
+                        {
+                            dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.YellowGreen;
+                            dataGridView1["CommFlag", i].Value = "T";
+                        }
+                    }
                     MessageBox.Show("SuccessFully Created......", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 // Unticks every data row, including hidden ones, whether or not anything was
@@ -1408,10 +1412,13 @@ namespace ABM_6.Reports.FinalAccounts
         {
             try
             {
-                // Setting Text to "Supplier" runs cmbSupplier_SelectedIndexChanged, which sets
-                // alstSupplierParty.SelId to 0 before the check below.
-                cmbSupplier.Text = cmbSupplier.Items[1].ToString();
-                if (alstSupplier1.SelId == 0)
+                // Without a supplier party, setting Text to "Supplier" runs
+                // cmbSupplier_SelectedIndexChanged, which shows the supplier picker.
+                if (alstSupplierParty.SelId == 0)
+                {
+                    cmbSupplier.Text = cmbSupplier.Items[1].ToString();
+                }
+                if (alstSupplier1.SelId == 0 && alstSupplierParty.SelId == 0)
                 {
                     MessageBox.Show("Please Select Any Supplier ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     alstSupplier1.Focus();
@@ -1958,6 +1965,7 @@ namespace ABM_6.Reports.FinalAccounts
                 frm.H_Height = 300;
                 frm.ShowDialog();
                 SelectedItem = frm.SelItem;
+                frm.Dispose();
                 // Assigning the text triggers txtCity_TextChanged, which re-queries. A closed list
                 // with no pick leaves SelectedItem null, and the catch reports it.
                 txtCity.Text = SelectedItem.Text;
@@ -1999,6 +2007,7 @@ namespace ABM_6.Reports.FinalAccounts
                 frm.H_Height = 300;
                 frm.ShowDialog();
                 SelectedItem = frm.SelItem;
+                frm.Dispose();
                 txtSuppCity.Text = SelectedItem.Text;
                 SendKeys.Send("{TAB}");
             }
