@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.Windows.Forms;
 using System.Reflection;
 using ABM_6.Properties;
@@ -148,15 +149,15 @@ namespace ABM_6.Reports.FinalAccounts
                 {
                     double _Qty = 0; double _Mtrs = 0; double _SubTotal = 0;
                     
-                    // A null cell throws here, and the empty catch below swallows it, so the
-                    // totals row is left unfilled or only partly filled.
-                    _SubTotal =Convert.ToDouble( dataGridView1["SubTotal", x].Value.ToString());
-                    _Qty = Convert.ToDouble(dataGridView1["Qty", x].Value.ToString());
-                    _Mtrs = Convert.ToDouble(dataGridView1["Mtrs", x].Value.ToString());
+                    // A null or empty cell counts as zero; any other conversion error is
+                    // reported by the catch below.
+                    _SubTotal = CellToDouble(dataGridView1["SubTotal", x].Value);
+                    _Qty = CellToDouble(dataGridView1["Qty", x].Value);
+                    _Mtrs = CellToDouble(dataGridView1["Mtrs", x].Value);
 
                     // Rows marked "-" are subtracted so that returns lower the totals. Example: a
                     // sale of 10 Qty and a return of 3 Qty give a Qty total of 7.
-                    if (dataGridView1["Sign", x].Value.ToString() == "-")
+                    if (Convert.ToString(dataGridView1["Sign", x].Value) == "-")
                     {
                         TotalMtrs -= _Mtrs;
                         TotalQty -=  _Qty;
@@ -180,7 +181,18 @@ namespace ABM_6.Reports.FinalAccounts
             }
             catch (Exception ex)
             {
+                LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message
+                    + " Source : " + ex.Source;
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
+        }
+
+        private static double CellToDouble(object value)
+        {
+            if (value == null || value == DBNull.Value || value.ToString().Trim() == "")
+                return 0;
+            return Convert.ToDouble(value.ToString());
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
@@ -261,9 +273,9 @@ namespace ABM_6.Reports.FinalAccounts
                     else
                         dt = "01" + "/" + Mn + "/" + Yr;
 
-                    // The string is built day/month/year and parsed with the current culture, so
-                    // the parse depends on the machine's date format.
-                    amPeriod.FromDate = Convert.ToDateTime(dt);
+                    // The string is built day/month/year and parsed with that exact format, so
+                    // the parse does not depend on the machine's date format.
+                    amPeriod.FromDate = DateTime.ParseExact(dt, "d/M/yyyy", CultureInfo.InvariantCulture);
                     amPeriod.ToDate = DateTime.Now;
                 }
 
