@@ -29,6 +29,9 @@ namespace Microsoft.Office.Interop.Excel
             get { return workbooks; }
         }
 
+        /// <summary>Whether Excel asks before closing unsaved work; no prompt is ever shown here.</summary>
+        public bool DisplayAlerts { get; set; }
+
         /// <summary>Closes every workbook still open, without saving.</summary>
         public void Quit()
         {

@@ -88,10 +88,11 @@ namespace ABM_6.Reports.FinalAccounts
                         M_Suffix = dtdata.Rows[i]["IM_Suffix"].ToString();
                         File.Write(hsn + ",");
                         string descp = dtdata.Rows[i]["ItemName"].ToString();
-                        // Dots and double quotes in the item name become spaces. Commas are not
-                        // replaced, so a comma in the name shifts every later column of that row.
+                        // Dots, double quotes and commas in the item name become spaces, so the
+                        // column count of the row stays fixed.
                         descp = descp.Replace(".", " ");
                         descp = descp.Replace("\"", " ");
+                        descp = descp.Replace(",", " ");
                         File.Write(descp + ",");
                         // For rate type "M" the unit id picks the unit code and whether the
                         // quantity comes from Mtrs or Qty. Unit 3 uses KGS and Mtrs, unit 2 uses
@@ -380,7 +381,7 @@ namespace ABM_6.Reports.FinalAccounts
                             {
                                 if (dtInvDet.Rows[i]["IM_OtherRef"] != null && dtInvDet.Rows[i]["IM_OtherRef"].ToString() != "")
                                 {
-                                    AgainInvNo = dtInvDet.Rows[i]["IM_OtherRef"].ToString();
+                                    AgainInvNo = dtInvDet.Rows[i]["IM_OtherRef"].ToString().Replace(",", "  ");
                                     if (dtInvDet.Rows[i]["IM_GRDate"] != null && dtInvDet.Rows[i]["IM_GRDate"].ToString() != "")
                                     {
                                         AgainInvDate = System.Convert.ToDateTime(dtInvDet.Rows[i]["IM_GRDate"].ToString());
@@ -643,7 +644,7 @@ namespace ABM_6.Reports.FinalAccounts
         /// Builds the GSTR-1 workbook for the selected period. It copies the template into
         /// &lt;backup location&gt;&lt;Month&gt;_&lt;yy&gt;\&lt;return type&gt;\, fills each section
         /// sheet, and can zip and email the folder. The Excel application object created here is
-        /// never quit or released in the shown code.
+        /// quit when the method ends.
         /// </summary>
         public void GSTR1_ForExcel_OCT_20()
         {
@@ -758,6 +759,11 @@ namespace ABM_6.Reports.FinalAccounts
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ee.Message + " Source : " + ee.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+            finally
+            {
+                myExcelApplicationClass.DisplayAlerts = false;
+                myExcelApplicationClass.Quit();
             }
         }
         #endregion
