@@ -100,11 +100,11 @@ namespace ABM_6.Reports.FinalAccounts
                         {
                             InvAmt = TaxableAmt + IGSTAmt + SGSTAmt + CGSTAmt + CessAmt;
                         }
-                        // Substring(0, 1) throws ArgumentOutOfRangeException when the supplier
-                        // reference is empty, and the catch below then abandons the rest of the
-                        // file. A reference starting with "0" gets a leading apostrophe so a
-                        // spreadsheet keeps its leading zeros, so "0123" is written as '0123.
-                        string FirstChar = strInvoiceDate.Substring(0, 1);
+                        // An empty supplier reference gives an empty first character and is
+                        // written as an empty column. A reference starting with "0" gets a leading
+                        // apostrophe so a spreadsheet keeps its leading zeros, so "0123" is
+                        // written as '0123.
+                        string FirstChar = strInvoiceDate.Length > 0 ? strInvoiceDate.Substring(0, 1) : "";
                         swOutputFile.Write(GstNo + ",");
                         if (FirstChar == "0")
                         {
@@ -227,7 +227,7 @@ namespace ABM_6.Reports.FinalAccounts
                         {
                             InvAmt = TaxableAmt + IGSTAmt + SGSTAmt + CGSTAmt + CessAmt;
                         }
-                        swOutputFile.Write(CustName + ",");
+                        swOutputFile.Write(CustName.Replace(',', ' ') + ",");
                         swOutputFile.Write(strInvoiceDate.ToString() + ",");
                         swOutputFile.Write(InvoiceDate.ToString("dd-MMM-yyyy") + ",");
                         swOutputFile.Write(InvAmt + ",");
@@ -317,7 +317,7 @@ namespace ABM_6.Reports.FinalAccounts
                             CessAmt = Convert.ToDouble(ObjResult.Rows[i]["CessAmt"].ToString());
                         }
                         swOutputFile.Write(HSNCode + ",");
-                        swOutputFile.Write(ObjResult.Rows[i]["ItemName"].ToString() + ",");
+                        swOutputFile.Write(ObjResult.Rows[i]["ItemName"].ToString().Replace(',', ' ') + ",");
 
                         // The unit is chosen only for rate type "M": unit id 3 gives KGS with the
                         // Mtrs column, unit id 2 gives PCS with Qty, and any other id gives MTR
