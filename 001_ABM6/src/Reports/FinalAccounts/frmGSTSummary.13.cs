@@ -673,7 +673,7 @@ namespace ABM_6.Reports.FinalAccounts
                             {
                                 if (dtTable.Rows[i]["IM_OtherRef"] != null && dtTable.Rows[i]["IM_OtherRef"].ToString() != "")
                                 {
-                                    RetrunNo = dtTable.Rows[i]["IM_OtherRef"].ToString();
+                                    RetrunNo = dtTable.Rows[i]["IM_OtherRef"].ToString().Replace(",", "  ");
                                     if (dtTable.Rows[i]["IM_GRDate"] != null && dtTable.Rows[i]["IM_GRDate"].ToString() != "")
                                     {
                                         ReturnDate = Convert.ToDateTime(dtTable.Rows[i]["IM_GRDate"].ToString());
