@@ -424,7 +424,7 @@ namespace ABM_6.Reports.FinalAccounts
                      for (int j = 0; j < myDataTable.Rows.Count; j++)
                      {
 
-                         String GSTIN = "", Regtype = "N", RegType2 = "Regular",  State = "", InvNo = "";
+                         String GSTIN = "", Regtype = "N", RegType2 = "Regular B2B",  State = "", InvNo = "";
                          DateTime InvDate;
                          
                          Double InvValue = 0, Rate = 0, TaxableValue = 0, CessAmt = 0;
