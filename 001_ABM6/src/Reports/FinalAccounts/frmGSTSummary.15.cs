@@ -479,7 +479,7 @@ namespace ABM_6.Reports.FinalAccounts
                                 {
                                     if (myTable.Rows[i]["IM_OtherRef"].ToString() != "")
                                     {
-                                        BillingRefNo = myTable.Rows[i]["IM_OtherRef"].ToString();
+                                        BillingRefNo = myTable.Rows[i]["IM_OtherRef"].ToString().Replace(",", "  ");
                                         if (myTable.Rows[i]["IM_GRDate"] != null)
                                         {
                                             if (myTable.Rows[i]["IM_GRDate"].ToString() != "")
@@ -903,6 +903,11 @@ namespace ABM_6.Reports.FinalAccounts
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + err.Message + " Source : " + err.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+            finally
+            {
+                oApp.DisplayAlerts = false;
+                oApp.Quit();
             }
         }
     }
