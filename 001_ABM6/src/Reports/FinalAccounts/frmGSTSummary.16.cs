@@ -41,7 +41,7 @@ namespace ABM_6.Reports.FinalAccounts
                 List<string> GstinNo = new List<string>();
                 for (int i = 0; i < dtb.Rows.Count; i++)
                 {
-                    string GSTIN = ""; string Remarks = "N"; string Registered = "Regular"; string State = "";
+                    string GSTIN = ""; string Remarks = "N"; string Registered = "Regular B2B"; string State = "";
                     string AnyJunk = "", InvoiceNo = "", Prefix = "", CustomerName = "";
                     DateTime InvoiceDate;
                     double InvoiceValue; double TXRATE = 0; double TaxableAmount = 0; double Cess = 0;
@@ -91,7 +91,7 @@ namespace ABM_6.Reports.FinalAccounts
                         // is built only when the state code is present; the name alone is ignored.
                         State = dtb.Rows[i]["AD_GStateCode"].ToString() + "-" + dtb.Rows[i]["AD_GState"].ToString();
                     }
-                    // Without IM_Remarks3, the defaults stand: "Regular" and remark "N". With it,
+                    // Without IM_Remarks3, the defaults stand: "Regular B2B" and remark "N". With it,
                     // "Registered" maps to "Regular B2B" and any other text maps to an empty
                     // string.
                     if (dtb.Rows[i]["IM_Remarks3"] != null && dtb.Rows[i]["IM_Remarks3"].ToString() != "")
@@ -109,7 +109,7 @@ namespace ABM_6.Reports.FinalAccounts
                         // Registered has already been rewritten above to either "Regular B2B" or
                         // an empty string, so this comparison works on the rewritten value, not on
                         // the raw IM_Remarks3 text.
-                        if (Registered == "Regular")
+                        if (Registered == "Regular B2B")
                         {
                             Remarks = "N";
                         }
