@@ -15,7 +15,7 @@ namespace ABM_6.Reports.FinalAccounts
     {
         #region GSTR-1 Excel
             /// <summary>
-            /// Writes sales-return credit notes into the "cdnr" worksheet of an open return
+            /// Writes sales-return credit notes into the "cdnur" worksheet of an open return
             /// workbook, then saves it. The workbook stays owned by the caller; this method only
             /// saves it and never closes it. Any failure is logged and shown, and is not rethrown,
             /// so the caller cannot tell from this call whether the save happened.
@@ -24,9 +24,9 @@ namespace ABM_6.Reports.FinalAccounts
             {
                 try
                 {
-                    // The sheet is looked up by the name "cdnr". If the workbook has no sheet of
+                    // The sheet is looked up by the name "cdnur". If the workbook has no sheet of
                     // that name, the lookup throws and nothing is written.
-                    Worksheet oSheet = (Worksheet)myExcelWorkbook.Worksheets["cdnr"];
+                    Worksheet oSheet = (Worksheet)myExcelWorkbook.Worksheets["cdnur"];
                     // Cells are addressed relative to the used range, not the sheet. Row 5 is then
                     // the fifth row of that range, which matches the sheet only while the used
                     // range starts at A1.
@@ -483,7 +483,7 @@ namespace ABM_6.Reports.FinalAccounts
                             InvoiceAmt = Taxable + IGST + SGST + CGST + Cess;
                         }    
                          //DataTags
-                        sw.Write(SupplierName + ",");
+                        sw.Write(SupplierName.Replace(',', ' ') + ",");
                         sw.Write(InvoiceNo.ToString() + ",");
                         sw.Write(InvoiceDate.ToString("dd-MMM-yyyy") + ",");
                         sw.Write(InvoiceAmt + ",");
@@ -579,7 +579,7 @@ namespace ABM_6.Reports.FinalAccounts
                         }
                         //DataTags
                         sw.Write(HSNCode + ",");
-                        sw.Write(dt.Rows[i]["ItemName"].ToString() + ",");
+                        sw.Write(dt.Rows[i]["ItemName"].ToString().Replace(',', ' ') + ",");
                         // Rate type "M" picks the unit from IT_UnitId: "3" is kilograms and "2" is
                         // pieces, both taken from the matching quantity column, and any other id
                         // is metres. Kilograms also read the Mtrs column. Any other rate type is
