@@ -236,7 +236,7 @@ namespace ABM_6.Reports.FinalAccounts
             }
 
             // Removes the comma left after the last entry before the array is closed.
-            ctin = ctin.Substring(0, ctin.Length - 1);
+            if (ctin.EndsWith(",")) ctin = ctin.Substring(0, ctin.Length - 1);
             ctin = ctin + "],";
 
             return ctin;
@@ -365,7 +365,7 @@ namespace ABM_6.Reports.FinalAccounts
                 ctin = ctin + "}}]},";
             }
 
-            ctin = ctin.Substring(0, ctin.Length - 1);
+            if (ctin.EndsWith(",")) ctin = ctin.Substring(0, ctin.Length - 1);
             ctin = ctin + "],";
 
             return ctin;
@@ -529,7 +529,7 @@ namespace ABM_6.Reports.FinalAccounts
                        "\"iamt\":" + iamt + "," +
                        "\"samt\":" + samt + "," +
                        "\"camt\":" + camt + "," +
-                       "\"csamt\":" + cess;
+                       "\"csamt\":" + (cess == "" ? "0" : cess);
 
                 HSN = HSN + "},";
 
@@ -537,7 +537,7 @@ namespace ABM_6.Reports.FinalAccounts
             }
             // Removes the comma after the last line, then closes both the array and the hsn
             // object.
-            HSN = HSN.Substring(0, HSN.Length - 1);
+            if (HSN.EndsWith(",")) HSN = HSN.Substring(0, HSN.Length - 1);
             HSN = HSN + "]}";
 
             return HSN;
@@ -575,8 +575,9 @@ namespace ABM_6.Reports.FinalAccounts
                 bodytext = bodytext + Program.CmpName;
 
 
-                System.Net.Mail.MailMessage Msg = new System.Net.Mail.MailMessage();
-                System.Net.Mail.SmtpClient smtp = new System.Net.Mail.SmtpClient("smtp.gmail.com");
+                using (System.Net.Mail.MailMessage Msg = new System.Net.Mail.MailMessage())
+                using (System.Net.Mail.SmtpClient smtp = new System.Net.Mail.SmtpClient("smtp.gmail.com"))
+                {
                 // Sender e-mail address.
                 Msg.From = new System.Net.Mail.MailAddress(Program.oGlobal.FromEmailId);
                 // Recipient e-mail address. (also add multiple recipient)
@@ -596,6 +597,7 @@ namespace ABM_6.Reports.FinalAccounts
                 Msg.Attachments.Clear();
                 Msg.Dispose();
                 return true;
+                }
             }
             catch (Exception ex)
             {
