@@ -549,7 +549,7 @@ namespace ABM_6.Reports.FinalAccounts
         {
             try
             {
-                Excel.Worksheet Sheet = (Excel.Worksheet)myExcelWorkbook.Worksheets["cdnr"];
+                Excel.Worksheet Sheet = (Excel.Worksheet)myExcelWorkbook.Worksheets["cdnur"];
                 Excel.Range Range = Sheet.UsedRange;
 
                 DataTable InvTable = new DataTable();
