@@ -394,9 +394,9 @@ namespace ABM_6.Reports.FinalAccounts
                         Invoice_Type = dt.Rows[i]["IM_Suffix"].ToString();
 
                         writer.Write(HSNCode + ",");
-                        // The item name is written as it is. A comma inside it would split the
-                        // cell and shift the later columns.
-                        writer.Write(dt.Rows[i]["ItemName"].ToString() + ",");
+                        // Commas inside the item name would split the cell and shift the later
+                        // columns, so each comma is replaced by two spaces.
+                        writer.Write(dt.Rows[i]["ItemName"].ToString().Replace(",", "  ") + ",");
 
                         // Unit rules: rate type M with unit 3 writes kilograms from Mtrs, and unit
                         // 2 writes pieces from Qty. Any other unit writes meters from Mtrs. A rate
@@ -539,14 +539,14 @@ namespace ABM_6.Reports.FinalAccounts
                             }
 
                             // When the company ini sets ShowRefNo to T, a non-empty IM_OtherRef
-                            // replaces the original invoice number found above. It is not cleaned
-                            // of commas. IM_GRDate replaces the date only when present, otherwise
+                            // replaces the original invoice number found above. Its commas are
+                            // replaced by two spaces. IM_GRDate replaces the date only when present, otherwise
                             // the earlier date stays.
                             if (INIAccess.INIRead(Program.oGlobal.CompanyIni, "DBSalesRGInvoiceList", "ShowRefNo", "F") == "T")
                             {
                                 if (dt.Rows[i]["IM_OtherRef"] != null && dt.Rows[i]["IM_OtherRef"].ToString() != "")
                                 {
-                                    AgainInvNo = dt.Rows[i]["IM_OtherRef"].ToString();
+                                    AgainInvNo = dt.Rows[i]["IM_OtherRef"].ToString().Replace(",", "  ");
 
                                     if (dt.Rows[i]["IM_GRDate"] != null && dt.Rows[i]["IM_GRDate"].ToString() != "")
                                     {
