@@ -149,6 +149,12 @@ namespace ABM_6.Reports.FinalAccounts
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
+            finally
+            {
+                excelApp.DisplayAlerts = false;
+                workbooks.Close();
+                excelApp.Quit();
+            }
         }
 
         #endregion GSTR - 2 (Oct - 17)
@@ -256,6 +262,12 @@ namespace ABM_6.Reports.FinalAccounts
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+            finally
+            {
+                excelApp.DisplayAlerts = false;
+                workbooks.Close();
+                excelApp.Quit();
             }
         }
 
