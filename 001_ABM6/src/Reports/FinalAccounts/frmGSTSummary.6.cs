@@ -142,6 +142,11 @@ namespace ABM_6.Reports.FinalAccounts
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
 
             }
+            finally
+            {
+                XcelObj.DisplayAlerts = false;
+                XcelObj.Quit();
+            }
         }
 
         public void GSTR3B_Excel(ref Microsoft.Office.Interop.Excel.Workbook myExcelWorkbook, InvoiceFilter ObjInvoiceFilter)
@@ -230,11 +235,11 @@ namespace ABM_6.Reports.FinalAccounts
             }
             catch (Exception Ex)
             {
-                // This catch shows and logs the error without rethrowing. The caller then carries
-                // on: it closes the workbooks, sends the e-mail if asked, and shows "Success....".
+                // This catch logs the error, then rethrows it so the caller shows it once and does
+                // not send the e-mail or show "Success....".
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + Ex.Message + " Source : " + Ex.Source;
-                MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
         #endregion
@@ -557,8 +562,8 @@ namespace ABM_6.Reports.FinalAccounts
             {
 
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
-                MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
 
@@ -687,8 +692,8 @@ namespace ABM_6.Reports.FinalAccounts
             {
 
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
-                MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
 
@@ -811,8 +816,8 @@ namespace ABM_6.Reports.FinalAccounts
             {
 
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
-                MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                throw;
             }
         }
 
