@@ -99,7 +99,7 @@ namespace ABM_6.Reports.FinalAccounts
                         suffix = dt.Rows[i]["IM_Suffix"].ToString();
 
                         w.Write(hsncode + ",");
-                        w.Write(dt.Rows[i]["ItemName"].ToString() + ",");
+                        w.Write(dt.Rows[i]["ItemName"].ToString().Replace(',', ' ') + ",");
 
                         // The unit code and which quantity column to use depend on IT_RateType and
                         // IT_UnitId. Rate type "M" with unit 3 is kilograms from Mtrs. Unit 2 is
@@ -322,8 +322,9 @@ namespace ABM_6.Reports.FinalAccounts
 
                         DateTime dtStockDate;
                         // This defaults to today. It is written out only when an original invoice
-                        // number is present on the row.
+                        // number is present on the row and a date was read for it.
                         DateTime AgainInvDate = DateTime.Now;
+                        bool AgainInvDateSet = false;
 
                         double InvoiceValue = 0;
                         double TaxRate = 0;
@@ -361,6 +362,7 @@ namespace ABM_6.Reports.FinalAccounts
 
                             // When AgainInvNo is present, AgainInvDate must also parse as a date.
                             AgainInvDate = Convert.ToDateTime(dt.Rows[i]["AgainInvDate"].ToString());
+                            AgainInvDateSet = true;
 
                             // A return can list several original invoices separated by commas.
                             // Each comma becomes two spaces so the list stays in one CSV column.
@@ -387,6 +389,11 @@ namespace ABM_6.Reports.FinalAccounts
                         if (chkSrPrefix.Checked)
                         {
                             AgainstInvNo = preifxagainstinvno;
+                            if (!AgainInvDateSet && dt.Rows[i]["AgainInvDate"] != null && dt.Rows[i]["AgainInvDate"].ToString() != "")
+                            {
+                                AgainInvDate = Convert.ToDateTime(dt.Rows[i]["AgainInvDate"].ToString());
+                                AgainInvDateSet = true;
+                            }
                         }
 
                         if (InvType != "CN")
@@ -398,10 +405,11 @@ namespace ABM_6.Reports.FinalAccounts
                             {
                                 if (dt.Rows[i]["IM_OtherRef"] != null && dt.Rows[i]["IM_OtherRef"].ToString() != "")
                                 {
-                                    AgainstInvNo = dt.Rows[i]["IM_OtherRef"].ToString();
+                                    AgainstInvNo = dt.Rows[i]["IM_OtherRef"].ToString().Replace(",", "  ");
                                     if (dt.Rows[i]["IM_GRDate"] != null && dt.Rows[i]["IM_GRDate"].ToString() != "")
                                     {
                                         AgainInvDate = Convert.ToDateTime(dt.Rows[i]["IM_GRDate"].ToString());
+                                        AgainInvDateSet = true;
                                     }
                                 }
                             }
@@ -507,7 +515,7 @@ namespace ABM_6.Reports.FinalAccounts
                             w.Write(AgainstInvNo + ",");
                             // "dd-MMM-yy" uses the current culture's month abbreviation and a
                             // two-digit year.
-                            w.Write(AgainInvDate.ToString("dd-MMM-yy") + ",");
+                            w.Write((AgainInvDateSet ? AgainInvDate.ToString("dd-MMM-yy") : "") + ",");
                         }
                         else
                         {
@@ -849,6 +857,11 @@ namespace ABM_6.Reports.FinalAccounts
                 LogMessage = "Err ~ " + this.GetType().Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "()  :   " + err.Message + " Source : " + err.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+            }
+            finally
+            {
+                oExcel.DisplayAlerts = false;
+                oExcel.Quit();
             }
         }
 
