@@ -588,7 +588,7 @@ namespace ABM_6.Reports.FinalAccounts
                 // Unregistered credit-note rows are written from row 5 of the worksheet fetched
                 // here, using the column layout set out below (note type in column 1, "C" in
                 // column 4, "N" in column 13).
-                Excel.Worksheet myExcelWorksheet = (Excel.Worksheet)myExcelWorkbook.Worksheets["cdnr"];
+                Excel.Worksheet myExcelWorksheet = (Excel.Worksheet)myExcelWorkbook.Worksheets["cdnur"];
                 Excel.Range myExcelWorkSheetRange = myExcelWorksheet.UsedRange;
 
                 DataTable dtStock = new DataTable();
