@@ -267,7 +267,7 @@ namespace ABM_6.Reports.FinalAccounts
                             BillAmt = TaxablAmt + IGSTAmt + SGSTAmt + CGSTAmt + CessAmt;
                         }
 
-                        sw.Write(CustName + ",");
+                        sw.Write(CustName.Replace(',', ' ') + ",");
 
                         sw.Write(InvNo.ToString() + ",");
                         sw.Write(InvDate.ToString("dd-MMM-yyyy") + ",");
@@ -379,7 +379,7 @@ namespace ABM_6.Reports.FinalAccounts
                             CessAmt = Convert.ToDouble(dt.Rows[iRow]["CessAmt"].ToString());
                         }
                         sw.Write(HSN + ",");
-                        sw.Write(dt.Rows[iRow]["ItemName"].ToString() + ",");
+                        sw.Write(dt.Rows[iRow]["ItemName"].ToString().Replace(',', ' ') + ",");
                         // Only rate type "M" looks at the unit id. Unit 3 is written as kilograms
                         // from the Mtrs column, unit 2 as pieces from Qty, and any other unit as
                         // meters from Mtrs. All other rate types are written as pieces from Qty.
