@@ -1076,16 +1076,16 @@ namespace ABM_6.Reports.FinalAccounts
                     if (dataGridView1[2, i].Value != null)
                     {
                         // Id, level and type cells must hold parseable text. A blank string in
-                        // columns 2, 4, 5 or 6 throws here and aborts the print through the catch.
-                        // Columns 10 to 12 are checked for "" first, because the difference cells
-                        // can be set to "".
+                        // columns 2, 5 or 6 throws here and aborts the print through the catch.
+                        // Columns 4 and 10 to 12 are checked for "" first, because the difference
+                        // cells can be set to "".
                         OD.PrtDebiitId__T_PrtDebiitId = Convert.ToInt64(dataGridView1[2, i].Value.ToString());
                     }
                     if (dataGridView1[3, i].Value != null)
                     {
                         OD.PrtDebitAmt__T_PrtDebitAmt = dataGridView1[3, i].Value.ToString();
                     }
-                    if (dataGridView1[4, i].Value != null)
+                    if ((dataGridView1[4, i].Value != null) && (dataGridView1[4, i].Value.ToString() != ""))
                     {
                         OD.PrtDebitTotalAmt__T_PrtDebitTotalAmt = Convert.ToDouble(dataGridView1[4, i].Value.ToString());
                     }
@@ -1125,10 +1125,10 @@ namespace ABM_6.Reports.FinalAccounts
                         OD.PrtCType__T_PrtCType = Convert.ToChar(dataGridView1[12, i].Value.ToString());
                     }
 
-                    // Both balances are read from column 4 of the last row, so the report gets the
-                    // same value for debit and credit.
+                    // The debit balance is read from column 4 and the credit balance from column
+                    // 10 of the last row.
                     OD.DebitBal__T_DebitBal = Convert.ToDouble(dataGridView1[4, rowCnt - 1].Value.ToString());//12-07-2015
-                    OD.CreditBal__T_CreditBal = Convert.ToDouble(dataGridView1[4, rowCnt - 1].Value.ToString());//12-07-2015
+                    OD.CreditBal__T_CreditBal = Convert.ToDouble(dataGridView1[10, rowCnt - 1].Value.ToString());//12-07-2015
                     //18-08-2015
                     if (AssLiab.Checked)
                     {
