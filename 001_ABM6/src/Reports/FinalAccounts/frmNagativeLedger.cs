@@ -321,9 +321,9 @@ namespace ABM_6.Reports.FinalAccounts
                 List<RptLedger> Ledger = new List<RptLedger>();
 
                 int cnt = dataGridView1.Rows.Count;
-                // The loop stops short of the trailing rows at the end of the grid, which hold the
+                // The loop stops short of the last row of the grid, which holds the
                 // total line.
-                for (int i = 0; i < cnt-2 ; i++)
+                for (int i = 0; i < cnt-1 ; i++)
                 {
                     RptLedger objLedger = new RptLedger();
                     objLedger.MacId__L_MacId = Program.oGlobal.MacId;
@@ -333,9 +333,9 @@ namespace ABM_6.Reports.FinalAccounts
                     {
                         objLedger.AccId__L_AccId = Convert.ToInt64(dataGridView1[1, i].Value.ToString());
                     }
-                    if (dataGridView1[2, i].Value != null)
+                    if (dataGridView1[3, i].Value != null)
                     {
-                        objLedger.AccName__L_AccName = dataGridView1[2, i].Value.ToString();
+                        objLedger.AccName__L_AccName = dataGridView1[3, i].Value.ToString();
                     }
                     // Every row records the sub-group's display text, which the report can show as
                     // a heading.
