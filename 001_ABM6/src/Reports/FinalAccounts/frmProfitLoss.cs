@@ -721,15 +721,17 @@ namespace ABM_6.Reports.FinalAccounts
         //Show Ledger
         private void btnShowLedger_Click(object sender, EventArgs e)
         {
-            // Only column 2, the expense-side group id, is read. Rows without an id there, such as
-            // totals and net rows, do nothing.
+            // The group id is read from the side of the current cell: column 2 on the expense side,
+            // column 10 on the income side. Rows without an id there, such as totals and net rows,
+            // do nothing.
             int i = dataGridView1.CurrentRow.Index;
+            int c = (dataGridView1.CurrentCell != null && dataGridView1.CurrentCell.ColumnIndex >= 9) ? 10 : 2;
 
-            if (dataGridView1[2, i].Value == null || dataGridView1[2, i].Value.ToString() == "") { return; }
+            if (dataGridView1[c, i].Value == null || dataGridView1[c, i].Value.ToString() == "") { return; }
 
             Ledger.frmLedgerReport oLedgerReport = new Ledger.frmLedgerReport();
-            oLedgerReport.AccountId = Convert.ToInt32(dataGridView1[2, i].Value.ToString());
-            oLedgerReport.AccuntName = dataGridView1[1, i].Value.ToString();
+            oLedgerReport.AccountId = Convert.ToInt32(dataGridView1[c, i].Value.ToString());
+            oLedgerReport.AccuntName = dataGridView1[c - 1, i].Value.ToString();
             oLedgerReport.MdiParent = this.MdiParent;
             oLedgerReport.Show();
         }
