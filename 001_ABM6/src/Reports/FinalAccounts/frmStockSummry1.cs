@@ -597,8 +597,8 @@ namespace ABM_6.Reports.FinalAccounts
 
                     // The default from-date goes back DefaultDays within the current month and
                     // never crosses into the previous month. On day 20 with 7 days this gives
-                    // 13/month/year; on day 5 it gives the 1st. The string is parsed with the
-                    // current culture's date format.
+                    // 13/month/year; on day 5 it gives the 1st. The string is parsed as
+                    // day/month/year whatever the current culture is.
                     if (day > DefaultDays)
                     {
                         Date = (day - DefaultDays) + "/" + Month + "/" + Year;
@@ -607,7 +607,7 @@ namespace ABM_6.Reports.FinalAccounts
                     {
                         Date =  "01/" + Month + "/" + Year;
                     }
-                    amPeriod.FromDate = Convert.ToDateTime(Date);
+                    amPeriod.FromDate = DateTime.ParseExact(Date, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                     amPeriod.ToDate = System.DateTime.Now;
                 }
 
