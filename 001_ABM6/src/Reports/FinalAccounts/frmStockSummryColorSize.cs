@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using ABM6_Reports.Defination;
@@ -479,9 +480,9 @@ namespace ABM_6.Reports.FinalAccounts
         }
         #region Activated
         /// <summary>
-        /// Activated runs every time the form regains focus. Each run resets the combos, period,
-        /// quantity and context menu to their INI defaults and fills the grid again, which throws
-        /// away what the user changed.
+        /// Activated runs every time the form regains focus. The combos, period, quantity and grid
+        /// are set from their INI defaults only on the first run, and the context menu is
+        /// replaced on every run.
         /// </summary>
         private void frmStockSummryColorSize_Activated(object sender, EventArgs e)
         {
@@ -491,17 +492,22 @@ namespace ABM_6.Reports.FinalAccounts
                 AmiTheme2016.ApplyTheme(this);
                 this.CancelButton = btnCancel;
                 // FilterFlag is still "F" during the first run. On later activations it is already
-                // "T", so filling the combos here can also set off refreshes.
+                // "T", and the setup below is skipped so the user's choices are kept.
+                if (FilterFlag == "F")
+                {
                 AddColumn();
                 Fill_ComboItemGrp();
                 Fill_ComboQtySign();
                 Fill_ComboPrint();
+                }
                 // The context menu is shared across the application, so its items are replaced on
                 // each activation to point at this form's handlers.
                 Program.oGlobal.CMenuStrip.Items.Clear();
                 Program.oGlobal.CMenuStrip.Items.Add("&Show Ledger", null, btnShowLedger_Click);
                 Program.oGlobal.CMenuStrip.Items.Add("&Print", Resources.Print, btnPrint_Click);
                 dataGridView1.ContextMenuStrip = Program.oGlobal.CMenuStrip;
+                if (FilterFlag == "F")
+                {
                 string StrMonth;
                 StrMonth = INIAccess.INIRead(Program.oGlobal.CompanyIni, "StockSummry", "Period", "M");
                 // A non-numeric PeriodDays value throws here, and the catch skips the rest of the
@@ -535,9 +541,9 @@ namespace ABM_6.Reports.FinalAccounts
                     {
                         F_Date = "01/" + Month + "/" + Year;
                     }
-                    // The date string is built as day/month/year, and Convert.ToDateTime reads it
-                    // using the current culture's date order.
-                    amPeriod.FromDate = Convert.ToDateTime(F_Date);
+                    // The date string is built as day/month/year, and it is read back in that
+                    // same order whatever the current culture.
+                    amPeriod.FromDate = DateTime.ParseExact(F_Date, "d/M/yyyy", CultureInfo.InvariantCulture);
                     amPeriod.ToDate = DateTime.Now;
                 }
                 txtQty.Text = INIAccess.INIRead(Program.oGlobal.CompanyIni, "StockSummry", "Qty", "");
@@ -546,6 +552,7 @@ namespace ABM_6.Reports.FinalAccounts
                 // the controls trigger refreshes.
                 FilterFlag = "T";
                 amPeriod.Focus();
+                }
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   End.");
             }
             catch (Exception ex)
@@ -886,6 +893,7 @@ namespace ABM_6.Reports.FinalAccounts
                 string strColorIds = "";
                 string strSizeIds = "";
                 string strBranchIds = "";
+                string strRows = "";
                 int Count = 0;
                 // Rows.Count - 1 leaves out the totals or placeholder row. Column 0 is the tick
                 // box, and only ticked, visible rows with voucher type "S" are collected.
@@ -909,16 +917,16 @@ namespace ABM_6.Reports.FinalAccounts
                                 strColorIds1 = dataGridView1["S_ColorIds", i].Value.ToString().Replace("'", "''");
                                 strSizeIds1 = dataGridView1["S_Size", i].Value.ToString().Replace("'", "''");
                                 strBranchIds1 = dataGridView1["S_Godown", i].Value.ToString().Replace("'", "''");
+                                strRows = strRows + "(S.S_ItemId = " + SizeId.ToString() + " and S.S_ColorIds = '" + strColorIds1 + "' and S.S_Size = '" + strSizeIds1 + "' and S.S_Godown = '" + strBranchIds1 + "') or ";
                                 // The leading comma makes the check match whole ids, so 12 is not
                                 // treated as already present because of 112.
                                 if (!("," + strItems).Contains("," + SizeId.ToString() + ","))
                                 {
                                     strItems = strItems + SizeId.ToString() + ",";
                                 }
-                                // Each list is deduplicated on its own, so the filter matches
-                                // every combination of the chosen items, colours, sizes and
-                                // branches, not only the ticked rows. Ticking (A, red) and (B,
-                                // blue) also selects (A, blue).
+                                // Each list is deduplicated on its own. The per-row conditions
+                                // collected above limit the filter to the ticked combinations, so
+                                // ticking (A, red) and (B, blue) does not select (A, blue).
                                 if (!strColorIds.Contains("'" + strColorIds1 + "'"))
                                 {
                                     strColorIds = strColorIds + "'" + strColorIds1.ToString() + "',";
@@ -966,6 +974,7 @@ namespace ABM_6.Reports.FinalAccounts
                 strQuery = strQuery + " and S.S_ColorIds in (" + strColorIds + ")";
                 strQuery = strQuery + " and S.S_Size in  (" + strSizeIds + ")";
                 strQuery = strQuery + " and S.S_Godown in  (" + strBranchIds + ")";
+                strQuery = strQuery + " and (" + strRows.Substring(0, strRows.Length - 4) + ")";
                 // The filter ends with a GROUP BY, so the report must append this text at the end
                 // of its WHERE clause.
                 strQuery = strQuery + " group by S.S_ItemId,S.S_ColorIds,S.S_Size";
