@@ -582,10 +582,10 @@ namespace ABM_6.Reports.FinalAccounts
         {
             try
             {
-                // Count minus 2 leaves out the last two rows, which are taken to be the total row
-                // and the new-row placeholder the grid keeps while AllowUserToAddRows is on. Those
-                // rows are never hidden here.
-                int n = dataGridView1.Rows.Count - 2;
+                // Count minus 1 leaves out the last row, the new-row placeholder the grid keeps
+                // while AllowUserToAddRows is on, which FillGV fills as the total row. That row
+                // is never hidden here.
+                int n = dataGridView1.Rows.Count - 1;
                 if (chkSelectAll.Checked == false)
                 {
                     for (int iRow = 0; iRow < n; iRow++)
@@ -755,6 +755,7 @@ namespace ABM_6.Reports.FinalAccounts
                     frmL.EnterKeyPressed = false;
                 frmL.ShowDialog();
                 GetSelectedItem = frmL.SelItem;
+                frmL.Dispose();
                 // After the list closes, the chosen category goes into the box. This raises
                 // TextChanged, which reloads the grid.
                 txtCategory.Text = GetSelectedItem.Text;
