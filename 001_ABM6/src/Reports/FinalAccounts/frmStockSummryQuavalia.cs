@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -101,7 +102,7 @@ namespace ABM_6.Reports.FinalAccounts
                 var lstGroup = new List<ItemGroup>();
                 lstGroup = Program.ObjItemDL.ComboItemGroup();
                 cmbGroup.Items.Add(new AmisysItem("-------   All   -------", 0));
-                if (lstGroup.Count > 0)
+                if (cmbGroup.Items.Count > 0)
                 {
                     for (var i = 0; i < lstGroup.Count; i++)
                         cmbGroup.Items.Add(new AmisysItem(lstGroup[i].Name__IM_ItemName,
@@ -684,13 +685,13 @@ namespace ABM_6.Reports.FinalAccounts
 
                     // The start date is PeriodDays before today, clamped to the 1st of the month.
                     // For example, day 20 with 7 days gives "13/m/yyyy", while day 5 gives
-                    // "01/m/yyyy". The string is parsed with the current culture.
+                    // "01/m/yyyy". The string is parsed as day/month/year.
                     if (d > selPeriodDays)
                         d1 = Convert.ToString(d - selPeriodDays) + "/" + intmonth + "/" + intYear;
                     else
                         d1 = "01/" + intmonth + "/" + intYear;
 
-                    amPeriod.FromDate = Convert.ToDateTime(d1);
+                    amPeriod.FromDate = DateTime.ParseExact(d1, "d/M/yyyy", CultureInfo.InvariantCulture);
                     amPeriod.ToDate = DateTime.Now;
                 }
 
