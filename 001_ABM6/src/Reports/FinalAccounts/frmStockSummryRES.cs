@@ -75,9 +75,9 @@ namespace ABM_6.Reports.FinalAccounts
                         sFileDate = "01/" + Month + "/" + Year;
                     }
 
-                    // The d/M/yyyy text is parsed with the current culture's date rules, so its
-                    // day and month order must match the machine's settings.
-                    amPeriod.FromDate = Convert.ToDateTime(sFileDate);
+                    // The d/M/yyyy text is parsed with that exact format, whatever the machine's
+                    // date settings.
+                    amPeriod.FromDate = DateTime.ParseExact(sFileDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                     amPeriod.ToDate = System.DateTime.Now;
                 }
 
