@@ -514,9 +514,9 @@ namespace ABM_6.Reports.FinalAccounts
         }
 
         /// <summary>
-        /// Runs on every activation, not just once. Each time it refills the combos, rebuilds the
-        /// shared context menu, resets the period from the company INI and reloads the grid. Any
-        /// filter choices in the combos are lost when the form regains focus.
+        /// Runs on every activation, not just once. Each time it rebuilds the shared context menu;
+        /// only on the first activation does it fill the combos, set the period from the company
+        /// INI and load the grid, so filter choices are kept when the form regains focus.
         /// </summary>
         private void frmStockSummrySize_Activated(object sender, EventArgs e)
         {
@@ -530,9 +530,12 @@ namespace ABM_6.Reports.FinalAccounts
                 // FilterFlag is still "F" on the first activation, so the SelectedIndexChanged
                 // events raised while filling the combos do not trigger FillGV before the period
                 // is set. After the first activation it stays "T".
-                Fill_ComboItemGrp();
-                Fill_ComboQtySign();
-                Fill_ComboPrint();
+                if (FilterFlag != "T")
+                {
+                    Fill_ComboItemGrp();
+                    Fill_ComboQtySign();
+                    Fill_ComboPrint();
+                }
 
                 // CMenuStrip is shared through Program.oGlobal. It is cleared and refilled here so
                 // its items point to this form's handlers while the form is active.
@@ -541,6 +544,7 @@ namespace ABM_6.Reports.FinalAccounts
                 Program.oGlobal.CMenuStrip.Items.Add("&Show Ledger", null, btnShowLedger_Click);
                 Program.oGlobal.CMenuStrip.Items.Add("&Print", Properties.Resources.Print, btnPrint_Click);
                 dataGridView1.ContextMenuStrip = Program.oGlobal.CMenuStrip;
+                if (FilterFlag == "T") { return; }
 
                 String Period = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "StockSummry", "Period", "M");
                 // int.Parse throws if the INI holds a non-numeric PeriodDays; the catch below then
@@ -565,12 +569,12 @@ namespace ABM_6.Reports.FinalAccounts
                     int Day = DateTime.Now.Day;
                     // For example, on day 20 with 7 days configured, the start is the 13th of this
                     // month. On day 5 it falls back to the 1st, so the range never crosses into
-                    // the previous month. The day/month/year string is parsed with
-                    // Convert.ToDateTime using the current culture.
+                    // the previous month. The day/month/year string is parsed with that exact
+                    // pattern, whatever the current culture.
                     if (Day > Days) { FromDate = (Day - Days) + "/" + Month + "/" + Year; }
                     else { FromDate = "01/" + Month + "/" + Year; }
 
-                    amPeriod.FromDate = Convert.ToDateTime(FromDate);
+                    amPeriod.FromDate = DateTime.ParseExact(FromDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                     amPeriod.ToDate = DateTime.Now;
                 }
                 FillGV();
@@ -695,7 +699,7 @@ namespace ABM_6.Reports.FinalAccounts
             {
                 ObjLedger.ColorIds = Convert.ToInt32(dataGridView1["S_ColorIds", Index].Value.ToString());
             }
-            ObjLedger.ColorName = dataGridView1["ColorName", Index].Value.ToString();
+            ObjLedger.ColorName = Convert.ToString(dataGridView1["ColorName", Index].Value);
             ObjLedger.ItemSize = dataGridView1["S_Size", Index].Value.ToString();
             ObjLedger.Branch = dataGridView1["S_GoDown", Index].Value.ToString();
                       
@@ -837,6 +841,7 @@ namespace ABM_6.Reports.FinalAccounts
                 RawItem.ShowDialog();
 
                 SelItem = RawItem.SelItem;
+                RawItem.Dispose();
 
                 // Setting the text raises txtsize_TextChanged, which reloads the grid once
                 // FilterFlag is "T".
@@ -891,6 +896,7 @@ namespace ABM_6.Reports.FinalAccounts
                 RawItem.ShowDialog();
 
                 SelItem = RawItem.SelItem;
+                RawItem.Dispose();
 
 
                 string ssd = SelItem.Text;
