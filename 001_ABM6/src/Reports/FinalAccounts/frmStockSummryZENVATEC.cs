@@ -67,15 +67,15 @@ namespace ABM_6.Reports.FinalAccounts
                     // it starts on the 1st.
                     if (Today > StockSummaryPeriodDays)
                     {
-                        // The string is built as day/month/year, and Convert.ToDateTime reads it
-                        // with the current culture's date order.
+                        // The string is built as day/month/year, and it is parsed below with that
+                        // fixed order, whatever the current culture.
                         SelDate = (Today - StockSummaryPeriodDays) + "/" + SelMonth + "/" + SelYear;
                     }
                     else
                     {
                         SelDate = "01/" + SelMonth + "/" + SelYear;
                     }
-                    amPeriod.FromDate = Convert.ToDateTime(SelDate);
+                    amPeriod.FromDate = DateTime.ParseExact(SelDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                     amPeriod.ToDate = System.DateTime.Now;
                 }
 
