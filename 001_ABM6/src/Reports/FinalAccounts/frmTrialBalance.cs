@@ -38,6 +38,12 @@ namespace ABM_6.Reports.FinalAccounts
 
                 this.AddColumn();
                 FillTreeGV();
+
+                // Runs once at load, after the first fill, so the period starts at today and
+                // DATEWISE, and returning to the form keeps the period chosen.
+                this.amPeriod.FromDate = Convert.ToDateTime(DateTime.Now);
+                this.amPeriod.ToDate = Convert.ToDateTime(DateTime.Now);
+                this.amPeriod.Period = "DATEWISE";
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   End.");
 
             }
@@ -203,10 +209,9 @@ namespace ABM_6.Reports.FinalAccounts
                 treeGridView1.Nodes.Add("-----Total-----", "", "", "", "", "", "", Math.Round(DebitAmount, 2), Math.Round(CreditAmount, 2));
 
 
-                // Skips the trailing rows added after the group loop: two blanks and the Total, or
-                // a blank, the difference, a blank and the Total. Level 2 rows are the sub-groups
-                // added by SubGroup_FillTreeGV.
-                for (int i = 0; i < treeGridView1.Rows.Count - 4; i++)
+                // The trailing rows added after the group loop carry no level, so they are never
+                // coloured here. Level 2 rows are the sub-groups added by SubGroup_FillTreeGV.
+                for (int i = 0; i < treeGridView1.Rows.Count; i++)
                 {
                     if (treeGridView1[2, i].Value != null)
                     {
@@ -374,12 +379,8 @@ namespace ABM_6.Reports.FinalAccounts
                 Program.oGlobal.CMenuStrip.Items.Add("&Print", ABM_6.Properties.Resources.Print, this.btnPrint_Click);
                 this.treeGridView1.ContextMenuStrip = Program.oGlobal.CMenuStrip;
 
-                // Runs on every activation, so returning to the form resets the period to today
-                // and to DATEWISE. The tree is not rebuilt here; Enter or the Details box does
-                // that.
-                this.amPeriod.FromDate = Convert.ToDateTime(DateTime.Now);
-                this.amPeriod.ToDate = Convert.ToDateTime(DateTime.Now);
-                this.amPeriod.Period = "DATEWISE";
+                // The period is set once at load. The tree is not rebuilt here; Enter or the
+                // Details box does that.
                 this.amPeriod.Focus();
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   End.");
 
