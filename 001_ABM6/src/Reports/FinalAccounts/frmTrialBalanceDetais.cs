@@ -621,6 +621,7 @@ namespace ABM_6.Reports.FinalAccounts
                 List<RptFinalAccounts> lstFATreeGridView = new List<RptFinalAccounts>();
 
                 int j = this.treeGridView1.Rows.Count;
+                int diffRow = (j >= 5 && this.treeGridView1[0, j - 5].Value != null && this.treeGridView1[0, j - 5].Value.ToString().StartsWith("--Difference opening Balance--")) ? j - 5 : j - 3;
 
                 // The loop stops at j - 4, which leaves out the three blank rows and the total row
                 // at the end of the grid.
@@ -679,37 +680,37 @@ namespace ABM_6.Reports.FinalAccounts
                         objEntity.PrtDLevel__T_PrtDLevel = Int32.Parse(this.treeGridView1[13, i].Value.ToString());
                     }
 
-                    // Row j - 3 is one of the three blank rows before the total, so these Diff
-                    // fields are set only if that row holds values.
-                    if (this.treeGridView1[7, j - 3].Value != null && this.treeGridView1[7, j - 3].Value.ToString() != "")
+                    // Row diffRow is the opening difference row when there is one, otherwise a
+                    // blank row, so these Diff fields are set only if that row holds values.
+                    if (this.treeGridView1[7, diffRow].Value != null && this.treeGridView1[7, diffRow].Value.ToString() != "")
                     {
-                        objEntity.DiffOpCr__T_DiffOpCr = Double.Parse(this.treeGridView1[7, j - 3].Value.ToString());
+                        objEntity.DiffOpCr__T_DiffOpCr = Double.Parse(this.treeGridView1[7, diffRow].Value.ToString());
                     }
 
-                    if (this.treeGridView1[8, j - 3].Value != null && this.treeGridView1[8, j - 3].Value.ToString() != "")
+                    if (this.treeGridView1[8, diffRow].Value != null && this.treeGridView1[8, diffRow].Value.ToString() != "")
                     {
-                        objEntity.DiffOpDr__T_DiffOpDr = Double.Parse(this.treeGridView1[8, j - 3].Value.ToString());
+                        objEntity.DiffOpDr__T_DiffOpDr = Double.Parse(this.treeGridView1[8, diffRow].Value.ToString());
                     }
 
-                    if (this.treeGridView1[9, j - 3].Value != null && this.treeGridView1[9, j - 3].Value.ToString() != "")
+                    if (this.treeGridView1[9, diffRow].Value != null && this.treeGridView1[9, diffRow].Value.ToString() != "")
                     {
-                        objEntity.DiffDebit__T_DiffDebit = Double.Parse(this.treeGridView1[9, j - 3].Value.ToString());
+                        objEntity.DiffDebit__T_DiffDebit = Double.Parse(this.treeGridView1[9, diffRow].Value.ToString());
                     }
 
 
-                    if (this.treeGridView1[10, j - 3].Value != null && this.treeGridView1[10, j - 3].Value.ToString() != "")
+                    if (this.treeGridView1[10, diffRow].Value != null && this.treeGridView1[10, diffRow].Value.ToString() != "")
                     {
-                        objEntity.DiffCredit__T_DiffCredit = Double.Parse(this.treeGridView1[10, j - 3].Value.ToString());
+                        objEntity.DiffCredit__T_DiffCredit = Double.Parse(this.treeGridView1[10, diffRow].Value.ToString());
                     }
 
-                    if (this.treeGridView1[11, j - 3].Value != null && this.treeGridView1[11, j - 3].Value.ToString() != "")
+                    if (this.treeGridView1[11, diffRow].Value != null && this.treeGridView1[11, diffRow].Value.ToString() != "")
                     {
-                        objEntity.DiffDebitBal__T_DiffDebitBal = Convert.ToDouble(this.treeGridView1[11, j - 3].Value.ToString());
+                        objEntity.DiffDebitBal__T_DiffDebitBal = Convert.ToDouble(this.treeGridView1[11, diffRow].Value.ToString());
                     }
 
-                    if (this.treeGridView1[12, j - 3].Value != null && this.treeGridView1[12, j - 3].Value.ToString() != "")
+                    if (this.treeGridView1[12, diffRow].Value != null && this.treeGridView1[12, diffRow].Value.ToString() != "")
                     {
-                        objEntity.DittCreditBal__T_DittCreditBal = Convert.ToDouble(this.treeGridView1[12, j - 3].Value.ToString());
+                        objEntity.DittCreditBal__T_DittCreditBal = Convert.ToDouble(this.treeGridView1[12, diffRow].Value.ToString());
                     }
 
                     objEntity.Visible__T_Visible = 'Y';
