@@ -318,9 +318,9 @@ namespace ABM_6.Reports.FinalAccounts
                 // The totals row always holds numbers in columns 11 and 12. Print converts those
                 // two cells without a null check.
                 this.treeGridView1.Nodes.Add("-----Total-----", "", "", "", "", "", "", 0, 0, 0, 0, Math.Round(this.DebitAmount, 2), Math.Round(this.CreditAmount, 2));
-                // The last four rows are the spacer/difference/spacer/totals tail and are skipped.
-                // Rows tagged level "1" (subgroups) get the darker colour.
-                for (int i = 0; i < (treeGridView1.Rows.Count - 4); i++)
+                // The spacer/difference/spacer/totals tail carries no level, so it is never
+                // coloured here. Rows tagged level "1" (subgroups) get the darker colour.
+                for (int i = 0; i < treeGridView1.Rows.Count; i++)
                 {
                     if (this.treeGridView1[2, i].Value != null)
                     {
@@ -331,7 +331,7 @@ namespace ABM_6.Reports.FinalAccounts
                     }
                 }
                 treeGridView1.Rows[treeGridView1.Rows.Count - 1].DefaultCellStyle.BackColor = Color.LightBlue;
-                treeGridView1.Rows[treeGridView1.Rows.Count - 3].DefaultCellStyle.BackColor = Color.LightBlue;
+                if (dblOpDiff != 0) treeGridView1.Rows[treeGridView1.Rows.Count - 3].DefaultCellStyle.BackColor = Color.LightBlue;
                 // This row was already coloured above. This assignment comes later, so the
                 // program-wide last-row colours are the ones that show.
                 treeGridView1.Rows[treeGridView1.Rows.Count - 1].DefaultCellStyle.BackColor = Program.GridViewLastRorBackColor;
@@ -604,9 +604,11 @@ namespace ABM_6.Reports.FinalAccounts
 
                 List<RptFinalAccounts> finalAccountsList = new List<RptFinalAccounts>();
                 int finalallrec = this.treeGridView1.Rows.Count;
-                // The four-row tail is excluded from the detail records. Id is the 1-based grid
-                // position, which keeps report order equal to screen order.
-                for (int Row = 0; Row < finalallrec - 4; Row++)
+                bool hasDiff = finalallrec >= 4 && Convert.ToString(this.treeGridView1[0, finalallrec - 3].Value).StartsWith("--Difference opening Balance--");
+                // The tail (four rows with a difference row, two without) is excluded from the
+                // detail records. Id is the 1-based grid position, which keeps report order equal
+                // to screen order.
+                for (int Row = 0; Row < finalallrec - (hasDiff ? 4 : 2); Row++)
                 {
                     RptFinalAccounts objRptFinalAccounts = new RptFinalAccounts(Program.MyCmp2, Program.oGlobal);
                     objRptFinalAccounts.MacId__T_MacId = Program.oGlobal.MacId;
@@ -683,6 +685,8 @@ namespace ABM_6.Reports.FinalAccounts
                     }
 
                     //Code To accumulate Total Rows
+                    if (hasDiff)
+                    {
                     if (this.treeGridView1[7, finalallrec - 3].Value != null)
                     {
                         if (this.treeGridView1[7, finalallrec - 3].Value.ToString() != "")
@@ -728,6 +732,7 @@ namespace ABM_6.Reports.FinalAccounts
                         {
                             objRptFinalAccounts.DittCreditBal__T_DittCreditBal = Convert.ToDouble(this.treeGridView1[12, finalallrec - 3].Value.ToString());
                         }
+                    }
                     }
                     objRptFinalAccounts.Visible__T_Visible = 'Y';
 
