@@ -296,9 +296,9 @@ namespace ABM_6.Reports.Ledger
                     {
                         dataGridView1[10, RowIndex + 2].Value = 0;
                         dataGridView1[11, RowIndex + 2].Value = lstStock[i].Qty__S_Qty;
-                        // The outward total is reduced by each outward quantity, so GCR falls
-                        // below its starting value as stock goes out.
-                        GCR = GCR - lstStock[i].Qty__S_Qty;
+                        // The outward total is increased by each outward quantity, so GCR rises
+                        // above its starting value as stock goes out.
+                        GCR = GCR + lstStock[i].Qty__S_Qty;
 
                         OutQty = lstStock[i].Qty__S_Qty;
 
