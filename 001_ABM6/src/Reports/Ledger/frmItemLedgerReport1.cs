@@ -804,10 +804,10 @@ namespace ABM_6.Reports.Ledger {
                         @object.OutwordQty__L_OutwordQty = Convert.ToDouble(dataGridView1[13, i].Value.ToString());
                         @object.Sign__L_Sign = "-";
                     }
+                    @object.BalQty__L_BalQty = "0";
                     if (dataGridView1[15, i].Value != null) {
                         @object.BalQty__L_BalQty = dataGridView1[15, i].Value.ToString();
                     }
-                    @object.BalQty__L_BalQty = "0";
                     if (dataGridView1[14, i].Value != null) {
                         @object.Extra__L_Extra = dataGridView1[14, i].Value.ToString();
                     }
@@ -1029,6 +1029,7 @@ namespace ABM_6.Reports.Ledger {
             frmobj.H_Height = 220;
             frmobj.ShowDialog();
             pReturn = frmobj.SelItem;
+            frmobj.Dispose();
             // Setting the text fires txtColour_TextChanged, which reloads the ledger. The TAB then
             // moves focus on.
             this.txtColour.Text = pReturn.Text;
