@@ -12,6 +12,7 @@ namespace ABM_6.Reports.Ledger
         #region Declaration
 
         string LogMessage = "";
+        bool IsActivatedOnce = false;
         #endregion
 
         #region Object
@@ -85,9 +86,9 @@ namespace ABM_6.Reports.Ledger
         }
 
         /// <summary>
-        /// This runs every time the form regains focus, not only once. It rebuilds the columns,
-        /// resets the selections and the period to today, and takes over the shared context menu
-        /// for this grid.
+        /// This runs every time the form regains focus. On the first run only, it rebuilds the
+        /// columns and resets the selections and the period to today. Every run takes over the
+        /// shared context menu for this grid.
         /// </summary>
         private void frmLedgerReportAgency_Activated(object sender, EventArgs e)
         {
@@ -95,6 +96,9 @@ namespace ABM_6.Reports.Ledger
             {
                 Program.oGlobal.objLog.WriteFormLog(Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   Start.");
                 Weldano.AmiTheme2016.ApplyTheme(this);
+                if (!IsActivatedOnce)
+                {
+                IsActivatedOnce = true;
                 AddColumns();
                 cmbPrintList.Items.Clear();
                 cmbPrintList.Items.Add("Ledger  Without BalAmt");
@@ -110,6 +114,7 @@ namespace ABM_6.Reports.Ledger
                 amPeriod.FromDate = System.Convert.ToDateTime(DateTime.Now);
                 amPeriod.ToDate = System.Convert.ToDateTime(DateTime.Now);
                 amPeriod.Period = "DATEWISE";
+                }
                 
                 // The context menu is shared across the program, so its items are cleared and
                 // replaced with this form's Copy and Print handlers.
