@@ -18,7 +18,7 @@ namespace ABM_6.MDI
             int id = 160;
             string Dept = " Database Changes";
             CurrentVerson = "6.2.112.0" + System.Environment.NewLine;
-            date = Convert.ToDateTime("05/02/2018".ToString());
+            date = DateTime.ParseExact("05/02/2018", "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
             string Details1 = Dept;
 
             // Disabling this button marks the step as done, and that is what unlocks the next
@@ -87,7 +87,7 @@ namespace ABM_6.MDI
             int id = 161;
             string Dept = " Database Changes";
             CurrentVerson = "6.2.112.1" + System.Environment.NewLine;
-            date = Convert.ToDateTime("05/02/2018".ToString());
+            date = DateTime.ParseExact("05/02/2018", "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
             string Details1 = Dept;
 
             Button toolStripMenuItem = (sender as Button);
@@ -165,7 +165,7 @@ namespace ABM_6.MDI
             int id = 162;
             string Dept = " Database Changes";
             CurrentVerson = "6.2.112.1" + System.Environment.NewLine;
-            date = Convert.ToDateTime("05/02/2018".ToString());
+            date = DateTime.ParseExact("05/02/2018", "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
             string Details1 = Dept;
 
             Button toolStripMenuItem = (sender as Button);
@@ -254,7 +254,7 @@ namespace ABM_6.MDI
             int id = 163;
             string Dept = " Database Changes";
             CurrentVerson = "6.2.112.3" + System.Environment.NewLine;
-            date = Convert.ToDateTime("06/02/2018".ToString());
+            date = DateTime.ParseExact("06/02/2018", "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
             string Details1 = Dept;
 
             Button toolStripMenuItem = (sender as Button);
@@ -324,7 +324,7 @@ namespace ABM_6.MDI
             int id = 164;
             string Dept = " INI  Changes";
             CurrentVerson = "6.2.113.0" + System.Environment.NewLine;
-            date = Convert.ToDateTime("07/02/2018".ToString());
+            date = DateTime.ParseExact("07/02/2018", "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
             string Details1 = Dept;
 
             Button toolStripMenuItem = (sender as Button);
@@ -442,7 +442,7 @@ namespace ABM_6.MDI
             int id = 165;
             string Dept = " INI  Changes";
             CurrentVerson = "6.2.117.4" + System.Environment.NewLine;
-            date = Convert.ToDateTime("16/02/2018".ToString());
+            date = DateTime.ParseExact("16/02/2018", "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
             string Details1 = Dept;
 
             Button toolStripMenuItem = (sender as Button);
