@@ -215,6 +215,23 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void TDS_voucher_entry_keeps_its_date_when_activated_again_and_takes_a_lone_point()
+        {
+            var f = Open(typeof(frmjobworkNew));
+            try
+            {
+                // A message box closing activates the screen again.
+                FormsDriver.Get<DateTimePicker>(f, "dtpDate").Value = Day;
+                FormsDriver.Click(f, "frmjobworkNew_Activated");
+                Assert.Equal(Day, FormsDriver.Get<DateTimePicker>(f, "dtpDate").Value.Date);
+                // The deduction box's key filter lets a lone decimal point in.
+                FormsDriver.Get<TextBox>(f, "txtTdsAmt").Text = ".";
+                Assert.NotEqual("", FormsDriver.Said());
+            }
+            finally { f.Close(); }
+        }
+
+        [Fact]
         public void Advance_payment_saved_on_its_entry_is_listed_and_deleted()
         {
             var f = Open(typeof(frmAdvancePymtMDSNew));
