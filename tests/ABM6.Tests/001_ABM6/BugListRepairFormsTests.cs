@@ -14,7 +14,7 @@ namespace ABM6.Tests
     /// </summary>
     public class BugListRepairFormsTests : IDisposable
     {
-        const long Vch = 988601, Orphan = 988602, Chrg2 = 988603;
+        const long Vch = 988601, Orphan = 988602, Chrg2 = 988603, Return = 988604, Cust = 988605;
 
         static BugListRepairFormsTests()
         {
@@ -31,6 +31,8 @@ namespace ABM6.Tests
         {
             TestDb.Exec("delete from vouchers where V_Id = @p0 and V_EntryType = 'RCPT'", Vch);
             TestDb.Exec("delete from reference_transaction where R_Id = @p0", Orphan);
+            TestDb.Exec("delete from reference where R_Id = @p0 and R_Type = 'SR'", Return);
+            TestDb.Exec("delete from invoice_master where IM_Id = @p0", Return);
         }
 
         [Fact]
@@ -56,6 +58,24 @@ namespace ABM6.Tests
                 Program.oGlobal.chrg2 = oldChrg2;
                 form.Close();
             }
+        }
+
+        [Fact]
+        public void Sales_return_repair_keeps_the_link_of_a_return_marked_by_its_suffix()
+        {
+            TestDb.Exec("insert into invoice_master (IM_Id, IM_Prefix, IM_Suffix, IM_CustId) values (@p0, 'S', 'SR', @p1)", Return, Cust);
+            TestDb.Exec("insert into reference (R_Id, R_Type, R_AccId, R_RefId, R_RefType, R_Amt) values (@p0, 'SR', @p1, 988606, 'I', 40)", Return, Cust);
+            var form = new frmBugList();
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                FormsDriver.Said();
+                FormsDriver.Get<ComboBox>(form, "cmbSubGroup").Text = "SR";
+                FormsDriver.Click(form, "btnProcess_Click");
+                Assert.Equal(1L, Convert.ToInt64(TestDb.Scalar("select count(*) from reference where R_Id = @p0 and R_Type = 'SR'", Return)));
+            }
+            finally { form.Close(); }
         }
     }
 }
