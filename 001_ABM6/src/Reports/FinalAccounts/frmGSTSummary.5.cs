@@ -882,7 +882,7 @@ namespace ABM_6.Reports.FinalAccounts
                         }
 
                         writer.Write(hsncode + ",");
-                        writer.Write(rs.Rows[k]["ItemName"].ToString() + ",");
+                        writer.Write(rs.Rows[k]["ItemName"].ToString().Replace(',', ' ') + ",");
                         if (rs.Rows[k]["IT_RateType"].ToString() == "M")
                         {
                             if (rs.Rows[k]["IT_UnitId"].ToString() == "3")
