@@ -308,6 +308,45 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void Gstr1_csv_b2b_row_of_a_bill_without_a_registration_remark_is_a_regular_b2b_invoice()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "abm6-ru-gstb2b") + Path.DirectorySeparatorChar;
+            if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            TestDb.Exec("insert into account_master (AM_AccId, AM_AccName, AM_AccAlias, AM_GrpNo, AM_DeleteFlag) values (@p0, 'RU Buyer', 'RU Buyer', 0, 'F')", Cust);
+            TestDb.Exec("insert into account_detail (AD_AccId, AD_CGSTNo, AD_GStateCode, AD_GState) values (@p0, '24AAAAA0000A1Z5', '24', 'Gujarat')", Cust);
+            TestDb.Exec("insert into items (IM_ItemId, IM_ItemCode, IM_ItemName, IM_Flag, IM_GrpNo, IM_DeleteFlag) values (@p0, 'RU2', 'RU Shirt', 'I', 0, 'F')", Item);
+            TestDb.Exec("delete from g_hsn_master where HM_Id = 987131");
+            TestDb.Exec("delete from invoice_transaction where IT_Id = 987132");
+            TestDb.Exec("delete from invoice_master where IM_Id = 987132");
+            TestDb.Exec("insert into g_hsn_master (HM_Id, HM_HSNCode, HM_GSTPerc) values (987131, '6205', 5)");
+            TestDb.Exec("insert into invoice_master (IM_Id, IM_Date, IM_TaxTypeId, IM_CustId, IM_InvoiceNo, IM_Prefix, IM_Suffix, IM_Remarks3, IM_Cancelled, IM_IsCancel, IM_Year, IM_BillAmt) " +
+                "values (987132, '2024-06-10', 10, @p0, 41, 'S', 'S', '', 'N', 0, '2024-2025', 1050)", Cust);
+            TestDb.Exec("insert into invoice_transaction (IT_Id, IT_ItemId, IT_HSNId, IT_TaxablAmt, IT_SubTotal, IT_CGSTAmt, IT_SGSTAmt, IT_IGSTAmt, IT_CessAmt, IT_GSTPer) " +
+                "values (987132, @p0, 987131, 1000, 1050, 25, 25, 0, 0, 5)", Item);
+            var form = Open(new ABM_6.Reports.FinalAccounts.frmGSTSummary());
+            try
+            {
+                var period = FormsDriver.Get<AmisysPeriodL.AmisysPeriodL>(form, "amPeriod");
+                period.Period = "DATEWISE";
+                period.FromDate = new DateTime(2024, 6, 1);
+                period.ToDate = new DateTime(2024, 6, 30);
+                FormsDriver.Get<TextBox>(form, "txtBackupLoc").Text = folder;
+                FormsDriver.Get<ComboBox>(form, "cmbInvType").Text = "GSTR - 1 (Version V2.1)";
+                FormsDriver.Call(form, "GSTR1_ForCSV_jun_25");
+                string row = File.ReadAllLines(Path.Combine(folder, "June_24", "GSTR - 1 (Version V2.1)", "CSV_Files", "b2b,sez,de.csv")).Single(l => l.Contains("RU Buyer"));
+                Assert.Equal("Regular B2B", row.Split(',')[8]);
+            }
+            finally
+            {
+                form.Close();
+                TestDb.Exec("delete from invoice_transaction where IT_Id = 987132");
+                TestDb.Exec("delete from invoice_master where IM_Id = 987132");
+                TestDb.Exec("delete from g_hsn_master where HM_Id = 987131");
+                if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
         public void Stock_summary_and_aging_of_a_company_without_item_groups_list_its_stock()
         {
             TestDb.Exec("delete from items where IM_Flag = 'G'");
