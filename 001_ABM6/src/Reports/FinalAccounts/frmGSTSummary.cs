@@ -669,6 +669,11 @@ namespace ABM_6.Reports.FinalAccounts
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
+            finally
+            {
+                excelApp.DisplayAlerts = false;
+                excelApp.Quit();
+            }
         }
 
         public void Invoice_b2b_Excel_OCT_17(ref Microsoft.Office.Interop.Excel.Workbook myExcelWorkbook, Weldano.InvoiceFilter ObjInvoiceFilter)
