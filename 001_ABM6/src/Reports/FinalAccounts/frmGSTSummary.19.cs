@@ -117,6 +117,11 @@ namespace ABM_6.Reports.FinalAccounts
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
+            finally
+            {
+                myExcelApplicationClass.DisplayAlerts = false;
+                myExcelApplicationClass.Quit();
+            }
         }
     }
 }
