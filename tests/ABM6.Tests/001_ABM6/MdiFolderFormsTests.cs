@@ -96,6 +96,19 @@ namespace ABM6.Tests
         }
 
         [Fact]
+        public void Ewaybill_search_shows_the_taxpayer_names_whole()
+        {
+            frmEwaybill form = Open<frmEwaybill>();
+            try
+            {
+                FormsDriver.Get<TextBox>(form, "txtResult").Text = "{\"lgnm\":\"Shree Traders\",\"tradeNam\":\"Shree Fabrics\",\"pradr\":{\"bno\":\"12\",\"flno\":\"1\",\"bnm\":\"Ring Road\",\"st\":\"Main\",\"loc\":\"Surat\",\"pncd\":\"395002\",\"stcd\":\"Gujarat\",\"lt\":\"\"}}";
+                FormsDriver.Click(form, "button4_Click");
+                Assert.StartsWith(string.Join(Environment.NewLine, "Shree Traders", "Shree Fabrics", "12", "1", "Ring Road"), FormsDriver.Said());
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
         public void Ewaybill_Get_Token_shows_an_error_reply_and_keeps_no_token()
         {
             string url = Program.oGlobal.WebURLWay;
