@@ -191,9 +191,17 @@ namespace ABM6.Tests
                 Assert.DoesNotContain("S-2", bills);
                 int closing = Array.IndexOf(Column(grid, 4), "--ClosingBalance--");
                 Assert.Equal("22", Convert.ToString(grid[13, closing].Value));
+
+                // Print with the balance hands each movement with its running balance.
+                FormsDriver.Get<ComboBox>(form, "cmbPrintList").Text = "Ledger  With BalQty";
+                FormsDriver.Click(form, "btnPrint_Click");
+                No_Message();
+                Assert.Equal("P-2 30|S-1 22", Convert.ToString(TestDb.Scalar("select group_concat(concat_ws(' ', L_VchNo, L_BalQty) order by L_Id separator '|') from rpt_itemledger where L_MacId = @p0 and L_VchNo like '_-_'", Program.oGlobal.MacId)));
             }
             finally
             {
+                foreach (Form f in Application.OpenForms.OfType<ABM_6.Reports.Master.rptViewerCustomer>().ToList())
+                    f.Close();
                 mdi.Dispose();
                 Program.frmZitemLedger = null;
             }
