@@ -115,6 +115,10 @@ namespace ABM6.Tests
                 Assert.All(names.Take(names.Count - 1), n => Assert.Equal("S11 Mehta Advance", n));
                 Assert.Equal("400", Column(grid, 10).First());
                 Assert.Equal("Total", grid[4, names.Count - 1].Value);
+                // Print hands every listed ledger, by name, to the report.
+                FormsDriver.Click(form, "btnPrint_Click");
+                foreach (Form viewer in Application.OpenForms.OfType<ABM_6.Reports.Master.rptViewerCustomer>().ToList()) viewer.Close();
+                Assert.Equal(string.Join(",", names.Take(names.Count - 1)), Convert.ToString(TestDb.Scalar("select group_concat(L_AccName order by L_Id) from rpt_ledger where L_MacId = @p0", Program.oGlobal.MacId)));
             }
             finally
             {

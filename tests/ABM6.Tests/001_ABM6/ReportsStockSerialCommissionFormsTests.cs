@@ -90,7 +90,7 @@ namespace ABM6.Tests
                 "(@p0, 1, 1, 1, 'IS', 'IS', '', 1, @p1, '2024-06-10', '2024-2025', 0, @p2, @p2, @p2, @p3, @p3, 0, 0, @p4, 0, 0, 0, 0, 1000, 0, @p5, 0, 0, 0, 0, 0, 0, 0, 0, 0, 1000, 0, 0, 2, 0)",
                 id, no, Cust, Supp, Agent, chrg1);
             TestDb.Exec("insert into invoice_transaction (IT_Id, IT_SrNo, IT_Pcs, IT_Desc1) values (@p0, 1, 4, 0)", id);
-            // Paid by receipt 5 (a bill with no receipt number stops the totals: see the report).
+            // Paid by receipt 5.
             TestDb.Exec("insert into reference (R_Id, R_Type, R_RefType, R_RefId, R_AccId, R_Amt, R_No) values (@p0, 'RCPT', 'IS', @p0, @p1, 1000, '5')", id, Cust);
         }
 
@@ -118,6 +118,12 @@ namespace ABM6.Tests
                 Assert.Equal(new[] { "10/06/2024", "10/06/2024", "Total" }, Enumerable.Range(0, grid.Rows.Count).Select(i => Convert.ToString(grid[4, i].Value)));
                 // Commission: 2 % of each bill's 1000.
                 Assert.Equal(new[] { 20d, 20d }, Enumerable.Range(0, 2).Select(i => Convert.ToDouble(grid[42, i].Value)));
+                // Print hands the ticked bill with its commission to the report.
+                grid[0, 1].Value = 1;
+                FormsDriver.Click(form, "btnPrint_Click");
+                foreach (Form viewer in Application.OpenForms.OfType<ABM_6.Reports.Master.rptViewerCustomer>().ToList()) viewer.Close();
+                Assert.Equal("", FormsDriver.Said());
+                Assert.Equal("S10R-2 20", Convert.ToString(TestDb.Scalar("select concat(IM_InvoiceNo, ' ', round(IM_TotalAmt01)) from rpt_invoice where IM_MacId = @p0", Program.oGlobal.MacId)));
 
                 period.FromDate = new DateTime(2024, 5, 1);
                 period.ToDate = new DateTime(2024, 5, 31);
