@@ -232,6 +232,23 @@ namespace ABM6.Tests
             Assert.Equal("RP Customer RP Bank 65.000", Convert.ToString(TestDb.Scalar("select concat(R_CustName, ' ', R_Acc1Name, ' ', R_Amount) from rpt_vouchers where R_Id = @p0", receipt)));
         }
 
+        /// <summary>A receipt opened for edit keeps what was loaded when its screen is activated again.</summary>
+        [Fact]
+        public void Receipt_opened_for_edit_keeps_its_data_when_activated_again()
+        {
+            var f = new frmReceiptAgencyNew { SaveFlag = "Edit", ReceiptId = Receipt_saved() };
+            try
+            {
+                f.Show();
+                Application.DoEvents();
+                f.Fill_ControlsWithData();
+                FormsDriver.Click(f, "frmReceiptAgencyNew_Activated");
+                Assert.Equal("", FormsDriver.Said());
+                Assert.Equal("65 RP Customer", FormsDriver.Get<TextBox>(f, "txtBankAmt").Text + " " + FormsDriver.Get<object>(f, "alstCustomer").GetType().GetProperty("SelText").GetValue(FormsDriver.Get<object>(f, "alstCustomer")));
+            }
+            finally { f.Close(); }
+        }
+
         /// <summary>
         /// Receipt New, on a new company's settings (a copy of AMI.ini), shows a caption beside each
         /// of its accounts 2 to 7 and their amounts: they were blank.
