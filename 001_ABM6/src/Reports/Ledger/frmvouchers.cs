@@ -14,6 +14,7 @@ namespace ABM_6.Reports.Ledger
         private string LogMessage = "";
         private LedgerDL ObjLedgerDL = new LedgerDL(Program.MyCmp2, Program.oGlobal);
         private DataTable dt = new DataTable();
+        private bool isBusy = false;
         #endregion
 
 
@@ -66,6 +67,8 @@ namespace ABM_6.Reports.Ledger
         /// </summary>
         private void frmvouchers_Activated(object sender, EventArgs e)
         {
+            if (this.isBusy) return;
+            this.isBusy = true;
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   Start.");
@@ -79,6 +82,10 @@ namespace ABM_6.Reports.Ledger
                 this.LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(this.LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(this.LogMessage);
+            }
+            finally
+            {
+                this.isBusy = false;
             }
         }
 
@@ -107,11 +114,10 @@ namespace ABM_6.Reports.Ledger
 
         public void FillGV()
         {
+            bool wasBusy = this.isBusy;
+            this.isBusy = true;
             try
             {
-                // A new table is created on every reload. The search handlers read this field, so
-                // they always work on the latest result.
-                dt = new DataTable();
                 double startamount = -1;
                 double endamount = -1;
                 if (txtAmountFrom.Text.Length > 0 && txtAmountTo.Text.Length > 0)
@@ -123,6 +129,7 @@ namespace ABM_6.Reports.Ledger
                         {
                             MessageBox.Show("Starting Amount Should Be Less then Ending Amount ");
                             txtAmountFrom.Focus();
+                            return;
                         }
                         else
                         {
@@ -141,8 +148,8 @@ namespace ABM_6.Reports.Ledger
 
                 if (txtAmountFrom.Text.Length > 0 && txtAmountTo.Text.Length > 0)
                 {
-                    // This repeats the checks above for the upper bound, so a lone "." or a
-                    // reversed range leaves both bounds at -1 together.
+                    // This repeats the checks above for the upper bound, so a lone "." leaves
+                    // both bounds at -1 together.
                     if (txtAmountFrom.Text == "." || txtAmountTo.Text == ".") { endamount = -1; }
                     else
                     {
@@ -163,25 +170,34 @@ namespace ABM_6.Reports.Ledger
                     else
                         endamount = -1;
                 }
-                // A bound of -1 means no limit on that side. When From is greater than To, only
-                // the message box is shown and both bounds stay -1, so this read still runs with
-                // no amount limits.
+                // A new table is created on every reload. The search handlers read this field, so
+                // they always work on the latest result.
+                dt = new DataTable();
+                // A bound of -1 means no limit on that side. When From is greater than To, the
+                // message box is shown and this read is skipped.
                 ObjLedgerDL.ReadAllVoucher(ref dt, startamount, endamount);
 
                 this.dataGridView1.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.EnableResizing;
                 this.dataGridView1.DataSource = dt;
 
-                // AllowUserToAddRows is set to true in AddColumns, so Rows.Count is at least 1
-                // here and the index cannot go negative. The colors go to whatever row is last in
-                // the grid.
-                this.dataGridView1.Rows[this.dataGridView1.Rows.Count - 1].DefaultCellStyle.BackColor = Program.GridViewLastRorBackColor;
-                this.dataGridView1.Rows[this.dataGridView1.Rows.Count - 1].DefaultCellStyle.ForeColor = Program.GridViewLastRorForeColor;
+                // AllowUserToAddRows is set to true in AddColumns, so the grid ends with an empty
+                // new-row placeholder. The colors go to the last data row before it.
+                int lastRow = this.dataGridView1.Rows.Count - (this.dataGridView1.AllowUserToAddRows ? 2 : 1);
+                if (lastRow >= 0)
+                {
+                    this.dataGridView1.Rows[lastRow].DefaultCellStyle.BackColor = Program.GridViewLastRorBackColor;
+                    this.dataGridView1.Rows[lastRow].DefaultCellStyle.ForeColor = Program.GridViewLastRorForeColor;
+                }
             }
             catch (Exception ex)
             {
                 this.LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(this.LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(this.LogMessage);
+            }
+            finally
+            {
+                this.isBusy = wasBusy;
             }
         }
 
