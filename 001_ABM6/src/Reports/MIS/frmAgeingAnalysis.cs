@@ -11,6 +11,7 @@ namespace ABM_6.Reports.MIS
     {
         string LogMessage;
         InvoiceFilter ObjFilter = new InvoiceFilter();
+        bool blnDefaultsSet = false;
 
         public frmAgeingAnalysis()
         {
@@ -37,9 +38,9 @@ namespace ABM_6.Reports.MIS
 
         #region /// Form_Activate Event ///
         /// <summary>
-        /// Activated fires each time the form regains focus, not only the first time. Every
-        /// activation therefore resets the bill status, period, checkboxes and focus, and discards
-        /// the user's earlier choices.
+        /// Activated fires each time the form regains focus, not only the first time. The bill
+        /// status, period, checkboxes and focus are therefore set only on the first activation,
+        /// so later activations keep the user's choices.
         /// </summary>
         private void frmAgeingAnalysis_Activated(object sender, EventArgs e)
         {
@@ -51,6 +52,8 @@ namespace ABM_6.Reports.MIS
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = this.btnCancel;
                 this.Fill_SubGroupCombo();
+                if (!blnDefaultsSet)
+                {
                 CmbPaidType.Items.Clear();
                 CmbPaidType.Items.Add("----All Bills----");
                 CmbPaidType.Items.Add("Paid Bills");
@@ -64,6 +67,8 @@ namespace ABM_6.Reports.MIS
                 chkOnAcc.Checked = true;
                chkshowLastyer.Checked = true;
                 amPeriod.Focus();
+                blnDefaultsSet = true;
+                }
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "() ~   End.");
             }
             catch (Exception ex)
@@ -276,17 +281,21 @@ namespace ABM_6.Reports.MIS
         /// filter, refills the per-machine rpt_invoice rows, then shows the report or mails it.
         /// strFlag is "I" for customers, "P" for suppliers and "J" for workers, and it picks the
         /// ledger group list. Returns 1 when the viewer was shown or the mail path finished, and 0
-        /// on a missing recipient or any exception.
+        /// on missing sender settings, a missing recipient or any exception.
         /// </summary>
         public int Print_DueList_Aging_New(string strFlag)
         {
             try
             {
 
-                // Only an empty recipient box is rejected here. The sender settings are checked
-                // separately in Validate_Mail.
+                // An empty recipient box is rejected here. The sender settings are checked
+                // through Validate_Mail.
                 if (chkEmail.Checked)
                 {
+                    if (!Validate_Mail())
+                    {
+                        return 0;
+                    }
                     if (txtToMail.Text == "")
                     {
                         MessageBox.Show("Enter at least one recipient email", " Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -589,14 +598,14 @@ namespace ABM_6.Reports.MIS
         }
 
         /// <summary>
-        /// Runs the customer report ("I") on the worker thread. Its 1 or 0 result comes back
+        /// Runs the customer report ("I") on the UI thread, invoked from the worker. Its 1 or 0 result comes back
         /// through e.Result.
         /// </summary>
         private void backgroundWorker1_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             BackgroundWorker worker = sender as BackgroundWorker;
 
-            e.Result = Print_DueList_Aging_New("I"); ;
+            e.Result = this.Invoke(new Func<int>(() => Print_DueList_Aging_New("I")));
                        
             // Cancellation is looked at only after the report has finished, so a cancel request
             // cannot stop it midway.
