@@ -522,24 +522,27 @@ namespace ABM_6.Reports.MIS
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 base.CancelButton = this.btnCancel;
 
-                amPeriod.FromDate = Program.FromDate;
-                amPeriod.ToDate = Program.ToDate;
-                amPeriod.Period = "DATEWISE";
+                if (FilterFlag != "T")
+                {
+                    amPeriod.FromDate = Program.FromDate;
+                    amPeriod.ToDate = Program.ToDate;
+                    amPeriod.Period = "DATEWISE";
 
-                amPeriod.Period = "MONTHWISE";
-                amPeriod.Month = "-------All-------";
+                    amPeriod.Period = "MONTHWISE";
+                    amPeriod.Month = "-------All-------";
 
-                this.fillcomboprint();
+                    this.fillcomboprint();
 
-                CmbPaidType.Items.Clear();
-                CmbPaidType.Items.Add("----All Bills----");
-                CmbPaidType.Items.Add("Paid Bills");
-                CmbPaidType.Items.Add("UnPaid Bills");
-                CmbPaidType.Items.Add("G.R.Bills");
-                CmbPaidType.Text = CmbPaidType.Items[0].ToString();
-                CmbPaidType.Visible = false;
-                label16.Visible = false;
-                FilterFlag = "T";
+                    CmbPaidType.Items.Clear();
+                    CmbPaidType.Items.Add("----All Bills----");
+                    CmbPaidType.Items.Add("Paid Bills");
+                    CmbPaidType.Items.Add("UnPaid Bills");
+                    CmbPaidType.Items.Add("G.R.Bills");
+                    CmbPaidType.Text = CmbPaidType.Items[0].ToString();
+                    CmbPaidType.Visible = false;
+                    label16.Visible = false;
+                    FilterFlag = "T";
+                }
 
                 amPeriod.Focus();
 
@@ -739,6 +742,7 @@ namespace ABM_6.Reports.MIS
                 frm.H_Height = 350;
                 frm.ShowDialog();
                 oItem = frm.SelItem;
+                frm.Dispose();
                 txtCity.Text = oItem.Text;
                 SendKeys.Send("{TAB}");
             }
@@ -1919,6 +1923,12 @@ namespace ABM_6.Reports.MIS
 
                 _Filter.FromDate = _dtF;
                 _Filter.ToDate = _dtT;
+
+                if (chkshowLastyer.Checked)
+                {
+                    _Filter.FromDate = Convert.ToDateTime("2015-04-01");
+                    _Filter.ToDate = Convert.ToDateTime("2017-03-31");
+                }
 
                 _Filter.Suffix = "SR";
                 if (CmbPaidType.Text != "----All Bills----")
