@@ -17,6 +17,7 @@ namespace ABM_6.Reports.MISAccount
         /// its fields on each call, so they read only what they set themselves.
         /// </summary>
         InvoiceFilter ObjFilter = new InvoiceFilter();
+        bool blnDefaultsSet = false;
         #endregion
 
         #region Constructor
@@ -41,8 +42,8 @@ namespace ABM_6.Reports.MISAccount
 
         /// <summary>
         /// Activated fires every time the form regains focus, including on return from a report
-        /// viewer. The combos, period and checkboxes below are reset each time and the user's
-        /// choices are lost.
+        /// viewer. The combos, period and checkboxes below are set only on the first activation,
+        /// so the user's choices are kept.
         /// </summary>
         private void frmMISOutstandingReports_Activated(object sender, EventArgs e)
         {
@@ -53,6 +54,8 @@ namespace ABM_6.Reports.MISAccount
                 AmiTheme2016.ApplyTheme(this);
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
+                if (blnDefaultsSet) { return; }
+                blnDefaultsSet = true;
 
                 // The group combo is filled before the other settings, from whichever party radio
                 // is checked.
@@ -761,7 +764,7 @@ namespace ABM_6.Reports.MISAccount
             if (ObjFilter.ManualGrpIds.Length > 0 && ObjFilter.ManualGrpIds != "0")
             {
                 // This subquery names account_master without a database prefix, so it reads the
-                // connection's default database even inside the per-company blocks.
+                // connection's default database.
                 StrSql = StrSql + " AND IM.R_AccId in (select AM_AccId from account_master where AM_SubGrpNo = " + ObjFilter.ManualGrpIds + ") " + Environment.NewLine;
             }
             if (ObjFilter.AgentId > 0)
@@ -871,7 +874,7 @@ namespace ABM_6.Reports.MISAccount
                     }
                     if (ObjFilter.ManualGrpIds.Length > 0 && ObjFilter.ManualGrpIds != "0")
                     {
-                        StrSql = StrSql + " AND IM.R_AccId in (select AM_AccId from account_master where AM_SubGrpNo = " + ObjFilter.ManualGrpIds + ") " + Environment.NewLine;
+                        StrSql = StrSql + " AND IM.R_AccId in (select AM_AccId from " + DbName + ".account_master where AM_SubGrpNo = " + ObjFilter.ManualGrpIds + ") " + Environment.NewLine;
                     }
                     if (ObjFilter.AgentId > 0)
                     {
@@ -1274,21 +1277,21 @@ namespace ABM_6.Reports.MISAccount
                     StrSql = StrSql + " (select V.V_Id Id,V.V_AccId AccId,V.V_VoucherNo VchNo,V.V_Type Etype,V.V_Date VDate, " + Environment.NewLine;
                     StrSql = StrSql + " V.V_Amt Amount, V.V_Sign Sign,'F' Clear, V.V_ChqNo ChqNo, AM.AM_AccName CustName,'' Agentname,''CustCity,0 PymtDays " + Environment.NewLine;
                     StrSql = StrSql + "  ,1 AgentId ,AM.AM_GrpNo GrpNo,0 RcvdAmt,''RcvdDate,0 GRAmt,''GRDate,'" + CmpName + "'  Cmpname,'" + DbName + "'  DBName ,'B' GrpType " + Environment.NewLine;
-                    StrSql = StrSql + " from  " + DbName + ".vouchers V ,account_master AM " + Environment.NewLine;
+                    StrSql = StrSql + " from  " + DbName + ".vouchers V ," + DbName + ".account_master AM " + Environment.NewLine;
                     StrSql = StrSql + "  where   V_EntryType = 'JN'   and V.V_AccId = AM.AM_AccId   and V.V_onAccAmt > 0 ) " + Environment.NewLine;
 
                     StrSql = StrSql + "   union " + Environment.NewLine;
                     StrSql = StrSql + "  (select V.V_Id Id,V.V_AccId AccId,V.V_VoucherNo VchNo,V.V_Type Etype,V.V_Date VDate, " + Environment.NewLine;
                     StrSql = StrSql + " V.V_Amt Amount, V.V_Sign Sign,'F' Clear, V.V_ChqNo ChqNo, AM.AM_AccName CustName,'' Agentname,''CustCity ,0 PymtDays" + Environment.NewLine;
                     StrSql = StrSql + "  ,1 AgentId ,AM.AM_GrpNo GrpNo,0 RcvdAmt,''RcvdDate,0 GRAmt,''GRDate,'" + CmpName + "'  Cmpname,'" + DbName + "'  DBName ,'B' GrpType " + Environment.NewLine;
-                    StrSql = StrSql + " from  " + DbName + ".vouchers V ,account_master AM " + Environment.NewLine;
+                    StrSql = StrSql + " from  " + DbName + ".vouchers V ," + DbName + ".account_master AM " + Environment.NewLine;
                     StrSql = StrSql + "  where   V_EntryType = 'DN'    and V.V_AccId = AM.AM_AccId  and V.V_onAccAmt > 0) " + Environment.NewLine;
 
                     StrSql = StrSql + "   union " + Environment.NewLine;
                     StrSql = StrSql + " (select V.V_Id Id,V.V_AccId AccId,V.V_VoucherNo VchNo,V.V_Type Etype,V.V_Date VDate, " + Environment.NewLine;
                     StrSql = StrSql + " V.V_Amt Amount, V.V_Sign Sign,'F' Clear, V.V_ChqNo ChqNo, AM.AM_AccName CustName,'' Agentname,''CustCity,0 PymtDays " + Environment.NewLine;
                     StrSql = StrSql + "  ,1 AgentId ,AM.AM_GrpNo GrpNo,0 RcvdAmt,''RcvdDate,0 GRAmt,''GRDate,'" + CmpName + "'  Cmpname,'" + DbName + "'  DBName ,'B' GrpType " + Environment.NewLine;
-                    StrSql = StrSql + " from  " + DbName + ".vouchers V ,account_master AM " + Environment.NewLine;
+                    StrSql = StrSql + " from  " + DbName + ".vouchers V ," + DbName + ".account_master AM " + Environment.NewLine;
                     StrSql = StrSql + "  where   V_EntryType = 'CN'     and V.V_AccId = AM.AM_AccId  and V.V_onAccAmt > 0) " + Environment.NewLine;
 
                     ////For Sales Receipt BalRecv Entry
@@ -1355,7 +1358,7 @@ namespace ABM_6.Reports.MISAccount
 
                     if (ObjFilter.ManualGrpIds.Length > 0 && ObjFilter.ManualGrpIds != "0")
                     {
-                        StrSql = StrSql + " AND A.AccId in (select AM_AccId from account_master where AM_SubGrpNo = " + ObjFilter.ManualGrpIds + ") " + Environment.NewLine;
+                        StrSql = StrSql + " AND A.AccId in (select AM_AccId from " + DbName + ".account_master where AM_SubGrpNo = " + ObjFilter.ManualGrpIds + ") " + Environment.NewLine;
                     }
                     if (ObjFilter.AgentId > 0)
                     {
