@@ -10,6 +10,7 @@ namespace ABM_6.Reports.MISAccount
     public partial class frmMISSalePurchaseRegister : Form
     {
         private string LogMessage;
+        private bool DefaultsApplied;
 
         public frmMISSalePurchaseRegister()
         {
@@ -30,8 +31,8 @@ namespace ABM_6.Reports.MISAccount
         private void frmMISSalePurchaseRegister_Activated(object sender, EventArgs e)
         {
             // Activated runs every time the form regains focus, not only once. The period, the
-            // month and the register choice are reset to their defaults on each return to this
-            // form.
+            // month and the register choice are set to their defaults only on the first
+            // activation.
             try
             {
                 Program.oGlobal.objLog.WriteFormLog(Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "() ~   Start.");
@@ -40,6 +41,8 @@ namespace ABM_6.Reports.MISAccount
                 // Binding CancelButton lets the Escape key close the form through btnCancel.
                 CancelButton = btnCancel;
 
+                if (!DefaultsApplied)
+                {
                 amPeriod.FromDate = Program.FromDate;
                 amPeriod.ToDate = Program.ToDate;
                 // Switching the period to DATEWISE first makes the MONTHWISE assignment a real
@@ -49,10 +52,12 @@ namespace ABM_6.Reports.MISAccount
                 amPeriod.Month = "-------All-------";
 
                 // Unchecking and rechecking the sales radio raises CheckedChanged even when it was
-                // already checked. This resets and hides the return check boxes each time the form
-                // is activated.
+                // already checked. This resets and hides the return check boxes when the defaults
+                // are applied.
                 rdInvoice.Checked = false;
                 rdInvoice.Checked = true;
+                DefaultsApplied = true;
+                }
 
                 Program.oGlobal.objLog.WriteLog(Name + " ~  " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "() ~   End.");
             }
