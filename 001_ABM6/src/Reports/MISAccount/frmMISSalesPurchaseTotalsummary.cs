@@ -191,6 +191,7 @@ namespace ABM_6.Reports.MISAccount
 
                 dataGridView1.Rows.Add();
                 iRow2++;
+                dataGridView1.Rows.Add();
 
                 dataGridView1["SalesAccName", iRow2].Value = "Total Pending Income";
                 // Net pending income is receivable pending minus payable pending. For example,
