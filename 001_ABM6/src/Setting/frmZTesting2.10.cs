@@ -10,6 +10,7 @@ using MySql.Data;
 using CrystalDecisions.Windows.Forms;
 using ABM_6.Reports;
 using MySql.Data.MySqlClient;
+using System.Globalization;
 
  
 
@@ -27,8 +28,8 @@ namespace ABM_6.Setting
             {
                 filePath = openFileDialog1.FileName; //get the path of the file
                 fileExt = Path.GetExtension(filePath); //get the file extension 
-                // The comparison is ordinal and case-sensitive, so ".XLS" or ".XLSX" is rejected.
-                if (fileExt.CompareTo(".xls") == 0 || fileExt.CompareTo(".xlsx") == 0)
+                // The comparison is ordinal and ignores case, so ".XLS" or ".XLSX" is accepted.
+                if (string.Equals(fileExt, ".xls", StringComparison.OrdinalIgnoreCase) || string.Equals(fileExt, ".xlsx", StringComparison.OrdinalIgnoreCase))
                 {
                     try
                     {
@@ -169,15 +170,15 @@ namespace ABM_6.Setting
                             mydate = invdate.Substring(6, 2);         // dd
                             mydate = mydate + "/" + invdate.Substring(4, 2);   // dd mm
                             mydate = mydate + "/" + invdate.Substring(0, 4);   // dd mm yyyy
-                            oInv.Date__IM_Date = DateTime.Parse(mydate);
+                            oInv.Date__IM_Date = DateTime.ParseExact(mydate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
                         }
                         else
                         {
                             oInv.Date__IM_Date = DateTime.Parse(mydate);
                             // The round trip through "dd/MM/yyyy" keeps only the date part. The
-                            // reparse uses the current culture, so it only gives the same date
-                            // back when that culture reads day before month.
-                            oInv.Date__IM_Date  = DateTime.Parse(oInv.Date__IM_Date.ToString("dd/MM/yyyy"));
+                            // reparse uses the invariant culture, so it gives the same date back
+                            // whatever the current culture is.
+                            oInv.Date__IM_Date  = DateTime.ParseExact(oInv.Date__IM_Date.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), "dd/MM/yyyy", CultureInfo.InvariantCulture);
 
                         }
 
@@ -191,12 +192,12 @@ namespace ABM_6.Setting
                             mydate = invdate.Substring(6, 2);         // dd
                             mydate = mydate + "/" + invdate.Substring(4, 2);   // dd mm
                             mydate = mydate + "/" + invdate.Substring(0, 4);   // dd mm yyyy
-                            oInv.ChallanDate__IM_ChallanDate  = DateTime.Parse(mydate);
+                            oInv.ChallanDate__IM_ChallanDate  = DateTime.ParseExact(mydate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
                         }
                         else
                         {
                             oInv.ChallanDate__IM_ChallanDate = DateTime.Parse(mydate);
-                            oInv.ChallanDate__IM_ChallanDate = DateTime.Parse(oInv.ChallanDate__IM_ChallanDate.ToString("dd/MM/yyyy"));
+                            oInv.ChallanDate__IM_ChallanDate = DateTime.ParseExact(oInv.ChallanDate__IM_ChallanDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), "dd/MM/yyyy", CultureInfo.InvariantCulture);
 
                         }
 
@@ -227,12 +228,12 @@ namespace ABM_6.Setting
                             mydate = invdate.Substring(6, 2);         // dd
                             mydate = mydate + "/" + invdate.Substring(4, 2);   // dd mm
                             mydate = mydate + "/" + invdate.Substring(0, 4);   // dd mm yyyy
-                            oInv.LRDate__IM_LRDate  = DateTime.Parse(mydate);
+                            oInv.LRDate__IM_LRDate  = DateTime.ParseExact(mydate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
                         }
                         else
                         {
                             oInv.LRDate__IM_LRDate = DateTime.Parse(mydate);
-                            oInv.LRDate__IM_LRDate = DateTime.Parse(oInv.LRDate__IM_LRDate.ToString("dd/MM/yyyy"));
+                            oInv.LRDate__IM_LRDate = DateTime.ParseExact(oInv.LRDate__IM_LRDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), "dd/MM/yyyy", CultureInfo.InvariantCulture);
 
                         }
 
@@ -279,12 +280,12 @@ namespace ABM_6.Setting
                             mydate = invdate.Substring(6, 2);         // dd
                             mydate = mydate + "/" + invdate.Substring(4, 2);   // dd mm
                             mydate = mydate + "/" + invdate.Substring(0, 4);   // dd mm yyyy
-                            oInv.EntryDate__IM_EntryDate  = DateTime.Parse(mydate);
+                            oInv.EntryDate__IM_EntryDate  = DateTime.ParseExact(mydate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
                         }
                         else
                         {
                             oInv.EntryDate__IM_EntryDate = DateTime.Parse(mydate);
-                            oInv.EntryDate__IM_EntryDate = DateTime.Parse(oInv.EntryDate__IM_EntryDate.ToString("dd/MM/yyyy"));
+                            oInv.EntryDate__IM_EntryDate = DateTime.ParseExact(oInv.EntryDate__IM_EntryDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), "dd/MM/yyyy", CultureInfo.InvariantCulture);
 
                         }
 
@@ -345,9 +346,9 @@ namespace ABM_6.Setting
 
                 }
 
-                // r ends at Rows.Count, so this shows Rows.Count - 1 rows scanned, counting
-                // blank-F3 rows that were skipped. It is not the number of invoices saved.
-                MessageBox.Show("Count : " + (r - 1).ToString());
+                // Rec_Id rises once per saved invoice, so this shows the number of invoices
+                // saved, not counting blank-F3 rows that were skipped.
+                MessageBox.Show("Count : " + (Rec_Id - 1).ToString());
 
             }
 
@@ -374,7 +375,7 @@ namespace ABM_6.Setting
             {
                 filePath = openFileDialog1.FileName; //get the path of the file
                 fileExt = Path.GetExtension(filePath); //get the file extension 
-                if (fileExt.CompareTo(".xls") == 0 || fileExt.CompareTo(".xlsx") == 0)
+                if (string.Equals(fileExt, ".xls", StringComparison.OrdinalIgnoreCase) || string.Equals(fileExt, ".xlsx", StringComparison.OrdinalIgnoreCase))
                 {
                     try
                     {
