@@ -16,9 +16,9 @@ namespace ABM_6.Setting
         /// <summary>
         /// Transfers GST sales invoices (IM_InvType 'GST Invoice', IM_InvoiceType 'I') and their
         /// item lines from the Access file named in txtAccessDbNameNew into MySQL. Rows this
-        /// machine (Program.oGlobal.MacId) transferred before are deleted first, so running it
-        /// again replaces them rather than adding duplicates. Every invoice is built in memory and
-        /// handed to the data layer in one call at the end.
+        /// machine (Program.oGlobal.MacId) transferred before are deleted before the save, so
+        /// running it again replaces them rather than adding duplicates. Every invoice is built in
+        /// memory and handed to the data layer in one call at the end.
         /// </summary>
         private void btnGStInvoice_Click(object sender, EventArgs e)
         {
@@ -33,40 +33,10 @@ namespace ABM_6.Setting
                         AccessDBName = txtAccessDbNameNew.Text;
                         cn = objCmp.ConnectForReader(0);
                     
-                        // Item lines go first because this delete finds them through
-                        // invoice_master rows with the same MacId. If invoice_master were cleared
-                        // first, the subquery would match nothing and the old item lines would be
-                        // left behind.
-                        MySqlCommand cmd4 = new MySqlCommand("Delete from invoice_transaction where IT_Id in (select IM_Id from invoice_master where IM_MacId = @MacId)", cn);
-                        cmd4.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
-                        cmd4.ExecuteNonQuery();
-
-                        // References, vouchers and stock entries of type 'I' from this machine are
-                        // cleared as well, so a new save does not sit beside entries from an
-                        // earlier run. Only rows tagged with this MacId are touched.
-                        cmd4 = new MySqlCommand("Delete from reference where R_Type = 'I' and  R_MacId = @MacId", cn);
-                        cmd4.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
-                        cmd4.ExecuteNonQuery();
-
-                        cmd4 = new MySqlCommand("Delete from vouchers where V_EntryType = 'I' and V_MacId = @MacId", cn);
-                        cmd4.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
-                        cmd4.ExecuteNonQuery();
-
-                        cmd4 = new MySqlCommand("Delete from stock_master where S_voucherType = 'I' and  S_MacId = @MacId", cn);
-                        cmd4.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
-                        cmd4.ExecuteNonQuery();
-
-                        // This must stay the last delete, because the invoice_transaction delete
-                        // above depends on these rows still existing.
-                        cmd4 = new MySqlCommand("Delete from invoice_master where IM_MacId = @MacId", cn);
-                        cmd4.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
-                        cmd4.ExecuteNonQuery();
-
                         // The table suffix is the file name from index 3 up to the first dot. For
                         // "ABMxyz.mdb" the dot is at 6, so Substring(3, 3) gives "xyz". A name
                         // with no dot, or with its dot before index 3, gives a negative length and
-                        // throws before anything is read. By then the deletes above have already
-                        // run.
+                        // throws before anything is read or deleted.
                         strName = AccessDBName.ToString();
                         int myInt = strName.IndexOf(".");
                         strName = strName.Substring(3, myInt - 3);
@@ -94,8 +64,8 @@ namespace ABM_6.Setting
                         adapter.Fill(dtInvCngAbm6);
 
                         // Nothing is written to MySQL until every source row has converted. A
-                        // conversion error on any row goes to the catch and nothing is saved,
-                        // although the deletes have already taken effect.
+                        // conversion error on any row goes to the catch and nothing is deleted or
+                        // saved.
                         List<ABM6_Invoice.BaseInvoice> saveList = new List<ABM6_Invoice.BaseInvoice>();
                         for (int i = 0; i < dtInvCngAbm6.Rows.Count; i++)
                         {
@@ -574,8 +544,8 @@ namespace ABM_6.Setting
                                 objItem.SGSTAmt__IT_SGSTAmt = Convert.ToDouble(dtCngAbm6Trans.Rows[t]["IT_SGSTAmt"].ToString());
                                 objItem.IGSTAmt__IT_IGSTAmt = Convert.ToDouble(dtCngAbm6Trans.Rows[t]["IT_IGSTAmt"].ToString());
                                 objItem.TotalGST__IT_TotalGST = Convert.ToDouble(dtCngAbm6Trans.Rows[t]["IT_TotalGST"].ToString());
-                                // The GST percent is filled from the source IT_DiscPerc column.
-                                objItem.GSTPer__IT_GSTPer = Convert.ToDouble(dtCngAbm6Trans.Rows[t]["IT_DiscPerc"].ToString());
+                                // The GST percent is the sum of the CGST, SGST and IGST rates.
+                                objItem.GSTPer__IT_GSTPer = objItem.CGSTPer__IT_CGSTPer + objItem.SGSTPer__IT_SGSTPer + objItem.IGSTPer__IT_IGSTPer;
                                 // The source IT_SubTotal fills Total1 above, and IT_Amount fills
                                 // SubTotal here.
                                 objItem.SubTotal__IT_SubTotal = Convert.ToDouble(dtCngAbm6Trans.Rows[t]["IT_Amount"].ToString());
@@ -585,6 +555,35 @@ namespace ABM_6.Setting
 
                             saveList.Add(saveObj);
                         }
+
+                        // Item lines go first because this delete finds them through
+                        // invoice_master rows with the same MacId. If invoice_master were cleared
+                        // first, the subquery would match nothing and the old item lines would be
+                        // left behind.
+                        MySqlCommand cmd4 = new MySqlCommand("Delete from invoice_transaction where IT_Id in (select IM_Id from invoice_master where IM_Type = 'I' and IM_MacId = @MacId)", cn);
+                        cmd4.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
+                        cmd4.ExecuteNonQuery();
+
+                        // References, vouchers and stock entries of type 'I' from this machine are
+                        // cleared as well, so a new save does not sit beside entries from an
+                        // earlier run. Only rows tagged with this MacId are touched.
+                        cmd4 = new MySqlCommand("Delete from reference where R_Type = 'I' and  R_MacId = @MacId", cn);
+                        cmd4.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
+                        cmd4.ExecuteNonQuery();
+
+                        cmd4 = new MySqlCommand("Delete from vouchers where V_EntryType = 'I' and V_MacId = @MacId", cn);
+                        cmd4.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
+                        cmd4.ExecuteNonQuery();
+
+                        cmd4 = new MySqlCommand("Delete from stock_master where S_voucherType = 'I' and  S_MacId = @MacId", cn);
+                        cmd4.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
+                        cmd4.ExecuteNonQuery();
+
+                        // This must stay the last delete, because the invoice_transaction delete
+                        // above depends on these rows still existing.
+                        cmd4 = new MySqlCommand("Delete from invoice_master where IM_Type = 'I' and IM_MacId = @MacId", cn);
+                        cmd4.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
+                        cmd4.ExecuteNonQuery();
 
                         // One call saves all invoices with their lines. What it writes to
                         // vouchers, stock and references is decided inside the data layer.
@@ -600,9 +599,14 @@ namespace ABM_6.Setting
             catch (Exception ex)
             {
                 // Any failure, whether a parse error, a bad file name or a database error, ends up
-                // here. It shows a message with no rollback of the deletes done earlier.
+                // here. It shows a message; deletes already done before a failed save are not
+                // rolled back.
                 MessageBox.Show("Err ~ frmZTesting ~ btninvoicetransfer_Click: " + ex.Message +
                 "Source: " + ex.Source);
+            }
+            finally
+            {
+                if (cn1 != null) cn1.Close();
             }
         }
     }
