@@ -19,37 +19,11 @@ namespace ABM_6.Setting
                 {
                     case DialogResult.Yes:
 
-                        // All the deletes below are scoped to this machine's MacId, so purchase
-                        // data entered from other machines is left in place. They run before any
-                        // legacy row is read, so a later failure in reading or saving leaves this
-                        // machine with no purchase data at all.
+                        // All the deletes are scoped to this machine's MacId, so purchase data
+                        // entered from other machines is left in place. They run only after every
+                        // legacy row is read, just before the save.
                         AccessDBName = txtAccessDbNameNew.Text;
                         cn = objCmp.ConnectForReader(0);
-                        // The item lines are deleted first because the subquery finds them through
-                        // purchase_master rows. If purchase_master were cleared earlier, the
-                        // subquery would match nothing and this machine's old item lines would
-                        // stay behind.
-                        MySqlCommand cmd = new MySqlCommand("Delete from purchase_transaction where IT_Id in (select IM_Id from purchase_master where IM_MacId =  @MacId)", cn);
-                        cmd.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
-                        cmd.ExecuteNonQuery();
-
-                        cmd = new MySqlCommand("Delete from reference where R_Type = 'P' and  R_MacId = @MacId", cn);
-                        cmd.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
-                        cmd.ExecuteNonQuery();
-
-                        cmd = new MySqlCommand("Delete from vouchers where V_EntryType = 'P' and V_MacId = @MacId", cn);
-                        cmd.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
-                        cmd.ExecuteNonQuery();
-
-                        cmd = new MySqlCommand("Delete from stock_master where S_voucherType = 'P' and  S_MacId = @MacId", cn);
-                        cmd.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
-                        cmd.ExecuteNonQuery();
-
-                        cmd = new MySqlCommand("Delete from purchase_master where IM_MacId = @MacId", cn);
-                        cmd.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
-                        cmd.ExecuteNonQuery();
-
-
                         strName = AccessDBName.ToString();
                         int index1 = strName.IndexOf(".");
                         // The legacy file name is expected to hold a three-character lead, then a
@@ -427,9 +401,9 @@ namespace ABM_6.Setting
                             Invoice.TotalAmt06__IM_TotalAmt06 = Invoice.TotalAmt03__IM_TotalAmt03;
 
 
-                            Invoice.GTotalAmt01__IM_GTotalAmt01 = Invoice.GTaxable__IM_GTaxable + Invoice.GDiscAmt__IM_GDiscAmt;
                             Invoice.GDiscAmt__IM_GDiscAmt = Convert.ToDouble(dt.Rows[i]["IM_TotalDiscAmt"].ToString());
                             Invoice.GTaxable__IM_GTaxable = Convert.ToDouble(dt.Rows[i]["IM_TotalTaxableAmt"].ToString());
+                            Invoice.GTotalAmt01__IM_GTotalAmt01 = Invoice.GTaxable__IM_GTaxable + Invoice.GDiscAmt__IM_GDiscAmt;
                             Invoice.RefAmt__IM_RefAmt = Invoice.GTaxable__IM_GTaxable;
                             Invoice.GCGST__IM_GCGST = Convert.ToDouble(dt.Rows[i]["IM_TotalCGSTAmt"].ToString());
                             Invoice.GIGST__IM_GIGST = Convert.ToDouble(dt.Rows[i]["IM_TotalIGSTAmt"].ToString());
@@ -592,7 +566,7 @@ namespace ABM_6.Setting
                                 ItemDetail.IGSTAmt__IT_IGSTAmt = Convert.ToDouble(dtTransaction.Rows[j1]["IT_IGSTAmt"].ToString());
 
                                 ItemDetail.TotalGST__IT_TotalGST = Convert.ToDouble(dtTransaction.Rows[j1]["IT_TotalGST"].ToString());
-                                ItemDetail.GSTPer__IT_GSTPer = Convert.ToDouble(dtTransaction.Rows[j1]["IT_DiscPerc"].ToString());
+                                ItemDetail.GSTPer__IT_GSTPer = ItemDetail.CGSTPer__IT_CGSTPer + ItemDetail.SGSTPer__IT_SGSTPer + ItemDetail.IGSTPer__IT_IGSTPer;
                                 ItemDetail.SubTotal__IT_SubTotal = Convert.ToDouble(dtTransaction.Rows[j1]["IT_Amount"].ToString());
 
 
@@ -606,6 +580,30 @@ namespace ABM_6.Setting
 
                             i++;
                         }
+
+                        // The item lines are deleted first because the subquery finds them through
+                        // purchase_master rows. If purchase_master were cleared earlier, the
+                        // subquery would match nothing and this machine's old item lines would
+                        // stay behind.
+                        MySqlCommand cmd = new MySqlCommand("Delete from purchase_transaction where IT_Id in (select IM_Id from purchase_master where IM_MacId =  @MacId)", cn);
+                        cmd.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
+                        cmd.ExecuteNonQuery();
+
+                        cmd = new MySqlCommand("Delete from reference where R_Type = 'P' and  R_MacId = @MacId", cn);
+                        cmd.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
+                        cmd.ExecuteNonQuery();
+
+                        cmd = new MySqlCommand("Delete from vouchers where V_EntryType = 'P' and V_MacId = @MacId", cn);
+                        cmd.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
+                        cmd.ExecuteNonQuery();
+
+                        cmd = new MySqlCommand("Delete from stock_master where S_voucherType = 'P' and  S_MacId = @MacId", cn);
+                        cmd.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
+                        cmd.ExecuteNonQuery();
+
+                        cmd = new MySqlCommand("Delete from purchase_master where IM_MacId = @MacId", cn);
+                        cmd.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
+                        cmd.ExecuteNonQuery();
 
                         // The whole list goes to one save call on the second company connection,
                         // and the count shown afterwards is the number of invoices built, not a
@@ -623,9 +621,14 @@ namespace ABM_6.Setting
             }
             catch (Exception ex)
             {
-                // Any failure from the deletes, the parsing or the save only shows a message here.
-                // Deletes that have already run are not rolled back.
+                // Any failure from the parsing, the deletes or the save only shows a message here.
+                // Deletes that have already run before a failed save are not rolled back.
                 MessageBox.Show("Err ~ frmZTesting ~ btninvoicetransfer_Click: " + ex.Message + "Source: " + ex.Source);
+            }
+            finally
+            {
+                if (cn1 != null)
+                    cn1.Close();
             }
         }
     }
