@@ -34,7 +34,7 @@ namespace ABM_6.Setting
 
         /// <summary>
         /// Moves sales invoices for the current MacId from a legacy Jet file into MySQL. It deletes
-        /// everything of type 'I' for that MacId first, so running it twice replaces the earlier
+        /// everything of type 'I' for that MacId before saving, so running it twice replaces the earlier
         /// import rather than duplicating it.
         /// </summary>
         private void btninvoiceTra_Click(object sender, EventArgs e)
@@ -46,29 +46,6 @@ namespace ABM_6.Setting
                     case DialogResult.Yes:
                         AccessDBName = txtAccessDbNameNew.Text;
                         cn = objCmp.ConnectForReader(0L);
-
-                        // Line items are deleted before invoice_master because this subquery finds
-                        // them through invoice_master rows. If those rows were deleted first, the
-                        // subquery would match nothing and the line items would stay behind.
-                        MySqlCommand cmd = new MySqlCommand("Delete from invoice_transaction where IT_Id in (select IM_Id from invoice_master where IM_MacId =  @MacId)", cn);
-                        cmd.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
-                        cmd.ExecuteNonQuery();
-
-                        cmd = new MySqlCommand("Delete from reference where R_Type = 'I' and  R_MacId = @MacId", cn);
-                        cmd.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
-                        cmd.ExecuteNonQuery();
-
-                        cmd = new MySqlCommand("Delete from vouchers where V_EntryType = 'I' and V_MacId = @MacId", cn);
-                        cmd.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
-                        cmd.ExecuteNonQuery();
-
-                        cmd = new MySqlCommand("Delete from stock_master where S_voucherType = 'I' and  S_MacId = @MacId", cn);
-                        cmd.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
-                        cmd.ExecuteNonQuery();
-
-                        cmd = new MySqlCommand("Delete from invoice_master where IM_MacId = @MacId", cn);
-                        cmd.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
-                        cmd.ExecuteNonQuery();
 
 
 
@@ -560,6 +537,29 @@ namespace ABM_6.Setting
                             #endregion
                         }
 
+                        // Line items are deleted before invoice_master because this subquery finds
+                        // them through invoice_master rows. If those rows were deleted first, the
+                        // subquery would match nothing and the line items would stay behind.
+                        MySqlCommand cmd = new MySqlCommand("Delete from invoice_transaction where IT_Id in (select IM_Id from invoice_master where IM_MacId =  @MacId and IM_Type = 'I')", cn);
+                        cmd.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
+                        cmd.ExecuteNonQuery();
+
+                        cmd = new MySqlCommand("Delete from reference where R_Type = 'I' and  R_MacId = @MacId", cn);
+                        cmd.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
+                        cmd.ExecuteNonQuery();
+
+                        cmd = new MySqlCommand("Delete from vouchers where V_EntryType = 'I' and V_MacId = @MacId", cn);
+                        cmd.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
+                        cmd.ExecuteNonQuery();
+
+                        cmd = new MySqlCommand("Delete from stock_master where S_voucherType = 'I' and  S_MacId = @MacId", cn);
+                        cmd.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
+                        cmd.ExecuteNonQuery();
+
+                        cmd = new MySqlCommand("Delete from invoice_master where IM_MacId = @MacId and IM_Type = 'I'", cn);
+                        cmd.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
+                        cmd.ExecuteNonQuery();
+
                         // All invoices are saved in one call, after every source row has been read
                         // and converted.
                         Program.ObjInvoiceDL.SaveFromAccessToSql_InvoiceMaster_GST(ArrInvoice);
@@ -580,6 +580,13 @@ namespace ABM_6.Setting
                 // Any exception from the deletes, the reads or the conversions ends up here and is
                 // shown with its message and source.
                 MessageBox.Show("Err ~ frmZTesting ~ btninvoicetransfer_Click: " + ex.Message + "Source: " + ex.Source);
+            }
+            finally
+            {
+                if (cn1 != null)
+                {
+                    cn1.Dispose();
+                }
             }
         }
 
