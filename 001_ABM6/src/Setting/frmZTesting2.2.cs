@@ -11,6 +11,8 @@ namespace ABM_6.Setting
     {
         private void btnInvoiceTransfer_Click(System.Object sender, System.EventArgs e)
         {
+            OleDbConnection cnTransfer = null;
+            OleDbDataReader drEmpRead = null;
             try
             {
                 switch (MessageBox.Show("Are You sure Want transfer invoice_master  ", "invoice_master ", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
@@ -18,16 +20,9 @@ namespace ABM_6.Setting
                     case System.Windows.Forms.DialogResult.Yes:
                         {
                             AccessDBName = txtAccessDbNameNew.Text;
-                            // The delete below runs before the source file is opened or read. If
-                            // anything after it throws, these rows stay deleted and nothing new is
-                            // saved in their place.
+                            // The delete runs only after the source file has been read and every
+                            // row converted, just before the save.
                             cn = objCmp.ConnectForReader(0);
-
-                            // Only rows tagged with this machine's MacId are removed, so invoice
-                            // headers written from other machines are kept.
-                            MySqlCommand Com01 = new MySqlCommand("Delete from invoice_master where IM_MacId = @MacId", cn);
-                            Com01.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
-                            Com01.ExecuteNonQuery();
 
 
 
@@ -44,6 +39,7 @@ namespace ABM_6.Setting
                             // program's base directory. The text box supplies only the file name.
                             ConnectionString1 = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + AppDomain.CurrentDomain.BaseDirectory + "ABM5_DataTransfer\\" + AccessDBName;
                             cn1 = new OleDbConnection(ConnectionString1);
+                            cnTransfer = cn1;
                             cn1.Open();
 
                             string tbl = default;
@@ -61,7 +57,7 @@ namespace ABM_6.Setting
 
 
                             OleDbCommand comEmpRead = new OleDbCommand(accessquery, cn1);
-                            OleDbDataReader drEmpRead = comEmpRead.ExecuteReader();
+                            drEmpRead = comEmpRead.ExecuteReader();
 
 
                             // All rows are collected first and saved in one call after the loop. A
@@ -401,6 +397,12 @@ namespace ABM_6.Setting
                                 objInLst.Add(objInv);
                             }
 
+                            // Only type 'I' rows tagged with this machine's MacId are removed, so
+                            // invoice headers written from other machines are kept.
+                            MySqlCommand Com01 = new MySqlCommand("Delete from invoice_master where IM_Type = 'I' and IM_MacId = @MacId", cn);
+                            Com01.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
+                            Com01.ExecuteNonQuery();
+
                             // The whole list is written in a single call. The count shown
                             // afterwards is the number of rows read, not a count returned by the
                             // save.
@@ -420,8 +422,13 @@ namespace ABM_6.Setting
             catch (Exception ex)
             {
                 // Every failure lands here, including a bad file name, a missing table, a
-                // conversion error or a save error. Rows already deleted above are not restored.
+                // conversion error or a save error. Rows deleted just before a failed save are not restored.
                 MessageBox.Show("Err ~ frmZTesting ~ btninvoicetransfer_Click: " + ex.Message + "Source: " + ex.Source);
+            }
+            finally
+            {
+                if (drEmpRead != null) drEmpRead.Close();
+                if (cnTransfer != null) cnTransfer.Dispose();
             }
         }
     }
