@@ -22,20 +22,12 @@ namespace ABM_6.Setting
 
             AccessDBName = txtAccessDbNameNew.Text;
             cn = objCmp.ConnectForReader(0);
-            // This machine's earlier imports are removed before anything is read, so running the
-            // transfer twice does not double the records. The delete is not undone if reading or
-            // saving fails afterwards, so a failed run leaves this machine with no imported
-            // invoices.
-            MySqlCommand cmd = new MySqlCommand("Delete from invoice_master where IM_MacId = @MacId", cn);
-            cmd.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
-            cmd.ExecuteNonQuery();
             strName = AccessDBName.ToString();
 
             int i = strName.IndexOf(".");
             // The table suffix is the file name from its fourth character up to the first dot; for
             // "ABC2015.mdb" it is "2015". A name with no dot, or a dot before index 3, makes
-            // Substring throw and the import stops, but only after the delete above has already
-            // run.
+            // Substring throw and the import stops before anything is deleted.
             strName = strName.Substring(3, i - 3);
 
             ConnectionString1 = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + AppDomain.CurrentDomain.BaseDirectory + "ABM5_DataTransfer\\" + AccessDBName + "";
@@ -47,12 +39,14 @@ namespace ABM_6.Setting
             string sqlstr = "select * from [" + TableName.Replace("]", "") + "]  where IM_InvType = 'Invoice'  order by IM_Id";
 
 
+            using (cn1)
             using (OleDbCommand cmd2 = new OleDbCommand(sqlstr, cn1))
               {
 
 
               OleDbDataReader reader = cmd2.ExecuteReader();
               List<ABM6_Invoice.Defination.Invoice> List = new List<ABM6_Invoice.Defination.Invoice>();
+              using (reader)
               while (reader.Read())
                 {
                 int Id;
@@ -384,6 +378,12 @@ namespace ABM_6.Setting
                 }
               // All rows are gathered in memory and handed over in one call; nothing is saved if
               // any row fails to convert, because the exception leaves the loop before this line.
+              // This machine's earlier imports are removed only after all rows are read, so running
+              // the transfer twice does not double the records. The delete is not undone if saving
+              // fails, so a failed save leaves this machine with no imported invoices.
+              MySqlCommand cmd = new MySqlCommand("Delete from invoice_master where IM_Type = 'I' and IM_MacId = @MacId", cn);
+              cmd.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
+              cmd.ExecuteNonQuery();
               Program.ObjInvoiceDL.SaveFromAccessToSql_InvoiceMaster(List);
               // The count shown is the number of rows read and passed to the save call.
               System.Windows.Forms.MessageBox.Show("saved " + List.Count + "");
