@@ -20,13 +20,6 @@ namespace ABM_6.Setting
                         AccessDBName = txtAccessDbNameNew.Text;
                         cn = objCmp.ConnectForReader();
 
-                        // Runs before anything is read from the old file, so if the file or its
-                        // tables cannot be opened, this machine's invoice lines are already gone
-                        // and nothing replaces them.
-                        MySqlCommand command_del = new MySqlCommand("Delete from invoice_transaction where IT_Id in (select IM_Id from invoice_master where IM_MacId = @MacId)", cn);
-                        command_del.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
-                        command_del.ExecuteNonQuery();
-
                         strName = AccessDBName.ToString();
                         int index = strName.IndexOf(".");
                         // The file name must have at least three characters before its first dot,
@@ -99,6 +92,15 @@ namespace ABM_6.Setting
 
                             objlist.Add(objmst);
                         }
+                        dr.Close();
+                        cn1.Close();
+
+                        // Runs only after every row from the old file has been read and converted,
+                        // so this machine's invoice lines are kept if reading fails.
+                        MySqlCommand command_del = new MySqlCommand("Delete from invoice_transaction where IT_Id in (select IM_Id from invoice_master where IM_Type = 'I' and IM_MacId = @MacId)", cn);
+                        command_del.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
+                        command_del.ExecuteNonQuery();
+
                         // Saving happens once after all rows are read, so a failure on any row
                         // saves none of them.
                         Program.ObjInvoiceDL.SaveFromAccessToSql_InvoiceTansaction(objlist);
@@ -112,6 +114,13 @@ namespace ABM_6.Setting
             catch (Exception ex)
             {
                 MessageBox.Show("Err ~ frmZTesting ~ btninvoicetransfer_Click: " + ex.Message + "Source: " + ex.Source);
+            }
+            finally
+            {
+                if (cn1 != null)
+                {
+                    cn1.Close();
+                }
             }
         }
     }
