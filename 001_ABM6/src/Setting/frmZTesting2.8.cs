@@ -25,14 +25,6 @@ namespace ABM_6.Setting
                             AccessDBName = txtAccessDbNameNew.Text;
                             cn = objCmp.ConnectForReader(0);
 
-                            // This delete runs before the source file is opened or read. If any
-                            // later step throws, this machine's earlier order_master copies are
-                            // already gone and nothing new is saved. Running the transfer again
-                            // replaces those copies instead of adding duplicates.
-                            MySqlCommand cmd = new MySqlCommand("Delete from order_master where IM_MacId = @MacId", cn);
-                            cmd.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
-                              cmd.ExecuteNonQuery();
-
 
                             strName = AccessDBName.ToString();
                             int index1 = strName.IndexOf(".");
@@ -384,6 +376,14 @@ namespace ABM_6.Setting
                                 lstOrder.Add(Order);
                             }
 
+                            // This delete runs only after every source row has been read, so a
+                            // failure while reading leaves this machine's earlier order_master
+                            // copies in place. Running the transfer again replaces those copies
+                            // instead of adding duplicates.
+                            MySqlCommand cmd = new MySqlCommand("Delete from order_master where IM_MacId = @MacId", cn);
+                            cmd.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
+                              cmd.ExecuteNonQuery();
+
                             ObjOrderDL.SaveFromAccessToSql_OrderMaster(lstOrder);
                             // The count shown is the number of rows read into the list. It
                             // reflects what the save was given, not a count returned by the save.
@@ -399,9 +399,13 @@ namespace ABM_6.Setting
             }
             catch (Exception ex)
             {
-                // Any failure, including a parse error on one row, ends up here after the earlier
-                // delete has already run.
+                // Any failure, including a parse error on one row, ends up here; a failure while
+                // reading comes before the delete.
                 MessageBox.Show("Err ~ frmZTesting ~ btninvoicetransfer_Click: " + ex.Message + "Source: " + ex.Source);
+            }
+            finally
+            {
+                if (cn1 != null) cn1.Close();
             }
             #endregion
         }
@@ -418,12 +422,6 @@ namespace ABM_6.Setting
                         {
                             AccessDBName = txtAccessDbNameNew.Text;
                             cn = objCmp.ConnectForReader(0);
-
-                            // The delete runs before the source file is read, so a later failure
-                            // leaves those line items removed and none saved.
-                            MySqlCommand cmd = new MySqlCommand("Delete from order_transaction where IT_Id in (select IM_Id from invoice_master where IM_MacId = @MacId)", cn);
-                            cmd.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
-                            cmd.ExecuteNonQuery();
 
 
                             strName = AccessDBName.ToString();
@@ -495,6 +493,12 @@ namespace ABM_6.Setting
                                 
                             }
 
+                            // The delete runs only after the source file is read, so a failure
+                            // while reading leaves those line items in place.
+                            MySqlCommand cmd = new MySqlCommand("Delete from order_transaction where IT_Id in (select IM_Id from order_master where IM_MacId = @MacId)", cn);
+                            cmd.Parameters.AddWithValue("@MacId", Program.oGlobal.MacId);
+                            cmd.ExecuteNonQuery();
+
                             // All items are saved in one call after reading, so one bad row means
                             // none are saved.
                             ObjOrderDL.SaveFromAccessToSql_OrderTansaction(lstOrder);
@@ -511,6 +515,10 @@ namespace ABM_6.Setting
             catch (Exception ex)
             {
                 MessageBox.Show("Err ~ frmZTesting ~ btninvoicetransfer_Click: " + ex.Message + "Source: " + ex.Source);
+            }
+            finally
+            {
+                if (cn1 != null) cn1.Close();
             }
             #endregion
         }
