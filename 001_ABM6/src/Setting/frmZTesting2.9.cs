@@ -35,12 +35,6 @@ namespace ABM_6.Setting
                     case DialogResult.Yes:
 
                         AccessDBName = txtAccessDbNameNew.Text;
-                        cn = objCmp.ConnectForReader(0);
-                        // This clears the stock rows this machine imported before, so that running
-                        // the transfer again does not duplicate them. It runs before the Access
-                        // file is opened, so a bad file name still leaves the old rows deleted.
-                        MySqlCommand cmd1 = new MySqlCommand("Delete from stock_master where S_MacId = " + Program.oGlobal.MacId + " and S_VoucherType = 'S'", cn);
-                        cmd1.ExecuteNonQuery();
                         strName = AccessDBName.ToString();
                         int DBType1 = strName.IndexOf(".");
                         // The Access file name is expected to start with a three-character prefix
@@ -123,10 +117,16 @@ namespace ABM_6.Setting
                             optd.Add(obj);
                         }
 
+                        vDataRec.Close();
+                        cn = objCmp.ConnectForReader(0);
+                        // This clears the stock rows this machine imported before, so that running
+                        // the transfer again does not duplicate them. It runs only after all the
+                        // Access rows have been read.
+                        MySqlCommand cmd1 = new MySqlCommand("Delete from stock_master where S_MacId = " + Program.oGlobal.MacId + " and S_VoucherType = 'S'", cn);
+                        cmd1.ExecuteNonQuery();
                         StockMaster optd1 = new StockMaster(Program.MyCmp2, Program.oGlobal);
                         // All rows are saved in a single call after reading finishes. An exception
-                        // during reading therefore saves nothing, although the delete has already
-                        // run.
+                        // during reading therefore saves nothing and deletes nothing.
                         optd1.SaveFor_StockVoucher(optd, "New", "S", 0L, 0, 0);
                         MessageBox.Show("Saved " + optd.Count.ToString() + "");
                         break;
@@ -138,6 +138,10 @@ namespace ABM_6.Setting
             catch (Exception ex)
             {
                 MessageBox.Show("Err ~ frmZTesting ~ btninvoicetransfer_Click: " + ex.Message + "Source: " + ex.Source);
+            }
+            finally
+            {
+                if (cn1 != null) cn1.Close();
             }
 
         }
@@ -224,13 +228,6 @@ namespace ABM_6.Setting
                         int cnt = 0;
 
                         cn = objCmp.ConnectForReader(0);
-                        // Both HSN tables are emptied before the import, so the target ends up
-                        // holding exactly the Access contents. The deletes are not undone if the
-                        // import fails partway.
-                        MySqlCommand cmd = new MySqlCommand("Delete from  g_hsn_master ", cn);
-                        cmd.ExecuteNonQuery();
-                        cmd = new MySqlCommand("Delete from  g_hsn_transaction", cn);
-                        cmd.ExecuteNonQuery();
 
                         string AccessDBName = txtAccessDbNameNew.Text;
                         ConnectionString1 = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + System.AppDomain.CurrentDomain.BaseDirectory + "ABM5_DataTransfer\\" + AccessDBName + "";
@@ -242,6 +239,13 @@ namespace ABM_6.Setting
 
                         OleDbCommand cmd1 = new OleDbCommand(rd, cn1);
                         OleDbDataReader vDataRec = cmd1.ExecuteReader();
+                        // Both HSN tables are emptied once the Access table is open, so the target
+                        // ends up holding exactly the Access contents. The deletes are not undone
+                        // if the import fails partway.
+                        MySqlCommand cmd = new MySqlCommand("Delete from  g_hsn_master ", cn);
+                        cmd.ExecuteNonQuery();
+                        cmd = new MySqlCommand("Delete from  g_hsn_transaction", cn);
+                        cmd.ExecuteNonQuery();
                         while (vDataRec.Read())
                         {
                             HSNMaster obj = new HSNMaster();
@@ -306,6 +310,10 @@ namespace ABM_6.Setting
             {
                 MessageBox.Show("Err ~ frmZTesting_btnItemTransfer_Click: " + ex.Message + "Source: " + ex.Source);
             }
+            finally
+            {
+                if (cn1 != null) cn1.Close();
+            }
 
         }
 
@@ -319,8 +327,8 @@ namespace ABM_6.Setting
         {
             string conn = string.Empty;
             DataTable dtexcel = new DataTable();
-            if (fileExt.CompareTo(".xls") == 0)
-                conn = @"provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + fileName + ";Extended Properties='Excel 8.0;HRD=Yes;IMEX=1';";
+            if (string.Equals(fileExt, ".xls", StringComparison.OrdinalIgnoreCase))
+                conn = @"provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + fileName + ";Extended Properties='Excel 8.0;HDR=NO;IMEX=1';";
             else
                 conn = @"Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + fileName + ";Extended Properties='Excel 12.0;HDR=NO';"; //for above excel 2007  
             using (OleDbConnection con = new OleDbConnection(conn))
@@ -383,6 +391,7 @@ namespace ABM_6.Setting
                     switch (MessageBox.Show("Are You sure Want transfer " + GrpName + " ", "Account", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                     {
                         case DialogResult.Yes:
+                            if (dtexcel.Rows.Count == 0) break;
                             cn = objCmp.ConnectForReader(0);
                             // Detail rows are deleted before their masters, because the subquery
                             // needs the masters in order to find them. Every account in the
@@ -548,6 +557,7 @@ namespace ABM_6.Setting
                     switch (MessageBox.Show("Are You sure Want transfer " + GrpName + " ", "Account", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                     {
                         case DialogResult.Yes:
+                            if (dtexcel.Rows.Count == 0) break;
                             cn = objCmp.ConnectForReader(0);
                             // As in the customer import, details are deleted before the masters in
                             // the selected group.
