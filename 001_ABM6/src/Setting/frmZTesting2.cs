@@ -33,17 +33,6 @@ namespace ABM_6.Setting
                         long MDKID = ((Weldano.AmisysItem)cmbEvraraAbm6Acc.SelectedItem).Value;
                          
                          cn = objCmp.ConnectForReader(0);
-                         // Clears every row of account_balance, not only this group's rows, before
-                         // the accounts are rebuilt.
-                         var cmd = new MySqlCommand("Delete from  account_balance", cn);
-                         cmd.ExecuteNonQuery();
-
-                         // Details must be deleted before their master rows, because this subquery
-                         // finds them through account_master.
-                         cmd = new MySqlCommand("Delete from  account_detail where AD_AccId in (select Am_AccID from account_master where AM_Flag = 'A' and Am_GrpNo = "+MDKID+")", cn);
-                         cmd.ExecuteNonQuery();
-                         cmd = new MySqlCommand("Delete from account_master where  AM_Flag = 'A' and Am_GrpNo = " + MDKID + "", cn);
-                         cmd.ExecuteNonQuery();
                      
                         // File Path
                         AccessDBName = txtAccessDbNameNew.Text;
@@ -73,6 +62,17 @@ namespace ABM_6.Setting
                         OleDbDataAdapter da_ACC = new OleDbDataAdapter(Qry_Acc, cn1);
                         DataTable Dt_ACC = new DataTable();
                         da_ACC.Fill(Dt_ACC);
+                        // Clears every row of account_balance, not only this group's rows, before
+                        // the accounts are rebuilt.
+                        var cmd = new MySqlCommand("Delete from  account_balance", cn);
+                        cmd.ExecuteNonQuery();
+
+                        // Details must be deleted before their master rows, because this subquery
+                        // finds them through account_master.
+                        cmd = new MySqlCommand("Delete from  account_detail where AD_AccId in (select Am_AccID from account_master where AM_Flag = 'A' and Am_GrpNo = "+MDKID+")", cn);
+                        cmd.ExecuteNonQuery();
+                        cmd = new MySqlCommand("Delete from account_master where  AM_Flag = 'A' and Am_GrpNo = " + MDKID + "", cn);
+                        cmd.ExecuteNonQuery();
                         int RECCNT = 0;
                         for (int i = 0; i < Dt_ACC.Rows.Count; i++)
                         {
@@ -206,7 +206,7 @@ namespace ABM_6.Setting
 
                             // AD_ECCNo is read as a transport id. TryParse leaves 0 for text that
                             // is not a number, so no transport is set. The same column is also
-                            // copied to DlNo1 and used for Distance.
+                            // copied to DlNo1.
                             if (Dt_ACC.Rows[i]["AD_ECCNo"].ToString() != "" && Dt_ACC.Rows[i]["AD_ECCNo"] != null)
                             {
                                 long TransportRecId = 0;
@@ -332,12 +332,12 @@ namespace ABM_6.Setting
                                 objRef.TDSPer__AD_TDSPer = 0;
                             }
 
-                            // Distance is taken from AD_ECCNo, not AD_Range; AD_Range only decides
-                            // whether it is read. If AD_ECCNo does not parse, Distance is 0.
+                            // Distance is taken from AD_Range. If AD_Range does not parse,
+                            // Distance is 0.
                             if (Dt_ACC.Rows[i]["AD_Range"].ToString() != "" && Dt_ACC.Rows[i]["AD_Range"] != null)
                             {
                                   double numberValue = 0.0;
-                                  bool parseResult = double.TryParse(Dt_ACC.Rows[i]["AD_ECCNo"].ToString(), out numberValue);
+                                  bool parseResult = double.TryParse(Dt_ACC.Rows[i]["AD_Range"].ToString(), out numberValue);
                                 objRef.Distance__AD_Distance = numberValue;
                             }
                             else
@@ -401,6 +401,7 @@ namespace ABM_6.Setting
                 // failed.
                 MessageBox.Show("Err ~ frmZTesting ~ btnEVRARAAccTransfer: " + ex.Message + Environment.NewLine + "Account Name: " + Str_Name);
                 MessageBox.Show("" + Count + "");
+                if (cn1 != null) cn1.Close();
             }
         }
         #endregion
@@ -502,6 +503,7 @@ namespace ABM_6.Setting
             {
                 MessageBox.Show("Err ~ frmZTesting ~ btnEVRARAAccTransfer: " + ex.Message + "Source: " + ex.Source);
                 MessageBox.Show("" + Count + "");
+                if (cn1 != null) cn1.Close();
             }
         }
         #endregion
@@ -584,6 +586,7 @@ namespace ABM_6.Setting
                 // Shows how many rows were updated before the error. Those updates are not undone.
                 MessageBox.Show("" + Count + "");
                 MessageBox.Show("Err ~ frmZTesting ~ btnEVRARAAccTransfer: " + ex.Message + "Source: " + ex.Source);
+                if (cn1 != null) cn1.Close();
             }
         }
         #endregion
@@ -667,6 +670,7 @@ namespace ABM_6.Setting
             {
                 MessageBox.Show("" + Count + "");
                 MessageBox.Show("Err ~ frmZTesting ~ btnEVRARAAccTransfer: " + ex.Message + "Source: " + ex.Source);
+                if (cn1 != null) cn1.Close();
             }
         }
         #endregion
