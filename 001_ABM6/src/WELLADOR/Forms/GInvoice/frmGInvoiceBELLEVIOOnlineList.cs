@@ -188,13 +188,14 @@ namespace ABM_6.Forms.GInvoice
                 System.IO.StreamWriter sw;
 
                 // The timestamp uses the pattern yyyyMMdd_HHmmss, so it has a resolution of one
-                // second.
-                strFile = (DateTime.Now.Year).ToString() + (DateTime.Now.Date.Month).ToString("00") + (DateTime.Now.Date.Day).ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
+                // second. DateTime.Now is read once, so all parts come from the same instant.
+                DateTime dtNow = DateTime.Now;
+                strFile = (dtNow.Year).ToString() + (dtNow.Date.Month).ToString("00") + (dtNow.Date.Day).ToString("00") + "_" + dtNow.Hour.ToString("00") + dtNow.Minute.ToString("00") + dtNow.Second.ToString("00");
                 // The file name is company code, timestamp and invoice number. Two sends for the
-                // same invoice in the same second reuse the name, and FileMode.Create overwrites
+                // same invoice in the same second reuse the name, and FileMode.Append adds to
                 // the earlier file.
                 strOutputFileWithPath = strPath + "SMS\\Outbox\\" + Program.CmpCode.ToString() + "_" + strFile + "_" + InvNo + ".csv";
-                FileStreamC = new System.IO.FileStream(strOutputFileWithPath, System.IO.FileMode.Create, System.IO.FileAccess.Write);
+                FileStreamC = new System.IO.FileStream(strOutputFileWithPath, System.IO.FileMode.Append, System.IO.FileAccess.Write);
                 sw = new System.IO.StreamWriter(FileStreamC);
                 // The logged line is "number,template text". It holds the raw template, not the
                 // built message.
@@ -603,8 +604,9 @@ namespace ABM_6.Forms.GInvoice
                 string ODRANGE = amPeriod.FromDate.ToString("MMMM") + "-" + amPeriod.FromDate.ToString("yy");
                 ODRANGE = " (" + ODRANGE + ") ";
                 string messageBody = "";
-                System.Net.Mail.MailMessage message = new System.Net.Mail.MailMessage();
-                System.Net.Mail.SmtpClient smtp = new System.Net.Mail.SmtpClient("smtp.gmail.com");
+                using (System.Net.Mail.MailMessage message = new System.Net.Mail.MailMessage())
+                using (System.Net.Mail.SmtpClient smtp = new System.Net.Mail.SmtpClient("smtp.gmail.com"))
+                {
 
                 messageBody = "Dear Sir/Madam," + System.Environment.NewLine + System.Environment.NewLine;
                 messageBody += "Please find the " + ReportType + ODRANGE + " with the attachment. " + System.Environment.NewLine + System.Environment.NewLine;
@@ -625,6 +627,7 @@ namespace ABM_6.Forms.GInvoice
                 message.Dispose();
 
                 return true;
+                }
             }
             catch (Exception E)
             {
