@@ -117,6 +117,7 @@ namespace ABM_6.Forms.GInvoice
                             dblDiscper = double.Parse(srtDisc.ToString());
                             // Example: a total of 1255.00 with "10%" gives a discount of 125.5.
                             dblDiscAmt = (dblTotalAmt * dblDiscper) / 100;
+                            dblDiscAmt = System.Math.Round(dblDiscAmt, 2, MidpointRounding.AwayFromZero);
                         }
                     }
                     else if (txtDiscper.Text.Contains("="))
