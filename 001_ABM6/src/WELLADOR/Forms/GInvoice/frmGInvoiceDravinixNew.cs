@@ -38,6 +38,7 @@ namespace ABM_6.Forms.GInvoice
 			try
 			{
 				Program.oGlobal.objLog.WriteFormLog(Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+				Activated -= frmGInvoiceDravinixNew_Activated;
 				AmiTheme2016.ApplyTheme(this);
 				Program.oGlobal.UserStatus(this, Program.LstUserRights);
 				base.CancelButton = btnCancel;
@@ -554,6 +555,8 @@ namespace ABM_6.Forms.GInvoice
 				int count = dataGridView1.Rows.Count;
 				int columnIndex = currentCell.ColumnIndex;
 				int rowIndex = currentCell.RowIndex;
+				e.Control.KeyPress -= AmiGridView.AllowAll;
+				e.Control.KeyPress -= AmiGridView.CheckKeyDigitForInvoice;
 				// Key filters are attached only when the cell is column 34, or on the placeholder
 				// row, or on a row whose flag is not "I". On any other row, Value.ToString() on a
 				// null column 10 throws and is caught below.
