@@ -514,7 +514,8 @@ namespace ABM_6.Forms.GInvoice
                         // ends at the next space.
                         string SMS = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "SMS1", sms);
                         string headerandcontent = lstAccount[i].AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
-                        bool IsContinue = true; int cnt = 0;
+                        bool IsContinue = SMS.Contains("@"); int cnt = 0;
+                        if (!IsContinue) headerandcontent += SMS;
                         // Each pass copies the text before the next '@', then replaces the token
                         // up to the next space. For example, "bill no @Invno dated" with invoice
                         // 105 appends "bill no 105 " and keeps " dated". The loop stops once no
@@ -568,6 +569,12 @@ namespace ABM_6.Forms.GInvoice
                                 }
                             }
 
+                            if (SMS.StartsWith("@"))
+                            {
+                                headerandcontent += "@";
+                                SMS = SMS.Substring(1);
+                            }
+
                             IsContinue = SMS.Contains("@");
                         } //While Loop
 
@@ -588,10 +595,11 @@ namespace ABM_6.Forms.GInvoice
                     }
 
 
-                    // The time stamp has the form yyyyMMdd_HHmmss. Two messages for the same
-                    // invoice within one second write to the same file name, and FileMode.Create
-                    // overwrites the earlier one.
-                    string ss = DateTime.Now.Date.Year + DateTime.Now.Date.Month.ToString("00") + DateTime.Now.Date.Day.ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
+                    // The time stamp has the form yyyyMMdd_HHmmss, all parts from one reading of
+                    // the clock. Two messages for the same invoice within one second write to the
+                    // same file name, and FileMode.Create overwrites the earlier one.
+                    DateTime dtNow = DateTime.Now;
+                    string ss = dtNow.Date.Year + dtNow.Date.Month.ToString("00") + dtNow.Date.Day.ToString("00") + "_" + dtNow.Hour.ToString("00") + dtNow.Minute.ToString("00") + dtNow.Second.ToString("00");
                     string filrn = logPath + "SMS\\" + Program.CmpCode.ToString() + "_" + ss + "_" + lstInv[i].InvNo__IM_InvNo.ToString() + ".csv";
                     System.IO.FileStream fs = new System.IO.FileStream(filrn, System.IO.FileMode.Create, System.IO.FileAccess.Write);
                     System.IO.StreamWriter m_streamWriter = new System.IO.StreamWriter(fs);
