@@ -160,6 +160,8 @@ namespace ABM_6.Forms.GInvoice
                 {
                     if (!((dataGridView1.Rows.Count - 1) == i))
                     {
+                        try
+                        {
                         //Due Days
                         if (Convert.ToDouble(dataGridView1["PendingAmt", i].Value.ToString()) != 0)
                         {
@@ -256,6 +258,12 @@ namespace ABM_6.Forms.GInvoice
                         {
                             dataGridView1["AgentName", i].Style.BackColor = System.Drawing.Color.YellowGreen;
                         }
+                        }
+                        catch (Exception ex)
+                        {
+                            LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :  Row " + i + " : " + ex.Message + " Source : " + ex.Source;
+                            Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                        }
 
                         if (dataGridView1["IM_Year", i].Value.ToString() != Program.CurrentYear)
                         {
@@ -349,8 +357,10 @@ namespace ABM_6.Forms.GInvoice
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
 
         }
