@@ -39,6 +39,7 @@ namespace ABM_6.Forms.GInvoice
                 // The last grid row holds no invoice data, so double-clicking it does nothing.
                 if (dataGridView1.Rows.Count - 1 == rowindex)
                 {
+                    frmTransaction.Dispose();
                     return;
                 }
                 // The id and the other fields are read by column name. A missing column or a null
@@ -53,6 +54,7 @@ namespace ABM_6.Forms.GInvoice
                 frmTransaction.TableName = "invoice_transaction";
                 frmTransaction.StartPosition = FormStartPosition.CenterParent;
                 frmTransaction.ShowDialog();
+                frmTransaction.Dispose();
             }
             catch (Exception ex)
             {
@@ -142,6 +144,7 @@ namespace ABM_6.Forms.GInvoice
                 ReportNameInvoice = frm.ReportNameInvoice;
                 if (itemType.Length == 0)
                 {
+                    frm.Dispose();
                     return;
                 }
                 // itemType, ReportNameInvoice and itemid all come from the type dialog. An empty
@@ -149,6 +152,7 @@ namespace ABM_6.Forms.GInvoice
                 int iCount = itemType.Length;
                 Int64[] idsData = new Int64[iCount];
                 idsData = frm.itemid;
+                frm.Dispose();
                 string strWithAddress = "N";
                 if (ChkWithAddress.Checked)
                     strWithAddress = "Y";
@@ -264,6 +268,7 @@ namespace ABM_6.Forms.GInvoice
                 // report unchanged as strIds2.
                 strIds2 = frm.Ids;
                 ReportNameInvoice = frm.ReportNameInvoice;
+                frm.Dispose();
                 if (itemType.Length == 0)
                 {
                     return;
