@@ -44,9 +44,8 @@ namespace ABM_6.Forms.GInvoice
                     intRow = dataGridView1.CurrentRow.Index;
                     GvId = long.Parse(dataGridView1["IM_Id", intRow].Value.ToString());
                 }
-                // In the checkbox branch intRow is not set here, so the challan is read from
-                // whichever row intRow last pointed to, while GvId comes from
-                // Get_Selected_Invoices.
+                // In the checkbox branch Get_Selected_Invoices sets intRow to the one ticked row,
+                // the row whose IM_Id it returns as GvId.
                 string chId = dataGridView1["IM_RcvdChallan", intRow].Value.ToString();
                 Program.ObjInvoiceDL.Update_challan_RcvdFlag(GvId, chId);
                 MessageBox.Show("Record Update Successfully");
