@@ -489,7 +489,8 @@ namespace ABM_6.Forms.GInvoice
                         // The company INI can override the built-in template under SMS/SMS1.
                         FinalMsg = INIAccess.INIRead(Program.oGlobal.CompanyIni, "SMS", "SMS1", smsText);
                         Msg = lstacc[k].AccDetails.Mobile1__AD_Mobile1 + ",";
-                        Flag = true;
+                        Flag = FinalMsg.Contains("@");
+                        if (!Flag) Msg += FinalMsg;
                         len = 0;
                         // Each pass copies the text before the next '@'. It then takes the token
                         // up to the next space and swaps it for its value. For example, "bill no
@@ -498,8 +499,8 @@ namespace ABM_6.Forms.GInvoice
                         {
                             Message1 = "";
 
-                            // The template must contain at least one '@' on entry. IndexOf would
-                            // return -1, and Substring would then throw.
+                            // The loop is entered only while an '@' remains, so IndexOf never
+                            // returns -1 here.
                             len = FinalMsg.IndexOf('@');
                             Message1 = FinalMsg.Substring(0, len);
                             Msg += Message1;
@@ -526,6 +527,11 @@ namespace ABM_6.Forms.GInvoice
                                     Msg = Msg + lstinv[k].BillAmt__IM_BillAmt + " ";
                                     FinalMsg = FinalMsg.Substring(i);
                                 }
+                                else
+                                {
+                                    Msg = Msg + Message1;
+                                    FinalMsg = FinalMsg.Substring(i);
+                                }
                                 // After replacing a token, the rest is checked at once, so a
                                 // template ending in "@Invno @Cmpname" still finishes in this
                                 // pass.
@@ -541,6 +547,11 @@ namespace ABM_6.Forms.GInvoice
                                 {
                                     FinalMsg = "";
                                     Msg = Msg + Program.CmpName;
+                                }
+                                else
+                                {
+                                    Msg = Msg + FinalMsg;
+                                    FinalMsg = "";
                                 }
                             }
                             // Parsing continues while any '@' remains in the rest of the template.
@@ -559,9 +570,10 @@ namespace ABM_6.Forms.GInvoice
                             }
                         }
                         // The timestamp is in the form yyyyMMdd_HHmmss, for example
-                        // 20240105_093007. Files made in the same second differ only by invoice
-                        // number.
-                        m1 = DateTime.Now.Date.Year + DateTime.Now.Date.Month.ToString("00") + DateTime.Now.Date.Day.ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
+                        // 20240105_093007, all parts from one reading of the clock. Files made in
+                        // the same second differ only by invoice number.
+                        DateTime dtNow = DateTime.Now;
+                        m1 = dtNow.Date.Year + dtNow.Date.Month.ToString("00") + dtNow.Date.Day.ToString("00") + "_" + dtNow.Hour.ToString("00") + dtNow.Minute.ToString("00") + dtNow.Second.ToString("00");
 
                         // Example name: <CmpCode>_20240105_093007_1045.csv. FileMode.Create
                         // overwrites a file that already has the same name.
