@@ -159,7 +159,11 @@ namespace ABM_6.Forms.GInvoice
                             return true;
                         }
 
-                        bool FoundFlag = true;
+                        bool FoundFlag = SMSDescription.Contains("@");
+                        if (!FoundFlag)
+                        {
+                            SMSText = SMSDescription;
+                        }
                         int Count = 0;
                         // Template expansion. Text up to each "@" is copied as it stands. The
                         // token runs from "@" to the next space and is swapped for invoice data.
@@ -223,9 +227,15 @@ namespace ABM_6.Forms.GInvoice
                                 }
                             }
 
+                            if (SMSDescription.StartsWith("@"))
+                            {
+                                SMSText = SMSText + (PosBlank > 0 ? SMSDescription.Substring(0, PosBlank) : SMSDescription);
+                                SMSDescription = PosBlank > 0 ? SMSDescription.Substring(PosBlank) : "";
+                            }
+
                             // The loop ends when no "@" is left in the unread part of the
-                            // template. A token that matches none of the cases above leaves
-                            // SMSDescription unchanged.
+                            // template. A token that matches none of the cases above is
+                            // copied as it stands.
                             FoundFlag = SMSDescription.Contains("@");
 
                         }
@@ -299,7 +309,11 @@ namespace ABM_6.Forms.GInvoice
                             return true;
                         }
 
-                        bool FoundFlag = true;
+                        bool FoundFlag = SMSText.Contains("@");
+                        if (!FoundFlag)
+                        {
+                            SMSDesc1 = SMSText;
+                        }
                         int Count = 0;
                         while (FoundFlag)
                         {
@@ -349,6 +363,13 @@ namespace ABM_6.Forms.GInvoice
                                     SMSText = "";
                                     SMSDesc1 = SMSDesc1 + " ~ " + Program.CmpName.ToString();
                                 }
+                            }
+
+                            // A token not handled above is copied as it stands.
+                            if (SMSText.StartsWith("@"))
+                            {
+                                SMSDesc1 = SMSDesc1 + (PosBlank > 0 ? SMSText.Substring(0, PosBlank) : SMSText);
+                                SMSText = PosBlank > 0 ? SMSText.Substring(PosBlank) : "";
                             }
 
                             FoundFlag = SMSText.Contains("@");
@@ -424,7 +445,11 @@ namespace ABM_6.Forms.GInvoice
                             return true;
                         }
 
-                        bool FoundFlag = true;
+                        bool FoundFlag = SMSDescription.Contains("@");
+                        if (!FoundFlag)
+                        {
+                            SMSText = SMSDescription;
+                        }
                         int Count = 0;
                         while (FoundFlag)
                         {
@@ -478,6 +503,13 @@ namespace ABM_6.Forms.GInvoice
                                     SMSDescription = "";
                                     SMSText = SMSText + " ~ " + Program.CmpName.ToString();
                                 }
+                            }
+
+                            // A token not handled above is copied as it stands.
+                            if (SMSDescription.StartsWith("@"))
+                            {
+                                SMSText = SMSText + (PosBlank > 0 ? SMSDescription.Substring(0, PosBlank) : SMSDescription);
+                                SMSDescription = PosBlank > 0 ? SMSDescription.Substring(PosBlank) : "";
                             }
 
                             FoundFlag = SMSDescription.Contains("@");
@@ -555,7 +587,11 @@ namespace ABM_6.Forms.GInvoice
                             return true;
                         }
 
-                        bool FoundFlag = true;
+                        bool FoundFlag = SMSDesc1.Contains("@");
+                        if (!FoundFlag)
+                        {
+                            SMSText = SMSDesc1;
+                        }
                         int Count = 0;
                         while (FoundFlag)
                         {
@@ -606,6 +642,13 @@ namespace ABM_6.Forms.GInvoice
                                     SMSDesc1 = "";
                                     SMSText = SMSText + " ~ " + Program.CmpName.ToString();
                                 }
+                            }
+
+                            // A token not handled above is copied as it stands.
+                            if (SMSDesc1.StartsWith("@"))
+                            {
+                                SMSText = SMSText + (PosBlank > 0 ? SMSDesc1.Substring(0, PosBlank) : SMSDesc1);
+                                SMSDesc1 = PosBlank > 0 ? SMSDesc1.Substring(PosBlank) : "";
                             }
 
                             FoundFlag = SMSDesc1.Contains("@");
@@ -697,21 +740,22 @@ namespace ABM_6.Forms.GInvoice
 
                 //Save as csv file
                 string textdate = "";
-                // The timestamp has the form yyyyMMdd_HHmmss. DateTime.Now is read separately for
-                // each part, so the parts can come from different instants at a second boundary.
-                textdate = DateTime.Now.Year +
-                DateTime.Now.Date.Month.ToString("00") +
-                DateTime.Now.Date.Day.ToString("00") + "_" +
-                DateTime.Now.Hour.ToString("00") +
-                DateTime.Now.Minute.ToString("00") +
-                DateTime.Now.Second.ToString("00");
+                // The timestamp has the form yyyyMMdd_HHmmss. DateTime.Now is read once, so all
+                // parts come from the same instant.
+                DateTime dtNow = DateTime.Now;
+                textdate = dtNow.Year +
+                dtNow.Date.Month.ToString("00") +
+                dtNow.Date.Day.ToString("00") + "_" +
+                dtNow.Hour.ToString("00") +
+                dtNow.Minute.ToString("00") +
+                dtNow.Second.ToString("00");
                 // The file name is <CmpCode>_<timestamp>_<InvNo>.csv. Two sends for the same
-                // invoice within the same second share a name, and FileMode.Create overwrites the
+                // invoice within the same second share a name, and FileMode.Append adds to the
                 // earlier file.
                 string filename = SMSPath + @"SMS\Outbox\" + Program.CmpCode.ToString() + "_" + textdate + "_" + InvNo + ".csv";
-                FileStream o = new FileStream(filename, FileMode.Create, FileAccess.Write);
+                FileStream o = new FileStream(filename, FileMode.Append, FileAccess.Write);
                 StreamWriter w = new StreamWriter(o);
-                // Each file holds one line of the form "number,message text". The message text is
+                // Each send adds one line of the form "number,message text". The message text is
                 // not quoted, so any commas in it become extra fields.
                 Desc = Number + "," + Desc;
                 w.WriteLine(Desc);
