@@ -215,6 +215,10 @@ namespace ABM_6.Forms.GInvoiceR
                         // ".pdf" is appended to the chosen name, so "ret" is saved as "ret.pdf".
                         SalesReportFileName = saveFileDialog1.FileName + ".pdf";
                     }
+                    else
+                    {
+                        return;
+                    }
                     frmrptviewer.FileName = SalesReportFileName;
                     frmrptviewer.blnwhatapp = true;
                     frmrptviewer.ToNumber = WhatsAppNo;
@@ -364,15 +368,14 @@ namespace ABM_6.Forms.GInvoiceR
                         // previous month.
                         if (day > icount)
                         {
-                            // The string is built day/month/year and then parsed with the current
-                            // culture.
+                            // The string is built day/month/year and then parsed as day/month/year.
                             sBdate = ((day - icount) + "/" + month + "/" + year);
                         }
                         else
                         {
                             sBdate = ("01/" + month + "/" + year);
                         }
-                        amPeriod.FromDate = Convert.ToDateTime(sBdate);
+                        amPeriod.FromDate = DateTime.ParseExact(sBdate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                         amPeriod.ToDate = DateTime.Now;
                     }
 
@@ -654,7 +657,7 @@ namespace ABM_6.Forms.GInvoiceR
                 }
                 else
                 {
-                    if (txtAmountFrom.Text.Length > 0)
+                    if (txtAmountFrom.Text.Length > 0 && txtAmountFrom.Text != ".")
                     {
                         ObjInvoiceFilter.AmountFrom = Convert.ToDouble(txtAmountFrom.Text.ToString());
                     }
@@ -689,7 +692,7 @@ namespace ABM_6.Forms.GInvoiceR
                 {
                     // When only To is filled, there is an upper bound only, and From stays -1 from
                     // the block above.
-                    if (txtAmountTo.Text.Length > 0)
+                    if (txtAmountTo.Text.Length > 0 && txtAmountTo.Text != ".")
                     {
                         ObjInvoiceFilter.AmountTo = Convert.ToDouble(txtAmountTo.Text.ToString());
                     }
