@@ -293,9 +293,11 @@ namespace ABM_6.Forms.GInvoiceR
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception exc)
             {
-
+                LogMessage = "Err ~ " + this.Name + " ~  " + MethodInfo.GetCurrentMethod().Name + "()  :   " + exc.Message.ToString() + " Source : " + exc.Source.ToString();
+                MessageBox.Show(LogMessage);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
         #endregion
@@ -418,10 +420,10 @@ namespace ABM_6.Forms.GInvoiceR
                 int ColIndex = CurrCell.ColumnIndex;
                 int RowIndex = CurrCell.RowIndex;
                 // The first three rows and the last row hold the net, advance and receipt totals
-                // and are never edited; note that it is the item grid that is set read-only here.
+                // and are never edited, so the receipt grid is set read-only here.
                 if (RowIndex / 3 == 0 || (DataGridView2.Rows.Count - 1 == RowIndex && RowIndex != 0) || RowIndex == 0 || DataGridView2.Rows.Count - 1 == RowIndex)
                 {
-                    dataGridView1.ReadOnly = true;
+                    DataGridView2.ReadOnly = true;
                     return;
                 }
                 // Only amount columns past index 10 are editable, and never the last column.
