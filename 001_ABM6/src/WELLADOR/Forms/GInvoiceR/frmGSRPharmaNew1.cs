@@ -175,6 +175,7 @@ namespace ABM_6.Forms.GInvoiceR
                 
                 if (txtcgstper.Text.ToString().Trim() != "")
                 {
+                    cgstper1 = Double.Parse(txtcgstper.Text.ToString());
                 }
                 cgstAmt1 = ((Taxable * cgstper1) / 100);
                 cgstAmt1 = Math.Round(cgstAmt1, 2, MidpointRounding.AwayFromZero);
@@ -182,6 +183,7 @@ namespace ABM_6.Forms.GInvoiceR
 
                 if (txtsgstper.Text.ToString().Trim() != "")
                 {
+                    sgstPer1 = Double.Parse(txtsgstper.Text.ToString());
                 }
 
                 sgstAmt1 = ((Taxable * sgstPer1) / 100);
@@ -190,6 +192,7 @@ namespace ABM_6.Forms.GInvoiceR
 
                 if (txtIgstPer.Text.ToString().Trim() != "")
                 {
+                    igstper1 = Double.Parse(txtIgstPer.Text.ToString());
                 }
 
                 igstAmt1 = (Taxable * igstper1) / 100;
@@ -296,7 +299,7 @@ namespace ABM_6.Forms.GInvoiceR
 
 
 
-                if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value == null)
+                if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value == null || dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString() == "")
                 {
                     ObjInvoice.TotalAmt01__IM_TotalAmt01 = 0;
                 }
@@ -311,7 +314,7 @@ namespace ABM_6.Forms.GInvoiceR
                 // string.
                 ObjInvoice.Charges01Desc__IM_Charges01Desc = dataGridView1[3, dataGridView1.Rows.Count - 32].Value.ToString();
                 ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
-                ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
+                ObjInvoice.Charges01Amt__IM_Charges01Amt = dataGridView1[55, dataGridView1.Rows.Count - 32].Value == null ? 0.00 : Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
                 ObjInvoice.Charges02Desc__IM_Charges02Desc = dataGridView1[3, dataGridView1.Rows.Count - 31].Value.ToString();
                 ObjInvoice.Charges02Perc__IM_Charges02Perc = SetChargesPerc(dataGridView1.Rows.Count - 31);
 
