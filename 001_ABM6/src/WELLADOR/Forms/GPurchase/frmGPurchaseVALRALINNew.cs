@@ -117,7 +117,7 @@ namespace ABM_6.Forms.GPurchase
                 }
 
                 //Set TotalAmt01 (Net Amt)
-                if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value == null)
+                if (dataGridView1[55, dataGridView1.Rows.Count - 33].Value == null || dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString() == "")
                     ObjInvoice.TotalAmt01__IM_TotalAmt01 = 0.0;
                 else
                     ObjInvoice.TotalAmt01__IM_TotalAmt01 = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 33].Value.ToString());
@@ -125,10 +125,10 @@ namespace ABM_6.Forms.GPurchase
                 //Set Charges01
                 ObjInvoice.Charges01Desc__IM_Charges01Desc = dataGridView1[3, dataGridView1.Rows.Count - 32].Value.ToString();
                 // Charge and tax rows read their description from column 3 and their amount from
-                // column 55. Only Charges02-05 and Tax01-03 fall back to 0 on a null amount; the
+                // column 55. Only Charges01-05 and Tax01-03 fall back to 0 on a null amount; the
                 // other rows throw on a null cell.
                 ObjInvoice.Charges01Perc__IM_Charges01Perc = SetChargesPerc(dataGridView1.Rows.Count - 32);
-                ObjInvoice.Charges01Amt__IM_Charges01Amt = Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
+                ObjInvoice.Charges01Amt__IM_Charges01Amt = dataGridView1[55, dataGridView1.Rows.Count - 32].Value == null ? 0.00 : Convert.ToDouble(dataGridView1[55, dataGridView1.Rows.Count - 32].Value.ToString());
 
 
 
