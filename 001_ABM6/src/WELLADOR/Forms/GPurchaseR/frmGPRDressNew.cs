@@ -586,7 +586,8 @@ namespace ABM_6.Forms.GPurchaseR
                     {
                         // This is cleared while the row's own cells are written, so the
                         // CellValueChanged handler skips its grid-wide recalculation for each
-                        // write. It is set back to true only after the net amount is stored.
+                        // write. It is set back to true after the net amount is stored, or when
+                        // the calculation fails.
                         blnGridChanged = false;
 
                         #region <<<<<<<<<<<<<<<< Local Variables >>>>>>>>
@@ -614,9 +615,9 @@ namespace ABM_6.Forms.GPurchaseR
 
                             if (dbl_Pcs == 0)
                             {
-                                // Only the cell is reset to "1"; dbl_Pcs stays 0 for the rest of
-                                // this pass, so the taxable amount and every GST amount in this
-                                // call come out as 0.
+                                // The cell is reset to "1" and dbl_Pcs follows it, so the amounts
+                                // below are worked on one piece.
+                                dbl_Pcs = 1;
                                 dataGridView1[28, rowindex].Value = "1";
                             }
                         }
@@ -747,8 +748,11 @@ namespace ABM_6.Forms.GPurchaseR
                 #endregion
             }
 
-            catch (Exception)
+            catch (Exception ex)
             {
+                blnGridChanged = true;
+                LogMessage = ("Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source);
+                Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
             }
         }
         #endregion
@@ -821,7 +825,7 @@ namespace ABM_6.Forms.GPurchaseR
                     return;
                 }
 
-                int delR = dataGridView1.CurrentCell.RowIndex;
+                int delR = e.Row.Index;
                 String RecordType = "";
                 // Only item lines may be deleted; summary rows fall to the else branch and the
                 // delete is cancelled. A null in column 10 throws here and is caught and logged
