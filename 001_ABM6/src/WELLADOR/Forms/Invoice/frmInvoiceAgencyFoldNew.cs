@@ -162,7 +162,7 @@ namespace ABM_6.Forms.Invoice
        
                             // Every row already in the grid is compared with the selected item so
                             // the same item cannot be added twice.
-                            int itemid = int.Parse(dataGridView1[4, i].Value.ToString());
+                            int itemid = int.Parse(dataGridView1[3, i].Value.ToString());
                             if (itemid == SelItem.Value)
                             {
                                 MessageBox.Show("Item Already Exist..", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -278,7 +278,7 @@ namespace ABM_6.Forms.Invoice
                         for (i = 0; i < r; i++)
                         {
 
-                            int itemid = int.Parse(dataGridView1[4, i].Value.ToString());
+                            int itemid = int.Parse(dataGridView1[3, i].Value.ToString());
                             if (itemid == SelItem.Value)
                             {
                                 MessageBox.Show("Item Already Exist..");
@@ -615,13 +615,13 @@ namespace ABM_6.Forms.Invoice
                 if (alstCustomer1.SelText == "")
                 {
                     MessageBox.Show("Please Select Customer", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    alstSupplierParty.Focus();
+                    alstCustomer1.Focus();
                     return;
                 }
                 if (alstCustParty.SelText == "")
                 {
                     MessageBox.Show("Please Select Customer", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    alstSupplierParty.Focus();
+                    alstCustParty.Focus();
                     return;
                 }
                 if (alstSupplierParty.SelText == "")
@@ -769,6 +769,7 @@ namespace ABM_6.Forms.Invoice
                         LogMessage = "Record Not Saved.";
                         MessageBox.Show(LogMessage, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         Program.oGlobal.objLog.WriteLog(LogMessage);
+                        return;
 
                     }
                     alstCustParty.Focus();
@@ -815,6 +816,7 @@ namespace ABM_6.Forms.Invoice
                         LogMessage = "Record is not Updated ";
                         MessageBox.Show(LogMessage, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         Program.oGlobal.objLog.WriteLog(LogMessage);
+                        return;
                     }
                 }
                 // This runs after both New and Edit saves. The next bill number for the current
