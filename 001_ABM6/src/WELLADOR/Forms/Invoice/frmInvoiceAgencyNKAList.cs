@@ -874,15 +874,14 @@ namespace ABM_6.Forms.Invoice
                         // "@SuppName", "@trana", "@L.R.No." and "@LRDate." are replaced, and a
                         // trailing "@Cmpname." becomes " ~ " plus the company name. The loop runs
                         // while an '@' remains in the unconsumed text.
-                        bool Flg = true;
+                        bool Flg = _Desc.Contains("@");
 
                         while (Flg == true)
                         {
                             string _F = "";
 
-                            // If the message has an '@' token that no branch consumes, _Desc stays
-                            // the same and the loop repeats forever. The known tokens each drop
-                            // themselves by cutting _Desc at the following space.
+                            // An '@' token that no branch consumes is copied as it is. The known
+                            // tokens each drop themselves by cutting _Desc at the following space.
                             var Ivn = _Desc.IndexOf("@");
                             _F = _Desc.Substring(0, Ivn);
 
@@ -941,8 +940,15 @@ namespace ABM_6.Forms.Invoice
                                     _DescF = _DescF + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (_Desc.StartsWith("@"))
+                            {
+                                var Cut = In > 0 ? In : _Desc.Length;
+                                _DescF = _DescF + _Desc.Substring(0, Cut);
+                                _Desc = _Desc.Substring(Cut);
+                            }
                             Flg = _Desc.Contains("@");
                         }
+                        _DescF = _DescF + _Desc;
 
 
                         Send_Message(_DescF, _MobileNo, _lstInvoice[j].InvNo__IM_InvNo.ToString());
@@ -1036,7 +1042,7 @@ namespace ABM_6.Forms.Invoice
                         }
 
 
-                        bool Flg = true;
+                        bool Flg = _Desc.Contains("@");
 
                         // This works like the loop in sendSMS_LRNo but with due-reminder tokens:
                         // "@Invno" (which takes the customer reference number), "@Invdate" and
@@ -1092,8 +1098,15 @@ namespace ABM_6.Forms.Invoice
                                     _DescF = _DescF + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (_Desc.StartsWith("@"))
+                            {
+                                var Cut = In > 0 ? In : _Desc.Length;
+                                _DescF = _DescF + _Desc.Substring(0, Cut);
+                                _Desc = _Desc.Substring(Cut);
+                            }
                             Flg = _Desc.Contains("@");
                         }
+                        _DescF = _DescF + _Desc;
 
 
                         Send_Message(_DescF, _MobileNoF, _lstInvoice[j].InvNo__IM_InvNo.ToString());
