@@ -685,7 +685,7 @@ namespace ABM_6.Forms.Invoice
                         }
 
 
-                        bool NTxtFlag = true;
+                        bool NTxtFlag = NTxt.Contains("@");
                         int count = 0;
                         // Fills one message per invoice from the template: the text before each
                         // '@' is copied as is, then a known tag up to the next space is replaced
@@ -760,21 +760,28 @@ namespace ABM_6.Forms.Invoice
                             {
                                 // This branch is reached when no space follows the '@', which
                                 // means the tag is the last word in the template. Only "@Cmpname."
-                                // is handled here; any other tag in this position is not consumed.
+                                // is handled here; any other tag in this position is copied below.
                                 if (NTxt == "@Cmpname.")
                                 {
                                     NTxt = "";
                                     SMSText = SMSText + " ~ " + Program.CmpName.ToString();
                                 }
                             }
-                            // The loop keeps going only while an '@' is left. An unknown tag
-                            // followed by a space is not consumed, so the next pass finds the same
-                            // '@' again.
+                            // An unknown tag is not replaced; it is copied as it stands so the
+                            // next pass moves on to the following '@'.
+                            if (NTxt.StartsWith("@"))
+                            {
+                                int NTxtEnd = NTxtTagIndex > 0 ? NTxtTagIndex : NTxt.Length;
+                                SMSText = SMSText + NTxt.Substring(0, NTxtEnd);
+                                NTxt = NTxt.Substring(NTxtEnd);
+                            }
+                            // The loop keeps going only while an '@' is left.
                             NTxtFlag = NTxt.Contains("@");
 
 
                         }
 
+                        SMSText = SMSText + NTxt;
                         Send_Message(SMSText, CustPhone, ltInvoice[i].InvNo__IM_InvNo.ToString());
                     }
                 }
@@ -849,7 +856,7 @@ namespace ABM_6.Forms.Invoice
                         }
 
 
-                        bool NTxtFlag = true;
+                        bool NTxtFlag = NTxtcopy.Contains("@");
                         int count = 0;
                         while (NTxtFlag)
                         {
@@ -903,10 +910,17 @@ namespace ABM_6.Forms.Invoice
                                     SMSText = SMSText + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (NTxtcopy.StartsWith("@"))
+                            {
+                                int NTxtEnd = NTxtTagIndex > 0 ? NTxtTagIndex : NTxtcopy.Length;
+                                SMSText = SMSText + NTxtcopy.Substring(0, NTxtEnd);
+                                NTxtcopy = NTxtcopy.Substring(NTxtEnd);
+                            }
                             NTxtFlag = NTxtcopy.Contains("@");
 
                         }
 
+                        SMSText = SMSText + NTxtcopy;
                         Send_Message(SMSText, CustPhone, ltInvoice[i].InvNo__IM_InvNo.ToString());
                     }
                 }
@@ -986,7 +1000,7 @@ namespace ABM_6.Forms.Invoice
                         }
 
 
-                        bool NTxtFlag = true;
+                        bool NTxtFlag = NTxt.Contains("@");
                         int count = 0;
                         while (NTxtFlag)
                         {
@@ -1039,10 +1053,17 @@ namespace ABM_6.Forms.Invoice
                                     SMSText = SMSText + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            if (NTxt.StartsWith("@"))
+                            {
+                                int NTxtEnd = NTxtTagIndex > 0 ? NTxtTagIndex : NTxt.Length;
+                                SMSText = SMSText + NTxt.Substring(0, NTxtEnd);
+                                NTxt = NTxt.Substring(NTxtEnd);
+                            }
                             NTxtFlag = NTxt.Contains("@");
 
                         }
 
+                        SMSText = SMSText + NTxt;
                         Send_Message(SMSText, CustPhone, ltInvoice[i].InvNo__IM_InvNo.ToString());
                     }
                 }
