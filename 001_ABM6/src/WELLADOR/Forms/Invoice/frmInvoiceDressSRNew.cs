@@ -11,6 +11,8 @@ namespace ABM_6.Forms.Invoice
 {
     public partial class frmInvoiceDressSRNew : System.Windows.Forms.Form
     {
+        private bool blnFormInitialised = false;
+
         public void Fill_SequenceNo()
         {
             try
@@ -20,8 +22,8 @@ namespace ABM_6.Forms.Invoice
                 {
                     // Only invoice rows ("I") are renumbered, and each gets its own row index.
                     // Other rows keep their value in column 0, so the numbers on invoice rows can
-                    // have gaps. A null cell in column 10 throws and stops the renumbering.
-                    if (dataGridView1[10, i].Value.ToString() == "I")
+                    // have gaps. A null cell in column 10, as in the new row, is skipped.
+                    if (dataGridView1[10, i].Value != null && dataGridView1[10, i].Value.ToString() == "I")
                     {
                         dataGridView1[0, i].Value = i;
                     }
@@ -59,11 +61,15 @@ namespace ABM_6.Forms.Invoice
                 Program.oGlobal.UserStatus(this, Program.LstUserRights);
                 this.CancelButton = btnCancel;
 
-                // The form is cleared and its columns are added again every time it is activated,
-                // not only the first time it opens.
-                Clear_Controls();
+                // The form is cleared and its columns are added only the first time it is
+                // activated.
+                if (!blnFormInitialised)
+                {
+                    Clear_Controls();
 
-                AddColumns();
+                    AddColumns();
+                    blnFormInitialised = true;
+                }
 
                 Fill_PrintPreview_CheckBox();                
                 // A new entry starts at the customer, and any other mode starts at the LR number.
