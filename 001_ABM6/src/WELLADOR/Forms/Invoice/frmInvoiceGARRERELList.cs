@@ -691,6 +691,8 @@ namespace ABM_6.Forms.Invoice
                     ff.ShowDialog();
                     itemType = ff.item; // Get type to print
                     ReportNameInvoice = ff.ReportNameInvoice;
+                    long[] ffItemId = ff.itemid;
+                    ff.Dispose();
                     // An empty type list means the picker was closed without a choice, so nothing
                     // is printed.
                     if (itemType.Length == 0)
@@ -703,7 +705,7 @@ namespace ABM_6.Forms.Invoice
             int storecount = itemType.Length;
             long[] id1 = new long[storecount];
 
-            id1 = ff.itemid;
+            id1 = ffItemId;
 
 
             string HF = "N";
@@ -858,6 +860,7 @@ namespace ABM_6.Forms.Invoice
                 itemType = ff.item; // Get type to print
                 ids2 = ff.Ids;        // Get Type Ids to print   
                 ReportNameInvoice = ff.ReportNameInvoice;
+                ff.Dispose();
                 if (itemType.Length == 0)
                 {
 
