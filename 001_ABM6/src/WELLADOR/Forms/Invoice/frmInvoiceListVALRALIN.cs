@@ -704,10 +704,10 @@ namespace ABM_6.Forms.Invoice //Invoice
                         {
                             if (dataGridView1.Rows[i].Visible == true)
                             {
-                                // This check compares against "Agent summaryNew", while the report
-                                // choice below compares against "Agent Summary". Each string test
+                                // This check compares against "Agent Summary", the same text the
+                                // report choice below compares against. Each string test
                                 // matches only its exact text.
-                                if ((AgentReportName == "Agent summaryNew") && ((dataGridView1[5, i].Value != null && dataGridView1[5, i].Value.ToString() == "reference")))
+                                if ((AgentReportName == "Agent Summary") && ((dataGridView1[5, i].Value != null && dataGridView1[5, i].Value.ToString() == "reference")))
                                 {
                                     MessageBox.Show("You Can not Print This Record", "Message", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                                     return;
