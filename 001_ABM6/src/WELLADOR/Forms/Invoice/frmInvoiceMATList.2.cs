@@ -69,11 +69,10 @@ namespace ABM_6.Forms.Invoice
                             btag = true;
                             return true;
                         }
-                        // The template is expected to hold at least one '@' tag, because the loop
-                        // body runs once before the check. Text before each tag is copied as it
-                        // is. The tag runs up to the next space and is swapped for an invoice
-                        // field.
-                        bool IsAddr = true; int nAddressLines = 0;
+                        // The loop runs only while the template holds an '@' tag. Text before
+                        // each tag is copied as it is. The tag runs up to the next space and is
+                        // swapped for an invoice field.
+                        bool IsAddr = stdesc.Contains("@"); int nAddressLines = 0;
                         // Worked example: "Sent via @trana on @LRDate. @Cmpname." becomes "Sent
                         // via <transport>  on <dd-MM-yy>.  ~ <company>". Each tag's own trailing
                         // space stays in the remaining text, which is why the gaps are doubled.
@@ -126,11 +125,20 @@ namespace ABM_6.Forms.Invoice
                                     stdesc1 = stdesc1 + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            // A tag that no branch above consumed is copied as it stands, up to
+                            // the next space or the end, so the next pass moves on.
+                            if (stdesc.StartsWith("@"))
+                            {
+                                int TagEnd = SpaceIndex > 0 ? SpaceIndex : stdesc.Length;
+                                stdesc1 += stdesc.Substring(0, TagEnd);
+                                stdesc = stdesc.Substring(TagEnd);
+                            }
                             // The loop ends once no '@' is left in the unread text. Text after the
-                            // last tag stays unread and is not appended.
+                            // last tag is appended once the loop ends.
                             IsAddr = stdesc.Contains("@");
 
                         }
+                        stdesc1 += stdesc;
                         // The invoice number is passed so the saved copy of the text can be named
                         // after it.
                         Send_Message(stdesc1, ph1, lstlastinvoice[i].InvNo__IM_InvNo.ToString());
@@ -204,7 +212,7 @@ namespace ABM_6.Forms.Invoice
                             btag = true;
                             return true;
                         }
-                        bool IsAddr = true; int nAddressLines = 0;
+                        bool IsAddr = stdesc.Contains("@"); int nAddressLines = 0;
                         while (IsAddr)
                         {
                             string strDelim = "";
@@ -253,10 +261,19 @@ namespace ABM_6.Forms.Invoice
                                     stdesc1 = stdesc1 + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            // A tag that no branch above consumed is copied as it stands, up to
+                            // the next space or the end, so the next pass moves on.
+                            if (stdesc.StartsWith("@"))
+                            {
+                                int TagEnd = SpaceIndex > 0 ? SpaceIndex : stdesc.Length;
+                                stdesc1 += stdesc.Substring(0, TagEnd);
+                                stdesc = stdesc.Substring(TagEnd);
+                            }
                             // Stops once the remaining text holds no more tags.
                             IsAddr = stdesc.Contains("@");
 
                         }
+                        stdesc1 += stdesc;
                         Send_Message(stdesc1, ph1, lstlastinvoice[i].InvNo__IM_InvNo.ToString());
                     }
                 }
@@ -325,7 +342,7 @@ namespace ABM_6.Forms.Invoice
                             btag = true;
                             return true;
                         }
-                        bool IsAddr = true; int nAddressLines = 0;
+                        bool IsAddr = stdesc.Contains("@"); int nAddressLines = 0;
                         while (IsAddr)
                         {
                             string strDelim = "";
@@ -377,9 +394,18 @@ namespace ABM_6.Forms.Invoice
                                     stdesc1 = stdesc1 + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            // A tag that no branch above consumed is copied as it stands, up to
+                            // the next space or the end, so the next pass moves on.
+                            if (stdesc.StartsWith("@"))
+                            {
+                                int TagEnd = SpaceIndex > 0 ? SpaceIndex : stdesc.Length;
+                                stdesc1 += stdesc.Substring(0, TagEnd);
+                                stdesc = stdesc.Substring(TagEnd);
+                            }
                             IsAddr = stdesc.Contains("@");
 
                         }
+                        stdesc1 += stdesc;
 
                         Send_Message(stdesc1, ph1, lstlastinvoice[i].InvNo__IM_InvNo.ToString());
                     }
@@ -446,7 +472,7 @@ namespace ABM_6.Forms.Invoice
                             btag = true;
                             return true;
                         }
-                        bool IsAddr = true; int nAddressLines = 0;
+                        bool IsAddr = stdesc.Contains("@"); int nAddressLines = 0;
                         while (IsAddr)
                         {
                             string strDelim = "";
@@ -496,9 +522,18 @@ namespace ABM_6.Forms.Invoice
                                     stdesc1 = stdesc1 + " ~ " + Program.CmpName.ToString();
                                 }
                             }
+                            // A tag that no branch above consumed is copied as it stands, up to
+                            // the next space or the end, so the next pass moves on.
+                            if (stdesc.StartsWith("@"))
+                            {
+                                int TagEnd = SpaceIndex > 0 ? SpaceIndex : stdesc.Length;
+                                stdesc1 += stdesc.Substring(0, TagEnd);
+                                stdesc = stdesc.Substring(TagEnd);
+                            }
                             IsAddr = stdesc.Contains("@");
 
                         }
+                        stdesc1 += stdesc;
 
                         Send_Message(stdesc1, ph1, lstlastinvoice[i].InvNo__IM_InvNo.ToString());
                     }
