@@ -71,8 +71,8 @@ namespace ABM_6.Forms.Invoice
                 //Validate the selected records
                 if (Program.oGlobal.CurrentRowFlag == "T")
                 {
-                    // In this mode GvId comes from the ticked row. intRow is not set here, so the
-                    // checks below use whatever intRow already holds.
+                    // In this mode Get_Selected_Invoices sets GvId and intRow from the ticked
+                    // row.
                     Get_Selected_Invoices(ref Cnt, ref GvId);
                     // Both zero and several ticked rows are refused, and every tick is then
                     // cleared.
@@ -349,8 +349,11 @@ namespace ABM_6.Forms.Invoice
                 {
                     dataGridView1[37, i].Value = GtDue;
                 }
-                dataGridView1[38, i].Value = obj.OrderNo__IM_OrderNo.ToString();
-                dataGridView1[10, i].Value = obj.OrderNo__IM_OrderNo.ToString();
+                if (obj.OrderNo__IM_OrderNo != null)
+                {
+                    dataGridView1[38, i].Value = obj.OrderNo__IM_OrderNo.ToString();
+                    dataGridView1[10, i].Value = obj.OrderNo__IM_OrderNo.ToString();
+                }
                 Calculate_BillTotal();
             }
             catch (Exception Ex)
@@ -526,7 +529,7 @@ namespace ABM_6.Forms.Invoice
                                 dataGridView1.Rows[i].Cells[11].Style.BackColor = Color.YellowGreen;
                             }
                         }
-                        else if (ObjList[i].ReceivedAmount + ObjList[i].SRAmt > 0 && ObjList[i].ReceivedAmount != ObjList[i].BillAmt__IM_BillAmt)
+                        else if (ObjList[i].ReceivedAmount + ObjList[i].SRAmt > 0 && ObjList[i].ReceivedAmount + ObjList[i].SRAmt != ObjList[i].BillAmt__IM_BillAmt)
                         {
                             dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightBlue;
                             dataGridView1[29, i].Value = "I";
@@ -650,12 +653,13 @@ namespace ABM_6.Forms.Invoice
 
 
                         // Invoices with a sales return are marked by white text on dark blue in
-                        // cells 0 to 7. This covers cell 1, so the LightYellow edit lock is lost
-                        // on such rows.
+                        // cells 0 to 7. Cell 1 keeps LightYellow where it was set, so the edit
+                        // lock holds on such rows.
                         if(ObjList[i].SRAmt >0)
                         {
                             dataGridView1.Rows[i].Cells[0].Style.BackColor = Color.DarkBlue;
-                            dataGridView1.Rows[i].Cells[1].Style.BackColor = Color.DarkBlue;
+                            if (dataGridView1.Rows[i].Cells[1].Style.BackColor != Color.LightYellow)
+                                dataGridView1.Rows[i].Cells[1].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[i].Cells[2].Style.BackColor = Color.DarkBlue;                            
                             dataGridView1.Rows[i].Cells[3].Style.BackColor = Color.DarkBlue;                            
                             dataGridView1.Rows[i].Cells[4].Style.BackColor = Color.DarkBlue;
@@ -664,7 +668,8 @@ namespace ABM_6.Forms.Invoice
                             dataGridView1.Rows[i].Cells[7].Style.BackColor = Color.DarkBlue;
 
                             dataGridView1.Rows[i].Cells[0].Style.ForeColor = Color.White;
-                            dataGridView1.Rows[i].Cells[1].Style.ForeColor = Color.White;
+                            if (dataGridView1.Rows[i].Cells[1].Style.BackColor != Color.LightYellow)
+                                dataGridView1.Rows[i].Cells[1].Style.ForeColor = Color.White;
                             dataGridView1.Rows[i].Cells[2].Style.ForeColor = Color.White;
                             dataGridView1.Rows[i].Cells[3].Style.ForeColor = Color.White;
                             dataGridView1.Rows[i].Cells[4].Style.ForeColor = Color.White;
