@@ -81,12 +81,12 @@ namespace ABM_6.Forms.Invoice
                         // The line starts with the mobile number and a comma, which makes the file
                         // a two-field CSV: number, then the message.
                         str2 = ((baseAccount)accounts[i]).AccDetails.Mobile1__AD_Mobile1.ToString() + ",";
-                        flag = true;
+                        flag = str1.Contains("@");
+                        if (!flag) str2 = str2 + str1;
                         num4 = 0;
                         // Template walk: copy the text up to the next "@", then replace the token
                         // that runs up to the next space. The loop ends when no "@" is left. Any
-                        // token other than the ones handled below leaves str1 unchanged and is met
-                        // again on the next pass.
+                        // token other than the ones handled below is copied as it is.
                         while (flag)
                         {
                             string textValue = "";
@@ -98,13 +98,24 @@ namespace ABM_6.Forms.Invoice
                             str1 = str1.Substring(num5);
                             int num6 = str1.IndexOf(" ");
                             // No space after the token means it is the last word of the template.
-                            // Only an exact "@Cmpname" is replaced there.
+                            // A "@Cmpname" there is replaced, and any other last word is copied as
+                            // it is.
                             if (num6 <= 0)
                             {
                                 if (str1 == "@Cmpname")
                                 {
                                     str1 = "";
                                     str2 = str2 + Program.CmpName.ToString();
+                                }
+                                else if (str1.StartsWith("@Cmpname"))
+                                {
+                                    str2 = str2 + Program.CmpName.ToString() + str1.Substring("@Cmpname".Length);
+                                    str1 = "";
+                                }
+                                else
+                                {
+                                    str2 = str2 + str1;
+                                    str1 = "";
                                 }
                             }
                             else
@@ -131,6 +142,11 @@ namespace ABM_6.Forms.Invoice
                                     str2 = string.Concat(str2, ((BaseInvoice)list[i]).BillAmt__IM_BillAmt.ToString(), " ");
                                     str1 = str1.Substring(num6);
                                 }
+                                else
+                                {
+                                    str2 = str2 + textValue;
+                                    str1 = str1.Substring(num6);
+                                }
                                 // A template may end with "@Cmpname" right after a replaced token,
                                 // so this is checked after each replacement as well as in the
                                 // no-space branch.
@@ -154,15 +170,15 @@ namespace ABM_6.Forms.Invoice
                             }
                         }
                         // The timestamp has the form yyyyMMdd_HHmmss. Two files for the same
-                        // invoice number in the same second share a path, and FileMode.Create
-                        // overwrites the first.
+                        // invoice number in the same second share a path, and FileMode.Append
+                        // keeps both lines in that file.
                         year = new object[] { DateTime.Now.Date.Year, DateTime.Now.Date.Month.ToString("00"), DateTime.Now.Date.Day.ToString("00"), "_", DateTime.Now.Hour.ToString("00"), DateTime.Now.Minute.ToString("00"), DateTime.Now.Second.ToString("00") };
 
                         // Built as BaseDirectory + "SMS\\". BaseDirectory normally ends with a
                         // backslash, so no separator is added.
                         inversor = new string[] { innerDescription, "SMS\\", Program.CmpCode.ToString(), "_", string.Concat(year), "_", ((BaseInvoice)list[i]).InvNo__IM_InvNo.ToString(), ".csv" };
                         string path = string.Concat(inversor);
-                        FileStream fileStream = new FileStream(path, FileMode.Create, FileAccess.Write);
+                        FileStream fileStream = new FileStream(path, FileMode.Append, FileAccess.Write);
                         StreamWriter streamWriter = new StreamWriter(fileStream);
                         streamWriter.WriteLine(str2);
                         streamWriter.Close();
@@ -339,6 +355,11 @@ namespace ABM_6.Forms.Invoice
                                     str = "";
                                     str1 = string.Concat(new string[] { str1, " ~ ", Program.CmpName.ToString() });
                                 }
+                                else
+                                {
+                                    str1 = string.Concat(str1, str);
+                                    str = "";
+                                }
                             }
                             else
                             {
@@ -361,6 +382,11 @@ namespace ABM_6.Forms.Invoice
                                     // Dates are sent as dd-MM-yy, so 5 March 2024 becomes
                                     // 05-03-24, whatever the machine culture.
                                     str1 = string.Concat(str1, ((BaseInvoice)list[i]).LRDate__IM_LRDate.ToString("dd-MM-yy"), ". ");
+                                    str = str.Substring(num6);
+                                }
+                                else
+                                {
+                                    str1 = string.Concat(str1, str3);
                                     str = str.Substring(num6);
                                 }
                                 // The leading space is there because the tail after a replaced
@@ -480,6 +506,11 @@ namespace ABM_6.Forms.Invoice
                                     str1 = "";
                                     str2 = string.Concat(new string[] { str2, " ~ ", Program.CmpName.ToString() });
                                 }
+                                else
+                                {
+                                    str2 = string.Concat(str2, str1);
+                                    str1 = "";
+                                }
                             }
                             else
                             {
@@ -504,6 +535,11 @@ namespace ABM_6.Forms.Invoice
                                 else if (str4 == "@invamt")
                                 {
                                     str2 = string.Concat(str2, ((BaseInvoice)list[i]).BillAmt__IM_BillAmt.ToString(), " ");
+                                    str1 = str1.Substring(num6);
+                                }
+                                else
+                                {
+                                    str2 = string.Concat(str2, str4);
                                     str1 = str1.Substring(num6);
                                 }
                                 if (str1 == "@Cmpname.")
@@ -614,6 +650,11 @@ namespace ABM_6.Forms.Invoice
                                     str = "";
                                     str1 = string.Concat(new string[] { str1, " ~ ", Program.CmpName.ToString() });
                                 }
+                                else
+                                {
+                                    str1 = string.Concat(str1, str);
+                                    str = "";
+                                }
                             }
                             else
                             {
@@ -639,6 +680,11 @@ namespace ABM_6.Forms.Invoice
                                 else if (str3 == "@LRDate.")
                                 {
                                     str1 = string.Concat(str1, ((BaseInvoice)list[num2]).LRDate__IM_LRDate.ToString("dd-MM-yy"), ". ");
+                                    str = str.Substring(num7);
+                                }
+                                else if (str3 != "@CustName")
+                                {
+                                    str1 = string.Concat(str1, str3);
                                     str = str.Substring(num7);
                                 }
                                 if (str == " @Cmpname.")
@@ -750,6 +796,11 @@ namespace ABM_6.Forms.Invoice
                                     str1 = "";
                                     str2 = string.Concat(new string[] { str2, " ~ ", Program.CmpName.ToString() });
                                 }
+                                else
+                                {
+                                    str2 = string.Concat(str2, str1);
+                                    str1 = "";
+                                }
                             }
                             else
                             {
@@ -775,6 +826,11 @@ namespace ABM_6.Forms.Invoice
                                 else if (str4 == "@invamt")
                                 {
                                     str2 = string.Concat(str2, ((BaseInvoice)list[i]).BillAmt__IM_BillAmt.ToString(), " ");
+                                    str1 = str1.Substring(num6);
+                                }
+                                else
+                                {
+                                    str2 = string.Concat(str2, str4);
                                     str1 = str1.Substring(num6);
                                 }
                                 if (str1 == "@Cmpname.")
@@ -819,10 +875,10 @@ namespace ABM_6.Forms.Invoice
                 y = sms.SendSMS_GateWay(Number, Desc, Program.oGlobal.smsUserId, Program.oGlobal.smsPassword);
                 // Gateway replies can be longer than "OK". Only their first two characters decide
                 // which box is shown, and y is checked untrimmed below.
-                if (y.Length > 0)
+                if (y.Length > 1)
                 {
-                    // Guarded by the length check, but a one-character reply would still make
-                    // Substring(0, 2) throw.
+                    // Guarded by the length check, so Substring(0, 2) always has two
+                    // characters to take.
                     f1 = y.Substring(0, 2);
                 }
                 if (f1 == "OK")
@@ -844,7 +900,7 @@ namespace ABM_6.Forms.Invoice
             {
                 object[] year;
                 string t = AppDomain.CurrentDomain.BaseDirectory;
-                if (!Directory.Exists(t + "\\SMS"))
+                if (!Directory.Exists(t + "\\SMS\\Outbox"))
                 {
                     Directory.CreateDirectory(t + "\\SMS");
                     if (!Directory.Exists(t + "\\SMS\\Outbox"))
