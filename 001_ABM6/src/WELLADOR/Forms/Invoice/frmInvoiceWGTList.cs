@@ -213,9 +213,10 @@ namespace ABM_6.Forms.Invoice
             try
             {
                 ABM6_Invoice.Defination.Invoice objInvoice = new ABM6_Invoice.Defination.Invoice();
-                // Unlike FillGV, the status test below compares ReceivedAmount alone and does not
-                // add SRAmt.
+                // As in FillGV, the status test below adds SRAmt to ReceivedAmount. The read
+                // does not fill SRAmt, so the amount FillGV wrote in column 39 is taken.
                 objInvoice = Program.ObjInvoiceDL.Read_Invoice_ForVat(Id,"");
+                objInvoice.SRAmt = Convert.ToDouble(dataGridView1[39, Row].Value);
                 string InvNo = "";
 
                 // The display number is built as Prefix-Number-Suffix, and a blank part is left
@@ -263,14 +264,14 @@ namespace ABM_6.Forms.Invoice
 
                 // Column 29 holds the status code. "C" is set when the bill is fully received or
                 // is a cash sale, and "I" otherwise. The row colour follows the same three cases.
-                if (objInvoice.ReceivedAmount == objInvoice.BillAmt__IM_BillAmt
+                if (objInvoice.ReceivedAmount + objInvoice.SRAmt == objInvoice.BillAmt__IM_BillAmt
                    || objInvoice.CashCredit__IM_CashCredit == "Cash")
                 {
                     dataGridView1.Rows[Row].DefaultCellStyle.BackColor = Color.LightGreen;
                     dataGridView1[29, Row].Value = "C";
                 }
-                else if (objInvoice.ReceivedAmount > 0
-                   && objInvoice.ReceivedAmount != objInvoice.BillAmt__IM_BillAmt)
+                else if (objInvoice.ReceivedAmount + objInvoice.SRAmt > 0
+                   && objInvoice.ReceivedAmount + objInvoice.SRAmt != objInvoice.BillAmt__IM_BillAmt)
                 {
                     dataGridView1.Rows[Row].DefaultCellStyle.BackColor = Color.LightBlue;
                     dataGridView1[29, Row].Value = "I";
@@ -284,11 +285,10 @@ namespace ABM_6.Forms.Invoice
                
                 dataGridView1[26, Row].Value = objInvoice.ReceivedAmount;
                 DateTime ReceiveDate = objInvoice.ReceivedDate;
-                // A default DateTime shows as "01/01/0001" and is displayed blank. This check
-                // compares strings, so it depends on the current culture's short-date pattern.
+                // A default DateTime means no receipt date and is displayed blank.
                 if (objInvoice.ReceivedDate.ToString() != "")
                 {
-                    if (objInvoice.ReceivedDate.ToShortDateString() != "01/01/0001")
+                    if (objInvoice.ReceivedDate.Date != DateTime.MinValue)
                     {
                         dataGridView1[27, Row].Value = objInvoice.ReceivedDate;
                     }
@@ -455,7 +455,7 @@ namespace ABM_6.Forms.Invoice
 
                         }
                         else if (lstobjInvoice[i].ReceivedAmount + lstobjInvoice[i].SRAmt > 0
-                            && lstobjInvoice[i].ReceivedAmount != lstobjInvoice[i].BillAmt__IM_BillAmt)
+                            && lstobjInvoice[i].ReceivedAmount + lstobjInvoice[i].SRAmt != lstobjInvoice[i].BillAmt__IM_BillAmt)
                         {
                             dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightBlue;
                             dataGridView1[29, i].Value = "I";
@@ -468,11 +468,10 @@ namespace ABM_6.Forms.Invoice
                         dataGridView1[26, i].Value =lstobjInvoice[i].ReceivedAmount;
                         ReceviedAmt = ReceviedAmt + Convert.ToDouble(lstobjInvoice[i].ReceivedAmount.ToString());
                         DateTime ReceiveDate = lstobjInvoice[i].ReceivedDate;
-                        // Blank for a default DateTime, as in Update_Fill_GridView, and likewise
-                        // culture-dependent.
+                        // Blank for a default DateTime, as in Update_Fill_GridView.
                         if (lstobjInvoice[i].ReceivedDate.ToString() != "")
                         {
-                            if (lstobjInvoice[i].ReceivedDate.ToShortDateString() != "01/01/0001")
+                            if (lstobjInvoice[i].ReceivedDate.Date != DateTime.MinValue)
                             {
                                 dataGridView1[27, i].Value = lstobjInvoice[i].ReceivedDate;
                             }
@@ -532,7 +531,7 @@ namespace ABM_6.Forms.Invoice
                         }
                         else
                         {
-                            if (lstobjInvoice[i].ReceivedDate.ToShortDateString() != "01/01/0001")
+                            if (lstobjInvoice[i].ReceivedDate != DateTime.MinValue)
                             {
                                 datedifference = lstobjInvoice[i].ReceivedDate - lstobjInvoice[i].Date__IM_Date;
                                 Pendingdays = datedifference.Days;
@@ -565,11 +564,12 @@ namespace ABM_6.Forms.Invoice
                         }
                         
                         // Rows with a sales return get dark blue cells with white text in columns
-                        // 0 to 7.
+                        // 0 to 7, except that a LightYellow column 1 is kept.
                         if(lstobjInvoice[i].SRAmt > 0)
                         {
                             dataGridView1.Rows[i].Cells[0].Style.BackColor = Color.DarkBlue;
-                            dataGridView1.Rows[i].Cells[1].Style.BackColor = Color.DarkBlue;
+                            bool KeepLock = dataGridView1.Rows[i].Cells[1].Style.BackColor == Color.LightYellow;
+                            if (!KeepLock) dataGridView1.Rows[i].Cells[1].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[i].Cells[2].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[i].Cells[3].Style.BackColor = Color.DarkBlue;
                             dataGridView1.Rows[i].Cells[4].Style.BackColor = Color.DarkBlue;
@@ -578,7 +578,7 @@ namespace ABM_6.Forms.Invoice
                             dataGridView1.Rows[i].Cells[7].Style.BackColor = Color.DarkBlue;
 
                             dataGridView1.Rows[i].Cells[0].Style.ForeColor = Color.White;
-                            dataGridView1.Rows[i].Cells[1].Style.ForeColor = Color.White;
+                            if (!KeepLock) dataGridView1.Rows[i].Cells[1].Style.ForeColor = Color.White;
                             dataGridView1.Rows[i].Cells[2].Style.ForeColor = Color.White;
                             dataGridView1.Rows[i].Cells[3].Style.ForeColor = Color.White;
                             dataGridView1.Rows[i].Cells[4].Style.ForeColor = Color.White;
