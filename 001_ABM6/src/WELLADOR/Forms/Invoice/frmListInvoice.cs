@@ -168,6 +168,8 @@ namespace ABM_6.Forms.Invoice
             {
                 var ObjDef = new ABM6_Invoice.Defination.Invoice();
                 ObjDef = Program.ObjInvoiceDL.Read_InvoiceNew(Id);
+                // The read does not fill SRAmt, so the amount FillGV wrote in column 39 is taken.
+                ObjDef.SRAmt = Convert.ToDouble(dataGridView1[39, i].Value);
                 string InvoiceNo = "";
 
 
@@ -211,7 +213,7 @@ namespace ABM_6.Forms.Invoice
                         dataGridView1[13, i].Value = ObjDef.HasteName;
                     }
                 }
-                if (ObjDef.ChallanNo__IM_ChallanNo != null)
+                if (dataGridView1.Columns[14].Name != "PCS" && ObjDef.ChallanNo__IM_ChallanNo != null)
                 {
                     if (ObjDef.ChallanNo__IM_ChallanNo.ToString() != "")
                     {
@@ -229,14 +231,13 @@ namespace ABM_6.Forms.Invoice
                 dataGridView1[20, i].Value = ObjDef.Chrg2Amt__IM_Chrg2Amt;
                 dataGridView1[21, i].Value = ObjDef.Chrg3Amt__IM_Chrg3Amt;
                 dataGridView1[22, i].Value = ObjDef.Chrg4Amt__IM_Chrg4Amt;
-                // Unlike FillGV, this test ignores SRAmt, so a single row refreshed here can take
-                // a different colour and status than the same row gets from a full reload.
-                if (ObjDef.ReceivedAmount == ObjDef.BillAmt__IM_BillAmt || ObjDef.CashCredit__IM_CashCredit == "Cash" || ObjDef.Cleared__IM_Cleared == "T")
+                // As in FillGV, the sales return amount counts towards payment in this test.
+                if (ObjDef.ReceivedAmount + ObjDef.SRAmt == ObjDef.BillAmt__IM_BillAmt || ObjDef.CashCredit__IM_CashCredit == "Cash" || ObjDef.Cleared__IM_Cleared == "T")
                 {
                     dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightGreen;
                     dataGridView1[29, i].Value = "C";
                 }
-                else if ((ObjDef.ReceivedAmount > 0 && ObjDef.ReceivedAmount != ObjDef.BillAmt__IM_BillAmt))
+                else if ((ObjDef.ReceivedAmount + ObjDef.SRAmt > 0 && ObjDef.ReceivedAmount + ObjDef.SRAmt != ObjDef.BillAmt__IM_BillAmt))
                 {
                     dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightBlue;
                     dataGridView1[29, i].Value = "I";
@@ -249,10 +250,8 @@ namespace ABM_6.Forms.Invoice
                 dataGridView1[26, i].Value = ObjDef.ReceivedAmount;
                 if (ObjDef.ReceivedDate.ToString() != "")
                 {
-                    // A default DateTime means no receipt date. The comparison string depends on
-                    // the current culture's short date format, so in cultures not using dd/MM/yyyy
-                    // the default date can be shown as a date.
-                    if (ObjDef.ReceivedDate.ToShortDateString() != "01/01/0001")
+                    // A default DateTime means no receipt date.
+                    if (ObjDef.ReceivedDate.Date != DateTime.MinValue)
                     {
                         dataGridView1[27, i].Value = ObjDef.ReceivedDate.ToString("dd-MM-yy");
                     }
@@ -291,8 +290,9 @@ namespace ABM_6.Forms.Invoice
                 {
                     DayCount = objinvdate.Days;
                 }
-                // Unlike FillGV, DayCount is written even when zero, and column 37 is not reset
-                // first, so a row turning cleared keeps its old day count.
+                // Unlike FillGV, DayCount is written even when zero. Column 37 is reset first so
+                // a row turning cleared does not keep its old day count.
+                dataGridView1[37, i].Value = "0";
                 if (dataGridView1[29, i].Value.ToString() != "C")
                 {
                     dataGridView1[37, i].Value = DayCount;
@@ -335,10 +335,11 @@ namespace ABM_6.Forms.Invoice
                 double sum = 0;
                 double Recvsum = 0;
                 double PendigSum = 0;
-                // With no rows, totals and the bill-wise view are not recalculated, so any
-                // previous totals stay on screen.
+                // With no rows, the bill-wise view is not recalculated; only the totals are
+                // refreshed.
                 if (lstInvoices.Count == 0)
                 {
+                    Calculate_BillTotal();
                     return;
                 }
                 for (int i = 0; i < lstInvoices.Count; i++)
@@ -466,7 +467,7 @@ namespace ABM_6.Forms.Invoice
                         }
 
                     }
-                    else if ((lstInvoices[i].ReceivedAmount + lstInvoices[i].SRAmt > 0 && lstInvoices[i].ReceivedAmount != lstInvoices[i].BillAmt__IM_BillAmt))
+                    else if ((lstInvoices[i].ReceivedAmount + lstInvoices[i].SRAmt > 0 && lstInvoices[i].ReceivedAmount + lstInvoices[i].SRAmt != lstInvoices[i].BillAmt__IM_BillAmt))
                     {
                         dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.LightBlue;
                         dataGridView1[29, i].Value = "I";
@@ -482,7 +483,7 @@ namespace ABM_6.Forms.Invoice
                     Recvsum = Recvsum + Convert.ToDouble(lstInvoices[i].ReceivedAmount.ToString());
                     if (lstInvoices[i].ReceivedDate.ToString() != "")
                     {
-                        if (lstInvoices[i].ReceivedDate.ToShortDateString() != "01/01/0001")
+                        if (lstInvoices[i].ReceivedDate.Date != DateTime.MinValue)
                         {
                             dataGridView1[27, i].Value = lstInvoices[i].ReceivedDate.ToString("dd-MM-yy");
                         }
@@ -586,8 +587,8 @@ namespace ABM_6.Forms.Invoice
                         dataGridView1[38, i].Value = lstInvoices[i].OrderNo__IM_OrderNo.ToString();
                     }
                     // Rows with a sales return get dark blue leading cells with white text so the
-                    // returns stand out in the list.
-                    if (lstInvoices[i].SRAmt > 0)
+                    // returns stand out in the list; LightYellow (locked) rows keep their colour.
+                    if (lstInvoices[i].SRAmt > 0 && dataGridView1[1, i].Style.BackColor != Color.LightYellow)
                     {
                         dataGridView1.Rows[i].Cells[0].Style.BackColor = Color.DarkBlue;
                         dataGridView1.Rows[i].Cells[1].Style.BackColor = Color.DarkBlue;
