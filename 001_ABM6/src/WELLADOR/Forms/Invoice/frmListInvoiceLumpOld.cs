@@ -198,6 +198,7 @@ namespace ABM_6.Forms.Invoice
                     {
                         frmInvoiceType objInvType = new frmInvoiceType();
                         objInvType.ShowDialog();
+                        objInvType.Dispose();
                         Originaldup = Program.oGlobal.InvoiceType;
                         ReportName = Program.oGlobal.ReportName;
                         // When the dialog leaves both the type and the report name empty, printing
@@ -735,6 +736,7 @@ namespace ABM_6.Forms.Invoice
 
                 DataShowForm.ItemId = Convert.ToInt64(GvId.ToString());
                 DataShowForm.ShowDialog();
+                DataShowForm.Dispose();
                 Update_Fill_GridView(GvId,intRow);
                 chkSelectAll.Checked = false;
                 for (int i = 0; i < dataGridView1.Rows.Count; i++)
@@ -808,6 +810,7 @@ namespace ABM_6.Forms.Invoice
                 DataShowForm.ShowDialog();
 
                 Item = DataShowForm.SelItem;
+                DataShowForm.Dispose();
 
 
                 // Uses the item chosen in the list. Focus then moves on, as it would after an
