@@ -165,7 +165,7 @@ namespace ABM_6.Forms.Invoice
                         txtInvNo.Focus();
                         return;
                     }
-                    else if (saveResult > 1)
+                    else if (saveResult > 0)
                     {
                         LogMessage = "Record Update Successfully.";
                         MessageBox.Show(LogMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
