@@ -407,10 +407,11 @@ namespace ABM_6.Forms.Invoice {
             try {
                 cmbTax1.Items.Clear();
 
-                // The INI key SalesAccId must hold a number. If it is empty, the default "" makes
-                // Convert.ToInt64 throw, and the combo is left cleared.
+                // The INI key SalesAccId names the account to preselect. If it is empty or not a
+                // number, accID stays 0 and the first entry is selected.
                 string accId = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNewZALDANO", "SalesAccId", "");
-                long accID = System.Convert.ToInt64(accId.ToString());
+                long accID;
+                long.TryParse(accId.ToString(), out accID);
 
                 int selIndex = 0;
 
@@ -446,7 +447,8 @@ namespace ABM_6.Forms.Invoice {
                 cmbTax2.Items.Clear();
 
                 string accId = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "SalesInvoiceNewZALDANO", "SalesAccId", "");
-                long accID = System.Convert.ToInt64(accId.ToString());
+                long accID;
+                long.TryParse(accId.ToString(), out accID);
 
                 int selIndex = 0;
 
