@@ -31,6 +31,8 @@ namespace ABM_6.Forms.Invoice
         public string SaveFlag = "New";
         public string Flag = "N";
         bool blnGridChanged = false;
+        bool blnActivated = false;
+        bool blnSetDataFailed = false;
         public bool CustIndexChange = true;
         ABM6_Invoice.Defination.InvoiceTransaction ObjInvTran = new ABM6_Invoice.Defination.InvoiceTransaction();
         List<ABM6_reference.referenceM> ObjreferenceMLst = new List<ABM6_reference.referenceM>();
@@ -57,15 +59,19 @@ namespace ABM_6.Forms.Invoice
             }
         }
         /// <summary>
-        /// This runs on every activation, not only the first show. Switching back to this window
-        /// clears the entry and fetches a fresh "SR" number.
+        /// This sets the form up on the first activation only. A new entry is cleared and given
+        /// a fresh "SR" number.
         /// </summary>
         private void frmSalesRetunAgencyWELNEFENNew_Activated(object sender, EventArgs e)
         {
             try
             {
-
                 Program.oGlobal.objLog.WriteFormLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   Start.");
+                if (blnActivated)
+                {
+                    return;
+                }
+                blnActivated = true;
                 Weldano.AmiTheme2016.ApplyTheme(this);
 
                 if (this.SaveFlag == "View")
@@ -73,14 +79,17 @@ namespace ABM_6.Forms.Invoice
                     btnSave.Enabled = false;
                 }
 
-                // Clear runs before the number is fetched because Clear empties txtInvNo.
-                Clear();
+                if (SaveFlag == "New")
+                {
+                    // Clear runs before the number is fetched because Clear empties txtInvNo.
+                    Clear();
 
-                int voucherNo = 0;
-                // The next running number is fetched for the "SR" series. Setting txtInvNo
-                // triggers txtInvNo_TextChanged, which builds the displayed invoice number.
-                voucherNo = Program.ObjInvoiceDL.GetInvNoTypeWise("SR"); 
-                txtInvNo.Text = voucherNo.ToString();
+                    int voucherNo = 0;
+                    // The next running number is fetched for the "SR" series. Setting txtInvNo
+                    // triggers txtInvNo_TextChanged, which builds the displayed invoice number.
+                    voucherNo = Program.ObjInvoiceDL.GetInvNoTypeWise("SR"); 
+                    txtInvNo.Text = voucherNo.ToString();
+                }
 
                 CancelButton = btnCancel;
                 Fill_ComboTransport();
@@ -90,7 +99,10 @@ namespace ABM_6.Forms.Invoice
                 cmbStation.Items.Add("Local");
                 // Defaulting to "Out Station" makes transport and L.R. No. required on save until
                 // the user picks "Local".
-                cmbStation.Text = cmbStation.Items[0].ToString();
+                if (SaveFlag == "New")
+                {
+                    cmbStation.Text = cmbStation.Items[0].ToString();
+                }
                 alstCustParty.Focus();
 
                 txtTotal.Enabled = true;
@@ -258,6 +270,7 @@ namespace ABM_6.Forms.Invoice
         /// </summary>
         public void Set_DataObject()
         {
+            blnSetDataFailed = false;
             try
             {
                 Program.oGlobal.objLog.WriteLog(this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "() ~   Start.");
@@ -308,7 +321,7 @@ namespace ABM_6.Forms.Invoice
                 MasterString = MasterString + "IM_OrderDate: " + ObjInvoice.OrderDate__IM_OrderDate + " , ";
                 ObjInvoice.ChallanNo__IM_ChallanNo = txtChallanNo.Text;
                 MasterString = MasterString + "IM_ChallanNo: " + ObjInvoice.ChallanNo__IM_ChallanNo + " , ";
-                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpEntryDate.Value.ToString("dd/MM/yyyy"));
+                ObjInvoice.ChallanDate__IM_ChallanDate = DateTime.Parse(dtpChallanDate.Value.ToString("dd/MM/yyyy"));
                 MasterString = MasterString + "IM_ChallanDate: " + ObjInvoice.ChallanDate__IM_ChallanDate + " , ";
                 ObjInvoice.LRNo__IM_LRNo = txtLrNo.Text;
                 MasterString = MasterString + "IM_LRNo: " + ObjInvoice.LRNo__IM_LRNo + " , ";
@@ -412,6 +425,7 @@ namespace ABM_6.Forms.Invoice
 
             catch (Exception ex)
             {
+                blnSetDataFailed = true;
                 LogMessage = "Err ~ " + this.Name + " ~  " + MethodBase.GetCurrentMethod().Name + "()  :   " + ex.Message + " Source : " + ex.Source;
                 MessageBox.Show(LogMessage);
                 Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
@@ -790,6 +804,10 @@ namespace ABM_6.Forms.Invoice
                     }
                 }
                 Set_DataObject();
+                if (blnSetDataFailed)
+                {
+                    return;
+                }
                 // Set_DataObject has to run before this check, because it is what rebuilds
                 // ObjreferenceMLst from the grid. The save is refused when no bill row carries an
                 // amount, or when the amount applied against bills (txtRecAmt) is below the return
@@ -890,7 +908,7 @@ namespace ABM_6.Forms.Invoice
                 // The INI default is "F", so no print prompt appears unless the company file sets
                 // PrintFlag.
                 PrintFlag = ClassLibrary1.INIAccess.INIRead(Program.oGlobal.CompanyIni, "InvoiceAgencyNew", "PrintFlag", "F");
-                if (PrintFlag != "F")
+                if (PrintFlag != "F" && id > 0)
                 {
                     DialogResult Result = new DialogResult();
                     Result = MessageBox.Show("Do you Want To Print Invoice", "Print", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
