@@ -204,7 +204,7 @@ namespace ABM_6.Forms.InvoiceP
 
                         if (RoundOff == "T")
                         {
-                            VATAmount = Math.Round(VATAmount, 0);
+                            VATAmount = Math.Round(VATAmount, 0, MidpointRounding.AwayFromZero);
                         }
 
                         txtVatAmt.Text = VATAmount.ToString();
@@ -228,7 +228,7 @@ namespace ABM_6.Forms.InvoiceP
 
                         if (RoundOff == "T")
                         {
-                            AddTAXAmt = Math.Round(AddTAXAmt, 0);
+                            AddTAXAmt = Math.Round(AddTAXAmt, 0, MidpointRounding.AwayFromZero);
                         }
 
                         txtAddTaxAmt.Text = AddTAXAmt.ToString();
@@ -246,7 +246,7 @@ namespace ABM_6.Forms.InvoiceP
                     NetAmount = Math.Round(NetAmount, 2);
                     if (RoundOff == "T")
                     {
-                        NetAmount = Math.Round(NetAmount, 0);
+                        NetAmount = Math.Round(NetAmount, 0, MidpointRounding.AwayFromZero);
                     }
 
                     txtNetAmt.Text = NetAmount.ToString();
