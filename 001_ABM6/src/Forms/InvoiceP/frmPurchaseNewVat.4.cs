@@ -125,6 +125,7 @@ namespace ABM_6.Forms.InvoiceP
                 // count and amount checks, because those checks read ObjInvoice and not the
                 // controls.
                 Set_DataObject();
+                if (blnSetDataFailed) return;
 
                 if (ObjInvoice.InvoiceItemDetail.Count == 0)
                 {
@@ -209,6 +210,7 @@ namespace ABM_6.Forms.InvoiceP
                     ObjInvoice.SaveFlag = "Edit";
                     ObjInvoice.WhereCondition = "IM_Id=" + ObjInvoice.Id__IM_Id;
                     Set_DataObject();
+                    if (blnSetDataFailed) return;
 
                     N_VchNo = ObjPurchaseDL.Save(ObjInvoice);
 

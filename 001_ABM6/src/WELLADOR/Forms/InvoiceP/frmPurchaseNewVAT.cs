@@ -16,6 +16,7 @@ namespace ABM_6.Forms.InvoiceP
 {
     public partial class frmPurchaseNewVAT : Form
     {
+        private bool blnSetDataFailed = false;
         /// <summary>
         /// The last 33 grid rows hold a fixed footer, so every row here is addressed from the end
         /// of the grid. With 50 rows, TotalAmt01 is read from row 17 and BillAmt from row 49. A
@@ -23,12 +24,13 @@ namespace ABM_6.Forms.InvoiceP
         /// </summary>
         private void SetChargesAndTotal()
         {
+            blnSetDataFailed = false;
             try
             {
                 // Column 35 holds each footer row's amount and column 3 its description. Only some
                 // rows get a null check that falls back to 0. On the other rows a null cell
-                // throws, the catch block takes over, and the fields after that row keep their
-                // earlier values.
+                // throws, the catch block takes over and sets blnSetDataFailed, so btnSave_Click
+                // stops before saving the fields after that row with their earlier values.
                 if (dataGridView1[35, (dataGridView1.Rows.Count - 33)].Value == null)
                 { ObjInvoice.TotalAmt01__IM_TotalAmt01 = 0; }
                 else
@@ -166,6 +168,7 @@ namespace ABM_6.Forms.InvoiceP
             {
                 LogMessage = "Err ~ " + this.Name + " ~  " + System.Reflection.MethodBase.GetCurrentMethod().Name + "()  :   " + exe.Message + " Source : " + exe.Source;
                 MessageBox.Show(LogMessage); Program.oGlobal.objLog.WriteExceptionLog(LogMessage);
+                blnSetDataFailed = true;
             }
         }
 
