@@ -197,6 +197,8 @@ namespace ABM_6.Forms.Order
         {
             try
             {
+                System.Drawing.Point pt = dataGridView1.PointToClient(Control.MousePosition);
+                if (dataGridView1.HitTest(pt.X, pt.Y).Type != DataGridViewHitTestType.Cell) return;
                 DataGridViewRow SOSelected = new DataGridViewRow();
                 SOSelected = dataGridView1.CurrentRow;
                 int Index = SOSelected.Index;
