@@ -166,8 +166,8 @@ namespace ABM_6.Forms.Process
                     dataGridView6[20, n].Value = ItemsList[i].Mtrs__IT_Mtrs;
                     dataGridView6[22, n].Value = ItemsList[i].Remark1__IT_Remark1;
                 }
-                blnGridChanged = true;
-                Grig_Calculat(ref dataGridView1);
+                blnGridChanged6 = true;
+                Grig_Calculat(ref dataGridView6);
             }
             catch (Exception ex)
             {
