@@ -499,6 +499,7 @@ namespace ABM_6.Forms.Transaction
                     objCity.EnterKeyPressed = false;
                 objCity.ShowDialog();
                 SelItem = objCity.SelItem;
+                ((TextBox)sender).Text = SelItem.Text;
                 SendKeys.Send("{TAB}");
             }
             catch (Exception ex)
