@@ -957,6 +957,7 @@ namespace ABM_6.Forms.Voucher
                 frm.H_Height = 350;
                 frm.ShowDialog();
                 SelItem = frm.SelItem;
+                frm.Dispose();
 
                 // Choosing a flag sets the text, which fires TextChanged and reloads the grid. Tab
                 // then moves focus on.
