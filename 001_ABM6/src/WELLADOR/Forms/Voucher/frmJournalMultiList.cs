@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Globalization;
 using System.Windows.Forms;
 
 using System.Reflection;
@@ -412,15 +413,15 @@ namespace ABM_6.Forms.Voucher
                     // it starts on day 13. On day 5 it starts on the 1st, not in the month before.
                     if (dy > tempDays)
                     {
-                        // The date is built as day/month/year text and parsed with the current
-                        // culture, so the result depends on that culture reading the day first.
+                        // The date is built as day/month/year text and parsed with that exact
+                        // layout, so the result does not depend on the current culture.
                         date = (dy - tempDays) + "/" + mon + "/" + yer;
                     }
                     else
                     {
                         date = "01/" + mon + "/" + yer;
                     }
-                    amPeriod.FromDate = Convert.ToDateTime(date);
+                    amPeriod.FromDate = DateTime.ParseExact(date, "d/M/yyyy", CultureInfo.InvariantCulture);
                     amPeriod.ToDate = DateTime.Now;
                 }
                 // The grid is loaded once here, after the filters are set, instead of once for
