@@ -351,7 +351,7 @@ namespace ABM_6.MDI
                     strSqlInvoice = strSqlInvoice + " left join " + Environment.NewLine;
                     strSqlInvoice = strSqlInvoice + " (select sum(R_Amt) AmtT,R_Id TId from reference_transaction where R_Type ='PYMT' and R_Id  = " + VId + ") C  " + Environment.NewLine;
                     strSqlInvoice = strSqlInvoice + " on A.V_Id = C.TId " + Environment.NewLine;
-                    strSqlInvoice = strSqlInvoice + " where B.Amt != C.AmtT  ; " + Environment.NewLine;
+                    strSqlInvoice = strSqlInvoice + " where B.Amt != ifnull(C.AmtT,0)  ; " + Environment.NewLine;
                     DataTable dtTest1 = new DataTable();
                     daIm = new MySql.Data.MySqlClient.MySqlDataAdapter(strSqlInvoice, cn);
                     daIm.Fill(dtTest1);
@@ -381,7 +381,7 @@ namespace ABM_6.MDI
                             strSqlInvoice = strSqlInvoice + " left join  " + Environment.NewLine;
                             strSqlInvoice = strSqlInvoice + "  (select sum(R_Amt) AmtT,R_Id TId, R_RefId RefIdT from reference_transaction where R_Type ='PYMT' and R_Id  = " + VId + " group by R_RefId) C   " + Environment.NewLine;
                             strSqlInvoice = strSqlInvoice + "  on B.RId = C.TId  and  B.RefId = C.RefIdT " + Environment.NewLine;
-                            strSqlInvoice = strSqlInvoice + "  where B.Amt != C.AmtT  ;  " + Environment.NewLine;
+                            strSqlInvoice = strSqlInvoice + "  where B.Amt != ifnull(C.AmtT,0)  ;  " + Environment.NewLine;
                             DataTable dtTest3 = new DataTable();
                             daIm = new MySql.Data.MySqlClient.MySqlDataAdapter(strSqlInvoice, cn);
                             daIm.Fill(dtTest3);
